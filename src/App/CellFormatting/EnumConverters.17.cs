@@ -1,0 +1,425 @@
+using System.Text;
+using System.Data;
+using System.Web;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using System.CodeDom.Compiler;
+using System.Management;
+using Microsoft.Win32;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Collections.Concurrent;
+using System.Resources;
+using System.Runtime.Versioning;
+namespace App.CellFormatting
+{
+	/// <summary>
+	/// Holds conversions from enum values to the text shown to the user.
+	/// </summary>
+	internal class EnumConverters
+	{
+		/// <summary>
+		/// Maps each message kind to its display text. It returns null for kind 0 and for any value
+		/// outside 1 to 187, so callers must treat null as "show nothing" and must not dereference
+		/// the result. The text is read from Resources2.StringTable on every call and is not kept
+		/// here.
+		/// </summary>
+		internal static string ToText(Results.MessageKind kind)
+		{
+			// The switch works on the integer value, not on named members. Any integer held in the
+			// enum lands in a case or in default and never throws here, even one with no named
+			// member. Because the mapping is by number, changing the numeric value of a
+			// MessageKind member silently changes which text it gets.
+			switch ((int)kind)
+			{
+			// Kind 0 gets no text, the same result as an unknown value, so a caller cannot tell
+			// the two apart from the return value alone.
+			case 0:
+				return null;
+			// Each case from 1 to 187 reads one distinct key from the string table, and the keys
+			// rise with the kind: kind 1 uses 84520 and kind 2 uses 84532. Two kinds sharing a key
+			// would show the same text, so a new entry needs a key of its own.
+			case 1:
+				return Resources2.StringTable.GetString(84520);
+			case 2:
+				return Resources2.StringTable.GetString(84532);
+			case 3:
+				return Resources2.StringTable.GetString(84550);
+			case 4:
+				return Resources2.StringTable.GetString(84570);
+			case 5:
+				return Resources2.StringTable.GetString(84594);
+			case 6:
+				return Resources2.StringTable.GetString(84606);
+			case 7:
+				return Resources2.StringTable.GetString(84624);
+			case 8:
+				return Resources2.StringTable.GetString(84654);
+			case 9:
+				return Resources2.StringTable.GetString(84676);
+			case 10:
+				return Resources2.StringTable.GetString(84722);
+			case 11:
+				return Resources2.StringTable.GetString(84742);
+			case 12:
+				return Resources2.StringTable.GetString(84760);
+			case 13:
+				return Resources2.StringTable.GetString(84780);
+			case 14:
+				return Resources2.StringTable.GetString(84798);
+			case 15:
+				return Resources2.StringTable.GetString(84816);
+			case 16:
+				return Resources2.StringTable.GetString(84838);
+			case 17:
+				return Resources2.StringTable.GetString(84852);
+			case 18:
+				return Resources2.StringTable.GetString(84866);
+			case 19:
+				return Resources2.StringTable.GetString(84880);
+			case 20:
+				return Resources2.StringTable.GetString(84894);
+			case 21:
+				return Resources2.StringTable.GetString(84908);
+			case 22:
+				return Resources2.StringTable.GetString(84924);
+			case 23:
+				return Resources2.StringTable.GetString(84940);
+			case 24:
+				return Resources2.StringTable.GetString(84956);
+			case 25:
+				return Resources2.StringTable.GetString(84972);
+			case 26:
+				return Resources2.StringTable.GetString(84988);
+			case 27:
+				return Resources2.StringTable.GetString(85010);
+			case 28:
+				return Resources2.StringTable.GetString(85034);
+			case 29:
+				return Resources2.StringTable.GetString(85066);
+			case 30:
+				return Resources2.StringTable.GetString(85098);
+			case 31:
+				return Resources2.StringTable.GetString(85128);
+			case 32:
+				return Resources2.StringTable.GetString(85150);
+			case 33:
+				return Resources2.StringTable.GetString(85180);
+			case 34:
+				return Resources2.StringTable.GetString(85210);
+			case 35:
+				return Resources2.StringTable.GetString(85226);
+			case 36:
+				return Resources2.StringTable.GetString(85244);
+			case 37:
+				return Resources2.StringTable.GetString(85264);
+			case 38:
+				return Resources2.StringTable.GetString(85286);
+			case 39:
+				return Resources2.StringTable.GetString(85304);
+			case 40:
+				return Resources2.StringTable.GetString(85324);
+			case 41:
+				return Resources2.StringTable.GetString(85334);
+			case 42:
+				return Resources2.StringTable.GetString(85354);
+			case 43:
+				return Resources2.StringTable.GetString(85368);
+			case 44:
+				return Resources2.StringTable.GetString(85390);
+			case 45:
+				return Resources2.StringTable.GetString(85414);
+			case 46:
+				return Resources2.StringTable.GetString(85436);
+			case 47:
+				return Resources2.StringTable.GetString(85454);
+			case 48:
+				return Resources2.StringTable.GetString(85476);
+			case 49:
+				return Resources2.StringTable.GetString(85514);
+			case 50:
+				return Resources2.StringTable.GetString(85552);
+			case 51:
+				return Resources2.StringTable.GetString(85578);
+			case 52:
+				return Resources2.StringTable.GetString(85610);
+			case 53:
+				return Resources2.StringTable.GetString(85636);
+			case 54:
+				return Resources2.StringTable.GetString(85662);
+			case 55:
+				return Resources2.StringTable.GetString(85698);
+			case 56:
+				return Resources2.StringTable.GetString(85720);
+			case 57:
+				return Resources2.StringTable.GetString(85756);
+			case 58:
+				return Resources2.StringTable.GetString(85794);
+			case 59:
+				return Resources2.StringTable.GetString(85826);
+			case 60:
+				return Resources2.StringTable.GetString(85862);
+			case 61:
+				return Resources2.StringTable.GetString(85908);
+			case 62:
+				return Resources2.StringTable.GetString(85948);
+			case 63:
+				return Resources2.StringTable.GetString(85984);
+			case 64:
+				return Resources2.StringTable.GetString(86006);
+			case 65:
+				return Resources2.StringTable.GetString(86030);
+			case 66:
+				return Resources2.StringTable.GetString(86060);
+			case 67:
+				return Resources2.StringTable.GetString(86098);
+			case 68:
+				return Resources2.StringTable.GetString(86146);
+			case 69:
+				return Resources2.StringTable.GetString(86182);
+			case 70:
+				return Resources2.StringTable.GetString(86216);
+			case 71:
+				return Resources2.StringTable.GetString(86246);
+			case 72:
+				return Resources2.StringTable.GetString(86280);
+			case 73:
+				return Resources2.StringTable.GetString(86306);
+			case 74:
+				return Resources2.StringTable.GetString(86318);
+			case 75:
+				return Resources2.StringTable.GetString(86328);
+			case 76:
+				return Resources2.StringTable.GetString(86358);
+			case 77:
+				return Resources2.StringTable.GetString(86372);
+			case 78:
+				return Resources2.StringTable.GetString(86382);
+			case 79:
+				return Resources2.StringTable.GetString(86394);
+			case 80:
+				return Resources2.StringTable.GetString(86418);
+			case 81:
+				return Resources2.StringTable.GetString(86450);
+			case 82:
+				return Resources2.StringTable.GetString(86482);
+			case 83:
+				return Resources2.StringTable.GetString(86510);
+			case 84:
+				return Resources2.StringTable.GetString(86524);
+			case 85:
+				return Resources2.StringTable.GetString(86538);
+			case 86:
+				return Resources2.StringTable.GetString(86560);
+			case 87:
+				return Resources2.StringTable.GetString(86576);
+			case 88:
+				return Resources2.StringTable.GetString(86600);
+			case 89:
+				return Resources2.StringTable.GetString(86614);
+			case 90:
+				return Resources2.StringTable.GetString(86624);
+			case 91:
+				return Resources2.StringTable.GetString(86650);
+			case 92:
+				return Resources2.StringTable.GetString(86678);
+			case 93:
+				return Resources2.StringTable.GetString(86700);
+			case 94:
+				return Resources2.StringTable.GetString(86724);
+			case 95:
+				return Resources2.StringTable.GetString(86750);
+			case 96:
+				return Resources2.StringTable.GetString(86772);
+			case 97:
+				return Resources2.StringTable.GetString(86812);
+			case 98:
+				return Resources2.StringTable.GetString(86844);
+			case 99:
+				return Resources2.StringTable.GetString(86876);
+			case 100:
+				return Resources2.StringTable.GetString(86908);
+			case 101:
+				return Resources2.StringTable.GetString(86940);
+			case 102:
+				return Resources2.StringTable.GetString(86976);
+			case 103:
+				return Resources2.StringTable.GetString(87012);
+			case 104:
+				return Resources2.StringTable.GetString(87048);
+			case 105:
+				return Resources2.StringTable.GetString(87084);
+			case 106:
+				return Resources2.StringTable.GetString(87104);
+			case 107:
+				return Resources2.StringTable.GetString(87124);
+			case 108:
+				return Resources2.StringTable.GetString(87144);
+			case 109:
+				return Resources2.StringTable.GetString(87176);
+			case 110:
+				return Resources2.StringTable.GetString(87208);
+			case 111:
+				return Resources2.StringTable.GetString(87240);
+			case 112:
+				return Resources2.StringTable.GetString(87272);
+			case 113:
+				return Resources2.StringTable.GetString(87304);
+			case 114:
+				return Resources2.StringTable.GetString(87336);
+			case 115:
+				return Resources2.StringTable.GetString(87380);
+			case 116:
+				return Resources2.StringTable.GetString(87424);
+			case 117:
+				return Resources2.StringTable.GetString(87468);
+			case 118:
+				return Resources2.StringTable.GetString(87504);
+			case 119:
+				return Resources2.StringTable.GetString(87550);
+			case 120:
+				return Resources2.StringTable.GetString(87592);
+			case 121:
+				return Resources2.StringTable.GetString(87620);
+			case 122:
+				return Resources2.StringTable.GetString(87634);
+			case 123:
+				return Resources2.StringTable.GetString(87650);
+			case 124:
+				return Resources2.StringTable.GetString(87668);
+			case 125:
+				return Resources2.StringTable.GetString(87698);
+			case 126:
+				return Resources2.StringTable.GetString(87730);
+			case 127:
+				return Resources2.StringTable.GetString(87764);
+			case 128:
+				return Resources2.StringTable.GetString(87796);
+			case 129:
+				return Resources2.StringTable.GetString(87832);
+			case 130:
+				return Resources2.StringTable.GetString(87844);
+			case 131:
+				return Resources2.StringTable.GetString(87868);
+			case 132:
+				return Resources2.StringTable.GetString(87880);
+			case 133:
+				return Resources2.StringTable.GetString(87916);
+			case 134:
+				return Resources2.StringTable.GetString(87954);
+			case 135:
+				return Resources2.StringTable.GetString(87998);
+			case 136:
+				return Resources2.StringTable.GetString(88054);
+			case 137:
+				return Resources2.StringTable.GetString(88106);
+			case 138:
+				return Resources2.StringTable.GetString(88144);
+			case 139:
+				return Resources2.StringTable.GetString(88192);
+			case 140:
+				return Resources2.StringTable.GetString(88234);
+			case 141:
+				return Resources2.StringTable.GetString(88278);
+			case 142:
+				return Resources2.StringTable.GetString(88322);
+			case 143:
+				return Resources2.StringTable.GetString(88374);
+			case 144:
+				return Resources2.StringTable.GetString(88414);
+			case 145:
+				return Resources2.StringTable.GetString(88458);
+			case 146:
+				return Resources2.StringTable.GetString(88502);
+			case 147:
+				return Resources2.StringTable.GetString(88554);
+			case 148:
+				return Resources2.StringTable.GetString(88580);
+			case 149:
+				return Resources2.StringTable.GetString(88616);
+			case 150:
+				return Resources2.StringTable.GetString(88646);
+			case 151:
+				return Resources2.StringTable.GetString(88682);
+			case 152:
+				return Resources2.StringTable.GetString(88714);
+			case 153:
+				return Resources2.StringTable.GetString(88764);
+			case 154:
+				return Resources2.StringTable.GetString(88812);
+			case 155:
+				return Resources2.StringTable.GetString(88858);
+			case 156:
+				return Resources2.StringTable.GetString(88904);
+			case 157:
+				return Resources2.StringTable.GetString(88950);
+			case 158:
+				return Resources2.StringTable.GetString(88986);
+			case 159:
+				return Resources2.StringTable.GetString(89018);
+			case 160:
+				return Resources2.StringTable.GetString(89072);
+			case 161:
+				return Resources2.StringTable.GetString(89126);
+			case 162:
+				return Resources2.StringTable.GetString(89164);
+			case 163:
+				return Resources2.StringTable.GetString(89200);
+			case 164:
+				return Resources2.StringTable.GetString(89236);
+			case 165:
+				return Resources2.StringTable.GetString(89286);
+			case 166:
+				return Resources2.StringTable.GetString(89336);
+			case 167:
+				return Resources2.StringTable.GetString(89388);
+			case 168:
+				return Resources2.StringTable.GetString(89422);
+			case 169:
+				return Resources2.StringTable.GetString(89468);
+			case 170:
+				return Resources2.StringTable.GetString(89508);
+			case 171:
+				return Resources2.StringTable.GetString(89552);
+			case 172:
+				return Resources2.StringTable.GetString(89590);
+			case 173:
+				return Resources2.StringTable.GetString(89628);
+			case 174:
+				return Resources2.StringTable.GetString(89642);
+			case 175:
+				return Resources2.StringTable.GetString(89656);
+			case 176:
+				return Resources2.StringTable.GetString(89672);
+			case 177:
+				return Resources2.StringTable.GetString(89692);
+			case 178:
+				return Resources2.StringTable.GetString(89714);
+			case 179:
+				return Resources2.StringTable.GetString(89742);
+			case 180:
+				return Resources2.StringTable.GetString(89766);
+			case 181:
+				return Resources2.StringTable.GetString(89788);
+			case 182:
+				return Resources2.StringTable.GetString(89816);
+			case 183:
+				return Resources2.StringTable.GetString(89840);
+			case 184:
+				return Resources2.StringTable.GetString(89864);
+			case 185:
+				return Resources2.StringTable.GetString(89888);
+			case 186:
+				return Resources2.StringTable.GetString(89904);
+			// 187 is the highest kind given text. A member added to MessageKind above it falls
+			// through to default and shows nothing until a case is added here.
+			case 187:
+				return Resources2.StringTable.GetString(89926);
+			// Undefined and newly added values return null instead of throwing, so the caller gets
+			// no text rather than an error.
+			default:
+				return null;
+			}
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+using System.Security.Cryptography;
+using System.Resources;
+namespace App.Charts.Bytes
+{
+  internal class ByteValueRecord : Biff2.BiffRecord
+  {
+    internal ByteValueRecord(byte a) : base()
+    {
+      this.method_2(4124);
+      this.method_0((short) 2);
+      this.bzz = new byte[2];
+      // Stores one byte; the second byte stays zero.
+      this.bzz[0] = a;
+    }
+  }
+}

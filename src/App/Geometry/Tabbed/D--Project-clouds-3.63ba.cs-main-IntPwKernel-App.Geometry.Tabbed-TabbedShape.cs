@@ -1,0 +1,126 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using Drawing2;
+using gq;
+using kx;
+
+namespace App.Geometry.Tabbed
+{
+    /// <summary>
+    /// Builds a banner with a tab and an arrow point; presets 1 and 4 point up, and presets 2 and 3
+    /// point down.
+    /// </summary>
+    class TabbedShape : ShapeBase
+    {
+        internal TabbedShape(RenderContext picture, Single currentX, Single currentY, ShapeStyle pictureBox)
+            : base(picture, currentX, currentY, pictureBox)
+        {
+        }
+
+        /// <summary>
+        /// rect is not used; the size comes from ShapeContext.method_8 and the position from the
+        /// base fields.
+        /// </summary>
+        internal override GraphicsPath vmethod_0(RectangleF rect)
+        {
+            Single selectMinX = klwStIMVB;
+            Single selectMinY = w37oD15CC;
+            RectangleF RW = ShapeContext.method_8();
+            Single selectWidth = RW.Width;
+            RectangleF RH = ShapeContext.method_8();
+            Single selectHeight = RH.Height;
+
+            Single width = 0;
+            Single height = 0;
+            Single space = 0;
+            Single angle = 0;
+            Single dividebar = 0;
+            Single dividelength = 0;
+            Single objectHeight = 0;
+            Single spaceBaso = 0;
+
+            // Tab width, arrow width and head length scale with the shorter side, while the banner
+            // band scales with the full height.
+            Single wh = (Single)Math.Min(selectWidth, selectHeight);
+
+            if (ShapeContext.AdjustmentValues != null)
+                if (ShapeContext.AdjustmentValues.Values.Count > 0)
+                {
+                    // Indices 0 to 3 are all read once the list is non-empty, so fewer than four
+                    // values throws here.
+                    width = wh * (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000);
+                    height = wh * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000;
+                    space = wh * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000;
+                    angle = selectHeight * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000;
+                }
+                else
+                {
+                    width = wh * 0.25F;
+                    height = wh * 0.25F;
+                    space = wh * 0.25F;
+                    // The default banner band covers 0.66019 of the height.
+                    angle = selectHeight * 0.66019F;
+                }
+            else
+            {
+                width = wh * 0.25F;
+                height = wh * 0.25F;
+                space = wh * 0.25F;
+                angle = selectHeight * 0.66019F;
+            }
+
+            objectHeight = angle;
+            // The y value where the arrow head starts, measured from the top.
+            spaceBaso = selectHeight - space;
+
+            // Half-width of the head subtracted from the centre, e.g. width 200 and head value 25
+            // give 75, so the head spans 75 to 125.
+            dividebar = selectWidth / 2 - height;
+            // Half the tab width subtracted from the centre, so the tab stays centred
+            // horizontally.
+            dividelength = selectWidth / 2 - width / 2;
+            PointF[] points = new PointF[11];
+            GraphicsPath rwp_pic = new GraphicsPath();
+
+            // Any preset outside 1 to 4 leaves all eleven points at the origin, which gives an
+            // empty polygon.
+            switch (ShapeContext.PresetType)
+            {
+                case 2:
+                case 3:
+                    points[0] = new PointF(selectMinX, selectMinY);
+                    points[1] = new PointF(selectMinX, selectMinY + objectHeight);
+                    points[2] = new PointF(selectMinX + dividelength, selectMinY + objectHeight);
+                    points[3] = new PointF(selectMinX + dividelength, selectMinY + spaceBaso);
+                    points[4] = new PointF(selectMinX + dividebar, selectMinY + spaceBaso);
+                    points[5] = new PointF(selectMinX + selectWidth / 2, selectMinY + selectHeight);
+                    points[6] = new PointF(selectMinX + selectWidth - dividebar, selectMinY + spaceBaso);
+                    points[7] = new PointF(selectMinX + selectWidth - dividelength, selectMinY + spaceBaso);
+                    points[8] = new PointF(selectMinX + selectWidth - dividelength, selectMinY + objectHeight);
+                    points[9] = new PointF(selectMinX + selectWidth, selectMinY + objectHeight);
+                    points[10] = new PointF(selectMinX + selectWidth, selectMinY);
+                    break;
+                case 1:
+                case 4:
+                    points[0] = new PointF(selectMinX, selectMinY + selectHeight - objectHeight);
+                    points[1] = new PointF(selectMinX + dividelength, selectMinY + selectHeight - objectHeight);
+                    points[2] = new PointF(selectMinX + dividelength, selectMinY + space);
+                    points[3] = new PointF(selectMinX + dividebar, selectMinY + space);
+                    points[4] = new PointF(selectMinX + selectWidth / 2, selectMinY);
+                    points[5] = new PointF(selectMinX + selectWidth - dividebar, selectMinY + space);
+                    points[6] = new PointF(selectMinX + selectWidth - dividelength, selectMinY + space);
+                    points[7] = new PointF(selectMinX + selectWidth - dividelength, selectMinY + selectHeight - objectHeight);
+                    points[8] = new PointF(selectMinX + selectWidth, selectMinY + selectHeight - objectHeight);
+                    points[9] = new PointF(selectMinX + selectWidth, selectMinY + selectHeight);
+                    points[10] = new PointF(selectMinX, selectMinY + selectHeight);
+                    break;
+            }
+
+            rwp_pic.AddPolygon(points);
+            return rwp_pic;
+        }
+
+    }
+}

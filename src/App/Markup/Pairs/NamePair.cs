@@ -1,0 +1,17 @@
+using System.Security.Cryptography;
+using ez;
+
+namespace App.Markup.Pairs
+{
+    internal class NamePair
+    {
+        internal string Key;
+        internal string Value;
+
+        public NamePair(string key, string value)
+        {
+            Key = key;
+            Value = value;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace App.Prefixed
+{
+	internal class LongStringRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	{
+		// Methods
+		internal LongStringRecord(string alias)
+		{
+			RecordType = 0x228;
+			// Four bytes for the length prefix plus 2 per character, so an alias of 5 characters
+			// needs 14 bytes.
+			Data = new byte[4 + (alias.Length * 2)];
+			int startIdx = 0;
+			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, alias);
+		}
+	}
+}

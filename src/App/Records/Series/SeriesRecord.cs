@@ -1,0 +1,20 @@
+using System;
+using ArrayFormulas;
+using Fqmw8a5l2GcDkN5QdcT;
+using Kvt7D05LfOiETBonIxH;
+
+namespace App.Records.Series
+{
+    internal class SeriesRecord : RecordBase
+    {
+        internal SeriesRecord(ArrayFormula formula)
+        {
+            Runtime3.Bootstrap.Initialize();
+            dvoIq65sW = 426;
+            int length = formula.t41Oj7SwQ().Length;
+            aRHKwoGEL = new byte[17 + length];
+            RecordWriter2.gkT8AhiWT(formula.ccq(), aRHKwoGEL, 0);
+            Array.Copy(formula.t41Oj7SwQ(), 0, aRHKwoGEL, 17, length);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Fqmw8a5l2GcDkN5QdcT;
+using Kvt7D05LfOiETBonIxH;
+using NameModels;
+
+namespace App.Records.Text
+{
+    internal class TextRecord : RecordBase
+    {
+        internal TextRecord(Cell2 cell)
+        {
+            Runtime3.Bootstrap.Initialize();
+            dvoIq65sW = 577;
+            int startIndex = 0;
+            string text = cell.ouu8e7pcq();
+            aRHKwoGEL = new byte[text.Length * 2 + 4];
+            RecordWriter2.dvoIq65sW(aRHKwoGEL, ref startIndex, text);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using CellValues;
+using Fqmw8a5l2GcDkN5QdcT;
+using Kvt7D05LfOiETBonIxH;
+
+namespace App.Records.TextValue
+{
+    internal class TextValueRecord : RecordBase
+    {
+        internal TextValueRecord()
+        {
+            Runtime3.Bootstrap.Initialize();
+            dvoIq65sW = 371;
+        }
+
+        internal void SerializeText(CellData cell)
+        {
+            string text = (string)cell.GclPD7U9W;
+            aRHKwoGEL = new byte[8 + text.Length * 2];
+            Array.Copy(BitConverter.GetBytes(cell.kind), 0, aRHKwoGEL, 0, 4);
+            int startIndex = 4;
+            RecordWriter2.dvoIq65sW(aRHKwoGEL, ref startIndex, text);
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using gq;
+using kx;
+using Drawing2;
+using Annotations.Rendering;
+namespace App.Shapes.Can
+{
+    class Can2 : ShapeBase
+    {
+        internal Can2(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        {
+        }
+        internal override void Paint()
+        {
+            // The box is positioned at klwStIMVB and w37oD15CC and sized by method_8().
+            float left = klwStIMVB, top = w37oD15CC, width = ShapeContext.method_8().Width, height = ShapeContext.method_8().Height;
+            RectangleF bounds = new RectangleF(left, top, width, height);
+            SmoothingMode previousMode = GraphicsCanvas.imethod_54();
+            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            GraphicsPath GraphicsPath = new GraphicsPath();
+            GraphicsPath.AddRectangle(bounds);
+            Brush fillBrush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), GraphicsPath);
+            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            // The top ellipse is filled on its own, because the body outline includes only its
+            // lower half.
+            if (!ShapeContext.a1GBaZsKn().method_0())
+            {
+                // Both end ellipses are a third of the height tall. The straight sides run between
+                // their centre lines at 1/6 and 5/6 of the height, which for a height of 90 is 15
+                // to 75.
+                GraphicsCanvas.akv(fillBrush, left, top, width, height / 3);
+                GraphicsPath outline = new GraphicsPath();
+                // The arc sweeps 0 to 180 degrees along the bottom half of the top ellipse,
+                // forming the front rim.
+                outline.AddArc(left, top, width, height / 3, 0, 180);
+                outline.AddLine(left, top + height / 6, left, top + 5f * height / 6);
+                // The negative sweep traces the bottom half of the lower ellipse from left to
+                // right, so the path continues into the right side line.
+                outline.AddArc(left, top + 2 * height / 3, width, height / 3, 180, -180);
+                outline.AddLine(left + width, top + 5f * height / 6, left + width, top + height / 6);
+                outline.CloseFigure();
+                GraphicsCanvas.akw(fillBrush, outline);
+            }
+            if (!ShapeContext.asq().method_0())
+            {
+                // The full top ellipse is stroked so that its back rim is visible. Only the front
+                // half of the bottom ellipse is drawn.
+                GraphicsCanvas.imethod_10(pen, left, top, width, height / 3);
+                GraphicsCanvas.imethod_5(pen, left, top, width, height / 3, 0, 180);
+                GraphicsCanvas.imethod_16(pen, left, top + height / 6, left, top + 5f * height / 6);
+                GraphicsCanvas.imethod_5(pen, left, top + 2 * height / 3, width, height / 3, 180, -180);
+                GraphicsCanvas.imethod_16(pen, left + width, top + 5f * height / 6, left + width, top + height / 6);
+            }
+            base.vmethod_4();
+            GraphicsCanvas.imethod_55(previousMode);
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using gq;
+using kx;
+using Drawing2;
+using Annotations.Rendering;
+namespace App.Shapes.DoubleRoundRect
+{
+    class DoubleRoundRect2 : ShapeBase
+    {
+        internal DoubleRoundRect2(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        {
+        }
+        internal override void Paint()
+        {
+            // The box is positioned at klwStIMVB and w37oD15CC and sized by method_8(), not by a
+            // bounds argument.
+            float left = klwStIMVB, top = w37oD15CC, width = ShapeContext.method_8().Width, height = ShapeContext.method_8().Height;
+            RectangleF bounds = new RectangleF(left, top, width, height);
+            // The smoothing mode read here is passed back at the end, so anti-aliasing applies
+            // only to this shape.
+            SmoothingMode previousMode = GraphicsCanvas.imethod_54();
+            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            GraphicsPath GraphicsPath = new GraphicsPath();
+            GraphicsPath.AddRectangle(bounds);
+            // The brush is built over the full bounding rectangle, so any gradient spans the whole
+            // box and not just the outline.
+            Brush fillBrush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), GraphicsPath);
+            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            // The fill and the stroke are each skipped independently when method_0() reports true
+            // for their style.
+            if (!ShapeContext.a1GBaZsKn().method_0())
+            {
+                // The right cap ellipse is filled separately because the outline below only covers
+                // its left half.
+                GraphicsCanvas.akv(fillBrush, left + 2f * width / 3f, top, width / 3f, height);
+                GraphicsPath outline = new GraphicsPath();
+                // The cap ellipses are a third of the width wide. Their centres sit at 1/6 and 5/6
+                // of the width, which are also where the straight edges end. For a width of 120,
+                // that is at 20 and 100.
+                outline.AddArc(left + 2f * width / 3f, top, width / 3f, height, 90f, 180f);
+                outline.AddLine(left + 5f * width / 6f, top + height, left + width / 6f, top + height);
+                outline.AddArc(left, top, width / 3f, height, 90f, 180f);
+                outline.AddLine(left + width / 6f, top, left + 5f * width / 6f, top);
+                outline.CloseFigure();
+                GraphicsCanvas.akw(fillBrush, outline);
+            }
+            if (!ShapeContext.asq().method_0())
+            {
+                // The right cap is stroked as a full ellipse, so its inner half shows as a visible
+                // curve against the body.
+                GraphicsCanvas.imethod_10(pen, left + 2f * width / 3f, top, width / 3f, height);
+                GraphicsCanvas.imethod_5(pen, left + 2f * width / 3f, top, width / 3f, height, 90, 180);
+                GraphicsCanvas.imethod_16(pen, left + 5f * width / 6f, top + height, left + width / 6f, top + height);
+                GraphicsCanvas.imethod_5(pen, left, top, width / 3f, height, 90, 180);
+                GraphicsCanvas.imethod_16(pen, left + width / 6f, top, left + 5f * width / 6f, top);
+            }
+            base.vmethod_4();
+            GraphicsCanvas.imethod_55(previousMode);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using gq;
+using kx;
+using Drawing2;
+using Annotations.Rendering;
+namespace App.Shapes.GridFrame
+{
+    class GridFrame2 : ShapeBase
+    {
+        internal GridFrame2(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        {
+        }
+        internal override void Paint()
+        {
+            float left = klwStIMVB, top = w37oD15CC, width = ShapeContext.method_8().Width, height = ShapeContext.method_8().Height;
+            RectangleF bounds = new RectangleF(left, top, width, height);
+            GraphicsPath GraphicsPath = new GraphicsPath();
+            GraphicsPath.AddRectangle(bounds);
+            // The brush is built over the full rectangle path, which is also the exact fill shape
+            // here.
+            Brush fillBrush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), GraphicsPath);
+            // The smoothing mode read here is passed back at the end, so anti-aliasing is limited
+            // to this shape.
+            SmoothingMode previousMode = GraphicsCanvas.imethod_54();
+            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            // When method_0() reports true for a style, the fill or the stroke for that style is
+            // skipped.
+            if (!ShapeContext.a1GBaZsKn().method_0())
+                GraphicsCanvas.rtLNpCCOeaZ(fillBrush, bounds);
+            if (!ShapeContext.asq().method_0())
+            {
+                GraphicsCanvas.oOLN7wjFDi1(pen, left, top, width, height);
+                // The inner rule lines sit one eighth in from the left and top edges. For a 160 x
+                // 80 box, they are at x = 20 and y = 10.
+                GraphicsCanvas.imethod_16(pen, left + width / 8, top, left + width / 8, top + height);
+                GraphicsCanvas.imethod_16(pen, left, top + height / 8, left + width, top + height / 8);
+            }
+            base.vmethod_4();
+            GraphicsCanvas.imethod_55(previousMode);
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace App.Shapes.Rectangle
+{
+    /// <summary>
+    /// A plain rectangle covering the full bounds, with no direction handling and no flag check.
+    /// </summary>
+    internal class RectangleShape2 : gq.ShapeBase
+    {
+        internal RectangleShape2(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : base(context, left, top, style)
+        {
+            Runtime3.Bootstrap.Initialize();
+        }
+
+        internal override System.Drawing.Drawing2D.GraphicsPath CreatePath(System.Drawing.RectangleF bounds)
+        {
+            System.Drawing.Drawing2D.GraphicsPath graphicsPath = new System.Drawing.Drawing2D.GraphicsPath();
+            graphicsPath.AddRectangle(bounds);
+            return graphicsPath;
+        }
+    }
+}

@@ -1,0 +1,169 @@
+using Adjustments;
+using EngineCore;
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Text;
+using System.Resources;
+using ShapeTypes;
+using App.Geometry.Guides;
+using App.Geometry.Points;
+using Styling4;
+using Elements2;
+
+namespace ArrowShapes
+{
+	/// <summary>
+	/// Draws an accent-bar callout whose pointer has two legs, which is why it has six adjust
+	/// values.
+	/// </summary>
+	internal class ArrowShape : ShapeBase
+	{
+		private static readonly Point[] Vertices;
+		private static readonly ushort[] Segments;
+		private static readonly Point[] ConnectionSites;
+		private static readonly GeometryGuide[] Guides;
+		private int[] adjustValues;
+		private static readonly PointPair[] TextRectangles;
+		internal ArrowShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		{
+			// Three points, each an x and a y: the pointer's start, its bend and its end.
+			this.adjustValues = new int[]
+			{
+				-10080,
+				24300,
+				-3600,
+				4050,
+				-1800,
+				4050
+			};
+		}
+		internal override void Render()
+		{
+			int x = (int)this.RenderContext.i8WM6N85F();
+			int y = (int)this.RenderContext.IxhH1MT2o();
+			int width = (int)this.RenderContext.DEq1unbZr();
+			int height = (int)this.RenderContext.EQMQ03lHS();
+			RectangleF rect = new RectangleF((float)x, (float)y, (float)width, (float)height);
+			this.Canvas.imethod_54();
+			this.Canvas.imethod_55(SmoothingMode.AntiAlias);
+			ArrayList adjustments = this.RenderContext.ShapeAdjustments.Q7kNNBZsV;
+			// Defaults must match the constructor's. Otherwise a shape with adjustments would pick
+			// up different defaults from one with none.
+			int adjust1 = -10080;
+			int adjust2 = 24300;
+			int adjust3 = -3600;
+			int adjust4 = 4050;
+			int adjust5 = -1800;
+			int adjust6 = 4050;
+			if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+			{
+				foreach (object current in adjustments)
+				{
+					ShapeAdjustment adjustment = (ShapeAdjustment)current;
+					if (adjustment.method_0() == 327)
+					{
+						adjust1 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 328)
+					{
+						adjust2 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 329)
+					{
+						adjust3 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 330)
+					{
+						adjust4 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					// Ids 331 and 332 give the third point. The map goes in order: 327 to slot
+					// one, up to 332 to slot six.
+					if (adjustment.method_0() == 331)
+					{
+						adjust5 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 332)
+					{
+						adjust6 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+				}
+				// Replaces the values for this and later calls until the next rebuild. An id left
+				// out takes its default, not the earlier value.
+				this.adjustValues = new int[]
+				{
+					adjust1,
+					adjust2,
+					adjust3,
+					adjust4,
+					adjust5,
+					adjust6
+				};
+			}
+			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(ArrowShape.Vertices, ArrowShape.Segments, ArrowShape.Guides, this.adjustValues, ArrowShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, ArrowShape.ConnectionSites);
+			// An unfilled shape gets a white background.
+			if (this.RenderContext.alj().method_5())
+			{
+				this.RenderContext.alj().method_3(Color.White);
+			}
+			ShapeRenderer renderer = new ShapeRenderer(ShapeKind.AccentBorderCallout2, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+			renderer.wS0Ku9AWC(this.RenderContext.ali());
+			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
+			base.vmethod_4();
+		}
+		static ArrowShape()
+		{
+			ArrowShape.Vertices = new Point[]
+			{
+				new Point(0, 0),
+				new Point(21600, 0),
+				new Point(21600, 21600),
+				new Point(0, 21600),
+				new Point(0, 0),
+				new Point(-2147483648, -2147483647),
+				new Point(-2147483646, -2147483645),
+				new Point(-2147483644, -2147483643),
+				new Point(-2147483644, 0),
+				new Point(-2147483644, 21600)
+			};
+			// A count of 2 here draws a pointer line through three vertices. Adding a leg means
+			// adding a vertex, a pair of adjust values and a higher count.
+			ArrowShape.Segments = new ushort[]
+			{
+				4,
+				24576,
+				32768,
+				2,
+				43520,
+				32768,
+				1,
+				43520,
+				32803
+			};
+			ArrowShape.ConnectionSites = new Point[]
+			{
+				new Point(10800, 0),
+				new Point(0, 10800),
+				new Point(10800, 21600),
+				new Point(21600, 10800),
+				new Point(-2147483648, -2147483647)
+			};
+			ArrowShape.Guides = new GeometryGuide[]
+			{
+				new GeometryGuide(8192, 327, 0, 0),
+				new GeometryGuide(8192, 328, 0, 0),
+				new GeometryGuide(8192, 329, 0, 0),
+				new GeometryGuide(8192, 330, 0, 0),
+				new GeometryGuide(8192, 331, 0, 0),
+				new GeometryGuide(8192, 332, 0, 0),
+				new GeometryGuide(8192, 333, 0, 0),
+				new GeometryGuide(8192, 334, 0, 0)
+			};
+			ArrowShape.TextRectangles = new PointPair[]
+			{
+				new PointPair(0, 0, 21600, 21600)
+			};
+		}
+	}
+}

@@ -1,0 +1,770 @@
+namespace AxisRendering
+{
+	using System;
+using System.Collections;
+using System.Drawing;
+
+using AjrOBOr0f1AoA56E2P;
+using YK30tDkiKuk6xm1ypoE;
+using ro662Em2DvotUNsHHIt;
+using PQgEpWNGkbkY4GTM1Z9N;
+using v9nHdikWTV42FAhiJbO;
+using JobadWmNVINvBga61Lr;
+using TextMeasurement;
+using mnuX5qtiU3hsUsdCJG8;
+using UPUKWvmni3GL82M7IRb;
+using fd;
+using DbcmktbrhIBcFpLOrn7;
+using ChartLayout;
+using kiJHktbcnkl9NIYsyeG;
+using iDI2HjbWb5DBcCcqVVQ;
+using Charting.Pens;
+
+internal partial struct AxisLabelRenderer
+	{
+		/// <summary>
+		/// Draws minor ticks along a vertical axis at x = axisX, stepping from one end of the
+		/// start..end span toward the other.
+		/// </summary>
+		static void DrawMinorTickMarks(
+		  RenderContext context,
+		  Axis2 axis,
+		  bool flipped,
+		  float axisX,
+		  float start,
+		  float end)
+		{
+			if (FeatureFlags.iew(8760))
+				return;
+
+            if (axis.MinorTickMark == TickMarkType2.None)
+                return;
+
+			Axis2 crossAxis = wfkyZFIu4(axis);
+
+			bool drawInside = false;
+			bool drawOutside = false;
+			// Cross draws both sides. Inside and Outside swap sides when flipped. When the cross
+			// axis has oPSj3qTae set, the side is inverted again relative to the flipped choice.
+			switch (axis.MinorTickMark)
+			{
+				case TickMarkType2.Cross:
+					drawInside = true;
+					drawOutside = true;
+					break;
+				case TickMarkType2.Inside:
+					drawInside = true;
+					if (flipped)
+					{
+						drawInside = false;
+						drawOutside = true;
+					}
+					if (crossAxis.oPSj3qTae)
+					{
+						if (flipped)
+						{
+							drawInside = true;
+							drawOutside = false;
+						}
+						else
+						{
+							drawInside = false;
+							drawOutside = true;
+						}
+					}
+					break;
+				case TickMarkType2.Outside:
+					drawOutside = true;
+					if (flipped)
+					{
+						drawOutside = false;
+						drawInside = true;
+					}
+					if (crossAxis.oPSj3qTae)
+					{
+						if (!flipped)
+						{
+							drawInside = true;
+							drawOutside = false;
+						}
+						else
+						{
+							drawInside = false;
+							drawOutside = true;
+						}
+					}
+					break;
+			}
+			// Converts MinorUnit from axis units to pixels. For example, MinorUnit 2 on a 0..10
+			// axis over 100 pixels gives a step of 20.
+			float step = (float)(((axis.MinorUnit) / ((axis.MaxValue) - (axis.MinValue)) * (end - start)));
+			float origin;
+			// In normal order the first tick sits at end and the walk moves toward start. In
+			// reversed order it starts at start and moves toward end.
+			if (!(axis.IsPlotOrderReversed))
+			{
+				origin = end;
+				step = -(step);
+			}
+			else
+				origin = start;
+			float position = origin;
+            // The tick at origin is always drawn. The walk stops as soon as position leaves the
+            // start..end span.
+            while (true)
+            {
+                if (drawInside)
+                    PenRenderer.DrawLine(context, axisX, position, axisX + axis.method_20(), position, axis.method_6());
+                if (drawOutside)
+                    PenRenderer.DrawLine(context, axisX - axis.method_20(), position, axisX, position, axis.method_6());
+                position += step;
+                if (!(start <= position))
+                    break;
+                if (position > end)
+                    break;
+            }
+		}
+
+		/// <summary>
+		/// Draws a category axis: the axis line, one label per TickLabelSpacing-th category, major
+		/// and minor ticks, and the multi-level label band. Date category axes are handed to
+		/// DrawDateLabels instead.
+		/// </summary>
+		internal static void DrawCategoryAxis(
+		  RenderContext context,
+		  Axis2 axis,
+		  bool flipped,
+		  float axisY,
+		  Rectangle plotArea,
+		  int categoryCount,
+		  bool multiLevelOption)
+		{
+			if (!FeatureFlags.iew(8764))
+				return;
+			// Returns when RE3eQZVhk reports false for the plot area.
+			if (!(!(AxisMath.RE3eQZVhk(plotArea) != false)))
+				return;
+			if (axis.CategoryType == AxisCategoryType.Date)
+			{
+				DrawDateLabels(context, axis, flipped, axisY, plotArea);
+				return;
+			}
+			PenRenderer.DrawLine(context, (float)plotArea.X, axisY, (float)plotArea.Right, axisY, axis.method_6());
+			float labelTop = 0f;
+			TextAlignment labelAlignment = TextAlignment.Top;
+			float labelOffset = (float)(axis.method_9().method_1());
+			// When labels are shown, the gap below the axis also makes room for the major and
+			// minor tick lengths, so labels clear the ticks.
+			if (axis.bnorPQTnx != 0)
+				labelOffset += (float)(axis.method_18() + axis.method_20());
+			float anchorY = 0f;
+			if (axis.bnorPQTnx == 1)
+			{
+				labelTop = (float)(plotArea.Bottom + labelOffset);
+				anchorY = (float)(plotArea.Bottom + labelOffset);
+			}
+			else if (axis.bnorPQTnx == 2)
+			{
+				labelAlignment = TextAlignment.Bottom;
+				// Labels above the plot are moved up by their own height (SRkmCyGGl) so their
+				// bottom edge sits at the offset.
+				labelTop = (float)(plotArea.Y - labelOffset - axis.SRkmCyGGl);
+				anchorY = (float)(plotArea.Y - labelOffset);
+			}
+			else if (axis.bnorPQTnx == 3)
+			{
+				if (flipped)
+				{
+					labelTop = (float)(axisY - labelOffset - axis.SRkmCyGGl);
+					anchorY = (float)(axisY - labelOffset);
+					labelAlignment = TextAlignment.Bottom;
+				}
+				else
+				{
+					labelTop = (float)(axisY + labelOffset);
+					anchorY = (float)(axisY + labelOffset);
+				}
+			}
+			ChartModel model = axis.lrNZ70LIH();
+			model.method_7();
+			LabelStyle style = axis.method_9();
+			ArrayList points = null;
+			ArrayList[] levels = null;
+			if ((int)axis.method_3() == 0)
+			{
+				points = model.method_7().method_0();
+				levels = model.method_7().method_4();
+			}
+			else
+			{
+				points = model.method_7().method_2();
+				levels = model.method_7().method_7();
+			}
+			// Labels take their format from the data points when the style is linked to the
+			// source, or when multi-level data exists. Both cases require at least one point.
+			bool hasLinkedLabels = false;
+			if (style.LinkedSource && points.Count > 0)
+				hasLinkedLabels = true;
+			if (levels != null && levels.Length != 0 && points.Count > 0)
+				hasLinkedLabels = true;
+			int divisions = 0;
+			int count = categoryCount;
+			// When cnt is set, the category count comes from MaxValue, not from the argument.
+			if (axis.cnt)
+				count = (int)(axis.MaxValue);
+			// With ticks on categories, n categories span n-1 gaps. For example, width 400 with 5
+			// categories gives 100 per gap, or 80 when drawn between categories. One category is
+			// forced to 1 gap to avoid dividing by zero.
+			if (!(axis.AxisBetweenCategories) && !(model.IsDataTableShown))
+			{
+				divisions = count - 1;
+				if (divisions == 0)
+					divisions = 1;
+			}
+			else
+				divisions = count;
+			double categoryWidth = (double)plotArea.Width / (double)divisions;
+			SizeF labelSize = new SizeF(axis.k7S42qEwX, axis.SRkmCyGGl);
+			float lastMajorX = -1f, lastMinorX = -1f;
+			for (int i = 0; i < count; ++i)
+			{
+				// offset is the right edge of category i. When ticks sit on categories, it moves
+				// back half a width so the label centres on the tick.
+				double offset = (double)((i + 1) * categoryWidth);
+				if (!(axis.AxisBetweenCategories) && !(model.IsDataTableShown))
+					offset -= categoryWidth / 2.0;
+				float majorX, labelLeft, labelCenter;
+				if (!(axis.IsPlotOrderReversed))
+				{
+					majorX = (float)(plotArea.X + (i + 1) * categoryWidth);
+					labelLeft = (float)(plotArea.X + offset - categoryWidth);
+					labelCenter = (float)(plotArea.X + (i + 1) * categoryWidth - categoryWidth / 2.0);
+				}
+				else
+				{
+					majorX = (float)(plotArea.X + plotArea.Width - (i + 1) * categoryWidth);
+					labelLeft = (float)(plotArea.X + plotArea.Width - offset);
+					labelCenter = (float)(plotArea.X + plotArea.Width - (i + 1) * categoryWidth + categoryWidth / 2.0);
+				}
+				// A label is drawn only for every TickLabelSpacing-th category, and only where
+				// Q9k36HpcS has an entry. Extra categories get ticks but no text.
+				if (axis.bnorPQTnx != 0 && i % axis.TickLabelSpacing == 0 && i < axis.Q9k36HpcS.Count)
+				{
+					string text = "";
+					Color color = style.FontColor;
+					if (!(hasLinkedLabels))
+					{
+						text = GxKnAZLeJ(axis, axis.Q9k36HpcS[i]);
+						color = LabelFormatter.cts(axis.Q9k36HpcS[i], style.imethod_0(), color);
+					}
+					else
+					{
+						string format = "";
+						bool sourceLinked = false;
+						// Points shorter than the category list fall back to an empty format and
+						// an unlinked source.
+						format = i < points.Count ? ((DataPoint)points[i]).imethod_3() : "";
+						sourceLinked = i < points.Count ? ((DataPoint)points[i]).imethod_1() : false;
+						text = LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), axis.Q9k36HpcS[i], format, sourceLinked);
+						color = LabelFormatter.cts(axis.Q9k36HpcS[i], format, color);
+					}
+					float labelHeight = axis.SRkmCyGGl;
+					Size measured = TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, labelSize, TextAlignment.Center, TextAlignment.Center);
+					// The label height never exceeds SRkmCyGGl. It shrinks to the measured height
+					// when the text is shorter.
+					if (measured.Height < axis.SRkmCyGGl)
+						labelHeight = measured.Height;
+					RectangleF rect = new RectangleF((float)(labelLeft + categoryWidth / 2.0 - (double)axis.k7S42qEwX / 2.0), labelTop, axis.k7S42qEwX, labelHeight);
+					if (style.Rotation == 0 || style.Rotation == 90 || style.Rotation == -90)
+					{
+						TextAlignment horizontal = TextAlignment.Center;
+						TextAlignment vertical = TextAlignment.Center;
+						if (style.Rotation == 90 || style.Rotation == -90)
+						{
+							Size rotatedSize = TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, rect.Size, horizontal, vertical);
+							SizeF wrappedSize = TextMeasurer.MeasureWrappedText(context, text, style.Font, new SizeF(rect.Height, rect.Width));
+							RectangleF rotatedRect = new RectangleF((float)((double)labelLeft + categoryWidth / 2.0 - rotatedSize.Width / 2), labelTop, (float)rotatedSize.Width, (float)rotatedSize.Height);
+							// Moves the box up by half the difference between its rotated height
+							// and the wrapped text length, so vertical text is centred on the
+							// label top.
+							rotatedRect.Y -= (float)((rotatedSize.Height - wrappedSize.Width) / 2.0);
+							ps9VwZCxf(context, Rectangle.Round(rotatedRect), text, style.Rotation, style.Font, color, horizontal, vertical);
+						}
+						else
+							ps9VwZCxf(context, Rectangle.Round(rect), text, style.Rotation, style.Font, color, horizontal, vertical);
+					}
+					else if (style.Rotation == 255)
+					{
+						TextMeasurer.DrawWrappedText(context, text, style.Font, color, labelCenter, labelTop, axis.k7S42qEwX, axis.SRkmCyGGl);
+					}
+					else
+					{
+						// Any other angle is drawn around an anchor point at the category centre.
+						phwchKbPi(context, text, new PointF(labelCenter, anchorY), new SizeF(axis.k7S42qEwX, labelHeight), style.Rotation, style.Font, color, axis.method_0());
+					}
+				}
+				// The first category also draws the tick at the axis start edge. The later loop
+				// only places ticks at the far edge of each category.
+				if (i == 0)
+				{
+					float firstX;
+					if (!(axis.IsPlotOrderReversed))
+						firstX = (float)(plotArea.X);
+					else
+						firstX = (float)(plotArea.Right);
+					if (firstX >= plotArea.X && firstX <= plotArea.X + plotArea.Width)
+						DrawMajorTickMark(context, axis, flipped, firstX, axisY, plotArea);
+					float firstMinorX = firstX;
+					// Minor ticks sit halfway between majors: half of TickMarkSpacing categories
+					// before the major position.
+					if (!(axis.IsPlotOrderReversed))
+						firstMinorX -= (float)(categoryWidth * axis.TickMarkSpacing / 2.0);
+					else
+						firstMinorX += (float)(categoryWidth * axis.TickMarkSpacing / 2.0);
+					// Strict bounds keep a minor tick off the plot edges, where a major tick
+					// already sits.
+					if (firstMinorX > plotArea.X && firstMinorX < plotArea.X + plotArea.Width)
+						DrawMinorTickMark(context, axis, flipped, firstMinorX, axisY, plotArea);
+				}
+				if ((i + 1) % axis.TickMarkSpacing == 0)
+				{
+					// A tick within half a pen width of the previous one is skipped, so rounding
+					// cannot draw the same tick twice.
+					if (majorX >= plotArea.X && majorX <= plotArea.X + plotArea.Width && System.Math.Abs(lastMajorX - majorX) > (float)axis.method_6().LineStyle.Width / 2.0)
+					{
+						DrawMajorTickMark(context, axis, flipped, majorX, axisY, plotArea);
+						lastMajorX = majorX;
+					}
+					float minorX = majorX;
+					if (!(axis.IsPlotOrderReversed))
+						minorX -= (float)(categoryWidth * axis.TickMarkSpacing / 2.0);
+					else
+						minorX += (float)(categoryWidth * axis.TickMarkSpacing / 2.0);
+					if (minorX > plotArea.X && minorX < plotArea.X + plotArea.Width && System.Math.Abs(lastMinorX - minorX) > (float)axis.method_6().LineStyle.Width / 2.0)
+					{
+						DrawMinorTickMark(context, axis, flipped, minorX, axisY, plotArea);
+						lastMinorX = minorX;
+					}
+				}
+			}
+			if (levels != null && levels.Length != 0 && points.Count > 0 && axis.bnorPQTnx != 0)
+			{
+				// The band height allows one labelOffset per level plus one. For example, 2 levels
+				// with an offset of 10 give 30.
+				float levelsHeight = (float)((levels.Length + 1) * labelOffset);
+				IList firstLevel = levels[0];
+				// Requires levels[0] to hold at least one point. It is read without a count check.
+				DataPoint firstPoint = (DataPoint)firstLevel[0];
+				string text = LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), firstPoint.imethod_0(), firstPoint.imethod_3(), firstPoint.imethod_1());
+				// Only the first point's text is measured, unrotated, to size the band. Its height
+				// adjusts the label top when labels sit at the axis crossing.
+				RenderContext measureContext = axis.lrNZ70LIH().imethod_0();
+				string measuredText = text;
+				int rotation = 0;
+				Font font = style.Font;
+				float maxWidth = plotArea.Size.Width;
+				Size textSize = TextMeasurer.MeasureRotatedText(measureContext, measuredText, rotation, font, new SizeF(maxWidth, (float)plotArea.Size.Height), TextAlignment.Center, TextAlignment.Center);
+				float levelLineY = 0f;
+				// add tells fGN7VJMRN whether levels stack downward (false) or upward (true) from
+				// labelTop.
+				bool add = true;
+				if (axis.bnorPQTnx == 1)
+				{
+					labelTop = (float)(plotArea.Bottom + levelsHeight + axis.cnr);
+					levelLineY = (float)(plotArea.Bottom);
+					add = false;
+				}
+				else if (axis.bnorPQTnx == 2)
+				{
+					labelTop = (float)(plotArea.Y - levelsHeight - axis.cnr);
+					levelLineY = (float)(plotArea.Y);
+					add = true;
+				}
+				else if (axis.bnorPQTnx == 3)
+				{
+					if (flipped)
+					{
+						labelTop = axisY - levelsHeight - axis.cnr + (float)textSize.Height;
+						add = true;
+					}
+					else
+					{
+						labelTop = axisY + levelsHeight + axis.cnr - (float)textSize.Height;
+						add = false;
+					}
+					levelLineY = axisY;
+				}
+				float startX;
+				if (!(axis.IsPlotOrderReversed))
+					startX = plotArea.X;
+				else
+					startX = plotArea.Right;
+				fGN7VJMRN(context, levels, startX, (float)labelTop, (float)labelOffset, add, axis, categoryWidth, style, labelAlignment, levelLineY, plotArea, multiLevelOption);
+			}
+		}
+
+		/// <summary>
+		/// Draws a major tick of length method_18 at x. It picks a side of the horizontal axis with
+		/// the same rules as the minor ticks.
+		/// </summary>
+		static void DrawMajorTickMark(
+		  RenderContext context,
+		  Axis2 axis,
+		  bool flipped,
+		  float x,
+		  float axisY,
+		  Rectangle plotArea)
+		{
+			if (FeatureFlags.iew(8768))
+				return;
+			Axis2 crossAxis = wfkyZFIu4(axis);
+			bool drawInside = false;
+			bool drawOutside = false;
+			switch (axis.MajorTickMark)
+			{
+				case TickMarkType2.Cross:
+					drawInside = true;
+					drawOutside = true;
+					break;
+				case TickMarkType2.Inside:
+					drawInside = true;
+					if (flipped)
+					{
+						drawInside = false;
+						drawOutside = true;
+					}
+					if (crossAxis.oPSj3qTae)
+					{
+						if (flipped)
+						{
+							drawInside = true;
+							drawOutside = false;
+						}
+						else
+						{
+							drawInside = false;
+							drawOutside = true;
+						}
+					}
+					break;
+				case TickMarkType2.Outside:
+					drawOutside = true;
+					if (flipped)
+					{
+						drawOutside = false;
+						drawInside = true;
+					}
+					if (crossAxis.oPSj3qTae)
+					{
+						if (!flipped)
+						{
+							drawInside = true;
+							drawOutside = false;
+						}
+						else
+						{
+							drawInside = false;
+							drawOutside = true;
+						}
+					}
+					break;
+			}
+			if (drawInside)
+				PenRenderer.DrawLine(context, x, (float)(axisY - axis.method_18()), x, axisY, axis.method_6());
+			if (drawOutside)
+				PenRenderer.DrawLine(context, x, axisY, x, (float)(axisY + axis.method_18()), axis.method_6());
+		}
+
+		/// <summary>
+		/// Draws a minor tick of length method_20 at x, using the same side rules as the major
+		/// ticks.
+		/// </summary>
+		static void DrawMinorTickMark(
+		  RenderContext context,
+		  Axis2 axis,
+		  bool flipped,
+		  float x,
+		  float axisY,
+		  Rectangle plotArea)
+		{
+			if (!FeatureFlags.iew(8772))
+				return;
+			Axis2 crossAxis = wfkyZFIu4(axis);
+			bool drawInside = false;
+			bool drawOutside = false;
+			switch (axis.MinorTickMark)
+			{
+				case TickMarkType2.Cross:
+					drawInside = true;
+					drawOutside = true;
+					break;
+				case TickMarkType2.Inside:
+					drawInside = true;
+					if (flipped)
+					{
+						drawInside = false;
+						drawOutside = true;
+					}
+					if (crossAxis.oPSj3qTae)
+					{
+						if (flipped)
+						{
+							drawInside = true;
+							drawOutside = false;
+						}
+						else
+						{
+							drawInside = false;
+							drawOutside = true;
+						}
+					}
+					break;
+				case TickMarkType2.Outside:
+					drawOutside = true;
+					if (flipped)
+					{
+						drawOutside = false;
+						drawInside = true;
+					}
+					if (crossAxis.oPSj3qTae)
+					{
+						if (!flipped)
+						{
+							drawInside = true;
+							drawOutside = false;
+						}
+						else
+						{
+							drawInside = false;
+							drawOutside = true;
+						}
+					}
+					break;
+			}
+			if (drawInside)
+				PenRenderer.DrawLine(context, x, (float)(axisY - axis.method_20()), x, axisY, axis.method_6());
+			if (drawOutside)
+				PenRenderer.DrawLine(context, x, axisY, x, (float)(axisY + axis.method_20()), axis.method_6());
+		}
+
+		/// <summary>
+		/// Draws a date axis. Category values are integers, and spacing comes from xorOfSVPW unit
+		/// counts between dates, not from the category index.
+		/// </summary>
+		static void DrawDateLabels(
+		  RenderContext context,
+		  Axis2 axis,
+		  bool flipped,
+		  float axisY,
+		  Rectangle plotArea)
+		{
+			if (!FeatureFlags.iew(8776))
+				return;
+			ArrayList categories = axis.Q9k36HpcS;
+			ChartModel model = axis.lrNZ70LIH();
+			PenRenderer.DrawLine(context, (float)plotArea.X, axisY, (float)plotArea.Right, axisY, axis.method_6());
+			float labelTop = 0f;
+			float labelOffset = (float)axis.method_9().method_1();
+			// Unlike the plain category axis, only the major tick length is added to the label gap
+			// here.
+			if (axis.bnorPQTnx != 0)
+				labelOffset += (float)axis.method_18();
+			float anchorY = 0f;
+			if (axis.bnorPQTnx == 1)
+			{
+				labelTop = (float)(plotArea.Bottom + labelOffset);
+				anchorY = (float)(plotArea.Bottom + labelOffset);
+			}
+			else if (axis.bnorPQTnx == 2)
+			{
+				labelTop = (float)(plotArea.Y - labelOffset - axis.SRkmCyGGl);
+				anchorY = (float)(plotArea.Y - labelOffset);
+			}
+			else if (axis.bnorPQTnx == 3)
+			{
+				if (flipped)
+				{
+					labelTop = (float)(axisY - labelOffset - axis.SRkmCyGGl);
+					anchorY = (float)(axisY - labelOffset);
+				}
+				else
+				{
+					labelTop = (float)(axisY + labelOffset);
+					anchorY = (float)(axisY + labelOffset);
+				}
+			}
+			LabelStyle style = axis.method_9();
+			bool useSourceFormat = false;
+			ArrayList points = null;
+			ArrayList[] levels = null;
+			if ((int)axis.method_3() == 0)
+			{
+				points = model.method_7().method_0();
+				levels = model.method_7().method_4();
+				useSourceFormat = model.method_7().cnw;
+			}
+			else
+			{
+				points = model.method_7().method_2();
+				levels = model.method_7().method_7();
+				useSourceFormat = model.method_7().jmlaEpkxh;
+			}
+			bool hasLinkedLabels = false;
+			if (style.LinkedSource && points.Count > 0)
+				hasLinkedLabels = true;
+			if (levels != null && levels.Length != 0 && points.Count > 0)
+				hasLinkedLabels = true;
+			int divisions = 0;
+			int maxValue = (int)axis.MaxValue;
+			int minValue = (int)axis.MinValue;
+			TimeUnit2 baseUnit = axis.BaseUnitScale;
+			// This check reads AxisBetweenCategories from model.method_1(), while the position
+			// offset below reads it from this axis.
+			if (!(model.method_1().AxisBetweenCategories) && !(model.IsDataTableShown))
+			{
+				// The span from minValue to maxValue gives the number of base units. It is forced
+				// to at least 1 so unitWidth stays finite. When drawn between categories, one
+				// extra unit holds the half-unit margins.
+				divisions = xorOfSVPW(baseUnit, maxValue, minValue, axis.lrNZ70LIH().vmethod_0());
+				if (divisions == 0)
+					divisions = 1;
+			}
+			else
+				divisions = xorOfSVPW(baseUnit, maxValue, minValue, axis.lrNZ70LIH().vmethod_0()) + 1;
+			double unitWidth = (double)plotArea.Width / (double)divisions;
+			float majorStep = 0f;
+			float labelX = 0f;
+			float anchorX = 0f;
+			float majorX = 0f;
+			if (axis.IsPlotOrderReversed)
+				majorX = (float)plotArea.X + plotArea.Width;
+			else
+				majorX = (float)plotArea.X;
+			SizeF labelSize = new SizeF(axis.MCvCGLpl6, axis.SRkmCyGGl);
+			int index = 0;
+			while (index < categories.Count)
+			{
+				// Each category must parse as an integer. int.Parse throws on any other text.
+				int value = int.Parse(axis.Q9k36HpcS[index].ToString());
+				int units = xorOfSVPW(baseUnit, value, minValue, axis.lrNZ70LIH().vmethod_0());
+				float distance = (float)(unitWidth * units);
+				// majorX advances by one major unit from this category's value on every pass, so
+				// it accumulates rather than being computed from the start.
+				majorStep = (float)(unitWidth * xorOfSVPW(baseUnit, l3Bj5qJP4(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, value, axis.lrNZ70LIH().vmethod_0()), value, axis.lrNZ70LIH().vmethod_0()));
+				if (axis.AxisBetweenCategories || model.IsDataTableShown)
+					distance += (float)(unitWidth / 2.0);
+				if (axis.IsPlotOrderReversed)
+				{
+					labelX = (float)plotArea.X + plotArea.Width - distance;
+					anchorX = labelX;
+					majorX -= majorStep;
+				}
+				else
+				{
+					labelX = (float)plotArea.X + distance;
+					anchorX = labelX;
+					majorX += majorStep;
+				}
+				if (axis.bnorPQTnx != 0 && index % axis.TickLabelSpacing == 0)
+				{
+					string text = "";
+					Color color = style.FontColor;
+					// Takes the format of the first point whose axis index equals this category's
+					// value. With no match, the axis's own format is kept.
+					if (hasLinkedLabels && useSourceFormat != false)
+					{
+						string format = "";
+						bool sourceLinked = false;
+						text = GxKnAZLeJ(axis, (object)(axis.Q9k36HpcS[index]));
+						color = LabelFormatter.cts(axis.Q9k36HpcS[index], style.imethod_0(), color);
+						IEnumerator enumerator = points.GetEnumerator();
+						try
+						{
+							while (enumerator.MoveNext())
+							{
+								DataPoint point = (DataPoint)enumerator.Current;
+								if (AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == Convert.ToInt32(axis.Q9k36HpcS[index]))
+								{
+									format = point.imethod_3();
+									sourceLinked = point.imethod_1();
+									text = LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), (object)(axis.Q9k36HpcS[index]), format, sourceLinked);
+									color = LabelFormatter.cts(axis.Q9k36HpcS[index], format, color);
+									break;
+								}
+							}
+						}
+						finally
+						{
+							IDisposable disposable = enumerator as IDisposable;
+							if (disposable != null)
+								disposable.Dispose();
+						}
+					}
+					else
+					{
+						text = GxKnAZLeJ(axis, (object)(axis.Q9k36HpcS[index]));
+						color = LabelFormatter.cts(axis.Q9k36HpcS[index], style.imethod_0(), color);
+					}
+					float labelHeight = axis.SRkmCyGGl;
+					Size measured = TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, labelSize, TextAlignment.Center, TextAlignment.Center);
+					if (measured.Height < axis.SRkmCyGGl)
+						labelHeight = measured.Height;
+					RectangleF rect = new RectangleF((float)(labelX - axis.MCvCGLpl6 / 2.0), labelTop, axis.MCvCGLpl6, labelHeight);
+					if (style.Rotation == 0 || style.Rotation == 90 || style.Rotation == -90)
+					{
+						ps9VwZCxf(context, Rectangle.Round(rect), text, style.Rotation, style.Font, color, TextAlignment.Center, TextAlignment.Center);
+					}
+					else
+					{
+						phwchKbPi(context, text, new PointF(anchorX, anchorY), new SizeF(axis.MCvCGLpl6, labelHeight), style.Rotation, style.Font, color, axis.method_0());
+					}
+				}
+				// Major ticks are tested against TickMarkSpacing by index, not by index + 1 as on
+				// the category axis.
+				if (index % axis.TickMarkSpacing == 0)
+				{
+					if (majorX >= plotArea.X && majorX <= plotArea.X + plotArea.Width)
+						DrawMajorTickMark(context, axis, flipped, majorX, axisY, plotArea);
+				}
+				index++;
+			}
+			float minorX;
+			if (axis.IsPlotOrderReversed)
+				minorX = (float)(plotArea.X + plotArea.Width);
+			else
+				minorX = (float)plotArea.X;
+			// Walks the axis in minor units from minValue while tracking the next major boundary.
+			// A minor step that lands exactly on a major is not drawn.
+			int previous = minValue;
+			int nextMajor = l3Bj5qJP4(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, minValue, axis.lrNZ70LIH().vmethod_0());
+            while (true)
+            {
+                bool drawTick = true;
+                int next = l3Bj5qJP4(axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, previous, axis.lrNZ70LIH().vmethod_0());
+                if (next == nextMajor)
+                {
+                    drawTick = false;
+                    nextMajor = l3Bj5qJP4(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.lrNZ70LIH().vmethod_0());
+                }
+                // Moves the major boundary forward again when a minor step reaches or passes it,
+                // so later coincidences are still detected.
+                if (next >= nextMajor)
+                    nextMajor = l3Bj5qJP4(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.lrNZ70LIH().vmethod_0());
+                float step = (float)(unitWidth * xorOfSVPW(baseUnit, next, previous, axis.lrNZ70LIH().vmethod_0()));
+                if (axis.IsPlotOrderReversed)
+                    minorX -= step;
+                else
+                    minorX += step;
+                if (drawTick && minorX >= (float)plotArea.X && minorX <= (float)(plotArea.X + plotArea.Width))
+                    DrawMinorTickMark(context, axis, flipped, minorX, axisY, plotArea);
+                previous = next;
+                // Stops once the position leaves the plot area on either side. The first step past
+                // the edge is computed but not drawn.
+                if (!(minorX >= (float)plotArea.X))
+                    break;
+                if (!(minorX <= (float)(plotArea.X + plotArea.Width)))
+                    break;
+            }
+        }
+	}
+}

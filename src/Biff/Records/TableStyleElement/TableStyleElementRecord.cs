@@ -1,0 +1,29 @@
+using System;
+using System.Text;
+using Aspose.Cells;
+using Aspose.Cells.Rendering;
+using Aspose.Cells.StructuredReferences;
+using Aspose.Cells.Tables;
+using AVZTB55ExSpFa9JBJLb;
+
+namespace Biff.Records.TableStyleElement
+{
+    /// <summary>
+    /// table style element
+    /// </summary>
+    internal class TableStyleElementRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    {
+        /// <summary>
+        /// Fixed 12-byte record, type 512: element type code, size and one more int, each as 4
+        /// little-endian bytes.
+        /// </summary>
+        internal TableStyleElementRecord(Aspose.Cells.Tables.TableStyleElement element)
+        {
+            base.dvoIq65sW = 512;
+            aRHKwoGEL = new byte[12];
+            Array.Copy(BitConverter.GetBytes(EnumConverter.m8kdHWZl0(element.Type)), 0, aRHKwoGEL, 0, 4);
+            Array.Copy(BitConverter.GetBytes(element.Size), 0, aRHKwoGEL, 4, 4);
+            Array.Copy(BitConverter.GetBytes(element.cav), 0, aRHKwoGEL, 8, 4);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Aspose.Cells;
+
+namespace Biff.Records.Text
+{
+    internal class TextRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    {
+        /// <summary>
+        /// Text record, type 355: the string is written from offset 0 as a 4-byte length plus 2
+        /// bytes per char.
+        /// </summary>
+        internal TextRecord(string text)
+        {
+            base.dvoIq65sW = 355;
+            aRHKwoGEL = new byte[text.Length * 2 + 4];
+            int offset = 0;
+            Fqmw8a5l2GcDkN5QdcT.RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, text);
+        }
+    }
+}

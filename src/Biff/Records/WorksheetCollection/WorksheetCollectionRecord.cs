@@ -1,0 +1,24 @@
+using System;
+using System.Text;
+using Aspose.Cells;
+
+namespace Biff.Records.WorksheetCollection
+{
+    internal class WorksheetCollectionRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    {
+        /// <summary>
+        /// Record type 534, 6 bytes. The low 2 bytes of one int go at offset 0, and two flag bits
+        /// go in byte 4.
+        /// </summary>
+        internal WorksheetCollectionRecord(Aspose.Cells.WorksheetCollection worksheets)
+        {
+            base.dvoIq65sW = 534;
+            aRHKwoGEL = new byte[6];
+            Array.Copy(BitConverter.GetBytes(worksheets.method_81()), 0, aRHKwoGEL, 0, 2);
+            if (worksheets.method_79())
+                aRHKwoGEL[4] |= 0x1;
+            if (worksheets.method_77())
+                aRHKwoGEL[4] |= 0x2;
+        }
+    }
+}

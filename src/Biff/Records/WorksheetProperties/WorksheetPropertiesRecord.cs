@@ -1,0 +1,44 @@
+using Aspose.Cells;
+
+namespace Biff.Records.WorksheetProperties
+{
+    internal class WorksheetPropertiesRecord : Kvt7D05LfOiETBonIxH.RecordBase
+    {
+        internal WorksheetPropertiesRecord()
+        {
+            base.dvoIq65sW = 147;
+        }
+
+        /// <summary>
+        /// Record type 147. The fixed part is 23 bytes: flags, tab colour, eight 0xFF bytes, then a
+        /// string from offset 19.
+        /// </summary>
+        internal void BuildPropertiesData(Worksheet sheet)
+        {
+            if (Resources2.FeatureFlags.iew(18196))
+                return;
+            string sheetText = sheet.IxhH1MT2o();
+
+            int ext147recLength = 23;
+            if (sheetText != null)
+                ext147recLength += sheetText.Length * 2;
+            aRHKwoGEL = new byte[ext147recLength];
+            int flags = 0;
+            // Bit 0x1 is set when page scaling is not by percent, i.e. fit-to-page.
+            if (sheet.PageSetup.IsPercentScale != true)
+                flags |= 0x1;
+            if (sheet.IsOutlineShown)
+                flags |= 0x4;
+            aRHKwoGEL[0] = 0xC9;
+            aRHKwoGEL[1] = (byte)flags;
+            // The tab colour fills bytes 3 to 10, which is why the 0xFF padding starts at 11.
+            this.UDnuGM9HW(aRHKwoGEL, 3, sheet.TabColor);
+            for (int i = 11; i <= 18; i++)
+                aRHKwoGEL[i] = 0xff;
+
+            int c = 19;
+            // A null text still gets its 4-byte length slot from the base size of 23.
+            Fqmw8a5l2GcDkN5QdcT.RecordWriter2.dvoIq65sW(aRHKwoGEL, ref c, sheetText);
+        }
+    }
+}

@@ -1,0 +1,214 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+using Aspose.Cells;
+using Aspose.Cells.Drawing;
+
+namespace CellStyleRecords
+{
+    [DefaultMember("Item")]
+    internal class StyleRecordList : CollectionBase
+    {
+        // Methods
+        public void AppendList(StyleRecordList a) => base.InnerList.AddRange(a.InnerList);
+
+        /// <summary>
+        /// Appends the entry as is and returns its position, which is the count before the add.
+        /// </summary>
+        public int AddRecord(WsZJvJslRuB8R7OdmcQ.FillEntry a)
+        {
+            base.InnerList.Add(a);
+            return (base.Count - 1);
+        }
+
+        /// <summary>
+        /// Wraps a kind and a value in a new entry; duplicates of a kind are not merged, so later
+        /// entries win when ApplyToStyle replays the list in order.
+        /// </summary>
+        public int AddValue(oGGR2Isngn52t2ed0QN.FillKind a, object b)
+        {
+            WsZJvJslRuB8R7OdmcQ.FillEntry entry = new WsZJvJslRuB8R7OdmcQ.FillEntry();
+            entry.fcl = a;
+            entry.hPNZtWh3q = b;
+            base.InnerList.Add(entry);
+            return (base.Count - 1);
+        }
+
+        [SpecialName]
+        public WsZJvJslRuB8R7OdmcQ.FillEntry GetRecord(int a) => (WsZJvJslRuB8R7OdmcQ.FillEntry) base.InnerList[a];
+
+        [SpecialName]
+        public WsZJvJslRuB8R7OdmcQ.FillEntry FindRecord(oGGR2Isngn52t2ed0QN.FillKind a)
+        {
+            int index = 0;
+            while (index < base.Count)
+            {
+                if (this.GetRecord(index).fcl == a)
+                    return this.GetRecord(index);
+                checked { ++index; }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Only RGB colours can be custom here; every other colour kind reports false and so never
+        /// produces an extra entry.
+        /// </summary>
+        internal bool IsCustomColor(WorksheetCollection a, App.Styling.CellColor b)
+        {
+            switch (b.Kind())
+            {
+                case ColorType.RGB:
+                    return !a.method_24().G6F8KCUDs(b.ToDrawingColor(a.Psq059UOA()));
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Collects the style settings that cannot fit in the fixed format record: indents above
+        /// 15, non-palette colours and gradient fills.
+        /// </summary>
+        internal void FillFromStyle(Style a)
+        {
+            WorksheetCollection collection = a.method_5();
+            // The fixed record holds indent in four bits, so only levels above 15 need an extra
+            // entry.
+            if (a.IsModified(StyleModifyFlag.Indent) && (a.IndentLevel > 15))
+            {
+                this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.Indentation_FlagBits_IndentBits, a.IndentLevel);
+            }
+            if (a.IsModified(StyleModifyFlag.FontColor) && this.IsCustomColor(collection, a.Font.GHWAvm0mZ))
+            {
+                this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.FontBackgroundColor_PUNK_SIXTEEN0x7FFF, a.Font.GHWAvm0mZ);
+            }
+            // A gradient replaces the plain foreground and background shading, so those two
+            // colours are only checked when there is no gradient.
+            if (a.IsGradient)
+            {
+                GradientFill fill = new GradientFill(null, null);
+                fill.lYOSYE11G(GradientColorType.TwoColors, a.A0x4La2RC, 0.0, a.y6e7Z7su6, a.method_51(), a.method_53());
+                this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.Fill_GradientFill, fill);
+            }
+            else if (a.IsModified(StyleModifyFlag.CellShading))
+            {
+                if (a.IsModified(StyleModifyFlag.ForegroundColor) && this.IsCustomColor(collection, a.A0x4La2RC))
+                {
+                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.ForegroundColor, a.A0x4La2RC);
+                }
+                if (a.IsModified(StyleModifyFlag.BackgroundColor) && this.IsCustomColor(collection, a.y6e7Z7su6))
+                {
+                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.BackgroundColor, a.y6e7Z7su6);
+                }
+            }
+            // Each border colour is recorded only if that border was modified and its colour is
+            // custom.
+            if (a.IsModified(StyleModifyFlag.Borders))
+            {
+                if (a.IsModified(StyleModifyFlag.LeftBorder) && this.IsCustomColor(collection, a.Borders[BorderType.LeftBorder].AiHoroWuP))
+                {
+                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.LeftBorderColor, a.Borders[BorderType.LeftBorder].AiHoroWuP);
+                }
+                if (a.IsModified(StyleModifyFlag.RightBorder) && this.IsCustomColor(collection, a.Borders[BorderType.RightBorder].AiHoroWuP))
+                {
+                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.RightBorderColor, a.Borders[BorderType.RightBorder].AiHoroWuP);
+                }
+                if (a.IsModified(StyleModifyFlag.TopBorder) && this.IsCustomColor(collection, a.Borders[BorderType.TopBorder].AiHoroWuP))
+                {
+                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.TopBorderColor, a.Borders[BorderType.TopBorder].AiHoroWuP);
+                }
+                if (a.IsModified(StyleModifyFlag.BottomBorder) && this.IsCustomColor(collection, a.Borders[BorderType.BottomBorder].AiHoroWuP))
+                {
+                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.BottomBorderColor, a.Borders[BorderType.BottomBorder].AiHoroWuP);
+                }
+                if (a.IsModified(StyleModifyFlag.Diagonal) && this.IsCustomColor(collection, a.Borders.method_7()))
+                {
+                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.DiagnoalBorderColor, a.Borders.method_7());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Replays the entries onto a style in list order and returns true if any font setting
+        /// changed, so the caller can tell the font needs handling.
+        /// </summary>
+        internal bool ApplyToStyle(Style a)
+        {
+            bool flag = false;
+            for (int index = 0; index < base.Count; index++)
+            {
+                WsZJvJslRuB8R7OdmcQ.FillEntry entry = this.GetRecord(index);
+                switch (entry.fcl)
+                {
+                    case oGGR2Isngn52t2ed0QN.FillKind.ForegroundColor:
+                        a.A0x4La2RC = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        break;
+
+                    case oGGR2Isngn52t2ed0QN.FillKind.BackgroundColor:
+                        a.y6e7Z7su6 = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        break;
+
+                    case oGGR2Isngn52t2ed0QN.FillKind.Fill_GradientFill:
+                    {
+                        GradientFill fill = (GradientFill) entry.hPNZtWh3q;
+                        fill.jNxurbDbS(a, a.method_5().Psq059UOA());
+                        break;
+                    }
+                    case oGGR2Isngn52t2ed0QN.FillKind.TopBorderColor:
+                        a.Borders[BorderType.TopBorder].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        break;
+
+                    case oGGR2Isngn52t2ed0QN.FillKind.BottomBorderColor:
+                        a.Borders[BorderType.BottomBorder].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        break;
+
+                    case oGGR2Isngn52t2ed0QN.FillKind.LeftBorderColor:
+                        a.Borders[BorderType.LeftBorder].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        break;
+
+                    case oGGR2Isngn52t2ed0QN.FillKind.RightBorderColor:
+                        a.Borders[BorderType.RightBorder].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        break;
+
+                    // One entry carries the colour for both diagonal directions.
+                    case oGGR2Isngn52t2ed0QN.FillKind.DiagnoalBorderColor:
+                        a.Borders[BorderType.DiagonalDown].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        a.Borders[BorderType.DiagonalUp].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        break;
+
+                    case oGGR2Isngn52t2ed0QN.FillKind.FontBackgroundColor_PUNK_SIXTEEN0x7FFF:
+                        flag = true;
+                        a.Font.GHWAvm0mZ = (App.Styling.CellColor) entry.hPNZtWh3q;
+                        break;
+
+                    case oGGR2Isngn52t2ed0QN.FillKind.FontSuperSubScript:
+                        flag = true;
+                        // 1 means superscript and 2 subscript; any other value changes nothing but
+                        // still sets the flag.
+                        switch (((int) entry.hPNZtWh3q))
+                        {
+                            case 1:
+                                a.Font.method_24(G55FYQX2TOeYtuAUBsT.qLSsrqXU6VrC6dJWOvJ.Superscript);
+                                break;
+
+                            case 2:
+                                a.Font.method_24(G55FYQX2TOeYtuAUBsT.qLSsrqXU6VrC6dJWOvJ.Subscript);
+                                break;
+                        }
+                        break;
+
+                    case oGGR2Isngn52t2ed0QN.FillKind.Indentation_FlagBits_IndentBits:
+                        // Convert.ToInt16 accepts both the int stored by FillFromStyle and the
+                        // short stored by XfRecord.
+                        a.IndentLevel = Convert.ToInt16(entry.hPNZtWh3q);
+                        break;
+
+                    default:
+                        break;
+                }
+            }
+            return flag;
+        }
+    }
+}

@@ -1,0 +1,1027 @@
+using System;
+using System.Drawing;
+using v9nHdikWTV42FAhiJbO;
+using Drawing2;
+using GEAs0xkz3cwaYb2JOEg;
+using K4Ld4pbvwoO4Bpf2Sna;
+using YKdWQntT39IrhIASq5X;
+using ChartEnums;
+using pb;
+using AxisKind;
+using TickMarkStyle;
+using fd;
+using TextRendering;
+using AxisRendering;
+
+namespace ChartLayout {
+
+	/// <summary>
+	/// A class to selecting plotting boundaries.
+	/// </summary>
+	internal partial class AxisLayout {
+
+		/// <summary>
+		/// 
+		/// Calculate the size of plotting boundaries.
+		/// 
+		/// </summary>
+		/// <param name="oChart"> A Chart class object.</param>
+		internal static void LayoutChart(ChartModel oChart) {
+            if (Resources2.FeatureFlags.iew(8328)) {
+				RenderContext oModel = oChart.imethod_0();
+				SeriesCollection2 cs = oChart.method_7();
+				// With no series, or no series that has any points, layout stops here, so
+				// KK3cWAFQ8 is not set and no axis or plot rectangle is touched.
+				if (oChart.method_7().Count == 0 || GetMaxPointCount(oChart.method_7().method_15()) == 0) {
+					return;
+				}
+
+				// Any non-empty text from BuildLabelText aborts the whole layout with an
+				// ArgumentException, before any axis or series state is changed.
+				string result = BuildLabelText(oChart);
+				if (result != "") {
+					throw new ArgumentException(result);
+				}
+
+
+				// Series list of primary  axis
+				SeriesCollection2 primarySeries = new SeriesCollection2(oChart);
+				// Series list of secondary  axis
+				SeriesCollection2 secondSeries = new SeriesCollection2(oChart);
+				// Only series whose group is exactly Primary go to the primary list; every other
+				// group value is treated as secondary.
+				foreach (ChartSeries t in cs) {
+					if (t.method_21() == AxisGroup.Primary)
+						primarySeries.lrNZ70LIH(t);
+					else
+						secondSeries.lrNZ70LIH(t);
+				}
+
+				// When imethod_3 is hidden and OVkNTmW3AN holds, both method_1 and method_2 get
+				// O9qgjv49Q. Later, method_2 then copies its whole scale from method_1 instead of
+				// being populated from the secondary series.
+				if(!oChart.imethod_3().IsVisible && OVkNTmW3AN(oChart))
+				{
+					oChart.method_2().O9qgjv49Q = true;
+					oChart.method_1().O9qgjv49Q = true;
+				}
+				// Fill data point numbers of primarySeries and SecondSeries'   ValueaxisCrossAt collection.
+				ConfigureAxesForSeries(oChart, primarySeries, secondSeries);
+
+				// Fonts are scaled before any text is measured below, so every measurement uses
+				// the final sizes.
+				ScaleAxisFonts(oChart);
+
+				if(oChart.NSeries.imethod_0().Count >0)
+					oChart.method_7().cnw = true;
+				if(oChart.NSeries.imethod_1().Count >0)
+					oChart.method_7().jmlaEpkxh = true;
+				// Each setter receives a value derived from its own axis group's series list,
+				// imethod_0 for the primary group and imethod_1 for the secondary group.
+				oChart.method_7().method_5(kd5NbEjKfM(oChart.method_7().imethod_0()));
+				oChart.method_7().method_8(kd5NbEjKfM(oChart.method_7().imethod_1()));
+				oChart.method_7().method_1(cO3NaFBbSP(oChart.method_7().imethod_0()));
+				oChart.method_7().method_3(cO3NaFBbSP(oChart.method_7().imethod_1()));
+				// Synchronize value axes' Max,Min,Majorunit, Minorunit
+				if (oChart.method_2().O9qgjv49Q) {
+					cpm(oChart.imethod_3(), oChart.CategoryAxis);
+                    QKJNeaDIwD(oChart);
+				}
+
+				// Calculate two value axies' scaling
+				AxisMath.fh9ZDJdd9(oChart.method_1(), oChart.method_7().method_0(), primarySeries);
+				AxisMath.fh9ZDJdd9(oChart.method_2(), oChart.method_7().method_2(), secondSeries);
+
+				// Usually primary series is plot against ValueAxisLeft,
+				// Secondary series against ValueAxisRight.
+				ChartSeries basicPS = primarySeries.ZksNttDJC(0);
+				// Sometimes it is opposite.
+				ChartSeries basicSS = new ChartSeries(oChart, null, ChartType2.Column);
+				if (secondSeries.Count > 0)
+					basicSS = (ChartSeries)secondSeries[0];
+
+				AxisMath.wddLJiAJv(oChart.method_1(), oChart.method_9(), primarySeries, basicPS);
+				AxisMath.wddLJiAJv(oChart.method_2(), oChart.method_10(), secondSeries, basicSS);
+
+				// Judge whether is plotted against CategoryAxis.
+				bool bValueAxisL = IsAxisChartType(basicPS.method_22());
+				// bValueAxisL and bValueAxisR choose, for each axis group, which sides get label
+				// space and how the end points are laid out below.
+				bool bValueAxisR = IsAxisChartType(basicSS.method_22());
+				ApplyAxisOrientation(oChart, bValueAxisL, bValueAxisR);
+				
+				bool bInvertCategories = Charting.DataLabels.LabelPlacer.ShouldShowSeriesLabels(oChart);
+				oChart.method_6().SIltLFZdM = bInvertCategories;
+
+				ApplyPointColors(oChart);
+				// The working rectangle is inset by cos on every side. For example, a 400x300
+				// chart with cos = 10 gives a 380x280 rectangle starting at (10,10).
+				Rectangle oPlotRect = new Rectangle(cos, cos, oChart.Width - cos * 2, oChart.Height - cos * 2);
+
+				if (oChart.method_12().ZksNttDJC()) {
+					// The title may use at most 80% of the width and 50% of the height. Longer
+					// text is measured to fit within that box.
+					SizeF oTotalSize = new SizeF(oPlotRect.Width * 0.8f, oPlotRect.Height * 0.5f);
+					Size oTextSize = LabelPainter.MeasureLabelText(oModel, oChart.method_12(), oTotalSize);
+					// The title is centered across the full chart width. For example, (400 - 100)
+					// / 2 = 150.
+					oChart.method_12().method_0().m0byxV08j.X = (oChart.Width - oTextSize.Width) / 2;
+					oChart.method_12().method_0().m0byxV08j.Y = cos;
+					oChart.method_12().method_0().m0byxV08j.Size = oTextSize;
+					// The space below the title is taken from the top of the plot rectangle,
+					// together with a SecondSetting gap.
+					oPlotRect.Y += oTextSize.Height + SecondSetting;
+					oPlotRect.Height -= oTextSize.Height + SecondSetting;
+				}
+
+				
+				// Compute the legend position, if legend is shown.
+				ChartSeries aSeries;
+				if (oChart.IsLegendShown) {
+					// A single-group pie or doughnut, or inverted categories, gets a legend built
+					// from one series' entries. All other cases get per-series entries through
+					// PositionLabelAreaths.
+					if (secondSeries.Count == 0 && (basicPS.method_22() == ChartType2.Pie || basicPS.method_22() == ChartType2.Doughnut || bInvertCategories)) {
+						aSeries = basicPS;
+						if (basicPS.Type == ChartType2.Doughnut || basicPS.Type == ChartType2.DoughnutExploded) {
+							// For doughnuts, the legend source becomes the series with the most
+							// points. The scan starts at index 1 because basicPS is the starting
+							// candidate, and ties keep the earlier series.
+							for (int i = 1; i < oChart.method_7().Count; i++) {
+								if (oChart.method_7()[i].Points != null && aSeries.method_10() != null
+							 && oChart.method_7()[i].Points.Count > aSeries.method_10().Count)
+									aSeries = oChart.method_7().ZksNttDJC(i);
+							}
+						}
+						Charting.DataLabels.LabelPlacer.PositionLegendArea(oModel, oChart.method_6(), aSeries, ref oPlotRect);
+					}
+					else {
+						BuildAxisScaleItems(oChart);
+						Charting.DataLabels.LabelPlacer.PositionLabelArea(oModel, oChart.method_6(), ref oPlotRect);
+					}
+				}
+
+				SizeF oTotalSz;
+				// Compute the position for value and category axes.
+				if (oChart.method_1().method_10().ZksNttDJC()) {
+					RotateAxisLabels(oChart.method_1(), bValueAxisL);
+					// A label box may use 20% of the rectangle across the axis and 90% along it.
+					// Which dimension counts as "across" flips with the orientation.
+					if (bValueAxisL)
+						oTotalSz = new SizeF(oPlotRect.Width * 0.2f, oPlotRect.Height * 0.9f);
+					else
+						oTotalSz = new SizeF(oPlotRect.Width * 0.9f, oPlotRect.Height * 0.2f);
+					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_1().method_10(), oTotalSz);
+					// cns is cleared when exactly one of "crosses at maximum" and "plot order
+					// reversed" holds. When both hold or neither holds, cns keeps its value.
+					if (oChart.method_9().CrossType == AxisCrossType.Maximum)
+						if(!oChart.method_9().IsPlotOrderReversed)
+							oChart.method_1().cns = false;
+					if (oChart.method_9().CrossType != AxisCrossType.Maximum)
+						if(oChart.method_9().IsPlotOrderReversed)
+							oChart.method_1().cns = false;
+					
+					// Each ArrangeLabelSlot call reserves space out of oPlotRect by reference. The
+					// order primary, method_9, method_2, method_10 therefore decides which label
+					// gets space first.
+					ArrangeLabelSlot(oChart.method_1(), ref oPlotRect, bValueAxisL, oSize);
+				}
+
+				// The same as primary series.
+				if (oChart.method_9().method_10().ZksNttDJC()) {
+					RotateAxisLabels(oChart.method_9(), bValueAxisL);
+					if (!bValueAxisL)
+						oTotalSz = new SizeF(oPlotRect.Width * 0.2f, oPlotRect.Height * 0.9f);
+					else
+						oTotalSz = new SizeF(oPlotRect.Width * 0.9f, oPlotRect.Height * 0.2f);
+					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_9().method_10(), oTotalSz);
+					if (oChart.method_1().CrossType == AxisCrossType.Maximum)
+						if(!oChart.method_1().IsPlotOrderReversed)
+							oChart.method_9().cns = false;
+					if (oChart.method_1().CrossType != AxisCrossType.Maximum)
+						if(oChart.method_1().IsPlotOrderReversed)
+							oChart.method_9().cns = false;
+
+					ArrangeLabelSlot(oChart.method_9(), ref oPlotRect, bValueAxisL, oSize);
+				}
+
+				if (oChart.method_2().method_10().ZksNttDJC() && secondSeries.Count > 0) {
+					RotateAxisLabels(oChart.method_2(), bValueAxisR);
+
+					if (bValueAxisR)
+						oTotalSz = new SizeF(oPlotRect.Width * 0.2f, oPlotRect.Height * 0.9f);
+					else
+						oTotalSz = new SizeF(oPlotRect.Width * 0.9f, oPlotRect.Height * 0.2f);
+					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_2().method_10(), oTotalSz);
+					// The secondary label sits on the side opposite the primary axis that has the
+					// same orientation. That axis is method_1 when both groups share an
+					// orientation, and method_9 otherwise.
+					if (bValueAxisL == bValueAxisR)
+						oChart.method_2().cns = !oChart.method_1().cns;
+					else
+						oChart.method_2().cns = !oChart.method_9().cns;
+
+					ArrangeLabelSlot(oChart.method_2(), ref oPlotRect, bValueAxisR, oSize);
+				}
+
+				if (oChart.method_10().method_10().ZksNttDJC() && secondSeries.Count > 0) {
+					RotateAxisLabels(oChart.method_10(), bValueAxisR);
+					if (!bValueAxisR)
+						oTotalSz = new SizeF(oPlotRect.Width * 0.2f, oPlotRect.Height * 0.9f);
+					else
+						oTotalSz = new SizeF(oPlotRect.Width * 0.9f, oPlotRect.Height * 0.2f);
+					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_10().method_10(), oTotalSz);
+					if (bValueAxisL == bValueAxisR)
+						oChart.method_10().cns = !oChart.method_9().cns;
+					else
+						oChart.method_10().cns = !oChart.method_1().cns;
+
+					ArrangeLabelSlot(oChart.method_10(), ref oPlotRect, bValueAxisR, oSize);
+				}
+
+
+				// Computing plot area's size.
+				if (!oChart.method_8().imethod_3()) {
+					oChart.method_28(oChart.method_8().vmethod_1());
+					oChart.Bt9B4TrlI = oChart.method_8().vmethod_1();
+					if (oChart.method_8().vmethod_1().Y < 0) {
+						oChart.method_8().Height += oChart.method_8().vmethod_1().Y;
+						oChart.method_8().Y = 0;
+					}
+					if (oChart.method_8().vmethod_1().X < 0) {
+						oChart.method_8().Width += oChart.method_8().vmethod_1().X;
+						oChart.method_8().X = 0;
+					}
+					// The far edges are capped at 4000 in both directions. For example, X = 3900
+					// with width 300 becomes width 100.
+					if (oChart.method_8().Width + oChart.method_8().X > 4000)
+						oChart.method_8().Width = 4000 - oChart.method_8().X;
+					if (oChart.method_8().Height + oChart.method_8().Y > 4000)
+						oChart.method_8().Height = 4000 - oChart.method_8().Y;
+
+					oPlotRect.X = oChart.method_8().d459woTNm();
+					oPlotRect.Y = oChart.method_8().PkqACBruo();
+					oPlotRect.Width = oChart.method_8().BNfuvV6Za();
+					oPlotRect.Height = oChart.method_8().iKA8JYyb5();
+					// The rectangle is moved in by ThirdSetting and then clipped so that a
+					// ThirdSetting margin stays inside the chart on the right and bottom.
+					oPlotRect.X = oPlotRect.X + ThirdSetting;
+					oPlotRect.Y = oPlotRect.Y + ThirdSetting;
+
+					if (oPlotRect.Right + ThirdSetting > oChart.Width)
+						oPlotRect.Width = oChart.Width - ThirdSetting - oPlotRect.X;
+					if (oPlotRect.Bottom + ThirdSetting > oChart.Height)
+						oPlotRect.Height = oChart.Height - ThirdSetting - oPlotRect.Y;
+
+					if (oChart.method_1().method_10().ZksNttDJC())
+						PositionLabelAtAxis(oChart.method_1(), oPlotRect, bValueAxisL);
+					if (oChart.method_2().method_10().ZksNttDJC() && secondSeries.Count > 0)
+						PositionLabelAtAxis(oChart.method_2(), oPlotRect, bValueAxisR);
+					if (oChart.method_9().method_10().ZksNttDJC())
+						PositionLabelAtAxis(oChart.method_9(), oPlotRect, bValueAxisL);
+					if (oChart.method_10().method_10().ZksNttDJC() && secondSeries.Count > 0)
+						PositionLabelAtAxis(oChart.method_10(), oPlotRect, bValueAxisR);
+				}
+				else {
+					// In the computed case, the stored rectangle is the computed one grown back
+					// out by ThirdSetting at its origin.
+					oChart.method_28(new Rectangle(oPlotRect.X - ThirdSetting,
+						oPlotRect.Y - ThirdSetting,
+						AxisMath.cpy(oPlotRect.Width),
+						AxisMath.cpy(oPlotRect.Height)));
+				}
+
+				// Remember the rectangle of the plot area, prepare to drawing whole legends.
+
+				Rectangle oR = new Rectangle(oPlotRect.X, oPlotRect.Y, oPlotRect.Width, oPlotRect.Height);
+				oChart.method_8().m0byxV08j = new Rectangle(oPlotRect.X, oPlotRect.Y, oPlotRect.Width, oPlotRect.Height);
+				
+				// Computing data table's size
+				bool IsBothCrossAtZero=false;
+				bool valueAxisTooWide =IsDateAxisCandidate(oChart.method_1()) 
+					|| IsCalendarUnit(oChart.Type);
+						
+				if(oChart.IsDataTableShown) 
+				{
+					CreateLegendEntries(oChart);
+					// When both groups are non-vertical and neither axis uses a category scale,
+					// both bnorPQTnx values are reset and all ticks are removed. IsBothCrossAtZero
+					// then also skips reserving category label space later.
+					if(bValueAxisL==false 
+						&& bValueAxisR==false
+						&& (oChart.CategoryAxis.CategoryType!= AxisCategoryType.CategoryScale && oChart.imethod_3().CategoryType!= AxisCategoryType.CategoryScale))
+					{
+						// when both value axes are banded to zero, with different scales
+						// we make sure that numbers in datatable is positive.
+						oChart.method_1().bnorPQTnx=0;
+						// remove ticks
+						oChart.CategoryAxis.MajorTickMark=TickMarkType2.None;
+						oChart.CategoryAxis.MinorTickMark=TickMarkType2.None;
+						
+						oChart.method_2().bnorPQTnx=0;
+						oChart.imethod_3().MajorTickMark =TickMarkType2.None;
+						oChart.imethod_3().MinorTickMark =TickMarkType2.None;
+
+						IsBothCrossAtZero=true;
+					}
+
+					Size datatablevTitleSz = Charting.Rendering.ChartPainter.MeasureDataTable(oModel, oChart.method_4(),oR);
+					oChart.method_4().method_8(datatablevTitleSz);
+					int datatablehTitleHeight = Charting.Rendering.ChartPainter.MeasureDataTableHeight(oModel,oChart.method_4(),oR);
+					oChart.method_4().method_10(datatablehTitleHeight);
+					int totalDTTitleHeight = datatablevTitleSz.Height + datatablehTitleHeight;
+
+					// extend to right margin
+					oR.X += datatablevTitleSz.Width;
+					oR.Width -= datatablevTitleSz.Width;
+					oR.Height -= totalDTTitleHeight;
+					// For date-like or calendar-unit charts, the table's row strip is anchored at
+					// the current bottom of oR, and a further SecondSetting is reserved beneath
+					// it.
+					if(valueAxisTooWide)
+					{
+						oChart.method_4().lRN2f9QMn.X = oR.X;
+						oChart.method_4().lRN2f9QMn.Y = oR.Bottom;
+						oChart.method_4().lRN2f9QMn.Width = oR.Width;
+						oR.Height  -= SecondSetting;	
+					}
+
+				}
+				int primaryMaxLevels = GetMaxPointCount(primarySeries.method_15());
+				int secondMaxLevels = GetMaxPointCount(secondSeries.method_15());
+				bool isBanded = false;
+				double deltaMax, deltaMin;
+				// A compatible pair is given one shared range. O9qgjv49Q and Z5H6T42xH keep that
+				// range, hBxiK3GQh marks the shared mode, and cnm records the axis that is shown.
+				if(IsCompatibleAxisPair(oChart,primarySeries.method_15(),secondSeries.method_15()))
+				{	
+					YK30tDkiKuk6xm1ypoE.Axis2 directionBarBandedObject = GetVisibleAxis(oChart);
+					isBanded = oCdYdESLP(primarySeries.method_15(),secondSeries.method_15(),out deltaMax,out deltaMin,directionBarBandedObject);
+					oChart.O9qgjv49Q = deltaMax;
+					oChart.Z5H6T42xH = deltaMin;
+
+					oChart.hBxiK3GQh = true;
+					oChart.cnm = directionBarBandedObject;
+				}
+ 				else // normal series
+					isBanded = GetValueRange(primarySeries.method_15() , out deltaMax , out deltaMin , oChart.method_9() );
+  			
+				// These values and flags are captured before any LayoutAxis call changes them.
+				// They are restored at the later logarithmic relayout and reused for
+				// UpdateAxisScaling.
+				double MaxValue = deltaMax;
+				double MinValue = deltaMin;
+				bool IsLogarithmAxis = oChart.method_9().imethod_7();
+				bool IsReversed = oChart.method_9().imethod_9();
+				bool NeedAdjustLast = oChart.method_9().imethod_5();
+				bool NeedAdjustFirst = oChart.method_9().imethod_3();
+
+				YK30tDkiKuk6xm1ypoE.Axis2 tgtDirObject;
+				
+				if (oChart.hBxiK3GQh)
+				{
+					if((object)oChart.cnm==oChart.method_9())
+					{
+						// Only the axis recorded in cnm is laid out from the shared range. The
+						// other axis receives its settings through CopyScaleSettings afterwards.
+						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Q9k36HpcS,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
+					}
+					else
+					{
+						LayoutAxis(oModel,oChart.method_10(),deltaMin,deltaMax,isBanded,oChart.method_10().Q9k36HpcS,basicSS.method_22(),oR,bValueAxisR,secondSeries.ZksNttDJC(0));
+					}
+					// When both basic series satisfy method_36, each value axis is laid out again
+					// from its own series' range, and its scale is backed up. This overrides the
+					// shared pass above.
+					if(basicPS.method_36() && basicSS.method_36())
+					{
+						// do 2nd pass calculation of minimal and maximal instead as the qsuare treatment will ignore negative values
+						double m3,m2;
+						bool isBanded2;
+						isBanded2 = GetValueRange(primarySeries.method_15() , out m3 , out m2 , oChart.method_9() );
+						LayoutAxis(oModel,oChart.method_9(),m2,m3,isBanded2,oChart.method_9().Q9k36HpcS,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
+
+						isBanded2 =GetValueRange(secondSeries.method_15() , out m3 , out m2 , oChart.method_10() );
+						LayoutAxis(oModel,oChart.method_10(),m2,m3,isBanded2,oChart.method_10().Q9k36HpcS,basicSS.method_22(),oR,bValueAxisR,secondSeries.ZksNttDJC(0));
+  						BackupScaleValues(oChart.method_9());
+						BackupScaleValues(oChart.method_10());
+					}
+
+					// The hidden axis takes the scale of the visible one, so both groups plot on
+					// the same values.
+					tgtDirObject = GetHiddenAxis(oChart);
+					CopyScaleSettings(tgtDirObject,oChart.cnm);
+				}
+				else
+				{
+					// Pie and doughnut primaries get no value-axis layout in the non-shared case.
+					if( basicPS.method_22() != ChartType2.Pie && basicPS.method_22() != ChartType2.Doughnut)
+						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Q9k36HpcS,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
+				}
+			
+				// Local veriable for retriving the axis's value style from current series list.. 
+				bool bIsReversed = oChart.method_1().imethod_7();
+				bool bIsBandedToZero = oChart.method_1().imethod_9();
+				bool bNeedAdjustLast = oChart.method_1().imethod_5();
+				bool bNeedAdjustFirst = oChart.method_1().imethod_3();
+
+				// Retrieving primary value axis's maximal and minimal value in specail occasion
+				// i.e. origin point, markers on top, data table, two value axes...
+				if (oChart.method_1().O9qgjv49Q)
+					PopulateCategoryAxis(oModel,oChart.method_1(),oChart.method_1().Q9k36HpcS, oR, basicPS.method_22(), cs, bValueAxisL);
+				else
+					PopulateCategoryAxis(oModel,oChart.method_1(),oChart.method_1().Q9k36HpcS, oR, basicPS.method_22(), primarySeries, bValueAxisL);
+
+				// Every label-space step below is skipped once RE3eQZVhk(oR) holds or the basic
+				// series satisfies method_36.
+				if (!AxisMath.RE3eQZVhk(oR) && oChart.method_9().IsVisible && !basicPS.method_36())
+				{
+					ResolveTickLabelMode(oChart.method_9(),oChart.method_1(),primarySeries,oChart);
+					Size oMaxLabelSz; 
+					oMaxLabelSz =AxisLabelRenderer.TfnHhQpbE(oModel, oChart.method_9(), basicPS, bValueAxisL);
+					RotateSecondaryAxisLabels(oChart.method_9(), bValueAxisL);
+					SizeF oTotalSz1 = new SizeF(0,0);
+					if(!bValueAxisL)
+					{
+						oTotalSz1 = new SizeF(oR.Width * 0.2f , oR.Height * 0.9f);
+					}
+					else
+					{
+						oTotalSz1 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
+					}
+
+					Size intVSpace = LabelPainter.MeasureCellSize( oChart, oChart.method_9().method_11() , oTotalSz1 ,oPlotRect);
+					ReserveLabelSpace(oChart, oModel, oChart.method_9(), oMaxLabelSz, intVSpace, ref oR ,bValueAxisL);
+				}
+				
+				if (!AxisMath.RE3eQZVhk(oR) && !IsBothCrossAtZero && oChart.method_1().IsVisible && !basicPS.method_36())
+				{
+					ResolveTickLabelMode(oChart.method_1(),oChart.method_9(),primarySeries,oChart);
+					bool isTooSmall =false;
+					// Less than 15 pixels of height, or no more than one label line, counts as too
+					// small. Labels are then measured against a rectangle two font heights taller,
+					// and no space is reserved.
+					if(oR.Height <=15  || oR.Height <= oChart.method_1().TickLabels.Font.Height)
+						isTooSmall=true;
+					
+					Rectangle categoryLabelRect =new Rectangle(oR.X,oR.Y,oR.Width,oR.Height);
+					if(isTooSmall)
+						categoryLabelRect.Height += 2 * oChart.method_1().TickLabels.Font.Height;
+					Size vStep = AxisLabelRenderer.MeasureLabels(oModel, oChart.method_1(), categoryLabelRect, primaryMaxLevels,bValueAxisL,basicPS);
+				
+					// The three parts are added and rounded half up. For example, 12.3 + 2 + 1.4 +
+					// 0.5 = 16.2 becomes 16.
+					int nTickLabelHeight =
+						(int)(oChart.method_1().method_9().method_1() +
+						(double)oChart.method_1().method_18() + (double)oChart.method_1().method_20() + 0.5);
+
+					// Each extra level adds one more line of that height. For example, with 3
+					// entries, 16 becomes 16 + 48 = 64.
+					if(oChart.method_7().method_4()!=null)
+						nTickLabelHeight += nTickLabelHeight * oChart.method_7().method_4().Length;
+
+					
+					// For bar primaries, the category label cell height is added on top, measured
+					// with the label rotation refreshed first.
+					if (basicPS.method_22() == ChartType2.Bar || basicPS.method_22() == ChartType2.BarStacked)
+					{				
+						// we need to refetch the series drawing rectangle for this calculation
+						RotateSecondaryAxisLabels(oChart.method_1(), bValueAxisL);
+						SizeF oTotalSz1 = new SizeF(0,0);
+						if(bValueAxisL)
+						{
+							oTotalSz1 = new SizeF(oR.Width * 0.2f , oR.Height * 0.9f);
+						}
+						else
+						{
+							oTotalSz1 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
+						}
+						Size szCategoryLabel =  LabelPainter.MeasureCellSize( oChart, oChart.method_1().method_11() , oTotalSz1 ,oPlotRect);
+						nTickLabelHeight +=szCategoryLabel.Height; 
+					}
+					if(!isTooSmall)
+						ReserveCategoryLabelSpace(oChart,oModel,oChart.method_1(),vStep ,nTickLabelHeight,ref oR,bValueAxisL);
+				}
+
+				// Scaling and label space of the secondary axes.
+				if (secondSeries.Count > 0)
+				{
+					if (!oChart.hBxiK3GQh)
+					{
+						double secondMax, secondMin;
+						bool secondBanded = GetValueRange(secondSeries.method_15(), out secondMax, out secondMin, oChart.method_10());
+						LayoutAxis(oModel,oChart.method_10(),secondMin,secondMax,secondBanded,oChart.method_10().Q9k36HpcS,basicSS.method_22(),oR,bValueAxisR,secondSeries.ZksNttDJC(0));
+					}
+					// ExpandAxisRange runs after each secondary axis is populated, so it works on
+					// the scale that was just computed.
+					ExpandAxisRange(oChart.method_10(), secondSeries);
+					if (oChart.method_1().O9qgjv49Q)
+					{
+						// When the synchronized flag is set, the secondary axis takes the primary
+						// scale wholesale, including its item list, and is not populated from the
+						// secondary series.
+						oChart.method_2().Q9k36HpcS = oChart.method_1().Q9k36HpcS;
+						oChart.method_2().MaxValue = oChart.method_1().MaxValue;
+						oChart.method_2().MinValue = oChart.method_1().MinValue;
+						oChart.method_2().MajorUnit = oChart.method_1().MajorUnit;
+						oChart.method_2().MinorUnit = oChart.method_1().MinorUnit;
+					}
+					else
+						PopulateCategoryAxis(oModel,oChart.method_2(),oChart.method_2().Q9k36HpcS, oR, basicSS.method_22(), secondSeries, bValueAxisR);
+					ExpandAxisRange(oChart.method_2(), secondSeries);
+
+					if (!AxisMath.RE3eQZVhk(oR) && oChart.method_10().IsVisible && !basicSS.method_36())
+					{
+						ResolveTickLabelMode(oChart.method_10(),oChart.method_2(),secondSeries,oChart);
+						Size oMaxLabelSz1 = AxisLabelRenderer.TfnHhQpbE(oModel, oChart.method_10(), basicSS, bValueAxisR);
+						RotateSecondaryAxisLabels(oChart.method_10(), bValueAxisR);
+						SizeF oTotalSz2 = new SizeF(0,0);
+						if(!bValueAxisR)
+						{
+							oTotalSz2 = new SizeF(oR.Width * 0.2f , oR.Height * 0.9f);
+						}
+						else
+						{
+							oTotalSz2 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
+						}
+
+						Size oSize1 = LabelPainter.MeasureCellSize( oChart, oChart.method_10().method_11() , oTotalSz2 ,oPlotRect);
+						if(bValueAxisL==bValueAxisR)
+						{
+							// A bnorPQTnx that equals the value on the same-orientation primary
+							// axis is reset to 0, unless it is 3, so that both axes do not use the
+							// same setting.
+							if(oChart.method_10().bnorPQTnx!=3 && oChart.method_10().bnorPQTnx==oChart.method_9().bnorPQTnx)
+								oChart.method_10().bnorPQTnx=0;
+						}
+						else
+						{
+							if(oChart.method_10().bnorPQTnx!=3 && oChart.method_10().bnorPQTnx==oChart.method_1().bnorPQTnx)
+								oChart.method_10().bnorPQTnx=0;
+						}
+						ReserveLabelSpace(oChart, oModel,oChart.method_10(), oMaxLabelSz1, oSize1, ref oR ,bValueAxisR);
+					}
+					if (!AxisMath.RE3eQZVhk(oR) && !IsBothCrossAtZero && oChart.method_2().IsVisible && !basicSS.method_36())
+					{
+						ResolveTickLabelMode(oChart.method_2(),oChart.method_10(),secondSeries,oChart);
+						Size vStep1 = AxisLabelRenderer.MeasureLabels(oModel, oChart.method_2(), oR, secondMaxLevels,bValueAxisR,basicSS);
+						int nTickLabelHeight1 =
+							(int)(oChart.method_2().method_9().method_1() +
+							(double)oChart.method_2().method_18() + (double)oChart.method_2().method_20() + 0.5);
+
+						if (basicSS.method_22() == ChartType2.Bar || basicSS.method_22() == ChartType2.BarStacked)
+						{
+							RotateSecondaryAxisLabels(oChart.method_1(), bValueAxisR);
+							SizeF oTotalSz3 = new SizeF(0,0);
+							if(bValueAxisR)
+							{
+								oTotalSz3 = new SizeF(oR.Width * 0.2f , oR.Height * 0.9f);
+							}
+							else
+							{
+								oTotalSz3 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
+							}
+
+							Size size1 = LabelPainter.MeasureCellSize( oChart, oChart.method_1().method_11() , oTotalSz3 ,oPlotRect);
+							nTickLabelHeight1 +=size1.Height ;
+						}
+
+						
+						if(bValueAxisL==bValueAxisR)
+						{
+							if(oChart.method_2().bnorPQTnx!=3 && oChart.method_2().bnorPQTnx==oChart.method_1().bnorPQTnx)
+								oChart.method_2().bnorPQTnx=0;
+						}
+						else
+						{
+							if(oChart.method_2().bnorPQTnx!=3 && oChart.method_2().bnorPQTnx==oChart.method_9().bnorPQTnx)
+								oChart.method_2().bnorPQTnx=0;
+						}
+
+
+						ReserveCategoryLabelSpace(oChart, oModel, oChart.method_2(), vStep1, nTickLabelHeight1, ref oR,bValueAxisR);
+					
+					}
+				}
+
+				if (!AxisMath.RE3eQZVhk(oR) && oChart.method_9().IsVisible && oChart.method_9().TickLabelPosition != Enums.TickLabelPosition.None && !basicPS.method_36())
+				{
+					bool isTooSmall =false;
+					if(oR.Height <=15  || oR.Height <= oChart.method_9().TickLabels.Font.Height)
+						isTooSmall=true;
+					if (!isTooSmall)
+					{
+						AxisLabelRenderer.qkSCFx8ub(oModel,oChart.method_9(),basicPS, bValueAxisL);
+
+						// Maximal/Minimal data ranges are depended on three context.
+						// 1, ValueMaxOffset/ValueMinOffset.
+						// 2, the number of ticks.
+						// 3, the size of tick label.
+						float startOffset = oChart.method_9().bIsGTn4uY;
+						float endOffset = oChart.method_9().NvDbN2kwE;
+						if (!bValueAxisL)
+						{ // Horizontal
+							if (oR.Y - oPlotRect.Y < endOffset)
+							{
+								int topShift =  (int)( endOffset - (oR.Y - oPlotRect.Y) );
+								oR.Y += topShift;
+								oR.Height -= topShift;
+							}
+							if (oPlotRect.Bottom - oR.Bottom < startOffset)
+							{
+								// Only the height shrinks here, because the bottom edge moves up
+								// while the top edge stays in place.
+								int bottomShift= (int)(startOffset - (oPlotRect.Bottom - oR.Bottom));
+								oR.Height -= bottomShift;
+							}
+						}
+						else if (bValueAxisL)
+						{ // Vertical
+							if (oR.X - oPlotRect.X < startOffset)
+							{
+								int leftShift = (int)(startOffset - (oR.X - oPlotRect.X));
+								oR.X += leftShift;
+								oR.Width -= leftShift;
+							}
+							if (oPlotRect.Right - oR.Right < endOffset)
+							{
+								int rightShift = (int)(endOffset - (oPlotRect.Right - oR.Right));
+								oR.Width -= rightShift;
+							}
+						}
+					}
+				}
+
+				if (!AxisMath.RE3eQZVhk(oR) && oChart.method_1().IsVisible && oChart.method_1().TickLabelPosition != Enums.TickLabelPosition.None && !basicPS.method_36())
+				{
+					if (oChart.method_1().bIsGTn4uY > 0 || oChart.method_1().NvDbN2kwE > 0) {
+						float startOffset = oChart.method_1().bIsGTn4uY;
+						float endOffset = oChart.method_1().NvDbN2kwE;
+						if (bValueAxisL) {
+							// Vertical
+							if (oR.Y - oPlotRect.Y < endOffset) {
+								int topShift = (int)(endOffset - (oR.Y - oPlotRect.Y));
+								oR.Y += topShift;
+								oR.Height -= topShift;
+							}
+							if (oPlotRect.Bottom - oR.Bottom < startOffset) {
+								int bottomShift = (int)(startOffset - (oPlotRect.Bottom - oR.Bottom));
+								oR.Height -= bottomShift;
+							}
+						}
+						else {
+							// Horzetally
+							if (oR.X - oPlotRect.X < startOffset) {
+								int leftShift = (int)(startOffset - (oR.X - oPlotRect.X));
+								oR.X += leftShift;
+								oR.Width -= leftShift;
+							}
+							if (oPlotRect.Right - oR.Right < endOffset) {
+								int rightShift = (int)(endOffset - (oPlotRect.Right - oR.Right));
+								oR.Width -= rightShift;
+							}
+						}
+					}
+				}
+
+				if (secondSeries.Count > 0)
+				{
+					if (!AxisMath.RE3eQZVhk(oR) && oChart.method_10().IsVisible && oChart.method_10().TickLabelPosition != Enums.TickLabelPosition.None && !basicSS.method_36())
+					{
+						if(bValueAxisR==false)
+						{
+							// Secondary axes use half of cnr or MCvCGLpl6, applied as the same
+							// margin on both ends.
+							float startOffset = oChart.method_10().cnr / 2f ;
+							if (oR.Y - oPlotRect.Y < startOffset)
+							{
+								int topShift = (int)(startOffset - (oR.Y - oPlotRect.Y));
+								oR.Y += topShift;
+								oR.Height -= topShift;
+							}
+							if (oPlotRect.Bottom - oR.Bottom < startOffset)
+							{
+								int bottomShift = (int)(startOffset - (oPlotRect.Bottom - oR.Bottom));
+								oR.Height -= bottomShift;
+							}
+						}
+							
+						else
+						{
+							float endOffset = oChart.method_10().MCvCGLpl6 / 2f;
+							if (oR.X - oPlotRect.X < endOffset)
+							{
+								int leftShift = (int)(endOffset - (oR.X - oPlotRect.X));
+								oR.X += leftShift;
+								oR.Width -= leftShift;
+							}
+							if (oPlotRect.Right - oR.Right < endOffset)
+							{
+								int rightShift = (int)(endOffset - (oPlotRect.Right - oR.Right));
+								oR.Width -= rightShift;
+							}
+						}
+					}
+					if (!AxisMath.RE3eQZVhk(oR) && oChart.method_2().IsVisible && oChart.method_2().TickLabelPosition != Enums.TickLabelPosition.None && !basicSS.method_36())
+					{
+						if ((oChart.method_2().bIsGTn4uY > 0 || oChart.method_2().NvDbN2kwE > 0))
+						{
+							if(bValueAxisR)
+							{
+								// Vertical
+								float startOffset = oChart.method_2().cnr / 2f;
+								if (oR.Y - oPlotRect.Y < startOffset)
+								{
+									int topShift =(int)(startOffset - (oR.Y - oPlotRect.Y));
+									oR.Y += topShift;
+									oR.Height -= topShift;
+								}
+								if (oPlotRect.Bottom - oR.Bottom < startOffset)
+								{
+									int bottomShift = (int)(startOffset - (oPlotRect.Bottom - oR.Bottom));
+									oR.Height -= bottomShift;
+								}
+							}
+								
+							else
+							{ // Horzetally
+								float endOffset = oChart.method_2().MCvCGLpl6 / 2f;
+								if (oR.X - oPlotRect.X < endOffset)
+								{
+									int leftShift = (int)(endOffset - (oR.X - oPlotRect.X));
+									oR.X += leftShift;
+									oR.Width -= leftShift;
+								}
+								if (oPlotRect.Right - oR.Right < endOffset)
+								{
+									int rightShift = (int)(endOffset - (oPlotRect.Right - oR.Right));
+									oR.Width -= rightShift;
+								}
+							}
+						}
+					}
+				}
+				// method_24 receives the rectangle as it stands before LayoutPlotArea adjusts it
+				// further.
+				oChart.method_24(new RectangleF(oR.X, oR.Y, oR.Width, oR.Height));
+				
+				if (!AxisMath.RE3eQZVhk(oR))
+					LayoutPlotArea(oModel, oChart, basicPS, basicSS, ref oR);
+
+				// The plot area's stored rectangle and the centered element both follow the final
+				// oR.
+				oChart.method_8().m0byxV08j = new Rectangle(oR.X, oR.Y, oR.Width, oR.Height);
+				Charting.DataLabels.LabelPlacer.CenterElementInRect(oChart.method_6(), oR);
+
+				// Set BACK and HIND data rang.
+				if (oChart.method_1().method_10().ZksNttDJC())
+					CenterLabelOnAxis(oChart.method_1(), bValueAxisL);
+				if (oChart.method_9().method_10().ZksNttDJC())
+					CenterLabelOnAxis(oChart.method_9(), bValueAxisL);
+				if (oChart.method_2().method_10().ZksNttDJC() && secondSeries.Count > 0)
+					CenterLabelOnAxis(oChart.method_2(), bValueAxisR);
+				if (oChart.method_10().method_10().ZksNttDJC() && secondSeries.Count > 0)
+					CenterLabelOnAxis(oChart.method_10(), bValueAxisR);
+
+				if (!AxisMath.RE3eQZVhk(oR) && oChart.method_9().IsVisible && !basicPS.method_36()) {
+					// calculate the length of the ticklabels
+					int totalTickLabelLength = MeasureLabelsLength(oModel,oChart.method_9(),bValueAxisL,basicPS,oR);
+
+					// get the width of the value  axes
+					int tickLabelWidth=0;
+					if(bValueAxisL)
+						tickLabelWidth = oR.Width;
+					else
+						tickLabelWidth = oR.Height;
+
+					// A logarithmic value axis whose labels are longer than the available length
+					// is laid out again. This happens only when it has more than 3 items, or more
+					// than 2 when the area is too small.
+					int totalTickTest = 3;
+					bool isTooSmall=false;
+					if(oR.Height <=15 	|| oR.Height <= oChart.method_9().TickLabels.Font.Height)
+						isTooSmall=true;
+					if(isTooSmall)
+						totalTickTest = 2;
+
+					if (IsLogarithmAxis && oChart.method_9().Q9k36HpcS.Count > totalTickTest && totalTickLabelLength > tickLabelWidth && tickLabelWidth !=0) {
+						double MaxValue1 = oChart.ValueAxis.MaxValue;
+						// The items are cleared and the captured flags restored, because the
+						// earlier LayoutAxis call changed them. Without this, the relayout would
+						// start from altered state.
+						oChart.method_9().Q9k36HpcS.Clear();
+
+						oChart.method_9().imethod_8(IsLogarithmAxis);
+						oChart.method_9().imethod_10(IsReversed);
+						oChart.method_9().imethod_6(NeedAdjustLast);
+						oChart.method_9().imethod_4(NeedAdjustFirst);
+
+						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Q9k36HpcS,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
+						
+						// Labels are measured again only when the relayout raised the maximum.
+						if (oChart.method_9().MaxValue > MaxValue1)
+							AxisLabelRenderer.TfnHhQpbE(oModel, oChart.method_9(), basicPS, bValueAxisL);
+					}
+				}
+
+				// Whether drawing gridlines at top of chart for Category axis is decided in the Draw.
+				if (oChart.method_8().imethod_3() && oChart.method_1().IsVisible &&
+					(basicPS.method_22() == ChartType2.Bar)) {					
+					int categoryLabelLength = MeasureLabelsLength(oModel,oChart.method_1(),true,basicPS,oR);					
+					
+					int categoryAxisWidth = 0;
+					if(bValueAxisL)
+						categoryAxisWidth = oR.Width;
+					else
+						categoryAxisWidth = oR.Height;
+						
+						
+					// Bar charts with an auto plot area get their category axis populated again,
+					// under the same longer-than-length rule, with the flags saved before the
+					// first population.
+					if (bIsReversed && oChart.method_1().Q9k36HpcS.Count > 3 && categoryLabelLength >categoryAxisWidth && categoryAxisWidth!=0) {
+						oChart.method_1().Q9k36HpcS.Clear();
+						oChart.method_1().imethod_8(bIsReversed);
+						oChart.method_1().imethod_10(bIsBandedToZero);
+						oChart.method_1().imethod_6(bNeedAdjustLast);
+						oChart.method_1().imethod_4(bNeedAdjustFirst);
+
+						PopulateCategoryAxis(oModel, oChart.method_1(), oChart.method_1().Q9k36HpcS, oR, basicPS.method_22(), primarySeries,bValueAxisL);
+					}
+				}
+					
+				// And set Position of raw of labels and tickMark.
+				if (!AxisMath.RE3eQZVhk(oR)) {
+					if (bValueAxisL) {// Vertical
+						if (IsLogarithmAxis)
+							UpdateAxisScaling(oChart.method_9(), MinValue, MaxValue, oChart.Type, oR.Width, bValueAxisL, cs.ZksNttDJC(0), NeedAdjustLast, NeedAdjustFirst, IsLogarithmAxis);
+					}
+				}
+
+				if (!AxisMath.RE3eQZVhk(oR) && IsBarLikeType(oChart.Type))
+					Charting4.BubbleChartRenderer.AutoScaleAxes(oModel, cs, oR, cs.BNfuvV6Za(),
+						bIsReversed, bIsBandedToZero, bNeedAdjustLast, bNeedAdjustFirst,
+						IsLogarithmAxis, IsReversed, NeedAdjustLast, NeedAdjustFirst);
+
+				// oR is replaced by the plot area's own rectangle after FDNLu3M7d. All axis
+				// positions below are derived from that rectangle, not from the one set at 686.
+				oChart.method_8().FDNLu3M7d();
+				oR = oChart.method_8().vFeUCb7BW;
+
+				// Only the primary results are kept; the secondary calls position their axes as a
+				// side effect.
+				float secondValueAxisLeft = ComputeValueAxisPosition(oChart.method_9(),oR.X,oR.Width,bValueAxisL);
+				ComputeValueAxisPosition(oChart.method_10(),oR.X,oR.Width,bValueAxisR);
+				
+				float firstValueAxisTop = ComputeValueAxisPosition(oChart.method_9(),oR.Y , oR.Height , bValueAxisL);
+				ComputeValueAxisPosition(oChart.method_10(),oR.Y , oR.Height , bValueAxisR);
+
+				float firstCategoryAxisTop = ComputeCategoryAxisPosition(oChart.method_1(),oR.Y , oR.Height , bValueAxisL,primarySeries);
+				ComputeCategoryAxisPosition(oChart.method_2(),oR.Y , oR.Height , bValueAxisR,secondSeries);
+
+				float firstCategoryAxisRight = 0;
+				if(basicPS.method_22() == ChartType2.BarStacked || basicPS.method_22() ==ChartType2.Bar) 
+					firstCategoryAxisRight = ComputeValueAxisPosition(oChart.method_1(),oR.X , oR.Width , !bValueAxisL);
+				else
+					firstCategoryAxisRight = ComputeCategoryAxisPosition(oChart.method_1(),oR.X , oR.Width , bValueAxisL,primarySeries);
+
+				if(basicSS.method_22() == ChartType2.BarStacked || basicSS.method_22() == ChartType2.Bar) 
+					ComputeValueAxisPosition(oChart.method_2() , oR.X , oR.Width ,  !bValueAxisR);
+				else
+					ComputeCategoryAxisPosition(oChart.method_2() , oR.X , oR.Width ,   bValueAxisR, secondSeries);
+
+				if (bValueAxisL)
+				{ // Horizonal
+					PointF axesVerticalPointsLeftTopSeconday= new PointF(secondValueAxisLeft,oR.Top);
+					PointF axesVerticalPointsLeftBottomSeconday= new PointF(secondValueAxisLeft,oR.Bottom);
+					// If origin point, then adjust the row coordination.
+					if (oChart.method_1().IsPlotOrderReversed) {
+						oChart.method_1().method_22(axesVerticalPointsLeftTopSeconday);
+						oChart.method_1().method_23(axesVerticalPointsLeftBottomSeconday);
+					}
+					else {
+						oChart.method_1().method_22(axesVerticalPointsLeftBottomSeconday);
+						oChart.method_1().method_23(axesVerticalPointsLeftTopSeconday);
+					}
+				}
+				else
+				{ // Vertical
+					// Decide ValueAxis standard row coordination
+					PointF oStandP1 = new PointF(oR.X, firstValueAxisTop);
+					PointF oStandP2 = new PointF(oR.Right, firstValueAxisTop);
+					// If origin point, then adjust the row coordination.
+					if (!oChart.method_1().IsPlotOrderReversed)
+					{
+						oChart.method_1().method_22(oStandP1);
+						oChart.method_1().method_23(oStandP2);
+					}
+					else
+					{
+						oChart.method_1().method_22(oStandP2);
+						oChart.method_1().method_23(oStandP1);
+					}
+				}
+				
+				if (bValueAxisR) {// TOP
+					PointF axesVerticalPointRightTopSeconday= new PointF(secondValueAxisLeft,oR.Top);
+					// The secondary axis reuses secondValueAxisLeft, the line position computed
+					// from method_9, rather than a position of its own.
+					PointF axesVerticalPointRightBottomSeconday= new PointF(secondValueAxisLeft,oR.Bottom);
+					if (oChart.method_2().IsPlotOrderReversed) {
+						oChart.method_2().method_22(axesVerticalPointRightTopSeconday);
+						oChart.method_2().method_23(axesVerticalPointRightBottomSeconday);
+					}
+					else {
+						oChart.method_2().method_22(axesVerticalPointRightBottomSeconday);
+						oChart.method_2().method_23(axesVerticalPointRightTopSeconday);
+					}
+					
+				}
+				else
+				{ // Left
+					PointF oStandP3 = new PointF(oR.X, firstValueAxisTop);
+					PointF oStandP4 = new PointF(oR.Right, firstValueAxisTop);
+					if (!oChart.method_2().IsPlotOrderReversed)
+					{
+						oChart.method_2().method_22(oStandP3);
+						oChart.method_2().method_23(oStandP4);
+					}
+					else
+					{
+						oChart.method_2().method_22(oStandP4);
+						oChart.method_2().method_23(oStandP3);
+					}
+				}
+
+				if(bValueAxisL)
+				{ // Horizonal
+					PointF oStandP2=new PointF(oR.Left,firstCategoryAxisTop);
+					PointF oEndP2=new PointF(oR.Right,firstCategoryAxisTop);
+					if (!oChart.method_9().IsPlotOrderReversed)
+					{
+						oChart.method_9().method_22(oStandP2);
+						oChart.method_9().method_23(oEndP2);
+					}
+					else
+					{
+						oChart.method_9().method_22(oEndP2);
+						oChart.method_9().method_23(oStandP2);
+					}
+				}
+				else
+				{ // Vertical
+					PointF oStandP2 = new PointF(firstCategoryAxisRight , oR.Top);
+					PointF oEndP2 = new PointF(firstCategoryAxisRight, oR.Bottom);
+					if (oChart.method_9().IsPlotOrderReversed)
+					{
+						oChart.method_9().method_22(oStandP2);
+						oChart.method_9().method_23(oEndP2);
+					}
+					else
+					{
+						oChart.method_9().method_22(oEndP2);
+						oChart.method_9().method_23(oStandP2);
+					}
+				}
+				if (bValueAxisR)
+				{ // TOP
+					PointF oStandP2 = new PointF(oR.Left , firstCategoryAxisTop);
+					PointF oEndP2 = new PointF(oR.Right, firstCategoryAxisTop);
+					if (!oChart.method_10().IsPlotOrderReversed)
+					{
+						oChart.method_10().method_22(oStandP2);
+						oChart.method_10().method_23(oEndP2);
+					}
+					else
+					{
+						oChart.method_10().method_22(oEndP2);
+						oChart.method_10().method_23(oStandP2);
+					}
+				}
+				else
+				{ // Left
+					PointF oStandP2 = new PointF(firstCategoryAxisRight, oR.Y);
+					PointF oEndP2 = new PointF(firstCategoryAxisRight, oR.Bottom);
+					if (oChart.method_10().IsPlotOrderReversed)
+					{
+						oChart.method_10().method_22(oStandP2);
+						oChart.method_10().method_23(oEndP2);
+					}
+					else
+					{
+						oChart.method_10().method_22(oEndP2);
+						oChart.method_10().method_23(oStandP2);
+					}
+				}
+
+				// Set tick isTickAtMidCateg property
+				ApplyAllTickMarks(oChart);
+
+				// This flag is set only when every layout step has finished; the early return at
+				// the top leaves it unset.
+				oChart.KK3cWAFQ8 = true;
+			}
+		}
+
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using Biff2;
+using SeriesPoints;
+
+namespace ChartPointRecords
+{
+	internal class PointIndexRecord : BiffRecord
+	{
+		internal PointIndexRecord()
+		{
+			Runtime3.Bootstrap.Initialize();
+			base.method_2(4107);
+			base.method_0(2);
+			this.bzz = new byte[2];
+		}
+
+		internal void WriteIndex(DataPointIndex a)
+		{
+			// The index is truncated to 16 bits.
+			Array.Copy(BitConverter.GetBytes((ushort)a.GetIndex()), 0, this.bzz, 0, 2);
+		}
+	}
+}

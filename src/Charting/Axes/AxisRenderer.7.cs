@@ -1,0 +1,156 @@
+using System;
+using System.Drawing;
+
+namespace Charting.Axes
+{
+	internal partial struct AxisRenderer
+	{
+		/// <summary>
+		/// Draws one category label per item in vdK0JPojB along the axis edge between points[0] and
+		/// points[1], then the tick marks; does nothing unless feature 10588 is on.
+		/// </summary>
+		internal static void DrawTickLabels(Drawing2.RenderContext context, Charting8.Axis2 axis)
+		{
+			if (Resources2.FeatureFlags.iew(10588))
+			{
+				if (axis.IpPthpHCw().method_8().bUlamrWO2())
+				{
+					return;
+				}
+				Data2.ChartArea chartArea = axis.IpPthpHCw();
+				chartArea.method_13();
+				PointF[] points = Charting3.PlotLayout.GetEdgePoints(chartArea);
+				Charting8.Axis2 valueAxis = chartArea.method_9();
+				double maxValue = valueAxis.method_13();
+				double minValue = valueAxis.method_14();
+				double crossValue = valueAxis.method_15();
+				bool crossesAtMin = false;
+				if (valueAxis.MinValue == valueAxis.CrossAt)
+				{
+					crossesAtMin = true;
+				}
+				if (valueAxis.IsPlotOrderReversed)
+				{
+					crossValue = maxValue - crossValue;
+				}
+				else
+				{
+					crossValue -= minValue;
+				}
+				// Pixel distance of the crossing point from the axis edge, e.g. range 0..100
+				// crossing at 25 over a length of 200 gives 50; a zero range divides by zero.
+				int crossOffset = (int)(crossValue / (maxValue - minValue) * (double)chartArea.method_13().cxn());
+				if (crossOffset != 0)
+				{
+					// An axis line is drawn at the shifted crossing position only when it differs
+					// from the edge.
+					axis.method_5().T9psCURnb(points[0].X, points[0].Y - (float)crossOffset, points[1].X, points[1].Y - (float)crossOffset);
+				}
+				if (chartArea.Elevation >= 0)
+				{
+					axis.method_5().T9psCURnb(points[0].X, points[0].Y, points[1].X, points[1].Y);
+				}
+				// Only this label position moves the labels up with the crossing line; otherwise
+				// they stay on the edge.
+				if (axis.TickLabelPosition == Enums.TickLabelPosition._b_)
+				{
+					points[0].Y -= (float)crossOffset;
+					points[1].Y -= (float)crossOffset;
+				}
+				chartArea.method_7();
+				Styling5.LabelStyle labelStyle = axis.method_10();
+				chartArea.method_7().method_0();
+				float labelOffset = axis.method_10().method_1();
+				// Slope of the edge in radians; a vertical edge is taken as pi/2 to avoid dividing
+				// by zero.
+				double angle = (points[1].X == points[0].X) ? 1.5707963267948966 : Math.Atan((double)Math.Abs((points[0].Y - points[1].Y) / (points[1].X - points[0].X)));
+				// Each category gets an equal share of the edge; an empty list gives no labels and
+				// an infinite step.
+				float stepX = (float)(points[1].X - points[0].X) / (float)axis.vdK0JPojB.Count;
+				float stepY = (float)(points[1].Y - points[0].Y) / (float)axis.vdK0JPojB.Count;
+				for (int i = 0; i < axis.vdK0JPojB.Count; i++)
+				{
+					int index = i;
+					if (axis.IsPlotOrderReversed)
+					{
+						// Reversed plot order walks the categories from the end so labels still
+						// match their positions.
+						index = axis.vdK0JPojB.Count - 1 - i;
+					}
+					string label = string.Empty;
+					label = AxisRenderer.xgw6L01Bn(axis, axis.vdK0JPojB[index]);
+					// Spacing is tested on the category index, so with spacing 3 the indices 0, 3,
+					// 6 are labelled.
+					if (axis.TickLabelPosition != Enums.TickLabelPosition.ckR && index % axis.TickLabelSpacing == 0)
+					{
+						RectangleF bounds = new RectangleF(0f, 0f, 0f, 0f);
+						if (chartArea.Elevation >= 0)
+						{
+							if (points[0].Y == points[1].Y)
+							{
+								// With a negative step the slot begins one step further on, so X
+								// is always its left edge.
+								bounds.X = ((stepX < 0f) ? (points[0].X + (float)(i + 1) * stepX) : (points[0].X + (float)i * stepX));
+								bounds.Y = points[0].Y + labelOffset;
+								bounds.Width = Math.Abs(stepX);
+								bounds.Height = axis.cwr;
+							}
+							else if (angle <= 0.7853981633974483)
+							{
+								bounds.X = ((stepX < 0f) ? (points[0].X + (float)(i + 1) * stepX) : (points[0].X + (float)i * stepX));
+								bounds.Y = ((stepY > 0f) ? (points[0].Y + (float)(i + 1) * stepY) : (points[0].Y + (float)i * stepY));
+								bounds.Width = Math.Abs(stepX);
+								bounds.Height = axis.cwr;
+							}
+							else
+							{
+								bounds.X = ((stepY > 0f) ? (points[0].X + (float)i * stepX) : (points[0].X + (float)(i + 1) * stepX));
+								// Steep edges push the label sideways by the offset scaled by
+								// sin(angle), to whichever side the slope directions give.
+								bounds.X = ((stepX * stepY <= 0f) ? (bounds.X + labelOffset * (float)Math.Sin(angle)) : (bounds.X - labelOffset * (float)Math.Sin(angle) - axis.GJXIaml8Z));
+								bounds.Y = ((stepY > 0f) ? (points[0].Y + (float)i * stepY) : (points[0].Y + (float)(i + 1) * stepY));
+								bounds.Y += (Math.Abs(stepY) - axis.cwr) * (float)Math.Sin(angle) / 2f;
+								bounds.Width = axis.GJXIaml8Z;
+								bounds.Height = axis.cwr;
+							}
+						}
+						else if (chartArea.Elevation < 0 && !crossesAtMin && axis.TickLabelPosition == Enums.TickLabelPosition._b_)
+						{
+							if (points[0].Y == points[1].Y)
+							{
+								bounds.X = ((stepX > 0f) ? (points[0].X + (float)i * stepX) : (points[0].X + (float)(i + 1) * stepX));
+								bounds.Y = points[0].Y - axis.cwr - labelOffset;
+								bounds.Width = Math.Abs(stepX);
+								bounds.Height = axis.cwr;
+							}
+							else if (angle <= 0.7853981633974483)
+							{
+								bounds.X = ((stepX < 0f) ? (points[0].X + (float)(i + 1) * stepX) : (points[0].X + (float)i * stepX));
+								bounds.Y = ((stepY < 0f) ? (points[0].Y + (float)(i + 1) * stepY) : (points[0].Y + (float)i * stepY));
+								bounds.Y -= axis.cwr;
+								bounds.Width = Math.Abs(stepX);
+								bounds.Height = axis.cwr;
+							}
+							else
+							{
+								bounds.X = ((stepY < 0f) ? (points[0].X + (float)i * stepX) : (points[0].X + (float)(i + 1) * stepX));
+								bounds.X = ((stepX * stepY >= 0f) ? (bounds.X + labelOffset * (float)Math.Sin(angle)) : (bounds.X - labelOffset * (float)Math.Sin(angle) - axis.GJXIaml8Z));
+								bounds.Y = ((stepY < 0f) ? (points[0].Y + (float)i * stepY) : (points[0].Y + (float)(i + 1) * stepY));
+								bounds.Y -= (Math.Abs(stepY) - axis.cwr) * (float)Math.Sin(angle) / 2f;
+								bounds.Y -= axis.cwr;
+								bounds.Width = axis.GJXIaml8Z;
+								bounds.Height = axis.cwr;
+							}
+						}
+						// Width and height are reset here whatever the branch, so the sizes set
+						// above never reach the draw call.
+						bounds.Width = axis.GJXIaml8Z;
+						bounds.Height = axis.cwr;
+						AxisRenderer.xZ6E8duX3(context, Rectangle.Round(bounds), label, labelStyle.Rotation, labelStyle.Font, labelStyle.FontColor, Drawing4.TextAlignment.cEi, Drawing4.TextAlignment.cEi);
+					}
+				}
+				AxisRenderer.DrawTickMarks(context, axis, crossOffset, axis.vdK0JPojB.Count);
+			}
+		}
+	}
+}

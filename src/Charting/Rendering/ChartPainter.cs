@@ -1,0 +1,517 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Text;
+
+namespace Charting.Rendering
+{
+    using AxisRendering;
+    using Brushes;
+    using Charting.DataLabels;
+    using Charting.Pens;
+    using TextMeasurement;
+    using ap;
+    using CZEHoXmk9vGxVOyfNBO;
+    using fd;
+    using fDPgJkmLGEEJkdOmjIV;
+    using fq;
+    using K4Ld4pbvwoO4Bpf2Sna;
+    using lJxfrVbuTdQpXeuJ2G7;
+    using mnuX5qtiU3hsUsdCJG8;
+    using UPUKWvmni3GL82M7IRb;
+    using v9nHdikWTV42FAhiJbO;
+    using YK30tDkiKuk6xm1ypoE;
+    
+    
+    /// <summary>
+    /// A set of static methods that paint and measure the data table of a chart
+    /// </summary>
+    internal struct ChartPainter {
+        
+        /// <summary>
+        /// Draws the data table.
+        /// </summary>
+        /// <param name="graphics">Device graphics</param>
+        /// <param name="area">Chart area object</param>
+        /// <param name="option">Option passed on when collecting the data tables</param>
+        internal static void PaintDataTable(Drawing2.RenderContext graphics, ChartArea area, bool option) {
+            if (area.lrNZ70LIH().IsDataTableShown && !area.lrNZ70LIH().method_8().fh7Pb4I6t())
+            {
+                ChartModel model = area.lrNZ70LIH();
+                // The current text rendering hint is saved so it can be put back at the end; the
+                // restore uses the same condition as the change, so the hint is only restored when
+                // it was altered.
+                TextRenderingHint originalHint = model.imethod_0().imethod_56();
+                if(model.method_3().method_1().method_3())
+                    model.imethod_0().imethod_57(TextRenderingHint.AntiAlias);
+                //deicide if plot order reversed
+                bool isPlotOrderReversed=model.method_1().IsPlotOrderReversed;
+                
+                //get chart content rectangle (i.e. the plot are)
+                int x=area.lRN2f9QMn.X;
+                int y=area.lRN2f9QMn.Y;
+                int width=area.lRN2f9QMn.Width;
+                Size labelSize = area.method_7();
+                // The chart rectangle covers the header band and the value rows beneath it; the
+                // table rectangle starts below the header height and extends left by the label
+                // column width so the series names sit outside the plot.
+                int height = labelSize.Height + area.method_9();
+                LabelPlacer.MeasureLabelArea(graphics, area.lrNZ70LIH().method_6());
+                //get number of data tables
+                ArrayList dataTables = area.iKA8JYyb5().fh9ZDJdd9(true, option);
+                Rectangle chartRect = new Rectangle(x,y,width,height);
+                // Example: x = 100, label width 60, plot width 400 gives a table from x = 40 to x
+                // = 500.
+                Rectangle tableRect = new Rectangle(x - labelSize.Width, y + area.method_9(), width + labelSize.Width, labelSize.Height);
+                //if show outline, draw it
+                if (area.IsOutlineShown)
+                {
+                    PenRenderer.DrawRectangleInt(graphics, chartRect, area.method_0());
+                    PenRenderer.DrawRectangleInt(graphics, tableRect, area.method_0());
+                }
+                
+                float xStart,xEnd,yStart,yEnd;
+                
+                
+                //draw the data table separation lines
+                if(area.vmethod_1())
+                {
+                    yStart=tableRect.Top;
+                    // Stops one short of the count so a line is drawn between tables but not below
+                    // the last one.
+                    for(int i=0;i<dataTables.Count-1;i++)
+                    {
+                        AxisScaleItem curDataTable=(AxisScaleItem)dataTables[i];
+                        ChartSeries style=curDataTable.method_0();
+                        xStart = tableRect.Left;
+                        // Each series row height comes from the size stored by MeasureDataTable.
+                        yStart = yStart+style.Bt9B4TrlI.Height;
+                        xEnd = tableRect.Right;
+                        yEnd = yStart;
+                        PenRenderer.DrawLine(graphics, xStart, yStart, xEnd, yEnd, area.method_0());
+                    }
+                }
+                
+                //plot series num
+                int seriesCount=model.method_7().BNfuvV6Za();
+                Font textFondForDrawing = area.Font;
+                using(Brush textBrushForDrawing=new SolidBrush(area.FontColor))
+                {
+                    // Each category gets an equal share of the plot width; with 400 pixels and 5
+                    // categories each column is 80 wide. A zero count gives Infinity, and the loop
+                    // below then does not run.
+                    float rectWidth=width/(float)seriesCount;
+                    for(int sc=0;sc<seriesCount;sc++)
+                    {
+                        if (area.imethod_1())
+                        {
+                            xStart = x + rectWidth * sc;
+                            yStart = chartRect.Top;
+                            xEnd = xStart;
+                            yEnd = yStart + area.method_11();
+                            PenRenderer.DrawLine(graphics, xStart, yStart, xEnd, yEnd, area.method_0());
+                        }
+                        
+                        // With the plot order reversed, column 0 shows the last category so the
+                        // headers follow the reversed bars.
+                        int seriesNamesIndex=sc;
+                        if(isPlotOrderReversed)
+                            seriesNamesIndex=seriesCount-sc-1;
+                        // Columns beyond the available category names are left blank instead of
+                        // indexing past the list.
+                        string labelText = seriesNamesIndex>model.method_7().method_0().Count-1?"":((DataPoint)model.method_7().method_0()[seriesNamesIndex]).imethod_0().ToString();
+                        RectangleF labelRect=new RectangleF(x+sc*rectWidth, y + area.method_1(), rectWidth, area.method_11() - area.method_1());
+                        StringFormat sf=new StringFormat(StringFormat.GenericTypographic);
+                        sf.LineAlignment=StringAlignment.Near;
+                        sf.Alignment=StringAlignment.Center;
+                        graphics.xfhN7Rgmt6U(labelText,textFondForDrawing,textBrushForDrawing,labelRect,sf);
+                    }
+                    //draw data values
+                    ArrayList[] dataArrays = model.method_7().method_4();
+                    // Value rows are drawn only when there is at least one row and at least one
+                    // category, since the first point of the first row is read below.
+                    if (dataArrays != null && dataArrays.Length > 0 && model.method_7().method_0().Count > 0)
+                    {
+                        Axis2 config = model.method_1();
+                        float padding = area.method_1();
+                        IList ilist = dataArrays[0];
+                        DataPoint iterm = (DataPoint)ilist[0];
+                        string iresult = LabelFormatter.ctr(model.vmethod_2(), iterm.imethod_0(), iterm.imethod_3(), iterm.imethod_1());
+                        TextMeasurer.MeasureRotatedFromSize(config.lrNZ70LIH().imethod_0(), iresult, 0, textFondForDrawing, new Size(width, area.method_9()), Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                        
+                        float yCoordinate = y;
+                        bool addPadding = false;
+                        float yStartPoint=tableRect.Top;
+                        float xStartPoint=0;
+                        // In reversed order the rows are laid out leftwards from the right edge,
+                        // matching the subtraction inside DrawValueRows.
+                        if(!isPlotOrderReversed)
+                            xStartPoint=chartRect.Left;
+                        else xStartPoint=chartRect.Right;
+                        DrawValueRows(graphics, dataArrays, xStartPoint, yStartPoint, padding, addPadding, config, rectWidth, area, Drawing4.TextAlignment.Center, yCoordinate, chartRect, false);
+                    }
+                    
+                    float tableTop = tableRect.Top;
+                    for(int DataTableIndex=0;DataTableIndex<dataTables.Count;DataTableIndex++)
+                    {
+                        AxisScaleItem table=(AxisScaleItem)dataTables[DataTableIndex];
+                        ChartSeries style=table.method_0();
+                        
+                        PointF startPoint = new PointF(tableRect.Left + area.method_2(), tableTop + area.method_1());
+                        float labelWidth = style.Bt9B4TrlI.Width;
+                        float labelHeight = style.Bt9B4TrlI.Height;
+                        // When a colour key is drawn, the name text is shifted right and narrowed
+                        // by the key width plus its gap, mirroring the widening done in
+                        // MeasureDataTable.
+                        if(area.vmethod_0())
+                        {
+                            RectangleF colorRect = new RectangleF(tableRect.Left + area.method_3(), tableTop + area.method_1(), area.method_4(), area.ZksNttDJC());
+                            DrawLegendKey(graphics, area, colorRect, style);
+                            startPoint.X +=  area.method_3() + area.method_4();
+                            labelWidth -= area.method_3() + area.method_4();
+                        }
+                        string txt = style.Name;
+                        RectangleF txtRect = new RectangleF(startPoint.X, startPoint.Y, labelWidth, labelHeight);
+                        StringFormat s = new StringFormat(StringFormat.GenericTypographic);
+                        graphics.xfhN7Rgmt6U(txt,textFondForDrawing,textBrushForDrawing,txtRect,s);
+                        
+                        //draw the data
+                        for(int seriesIndex=0;seriesIndex< style.method_10().Count;seriesIndex++)
+                        {
+                            //draw bar separation lines
+                            if(area.imethod_1() && seriesIndex<style.method_10().Count-1)
+                            {
+                                xStart = x + (seriesIndex + 1) * rectWidth;
+                                yStart = tableTop;
+                                xEnd = xStart;
+                                yEnd = tableTop + style.Bt9B4TrlI.Height;
+                                PenRenderer.DrawLine(graphics, xStart, yStart, xEnd, yEnd, area.method_0());
+                            }
+                            int index=seriesIndex;
+                            if(isPlotOrderReversed)
+                                index = style.method_10().Count - seriesIndex - 1;
+                            bc.DataPoint point=style.method_10().crj(index);
+                            // Points for which imethod_0 returns true are skipped, leaving their
+                            // cell empty.
+                            if (point.imethod_0()) continue;
+                            string iresult = point.vmethod_6();
+                            bool ipadding = point.vmethod_7();
+                            txt = LabelFormatter.ctr(model.vmethod_2(), (object)point.YValue, iresult, ipadding);
+                            // The cell height removes padding at the top and bottom of the stored
+                            // row height.
+                            RectangleF rect = new RectangleF(x+seriesIndex*rectWidth, tableTop + area.method_1(), rectWidth, style.Bt9B4TrlI.Height-2*area.method_1());
+                            StringFormat sf=new StringFormat(StringFormat.GenericTypographic);
+                            sf.Alignment=StringAlignment.Center;sf.LineAlignment=StringAlignment.Near;
+                            graphics.xfhN7Rgmt6U(txt,textFondForDrawing,textBrushForDrawing,rect,sf);
+                        }
+                        //update next data table's drawing top coordinate
+                        tableTop += style.Bt9B4TrlI.Height;
+                    }
+                }
+                if (model.method_3().method_1().method_3()) model.imethod_0().imethod_57(originalHint);
+            }
+        }
+        
+        /// <summary>
+        /// Calculates the height of the data table
+        /// </summary>
+        internal static int MeasureDataTableHeight(Drawing2.RenderContext graphics, ChartArea area, Rectangle availableRect)
+        {
+            Size maxSize = TextMeasurer.MeasureSingleLine(graphics, "Test", area.Font);
+            int totalHeight = 0;
+            Font font = area.Font;
+            
+            ChartModel iterm = area.lrNZ70LIH();
+            ArrayList dataClassesArray = iterm.method_7().method_0();
+            ArrayList[] dataArrays= iterm.method_7().method_4();
+            // Dividing by a zero category count gives Infinity in float, not an exception; the
+            // empty case is handled below by measuring a placeholder label.
+            float dataLabelWidth = ((float)availableRect.Width) / dataClassesArray.Count;
+            SizeF dataLabelArea = new SizeF(dataLabelWidth, availableRect.Height / 2f);
+            Size maxDatatLabelSize = new Size(0, 0);
+            if (dataClassesArray.Count > 0)
+            {
+                for (int curValueLabelIndex = 0; curValueLabelIndex < dataClassesArray.Count; curValueLabelIndex++)
+                {
+                    DataPoint curDataClass = (DataPoint)dataClassesArray[curValueLabelIndex];
+                    string valueLabelContent = LabelFormatter.ctr(area.lrNZ70LIH().vmethod_2(), curDataClass.imethod_0(), curDataClass.imethod_3(), curDataClass.imethod_1());
+                    Size tempSize = TextMeasurer.MeasureRotatedText(graphics, valueLabelContent, 0, font, dataLabelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                    if (tempSize.Width > maxDatatLabelSize.Width) maxDatatLabelSize.Width = tempSize.Width;
+                    if (tempSize.Height > maxDatatLabelSize.Height) maxDatatLabelSize.Height = tempSize.Height;
+                }
+            }
+            else
+            {
+                maxDatatLabelSize = TextMeasurer.MeasureRotatedText(graphics, "NO DATA", 0, font, dataLabelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+            }
+            // Caps the value label height at two lines of the font: with a 13-pixel "Test" height,
+            // a 40-pixel label is cut to 26.
+            if (maxDatatLabelSize.Height > maxSize.Height * 2) maxDatatLabelSize.Height = maxSize.Height * 2;
+            // The stored header height is the capped label height plus padding above and below, so
+            // an 8-pixel padding with a 26-pixel label stores 42.
+            area.method_12(maxDatatLabelSize.Height+area.method_1()*2);
+            totalHeight+=area.method_11();
+            int dataHeight=0;
+            // Value rows are only counted when there is at least one row and one category, the
+            // same condition PaintDataTable uses before drawing them.
+            if (dataArrays != null && dataArrays.Length > 0 && dataClassesArray.Count > 0)
+            {
+                // One padding per value row, matching the gap DrawValueRows steps by between rows.
+                totalHeight += area.method_1() * dataArrays.Length;//plus the padding for values axis labels
+                for (int plotSeries = 0; plotSeries < dataArrays.Length; plotSeries++)
+                {
+                    IList seriesList = dataArrays[plotSeries];
+                    //calculate the data cells' size for consecutive data columns in one plot series
+                    Size dataCellSize = MeasureValueRow(graphics, seriesList, 0, area, dataLabelArea);
+                    dataHeight += dataCellSize.Height;
+                }
+            }
+            totalHeight += dataHeight;
+            return totalHeight;
+        }
+        
+        /// <summary>
+        /// Draw the color rectangle box shown before each data table series name label
+        /// </summary>
+        /// <param name="graphics">the device graphics</param>
+        /// <param name="area">the chart area to draw</param>
+        /// <param name="dtsRect">Data Table Series label's rectangle area</param>
+        /// <param name="style">the data series style</param>
+        internal static void DrawLegendKey(Drawing2.RenderContext graphics, ChartArea area, RectangleF dtsRect, ChartSeries style)
+        {
+            float width, height, x, y, radius;
+            // Area and stacked area series get a filled square key; other series get either a line
+            // with a marker or a filled bar.
+            if (style.Type != ChartEnums.ChartType2.Area
+                && style.Type != ChartEnums.ChartType2.StackedArea)
+            {
+                if (style.method_27())
+                {
+                    if (style.method_6().BNfuvV6Za())
+                    {
+                        PenRenderer.DrawLine(graphics, dtsRect.X, dtsRect.Y + dtsRect.Height / 2, dtsRect.X + dtsRect.Width, dtsRect.Y + dtsRect.Height / 2, style.method_6());
+                    }
+                    if (style.method_8().MarkerStyle == MarkerStyle.None)
+                    {
+                        return;
+                    }
+                    x = dtsRect.X + dtsRect.Width / 2;
+                    y = dtsRect.Y + dtsRect.Height / 2;
+                    // A marker size of zero means the radius is a fixed fraction of the key
+                    // height.
+                    if (style.method_8().MarkerSize == 0) radius= dtsRect.Height * LabelPlacer.MarkerScale;
+                    else
+                    {
+                        // The marker size is converted using 72 divided by the device resolution;
+                        // at 96 dpi a size of 8 becomes 6.
+                        int defaultSize = (int)(style.Marker.MarkerSize * 72 / graphics.imethod_51());
+                        if (defaultSize <= dtsRect.Height * LabelPlacer.MarkerScale) radius= style.method_8().MarkerSize;
+                        else
+                        {
+                            // Integer division truncates before conversion to float, so the ratio
+                            // is a whole number here; it is limited to 1, so the radius grows to
+                            // at most twice the base fraction.
+                            float overScale = defaultSize / style.d459woTNm().method_3().Height;
+                            if (overScale > 1) overScale = 1;
+                            radius = dtsRect.Height * LabelPlacer.MarkerScale * (1 + overScale);
+                            // Converts the scaled radius back to device units and rounds half up.
+                            radius = (int)(radius * graphics.imethod_51() / 72 + .5);
+                        }
+                    }
+                    LabelPlacer.DrawMarker(graphics, x, y, style.method_8(), radius, true);
+                }
+                else
+                {
+                    width = dtsRect.Width;
+                    // The bar key spans the full key width, while its height comes from the area
+                    // setting and is centred vertically on the row.
+                    height = area.method_5();
+
+                    RectangleF tempRect = new RectangleF(dtsRect.X, dtsRect.Y + dtsRect.Height / 2 - height / 2, width, height);
+                    BrushFactory.FillBackground(graphics, tempRect, style.method_7());
+
+                    PenRenderer.DrawRectangleF(graphics, tempRect, style.method_6());
+                }
+            }
+            else
+            {
+                width = area.method_5();
+                // A square key whose side comes from the area's key size, centred vertically in
+                // the label rectangle.
+                height = width;
+                x = dtsRect.X;
+                y = dtsRect.Y + (dtsRect.Height - height) / 2;
+                RectangleF tempRect = new RectangleF(x, y, width, height);
+                using (Brush sb=BrushFactory.CreateFillBrush(style.method_7(), tempRect))
+                {
+                    graphics.dI7NpZHaHfF(sb, tempRect);
+                }
+                
+                using(Pen p=PenRenderer.mgg3sitiH(style.method_6()))
+                {
+                    graphics.imethod_9(p, tempRect);
+                }
+            }
+        }
+        
+        /// <summary>
+        /// draws the data values
+        /// </summary>
+        /// <param name="graphics">the device graphics</param>
+        /// <param name="dataArrays">2 dimension arrays of data</param>
+        /// <param name="xStartP">start point x</param>
+        /// <param name="yStartP">start point y coordinate</param>
+        /// <param name="padding">the distance between two rows of values</param>
+        /// <param name="addPadding">whether the rows go downwards from the start point</param>
+        /// <param name="config">plot configurations</param>
+        /// <param name="widthUnit">the chart content width used by the data parameter in the 2-dimension data arrays</param>
+        /// <param name="area">the chart area in its configuration</param>
+        /// <param name="alignment">the label alignment</param>
+        /// <param name="lineTop">the top y of the column separation lines</param>
+        /// <param name="plotRect">the bar graph plot rectangle</param>
+        /// <param name="reserved">not used</param>
+        private static void DrawValueRows(Drawing2.RenderContext graphics, ArrayList[] dataArrays, float xStartP, float yStartP, float padding, bool addPadding, Axis2 config, double widthUnit, ChartArea area, Drawing4.TextAlignment alignment, float lineTop, Rectangle plotRect, bool reserved)
+        {
+            ChartModel chartSettings=area.lrNZ70LIH();
+            int curColumnIndex = 0;
+            float yStart = yStartP;
+            // Each cell is measured against one column width and half the plot height.
+            SizeF desiredSingleCellSize = new SizeF((float)widthUnit, plotRect.Height / 2f);
+            for (int plotSeries = 0; plotSeries < dataArrays.Length; plotSeries++)
+            {
+                IList seriesList = dataArrays[plotSeries];
+                Size cellSize;
+                {
+                    //calculate the data cells' size for consecutive data columns in one plot series
+                    cellSize = MeasureValueRow(graphics,seriesList,curColumnIndex, area, desiredSingleCellSize);
+                }
+                float xStart =xStartP;
+                for (int cellIndex = 0; cellIndex < seriesList.Count; cellIndex++)
+                {
+                    DataPoint item = (DataPoint)seriesList[cellIndex];
+                    string valueLabel = LabelFormatter.ctr(chartSettings.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
+                    
+                    int count = AxisLabelRenderer.css(item);
+                    // A point can span several columns; its width is that span times the column
+                    // width.
+                    float onceWidth = (float)(count * widthUnit);
+                    float xCoordinate;
+                    // The label is centred on the span; in reversed order the span lies to the
+                    // left of xStart.
+                    if (!config.IsPlotOrderReversed)
+                        xCoordinate = xStart + onceWidth / 2 - cellSize.Width/2;
+                    else 
+                        xCoordinate = xStart - onceWidth / 2 - cellSize.Width/2;
+                    // When padding is not added, rows go upward, so the label sits above yStart.
+                    float yCoordinate = addPadding ? yStart : yStart - cellSize.Height;
+                    RectangleF labelRect = new RectangleF(xCoordinate, yCoordinate, cellSize.Width, cellSize.Height);
+                    AxisLabelRenderer.ps9VwZCxf(graphics, Rectangle.Round(labelRect), valueLabel, curColumnIndex, area.Font, area.FontColor, Drawing4.TextAlignment.Center, alignment);
+                    
+                    //draw column separation lines
+                    if (config.lrNZ70LIH().ChartDataTable.imethod_1())
+                        PenRenderer.DrawLine(graphics, xStart, lineTop, xStart, yStart, area.method_0());
+                    if (config.lrNZ70LIH().ChartDataTable.imethod_1())
+                    {
+                        float coldStart = yStart;
+                        // Sub-column lines run one row beyond the current one, in the same
+                        // direction as the row stepping.
+                        if(addPadding) coldStart = yStart+( padding+cellSize.Height);
+                        else coldStart = yStart-( padding+cellSize.Height);
+                        DrawSubColumnLines(graphics, item.imethod_9(), xStart, lineTop, coldStart, addPadding, config, widthUnit);
+                    }
+                    
+                    // The x position moves by the span, so the next point begins where this one
+                    // ends.
+                    if (!config.IsPlotOrderReversed)
+                        xStart += onceWidth;
+                    else xStart -= onceWidth;
+                }
+                //draw the closing separation line
+                if (config.lrNZ70LIH().ChartDataTable.imethod_1())
+                    PenRenderer.DrawLine(graphics, xStart, lineTop, xStart, yStart, area.method_0());
+                
+                // Each row steps by its own measured height plus padding, matching the padding
+                // counted per row in MeasureDataTableHeight.
+                if(addPadding)
+                    yStart += padding+cellSize.Height;
+                else yStart -= padding+cellSize.Height;
+            }
+        }
+        
+        /// <summary>
+        /// Measures the largest value label of one row of data values
+        /// </summary>
+        internal static Size MeasureValueRow(Drawing2.RenderContext graphics, IList points, int rotation, ChartArea area, SizeF cellArea)
+        {
+            int maxWidth = 0;
+            int maxHeight = 0;
+            // Uses the widest and tallest labels across all points so every cell in the row has
+            // the same size; an empty list gives a zero size.
+            for (int index = 0; index < points.Count; index++)
+            {
+                DataPoint point = (DataPoint)points[index];
+                string label = LabelFormatter.ctr(area.lrNZ70LIH().vmethod_2(), point.imethod_0(), point.imethod_3(), point.imethod_1());
+                Size size = TextMeasurer.MeasureRotatedText(graphics, label, rotation, area.Font, cellArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                if (size.Width > maxWidth) maxWidth = size.Width;
+                if (size.Height > maxHeight) maxHeight = size.Height;
+            }
+            return new Size(maxWidth, maxHeight);
+        }
+        
+        /// <summary>
+        /// Draws the separation lines between the sub columns of a value cell
+        /// </summary>
+        private static void DrawSubColumnLines(Drawing2.RenderContext graphics, DataPointList points, float xStart, float yTop, float yBottom, bool addPadding, Axis2 config, double widthUnit)
+        {
+            float xPosition = xStart;
+            for (int index = 0; index < points.Count; index++)
+            {
+                DataPoint point = (DataPoint)(object)points[index];
+                int count = AxisLabelRenderer.css(point);
+                float columnWidth = (float)(count * widthUnit);
+                // Each line is drawn at the far edge of its sub-column, so the first line follows
+                // the first span, not xStart.
+                if (!config.IsPlotOrderReversed) xPosition += columnWidth;
+                else xPosition -= columnWidth;
+                PenRenderer.DrawLine(graphics, xPosition, yTop, xPosition, yBottom, config.lrNZ70LIH().method_4().method_0());
+            }
+        }
+        
+        /// <summary>
+        /// Measures the series name labels of the data tables and stores each label size
+        /// </summary>
+        internal static Size MeasureDataTable(Drawing2.RenderContext graphics, ChartArea area, Rectangle availableRect)
+        {
+            // Returns an empty size without touching any stored label sizes when the table is
+            // hidden.
+            if (!area.lrNZ70LIH().IsDataTableShown) return new Size(0, 0);
+            //set max size of table series name label to 1/3 of panel size
+            SizeF maxLabelSize = new SizeF(availableRect.Width / 3, availableRect.Height / 3);
+            int keyWidth = area.method_4();
+            // When colour keys are shown, the key and its gap are taken from the wrap width here
+            // and added back after measuring, so the text itself wraps within the narrower space.
+            if (area.vmethod_0()) maxLabelSize.Width -= area.method_3() + keyWidth;
+            SizeF totalSize = new SizeF(0f, 0f);
+            ChartItemList items = area.iKA8JYyb5();
+            for (int index = 0; index < items.Count; index++)
+            {
+                AxisScaleItem item = items.cqu(index);
+                ChartSeries series = item.method_0();
+                string name = series.Name;
+                SizeF labelSize = TextMeasurer.MeasureWrappedText(graphics, name, area.Font, maxLabelSize);
+                labelSize.Width += 2 * area.method_2();
+                labelSize.Height += 2 * area.method_1();
+                if (area.vmethod_0()) labelSize.Width += area.method_3() + keyWidth;
+                // The rounded size is stored on the series; PaintDataTable reads it back for row
+                // heights and separator positions, so this method must run before painting.
+                series.Bt9B4TrlI = new Size(AxisMath.bU66OPhsW(labelSize.Width), AxisMath.bU66OPhsW(labelSize.Height));
+                if (totalSize.Width < labelSize.Width) totalSize.Width = labelSize.Width;
+                // Heights add up because each series occupies its own row; the width is the widest
+                // label only.
+                totalSize.Height += labelSize.Height;
+            }
+            return new Size(AxisMath.bU66OPhsW(totalSize.Width), AxisMath.bU66OPhsW(totalSize.Height));
+        }
+    }
+}

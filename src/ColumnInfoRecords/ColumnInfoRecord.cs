@@ -1,0 +1,40 @@
+using System;
+
+using Runtime3;
+using Biff2;
+using Resources2;
+using YREAhVDAPsjoVdLA5Hy;
+
+namespace ColumnInfoRecords
+{
+	/// <summary>
+	/// A fixed 20-byte record of type 256; the constructor allocates the body once and vlANoysA9
+	/// fills it in place.
+	/// </summary>
+	internal class ColumnInfoRecord : BiffRecord
+	{
+		internal ColumnInfoRecord()
+		{
+			Bootstrap.Initialize();
+			method_2(256);
+			method_0(20);
+			base.bzz = new byte[t8kuVhJqd()];
+		}
+
+		internal void vlANoysA9(ColumnData a)
+		{
+			if (FeatureFlags.iew(17420))
+			{
+				Array.Copy(BitConverter.GetBytes(a.bgx), 0, base.bzz, 0, 2);
+				base.bzz[0 + 2] = a.UH3OGF7Nn;
+				base.bzz[0 + 3] = a.jlBlUujTK;
+				Array.Copy(BitConverter.GetBytes(a.method_3()), 0, base.bzz, 4, 2);
+				Array.Copy(BitConverter.GetBytes(a.method_2()), 0, base.bzz, 4 + 2, 2);
+				Array.Copy(BitConverter.GetBytes(a.chihnSfSD), 0, base.bzz, 4 + 4, 2);
+				// Bytes 10 and 11 are always 0xFF. Bytes 12 to 19 are never written and stay zero.
+				base.bzz[10] = byte.MaxValue;
+				base.bzz[11] = byte.MaxValue;
+			}
+		}
+	}
+}

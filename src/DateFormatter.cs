@@ -1,0 +1,69 @@
+using System;
+using System.Globalization;
+using System.Text;
+using DateFormatting;
+
+internal class DateFormatter : PatternFormatter
+{
+	static DateFormatter()
+	{
+		Runtime3.Bootstrap.Initialize();
+		// Adding 500 ms to anything past this point would overflow DateTime.MaxValue.
+		DateFormatter.MaxRoundableDate = DateTime.MaxValue.AddMilliseconds(-500.0);
+	}
+
+	protected override void ParseCharacters(char[] chars, int start, int end)
+	{
+	}
+
+	private string ConvertPattern(string format, bool processWhole)
+	{
+		char[] array = format.ToCharArray();
+		StringBuilder stringBuilder = new StringBuilder(array.Length);
+		if (processWhole)
+		{
+			this.ProcessPattern(array, 0, array.Length, stringBuilder);
+		}
+		else
+		{
+			int i = 0;
+			while (i < array.Length)
+			{
+				i = this.ParseQuoted(array, i, array.Length, stringBuilder);
+			}
+		}
+		return stringBuilder.ToString();
+	}
+
+	internal override FormatResult FormatDateTime(FormatContext context, DateTime date, double serial, bool roundToSecond)
+	{
+		FormatResult result = default;
+		if (Resources2.FeatureFlags.iew(4536))
+			return result;
+		if (roundToSecond)
+		{
+			// Dates too late to round are handed to the base unrounded, with the context fallback
+			// used when the base produces nothing.
+			if (date.CompareTo(DateFormatter.MaxRoundableDate) > 0)
+			{
+				result = base.FormatDateTime(context, date, serial, roundToSecond);
+				if (result.method_5() == FormatKind.Unset)
+					result.F7L91kNqe(context.method_2());
+				return result;
+			}
+			// Adding half a second makes truncating output round to the nearest second.
+			date = date.AddMilliseconds(500.0);
+		}
+		FormatResult formatted = base.FormatDateTime(context, date, serial, roundToSecond);
+		if (formatted.method_5() != FormatKind.Unset)
+			return formatted;
+		formatted.lRiZSsanM(FormatKind.Date, date.ToString(this.pattern, this.culture));
+		return formatted;
+	}
+
+	private static readonly DateTime MaxRoundableDate;
+
+	private CultureInfo culture;
+
+	private string pattern;
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Text;
+
+namespace DefaultWidth
+{
+    /// <summary>
+    /// Represents the DEFCOLWIDTH record.
+    /// </summary>
+    /// <remarks>
+    /// This record stores the default width of the columns.
+    /// </remarks>
+    internal class DefaultColumnWidthRecord : Biff2.BiffRecord
+    {
+        /// <summary>
+        /// Creates an instance of this class.
+        /// </summary>
+        internal DefaultColumnWidthRecord(ushort width)
+        {
+            //nitialize method
+            Runtime3.Bootstrap.Initialize();
+
+            //The default value.
+            if (width == 0) width = 8;
+            //Set the id.
+            method_2(85);
+
+            //Set the size of this record.
+            method_0(2);
+
+            //Write the value.
+            bzz = System.BitConverter.GetBytes(width);
+        }
+    }
+}

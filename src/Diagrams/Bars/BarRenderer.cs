@@ -1,0 +1,100 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using AIa3kIZzfFJDrO4G14N;
+using Annotations.Rendering;
+using Drawing2;
+using gq;
+using kx;
+using ShapeKind;
+
+namespace Diagrams.Bars
+{
+	/// <summary>
+	/// Draws a bar shape: its background and border first, then its label inset from the border and
+	/// padding.
+	/// </summary>
+	internal class BarRenderer : ShapeBase
+	{
+		internal BarRenderer(RenderContext context, float x, float y, ShapeStyle style)
+			: base(context, x, y, style)
+		{
+		}
+
+		private static void DrawBackground(RenderContext canvas, ShapeStyle style)
+		{
+			Brush brush;
+			if (!style.a1GBaZsKn().Hidden)
+			{
+				GraphicsPath graphicsPath = new GraphicsPath();
+				graphicsPath.AddRectangle(style.method_8());
+				brush = AnnotationRenderer.CreatePathBrush(style.a1GBaZsKn(), graphicsPath);
+				canvas.rtLNpCCOeaZ(brush, style.method_8());
+			}
+			if (!style.asq().method_0())
+			{
+				// The corner settings are saved and cleared so the border is drawn without them,
+				// then put back afterwards. Moving the restore step would leave the style changed.
+				BorderCorners corners = style.asq().method_2();
+				BorderCorners otherCorners = style.asq().method_8();
+				style.asq().method_3(BorderCorners.None);
+				style.asq().method_9(BorderCorners.None);
+				Pen pen = AnnotationRenderer.CreatePen(style.asq());
+				// Borders of 1 or less use a different origin from thicker borders.
+				if (style.asq().ETYxGmr6T() <= 1f)
+				{
+					canvas.oOLN7wjFDi1(pen, style.method_25().X, style.method_25().Y, style.dy0Y2mxba(), style.YQa6e5CwG());
+				}
+				else
+				{
+					canvas.oOLN7wjFDi1(pen, style.nZ84vDisj(), style.Dctj6rNZp(), style.dy0Y2mxba(), style.YQa6e5CwG());
+				}
+				style.asq().method_3(corners);
+				style.asq().method_9(otherCorners);
+			}
+		}
+
+		internal override void Render()
+		{
+			BarRenderer.DrawBackground(this.GraphicsCanvas, this.ShapeContext);
+			// Runs between the background and the label, and only when this value is 1.
+			if (this.ShapeContext.method_11() == 1)
+			{
+				this.GraphicsCanvas.SYaNp2Vk9jc();
+			}
+			RectangleF rectangleF = this.ShapeContext.method_8();
+			if (!this.ShapeContext.asq().method_0())
+			{
+				// Shrinks the rectangle by half the border width on each side so the text stays
+				// clear of the stroke. For example, a 4px border takes 2px off each edge.
+				rectangleF.Inflate((0f - this.ShapeContext.asq().ETYxGmr6T()) / 2f, (0f - this.ShapeContext.asq().ETYxGmr6T()) / 2f);
+			}
+			float num = AnnotationRenderer.GetFontQuarterSize(this.ShapeContext.mXFs0iuKI());
+			switch (this.ShapeContext.a7M0Tro2L())
+			{
+			case LabelAlignment.BottomLeft:
+			case LabelAlignment.TopLeft:
+				// The label is shifted by a quarter of the font size. Left alignments lose that
+				// amount from the right edge, and centred ones move it to the right.
+				rectangleF.Width -= num;
+				break;
+			case LabelAlignment.BottomCenter:
+			case LabelAlignment.TopCenter:
+				rectangleF.X += num;
+				break;
+			}
+			rectangleF.X += (float)this.ShapeContext.asp().GCqN5y0DM();
+			rectangleF.Y += (float)this.ShapeContext.asp().oKdpnQj6d();
+			rectangleF.Width -= (float)this.ShapeContext.asp().SaQKMDvWu();
+			rectangleF.Height -= (float)this.ShapeContext.asp().klwStIMVB();
+			// If the box is shorter than one line of text, it grows to the font height around the
+			// same centre. For example, a 10px box with a 14px font moves up 2px and becomes 14px
+			// tall.
+			if ((double)rectangleF.Height < (double)this.ShapeContext.mXFs0iuKI().Height)
+			{
+				float num2 = (this.ShapeContext.mXFs0iuKI().Height - rectangleF.Height) / 2f;
+				rectangleF = new RectangleF(rectangleF.X, rectangleF.Y - num2, rectangleF.Width, this.ShapeContext.mXFs0iuKI().Height);
+			}
+			AnnotationRenderer.DrawLabel(this.GraphicsCanvas, this.ShapeContext, rectangleF, this.ShapeContext.oAG57iiLQ(), this.ShapeContext.method_9(), this.ShapeContext.mXFs0iuKI(), this.ShapeContext.SSxga0OPi(), this.ShapeContext.a7M0Tro2L(), this.ShapeContext.BjDQHdov8());
+		}
+	}
+}

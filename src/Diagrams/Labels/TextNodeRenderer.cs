@@ -1,0 +1,90 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using AIa3kIZzfFJDrO4G14N;
+using Annotations.Rendering;
+using Drawing2;
+using gq;
+using kx;
+using ShapeKind;
+
+namespace Diagrams.Labels
+{
+	/// <summary>
+	/// Draws a label shape: its background and border first, then the text inside the border and
+	/// padding.
+	/// </summary>
+	internal class TextNodeRenderer : ShapeBase
+	{
+		internal TextNodeRenderer(RenderContext context, float x, float y, ShapeStyle style)
+			: base(context, x, y, style)
+		{
+		}
+
+		private void DrawBackground(RenderContext canvas, ShapeStyle style)
+		{
+			Brush brush;
+			if (!style.a1GBaZsKn().Hidden)
+			{
+				GraphicsPath graphicsPath = new GraphicsPath();
+				graphicsPath.AddRectangle(style.method_8());
+				brush = AnnotationRenderer.CreatePathBrush(style.a1GBaZsKn(), graphicsPath);
+				canvas.rtLNpCCOeaZ(brush, style.method_8());
+			}
+			if (!style.asq().method_0())
+			{
+				// Corner settings are cleared while the border is drawn and restored afterwards,
+				// so the style is left as it was found.
+				BorderCorners corners = style.asq().method_2();
+				BorderCorners otherCorners = style.asq().method_8();
+				style.asq().method_3(BorderCorners.None);
+				style.asq().method_9(BorderCorners.None);
+				Pen pen = AnnotationRenderer.CreatePen(style.asq());
+				if (style.asq().ETYxGmr6T() <= 1f)
+				{
+					canvas.oOLN7wjFDi1(pen, style.method_25().X, style.method_25().Y, style.dy0Y2mxba(), style.YQa6e5CwG());
+				}
+				else
+				{
+					canvas.oOLN7wjFDi1(pen, style.nZ84vDisj(), style.Dctj6rNZp(), style.dy0Y2mxba(), style.YQa6e5CwG());
+				}
+				style.asq().method_3(corners);
+				style.asq().method_9(otherCorners);
+			}
+		}
+
+		internal override void Render()
+		{
+			this.DrawBackground(this.GraphicsCanvas, this.ShapeContext);
+			RectangleF rectangleF = this.ShapeContext.method_8();
+			if (!this.ShapeContext.asq().method_0())
+			{
+				// Shrinks the text area by half the border width on every side.
+				rectangleF.Inflate((0f - this.ShapeContext.asq().ETYxGmr6T()) / 2f, (0f - this.ShapeContext.asq().ETYxGmr6T()) / 2f);
+			}
+			// Unlike bars, the height is fixed before the quarter-font adjustment, and only the
+			// left and top padding are applied.
+			if ((double)rectangleF.Height < (double)this.ShapeContext.mXFs0iuKI().Height)
+			{
+				float y = (this.ShapeContext.mXFs0iuKI().Height - rectangleF.Height) / 2f;
+				rectangleF = new RectangleF(rectangleF.X, rectangleF.Y - y, rectangleF.Width, this.ShapeContext.mXFs0iuKI().Height);
+			}
+			float num = AnnotationRenderer.GetFontQuarterSize(this.ShapeContext.mXFs0iuKI());
+			// Left alignments lose a quarter of the font size from the width, and centred ones
+			// move right by that amount.
+			switch (this.ShapeContext.a7M0Tro2L())
+			{
+			case LabelAlignment.BottomLeft:
+			case LabelAlignment.TopLeft:
+				rectangleF.Width -= num;
+				break;
+			case LabelAlignment.BottomCenter:
+			case LabelAlignment.TopCenter:
+				rectangleF.X += num;
+				break;
+			}
+			rectangleF.X += (float)this.ShapeContext.asp().GCqN5y0DM();
+			rectangleF.Y += (float)this.ShapeContext.asp().oKdpnQj6d();
+			AnnotationRenderer.DrawLabel(this.GraphicsCanvas, this.ShapeContext, rectangleF, this.ShapeContext.oAG57iiLQ(), this.ShapeContext.method_9(), this.ShapeContext.mXFs0iuKI(), this.ShapeContext.SSxga0OPi(), this.ShapeContext.a7M0Tro2L(), this.ShapeContext.BjDQHdov8());
+		}
+	}
+}

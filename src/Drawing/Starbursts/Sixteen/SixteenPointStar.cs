@@ -1,0 +1,94 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+namespace Drawing.Starbursts.Sixteen
+{
+	/// <summary>
+	/// Sixteen-point star outline; inner depth from the first adjustment value or a default of
+	/// 38542 per 100000.
+	/// </summary>
+	internal class SixteenPointStar : gq.ShapeBase
+	{
+		internal SixteenPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, kx.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		{
+		}
+
+		internal override GraphicsPath BuildStarPath(RectangleF bounds)
+		{
+			float left = bounds.X;
+			float top = bounds.Y;
+			float width = bounds.Width;
+			float height = bounds.Height;
+			float adjustment = 0f;
+			bool hasAdjustments = ShapeContext.AdjustmentValues != null;
+			
+			if (hasAdjustments)
+			{
+				bool hasValues = ShapeContext.AdjustmentValues.Values.Count > 0;
+				if (hasValues)
+				{
+					// Wide shapes scale by the shorter side, otherwise by the longer side.
+					bool isWide = width > height;
+					if (isWide)
+					{
+						float size = Math.Min(width, height);
+						adjustment = size * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
+					}
+					else
+					{
+						float size = Math.Max(width, height);
+						adjustment = size * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
+					}
+				}
+				else
+				{
+					bool isWide = width > height;
+					if (isWide)
+					{
+						float size = Math.Min(width, height);
+						// Default ratio, e.g. a 100x100 box gives an adjustment of about 38.5.
+						adjustment = size * 38542f / 100000f;
+					}
+					else
+					{
+						float size = Math.Max(width, height);
+						adjustment = size * 38542f / 100000f;
+					}
+				}
+			}
+			else
+			{
+				bool isWide = width > height;
+				if (isWide)
+				{
+					float size = Math.Min(width, height);
+					adjustment = size * 38542f / 100000f;
+				}
+				else
+				{
+					float size = Math.Max(width, height);
+					adjustment = size * 38542f / 100000f;
+				}
+			}
+			// Uses bounds.Height, so inner height equals 2 * adjustment.
+			float innerMargin = bounds.Height / 2f - adjustment;
+			float innerHeight = height - 2f * innerMargin;
+			float innerWidth = innerHeight * width / height;
+			GraphicsPath path = new GraphicsPath();
+			PointF[] points = new PointF[3];
+			// Outer points at multiples of 22.5 degrees include all four axis points, so no
+			// stretching is needed.
+			for (int i = 0; i < 16; i++)
+			{
+				points[0] = new PointF((float)((int)(left + width / 2f + System.Math.Cos(Angles.AngleMath.DegreesToRadians((double)i * 22.5)) * (double)width / 2.0)), (float)((int)(top + height / 2f + -System.Math.Sin(Angles.AngleMath.DegreesToRadians((double)i * 22.5)) * (double)height / 2.0)));
+				points[2] = new PointF((float)((int)(left + width / 2f + System.Math.Cos(Angles.AngleMath.DegreesToRadians((double)((i + 1) * 22.5))) * (double)width / 2.0)), (float)((int)(top + height / 2f + -System.Math.Sin(Angles.AngleMath.DegreesToRadians((double)((i + 1) * 22.5))) * (double)height / 2.0)));
+				// Inner points at 11.25-degree offsets lie midway between outer points;
+				// coordinates are truncated to integers.
+				points[1] = new PointF((float)((int)(left + width / 2f + System.Math.Cos(Angles.AngleMath.DegreesToRadians(11.25 + (double)i * 22.5)) * (double)innerWidth / 2.0)), (float)((int)(top + height / 2f + -System.Math.Sin(Angles.AngleMath.DegreesToRadians(11.25 + (double)i * 22.5)) * (double)innerHeight / 2.0)));
+				path.AddLine(points[0], points[1]);
+				path.AddLine(points[1], points[2]);
+			}
+			return path;
+		}
+	}
+}

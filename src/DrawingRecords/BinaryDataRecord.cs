@@ -1,0 +1,28 @@
+using BiffStreams;
+using Biff2;
+using Runtime3;
+
+namespace DrawingRecords
+{
+	internal class BinaryDataRecord : BiffRecord
+	{
+		private byte[] data;
+
+		internal BinaryDataRecord()
+		{
+			Bootstrap.Initialize();
+			method_2(144);
+		}
+
+		internal override void WriteBody(RecordWriter2 writer)
+		{
+			base.WriteBody(writer);
+			if (data != null)
+			{
+				writer.WriteInt16FromInt(512);
+				writer.WriteInt16((short)this.data.Length);
+				writer.WriteAllBytes(this.data);
+			}
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using ChartRendering4;
+using EngineCore;
+using Styling4;
+
+namespace EllipseShapes {
+    /// <summary>
+    /// Filled ellipse with a horizontal and a vertical line through its centre.
+    /// </summary>
+    internal class EllipseShape : ShapeBase {
+        internal EllipseShape(Drawing2.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
+        }
+
+        internal override void DrawContent() {
+            SmoothingMode previousMode = Canvas.imethod_54();
+            Canvas.imethod_55(SmoothingMode.AntiAlias);
+            Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
+            // Uses its own position fields here, not the ones the other shapes use.
+            RectangleF area = new RectangleF(lLOKJbYph, uRJIcrL75, RenderContext.DEq1unbZr(), RenderContext.EQMQ03lHS());
+            if (!RenderContext.alj().method_0()) {
+                GraphicsPath path = new GraphicsPath();
+                path.AddEllipse(area);
+                Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
+                // Fill brush is built from an ellipse path, yet the fill call is passed the
+                // bounding rectangle.
+                Canvas.dI7NpZHaHfF(brush, area);
+            }
+
+            if (!RenderContext.VyWqTodJk().method_0()) {
+                float centerX = area.X + area.Width / 2f;
+                float centerY = area.Y + area.Height / 2f;
+                PointF[] points = new PointF[4];
+                // Points lie at the left, top, right and bottom midpoints of the bounds, so the
+                // cross lines touch the ellipse where it meets the box.
+                points[0] = new PointF(area.X, centerY);
+                points[1] = new PointF(centerX, area.Y);
+                points[2] = new PointF(area.Right, centerY);
+                points[3] = new PointF(centerX, area.Bottom);
+                Canvas.imethod_9(pen, area);
+                Canvas.imethod_15(pen, points[0], points[2]);
+                Canvas.imethod_15(pen, points[1], points[3]);
+            }
+
+            // Base label drawing is used, so the label takes no account of the cross.
+            base.DrawLabel();
+            Canvas.imethod_55(previousMode);
+        }
+    }
+}

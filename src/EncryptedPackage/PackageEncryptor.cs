@@ -1,0 +1,301 @@
+using System;
+using System.Text;
+using System.IO;
+using System.Security.Cryptography;
+
+namespace EncryptedPackage
+{
+	internal class PackageEncryptor
+	{
+		public byte[] derivedHash;
+
+		private byte[] hashedPassword;
+
+		private uint providerType;
+
+		private uint headerFlags;
+
+		private uint keySize;
+
+		private uint algorithmId;
+
+		private byte[] encryptedVerifier;
+
+		private byte[] encryptedVerifierHash;
+
+		private byte[] password;
+
+		private byte[] salt;
+
+		private byte[] key;
+
+		private Cryptography.AesCipher cipher;
+
+		private System.Security.Cryptography.SHA1 sha1;
+
+		/// <summary>
+		/// Turns a 20-byte password hash into the cipher key. The hash, zero-padded to 24 bytes, is
+		/// hashed again and XORed into a 64-byte 0x36 block and a 64-byte 0x5C block; the two SHA-1
+		/// results give 40 bytes, of which the first 16, 24 or 32 become the key.
+		/// </summary>
+		private void DeriveKey(byte[] a)
+		{
+			if (Resources2.FeatureFlags.iew(25040))
+			{
+				byte[] array = new byte[20];
+				byte[] destinationArray = new byte[24];
+				Array.Copy(a, 0, destinationArray, 0, a.Length);
+				System.Security.Cryptography.SHA1 sha = new System.Security.Cryptography.SHA1CryptoServiceProvider();
+				array = sha.ComputeHash(destinationArray);
+				byte[] array2 = new byte[64];
+				for (int i = 0; i < 64; i++)
+				{
+					array2[i] = 54;
+				}
+				for (int j = 0; j < 20; j++)
+				{
+					array2[j] ^= array[j];
+				}
+				byte[] array3 = new byte[64];
+				for (int k = 0; k < 64; k++)
+				{
+					array3[k] = 92;
+				}
+				for (int l = 0; l < 20; l++)
+				{
+					array3[l] ^= array[l];
+				}
+				byte[] array4 = new byte[40];
+				Array.Copy(sha.ComputeHash(array2), 0, array4, 0, 20);
+				Array.Copy(sha.ComputeHash(array3), 0, array4, 20, 20);
+				uint algId = this.algorithmId;
+				// 26126, 26127 and 26128 select 128, 192 and 256-bit keys; any other id leaves key
+				// and cipher unchanged.
+				if (algId != 26126U)
+				{
+					if (algId != 26127U)
+					{
+						if (algId == 26128U)
+						{
+							this.key = new byte[32];
+							Array.Copy(array4, 0, this.key, 0, 32);
+							this.cipher = new Cryptography.AesCipher(Cryptography.AesCipher.CipherKeySize.Aes256, this.key, CipherMode.ECB);
+						}
+					}
+					else
+					{
+						this.key = new byte[24];
+						Array.Copy(array4, 0, this.key, 0, 24);
+						this.cipher = new Cryptography.AesCipher(Cryptography.AesCipher.CipherKeySize.Aes192, this.key, CipherMode.ECB);
+					}
+				}
+				else
+				{
+					this.key = new byte[16];
+					Array.Copy(array4, 0, this.key, 0, 16);
+					this.cipher = new Cryptography.AesCipher(Cryptography.AesCipher.CipherKeySize.Aes128, this.key, CipherMode.ECB);
+				}
+				return;
+			}
+		}
+
+		public bool VerifyPassword()
+		{
+			this.DeriveKey(this.hashedPassword);
+			byte[] array = new byte[16];
+			// The verifier is one 16-byte block; its SHA-1 must match the decrypted verifier hash.
+			this.cipher.DecryptBlock(this.encryptedVerifier, array);
+			byte[] b = this.sha1.ComputeHash(array);
+			this.cipher.DecryptBlock(this.encryptedVerifierHash, this.encryptedVerifierHash);
+			// Only the first 14 of the 20 hash bytes are compared.
+			for (int i = 0; i < 14; i++)
+			{
+				if (this.encryptedVerifierHash[i] != b[i])
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Salt is hashed before the password, then 50000 rounds each hash the 4-byte little-endian
+		/// counter followed by the previous 20-byte hash; e.g. round 1 hashes 01 00 00 00 plus the
+		/// round-0 hash.
+		/// </summary>
+		private byte[] HashPassword(byte[] a, byte[] b)
+		{
+			byte[] value = null;
+			byte[] array = null;
+			uint num = 0U;
+			if (!Resources2.FeatureFlags.iew(25044))
+			{
+				array = new byte[a.Length + b.Length];
+				Array.Copy(b, 0, array, 0, b.Length);
+				Array.Copy(a, 0, array, b.Length, a.Length);
+				this.derivedHash = this.sha1.ComputeHash(array);
+				array = new byte[24];
+				value = new byte[4];
+				num = 0U;
+			}
+			for (; num < 50000U; num++)
+			{
+				value = BitConverter.GetBytes(num);
+				Array.Copy(value, 0, array, 0, 4);
+				Array.Copy(this.derivedHash, 0, array, 4, 20);
+				this.derivedHash = this.sha1.ComputeHash(array);
+			}
+			return this.derivedHash;
+		}
+
+		public MemoryStream EncryptStream(MemoryStream a)
+		{
+			BinaryReader binaryReader = null;
+			MemoryStream memoryStream = null;
+			BinaryWriter binaryWriter = null;
+			byte[] array = null;
+			int num = 0;
+			bool skipRead = Resources2.FeatureFlags.iew(25048);
+			if (!skipRead)
+			{
+				this.DeriveKey(this.hashedPassword);
+				binaryReader = new BinaryReader(a);
+				// Capacity rounds the length up to whole blocks: 33 bytes give 48.
+				memoryStream = new MemoryStream((int)((a.Length + 15L) / 16L) * 16);
+				binaryWriter = new BinaryWriter(memoryStream);
+				// The first 8 bytes hold the size prefix and are skipped before reading blocks.
+				binaryReader.BaseStream.Seek(8L, SeekOrigin.Begin);
+				array = new byte[16];
+				num = 0;
+			}
+			// The block count comes from the full stream length, prefix included, so the final
+			// read may return fewer than 16 bytes and leave stale bytes in the buffer.
+			while (skipRead || num < (a.Length + 15L) / 16L)
+			{
+				if (!skipRead)
+				{
+					binaryReader.Read(array, 0, 16);
+				}
+				skipRead = false;
+				this.cipher.DecryptBlock(array, array);
+				binaryWriter.Write(array);
+				num++;
+			}
+			binaryReader.Close();
+			memoryStream.Seek(0L, SeekOrigin.Begin);
+			return memoryStream;
+		}
+
+		public MemoryStream BuildEncryptionInfo()
+		{
+			MemoryStream output = null;
+			BinaryWriter bw = null;
+			byte[] value;
+			byte[] data = null;
+			if (!Resources2.FeatureFlags.iew(25052))
+			{
+				// Writes the header: version and flags, algorithm id, provider type, provider
+				// name, salt, encrypted verifier and its encrypted hash.
+				output = new MemoryStream(248);
+				bw = new BinaryWriter(output);
+				value = new byte[16];
+				value[0] = 3;
+				value[2] = 2;
+				value[4] = 36;
+				value[8] = 164;
+				value[12] = 36;
+				bw.Write(value);
+				value = new byte[16];
+				value[4] = (byte)(this.algorithmId & 255U);
+				value[5] = (byte)((this.algorithmId & 65280U) >> 8);
+				value[8] = 4;
+				value[9] = 128;
+				value[12] = 128;
+				bw.Write(value);
+				value = new byte[16];
+				value[0] = (byte)(this.providerType & 255U);
+				bw.Write(value, 0, 12);
+				value = new byte[16];
+				bw.Write(Encoding.Unicode.GetBytes(Resources2.FeatureFlags.IUuZohKNx(720244)));
+				this.HashPassword(this.password, this.salt);
+				data = new byte[]
+				{
+					0,
+					17,
+					17,
+					34,
+					34,
+					50,
+					51,
+					67,
+					68,
+					84,
+					85,
+					69,
+					36,
+					60,
+					68,
+					4
+				};
+			}
+			value = new byte[4];
+			value[0] = 16;
+			bw.Write(value, 0, 4);
+			bw.Write(this.salt);
+			// The 20-byte verifier hash is padded to 32 so it encrypts as two whole blocks.
+			this.encryptedVerifierHash = new byte[32];
+			Array.Copy(this.sha1.ComputeHash(data), this.encryptedVerifierHash, 20);
+			// The key is derived only after HashPassword has run, so it uses the current salt and
+			// password.
+			this.DeriveKey(this.hashedPassword);
+			this.cipher.EncryptBlock(data, data);
+			bw.Write(data);
+			value = new byte[4];
+			value[0] = 20;
+			bw.Write(value, 0, 4);
+			byte[] destinationArray = new byte[16];
+			Array.Copy(this.encryptedVerifierHash, destinationArray, 16);
+			this.cipher.EncryptBlock(destinationArray, destinationArray);
+			Array.Copy(destinationArray, this.encryptedVerifierHash, 16);
+			Array.Copy(this.encryptedVerifierHash, 16, destinationArray, 0, 16);
+			this.cipher.EncryptBlock(destinationArray, destinationArray);
+			Array.Copy(destinationArray, 0, this.encryptedVerifierHash, 16, 16);
+			bw.Write(this.encryptedVerifierHash);
+			bw.Seek(0, SeekOrigin.Begin);
+			return output;
+		}
+
+		public MemoryStream EncryptPayload(MemoryStream a)
+		{
+			BinaryReader binaryReader = null;
+			MemoryStream memoryStream = null;
+			BinaryWriter binaryWriter = null;
+			byte[] array;
+			if (!Resources2.FeatureFlags.iew(25056))
+			{
+				this.DeriveKey(this.hashedPassword);
+				binaryReader = new BinaryReader(a);
+				// The 8-byte prefix stores the plain length in its low 4 bytes; the capacity only
+				// pre-sizes the stream and grows when a partial last block is written.
+				memoryStream = new MemoryStream((int)(a.Length / 16L) * 16 + 8);
+				binaryWriter = new BinaryWriter(memoryStream);
+				array = new byte[8];
+				array[0] = (byte)(a.Length & 255L);
+				array[1] = (byte)((a.Length & 65280L) >> 8);
+				array[2] = (byte)((a.Length & 16711680L) >> 16);
+				array[3] = (byte)((a.Length & 4278190080L) >> 24);
+				binaryWriter.Write(array);
+			}
+			for (int i = 0; i < (a.Length + 15L) / 16L; i++)
+			{
+				array = new byte[16];
+				binaryReader.Read(array, 0, 16);
+				this.cipher.EncryptBlock(array, array);
+				binaryWriter.Write(array);
+			}
+			binaryReader.Close();
+			memoryStream.Seek(0L, SeekOrigin.Begin);
+			return memoryStream;
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections;
+
+namespace FieldEntryCollections
+{
+    class EntryCollection : System.Collections.CollectionBase, Records6.IRecordList
+    {
+        ChartSeries series;
+        ChartModel model;
+        internal EntryCollection(ChartModel model, ChartSeries series)
+        {
+            this.model = model;
+            this.series = series;
+        }
+        public ChartSeries GetTemplate() => series;
+        public BaseEntry this[int index]
+        {
+            get => (BaseEntry)InnerList[index];
+        }
+        internal ErrorBarValue GetItem(int index) => (ErrorBarValue)InnerList[index];
+        public int Add(TrendlineType2 type)
+        {
+            ErrorBarValue value = new ErrorBarValue(model, this);
+            value.Type = type;
+            // Returns the new entry's position, usable with the indexer until the list changes.
+            return InnerList.Add(value);
+        }
+        /// <summary>
+        /// Returns the live list, so edits here bypass Add.
+        /// </summary>
+        internal System.Collections.IList GetList() => InnerList;
+        public ArrayList GetSortedItems()
+        {
+            ArrayList items = new ArrayList();
+            // Sorting a shallow copy keeps the stored order intact; the entries themselves are
+            // shared.
+            items.AddRange(InnerList);
+            EntryComparer comparer = new EntryComparer();
+            items.Sort(comparer);
+            return items;
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using Aspose.Cells;
+using Font=Aspose.Cells.Font;
+using Color=System.Drawing.Color;
+namespace FontStyles
+{
+	/// <summary>
+	/// Font details kept for one style; a new instance counts as the default style until changed.
+	/// </summary>
+	internal class FontStyleInfo
+	{
+		private Color color;
+
+		private bool bold;
+
+		private bool italic;
+
+		private bool strikeout;
+
+		private bool outline;
+
+		private bool superscript;
+
+		private string fontName;
+
+		private double fontSize;
+
+		internal Font SourceFont;
+
+		internal bool IsDefaultStyle;
+
+		private FontUnderlineType underlineType;
+
+
+		internal FontStyleInfo()
+		{
+			this.IsDefaultStyle = true;
+		}
+
+
+		internal Color GetColor()
+		{
+			return this.color;
+		}
+
+
+		internal bool GetBold()
+		{
+			return this.bold;
+		}
+
+
+		internal bool GetItalic()
+		{
+			return this.italic;
+		}
+
+
+		internal bool GetStrikeout()
+		{
+			return this.strikeout;
+		}
+
+
+		internal bool GetOutline()
+		{
+			return this.outline;
+		}
+
+
+		internal bool GetSuperscript()
+		{
+			return this.superscript;
+		}
+
+
+		internal string GetFontName()
+		{
+			return this.fontName;
+		}
+
+
+		internal double GetFontSize()
+		{
+			return this.fontSize;
+		}
+
+
+		internal FontUnderlineType GetUnderlineType()
+		{
+			return this.underlineType;
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System.Collections;
+
+namespace FormatTokens
+{
+    /// <summary>
+    /// One parsed element of a format code, with its kind, literal text and argument pairs.
+    /// </summary>
+    class FormatToken
+    {
+        internal ex.ActionKind Kind;
+        /// <summary>
+        /// Each entry is a two-string array of name and value.
+        /// </summary>
+        internal ArrayList Arguments;
+        internal string Text;
+        internal FormatToken(ex.ActionKind a, string b)
+        {
+            Kind = a;
+            Text = b;
+            Arguments = new ArrayList();
+        }
+    }
+}

@@ -1,0 +1,648 @@
+using System;
+using System.Collections;
+using Aspose.Cells;
+
+namespace FormulaEvaluation
+{
+    internal partial class FormulaEvaluator
+    {
+        private object CalcTan(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            // Any argument count other than exactly one throws; it does not produce a cell error.
+            if (node.method_7().Count != 1)
+            {
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+            }
+            FormulaTokens3.FormulaNode argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            object value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
+            // Non-double results (errors and the like) are returned unchanged, so errors pass
+            // straight through to the caller.
+            if (value is double) return Math.Tan((double)value);
+            return value;
+        }
+
+        private object CalcTanh(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            if (node.method_7().Count != 1)
+            {
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+            }
+            FormulaTokens3.FormulaNode argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            object value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
+            if (value is double) return Math.Tanh((double)value);
+            return value;
+        }
+
+        private object CalcAsinh(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            FormulaTokens3.FormulaNode argNode;
+            object value;
+            if (node.method_7().Count != 1)
+            {
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+            }
+            argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
+            if (value is double)
+            {
+                double number = (double)value;
+                return Math.Log(number + Math.Sqrt(number * number + 1.0));
+            }
+            return value;
+        }
+
+        private object CalcAcosh(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            object value;
+            FormulaTokens3.FormulaNode argNode;
+            if (node.method_7().Count != 1)
+            {
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+            }
+            argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
+            if (value is double)
+            {
+                double number = (double)value;
+                // ACOSH is defined only for values of 1 and above; below that Math.Sqrt would give
+                // NaN.
+                if (number < 1.0) return ErrorValues2.ErrorValue.Num;
+                return Math.Log(number + Math.Sqrt(number * number - 1.0));
+            }
+            return value;
+        }
+
+        private object CalcAtanh(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            object value;
+            FormulaTokens3.FormulaNode argNode;
+            if (node.method_7().Count != 1)
+            {
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+            }
+            argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
+            if (value is double)
+            {
+                double number = (double)value;
+                // The endpoints ±1 would divide by zero or take the log of zero, so they are
+                // rejected along with everything outside that range.
+                if (number <= -1.0 || number >= 1.0)
+                {
+                    return ErrorValues2.ErrorValue.Num;
+                }
+                else
+                {
+                    return Math.Log((1.0 + number) / (1.0 - number)) / 2.0;
+                }
+            }
+            return value;
+        }
+
+        private object CalcAtan(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            if (node.method_7().Count != 1)
+            {
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+            }
+            FormulaTokens3.FormulaNode argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            object value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
+            if (value is double)
+            {
+                double number = (double)value;
+                return Math.Atan(number);
+            }
+            return value;
+        }
+
+        private object CalcAtan2(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            if (node.method_7() == null || node.method_7().Count != 2)
+            {
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+            }
+
+            FormulaTokens3.FormulaNode argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            object x = EvaluateFormula2(argNode, cell);
+            x = Conversions.ValueConverter.UakMmRXli(x, tXQulkerJN.Settings.Date1904);
+            if (x is ErrorValues2.ErrorValue) return x;
+
+            argNode = (FormulaTokens3.FormulaNode)node.method_7()[1];
+            object y = EvaluateFormula2(argNode, cell);
+            y = Conversions.ValueConverter.UakMmRXli(y, tXQulkerJN.Settings.Date1904);
+            if (y is ErrorValues2.ErrorValue) return y;
+
+            // Both arguments must be numbers here. ATAN2(0,0) yields the dedicated NumZero error.
+            // Note the argument order: y is the second argument, x is the first.
+            if ((double)y == 0 && (double)x == 0)
+            {
+                return ErrorValues2.ErrorValue.NumZero;
+            }
+            return Math.Atan2((double)y, (double)x);
+        }
+
+        private object CalcSqrt(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            FormulaTokens3.FormulaNode argNode;
+            object value;
+            if (node.method_7().Count != 1)
+            {
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+            }
+            argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
+            if (value is double)
+            {
+                if ((double)value < 0) return ErrorValues2.ErrorValue.Num;
+                return Math.Sqrt((double)value);
+            }
+            return value;
+        }
+
+        private object CalcExp(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            FormulaTokens3.FormulaNode argNode;
+            object value;
+            if (node.method_7().Count != 1)
+            {
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+            }
+            argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            value = EvaluateFormula2(argNode, cell);
+            value = Conversions.ValueConverter.UakMmRXli(value, tXQulkerJN.Settings.Date1904);
+            if (value is ErrorValues2.ErrorValue) return value;
+            double number = Math.Exp((double)value);
+            // Large inputs overflow to infinity (e.g. EXP(710)); this is reported as #NUM! instead
+            // of being stored as infinity.
+            if (double.IsInfinity(number)) return ErrorValues2.ErrorValue.Num;
+            return number;
+        }
+
+        private object CalcLn(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            FormulaTokens3.FormulaNode argNode;
+            object value;
+            if (node.method_7().Count != 1)
+            {
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+            }
+            argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            value = EvaluateFormula2(argNode, cell);
+            value = Conversions.ValueConverter.UakMmRXli(value, tXQulkerJN.Settings.Date1904);
+            if (value is ErrorValues2.ErrorValue) return value;
+            double number = (double)value;
+            if (number <= 0) return ErrorValues2.ErrorValue.Num;
+            return Math.Log(number);
+        }
+
+        private object CalcLog10(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            FormulaTokens3.FormulaNode argNode;
+            object value;
+            if (node.method_7().Count != 1)
+            {
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+            }
+            argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            value = EvaluateFormula2(argNode, cell);
+            value = Conversions.ValueConverter.UakMmRXli(value, tXQulkerJN.Settings.Date1904);
+            if (value is ErrorValues2.ErrorValue) return value;
+            if ((double)value <= 0) return ErrorValues2.ErrorValue.Num;
+            return Math.Log10((double)value);
+        }
+
+        private object CalcSign(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            object value;
+            FormulaTokens3.FormulaNode argNode;
+            if (node.method_7().Count != 1)
+            {
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+            }
+            argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            value = EvaluateFormula2(argNode, cell);
+            value = Conversions.ValueConverter.UakMmRXli(value, tXQulkerJN.Settings.Date1904);
+            if (value is ErrorValues2.ErrorValue)
+            {
+                return value;
+            }
+            double number = (double)value;
+            if (number < 0) return -1.0;
+            if (number > 0) return 1.0;
+            return 0.0;
+        }
+
+        private object CalcAbs(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            object value;
+            FormulaTokens3.FormulaNode argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            value = EvaluateFormula2(argNode, cell);
+            // An empty argument counts as 0. Unlike the other functions, the value is not
+            // converted first, so text yields #VALUE! and booleans give 1 or 0.
+            if (value == null) return 0.0;
+            if (value is ErrorValues2.ErrorValue) return value;
+            // An array argument is handed off whole to VMEKY5qJI instead of being processed
+            // element by element here.
+            if (value is Array)
+            {
+                return fv.ArrayOperations.VMEKY5qJI(tXQulkerJN, value);
+            }
+            switch (Type.GetTypeCode(value.GetType()))
+            {
+                case TypeCode.Double: return Math.Abs((double)value);
+                case TypeCode.DateTime: return Math.Abs(CellsHelper.GetDoubleFromDateTime((DateTime)value, tXQulkerJN.Settings.Date1904));
+                case TypeCode.String:
+                default: return ErrorValues2.ErrorValue.Value;
+                case TypeCode.Boolean: return ((bool)value) ? 1.0 : 0.0;
+            }
+        }
+
+        private object CalcAddress(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            int row = 0, column = 0;
+            FormulaTokens3.FormulaNode rowNode;
+            object rowValue;
+            FormulaTokens3.FormulaNode columnNode;
+            object columnValue;
+            bool absoluteRow = true, absoluteColumn = true;
+
+            rowNode = (FormulaTokens3.FormulaNode)node.method_7()[0];    // 第一个参数，行数
+            rowValue = EvaluateFormula2(rowNode, cell);
+            rowValue = Conversions.ValueConverter.UakMmRXli(rowValue, tXQulkerJN.Settings.Date1904);
+            if (rowValue is ErrorValues2.ErrorValue) return rowValue;
+            row = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(rowValue);
+            if (row < 1) return ErrorValues2.ErrorValue.Value;
+
+            columnNode = (FormulaTokens3.FormulaNode)node.method_7()[1]; // 第二个参数，列数
+            columnValue = EvaluateFormula2(columnNode, cell);
+            columnValue = Conversions.ValueConverter.UakMmRXli(columnValue, tXQulkerJN.Settings.Date1904);
+            if (columnValue is ErrorValues2.ErrorValue) return columnValue;
+            column = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(columnValue);
+            if (column < 1) return ErrorValues2.ErrorValue.Value;
+
+            // Row and column become zero-based for CellIndexToName, e.g. ADDRESS(3,2) gives row 2,
+            // column 1, which is "B3" and then "$B$3".
+            row--; column--;
+
+            if (node.method_7().Count > 2)    // 第三个参数，abs_num
+            {
+                FormulaTokens3.FormulaNode absNode;
+                object absValue;
+
+                absNode = (FormulaTokens3.FormulaNode)node.method_7()[2];
+                absValue = EvaluateFormula2(absNode, cell);
+
+                // An argument that is present but evaluates to null (token 22) is read as abs_num
+                // 1, fully absolute. A missing argument leaves the defaults, which are also
+                // absolute.
+                if (absValue == null && absNode.method_9()[0] == 22) absValue = 1.0;
+                else absValue = Conversions.ValueConverter.UakMmRXli(absValue, tXQulkerJN.Settings.Date1904);
+
+                if (absValue is ErrorValues2.ErrorValue) return absValue;
+
+                if (absValue != null)
+                {
+                    // Codes 5 to 8 are accepted as repeats of 1 to 4. Any other value yields
+                    // #VALUE!.
+                    switch ((int)YFptXX8ilne5NUotj04.NumberConverter.dqh(absValue))
+                    {
+                        case 1: break;
+
+                        case 2: absoluteColumn = false; break;
+
+                        case 3: absoluteRow = false; break;
+
+                        case 4: absoluteRow = absoluteColumn = false; break;
+
+                        case 5: break;
+
+                        case 6: absoluteColumn = false; break;
+
+                        case 7: absoluteRow = false; break;
+
+                        case 8: absoluteRow = absoluteColumn = false; break;
+
+                        default: return ErrorValues2.ErrorValue.Value;
+                    }
+                }
+            }
+
+            // Only A1 style is ever produced. The fourth argument is evaluated for its side
+            // effects and errors, but its value is ignored.
+            bool a1Style = true;
+            if (node.method_7().Count > 3)
+            {
+                FormulaTokens3.FormulaNode styleNode;
+                styleNode = (FormulaTokens3.FormulaNode)node.method_7()[3];
+                EvaluateFormula2(styleNode, cell);
+            }
+
+            string sheetName = null;
+            if (node.method_7().Count > 4)
+            {
+                object sheetValue;
+                sheetValue = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[4], cell);
+                if (sheetValue != null)
+                {
+                    sheetValue = Conversions.ValueConverter.d1n5m9ip3(sheetValue);
+                    if (sheetValue is ErrorValues2.ErrorValue) return sheetValue;
+                    sheetName = (string)sheetValue;
+                    // A sheet name that KYbv85kHv accepts is wrapped in single quotes, e.g. 2023
+                    // becomes '2023'!$A$1.
+                    if (sheetName != null && Encoding2.NumericText.KYbv85kHv(sheetName)) sheetName = "'" + sheetName + "'";
+                }
+            }
+
+            string address = "";
+            if (a1Style)
+            {
+                address = CellsHelper.CellIndexToName(row, column);
+                if (absoluteRow)
+                {
+                    int digitIndex = 0;
+
+                    // The "$" for an absolute row goes before the first digit, so "B3" becomes
+                    // "B$3". The column "$" is added after that at index 0, which keeps the row
+                    // index valid.
+                    for (; digitIndex < address.Length; digitIndex++)
+                        if (address[digitIndex] >= '0' && address[digitIndex] <= '9') break;
+
+                    if (digitIndex < address.Length) address = address.Insert(digitIndex, "$");
+                }
+                if (absoluteColumn) address = address.Insert(0, "$");
+            }
+
+            if (sheetName != null) address = sheetName + "!" + address;
+            return address;
+        }
+
+        /// <summary>
+        /// Evaluates formula cells of the array range belonging to source, row by row, until target
+        /// has been computed. Cells outside the same array (the hkkNedql1 check) are skipped.
+        /// </summary>
+        internal void RecalcDependents(Aspose.Cells.Cell source, Aspose.Cells.Cell target)
+        {
+            Aspose.Cells.CellArea area = source.method_50().ccq();
+            for (int rowIndex = area.StartRow; rowIndex <= area.EndRow; rowIndex++)
+            {
+                Aspose.Cells.Row row = source.method_4().Rows.pgyvkqntG(rowIndex);
+                if (row == null)
+                {
+                    continue;
+                }
+                for (int columnIndex = area.StartColumn; columnIndex <= area.EndColumn; columnIndex++)
+                {
+                    Aspose.Cells.Cell current = row.GetCellOrNull(columnIndex);
+                    if (current == null || !current.IsFormula)
+                    {
+                        continue;
+                    }
+                    if (!fv.ArrayOperations.hkkNedql1(current.method_41(), source.method_41()))
+                    {
+                        continue;
+                    }
+                    // Reaching a cell that is already evaluated or in progress stops the current
+                    // row. Rows after it are still visited.
+                    if (current.method_60() == 0)
+                    {
+                        current.method_61(1);
+
+                        FormulaTokens3.FormulaNode parsed = tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(current);
+                        // With wA0ussFIBG set and ShouldRecalc true, evaluation is skipped and the
+                        // cell is just marked done, keeping its stored value.
+                        if (wA0ussFIBG && tXQulkerJN.Worksheets.JGt2d1F45().ShouldRecalc()) parsed = null;
+
+                        if (parsed != null)
+                        {
+                            object result = EvaluateFormula2(parsed, current);
+
+                            if (current.method_62() && !inIteration)
+                            {
+                                current.method_63(false);
+                                current.method_61(2);
+                            }
+                            else
+                            {
+                                current.FftP0sUtN(result, 2);
+                            }
+                        }
+                        else
+                        {
+                            current.method_61(2);
+                        }
+
+                        if (current == target)
+                        {
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs every registered circular cell up to Settings.MaxIteration passes, stopping early
+        /// once a whole pass reports no change. Each pass reads the values the previous entries in
+        /// the same pass just wrote, so list order affects intermediate results.
+        /// </summary>
+        private void IterateCircularCells()
+        {
+            inIteration = true;
+            // Entries appended while iterating (cells reached for the first time during a pass)
+            // start at this index. Only those get their flag cleared below; earlier entries were
+            // handled by their own evaluation paths.
+            int initialCount = dependencyList.Count;
+            for (int iteration = 0; iteration < tXQulkerJN.Settings.MaxIteration; iteration++)
+            {
+                bool converged = true;
+                for (int index = 0; index < dependencyList.Count; index++)
+                {
+                    var entry = (HoSFuwyglAVgA1JGi05.IterationEntry)dependencyList[index];
+                    object result = EvaluateFormula2(entry.J4FNNUPQ3, entry.vhRhAF8Q9);
+                    object diff = EkZumHkpy6qp6RoBrl3.CriteriaHelper.cvT4rc2Qw(result, entry.RY1umYL8W, "Diff", tXQulkerJN.Settings.Date1904);
+
+                    // Any result the comparison cannot classify (null or not a bool) counts as
+                    // "not converged", so a non-comparable value keeps iterating until the cap.
+                    if (diff == null || !(diff is bool) || !((bool)diff))
+                    {
+                        converged = false;
+                    }
+
+                    // The stored value must be updated before writing the cell, because
+                    // GetCellValue returns RY1umYL8W to any formula that reads this cell later in
+                    // the same pass.
+                    entry.RY1umYL8W = result;
+                    entry.vhRhAF8Q9.FftP0sUtN(result, 2);
+                }
+                if (converged)
+                {
+                    break;
+                }
+            }
+            for (int stateIndex = 0; stateIndex < iterationStates.Count; stateIndex++)
+            {
+                ((thVgyYj4TxdOXUurHD8.CacheEntry)iterationStates[stateIndex]).s1fPpbdWP = false;
+            }
+            for (int entryIndex = initialCount; entryIndex < dependencyList.Count; entryIndex++)
+            {
+                ((HoSFuwyglAVgA1JGi05.IterationEntry)dependencyList[entryIndex]).vhRhAF8Q9.method_63(false);
+            }
+            // Clearing both collections ends the cycle; the next circular reference found starts a
+            // fresh table. The field inIteration is reset last, so nested GetCellValue calls
+            // during the loop never start a second iteration.
+            dependencyTable.Clear();
+            dependencyList.Clear();
+            inIteration = false;
+        }
+
+        /// <summary>
+        /// The state from method_60 drives re-entry: 0 means not yet evaluated, 1 means evaluation
+        /// in progress (reaching it again means a circular reference), and any other value means
+        /// already computed, so the cached value is returned.
+        /// </summary>
+        internal object GetCellValue(Aspose.Cells.Cell cell)
+        {
+            if (!cell.IsFormula)
+            {
+                return cell.aiz();
+            }
+            switch (cell.method_60())
+            {
+                case 0:
+                    break;
+
+                // Re-entering a cell that is mid-evaluation. With iteration on, the cell is
+                // registered once under "Sheet!A1" and its current value is used as the first
+                // guess. Without iteration it is marked done and yields #REF!, or, when wA0ussFIBG
+                // is set, its existing value.
+                case 1:
+                    if (tXQulkerJN.Settings.Iteration)
+                    {
+                        HoSFuwyglAVgA1JGi05.IterationEntry existing;
+                        HoSFuwyglAVgA1JGi05.IterationEntry entry;
+                        FormulaTokens3.FormulaNode formulaNode;
+                        string key = cell.method_4().method_3().Name + "!" + cell.Name;
+                        if (IterationTable()[key] != null)
+                        {
+                            existing = (HoSFuwyglAVgA1JGi05.IterationEntry)IterationTable()[key];
+                            // The second hit on a registered cell closes the loop, so solving
+                            // starts here. Inside an active iteration the last stored value is
+                            // returned instead to avoid recursion.
+                            if (!inIteration) IterateCircularCells();
+                            return existing.RY1umYL8W;
+                        }
+                        entry = new HoSFuwyglAVgA1JGi05.IterationEntry();
+                        formulaNode = tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(cell);
+                        entry.J4FNNUPQ3 = formulaNode;
+                        entry.LCDZOkd0D = 1;
+                        entry.RY1umYL8W = cell.Value;
+                        entry.Yy9PYmQ49 = false;
+                        entry.EbH9tV6oj = dependencyTable.Count;
+                        entry.vhRhAF8Q9 = cell;
+                        // The method_63 flag tells the outer evaluation of this cell not to
+                        // overwrite it with its own unconverged result (see the method_62 check
+                        // below).
+                        cell.method_63(true);
+                        IterationTable()[key] = entry;
+                        dependencyList.Add(entry);
+                        EvaluateFormula2(formulaNode, cell);
+                        return cell.aiz();
+                    }
+                    else
+                    {
+                        cell.method_61(2);
+                        if (wA0ussFIBG)
+                        {
+                            cell.method_63(true);
+                            return cell.Value;
+                        }
+                        return ErrorValues2.ErrorValue.Ref;
+                    }
+
+                default:
+                    return cell.aiz();
+            }
+            // A cell inside an array formula range has its value produced by the array header. The
+            // header's range is recomputed up to this cell first, and this only happens if the
+            // header itself has not been evaluated yet.
+            if (cell.method_41() != null && tXQulkerJN.Worksheets.JGt2d1F45().HasFormulaFlag(1, cell.method_41()))
+            {
+                var arrayCell = cell.aiw();
+                if (arrayCell != null && arrayCell.method_60() == 0 && arrayCell.method_50() != null && !arrayCell.method_50().method_1())
+                {
+                    RecalcDependents(arrayCell, cell);
+                }
+            }
+            // RecalcDependents may already have computed this cell, so the state is checked again
+            // before parsing.
+            if (cell.method_60() != 0)
+            {
+                return cell.aiz();
+            }
+            // The cell is marked in progress before evaluation so that a reference back to it is
+            // detected as circular instead of recursing forever.
+            cell.method_61(1);
+            FormulaTokens3.FormulaNode parsed = tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(cell);
+            if (wA0ussFIBG && tXQulkerJN.Worksheets.JGt2d1F45().ShouldRecalc())
+            {
+                parsed = null;
+            }
+            if (parsed != null)
+            {
+                object result = EvaluateFormula2(parsed, cell);
+                // A cell that was registered for iteration during its own evaluation keeps the
+                // value the iteration wrote; the result here is thrown away and only the flag is
+                // reset.
+                if (cell.method_62() && !inIteration)
+                {
+                    cell.method_63(false);
+                    cell.method_61(2);
+                    return cell.aiz();
+                }
+                else
+                {
+                    if (cell.IsArrayHeader)
+                    {
+                        // The result of an array header is spread over its whole range instead of
+                        // being stored in a single cell.
+                        Formulas2.FormulaManager.FillRangeValues(result, cell);
+                    }
+                    else
+                    {
+                        cell.FftP0sUtN(result, 2);
+                    }
+                }
+                // An array result is not returned directly; the caller gets this cell's own stored
+                // element.
+                if (result != null && !(result is Array))
+                {
+                    return result;
+                }
+                return cell.aiz();
+            }
+            else
+            {
+                cell.method_61(2);
+                return cell.Value;
+            }
+        }
+
+        /// <summary>
+        /// The table and list are created together lazily, so code that indexes dependencyList must
+        /// first reach it through this method. The key is "Sheet!Cell" text.
+        /// </summary>
+        internal Hashtable IterationTable()
+        {
+            if (dependencyTable == null)
+            {
+                dependencyTable = new Hashtable();
+                dependencyList = new ArrayList();
+            }
+            return dependencyTable;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Aspose.Cells.Charts;
+using Biff2;
+
+namespace FrameRecords
+{
+	internal class FrameShadowRecord : BiffRecord
+	{
+		internal FrameShadowRecord(byte a)
+		{
+			Runtime3.Bootstrap.Initialize();
+			base.method_2(4146);
+			base.method_0(4);
+			this.bzz = new byte[4];
+			this.bzz[2] = a;
+		}
+
+		internal void WriteShadow(ChartFrame a)
+		{
+			// Only sets bit 2; a shadow bit that is already set is never cleared here.
+			if (a.Shadow)
+			{
+				this.bzz[0] |= 4;
+			}
+		}
+	}
+}

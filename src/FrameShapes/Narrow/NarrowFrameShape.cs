@@ -1,0 +1,76 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using Adjustments;
+using App.Geometry;
+using App.Geometry.Guides;
+using App.Geometry.Points;
+using Drawing2;
+using Elements2;
+using EngineCore;
+using ShapeTypes;
+using Styling4;
+
+namespace FrameShapes.Narrow {
+    /// <summary>
+    /// Same layout as the four-handle frame except for the first default handle value, -1800 in
+    /// place of -8280.
+    /// </summary>
+    internal class NarrowFrameShape : ShapeBase {
+        private static readonly Point[] vertices;
+        private static readonly ushort[] segmentInfo;
+        private static readonly Point[] connectionSites;
+        private static readonly GeometryGuide[] guides;
+        private int[] adjustValues;
+        private static readonly PointPair[] textRects;
+
+        internal NarrowFrameShape(RenderContext context, float offsetX, float offsetY, ShapeStyle style) : base(context, offsetX, offsetY, style) {
+            // Keep these equal to the fallbacks in Draw so both paths give the same shape.
+            adjustValues = new int[] { -1800, 24300, -1800, 4050 };
+        }
+
+        internal override void Draw() {
+            int left = (int)RenderContext.i8WM6N85F();
+            int top = (int)RenderContext.IxhH1MT2o();
+            int width = (int)RenderContext.DEq1unbZr();
+            int height = (int)RenderContext.EQMQ03lHS();
+            RectangleF bounds = new RectangleF((float)left, (float)top, (float)width, (float)height);
+            Canvas.imethod_54();
+            Canvas.imethod_55(SmoothingMode.AntiAlias);
+            System.Collections.ArrayList adjustments = RenderContext.ShapeAdjustments.Q7kNNBZsV;
+            int adjust1 = -1800;
+            int adjust2 = 24300;
+            int adjust3 = -1800;
+            int adjust4 = 4050;
+            // With an empty list, earlier values are kept. Ids other than 327 to 330 are skipped,
+            // and a repeated id takes its last value.
+            if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0) {
+                foreach (ShapeAdjustment adjustment in adjustments) {
+                    if (adjustment.method_0() == 327) adjust1 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                    if (adjustment.method_0() == 328) adjust2 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                    if (adjustment.method_0() == 329) adjust3 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                    if (adjustment.method_0() == 330) adjust4 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                }
+                // All four slots are rewritten, so a handle that is not supplied goes back to its
+                // default and does not keep the last drawn value.
+                adjustValues = new int[] { adjust1, adjust2, adjust3, adjust4 };
+            }
+            ShapeProgram program = new ShapeProgram(vertices, segmentInfo, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionSites);
+            if (RenderContext.alj().method_5()) RenderContext.alj().method_3(Color.White);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeKind)179, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), program);
+            renderer.wS0Ku9AWC(RenderContext.ali());
+            renderer.pgyvkqntG(Canvas, RenderContext, bounds);
+            base.vmethod_4();
+        }
+
+        static NarrowFrameShape() {
+            // The first five points close the rectangle. The int.MinValue-range pair comes after
+            // it and lines up with the single 1 count in segmentInfo.
+            vertices = new Point[] { new Point(0, 0), new Point(21600, 0), new Point(21600, 21600), new Point(0, 21600), new Point(0, 0), new Point(int.MinValue, -2147483647), new Point(-2147483646, -2147483645) };
+            segmentInfo = new ushort[] { 4, 24576, 32784, 1, 43520, 32768 };
+            connectionSites = new Point[] { new Point(10800, 0), new Point(0, 10800), new Point(10800, 21600), new Point(21600, 10800), new Point(int.MinValue, -2147483647) };
+            guides = new GeometryGuide[] { new GeometryGuide(8192, 327, 0, 0), new GeometryGuide(8192, 328, 0, 0), new GeometryGuide(8192, 329, 0, 0), new GeometryGuide(8192, 330, 0, 0), new GeometryGuide(8192, 331, 0, 0), new GeometryGuide(8192, 332, 0, 0), new GeometryGuide(8192, 333, 0, 0), new GeometryGuide(8192, 334, 0, 0) };
+            textRects = new PointPair[] { new PointPair(0, 0, 21600, 21600) };
+        }
+    }
+}

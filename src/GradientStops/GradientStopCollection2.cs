@@ -1,0 +1,31 @@
+using System.Collections;
+using System.Drawing;
+using DxnOoWZoLxadwUI87CH;
+
+namespace GradientStops
+{
+    /// <summary>
+    /// Holds the gradient stops in the order they were added; CreateColorBlend sorts them by
+    /// position. Positions are on a 0 to 100 scale.
+    /// </summary>
+    internal class GradientStopCollection2 : CollectionBase
+    {
+        public GradientStop2 this[int index]
+        {
+            get
+            {
+                // Throws if index is out of range; GetShadedColor reads index 0, so it needs at
+                // least one stop.
+                return (GradientStop2)base.InnerList[index];
+            }
+        }
+
+        public void AddStop(Color color, float position)
+        {
+            GradientStop2 stop = new GradientStop2();
+            stop.E1lZEIVSc(color);
+            stop.oUZ8CgvZ2(position);
+            base.InnerList.Add(stop);
+        }
+    }
+}

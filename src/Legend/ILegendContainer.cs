@@ -1,0 +1,21 @@
+using System;
+
+namespace Legend
+{
+	/// <summary>
+	/// Owners must dispose the container, since it derives from IDisposable.
+	/// </summary>
+	internal interface ILegendContainer : IDisposable
+	{
+        ZNIDYGk7ROdxeMikxwN.Ei1AyOkMrIM0y92x8Ct GetSeriesInfo();
+
+        void SetVisible(bool p0);
+
+        void SetPosition(wYDGNHtLZ68J0CYqhSk.LabelAlignment p0);
+
+        /// <summary>
+        /// Get-only, so the entry adder cannot be replaced, only used.
+        /// </summary>
+        EntryCollections.IEntryAdder LegendEntries { get; }
+	}
+}

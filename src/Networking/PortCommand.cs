@@ -1,0 +1,15 @@
+namespace Networking {
+    /// <summary>
+    /// Sets up a record whose two-byte payload holds the port number.
+    /// </summary>
+    internal class PortCommand : Biff2.BiffRecord {
+        internal PortCommand(ushort a) {
+            Runtime3.Bootstrap.Initialize();
+            method_2(443);
+            method_0(2);
+            bzz = new byte[(int)t8kuVhJqd()];
+            // BitConverter uses machine byte order; only the first two bytes are copied.
+            System.Array.Copy((System.Array)System.BitConverter.GetBytes(a), 0, (System.Array)bzz, 0, 2);
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System.Runtime.CompilerServices;
+using oP4BQe9TsB0l2rdDSoe;
+
+namespace NumberFormatting.Symbols;
+
+	/// <summary>
+	/// The placeholder symbol defaults to '#' and the zero-digit symbol to '8'. No setter is shown
+	/// for either.
+	/// </summary>
+	internal class FormatContext
+	{
+		private CounterBase symbolKind;
+
+		private char placeholderSymbol;
+
+		private char zeroDigitSymbol;
+
+		[SpecialName]
+		internal CounterBase GetSymbolKind()
+		{
+			return symbolKind;
+		}
+
+		[SpecialName]
+		internal void SetSymbolKind(CounterBase value)
+		{
+			symbolKind = value;
+		}
+
+		[SpecialName]
+		internal char GetPlaceholderSymbol()
+		{
+			return placeholderSymbol;
+		}
+
+		[SpecialName]
+		internal char GetZeroDigitSymbol()
+		{
+			return zeroDigitSymbol;
+		}
+
+		public FormatContext()
+		{
+			placeholderSymbol = '#';
+			zeroDigitSymbol = '8';
+		}
+	}

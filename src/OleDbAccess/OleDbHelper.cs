@@ -1,0 +1,143 @@
+using System;
+using System.Data;
+using System.Data.OleDb;
+
+namespace OleDbAccess 
+{
+    /// <summary>
+    /// Holds one shared connection to the Access database in the data directory, and every method
+    /// runs its commands on it.
+    /// </summary>
+    internal class OleDbHelper
+    {
+        public OleDbConnection Connection;
+        public string ConnectionString;
+        private string dataDirectory;
+
+        /// <summary>
+        /// Opens the connection at once, so construction throws if the database file or the ACE
+        /// provider is unavailable.
+        /// </summary>
+        public OleDbHelper()
+        {
+            this.dataDirectory = AppConfig.AppState.DataPath;
+            this.ConnectionString = "PROVIDER=Microsoft.ACE.OLEDB.12.0;Data Source=";
+            string str = ConnectionString;
+            ConnectionString = (str + this.dataDirectory) + @"\new-return-data-aqs(重扶第三次备份).accdb;Persist Security Info=False";
+
+            this.Connection = new OleDbConnection(ConnectionString);
+            this.Connection.Open();
+        }
+
+        public OleDbConnection GetConnection()
+        {
+            // Any state other than Open, including Broken, triggers Open, which may throw.
+            if (this.Connection.State != ConnectionState.Open)
+                this.Connection.Open();
+            return this.Connection;
+        }
+
+        public void CloseConnection()
+        {
+            this.Connection.Close();
+        }
+
+        public DataTable QueryTable(string sql)
+        {
+            OleDbDataAdapter adapter = new OleDbDataAdapter();
+            OleDbCommand oleDbCommand = new OleDbCommand(sql, this.Connection);
+            adapter.SelectCommand = oleDbCommand;
+            DataTable dataTable = new DataTable();
+            // Fill opens a closed connection itself and closes it again afterwards, so queries
+            // also work after CloseConnection.
+            adapter.Fill(dataTable);
+            return dataTable;
+        }
+
+        public DataSet QueryDataSet(string sql, string tableName)
+        {
+            OleDbDataAdapter adapter = new OleDbDataAdapter();
+            OleDbCommand oleDbCommand = new OleDbCommand(sql, this.Connection);
+            adapter.SelectCommand = oleDbCommand;
+            DataSet dataSet = new DataSet();
+            dataSet.Tables.Add(tableName);
+            adapter.Fill(dataSet, tableName);
+            return dataSet;
+        }
+        /// <summary>
+        /// Fills the caller's DataSet in place and returns that same instance.
+        /// </summary>
+        public DataSet FillDataSet(string sql, string tableName, DataSet dataSet)
+        {
+            OleDbDataAdapter adapter = new OleDbDataAdapter();
+            OleDbCommand oleDbCommand = new OleDbCommand(sql, this.Connection);
+            adapter.SelectCommand = oleDbCommand;
+            DataSet set3 = new DataSet();
+            set3 = dataSet;
+            adapter.Fill(dataSet, tableName);
+            return set3;
+        }
+
+        public OleDbDataAdapter CreateAdapter(string sql)
+        {
+            OleDbDataAdapter adapter = new OleDbDataAdapter();
+            OleDbCommand oleDbCommand = new OleDbCommand(sql, this.Connection);
+            adapter.SelectCommand = oleDbCommand;
+            return adapter;
+        }
+
+        /// <summary>
+        /// Errors are written to the console and reported only as false. With a closed connection
+        /// this always returns false, because ExecuteNonQuery does not open it.
+        /// </summary>
+        public bool ExecuteNonQuery(string sql)
+        {
+            OleDbCommand oleDbCommand = new OleDbCommand(sql, this.Connection);
+            try
+            {
+                oleDbCommand.ExecuteNonQuery();
+                return true;
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine(exception.Message);
+                return false;
+            }
+        }
+
+        public int ExecuteScalarInt(string sql)
+        {
+            int num = 0;
+            OleDbCommand oleDbCommand = new OleDbCommand(sql, this.Connection);
+            try
+            {
+                // The cast succeeds only for a boxed Int32. A null result, DBNull or any other
+                // numeric type falls to the catch, so a failure returns 0, which looks the same as
+                // a real zero.
+                num = (int) oleDbCommand.ExecuteScalar();
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine(exception.Message);
+            }
+            return num;
+        }
+
+        public string ExecuteScalarString(string sql)
+        {
+            string str = "";
+            OleDbCommand oleDbCommand = new OleDbCommand(sql, this.Connection);
+            try
+            {
+                // No row gives null and throws, so it returns "0". DBNull becomes "" instead.
+                str = oleDbCommand.ExecuteScalar().ToString();
+            }
+            catch (Exception exception)
+            {
+                System.Diagnostics.Debug.WriteLine(exception.Message);
+                str = "0";
+            }
+            return str;
+        }
+    }
+}

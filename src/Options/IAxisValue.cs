@@ -1,0 +1,36 @@
+using Items2;
+
+namespace Options
+{
+	/// <summary>
+	/// Each value can reach its parent and its own label list, so the values form a tree that code
+	/// can walk in either direction.
+	/// </summary>
+	internal interface IAxisValue
+	{
+		object GetValue();
+
+		bool IsEnabled();
+
+		void SetEnabled(bool p0);
+
+		string GetName();
+
+		void SetName(string p0);
+
+		bool IsVisible();
+
+		void SetVisible(bool p0);
+
+		bool IsLocked();
+
+		void SetLocked(bool p0);
+
+		DataPointList GetLabels();
+
+		/// <summary>
+		/// The root of the tree has no parent to return.
+		/// </summary>
+		IAxisValue GetParent();
+	}
+}

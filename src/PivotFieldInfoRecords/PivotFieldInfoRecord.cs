@@ -1,0 +1,62 @@
+using System;
+
+using Runtime3;
+using Biff2;
+using TextCodec;
+using Aspose.Cells.Pivot;
+using Encoding2;
+using Resources2;
+using ynu3h433QPnumgWsjjA;
+
+namespace PivotFieldInfoRecords
+{
+	internal class PivotFieldInfoRecord : BiffRecord
+	{
+		internal PivotFieldInfoRecord()
+		{
+			Bootstrap.Initialize();
+			method_2(177);
+		}
+
+		/// <summary>
+		/// Writes an 8-byte fixed part followed by a length-prefixed name.
+		/// </summary>
+		internal void vlANoysA9(PivotFieldData a)
+		{
+			if (!FeatureFlags.iew(17416))
+			{
+				PivotField field = a.VQ78Bh96p;
+				method_0((short)(10 + NumericText.xTttZGEnk(a.D9FuotH03)));
+				base.bzz = new byte[t8kuVhJqd()];
+				int num = field.wQEwmYBBp?.Count ?? 0;
+				int num2 = 0;
+				short value = a.method_0();
+				ushort value2 = (ushort)field.HFAFLko2i;
+				if (field.method_4())
+				{
+					value2 |= 8;
+				}
+				Array.Copy(BitConverter.GetBytes(value2), 0, base.bzz, num2, 2);
+				Array.Copy(BitConverter.GetBytes(value), 0, base.bzz, num2 + 2, 2);
+				Array.Copy(BitConverter.GetBytes(a.fARZG4afK), 0, base.bzz, num2 + 4, 2);
+				// With no items the count is 0; otherwise it is the item count plus the value at
+				// offset 2. Example: 5 items and a value of 2 give 7.
+				Array.Copy(BitConverter.GetBytes((num == 0) ? 0 : (num + value)), 0, base.bzz, num2 + 6, 2);
+				num2 += 8;
+				// A null name is written as length 0xFFFF with no characters, which is different
+				// from an empty name.
+				if (a.D9FuotH03 == null)
+				{
+					base.bzz[num2++] = byte.MaxValue;
+					base.bzz[num2++] = byte.MaxValue;
+				}
+				else
+				{
+					Array.Copy(BitConverter.GetBytes((short)a.D9FuotH03.Length), 0, base.bzz, num2, 2);
+					num2 += 2;
+					num2 += ByteStringDecoder.kHk9ugXXT(base.bzz, num2, a.D9FuotH03);
+				}
+			}
+		}
+	}
+}

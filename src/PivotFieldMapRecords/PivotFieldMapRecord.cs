@@ -1,0 +1,41 @@
+using System;
+
+using Runtime3;
+using Biff2;
+using Aspose.Cells.Pivot;
+using Resources2;
+
+namespace PivotFieldMapRecords
+{
+	/// <summary>
+	/// Record 182 with a 6-byte entry per field: base index, the wIP7FJfyR value, and a running
+	/// number.
+	/// </summary>
+	internal class PivotFieldMapRecord : BiffRecord
+	{
+		internal PivotFieldMapRecord()
+		{
+			Bootstrap.Initialize();
+			method_2(182);
+		}
+
+		internal void vlANoysA9(PivotFieldCollection a)
+		{
+			if (FeatureFlags.iew(17428))
+			{
+				method_0((short)(6 * a.Count));
+				base.bzz = new byte[t8kuVhJqd()];
+				int num = 0;
+				// Entries are numbered upward from IbcUswKT2, one per field.
+				int num2 = a.IbcUswKT2;
+				foreach (PivotField item in a.UGJM5589e)
+				{
+					Array.Copy(BitConverter.GetBytes((short)item.BaseIndex), 0, base.bzz, num, 2);
+					Array.Copy(BitConverter.GetBytes(item.wIP7FJfyR.IhmuH6lbR), 0, base.bzz, num + 2, 2);
+					Array.Copy(BitConverter.GetBytes(num2++), 0, base.bzz, num + 4, 2);
+					num += 6;
+				}
+			}
+		}
+	}
+}

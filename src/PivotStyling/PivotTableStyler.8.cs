@@ -1,0 +1,1061 @@
+using System;
+using Aspose.Cells;
+using Aspose.Cells.Pivot;
+using System.Collections;
+
+namespace PivotStyling
+{
+	internal partial class PivotTableStyler
+	{
+		/// <summary>
+		/// Returns a list of int[2] pairs {row, column} in sheet coordinates. The value of
+		/// method_12 picks the area, and the method_4 and method_6 flags pick grand totals. Entries
+		/// are not de-duplicated, so overlapping branches can add the same cell twice.
+		/// </summary>
+		private ArrayList CollectDisplayCells(pFg6X65cMbvWRqqddJ7.CellFormatOptions options)
+		{
+			ArrayList cells = new ArrayList();
+			if (options.method_12() == 6)
+			{
+				if (options.method_16())
+				{
+					// A first index of 255 means "no range": one cell at (bft, bfu) is used.
+					// Otherwise the inclusive range SHJIextc9..bjsOixt0J is offset past the column
+					// fields.
+					if (options.SHJIextc9 == 255)
+					{
+						cells.Add(new int[]
+						{
+							this.pivotTable.bft,
+							this.pivotTable.bfu
+						});
+					}
+					else
+					{
+						for (int i = options.SHJIextc9; i <= options.bjsOixt0J; i++)
+						{
+							cells.Add(new int[]
+							{
+								this.pivotTable.bft,
+								this.pivotTable.EEfnrkVMu + this.pivotTable.ColumnFields.Count + i
+							});
+						}
+					}
+				}
+				else
+				{
+					for (int j = this.pivotTable.EEfnrkVMu + this.pivotTable.ColumnFields.Count; j <= this.pivotTable.bfu; j++)
+					{
+						cells.Add(new int[]
+						{
+							this.pivotTable.bft,
+							j
+						});
+					}
+				}
+			}
+			else if (options.method_12() == 5)
+			{
+				if (options.method_10() == 1)
+				{
+					// The cell is added only while the computed column stays left of EEfnrkVMu. An
+					// out-of-range aENNXZB04 therefore adds nothing instead of spilling into the
+					// data columns.
+					if (this.pivotTable.BIAGdIB98 + options.aENNXZB04 < this.pivotTable.EEfnrkVMu)
+					{
+						cells.Add(new int[]
+						{
+							this.pivotTable.FyJR3dWFN - 1,
+							this.pivotTable.BIAGdIB98 + options.aENNXZB04
+						});
+					}
+				}
+				else if (options.method_10() == 2)
+				{
+					cells.Add(new int[]
+					{
+						this.pivotTable.bft,
+						this.pivotTable.EEfnrkVMu + options.aENNXZB04
+					});
+				}
+				else if (options.method_10() == 4)
+				{
+					// Page rows sit above bft: one blank row, then PageFields.Count rows. For
+					// example, bft = 10 with 2 page fields and aENNXZB04 = 1 gives row 10 - 1 - 2
+					// + 1 = 8.
+					cells.Add(new int[]
+					{
+						this.pivotTable.bft - 1 - this.pivotTable.PageFields.Count + options.aENNXZB04,
+						this.pivotTable.BIAGdIB98
+					});
+				}
+			}
+			else if (options.method_12() == 4)
+			{
+				if (options.method_16())
+				{
+					ArrayList columns = new ArrayList();
+					ArrayList rows = new ArrayList();
+					if (options.SHJIextc9 == 255)
+					{
+						columns.Add(this.pivotTable.EEfnrkVMu - 1);
+					}
+					else
+					{
+						for (int k = (int)options.SHJIextc9; k <= (int)options.bjsOixt0J; k++)
+						{
+							columns.Add(this.pivotTable.BIAGdIB98 + k);
+						}
+					}
+					if (options.xIWS9n6xu == 255)
+					{
+						rows.Add(this.pivotTable.FyJR3dWFN - 2);
+					}
+					else
+					{
+						for (int l = (int)options.xIWS9n6xu; l <= (int)options.FV3KOagYu; l++)
+						{
+							rows.Add(this.pivotTable.bft + l);
+						}
+					}
+					// The cells form a cross product of the chosen rows and columns, added row by
+					// row.
+					for (int m = 0; m < rows.Count; m++)
+					{
+						for (int n = 0; n < columns.Count; n++)
+						{
+							cells.Add(new int[]
+							{
+								(int)rows[m],
+								(int)columns[n]
+							});
+						}
+					}
+				}
+				else
+				{
+					for (int i1 = this.pivotTable.bft; i1 <= this.pivotTable.FyJR3dWFN - 2; i1++)
+					{
+						for (int i2 = this.pivotTable.BIAGdIB98; i2 <= this.pivotTable.EEfnrkVMu - 1; i2++)
+						{
+							cells.Add(new int[]
+							{
+								i1,
+								i2
+							});
+						}
+					}
+				}
+			}
+			else if (options.method_12() == 3)
+			{
+				// Page-field labels and values take two columns starting at BIAGdIB98, in the rows
+				// above bft.
+				if (this.pivotTable.PageFields.Count > 0)
+				{
+					for (int i3 = this.pivotTable.bft - 1 - this.pivotTable.PageFields.Count; i3 < this.pivotTable.bft - 1; i3++)
+					{
+						for (int i4 = this.pivotTable.BIAGdIB98; i4 <= this.pivotTable.BIAGdIB98 + 1; i4++)
+						{
+							cells.Add(new int[]
+							{
+								i3,
+								i4
+							});
+						}
+					}
+				}
+				for (int i5 = this.pivotTable.bft; i5 <= this.pivotTable.guosdNuAg; i5++)
+				{
+					for (int i6 = this.pivotTable.BIAGdIB98; i6 <= this.pivotTable.bfu; i6++)
+					{
+						cells.Add(new int[]
+						{
+							i5,
+							i6
+						});
+					}
+				}
+			}
+			else if (!options.method_6() && !options.method_4())
+			{
+				if (options.method_0())
+				{
+					this.AddDefaultCells(options.Ej88A6iq5, cells, options.nR2YWmtrx);
+				}
+				else if (options.method_2())
+				{
+					this.AddSubtotalCells(options.Ej88A6iq5, cells, options);
+				}
+				else
+				{
+					// Subtotal cells are added before default cells. Both go into the same list,
+					// so overlapping cells appear twice.
+					this.AddSubtotalCells(options.Ej88A6iq5, cells, options);
+					this.AddDefaultCells(options.Ej88A6iq5, cells, options.nR2YWmtrx);
+				}
+			}
+			else if (options.method_4() && options.method_6())
+			{
+				this.AddGrandTotalCells(options.Ej88A6iq5, cells, options, true, true);
+			}
+			else if (options.method_4())
+			{
+				if (options.method_0())
+				{
+					this.AddGrandTotalCells(options.Ej88A6iq5, cells, options, true, false);
+				}
+				else if (options.method_2())
+				{
+					this.AddGrandTotalLabelCells(options.Ej88A6iq5, cells, options, true);
+				}
+				else
+				{
+					for (int column = this.pivotTable.BIAGdIB98; column <= this.pivotTable.bfu; column++)
+					{
+						cells.Add(new int[]
+						{
+							this.pivotTable.guosdNuAg,
+							column
+						});
+					}
+				}
+			}
+			else if (options.method_6())
+			{
+				if (options.method_0())
+				{
+					this.AddGrandTotalCells(options.Ej88A6iq5, cells, options, false, true);
+				}
+				else if (options.method_2())
+				{
+					this.AddGrandTotalLabelCells(options.Ej88A6iq5, cells, options, false);
+				}
+				else
+				{
+					for (int j = this.pivotTable.bft; j <= this.pivotTable.guosdNuAg; j++)
+					{
+						cells.Add(new int[]
+						{
+							j,
+							this.pivotTable.bfu
+						});
+					}
+				}
+			}
+			return cells;
+		}
+		private void AddGrandTotalCells(ArrayList references, ArrayList cells, pFg6X65cMbvWRqqddJ7.CellFormatOptions options, bool columnGrand, bool rowGrand)
+		{
+			if (columnGrand && rowGrand)
+			{
+				// Both grand totals must be turned on in the pivot table. Otherwise no cells are
+				// added.
+				if (!this.pivotTable.ColumnGrand || !this.pivotTable.RowGrand)
+				{
+					return;
+				}
+				ArrayList rowItems = new ArrayList();
+				ArrayList columnItems = new ArrayList();
+				ArrayList pageItems = new ArrayList();
+				this.DistributeFieldsByAxis(references, rowItems, columnItems, pageItems);
+				ArrayList dataIndexes = new ArrayList();
+				// H0LZVjELon decides which axis carries the data fields. That decides whether the
+				// per-data-field offset applies to rows, to columns, or to neither, in which case
+				// only the corner cell is used.
+				if (this.H0LZVjELon == Aspose.Cells.Pivot.PivotFieldType.Row)
+				{
+					for (int i = 0; i < rowItems.Count; i++)
+					{
+						VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[i];
+						for (int j = 0; j < item.FV3KOagYu.Count; j++)
+						{
+							dataIndexes.Add((int)item.FV3KOagYu[j]);
+						}
+					}
+					for (int k = 0; k < dataIndexes.Count; k++)
+					{
+						cells.Add(new int[]
+						{
+							this.pivotTable.guosdNuAg - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[k],
+							this.pivotTable.bfu
+						});
+					}
+				}
+				else if (this.H0LZVjELon == Aspose.Cells.Pivot.PivotFieldType.Column)
+				{
+					for (int l = 0; l < columnItems.Count; l++)
+					{
+						VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)columnItems[l];
+						for (int m = 0; m < item.FV3KOagYu.Count; m++)
+						{
+							dataIndexes.Add((int)item.FV3KOagYu[m]);
+						}
+					}
+					for (int n = 0; n < dataIndexes.Count; n++)
+					{
+						cells.Add(new int[]
+						{
+							this.pivotTable.guosdNuAg,
+							this.pivotTable.bfu - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[n]
+						});
+					}
+				}
+				else
+				{
+					cells.Add(new int[]
+					{
+						this.pivotTable.guosdNuAg,
+						this.pivotTable.bfu
+					});
+				}
+			}
+			else if (columnGrand)
+			{
+				if (!this.pivotTable.ColumnGrand)
+				{
+					return;
+				}
+				ArrayList rowItems = new ArrayList();
+				ArrayList columnItems = new ArrayList();
+				ArrayList pageItems = new ArrayList();
+				// With no references, the whole block FyJR3dWFN..guosdNuAg by EEfnrkVMu..bfu is
+				// covered, not just the total line.
+				if (references.Count == 0)
+				{
+					for (int i2 = this.pivotTable.FyJR3dWFN; i2 <= this.pivotTable.guosdNuAg; i2++)
+					{
+						for (int j2 = this.pivotTable.EEfnrkVMu; j2 <= this.pivotTable.bfu; j2++)
+						{
+							cells.Add(new int[]
+							{
+								i2,
+								j2
+							});
+						}
+					}
+				}
+				else
+				{
+					this.DistributeFieldsByAxis(references, rowItems, columnItems, pageItems);
+					// Column references are required. If all references fall on other axes,
+					// nothing is added.
+					if (columnItems.Count == 0)
+					{
+						return;
+					}
+					ArrayList columnTargets = this.SelectSubtotalTargets(columnItems, Aspose.Cells.Pivot.PivotFieldType.Column, options.nR2YWmtrx);
+					if (this.H0LZVjELon == Aspose.Cells.Pivot.PivotFieldType.Row)
+					{
+						// With data fields on rows, a row item is needed to know which data rows
+						// to use. Without one, nothing is added.
+						if (rowItems.Count <= 0)
+						{
+							return;
+						}
+						ArrayList dataIndexes = new ArrayList();
+						for (int k2 = 0; k2 < rowItems.Count; k2++)
+						{
+							VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[k2];
+							for (int l2 = 0; l2 < item.FV3KOagYu.Count; l2++)
+							{
+								dataIndexes.Add((int)item.FV3KOagYu[l2]);
+							}
+						}
+						for (int m2 = 0; m2 < columnTargets.Count; m2++)
+						{
+							for (int n2 = 0; n2 < dataIndexes.Count; n2++)
+							{
+								cells.Add(new int[]
+								{
+									this.pivotTable.guosdNuAg - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[n2],
+									this.pivotTable.EEfnrkVMu + (int)columnTargets[m2]
+								});
+							}
+						}
+					}
+					else
+					{
+						for (int i3 = 0; i3 < columnTargets.Count; i3++)
+						{
+							cells.Add(new int[]
+							{
+								this.pivotTable.guosdNuAg,
+								this.pivotTable.EEfnrkVMu + (int)columnTargets[i3]
+							});
+						}
+					}
+				}
+			}
+			else if (rowGrand && this.pivotTable.RowGrand)
+			{
+				ArrayList rowItems = new ArrayList();
+				ArrayList columnItems = new ArrayList();
+				ArrayList pageItems = new ArrayList();
+				this.DistributeFieldsByAxis(references, rowItems, columnItems, pageItems);
+				// DistributeFieldsByAxis runs before the empty check, unlike the column branch.
+				// With no references, its results go unused.
+				if (references.Count == 0)
+				{
+					for (int i4 = this.pivotTable.FyJR3dWFN; i4 <= this.pivotTable.guosdNuAg; i4++)
+					{
+						for (int j3 = this.pivotTable.EEfnrkVMu; j3 <= this.pivotTable.bfu; j3++)
+						{
+							cells.Add(new int[]
+							{
+								i4,
+								j3
+							});
+						}
+					}
+				}
+				else
+				{
+					if (rowItems.Count == 0)
+					{
+						return;
+					}
+					ArrayList rowTargets = this.SelectSubtotalTargets(rowItems, Aspose.Cells.Pivot.PivotFieldType.Row, options.nR2YWmtrx);
+					if (this.H0LZVjELon == Aspose.Cells.Pivot.PivotFieldType.Column)
+					{
+						if (columnItems.Count <= 0)
+						{
+							return;
+						}
+						ArrayList dataIndexes = new ArrayList();
+						for (int k3 = 0; k3 < columnItems.Count; k3++)
+						{
+							VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)columnItems[k3];
+							for (int l3 = 0; l3 < item.FV3KOagYu.Count; l3++)
+							{
+								dataIndexes.Add((int)item.FV3KOagYu[l3]);
+							}
+						}
+						for (int m3 = 0; m3 < rowTargets.Count; m3++)
+						{
+							for (int n3 = 0; n3 < dataIndexes.Count; n3++)
+							{
+								cells.Add(new int[]
+								{
+									this.pivotTable.FyJR3dWFN + (int)rowTargets[m3],
+									this.pivotTable.bfu - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[n3]
+								});
+							}
+						}
+					}
+					else
+					{
+						for (int i5 = 0; i5 < rowTargets.Count; i5++)
+						{
+							cells.Add(new int[]
+							{
+								this.pivotTable.FyJR3dWFN + (int)rowTargets[i5],
+								this.pivotTable.bfu
+							});
+						}
+					}
+				}
+			}
+		}
+		private void AddGrandTotalLabelCells(ArrayList references, ArrayList cells, pFg6X65cMbvWRqqddJ7.CellFormatOptions options, bool columnGrand)
+		{
+			if (columnGrand && this.pivotTable.ColumnGrand)
+			{
+				// perDataField is set only when data fields lie on the row axis. Then each label
+				// is repeated on the grand-total row of every referenced data field.
+				bool perDataField = false;
+				ArrayList dataIndexes = new ArrayList();
+				if (this.H0LZVjELon == Aspose.Cells.Pivot.PivotFieldType.Row)
+				{
+					perDataField = true;
+					ArrayList rowItems = new ArrayList();
+					ArrayList columnItems = new ArrayList();
+					ArrayList pageItems = new ArrayList();
+					this.DistributeFieldsByAxis(references, rowItems, columnItems, pageItems);
+					for (int i = 0; i < rowItems.Count; i++)
+					{
+						VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[i];
+						for (int j = 0; j < item.FV3KOagYu.Count; j++)
+						{
+							dataIndexes.Add((int)item.FV3KOagYu[j]);
+						}
+					}
+				}
+				if (options.method_16())
+				{
+					if (options.SHJIextc9 == 255)
+					{
+						if (perDataField)
+						{
+							for (int k = 0; k < dataIndexes.Count; k++)
+							{
+								cells.Add(new int[]
+								{
+									this.pivotTable.guosdNuAg - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[k],
+									this.pivotTable.EEfnrkVMu - 1
+								});
+							}
+						}
+						else
+						{
+							cells.Add(new int[]
+							{
+								this.pivotTable.guosdNuAg,
+								this.pivotTable.EEfnrkVMu - 1
+							});
+						}
+					}
+					else
+					{
+						for (int l = this.pivotTable.BIAGdIB98 + (int)options.SHJIextc9; l <= this.pivotTable.BIAGdIB98 + (int)options.bjsOixt0J; l++)
+						{
+							if (perDataField)
+							{
+								for (int m = 0; m < dataIndexes.Count; m++)
+								{
+									cells.Add(new int[]
+									{
+										this.pivotTable.guosdNuAg - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[m],
+										l
+									});
+								}
+							}
+							else
+							{
+								cells.Add(new int[]
+								{
+									this.pivotTable.guosdNuAg,
+									l
+								});
+							}
+						}
+					}
+				}
+				else
+				{
+					for (int i2 = 0; i2 <= this.pivotTable.EEfnrkVMu - 1 - this.pivotTable.BIAGdIB98; i2++)
+					{
+						if (perDataField)
+						{
+							for (int j2 = 0; j2 < dataIndexes.Count; j2++)
+							{
+								cells.Add(new int[]
+								{
+									this.pivotTable.guosdNuAg - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[j2],
+									this.pivotTable.BIAGdIB98 + i2
+								});
+							}
+						}
+						else
+						{
+							cells.Add(new int[]
+							{
+								this.pivotTable.guosdNuAg,
+								this.pivotTable.BIAGdIB98 + i2
+							});
+						}
+					}
+				}
+			}
+			else if (!columnGrand && this.pivotTable.RowGrand)
+			{
+				bool perDataField = false;
+				ArrayList dataIndexes = new ArrayList();
+				if (this.H0LZVjELon == Aspose.Cells.Pivot.PivotFieldType.Column)
+				{
+					perDataField = true;
+					ArrayList rowItems = new ArrayList();
+					ArrayList columnItems = new ArrayList();
+					ArrayList pageItems = new ArrayList();
+					this.DistributeFieldsByAxis(references, rowItems, columnItems, pageItems);
+					for (int k2 = 0; k2 < columnItems.Count; k2++)
+					{
+						VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)columnItems[k2];
+						for (int l2 = 0; l2 < item.FV3KOagYu.Count; l2++)
+						{
+							dataIndexes.Add((int)item.FV3KOagYu[l2]);
+						}
+					}
+				}
+				// Row labels start one row below bft when row fields exist. With no row fields,
+				// they start at bft.
+				int firstRow = this.pivotTable.bft + 1;
+				if (this.pivotTable.RowFields.Count == 0)
+				{
+					firstRow = this.pivotTable.bft;
+				}
+				if (options.method_16())
+				{
+					if (options.xIWS9n6xu == 255)
+					{
+						if (perDataField)
+						{
+							for (int m2 = 0; m2 < dataIndexes.Count; m2++)
+							{
+								cells.Add(new int[]
+								{
+									this.pivotTable.FyJR3dWFN - 1,
+									this.pivotTable.bfu - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[m2]
+								});
+							}
+						}
+						else
+						{
+							cells.Add(new int[]
+							{
+								this.pivotTable.FyJR3dWFN - 1,
+								this.pivotTable.bfu
+							});
+						}
+					}
+					else
+					{
+						// The range is relative to firstRow and inclusive at both ends.
+						for (int n = firstRow + (int)options.xIWS9n6xu; n <= firstRow + (int)options.FV3KOagYu; n++)
+						{
+							if (perDataField)
+							{
+								for (int k = 0; k < dataIndexes.Count; k++)
+								{
+									cells.Add(new int[]
+									{
+										n,
+										this.pivotTable.bfu - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[k]
+									});
+								}
+							}
+							else
+							{
+								cells.Add(new int[]
+								{
+									n,
+									this.pivotTable.bfu
+								});
+							}
+						}
+					}
+				}
+				else
+				{
+					for (int i3 = firstRow; i3 <= this.pivotTable.FyJR3dWFN - 1; i3++)
+					{
+						if (perDataField)
+						{
+							for (int j3 = 0; j3 < dataIndexes.Count; j3++)
+							{
+								cells.Add(new int[]
+								{
+									i3,
+									this.pivotTable.bfu - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[j3]
+								});
+							}
+						}
+						else
+						{
+							cells.Add(new int[]
+							{
+								i3,
+								this.pivotTable.bfu
+							});
+						}
+					}
+				}
+			}
+		}
+		private void AddSubtotalCells(ArrayList references, ArrayList cells, pFg6X65cMbvWRqqddJ7.CellFormatOptions options)
+		{
+			ArrayList rowItems = new ArrayList();
+			ArrayList columnItems = new ArrayList();
+			ArrayList pageItems = new ArrayList();
+			this.DistributeFieldsByAxis(references, rowItems, columnItems, pageItems);
+			// With no references on any axis, a single cell is added only for the one-data-field
+			// layouts and the layout with no row or column fields. Every other layout adds
+			// nothing.
+			if (rowItems.Count == 0 && columnItems.Count == 0 && pageItems.Count == 0)
+			{
+				if (references.Count == 0 && options.method_10() == 8 && options.aENNXZB04 == 0)
+				{
+					if (this.pivotTable.RowFields.Count == 0 && this.pivotTable.ColumnFields.Count > 0 && this.pivotTable.DataFields.Count == 1)
+					{
+						cells.Add(new int[]
+						{
+							this.pivotTable.FyJR3dWFN,
+							this.pivotTable.BIAGdIB98
+						});
+					}
+					else if (this.pivotTable.ColumnFields.Count == 0 && this.pivotTable.RowFields.Count > 0 && this.pivotTable.DataFields.Count == 1)
+					{
+						cells.Add(new int[]
+						{
+							this.pivotTable.bft,
+							this.pivotTable.EEfnrkVMu
+						});
+					}
+					else if (this.pivotTable.ColumnFields.Count == 0 && this.pivotTable.RowFields.Count == 0)
+					{
+						cells.Add(new int[]
+						{
+							this.pivotTable.bft,
+							this.pivotTable.BIAGdIB98
+						});
+					}
+				}
+			}
+			else if (pageItems.Count > 0)
+			{
+				for (int i = 0; i < pageItems.Count; i++)
+				{
+					// Each page item maps to its page row through the field's Position. The value
+					// cell sits one column right of BIAGdIB98.
+					int fieldIndex = ((VC475P5WsJFyvL9lgLK.PivotFieldItem)pageItems[i]).method_1();
+					int position = this.pivotTable.BaseFields[fieldIndex].Position;
+					cells.Add(new int[]
+					{
+						this.pivotTable.bft - 1 - this.pivotTable.PageFields.Count + position,
+						this.pivotTable.BIAGdIB98 + 1
+					});
+				}
+			}
+			else if (rowItems.Count <= 0 || columnItems.Count <= 0)
+			{
+				if (rowItems.Count > 0)
+				{
+					ArrayList rowTargets = this.SelectSubtotalTargets(rowItems, Aspose.Cells.Pivot.PivotFieldType.Row, options.nR2YWmtrx);
+					// An empty target list ends the whole method, so column items are also
+					// skipped.
+					if (rowTargets.Count == 0)
+					{
+						return;
+					}
+					// A field index of -2 does not index BaseFields, so the position comes from
+					// axisPosition instead of a BaseFields lookup.
+					short lastFieldIndex = (short)((VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[rowItems.Count - 1]).method_1();
+					int fieldPosition;
+					if (lastFieldIndex == -2)
+					{
+						fieldPosition = this.axisPosition;
+					}
+					else
+					{
+						fieldPosition = this.pivotTable.BaseFields[(int)lastFieldIndex].Position;
+					}
+					// The column offset for a row item comes from je0NngXSl4 and its field
+					// position, not from the position itself. The column branch below uses
+					// position + 1 instead.
+					int columnOffset = this.je0NngXSl4(fieldPosition);
+					ArrayList columnOffsets = new ArrayList();
+					// Three layouts follow. Only the first fills a run of columns from the item's
+					// column to EEfnrkVMu - BIAGdIB98. The other two keep a single offset, unless
+					// the outline branch expands rows or columns from the options range.
+					if (((VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[rowItems.Count - 1]).ho7Z6qjDO() != 1 && !this.pivotTable.RowFields[fieldPosition].method_9())
+					{
+						if (options.method_16())
+						{
+							if (options.SHJIextc9 == 255)
+							{
+								columnOffsets.Add(this.pivotTable.EEfnrkVMu - 1 - this.pivotTable.BIAGdIB98);
+							}
+							else
+							{
+								for (int i2 = columnOffset + (int)options.SHJIextc9; i2 <= columnOffset + (int)options.bjsOixt0J; i2++)
+								{
+									columnOffsets.Add(i2);
+								}
+							}
+						}
+						else
+						{
+							for (int j = columnOffset; j < this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98; j++)
+							{
+								columnOffsets.Add(j);
+							}
+						}
+					}
+					else if (fieldPosition != this.pivotTable.RowFields.Count - 1 && this.pivotTable.RowFields[fieldPosition].ShowInOutlineForm)
+					{
+						if (options.method_16())
+						{
+							if (options.xIWS9n6xu == 255)
+							{
+								if (options.SHJIextc9 == 255)
+								{
+									ArrayList spanEnds = new ArrayList();
+									for (int k = 0; k < rowTargets.Count; k++)
+									{
+										// Each target is replaced by the index of the last span
+										// that is still nested under it, so the cell lands on the
+										// end of the item's block rather than its first line.
+										spanEnds.Add(this.FindSpanEnd((int)rowTargets[k], fieldPosition, Aspose.Cells.Pivot.PivotFieldType.Row));
+									}
+									// rowTargets is reassigned here, so the placement loop below
+									// uses the span ends and not the original targets.
+									rowTargets = spanEnds;
+									columnOffsets.Add(columnOffset);
+								}
+								else
+								{
+									for (int l = columnOffset + (int)options.SHJIextc9; l <= columnOffset + (int)options.bjsOixt0J; l++)
+									{
+										columnOffsets.Add(l);
+									}
+								}
+							}
+							else
+							{
+								ArrayList expandedRows = new ArrayList();
+								for (int m = 0; m < rowTargets.Count; m++)
+								{
+									for (int n = (int)options.xIWS9n6xu; n <= (int)options.FV3KOagYu; n++)
+									{
+										// Every target row is widened by the inclusive offsets
+										// xIWS9n6xu..FV3KOagYu. For example, target 4 with range
+										// 0..2 gives rows 4, 5 and 6.
+										expandedRows.Add((int)rowTargets[m] + n);
+									}
+								}
+								rowTargets = expandedRows;
+								columnOffsets.Add(columnOffset);
+							}
+						}
+						else
+						{
+							columnOffsets.Add(columnOffset);
+						}
+					}
+					else
+					{
+						columnOffsets.Add(columnOffset);
+					}
+					for (int row = 0; row < rowTargets.Count; row++)
+					{
+						for (int column = 0; column < columnOffsets.Count; column++)
+						{
+							cells.Add(new int[]
+							{
+								this.pivotTable.FyJR3dWFN + (int)rowTargets[row],
+								this.pivotTable.BIAGdIB98 + (int)columnOffsets[column]
+							});
+						}
+					}
+				}
+				if (columnItems.Count > 0)
+				{
+					ArrayList columnTargets = this.SelectSubtotalTargets(columnItems, Aspose.Cells.Pivot.PivotFieldType.Column, options.nR2YWmtrx);
+					// Returning here ends the method. Any row cells already added stay in the
+					// list.
+					if (columnTargets.Count == 0)
+					{
+						return;
+					}
+					short lastColumnFieldIndex = (short)((VC475P5WsJFyvL9lgLK.PivotFieldItem)columnItems[columnItems.Count - 1]).method_1();
+					int columnFieldPosition;
+					if (lastColumnFieldIndex == -2)
+					{
+						columnFieldPosition = this.axisPosition;
+					}
+					else
+					{
+						columnFieldPosition = this.pivotTable.BaseFields[(int)lastColumnFieldIndex].Position;
+					}
+					// The header row offset for a column item is its field position plus one,
+					// relative to bft.
+					int rowOffset = columnFieldPosition + 1;
+					ArrayList rowOffsets = new ArrayList();
+					if (((VC475P5WsJFyvL9lgLK.PivotFieldItem)columnItems[columnItems.Count - 1]).ho7Z6qjDO() != 1)
+					{
+						if (options.method_16())
+						{
+							if (options.xIWS9n6xu == 255)
+							{
+								rowOffsets.Add(this.pivotTable.FyJR3dWFN - 1 - this.pivotTable.bft);
+							}
+							else
+							{
+								for (int offset = rowOffset + (int)options.xIWS9n6xu; offset <= rowOffset + (int)options.FV3KOagYu; offset++)
+								{
+									rowOffsets.Add(offset);
+								}
+							}
+						}
+						else
+						{
+							for (int offset = rowOffset; offset <= this.pivotTable.FyJR3dWFN - 1 - this.pivotTable.bft; offset++)
+							{
+								rowOffsets.Add(offset);
+							}
+						}
+					}
+					else if (options.method_16())
+					{
+						if (options.SHJIextc9 == 255)
+						{
+							ArrayList spanEnds = new ArrayList();
+							for (int t = 0; t < columnTargets.Count; t++)
+							{
+								spanEnds.Add(this.FindSpanEnd((int)columnTargets[t], columnFieldPosition, Aspose.Cells.Pivot.PivotFieldType.Column));
+							}
+							columnTargets = spanEnds;
+							rowOffsets.Add(rowOffset);
+						}
+						else
+						{
+							ArrayList expandedColumns = new ArrayList();
+							for (int t = 0; t < columnTargets.Count; t++)
+							{
+								for (int offset = (int)options.SHJIextc9; offset <= (int)options.bjsOixt0J; offset++)
+								{
+									expandedColumns.Add((int)columnTargets[t] + offset);
+								}
+							}
+							columnTargets = expandedColumns;
+							rowOffsets.Add(rowOffset);
+						}
+					}
+					else
+					{
+						rowOffsets.Add(rowOffset);
+					}
+					for (int row = 0; row < rowOffsets.Count; row++)
+					{
+						for (int column = 0; column < columnTargets.Count; column++)
+						{
+							cells.Add(new int[]
+							{
+								this.pivotTable.bft + (int)rowOffsets[row],
+								this.pivotTable.EEfnrkVMu + (int)columnTargets[column]
+							});
+						}
+					}
+				}
+			}
+		}
+		private int FindSpanEnd(int index, int level, Aspose.Cells.Pivot.PivotFieldType fieldType)
+		{
+			ArrayList spans = null;
+			if (fieldType == Aspose.Cells.Pivot.PivotFieldType.Row)
+			{
+				// Row lookups use conditionalFormats and column lookups use columnFieldRecords.
+				// Both lists must hold kw.ItemSpan entries, or the cast below throws.
+				spans = this.conditionalFormats;
+			}
+			else
+			{
+				spans = this.columnFieldRecords;
+			}
+			// The scan moves forward and stops at the first span whose level is at or above the
+			// given level (fARZG4afK <= level). It returns the index just before that span. If no
+			// span qualifies, it returns the last index, so the result is never below index.
+			for (int i = index + 1; i < spans.Count; i++)
+			{
+				kw.ItemSpan span = (kw.ItemSpan)spans[i];
+				if (span.fARZG4afK <= level)
+				{
+					return i - 1;
+				}
+			}
+			return spans.Count - 1;
+		}
+		private int FindSpanStart(int index, int level, Aspose.Cells.Pivot.PivotFieldType fieldType)
+		{
+			ArrayList spans = null;
+			if (fieldType == Aspose.Cells.Pivot.PivotFieldType.Row)
+			{
+				spans = this.conditionalFormats;
+			}
+			else
+			{
+				spans = this.columnFieldRecords;
+			}
+			// The scan moves backward and returns the first earlier span at or above the level. If
+			// none exists it returns 0, and when index is 0 the loop body never runs.
+			for (int i = index - 1; i >= 0; i--)
+			{
+				kw.ItemSpan span = (kw.ItemSpan)spans[i];
+				if (span.fARZG4afK <= level)
+				{
+					return i;
+				}
+			}
+			return 0;
+		}
+		/// <summary>
+		/// subtotal is passed to SelectSubtotalTargets for each axis. It affects which item lines
+		/// are chosen, not whether totals are added.
+		/// </summary>
+		private void AddDefaultCells(ArrayList references, ArrayList cells, bool subtotal)
+		{
+			ArrayList rowItems = new ArrayList();
+			ArrayList columnItems = new ArrayList();
+			ArrayList pageItems = new ArrayList();
+			this.DistributeFieldsByAxis(references, rowItems, columnItems, pageItems);
+			ArrayList rowTargets = null;
+			ArrayList columnTargets = null;
+			if (rowItems.Count > 0)
+			{
+				rowTargets = this.SelectSubtotalTargets(rowItems, Aspose.Cells.Pivot.PivotFieldType.Row, subtotal);
+			}
+			if (columnItems.Count > 0)
+			{
+				columnTargets = this.SelectSubtotalTargets(columnItems, Aspose.Cells.Pivot.PivotFieldType.Column, subtotal);
+			}
+			// If neither axis produced targets, every cell from FyJR3dWFN..guosdNuAg by
+			// EEfnrkVMu..bfu is added, and the method returns.
+			if (rowTargets == null && columnTargets == null)
+			{
+				for (int i = this.pivotTable.FyJR3dWFN; i <= this.pivotTable.guosdNuAg; i++)
+				{
+					for (int j = this.pivotTable.EEfnrkVMu; j <= this.pivotTable.bfu; j++)
+					{
+						cells.Add(new int[]
+						{
+							i,
+							j
+						});
+					}
+				}
+				return;
+			}
+			// If targets exist for only one axis, the missing axis falls back to index 0 when it
+			// has no fields, or to CollectSubtotalIndexes otherwise. If both target lists came
+			// back empty, nothing is added.
+			if ((rowTargets != null && rowTargets.Count != 0) || (columnTargets != null && columnTargets.Count != 0))
+			{
+				if (rowTargets == null)
+				{
+					if (this.pivotTable.RowFields.Count == 0)
+					{
+						rowTargets = new ArrayList();
+						rowTargets.Add(0);
+					}
+					else
+					{
+						rowTargets = this.CollectSubtotalIndexes(Aspose.Cells.Pivot.PivotFieldType.Row, 2);
+					}
+				}
+				if (columnTargets == null)
+				{
+					if (this.pivotTable.ColumnFields.Count == 0)
+					{
+						columnTargets = new ArrayList();
+						columnTargets.Add(0);
+					}
+					else
+					{
+						columnTargets = this.CollectSubtotalIndexes(Aspose.Cells.Pivot.PivotFieldType.Column, 2);
+					}
+				}
+				for (int k = 0; k < rowTargets.Count; k++)
+				{
+					for (int l = 0; l < columnTargets.Count; l++)
+					{
+						cells.Add(new int[]
+						{
+							this.pivotTable.FyJR3dWFN + (int)rowTargets[k],
+							this.pivotTable.EEfnrkVMu + (int)columnTargets[l]
+						});
+					}
+				}
+			}
+		}
+	}
+}

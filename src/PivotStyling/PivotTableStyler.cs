@@ -1,0 +1,224 @@
+using System.Collections;
+using Aspose.Cells;
+using Aspose.Cells.Pivot;
+using cd;
+using pFg6X65cMbvWRqqddJ7;
+using yv4cgrDdebltxaYrWLf;
+
+namespace PivotStyling
+{
+	internal partial class PivotTableStyler
+	{
+		private PivotTable pivotTable;
+
+		private Cells cells;
+
+		private PivotAxisState rowAxisState;
+
+		private PivotAxisState columnAxisState;
+
+		internal ArrayList BaseItemIndexes;
+
+		private int[][] fieldIndexes;
+
+		private bool[] hiddenRows;
+
+		private PivotFieldType axisFieldType;
+
+		private int axisPosition;
+
+		private bool hasNestedItems;
+
+		private bool[] rowExpandFlags;
+
+		private bool[] columnExpandFlags;
+
+		private bool rowHasHiddenItems;
+
+		private bool columnHasHiddenItems;
+
+		internal bool ShowDataFieldHeaders;
+
+		internal bool IsEmptyPivot;
+
+		internal bool HasVisibleItems;
+
+		private int outlineLevel;
+
+		private int fieldOrderIndex;
+
+		private int columnIndex;
+
+		private Hashtable rowLabels;
+
+		private ArrayList expandedRowIndices;
+
+		private Hashtable columnLabels;
+
+		internal static int BorderFlags;
+
+		internal bool IsRendered;
+
+		internal int ColumnCount;
+
+		private int rowCount;
+
+		private bool hasPageFields;
+
+		private int rowCount2;
+
+		private int columnCount;
+
+		private Hashtable[,] cellTags;
+
+		private Hashtable[,] cellValueMap;
+
+		private ArrayList rawRowPaths;
+
+		private ArrayList columnItems;
+
+		private ArrayList dataItems;
+
+		private ArrayList rowOutputRecords;
+
+		private ArrayList columnOutputRecords;
+
+		private ArrayList conditionalFormats;
+
+		private ArrayList columnFieldRecords;
+
+		private int[][] rowIndexMap;
+
+		private int[][] columnIndexMap;
+
+		/// <summary>
+		/// Works out layout flags from the pivot's fields; called once from the constructor, so it
+		/// relies on outlineLevel already being 1 and the other flags at their defaults.
+		/// </summary>
+		private void UpdateLayoutFlags()
+		{
+			// With no row, column or data fields the table is empty, headers always show, and the
+			// rest of the flags keep their defaults.
+			if (pivotTable.ColumnFields.Count == 0 && pivotTable.RowFields.Count == 0 && pivotTable.DataFields.Count == 0)
+			{
+				IsEmptyPivot = true;
+				ShowDataFieldHeaders = true;
+				return;
+			}
+			HasVisibleItems = true;
+			if (pivotTable.DataFields.Count == 0 && !pivotTable.DisplayImmediateItems)
+			{
+				HasVisibleItems = false;
+			}
+			if (pivotTable.AutoFormatType == PivotTableAutoFormatType.Classic)
+			{
+				ShowDataFieldHeaders = true;
+			}
+			else if (pivotTable.ColumnFields.Count == 0)
+			{
+				ShowDataFieldHeaders = true;
+			}
+			else if (pivotTable.ColumnFields.Count == 1)
+			{
+				// Data headers are hidden only when there is more than one data field and the data
+				// field itself is the single column field.
+				if (pivotTable.DataFields.Count > 1 && pivotTable.DataField == pivotTable.ColumnFields[0])
+				{
+					ShowDataFieldHeaders = false;
+				}
+				else
+				{
+					ShowDataFieldHeaders = true;
+				}
+			}
+			else
+			{
+				ShowDataFieldHeaders = true;
+			}
+			if (pivotTable.u0t8NilBL != null)
+			{
+				axisFieldType = pivotTable.u0t8NilBL.HFAFLko2i;
+				axisPosition = pivotTable.u0t8NilBL.Position;
+			}
+			if ((pivotTable.g6xC1hr4N.DTE08SAoc != null) && (pivotTable.g6xC1hr4N.DTE08SAoc.Count != 0))
+			{
+				for (int i = 0; i < pivotTable.RowFields.Count; i++)
+				{
+					PivotField pivotField = pivotTable.RowFields[i];
+					for (int j = 0; j < pivotField.PivotItems.Count; j++)
+					{
+						PivotItem pivotItem = pivotField.PivotItems[j];
+						if (pivotItem.IhmuH6lbR())
+						{
+							hasNestedItems = true;
+							rowHasHiddenItems = true;
+						}
+					}
+				}
+				for (int k = 0; k < pivotTable.ColumnFields.Count; k++)
+				{
+					PivotField pivotField = pivotTable.ColumnFields[k];
+					for (int l = 0; l < pivotField.PivotItems.Count; l++)
+					{
+						PivotItem pivotItem = pivotField.PivotItems[l];
+						if (pivotItem.IhmuH6lbR())
+						{
+							hasNestedItems = true;
+							columnHasHiddenItems = true;
+						}
+					}
+				}
+				// Set whenever that collection is non-empty, even if no item matched above.
+				hasNestedItems = true;
+			}
+			// Starts from 1; each row field not in both outline and compact form adds a level,
+			// except the last field. For example, three row fields all in tabular form give 1 + 2
+			// = 3.
+			for (int m = 0; m < pivotTable.RowFields.Count; m++)
+			{
+				PivotField pivotField = pivotTable.RowFields[m];
+				if (!pivotField.ShowInOutlineForm || !pivotField.ShowCompact)
+				{
+					if (m != pivotTable.RowFields.Count - 1)
+					{
+						outlineLevel++;
+					}
+				}
+			}
+			// A lone base level with no data fields and no grid drop zones drops to 0 unless the
+			// file format is Default.
+			if (!pivotTable.IsGridDropZones && pivotTable.AMHDZhbNs.UGJM5589e.Workbook.FileFormat != FileFormatType.Default && outlineLevel == 1 && pivotTable.DataFields.Count == 0)
+			{
+				outlineLevel = 0;
+			}
+		}
+
+		internal PivotTableStyler(PivotTable a)
+		{
+			// Must be set before UpdateLayoutFlags, which only adds to this base value.
+			outlineLevel = 1;
+			rowLabels = new Hashtable();
+			expandedRowIndices = new ArrayList();
+			columnLabels = new Hashtable();
+			pivotTable = a;
+			cells = a.AMHDZhbNs.UGJM5589e.Cells;
+			UpdateLayoutFlags();
+		}
+
+		/// <summary>
+		/// Adds a new format rule to the table before filling in its style and options, then passes
+		/// it on.
+		/// </summary>
+		internal void ApplyStyle(Style A_0)
+		{
+			PivotFormatRule rule = new PivotFormatRule(pivotTable.bfy);
+			pivotTable.bfy.dxHNOSgKe(rule);
+			rule.bku95D15i = pivotTable.AMHDZhbNs.UGJM5589e.method_2().method_56().ip9ZaRLsu(A_0);
+			CellFormatOptions options = (rule.bie = new CellFormatOptions());
+			options.method_1(false);
+			options.method_3(false);
+			options.method_13(3);
+			UCNNbMLEOn(rule);
+		}
+	}
+}

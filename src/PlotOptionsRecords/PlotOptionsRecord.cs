@@ -1,0 +1,45 @@
+using System;
+using System.Data;
+
+namespace PlotOptionsRecords
+{
+    /// <summary>
+    /// Bytes 0 to 1 hold the option bits and byte 2 the empty cell mode.
+    /// </summary>
+    internal class PlotOptionsRecord : Biff2.BiffRecord
+    {
+        internal long ReservedLong;
+        internal void WritePlotOptions(Aspose.Cells.Charts.Chart chart)
+        {
+            if (Resources2.FeatureFlags.iew(21724))
+            {
+                return;
+            }
+            bzz = new byte[4];
+            int options = chart.method_10();
+            if (!chart.PlotArea.method_17() || !chart.PlotArea.OcVin2ErS())
+            {
+                options |= 1 << 3;
+                options |= 1 << 4;
+            }
+            // Bit 0 is set when the chart has more than one entry in uHesLLx8i.
+            if (chart.uHesLLx8i.Count > 1)
+            {
+                options |= 1;
+            }
+            System.Array.Copy((System.Array)System.BitConverter.GetBytes((ushort)options), 0, (System.Array)bzz, 0, 2);
+            // The flags are stored back on the chart, cut to a byte, so bits above 7 are lost
+            // there.
+            chart.method_11((byte)options);
+            switch (chart.PlotEmptyCellsType)
+            {
+                case Aspose.Cells.Charts.PlotEmptyCellsType.Zero:
+                    bzz[2] = 0x01;
+                    break;
+                case Aspose.Cells.Charts.PlotEmptyCellsType.Interpolated:
+                    bzz[2] = 0x02;
+                    break;
+            }
+        }
+    }
+}

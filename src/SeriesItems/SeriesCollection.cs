@@ -1,0 +1,43 @@
+using System.Collections;
+using Collections;
+
+namespace SeriesItems
+{
+    /// <summary>
+    /// The collection of <see cref="bEKn6cGNhXy9a8ElKkI.CellEntry"/> entities
+    /// </summary>
+    internal class SeriesCollection : CollectionBase, IEntryList
+    {
+        // Properties
+        public bEKn6cGNhXy9a8ElKkI.CellEntry this[int index]
+        {
+            get
+            {
+                return (((bEKn6cGNhXy9a8ElKkI.CellEntry) base.InnerList[index]));
+            }
+        }
+
+        // Methods
+        internal v9nHdikWTV42FAhiJbO.ChartModel GetSeries(int index)
+        {
+            // The indexer reads the same list as CellEntry. This cast throws unless the stored
+            // item is a ChartModel.
+            return (((v9nHdikWTV42FAhiJbO.ChartModel)base.InnerList[index]));
+        }
+
+        /// <summary>
+        /// Adds the specified value to the collection
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public void Add(bEKn6cGNhXy9a8ElKkI.CellEntry value)
+        {
+            // There is no null or duplicate check. Items keep insertion order.
+            base.InnerList.Add(value);
+        }
+
+        public SeriesCollection()
+        {
+        }
+    }
+}

@@ -1,0 +1,271 @@
+using System;
+using System.Data;
+
+namespace SeriesRecords
+{
+    /// <summary>
+    /// One record ID 0x1051 for names, values and label text; the second payload byte tells whether
+    /// a formula follows (0x02) or not (0x01).
+    /// </summary>
+    internal class SeriesTextRecords : Biff2.BiffRecord
+    {
+        internal SeriesTextRecords()
+            : base()
+        {
+            this.method_2(0x1051);
+        }
+        internal void WriteByteRecord(int alignment)
+        {
+            this.method_0(8);
+            this.bzz = new byte[8];
+            this.bzz[0] = (byte)alignment;
+            this.bzz[1] = 0x01;
+        }
+        internal void WriteEmptyRecord()
+        {
+            this.method_0(8);
+            this.bzz = new byte[8];
+            this.bzz[1] = 0x01;
+        }
+        internal void WriteDataRecord(byte[] data)
+        {
+            if (data == null)
+            {
+                this.method_0(8);
+                this.bzz = new byte[8];
+                this.bzz[1] = 0x01;
+            }
+            else
+            {
+                // The length counts a six byte header before the payload, so a 7 byte formula
+                // gives a 13 byte record.
+                this.method_0((short)(data.Length + 6));
+                this.bzz = new byte[this.t8kuVhJqd()];
+                this.bzz[1] = 0x02;
+                System.Array.Copy((System.Array)data, 0, (System.Array)this.bzz, 6, data.Length);
+            }
+        }
+        internal void WriteDataLabelRecord(Aspose.Cells.Charts.DataLabels dataLabels, Aspose.Cells.WorksheetCollection sheets, Aspose.Cells.FileFormatType type, byte[] data)
+        {
+            if (Resources2.FeatureFlags.iew(21700))
+            {
+                return;
+            }
+            // Sets six bytes as a base, then adds the payload length, or two bytes when there is
+            // no payload.
+            method_0(6);
+            if (data != null && data.Length != 0)
+            {
+                this.method_0((short)(t8kuVhJqd() + data.Length));
+            }
+            else
+            {
+                this.method_0((short)(t8kuVhJqd() + 2));
+            }
+            bzz = new byte[t8kuVhJqd()];
+            bzz[1] = 0x01;
+            // A number format is only written when it is not linked to the source or percentage is
+            // shown.
+            if (dataLabels.NumberFormatLinked == false || dataLabels.ShowPercentage)
+            {
+                if (dataLabels.NumberFormat != null && dataLabels.NumberFormat != "")
+                {
+                    bzz[2] = 0x01;
+                    ushort number = (ushort)dataLabels.bui();
+                    System.Array.Copy((System.Array)System.BitConverter.GetBytes(number), 0, (System.Array)bzz, 4, 2);
+                }
+                else
+                {
+                    if (dataLabels.bui() > 0)
+                    {
+                        bzz[2] = 1;
+                        System.Array.Copy((System.Array)System.BitConverter.GetBytes(dataLabels.Number), 0, (System.Array)bzz, 4, 2);
+                    }
+                }
+                // Percentage without a format falls back to built-in format 9.
+                if (dataLabels.ShowPercentage && bzz[2] != 0x01)
+                {
+                    bzz[2] = 0x01;
+                    bzz[4] = 0x09;
+                }
+            }
+            if (data != null && data.Length != 0)
+            {
+                bzz[1] = 0x02;
+                System.Array.Copy((System.Array)data, 0, (System.Array)bzz, 6, data.Length);
+            }
+        }
+        internal void WriteSeriesNameRecord(Aspose.Cells.Charts.Chart chart, Aspose.Cells.Charts.Series series, Aspose.Cells.WorksheetCollection sheets, int index, BiffStreams.RecordWriter2 rq)
+        {
+            if (Resources2.FeatureFlags.iew(21704))
+            {
+                #region get built-in name
+                object builtInName = series.V1rKbmr7x();
+                // An empty string counts as no name and gets the empty record below.
+                if (builtInName != null && (!(builtInName is string) || (string)builtInName != ""))
+                {
+                    if (builtInName is string)
+                    {
+                        #region built-in name is string
+                        method_0(8);
+                        bzz = new byte[8];
+                        bzz[1] = 0x01;
+                        this.vmethod_0(rq);
+                        WriteSeriesText(sheets.method_23(), (string)builtInName, rq);
+                        #endregion built-in name is string
+                    }
+                    else
+                    {
+                        if (builtInName is byte[])
+                        {
+                            #region builtIn name is byte[]
+                            byte[] names = (byte[])builtInName;
+                            method_0((short)(6 + names.Length));
+                            bzz = new byte[t8kuVhJqd()];
+                            bzz[1] = 0x02;
+                            System.Array.Copy((System.Array)names, 0, (System.Array)bzz, 6, names.Length);
+                            this.vmethod_0(rq);
+                            int pos = 2;
+                            // Reads the sheet reference at byte 3 of the name bytes, then the row
+                            // at byte 5 and the column at byte 7, to pull the cell text for the
+                            // name.
+                            ushort rc = (ushort)System.BitConverter.ToUInt16(names, (int)(pos + 1));
+                            index = sheets.method_32().cbd((int)rc);
+                            // If the sheet cannot be found, the stored name string is used, and
+                            // nothing is written if that is null too.
+                            if (index >= 0 && index < sheets.Count)
+                            {
+                                Aspose.Cells.Worksheet ws = sheets[index];
+                                Aspose.Cells.Cells cells = ws.Cells;
+                                int row = (int)(ushort)System.BitConverter.ToUInt16(names, pos + 3);
+                                byte col = (byte)names[pos + 5];
+                                Aspose.Cells.Cell cell = cells.aju((int)row, (int)col, false);
+                                string strName = cell.StringValue;
+                                WriteSeriesText(sheets.method_23(), strName, rq);
+                            }
+                            else
+                            {
+                                if (series.bt7gQPhwg != null)
+                                {
+                                    WriteSeriesText(sheets.method_23(), series.bt7gQPhwg, rq);
+                                }
+                            } 
+                            #endregion builtIn name is byte[]
+                        }
+                    }
+                }
+                else
+                {
+                    method_0(8);
+                    bzz = new byte[8];
+                    bzz[1] = 0x01;
+                    this.vmethod_0(rq);
+                }
+                #endregion get built-in name
+            }
+        }
+        internal void WriteSeriesValueRecord(byte type, mJVVgxGHC7phKmVWF6a.CellValueSource values, int index, BiffStreams.RecordWriter2 record, int rowCount)
+        {
+            if (Resources2.FeatureFlags.iew(21708))
+            {
+                return;
+            }
+            // Writes straight to the stream, not through bzz. Every form here must keep the
+            // declared length equal to the bytes written after the header.
+            record.WriteInt16FromInt(0x1051); //ID
+            if (values == null)
+            {
+                record.WriteInt16FromInt(8); //Length
+                record.WriteByte(type); //Type
+                // A missing source writes 1 for types 1 and 3 and 0 for type 2.
+                if (type != 2)
+                {
+                    record.WriteByte(1);
+                }
+                else
+                {
+                    record.WriteByte(0);
+                }
+                record.WriteInt16FromInt(0);
+                record.WriteInt32(0);
+                return;
+            }
+            switch (values.imethod_13())
+            {
+                case CellValueKind.ValueSourceType.Empty:
+                case CellValueKind.ValueSourceType.Invalid:
+                    record.WriteInt16FromInt(8);
+                    record.WriteByte(type);
+                    record.WriteByte(1);
+                    record.WriteInt16FromInt(0);
+                    record.WriteInt32(0);
+                    break;
+                case CellValueKind.ValueSourceType.CellReference:
+                    record.WriteInt16FromInt(15);
+                    record.WriteByte(type);
+                    record.WriteByte(2);
+                    // Only type 1 stores the row count in the second halfword; other types write
+                    // four zero bytes.
+                    if (type == 1)
+                    {
+                        record.WriteInt16FromInt(0);
+                        record.WriteInt16((short)rowCount);
+                    }
+                    else
+                    {
+                        record.WriteInt32(0);
+                    }
+                    record.WriteAllBytes(values.imethod_4());
+                    break;
+                case CellValueKind.ValueSourceType.AreaReference:
+                    record.WriteInt16FromInt(19);
+                    record.WriteByte(type);
+                    record.WriteByte(2);
+                    if (type == 1)
+                    {
+                        record.WriteInt16FromInt(0);
+                        record.WriteInt16((short)rowCount);
+                    }
+                    else
+                    {
+                        record.WriteInt32(0);
+                    }
+                    record.WriteAllBytes(values.imethod_4());
+                    break;
+                case CellValueKind.ValueSourceType.Formula:
+                case CellValueKind.ValueSourceType.Literal:
+                    byte[] data = values.imethod_4();
+                    record.WriteInt16((short)(data.Length + 6));
+                    record.WriteByte(type);
+                    record.WriteByte(2);
+                    record.WriteInt32(0);
+                    record.WriteAllBytes(data);
+                    break;
+                default:
+                    // Any other source kind stops the export.
+                    throw new System.Exception(Resources2.FeatureFlags.IUuZohKNx(551962));
+            }
+        }
+        internal void WriteSeriesRecords(Aspose.Cells.Charts.Chart chart, Aspose.Cells.Charts.Series series, Aspose.Cells.WorksheetCollection sheets, int index, BiffStreams.RecordWriter2 rq)
+        {
+            WriteSeriesNameRecord(chart, series, sheets, index, rq);
+            // Written in the order name, then sources 1, 2 and 3; source 3 is written as empty
+            // unless the series is a bubble type.
+            WriteSeriesValueRecord(1, series.method_16(), index, rq, series.usfdNf8ZA);
+            WriteSeriesValueRecord(2, series.method_18(), index, rq, 0);
+            if (Aspose.Cells.Charts.ChartCollection.IsBubbleType(series.Type))
+            {
+                WriteSeriesValueRecord(3, series.method_20(), index, rq, 0);
+            }
+            else
+            {
+                WriteSeriesValueRecord(3, null, index, rq, 0);
+            }
+        }
+        private void WriteSeriesText(Aspose.Cells.FileFormatType fmt2, string str, BiffStreams.RecordWriter2 rq)
+        {
+            eaA9qP6EHIVOlckun9E.NameRecord srf = new eaA9qP6EHIVOlckun9E.NameRecord(fmt2, str);
+            srf.vmethod_0(rq);
+        }
+    }
+}

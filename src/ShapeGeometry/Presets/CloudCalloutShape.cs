@@ -1,0 +1,202 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using Adjustments;
+using App.Geometry;
+using App.Geometry.Guides;
+using App.Geometry.Points;
+using Drawing2;
+using Elements2;
+using EngineCore;
+using Styling4;
+using thT2x8N9h2ROeUM2okR;
+
+namespace ShapeGeometry.Presets
+{
+    /// <summary>
+    /// Preset shape drawn from a fixed table program on a 21600-unit grid, rather than from a path
+    /// built in code.
+    /// </summary>
+    internal class CloudCalloutShape : ShapeBase
+    {
+        private static readonly Point[] vertices;
+
+        private static readonly ushort[] segments;
+
+        private static readonly Point[] connectionSites;
+
+        private static readonly GeometryGuide[] guides;
+
+        /// <summary>
+        /// Holds the two adjustment values passed to the shape program. The constructor defaults
+        /// are kept only when the shape has no adjustment entries.
+        /// </summary>
+        private int[] adjustValues;
+
+        private static readonly PointPair[] textRects;
+
+        private static readonly Annotation[] connectionAngles;
+
+        internal CloudCalloutShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        {
+            adjustValues = new int[]
+            {
+                15100,
+                2900
+            };
+        }
+
+        internal override void Render()
+        {
+            int left = (int)RenderContext.i8WM6N85F();
+            int top = (int)RenderContext.IxhH1MT2o();
+            int width = (int)RenderContext.DEq1unbZr();
+            int height = (int)RenderContext.EQMQ03lHS();
+            RectangleF rect = new RectangleF(left, top, width, height);
+
+            Canvas.imethod_54();
+            Canvas.imethod_55(SmoothingMode.AntiAlias);
+
+            int adj1 = 0;
+            int adj2 = 0;
+            // With no adjustments, adjustValues keeps its constructor defaults (15100, 2900). Any
+            // non-empty list replaces both values.
+            if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+            {
+                switch (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count)
+                {
+                // Three or more entries ignore the list entirely and use fixed values. The second
+                // value here is 2100, not the constructor's 2900.
+                default:
+                    adj1 = 15100;
+                    adj2 = 2100;
+                    break;
+                // A single entry sets only the value its id names; the other takes its fallback.
+                // An entry with any other id leaves both values at 0.
+                case 1:
+                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327)
+                    {
+                        adj1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                        adj2 = 2100;
+                    }
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328)
+                    {
+                        adj1 = 15100;
+                        adj2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                    }
+                    break;
+                // Pairs are matched by id order only. A pair in any other order, or with other
+                // ids, leaves both values at 0.
+                case 2:
+                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328)
+                    {
+                        adj1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                        adj2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV());
+                    }
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+                    {
+                        adj1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                        adj2 = 2100;
+                    }
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+                    {
+                        adj1 = 15100;
+                        // With ids 328 then 329, the second value comes from the first entry, and
+                        // the 329 entry is not read.
+                        adj2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                    }
+                    break;
+                }
+                adjustValues = new int[] { adj1, adj2 };
+            }
+
+            // The program is built on every render, so it always picks up the current
+            // adjustValues. The grid is 21600 by 21600, so adjustment values are in the same units
+            // as the vertices.
+            ShapeProgram gk12Path = new ShapeProgram(
+                vertices, segments, guides, adjustValues, textRects,
+                21600, 21600, int.MinValue, int.MinValue,
+                connectionSites, connectionAngles);
+
+            if (RenderContext.alj().method_5()) RenderContext.alj().method_3(Color.White);
+
+            ShapeRenderer gk12Custom = new ShapeRenderer(
+                (ShapeTypes.ShapeKind)91, left, top, width, height,
+                RenderContext.VyWqTodJk().alw(),
+                RenderContext.VyWqTodJk().uqfc7CLWq(),
+                RenderContext.alj().method_2(),
+                gk12Path);
+
+            // The renderer is configured before it draws into rect. Text is drawn afterwards so it
+            // sits above the shape.
+            gk12Custom.wS0Ku9AWC(RenderContext.ali());
+            gk12Custom.pgyvkqntG(Canvas, RenderContext, rect);
+
+            base.DrawText();
+        }
+
+        /// <summary>
+        /// The tables are shared by all instances and must not be changed at runtime. Vertices,
+        /// segments, guides, text rectangles and connection sites index into one another, so their
+        /// order matters.
+        /// </summary>
+        static CloudCalloutShape()
+        {
+            vertices = new Point[]
+            {
+                new Point(0, 21600),
+                new Point(0, 12160),
+                new Point(12427, -2147483647),
+                new Point(int.MinValue, -2147483647),
+                new Point(int.MinValue, 0),
+                new Point(21600, 6079),
+                new Point(int.MinValue, 12158),
+                new Point(int.MinValue, -2147483646),
+                new Point(12427, -2147483646),
+                new Point(-2147483644, 12160),
+                new Point(-2147483644, 21600)
+            };
+            segments = new ushort[]
+            {
+                1,
+                43009,
+                6,
+                42753,
+                1,
+                24576,
+                32768
+            };
+            connectionSites = new Point[]
+            {
+                new Point(int.MinValue, 0),
+                new Point(int.MinValue, 12158),
+                new Point(-2147483645, 21600),
+                new Point(21600, 6079)
+            };
+            guides = new GeometryGuide[]
+            {
+                new GeometryGuide(8192, 327, 0, 0),
+                new GeometryGuide(8192, 328, 0, 0),
+                new GeometryGuide(32768, 12158, 0, 328),
+                new GeometryGuide(32768, 6079, 0, 328),
+                new GeometryGuide(8193, 1027, 2, 1),
+                new GeometryGuide(32768, 21600, 0, 1030),
+                new GeometryGuide(24576, 1032, 1031, 6079),
+                new GeometryGuide(32768, 6079, 0, 328),
+                new GeometryGuide(32768, 21600, 0, 327)
+            };
+            textRects = new PointPair[]
+            {
+                new PointPair(12427, -2147483647, -2147483643, -2147483646)
+            };
+            // There is one angle per connection site, in the same order as connectionSites.
+            connectionAngles = new Annotation[]
+            {
+                (Annotation)2,
+                (Annotation)4,
+                (Annotation)4,
+                (Annotation)1
+            };
+        }
+    }
+}

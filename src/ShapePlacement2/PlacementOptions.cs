@@ -1,0 +1,227 @@
+using System.Data.OleDb;
+using System.Drawing.Drawing2D;
+using System.Runtime.CompilerServices;
+using System.Timers;
+using System.Windows.Forms;
+using Aspose.Cells;
+using Aspose.Cells.Charts;
+using Aspose.Cells.Drawing;
+using Aspose.Cells.Rendering;
+using ShapeSerialization;
+
+namespace ShapePlacement2
+{
+	/// <summary>
+	/// Placement state for one drawing object: anchor cell, edge offsets, size, lock flag and
+	/// move/resize behaviour. Each instance is bound to the ShapeRecord given at construction.
+	/// </summary>
+	internal class PlacementOptions
+	{
+		internal static float DefaultWidth;
+
+		internal static float DefaultHeight;
+
+		private ShapeRecord shapeRecord;
+
+		private PlacementType placementType;
+
+		/// <summary>
+		/// Distinct from placementType; the accessors and CopyFrom never read or write this field.
+		/// </summary>
+		internal PlacementType Placement;
+
+		private int left;
+
+		private int top;
+
+		private int right;
+
+		private int bottom;
+
+		private int width;
+
+		private int height;
+
+		private int columnIndex;
+
+		private int rowIndex;
+
+		private bool isLocked;
+
+		internal PlacementOptions(ShapeRecord record)
+		{
+			shapeRecord = record;
+			// New placements default to MoveAndSize; the other int and bool fields start at zero
+			// and false.
+			placementType = PlacementType.MoveAndSize;
+		}
+
+		public void CopyFrom(PlacementOptions other)
+		{
+			// Copies every field except shapeRecord, so this instance stays bound to its own shape
+			// while taking the other's placement.
+			placementType = other.placementType;
+			isLocked = other.isLocked;
+			left = other.left;
+			top = other.top;
+			bottom = other.bottom;
+			right = other.right;
+			width = other.width;
+			height = other.height;
+			columnIndex = other.columnIndex;
+			rowIndex = other.rowIndex;
+		}
+
+		[SpecialName]
+		public bool GetIsLocked()
+		{
+			return isLocked;
+		}
+
+		[SpecialName]
+		public void SetIsLocked(bool value)
+		{
+			isLocked = value;
+		}
+
+		[SpecialName]
+		public int ComputeInset()
+		{
+			// Starts at 26 and drops by 2 when the owner shape reports locked, so the result is
+			// only ever 26 or 24.
+			int num = 26;
+			if (IsOwnerShapeLocked())
+			{
+				num -= 2;
+			}
+			return num;
+		}
+
+		[SpecialName]
+		public bool IsOwnerShapeLocked()
+		{
+			// Reads the lock state from the owner shape, not from the isLocked field, so the two
+			// can differ.
+			return shapeRecord.OwnerShape().method_33();
+		}
+
+		[SpecialName]
+		public PlacementType GetPlacement()
+		{
+			return placementType;
+		}
+
+		[SpecialName]
+		public void SetPlacement(PlacementType value)
+		{
+			// Setting the current value again changes nothing.
+			if (placementType == value)
+			{
+				return;
+			}
+			placementType = value;
+		}
+
+		[SpecialName]
+		public int GetColumnIndex()
+		{
+			return columnIndex;
+		}
+
+		[SpecialName]
+		public void SetColumnIndex(int value)
+		{
+			columnIndex = value;
+		}
+
+		[SpecialName]
+		public int GetTop()
+		{
+			return top;
+		}
+
+		[SpecialName]
+		public void SetTop(int value)
+		{
+			top = value;
+		}
+
+		[SpecialName]
+		public int GetWidth()
+		{
+			return width;
+		}
+
+		[SpecialName]
+		public void SetWidth(int value)
+		{
+			width = value;
+		}
+
+		[SpecialName]
+		public int GetLeft()
+		{
+			return left;
+		}
+
+		[SpecialName]
+		public void SetLeft(int value)
+		{
+			left = value;
+		}
+
+		[SpecialName]
+		public int GetRowIndex()
+		{
+			return rowIndex;
+		}
+
+		[SpecialName]
+		public void SetRowIndex(int value)
+		{
+			rowIndex = value;
+		}
+
+		[SpecialName]
+		public int GetRight()
+		{
+			return right;
+		}
+
+		[SpecialName]
+		public void SetRight(int value)
+		{
+			right = value;
+		}
+
+		[SpecialName]
+		public int GetHeight()
+		{
+			return height;
+		}
+
+		[SpecialName]
+		public void SetHeight(int value)
+		{
+			height = value;
+		}
+
+		[SpecialName]
+		public int GetBottom()
+		{
+			return bottom;
+		}
+
+		[SpecialName]
+		public void SetBottom(int value)
+		{
+			bottom = value;
+		}
+
+		static PlacementOptions()
+		{
+			DefaultWidth = 1024f;
+			DefaultHeight = 256f;
+		}
+	}
+}

@@ -1,0 +1,124 @@
+using Annotations.Rendering;
+using gq;
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace Shapes.Braces
+{
+    /// <summary>
+    /// Curly brace, built from four quarter-ellipse arcs and two vertical lines. PresetType 1 and 2
+    /// open one way, and 3 and 4 are mirrored.
+    /// </summary>
+    internal class BraceShape : ShapeBase
+    {
+        internal BraceShape(Drawing2.RenderContext a, float b, float c, kx.ShapeStyle e) : base(a, b, c, e)
+        {
+        }
+
+        internal override void Draw()
+        {
+            float x = asg;
+            float y = SaQKMDvWu;
+            RectangleF rectangleF = ShapeContext.method_8();
+            float width = rectangleF.Width;
+            rectangleF = ShapeContext.method_8();
+            float height = rectangleF.Height;
+            SmoothingMode smoothingMode = GraphicsCanvas.imethod_54();
+            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            RectangleF rectangleF2 = new RectangleF(asg, SaQKMDvWu, width, height);
+            GraphicsPath graphicsPath = new GraphicsPath();
+            graphicsPath.AddRectangle(rectangleF2);
+            Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPath);
+            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            float num2 = 0f;
+            float num3 = 0f;
+            // As with the corner bracket, Values[1] is read when Count is only checked against 0.
+            if (ShapeContext.AdjustmentValues != null)
+                if (ShapeContext.AdjustmentValues.Values.Count > 0)
+                {
+                    // num2 is the vertical radius of the arcs. Dividing by about 210000 makes a
+                    // value of 100000 give slightly less than half the height.
+                    num2 = height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 209999.98f;
+                    // num3 is the y offset of the middle point in 1/100000 of the height. The
+                    // default, 3/6, centres it.
+                    num3 = height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
+                }
+                else
+                {
+                    // By default the curl radius is height/35, so a height of 70 gives a radius of
+                    // 2.
+                    num2 = height / 35f;
+                    num3 = 3f * height / 6f;
+                }
+            else
+            {
+                num2 = height / 35f;
+                num3 = 3f * height / 6f;
+            }
+            switch (ShapeContext.PresetType)
+            {
+                case 1:
+                case 2:
+                    if (!ShapeContext.a1GBaZsKn().method_0())
+                    {
+                        // The fill path follows the same arcs and lines as the stroke below. The
+                        // stroke draws its pieces separately, so the closing edge of the fill is
+                        // never outlined.
+                        GraphicsPath graphicsPath2 = new GraphicsPath();
+                        graphicsPath2.AddArc(x + width / 2f, y, width, 2f * num2, 270f, -90f);
+                        // Each straight segment runs between arcs, inset by num2 at both ends. If
+                        // num3 is less than 2*num2, the segments run backwards.
+                        graphicsPath2.AddLine(x + width / 2f, y + num2, x + width / 2f, y + num3 - num2);
+                        graphicsPath2.AddArc(x - width / 2f, y + num3 - 2f * num2, width, 2f * num2, 0f, 90f);
+                        graphicsPath2.AddArc(x - width / 2f, y + num3, width, 2f * num2, 270f, 90f);
+                        graphicsPath2.AddLine(x + width / 2f, y + num3 + num2, x + width / 2f, y + height - num2);
+                        graphicsPath2.AddArc(x + width / 2f, y + height - 2f * num2, width, 2f * num2, 180f, -90f);
+                        graphicsPath2.CloseFigure();
+                        GraphicsCanvas.akw(brush, graphicsPath2);
+                    }
+                    if (!ShapeContext.asq().method_0())
+                    {
+                        // Each arc has the same bounding box and angles as the matching fill arc,
+                        // so the outline sits on the filled area.
+                        GraphicsCanvas.imethod_5(pen, x + width / 2f, y, width, 2f * num2, 270f, -90f);
+                        GraphicsCanvas.imethod_5(pen, x - width / 2f, y + num3 - 2f * num2, width, 2f * num2, 0f, 90f);
+                        GraphicsCanvas.imethod_5(pen, x - width / 2f, y + num3, width, 2f * num2, 270f, 90f);
+                        GraphicsCanvas.imethod_5(pen, x + width / 2f, y + height - 2f * num2, width, 2f * num2, 180f, -90f);
+                        GraphicsCanvas.imethod_16(pen, x + width / 2f, y + num2, x + width / 2f, y + num3 - num2);
+                        GraphicsCanvas.imethod_16(pen, x + width / 2f, y + num3 + num2, x + width / 2f, y + height - num2);
+                    }
+                    break;
+                case 3:
+                case 4:
+                    if (!ShapeContext.a1GBaZsKn().method_0())
+                    {
+                        GraphicsPath graphicsPath3 = new GraphicsPath();
+                        // This is the horizontal mirror of case 1/2: the arc boxes are swapped
+                        // left for right, and the sweep directions are reversed.
+                        graphicsPath3.AddArc(x - width / 2f, y, width, 2f * num2, 270f, 90f);
+                        graphicsPath3.AddLine(x + width / 2f, y + num2, x + width / 2f, y + num3 - num2);
+                        graphicsPath3.AddArc(x + width / 2f, y + num3 - 2f * num2, width, 2f * num2, 180f, -90f);
+                        graphicsPath3.AddArc(x + width / 2f, y + num3, width, 2f * num2, 270f, -90f);
+                        graphicsPath3.AddLine(x + width / 2f, y + num3 + num2, x + width / 2f, y + height - num2);
+                        graphicsPath3.AddArc(x - width / 2f, y + height - 2f * num2, width, 2f * num2, 0f, 90f);
+                        graphicsPath3.CloseFigure();
+                        GraphicsCanvas.akw(brush, graphicsPath3);
+                    }
+                    if (!ShapeContext.asq().method_0())
+                    {
+                        GraphicsCanvas.imethod_5(pen, x - width / 2f, y, width, 2f * num2, 270f, 90f);
+                        GraphicsCanvas.imethod_5(pen, x + width / 2f, y + num3 - 2f * num2, width, 2f * num2, 180f, -90f);
+                        GraphicsCanvas.imethod_5(pen, x + width / 2f, y + num3, width, 2f * num2, 270f, -90f);
+                        GraphicsCanvas.imethod_5(pen, x - width / 2f, y + height - 2f * num2, width, 2f * num2, 0f, 90f);
+                        GraphicsCanvas.imethod_16(pen, x + width / 2f, y + num2, x + width / 2f, y + num3 - num2);
+                        GraphicsCanvas.imethod_16(pen, x + width / 2f, y + num3 + num2, x + width / 2f, y + height - num2);
+                    }
+                    break;
+            }
+            // The label is drawn after the shape, and smoothing is restored last.
+            base.DrawLabel();
+            GraphicsCanvas.imethod_55(smoothingMode);
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using Annotations.Rendering;
+using gq;
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace Shapes.Chevrons
+{
+    /// <summary>
+    /// Hexagonal chevron with pointed left and right ends. The inset computed in CreatePath is kept
+    /// in a field and reused by DrawLabel.
+    /// </summary>
+    internal class ChevronShape : ShapeBase
+    {
+        /// <summary>
+        /// This is set only by CreatePath. If DrawLabel runs first, the label uses 0 or a stale
+        /// inset.
+        /// </summary>
+        private float inset;
+
+        internal ChevronShape(Drawing2.RenderContext a, float b, float c, kx.ShapeStyle e) : base(a, b, c, e)
+        {
+        }
+
+        internal override GraphicsPath CreatePath(RectangleF a)
+        {
+            GraphicsPath path;
+            PointF[] centerArray;
+            path = new GraphicsPath();
+            // The adjustment is in 1/100000 of the shorter side. The default of 0.24 on a 100 x 50
+            // rect gives an inset of 12.
+            if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0)
+                inset = Math.Min(a.Width, a.Height) * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
+            else
+                inset = Math.Min(a.Width, a.Height) * 0.24f;
+            // A zero or negative inset falls back to the bounding rectangle.
+            if ((double)inset <= 0.0)
+            {
+                path.AddRectangle(a);
+                path.CloseFigure();
+                return path;
+            }
+            centerArray = new PointF[6];
+            centerArray[0] = new PointF(inset + klwStIMVB, w37oD15CC);
+            centerArray[1] = new PointF(a.Width - inset + klwStIMVB, w37oD15CC);
+            centerArray[2] = new PointF(a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
+            centerArray[3] = new PointF(a.Width - inset + klwStIMVB, a.Height + w37oD15CC);
+            centerArray[4] = new PointF(inset + klwStIMVB, a.Height + w37oD15CC);
+            centerArray[5] = new PointF(klwStIMVB, a.Height / 2f + w37oD15CC);
+            path.AddLine(centerArray[0], centerArray[1]);
+            path.AddLine(centerArray[1], centerArray[2]);
+            path.AddLine(centerArray[2], centerArray[3]);
+            path.AddLine(centerArray[3], centerArray[4]);
+            path.AddLine(centerArray[4], centerArray[5]);
+            path.AddLine(centerArray[5], centerArray[0]);
+            path.CloseFigure();
+            return path;
+        }
+
+        internal override void DrawLabel()
+        {
+            RectangleF rectangleF = ShapeContext.method_8();
+            // The label box is shrunk by half the pen width on each side, so text does not overlap
+            // the stroke.
+            if (!ShapeContext.asq().method_0()) rectangleF.Inflate(-(ShapeContext.asq().ETYxGmr6T() / 2f), -(ShapeContext.asq().ETYxGmr6T() / 2f));
+            float num = AnnotationRenderer.GetFontQuarterSize(ShapeContext.mXFs0iuKI());
+            // Some alignments get a quarter-font-size margin on one side, either by moving X or by
+            // reducing Width.
+            if (ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.const_7 || ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.const_9)
+                rectangleF.X += num;
+            else if (ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.const_0 || ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.const_8)
+                rectangleF.Width -= num;
+            rectangleF.X += (float)ShapeContext.asp().GCqN5y0DM() + inset;
+            rectangleF.Y += (float)ShapeContext.asp().oKdpnQj6d();
+            // The inset is subtracted on both sides so the text stays between the slanted ends. A
+            // wide inset can make Width negative.
+            rectangleF.Width -= inset * 2f;
+            // A box shorter than the font is grown to the font height, staying centred on its
+            // original middle.
+            if ((double)rectangleF.Height < (double)ShapeContext.mXFs0iuKI().Height)
+            {
+                float num2 = (ShapeContext.mXFs0iuKI().Height - rectangleF.Height) / 2f;
+                rectangleF = new RectangleF(rectangleF.X, rectangleF.Y - num2, rectangleF.Width, ShapeContext.mXFs0iuKI().Height);
+            }
+            AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, rectangleF, ShapeContext.oAG57iiLQ(), ShapeContext.method_9(), ShapeContext.mXFs0iuKI(), ShapeContext.SSxga0OPi(), ShapeContext.a7M0Tro2L(), ShapeContext.BjDQHdov8());
+        }
+    }
+}

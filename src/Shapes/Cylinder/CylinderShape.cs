@@ -1,0 +1,85 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using ChartRendering4;
+using Drawing2;
+using EngineCore;
+using ShapeKind;
+using Styling4;
+
+namespace Shapes.Cylinder
+{
+  internal class CylinderShape : ShapeBase
+  {
+    internal CylinderShape(RenderContext context, float x, float y, ShapeStyle style)
+      : base(context, x, y, style)
+    {
+    }
+
+    internal override GraphicsPath CreatePath(RectangleF bounds)
+    {
+      float x = bounds.X;
+      float y = bounds.Y;
+      float width = bounds.Width;
+      float height = bounds.Height;
+      GraphicsPath graphicsPath = new GraphicsPath();
+      // Orientations 1 and 3 and orientations 2 and 4 share outlines; any other value returns an
+      // empty path.
+      switch (ama.DleNBfNX8c)
+      {
+        case 1:
+        case 3:
+          // Ellipse caps are 20% of the height tall, so the sides run from 10% to 90% of the
+          // height.
+          graphicsPath.AddArc(x, y, 0.5f * width, 0.2f * height, 180f, -180f);
+          graphicsPath.AddArc(x + 0.5f * width, y, 0.5f * width, 0.2f * height, 180f, 180f);
+          graphicsPath.AddLine(x + width, y + 0.1f * height, x + width, y + 0.9f * height);
+          graphicsPath.AddArc(x + 0.5f * width, y + 0.8f * height, 0.5f * width, 0.2f * height, 0.0f, -180f);
+          graphicsPath.AddArc(x, y + 0.8f * height, 0.5f * width, 0.2f * height, 0.0f, 180f);
+          graphicsPath.AddLine(x, y + 0.9f * height, x, y + 0.1f * height);
+          break;
+        case 2:
+        case 4:
+          // Same geometry as the other branch with the arc sweep directions reversed, so the top
+          // and bottom curves bend the opposite way.
+          graphicsPath.AddArc(x, y, 0.5f * width, 0.2f * height, 180f, 180f);
+          graphicsPath.AddArc(x + bounds.Width * 0.5f, y, 0.5f * width, 0.2f * height, 180f, -180f);
+          graphicsPath.AddLine(x + width, y + 0.1f * height, x + width, y + 0.9f * height);
+          graphicsPath.AddArc(x + bounds.Width * 0.5f, y + 0.8f * height, 0.5f * width, 0.2f * height, 0.0f, 180f);
+          graphicsPath.AddArc(x, y + 0.8f * height, 0.5f * width, 0.2f * height, 0.0f, -180f);
+          graphicsPath.AddLine(x, y + 0.9f * height, x, y + 0.1f * height);
+          break;
+      }
+      return graphicsPath;
+    }
+
+    internal override void Paint()
+    {
+      aly.SYaNp2Vk9jc();
+      RectangleF rect = ama.method_7();
+      if (!ama.VyWqTodJk().method_0())
+        rect.Inflate(-(ama.VyWqTodJk().uqfc7CLWq() / 2f), -(ama.VyWqTodJk().uqfc7CLWq() / 2f));
+      float num = GraphicsHelper.GetQuarterFontSize(ama.gU2i2WrH6());
+      switch (ama.HyDCShUaW())
+      {
+        case LabelAlignment.const_7:
+        case LabelAlignment.const_9:
+          rect.X += num;
+          break;
+        case LabelAlignment.const_0:
+        case LabelAlignment.const_8:
+          rect.Width -= num;
+          break;
+      }
+      rect.X = rect.X + (float) ama.alf().Q7kNNBZsV();
+      // Moves the caption down by 20% of the shape height, past the top ellipse cap.
+      rect.Y = rect.Y + ((float) ama.alf().amc() + 0.2f * ama.EQMQ03lHS());
+      // When the box is shorter than the font, it is grown to the font height around its centre.
+      if ((double) rect.Height < (double) ama.gU2i2WrH6().Height)
+      {
+        float num1 = (ama.gU2i2WrH6().Height - rect.Height) / 2f;
+        rect = new RectangleF(rect.X, rect.Y - num1, rect.Width, (float) ama.gU2i2WrH6().Height);
+      }
+      GraphicsHelper.DrawLabel(aly, ama, rect, ama.BpN0ZYODf(), ama.method_8(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
+    }
+  }
+}

@@ -1,0 +1,76 @@
+using System.Drawing;
+
+namespace Shapes.Diamond
+{
+    /// <summary>
+    /// Diamond whose four corners touch the midpoints of the sides of its bounding box.
+    /// </summary>
+    internal class DiamondShape : gq.ShapeBase
+    {
+        
+        internal DiamondShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : 
+                base(context, left, top, style)
+        {
+        }
+
+        
+        /// <summary>
+        /// Only the width and height of bounds are read; the position comes from klwStIMVB and
+        /// w37oD15CC, so those must already hold the shape's left and top.
+        /// </summary>
+        internal override System.Drawing.Drawing2D.GraphicsPath CreatePath(System.Drawing.RectangleF bounds)
+        {
+            System.Drawing.Drawing2D.GraphicsPath path = default;
+            System.Drawing.PointF[] points = default;
+            path = new System.Drawing.Drawing2D.GraphicsPath();
+            points = new System.Drawing.PointF[4];
+            // Points run clockwise from the top middle. For a 100 x 60 box at the origin they are
+            // (50,0), (100,30), (50,60), (0,30).
+            points[0] = new System.Drawing.PointF(bounds.Width / 2.0F + klwStIMVB, w37oD15CC);
+            points[1] = new System.Drawing.PointF(bounds.Width + klwStIMVB, bounds.Height / 2.0F + w37oD15CC);
+            points[2] = new System.Drawing.PointF(bounds.Width / 2.0F + klwStIMVB, bounds.Height + w37oD15CC);
+            points[3] = new System.Drawing.PointF(klwStIMVB, bounds.Height / 2.0F + w37oD15CC);
+            path.AddLine(points[0], points[1]);
+            path.AddLine(points[1], points[2]);
+            path.AddLine(points[2], points[3]);
+            path.AddLine(points[3], points[0]);
+            // The fourth segment already returns to the first point, and closing the figure makes
+            // the outline join there instead of leaving two open line ends.
+            path.CloseFigure();
+            return path;
+        }
+
+        
+        internal override void DrawContent()
+        {
+            System.Drawing.RectangleF textBounds = default(System.Drawing.RectangleF);
+            // The label sits in the middle 40% of each side, which lies wholly inside the diamond.
+            // For a 100 x 60 box at (0,0) it is (30,18) with size 40 x 24.
+            textBounds = new System.Drawing.RectangleF(ShapeContext.method_25().X + ShapeContext.method_25().Width * 0.3F, ShapeContext.method_25().Y + ShapeContext.method_25().Height * 0.3F, ShapeContext.method_25().Width * 0.4F, ShapeContext.method_25().Height * 0.4F);
+            if (!ShapeContext.asq().method_0())
+            {
+                // When an outline is drawn, the label box shrinks by half the value from ETYxGmr6T
+                // on each side, keeping text clear of the stroke.
+                textBounds.Inflate(-(ShapeContext.asq().ETYxGmr6T() / 2.0F), -(ShapeContext.asq().ETYxGmr6T() / 2.0F));
+            }
+
+            float padding = Annotations.Rendering.AnnotationRenderer.GetFontQuarterSize(ShapeContext.mXFs0iuKI());
+            // Left-aligned labels move right by the font-based padding. Right-aligned labels lose
+            // that much width, so the right edge moves left and X stays put.
+            if (ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.MiddleLeft || ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.BottomLeft)
+            {
+                textBounds.X += padding;
+            }
+            else if (ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.TopRight || ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.MiddleRight)
+            {
+                textBounds.Width -= padding;
+            }
+
+            // The offsets from asp() are added after the padding, so they shift the box without
+            // changing its size.
+            textBounds.X += ShapeContext.asp().GCqN5y0DM();
+            textBounds.Y += ShapeContext.asp().oKdpnQj6d();
+            Annotations.Rendering.AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, textBounds, ShapeContext.oAG57iiLQ(), ShapeContext.method_9(), ShapeContext.mXFs0iuKI(), ShapeContext.SSxga0OPi(), ShapeContext.a7M0Tro2L(), ShapeContext.BjDQHdov8());
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace Shapes.Frames
+{
+    /// <summary>
+    /// Draws a bevelled frame: an outer rectangle, an inner rectangle inset by a fraction of the
+    /// size, and four trapezoids joining them.
+    /// </summary>
+    internal class BevelFrameShape : gq.ShapeBase
+    {
+        internal BevelFrameShape(Drawing2.RenderContext context, float offsetX, float offsetY,
+                    kx.ShapeStyle
+                        style) : base(context, offsetX, offsetY, style) => Runtime3.Bootstrap.Initialize();
+
+        internal override void Draw()
+        {
+            // This shape draws nothing when the flag returns true. The other shapes draw only when
+            // their flag is true.
+            if (Resources2.FeatureFlags.iew(12360)) {
+                return;
+            }
+
+            // The previous smoothing mode is read here but not kept, so anti-aliasing remains on
+            // after drawing.
+            GraphicsCanvas.imethod_54();
+            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            var x1 = klwStIMVB;
+            var y  = w37oD15CC;
+            var width=ShapeContext.method_8().Width;
+            var height=ShapeContext.method_8().Height;
+            var num  = 0f;
+            var rectangle = new RectangleF(x1, y, width, height);
+            var graphicsPath = new GraphicsPath();
+            graphicsPath.AddRectangle(rectangle);
+            var brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPath);
+            var pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+            if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0) {
+                // The inset is given in 100000ths of the size, defaulting to 0.14. On a 200 by 100
+                // frame, 0.14 puts the inner corners 28 units in horizontally and 14 units
+                // vertically. An inset above 0.5 makes the inner corners cross over.
+                num = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
+            } else {
+                num = 0.14f;
+            } 
+
+            var pointF = new PointF(x1, y);
+            var pointF2 = new PointF(x1 + width, y);
+            var pointF3 = new PointF(x1 + width, y + height);
+            var pointF4 = new PointF(x1, y + height);
+            var pointF5 = new PointF(x1 + num * width, y + num * height);
+            var pointF6 = new PointF(x1 + (1f - num) * width, y + num * height);
+            var pointF7 = new PointF(x1 + (1f - num) * width, y + (1f - num) * height);
+            var pointF8 = new PointF(x1 + num * width, y + (1f - num) * height);
+            // The polygons are the top, right, bottom and left bevels, followed by the inner face.
+            // Each one is filled and outlined separately, so the shared edges get stroked twice.
+            var array = new[] { pointF, pointF2, pointF6, pointF5 };
+            var array2 = new[] { pointF2, pointF3, pointF7, pointF6 };
+            var array3 = new[] { pointF3, pointF4, pointF8, pointF7 };
+            var array4 = new[] { pointF4, pointF, pointF5, pointF8 };
+            var array5 = new[] { pointF5, pointF6, pointF7, pointF8 };
+            if (!ShapeContext.a1GBaZsKn().method_0())
+            {
+                GraphicsCanvas.l3wNpcTAgPN(brush, array);
+                GraphicsCanvas.l3wNpcTAgPN(brush, array2);
+                GraphicsCanvas.l3wNpcTAgPN(brush, array3);
+                GraphicsCanvas.l3wNpcTAgPN(brush, array4);
+                GraphicsCanvas.l3wNpcTAgPN(brush, array5);
+            }
+
+            if (!ShapeContext.asq().method_0())
+            {
+                GraphicsCanvas.imethod_20(pen, array);
+                GraphicsCanvas.imethod_20(pen, array2);
+                GraphicsCanvas.imethod_20(pen, array3);
+                GraphicsCanvas.imethod_20(pen, array4);
+                GraphicsCanvas.imethod_20(pen, array5);
+            }
+
+            base.vmethod_4();
+        }
+    }
+}

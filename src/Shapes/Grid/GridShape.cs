@@ -1,0 +1,52 @@
+using Drawing2;
+using Styling4;
+using System.Drawing.Drawing2D;
+using ChartRendering4;
+using System.Drawing;
+using EngineCore;
+
+namespace Shapes.Grid
+{
+    /// <summary>
+    /// Rectangle with one vertical and one horizontal guide line at one eighth of the width and
+    /// height.
+    /// </summary>
+    class GridShape : ShapeBase
+    {
+        internal GridShape(RenderContext context, float width, float height, ShapeStyle style) : base(context, width, height, style)
+        {
+        }
+
+        internal override void DrawBody()
+        {
+            float num = pDnoXbw3Z;
+            float top = uqfc7CLWq;
+            float width = ama.method_7().Width;
+            float height = ama.method_7().Height;
+
+            var rect = new RectangleF(num, top, width, height);
+            var gp = new GraphicsPath();
+            gp.AddRectangle(rect);
+            Brush brush = GraphicsHelper.CreatePathBrush(ama.alj(), gp);
+            SmoothingMode mode = aly.imethod_54();
+            aly.imethod_55(SmoothingMode.AntiAlias);
+            Pen borderPen = GraphicsHelper.CreateDashedPen(ama.VyWqTodJk());
+            if (!ama.alj().method_0())
+            {
+                aly.rtLNpCCOeaZ(brush, rect);
+            }
+            if (!ama.VyWqTodJk().method_0())
+            {
+                // The outline and guides are drawn only when the border is not empty; the fill is
+                // checked on its own.
+                aly.oOLN7wjFDi1(borderPen, num, top, width, height);
+                // For a 80x40 box, the guides sit 10 units in from the left and 5 down from the
+                // top.
+                aly.imethod_16(borderPen, (num + width / 8f), top, (num + width / 8f), top + height);
+                aly.imethod_16(borderPen, num, (top + height / 8f), num + width, (top + height / 8f));
+            }
+            base.DrawLabel();
+            aly.imethod_55(mode);
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using Drawing2;
+using Styling4;
+using System.Drawing.Drawing2D;
+using ChartRendering4;
+using System.Drawing;
+using EngineCore;
+
+namespace Shapes.HorizontalCylinder
+{
+    /// <summary>
+    /// Cylinder lying on its side, drawn as a body plus a separate right-hand end ellipse.
+    /// </summary>
+    class HorizontalCylinderShape : ShapeBase
+    {
+        internal HorizontalCylinderShape(RenderContext context, float width, float height, ShapeStyle style) : base(context, width, height, style)
+        {
+        }
+
+        internal override void DrawBody()
+        {
+            float num = pDnoXbw3Z;
+            float top = uqfc7CLWq;
+            float width = ama.method_7().Width;
+            float height = ama.method_7().Height;
+
+            var rect = new RectangleF(num, top, width, height);
+
+            SmoothingMode mode = aly.imethod_54();
+            // Anti-aliasing is switched on for the curves and the previous mode is restored at the
+            // end.
+            aly.imethod_55(SmoothingMode.AntiAlias);
+
+            GraphicsPath gp = new GraphicsPath();
+            gp.AddRectangle(rect);
+            Brush brush = GraphicsHelper.CreatePathBrush(ama.alj(), gp);
+            Pen borderPen = GraphicsHelper.CreateDashedPen(ama.VyWqTodJk());
+
+            if (!ama.alj().method_0())
+            {
+                // Fills the full right end ellipse, covering the last third of the width.
+                aly.akv(brush, num + 2f * width / 3f, top, width / 3f, height);
+                
+                // The body runs from the left end's half-ellipse to the back of the right one, so
+                // both ends are rounded.
+                GraphicsPath gpBack = new GraphicsPath();
+                gpBack.AddArc(num + 2f * width / 3f, top, width / 3f, height, 90f, 180f);
+                gpBack.AddLine(num + 5f * width / 6f, top + height, num + width / 6f, top + height);
+                gpBack.AddArc(num, top, width / 3f, height, 90f, 180f);
+                gpBack.AddLine(num + width / 6f, top, num + 5f * width / 6f, top);
+                gpBack.CloseFigure();
+
+                aly.akw(brush, gpBack);
+            }
+            // The border repeats the fill geometry so the outline matches the filled area.
+            if (!ama.VyWqTodJk().method_0())
+            {
+                aly.imethod_10(borderPen, num + 2f * width / 3f, top, width / 3f, height);
+                aly.imethod_5(borderPen, num + 2f * width / 3f, top, width / 3f, height, 90f, 180f);
+                aly.imethod_16(borderPen, num + 5f * width / 6f, top + height, num + width / 6f, top + height);
+                aly.imethod_5(borderPen, num, top, width / 3f, height, 90f, 180f);
+                aly.imethod_16(borderPen, num + width / 6f, top, num + 5f * width / 6f, top);
+            }
+            // The label is drawn before the smoothing mode is restored, so it also renders with
+            // anti-aliasing.
+            base.DrawLabel();
+            aly.imethod_55(mode);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using Annotations.Rendering;
+using Glyphs;
+using gq;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace Shapes.Outlines
+{
+    /// <summary>
+    /// Draws every path that PathBuilder produces for the shape bounds, filling and stroking each
+    /// one with anti-aliasing.
+    /// </summary>
+    internal class OutlinedPathRenderer : ShapeBase
+    {
+        internal OutlinedPathRenderer(Drawing2.RenderContext a, float b, float c, kx.ShapeStyle e) : base(a, b, c, e)
+        {
+        }
+
+        internal override void Draw()
+        {
+            PathBuilder builder = new PathBuilder();
+            builder.SetSource(PathStyle.RenderMode.const_76);
+            RectangleF rectangleF = new RectangleF(klwStIMVB, w37oD15CC, ShapeContext.method_8().Width, ShapeContext.method_8().Height);
+            SmoothingMode smoothingMode = GraphicsCanvas.imethod_54();
+            // The previous smoothing mode was saved above and is restored after the label is
+            // drawn.
+            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
+            GraphicsPath[] path = builder.BuildPaths(rectangleF.X, rectangleF.Y, rectangleF.Width, rectangleF.Height);
+            int num = path.Length;
+            // This early return skips both the label and the smoothing restore, so the canvas
+            // stays in AntiAlias.
+            if (num == 0) return;
+            for (int i = 0; i < num; i++)
+            {
+                // Each path is filled before it is stroked, so the outline stays visible on top of
+                // the fill. A fill or pen whose method_0 is true is skipped.
+                if (!ShapeContext.a1GBaZsKn().method_0())
+                {
+                    Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), path[i]);
+                    GraphicsCanvas.akw(brush, path[i]);
+                }
+                if (!ShapeContext.asq().method_0()) GraphicsCanvas.imethod_18(pen, path[i]);
+            }
+            base.DrawLabel();
+            GraphicsCanvas.imethod_55(smoothingMode);
+        }
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using Adjustments;
+using App.Geometry;
+using App.Geometry.Guides;
+using Elements2;
+using EngineCore;
+using ShapeTypes;
+using Styling4;
+
+namespace Shapes.Pentagons
+{
+	/// <summary>
+	/// Bent connector with three segments, driven by two adjustment values with default 10800, the
+	/// midpoint of 21600.
+	/// </summary>
+	internal class PentagonShape : ShapeBase
+	{
+		private static readonly System.Drawing.Point[] vertices;
+
+		private static readonly ushort[] segments;
+
+		private static readonly System.Drawing.Point[] gluePoints;
+
+		private static readonly GeometryGuide[] guides;
+
+		private int[] adjustValues;
+
+		internal PentagonShape(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+			: base(a, b, c, e)
+		{
+			// Used when the shape carries no adjustments, so Render has values to pass even then.
+			adjustValues = new int[2] { 10800, 10800 };
+		}
+
+		internal override void Render()
+		{
+			int x = (int)ama.i8WM6N85F();
+			int y = (int)ama.IxhH1MT2o();
+			int cx = (int)ama.DEq1unbZr();
+			int cy = (int)ama.EQMQ03lHS();
+			RectangleF rectangle = new RectangleF(x, y, cx, cy);
+			ArrayList adjustments = ama.X0wN7CuYMH.Q7kNNBZsV;
+			int adjust1 = 10800;
+			int adjust2 = 10800;
+			// Ids 327 and 328 fill the first and second values. Any other id is ignored. If an id
+			// appears twice, the later one wins. The array is only replaced when the list is
+			// non-empty.
+			if (adjustments.Count > 0)
+			{
+				foreach (ShapeAdjustment item in adjustments)
+				{
+					if (item.method_0() == 327)
+					{
+						// Convert.ToInt32 throws on a value that can't be converted or is outside
+						// the int range.
+						adjust1 = Convert.ToInt32(item.Q7kNNBZsV());
+					}
+					if (item.method_0() == 328)
+					{
+						adjust2 = Convert.ToInt32(item.Q7kNNBZsV());
+					}
+				}
+				adjustValues = new int[2] { adjust1, adjust2 };
+			}
+			ShapeKind kind = ShapeKind.BentConnector4;
+			int left = x;
+			int top = y;
+			int width = cx;
+			int height = cy;
+			var fill = ama.VyWqTodJk().alw();
+			var line = ama.VyWqTodJk().uqfc7CLWq();
+			var mode = ama.alj().method_2();
+			ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, null, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
+			ShapeRenderer renderer = new ShapeRenderer(kind, left, top, width, height, fill, line, mode, program);
+			renderer.wS0Ku9AWC(ama.ali());
+			renderer.method_14(ama.method_20());
+			renderer.method_13(ama.method_18());
+			renderer.pgyvkqntG(aly, ama, rectangle);
+		}
+
+		static PentagonShape()
+		{
+			// Coordinates from int.MinValue upward refer to guides by index. int.MinValue is guide
+			// 0 and -2147483647 is guide 1, so the middle corners follow the adjustment values.
+			vertices = new System.Drawing.Point[5]
+			{
+				new System.Drawing.Point(0, 0),
+				new System.Drawing.Point(int.MinValue, 0),
+				new System.Drawing.Point(int.MinValue, -2147483647),
+				new System.Drawing.Point(21600, -2147483647),
+				new System.Drawing.Point(21600, 21600)
+			};
+			segments = new ushort[2] { 4, 32768 };
+			gluePoints = new System.Drawing.Point[0];
+			// Each guide copies one adjustment value (327 or 328) unchanged.
+			guides = new GeometryGuide[2]
+			{
+				new GeometryGuide(8192, 327, 0, 0),
+				new GeometryGuide(8192, 328, 0, 0)
+			};
+		}
+	}
+}

@@ -1,0 +1,69 @@
+using System.Drawing;
+using App.Geometry;
+using App.Geometry.Guides;
+using App.Geometry.Points;
+using Elements2;
+using EngineCore;
+using ShapeTypes;
+using Styling4;
+
+namespace Shapes.Quads
+{
+	/// <summary>
+	/// Curved connector with no adjustment values. Its control points are fixed at the midlines.
+	/// </summary>
+	internal class QuadShape : ShapeBase
+	{
+		private static readonly System.Drawing.Point[] vertices;
+
+		private static readonly ushort[] segments;
+
+		private static readonly System.Drawing.Point[] gluePoints;
+
+		internal QuadShape(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+			: base(a, b, c, e)
+		{
+		}
+
+		internal override void Render()
+		{
+			int x = (int)ama.i8WM6N85F();
+			int y = (int)ama.IxhH1MT2o();
+			int cx = (int)ama.DEq1unbZr();
+			int cy = (int)ama.EQMQ03lHS();
+			RectangleF rectangle = new RectangleF(x, y, cx, cy);
+			GeometryGuide[] guides = null;
+			int[] adjustValues = null;
+			PointPair[] textRects = null;
+			ShapeKind kind = ShapeKind.CurvedConnector2;
+			int left = x;
+			int top = y;
+			int width = cx;
+			int height = cy;
+			var fill = ama.VyWqTodJk().alw();
+			var line = ama.VyWqTodJk().uqfc7CLWq();
+			var mode = ama.alj().method_2();
+			ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
+			ShapeRenderer renderer = new ShapeRenderer(kind, left, top, width, height, fill, line, mode, program);
+			renderer.wS0Ku9AWC(ama.ali());
+			renderer.method_14(ama.method_20());
+			renderer.method_13(ama.method_18());
+			renderer.pgyvkqntG(aly, ama, rectangle);
+		}
+
+		static QuadShape()
+		{
+			// Start (0,0), two control points at (10800,0) and (21600,10800), and end
+			// (21600,21600).
+			vertices = new System.Drawing.Point[4]
+			{
+				new System.Drawing.Point(0, 0),
+				new System.Drawing.Point(10800, 0),
+				new System.Drawing.Point(21600, 10800),
+				new System.Drawing.Point(21600, 21600)
+			};
+			segments = new ushort[2] { 8193, 32768 };
+			gluePoints = new System.Drawing.Point[0];
+		}
+	}
+}

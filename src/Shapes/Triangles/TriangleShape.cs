@@ -1,0 +1,71 @@
+using System.Drawing;
+using App.Geometry;
+using App.Geometry.Guides;
+using App.Geometry.Points;
+using Elements2;
+using EngineCore;
+using ShapeTypes;
+using Styling4;
+
+namespace Shapes.Triangles
+{
+	/// <summary>
+	/// Bent connector with one elbow. It has no adjustment values, so the path is fixed.
+	/// </summary>
+	internal class TriangleShape : ShapeBase
+	{
+		private static readonly System.Drawing.Point[] vertices;
+
+		private static readonly ushort[] segments;
+
+		private static readonly System.Drawing.Point[] gluePoints;
+
+		internal TriangleShape(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+			: base(a, b, c, e)
+		{
+		}
+
+		internal override void Render()
+		{
+			// The outer bounds are cast to int, so any fractional part is dropped.
+			int x = (int)ama.i8WM6N85F();
+			int y = (int)ama.IxhH1MT2o();
+			int cx = (int)ama.DEq1unbZr();
+			int cy = (int)ama.EQMQ03lHS();
+			RectangleF rectangle = new RectangleF(x, y, cx, cy);
+			GeometryGuide[] guides = null;
+			int[] adjustValues = null;
+			PointPair[] textRects = null;
+			ShapeKind kind = ShapeKind.BentConnector2;
+			int left = x;
+			int top = y;
+			int width = cx;
+			int height = cy;
+			var fill = ama.VyWqTodJk().alw();
+			var line = ama.VyWqTodJk().uqfc7CLWq();
+			var mode = ama.alj().method_2();
+			// Coordinates are in a 21600x21600 space scaled to the bounds. The int.MinValue
+			// arguments are passed as they stand.
+			ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
+			ShapeRenderer renderer = new ShapeRenderer(kind, left, top, width, height, fill, line, mode, program);
+			renderer.wS0Ku9AWC(ama.ali());
+			renderer.method_14(ama.method_20());
+			renderer.method_13(ama.method_18());
+			renderer.pgyvkqntG(aly, ama, rectangle);
+		}
+
+		static TriangleShape()
+		{
+			// Runs from the top-left across to the top-right, then down to the bottom-right,
+			// forming the elbow.
+			vertices = new System.Drawing.Point[3]
+			{
+				new System.Drawing.Point(0, 0),
+				new System.Drawing.Point(21600, 0),
+				new System.Drawing.Point(21600, 21600)
+			};
+			segments = new ushort[2] { 2, 32768 };
+			gluePoints = new System.Drawing.Point[0];
+		}
+	}
+}

@@ -1,0 +1,105 @@
+using System;
+
+namespace SheetFormulas
+{
+	/// <summary>
+	/// Reads the cell values of one worksheet range through a stored formula. Only a single row or
+	/// a single column is read; a block spanning several rows and columns is read as its first
+	/// column.
+	/// </summary>
+	internal class CellRangeReader
+	{
+		internal byte[] FormulaBytes;
+		internal string Label;
+		internal string RangeName;
+		internal int StartRow;
+		internal int StartColumn;
+		internal int EndRow;
+		internal int EndColumn;
+		internal bool IsFormulaCached;
+		internal bool IsVolatile;
+		internal bool IsRecalculating;
+		internal bool IsLoaded;
+		internal Aspose.Cells.Worksheet Sheet;
+		internal CellRangeReader(Aspose.Cells.Worksheet sheet)
+		{
+			Sheet = sheet;
+		}
+		internal string Formula
+		{
+			get
+			{
+				return Sheet.method_2().method_4().ji294XGCB(-1, -1, FormulaBytes, 0, 0, false);
+			}
+			set
+			{
+				string text = value;
+				if (value.StartsWith("="))
+				{
+					text = text.Substring(1);
+				}
+				// A range with no sheet qualifier is pinned to this reader's sheet; the name is
+				// quoted so sheet names with spaces still parse.
+				if (text.IndexOf(':') != -1 && text.IndexOf('!') == -1)
+				{
+					text = "'" + Sheet.Name + "'!" + text;
+				}
+				FormulaBytes = Sheet.method_2().JGt2d1F45().HZTuntEqm("={COUNTIF(" + text, 0, 0, default(ly.ParseContext), default(ZfovNwwE8gGuCbw9lbi.TokenClass), false, true);
+			}
+		}
+		internal FiOLgDilXM3MfikaZqO.CellSnapshot[] GetValues()
+		{
+			FiOLgDilXM3MfikaZqO.CellSnapshot[] array = null;
+			this.Calculate();
+			Aspose.Cells.Cells cells = Sheet.method_2()[RangeName].Cells;
+			Aspose.Cells.Cell cell;
+			int i;
+			// A one-row range is read across its columns, anything else down the start column.
+			if (StartRow == EndRow)
+			{
+				array = new FiOLgDilXM3MfikaZqO.CellSnapshot[EndColumn - StartColumn + 1];
+				int index = 0;
+				while (index < array.Length)
+				{
+					cell = cells.CheckCell(StartRow, index + StartColumn);
+					array[index] = new FiOLgDilXM3MfikaZqO.CellSnapshot();
+					// Empty cells keep a slot marked as null so positions stay aligned with the
+					// range.
+					if (cell == null)
+					{
+						array[index].FBcZxXji9 = Aspose.Cells.CellValueType.IsNull;
+					}
+					else
+					{
+						array[index].FBcZxXji9 = cell.Type;
+						array[index].sifN3pCWU = cell.Value;
+					}
+					index++;
+				}
+			}
+			else
+			{
+				array = new FiOLgDilXM3MfikaZqO.CellSnapshot[EndRow - StartRow + 1];
+				for (i = 0; i < array.Length; i++)
+				{
+					cell = cells.CheckCell(StartRow + i, StartColumn);
+					array[i] = new FiOLgDilXM3MfikaZqO.CellSnapshot();
+					if (cell == null)
+					{
+						array[i].FBcZxXji9 = Aspose.Cells.CellValueType.IsNull;
+					}
+					else
+					{
+						array[i].FBcZxXji9 = cell.Type;
+						array[i].sifN3pCWU = cell.Value;
+					}
+				}
+			}
+			return array;
+		}
+		internal void Calculate()
+		{
+			lq.Calculator.JieueV5rY(Sheet.method_2(), this, FormulaBytes, -1);
+		}
+	}
+}

@@ -1,0 +1,855 @@
+using Aspose.Cells;
+using System;
+using System.Collections;
+namespace Spreadsheet.Biff
+{
+    internal class WorksheetSerializer
+    {
+        private Worksheet worksheet;
+        private Cells cells;
+        private Workbook workbook;
+        private WorksheetCollection worksheets;
+        private FsOoOtnnoASRU9DwcUp.BiffWriteContext context;
+        internal WorksheetSerializer(Worksheet sheet, FsOoOtnnoASRU9DwcUp.BiffWriteContext writeContext)
+        {
+            worksheet = sheet;
+            cells = worksheet.Cells;
+            workbook = sheet.Workbook;
+            worksheets = workbook.Worksheets;
+            context = writeContext;
+        }
+        internal void WriteSheet(BiffStreams.RecordWriter2 writer)
+        {
+            // The whole sheet stream is written only when this flag check passes; otherwise
+            // nothing at all is emitted, not even the begin and end markers.
+            if (Resources2.FeatureFlags.iew(6708))
+            {
+                BofRecords.BofRecord bof = new BofRecords.BofRecord(
+                    worksheet.Type, worksheets.method_23());
+                bof.vmethod_0(writer);
+                // The position right after the begin-of-sheet record anchors later back-patching:
+                // the index record's fields are rewritten at fixed offsets from it (+8, +16, +20),
+                // so nothing may be written between the begin record and the index record.
+                long bofPosition = writer.GetPosition();
+                // The index record is written with zeroed placeholders sized by the block count
+                // from the context; PatchIndexRecord fills them once the cell data has been
+                // written and its offsets are known.
+                WriteIndexRecord(writer, context.T7F0qQHrZ.KoTKlWS43());
+                WriteSheetSettings(writer, bofPosition);
+                // A fixed 14-byte record (type 512, length 14) written as zeros. Its payload
+                // begins 14 bytes before dataStart, which is where PatchIndexRecord seeks to fill
+                // in the used-range values, so the length and position of this record must not
+                // change.
+                writer.WriteInt16FromInt(512);
+                writer.WriteInt16FromInt(14);
+                for (int i = 0; i < 14; i++) writer.WriteByte(0);
+                // dataStart is taken after the zeroed record, and block offsets from the context
+                // are stored relative to it, so PatchIndexRecord adds it back to get absolute
+                // positions.
+                int dataStart = (int)writer.GetPosition();
+                context.mICNcajAJ(writer);
+                // Patching must happen after the cell data is written, because the block offsets
+                // and range values are only known then.
+                PatchIndexRecord(context, writer, bofPosition, dataStart);
+                WriteSheetFeatures(writer);
+                // Clearing the cells happens only after all cell data and features have been
+                // written, so the saved stream is complete even when the in-memory data is
+                // discarded.
+                if (workbook.SaveOptions.ClearData) cells.Clear();
+                BJ4T7Ef9awB32L9DPD5.EofRecord eof = new BJ4T7Ef9awB32L9DPD5.EofRecord();
+                eof.vmethod_0(writer);
+            }
+        }
+        /// <summary>
+        /// Writes the settings records that sit between the index record and the cell data. The
+        /// order follows the record sequence the format expects, so records should not be
+        /// reordered. Each inline record is type, then payload length, then payload.
+        /// </summary>
+        internal void WriteSheetSettings(BiffStreams.RecordWriter2 writer, long bofPosition)
+        {
+            if (Resources2.FeatureFlags.iew(6712)) return;
+            writer.WriteInt16FromInt(13);
+            writer.WriteInt16FromInt(2);
+            switch (worksheet.Workbook.Settings.CalcMode)
+            {
+                default:
+                    writer.WriteInt16FromInt(1);
+                    break;
+                // Calculation mode values written: 1 for automatic (the default branch), 2 for
+                // automatic except tables, 0 for manual.
+                case CalcModeType.AutomaticExceptTable:
+                    writer.WriteUInt16(2);
+                    break;
+                case CalcModeType.Manual:
+                    writer.WriteInt16FromInt(0);
+                    break;
+            }
+            writer.WriteInt16FromInt(12);
+            writer.WriteInt16FromInt(2);
+            writer.WriteUInt16((ushort)worksheet.Workbook.Settings.MaxIteration);
+            writer.WriteInt16FromInt(15);
+            writer.WriteInt16FromInt(2);
+            // The value written is the inverse of method_1: 0 when it returns true, 1 otherwise.
+            writer.WriteInt16FromInt(worksheet.Workbook.Settings.method_1() ? 0 : 1);
+            writer.WriteInt16FromInt(17);
+            writer.WriteInt16FromInt(2);
+            if (worksheet.Workbook.Settings.Iteration) writer.WriteInt16FromInt(1);
+            else writer.WriteInt16FromInt(0);
+            writer.WriteInt16FromInt(16);
+            writer.WriteInt16FromInt(8);
+            writer.WriteDouble(worksheet.Workbook.Settings.MaxChange);
+            writer.WriteInt16FromInt(95);
+            writer.WriteInt16FromInt(2);
+            if (worksheet.Workbook.Settings.RecalculateBeforeSave) writer.WriteInt16FromInt(1);
+            else writer.WriteInt16FromInt(0);
+            Cells sheetCells = worksheet.Cells;
+            PageSetup pageSetup = sheetCells.qBuFoPck9();
+            writer.WriteInt16FromInt(42);
+            writer.WriteInt16FromInt(2);
+            if (pageSetup.PrintHeadings) writer.WriteInt16FromInt(1);
+            else writer.WriteInt16FromInt(0);
+            writer.WriteInt16FromInt(43);
+            writer.WriteInt16FromInt(2);
+            if (pageSetup.PrintGridlines) writer.WriteInt16FromInt(1);
+            else writer.WriteInt16FromInt(0);
+            writer.WriteInt16FromInt(130);
+            writer.WriteInt16FromInt(2);
+            writer.WriteInt16FromInt(1);
+            // The outline settings record is emitted only when a row or column outline level is
+            // present. With level n the reserved size is 17 + 12n; for example level 2 gives 41.
+            // The stored count is n + 1.
+            if ((sheetCells.method_27() > 0) || (sheetCells.method_29() > 0))
+            {
+                IyFeuyFppfCLPFDixMw.OutlineSettingsRecord outline = new IyFeuyFppfCLPFDixMw.OutlineSettingsRecord();
+                if (sheetCells.method_27() > 0)
+                {
+                    outline.eTONKwuqd((ushort)(17 + (sheetCells.method_27() * 12)));
+                    outline.diEZUyIOd((byte)(sheetCells.method_27() + 1));
+                }
+                if (sheetCells.method_29() > 0)
+                {
+                    outline.i2PuxPf0v((ushort)(17 + (sheetCells.method_29() * 12)));
+                    outline.pCbTgZQpt((byte)(sheetCells.method_29() + 1));
+                }
+
+                outline.vmethod_0(writer);
+            }
+            WriteSelection(writer);
+            // This 32-bit word is record type 129 with length 2 packed little-endian (0x00020081);
+            // the two option bytes follow directly from worksheet.I4YtpGmGj.
+            writer.WriteInt32(131201);
+            // Only the first two bytes of the converted value are changed: bit 0 of the second
+            // byte clears for percent scaling and sets for fit-to-page; bits 6 and 7 of the first
+            // byte carry summary-row-below and summary-column-right.
+            byte[] m = BitConverter.GetBytes(worksheet.I4YtpGmGj);
+            if (pageSetup.IsPercentScale) m[1] &= 254; else m[1] |= 1;
+            if (worksheet.Outline.SummaryRowBelow) m[0] |= 64; else m[0] &= 191;
+            if (worksheet.Outline.SummaryColumnRight) m[0] |= 128; else m[0] &= 127;
+            writer.WriteAllBytes(m);
+            WriteHorizontalPageBreaks(writer);
+            WriteVerticalPageBreaks(writer);
+            au7XFZFnVdbT5CsDhCe.PageMarginRecord headerMargin = new au7XFZFnVdbT5CsDhCe.PageMarginRecord(true);
+            headerMargin.eTONKwuqd(pageSetup.O2hNNXag66);
+            headerMargin.vmethod_0(writer);
+            au7XFZFnVdbT5CsDhCe.PageMarginRecord footerMargin = new au7XFZFnVdbT5CsDhCe.PageMarginRecord(false);
+            footerMargin.eTONKwuqd(pageSetup.Np6NZamCTo);
+            footerMargin.vmethod_0(writer);
+            writer.WriteInt16FromInt(131);
+            writer.WriteInt16FromInt(2);
+            if (pageSetup.CenterHorizontally) writer.WriteInt16FromInt(1);
+            else writer.WriteInt16FromInt(0);
+            writer.WriteInt16FromInt(132);
+            writer.WriteInt16FromInt(2);
+            if (pageSetup.CenterVertically) writer.WriteInt16FromInt(1);
+            else writer.WriteInt16FromInt(0);
+            // Each margin record is written only when the margin is not negative, so a negative
+            // value leaves that margin out of the file.
+            if (pageSetup.LeftMargin >= 0)
+            {
+                writer.WriteInt16FromInt(38);
+                writer.WriteInt16FromInt(8);
+                writer.WriteDouble(pageSetup.LeftMarginInch);
+            }
+            if (pageSetup.RightMargin >= 0)
+            {
+                writer.WriteInt16FromInt(39);
+                writer.WriteInt16FromInt(8);
+                writer.WriteDouble(pageSetup.RightMarginInch);
+            }
+            if (pageSetup.TopMargin >= 0)
+            {
+                writer.WriteInt16FromInt(40);
+                writer.WriteInt16FromInt(8);
+                writer.WriteDouble(pageSetup.TopMarginInch);
+            }
+            if (pageSetup.BottomMargin >= 0)
+            {
+                writer.WriteInt16FromInt(41);
+                writer.WriteInt16FromInt(8);
+                writer.WriteDouble(pageSetup.BottomMarginInch);
+            }
+            if (pageSetup.method_4() != null)
+            {
+                aIeRfmFlN9GT4m4GVFG.HeaderFooterRecord headerFooter = new aIeRfmFlN9GT4m4GVFG.HeaderFooterRecord();
+                headerFooter.eTONKwuqd(pageSetup.method_4());
+                headerFooter.vmethod_0(writer);
+            }
+            SgJ9OoFo4x2TuQ93XA6.PageSetupRecord setupRecord = new SgJ9OoFo4x2TuQ93XA6.PageSetupRecord();
+            setupRecord.gk1NnpXI7(pageSetup.JlqeQaHPU());
+            setupRecord.vmethod_0(writer);
+            daSEyNFkCUNTPwA8rYN.PrintScaleRecord scaleRecord = new daSEyNFkCUNTPwA8rYN.PrintScaleRecord();
+            scaleRecord.eTONKwuqd(pageSetup); scaleRecord.vmethod_0(writer);
+            object extraData = worksheet.ajn();
+            // Extra data is either a list of pre-encoded byte blocks written as is, or a single
+            // byte array wrapped in its own record; any other type is skipped.
+            if (extraData != null) if (extraData is ArrayList)
+                {
+                    foreach (byte[] block in (ArrayList)extraData) writer.WriteAllBytes(block);
+                }
+                else if (extraData is byte[])
+                {
+                    lAhbxxFm2EYWEU55WFj.EmbeddedBlobRecord blobRecord = new lAhbxxFm2EYWEU55WFj.EmbeddedBlobRecord();
+                    blobRecord.diEZUyIOd((byte[])extraData);
+                    blobRecord.vmethod_0(writer);
+                }
+            // Custom properties are written only when both OMrgASfB2 is non-null and at least one
+            // property exists; each record writes itself through the writer.
+            if (worksheet.OMrgASfB2() != null && worksheet.CustomProperties.Count > 0)
+            {
+                for (int i = 0; i < worksheet.CustomProperties.Count; i++)
+                {
+                    Aspose.Cells.Properties.CustomProperty property = worksheet.CustomProperties[i];
+                    eUJADVFvLr4VnQeiGl9.CustomPropertyRecord propertyRecord = new eUJADVFvLr4VnQeiGl9.CustomPropertyRecord(
+                        property);
+                    propertyRecord.eTONKwuqd(writer);
+                }
+            }
+            // Protection records are emitted only for the restrictions that are in force; an
+            // allowed action produces no record.
+            if (worksheet.IsProtected)
+            {
+                if (!worksheet.Protection.AllowEditingContent)
+                {
+                    writer.WriteInt16FromInt(18);
+                    writer.WriteInt16FromInt(2);
+                    writer.WriteInt16FromInt(1);
+                }
+                if (!worksheet.Protection.AllowEditingScenario)
+                {
+                    writer.WriteInt16FromInt(221);
+                    writer.WriteInt16FromInt(2);
+                    writer.WriteInt16FromInt(1);
+                }
+                if (!worksheet.Protection.AllowEditingObject)
+                {
+                    writer.WriteInt16FromInt(99);
+                    writer.WriteInt16FromInt(2);
+                    writer.WriteInt16FromInt(1);
+                }
+                // A zero password value writes no password record; a non-zero value is stored as
+                // its low 16 bits.
+                if (worksheet.Protection.method_2() != 0)
+                {
+                    writer.WriteInt16FromInt(19);
+                    writer.WriteInt16FromInt(2);
+                    writer.WriteAllBytes(BitConverter.GetBytes((short)worksheet.Protection.method_2()));
+                }
+            }
+            // When method_9 returns true the default width goes out later through
+            // ColumnDefaultsRecord in WriteColumnVisibility instead, so exactly one of the two
+            // paths writes it.
+            if (!sheetCells.method_9()) WriteDefaultColumnWidth(writer, (uint)bofPosition);
+            WriteColumnInfos(writer);
+            WriteAutoFilter(writer);
+            if (worksheet.method_32() != null)
+            {
+                worksheet.method_32().vmethod_0(writer);
+            }
+        }
+        /// <summary>
+        /// Writes the records that follow the cell data: drawings, comments, views, panes,
+        /// formatting, hyperlinks, validation, tables, protection ranges and tab colour, in that
+        /// order.
+        /// </summary>
+        internal void WriteSheetFeatures(BiffStreams.RecordWriter2 writer)
+        {
+            if (Resources2.FeatureFlags.iew(6716)) return;
+            if (worksheet.r8KrOFpty() != null && worksheet.r8KrOFpty().Count != 0)
+            {
+                WorksheetDrawingExport.WorksheetDrawingWriter drawingWriter = new WorksheetDrawingExport.WorksheetDrawingWriter(
+                    worksheets, worksheet, worksheet.r8KrOFpty(), writer);
+                drawingWriter.WriteShapes();
+            }
+            if (worksheet.Cells.qBuFoPck9().fBNXQZxI0() != null && worksheet.Cells.qBuFoPck9().fBNXQZxI0().Count != 0)
+            {
+                VOfctcpiiB7gRdgmUNl.ObjectDataRecord objectData = new VOfctcpiiB7gRdgmUNl.ObjectDataRecord();
+                objectData.InitializeShapes(cells.qBuFoPck9().fBNXQZxI0());
+                objectData.WriteShapeRecord(writer);
+            }
+            CommentCollection comments = worksheet.Comments;
+            if (worksheet.Comments.Count > 0)
+            {
+                // Only comments for which method_0 is true get a record. Row and column are
+                // narrowed to 16 and 8 bits, so values beyond those ranges wrap.
+                foreach (Comment comment in comments) if (comment.method_0())
+                    {
+                        mVV5yKFTxiGmmFjETwM.CommentRecord commentRecord = new mVV5yKFTxiGmmFjETwM.CommentRecord();
+                        commentRecord.hk9Nbaptb(
+                            (ushort)comment.Row, (byte)comment.Column, comment.CommentShape.method_23(),
+                            comment.IsVisible, comment.Author);
+                        commentRecord.vmethod_0(writer);
+                    }
+            }
+            if (worksheet.Dl2ahC4dX != null && worksheet.Dl2ahC4dX.Count != 0)
+            {
+                foreach (Aspose.Cells.Pivot.PivotTable pivotTable in worksheet.Dl2ahC4dX)
+                    pivotTable.MKJarKcd1(writer);
+            }
+
+            Pqy6RvFAJvjlgW4B6RC.SheetViewRecord sheetView = new Pqy6RvFAJvjlgW4B6RC.SheetViewRecord(
+                FileFormatType.Default);
+            sheetView.I6OuiW0yj(worksheet);
+            sheetView.vmethod_0(writer);
+
+            // The zoom record is written only when the zoom differs from 100, so 100 is never
+            // stored explicitly.
+            if (worksheet.Zoom != 100)
+            {
+                xvagQbFEtlcnDTKWAgN.ZoomRecord zoomRecord = new xvagQbFEtlcnDTKWAgN.ZoomRecord(
+                    worksheet.Zoom);
+                zoomRecord.vmethod_0(writer);
+            }
+            if (worksheet.ViewType == ViewType.PageLayoutView)
+            {
+                MjxQLjFHVUU19JL3URL.PageLayoutViewRecord layoutView = new MjxQLjFHVUU19JL3URL.PageLayoutViewRecord();
+                layoutView.hk9Nbaptb(worksheet);
+                layoutView.vmethod_0(writer);
+            }
+
+            if (worksheet.GetPanes() != null)
+            {
+                ky.PanesRecord panesRecord = new ky.PanesRecord();
+                // method_13 selects which of the two ways the panes record is filled from the same
+                // pane data.
+                if (worksheet.method_13()) panesRecord.hk9Nbaptb(worksheet.GetPanes());
+                else panesRecord.KajZ6me8u(worksheet.GetPanes());
+                panesRecord.vmethod_0(writer);
+            }
+
+            ay.AnchorEntryList anchors = worksheet.method_34();
+            if (anchors != null && anchors.Count > 0)
+            {
+                foreach (ConditionalFormatHost.AnchorEntry anchor in anchors)
+                {
+                    h12EYcFxSxKvP7XCUnG.AnchorRecord anchorRecord = new h12EYcFxSxKvP7XCUnG.AnchorRecord();
+                    anchorRecord.hk9Nbaptb(anchor); anchorRecord.vmethod_0(writer);
+                }
+            }
+            WriteColumnVisibility(writer);
+            if (worksheet.DEq1unbZr() != null)
+            {
+                ArrayList blocks = worksheet.DEq1unbZr();
+                if (blocks.Count > 0)
+                {
+                    foreach (byte[] block in blocks) writer.WriteAllBytes(block);
+                }
+            }
+            WriteRowBlocks(writer);
+            WriteConditionalFormats(writer);
+            WriteHyperlinks(writer);
+            // The validation list header is written only when hk9Nbaptb accepts the collection;
+            // each rule then writes only if it passes its own check.
+            if (worksheet.Validations.Count != 0)
+            {
+                cv.DataValidationListRecord validationList = new cv.DataValidationListRecord();
+                if (validationList.hk9Nbaptb(worksheet.Validations))
+                {
+                    validationList.vmethod_0(writer);
+                    for (int i = 0; i < worksheet.Validations.Count; i++)
+                    {
+                        Aspose.Cells.Validation validation = worksheet.Validations[i];
+                        Euy0T0F3YfrhtGn0Hl6.DataValidationReader validationRecord = new Euy0T0F3YfrhtGn0Hl6.DataValidationReader(
+                            worksheet);
+                        if (validationRecord.hk9Nbaptb(validation)) validationRecord.vmethod_0(writer);
+                    }
+                }
+            }
+            if (worksheet.method_30() != null)
+            {
+                ArrayList blocks = worksheet.method_30();
+                if (blocks.Count > 0)
+                {
+                    foreach (byte[] block in blocks) writer.WriteAllBytes(block);
+                }
+            }
+            if (worksheet.IxhH1MT2o() != null)
+            {
+                BiffStringRecords.StringRecord stringRecord = new BiffStringRecords.StringRecord();
+                stringRecord.WriteString(worksheet.IxhH1MT2o());
+                stringRecord.vmethod_0(writer);
+            }
+            if (worksheet.method_50() != null)
+            {
+                foreach (byte[] block in worksheet.method_50())
+                    writer.WriteAllBytes(block);
+            }
+            if (worksheet.wS0Ku9AWC() != null)
+            {
+                Aspose.Cells.Tables.ListObjectCollection tables = worksheet.wS0Ku9AWC();
+                if (tables.Count > 0)
+                {
+                    LW84TJFrAlopdU33IOk.TableListHeaderRecord tableHeader = new LW84TJFrAlopdU33IOk.TableListHeaderRecord();
+                    tableHeader.vmethod_0(writer);
+                    // Each table is written as its table record followed by three column records
+                    // filled from the same table in three different ways; this order is kept for
+                    // every table.
+                    for (int i = 0; i < tables.Count; i++)
+                    {
+                        Aspose.Cells.Tables.ListObject table = tables[i];
+                        OVNAtuFcbRtJAUIY9Zv.TableRecord tableRecord = new OVNAtuFcbRtJAUIY9Zv.TableRecord();
+                        tableRecord.I6OuiW0yj(i, table);
+                        tableRecord.nCWgOF89p(writer);
+                        KcrKgHFX5TBZXyjN0ep.TableColumnRecord columnRecord = new KcrKgHFX5TBZXyjN0ep.TableColumnRecord();
+                        columnRecord.KajZ6me8u(table);
+                        columnRecord.vmethod_0(writer);
+                        columnRecord = new KcrKgHFX5TBZXyjN0ep.TableColumnRecord();
+                        columnRecord.RinRDDIue(table);
+                        columnRecord.vmethod_0(writer);
+                        columnRecord = new KcrKgHFX5TBZXyjN0ep.TableColumnRecord();
+                        columnRecord.I6OuiW0yj(table);
+                        columnRecord.vmethod_0(writer);
+                    }
+                }
+            }
+            if (worksheet.YFKNKaNJ5() != null)
+            {
+                an.ShapeBlockRecord shapeBlock = new an.ShapeBlockRecord();
+                shapeBlock.hk9Nbaptb(worksheet.YFKNKaNJ5());
+                shapeBlock.vmethod_0(writer);
+            }
+            if (worksheet.ajh != null && worksheet.ajh.Count > 0)
+            {
+                for (int i = 0; i < worksheet.ajh.Count; i++)
+                {
+                    Dowy3uFi3HDZed8Unay.ExtraPropertyRecord extraRecord = new Dowy3uFi3HDZed8Unay.ExtraPropertyRecord();
+                    extraRecord.hk9Nbaptb(worksheet.ajh[i]);
+                    extraRecord.vmethod_0(writer);
+                }
+            }
+            if (worksheet.AllowEditRanges != null)
+            {
+                ProtectedRangeCollection ranges = worksheet.AllowEditRanges;
+                for (int i = 0; i < ranges.Count; i++)
+                {
+                    ProtectedRange range = ranges[i];
+                    ueaUORF0wERF1cJEnV5.ProtectedRangeRecord rangeRecord = new ueaUORF0wERF1cJEnV5.ProtectedRangeRecord();
+                    rangeRecord.hk9Nbaptb(range);
+                    rangeRecord.vmethod_0(writer);
+                }
+            }
+            if (!worksheet.Fb6NJxSMhk.method_2())
+            {
+                int colorId = worksheet.method_41();
+                // A tab colour record is skipped for colour index 64 unless the colour is a theme
+                // colour.
+                if (colorId != 64 || worksheet.Fb6NJxSMhk.A05xjZvEk() == ColorType.Theme)
+                {
+                    LkL8L1Fz1yvHBVmo75F.TabColorRecord tabColor = new LkL8L1Fz1yvHBVmo75F.TabColorRecord(colorId, worksheet.Fb6NJxSMhk);
+                    tabColor.vmethod_0(writer);
+                }
+            }
+        }
+        /// <summary>
+        /// Writes a page break record only when at least one break exists.
+        /// </summary>
+        private void WriteHorizontalPageBreaks(BiffStreams.RecordWriter2 writer)
+        {
+            HorizontalPageBreakCollection breaks = cells.RbOwrQjRt();
+            if (breaks.Count > 0)
+            {
+                S4vdRxlN3pPDhOH8cZm.HorizontalPageBreakRecord breakRecord = new S4vdRxlN3pPDhOH8cZm.HorizontalPageBreakRecord(
+                    FileFormatType.Default);
+                breakRecord.b1dN3ndks(breaks);
+                breakRecord.vmethod_0(writer);
+            }
+        }
+        private void WriteVerticalPageBreaks(BiffStreams.RecordWriter2 writer)
+        {
+            VerticalPageBreakCollection breaks = cells.Dl2ahC4dX();
+            if (breaks.Count > 0)
+            {
+                PageBreaks.PageBreakRecord breakRecord = new PageBreaks.PageBreakRecord(
+                    FileFormatType.Default);
+                breakRecord.WriteBreaks(breaks);
+                breakRecord.vmethod_0(writer);
+            }
+
+        }
+        /// <summary>
+        /// Stores the current stream position into the index record at bofPosition + 16, then
+        /// returns to the end and writes the default width. The seek back to position is needed, or
+        /// the record would overwrite the index.
+        /// </summary>
+        private void WriteDefaultColumnWidth(BiffStreams.RecordWriter2 writer, uint bofPosition)
+        {
+            long position = writer.GetPosition();
+            writer.SeekTo(bofPosition + 16);
+            writer.WriteUInt32((uint)position);
+            writer.SeekTo(position);
+            DefaultWidth.DefaultColumnWidthRecord widthRecord = new DefaultWidth.DefaultColumnWidthRecord((ushort)cells.Columns.xUZakjyDH());
+            widthRecord.vmethod_0(writer);
+        }
+        private void WriteColumnInfos(BiffStreams.RecordWriter2 writer)
+        {
+            ArrayList columnInfos = cells.Columns.QYx7GRaat();
+            foreach (global::Biff.ColumnInfoRecord columnInfo in columnInfos) columnInfo.vmethod_0(writer);
+        }
+        private void WriteSelection(BiffStreams.RecordWriter2 writer)
+        {
+            Selection.SelectionRecord selection = new Selection.SelectionRecord();
+            if (cells.method_0() >= 0) selection.WriteEntry(cells.method_23(), (ushort)cells.method_0());
+            selection.vmethod_0(writer);
+        }
+        /// <summary>
+        /// Reserves the index record: 16 bytes of fixed fields plus 4 bytes per block. For example,
+        /// 3 blocks give length 28. All fields are zero until PatchIndexRecord runs.
+        /// </summary>
+        private void WriteIndexRecord(BiffStreams.RecordWriter2 writer, int blockCount)
+        {
+            writer.WriteInt16(523);
+            writer.WriteInt16((short)(16 + (4 * blockCount)));
+            writer.WriteInt32(0);
+            writer.WriteInt32(0);
+            writer.WriteInt32(0);
+            writer.WriteInt32(0);
+            for (int i = 0; i < blockCount; i++) writer.WriteInt32(0);
+        }
+        /// <summary>
+        /// Fills the reserved index and the zeroed 14-byte record, then restores the write
+        /// position. It must run after the cell data and before anything else is written, because
+        /// it seeks back from the end of the stream.
+        /// </summary>
+        private void PatchIndexRecord(FsOoOtnnoASRU9DwcUp.BiffWriteContext writeContext, BiffStreams.RecordWriter2 writer, long bofPosition, int dataStart)
+        {
+            if (Resources2.FeatureFlags.iew(6720))
+            {
+                int position = (int)writer.GetPosition();
+                writer.SeekTo(dataStart - 14);
+                writer.WriteInt32(writeContext.WqAouagAc);
+                writer.WriteInt32(writeContext.ccb);
+                writer.WriteInt16((short)context.wV9huhZE1);
+                writer.WriteInt16((short)context.p0e28cmQG);
+                writer.SeekTo(bofPosition + 8);
+                writer.WriteInt32(writeContext.WqAouagAc);
+                writer.WriteInt32(writeContext.ccb);
+                writer.SeekTo(bofPosition + 20);
+                int blockCount = writeContext.T7F0qQHrZ.KoTKlWS43();
+                for (int i = 0; i < blockCount; i++) writer.WriteInt32(writeContext.T7F0qQHrZ.cce(i) + dataStart);
+                writer.SeekTo(position);
+            }
+        }
+        private void WriteColumnVisibility(BiffStreams.RecordWriter2 writer)
+        {
+            ColumnVisibility.ColumnVisibilityRecord visibility = new ColumnVisibility.ColumnVisibilityRecord();
+            ColumnCollection columns = cells.Columns;
+            // Every defined column index is passed to UnhideColumn, narrowed to a byte.
+            for (int i = 0; i < columns.Count; i++)
+            {
+                Column column = columns.GetColumnByIndex(i);
+                visibility.UnhideColumn((byte)column.Index);
+            }
+            visibility.vmethod_0(writer);
+            if (cells.method_9())
+            {
+                qluZ62lnbK5POUj5qin.ColumnDefaultsRecord defaults = new qluZ62lnbK5POUj5qin.ColumnDefaultsRecord(cells.Columns.xUZakjyDH(), worksheets.method_71());
+                defaults.vmethod_0(writer);
+            }
+        }
+        /// <summary>
+        /// Row blocks are written in groups of at most 1024 rows. For example, 2500 rows give the
+        /// ranges 0–1024, 1024–2048 and 2048–2500.
+        /// </summary>
+        private void WriteRowBlocks(BiffStreams.RecordWriter2 writer)
+        {
+            if (Resources2.FeatureFlags.iew(6724)) return;
+            if (cells.method_18().Count > 0)
+            {
+                if (cells.method_18().Count <= 1024)
+                {
+                    M5rM1KllqVB0hm5bemr.RowBlockRecord rowBlock = new M5rM1KllqVB0hm5bemr.RowBlockRecord(cells.method_18());
+                    rowBlock.vmethod_0(writer);
+                }
+                else
+                {
+                    int start = 0;
+                    int end = 1024;
+                    while (start < cells.method_18().Count)
+                    {
+                        M5rM1KllqVB0hm5bemr.RowBlockRecord rowBlock = new M5rM1KllqVB0hm5bemr.RowBlockRecord(cells.method_18(), start, end);
+                        rowBlock.vmethod_0(writer);
+                        start = end;
+                        if (end + 1024 < cells.method_18().Count) end += 1024;
+                        else end = cells.method_18().Count;
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Rule groups with more than 1026 ranges are split: the first 1026 stay in the original,
+        /// and each further slice of up to 1026 becomes a new copied collection added to the end of
+        /// the list. The loop bound uses the original count, so the added parts are not split
+        /// again.
+        /// </summary>
+        private void WriteConditionalFormats(BiffStreams.RecordWriter2 writer)
+        {
+            if (Resources2.FeatureFlags.iew(6728))
+            {
+                if (worksheet.EdIN8QKwkl == null) return;
+                ConditionalFormattingCollection formattings = worksheet.EdIN8QKwkl;
+                int count = formattings.Count;
+                if (count < 1) return;
+                int maxRanges = 1026;
+                for (int k = 0; k < count; k++)
+                {
+                    FormatConditionCollection conditions = formattings[k];
+                    int rangeCount = conditions.RangeCount;
+                    if (rangeCount > maxRanges)
+                    {
+                        int start = maxRanges;
+                        while (start < rangeCount)
+                        {
+                            int length = rangeCount - start;
+                            if (length > maxRanges) length = maxRanges;
+                            FormatConditionCollection part = new FormatConditionCollection(formattings);
+                            part.tt3OEvVyC(conditions, null);
+                            // Each copy keeps only its own slice: first the tail past the slice is
+                            // trimmed, then the head before start is removed.
+                            if (start + length < rangeCount) part.RmDlWmivR.RemoveRange(start + length, rangeCount - (start + length));
+                            part.RmDlWmivR.RemoveRange(0, start);
+                            formattings.AddCollection(part);
+                            start += length;
+                        }
+                        conditions.RmDlWmivR.RemoveRange(maxRanges, rangeCount - maxRanges);
+                    }
+                }
+                // The count is read again so that the split-off parts are also written.
+                count = formattings.Count;
+                ArrayList entries = new ArrayList();
+                for (int k = 0; k < count; k++)
+                {
+                    FormatConditionCollection conditions = formattings[k];
+                    int ruleCount = 0;
+                    int first = entries.Count;
+                    int conditionCount = conditions.Count;
+                    for (int t = 0; t < conditionCount; t++)
+                    {
+                        AnDhvGfiF3udl9UEvp2.ConditionalFormatEntry entry =
+                            new AnDhvGfiF3udl9UEvp2.ConditionalFormatEntry(
+                            k, conditions[t], ruleCount);
+                        entries.Add(entry);
+                        if (entry.method_0()) ruleCount++;
+                    }
+                    // Groups with no entry where method_0 is true are written as a header followed
+                    // by their rules, and their entries are dropped so the cell loop below skips
+                    // them.
+                    if (ruleCount < 1)
+                    {
+                        umG2NNlkUD389fKVfiD.ConditionalFormatHeaderRecord header = new umG2NNlkUD389fKVfiD.ConditionalFormatHeaderRecord();
+                        header.b1dN3ndks(conditions, conditions.Count, k);
+                        header.vmethod_0(writer);
+                        for (int p = 0; p < conditionCount; p++)
+                        {
+                            ConditionalFormatRecords.ConditionalFormatWriter formatWriter =
+                                new ConditionalFormatRecords.ConditionalFormatWriter();
+                            formatWriter.WriteRule((AnDhvGfiF3udl9UEvp2.ConditionalFormatEntry)entries[first + p]);
+                            formatWriter.vmethod_0(writer);
+                        }
+                        for (int p = entries.Count - 1; p >= first; p--) entries.RemoveAt(p);
+                    }
+                    else
+                    {
+                        Z9HR5slm8yTZqFrNgFI.ConditionalFormatGroupRecord group =
+                            new Z9HR5slm8yTZqFrNgFI.ConditionalFormatGroupRecord();
+                        group.b1dN3ndks(conditions, ruleCount, k);
+                        group.vmethod_0(writer);
+                        bool allHandled = true;
+                        for (int p = 0; p < conditionCount; p++)
+                        {
+                            AnDhvGfiF3udl9UEvp2.ConditionalFormatEntry entry = (AnDhvGfiF3udl9UEvp2.ConditionalFormatEntry)entries[first + p];
+                            if (entry.method_0())
+                            {
+                                ExpressionRuleRecords.CellValueRuleWriter ruleWriter = new ExpressionRuleRecords.CellValueRuleWriter();
+                                ruleWriter.WriteRule(entry);
+                                ruleWriter.vmethod_0(writer);
+                                if (allHandled && entry.method_1()) allHandled = false;
+                            }
+                            else allHandled = false;
+                        }
+                        // Extended-group entries are removed only when every entry is of the
+                        // method_0 kind and none has method_1 set; otherwise they remain for the
+                        // cell records below.
+                        if (allHandled)
+                        {
+                            for (int p = entries.Count - 1; p >= first; p--) entries.RemoveAt(p);
+                        }
+                    }
+                }
+                // For the remaining entries, the method_0 kind writes one cell record; the other
+                // kind writes a cell record followed by its rule.
+                foreach (AnDhvGfiF3udl9UEvp2.ConditionalFormatEntry entry in entries)
+                {
+                    fApXOLfW47np5v6bYnx.ConditionalFormatCellRecord cellRecord = new fApXOLfW47np5v6bYnx.ConditionalFormatCellRecord();
+                    if (entry.method_0())
+                    {
+                        cellRecord.dZdN7yU7F(entry);
+                        cellRecord.vmethod_0(writer);
+                    }
+                    else
+                    {
+                        cellRecord.v3kZoDqdT(entry.AiHoroWuP);
+                        cellRecord.vmethod_0(writer);
+                        ConditionalFormatRecords.ConditionalFormatWriter formatWriter = new ConditionalFormatRecords.ConditionalFormatWriter();
+                        formatWriter.WriteRule(entry);
+                        formatWriter.vmethod_0(writer);
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Hyperlink records are packed into 10000-byte buffers, each as type 0x01B8 and a 16-bit
+        /// length, then the payload. A buffer is flushed when the next record would not fit. Links
+        /// with a null or empty address are skipped.
+        /// </summary>
+        private void WriteHyperlinks(BiffStreams.RecordWriter2 writer)
+        {
+            if (Resources2.FeatureFlags.iew(6732)) return;
+            if (cells.ajs().Count > 0)
+            {
+                byte[] buffer = new byte[10000];
+                int offset = 0;
+                for (int i = 0; i < cells.ajs().Count; i++)
+                {
+                    Hyperlink link = cells.ajs()[i];
+                    if (link.Address != null && link.Address != "")
+                    {
+                        HyperlinkWriters.HyperlinkRecordWriter linkWriter =
+                            new HyperlinkWriters.HyperlinkRecordWriter(link.Area, link.TextToDisplay, link.Address, link);
+                        if (offset < buffer.Length) if (offset + 4 + linkWriter.yUs9FpJg8().Length < buffer.Length)
+                            {
+                                buffer[offset] = 184;
+                                buffer[offset + 1] = 1;
+                                Array.Copy(BitConverter.GetBytes(linkWriter.t8kuVhJqd()), 0, buffer, offset + 2, 2);
+                                Array.Copy(linkWriter.yUs9FpJg8(), 0, buffer, offset + 4, linkWriter.t8kuVhJqd());
+                                offset += 4 + linkWriter.t8kuVhJqd();
+                            }
+                            else
+                            {
+                                writer.WriteBytes(buffer, offset);
+                                buffer = new byte[10000];
+                                offset = 0;
+                                buffer[0] = 184;
+                                buffer[0 + 1] = 1;
+                                Array.Copy(BitConverter.GetBytes(linkWriter.t8kuVhJqd()), 0, buffer, 0 + 2, 2);
+                                Array.Copy(linkWriter.yUs9FpJg8(), 0, buffer, 0 + 4, linkWriter.t8kuVhJqd());
+                                offset = 0 + (4 + linkWriter.t8kuVhJqd());
+                            }
+                        if (link.ScreenTip != null && link.ScreenTip != "")
+                        {
+                            Records3.RangeTextWriter tipWriter = new Records3.RangeTextWriter();
+                            tipWriter.WriteTextRecord(link.Area, link.ScreenTip);
+                            if (offset + 4 + tipWriter.yUs9FpJg8().Length < buffer.Length)
+                            {
+                                // The tip record type is 0x0800; only the high byte is set, which
+                                // relies on the low byte still being zero. That holds because the
+                                // buffer was freshly allocated and offset only ever moves forward.
+                                buffer[offset + 1] = 8;
+                                Array.Copy(BitConverter.GetBytes(tipWriter.t8kuVhJqd()), 0, buffer, offset + 2, 2);
+                                Array.Copy(tipWriter.yUs9FpJg8(), 0, buffer, offset + 4, tipWriter.t8kuVhJqd());
+                                offset += 4 + tipWriter.t8kuVhJqd();
+                            }
+                            else
+                            {
+                                writer.WriteBytes(buffer, offset);
+                                buffer = new byte[10000];
+                                offset = 0;
+                                buffer[0 + 1] = 8;
+                                Array.Copy(BitConverter.GetBytes(tipWriter.t8kuVhJqd()), 0, buffer, 0 + 2, 2);
+                                Array.Copy(tipWriter.yUs9FpJg8(), 0, buffer, 0 + 4, tipWriter.t8kuVhJqd());
+                                offset = 0 + (4 + tipWriter.t8kuVhJqd());
+                            }
+                        }
+                    }
+                }
+                // The last partly filled buffer is flushed here; earlier ones were flushed as they
+                // filled.
+                if (offset != 0) writer.WriteBytes(buffer, offset);
+            }
+        }
+        private void WriteAutoFilter(BiffStreams.RecordWriter2 writer)
+        {
+            if (Resources2.FeatureFlags.iew(6736))
+            {
+                // Autofilter records are written only when method_24 is at least 1; that value is
+                // stored as the 16-bit payload of record 157.
+                if (worksheet.method_24() < 1) return;
+                // When method_6 is true, a record of type 155 with zero length is written as a
+                // single 32-bit value.
+                if (worksheet.AutoFilter.method_6()) writer.WriteInt32(155);
+                writer.WriteInt16FromInt(157);
+                writer.WriteInt16FromInt(2);
+                writer.WriteUInt16((ushort)worksheet.method_24());
+                if (worksheet.AutoFilter.method_5() != null && worksheet.AutoFilter.method_5().Count > 0)
+                {
+                    // When bhx is set, the filter is refreshed before its columns are written.
+                    if (worksheet.AutoFilter.bhx) worksheet.AutoFilter.Refresh();
+                    FilterColumnCollection filterColumns = worksheet.AutoFilter.method_5();
+                    for (int i = 0; i < filterColumns.Count; i++)
+                    {
+                        FilterColumn filterColumn = filterColumns.GetByIndex(i);
+                        if (filterColumn != null)
+                        {
+                            FilterRecords.AutoFilterColumnRecord columnRecord =
+                                new FilterRecords.AutoFilterColumnRecord();
+                            columnRecord.BuildFromFilterColumn(filterColumn);
+                            columnRecord.ApplyTo(writer);
+                        }
+                    }
+                }
+                DataSorter sorter = worksheet.AutoFilter.bhv;
+                if (sorter != null && sorter.method_0().Count > 0)
+                {
+                    CellArea sortArea = sorter.P888x8yUw();
+                    hg.SortStateRecord sortState = new hg.SortStateRecord();
+                    sortState.dZdN7yU7F(sorter, sortArea);
+                    sortState.vmethod_0(writer);
+
+                    foreach (Sorting.SortCriterion criterion in sorter.method_0())
+                    {
+                        x7hey6numdAASk13Er3.SortKeyRecord sortKey = new x7hey6numdAASk13Er3.SortKeyRecord();
+                        CellArea keyArea;
+                        keyArea = new CellArea();
+                        // Each sort key covers one line across the sort area: a single row when
+                        // sorting left to right, otherwise a single column, at the index the
+                        // criterion gives.
+                        if (sorter.SortLeftToRight)
+                        {
+                            keyArea.StartRow = criterion.wTLON7r00();
+                            keyArea.EndRow = criterion.wTLON7r00();
+                            keyArea.StartColumn = sortArea.StartColumn;
+                            keyArea.EndColumn = sortArea.EndColumn;
+                        }
+                        else
+                        {
+                            keyArea.StartRow = sortArea.StartRow;
+                            keyArea.EndRow = sortArea.EndRow;
+                            keyArea.StartColumn = criterion.wTLON7r00();
+                            keyArea.EndColumn = criterion.wTLON7r00();
+                        }
+                        sortKey.dZdN7yU7F(criterion, keyArea);
+                        sortKey.vmethod_0(writer);
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Text;
+using System.IO;
+
+namespace Spreadsheet.EmbeddedFiles
+{
+    /// <summary>
+    /// Workbook工具
+    /// </summary>
+    internal class EmbeddedFileCopier
+    {         
+        private PackageArchive resource;
+        private Aspose.Cells.Workbook workbook;        
+
+        public EmbeddedFileCopier(PackageArchive archive, Aspose.Cells.Workbook book)
+        {
+            resource = archive;
+            workbook = book;
+        }       
+
+        /// <summary>
+        /// 将名称以指定前缀开头的文件加入工作簿
+        /// </summary>
+        public void CopyFilesWithPrefix()
+        {
+           // Entries are matched by a case-sensitive ordinal-culture StartsWith on this prefix; an
+           // empty prefix would select every entry.
+           string prefix = Resources2.FeatureFlags.GetString(130488);            
+           foreach(Threading2.ArchiveEntry atom in resource)
+           {
+               if (atom.GetName().StartsWith(prefix))
+               {
+                   System.IO.Stream stream = resource.GetStream(atom);
+                   Byte[] templates = ConvertStreamToByteArray(stream);
+                   // Empty entries are skipped so the workbook never gets a zero-length embedded
+                   // file.
+                   if(templates.Length > 0)
+                       workbook.GetEmbeddedFiles().Add((object)atom.GetName(), (object)templates);
+               }
+           }
+        }   
+
+    	private byte[] ConvertStreamToByteArray(Stream stream)
+    	{
+            // Stream.Length must be available and fit in an int; the buffer is sized once from it.
+            Byte[] theByteArray = new Byte[(int)stream.Length];
+            // A single Read may return fewer bytes than requested, leaving the rest zero.
+            stream.Read(theByteArray, 0, theByteArray.Length);
+            return theByteArray;
+        }  
+    }
+}

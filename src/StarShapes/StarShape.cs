@@ -1,0 +1,147 @@
+using Adjustments;
+using EngineCore;
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Text;
+using System.Resources;
+using ShapeTypes;
+using App.Geometry.Guides;
+using App.Geometry.Points;
+using Styling4;
+using Elements2;
+
+namespace StarShapes
+{
+	/// <summary>
+	/// Draws a callout with one pointer line. Its frame path has a different end code, given by the
+	/// third segment code.
+	/// </summary>
+	internal class StarShape : ShapeBase
+	{
+		private static readonly Point[] Vertices;
+		private static readonly ushort[] Segments;
+		private static readonly Point[] ConnectionSites;
+		private static readonly GeometryGuide[] Guides;
+		private int[] adjustValues;
+		private static readonly PointPair[] TextRectangles;
+		internal StarShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		{
+			// Two pointer ends, each an x and a y, in 21600 units. A negative x puts the pointer
+			// left of the frame.
+			this.adjustValues = new int[]
+			{
+				-1800,
+				24300,
+				-1800,
+				4050
+			};
+		}
+		internal override void Render()
+		{
+			int x = (int)this.RenderContext.i8WM6N85F();
+			int y = (int)this.RenderContext.IxhH1MT2o();
+			int width = (int)this.RenderContext.DEq1unbZr();
+			int height = (int)this.RenderContext.EQMQ03lHS();
+			RectangleF rect = new RectangleF((float)x, (float)y, (float)width, (float)height);
+			this.Canvas.imethod_54();
+			this.Canvas.imethod_55(SmoothingMode.AntiAlias);
+			ArrayList adjustments = this.RenderContext.ShapeAdjustments.Q7kNNBZsV;
+			int adjust1 = -1800;
+			int adjust2 = 24300;
+			int adjust3 = -1800;
+			int adjust4 = 4050;
+			// Adjust values are rebuilt only when adjustments exist, and any missing id reverts to
+			// its default.
+			if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+			{
+				foreach (object current in adjustments)
+				{
+					ShapeAdjustment adjustment = (ShapeAdjustment)current;
+					// Ids 327 to 330 fill the slots in order, and the last duplicate wins.
+					if (adjustment.method_0() == 327)
+					{
+						adjust1 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 328)
+					{
+						adjust2 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 329)
+					{
+						adjust3 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 330)
+					{
+						adjust4 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+				}
+				this.adjustValues = new int[]
+				{
+					adjust1,
+					adjust2,
+					adjust3,
+					adjust4
+				};
+			}
+			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(StarShape.Vertices, StarShape.Segments, StarShape.Guides, this.adjustValues, StarShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, StarShape.ConnectionSites);
+			// An unfilled callout gets a white fill.
+			if (this.RenderContext.alj().method_5())
+			{
+				this.RenderContext.alj().method_3(Color.White);
+			}
+			ShapeRenderer renderer = new ShapeRenderer(ShapeKind.Callout90, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+			renderer.wS0Ku9AWC(this.RenderContext.ali());
+			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
+			base.vmethod_4();
+		}
+		static StarShape()
+		{
+			StarShape.Vertices = new Point[]
+			{
+				new Point(0, 0),
+				new Point(21600, 0),
+				new Point(21600, 21600),
+				new Point(0, 21600),
+				new Point(0, 0),
+				new Point(-2147483648, -2147483647),
+				new Point(-2147483646, -2147483645)
+			};
+			// The third code, 32784, differs from the other callouts' 32768. It controls how the
+			// frame is drawn, so keep it apart from the pointer's codes.
+			StarShape.Segments = new ushort[]
+			{
+				4,
+				24576,
+				32784,
+				1,
+				43520,
+				32768
+			};
+			StarShape.ConnectionSites = new Point[]
+			{
+				new Point(10800, 0),
+				new Point(0, 10800),
+				new Point(10800, 21600),
+				new Point(21600, 10800),
+				new Point(-2147483648, -2147483647)
+			};
+			StarShape.Guides = new GeometryGuide[]
+			{
+				new GeometryGuide(8192, 327, 0, 0),
+				new GeometryGuide(8192, 328, 0, 0),
+				new GeometryGuide(8192, 329, 0, 0),
+				new GeometryGuide(8192, 330, 0, 0),
+				new GeometryGuide(8192, 331, 0, 0),
+				new GeometryGuide(8192, 332, 0, 0),
+				new GeometryGuide(8192, 333, 0, 0),
+				new GeometryGuide(8192, 334, 0, 0)
+			};
+			StarShape.TextRectangles = new PointPair[]
+			{
+				new PointPair(0, 0, 21600, 21600)
+			};
+		}
+	}
+}

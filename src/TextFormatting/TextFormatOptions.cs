@@ -1,0 +1,64 @@
+using System.Drawing;
+using System.Drawing.Text;
+
+namespace TextFormatting
+{
+    /// <summary>
+    /// Holds string alignment, format flags and prefix handling for drawing text.
+    /// </summary>
+    internal class TextFormatOptions
+    {
+        private StringAlignment horizontalAlignment;
+
+        private StringAlignment verticalAlignment;
+
+        private SKnA3yTNnHpYLpOFcma.FormatFlags formatFlags;
+
+        private M3ygm0NnEbJBvmbhCyB.FormatOptions prefixMode;
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public StringAlignment GetHorizontalAlignment()
+        {
+            return this.horizontalAlignment;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public void SetHorizontalAlignment(StringAlignment alignment)
+        {
+            this.horizontalAlignment = alignment;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public StringAlignment GetVerticalAlignment()
+        {
+            return this.verticalAlignment;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public void SetVerticalAlignment(StringAlignment alignment)
+        {
+            this.verticalAlignment = alignment;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public void SetFormatFlags(SKnA3yTNnHpYLpOFcma.FormatFlags flags)
+        {
+            this.formatFlags = flags;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public void SetPrefixMode(M3ygm0NnEbJBvmbhCyB.FormatOptions mode)
+        {
+            this.prefixMode = mode;
+        }
+
+        /// <summary>
+        /// The prefix mode defaults to Hide. The alignments start at StringAlignment.Near, the
+        /// enum's zero value, until they are set.
+        /// </summary>
+        public TextFormatOptions()
+        {
+            this.prefixMode = M3ygm0NnEbJBvmbhCyB.FormatOptions.Hide;
+        }
+    }
+}

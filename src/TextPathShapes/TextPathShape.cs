@@ -1,0 +1,148 @@
+using Adjustments;
+using EngineCore;
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Text;
+using System.Resources;
+using ShapeTypes;
+using App.Geometry.Guides;
+using App.Geometry.Points;
+using Styling4;
+using Elements2;
+
+namespace TextPathShapes
+{
+	/// <summary>
+	/// Draws a frame with one pointer line, scaled from a 21600 by 21600 coordinate space to the
+	/// shape's bounds.
+	/// </summary>
+	internal class TextPathShape : ShapeBase
+	{
+		private static readonly Point[] Vertices;
+		private static readonly ushort[] Segments;
+		private static readonly Point[] ConnectionSites;
+		private static readonly GeometryGuide[] Guides;
+		private int[] adjustValues;
+		private static readonly PointPair[] TextRectangles;
+		internal TextPathShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		{
+			// Starting pointer positions; Render keeps them unless the shape carries adjustments.
+			this.adjustValues = new int[]
+			{
+				-1800,
+				24300,
+				-1800,
+				4050
+			};
+		}
+		internal override void Render()
+		{
+			int x = (int)this.RenderContext.i8WM6N85F();
+			int y = (int)this.RenderContext.IxhH1MT2o();
+			int width = (int)this.RenderContext.DEq1unbZr();
+			int height = (int)this.RenderContext.EQMQ03lHS();
+			RectangleF rect = new RectangleF((float)x, (float)y, (float)width, (float)height);
+			this.Canvas.imethod_54();
+			this.Canvas.imethod_55(SmoothingMode.AntiAlias);
+			ArrayList adjustments = this.RenderContext.ShapeAdjustments.Q7kNNBZsV;
+			int adjust1 = -1800;
+			int adjust2 = 24300;
+			int adjust3 = -1800;
+			int adjust4 = 4050;
+			// With no adjustments the values from the last call stay in use. Any single adjustment
+			// rebuilds all four, so an id that is left out falls back to its default.
+			if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+			{
+				foreach (object current in adjustments)
+				{
+					ShapeAdjustment adjustment = (ShapeAdjustment)current;
+					// Ids 327 to 330 fill slots one to four in order. If an id repeats, the last
+					// one wins, and ids this shape does not use are ignored.
+					if (adjustment.method_0() == 327)
+					{
+						adjust1 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 328)
+					{
+						adjust2 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 329)
+					{
+						adjust3 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 330)
+					{
+						adjust4 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+				}
+				this.adjustValues = new int[]
+				{
+					adjust1,
+					adjust2,
+					adjust3,
+					adjust4
+				};
+			}
+			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(TextPathShape.Vertices, TextPathShape.Segments, TextPathShape.Guides, this.adjustValues, TextPathShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, TextPathShape.ConnectionSites);
+			// An unfilled callout gets a white background so that what lies behind it does not
+			// show through the frame.
+			if (this.RenderContext.alj().method_5())
+			{
+				this.RenderContext.alj().method_3(Color.White);
+			}
+			ShapeRenderer renderer = new ShapeRenderer(ShapeKind.BorderCallout90, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+			renderer.wS0Ku9AWC(this.RenderContext.ali());
+			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
+			base.vmethod_4();
+		}
+		static TextPathShape()
+		{
+			TextPathShape.Vertices = new Point[]
+			{
+				new Point(0, 0),
+				new Point(21600, 0),
+				new Point(21600, 21600),
+				new Point(0, 21600),
+				new Point(0, 0),
+				new Point(-2147483648, -2147483647),
+				new Point(-2147483646, -2147483645)
+			};
+			// These segment codes draw the closed frame first, then the open pointer line.
+			// Vertices and Segments must be changed together.
+			TextPathShape.Segments = new ushort[]
+			{
+				4,
+				24576,
+				32768,
+				1,
+				43520,
+				32768
+			};
+			TextPathShape.ConnectionSites = new Point[]
+			{
+				new Point(10800, 0),
+				new Point(0, 10800),
+				new Point(10800, 21600),
+				new Point(21600, 10800),
+				new Point(-2147483648, -2147483647)
+			};
+			TextPathShape.Guides = new GeometryGuide[]
+			{
+				new GeometryGuide(8192, 327, 0, 0),
+				new GeometryGuide(8192, 328, 0, 0),
+				new GeometryGuide(8192, 329, 0, 0),
+				new GeometryGuide(8192, 330, 0, 0),
+				new GeometryGuide(8192, 331, 0, 0),
+				new GeometryGuide(8192, 332, 0, 0),
+				new GeometryGuide(8192, 333, 0, 0),
+				new GeometryGuide(8192, 334, 0, 0)
+			};
+			TextPathShape.TextRectangles = new PointPair[]
+			{
+				new PointPair(0, 0, 21600, 21600)
+			};
+		}
+	}
+}

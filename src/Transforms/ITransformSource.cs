@@ -1,0 +1,20 @@
+using System.Drawing.Drawing2D;
+using Shapes6;
+
+namespace Transforms
+{
+    /// <summary>
+    /// Read-only source of transform, clip and visibility; no setters are exposed.
+    /// </summary>
+    internal interface ITransformSource
+    {
+        [System.Runtime.CompilerServices.SpecialName]
+        Matrix GetTransform();
+
+        [System.Runtime.CompilerServices.SpecialName]
+        BoundsWrapper GetClip();
+
+        [System.Runtime.CompilerServices.SpecialName]
+        bool GetVisible();
+    }
+}

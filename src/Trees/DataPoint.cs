@@ -1,0 +1,84 @@
+namespace Trees
+{
+    internal class DataPoint : Options.IAxisValue
+    {
+        /// <summary>
+        /// A new node starts enabled, hidden and unlocked, with an empty name rather than null. It
+        /// gets its own label list built around itself.
+        /// </summary>
+        internal DataPoint(DataPoint parent, object value)
+        {
+            this.parent = parent;
+            this.value = value;
+            labels = new Axis(this);
+            enabled = true;
+            name = "";
+            SetVisible(false);
+            SetLocked(false);
+        }
+        /// <summary>
+        /// Set only in the constructor, so a node's value stays fixed for its lifetime.
+        /// </summary>
+        private object value;
+        private bool enabled;
+        private string name;
+        private Axis labels;
+        private DataPoint parent;
+        private bool visible;
+        private bool locked;
+
+        public object GetValue()
+        {
+            return value;
+        }
+
+        public bool IsEnabled()
+        {
+            return enabled;
+        }
+        public void SetEnabled(bool value)
+        {
+            enabled = value;
+        }
+
+        public string GetName()
+        {
+            return name;
+        }
+        public void SetName(string value)
+        {
+            name = value;
+        }
+
+        public Items2.DataPointList GetLabels()
+        {
+            return labels;
+        }
+        /// <summary>
+        /// 父节点
+        /// </summary>
+        public Options.IAxisValue GetParent()
+        {
+            // Returns the parent exactly as passed in, including null.
+            return parent;
+        }
+
+        public bool IsVisible()
+        {
+            return visible;
+        }
+        public void SetVisible(bool value)
+        {
+            visible = value;
+        }
+
+        public bool IsLocked()
+        {
+            return locked;
+        }
+        public void SetLocked(bool value)
+        {
+            locked = value;
+        }
+    }
+}

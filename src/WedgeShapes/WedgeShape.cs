@@ -1,0 +1,185 @@
+using Adjustments;
+using EngineCore;
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Text;
+using System.Resources;
+using ShapeTypes;
+using App.Geometry.Guides;
+using App.Geometry.Points;
+using Styling4;
+using Elements2;
+
+namespace WedgeShapes
+{
+	/// <summary>
+	/// Draws an accent-bar callout whose pointer has three legs, so it takes eight adjust values
+	/// from ids 327 to 334.
+	/// </summary>
+	internal class WedgeShape : ShapeBase
+	{
+		private static readonly Point[] Vertices;
+		private static readonly ushort[] Segments;
+		private static readonly Point[] ConnectionSites;
+		private static readonly GeometryGuide[] Guides;
+		private int[] adjustValues;
+		private static readonly PointPair[] TextRectangles;
+		internal WedgeShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		{
+			// Four points, each an x and a y. The default places the accent bar and pointer to the
+			// right of the frame, past 21600.
+			this.adjustValues = new int[]
+			{
+				23400,
+				24400,
+				25200,
+				21600,
+				25200,
+				4050,
+				23400,
+				4050
+			};
+		}
+		internal override void Render()
+		{
+			int x = (int)this.RenderContext.i8WM6N85F();
+			int y = (int)this.RenderContext.IxhH1MT2o();
+			int width = (int)this.RenderContext.DEq1unbZr();
+			int height = (int)this.RenderContext.EQMQ03lHS();
+			RectangleF rect = new RectangleF((float)x, (float)y, (float)width, (float)height);
+			this.Canvas.imethod_54();
+			this.Canvas.imethod_55(SmoothingMode.AntiAlias);
+			ArrayList adjustments = this.RenderContext.ShapeAdjustments.Q7kNNBZsV;
+			// Must match the constructor. Whenever adjustments are present, these values replace
+			// the saved ones.
+			int adjust1 = 23400;
+			int adjust2 = 24400;
+			int adjust3 = 25200;
+			int adjust4 = 21600;
+			int adjust5 = 25200;
+			int adjust6 = 4050;
+			int adjust7 = 23400;
+			int adjust8 = 4050;
+			// A shape with no adjustments keeps the values it already has, so an earlier rebuild
+			// is kept.
+			if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+			{
+				foreach (object current in adjustments)
+				{
+					ShapeAdjustment adjustment = (ShapeAdjustment)current;
+					if (adjustment.method_0() == 327)
+					{
+						adjust1 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 328)
+					{
+						adjust2 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 329)
+					{
+						adjust3 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 330)
+					{
+						adjust4 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 331)
+					{
+						adjust5 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 332)
+					{
+						adjust6 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					// Ids 333 and 334 set the fourth point. All eight guides are used only here;
+					// the other callouts use fewer.
+					if (adjustment.method_0() == 333)
+					{
+						adjust7 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+					if (adjustment.method_0() == 334)
+					{
+						adjust8 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+					}
+				}
+				this.adjustValues = new int[]
+				{
+					adjust1,
+					adjust2,
+					adjust3,
+					adjust4,
+					adjust5,
+					adjust6,
+					adjust7,
+					adjust8
+				};
+			}
+			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(WedgeShape.Vertices, WedgeShape.Segments, WedgeShape.Guides, this.adjustValues, WedgeShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, WedgeShape.ConnectionSites);
+			// An unfilled shape is painted white behind the frame.
+			if (this.RenderContext.alj().method_5())
+			{
+				this.RenderContext.alj().method_3(Color.White);
+			}
+			ShapeRenderer renderer = new ShapeRenderer(ShapeKind.AccentBorderCallout3, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+			renderer.wS0Ku9AWC(this.RenderContext.ali());
+			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
+			base.vmethod_4();
+		}
+		static WedgeShape()
+		{
+			WedgeShape.Vertices = new Point[]
+			{
+				new Point(0, 0),
+				new Point(21600, 0),
+				new Point(21600, 21600),
+				new Point(0, 21600),
+				new Point(0, 0),
+				new Point(-2147483648, -2147483647),
+				new Point(-2147483646, -2147483645),
+				new Point(-2147483644, -2147483643),
+				new Point(-2147483642, -2147483641),
+				new Point(-2147483642, 0),
+				new Point(-2147483642, 21600)
+			};
+			// The count of 3 draws three pointer legs across four vertices. It must match the
+			// number of adjusted pointer points.
+			WedgeShape.Segments = new ushort[]
+			{
+				4,
+				24576,
+				32768,
+				3,
+				43520,
+				32768,
+				1,
+				43520,
+				32803
+			};
+			WedgeShape.ConnectionSites = new Point[]
+			{
+				new Point(10800, 0),
+				new Point(0, 10800),
+				new Point(10800, 21600),
+				new Point(21600, 10800),
+				new Point(-2147483648, -2147483647)
+			};
+			WedgeShape.Guides = new GeometryGuide[]
+			{
+				new GeometryGuide(8192, 327, 0, 0),
+				new GeometryGuide(8192, 328, 0, 0),
+				new GeometryGuide(8192, 329, 0, 0),
+				new GeometryGuide(8192, 330, 0, 0),
+				new GeometryGuide(8192, 331, 0, 0),
+				new GeometryGuide(8192, 332, 0, 0),
+				new GeometryGuide(8192, 333, 0, 0),
+				new GeometryGuide(8192, 334, 0, 0)
+			};
+			WedgeShape.TextRectangles = new PointPair[]
+			{
+				new PointPair(0, 0, 21600, 21600)
+			};
+		}
+	}
+}

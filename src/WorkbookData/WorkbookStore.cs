@@ -1,0 +1,64 @@
+using System.Collections;
+using System.Windows.Forms;
+using Aspose.Cells;
+
+namespace WorkbookData
+{
+	/// <summary>
+	/// Shared state for one workbook export.
+	/// </summary>
+	internal class WorkbookStore
+	{
+		internal double Scale;
+
+		internal Workbook Workbook;
+
+		internal Hashtable Formats;
+
+		internal Hashtable Styles;
+
+        internal Hashtable Items;
+
+        internal Hashtable Fonts;
+
+        internal Hashtable Colors;
+        internal Hashtable Names;
+        internal Hashtable Links;
+        internal Hashtable Comments;
+
+        internal ez.PackageArchive Options;
+
+        internal Hashtable Hyperlinks;
+
+        internal Hashtable Tables;
+
+        internal ArrayList Rows;
+
+        internal RfcCnJsPQniABNF8ULB.LayoutInfo Layout;
+
+        internal string Title;
+
+        internal Hashtable Cache;
+
+        /// <summary>
+        /// Returns null when no entry is stored under the key; otherwise the stored node resolves
+        /// itself against the whole Items table, so entries it depends on must already be added.
+        /// </summary>
+        internal string Lookup(string key)
+        {
+            Dependencies.DependencyNode node = (Dependencies.DependencyNode)this.Items[key];
+            if (node == null)
+            {
+                return null;
+            }
+            return node.RCON39ndS(this.Items);
+        }
+
+        internal void AddEntry(string a, string b, ArrayList dependencies)
+        {
+            // Hashtable.Add throws ArgumentException on a duplicate key and ArgumentNullException
+            // on a null key.
+            this.Items.Add(a, new Dependencies.DependencyNode(b, dependencies));
+        }
+	}
+}
