@@ -1,4 +1,5 @@
 using System;
+using Resources2;
 using System.Collections;
 using System.Drawing;
 

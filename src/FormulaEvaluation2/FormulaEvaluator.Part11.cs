@@ -1,6 +1,7 @@
 namespace FormulaEvaluation2
 {
     using System;
+    using Resources2;
     using System.Text;
     using Aspose.Cells;
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using App.CellFormatting.Resources2;
+using Resources2;
 using App.CellFormatting.Caches;
 
 namespace App.CellFormatting

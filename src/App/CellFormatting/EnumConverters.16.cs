@@ -1,4 +1,4 @@
-using App.CellFormatting.Resources2;
+using Resources2;
 using MessageKind = Results.MessageKind;
 
 namespace App.CellFormatting
