@@ -1,4 +1,5 @@
 using System.Collections;
+using Resources2;
 using System.Drawing;
 using System.Drawing.Text;
 using AxisRendering;
