@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using lUsRjatx78nxX6sO100;
+using g1tkZGtHhGTngB4dEkY;
 
 namespace FieldEntryCollections
 {

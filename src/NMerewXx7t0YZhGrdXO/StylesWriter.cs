@@ -336,7 +336,7 @@ namespace NMerewXx7t0YZhGrdXO
 		{
 			if (FeatureFlags.iew(18848))
 			{
-				StyleCollection styles = workbook.Worksheets.method_56();
+				CellStyles.StyleCollection styles = workbook.Worksheets.method_56();
 				int count = styles.Count;
 
 				// No styles means no 505/506 pair.

@@ -1,6 +1,7 @@
 using Colors;
 using SheetProperties;
 using Aspose.Cells;
+using Kvt7D05LfOiETBonIxH;
 
 namespace SheetProperties
 {

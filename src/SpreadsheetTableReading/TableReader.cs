@@ -9,7 +9,7 @@ using Resources2;
 using Runtime3;
 using UmCipL9NiXICDjpC1tn;
 using WorkbookExport4;
-using WorksheetXml;
+using SheetXmlImport;
 
 namespace SpreadsheetTableReading
 {

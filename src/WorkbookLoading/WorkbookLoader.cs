@@ -14,8 +14,8 @@ namespace WorkbookLoading
         private Workbook workbook;
         private WorkbookExport4.WorksheetRegistry registry;
 
-        private Packaging.PackageArchive archive;
-        private CellFormatResolution.CellFormatResolver formatResolver;
+        private ez.PackageArchive archive;
+        private GDDrcOsXDsiG5BlrDkh.CellFormatResolver formatResolver;
 
         internal WorkbookLoader(Workbook workbook)
         {
@@ -67,7 +67,7 @@ namespace WorkbookLoading
             {
                 // The verifier is created after all parts have been read, as the comment above
                 // says.
-                workbook.DigitalSignatureVerifier = new Signing.SignatureVerifier(archive);
+                workbook.DigitalSignatureVerifier = new NYN9OyULivfUDlnS0f2.SignatureVerifier(archive);
             }
             this.FinalizeListObjects();
             // Pivot tables are read before their caches are linked, and both come after the sheets
@@ -226,7 +226,7 @@ namespace WorkbookLoading
                             // Assumes BaseFields has at least as many entries as the cache has
                             // fields; a shorter list would throw.
                             for (int k = 0; k < pt.CacheDefinition.Fields.Count; k++)
-                                pt.BaseFields[k].CacheField = (PivotCaching.PivotCacheField)pt.CacheDefinition.Fields[k];
+                                pt.BaseFields[k].CacheField = (pHcCcS57XN3wm2GwtQT.PivotCacheField)pt.CacheDefinition.Fields[k];
 
                             this.UpdatePivotFormatConditions(pt);
                         }
@@ -252,7 +252,7 @@ namespace WorkbookLoading
                         Formulas.Formula2 fc = fccs.GetAt(j);
                         // Only the first pipeline item of each formula is taken as its field
                         // reference.
-                        PivotFormatting.PivotFieldItem fcv = (PivotFormatting.PivotFieldItem)fc.Pipeline.Items[0];
+                        VC475P5WsJFyvL9lgLK.PivotFieldItem fcv = (VC475P5WsJFyvL9lgLK.PivotFieldItem)fc.Pipeline.Items[0];
                         if (fcv.GetFieldIndex() == pf.CacheIndex)
                         {
                             // Row fields and any axis not listed here keep the flags they already
@@ -301,7 +301,7 @@ namespace WorkbookLoading
                             if (this.archive.IndexOf(relationPath, true) != -1)
                             {
                                 XmlTextReader relationReader = OpenReader(this.archive, relationPath);
-                                rwis.Items = RelationshipParsing.MappingParser.ParseRelationshipList(relationReader);
+                                rwis.Items = ck.MappingParser.ParseRelationshipList(relationReader);
                                 relationReader.Close();
                             }
                             this.workbook.LoadState.MediaEntries.Add(rwis);
@@ -324,13 +324,13 @@ namespace WorkbookLoading
                 return;
 
             XmlTextReader xr = OpenReader(this.archive, filePath);
-            Hashtable staticTable = RelationshipParsing.MappingParser.ParseRelationships(xr);
+            Hashtable staticTable = ck.MappingParser.ParseRelationships(xr);
             xr.Close();
 
             // Keeps the "si" items and removes them from the parsed table, so they are held only
             // in SharedStringItems.
-            workbook.LoadState.SharedStringItems = RelationshipParsing.MappingParser.FindAllByType(staticTable, "si");
-            RelationshipParsing.MappingParser.Remove(staticTable, workbook.LoadState.SharedStringItems, "si");
+            workbook.LoadState.SharedStringItems = ck.MappingParser.FindAllByType(staticTable, "si");
+            ck.MappingParser.Remove(staticTable, workbook.LoadState.SharedStringItems, "si");
         }
         private void CheckWorkbookPart()
         {
@@ -399,7 +399,7 @@ namespace WorkbookLoading
 
             for (int i = 0; i < pivotTables.Count; i++)
             {
-                Linking.SheetLink pti = (Linking.SheetLink)pivotTables[i];
+                G8rT90siKC0tl0A4YDD.SheetLink pti = (G8rT90siKC0tl0A4YDD.SheetLink)pivotTables[i];
                 // Substring(4) drops four characters though the tested prefix "../" is only three
                 // long.
                 if (pti.Target.StartsWith("../"))
@@ -416,7 +416,7 @@ namespace WorkbookLoading
                 if (this.archive.IndexOf(cachePath, true) != -1)
                 {
                     cacheReader = OpenReader(this.archive, cachePath);
-                    cacheStaticTable = RelationshipParsing.MappingParser.ParseRelationships(cacheReader);
+                    cacheStaticTable = ck.MappingParser.ParseRelationships(cacheReader);
                     cacheReader.Close();
                 }
 
@@ -454,11 +454,11 @@ namespace WorkbookLoading
             XmlTextReader rxr = OpenReader(this.archive, sheetRel);
             if (rxr == null)
                 rxr = OpenReader(this.archive, sheetRel2);
-            Hashtable relTable = RelationshipParsing.MappingParser.ParseRelationships(rxr);
+            Hashtable relTable = ck.MappingParser.ParseRelationships(rxr);
             this.registry.SetNameTable(relTable);
             rxr.Close();
 
-            Descriptors.ReferenceInfo rs = RelationshipParsing.MappingParser.FindByType(relTable, "officeDocument");
+            Descriptors.ReferenceInfo rs = ck.MappingParser.FindByType(relTable, "officeDocument");
             // The stored path is made relative by adding "../" in front of it.
             if (rs != null)
                 this.workbook.LoadState.DocumentPath = "../" + rs.Path;
@@ -472,7 +472,7 @@ namespace WorkbookLoading
         /// </summary>
         private void ReadCustomXml()
         {
-            Descriptors.ReferenceInfo dRL = RelationshipParsing.MappingParser.FindByType(this.registry.GetNameTable(), "customXml");
+            Descriptors.ReferenceInfo dRL = ck.MappingParser.FindByType(this.registry.GetNameTable(), "customXml");
             if (dRL == null)
             {
                 this.workbook.LoadState.HasCustomXml = false;
@@ -576,7 +576,7 @@ namespace WorkbookLoading
             string id = "xl/themeCellChar.xml";
             if (this.archive.IndexOf(id, true) != -1)
             {
-                this.formatResolver = new CellFormatResolution.CellFormatResolver(this.registry);
+                this.formatResolver = new GDDrcOsXDsiG5BlrDkh.CellFormatResolver(this.registry);
                 XmlTextReader xr = OpenReader(this.archive, id);
                 this.formatResolver.Read(xr);
                 xr.Close();
@@ -592,13 +592,13 @@ namespace WorkbookLoading
             // Makes sure the worksheets always have a resolver, even when there is no cell format
             // part.
             if (this.formatResolver == null)
-                this.formatResolver = new CellFormatResolution.CellFormatResolver(this.registry);
+                this.formatResolver = new GDDrcOsXDsiG5BlrDkh.CellFormatResolver(this.registry);
 
             Hashtable dictRID = this.registry.GetNameTable();
             IEnumerator iter = this.registry.GetBindings().Values.GetEnumerator();
             while (iter.MoveNext())
             {
-                SheetLoading.SheetContext sr = (SheetLoading.SheetContext)iter.Current;
+                UmCipL9NiXICDjpC1tn.SheetContext sr = (UmCipL9NiXICDjpC1tn.SheetContext)iter.Current;
                 if (sr.RelationshipId != null && "" != sr.RelationshipId)
                 {
                     // Assumes every nonempty relationship id is in the name table; a missing one
@@ -617,7 +617,7 @@ namespace WorkbookLoading
             iter = this.registry.GetBindings().Values.GetEnumerator();
             while (iter.MoveNext())
             {
-                SheetLoading.SheetContext sr = (SheetLoading.SheetContext)iter.Current;
+                UmCipL9NiXICDjpC1tn.SheetContext sr = (UmCipL9NiXICDjpC1tn.SheetContext)iter.Current;
                 if (sr.RelationshipId != null && "" != sr.RelationshipId)
                 {
                     Descriptors.ReferenceInfo rs = (Descriptors.ReferenceInfo)dictRID[sr.RelationshipId];
@@ -634,16 +634,16 @@ namespace WorkbookLoading
             }
         }
 
-        private void ImportMacroSheet(SheetLoading.SheetContext sr, string str)
+        private void ImportMacroSheet(UmCipL9NiXICDjpC1tn.SheetContext sr, string str)
         {
             this.ReadSheetRelationships(sr, SheetType.Worksheet, str);
             this.ImportMacroSheetCharts(sr);
             this.ReadTables(sr);
         }
 
-        private void ImportMacroSheetCharts(SheetLoading.SheetContext sr)
+        private void ImportMacroSheetCharts(UmCipL9NiXICDjpC1tn.SheetContext sr)
         {
-            ArrayList al = RelationshipParsing.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/chartsheet");
+            ArrayList al = ck.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/chartsheet");
 
             for (int i = 0; i < al.Count; i++)
             {
@@ -668,7 +668,7 @@ namespace WorkbookLoading
         /// Progress is reported between steps; pivot tables and comments are read before the cell
         /// content.
         /// </summary>
-        private void ReadWorksheet(SheetLoading.SheetContext sr, String fileName)
+        private void ReadWorksheet(UmCipL9NiXICDjpC1tn.SheetContext sr, String fileName)
         {
             workbook.ReportProgress();
 
@@ -703,7 +703,7 @@ namespace WorkbookLoading
 
         }
 
-        private void ReadVmlDrawings(SheetLoading.SheetContext sr)
+        private void ReadVmlDrawings(UmCipL9NiXICDjpC1tn.SheetContext sr)
         {
             if (sr.LegacyDrawingId != null)
             {
@@ -742,9 +742,9 @@ namespace WorkbookLoading
         /// <summary>
         /// Reads each table part, then attaches that table's own relationships when it has any.
         /// </summary>
-        private void ReadTables(SheetLoading.SheetContext sr)
+        private void ReadTables(UmCipL9NiXICDjpC1tn.SheetContext sr)
         {
-            ArrayList al = RelationshipParsing.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/table");
+            ArrayList al = ck.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/table");
 
             for (int i = 0; i < al.Count; i++)
             {
@@ -759,7 +759,7 @@ namespace WorkbookLoading
                 if (this.archive.IndexOf(path, false) != -1)
                 {
                     xr = OpenReader(this.archive, path);
-                    foParser.CurrentTable().Relationships = RelationshipParsing.MappingParser.ParseRelationships(xr);
+                    foParser.CurrentTable().Relationships = ck.MappingParser.ParseRelationships(xr);
                     xr.Close();
                 }
             }
@@ -767,7 +767,7 @@ namespace WorkbookLoading
 
 
 
-        private void ReadCustomPropertyParts(SheetLoading.SheetContext sr)
+        private void ReadCustomPropertyParts(UmCipL9NiXICDjpC1tn.SheetContext sr)
         {
             IDictionaryEnumerator emu = sr.CustomPropertyIds.GetEnumerator();
             while (emu.MoveNext())
@@ -790,7 +790,7 @@ namespace WorkbookLoading
         }
 
 
-        private void ReadBackground(SheetLoading.SheetContext sr)
+        private void ReadBackground(UmCipL9NiXICDjpC1tn.SheetContext sr)
         {
             string path = App.CellFormatting.EnumConverters.NormalizePartName(sr.ResolvePath(sr.BackgroundId));
             Threading2.ArchiveEntry rwis = this.archive.GetEntry(path);
@@ -806,7 +806,7 @@ namespace WorkbookLoading
         /// Loads the header/footer VML pictures and attaches the image bytes each one names through
         /// its title.
         /// </summary>
-        private void ReadHeaderFooterPictures(SheetLoading.SheetContext sr)
+        private void ReadHeaderFooterPictures(UmCipL9NiXICDjpC1tn.SheetContext sr)
         {
             string path = sr.ResolvePath(sr.HeaderFooterDrawingId);
             if (path != null)
@@ -832,7 +832,7 @@ namespace WorkbookLoading
                     return;
 
                 xr = OpenReader(this.archive, picPath);
-                Hashtable picRelations = RelationshipParsing.MappingParser.ParseRelationships(xr);
+                Hashtable picRelations = ck.MappingParser.ParseRelationships(xr);
                 xr.Close();
 
                 // A relationship part that is present but empty is treated as corrupt data.
@@ -867,7 +867,7 @@ namespace WorkbookLoading
 
 
 
-        private void ReadChartSheet(SheetLoading.SheetContext sr, String str)
+        private void ReadChartSheet(UmCipL9NiXICDjpC1tn.SheetContext sr, String str)
         {
 
             this.ReadSheetRelationships(sr, SheetType.Chart, str);
@@ -888,11 +888,11 @@ namespace WorkbookLoading
         }
 
 
-        private void ReadWorksheetContent(SheetLoading.SheetContext sr, String fileName)
+        private void ReadWorksheetContent(UmCipL9NiXICDjpC1tn.SheetContext sr, String fileName)
         {
 
             string path = "xl/worksheets/" + fileName;
-            WorksheetXml.WorksheetXmlReader kaaParser = new WorksheetXml.WorksheetXmlReader(this.registry, sr);
+            SheetXmlImport.WorksheetXmlReader kaaParser = new SheetXmlImport.WorksheetXmlReader(this.registry, sr);
             XmlTextReader xr = OpenReader(this.archive, path);
             kaaParser.SetFormulaReader(this.formatResolver);
             kaaParser.ReadSheetContent(xr);
@@ -903,7 +903,7 @@ namespace WorkbookLoading
         /*
          * 该函数支持解析 chart sheet
          */
-        private void ReadSheetRelationships(SheetLoading.SheetContext sr, SheetType sheetType, string fileName)
+        private void ReadSheetRelationships(UmCipL9NiXICDjpC1tn.SheetContext sr, SheetType sheetType, string fileName)
         {
             string path = null;
             if (sheetType == SheetType.Worksheet)
@@ -918,7 +918,7 @@ namespace WorkbookLoading
                 return;
             XmlTextReader xr = OpenReader(this.archive, path);
 
-            sr.Relationships = RelationshipParsing.MappingParser.ParseRelationships(xr);
+            sr.Relationships = ck.MappingParser.ParseRelationships(xr);
             xr.Close();
 
             sr.ApplyRelationships(sr.Worksheet.SheetData.Relationships);
@@ -927,7 +927,7 @@ namespace WorkbookLoading
         private void ReadCellHeaders()
         {
 
-            Descriptors.ReferenceInfo rs = RelationshipParsing.MappingParser.FindByType(this.registry.GetNameTable(), "http://schemas.microsoft.com/office/2006/relationships/cellSpreadsheetHeaders");
+            Descriptors.ReferenceInfo rs = ck.MappingParser.FindByType(this.registry.GetNameTable(), "http://schemas.microsoft.com/office/2006/relationships/cellSpreadsheetHeaders");
             if (rs == null)
                 return;
             string path = "xl/cellHeaders/" + System.IO.Path.GetFileName(rs.Path);
@@ -953,7 +953,7 @@ namespace WorkbookLoading
             if (!ReadImageParts())
             {
                 Hashtable dictRID = this.registry.GetNameTable();
-                ArrayList thumbnails = RelationshipParsing.MappingParser.FindAllByType(dictRID, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/thumbnail");
+                ArrayList thumbnails = ck.MappingParser.FindAllByType(dictRID, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/thumbnail");
                 if (thumbnails.Count != 0)
                     this.workbook.LoadState.PackageRelations.Items.AddRange(thumbnails);
 
@@ -979,7 +979,7 @@ namespace WorkbookLoading
                                 if (this.archive.IndexOf(relationPath, true) != -1)
                                 {
                                     XmlTextReader xr = OpenReader(this.archive, relationPath);
-                                    rwis1.Items = RelationshipParsing.MappingParser.ParseRelationshipList(xr);
+                                    rwis1.Items = ck.MappingParser.ParseRelationshipList(xr);
                                     xr.Close();
                                 }
                                 this.workbook.LoadState.MediaEntries.Add(rwis1);
@@ -997,7 +997,7 @@ namespace WorkbookLoading
         private bool ReadImageParts()
         {
             Hashtable dictRID = this.registry.GetNameTable();
-            ArrayList images = RelationshipParsing.MappingParser.FindAllByType(dictRID,
+            ArrayList images = ck.MappingParser.FindAllByType(dictRID,
                 "http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
 
             if (images.Count == 0)
@@ -1048,7 +1048,7 @@ namespace WorkbookLoading
             ArrayList als = this.registry.pendingNames;
             for (int i = 0; i < als.Count; i++)
             {
-                Naming.DefinedNameEntry pts = (Naming.DefinedNameEntry)als[i];
+                BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry pts = (BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry)als[i];
 
                 if (dictRID.ContainsKey(pts.RelationshipId))
                 {
@@ -1081,18 +1081,18 @@ namespace WorkbookLoading
             if (this.archive.IndexOf(path2, true) != -1)
             {
                 XmlTextReader xr = OpenReader(this.archive, path2);
-                Hashtable hrs = RelationshipParsing.MappingParser.ParseRelationships(xr);
+                Hashtable hrs = ck.MappingParser.ParseRelationships(xr);
                 this.registry.WriteAliasTable(hrs);
                 xr.Close();
             }
             return this.registry.ReadAliasTable();
         }
 
-        private void ReadSheetPivotTables(SheetLoading.SheetContext sr)
+        private void ReadSheetPivotTables(UmCipL9NiXICDjpC1tn.SheetContext sr)
         {
             if (sr.Relationships != null && sr.Relationships.Count != 0)
             {
-                ArrayList al = RelationshipParsing.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable");
+                ArrayList al = ck.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable");
 
                 // The pivot table list is replaced only for a sheet that has relationships; a
                 // sheet without any keeps its current list.
@@ -1116,7 +1116,7 @@ namespace WorkbookLoading
         /// <summary>
         /// A sheet with no slicer drawing id resolves to a null path and is skipped.
         /// </summary>
-        private void ReadSlicerDrawing(SheetLoading.SheetContext sr)
+        private void ReadSlicerDrawing(UmCipL9NiXICDjpC1tn.SheetContext sr)
         {
             string relationPath = sr.ResolvePath(sr.SlicerDrawingId);
             if (relationPath == null)
@@ -1129,7 +1129,7 @@ namespace WorkbookLoading
             if (this.archive.IndexOf(path, true) != -1)
             {
                 xr = OpenReader(this.archive, path);
-                relationTable = RelationshipParsing.MappingParser.ParseRelationships(xr);
+                relationTable = ck.MappingParser.ParseRelationships(xr);
                 xr.Close();
             }
 
@@ -1142,7 +1142,7 @@ namespace WorkbookLoading
             this.workbook.LoadState.MarkPartLoaded(relationPath);
         }
 
-        private void ReadComments(SheetLoading.SheetContext sr)
+        private void ReadComments(UmCipL9NiXICDjpC1tn.SheetContext sr)
         {
             string tcellArray = sr.GetCommentsPath();
             if (tcellArray != null)
@@ -1154,7 +1154,7 @@ namespace WorkbookLoading
             }
         }
 
-        private void ReadChartSheetContent(SheetLoading.SheetContext sr, String fileName)
+        private void ReadChartSheetContent(UmCipL9NiXICDjpC1tn.SheetContext sr, String fileName)
         {
 
             string path = "xl/chartsheets/" + fileName;
@@ -1165,7 +1165,7 @@ namespace WorkbookLoading
             sr.Worksheet.SheetData.PartPath = path;
         }
 
-        private void ReadDrawing(SheetLoading.SheetContext sr)
+        private void ReadDrawing(UmCipL9NiXICDjpC1tn.SheetContext sr)
         {
             string drawingPath = sr.ResolvePath(sr.DrawingId);
             if (drawingPath == null)
@@ -1179,7 +1179,7 @@ namespace WorkbookLoading
             if (this.archive.IndexOf(chartRelationPath, false) != -1)
             {
                 drawingLoader = OpenReader(this.archive, chartRelationPath);
-                relationTable = RelationshipParsing.MappingParser.ParseRelationships(drawingLoader);
+                relationTable = ck.MappingParser.ParseRelationships(drawingLoader);
                 drawingLoader.Close();
             }
 
@@ -1205,7 +1205,7 @@ namespace WorkbookLoading
         /// </summary>
         static internal Shape CreateShapeFromDrawing(Shape sourceShape)
         {
-            Packaging.PackageArchive archive = null;
+            ez.PackageArchive archive = null;
             Workbook workbook = sourceShape.GetWorksheets().GetWorkbook();
 
             if (workbook.LoadState != null && workbook.LoadState.Source != null)
@@ -1228,7 +1228,7 @@ namespace WorkbookLoading
             if (archive.IndexOf(chartRelationPath, false) != -1)
             {
                 xr = OpenReader(archive, chartRelationPath);
-                relationTable = RelationshipParsing.MappingParser.ParseRelationships(xr);
+                relationTable = ck.MappingParser.ParseRelationships(xr);
             }
             if (xr != null)
                 xr.Close();
@@ -1242,14 +1242,14 @@ namespace WorkbookLoading
             // A fresh registry and sheet context are used so that this import does not touch the
             // workbook's load-time state.
             WorkbookExport4.WorksheetRegistry registry = new WorkbookExport4.WorksheetRegistry(workbook);
-            SheetLoading.SheetContext csh = new SheetLoading.SheetContext(registry, ws);
+            UmCipL9NiXICDjpC1tn.SheetContext csh = new UmCipL9NiXICDjpC1tn.SheetContext(registry, ws);
             ChartDrawingImport.DrawingImporter drawingParser
                 = new ChartDrawingImport.DrawingImporter(csh, doc, relationTable, archive);
 
 
             // The shapes are built into a separate collection, not into the sheet's own shape
             // list.
-            ShapeCollection sc = new ShapeCollection(ws.GetOwner(), ws, new Biff.BiffVersionInfo(ws.GetOwner(), default(BiffVersion.FileVersion)), ws, -1);
+            ShapeCollection sc = new ShapeCollection(ws.GetOwner(), ws, new BiffVersionInfo(ws.GetOwner(), default(BiffVersion.FileVersion)), ws, -1);
             drawingParser.shapes = sc;
 
             Shape shape = drawingParser.CreateGroupFromShape(sourceShape);
@@ -1257,9 +1257,9 @@ namespace WorkbookLoading
             return shape;
         }
 
-        static internal XmlTextReader OpenReader(Packaging.PackageArchive archive, string path)
+        static internal XmlTextReader OpenReader(ez.PackageArchive archive, string path)
         {
-            return XmlReading.XmlReaderHelper.Open(archive, path);
+            return doq6lCpuugKmkdMK7uy.XmlReaderHelper.Open(archive, path);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace App.Spreadsheet {
         private XmlTextReader reader;
 		private bool asPicturePlaceholders;
         private TBZ2qMNuxves1kQQTVvq.CellReader activeXHtmlCreator;
-        private PjdPPxNuP62g1kVmjQ1C.SheetXmlReader mathHtmlCreator;
+        private SheetXml.SheetXmlReader mathHtmlCreator;
 
         internal WorkbookReader(Aspose.Cells.Workbook workbook, WorkbookData.WorkbookStore renderer, bool asPlaceholders)
 		{
@@ -240,11 +240,11 @@ namespace App.Spreadsheet {
                             // Both item readers are created lazily on the first item and then
                             // reused for the rest of the map.
                             if (mathHtmlCreator == null)
-                                mathHtmlCreator = new PjdPPxNuP62g1kVmjQ1C.SheetXmlReader(renderer);
+                                mathHtmlCreator = new SheetXml.SheetXmlReader(renderer);
                             // Each item in placeholder mode takes the next entry of renderer.Rows
                             // in document order, so the part must not hold more items than Rows
                             // has entries.
-                            mathHtmlCreator.LoadSheet(reader, (NPpo36NZX5PbNx8uQWib.CellFormat)renderer.Rows[index++]);
+                            mathHtmlCreator.LoadSheet(reader, (bUWi9OMxHBhH34aEOFO.CellFormat)renderer.Rows[index++]);
 						}
 						else
 						{
@@ -340,7 +340,7 @@ namespace App.Spreadsheet {
 			{
 				Aspose.Cells.Name name2 = new Aspose.Cells.Name(workbook.Worksheets, name);
 				// The cell reference is turned into formula form before it is stored in RefersTo.
-				name2.RefersTo = PjdPPxNuP62g1kVmjQ1C.SheetXmlReader.ConvertFormulaReferences(cellRef, null);
+				name2.RefersTo = SheetXml.SheetXmlReader.ConvertFormulaReferences(cellRef, null);
 				workbook.Worksheets.Names.TViknTksF(name2, false);
 			}
 			else if(null != text && text != "")

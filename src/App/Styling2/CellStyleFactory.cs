@@ -227,12 +227,6 @@ namespace App.Styling2 {
             return style;
         }
 
-        internal static Aspose.Cells.Style BoldStyle(Aspose.Cells.WorksheetCollection worksheets) {
-            Aspose.Cells.Style style = new Aspose.Cells.Style(worksheets);
-            style.Font.IsBold = true;
-            return style;
-        }
-
         /// <summary>
         /// Top and bottom edges only, leaving the sides open so adjacent cells in a row read as one
         /// band.

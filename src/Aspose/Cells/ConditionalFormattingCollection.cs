@@ -3,6 +3,7 @@ namespace Aspose.Cells
     using System;
     using System.Collections;
     using System.Runtime.InteropServices;
+    using bh;
 
     /// <summary>
     /// Represents a Format Condition collection.

@@ -1,0 +1,12 @@
+namespace App.Collections
+{
+	/// <summary>
+	/// One key and value of a key-value list.
+	/// </summary>
+	internal class Entry
+	{
+		internal Entry()
+		{
+		}
+	}
+}

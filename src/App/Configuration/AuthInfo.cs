@@ -1,0 +1,9 @@
+namespace App.Configuration
+{
+	/// <summary>
+	/// The credentials of a connection.
+	/// </summary>
+	internal class AuthInfo
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace App.Configuration
+{
+	/// <summary>
+	/// Where a connection writes its log.
+	/// </summary>
+	internal class LogSink
+	{
+	}
+}

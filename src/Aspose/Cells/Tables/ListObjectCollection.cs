@@ -1,0 +1,12 @@
+using System.Collections;
+
+namespace Aspose.Cells.Tables
+{
+	/// <summary>
+	/// The tables of a sheet.
+	/// </summary>
+	[System.Runtime.InteropServices.ComVisible(true)]
+	public class ListObjectCollection : CollectionBase
+	{
+	}
+}

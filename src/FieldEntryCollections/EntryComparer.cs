@@ -1,0 +1,9 @@
+namespace FieldEntryCollections
+{
+	/// <summary>
+	/// Orders the entries of an entry collection.
+	/// </summary>
+	internal class EntryComparer
+	{
+	}
+}

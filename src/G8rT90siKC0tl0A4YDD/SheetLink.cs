@@ -1,0 +1,12 @@
+namespace G8rT90siKC0tl0A4YDD
+{
+	/// <summary>
+	/// A relationship from the workbook part to a part that it links.
+	/// </summary>
+	internal class SheetLink
+	{
+		internal SheetLink()
+		{
+		}
+	}
+}

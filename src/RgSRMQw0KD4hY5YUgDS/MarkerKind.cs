@@ -1,0 +1,13 @@
+namespace RgSRMQw0KD4hY5YUgDS
+{
+	/// <summary>
+	/// The kind of a smart marker.
+	/// </summary>
+	internal enum MarkerKind
+	{
+		None,
+		DynamicFormula,
+		Field,
+		Formula
+	}
+}

@@ -1,0 +1,9 @@
+namespace StreamUtilities
+{
+	/// <summary>
+	/// Helpers for streams.
+	/// </summary>
+	internal static class StreamHelper
+	{
+	}
+}

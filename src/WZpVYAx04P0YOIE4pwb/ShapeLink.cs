@@ -1,0 +1,9 @@
+namespace WZpVYAx04P0YOIE4pwb
+{
+	/// <summary>
+	/// A link between a shape and the cells it refers to.
+	/// </summary>
+	internal class ShapeLink
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace WorkbookStateHost
+{
+	/// <summary>
+	/// The state shared by the loaders while one workbook is imported.
+	/// </summary>
+	internal static class ImportState2
+	{
+	}
+}

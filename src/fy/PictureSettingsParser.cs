@@ -1,0 +1,12 @@
+namespace fy
+{
+	/// <summary>
+	/// Reads the settings of a picture.
+	/// </summary>
+	internal class PictureSettingsParser
+	{
+		internal PictureSettingsParser()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace g1tkZGtHhGTngB4dEkY
+{
+	/// <summary>
+	/// An entry of an entry collection.
+	/// </summary>
+	internal class BaseEntry
+	{
+	}
+}

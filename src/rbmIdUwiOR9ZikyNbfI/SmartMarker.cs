@@ -1,0 +1,9 @@
+namespace rbmIdUwiOR9ZikyNbfI
+{
+	/// <summary>
+	/// One smart marker of a template sheet.
+	/// </summary>
+	internal class SmartMarker
+	{
+	}
+}

@@ -1,0 +1,12 @@
+namespace t4x08YCrINpZHZLcbgc
+{
+	/// <summary>
+	/// A fixed list of labels.
+	/// </summary>
+	internal class LabelList
+	{
+		internal LabelList(string[] labels)
+		{
+		}
+	}
+}
