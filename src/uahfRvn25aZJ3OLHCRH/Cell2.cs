@@ -5,6 +5,10 @@ namespace uahfRvn25aZJ3OLHCRH
 	/// </summary>
 	internal class Cell2
 	{
+		internal Cell2()
+		{
+		}
+
 		internal Cell2(string text, int index)
 		{
 		}
