@@ -4,6 +4,7 @@ namespace Aspose.Cells
     using System.Collections;
     using System.Runtime.InteropServices;
     using bh;
+    using I8Cj3Y8cUdWqXRpEqEG;
 
     /// <summary>
     /// Represents a Format Condition collection.

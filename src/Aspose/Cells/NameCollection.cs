@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
+using I8Cj3Y8cUdWqXRpEqEG;
 
 namespace Aspose.Cells
 {
