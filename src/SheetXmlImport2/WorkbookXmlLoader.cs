@@ -9,6 +9,7 @@ using App.CellFormatting;
 using Aspose.Cells;
 using ChartFormatting;
 using Ranges;
+using Biff.SelectionLists;
 
 namespace SheetXmlImport2
 {
@@ -2119,7 +2120,7 @@ namespace SheetXmlImport2
 						reader.ReadEndElement();
 						if (number != -1)
 						{
-							ConditionalFormatHost.AnchorEntry entry = new ConditionalFormatHost.AnchorEntry(number);
+							Biff.Selections.AnchorEntry entry = new Biff.Selections.AnchorEntry(number);
 							entries.Add(entry);
 							if (activeRow != -1)
 							{

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Xml;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
+using npke3tNumWfGyV9hb6Xr;
 using ChartUnits = ValueFormatter.ChartUnits;
 
 namespace SpreadsheetExport

@@ -13,6 +13,12 @@ namespace SpreadsheetExport4 {
     using Resources2;
     using Threading2;
     using XmlHelpers;
+    using dr;
+    using gdKGpTXXkcZ24bfYnHv;
+    using iUOKeSRXTPUoRrmmZlf;
+    using rlrns8fltodstKveeX0;
+    using StyleForwarding;
+    using StyleSerialization;
 
     internal class WorkbookPackager {
         internal Aspose.Cells.Workbook Workbook;

@@ -2,9 +2,9 @@ namespace TableExport
 {
     internal class TableXmlWriter
     {
-        private Sheets.Worksheet2 worksheet;
+        private iUOKeSRXTPUoRrmmZlf.Worksheet2 worksheet;
         private Aspose.Cells.Tables.ListObject table;
-        internal TableXmlWriter(Sheets.Worksheet2 sheet, Aspose.Cells.Tables.ListObject listObject)
+        internal TableXmlWriter(iUOKeSRXTPUoRrmmZlf.Worksheet2 sheet, Aspose.Cells.Tables.ListObject listObject)
         {
             // Runtime initialization runs before the table and sheet are stored.
             Runtime3.Bootstrap.Initialize();
@@ -22,8 +22,8 @@ namespace TableExport
                 WriteTableAttributes(writer);
                 // The auto filter is written only when it exists and holds at least one entry, and
                 // it must come after the table attributes and before the sort state and columns.
-                if (table.GetAutoFilter() != null && table.GetAutoFilter().GetCount() > 0) Conditions.ConditionWriter.WriteAutoFilter(writer, table.GetAutoFilter());
-                if (table.SortState != null) Conditions.ConditionWriter.WriteSortState(writer, table.SortState);
+                if (table.GetAutoFilter() != null && table.GetAutoFilter().GetCount() > 0) A4YcE9ezSgKS4iqKGy9.ConditionWriter.WriteAutoFilter(writer, table.GetAutoFilter());
+                if (table.SortState != null) A4YcE9ezSgKS4iqKGy9.ConditionWriter.WriteSortState(writer, table.SortState);
                 WriteTableColumns(writer);
                 WriteTableStyleInfo(writer);
                 writer.WriteEndElement();

@@ -114,7 +114,7 @@ namespace WorkbookExport2
 
             for (int i = 0; i < size; i++)
             {
-                Worksheet2 sound = (Worksheet2)packager.SheetParts[i];
+                iUOKeSRXTPUoRrmmZlf.Worksheet2 sound = (iUOKeSRXTPUoRrmmZlf.Worksheet2)packager.SheetParts[i];
 
                 SheetWriter soundstag = new SheetWriter();
                 soundstag.QSnNf1Eyw(sound);

@@ -48,6 +48,9 @@ namespace WorkbookExport3
 	using TKNO1SfNXePaKm9p6OR;
 	using VOfctcpiiB7gRdgmUNl;
 	using wqxZ4qpvC1QgdO7Js8N;
+	using Biff.Records.TableStyleElement;
+	using DefinedNameRecords;
+	using Entries;
 
 	/// <summary>
 	/// Writes the workbook globals of a legacy BIFF8 file: everything before the first sheet's own

@@ -28,6 +28,7 @@ using Tco33Q5TBsridASiChX;
 using uYwMDInW00hJ0Z3fQ1g;
 using WorkbookExport3;
 using Worksheets.Records;
+using Entries;
 using static Resources2.FeatureFlags;
 
 namespace WorkbookSaving

@@ -17,6 +17,7 @@ namespace WorkbookXmlExport3
     using BiffRecords2;
     using ExcelExport.FontIndex;
     using Resources2;
+    using StyleSerialization;
 
     /// <summary>
     /// Creates XML Excel Files.

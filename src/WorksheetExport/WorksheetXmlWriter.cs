@@ -12,6 +12,7 @@ namespace WorksheetExport
     using SpreadsheetExport4;
     using System.Collections;
     using WorkbookXmlExport3;
+    using NameModels;
 
     internal class WorksheetXmlWriter
     {

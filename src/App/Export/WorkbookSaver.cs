@@ -1201,7 +1201,7 @@ namespace App.Export
 			if(!packager.HasCustomProperties())return;
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(687086);
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
-			DocumentProperties.DocumentPropertiesWriter cpStWrapper = new DocumentProperties.DocumentPropertiesWriter(packager);
+			global::DocumentProperties.DocumentPropertiesWriter cpStWrapper = new global::DocumentProperties.DocumentPropertiesWriter(packager);
 			cpStWrapper.WriteDocument(w1);
 			w1.Flush();
 		}
@@ -1235,7 +1235,7 @@ namespace App.Export
 		private void WriteCustomProperties()
 		{
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(FeatureFlags.IUuZohKNx(687228),archive);
-			CustomProperties.CustomPropertiesWriter cpStWrapper = new CustomProperties.CustomPropertiesWriter(packager);
+			global::CustomProperties.CustomPropertiesWriter cpStWrapper = new global::CustomProperties.CustomPropertiesWriter(packager);
 			cpStWrapper.WriteXml(w1);
 			w1.Flush();
 		}

@@ -4,6 +4,7 @@ using Aspose.Cells.Charts;
 using System.Xml;
 using Aspose.Cells.Pivot;
 using Aspose.Cells;
+using A4YcE9ezSgKS4iqKGy9;
 
 namespace App.SheetExport
 {
@@ -15,11 +16,11 @@ namespace App.SheetExport
     {
         Workbook workbook;
         Worksheet worksheet;
-        Worksheet2 worksheetWriter;
+        iUOKeSRXTPUoRrmmZlf.Worksheet2 worksheetWriter;
 
         #region Constructor
 
-        internal SheetExtensionWriter(Worksheet2 wooksheetWriter)
+        internal SheetExtensionWriter(iUOKeSRXTPUoRrmmZlf.Worksheet2 wooksheetWriter)
         {
             Runtime3.Bootstrap.Initialize();
             worksheetWriter = wooksheetWriter;

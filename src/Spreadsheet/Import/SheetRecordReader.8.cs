@@ -13,6 +13,11 @@ namespace Spreadsheet.Import
     using Streams;
     using WorkbookExport4;
     using XmlMapSerialization;
+    using B8VYxonXDH5hM8rfHAn;
+    using Ba8Deppo7hPyOoe9GVx;
+    using gMgxfAniaRlluWxHmYg;
+    using oWotTuf4kqinvL8QBa9;
+    using rlrns8fltodstKveeX0;
     using FeatureFlags = Resources2.FeatureFlags;
     using NumericText = Encoding2.NumericText;
     using MarkerAttribute = Attributes.MarkerAttribute;

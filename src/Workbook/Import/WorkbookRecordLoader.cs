@@ -15,6 +15,7 @@ using UmCipL9NiXICDjpC1tn;
 using WorkbookExport4;
 using WorkbookLoading3;
 using WorksheetCellTracking;
+using NameModels;
 namespace Workbook.Import
 {
 	internal class WorkbookRecordLoader

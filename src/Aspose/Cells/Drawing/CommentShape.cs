@@ -1,0 +1,9 @@
+namespace Aspose.Cells.Drawing
+{
+    /// <summary>
+    /// The shape of a comment.
+    /// </summary>
+    public class CommentShape : Shape
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Aspose.Cells.Drawing
+{
+    /// <summary>
+    /// The fill of a shape.
+    /// </summary>
+    public class MsoFillFormat
+    {
+    }
+}

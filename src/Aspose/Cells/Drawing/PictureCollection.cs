@@ -1,0 +1,9 @@
+namespace Aspose.Cells.Drawing
+{
+    /// <summary>
+    /// The pictures of a worksheet.
+    /// </summary>
+    public class PictureCollection : System.Collections.CollectionBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Aspose.Cells
+{
+    /// <summary>
+    /// An external part of a binary workbook.
+    /// </summary>
+    internal class ExternalPart
+    {
+    }
+}

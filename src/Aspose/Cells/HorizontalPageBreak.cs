@@ -1,0 +1,9 @@
+namespace Aspose.Cells
+{
+    /// <summary>
+    /// A horizontal page break.
+    /// </summary>
+    public class HorizontalPageBreak
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Aspose.Cells
+{
+    /// <summary>
+    /// Formats keys and stream names.
+    /// </summary>
+    internal static class KeyFormatter
+    {
+    }
+}

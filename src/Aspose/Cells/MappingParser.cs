@@ -1,0 +1,9 @@
+namespace Aspose.Cells
+{
+    /// <summary>
+    /// Parses relationship mappings of package parts.
+    /// </summary>
+    internal static class MappingParser
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Aspose.Cells.Properties
+{
+    /// <summary>
+    /// The custom document properties of a workbook.
+    /// </summary>
+    public class CustomDocumentPropertyCollection : DocumentPropertyCollection
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Aspose.Cells
+{
+    /// <summary>
+    /// Tests strings.
+    /// </summary>
+    internal static class StringUtility
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace Aspose.Cells.Tables
+{
+    /// <summary>
+    /// One element of a table style.
+    /// </summary>
+    public class TableStyleElement
+    {
+        internal TableStyleElement(TableStyleElementCollection elements, TableStyleElementType type)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Aspose.Cells
+{
+    /// <summary>
+    /// A vertical page break.
+    /// </summary>
+    public class VerticalPageBreak
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace BiffVersion
+{
+    /// <summary>
+    /// The file version of a binary workbook.
+    /// </summary>
+    internal enum FileVersion
+    {
+    }
+}

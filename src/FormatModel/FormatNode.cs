@@ -1,0 +1,12 @@
+namespace FormatModel
+{
+    /// <summary>
+    /// A format that a workbook reader reads.
+    /// </summary>
+    internal class FormatNode
+    {
+        internal FormatNode()
+        {
+        }
+    }
+}

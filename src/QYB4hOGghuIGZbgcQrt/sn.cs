@@ -1,0 +1,9 @@
+namespace QYB4hOGghuIGZbgcQrt
+{
+    /// <summary>
+    /// Tests format texts.
+    /// </summary>
+    internal static class sn
+    {
+    }
+}

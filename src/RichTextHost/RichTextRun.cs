@@ -1,0 +1,12 @@
+namespace RichTextHost
+{
+    /// <summary>
+    /// A run of rich text.
+    /// </summary>
+    internal class RichTextRun
+    {
+        internal RichTextRun()
+        {
+        }
+    }
+}

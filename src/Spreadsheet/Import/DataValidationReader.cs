@@ -1,0 +1,12 @@
+namespace Spreadsheet.Import
+{
+    /// <summary>
+    /// Reads the data validations of a binary sheet.
+    /// </summary>
+    internal class DataValidationReader
+    {
+        internal DataValidationReader(Aspose.Cells.Worksheet sheet)
+        {
+        }
+    }
+}

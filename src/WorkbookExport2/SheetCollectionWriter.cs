@@ -1,0 +1,12 @@
+namespace WorkbookExport2
+{
+    /// <summary>
+    /// Writes the sheets of a workbook.
+    /// </summary>
+    internal class SheetCollectionWriter
+    {
+        internal SheetCollectionWriter(Aspose.Cells.WorksheetCollection worksheets)
+        {
+        }
+    }
+}

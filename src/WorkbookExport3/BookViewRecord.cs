@@ -1,0 +1,12 @@
+namespace WorkbookExport3
+{
+    /// <summary>
+    /// The book view record of a binary workbook.
+    /// </summary>
+    internal class BookViewRecord
+    {
+        internal BookViewRecord(Aspose.Cells.WorksheetCollection sheets)
+        {
+        }
+    }
+}

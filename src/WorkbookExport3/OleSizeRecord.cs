@@ -1,0 +1,12 @@
+namespace WorkbookExport3
+{
+    /// <summary>
+    /// The OLE size record of a binary workbook.
+    /// </summary>
+    internal class OleSizeRecord
+    {
+        internal OleSizeRecord(Aspose.Cells.CellArea area)
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A sheet as the binary writers hold it.
+/// </summary>
+internal class Worksheet2
+{
+}

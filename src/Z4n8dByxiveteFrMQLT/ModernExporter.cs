@@ -1,0 +1,12 @@
+namespace Z4n8dByxiveteFrMQLT
+{
+    /// <summary>
+    /// Exports the sheets in the newer format.
+    /// </summary>
+    internal class ModernExporter
+    {
+        internal ModernExporter(Aspose.Cells.WorksheetCollection sheets)
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace hz
+{
+    /// <summary>
+    /// A field of a shape.
+    /// </summary>
+    internal enum FieldFlags
+    {
+        Text,
+        LineWeight,
+    }
+}

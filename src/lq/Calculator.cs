@@ -1,0 +1,9 @@
+namespace lq
+{
+    /// <summary>
+    /// Calculates the formulas of cells.
+    /// </summary>
+    internal static class Calculator
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace qdGn9GFuFBXAitASTfJ
+{
+    /// <summary>
+    /// Writes the charts of a sheet.
+    /// </summary>
+    internal class lwjvilFZhqFbT8wG6eJ
+    {
+        internal lwjvilFZhqFbT8wG6eJ(Aspose.Cells.WorksheetCollection worksheets, int sheetIndex, object charts, object writer)
+        {
+        }
+    }
+}
