@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace ArrayFormulas
 {
     /// <summary>
@@ -5,7 +7,7 @@ namespace ArrayFormulas
     /// </summary>
     internal class ArrayFormula
     {
-        internal ArrayFormula(Aspose.Cells.CellArea area, bool isArray, byte[] data)
+        internal ArrayFormula(CellArea area, bool isArray, byte[] data)
         {
         }
     }

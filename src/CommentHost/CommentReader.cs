@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace CommentHost
 {
     /// <summary>
@@ -5,7 +7,7 @@ namespace CommentHost
     /// </summary>
     internal class CommentReader
     {
-        internal CommentReader(Aspose.Cells.Worksheet worksheet)
+        internal CommentReader(Worksheet worksheet)
         {
         }
     }

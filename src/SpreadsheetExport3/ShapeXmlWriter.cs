@@ -179,12 +179,12 @@ namespace SpreadsheetExport3
         /// Writes the protected text box for controls that have text and returns their text body.
         /// </summary>
         [MarkerAttribute(true)]
-        private tI7KrWAu8oiGkpTAkfD.CommentTextBody WriteTextBox(XmlElement shapeElement, Shape shape)
+        private RichTextFormatting.CommentTextBody WriteTextBox(XmlElement shapeElement, Shape shape)
         {
             // Only check boxes, labels, buttons, option buttons and group boxes have a text body.
             // Every other type returns null before any element is added, and WriteClientData
             // receives that null.
-            tI7KrWAu8oiGkpTAkfD.CommentTextBody result = null;
+            RichTextFormatting.CommentTextBody result = null;
             if (shape.MsoDrawingType == MsoDrawingType.CheckBox)
                 result = ((CheckBox)shape).method_63();
             else if (shape.MsoDrawingType == MsoDrawingType.Label)
@@ -324,7 +324,7 @@ namespace SpreadsheetExport3
             }
             // The returned text body may be null, and WriteClientData relies on WriteTextAlignment
             // to handle that case.
-            tI7KrWAu8oiGkpTAkfD.CommentTextBody newFp = WriteTextBox(mainElement, shape);
+            RichTextFormatting.CommentTextBody newFp = WriteTextBox(mainElement, shape);
             WriteClientData(mainElement, shape, newFp);
         }
 
@@ -385,7 +385,7 @@ namespace SpreadsheetExport3
         /// <summary>
         /// Writes the client data element that follows a control's text box.
         /// </summary>
-        private void WriteClientData(XmlElement shapeElement, Shape shape, tI7KrWAu8oiGkpTAkfD.CommentTextBody textBody)
+        private void WriteClientData(XmlElement shapeElement, Shape shape, RichTextFormatting.CommentTextBody textBody)
         {
             MsoDrawingType type = shape.MsoDrawingType;
             XmlElement controlElement = AddElement(shapeElement,
@@ -751,7 +751,7 @@ namespace SpreadsheetExport3
         /// <summary>
         /// Nothing is written when the text body is null.
         /// </summary>
-        private void WriteTextAlignment(XmlElement controlElement, tI7KrWAu8oiGkpTAkfD.CommentTextBody textBody)
+        private void WriteTextAlignment(XmlElement controlElement, RichTextFormatting.CommentTextBody textBody)
         {
             if (textBody != null)
             {

@@ -1,12 +1,9 @@
-namespace SpreadsheetExport4
+/// <summary>
+/// The relationships of a workbook package.
+/// </summary>
+internal class RelationMap
 {
-    /// <summary>
-    /// The relationships of a workbook package.
-    /// </summary>
-    internal class RelationMap
+    internal RelationMap(Aspose.Cells.Workbook workbook)
     {
-        internal RelationMap(Aspose.Cells.Workbook workbook)
-        {
-        }
     }
 }

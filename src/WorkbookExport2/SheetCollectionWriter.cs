@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace WorkbookExport2
 {
     /// <summary>
@@ -5,7 +7,7 @@ namespace WorkbookExport2
     /// </summary>
     internal class SheetCollectionWriter
     {
-        internal SheetCollectionWriter(Aspose.Cells.WorksheetCollection worksheets)
+        internal SheetCollectionWriter(WorksheetCollection worksheets)
         {
         }
     }

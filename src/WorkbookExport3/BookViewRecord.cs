@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace WorkbookExport3
 {
     /// <summary>
@@ -5,7 +7,7 @@ namespace WorkbookExport3
     /// </summary>
     internal class BookViewRecord
     {
-        internal BookViewRecord(Aspose.Cells.WorksheetCollection sheets)
+        internal BookViewRecord(WorksheetCollection sheets)
         {
         }
     }

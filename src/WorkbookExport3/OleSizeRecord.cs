@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace WorkbookExport3
 {
     /// <summary>
@@ -5,7 +7,7 @@ namespace WorkbookExport3
     /// </summary>
     internal class OleSizeRecord
     {
-        internal OleSizeRecord(Aspose.Cells.CellArea area)
+        internal OleSizeRecord(CellArea area)
         {
         }
     }

@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace WyjIFsWrmckHdtDFWs3
 {
     /// <summary>
@@ -5,7 +7,7 @@ namespace WyjIFsWrmckHdtDFWs3
     /// </summary>
     internal class LegacyExporter
     {
-        internal LegacyExporter(Aspose.Cells.WorksheetCollection sheets)
+        internal LegacyExporter(WorksheetCollection sheets)
         {
         }
     }

@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace Z4n8dByxiveteFrMQLT
 {
     /// <summary>
@@ -5,7 +7,7 @@ namespace Z4n8dByxiveteFrMQLT
     /// </summary>
     internal class ModernExporter
     {
-        internal ModernExporter(Aspose.Cells.WorksheetCollection sheets)
+        internal ModernExporter(WorksheetCollection sheets)
         {
         }
     }

@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace az
 {
     /// <summary>
@@ -5,7 +7,7 @@ namespace az
     /// </summary>
     internal class ChartBinder
     {
-        internal ChartBinder(Spreadsheet.Import.SheetRecordReader sheetReader, object reader, Aspose.Cells.WorksheetCollection worksheets, Aspose.Cells.Worksheet sheet)
+        internal ChartBinder(Spreadsheet.Import.SheetRecordReader sheetReader, object reader, WorksheetCollection worksheets, Worksheet sheet)
         {
         }
     }

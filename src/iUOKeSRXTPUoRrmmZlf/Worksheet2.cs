@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace iUOKeSRXTPUoRrmmZlf
 {
     /// <summary>
@@ -5,7 +7,7 @@ namespace iUOKeSRXTPUoRrmmZlf
     /// </summary>
     internal class Worksheet2
     {
-        internal Worksheet2(SpreadsheetExport4.WorkbookPackager packager, Aspose.Cells.Worksheet worksheet, int sheetIndex, int partNumber)
+        internal Worksheet2(SpreadsheetExport4.WorkbookPackager packager, Worksheet worksheet, int sheetIndex, int partNumber)
         {
         }
     }

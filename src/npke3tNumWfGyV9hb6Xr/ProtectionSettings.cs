@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace npke3tNumWfGyV9hb6Xr
 {
     /// <summary>
@@ -5,11 +7,11 @@ namespace npke3tNumWfGyV9hb6Xr
     /// </summary>
     internal class ProtectionSettings
     {
-        internal ProtectionSettings(Aspose.Cells.Cells cells, int index)
+        internal ProtectionSettings(Cells cells, int index)
         {
         }
 
-        internal ProtectionSettings(Aspose.Cells.Row row, double height)
+        internal ProtectionSettings(Row row, double height)
         {
         }
     }

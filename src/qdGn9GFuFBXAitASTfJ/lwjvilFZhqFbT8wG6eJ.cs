@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace qdGn9GFuFBXAitASTfJ
 {
     /// <summary>
@@ -5,7 +7,7 @@ namespace qdGn9GFuFBXAitASTfJ
     /// </summary>
     internal class lwjvilFZhqFbT8wG6eJ
     {
-        internal lwjvilFZhqFbT8wG6eJ(Aspose.Cells.WorksheetCollection worksheets, int sheetIndex, object charts, object writer)
+        internal lwjvilFZhqFbT8wG6eJ(WorksheetCollection worksheets, int sheetIndex, object charts, object writer)
         {
         }
     }

@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace Spreadsheet.Import
 {
     /// <summary>
@@ -5,7 +7,7 @@ namespace Spreadsheet.Import
     /// </summary>
     internal class DataValidationReader
     {
-        internal DataValidationReader(Aspose.Cells.Worksheet sheet)
+        internal DataValidationReader(Worksheet sheet)
         {
         }
     }
