@@ -7,6 +7,10 @@ namespace npke3tNumWfGyV9hb6Xr
     /// </summary>
     internal class ProtectionSettings
     {
+        internal ProtectionSettings()
+        {
+        }
+
         internal ProtectionSettings(Cells cells, int index)
         {
         }

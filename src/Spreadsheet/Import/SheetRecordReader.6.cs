@@ -467,7 +467,7 @@ namespace Spreadsheet.Import
 
 			ReadRecordData(reader);
 
-			Biff.Selections.AnchorEntry data = new Biff.Selections.AnchorEntry(recordData[0]);
+			global::Biff.Selections.AnchorEntry data = new global::Biff.Selections.AnchorEntry(recordData[0]);
 
 			data.method_2(recordData[0]);
 			data.method_6(System.BitConverter.ToUInt16(recordData, 1));
