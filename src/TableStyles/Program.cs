@@ -8,7 +8,7 @@ namespace TableStyles
     /// fills and borders. Each element style must be bound to the same WorksheetCollection as the
     /// table style, because theme colors are resolved against that workbook's theme.
     /// </summary>
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Creates one table style whose fills and borders all use theme color 5. The ten element

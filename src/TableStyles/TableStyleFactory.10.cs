@@ -1,6 +1,6 @@
 namespace TableStyles
 {
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Builds one table style from twelve fresh Style objects, each tied to the given

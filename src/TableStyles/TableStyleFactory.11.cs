@@ -7,7 +7,7 @@ namespace TableStyles
     /// Builds three table styles that share one layout and differ only in the theme colour index
     /// used for fills and accent borders: 5, 6 and 7.
     /// </summary>
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Uses theme index 5 for every accent fill and border. Each Style is bound to the given

@@ -14,7 +14,7 @@ using System.Net.Mail;
 
 namespace TableStyles
 {
-	internal class TableStyleFactory
+	internal partial class TableStyleFactory
 	{
 		/// <summary>
 		/// Builds one table style from eleven element styles. Each Style is created against the

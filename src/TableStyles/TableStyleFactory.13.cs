@@ -7,7 +7,7 @@ namespace TableStyles
 	/// call. Every method creates ten Style objects in the same order and maps them to the same ten
 	/// table elements.
 	/// </summary>
-	internal class TableStyleFactory
+	internal partial class TableStyleFactory
 	{
 		/// <summary>
 		/// Theme colour index 4 is the accent for this style. The other builders use the same

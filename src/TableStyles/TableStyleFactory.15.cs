@@ -5,7 +5,7 @@ using Microsoft.VisualBasic.CompilerServices;
 namespace TableStyles
 {
 	[StandardModule]
-	internal sealed class TableStyleFactory
+	internal sealed partial class TableStyleFactory
 	{
 		/// <summary>
 		/// This builds one custom table style from eleven element styles, all drawn in theme colour

@@ -1,7 +1,7 @@
 namespace TableStyles
 {
     /// <summary> 创建表格样式</summary>
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Builds the blue style as twelve element styles. Each one is a new Style bound to the

@@ -3,7 +3,7 @@ using Aspose.Cells.Tables;
 
 namespace TableStyles;
 
-internal class TableStyleFactory
+internal partial class TableStyleFactory
 {
 	/// <summary>
 	/// Builds the accent style on theme colour index 9. It creates a new TableStyle in the

@@ -8,13 +8,13 @@ namespace TableStyles
     /// (5, 6 or 7), the string keys they pass and the value checked first. A change to one method
     /// usually belongs in all three.
     /// </summary>
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Returns null when the check below succeeds, so callers must handle a null style before
         /// registering or applying it.
         /// </summary>
-        internal static Aspose.Cells.Tables.TableStyle CreateAccent1TableStyle(WorksheetCollection worksheets)
+        internal static Aspose.Cells.Tables.TableStyle CreateAccent1TableStyle5(WorksheetCollection worksheets)
         {
             // Exits before any Style is created, so a null result leaves the workbook's style
             // collections untouched.
@@ -148,10 +148,10 @@ namespace TableStyles
             return style2;
         }
         /// <summary>
-        /// This method mirrors CreateAccent1TableStyle but uses theme colour index 6 and its own
+        /// This method mirrors CreateAccent1TableStyle5 but uses theme colour index 6 and its own
         /// block of string keys.
         /// </summary>
-        internal static Aspose.Cells.Tables.TableStyle CreateAccent2TableStyle(WorksheetCollection worksheets)
+        internal static Aspose.Cells.Tables.TableStyle CreateAccent2TableStyle4(WorksheetCollection worksheets)
         {
             // This is a separate check value from the first method, so each accent style can be
             // withheld on its own. When the check succeeds, the method returns null.

@@ -1,6 +1,6 @@
 namespace TableStyles
 {
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Returns a new table style over the workbook's theme, using accent theme index 6. The

@@ -9,7 +9,7 @@ namespace TableStyles
     /// Builds five pivot-table styles that share one layout and differ only in the theme colour
     /// index and the style name.
     /// </summary>
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Neutral variant. Fonts use theme index 1 and fills use theme index 0, where the coloured

@@ -4,7 +4,7 @@ using Resources2;
 
 namespace TableStyles
 {
-    internal sealed class TableStyleFactory
+    internal sealed partial class TableStyleFactory
     {
         /// <summary>
         /// Builds a table style from ten separate Style objects, one for each table element, and

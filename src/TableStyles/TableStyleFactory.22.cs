@@ -3,7 +3,7 @@ using Aspose.Cells.Tables;
 
 namespace TableStyles
 {
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Builds the table style tied to theme colour index 7 (Accent4 in Aspose's ThemeColorType

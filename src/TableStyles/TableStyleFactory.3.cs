@@ -8,7 +8,7 @@ namespace TableStyles
     /// allocates fresh Style objects bound to that collection, so the returned TableStyle should be
     /// used with the same workbook.
     /// </summary>
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Fills a 13-slot array and then binds each slot to a table element. The slot numbers are

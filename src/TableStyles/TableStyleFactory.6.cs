@@ -10,7 +10,7 @@ namespace TableStyles
     /// FeatureFlags.IUuZohKNx. A change to one layout should be repeated in the other four so the
     /// styles stay consistent.
     /// </summary>
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Uses theme index 5 for every accent colour; index 0 is kept for the bold text colour.

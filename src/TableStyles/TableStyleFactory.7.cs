@@ -1,6 +1,6 @@
 namespace TableStyles
 {
-    class TableStyleFactory
+    partial class TableStyleFactory
     {
         /// <summary>
         /// Builds a table style in which every accented colour uses theme index 8. Tint values

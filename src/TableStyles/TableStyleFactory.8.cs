@@ -7,7 +7,7 @@ namespace TableStyles
     /// <summary>
     /// TableStyleFactory 表格样式（Aspose.Cells.Tables.TableStyle）
     /// </summary>
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Builds the medium pivot style. It fills 13 cell styles and binds each one to a pivot

@@ -254,7 +254,7 @@ namespace TableStyles
         /// <summary>
         /// Same layout as the other two builders but tinted with theme colour index 8.
         /// </summary>
-        internal static TableStyle BuildAccent5TableStyle2(WorksheetCollection wks)
+        internal static TableStyle BuildAccent5TableStyle5(WorksheetCollection wks)
         {
             Style a1 = null;
             Style[] stylearray1 = new Style[12];

@@ -8,7 +8,7 @@ namespace TableStyles
     /// method returns a new TableStyle bound to the given workbook's TableStyles collection and
     /// does not register it anywhere.
     /// </summary>
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Only two Style objects are built, and every pivot element points at one of them.

@@ -6,7 +6,7 @@ namespace TableStyles {
     /// while the Accent6 and Accent5 builders fill FirstSubtotalColumn and ThirdRowSubheading
     /// instead.
     /// </summary>
-    internal class TableStyleFactory {
+    internal partial class TableStyleFactory {
         
         /// <summary>
         /// Returns a new TableStyle built against the TableStyles of the given workbook. Every

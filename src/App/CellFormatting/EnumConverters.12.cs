@@ -7,7 +7,7 @@ namespace App.CellFormatting
 	/// Resources2.StringTable by numeric id, so the ids used here must stay in step with that
 	/// table.
 	/// </summary>
-	internal class EnumConverters
+	internal partial class EnumConverters
 	{
 		/// <summary>
 		/// Returns display text for a message key. Any value not listed, including an undefined

@@ -6,7 +6,7 @@ namespace App.CellFormatting
     /// <summary>
     /// This class maps string table colour names to System.Drawing colours.
     /// </summary>
-    internal class EnumConverters
+    internal partial class EnumConverters
     {
         /// <summary>
         /// This field is null until the first lookup with a non-null name. After that it always

@@ -1,6 +1,6 @@
 namespace App.CellFormatting
 {
-    internal class EnumConverters
+    internal partial class EnumConverters
     {
         /// <summary>
         /// Maps an int color value to its text name. An input with no matching case falls back to

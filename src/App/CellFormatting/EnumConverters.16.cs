@@ -8,7 +8,7 @@ namespace App.CellFormatting
     /// with its member exists only in the branches below, so keeping a code and its member in step
     /// means editing the matching branch here.
     /// </summary>
-    internal class EnumConverters
+    internal partial class EnumConverters
     {
         /// <summary>
         /// Turns a stored text code into its MessageKind member by checking it against one

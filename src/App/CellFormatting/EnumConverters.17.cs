@@ -16,7 +16,7 @@ namespace App.CellFormatting
 	/// <summary>
 	/// Holds conversions from enum values to the text shown to the user.
 	/// </summary>
-	internal class EnumConverters
+	internal partial class EnumConverters
 	{
 		/// <summary>
 		/// Maps each message kind to its display text. It returns null for kind 0 and for any value

@@ -5,7 +5,7 @@ namespace App.CellFormatting
     // 将 Aspose.Cells 的形状类型转换为预设形状类型，
     // 无对应预设形状的返回 builtInNotSupported
     //======================================================================
-    internal class EnumConverters
+    internal partial class EnumConverters
     {
         /// <summary>
         /// Maps an Aspose.Cells shape type to the matching preset shape kind. The method is pure

@@ -10,7 +10,7 @@ namespace App.CellFormatting
 	/// stay in step with the matching Parse* lookup so a saved name reads back to the value it was
 	/// written from.
 	/// </summary>
-	internal class EnumConverters
+	internal partial class EnumConverters
 	{
 		internal static string GetAutoShapeTypeName(AutoShapeType shapeType)
 		{

@@ -8,7 +8,7 @@ namespace App.CellFormatting
 	/// <summary>
 	/// Provides methods for converting chart options.
 	/// </summary>
-	internal class EnumConverters
+	internal partial class EnumConverters
 	{
 		/// <summary>
 		/// Exact, case-sensitive comparison; any other value, including null, throws.

@@ -10,7 +10,7 @@ namespace App.CellFormatting
     using System.Collections;
     using System.Collections.Generic;
 
-    internal class EnumConverters
+    internal partial class EnumConverters
     {
         /// <summary>
         /// Picks one of three line kinds (plain, stacked, 100% stacked). withMarkers chooses which

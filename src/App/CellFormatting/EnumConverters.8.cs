@@ -10,7 +10,7 @@ namespace App.CellFormatting
     /// between enum values and the text names stored in workbooks. Parse methods build their name
     /// tables once, on first use, and keep them in Caches.LookupCache.
     /// </summary>
-    internal class EnumConverters
+    internal partial class EnumConverters
     {
         internal static string SubtotalTypeToString(PivotFieldSubtotalType a)
         {

@@ -2,7 +2,7 @@ using Models2;
 using System.Collections.Generic;
 namespace App.CellFormatting
 {
-	internal class EnumConverters
+	internal partial class EnumConverters
 	{
 		/// <summary>
 		/// Any index outside 0 to 11, negatives included, falls to the default and yields "int32".

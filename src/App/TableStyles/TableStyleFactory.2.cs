@@ -5,7 +5,7 @@ namespace App.TableStyles
     /// The factories differ only in the theme colour index and the names passed to set_Color and
     /// the TableStyle constructor.
     /// </summary>
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Uses theme colour index 1 throughout. The accent factories below use the same layout

@@ -7,7 +7,7 @@ namespace App.TableStyles
 	/// Each method takes the workbook's WorksheetCollection so that the new Style objects and the
 	/// TableStyle belong to that workbook.
 	/// </summary>
-	internal class TableStyleFactory
+	internal partial class TableStyleFactory
 	{
 		/// <summary>
 		/// Uses theme 8 (Accent5) for every border and for the header fill, so changing the

@@ -3,7 +3,7 @@ using Aspose.Cells.Tables;
 
 namespace App.TableStyles
 {
-	internal class TableStyleFactory
+	internal partial class TableStyleFactory
 	{
 		/// <summary>
 		/// Builds a table style whose seven elements share theme colour 7. The shading goes on the

@@ -5,14 +5,14 @@ namespace App.TableStyles
     /// and differ only in the theme colour index (5, 6, 7, 8, 9) and in the resource keys passed to
     /// IUuZohKNx. Keep all five in step when the layout changes.
     /// </summary>
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Builds a table style in theme colour 5. The style array order is fixed by the
         /// assignments at the end: 0 is the column stripe, 1 the row stripe, 2 the last column, 3
         /// the first column, 4 the total row, 5 the header row and 6 the whole table.
         /// </summary>
-        internal static Aspose.Cells.Tables.TableStyle CreateAccent1TableStyle(Aspose.Cells.WorksheetCollection worksheetCollection)
+        internal static Aspose.Cells.Tables.TableStyle CreateAccent1TableStyle4(Aspose.Cells.WorksheetCollection worksheetCollection)
         {
             Aspose.Cells.Style style = null;
             Aspose.Cells.Style[] styles = null;
@@ -98,10 +98,10 @@ namespace App.TableStyles
         }
 
         /// <summary>
-        /// Same layout as CreateAccent1TableStyle with theme colour index 6 and its own resource
+        /// Same layout as CreateAccent1TableStyle4 with theme colour index 6 and its own resource
         /// keys.
         /// </summary>
-        internal static Aspose.Cells.Tables.TableStyle CreateAccent2TableStyle2(Aspose.Cells.WorksheetCollection worksheetCollection)
+        internal static Aspose.Cells.Tables.TableStyle CreateAccent2TableStyle4(Aspose.Cells.WorksheetCollection worksheetCollection)
         {
             Aspose.Cells.Style style = null;
             Aspose.Cells.Style[] styles = null;
@@ -171,7 +171,7 @@ namespace App.TableStyles
         }
 
         /// <summary>
-        /// Same layout as CreateAccent1TableStyle with theme colour index 7 and its own resource
+        /// Same layout as CreateAccent1TableStyle4 with theme colour index 7 and its own resource
         /// keys.
         /// </summary>
         internal static Aspose.Cells.Tables.TableStyle CreateAccent3TableStyle4(Aspose.Cells.WorksheetCollection worksheetCollection)
@@ -244,10 +244,10 @@ namespace App.TableStyles
         }
 
         /// <summary>
-        /// Same layout as CreateAccent1TableStyle with theme colour index 8 and its own resource
+        /// Same layout as CreateAccent1TableStyle4 with theme colour index 8 and its own resource
         /// keys.
         /// </summary>
-        internal static Aspose.Cells.Tables.TableStyle CreateAccent4TableStyle(Aspose.Cells.WorksheetCollection worksheetCollection)
+        internal static Aspose.Cells.Tables.TableStyle CreateAccent4TableStyle3(Aspose.Cells.WorksheetCollection worksheetCollection)
         {
             Aspose.Cells.Style style = null;
             Aspose.Cells.Style[] styles = null;
@@ -317,7 +317,7 @@ namespace App.TableStyles
         }
 
         /// <summary>
-        /// Same layout as CreateAccent1TableStyle with theme colour index 9 and its own resource
+        /// Same layout as CreateAccent1TableStyle4 with theme colour index 9 and its own resource
         /// keys.
         /// </summary>
         internal static Aspose.Cells.Tables.TableStyle CreateAccent5TableStyle(Aspose.Cells.WorksheetCollection worksheetCollection)

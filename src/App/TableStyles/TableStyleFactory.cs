@@ -7,7 +7,7 @@ namespace App.TableStyles
     /// Every method follows the same layout, so a change to one style usually has to be repeated in
     /// all seven.
     /// </summary>
-    internal class TableStyleFactory
+    internal partial class TableStyleFactory
     {
         /// <summary>
         /// Returns a grey table style bound to this workbook's collection. Each Style is built
