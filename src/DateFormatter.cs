@@ -2,6 +2,9 @@ using System;
 using System.Globalization;
 using System.Text;
 using DateFormatting;
+using NumberFormatting.Pattern;
+using NumberFormatting.Symbols;
+using OujyqDKlbi4Ha40fusp;
 
 internal class DateFormatter : PatternFormatter
 {

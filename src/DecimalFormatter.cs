@@ -2,6 +2,11 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Text;
 using ValueParsing;
+using nt;
+using NumberFormatting.Pattern;
+using NumberFormatting.Symbols;
+using OujyqDKlbi4Ha40fusp;
+using ybROogKkEDpp4oiJUQ3;
 
 internal class DecimalFormatter : ValueParserBase
 {

@@ -9,11 +9,11 @@ internal class DecimalPointFormatter : NumberFormatterBase
 		Runtime3.Bootstrap.Initialize();
 	}
 
-	protected override double Normalize(double value)
+	protected override double Round(double value)
 	{
 		if (value == 0.0)
 			return 0.0;
-		return Rounding.NHyZhewxM(value, FormatSettings.method_2());
+		return FsDUL2Kgij5VdBbqJR2.Rounding.NHyZhewxM(value, FormatSettings.method_2());
 	}
 
 	/// <summary>

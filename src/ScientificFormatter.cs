@@ -2,6 +2,11 @@ using System;
 using System.Globalization;
 using System.Text;
 using ColorParsing;
+using gPZQVIKWymNEDAcfKia;
+using nt;
+using NumberFormatting.Pattern;
+using NumberFormatting.Symbols;
+using OujyqDKlbi4Ha40fusp;
 
 internal class ScientificFormatter : FormatterBase
 {
@@ -11,7 +16,7 @@ internal class ScientificFormatter : FormatterBase
 		this.ApplySymbols(CultureHost.method_0());
 	}
 
-	protected override void WriteChars(char[] chars, int start, int end)
+	protected override void ParseCharacters(char[] chars, int start, int end)
 	{
 		if (Resources2.FeatureFlags.iew(4520))
 		{
@@ -35,7 +40,7 @@ internal class ScientificFormatter : FormatterBase
 		}
 	}
 
-	protected override int WriteChar(char[] chars, int index, int end, StringBuilder builder)
+	protected override int ParseDefault(char[] chars, int index, int end, StringBuilder builder)
 	{
 		if (!Resources2.FeatureFlags.iew(4524))
 		{
@@ -48,12 +53,12 @@ internal class ScientificFormatter : FormatterBase
 						// with valid indices.
 						this.exponentPosition = -builder.Length - 2;
 					}
-					return base.WriteChar(chars, index, end, builder);
+					return base.ParseDefault(chars, index, end, builder);
 				case 'E':
 				case 'e':
 					if (this.exponentPosition >= 0)
 					{
-						return base.WriteChar(chars, index, end, builder);
+						return base.ParseDefault(chars, index, end, builder);
 					}
 					if (this.exponentPosition == -1)
 					{
@@ -66,7 +71,7 @@ internal class ScientificFormatter : FormatterBase
 					}
 					break;
 				default:
-					return base.WriteChar(chars, index, end, builder);
+					return base.ParseDefault(chars, index, end, builder);
 			}
 		}
 		// Every E or e is written as an uppercase 'E' and consumed.
@@ -75,11 +80,11 @@ internal class ScientificFormatter : FormatterBase
 		return index;
 	}
 
-	protected override double Normalize(double value)
+	protected override double Round(double value)
 	{
 		if (value == 0.0)
 			return 0.0;
-		return Rounding.NHyZhewxM(value, FormatSettings.method_2());
+		return FsDUL2Kgij5VdBbqJR2.Rounding.NHyZhewxM(value, FormatSettings.method_2());
 	}
 
 	internal override void FormatValue(FormatContext context, double value, FormatResult result)

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using O8ckMcKXa8sRVaDJCME;
 
 namespace Brushes
 {

@@ -77,11 +77,11 @@ namespace CellStyleRecords
             // entry.
             if (a.IsModified(StyleModifyFlag.Indent) && (a.IndentLevel > 15))
             {
-                this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.Indentation_FlagBits_IndentBits, a.IndentLevel);
+                this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.Indent, a.IndentLevel);
             }
             if (a.IsModified(StyleModifyFlag.FontColor) && this.IsCustomColor(collection, a.Font.GHWAvm0mZ))
             {
-                this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.FontBackgroundColor_PUNK_SIXTEEN0x7FFF, a.Font.GHWAvm0mZ);
+                this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.TextColor, a.Font.GHWAvm0mZ);
             }
             // A gradient replaces the plain foreground and background shading, so those two
             // colours are only checked when there is no gradient.
@@ -89,7 +89,7 @@ namespace CellStyleRecords
             {
                 GradientFill fill = new GradientFill(null, null);
                 fill.lYOSYE11G(GradientColorType.TwoColors, a.A0x4La2RC, 0.0, a.y6e7Z7su6, a.method_51(), a.method_53());
-                this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.Fill_GradientFill, fill);
+                this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.GradientFill, fill);
             }
             else if (a.IsModified(StyleModifyFlag.CellShading))
             {
@@ -124,7 +124,7 @@ namespace CellStyleRecords
                 }
                 if (a.IsModified(StyleModifyFlag.Diagonal) && this.IsCustomColor(collection, a.Borders.method_7()))
                 {
-                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.DiagnoalBorderColor, a.Borders.method_7());
+                    this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.DiagonalBorderColor, a.Borders.method_7());
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace CellStyleRecords
                         a.y6e7Z7su6 = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case oGGR2Isngn52t2ed0QN.FillKind.Fill_GradientFill:
+                    case oGGR2Isngn52t2ed0QN.FillKind.GradientFill:
                     {
                         GradientFill fill = (GradientFill) entry.hPNZtWh3q;
                         fill.jNxurbDbS(a, a.method_5().Psq059UOA());
@@ -172,12 +172,12 @@ namespace CellStyleRecords
                         break;
 
                     // One entry carries the colour for both diagonal directions.
-                    case oGGR2Isngn52t2ed0QN.FillKind.DiagnoalBorderColor:
+                    case oGGR2Isngn52t2ed0QN.FillKind.DiagonalBorderColor:
                         a.Borders[BorderType.DiagonalDown].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
                         a.Borders[BorderType.DiagonalUp].AiHoroWuP = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
 
-                    case oGGR2Isngn52t2ed0QN.FillKind.FontBackgroundColor_PUNK_SIXTEEN0x7FFF:
+                    case oGGR2Isngn52t2ed0QN.FillKind.TextColor:
                         flag = true;
                         a.Font.GHWAvm0mZ = (App.Styling.CellColor) entry.hPNZtWh3q;
                         break;
@@ -198,7 +198,7 @@ namespace CellStyleRecords
                         }
                         break;
 
-                    case oGGR2Isngn52t2ed0QN.FillKind.Indentation_FlagBits_IndentBits:
+                    case oGGR2Isngn52t2ed0QN.FillKind.Indent:
                         // Convert.ToInt16 accepts both the int stored by FillFromStyle and the
                         // short stored by XfRecord.
                         a.IndentLevel = Convert.ToInt16(entry.hPNZtWh3q);

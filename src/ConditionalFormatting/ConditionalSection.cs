@@ -4,11 +4,11 @@ using CriteriaEvaluation;
 using DateFormatting;
 using gPZQVIKWymNEDAcfKia;
 using OujyqDKlbi4Ha40fusp;
-using rlw9IHKrLm6lfZHSnJv;
+using NumberFormatting.Pattern;
 using TextPatternFormatting;
 using ValueParsing;
 using W8uKbo97uAPtmODcEGM;
-using XWCATEKckVN5yyIONVu;
+using NumberFormatting.Symbols;
 using ybROogKkEDpp4oiJUQ3;
 
 namespace ConditionalFormatting

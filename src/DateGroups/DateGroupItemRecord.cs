@@ -2,6 +2,7 @@ using System;
 using Colors;
 using DateGroups;
 using Aspose.Cells;
+using AVZTB55ExSpFa9JBJLb;
 
 namespace DateGroups
 {

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using Runtime3;
-using Omp9TAKLjrutJMua0Fn;
+using Palette3;
 using Resources2;
 
 namespace Defaults

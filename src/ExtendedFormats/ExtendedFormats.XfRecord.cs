@@ -137,7 +137,7 @@ namespace ExtendedFormats
                 this.bzz[0x12] = (byte) (this.bzz[0x12] | ((byte) patternIndex));
                 GradientFill fill = new GradientFill(null, null);
                 fill.lYOSYE11G(GradientColorType.TwoColors, a.A0x4La2RC, 0.0, a.y6e7Z7su6, a.method_51(), a.method_53());
-                records.AddValue(oGGR2Isngn52t2ed0QN.FillKind.Fill_GradientFill, fill);
+                records.AddValue(oGGR2Isngn52t2ed0QN.FillKind.GradientFill, fill);
             }
             else
             {
@@ -241,7 +241,7 @@ namespace ExtendedFormats
                 if (a.IndentLevel > 15)
                 {
                     this.bzz[8] = (byte) (this.bzz[8] | 15);
-                    records.AddValue(oGGR2Isngn52t2ed0QN.FillKind.Indentation_FlagBits_IndentBits, (short) a.IndentLevel);
+                    records.AddValue(oGGR2Isngn52t2ed0QN.FillKind.Indent, (short) a.IndentLevel);
                 }
                 else
                 {
@@ -333,7 +333,7 @@ namespace ExtendedFormats
                 colorIndex = this.GetColorIndex(a, color, out found);
                 if (!found)
                 {
-                    b.AddValue(oGGR2Isngn52t2ed0QN.FillKind.DiagnoalBorderColor, color);
+                    b.AddValue(oGGR2Isngn52t2ed0QN.FillKind.DiagonalBorderColor, color);
                 }
                 // The diagonal index puts its two low bits in the top of byte 15 and the rest in
                 // byte 16; index 0x40 gives 0 and 0x10.

@@ -1,5 +1,6 @@
 using System;
 using Aspose.Cells;
+using AVZTB55ExSpFa9JBJLb;
 
 namespace Filters
 {

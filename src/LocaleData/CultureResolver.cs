@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using Aspose.Cells;
 using Resources2;
+using Jldtv5KPN64qE6NJfgo;
+using Lookup;
 
 namespace LocaleData
 {

@@ -1,5 +1,5 @@
 using System.Data;
-using rlw9IHKrLm6lfZHSnJv;
+using NumberFormatting.Pattern;
 using nt;
 using System.Windows.Forms;
 using TextRendering;

@@ -1,3 +1,5 @@
+using XObPKxfnwRXUno0GYFO;
+
 namespace NullStyleHandling
 {
 	internal class NullStyleHandler : ColumnIndexMap

@@ -7,10 +7,10 @@ using nt;
 using OujyqDKlbi4Ha40fusp;
 using PatternBuilding;
 using Resources2;
-using rlw9IHKrLm6lfZHSnJv;
+using NumberFormatting.Pattern;
 using rQWsD5KdDZZ9H5vc8T8;
 using TextPatternFormatting;
-using XWCATEKckVN5yyIONVu;
+using NumberFormatting.Symbols;
 
 namespace NumberFormatting2 {
   internal abstract class NumberFormatterBase: FormatterBase {
@@ -40,7 +40,7 @@ namespace NumberFormatting2 {
     /// The suffix formatter produces the bare digit text first; Render then lays the pattern
     /// sections around it.
     /// </summary>
-    internal override void Format(FormatContext value, double number, FormatResult field) {
+    internal override void FormatValue(FormatContext value, double number, FormatResult field) {
       fractionFormat.FormatValue(value, number, field);
       Render(field.nbPpaqeJy(), value, field);
     }
@@ -363,7 +363,7 @@ namespace NumberFormatting2 {
       field.UtCu8LIJ4(FormatKind.Number, value);
     }
 
-    protected override void Initialize(char[] format, int start, int length) {
+    protected override void ParseCharacters(char[] format, int start, int length) {
       // Pattern text is normalised first, then split into the digit pattern, which goes to the
       // prefix builder, and the suffix pattern handed to the scientific formatter.
       if (FeatureFlags.iew(4592)) return;

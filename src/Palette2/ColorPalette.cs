@@ -1,3 +1,5 @@
+using O8ckMcKXa8sRVaDJCME;
+
 namespace Palette2
 {
    

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-using Omp9TAKLjrutJMua0Fn;
+using Palette3;
 using Palette;
 
 namespace Palettes2 {

@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
+using XObPKxfnwRXUno0GYFO;
 
 namespace StyleForwarding
 {

@@ -3,6 +3,7 @@ using Colors;
 using Styles;
 using Aspose.Cells;
 using System.Collections;
+using AVZTB55ExSpFa9JBJLb;
 
 namespace Styles
 {

@@ -26,18 +26,18 @@ namespace TableStyles
             a1.Font.IsBold = true;
             // Theme index 1 with zero tint is the plain theme text colour, used for every bold
             // font here so emphasis comes from weight rather than from the accent.
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
 
             a1 = new Style(wks);
             stylearray1[1] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
             a1.Pattern = BackgroundType.Solid;
             // A tint of about 0.8 lightens the accent to roughly 80 percent toward white, giving a
             // pale fill. Foreground and Background both get the same value so the solid pattern
             // shows one colour whatever side a reader takes.
-            a1.SetThemeColor(StyleColorTarget.Foreground, ColorType.Theme, 6, 0.7999816888943144);
-            a1.SetThemeColor(StyleColorTarget.Background, ColorType.Theme, 6, 0.7999816888943144);
+            a1.SetThemeColor(StyleColorKind.Foreground, ColorType.Theme, 6, 0.7999816888943144);
+            a1.SetThemeColor(StyleColorKind.Background, ColorType.Theme, 6, 0.7999816888943144);
             // This top border uses theme index 0 rather than the accent, so it separates the
             // shaded row-subheading band from the row above in the theme's base colour.
             a1.SetThemeBorder(BorderEdge.Top, Resources2.FeatureFlags.GetString(726430), ColorType.Theme, 0, 0.0);
@@ -55,15 +55,15 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[4] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
 
             a1 = new Style(wks);
             stylearray1[5] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
             a1.Pattern = BackgroundType.Solid;
-            a1.SetThemeColor(StyleColorTarget.Foreground, ColorType.Theme, 6, 0.7999816888943144);
-            a1.SetThemeColor(StyleColorTarget.Background, ColorType.Theme, 6, 0.7999816888943144);
+            a1.SetThemeColor(StyleColorKind.Foreground, ColorType.Theme, 6, 0.7999816888943144);
+            a1.SetThemeColor(StyleColorKind.Background, ColorType.Theme, 6, 0.7999816888943144);
             // The borders around the shaded first subtotal use a 0.6 tint, one step darker than
             // the 0.8 fill, so the edges stay visible against the band.
             a1.SetThemeBorder(BorderEdge.Bottom, Resources2.FeatureFlags.GetString(726466), ColorType.Theme, 6, 0.5999938962981048);
@@ -96,7 +96,7 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[9] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
             // The grand total row is boxed in full accent like the header, with bold text but no
             // fill.
             a1.SetThemeBorder(BorderEdge.Left, Resources2.FeatureFlags.GetString(726598), ColorType.Theme, 6, 0.0);
@@ -107,7 +107,7 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[10] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
             a1.SetThemeBorder(BorderEdge.Left, Resources2.FeatureFlags.GetString(726662), ColorType.Theme, 6, 0.0);
             a1.SetThemeBorder(BorderEdge.Right, Resources2.FeatureFlags.GetString(726678), ColorType.Theme, 6, 0.0);
             a1.SetThemeBorder(BorderEdge.Bottom, Resources2.FeatureFlags.GetString(726694), ColorType.Theme, 6, 0.0);
@@ -120,7 +120,7 @@ namespace TableStyles
             stylearray1[11] = a1;
             // A negative tint darkens the accent by about a quarter, so body text in the whole
             // table is a deeper shade of the accent rather than the plain text colour.
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 6, -0.249977111117893);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 6, -0.249977111117893);
             // Horizontal inner rules across the whole table use the pale 0.8 tint, so row
             // separators stay faint under the stronger element borders.
             a1.SetThemeBorder(BorderEdge.Horizontal, Resources2.FeatureFlags.GetString(726738), ColorType.Theme, 6, 0.7999816888943144);
@@ -156,15 +156,15 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[0] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
 
             a1 = new Style(wks);
             stylearray1[1] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
             a1.Pattern = BackgroundType.Solid;
-            a1.SetThemeColor(StyleColorTarget.Foreground, ColorType.Theme, 7, 0.7999816888943144);
-            a1.SetThemeColor(StyleColorTarget.Background, ColorType.Theme, 7, 0.7999816888943144);
+            a1.SetThemeColor(StyleColorKind.Foreground, ColorType.Theme, 7, 0.7999816888943144);
+            a1.SetThemeColor(StyleColorKind.Background, ColorType.Theme, 7, 0.7999816888943144);
             a1.SetThemeBorder(BorderEdge.Top, Resources2.FeatureFlags.GetString(726788), ColorType.Theme, 0, 0.0);
 
             a1 = new Style(wks);
@@ -178,15 +178,15 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[4] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
 
             a1 = new Style(wks);
             stylearray1[5] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
             a1.Pattern = BackgroundType.Solid;
-            a1.SetThemeColor(StyleColorTarget.Foreground, ColorType.Theme, 7, 0.7999816888943144);
-            a1.SetThemeColor(StyleColorTarget.Background, ColorType.Theme, 7, 0.7999816888943144);
+            a1.SetThemeColor(StyleColorKind.Foreground, ColorType.Theme, 7, 0.7999816888943144);
+            a1.SetThemeColor(StyleColorKind.Background, ColorType.Theme, 7, 0.7999816888943144);
             a1.SetThemeBorder(BorderEdge.Bottom, Resources2.FeatureFlags.GetString(726824), ColorType.Theme, 7, 0.5999938962981048);
             a1.SetThemeBorder(BorderEdge.Top, Resources2.FeatureFlags.GetString(726836), ColorType.Theme, 7, 0.5999938962981048);
 
@@ -211,7 +211,7 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[9] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
             a1.SetThemeBorder(BorderEdge.Left, Resources2.FeatureFlags.GetString(726956), ColorType.Theme, 7, 0.0);
             a1.SetThemeBorder(BorderEdge.Right, Resources2.FeatureFlags.GetString(726972), ColorType.Theme, 7, 0.0);
             a1.SetThemeBorder(BorderEdge.Bottom, Resources2.FeatureFlags.GetString(726988), ColorType.Theme, 7, 0.0);
@@ -220,7 +220,7 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[10] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
             a1.SetThemeBorder(BorderEdge.Left, Resources2.FeatureFlags.GetString(727020), ColorType.Theme, 7, 0.0);
             a1.SetThemeBorder(BorderEdge.Right, Resources2.FeatureFlags.GetString(727036), ColorType.Theme, 7, 0.0);
             a1.SetThemeBorder(BorderEdge.Bottom, Resources2.FeatureFlags.GetString(727052), ColorType.Theme, 7, 0.0);
@@ -230,7 +230,7 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[11] = a1;
             // Body text is the index 7 accent darkened by about 25 percent (tint -0.25).
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 7, -0.249977111117893);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 7, -0.249977111117893);
             a1.SetThemeBorder(BorderEdge.Horizontal, Resources2.FeatureFlags.GetString(727096), ColorType.Theme, 7, 0.7999816888943144);
 
             // This resource key supplies the style name and has to stay unique among the table
@@ -261,15 +261,15 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[0] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
 
             a1 = new Style(wks);
             stylearray1[1] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
             a1.Pattern = BackgroundType.Solid;
-            a1.SetThemeColor(StyleColorTarget.Foreground, ColorType.Theme, 8, 0.7999816888943144);
-            a1.SetThemeColor(StyleColorTarget.Background, ColorType.Theme, 8, 0.7999816888943144);
+            a1.SetThemeColor(StyleColorKind.Foreground, ColorType.Theme, 8, 0.7999816888943144);
+            a1.SetThemeColor(StyleColorKind.Background, ColorType.Theme, 8, 0.7999816888943144);
             a1.SetThemeBorder(BorderEdge.Top, Resources2.FeatureFlags.GetString(727146), ColorType.Theme, 0, 0.0);
 
             a1 = new Style(wks);
@@ -283,15 +283,15 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[4] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
 
             a1 = new Style(wks);
             stylearray1[5] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
             a1.Pattern = BackgroundType.Solid;
-            a1.SetThemeColor(StyleColorTarget.Foreground, ColorType.Theme, 8, 0.7999816888943144);
-            a1.SetThemeColor(StyleColorTarget.Background, ColorType.Theme, 8, 0.7999816888943144);
+            a1.SetThemeColor(StyleColorKind.Foreground, ColorType.Theme, 8, 0.7999816888943144);
+            a1.SetThemeColor(StyleColorKind.Background, ColorType.Theme, 8, 0.7999816888943144);
             a1.SetThemeBorder(BorderEdge.Bottom, Resources2.FeatureFlags.GetString(727182), ColorType.Theme, 8, 0.5999938962981048);
             a1.SetThemeBorder(BorderEdge.Top, Resources2.FeatureFlags.GetString(727194), ColorType.Theme, 8, 0.5999938962981048);
 
@@ -316,7 +316,7 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[9] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
             a1.SetThemeBorder(BorderEdge.Left, Resources2.FeatureFlags.GetString(727314), ColorType.Theme, 8, 0.0);
             a1.SetThemeBorder(BorderEdge.Right, Resources2.FeatureFlags.GetString(727330), ColorType.Theme, 8, 0.0);
             a1.SetThemeBorder(BorderEdge.Bottom, Resources2.FeatureFlags.GetString(727346), ColorType.Theme, 8, 0.0);
@@ -325,7 +325,7 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[10] = a1;
             a1.Font.IsBold = true;
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 1, 0.0);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 1, 0.0);
             a1.SetThemeBorder(BorderEdge.Left, Resources2.FeatureFlags.GetString(727378), ColorType.Theme, 8, 0.0);
             a1.SetThemeBorder(BorderEdge.Right, Resources2.FeatureFlags.GetString(727394), ColorType.Theme, 8, 0.0);
             a1.SetThemeBorder(BorderEdge.Bottom, Resources2.FeatureFlags.GetString(727410), ColorType.Theme, 8, 0.0);
@@ -335,7 +335,7 @@ namespace TableStyles
             a1 = new Style(wks);
             stylearray1[11] = a1;
             // Body text is the index 8 accent darkened by about 25 percent.
-            a1.SetThemeColor(StyleColorTarget.Font, ColorType.Theme, 8, -0.249977111117893);
+            a1.SetThemeColor(StyleColorKind.Font, ColorType.Theme, 8, -0.249977111117893);
             a1.SetThemeBorder(BorderEdge.Horizontal, Resources2.FeatureFlags.GetString(727454), ColorType.Theme, 8, 0.7999816888943144);
 
             // The name of this third style must stay distinct from the two above for all three to

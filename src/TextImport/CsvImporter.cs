@@ -13,7 +13,7 @@ namespace TextImport
         private TxtLoadOptions options;
         private Hashtable textValues;
         private Parsing.NumberParser numberParser;
-        private DateParsing.DateParser dateParser;
+        private Parsing.NumberParser dateParser;
         private ParseResult result;
         private Hashtable valueCache;
         private ICustomParser[] customParsers;

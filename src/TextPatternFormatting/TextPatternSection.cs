@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Text;
 using ColorParsing;
 using OujyqDKlbi4Ha40fusp;
-using rlw9IHKrLm6lfZHSnJv;
+using NumberFormatting.Pattern;
 using ValueParsing;
-using XWCATEKckVN5yyIONVu;
+using NumberFormatting.Symbols;
 
 namespace TextPatternFormatting
 {

@@ -2,6 +2,8 @@ namespace TextStyling
 {
     using System;
     using System.Drawing;
+using M3ygm0NnEbJBvmbhCyB;
+using SKnA3yTNnHpYLpOFcma;
 
     /// <summary>
     /// Holds alignment, trimming and format options for drawing text; only the two alignments can

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Resources2;
-using App.CellFormatting.Caches;
+using Caches;
 
 namespace App.CellFormatting
 {

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Xml;
 using Aspose.Cells;
+using ValidationType = Aspose.Cells.ValidationType;
 
 namespace App.CellFormatting
 {

@@ -1,4 +1,5 @@
 using System;
+using AVZTB55ExSpFa9JBJLb;
 
 namespace App.Styles2
 {

@@ -3,7 +3,7 @@ using System.Text;
 using DateFormatting;
 using DateFormatting.Literals;
 using ColorParsing;
-using XWCATEKckVN5yyIONVu;
+using NumberFormatting.Symbols;
 
 namespace DateFormatting.AmPm
 {

@@ -2,8 +2,8 @@ using System;
 using System.Text;
 using ColorParsing;
 using DateFormatting;
-using XWCATEKckVN5yyIONVu;
-using rlw9IHKrLm6lfZHSnJv;
+using NumberFormatting.Symbols;
+using NumberFormatting.Pattern;
 using OujyqDKlbi4Ha40fusp;
 
 namespace DateFormatting.Literals

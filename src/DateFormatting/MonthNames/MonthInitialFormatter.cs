@@ -3,8 +3,8 @@ using System.Text;
 using DateFormatting;
 using DateFormatting.Literals;
 using ColorParsing;
-using XWCATEKckVN5yyIONVu;
-using rlw9IHKrLm6lfZHSnJv;
+using NumberFormatting.Symbols;
+using NumberFormatting.Pattern;
 using WpcusBK2HOylGvsXDK0;
 
 namespace DateFormatting.MonthNames

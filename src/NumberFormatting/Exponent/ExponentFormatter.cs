@@ -24,7 +24,7 @@ namespace NumberFormatting.Exponent;
 		/// rounded, and the result is scaled back. Zero and negatives are handled first because
 		/// Log10 of either is not finite.
 		/// </summary>
-		protected override double RoundToSignificant(double x)
+		protected override double Round(double x)
 		{
 			if (x == 0.0)
 			{

@@ -10,11 +10,11 @@ using DateFormatting.Fractions;
 using DateFormatting.Literals;
 using DateFormatting.MonthNames;
 using OujyqDKlbi4Ha40fusp;
-using rlw9IHKrLm6lfZHSnJv;
+using NumberFormatting.Pattern;
 using TextPatternFormatting;
 using ValueParsing;
 using WpcusBK2HOylGvsXDK0;
-using XWCATEKckVN5yyIONVu;
+using NumberFormatting.Symbols;
 using ybROogKkEDpp4oiJUQ3;
 namespace Spreadsheet.DateFormatting {
     

@@ -4,11 +4,11 @@ using ATHgjFKwC4gnPZ2qkbw;
 using ColorParsing;
 using gPZQVIKWymNEDAcfKia;
 using OujyqDKlbi4Ha40fusp;
-using rlw9IHKrLm6lfZHSnJv;
+using NumberFormatting.Pattern;
 using rQWsD5KdDZZ9H5vc8T8;
 using TextPatternFormatting;
 using ValueParsing;
-using XWCATEKckVN5yyIONVu;
+using NumberFormatting.Symbols;
 namespace Spreadsheet.NumberFormatting {
     
     
@@ -38,7 +38,7 @@ namespace Spreadsheet.NumberFormatting {
         /// It also decides whether '?' padding is mirrored into a separate whole-only pattern. The
         /// second scan then builds the sub-patterns.
         /// </summary>
-        protected override void Parse(char[] format, int index, int end) {
+        protected override void ParseCharacters(char[] format, int index, int end) {
             StringBuilder builder = new StringBuilder((end - 
                         index));
             UtCu8LIJ4(format, index, end, builder);
@@ -508,7 +508,7 @@ namespace Spreadsheet.NumberFormatting {
             return -value;
         }
         
-        internal override void FormatFraction(FormatContext context, double value, 
+        internal override void FormatValue(FormatContext context, double value, 
                     FormatResult result) {
             StringBuilder builder = new StringBuilder();
             bool negative;

@@ -1,0 +1,15 @@
+namespace AIa3kIZzfFJDrO4G14N
+{
+	/// <summary>
+	/// The style of an arrowhead at the end of a line.
+	/// </summary>
+	internal enum BorderCorners
+	{
+		None,
+		Triangle,
+		Stealth,
+		Diamond,
+		Oval,
+		Arrow
+	}
+}

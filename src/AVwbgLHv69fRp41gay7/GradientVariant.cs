@@ -1,0 +1,13 @@
+namespace AVwbgLHv69fRp41gay7
+{
+	/// <summary>
+	/// Which way the colours of a gradient run.
+	/// </summary>
+	internal enum GradientVariant
+	{
+		StartToEnd,
+		EndToStart,
+		CenterStartToEnd,
+		CenterEndToStart
+	}
+}

@@ -1,0 +1,9 @@
+namespace AnDhvGfiF3udl9UEvp2
+{
+	/// <summary>
+	/// One rule of a conditional format as the binary workbook record writes it.
+	/// </summary>
+	internal class ConditionalFormatEntry
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace Aspose.Cells.Drawing
+{
+	[ComVisible(true)]
+	public enum GradientFillType
+	{
+		Rectangle
+	}
+}

@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+
+namespace Aspose.Cells
+{
+	[ComVisible(true)]
+	public enum ValidationAlertType
+	{
+		Information,
+		Stop,
+		Warning
+	}
+}

@@ -1,0 +1,12 @@
+namespace BEPdgeZ4RLiP3LjT0UK
+{
+	/// <summary>
+	/// The shape of a gradient's shading.
+	/// </summary>
+	internal enum GradientShadeType
+	{
+		Linear,
+		Rectangular,
+		Radial
+	}
+}

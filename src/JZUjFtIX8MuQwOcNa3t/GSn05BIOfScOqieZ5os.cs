@@ -1,0 +1,9 @@
+namespace JZUjFtIX8MuQwOcNa3t
+{
+	/// <summary>
+	/// Makes the tables that the font catalogue fills.
+	/// </summary>
+	internal static class GSn05BIOfScOqieZ5os
+	{
+	}
+}

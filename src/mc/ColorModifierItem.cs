@@ -1,0 +1,12 @@
+namespace mc
+{
+	/// <summary>
+	/// One colour transform and its value.
+	/// </summary>
+	internal class ColorModifierItem
+	{
+		internal ColorModifierItem(ColorModifierKind kind, int value)
+		{
+		}
+	}
+}

@@ -1,0 +1,58 @@
+namespace mc
+{
+	/// <summary>
+	/// The transforms that modify a colour: tint, shade, alpha, luminance and the like.
+	/// </summary>
+	internal enum ColorModifierKind
+	{
+		Tint,
+		Shade,
+		Alpha,
+		AlphaMod,
+		AlphaOff,
+		Lum,
+		LumMod,
+		LumOff,
+		Luminance,
+		Brightness,
+		Hue,
+		HueMod,
+		HueOff,
+		Sat,
+		SatMod,
+		SatOff,
+		Red,
+		RedMod,
+		RedOff,
+		Green,
+		GreenMod,
+		GreenOff,
+		Blue,
+		BlueMod,
+		BlueOff,
+		Comp,
+		Inv,
+		Gamma,
+		InvGamma,
+		Gray,
+		AlphaInverse,
+		AlphaReverse,
+		AlphaModFix,
+		AlphaOutset,
+		AlphaReplace,
+		BiLevel,
+		Blur,
+		ColorChange,
+		ColorReplace,
+		Duotone,
+		Fill,
+		FillOverlay,
+		Glow,
+		Grayscale,
+		Hsl,
+		Transform,
+		Complement,
+		Negative,
+		Lighten
+	}
+}
