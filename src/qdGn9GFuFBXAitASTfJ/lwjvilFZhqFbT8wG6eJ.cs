@@ -1,0 +1,14 @@
+using Aspose.Cells;
+
+namespace qdGn9GFuFBXAitASTfJ
+{
+    /// <summary>
+    /// Writes the charts of a sheet.
+    /// </summary>
+    internal class lwjvilFZhqFbT8wG6eJ
+    {
+        internal lwjvilFZhqFbT8wG6eJ(WorksheetCollection worksheets, int sheetIndex, object charts, object writer)
+        {
+        }
+    }
+}
