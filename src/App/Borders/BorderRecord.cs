@@ -14,7 +14,7 @@ namespace App.Borders
 			Workbook = workbook;
 		}
 
-		internal void Serialize(LFsLtvcodAUR4UDI5Iv.FillInfo background)
+		internal void Serialize(Aspose.Cells.FillInfo background)
 		{
 			Data = new byte[0x44];
 			// The pattern is parsed three times from the same name; each call must give the same
