@@ -4,7 +4,7 @@ using System.Xml;
 using App.Spreadsheet;
 using Parts;
 using Spreadsheet.EmbeddedFiles;
-using Workbook.Reading;
+using WorkbookFiles.Reading;
 using WorkbookData;
 using ez;
 using doq6lCpuugKmkdMK7uy;

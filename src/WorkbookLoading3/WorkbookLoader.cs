@@ -87,7 +87,7 @@ namespace WorkbookLoading3
                 loadContext.WriteNameTable(ck.MappingParser.ParseRelationships(reader));
                 reader.Close();
                 loadContext.RegisterHeaders(workbook.InternalData.Layout.Headers);
-                (new Workbook.Import.WorkbookRecordLoader(
+                (new WorkbookFiles.Import.WorkbookRecordLoader(
                     this)).LoadRecords(
                     ReadEntryBytes(
                     package, str),

@@ -1152,7 +1152,7 @@ namespace App.Export
 
 			constSrcPartsA = FeatureFlags.IUuZohKNx(686216);
 			w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
-			Workbook.Export.CustomProperties.CustomPropertiesWriter cpStWrapper4 = new Workbook.Export.CustomProperties.CustomPropertiesWriter(packager);
+			WorkbookFiles.Export.CustomProperties.CustomPropertiesWriter cpStWrapper4 = new WorkbookFiles.Export.CustomProperties.CustomPropertiesWriter(packager);
 			cpStWrapper4.WriteCustomProperties(w1);
 			w1.Flush();
 

@@ -3,7 +3,7 @@ using System.IO;
 using Aspose.Cells;
 using Kvt7D05LfOiETBonIxH;
 
-namespace Workbook.Export
+namespace WorkbookFiles.Export
 {
 	internal class CommentExporter
 	{

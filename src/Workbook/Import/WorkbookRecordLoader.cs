@@ -16,7 +16,7 @@ using WorkbookExport4;
 using WorkbookLoading3;
 using WorksheetCellTracking;
 using NameModels;
-namespace Workbook.Import
+namespace WorkbookFiles.Import
 {
 	internal class WorkbookRecordLoader
 	{

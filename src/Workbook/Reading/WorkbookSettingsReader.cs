@@ -7,7 +7,7 @@ using WorkbookData;
 using ez;
 using doq6lCpuugKmkdMK7uy;
 
-namespace Workbook.Reading
+namespace WorkbookFiles.Reading
 {
     class WorkbookSettingsReader
     {

@@ -10,7 +10,7 @@ using Aspose.Cells;
 using System.Xml;
 using Aspose.Cells.Properties;
 
-namespace Workbook.Export.CustomProperties
+namespace WorkbookFiles.Export.CustomProperties
 {
 	/// <summary>
 	/// Writes the content type properties of a workbook as an XML document.
