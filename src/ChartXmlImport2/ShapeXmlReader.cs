@@ -82,7 +82,7 @@ namespace ChartXmlImport2
                     {
                         area.FillFormat.Type = FillType.Solid;
                         area.FillFormat.SolidFill.X368xMpsr = color;
-                        object alpha = values.Get(vBFd3RdLVi9NS6JYsm3.AlphaChannel.Alpha);
+                        object alpha = values.Get(App.Collections.AlphaChannel.Alpha);
                         // Alpha is applied only when the colour carried an alpha modifier.
                         if (alpha != null)
                             area.FillFormat.SolidFill.method_1((int)alpha);
@@ -139,7 +139,7 @@ namespace ChartXmlImport2
                 reader.Skip();
                 return;
             }
-            qYJhbBeHDZ67UEB8cUT.EffectList effects = properties.method_5();
+            ChartElementKind.EffectList effects = properties.method_5();
             reader.Read();
             while (reader.NodeType != XmlNodeType.EndElement)
             {
@@ -170,7 +170,7 @@ namespace ChartXmlImport2
             reader.ReadEndElement();
         }
         [Attributes.MarkerAttribute(true)]
-        private void ReadOuterShadowFormat(XmlTextReader reader, kko3naeiAYO8umtUeBl.OuterShadowFormat shadow)
+        private void ReadOuterShadowFormat(XmlTextReader reader, ChartElementKind.OuterShadowFormat shadow)
         {
             if (Resources2.FeatureFlags.iew(19616)) return;
             if (reader.HasAttributes)
@@ -227,7 +227,7 @@ namespace ChartXmlImport2
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadSolidFillFormat(XmlTextReader reader, Ro0eL7eWHCRKwr51OYy.SolidFillFormat fill)
+        private void ReadSolidFillFormat(XmlTextReader reader, ChartElementKind.SolidFillFormat fill)
         {
             if (Resources2.FeatureFlags.iew(19620)) return;
             if (reader.HasAttributes)
@@ -252,7 +252,7 @@ namespace ChartXmlImport2
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadPatternFillFormat(XmlTextReader reader, FwFGWqeXun0N6HKhdrd.PatternFillFormat fill)
+        private void ReadPatternFillFormat(XmlTextReader reader, ChartElementKind.PatternFillFormat fill)
         {
             if (Resources2.FeatureFlags.iew(19624)) return;
             if (reader.HasAttributes)
@@ -289,7 +289,7 @@ namespace ChartXmlImport2
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadReflectionEffectFormat(XmlTextReader reader, eB2iwdecESuJlVTEZLI.ReflectionEffectFormat effect)
+        private void ReadReflectionEffectFormat(XmlTextReader reader, ChartElementKind.ReflectionEffectFormat effect)
         {
             if (Resources2.FeatureFlags.iew(19628)) return;
             if (reader.HasAttributes)
@@ -345,7 +345,7 @@ namespace ChartXmlImport2
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadLineFormatSettings(XmlTextReader reader, Rd6yEwereG1Nm2Kmgde.LineFormatSettings settings)
+        private void ReadLineFormatSettings(XmlTextReader reader, ChartElementKind.LineFormatSettings settings)
         {
             if (reader.HasAttributes)
             {
@@ -467,7 +467,7 @@ namespace ChartXmlImport2
                     reader.Skip();
                     return;
                 }
-                WCOVuNedyx7pauEPdQQ.ShadowFormat shadow = properties.method_3();
+                ChartElementKind.ShadowFormat shadow = properties.method_3();
                 reader.Read();
                 while (reader.NodeType != XmlNodeType.EndElement)
                 {
@@ -487,11 +487,11 @@ namespace ChartXmlImport2
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadLightRig(XmlTextReader reader, WCOVuNedyx7pauEPdQQ.ShadowFormat shadow)
+        private void ReadLightRig(XmlTextReader reader, ChartElementKind.ShadowFormat shadow)
         {
             if (Resources2.FeatureFlags.iew(19644)) return;
 
-            gCUWQ2e2Q3cdt0ObCDi.LightRig lightRig = shadow.method_1();
+            ChartElementKind.LightRig lightRig = shadow.method_1();
             if (reader.HasAttributes)
             {
                 while (reader.MoveToNextAttribute())
@@ -524,12 +524,12 @@ namespace ChartXmlImport2
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadCameraSettings(XmlTextReader reader, WCOVuNedyx7pauEPdQQ.ShadowFormat shadow)
+        private void ReadCameraSettings(XmlTextReader reader, ChartElementKind.ShadowFormat shadow)
         {
             // Same inverted guard as ReadShapeFormat.
             if (Resources2.FeatureFlags.iew(19648))
             {
-                PAYVgfewYWT28lsJBtk.CameraSettings camera = shadow.method_0();
+                ChartElementKind.CameraSettings camera = shadow.method_0();
                 if (reader.HasAttributes)
                 {
                     while (reader.MoveToNextAttribute())
@@ -567,7 +567,7 @@ namespace ChartXmlImport2
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadFontSettings(XmlTextReader reader, fm.FontSettings settings)
+        private void ReadFontSettings(XmlTextReader reader, ChartElementKind.FontSettings settings)
         {
             if (reader.HasAttributes)
             {
@@ -589,7 +589,7 @@ namespace ChartXmlImport2
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadCharacterFontSettings(XmlTextReader reader, WCOVuNedyx7pauEPdQQ.ShadowFormat shadow)
+        private void ReadCharacterFontSettings(XmlTextReader reader, ChartElementKind.ShadowFormat shadow)
         {
             // Same inverted guard: the content is read only when the check returns true.
             if (Resources2.FeatureFlags.iew(19652))
@@ -600,7 +600,7 @@ namespace ChartXmlImport2
                     return;
                 }
 
-                vxGCmLexxeY4Ec39aBE.CharacterFontSettings settings = shadow.method_3();
+                ChartElementKind.CharacterFontSettings settings = shadow.method_3();
                 reader.Read();
 
                 while (reader.NodeType != XmlNodeType.EndElement)
@@ -622,7 +622,7 @@ namespace ChartXmlImport2
 
 
         [Attributes.MarkerAttribute(true)]
-        private void ReadAdjustValues(XmlTextReader reader, aQs5jY7215ibyDEc9MC.AdjustValues values)
+        private void ReadAdjustValues(XmlTextReader reader, ChartElementKind.AdjustValues values)
         {
             if (reader.HasAttributes)
             {
@@ -864,8 +864,8 @@ namespace ChartXmlImport2
                 {
                     // Each linear element replaces whatever gradient shape settings were set
                     // before, including path settings, since both share one field.
-                    gradient.JZfyj27F6 = new paQajudniY4EjihafTT.LinearGradientSettings();
-                    paQajudniY4EjihafTT.LinearGradientSettings linear = gradient.method_1();
+                    gradient.JZfyj27F6 = new ChartElementKind.LinearGradientSettings();
+                    ChartElementKind.LinearGradientSettings linear = gradient.method_1();
                     String angle = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(489310));
                     if (angle != null)
                         linear.dmy =
@@ -880,7 +880,7 @@ namespace ChartXmlImport2
                 {
                     // A path element likewise replaces earlier linear settings. ReadPathGradient
                     // then reads from this new object.
-                    gradient.JZfyj27F6 = new MttvuNdlWtA0UClTqsJ.GradientFillRect();
+                    gradient.JZfyj27F6 = new ChartElementKind.GradientFillRect();
                     ReadPathGradient(reader, gradient);
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489354))
@@ -897,7 +897,7 @@ namespace ChartXmlImport2
             if (Resources2.FeatureFlags.iew(19676)) return;
             // Reads the rectangle that was just stored by the caller, so this must run after the
             // field is assigned.
-            MttvuNdlWtA0UClTqsJ.GradientFillRect rect = gradient.method_2();
+            ChartElementKind.GradientFillRect rect = gradient.method_2();
             String path = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(489374));
             if (path != null)
                 rect.dmz = App.CellFormatting.EnumConverters.ParseSortOrder(path);
@@ -921,7 +921,7 @@ namespace ChartXmlImport2
         }
 
 
-        void ReadFillRect(XmlTextReader reader, MttvuNdlWtA0UClTqsJ.GradientFillRect rect)
+        void ReadFillRect(XmlTextReader reader, ChartElementKind.GradientFillRect rect)
         {
             String left = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(489410));
             String top = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(489416));
@@ -966,7 +966,7 @@ namespace ChartXmlImport2
                             App.CellFormatting.EnumConverters.UaxNFrAUs1(position) / 1000.0;
                     App.Collections.KeyValueList values = new App.Collections.KeyValueList();
                     stop.geVk1IBLl = ParseColorNode(reader, values);
-                    object alpha = values.Get(vBFd3RdLVi9NS6JYsm3.AlphaChannel.Alpha);
+                    object alpha = values.Get(App.Collections.AlphaChannel.Alpha);
                     if (alpha != null)
                         stop.method_1((int)alpha);
                     gradient.GradientStops.dhh(stop);
@@ -1007,7 +1007,7 @@ namespace ChartXmlImport2
                     {
                         App.Collections.KeyValueList foregroundValues = new App.Collections.KeyValueList();
                         pattern.esm = ParseColorNode(reader, foregroundValues);
-                        object foregroundAlpha = foregroundValues.Get(vBFd3RdLVi9NS6JYsm3.AlphaChannel.Alpha);
+                        object foregroundAlpha = foregroundValues.Get(App.Collections.AlphaChannel.Alpha);
                         if (foregroundAlpha != null)
                             pattern.method_1((int)foregroundAlpha / 1000);
                     }
@@ -1016,7 +1016,7 @@ namespace ChartXmlImport2
                     {
                         App.Collections.KeyValueList backgroundValues = new App.Collections.KeyValueList();
                         pattern.esl = ParseColorNode(reader, backgroundValues);
-                        object backgroundAlpha = backgroundValues.Get(vBFd3RdLVi9NS6JYsm3.AlphaChannel.Alpha);
+                        object backgroundAlpha = backgroundValues.Get(App.Collections.AlphaChannel.Alpha);
                         if (backgroundAlpha != null)
                             pattern.method_5((int)backgroundAlpha / 1000);
                     }
@@ -1109,17 +1109,17 @@ namespace ChartXmlImport2
                     {
                         // Each join child sets the join shape, so when several are present the
                         // last one wins.
-                        line.method_8(c2FJGkCmTA6dUnf8118.ArrowShape.Round);
+                        line.method_8(ChartElementKind.ArrowShape.Round);
                         reader.Skip();
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489686))
                     {
-                        line.method_8(c2FJGkCmTA6dUnf8118.ArrowShape.Bevel);
+                        line.method_8(ChartElementKind.ArrowShape.Bevel);
                         reader.Skip();
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489700))
                     {
-                        line.method_8(c2FJGkCmTA6dUnf8118.ArrowShape.Miter);
+                        line.method_8(ChartElementKind.ArrowShape.Miter);
                         reader.Skip();
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489714))
@@ -1281,7 +1281,7 @@ namespace ChartXmlImport2
                 // order.
                 foreach (YAaPrt7HJYCj3kk9LP2.ColorModifierItem item in color.EnsureTints())
                     if (item.hkkNedql1 == mc.ColorModifierKind.Alpha)
-                        values.Set(vBFd3RdLVi9NS6JYsm3.AlphaChannel.Alpha, item.dyc);
+                        values.Set(App.Collections.AlphaChannel.Alpha, item.dyc);
             }
 
             return color;

@@ -17,6 +17,8 @@ namespace ChartXmlWriter
     using DrawingFormatting;
     using Models2;
     using System.Runtime.CompilerServices;
+    using ChartEntry = SFZ6HleusYorHEYwLVI.ChartEntry;
+    using LineFillKind = je.LineFillKind;
 
     /// <summary>
     /// Writes one chart part's fill, line, effects and 3-D settings as a c:spPr element. For data

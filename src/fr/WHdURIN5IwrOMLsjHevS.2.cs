@@ -9,7 +9,7 @@ using Charting.Formatting;
 
 namespace fr
 {
-	internal partial class WHdURIN5IwrOMLsjHevS
+	internal partial class ChartXmlReader
 	{
 		[Attributes.MarkerAttribute(true)]
 		private static void ReadAxisElement(XmlTextReader reader, ChartTextFormat p)

@@ -5,7 +5,7 @@ using Model;
 
 namespace fr
 {
-	internal partial class WHdURIN5IwrOMLsjHevS
+	internal partial class ChartXmlReader
 	{
 		private void ReadPieOfPieChart(XmlTextReader reader)
 		{

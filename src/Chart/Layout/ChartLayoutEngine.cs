@@ -10,6 +10,8 @@ using Charting.DataLabels;
 using Charting.Rendering;
 using PieLabelLayouts;
 using TextRendering;
+using BarSeriesDrawing = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym;
+using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
 
 namespace Chart.Layout
 {

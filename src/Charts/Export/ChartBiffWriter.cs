@@ -96,22 +96,22 @@ namespace Charts.Export
 			}
 			if (runs != null && runs.Count > 0)
 			{
-				Gt98qH6PJWXci4C0u4o.ValueIndexRecord valueIndexRecord = new Gt98qH6PJWXci4C0u4o.ValueIndexRecord();
+				ValueIndexRecord valueIndexRecord = new ValueIndexRecord();
 				int runIndex = valueIndexRecord.IK9Nc2m9p(textLength, fontIndex, runs);
 				// A result of -1 means no matching run index was found. The plain font index is
 				// written, followed by the run record itself.
 				if (runIndex == -1)
 				{
-					new SNtspo6g396FJKyYWu4.FontIndexRecord(fontIndex).vmethod_0(this.writer);
+					new FontIndexRecord(fontIndex).vmethod_0(this.writer);
 					valueIndexRecord.vmethod_0(this.writer);
 					return;
 				}
-				new SNtspo6g396FJKyYWu4.FontIndexRecord(runIndex).vmethod_0(this.writer);
+				new FontIndexRecord(runIndex).vmethod_0(this.writer);
 				return;
 			}
 			else
 			{
-				new SNtspo6g396FJKyYWu4.FontIndexRecord(fontIndex).vmethod_0(this.writer);
+				new FontIndexRecord(fontIndex).vmethod_0(this.writer);
 				return;
 			}
 		}
@@ -243,7 +243,7 @@ namespace Charts.Export
 			chartTypeRecord.vmethod_0(this.writer);
 			this.writer.WriteInt32(4147);
 			new App.Charts.Bar3DShapes.Bar3DShapeRecord().vmethod_0(this.writer);
-			h0glMY6vip49qMc0Zry.LineRecord lineRecord = new h0glMY6vip49qMc0Zry.LineRecord(FileFormatType.Default, palette);
+			LineRecord lineRecord = new LineRecord(FileFormatType.Default, palette);
 			if (!errorBar.IsAuto)
 			{
 				lineRecord.OyXuqdxk6(errorBar, false);
@@ -374,10 +374,10 @@ namespace Charts.Export
 					line = series.method_28().ubjKdYGxn();
 				}
 			}
-			h0glMY6vip49qMc0Zry.LineRecord lineRecord = null;
+			LineRecord lineRecord = null;
 			if ((line != null) || flag2)
 			{
-				lineRecord = new h0glMY6vip49qMc0Zry.LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
+				lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
 				if (line != null)
 				{
 					lineRecord.iIOZK5mhT(line, seriesIndex);
@@ -456,7 +456,7 @@ namespace Charts.Export
 				qkG3lVwcONEJgtwK7CJ.TextFontRecord textFontRecord = new qkG3lVwcONEJgtwK7CJ.TextFontRecord();
 				textFontRecord.ll6NBAw98(0, series.bte().h1esUiFCb);
 				textFontRecord.vmethod_0(this.writer);
-				r0MEjh6pwJeDenA1pG8.GroupMarkerRecord groupMarkerRecord = new r0MEjh6pwJeDenA1pG8.GroupMarkerRecord();
+				GroupMarkerRecord groupMarkerRecord = new GroupMarkerRecord();
 				groupMarkerRecord.IK9Nc2m9p(14, 0, 0, 0);
 				groupMarkerRecord.vmethod_0(this.writer);
 			}
@@ -495,7 +495,7 @@ namespace Charts.Export
 			}
 			if (flag3)
 			{
-				r0MEjh6pwJeDenA1pG8.GroupMarkerRecord groupMarkerRecord2 = new r0MEjh6pwJeDenA1pG8.GroupMarkerRecord();
+				GroupMarkerRecord groupMarkerRecord2 = new GroupMarkerRecord();
 				groupMarkerRecord2.IK9Nc2m9p(12, 0, 0, 0);
 				groupMarkerRecord2.vmethod_0(this.writer);
 			}
@@ -515,7 +515,7 @@ namespace Charts.Export
 			dataLabelsRecord.ApplyBackgroundMode(legendEntry.BackgroundMode);
 			dataLabelsRecord.vmethod_0(this.writer);
 			this.writer.WriteInt32(4147);
-			new wvG0Nb64kF8qHgvDQwt.DataLabelFlagsRecord(false).vmethod_0(this.writer);
+			new DataLabelFlagsRecord(false).vmethod_0(this.writer);
 			this.WriteFontIndex(legendEntry.l6hNKvHmf(), legendEntry.method_1(), 0, null);
 			SeriesRecords.SeriesTextRecords seriesTextRecords = new SeriesRecords.SeriesTextRecords();
 			seriesTextRecords.WriteEmptyRecord();
@@ -540,7 +540,7 @@ namespace Charts.Export
 					App.Charts.Bar3DShapes.Bar3DShapeRecord bar3DShapeRecord = new App.Charts.Bar3DShapes.Bar3DShapeRecord();
 					bar3DShapeRecord.SetShapeForType(series.aR4Cf6hUn());
 					bar3DShapeRecord.vmethod_0(this.writer);
-					h0glMY6vip49qMc0Zry.LineRecord lineRecord = new h0glMY6vip49qMc0Zry.LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
+					LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
 					lineRecord.OyXuqdxk6(chartPoint.Border, false);
 					lineRecord.vmethod_0(this.writer);
 					this.WriteArea(chartPoint.Area);
@@ -625,7 +625,7 @@ namespace Charts.Export
 				chartTypeRecord.vmethod_0(this.writer);
 				this.writer.WriteInt32(4147);
 				new App.Charts.Bar3DShapes.Bar3DShapeRecord().vmethod_0(this.writer);
-				h0glMY6vip49qMc0Zry.LineRecord lineRecord = new h0glMY6vip49qMc0Zry.LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
+				LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
 				if (!trendline.IsAuto)
 				{
 					lineRecord.OyXuqdxk6(trendline, false);
@@ -638,7 +638,7 @@ namespace Charts.Export
 				ChartIndexRecords.ChartIndexRecord chartIndexRecord = new ChartIndexRecords.ChartIndexRecord();
 				chartIndexRecord.SetIndex((ushort)(entry.Index + 1));
 				chartIndexRecord.vmethod_0(this.writer);
-				Xl7lgl0W3l1HuHW56fA.frVuan0ew5ddvmet0pv trendlineRecord = new Xl7lgl0W3l1HuHW56fA.frVuan0ew5ddvmet0pv();
+				Xl7lgl0W3l1HuHW56fA.TrendlineRecord trendlineRecord = new Xl7lgl0W3l1HuHW56fA.TrendlineRecord();
 				trendlineRecord.WriteTrendline(trendline);
 				trendlineRecord.vmethod_0(this.writer);
 				if (this.chart.LrNM03UYB() != null && this.chart.LrNM03UYB().axgZmM4Bx() != null && this.chart.Legend.LegendEntries.Count != 0)
@@ -687,7 +687,7 @@ namespace Charts.Export
 			dataLabelsRecord.ApplyDataLabelFlags(dataLabels);
 			dataLabelsRecord.vmethod_0(this.writer);
 			this.writer.WriteInt32(4147);
-			wvG0Nb64kF8qHgvDQwt.DataLabelFlagsRecord dataLabelFlagsRecord = new wvG0Nb64kF8qHgvDQwt.DataLabelFlagsRecord(false);
+			DataLabelFlagsRecord dataLabelFlagsRecord = new DataLabelFlagsRecord(false);
 			dataLabelFlagsRecord.TUlKW9tSE(dataLabels);
 			dataLabelFlagsRecord.vmethod_0(this.writer);
 			// Text runs are passed on only when there are runs and non-empty text. Otherwise the
@@ -755,7 +755,7 @@ namespace Charts.Export
 			// above, so the two stay paired.
 			if (flag || flag2)
 			{
-				r0MEjh6pwJeDenA1pG8.GroupMarkerRecord groupMarkerRecord = new r0MEjh6pwJeDenA1pG8.GroupMarkerRecord();
+				GroupMarkerRecord groupMarkerRecord = new GroupMarkerRecord();
 				groupMarkerRecord.IK9Nc2m9p(2, 0, 0, 0);
 				groupMarkerRecord.vmethod_0(this.writer);
 			}
@@ -769,7 +769,7 @@ namespace Charts.Export
 			frameShadowRecord.WriteShadow(chartFrame);
 			frameShadowRecord.vmethod_0(this.writer);
 			this.writer.WriteInt32(4147);
-			h0glMY6vip49qMc0Zry.LineRecord lineRecord = new h0glMY6vip49qMc0Zry.LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
+			LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
 			lineRecord.OyXuqdxk6(chartFrame.Border, false);
 			lineRecord.vmethod_0(this.writer);
 			this.WriteArea(chartFrame.Area);

@@ -45,7 +45,7 @@ namespace App.Charts.Writers
 
     internal void WriteDisplayUnit(Aspose.Cells.Charts.DisplayUnitLabel a)
     {
-      wvG0Nb64kF8qHgvDQwt.DataLabelFlagsRecord o = new wvG0Nb64kF8qHgvDQwt.DataLabelFlagsRecord(false);
+      DataLabelFlagsRecord o = new DataLabelFlagsRecord(false);
       o.fal(a);
       this.WrapRecord((Biff2.BiffRecord) o);
     }
@@ -62,7 +62,7 @@ namespace App.Charts.Writers
         b = a.method_21();
       if (b != -1)
       {
-        SNtspo6g396FJKyYWu4.FontIndexRecord o = new SNtspo6g396FJKyYWu4.FontIndexRecord(b);
+        FontIndexRecord o = new FontIndexRecord(b);
         this.WrapRecord((Biff2.BiffRecord) o);
         return true;
       }
@@ -92,7 +92,7 @@ namespace App.Charts.Writers
 
     internal void WriteLine(Aspose.Cells.Drawing.Line a, Aspose.Cells.FileFormatType b, Palette.ColorPalette c)
     {
-      h0glMY6vip49qMc0Zry.LineRecord o = new h0glMY6vip49qMc0Zry.LineRecord(b, c);
+      LineRecord o = new LineRecord(b, c);
       o.OyXuqdxk6(a, false);
       this.WrapRecord((Biff2.BiffRecord) o);
     }

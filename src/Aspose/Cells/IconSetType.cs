@@ -1,0 +1,34 @@
+using System.Runtime.InteropServices;
+
+namespace Aspose.Cells
+{
+    /// <summary>
+    /// Specifies the icons of an icon set condition.
+    /// </summary>
+    [ComVisible(true)]
+    public enum IconSetType
+    {
+        None,
+        Arrows3,
+        ArrowsGray3,
+        Flags3,
+        Signs3,
+        Symbols3,
+        Symbols32,
+        TrafficLights31,
+        TrafficLights32,
+        Stars3,
+        Triangles3,
+        Arrows4,
+        ArrowsGray4,
+        Rating4,
+        RedToBlack4,
+        TrafficLights4,
+        Arrows5,
+        ArrowsGray5,
+        Quarters5,
+        Rating5,
+        Boxes5,
+        CustomSet
+    }
+}

@@ -1,0 +1,9 @@
+namespace ChartElementKind
+{
+    /// <summary>
+    /// The effects of a chart element: glow, soft edge, reflection and shadows.
+    /// </summary>
+    internal class EffectList
+    {
+    }
+}

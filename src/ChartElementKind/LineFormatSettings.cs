@@ -1,0 +1,9 @@
+namespace ChartElementKind
+{
+    /// <summary>
+    /// A preset shadow effect.
+    /// </summary>
+    internal class LineFormatSettings
+    {
+    }
+}

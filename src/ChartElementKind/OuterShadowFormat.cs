@@ -1,0 +1,9 @@
+namespace ChartElementKind
+{
+    /// <summary>
+    /// A soft edge effect.
+    /// </summary>
+    internal class OuterShadowFormat
+    {
+    }
+}

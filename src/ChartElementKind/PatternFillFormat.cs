@@ -1,0 +1,9 @@
+namespace ChartElementKind
+{
+    /// <summary>
+    /// A glow effect of a reflection.
+    /// </summary>
+    internal class PatternFillFormat
+    {
+    }
+}

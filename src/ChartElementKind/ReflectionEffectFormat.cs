@@ -1,0 +1,9 @@
+namespace ChartElementKind
+{
+    /// <summary>
+    /// An outer shadow effect.
+    /// </summary>
+    internal class ReflectionEffectFormat
+    {
+    }
+}

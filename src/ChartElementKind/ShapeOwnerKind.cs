@@ -1,0 +1,11 @@
+namespace ChartElementKind
+{
+    /// <summary>
+    /// The chart element that owns a shape property collection.
+    /// </summary>
+    internal enum ShapeOwnerKind
+    {
+        Floor,
+        Marker
+    }
+}

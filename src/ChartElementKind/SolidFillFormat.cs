@@ -1,0 +1,9 @@
+namespace ChartElementKind
+{
+    /// <summary>
+    /// A reflection effect.
+    /// </summary>
+    internal class SolidFillFormat
+    {
+    }
+}

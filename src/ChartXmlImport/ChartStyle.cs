@@ -1,0 +1,9 @@
+namespace ChartXmlImport
+{
+    /// <summary>
+    /// The settings of one chart of a chart template.
+    /// </summary>
+    internal class ChartStyle
+    {
+    }
+}

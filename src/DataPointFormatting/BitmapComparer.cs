@@ -1,0 +1,9 @@
+namespace DataPointFormatting
+{
+    /// <summary>
+    /// Compares the pixels of two bitmaps.
+    /// </summary>
+    internal class BitmapComparer
+    {
+    }
+}

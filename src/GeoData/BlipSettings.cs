@@ -1,0 +1,9 @@
+namespace GeoData
+{
+    /// <summary>
+    /// The offset of an imported picture.
+    /// </summary>
+    internal class BlipSettings
+    {
+    }
+}

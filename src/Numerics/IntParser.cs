@@ -1,0 +1,9 @@
+namespace Numerics
+{
+    /// <summary>
+    /// Parses integers from text.
+    /// </summary>
+    internal static class IntParser
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SparklineCollections
+{
+    /// <summary>
+    /// One point of a sparkline.
+    /// </summary>
+    internal class PointItem
+    {
+    }
+}
