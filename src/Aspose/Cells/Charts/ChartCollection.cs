@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Collections.Generic;
 using Aspose.Cells.Drawing;
 using Aspose.Cells.Charts;
+using FormulaEvaluator = I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator;
 
 
 namespace Aspose.Cells.Charts
