@@ -1279,7 +1279,7 @@ namespace ChartXmlImport2
             {
                 // Every Alpha modifier is written to the list under the same key, in document
                 // order.
-                foreach (YAaPrt7HJYCj3kk9LP2.ColorModifierItem item in color.EnsureTints())
+                foreach (mc.ColorModifierItem item in color.EnsureTints())
                     if (item.hkkNedql1 == mc.ColorModifierKind.Alpha)
                         values.Set(App.Collections.AlphaChannel.Alpha, item.dyc);
             }
