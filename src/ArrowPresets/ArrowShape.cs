@@ -9,9 +9,9 @@ namespace ArrowPresets
     /// Outline of a horizontal double-headed arrow with a centred vertical bar; the whole outline
     /// is one closed 18-point polygon built from the bounding rectangle.
     /// </summary>
-    internal class ArrowShape : gq.ShapeBase
+    internal class ArrowShape : EngineCore.ShapeBase
     {
-        internal ArrowShape(Drawing2.RenderContext bitmap, float left, float top, kx.ShapeStyle cn)
+        internal ArrowShape(Drawing2.RenderContext bitmap, float left, float top, Styling4.ShapeStyle cn)
             : base(bitmap, left, top, cn)
         {
         }

@@ -2,8 +2,7 @@ namespace ArrowShapes {
     /// <summary>
     /// Outline is an 8-point block arrow with a notched tail.
     /// </summary>
-    internal class ArrowShape : EngineCore.ShapeBase {
-        internal ArrowShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style) { }
+    internal partial class ArrowShape : EngineCore.ShapeBase {
         internal override System.Drawing.Drawing2D.GraphicsPath GetGeometryPath(System.Drawing.RectangleF bounds) {
             float left, top, width, height, shaftHeight, headLength, shaftInset;
             System.Drawing.Drawing2D.GraphicsPath path;

@@ -10,7 +10,7 @@ using ShapeTypes;
 using App.Geometry.Guides;
 using App.Geometry.Points;
 using Styling4;
-using Elements2;
+using ShapeDrawing;
 
 namespace ArrowShapes
 {
@@ -18,7 +18,7 @@ namespace ArrowShapes
 	/// Draws an accent-bar callout whose pointer has two legs, which is why it has six adjust
 	/// values.
 	/// </summary>
-	internal class ArrowShape : ShapeBase
+	internal partial class ArrowShape : ShapeBase
 	{
 		private static readonly Point[] Vertices;
 		private static readonly ushort[] Segments;
@@ -107,7 +107,7 @@ namespace ArrowShapes
 			{
 				this.RenderContext.alj().method_3(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeKind.AccentBorderCallout2, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout2, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
 			renderer.wS0Ku9AWC(this.RenderContext.ali());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.vmethod_4();

@@ -74,7 +74,7 @@ namespace ArrowVariants {
             if (Context.GetFill().HasNoColor()) Context.GetFill().SetColor(Color.White);
             // Drawn as a block arc, with line colour, line width and fill colour read straight
             // from the context.
-            Elements2.ShapeRenderer renderer = new Elements2.ShapeRenderer(ShapeTypes.ShapeKind.BlockArc, left, top, width, height, Context.GetLine().GetColor(), Context.GetLine().GetWidth(), Context.GetFill().GetColor(), program);
+            ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.BlockArc, left, top, width, height, Context.GetLine().GetColor(), Context.GetLine().GetWidth(), Context.GetFill().GetColor(), program);
             renderer.SetTransform(Context.GetTransform());
             renderer.Render(Surface, Context, bounds);
         }

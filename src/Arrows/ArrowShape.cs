@@ -69,7 +69,7 @@ namespace Arrows {
             // The path and connection points are laid out on a 21600 by 21600 grid, and the guides
             // are given the current adjustment values.
             App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(pathPoints, pathCommands, guides, adjustValues, null, 21600, 21600, int.MinValue, int.MinValue, connectionPoints);
-            Elements2.ShapeRenderer renderer = new Elements2.ShapeRenderer(ShapeTypes.ShapeKind.Arc, left, top, width, height, Context.GetLine().GetColor(), Context.GetLine().GetWidth(), Context.GetFill().GetColor(), program);
+            ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.Arc, left, top, width, height, Context.GetLine().GetColor(), Context.GetLine().GetWidth(), Context.GetFill().GetColor(), program);
             renderer.SetTransform(Context.GetTransform());
             renderer.Render(Surface, Context, bounds);
         }

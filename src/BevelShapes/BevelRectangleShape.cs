@@ -7,9 +7,9 @@ namespace BevelShapes
 	/// <summary>
 	/// A rectangle with all four corners cut off at 45 degrees, giving an octagon.
 	/// </summary>
-	internal class BevelRectangleShape : gq.ShapeBase
+	internal class BevelRectangleShape : EngineCore.ShapeBase
 	{
-		internal BevelRectangleShape(Drawing2.RenderContext canvas, float left, float top, kx.ShapeStyle style) : base(canvas, left, top, style)
+		internal BevelRectangleShape(Drawing2.RenderContext canvas, float left, float top, Styling4.ShapeStyle style) : base(canvas, left, top, style)
 		{
 		}
 

@@ -11,7 +11,7 @@ namespace CalloutGeometry
     /// tail tip is set by the two adjustment values, each read as a fraction of 100000 of the
     /// shape's size.
     /// </summary>
-    internal class WedgeCalloutShape : gq.ShapeBase
+    internal class WedgeCalloutShape : EngineCore.ShapeBase
     {
         /// <summary>
         /// Returns null when feature 12816 is disabled. If adjustment values exist and the computed

@@ -1,5 +1,5 @@
-using gq;
-using kx;
+using EngineCore;
+using Styling4;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

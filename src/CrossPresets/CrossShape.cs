@@ -9,9 +9,9 @@ namespace CrossPresets
     /// Corner arrow with two heads joined by an L-shaped shaft; the preset sets which corner holds
     /// the bend.
     /// </summary>
-    internal class CrossShape : gq.ShapeBase
+    internal class CrossShape : EngineCore.ShapeBase
     {
-        internal CrossShape(Drawing2.RenderContext bitmap, float left, float top, kx.ShapeStyle cn)
+        internal CrossShape(Drawing2.RenderContext bitmap, float left, float top, Styling4.ShapeStyle cn)
             : base(bitmap, left, top, cn)
         {
         }

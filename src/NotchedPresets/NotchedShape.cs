@@ -9,9 +9,9 @@ namespace NotchedPresets
     /// Notched arrow pointing right, drawn as a 10-point outline with lines, or as open lines in
     /// the degenerate cases below.
     /// </summary>
-    internal class NotchedShape : gq.ShapeBase
+    internal class NotchedShape : EngineCore.ShapeBase
     {
-        internal NotchedShape(Drawing2.RenderContext bitmap, float left, float top, kx.ShapeStyle cn)
+        internal NotchedShape(Drawing2.RenderContext bitmap, float left, float top, Styling4.ShapeStyle cn)
             : base(bitmap, left, top, cn)
         {
         }

@@ -158,7 +158,7 @@ namespace PresetShapes
             {
                 RenderContext.alj().method_3(Color.White);
             }
-            Elements2.ShapeRenderer renderer = new Elements2.ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout3, left, top, width, height, RenderContext.VyWqTodJk().alw(),
+            ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout3, left, top, width, height, RenderContext.VyWqTodJk().alw(),
             RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), program);
             renderer.wS0Ku9AWC(RenderContext.ali());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);

@@ -9,9 +9,9 @@ namespace RoundedPresets
     /// Bent arrow whose shaft turns through a rounded return; presets 1 and 4 point the head up,
     /// presets 2 and 3 mirror it to point down.
     /// </summary>
-    internal class RoundedRectangleShape : gq.ShapeBase
+    internal class RoundedRectangleShape : EngineCore.ShapeBase
     {
-        internal RoundedRectangleShape(Drawing2.RenderContext bitmap, float left, float top, kx.ShapeStyle cn)
+        internal RoundedRectangleShape(Drawing2.RenderContext bitmap, float left, float top, Styling4.ShapeStyle cn)
             : base(bitmap, left, top, cn)
         {
         }

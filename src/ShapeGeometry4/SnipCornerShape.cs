@@ -8,9 +8,9 @@ namespace ShapeGeometry4
     /// <summary>
     /// A rectangle with one or two diagonal pairs of corners snipped off at 45 degrees.
     /// </summary>
-    class SnipCornerShape : gq.ShapeBase
+    class SnipCornerShape : EngineCore.ShapeBase
     {
-        internal SnipCornerShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : base(context, left, top, style)
+        internal SnipCornerShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
         }
 

@@ -10,7 +10,7 @@ namespace ShapePaths
     /// Builds a closed outline of two horizontal bars joined by slanted strokes, sized to rect and
     /// offset by this.klwStIMVB and this.w37oD15CC.
     /// </summary>
-    internal class CurvedShapePathBuilder : gq.ShapeBase
+    internal class CurvedShapePathBuilder : EngineCore.ShapeBase
     {
         internal override GraphicsPath CreateShapePath(RectangleF rect)
         {

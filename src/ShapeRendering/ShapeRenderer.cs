@@ -16,9 +16,9 @@ namespace ShapeRendering
 	/// Draws a composite shape from guide formulas, fills and outlines each resulting path with
 	/// antialiasing, then lays out the label.
 	/// </summary>
-	internal class ShapeRenderer : gq.ShapeBase
+	internal class ShapeRenderer : EngineCore.ShapeBase
 	{
-		internal ShapeRenderer(Drawing2.RenderContext canvas, float left, float top, kx.ShapeStyle style) : base(canvas, left, top, style)
+		internal ShapeRenderer(Drawing2.RenderContext canvas, float left, float top, Styling4.ShapeStyle style) : base(canvas, left, top, style)
 		{
 		}
 

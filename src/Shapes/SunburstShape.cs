@@ -5,9 +5,9 @@ namespace Shapes
     /// Draws 32 ray tips on the ellipse inscribed in the rectangle, with the valleys between them
     /// on a smaller concentric ellipse.
     /// </summary>
-    internal class SunburstShape : global::gq.ShapeBase
+    internal class SunburstShape : global::EngineCore.ShapeBase
     {
-        internal SunburstShape(Drawing2.RenderContext a, float b, float c, global::kx.ShapeStyle e) : base(a, b, c, e)
+        internal SunburstShape(Drawing2.RenderContext a, float b, float c, global::Styling4.ShapeStyle e) : base(a, b, c, e)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -1,4 +1,7 @@
 #pragma warning disable 1591
+using EngineCore;
+using Styling4;
+
 namespace Shapes2
 {
     /// <summary>

@@ -12,9 +12,9 @@ namespace Shapes5
 	/// <summary>
 	/// Draws a rectangular outline over the shape's area using the shape's pen.
 	/// </summary>
-	internal class OutlineShape : gq.ShapeBase
+	internal class OutlineShape : EngineCore.ShapeBase
 	{
-		internal OutlineShape(Drawing2.RenderContext context, float x, float y, kx.ShapeStyle style) : base(context, x, y, style)
+		internal OutlineShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
 		{
 		}
 

@@ -9,9 +9,9 @@ namespace TrapezoidShapes
 	/// A four-sided shape with one pair of opposite corners pulled in by the inset. Its label area
 	/// is narrowed on one side depending on the label alignment.
 	/// </summary>
-	internal class TrapezoidShape : gq.ShapeBase
+	internal class TrapezoidShape : EngineCore.ShapeBase
 	{
-		internal TrapezoidShape(Drawing2.RenderContext canvas, float left, float top, kx.ShapeStyle style) : base(canvas, left, top, style)
+		internal TrapezoidShape(Drawing2.RenderContext canvas, float left, float top, Styling4.ShapeStyle style) : base(canvas, left, top, style)
 		{
 		}
 

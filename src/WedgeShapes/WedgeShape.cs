@@ -10,7 +10,7 @@ using ShapeTypes;
 using App.Geometry.Guides;
 using App.Geometry.Points;
 using Styling4;
-using Elements2;
+using ShapeDrawing;
 
 namespace WedgeShapes
 {
@@ -122,7 +122,7 @@ namespace WedgeShapes
 			{
 				this.RenderContext.alj().method_3(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeKind.AccentBorderCallout3, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout3, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
 			renderer.wS0Ku9AWC(this.RenderContext.ali());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.vmethod_4();

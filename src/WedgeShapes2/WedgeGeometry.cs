@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using EngineCore;
+using Styling4;
 using System.Windows.Forms;
 using WedgeShapes2;
 

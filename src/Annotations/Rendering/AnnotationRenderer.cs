@@ -325,7 +325,7 @@ namespace Annotations.Rendering
 		/// Rich runs on the shape take priority over the plain text argument. Plain text draws only
 		/// when there are no runs and the text is not empty.
 		/// </summary>
-		internal static void DrawLabel(Drawing2.RenderContext context, kx.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, M3ygm0NnEbJBvmbhCyB.FormatOptions format, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
+		internal static void DrawLabel(Drawing2.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, M3ygm0NnEbJBvmbhCyB.FormatOptions format, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
 		{
 			context.imethod_55(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
 			if (shape.method_13().Count > 0)
@@ -359,7 +359,7 @@ namespace Annotations.Rendering
 			}
 		}
 
-		private static void DrawRichLabel(Drawing2.RenderContext context, kx.ShapeStyle shape, System.Drawing.RectangleF bounds)
+		private static void DrawRichLabel(Drawing2.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds)
 		{
 			TextFormatting.TextFormatOptions options = new TextFormatting.TextFormatOptions();
 			options.SetFormatFlags(shape.AI0FwSONp());
@@ -514,7 +514,7 @@ namespace Annotations.Rendering
 			layout.Draw(context);
 		}
 
-		private static void DrawPlainLabel(Drawing2.RenderContext context, kx.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, int angle, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
+		private static void DrawPlainLabel(Drawing2.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, int angle, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
 		{
 			// GenericTypographic removes GDI+ padding. LineLimit stops a partly visible last line
 			// from being drawn.
@@ -784,7 +784,7 @@ namespace Annotations.Rendering
 			return (float)((double)font.Size / 4.0);
 		}
 
-		internal static System.Drawing.RectangleF GetLinePathBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetLinePathBounds(Styling4.ShapeStyle shape)
 		{
 			// The four corners of the shape rectangle are always included. Cap extents are added
 			// on top of them.
@@ -1035,7 +1035,7 @@ namespace Annotations.Rendering
 			return GetPointsBounds(ToPointArray(arrayList));
 		}
 
-		internal static System.Drawing.RectangleF GetShapeBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetShapeBounds(Styling4.ShapeStyle shape)
 		{
 			// When Spacing is greater than 1, no branch assigns a value and the result stays an
 			// empty rectangle at the origin.
@@ -1273,7 +1273,7 @@ namespace Annotations.Rendering
 			return rectangleF;
 		}
 
-		internal static System.Drawing.RectangleF GetExpandedBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetExpandedBounds(Styling4.ShapeStyle shape)
 		{
 			float num = 0f;
 			float num2 = 0f;
@@ -1453,7 +1453,7 @@ namespace Annotations.Rendering
 			}
 		}
 
-		internal static System.Drawing.RectangleF GetCalloutBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetCalloutBounds(Styling4.ShapeStyle shape)
 		{
 			float num = 0f;
 			float num2 = 0f;
@@ -1493,7 +1493,7 @@ namespace Annotations.Rendering
 			return rectangleF;
 		}
 
-		internal static System.Drawing.RectangleF GetRotatedBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetRotatedBounds(Styling4.ShapeStyle shape)
 		{
 			System.Drawing.RectangleF result = default(System.Drawing.RectangleF);
 			float num = 0f;
@@ -1518,7 +1518,7 @@ namespace Annotations.Rendering
 			return result;
 		}
 
-		internal static System.Drawing.RectangleF GetRotatedBoundsWithMargin(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetRotatedBoundsWithMargin(Styling4.ShapeStyle shape)
 		{
 			System.Drawing.RectangleF result = default(System.Drawing.RectangleF);
 			float num = 0f;
@@ -1552,7 +1552,7 @@ namespace Annotations.Rendering
 			return result;
 		}
 
-		internal static System.Drawing.RectangleF GetBoundingBox(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetBoundingBox(Styling4.ShapeStyle shape)
 		{
 			System.Drawing.RectangleF result = default(System.Drawing.RectangleF);
 			float num = 0f;
@@ -1646,7 +1646,7 @@ namespace Annotations.Rendering
 			return result;
 		}
 
-		internal static System.Drawing.RectangleF GetLabelBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetLabelBounds(Styling4.ShapeStyle shape)
 		{
 			float num = 0f;
 			float num2 = 0f;
@@ -1700,7 +1700,7 @@ namespace Annotations.Rendering
 			return result;
 		}
 
-		internal static System.Drawing.RectangleF GetStrokeBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetStrokeBounds(Styling4.ShapeStyle shape)
 		{
 			float num = 0f;
 			float num2 = 0f;
@@ -1759,7 +1759,7 @@ namespace Annotations.Rendering
 			return result;
 		}
 
-		internal static System.Drawing.RectangleF GetDoubleArrowBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetDoubleArrowBounds(Styling4.ShapeStyle shape)
 		{
 			float num = 0f;
 			float num2 = 0f;
@@ -1830,7 +1830,7 @@ namespace Annotations.Rendering
 			return result;
 		}
 
-		internal static System.Drawing.RectangleF GetSimpleBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetSimpleBounds(Styling4.ShapeStyle shape)
 		{
 			float num = 0f;
 			float num2 = 0f;
@@ -1880,7 +1880,7 @@ namespace Annotations.Rendering
 			return result;
 		}
 
-		internal static System.Drawing.RectangleF GetStrokeBoundsAlt(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetStrokeBoundsAlt(Styling4.ShapeStyle shape)
 		{
 			float num = 0f;
 			float num2 = 0f;
@@ -1939,7 +1939,7 @@ namespace Annotations.Rendering
 			return result;
 		}
 
-		internal static System.Drawing.RectangleF GetDoubleArrowAltBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetDoubleArrowAltBounds(Styling4.ShapeStyle shape)
 		{
 			float num = 0f;
 			float num2 = 0f;
@@ -2010,7 +2010,7 @@ namespace Annotations.Rendering
 			return result;
 		}
 
-		internal static System.Drawing.RectangleF GetWedgeBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetWedgeBounds(Styling4.ShapeStyle shape)
 		{
 			float num = shape.dy0Y2mxba();
 			float num2 = shape.YQa6e5CwG();
@@ -2171,7 +2171,7 @@ namespace Annotations.Rendering
 			return array;
 		}
 
-		internal static System.Drawing.RectangleF GetOutlineBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetOutlineBounds(Styling4.ShapeStyle shape)
 		{
 			long num = 0L;
 			// A missing or empty adjustment list falls back to 50000.
@@ -2225,7 +2225,7 @@ namespace Annotations.Rendering
 			return xAIXRTZk6IV0bff4Ks5.PathBounds.E1lZEIVSc(array[0]);
 		}
 
-		internal static System.Drawing.RectangleF GetInflatedOutlineBounds(kx.ShapeStyle shape)
+		internal static System.Drawing.RectangleF GetInflatedOutlineBounds(Styling4.ShapeStyle shape)
 		{
 			long num = 0L;
 			long num2 = 0L;

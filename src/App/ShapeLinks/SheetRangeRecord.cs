@@ -85,7 +85,7 @@ using Nh7wQpj2vB7HWixQAcV;
 				if (Sheet != null && Area != null)
 				{
 					strSheetname = Sheet.Name;
-					strSheetname = LinkTarget.NormalizePath(strSheetname, default(PathStyle));
+					strSheetname = LinkTarget.NormalizePath(strSheetname, default(PathModels.PathStyle));
 					bool flag = NumericText.YdSEMLmI4(strSheetname);
 					cb += 4 + (flag?strSheetname.Length + 1:strSheetname.Length * 2 + 2);
 				}
@@ -161,7 +161,7 @@ using Nh7wQpj2vB7HWixQAcV;
 				else
 				{
 					string strsheetName = Reference;
-					strsheetName = LinkTarget.NormalizePath(strsheetName, default(PathStyle));
+					strsheetName = LinkTarget.NormalizePath(strsheetName, default(PathModels.PathStyle));
 					// Drops the first character of the normalized reference before it is written.
 					strsheetName = strsheetName.Substring(1);
 					offset += ByteStringDecoder.D74KjDKc7(data, offset, strsheetName, 2, 2);

@@ -4,9 +4,9 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 
 using Drawing2;
-using gq;
+using EngineCore;
 using App.Shapes.Polygon;
-using kx;
+using Styling4;
 using Runtime3;
 using App.Shapes.Wedge2;
 using Resources2;
@@ -18,7 +18,7 @@ namespace App.Shapes
     /// Draws a framed shape as three flat faces that share one seven-point outline, each face with
     /// its own fill tone. PresetType 1 to 4 picks which corner the slanted faces sit at.
     /// </summary>
-    internal class FramedShape : gq.ShapeBase
+    internal class FramedShape : EngineCore.ShapeBase
     {
         internal FramedShape(RenderContext context, float x, float y, ShapeStyle style)
             : base(context, x, y, style)

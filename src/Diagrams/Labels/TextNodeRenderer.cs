@@ -3,8 +3,8 @@ using System.Drawing.Drawing2D;
 using AIa3kIZzfFJDrO4G14N;
 using Annotations.Rendering;
 using Drawing2;
-using gq;
-using kx;
+using EngineCore;
+using Styling4;
 using ShapeKind;
 
 namespace Diagrams.Labels

@@ -1,6 +1,6 @@
 using System.Drawing;
 using BrushCatalog;
-using kx;
+using Styling4;
 using O8ckMcKXa8sRVaDJCME;
 
 namespace Diagrams.Styling

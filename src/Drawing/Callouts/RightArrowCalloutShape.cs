@@ -65,7 +65,7 @@ namespace Drawing.Callouts
 			{
 				RenderContext.GetFill().SetColor(Color.White);
 			}
-			Elements2.ShapeRenderer renderer = new Elements2.ShapeRenderer(shapeKind, num, num2, num3, num4, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetColor(), program);
+			ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(shapeKind, num, num2, num3, num4, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetColor(), program);
 			renderer.SetStyle(RenderContext.GetStyle());
 			renderer.Render(Canvas, RenderContext, textureBounds);
 			// Text is drawn after the shape has been rendered, so it sits on top of the fill and
@@ -251,7 +251,7 @@ namespace j
 			{
 				RenderContext.GetFill().SetColor(Color.White);
 			}
-			Elements2.ShapeRenderer renderer = new Elements2.ShapeRenderer((ShapeTypes.ShapeKind)99, num, num2, num3, num4, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetColor(), program);
+			ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer((ShapeTypes.ShapeKind)99, num, num2, num3, num4, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetColor(), program);
 			renderer.SetStyle(RenderContext.GetStyle());
 			renderer.Render(Canvas, RenderContext, textureBounds);
 			// Text is drawn after rendering so it lies above the arrow.

@@ -6,7 +6,7 @@ using App.Geometry;
 using App.Geometry.Guides;
 using App.Geometry.Points;
 using Drawing2;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using ShapeTypes;
 using Styling4;
@@ -65,7 +65,7 @@ namespace FrameShapes.Wide {
             }
             ShapeProgram program = new ShapeProgram(vertices, segmentInfo, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionSites);
             if (RenderContext.alj().method_5()) RenderContext.alj().method_3(Color.White);
-            ShapeRenderer renderer = new ShapeRenderer((ShapeKind)43, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), program);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)43, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), program);
             renderer.wS0Ku9AWC(RenderContext.ali());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             base.vmethod_4();

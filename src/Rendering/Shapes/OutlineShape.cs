@@ -11,8 +11,8 @@ namespace Rendering.Shapes {
     /// Draws an outline built from a parameterised path program scaled into the shape's bounds;
     /// only the stroke is drawn, never a fill.
     /// </summary>
-    internal class  OutlineShape: gq.ShapeBase {
-        internal  OutlineShape(Drawing2.RenderContext context, float f0, float f1, kx.ShapeStyle pk): base(context, f0, f1, pk)           {                             }
+    internal class  OutlineShape: EngineCore.ShapeBase {
+        internal  OutlineShape(Drawing2.RenderContext context, float f0, float f1, Styling4.ShapeStyle pk): base(context, f0, f1, pk)           {                             }
         internal override void Draw()
         {
             // When this flag is set nothing is drawn and the smoothing mode is left untouched.

@@ -6,7 +6,7 @@ using App.Geometry;
 using App.Geometry.Guides;
 using App.Geometry.Points;
 using Drawing2;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using Styling4;
 using thT2x8N9h2ROeUM2okR;

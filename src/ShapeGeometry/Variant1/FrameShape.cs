@@ -8,7 +8,7 @@ using App.Geometry;
 using App.Geometry.Guides;
 using App.Geometry.Points;
 using Drawing2;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using ShapeTypes;
 using Styling4;
@@ -110,7 +110,7 @@ namespace ShapeGeometry.Variant1
 			}
 			// At 21600 units per side, a 200-pixel-wide shape maps x = 10800 to 100 pixels from
 			// its left edge.
-			ShapeRenderer renderer=new ShapeRenderer(ShapeKind.AccentCallout2,left,top,width,height,RenderContext.GetLine().GetColor(),RenderContext.GetLine().GetWidth(),RenderContext.GetFill().GetBrush(),program);
+			ShapeRenderer renderer=new ShapeRenderer(ShapeTypes.ShapeKind.AccentCallout2,left,top,width,height,RenderContext.GetLine().GetColor(),RenderContext.GetLine().GetWidth(),RenderContext.GetFill().GetBrush(),program);
 			renderer.SetEffects(RenderContext.GetEffects());
 			renderer.Draw(Canvas,RenderContext,bounds);
 			base.FinishRender();

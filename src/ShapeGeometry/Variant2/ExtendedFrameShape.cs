@@ -8,7 +8,7 @@ using App.Geometry;
 using App.Geometry.Guides;
 using App.Geometry.Points;
 using Drawing2;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using ShapeTypes;
 using Styling4;
@@ -117,7 +117,7 @@ namespace ShapeGeometry.Variant2
 				RenderContext.GetFill().SetColor(Color.White);
 			}
 			// The shape kind passed here must match this class's geometry tables.
-			ShapeRenderer renderer=new ShapeRenderer(ShapeKind.AccentCallout3,left,top,width,height,RenderContext.GetLine().GetColor(),RenderContext.GetLine().GetWidth(),RenderContext.GetFill().GetBrush(),program);
+			ShapeRenderer renderer=new ShapeRenderer(ShapeTypes.ShapeKind.AccentCallout3,left,top,width,height,RenderContext.GetLine().GetColor(),RenderContext.GetLine().GetWidth(),RenderContext.GetFill().GetBrush(),program);
 			renderer.SetEffects(RenderContext.GetEffects());
 			renderer.Draw(Canvas,RenderContext,bounds);
 			base.FinishRender();

@@ -8,7 +8,7 @@ using App.Geometry;
 using App.Geometry.Guides;
 using App.Geometry.Points;
 using Drawing2;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using ShapeTypes;
 using Styling4;
@@ -95,7 +95,7 @@ namespace ShapeGeometry.Variant3
 			{
 				RenderContext.GetFill().SetColor(Color.White);
 			}
-			ShapeRenderer renderer=new ShapeRenderer(ShapeKind.BorderCallout1,left,top,width,height,RenderContext.GetLine().GetColor(),RenderContext.GetLine().GetWidth(),RenderContext.GetFill().GetBrush(),program);
+			ShapeRenderer renderer=new ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout1,left,top,width,height,RenderContext.GetLine().GetColor(),RenderContext.GetLine().GetWidth(),RenderContext.GetFill().GetBrush(),program);
 			renderer.SetEffects(RenderContext.GetEffects());
 			renderer.Draw(Canvas,RenderContext,bounds);
 			base.FinishRender();

@@ -8,7 +8,7 @@ using App.Geometry;
 using App.Geometry.Guides;
 using App.Geometry.Points;
 using Drawing2;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using ShapeTypes;
 using Styling4;
@@ -108,7 +108,7 @@ namespace ShapeGeometry.Variant4
 				RenderContext.GetFill().SetColor(Color.White);
 			}
 			// This must stay BorderCallout2 to match this class's vertex and segment tables.
-			ShapeRenderer renderer=new ShapeRenderer(ShapeKind.BorderCallout2,left,top,width,height,RenderContext.GetLine().GetColor(),RenderContext.GetLine().GetWidth(),RenderContext.GetFill().GetBrush(),program);
+			ShapeRenderer renderer=new ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout2,left,top,width,height,RenderContext.GetLine().GetColor(),RenderContext.GetLine().GetWidth(),RenderContext.GetFill().GetBrush(),program);
 			renderer.SetEffects(RenderContext.GetEffects());
 			renderer.Draw(Canvas,RenderContext,bounds);
 			base.FinishRender();

@@ -5,7 +5,7 @@ namespace ShapeRendering.Arrow
     using ShapeRendering.Frame;
     using ShapeRendering.Wave;
     using Styling4;
-    using Elements2;
+    using ShapeDrawing;
     using ChartRendering4;
     using Drawing2;
     using Adjustments;

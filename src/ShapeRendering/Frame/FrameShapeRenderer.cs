@@ -5,7 +5,7 @@ namespace ShapeRendering.Frame
     using ShapeRendering.Wave;
     using Styling4;
     using ChartRendering4;
-    using Elements2;
+    using ShapeDrawing;
     using Drawing2;
     using Adjustments;
     using App.Geometry;

@@ -1,6 +1,6 @@
 using Drawing2;
-using gq;
-using kx;
+using EngineCore;
+using Styling4;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

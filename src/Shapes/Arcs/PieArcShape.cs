@@ -8,11 +8,11 @@ namespace Shapes.Arcs
     /// Draws a pie wedge for the fill and a matching open arc for the outline. The wedge angles
     /// come from two adjustment values given in 60000ths of a degree.
     /// </summary>
-    internal class PieArcShape : gq.ShapeBase
+    internal class PieArcShape : EngineCore.ShapeBase
     {
         internal PieArcShape(Drawing2.RenderContext context, float offsetX,
                                      float offsetY,
-                                     kx.ShapeStyle
+                                     Styling4.ShapeStyle
                                          style) : base(context, offsetX, offsetY, style) => Runtime3.Bootstrap.Initialize();
 
         internal override void Draw()

@@ -6,8 +6,8 @@ namespace Shapes.Badge
     using Drawing2;
     using Shapes.Sparkle;
     using Angles;
-    using gq;
-    using kx;
+    using EngineCore;
+    using Styling4;
     using Annotations.Rendering;
 
     /// <summary>

@@ -1,5 +1,5 @@
 using Annotations.Rendering;
-using gq;
+using EngineCore;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -12,7 +12,7 @@ namespace Shapes.Braces
     /// </summary>
     internal class BraceShape : ShapeBase
     {
-        internal BraceShape(Drawing2.RenderContext a, float b, float c, kx.ShapeStyle e) : base(a, b, c, e)
+        internal BraceShape(Drawing2.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
         {
         }
 

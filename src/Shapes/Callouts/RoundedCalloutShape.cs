@@ -1,7 +1,7 @@
 namespace Shapes.Callouts
 {
     using Annotations.Rendering;
-    using gq;
+    using EngineCore;
     using System;
     using System.Drawing;
     using System.Drawing.Drawing2D;

@@ -1,5 +1,5 @@
 using Annotations.Rendering;
-using gq;
+using EngineCore;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -18,7 +18,7 @@ namespace Shapes.Chevrons
         /// </summary>
         private float inset;
 
-        internal ChevronShape(Drawing2.RenderContext a, float b, float c, kx.ShapeStyle e) : base(a, b, c, e)
+        internal ChevronShape(Drawing2.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
         {
         }
 

@@ -9,10 +9,10 @@ namespace Shapes.CornerTab
     /// Note shape with one corner cut off and a folded flap drawn in the cut. PresetType picks
     /// which corner is folded.
     /// </summary>
-    internal class CornerTabShape : gq.ShapeBase
+    internal class CornerTabShape : EngineCore.ShapeBase
     {
         
-        internal CornerTabShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : 
+        internal CornerTabShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

@@ -1,4 +1,4 @@
-using gq;
+using EngineCore;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -12,7 +12,7 @@ namespace Shapes.Corners
     /// </summary>
     internal class CornerBracketShape : ShapeBase
     {
-        internal CornerBracketShape(Drawing2.RenderContext a, float b, float c, kx.ShapeStyle e) : base(a, b, c, e)
+        internal CornerBracketShape(Drawing2.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
         {
         }
 

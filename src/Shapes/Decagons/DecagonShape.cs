@@ -4,7 +4,7 @@ using System.Drawing;
 using Adjustments;
 using App.Geometry;
 using App.Geometry.Guides;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using ShapeTypes;
 using Styling4;
@@ -59,7 +59,7 @@ namespace Shapes.Decagons
 				}
 				adjustValues = new int[2] { adjust1, adjust2 };
 			}
-			ShapeKind kind = ShapeKind.CurvedConnector4;
+			ShapeTypes.ShapeKind kind = ShapeTypes.ShapeKind.CurvedConnector4;
 			int left = x;
 			int top = y;
 			int width = cx;

@@ -5,10 +5,10 @@ namespace Shapes.Diamond
     /// <summary>
     /// Diamond whose four corners touch the midpoints of the sides of its bounding box.
     /// </summary>
-    internal class DiamondShape : gq.ShapeBase
+    internal class DiamondShape : EngineCore.ShapeBase
     {
         
-        internal DiamondShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : 
+        internal DiamondShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

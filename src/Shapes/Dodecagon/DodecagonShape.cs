@@ -6,10 +6,10 @@ namespace Shapes.Dodecagon
     /// Twelve-sided outline whose vertices sit at fixed fractions of the bounding box, so it
     /// stretches with the box instead of staying regular.
     /// </summary>
-    internal class DodecagonShape : gq.ShapeBase
+    internal class DodecagonShape : EngineCore.ShapeBase
     {
         
-        internal DodecagonShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : 
+        internal DodecagonShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

@@ -7,10 +7,10 @@ namespace Shapes.Donut
     /// <summary>
     /// Ring made of an outer ellipse and a smaller inner ellipse in the same path.
     /// </summary>
-    internal class DonutShape : gq.ShapeBase
+    internal class DonutShape : EngineCore.ShapeBase
     {
         
-        internal DonutShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : 
+        internal DonutShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

@@ -9,10 +9,10 @@ namespace Shapes.Frame
     /// Rectangular frame made of an outer rectangle and an inner rectangle inset by the frame
     /// thickness.
     /// </summary>
-    internal class FrameShape : gq.ShapeBase
+    internal class FrameShape : EngineCore.ShapeBase
     {
         
-        internal FrameShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : 
+        internal FrameShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

@@ -8,10 +8,10 @@ namespace Shapes.Frames
     /// Draws a bevelled frame: an outer rectangle, an inner rectangle inset by a fraction of the
     /// size, and four trapezoids joining them.
     /// </summary>
-    internal class BevelFrameShape : gq.ShapeBase
+    internal class BevelFrameShape : EngineCore.ShapeBase
     {
         internal BevelFrameShape(Drawing2.RenderContext context, float offsetX, float offsetY,
-                    kx.ShapeStyle
+                    Styling4.ShapeStyle
                         style) : base(context, offsetX, offsetY, style) => Runtime3.Bootstrap.Initialize();
 
         internal override void Draw()

@@ -4,7 +4,7 @@ using System.Drawing;
 using Adjustments;
 using App.Geometry;
 using App.Geometry.Guides;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using ShapeTypes;
 using Styling4;
@@ -49,7 +49,7 @@ namespace Shapes.Heptagons
 				adjust1 = (((ShapeAdjustment)adjustments[0]).method_0() != 327) ? 0 : Convert.ToInt32(((ShapeAdjustment)adjustments[0]).Q7kNNBZsV());
 			}
 			adjustValues = new int[1] { adjust1 };
-			ShapeKind kind = ShapeKind.CurvedConnector3;
+			ShapeTypes.ShapeKind kind = ShapeTypes.ShapeKind.CurvedConnector3;
 			int left = x;
 			int top = y;
 			int width = cx;

@@ -1,8 +1,8 @@
 namespace Shapes.Hexagon
 {
-	internal class HexagonShape : gq.ShapeBase
+	internal class HexagonShape : EngineCore.ShapeBase
 	{
-		internal HexagonShape(Drawing2.RenderContext renderContext, float offsetX, float offsetY, kx.ShapeStyle style) : base(renderContext, offsetX, offsetY, style)
+		internal HexagonShape(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle style) : base(renderContext, offsetX, offsetY, style)
 		{
 		}
 

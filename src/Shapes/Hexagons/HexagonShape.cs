@@ -4,7 +4,7 @@ using System.Drawing;
 using Adjustments;
 using App.Geometry;
 using App.Geometry.Guides;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using ShapeTypes;
 using Styling4;
@@ -66,7 +66,7 @@ namespace Shapes.Hexagons
 				}
 				adjustValues = new int[3] { adjust1, adjust2, adjust3 };
 			}
-			ShapeKind kind = ShapeKind.BentConnector5;
+			ShapeTypes.ShapeKind kind = ShapeTypes.ShapeKind.BentConnector5;
 			int left = x;
 			int top = y;
 			int width = cx;

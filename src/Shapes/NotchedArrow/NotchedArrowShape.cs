@@ -1,8 +1,8 @@
 namespace Shapes.NotchedArrow
 {
-	internal class NotchedArrowShape : gq.ShapeBase
+	internal class NotchedArrowShape : EngineCore.ShapeBase
 	{
-		internal NotchedArrowShape(Drawing2.RenderContext renderContext, float offsetX, float offsetY, kx.ShapeStyle style) : base(renderContext, offsetX, offsetY, style)
+		internal NotchedArrowShape(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle style) : base(renderContext, offsetX, offsetY, style)
 		{
 		}
 

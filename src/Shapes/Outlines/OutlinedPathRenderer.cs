@@ -1,6 +1,6 @@
 using Annotations.Rendering;
 using Glyphs;
-using gq;
+using EngineCore;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
@@ -12,7 +12,7 @@ namespace Shapes.Outlines
     /// </summary>
     internal class OutlinedPathRenderer : ShapeBase
     {
-        internal OutlinedPathRenderer(Drawing2.RenderContext a, float b, float c, kx.ShapeStyle e) : base(a, b, c, e)
+        internal OutlinedPathRenderer(Drawing2.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
         {
         }
 

@@ -8,7 +8,7 @@ namespace Shapes.Paths
     /// Builds a band shaped like a ring segment: an outer arc, then an inner arc traced backwards,
     /// closed into a single figure.
     /// </summary>
-    internal class RoundedArcPath : gq.ShapeBase
+    internal class RoundedArcPath : EngineCore.ShapeBase
     {
         internal override GraphicsPath BuildPath(RectangleF bounds)
         {

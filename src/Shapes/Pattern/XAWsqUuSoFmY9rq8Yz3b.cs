@@ -81,7 +81,7 @@ namespace Shapes.Pattern
 				// renderer reads it via method_2().
 				if (RenderContext.alj().method_5())
 					RenderContext.alj().method_3(Color.White);
-				Elements2.ShapeRenderer renderer = new Elements2.ShapeRenderer(ShapeTypes.ShapeKind.Sun, drawCtrlX, drawCtrlY, drawCtrlWidth, drawCtrlHeight, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), shapeStar);
+				ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.Sun, drawCtrlX, drawCtrlY, drawCtrlWidth, drawCtrlHeight, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), shapeStar);
 				// Applies RenderContext.ali() before drawing, so it must precede pgyvkqntG.
 				renderer.wS0Ku9AWC(RenderContext.ali());
 

@@ -4,7 +4,7 @@ using System.Drawing;
 using Adjustments;
 using App.Geometry;
 using App.Geometry.Guides;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using ShapeTypes;
 using Styling4;
@@ -64,7 +64,7 @@ namespace Shapes.Pentagons
 				}
 				adjustValues = new int[2] { adjust1, adjust2 };
 			}
-			ShapeKind kind = ShapeKind.BentConnector4;
+			ShapeTypes.ShapeKind kind = ShapeTypes.ShapeKind.BentConnector4;
 			int left = x;
 			int top = y;
 			int width = cx;

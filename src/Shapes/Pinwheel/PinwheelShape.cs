@@ -5,8 +5,8 @@ namespace Shapes.Pinwheel
     using System.Drawing.Drawing2D;
     using Drawing2;
     using Angles;
-    using gq;
-    using kx;
+    using EngineCore;
+    using Styling4;
 
     /// <summary>
     /// 六芒星形状适配器

@@ -1,8 +1,8 @@
 namespace Shapes.Plain
 {
     using Drawing2;
-    using gq;
-    using kx;
+    using EngineCore;
+    using Styling4;
     using System.Drawing;
     using System.Drawing.Drawing2D;
 

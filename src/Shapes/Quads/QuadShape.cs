@@ -2,7 +2,7 @@ using System.Drawing;
 using App.Geometry;
 using App.Geometry.Guides;
 using App.Geometry.Points;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using ShapeTypes;
 using Styling4;
@@ -35,7 +35,7 @@ namespace Shapes.Quads
 			GeometryGuide[] guides = null;
 			int[] adjustValues = null;
 			PointPair[] textRects = null;
-			ShapeKind kind = ShapeKind.CurvedConnector2;
+			ShapeTypes.ShapeKind kind = ShapeTypes.ShapeKind.CurvedConnector2;
 			int left = x;
 			int top = y;
 			int width = cx;

@@ -1,8 +1,8 @@
 namespace Shapes.Ribbon
 {
-	internal class RibbonShape : gq.ShapeBase
+	internal class RibbonShape : EngineCore.ShapeBase
 	{
-		internal RibbonShape(Drawing2.RenderContext renderContext, float offsetX, float offsetY, kx.ShapeStyle style) : base(renderContext, offsetX, offsetY, style)
+		internal RibbonShape(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle style) : base(renderContext, offsetX, offsetY, style)
 		{
 		}
 

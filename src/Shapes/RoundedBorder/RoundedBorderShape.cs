@@ -8,10 +8,10 @@ namespace Shapes.RoundedBorder
     /// Border whose left and right sides each bulge outward at mid-height, built from
     /// quarter-circle arcs.
     /// </summary>
-    internal class RoundedBorderShape : gq.ShapeBase
+    internal class RoundedBorderShape : EngineCore.ShapeBase
     {
         
-        internal RoundedBorderShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : 
+        internal RoundedBorderShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

@@ -3,13 +3,13 @@ namespace Shapes.Sparkle
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using Drawing2;
-    using gq;
-    using kx;
+    using EngineCore;
+    using Styling4;
 
     /// <summary>
     /// Outline of an irregular 24-point burst that fills the given rectangle.
     /// </summary>
-    internal class SparkleShape : gq.ShapeBase
+    internal class SparkleShape : EngineCore.ShapeBase
     {
         internal SparkleShape(RenderContext context, float x, float y, ShapeStyle style)
             : base(context, x, y, style)

@@ -5,8 +5,8 @@ namespace Shapes.Starburst
     using System.Drawing.Drawing2D;
     using Drawing2;
     using Angles;
-    using gq;
-    using kx;
+    using EngineCore;
+    using Styling4;
 
     /// <summary>
     /// 五芒星形状适配器

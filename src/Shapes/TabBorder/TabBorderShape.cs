@@ -7,10 +7,10 @@ namespace Shapes.TabBorder
     /// <summary>
     /// Border with rounded ends, or just the two vertical sides when the radius is zero or below.
     /// </summary>
-    internal class TabBorderShape : gq.ShapeBase
+    internal class TabBorderShape : EngineCore.ShapeBase
     {
         
-        internal TabBorderShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : 
+        internal TabBorderShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

@@ -8,11 +8,11 @@ namespace Shapes.Transformed
     /// Draws a preset outline built from a path program and, for preset type 4, mirrors the canvas
     /// horizontally first.
     /// </summary>
-    internal class MatrixRotatedShape : gq.ShapeBase
+    internal class MatrixRotatedShape : EngineCore.ShapeBase
     {
         internal MatrixRotatedShape(Drawing2.RenderContext context, float offsetX,
                                      float offsetY,
-                                     kx.ShapeStyle
+                                     Styling4.ShapeStyle
                                          style) : base(context, offsetX, offsetY, style)
         {
             Runtime3.Bootstrap.Initialize();

@@ -1,5 +1,5 @@
 using Annotations.Rendering;
-using gq;
+using EngineCore;
 using Symbols.Four;
 using System;
 using System.Drawing;

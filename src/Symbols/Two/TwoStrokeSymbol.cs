@@ -1,5 +1,5 @@
 using Annotations.Rendering;
-using gq;
+using EngineCore;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

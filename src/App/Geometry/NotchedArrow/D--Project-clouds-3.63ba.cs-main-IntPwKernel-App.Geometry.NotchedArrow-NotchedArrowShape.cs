@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Drawing2;
-using gq;
-using kx;
+using EngineCore;
+using Styling4;
 using Annotations.Rendering;
 
 namespace App.Geometry.NotchedArrow

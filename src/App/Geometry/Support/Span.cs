@@ -12,5 +12,28 @@ namespace App.Geometry.Support
 			this.Start = 0;
 			this.End = 0;
 		}
+
+		/// <summary>
+		/// How a path of a shape program is filled.
+		/// </summary>
+		internal enum PathFillMode
+		{
+			None,
+			Normal,
+			Lighten,
+			LightenLess,
+			Darken,
+			DarkenLess
+		}
+
+		/// <summary>
+		/// How a path of a shape program is outlined.
+		/// </summary>
+		internal enum PathLineMode
+		{
+			None,
+			Stroke,
+			Flat
+		}
 	}
 }

@@ -66,7 +66,7 @@ namespace App.Shapes.AdjustableGeometry
 				}
 				// Unlike the no-smoking shape, only rotation is passed on; flip settings are not
 				// applied here.
-				Elements2.ShapeRenderer renderer = new Elements2.ShapeRenderer(ShapeTypes.ShapeKind.Moon, x, y, width, height, RenderContext.GetLine().GetStrokeColor(), RenderContext.GetLine().GetWeight(), RenderContext.GetFill().GetColor(), tmpHandler);
+				ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.Moon, x, y, width, height, RenderContext.GetLine().GetStrokeColor(), RenderContext.GetLine().GetWeight(), RenderContext.GetFill().GetColor(), tmpHandler);
 				renderer.SetRotation(RenderContext.GetRotation());
 				renderer.Render(Canvas, RenderContext, someRECT);
 				this.DrawText();

@@ -36,8 +36,8 @@ namespace App.Shapes.Backgrounds
 				// back, so the style is unchanged after the call.
 				Paint fillPaint = style.VyWqTodJk().GetFillPaint();
 				Paint linePaint = style.VyWqTodJk().GetLinePaint();
-				style.VyWqTodJk().SetFillPaint(Paint.None);
-				style.VyWqTodJk().SetLinePaint(Paint.None);
+				style.VyWqTodJk().SetFillPaint(global::Paint.None);
+				style.VyWqTodJk().SetLinePaint(global::Paint.None);
 				Pen pen = GraphicsHelper.CreateDashedPen(style.VyWqTodJk());
 				canvas.oOLN7wjFDi1(pen, style.i8WM6N85F(), style.IxhH1MT2o(), style.DEq1unbZr(), style.EQMQ03lHS());
 				style.VyWqTodJk().SetFillPaint(fillPaint);

@@ -1,4 +1,4 @@
-using Elements2;
+using ShapeDrawing;
 using ChartRendering4;
 using System.Drawing;
 using System;

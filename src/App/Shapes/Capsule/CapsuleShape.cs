@@ -4,9 +4,9 @@ namespace App.Shapes.Capsule
     /// Rounded ends made of two half-ellipses at the top and bottom, each half the width and 20% of
     /// the height tall, joined by straight sides.
     /// </summary>
-    internal class CapsuleShape : gq.ShapeBase
+    internal class CapsuleShape : EngineCore.ShapeBase
     {
-        internal CapsuleShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : base(context, left, top, style)
+        internal CapsuleShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -3,9 +3,9 @@ namespace App.Shapes.Curved
     /// <summary>
     /// An ellipse with one corner of its bounds filled in square. The direction picks which corner.
     /// </summary>
-    internal class CurvedCornerShape : gq.ShapeBase
+    internal class CurvedCornerShape : EngineCore.ShapeBase
     {
-        internal CurvedCornerShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : base(context, left, top, style)
+        internal CurvedCornerShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

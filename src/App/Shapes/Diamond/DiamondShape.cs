@@ -3,9 +3,9 @@ namespace App.Shapes.Diamond
     /// <summary>
     /// A diamond whose corners touch the middle of each side of the bounds.
     /// </summary>
-    internal class DiamondShape : gq.ShapeBase
+    internal class DiamondShape : EngineCore.ShapeBase
     {
-        internal DiamondShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : base(context, left, top, style)
+        internal DiamondShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

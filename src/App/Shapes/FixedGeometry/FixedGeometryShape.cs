@@ -59,7 +59,7 @@ namespace App.Shapes.FixedGeometry
 				{
 					RenderContext.GetFill().SetColor(Color.White);
 				}
-				Elements2.ShapeRenderer renderer = new Elements2.ShapeRenderer(ShapeTypes.ShapeKind.NoSmoking, x, y, width, height, RenderContext.GetLine().GetStrokeColor(), RenderContext.GetLine().GetWeight(), RenderContext.GetFill().GetColor(), tmpHandler);
+				ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.NoSmoking, x, y, width, height, RenderContext.GetLine().GetStrokeColor(), RenderContext.GetLine().GetWeight(), RenderContext.GetFill().GetColor(), tmpHandler);
 				renderer.SetRotation(RenderContext.GetRotation());
 				// Flips are applied along with rotation, so the bar's direction follows the flip
 				// settings.

@@ -4,7 +4,7 @@ using App.Geometry;
 using App.Geometry.Guides;
 using App.Geometry.Points;
 using Drawing2;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using Styling4;
 using System.Drawing;

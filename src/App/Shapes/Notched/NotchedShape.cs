@@ -4,9 +4,9 @@ namespace App.Shapes.Notched
     /// A five-point polygon with a notch point. Directions 1 and 4 put the point at the bottom, and
     /// 2 and 3 put it at the top.
     /// </summary>
-    internal class NotchedShape : gq.ShapeBase
+    internal class NotchedShape : EngineCore.ShapeBase
     {
-        internal NotchedShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : base(context, left, top, style)
+        internal NotchedShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

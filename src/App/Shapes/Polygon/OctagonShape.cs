@@ -2,8 +2,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using Drawing2;
-using gq;
-using kx;
+using EngineCore;
+using Styling4;
 using Runtime3;
 using App.Shapes.Wedge2;
 using Annotations.Rendering;
@@ -15,7 +15,7 @@ namespace App.Shapes.Polygon
     /// An eight-sided outline whose corners sit at fixed fractions of the bounds, so it stretches
     /// with the box instead of staying regular.
     /// </summary>
-    internal class OctagonShape : gq.ShapeBase
+    internal class OctagonShape : EngineCore.ShapeBase
     {
         internal OctagonShape(RenderContext context, float x, float y, ShapeStyle style)
             : base(context, x, y, style)

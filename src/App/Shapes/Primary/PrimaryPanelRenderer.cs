@@ -7,7 +7,7 @@ using App.Geometry;
 using App.Geometry.Guides;
 using App.Geometry.Points;
 using Drawing2;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using ShapeTypes;
 using Styling4;
@@ -105,7 +105,7 @@ namespace App.Shapes.Primary {
             if (this.RenderContext.alj().method_5())
                 this.RenderContext.alj().method_3(Color.White);
             // Shape kind 105 selects this arrow for the shared renderer.
-            ShapeRenderer renderer = new ShapeRenderer((ShapeKind) 105, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind) 105, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
             // This must run before pgyvkqntG, which does the drawing against the canvas and
             // bounds.
             renderer.wS0Ku9AWC(this.RenderContext.ali());

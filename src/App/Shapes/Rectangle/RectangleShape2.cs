@@ -3,9 +3,9 @@ namespace App.Shapes.Rectangle
     /// <summary>
     /// A plain rectangle covering the full bounds, with no direction handling and no flag check.
     /// </summary>
-    internal class RectangleShape2 : gq.ShapeBase
+    internal class RectangleShape2 : EngineCore.ShapeBase
     {
-        internal RectangleShape2(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : base(context, left, top, style)
+        internal RectangleShape2(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

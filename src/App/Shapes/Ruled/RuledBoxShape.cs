@@ -3,9 +3,9 @@ namespace App.Shapes.Ruled
     /// <summary>
     /// A rectangle with two full-height rules set an eighth of the width in from each side.
     /// </summary>
-    internal class RuledBoxShape : gq.ShapeBase
+    internal class RuledBoxShape : EngineCore.ShapeBase
     {
-        internal RuledBoxShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : base(context, left, top, style)
+        internal RuledBoxShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -3,9 +3,9 @@ namespace App.Shapes.Scroll
     /// <summary>
     /// A bar with rounded ends, traced clockwise from the right end.
     /// </summary>
-    internal class ScrollShape : gq.ShapeBase
+    internal class ScrollShape : EngineCore.ShapeBase
     {
-        internal ScrollShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : base(context, left, top, style)
+        internal ScrollShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

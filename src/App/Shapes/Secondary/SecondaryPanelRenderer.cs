@@ -6,7 +6,7 @@ using App.Geometry;
 using App.Geometry.Guides;
 using App.Geometry.Points;
 using Drawing2;
-using Elements2;
+using ShapeDrawing;
 using EngineCore;
 using ShapeTypes;
 using Styling4;
@@ -101,7 +101,7 @@ namespace App.Shapes.Secondary {
             if (this.RenderContext.alj().method_5())
                 this.RenderContext.alj().method_3(Color.White);
             // Shape kind 103 selects the left-pointing arrow.
-            ShapeRenderer renderer = new ShapeRenderer((ShapeKind)103, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)103, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
             // Must precede pgyvkqntG, which performs the drawing.
             renderer.wS0Ku9AWC(this.RenderContext.ali());
             renderer.pgyvkqntG(this.Canvas, this.RenderContext, bounds);

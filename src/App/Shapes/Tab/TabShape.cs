@@ -4,9 +4,9 @@ namespace App.Shapes.Tab
     /// A bar with a semi-ellipse at one or both ends. Each semi-ellipse is 30% of the width wide,
     /// so its centre sits 15% in from the edge.
     /// </summary>
-    internal class TabShape : gq.ShapeBase
+    internal class TabShape : EngineCore.ShapeBase
     {
-        internal TabShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : base(context, left, top, style)
+        internal TabShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -4,12 +4,12 @@ namespace App.Shapes.Tagged
     /// Draws a tag made of three stacked outlines: a front label with a curved bottom edge and two
     /// offset frames behind it, each shifted right and up by one tag offset.
     /// </summary>
-    internal class TaggedLabelShape : gq.ShapeBase
+    internal class TaggedLabelShape : EngineCore.ShapeBase
     {
         private float tagOffsetX;
         private float tagOffsetY;
 
-        internal TaggedLabelShape(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : base(context, left, top, style)
+        internal TaggedLabelShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

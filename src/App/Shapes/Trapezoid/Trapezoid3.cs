@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using gq;
-using kx;
+using EngineCore;
+using Styling4;
 using Drawing2;
 namespace App.Shapes.Trapezoid
 {

@@ -2,10 +2,10 @@ using System.Drawing.Drawing2D;
 using System.Drawing;
 using System;
 
-using gq;
+using EngineCore;
 using Drawing2;
 using Resources2;
-using kx;
+using Styling4;
 using Runtime3;
 
 namespace App.Shapes.Trapezoid2 {

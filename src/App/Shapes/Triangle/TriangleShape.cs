@@ -4,8 +4,8 @@ using System;
 
 using Resources2;
 using Drawing2;
-using kx;
-using gq;
+using Styling4;
+using EngineCore;
 using Runtime3;
 
 namespace App.Shapes.Triangle {

@@ -3,8 +3,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using Drawing2;
-using gq;
-using kx;
+using EngineCore;
+using Styling4;
 using Runtime3;
 using App.Shapes.Polygon;
 using Annotations.Rendering;
@@ -17,7 +17,7 @@ namespace App.Shapes.Wedge2
     /// A quadrilateral with one corner cut off, or a triangle when the cut is zero or less.
     /// PresetType 1 to 4 chooses which corner is cut.
     /// </summary>
-    internal class WedgeShape : gq.ShapeBase
+    internal class WedgeShape : EngineCore.ShapeBase
     {
         internal WedgeShape(RenderContext context, float x, float y, ShapeStyle style)
             : base(context, x, y, style)

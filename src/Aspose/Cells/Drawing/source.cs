@@ -597,10 +597,10 @@ namespace Rendering3
 {
     // Non-public classes
     
-    internal class ShapePainter : gq.ShapeBase
+    internal class ShapePainter : EngineCore.ShapeBase
     {
         // Methods
-        internal ShapePainter(Drawing2.RenderContext context, float x, float y, kx.ShapeStyle style) : base( context, x, y, style)
+        internal ShapePainter(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base( context, x, y, style)
         {
             switch (ShapeContext.PresetType)
             {

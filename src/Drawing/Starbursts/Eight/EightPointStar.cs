@@ -7,9 +7,9 @@ namespace Drawing.Starbursts.Eight
 	/// Eight-point star outline; inner depth comes from the first adjustment value or a default of
 	/// 38542 per 100000.
 	/// </summary>
-	internal class EightPointStar : gq.ShapeBase
+	internal class EightPointStar : EngineCore.ShapeBase
 	{
-		internal EightPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, kx.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		internal EightPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
 		{
 		}
 

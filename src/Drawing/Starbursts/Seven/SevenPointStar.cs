@@ -7,9 +7,9 @@ namespace Drawing.Starbursts.Seven
 	/// Seven-point star outline built from the bounds, with inner vertex depth taken from the first
 	/// adjustment value or a default of 35591 per 100000.
 	/// </summary>
-	internal class SevenPointStar : gq.ShapeBase
+	internal class SevenPointStar : EngineCore.ShapeBase
 	{
-		internal SevenPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, kx.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		internal SevenPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
 		{
 		}
 

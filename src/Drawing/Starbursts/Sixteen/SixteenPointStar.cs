@@ -7,9 +7,9 @@ namespace Drawing.Starbursts.Sixteen
 	/// Sixteen-point star outline; inner depth from the first adjustment value or a default of
 	/// 38542 per 100000.
 	/// </summary>
-	internal class SixteenPointStar : gq.ShapeBase
+	internal class SixteenPointStar : EngineCore.ShapeBase
 	{
-		internal SixteenPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, kx.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		internal SixteenPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
 		{
 		}
 

@@ -7,9 +7,9 @@ namespace Drawing.Starbursts.Ten
 	/// Ten-point star outline; inner depth from the first adjustment value or a default of 42533
 	/// per 100000.
 	/// </summary>
-	internal class TenPointStar : gq.ShapeBase
+	internal class TenPointStar : EngineCore.ShapeBase
 	{
-		internal TenPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, kx.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		internal TenPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
 		{
 		}
 

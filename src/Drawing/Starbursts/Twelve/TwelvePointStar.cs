@@ -7,9 +7,9 @@ namespace Drawing.Starbursts.Twelve
 	/// Twelve-point star outline with a text label drawn inside; inner depth from the first
 	/// adjustment value or a default of 38541 per 100000.
 	/// </summary>
-	internal class TwelvePointStar : gq.ShapeBase
+	internal class TwelvePointStar : EngineCore.ShapeBase
 	{
-		internal TwelvePointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, kx.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		internal TwelvePointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
 		{
 		}
 

@@ -7,9 +7,9 @@ namespace Drawing.Starbursts.TwentyFour
 	/// Twenty-four-point star outline; inner depth from the first adjustment value or a default of
 	/// 38542 per 100000.
 	/// </summary>
-	internal class TwentyFourPointStar : gq.ShapeBase
+	internal class TwentyFourPointStar : EngineCore.ShapeBase
 	{
-		internal TwentyFourPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, kx.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		internal TwentyFourPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
 		{
 		}
 

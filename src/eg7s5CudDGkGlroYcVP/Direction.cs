@@ -1,0 +1,16 @@
+namespace eg7s5CudDGkGlroYcVP
+{
+    /// <summary>
+    /// How a path program's outline is filled and shaded.
+    /// </summary>
+    internal enum Direction
+    {
+        None,
+        Normal,
+        Arc,
+        Corner,
+        Line,
+        Norm,
+        DarkenLess
+    }
+}
