@@ -21,14 +21,14 @@ namespace DrawingExport
         Aspose.Cells.Charts.Chart chart = null;
 
         iUOKeSRXTPUoRrmmZlf.Worksheet2 worksheet = null;
-        ChartModel.ChartLookup lookup = null;
+        ShapeModel.ChartLookup lookup = null;
         XmlDocument document = null;
 
         /// <summary>
         /// Exactly one of chart or worksheet is set, chosen by whether the lookup's chart reference
         /// is non-null; the document root then depends on that choice.
         /// </summary>
-        internal SheetDrawingWriter(ChartModel.ChartLookup a)
+        internal SheetDrawingWriter(ShapeModel.ChartLookup a)
         {
             lookup = a;
 

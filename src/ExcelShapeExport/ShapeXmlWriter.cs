@@ -9,7 +9,6 @@ using Anchors;
 using App.CellFormatting;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
-using ChartModel;
 using ChartText;
 using ChartXmlWriter;
 using Colors;
@@ -19,10 +18,12 @@ using ErrorValues;
 using Escher;
 using Fields;
 using FieldSelection;
+using hz;
 using Keys;
 using Paths;
 using Presets;
 using Resources2;
+using RichTextFormatting;
 using ShapeGeometry;
 using ShapeModel;
 using ShapePlacement2;
@@ -651,7 +652,7 @@ namespace ExcelShapeExport
 
 			writer.WriteEndElement();
 
-			ShapeProperties properties = new ShapeProperties(shape);
+			Shapes.Drawing.ShapeProperties properties = new Shapes.Drawing.ShapeProperties(shape);
 			// All 3D scene and shape markup below is written only when the properties report a
 			// locked aspect ratio.
 			if (properties.IsLockAspectRatio())
@@ -957,7 +958,7 @@ namespace ExcelShapeExport
 			// used for their members.
 			if (shape.IsGroup)
 			{
-				ChildAnchor childAnchor = ((GroupShape)shape).GetChildAnchor();
+				hn.ChildAnchor childAnchor = ((GroupShape)shape).GetChildAnchor();
 
 				writer.WriteStartElement(FeatureFlags.GetString(562348));
 				writer.WriteAttributeString(FeatureFlags.GetString(562366), EnumConverters.IntToString(childAnchor.X));

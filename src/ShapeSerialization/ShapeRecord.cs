@@ -13,19 +13,19 @@ namespace ShapeSerialization
     {
         private System.Collections.ArrayList extraRecords;
         private Shape ownerShape;
-        private M4sBfyFL3JI7ljnnAdS.DrawingContext drawingContext;
-        private oBvf5GAL7o0hUrNYgm5.ShapeProperties shapeProperties;
+        private Spreadsheet.DrawingRecords2.DrawingContext drawingContext;
+        private ShapeStyles.ShapeProperties shapeProperties;
         private Shapes.Properties.PropertyBag optionTable;
         private ShapePlacement2.PlacementOptions clientData;
         private Shapes.Properties.PropertyBag childOptionTable;
 
-        internal ShapeRecord(Shape shape, M4sBfyFL3JI7ljnnAdS.DrawingContext context)
+        internal ShapeRecord(Shape shape, Spreadsheet.DrawingRecords2.DrawingContext context)
         {
             this.ownerShape = shape;
             this.drawingContext = context;
             // The shape properties always exist from construction, so GetSize and WriteRecords
             // always emit the identity record.
-            this.shapeProperties = new oBvf5GAL7o0hUrNYgm5.ShapeProperties(shape.MsoDrawingType, 0x401, 0xa00);
+            this.shapeProperties = new ShapeStyles.ShapeProperties(shape.MsoDrawingType, 0x401, 0xa00);
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -142,7 +142,7 @@ namespace ShapeSerialization
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal M4sBfyFL3JI7ljnnAdS.DrawingContext DrawingContext()
+        internal Spreadsheet.DrawingRecords2.DrawingContext DrawingContext()
         {
             return this.drawingContext;
         }
@@ -164,7 +164,7 @@ namespace ShapeSerialization
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal oBvf5GAL7o0hUrNYgm5.ShapeProperties ShapeProperties()
+        internal ShapeStyles.ShapeProperties ShapeProperties()
         {
             return this.shapeProperties;
         }

@@ -13,6 +13,7 @@ namespace SpreadsheetDrawingImport
     using pK3WU5A9kR0kfGOK2vU;
     using qB7G4VlWKatfG4m6Lp3;
     using Resources2;
+    using RichTextFormatting;
     using rlrns8fltodstKveeX0;
     using ShapePlacement2;
     using Shapes.Properties;
@@ -397,7 +398,7 @@ namespace SpreadsheetDrawingImport
                 }
                 case MsoDrawingType.Polygon:
                 {
-                    FormControlShape control = new FormControlShape(this.shapes);
+                    PolygonShapes2.FormControlShape control = new PolygonShapes2.FormControlShape(this.shapes);
                     shape = control;
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
                     break;

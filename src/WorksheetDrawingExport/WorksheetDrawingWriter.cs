@@ -5,11 +5,11 @@ using Aspose.Cells.Pivot;
 using BiffStreams;
 using CellAreas;
 using Excel.ShapeRecords;
-using oBvf5GAL7o0hUrNYgm5;
 using qdGn9GFuFBXAitASTfJ;
 using QhaEBINDuwJeGnGl7Ofj;
 using RecordChunks;
 using Resources2;
+using RichTextFormatting;
 using Runtime3;
 using Spreadsheet.Biff.Writers;
 using tI7KrWAu8oiGkpTAkfD;
@@ -193,7 +193,7 @@ namespace WorksheetDrawingExport
 							}
 						}
 
-						ShapeProperties properties = comboBox.method_27().method_9();
+						ShapeStyles.ShapeProperties properties = comboBox.method_27().method_9();
 
 						// The counter is bumped before each extra object record, because one
 						// control shape expands into several records.
@@ -255,7 +255,7 @@ namespace WorksheetDrawingExport
 						// fields and bft 10, the rows are 6, 7 and 8.
 						uiCol = (ushort)(pivotTable.bft - 1 - (pfc.Count - j));
 
-						ShapeProperties properties = comboBox.method_27().method_9();
+						ShapeStyles.ShapeProperties properties = comboBox.method_27().method_9();
 
 						properties.method_3(properties.method_2() + 1);
 

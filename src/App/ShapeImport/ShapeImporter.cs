@@ -18,6 +18,7 @@ using Pairs;
 using Q1EbJrFNuTPAvjHp0hi;
 using rabISesASF2jjv4DSU2;
 using Resources2;
+using RichTextFormatting;
 using Runtime3;
 using rx973iVvcNbXOLolMvL;
 using Threading2;
@@ -685,7 +686,7 @@ namespace App.ShapeImport
             }
             writer.WriteEndElement();
             writer.WriteEndDocument();
-            writer.Formatting = Formatting.Indented;
+            writer.Formatting = System.Xml.Formatting.Indented;
             writer.Flush();
         }
 

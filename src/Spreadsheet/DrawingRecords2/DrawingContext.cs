@@ -3,6 +3,7 @@ using Aspose.Cells;
 using Aspose.Cells.Drawing;
 using Aspose.Cells.Pivot;
 using System.IO;
+using Biff;
 using Worksheets.Records;
 namespace Spreadsheet.DrawingRecords2
 {
@@ -147,7 +148,7 @@ namespace Spreadsheet.DrawingRecords2
 			int result = 1;
 			for (int i = 0; i < arrayList.Count; i++)
 			{
-				LinkEntry linkEntry = (LinkEntry)arrayList[i];
+				o9MpW6N9zGVbBYR49CkZ.LinkEntry linkEntry = (o9MpW6N9zGVbBYR49CkZ.LinkEntry)arrayList[i];
 				if (linkEntry.Id == GetRecord().GetFirstColumn())
 				{
 					result = i + 1;

@@ -1,0 +1,9 @@
+namespace Aspose.Cells
+{
+	/// <summary>
+	/// The auto filter of a worksheet range.
+	/// </summary>
+	public class AutoFilter
+	{
+	}
+}

@@ -1,0 +1,12 @@
+namespace Aspose.Cells.Drawing
+{
+	/// <summary>
+	/// The colours of a gradient fill.
+	/// </summary>
+	public enum GradientColorType
+	{
+		OneColor,
+		TwoColors,
+		PresetColors
+	}
+}

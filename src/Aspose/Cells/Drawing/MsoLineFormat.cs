@@ -1,0 +1,9 @@
+namespace Aspose.Cells.Drawing
+{
+	/// <summary>
+	/// The line format of a shape.
+	/// </summary>
+	public class MsoLineFormat
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Aspose.Cells.Drawing
+{
+	/// <summary>
+	/// The text effect of a shape.
+	/// </summary>
+	public class TextEffectFormat
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Aspose.Cells
+{
+	/// <summary>
+	/// Options for saving a workbook as PDF.
+	/// </summary>
+	public class PdfSaveOptions : SaveOptions
+	{
+	}
+}

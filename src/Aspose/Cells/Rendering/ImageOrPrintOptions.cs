@@ -1,0 +1,9 @@
+namespace Aspose.Cells.Rendering
+{
+	/// <summary>
+	/// Options for rendering worksheets to images or a printer.
+	/// </summary>
+	public class ImageOrPrintOptions
+	{
+	}
+}

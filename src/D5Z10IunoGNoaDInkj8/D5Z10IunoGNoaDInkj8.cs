@@ -1,0 +1,3 @@
+namespace D5Z10IunoGNoaDInkj8
+{
+}

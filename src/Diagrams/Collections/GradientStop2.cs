@@ -1,0 +1,31 @@
+using System.Drawing;
+
+/// <summary>
+/// One colour stop of a gradient: its colour and its position as a percentage.
+/// </summary>
+internal class GradientStop2
+{
+	private Color color;
+
+	private float position;
+
+	internal Color GCqN5y0DM()
+	{
+		return color;
+	}
+
+	internal void D0ZZgGOkn(Color value)
+	{
+		color = value;
+	}
+
+	internal float oKdpnQj6d()
+	{
+		return position;
+	}
+
+	internal void cRX8axjkA(float value)
+	{
+		position = value;
+	}
+}

@@ -1,0 +1,3 @@
+namespace FR6tEyt49VIeQBt09mY
+{
+}

@@ -1,0 +1,9 @@
+namespace PrintLayout
+{
+    /// <summary>
+    /// The rows, columns and scale of one printed page.
+    /// </summary>
+    internal class PageEntry
+    {
+    }
+}

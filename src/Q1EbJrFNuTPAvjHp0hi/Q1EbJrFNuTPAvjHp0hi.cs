@@ -1,0 +1,3 @@
+namespace Q1EbJrFNuTPAvjHp0hi
+{
+}

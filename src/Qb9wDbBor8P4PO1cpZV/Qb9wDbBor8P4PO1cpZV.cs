@@ -1,0 +1,3 @@
+namespace Qb9wDbBor8P4PO1cpZV
+{
+}

@@ -1,0 +1,3 @@
+namespace QpYsVyh3PcZA29rDGYB
+{
+}

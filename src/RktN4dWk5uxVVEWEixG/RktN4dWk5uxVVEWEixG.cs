@@ -1,0 +1,3 @@
+namespace RktN4dWk5uxVVEWEixG
+{
+}

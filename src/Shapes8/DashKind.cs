@@ -1,0 +1,17 @@
+namespace Shapes8
+{
+    /// <summary>
+    /// The dash patterns of a line.
+    /// </summary>
+    internal enum DashKind
+    {
+        Solid,
+        Dash,
+        Dot,
+        DashDot,
+        DashDotDot,
+        DarkGray,
+        MediumGray,
+        LightGray
+    }
+}

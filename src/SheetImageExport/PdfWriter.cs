@@ -1,0 +1,9 @@
+namespace SheetImageExport
+{
+    /// <summary>
+    /// Writes a PDF document to a stream.
+    /// </summary>
+    internal class PdfWriter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SheetImageExport
+{
+    /// <summary>
+    /// Writes pages as SVG.
+    /// </summary>
+    internal class SvgExporter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Spreadsheet.DrawingRecords2
+{
+	/// <summary>
+	/// The client data of a drawing record.
+	/// </summary>
+	internal class ClientDataBlock
+	{
+	}
+}

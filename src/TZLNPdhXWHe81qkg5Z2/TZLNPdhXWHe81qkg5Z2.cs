@@ -1,0 +1,3 @@
+namespace TZLNPdhXWHe81qkg5Z2
+{
+}

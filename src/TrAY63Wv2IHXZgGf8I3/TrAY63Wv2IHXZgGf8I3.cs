@@ -1,0 +1,3 @@
+namespace TrAY63Wv2IHXZgGf8I3
+{
+}

@@ -1,0 +1,3 @@
+namespace ULqSkoMz0xfy2QiSPyB
+{
+}

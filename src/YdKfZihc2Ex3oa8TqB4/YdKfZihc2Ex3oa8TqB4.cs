@@ -1,0 +1,3 @@
+namespace YdKfZihc2Ex3oa8TqB4
+{
+}

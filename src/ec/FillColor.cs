@@ -1,0 +1,9 @@
+namespace ec
+{
+    /// <summary>
+    /// The colour that fills a line.
+    /// </summary>
+    internal class FillColor
+    {
+    }
+}

@@ -1,0 +1,3 @@
+namespace fsh3ANukZHTkT3OY9lD
+{
+}

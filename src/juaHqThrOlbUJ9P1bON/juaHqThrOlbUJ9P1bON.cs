@@ -1,0 +1,3 @@
+namespace juaHqThrOlbUJ9P1bON
+{
+}

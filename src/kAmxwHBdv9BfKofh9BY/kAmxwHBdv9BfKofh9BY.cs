@@ -1,0 +1,3 @@
+namespace kAmxwHBdv9BfKofh9BY
+{
+}

@@ -1,0 +1,3 @@
+namespace kXFCM8LojAE3vPXOif3
+{
+}

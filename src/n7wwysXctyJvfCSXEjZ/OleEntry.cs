@@ -1,0 +1,9 @@
+namespace n7wwysXctyJvfCSXEjZ
+{
+    /// <summary>
+    /// One embedded object read from the workbook's package.
+    /// </summary>
+    internal class OleEntry
+    {
+    }
+}

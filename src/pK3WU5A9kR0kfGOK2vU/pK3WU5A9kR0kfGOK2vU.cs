@@ -1,0 +1,3 @@
+namespace pK3WU5A9kR0kfGOK2vU
+{
+}

@@ -1,0 +1,10 @@
+namespace pswpeWtmswGkTG77sIm
+{
+    /// <summary>
+    /// The cap at the end of a line.
+    /// </summary>
+    internal enum LineJoin
+    {
+        Round
+    }
+}

@@ -1,0 +1,11 @@
+namespace qB7G4VlWKatfG4m6Lp3
+{
+    /// <summary>
+    /// The kinds of value in a shape's property table.
+    /// </summary>
+    internal enum ObjectDataKind
+    {
+        Integer,
+        Binary
+    }
+}

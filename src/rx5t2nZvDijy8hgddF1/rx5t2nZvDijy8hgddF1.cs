@@ -1,0 +1,3 @@
+namespace rx5t2nZvDijy8hgddF1
+{
+}

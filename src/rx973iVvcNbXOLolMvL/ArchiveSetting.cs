@@ -1,0 +1,12 @@
+namespace rx973iVvcNbXOLolMvL
+{
+    /// <summary>
+    /// When archive entries are compressed.
+    /// </summary>
+    internal enum ArchiveSetting
+    {
+        Always,
+        Deflate,
+        Deflated
+    }
+}

@@ -1,0 +1,3 @@
+namespace sDlY9j89kjFN9PRwmpJ
+{
+}

@@ -1,0 +1,3 @@
+namespace slIqCpMvtP2QMM3cMOd
+{
+}

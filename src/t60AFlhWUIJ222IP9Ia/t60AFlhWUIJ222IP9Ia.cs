@@ -1,0 +1,3 @@
+namespace t60AFlhWUIJ222IP9Ia
+{
+}

@@ -1,0 +1,3 @@
+namespace xIdEXQjA6JMIl8LjGJ2
+{
+}
