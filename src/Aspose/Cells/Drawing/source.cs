@@ -272,10 +272,10 @@ namespace ShapeStyling
         }
 
         [SpecialName]
-        public gnBnGbAoOjoSb3ZMixd.FillMode GetFillMode()
+        public ac.FillMode GetFillMode()
         {
             int num = this.GetOptions().GetIntValue(512, 0);
-            return (gnBnGbAoOjoSb3ZMixd.FillMode)num;
+            return (ac.FillMode)num;
         }
 
         [SpecialName]
