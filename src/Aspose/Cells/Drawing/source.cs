@@ -272,10 +272,10 @@ namespace ShapeStyling
         }
 
         [SpecialName]
-        public gnBnGbAoOjoSb3ZMixd.FillMode GetFillMode()
+        public ac.FillMode GetFillMode()
         {
             int num = this.GetOptions().GetIntValue(512, 0);
-            return (gnBnGbAoOjoSb3ZMixd.FillMode)num;
+            return (ac.FillMode)num;
         }
 
         [SpecialName]
@@ -597,10 +597,10 @@ namespace Rendering3
 {
     // Non-public classes
     
-    internal class ShapePainter : gq.ShapeBase
+    internal class ShapePainter : EngineCore.ShapeBase
     {
         // Methods
-        internal ShapePainter(Drawing2.RenderContext context, float x, float y, kx.ShapeStyle style) : base( context, x, y, style)
+        internal ShapePainter(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base( context, x, y, style)
         {
             switch (ShapeContext.PresetType)
             {
