@@ -1,9 +1,9 @@
 using System;
 namespace Rendering
 {
-	internal class PathOverlay : gq.ShapeBase
+	internal class PathOverlay : EngineCore.ShapeBase
 	{
-		internal PathOverlay(Drawing2.RenderContext context, float x, float y, kx.ShapeStyle style) : base(context, x, y, style)
+		internal PathOverlay(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
 		{
 		}
 		internal override void Render()

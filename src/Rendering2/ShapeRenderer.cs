@@ -127,7 +127,7 @@ namespace Rendering2
 
             // Position and size were cut to whole units above, so the outline can sit slightly off
             // a fractional bounds rectangle.
-            Elements2.ShapeRenderer renderer = new Elements2.ShapeRenderer(ShapeKind._doubleWave, x, y, width, height, this.RenderContext.GetLine().GetColor(), this.RenderContext.GetLine().GetWidth(), this.RenderContext.GetFill().GetColor(), program);
+            ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind._doubleWave, x, y, width, height, this.RenderContext.GetLine().GetColor(), this.RenderContext.GetLine().GetWidth(), this.RenderContext.GetFill().GetColor(), program);
             renderer.SetTransform(this.RenderContext.GetTransform());
             renderer.Render(this.Canvas, this.RenderContext, bounds);
             // BeginDraw was called on the canvas at the start; FinishDraw pairs with it and must

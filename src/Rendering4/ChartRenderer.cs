@@ -8,7 +8,7 @@ namespace Rendering4 {
     /// Renders one preset adjustable shape. The adjustment, guide, connection, handle and path
     /// tables are all rebuilt on every Paint call, so no state is kept between calls.
     /// </summary>
-    internal class ChartRenderer : gq.ShapeBase {
+    internal class ChartRenderer : EngineCore.ShapeBase {
         /// <summary>
         /// Order of work: check the feature gate, pick the adjustment values, build the tables,
         /// turn them into GDI+ paths sized to the element's rectangle, fill then stroke each path,

@@ -1,4 +1,5 @@
 using System;
+using Kvt7D05LfOiETBonIxH;
 
 namespace App.PageSetup
 {

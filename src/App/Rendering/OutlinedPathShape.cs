@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using System;
 namespace App.Rendering
 {
-    class OutlinedPathShape : gq.ShapeBase
+    class OutlinedPathShape : EngineCore.ShapeBase
     {
-        internal OutlinedPathShape(Drawing2.RenderContext a, float b, float c, kx.ShapeStyle e) : base(a, b, c, e)
+        internal OutlinedPathShape(Drawing2.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-using gq;
+using EngineCore;
 using NamedValues;
 using Placements;
 using ItemTemplates;
@@ -14,6 +14,7 @@ using eg7s5CudDGkGlroYcVP;
 using PathOutline;
 using Coordinates;
 using HA81KQuAQb7OpkrAXVK;
+using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
 using Resources2;
 
 namespace App.Rendering2 {
