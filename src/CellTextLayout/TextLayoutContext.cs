@@ -101,7 +101,7 @@ namespace CellTextLayout
                     Resources2.FeatureFlags.GetString(308492), run.Font.GetFontStyle()).Height;
                 if (height < runHeight) height = runHeight;
                 // A hard line break ends the line at once, using the tallest height seen so far.
-                if (run.Kind == TextRunKinds.RunKind.LineBreak)
+                if (run.Kind == TextRuns.RunKind.LineBreak)
                 {
                     size.Width = 1f;
                     size.Height = height;

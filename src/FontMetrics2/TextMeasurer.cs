@@ -58,7 +58,7 @@ namespace FontMetrics2
 
 		private Imaging2.Bitmap2 canvas;
 
-		private Core2.FontFace fontFace;
+		private Sheets.FontFace fontFace;
 
 		private bool embedded;
 
@@ -424,12 +424,12 @@ namespace FontMetrics2
 			textBlock = value;
 		}
 
-		internal Core2.FontFace FontFaceInfo()
+		internal Sheets.FontFace FontFaceInfo()
 		{
 			return fontFace;
 		}
 
-		internal void SetFontFaceInfo(Core2.FontFace value)
+		internal void SetFontFaceInfo(Sheets.FontFace value)
 		{
 			fontFace = value;
 		}
@@ -685,14 +685,14 @@ namespace FontMetrics2
 			return null;
 		}
 
-		private static int GetDeviceWidth(int glyphIndex, int pixelSize, Core2.FontFace face)
+		private static int GetDeviceWidth(int glyphIndex, int pixelSize, Sheets.FontFace face)
 		{
 			// Uses the first table with an exact pixel size match whose width list covers the
 			// glyph index.
 			if (face.WidthTables != null && face.WidthTables.Length > 0)
 			{
-				Kerning.KerningTable[] tables = face.WidthTables;
-				foreach (Kerning.KerningTable table in tables)
+				Buffers2.KerningTable[] tables = face.WidthTables;
+				foreach (Buffers2.KerningTable table in tables)
 				{
 					if (table.PixelSize == pixelSize && glyphIndex < table.Widths.Length)
 					{

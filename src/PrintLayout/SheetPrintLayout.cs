@@ -9,6 +9,8 @@ using Aspose.Cells.Rendering;
 using MaY9bEr4qE3foQtDTyS;
 using LmC9SvMErS3sutgCHJL;
 using CellAreas;
+using SparklineLayout;
+using PageRange = Spreadsheet.Ranges.CellAreaBounds;
 
 namespace PrintLayout
 {

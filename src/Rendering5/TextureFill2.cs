@@ -19,7 +19,7 @@ namespace Rendering5
         private double fillPercent;
         private xvU4geuLKl06RsWOCvn.LineCap2 lineCap;
         private NCFvGGu4WQECFujHnhW.FillStyle fillStyle;
-        private knkTZFu9WsnXP51jT2y.ScaleMode scaleMode;//图片填充类型
+        private Texturing.ScaleMode scaleMode;//图片填充类型
         private double rotation;
         private double skewX;
         private double skewY;
@@ -34,7 +34,7 @@ namespace Rendering5
             this.useTiling = false;
             this.lineCap = xvU4geuLKl06RsWOCvn.LineCap2.Default;
             this.fillStyle = NCFvGGu4WQECFujHnhW.FillStyle.None;
-            this.scaleMode = knkTZFu9WsnXP51jT2y.ScaleMode.Stretch;
+            this.scaleMode = Texturing.ScaleMode.Stretch;
             this.scale = 1;
 
         }
@@ -69,7 +69,7 @@ namespace Rendering5
         {
             this.fillStyle = value;
         }
-        public void SetScaleMode(knkTZFu9WsnXP51jT2y.ScaleMode value)
+        public void SetScaleMode(Texturing.ScaleMode value)
         {
             this.scaleMode = value;
         }
@@ -133,7 +133,7 @@ namespace Rendering5
             }
             else
             {
-                if (this.scaleMode == knkTZFu9WsnXP51jT2y.ScaleMode.Stretch)
+                if (this.scaleMode == Texturing.ScaleMode.Stretch)
                 {
                     RectangleF rectangleF = xAIXRTZk6IV0bff4Ks5.PathBounds.E1lZEIVSc(path);
                     // The path bounds are truncated to whole pixels; a bounds box less than one
@@ -150,7 +150,7 @@ namespace Rendering5
 
                     return textureBrush;
                 }
-                else if (this.scaleMode == knkTZFu9WsnXP51jT2y.ScaleMode.FitWidth)
+                else if (this.scaleMode == Texturing.ScaleMode.FitWidth)
                 {
                     RectangleF rectangleF = xAIXRTZk6IV0bff4Ks5.PathBounds.E1lZEIVSc(path);
                     // Width matches the bounds and height follows the image's aspect ratio, e.g. a

@@ -12,7 +12,7 @@ namespace TextLayout
     {
         internal RectangleF bounds;
 
-        internal OQVrwiHEh6jYOEUVNJA.RunKind textMode;
+        internal TextRuns.RunKind textMode;
 
         internal SizeF measuredSize;
 
@@ -22,7 +22,7 @@ namespace TextLayout
 
         private Color color;
 
-        internal TextItem(string text, Font font, Color color, OQVrwiHEh6jYOEUVNJA.RunKind mode)
+        internal TextItem(string text, Font font, Color color, TextRuns.RunKind mode)
         {
             // bounds starts at zero size until layout measures and places the item.
             this.bounds = new RectangleF(0f, 0f, 0f, 0f);
@@ -33,11 +33,11 @@ namespace TextLayout
             this.textMode = mode;
             // A Text item with null or empty text is stored as Empty, so later code can skip it
             // without checking the string.
-            if (mode == OQVrwiHEh6jYOEUVNJA.RunKind.Text)
+            if (mode == TextRuns.RunKind.Text)
             {
                 if (text == null || text == "")
                 {
-                    this.textMode = OQVrwiHEh6jYOEUVNJA.RunKind.Empty;
+                    this.textMode = TextRuns.RunKind.Empty;
                 }
             }
         }

@@ -433,7 +433,7 @@ namespace TextLayout3
 					{
 						graphics.Clear(Color.White);
 						RectangleF layoutRectangle = new RectangleF((float)num7 - num6, 0f, num6, num4);
-						graphics.DrawString(text, font, Brushes.Black, layoutRectangle, format);
+						graphics.DrawString(text, font, System.Drawing.Brushes.Black, layoutRectangle, format);
 						int j;
 						// Scans columns from the right until one holds a non-white pixel in any
 						// row. Each blank column takes one pixel off the width.
@@ -459,7 +459,7 @@ namespace TextLayout3
 						// width, as an estimate of trailing space.
 						float num8 = num6;
 						graphics.Clear(Color.White);
-						graphics.DrawString(text, font, Brushes.Black, (float)num7 - num8, 0f, format);
+						graphics.DrawString(text, font, System.Drawing.Brushes.Black, (float)num7 - num8, 0f, format);
 						int k2;
 						for (k2 = num7 - 1; k2 >= 0; k2--)
 						{
@@ -478,7 +478,7 @@ namespace TextLayout3
 						}
 						float num10 = (int)Math.Ceiling(sizeF6.Width);
 						graphics.Clear(Color.White);
-						graphics.DrawString(text, font, Brushes.Black, (float)num9 - num10, 0f, format);
+						graphics.DrawString(text, font, System.Drawing.Brushes.Black, (float)num9 - num10, 0f, format);
 						int num11;
 						for (num11 = num9 - 1; num11 >= 0; num11--)
 						{

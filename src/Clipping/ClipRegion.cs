@@ -1,0 +1,14 @@
+using System.Drawing;
+
+namespace Clipping
+{
+	/// <summary>
+	/// The rectangle that a graphics context clips its elements to.
+	/// </summary>
+	internal class ClipRegion
+	{
+		internal ClipRegion(RectangleF bounds)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Diagnostics3
+{
+	/// <summary>
+	/// Created where a drawing feature is used.
+	/// </summary>
+	internal class UsageTracker
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using System.Drawing;
+using Rendering6;
+
+namespace Layout
+{
+	/// <summary>
+	/// An item of a text layout that has a size and draws itself into a graphics context at a
+	/// location.
+	/// </summary>
+	internal abstract class DrawableItem
+	{
+		public abstract void Draw(ref GraphicsContext context, PointF location);
+	}
+}

@@ -1,0 +1,3 @@
+namespace LmC9SvMErS3sutgCHJL
+{
+}

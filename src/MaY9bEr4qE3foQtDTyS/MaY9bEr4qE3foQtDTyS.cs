@@ -1,0 +1,3 @@
+namespace MaY9bEr4qE3foQtDTyS
+{
+}

@@ -1,0 +1,10 @@
+namespace NCFvGGu4WQECFujHnhW
+{
+	/// <summary>
+	/// How a picture fill covers its area.
+	/// </summary>
+	internal enum FillStyle
+	{
+		None
+	}
+}

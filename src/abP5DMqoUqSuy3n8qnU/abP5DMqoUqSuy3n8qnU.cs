@@ -1,0 +1,3 @@
+namespace abP5DMqoUqSuy3n8qnU
+{
+}

@@ -1,0 +1,9 @@
+namespace tdNxuEmo4haih1sdxsA
+{
+	/// <summary>
+	/// Measures text, fonts and regions against the graphics that output is drawn to.
+	/// </summary>
+	internal abstract class GraphicsContextBase
+	{
+	}
+}

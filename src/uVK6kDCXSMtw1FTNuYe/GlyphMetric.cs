@@ -1,0 +1,19 @@
+using System;
+
+namespace uVK6kDCXSMtw1FTNuYe
+{
+	/// <summary>
+	/// The state of one guide value of a shape path: the bounds it stands for, and whether it has
+	/// been evaluated.
+	/// </summary>
+	[Flags]
+	internal enum GlyphMetric
+	{
+		None = 0,
+		Left = 1,
+		Top = 2,
+		Right = 4,
+		Bottom = 8,
+		Evaluated = 16
+	}
+}
