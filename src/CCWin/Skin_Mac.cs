@@ -14,6 +14,11 @@ namespace CCWin
 
 		private SkinAnimator _SkinAnimator;
 
+		public Skin_Mac()
+		{
+			InitializeComponent();
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 
 		protected override void Dispose(bool disposing)
@@ -44,7 +49,7 @@ namespace CCWin
 			animation.MosaicCoeff = (PointF)componentResourceManager.GetObject(Resources3.StringTable.LCBj6oOHs(1672));
 			animation.MosaicShift = (PointF)componentResourceManager.GetObject(Resources3.StringTable.LCBj6oOHs(1720));
 			animation.MosaicSize = 0;
-			animation.Padding = new Padding(0);
+			animation.Padding = new System.Windows.Forms.Padding(0);
 			animation.RotateCoeff = 0f;
 			animation.RotateLimit = 0f;
 			animation.ScaleCoeff = (PointF)componentResourceManager.GetObject(Resources3.StringTable.LCBj6oOHs(1768));

@@ -6,6 +6,11 @@ namespace CCWin
 {
     public class Skin_Metro : CCSkinMain
     {
+        public Skin_Metro()
+        {
+            InitializeComponent();
+        }
+
         #region 设置颜色值
         private Color _InternalBorderColor = Color.FromArgb(100, 255, 255, 255);
         [DefaultValue(typeof(Color), "100, 255, 255, 255"), Category("Metro"), Description("内部边框颜色")]

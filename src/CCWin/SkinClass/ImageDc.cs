@@ -105,6 +105,9 @@ namespace CCWin.SkinClass
             ReleaseHandles();
         }
 
+        // 实例的启动钩子：此类没有别的要设置，什么也不做
+        static void InitializeInstance(ImageDc instance) { }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool HandlesDiffer(IntPtr a, IntPtr b)
         {

@@ -1,0 +1,14 @@
+using System.Drawing;
+
+namespace CCWin.SkinControl
+{
+    /// <summary>
+    /// 自定义的标题栏按钮；SysButtonEventArgs 把被单击的按钮交给事件处理方法
+    /// </summary>
+    public class CmSysButton
+    {
+        public string Name { get; set; }
+
+        public Rectangle Bounds { get; set; }
+    }
+}
