@@ -5,10 +5,6 @@ namespace CCWin.SkinControl
     /// </summary>
     public class ChatListItem
     {
-        public ChatListItem()
-        {
-        }
-
         public ChatListItem(string text)
         {
             this.text = text;

@@ -1,5 +1,3 @@
-using System.Drawing;
-
 namespace CCWin.SkinControl
 {
     /// <summary>
@@ -7,8 +5,5 @@ namespace CCWin.SkinControl
     /// </summary>
     public class CmSysButton
     {
-        public string Name { get; set; }
-
-        public Rectangle Bounds { get; set; }
     }
 }

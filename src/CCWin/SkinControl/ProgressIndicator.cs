@@ -39,23 +39,13 @@ namespace CCWin.SkinControl
             set
             {
                 autoStart = value;
-                if (value) Start(); else Stop();
+                if (value) timer.Start(); else timer.Stop();
             }
         }
 
         private float percentage;
         [DefaultValue(0f), Category("Skin"), Description("中间显示的百分数，0 时不显示")]
         public float Percentage { get { return percentage; } set { percentage = value; Invalidate(); } }
-
-        public void Start()
-        {
-            timer.Start();
-        }
-
-        public void Stop()
-        {
-            timer.Stop();
-        }
 
         protected override void OnPaint(PaintEventArgs e)
         {

@@ -1,16 +1,13 @@
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace CCWin.SkinControl
 {
     /// <summary>
-    /// 控件动画组件：保存动画类型、默认动画和各控件的装饰方式
+    /// 控件动画组件：保存动画类型和默认动画
     /// </summary>
     public class SkinAnimator : Component
     {
-        private readonly Dictionary<Control, DecorationType> decorations = new Dictionary<Control, DecorationType>();
-
         public SkinAnimator(IContainer container)
         {
             container.Add(this);
@@ -26,15 +23,11 @@ namespace CCWin.SkinControl
 
         public Animation DefaultAnimation { get; set; }
 
+        /// <summary>
+        /// 装饰只有 None：控件不加装饰，无需记录
+        /// </summary>
         public void SetDecoration(Control control, DecorationType decoration)
         {
-            decorations[control] = decoration;
-        }
-
-        public DecorationType GetDecoration(Control control)
-        {
-            DecorationType decoration;
-            return decorations.TryGetValue(control, out decoration) ? decoration : DecorationType.None;
         }
     }
 }

@@ -93,7 +93,7 @@ namespace WelsaTor.Tests.Skin
                 Assert.Equal(1, box.Items.Count);
                 Assert.Throws<ArgumentNullException>(() => box.Items.Add(null));
                 Assert.Throws<ArgumentNullException>(() => box.Items.Insert(0, null));
-                Assert.Throws<IndexOutOfRangeException>(() => box.Items.Insert(2, new ChatListItem()));
+                Assert.Throws<IndexOutOfRangeException>(() => box.Items.Insert(2, new ChatListItem("b")));
                 Assert.Throws<IndexOutOfRangeException>(() => box.Items.RemoveAt(1));
                 Assert.Throws<IndexOutOfRangeException>(() => box.Items[1]);
                 Assert.Throws<ArgumentException>(() => ((System.Collections.IList)box.Items).Add("a"));
