@@ -27,7 +27,7 @@ namespace WelsaTor
         /// </summary>
         private void AboutFr_Load(object sender, System.EventArgs e)
         {
-            AppConfig.AppState.Apply(this);
+            AppConfig.AppState.ApplySkin(this);
             label3.Text = this.ProductName + this.ProductVersion;
         }
 

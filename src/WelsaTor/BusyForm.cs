@@ -44,8 +44,8 @@ namespace WelsaTor
 
         private void BusyForm_Load(object sender, EventArgs e)
         {
-            // Registration runs on Load, after InitializeComponent has created all controls.
-            Session2.Current2.Register(this);
+            // The skin is applied on Load, after InitializeComponent has created all controls.
+            AppConfig.AppState.ApplySkin(this);
             this.MinimizeBox = false;
         }
 

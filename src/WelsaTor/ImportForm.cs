@@ -279,7 +279,7 @@ namespace WelsaTor
         {
             // Runs before the status is set, because setting SelectedIndex fires the reload
             // handler, which needs no tree nodes yet.
-            Session2.Current2.SetFormOwn(this);
+            AppConfig.AppState.ApplySkin(this);
             statusCombo.SelectedIndex = 0;
             LoadTree();
         }

@@ -48,7 +48,7 @@ namespace WelsaTor
 
 		private void InputFr_Load(object sender, EventArgs e)
 		{
-			Session2.Current2.ToSuper(this);
+			AppConfig.AppState.ApplySkin(this);
 		}
 
 		protected override void Dispose(bool disposing)

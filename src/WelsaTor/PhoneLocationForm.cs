@@ -60,7 +60,7 @@ namespace WelsaTor
 
 		private void queryBtn_Click(object sender, EventArgs e)
 		{
-			Session2.Current2.ToSuper(this);
+			AppConfig.AppState.ApplySkin(this);
 			Phones = ((MainFr)base.Owner).PhoneNums;
 			int count = Phones.Count;
 			// The grid is in virtual mode, so these rows only set the count and cell values come

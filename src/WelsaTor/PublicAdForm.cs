@@ -57,7 +57,7 @@ namespace WelsaTor
                     parameters.Add("Mesage", this.txtmessage.Text);
                     // Fields are posted in the system default code page, and the reply is read in
                     // that same encoding so both sides agree.
-                    HttpWebResponse httpWebResponse = HttpWebResponseUtility.CreatePostHttpResponse("http://203.0.113.10/rx/InsertMes.ashx", parameters, new int?(), (string) null, Encoding.Default, (CookieCollection) null);
+                    HttpWebResponse httpWebResponse = HttpWebResponseUtility.CreatePostHttpResponse(AppConfig.AppState.FeedbackUrl, parameters, new int?(), (string) null, Encoding.Default, (CookieCollection) null);
                     StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.Default);
                     string str3 = streamReader.ReadToEnd();
                     streamReader.Close();

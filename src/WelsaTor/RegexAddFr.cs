@@ -181,7 +181,7 @@ namespace WelsaTor
 
         private void RegexAddFr_Load(object sender, EventArgs e)
         {
-            Session2.Current2.InitForm(this);
+            AppConfig.AppState.ApplySkin(this);
         }
 
         /// <summary>

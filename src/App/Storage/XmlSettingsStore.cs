@@ -62,12 +62,12 @@ namespace App.Storage
             XmlNodeList nodelist = xmldoc.SelectSingleNode("root").SelectSingleNode("LIST").ChildNodes;
             int count = nodelist.Count;
             DataTable dt = new DataTable();
-            // Columns match the attribute order read below: TEL, TYPE, DATE, DATELINE.
+            // Columns match the attribute order read below: TEL, TYPE, ISDATA, DATELINE.
             dt.Columns.AddRange(new DataColumn[] { new DataColumn("TNSNAME"), new DataColumn("Type"), new DataColumn("Type_id"), new DataColumn("DATELINE") });
             foreach (XmlNode xn in nodelist)
             {
                 XmlElement xe = (XmlElement)xn;
-                dt.Rows.Add(new string[] { xe.GetAttribute("TEL"), xe.GetAttribute("TYPE"), xe.GetAttribute("DATE"), xe.GetAttribute("DATELINE") });
+                dt.Rows.Add(new string[] { xe.GetAttribute("TEL"), xe.GetAttribute("TYPE"), xe.GetAttribute("ISDATA"), xe.GetAttribute("DATELINE") });
             }
             return dt;
         }
