@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
@@ -18,6 +19,29 @@ namespace WelsaTor.Tests.Program
                 Assert.True(list.Visible);
                 Assert.Empty(main.PhoneNums);
                 Assert.Same(main, AppConfig.AppState.Main);
+            }
+            finally
+            {
+                Ui.CloseAll();
+            }
+        }
+
+        [Fact]
+        public void WindowsTakeTheMainWindowsLookAsTheyLoad()
+        {
+            Ui.UseShippedData();
+            MainFr main = new MainFr();
+            try
+            {
+                main.BackColor = Color.SteelBlue;
+                main.TitleColor = Color.Gold;
+                main.Show();
+                var seen = Ui.Answering(() => Ui.Click(main, "configButton"), form =>
+                {
+                    Assert.Equal(Color.SteelBlue, form.BackColor);
+                    Assert.Equal(Color.Gold, ((ConfigFr)form).TitleColor);
+                });
+                Assert.Equal(new[] { "ConfigFr" }, seen);
             }
             finally
             {
