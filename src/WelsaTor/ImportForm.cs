@@ -186,7 +186,7 @@ namespace WelsaTor
             toolStrip.Dock = DockStyle.None;
             toolStrip.DropDownImageSeparator = Color.FromArgb(197, 197, 197);
             toolStrip.Fore = Color.Black;
-            toolStrip.GripMargin = new Padding(2, 2, 4, 2);
+            toolStrip.GripMargin = new System.Windows.Forms.Padding(2, 2, 4, 2);
             toolStrip.GripStyle = ToolStripGripStyle.Hidden;
             toolStrip.HoverFore = Color.White;
             toolStrip.ItemAnamorphosis = true;
@@ -211,7 +211,7 @@ namespace WelsaTor
             // 
             // addButton
             // 
-            addButton.Image = Resources.plus;
+            addButton.Image = WelsaTor.Properties.Resources.plus;
             addButton.ImageTransparentColor = Color.Magenta;
             addButton.Name = "addButton";
             addButton.Size = new Size(76, 22);
@@ -220,7 +220,7 @@ namespace WelsaTor
             // 
             // selectAllButton
             // 
-            selectAllButton.Image = Resources.sel;
+            selectAllButton.Image = WelsaTor.Properties.Resources.sel;
             selectAllButton.ImageTransparentColor = Color.Magenta;
             selectAllButton.Name = "selectAllButton";
             selectAllButton.Size = new Size(52, 22);
@@ -380,7 +380,7 @@ namespace WelsaTor
             e.DrawText();
             e.DrawFocusRectangle();
             e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.Gainsboro)), rcRect);
-            e.Graphics.DrawImage(Resources.close, closeRect);            
+            e.Graphics.DrawImage(WelsaTor.Properties.Resources.close, closeRect);            
         }
         
         //放入
