@@ -1,7 +1,7 @@
 namespace Diagnostics3
 {
 	/// <summary>
-	/// Created where a drawing feature is used.
+	/// Made, and dropped at once, when the cell painter draws a cell's borders.
 	/// </summary>
 	internal class UsageTracker
 	{
