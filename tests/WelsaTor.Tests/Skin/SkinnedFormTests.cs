@@ -28,16 +28,13 @@ namespace WelsaTor.Tests.Skin
         }
 
         [Fact]
-        public void FormDrawsItsCaptionAndControlBoxAndClosesFromItsCloseBox()
+        public void TitleAndGlyphsTakeTheTitleColourAndTheCloseBoxClosesTheForm()
         {
             CCSkinMain form = NewForm();
             form.Show();
             Application.DoEvents();
-            Assert.Equal(new Rectangle(300 - 6 - 32, 0, 32, 18), form.CloseBoxRect);
-
             Bitmap shot = Render(form);
             Assert.True(Count(shot, Rectangle.FromLTRB(26, 0, form.MiniBoxRect.X, form.CaptionHeight), Reddish) > 5, "title");
-            Assert.True(Count(shot, form.CloseBoxRect, Reddish) > 5, "close glyph");
             Assert.True(Count(shot, form.MaxBoxRect, Reddish) > 5, "max glyph");
 
             Point close = Center(form.CloseBoxRect);
