@@ -1,0 +1,13 @@
+namespace Aspose.Cells.Pivot
+{
+	/// <summary>
+	/// A filter of a pivot field.
+	/// </summary>
+	[System.Runtime.InteropServices.ComVisible(true)]
+	public class PivotFilter
+	{
+		internal PivotFilter(Worksheet worksheet)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Aspose.Cells.Pivot
+{
+	/// <summary>
+	/// A conditional format of a pivot table.
+	/// </summary>
+	[System.Runtime.InteropServices.ComVisible(true)]
+	public class PivotFormatCondition
+	{
+	}
+}
