@@ -2,6 +2,8 @@ using Aspose.Cells;
 using Aspose.Cells.Pivot;
 using System;
 using System.Collections;
+using kw;
+using VC475P5WsJFyvL9lgLK;
 namespace PivotStyling
 {
 	internal partial class PivotTableStyler

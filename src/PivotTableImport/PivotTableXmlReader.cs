@@ -8,23 +8,24 @@ using Aspose.Cells;
 using Aspose.Cells.Pivot;
 using Aspose.Cells.Tables;
 using Attributes;
-using CacheItems;
+using BD6Dkq5A5kY1NpHxFDR;
 using CellFormats;
-using DefinedNames;
 using Descriptors;
 using Encoding2;
+using Fe4MLb53PAH05bkCpOD;
 using FormulaCollections;
 using Formulas;
 using Packaging;
 using Parsing;
+using pFg6X65cMbvWRqqddJ7;
+using pHcCcS57XN3wm2GwtQT;
 using Pivot.Cache;
-using PivotCacheFields;
-using PivotCollections;
-using PivotItems;
 using PivotRecords;
 using Resources2;
 using TableDataImport;
+using Tco33Q5TBsridASiChX;
 using Tokens;
+using VC475P5WsJFyvL9lgLK;
 using WorkbookExport4;
 using WorkbookLoading;
 
@@ -44,7 +45,7 @@ namespace PivotTableImport
         private Worksheet m_WorkSheet;
         private Workbook m_Workbook;
         private string m_DFNamespaceURI;
-        private PackageArchive m_Archive;
+        private ez.PackageArchive m_Archive;
         private WorksheetRegistry m_Registry;
         private string m_ConnectionId;
         private string m_CacheId;
@@ -58,7 +59,7 @@ namespace PivotTableImport
         /// <summary>
         /// Construction with parameters
         /// </summary>
-        internal PivotTableXmlReader(WorksheetRegistry registry, string fileName, string cacheId, PackageArchive archive, string filePath)
+        internal PivotTableXmlReader(WorksheetRegistry registry, string fileName, string cacheId, ez.PackageArchive archive, string filePath)
         {
             m_Registry = registry;
             m_FileName = fileName;

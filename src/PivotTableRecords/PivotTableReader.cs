@@ -29,7 +29,7 @@ namespace PivotTableRecords
 
         internal PivotTableReader()
         {
-            nxQD47NGtiCxkcSYk9GE.Bootstrap.Initialize();
+            Runtime3.Bootstrap.Initialize();
             headerBuffer = new byte[2];
         }
 
@@ -413,11 +413,11 @@ namespace PivotTableRecords
             {
                 if ((dataFlags & 0x00000001) == 0)
                 {
-                    style.HorizontalAlignment = WQRv3kn4e20fagEF3VX.AlignmentConverter.cbt(a[index] & 0x07, false);
+                    style.HorizontalAlignment = ErrorValues.AlignmentConverter.cbt(a[index] & 0x07, false);
                 }
                 if ((dataFlags & 0x00000002) == 0)
                 {
-                    style.VerticalAlignment = WQRv3kn4e20fagEF3VX.AlignmentConverter.cbt((a[index] & 0x70) >> 4, true);
+                    style.VerticalAlignment = ErrorValues.AlignmentConverter.cbt((a[index] & 0x70) >> 4, true);
                 }
                 if ((dataFlags & 0x00000004) == 0)
                 {
@@ -952,13 +952,13 @@ namespace PivotTableRecords
         {
             B8VYxonXDH5hM8rfHAn.CompoundFileHolder holder = sheetReader.RootStorage;
 
-            uYwMDInW00hJ0Z3fQ1g.CacheStorage storage = holder.method_9().p4VVhnjv7(PQgEpWNGkbkY4GTM1Z9N.FeatureFlags.IUuZohKNx(382790));
+            CacheStorage storage = holder.method_9().p4VVhnjv7(PQgEpWNGkbkY4GTM1Z9N.FeatureFlags.IUuZohKNx(382790));
             if (storage == null)
             {
                 return;
             }
 
-            string key = AVKVE8nzOJkxuowZTTx.KeyFormatter.KoTKlWS43(cache.SourceIndex);
+            string key = KeyFormatter.KoTKlWS43(cache.SourceIndex);
 
             MemoryStream stream = storage.Kt9uFefHx(key);
             if (stream == null)
@@ -969,7 +969,7 @@ namespace PivotTableRecords
             storage.Remove(key);
         }
 
-        [kwtOLL9cov5He1RrZT7.MarkerAttribute(true)]
+        [Attributes.MarkerAttribute(true)]
         private string ReadString(ref int index, int length)
         {
             if (PQgEpWNGkbkY4GTM1Z9N.FeatureFlags.iew(17472))
@@ -992,7 +992,7 @@ namespace PivotTableRecords
             return str;
         }
 
-        [kwtOLL9cov5He1RrZT7.MarkerAttribute(true)]
+        [Attributes.MarkerAttribute(true)]
         private string ReadUnicodeString(ref int index, int length)
         {
             string name = null;

@@ -8,9 +8,13 @@ using Aspose.Cells.Pivot;
 using Attributes;
 using Caches;
 using FormulaCollections;
+using Fe4MLb53PAH05bkCpOD;
 using Formulas;
+using pFg6X65cMbvWRqqddJ7;
+using pHcCcS57XN3wm2GwtQT;
 using Pivot.Cache;
 using Resources2;
+using VC475P5WsJFyvL9lgLK;
 
 namespace PivotTableXml
 {

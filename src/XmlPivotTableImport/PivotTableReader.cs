@@ -15,7 +15,7 @@ using pFg6X65cMbvWRqqddJ7;
 using VC475P5WsJFyvL9lgLK;
 using yv4cgrDdebltxaYrWLf;
 using Nh7wQpj2vB7HWixQAcV;
-using WorksheetXml;
+using SheetXmlImport;
 
 
 namespace XmlPivotTableImport

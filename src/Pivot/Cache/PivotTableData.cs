@@ -15,6 +15,7 @@ using FormulaCollections;
 using Formulas;
 using ly;
 using pHcCcS57XN3wm2GwtQT;
+using PivotRecords;
 using rD3wCTj39QAih32LmTl;
 using Tco33Q5TBsridASiChX;
 using uYwMDInW00hJ0Z3fQ1g;
@@ -80,7 +81,7 @@ namespace Pivot.Cache
         /// <summary>
         /// Every record 
         /// </summary>
-        internal sF98UF5xUZ7ou93y1qP.DRUPR35IOEo474qvaaQ RecordCache;
+        internal PivotRecordList RecordCache;
 
         /// <summary>
         /// use for page count.
@@ -242,7 +243,7 @@ namespace Pivot.Cache
 				Fields.Add(source.Fields[i]);
             // This new instance is overwritten right away, so the copy ends up sharing the
             // source's record cache object.
-            RecordCache = new sF98UF5xUZ7ou93y1qP.DRUPR35IOEo474qvaaQ(this);
+            RecordCache = new PivotRecordList(this);
 			RecordCache = source.RecordCache;
 		}
 		/// <summary>
@@ -596,9 +597,9 @@ namespace Pivot.Cache
             // Caps the rows read at the sheet's last used row; rows below that are all empty.
             int iRow = System.Math.Min(iMaxRow, RecordCount);
             if (RecordCount > iRow)
-                RecordCache = new sF98UF5xUZ7ou93y1qP.DRUPR35IOEo474qvaaQ(this, iRow + 1, SourceColumnCount );
+                RecordCache = new PivotRecordList(this, iRow + 1, SourceColumnCount );
             else
-                RecordCache = new sF98UF5xUZ7ou93y1qP.DRUPR35IOEo474qvaaQ(this, RecordCount, SourceColumnCount);
+                RecordCache = new PivotRecordList(this, RecordCount, SourceColumnCount);
 			Cell cell = null;
 			int nullIdx = -1;
 			bool ignoreCase = false;
@@ -918,7 +919,7 @@ namespace Pivot.Cache
                 // column: 11 rows × 4 columns makes 10 × 3 = 30 records.
                 RecordCount += ((RangeDb.RowCount - 1) * (RangeDb.ColumnCount - 1));
             }
-            RecordCache = new sF98UF5xUZ7ou93y1qP.DRUPR35IOEo474qvaaQ(this, RecordCount, SourceColumnCount);
+            RecordCache = new PivotRecordList(this, RecordCount, SourceColumnCount);
             Hashtable usedData = new Hashtable();
             ArrayList dataDatas = new ArrayList();
             data.mJSUNv6uL = dataDatas;

@@ -4,6 +4,7 @@ using Aspose.Cells;
 using System.Data;
 using Aspose.Cells.Drawing;
 using System;
+using rpo0Ug3XtD3Cc3rnSfe;
 
 namespace Pivot.FieldWriters
 {

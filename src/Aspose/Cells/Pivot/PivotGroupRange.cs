@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
+using pHcCcS57XN3wm2GwtQT;
 
 namespace Aspose.Cells.Pivot
 {
