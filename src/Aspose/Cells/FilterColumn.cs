@@ -10,7 +10,7 @@ namespace Aspose.Cells
 		{
 		}
 
-		internal FilterColumn(FilterColumnCollection columns, int fieldIndex, bool isDropdownVisible, bool isButtonVisible)
+		internal FilterColumn(FilterColumnCollection columns, int fieldIndex, bool hideArrow, bool showButton)
 		{
 		}
 	}
