@@ -7,7 +7,7 @@ namespace CellReferenceParsing
     /// Converts between textual cell references and row/column indexes, and builds the seven-byte
     /// external-sheet reference token used inside stored formulas.
     /// </summary>
-    internal class CellReferenceHelper
+    internal partial class CellReferenceHelper
     {
         /************************************************************************
          **                                                                    **

@@ -394,9 +394,6 @@ namespace CellReferenceParsing
 		}
 
 		#region Fields
-			private static char[] OperatorChars;
-			private static string FormulaErrorMessage;
-
 			private int pendingLength;
 			private ArrayList pendingChunks;
 

@@ -9,8 +9,6 @@ namespace FormulaEvaluation2
 {
     internal partial class FormulaEvaluator
     {
-        internal Workbook Workbook;
-
         private object ReadNumericRange(FormulaToken token, Worksheet sheet, Cell cell, int startRow, int endRow, int startColumn, int endColumn)
         {
             // The grid is jagged, sized (endRow-startRow+1) by (endColumn-startColumn+1). For

@@ -4,7 +4,7 @@ using Aspose.Cells;
 
 namespace FormulaTokens2
 {
-	internal class BiffRecordCodec
+	internal partial class BiffRecordCodec
 	{
 		internal static bool CollectReferredAreas(byte[] formula, int position, int end, int baseRow, int baseColumn, WorksheetCollection worksheets, Cells cells, ReferredAreaCollection areas, bool isExternal, string externalPath, string sheetName)
 		{
