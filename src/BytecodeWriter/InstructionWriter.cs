@@ -19,6 +19,8 @@ using NameModels;
 using Packaging;
 using Serialization;
 using SheetOptions;
+using Kvt7D05LfOiETBonIxH;
+using nqjBlVr2XhGFshXktfr;
 
 namespace BytecodeWriter
 {

@@ -99,7 +99,7 @@ namespace CellReferenceParsing
 			}
 		}
 
-		private void EncodeOperand(FormulaTokens3.FormulaNode node, xz tokenClass)
+		private void EncodeOperand(FormulaTokens3.FormulaNode node, TokenClass tokenClass)
 		{
 			// This reads index 0, so method_3 must not be empty here.
 			if(node.method_3()[0] == '\"' && node.method_3()[node.method_3().Length-1] == '\"')
@@ -163,13 +163,13 @@ namespace CellReferenceParsing
 						node.method_10(new byte[7]);
 						switch(tokenClass)
 						{
-							case xz.Value:
+							case TokenClass.VALUE:
 								node.method_9()[0] = 0x39;
 								break;
-							case xz.Array:
+							case TokenClass.REFERENCE:
 								node.method_9()[0] = 0x59;
 								break;
-							case xz.DataTable:
+							case TokenClass.ARRAY:
 								node.method_9()[0] = 0x79;
 								break;
 						}
@@ -241,13 +241,13 @@ namespace CellReferenceParsing
 							node.method_10(new byte[7]);
 							switch(tokenClass)
 							{
-								case xz.Value:
+								case TokenClass.VALUE:
 									node.method_9()[0] = 0x39;
 									break;
-								case xz.Array:
+								case TokenClass.REFERENCE:
 									node.method_9()[0] = 0x59;
 									break;
-								case xz.DataTable:
+								case TokenClass.ARRAY:
 									node.method_9()[0] = 0x79;
 									break;
 							}
@@ -273,7 +273,7 @@ namespace CellReferenceParsing
 			}
 		}
 
-		internal byte[] EncodeReference(FormulaTokens3.FormulaNode node, string formula, xz tokenClass)
+		internal byte[] EncodeReference(FormulaTokens3.FormulaNode node, string formula, TokenClass tokenClass)
 		{
             // Runs worksheets.method_36 before parsing whenever method_39 holds any entries.
             if (worksheets != null && worksheets.method_39() != null && worksheets.method_39().Count != 0) worksheets.method_36();
@@ -324,13 +324,13 @@ namespace CellReferenceParsing
 					{
 						switch(tokenClass)
 						{
-							case xz.Value:
+							case TokenClass.VALUE:
 								abyte[0] = 0x2C;
 								break;
-							case xz.Array:
+							case TokenClass.REFERENCE:
 								abyte[0] = 0x4C;
 								break;
-							case xz.DataTable:
+							case TokenClass.ARRAY:
 								abyte[0] = 0x6C;
 								break;
 						}
@@ -339,13 +339,13 @@ namespace CellReferenceParsing
 					{
 						switch(tokenClass)
 						{
-							case xz.Value:
+							case TokenClass.VALUE:
 								abyte[0] = 0x24;
 								break;
-							case xz.Array:
+							case TokenClass.REFERENCE:
 								abyte[0] = 0x44;
 								break;
-							case xz.DataTable:
+							case TokenClass.ARRAY:
 								abyte[0] = 0x64;
 								break;
 						}
@@ -377,13 +377,13 @@ namespace CellReferenceParsing
 						byte[] tstr = new byte[7];
 						switch(tokenClass)
 						{
-							case xz.Value:
+							case TokenClass.VALUE:
 								tstr[0]=0x3C;
 								break;
-							case xz.Array:
+							case TokenClass.REFERENCE:
 								tstr[0]=0x5C;
 								break;
-							case xz.DataTable:
+							case TokenClass.ARRAY:
 								tstr[0]=0x7C;
 								break;
 						}
@@ -398,13 +398,13 @@ namespace CellReferenceParsing
 
 				switch(tokenClass)
 				{
-					case xz.Value:
+					case TokenClass.VALUE:
 						astr[0]=0x3A;
 						break;
-					case xz.Array:
+					case TokenClass.REFERENCE:
 						astr[0]=0x5A;
 						break;
-					case xz.DataTable:
+					case TokenClass.ARRAY:
 						astr[0]=0x7A;
 						break;
 				}
@@ -441,7 +441,7 @@ namespace CellReferenceParsing
 		}
 
 
-		private byte[] EncodeRangeOperand(FormulaTokens3.FormulaNode node, xz tokenClass)
+		private byte[] EncodeRangeOperand(FormulaTokens3.FormulaNode node, TokenClass tokenClass)
 		{
 			int idx = node.method_3().IndexOf(':');
 			if(idx == -1) return EncodeReference(node, node.method_3(), tokenClass);
@@ -521,7 +521,7 @@ namespace CellReferenceParsing
             }	
 		}
 
-		internal byte[] EncodeAreaReference(FormulaTokens3.FormulaNode node, string formula1, string formula2, xz tokenClass)
+		internal byte[] EncodeAreaReference(FormulaTokens3.FormulaNode node, string formula1, string formula2, TokenClass tokenClass)
 		{
 			byte[] abyte = new byte[9];
 			bool isAbsoute1=false;
@@ -636,8 +636,8 @@ namespace CellReferenceParsing
 				}
 				else
 				{
-					// In the fallback, the token class is forced to Value unless it is DataTable.
-					if(tokenClass != xz.DataTable)  tokenClass = xz.Value;
+					// In the fallback, the token class is forced to VALUE unless it is ARRAY.
+					if(tokenClass != TokenClass.ARRAY)  tokenClass = TokenClass.VALUE;
 					
 					node.method_4(formula1);
 					node.method_10(null);
@@ -671,13 +671,13 @@ namespace CellReferenceParsing
 			{
 				switch(tokenClass)
 				{
-					case xz.Value:
+					case TokenClass.VALUE:
 						abyte[0]=0x25;
 						break;
-					case xz.Array:
+					case TokenClass.REFERENCE:
 						abyte[0]=0x45;
 						break;
-					case xz.DataTable:
+					case TokenClass.ARRAY:
 						abyte[0]=0x65;
 						break;
 				}

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 
 using System.Collections;
+using VVDLkr4iTIxHo12YMCw;
 namespace Dependencies
 {
     class DependencyNode

@@ -1,4 +1,5 @@
 using System;
+using AEtXRHdu3PrTr04BbE5;
 
 namespace ExcelLookup
 {

@@ -3,6 +3,10 @@ using System.Text;
 using Aspose.Cells;
 using FormulaNode = FormulaTokens3.FormulaNode;
 using ErrorValue = ErrorValues2.ErrorValue;
+using CK6JAXyoWfnWtRvyFTG;
+using fl;
+using LQTQDsylMd4OaXKUiW2;
+using YFptXX8ilne5NUotj04;
 
 namespace FormulaEvaluation
 {

@@ -141,7 +141,7 @@ namespace FormulaEvaluation2
                             }
                             return ErrorValues2.ErrorValue.Ref;
                         }
-                        if (CellNaming.CellNameChecker.IsCellName(parts[1]))
+                        if (bu.CellNameChecker.IsCellName(parts[1]))
                         {
                             int row;
                             int column;
@@ -276,7 +276,7 @@ namespace FormulaEvaluation2
             }
             // With no sheet prefix, plain cells and ranges resolve on the calling cell's own
             // sheet, so cell must not be null here either.
-            if (CellNaming.CellNameChecker.IsCellName(text))
+            if (bu.CellNameChecker.IsCellName(text))
             {
                 int row;
                 int column;
@@ -561,7 +561,7 @@ namespace FormulaEvaluation2
             {
                 return ErrorValues2.ErrorValue.Num;
             }
-            return FunctionLibrary.StatisticsFunctions.PeriodPayment(rate, period, periodCount, presentValue, futureValue, paymentType);
+            return fl.StatisticsFunctions.PeriodPayment(rate, period, periodCount, presentValue, futureValue, paymentType);
         }
 
         /// <summary>
@@ -703,11 +703,11 @@ namespace FormulaEvaluation2
             object value = EvaluateCell((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             if (value is ErrorValues2.ErrorValue)
             {
-                return InfoFunctions.CellInfoFunctions.IsErrorValue((ErrorValues2.ErrorValue)value);
+                return hv.CellInfoFunctions.IsErrorValue((ErrorValues2.ErrorValue)value);
             }
             if (value is object[][])
             {
-                return InfoFunctions.CellInfoFunctions.IsErrorArray((object[][])value);
+                return hv.CellInfoFunctions.IsErrorArray((object[][])value);
             }
             return false;
         }

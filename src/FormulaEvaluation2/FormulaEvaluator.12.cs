@@ -200,7 +200,7 @@ namespace FormulaEvaluation2
 				return ErrorValues2.ErrorValue.NotAvailable;
 			}
 			object obj;
-			obj = MathLibrary.MathFunctions.Correlation(array, array2);
+			obj = X9R871yvWmyy979uL0Y.MathFunctions.Correlation(array, array2);
 			if (obj is ErrorValues2.ErrorValue)
 			{
 				return obj;
@@ -214,7 +214,7 @@ namespace FormulaEvaluation2
 			obj = EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
 			object obj2;
 			obj2 = EvaluateCell((FormulaNode)node.GetArguments()[1], cell);
-			return Financial.FinancialFunctions.Compare(obj, obj2, Workbook.Settings);
+			return CK6JAXyoWfnWtRvyFTG.FinancialFunctions.Compare(obj, obj2, Workbook.Settings);
 		}
 
 		/// <summary>
@@ -271,7 +271,7 @@ namespace FormulaEvaluation2
 											// Descending: skip past every copy of the value, then
 											// count from the end. Example: sorted {1,3,3,5}, value
 											// 3 ends at index 3, giving 4-3+1 = 2.
-											if ((int)NumberConversion.NumberConverter.ToDouble(obj4) == 0)
+											if ((int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(obj4) == 0)
 											{
 												k++;
 												for (; k < arrayList.Count; k++)
@@ -475,7 +475,7 @@ namespace FormulaEvaluation2
 				double[][] array4;
 				array4 = Conversions.ValueConverter.ToNumberMatrix(EvaluateCell(argument, cell), Workbook.Settings.Date1904);
 				object[][] array5;
-				array5 = MathLibrary.MathFunctions.LinearEstimate(array3, array4);
+				array5 = X9R871yvWmyy979uL0Y.MathFunctions.LinearEstimate(array3, array4);
 				object[][] array6;
 				array6 = new object[7][];
 				int num3;
@@ -582,7 +582,7 @@ namespace FormulaEvaluation2
 					// each observation is a row.
 					if (array.Length == 1 && array[0].Length == array2.Length)
 					{
-						array = MathLibrary.MathFunctions.Transpose(array);
+						array = X9R871yvWmyy979uL0Y.MathFunctions.Transpose(array);
 					}
 				}
 				else
@@ -596,7 +596,7 @@ namespace FormulaEvaluation2
 					}
 				}
 				object[][] array5;
-				array5 = MathLibrary.MathFunctions.LinearEstimate(array2, array);
+				array5 = X9R871yvWmyy979uL0Y.MathFunctions.LinearEstimate(array2, array);
 				for (int m = 0; m < array5[0].Length; m++)
 				{
 					// Only the first row, the coefficients and constant, goes back through Exp;
@@ -710,7 +710,7 @@ namespace FormulaEvaluation2
 		{
 			object obj;
 			obj = EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
-			return AlternateValues.AlternateValueFunctions.Evaluate(obj);
+			return AlternateFunctions.AlternateValueFunctions.Evaluate(obj);
 		}
 
 		/// <summary>
@@ -751,7 +751,7 @@ namespace FormulaEvaluation2
 			}
 			int num;
 			// Casting to int truncates toward zero, so 2.9 counts as 2.
-			num = (int)NumberConversion.NumberConverter.ToDouble(obj);
+			num = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(obj);
 			switch (num)
 			{
 			case 1:
@@ -764,7 +764,7 @@ namespace FormulaEvaluation2
 					return obj2;
 				}
 				int num2;
-				num2 = (int)NumberConversion.NumberConverter.ToDouble(obj2);
+				num2 = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(obj2);
 				switch (num2)
 				{
 				default:
@@ -772,7 +772,7 @@ namespace FormulaEvaluation2
 				case 1:
 				case 2:
 				case 3:
-					return StatisticalTests.ModeSelector.TTest(array, array2, num, num2);
+					return ed.ModeSelector.TTest(array, array2, num, num2);
 				}
 			}
 			}
@@ -829,9 +829,9 @@ namespace FormulaEvaluation2
 							{
 								return ErrorValues2.ErrorValue.Value;
 							}
-							return Conversions.ValueConverter.ToObjectMatrix(MathLibrary.MathFunctions.Multiply(array3, array2));
+							return Conversions.ValueConverter.ToObjectMatrix(X9R871yvWmyy979uL0Y.MathFunctions.Multiply(array3, array2));
 						}
-						return Conversions.ValueConverter.ToObjectMatrix(MathLibrary.MathFunctions.Inverse(array3));
+						return Conversions.ValueConverter.ToObjectMatrix(X9R871yvWmyy979uL0Y.MathFunctions.Inverse(array3));
 					}
 					if (array3 == null)
 					{
@@ -842,7 +842,7 @@ namespace FormulaEvaluation2
 					{
 						return ErrorValues2.ErrorValue.Value;
 					}
-					return MathLibrary.MathFunctions.Determinant(array3);
+					return X9R871yvWmyy979uL0Y.MathFunctions.Determinant(array3);
 				}
 				return StatisticsLibrary.StatisticsFunctions.EvaluatePair(array3, array2);
 			}
@@ -927,7 +927,7 @@ namespace FormulaEvaluation2
 						{
 							return ErrorValues2.ErrorValue.Ref;
 						}
-						array = MathLibrary.MathFunctions.Transpose(array);
+						array = X9R871yvWmyy979uL0Y.MathFunctions.Transpose(array);
 					}
 				}
 				else
@@ -940,7 +940,7 @@ namespace FormulaEvaluation2
 					}
 				}
 				object[][] array5;
-				array5 = MathLibrary.MathFunctions.LinearEstimate(array4, array);
+				array5 = X9R871yvWmyy979uL0Y.MathFunctions.LinearEstimate(array4, array);
 				// Outside an array formula and without the statistics flag, only the coefficient
 				// row is returned, reshaped into a single column.
 				if (cell != null && !cell.IsInArray && !flag)
@@ -983,9 +983,9 @@ namespace FormulaEvaluation2
 			{
 				if (obj is double[][])
 				{
-					return MathLibrary.MathFunctions.Transpose((double[][])obj);
+					return X9R871yvWmyy979uL0Y.MathFunctions.Transpose((double[][])obj);
 				}
-				return MathLibrary.MathFunctions.Transpose((object[][])obj);
+				return X9R871yvWmyy979uL0Y.MathFunctions.Transpose((object[][])obj);
 			}
 			return obj;
 		}

@@ -13,7 +13,7 @@ namespace FormulaEvaluation2
         /// <param name="a">the reference token</param>
         /// <param name="b">current processing cell</param>
         /// <returns>Row, column, book index and sheet index, or null</returns>
-        private int[] ResolveReference(kv.FormulaToken a, Cell b)
+        private int[] ResolveReference(FormulaTokens3.FormulaNode a, Cell b)
         {
             // Null is returned for unlisted token types, so every caller has to check for null
             // before indexing.
@@ -159,7 +159,7 @@ namespace FormulaEvaluation2
         /// <param name="a">the function token</param>
         /// <param name="b">current processing cell</param>
         /// <returns>The requested cell information</returns>
-        private object EvaluateCellFunction(kv.FormulaToken a, Cell b)
+        private object EvaluateCellFunction(FormulaTokens3.FormulaNode a, Cell b)
         {
             if (b != null)
             {
@@ -181,7 +181,7 @@ namespace FormulaEvaluation2
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(338924) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(338966) + b.Name);
             }
 
-            kv.FormulaToken expDes = (kv.FormulaToken)a.GetArguments()[0];
+            FormulaTokens3.FormulaNode expDes = (FormulaTokens3.FormulaNode)a.GetArguments()[0];
             object obj = EvaluateCell(expDes, b);
             if (!(obj is string))
             {
@@ -229,7 +229,7 @@ namespace FormulaEvaluation2
                     {
                         return b.Column + 1;
                     }
-                    int[] array = this.ResolveReference((kv.FormulaToken)a.GetArguments()[1], b);
+                    int[] array = this.ResolveReference((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
                     if (array == null)
                     {
                         // An unresolvable reference gives an empty string.
@@ -244,7 +244,7 @@ namespace FormulaEvaluation2
                     {
                         return b.Row + 1;
                     }
-                    int[] array2 = this.ResolveReference((kv.FormulaToken)a.GetArguments()[1], b);
+                    int[] array2 = this.ResolveReference((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
                     if (array2 == null)
                     {
                         return "";
@@ -277,7 +277,7 @@ namespace FormulaEvaluation2
                     }
                     else
                     {
-                        object obj2 = EvaluateCell((kv.FormulaToken)a.GetArguments()[1], b);
+                        object obj2 = EvaluateCell((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
                         // If the second argument does not evaluate to a range reference, the
                         // current cell's sheet is used instead.
                         if (obj2 != null && obj2 is ReferenceModels.RangeReference)
@@ -300,7 +300,7 @@ namespace FormulaEvaluation2
                         // column 2 and row 0 give the letters for column 2 followed by 1.
                         return Resources2.FeatureFlags.GetString(339166) + CellsHelper.ColumnIndexToName(b.Column) + Resources2.FeatureFlags.GetString(339172) + (b.Row + 1).ToString();
                     }
-                    int[] array3 = this.ResolveReference((kv.FormulaToken)a.GetArguments()[1], b);
+                    int[] array3 = this.ResolveReference((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
                     if (array3 != null)
                     {
                         int num4 = array3[0];
@@ -334,7 +334,7 @@ namespace FormulaEvaluation2
             }
             else
             {
-                int[] array4 = this.ResolveReference((kv.FormulaToken)a.GetArguments()[1], b);
+                int[] array4 = this.ResolveReference((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
                 if (array4 != null)
                 {
                     int num6 = array4[2];
@@ -403,9 +403,9 @@ namespace FormulaEvaluation2
         /// <param name="a">the function token</param>
         /// <param name="b">current processing cell</param>
         /// <returns>The character as string, or an error value</returns>
-        private object EvaluateCharFunction(kv.FormulaToken a, Cell b)
+        private object EvaluateCharFunction(FormulaTokens3.FormulaNode a, Cell b)
         {
-            kv.FormulaToken expDes = (kv.FormulaToken)a.GetArguments()[0];
+            FormulaTokens3.FormulaNode expDes = (FormulaTokens3.FormulaNode)a.GetArguments()[0];
             object obj = EvaluateCell(expDes, b);
             // An empty argument is a #VALUE! error, not character 0.
             if (obj == null)
@@ -488,7 +488,7 @@ namespace FormulaEvaluation2
         /// <param name="a">the function token</param>
         /// <param name="b">current processing cell</param>
         /// <returns>The final value chosen from value list</returns>
-        private object EvaluateChoose(kv.FormulaToken a, Cell b)
+        private object EvaluateChoose(FormulaTokens3.FormulaNode a, Cell b)
         {
             // Between 2 and 30 arguments are required, meaning an index plus 1 to 29 choices; any
             // other count throws.
@@ -497,7 +497,7 @@ namespace FormulaEvaluation2
                 throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339340) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339382) + b.Name);
             }
 
-            object exp = this.EvaluateCell((kv.FormulaToken)a.GetArguments()[0], b);
+            object exp = this.EvaluateCell((FormulaTokens3.FormulaNode)a.GetArguments()[0], b);
             // An empty index is an error instead of being treated as 0.
             if (exp == null)
             {
@@ -532,7 +532,7 @@ namespace FormulaEvaluation2
                 return ErrorValues2.ErrorValue.Value;
             }
             // Only the chosen argument is evaluated, so the other choices are never computed.
-            return this.EvaluateCell((kv.FormulaToken)a.GetArguments()[num], b);
+            return this.EvaluateCell((FormulaTokens3.FormulaNode)a.GetArguments()[num], b);
         }
 
         /// <summary>
@@ -541,12 +541,12 @@ namespace FormulaEvaluation2
         /// <param name="a">the function token</param>
         /// <param name="b">current processing cell</param>
         /// <returns>The final value</returns>
-        private object EvaluateCeiling(kv.FormulaToken a, Cell b)
+        private object EvaluateCeiling(FormulaTokens3.FormulaNode a, Cell b)
         {
             if (a.GetArguments().Count != 2)
                 throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339388) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339430) + b.Name);
 
-            object obj = this.EvaluateCell((kv.FormulaToken)a.GetArguments()[0], b);
+            object obj = this.EvaluateCell((FormulaTokens3.FormulaNode)a.GetArguments()[0], b);
 
             // An empty number or significance gives 0 instead of an error.
             if (obj == null)
@@ -561,7 +561,7 @@ namespace FormulaEvaluation2
 
             double number = (double)obj;
 
-            object obj2 = this.EvaluateCell((kv.FormulaToken)a.GetArguments()[1], b);
+            object obj2 = this.EvaluateCell((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
 
             if (obj2 == null)
             {
@@ -602,7 +602,7 @@ namespace FormulaEvaluation2
         /// <param name="a">the function token</param>
         /// <param name="b">current processing cell</param>
         /// <returns>The logical result, or an error value</returns>
-        private object EvaluateAnd(kv.FormulaToken a, Cell b)
+        private object EvaluateAnd(FormulaTokens3.FormulaNode a, Cell b)
         {
             // AND accepts 1 to 30 arguments; any other count throws.
             if (a.GetArguments().Count == 0 || a.GetArguments().Count > 30)
@@ -617,7 +617,7 @@ namespace FormulaEvaluation2
             bool flag = true;
             for (int num = 0; num < a.GetArguments().Count; num++)
             {
-                kv.FormulaToken token = (kv.FormulaToken)a.GetArguments()[num];
+                FormulaTokens3.FormulaNode token = (FormulaTokens3.FormulaNode)a.GetArguments()[num];
                 a2 = this.EvaluateCell(token, b);
                 if (a2 == null)
                 {
@@ -765,7 +765,7 @@ namespace FormulaEvaluation2
         /// <param name="a">the function token</param>
         /// <param name="b">current processing cell</param>
         /// <returns>average value of parameters.</returns>
-        private object EvaluateAverage(kv.FormulaToken a, Cell b)
+        private object EvaluateAverage(FormulaTokens3.FormulaNode a, Cell b)
         {
             // AVERAGE with no arguments throws.
             if (a.GetArguments().Count == 0)
@@ -775,7 +775,7 @@ namespace FormulaEvaluation2
             int num = 0;
             for (int num2 = 0; num2 < a.GetArguments().Count; num2++)
             {
-                kv.FormulaToken token = (kv.FormulaToken)a.GetArguments()[num2];
+                FormulaTokens3.FormulaNode token = (FormulaTokens3.FormulaNode)a.GetArguments()[num2];
                 object left = this.EvaluateCell(token, b);
                 if (left == null)
                 {
@@ -869,14 +869,14 @@ namespace FormulaEvaluation2
         /// <param name="a">the function token</param>
         /// <param name="b">current processing cell</param>
         /// <returns>cosine value.</returns>
-        private object EvaluateCos(kv.FormulaToken a, Cell b)
+        private object EvaluateCos(FormulaTokens3.FormulaNode a, Cell b)
         {
             // COS and SIN need exactly one argument; any other count throws.
             if (a.GetArguments().Count != 1)
             {
                 throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339532) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339574) + b.Name);
             }
-            kv.FormulaToken expDes = (kv.FormulaToken)a.GetArguments()[0];
+            FormulaTokens3.FormulaNode expDes = (FormulaTokens3.FormulaNode)a.GetArguments()[0];
             // The argument is in radians. Anything that does not convert to a double, such as an
             // error value or text, is returned unchanged.
             object obj = Conversions.ValueConverter.ToNumeric(this.EvaluateCell(expDes, b), this.Workbook.Settings.Date1904);
@@ -893,13 +893,13 @@ namespace FormulaEvaluation2
         /// <param name="a">the function token</param>
         /// <param name="b">current processing cell</param>
         /// <returns>sine value.</returns>
-        private object EvaluateSin(kv.FormulaToken a, Cell b)
+        private object EvaluateSin(FormulaTokens3.FormulaNode a, Cell b)
         {
             if (a.GetArguments().Count != 1)
             {
                 throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339580) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339622) + b.Name);
             }
-            kv.FormulaToken expDes = (kv.FormulaToken)a.GetArguments()[0];
+            FormulaTokens3.FormulaNode expDes = (FormulaTokens3.FormulaNode)a.GetArguments()[0];
             // The argument is in radians. A non-numeric result of the conversion is passed through
             // unchanged.
             object obj = Conversions.ValueConverter.ToNumeric(this.EvaluateCell(expDes, b), this.Workbook.Settings.Date1904);

@@ -6,11 +6,11 @@ namespace FormulaEvaluation2
 {
     internal partial class FormulaEvaluator
     {
-        private object ArcCosine(FormulaTokens3.FormulaToken token, Aspose.Cells.Cell cell)
+        private object ArcCosine(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             if (token.method_7().Count != 1)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339628) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339670) + cell.Name);
-            FormulaTokens3.FormulaToken argument = (FormulaTokens3.FormulaToken) token.method_7()[0];
+            FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object value = Conversions.ValueConverter.UakMmRXli(EvaluateCell(argument, cell), Workbook.Settings.Date1904);
             // A non-double after conversion, such as an error value, is passed through unchanged
             // as the result.
@@ -24,11 +24,11 @@ namespace FormulaEvaluation2
             return System.Math.Acos(number);
         }
 
-        private object ArcSine(FormulaTokens3.FormulaToken token, Aspose.Cells.Cell cell)
+        private object ArcSine(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             if (token.method_7().Count != 1)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339676) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339718) + cell.Name);
-            FormulaTokens3.FormulaToken argument = (FormulaTokens3.FormulaToken) token.method_7()[0];
+            FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object value = Conversions.ValueConverter.UakMmRXli(EvaluateCell(argument, cell), Workbook.Settings.Date1904);
             if (!(value is double))
                 return value;
@@ -40,37 +40,37 @@ namespace FormulaEvaluation2
             return ErrorValues2.ErrorValue.Num;
         }
 
-        private object HyperbolicSine(FormulaTokens3.FormulaToken token, Aspose.Cells.Cell cell)
+        private object HyperbolicSine(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             if (token.method_7().Count != 1)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339724) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339766) + cell.Name);
-            FormulaTokens3.FormulaToken argument = (FormulaTokens3.FormulaToken) token.method_7()[0];
+            FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object value = Conversions.ValueConverter.UakMmRXli(EvaluateCell(argument, cell), Workbook.Settings.Date1904);
             if (value is double)
                 return System.Math.Sinh((double) value);
             return value;
         }
 
-        private object HyperbolicCosine(FormulaTokens3.FormulaToken token, Aspose.Cells.Cell cell)
+        private object HyperbolicCosine(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             if (token.method_7().Count != 1)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339772) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339814) + cell.Name);
-            FormulaTokens3.FormulaToken argument = (FormulaTokens3.FormulaToken) token.method_7()[0];
+            FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object value = Conversions.ValueConverter.UakMmRXli(EvaluateCell(argument, cell), Workbook.Settings.Date1904);
             if (value is double)
                 return System.Math.Cosh((double) value);
             return value;
         }
 
-        private object KthLargestOrSmallest(FormulaTokens3.FormulaToken token, Aspose.Cells.Cell cell, bool smallest)
+        private object KthLargestOrSmallest(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell, bool smallest)
         {
             if (token.method_7() == null || token.method_7().Count != 2)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339820) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339862) + cell.Name);
-            FormulaTokens3.FormulaToken firstToken = (FormulaTokens3.FormulaToken) token.method_7()[0];
+            FormulaTokens3.FormulaNode firstToken = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object first = EvaluateCell(firstToken, cell);
             if (first != null && first is ErrorValues2.ErrorValue)
                 return first;
-            FormulaTokens3.FormulaToken secondToken = (FormulaTokens3.FormulaToken) token.method_7()[1];
+            FormulaTokens3.FormulaNode secondToken = (FormulaTokens3.FormulaNode) token.method_7()[1];
             object second = EvaluateCell(secondToken, cell);
             if (second != null && second is ErrorValues2.ErrorValue)
                 return second;
@@ -118,9 +118,9 @@ namespace FormulaEvaluation2
             return ErrorValues2.ErrorValue.Num;
         }
 
-        private object SubtotalAggregate(FormulaTokens3.FormulaToken token, Aspose.Cells.Cell cell)
+        private object SubtotalAggregate(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
-            FormulaTokens3.FormulaToken functionToken = (FormulaTokens3.FormulaToken) token.method_7()[0];
+            FormulaTokens3.FormulaNode functionToken = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object functionValue = EvaluateCell(functionToken, cell);
             functionValue = Conversions.ValueConverter.UakMmRXli(functionValue, Workbook.Settings.Date1904);
             if (functionValue is ErrorValues2.ErrorValue)
@@ -147,7 +147,7 @@ namespace FormulaEvaluation2
                 int startColumn = 0;
                 int endColumn = 0;
                 Aspose.Cells.Worksheet worksheet = null;
-                object argument = EvaluateCell((FormulaTokens3.FormulaToken) token.method_7()[index], cell);
+                object argument = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[index], cell);
                 if (argument == null)
                     continue;
                 if (argument is ReferenceModels.RangeReference)
@@ -356,21 +356,21 @@ namespace FormulaEvaluation2
             }
         }
 
-        private object SubstituteText(FormulaTokens3.FormulaToken token, Aspose.Cells.Cell cell)
+        private object SubstituteText(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
-            FormulaTokens3.FormulaToken argument = (FormulaTokens3.FormulaToken) token.method_7()[0];
+            FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object value = EvaluateCell(argument, cell);
             value = Conversions.ValueConverter.d1n5m9ip3(value);
             if (value is ErrorValues2.ErrorValue)
                 return value;
             string text = value.ToString();
-            argument = (FormulaTokens3.FormulaToken) token.method_7()[1];
+            argument = (FormulaTokens3.FormulaNode) token.method_7()[1];
             value = EvaluateCell(argument, cell);
             value = Conversions.ValueConverter.d1n5m9ip3(value);
             if (value is ErrorValues2.ErrorValue)
                 return value;
             string oldText = value.ToString();
-            argument = (FormulaTokens3.FormulaToken) token.method_7()[2];
+            argument = (FormulaTokens3.FormulaNode) token.method_7()[2];
             value = EvaluateCell(argument, cell);
             value = Conversions.ValueConverter.d1n5m9ip3(value);
             if (value is ErrorValues2.ErrorValue)
@@ -384,7 +384,7 @@ namespace FormulaEvaluation2
                     return text;
                 return text.Replace(oldText, newText);
             }
-            argument = (FormulaTokens3.FormulaToken) token.method_7()[3];
+            argument = (FormulaTokens3.FormulaNode) token.method_7()[3];
             value = EvaluateCell(argument, cell);
             // A boolean instance number is rejected before numeric conversion, which could
             // otherwise turn it into 1 or 0.
@@ -410,12 +410,12 @@ namespace FormulaEvaluation2
             return text.Substring(0, position - oldText.Length) + newText + text.Substring(position);
         }
 
-        private object DistributionStatistic(FormulaTokens3.FormulaToken token, Aspose.Cells.Cell cell, bool firstOption, bool secondOption, bool thirdOption, bool fourthOption)
+        private object DistributionStatistic(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell, bool firstOption, bool secondOption, bool thirdOption, bool fourthOption)
         {
             ArrayList values = new ArrayList();
             for (int index = 0; index < token.method_7().Count; index++)
             {
-                object value = EvaluateCell((FormulaTokens3.FormulaToken) token.method_7()[index], cell);
+                object value = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[index], cell);
                 // The converter adds accepted numbers to values itself. The four option flags
                 // control which argument kinds it accepts.
                 value = Conversions.ValueConverter.gDZcE7ada(values, value, cell, firstOption, secondOption, thirdOption, fourthOption, Workbook.Settings.Date1904, false);
@@ -488,14 +488,14 @@ namespace FormulaEvaluation2
             return null;
         }
 
-        private object ExtendedFinancialCalc(FormulaTokens3.FormulaToken token, Aspose.Cells.Cell cell)
+        private object ExtendedFinancialCalc(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             // The first five arguments are always read, so the token must carry at least five.
             // Empty arguments count as 0.
             double[] values = new double[5];
             for (int index = 0; index < 5; index++)
             {
-                object value = EvaluateCell((FormulaTokens3.FormulaToken) token.method_7()[index], cell);
+                object value = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[index], cell);
                 if (value == null)
                     values[index] = 0;
                 else
@@ -512,7 +512,7 @@ namespace FormulaEvaluation2
             double factor = 2;
             if (token.method_7().Count > 5)
             {
-                object factorValue = IXB26kHKo((FormulaTokens3.FormulaToken) token.method_7()[5], cell);
+                object factorValue = IXB26kHKo((FormulaTokens3.FormulaNode) token.method_7()[5], cell);
                 if (factorValue is ErrorValues2.ErrorValue)
                     return factorValue;
                 factor = (double) factorValue;
@@ -521,7 +521,7 @@ namespace FormulaEvaluation2
             bool noSwitch = false;
             if (token.method_7().Count > 6)
             {
-                object switchValue = EvaluateCell((FormulaTokens3.FormulaToken) token.method_7()[6], cell);
+                object switchValue = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[6], cell);
                 switchValue = Conversions.ValueConverter.Enggn44u5(switchValue, Workbook.Settings.Date1904);
                 if (switchValue is ErrorValues2.ErrorValue)
                     return switchValue;
@@ -530,12 +530,12 @@ namespace FormulaEvaluation2
             return fl.StatisticsFunctions.Ie7NhUC6sF(values[0], values[1], values[2], values[3], values[4], factor, noSwitch);
         }
 
-        private object SchedulePaymentCalc(FormulaTokens3.FormulaToken token, Aspose.Cells.Cell cell)
+        private object SchedulePaymentCalc(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             double[] values = new double[token.method_7().Count];
             for (int index = 0; index < token.method_7().Count; index++)
             {
-                object value = EvaluateCell((FormulaTokens3.FormulaToken) token.method_7()[index], cell);
+                object value = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[index], cell);
                 if (value == null)
                 {
                     values[index] = 0;
@@ -557,12 +557,12 @@ namespace FormulaEvaluation2
             return fl.StatisticsFunctions.nAgNPiE6Q2(values[0], values[1], values[2], values[3], ((values.Length > 4) ? values[4] : 12));
         }
 
-        private object ConvertToBase(FormulaTokens3.FormulaToken token, Aspose.Cells.Cell cell)
+        private object ConvertToBase(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             double[] values = new double[2];
             for (int index = 0; index < 2; index++)
             {
-                object value = EvaluateCell((FormulaTokens3.FormulaToken) token.method_7()[index], cell);
+                object value = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[index], cell);
                 if (value == null)
                     values[index] = 0;
                 else
@@ -580,7 +580,7 @@ namespace FormulaEvaluation2
             string option = Resources2.FeatureFlags.IUuZohKNx(340086);
             if (token.method_7().Count > 2)
             {
-                object optionValue = EvaluateCell((FormulaTokens3.FormulaToken) token.method_7()[2], cell);
+                object optionValue = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[2], cell);
                 if (optionValue != null)
                 {
                     if (optionValue is ErrorValues2.ErrorValue)
@@ -591,20 +591,20 @@ namespace FormulaEvaluation2
             return dn.TextFunctions.RjTNJ67H4(values[0], values[1], option);
         }
 
-        private object FormatNumber(FormulaTokens3.FormulaToken token, Aspose.Cells.Cell cell)
+        private object FormatNumber(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
-            object value = EvaluateCell((FormulaTokens3.FormulaToken) token.method_7()[0], cell);
+            object value = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[0], cell);
             value = Conversions.ValueConverter.BQYpk0n6i(Workbook, value, false);
             if (value is ErrorValues2.ErrorValue)
                 return value;
             double number = (double) value;
-            value = EvaluateCell((FormulaTokens3.FormulaToken) token.method_7()[1], cell);
+            value = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[1], cell);
             // The two text arguments are passed as their ToString forms, and a null value here
             // would throw instead of returning an error.
             if (value is ErrorValues2.ErrorValue)
                 return value;
             string secondText = value.ToString();
-            value = EvaluateCell((FormulaTokens3.FormulaToken) token.method_7()[2], cell);
+            value = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[2], cell);
             if (value is ErrorValues2.ErrorValue)
                 return value;
             string thirdText = value.ToString();

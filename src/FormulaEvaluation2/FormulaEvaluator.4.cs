@@ -4,6 +4,7 @@ using FormulaTokens3;
 using ReferenceModels;
 using ErrorValues2;
 using Resources2;
+using FormulaToken = FormulaTokens3.FormulaNode;
 
 namespace FormulaEvaluation2
 {

@@ -26,7 +26,7 @@ namespace FormulaEvaluation2 {
         /// <param name="lastColumn">Last Column index</param>
         /// <param name="isRange">Is range</param>
         /// <param name="isConcurrent">Concurrent Calc</param>
-        private object EvaluateFunction(FormulaTokens3.FormulaToken nf, Aspose.Cells.Worksheet wsCurrent, Aspose.Cells.Cell currentCell, int firstRow,
+        private object EvaluateFunction(FormulaTokens3.FormulaNode nf, Aspose.Cells.Worksheet wsCurrent, Aspose.Cells.Cell currentCell, int firstRow,
             int lastRow, int firstColumn, int lastColumn, bool isRange, bool isConcurrent) {
             // An array formula or an explicit range skips the circularity check below, so
             // ignoreErr stays false in that case.
@@ -596,7 +596,7 @@ namespace FormulaEvaluation2 {
         /// Resolves a defined name that holds a single cell address, adjusting it relative to the
         /// formula's base cell when the name is relative.
         /// </summary>
-        private object ResolveNamedReference(Aspose.Cells.Name nameObj, FormulaTokens3.FormulaToken nameToken, Aspose.Cells.Cell currentcell, int ri) {
+        private object ResolveNamedReference(Aspose.Cells.Name nameObj, FormulaTokens3.FormulaNode nameToken, Aspose.Cells.Cell currentcell, int ri) {
             int row, column;
             string text;
             // When method_23 fails, any name reference gives #REF!.

@@ -5,6 +5,10 @@ namespace FormulaEvaluation2
     using System.Globalization;
 
     using Aspose.Cells;
+    using CK6JAXyoWfnWtRvyFTG;
+    using fl;
+    using LQTQDsylMd4OaXKUiW2;
+    using YFptXX8ilne5NUotj04;
 
     internal partial class FormulaEvaluator
     {

@@ -5,6 +5,8 @@ using FormulaNode = FormulaTokens3.FormulaNode;
 using ErrorValue = ErrorValues2.ErrorValue;
 using ValueConverter = Conversions.ValueConverter;
 using FeatureFlags = Resources2.FeatureFlags;
+using dn;
+using YFptXX8ilne5NUotj04;
 
 namespace FormulaEvaluation2
 {

@@ -2,6 +2,12 @@ using System;
 using System.Data;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
+using dn;
+using EkZumHkpy6qp6RoBrl3;
+using fv;
+using QdOrOYWEANTGI6Ms0Zm;
+using YFptXX8ilne5NUotj04;
+using mx;
 namespace FormulaEvaluation2
 {
 	internal partial class FormulaEvaluator

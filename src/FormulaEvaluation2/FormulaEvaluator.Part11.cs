@@ -4,6 +4,16 @@ namespace FormulaEvaluation2
     using Resources2;
     using System.Text;
     using Aspose.Cells;
+    using Conversions;
+    using Encoding2;
+    using ErrorValues2;
+    using ev;
+    using fv;
+    using CK6JAXyoWfnWtRvyFTG;
+    using NtlHZ97WLfkbXfQuYux;
+    using ReferenceModels;
+    using YFptXX8ilne5NUotj04;
+    using FormulaToken = FormulaTokens3.FormulaNode;
 
     internal partial class FormulaEvaluator
     {

@@ -27,43 +27,43 @@ namespace FormulaEvaluation2
                 // value null, and the comparison then receives null for that side.
                 switch (left.GetTokenKind())
                 {
-                    case TokenTypes.TokenKind.Operand:
+                    case ev.TokenKind.Operand:
                         leftValue = EvaluateOperand(left, cell);
                         break;
 
-                    case TokenTypes.TokenKind.Operator:
+                    case ev.TokenKind.Operator:
                         leftValue = EvaluateOperator(left, cell);
                         break;
 
-                    case TokenTypes.TokenKind.Function:
+                    case ev.TokenKind.Function:
                         leftValue = EvaluateFunction(left, cell);
                         break;
                 }
                 object rightValue = null;
                 switch (right.GetTokenKind())
                 {
-                    case TokenTypes.TokenKind.Operand:
+                    case ev.TokenKind.Operand:
                         rightValue = EvaluateOperand(right, cell);
                         break;
 
-                    case TokenTypes.TokenKind.Operator:
+                    case ev.TokenKind.Operator:
                         rightValue = EvaluateOperator(right, cell);
                         break;
 
-                    case TokenTypes.TokenKind.Function:
+                    case ev.TokenKind.Function:
                         rightValue = EvaluateFunction(right, cell);
                         break;
                 }
                 // Both sides are evaluated before comparing, so an error on either side still
                 // reaches Compare instead of short-circuiting here.
-                return ComparisonUtilities.ComparisonOperators.Compare(this.Workbook, leftValue, rightValue, false);
+                return NtlHZ97WLfkbXfQuYux.ComparisonOperators.Compare(this.Workbook, leftValue, rightValue, false);
             }
             else
             {
                 FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
                 switch (operand.GetTokenKind())
                 {
-                    case TokenTypes.TokenKind.Operand:
+                    case ev.TokenKind.Operand:
                         result = EvaluateOperand(operand, cell);
                         // An empty operand negates to zero, so negating a blank cell gives 0.0
                         // rather than an error.
@@ -94,7 +94,7 @@ namespace FormulaEvaluation2
                             // Elements are walked through the transposed array, but each row is
                             // written in place. Null elements are left as null rather than turned
                             // into zero.
-                            foreach (Object[] row in MatrixUtilities.ArrayTransposer.Transpose((object[][])result))
+                            foreach (Object[] row in cQNWVmkkNGZQBKUdIB4.ArrayTransposer.Transpose((object[][])result))
                             {
                                 for (int index = 0; index < row.Length; index++)
                                 {
@@ -121,7 +121,7 @@ namespace FormulaEvaluation2
                         }
                         return ErrorValues2.ErrorValue.Value;
 
-                    case TokenTypes.TokenKind.Operator:
+                    case ev.TokenKind.Operator:
                         result = EvaluateOperator(operand, cell);
                         if (result == null) return 0.0;
                         if (result is ErrorValues2.ErrorValue) return result;
@@ -145,7 +145,7 @@ namespace FormulaEvaluation2
                                 // becomes #VALUE!.
                                 if (result is Object[][] && HasNamedParent(operand))
                                 {
-                                    foreach (Object[] row in MatrixUtilities.ArrayTransposer.Transpose((object[][])result))
+                                    foreach (Object[] row in cQNWVmkkNGZQBKUdIB4.ArrayTransposer.Transpose((object[][])result))
                                     {
                                         for (int index = 0; index < row.Length; index++)
                                         {
@@ -170,7 +170,7 @@ namespace FormulaEvaluation2
                                 return ErrorValues2.ErrorValue.Value;
                         }
 
-                    case TokenTypes.TokenKind.Function:
+                    case ev.TokenKind.Function:
                         result = EvaluateFunction(operand, cell);
                         if (result == null) return 0.0;
                         if (result is ErrorValues2.ErrorValue) return result;
@@ -204,30 +204,30 @@ namespace FormulaEvaluation2
             object leftValue = null;
             switch (left.GetTokenKind())
             {
-                case TokenTypes.TokenKind.Operand:
+                case ev.TokenKind.Operand:
                     leftValue = EvaluateOperand(left, cell);
                     break;
 
-                case TokenTypes.TokenKind.Operator:
+                case ev.TokenKind.Operator:
                     leftValue = EvaluateOperator(left, cell);
                     break;
 
-                case TokenTypes.TokenKind.Function:
+                case ev.TokenKind.Function:
                     leftValue = EvaluateFunction(left, cell);
                     break;
             }
             object rightValue = null;
             switch (right.GetTokenKind())
             {
-                case TokenTypes.TokenKind.Operand:
+                case ev.TokenKind.Operand:
                     rightValue = EvaluateOperand(right, cell);
                     break;
 
-                case TokenTypes.TokenKind.Operator:
+                case ev.TokenKind.Operator:
                     rightValue = EvaluateOperator(right, cell);
                     break;
 
-                case TokenTypes.TokenKind.Function:
+                case ev.TokenKind.Function:
                     rightValue = EvaluateFunction(right, cell);
                     break;
             }
@@ -237,7 +237,7 @@ namespace FormulaEvaluation2
                 // An array on the left is sent to the array multiply before the right side is
                 // checked for errors or nulls.
                 if (leftValue is Array)
-                    return ArrayUtilities.ArrayOperations.Multiply(this.Workbook, leftValue, rightValue);
+                    return fv.ArrayOperations.Multiply(this.Workbook, leftValue, rightValue);
                 leftValue = Conversions.ValueConverter.ToNumber(leftValue, this.Workbook.Settings.Date1904);
             }
             // A left-hand error wins over the right-hand value, because it is checked first.
@@ -248,7 +248,7 @@ namespace FormulaEvaluation2
             // When the left side is a scalar and the right side is an array, the left value has
             // already been converted to a number at this point.
             if (rightValue is Array)
-                return ArrayUtilities.ArrayOperations.Multiply(this.Workbook, leftValue, rightValue);
+                return fv.ArrayOperations.Multiply(this.Workbook, leftValue, rightValue);
             rightValue = Conversions.ValueConverter.ToNumber(rightValue, this.Workbook.Settings.Date1904);
             if (rightValue is ErrorValues2.ErrorValue) return rightValue;
             double leftNumber = (double)leftValue;
@@ -274,15 +274,15 @@ namespace FormulaEvaluation2
             FormulaTokens3.FormulaNode right = (FormulaTokens3.FormulaNode)node.GetChildren()[1];
             switch (left.GetTokenKind())
             {
-                case TokenTypes.TokenKind.Operand:
+                case ev.TokenKind.Operand:
                     leftValue = EvaluateOperand(left, cell);
                     break;
 
-                case TokenTypes.TokenKind.Operator:
+                case ev.TokenKind.Operator:
                     leftValue = EvaluateOperator(left, cell);
                     break;
 
-                case TokenTypes.TokenKind.Function:
+                case ev.TokenKind.Function:
                     leftValue = EvaluateFunction(left, cell);
                     break;
                 default:
@@ -299,15 +299,15 @@ namespace FormulaEvaluation2
             object rightValue;
             switch (right.GetTokenKind())
             {
-                case TokenTypes.TokenKind.Operand:
+                case ev.TokenKind.Operand:
                     rightValue = EvaluateOperand(right, cell);
                     break;
 
-                case TokenTypes.TokenKind.Operator:
+                case ev.TokenKind.Operator:
                     rightValue = EvaluateOperator(right, cell);
                     break;
 
-                case TokenTypes.TokenKind.Function:
+                case ev.TokenKind.Function:
                     rightValue = EvaluateFunction(right, cell);
                     break;
                 default:
@@ -322,8 +322,8 @@ namespace FormulaEvaluation2
             // Two scalars use the scalar subtraction; if either side is an array, the array
             // subtraction is used.
             if (!(leftValue is Array) && !(rightValue is Array))
-                return ComparisonUtilities.ComparisonOperators.Subtract(this.Workbook, leftValue, rightValue);
-            return ArrayUtilities.ArrayOperations.Subtract(this.Workbook, leftValue, rightValue);
+                return NtlHZ97WLfkbXfQuYux.ComparisonOperators.Subtract(this.Workbook, leftValue, rightValue);
+            return fv.ArrayOperations.Subtract(this.Workbook, leftValue, rightValue);
         }
 
         /// <summary>
@@ -347,7 +347,7 @@ namespace FormulaEvaluation2
                     case TypeCode.Double:
                         // Fractional arguments are truncated toward zero by the int cast, so 1.9
                         // hours counts as 1.
-                        parts[index] = (int)NumberUtilities.NumberConverter.ToDouble(parts[index]);
+                        parts[index] = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(parts[index]);
                         break;
                     case TypeCode.DateTime:
                         switch (index)
@@ -413,7 +413,7 @@ namespace FormulaEvaluation2
             if (number == 0.0)
                 return number;
             // Fractional digit counts are cut toward zero by the int cast.
-            if (digitsValue != null) digits = (int)NumberUtilities.NumberConverter.ToDouble(digitsValue);
+            if (digitsValue != null) digits = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(digitsValue);
             if (digits == 0)
             {
                 if (number > 0.0)

@@ -4,6 +4,8 @@ using System.Text;
 using System.Collections;
 using Aspose.Cells;
 using FormulaTokens;
+using ev;
+using qt0oUGjmQBJ39UMO4YL;
 
 namespace FormulaParsing2
 {

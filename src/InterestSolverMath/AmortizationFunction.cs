@@ -8,7 +8,7 @@ namespace InterestSolverMath
 	internal class AmortizationFunction : YsINuh9lFSGL92TaYST.ScalarFunction
     {
         /// <summary>
-        /// Fields are set by Solve and are read by Evaluate and EvaluateDerivative during the
+        /// Fields are set by Solve and are read by Evaluate and Derivative during the
         /// iteration.
         /// </summary>
         double m_dbl_nCount;
@@ -26,7 +26,7 @@ namespace InterestSolverMath
         /// </summary>
         /// <param name="x"></param>
         /// <returns></returns>
-        public override double EvaluateDerivative(double x)
+        public override double Derivative(double x)
         {
             double pow = Math.Pow(1 + x, m_dbl_nCount - 1);
 

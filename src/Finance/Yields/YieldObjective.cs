@@ -55,12 +55,12 @@ namespace Finance.Yields
         /// Central difference: slope is (f(t+h) - f(t-h)) / 2h with h = _scanDeltaSec. For example,
         /// h = 1 with values 10 and 6 gives 2. A zero _scanDeltaSec divides by zero.
         /// </summary>
-        public override double Derivative(double predictedTimeSec) => (this.Value(predictedTimeSec + _scanDeltaSec) - this.Value(predictedTimeSec - _scanDeltaSec)) / (2.0 * _scanDeltaSec);
+        public override double Derivative(double predictedTimeSec) => (this.Evaluate(predictedTimeSec + _scanDeltaSec) - this.Evaluate(predictedTimeSec - _scanDeltaSec)) / (2.0 * _scanDeltaSec);
 
         /// <summary>
         /// Root is where the computed profit equals _targetProfit, so the value goes to zero there.
         /// </summary>
-        public override double Value(double predictedTimeSec) => _targetProfit - (double) StatisticsFunctions.Uu8rKkNar(_startTime, _endTime, _minOpenTime, _maxOpenTime, _openPrice, predictedTimeSec, _openCount, _scanStepSec, _priceModel);
+        public override double Evaluate(double predictedTimeSec) => _targetProfit - (double) StatisticsFunctions.Uu8rKkNar(_startTime, _endTime, _minOpenTime, _maxOpenTime, _openPrice, predictedTimeSec, _openCount, _scanStepSec, _priceModel);
 
         internal object Solve(double a)
         {

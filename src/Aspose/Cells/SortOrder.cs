@@ -1,0 +1,11 @@
+namespace Aspose.Cells
+{
+    /// <summary>
+    /// The order in which a sort key sorts.
+    /// </summary>
+    public enum SortOrder
+    {
+        Ascending,
+        Descending,
+    }
+}

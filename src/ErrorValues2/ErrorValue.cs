@@ -1,0 +1,58 @@
+namespace ErrorValues2
+{
+    /// <summary>
+    /// The error values of cells and formula results. Other names of one value stand beside it;
+    /// const_N and ValueN name the value N.
+    /// </summary>
+    internal enum ErrorValue
+    {
+        Div0 = 0,
+        DivideByZero = Div0,
+        DIV0 = Div0,
+        DivisionByZero = Div0,
+        NumZero = Div0,
+        J1CJmHfiBS = Div0,
+        const_0 = Div0,
+        Value0 = Div0,
+        None = 1,
+        const_1 = None,
+        Value1 = None,
+        NA = 2,
+        NotAvailable = NA,
+        Na = NA,
+        J3gUBPIcc = NA,
+        const_2 = NA,
+        Value2 = NA,
+        Name = 3,
+        RUmeJQBRF = Name,
+        const_3 = Name,
+        Value3 = Name,
+        Null = 4,
+        NULL = Null,
+        RFje5cA8i = Null,
+        const_4 = Null,
+        Value4 = Null,
+        Num = 5,
+        Number = Num,
+        InvalidNumber = Num,
+        R0Bvp9WLZ = Num,
+        const_5 = Num,
+        Value5 = Num,
+        Ref = 6,
+        Reference = Ref,
+        Sr8v4EFQs = Ref,
+        const_6 = Ref,
+        Value6 = Ref,
+        CircularReference = 7,
+        const_7 = CircularReference,
+        Value7 = CircularReference,
+        Value = 8,
+        VALUE = Value,
+        InvalidValue = Value,
+        IFTUF9nT5 = Value,
+        const_8 = Value,
+        Value8 = Value,
+        Automatic = 9,
+        Missing = 10,
+    }
+}

@@ -1,0 +1,10 @@
+namespace NameVisibility
+{
+    /// <summary>
+    /// The kind of a defined name.
+    /// </summary>
+    internal enum Kind
+    {
+        BuiltIn,
+    }
+}

@@ -1,0 +1,9 @@
+namespace NameVisibility
+{
+    /// <summary>
+    /// How a defined name of a drawing refers to its cells.
+    /// </summary>
+    internal enum ReferenceMode
+    {
+    }
+}

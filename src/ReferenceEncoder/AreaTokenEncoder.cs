@@ -1,0 +1,9 @@
+namespace ReferenceEncoder
+{
+    /// <summary>
+    /// Encodes and decodes the area tokens of formulas.
+    /// </summary>
+    internal static class AreaTokenEncoder
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace References
+{
+    /// <summary>
+    /// Checks references for circularity and implicit intersection.
+    /// </summary>
+    internal static class CircularityChecker
+    {
+    }
+}

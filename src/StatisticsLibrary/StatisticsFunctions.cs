@@ -1,0 +1,9 @@
+namespace StatisticsLibrary
+{
+    /// <summary>
+    /// The statistical functions of formulas.
+    /// </summary>
+    internal static class StatisticsFunctions
+    {
+    }
+}

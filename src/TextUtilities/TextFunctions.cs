@@ -1,0 +1,9 @@
+namespace TextUtilities
+{
+    /// <summary>
+    /// Text trimming of formula values.
+    /// </summary>
+    internal static class TextFunctions
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace cQNWVmkkNGZQBKUdIB4
+{
+    /// <summary>
+    /// Transposes arrays of formula values.
+    /// </summary>
+    internal static class ArrayTransposer
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace dn
+{
+    /// <summary>
+    /// The text functions of formulas.
+    /// </summary>
+    internal static class TextFunctions
+    {
+    }
+}

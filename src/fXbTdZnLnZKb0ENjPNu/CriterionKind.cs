@@ -1,0 +1,13 @@
+namespace fXbTdZnLnZKb0ENjPNu
+{
+    /// <summary>
+    /// What a sort key sorts on.
+    /// </summary>
+    internal enum CriterionKind
+    {
+        Value,
+        CellColor,
+        FontColor,
+        CellIcon,
+    }
+}

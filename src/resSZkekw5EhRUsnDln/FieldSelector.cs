@@ -1,0 +1,9 @@
+namespace resSZkekw5EhRUsnDln
+{
+    /// <summary>
+    /// The further data of a shape that a drawing formula reads.
+    /// </summary>
+    internal class FieldSelector
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace wAAsgkjLHb21YqJ3r4h
+{
+    /// <summary>
+    /// Evaluates the further formula functions that the evaluator hands on by number.
+    /// </summary>
+    internal static class AlternateDispatcher
+    {
+    }
+}
