@@ -284,7 +284,7 @@ namespace BytecodeReader
                     // replaced by that entry's Path; a missing key gives null and the cast's Path
                     // access throws.
                     refStr = ((ReferenceInfo)references[refStr]).Path;
-                    target.SetPath(LinkTarget.NormalizePath(refStr, PathStyle.Web));
+                    target.SetPath(LinkTarget.NormalizePath(refStr, PathModels.PathStyle.Web));
                     break;
                 case 1:
                     target.SetKind(LinkKind.FileAndUrl);

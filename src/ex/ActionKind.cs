@@ -1,7 +1,7 @@
 namespace ex
 {
     /// <summary>
-    /// The kind of a parsed element of a number format code.
+    /// The kind of a token: an element of a number format code, or a schema facet of an XML map.
     /// </summary>
     internal enum ActionKind
     {
@@ -22,5 +22,21 @@ namespace ex
         DateSeconds,
         DateMeridian,
         SetProperty,
+        Label,
+        MaxOccurs,
+        MaxLength,
+        MinOccurs,
+        MinLength,
+        Precision,
+        Scale,
+        Range,
+        TotalDigits,
+        FractionDigits,
+        Pattern,
+        Enumeration,
+        No,
+        MinInclusive,
+        MaxInclusive,
+        WhiteSpace,
     }
 }
