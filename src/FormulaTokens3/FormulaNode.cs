@@ -3,7 +3,7 @@ using System;
 using System.Collections;
 using ev;
 
-namespace WorksheetData
+namespace FormulaTokens3
 {
 	/// <summary>
 	/// Tree node for parsed formula data. Its child list can hold both single nodes and node
