@@ -5,5 +5,8 @@ namespace AnDhvGfiF3udl9UEvp2
 	/// </summary>
 	internal class ConditionalFormatEntry
 	{
+		internal ConditionalFormatEntry(int collectionIndex, Aspose.Cells.FormatCondition condition, int ruleIndex)
+		{
+		}
 	}
 }

@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Caching;
 using System.Web.SessionState;
+using vJRccS7c4jfT36PaMSI;
 namespace CellRecordStorage
 {
 	/// <summary>
@@ -272,9 +273,9 @@ namespace CellRecordStorage
 		}
 		private object NormalizeValue(object a, out CellValueType2 b)
 		{
-			// For null input this returns the boxed Null type value rather than null; callers only
+			// For null input this returns the boxed Empty type value rather than null; callers only
 			// use the out type, which stores no payload.
-			b = CellValueType2.Null;
+			b = CellValueType2.Empty;
 			if (a == null)
 			{
 				return b;
@@ -290,10 +291,10 @@ namespace CellRecordStorage
 				b = CellValueType2.Boolean;
 				break;
 			case System.TypeCode.Double:
-				b = CellValueType2.Numeric;
+				b = CellValueType2.Number;
 				break;
 			case System.TypeCode.DateTime:
-				b = CellValueType2.Numeric;
+				b = CellValueType2.Number;
 				a = Aspose.Cells.CellsHelper.GetDoubleFromDateTime((System.DateTime)a, false);
 				break;
 			case System.TypeCode.String:
@@ -325,7 +326,7 @@ namespace CellRecordStorage
 			{
 				this.SetColumn(a);
 			}
-			CellValueType2 valueType = CellValueType2.Null;
+			CellValueType2 valueType = CellValueType2.Empty;
 			b = this.NormalizeValue(b, out valueType);
 			int size = this.GetValueSize(flag, valueType, b);
 			// Resizes the slot before writing: the old entry's size (0 when the column is new) is
@@ -343,7 +344,7 @@ namespace CellRecordStorage
 			}
 			switch (valueType)
 			{
-			case CellValueType2.Numeric:
+			case CellValueType2.Number:
 				System.Array.Copy(System.BitConverter.GetBytes((double)b), 0, this.Data, offset + num3, 8);
 				return;
 			case CellValueType2.String:
@@ -457,11 +458,11 @@ namespace CellRecordStorage
 			}
 			switch (b)
 			{
-			case CellValueType2.Null:
+			case CellValueType2.Empty:
 			case CellValueType2.Error:
 			case CellValueType2.Boolean:
 				return num;
-			case CellValueType2.Numeric:
+			case CellValueType2.Number:
 				num += 8;
 				return num;
 			case CellValueType2.String:
@@ -492,7 +493,7 @@ namespace CellRecordStorage
 			}
 			switch (c)
 			{
-			case CellValueType2.Numeric:
+			case CellValueType2.Number:
 				num += 8;
 				break;
 			case CellValueType2.String:
@@ -531,7 +532,7 @@ namespace CellRecordStorage
 			}
 			switch (c)
 			{
-			case CellValueType2.Numeric:
+			case CellValueType2.Number:
 				System.Array.Copy(e, g, this.Data, num2 + num3, 8);
 				break;
 			case CellValueType2.String:

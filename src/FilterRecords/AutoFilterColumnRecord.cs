@@ -13,9 +13,9 @@ namespace FilterRecords
             base.method_0(3 * 4 + 12);
         }
 
-        internal override void ApplyTo(BiffStreams.RecordWriter2 writer)
+        internal override void WriteTo(BiffStreams.RecordWriter2 writer)
         {
-            base.ApplyTo(writer);
+            base.WriteTo(writer);
             if (filterColumnRecord != null) filterColumnRecord.WriteTo(writer);
         }
 

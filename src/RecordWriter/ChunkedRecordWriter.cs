@@ -15,7 +15,7 @@ using BiffStreams;
 using Spreadsheet.RichText;
 using TpYcYGfvjvRZEyurMVU;
 using XObPKxfnwRXUno0GYFO;
-using ft;
+using SparklineRecords;
 using rLEwmuiNS4qj6eUgAF7;
 using uahfRvn25aZJ3OLHCRH;
 

@@ -35,7 +35,7 @@ namespace SharedStringRecords
 				for(int i = 0; i < dt.Count; i++)
 				{
 					idRecord = (CellValues.CellData)dt[i];
-					if(idRecord.GetCategory() == vJRccS7c4jfT36PaMSI.CellValueType2.otl17MnSw)
+					if(idRecord.GetCategory() == vJRccS7c4jfT36PaMSI.CellValueType2.Text)
 					{
 						num -= 9; //Because FODs is fixed 9 bytes in length
 
@@ -64,7 +64,7 @@ namespace SharedStringRecords
 			record.method_0((short) index);
 			remainingSize -= index;
 			index = 0;
-			RecordChunks.ContinueRecord continueRecord = new RecordChunks.ContinueRecord();
+			Records8.ContinueRecord continueRecord = new Records8.ContinueRecord();
 			byte[] data=null;
 			if (remainingSize < 8224)
 				data = new byte[remainingSize];
@@ -100,7 +100,7 @@ namespace SharedStringRecords
 				for(int j = 0;j < dt.Count; j++)
 				{
 					CellValues.CellData idRecord = (CellValues.CellData)dt[j];
-					if(idRecord.GetCategory() == vJRccS7c4jfT36PaMSI.CellValueType2.otl17MnSw)
+					if(idRecord.GetCategory() == vJRccS7c4jfT36PaMSI.CellValueType2.Text)
 					{
 						//Check the space in the record
 						if(index + 4 > b.Length)
@@ -181,10 +181,10 @@ namespace SharedStringRecords
 					{
 						switch(idRecord.GetCategory())
 						{
-							case vJRccS7c4jfT36PaMSI.CellValueType2.SyaKbTnBk :
+							case vJRccS7c4jfT36PaMSI.CellValueType2.Empty :
 								index += 9;
 								continue;
-							case vJRccS7c4jfT36PaMSI.CellValueType2.VhSDad2jo :
+							case vJRccS7c4jfT36PaMSI.CellValueType2.Number :
 								b[index] = (byte) 1;
 								Array.Copy(BitConverter.GetBytes(idRecord.GetDouble()),0,b,index + 1,8);
 								index += 9;
@@ -201,13 +201,13 @@ namespace SharedStringRecords
 								index += 9;
 								continue;
 
-							case vJRccS7c4jfT36PaMSI.CellValueType2.VUfxRM0r7 :
+							case vJRccS7c4jfT36PaMSI.CellValueType2.Error :
 								b[index]=0x10;
 								WriteErrorValue(idRecord.GetErrorValue(),b,index);
 								index += 9;
 								continue;
 
-							case vJRccS7c4jfT36PaMSI.CellValueType2.v4wlURNTZ :
+							case vJRccS7c4jfT36PaMSI.CellValueType2.Logical :
 
 								b[index]=0x04; //Boolean
 								if(idRecord.GetBool())
@@ -247,11 +247,11 @@ namespace SharedStringRecords
 					{
 						switch(idRecord.GetCategory())
 						{
-						case vJRccS7c4jfT36PaMSI.CellValueType2.SyaKbTnBk :
+						case vJRccS7c4jfT36PaMSI.CellValueType2.Empty :
 							index += 9;
 							continue;
 
-						case vJRccS7c4jfT36PaMSI.CellValueType2.VhSDad2jo :
+						case vJRccS7c4jfT36PaMSI.CellValueType2.Number :
 							bzz[index] = 1;
 							Array.Copy(BitConverter.GetBytes(idRecord.GetDouble()),0,bzz,index + 1,8);
 							index += 9;
@@ -299,13 +299,13 @@ namespace SharedStringRecords
 							}
 							continue;
 
-						case vJRccS7c4jfT36PaMSI.CellValueType2.VUfxRM0r7 :
+						case vJRccS7c4jfT36PaMSI.CellValueType2.Error :
 							bzz[index]=0x10;
 							WriteErrorValue(idRecord.GetErrorValue(),bzz,index);
 							index += 9;
 							continue;
 
-						case vJRccS7c4jfT36PaMSI.CellValueType2.v4wlURNTZ :
+						case vJRccS7c4jfT36PaMSI.CellValueType2.Logical :
 							bzz[index]=0x04; //Boolean
 							if(idRecord.GetBool())
 								bzz[index + 1] = 1;
@@ -364,7 +364,7 @@ namespace SharedStringRecords
 			if(continueRecords!=null)
 			for(int i=0;i<continueRecords.Count;i++)
 			{
-				RecordChunks.ContinueRecord yrec=(RecordChunks.ContinueRecord)continueRecords[i];
+				Records8.ContinueRecord yrec=(Records8.ContinueRecord)continueRecords[i];
 				yrec.WriteTo(stream);
 			}
 

@@ -1,5 +1,6 @@
 using UnicodeStrings;
 using Colors;
+using Kvt7D05LfOiETBonIxH;
 
 namespace UnicodeStrings
 {

@@ -1,6 +1,6 @@
 namespace WorksheetRecordImport {
     using System;
-    using ay;
+    using Biff.SelectionLists;
     using App.Styling;
     using BinaryStreams;
     using cp7P1LOzU30xk47Og5x;

@@ -6,6 +6,11 @@ namespace qB7G4VlWKatfG4m6Lp3
     internal enum ObjectDataKind
     {
         Integer,
-        Binary
+        Binary,
+        String,
+        Hyperlink,
+        Color,
+        Array,
+        ComplexArray
     }
 }

@@ -5,17 +5,12 @@ namespace vJRccS7c4jfT36PaMSI
     /// </summary>
     internal enum CellValueType2
     {
-        Empty,
-        Number,
-        String,
+        Empty = 0,
+        Number = 1,
+        String = 2,
+        Error = 3,
+        Boolean = 4,
         Text,
-        Boolean,
-        Logical,
-        Error,
-        SyaKbTnBk,
-        VUfxRM0r7,
-        VhSDad2jo,
-        otl17MnSw,
-        v4wlURNTZ
+        Logical
     }
 }

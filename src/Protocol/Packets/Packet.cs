@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using qB7G4VlWKatfG4m6Lp3;
 
 namespace Protocol.Packets
 {

@@ -293,7 +293,7 @@ namespace Spreadsheet.Biff
                 // narrowed to 16 and 8 bits, so values beyond those ranges wrap.
                 foreach (Comment comment in comments) if (comment.method_0())
                     {
-                        mVV5yKFTxiGmmFjETwM.CommentRecord commentRecord = new mVV5yKFTxiGmmFjETwM.CommentRecord();
+                        global::Biff.LabelRecords.CommentRecord commentRecord = new global::Biff.LabelRecords.CommentRecord();
                         commentRecord.hk9Nbaptb(
                             (ushort)comment.Row, (byte)comment.Column, comment.CommentShape.method_23(),
                             comment.IsVisible, comment.Author);
@@ -306,7 +306,7 @@ namespace Spreadsheet.Biff
                     pivotTable.MKJarKcd1(writer);
             }
 
-            Pqy6RvFAJvjlgW4B6RC.SheetViewRecord sheetView = new Pqy6RvFAJvjlgW4B6RC.SheetViewRecord(
+            global::Biff.WindowRecords.SheetViewRecord sheetView = new global::Biff.WindowRecords.SheetViewRecord(
                 FileFormatType.Default);
             sheetView.I6OuiW0yj(worksheet);
             sheetView.vmethod_0(writer);
@@ -315,20 +315,20 @@ namespace Spreadsheet.Biff
             // stored explicitly.
             if (worksheet.Zoom != 100)
             {
-                xvagQbFEtlcnDTKWAgN.ZoomRecord zoomRecord = new xvagQbFEtlcnDTKWAgN.ZoomRecord(
+                global::Biff.SimpleRecords.ZoomRecord zoomRecord = new global::Biff.SimpleRecords.ZoomRecord(
                     worksheet.Zoom);
                 zoomRecord.vmethod_0(writer);
             }
             if (worksheet.ViewType == ViewType.PageLayoutView)
             {
-                MjxQLjFHVUU19JL3URL.PageLayoutViewRecord layoutView = new MjxQLjFHVUU19JL3URL.PageLayoutViewRecord();
+                global::Biff.PageLayoutRecords.PageLayoutViewRecord layoutView = new global::Biff.PageLayoutRecords.PageLayoutViewRecord();
                 layoutView.hk9Nbaptb(worksheet);
                 layoutView.vmethod_0(writer);
             }
 
             if (worksheet.GetPanes() != null)
             {
-                ky.PanesRecord panesRecord = new ky.PanesRecord();
+                global::Biff.PaneRecords.PanesRecord panesRecord = new global::Biff.PaneRecords.PanesRecord();
                 // method_13 selects which of the two ways the panes record is filled from the same
                 // pane data.
                 if (worksheet.method_13()) panesRecord.hk9Nbaptb(worksheet.GetPanes());
@@ -336,12 +336,12 @@ namespace Spreadsheet.Biff
                 panesRecord.vmethod_0(writer);
             }
 
-            ay.AnchorEntryList anchors = worksheet.method_34();
+            global::Biff.SelectionLists.AnchorEntryList anchors = worksheet.method_34();
             if (anchors != null && anchors.Count > 0)
             {
-                foreach (ConditionalFormatHost.AnchorEntry anchor in anchors)
+                foreach (global::Biff.Selections.AnchorEntry anchor in anchors)
                 {
-                    h12EYcFxSxKvP7XCUnG.AnchorRecord anchorRecord = new h12EYcFxSxKvP7XCUnG.AnchorRecord();
+                    global::Biff.SelectionRecords.AnchorRecord anchorRecord = new global::Biff.SelectionRecords.AnchorRecord();
                     anchorRecord.hk9Nbaptb(anchor); anchorRecord.vmethod_0(writer);
                 }
             }
@@ -361,7 +361,7 @@ namespace Spreadsheet.Biff
             // each rule then writes only if it passes its own check.
             if (worksheet.Validations.Count != 0)
             {
-                cv.DataValidationListRecord validationList = new cv.DataValidationListRecord();
+                global::Biff.ValidationRecords.DataValidationListRecord validationList = new global::Biff.ValidationRecords.DataValidationListRecord();
                 if (validationList.hk9Nbaptb(worksheet.Validations))
                 {
                     validationList.vmethod_0(writer);
@@ -811,7 +811,7 @@ namespace Spreadsheet.Biff
                             FilterRecords.AutoFilterColumnRecord columnRecord =
                                 new FilterRecords.AutoFilterColumnRecord();
                             columnRecord.BuildFromFilterColumn(filterColumn);
-                            columnRecord.ApplyTo(writer);
+                            columnRecord.WriteTo(writer);
                         }
                     }
                 }

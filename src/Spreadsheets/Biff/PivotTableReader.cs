@@ -15,6 +15,8 @@ using FormulaCollections;
 using Formulas;
 using Resources2;
 using Encoding2;
+using ALs6oFj01hXg1hHQm00;
+using B8VYxonXDH5hM8rfHAn;
 
 
 namespace Spreadsheets.Biff

@@ -4,6 +4,8 @@ using System.Collections;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
 using Aspose.Cells.Rendering;
+using Geometry;
+using RichTextFormatting;
 
 namespace Spreadsheet.Biff.Writers
 {

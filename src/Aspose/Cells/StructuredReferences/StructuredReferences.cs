@@ -1,0 +1,3 @@
+namespace Aspose.Cells.StructuredReferences
+{
+}

@@ -1,0 +1,9 @@
+namespace BJ4T7Ef9awB32L9DPD5
+{
+	/// <summary>
+	/// The end-of-file record that closes a binary workbook or sheet stream.
+	/// </summary>
+	internal class EofRecord : Biff2.BiffRecord
+	{
+	}
+}

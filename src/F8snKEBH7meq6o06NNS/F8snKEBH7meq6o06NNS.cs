@@ -1,0 +1,3 @@
+namespace F8snKEBH7meq6o06NNS
+{
+}

@@ -1,0 +1,9 @@
+namespace Protocol.Serialization
+{
+    /// <summary>
+    /// A growing in-memory stream of bytes that a byte sink writes to.
+    /// </summary>
+    internal class ByteStream
+    {
+    }
+}
