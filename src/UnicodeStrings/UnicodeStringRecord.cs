@@ -1,6 +1,7 @@
 using UnicodeStrings;
 using Colors;
 using Kvt7D05LfOiETBonIxH;
+using Fqmw8a5l2GcDkN5QdcT;
 
 namespace UnicodeStrings
 {
