@@ -1,8 +1,8 @@
 using System.Drawing.Drawing2D;
 using System.Drawing;
 using System;
-using gq;
-using kx;
+using EngineCore;
+using Styling4;
 using Drawing2;
 using Runtime3;
 

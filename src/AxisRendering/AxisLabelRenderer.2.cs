@@ -19,6 +19,11 @@ using ChartLayout;
 using kiJHktbcnkl9NIYsyeG;
 using iDI2HjbWb5DBcCcqVVQ;
 using Charting.Pens;
+using Charting8;
+using Drawing2;
+using Drawing4;
+using Styling5;
+using bc;
 
 internal partial struct AxisLabelRenderer
 	{

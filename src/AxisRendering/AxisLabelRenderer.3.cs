@@ -7,6 +7,16 @@ using Charting.Pens;
 using ChartLayout;
 using TextMeasurement;
 using TextRendering;
+using ChartEnums;
+using Charting8;
+using DbcmktbrhIBcFpLOrn7;
+using Drawing2;
+using Drawing4;
+using Items2;
+using K4Ld4pbvwoO4Bpf2Sna;
+using Styling5;
+using bc;
+using v9nHdikWTV42FAhiJbO;
 
 namespace AxisRendering
 {
@@ -413,8 +423,8 @@ namespace AxisRendering
 					{
 						// A category beyond the category list falls back to an empty format and is
 						// treated as not source-linked.
-						string sym = j < categories.Count ? ((DataPoint)categories[j]).GetNumberFormat() : "";
-						bool curh = j < categories.Count && ((DataPoint)categories[j]).IsSourceLinked();
+						string sym = j < categories.Count ? ((Trees.DataPoint)categories[j]).GetNumberFormat() : "";
+						bool curh = j < categories.Count && ((Trees.DataPoint)categories[j]).IsSourceLinked();
 						tempp = LabelFormatter.FormatValue(
 
 						 axis.GetChart().GetFormatSettings(), axis.LabelValues[j], sym, curh
@@ -762,7 +772,7 @@ namespace AxisRendering
 							tempColor = LabelFormatter.GetValueColor(axis.LabelValues[j], labelStyle.GetNumberFormat(), tempColor);
 							// The first category whose axis index equals the label value supplies
 							// the format; with no match the axis format is kept.
-							foreach (DataPoint ot in categories)
+							foreach (Trees.DataPoint ot in categories)
 							{
 								if (AxisLayout.ToAxisIndex(ot.GetValue(), chart.IsDate1904()) == Convert.ToInt32(axis.LabelValues[j]))
 								{

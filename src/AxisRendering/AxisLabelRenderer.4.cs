@@ -14,7 +14,7 @@ namespace AxisRendering
 		/// hidden axis, an axis with no tick labels, or bounds rejected by the check below returns
 		/// an empty size and changes nothing.
 		/// </summary>
-		internal static System.Drawing.Size MeasureLabels(Drawing2.RenderContext context, YK30tDkiKuk6xm1ypoE.Axis2 axis, System.Drawing.Rectangle bounds, int categoryCount, bool isVertical, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+		internal static System.Drawing.Size MeasureLabels(Drawing2.RenderContext context, Charting8.Axis2 axis, System.Drawing.Rectangle bounds, int categoryCount, bool isVertical, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			if (axis.IsVisible && axis.TickLabelPosition != Enums.TickLabelPosition.None && !fd.AxisMath.RE3eQZVhk(bounds))
 			{
@@ -62,7 +62,7 @@ namespace AxisRendering
 				{
 					hasMultiLevel = true;
 				}
-				JobadWmNVINvBga61Lr.LabelStyle style = axis.method_9();
+				Styling5.LabelStyle style = axis.method_9();
 				float scale = fd.AxisMath.DEnTkJNmw(model, isVertical);
 				string seriesFormat = series.method_10()[0].imethod_10();
 				bool seriesFormatLinked = series.method_10()[0].imethod_12();
@@ -363,13 +363,13 @@ namespace AxisRendering
 									if (useSourceFormat && sourceLinked)
 									{
 										text = GxKnAZLeJ(axis, values[labelIndex]);
-										foreach (UPUKWvmni3GL82M7IRb.DataPoint point in points)
+										foreach (Trees.DataPoint point in points)
 										{
 											if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
 											{
 												numberFormat = point.imethod_3();
 												formatLinked = point.imethod_1();
-												text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+												text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 												break;
 											}
 										}
@@ -381,15 +381,15 @@ namespace AxisRendering
 								}
 								else if (useSourceFormat)
 								{
-									numberFormat = ((labelIndex < points.Count) ? ((UPUKWvmni3GL82M7IRb.DataPoint)points[labelIndex]).imethod_3() : "");
-									formatLinked = ((labelIndex < points.Count) ? ((UPUKWvmni3GL82M7IRb.DataPoint)points[labelIndex]).imethod_1() : false);
+									numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_3() : "");
+									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 									if (series.method_22() == ChartEnums.ChartType2.Scatter || series.method_22() == ChartEnums.ChartType2.Bubble)
 									{
-										text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+										text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
 									}
 									else
 									{
-										text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+										text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 									}
 								}
 								else
@@ -666,13 +666,13 @@ namespace AxisRendering
 								if (useSourceFormat && sourceLinked)
 								{
 									text = GxKnAZLeJ(axis, values[labelIndex]);
-									foreach (UPUKWvmni3GL82M7IRb.DataPoint point in points)
+									foreach (Trees.DataPoint point in points)
 									{
 										if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
 										{
 											numberFormat = point.imethod_3();
 											formatLinked = point.imethod_1();
-											text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+											text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 											break;
 										}
 									}
@@ -684,15 +684,15 @@ namespace AxisRendering
 							}
 							else if (useSourceFormat)
 							{
-								numberFormat = ((labelIndex < points.Count) ? ((UPUKWvmni3GL82M7IRb.DataPoint)points[labelIndex]).imethod_3() : "");
-								formatLinked = ((labelIndex < points.Count) ? ((UPUKWvmni3GL82M7IRb.DataPoint)points[labelIndex]).imethod_1() : false);
+								numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_3() : "");
+								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 								if (series.method_38())
 								{
-									text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+									text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
 								}
 								else
 								{
-									text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+									text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 								}
 							}
 							else
@@ -819,13 +819,13 @@ namespace AxisRendering
 								if (useSourceFormat && sourceLinked)
 								{
 									text = GxKnAZLeJ(axis, values[labelIndex]);
-									foreach (UPUKWvmni3GL82M7IRb.DataPoint point in points)
+									foreach (Trees.DataPoint point in points)
 									{
 										if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
 										{
 											numberFormat = point.imethod_3();
 											formatLinked = point.imethod_1();
-											text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+											text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 											break;
 										}
 									}
@@ -837,15 +837,15 @@ namespace AxisRendering
 							}
 							else if (useSourceFormat)
 							{
-								numberFormat = ((labelIndex < points.Count) ? ((UPUKWvmni3GL82M7IRb.DataPoint)points[labelIndex]).imethod_3() : "");
-								formatLinked = ((labelIndex < points.Count) ? ((UPUKWvmni3GL82M7IRb.DataPoint)points[labelIndex]).imethod_1() : false);
+								numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_3() : "");
+								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 								if (series.method_22() == ChartEnums.ChartType2.Scatter || series.method_22() == ChartEnums.ChartType2.Bubble)
 								{
-									text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+									text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
 								}
 								else
 								{
-									text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+									text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 								}
 							}
 							else
@@ -870,8 +870,8 @@ namespace AxisRendering
 							}
 							switch (axis.method_0())
 							{
-							case global::AxisLayout.LabelAlignment.Center:
-							case global::AxisLayout.LabelAlignment.Left:
+							case global::wYDGNHtLZ68J0CYqhSk.LabelAlignment.Center:
+							case global::wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left:
 								if (axis.IsPlotOrderReversed)
 								{
 									if (style.Rotation > 0)
@@ -924,8 +924,8 @@ namespace AxisRendering
 									}
 								}
 								break;
-							case global::AxisLayout.LabelAlignment.Right:
-							case global::AxisLayout.LabelAlignment.Justify:
+							case global::wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right:
+							case global::wYDGNHtLZ68J0CYqhSk.LabelAlignment.Justify:
 								if (axis.IsPlotOrderReversed)
 								{
 									if (style.Rotation < 0)
@@ -1005,13 +1005,13 @@ namespace AxisRendering
 							if (useSourceFormat && sourceLinked)
 							{
 								text = GxKnAZLeJ(axis, values[labelIndex]);
-								foreach (UPUKWvmni3GL82M7IRb.DataPoint point in points)
+								foreach (Trees.DataPoint point in points)
 								{
 									if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
 									{
 										numberFormat = point.imethod_3();
 										formatLinked = point.imethod_1();
-										text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+										text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 										break;
 									}
 								}
@@ -1023,15 +1023,15 @@ namespace AxisRendering
 						}
 						else if (useSourceFormat)
 						{
-							numberFormat = ((labelIndex < points.Count) ? ((UPUKWvmni3GL82M7IRb.DataPoint)points[labelIndex]).imethod_3() : "");
-							formatLinked = ((labelIndex < points.Count) ? ((UPUKWvmni3GL82M7IRb.DataPoint)points[labelIndex]).imethod_1() : false);
+							numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_3() : "");
+							formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 							if (series.method_38())
 							{
-								text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+								text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
 							}
 							else
 							{
-								text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+								text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 							}
 						}
 						else
@@ -1143,13 +1143,13 @@ namespace AxisRendering
 									if (useSourceFormat && sourceLinked)
 									{
 										text = GxKnAZLeJ(axis, values[labelIndex]);
-										foreach (UPUKWvmni3GL82M7IRb.DataPoint point in points)
+										foreach (Trees.DataPoint point in points)
 										{
 											if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
 											{
 												numberFormat = point.imethod_3();
 												formatLinked = point.imethod_1();
-												text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+												text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 												break;
 											}
 										}
@@ -1161,15 +1161,15 @@ namespace AxisRendering
 								}
 								else if (useSourceFormat)
 								{
-									numberFormat = ((labelIndex < points.Count) ? ((UPUKWvmni3GL82M7IRb.DataPoint)points[labelIndex]).imethod_3() : "");
-									formatLinked = ((labelIndex < points.Count) ? ((UPUKWvmni3GL82M7IRb.DataPoint)points[labelIndex]).imethod_1() : false);
+									numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_3() : "");
+									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 									if (series.method_38())
 									{
-										text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+										text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
 									}
 									else
 									{
-										text = mnuX5qtiU3hsUsdCJG8.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+										text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 									}
 								}
 								else

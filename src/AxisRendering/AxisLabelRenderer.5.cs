@@ -3,6 +3,12 @@ using System.Drawing;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
+using Charting8;
+using DataPoint = Trees.DataPoint;
+using DbcmktbrhIBcFpLOrn7;
+using K4Ld4pbvwoO4Bpf2Sna;
+using Styling5;
+using v9nHdikWTV42FAhiJbO;
 namespace AxisRendering {
     internal partial struct AxisLabelRenderer {
         internal static Size MeasureAxisLabels(
@@ -538,7 +544,7 @@ namespace AxisRendering {
                             // label leans toward. An overhang is the label's extent beyond its
                             // distance from that end.
                             switch (axis.GetLabelAlignment()) {
-                                case AxisLayout.LabelAlignment.Center:
+                                case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Center:
                                     if (axis.IsPlotOrderReversed) {
                                         if (labelStyle.Rotation > 0) {
                                             // A label's slot centre lies at index × slot + half a
@@ -590,7 +596,7 @@ namespace AxisRendering {
                                         }
                                         continue;
                                     }
-                                case AxisLayout.LabelAlignment.Left:
+                                case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left:
                                     if (axis.IsPlotOrderReversed) {
                                         if (labelStyle.Rotation > 0) {
                                             float offset = reverseIndex * slotSize + slotSize / 2;
@@ -637,7 +643,7 @@ namespace AxisRendering {
                                     }
                                 // Right alignment reverses the sign test of Center and Left, so
                                 // negative rotations lean toward the start end.
-                                case AxisLayout.LabelAlignment.Right:
+                                case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right:
                                     if (axis.IsPlotOrderReversed) {
                                         if (labelStyle.Rotation < 0) {
                                             float offset = reverseIndex * slotSize + slotSize / 2;
@@ -682,7 +688,7 @@ namespace AxisRendering {
                                         }
                                         continue;
                                     }
-                                case AxisLayout.LabelAlignment.Distributed:
+                                case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Distributed:
                                     break;
                                 default:
                                     // Alignments not listed leave the overhangs as they are for

@@ -21,6 +21,12 @@ using Resources2;
 using TextMeasurement;
 using TickMarkStyle;
 using TimeUnits;
+using ChartGeometry;
+using Charting8;
+using DbcmktbrhIBcFpLOrn7;
+using K4Ld4pbvwoO4Bpf2Sna;
+using Styling5;
+using v9nHdikWTV42FAhiJbO;
 
 
 namespace AxisRendering {
@@ -317,7 +323,7 @@ namespace AxisRendering {
 			// The number format is taken from the first point of the first series, so that point
 			// must exist.
 			ChartSeries series = chart.GetData().GetSeries(0);
-			ChartPoints.DataPoint firstPoint = series.GetPoints().GetAt(0);
+			bc.DataPoint firstPoint = series.GetPoints().GetAt(0);
 			string numberFormat = firstPoint.GetNumberFormat();
 			bool sourceLinked = firstPoint.IsSourceLinked();
 			bool useLinkedFormat = false;
@@ -579,8 +585,8 @@ namespace AxisRendering {
 					text = FormatLabel(axis, axis.Values[position]);
 					fontColor = LabelFormatter.GetFormatColor(axis.Values[position], labelStyle.GetNumberFormat(), fontColor);
 					if (labelStyle.LinkedSource && dataPoints.Count > 0) {
-						string numberFormat = position < dataPoints.Count ? ((ChartData.DataPoint) dataPoints[position]).GetNumberFormat() : "";
-						bool sourceLinked = position < dataPoints.Count ? ((ChartData.DataPoint) dataPoints[position]).IsSourceLinked() : false;
+						string numberFormat = position < dataPoints.Count ? ((Trees.DataPoint) dataPoints[position]).GetNumberFormat() : "";
+						bool sourceLinked = position < dataPoints.Count ? ((Trees.DataPoint) dataPoints[position]).IsSourceLinked() : false;
 						text = LabelFormatter.FormatValue(axis.GetChart().GetCulture(), axis.Values[position], numberFormat, sourceLinked);
 						fontColor = LabelFormatter.GetFormatColor(axis.Values[position], numberFormat, fontColor);
 					}
@@ -701,7 +707,7 @@ namespace AxisRendering {
 			// is cast without a check.
 			if (pointGroups != null && pointGroups.Length > 0 && dataPoints.Count > 0 && axis.TickLabelPosition != TickLabelPosition.None) {
 				IList firstGroup = pointGroups[0];
-				ChartData.DataPoint firstPoint = (ChartData.DataPoint) firstGroup[0];
+				Trees.DataPoint firstPoint = (Trees.DataPoint) firstGroup[0];
 				string firstText = LabelFormatter.FormatValue(axis.GetChart().GetCulture(), firstPoint.GetValue(), firstPoint.GetNumberFormat(), firstPoint.IsSourceLinked());
 				TextMeasurer.MeasureRotatedText(axis.GetChart().GetRenderContext(), firstText, 0, labelStyle.Font, new SizeF(bounds.Width, bounds.Height), TextAlignment.Center, TextAlignment.Center);
 				float startX;

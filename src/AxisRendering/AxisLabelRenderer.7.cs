@@ -1,4 +1,9 @@
 using System;
+using Charting8;
+using DbcmktbrhIBcFpLOrn7;
+using Styling5;
+using bc;
+using v9nHdikWTV42FAhiJbO;
 
 namespace AxisRendering {
     internal partial struct AxisLabelRenderer {

@@ -4,7 +4,7 @@ namespace AxisRendering
 {
 	internal partial struct AxisLabelRenderer
 	{
-	private static void DrawTickMarks(Drawing2.RenderContext context, YK30tDkiKuk6xm1ypoE.Axis2 axis, int depth)
+	private static void DrawTickMarks(Drawing2.RenderContext context, Charting8.Axis2 axis, int depth)
 	{
 		// Each drawing step can be switched off on its own by its feature flag.
 		if (Resources2.FeatureFlags.IsDisabled(8888)) return;
@@ -314,7 +314,7 @@ namespace AxisRendering
 		}
 	}
 
-	internal static void DrawValueAxisLabels(Drawing2.RenderContext context, YK30tDkiKuk6xm1ypoE.Axis2 axis)
+	internal static void DrawValueAxisLabels(Drawing2.RenderContext context, Charting8.Axis2 axis)
 	{
 		if (Resources2.FeatureFlags.IsDisabled(8892)) return;
 		if (axis.GetChart().GetSettings().HidesAxisLabels())
@@ -326,7 +326,7 @@ namespace AxisRendering
 		axisGroup.GetPlotArea();
 		System.Drawing.PointF[] points = Chart.Layout.ChartLayoutEngine.GetWallCorners(axisGroup);
 		Charting.Pens.PenRenderer.DrawLineBetween(context, points[0], points[1], axis.GetLinePen());
-		JobadWmNVINvBga61Lr.LabelStyle f = axis.GetLabelStyle();
+		Styling5.LabelStyle f = axis.GetLabelStyle();
 		K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = axisGroup.GetSeriesCollection().GetSeries(0);
 		bc.DataPoint category = series.GetValues().GetPoint(0);
 		string numberFormat = category.GetNumberFormat();
@@ -390,13 +390,13 @@ namespace AxisRendering
 				System.Drawing.Color color = f.FontColor;
 				if (cuIsLinked)
 				{
-					value = mnuX5qtiU3hsUsdCJG8.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), num, numberFormat, isLinked);
-					color = mnuX5qtiU3hsUsdCJG8.LabelFormatter.GetValueColor(num, numberFormat, color);
+					value = Formatting4.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), num, numberFormat, isLinked);
+					color = Formatting4.LabelFormatter.GetValueColor(num, numberFormat, color);
 				}
 				else
 				{
 					value = FormatLabel(axis, num);
-					color = mnuX5qtiU3hsUsdCJG8.LabelFormatter.GetValueColor(num, f.GetNumberFormat(), color);
+					color = Formatting4.LabelFormatter.GetValueColor(num, f.GetNumberFormat(), color);
 				}
 				System.Drawing.RectangleF rect = new System.Drawing.RectangleF(x - axis.LabelWidth / 2f, y, axis.LabelWidth, axis.LabelHeight);
 				DrawLabel(context,
@@ -408,7 +408,7 @@ namespace AxisRendering
 		DrawHorizontalTicks(context, axis);
 	}
 
-	private static void DrawHorizontalTicks(Drawing2.RenderContext context, YK30tDkiKuk6xm1ypoE.Axis2 axis)
+	private static void DrawHorizontalTicks(Drawing2.RenderContext context, Charting8.Axis2 axis)
 	{
 		if (Resources2.FeatureFlags.IsDisabled(8896)) return;
 		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
@@ -498,7 +498,7 @@ namespace AxisRendering
 		}
 	}
 
-	internal static void DrawCategoryLabels(Drawing2.RenderContext context, YK30tDkiKuk6xm1ypoE.Axis2 axis, int tickCount, System.Drawing.Rectangle bounds)
+	internal static void DrawCategoryLabels(Drawing2.RenderContext context, Charting8.Axis2 axis, int tickCount, System.Drawing.Rectangle bounds)
 	{
 		if (Resources2.FeatureFlags.IsDisabled(8900)) return;
 		if (axis.GetChart().GetSettings().HidesAxisLabels())
@@ -555,7 +555,7 @@ namespace AxisRendering
 		// by the half-slot offset below.
 		float widthPerTick = axisGroup.GetPlotArea().GetHeight() / tickCount;
 
-		JobadWmNVINvBga61Lr.LabelStyle f = axis.GetLabelStyle();
+		Styling5.LabelStyle f = axis.GetLabelStyle();
 		System.Collections.ArrayList list = axis.GetChart().GetSeriesCollection().GetCategories();
 		bool cuIsLinked = false;
 		if ((f.LinkedSource && list.Count > 0))
@@ -592,7 +592,7 @@ namespace AxisRendering
 						if (!cuIsLinked)
 						{
 							value = FormatLabel(axis, axis.TickValues[i]);
-							color = mnuX5qtiU3hsUsdCJG8.LabelFormatter.GetValueColor(axis.TickValues[i], f.GetNumberFormat(), color);
+							color = Formatting4.LabelFormatter.GetValueColor(axis.TickValues[i], f.GetNumberFormat(), color);
 						} 
 						else
 						{
@@ -601,14 +601,14 @@ namespace AxisRendering
 							// Categories beyond the linked list fall back to an empty format and
 							// no link.
 							str1 = ((i < list.Count)
-								? ((UPUKWvmni3GL82M7IRb.DataPoint)list[i])
+								? ((Trees.DataPoint)list[i])
 								.GetNumberFormat() : "");
 							bol1 = ((i < list.Count)
-								? ((UPUKWvmni3GL82M7IRb.DataPoint)list[i]).IsFormatLinked()
+								? ((Trees.DataPoint)list[i]).IsFormatLinked()
 								: false);
-							value = mnuX5qtiU3hsUsdCJG8.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), axis.TickValues[i],
+							value = Formatting4.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), axis.TickValues[i],
 								str1, bol1);
-							color = mnuX5qtiU3hsUsdCJG8.LabelFormatter.GetValueColor(axis.TickValues[i], str1, color);
+							color = Formatting4.LabelFormatter.GetValueColor(axis.TickValues[i], str1, color);
 						}
 						System.Drawing.RectangleF rect = new System.Drawing.RectangleF(x, y, axis.CategoryLabelWidth, axis.CategoryLabelHeight);
 						DrawLabel(context,
@@ -629,8 +629,8 @@ namespace AxisRendering
 			if ((((axis.TickLabelPosition != Enums.TickLabelPosition.xlTickLabelPositionNone))) )
 			{
 				System.Collections.IList listTemp = ArrSeriesCategory[0];
-				UPUKWvmni3GL82M7IRb.DataPoint firstCategory = (UPUKWvmni3GL82M7IRb.DataPoint)listTemp[0];
-				string strCategory = mnuX5qtiU3hsUsdCJG8.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), firstCategory.GetValue(), firstCategory.GetNumberFormat(), firstCategory.IsFormatLinked());
+				Trees.DataPoint firstCategory = (Trees.DataPoint)listTemp[0];
+				string strCategory = Formatting4.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), firstCategory.GetValue(), firstCategory.GetNumberFormat(), firstCategory.IsFormatLinked());
 				TextMeasurement.TextMeasurer.MeasureRotatedText(axis.GetChart().GetRenderContext(), strCategory, 0, f.Font, new System.Drawing.SizeF(bounds.Width, bounds.Height), Drawing4.TextAlignment.xlCenter, Drawing4.TextAlignment.xlCenter);
 
 				float startY = 0;
@@ -651,11 +651,11 @@ namespace AxisRendering
 		}
 	}
 
-	private static void DrawVerticalCategoryLabels(Drawing2.RenderContext context, YK30tDkiKuk6xm1ypoE.Axis2 axis)
+	private static void DrawVerticalCategoryLabels(Drawing2.RenderContext context, Charting8.Axis2 axis)
 	{
 		if (Resources2.FeatureFlags.IsDisabled(8904)) return;
 		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
-		Qdu13UbpJjVkTRywng8.AxisExtent excelPlotArea = axisGroup.GetPlotArea();
+		ChartGeometry.AxisExtent excelPlotArea = axisGroup.GetPlotArea();
 		System.Drawing.PointF[] points = Chart.Layout.ChartLayoutEngine.GetWallCorners(axisGroup);
 		Chart.Layout.ChartLayoutEngine.GetAnchorPoint(axisGroup);
 
@@ -689,7 +689,7 @@ namespace AxisRendering
 		Drawing4.TextAlignment hAlign = Drawing4.TextAlignment.xlRight;
 		x = points[0].X - axis.LabelWidth - y1;
 
-		JobadWmNVINvBga61Lr.LabelStyle f = axis.GetLabelStyle();
+		Styling5.LabelStyle f = axis.GetLabelStyle();
 		System.Collections.ArrayList list1 = axis.GetChart().GetSeriesCollection().GetCategories();
 		int majorInterval = (int)axis.MaxValue;
 		int minInterval = (int)axis.MinValue;
@@ -726,12 +726,12 @@ namespace AxisRendering
 						string value = "";
 						System.Drawing.Color color = f.FontColor;
 						value = FormatLabel(axis, tempStep);
-						color = mnuX5qtiU3hsUsdCJG8.LabelFormatter.GetValueColor(tempStep, f.GetNumberFormat(), color);
+						color = Formatting4.LabelFormatter.GetValueColor(tempStep, f.GetNumberFormat(), color);
 						if ((f.LinkedSource && axisGroup.GetSeriesCollection().HasLinkedCategories))
 						{
 							string str1 = "";
 							bool bol1 = false;
-							foreach (UPUKWvmni3GL82M7IRb.DataPoint po in list1)
+							foreach (Trees.DataPoint po in list1)
 							{
 								// The format comes from the first category whose axis index
 								// matches this tick. With no match, the unlinked text and colour
@@ -740,8 +740,8 @@ namespace AxisRendering
 								{
 									str1 = po.GetNumberFormat();
 									bol1 = po.IsFormatLinked();
-									value = mnuX5qtiU3hsUsdCJG8.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), tempStep, str1, bol1);
-									color = mnuX5qtiU3hsUsdCJG8.LabelFormatter.GetValueColor(tempStep, str1, color);
+									value = Formatting4.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), tempStep, str1, bol1);
+									color = Formatting4.LabelFormatter.GetValueColor(tempStep, str1, color);
 									break;
 								}
 							}

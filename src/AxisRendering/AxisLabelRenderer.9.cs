@@ -2,6 +2,11 @@ using System;
 using System.Drawing;
 using Chart.Layout;
 using Charting.Pens;
+using ChartGeometry;
+using Charting8;
+using DbcmktbrhIBcFpLOrn7;
+using Styling5;
+using v9nHdikWTV42FAhiJbO;
 
 namespace AxisRendering
 {

@@ -11,12 +11,16 @@ using Charting.Layout;
 using Charting.Pens;
 using Charting.Series;
 using Charting.Styles;
-using Charting.Utilities;
+using Utilities;
 using ChartEnums;
 using ChartLayout;
 using Drawing2;
 using Drawing4;
 using TextRendering;
+using Charting8;
+using K4Ld4pbvwoO4Bpf2Sna;
+using Styling5;
+using bc;
 
 #endregion
 

@@ -7,6 +7,7 @@ using TFlg6Db2eDxWlggS4Hu;
 using Regions;
 using RcaIZ6bH0BVjUKVvUh5;
 using Bp0ImUGlbDQC2W87aK7;
+using FillStyle = DataPointFormatting.DataPointFormat;
 
 namespace ChartGeometry
 {

@@ -12,6 +12,13 @@ using Charting5;
 using Charting6;
 using RadarCharts;
 using TextRendering;
+using Charting9;
+using Drawing2;
+using K4Ld4pbvwoO4Bpf2Sna;
+using SElAWSmHMIH2hm4BCbi;
+using v9nHdikWTV42FAhiJbO;
+using vT5jT1t9UMywOL1OxnX;
+using SeriesRenderer = Charting6.SeriesRenderer;
 
 namespace ChartLayout
 {

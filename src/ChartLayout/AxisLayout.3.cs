@@ -4,6 +4,13 @@ using System.Drawing;
 
 using Charting.DataLabels;
 using ChartType2 = ChartEnums.ChartType2;
+using Charting8;
+using Charting9;
+using DH3u51mvNO4S3eGYqJK;
+using K4Ld4pbvwoO4Bpf2Sna;
+using Styling5;
+using bc;
+using v9nHdikWTV42FAhiJbO;
 
 namespace ChartLayout
 {

@@ -1,11 +1,14 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using Charting8;
+using Charting9;
+using DbcmktbrhIBcFpLOrn7;
+using K4Ld4pbvwoO4Bpf2Sna;
+using v9nHdikWTV42FAhiJbO;
 
 namespace ChartLayout {
     internal partial class AxisLayout {
-        public static int FirstSetting;
-        public static int SecondSetting;
 
         private static void ArrangeLabelSlot(Axis2 axis, ref System.Drawing.Rectangle bounds, bool vertical, System.Drawing.Size labelSize) {
             System.Drawing.Size size = new System.Drawing.Size(labelSize.Width, labelSize.Height);

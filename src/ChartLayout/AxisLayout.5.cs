@@ -2,6 +2,20 @@ using System;
 using Resources2;
 using System.Collections;
 using AxisRendering;
+using B9WZxxtAiHMY7EBLoR1;
+using CZEHoXmk9vGxVOyfNBO;
+using ChartEnums;
+using Charting8;
+using Charting9;
+using DH3u51mvNO4S3eGYqJK;
+using K4Ld4pbvwoO4Bpf2Sna;
+using MPnCuUb9pKHOBvoWqOJ;
+using WKCxrum0p8MQpZJmkXJ;
+using bc;
+using fq;
+using v9nHdikWTV42FAhiJbO;
+using vT5jT1t9UMywOL1OxnX;
+using wYDGNHtLZ68J0CYqhSk;
 
 namespace ChartLayout
 {

@@ -20,6 +20,8 @@ using bc;
 using JobadWmNVINvBga61Lr;
 using Resources2;
 using Enums;
+using Charting8;
+using Styling5;
 namespace ChartLayout
 {
 	internal partial class AxisLayout

@@ -3,6 +3,11 @@ using System.Collections;
 using System.Drawing;
 using System.Globalization;
 using ChartType2 = ChartEnums.ChartType2;
+using Charting8;
+using Charting9;
+using DataPoint = Trees.DataPoint;
+using K4Ld4pbvwoO4Bpf2Sna;
+using v9nHdikWTV42FAhiJbO;
 
 namespace ChartLayout
 {

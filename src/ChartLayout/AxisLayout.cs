@@ -12,6 +12,7 @@ using TickMarkStyle;
 using fd;
 using TextRendering;
 using AxisRendering;
+using Charting9;
 
 namespace ChartLayout {
 
@@ -355,7 +356,7 @@ namespace ChartLayout {
 				// range, hBxiK3GQh marks the shared mode, and cnm records the axis that is shown.
 				if(IsCompatibleAxisPair(oChart,primarySeries.method_15(),secondSeries.method_15()))
 				{	
-					YK30tDkiKuk6xm1ypoE.Axis2 directionBarBandedObject = GetVisibleAxis(oChart);
+					Charting8.Axis2 directionBarBandedObject = GetVisibleAxis(oChart);
 					isBanded = oCdYdESLP(primarySeries.method_15(),secondSeries.method_15(),out deltaMax,out deltaMin,directionBarBandedObject);
 					oChart.O9qgjv49Q = deltaMax;
 					oChart.Z5H6T42xH = deltaMin;
@@ -376,7 +377,7 @@ namespace ChartLayout {
 				bool NeedAdjustLast = oChart.method_9().imethod_5();
 				bool NeedAdjustFirst = oChart.method_9().imethod_3();
 
-				YK30tDkiKuk6xm1ypoE.Axis2 tgtDirObject;
+				Charting8.Axis2 tgtDirObject;
 				
 				if (oChart.hBxiK3GQh)
 				{

@@ -3,7 +3,7 @@ namespace ChartLayout
     /// <summary>
     /// Process-wide shared values; each field starts at 0 until assigned.
     /// </summary>
-    internal class AxisLayout
+    internal partial class AxisLayout
     {
         public static int FirstSetting;
 

@@ -29,6 +29,18 @@ namespace ChartRendering
 	using wYDGNHtLZ68J0CYqhSk;
 	using WWyKAdv0BOsMX9lKlVU;
 	using YKdWQntT39IrhIASq5X;
+	using CategoryItem = Trees.DataPoint;
+	using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+	using ChartElement = MPnCuUb9pKHOBvoWqOJ.AxisItemsHost;
+	using Charting9;
+	using DH3u51mvNO4S3eGYqJK;
+	using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
+	using LegendEntry2 = CZEHoXmk9vGxVOyfNBO.AxisScaleItem;
+	using LegendEntryCollection2 = fq.ChartItemList;
+	using Options;
+	using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
+	using UpDownBarFormat = qrbyCZbN9UDSrpEZhHU.BarFill;
+	using bc;
 
 	/// <summary>
 	/// Static holder for legend and category-label layout: sizes, positions and draws legend

@@ -15,7 +15,7 @@ namespace ChartRendering2
 		/// tension from runs that stay on one side. Fewer than three points are drawn as one curve
 		/// at tension 0.5.
 		/// </summary>
-		private static void DrawSmoothedCurve( Drawing2.RenderContext g, SeriesModel.Series2 pane, System.Collections.ArrayList arrPoint, Rectangle cliprect )
+		private static void DrawSmoothedCurve( Drawing2.RenderContext g, K4Ld4pbvwoO4Bpf2Sna.ChartSeries pane, System.Collections.ArrayList arrPoint, Rectangle cliprect )
 		{
 			if( Resources2.FeatureFlags.iew( 10628 ) )
 				return;
@@ -244,12 +244,12 @@ namespace ChartRendering2
 			return false;
 		}
 
-		internal static System.Collections.ArrayList LayoutLineSeries( Drawing2.RenderContext g, SeriesModel.Series2 pane, Rectangle rect, float baseVal, double lowVal, int numBars )
+		internal static System.Collections.ArrayList LayoutLineSeries( Drawing2.RenderContext g, K4Ld4pbvwoO4Bpf2Sna.ChartSeries pane, Rectangle rect, float baseVal, double lowVal, int numBars )
 		{
 			if( Resources2.FeatureFlags.iew( 10636 ) )
 				return null;
 
-			Data2.ChartArea curveList = pane.G9n8NNPJQ();
+			v9nHdikWTV42FAhiJbO.ChartModel curveList = pane.G9n8NNPJQ();
 			ChartEnums.ChartType2[] types = new ChartEnums.ChartType2[2];
 			types[0] = ChartEnums.ChartType2.OHLCChart;
 			types[1] = ChartEnums.ChartType2.HighLowBarChart;
@@ -271,17 +271,17 @@ namespace ChartRendering2
 			if( xAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale )
 				return LayoutValueSeries( g, pane, rect, baseVal, ( float )lowVal );
 
-			ruhKUAvXuIhl8SdWKAH.SeriesCollection2 curve = curveList.method_7();
+			Charting9.SeriesCollection2 curve = curveList.method_7();
 
 			float barWidth = pane.GapWidth / 100.0F;
 			double yMax = yAxis.IsLogarithmic ? yAxis.cwt( yAxis.MaxValue ) : yAxis.MaxValue;
 			double yMin = yAxis.IsLogarithmic ? yAxis.cwt( yAxis.MinValue ) : yAxis.MinValue;
 			lowVal = yAxis.IsLogarithmic ? yAxis.cwt( lowVal ) : lowVal;
 			bool dropLine = pane.HasDropLines;
-			Nx71aGSltEd1B4rlT69.HighLowLineSet dropLinePen;
-			Nx71aGSltEd1B4rlT69.HighLowLineSet hiLoPen;
-			bw.UpDownBarFormat upBrush;
-			bw.UpDownBarFormat downBrush;
+			HZJSnQboMpL81rGt5gq.BarFormat dropLinePen;
+			HZJSnQboMpL81rGt5gq.BarFormat hiLoPen;
+			qrbyCZbN9UDSrpEZhHU.BarFill upBrush;
+			qrbyCZbN9UDSrpEZhHU.BarFill downBrush;
 			dropLinePen = pane.method_12();
 			hiLoPen = pane.method_13();
 			upBrush = pane.method_15();
@@ -318,7 +318,7 @@ namespace ChartRendering2
 
 			for( int j = 0; j < panes.Count; j++ )
 			{
-				SeriesModel.Series2 barPane = ( SeriesModel.Series2 )panes[j];
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries barPane = ( K4Ld4pbvwoO4Bpf2Sna.ChartSeries )panes[j];
 
 				// Other series are only laid out when high-low lines or up/down bars need their
 				// values. Only the current series is drawn.
@@ -330,11 +330,11 @@ namespace ChartRendering2
 				int classTypeIndex = barPane.cyd();
 
 				System.Collections.ArrayList linePts = new System.Collections.ArrayList();
-				QPnO57SgJ41YUuLso4j.DataPointCollection points = barPane.method_9();
+				DH3u51mvNO4S3eGYqJK.DataPointCollection points = barPane.method_9();
 
 				for( int i = 0; i < numBars; i++ )
 				{
-					kf.DataPoint pointPair = points.dSJN7OMu2( i );
+					bc.DataPoint pointPair = points.dSJN7OMu2( i );
 
 					if( pointPair == null || pointPair.imethod_0() )
 					{
@@ -367,7 +367,7 @@ namespace ChartRendering2
 					double yPx = ( yVal - lowVal ) / ( yMax - yMin ) * rect.Height;
 
 					//标注符号
-					ll.ErrorBar2 stickPen = pane.method_3();
+					WKCxrum0p8MQpZJmkXJ.ErrorBar2 stickPen = pane.method_3();
 					if( stickPen != null && barPane.Equals( pane ) && stickPen.DisplayType != h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.Monomial )
 					{
 						PointF point = new PointF( ( float )xHigh, baseVal );
@@ -568,7 +568,7 @@ namespace ChartRendering2
 		//
 		// draw points' value
 		//
-		internal static void PositionDataLabels( Drawing2.RenderContext g, Data2.ChartArea rect, System.Collections.ArrayList arrPoint )
+		internal static void PositionDataLabels( Drawing2.RenderContext g, v9nHdikWTV42FAhiJbO.ChartModel rect, System.Collections.ArrayList arrPoint )
 		{
 			if( Resources2.FeatureFlags.iew( 10644 ) )
 				return;
@@ -594,17 +594,17 @@ namespace ChartRendering2
 		/// Time-scale version of the layout. X positions come from each point's date value, counted
 		/// in base time units from the axis minimum, rather than from the point's index.
 		/// </summary>
-		private static System.Collections.ArrayList LayoutValueSeries( Drawing2.RenderContext g, SeriesModel.Series2 pane, Rectangle rect, float baseVal, double lowVal )
+		private static System.Collections.ArrayList LayoutValueSeries( Drawing2.RenderContext g, K4Ld4pbvwoO4Bpf2Sna.ChartSeries pane, Rectangle rect, float baseVal, double lowVal )
 		{
 			if( Resources2.FeatureFlags.iew( 10648 ) )
 				return null;
 
-			Data2.ChartArea curveList = pane.G9n8NNPJQ();
+			v9nHdikWTV42FAhiJbO.ChartModel curveList = pane.G9n8NNPJQ();
 			ChartEnums.ChartType2[] types = new ChartEnums.ChartType2[2];
 			types[0] = ChartEnums.ChartType2.OHLCChart;
 			types[1] = ChartEnums.ChartType2.HighLowBarChart;
 			YKdWQntT39IrhIASq5X.AxisGroup gap = pane.method_20();
-			ruhKUAvXuIhl8SdWKAH.SeriesCollection2 curve = curveList.method_7();
+			Charting9.SeriesCollection2 curve = curveList.method_7();
 
 			float barWidth = pane.GapWidth / 100.0F;
 			Charting8.Axis2 xAxis;
@@ -628,10 +628,10 @@ namespace ChartRendering2
 			double yMin = yAxis.IsLogarithmic ? yAxis.cwt( yAxis.MinValue ) : yAxis.MinValue;
 			lowVal = yAxis.IsLogarithmic ? yAxis.cwt( lowVal ) : lowVal;
 			bool dropLine = pane.HasDropLines;
-			Nx71aGSltEd1B4rlT69.HighLowLineSet dropLinePen;
-			Nx71aGSltEd1B4rlT69.HighLowLineSet hiLoPen;
-			bw.UpDownBarFormat upBrush;
-			bw.UpDownBarFormat downBrush;
+			HZJSnQboMpL81rGt5gq.BarFormat dropLinePen;
+			HZJSnQboMpL81rGt5gq.BarFormat hiLoPen;
+			qrbyCZbN9UDSrpEZhHU.BarFill upBrush;
+			qrbyCZbN9UDSrpEZhHU.BarFill downBrush;
 			dropLinePen = pane.method_12();
 			hiLoPen = pane.method_13();
 			upBrush = pane.method_15();
@@ -675,7 +675,7 @@ namespace ChartRendering2
 
 			for( int j = 0; j < panes.Count; j++ )
 			{
-				SeriesModel.Series2 barPane = ( SeriesModel.Series2 )panes[j];
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries barPane = ( K4Ld4pbvwoO4Bpf2Sna.ChartSeries )panes[j];
 
 				curve.Y8toxSSOx( barPane, gap, types );
 
@@ -688,7 +688,7 @@ namespace ChartRendering2
 
 				for( int i = 0; i < numbars; i++ )
 				{
-					kf.DataPoint pointPair = barPane.method_9().dSJN7OMu2( i );
+					bc.DataPoint pointPair = barPane.method_9().dSJN7OMu2( i );
 
 					if( pointPair == null || pointPair.imethod_0() )
 					{
@@ -724,7 +724,7 @@ namespace ChartRendering2
 					float yPx = ( float )( yVal - lowVal ) / ( float )( yMax - yMin ) * rect.Height;
 
 					//标注符号
-					ll.ErrorBar2 stickPen = pane.method_3();
+					WKCxrum0p8MQpZJmkXJ.ErrorBar2 stickPen = pane.method_3();
 					if( stickPen != null && barPane.Equals( pane ) && stickPen.DisplayType != h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.Monomial )
 					{
 						PointF point = new PointF( xHigh, baseVal );
@@ -916,10 +916,10 @@ namespace ChartRendering2
 			// The label is only positioned when this check returns true.
 			if( Resources2.FeatureFlags.iew( 10640 ) )
 			{
-				ruhKUAvXuIhl8SdWKAH.SeriesCollection2 curveList = axis.IpPthpHCw().method_7();
-				SeriesModel.Series2 series = curveList.cwx( classIndex );
-				kf.DataPoint dataPoint = series.method_9().dSJN7OMu2( ptIndex );
-				x4PtKOS7ijc4hMnWGo7.LabelOptions label = dataPoint.method_6();
+				Charting9.SeriesCollection2 curveList = axis.IpPthpHCw().method_7();
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = curveList.cwx( classIndex );
+				bc.DataPoint dataPoint = series.method_9().dSJN7OMu2( ptIndex );
+				SElAWSmHMIH2hm4BCbi.DataLabel label = dataPoint.method_6();
 				SizeF e = Formatting4.LabelFormatter.dcz( g, axis, curveList, classIndex, ptIndex, size );
 
 				float x = 0, y = 0;

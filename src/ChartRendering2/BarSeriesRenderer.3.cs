@@ -18,6 +18,16 @@ using Charting8;
 using Data2;
 using Drawing2;
 using SeriesModel;
+using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using Charting9;
+using DH3u51mvNO4S3eGYqJK;
+using DbcmktbrhIBcFpLOrn7;
+using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
+using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
+using UpDownBarFormat = qrbyCZbN9UDSrpEZhHU.BarFill;
+using WKCxrum0p8MQpZJmkXJ;
+using YKdWQntT39IrhIASq5X;
+using bc;
 
 namespace ChartRendering2
 {

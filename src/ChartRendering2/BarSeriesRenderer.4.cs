@@ -1,6 +1,14 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using Charting9;
+using DH3u51mvNO4S3eGYqJK;
+using DbcmktbrhIBcFpLOrn7;
+using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
+using UpDownBarFormat = qrbyCZbN9UDSrpEZhHU.BarFill;
+using WKCxrum0p8MQpZJmkXJ;
+using YKdWQntT39IrhIASq5X;
+using bc;
 
 namespace ChartRendering2
 {
@@ -12,9 +20,9 @@ namespace ChartRendering2
         /// drawn bar: series index, category index, unclipped bar rectangle, category axis, and
         /// whether the bar sits above the baseline.
         /// </summary>
-        private static ArrayList CalculateLabelLayouts(Drawing2.RenderContext a, SeriesModel.Series2 b, Rectangle rect)
+        private static ArrayList CalculateLabelLayouts(Drawing2.RenderContext a, K4Ld4pbvwoO4Bpf2Sna.ChartSeries b, Rectangle rect)
         {
-            Data2.ChartArea chartArea = b.G9n8NNPJQ();
+            v9nHdikWTV42FAhiJbO.ChartModel chartArea = b.G9n8NNPJQ();
             AxisGroup axisGroup = b.method_20();
             ChartEnums.ChartType2 chartType = ChartEnums.ChartType2.Column100PercentStacked;
             SeriesCollection2 seriesCollection = chartArea.method_7();
@@ -138,7 +146,7 @@ namespace ChartRendering2
                     {
                         for (j = 0; j < seriesPosition; j++)
                         {
-                            DataPoint stackedPoint = ((SeriesModel.Series2)stackedSeries[j]).method_9().dSJN7OMu2(i);
+                            DataPoint stackedPoint = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[j]).method_9().dSJN7OMu2(i);
                             if (stackedPoint != null)
                             {
                                 double stackedValue = stackedPoint.YValue;
@@ -153,7 +161,7 @@ namespace ChartRendering2
                     {
                         for (j = 0; j < seriesPosition; j++)
                         {
-                            DataPoint stackedPoint = ((SeriesModel.Series2)stackedSeries[j]).method_9().dSJN7OMu2(i);
+                            DataPoint stackedPoint = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[j]).method_9().dSJN7OMu2(i);
                             if (stackedPoint != null)
                             {
                                 double stackedValue = stackedPoint.YValue;
@@ -169,7 +177,7 @@ namespace ChartRendering2
                     // 30, -10, 60 give a total of 100.
                     for (j = 0; j < stackedSeries.Count; j++)
                     {
-                        DataPoint stackedPoint = ((SeriesModel.Series2)stackedSeries[j]).method_9().dSJN7OMu2(i);
+                        DataPoint stackedPoint = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[j]).method_9().dSJN7OMu2(i);
                         if (stackedPoint != null)
                         {
                             double stackedValue = stackedPoint.YValue;
@@ -343,9 +351,9 @@ namespace ChartRendering2
         /// Drop lines, high-low lines and up/down bars are placed here. A time-scale category axis
         /// is handed over to DrawLineSeries entirely.
         /// </summary>
-        internal static ArrayList CalculateBarLayouts(Drawing2.RenderContext a, SeriesModel.Series2 b, Rectangle rect, float imageLayerYValue, int pointCount)
+        internal static ArrayList CalculateBarLayouts(Drawing2.RenderContext a, K4Ld4pbvwoO4Bpf2Sna.ChartSeries b, Rectangle rect, float imageLayerYValue, int pointCount)
         {
-            Data2.ChartArea chartArea = b.G9n8NNPJQ();
+            v9nHdikWTV42FAhiJbO.ChartModel chartArea = b.G9n8NNPJQ();
             ChartEnums.ChartType2[] chartTypes = new ChartEnums.ChartType2[] { ChartEnums.ChartType2.Line100PercentStacked, ChartEnums.ChartType2.Line100PercentStackedWithDataMarkers };
             AxisGroup axisGroup = b.method_20();
             Charting8.Axis2 categoryAxis;
@@ -409,7 +417,7 @@ namespace ChartRendering2
             IList stackedSeries = seriesCollection.YinAMaqjP(axisGroup, chartTypes);
             for (int j = 0; j < stackedSeries.Count; j++)
             {
-                SeriesModel.Series2 series = (SeriesModel.Series2)stackedSeries[j];
+                K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[j];
                 // When chartArea.method_30() is true, only this series is processed, and the later
                 // cross-series steps are skipped.
                 if (chartArea.method_30() && !series.Equals(b))
@@ -466,7 +474,7 @@ namespace ChartRendering2
                     {
                         for (k = 0; k < seriesPosition; k++)
                         {
-                            DataPoint stackedPoint = ((SeriesModel.Series2)stackedSeries[k]).method_9().dSJN7OMu2(i);
+                            DataPoint stackedPoint = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[k]).method_9().dSJN7OMu2(i);
                             if (stackedPoint != null)
                             {
                                 double stackedValue = stackedPoint.YValue;
@@ -481,7 +489,7 @@ namespace ChartRendering2
                     {
                         for (k = 0; k < seriesPosition; k++)
                         {
-                            DataPoint stackedPoint = ((SeriesModel.Series2)stackedSeries[k]).method_9().dSJN7OMu2(i);
+                            DataPoint stackedPoint = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[k]).method_9().dSJN7OMu2(i);
                             if (stackedPoint != null)
                             {
                                 double stackedValue = stackedPoint.YValue;
@@ -494,7 +502,7 @@ namespace ChartRendering2
                     }
                     for (k = 0; k < stackedSeries.Count; k++)
                     {
-                        DataPoint stackedPoint = ((SeriesModel.Series2)stackedSeries[k]).method_9().dSJN7OMu2(i);
+                        DataPoint stackedPoint = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[k]).method_9().dSJN7OMu2(i);
                         if (stackedPoint != null)
                         {
                             double stackedValue = stackedPoint.YValue;

@@ -12,7 +12,7 @@ namespace ChartRendering2
         /// series on the same axis group are also walked when up/down bars or series lines need
         /// their points, but only this series is drawn, gets drop lines, markers and label entries.
         /// </summary>
-        private static ArrayList DrawLineSeries(Drawing2.RenderContext context, SeriesModel.Series2 series, Rectangle plotRect, float dropLineEnd)
+        private static ArrayList DrawLineSeries(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotRect, float dropLineEnd)
         {
             var chartArea = series.GetChartArea();
             var Types = new ChartEnums.ChartType2[] { ChartEnums.ChartType2.LineStacked100, ChartEnums.ChartType2.LineStacked100WithDataMarkers };
@@ -71,7 +71,7 @@ namespace ChartRendering2
             var markerList = new ArrayList();
             var dataLabelPointsCoordinates = new ArrayList();
             var seriesList = SeriesCollection.GetSeriesByAxisGroup(axisGroup, Types);
-            foreach (SeriesModel.Series2 seriesChartType in seriesList)
+            foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries seriesChartType in seriesList)
             {
                 // Another series is only needed when this series has up/down bars or series lines,
                 // and never in 3D; the series itself is always processed.
@@ -122,7 +122,7 @@ namespace ChartRendering2
                     {
                         for (var i = 0; i < precedingSeriesCount; i++)
                         {
-                            var dd = ((SeriesModel.Series2)seriesList[i]).GetDataPoints().GetPoint(curCategoryIndex);
+                            var dd = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i]).GetDataPoints().GetPoint(curCategoryIndex);
                             if (dd == null) continue;
                             var _dd = dd.YValue;
                             if (_dd > 0) sumYValueFromZeroToZ += _dd;
@@ -132,7 +132,7 @@ namespace ChartRendering2
                     {
                         for (var i = 0; i < precedingSeriesCount; i++)
                         {
-                            var dd = ((SeriesModel.Series2)seriesList[i]).GetDataPoints().GetPoint(curCategoryIndex);
+                            var dd = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i]).GetDataPoints().GetPoint(curCategoryIndex);
                             if (dd == null) continue;
                             var _dd = dd.YValue;
                             if (_dd <= 0) sumYValueFromZeroToZ += _dd;
@@ -142,7 +142,7 @@ namespace ChartRendering2
                     // this category, including series skipped by the loop above.
                     for (var i = 0; i < seriesList.Count; i++)
                     {
-                        var dd = ((SeriesModel.Series2)seriesList[i]).GetDataPoints().GetPoint(curCategoryIndex);
+                        var dd = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i]).GetDataPoints().GetPoint(curCategoryIndex);
                         if (dd == null) continue;
                         var _dd = dd.YValue;
                         sumYValuesOfSeries += Math.Abs(_dd);
@@ -352,7 +352,7 @@ namespace ChartRendering2
         /// Draws clustered bars, where each category slot holds one band per visible series, side
         /// by side. Date category axes go to DrawDateBars instead.
         /// </summary>
-        internal static void DrawClusteredBars(Drawing2.RenderContext context, Data2.ChartArea chartArea, float baseLine, double crossesAt, int categoryCount)
+        internal static void DrawClusteredBars(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float baseLine, double crossesAt, int categoryCount)
         {
             var seriesCollection = chartArea.GetSeriesCollection();
             // This is the number of series, not categories; it is passed to GetBandWidth as the
@@ -386,7 +386,7 @@ namespace ChartRendering2
                 {
                     var index = index1;
                     if (chartArea.Rotation > 180) index = ListOfSeries.Count - 1 - index1;
-                    var SeriesItem = (SeriesModel.Series2)ListOfSeries[index];
+                    var SeriesItem = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)ListOfSeries[index];
                     var seriesDataLabelPosition = SeriesItem.GetDataLabelPosition();
                     // The band offset uses the original series index, so a series keeps its place
                     // in the cluster whatever the draw order.
@@ -427,7 +427,7 @@ namespace ChartRendering2
         /// <summary>
         /// Draws the bar.
         /// </summary>
-        private static void DrawDateBars(Drawing2.RenderContext context, Data2.ChartArea chartArea, float baseLine, double crossesAt)
+        private static void DrawDateBars(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float baseLine, double crossesAt)
         {
             var seriesCollection = chartArea.GetSeriesCollection();
             var CateogryCount = seriesCollection.Count;
@@ -464,7 +464,7 @@ namespace ChartRendering2
                 {
                     var index = index1;
                     if (chartArea.Rotation > 180) index = ListOfSeries.Count - 1 - index1;
-                    var SeriesItem = (SeriesModel.Series2)ListOfSeries[index];
+                    var SeriesItem = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)ListOfSeries[index];
                     var seriesDataLabelPosition = SeriesItem.GetDataLabelPosition();
                     var offset1 = index * bandWidth;
                     var barPoint1 = barPoint + offset1;
@@ -493,7 +493,7 @@ namespace ChartRendering2
         /// <summary>
         /// Draws stacked bars.
         /// </summary>
-        internal static void DrawStackedBars(Drawing2.RenderContext context, Data2.ChartArea chartArea, double crossesAt, int categoryCount)
+        internal static void DrawStackedBars(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, double crossesAt, int categoryCount)
         {
             var seriesCollection = chartArea.GetSeriesCollection();
             var y_axis = chartArea.GetValueAxis();
@@ -528,7 +528,7 @@ namespace ChartRendering2
                 var currentSerias = new ArrayList();
                 for (var i = 0; i < ListOfSeries.Count; i++)
                 {
-                    var SeriesItem = (SeriesModel.Series2)ListOfSeries[i];
+                    var SeriesItem = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)ListOfSeries[i];
                     var seriesDataLabelPosition = SeriesItem.GetDataLabelPosition();
                     var SeriesItems = SeriesItem.GetDataPoints();
                     var drawnEntityIndex = categoryIndex;
@@ -582,7 +582,7 @@ namespace ChartRendering2
                 for (var i = 0; i < currentSerias.Count; i++)
                 {
                     var ele = (object[])currentSerias[i];
-                    var barValue = (kf.DataPoint)ele[0];
+                    var barValue = (bc.DataPoint)ele[0];
                     DrawBar(context, barValue, chartArea, (float)ele[1], bandWidth, margin, (float)ele[2], (float)ele[3], (double)ele[4], ref seriesDrawingIndex);
                 }
                 currentSerias.Clear();
@@ -597,7 +597,7 @@ namespace ChartRendering2
         /// Stacked bars on a date category axis. zeroLine and baseValue come from DrawStackedBars;
         /// seriesSign has the same meaning as the count checked there.
         /// </summary>
-        private static void DrawStackedDateBars(Drawing2.RenderContext context, Data2.ChartArea chartArea, float zeroLine, double crossesAt, int seriesSign, double baseValue)
+        private static void DrawStackedDateBars(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float zeroLine, double crossesAt, int seriesSign, double baseValue)
         {
             var seriesCollection = chartArea.GetSeriesCollection();
             var y_axis = chartArea.GetValueAxis();
@@ -630,7 +630,7 @@ namespace ChartRendering2
                 var ListOfSeries = seriesCollection.GetVisibleSeries();
                 for (var i1 = 0; i1 < ListOfSeries.Count; i1++)
                 {
-                    var SeriesItem = (SeriesModel.Series2)ListOfSeries[i1];
+                    var SeriesItem = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)ListOfSeries[i1];
                     var seriesDataLabelPosition = SeriesItem.GetDataLabelPosition();
                     var SeriesItems = SeriesItem.GetDataPoints();
                     var drawnEntityIndex = categoryIndex;
@@ -675,7 +675,7 @@ namespace ChartRendering2
                 for (var i = 0; i < currentSerias.Count; i++)
                 {
                     var ele = (object[])currentSerias[i];
-                    var barValue = (kf.DataPoint)ele[0];
+                    var barValue = (bc.DataPoint)ele[0];
                     DrawBar(context, barValue, chartArea, (float)ele[1], bandWidth, margin, (float)ele[2], (float)ele[3], (double)ele[4], ref seriesDrawingIndex);
                 }
                 currentSerias.Clear();

@@ -14,6 +14,11 @@ using QPnO57SgJ41YUuLso4j;
 using Utilities;
 using DbcmktbrhIBcFpLOrn7;
 using Resources2;
+using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using Charting9;
+using DH3u51mvNO4S3eGYqJK;
+using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
+using bc;
 namespace ChartRendering2
 {
     internal partial struct BarSeriesRenderer

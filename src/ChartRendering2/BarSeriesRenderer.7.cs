@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections;
+using bc;
 
 namespace ChartRendering2
 {
@@ -13,7 +14,7 @@ namespace ChartRendering2
 		/// first, then the visible side faces and the end cap are filled over them. The pen created
 		/// here is disposed at the end.
 		/// </summary>
-		private static void DrawPrism(Drawing2.RenderContext context, Data2.ChartArea chartArea, DataPoint dataPoint, PointF[] points, float depth)
+		private static void DrawPrism(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, DataPoint dataPoint, PointF[] points, float depth)
 		{
 			// When this flag is on, nothing is drawn.
 			bool skip = Resources2.FeatureFlags.IsEnabled(10792);
@@ -476,7 +477,7 @@ namespace ChartRendering2
 		/// turn and mirrored: key i and key 360-i share a height. Back points are the front ones
 		/// scaled by backScale instead of frontScale and moved down by depth.
 		/// </summary>
-		private static void DrawCylinder(Drawing2.RenderContext context, DataPoint dataPoint, Data2.ChartArea chartArea, float top, float height, float radius, float position, float depth, float backScale, float frontScale)
+		private static void DrawCylinder(Drawing2.RenderContext context, DataPoint dataPoint, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float top, float height, float radius, float position, float depth, float backScale, float frontScale)
 		{
 			bool skip = Resources2.FeatureFlags.IsEnabled(10796);
 			if (skip) return;
@@ -573,7 +574,7 @@ namespace ChartRendering2
 			{
 				// The result of this call is discarded.
 				dataPoint.GetFormat().GetFillKind();
-				Data2.ChartArea chartArea = dataPoint.GetChartArea();
+				v9nHdikWTV42FAhiJbO.ChartModel chartArea = dataPoint.GetChartArea();
 				DataPointFormatting.DataPointFormat fill = dataPoint.GetFillFormat();
 				int rotation = chartArea.Rotation;
 				PointF pointF;

@@ -25,6 +25,15 @@ using TFlg6Db2eDxWlggS4Hu;
 using Utilities;
 using x4PtKOS7ijc4hMnWGo7;
 using YKdWQntT39IrhIASq5X;
+using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using Charting9;
+using DH3u51mvNO4S3eGYqJK;
+using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
+using LabelOptions = SElAWSmHMIH2hm4BCbi.DataLabel;
+using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
+using UpDownBarFormat = qrbyCZbN9UDSrpEZhHU.BarFill;
+using WKCxrum0p8MQpZJmkXJ;
+using bc;
 
 namespace ChartRendering2
 {

@@ -5,6 +5,11 @@ using AxisRendering;
 using Brushes;
 using Chart.Layout;
 using Charting.Pens;
+using ChartEnums;
+using Charting8;
+using DbcmktbrhIBcFpLOrn7;
+using Drawing2;
+using v9nHdikWTV42FAhiJbO;
 
 namespace ChartRendering3
 {
@@ -715,7 +720,7 @@ namespace ChartRendering3
             double min = axis.IsLogarithmic ? AxisMath.ToLogScale(axis.MinValue) : axis.MinValue;
             double major = axis.IsLogarithmic ? AxisMath.ToLogScale(axis.MajorUnit) : axis.MajorUnit;
             double minor = axis.IsLogarithmic ? AxisMath.ToLogScale(axis.MinorUnit) : axis.MinorUnit;
-            bool timeScale = axis.GetAxisType() == AxisKind.Category && axis.CategoryType == AxisCategoryType.TimeScale;
+            bool timeScale = axis.GetAxisType() == Resources2.AxisType.Category && axis.CategoryType == AxisCategoryType.TimeScale;
 
             // A time-scale axis is measured in base units, with one extra unit so the last date
             // keeps its own slot.

@@ -9,6 +9,14 @@ using Data2;
 using Drawing2;
 using SeriesModel;
 using Utilities;
+using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using Charting.BubbleSizing;
+using Charting9;
+using DH3u51mvNO4S3eGYqJK;
+using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
+using WKCxrum0p8MQpZJmkXJ;
+using YKdWQntT39IrhIASq5X;
+using bc;
 namespace ChartRendering5
 {
     #region 内部使用的结构体

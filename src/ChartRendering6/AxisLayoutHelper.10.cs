@@ -19,6 +19,11 @@ using SeriesModel;
 using Styling5;
 using Text2;
 using Utilities;
+using AxisSettings = Charting8.Axis2;
+using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using Options;
+using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
+using bc;
 
 
 namespace ChartRendering6

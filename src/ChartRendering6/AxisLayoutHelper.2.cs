@@ -16,6 +16,9 @@ using SeriesCollections;
 using SeriesModel;
 using TickMarkStyle;
 using Utilities;
+using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using Charting9;
+using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 
 namespace ChartRendering6
 {

@@ -7,7 +7,7 @@ namespace ChartRendering6
 		/// trendlines, data labels, axes and titles, then data table and legend, so each later
 		/// layer paints over the earlier ones.
 		/// </summary>
-		internal static void RenderPlotArea(Data2.ChartArea chartArea)
+		internal static void RenderPlotArea(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
 		{
 			if (Resources2.FeatureFlags.iew(10024))
 			{
@@ -22,16 +22,16 @@ namespace ChartRendering6
 			System.Drawing.Text.TextRenderingHint textRenderingHint = chartArea.imethod_0().imethod_56();
 			Charting.Trendlines.TrendlineRenderer.ComputeTrendlines(chartArea);
 			Drawing2.RenderContext context = chartArea.imethod_0();
-			ruhKUAvXuIhl8SdWKAH.SeriesCollection2 allSeries = chartArea.method_7();
+			Charting9.SeriesCollection2 allSeries = chartArea.method_7();
 			// Nothing is drawn when there are no series or no series has points, which also keeps
 			// primarySeriesList.cwx(0) below from running on an empty chart.
 			if (chartArea.method_7().Count == 0 || GetMaxPointCount(chartArea.method_7().method_15()) == 0)
 			{
 				return;
 			}
-			ruhKUAvXuIhl8SdWKAH.SeriesCollection2 primarySeriesList = new ruhKUAvXuIhl8SdWKAH.SeriesCollection2(chartArea);
-			ruhKUAvXuIhl8SdWKAH.SeriesCollection2 secondarySeriesList = new ruhKUAvXuIhl8SdWKAH.SeriesCollection2(chartArea);
-			foreach (SeriesModel.Series2 item in allSeries)
+			Charting9.SeriesCollection2 primarySeriesList = new Charting9.SeriesCollection2(chartArea);
+			Charting9.SeriesCollection2 secondarySeriesList = new Charting9.SeriesCollection2(chartArea);
+			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries item in allSeries)
 			{
 				if (item.method_20() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 				{
@@ -44,13 +44,13 @@ namespace ChartRendering6
 			}
 			// The first series of each axis group decides chart type, cross position and grid
 			// style for that whole group.
-			SeriesModel.Series2 primarySeries = primarySeriesList.cwx(0);
+			K4Ld4pbvwoO4Bpf2Sna.ChartSeries primarySeries = primarySeriesList.cwx(0);
 			// With no secondary series, a placeholder Column series stands in, so the secondary
 			// checks below always have a non-null series to read a chart type from.
-			SeriesModel.Series2 secondarySeries = new SeriesModel.Series2(chartArea, null, ChartEnums.ChartType2.Column);
+			K4Ld4pbvwoO4Bpf2Sna.ChartSeries secondarySeries = new K4Ld4pbvwoO4Bpf2Sna.ChartSeries(chartArea, null, ChartEnums.ChartType2.Column);
 			if (secondarySeriesList.Count > 0)
 			{
-				secondarySeries = (SeriesModel.Series2)secondarySeriesList[0];
+				secondarySeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)secondarySeriesList[0];
 			}
 			// The result of IsSupportedPointType selects which axis is treated as the value axis,
 			// and it is passed to every position and axis call for that group, so the two must
@@ -131,7 +131,7 @@ namespace ChartRendering6
 				{
 					break;
 				}
-				SeriesModel.Series2 series = (SeriesModel.Series2)seriesList[i];
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i];
 				if (series.method_20() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 				{
 					maxPointCount = positiveChartType;
@@ -252,7 +252,7 @@ namespace ChartRendering6
 			// series' method_3 and method_4 lies on top of every series.
 			for (int j = 0; j < seriesList.Count; j++)
 			{
-				SeriesModel.Series2 series = (SeriesModel.Series2)seriesList[j];
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[j];
 				Utilities.MathHelper.dSJN7OMu2(context, series.method_3(), series.method_22(), cxa);
 				Utilities.MathHelper.dSJN7OMu2(context, series.method_4(), series.method_22(), cxa);
 			}
@@ -260,7 +260,7 @@ namespace ChartRendering6
 			// to trendlines, which always use the series' own axis group.
 			for (int k = 0; k < seriesList.Count; k++)
 			{
-				SeriesModel.Series2 series = (SeriesModel.Series2)seriesList[k];
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[k];
 				if (series.method_20() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 				{
 					maxPointCount = positiveChartType;
@@ -388,7 +388,7 @@ namespace ChartRendering6
 				{
 					chartArea.imethod_0().imethod_57(System.Drawing.Text.TextRenderingHint.AntiAlias);
 				}
-				SeriesModel.Series2 labelSeries = (SeriesModel.Series2)seriesList[l];
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries labelSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[l];
 				Charting.Trendlines.TrendlineRenderer.DrawTrendlineLabels(context, labelSeries);
 				if (chartArea.method_3().method_1().method_2() && chartArea.method_8().method_1().method_2())
 				{
@@ -441,7 +441,7 @@ namespace ChartRendering6
 				// point and not one per series.
 				if (secondarySeriesList.Count == 0 && (primarySeries.method_22() == ChartEnums.ChartType2.Doughnut || primarySeries.method_22() == ChartEnums.ChartType2.Pie || legendByPoint))
 				{
-					SeriesModel.Series2 series = primarySeries;
+					K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = primarySeries;
 					if (primarySeries.Type == ChartEnums.ChartType2.Pie || primarySeries.Type == ChartEnums.ChartType2.PieExploded)
 					{
 						// For pie charts the legend uses the series with the most points, so no
@@ -473,12 +473,12 @@ namespace ChartRendering6
 		/// Sorts series into axis groups and checks them. Returns an empty string on success, or a
 		/// resource message on failure. It may move primary series onto the secondary axis.
 		/// </summary>
-		internal static string ValidateSeriesAxes(Data2.ChartArea chartArea)
+		internal static string ValidateSeriesAxes(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
 		{
-			ruhKUAvXuIhl8SdWKAH.SeriesCollection2 allSeries = chartArea.method_7();
-			ruhKUAvXuIhl8SdWKAH.SeriesCollection2 primarySeriesList = new ruhKUAvXuIhl8SdWKAH.SeriesCollection2(chartArea);
-			ruhKUAvXuIhl8SdWKAH.SeriesCollection2 secondarySeriesList = new ruhKUAvXuIhl8SdWKAH.SeriesCollection2(chartArea);
-			foreach (SeriesModel.Series2 item in allSeries)
+			Charting9.SeriesCollection2 allSeries = chartArea.method_7();
+			Charting9.SeriesCollection2 primarySeriesList = new Charting9.SeriesCollection2(chartArea);
+			Charting9.SeriesCollection2 secondarySeriesList = new Charting9.SeriesCollection2(chartArea);
+			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries item in allSeries)
 			{
 				if (item.method_20() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 				{
@@ -495,20 +495,20 @@ namespace ChartRendering6
 				return Resources2.FeatureFlags.IUuZohKNx(253070);
 			}
 			NormalizePointTypes(allSeries);
-			SeriesModel.Series2 firstPrimary = primarySeriesList.cwx(0);
+			K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstPrimary = primarySeriesList.cwx(0);
 			// Each primary series whose type differs from the first primary is moved to the
 			// secondary group, so the primary group holds a single chart type. For example,
 			// Column, Line, Column becomes Column, Column on primary and Line on secondary.
 			for (int i = 1; i < primarySeriesList.Count; i++)
 			{
-				SeriesModel.Series2 series = primarySeriesList.cwx(i);
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = primarySeriesList.cwx(i);
 				if (series.method_22() != firstPrimary.method_22())
 				{
 					series.method_21(YKdWQntT39IrhIASq5X.AxisGroup.Secondary);
 					secondarySeriesList.Cf9ZKVHor(series);
 				}
 			}
-			SeriesModel.Series2 firstSecondary = new SeriesModel.Series2(chartArea, null, ChartEnums.ChartType2.Column);
+			K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSecondary = new K4Ld4pbvwoO4Bpf2Sna.ChartSeries(chartArea, null, ChartEnums.ChartType2.Column);
 			if (secondarySeriesList.Count > 0)
 			{
 				firstSecondary = secondarySeriesList.cwx(0);
@@ -524,7 +524,7 @@ namespace ChartRendering6
 			// the secondary group fails validation.
 			for (int j = 1; j < secondarySeriesList.Count; j++)
 			{
-				SeriesModel.Series2 series = secondarySeriesList.cwx(j);
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = secondarySeriesList.cwx(j);
 				if (series.method_22() != firstSecondary.method_22())
 				{
 					return Resources2.FeatureFlags.IUuZohKNx(253256);

@@ -5,17 +5,19 @@ using System.Security.AccessControl;
 using System.Xml;
 using System.Text;
 using System.Collections;
+using Charting9;
+using DH3u51mvNO4S3eGYqJK;
+using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
+using bc;
 namespace ChartRendering6 {
     internal partial struct AxisLayoutHelper {		
-        public static int DataTableOffset;
-
         /// <summary>
         /// This maps each stored chart type onto a smaller set of render types. Later styling and
         /// axis code switches on that render type, not on the stored type.
         /// </summary>
         private static void NormalizePointTypes(SeriesCollection2 seriesCollection) {
             if (Resources2.FeatureFlags.IsEnabled(10028)) {
-                foreach (SeriesModel.Series2 series in seriesCollection) {
+                foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesCollection) {
                     // The stored type is copied first as the default. Any type without a case
                     // below, such as LineWithMarkers or the stock types, keeps its own type as the
                     // render type.
@@ -108,10 +110,10 @@ namespace ChartRendering6 {
         /// formatting on the axis group that the series belongs to. The category axis flags are
         /// then worked out afterwards.
         /// </summary>
-        private static void ApplyAxisPlacement(Data2.ChartArea chartArea, SeriesCollection2 primarySeries, SeriesCollection2 secondarySeries) {
+        private static void ApplyAxisPlacement(v9nHdikWTV42FAhiJbO.ChartModel chartArea, SeriesCollection2 primarySeries, SeriesCollection2 secondarySeries) {
             if (Resources2.FeatureFlags.IsEnabled(10032)) return;
             SeriesCollection2 allSeries = chartArea.GetSeriesCollection();
-            foreach (SeriesModel.Series2 series in allSeries) {
+            foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in allSeries) {
                 // Every render type except Scatter and Bubble gets plus-only error bars. Scatter
                 // and bubble keep whatever display type they already had.
                 if (series.GetRenderType() != ChartEnums.ChartType2.Scatter && series.GetRenderType() != ChartEnums.ChartType2.Bubble) series.GetErrorBars().DisplayType = ErrorBarDisplayType2.Plus;
@@ -191,7 +193,7 @@ namespace ChartRendering6 {
             bool hasOther;
             hasScatter = false;
             hasOther = false;
-            foreach (SeriesModel.Series2 series in seriesCollection) if (series.GetRenderType() == ChartEnums.ChartType2.Scatter) hasScatter = true; else hasOther = true;
+            foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesCollection) if (series.GetRenderType() == ChartEnums.ChartType2.Scatter) hasScatter = true; else hasOther = true;
             // These flags are only ever set, never cleared. Values left from an earlier pass stay
             // in place.
             if (hasScatter && !hasOther) axis.AxisBetweenCategories = false;
@@ -213,7 +215,7 @@ namespace ChartRendering6 {
         /// loop position. The palette is sized by GetColorCount, so every series index has to fall
         /// inside it.
         /// </summary>
-        internal static void ColorSeries(Data2.ChartArea chartArea) {
+        internal static void ColorSeries(v9nHdikWTV42FAhiJbO.ChartModel chartArea) {
             if (Resources2.FeatureFlags.IsEnabled(10036)) return;
             SeriesCollection2 seriesCollection = chartArea.GetSeriesCollection();
             int seriesCount = seriesCollection.Count;
@@ -221,7 +223,7 @@ namespace ChartRendering6 {
             System.Drawing.Color accentColor = chartArea.GetChart().GetTheme().GetThemeColor(Resources2.FeatureFlags.GetString(253366));
             System.Drawing.Color shadeBaseColor = chartArea.GetChart().GetTheme().GetThemeColor(Resources2.FeatureFlags.GetString(253376));
             for (int seriesIndex = 0; seriesIndex < seriesCount; seriesIndex++) {
-                SeriesModel.Series2 series = seriesCollection.GetAt(seriesIndex);
+                K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesCollection.GetAt(seriesIndex);
                 int colorIndex = series.GetIndex();
                 System.Drawing.Color areaColor = seriesColors[colorIndex];
                 System.Drawing.Color lineColor = seriesColors[colorIndex];
@@ -285,9 +287,9 @@ namespace ChartRendering6 {
                     else if (chartArea.GetStyle() <= 48) series.GetMarker().SetSize(9);
                     series.GetMarker().SetStyle(ChartRendering.ChartLabelLayout2.GetMarkerStyle(series, colorIndex));
                     switch (series.GetMarker().MarkerStyle) {
-                        case ChartMarkers.MarkerStyle.Star4:
-                        case ChartMarkers.MarkerStyle.Flower:
-                        case ChartMarkers.MarkerStyle.PentagonStar: {
+                        case ap.MarkerStyle.Star4:
+                        case ap.MarkerStyle.Flower:
+                        case ap.MarkerStyle.PentagonStar: {
                             // These three marker shapes get an empty fill, so only their border
                             // colour shows.
                             series.GetMarker().GetFill().SetColor(System.Drawing.Color.Empty);
@@ -375,9 +377,9 @@ namespace ChartRendering6 {
                                     // instead, so every marker in the series shares one shape.
                                     point.GetMarker().SetStyle(ChartRendering.ChartLabelLayout2.GetMarkerStyle(series, pointIndex));
                                     switch (point.GetMarker().MarkerStyle) {
-                                        case ChartMarkers.MarkerStyle.Star4:
-                                        case ChartMarkers.MarkerStyle.Flower:
-                                        case ChartMarkers.MarkerStyle.PentagonStar: {
+                                        case ap.MarkerStyle.Star4:
+                                        case ap.MarkerStyle.Flower:
+                                        case ap.MarkerStyle.PentagonStar: {
                                             point.GetMarker().GetFill().SetColor(System.Drawing.Color.Empty);
                                             break;
                                         }
@@ -439,9 +441,9 @@ namespace ChartRendering6 {
                                     else if (chartArea.GetStyle() <= 48) point.GetMarker().SetSize(9);
                                     point.GetMarker().SetStyle(ChartRendering.ChartLabelLayout2.GetMarkerStyle(series, colorIndex));
                                     switch (point.GetMarker().MarkerStyle) {
-                                        case ChartMarkers.MarkerStyle.Star4:
-                                        case ChartMarkers.MarkerStyle.Flower:
-                                        case ChartMarkers.MarkerStyle.PentagonStar: {
+                                        case ap.MarkerStyle.Star4:
+                                        case ap.MarkerStyle.Flower:
+                                        case ap.MarkerStyle.PentagonStar: {
                                             point.GetMarker().GetFill().SetColor(System.Drawing.Color.Empty);
                                             break;
                                         }
@@ -541,7 +543,7 @@ namespace ChartRendering6 {
             return System.Drawing.Color.FromArgb(red.Rank, green.Rank, blue.Rank);
         }
 
-        internal static void ScaleAxisTextSizes(Data2.ChartArea chartArea) {
+        internal static void ScaleAxisTextSizes(v9nHdikWTV42FAhiJbO.ChartModel chartArea) {
             AdjustAxisFontSize(chartArea.GetCategoryAxis());
             AdjustAxisFontSize(chartArea.GetValueAxis());
             AdjustAxisFontSize(chartArea.GetSecondaryCategoryAxis());

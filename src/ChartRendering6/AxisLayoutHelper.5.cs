@@ -4,16 +4,10 @@ namespace ChartRendering6
 {
     internal partial struct AxisLayoutHelper
     {
-        /// <summary>
-        /// These static values are shared by every chart laid out in the process.
-        /// </summary>
-        public static int FirstValue = 0;
-        public static int DataTableOffset = 0;
-
         private static void PlaceLabelBeside( Charting8.Axis2 a, Rectangle b, bool c )
         {
             Size s = new Size( a.method_11( ).method_0( ).cxb.Size.Width, a.method_11( ).method_0( ).cxb.Size.Height );
-            Data2.ChartArea ii = a.IpPthpHCw( );
+            v9nHdikWTV42FAhiJbO.ChartModel ii = a.IpPthpHCw( );
             // For Left and Right axes the meaning of the flag is inverted, so the same flag value
             // means the same placement on either orientation.
             if ( ( a.method_4( ) == AxisDirection.AxisDirection.Left || a.method_4( ) == AxisDirection.AxisDirection.Right ) )
@@ -52,7 +46,7 @@ namespace ChartRendering6
 
         private static void CenterLabelOnRect( Charting8.Axis2 a, bool b, Rectangle c )
         {
-            Data2.ChartArea ii = a.IpPthpHCw( );
+            v9nHdikWTV42FAhiJbO.ChartModel ii = a.IpPthpHCw( );
             if ( ( a.method_4( ) == AxisDirection.AxisDirection.Left || a.method_4( ) == AxisDirection.AxisDirection.Right ) )
                 b = !b;
             if ( b )
@@ -75,7 +69,7 @@ namespace ChartRendering6
             }
         }
 
-        private static void ApplyLabelPositions( Data2.ChartArea a )
+        private static void ApplyLabelPositions( v9nHdikWTV42FAhiJbO.ChartModel a )
         {
             SetLabelAlignment( a.method_1( ) );
             SetLabelAlignment( a.method_2( ) );
@@ -87,22 +81,22 @@ namespace ChartRendering6
         {
             // Each alignment maps to a dock, and the docks depend on the axis orientation given by
             // Jhcwx5HUC.
-            if ( a.method_0( ) == AxisLayout.LabelAlignment.Low )
+            if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Low )
                 if ( a.Jhcwx5HUC )
                     a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Left );
                 else
                     a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Bottom );
-            if ( a.method_0( ) == AxisLayout.LabelAlignment.High )
+            if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.High )
                 if ( a.Jhcwx5HUC )
                     a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Left );
                 else
                     a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Bottom );
-            if ( a.method_0( ) == AxisLayout.LabelAlignment.Auto )
+            if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Auto )
                 if ( a.Jhcwx5HUC )
                     a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Right );
                 else
                     a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Top );
-            if ( a.method_0( ) == AxisLayout.LabelAlignment.Center )
+            if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Center )
             {
                 if ( a.Jhcwx5HUC )
                     a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Right );
@@ -156,7 +150,7 @@ namespace ChartRendering6
             , int b
             , int c
             , bool e
-            , ruhKUAvXuIhl8SdWKAH.SeriesCollection2 g )
+            , Charting9.SeriesCollection2 g )
         {
             // Without series there are no categories, and position 0 is returned without touching
             // CrossAt.
@@ -173,7 +167,7 @@ namespace ChartRendering6
                 i = true;
             else
                 i = false;
-            Data2.ChartArea ii = a.IpPthpHCw( );
+            v9nHdikWTV42FAhiJbO.ChartModel ii = a.IpPthpHCw( );
             if ( a.CategoryType != AxisKind.AxisCategoryType.TimeScale )
             {
                 // The category count is the largest point count across the series. One extra slot
@@ -268,7 +262,7 @@ namespace ChartRendering6
             return h;
         }
 
-        private static void ApplyTickLabelPosition( Charting8.Axis2 a, Charting8.Axis2 b, ruhKUAvXuIhl8SdWKAH.SeriesCollection2 c, Data2.ChartArea e )
+        private static void ApplyTickLabelPosition( Charting8.Axis2 a, Charting8.Axis2 b, Charting9.SeriesCollection2 c, v9nHdikWTV42FAhiJbO.ChartModel e )
         {
             // Reads the first series, so a caller must supply at least one series.
             ChartEnums.ChartType2 zs = c.cwx( 0 ).method_22( );
@@ -329,7 +323,7 @@ namespace ChartRendering6
                         {
                             int j = GetMaxPointCount( c.method_15( ) );
                             int k = j;
-                            Data2.ChartArea ii = e;
+                            v9nHdikWTV42FAhiJbO.ChartModel ii = e;
                             if ( b.AxisBetweenCategories || ii.IsDataTableShown )
                                 k++;
                             int l = 1;
@@ -373,7 +367,7 @@ namespace ChartRendering6
             }
         }
 
-        private static void ReserveAxisSpace( Data2.ChartArea a
+        private static void ReserveAxisSpace( v9nHdikWTV42FAhiJbO.ChartModel a
             , Drawing2.RenderContext b
             , Charting8.Axis2 c
             , Size e
@@ -505,7 +499,7 @@ namespace ChartRendering6
                 }
         }
 
-        private static void ClampPlotAreaBounds( Data2.ChartArea a, ref Rectangle b )
+        private static void ClampPlotAreaBounds( v9nHdikWTV42FAhiJbO.ChartModel a, ref Rectangle b )
         {
             // The four margins between the plot rectangle and the area's bounds are captured
             // before any field is clamped. They are used below to restore those margins.
@@ -544,7 +538,7 @@ namespace ChartRendering6
                 b.Height = o - b.Y;
         }
 
-        private static void ReserveAxisSpaceWithGap( Data2.ChartArea a
+        private static void ReserveAxisSpaceWithGap( v9nHdikWTV42FAhiJbO.ChartModel a
             , Drawing2.RenderContext b
             , Charting8.Axis2 c
             , Size e
@@ -701,7 +695,7 @@ namespace ChartRendering6
         internal static void ShiftRectByAxisValue( Charting8.Axis2 a, ref Rectangle b, bool c, Size e, int g )
         {
             Size f = xAIXRTZk6IV0bff4Ks5.PathBounds.fc5uTjiGq( e );
-            Data2.ChartArea ii = a.IpPthpHCw( );
+            v9nHdikWTV42FAhiJbO.ChartModel ii = a.IpPthpHCw( );
             f.Width += g;
             f.Height += g;
             float k = b.Height;

@@ -13,7 +13,7 @@ namespace ChartRendering6
         /// composite pies it also stores the primary plot size, secondary plot size and gap on
         /// chartArea. Other chart types return with the area unchanged.
         /// </summary>
-        private static void LayoutPlotArea(Drawing2.RenderContext context, Data2.ChartArea chartArea, SeriesModel.Series2 series1, SeriesModel.Series2 series2, ref Rectangle actualPlotArea)
+        private static void LayoutPlotArea(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series1, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series2, ref Rectangle actualPlotArea)
         {
             if (!series1.IsCompositePie() && !series2.IsCompositePie())
             {
@@ -36,7 +36,7 @@ namespace ChartRendering6
                             axis.LabelAreaHeight = labelArea.Height;
                             // Half the width of a sample string becomes the label offset, which is
                             // then added as padding around the measured labels.
-                            Size sampleSize = Text2.TextMeasurer.MeasureText(context, Resources2.FeatureFlags.GetString(253452), axis.GetTickLabelFormat().Font);
+                            Size sampleSize = TextMeasurement.TextMeasurer.MeasureText(context, Resources2.FeatureFlags.GetString(253452), axis.GetTickLabelFormat().Font);
                             axis.GetTickLabelFormat().SetLabelOffset(sampleSize.Width / 2);
                             primaryOffset = axis.GetTickLabelFormat().GetLabelOffset();
                             for (int i = 0; i < axis.TickValues.Count; i++)
@@ -44,7 +44,7 @@ namespace ChartRendering6
                                 string text = axis.TickValues[i].ToString();
                                 Font font = axis.GetTickLabelFormat().Font;
                                 int rotation = axis.GetTickLabelFormat().Rotation;
-                                Size size = Text2.TextMeasurer.MeasureRotatedText(chartArea.GetRenderContext(), text, rotation, font, labelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                                Size size = TextMeasurement.TextMeasurer.MeasureRotatedText(chartArea.GetRenderContext(), text, rotation, font, labelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
                                 // The largest label width and the largest label height are tracked
                                 // separately, so both may come from different ticks, and from
                                 // either axis.
@@ -57,7 +57,7 @@ namespace ChartRendering6
                             Charting8.Axis2 axis2 = chartArea.GetSecondaryValueAxis();
                             axis2.LabelAreaWidth = labelArea.Width;
                             axis2.LabelAreaHeight = labelArea.Height;
-                            Size sampleSize2 = Text2.TextMeasurer.MeasureText(context, Resources2.FeatureFlags.GetString(253458), axis2.GetTickLabelFormat().Font);
+                            Size sampleSize2 = TextMeasurement.TextMeasurer.MeasureText(context, Resources2.FeatureFlags.GetString(253458), axis2.GetTickLabelFormat().Font);
                             axis2.GetTickLabelFormat().SetLabelOffset(sampleSize2.Width / 2);
                             secondaryOffset = axis2.GetTickLabelFormat().GetLabelOffset();
                             for (int i = 0; i < axis2.TickValues.Count; i++)
@@ -65,7 +65,7 @@ namespace ChartRendering6
                                 string text2 = axis2.TickValues[i].ToString();
                                 Font font2 = axis2.GetTickLabelFormat().Font;
                                 int rotation2 = axis2.GetTickLabelFormat().Rotation;
-                                Size size2 = Text2.TextMeasurer.MeasureRotatedText(chartArea.GetRenderContext(), text2, rotation2, font2, labelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                                Size size2 = TextMeasurement.TextMeasurer.MeasureRotatedText(chartArea.GetRenderContext(), text2, rotation2, font2, labelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
                                 if (size2.Width > labelSize.Width) labelSize.Width = size2.Width;
                                 if (size2.Height > labelSize.Height) labelSize.Height = size2.Height;
                             }
@@ -208,23 +208,23 @@ namespace ChartRendering6
         /// from high to low: new maxima are inserted at the front and new minima are appended at
         /// the end.
         /// </summary>
-        private static void ExtendAxisScale(Charting8.Axis2 axis, ruhKUAvXuIhl8SdWKAH.SeriesCollection2 seriesCollection)
+        private static void ExtendAxisScale(Charting8.Axis2 axis, Charting9.SeriesCollection2 seriesCollection)
         {
             ArrayList tickValues = axis.TickValues;
             bool isVertical = axis.GetDirection() == AxisDirection.AxisDirection.Left || axis.GetDirection() == AxisDirection.AxisDirection.Right;
             IList seriesList = seriesCollection.GetSeriesList();
             for (int i = 0; i < seriesList.Count; i++)
             {
-                SeriesModel.Series2 series = (SeriesModel.Series2)seriesList[i];
+                K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i];
                 ChartEnums.ChartType2 type = series.GetResolvedType();
                 // A vertical axis takes the Y error bars and Y values; otherwise the X bars and X
                 // values are used.
-                ll.ErrorBar2 errorBar = isVertical ? series.GetYErrorBar() : series.GetXErrorBar();
+                WKCxrum0p8MQpZJmkXJ.ErrorBar2 errorBar = isVertical ? series.GetYErrorBar() : series.GetXErrorBar();
                 if (errorBar == null || errorBar.DisplayType == h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.None)
                     continue;
                 for (int p = 0; p < series.GetPoints().Count; p++)
                 {
-                    kf.DataPoint point = series.GetPoints().GetPoint(p);
+                    bc.DataPoint point = series.GetPoints().GetPoint(p);
                     double value = isVertical ? point.YValue : point.XValue;
                     double minus = 0d;
                     double plus = 0d;
@@ -255,7 +255,7 @@ namespace ChartRendering6
                         double stackedValue = value;
                         for (int j = 0; j < i; j++)
                         {
-                            kf.DataPoint below = ((SeriesModel.Series2)seriesList[j]).GetPoints().GetPoint(p);
+                            bc.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[j]).GetPoints().GetPoint(p);
                             if (below != null)
                             {
                                 double belowValue = below.YValue;
@@ -271,7 +271,7 @@ namespace ChartRendering6
                         double total = 0d;
                         for (int j = 0; j < i; j++)
                         {
-                            kf.DataPoint below = ((SeriesModel.Series2)seriesList[j]).GetPoints().GetPoint(p);
+                            bc.DataPoint below = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[j]).GetPoints().GetPoint(p);
                             if (below != null)
                             {
                                 double belowValue = below.YValue;
@@ -281,7 +281,7 @@ namespace ChartRendering6
                         }
                         for (int j = 0; j < seriesList.Count; j++)
                         {
-                            kf.DataPoint other = ((SeriesModel.Series2)seriesList[j]).GetPoints().GetPoint(p);
+                            bc.DataPoint other = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[j]).GetPoints().GetPoint(p);
                             if (other != null)
                             {
                                 total += Math.Abs(other.YValue);
@@ -334,7 +334,7 @@ namespace ChartRendering6
         /// <summary>
         /// Value and category axes in the same group share a rotation flag.
         /// </summary>
-        private static void UpdateAxisLabelAlignments(Data2.ChartArea chartArea, bool primaryRotated, bool secondaryRotated)
+        private static void UpdateAxisLabelAlignments(v9nHdikWTV42FAhiJbO.ChartModel chartArea, bool primaryRotated, bool secondaryRotated)
         {
             ResolveAxisTickLabel(chartArea.GetPrimaryValueAxis(), primaryRotated);
             ResolveAxisTickLabel(chartArea.GetSecondaryValueAxis(), secondaryRotated);
@@ -357,16 +357,16 @@ namespace ChartRendering6
                 if (!isRotated)
                 {
                     if (axis.IsValueAxis())
-                        axis.SetLabelAlignment(AxisLayout.LabelAlignment.Right);
+                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right);
                     else
-                        axis.SetLabelAlignment(AxisLayout.LabelAlignment.Top);
+                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top);
                 }
                 else
                 {
                     if (axis.IsValueAxis())
-                        axis.SetLabelAlignment(AxisLayout.LabelAlignment.Top);
+                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top);
                     else
-                        axis.SetLabelAlignment(AxisLayout.LabelAlignment.Right);
+                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right);
                 }
             }
             else
@@ -374,16 +374,16 @@ namespace ChartRendering6
                 if (!isRotated)
                 {
                     if (axis.IsValueAxis())
-                        axis.SetLabelAlignment(AxisLayout.LabelAlignment.Left);
+                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left);
                     else
-                        axis.SetLabelAlignment(AxisLayout.LabelAlignment.Bottom);
+                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom);
                 }
                 else
                 {
                     if (axis.IsValueAxis())
-                        axis.SetLabelAlignment(AxisLayout.LabelAlignment.Bottom);
+                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom);
                     else
-                        axis.SetLabelAlignment(AxisLayout.LabelAlignment.Left);
+                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left);
                 }
             }
             // High tick labels sit on the far side of the plot, so the alignment chosen above is
@@ -392,17 +392,17 @@ namespace ChartRendering6
             {
                 switch (axis.GetLabelAlignment())
                 {
-                    case AxisLayout.LabelAlignment.Left:
-                        axis.SetLabelAlignment(AxisLayout.LabelAlignment.Right);
+                    case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left:
+                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right);
                         break;
-                    case AxisLayout.LabelAlignment.Bottom:
-                        axis.SetLabelAlignment(AxisLayout.LabelAlignment.Top);
+                    case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom:
+                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top);
                         break;
-                    case AxisLayout.LabelAlignment.Top:
-                        axis.SetLabelAlignment(AxisLayout.LabelAlignment.Bottom);
+                    case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top:
+                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom);
                         break;
-                    case AxisLayout.LabelAlignment.Right:
-                        axis.SetLabelAlignment(AxisLayout.LabelAlignment.Left);
+                    case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right:
+                        axis.SetLabelAlignment(wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left);
                         break;
                 }
             }
@@ -411,14 +411,14 @@ namespace ChartRendering6
         /// <summary>
         /// Adds one data-table entry per series, keyed by the position of the series in the list.
         /// </summary>
-        internal static void BuildLegendEntries(Data2.ChartArea chartArea)
+        internal static void BuildLegendEntries(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
         {
             ArrayList seriesList = chartArea.GetSeries().GetSeriesList();
-            ncojnGSwBSNMH9w7iH2.LegendEntryCollection2 collection = chartArea.GetDataTableElement().GetEntries();
+            fq.ChartItemList collection = chartArea.GetDataTableElement().GetEntries();
             for (int i = 0; i < seriesList.Count; i++)
             {
-                SeriesModel.Series2 series = (SeriesModel.Series2)seriesList[i];
-                Pk1eCES2DBCphQ8irdQ.LegendEntry2 item = new Pk1eCES2DBCphQ8irdQ.LegendEntry2(chartArea, chartArea.ChartDataTable, i);
+                K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i];
+                CZEHoXmk9vGxVOyfNBO.AxisScaleItem item = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, chartArea.ChartDataTable, i);
                 item.SetText(series.Name);
                 item.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Series);
                 item.Bind(series);
@@ -431,25 +431,25 @@ namespace ChartRendering6
         /// matched by index: a deleted one is left out, and a kept one carries over its font and
         /// font colour.
         /// </summary>
-        internal static void RebuildLegendEntries(Data2.ChartArea chartArea)
+        internal static void RebuildLegendEntries(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
         {
             ArrayList seriesList = chartArea.GetSeries().GetSeriesList();
-            WWyKAdv0BOsMX9lKlVU.ChartElement legend = chartArea.GetLegend();
-            ncojnGSwBSNMH9w7iH2.LegendEntryCollection2 previousEntries = legend.GetPreviousEntries();
-            ncojnGSwBSNMH9w7iH2.LegendEntryCollection2 entries = legend.GetEntries();
+            MPnCuUb9pKHOBvoWqOJ.AxisItemsHost legend = chartArea.GetLegend();
+            fq.ChartItemList previousEntries = legend.GetPreviousEntries();
+            fq.ChartItemList entries = legend.GetEntries();
             bool usePrimaryItems = true;
 
             for (int i = 0; i < seriesList.Count; i++)
             {
-                SeriesModel.Series2 series = (SeriesModel.Series2)seriesList[i];
+                K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i];
                 // Only the first series decides whether the primary or the secondary custom items
                 // are listed.
                 if (i == 0 && series.PlotOnSecondAxis) usePrimaryItems = false;
                 int index = series.GetIndex();
-                Pk1eCES2DBCphQ8irdQ.LegendEntry2 item = previousEntries.FindByIndex(index);
+                CZEHoXmk9vGxVOyfNBO.AxisScaleItem item = previousEntries.FindByIndex(index);
                 if (item == null)
                 {
-                    Pk1eCES2DBCphQ8irdQ.LegendEntry2 entry = new Pk1eCES2DBCphQ8irdQ.LegendEntry2(chartArea, legend, index);
+                    CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, index);
                     entry.SetText(series.Name);
                     entry.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Series);
                     entry.Bind(series);
@@ -457,7 +457,7 @@ namespace ChartRendering6
                 }
                 else if (!item.IsDeleted)
                 {
-                    Pk1eCES2DBCphQ8irdQ.LegendEntry2 entry2 = new Pk1eCES2DBCphQ8irdQ.LegendEntry2(chartArea, legend, index);
+                    CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry2 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, index);
                     entry2.SetText(series.Name);
                     entry2.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Series);
                     entry2.Bind(series);
@@ -474,14 +474,14 @@ namespace ChartRendering6
                 int startIndex = (entries.Count > 0) ? (entries.Count - 1) : 0;
                 for (int i = 0; i < primaryItems.Count; i++)
                 {
-                    tw30AISW35lV5cmcVxi.CustomLegendItem customItem = (tw30AISW35lV5cmcVxi.CustomLegendItem)primaryItems[i];
+                    vT5jT1t9UMywOL1OxnX.ErrorBarValue customItem = (vT5jT1t9UMywOL1OxnX.ErrorBarValue)primaryItems[i];
                     // Custom item keys start after the series count, so they sort after every
                     // series entry.
                     int key = seriesList.Count + customItem.GetIndex();
-                    Pk1eCES2DBCphQ8irdQ.LegendEntry2 existing = previousEntries.FindByIndex(key);
+                    CZEHoXmk9vGxVOyfNBO.AxisScaleItem existing = previousEntries.FindByIndex(key);
                     if (existing == null)
                     {
-                        Pk1eCES2DBCphQ8irdQ.LegendEntry2 entry3 = new Pk1eCES2DBCphQ8irdQ.LegendEntry2(chartArea, legend, key);
+                        CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry3 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key);
                         entry3.SetText(customItem.Name);
                         entry3.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Custom);
                         entry3.Bind(customItem.GetOwner().GetSeries());
@@ -490,7 +490,7 @@ namespace ChartRendering6
                     }
                     else if (!existing.IsDeleted)
                     {
-                        Pk1eCES2DBCphQ8irdQ.LegendEntry2 entry4 = new Pk1eCES2DBCphQ8irdQ.LegendEntry2(chartArea, legend, key);
+                        CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry4 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key);
                         entry4.SetText(customItem.Name);
                         entry4.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Custom);
                         entry4.Bind(customItem.GetOwner().GetSeries());
@@ -507,12 +507,12 @@ namespace ChartRendering6
                 int startIndex2 = (entries.Count > 0) ? (entries.Count - 1) : 0;
                 for (int i = 0; i < secondaryItems.Count; i++)
                 {
-                    tw30AISW35lV5cmcVxi.CustomLegendItem customItem2 = (tw30AISW35lV5cmcVxi.CustomLegendItem)secondaryItems[i];
+                    vT5jT1t9UMywOL1OxnX.ErrorBarValue customItem2 = (vT5jT1t9UMywOL1OxnX.ErrorBarValue)secondaryItems[i];
                     int key2 = seriesList.Count + customItem2.GetIndex();
-                    Pk1eCES2DBCphQ8irdQ.LegendEntry2 existing2 = previousEntries.FindByIndex(key2);
+                    CZEHoXmk9vGxVOyfNBO.AxisScaleItem existing2 = previousEntries.FindByIndex(key2);
                     if (existing2 == null)
                     {
-                        Pk1eCES2DBCphQ8irdQ.LegendEntry2 entry5 = new Pk1eCES2DBCphQ8irdQ.LegendEntry2(chartArea, legend, key2);
+                        CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry5 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key2);
                         entry5.SetText(customItem2.Name);
                         entry5.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Custom);
                         entry5.Bind(customItem2.GetOwner().GetSeries());
@@ -521,7 +521,7 @@ namespace ChartRendering6
                     }
                     else if (!existing2.IsDeleted)
                     {
-                        Pk1eCES2DBCphQ8irdQ.LegendEntry2 entry6 = new Pk1eCES2DBCphQ8irdQ.LegendEntry2(chartArea, legend, key2);
+                        CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry6 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key2);
                         entry6.SetText(customItem2.Name);
                         entry6.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Custom);
                         entry6.Bind(customItem2.GetOwner().GetSeries());
@@ -539,7 +539,7 @@ namespace ChartRendering6
         /// Inserts the entry before the first entry, from index onward, whose index is greater,
         /// which keeps ascending order. If there is none, the entry is appended.
         /// </summary>
-        private static void InsertLegendEntrySorted(Pk1eCES2DBCphQ8irdQ.LegendEntry2 entry, ncojnGSwBSNMH9w7iH2.LegendEntryCollection2 entries, int index)
+        private static void InsertLegendEntrySorted(CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry, fq.ChartItemList entries, int index)
         {
             if (entries.Count == 0)
             {
@@ -567,7 +567,7 @@ namespace ChartRendering6
         internal static int GetMaxPointCount(IList seriesList)
         {
             ArrayList list = new ArrayList();
-            for (int i = 0; i < seriesList.Count; i++) list.Add(((SeriesModel.Series2)seriesList[i]).GetPoints().Count);
+            for (int i = 0; i < seriesList.Count; i++) list.Add(((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i]).GetPoints().Count);
             list.Sort();
             if (list.Count == 0) return 0;
             return (int)list[list.Count - 1];
@@ -645,11 +645,11 @@ namespace ChartRendering6
         /// </summary>
         private static IList GroupSeriesByType(IList seriesList)
         {
-            SeriesModel.Series2 first = (SeriesModel.Series2)seriesList[0];
+            K4Ld4pbvwoO4Bpf2Sna.ChartSeries first = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[0];
             ArrayList list = new ArrayList();
             ArrayList list2 = new ArrayList();
             ArrayList list3 = new ArrayList();
-            foreach (SeriesModel.Series2 series in seriesList)
+            foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesList)
             {
                 if (series.IsOfType(new ChartEnums.ChartType2[] { first.Type }))
                     list3.Add(series);
@@ -660,11 +660,11 @@ namespace ChartRendering6
             ArrayList list4 = new ArrayList();
             if (list2.Count > 0)
             {
-                first = (SeriesModel.Series2)list2[0];
+                first = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)list2[0];
                 ArrayList list5 = new ArrayList();
                 list5.AddRange(list2);
                 list2.Clear();
-                foreach (SeriesModel.Series2 series2 in list5)
+                foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series2 in list5)
                 {
                     if (series2.IsOfType(new ChartEnums.ChartType2[] { first.Type }))
                         list4.Add(series2);

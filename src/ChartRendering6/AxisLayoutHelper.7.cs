@@ -5,13 +5,13 @@ namespace ChartRendering6
 		private static bool GetSeriesExtents(System.Collections.ArrayList seriesList, out double min, out double max)
 		{
 			bool hasData = false;
-			l9MVkcS0DDUMHKDD8EK.SeriesComparer comparer = new l9MVkcS0DDUMHKDD8EK.SeriesComparer();
+			B9WZxxtAiHMY7EBLoR1.SeriesOrderComparer comparer = new B9WZxxtAiHMY7EBLoR1.SeriesOrderComparer();
 			// The sort reorders the caller's list in place, and every branch below reads
 			// seriesList[0], so the list must hold at least one series.
 			seriesList.Sort(comparer);
 			min = 0.0;
 			max = 0.0;
-			SeriesModel.Series2 first = (SeriesModel.Series2)seriesList[0];
+			K4Ld4pbvwoO4Bpf2Sna.ChartSeries first = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[0];
 			// The first series after sorting picks the mode for the whole group. Each inner loop
 			// stops at the first series that does not share that mode.
 			if (first.IsStacked())
@@ -28,12 +28,12 @@ namespace ChartRendering6
 						double total = 0.0;
 						for (int s = 0; s < seriesList.Count; s++)
 						{
-							SeriesModel.Series2 series = (SeriesModel.Series2)seriesList[s];
+							K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[s];
 							if (!series.IsStacked())
 							{
 								break;
 							}
-							kf.DataPoint point = series.GetPoints().GetPointAt(index);
+							bc.DataPoint point = series.GetPoints().GetPointAt(index);
 							if (point != null && !point.IsEmpty())
 							{
 								double value = point.YValue;
@@ -78,12 +78,12 @@ namespace ChartRendering6
 						bool firstInColumn = true;
 						for (int s = 0; s < seriesList.Count; s++)
 						{
-							SeriesModel.Series2 series = (SeriesModel.Series2)seriesList[s];
+							K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[s];
 							if (!series.IsStacked())
 							{
 								break;
 							}
-							kf.DataPoint point = series.GetPoints().GetPointAt(index);
+							bc.DataPoint point = series.GetPoints().GetPointAt(index);
 							if (point != null && !point.IsEmpty())
 							{
 								double value = point.YValue;
@@ -166,12 +166,12 @@ namespace ChartRendering6
 						double highest = 0.0;
 						for (int s = 0; s < seriesList.Count; s++)
 						{
-							SeriesModel.Series2 series = (SeriesModel.Series2)seriesList[s];
+							K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[s];
 							if (!series.IsPercentStacked())
 							{
 								break;
 							}
-							kf.DataPoint point = series.GetPoints().GetPointAt(index);
+							bc.DataPoint point = series.GetPoints().GetPointAt(index);
 							if (point != null)
 							{
 								double value = point.YValue;
@@ -217,12 +217,12 @@ namespace ChartRendering6
 						double negativeSum = 0.0;
 						for (int s = 0; s < seriesList.Count; s++)
 						{
-							SeriesModel.Series2 series = (SeriesModel.Series2)seriesList[s];
+							K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[s];
 							if (!series.IsPercentStacked())
 							{
 								break;
 							}
-							kf.DataPoint point = series.GetPoints().GetPointAt(index);
+							bc.DataPoint point = series.GetPoints().GetPointAt(index);
 							if (point != null)
 							{
 								double value = point.YValue;
@@ -258,7 +258,7 @@ namespace ChartRendering6
 				bool isFirst = true;
 				for (int s = 0; s < seriesList.Count; s++)
 				{
-					QPnO57SgJ41YUuLso4j.DataPointCollection points = ((SeriesModel.Series2)seriesList[s]).GetPoints();
+					DH3u51mvNO4S3eGYqJK.DataPointCollection points = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[s]).GetPoints();
 					for (int index = 0; index < points.Count; index++)
 					{
 						// Empty points are skipped. A null point is not skipped and counts as 0
@@ -308,7 +308,7 @@ namespace ChartRendering6
 			bool hasNegative = false;
 			for (int s = 0; s < seriesList.Count; s++)
 			{
-				QPnO57SgJ41YUuLso4j.DataPointCollection points = ((SeriesModel.Series2)seriesList[s]).GetPoints();
+				DH3u51mvNO4S3eGYqJK.DataPointCollection points = ((K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[s]).GetPoints();
 				for (int index = 0; index < points.Count; index++)
 				{
 					if (points[index] == null)
@@ -349,8 +349,8 @@ namespace ChartRendering6
 			max = -2.147483648E+09;
 			for (int s = 0; s < seriesList.Count; s++)
 			{
-				SeriesModel.Series2 series = (SeriesModel.Series2)seriesList[s];
-				QPnO57SgJ41YUuLso4j.DataPointCollection points = series.GetPoints();
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[s];
+				DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.GetPoints();
 				double seriesMin = 2.147483647E+09;
 				double seriesMax = -2.147483648E+09;
 				bool isFirst = true;
@@ -389,7 +389,7 @@ namespace ChartRendering6
 				// range never shrinks here.
 				for (int t = 0; t < series.GetTrendLines().Count; t++)
 				{
-					tw30AISW35lV5cmcVxi.CustomLegendItem trendLine = series.GetTrendLines().GetItem(t);
+					vT5jT1t9UMywOL1OxnX.ErrorBarValue trendLine = series.GetTrendLines().GetItem(t);
 					if (!trendLine.GetLine().IsVisible())
 					{
 						continue;
@@ -430,7 +430,7 @@ namespace ChartRendering6
 		/// Returns true only when both lists are non-empty, both first series belong to the same
 		/// family (bar/Gantt, column or radar), and at most one of the two axes is visible.
 		/// </summary>
-		private static bool AreSeriesCompatible(Data2.ChartArea area, System.Collections.IList primarySeries, System.Collections.IList secondarySeries)
+		private static bool AreSeriesCompatible(v9nHdikWTV42FAhiJbO.ChartModel area, System.Collections.IList primarySeries, System.Collections.IList secondarySeries)
 		{
 			if (secondarySeries.Count <= 0 || primarySeries.Count <= 0)
 			{
@@ -438,8 +438,8 @@ namespace ChartRendering6
 			}
 			Charting8.Axis2 primaryAxis = area.GetPrimaryAxis();
 			Charting8.Axis2 secondaryAxis = area.GetSecondaryAxis();
-			SeriesModel.Series2 first = (SeriesModel.Series2)primarySeries[0];
-			SeriesModel.Series2 second = (SeriesModel.Series2)secondarySeries[0];
+			K4Ld4pbvwoO4Bpf2Sna.ChartSeries first = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)primarySeries[0];
+			K4Ld4pbvwoO4Bpf2Sna.ChartSeries second = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)secondarySeries[0];
 			ChartEnums.ChartType2 firstType = first.GetChartType();
 			ChartEnums.ChartType2 secondType = second.GetChartType();
 			if (firstType == ChartEnums.ChartType2.Bar || firstType == ChartEnums.ChartType2.StackedBar || firstType == ChartEnums.ChartType2.PercentStackedBar || firstType == ChartEnums.ChartType2.Gantt)
@@ -473,7 +473,7 @@ namespace ChartRendering6
 			}
 			return true;
 		}
-		private static Charting8.Axis2 SelectPrimaryAxis(Data2.ChartArea area)
+		private static Charting8.Axis2 SelectPrimaryAxis(v9nHdikWTV42FAhiJbO.ChartModel area)
 		{
 			Charting8.Axis2 primaryAxis = area.GetPrimaryAxis();
 			Charting8.Axis2 secondaryAxis = area.GetSecondaryAxis();
@@ -485,7 +485,7 @@ namespace ChartRendering6
 			}
 			return primaryAxis;
 		}
-		private static Charting8.Axis2 SelectSecondaryAxis(Data2.ChartArea area)
+		private static Charting8.Axis2 SelectSecondaryAxis(v9nHdikWTV42FAhiJbO.ChartModel area)
 		{
 			Charting8.Axis2 primaryAxis = area.GetPrimaryAxis();
 			Charting8.Axis2 secondaryAxis = area.GetSecondaryAxis();
@@ -581,7 +581,7 @@ namespace ChartRendering6
 		{
 			// An empty list counts as valid.
 			bool result = true;
-			foreach (SeriesModel.Series2 series in seriesList)
+			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesList)
 			{
 				if (!series.IsValid())
 				{
@@ -595,7 +595,7 @@ namespace ChartRendering6
 			// An empty list counts as numeric. All series must have numeric X values for the X
 			// range to be used as measured.
 			bool result = true;
-			foreach (SeriesModel.Series2 series in seriesList)
+			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesList)
 			{
 				if (!series.HasNumericXValues())
 				{

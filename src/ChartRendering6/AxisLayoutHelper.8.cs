@@ -14,7 +14,7 @@ namespace ChartRendering6
 		/// </summary>
 		private static void BuildTickValues(Charting8.Axis2 axis, int mode, double step, double minValue, double maxValue, ArrayList values, double dataMax, double dataMin, bool extendMax, bool extendMin, bool forceTrim)
 		{
-			Data2.ChartArea chartArea = axis.GetChartArea();
+			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
 			HasSpecialChartType(axis.GetChartArea());
 			values.Clear();
 			if (mode == 1)
@@ -209,18 +209,18 @@ namespace ChartRendering6
 		/// 40-pixel-wide label give 40 * 4 = 160 on a horizontal axis. It returns 0 when labels are
 		/// hidden.
 		/// </summary>
-		internal static int MeasureLabelSpan(Drawing2.RenderContext context, Charting8.Axis2 axis, bool horizontal, SeriesModel.Series2 series, System.Drawing.Rectangle bounds)
+		internal static int MeasureLabelSpan(Drawing2.RenderContext context, Charting8.Axis2 axis, bool horizontal, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds)
 		{
 			if (axis.TickLabelPosition == Enums.TickLabelPosition.None)
 			{
 				return 0;
 			}
 			ChartEnums.ChartType2 chartType = series.GetChartType();
-			Data2.ChartArea chartArea = axis.GetChartArea();
+			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
 			Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
 			// The first point supplies the number format. Linked formatting applies only when the
 			// label style links to its source.
-			kf.DataPoint point = series.GetPoints().GetPoint(0);
+			bc.DataPoint point = series.GetPoints().GetPoint(0);
 			string format = point.GetNumberFormat();
 			bool formatFlag = point.GetFormatFlag();
 			bool linked = false;
@@ -260,11 +260,11 @@ namespace ChartRendering6
 			System.Drawing.Size size = default(System.Drawing.Size);
 			if (labelStyle.Rotation == 0)
 			{
-				size = Text2.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(), longest, labelStyle.Rotation, labelStyle.Font, maximumSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+				size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(), longest, labelStyle.Rotation, labelStyle.Font, maximumSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 			}
 			else
 			{
-				size = Text2.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(), longest, labelStyle.Rotation, labelStyle.Font, maximumSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+				size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(), longest, labelStyle.Rotation, labelStyle.Font, maximumSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 			}
 			float span = 0f;
 			int gapCount = axis.TickValues.Count - 1;
@@ -676,9 +676,9 @@ namespace ChartRendering6
 		/// rebuild the ticks and then writes the axis maximum, minimum and major unit from the
 		/// first and last tick.
 		/// </summary>
-		internal static void ApplyAutoScale(Charting8.Axis2 axis, double maxValue, double minValue, ChartEnums.ChartType2 chartType, float length, bool autoScale, SeriesModel.Series2 series, bool autoMax, bool autoMin, bool refine)
+		internal static void ApplyAutoScale(Charting8.Axis2 axis, double maxValue, double minValue, ChartEnums.ChartType2 chartType, float length, bool autoScale, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool autoMax, bool autoMin, bool refine)
 		{
-			Data2.ChartArea chartArea = axis.GetChartArea();
+			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
 			ArrayList tickValues = axis.TickValues;
 			if (axis.TickLabelPosition == Enums.TickLabelPosition.None)
 			{
@@ -778,9 +778,9 @@ namespace ChartRendering6
 		/// it steps up and recurses until labels fit. Example: 300 pixels over 6 ticks with a
 		/// 10-pixel font gives 6, so nothing changes.
 		/// </summary>
-		private static void RefineMajorUnit(ref double step, Charting8.Axis2 axis, SeriesModel.Series2 series, float length, int mode, double minTick, double maxTick, double dataMax, double dataMin, bool autoMax, bool autoMin, bool isPercent)
+		private static void RefineMajorUnit(ref double step, Charting8.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, float length, int mode, double minTick, double maxTick, double dataMax, double dataMin, bool autoMax, bool autoMin, bool isPercent)
 		{
-			Data2.ChartArea chartArea = axis.GetChartArea();
+			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
 			ArrayList tickValues = axis.TickValues;
 			if (axis.TickLabelPosition == Enums.TickLabelPosition.None)
 			{

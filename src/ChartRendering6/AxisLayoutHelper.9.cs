@@ -16,7 +16,7 @@ namespace ChartRendering6
         private static void ComputeTickValues(Charting8.Axis2 axis, int mode, double interval, double lower, double upper, ArrayList ticks, double dataMax, double dataMin, bool extendUpper, bool extendLower, bool trimEdges)
         {
             if (Resources2.FeatureFlags.iew(10176)) return;
-            Data2.ChartArea area = axis.IpPthpHCw();
+            v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
             ticks.Clear();
             if (mode == 1)
             {
@@ -207,12 +207,12 @@ namespace ChartRendering6
         /// Blank chart types, scatter-only axes and date categories each go to their own path and
         /// return early. Otherwise the axis is fixed to the range 1..N with a major unit of 1.
         /// </summary>
-        internal static void PopulateAxisLabels(Drawing2.RenderContext context, Charting8.Axis2 axis, ArrayList labels, Rectangle bounds, ChartEnums.ChartType2 chartType, ruhKUAvXuIhl8SdWKAH.SeriesCollection2 seriesList, bool autoFit)
+        internal static void PopulateAxisLabels(Drawing2.RenderContext context, Charting8.Axis2 axis, ArrayList labels, Rectangle bounds, ChartEnums.ChartType2 chartType, Charting9.SeriesCollection2 seriesList, bool autoFit)
         {
             if (Resources2.FeatureFlags.iew(10180))
             {
                 labels.Clear();
-                Data2.ChartArea area = axis.IpPthpHCw();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
                 int pointCount = GetMaxPointCount(seriesList.method_15());
                 if (IsBlankChartType(chartType) && !axis.B3Gx7MxXh)
                 {
@@ -229,15 +229,15 @@ namespace ChartRendering6
                     // that later placement has positions to use.
                     for (int index = 0; index < seriesList.Count; index++)
                     {
-                        SeriesModel.Series2 series = seriesList.cwx(index);
+                        K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.cwx(index);
                         double seriesMin;
                         double seriesMax;
-                        ruhKUAvXuIhl8SdWKAH.SeriesCollection2 single = new ruhKUAvXuIhl8SdWKAH.SeriesCollection2(area);
+                        Charting9.SeriesCollection2 single = new Charting9.SeriesCollection2(area);
                         single.Cf9ZKVHor(series);
                         GetStackedRange(single.method_15(), out seriesMin, out seriesMax, axis);
                         if (seriesMin == 0.0 && seriesMax == 0.0)
                         {
-                            QPnO57SgJ41YUuLso4j.DataPointCollection points = series.method_9();
+                            DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_9();
                             for (int pointIndex = 0; pointIndex < points.Count; pointIndex++)
                             {
                                 points[pointIndex].XValue = pointIndex + 1;
@@ -250,12 +250,12 @@ namespace ChartRendering6
                     ApplyAxisScale(context, axis, maximum, minimum, hasRange, labels, chartType, bounds, true, seriesList.cwx(0));
                     return;
                 }
-                ruhKUAvXuIhl8SdWKAH.SeriesCollection2 scatterSeries = new ruhKUAvXuIhl8SdWKAH.SeriesCollection2(area);
-                ruhKUAvXuIhl8SdWKAH.SeriesCollection2 otherSeries = new ruhKUAvXuIhl8SdWKAH.SeriesCollection2(area);
+                Charting9.SeriesCollection2 scatterSeries = new Charting9.SeriesCollection2(area);
+                Charting9.SeriesCollection2 otherSeries = new Charting9.SeriesCollection2(area);
                 double scatterMax = 0.0;
                 if (axis.B3Gx7MxXh)
                 {
-                    foreach (SeriesModel.Series2 series in seriesList)
+                    foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesList)
                     {
                         if (series.method_22() == ChartEnums.ChartType2.Scatter)
                         {
@@ -309,7 +309,7 @@ namespace ChartRendering6
                         {
                             break;
                         }
-                        Labels2.CategoryItem item = (Labels2.CategoryItem)items[index];
+                        Trees.DataPoint item = (Trees.DataPoint)items[index];
                         // When the categories include text, date-formatted items are rendered as
                         // strings. This keeps every label on the axis a string rather than a mix
                         // of numbers and text.
@@ -326,7 +326,7 @@ namespace ChartRendering6
                     }
                     for (int seriesIndex = 0; seriesIndex < otherSeries.Count; seriesIndex++)
                     {
-                        SeriesModel.Series2 series = otherSeries.cwx(seriesIndex);
+                        K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = otherSeries.cwx(seriesIndex);
                         for (int pointIndex = 0; pointIndex < series.method_9().Count; pointIndex++)
                         {
                             series.method_9().dSJN7OMu2(pointIndex).XValue = pointIndex + 1;
@@ -340,7 +340,7 @@ namespace ChartRendering6
                     for (int number = 1; number <= otherSeries[0].Points.Count; number++)
                     {
                         labels.Add(Convert.ToDouble(number));
-                        Labels2.CategoryItem item = new Labels2.CategoryItem(null, number);
+                        Trees.DataPoint item = new Trees.DataPoint(null, number);
                         items.Add(item);
                     }
                 }
@@ -349,7 +349,7 @@ namespace ChartRendering6
                     for (int number = 1; number <= pointCount; number++)
                     {
                         labels.Add(Convert.ToDouble(number));
-                        Labels2.CategoryItem item = new Labels2.CategoryItem(null, number);
+                        Trees.DataPoint item = new Trees.DataPoint(null, number);
                         items.Add(item);
                     }
                     if (axis.B3Gx7MxXh)
@@ -359,13 +359,13 @@ namespace ChartRendering6
                         for (int number = pointCount + 1; number <= scatterMax; number++)
                         {
                             labels.Add(Convert.ToDouble(number));
-                            Labels2.CategoryItem item = new Labels2.CategoryItem(null, number);
+                            Trees.DataPoint item = new Trees.DataPoint(null, number);
                             items.Add(item);
                         }
                     }
                     for (int seriesIndex = 0; seriesIndex < otherSeries.Count; seriesIndex++)
                     {
-                        SeriesModel.Series2 series = otherSeries.cwx(seriesIndex);
+                        K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = otherSeries.cwx(seriesIndex);
                         for (int pointIndex = 0; pointIndex < series.method_9().Count; pointIndex++)
                         {
                             series.method_9().dSJN7OMu2(pointIndex).XValue = pointIndex + 1;
@@ -396,7 +396,7 @@ namespace ChartRendering6
         {
             for (int index = 0; index < items.Count; index++)
             {
-                Labels2.CategoryItem item = (Labels2.CategoryItem)items[index];
+                Trees.DataPoint item = (Trees.DataPoint)items[index];
                 if (item.imethod_0() == null)
                 {
                     return true;
@@ -413,7 +413,7 @@ namespace ChartRendering6
         {
             if (Resources2.FeatureFlags.iew(10184))
             {
-                Data2.ChartArea area = axis.IpPthpHCw();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
                 ArrayList items;
                 ArrayList[] groups;
                 if (((int)axis.method_4()) == 0)
@@ -482,7 +482,7 @@ namespace ChartRendering6
                 {
                     return false;
                 }
-                Data2.ChartArea area = axis.IpPthpHCw();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
                 if (((int)axis.method_4()) == 0)
                 {
                     items = area.method_7().method_0();
@@ -526,7 +526,7 @@ namespace ChartRendering6
             {
                 return false;
             }
-            Labels2.CategoryItem first = (Labels2.CategoryItem)items[0];
+            Trees.DataPoint first = (Trees.DataPoint)items[0];
             if ((!first.imethod_5() || !IsDateText(first.imethod_3())) && (categoryType != AxisKind.AxisCategoryType.DateTime))
             {
                 return false;
@@ -535,7 +535,7 @@ namespace ChartRendering6
             bool allBlank = true;
             for (int index = 0; index < items.Count; index++)
             {
-                Labels2.CategoryItem item = (Labels2.CategoryItem)items[index];
+                Trees.DataPoint item = (Trees.DataPoint)items[index];
                 if (item.imethod_7() || ((item.imethod_0() != null) && item.imethod_0().ToString().Equals(Resources2.FeatureFlags.IUuZohKNx(253858))))
                 {
                     continue;
@@ -586,11 +586,11 @@ namespace ChartRendering6
         /// Turns the categories into day-based tick indexes, sets the axis range and base unit from
         /// the sorted indexes, then lays out major ticks from min to max.
         /// </summary>
-        private static void PopulateDateAxis(Drawing2.RenderContext context, Charting8.Axis2 axis, Rectangle bounds, ChartEnums.ChartType2 chartType, ruhKUAvXuIhl8SdWKAH.SeriesCollection2 seriesList, bool autoFit)
+        private static void PopulateDateAxis(Drawing2.RenderContext context, Charting8.Axis2 axis, Rectangle bounds, ChartEnums.ChartType2 chartType, Charting9.SeriesCollection2 seriesList, bool autoFit)
         {
             if (Resources2.FeatureFlags.iew(10196))
             {
-                Data2.ChartArea area = axis.IpPthpHCw();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
                 ArrayList ticks = axis.vdK0JPojB;
                 ArrayList items;
                 if (((int)axis.method_4()) == 0)
@@ -618,7 +618,7 @@ namespace ChartRendering6
                     }
                     for (int index = 0; index < items.Count; index++)
                     {
-                        ftUjv9m4R75Hbv4GAqX.IAxisValue value = (ftUjv9m4R75Hbv4GAqX.IAxisValue)items[index];
+                        Options.IAxisValue value = (Options.IAxisValue)items[index];
                         if ((value.imethod_0() != null) && value.imethod_0().ToString().Equals(Resources2.FeatureFlags.IUuZohKNx(253870)))
                         {
                             // Marker items are removed in place. The index is stepped back so that
@@ -660,7 +660,7 @@ namespace ChartRendering6
                     }
                     for (int number = 1; number <= pointCount; number++)
                     {
-                        Labels2.CategoryItem item = new Labels2.CategoryItem(null, number);
+                        Trees.DataPoint item = new Trees.DataPoint(null, number);
                         item.imethod_2(false);
                         item.imethod_4(format);
                         items.Add(item);
@@ -669,15 +669,15 @@ namespace ChartRendering6
                 }
                 for (int seriesIndex = 0; seriesIndex < seriesList.Count; seriesIndex++)
                 {
-                    SeriesModel.Series2 series = seriesList.cwx(seriesIndex);
+                    K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.cwx(seriesIndex);
                     // Runs to the item count rather than the series length. A series with fewer
                     // points returns null for the missing positions, and those are skipped.
                     for (int pointIndex = 0; pointIndex < items.Count; pointIndex++)
                     {
-                        kf.DataPoint point = series.method_9().dSJN7OMu2(pointIndex);
+                        bc.DataPoint point = series.method_9().dSJN7OMu2(pointIndex);
                         if (point != null)
                         {
-                            Labels2.CategoryItem category = (Labels2.CategoryItem)items[pointIndex];
+                            Trees.DataPoint category = (Trees.DataPoint)items[pointIndex];
                             int tick = ToTickIndex(category.imethod_0(), axis.IpPthpHCw().vmethod_0());
                             point.XValue = tick;
                         }

@@ -25,6 +25,9 @@ using WKCxrum0p8MQpZJmkXJ;
 using xAIXRTZk6IV0bff4Ks5;
 using YK30tDkiKuk6xm1ypoE;
 using YKdWQntT39IrhIASq5X;
+using Charting8;
+using Charting9;
+using FillStyle = DataPointFormatting.DataPointFormat;
 
 namespace ChartRendering7
 {

@@ -4,9 +4,9 @@ using System.Drawing.Drawing2D;
 
 namespace Charting2
 {
-    internal class GaugeRenderer : gq.ShapeBase
+    internal class GaugeRenderer : EngineCore.ShapeBase
     {
-        internal GaugeRenderer(Drawing2.RenderContext context, float x, float y, kx.ShapeStyle style) : base(context, x, y, style)
+        internal GaugeRenderer(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
         {
         }
 

@@ -14,12 +14,12 @@ namespace Charting3
 
 		private static int InnerPadding;
 
-		internal static void ArrangeChart(Data2.ChartArea chart)
+		internal static void ArrangeChart(v9nHdikWTV42FAhiJbO.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(9980))
 			{
 				Drawing2.RenderContext context = chart.imethod_0();
-				ruhKUAvXuIhl8SdWKAH.SeriesCollection2 seriesCollection = chart.method_7();
+				Charting9.SeriesCollection2 seriesCollection = chart.method_7();
 				if (chart.method_7().Count != 0 && ChartRendering6.AxisLayoutHelper.GetMaxPointCount(chart.method_7().method_15()) != 0)
 				{
 					if (chart.NSeries.imethod_0().Count > 0)
@@ -51,7 +51,7 @@ namespace Charting3
 					Utilities.MathHelper.fVuKor3XA(chart.method_1(), chart.method_9(), chart.method_7(), chart.method_7().cwx(0));
 					bool isHorizontal = ChartRendering6.AxisLayoutHelper.IsSupportedPointType(chart.Type);
 					bool hasDepthAxis = Chart3DRendering.Chart3DLayout.IsDepthScaledType(chart);
-					SeriesModel.Series2 firstSeries = (SeriesModel.Series2)chart.method_7().LjCM253OP()[0];
+					K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().LjCM253OP()[0];
 					// For horizontal types, elevation and rotation are clamped to 0..44. This
 					// keeps the octant at 0 for the rest of the layout.
 					if (isHorizontal)
@@ -111,7 +111,7 @@ namespace Charting3
 						}
 						else
 						{
-							SeriesModel.Series2 legendSeries = (SeriesModel.Series2)chart.method_7().LjCM253OP()[0];
+							K4Ld4pbvwoO4Bpf2Sna.ChartSeries legendSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().LjCM253OP()[0];
 							ChartRendering.ChartLabelLayout2.PositionLabelArea(context, chart.method_6(), legendSeries, ref bounds);
 						}
 					}
@@ -800,7 +800,7 @@ namespace Charting3
 		/// when there are no series or no points. The painting order is series, axes, axis titles,
 		/// chart title, data table, legend, so later items overlay earlier ones.
 		/// </summary>
-		internal static void DrawChart(Data2.ChartArea chart)
+		internal static void DrawChart(v9nHdikWTV42FAhiJbO.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(9984))
 			{
@@ -825,7 +825,7 @@ namespace Charting3
 				chart.method_8().NcLUQ2fDH();
 				System.Drawing.Rectangle plotRectangle = chart.method_8().cxa;
 				Chart3DRendering.Chart3DLayout.DrawSeriesFaces(context, chart, isHorizontal);
-				SeriesModel.Series2 firstSeries = (SeriesModel.Series2)chart.method_7().LjCM253OP()[0];
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().LjCM253OP()[0];
 				// When the plot rectangle reports hidden series, the axes and decorations are
 				// still drawn.
 				if (!hideSeries)
@@ -976,7 +976,7 @@ namespace Charting3
 		/// elevation is clamped to 1..90. The axis settings sit inside the loop, so with no series
 		/// only the elevation clamp runs.
 		/// </summary>
-		private static void ApplyPieDefaults(Data2.ChartArea chart)
+		private static void ApplyPieDefaults(v9nHdikWTV42FAhiJbO.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(9988))
 			{
@@ -984,7 +984,7 @@ namespace Charting3
 				{
 				case ChartEnums.ChartType2.pie:
 				case ChartEnums.ChartType2.pie3D:
-					foreach (SeriesModel.Series2 series in chart.method_7())
+					foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in chart.method_7())
 					{
 						if (series.method_11())
 						{
@@ -1018,7 +1018,7 @@ namespace Charting3
 		/// elevation. The point order in the result depends on the octant, so callers read [0] and
 		/// [1] as the front edge. Returns null when the feature flag is set.
 		/// </summary>
-		internal static System.Drawing.PointF[] GetCornerPoints(Data2.ChartArea chart)
+		internal static System.Drawing.PointF[] GetCornerPoints(v9nHdikWTV42FAhiJbO.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(9992))
 			{
@@ -1182,7 +1182,7 @@ namespace Charting3
 		/// Uses the same projection as GetCornerPoints but returns only the two ends of the edge
 		/// that carries the depth axis. Returns null when the feature flag is set.
 		/// </summary>
-		internal static System.Drawing.PointF[] GetEdgePoints(Data2.ChartArea chart)
+		internal static System.Drawing.PointF[] GetEdgePoints(v9nHdikWTV42FAhiJbO.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(9996))
 			{
@@ -1324,7 +1324,7 @@ namespace Charting3
 		/// the floor. Callers compare its X with the plot centre to decide whether labels go left
 		/// or right. Returns the default point when the feature flag is set.
 		/// </summary>
-		internal static System.Drawing.PointF GetAnchorPoint(Data2.ChartArea chart)
+		internal static System.Drawing.PointF GetAnchorPoint(v9nHdikWTV42FAhiJbO.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(10000))
 			{
@@ -1453,7 +1453,7 @@ namespace Charting3
 			return result;
 		}
 
-		private static void DrawAxisTitle(Data2.ChartArea chart, Drawing2.RenderContext context, Charting8.Axis2 axis)
+		private static void DrawAxisTitle(v9nHdikWTV42FAhiJbO.ChartModel chart, Drawing2.RenderContext context, Charting8.Axis2 axis)
 		{
 			if (!chart.method_8().bUlamrWO2())
 			{
@@ -1466,7 +1466,7 @@ namespace Charting3
 		/// depth side times the sine of the folded angle, truncated to whole pixels. Example: for a
 		/// 40x10 box at Rotation 30 (octant 0) the result is 40 + (int)(10 * 0.5) = 45.
 		/// </summary>
-		private static int GetRotatedExtent(Data2.ChartArea chart, System.Drawing.Size size)
+		private static int GetRotatedExtent(v9nHdikWTV42FAhiJbO.ChartModel chart, System.Drawing.Size size)
 		{
 			int angle = chart.Rotation % 90;
 			if (angle >= 45)
@@ -1505,7 +1505,7 @@ namespace Charting3
 			// title position below depends on the unflipped value.
 			bool wasHorizontal = isHorizontal;
 			System.Drawing.Size titleSize = System.Drawing.Size.Empty;
-			Data2.ChartArea chart = axis.IpPthpHCw();
+			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.IpPthpHCw();
 			// A maximum-direction axis is perpendicular to the category axis, so its title
 			// orientation is the inverse.
 			if (axis.method_4() == AxisDirection.AxisDirection.maximum)
@@ -1636,7 +1636,7 @@ namespace Charting3
 				return;
 			}
 			System.Drawing.Size titleSize = System.Drawing.Size.Empty;
-			Data2.ChartArea chart = axis.IpPthpHCw();
+			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.IpPthpHCw();
 			System.Drawing.PointF[] edgePoints = GetEdgePoints(chart);
 			if (chart.Elevation == 0)
 			{
@@ -1771,7 +1771,7 @@ namespace Charting3
 			}
 			bool horizontalTitle = isHorizontal;
 			System.Drawing.Size labelSize = System.Drawing.Size.Empty;
-			Data2.ChartArea chart = axis.IpPthpHCw();
+			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.IpPthpHCw();
 			if (axis.method_4() == AxisDirection.AxisDirection.maximum)
 			{
 				labelSize = valueLabelSize;
@@ -1834,7 +1834,7 @@ namespace Charting3
 		/// Adds one depth label per series in series order and sets the depth scale to 0..series
 		/// count. The minor unit is half the major unit.
 		/// </summary>
-		private static void FillDepthAxisLabels(Data2.ChartArea chart)
+		private static void FillDepthAxisLabels(v9nHdikWTV42FAhiJbO.ChartModel chart)
 		{
 			if (Resources2.FeatureFlags.iew(10016))
 			{
@@ -1843,7 +1843,7 @@ namespace Charting3
 				System.Collections.IList seriesList = chart.method_7().LjCM253OP();
 				for (int i = 0; i < seriesList.Count; i++)
 				{
-					SeriesModel.Series2 series = (SeriesModel.Series2)seriesList[i];
+					K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i];
 					labels.Add(series.LonZKh2CN());
 				}
 				depthAxis.MinValue = 0.0;
@@ -1856,7 +1856,7 @@ namespace Charting3
 		/// <summary>
 		/// These two types always use a gap width of 20, whatever was set before.
 		/// </summary>
-		private static void ApplyGapWidth(Data2.ChartArea chart)
+		private static void ApplyGapWidth(v9nHdikWTV42FAhiJbO.ChartModel chart)
 		{
 			if (chart.Type == ChartEnums.ChartType2.Yenghubge || chart.Type == ChartEnums.ChartType2.Yanglianzhu)
 			{

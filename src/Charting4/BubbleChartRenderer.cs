@@ -10,15 +10,15 @@ namespace Charting4
         /// the category axis. The clip is changed for drawing and the saved graphics state is
         /// restored at the end.
         /// </summary>
-        internal static System.Collections.ArrayList CollectSeriesPoints(Drawing2.RenderContext context, Charting.SeriesModel.ChartSeries series, System.Drawing.Rectangle plotArea, float baseY, double baseValue, int pointCount)
+        internal static System.Collections.ArrayList CollectSeriesPoints(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseY, double baseValue, int pointCount)
         {
             System.Drawing.Drawing2D.GraphicsState state = context.SaveState();
             context.ResetClip();
             context.SetClip(plotArea);
-            Charting.Model.ChartModel chart = series.GetChart();
-            Charting.Axes.Axis2 categoryAxis;
-            Charting.Axes.Axis2 valueAxis;
-            if (series.GetAxisGroup() == Charting.AxisGroups.AxisGroup.Primary)
+            v9nHdikWTV42FAhiJbO.ChartModel chart = series.GetChart();
+            Charting8.Axis2 categoryAxis;
+            Charting8.Axis2 valueAxis;
+            if (series.GetAxisGroup() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
             {
                 categoryAxis = chart.GetCategoryAxis();
                 valueAxis = chart.GetValueAxis();
@@ -28,22 +28,22 @@ namespace Charting4
                 categoryAxis = chart.GetSecondCategoryAxis();
                 valueAxis = chart.GetSecondValueAxis();
             }
-            Charting.Collections.SeriesCollection2 allSeries = chart.GetSeriesCollection();
-            double valueMin = (valueAxis.IsLogarithmic ? Charting.MathUtil.AxisMath.Log10(valueAxis.MinValue) : valueAxis.MinValue);
-            double valueMax = (valueAxis.IsLogarithmic ? Charting.MathUtil.AxisMath.Log10(valueAxis.MaxValue) : valueAxis.MaxValue);
+            Charting9.SeriesCollection2 allSeries = chart.GetSeriesCollection();
+            double valueMin = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(valueAxis.MinValue) : valueAxis.MinValue);
+            double valueMax = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(valueAxis.MaxValue) : valueAxis.MaxValue);
             // The base value is converted to log scale so that the offsets below are in the same
             // units as the logarithmic axis bounds.
-            baseValue = (valueAxis.IsLogarithmic ? Charting.MathUtil.AxisMath.Log10(baseValue) : baseValue);
-            double categoryMin = (categoryAxis.IsLogarithmic ? Charting.MathUtil.AxisMath.Log10(categoryAxis.MinValue) : categoryAxis.MinValue);
-            double categoryMax = (categoryAxis.IsLogarithmic ? Charting.MathUtil.AxisMath.Log10(categoryAxis.MaxValue) : categoryAxis.MaxValue);
+            baseValue = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(baseValue) : baseValue);
+            double categoryMin = (categoryAxis.IsLogarithmic ? fd.AxisMath.Log10(categoryAxis.MinValue) : categoryAxis.MinValue);
+            double categoryMax = (categoryAxis.IsLogarithmic ? fd.AxisMath.Log10(categoryAxis.MaxValue) : categoryAxis.MaxValue);
             System.Collections.ArrayList result = new System.Collections.ArrayList();
             double xScale = (double)plotArea.Width / (categoryMax - categoryMin);
             double maxBubbleSize = BubbleChartRenderer.GetMaxBubbleSize(allSeries);
             int seriesIndex = series.GetIndex();
-            Charting.Points.DataPointCollection points = series.GetPoints();
+            DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.GetPoints();
             for (int pointIndex = 0; pointIndex < pointCount; pointIndex++)
             {
-                Charting.Data.DataPoint point = points.GetPoint(pointIndex);
+                bc.DataPoint point = points.GetPoint(pointIndex);
                 if (point != null)
                 {
                     if (!point.IsYEmpty())
@@ -68,7 +68,7 @@ namespace Charting4
                                 // The offset is measured in pixels from baseY, so baseY must be
                                 // the pixel position of baseValue.
                                 double yOffset = (yValue - baseValue) / (valueMax - valueMin) * (double)plotArea.Height;
-                                Charting.ErrorBars.ErrorBar2 xErrorBar = series.GetXErrorBar();
+                                WKCxrum0p8MQpZJmkXJ.ErrorBar2 xErrorBar = series.GetXErrorBar();
                                 System.Drawing.PointF location = new System.Drawing.PointF((float)x, baseY);
                                 double minusAmount = 0.0;
                                 double plusAmount = 0.0;
@@ -109,7 +109,7 @@ namespace Charting4
                                     }
                                     xErrorBar.SetPosition(location, minusSize, plusSize);
                                 }
-                                Charting.ErrorBars.ErrorBar2 yErrorBar = series.GetYErrorBar();
+                                WKCxrum0p8MQpZJmkXJ.ErrorBar2 yErrorBar = series.GetYErrorBar();
                                 minusAmount = 0.0;
                                 plusAmount = 0.0;
                                 // Both sizes are reset so that values from the X error bar cannot
@@ -176,7 +176,7 @@ namespace Charting4
         /// when negative bubbles are hidden. Otherwise it draws the bubble and reports its diameter
         /// in pixels.
         /// </summary>
-        private static bool DrawBubble(Drawing2.RenderContext context, System.Drawing.PointF center, Charting.SeriesModel.ChartSeries series, Charting.Data.DataPoint point, double maxBubbleSize, int maxRadius, ref float bubbleWidth)
+        private static bool DrawBubble(Drawing2.RenderContext context, System.Drawing.PointF center, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bc.DataPoint point, double maxBubbleSize, int maxRadius, ref float bubbleWidth)
         {
             double size = point.GetBubbleSize();
             if (size == 0.0)
@@ -243,19 +243,19 @@ namespace Charting4
         /// a series shows negative bubbles. A result of zero makes the ratios in DrawBubble divide
         /// by zero.
         /// </summary>
-        private static double GetMaxBubbleSize(Charting.Collections.SeriesCollection2 seriesCollection)
+        private static double GetMaxBubbleSize(Charting9.SeriesCollection2 seriesCollection)
         {
             double maxSize = 0.0;
             for (int i = 0; i < seriesCollection.Count; i++)
             {
-                Charting.SeriesModel.ChartSeries series = seriesCollection.GetSeries(i);
+                K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesCollection.GetSeries(i);
                 bool showNegativeBubbles = series.ShowNegativeBubbles;
                 if (series.Type == ChartEnums.ChartType2.Bubble || series.Type == ChartEnums.ChartType2.Bubble3D)
                 {
-                    Charting.Points.DataPointCollection points = series.GetPoints();
+                    DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.GetPoints();
                     for (int j = 0; j < points.Count; j++)
                     {
-                        Charting.Data.DataPoint point = points.GetPoint(j);
+                        bc.DataPoint point = points.GetPoint(j);
                         if (point != null && !point.IsYEmpty())
                         {
                             double size = point.GetBubbleSize();
@@ -286,22 +286,22 @@ namespace Charting4
             return minSide / 8f;
         }
 
-        internal static void AutoScaleAxes(Drawing2.RenderContext context, Charting.Collections.SeriesCollection2 seriesCollection, System.Drawing.Rectangle plotArea, int pointCount, bool autoCategoryMajor, bool autoCategoryMinor, bool autoCategoryMax, bool autoCategoryMin, bool autoValueMajor, bool autoValueMinor, bool autoValueMax, bool autoValueMin)
+        internal static void AutoScaleAxes(Drawing2.RenderContext context, Charting9.SeriesCollection2 seriesCollection, System.Drawing.Rectangle plotArea, int pointCount, bool autoCategoryMajor, bool autoCategoryMinor, bool autoCategoryMax, bool autoCategoryMin, bool autoValueMajor, bool autoValueMinor, bool autoValueMax, bool autoValueMin)
         {
             // When this flag is set, no automatic rescaling is done and both axes are left
             // unchanged.
             if (Resources2.FeatureFlags.IsSet(9328)) return;
             // The first series supplies the chart, so the collection must not be empty. Only the
             // primary axes are rescaled here.
-            Charting.Model.ChartModel chart = seriesCollection.GetSeries(0).GetChart();
-            Charting.Axes.Axis2 categoryAxis = chart.GetCategoryAxis();
-            Charting.Axes.Axis2 valueAxis = chart.GetValueAxis();
-            double valueMin = (valueAxis.IsLogarithmic ? Charting.MathUtil.AxisMath.Log10(valueAxis.MinValue) : valueAxis.MinValue);
-            double valueMax = (valueAxis.IsLogarithmic ? Charting.MathUtil.AxisMath.Log10(valueAxis.MaxValue) : valueAxis.MaxValue);
-            double valueMajor = (valueAxis.IsLogarithmic ? Charting.MathUtil.AxisMath.Log10(valueAxis.MajorUnit) : valueAxis.MajorUnit);
-            double categoryMin = (categoryAxis.IsLogarithmic ? Charting.MathUtil.AxisMath.Log10(categoryAxis.MinValue) : categoryAxis.MinValue);
-            double categoryMax = (categoryAxis.IsLogarithmic ? Charting.MathUtil.AxisMath.Log10(categoryAxis.MaxValue) : categoryAxis.MaxValue);
-            double categoryMajor = (categoryAxis.IsLogarithmic ? Charting.MathUtil.AxisMath.Log10(categoryAxis.MajorUnit) : categoryAxis.MajorUnit);
+            v9nHdikWTV42FAhiJbO.ChartModel chart = seriesCollection.GetSeries(0).GetChart();
+            Charting8.Axis2 categoryAxis = chart.GetCategoryAxis();
+            Charting8.Axis2 valueAxis = chart.GetValueAxis();
+            double valueMin = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(valueAxis.MinValue) : valueAxis.MinValue);
+            double valueMax = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(valueAxis.MaxValue) : valueAxis.MaxValue);
+            double valueMajor = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(valueAxis.MajorUnit) : valueAxis.MajorUnit);
+            double categoryMin = (categoryAxis.IsLogarithmic ? fd.AxisMath.Log10(categoryAxis.MinValue) : categoryAxis.MinValue);
+            double categoryMax = (categoryAxis.IsLogarithmic ? fd.AxisMath.Log10(categoryAxis.MaxValue) : categoryAxis.MaxValue);
+            double categoryMajor = (categoryAxis.IsLogarithmic ? fd.AxisMath.Log10(categoryAxis.MajorUnit) : categoryAxis.MajorUnit);
             // The defaults are the half range of each axis. They remain in place when
             // GetDataBounds returns early or finds no point.
             double dataMaxX = (categoryMax - categoryMin) / 2.0;
@@ -322,14 +322,14 @@ namespace Charting4
                 // each widening the margin is recomputed because the axis units per pixel change.
                 if (autoValueMin && dataMinY - yMargin <= valueMin)
                 {
-                    valueMin = Charting.MathUtil.AxisMath.Subtract(valueMin, valueMajor);
+                    valueMin = fd.AxisMath.Subtract(valueMin, valueMajor);
                     valueTicks.Add(valueMin);
                     yMargin = bubbleSize * (valueMax - valueMin) / (double)plotArea.Height;
                     valueChanged = true;
                 }
                 if (autoValueMax && dataMaxY + yMargin >= valueMax)
                 {
-                    valueMax = Charting.MathUtil.AxisMath.Add(valueMax, valueMajor);
+                    valueMax = fd.AxisMath.Add(valueMax, valueMajor);
                     valueTicks.Insert(0, valueMax);
                     yMargin = bubbleSize * (valueMax - valueMin) / (double)plotArea.Height;
                     valueChanged = true;
@@ -350,7 +350,7 @@ namespace Charting4
                         double firstTick = (double)valueTicks[0];
                         double lastTick = (double)valueTicks[valueTicks.Count - 1];
                         double step = valueMajor;
-                        int decimals = Charting.MathUtil.AxisMath.GetDecimals(step);
+                        int decimals = fd.AxisMath.GetDecimals(step);
                         valueTicks.Clear();
                         // Layout 1 counts down from the first tick, layout 2 counts up from the
                         // last tick, and layout 3 grows outward from zero in both directions. In
@@ -363,9 +363,9 @@ namespace Charting4
                                 // The loop keeps adding ticks until one falls at or below the last
                                 // tick and is at least a full step away from it, so the new range
                                 // always covers the old one.
-                                while (tick > lastTick || Charting.MathUtil.AxisMath.Subtract(lastTick, tick) < step)
+                                while (tick > lastTick || fd.AxisMath.Subtract(lastTick, tick) < step)
                                 {
-                                    tick = Charting.MathUtil.AxisMath.Round(tick, decimals);
+                                    tick = fd.AxisMath.Round(tick, decimals);
                                     valueTicks.Add(tick);
                                     tick -= step;
                                 }
@@ -374,9 +374,9 @@ namespace Charting4
                             case 2:
                             {
                                 double tick = lastTick;
-                                while (tick <= firstTick || Charting.MathUtil.AxisMath.Subtract(tick, firstTick) < step)
+                                while (tick <= firstTick || fd.AxisMath.Subtract(tick, firstTick) < step)
                                 {
-                                    tick = Charting.MathUtil.AxisMath.Round(tick, decimals);
+                                    tick = fd.AxisMath.Round(tick, decimals);
                                     valueTicks.Add(tick);
                                     tick += step;
                                 }
@@ -389,17 +389,17 @@ namespace Charting4
                             default:
                             {
                                 double tick = 0.0;
-                                while (tick <= firstTick || Charting.MathUtil.AxisMath.Subtract(tick, firstTick) < step)
+                                while (tick <= firstTick || fd.AxisMath.Subtract(tick, firstTick) < step)
                                 {
-                                    tick = Charting.MathUtil.AxisMath.Round(tick, decimals);
+                                    tick = fd.AxisMath.Round(tick, decimals);
                                     valueTicks.Add(tick);
                                     tick += step;
                                 }
                                 valueTicks.Reverse();
                                 tick = 0.0;
-                                while (tick > lastTick || Charting.MathUtil.AxisMath.Subtract(lastTick, tick) < step)
+                                while (tick > lastTick || fd.AxisMath.Subtract(lastTick, tick) < step)
                                 {
-                                    tick = Charting.MathUtil.AxisMath.Round(tick, decimals);
+                                    tick = fd.AxisMath.Round(tick, decimals);
                                     valueTicks.Add(tick);
                                     tick -= step;
                                 }
@@ -444,28 +444,28 @@ namespace Charting4
                 bool categoryChanged = false;
                 if (autoCategoryMin && dataMinX - xMargin <= categoryMin)
                 {
-                    categoryMin = Charting.MathUtil.AxisMath.Subtract(categoryMin, categoryMajor);
+                    categoryMin = fd.AxisMath.Subtract(categoryMin, categoryMajor);
                     categoryTicks.Add(categoryMin);
                     xMargin = bubbleSize * (categoryMax - categoryMin) / (double)plotArea.Width;
                     categoryChanged = true;
                 }
                 if (autoCategoryMax && dataMaxX + xMargin >= categoryMax)
                 {
-                    categoryMax = Charting.MathUtil.AxisMath.Add(categoryMax, categoryMajor);
+                    categoryMax = fd.AxisMath.Add(categoryMax, categoryMajor);
                     categoryTicks.Insert(0, categoryMax);
                     xMargin = bubbleSize * (categoryMax - categoryMin) / (double)plotArea.Width;
                     categoryChanged = true;
                 }
                 if (autoCategoryMin)
                 {
-                    int decimals = Charting.MathUtil.AxisMath.GetDecimals(categoryMajor);
+                    int decimals = fd.AxisMath.GetDecimals(categoryMajor);
                     // The ratio is the padded data span over the distance from the padded data
                     // maximum to the axis minimum. Above 0.952 (20/21), the padded data reaches
                     // within about a twentieth of that distance of the minimum, so one more major
                     // step is added below.
                     if ((dataMinX - xMargin - (dataMaxX + xMargin)) / (categoryMin - (dataMaxX + xMargin)) > 0.9523809523809523)
                     {
-                        double newMin = Charting.MathUtil.AxisMath.Round(categoryMin - categoryMajor, decimals);
+                        double newMin = fd.AxisMath.Round(categoryMin - categoryMajor, decimals);
                         categoryTicks.Add(newMin);
                         categoryMin = newMin;
                         xMargin = bubbleSize * (categoryMax - categoryMin) / (double)plotArea.Width;
@@ -474,13 +474,13 @@ namespace Charting4
                 }
                 if (autoCategoryMax)
                 {
-                    int decimals2 = Charting.MathUtil.AxisMath.GetDecimals(categoryMajor);
+                    int decimals2 = fd.AxisMath.GetDecimals(categoryMajor);
                     // This mirrors the check above for the maximum. The padded span over the
                     // distance from the padded data minimum to the axis maximum must stay at or
                     // below 20/21.
                     if ((dataMaxX + xMargin - (dataMinX - xMargin)) / (categoryMax - (dataMinX - xMargin)) > 0.9523809523809523)
                     {
-                        double newMax = Charting.MathUtil.AxisMath.Round(categoryMax + categoryMajor, decimals2);
+                        double newMax = fd.AxisMath.Round(categoryMax + categoryMajor, decimals2);
                         categoryTicks.Insert(0, newMax);
                         categoryMax = newMax;
                         xMargin = bubbleSize * (categoryMax - categoryMin) / (double)plotArea.Width;
@@ -496,16 +496,16 @@ namespace Charting4
                     double firstTick = (double)categoryTicks[0];
                     double lastTick = (double)categoryTicks[categoryTicks.Count - 1];
                     double step = categoryMajor;
-                    int decimals3 = Charting.MathUtil.AxisMath.GetDecimals(step);
+                    int decimals3 = fd.AxisMath.GetDecimals(step);
                     categoryTicks.Clear();
                     switch (BubbleChartRenderer.GetTickLayout(autoCategoryMax, autoCategoryMin, firstTick, lastTick))
                     {
                         case 1:
                         {
                             double tick = firstTick;
-                            while (tick > lastTick || Charting.MathUtil.AxisMath.Subtract(lastTick, tick) < step)
+                            while (tick > lastTick || fd.AxisMath.Subtract(lastTick, tick) < step)
                             {
-                                tick = Charting.MathUtil.AxisMath.Round(tick, decimals3);
+                                tick = fd.AxisMath.Round(tick, decimals3);
                                 categoryTicks.Add(tick);
                                 tick -= step;
                             }
@@ -514,9 +514,9 @@ namespace Charting4
                         case 2:
                         {
                             double tick = lastTick;
-                            while (tick <= firstTick || Charting.MathUtil.AxisMath.Subtract(tick, firstTick) < step)
+                            while (tick <= firstTick || fd.AxisMath.Subtract(tick, firstTick) < step)
                             {
-                                tick = Charting.MathUtil.AxisMath.Round(tick, decimals3);
+                                tick = fd.AxisMath.Round(tick, decimals3);
                                 categoryTicks.Add(tick);
                                 tick += step;
                             }
@@ -526,17 +526,17 @@ namespace Charting4
                         default:
                         {
                             double tick = 0.0;
-                            while (tick <= firstTick || Charting.MathUtil.AxisMath.Subtract(tick, firstTick) < step)
+                            while (tick <= firstTick || fd.AxisMath.Subtract(tick, firstTick) < step)
                             {
-                                tick = Charting.MathUtil.AxisMath.Round(tick, decimals3);
+                                tick = fd.AxisMath.Round(tick, decimals3);
                                 categoryTicks.Add(tick);
                                 tick += step;
                             }
                             categoryTicks.Reverse();
                             tick = 0.0;
-                            while (tick > lastTick || Charting.MathUtil.AxisMath.Subtract(lastTick, tick) < step)
+                            while (tick > lastTick || fd.AxisMath.Subtract(lastTick, tick) < step)
                             {
-                                tick = Charting.MathUtil.AxisMath.Round(tick, decimals3);
+                                tick = fd.AxisMath.Round(tick, decimals3);
                                 categoryTicks.Add(tick);
                                 tick -= step;
                             }
@@ -604,7 +604,7 @@ namespace Charting4
             return result;
         }
 
-        private static void GetDataBounds(Charting.Collections.SeriesCollection2 seriesCollection, int pointCount, ref double maxX, ref double minX, ref double maxY, ref double minY)
+        private static void GetDataBounds(Charting9.SeriesCollection2 seriesCollection, int pointCount, ref double maxX, ref double minX, ref double maxY, ref double minY)
         {
             // This returns early, leaving the callers' default bounds, when the flag is not set.
             if (!Resources2.FeatureFlags.IsSet(9332)) return;
@@ -612,12 +612,12 @@ namespace Charting4
             bool hasY = false;
             for (int i = 0; i < seriesCollection.Count; i++)
             {
-                Charting.Points.DataPointCollection points = seriesCollection.GetSeries(i).GetPoints();
+                DH3u51mvNO4S3eGYqJK.DataPointCollection points = seriesCollection.GetSeries(i).GetPoints();
                 // The same pointCount is used for every series. Empty X and empty Y values are
                 // handled separately, so a point can add to one bound without the other.
                 for (int j = 0; j < pointCount; j++)
                 {
-                    Charting.Data.DataPoint point = points.GetPoint(j);
+                    bc.DataPoint point = points.GetPoint(j);
                     if (point != null && !point.IsXEmpty())
                     {
                         if (!hasX)

@@ -13,6 +13,7 @@ using v9nHdikWTV42FAhiJbO;
 using WKCxrum0p8MQpZJmkXJ;
 using YK30tDkiKuk6xm1ypoE;
 using YKdWQntT39IrhIASq5X;
+using Charting8;
 
 namespace Charting5
 {

@@ -16,14 +16,14 @@ namespace Charting6
 		// Trendline calculation
 		internal static void CalculateTrendlines(v9nHdikWTV42FAhiJbO.ChartModel model)
 		{
-			GEAs0xkz3cwaYb2JOEg.SeriesCollection2 seriesList = model.method_7();
+			Charting9.SeriesCollection2 seriesList = model.method_7();
 
 			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesList)
 			{
 				if (series.method_11().Count == 0)
 					continue;
 
-				YK30tDkiKuk6xm1ypoE.Axis2 axis;
+				Charting8.Axis2 axis;
 				if (series.PlotOnSecondAxis)
 					axis = model.method_2();
 				else
@@ -129,8 +129,8 @@ namespace Charting6
 
 			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
 			YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
-			YK30tDkiKuk6xm1ypoE.Axis2 categoryAxis;
-			YK30tDkiKuk6xm1ypoE.Axis2 valueAxis;
+			Charting8.Axis2 categoryAxis;
+			Charting8.Axis2 valueAxis;
 			if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 			{
 				categoryAxis = model.method_1();
@@ -242,8 +242,8 @@ namespace Charting6
 			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
 			YKdWQntT39IrhIASq5X.AxisGroup axisGroup =
 					series.method_21();
-			YK30tDkiKuk6xm1ypoE.Axis2 categoryAxis;
-			YK30tDkiKuk6xm1ypoE.Axis2 valueAxis;
+			Charting8.Axis2 categoryAxis;
+			Charting8.Axis2 valueAxis;
 			if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 			{
 				categoryAxis = model.method_1();
@@ -344,8 +344,8 @@ namespace Charting6
 
 			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
 			YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
-			YK30tDkiKuk6xm1ypoE.Axis2 categoryAxis;
-			YK30tDkiKuk6xm1ypoE.Axis2 valueAxis;
+			Charting8.Axis2 categoryAxis;
+			Charting8.Axis2 valueAxis;
 			if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 			{
 				categoryAxis = model.method_1();
@@ -474,8 +474,8 @@ namespace Charting6
 
 			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
 			YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
-			YK30tDkiKuk6xm1ypoE.Axis2 categoryAxis;
-			YK30tDkiKuk6xm1ypoE.Axis2 valueAxis;
+			Charting8.Axis2 categoryAxis;
+			Charting8.Axis2 valueAxis;
 			if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 			{
 				categoryAxis = model.method_1();
@@ -577,8 +577,8 @@ namespace Charting6
 			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
 			YKdWQntT39IrhIASq5X.AxisGroup axisGroup =
 					series.method_21();
-			YK30tDkiKuk6xm1ypoE.Axis2 categoryAxis;
-			YK30tDkiKuk6xm1ypoE.Axis2 valueAxis;
+			Charting8.Axis2 categoryAxis;
+			Charting8.Axis2 valueAxis;
 			if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 			{
 				categoryAxis = model.method_1();
@@ -665,8 +665,8 @@ namespace Charting6
 
 			v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
 			YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
-			YK30tDkiKuk6xm1ypoE.Axis2 categoryAxis;
-			YK30tDkiKuk6xm1ypoE.Axis2 valueAxis;
+			Charting8.Axis2 categoryAxis;
+			Charting8.Axis2 valueAxis;
 			if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 			{
 				categoryAxis = model.method_1();
@@ -831,7 +831,7 @@ namespace Charting6
 		}
 
 		private static void GetTrendlineData(K4Ld4pbvwoO4Bpf2Sna.ChartSeries series,
-				YK30tDkiKuk6xm1ypoE.Axis2 axis, out double[] yValues,
+				Charting8.Axis2 axis, out double[] yValues,
 				out double[] xValues)
 		{
 			int count = series.method_10().Count;
@@ -1442,7 +1442,7 @@ namespace Charting6
 								.oUZ8CgvZ2(
 									label.method_0()
 									.vFeUCb7BW));
-						mnuX5qtiU3hsUsdCJG8.LabelFormatter.RZFwY0pm0
+						Formatting4.LabelFormatter.RZFwY0pm0
 							(ref textBounds, trendline.cse());
 
 						RectangleF frame =
@@ -1707,7 +1707,7 @@ namespace Charting6
 								(float)label
 								.method_0().vFeUCb7BW
 							.Height);
-							mnuX5qtiU3hsUsdCJG8.LabelFormatter
+							Formatting4.LabelFormatter
 								.RZFwY0pm0(ref textBounds,
 									trendline.cse());
 							RectangleF frame = textBounds;
@@ -1730,7 +1730,7 @@ namespace Charting6
 
 							// Drawing label in the
 							// rectangle
-							mnuX5qtiU3hsUsdCJG8.LabelFormatter
+							Formatting4.LabelFormatter
 								.pHNkIDKgl(context, label, Rectangle.Round(textBounds),
 									text, label.Rotation,
 									label.method_0()

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using gq;
+using EngineCore;
 using Glyphs;
 using NamedValues;
 using ItemTemplates;

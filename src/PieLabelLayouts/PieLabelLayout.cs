@@ -12,6 +12,8 @@ using mnuX5qtiU3hsUsdCJG8;
 using SElAWSmHMIH2hm4BCbi;
 using v9nHdikWTV42FAhiJbO;
 using YK30tDkiKuk6xm1ypoE;
+using Charting8;
+using PieChartLabeling;
 
 namespace PieLabelLayouts
 {
@@ -270,10 +272,10 @@ namespace PieLabelLayouts
 				// For a linked source, the category is re-formatted using the format and percent
 				// flag of the matching point in the data area. This replaces the category text
 				// formatted above.
-				string p = (b >= 0 && b < f.Count) ? ((UPUKWvmni3GL82M7IRb.DataPoint)f[b]).Get_IndividualSource() : "";
+				string p = (b >= 0 && b < f.Count) ? ((Trees.DataPoint)f[b]).Get_IndividualSource() : "";
 
 				// whether shows is percebnt
-				o =  (b >= 0 && b < f.Count) ? ((UPUKWvmni3GL82M7IRb.DataPoint)f[b]).IsPercentageShown() : false;
+				o =  (b >= 0 && b < f.Count) ? ((Trees.DataPoint)f[b]).IsPercentageShown() : false;
 				
 				n = (b >= 0 && b < ax.Categories.Count) ? 
 					LabelFormatter.Format(d.GetDataHandler(), ax.Categories[b], p, o) : "";

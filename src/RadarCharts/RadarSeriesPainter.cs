@@ -17,6 +17,7 @@ namespace RadarCharts
     using v9nHdikWTV42FAhiJbO;
     using YK30tDkiKuk6xm1ypoE;
     using YKdWQntT39IrhIASq5X;
+    using Charting8;
 
     internal struct RadarSeriesPainter
     {

@@ -8,16 +8,16 @@ namespace RadarCharts2
     /// </summary>
     internal struct RadarSeriesRenderer
     {
-        internal static System.Collections.ArrayList ComputeLabelPositions(Drawing2.RenderContext context, SeriesModel.Series2 series, System.Drawing.Rectangle bounds, int pointCount)
+        internal static System.Collections.ArrayList ComputeLabelPositions(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, int pointCount)
         {
             Charting8.Axis2 labelAxis, valueAxis;
             System.Collections.ArrayList labels;
             double centerX, centerY, radius, angleStep;
             int seriesIndex;
-            Data2.ChartArea area;
+            v9nHdikWTV42FAhiJbO.ChartModel area;
             YKdWQntT39IrhIASq5X.AxisGroup axisGroup;
             System.Collections.ArrayList linePoints, polygonPoints;
-            QPnO57SgJ41YUuLso4j.DataPointCollection points;
+            DH3u51mvNO4S3eGYqJK.DataPointCollection points;
             double angle;
             int index;
 
@@ -51,7 +51,7 @@ namespace RadarCharts2
             for (index = 0; index < pointCount; index++)
             {
                 // Create slice points for each data point for a radar chart
-                kf.DataPoint point = points.dSJN7OMu2(index);
+                bc.DataPoint point = points.dSJN7OMu2(index);
                 if (point != null)
                 {
                     // Distance is the value's offset from the axis minimum, scaled so MaxValue
@@ -112,7 +112,7 @@ namespace RadarCharts2
 
             return labels;
         }
-        internal static void RenderLabels(Drawing2.RenderContext context, Data2.ChartArea area, System.Collections.ArrayList labels)
+        internal static void RenderLabels(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel area, System.Collections.ArrayList labels)
         {
             for (int index = 0; index < labels.Count; index++)
             {
@@ -127,7 +127,7 @@ namespace RadarCharts2
                 ChartRendering2.BarSeriesRenderer.PositionDataLabel(context, axis, seriesIndex, pointIndex, position, radius);
             }
         }
-        private static void FillRadarPolygon(Drawing2.RenderContext context, System.Collections.IList points, SeriesModel.Series2 series)
+        private static void FillRadarPolygon(Drawing2.RenderContext context, System.Collections.IList points, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
         {
             System.Drawing.PointF[] vertices = new System.Drawing.PointF[points.Count];
             int index;

@@ -25,6 +25,10 @@ using v9nHdikWTV42FAhiJbO;
 using WKCxrum0p8MQpZJmkXJ;
 using YK30tDkiKuk6xm1ypoE;
 using YKdWQntT39IrhIASq5X;
+using ChartEnums;
+using Charting8;
+using Charting9;
+using Drawing2;
 
 namespace cbq7qvtWH72MvQdonlJ
 {

@@ -8,9 +8,9 @@ namespace cbq7qvtWH72MvQdonlJ{
 	internal partial struct DZHqOrteXuvBle08Fym{
 		internal static void DrawClusteredColumns(Drawing2.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,double baseValue,int categoryCount){
 if(Resources2.FeatureFlags.IsSet(9060))return;
-GEAs0xkz3cwaYb2JOEg.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
-YK30tDkiKuk6xm1ypoE.Axis2	valueAxis	=	chart.GetValueAxis();
-YK30tDkiKuk6xm1ypoE.Axis2	categoryAxis	=	chart.GetCategoryAxis();
+Charting9.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
+Charting8.Axis2	valueAxis	=	chart.GetValueAxis();
+Charting8.Axis2	categoryAxis	=	chart.GetCategoryAxis();
 float	OoZeroY	=	0f;
 // The zero line sits MaxValue/(Max-Min) of the plot height below the top, or above the bottom when
 // the value axis is reversed. For example, with Min -20, Max 80 and height 200, that is 0.8*200 =
@@ -124,9 +124,9 @@ for(int i = 0;i<categoryCount;i++)
 		}
 		private static void	DrawScaleBasedColumns(Drawing2.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,float OoZeroY,double baseValue){
 if(Resources2.FeatureFlags.IsSet(9064))return;
-GEAs0xkz3cwaYb2JOEg.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
-YK30tDkiKuk6xm1ypoE.Axis2	valueAxis	=	chart.GetValueAxis();
-YK30tDkiKuk6xm1ypoE.Axis2	categoryAxis	=	chart.GetCategoryAxis();
+Charting9.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
+Charting8.Axis2	valueAxis	=	chart.GetValueAxis();
+Charting8.Axis2	categoryAxis	=	chart.GetCategoryAxis();
 
 ArrayList	lstLine	=	new ArrayList();
 
@@ -226,10 +226,10 @@ for(int tube	=	0;tube<xValCnt;tube++)
 		
 		internal static void	DrawDepthColumns(Drawing2.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,float OoZeroY,double baseValue,int categoryCount){
 if(Resources2.FeatureFlags.IsSet(9068))return;
-GEAs0xkz3cwaYb2JOEg.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
+Charting9.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
 var	count	=	seriesColl.Count;
-YK30tDkiKuk6xm1ypoE.Axis2	valueAxis	=	chart.GetValueAxis();
-YK30tDkiKuk6xm1ypoE.Axis2	categoryAxis	=	chart.GetCategoryAxis();
+Charting8.Axis2	valueAxis	=	chart.GetValueAxis();
+Charting8.Axis2	categoryAxis	=	chart.GetCategoryAxis();
 
 if(categoryAxis.CategoryType==AxisKind.AxisCategoryType.TimeScale){
 DrawDepthScaleColumns(context,chart,OoZeroY,baseValue);
@@ -365,11 +365,11 @@ for(int ctP	=	0;ctP< categoryCount; ctP++)
 		}
 		private static void	DrawDepthScaleColumns(Drawing2.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,float OoZeroY,double baseValue){
 if(Resources2.FeatureFlags.IsSet(9072)){
-GEAs0xkz3cwaYb2JOEg.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
+Charting9.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
 var	count	=	seriesColl.Count;
-YK30tDkiKuk6xm1ypoE.Axis2	valueAxis	=	chart.GetValueAxis();
-YK30tDkiKuk6xm1ypoE.Axis2	categoryAxis	=	chart.GetCategoryAxis();
-YK30tDkiKuk6xm1ypoE.Axis2	seriesAxis	=	chart.GetSeriesAxis();
+Charting8.Axis2	valueAxis	=	chart.GetValueAxis();
+Charting8.Axis2	categoryAxis	=	chart.GetCategoryAxis();
+Charting8.Axis2	seriesAxis	=	chart.GetSeriesAxis();
 
 float	depth	=	chart.DepthPercent/100f;
 float	GpDph	=	chart.GapDepth/100f;
@@ -501,10 +501,10 @@ else if((chart.Rotation>=90&&chart.Rotation<180)||
 		}
 		internal static void	DrawLinePoints(Drawing2.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,float OoZeroY,double baseValue,int categoryCount){
 if(Resources2.FeatureFlags.IsSet(9076)){
-	GEAs0xkz3cwaYb2JOEg.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
+	Charting9.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
 var	count	=	seriesColl.Count;
-	YK30tDkiKuk6xm1ypoE.Axis2	valueAxis	=	chart.GetValueAxis();
-	YK30tDkiKuk6xm1ypoE.Axis2	categoryAxis	=	chart.GetCategoryAxis();
+	Charting8.Axis2	valueAxis	=	chart.GetValueAxis();
+	Charting8.Axis2	categoryAxis	=	chart.GetCategoryAxis();
 
 if(categoryAxis.CategoryType==AxisKind.AxisCategoryType.TimeScale){
 LayoutBars(context,chart,OoZeroY,baseValue);

@@ -16,6 +16,8 @@ using mnuX5qtiU3hsUsdCJG8;
 using SElAWSmHMIH2hm4BCbi;
 using v9nHdikWTV42FAhiJbO;
 using YK30tDkiKuk6xm1ypoE;
+using Charting8;
+using Charting9;
 
 namespace cbq7qvtWH72MvQdonlJ
 {

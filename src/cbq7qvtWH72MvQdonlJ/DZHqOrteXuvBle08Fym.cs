@@ -4,6 +4,19 @@ using System.Drawing;
 using AxisRendering;
 using ChartLayout;
 using Charting.Pens;
+using ChartEnums;
+using Charting8;
+using Charting9;
+using DH3u51mvNO4S3eGYqJK;
+using DbcmktbrhIBcFpLOrn7;
+using Drawing2;
+using HZJSnQboMpL81rGt5gq;
+using K4Ld4pbvwoO4Bpf2Sna;
+using WKCxrum0p8MQpZJmkXJ;
+using YKdWQntT39IrhIASq5X;
+using bc;
+using qrbyCZbN9UDSrpEZhHU;
+using v9nHdikWTV42FAhiJbO;
 
 namespace cbq7qvtWH72MvQdonlJ
 {

@@ -1,4 +1,18 @@
 using cbq7qvtWH72MvQdonlJ;
+using ChartEnums;
+using Charting8;
+using Charting9;
+using DH3u51mvNO4S3eGYqJK;
+using Drawing2;
+using HZJSnQboMpL81rGt5gq;
+using K4Ld4pbvwoO4Bpf2Sna;
+using LV8lDomdu4DItvU4RNZ;
+using SElAWSmHMIH2hm4BCbi;
+using WKCxrum0p8MQpZJmkXJ;
+using YKdWQntT39IrhIASq5X;
+using bc;
+using qrbyCZbN9UDSrpEZhHU;
+using v9nHdikWTV42FAhiJbO;
 
 namespace cbq7qvtWH72MvQdonlJ {
     internal partial struct LineChartRenderer {

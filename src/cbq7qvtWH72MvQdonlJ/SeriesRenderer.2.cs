@@ -7,10 +7,10 @@ namespace cbq7qvtWH72MvQdonlJ {
             lineTypes[0] = ChartEnums.ChartType2.LineStacked;
             lineTypes[1] = ChartEnums.ChartType2.LineStackedWithDataMarkers;
             YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
-            GEAs0xkz3cwaYb2JOEg.SeriesCollection2 allSeries = chart.method_7();
+            Charting9.SeriesCollection2 allSeries = chart.method_7();
             int seriesCount = allSeries.Count;
             float gapRatio = series.GapWidth / 100f;
-            YK30tDkiKuk6xm1ypoE.Axis2 categoryAxis, valueAxis;
+            Charting8.Axis2 categoryAxis, valueAxis;
             System.Collections.ArrayList categories;
             if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary) {
                 categoryAxis = chart.method_1();
@@ -265,8 +265,8 @@ namespace cbq7qvtWH72MvQdonlJ {
             v9nHdikWTV42FAhiJbO.ChartModel chart = series.d459woTNm();
             YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
             ChartEnums.ChartType2 chartType = ChartEnums.ChartType2.Column100PercentStacked;
-            GEAs0xkz3cwaYb2JOEg.SeriesCollection2 allSeries = chart.method_7();
-            YK30tDkiKuk6xm1ypoE.Axis2 categoryAxis, valueAxis;
+            Charting9.SeriesCollection2 allSeries = chart.method_7();
+            Charting8.Axis2 categoryAxis, valueAxis;
             int stackCount;
             if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary) {
                 categoryAxis = chart.method_1();

@@ -8,17 +8,17 @@ namespace cbq7qvtWH72MvQdonlJ
     internal partial struct SeriesRenderer
     #region Methods
     {
-        private static System.Collections.ArrayList LayoutBars(AjrOBOr0f1AoA56E2P.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds)
+        private static System.Collections.ArrayList LayoutBars(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds)
         {
             v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
             YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
-            bk.ChartType2 barType = bk.ChartType2.BarStacked;
-            GEAs0xkz3cwaYb2JOEg.SeriesCollection2 seriesCollection = model.method_7();
+            ChartEnums.ChartType2 barType = ChartEnums.ChartType2.BarStacked;
+            Charting9.SeriesCollection2 seriesCollection = model.method_7();
             // Overlap and GapWidth are percentages, turned into fractions of one bar width.
             // Overlap 50 gives 0.5.
             float overlap = series.Overlap / 100F;
             float gapWidth = series.GapWidth / 100F;
-            YK30tDkiKuk6xm1ypoE.Axis2 categoryAxis, valueAxis;
+            Charting8.Axis2 categoryAxis, valueAxis;
             int seriesCount;
             System.Collections.ArrayList categories;
             if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
@@ -116,9 +116,9 @@ namespace cbq7qvtWH72MvQdonlJ
                     left = bounds.X + offset + gap / 2 + 1;
                 }
 
-                System.Collections.IList stackedSeries = seriesCollection.bcJYru7wp(axisGroup, new bk.ChartType2[] { barType });
+                System.Collections.IList stackedSeries = seriesCollection.bcJYru7wp(axisGroup, new ChartEnums.ChartType2[] { barType });
 
-                int stackIndex = seriesCollection.K4BpBC76g(series, axisGroup, new bk.ChartType2[] { barType });
+                int stackIndex = seriesCollection.K4BpBC76g(series, axisGroup, new ChartEnums.ChartType2[] { barType });
                 // A series not found among the stacked bars on this axis group returns what has
                 // been laid out so far. Nothing further is drawn for it.
                 if (stackIndex == -1)
@@ -351,13 +351,13 @@ namespace cbq7qvtWH72MvQdonlJ
         }
         #endregion Methods
 
-        internal static System.Collections.ArrayList LayoutLines(AjrOBOr0f1AoA56E2P.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, float floor, int pointCount)
+        internal static System.Collections.ArrayList LayoutLines(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, float floor, int pointCount)
         {
             System.Collections.ArrayList result = new System.Collections.ArrayList();
             v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
-            bk.ChartType2[] lineTypes = new bk.ChartType2[] { bk.ChartType2.LineStacked, bk.ChartType2.LineMarkersStacked };
+            ChartEnums.ChartType2[] lineTypes = new ChartEnums.ChartType2[] { ChartEnums.ChartType2.LineStacked, ChartEnums.ChartType2.LineMarkersStacked };
             YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
-            YK30tDkiKuk6xm1ypoE.Axis2 categoryAxis, valueAxis;
+            Charting8.Axis2 categoryAxis, valueAxis;
             if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
             {
                 categoryAxis = model.method_1();
@@ -369,7 +369,7 @@ namespace cbq7qvtWH72MvQdonlJ
                 valueAxis = model.method_10();
             }
 
-            if (categoryAxis.CategoryType == kiJHktbcnkl9NIYsyeG.AxisCategoryType.TimeScale)
+            if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
             {
                 // Time-scale category axes are laid out by a separate routine that ignores
                 // pointCount.
@@ -386,7 +386,7 @@ namespace cbq7qvtWH72MvQdonlJ
                 baseline = bounds.Bottom - (float)valueAxis.MaxValue / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
             }
 
-            GEAs0xkz3cwaYb2JOEg.SeriesCollection2 seriesCollection = model.method_7();
+            Charting9.SeriesCollection2 seriesCollection = model.method_7();
             int seriesCount = seriesCollection.Count;
             float gapWidth = series.GapWidth / 100F;
             bool hasDropLines = series.HasDropLines;

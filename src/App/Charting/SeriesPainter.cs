@@ -1,6 +1,8 @@
 using System;
 using Resources2;
 using System.Drawing;
+using Drawing2;
+using Styling4;
 
 namespace App.Charting
 {

@@ -11,6 +11,12 @@ using Resources2;
 using SeriesModel;
 using x4PtKOS7ijc4hMnWGo7;
 using YKdWQntT39IrhIASq5X;
+using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using DH3u51mvNO4S3eGYqJK;
+using LabelOptions = SElAWSmHMIH2hm4BCbi.DataLabel;
+using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
+using WKCxrum0p8MQpZJmkXJ;
+using bc;
 
 namespace App.Charting2
 {

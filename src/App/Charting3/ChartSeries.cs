@@ -7,9 +7,9 @@ namespace App.Charting3
     /// This shape is drawn entirely from declarative tables: adjustments, guides, placements,
     /// bounds and path programs. Only Paint holds any logic.
     /// </summary>
-    internal class ChartSeries : gq.ShapeBase
+    internal class ChartSeries : EngineCore.ShapeBase
     {
-        internal ChartSeries(Drawing2.RenderContext context, float x, float y, kx.ShapeStyle style) : base(context, x, y, style)
+        internal ChartSeries(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
         {
         }
 

@@ -17,7 +17,7 @@ namespace Charting.Axes
 		/// clockwise. It returns without drawing for empty bounds, a hidden axis, or a tick label
 		/// position of None.
 		/// </summary>
-		internal static void DrawRadialLabels(Drawing2.RenderContext context,ruhKUAvXuIhl8SdWKAH.SeriesCollection2 seriesCollection,Charting8.Axis2 axis,Rectangle bounds) 
+		internal static void DrawRadialLabels(Drawing2.RenderContext context,Charting9.SeriesCollection2 seriesCollection,Charting8.Axis2 axis,Rectangle bounds) 
 		{
 			// Draw the radar axis labels
 			if(Utilities.MathHelper.IsEmpty(bounds)) return;
@@ -25,7 +25,7 @@ namespace Charting.Axes
 			// Both sides are cast to int so the enum values are compared by number.
 			if( (int)axis.TickLabelPosition == (int)Enums.TickLabelPosition.None ) return;
 			//
-			Data2.ChartArea chartArea = axis.GetChartArea();
+			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
 			Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
 			//
 			seriesCollection.GetSeries(0);
@@ -75,8 +75,8 @@ namespace Charting.Axes
 
 					// When there are fewer category items than categories, the extra indexes get
 					// an empty format and are not source linked.
-					numberFormat = index < categoryItems.Count ? ((Labels2.CategoryItem)categoryItems[index]).GetNumberFormat() : "";
-					sourceLinked = index < categoryItems.Count ? ((Labels2.CategoryItem)categoryItems[index]).IsSourceLinked() : false;
+					numberFormat = index < categoryItems.Count ? ((Trees.DataPoint)categoryItems[index]).GetNumberFormat() : "";
+					sourceLinked = index < categoryItems.Count ? ((Trees.DataPoint)categoryItems[index]).IsSourceLinked() : false;
 					text = Formatting4.LabelFormatter.FormatValue(chartArea.GetFormatProvider(),axis.TickValues[index] , numberFormat, sourceLinked);
 					color = Formatting4.LabelFormatter.GetValueColor(axis.TickValues[index], numberFormat, color);
 				}
@@ -90,7 +90,7 @@ namespace Charting.Axes
 				Font font =  labelStyle.Font;
 				int rotation = labelStyle.Rotation; 
 					
-				Size size = Text2.TextMeasurer.MeasureLabel(axis.GetChartArea().GetGraphics(),text,rotation,font, textSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+				Size size = TextMeasurement.TextMeasurer.MeasureLabel(axis.GetChartArea().GetGraphics(),text,rotation,font, textSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 					
 				
 				double offsetX = (radius + labelOffset) * System.Math.Cos(angle);
@@ -130,16 +130,16 @@ namespace Charting.Axes
 			}
 		}
 		//###########################################################################
-		internal static void DrawRadialTicks(Drawing2.RenderContext context,ruhKUAvXuIhl8SdWKAH.SeriesCollection2 seriesCollection,Charting8.Axis2 axis,Rectangle bounds) 
+		internal static void DrawRadialTicks(Drawing2.RenderContext context,Charting9.SeriesCollection2 seriesCollection,Charting8.Axis2 axis,Rectangle bounds) 
 		{
 			// Draws a spoke from each category's rim point to the centre, then the value labels up
 			// the top spoke, then major and minor ticks on every spoke.
 			if(Utilities.MathHelper.IsEmpty(bounds)) return;
 			if (!axis.IsVisible ) return;
-			SeriesModel.Series2 series = seriesCollection.GetSeries(0);
-			Data2.ChartArea chartArea = axis.GetChartArea();
+			K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesCollection.GetSeries(0);
+			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
 			Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
-			kf.DataPoint firstPoint = series.GetPoints().GetAt(0);
+			bc.DataPoint firstPoint = series.GetPoints().GetAt(0);
 			bool useSourceFormat = false;
 			// Source formatting is used only when the label style is linked and the first point
 			// exists.
@@ -208,7 +208,7 @@ namespace Charting.Axes
 					}
 					Font font =  axis.GetLabelStyle().Font;
 					int rotation = axis.GetLabelStyle().Rotation; 
-					Size size = Text2.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(),text,rotation,font, bounds.Size, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+					Size size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(),text,rotation,font, bounds.Size, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 					// The label's right edge is placed 1.1% of the chart area width to the left of
 					// the spoke.
 					double left = (labelX - size.Width - axis.GetChartArea().Width*0.011);
@@ -388,18 +388,18 @@ namespace Charting.Axes
 
 		//######################################################################################
 		// Only for Radar charts
-		internal static Size MeasureTickLabels(Drawing2.RenderContext context,Charting8.Axis2 axis,SeriesModel.Series2 series,bool vertical) 
+		internal static Size MeasureTickLabels(Drawing2.RenderContext context,Charting8.Axis2 axis,K4Ld4pbvwoO4Bpf2Sna.ChartSeries series,bool vertical) 
 		{
 			// Measures the largest value label for radar layout and stores it on the axis. When
 			// the axis, its labels or the plot area are hidden, it returns 0 by 0 and leaves
 			// LabelWidth and LabelHeight unchanged.
 			if(axis.IsVisible && axis.TickLabelPosition != Enums.TickLabelPosition.None  && !(axis.GetChartArea().GetPlotArea().IsHidden()))
 			{
-				Data2.ChartArea chartArea = axis.GetChartArea();
+				v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
 				//
 				ChartEnums.ChartType2 chartType = series.GetChartType();
 				Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
-				kf.DataPoint firstPoint = series.GetPoints().GetAt(0);
+				bc.DataPoint firstPoint = series.GetPoints().GetAt(0);
 				string numberFormat = firstPoint.GetNumberFormat();
 				bool sourceLinked = firstPoint.IsSourceLinked();
 				bool useSourceFormat = false;
@@ -449,7 +449,7 @@ namespace Charting.Axes
 						color = Formatting4.LabelFormatter.GetValueColor(value , labelStyle.GetNumberFormat(), color);
 					}
 					//
-					Size size = Text2.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(),text,labelStyle.Rotation,labelStyle.Font, axis.GetChartArea().GetPlotArea().Bounds.Size,Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+					Size size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(),text,labelStyle.Rotation,labelStyle.Font, axis.GetChartArea().GetPlotArea().Bounds.Size,Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 					if (size.Width > maxWidth)
 						maxWidth = size.Width;
 					if (size.Height > maxHeight)

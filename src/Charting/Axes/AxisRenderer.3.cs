@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using AxisKind;
-using AxisLayout;
+using wYDGNHtLZ68J0CYqhSk;
 using ChartEnums;
 using Charting8;
 using Data2;
@@ -16,6 +16,9 @@ using SeriesModel;
 using Styling5;
 using Text2;
 using Utilities;
+using CategoryItem = Trees.DataPoint;
+using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 
 namespace Charting.Axes
 {

@@ -20,6 +20,11 @@ using Styling5;
 using Text2;
 using TickMarkStyle;
 using Utilities;
+using CategoryItem = Trees.DataPoint;
+using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+using Charting.Rendering2;
+using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
+using bc;
 
 namespace Charting.Axes
 {

@@ -11,6 +11,8 @@ using Formatting4;
 using Labels2;
 using Styling5;
 using TickMarkStyle;
+using CategoryItem = Trees.DataPoint;
+using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 
 namespace Charting.Axes
 {

@@ -16,7 +16,7 @@ namespace Charting.Axes
         {
             if (Resources2.FeatureFlags.iew(10564)) return;
             if (axis.IpPthpHCw().method_8().bUlamrWO2()) return;
-            Data2.ChartArea area = axis.IpPthpHCw();
+            v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
             ChartEnums.ChartType2 chartType = area.Type;
             area.method_13();
             System.Drawing.PointF[] corners = Charting3.PlotLayout.GetCornerPoints(area);
@@ -24,8 +24,8 @@ namespace Charting.Axes
             Styling5.LabelStyle labelStyle = axis.method_10();
             // The first point of the first series supplies the linked number format. This assumes
             // the area has at least one series holding at least one point.
-            SeriesModel.Series2 firstSeries = area.method_7().cwx(0);
-            kf.DataPoint firstPoint = firstSeries.method_9().dSJN7OMu2(0);
+            K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = area.method_7().cwx(0);
+            bc.DataPoint firstPoint = firstSeries.method_9().dSJN7OMu2(0);
             string numberFormat = firstPoint.vmethod_6();
             bool sourceLinked = firstPoint.vmethod_7();
             bool useLinkedFormat = false;
@@ -235,7 +235,7 @@ namespace Charting.Axes
             {
                 if (axis.IpPthpHCw().method_8().bUlamrWO2()) return;
                 if (axis.CategoryType == AxisKind.AxisCategoryType.TimeScale) { DrawScaleLabels(context, axis); return; }
-                Data2.ChartArea area = axis.IpPthpHCw();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
                 area.method_13();
                 System.Drawing.PointF[] corners = Charting3.PlotLayout.GetCornerPoints(area);
                 Charting3.PlotLayout.GetAnchorPoint(area);
@@ -309,8 +309,8 @@ namespace Charting.Axes
                             sourceLinked = false;
                             // Each category uses its own linked format when it has one. Past the
                             // end of the list it falls back to an empty format, not linked.
-                            numberFormat = index < categories.Count ? ((Labels2.CategoryItem)categories[index]).imethod_3() : "";
-                            sourceLinked = index < categories.Count ? ((Labels2.CategoryItem)categories[index]).imethod_1() : false;
+                            numberFormat = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_3() : "";
+                            sourceLinked = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_1() : false;
                             labelText = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.vdK0JPojB[index], numberFormat, sourceLinked);
                             labelColor = Formatting4.LabelFormatter.ddc(axis.vdK0JPojB[index], numberFormat, labelColor);
                         }
@@ -334,10 +334,10 @@ namespace Charting.Axes
                 {
                     System.Collections.IList firstLevel = categoryLevels[levelIndex];
                     // The first level is assumed to hold at least one item.
-                    Labels2.CategoryItem firstItem = (Labels2.CategoryItem)firstLevel[0];
+                    Trees.DataPoint firstItem = (Trees.DataPoint)firstLevel[0];
                     string firstText = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstItem.imethod_0(), firstItem.imethod_3(), firstItem.imethod_1());
                     // The result of this measurement is not used here.
-                    Text2.TextMeasurer.daw(axis.IpPthpHCw().imethod_0(),
+                    TextMeasurement.TextMeasurer.daw(axis.IpPthpHCw().imethod_0(),
                         firstText, 0, labelStyle.Font,
                         new SizeF(bounds.Width, bounds.Height),
                         Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
@@ -372,8 +372,8 @@ namespace Charting.Axes
         {
             if (Resources2.FeatureFlags.iew(10576))
             {
-                Data2.ChartArea area = axis.IpPthpHCw();
-                ekbfOXvzMe2XskcwbaC.AxisMetrics metrics = area.method_13();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
+                Charting.Rendering2.AxisMetrics metrics = area.method_13();
                 System.Drawing.PointF[] corners = Charting3.PlotLayout.GetCornerPoints(area);
                 Charting3.PlotLayout.GetAnchorPoint(area);
                 double crossDistance;
@@ -453,8 +453,8 @@ namespace Charting.Axes
                         {
                             numberFormat = "";
                             sourceLinked = false;
-                            numberFormat = index < categories.Count ? ((Labels2.CategoryItem)categories[index]).imethod_3() : "";
-                            sourceLinked = index < categories.Count ? ((Labels2.CategoryItem)categories[index]).imethod_1() : false;
+                            numberFormat = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_3() : "";
+                            sourceLinked = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_1() : false;
                             labelText = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.vdK0JPojB[index], numberFormat, sourceLinked);
                             labelColor = Formatting4.LabelFormatter.ddc(axis.vdK0JPojB[index], numberFormat, labelColor);
                         }
@@ -492,8 +492,8 @@ namespace Charting.Axes
         {
             if (Resources2.FeatureFlags.iew(10580))
             {
-                Data2.ChartArea area = axis.IpPthpHCw();
-                ekbfOXvzMe2XskcwbaC.AxisMetrics metrics = area.method_13();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
+                Charting.Rendering2.AxisMetrics metrics = area.method_13();
                 if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None
     || !axis.method_5().ZHq0kgJmR()) return;
                 System.Drawing.PointF[] corners = Charting3.PlotLayout.GetCornerPoints(area);
@@ -622,8 +622,8 @@ namespace Charting.Axes
             Charting8.Axis2 axis)
         {
             if (Resources2.FeatureFlags.iew(10584)) return;
-            Data2.ChartArea area = axis.IpPthpHCw();
-            ekbfOXvzMe2XskcwbaC.AxisMetrics metrics = area.method_13();
+            v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
+            Charting.Rendering2.AxisMetrics metrics = area.method_13();
             if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None)
                 return;
             if (!(axis.method_5().ZHq0kgJmR())) return;

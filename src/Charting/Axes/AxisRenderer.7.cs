@@ -17,7 +17,7 @@ namespace Charting.Axes
 				{
 					return;
 				}
-				Data2.ChartArea chartArea = axis.IpPthpHCw();
+				v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.IpPthpHCw();
 				chartArea.method_13();
 				PointF[] points = Charting3.PlotLayout.GetEdgePoints(chartArea);
 				Charting8.Axis2 valueAxis = chartArea.method_9();

@@ -24,6 +24,11 @@ namespace Charting.Axes
     using ChartRendering6;
     using ee;
     using kf;
+    using CategoryItem = Trees.DataPoint;
+    using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+    using LabelHandle = TextRendering.LabelLayout;
+    using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
+    using bc;
 
     #endregion
 

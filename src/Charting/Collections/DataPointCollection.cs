@@ -1,3 +1,5 @@
+using PointKey = jTyxMTCd2y4VMY9MOwM.PointSource;
+using Styling4;
 namespace Charting.Collections {
     /// <summary>
     /// Holds the shapes of a chart and draws them.

@@ -9,7 +9,7 @@ namespace Charting.DataLabels
 	{
 		private static SizeF MeasureSeriesNameSize(Drawing2.RenderContext context, MPnCuUb9pKHOBvoWqOJ.AxisItemsHost host)
 		{
-			GEAs0xkz3cwaYb2JOEg.SeriesCollection2 seriesList = host.method_0().K5OqEEE5K().method_7();
+			Charting9.SeriesCollection2 seriesList = host.method_0().K5OqEEE5K().method_7();
 			SizeF result = new SizeF(0f, 0f);
 			for (int i = 0; i < seriesList.Count; i++)
 			{
@@ -27,7 +27,7 @@ namespace Charting.DataLabels
 			return result;
 		}
 
-		private static bool HasLineSeries(GEAs0xkz3cwaYb2JOEg.SeriesCollection2 seriesList)
+		private static bool HasLineSeries(Charting9.SeriesCollection2 seriesList)
 		{
 			if (seriesList.method_23())
 			{
@@ -613,7 +613,7 @@ namespace Charting.DataLabels
 					string text = i.ToString();
 					if (i - 1 < categories.Count)
 					{
-						text = LabelPlacer.FormatCategoryLabel(model, (UPUKWvmni3GL82M7IRb.DataPoint)categories[i - 1], model.vmethod_0());
+						text = LabelPlacer.FormatCategoryLabel(model, (Trees.DataPoint)categories[i - 1], model.vmethod_0());
 					}
 					else if (categories.Count != 0)
 					{
@@ -767,7 +767,7 @@ namespace Charting.DataLabels
 					string text = i.ToString();
 					if (i - 1 < categories.Count)
 					{
-						text = LabelPlacer.FormatCategoryLabel(model, (UPUKWvmni3GL82M7IRb.DataPoint)categories[i - 1], model.vmethod_0());
+						text = LabelPlacer.FormatCategoryLabel(model, (Trees.DataPoint)categories[i - 1], model.vmethod_0());
 					}
 					else if (categories.Count != 0)
 					{
@@ -899,7 +899,7 @@ namespace Charting.DataLabels
 					// the same fixed resource text and not with category names.
 					if (categories.Count >= points.Count)
 					{
-						UPUKWvmni3GL82M7IRb.DataPoint category = (UPUKWvmni3GL82M7IRb.DataPoint)categories[i];
+						Trees.DataPoint category = (Trees.DataPoint)categories[i];
 						string text = LabelPlacer.FormatCategoryLabel(model, category, model.vmethod_0());
 						size = xAIXRTZk6IV0bff4Ks5.PathBounds.IeaKUGa4a(TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, 0, host.method_0().Font, limit, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center));
 					}
@@ -941,7 +941,7 @@ namespace Charting.DataLabels
 			return result;
 		}
 
-		private static string FormatCategoryLabel(v9nHdikWTV42FAhiJbO.ChartModel model, UPUKWvmni3GL82M7IRb.DataPoint category, bool dateMode)
+		private static string FormatCategoryLabel(v9nHdikWTV42FAhiJbO.ChartModel model, Trees.DataPoint category, bool dateMode)
 		{
 			// Date categories are first converted to a DateTime, using dateMode as the chart's
 			// date system, and then formatted with the category's own format string.
@@ -978,7 +978,7 @@ namespace Charting.DataLabels
 					SizeF size;
 					if (categories.Count >= points.Count)
 					{
-						UPUKWvmni3GL82M7IRb.DataPoint category = (UPUKWvmni3GL82M7IRb.DataPoint)categories[i];
+						Trees.DataPoint category = (Trees.DataPoint)categories[i];
 						string text = LabelPlacer.FormatCategoryLabel(model, category, model.vmethod_0());
 						size = context.uwfNp7CO0fZ(text, host.method_0().Font);
 					}
@@ -1197,7 +1197,7 @@ namespace Charting.DataLabels
 					string text = "";
 					if (categories.Count >= points.Count)
 					{
-						UPUKWvmni3GL82M7IRb.DataPoint category = (UPUKWvmni3GL82M7IRb.DataPoint)categories[i];
+						Trees.DataPoint category = (Trees.DataPoint)categories[i];
 						text = LabelPlacer.FormatCategoryLabel(model, category, model.vmethod_0());
 					}
 					else
@@ -1257,7 +1257,7 @@ namespace Charting.DataLabels
 					SizeF size;
 					if (categories.Count >= points.Count)
 					{
-						UPUKWvmni3GL82M7IRb.DataPoint category = (UPUKWvmni3GL82M7IRb.DataPoint)categories[i];
+						Trees.DataPoint category = (Trees.DataPoint)categories[i];
 						text = LabelPlacer.FormatCategoryLabel(model, category, model.vmethod_0());
 						size = TextMeasurement.TextMeasurer.MeasureWrappedFromSize(context, text, host.method_0().Font, host.method_0().vFeUCb7BW.Size);
 					}

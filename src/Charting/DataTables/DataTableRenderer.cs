@@ -1,3 +1,7 @@
+using Charting9;
+using Items2;
+using LegendEntry2 = CZEHoXmk9vGxVOyfNBO.AxisScaleItem;
+using bc;
 namespace Charting.DataTables
 {
     internal struct DataTableRenderer
@@ -11,12 +15,12 @@ namespace Charting.DataTables
 		    }
 		    if (table.dSJN7OMu2().IsDataTableShown && !table.dSJN7OMu2().method_8().bUlamrWO2())
 		    {
-			    System.Drawing.Size sampleSize = Text2.TextMeasurer.dax(context, Resources2.FeatureFlags.IUuZohKNx(255024), table.Font);
+			    System.Drawing.Size sampleSize = TextMeasurement.TextMeasurer.dax(context, Resources2.FeatureFlags.IUuZohKNx(255024), table.Font);
 			    // The offset scales with the measured sample width, using integer math. For
 			    // example, a width of 30 and a tick-label Offset of 100 give 30 * 100 / 300 = 10
 			    // pixels.
 			    int labelOffset = sampleSize.Width * table.dSJN7OMu2().method_1().TickLabels.Offset / 300;
-			    Data2.ChartArea area = table.dSJN7OMu2();
+			    v9nHdikWTV42FAhiJbO.ChartModel area = table.dSJN7OMu2();
 			    // The current hint is saved here so the end of the method can restore it. The same
 			    // condition guards both the switch to AntiAlias and the restore, so they stay
 			    // paired.
@@ -95,14 +99,14 @@ namespace Charting.DataTables
 					    categoryIndex = categoryCount - column - 1;
 				    }
 				    string label = "";
-				    Labels2.CategoryItem category;
+				    Trees.DataPoint category;
 				    string formatCode;
 				    bool isLinked;
 				    // When there are fewer categories than columns, the label stays empty and the
 				    // cell is still drawn.
 				    if (categoryIndex <= area.method_7().method_0().Count - 1)
 				    {
-					    category = (Labels2.CategoryItem)categories[categoryIndex];
+					    category = (Trees.DataPoint)categories[categoryIndex];
 					    if (!useFormatter)
 					    {
 						    label = Charting.Axes.AxisRenderer.xgw6L01Bn(axis, category.imethod_0());
@@ -131,9 +135,9 @@ namespace Charting.DataTables
 				    Charting8.Axis2 levelAxis = area.method_1();
 				    float levelOffset = (float)labelOffset;
 				    System.Collections.IList firstLevel = categoryLevels[0];
-				    Labels2.CategoryItem firstCategory = (Labels2.CategoryItem)firstLevel[0];
+				    Trees.DataPoint firstCategory = (Trees.DataPoint)firstLevel[0];
 				    string firstLabel = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstCategory.imethod_0(), firstCategory.imethod_3(), firstCategory.imethod_1());
-				    Text2.TextMeasurer.clOuVUoK8(levelAxis.IpPthpHCw().imethod_0(), firstLabel, 0, font, new System.Drawing.Size(width, table.method_3()), Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+				    TextMeasurement.TextMeasurer.clOuVUoK8(levelAxis.IpPthpHCw().imethod_0(), firstLabel, 0, font, new System.Drawing.Size(width, table.method_3()), Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 				    float baseline = (float)top;
 				    bool downward = false;
 				    float levelTop = (float)seriesBounds.Top;
@@ -153,7 +157,7 @@ namespace Charting.DataTables
 			    for (int seriesIndex = 0; seriesIndex < legendEntries.Count; seriesIndex++)
 			    {
 				    LegendEntry2 entry = (LegendEntry2)legendEntries[seriesIndex];
-				    SeriesModel.Series2 series = entry.method_0();
+				    K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = entry.method_0();
 				    float rowTop = (float)seriesBounds.Top + (float)seriesIndex * rowHeight;
 				    float nameOffset = 0f;
 				    System.Drawing.RectangleF markerBounds;
@@ -164,7 +168,7 @@ namespace Charting.DataTables
 					    nameOffset = markerSize.Width + (float)ChartRendering.ChartLabelLayout2.EdgeMargin;
 				    }
 				    string text = series.Name;
-				    System.Drawing.SizeF textSize = Text2.TextMeasurer.PI6oCkywn(context, text, font);
+				    System.Drawing.SizeF textSize = TextMeasurement.TextMeasurer.PI6oCkywn(context, text, font);
 				    System.Drawing.PointF textOrigin = new System.Drawing.PointF((float)left - (float)headerSize.Width + nameOffset, rowTop + rowHeight / 2f - textSize.Height / 2f);
 				    context.lUVN7UTVRny(text, font, brush, textOrigin);
 				    for (int pointColumn = 0; pointColumn < categoryCount; pointColumn++)
@@ -198,7 +202,7 @@ namespace Charting.DataTables
 							    string pointFormat = point.vmethod_6();
 							    bool pointLinked = point.vmethod_7();
 							    text = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, pointFormat, pointLinked);
-							    textSize = Text2.TextMeasurer.PI6oCkywn(context, text, font);
+							    textSize = TextMeasurement.TextMeasurer.PI6oCkywn(context, text, font);
 							    textOrigin = new System.Drawing.PointF((float)left + (float)pointColumn * columnWidth + columnWidth / 2f - textSize.Width / 2f, rowTop + rowHeight / 2f - textSize.Height / 2f);
 							    context.aku(text, font, brush, textOrigin, new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic));
 						    }
@@ -225,7 +229,7 @@ namespace Charting.DataTables
 		    // Unlike the other methods, this body runs only when its flag is set.
 		    if (Resources2.FeatureFlags.iew(11016))
 		    {
-			    Data2.ChartArea area = table.dSJN7OMu2();
+			    v9nHdikWTV42FAhiJbO.ChartModel area = table.dSJN7OMu2();
 			    int rotation = 0;
 			    float levelY = top;
 			    // Each level cell may use at most half the bounds height.
@@ -239,7 +243,7 @@ namespace Charting.DataTables
 				    float position = start;
 				    for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
 				    {
-					    Labels2.CategoryItem item = (Labels2.CategoryItem)items[itemIndex];
+					    Trees.DataPoint item = (Trees.DataPoint)items[itemIndex];
 					    string text = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
 					    int span = Charting.Axes.AxisRenderer.WIkvoBS3T(item);
 					    float spanWidth = (float)((double)span * columnWidth);
@@ -305,14 +309,14 @@ namespace Charting.DataTables
 			    // level.
 			    return new System.Drawing.Size(0, 0);
 		    }
-		    Data2.ChartArea area = table.dSJN7OMu2();
+		    v9nHdikWTV42FAhiJbO.ChartModel area = table.dSJN7OMu2();
 		    int maxWidth = 0;
 		    int maxHeight = 0;
 		    for (int index = 0; index < items.Count; index++)
 		    {
-			    Labels2.CategoryItem item = (Labels2.CategoryItem)items[index];
+			    Trees.DataPoint item = (Trees.DataPoint)items[index];
 			    string text = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
-			    System.Drawing.Size size = Text2.TextMeasurer.daw(context, text, rotation, table.Font, cellSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+			    System.Drawing.Size size = TextMeasurement.TextMeasurer.daw(context, text, rotation, table.Font, cellSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 			    if (size.Width > maxWidth)
 			    {
 				    maxWidth = size.Width;
@@ -329,7 +333,7 @@ namespace Charting.DataTables
 		    float position = start;
 		    for (int index = 0; index < children.Count; index++)
 		    {
-			    Labels2.CategoryItem child = (Labels2.CategoryItem)(object)children[index];
+			    Trees.DataPoint child = (Trees.DataPoint)(object)children[index];
 			    int span = Charting.Axes.AxisRenderer.WIkvoBS3T(child);
 			    float spanWidth = (float)((double)span * columnWidth);
 			    if (!axis.IsPlotOrderReversed)
@@ -401,7 +405,7 @@ namespace Charting.DataTables
 		    System.Drawing.SizeF maxSize = new System.Drawing.SizeF(0f, 0f);
 		    for (int index = 0; index < seriesList.Count; index++)
 		    {
-			    SeriesModel.Series2 series = seriesList.cwx(index);
+			    K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.cwx(index);
 			    System.Drawing.SizeF size = context.uwfNp7CO0fZ(series.Name, table.Font);
 			    if (maxSize.Width < size.Width)
 			    {
@@ -418,15 +422,15 @@ namespace Charting.DataTables
 	    {
 		    if (!Resources2.FeatureFlags.iew(11028))
 		    {
-			    Data2.ChartArea area = table.dSJN7OMu2();
-			    System.Drawing.Size sampleSize = Text2.TextMeasurer.dax(context, Resources2.FeatureFlags.IUuZohKNx(255048), table.Font);
+			    v9nHdikWTV42FAhiJbO.ChartModel area = table.dSJN7OMu2();
+			    System.Drawing.Size sampleSize = TextMeasurement.TextMeasurer.dax(context, Resources2.FeatureFlags.IUuZohKNx(255048), table.Font);
 			    // This must use the same formula as DrawDataTable, or the reserved height would
 			    // not match the drawn offset.
 			    int labelOffset = sampleSize.Width * table.dSJN7OMu2().method_1().TickLabels.Offset / 300;
 			    int height = 0;
 			    height = 0 + labelOffset;
 			    System.Drawing.Font font = table.Font;
-			    Data2.ChartArea chartArea = table.dSJN7OMu2();
+			    v9nHdikWTV42FAhiJbO.ChartModel chartArea = table.dSJN7OMu2();
 			    System.Collections.ArrayList categories = chartArea.method_7().method_0();
 			    System.Collections.ArrayList[] categoryLevels = chartArea.method_7().method_4();
 			    float columnWidth = (float)bounds.Width / (float)categories.Count;
@@ -436,9 +440,9 @@ namespace Charting.DataTables
 			    {
 				    for (int index = 0; index < categories.Count; index++)
 				    {
-					    Labels2.CategoryItem category = (Labels2.CategoryItem)categories[index];
+					    Trees.DataPoint category = (Trees.DataPoint)categories[index];
 					    string text = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.imethod_0(), category.imethod_3(), category.imethod_1());
-					    System.Drawing.Size size = Text2.TextMeasurer.daw(context, text, 0, font, cellSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+					    System.Drawing.Size size = TextMeasurement.TextMeasurer.daw(context, text, 0, font, cellSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 					    if (size.Width > maxSize.Width)
 					    {
 						    maxSize.Width = size.Width;
@@ -453,7 +457,7 @@ namespace Charting.DataTables
 			    {
 				    // With no categories, a sample string sets the row height, so the category row
 				    // never measures as zero.
-				    maxSize = Text2.TextMeasurer.daw(context, Resources2.FeatureFlags.IUuZohKNx(255054), 0, font, cellSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+				    maxSize = TextMeasurement.TextMeasurer.daw(context, Resources2.FeatureFlags.IUuZohKNx(255054), 0, font, cellSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 			    }
 			    height += maxSize.Height;
 			    // The stored height covers only the offset and the category row. Level rows are

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using HZJSnQboMpL81rGt5gq;
 
 namespace Charting.Pens
 {

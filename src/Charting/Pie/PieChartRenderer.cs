@@ -24,6 +24,8 @@ using v9nHdikWTV42FAhiJbO;
 using xAIXRTZk6IV0bff4Ks5;
 using YK30tDkiKuk6xm1ypoE;
 using YKdWQntT39IrhIASq5X;
+using Charting8;
+using Charting9;
 
 namespace Charting.Pie
 {
@@ -2667,8 +2669,8 @@ namespace Charting.Pie
 				categoryText = LabelFormatter.FormatValue(chart.GetFormatContext(), categoryAxis.Categories[pointIndex], valueFormat, useNumberFormat);
 			if (linkedSource)
 			{
-				string sourceFormat = !(pointIndex >= 0 && pointIndex < categorySources.Count) ? "" : ((UPUKWvmni3GL82M7IRb.DataPoint)categorySources[pointIndex]).GetFormatCode();
-				bool hasSourceFormat = pointIndex >= 0 && pointIndex < categorySources.Count && ((UPUKWvmni3GL82M7IRb.DataPoint)categorySources[pointIndex]).HasFormatCode();
+				string sourceFormat = !(pointIndex >= 0 && pointIndex < categorySources.Count) ? "" : ((Trees.DataPoint)categorySources[pointIndex]).GetFormatCode();
+				bool hasSourceFormat = pointIndex >= 0 && pointIndex < categorySources.Count && ((Trees.DataPoint)categorySources[pointIndex]).HasFormatCode();
 				if (pointIndex == -1)
 					categoryText = FeatureFlags.GetString(251468);
 				else if (pointIndex < categoryAxis.Categories.Count)
@@ -2770,8 +2772,8 @@ namespace Charting.Pie
 			bool categoryError = false;
 			if (linkedSource)
 			{
-				string sourceFormat = !(pointIndex >= 0 && pointIndex < categorySources.Count) ? "" : ((UPUKWvmni3GL82M7IRb.DataPoint)categorySources[pointIndex]).GetFormatCode();
-				bool hasSourceFormat = pointIndex >= 0 && pointIndex < categorySources.Count && ((UPUKWvmni3GL82M7IRb.DataPoint)categorySources[pointIndex]).HasFormatCode();
+				string sourceFormat = !(pointIndex >= 0 && pointIndex < categorySources.Count) ? "" : ((Trees.DataPoint)categorySources[pointIndex]).GetFormatCode();
+				bool hasSourceFormat = pointIndex >= 0 && pointIndex < categorySources.Count && ((Trees.DataPoint)categorySources[pointIndex]).HasFormatCode();
 				if (pointIndex == -1)
 					categoryText = FeatureFlags.GetString(251504);
 				else if (pointIndex < categoryAxis.Categories.Count)

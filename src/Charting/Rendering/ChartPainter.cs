@@ -3,6 +3,10 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
+using ChartArea = Charting.DataTables.ChartDataTableHost;
+using Charting8;
+using Items2;
+using bc;
 
 namespace Charting.Rendering
 {

@@ -1,3 +1,6 @@
+using Bp0ImUGlbDQC2W87aK7;
+using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
+using gOPjxLb31FEK4U03Hrf;
 namespace Charting.Rendering2 {
     /// <summary>
     /// Holds the position, size, border and fill of a chart area.
@@ -5,7 +8,7 @@ namespace Charting.Rendering2 {
     internal class AxisMetrics : System.IDisposable, Regions.IRegion {
         #region Fields (9) 
 
-        private Data2.ChartArea chartArea;
+        private v9nHdikWTV42FAhiJbO.ChartModel chartArea;
         private DataPointFormatting.DataPointFormat areaFormat;
         private HighLowLineSet border;
         private float left;
@@ -18,7 +21,7 @@ namespace Charting.Rendering2 {
 
         #region Constructors (1) 
 
-        internal AxisMetrics(Data2.ChartArea area) {
+        internal AxisMetrics(v9nHdikWTV42FAhiJbO.ChartModel area) {
             chartArea = area;
             border = new
                 HighLowLineSet(area, ElementKind.PlotArea);

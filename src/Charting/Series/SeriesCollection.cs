@@ -1,3 +1,4 @@
+using bEKn6cGNhXy9a8ElKkI;
 namespace Charting.Series {
     /// <summary>
     /// Holds a list of cell entries.
@@ -12,10 +13,10 @@ namespace Charting.Series {
             get { return (CellEntry)this.InnerList[index]; }
         }
 
-        internal Data2.ChartArea GetChartAt(int index) {
+        internal v9nHdikWTV42FAhiJbO.ChartModel GetChartAt(int index) {
             // Reads the same list as the indexer, so every element fetched here must be a
             // ChartArea.
-            return (Data2.ChartArea)this.InnerList[index];
+            return (v9nHdikWTV42FAhiJbO.ChartModel)this.InnerList[index];
         }
 
         public void Add(CellEntry entry) {

@@ -1,3 +1,9 @@
+using Charting9;
+using CustomLegendItem = vT5jT1t9UMywOL1OxnX.ErrorBarValue;
+using DH3u51mvNO4S3eGYqJK;
+using LabelOptions = SElAWSmHMIH2hm4BCbi.DataLabel;
+using YKdWQntT39IrhIASq5X;
+using bc;
 namespace Charting.Trendlines
 {
 	internal partial struct TrendlineRenderer
@@ -7,11 +13,11 @@ namespace Charting.Trendlines
 		/// on the trendline. Trendlines with fewer than two usable points keep whatever
 		/// coefficients and R-squared they already had, so the draw methods may still draw them.
 		/// </summary>
-		internal static void ComputeTrendlines(Data2.ChartArea chartArea)
+		internal static void ComputeTrendlines(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
 		{
 			SeriesCollection2 seriesCollection = chartArea.GetSeries();
 			
-			foreach (SeriesModel.Series2 series in seriesCollection)
+			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesCollection)
 				if (series.GetTrendlines().Count != 0)
 				{
 					Charting8.Axis2 axis;
@@ -73,7 +79,7 @@ namespace Charting.Trendlines
 		/// Draws the trendlines of a series on a plot whose category axis runs horizontally. The
 		/// baseline is the pixel row where the value equals origin.
 		/// </summary>
-		internal static void DrawHorizontalTrendlines(Drawing2.RenderContext context, SeriesModel.Series2 series, System.Drawing.Rectangle plotArea, float baseline, double origin)
+		internal static void DrawHorizontalTrendlines(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin)
 		{
 			if (Utilities.MathHelper.IsEmptyRectangle(plotArea))
 				return;
@@ -113,12 +119,12 @@ namespace Charting.Trendlines
 		/// A linear trendline is straight in data space, so only its two end points are mapped and
 		/// joined. The end point is stored for label placement, which reads EndPoint after drawing.
 		/// </summary>
-		private static void DrawLinearHorizontal(Drawing2.RenderContext context, SeriesModel.Series2 series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
+		private static void DrawLinearHorizontal(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
 		{
 			if (!trendline.GetLine().IsVisible())
 				return;
 			
-			Data2.ChartArea chartArea = series.GetChartArea();
+			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
 			Charting8.Axis2 categoryAxis, valueAxis;
 			
@@ -209,12 +215,12 @@ namespace Charting.Trendlines
 		/// Draws a curved trendline by sampling it at about one point per horizontal pixel and
 		/// passing the samples through a spline.
 		/// </summary>
-		private static void DrawCurveHorizontal(Drawing2.RenderContext context, SeriesModel.Series2 series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
+		private static void DrawCurveHorizontal(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
 		{
 			if (!trendline.GetLine().IsVisible())
 				return;
 			
-			Data2.ChartArea chartArea = series.GetChartArea();
+			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
 			Charting8.Axis2 categoryAxis, valueAxis;
 			
@@ -297,12 +303,12 @@ namespace Charting.Trendlines
 		/// Draws a moving average from the raw data points, not from fitted coefficients. EndPoint
 		/// is not updated here.
 		/// </summary>
-		private static void DrawMovingAverageHorizontal(Drawing2.RenderContext context, SeriesModel.Series2 series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
+		private static void DrawMovingAverageHorizontal(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
 		{
 			if (!trendline.GetLine().IsVisible())
 				return;
 			
-			Data2.ChartArea chartArea = series.GetChartArea();
+			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
 			Charting8.Axis2 categoryAxis, valueAxis;
 			
@@ -388,7 +394,7 @@ namespace Charting.Trendlines
 		/// Vertical counterpart of DrawHorizontalTrendlines. The category axis runs bottom-to-top
 		/// and values grow to the right of the baseline.
 		/// </summary>
-		internal static void DrawVerticalTrendlines(Drawing2.RenderContext context, SeriesModel.Series2 series, System.Drawing.Rectangle plotArea, float baseline, double origin)
+		internal static void DrawVerticalTrendlines(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin)
 		{
 			if (Utilities.MathHelper.IsEmptyRectangle(plotArea))
 				return;
@@ -422,12 +428,12 @@ namespace Charting.Trendlines
 			}
 		}
 		
-		private static void DrawLinearVertical(Drawing2.RenderContext context, SeriesModel.Series2 series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
+		private static void DrawLinearVertical(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
 		{
 			if (!trendline.GetLine().IsVisible())
 				return;
 			
-			Data2.ChartArea chartArea = series.GetChartArea();
+			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
 			Charting8.Axis2 categoryAxis, valueAxis;
 			
@@ -511,12 +517,12 @@ namespace Charting.Trendlines
 		/// Samples at about one point per vertical pixel. Unlike the horizontal version, the range
 		/// is not clamped to the axis bounds.
 		/// </summary>
-		private static void DrawCurveVertical(Drawing2.RenderContext context, SeriesModel.Series2 series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
+		private static void DrawCurveVertical(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
 		{
 			if (!trendline.GetLine().IsVisible())
 				return;
 			
-			Data2.ChartArea chartArea = series.GetChartArea();
+			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
 			Charting8.Axis2 categoryAxis, valueAxis;
 			
@@ -595,12 +601,12 @@ namespace Charting.Trendlines
 		/// <summary>
 		/// Vertical counterpart of DrawMovingAverageHorizontal. EndPoint is not updated here.
 		/// </summary>
-		private static void DrawMovingAverageVertical(Drawing2.RenderContext context, SeriesModel.Series2 series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
+		private static void DrawMovingAverageVertical(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
 		{
 			if (!trendline.GetLine().IsVisible())
 				return;
 			
-			Data2.ChartArea chartArea = series.GetChartArea();
+			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
 			Charting8.Axis2 categoryAxis, valueAxis;
 			
@@ -775,7 +781,7 @@ namespace Charting.Trendlines
 		/// series order. The first two loops find the smallest X and count the kept points so the
 		/// arrays can be sized exactly.
 		/// </summary>
-		private static void CollectValues(SeriesModel.Series2 series, Charting8.Axis2 axis, out double[] yValues, out double[] xValues)
+		private static void CollectValues(K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Charting8.Axis2 axis, out double[] yValues, out double[] xValues)
 		{
 			double minX = int.MaxValue;
 			
@@ -830,7 +836,7 @@ namespace Charting.Trendlines
 		/// back to 0..0 when there are none, then extends the range by Backward and Forward. For
 		/// example, X from 1 to 10 with Backward 2 and Forward 3 gives -1 to 13.
 		/// </summary>
-		private static void GetXRange(SeriesModel.Series2 series, CustomLegendItem trendline, out double minX, out double maxX)
+		private static void GetXRange(K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, CustomLegendItem trendline, out double minX, out double maxX)
 		{
 			minX = int.MaxValue;
 			maxX = int.MinValue;
@@ -1042,7 +1048,7 @@ namespace Charting.Trendlines
 		/// Builds and draws the equation and R-squared labels at each trendline's EndPoint. This
 		/// must run after the draw methods, which set EndPoint.
 		/// </summary>
-		internal static void DrawTrendlineLabels(Drawing2.RenderContext context, SeriesModel.Series2 series)
+		internal static void DrawTrendlineLabels(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			bool isBarChart = false;
 			
@@ -1300,19 +1306,19 @@ namespace Charting.Trendlines
 							
 							if (equationParts.Count > 0)
 								if (equationParts.Count == 1)
-									equationSize = Text2.TextMeasurer.MeasureString(context, equation, label.GetTextBox().Font);
+									equationSize = TextMeasurement.TextMeasurer.MeasureString(context, equation, label.GetTextBox().Font);
 								else
 								{
 									string basePart = (string)equationParts[0];
 									
-									System.Drawing.SizeF baseSize = Text2.TextMeasurer.MeasureString(context, basePart, label.GetTextBox().Font);
+									System.Drawing.SizeF baseSize = TextMeasurement.TextMeasurer.MeasureString(context, basePart, label.GetTextBox().Font);
 									
 									equationSize.Width += baseSize.Width;
 									equationSize.Height += baseSize.Height;
 									
 									string superscriptPart = (string)equationParts[1];
 									
-									System.Drawing.SizeF superscriptSize = Text2.TextMeasurer.MeasureString(context, superscriptPart, superscriptFont);
+									System.Drawing.SizeF superscriptSize = TextMeasurement.TextMeasurer.MeasureString(context, superscriptPart, superscriptFont);
 									
 									equationSize.Width += superscriptSize.Width;
 									
@@ -1320,7 +1326,7 @@ namespace Charting.Trendlines
 									{
 										string tailPart = (string)equationParts[2];
 										
-										System.Drawing.SizeF tailSize = Text2.TextMeasurer.MeasureString(context, tailPart, label.GetTextBox().Font);
+										System.Drawing.SizeF tailSize = TextMeasurement.TextMeasurer.MeasureString(context, tailPart, label.GetTextBox().Font);
 										
 										equationSize.Width += tailSize.Width;
 									}
@@ -1332,20 +1338,20 @@ namespace Charting.Trendlines
 							{
 								string rBasePart = (string)rSquaredParts[0];
 								
-								System.Drawing.SizeF rBaseSize = Text2.TextMeasurer.MeasureString(context, rBasePart, label.GetTextBox().Font);
+								System.Drawing.SizeF rBaseSize = TextMeasurement.TextMeasurer.MeasureString(context, rBasePart, label.GetTextBox().Font);
 								
 								rSquaredSize.Width += rBaseSize.Width;
 								rSquaredSize.Height += rBaseSize.Height;
 								
 								string rSuperscriptPart = (string)rSquaredParts[1];
 								
-								System.Drawing.SizeF rSuperscriptSize = Text2.TextMeasurer.MeasureString(context, rSuperscriptPart, superscriptFont);
+								System.Drawing.SizeF rSuperscriptSize = TextMeasurement.TextMeasurer.MeasureString(context, rSuperscriptPart, superscriptFont);
 								
 								rSquaredSize.Width += rSuperscriptSize.Width;
 								
 								string rTailPart = (string)rSquaredParts[2];
 								
-								System.Drawing.SizeF rTailSize = Text2.TextMeasurer.MeasureString(context, rTailPart, label.GetTextBox().Font);
+								System.Drawing.SizeF rTailSize = TextMeasurement.TextMeasurer.MeasureString(context, rTailPart, label.GetTextBox().Font);
 								
 								rSquaredSize.Width += rTailSize.Width;
 							}
@@ -1415,7 +1421,7 @@ namespace Charting.Trendlines
 									string basePart = (string)equationParts[0];
 									
 									context.DrawString(basePart, label.GetTextBox().Font, new System.Drawing.SolidBrush(label.GetTextBox().FontColor), location);
-									System.Drawing.SizeF baseSize = Text2.TextMeasurer.MeasureString(context, basePart, label.GetTextBox().Font);
+									System.Drawing.SizeF baseSize = TextMeasurement.TextMeasurer.MeasureString(context, basePart, label.GetTextBox().Font);
 									
 									location.X += baseSize.Width;
 									location.Y -= equationRaise;
@@ -1426,7 +1432,7 @@ namespace Charting.Trendlines
 									
 									if (equationParts.Count > 2)
 									{
-										System.Drawing.SizeF superscriptSize = Text2.TextMeasurer.MeasureString(context, superscriptPart, superscriptFont);
+										System.Drawing.SizeF superscriptSize = TextMeasurement.TextMeasurer.MeasureString(context, superscriptPart, superscriptFont);
 										
 										location.X += superscriptSize.Width;
 										location.Y += equationRaise;
@@ -1450,7 +1456,7 @@ namespace Charting.Trendlines
 								
 								context.DrawString(rBasePart, label.GetTextBox().Font, new System.Drawing.SolidBrush(label.GetTextBox().FontColor), location);
 								
-								System.Drawing.SizeF rBaseSize = Text2.TextMeasurer.MeasureString(context, rBasePart, label.GetTextBox().Font);
+								System.Drawing.SizeF rBaseSize = TextMeasurement.TextMeasurer.MeasureString(context, rBasePart, label.GetTextBox().Font);
 								
 								location.X += rBaseSize.Width;
 								location.Y -= rSquaredRaise;
@@ -1461,7 +1467,7 @@ namespace Charting.Trendlines
 								
 								if (rSquaredParts.Count > 2)
 								{
-									System.Drawing.SizeF rSuperscriptSize = Text2.TextMeasurer.MeasureString(context, rSuperscriptPart, superscriptFont);
+									System.Drawing.SizeF rSuperscriptSize = TextMeasurement.TextMeasurer.MeasureString(context, rSuperscriptPart, superscriptFont);
 									
 									location.X += rSuperscriptSize.Width;
 									location.Y += rSquaredRaise;
@@ -1504,7 +1510,7 @@ namespace Charting.Trendlines
 							
 							// Plain user text is measured with its rotation, within the plot area
 							// size.
-							System.Drawing.Size size = Text2.TextMeasurer.MeasureRotatedText(context, text, label.Rotation, label.GetTextBox().Font, available, label.TextHorizontalAlignment, label.TextVerticalAlignment);
+							System.Drawing.Size size = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, label.Rotation, label.GetTextBox().Font, available, label.TextHorizontalAlignment, label.TextVerticalAlignment);
 							
 							System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle((int)trendline.EndPoint.X - size.Width - 8, (int)trendline.EndPoint.Y - size.Height / 2, size.Width, size.Height);
 							
@@ -1534,8 +1540,8 @@ namespace Charting.Trendlines
 		{
 			TextFormat format = new TextFormat();
 			
-			format.SetAlignment(Text2.TextMeasurer.ToStringAlignment(label.TextHorizontalAlignment));
-			format.SetLineAlignment(Text2.TextMeasurer.ToStringAlignment(label.TextVerticalAlignment));
+			format.SetAlignment(TextMeasurement.TextMeasurer.ToStringAlignment(label.TextHorizontalAlignment));
+			format.SetLineAlignment(TextMeasurement.TextMeasurer.ToStringAlignment(label.TextVerticalAlignment));
 			
 			TextLayout3.TextBlockLayout layout = new TextLayout3.TextBlockLayout(bounds, format, label.GetRuns(), label.GetTextBox().Font);
 			

@@ -3,8 +3,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using Annotations.Rendering;
 using Drawing2;
-using gq;
-using kx;
+using EngineCore;
+using Styling4;
 
 namespace Gauges.Glyphs
 {

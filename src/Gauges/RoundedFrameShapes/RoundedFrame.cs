@@ -2,8 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Drawing2;
-using gq;
-using kx;
+using EngineCore;
+using Styling4;
 
 namespace Gauges.RoundedFrameShapes
 {

@@ -9,8 +9,8 @@ namespace Rendering.PathOverlays
     /// Fills and strokes the stored subpaths, each rescaled from its own width and height into the
     /// shape's bounds.
     /// </summary>
-    internal class  FilledPathShape: gq.ShapeBase {
-        internal  FilledPathShape(Drawing2.RenderContext context, float f0, float f1, kx.ShapeStyle pk): base(context, f0, f1, pk)                  {                             }
+    internal class  FilledPathShape: EngineCore.ShapeBase {
+        internal  FilledPathShape(Drawing2.RenderContext context, float f0, float f1, Styling4.ShapeStyle pk): base(context, f0, f1, pk)                  {                             }
 
         /// <summary>
         /// Returns null when the shape has no subpaths. A single GraphicsPath is shared across the

@@ -1,0 +1,9 @@
+namespace Bp0ImUGlbDQC2W87aK7
+{
+    /// <summary>
+    /// The area format of a chart region or data point.
+    /// </summary>
+    internal interface IDataPointFormat
+    {
+    }
+}

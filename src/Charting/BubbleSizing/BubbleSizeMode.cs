@@ -1,0 +1,10 @@
+namespace Charting.BubbleSizing
+{
+    /// <summary>
+    /// What the size value of a bubble sets.
+    /// </summary>
+    internal enum BubbleSizeMode
+    {
+        Area,
+    }
+}

@@ -1,0 +1,9 @@
+namespace EntryCollections
+{
+    /// <summary>
+    /// The entries that a legend container holds.
+    /// </summary>
+    internal interface IEntryAdder
+    {
+    }
+}

@@ -1,0 +1,31 @@
+namespace LV8lDomdu4DItvU4RNZ
+{
+    /// <summary>
+    /// Where a data label sits against its point.
+    /// </summary>
+    internal enum LabelPosition
+    {
+        Auto,
+        OutsideEnd,
+        BestFit,
+        Center,
+        Right,
+        Above,
+        Below,
+        Left,
+        Automatic,
+        InsideBase,
+        InsideEnd,
+        Custom,
+        PieLabelAndLeaderLine,
+        PieLabelAndNoCardAndDetachedLeaderLine,
+        Pie_Label_Simple,
+        Pie_Number_Simple,
+        Middle,
+        Inside,
+        Outside,
+        UserDefined,
+        InsideOut,
+        InsideIn,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Series2Holder
+{
+    /// <summary>
+    /// The type of a parameter that the axis scaling takes and does not read.
+    /// </summary>
+    internal class Dummy
+    {
+    }
+}

@@ -1,0 +1,19 @@
+namespace Ta3PNpvgNxvW1xCZ52q
+{
+    /// <summary>
+    /// How a series colour is picked or shaded.
+    /// </summary>
+    internal enum ColorStyle
+    {
+        Auto,
+        AutoStrong,
+        Transparent,
+        WindowText,
+        Same,
+        Dark,
+        Darker,
+        Light,
+        Lighter,
+        Contrast,
+    }
+}

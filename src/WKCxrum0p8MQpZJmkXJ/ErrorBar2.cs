@@ -1,0 +1,9 @@
+namespace WKCxrum0p8MQpZJmkXJ
+{
+    /// <summary>
+    /// The error bars of a series.
+    /// </summary>
+    internal class ErrorBar2
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace YKdWQntT39IrhIASq5X
+{
+    /// <summary>
+    /// The axis group that a series is plotted on.
+    /// </summary>
+    internal enum AxisGroup
+    {
+        Primary,
+        Left,
+        Secondary,
+        PrimaryOrAuto,
+    }
+}

@@ -1,0 +1,9 @@
+namespace clUSRxHgsNAOnuaSvhE
+{
+    /// <summary>
+    /// One segment of a subpath.
+    /// </summary>
+    internal class PathSegment
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace fd
+{
+    /// <summary>
+    /// Number and rectangle helpers of the axis layout.
+    /// </summary>
+    internal static class AxisMath
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace gOPjxLb31FEK4U03Hrf
+{
+    /// <summary>
+    /// The border of a chart region.
+    /// </summary>
+    internal interface BorderStyle
+    {
+    }
+}

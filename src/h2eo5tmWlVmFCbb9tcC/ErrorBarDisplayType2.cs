@@ -1,0 +1,15 @@
+namespace h2eo5tmWlVmFCbb9tcC
+{
+    /// <summary>
+    /// Which ends of an error bar are drawn.
+    /// </summary>
+    internal enum ErrorBarDisplayType2
+    {
+        None,
+        Both,
+        Plus,
+        Minus,
+        Monomial,
+        NotShown,
+    }
+}
