@@ -7,6 +7,7 @@ using Drawing2;
 using Angles2;
 using System.Text.RegularExpressions;
 using System.Collections;
+using M3ygm0NnEbJBvmbhCyB;
 
 namespace ChartRendering4
 {

@@ -1,3 +1,5 @@
+using RichTextFormatting;
+using lfaixCdvClBR5df8E10;
 namespace ChartText {
 
 /// <summary>

@@ -3,6 +3,7 @@ using Resources2;
 using System.Drawing;
 using Drawing2;
 using Styling4;
+using EngineCore;
 
 namespace App.Charting
 {

@@ -13,6 +13,7 @@ using Shapes;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using EngineCore;
 namespace App.Charting4
 {
 internal class GaugeSeries : ShapeBase

@@ -10,6 +10,7 @@ using NrP9uiNuzJFROZhXdo0v;
 using tI7KrWAu8oiGkpTAkfD;
 using FontState = Formatting2.FontState;
 using FeatureFlags = Resources2.FeatureFlags;
+using RichTextFormatting;
 
 namespace Charting.Formatting
 {

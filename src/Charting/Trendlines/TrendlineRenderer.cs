@@ -4,6 +4,7 @@ using DH3u51mvNO4S3eGYqJK;
 using LabelOptions = SElAWSmHMIH2hm4BCbi.DataLabel;
 using YKdWQntT39IrhIASq5X;
 using bc;
+using ea;
 namespace Charting.Trendlines
 {
 	internal partial struct TrendlineRenderer
