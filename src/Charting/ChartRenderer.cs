@@ -14,6 +14,7 @@ using HA81KQuAQb7OpkrAXVK;
 using eg7s5CudDGkGlroYcVP;
 using j483CcucB0cdNM0uXjs;
 using Annotations.Rendering;
+using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
 
 namespace Charting
 {

@@ -13,6 +13,7 @@ using Annotations.Rendering;
 using HA81KQuAQb7OpkrAXVK;
 using eg7s5CudDGkGlroYcVP;
 using j483CcucB0cdNM0uXjs;
+using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
 
 namespace Overlay
 {

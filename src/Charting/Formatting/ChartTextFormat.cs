@@ -129,7 +129,7 @@ namespace Charting.Formatting
         /// Copies the chart's font state into Format; when scaled, sizes are multiplied by 1.2.
         /// Nothing happens when the chart or its font state is null.
         /// </summary>
-        internal void ApplyChartFormat(Chart chart, bool scaled)
+        internal void ApplyChartFormat(Aspose.Cells.Charts.Chart chart, bool scaled)
         {
             if (chart == null)
             {
@@ -383,7 +383,7 @@ namespace Charting.Formatting
         /// <summary>
         /// Unlike the title methods, this returns early when the flag check is true.
         /// </summary>
-        internal void ApplyToDataLabels(DataLabels dataLabels, WorksheetCollection worksheets)
+        internal void ApplyToDataLabels(Aspose.Cells.Charts.DataLabels dataLabels, WorksheetCollection worksheets)
         {
             if (FeatureFlags.iew(24096))
             {
@@ -571,7 +571,7 @@ namespace Charting.Formatting
         /// Tick labels have no own text; only rotation, font and direction apply. The chart format
         /// is merged only when Format is set.
         /// </summary>
-        internal void ApplyToTickLabels(TickLabels tickLabels, Chart chart, WorksheetCollection worksheets)
+        internal void ApplyToTickLabels(TickLabels tickLabels, Aspose.Cells.Charts.Chart chart, WorksheetCollection worksheets)
         {
             if (Rotation != -1)
             {
