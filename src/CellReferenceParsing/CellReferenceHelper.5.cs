@@ -1,5 +1,7 @@
 using System;
 using Aspose.Cells;
+using ev;
+using ZfovNwwE8gGuCbw9lbi;
 
 namespace CellReferenceParsing
 {
@@ -7,7 +9,7 @@ namespace CellReferenceParsing
     /// Converts between textual cell references and row/column indexes, and builds the seven-byte
     /// external-sheet reference token used inside stored formulas.
     /// </summary>
-    internal class CellReferenceHelper
+    internal partial class CellReferenceHelper
     {
         /************************************************************************
          **                                                                    **
