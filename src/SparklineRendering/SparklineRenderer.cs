@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using Aspose.Cells.Charts;
 using b4LGV94LFmyM2t4Z89b;
+using FiOLgDilXM3MfikaZqO;
 using sacatAiHDNmOvg2Yd3J;
 
 
