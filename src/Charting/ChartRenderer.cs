@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using gq;
-using kx;
+using EngineCore;
+using Styling4;
 using NamedValues;
 using ItemTemplates;
 using Placements;
@@ -14,6 +14,7 @@ using HA81KQuAQb7OpkrAXVK;
 using eg7s5CudDGkGlroYcVP;
 using j483CcucB0cdNM0uXjs;
 using Annotations.Rendering;
+using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
 
 namespace Charting
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using gq;
+using EngineCore;
 using Glyphs;
 using NamedValues;
 using ItemTemplates;
@@ -13,6 +13,7 @@ using Annotations.Rendering;
 using HA81KQuAQb7OpkrAXVK;
 using eg7s5CudDGkGlroYcVP;
 using j483CcucB0cdNM0uXjs;
+using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
 
 namespace Overlay
 {

@@ -1,6 +1,9 @@
 using System;
 using Resources2;
 using System.Drawing;
+using Drawing2;
+using Styling4;
+using EngineCore;
 
 namespace App.Charting
 {
