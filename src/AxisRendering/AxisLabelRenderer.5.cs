@@ -38,8 +38,8 @@ namespace AxisRendering {
                 PointF[] edgePoints;
                 // Category axes are placed against the wall corners. Every other axis type uses
                 // the axis edge points and is treated as a value axis from here on.
-                if (axis.GetAxisType() == Resources2.AxisType.Category) edgePoints = Chart.Layout.ChartLayoutEngine.GetWallCorners(chart); else {
-                    edgePoints = Chart.Layout.ChartLayoutEngine.GetAxisEdgePoints(chart);
+                if (axis.GetAxisType() == Resources2.AxisType.Category) edgePoints = ChartLayout.ChartLayoutEngine.GetWallCorners(chart); else {
+                    edgePoints = ChartLayout.ChartLayoutEngine.GetAxisEdgePoints(chart);
                     isCategoryAxis = false;
                 }
                 bool isTimeScale = false;

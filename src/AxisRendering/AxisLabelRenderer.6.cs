@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 
 using AxisKind;
-using Chart.Layout;
 using ChartAxes;
 using ChartEnums;
 using ChartExtents;

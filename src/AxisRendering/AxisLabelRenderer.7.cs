@@ -11,7 +11,7 @@ namespace AxisRendering {
             if (Resources2.FeatureFlags.IsEnabled(8880)) {
                 ChartModel chart = axisInfo.GetChart();
                 chart.GetPlotArea();
-                System.Drawing.PointF[] value = Chart.Layout.ChartLayoutEngine.GetWallCorners(chart);
+                System.Drawing.PointF[] value = ChartLayout.ChartLayoutEngine.GetWallCorners(chart);
                 bool crossesAtMinimum = false;
                 if (chart.GetValueAxis().MinValue == chart.GetValueAxis().CrossAt) {
                     crossesAtMinimum = true;
@@ -268,11 +268,11 @@ namespace AxisRendering {
                 // The depth axis uses the axis edge points and always uses between-categories
                 // spacing.
                 if (axisInfo.GetDirection() == AxisDirection.AxisDirection.Depth) {
-                    array = Chart.Layout.ChartLayoutEngine.GetAxisEdgePoints(chart);
+                    array = ChartLayout.ChartLayoutEngine.GetAxisEdgePoints(chart);
                     betweenCategories = true;
                 }
                 else {
-                    array = Chart.Layout.ChartLayoutEngine.GetWallCorners(chart);
+                    array = ChartLayout.ChartLayoutEngine.GetWallCorners(chart);
                 }
                 double angle;
                 if (array[1].X == array[0].X) {

@@ -12,7 +12,7 @@ namespace AxisRendering
 		axisGroup.GetPlotArea();
 		if ((((axis.MajorTickMark != TickMarkStyle.TickMarkType2.xlNone || axis.MinorTickMark != TickMarkStyle.TickMarkType2.xlNone))) && axis.GetLinePen().IsVisible())
 		{
-			System.Drawing.PointF[] points = Chart.Layout.ChartLayoutEngine.GetWallCorners(axisGroup);
+			System.Drawing.PointF[] points = ChartLayout.ChartLayoutEngine.GetWallCorners(axisGroup);
 			// Angle of the wall edge from horizontal. Equal X values mean a vertical edge, so pi/2
 			// is used directly instead of dividing by zero.
 			double radians = (points[1].X == points[0].X) ? (System.Math.PI / 2) : System.Math.Atan(System.Math.Abs((points[0].Y - points[1].Y) / (points[1].X - points[0].X)));
@@ -324,7 +324,7 @@ namespace AxisRendering
 		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
 		ChartEnums.ChartType2 excelChartType = axisGroup.Type;
 		axisGroup.GetPlotArea();
-		System.Drawing.PointF[] points = Chart.Layout.ChartLayoutEngine.GetWallCorners(axisGroup);
+		System.Drawing.PointF[] points = ChartLayout.ChartLayoutEngine.GetWallCorners(axisGroup);
 		Charting.Pens.PenRenderer.DrawLineBetween(context, points[0], points[1], axis.GetLinePen());
 		Styling5.LabelStyle f = axis.GetLabelStyle();
 		K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = axisGroup.GetSeriesCollection().GetSeries(0);
@@ -415,7 +415,7 @@ namespace AxisRendering
 		axisGroup.GetPlotArea();
 		if ((((axis.MajorTickMark != TickMarkStyle.TickMarkType2.xlNone || axis.MinorTickMark != TickMarkStyle.TickMarkType2.xlNone))) && axis.GetLinePen().IsVisible())
 		{
-			System.Drawing.PointF[] points = Chart.Layout.ChartLayoutEngine.GetWallCorners(axisGroup);
+			System.Drawing.PointF[] points = ChartLayout.ChartLayoutEngine.GetWallCorners(axisGroup);
 			bool majorOutCross = false;
 			bool majorInCross = false;
 			switch (axis.MajorTickMark)
@@ -516,8 +516,8 @@ namespace AxisRendering
 
 		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
 		axisGroup.GetPlotArea();
-		System.Drawing.PointF[] points = Chart.Layout.ChartLayoutEngine.GetWallCorners(axisGroup);
-		Chart.Layout.ChartLayoutEngine.GetAnchorPoint(axisGroup);
+		System.Drawing.PointF[] points = ChartLayout.ChartLayoutEngine.GetWallCorners(axisGroup);
+		ChartLayout.ChartLayoutEngine.GetAnchorPoint(axisGroup);
 
 		double valueDisttance;
 		if (axisGroup.GetValueAxis().IsPlotOrderReversed)
@@ -656,8 +656,8 @@ namespace AxisRendering
 		if (Resources2.FeatureFlags.IsDisabled(8904)) return;
 		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
 		ChartGeometry.AxisExtent excelPlotArea = axisGroup.GetPlotArea();
-		System.Drawing.PointF[] points = Chart.Layout.ChartLayoutEngine.GetWallCorners(axisGroup);
-		Chart.Layout.ChartLayoutEngine.GetAnchorPoint(axisGroup);
+		System.Drawing.PointF[] points = ChartLayout.ChartLayoutEngine.GetWallCorners(axisGroup);
+		ChartLayout.ChartLayoutEngine.GetAnchorPoint(axisGroup);
 
 		double valueDisttance;
 		if (axisGroup.GetValueAxis().IsPlotOrderReversed)

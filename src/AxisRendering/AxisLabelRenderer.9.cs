@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using Chart.Layout;
+using ChartLayout;
 using Charting.Pens;
 using ChartGeometry;
 using Charting8;

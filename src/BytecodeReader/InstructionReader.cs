@@ -12,6 +12,7 @@ using PathModels;
 using SheetOptions;
 using TextCodec;
 using WorkbookLoading3;
+using Fqmw8a5l2GcDkN5QdcT;
 
 namespace BytecodeReader
 {

@@ -10,7 +10,7 @@ using Attributes;
 using CellColors;
 using ChartXmlImport2;
 using Charting.Formatting;
-using ck;
+using RelationshipParsing;
 using ContactData;
 using Descriptors;
 using doq6lCpuugKmkdMK7uy;

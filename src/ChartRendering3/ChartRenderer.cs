@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using AxisRendering;
 using Brushes;
-using Chart.Layout;
+using ChartLayout;
 using Charting.Pens;
 using ChartEnums;
 using Charting8;

@@ -14,6 +14,7 @@ using ValueFormatter;
 using Resources2;
 using XmlHelpers;
 using Threading2;
+using ez;
 
 namespace ChartXmlImport
 {

@@ -4,8 +4,8 @@ namespace Charts {
     /// <summary>
     /// Curved shape built from guide formulas. Preset type 4 draws it mirrored left to right.
     /// </summary>
-    internal class ChartShape2 : gq.ShapeBase {
-        internal ChartShape2(Drawing2.RenderContext pageBorder, float pageWidth, float pageHeight, kx.ShapeStyle renderPara)
+    internal class ChartShape2 : EngineCore.ShapeBase {
+        internal ChartShape2(Drawing2.RenderContext pageBorder, float pageWidth, float pageHeight, Styling4.ShapeStyle renderPara)
             : base(pageBorder, pageWidth, pageHeight, renderPara) {
             Runtime3.Bootstrap.Initialize();
 

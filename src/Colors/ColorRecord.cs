@@ -1,6 +1,7 @@
 using Colors;
 using Aspose.Cells;
 using App.Styling;
+using Kvt7D05LfOiETBonIxH;
 
 namespace Colors
 {

@@ -3,6 +3,7 @@ using Colors;
 using DateGroups;
 using Aspose.Cells;
 using AVZTB55ExSpFa9JBJLb;
+using Kvt7D05LfOiETBonIxH;
 
 namespace DateGroups
 {

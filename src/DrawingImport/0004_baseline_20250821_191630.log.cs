@@ -482,7 +482,7 @@ namespace DrawingImport
 			byte[] result = null;
 			if (relationId != null)
 			{
-				ReferenceInfo reference = ck.MappingParser.XMjKJ1ysn(this.relationships, relationId);
+				ReferenceInfo reference = RelationshipParsing.MappingParser.XMjKJ1ysn(this.relationships, relationId);
 				if (reference != null)
 				{
 					string name = FeatureFlags.IUuZohKNx(421778) + reference.Path.Substring(2);
@@ -550,7 +550,7 @@ namespace DrawingImport
 			string imagePartName = null;
 			if (relationId != null)
 			{
-				ReferenceInfo reference = ck.MappingParser.XMjKJ1ysn(this.relationships, relationId);
+				ReferenceInfo reference = RelationshipParsing.MappingParser.XMjKJ1ysn(this.relationships, relationId);
 				if (reference != null)
 				{
 					imagePartName = FeatureFlags.IUuZohKNx(421842) + reference.Path.Substring(2);

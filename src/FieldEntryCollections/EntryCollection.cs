@@ -2,6 +2,9 @@ using System;
 using System.Collections;
 using lUsRjatx78nxX6sO100;
 using g1tkZGtHhGTngB4dEkY;
+using v9nHdikWTV42FAhiJbO;
+using K4Ld4pbvwoO4Bpf2Sna;
+using vT5jT1t9UMywOL1OxnX;
 
 namespace FieldEntryCollections
 {

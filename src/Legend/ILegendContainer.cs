@@ -1,6 +1,6 @@
 using System;
 
-namespace Legend
+namespace ChartLegends
 {
 	/// <summary>
 	/// Owners must dispose the container, since it derives from IDisposable.

@@ -1,9 +1,10 @@
 using System;
-using Protection;
+using ProtectionRecords;
 using Colors;
 using Aspose.Cells;
+using Kvt7D05LfOiETBonIxH;
 
-namespace Protection
+namespace ProtectionRecords
 {
 	internal class ProtectionRecord : RecordBase
 	{

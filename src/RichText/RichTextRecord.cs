@@ -2,6 +2,8 @@ using System;
 using Colors;
 using RichText;
 using Aspose.Cells;
+using Kvt7D05LfOiETBonIxH;
+using Fqmw8a5l2GcDkN5QdcT;
 
 namespace RichText
 {

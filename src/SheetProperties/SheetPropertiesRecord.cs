@@ -2,6 +2,7 @@ using Colors;
 using SheetProperties;
 using Aspose.Cells;
 using Kvt7D05LfOiETBonIxH;
+using Fqmw8a5l2GcDkN5QdcT;
 
 namespace SheetProperties
 {

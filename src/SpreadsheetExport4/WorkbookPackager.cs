@@ -19,6 +19,7 @@ namespace SpreadsheetExport4 {
     using rlrns8fltodstKveeX0;
     using StyleForwarding;
     using StyleSerialization;
+    using ez;
 
     internal class WorkbookPackager {
         internal Aspose.Cells.Workbook Workbook;

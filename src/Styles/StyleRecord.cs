@@ -4,6 +4,7 @@ using Styles;
 using Aspose.Cells;
 using System.Collections;
 using AVZTB55ExSpFa9JBJLb;
+using Kvt7D05LfOiETBonIxH;
 
 namespace Styles
 {

@@ -1,5 +1,7 @@
 using Text;
 using Colors;
+using Kvt7D05LfOiETBonIxH;
+using Fqmw8a5l2GcDkN5QdcT;
 
 namespace Text
 {

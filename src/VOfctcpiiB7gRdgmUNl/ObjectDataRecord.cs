@@ -4,7 +4,7 @@ using Aspose.Cells;
 using Aspose.Cells.Drawing;
 using QhaEBINDuwJeGnGl7Ofj;
 using nq;
-using DG6n2qfkQf3KVV1d8Rh;
+using Biff;
 namespace VOfctcpiiB7gRdgmUNl
 {
 	internal class ObjectDataRecord : BiffRecord

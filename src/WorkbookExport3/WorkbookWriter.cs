@@ -509,7 +509,7 @@ namespace WorkbookExport3
 			TableStyleCollection styles = this.workbook.Worksheets.o0TOLHUTc();
 			if ((styles != null) && (styles.Count != 0))
 			{
-				wukn9efghM33UstxuEI.StyleCollection namedStyles = this.workbook.Worksheets.method_56();
+				CellStyles.StyleCollection namedStyles = this.workbook.Worksheets.method_56();
 				int count = namedStyles.Count;
 				if (count == 0)
 				{

@@ -2,7 +2,7 @@ namespace WorkbookExport4
 {
     using Aspose.Cells;
     using App.CellFormatting;
-    using ck;
+    using RelationshipParsing;
     using Resources2;
     using System;
     using System.Collections;

@@ -301,7 +301,7 @@ namespace WorkbookLoading
                             if (this.archive.IndexOf(relationPath, true) != -1)
                             {
                                 XmlTextReader relationReader = OpenReader(this.archive, relationPath);
-                                rwis.Items = ck.MappingParser.ParseRelationshipList(relationReader);
+                                rwis.Items = RelationshipParsing.MappingParser.ParseRelationshipList(relationReader);
                                 relationReader.Close();
                             }
                             this.workbook.LoadState.MediaEntries.Add(rwis);
@@ -324,13 +324,13 @@ namespace WorkbookLoading
                 return;
 
             XmlTextReader xr = OpenReader(this.archive, filePath);
-            Hashtable staticTable = ck.MappingParser.ParseRelationships(xr);
+            Hashtable staticTable = RelationshipParsing.MappingParser.ParseRelationships(xr);
             xr.Close();
 
             // Keeps the "si" items and removes them from the parsed table, so they are held only
             // in SharedStringItems.
-            workbook.LoadState.SharedStringItems = ck.MappingParser.FindAllByType(staticTable, "si");
-            ck.MappingParser.Remove(staticTable, workbook.LoadState.SharedStringItems, "si");
+            workbook.LoadState.SharedStringItems = RelationshipParsing.MappingParser.FindAllByType(staticTable, "si");
+            RelationshipParsing.MappingParser.Remove(staticTable, workbook.LoadState.SharedStringItems, "si");
         }
         private void CheckWorkbookPart()
         {
@@ -416,7 +416,7 @@ namespace WorkbookLoading
                 if (this.archive.IndexOf(cachePath, true) != -1)
                 {
                     cacheReader = OpenReader(this.archive, cachePath);
-                    cacheStaticTable = ck.MappingParser.ParseRelationships(cacheReader);
+                    cacheStaticTable = RelationshipParsing.MappingParser.ParseRelationships(cacheReader);
                     cacheReader.Close();
                 }
 
@@ -454,11 +454,11 @@ namespace WorkbookLoading
             XmlTextReader rxr = OpenReader(this.archive, sheetRel);
             if (rxr == null)
                 rxr = OpenReader(this.archive, sheetRel2);
-            Hashtable relTable = ck.MappingParser.ParseRelationships(rxr);
+            Hashtable relTable = RelationshipParsing.MappingParser.ParseRelationships(rxr);
             this.registry.SetNameTable(relTable);
             rxr.Close();
 
-            Descriptors.ReferenceInfo rs = ck.MappingParser.FindByType(relTable, "officeDocument");
+            Descriptors.ReferenceInfo rs = RelationshipParsing.MappingParser.FindByType(relTable, "officeDocument");
             // The stored path is made relative by adding "../" in front of it.
             if (rs != null)
                 this.workbook.LoadState.DocumentPath = "../" + rs.Path;
@@ -472,7 +472,7 @@ namespace WorkbookLoading
         /// </summary>
         private void ReadCustomXml()
         {
-            Descriptors.ReferenceInfo dRL = ck.MappingParser.FindByType(this.registry.GetNameTable(), "customXml");
+            Descriptors.ReferenceInfo dRL = RelationshipParsing.MappingParser.FindByType(this.registry.GetNameTable(), "customXml");
             if (dRL == null)
             {
                 this.workbook.LoadState.HasCustomXml = false;
@@ -643,7 +643,7 @@ namespace WorkbookLoading
 
         private void ImportMacroSheetCharts(UmCipL9NiXICDjpC1tn.SheetContext sr)
         {
-            ArrayList al = ck.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/chartsheet");
+            ArrayList al = RelationshipParsing.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/chartsheet");
 
             for (int i = 0; i < al.Count; i++)
             {
@@ -744,7 +744,7 @@ namespace WorkbookLoading
         /// </summary>
         private void ReadTables(UmCipL9NiXICDjpC1tn.SheetContext sr)
         {
-            ArrayList al = ck.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/table");
+            ArrayList al = RelationshipParsing.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/table");
 
             for (int i = 0; i < al.Count; i++)
             {
@@ -759,7 +759,7 @@ namespace WorkbookLoading
                 if (this.archive.IndexOf(path, false) != -1)
                 {
                     xr = OpenReader(this.archive, path);
-                    foParser.CurrentTable().Relationships = ck.MappingParser.ParseRelationships(xr);
+                    foParser.CurrentTable().Relationships = RelationshipParsing.MappingParser.ParseRelationships(xr);
                     xr.Close();
                 }
             }
@@ -832,7 +832,7 @@ namespace WorkbookLoading
                     return;
 
                 xr = OpenReader(this.archive, picPath);
-                Hashtable picRelations = ck.MappingParser.ParseRelationships(xr);
+                Hashtable picRelations = RelationshipParsing.MappingParser.ParseRelationships(xr);
                 xr.Close();
 
                 // A relationship part that is present but empty is treated as corrupt data.
@@ -918,7 +918,7 @@ namespace WorkbookLoading
                 return;
             XmlTextReader xr = OpenReader(this.archive, path);
 
-            sr.Relationships = ck.MappingParser.ParseRelationships(xr);
+            sr.Relationships = RelationshipParsing.MappingParser.ParseRelationships(xr);
             xr.Close();
 
             sr.ApplyRelationships(sr.Worksheet.SheetData.Relationships);
@@ -927,7 +927,7 @@ namespace WorkbookLoading
         private void ReadCellHeaders()
         {
 
-            Descriptors.ReferenceInfo rs = ck.MappingParser.FindByType(this.registry.GetNameTable(), "http://schemas.microsoft.com/office/2006/relationships/cellSpreadsheetHeaders");
+            Descriptors.ReferenceInfo rs = RelationshipParsing.MappingParser.FindByType(this.registry.GetNameTable(), "http://schemas.microsoft.com/office/2006/relationships/cellSpreadsheetHeaders");
             if (rs == null)
                 return;
             string path = "xl/cellHeaders/" + System.IO.Path.GetFileName(rs.Path);
@@ -953,7 +953,7 @@ namespace WorkbookLoading
             if (!ReadImageParts())
             {
                 Hashtable dictRID = this.registry.GetNameTable();
-                ArrayList thumbnails = ck.MappingParser.FindAllByType(dictRID, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/thumbnail");
+                ArrayList thumbnails = RelationshipParsing.MappingParser.FindAllByType(dictRID, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/thumbnail");
                 if (thumbnails.Count != 0)
                     this.workbook.LoadState.PackageRelations.Items.AddRange(thumbnails);
 
@@ -979,7 +979,7 @@ namespace WorkbookLoading
                                 if (this.archive.IndexOf(relationPath, true) != -1)
                                 {
                                     XmlTextReader xr = OpenReader(this.archive, relationPath);
-                                    rwis1.Items = ck.MappingParser.ParseRelationshipList(xr);
+                                    rwis1.Items = RelationshipParsing.MappingParser.ParseRelationshipList(xr);
                                     xr.Close();
                                 }
                                 this.workbook.LoadState.MediaEntries.Add(rwis1);
@@ -997,7 +997,7 @@ namespace WorkbookLoading
         private bool ReadImageParts()
         {
             Hashtable dictRID = this.registry.GetNameTable();
-            ArrayList images = ck.MappingParser.FindAllByType(dictRID,
+            ArrayList images = RelationshipParsing.MappingParser.FindAllByType(dictRID,
                 "http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
 
             if (images.Count == 0)
@@ -1081,7 +1081,7 @@ namespace WorkbookLoading
             if (this.archive.IndexOf(path2, true) != -1)
             {
                 XmlTextReader xr = OpenReader(this.archive, path2);
-                Hashtable hrs = ck.MappingParser.ParseRelationships(xr);
+                Hashtable hrs = RelationshipParsing.MappingParser.ParseRelationships(xr);
                 this.registry.WriteAliasTable(hrs);
                 xr.Close();
             }
@@ -1092,7 +1092,7 @@ namespace WorkbookLoading
         {
             if (sr.Relationships != null && sr.Relationships.Count != 0)
             {
-                ArrayList al = ck.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable");
+                ArrayList al = RelationshipParsing.MappingParser.FindAllByType(sr.Relationships, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable");
 
                 // The pivot table list is replaced only for a sheet that has relationships; a
                 // sheet without any keeps its current list.
@@ -1129,7 +1129,7 @@ namespace WorkbookLoading
             if (this.archive.IndexOf(path, true) != -1)
             {
                 xr = OpenReader(this.archive, path);
-                relationTable = ck.MappingParser.ParseRelationships(xr);
+                relationTable = RelationshipParsing.MappingParser.ParseRelationships(xr);
                 xr.Close();
             }
 
@@ -1179,7 +1179,7 @@ namespace WorkbookLoading
             if (this.archive.IndexOf(chartRelationPath, false) != -1)
             {
                 drawingLoader = OpenReader(this.archive, chartRelationPath);
-                relationTable = ck.MappingParser.ParseRelationships(drawingLoader);
+                relationTable = RelationshipParsing.MappingParser.ParseRelationships(drawingLoader);
                 drawingLoader.Close();
             }
 
@@ -1228,7 +1228,7 @@ namespace WorkbookLoading
             if (archive.IndexOf(chartRelationPath, false) != -1)
             {
                 xr = OpenReader(archive, chartRelationPath);
-                relationTable = ck.MappingParser.ParseRelationships(xr);
+                relationTable = RelationshipParsing.MappingParser.ParseRelationships(xr);
             }
             if (xr != null)
                 xr.Close();
@@ -1249,7 +1249,7 @@ namespace WorkbookLoading
 
             // The shapes are built into a separate collection, not into the sheet's own shape
             // list.
-            ShapeCollection sc = new ShapeCollection(ws.GetOwner(), ws, new BiffVersionInfo(ws.GetOwner(), default(BiffVersion.FileVersion)), ws, -1);
+            ShapeCollection sc = new ShapeCollection(ws.GetOwner(), ws, new Biff.BiffVersionInfo(ws.GetOwner(), default(BiffVersion.FileVersion)), ws, -1);
             drawingParser.shapes = sc;
 
             Shape shape = drawingParser.CreateGroupFromShape(sourceShape);

@@ -75,7 +75,7 @@ namespace WorkbookLoading2
 			if (relationId != null && references != null)
 			{
 				Descriptors.ReferenceInfo
-					 reference = ck.MappingParser.GetReference
+					 reference = RelationshipParsing.MappingParser.GetReference
 					(references, relationId);
 				// The reference is found by relation id, and its path is normalized before use. No
 				// path is looked up unless both the id and the reference table are present.
@@ -354,7 +354,7 @@ namespace WorkbookLoading2
 			if (relationId != null && references != null)
 			{
 				Descriptors.ReferenceInfo
-					 reference = ck.MappingParser.GetReference
+					 reference = RelationshipParsing.MappingParser.GetReference
 					(references, relationId);
 				path = NormalizePath(reference.Path);
 			}

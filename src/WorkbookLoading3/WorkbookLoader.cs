@@ -84,7 +84,7 @@ namespace WorkbookLoading3
                 reader = OpenXmlReader(package, paramsName);
 
                 
-                loadContext.WriteNameTable(ck.MappingParser.ParseRelationships(reader));
+                loadContext.WriteNameTable(RelationshipParsing.MappingParser.ParseRelationships(reader));
                 reader.Close();
                 loadContext.RegisterHeaders(workbook.InternalData.Layout.Headers);
                 (new WorkbookFiles.Import.WorkbookRecordLoader(
@@ -260,7 +260,7 @@ namespace WorkbookLoading3
                 XmlTextReader reader = WorkbookLoading.WorkbookLoader.OpenXmlReader(
                     package, str);
 
-                Hashtable vHss = ck.MappingParser.ParseRelationships(reader);
+                Hashtable vHss = RelationshipParsing.MappingParser.ParseRelationships(reader);
                 loadContext.WriteAliasTable(vHss);
 
                 reader.Close();
@@ -274,7 +274,7 @@ namespace WorkbookLoading3
         private void LoadWorkbookPart(ez.PackageArchive a)
         {
             Descriptors.ReferenceInfo oEntry = 
-                ck.MappingParser.FindByType(loadContext.GetNameTable(),
+                RelationshipParsing.MappingParser.FindByType(loadContext.GetNameTable(),
                 "\x00C1\x0438\x01B8\x0153\x0285\x0131\x00F2\x0213");
             if (oEntry == null)
                 workbook.InternalData.HasWorkbookPart = false;
@@ -336,7 +336,7 @@ namespace WorkbookLoading3
                                 System.Xml.XmlTextReader tReader =
                                     OpenXmlReader(a, relatedPath);
 
-                                entry.Items = ck.MappingParser.
+                                entry.Items = RelationshipParsing.MappingParser.
                                     ParseItems(tReader);
                                 tReader.Close();
                             }
@@ -391,7 +391,7 @@ namespace WorkbookLoading3
                         System.Xml.XmlTextReader tReader =
                             OpenXmlReader(a, worksheetPath);
 
-                        sheet.Relationships = ck.MappingParser.
+                        sheet.Relationships = RelationshipParsing.MappingParser.
                             ParseRelationships(tReader);
                         tReader.Close();
                     }
@@ -485,7 +485,7 @@ namespace WorkbookLoading3
             sheet, ez.PackageArchive
             a)
         {
-            System.Collections.ArrayList sheetImgs = ck.MappingParser.FindAllByType(sheet.Relationships, 
+            System.Collections.ArrayList sheetImgs = RelationshipParsing.MappingParser.FindAllByType(sheet.Relationships, 
                 "\x00C5\x034F\x01B6\x0209\x00FA\x0258\x026F\x0287\x02AC\x010B");
 
             for (int i = 0; i < sheetImgs.Count; i++)
@@ -508,7 +508,7 @@ namespace WorkbookLoading3
             sheet, ez.PackageArchive
             a)
         {
-            System.Collections.ArrayList sheetControls = ck.MappingParser.FindAllByType(sheet.Relationships, 
+            System.Collections.ArrayList sheetControls = RelationshipParsing.MappingParser.FindAllByType(sheet.Relationships, 
                 "\x00C5\x034F\x01B6\x019B\x00F4\x0232\x0209\x02AE\x0110\x00F4\x021B\x01B6\x0198");
 
             for (int i = 0; i < sheetControls.Count; i++)
@@ -531,7 +531,7 @@ namespace WorkbookLoading3
             sheet, ez.PackageArchive
             a)
         {
-            System.Collections.ArrayList oleObjects = ck.MappingParser.FindAllByType(sheet.Relationships,
+            System.Collections.ArrayList oleObjects = RelationshipParsing.MappingParser.FindAllByType(sheet.Relationships,
                 "\x00C9\x0378\x01B8\x0153\x0285\x0133\x00F0\x0255\x0209\x02AE\x0110\x00F4\x021B\x01B6\x0198");
 
             for (int i = 0; i < oleObjects.Count; i++)
@@ -558,7 +558,7 @@ namespace WorkbookLoading3
                     xReader =
                         OpenXmlReader(a, entryName);
 
-                    ck.MappingParser.
+                    RelationshipParsing.MappingParser.
                             ParseRelationships(xReader);
                     xReader.Close();
                 }
@@ -583,7 +583,7 @@ namespace WorkbookLoading3
                 reader = OpenXmlReader(
                     a, entryName);
 
-                rel = ck.MappingParser.ParseRelationships(
+                rel = RelationshipParsing.MappingParser.ParseRelationships(
                     reader);
                 reader.Close();
             }
@@ -621,7 +621,7 @@ namespace WorkbookLoading3
 
                 sR = OpenXmlReader(a, key);
                 System.Collections.Hashtable rels =
-                    ck.MappingParser.ParseRelationships(sR);
+                    RelationshipParsing.MappingParser.ParseRelationships(sR);
 
                 sR.Close();
 
@@ -688,7 +688,7 @@ namespace WorkbookLoading3
                 reader = OpenXmlReader(
                     a, entryName);
 
-                rel = ck.MappingParser.ParseRelationships(
+                rel = RelationshipParsing.MappingParser.ParseRelationships(
                     reader);
                 reader.Close();   
             }
@@ -739,7 +739,7 @@ namespace WorkbookLoading3
             System.Xml.XmlTextReader rXml = OpenXmlReader(
                 a, entryName);
 
-            sheet.Relationships = ck.MappingParser.ParseRelationships(
+            sheet.Relationships = RelationshipParsing.MappingParser.ParseRelationships(
                 rXml);
             rXml.Close();
             

@@ -1075,7 +1075,7 @@ namespace WorkbookXmlExport3
         /// </summary>
         private void WriteStyles(XmlTextWriter textWriter)
         {
-            StyleCollection namedStyles = mWorkbook.Worksheets.GetNamedStyles();
+            CellStyles.StyleCollection namedStyles = mWorkbook.Worksheets.GetNamedStyles();
 
             int StylesCount = namedStyles.Count;
 

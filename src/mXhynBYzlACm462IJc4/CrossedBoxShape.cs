@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using gq;
-using kx;
+using EngineCore;
+using Styling4;
 using Drawing2;
 using Angles;
 using Annotations.Rendering;

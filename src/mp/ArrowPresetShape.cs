@@ -6,7 +6,7 @@ using Styling4;
 using App.Geometry;
 using App.Geometry.Guides;
 using App.Geometry.Points;
-using Elements2;
+using ShapeDrawing;
 using Runtime3;
 using Adjustments;
 using Resources2;
@@ -318,7 +318,7 @@ namespace mp
 			{
 				RenderContext.alj().method_3(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeKind.EllipseRibbon, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), customShapeInfo);
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.EllipseRibbon, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), customShapeInfo);
 			renderer.wS0Ku9AWC(RenderContext.ali());
 			renderer.pgyvkqntG(Canvas, RenderContext, layoutRectangle);
 			// The base step runs only after the shape has been drawn.

@@ -1,6 +1,6 @@
 using Aspose.Cells;
 using D0B5pXnctn4n5kq7GBf;
-using DG6n2qfkQf3KVV1d8Rh;
+using Biff;
 using Biff2;
 using BiffStreams;
 using prW3DdfmOHuTtRknQ6I;

@@ -1,5 +1,6 @@
 using System;
 using Kvt7D05LfOiETBonIxH;
+using Fqmw8a5l2GcDkN5QdcT;
 
 namespace App.DefinedNames
 {

@@ -175,7 +175,7 @@ namespace App.Export
 					if(sourceArchive.m3WWAx0NW(relsName, true) != -1)
 					{
 						System.Xml.XmlTextReader reader = WorkbookLoading.WorkbookLoader.Abim6bufA(sourceArchive, relsName);
-						System.Collections.Hashtable rels = ck.MappingParser.emw(reader);
+						System.Collections.Hashtable rels = RelationshipParsing.MappingParser.emw(reader);
 						reader.Close();
 						if(rels != null && rels.Count > 0)
 						{
@@ -609,7 +609,7 @@ namespace App.Export
 				string rid = (string)ide.Value;
 				// Looks up the table's relationship by its id. The first two characters of the
 				// target path are dropped to form the part name.
-				Descriptors.ReferenceInfo table = ck.MappingParser.aMBPAMQwZ(wsInfo.ejz , rid);
+				Descriptors.ReferenceInfo table = RelationshipParsing.MappingParser.aMBPAMQwZ(wsInfo.ejz , rid);
 				string partName = FeatureFlags.IUuZohKNx(679616) + table.Path.Substring(2);
 				
 				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(partName,archive);								
@@ -716,7 +716,7 @@ namespace App.Export
 			}
 		}
 
-		private void WriteDrawingEmbeddings(ChartModel.ChartLookup dbSTGrSlice)
+		private void WriteDrawingEmbeddings(ShapeModel.ChartLookup dbSTGrSlice)
 		{
 			int embPartCnt = dbSTGrSlice.awYSFD0SF.Count;
 			if(embPartCnt==0)return;
@@ -1343,7 +1343,7 @@ namespace App.Export
 			if(sourceArchive.m3WWAx0NW(source, true) != -1)
 			{
 				System.Xml.XmlTextReader reader = WorkbookLoading.WorkbookLoader.Abim6bufA(sourceArchive, source);
-				System.Collections.ArrayList rels = ck.MappingParser.emv(reader);
+				System.Collections.ArrayList rels = RelationshipParsing.MappingParser.emv(reader);
 				reader.Close();
 				workbook.ati.RedirectLinks(rels);
 				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(target,archive);

@@ -1,3 +1,6 @@
+using Kvt7D05LfOiETBonIxH;
+using Fqmw8a5l2GcDkN5QdcT;
+
 namespace App.Hyperlinks
 {
     /// <summary>

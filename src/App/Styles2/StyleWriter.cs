@@ -1,5 +1,6 @@
 using System;
 using AVZTB55ExSpFa9JBJLb;
+using Kvt7D05LfOiETBonIxH;
 
 namespace App.Styles2
 {

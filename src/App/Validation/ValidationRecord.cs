@@ -1,6 +1,6 @@
 using System;
 
-namespace App.Validation
+namespace App.ValidationRecords
 {
 	internal class ValidationRecord : Kvt7D05LfOiETBonIxH.RecordBase
 	{

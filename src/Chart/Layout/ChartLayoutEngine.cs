@@ -10,10 +10,15 @@ using Charting.DataLabels;
 using Charting.Rendering;
 using PieLabelLayouts;
 using TextRendering;
+using v9nHdikWTV42FAhiJbO;
+using K4Ld4pbvwoO4Bpf2Sna;
+using Charting9;
+using Charting8;
+using SElAWSmHMIH2hm4BCbi;
 using BarSeriesDrawing = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym;
 using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
 
-namespace Chart.Layout
+namespace ChartLayout
 {
 	internal struct ChartLayoutEngine
 	{

@@ -23,6 +23,7 @@ namespace Spreadsheet.Import
     using MarkerAttribute = Attributes.MarkerAttribute;
     using XmlReaderFactory = XmlReaderFactoryHost.XmlReaderFactory;
     using DrawingRecordFormat = BiffVersion.DrawingRecordFormat;
+    using BiffVersionInfo = global::Biff.BiffVersionInfo;
 
     internal partial class SheetRecordReader
     {

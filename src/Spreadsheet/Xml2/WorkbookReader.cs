@@ -15,7 +15,7 @@ using BiffRecords2;
 using CellStyles;
 using Formatting2;
 using WorkbookExport4;
-using WorksheetXml;
+using SheetXmlImport;
 using XmlHelpers;
 
 namespace Spreadsheet.Xml2

@@ -247,7 +247,7 @@ namespace WorkbookFiles.Import
 						if(fileManager.m3WWAx0NW(url,false) != -1)
 						{
 							XmlTextReader rr = WorkbookLoader.OpenXmlReader(fileManager,url);
-							txmlInfo = ck.MappingParser.emw(rr);
+							txmlInfo = RelationshipParsing.MappingParser.emw(rr);
 							rr.Close();
 						}
 						string pureUrl = Resources2.FeatureFlags.IUuZohKNx(412434) + tReference.Path;

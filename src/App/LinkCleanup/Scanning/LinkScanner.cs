@@ -106,11 +106,11 @@ private string FindTarget(string a, string b)
 				if (Owner.Package.Obo86LMKT.m3WWAx0NW(a, true) != -1)
 				{
 					System.Xml.XmlTextReader reader = doq6lCpuugKmkdMK7uy.XmlReaderHelper.C5Os8pMZf(Owner.Package.Obo86LMKT, a);
-					System.Collections.Hashtable hash = ck.MappingParser.emw(reader);
+					System.Collections.Hashtable hash = RelationshipParsing.MappingParser.emw(reader);
 					reader.Close();
 					if (hash != null && hash.Count > 0)
 					{
-						Descriptors.ReferenceInfo entry = ck.MappingParser.emx(hash, b);
+						Descriptors.ReferenceInfo entry = RelationshipParsing.MappingParser.emx(hash, b);
 						if (entry != null)
 						{
 							string name = entry.Path;

@@ -4,9 +4,9 @@ namespace App.Shapes.Marker
     /// A circle marked with a cross through the middle, placed at OriginX and OriginY instead of
     /// Left and Top.
     /// </summary>
-    internal class DiamondMarker : gq.ShapeBase
+    internal class DiamondMarker : EngineCore.ShapeBase
     {
-        internal DiamondMarker(Drawing2.RenderContext context, float left, float top, kx.ShapeStyle style) : base(context, left, top, style)
+        internal DiamondMarker(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

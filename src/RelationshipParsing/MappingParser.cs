@@ -1,4 +1,4 @@
-namespace Aspose.Cells
+namespace RelationshipParsing
 {
     /// <summary>
     /// Parses relationship mappings of package parts.

@@ -1,0 +1,9 @@
+namespace Charting7
+{
+    /// <summary>
+    /// The chart groups of a chart: its series, grouped by chart type and axis group.
+    /// </summary>
+    internal class SeriesCollection2 : System.Collections.CollectionBase
+    {
+    }
+}

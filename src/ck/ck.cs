@@ -1,4 +1,0 @@
-// Named by using directives; it declares no types of its own.
-namespace ck
-{
-}
