@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Geometry;
 
 /// <summary>
 /// Rich-text run record (type 4176): a 16-bit count, then 16-bit pairs of character index and font

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using O8ckMcKXa8sRVaDJCME;
+using FillStyle = DataPointFormatting.DataPointFormat;
 
 namespace Brushes
 {

@@ -21,6 +21,7 @@ using Serialization;
 using SheetOptions;
 using Kvt7D05LfOiETBonIxH;
 using nqjBlVr2XhGFshXktfr;
+using MfRD4wdgxVrNT5Uajwn;
 
 namespace BytecodeWriter
 {

@@ -37,6 +37,7 @@ using WorkbookLoading;
 using XmlHelpers;
 using XmlReaderFactoryHost;
 using ZMN01IawkJeGkppHXqx;
+using RichTextFormatting;
 using MessageKind = Results.MessageKind;
 
 namespace ChartDrawingImport

@@ -6,6 +6,7 @@ using Aspose.Cells;
 using Aspose.Cells.Charts;
 using ChartCache;
 using App.Charts.Placement;
+using az;
 namespace ChartFormatting2
 {
 	internal class  ChartTitleFormatter : Aspose.Cells.Charts.Title

@@ -9,6 +9,7 @@ using Charting9;
 using DH3u51mvNO4S3eGYqJK;
 using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
 using bc;
+using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
 namespace ChartRendering6 {
     internal partial struct AxisLayoutHelper {		
         /// <summary>

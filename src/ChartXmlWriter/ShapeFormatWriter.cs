@@ -17,6 +17,7 @@ namespace ChartXmlWriter
     using DrawingFormatting;
     using Models2;
     using System.Runtime.CompilerServices;
+    using mc;
     using ChartEntry = SFZ6HleusYorHEYwLVI.ChartEntry;
     using LineFillKind = je.LineFillKind;
 

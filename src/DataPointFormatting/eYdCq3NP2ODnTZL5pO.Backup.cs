@@ -12,6 +12,8 @@ using Runtime3;
 using TFlg6Db2eDxWlggS4Hu;
 using tTBZwqbxS2qnusNw64p;
 using yFvoVRb7tNETPKdCt7F;
+using bc;
+using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 
 namespace DataPointFormatting
 {

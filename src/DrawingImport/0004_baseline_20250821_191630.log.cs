@@ -920,7 +920,7 @@ namespace DrawingImport
 		{
 			if (FeatureFlags.iew(18620))
 			{
-				tI7KrWAu8oiGkpTAkfD.CommentTextBody textBody = null;
+				RichTextFormatting.CommentTextBody textBody = null;
 				if (shape.MsoDrawingType == MsoDrawingType.CheckBox)
 				{
 					textBody = ((CheckBox)shape).method_63();

@@ -14,9 +14,9 @@ namespace DrawingRecords
 			method_2(144);
 		}
 
-		internal override void WriteBody(RecordWriter2 writer)
+		internal override void WriteTo(RecordWriter2 writer)
 		{
-			base.WriteBody(writer);
+			base.WriteTo(writer);
 			if (data != null)
 			{
 				writer.WriteInt16FromInt(512);

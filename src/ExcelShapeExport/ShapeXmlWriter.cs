@@ -31,6 +31,10 @@ using Shapes.Drawing;
 using ShapeStyling;
 using TextWriting;
 using Units;
+using AVKVE8nzOJkxuowZTTx;
+using O8ckMcKXa8sRVaDJCME;
+using mx;
+using MessageKind = Results.MessageKind;
 
 namespace ExcelShapeExport
 {

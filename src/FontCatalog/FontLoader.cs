@@ -35,7 +35,7 @@ namespace FontCatalog
 		Layout3.TextBlock cmapTable; //cmap
 		Models.Brush2 postTable; //post
 		wioaR8x7lr0dJNYPCOQ.yZgSW9xM2s7OZRumSPg glyphTable; //Glyf Table
-		MJi2VIxvSLbJQR9u7Qw.Vk6OJNxtvFjpnCYBlFT writer;
+		MJi2VIxvSLbJQR9u7Qw.FontBinaryWriter writer;
 		MemoryStream offsetsData;
 		MemoryStream glyphData;
 		MemoryStream compositeData;
@@ -435,7 +435,7 @@ namespace FontCatalog
 			    // data start. The tables are then written there and update their entries with new
 			    // offsets, lengths and checksums, and the second pass rewrites the header with
 			    // those values.
-			    writer = new MJi2VIxvSLbJQR9u7Qw.Vk6OJNxtvFjpnCYBlFT(output);
+			    writer = new MJi2VIxvSLbJQR9u7Qw.FontBinaryWriter(output);
 			    int dataStart = WriteFontHeader();
 			    writer.method_0().Position = dataStart;
 			    WriteTableSet();
@@ -451,7 +451,7 @@ namespace FontCatalog
 		/// </summary>
 		void WriteFont(bool includeExtras, Stream output)
 		{
-			writer = new MJi2VIxvSLbJQR9u7Qw.Vk6OJNxtvFjpnCYBlFT(output);
+			writer = new MJi2VIxvSLbJQR9u7Qw.FontBinaryWriter(output);
 			int dataStart = WriteTableDirectory(includeExtras);
 			writer.method_0().Position = dataStart;
 			WriteTables(includeExtras);
@@ -792,7 +792,7 @@ namespace FontCatalog
 			info.method_8(postTable.kJAZvga2x(cmapTable, info.FontFamily()));
 			info.method_28(postTable);
 			// The count passed is one more than the number of mapped glyphs.
-			info.method_54(new Core2.FontFace(Reader, GetTableEntry("\x006C\x006F\x0063\x0061"), info.Glyphs().Count + 1));
+			info.method_54(new Sheets.FontFace(Reader, GetTableEntry("\x006C\x006F\x0063\x0061"), info.Glyphs().Count + 1));
 			info.method_52(cmapTable);
 
 			// When this table exists, the font is flagged and its data is parsed from the table's

@@ -1,4 +1,4 @@
-namespace FormulaParsing3
+namespace RJPeujskvKOJqQH1Crd
 {
 	internal class ShapeState
 	{

@@ -26,6 +26,7 @@ using App.Styles2;
 using App.NameModel;
 using App.DefinedNames;
 using Styles;
+using StyleSerialization;
 namespace NMerewXx7t0YZhGrdXO
 {
 	///<summary>

@@ -28,6 +28,8 @@ using Tokens;
 using VC475P5WsJFyvL9lgLK;
 using WorkbookExport4;
 using WorkbookLoading;
+using ly;
+using ZfovNwwE8gGuCbw9lbi;
 
 namespace PivotTableImport
 {
@@ -459,7 +461,7 @@ namespace PivotTableImport
             // Sizes the record list for whichever is larger, the declared record count or
             // ReservedCode. For example, 100 and 120 give room for 120 records.
             int count = Math.Max(m_PivotTable.RecordCount, m_PivotTable.ReservedCode);
-            m_PivotTable.RecordCache = new PivotRecordList(m_PivotTable, count, m_PivotTable.SourceColumnCount);
+            m_PivotTable.RecordCache = new PivotDataStorageProvider(m_PivotTable, count, m_PivotTable.SourceColumnCount);
         }
 
         [MarkerAttribute(true)]
@@ -1079,7 +1081,7 @@ namespace PivotTableImport
                 m_PivotTable.Fields = new ArrayList(m_PivotTable.SourceColumnCount);
 
                 int count = Math.Max(m_PivotTable.RecordCount, m_PivotTable.ReservedCode);
-                m_PivotTable.RecordCache = new PivotRecordList(m_PivotTable, count, m_PivotTable.SourceColumnCount);
+                m_PivotTable.RecordCache = new PivotDataStorageProvider(m_PivotTable, count, m_PivotTable.SourceColumnCount);
                 return;
             }
 
@@ -1135,7 +1137,7 @@ namespace PivotTableImport
             m_PivotTable.Fields = new ArrayList(m_PivotTable.SourceColumnCount);
             // Unlike the cell reference path above, this list is sized from RecordCount alone,
             // without ReservedCode.
-            m_PivotTable.RecordCache = new PivotRecordList(m_PivotTable, m_PivotTable.RecordCount, m_PivotTable.SourceColumnCount);
+            m_PivotTable.RecordCache = new PivotDataStorageProvider(m_PivotTable, m_PivotTable.RecordCount, m_PivotTable.SourceColumnCount);
         }
 
         private void ReadWorksheetSource(XmlTextReader reader1)

@@ -14,7 +14,7 @@ using Formulas;
 using Fqmw8a5l2GcDkN5QdcT;
 using pFg6X65cMbvWRqqddJ7;
 using pHcCcS57XN3wm2GwtQT;
-using PivotRecords;
+using Pivot.Cache;
 using qOJPXA500y1eMt6uaJJ;
 using VC475P5WsJFyvL9lgLK;
 
@@ -331,7 +331,7 @@ namespace PivotTableLoading
 				// ReservedCode read from the header, so ReadDefinitionHeader must run before this
 				// record for the value to apply.
 				int maxCount=Math.Max(pivotTable.RecordCount , pivotTable.ReservedCode );
-				pivotTable.RecordCache = new PivotRecordList(pivotTable, maxCount, pivotTable.SourceColumnCount);
+				pivotTable.RecordCache = new PivotDataStorageProvider(pivotTable, maxCount, pivotTable.SourceColumnCount);
 				return;
 			}
 
@@ -400,7 +400,7 @@ namespace PivotTableLoading
 			pivotTable.Fields = new ArrayList(pivotTable.SourceColumnCount);
 			// Unlike the cell-area branch, this cache is sized by the row count alone, without
 			// ReservedCode.
-			pivotTable.RecordCache = new PivotRecordList(pivotTable, pivotTable.RecordCount, pivotTable.SourceColumnCount);
+			pivotTable.RecordCache = new PivotDataStorageProvider(pivotTable, pivotTable.RecordCount, pivotTable.SourceColumnCount);
 
 		}
 
@@ -517,7 +517,7 @@ namespace PivotTableLoading
 				pivotTable.Fields = new ArrayList(pivotTable.SourceColumnCount);
 
 				int maxCount=Math.Max(pivotTable.RecordCount , pivotTable.ReservedCode );
-				pivotTable.RecordCache = new PivotRecordList(pivotTable, maxCount, pivotTable.SourceColumnCount);
+				pivotTable.RecordCache = new PivotDataStorageProvider(pivotTable, maxCount, pivotTable.SourceColumnCount);
 			}
 			else
 			{

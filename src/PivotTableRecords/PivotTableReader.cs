@@ -958,7 +958,7 @@ namespace PivotTableRecords
                 return;
             }
 
-            string key = KeyFormatter.KoTKlWS43(cache.SourceIndex);
+            string key = AVKVE8nzOJkxuowZTTx.KeyFormatter.KoTKlWS43(cache.SourceIndex);
 
             MemoryStream stream = storage.Kt9uFefHx(key);
             if (stream == null)

@@ -4,6 +4,7 @@ using RichText;
 using Aspose.Cells;
 using Kvt7D05LfOiETBonIxH;
 using Fqmw8a5l2GcDkN5QdcT;
+using RichTextFormatting;
 
 namespace RichText
 {

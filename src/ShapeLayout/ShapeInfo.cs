@@ -1,3 +1,5 @@
+using MessageKind = Results.MessageKind;
+
 namespace ShapeLayout {
 
 /// <summary>

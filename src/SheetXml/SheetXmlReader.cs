@@ -17,6 +17,9 @@ using CellFormats;
 using Comments;
 using npke3tNumWfGyV9hb6Xr;
 using App.ShapeImport;
+using NPpo36NZX5PbNx8uQWib;
+using Items;
+using doq6lCpuugKmkdMK7uy;
 
 
 

@@ -10,6 +10,7 @@ using Aspose.Cells;
 using ChartFormatting;
 using Ranges;
 using Biff.SelectionLists;
+using ValidationType = Aspose.Cells.ValidationType;
 
 namespace SheetXmlImport2
 {

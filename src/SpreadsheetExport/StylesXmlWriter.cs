@@ -5,6 +5,7 @@ using System.Xml;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
 using npke3tNumWfGyV9hb6Xr;
+using RichTextFormatting;
 using ChartUnits = ValueFormatter.ChartUnits;
 
 namespace SpreadsheetExport

@@ -20,6 +20,9 @@ namespace SpreadsheetExport4 {
     using StyleForwarding;
     using StyleSerialization;
     using ez;
+    using XObPKxfnwRXUno0GYFO;
+    using Tco33Q5TBsridASiChX;
+    using BD6Dkq5A5kY1NpHxFDR;
 
     internal class WorkbookPackager {
         internal Aspose.Cells.Workbook Workbook;

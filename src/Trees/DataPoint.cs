@@ -1,3 +1,5 @@
+using swGyZqmpOwGUNZEk4vG;
+
 namespace Trees
 {
     internal class DataPoint : Options.IAxisValue

@@ -11,7 +11,7 @@ namespace ValueParsing
 		public abstract FormatKind GetResultKind();
 		protected abstract void ParseCharacters(char[] Data, int Offset, int Count);
 		protected ColorParsing.FormatColorParser formatReader;
-		protected rlw9IHKrLm6lfZHSnJv.FormatResult resultBuilder;
+		protected NumberFormatting.Pattern.FormatResult resultBuilder;
 		/// <summary>
 		/// A null str falls back to the reader's own text. ParseCharacters is virtual and runs
 		/// inside this constructor, so subclass fields set in their own constructors are not yet
@@ -19,18 +19,18 @@ namespace ValueParsing
 		/// </summary>
 		internal ValueParserBase(ColorParsing.FormatColorParser defined, string str)
 		{
-			resultBuilder = new rlw9IHKrLm6lfZHSnJv.FormatResult();
+			resultBuilder = new NumberFormatting.Pattern.FormatResult();
 			formatReader = defined;
 			if (str == null)
 				str = defined.GetText();
 			char[] array = str.ToCharArray();
 			ParseCharacters(array, 0, array.Length);
 		}
-		public virtual rlw9IHKrLm6lfZHSnJv.FormatResult Evaluate(XWCATEKckVN5yyIONVu.FormatContext pair, object val)
+		public virtual NumberFormatting.Pattern.FormatResult Evaluate(NumberFormatting.Symbols.FormatContext pair, object val)
 		{
 			return Evaluate(pair, Type.GetTypeCode(val.GetType()), val);
 		}
-		public virtual rlw9IHKrLm6lfZHSnJv.FormatResult Evaluate(XWCATEKckVN5yyIONVu.FormatContext pair, TypeCode t, object val)
+		public virtual NumberFormatting.Pattern.FormatResult Evaluate(NumberFormatting.Symbols.FormatContext pair, TypeCode t, object val)
 		{
 			// The result object is reused across calls, so it is reset first; keep a previous
 			// result only after copying it.
@@ -56,7 +56,7 @@ namespace ValueParsing
 				resultBuilder.bhKL1xJ08(formatReader.GetColor());
 			return resultBuilder;
 		}
-		protected void AppendValue(object val, TypeCode t, rlw9IHKrLm6lfZHSnJv.FormatResult pair)
+		protected void AppendValue(object val, TypeCode t, NumberFormatting.Pattern.FormatResult pair)
 		{
 			switch (t)
 			{
@@ -82,7 +82,7 @@ namespace ValueParsing
 		/// Appends source's run positions after dest's, each shifted by n. For example, dest runs
 		/// {0,3}, source runs {1} and n = 5 give {0,3,6}. Nothing changes when source is empty.
 		/// </summary>
-		protected void MergeRuns(rlw9IHKrLm6lfZHSnJv.FormatResult dest, rlw9IHKrLm6lfZHSnJv.FormatResult source, int n)
+		protected void MergeRuns(NumberFormatting.Pattern.FormatResult dest, NumberFormatting.Pattern.FormatResult source, int n)
 		{
 			int num = source.method_9();
 			if (num > 0)

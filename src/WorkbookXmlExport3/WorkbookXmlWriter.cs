@@ -18,6 +18,8 @@ namespace WorkbookXmlExport3
     using ExcelExport.FontIndex;
     using Resources2;
     using StyleSerialization;
+    using MfRD4wdgxVrNT5Uajwn;
+    using AVKVE8nzOJkxuowZTTx;
 
     /// <summary>
     /// Creates XML Excel Files.

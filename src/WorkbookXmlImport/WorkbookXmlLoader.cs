@@ -10,6 +10,8 @@ using Resources2;
 using Runtime3;
 using WorkbookExport4;
 using XmlHelpers;
+using MfRD4wdgxVrNT5Uajwn;
+using O8ckMcKXa8sRVaDJCME;
 
 namespace WorkbookXmlImport
 {

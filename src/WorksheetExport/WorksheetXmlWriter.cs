@@ -13,6 +13,7 @@ namespace WorksheetExport
     using System.Collections;
     using WorkbookXmlExport3;
     using NameModels;
+    using XObPKxfnwRXUno0GYFO;
 
     internal class WorksheetXmlWriter
     {

@@ -1,4 +1,5 @@
 using System.IO.Compression;
+using MessageKind = Results.MessageKind;
 namespace App.CellFormatting
 {
     //======================================================================

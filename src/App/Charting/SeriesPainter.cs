@@ -4,6 +4,7 @@ using System.Drawing;
 using Drawing2;
 using Styling4;
 using EngineCore;
+using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
 
 namespace App.Charting
 {

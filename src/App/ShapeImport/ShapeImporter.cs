@@ -27,6 +27,7 @@ using ULqSkoMz0xfy2QiSPyB;
 using ValueFormatter;
 using WorkbookData;
 using WorkbookExport;
+using Items;
 
 namespace App.ShapeImport
 {

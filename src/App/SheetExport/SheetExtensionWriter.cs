@@ -5,6 +5,8 @@ using System.Xml;
 using Aspose.Cells.Pivot;
 using Aspose.Cells;
 using A4YcE9ezSgKS4iqKGy9;
+using lfaixCdvClBR5df8E10;
+using MfRD4wdgxVrNT5Uajwn;
 
 namespace App.SheetExport
 {

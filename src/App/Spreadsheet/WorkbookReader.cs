@@ -244,7 +244,7 @@ namespace App.Spreadsheet {
                             // Each item in placeholder mode takes the next entry of renderer.Rows
                             // in document order, so the part must not hold more items than Rows
                             // has entries.
-                            mathHtmlCreator.LoadSheet(reader, (bUWi9OMxHBhH34aEOFO.CellFormat)renderer.Rows[index++]);
+                            mathHtmlCreator.LoadSheet(reader, (NPpo36NZX5PbNx8uQWib.CellFormat)renderer.Rows[index++]);
 						}
 						else
 						{

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using Aspose.Cells.Charts;
 using Gradients;
+using mc;
+using mx;
 
 namespace App.Styling
 {

@@ -1,5 +1,7 @@
 using Bp0ImUGlbDQC2W87aK7;
 using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
+using FillKind = DataPointFormatting.FillKind;
+using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
 using gOPjxLb31FEK4U03Hrf;
 namespace Charting.Rendering2 {
     /// <summary>

@@ -5,6 +5,7 @@ using LabelOptions = SElAWSmHMIH2hm4BCbi.DataLabel;
 using YKdWQntT39IrhIASq5X;
 using bc;
 using ea;
+using lUsRjatx78nxX6sO100;
 namespace Charting.Trendlines
 {
 	internal partial struct TrendlineRenderer

@@ -15,7 +15,6 @@ using FormulaCollections;
 using Formulas;
 using ly;
 using pHcCcS57XN3wm2GwtQT;
-using PivotRecords;
 using rD3wCTj39QAih32LmTl;
 using Tco33Q5TBsridASiChX;
 using uYwMDInW00hJ0Z3fQ1g;
@@ -81,7 +80,7 @@ namespace Pivot.Cache
         /// <summary>
         /// Every record 
         /// </summary>
-        internal PivotRecordList RecordCache;
+        internal PivotDataStorageProvider RecordCache;
 
         /// <summary>
         /// use for page count.
@@ -243,7 +242,7 @@ namespace Pivot.Cache
 				Fields.Add(source.Fields[i]);
             // This new instance is overwritten right away, so the copy ends up sharing the
             // source's record cache object.
-            RecordCache = new PivotRecordList(this);
+            RecordCache = new PivotDataStorageProvider(this);
 			RecordCache = source.RecordCache;
 		}
 		/// <summary>
@@ -597,9 +596,9 @@ namespace Pivot.Cache
             // Caps the rows read at the sheet's last used row; rows below that are all empty.
             int iRow = System.Math.Min(iMaxRow, RecordCount);
             if (RecordCount > iRow)
-                RecordCache = new PivotRecordList(this, iRow + 1, SourceColumnCount );
+                RecordCache = new PivotDataStorageProvider(this, iRow + 1, SourceColumnCount );
             else
-                RecordCache = new PivotRecordList(this, RecordCount, SourceColumnCount);
+                RecordCache = new PivotDataStorageProvider(this, RecordCount, SourceColumnCount);
 			Cell cell = null;
 			int nullIdx = -1;
 			bool ignoreCase = false;
@@ -919,7 +918,7 @@ namespace Pivot.Cache
                 // column: 11 rows × 4 columns makes 10 × 3 = 30 records.
                 RecordCount += ((RangeDb.RowCount - 1) * (RangeDb.ColumnCount - 1));
             }
-            RecordCache = new PivotRecordList(this, RecordCount, SourceColumnCount);
+            RecordCache = new PivotDataStorageProvider(this, RecordCount, SourceColumnCount);
             Hashtable usedData = new Hashtable();
             ArrayList dataDatas = new ArrayList();
             data.mJSUNv6uL = dataDatas;

@@ -463,7 +463,7 @@ namespace Spreadsheet.Import
 		{
 			
 			if(currentSheet.method_34() == null )
-				currentSheet.method_35( new ay.AnchorEntryList( currentSheet ));
+				currentSheet.method_35( new global::Biff.SelectionLists.AnchorEntryList( currentSheet ));
 
 			ReadRecordData(reader);
 

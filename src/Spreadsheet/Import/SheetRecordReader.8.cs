@@ -18,6 +18,9 @@ namespace Spreadsheet.Import
     using gMgxfAniaRlluWxHmYg;
     using oWotTuf4kqinvL8QBa9;
     using rlrns8fltodstKveeX0;
+    using AVKVE8nzOJkxuowZTTx;
+    using cs;
+    using oK9jS0VNNrKQKq60Z6x;
     using FeatureFlags = Resources2.FeatureFlags;
     using NumericText = Encoding2.NumericText;
     using MarkerAttribute = Attributes.MarkerAttribute;
@@ -674,7 +677,7 @@ namespace Spreadsheet.Import
                         offset += 16;
                         for (int i = 0; i < clusterCount; i++)
                         {
-                            LinkEntry item = new LinkEntry();
+                            o9MpW6N9zGVbBYR49CkZ.LinkEntry item = new o9MpW6N9zGVbBYR49CkZ.LinkEntry();
                             part.GetEntries().Add(item);
                             if ((offset < this.recordLength) && ((offset + 8) > this.recordLength))
                             {

@@ -1,4 +1,5 @@
 using System.Collections;
+using uahfRvn25aZJ3OLHCRH;
 
 namespace Spreadsheet.RichText
 {

@@ -17,6 +17,12 @@ using Resources2;
 using Encoding2;
 using ALs6oFj01hXg1hHQm00;
 using B8VYxonXDH5hM8rfHAn;
+using Fe4MLb53PAH05bkCpOD;
+using pFg6X65cMbvWRqqddJ7;
+using pHcCcS57XN3wm2GwtQT;
+using VC475P5WsJFyvL9lgLK;
+using Nh7wQpj2vB7HWixQAcV;
+using AVKVE8nzOJkxuowZTTx;
 
 
 namespace Spreadsheets.Biff

@@ -4,6 +4,7 @@ using DrawingEnums;
 namespace Aspose.Cells.Drawing
 {
 	using Aspose.Cells;
+	using qB7G4VlWKatfG4m6Lp3;
 
 	/// <summary>
 	/// Represents the line shape.

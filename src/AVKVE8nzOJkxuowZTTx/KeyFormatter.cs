@@ -1,4 +1,4 @@
-namespace Aspose.Cells
+namespace AVKVE8nzOJkxuowZTTx
 {
     /// <summary>
     /// Formats keys and stream names.

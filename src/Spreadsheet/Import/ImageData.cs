@@ -1,9 +1,0 @@
-namespace Spreadsheet.Import
-{
-    /// <summary>
-    /// The data of a picture of a binary sheet.
-    /// </summary>
-    internal class ImageData
-    {
-    }
-}

@@ -1,4 +1,0 @@
-// Named by using directives only; no type of it is used.
-namespace TextRuns
-{
-}
