@@ -17,6 +17,7 @@ using Formatting2;
 using WorkbookExport4;
 using SheetXmlImport;
 using XmlHelpers;
+using MfRD4wdgxVrNT5Uajwn;
 
 namespace Spreadsheet.Xml2
 {
