@@ -44,7 +44,19 @@ namespace CCWin
 
         private int captionHeight = 24;
         [DefaultValue(24), Category("Caption"), Description("标题栏高度")]
-        public int CaptionHeight { get { return captionHeight; } set { captionHeight = value; Invalidate(); } }
+        public int CaptionHeight
+        {
+            get { return captionHeight; }
+            set { bool keep = Padding == DefaultPadding; captionHeight = value; if (keep) Padding = DefaultPadding; Invalidate(); }
+        }
+
+        /// <summary>
+        /// 停靠的控件留在标题栏以下、边框以内
+        /// </summary>
+        protected override Padding DefaultPadding
+        {
+            get { return new Padding(ResizeBorder, captionHeight + ResizeBorder, ResizeBorder, ResizeBorder); }
+        }
 
         private Color titleColor = Color.Black;
         [Category("Caption"), Description("标题颜色，也是无图片时控制按钮符号的颜色")]

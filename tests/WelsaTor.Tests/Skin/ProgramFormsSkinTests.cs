@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using CCWin;
@@ -33,6 +34,31 @@ namespace WelsaTor.Tests.Skin
                     Assert.True(Count(caption, form.CloseBoxRect, c => c.GetBrightness() < 0.3f) > 3, name + " close box");
                     Assert.True(Count(caption, Rectangle.FromLTRB(26, 0, form.CloseBoxRect.X - 40, form.CaptionHeight), c => c.GetBrightness() < 0.3f) > 3, name + " title");
                 }
+            }
+            finally
+            {
+                Ui.CloseAll();
+            }
+        }
+
+        [Fact]
+        public void DockedControlsStayBelowTheCaptionAndInsideTheBorderAsDesigned()
+        {
+            Ui.UseShippedData();
+            using (PhoneLocationForm location = new PhoneLocationForm())
+            {
+                Control toolbar = location.Controls["skinToolStrip1"], grid = location.Controls["dataGrid"];
+                Assert.Equal(new Point(4, 28), toolbar.Location);
+                Assert.Equal(new Point(4, 28 + toolbar.Height), grid.Location);
+                Assert.Equal(Rectangle.FromLTRB(4, 28, location.ClientSize.Width - 4, location.ClientSize.Height - 4),
+                    Rectangle.Union(toolbar.Bounds, grid.Bounds));
+            }
+            try
+            {
+                MainFr.ShowAlert();
+                Application.DoEvents();
+                PopWindow pop = Application.OpenForms.OfType<PopWindow>().Single();
+                Assert.Equal(pop.ClientRectangle, pop.Controls[0].Bounds);
             }
             finally
             {
