@@ -13,6 +13,19 @@ namespace CellAreas
             return (CellArea)base.InnerList[index];
         }
 
+        internal CellArea GetArea(int index)
+        {
+            return GetCellArea(index);
+        }
+
+        /// <summary>
+        /// Whether one of the areas holds the cell at row and column.
+        /// </summary>
+        internal bool MEi8hB753(int row, int column)
+        {
+            return ContainsCell(row, column);
+        }
+
         internal void AddArea(CellArea area)
         {
             base.InnerList.Add(area);

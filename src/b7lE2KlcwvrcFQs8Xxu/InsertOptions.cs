@@ -5,5 +5,14 @@ namespace b7lE2KlcwvrcFQs8Xxu
 	/// </summary>
 	internal class InsertOptions
 	{
+		/// <summary>
+		/// Whether each new row takes the height and settings of the row above.
+		/// </summary>
+		internal bool Tw6N0I2t9;
+
+		/// <summary>
+		/// Whether the cells of each new row take the styles of the cells above.
+		/// </summary>
+		internal bool PCYZn4Wtw;
 	}
 }

@@ -93,6 +93,62 @@ namespace Aspose.Cells
 			return GetRow(rowIndex, true, false);
 		}
 
+		internal Row pgyvkqntG(int rowIndex)
+		{
+			return GetExistingRow(rowIndex);
+		}
+
+		internal Row akb(int rowIndex, bool existingOnly, bool adjustCache)
+		{
+			return GetRow(rowIndex, existingOnly, adjustCache);
+		}
+
+		internal Row GetOrCreateRow(int rowIndex, bool existingOnly, bool adjustCache)
+		{
+			return GetRow(rowIndex, existingOnly, adjustCache);
+		}
+
+		internal Row lCG8vbAyI(int index)
+		{
+			return GetRowByIndex(index);
+		}
+
+		internal Cell EQMQ03lHS(int rowIndex, int column, bool existingOnly, bool applyStyle, bool adjustCache)
+		{
+			return GetCell(rowIndex, column, existingOnly, applyStyle, adjustCache);
+		}
+
+		internal Cell GetOrCreateCell(int rowIndex, int column, bool existingOnly, bool applyStyle, bool adjustCache)
+		{
+			return GetCell(rowIndex, column, existingOnly, applyStyle, adjustCache);
+		}
+
+		/// <summary>
+		/// The number of cells in all rows.
+		/// </summary>
+		internal int JvvIPeqlh
+		{
+			get { return this.cellCount; }
+		}
+
+		internal int akc(int startRow, int endRow)
+		{
+			return FindFirstRowInRange(startRow, endRow);
+		}
+
+		internal int FindFirstRowIndex(int startRow, int endRow)
+		{
+			return FindFirstRowInRange(startRow, endRow);
+		}
+
+		/// <summary>
+		/// Moves the cells at or right of column count columns to the right.
+		/// </summary>
+		internal void ShiftCellsRight(int column, int count)
+		{
+			InsertColumns(column, count);
+		}
+
 		internal Row GetRowAt(int index)
 		{
 			return GetRowByIndex(index);
@@ -837,7 +893,7 @@ namespace Aspose.Cells
 						{
 							int arrayRow;
 							int arrayColumn;
-							cells.method_19().JGt2d1F45().EqSMw9VKI(cellByIndex.method_41(), out arrayRow, out arrayColumn);
+							cells.method_19().JGt2d1F45().ReadFormulaInfo(cellByIndex.method_41(), out arrayRow, out arrayColumn);
 							// Packs the array's top-left column and row into one key, so each
 							// array formula is checked only once.
 							long key = ((long)arrayColumn) << 32 | (long)((ulong)arrayRow);
@@ -1785,11 +1841,11 @@ namespace Aspose.Cells
 													if (cell != null && cell.IsFormula)
 													{
 														formula = cell.method_41();
-														if (worksheetCollection.JGt2d1F45().KHRifFxXU(1, formula))
+														if (worksheetCollection.JGt2d1F45().HasFormulaFlag(1, formula))
 														{
 															int referencedColumn;
 															int referencedRow;
-															worksheetCollection.JGt2d1F45().EqSMw9VKI(formula, out referencedRow, out referencedColumn);
+															worksheetCollection.JGt2d1F45().ReadFormulaInfo(formula, out referencedRow, out referencedColumn);
 															// Only cells whose formula points back to the
 															// array's owning cell belong to this array.
 															if (referencedRow == ownerRow && referencedColumn == ownerColumn)
