@@ -55,8 +55,8 @@ namespace TableStyles
             // carry theme 4 with tint 0.6, so this element draws on accent theme index 4 rather
             // than index 1.
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
-            style.SetBorder(Aspose.Cells.BorderType.LeftBorder, Aspose.Cells.ColorType.Theme, 4, 0.5999938962981048);
-            style.SetBorder(Aspose.Cells.BorderType.RightBorder, Aspose.Cells.ColorType.Theme, 4, 0.5999938962981048);
+            style.SetBorder(1, Aspose.Cells.ColorType.Theme, 4, 0.5999938962981048);
+            style.SetBorder(2, Aspose.Cells.ColorType.Theme, 4, 0.5999938962981048);
             // This is a third call with side 0 on the same style. Here tint 0.8 gives a lighter
             // shade of theme 4 than the 0.6 used just above.
             style.SetBorder(0, Resources2.FeatureFlags.GetString(725614), Aspose.Cells.ColorType.Theme, 4, 0.7999816888943144);
@@ -79,8 +79,8 @@ namespace TableStyles
             // final tinted side-0 line.
             style.SetBorder(0, Aspose.Cells.ColorType.Theme, 1, 0);
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
-            style.SetBorder(Aspose.Cells.BorderType.LeftBorder, Aspose.Cells.ColorType.Theme, 4, 0.5999938962981048);
-            style.SetBorder(Aspose.Cells.BorderType.RightBorder, Aspose.Cells.ColorType.Theme, 4, 0.5999938962981048);
+            style.SetBorder(1, Aspose.Cells.ColorType.Theme, 4, 0.5999938962981048);
+            style.SetBorder(2, Aspose.Cells.ColorType.Theme, 4, 0.5999938962981048);
             //8SecondColumnStripe
             style = new Aspose.Cells.Style(worksheets);
             cellStyles[7] = style;
@@ -109,16 +109,16 @@ namespace TableStyles
             // identical calls.
             style.SetBorder(0, Aspose.Cells.ColorType.Theme, 0, 0);
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
-            style.SetBorder(Aspose.Cells.BorderType.LeftBorder, Aspose.Cells.ColorType.Theme, 1, 0.249977111117893);
-            style.SetBorder(Aspose.Cells.BorderType.RightBorder, Aspose.Cells.ColorType.Theme, 1, 0.249977111117893);
+            style.SetBorder(1, Aspose.Cells.ColorType.Theme, 1, 0.249977111117893);
+            style.SetBorder(2, Aspose.Cells.ColorType.Theme, 1, 0.249977111117893);
             //12HeaderRow
             style = new Aspose.Cells.Style(worksheets);
             cellStyles[11] = style;
             style.Font.IsBold = true;
             style.SetBorder(0, Aspose.Cells.ColorType.Theme, 0, 0);
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
-            style.SetBorder(Aspose.Cells.BorderType.LeftBorder, Aspose.Cells.ColorType.Theme, 1, 0.249977111117893);
-            style.SetBorder(Aspose.Cells.BorderType.RightBorder, Aspose.Cells.ColorType.Theme, 1, 0.249977111117893);
+            style.SetBorder(1, Aspose.Cells.ColorType.Theme, 1, 0.249977111117893);
+            style.SetBorder(2, Aspose.Cells.ColorType.Theme, 1, 0.249977111117893);
             //13整体格式
             style = new Aspose.Cells.Style(worksheets);
             cellStyles[12] = style;
@@ -126,8 +126,8 @@ namespace TableStyles
             // 0.5. Elements bound later inherit this as their background look.
             style.SetBorder(0, Aspose.Cells.ColorType.Theme, 1, 0);
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
-            style.SetBorder(Aspose.Cells.BorderType.LeftBorder, Aspose.Cells.ColorType.Theme, 4, 0.7999816888943144);
-            style.SetBorder(Aspose.Cells.BorderType.RightBorder, Aspose.Cells.ColorType.Theme, 4, 0.7999816888943144);
+            style.SetBorder(1, Aspose.Cells.ColorType.Theme, 4, 0.7999816888943144);
+            style.SetBorder(2, Aspose.Cells.ColorType.Theme, 4, 0.7999816888943144);
             style.SetBorder(3, Resources2.FeatureFlags.GetString(725734), Aspose.Cells.ColorType.Theme, 1, 0.499984740745262);
             style.SetBorder(4, Resources2.FeatureFlags.GetString(725750), Aspose.Cells.ColorType.Theme, 1, 0.499984740745262);
             style.SetBorder(5, Resources2.FeatureFlags.GetString(725766), Aspose.Cells.ColorType.Theme, 1, 0.499984740745262);
@@ -198,8 +198,8 @@ namespace TableStyles
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
             // Negative tints darken. The value −0.15 shades theme 0 slightly, and −0.35 below
             // darkens it further for the drawn sides. Sides 7 and 8 appear only in this stripe.
-            style.SetBorder(Aspose.Cells.BorderType.LeftBorder, Aspose.Cells.ColorType.Theme, 0, -0.1499984740745262);
-            style.SetBorder(Aspose.Cells.BorderType.RightBorder, Aspose.Cells.ColorType.Theme, 0, -0.1499984740745262);
+            style.SetBorder(1, Aspose.Cells.ColorType.Theme, 0, -0.1499984740745262);
+            style.SetBorder(2, Aspose.Cells.ColorType.Theme, 0, -0.1499984740745262);
             style.SetBorder(3, Resources2.FeatureFlags.GetString(725880), Aspose.Cells.ColorType.Theme, 0, -0.3499862666707358);
             style.SetBorder(4, Resources2.FeatureFlags.GetString(725892), Aspose.Cells.ColorType.Theme, 0, -0.3499862666707358);
             style.SetBorder(5, Resources2.FeatureFlags.GetString(725904), Aspose.Cells.ColorType.Theme, 0, -0.3499862666707358);
@@ -211,8 +211,8 @@ namespace TableStyles
             cellStyles[7] = style;
             // The first row stripe repeats the column stripe's fill. It draws only sides 5 and 0.
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
-            style.SetBorder(Aspose.Cells.BorderType.LeftBorder, Aspose.Cells.ColorType.Theme, 0, -0.1499984740745262);
-            style.SetBorder(Aspose.Cells.BorderType.RightBorder, Aspose.Cells.ColorType.Theme, 0, -0.1499984740745262);
+            style.SetBorder(1, Aspose.Cells.ColorType.Theme, 0, -0.1499984740745262);
+            style.SetBorder(2, Aspose.Cells.ColorType.Theme, 0, -0.1499984740745262);
             style.SetBorder(5, Resources2.FeatureFlags.GetString(725952), Aspose.Cells.ColorType.Theme, 0, -0.3499862666707358);
             style.SetBorder(0, Resources2.FeatureFlags.GetString(725964), Aspose.Cells.ColorType.Theme, 0, -0.3499862666707358);
             //9GrandTotalRow
@@ -223,8 +223,8 @@ namespace TableStyles
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
             // This grand total row fills with theme 0 at tint 0. Its sides 5 and 0 use theme 1 at
             // a 0.5 tint, which matches the page field and header lines.
-            style.SetBorder(Aspose.Cells.BorderType.LeftBorder, Aspose.Cells.ColorType.Theme, 0, 0);
-            style.SetBorder(Aspose.Cells.BorderType.RightBorder, Aspose.Cells.ColorType.Theme, 0, 0);
+            style.SetBorder(1, Aspose.Cells.ColorType.Theme, 0, 0);
+            style.SetBorder(2, Aspose.Cells.ColorType.Theme, 0, 0);
             style.SetBorder(5, Resources2.FeatureFlags.GetString(725976), Aspose.Cells.ColorType.Theme, 1, 0.499984740745262);
             style.SetBorder(0, Resources2.FeatureFlags.GetString(725988), Aspose.Cells.ColorType.Theme, 1, 0.499984740745262);
             //10HeaderRow
@@ -281,8 +281,8 @@ namespace TableStyles
             style.Font.IsBold = true;
             style.SetBorder(0, Aspose.Cells.ColorType.Theme, 1, 0);
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
-            style.SetBorder(Aspose.Cells.BorderType.LeftBorder, Aspose.Cells.ColorType.Theme, 5, 0.7999816888943144);
-            style.SetBorder(Aspose.Cells.BorderType.RightBorder, Aspose.Cells.ColorType.Theme, 5, 0.7999816888943144);
+            style.SetBorder(1, Aspose.Cells.ColorType.Theme, 5, 0.7999816888943144);
+            style.SetBorder(2, Aspose.Cells.ColorType.Theme, 5, 0.7999816888943144);
             // This side-0 call uses theme 0 with no tint, while the left and right calls just
             // above lighten theme 5 by 0.8.
             style.SetBorder(0, Resources2.FeatureFlags.GetString(726072), Aspose.Cells.ColorType.Theme, 0, 0);
@@ -305,8 +305,8 @@ namespace TableStyles
             style.Font.IsBold = true;
             style.SetBorder(0, Aspose.Cells.ColorType.Theme, 1, 0);
             style.Pattern = Aspose.Cells.BackgroundType.Solid;
-            style.SetBorder(Aspose.Cells.BorderType.LeftBorder, Aspose.Cells.ColorType.Theme, 5, 0.7999816888943144);
-            style.SetBorder(Aspose.Cells.BorderType.RightBorder, Aspose.Cells.ColorType.Theme, 5, 0.7999816888943144);
+            style.SetBorder(1, Aspose.Cells.ColorType.Theme, 5, 0.7999816888943144);
+            style.SetBorder(2, Aspose.Cells.ColorType.Theme, 5, 0.7999816888943144);
             // The first subtotal row adds sides 5 and 0 at a 0.6 tint of theme 5, which is darker
             // than its 0.8 left and right fill.
             style.SetBorder(5, Resources2.FeatureFlags.GetString(726108), Aspose.Cells.ColorType.Theme, 5, 0.5999938962981048);
