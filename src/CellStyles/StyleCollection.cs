@@ -39,6 +39,48 @@ namespace CellStyles
             return this.Count - 1;
         }
 
+        internal int TD2NIffpX(Style style) => Add(style);
+
+        internal Style GetStyle(int index) => this[index];
+
+        internal Style GetItem(int index) => this[index];
+
+        internal Style Get(int index) => this[index];
+
+        internal Style Bq1GIAFQ1(int index) => this[index];
+
+        internal Style kx6YrT4mv(int index) => this[index];
+
+        /// <summary>
+        /// Puts a style at a fixed slot, growing the list with empty slots when it is shorter.
+        /// </summary>
+        internal void SetStyle(int index, Style style)
+        {
+            while (this.InnerList.Count <= index)
+                this.InnerList.Add(null);
+            this.InnerList[index] = style;
+        }
+
+        internal void SetStyleAt(int index, Style style) => SetStyle(index, style);
+
+        /// <summary>
+        /// Returns the index of a style with the same parent and formatting, or adds this one.
+        /// </summary>
+        internal int AddOrFind(Style style)
+        {
+            for (int index = 0; index < this.Count; ++index)
+            {
+                Style item = (Style)InnerList[index];
+                if (item != null && ((object)item == (object)style || item.method_12() == style.method_12() && style.bD4pqMyT4(item)))
+                    return index;
+            }
+            return Add(style);
+        }
+
+        internal int jHfhUkxGp(Style style) => RegisterStyle(style);
+
+        internal int vncZuHcAG(Style style, int parentIndex) => FindOrAddStyle(style, parentIndex);
+
         internal int FindOrAddStyle(Style style, int parentIndex)
         {
             bool savedFlag = false;

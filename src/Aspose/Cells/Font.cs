@@ -321,6 +321,8 @@ namespace Aspose.Cells
 
         internal void SetIndex(int value) => index = value;
 
+        internal int GetFontIndex() => index;
+
         /// <summary>
         /// The font scheme, which keeps fonts of different schemes apart when the font table is
         /// merged.

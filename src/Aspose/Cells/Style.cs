@@ -437,6 +437,8 @@ namespace Aspose.Cells
 
 		internal bool IsBorderSet() => HasBorders();
 
+		internal bool method_9() => HasBorders();
+
 		/// <summary>
 		/// True while the borders use the older, default layout of their diagonal and inner
 		/// lines.
