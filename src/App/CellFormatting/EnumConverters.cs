@@ -694,5 +694,467 @@ namespace App.CellFormatting
         }
 
         #endregion
+
+        #region Numbers, colours and units as text
+
+        // The text forms of numbers in the workbook parts never depend on the user's culture.
+        private static readonly System.Globalization.CultureInfo Invariant = System.Globalization.CultureInfo.InvariantCulture;
+
+        internal static string IntToString(int value) => value.ToString(Invariant);
+
+        internal static string FormatInt(int value) => IntToString(value);
+
+        internal static string FormatInt32(int value) => IntToString(value);
+
+        internal static string FormatNumber(int value) => IntToString(value);
+
+        internal static string fcgNX8LtGA(int value) => IntToString(value);
+
+        internal static string ToText(int value) => IntToString(value);
+
+        internal static string ShortToString(short value) => value.ToString(Invariant);
+
+        internal static string UIntToString(uint value) => value.ToString(Invariant);
+
+        internal static string ByteToString(byte value) => value.ToString(Invariant);
+
+        internal static string LongToString(long value) => value.ToString(Invariant);
+
+        internal static string DoubleToString(double value) => XmlConvert.ToString(value);
+
+        internal static string FormatDouble(double value) => DoubleToString(value);
+
+        internal static string WWRNrCVgKG(double value) => DoubleToString(value);
+
+        /// <summary>
+        /// A shared value of a pivot cache as attribute text: numbers in invariant form, dates in
+        /// the XML date form, anything else by its own text.
+        /// </summary>
+        internal static string ValueToString(object value)
+        {
+            if (value is double)
+                return DoubleToString((double)value);
+            if (value is DateTime)
+                return ((DateTime)value).ToString("yyyy-MM-dd'T'HH:mm:ss", Invariant);
+            if (value is bool)
+                return (bool)value ? "1" : "0";
+            return Convert.ToString(value, Invariant);
+        }
+
+        /// <summary>
+        /// The family number of a font as text.
+        /// </summary>
+        internal static string FontFamilyToString(byte family) => ByteToString(family);
+
+        internal static int UaxNFrAUs1(string value) => int.Parse(value, System.Globalization.NumberStyles.Integer, Invariant);
+
+        internal static int ParseInt(string value) => UaxNFrAUs1(value);
+
+        internal static int ParseInt32(string value) => UaxNFrAUs1(value);
+
+        internal static int ParseInteger(string value) => UaxNFrAUs1(value);
+
+        internal static int ToInt32(string value) => UaxNFrAUs1(value);
+
+        internal static int aQXNy8MJqB(string value) => UaxNFrAUs1(value);
+
+        internal static short BnfNCcx7Hb(string value) => short.Parse(value, System.Globalization.NumberStyles.Integer, Invariant);
+
+        internal static double ParseDouble(string value) => double.Parse(value, System.Globalization.NumberStyles.Float, Invariant);
+
+        internal static double ToDouble(string value) => ParseDouble(value);
+
+        internal static double avr(string value) => ParseDouble(value);
+
+        /// <summary>
+        /// A sheet or part index written as text; 0 when the text is not a whole number, which the
+        /// callers reject like any index below 1.
+        /// </summary>
+        internal static int ParseIndex(string value)
+        {
+            int result;
+            return int.TryParse(value, System.Globalization.NumberStyles.Integer, Invariant, out result) ? result : 0;
+        }
+
+        /// <summary>
+        /// A whole number, or, for a name such as "sheet12", the number at its end (-1 when it has
+        /// none).
+        /// </summary>
+        internal static int ParseNumber(string value)
+        {
+            int result;
+            if (int.TryParse(value, System.Globalization.NumberStyles.Integer, Invariant, out result))
+                return result;
+            return ParseTrailingNumber(value);
+        }
+
+        /// <summary>
+        /// The number at the end of a name or id, -1 when there is none.
+        /// </summary>
+        internal static int awg(string value) => ParseTrailingNumber(value);
+
+        /// <summary>
+        /// A percentage written with or without its percent sign.
+        /// </summary>
+        internal static int ParsePercent(string value) => UaxNFrAUs1(value.Trim().TrimEnd('%'));
+
+        /// <summary>
+        /// The red, green and blue of a colour as six hexadecimal digits.
+        /// </summary>
+        internal static string avp(System.Drawing.Color color) => (color.ToArgb() & 0xFFFFFF).ToString("X6", Invariant);
+
+        internal static string ColorToHex(System.Drawing.Color color) => avp(color);
+
+        internal static string ToHexString(System.Drawing.Color color) => avp(color);
+
+        /// <summary>
+        /// A colour from hexadecimal text: six digits of red, green and blue, or eight with alpha
+        /// first; a leading '#' is skipped.
+        /// </summary>
+        internal static System.Drawing.Color tHUNZNEpx6(string value)
+        {
+            string hex = value.TrimStart('#');
+            int argb = int.Parse(hex, System.Globalization.NumberStyles.HexNumber, Invariant);
+            if (hex.Length <= 6)
+                argb |= unchecked((int)0xFF000000);
+            return System.Drawing.Color.FromArgb(argb);
+        }
+
+        internal static System.Drawing.Color ParseColor(string value) => tHUNZNEpx6(value);
+
+        internal static System.Drawing.Color ParseKind(string value) => tHUNZNEpx6(value);
+
+        private const int EmuPerInch = 914400;
+
+        private const int EmuPerPoint = 12700;
+
+        internal static int PixelsToEmu(int pixels, int dpi) => (int)((long)pixels * EmuPerInch / dpi);
+
+        internal static int EmuToPixels(int emu, int dpi) => (int)Math.Round((double)emu * dpi / EmuPerInch);
+
+        internal static int ScaleToPixels(int emu, int dpi) => EmuToPixels(emu, dpi);
+
+        internal static double EmuToPoints(int emu) => (double)emu / EmuPerPoint;
+
+        internal static double xlHPHYKXX(int emu) => EmuToPoints(emu);
+
+        internal static int PointsToEmu(double points) => (int)Math.Round(points * EmuPerPoint);
+
+        internal static int LineWeightToEmu(double points) => PointsToEmu(points);
+
+        /// <summary>
+        /// The name of a numbered part: its prefix, its number and its extension.
+        /// </summary>
+        internal static string FormatName(string prefix, int id, string extension)
+        {
+            if (extension == null || extension.Length == 0)
+                return prefix + IntToString(id);
+            return prefix + IntToString(id) + (extension[0] == '.' ? extension : "." + extension);
+        }
+
+        /// <summary>
+        /// The package path of a part that another part names by a relative path.
+        /// </summary>
+        internal static string ResolvePartPath(string sourcePath, string targetPath)
+        {
+            if (targetPath.StartsWith("/"))
+                return targetPath.Substring(1);
+            System.Collections.Generic.List<string> parts = new System.Collections.Generic.List<string>(sourcePath.Replace('\\', '/').Split('/'));
+            parts.RemoveAt(parts.Count - 1);
+            foreach (string part in targetPath.Replace('\\', '/').Split('/'))
+            {
+                if (part == "..")
+                {
+                    if (parts.Count > 0)
+                        parts.RemoveAt(parts.Count - 1);
+                }
+                else if (part != "." && part.Length > 0)
+                    parts.Add(part);
+            }
+            return string.Join("/", parts.ToArray()).TrimStart('/');
+        }
+
+        /// <summary>
+        /// The style index of an extended format position in the newer package layout, where the
+        /// two are numbered alike.
+        /// </summary>
+        internal static int ToStyleIndex(int position) => position;
+
+        /// <summary>
+        /// The format code of a built-in number format, "" for an id that has none.
+        /// </summary>
+        internal static string GetBuiltInNumberFormat(int id)
+        {
+            switch (id)
+            {
+                case 0: return "General";
+                case 1: return "0";
+                case 2: return "0.00";
+                case 3: return "#,##0";
+                case 4: return "#,##0.00";
+                case 5: return "\"$\"#,##0_);\\(\"$\"#,##0\\)";
+                case 6: return "\"$\"#,##0_);[Red]\\(\"$\"#,##0\\)";
+                case 7: return "\"$\"#,##0.00_);\\(\"$\"#,##0.00\\)";
+                case 8: return "\"$\"#,##0.00_);[Red]\\(\"$\"#,##0.00\\)";
+                case 9: return "0%";
+                case 10: return "0.00%";
+                case 11: return "0.00E+00";
+                case 12: return "# ?/?";
+                case 13: return "# ??/??";
+                case 14: return "m/d/yyyy";
+                case 15: return "d-mmm-yy";
+                case 16: return "d-mmm";
+                case 17: return "mmm-yy";
+                case 18: return "h:mm AM/PM";
+                case 19: return "h:mm:ss AM/PM";
+                case 20: return "h:mm";
+                case 21: return "h:mm:ss";
+                case 22: return "m/d/yyyy h:mm";
+                case 37: return "#,##0_);\\(#,##0\\)";
+                case 38: return "#,##0_);[Red]\\(#,##0\\)";
+                case 39: return "#,##0.00_);\\(#,##0.00\\)";
+                case 40: return "#,##0.00_);[Red]\\(#,##0.00\\)";
+                case 41: return "_(* #,##0_);_(* \\(#,##0\\);_(* \"-\"_);_(@_)";
+                case 42: return "_(\"$\"* #,##0_);_(\"$\"* \\(#,##0\\);_(\"$\"* \"-\"_);_(@_)";
+                case 43: return "_(* #,##0.00_);_(* \\(#,##0.00\\);_(* \"-\"??_);_(@_)";
+                case 44: return "_(\"$\"* #,##0.00_);_(\"$\"* \\(#,##0.00\\);_(\"$\"* \"-\"??_);_(@_)";
+                case 45: return "mm:ss";
+                case 46: return "[h]:mm:ss";
+                case 47: return "mm:ss.0";
+                case 48: return "##0.0E+0";
+                case 49: return "@";
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Texts that the package readers and writers use as they are; they stay unset until the
+        /// workbook's text tables give them, like the placeholder texts above.
+        /// </summary>
+        internal static string ExtensionUri;
+        internal static string MissingRelationshipText;
+        internal static string NoRelationshipsText;
+
+        #endregion
+
+        #region Drawing and chart names
+
+        /// <summary>
+        /// The compound line kinds as the drawing parts name them.
+        /// </summary>
+        internal static string CompoundTypeToName(Aspose.Cells.Drawing.MsoLineStyle style)
+        {
+            switch (style)
+            {
+                case Aspose.Cells.Drawing.MsoLineStyle.ThinThin: return "dbl";
+                case Aspose.Cells.Drawing.MsoLineStyle.ThinThick: return "thinThick";
+                case Aspose.Cells.Drawing.MsoLineStyle.ThickThin: return "thickThin";
+                case Aspose.Cells.Drawing.MsoLineStyle.ThickBetweenThin: return "tri";
+            }
+            return "sng";
+        }
+
+        internal static string LineStyleToString(Aspose.Cells.Drawing.MsoLineStyle style) => CompoundTypeToName(style);
+
+        internal static Aspose.Cells.Drawing.MsoLineStyle JGt2d1F45(string value) => ParseLineStyle(value);
+
+        /// <summary>
+        /// The preset dash names of the drawing parts; both dotted kinds are "sysDot", told apart
+        /// by the line cap.
+        /// </summary>
+        internal static string DashStyleToString(Aspose.Cells.Drawing.MsoLineDashStyle style)
+        {
+            switch (style)
+            {
+                case Aspose.Cells.Drawing.MsoLineDashStyle.Dash: return "dash";
+                case Aspose.Cells.Drawing.MsoLineDashStyle.DashDot: return "dashDot";
+                case Aspose.Cells.Drawing.MsoLineDashStyle.DashDotDot: return "lgDashDotDot";
+                case Aspose.Cells.Drawing.MsoLineDashStyle.DashLongDash: return "lgDash";
+                case Aspose.Cells.Drawing.MsoLineDashStyle.DashLongDashDot: return "lgDashDot";
+                case Aspose.Cells.Drawing.MsoLineDashStyle.RoundDot:
+                case Aspose.Cells.Drawing.MsoLineDashStyle.SquareDot: return "sysDot";
+            }
+            return "solid";
+        }
+
+        internal static string DashTypeToName(Aspose.Cells.Drawing.MsoLineDashStyle style) => DashStyleToString(style);
+
+        internal static Aspose.Cells.Drawing.MsoLineDashStyle ParseDashStyle(string value)
+        {
+            switch (value)
+            {
+                case "dash":
+                case "sysDash": return Aspose.Cells.Drawing.MsoLineDashStyle.Dash;
+                case "dashDot":
+                case "sysDashDot": return Aspose.Cells.Drawing.MsoLineDashStyle.DashDot;
+                case "lgDashDotDot":
+                case "sysDashDotDot": return Aspose.Cells.Drawing.MsoLineDashStyle.DashDotDot;
+                case "lgDash": return Aspose.Cells.Drawing.MsoLineDashStyle.DashLongDash;
+                case "lgDashDot": return Aspose.Cells.Drawing.MsoLineDashStyle.DashLongDashDot;
+                case "dot": return Aspose.Cells.Drawing.MsoLineDashStyle.RoundDot;
+                case "sysDot": return Aspose.Cells.Drawing.MsoLineDashStyle.SquareDot;
+            }
+            return Aspose.Cells.Drawing.MsoLineDashStyle.Solid;
+        }
+
+        internal static Aspose.Cells.Drawing.MsoLineDashStyle iwQBCF8XC(string value) => ParseDashStyle(value);
+
+        /// <summary>
+        /// The one-word dash styles of the legacy drawing markup.
+        /// </summary>
+        internal static Aspose.Cells.Drawing.MsoLineDashStyle hyiNJir6ep(string value)
+        {
+            switch (value)
+            {
+                case "dash":
+                case "shortdash": return Aspose.Cells.Drawing.MsoLineDashStyle.Dash;
+                case "dashdot":
+                case "shortdashdot": return Aspose.Cells.Drawing.MsoLineDashStyle.DashDot;
+                case "longdashdotdot":
+                case "shortdashdotdot": return Aspose.Cells.Drawing.MsoLineDashStyle.DashDotDot;
+                case "longdash": return Aspose.Cells.Drawing.MsoLineDashStyle.DashLongDash;
+                case "longdashdot": return Aspose.Cells.Drawing.MsoLineDashStyle.DashLongDashDot;
+                case "dot": return Aspose.Cells.Drawing.MsoLineDashStyle.RoundDot;
+                case "shortdot": return Aspose.Cells.Drawing.MsoLineDashStyle.SquareDot;
+            }
+            return Aspose.Cells.Drawing.MsoLineDashStyle.Solid;
+        }
+
+        /// <summary>
+        /// The dash style and line style of the spreadsheet markup, which names them as the
+        /// enumerations do.
+        /// </summary>
+        internal static string avo(Aspose.Cells.Drawing.MsoLineDashStyle style) => style.ToString();
+
+        internal static string Yxo1gUkOO(Aspose.Cells.Drawing.MsoLineStyle style) => style.ToString();
+
+        /// <summary>
+        /// How a drawing moves and sizes with its cells, as the anchor's edit mode names it.
+        /// </summary>
+        internal static string PlacementToString(Aspose.Cells.Drawing.PlacementType placement)
+        {
+            switch (placement)
+            {
+                case Aspose.Cells.Drawing.PlacementType.Move: return "oneCell";
+                case Aspose.Cells.Drawing.PlacementType.FreeFloating: return "absolute";
+            }
+            return "twoCell";
+        }
+
+        internal static Aspose.Cells.Drawing.PlacementType ParsePlacementType(string value)
+        {
+            switch (value)
+            {
+                case "oneCell": return Aspose.Cells.Drawing.PlacementType.Move;
+                case "absolute": return Aspose.Cells.Drawing.PlacementType.FreeFloating;
+            }
+            return Aspose.Cells.Drawing.PlacementType.MoveAndSize;
+        }
+
+        internal static Aspose.Cells.Drawing.TextOverflowType ParseTextOverflow(string value) => ParseTextOverflowType(value);
+
+        internal static string PresetShapeToString(Results.MessageKind preset) => ToText(preset);
+
+        internal static Results.MessageKind ResolveCode(string code) => MapCode(code);
+
+        /// <summary>
+        /// The auto shape type whose preset geometry is the given one; NotPrimitive when none is.
+        /// </summary>
+        internal static Aspose.Cells.Drawing.AutoShapeType ToAutoShapeType(Results.MessageKind preset)
+        {
+            if (preset != Results.MessageKind.builtInNotSupported)
+                foreach (Aspose.Cells.Drawing.AutoShapeType type in Enum.GetValues(typeof(Aspose.Cells.Drawing.AutoShapeType)))
+                    if (ConvertToPresetShape(type) == preset)
+                        return type;
+            return Aspose.Cells.Drawing.AutoShapeType.NotPrimitive;
+        }
+
+        /// <summary>
+        /// Whether a shape is one of the simple drawn shapes: a line, rectangle, oval, arc or
+        /// polygon.
+        /// </summary>
+        internal static bool IsAutoShape(Aspose.Cells.Drawing.Shape shape)
+        {
+            switch (shape.MsoDrawingType)
+            {
+                case Aspose.Cells.Drawing.MsoDrawingType.Line:
+                case Aspose.Cells.Drawing.MsoDrawingType.Rectangle:
+                case Aspose.Cells.Drawing.MsoDrawingType.Oval:
+                case Aspose.Cells.Drawing.MsoDrawingType.Arc:
+                case Aspose.Cells.Drawing.MsoDrawingType.Polygon:
+                    return true;
+            }
+            return false;
+        }
+
+        internal static bool iPauHTIFyW(Aspose.Cells.Drawing.Shape shape) => IsAutoShape(shape);
+
+        internal static Aspose.Cells.Charts.TickMarkType lIQNKYeuED(string value)
+        {
+            switch (value)
+            {
+                case "in": return Aspose.Cells.Charts.TickMarkType.Inside;
+                case "out": return Aspose.Cells.Charts.TickMarkType.Outside;
+                case "cross": return Aspose.Cells.Charts.TickMarkType.Cross;
+            }
+            return Aspose.Cells.Charts.TickMarkType.None;
+        }
+
+        internal static Aspose.Cells.Charts.TickLabelPositionType oxaNQGLpj9(string value)
+        {
+            switch (value)
+            {
+                case "high": return Aspose.Cells.Charts.TickLabelPositionType.High;
+                case "low": return Aspose.Cells.Charts.TickLabelPositionType.Low;
+                case "nextTo": return Aspose.Cells.Charts.TickLabelPositionType.NextToAxis;
+            }
+            return Aspose.Cells.Charts.TickLabelPositionType.None;
+        }
+
+        /// <summary>
+        /// Where an axis crosses: at the maximum, or at a value given beside it.
+        /// </summary>
+        internal static Aspose.Cells.Charts.CrossType IWhNpwsuKA(string value) =>
+            value == "max" ? Aspose.Cells.Charts.CrossType.Maximum : Aspose.Cells.Charts.CrossType.Custom;
+
+        internal static Aspose.Cells.Charts.LegendPositionType ParseLegendPosition(string value)
+        {
+            switch (value)
+            {
+                case "b": return Aspose.Cells.Charts.LegendPositionType.Bottom;
+                case "tr": return Aspose.Cells.Charts.LegendPositionType.Corner;
+                case "l": return Aspose.Cells.Charts.LegendPositionType.Left;
+                case "t": return Aspose.Cells.Charts.LegendPositionType.Top;
+            }
+            return Aspose.Cells.Charts.LegendPositionType.Right;
+        }
+
+        internal static Aspose.Cells.Charts.ChartMarkerType ParseMarkerStyle(string value) => ParseMarkerType(value);
+
+        internal static TextDirectionType IlhNwb02pH(string value) => ParseTextDirection(value);
+
+        internal static FontUnderlineType m96NqqfqDL(string value) => ParseUnderlineType(value);
+
+        internal static int UBXZ9nkCqY(IconSetType type) => GetIconCount(type);
+
+        #endregion
+
+        #region Pivot table names
+
+        internal static string FieldTypeToString(Aspose.Cells.Pivot.PivotFieldType type) => PivotFieldTypeToString(type);
+
+        internal static string GetSourceTypeName(Aspose.Cells.Pivot.PivotTableSourceType type) => PivotTableSourceTypeToString(type);
+
+        internal static Aspose.Cells.Pivot.PivotTableSourceType ParseSourceType(string value) => ParsePivotTableSourceType(value);
+
+        internal static int GetAutoFormatId(Aspose.Cells.Pivot.PivotTableAutoFormatType type) => AutoFormatTypeToCode(type);
+
+        internal static Aspose.Cells.Pivot.PivotTableAutoFormatType hQpZFULeal(int code) => CodeToAutoFormatType(code);
+
+        internal static Aspose.Cells.Pivot.PivotGroupByType ParseGroupBy(string value) => ParsePivotGroupByType(value);
+
+        internal static Aspose.Cells.Pivot.PivotFieldSubtotalType TtlZYbG0m2(string value) => ParseSubtotalType(value);
+
+        #endregion
     }
 }
