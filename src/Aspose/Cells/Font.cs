@@ -60,6 +60,11 @@ namespace Aspose.Cells
         internal void AddModifyFlag(StyleModifyFlag flag) => modified |= Bit(flag);
 
         /// <summary>
+        /// Marks every setting as unset, so that the font counts as the inherited one.
+        /// </summary>
+        internal void VK9oDwATV() => modified = 0;
+
+        /// <summary>
         /// Whether a setting of the font is set; StyleModifyFlag.Font asks for any setting.
         /// </summary>
         internal bool IsModified(StyleModifyFlag flag)

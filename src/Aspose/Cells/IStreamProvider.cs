@@ -10,5 +10,10 @@ namespace Aspose.Cells
 	public interface IStreamProvider
 	{
 		Stream GetStream(ref string name, string path);
+
+		/// <summary>
+		/// Closes a stream that GetStream gave, once its file is written or read.
+		/// </summary>
+		void Close(string name, Stream stream);
 	}
 }
