@@ -47,6 +47,20 @@ namespace FormulaEvaluation
 
         internal Workbook workbook;//global workbook instance
 
+        internal Workbook tXQulkerJN
+        {
+            get { return workbook; }
+        }
+
+        /// <summary>
+        /// The option handed in beside the custom function: when set, a cell keeps its stored
+        /// value instead of being recalculated or turned into a circular-reference error.
+        /// </summary>
+        internal bool wA0ussFIBG
+        {
+            get { return customFunctionOption; }
+        }
+
         /// <summary>
         /// Not touched here; it is kept as evaluator state for callers.
         /// </summary>

@@ -28,6 +28,15 @@ namespace FormulaEvaluation2
 
 		private int calcStackSize;
 
+		/// <summary>
+		/// The recursion budget that CalculatePending raises by CalcStackSize after each overflow.
+		/// </summary>
+		internal int tXQulkerJN
+		{
+			get { return calcStackSize; }
+			set { calcStackSize = value; }
+		}
+
 		private ArrayList pendingCells;
 
 		private Hashtable iterationCells;

@@ -119,5 +119,233 @@ namespace FormulaTokens3
 		{
 			this.state = value;
 		}
+
+		/// <summary>
+		/// The operator level the parser stores on a token; 3 marks a pending unary operator.
+		/// </summary>
+		internal int dDFRnmUkW;
+
+		/// <summary>
+		/// The function name as typed, before it was upper-cased into the node's text.
+		/// </summary>
+		internal string OriginalName;
+
+		internal int Precedence
+		{
+			get { return this.dDFRnmUkW; }
+			set { this.dDFRnmUkW = value; }
+		}
+
+		internal string X5uhmyYvv
+		{
+			get { return this.OriginalName; }
+		}
+
+		/// <summary>
+		/// True when the node is the missing-argument token.
+		/// </summary>
+		internal bool method_0()
+		{
+			return this.HasMarker();
+		}
+
+		/// <summary>
+		/// The node's text: a function or operator name, an operand's source text, or the message
+		/// an evaluator left on it.
+		/// </summary>
+		internal string method_3()
+		{
+			return this.Label;
+		}
+
+		internal void method_4(string value)
+		{
+			this.Label = value;
+		}
+
+		internal FormulaNode method_5()
+		{
+			return this.parent;
+		}
+
+		internal void method_6(FormulaNode value)
+		{
+			this.parent = value;
+		}
+
+		internal ArrayList method_7()
+		{
+			return this.children;
+		}
+
+		internal void method_8(ArrayList value)
+		{
+			this.children = value;
+		}
+
+		internal byte[] method_9()
+		{
+			return this.rawData;
+		}
+
+		internal void method_10(byte[] value)
+		{
+			this.rawData = value;
+		}
+
+		internal ev.TokenKind YwQuN1qEE()
+		{
+			return this.state;
+		}
+
+		internal void kxPUoDvSH(ev.TokenKind value)
+		{
+			this.state = value;
+		}
+
+		internal void ll6NBAw98(FormulaNode child)
+		{
+			this.AddChild(child);
+		}
+
+		internal void AddArgument(FormulaNode child)
+		{
+			this.AddChild(child);
+		}
+
+		internal void SetArrayValues(FormulaNode[][] values)
+		{
+			this.AddChildGroup(values);
+		}
+
+		internal string Text
+		{
+			get { return this.Label; }
+		}
+
+		internal string FunctionName
+		{
+			get { return this.Label; }
+		}
+
+		internal string GetName()
+		{
+			return this.Label;
+		}
+
+		internal string GetText()
+		{
+			return this.Label;
+		}
+
+		internal string GetFunctionName()
+		{
+			return this.Label;
+		}
+
+		internal void SetText(string value)
+		{
+			this.Label = value;
+		}
+
+		internal void SetTag(string value)
+		{
+			this.Label = value;
+		}
+
+		internal ArrayList FunctionOperandsData
+		{
+			get { return this.children; }
+		}
+
+		internal ArrayList GetArguments()
+		{
+			return this.children;
+		}
+
+		internal ArrayList get_ChildNodes()
+		{
+			return this.children;
+		}
+
+		internal ev.TokenKind GetKind()
+		{
+			return this.state;
+		}
+
+		internal ev.TokenKind GetTokenKind()
+		{
+			return this.state;
+		}
+
+		internal ev.TokenKind get_NodeType()
+		{
+			return this.state;
+		}
+
+		internal void SetKind(ev.TokenKind value)
+		{
+			this.state = value;
+		}
+
+		internal byte[] OperandData
+		{
+			get { return this.rawData; }
+		}
+
+		internal byte[] GetData()
+		{
+			return this.rawData;
+		}
+
+		internal byte[] GetTokenBytes()
+		{
+			return this.rawData;
+		}
+
+		internal byte[] GetTokenData()
+		{
+			return this.rawData;
+		}
+
+		internal byte[] GetToken()
+		{
+			return this.rawData;
+		}
+
+		internal byte[] GetTokens()
+		{
+			return this.rawData;
+		}
+
+		internal byte[] GetCode()
+		{
+			return this.rawData;
+		}
+
+		internal byte[] GetFlags()
+		{
+			return this.rawData;
+		}
+
+		internal byte[] GetOperatorCodes()
+		{
+			return this.rawData;
+		}
+
+		internal byte[] get_Value()
+		{
+			return this.rawData;
+		}
+
+		internal void SetData(byte[] value)
+		{
+			this.rawData = value;
+		}
+
+		internal void SetTokenBytes(byte[] value)
+		{
+			this.rawData = value;
+		}
 	}
 }
