@@ -1,3 +1,7 @@
+using System;
+using System.Globalization;
+using Aspose.Cells;
+
 namespace Encoding2
 {
     /// <summary>
@@ -5,5 +9,298 @@ namespace Encoding2
     /// </summary>
     internal static class NumericText
     {
+        #region numbers
+
+        /// <summary>
+        /// True when the text reads as a number in the current culture, as double.Parse takes it.
+        /// </summary>
+        internal static bool IsNumeric(string text)
+        {
+            double number;
+            return text != null && double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out number);
+        }
+
+        internal static bool kOm1K1CHu(string text)
+        {
+            return IsNumeric(text);
+        }
+
+        internal static bool IsNumber(string text)
+        {
+            return IsNumeric(text);
+        }
+
+        internal static bool yjHc20JTn(string text)
+        {
+            return IsNumeric(text);
+        }
+
+        /// <summary>
+        /// True when the text is a number literal of formula text: digits with an optional
+        /// point and exponent, read in the invariant culture.
+        /// </summary>
+        internal static bool mJSUNv6uL(string text)
+        {
+            if (string.IsNullOrEmpty(text) || char.IsWhiteSpace(text[0]) || char.IsWhiteSpace(text[text.Length - 1]))
+            {
+                return false;
+            }
+            double number;
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
+        }
+
+        /// <summary>
+        /// Reads text as the VALUE function does: a number (with thousands separators, a
+        /// currency sign or a percent sign) or, when dates is set, a date or time as its serial
+        /// number. Text that reads as neither is handed back unchanged.
+        /// </summary>
+        internal static object Parse(string text, bool dates)
+        {
+            string trimmed = text.Trim();
+            double number;
+            NumberStyles styles = NumberStyles.Float | NumberStyles.AllowThousands | NumberStyles.AllowCurrencySymbol | NumberStyles.AllowParentheses;
+            if (double.TryParse(trimmed, styles, CultureInfo.CurrentCulture, out number))
+            {
+                return number;
+            }
+            if (trimmed.EndsWith("%") && double.TryParse(trimmed.Substring(0, trimmed.Length - 1), styles, CultureInfo.CurrentCulture, out number))
+            {
+                return number / 100.0;
+            }
+            if (dates)
+            {
+                DateTime date;
+                if (DateTime.TryParse(trimmed, CultureInfo.CurrentCulture, DateTimeStyles.NoCurrentDateDefault, out date))
+                {
+                    if (date.Year == 1 && date.Month == 1 && date.Day == 1)
+                    {
+                        return date.TimeOfDay.TotalDays;
+                    }
+                    return CellsHelper.GetDoubleFromDateTime(date, false);
+                }
+            }
+            return text;
+        }
+
+        internal static object SWqHT0K8f(string text, bool dates)
+        {
+            return Parse(text, dates);
+        }
+
+        #endregion
+
+        #region names
+
+        /// <summary>
+        /// True when a sheet or field name must be quoted in formula text: it is empty, holds a
+        /// character other than letters, digits, '_' and '.', starts with a digit or a point, or
+        /// reads as a cell name or a boolean.
+        /// </summary>
+        internal static bool NeedsQuoting(string name)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                return true;
+            }
+            foreach (char c in name)
+            {
+                if (!char.IsLetterOrDigit(c) && c != '_' && c != '.')
+                {
+                    return true;
+                }
+            }
+            if (char.IsDigit(name[0]) || name[0] == '.')
+            {
+                return true;
+            }
+            if (bu.CellNameChecker.IsCellName(name) || IsR1C1Name(name))
+            {
+                return true;
+            }
+            string upper = name.ToUpperInvariant();
+            return upper == "TRUE" || upper == "FALSE";
+        }
+
+        internal static bool NeedsQuotes(string name)
+        {
+            return NeedsQuoting(name);
+        }
+
+        internal static bool KYbv85kHv(string name)
+        {
+            return NeedsQuoting(name);
+        }
+
+        private static bool IsR1C1Name(string name)
+        {
+            string upper = name.ToUpperInvariant();
+            if (upper == "R" || upper == "C")
+            {
+                return true;
+            }
+            int i = 0;
+            if (i < upper.Length && upper[i] == 'R')
+            {
+                i++;
+                while (i < upper.Length && char.IsDigit(upper[i]))
+                {
+                    i++;
+                }
+                if (i == upper.Length)
+                {
+                    return true;
+                }
+            }
+            if (i < upper.Length && upper[i] == 'C')
+            {
+                i++;
+                while (i < upper.Length && char.IsDigit(upper[i]))
+                {
+                    i++;
+                }
+                return i == upper.Length;
+            }
+            return false;
+        }
+
+        internal static bool IsCellName(string text)
+        {
+            return bu.CellNameChecker.IsCellName(text);
+        }
+
+        /// <summary>
+        /// Splits "Sheet1!A1" into the sheet name (unquoted, or null when there is none) and the
+        /// rest.
+        /// </summary>
+        internal static string[] LqfPMkVAk(string name)
+        {
+            string[] parts = new string[2];
+            int separator = Conversions.ValueConverter.xKsuHnYSH(name, '!');
+            if (separator == -1)
+            {
+                parts[1] = name;
+                return parts;
+            }
+            string sheet = name.Substring(0, separator);
+            if (sheet.Length > 1 && sheet[0] == '\'' && sheet[sheet.Length - 1] == '\'')
+            {
+                sheet = sheet.Substring(1, sheet.Length - 2).Replace("''", "'");
+            }
+            parts[0] = sheet;
+            parts[1] = name.Substring(separator + 1);
+            return parts;
+        }
+
+        #endregion
+
+        #region record strings
+
+        /// <summary>
+        /// True when every character of the text fits in one byte, so records store it
+        /// compressed.
+        /// </summary>
+        internal static bool YdSEMLmI4(string text)
+        {
+            foreach (char c in text)
+            {
+                if (c > 0xFF)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The characters of the text as records store them: one byte each when they all fit,
+        /// else two bytes each (UTF-16LE). Null for null text.
+        /// </summary>
+        internal static byte[] Sk0CBA9Q3(string text)
+        {
+            if (text == null)
+            {
+                return null;
+            }
+            if (!YdSEMLmI4(text))
+            {
+                return System.Text.Encoding.Unicode.GetBytes(text);
+            }
+            byte[] bytes = new byte[text.Length];
+            for (int i = 0; i < text.Length; i++)
+            {
+                bytes[i] = (byte)text[i];
+            }
+            return bytes;
+        }
+
+        internal static byte[] GetBytes(string text)
+        {
+            return Sk0CBA9Q3(text);
+        }
+
+        /// <summary>
+        /// The size of the text in a record: its option byte and its characters, one or two
+        /// bytes each; 0 for an empty or null text.
+        /// </summary>
+        internal static int xTttZGEnk(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                return 0;
+            }
+            return 1 + Sk0CBA9Q3(text).Length;
+        }
+
+        internal static int GetByteCount(string text)
+        {
+            return xTttZGEnk(text);
+        }
+
+        #endregion
+
+        #region checks
+
+        /// <summary>
+        /// The code of an error value in cell records.
+        /// </summary>
+        internal static int GetErrorCode(ErrorValues2.ErrorValue value)
+        {
+            return App.Records.EnumValue.EnumRecord.MapEnumToCode(value);
+        }
+
+        /// <summary>
+        /// Throws when a cell index lies outside the sheet.
+        /// </summary>
+        internal static void olcDW2MrK(int row, int column)
+        {
+            if (row < 0 || row > 1048575)
+            {
+                throw new CellsException(ExceptionType.InvalidData, "Row index is out of range: " + row);
+            }
+            if (column < 0 || column > 16383)
+            {
+                throw new CellsException(ExceptionType.InvalidData, "Column index is out of range: " + column);
+            }
+        }
+
+        internal static void CheckCell(int row, int column)
+        {
+            olcDW2MrK(row, column);
+        }
+
+        /// <summary>
+        /// Throws when an area lies outside the sheet or its ends are reversed.
+        /// </summary>
+        internal static void azm(int firstRow, int firstColumn, int lastRow, int lastColumn)
+        {
+            olcDW2MrK(firstRow, firstColumn);
+            olcDW2MrK(lastRow, lastColumn);
+            if (lastRow < firstRow || lastColumn < firstColumn)
+            {
+                throw new CellsException(ExceptionType.InvalidData, "The area's last cell comes before its first cell.");
+            }
+        }
+
+        #endregion
     }
 }

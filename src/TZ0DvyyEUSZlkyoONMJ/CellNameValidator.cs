@@ -5,5 +5,9 @@ namespace TZ0DvyyEUSZlkyoONMJ
     /// </summary>
     internal static class CellNameValidator
     {
+        internal static bool Yy9PYmQ49(string text)
+        {
+            return bu.CellNameChecker.IsCellName(text);
+        }
     }
 }
