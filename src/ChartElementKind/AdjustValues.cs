@@ -5,5 +5,23 @@ namespace ChartElementKind
     /// </summary>
     internal class AdjustValues
     {
+        internal int dyd;
+        internal int xKsuHnYSH;
+        internal int cGkdhH6P9;
+
+        internal int Dx
+        {
+            get { return this.dyd; }
+        }
+
+        internal int Dy
+        {
+            get { return this.xKsuHnYSH; }
+        }
+
+        internal int Dz
+        {
+            get { return this.cGkdhH6P9; }
+        }
     }
 }

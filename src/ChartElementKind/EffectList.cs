@@ -5,5 +5,119 @@ namespace ChartElementKind
     /// </summary>
     internal class EffectList
     {
+        private LineFormatSettings presetShadow;
+
+        private Aspose.Cells.Drawing.GlowEffect glow;
+
+        private ReflectionEffectFormat outerShadow;
+
+        private PatternFillFormat reflectionGlow;
+
+        private SolidFillFormat reflection;
+
+        private OuterShadowFormat softEdge;
+
+        /// <summary>
+        /// The extension value; 0 is none.
+        /// </summary>
+        internal int qhue0wvCd;
+
+        internal int ExtensionValue
+        {
+            get { return this.qhue0wvCd; }
+        }
+
+        internal LineFormatSettings method_1()
+        {
+            if (this.presetShadow == null)
+                this.presetShadow = new LineFormatSettings();
+            return this.presetShadow;
+        }
+
+        internal Aspose.Cells.Drawing.GlowEffect mnvhId1pv()
+        {
+            if (this.glow == null)
+                this.glow = new Aspose.Cells.Drawing.GlowEffect();
+            return this.glow;
+        }
+
+        internal ReflectionEffectFormat method_6()
+        {
+            if (this.outerShadow == null)
+                this.outerShadow = new ReflectionEffectFormat();
+            return this.outerShadow;
+        }
+
+        internal PatternFillFormat method_8()
+        {
+            if (this.reflectionGlow == null)
+                this.reflectionGlow = new PatternFillFormat();
+            return this.reflectionGlow;
+        }
+
+        internal SolidFillFormat method_10()
+        {
+            if (this.reflection == null)
+                this.reflection = new SolidFillFormat();
+            return this.reflection;
+        }
+
+        internal OuterShadowFormat method_12()
+        {
+            if (this.softEdge == null)
+                this.softEdge = new OuterShadowFormat();
+            return this.softEdge;
+        }
+
+        internal LineFormatSettings GetPresetShadow()
+        {
+            return this.presetShadow;
+        }
+
+        internal Aspose.Cells.Drawing.GlowEffect GetGlow()
+        {
+            return this.glow;
+        }
+
+        internal ReflectionEffectFormat GetOuterShadow()
+        {
+            return this.outerShadow;
+        }
+
+        internal PatternFillFormat GetReflectionGlow()
+        {
+            return this.reflectionGlow;
+        }
+
+        internal SolidFillFormat GetReflection()
+        {
+            return this.reflection;
+        }
+
+        internal OuterShadowFormat GetSoftEdge()
+        {
+            return this.softEdge;
+        }
+
+        /// <summary>
+        /// True when no effect has been set.
+        /// </summary>
+        internal bool IsEmpty()
+        {
+            return this.presetShadow == null && this.glow == null && this.outerShadow == null
+                && this.reflectionGlow == null && this.reflection == null && this.softEdge == null
+                && this.qhue0wvCd == 0;
+        }
+
+        internal void CopyFrom(EffectList a)
+        {
+            this.presetShadow = a.presetShadow == null ? null : a.presetShadow.Clone();
+            this.glow = a.glow == null ? null : a.glow.Clone();
+            this.outerShadow = a.outerShadow == null ? null : a.outerShadow.Clone();
+            this.reflectionGlow = a.reflectionGlow == null ? null : a.reflectionGlow.Clone();
+            this.reflection = a.reflection == null ? null : a.reflection.Clone();
+            this.softEdge = a.softEdge == null ? null : a.softEdge.Clone();
+            this.qhue0wvCd = a.qhue0wvCd;
+        }
     }
 }

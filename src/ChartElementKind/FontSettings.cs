@@ -5,5 +5,28 @@ namespace ChartElementKind
     /// </summary>
     internal class FontSettings
     {
+        internal int mQXZdG9Z6;
+        internal int d1AuAgt6C;
+        internal int RO9oHE9sy;
+
+        internal int Latitude
+        {
+            get { return this.mQXZdG9Z6; }
+        }
+
+        internal int Longitude
+        {
+            get { return this.d1AuAgt6C; }
+        }
+
+        internal int Revolution
+        {
+            get { return this.RO9oHE9sy; }
+        }
+
+        internal FontSettings Clone()
+        {
+            return (FontSettings) this.MemberwiseClone();
+        }
     }
 }

@@ -5,5 +5,31 @@ namespace ChartElementKind
     /// </summary>
     internal class LineFormatSettings
     {
+        /// <summary>
+        /// The preset number; 0 is none.
+        /// </summary>
+        internal int AsyuylQO8;
+
+        private bool rotateWithShape = true;
+
+        internal int Preset
+        {
+            get { return this.AsyuylQO8; }
+        }
+
+        internal void method_1(bool a)
+        {
+            this.rotateWithShape = a;
+        }
+
+        internal bool IsRotatedWithShape()
+        {
+            return this.rotateWithShape;
+        }
+
+        internal LineFormatSettings Clone()
+        {
+            return (LineFormatSettings) this.MemberwiseClone();
+        }
     }
 }

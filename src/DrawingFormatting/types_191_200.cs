@@ -219,6 +219,34 @@ namespace Aspose.Cells.Drawing
             }
         }
 
+        /// <summary>
+        /// The width in EMU, as it is read.
+        /// </summary>
+        internal int dyh
+        {
+            get { return this.width; }
+            set { this.width = value; }
+        }
+
+        /// <summary>
+        /// The height in EMU, as it is read.
+        /// </summary>
+        internal int xKsuHnYSH
+        {
+            get { return this.height; }
+            set { this.height = value; }
+        }
+
+        internal int WidthEmu
+        {
+            get { return this.width; }
+        }
+
+        internal int HeightEmu
+        {
+            get { return this.height; }
+        }
+
         internal void CopyFrom(Bevel a)
         {
             this.presetType = a.presetType;

@@ -111,7 +111,7 @@ namespace App.Charts.Writers
     {
       // Nothing is written for a missing area or automatic fill, so the follow-up call through
       // vmethod_0 also runs only when a fill record was wrapped.
-      if (a == null || !a.method_0() || a.FillFormat.SetType == Aspose.Cells.Charts.FormattingType.Automatic)
+      if (a == null || !a.method_0() || a.Formatting == Aspose.Cells.Charts.FormattingType.Automatic)
         return;
       qIQ4xI693pIDnWLEZ76.FillRecord o = new qIQ4xI693pIDnWLEZ76.FillRecord();
       o.IK9Nc2m9p(a.FillFormat);
