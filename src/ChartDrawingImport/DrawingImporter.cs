@@ -1334,7 +1334,7 @@ namespace ChartDrawingImport
                 if (info.Shape.ImportState.Fields.Contact != null)
                 {
                     // This assumes Address is already set whenever Contact exists.
-                    blipSettings = info.Shape.ImportState.Fields.Contact.Address.Coordinates;
+                    blipSettings = info.Shape.ImportState.Fields.Contact.Address.Coordinates as BlipSettings;
                 }
                 foreach (XmlAttribute xmlAttribute in element.Attributes)
                 {

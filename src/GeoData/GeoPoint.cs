@@ -5,6 +5,11 @@ namespace GeoData
 	/// </summary>
 	internal class GeoPoint
 	{
+		internal string Latitude;
+		internal string Longitude;
+		internal string Altitude;
+		internal string Accuracy;
+
 		internal GeoPoint()
 		{
 		}

@@ -16,6 +16,17 @@ internal int RightOffset;
 internal int BottomOffset;
 internal int LeftOffset;
 internal int TopOffset;
+/// <summary>
+/// The name shown for the shape, as the drawing gives it.
+/// </summary>
+internal string DisplayName;
+/// <summary>
+/// The row offset that the anchor is built with; the same value as TopOffset.
+/// </summary>
+internal int BottomRowOffset {
+get { return this.TopOffset; }
+set { this.TopOffset = value; }
+}
 internal double RelativeLeft;
 internal double RelativeTop;
 internal double RelativeRight;

@@ -7,8 +7,20 @@ namespace Aspose.Cells
     /// </summary>
     internal class ShapeGeometryPath
     {
+        private AutoShapeType shapeType;
+
+        internal ShapeStyleReference Fill = new ShapeStyleReference();
+        internal ShapeStyleReference Miter = new ShapeStyleReference();
+        internal ShapeStyleReference HeadEnd = new ShapeStyleReference();
+        internal ShapeStyleReference TailEnd = new ShapeStyleReference();
+        internal ShapeStyleReference LineReference = new ShapeStyleReference();
+        internal ShapeStyleReference FillReference = new ShapeStyleReference();
+        internal ShapeStyleReference EffectReference = new ShapeStyleReference();
+        internal ShapeStyleReference FontReference = new ShapeStyleReference();
+
         internal ShapeGeometryPath(AutoShapeType shapeType)
         {
+            this.shapeType = shapeType;
         }
     }
 }

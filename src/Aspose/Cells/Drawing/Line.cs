@@ -1,4 +1,7 @@
+using System.Drawing;
 using System.Runtime.InteropServices;
+using App.Collections;
+using je;
 
 namespace Aspose.Cells.Drawing
 {
@@ -8,8 +11,248 @@ namespace Aspose.Cells.Drawing
     [ComVisible(true)]
     public class Line
     {
+        private Aspose.Cells.Charts.Chart chart;
+
+        /// <summary>
+        /// The chart element that owns this line.
+        /// </summary>
+        private object parent;
+
+        private LineFillKind fillKind = LineFillKind.Automatic;
+
+        private bool hasFillType;
+
+        private LineType style = LineType.Solid;
+
+        private WeightType weight = WeightType.HairLine;
+
+        private double weightPt;
+
+        private bool hasWeight;
+
+        private GradientFill gradientFill;
+
+        /// <summary>
+        /// The cap, compound, dash, join, arrowhead and transparency settings, each kept only once
+        /// it is set.
+        /// </summary>
+        private KeyValueList properties = new KeyValueList();
+
+        /// <summary>
+        /// The line colour.
+        /// </summary>
+        internal App.Styling.CellColor mQsr13mbx = new App.Styling.CellColor(false);
+
         internal Line(Aspose.Cells.Charts.Chart chart, object parent)
         {
+            this.chart = chart;
+            this.parent = parent;
+        }
+
+        public Color Color
+        {
+            get { return this.mQsr13mbx.ToDrawingColor(this.chart == null ? null : this.chart.method_14().Psq059UOA()); }
+            set { this.mQsr13mbx.SetColor(ColorType.RGB, value.ToArgb()); }
+        }
+
+        internal App.Styling.CellColor ColorValue
+        {
+            get { return this.mQsr13mbx; }
+        }
+
+        /// <summary>
+        /// True while the line is left to the automatic format.
+        /// </summary>
+        public bool IsAuto
+        {
+            get { return this.fillKind == LineFillKind.Automatic; }
+            set
+            {
+                if (value)
+                    this.fillKind = LineFillKind.Automatic;
+                else if (this.fillKind == LineFillKind.Automatic)
+                    this.fillKind = LineFillKind.Custom;
+            }
+        }
+
+        /// <summary>
+        /// False when the line has no fill; making a hidden line visible makes it automatic.
+        /// </summary>
+        public bool IsVisible
+        {
+            get { return this.fillKind != LineFillKind.None; }
+            set
+            {
+                if (!value)
+                    this.fillKind = LineFillKind.None;
+                else if (this.fillKind == LineFillKind.None)
+                    this.fillKind = LineFillKind.Automatic;
+            }
+        }
+
+        public LineType Style
+        {
+            get { return this.style; }
+            set { this.style = value; }
+        }
+
+        public WeightType Weight
+        {
+            get { return this.weight; }
+            set { this.weight = value; }
+        }
+
+        /// <summary>
+        /// The width in points; setting it marks the width as given.
+        /// </summary>
+        public double WeightPt
+        {
+            get { return this.weightPt; }
+            set
+            {
+                this.weightPt = value;
+                this.hasWeight = true;
+            }
+        }
+
+        public GradientFill GradientFill
+        {
+            get
+            {
+                if (this.gradientFill == null)
+                    this.gradientFill = new GradientFill(this.chart == null ? null : this.chart.method_14(), null);
+                return this.gradientFill;
+            }
+        }
+
+        internal bool HasWeight()
+        {
+            return this.hasWeight;
+        }
+
+        internal KeyValueList GetProperties()
+        {
+            return this.properties;
+        }
+
+        internal KeyValueList bsh()
+        {
+            return this.properties;
+        }
+
+        internal LineFillKind method_26()
+        {
+            return this.fillKind;
+        }
+
+        internal LineFillKind GetFillType()
+        {
+            return this.fillKind;
+        }
+
+        internal void method_27(LineFillKind a)
+        {
+            this.fillKind = a;
+        }
+
+        /// <summary>
+        /// True once a fill of its own (a colour or a gradient) was given to the line.
+        /// </summary>
+        internal bool HasFillType()
+        {
+            return this.hasFillType;
+        }
+
+        internal void method_30(bool a)
+        {
+            this.hasFillType = a;
+        }
+
+        internal void nK63bnhWp(LineType a)
+        {
+            this.style = a;
+        }
+
+        internal void method_2(MsoLineStyle a)
+        {
+            this.properties.Set(AlphaChannel.CompoundType, a);
+        }
+
+        internal void method_4(MsoLineDashStyle a)
+        {
+            this.properties.Set(AlphaChannel.DashType, a);
+        }
+
+        /// <summary>
+        /// The dash, Solid when none was set.
+        /// </summary>
+        internal MsoLineDashStyle GetDashType()
+        {
+            object value = this.properties.Get(AlphaChannel.DashType);
+            return value == null ? MsoLineDashStyle.Solid : (MsoLineDashStyle) value;
+        }
+
+        internal void method_6(Models2.LineColorValue a)
+        {
+            this.properties.Set(AlphaChannel.CapType, a);
+        }
+
+        internal void method_8(ChartElementKind.ArrowShape a)
+        {
+            this.properties.Set(AlphaChannel.JoinType, a);
+        }
+
+        internal void method_10(MsoArrowheadStyle a)
+        {
+            this.properties.Set(AlphaChannel.BeginArrowheadStyle, a);
+        }
+
+        internal void method_12(MsoArrowheadStyle a)
+        {
+            this.properties.Set(AlphaChannel.EndArrowheadStyle, a);
+        }
+
+        internal void method_14(MsoArrowheadLength a)
+        {
+            this.properties.Set(AlphaChannel.BeginArrowheadLength, a);
+        }
+
+        internal void method_16(MsoArrowheadLength a)
+        {
+            this.properties.Set(AlphaChannel.EndArrowheadLength, a);
+        }
+
+        internal void method_18(MsoArrowheadWidth a)
+        {
+            this.properties.Set(AlphaChannel.BeginArrowheadWidth, a);
+        }
+
+        internal void method_20(MsoArrowheadWidth a)
+        {
+            this.properties.Set(AlphaChannel.EndArrowheadWidth, a);
+        }
+
+        /// <summary>
+        /// Copies every setting; the gradient is shared.
+        /// </summary>
+        internal void CopyFrom(Line a)
+        {
+            this.fillKind = a.fillKind;
+            this.hasFillType = a.hasFillType;
+            this.style = a.style;
+            this.weight = a.weight;
+            this.weightPt = a.weightPt;
+            this.hasWeight = a.hasWeight;
+            this.gradientFill = a.gradientFill;
+            this.properties = new KeyValueList();
+            this.properties.CopyFrom(a.properties);
+            this.mQsr13mbx = new App.Styling.CellColor(false);
+            this.mQsr13mbx.CopyFrom(a.mQsr13mbx);
+        }
+
+        internal void bsi(Line a)
+        {
+            this.CopyFrom(a);
         }
     }
 }
