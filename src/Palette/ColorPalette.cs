@@ -76,6 +76,16 @@ namespace Palette
 			return GetMatchingIndex(rgb);
 		}
 
+		internal int IndexOf(Color c)
+		{
+			return FindColorIndex(c);
+		}
+
+		internal int lRiZSsanM(Color c)
+		{
+			return FindColorIndex(c);
+		}
+
 		/// <summary>
 		/// Returns the index of the palette entry closest to the packed
 		/// color, custom entries first.
