@@ -68,7 +68,7 @@ namespace ChartSeriesRecords
                 if (errorBarValue != null)
                 {
                     count = (ushort) errorBarValue.imethod_11();
-                    if (errorBarValue.imethod_13() == CellValueKind.uV0wYPGa7DEJPbMbgvP.Number)
+                    if (errorBarValue.imethod_13() == CellValueKind.ValueSourceType.Literal)
                     {
                         this.bzz[2] = 3;
                     }

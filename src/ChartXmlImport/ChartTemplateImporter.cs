@@ -782,13 +782,13 @@ namespace ChartXmlImport
                     string lineType = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199720));
                     if (!IsNullOrEmpty(lineType)) style.SetLineType(lineType);
                     string fillColor = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199732));
-                    if (!IsNullOrEmpty(fillColor)) style.SetFillColor(ColorConverter.FromString(fillColor));
+                    if (!IsNullOrEmpty(fillColor)) style.SetFillColor(ColorTranslator.FromHtml(fillColor));
                     string linePattern = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199756));
                     if (!IsNullOrEmpty(linePattern)) style.SetLinePattern(linePattern);
                     string dashStyle = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199772));
                     if (!IsNullOrEmpty(dashStyle)) style.SetDashStyle(ParseDashStyle(dashStyle));
                     string lineColor = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199798));
-                    if (!IsNullOrEmpty(lineColor)) style.SetLineColor(ColorConverter.FromString(lineColor));
+                    if (!IsNullOrEmpty(lineColor)) style.SetLineColor(ColorTranslator.FromHtml(lineColor));
                     string lineWeight = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199826));
                     if (!IsNullOrEmpty(lineWeight))
                     {
@@ -813,7 +813,7 @@ namespace ChartXmlImport
                     string fontSize = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199620));
                     if (!IsNullOrEmpty(fontSize)) style.GetFont().Size = (int)ParseSize(fontSize);
                     string fontColor = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199642));
-                    if (!IsNullOrEmpty(fontColor)) style.GetFont().Color = ColorConverter.FromString(fontColor);
+                    if (!IsNullOrEmpty(fontColor)) style.GetFont().Color = ColorTranslator.FromHtml(fontColor);
                     string fontName = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199656));
                     if (!IsNullOrEmpty(fontName)) style.GetFont().Name = fontName;
                     string fontBold = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199682));

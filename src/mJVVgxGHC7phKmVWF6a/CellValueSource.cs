@@ -5,5 +5,20 @@ namespace mJVVgxGHC7phKmVWF6a
     /// </summary>
     internal interface CellValueSource
     {
+        /// <summary>
+        /// The source in its stored binary form: the parsed reference or formula, or the literal
+        /// values.
+        /// </summary>
+        byte[] imethod_4();
+
+        /// <summary>
+        /// The number of values the source gives.
+        /// </summary>
+        int imethod_11();
+
+        /// <summary>
+        /// What the source holds.
+        /// </summary>
+        CellValueKind.ValueSourceType imethod_13();
     }
 }
