@@ -5,5 +5,49 @@ namespace Adjustments
     /// </summary>
     internal class ShapeAdjustment
     {
+        private int id;
+
+        private int value;
+
+        /// <summary>
+        /// The id says which adjustment of the geometry the value sets: 327 is the first, 328 the
+        /// second, and so on.
+        /// </summary>
+        internal ShapeAdjustment(int id, int value)
+        {
+            this.id = id;
+            this.value = value;
+        }
+
+        internal int GetId()
+        {
+            return this.id;
+        }
+
+        internal int method_0()
+        {
+            return this.id;
+        }
+
+        internal int GetIndex()
+        {
+            return this.id;
+        }
+
+        internal int GetGuideId() { return this.id; }
+
+        internal int GetKind() { return this.id; }
+
+        internal int GetPropertyId() { return this.id; }
+
+        internal int GetValue()
+        {
+            return this.value;
+        }
+
+        internal int Q7kNNBZsV()
+        {
+            return this.value;
+        }
     }
 }

@@ -389,7 +389,7 @@ namespace BlockArrowShapes
 				var offset = (ama.gU2i2WrH6().Height - bounds.Height) / 2f;
 				bounds = new RectangleF(bounds.X, bounds.Y - offset, bounds.Width, ama.gU2i2WrH6().Height);
 			}
-			GraphicsHelper.DrawLabel(aly, ama, bounds, ama.BpN0ZYODf(), ama.method_8(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
+			GraphicsHelper.DrawLabel(aly, ama, bounds, ama.BpN0ZYODf(), ama.GetTextDirection(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
 		}
 	}
 }

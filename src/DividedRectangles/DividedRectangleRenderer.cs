@@ -76,7 +76,7 @@ namespace DividedRectangles {
                 area = new RectangleF(area.X, area.Y - shift, area.Width, (float) RenderContext.gU2i2WrH6().Height);
             }
 
-            GraphicsHelper.DrawLabel(Canvas, RenderContext, area, RenderContext.BpN0ZYODf(), RenderContext.method_8(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+            GraphicsHelper.DrawLabel(Canvas, RenderContext, area, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
         }
     }
 }

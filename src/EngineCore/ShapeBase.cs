@@ -10,13 +10,160 @@ namespace EngineCore
     /// </summary>
     internal abstract class ShapeBase
     {
+        /// <summary>The preset variants (1 to 4) of ShapeStyle.PresetType, named by the flip they stand for.</summary>
+        internal static class FlipMode
+        {
+            internal const int None = 1;
+            internal const int Vertical = 2;
+            internal const int Both = 3;
+            internal const int Horizontal = 4;
+        }
+
+        /// <summary>The same variants named by the side the shape leans or points to.</summary>
+        internal static class AlignmentType
+        {
+            internal const int Left = FlipMode.None;
+            internal const int Right = FlipMode.Vertical;
+            internal const int Both = FlipMode.Both;
+            internal const int LeftOrRight = FlipMode.Horizontal;
+        }
+
+        /// <summary>The same variants named by the diagonal whose corners take the first radius.</summary>
+        internal static class CornerPreset
+        {
+            internal const int TopLeftDiagonal = FlipMode.None;
+            internal const int TopRightDiagonal = FlipMode.Vertical;
+            internal const int TopLeftDiagonalAlternate = FlipMode.Both;
+            internal const int TopRightDiagonalAlternate = FlipMode.Horizontal;
+        }
+
+        private Drawing2.RenderContext canvas;
+
+        private Styling4.ShapeStyle style;
+
+        private float left;
+
+        private float top;
+
+        private float offset;
+
         internal ShapeBase()
         {
         }
 
         internal ShapeBase(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style)
         {
+            this.canvas = context;
+            this.left = left;
+            this.top = top;
+            this.style = style;
         }
+
+        /// <summary>The drawing target the shape draws into.</summary>
+        internal Drawing2.RenderContext Canvas { get { return this.canvas; } }
+
+        internal Drawing2.RenderContext aly { get { return this.canvas; } }
+
+        internal Drawing2.RenderContext GraphicsCanvas { get { return this.canvas; } }
+
+        internal Drawing2.RenderContext oKdpnQj6d { get { return this.canvas; } }
+
+        internal Drawing2.RenderContext Surface { get { return this.canvas; } }
+
+        /// <summary>The formatting the shape is drawn with: bounds, fill, line, text, adjustments.</summary>
+        internal Styling4.ShapeStyle ShapeContext { get { return this.style; } }
+
+        internal Styling4.ShapeStyle ama { get { return this.style; } }
+
+        internal Styling4.ShapeStyle RenderContext { get { return this.style; } }
+
+        internal Styling4.ShapeStyle Context { get { return this.style; } }
+
+        internal Styling4.ShapeStyle Style { get { return this.style; } }
+
+        internal Styling4.ShapeStyle YbMIONyB5 { get { return this.style; } }
+
+        /// <summary>The adjustment list of the shape's style.</summary>
+        internal Aspose.Cells.Drawing.AdjustValueList ShapeAdjustments { get { return this.style.ShapeAdjustments; } }
+
+        /// <summary>The left edge the shape is drawn at.</summary>
+        internal float Left { get { return this.left; } }
+
+        internal float klwStIMVB { get { return this.left; } }
+
+        internal float OriginX { get { return this.left; } }
+
+        internal float OffsetX { get { return this.left; } }
+
+        internal float pDnoXbw3Z { get { return this.left; } }
+
+        internal float LeftShift { get { return this.left; } }
+
+        internal float lLOKJbYph { get { return this.left; } }
+
+        internal float asg { get { return this.left; } }
+
+        internal float StartX { get { return this.left; } }
+
+        internal float X { get { return this.left; } }
+
+        internal float drawX_Real { get { return this.left; } }
+
+        internal float PositionX { get { return this.left; } }
+
+        /// <summary>The top edge the shape is drawn at.</summary>
+        internal float Top { get { return this.top; } }
+
+        internal float w37oD15CC { get { return this.top; } }
+
+        internal float OriginY { get { return this.top; } }
+
+        internal float OffsetY { get { return this.top; } }
+
+        internal float uqfc7CLWq { get { return this.top; } }
+
+        internal float TopShift { get { return this.top; } }
+
+        internal float uRJIcrL75 { get { return this.top; } }
+
+        internal float SaQKMDvWu { get { return this.top; } }
+
+        internal float StartY { get { return this.top; } }
+
+        internal float Y { get { return this.top; } }
+
+        internal float drawY_Real { get { return this.top; } }
+
+        internal float PositionY { get { return this.top; } }
+
+        /// <summary>
+        /// How far the style's own drawing points (its offsets) are moved, on both axes, when this
+        /// copy of the shape is drawn; 0 unless set.
+        /// </summary>
+        internal float Offset { get { return this.offset; } set { this.offset = value; } }
+
+        internal float OLr3qtD16 { get { return this.Offset; } set { this.Offset = value; } }
+
+        /// <summary>
+        /// The last drawing step of every shape: the style's text, laid out in its text bounds.
+        /// </summary>
+        internal void vmethod_4()
+        {
+            Styling4.ShapeStyle s = this.style;
+            if (s == null || this.canvas == null)
+            {
+                return;
+            }
+            ChartRendering4.GraphicsHelper.DrawLabel(this.canvas, s, s.GetTextBounds(), s.GetText(), s.GetTextDirection(), s.GetFont(), s.GetTextColor(), s.GetHorizontalAlignment(), s.GetVerticalAlignment());
+        }
+
+        internal void PaintText() { this.vmethod_4(); }
+
+        internal void CompleteRender() { this.vmethod_4(); }
+
+        internal void FinishDraw() { this.vmethod_4(); }
+
+        internal void FinishRender() { this.vmethod_4(); }
 
         internal virtual GraphicsPath BuildCornerPath(RectangleF bounds) { return null; }
 

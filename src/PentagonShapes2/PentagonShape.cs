@@ -76,7 +76,7 @@ namespace PentagonShapes2 {
             if (ama.ali() == 270) {
                 rectTextBoundings.Y += 11;
             }
-            ChartRendering4.GraphicsHelper.DrawLabel(aly, ama, rectTextBoundings, ama.BpN0ZYODf(), ama.method_8(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
+            ChartRendering4.GraphicsHelper.DrawLabel(aly, ama, rectTextBoundings, ama.BpN0ZYODf(), ama.GetTextDirection(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
         }
     }
 }

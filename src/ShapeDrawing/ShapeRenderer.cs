@@ -580,6 +580,47 @@ namespace ShapeDrawing
             }
         }
 
+        internal void Render(Drawing2.RenderContext context, Styling4.ShapeStyle style, RectangleF bounds)
+        {
+            this.Draw(context, style, bounds);
+        }
+
+        internal void pgyvkqntG(Drawing2.RenderContext context, Styling4.ShapeStyle style, RectangleF bounds)
+        {
+            this.Draw(context, style, bounds);
+        }
+
+        /// <summary>
+        /// The rotation in degrees; the shapes hand in their style's rotation under each of these
+        /// names.
+        /// </summary>
+        internal void SetRotation(float degrees)
+        {
+            this.Rotation = degrees;
+        }
+
+        internal void wS0Ku9AWC(float degrees) { this.Rotation = degrees; }
+
+        internal void SetStyle(float degrees) { this.Rotation = degrees; }
+
+        internal void SetEffects(float degrees) { this.Rotation = degrees; }
+
+        internal void SetTransform(float degrees) { this.Rotation = degrees; }
+
+        internal void SetFlipVertical(bool value)
+        {
+            this.FlipVertical = value;
+        }
+
+        internal void SetFlipHorizontal(bool value)
+        {
+            this.FlipHorizontal = value;
+        }
+
+        internal void method_13(bool value) { this.FlipVertical = value; }
+
+        internal void method_14(bool value) { this.FlipHorizontal = value; }
+
         public ShapeTypes.ShapeKind ShapeType
         {
             get
@@ -605,7 +646,7 @@ namespace ShapeDrawing
 
         private static float AngleOf(float dx, float dy)
         {
-            float angle = (float)(CV4lngz5KjEh724haj.Angles3.HOjZ89f5M(Math.Atan2(dy, dx)));
+            float angle = (float)(Angles.AngleMath.RadiansToDegrees(Math.Atan2(dy, dx)));
             // Negative angles are moved up by 360 so start and end angles share one range.
             if (angle < 0f)
             {

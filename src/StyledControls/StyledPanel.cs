@@ -22,150 +22,176 @@ namespace StyledControls
 			this.shape = shape;
 		}
 
-		[SpecialName]
-		public bool get_IsActive()
+		public bool IsActive
 		{
-			// Active when set explicitly, or implicitly when the fore colour counts as empty and
-			// there is no border. The default fore colour is black, so a new instance is active
-			// only once that colour is cleared or IsActive is set.
-			return (ColorUtil.IsEmptyColor(this.foreColor) && this.get_Border() == BorderStyle2.None) || this.isActive;
+			get
+			{
+				// Active when set explicitly, or implicitly when the fore colour counts as empty and
+				// there is no border. The default fore colour is black, so a new instance is active
+				// only once that colour is cleared or IsActive is set.
+				return (ColorUtil.IsEmptyColor(this.foreColor) && this.Border == BorderStyle2.None) || this.isActive;
+			}
+			set
+			{
+				this.isActive = value;
+			}
 		}
 
-		[SpecialName]
-		public void set_IsActive(bool value)
+		public CompoundType Padding
 		{
-			this.isActive = value;
+			get
+			{
+				return this.padding;
+			}
+			set
+			{
+				this.padding = value;
+			}
 		}
 
-		[SpecialName]
-		public CompoundType get_Padding()
+		public Color ForeColor
 		{
-			return this.padding;
+			get
+			{
+				return this.foreColor;
+			}
+			set
+			{
+				this.foreColor = value;
+			}
 		}
 
-		[SpecialName]
-		public void set_Padding(CompoundType value)
+		public AlignmentMode Alignment
 		{
-			this.padding = value;
-		}
-
-		[SpecialName]
-		public Color get_ForeColor()
-		{
-			return this.foreColor;
-		}
-
-		[SpecialName]
-		public void set_ForeColor(Color value)
-		{
-			this.foreColor = value;
-		}
-
-		[SpecialName]
-		public AlignmentMode get_Alignment()
-		{
-			return this.alignment;
-		}
-
-		[SpecialName]
-		public void set_Alignment(AlignmentMode value)
-		{
-			this.alignment = value;
+			get
+			{
+				return this.alignment;
+			}
+			set
+			{
+				this.alignment = value;
+			}
 		}
 
 		/// <summary>
 		/// Border has no setter here, so it stays at the enum's default value unless assigned
 		/// inside this class.
 		/// </summary>
-		[SpecialName]
-		public BorderStyle2 get_Border()
+		public BorderStyle2 Border
 		{
-			return this.border;
+			get
+			{
+				return this.border;
+			}
 		}
 
-		[SpecialName]
-		public float get_Spacing()
+		public float Spacing
 		{
-			return this.spacing;
+			get
+			{
+				return this.spacing;
+			}
+			set
+			{
+				this.spacing = value;
+			}
 		}
 
-		[SpecialName]
-		public void set_Spacing(float value)
+		public BorderCorners Icon
 		{
-			this.spacing = value;
+			get
+			{
+				return this.icon;
+			}
+			set
+			{
+				this.icon = value;
+			}
 		}
 
-		[SpecialName]
-		public BorderCorners get_Icon()
+		public BadgeInfo Badge
 		{
-			return this.icon;
+			get
+			{
+				return this.badge;
+			}
+			set
+			{
+				this.badge = value;
+			}
 		}
 
-		[SpecialName]
-		public void set_Icon(BorderCorners value)
+		public CapLength Header
 		{
-			this.icon = value;
+			get
+			{
+				return this.header;
+			}
+			set
+			{
+				this.header = value;
+			}
 		}
 
-		[SpecialName]
-		public BadgeInfo get_Badge()
+		public BorderCorners Footer
 		{
-			return this.badge;
+			get
+			{
+				return this.footer;
+			}
+			set
+			{
+				this.footer = value;
+			}
 		}
 
-		[SpecialName]
-		public void set_Badge(BadgeInfo value)
+		public BadgeInfo Overlay
 		{
-			this.badge = value;
+			get
+			{
+				return this.overlay;
+			}
+			set
+			{
+				this.overlay = value;
+			}
 		}
 
-		[SpecialName]
-		public CapLength get_Header()
+		public CapLength Caption
 		{
-			return this.header;
+			get
+			{
+				return this.caption;
+			}
+			set
+			{
+				this.caption = value;
+			}
 		}
 
-		[SpecialName]
-		public void set_Header(CapLength value)
-		{
-			this.header = value;
-		}
+		/// <summary>
+		/// True when no line is drawn (IsActive).
+		/// </summary>
+		internal bool method_0() { return this.IsActive; }
 
-		[SpecialName]
-		public BorderCorners get_Footer()
-		{
-			return this.footer;
-		}
+		/// <summary>
+		/// The line width (Spacing).
+		/// </summary>
+		internal float ETYxGmr6T() { return this.Spacing; }
 
-		[SpecialName]
-		public void set_Footer(BorderCorners value)
-		{
-			this.footer = value;
-		}
+		/// <summary>
+		/// The head at the start of the line (Icon).
+		/// </summary>
+		internal BorderCorners method_2() { return this.Icon; }
 
-		[SpecialName]
-		public BadgeInfo get_Overlay()
-		{
-			return this.overlay;
-		}
+		internal void method_3(BorderCorners value) { this.Icon = value; }
 
-		[SpecialName]
-		public void set_Overlay(BadgeInfo value)
-		{
-			this.overlay = value;
-		}
+		/// <summary>
+		/// The head at the end of the line (Footer).
+		/// </summary>
+		internal BorderCorners method_8() { return this.Footer; }
 
-		[SpecialName]
-		public CapLength get_Caption()
-		{
-			return this.caption;
-		}
-
-		[SpecialName]
-		public void set_Caption(CapLength value)
-		{
-			this.caption = value;
-		}
+		internal void method_9(BorderCorners value) { this.Footer = value; }
 
 		private ShapeStyle shape;
 

@@ -1,3 +1,11 @@
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using Adjustments;
+using Aspose.Cells.Drawing;
+using M3ygm0NnEbJBvmbhCyB;
+using ShapeKind;
+
 namespace Styling4
 {
     /// <summary>
@@ -5,10 +13,384 @@ namespace Styling4
     /// adjustments, as read by the shapes that draw it. Each one belongs to the collection that
     /// created it.
     /// </summary>
+    /// <remarks>
+    /// The drawing code reads each setting under several names; the ones that stand together
+    /// below hand back the same value. The variant (PresetType and its other names) is 1 to 4:
+    /// 1 as drawn, 2 flipped vertically, 3 flipped both ways, 4 flipped horizontally.
+    /// </remarks>
     internal class ShapeStyle
     {
+        private object owner;
+
+        private jTyxMTCd2y4VMY9MOwM.PointSource kind;
+
+        private float left;
+
+        private float top;
+
+        private float width;
+
+        private float height;
+
+        private int variant = 1;
+
+        private int rotation;
+
+        private FillContext fill;
+
+        private Diagrams.Styling.NodeStyle nodeFill;
+
+        private App.Shapes2.ShapeStyle line;
+
+        private StyledControls.StyledPanel panelLine;
+
+        private AdjustValueList adjustments = new AdjustValueList();
+
+        private string text;
+
+        private Font font;
+
+        private Color textColor = Color.Black;
+
+        private LabelAlignment horizontalAlignment = LabelAlignment.Center;
+
+        private LabelAlignment verticalAlignment = LabelAlignment.Center;
+
+        private FormatOptions textDirection = FormatOptions.Horizontal;
+
+        private SKnA3yTNnHpYLpOFcma.FormatFlags formatFlags;
+
+        private ArrayList textRuns = new ArrayList();
+
+        private TextMargins margins = new TextMargins(0f, 0f, 0f, 0f);
+
+        private k6TA6IHmdw2WrC8DtgG.SubpathList subpaths;
+
+        private bool inGroup;
+
+        private bool keepsOffsets;
+
         internal ShapeStyle(object owner, jTyxMTCd2y4VMY9MOwM.PointSource kind)
         {
+            this.owner = owner;
+            this.kind = kind;
+        }
+
+        // Position and size.
+
+        internal float GetLeft() { return this.left; }
+
+        internal float i8WM6N85F() { return this.left; }
+
+        internal float nZ84vDisj() { return this.left; }
+
+        internal float GetX() { return this.left; }
+
+        internal float GetOffsetX() { return this.left; }
+
+        internal float GetTop() { return this.top; }
+
+        internal float IxhH1MT2o() { return this.top; }
+
+        internal float Dctj6rNZp() { return this.top; }
+
+        internal float GetY() { return this.top; }
+
+        internal float GetOffsetY() { return this.top; }
+
+        internal float GetWidth() { return this.width; }
+
+        internal float DEq1unbZr() { return this.width; }
+
+        internal float dy0Y2mxba() { return this.width; }
+
+        internal float GetHeight() { return this.height; }
+
+        internal float EQMQ03lHS() { return this.height; }
+
+        internal float YQa6e5CwG() { return this.height; }
+
+        /// <summary>
+        /// The box the shape is drawn in, from its left, top, width and height.
+        /// </summary>
+        internal RectangleF GetBounds()
+        {
+            return new RectangleF(this.left, this.top, this.width, this.height);
+        }
+
+        internal RectangleF method_7() { return this.GetBounds(); }
+
+        internal RectangleF method_8() { return this.GetBounds(); }
+
+        internal RectangleF method_25() { return this.GetBounds(); }
+
+        internal RectangleF method_6() { return this.GetBounds(); }
+
+        internal RectangleF GetShapeRect() { return this.GetBounds(); }
+
+        internal RectangleF GetTextBounds() { return this.GetBounds(); }
+
+        // Variant, flips and rotation.
+
+        internal int PresetType { get { return this.variant; } }
+
+        internal int DleNBfNX8c { get { return this.variant; } }
+
+        internal int Orientation { get { return this.variant; } }
+
+        internal int FlipMode { get { return this.variant; } }
+
+        internal int Direction { get { return this.variant; } }
+
+        internal int mDFNbSQG19 { get { return this.variant; } }
+
+        internal int method_11() { return this.variant; }
+
+        internal bool GetFlipVertical()
+        {
+            return this.variant == 2 || this.variant == 3;
+        }
+
+        internal bool GetFlipHorizontal()
+        {
+            return this.variant == 3 || this.variant == 4;
+        }
+
+        internal bool method_18() { return this.GetFlipVertical(); }
+
+        internal bool method_20() { return this.GetFlipHorizontal(); }
+
+        internal bool GetFlipV() { return this.GetFlipVertical(); }
+
+        internal bool GetFlipH() { return this.GetFlipHorizontal(); }
+
+        internal bool IsFlippedVertically() { return this.GetFlipVertical(); }
+
+        internal bool IsFlippedHorizontally() { return this.GetFlipHorizontal(); }
+
+        /// <summary>
+        /// The rotation in degrees, clockwise.
+        /// </summary>
+        internal int GetRotation() { return this.rotation; }
+
+        internal void SetRotation(int degrees) { this.rotation = degrees; }
+
+        internal int ali() { return this.rotation; }
+
+        internal int e6fcpACKE() { return this.rotation; }
+
+        internal int GetStyle() { return this.rotation; }
+
+        internal int GetEffects() { return this.rotation; }
+
+        internal int GetTransform() { return this.rotation; }
+
+        /// <summary>
+        /// Set while the shape sits in a group or keeps the offsets it was placed with; the path
+        /// overlays then draw at the shape's own origin instead of undoing its position.
+        /// </summary>
+        internal bool TOFNnxoqbj { get { return this.inGroup; } }
+
+        internal bool h9iNTOO7qF { get { return this.keepsOffsets; } }
+
+        // Fill and line.
+
+        internal FillContext GetFill()
+        {
+            if (this.fill == null)
+            {
+                this.fill = new FillContext();
+            }
+            return this.fill;
+        }
+
+        internal FillContext alj() { return this.GetFill(); }
+
+        /// <summary>
+        /// The fill as the annotation renderer reads it.
+        /// </summary>
+        internal Diagrams.Styling.NodeStyle a1GBaZsKn()
+        {
+            if (this.nodeFill == null)
+            {
+                this.nodeFill = new Diagrams.Styling.NodeStyle(this);
+            }
+            return this.nodeFill;
+        }
+
+        internal App.Shapes2.ShapeStyle GetLine()
+        {
+            if (this.line == null)
+            {
+                this.line = new App.Shapes2.ShapeStyle(this);
+            }
+            return this.line;
+        }
+
+        internal App.Shapes2.ShapeStyle VyWqTodJk() { return this.GetLine(); }
+
+        internal App.Shapes2.ShapeStyle GetOutline() { return this.GetLine(); }
+
+        internal App.Shapes2.ShapeStyle GetBorder() { return this.GetLine(); }
+
+        /// <summary>
+        /// The line as the annotation renderer reads it.
+        /// </summary>
+        internal StyledControls.StyledPanel asq()
+        {
+            if (this.panelLine == null)
+            {
+                this.panelLine = new StyledControls.StyledPanel(this);
+            }
+            return this.panelLine;
+        }
+
+        // Adjustments.
+
+        internal AdjustValueList ShapeAdjustments { get { return this.adjustments; } }
+
+        internal AdjustValueList X0wN7CuYMH { get { return this.adjustments; } }
+
+        internal AdjustValueList Adjustments { get { return this.adjustments; } }
+
+        internal AdjustValueList Geometry { get { return this.adjustments; } }
+
+        internal AdjustValueList nuyNV4Cj0o { get { return this.adjustments; } }
+
+        /// <summary>
+        /// The adjustment values keyed by their ids, so Values lists them in id order (327 first).
+        /// </summary>
+        internal SortedList AdjustmentValues
+        {
+            get
+            {
+                SortedList values = new SortedList();
+                foreach (ShapeAdjustment item in this.adjustments.Items)
+                {
+                    values[item.GetId()] = item.GetValue();
+                }
+                return values;
+            }
+        }
+
+        internal k6TA6IHmdw2WrC8DtgG.SubpathList GetSubpaths() { return this.subpaths; }
+
+        // Text.
+
+        internal string GetText() { return this.text; }
+
+        internal string BpN0ZYODf() { return this.text; }
+
+        internal string oAG57iiLQ() { return this.text; }
+
+        internal Font GetFont()
+        {
+            if (this.font == null)
+            {
+                this.font = SystemFonts.DefaultFont;
+            }
+            return this.font;
+        }
+
+        internal Font gU2i2WrH6() { return this.GetFont(); }
+
+        internal Font mXFs0iuKI() { return this.GetFont(); }
+
+        internal Color GetTextColor() { return this.textColor; }
+
+        internal Color RbOwrQjRt() { return this.textColor; }
+
+        internal Color SSxga0OPi() { return this.textColor; }
+
+        internal Color GetFontColor() { return this.textColor; }
+
+        internal LabelAlignment GetHorizontalAlignment() { return this.horizontalAlignment; }
+
+        internal LabelAlignment HyDCShUaW() { return this.horizontalAlignment; }
+
+        internal LabelAlignment a7M0Tro2L() { return this.horizontalAlignment; }
+
+        internal LabelAlignment GetAlignment() { return this.horizontalAlignment; }
+
+        internal LabelAlignment GetTextAlignment() { return this.horizontalAlignment; }
+
+        internal LabelAlignment GetLabelAlignment() { return this.horizontalAlignment; }
+
+        internal LabelAlignment GetVerticalAlignment() { return this.verticalAlignment; }
+
+        internal LabelAlignment alk() { return this.verticalAlignment; }
+
+        internal LabelAlignment BjDQHdov8() { return this.verticalAlignment; }
+
+        internal LabelAlignment GetLineAlignment() { return this.verticalAlignment; }
+
+        internal FormatOptions GetTextDirection() { return this.textDirection; }
+
+        internal FormatOptions GetTextFormat() { return this.textDirection; }
+
+        internal FormatOptions GetTextStyle() { return this.textDirection; }
+
+        internal FormatOptions GetLabelFormat() { return this.textDirection; }
+
+        internal FormatOptions method_9() { return this.textDirection; }
+
+        internal SKnA3yTNnHpYLpOFcma.FormatFlags GetTrimming() { return this.formatFlags; }
+
+        internal SKnA3yTNnHpYLpOFcma.FormatFlags AI0FwSONp() { return this.formatFlags; }
+
+        /// <summary>
+        /// The formatted pieces of the text; when there are any they are drawn instead of the
+        /// plain text.
+        /// </summary>
+        internal ArrayList GetTextRuns() { return this.textRuns; }
+
+        internal ArrayList method_13() { return this.textRuns; }
+
+        internal TextMargins GetTextMargins() { return this.margins; }
+
+        internal TextMargins GetMargin() { return this.margins; }
+
+        internal TextMargins GetTextOffset() { return this.margins; }
+
+        internal TextMargins alf() { return this.margins; }
+
+        internal TextMargins asp() { return this.margins; }
+
+        // Drawing.
+
+        /// <summary>
+        /// Draws the style as a plain box on the context: its bounds turned by its rotation,
+        /// filled and outlined, then its text. With textOnly only the text is drawn.
+        /// </summary>
+        internal void Draw(Drawing2.RenderContext context, bool textOnly)
+        {
+            RectangleF bounds = this.GetBounds();
+            if (!textOnly)
+            {
+                using (GraphicsPath path = new GraphicsPath())
+                {
+                    path.AddRectangle(bounds);
+                    if (this.rotation != 0)
+                    {
+                        using (Matrix matrix = new Matrix())
+                        {
+                            matrix.RotateAt(this.rotation, new PointF(bounds.X + bounds.Width / 2f, bounds.Y + bounds.Height / 2f));
+                            path.Transform(matrix);
+                        }
+                    }
+                    context.FillPath(ChartRendering4.GraphicsHelper.CreatePathBrush(this.GetFill(), path), path);
+                    if (!this.GetLine().IsEnabled())
+                    {
+                        context.DrawPath(ChartRendering4.GraphicsHelper.CreateDashedPen(this.GetLine()), path);
+                    }
+                }
+            }
+            ChartRendering4.GraphicsHelper.DrawLabel(context, this, this.GetTextBounds(), this.text, this.textDirection, this.GetFont(), this.textColor, this.horizontalAlignment, this.verticalAlignment);
+        }
+
+        internal void vmethod_0(Drawing2.RenderContext context, bool textOnly)
+        {
+            this.Draw(context, textOnly);
         }
     }
 }

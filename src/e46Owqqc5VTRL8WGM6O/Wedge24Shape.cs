@@ -81,7 +81,7 @@ namespace e46Owqqc5VTRL8WGM6O
 				var shift = (RenderContext.gU2i2WrH6().Height - labelBounds.Height) / 2;
 				labelBounds = new RectangleF(labelBounds.X, labelBounds.Y - shift, labelBounds.Width, RenderContext.gU2i2WrH6().Height);
 			}
-			GraphicsHelper.DrawLabel(Canvas, RenderContext, labelBounds, RenderContext.BpN0ZYODf(), RenderContext.method_8(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+			GraphicsHelper.DrawLabel(Canvas, RenderContext, labelBounds, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
 		}
 	}
 }

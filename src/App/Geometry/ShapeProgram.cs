@@ -276,13 +276,13 @@ namespace App.Geometry
 			case 8:
 				// The angle result is scaled by 65536, so one unit of the helper's result becomes
 				// 65536.
-				values[0] = global::CV4lngz5KjEh724haj.Angles3.HOjZ89f5M(global::System.Math.Atan2(values[1], values[0])) * 65536.0;
+				values[0] = global::Angles.AngleMath.RadiansToDegrees(global::System.Math.Atan2(values[1], values[0])) * 65536.0;
 				break;
 			case 9:
-				values[0] *= global::System.Math.Sin(global::CV4lngz5KjEh724haj.Angles3.Q7kNNBZsV(values[1]) / 65536.0);
+				values[0] *= global::System.Math.Sin(global::Angles.AngleMath.DegreesToRadians(values[1]) / 65536.0);
 				break;
 			case 10:
-				values[0] *= global::System.Math.Cos(global::CV4lngz5KjEh724haj.Angles3.Q7kNNBZsV(values[1]) / 65536.0);
+				values[0] *= global::System.Math.Cos(global::Angles.AngleMath.DegreesToRadians(values[1]) / 65536.0);
 				break;
 			case 11:
 				values[0] *= global::System.Math.Cos(global::System.Math.Atan2(values[2], values[1]));

@@ -54,6 +54,32 @@ namespace App.Shapes2
 			this.enabled = value;
 		}
 
+		/// <summary>
+		/// True when no line is drawn; the drawing code asks this under each of these names.
+		/// </summary>
+		internal bool IsNone() { return this.IsEnabled(); }
+
+		internal bool IsEmpty() { return this.IsEnabled(); }
+
+		internal bool IsHidden() { return this.IsEnabled(); }
+
+		internal bool IsNoFill() { return this.IsEnabled(); }
+
+		internal bool method_0() { return this.IsEnabled(); }
+
+		/// <summary>
+		/// The line colour (kept as the fill colour of the pen).
+		/// </summary>
+		internal Color GetColor() { return this.fillColor; }
+
+		internal Color alw() { return this.fillColor; }
+
+		internal float GetWidth() { return this.lineWidth; }
+
+		internal float GetThickness() { return this.lineWidth; }
+
+		internal float uqfc7CLWq() { return this.lineWidth; }
+
 		public StrokeStyle GetOutline()
 		{
 			return this.outline;

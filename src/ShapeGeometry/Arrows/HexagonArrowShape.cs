@@ -107,7 +107,7 @@ namespace ShapeGeometry.Arrows
             {
                 textBounds.X += fontOffset + spacing;
             }
-            GraphicsHelper.DrawLabel(Canvas, RenderContext, textBounds, RenderContext.BpN0ZYODf(), RenderContext.method_8(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+            GraphicsHelper.DrawLabel(Canvas, RenderContext, textBounds, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
         }
     }
 }

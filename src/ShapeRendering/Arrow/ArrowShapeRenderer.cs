@@ -162,7 +162,7 @@ namespace ShapeRendering.Arrow
                 // A per-shape text offset is applied after the alignment indent.
                 textBounds.X += (float)RenderContext.alf().Q7kNNBZsV();
                 textBounds.Y += (float)RenderContext.alf().amc();
-                GraphicsHelper.DrawLabel(Canvas, RenderContext, textBounds, RenderContext.BpN0ZYODf(), RenderContext.method_8(),
+                GraphicsHelper.DrawLabel(Canvas, RenderContext, textBounds, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(),
                     RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
             }
         }

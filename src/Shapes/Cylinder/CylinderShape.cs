@@ -79,7 +79,7 @@ namespace Shapes.Cylinder
         float num1 = (ama.gU2i2WrH6().Height - rect.Height) / 2f;
         rect = new RectangleF(rect.X, rect.Y - num1, rect.Width, (float) ama.gU2i2WrH6().Height);
       }
-      GraphicsHelper.DrawLabel(aly, ama, rect, ama.BpN0ZYODf(), ama.method_8(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
+      GraphicsHelper.DrawLabel(aly, ama, rect, ama.BpN0ZYODf(), ama.GetTextDirection(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
     }
   }
 }

@@ -73,7 +73,7 @@ namespace Shapes.Diamond3
                 var tempY = (ama.gU2i2WrH6().Height - captionTextRectF.Height) / 2f;
                 captionTextRectF = new RectangleF(captionTextRectF.X, captionTextRectF.Y - tempY, captionTextRectF.Width, ama.gU2i2WrH6().Height);
             }
-            GraphicsHelper.DrawLabel(aly, ama, captionTextRectF, ama.BpN0ZYODf(), ama.method_8(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
+            GraphicsHelper.DrawLabel(aly, ama, captionTextRectF, ama.BpN0ZYODf(), ama.GetTextDirection(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
         }
     }
 }

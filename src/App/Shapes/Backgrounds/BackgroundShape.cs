@@ -84,7 +84,7 @@ namespace App.Shapes.Backgrounds
 				float num2 = (this.RenderContext.gU2i2WrH6().Height - rectangleF.Height) / 2f;
 				rectangleF = new RectangleF(rectangleF.X, rectangleF.Y - num2, rectangleF.Width, (float)this.RenderContext.gU2i2WrH6().Height);
 			}
-			GraphicsHelper.DrawLabel(this.Canvas, this.RenderContext, rectangleF, this.RenderContext.BpN0ZYODf(), this.RenderContext.method_8(), this.RenderContext.gU2i2WrH6(), this.RenderContext.RbOwrQjRt(), this.RenderContext.HyDCShUaW(), this.RenderContext.alk());
+			GraphicsHelper.DrawLabel(this.Canvas, this.RenderContext, rectangleF, this.RenderContext.BpN0ZYODf(), this.RenderContext.GetTextDirection(), this.RenderContext.gU2i2WrH6(), this.RenderContext.RbOwrQjRt(), this.RenderContext.HyDCShUaW(), this.RenderContext.alk());
 		}
 	}
 }

@@ -616,7 +616,7 @@ namespace App.Shapes.Callouts
                     labelRect.Width -= fontPadding;
                     break;
             }
-            ChartRendering4.GraphicsHelper.DrawLabel(Canvas, RenderContext, labelRect, RenderContext.BpN0ZYODf(), RenderContext.method_8(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+            ChartRendering4.GraphicsHelper.DrawLabel(Canvas, RenderContext, labelRect, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
         }
     }
 }

@@ -109,7 +109,7 @@ namespace App.Shapes.Scroll2
 			else if ((int)this.RenderContext.HyDCShUaW() == 0 || this.RenderContext.HyDCShUaW() == ShapeKind.LabelAlignment.BottomCenter) {
 				rectangleF.Width -= diff;
 			}
-			GraphicsHelper.DrawLabel(this.Canvas, this.RenderContext, rectangleF, this.RenderContext.BpN0ZYODf(), this.RenderContext.method_8(), this.RenderContext.gU2i2WrH6(), this.RenderContext.RbOwrQjRt(), this.RenderContext.HyDCShUaW(), this.RenderContext.alk());
+			GraphicsHelper.DrawLabel(this.Canvas, this.RenderContext, rectangleF, this.RenderContext.BpN0ZYODf(), this.RenderContext.GetTextDirection(), this.RenderContext.gU2i2WrH6(), this.RenderContext.RbOwrQjRt(), this.RenderContext.HyDCShUaW(), this.RenderContext.alk());
 		}
 
 		static ScrollShape()

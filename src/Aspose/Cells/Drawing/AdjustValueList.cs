@@ -1,3 +1,6 @@
+using System.Collections;
+using Adjustments;
+
 namespace Aspose.Cells.Drawing
 {
 	/// <summary>
@@ -5,5 +8,77 @@ namespace Aspose.Cells.Drawing
 	/// </summary>
 	internal class AdjustValueList
 	{
+		private ArrayList items = new ArrayList();
+
+		/// <summary>
+		/// The adjustments (ShapeAdjustment) in the order they were stored.
+		/// </summary>
+		internal ArrayList Items
+		{
+			get { return this.items; }
+		}
+
+		internal ArrayList Q7kNNBZsV
+		{
+			get { return this.items; }
+		}
+
+		internal ArrayList Values
+		{
+			get { return this.items; }
+		}
+
+		internal ArrayList Adjustments
+		{
+			get { return this.items; }
+		}
+
+		/// <summary>
+		/// The bare values of the adjustments, in the order they were stored.
+		/// </summary>
+		internal ArrayList rAXN0u5Ep
+		{
+			get
+			{
+				ArrayList values = new ArrayList(this.items.Count);
+				foreach (ShapeAdjustment item in this.items)
+				{
+					values.Add(item.GetValue());
+				}
+				return values;
+			}
+		}
+
+		internal int Count()
+		{
+			return this.items.Count;
+		}
+
+		internal bool Contains(int id)
+		{
+			return this.Find(id) != null;
+		}
+
+		/// <summary>
+		/// The value stored under the id; the last one stored wins. 0 when there is none.
+		/// </summary>
+		internal int GetValue(int id)
+		{
+			ShapeAdjustment item = this.Find(id);
+			return item == null ? 0 : item.GetValue();
+		}
+
+		private ShapeAdjustment Find(int id)
+		{
+			for (int i = this.items.Count - 1; i >= 0; i--)
+			{
+				ShapeAdjustment item = (ShapeAdjustment)this.items[i];
+				if (item.GetId() == id)
+				{
+					return item;
+				}
+			}
+			return null;
+		}
 	}
 }
