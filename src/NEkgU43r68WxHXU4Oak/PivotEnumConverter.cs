@@ -1,3 +1,5 @@
+using Aspose.Cells.Pivot;
+
 namespace NEkgU43r68WxHXU4Oak
 {
 	/// <summary>
@@ -5,5 +7,12 @@ namespace NEkgU43r68WxHXU4Oak
 	/// </summary>
 	internal static class PivotEnumConverter
 	{
+		/// <summary>
+		/// The auto format of a stored auto format code.
+		/// </summary>
+		internal static PivotTableAutoFormatType eOUN0yWc8(ushort code)
+		{
+			return App.CellFormatting.EnumConverters.CodeToAutoFormatType(code);
+		}
 	}
 }

@@ -30,6 +30,49 @@ using Nh7wQpj2vB7HWixQAcV;
 			internal string Text;
 			#endregion
 
+			#region Properties
+			/// <summary>
+			/// The source range as each reader names it; all of them stand for TargetArea.
+			/// </summary>
+			internal Aspose.Cells.Range SourceRange
+			{
+				get { return TargetArea; }
+				set { TargetArea = value; }
+			}
+
+			internal Aspose.Cells.Range SourceArea
+			{
+				get { return TargetArea; }
+				set { TargetArea = value; }
+			}
+
+			internal Aspose.Cells.Range OriginalArea
+			{
+				get { return TargetArea; }
+				set { TargetArea = value; }
+			}
+
+			internal Aspose.Cells.Range SHJIextc9
+			{
+				get { return TargetArea; }
+				set { TargetArea = value; }
+			}
+
+			internal Aspose.Cells.Range NamedRange
+			{
+				get { return TargetArea; }
+			}
+
+			/// <summary>
+			/// The built reference text of an external source: the record's Reference.
+			/// </summary>
+			internal string ExternalReference
+			{
+				get { return Reference; }
+				set { Reference = value; }
+			}
+			#endregion
+
 			#region Constructors
 			internal SheetRangeRecord(PivotTableData a, Worksheet b, string c)
 			{

@@ -6,5 +6,22 @@ namespace Aspose.Cells
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class CustomFilter
 	{
+		private FilterOperatorType filterOperatorType;
+		private object criteria;
+
+		public FilterOperatorType FilterOperatorType
+		{
+			get { return this.filterOperatorType; }
+			set { this.filterOperatorType = value; }
+		}
+
+		/// <summary>
+		/// The value compared against: a string or a boxed double.
+		/// </summary>
+		public object Criteria
+		{
+			get { return this.criteria; }
+			set { this.criteria = value; }
+		}
 	}
 }

@@ -8,5 +8,23 @@ namespace Aspose.Cells
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class CustomFilterCollection : CollectionBase
 	{
+		private bool and;
+
+		/// <summary>
+		/// True when the filters are joined by and, false when by or.
+		/// </summary>
+		public bool And
+		{
+			get { return this.and; }
+			set { this.and = value; }
+		}
+
+		/// <summary>
+		/// Adds a filter and returns its index.
+		/// </summary>
+		internal int FBQZ7myd9(CustomFilter filter)
+		{
+			return InnerList.Add(filter);
+		}
 	}
 }

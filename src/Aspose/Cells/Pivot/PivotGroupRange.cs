@@ -31,6 +31,29 @@ namespace Aspose.Cells.Pivot
 			this.AutoEndFlag = true;
 		}
 
+		/// <summary>
+		/// The numeric bounds of a range-of-values group.
+		/// </summary>
+		internal double StartNumber
+		{
+			get { return this.StartValue; }
+		}
+
+		internal double EndNumber
+		{
+			get { return this.EndValue; }
+		}
+
+		internal double SHJIextc9
+		{
+			set { this.StartValue = value; }
+		}
+
+		internal double bjsOixt0J
+		{
+			set { this.EndValue = value; }
+		}
+
 		public object IsAutoStart
 		{
 			get
@@ -101,13 +124,13 @@ namespace Aspose.Cells.Pivot
 				        return types;
 				    }
 				    ArrayList fields = this.ParentItem.GetCache().Fields;
-					foreach (PivotCacheField field in fields)
+					foreach (PivotCacheField @field in fields)
 					{
 					    // Several cache fields can share one FieldIndex, so one base field may
 					    // report several kinds at once, such as months and years.
-					    if (field.IsGrouped() && field.GroupRange.FieldIndex == this.FieldIndex)
+					    if (@field.IsGrouped() && @field.GroupRange.FieldIndex == this.FieldIndex)
 					    {
-					        switch (field.GroupRange.GroupByType)
+					        switch (@field.GroupRange.GroupByType)
 					        {
 					            case PivotGroupByType.RangeOfValues:
 					                types[0] = true;
