@@ -42,6 +42,11 @@ namespace YREAhVDAPsjoVdLA5Hy
 		/// </summary>
 		internal string UGJM5589e;
 
+		/// <summary>
+		/// The number of the field's items that a page of the field list shows.
+		/// </summary>
+		internal short PageCount;
+
 		internal short method_2()
 		{
 			return this.bgy;

@@ -1,3 +1,5 @@
+using System;
+using BiffStreams;
 using Formulas;
 
 namespace nj
@@ -7,8 +9,23 @@ namespace nj
 	/// </summary>
 	internal class o6ax2S35vufi5USsY3c
 	{
+		private Formula2 formula;
+
 		internal o6ax2S35vufi5USsY3c(Formula2 formula)
 		{
+			this.formula = formula;
+		}
+
+		/// <summary>
+		/// Writes the index of the formula's dependency after two reserved bytes.
+		/// </summary>
+		internal void vmethod_0(RecordWriter2 output)
+		{
+			byte[] data = new byte[4];
+			Array.Copy(BitConverter.GetBytes((short)this.formula.DependencyIndex), 0, data, 2, 2);
+			output.WriteUInt16(0x103);
+			output.WriteUInt16((ushort)data.Length);
+			output.WriteAllBytes(data);
 		}
 	}
 }

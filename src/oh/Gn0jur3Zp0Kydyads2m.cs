@@ -1,3 +1,5 @@
+using System;
+using BiffStreams;
 using VC475P5WsJFyvL9lgLK;
 
 namespace oh
@@ -7,8 +9,27 @@ namespace oh
 	/// </summary>
 	internal class Gn0jur3Zp0Kydyads2m
 	{
+		private PivotFieldItem item;
+
 		internal Gn0jur3Zp0Kydyads2m(PivotFieldItem item)
 		{
+			this.item = item;
+		}
+
+		/// <summary>
+		/// Writes the item's flags, its field, its declared item count and the number of item
+		/// indexes that follow it.
+		/// </summary>
+		internal void vmethod_0(RecordWriter2 output)
+		{
+			byte[] data = new byte[8];
+			Array.Copy(BitConverter.GetBytes(this.item.Flags), 0, data, 0, 2);
+			Array.Copy(BitConverter.GetBytes(this.item.method_1()), 0, data, 2, 2);
+			Array.Copy(BitConverter.GetBytes((ushort)this.item.ho7Z6qjDO()), 0, data, 4, 2);
+			Array.Copy(BitConverter.GetBytes((ushort)this.item.FV3KOagYu.Count), 0, data, 6, 2);
+			output.WriteUInt16(0xF2);
+			output.WriteUInt16((ushort)data.Length);
+			output.WriteAllBytes(data);
 		}
 	}
 }

@@ -1,3 +1,6 @@
+using System;
+using BiffStreams;
+
 namespace sBQricjzCMVK4lZkvoc
 {
 	/// <summary>
@@ -5,8 +8,25 @@ namespace sBQricjzCMVK4lZkvoc
 	/// </summary>
 	internal class BtfsHpjsnv0EejxmkCY
 	{
+		private ALs6oFj01hXg1hHQm00.GroupMember member;
+
 		internal BtfsHpjsnv0EejxmkCY(ALs6oFj01hXg1hHQm00.GroupMember member)
 		{
+			this.member = member;
+		}
+
+		/// <summary>
+		/// Writes the item's field, its item index and its flags.
+		/// </summary>
+		internal void vmethod_0(RecordWriter2 output)
+		{
+			byte[] data = new byte[8];
+			Array.Copy(BitConverter.GetBytes((ushort)this.member.FieldIndex), 0, data, 0, 2);
+			Array.Copy(BitConverter.GetBytes((ushort)this.member.ItemIndex), 0, data, 2, 2);
+			Array.Copy(BitConverter.GetBytes((ushort)this.member.Flags), 0, data, 6, 2);
+			output.WriteUInt16(0xF8);
+			output.WriteUInt16((ushort)data.Length);
+			output.WriteAllBytes(data);
 		}
 	}
 }

@@ -128,6 +128,110 @@ namespace Pivot.Cache
 		internal string Key;
 
         internal PivotCacheField CurrentField;
+
+        /// <summary>
+        /// The names that each reader gives the same settings: the relationship table, the
+        /// page fields' automatic flag, the item indexes of each page and the fields.
+        /// </summary>
+        internal Hashtable AliasTable
+        {
+            get { return LookupTable; }
+            set { LookupTable = value; }
+        }
+
+        internal Hashtable Relationships
+        {
+            get { return LookupTable; }
+            set { LookupTable = value; }
+        }
+
+        internal bool AutoPage
+        {
+            get { return AutoPageFields; }
+            set { AutoPageFields = value; }
+        }
+
+        internal bool AutoPageFlag
+        {
+            get { return AutoPageFields; }
+        }
+
+        internal bool HasPageFields
+        {
+            get { return AutoPageFields; }
+            set { AutoPageFields = value; }
+        }
+
+        internal bool jusaUFr7B
+        {
+            get { return AutoPageFields; }
+        }
+
+        internal int[][] ItemIndexTable
+        {
+            get { return PageItemIndexes; }
+            set { PageItemIndexes = value; }
+        }
+
+        internal int[][] MeqwicW1n
+        {
+            get { return PageItemIndexes; }
+            set { PageItemIndexes = value; }
+        }
+
+        internal int[][] RangeSetIndexes
+        {
+            get { return PageItemIndexes; }
+            set { PageItemIndexes = value; }
+        }
+
+        internal int[][] PageFields
+        {
+            get { return PageItemIndexes; }
+        }
+
+        internal ArrayList ayj
+        {
+            get { return Fields; }
+        }
+
+        internal ArrayList CacheFields
+        {
+            get { return Fields; }
+        }
+
+        internal ArrayList DTE08SAoc
+        {
+            get { return Fields; }
+        }
+
+        /// <summary>
+        /// The formulas of the cache's calculated items.
+        /// </summary>
+        internal FormulaList CalculatedFormulas
+        {
+            get { return PivotTables; }
+        }
+
+        internal FormulaList FormatFormulas
+        {
+            get { return PivotTables; }
+        }
+
+        /// <summary>
+        /// The name of the source that a binary file gave and that could not be resolved yet,
+        /// and the source areas once it is.
+        /// </summary>
+        internal string SourceName
+        {
+            get { return SheetName; }
+        }
+
+        internal SheetRangeRecord[] SourceRanges
+        {
+            get { return SourceAreas; }
+            set { SourceAreas = value; }
+        }
 		/// <summary>
 		/// 构造函数
 		/// </summary>
@@ -1062,6 +1166,14 @@ namespace Pivot.Cache
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The index of the cache among the workbook's caches.
+        /// </summary>
+        internal int GetIndex()
+        {
+            return StorageId;
         }
 
         internal bool HasTextFlag()

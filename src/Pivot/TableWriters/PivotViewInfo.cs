@@ -1,3 +1,5 @@
+using Aspose.Cells.Pivot;
+
 namespace Pivot.TableWriters
 {
 	/// <summary>
@@ -5,5 +7,82 @@ namespace Pivot.TableWriters
 	/// </summary>
 	internal class PivotViewInfo
 	{
+		private PivotTable table;
+
+		/// <summary>
+		/// The view's flag word: bit 0 row grand totals, bit 1 column grand totals, bit 3 auto
+		/// format. A new view shows both grand totals.
+		/// </summary>
+		internal ushort UGJM5589e = 0x3;
+
+		/// <summary>
+		/// The stored code of the view's auto format.
+		/// </summary>
+		internal short wQEwmYBBp;
+
+		/// <summary>
+		/// The name of the table.
+		/// </summary>
+		internal string OqXptaWdg;
+
+		/// <summary>
+		/// The caption of the data field.
+		/// </summary>
+		internal string Yd9krBOKn;
+
+		internal PivotViewInfo(PivotTable table)
+		{
+			this.table = table;
+		}
+
+		internal PivotTable Table
+		{
+			get { return this.table; }
+		}
+
+		internal string Name
+		{
+			get { return this.OqXptaWdg; }
+		}
+
+		internal string DataCaption
+		{
+			get { return this.Yd9krBOKn; }
+		}
+
+		internal ushort Flags
+		{
+			get { return this.UGJM5589e; }
+		}
+
+		internal short AutoFormat
+		{
+			get { return this.wQEwmYBBp; }
+		}
+
+		internal PivotFieldCollection Fields
+		{
+			get { return this.table.BaseFields; }
+		}
+
+		internal PivotFieldCollection RowFields
+		{
+			get { return this.table.RowFields; }
+		}
+
+		internal PivotFieldCollection ColumnFields
+		{
+			get { return this.table.ColumnFields; }
+		}
+
+		internal PivotFieldCollection PageFields
+		{
+			get { return this.table.PageFields; }
+		}
+
+		internal PivotFieldCollection DataFields
+		{
+			get { return this.table.DataFields; }
+		}
 	}
 }

@@ -8,5 +8,113 @@ namespace Aspose.Cells.Pivot
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class PivotFieldCollection : CollectionBase
 	{
+		private PivotTable table;
+		private PivotFieldType type;
+
+		/// <summary>
+		/// The first object id of the drop-downs that the binary file gives the page fields.
+		/// </summary>
+		internal int IbcUswKT2;
+
+		internal PivotFieldCollection(PivotTable table, PivotFieldType type)
+		{
+			this.table = table;
+			this.type = type;
+		}
+
+		internal PivotTable Table
+		{
+			get { return this.table; }
+		}
+
+		/// <summary>
+		/// The axis of the collection; Undefined for the table's base fields.
+		/// </summary>
+		public PivotFieldType Type
+		{
+			get { return this.type; }
+		}
+
+		internal PivotFieldType bgt
+		{
+			get { return this.type; }
+		}
+
+		internal IEnumerable UGJM5589e
+		{
+			get { return InnerList; }
+		}
+
+		public PivotField this[int index]
+		{
+			get { return (PivotField)InnerList[index]; }
+		}
+
+		/// <summary>
+		/// The field of a name: its cache field's name or its own, or null.
+		/// </summary>
+		public PivotField this[string name]
+		{
+			get
+			{
+				foreach (PivotField field in InnerList)
+				{
+					if (field.HUoQAwrVn != null && field.HUoQAwrVn.Name == name)
+						return field;
+					if (field.DisplayName == name)
+						return field;
+				}
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Adds a field and returns its index. A field added to an axis takes that axis and its
+		/// place on it.
+		/// </summary>
+		internal int UVvfNNH1Z(PivotField field)
+		{
+			int index = InnerList.Add(field);
+			if (this.type == PivotFieldType.Row || this.type == PivotFieldType.Column || this.type == PivotFieldType.Page)
+			{
+				field.HFAFLko2i = this.type;
+				field.jlBlUujTK(index);
+			}
+			return index;
+		}
+
+		internal PivotField OqXptaWdg(string name)
+		{
+			return this[name];
+		}
+
+		/// <summary>
+		/// Adds a field for a cache field: the new field shows the cache field, at the index the
+		/// cache field takes among the fields.
+		/// </summary>
+		internal PivotField bgu(pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField)
+		{
+			PivotField field = new PivotField(this);
+			field.AMHDZhbNs = this.table;
+			field.bgp = Count;
+			field.jlBlUujTK(Count);
+			field.HUoQAwrVn = cacheField;
+			UVvfNNH1Z(field);
+			return field;
+		}
+
+		/// <summary>
+		/// The number of fields that are also data fields.
+		/// </summary>
+		internal int BUVZ3kWjU()
+		{
+			int count = 0;
+			foreach (PivotField field in InnerList)
+			{
+				if (field.method_4())
+					count++;
+			}
+			return count;
+		}
 	}
 }

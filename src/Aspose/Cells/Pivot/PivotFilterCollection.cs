@@ -8,5 +8,17 @@ namespace Aspose.Cells.Pivot
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class PivotFilterCollection : CollectionBase
 	{
+		public PivotFilter this[int index]
+		{
+			get { return (PivotFilter)InnerList[index]; }
+		}
+
+		/// <summary>
+		/// Adds a filter and returns its index.
+		/// </summary>
+		internal int dxHNOSgKe(PivotFilter filter)
+		{
+			return InnerList.Add(filter);
+		}
 	}
 }

@@ -8,5 +8,32 @@ namespace Aspose.Cells.Pivot
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class PivotItemCollection : CollectionBase
 	{
+		private PivotField field;
+
+		internal PivotItemCollection(PivotField field)
+		{
+			this.field = field;
+		}
+
+		/// <summary>
+		/// The field that the items belong to.
+		/// </summary>
+		internal PivotField Field
+		{
+			get { return this.field; }
+		}
+
+		public PivotItem this[int index]
+		{
+			get { return (PivotItem)InnerList[index]; }
+		}
+
+		/// <summary>
+		/// Adds an item and returns its index.
+		/// </summary>
+		internal int bhf(PivotItem item)
+		{
+			return InnerList.Add(item);
+		}
 	}
 }

@@ -1,0 +1,24 @@
+using System.Collections;
+using ALs6oFj01hXg1hHQm00;
+
+namespace Pivot.Cache
+{
+	/// <summary>
+	/// The items that a field reference of a calculated item's formula names.
+	/// </summary>
+	internal class GroupMemberCollection : CollectionBase
+	{
+		/// <summary>
+		/// The item at a position.
+		/// </summary>
+		internal GroupMember hB7ZClJjS(int index)
+		{
+			return (GroupMember)InnerList[index];
+		}
+
+		internal int Add(GroupMember member)
+		{
+			return InnerList.Add(member);
+		}
+	}
+}
