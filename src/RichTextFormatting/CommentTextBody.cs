@@ -23,6 +23,9 @@ namespace RichTextFormatting
 		private Shape shape;
 		internal lfaixCdvClBR5df8E10.ExtensionDataSet bodyProperties;
 		private int fontSize;
+		private int fontIndex = -1;
+		private bool textLocked = true;
+		private int rotation;
 
 		internal int GetIndent()
 		{
@@ -53,6 +56,8 @@ namespace RichTextFormatting
 		{
 			verticalOverflow = value;
 		}
+
+		internal Shape GetOwner() => shape;
 
 		private WorksheetCollection GetWorksheets()
 		{
@@ -248,7 +253,7 @@ namespace RichTextFormatting
 		{
 			if (font != null)
 			{
-				return font.method_21();
+				return font.Size;
 			}
 			return fontSize;
 		}
@@ -489,6 +494,106 @@ namespace RichTextFormatting
 			}
 			return result;
 		}
+
+		internal void AYdTOK3Mv(TextAlignmentType value) => SetHorizontalAlign(value);
+
+		internal TextAlignmentType GetHorizontalAlignment() => GetHorizontalAlign();
+
+		internal TextAlignmentType IgZcSALcZ() => GetHorizontalAlign();
+
+		internal void dkp(TextAlignmentType value) => SetVerticalAlign(value);
+
+		internal void SetVerticalAlignment(TextAlignmentType value) => SetVerticalAlign(value);
+
+		internal TextAlignmentType GetVerticalAlignment() => GetVerticalAlign();
+
+		internal TextAlignmentType p1E4D6ZFw() => GetVerticalAlign();
+
+		internal void Jd4ImxkYk(TextOrientationType value) => SetOrientation(value);
+
+		internal void SetTextOrientation(TextOrientationType value) => SetOrientation(value);
+
+		internal TextOrientationType GetTextOrientation() => GetOrientation();
+
+		internal bool WrapText
+		{
+			get { return GetWrapText(); }
+			set { SetWrapText(value); }
+		}
+
+		internal bool IsTextWrapped => GetWrapText();
+
+		/// <summary>
+		/// Whether the text shows; the layout settings of a hidden text are not written.
+		/// </summary>
+		internal bool BkZvya2a1 => isVisible;
+
+		/// <summary>
+		/// Whether the text stays locked when the sheet is protected.
+		/// </summary>
+		internal bool IsTextLocked() => textLocked;
+
+		internal void method_7(bool value)
+		{
+			NotifyChanging();
+			textLocked = value;
+		}
+
+		/// <summary>
+		/// The rotation of the text, in 60000ths of a degree.
+		/// </summary>
+		internal void SetRotation(int value)
+		{
+			NotifyChanging();
+			rotation = value;
+		}
+
+		internal string TrNsSxjKj() => GetText();
+
+		internal void dkq(string value) => SetText(value);
+
+		/// <summary>
+		/// Sets the text and keeps the runs, which are being built for it.
+		/// </summary>
+		internal void VMBuWCtpe(string value) => SetTextOnly(value);
+
+		internal int GetCharacterCount() => text == null ? 0 : text.Length;
+
+		internal Font ST4P7vqQu() => GetFont();
+
+		internal void dnZFChPKj(Font value) => SetFont(value);
+
+		/// <summary>
+		/// The index of the body's font in the workbook's font list; -1 while none was given.
+		/// </summary>
+		internal int GetFontIndex() => fontIndex;
+
+		internal void method_9(int value) => fontIndex = value;
+
+		/// <summary>
+		/// The font index that a run without its own font takes: the given one, else the body
+		/// font's.
+		/// </summary>
+		internal int method_8() => fontIndex != -1 ? fontIndex : GetFont().GetIndex();
+
+		internal FontSetting ro6gtH6Pt(int startIndex, int length) => GetOrAddFontSetting(startIndex, length);
+
+		internal System.Collections.ArrayList method_12() => GetFontSettings();
+
+		internal void method_13(System.Collections.ArrayList value) => SetFontSettings(value);
+
+		internal System.Collections.ArrayList GetRuns() => GetFontSettings();
+
+		/// <summary>
+		/// The runs, or null when the text has none and is plain.
+		/// </summary>
+		internal System.Collections.ArrayList GetRichText() => HasFontSettings() ? fontSettings : null;
+
+		internal void NormalizeRuns() => MergeOverlappingSettings();
+
+		internal lfaixCdvClBR5df8E10.ExtensionDataSet RvXNiscUJ() => GetBodyProperties();
+
+		internal lfaixCdvClBR5df8E10.ExtensionDataSet ExtensionData => bodyProperties;
 
 		internal void NotifyChanging()
 		{

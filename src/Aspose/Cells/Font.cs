@@ -104,6 +104,8 @@ namespace Aspose.Cells
 
         internal void SetName(string value) => Name = value;
 
+        internal string method_0() => Name;
+
         internal void vncZuHcAG(string value) => Name = value;
 
         /// <summary>
