@@ -39,7 +39,7 @@ namespace FormulaCompilation
 					// encoded and are rejected rather than truncated.
 					if (ctokens > 254)
 					{
-						throw new CellsException(ExceptionType.Formula, this.CachedText);
+						throw new CellsException(ExceptionType.Formula, CachedText);
 					}
 
 					node.method_10(new byte[4]);
@@ -71,7 +71,7 @@ namespace FormulaCompilation
 				case ev.TokenKind.ArrayConstant:
 					if (node.method_7() == null || node.method_7().Count == 0)
 					{
-						throw new CellsException(ExceptionType.Formula, this.CachedText);
+						throw new CellsException(ExceptionType.Formula, CachedText);
 					}
 					object firstArgument;
 					firstArgument = node.method_7()[0];
@@ -1377,7 +1377,7 @@ namespace FormulaCompilation
 		{
 			if (node.method_7() == null || node.method_7().Count < min || node.method_7().Count > max)
 			{
-				throw new CellsException(ExceptionType.Formula, this.CachedText);
+				throw new CellsException(ExceptionType.Formula, CachedText);
 			}
 		}
 
@@ -1390,7 +1390,7 @@ namespace FormulaCompilation
 		{
 			if (node.method_7() != null && (node.method_7().Count < min || node.method_7().Count > max))
 			{
-				throw new CellsException(ExceptionType.Formula, this.CachedText);
+				throw new CellsException(ExceptionType.Formula, CachedText);
 			}
 		}
 
@@ -1404,6 +1404,272 @@ namespace FormulaCompilation
 			argument.method_4(text);
 			argument.kxPUoDvSH(ev.TokenKind.Operand);
 			node.ll6NBAw98(argument);
+		}
+
+		/// <summary>
+		/// Sets the cell and position that relative references are written against, with the
+		/// option flags, before a formula is serialized.
+		/// </summary>
+		internal void vlANoysA9(Aspose.Cells.Cell cell, int row, int column, int options)
+		{
+			this.PrepareForCell(cell, row, column, options);
+		}
+
+		/// <summary>
+		/// True when the text is not quoted and holds '|', the form of a reference into an
+		/// external application.
+		/// </summary>
+		private static bool AhlcxD4mm(string text)
+		{
+			return text.Length > 0 && text[0] != '\'' && text.IndexOf('|') != -1;
+		}
+
+		/// <summary>
+		/// True when the text is a structured reference, held in brackets.
+		/// </summary>
+		private static bool eil(string text)
+		{
+			return text.Length > 0 && text[0] == '[' && text[text.Length - 1] == ']';
+		}
+
+		/// <summary>
+		/// Scans from the end: a '!' before any ':' means the text is one reference with a sheet
+		/// part; a ':' first means a chain of references. Text with neither counts as one.
+		/// </summary>
+		private static bool YkqnpOSKB(string text)
+		{
+			for (int i = text.Length - 1; i >= 0; i--)
+			{
+				if (text[i] == ':')
+				{
+					return false;
+				}
+				if (text[i] == '!')
+				{
+					return true;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Parses one end of a reference in A1 style: a cell ("D1", "$D$1") gives true; a lone
+		/// row ("5") or column ("D") sets wholeRows or wholeColumns and gives allowPart. The row
+		/// and column come back 0-based; a '$' before the row sets rowAbsolute and one before the
+		/// column sets columnAbsolute.
+		/// </summary>
+		private bool KUgfDYoSq(string text, out int row, out int column, bool allowPart, ref bool rowAbsolute, ref bool columnAbsolute, ref bool wholeRows, ref bool wholeColumns)
+		{
+			row = 0;
+			column = 0;
+			if (string.IsNullOrEmpty(text))
+			{
+				return false;
+			}
+			int i = 0;
+			bool columnMark = false;
+			if (text[i] == '$')
+			{
+				columnMark = true;
+				i++;
+			}
+			int letters = 0;
+			int columnValue = 0;
+			while (i < text.Length && char.IsLetter(text[i]))
+			{
+				char c = char.ToUpperInvariant(text[i]);
+				if (c < 'A' || c > 'Z')
+				{
+					return false;
+				}
+				columnValue = columnValue * 26 + (c - 'A' + 1);
+				letters++;
+				i++;
+			}
+			bool rowMark = false;
+			if (i < text.Length && text[i] == '$')
+			{
+				if (letters == 0)
+				{
+					return false;
+				}
+				rowMark = true;
+				i++;
+			}
+			int digits = 0;
+			long rowValue = 0;
+			while (i < text.Length && char.IsDigit(text[i]))
+			{
+				rowValue = rowValue * 10 + (text[i] - '0');
+				digits++;
+				i++;
+				if (digits > 7)
+				{
+					return false;
+				}
+			}
+			if (i != text.Length || (letters == 0 && digits == 0))
+			{
+				return false;
+			}
+			if (letters > 3 || columnValue > 16384 || (digits > 0 && (rowValue < 1 || rowValue > 1048576)))
+			{
+				return false;
+			}
+			if (letters == 0)
+			{
+				// A lone row such as "5" or "$5"; the '$' then stands before the row.
+				wholeRows = true;
+				rowAbsolute = columnMark;
+				row = (int)rowValue - 1;
+				return allowPart;
+			}
+			if (digits == 0)
+			{
+				wholeColumns = true;
+				columnAbsolute = columnMark;
+				column = columnValue - 1;
+				return allowPart;
+			}
+			rowAbsolute = rowMark;
+			columnAbsolute = columnMark;
+			row = (int)rowValue - 1;
+			column = columnValue - 1;
+			return true;
+		}
+
+		/// <summary>
+		/// Encodes a name that is not found in another workbook's sheets as an external name of
+		/// that link, as the reference helper does.
+		/// </summary>
+		private byte[] UaDEQCRSl(Aspose.Cells.WorksheetCollection sheets, int linkIndex, int externIndex, int sheetIndex, string name, ev.TokenKind kind, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass)
+		{
+			return CellReferenceParsing.CellReferenceHelper.BuildCellReferenceBytes(sheets, linkIndex, externIndex, sheetIndex, name, kind, tokenClass);
+		}
+
+		/// <summary>
+		/// Encodes a defined name: a field or name of the pivot table or formula being compiled,
+		/// or a name of the workbook, written as a 7-byte external form when it is reached
+		/// through a link and as a 5-byte local form otherwise. The indexes are stored 1-based.
+		/// </summary>
+		private byte[] IeemfD8pa(FormulaTokens3.FormulaNode node, string name, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass)
+		{
+			try
+			{
+				object owner = this.worksheets.method_2();
+				if (owner != null)
+				{
+					int index = -1;
+					if (owner is Pivot.Cache.PivotTableData)
+					{
+						index = ((Pivot.Cache.PivotTableData)owner).GetFieldIndex(name);
+					}
+					else if (owner is Formulas.Formula2)
+					{
+						index = ((Formulas.Formula2)owner).ResolveNameIndex(name);
+					}
+					if (owner is Pivot.Cache.PivotTableData || owner is Formulas.Formula2)
+					{
+						if (index == -1)
+						{
+							throw new CellsException(ExceptionType.PivotTable, CachedText);
+						}
+						byte[] field = new byte[6];
+						field[0] = 0x18;
+						field[1] = 0x1d;
+						Array.Copy(BitConverter.GetBytes(index), 0, field, 2, 4);
+						return field;
+					}
+				}
+				if (node.YwQuN1qEE() == ev.TokenKind.const_3)
+				{
+					node.kxPUoDvSH(ev.TokenKind.const_5);
+				}
+				int sheetIndex = this.cell == null ? -1 : this.cell.method_4().method_3().Index;
+				int[] found = this.worksheets.Names.f60nenXeL(sheetIndex, name, node.YwQuN1qEE() == ev.TokenKind.const_5, true);
+				byte[] token;
+				if (found[0] != -1)
+				{
+					token = new byte[7];
+					Array.Copy(BitConverter.GetBytes((ushort)found[0]), 0, token, 1, 2);
+					Array.Copy(BitConverter.GetBytes(found[1] + 1), 0, token, 3, 4);
+					token[0] = (byte)(0x19 | ClassBits(tokenClass));
+				}
+				else
+				{
+					token = new byte[5];
+					Array.Copy(BitConverter.GetBytes(found[1] + 1), 0, token, 1, 4);
+					token[0] = (byte)(0x03 | ClassBits(tokenClass));
+				}
+				return token;
+			}
+			catch (CellsException)
+			{
+				throw;
+			}
+			catch (Exception)
+			{
+				throw new CellsException(ExceptionType.Formula, CachedText);
+			}
+		}
+
+		/// <summary>
+		/// The class bits of a token: 0x20 for references, 0x40 for values, 0x60 for arrays.
+		/// </summary>
+		private static int ClassBits(ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass)
+		{
+			switch (tokenClass)
+			{
+				case ZfovNwwE8gGuCbw9lbi.TokenClass.Reference:
+					return 0x20;
+				case ZfovNwwE8gGuCbw9lbi.TokenClass.Array:
+					return 0x60;
+				default:
+					return 0x40;
+			}
+		}
+
+		/// <summary>
+		/// Encodes a call of a function that the serializer's own table does not hold: a
+		/// registered built-in becomes a function token (with its argument count when that
+		/// varies), and any other name is written as a call of the defined name of that name.
+		/// </summary>
+		private ZfovNwwE8gGuCbw9lbi.TokenClass[] yBWCiO5NZ(FormulaTokens3.FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, ly.ParseContext context)
+		{
+			string functionName = node.method_3();
+			BuiltInFunctionInfo info = BuiltInFunctionInfo.a5GSiQIxO(functionName, context);
+			if (info == null || info.EYiP5KyOP == 0xff)
+			{
+				node.kxPUoDvSH(ev.TokenKind.const_5);
+				node.method_10(this.IeemfD8pa(node, node.X5uhmyYvv ?? functionName, tokenClass));
+				return BuiltInFunctionInfo.uhlvpC0ok;
+			}
+			if (info.JIhYoaMJN != info.iTRpWyws2)
+			{
+				node.method_10(new byte[4]);
+				node.method_9()[0] = (byte)(0x02 | ClassBits(tokenClass));
+				if (node.method_7() != null)
+				{
+					node.method_9()[1] = (byte)node.method_7().Count;
+				}
+				Array.Copy(BitConverter.GetBytes(info.EYiP5KyOP), 0, node.method_9(), 2, 2);
+			}
+			else
+			{
+				node.method_10(new byte[3]);
+				ZfovNwwE8gGuCbw9lbi.TokenClass resultClass = tokenClass;
+				if (tokenClass == ZfovNwwE8gGuCbw9lbi.TokenClass.Value && info.P6Dj1TbrM == ZfovNwwE8gGuCbw9lbi.TokenClass.Array && node.method_5() != null)
+				{
+					resultClass = ZfovNwwE8gGuCbw9lbi.TokenClass.Array;
+				}
+				if (this.HasOptionA())
+				{
+					resultClass = ZfovNwwE8gGuCbw9lbi.TokenClass.Reference;
+				}
+				node.method_9()[0] = (byte)(0x01 | ClassBits(resultClass));
+				Array.Copy(BitConverter.GetBytes(info.EYiP5KyOP), 0, node.method_9(), 1, 2);
+			}
+			return info.ewv;
 		}
 	}
 }

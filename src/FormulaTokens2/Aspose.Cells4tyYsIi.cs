@@ -879,5 +879,135 @@ namespace FormulaTokens2 {
                 Array.Copy(BitConverter.GetBytes(lastColumn), 0, tokens, offset + 12, 2);
             }
         }
+
+        /// <summary>
+        /// True when a reference's flag byte marks its row relative (bit 0x80).
+        /// </summary>
+        internal static bool HasRowFlag(byte flags)
+        {
+            return (flags & 0x80) != 0;
+        }
+
+        /// <summary>
+        /// True when a reference's flag byte marks its column relative (bit 0x40).
+        /// </summary>
+        internal static bool HasColumnFlag(byte flags)
+        {
+            return (flags & 0x40) != 0;
+        }
+
+        internal static bool X64T1oBD1(byte flags)
+        {
+            return HasRowFlag(flags);
+        }
+
+        internal static bool AnbrnQ7lX(byte flags)
+        {
+            return HasColumnFlag(flags);
+        }
+
+        /// <summary>
+        /// Moves an index for rows or columns inserted (positive delta) or removed (negative
+        /// delta) at startIndex. Returns true when the index is removed, or pushed past max.
+        /// </summary>
+        private static bool ShiftAndCheckDeleted(int startIndex, int delta, ref int index, int max)
+        {
+            if (index < startIndex)
+            {
+                return false;
+            }
+            if (delta >= 0)
+            {
+                if (index + delta > max)
+                {
+                    return true;
+                }
+                index += delta;
+                return false;
+            }
+            if (index < startIndex - delta)
+            {
+                return true;
+            }
+            index += delta;
+            return false;
+        }
+
+        /// <summary>
+        /// Moves the ends of a span for rows or columns inserted or removed at startIndex: the
+        /// span grows or shrinks with the lines inside it. Returns true when all of it is removed,
+        /// or pushed past max.
+        /// </summary>
+        private static bool ShiftRangeAndCheckDeleted(int startIndex, int delta, ref int first, ref int last, int max)
+        {
+            if (delta >= 0)
+            {
+                if (first >= startIndex)
+                {
+                    first += delta;
+                }
+                if (last >= startIndex)
+                {
+                    last += delta;
+                }
+                if (first > max)
+                {
+                    return true;
+                }
+                if (last > max)
+                {
+                    last = max;
+                }
+                return false;
+            }
+            int removedEnd = startIndex - delta;
+            if (first >= startIndex && last < removedEnd)
+            {
+                return true;
+            }
+            if (first >= removedEnd)
+            {
+                first += delta;
+            }
+            else if (first >= startIndex)
+            {
+                first = startIndex;
+            }
+            if (last >= removedEnd)
+            {
+                last += delta;
+            }
+            else if (last >= startIndex)
+            {
+                last = startIndex - 1;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// As ShiftRangeAndCheckDeleted, but an end moves only when its flag byte marks its row
+        /// relative. Returns true when both ends are relative and the whole span is removed.
+        /// </summary>
+        private static bool ShiftRelativeRangeAndCheckDeleted(int startIndex, int delta, ref int first, byte firstFlags, ref int last, byte lastFlags, int max)
+        {
+            int shiftedFirst = first;
+            int shiftedLast = last;
+            bool deleted = ShiftRangeAndCheckDeleted(startIndex, delta, ref shiftedFirst, ref shiftedLast, max);
+            bool firstRelative = HasRowFlag(firstFlags);
+            bool lastRelative = HasRowFlag(lastFlags);
+            if (deleted)
+            {
+                return firstRelative && lastRelative;
+            }
+            if (firstRelative)
+            {
+                first = shiftedFirst;
+            }
+            if (lastRelative)
+            {
+                last = shiftedLast;
+            }
+            return false;
+        }
     }
 }
