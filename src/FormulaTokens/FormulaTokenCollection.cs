@@ -26,6 +26,11 @@ namespace FormulaTokens
             get { return (FormulaNode)this.InnerList[index]; }
         }
 
+        internal FormulaNode GetToken(int index)
+        {
+            return this[index];
+        }
+
         internal bool TryAppendOperator(StringBuilder pendingText)
         {
             FormulaNode operand;

@@ -5,5 +5,15 @@ namespace VVDLkr4iTIxHo12YMCw
     /// </summary>
     internal class DependencyEdge
     {
+        /// <summary>
+        /// The kind of the dependency ("onetable", "twotable", "threetable_prev",
+        /// "threetable_next").
+        /// </summary>
+        internal string RCON39ndS;
+
+        /// <summary>
+        /// The name of the style depended on.
+        /// </summary>
+        internal string qWOZlsBCN;
     }
 }
