@@ -83,6 +83,40 @@ namespace Aspose.Cells.Charts
             _shapeProperties.RO9oHE9sy(marker._shapeProperties);
         }
 
+        internal void btq(ChartType chartType)
+        {
+            SetDefaultMarkerForType(chartType);
+        }
+
+        internal void btr(Marker marker)
+        {
+            CopyFrom(marker);
+        }
+
+        /// <summary>
+        /// The border (foreground) formatting and colour, and the fill (background) formatting and
+        /// colour, as the marker record writes them.
+        /// </summary>
+        internal FormattingType h3cnPAq0I()
+        {
+            return GetBorderFormatting();
+        }
+
+        internal Color QeWO0WSMG()
+        {
+            return GetBorderColor();
+        }
+
+        internal FormattingType rhblnHHfE()
+        {
+            return GetAreaFormatting();
+        }
+
+        internal Color bts()
+        {
+            return GetAreaColor();
+        }
+
         internal void Invalidate()
         {
             _seriesFormat.ClearDirty(null);
