@@ -10,6 +10,17 @@ namespace LabelRecords
     /// </summary>
     internal class DataLabelsRecord : Biff2.BiffRecord
     {
+        /// <summary>
+        /// The text record (type 4133), 32 bytes long.
+        /// </summary>
+        internal DataLabelsRecord(Aspose.Cells.FileFormatType fileFormat)
+        {
+            method_2(4133);
+            method_0((short) 32);
+            bzz = new byte[32];
+            bzy = fileFormat;
+        }
+
         internal void ApplyDataLabelFlags(Aspose.Cells.Charts.DataLabels dataLabels)
         {
             if (Resources2.FeatureFlags.iew(21676))

@@ -9,6 +9,18 @@ namespace PlotOptionsRecords
     internal class PlotOptionsRecord : Biff2.BiffRecord
     {
         internal long ReservedLong;
+
+        /// <summary>
+        /// The sheet properties record (type 4164) of the chart, four bytes long.
+        /// </summary>
+        internal PlotOptionsRecord(Aspose.Cells.Charts.Chart chart)
+        {
+            method_2(4164);
+            method_0((short) 4);
+            bzz = new byte[4];
+            WritePlotOptions(chart);
+        }
+
         internal void WritePlotOptions(Aspose.Cells.Charts.Chart chart)
         {
             if (Resources2.FeatureFlags.iew(21724))

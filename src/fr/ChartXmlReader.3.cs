@@ -401,7 +401,7 @@ namespace fr
             }
         }
 
-        private static string ReadValueAttribute(System.Xml.XmlTextReader reader)
+        private string ReadValueAttribute(System.Xml.XmlTextReader reader)
         {
             // Reads the value attribute and then moves past the whole element, so callers must not
             // advance the reader again.

@@ -14,6 +14,26 @@ namespace App.Charts.Formatting
 
 		private Area targetArea;
 
+		/// <summary>
+		/// The area format record (type 4106), 16 bytes long. Until an area is set it holds an
+		/// automatic solid fill: white foreground at index 78 and black background at index 77.
+		/// </summary>
+		internal PatternFillFormatter(FileFormatType fileFormat, ColorPalette palette)
+		{
+			method_2(4106);
+			method_0((short) 16);
+			bzz = new byte[16];
+			bzy = fileFormat;
+			this.palette = palette;
+			bzz[0] = byte.MaxValue;
+			bzz[1] = byte.MaxValue;
+			bzz[2] = byte.MaxValue;
+			bzz[8] = 1;
+			bzz[10] = 1;
+			bzz[12] = 78;
+			bzz[14] = 77;
+		}
+
 		internal Area GetTargetArea()
 		{
 			return targetArea;

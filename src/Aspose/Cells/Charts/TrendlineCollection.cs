@@ -9,5 +9,12 @@ namespace Aspose.Cells.Charts
     [ComVisible(true)]
     public class TrendlineCollection : CollectionBase
     {
+        /// <summary>
+        /// The trend line at the index; an index outside 0 to Count - 1 throws.
+        /// </summary>
+        public Trendline this[int index]
+        {
+            get { return (Trendline) this.InnerList[index]; }
+        }
     }
 }
