@@ -16,6 +16,7 @@ using fq;
 using v9nHdikWTV42FAhiJbO;
 using vT5jT1t9UMywOL1OxnX;
 using wYDGNHtLZ68J0CYqhSk;
+using DFISxEE6Tnp3kXL21N;
 
 namespace ChartLayout
 {
@@ -32,7 +33,7 @@ namespace ChartLayout
 			if (enabled)
 			{
 				ArrayList scaleValues = axis.Q9k36HpcS;
-				bool isValueAxis = axis.method_3() == AxisDirection.Vertical || axis.method_3() == AxisDirection.SecondaryVertical;
+				bool isValueAxis = axis.method_3() == AxisDirection.AxisDirection.Vertical || axis.method_3() == AxisDirection.AxisDirection.SecondaryVertical;
 				IList list = seriesCollection.RypOQ0yQ8();
 				for (int i = 0; i < list.Count; i++)
 				{
