@@ -52,7 +52,8 @@ namespace Charting8
         internal bool UsesAllSeries;
         internal bool HasMixedSeries;
         internal bool IsConstantInterval = true;
-        internal bool cns;
+        private bool inverted;
+        private System.Drawing.PointF startPoint, endPoint;
         internal AxisCategoryType CategoryType = AxisCategoryType.Auto;
         internal TimeUnit2 BaseUnitScale = TimeUnit2.Days;
         internal TimeUnit2 MajorUnitScale = TimeUnit2.Days;
@@ -191,6 +192,21 @@ namespace Charting8
         internal bool IsAutoMax() { return maxAuto; }
         internal bool IsMaxValueManual { get { return !maxAuto; } }
         internal bool IsMinorUnitAuto() { return minorUnitAuto; }
+        internal bool IsMajorUnitAuto() { return majorUnitAuto; }
+        internal bool GetAutoMajorUnit() { return majorUnitAuto; }
+        internal bool GetAutoMinimum() { return minAuto; }
+        internal bool GetAutoMaximum() { return maxAuto; }
+        internal bool GetAutoScale() { return baseUnitAuto; }
+        internal bool IsMinAuto() { return minAuto; }
+        internal bool IsMaxAuto() { return maxAuto; }
+        internal void SetMinAuto(bool value) { minAuto = value; }
+        internal void SetMaxAuto(bool value) { maxAuto = value; }
+        internal void SetMajorUnitAuto(bool value) { majorUnitAuto = value; }
+        internal void SetMinorUnitAuto(bool value) { minorUnitAuto = value; }
+        internal void SetAutoMinimum(bool value) { minAuto = value; }
+        internal void SetAutoMaximum(bool value) { maxAuto = value; }
+        internal void SetAutoMajorUnit(bool value) { majorUnitAuto = value; }
+        internal void SetAutoScale(bool value) { baseUnitAuto = value; }
         internal void SetAutoMinMax(bool value) { minAuto = value; maxAuto = value; }
         internal bool IsAutoTickLabelSpacing() { return tickLabelSpacingAuto; }
         internal bool vmethod_0() { return tickLabelSpacingAuto; }
@@ -222,6 +238,28 @@ namespace Charting8
         internal ArrayList Category { get { return values; } }
         internal ArrayList CategoryValues { get { return values; } }
         internal ArrayList AxisValues { get { return values; } }
+        internal ArrayList Labels { get { return values; } }
+        internal ArrayList ScaleItems { get { return values; } }
+
+        /// <summary>
+        /// Whether the axis runs in the opposite direction to its default one.
+        /// </summary>
+        internal bool IsInverted { get { return inverted; } set { inverted = value; } }
+        internal bool cns { get { return inverted; } set { inverted = value; } }
+
+        /// <summary>
+        /// Whether the axis takes its categories from the series of both axis groups.
+        /// </summary>
+        internal bool IsShared { get { return UsesAllSeries; } set { UsesAllSeries = value; } }
+        internal bool O9qgjv49Q { get { return UsesAllSeries; } set { UsesAllSeries = value; } }
+
+        /// <summary>
+        /// The two ends of the axis line, as laid out.
+        /// </summary>
+        internal void SetStartPoint(System.Drawing.PointF point) { startPoint = point; }
+        internal void SetEndPoint(System.Drawing.PointF point) { endPoint = point; }
+        internal void method_22(System.Drawing.PointF point) { startPoint = point; }
+        internal void method_23(System.Drawing.PointF point) { endPoint = point; }
         internal bool HasCustomLabels() { return !IsValueAxis() && values.Count > 0; }
 
         // The scale kept before a relayout, to be put back afterwards.
@@ -372,6 +410,8 @@ namespace Charting8
         internal float NvDbN2kwE { get { return endOverhang; } set { endOverhang = value; } }
         internal float qM9ie5Fof { get { return startOverhang; } set { startOverhang = value; } }
         internal float Z7MRnYGh7 { get { return endOverhang; } set { endOverhang = value; } }
+        internal float LeadingOverhang { get { return startOverhang; } set { startOverhang = value; } }
+        internal float TrailingOverhang { get { return endOverhang; } set { endOverhang = value; } }
 
         /// <summary>
         /// The side of the axis that the labels are drawn on: 0 none, 1 the low side, 2 the high side.
@@ -380,6 +420,7 @@ namespace Charting8
         internal int LabelPosition { get { return labelSide; } set { labelSide = value; } }
         internal int oVmcFmBJZ { get { return labelSide; } set { labelSide = value; } }
         internal int bnorPQTnx { get { return labelSide; } set { labelSide = value; } }
+        internal int TickLabelSide { get { return labelSide; } set { labelSide = value; } }
 
         internal LabelAlignment GetLabelAlignment() { return labelAlignment; }
         internal LabelAlignment method_0() { return labelAlignment; }
@@ -419,12 +460,19 @@ namespace Charting8
         internal BarFormat GetMajorTickFormat() { return lineFormat; }
         internal BarFormat method_5() { return lineFormat; }
         internal BarFormat method_6() { return lineFormat; }
+        internal BarFormat GetLine() { return lineFormat; }
+        internal BarFormat GetLinePainter() { return lineFormat; }
+        internal BarFormat method_7() { return lineFormat; }
 
         // The gridlines.
         internal BarFormat GetMajorGridlines() { return majorGridlines; }
         internal BarFormat GetMajorGridLines() { return majorGridlines; }
         internal BarFormat GetMinorGridlines() { return minorGridlines; }
         internal BarFormat GetMinorGridLines() { return minorGridlines; }
+        internal BarFormat GetGridLines() { return majorGridlines; }
+        internal BarFormat method_8() { return majorGridlines; }
+        internal BarFormat GetMajorFormat() { return majorGridlines; }
+        internal BarFormat GetMinorFormat() { return minorGridlines; }
 
         // The style of the tick labels.
         internal LabelStyle GetLabelStyle() { return labelStyle; }

@@ -56,6 +56,7 @@ namespace v9nHdikWTV42FAhiJbO
         internal int GapWidth = 150;
         internal float HeightPercent = 100f;
         internal bool AutoScaling = true;
+        internal bool CircularUsePolygons;
         internal ChartType2 Type;
         internal bool IsDataTableShown;
         internal bool IsInnerMode;
@@ -64,11 +65,14 @@ namespace v9nHdikWTV42FAhiJbO
         internal double CombinedMinimum;
         internal Rectangle Bt9B4TrlI;
 
+        internal bool IsAutoScaled { get { return AutoScaling; } }
+
         internal Aspose.Cells.Charts.Chart GetChart() { return chart; }
         internal Aspose.Cells.Charts.Chart method_16() { return chart; }
 
         internal RenderContext GetRenderContext() { return renderContext; }
         internal RenderContext imethod_0() { return renderContext; }
+        internal RenderContext GetGraphics() { return renderContext; }
 
         /// <summary>
         /// The number format settings that labels are formatted with.
@@ -78,6 +82,10 @@ namespace v9nHdikWTV42FAhiJbO
         internal nt.ColorPalette GetFormatContext() { return numberSettings; }
         internal nt.ColorPalette GetFormatProvider() { return numberSettings; }
         internal nt.ColorPalette GetDataHandler() { return numberSettings; }
+        internal nt.ColorPalette GetFormatSettings() { return numberSettings; }
+        internal nt.ColorPalette GetLabelFormat() { return numberSettings; }
+        internal nt.ColorPalette GetNumberFormat() { return numberSettings; }
+        internal nt.ColorPalette GetWorkbook() { return numberSettings; }
 
         /// <summary>
         /// Whether dates count from 1904 rather than 1900.
@@ -88,6 +96,10 @@ namespace v9nHdikWTV42FAhiJbO
         internal bool GetDateSystem() { return date1904; }
         internal bool GetUnitOptions() { return date1904; }
         internal bool vmethod_0() { return date1904; }
+        internal bool Use1904DateSystem() { return date1904; }
+        internal bool GetDateBase() { return date1904; }
+        internal bool GetReferenceDate() { return date1904; }
+        internal bool GetTickOffset() { return date1904; }
 
         // The primary category axis.
         internal Axis2 GetCategoryAxis() { return categoryAxis; }
@@ -103,6 +115,9 @@ namespace v9nHdikWTV42FAhiJbO
         internal Axis2 GetPrimaryYAxis() { return valueAxis; }
         internal Axis2 GetPrimaryAxis() { return valueAxis; }
         internal Axis2 ValueAxis { get { return valueAxis; } }
+        internal Axis2 GetRadialAxis() { return valueAxis; }
+        internal Axis2 GetAxisX() { return categoryAxis; }
+        internal Axis2 GetPlotOptions() { return categoryAxis; }
 
         // The secondary category axis.
         internal Axis2 GetSecondaryCategoryAxis() { return secondaryCategoryAxis; }
@@ -136,6 +151,25 @@ namespace v9nHdikWTV42FAhiJbO
         internal SeriesCollection2 method_7() { return GetSeries(); }
         internal SeriesCollection2 GetDataArea() { return GetSeries(); }
         internal SeriesCollection2 NSeries { get { return GetSeries(); } }
+        internal SeriesCollection2 GetSeriesList() { return GetSeries(); }
+        internal SeriesCollection2 GetCategoryData() { return GetSeries(); }
+        internal SeriesCollection2 GetCategorySource() { return GetSeries(); }
+        internal SeriesCollection2 GetCategoryCache() { return GetSeries(); }
+        internal SeriesCollection2 GetData() { return GetSeries(); }
+        internal SeriesCollection2 GetDataSource() { return GetSeries(); }
+
+        /// <summary>
+        /// The number of categories: the most points that a series has.
+        /// </summary>
+        internal int GetCategoryCount() { return GetSeries().Count == 0 ? 0 : GetSeries().MaxPointCount(); }
+
+        /// <summary>
+        /// Whether the chart is a radar chart, whose value axis runs out from the centre.
+        /// </summary>
+        internal bool IsRadarChart
+        {
+            get { return Type == ChartType2.Radar || Type == ChartType2.RadarWithMarkers || Type == ChartType2.RadarWithDataMarkers || Type == ChartType2.RadarFilled || Type == ChartType2.RadarArea; }
+        }
 
         /// <summary>
         /// The plot area as a box: its left, top, width, height and depth. Made on first use.
