@@ -1438,11 +1438,13 @@ namespace ExcelShapeExport
 		}
 
 		/// <summary>
-		/// Without a source of original markup, every field is generated. With one, the answer
-		/// comes from the selector itself.
+		/// A field changed since import is generated. Otherwise, without a source of original
+		/// markup, every field is generated; with one, the answer comes from the selector itself.
 		/// </summary>
 		private bool ShouldGenerate(FieldFlags field)
 		{
+			if (shape.IsChanged(field))
+				return true;
 			if (originalFields != null && originalFields.Contact != null)
 				return originalFields.HasField(field);
 			return true;

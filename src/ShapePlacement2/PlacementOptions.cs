@@ -26,9 +26,13 @@ namespace ShapePlacement2
 		private PlacementType placementType;
 
 		/// <summary>
-		/// Distinct from placementType; the accessors and CopyFrom never read or write this field.
+		/// The placement, under the name the drawing reader sets it by.
 		/// </summary>
-		internal PlacementType Placement;
+		internal PlacementType Placement
+		{
+			get { return GetPlacement(); }
+			set { SetPlacement(value); }
+		}
 
 		private int left;
 

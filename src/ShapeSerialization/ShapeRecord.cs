@@ -169,6 +169,40 @@ namespace ShapeSerialization
             return this.shapeProperties;
         }
 
+        // The drawing code reaches the parts of the record under these names too.
+
+        internal Shapes.Properties.PropertyBag method_2() { return this.OptionTable(); }
+
+        internal Shapes.Properties.PropertyBag GetProperties() { return this.OptionTable(); }
+
+        internal Shapes.Properties.PropertyBag method_5() { return this.ChildOptionTable(); }
+
+        internal void T6luatGVD() { this.ClearChildOptionTable(); }
+
+        internal ShapePlacement2.PlacementOptions method_7() { return this.ClientData(); }
+
+        internal ShapePlacement2.PlacementOptions GetChildPlacement() { return this.ClientData(); }
+
+        internal ShapeStyles.ShapeProperties method_9() { return this.ShapeProperties(); }
+
+        internal ShapeStyles.ShapeProperties GetContainer() { return this.ShapeProperties(); }
+
+        internal ShapeStyles.ShapeProperties GetOptions() { return this.ShapeProperties(); }
+
+        internal ShapeStyles.ShapeProperties GetFlipState() { return this.ShapeProperties(); }
+
+        internal ShapeStyles.ShapeProperties ShapeRecord { get { return this.ShapeProperties(); } }
+
+        internal System.Collections.ArrayList method_1() { return this.ExtraRecords(); }
+
+        internal void blq() { this.WritePaths(); }
+
+        internal System.Collections.ArrayList blp() { return this.ReadPaths(); }
+
+        internal int GetShapeId() { return this.ShapeProperties().GetShapeId(); }
+
+        internal void SetShapeId(int value) { this.ShapeProperties().SetPositionX(value); }
+
         /// <summary>
         /// The total must match exactly what WriteRecords emits after the container header, since
         /// it becomes the container's length field. Each record adds its 8-byte header to its

@@ -105,5 +105,85 @@ namespace ShapeStyles
 		{
 			return 8;
 		}
+
+		/// <summary>
+		/// The size of the record's body: the shape id and the flags.
+		/// </summary>
+		internal int GetSize()
+		{
+			return GetDefaultSpacing();
+		}
+
+		/// <summary>
+		/// The shape id (kept as positionX).
+		/// </summary>
+		internal int GetShapeId()
+		{
+			return positionX;
+		}
+
+		internal void SetId(int value)
+		{
+			positionX = value;
+		}
+
+		internal int method_2()
+		{
+			return positionX;
+		}
+
+		internal void method_3(int value)
+		{
+			positionX = value;
+		}
+
+		/// <summary>
+		/// The shape type written in the record header (kept as layerOrder).
+		/// </summary>
+		internal int GetShapeType()
+		{
+			return layerOrder;
+		}
+
+		internal void SetShapeType(short value)
+		{
+			layerOrder = value;
+		}
+
+		internal void SetFlipHorizontal(bool value)
+		{
+			SetFlag6(value);
+		}
+
+		internal void SetFlipVertical(bool value)
+		{
+			SetFlag7(value);
+		}
+
+		internal bool IsFlippedHorizontally()
+		{
+			return GetFlag6();
+		}
+
+		internal bool IsFlippedVertically()
+		{
+			return GetFlag7();
+		}
+
+		/// <summary>
+		/// The flags of the record, read through this record.
+		/// </summary>
+		internal ShapeProperties Flags
+		{
+			get { return this; }
+		}
+
+		/// <summary>
+		/// Whether the shape is a connector (flag 0x100).
+		/// </summary>
+		internal bool IsConnector
+		{
+			get { return (flags & 0x100) != 0; }
+		}
 	}
 }

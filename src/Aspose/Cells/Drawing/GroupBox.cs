@@ -71,7 +71,7 @@ namespace Aspose.Cells.Drawing
 
 			foreach (Shape shape in GetShapeCollection())
 			{
-				if (shape != this && shape.IsHidden() == false)
+				if (shape != this && shape.IsHidden == false)
 				{
 					bool selected = false;
 					switch (shape.Placement)
