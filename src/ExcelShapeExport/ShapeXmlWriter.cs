@@ -208,8 +208,8 @@ namespace ExcelShapeExport
 
 		private bool IsConnector(Shape target)
 		{
-			if (shape.DrawingRecord != null && shape.DrawingRecord.ShapeRecord != null
-				&& shape.DrawingRecord.ShapeRecord.Flags != null && shape.DrawingRecord.ShapeRecord.Flags.IsConnector)
+			if (shape.GetShapeRecord() != null && shape.GetShapeRecord().ShapeProperties() != null
+				&& shape.GetShapeRecord().ShapeProperties().IsConnector)
 			{
 				if (shape.MsoDrawingType == MsoDrawingType.Line)
 					return true;

@@ -104,9 +104,9 @@ namespace ScrollGeometry
             }
 
 
-            // RenderMode 1, 2 and 4 build the same points. Mode 3 applies the shifts only to some
-            // points. Any other mode leaves every point at the origin.
-            switch (RenderMode)
+            // Variants 1, 2 and 4 build the same points. Variant 3 applies the shifts only to some
+            // points. Any other variant leaves every point at the origin.
+            switch (Style.PresetType)
             {
                 case 1:
                     pts[0] = new PointF(0 + LeftShift, rect.Height - top + TopShift);

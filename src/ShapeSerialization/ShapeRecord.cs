@@ -191,8 +191,6 @@ namespace ShapeSerialization
 
         internal ShapeStyles.ShapeProperties GetFlipState() { return this.ShapeProperties(); }
 
-        internal ShapeStyles.ShapeProperties ShapeRecord { get { return this.ShapeProperties(); } }
-
         internal System.Collections.ArrayList method_1() { return this.ExtraRecords(); }
 
         internal void blq() { this.WritePaths(); }

@@ -150,6 +150,16 @@ namespace ShapeStyles
 			layerOrder = value;
 		}
 
+		internal void method_1(short value)
+		{
+			SetShapeType(value);
+		}
+
+		internal void method_5(int value)
+		{
+			SetFlags(value);
+		}
+
 		internal void SetFlipHorizontal(bool value)
 		{
 			SetFlag6(value);
@@ -168,14 +178,6 @@ namespace ShapeStyles
 		internal bool IsFlippedVertically()
 		{
 			return GetFlag7();
-		}
-
-		/// <summary>
-		/// The flags of the record, read through this record.
-		/// </summary>
-		internal ShapeProperties Flags
-		{
-			get { return this; }
 		}
 
 		/// <summary>

@@ -260,11 +260,11 @@ namespace Styling4
         /// <summary>
         /// The adjustment values keyed by their ids, so Values lists them in id order (327 first).
         /// </summary>
-        internal SortedList AdjustmentValues
+        internal System.Collections.Generic.SortedList<int, int> AdjustmentValues
         {
             get
             {
-                SortedList values = new SortedList();
+                System.Collections.Generic.SortedList<int, int> values = new System.Collections.Generic.SortedList<int, int>();
                 foreach (ShapeAdjustment item in this.adjustments.Items)
                 {
                     values[item.GetId()] = item.GetValue();

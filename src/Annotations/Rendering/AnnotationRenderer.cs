@@ -6,6 +6,22 @@ namespace Annotations.Rendering
 	{
 		internal static System.Drawing.Font LabelFont;
 
+		/// <summary>
+		/// The pen of a line kept in the shape style's own line format.
+		/// </summary>
+		internal static System.Drawing.Pen CreatePen(App.Shapes2.ShapeStyle line)
+		{
+			return ChartRendering4.GraphicsHelper.CreateDashedPen(line);
+		}
+
+		/// <summary>
+		/// The brush of a fill kept in the shape style's own fill.
+		/// </summary>
+		internal static System.Drawing.Brush CreatePathBrush(FillContext fill, System.Drawing.Drawing2D.GraphicsPath path)
+		{
+			return ChartRendering4.GraphicsHelper.CreatePathBrush(fill, path);
+		}
+
 		internal static System.Drawing.Pen CreatePen(StyledControls.StyledPanel style)
 		{
 			// An active style draws with a transparent pen, so callers still get a pen they can
@@ -1576,7 +1592,7 @@ namespace Annotations.Rendering
 
 		private static System.Drawing.Color AdjustColor(Diagrams.Styling.NodeStyle style, float factor, float offset)
 		{
-			System.Drawing.Color color = style.FillColor();
+			System.Drawing.Color color = style.FillColor;
 			float a = color.A;
 			// The offset is truncated to an integer before it is added, and the channel is clamped
 			// to 0..255 before scaling. A factor above 1 can therefore push a channel past 255,
@@ -1594,14 +1610,14 @@ namespace Annotations.Rendering
 		{
 			// A hidden style still returns a brush, a transparent one, so callers can paint
 			// without a null check.
-			if (style.Hidden())
+			if (style.Hidden)
 			{
 				return new System.Drawing.SolidBrush(System.Drawing.Color.Empty);
 			}
 			System.Drawing.Brush result = null;
-			if (style.HasStyleHost())
+			if (style.HasStyleHost)
 			{
-				result = style.StyleHost().dlb(bounds);
+				result = style.StyleHost.dlb(bounds);
 			}
 			else
 			{
@@ -1612,36 +1628,36 @@ namespace Annotations.Rendering
 
 		internal static System.Drawing.Brush CreateSolidOrStyleBrush(Diagrams.Styling.NodeStyle style, System.Drawing.RectangleF bounds)
 		{
-			if (style.Hidden())
+			if (style.Hidden)
 			{
 				return new System.Drawing.SolidBrush(System.Drawing.Color.Empty);
 			}
 			System.Drawing.Brush result = null;
-			if (style.HasStyleHost())
+			if (style.HasStyleHost)
 			{
-				result = style.StyleHost().dlb(bounds);
+				result = style.StyleHost.dlb(bounds);
 			}
 			else
 			{
-				result = new System.Drawing.SolidBrush(style.FillColor());
+				result = new System.Drawing.SolidBrush(style.FillColor);
 			}
 			return result;
 		}
 
 		internal static System.Drawing.Brush CreatePathBrush(Diagrams.Styling.NodeStyle style, System.Drawing.Drawing2D.GraphicsPath path)
 		{
-			if (style.Hidden())
+			if (style.Hidden)
 			{
 				return new System.Drawing.SolidBrush(System.Drawing.Color.Empty);
 			}
 			System.Drawing.Brush result = null;
-			if (style.HasStyleHost())
+			if (style.HasStyleHost)
 			{
-				result = style.StyleHost().uBGuFdUsT(path, null, false, 1f);
+				result = style.StyleHost.uBGuFdUsT(path, null, false, 1f);
 			}
 			else
 			{
-				result = new System.Drawing.SolidBrush(style.FillColor());
+				result = new System.Drawing.SolidBrush(style.FillColor);
 			}
 			return result;
 		}

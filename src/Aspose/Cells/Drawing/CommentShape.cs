@@ -5,5 +5,9 @@ namespace Aspose.Cells.Drawing
     /// </summary>
     public class CommentShape : Shape
     {
+        internal CommentShape(ShapeCollection shapes)
+            : base(shapes, MsoDrawingType.Comment, shapes)
+        {
+        }
     }
 }

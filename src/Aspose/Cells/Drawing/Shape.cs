@@ -172,7 +172,7 @@ namespace Aspose.Cells.Drawing
 			return this.objectId;
 		}
 
-		internal void method_24(ushort id)
+		internal void method_24(int id)
 		{
 			this.objectId = id;
 		}
@@ -364,11 +364,6 @@ namespace Aspose.Cells.Drawing
 		internal ShapeRecord GetAnchorData()
 		{
 			return this.record;
-		}
-
-		internal ShapeRecord DrawingRecord
-		{
-			get { return this.record; }
 		}
 
 		/// <summary>
