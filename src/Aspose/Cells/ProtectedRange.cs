@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace Aspose.Cells
 {
     /// <summary>
@@ -5,8 +7,36 @@ namespace Aspose.Cells
     /// </summary>
     public class ProtectedRange
     {
+        private ProtectedRangeCollection owner;
+
+        private ArrayList areas = new ArrayList();
+
+        private string name;
+
+        private ushort passwordHash;
+
+        // The security descriptor of the range, kept as read.
+        internal byte[] SecurityDescriptor;
+
         internal ProtectedRange(ProtectedRangeCollection owner)
         {
+            this.owner = owner;
+        }
+
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+
+        internal void AddArea(CellArea area)
+        {
+            areas.Add(area);
+        }
+
+        internal void SetPasswordHash(ushort hash)
+        {
+            passwordHash = hash;
         }
     }
 }

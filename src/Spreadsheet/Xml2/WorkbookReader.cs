@@ -1259,7 +1259,7 @@ namespace Spreadsheet.Xml2
 					{
 						if (a.LocalName == "type")
 						{
-							gradient.Type = EnumConverters.ParseDouble(a.Value);
+							gradient.Type = a.Value;
 						}
 						else if (a.LocalName == "degree")
 						{
@@ -1279,7 +1279,7 @@ namespace Spreadsheet.Xml2
 						}
 						else if (a.LocalName == "bottom")
 						{
-							gradient.Bottom = a.Value;
+							gradient.Bottom = EnumConverters.ParseDouble(a.Value);
 						}
 					}
 				}
