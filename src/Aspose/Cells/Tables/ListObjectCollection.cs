@@ -8,5 +8,9 @@ namespace Aspose.Cells.Tables
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class ListObjectCollection : CollectionBase
 	{
+		public ListObject this[int index]
+		{
+			get { return (ListObject)InnerList[index]; }
+		}
 	}
 }
