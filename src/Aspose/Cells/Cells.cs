@@ -53,6 +53,11 @@ namespace Aspose.Cells
             return this.sheet;
         }
 
+        internal Worksheet Sheet
+        {
+            get { return this.sheet; }
+        }
+
         internal WorksheetCollection method_19()
         {
             return this.sheet.GetWorksheets();
@@ -237,6 +242,14 @@ namespace Aspose.Cells
         }
 
         /// <summary>
+        /// Removes the cells of the block and the tables lying wholly in it.
+        /// </summary>
+        internal void ClearRange(int startRow, int startColumn, int endRow, int endColumn)
+        {
+            this.rows.ClearRange(startRow, startColumn, endRow, endColumn);
+        }
+
+        /// <summary>
         /// Removes every cell, row and merged area.
         /// </summary>
         public void Clear()
@@ -278,6 +291,24 @@ namespace Aspose.Cells
                 }
             }
             return max == -1 ? defaultValue : max;
+        }
+
+        internal int GetMaxRow(int defaultValue)
+        {
+            return i8WM6N85F(defaultValue);
+        }
+
+        internal int GetMaxRowIndex(int defaultValue)
+        {
+            return i8WM6N85F(defaultValue);
+        }
+
+        /// <summary>
+        /// The last row that holds a value, or -1.
+        /// </summary>
+        public int MaxDataRow
+        {
+            get { return this.rows.GetMaxDataRow(); }
         }
 
         internal int GetMaxColumnIndex(int defaultValue)
@@ -563,6 +594,29 @@ namespace Aspose.Cells
             return (int)(GetRowHeight(row) * 96.0 / 72.0 + 0.5);
         }
 
+        /// <summary>
+        /// Gives the row a height of its own, in points.
+        /// </summary>
+        public void SetRowHeight(int row, double height)
+        {
+            Row target = this.rows.GetRow(row, false, true);
+            target.method_14((ushort)(height * 20 + 0.5));
+            target.IsHeightMatched = false;
+        }
+
+        /// <summary>
+        /// The default row height in points.
+        /// </summary>
+        public double StandardHeight
+        {
+            get { return this.defaultRowHeight / 20.0; }
+            set
+            {
+                this.defaultRowHeight = (int)(value * 20 + 0.5);
+                this.defaultRowHeightOptions |= 1;
+            }
+        }
+
         public void SetRowHeightPixel(int row, int pixels)
         {
             Row target = this.rows.GetRow(row, false, true);
@@ -627,9 +681,24 @@ namespace Aspose.Cells
 
         public void SetColumnWidthPixel(int column, int pixels)
         {
+            this.columns[column].method_2(pixels);
+        }
+
+        /// <summary>
+        /// Converts a width in pixels to characters of the default font's digits.
+        /// </summary>
+        internal double PixelsToCharacters(int pixels)
+        {
             int digit = DigitWidth;
-            double width = pixels >= digit + 5 ? (pixels - 5) / (double)digit : pixels / (double)(digit + 5);
-            this.columns[column].Width = width;
+            return pixels >= digit + 5 ? (pixels - 5) / (double)digit : pixels / (double)(digit + 5);
+        }
+
+        /// <summary>
+        /// The standard column width in pixels.
+        /// </summary>
+        internal int StandardWidthPixels
+        {
+            get { return CharactersToPixels(this.columns.xUZakjyDH()); }
         }
 
         /// <summary>

@@ -52,6 +52,14 @@ namespace Aspose.Cells
 			set { this.width = value; }
 		}
 
+		/// <summary>
+		/// Sets the width in pixels.
+		/// </summary>
+		internal void method_2(int pixels)
+		{
+			this.width = this.columns.cells.PixelsToCharacters(pixels);
+		}
+
 		internal double WidthValue
 		{
 			set { this.width = value; }

@@ -128,6 +128,16 @@ namespace Aspose.Cells
 			return this.defaultColumn;
 		}
 
+		internal Column GetDefaultColumn()
+		{
+			return method_0();
+		}
+
+		internal void SetDefaultWidth(double width)
+		{
+			k1TnMVgxq(width);
+		}
+
 		/// <summary>
 		/// The standard column width in characters.
 		/// </summary>

@@ -98,6 +98,33 @@ namespace Aspose.Cells
 			return GetExistingRow(rowIndex);
 		}
 
+		internal Row FindRow(int rowIndex)
+		{
+			return GetExistingRow(rowIndex);
+		}
+
+		internal Row GetRowOrNull(int rowIndex)
+		{
+			return GetExistingRow(rowIndex);
+		}
+
+		/// <summary>
+		/// The row of that number, added when missing; cellCapacity is the room a new row makes
+		/// for its cells.
+		/// </summary>
+		internal Row lnCZsL8bo(int rowIndex, int cellCapacity)
+		{
+			int index;
+			if (TryFindRow(rowIndex, out index))
+			{
+				return (Row)InnerList[index];
+			}
+			Row row = new Row(rowIndex, this, (double)this.cells.method_1(), cellCapacity);
+			InnerList.Insert(index, row);
+			ResetCache();
+			return row;
+		}
+
 		internal Row akb(int rowIndex, bool existingOnly, bool adjustCache)
 		{
 			return GetRow(rowIndex, existingOnly, adjustCache);
