@@ -275,15 +275,19 @@ namespace Conversions
         }
 
         /// <summary>
-        /// Appends the numbers of an argument to list for the statistics functions. In an array,
-        /// text is skipped when skipText is set and counts as 0 otherwise; booleans are skipped
-        /// when skipBooleans is set and count as 1 or 0 otherwise. A scalar boolean counts as 1
-        /// or 0; scalar text is converted when convertText is set (#VALUE! when it is not a
-        /// number) and skipped otherwise. The first error value found is returned; otherwise
-        /// null.
+        /// Appends the numbers of an argument to list for the statistics functions. The flags
+        /// follow the function: the plain ones (STDEV, VAR, ...) pass ignoreText and
+        /// ignoreBooleans, and countAll, so text and booleans in ranges are skipped; the A
+        /// functions (STDEVA, VARA, ...) pass countAll alone, so in ranges text counts as 0 and
+        /// booleans as 1 or 0; without countAll (AVEDEV) both are skipped as well. A scalar boolean
+        /// counts as 1 or 0 and scalar text is converted (#VALUE! when it is not a number).
+        /// skipNumbers leaves the numbers out. The first error value found is returned;
+        /// otherwise null.
         /// </summary>
-        internal static object gDZcE7ada(ArrayList list, object value, Cell cell, bool skipText, bool skipBooleans, bool convertText, bool skipNumbers, bool date1904, bool keepBlanks)
+        internal static object gDZcE7ada(ArrayList list, object value, Cell cell, bool ignoreText, bool ignoreBooleans, bool countAll, bool skipNumbers, bool date1904, bool keepBlanks)
         {
+            bool skipText = ignoreText || !countAll;
+            bool skipBooleans = ignoreBooleans || !countAll;
             if (value == null)
             {
                 return null;
@@ -320,10 +324,6 @@ namespace Conversions
             }
             if (value is string)
             {
-                if (!convertText)
-                {
-                    return null;
-                }
                 double number;
                 if (!TryParseNumber((string)value, out number))
                 {
