@@ -1,9 +1,406 @@
+using System;
+using System.Text;
+using ErrorValue = ErrorValues2.ErrorValue;
+
 namespace ConversionLibrary
 {
     /// <summary>
     /// Number conversion and combinatorics helpers of the formula functions.
     /// </summary>
+    /// <remarks>
+    /// The functions give a double (or text for ROMAN), or the error value of the worksheet
+    /// function. Where one function stands under two names, the readable one holds the work.
+    /// </remarks>
     internal static class ConversionFunctions
     {
+        #region rounding and factorials
+
+        /// <summary>
+        /// The number rounded away from zero to an even integer (EVEN).
+        /// </summary>
+        internal static object Even(double number)
+        {
+            double value = Math.Ceiling(Math.Abs(number));
+            if (value % 2 != 0)
+            {
+                value++;
+            }
+            return number < 0 ? -value : value;
+        }
+
+        internal static object EYiP5KyOP(double number)
+        {
+            return Even(number);
+        }
+
+        /// <summary>
+        /// The number rounded away from zero to an odd integer (ODD).
+        /// </summary>
+        internal static object Odd(double number)
+        {
+            double value = Math.Ceiling(Math.Abs(number));
+            if (value % 2 == 0)
+            {
+                value++;
+            }
+            return number < 0 ? -value : value;
+        }
+
+        internal static object fx3HAF3jb(double number)
+        {
+            return Odd(number);
+        }
+
+        /// <summary>
+        /// The factorial (FACT); #NUM! below 0 or past the largest double.
+        /// </summary>
+        internal static object Fact(int number)
+        {
+            if (number < 0 || number > 170)
+            {
+                return ErrorValue.Num;
+            }
+            double result = 1.0;
+            for (int i = 2; i <= number; i++)
+            {
+                result *= i;
+            }
+            return result;
+        }
+
+        internal static object uhlvpC0ok(int number)
+        {
+            return Fact(number);
+        }
+
+        /// <summary>
+        /// The double factorial, the product of every second number down from number
+        /// (FACTDOUBLE); #NUM! below -1 or past the largest double.
+        /// </summary>
+        internal static object FactDouble(int number)
+        {
+            if (number < -1 || number > 300)
+            {
+                return ErrorValue.Num;
+            }
+            double result = 1.0;
+            for (int i = number; i > 1; i -= 2)
+            {
+                result *= i;
+            }
+            if (double.IsInfinity(result))
+            {
+                return ErrorValue.Num;
+            }
+            return result;
+        }
+
+        internal static object soP3LMELq(int number)
+        {
+            return FactDouble(number);
+        }
+
+        /// <summary>
+        /// The number of ways to choose chosen items out of count (COMBIN); #NUM! when chosen
+        /// exceeds count or either is negative.
+        /// </summary>
+        internal static object Combin(double count, double chosen)
+        {
+            double n = Math.Floor(count);
+            double k = Math.Floor(chosen);
+            if (n < 0 || k < 0 || n < k)
+            {
+                return ErrorValue.Num;
+            }
+            if (k > n - k)
+            {
+                k = n - k;
+            }
+            double result = 1.0;
+            for (double i = 1; i <= k; i++)
+            {
+                result = result * (n - k + i) / i;
+            }
+            if (double.IsInfinity(result))
+            {
+                return ErrorValue.Num;
+            }
+            return Math.Round(result);
+        }
+
+        internal static object eya(double count, double chosen)
+        {
+            return Combin(count, chosen);
+        }
+
+        /// <summary>
+        /// The factorial of the sum of the numbers divided by the product of their factorials
+        /// (MULTINOMIAL); #NUM! for a negative number.
+        /// </summary>
+        internal static object g9bKuX5Ne(int[] numbers)
+        {
+            double result = 1.0;
+            int total = 0;
+            foreach (int number in numbers)
+            {
+                if (number < 0)
+                {
+                    return ErrorValue.Num;
+                }
+                for (int i = 1; i <= number; i++)
+                {
+                    total++;
+                    result = result * total / i;
+                }
+            }
+            if (double.IsInfinity(result))
+            {
+                return ErrorValue.Num;
+            }
+            return Math.Round(result);
+        }
+
+        #endregion
+
+        #region divisors
+
+        /// <summary>
+        /// The greatest common divisor of whole numbers (GCD); #NUM! for a negative number.
+        /// </summary>
+        internal static object ComputeStatisticA(double[] numbers)
+        {
+            double result = 0;
+            foreach (double number in numbers)
+            {
+                if (number < 0)
+                {
+                    return ErrorValue.Num;
+                }
+                result = Gcd(result, Math.Floor(number));
+            }
+            return result;
+        }
+
+        internal static object exz(double[] numbers)
+        {
+            return ComputeStatisticA(numbers);
+        }
+
+        internal static object P6Dj1TbrM(int first, int second)
+        {
+            return ComputeStatisticA(new double[] { first, second });
+        }
+
+        /// <summary>
+        /// The least common multiple of whole numbers (LCM); #NUM! for a negative number.
+        /// </summary>
+        internal static object ComputeStatisticB(double[] numbers)
+        {
+            double result = 1;
+            foreach (double number in numbers)
+            {
+                if (number < 0)
+                {
+                    return ErrorValue.Num;
+                }
+                double value = Math.Floor(number);
+                if (value == 0)
+                {
+                    return 0.0;
+                }
+                result = result / Gcd(result, value) * value;
+            }
+            return result;
+        }
+
+        internal static object iTRpWyws2(double[] numbers)
+        {
+            return ComputeStatisticB(numbers);
+        }
+
+        internal static object JIhYoaMJN(int first, int second)
+        {
+            return ComputeStatisticB(new double[] { first, second });
+        }
+
+        private static double Gcd(double a, double b)
+        {
+            while (b != 0)
+            {
+                double remainder = a % b;
+                a = b;
+                b = remainder;
+            }
+            return a;
+        }
+
+        #endregion
+
+        #region sums
+
+        /// <summary>
+        /// The sum of the squares (SUMSQ).
+        /// </summary>
+        internal static object I9w8lyaWr(double[] numbers)
+        {
+            double sum = 0.0;
+            foreach (double number in numbers)
+            {
+                sum += number * number;
+            }
+            return sum;
+        }
+
+        /// <summary>
+        /// The sum of the differences of the squares of pairs (SUMX2MY2); #N/A for different
+        /// lengths.
+        /// </summary>
+        internal static object SumX2MinusY2(double[] xs, double[] ys)
+        {
+            if (xs.Length != ys.Length)
+            {
+                return ErrorValue.NA;
+            }
+            double sum = 0.0;
+            for (int i = 0; i < xs.Length; i++)
+            {
+                sum += xs[i] * xs[i] - ys[i] * ys[i];
+            }
+            return sum;
+        }
+
+        internal static object exy(double[] xs, double[] ys)
+        {
+            return SumX2MinusY2(xs, ys);
+        }
+
+        /// <summary>
+        /// The sum of the sums of the squares of pairs (SUMX2PY2); #N/A for different lengths.
+        /// </summary>
+        internal static object SumX2PlusY2(double[] xs, double[] ys)
+        {
+            if (xs.Length != ys.Length)
+            {
+                return ErrorValue.NA;
+            }
+            double sum = 0.0;
+            for (int i = 0; i < xs.Length; i++)
+            {
+                sum += xs[i] * xs[i] + ys[i] * ys[i];
+            }
+            return sum;
+        }
+
+        internal static object VHtuSwddH(double[] xs, double[] ys)
+        {
+            return SumX2PlusY2(xs, ys);
+        }
+
+        /// <summary>
+        /// The sum of the squares of the differences of pairs (SUMXMY2); #N/A for different
+        /// lengths.
+        /// </summary>
+        internal static object SumXMinusY2(double[] xs, double[] ys)
+        {
+            if (xs.Length != ys.Length)
+            {
+                return ErrorValue.NA;
+            }
+            double sum = 0.0;
+            for (int i = 0; i < xs.Length; i++)
+            {
+                sum += (xs[i] - ys[i]) * (xs[i] - ys[i]);
+            }
+            return sum;
+        }
+
+        internal static object HHJk4T5HY(double[] xs, double[] ys)
+        {
+            return SumXMinusY2(xs, ys);
+        }
+
+        /// <summary>
+        /// The power series sum of coefficients[i] * x^(n + i * m) (SERIESSUM).
+        /// </summary>
+        internal static object Calculate(double x, double n, double m, double[] coefficients)
+        {
+            double sum = 0.0;
+            for (int i = 0; i < coefficients.Length; i++)
+            {
+                sum += coefficients[i] * Math.Pow(x, n + i * m);
+            }
+            if (double.IsNaN(sum) || double.IsInfinity(sum))
+            {
+                return ErrorValue.Num;
+            }
+            return sum;
+        }
+
+        internal static object RjTNJ67H4(double x, double n, double m, double[] coefficients)
+        {
+            return Calculate(x, n, m, coefficients);
+        }
+
+        #endregion
+
+        #region roman numerals
+
+        private static readonly char[] RomanLetters = { 'M', 'D', 'C', 'L', 'X', 'V', 'I' };
+
+        private static readonly int[] RomanValues = { 1000, 500, 100, 50, 10, 5, 1 };
+
+        /// <summary>
+        /// The number from 0 to 3999 as roman numerals (ROMAN): form 0 is the classic writing,
+        /// forms 1 to 4 allow ever longer subtractions (such as "LD" or "ID" for 499), so the
+        /// text gets shorter.
+        /// </summary>
+        internal static object Roman(int number, int form)
+        {
+            if (number < 0 || number > 3999 || form < 0 || form > 4)
+            {
+                return ErrorValue.Value;
+            }
+            StringBuilder text = new StringBuilder();
+            int value = number;
+            for (int i = 0; i < RomanValues.Length; i += 2)
+            {
+                int digit = value / RomanValues[i];
+                if (digit % 5 == 4)
+                {
+                    int larger = digit == 4 ? i - 1 : i - 2;
+                    int smaller = i;
+                    for (int step = 0; step < form && smaller < RomanValues.Length - 1; step++)
+                    {
+                        if (RomanValues[larger] - RomanValues[smaller + 1] <= value)
+                        {
+                            smaller++;
+                        }
+                        else
+                        {
+                            break;
+                        }
+                    }
+                    text.Append(RomanLetters[smaller]).Append(RomanLetters[larger]);
+                    value = value + RomanValues[smaller] - RomanValues[larger];
+                }
+                else
+                {
+                    if (digit > 4)
+                    {
+                        text.Append(RomanLetters[i - 1]);
+                    }
+                    text.Append(RomanLetters[i], digit % 5);
+                    value %= RomanValues[i];
+                }
+            }
+            return text.ToString();
+        }
+
+        internal static object a5GSiQIxO(int number, int form)
+        {
+            return Roman(number, form);
+        }
+
+        #endregion
     }
 }
