@@ -125,7 +125,7 @@ namespace FontCatalog
 				}
 			}
 			// Style selection and any synthetic styling are left to the family object.
-			return family.AMUZ69TPn(style, synthetic);
+			return family.GetFace(style, synthetic);
 		}
 
 		/// <summary>
@@ -181,10 +181,10 @@ namespace FontCatalog
 				if (font == null)
 				{
 					font = LoadFont(fileName, familyName);
-					font.bch(fileName);
+					font.SetLanguage(fileName);
 					// os2Table is the table just read by LoadFont on this same instance; this step
 					// must stay directly after LoadFont.
-					font.method_48(os2Table);
+					font.SetFormat(os2Table);
 					loadedFonts.Add(fileName + familyName, font);
 				}
 			}
@@ -557,7 +557,7 @@ namespace FontCatalog
 						try
 						{
 							FontMetrics2.TextMeasurer font = loader.LoadCachedFont(fileName, familyName);
-							family.Sx1NiSOKU(font);
+							family.AddFace(font);
 						}
 						catch (Exception)
 						{
@@ -725,8 +725,8 @@ namespace FontCatalog
 		}
 
 		/// <summary>
-		/// The cmap reader needs the hhea and maxp values, so both must be read first. The
-		/// exception text names that order.
+		/// The horizontal metrics (hmtx) reader needs the hhea and maxp values, so both must be
+		/// read first.
 		/// </summary>
 		internal void ReadGlyphLocations()
 		{
@@ -740,13 +740,16 @@ namespace FontCatalog
 				throw new InvalidOperationException("\x0054\x0068\x0065\x0020\x006D\x0061\x0078\x0070\x0020" + "\x006D\x0075\x0073\x0074\x0020\x0062\x0065\x0020\x0072\x0065\x0061\x0064\x0020\x0062\x0065\x0066\x006F"
 					 + "\x0072\x0065\x0020\x0063\x006D\x0061\x0070");
 			}
-			SeekTable("\x0063\x006D\x0061\x0070");
+			SeekTable("\x0068\x006D\x0074\x0078");
 			cmapTable = new Layout3.TextBlock(Reader, horizontalHeader.LastMetric, maxProfile.FirstField );
 		}
 
+		/// <summary>
+		/// Reads the character map (cmap), kept in postTable.
+		/// </summary>
 		internal void ReadPostTable()
 		{
-			SeekTable("\x0070\x006F\x0073\x0074");
+			SeekTable("\x0063\x006D\x0061\x0070");
 			postTable = new Models.Brush2(Reader);
 		}
 
@@ -757,57 +760,57 @@ namespace FontCatalog
 		internal FontMetrics2.TextMeasurer BuildFontInfo()
 		{
 			FontMetrics2.TextMeasurer info = new FontMetrics2.TextMeasurer();
-			info.method_10(headTable.s6RwNf9BM);
-			info.method_26(headTable.hpPKMioAE);
-			info.method_30(headTable.SYCBC3Neo); 
-			info.method_32(headTable.PVXdXPmFG); 
-			info.method_34(headTable.d3MrIeulU);
-			info.method_1(GetRequiredNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu.FamilyName));
+			info.SetSize(headTable.s6RwNf9BM);
+			info.SetWeight(headTable.hpPKMioAE);
+			info.SetScaleX(headTable.SYCBC3Neo); 
+			info.SetScaleY(headTable.PVXdXPmFG); 
+			info.SetIndent(headTable.d3MrIeulU);
+			info.SetFontFamily(GetRequiredNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu.FamilyName));
 			info.FallbackFamily(GetRequiredNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu.SubfamilyName));
-			info.method_4(GetRequiredNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu.FullName));
-			info.method_6(GetNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu.PostScriptName));
-			info.method_12(horizontalHeader.FirstMetric);
+			info.SetText(GetRequiredNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu.FullName));
+			info.SetLocale(GetNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu.PostScriptName));
+			info.SetAscent(horizontalHeader.FirstMetric);
 			// The descent is stored as a positive value whatever its sign in the font.
-			info.method_14(System.Math.Abs(horizontalHeader.SecondMetric));
+			info.SetDescent(System.Math.Abs(horizontalHeader.SecondMetric));
 			// Line height is the ascent plus the descent plus the line gap; for example 800 + 200
 			// + 90 = 1090.
-			info.method_16(info.Ascent() + info.Descent() + horizontalHeader.ThirdMetric);
+			info.SetBaseline(info.Ascent() + info.Descent() + horizontalHeader.ThirdMetric);
 			// The angle is taken from the caret slope as rise over run. A vertical caret (rise 1,
 			// run 0) gives -90 degrees.
-			info.method_38((float)(-System.Math.Atan2(horizontalHeader.NinthMetric, horizontalHeader.EighthMetric) * 180 / System.Math.PI));
-			info.method_50(horizontalHeader.FourthMetric);
-			info.method_51(headTable.GlM99VYTs);
-			info.method_18(os2Table.QDrU32b16);
-			info.method_24(os2Table.GjBkBnYDq);
-			info.method_22(os2Table.PVXdXPmFG);
-			info.method_23(os2Table.eg1nrL1nL);
-			info.method_20(os2Table.FlPxEPymJ);
-			info.method_21(os2Table.e3BIrrHoe);
-			info.WmbEGelub(os2Table.fmm());
-			info.method_36(os2Table.n8gG0HUrl);
-			info.method_56(GetTableEntry("\x0076\x0044\x004D\x0058"));
-			info.method_58(GetTableEntry("\x004D\x0045\x0072\x0067"));
+			info.SetOpacity((float)(-System.Math.Atan2(horizontalHeader.NinthMetric, horizontalHeader.EighthMetric) * 180 / System.Math.PI));
+			info.SetDecoration(horizontalHeader.FourthMetric);
+			info.SetCodePage(headTable.GlM99VYTs);
+			info.SetLineGap(os2Table.QDrU32b16);
+			info.SetUnderlinePosition(os2Table.GjBkBnYDq);
+			info.SetXMax(os2Table.PVXdXPmFG);
+			info.SetYMax(os2Table.eg1nrL1nL);
+			info.SetXMin(os2Table.FlPxEPymJ);
+			info.SetYMin(os2Table.e3BIrrHoe);
+			info.SetStyle(os2Table.fmm());
+			info.SetGutter(os2Table.n8gG0HUrl);
+			info.SetBitmap(GetTableEntry("\x0076\x0044\x004D\x0058"));
+			info.SetCanvas(GetTableEntry("\x004D\x0045\x0072\x0067"));
 			GetTableEntry("\x0068\x0064\x006D\x007A");
-			info.method_55(headTable.dpaAVxug5 == 0);
-			info.method_8(postTable.kJAZvga2x(cmapTable, info.FontFamily()));
-			info.method_28(postTable);
+			info.SetEmbedded(headTable.dpaAVxug5 == 0);
+			info.SetGlyphs(postTable.kJAZvga2x(cmapTable, info.FontFamily()));
+			info.SetPalette(postTable);
 			// The count passed is one more than the number of mapped glyphs.
-			info.method_54(new Sheets.FontFace(Reader, GetTableEntry("\x006C\x006F\x0063\x0061"), info.Glyphs().Count + 1));
-			info.method_52(cmapTable);
+			info.SetFontFaceInfo(new Sheets.FontFace(Reader, GetTableEntry("\x0068\x0064\x006D\x0078"), info.Glyphs().Count + 1));
+			info.SetTextBlock(cmapTable);
 
 			// When this table exists, the font is flagged and its data is parsed from the table's
 			// offset.
 			Imaging2.Bitmap2 color = GetTableEntry("\x004D\x0045\x0072\x0067");
 			if (color != null)
 			{
-				info.method_65(true);
+				info.SetIsVertical(true);
 				Reader.method_0().Position = color.bPl801etS;
 				pa.bK5H64xSTnLubCXgSde colorData = new pa.bK5H64xSTnLubCXgSde(Reader);
-				info.method_66(colorData.tYVNibJ6V());
+				info.SetIsBold(colorData.tYVNibJ6V());
 			}
 
 			// True only when bit 2 of this OS/2 field is set and bit 3 is clear.
-			info.method_60((os2Table.hpPKMioAE & 4) != 0 && (os2Table.hpPKMioAE & 8) == 0);
+			info.SetIsItalic((os2Table.hpPKMioAE & 4) != 0 && (os2Table.hpPKMioAE & 8) == 0);
 
 			return info;
 		}

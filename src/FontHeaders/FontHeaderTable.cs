@@ -24,6 +24,27 @@ internal class FontHeaderTable
 	internal short FifteenthMetric;
 	internal ushort LastMetric;
 
+	internal FontHeaderTable(MHepsa2NjXFaJkhZiAT.FontBinaryReader a)
+	{
+		Version = a.ReadUInt32();
+		FirstMetric = a.ReadInt16();
+		SecondMetric = a.ReadInt16();
+		ThirdMetric = a.ReadInt16();
+		FourthMetric = a.ReadUInt16();
+		FifthMetric = a.ReadInt16();
+		SixthMetric = a.ReadInt16();
+		SeventhMetric = a.ReadInt16();
+		EighthMetric = a.ReadInt16();
+		NinthMetric = a.ReadInt16();
+		TenthMetric = a.ReadInt16();
+		EleventhMetric = a.ReadInt16();
+		TwelfthMetric = a.ReadInt16();
+		ThirteenthMetric = a.ReadInt16();
+		FourteenthMetric = a.ReadInt16();
+		FifteenthMetric = a.ReadInt16();
+		LastMetric = a.ReadUInt16();
+	}
+
 	internal void WriteFields(FontBinaryWriter a)
 	{
 		if (Resources2.FeatureFlags.IsSet(23140))

@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace JZUjFtIX8MuQwOcNa3t
 {
 	/// <summary>
@@ -5,5 +7,9 @@ namespace JZUjFtIX8MuQwOcNa3t
 	/// </summary>
 	internal static class GSn05BIOfScOqieZ5os
 	{
+		internal static Hashtable tYVNibJ6V()
+		{
+			return new Hashtable();
+		}
 	}
 }

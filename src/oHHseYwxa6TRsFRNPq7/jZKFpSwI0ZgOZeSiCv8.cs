@@ -5,5 +5,12 @@ namespace oHHseYwxa6TRsFRNPq7
 	/// </summary>
 	internal static class jZKFpSwI0ZgOZeSiCv8
 	{
+		/// <summary>
+		/// The stream of the resource of that name in this assembly, or null when there is none.
+		/// </summary>
+		internal static System.IO.Stream ll6NBAw98(string name)
+		{
+			return typeof(jZKFpSwI0ZgOZeSiCv8).Assembly.GetManifestResourceStream(name);
+		}
 	}
 }

@@ -5,5 +5,19 @@ namespace pBwikyxxY6Ep8r9OpIP
 	/// </summary>
 	internal static class y4rmNcxIqlbUWhnPpai
 	{
+		/// <summary>
+		/// The length of that file.
+		/// </summary>
+		internal static long XRPuN07si;
+
+		/// <summary>
+		/// Its family name.
+		/// </summary>
+		internal static string tYVNibJ6V;
+
+		/// <summary>
+		/// Its subfamily name.
+		/// </summary>
+		internal static string PL5ZqQpKO;
 	}
 }
