@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Text;
+using ColorParsing;
 using DateFormatting;
 using NumberFormatting.Pattern;
 using NumberFormatting.Symbols;
@@ -13,6 +14,14 @@ internal class DateFormatter : PatternFormatter
 		Runtime3.Bootstrap.Initialize();
 		// Adding 500 ms to anything past this point would overflow DateTime.MaxValue.
 		DateFormatter.MaxRoundableDate = DateTime.MaxValue.AddMilliseconds(-500.0);
+	}
+
+	/// <param name="processWhole">Whether the format is translated whole (components and
+	/// quoted runs) or only its quoted runs.</param>
+	internal DateFormatter(FormatColorParser parser, string format, bool processWhole) : base(parser, format)
+	{
+		this.culture = parser.GetPalette() != null ? parser.GetPalette().bmg() : CultureInfo.CurrentCulture;
+		this.pattern = this.ConvertPattern(format, processWhole);
 	}
 
 	protected override void ParseCharacters(char[] chars, int start, int end)
@@ -50,7 +59,7 @@ internal class DateFormatter : PatternFormatter
 			if (date.CompareTo(DateFormatter.MaxRoundableDate) > 0)
 			{
 				result = base.FormatDateTime(context, date, serial, roundToSecond);
-				if (result.method_5() == FormatKind.Unset)
+				if (result.method_5() == FormatKind.None)
 					result.F7L91kNqe(context.method_2());
 				return result;
 			}
@@ -58,7 +67,7 @@ internal class DateFormatter : PatternFormatter
 			date = date.AddMilliseconds(500.0);
 		}
 		FormatResult formatted = base.FormatDateTime(context, date, serial, roundToSecond);
-		if (formatted.method_5() != FormatKind.Unset)
+		if (formatted.method_5() != FormatKind.None)
 			return formatted;
 		formatted.lRiZSsanM(FormatKind.Date, date.ToString(this.pattern, this.culture));
 		return formatted;

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Text;
+using ColorParsing;
 using ValueParsing;
 using nt;
 using NumberFormatting.Pattern;
@@ -38,6 +39,11 @@ internal class DecimalFormatter : ValueParserBase
 		};
 	}
 
+	internal DecimalFormatter(FormatColorParser parser, string format) : base(parser, format)
+	{
+		this.ApplySymbols(parser.GetPalette() ?? CultureHost.method_0());
+	}
+
 	protected override void ParseCharacters(char[] chars, int start, int end)
 	{
 	}
@@ -52,7 +58,7 @@ internal class DecimalFormatter : ValueParserBase
 		if (Resources2.FeatureFlags.iew(4508))
 			return result;
 		result = base.Evaluate(context, typeCode, value);
-		if (result.method_5() != FormatKind.Unset)
+		if (result.method_5() != FormatKind.None)
 			return result;
 		switch (typeCode)
 		{

@@ -25,6 +25,25 @@ namespace Localization2 {
     private readonly bool enabled;
 
     /// <summary>
+    /// Takes the symbols of the culture's number and date formats.
+    /// </summary>
+    internal NumberFormatSymbols(CultureInfo culture) {
+      this.culture = culture;
+      NumberFormatInfo numbers = culture.NumberFormat;
+      decimalSeparator = FirstCharOrDefault(numbers.NumberDecimalSeparator, '.');
+      groupSeparator = FirstCharOrDefault(numbers.NumberGroupSeparator, ',');
+      percentSign = FirstCharOrDefault(numbers.PercentSymbol, '%');
+      perMilleSign = FirstCharOrDefault(numbers.PerMilleSymbol, '\u2030');
+      reservedText = culture.DateTimeFormat.DateSeparator;
+      positiveSign = numbers.PositiveSign;
+      negativeSign = numbers.NegativeSign;
+      exponentSymbol = "E";
+      infinitySymbol = numbers.PositiveInfinitySymbol;
+      nanSymbol = numbers.NaNSymbol;
+      enabled = true;
+    }
+
+    /// <summary>
     /// Returns the fallback for null or empty strings.
     /// </summary>
     private char FirstCharOrDefault(string value, char defaultValue) {
@@ -51,6 +70,9 @@ namespace Localization2 {
     public string InfinitySymbol() {return infinitySymbol;}
     public string NanSymbol() {return nanSymbol;}
     public bool IsEnabled() {return enabled;}
+    internal char method_2() {return decimalSeparator;}
+    /// <summary>The separator of the parts of a date, put where a format has '/'.</summary>
+    internal string method_5() {return reservedText;}
     #endregion
   }
 }

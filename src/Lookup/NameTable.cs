@@ -9,5 +9,14 @@ namespace Lookup {
             // 29 is only an initial capacity; the table grows as needed.
             entries = new System.Collections.Hashtable(29);
         }
+
+        /// <summary>The names kept by slot number.</summary>
+        internal System.Collections.Hashtable Fi973KKdM { get { return entries; } }
+
+        /// <summary>The name of the first locale group (LcidClassifier.bmv).</summary>
+        internal string vlANoysA9 { get { return name; } set { name = value; } }
+
+        /// <summary>The name of the second locale group (LcidClassifier.NHyZhewxM).</summary>
+        internal string wHdZDarrJ { get { return label; } set { label = value; } }
     }
 }

@@ -482,6 +482,8 @@ namespace NumberFormatting2 {
       return ++start;
     }
 
+    protected int lRiZSsanM(char[] text, int start, int length, PatternBuilder data) {return ParseToken(text, start, length, data);}
+
     protected void ApplySymbols(ColorPalette language) {
       decimalChar = language.method_4().DecimalSeparator();
       groupChar = language.method_4().GroupSeparator();

@@ -110,6 +110,8 @@ namespace PatternBuilding {
       }
     }
 
+    internal void lRiZSsanM(bool down, int decimalPosition) {CloseSection(down, decimalPosition);}
+
     /// <summary>
     /// Forced markers store the suffix position; optional ones store -position-1 so position 0
     /// stays distinguishable.

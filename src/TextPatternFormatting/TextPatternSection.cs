@@ -165,7 +165,7 @@ namespace TextPatternFormatting
             FormatResult result = base.Evaluate(context, typeCode, value);
             // The base may already have produced a result; only a pending result is formatted
             // here.
-            if (result.method_5() != FormatKind.Pending)
+            if (result.method_5() != FormatKind.None)
                 return result;
             switch (typeCode)
             {

@@ -78,6 +78,10 @@ namespace ValueParsing
 		{
 			return W8uKbo97uAPtmODcEGM.DateConversion.DdjZACZMU(val, formatReader.GetPalette().WGWl4wXNl());
 		}
+		protected double T6luatGVD(DateTime val)
+		{
+			return ToSerialNumber(val);
+		}
 		/// <summary>
 		/// Appends source's run positions after dest's, each shifted by n. For example, dest runs
 		/// {0,3}, source runs {1} and n = 5 give {0,3,6}. Nothing changes when source is empty.
@@ -202,6 +206,8 @@ namespace ValueParsing
 		/// Returns the index after one token without copying it. An unterminated quote or bracket
 		/// can return Count + 1, so callers must bound with &lt; Count, not ==.
 		/// </summary>
+		internal static int YLEdeegA4(char[] Data, int Offset, int Count) => SkipToken(Data, Offset, Count);
+
 		internal static int SkipToken(char[] Data, int Offset, int Count)
 		{
 			switch (Data[Offset])

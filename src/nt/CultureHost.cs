@@ -5,5 +5,19 @@ namespace nt
 	/// </summary>
 	internal static class CultureHost
 	{
+		private static ColorPalette settings;
+
+		/// <summary>
+		/// The settings of the current culture, with the default colours and dates counted from
+		/// 1900; made on first use.
+		/// </summary>
+		internal static ColorPalette method_0()
+		{
+			if (settings == null)
+			{
+				settings = new ColorPalette(System.Globalization.CultureInfo.CurrentCulture, null, false);
+			}
+			return settings;
+		}
 	}
 }

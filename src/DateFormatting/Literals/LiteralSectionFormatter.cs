@@ -49,7 +49,7 @@ namespace DateFormatting.Literals
 			// Passes false for isNumber; a result that base formatting already produced wins, and
 			// AppendTo is skipped.
 			FormatResult retVal = base.FormatDateTime(value, date, dateDbl, false);
-			if (retVal.method_5() != FormatKind.Unformatted) return retVal;
+			if (retVal.method_5() != FormatKind.None) return retVal;
 
 			StringBuilder builder = new StringBuilder();
 

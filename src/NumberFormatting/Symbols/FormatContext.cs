@@ -39,6 +39,15 @@ namespace NumberFormatting.Symbols;
 			return zeroDigitSymbol;
 		}
 
+		internal CounterBase method_0() => GetSymbolKind();
+
+		/// <summary>
+		/// The symbol that a value which does not fit is shown with.
+		/// </summary>
+		internal char method_2() => GetPlaceholderSymbol();
+
+		internal char method_3() => GetZeroDigitSymbol();
+
 		public FormatContext()
 		{
 			placeholderSymbol = '#';

@@ -52,7 +52,7 @@ namespace Spreadsheet.DateFormatting {
                     FormatResult clamped;
                     clamped = base.FormatDateTime(context, value, number, round);
                     if ((clamped.method_5() 
-                                == FormatKind.Unresolved)) {
+                                == FormatKind.None)) {
                         clamped.F7L91kNqe(context.method_2());
                     }
                     return clamped;
@@ -64,7 +64,7 @@ namespace Spreadsheet.DateFormatting {
             // concatenated.
             result = base.FormatDateTime(context, value, number, false);
             if ((result.method_5() 
-                        != FormatKind.Unresolved)) {
+                        != FormatKind.None)) {
                 return result;
             }
             StringBuilder builder = new StringBuilder();
@@ -100,7 +100,7 @@ namespace Spreadsheet.DateFormatting {
             ArrayList parts = new ArrayList(3);
             StringBuilder builder = new StringBuilder((end 
                             - index));
-            TxQCuAyss(format, index, end, builder);
+            ProcessPattern(format, index, end, builder);
             format = builder.ToString().ToCharArray();
             builder.Length = 0;
             index = 0;
