@@ -130,6 +130,19 @@ namespace DataPointFormatting
             }
         }
 
+        internal bool IsGradient()
+        {
+            return formatting == FormattingMode.Gradient;
+        }
+
+        /// <summary>
+        /// The fill that draws the gradient.
+        /// </summary>
+        internal PointFillFormat GetGradient()
+        {
+            return fillFormat;
+        }
+
         /// <summary>
         /// Gradient, picture and texture fills are drawn through fillFormat rather than as a solid
         /// colour.

@@ -16,5 +16,7 @@ namespace MfRD4wdgxVrNT5Uajwn
         XmlAttributeWorkbook,
         ExcelWorkBook,
         ARGB,
+        Formula,
+        RefreshError,
     }
 }

@@ -28,4 +28,12 @@ internal class GradientStop2
 	{
 		position = value;
 	}
+
+	internal Color arq() => GCqN5y0DM();
+
+	internal void E1lZEIVSc(Color value) => D0ZZgGOkn(value);
+
+	internal float WcFrBPw4j() => oKdpnQj6d();
+
+	internal void oUZ8CgvZ2(float value) => cRX8axjkA(value);
 }
