@@ -212,6 +212,19 @@ namespace AVZTB55ExSpFa9JBJLb
 
 		#region Tables and pivot tables
 
+		/// <summary>
+		/// Where a table's data comes from, by its record code (0 worksheet, 1 SharePoint, 2 XML,
+		/// 3 query); an unknown code reads as a worksheet.
+		/// </summary>
+		internal static EnumHolders.SourceKind SF9q1prHW(int code) => code >= 0 && code <= 3 ? (EnumHolders.SourceKind)code : EnumHolders.SourceKind.Worksheet;
+
+		/// <summary>
+		/// The type number that a pivot filter keeps for its record code: the records number the
+		/// filter types in the order of their names, from 1 for the count filter, as the pivot
+		/// filter does.
+		/// </summary>
+		internal static int YdSEMLmI4(int code) => code;
+
 		// The table style elements in the order of their record codes.
 		private static readonly TableStyleElementType[] TableElements =
 		{

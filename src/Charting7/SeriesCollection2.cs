@@ -5,5 +5,9 @@ namespace Charting7
     /// </summary>
     internal class SeriesCollection2 : System.Collections.CollectionBase
     {
+        internal Model.ChartGroup GetGroup(int index)
+        {
+            return (Model.ChartGroup)InnerList[index];
+        }
     }
 }

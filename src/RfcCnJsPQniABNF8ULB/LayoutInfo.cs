@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace RfcCnJsPQniABNF8ULB
 {
 	/// <summary>
@@ -5,5 +7,19 @@ namespace RfcCnJsPQniABNF8ULB
 	/// </summary>
 	internal class LayoutInfo
 	{
+		/// <summary>
+		/// The page settings, by the name of their print title.
+		/// </summary>
+		internal Hashtable HpuNTjLia = new Hashtable();
+
+		/// <summary>
+		/// The fonts, by the id of the style that defines them.
+		/// </summary>
+		internal Hashtable fcw = new Hashtable();
+
+		internal Hashtable Fonts
+		{
+			get { return fcw; }
+		}
 	}
 }

@@ -26,6 +26,17 @@ namespace RichTextFormatting
 		private int fontIndex = -1;
 		private bool textLocked = true;
 		private int rotation;
+		private bool isTextBox;
+
+		/// <summary>
+		/// Whether the body is the text of a text box shape.
+		/// </summary>
+		internal bool IsTextBox() => isTextBox;
+
+		internal void SetIsTextBox(bool value)
+		{
+			isTextBox = value;
+		}
 
 		internal int GetIndent()
 		{

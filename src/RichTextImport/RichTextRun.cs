@@ -5,6 +5,29 @@ namespace RichTextImport
 	/// </summary>
 	internal class RichTextRun
 	{
+		/// <summary>
+		/// The count and unique count attributes, as read.
+		/// </summary>
+		internal string index;
+
+		internal string uniqueCount;
+
+		/// <summary>
+		/// The runs of the string item, its phonetic settings, its phonetic runs and its custom
+		/// phonetic settings; each holds the plain runs, the styled runs and the bold runs.
+		/// </summary>
+		internal string[] strArray;
+
+		internal string[] phon;
+
+		internal string[] customPhon;
+
+		internal string[] custom;
+
+		internal bool isRichText;
+
+		internal bool isCustomPhonetic;
+
 		internal RichTextRun()
 		{
 		}

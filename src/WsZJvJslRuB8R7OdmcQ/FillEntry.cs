@@ -5,8 +5,28 @@ namespace WsZJvJslRuB8R7OdmcQ
 	/// </summary>
 	internal class FillEntry
 	{
+		/// <summary>
+		/// The property that the entry sets.
+		/// </summary>
+		internal oGGR2Isngn52t2ed0QN.FillKind fcl;
+
+		/// <summary>
+		/// Its value: a colour, a gradient fill, an indent or a font scheme.
+		/// </summary>
+		internal object hPNZtWh3q;
+
 		internal FillEntry()
 		{
+		}
+
+		internal oGGR2Isngn52t2ed0QN.FillKind Type
+		{
+			get { return fcl; }
+		}
+
+		internal object Value
+		{
+			get { return hPNZtWh3q; }
 		}
 	}
 }

@@ -148,6 +148,11 @@ namespace Aspose.Cells
 
 		internal Font GetFontInternal() => font;
 
+		/// <summary>
+		/// The font, made on first use like Font.
+		/// </summary>
+		internal Font GetFont() => Font;
+
 		#endregion
 
 		#region Alignment
