@@ -18,6 +18,24 @@ namespace TextImport
         private Hashtable valueCache;
         private ICustomParser[] customParsers;
 
+        /// <summary>
+        /// Numbers and dates are read in the current culture; no text is kept literal until it
+        /// is registered, and each column may have its own parser from the options.
+        /// </summary>
+        internal CsvImporter(Cells cells, TxtLoadOptions options)
+        {
+            this.cells = cells;
+            this.options = options;
+            this.customParsers = options.PreferredParsers;
+            this.textValues = new Hashtable();
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            Localization2.NumberFormatSymbols symbols = new Localization2.NumberFormatSymbols(culture);
+            this.numberParser = new Parsing.NumberParser(culture, symbols, new CalendarData.NumberSettings());
+            this.dateParser = new Parsing.NumberParser(culture, symbols, new CalendarData.NumberSettings());
+            this.result = new ParseResult();
+            this.valueCache = new Hashtable();
+        }
+
         internal static void ImportFile(string fileName, Cells cells, int firstRow, int firstColumn, TxtLoadOptions options)
         {
             new CsvImporter(cells, options).LoadFile(fileName, firstRow, firstColumn);

@@ -495,8 +495,16 @@ namespace Aspose.Cells
 			BorderType side;
 			if (!TryGetSide(index, out side))
 				return;
+			SetThemeBorder(index, App.CellFormatting.EnumConverters.ParseCellBorderType(lineStyle), type, value, tint);
+		}
+
+		internal void SetThemeBorder(int index, CellBorderType lineStyle, ColorType type, int value, double tint)
+		{
+			BorderType side;
+			if (!TryGetSide(index, out side))
+				return;
 			Border border = Borders[side];
-			border.LineStyle = App.CellFormatting.EnumConverters.ParseCellBorderType(lineStyle);
+			border.LineStyle = lineStyle;
 			SetColorValue(border.AiHoroWuP, type, value, tint);
 			SetModifyFlag(FlagOf(side));
 		}
@@ -514,6 +522,8 @@ namespace Aspose.Cells
 		}
 
 		internal void mwjY4uMHN(int index, string lineStyle, ColorType type, int value, double tint) => SetThemeBorder(index, lineStyle, type, value, tint);
+
+		internal void mwjY4uMHN(int index, CellBorderType lineStyle, ColorType type, int value, double tint) => SetThemeBorder(index, lineStyle, type, value, tint);
 
 		internal void ApplyBorder(int index, string lineStyle, ColorType type, int value, double tint) => SetThemeBorder(index, lineStyle, type, value, tint);
 
