@@ -9,6 +9,14 @@ namespace App.Formatting
 		internal App.Styling.CellColor ForegroundColor;
 		internal App.Styling.CellColor BackgroundColor;
 
+		/// <summary>
+		/// The name of the fill pattern.
+		/// </summary>
+		internal string PatternType
+		{
+			get { return PatternName; }
+		}
+
 		// Methods
 		internal static bool AreEqual(StyleFormat d1, StyleFormat d2)
 		{
