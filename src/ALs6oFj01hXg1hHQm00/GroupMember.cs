@@ -6,5 +6,18 @@ namespace ALs6oFj01hXg1hHQm00
 	/// </summary>
 	internal class GroupMember
 	{
+		internal ushort FieldIndex;
+
+		internal ushort ItemIndex;
+
+		internal ushort Flags;
+
+		/// <summary>
+		/// The index of the named item in its cache field: ItemIndex.
+		/// </summary>
+		internal int hB7ZClJjS
+		{
+			get { return this.ItemIndex; }
+		}
 	}
 }

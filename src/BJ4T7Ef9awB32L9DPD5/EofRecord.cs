@@ -5,5 +5,11 @@ namespace BJ4T7Ef9awB32L9DPD5
 	/// </summary>
 	internal class EofRecord : Biff2.BiffRecord
 	{
+		internal EofRecord()
+		{
+			Runtime3.Bootstrap.Initialize();
+			method_2(10);
+			method_0(0);
+		}
 	}
 }

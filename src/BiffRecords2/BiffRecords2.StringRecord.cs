@@ -164,6 +164,39 @@ namespace BiffRecords2
         }
 
         /// <summary>
+        /// Takes the body of a read record; the text and flags are decoded from it when asked.
+        /// </summary>
+        internal void gk1NnpXI7(byte[] data)
+        {
+            this.bzz = data;
+            base.method_0((short)data.Length);
+            this.text = null;
+            this.flags = -1;
+        }
+
+        /// <summary>
+        /// The format text, or null when the record holds none.
+        /// </summary>
+        internal string GetValue()
+        {
+            if (string.IsNullOrEmpty(this.text) && (this.bzz == null || this.bzz.Length == 0))
+            {
+                return null;
+            }
+            return this.Text();
+        }
+
+        /// <summary>
+        /// Copies the record's type, length and a copy of its data.
+        /// </summary>
+        private void ip9ZaRLsu(StringRecord a)
+        {
+            base.method_2(a.method_1());
+            base.method_0(a.t8kuVhJqd());
+            this.bzz = a.bzz == null ? null : (byte[])a.bzz.Clone();
+        }
+
+        /// <summary>
         /// Copies the base record data and then the cached text and flags, so the copy needs no
         /// decoding.
         /// </summary>

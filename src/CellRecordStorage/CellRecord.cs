@@ -212,6 +212,17 @@ namespace CellRecordStorage
 			}
 			return arrayList;
 		}
+		/// <summary>
+		/// The cells of the row, in column order (GetCells).
+		/// </summary>
+		internal ArrayList AiHoroWuP()
+		{
+			return this.GetCells();
+		}
+		internal ArrayList GetValues()
+		{
+			return this.GetCells();
+		}
 		internal double[] ReadDoubleRange(int a, int b)
 		{
 			// Columns with no entry or a non-double value stay 0 in the result.

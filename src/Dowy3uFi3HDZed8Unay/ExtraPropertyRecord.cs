@@ -1,3 +1,5 @@
+using System;
+
 namespace Dowy3uFi3HDZed8Unay
 {
 	/// <summary>
@@ -5,5 +7,19 @@ namespace Dowy3uFi3HDZed8Unay
 	/// </summary>
 	internal class ExtraPropertyRecord : Biff2.BiffRecord
 	{
+		internal ExtraPropertyRecord()
+		{
+			Runtime3.Bootstrap.Initialize();
+		}
+
+		/// <summary>
+		/// Takes the kept body, which begins with the record's own type.
+		/// </summary>
+		internal void hk9Nbaptb(byte[] data)
+		{
+			method_2(BitConverter.ToUInt16(data, 0));
+			method_0((short)data.Length);
+			bzz = data;
+		}
 	}
 }

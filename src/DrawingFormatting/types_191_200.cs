@@ -365,5 +365,12 @@ namespace CellValues
         [System.Runtime.CompilerServices.SpecialName]
         internal bool GetBool() => 
             ((bool) this.value);
+
+        /// <summary>
+        /// The value as stored: value.
+        /// </summary>
+        internal object GclPD7U9W => this.value;
+
+        internal object Value => this.value;
     }
 }

@@ -8,5 +8,29 @@ namespace Geometry
 		internal int X;
 
 		internal int Y;
+
+		/// <summary>
+		/// The first character of the run: X.
+		/// </summary>
+		internal int CharIndex
+		{
+			get { return X; }
+			set { X = value; }
+		}
+
+		internal int FirstCharIndex
+		{
+			get { return X; }
+			set { X = value; }
+		}
+
+		/// <summary>
+		/// The font of the run: Y.
+		/// </summary>
+		internal int FontIndex
+		{
+			get { return Y; }
+			set { Y = value; }
+		}
 	}
 }

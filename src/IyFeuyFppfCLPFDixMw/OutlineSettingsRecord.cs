@@ -1,3 +1,5 @@
+using System;
+
 namespace IyFeuyFppfCLPFDixMw
 {
 	/// <summary>
@@ -5,5 +7,41 @@ namespace IyFeuyFppfCLPFDixMw
 	/// </summary>
 	internal class OutlineSettingsRecord : Biff2.BiffRecord
 	{
+		internal OutlineSettingsRecord()
+		{
+			Runtime3.Bootstrap.Initialize();
+			method_2(0x80);
+			method_0(8);
+			bzz = new byte[8];
+		}
+
+		/// <summary>
+		/// The height of the column outline buttons' band, in twips.
+		/// </summary>
+		internal void eTONKwuqd(ushort size)
+		{
+			Array.Copy(BitConverter.GetBytes(size), 0, bzz, 2, 2);
+		}
+
+		/// <summary>
+		/// The number of column outline levels, counting the level of the ungrouped columns.
+		/// </summary>
+		internal void diEZUyIOd(byte levels)
+		{
+			bzz[6] = levels;
+		}
+
+		/// <summary>
+		/// The width of the row outline buttons' band, in twips.
+		/// </summary>
+		internal void i2PuxPf0v(ushort size)
+		{
+			Array.Copy(BitConverter.GetBytes(size), 0, bzz, 0, 2);
+		}
+
+		internal void pCbTgZQpt(byte levels)
+		{
+			bzz[4] = levels;
+		}
 	}
 }

@@ -78,6 +78,16 @@ namespace RecordWriter
             this.ascii = new Regex("^([\x00-\xFF])*$");
         }
 
+        private void setRecordCode(int a)
+        {
+            SetRecordType(a);
+        }
+
+        private void setRecordLength(int a)
+        {
+            SetLength((short)a);
+        }
+
         internal void StartBlock(Worksheet2 a)
         {
             this.size = a.getTotalStringSize();
@@ -92,7 +102,7 @@ namespace RecordWriter
         {
             // With a map, the size field is the base strings plus the appended ones.
             this.size = b.BaseCount + b.AddedStrings.Count;
-            this.number = b.TotalCount;
+            this.number = (uint)b.TotalCount;
             this.strings = a.StringTable;
             this.uniqueStrings = (uint)Math.Max(this.size / 128 + 1, 8);
             this.map = b;

@@ -51,6 +51,52 @@ namespace Records8 {
                 System.Array.Copy((System.Array)data, offset, (System.Array)bzz, 1, t8kuVhJqd() - 1);
             }
         }
+        internal void vlANoysA9(string text, BiffStreams.RecordWriter2 writer) {
+            WriteString(text, writer);
+        }
+        internal void wHdZDarrJ(System.Collections.ArrayList a) {
+            WriteRecords(a);
+        }
+        /// <summary>
+        /// Takes the data as the record's body; the caller keeps filling the same array.
+        /// </summary>
+        internal void SetData(byte[] data) {
+            bzz = data;
+            method_0((short)data.Length);
+        }
+        internal void gk1NnpXI7(byte[] data) {
+            SetData(data);
+        }
+        /// <summary>
+        /// Writes a body that may pass the 8224 bytes a record holds: the first 8224 bytes under
+        /// the given type, the rest in continue records of at most 8224 bytes each.
+        /// </summary>
+        internal static void WriteSplit(BiffStreams.RecordWriter2 writer, int recordType, byte[] body) {
+            int offset = 0;
+            int type = recordType;
+            do {
+                int count = System.Math.Min(8224, body.Length - offset);
+                writer.WriteInt16FromInt(type);
+                writer.WriteInt16FromInt(count);
+                writer.WriteBytesSegment(body, offset, count);
+                offset += count;
+                type = 60;
+            } while (offset < body.Length);
+        }
+        /// <summary>
+        /// The size of a text as the records hold it: count, 1, then two-byte characters.
+        /// </summary>
+        internal static int GetStringSize(string text) {
+            return 3 + (text == null ? 0 : text.Length * 2);
+        }
+        internal static void PutString(byte[] data, ref int offset, string text) {
+            if (text == null) text = "";
+            System.Array.Copy(System.BitConverter.GetBytes((ushort)text.Length), 0, data, offset, 2);
+            data[offset + 2] = 1;
+            byte[] chars = System.Text.Encoding.Unicode.GetBytes(text);
+            System.Array.Copy(chars, 0, data, offset + 3, chars.Length);
+            offset += 3 + chars.Length;
+        }
         internal void WriteRecords(System.Collections.ArrayList a) {
             if (Resources2.FeatureFlags.iew(17504)) {
                 // Eight bytes per run; bytes 4 to 7 of each entry stay zero.

@@ -5,5 +5,19 @@ namespace SgJ9OoFo4x2TuQ93XA6
 	/// </summary>
 	internal class PageSetupRecord : Biff2.BiffRecord
 	{
+		internal PageSetupRecord()
+		{
+			Runtime3.Bootstrap.Initialize();
+			method_2(0xA1);
+		}
+
+		/// <summary>
+		/// Takes the record's body as the page setup builds it.
+		/// </summary>
+		internal void gk1NnpXI7(byte[] data)
+		{
+			bzz = data;
+			method_0((short)data.Length);
+		}
 	}
 }

@@ -73,6 +73,14 @@ namespace Sorting
 			return this.columnIndex;
 		}
 
+		/// <summary>
+		/// The row or column that the key sorts by: the column index.
+		/// </summary>
+		internal int wTLON7r00()
+		{
+			return this.columnIndex;
+		}
+
 		public void SetColumnIndex(int value)
 		{
 			this.columnIndex = value;

@@ -19,6 +19,11 @@ namespace SparklineRecords
             this.entrySize = 8;
         }
 
+        internal void WriteIndex(BiffStreams.RecordWriter2 package, ArrayList cellarea)
+        {
+            WriteRecords(package, cellarea);
+        }
+
         internal void WriteRecords(BiffStreams.RecordWriter2 package, ArrayList cellarea)
         {
             // The payload is 2 bytes plus 8 per entry, and one record takes up to 8224 bytes, so

@@ -1,3 +1,5 @@
+using System;
+
 namespace an
 {
 	/// <summary>
@@ -5,5 +7,20 @@ namespace an
 	/// </summary>
 	internal class ShapeBlockRecord : Biff2.BiffRecord
 	{
+		internal ShapeBlockRecord()
+		{
+			Runtime3.Bootstrap.Initialize();
+		}
+
+		/// <summary>
+		/// Takes the kept body; like every future record's body it begins with the record's own
+		/// type, which the record takes as its type.
+		/// </summary>
+		internal void hk9Nbaptb(byte[] data)
+		{
+			method_2(BitConverter.ToUInt16(data, 0));
+			method_0((short)data.Length);
+			bzz = data;
+		}
 	}
 }

@@ -5,5 +5,20 @@ namespace rLEwmuiNS4qj6eUgAF7
     /// </summary>
     internal struct IndexEntry
     {
+        internal uint sifN3pCWU;
+
+        internal ushort FBcZxXji9;
+
+        internal uint StreamPosition
+        {
+            get { return sifN3pCWU; }
+            set { sifN3pCWU = value; }
+        }
+
+        internal ushort RecordOffset
+        {
+            get { return FBcZxXji9; }
+            set { FBcZxXji9 = value; }
+        }
     }
 }

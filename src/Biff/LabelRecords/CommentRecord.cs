@@ -11,6 +11,11 @@ namespace Biff.LabelRecords
 			method_2(0x1c); //Note Record
 		}
 
+		internal void hk9Nbaptb(ushort row, byte column, ushort objectId, bool isVisible, string author)
+		{
+			WriteLabel(row, column, objectId, isVisible, author);
+		}
+
 		internal void WriteLabel(ushort row, byte column, ushort objectId, bool isVisible, string author)
 		{
 			if(Resources2.FeatureFlags.iew(7144))

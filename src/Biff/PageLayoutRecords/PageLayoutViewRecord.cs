@@ -14,6 +14,11 @@ namespace Biff.PageLayoutRecords
         }
 
 
+        internal void hk9Nbaptb(Worksheet sheet)
+        {
+            WritePageLayout(sheet);
+        }
+
         internal void WritePageLayout(Worksheet sheet)
         {
             // When iew(7152) is true, no length and no body are set.

@@ -13,6 +13,11 @@ namespace Biff.SelectionRecords
 			method_2(0x1d); //Selection Record
 		}
 
+		internal void hk9Nbaptb(Biff.Selections.AnchorEntry entry)
+		{
+			WriteSelection(entry);
+		}
+
 		internal void WriteSelection(Biff.Selections.AnchorEntry entry)
 		{
             if(Resources2.FeatureFlags.iew(7172))

@@ -24,6 +24,11 @@ namespace Biff.ValidationRecords
                 bzz[i] = 255;
         }
 
+        internal bool hk9Nbaptb(ValidationCollection validations)
+        {
+            return WriteDataValidations(validations);
+        }
+
         internal bool WriteDataValidations(ValidationCollection validations)
         {
             // Counts validations that method_0 does not skip and that hold at least one CellArea.

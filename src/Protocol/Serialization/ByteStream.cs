@@ -3,7 +3,11 @@ namespace Protocol.Serialization
     /// <summary>
     /// A growing in-memory stream of bytes that a byte sink writes to.
     /// </summary>
-    internal class ByteStream
+    internal class ByteStream : System.IO.MemoryStream
     {
+        internal long GetLength()
+        {
+            return this.Length;
+        }
     }
 }

@@ -149,10 +149,10 @@ namespace Spreadsheet.Biff
             WriteHorizontalPageBreaks(writer);
             WriteVerticalPageBreaks(writer);
             au7XFZFnVdbT5CsDhCe.PageMarginRecord headerMargin = new au7XFZFnVdbT5CsDhCe.PageMarginRecord(true);
-            headerMargin.eTONKwuqd(pageSetup.O2hNNXag66);
+            headerMargin.eTONKwuqd(pageSetup.GetHeader(0) + pageSetup.GetHeader(1) + pageSetup.GetHeader(2));
             headerMargin.vmethod_0(writer);
             au7XFZFnVdbT5CsDhCe.PageMarginRecord footerMargin = new au7XFZFnVdbT5CsDhCe.PageMarginRecord(false);
-            footerMargin.eTONKwuqd(pageSetup.Np6NZamCTo);
+            footerMargin.eTONKwuqd(pageSetup.GetFooter(0) + pageSetup.GetFooter(1) + pageSetup.GetFooter(2));
             footerMargin.vmethod_0(writer);
             writer.WriteInt16FromInt(131);
             writer.WriteInt16FromInt(2);

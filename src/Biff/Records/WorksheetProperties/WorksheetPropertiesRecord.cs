@@ -10,6 +10,22 @@ namespace Biff.Records.WorksheetProperties
         }
 
         /// <summary>
+        /// Writes the tab colour in the 8-byte colour layout; a colour that is not set is written
+        /// as the automatic colour, index 64.
+        /// </summary>
+        private void UDnuGM9HW(byte[] data, int offset, System.Drawing.Color color)
+        {
+            if (color.IsEmpty)
+            {
+                data[offset] = 1;
+                data[offset + 1] = 64;
+                data[offset + 7] = 0xFF;
+                return;
+            }
+            WriteRgbColor(data, offset, color);
+        }
+
+        /// <summary>
         /// Record type 147. The fixed part is 23 bytes: flags, tab colour, eight 0xFF bytes, then a
         /// string from offset 19.
         /// </summary>
