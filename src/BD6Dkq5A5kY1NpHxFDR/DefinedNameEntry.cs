@@ -5,8 +5,70 @@ namespace BD6Dkq5A5kY1NpHxFDR
 	/// </summary>
 	internal class DefinedNameEntry
 	{
+		// The entry's name (a sheet, a defined name or an author).
+		internal string M5VupUCZG;
+
+		// The id of the pivot cache (or the number of the author) that the entry stands for.
+		internal string aENNXZB04;
+
+		// The name of the part that the entry was read from.
+		internal string ho7Z6qjDO;
+
+		// The number of the entry's part, and the source path of a cache carried over from a
+		// loaded file (its part name, such as the definition part with its number).
+		internal int Ej88A6iq5;
+
+		internal string TViknTksF;
+
 		internal DefinedNameEntry()
 		{
+		}
+
+		internal string Name
+		{
+			get { return M5VupUCZG; }
+			set { M5VupUCZG = value; }
+		}
+
+		internal string CacheId
+		{
+			get { return aENNXZB04; }
+			set { aENNXZB04 = value; }
+		}
+
+		internal string SourceId
+		{
+			get { return aENNXZB04; }
+			set { aENNXZB04 = value; }
+		}
+
+		internal string FileName
+		{
+			get { return ho7Z6qjDO; }
+			set { ho7Z6qjDO = value; }
+		}
+
+		internal int Number
+		{
+			get { return Ej88A6iq5; }
+			set { Ej88A6iq5 = value; }
+		}
+
+		internal string SourcePath
+		{
+			get { return TViknTksF; }
+			set { TViknTksF = value; }
+		}
+
+		// The id of the relationship to the entry's part, and the part it points to.
+		internal string RelationshipId;
+
+		internal string Target;
+
+		internal string RelationId
+		{
+			get { return RelationshipId; }
+			set { RelationshipId = value; }
 		}
 	}
 }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.IO.Compression;
+using System.Text;
 
 namespace Packaging
 {
@@ -9,8 +12,38 @@ namespace Packaging
     /// </summary>
     internal class PackageArchive : Stream
     {
+        private static uint[] crcTable;
+
+        private Stream output;
+
+        // The entries written so far, for the central directory, and the one being written: its
+        // data is gathered (deflated unless the level is None) until the next entry starts.
+        private ArrayList entries = new ArrayList();
+
+        private Threading2.ArchiveEntry current;
+
+        private MemoryStream currentData;
+
+        private Stream currentWriter;
+
+        private uint currentCrc;
+
+        private long currentSize;
+
+        private rx973iVvcNbXOLolMvL.ArchiveSetting setting = rx973iVvcNbXOLolMvL.ArchiveSetting.Deflate;
+
+        private Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9 level = Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9.Best;
+
+        private Et16juoogay9BgyNjn5.EntryEncoding encoding = Et16juoogay9BgyNjn5.EntryEncoding.Default;
+
+        private bool finished;
+
+        // How many bytes have gone to the output, so that the output need not be seekable.
+        private long position;
+
         internal PackageArchive(Stream stream)
         {
+            output = stream;
         }
 
         public override bool CanRead { get { return false; } }
@@ -46,9 +79,197 @@ namespace Packaging
         {
         }
 
+        /// <summary>
+        /// Adds the bytes to the entry being written.
+        /// </summary>
         public override void Write(byte[] buffer, int offset, int count)
         {
-            throw new NotImplementedException();
+            if (current == null)
+            {
+                throw new InvalidOperationException();
+            }
+            currentCrc = UpdateCrc(currentCrc, buffer, offset, count);
+            currentSize += count;
+            currentWriter.Write(buffer, offset, count);
+        }
+
+        /// <summary>
+        /// How the entries are stored: the deflate settings store them deflated.
+        /// </summary>
+        internal void method_6(rx973iVvcNbXOLolMvL.ArchiveSetting value)
+        {
+            setting = value;
+        }
+
+        internal void SetCompression(rx973iVvcNbXOLolMvL.ArchiveSetting value)
+        {
+            method_6(value);
+        }
+
+        /// <summary>
+        /// The compression level: None stores the entries as they are.
+        /// </summary>
+        internal void method_10(Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9 value)
+        {
+            level = value;
+        }
+
+        internal void SetEncoding(Et16juoogay9BgyNjn5.EntryEncoding value)
+        {
+            encoding = value;
+        }
+
+        /// <summary>
+        /// Ends the entry being written and starts a new one of the given name.
+        /// </summary>
+        internal Threading2.ArchiveEntry kuhuTsZSe(string name)
+        {
+            CloseEntry();
+            current = new Threading2.ArchiveEntry(name);
+            currentData = new MemoryStream();
+            currentCrc = 0;
+            currentSize = 0;
+            if (level == Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9.None)
+            {
+                current.Method = 0;
+                currentWriter = currentData;
+            }
+            else
+            {
+                current.Method = 8;
+                currentWriter = new DeflateStream(currentData, CompressionLevel.Optimal, true);
+            }
+            return current;
+        }
+
+        private void CloseEntry()
+        {
+            if (current == null)
+            {
+                return;
+            }
+            if (currentWriter != currentData)
+            {
+                currentWriter.Close();
+            }
+            current.Crc = currentCrc;
+            current.Size = currentSize;
+            current.CompressedSize = currentData.Length;
+            current.Offset = position;
+            WriteHeader(current, true);
+            currentData.WriteTo(output);
+            position += currentData.Length;
+            entries.Add(current);
+            current = null;
+            currentData = null;
+            currentWriter = null;
+        }
+
+        /// <summary>
+        /// Ends the last entry and writes the archive's directory.
+        /// </summary>
+        internal void qj1L5l5M9()
+        {
+            if (finished)
+            {
+                return;
+            }
+            CloseEntry();
+            long start = position;
+            for (int i = 0; i < entries.Count; i++)
+            {
+                WriteHeader((Threading2.ArchiveEntry)entries[i], false);
+            }
+            long size = position - start;
+            MemoryStream buffer = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(buffer);
+            writer.Write(0x06054b50u);
+            writer.Write((ushort)0);
+            writer.Write((ushort)0);
+            writer.Write((ushort)entries.Count);
+            writer.Write((ushort)entries.Count);
+            writer.Write((uint)size);
+            writer.Write((uint)start);
+            writer.Write((ushort)0);
+            writer.Flush();
+            WriteOut(buffer);
+            finished = true;
+        }
+
+        internal void Finish()
+        {
+            qj1L5l5M9();
+        }
+
+        // The local header of an entry, or its record in the directory.
+        private void WriteHeader(Threading2.ArchiveEntry entry, bool local)
+        {
+            byte[] name = encoding == Et16juoogay9BgyNjn5.EntryEncoding.Default ? Encoding.UTF8.GetBytes(entry.GetName()) : Encoding.ASCII.GetBytes(entry.GetName());
+            DateTime time = entry.GetTime();
+            if (time.Year < 1980)
+            {
+                time = new DateTime(1980, 1, 1);
+            }
+            ushort dosTime = (ushort)((time.Hour << 11) | (time.Minute << 5) | (time.Second / 2));
+            ushort dosDate = (ushort)(((time.Year - 1980) << 9) | (time.Month << 5) | time.Day);
+            MemoryStream buffer = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(buffer);
+            writer.Write(local ? 0x04034b50u : 0x02014b50u);
+            if (!local)
+            {
+                writer.Write((ushort)20);
+            }
+            writer.Write((ushort)20);
+            writer.Write((ushort)0x800);
+            writer.Write((ushort)entry.Method);
+            writer.Write(dosTime);
+            writer.Write(dosDate);
+            writer.Write(entry.Crc);
+            writer.Write((uint)entry.CompressedSize);
+            writer.Write((uint)entry.Size);
+            writer.Write((ushort)name.Length);
+            writer.Write((ushort)0);
+            if (!local)
+            {
+                writer.Write((ushort)0);
+                writer.Write((ushort)0);
+                writer.Write((ushort)0);
+                writer.Write(0u);
+                writer.Write((uint)entry.Offset);
+            }
+            writer.Write(name);
+            writer.Flush();
+            WriteOut(buffer);
+        }
+
+        private void WriteOut(MemoryStream buffer)
+        {
+            buffer.WriteTo(output);
+            position += buffer.Length;
+        }
+
+        private static uint UpdateCrc(uint crc, byte[] buffer, int offset, int count)
+        {
+            if (crcTable == null)
+            {
+                uint[] table = new uint[256];
+                for (uint n = 0; n < 256; n++)
+                {
+                    uint c = n;
+                    for (int k = 0; k < 8; k++)
+                    {
+                        c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
+                    }
+                    table[n] = c;
+                }
+                crcTable = table;
+            }
+            crc = ~crc;
+            for (int i = offset; i < offset + count; i++)
+            {
+                crc = crcTable[(crc ^ buffer[i]) & 0xFF] ^ (crc >> 8);
+            }
+            return ~crc;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace WorksheetExport
     using SpreadsheetExport4;
     using System.Collections;
     using WorkbookXmlExport3;
-    using NameModels;
+    using uahfRvn25aZJ3OLHCRH;
     using XObPKxfnwRXUno0GYFO;
 
     internal class WorksheetXmlWriter
