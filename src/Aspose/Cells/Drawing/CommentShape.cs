@@ -5,5 +5,20 @@ namespace Aspose.Cells.Drawing
     /// </summary>
     public class CommentShape : Shape
     {
+        private Comment comment;
+
+        internal CommentShape(ShapeCollection shapes, Comment comment) :
+            base(shapes, MsoDrawingType.Comment, shapes)
+        {
+            this.comment = comment;
+        }
+
+        /// <summary>
+        /// The comment that the shape shows.
+        /// </summary>
+        internal Comment method_69()
+        {
+            return comment;
+        }
     }
 }
