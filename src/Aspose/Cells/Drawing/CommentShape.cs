@@ -5,11 +5,6 @@ namespace Aspose.Cells.Drawing
     /// </summary>
     public class CommentShape : Shape
     {
-<<<<<<< HEAD
-        internal CommentShape(ShapeCollection shapes)
-            : base(shapes, MsoDrawingType.Comment, shapes)
-        {
-=======
         private Comment comment;
 
         internal CommentShape(ShapeCollection shapes, Comment comment) :
@@ -24,7 +19,6 @@ namespace Aspose.Cells.Drawing
         internal Comment method_69()
         {
             return comment;
->>>>>>> ooxml
         }
     }
 }
