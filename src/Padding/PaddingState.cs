@@ -90,5 +90,10 @@ namespace Padding
 		{
 			return words;
 		}
+
+		internal byte[] GetBytes()
+		{
+			return data;
+		}
 	}
 }

@@ -22,6 +22,20 @@ namespace Verification
 		private Padding.PaddingState boundState;
 
 		/// <summary>
+		/// The buffer holds the bytes to check; extended bytes are masked as well.
+		/// </summary>
+		internal VerificationContext(Padding.PaddingState state, byte[] data, bool writable, bool extended)
+		{
+			currentState = state;
+			buffer = new MemoryStream(data, writable);
+			textStream = new MemoryStream();
+			if (extended)
+			{
+				Mask(data);
+			}
+		}
+
+		/// <summary>
 		/// Each mask byte is the top bit of the input plus 2, so it is either 2 or 130. Bit 3 is
 		/// never set.
 		/// </summary>
