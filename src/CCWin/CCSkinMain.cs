@@ -53,9 +53,9 @@ namespace CCWin
         /// <summary>
         /// 停靠的控件留在标题栏以下、边框以内
         /// </summary>
-        protected override Padding DefaultPadding
+        protected override System.Windows.Forms.Padding DefaultPadding
         {
-            get { return new Padding(ResizeBorder, captionHeight + ResizeBorder, ResizeBorder, ResizeBorder); }
+            get { return new System.Windows.Forms.Padding(ResizeBorder, captionHeight + ResizeBorder, ResizeBorder, ResizeBorder); }
         }
 
         private Color titleColor = Color.Black;
