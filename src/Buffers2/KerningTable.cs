@@ -17,5 +17,21 @@ namespace Buffers2
 		/// Null in default(KerningTable). Check it before reading Length.
 		/// </summary>
 		internal byte[] Data;
+
+		/// <summary>
+		/// The pixel size whose device widths the table holds (the first byte of the record).
+		/// </summary>
+		internal byte PixelSize
+		{
+			get { return Version; }
+		}
+
+		/// <summary>
+		/// The device advance widths, in pixels, by glyph index.
+		/// </summary>
+		internal byte[] Widths
+		{
+			get { return Data; }
+		}
 	}
 }

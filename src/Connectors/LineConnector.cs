@@ -22,6 +22,12 @@ namespace Connectors
         /// </summary>
         public PenModel.PenDescriptor Pen;
 
+		internal PenModel.PenDescriptor T6luatGVD
+		{
+			get { return Pen; }
+			set { Pen = value; }
+		}
+
 		public LineConnector(PointF start, PointF end)
 		{
 			this.Start = start;

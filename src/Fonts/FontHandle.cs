@@ -1,3 +1,5 @@
+using System.Drawing;
+
 namespace Fonts
 {
 	/// <summary>
@@ -5,5 +7,63 @@ namespace Fonts
 	/// </summary>
 	internal class FontHandle
 	{
+		private string familyName;
+
+		private float size;
+
+		private FontStyle style;
+
+		private FontMetrics2.TextMeasurer metrics;
+
+		private FontHandle(string familyName, float size, FontStyle style)
+		{
+			this.familyName = familyName;
+			this.size = size;
+			this.style = style;
+		}
+
+		internal static FontHandle Create(string familyName, float size, FontStyle style)
+		{
+			return new FontHandle(familyName, size, style);
+		}
+
+		internal string GetFamilyName()
+		{
+			return familyName;
+		}
+
+		/// <summary>
+		/// The size in points.
+		/// </summary>
+		internal float GetSize()
+		{
+			return size;
+		}
+
+		internal FontStyle GetStyle()
+		{
+			return style;
+		}
+
+		/// <summary>
+		/// The metrics of the font file that serves the family and style.
+		/// </summary>
+		internal FontMetrics2.TextMeasurer GetMetrics()
+		{
+			if (metrics == null)
+			{
+				metrics = FontCatalog.FontLoader.FindFont(familyName, style, false);
+			}
+			return metrics;
+		}
+
+		/// <summary>
+		/// The ascent at the font's size, in points.
+		/// </summary>
+		internal float GetAscent()
+		{
+			FontMetrics2.TextMeasurer measurer = GetMetrics();
+			return measurer.ConvertUnits(measurer.Ascent(), size);
+		}
 	}
 }

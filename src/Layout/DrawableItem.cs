@@ -9,6 +9,10 @@ namespace Layout
 	/// </summary>
 	internal abstract class DrawableItem
 	{
+		internal float Width;
+
+		internal float Height;
+
 		public abstract void Draw(ref GraphicsContext context, PointF location);
 	}
 }

@@ -7,8 +7,40 @@ namespace Layout3
 	/// </summary>
 	internal class TextBlock
 	{
+		private Glyphs2.GlyphInfo[] glyphs;
+
+		/// <summary>
+		/// Reads the horizontal metrics of every glyph from the reader's position: metricCount
+		/// pairs of advance width and left side bearing, then one left side bearing for each
+		/// further glyph, which keeps the last advance width.
+		/// </summary>
 		internal TextBlock(FontBinaryReader reader, ushort metricCount, ushort glyphCount)
 		{
+			int count = System.Math.Max((int)glyphCount, (int)metricCount);
+			glyphs = new Glyphs2.GlyphInfo[count];
+			int advance = 0;
+			for (int i = 0; i < count; i++)
+			{
+				if (i < metricCount)
+				{
+					advance = reader.ReadUInt16();
+				}
+				glyphs[i] = new Glyphs2.GlyphInfo(i, advance, reader.ReadInt16());
+			}
+		}
+
+		/// <summary>
+		/// The metrics of the glyph at the index; past the table, a glyph with the last advance
+		/// width.
+		/// </summary>
+		internal Glyphs2.GlyphInfo GetGlyph(int glyphIndex)
+		{
+			if (glyphIndex >= 0 && glyphIndex < glyphs.Length)
+			{
+				return glyphs[glyphIndex];
+			}
+			int advance = glyphs.Length > 0 ? glyphs[glyphs.Length - 1].AdvanceWidth() : 0;
+			return new Glyphs2.GlyphInfo(glyphIndex, advance, 0);
 		}
 	}
 }

@@ -1,3 +1,6 @@
+using System.Drawing;
+using System.IO;
+
 namespace Pictures2
 {
 	/// <summary>
@@ -5,6 +8,39 @@ namespace Pictures2
 	/// </summary>
 	internal class IconCellValue : Elements.DiagramElement
 	{
+		internal PointF Location;
+
+		internal SizeF Size;
+
+		/// <summary>
+		/// The encoded image.
+		/// </summary>
+		internal Stream ImageData;
+
+		/// <summary>
+		/// An image of the given size at a location, read from the stream.
+		/// </summary>
+		internal static IconCellValue bkk(PointF location, SizeF size, Stream imageData)
+		{
+			IconCellValue value = new IconCellValue();
+			value.Location = location;
+			value.Size = size;
+			value.ImageData = imageData;
+			if (imageData != null && imageData.CanSeek)
+			{
+				imageData.Position = 0;
+			}
+			return value;
+		}
+
+		/// <summary>
+		/// The rectangle the image takes, as a clip path.
+		/// </summary>
+		internal Shapes6.BoundsWrapper R0xR4lFA3
+		{
+			get { return new Shapes6.BoundsWrapper(new RectangleF(Location, Size)); }
+		}
+
 		public override void Accept(Fonts2.DiagramVisitor visitor)
 		{
 			visitor.VisitIconCellValue(this);

@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace df
 {
 	/// <summary>
@@ -5,5 +7,21 @@ namespace df
 	/// </summary>
 	internal class RunList
 	{
+		private ArrayList runs = new ArrayList();
+
+		internal int Count
+		{
+			get { return runs.Count; }
+		}
+
+		internal rjwbpdCLdXNbJgwuFlZ.TextRun this[int index]
+		{
+			get { return (rjwbpdCLdXNbJgwuFlZ.TextRun)runs[index]; }
+		}
+
+		internal void Add(rjwbpdCLdXNbJgwuFlZ.TextRun run)
+		{
+			runs.Add(run);
+		}
 	}
 }
