@@ -22,6 +22,30 @@ internal class FontMetricsTable
 	internal ushort ThirteenthField;
 	internal ushort FourteenthField;
 
+	/// <summary>
+	/// Reads the table at the reader's position: the version and the glyph count, then, past
+	/// version 0.5 (0x00005000), the thirteen limits of version 1.0.
+	/// </summary>
+	internal FontMetricsTable(MHepsa2NjXFaJkhZiAT.FontBinaryReader a)
+	{
+		Version = a.nUpZ5jOyg();
+		FirstField = a.MmvQll9oe();
+		if (Version == 0x00005000) return;
+		SecondField = a.MmvQll9oe();
+		ThirdField = a.MmvQll9oe();
+		FourthField = a.MmvQll9oe();
+		FifthField = a.MmvQll9oe();
+		SixthField = a.MmvQll9oe();
+		SeventhField = a.MmvQll9oe();
+		EighthField = a.MmvQll9oe();
+		NinthField = a.MmvQll9oe();
+		TenthField = a.MmvQll9oe();
+		EleventhField = a.MmvQll9oe();
+		TwelfthField = a.MmvQll9oe();
+		ThirteenthField = a.MmvQll9oe();
+		FourteenthField = a.MmvQll9oe();
+	}
+
 	internal void WriteFields(FontBinaryWriter a)
 	{
 		if (Resources2.FeatureFlags.IsSet(23148))

@@ -58,12 +58,12 @@ namespace Fonts
 		}
 
 		/// <summary>
-		/// The ascent at the font's size, in points.
+		/// The ascent at the font's size, in pixels at 96 DPI (the unit text runs are measured in).
 		/// </summary>
 		internal float GetAscent()
 		{
 			FontMetrics2.TextMeasurer measurer = GetMetrics();
-			return measurer.ConvertUnits(measurer.Ascent(), size);
+			return measurer.ConvertUnits(measurer.Ascent(), size) * 1.3333f;
 		}
 	}
 }

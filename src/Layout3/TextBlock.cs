@@ -23,9 +23,9 @@ namespace Layout3
 			{
 				if (i < metricCount)
 				{
-					advance = reader.ReadUInt16();
+					advance = reader.MmvQll9oe();
 				}
-				glyphs[i] = new Glyphs2.GlyphInfo(i, advance, reader.ReadInt16());
+				glyphs[i] = new Glyphs2.GlyphInfo(i, advance, (short)reader.MmvQll9oe());
 			}
 		}
 

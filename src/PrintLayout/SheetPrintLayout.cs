@@ -166,6 +166,19 @@ namespace PrintLayout
 		/// </summary>
 		ArrayList printAreas = null;
 
+		/// <summary>
+		/// Lays out the sheets of the workbook; Render adds the pages of one sheet to RenderedPages.
+		/// </summary>
+		internal SheetPrintLayout(Workbook workbook)
+		{
+			this.workbook = workbook;
+			this.worksheets = workbook.Worksheets;
+			this.RenderedPages = new ArrayList();
+			this.ExtraPages = new ArrayList();
+			this.sheetShapes = new Hashtable();
+			this.sheetData = new Hashtable();
+		}
+
 		void CollectShapes(Worksheet worksheet)
 		{
 			ShapeCollection shapeCollection = worksheet.r8KrOFpty();

@@ -28,9 +28,9 @@ namespace Sheets
 				return;
 			}
 			reader.BaseStream.Position = (long)entry.Offset;
-			Row = reader.ReadUInt16();
-			Column = reader.ReadInt16();
-			reserved = reader.ReadInt32();
+			Row = reader.MmvQll9oe();
+			Column = (short)reader.MmvQll9oe();
+			reserved = (int)reader.nUpZ5jOyg();
 			if (Column <= 0)
 			{
 				return;

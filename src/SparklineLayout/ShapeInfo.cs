@@ -7,6 +7,63 @@ namespace SparklineLayout
     /// </summary>
     class ShapeInfo
     {
+	    /// <summary>
+	    /// The placement of a shape: its anchor cell, its position and size in points, and its
+	    /// z-order; name may be null.
+	    /// </summary>
+	    internal ShapeInfo(Aspose.Cells.Drawing.Shape shape, int zOrder, string name)
+	    {
+		    this.shape = shape;
+		    this.zOrder = zOrder;
+		    this.name = name;
+		    this.row = shape.UpperLeftRow;
+		    this.column = shape.UpperLeftColumn;
+		    this.left = shape.method_38() * 0.75;
+		    this.top = shape.method_36() * 0.75;
+		    this.width = shape.WidthInch * 72;
+		    this.height = shape.HeightInch * 72;
+		    this.Items = new System.Collections.ArrayList();
+	    }
+
+	    internal Aspose.Cells.Drawing.MsoDrawingType NppsJLRwp() => GetDrawingType();
+
+	    internal double Fi973KKdM() => GetLeft();
+
+	    internal double vlANoysA9() => GetTop();
+
+	    internal double iwBLUhE3S() => GetWidth();
+
+	    internal double eix() => GetHeight();
+
+	    internal void HI99OwnSa(double a) => SetLeft(a);
+
+	    internal void wHdZDarrJ(double a) => SetTop(a);
+
+	    internal void VuhPpv3is(double a) => SetWidth(a);
+
+	    internal void J3BpjnZi1(double a) => SetHeight(a);
+
+	    /// <summary>
+	    /// The placements of a group's shapes.
+	    /// </summary>
+	    internal System.Collections.ArrayList KUgfDYoSq
+	    {
+		    get { return this.Items; }
+	    }
+
+	    internal Aspose.Cells.Drawing.Shape method_4() => GetShape();
+
+	    /// <summary>
+	    /// The rows and columns the shape covers: upper row, lower row, left column, right column.
+	    /// </summary>
+	    internal int method_0() => this.shape.UpperLeftRow;
+
+	    internal int method_1() => this.shape.LowerRightRow;
+
+	    internal int method_2() => this.shape.UpperLeftColumn;
+
+	    internal int method_3() => this.shape.LowerRightColumn;
+
 	    public double GetLeft()
 	    {
 		    return this.left;

@@ -1,4 +1,6 @@
 using System.Collections;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using CellModel;
 
 namespace TextLayouts
@@ -8,8 +10,260 @@ namespace TextLayouts
 	/// </summary>
 	internal class TextLayout5
 	{
+		/// <summary>
+		/// Points per 96-DPI pixel: runs are measured in pixels, the page is laid out in points.
+		/// </summary>
+		private const float PointsPerPixel = 0.75f;
+
+		private ArrayList runs;
+
+		private MergedCell cell;
+
+		private int row;
+
+		private int column;
+
+		private double[] scale;
+
+		private bool reordered;
+
+		/// <summary>
+		/// The lines of the layout; each holds its pieces, width, height and ascent, in pixels.
+		/// </summary>
+		private ArrayList lines;
+
+		private float width;
+
+		private float height;
+
+		/// <summary>
+		/// The visitor that draws the page, which serves the fonts of the text.
+		/// </summary>
+		internal Fonts2.DiagramVisitor ZCLR1leuv;
+
 		internal TextLayout5(ArrayList runs, MergedCell cell, int row, int column, double[] scale, bool reordered)
 		{
+			this.runs = runs ?? new ArrayList();
+			this.cell = cell;
+			this.row = row;
+			this.column = column;
+			this.scale = scale ?? new double[] { 1, 1 };
+			this.reordered = reordered;
+		}
+
+		/// <summary>
+		/// The height of the laid-out text on the page.
+		/// </summary>
+		internal float bjc
+		{
+			get
+			{
+				EnsureLayout();
+				return height * PointsPerPixel * (float)scale[1];
+			}
+		}
+
+		/// <summary>
+		/// The width of the laid-out text on the page.
+		/// </summary>
+		internal float tXALpsZQr
+		{
+			get
+			{
+				EnsureLayout();
+				return width * PointsPerPixel * (float)scale[0];
+			}
+		}
+
+		/// <summary>
+		/// Draws the lines into the context with the bottom of the text at y = 0 and its left at
+		/// x = 0; lines are aligned with the cell's horizontal alignment.
+		/// </summary>
+		internal void SNpN66QNT(Rendering6.GraphicsContext context)
+		{
+			EnsureLayout();
+			Rendering6.GraphicsContext text = new Rendering6.GraphicsContext();
+			text.vmethod_1(new Matrix(PointsPerPixel * (float)scale[0], 0f, 0f, PointsPerPixel * (float)scale[1], 0f, 0f));
+			Aspose.Cells.TextAlignmentType alignment = cell == null ? Aspose.Cells.TextAlignmentType.Left : cell.method_15();
+			float top = -height;
+			foreach (Line line in lines)
+			{
+				float x = 0f;
+				if (alignment == Aspose.Cells.TextAlignmentType.Right || reordered && alignment != Aspose.Cells.TextAlignmentType.Center)
+				{
+					x = width - line.Width;
+				}
+				else if (alignment == Aspose.Cells.TextAlignmentType.Center || alignment == Aspose.Cells.TextAlignmentType.CenterAcross)
+				{
+					x = (width - line.Width) / 2f;
+				}
+				float baseline = top + line.Ascent;
+				foreach (RichTextRendering.TextRunPainter piece in line.Pieces)
+				{
+					Rendering6.GraphicsContext target = text;
+					piece.Draw(ref target, new PointF(x, baseline));
+					x += piece.Width;
+				}
+				top += line.Height;
+			}
+			context.SNpN66QNT(text);
+		}
+
+		private void EnsureLayout()
+		{
+			if (lines != null)
+			{
+				return;
+			}
+			lines = new ArrayList();
+			float available = AvailableWidth();
+			Line line = new Line();
+			foreach (Items.TextRun run in runs)
+			{
+				if (run.Kind == TextRuns.RunKind.LineBreak)
+				{
+					line = EndLine(line, run);
+					continue;
+				}
+				if (run.Kind == TextRuns.RunKind.Empty || run.Text == null)
+				{
+					continue;
+				}
+				if (run.Font == null && cell != null && cell.method_7() != null)
+				{
+					run.Font = cell.method_7().Font;
+				}
+				string[] parts = run.Text.Replace("\r", "").Split('\n');
+				for (int i = 0; i < parts.Length; i++)
+				{
+					if (i > 0)
+					{
+						line = EndLine(line, run);
+					}
+					line = AddText(line, run, parts[i], available);
+				}
+			}
+			if (line.Pieces.Count > 0 || lines.Count == 0)
+			{
+				EndLine(line, null);
+			}
+			width = 0f;
+			height = 0f;
+			foreach (Line done in lines)
+			{
+				if (done.Width > width)
+				{
+					width = done.Width;
+				}
+				height += done.Height;
+			}
+		}
+
+		/// <summary>
+		/// Adds a piece of a run's text to the line, breaking it at spaces onto new lines where
+		/// the cell wraps its text and the piece passes the available width.
+		/// </summary>
+		private Line AddText(Line line, Items.TextRun run, string text, float available)
+		{
+			if (text.Length == 0)
+			{
+				return line;
+			}
+			if (available <= 0f)
+			{
+				line.Add(Piece(run, text), FontAscent(run));
+				return line;
+			}
+			int start = 0;
+			while (start < text.Length)
+			{
+				int end = text.IndexOf(' ', start);
+				end = end < 0 ? text.Length : end + 1;
+				string word = text.Substring(start, end - start);
+				RichTextRendering.TextRunPainter piece = Piece(run, word);
+				if (line.Pieces.Count > 0 && line.Width + piece.Width > available && word.Trim().Length > 0)
+				{
+					line = EndLine(line, run);
+				}
+				line.Add(piece, FontAscent(run));
+				start = end;
+			}
+			return line;
+		}
+
+		private Line EndLine(Line line, Items.TextRun run)
+		{
+			if (line.Pieces.Count == 0 && run != null)
+			{
+				// An empty line keeps the height of its run's font.
+				RichTextRendering.TextRunPainter blank = Piece(run, " ");
+				line.Height = blank.Height;
+				line.Ascent = FontAscent(run);
+			}
+			lines.Add(line);
+			return new Line();
+		}
+
+		private static RichTextRendering.TextRunPainter Piece(Items.TextRun run, string text)
+		{
+			Items.TextRun piece = new Items.TextRun();
+			piece.Text = text;
+			piece.Font = run.Font;
+			piece.Kind = run.Kind;
+			return new RichTextRendering.TextRunPainter(piece);
+		}
+
+		private static float FontAscent(Items.TextRun run)
+		{
+			Aspose.Cells.Font font = run.Font;
+			FontStyle style = (font.IsBold ? FontStyle.Bold : FontStyle.Regular)
+				| (font.IsItalic ? FontStyle.Italic : FontStyle.Regular);
+			return Fonts.FontHandle.Create(font.Name, System.Math.Max(1f, font.Size), style).GetAscent();
+		}
+
+		/// <summary>
+		/// The width, in pixels, that wrapped text may take: the columns of the cell less a pixel
+		/// each side; 0 when the cell does not wrap its text.
+		/// </summary>
+		private float AvailableWidth()
+		{
+			if (cell == null || cell.method_7() == null || !cell.method_7().IsTextWrapped || cell.f3QvjQdxJ() == null)
+			{
+				return 0f;
+			}
+			Aspose.Cells.Cells cells = cell.f3QvjQdxJ().Worksheet.Cells;
+			double inches = 0;
+			for (int col = cell.method_24(); col < cell.method_24() + cell.method_27(); col++)
+			{
+				inches += cells.GetColumnWidthInch(col);
+			}
+			float available = (float)(inches * 96) - 2f;
+			return available > 1f ? available : 1f;
+		}
+
+		private class Line
+		{
+			internal ArrayList Pieces = new ArrayList();
+
+			internal float Width;
+
+			internal float Height;
+
+			internal float Ascent;
+
+			internal void Add(RichTextRendering.TextRunPainter piece, float ascent)
+			{
+				Pieces.Add(piece);
+				Width += piece.Width;
+				if (piece.Height > Height)
+				{
+					Height = piece.Height;
+				}
+				if (ascent > Ascent)
+				{
+					Ascent = ascent;
+				}
+			}
 		}
 	}
 }
