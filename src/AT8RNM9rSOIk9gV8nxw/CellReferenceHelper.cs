@@ -1,3 +1,5 @@
+using Aspose.Cells;
+
 namespace AT8RNM9rSOIk9gV8nxw
 {
 	/// <summary>
@@ -5,5 +7,24 @@ namespace AT8RNM9rSOIk9gV8nxw
 	/// </summary>
 	internal class CellReferenceHelper
 	{
+		/// <summary>
+		/// The zero-based row of a cell name.
+		/// </summary>
+		internal static int Tw6N0I2t9(string cellName)
+		{
+			int row, column;
+			CellsHelper.CellNameToIndex(cellName, out row, out column);
+			return row;
+		}
+
+		/// <summary>
+		/// The zero-based column of a cell name.
+		/// </summary>
+		internal static int PCYZn4Wtw(string cellName)
+		{
+			int row, column;
+			CellsHelper.CellNameToIndex(cellName, out row, out column);
+			return column;
+		}
 	}
 }

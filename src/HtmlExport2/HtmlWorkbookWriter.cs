@@ -26,6 +26,25 @@ namespace HtmlExport2
 		private HtmlWorkbookExporter exporter;
 
 		/// <summary>
+		/// A writer of the exporter's sheets. The active sheet is the one written on a single
+		/// page (the first exported one when the active sheet is not exported); with no sheet to
+		/// export only the simple page is written.
+		/// </summary>
+		internal HtmlWorkbookWriter(HtmlWorkbookExporter exporter, string linkPrefix)
+		{
+			this.exporter = exporter;
+			this.workbook = exporter.Workbook;
+			this.sheetCount = exporter.Sheets.Count;
+			this.simpleOutput = this.sheetCount == 0;
+			if (this.simpleOutput)
+				return;
+			Worksheet active = this.workbook.Worksheets[this.workbook.Worksheets.ActiveSheetIndex];
+			this.activeSheetIndex = Math.Max(0, exporter.Sheets.IndexOf(active));
+			this.worksheet = (Worksheet)exporter.Sheets[this.activeSheetIndex];
+			this.sheetWriter = new WorksheetHtmlWriter(exporter, this.activeSheetIndex, linkPrefix);
+		}
+
+		/// <summary>
 		/// 保存为 HTML 格式文件
 		/// </summary>
 		internal void SaveAsHtml(HtmlWriter wsl, string filename, string folder, string encoding, string fi, HtmlSaveOptions opts)
@@ -142,7 +161,7 @@ namespace HtmlExport2
 			wsl.WriteNewLine();
 
 			SheetStyleWriter sheetStyleWriter = new SheetStyleWriter(exporter);
-			sheetStyleWriter.Write(wsl);
+			sheetStyleWriter.WriteStyleSheet(wsl);
 			
 			wsl.WriteIndented(Resources2.FeatureFlags.GetString(601766));
 			wsl.WriteIndented(Resources2.FeatureFlags.GetString(601776));
@@ -346,7 +365,7 @@ namespace HtmlExport2
 					wsl.WriteIndented(Resources2.FeatureFlags.GetString(604412) + this.EscapeText(this.worksheet.Name) + Resources2.FeatureFlags.GetString(604440));
 													
 					this.sheetWriter.WriteSheetView(wsl);
-					this.sheetWriter.WriteSheetOptions(wsl);
+					this.sheetWriter.WriteConditionalFormats(wsl);
 
 					wsl.WriteIndented(Resources2.FeatureFlags.GetString(604462));
 				}

@@ -27,6 +27,23 @@ namespace HtmlExport3 {
         private bool isFirstRow;
         private HtmlSaveOptions saveOptions;
         private string linkPrefix;
+
+        /// <summary>
+        /// A writer of one sheet's table; the sheet's columns, areas, links and shapes are
+        /// gathered at once, so its pictures are saved before any row is written.
+        /// </summary>
+        internal HtmlSheetWriter(HtmlWorkbookExporter exporter, Worksheet worksheet, HtmlWriter writer, string outputPath, string linkPrefix, string resourcePath, string fileSuffix, HtmlSaveOptions saveOptions) {
+            this.exporter = exporter;
+            this.workbook = exporter.Workbook;
+            this.worksheet = worksheet;
+            this.writer = writer;
+            this.linkPrefix = linkPrefix;
+            this.saveOptions = saveOptions;
+            this.isFirstRow = true;
+            this.defaultColumnWidth = worksheet.Cells.StandardWidthPixels;
+            this.sheetExporter = new SheetExporter(exporter, worksheet, writer, outputPath, linkPrefix, resourcePath, fileSuffix, saveOptions);
+        }
+
         public void SetLinkPrefix(string a) {
             linkPrefix = a;
         }

@@ -7,6 +7,28 @@ namespace HtmlExport4
 {
 	internal class HtmlWorkbookExporter
 	{
+		/// <summary>
+		/// An export of a workbook into the caller's stream: it measures text against the
+		/// workbook's fonts, numbers the distinct fonts and gathers the sheets to write (all of
+		/// them unless SheetName names one).
+		/// </summary>
+		internal HtmlWorkbookExporter(Aspose.Cells.Workbook workbook, Aspose.Cells.HtmlSaveOptions saveOptions, Stream outputStream)
+		{
+			this.Workbook = workbook;
+			this.saveOptions = saveOptions;
+			this.OutputStream = outputStream;
+			this.Sheets = new ArrayList();
+			this.Attachments = new ArrayList();
+			this.StreamNames = new Hashtable();
+			this.OpenStreams = new ArrayList();
+			this.hyperlinks = new ArrayList();
+			this.images = new Hashtable();
+			this.renderContext = new ExcelExport.TextMeasure.TextMeasurer(workbook);
+			this.layout = ExcelExport.FontIndex.UniqueFontList.FromWorkbook(workbook);
+			this.defaultStyle = workbook.DefaultStyle;
+			this.CollectSheets();
+		}
+
 		internal bool IsMultipleSheets()
 		{
 			return this.multipleSheets;
@@ -15,6 +37,28 @@ namespace HtmlExport4
 		internal bool IsStreamOutput()
 		{
 			return this.OutputStream != null;
+		}
+
+		/// <summary>
+		/// A writer over the caller's stream is left open: the caller owns the stream.
+		/// </summary>
+		internal bool KeepWriterOpen()
+		{
+			return this.IsStreamOutput();
+		}
+
+		/// <summary>
+		/// Output to a stream has no page location of its own, so its links name the files by
+		/// their base URL or base path.
+		/// </summary>
+		internal bool UseAbsoluteLinks()
+		{
+			return this.IsStreamOutput();
+		}
+
+		internal ArrayList OutputStreams
+		{
+			get { return this.OpenStreams; }
 		}
 
 		internal Aspose.Cells.HtmlSaveOptions GetSaveOptions()

@@ -221,7 +221,7 @@ namespace HtmlImport
 			ArrayList arrayList = parser.tqNhtmtTE();
 			foreach (NameValuePair pair in arrayList)
 			{
-				string text = pair.Name();
+				string text = pair.Name;
 				if (text == null)
 					continue;
 				if (!(text == "relative"))
@@ -232,7 +232,7 @@ namespace HtmlImport
 				else
 				{
 					flag = true;
-					int num = Convert.ToInt32(pair.Value());
+					int num = Convert.ToInt32(pair.Value);
 					for (int num2 = 0; num2 < num; num2++)
 						this.currentCells.SetRowHeightPixel(this.currentRow + num2, height / num);
 					this.currentRow += num - 1;
@@ -465,18 +465,18 @@ namespace HtmlImport
 			string verticalBorder = null;
 			foreach (NameValuePair pair in arrayList)
 			{
-				string text = pair.Name();
+				string text = pair.Name;
 				if (text != null)
 				{
 					switch (text)
 					{
 						case "string":
 						{
-							if (pair.Value().Equals(Resources2.FeatureFlags.IUuZohKNx(128576)))
+							if (pair.Value.Equals(Resources2.FeatureFlags.IUuZohKNx(128576)))
 							{
 								this.mergeMode = 1; //把文本放在多个单元格中
 							}
-							else if (pair.Value().Equals(Resources2.FeatureFlags.IUuZohKNx(128594)))
+							else if (pair.Value.Equals(Resources2.FeatureFlags.IUuZohKNx(128594)))
 							{
 								this.mergeMode = 2;
 							}
@@ -488,7 +488,7 @@ namespace HtmlImport
 						}
 						case "int":
 						{
-							string text2 = pair.Value();
+							string text2 = pair.Value;
 							if (text2 == "[0,0,0]")
 								continue;
 							cellColor = text2;
@@ -496,12 +496,12 @@ namespace HtmlImport
 						}
 						case "gridrows":
 						{
-							backgroundPattern = pair.Value();
+							backgroundPattern = pair.Value;
 							continue;
 						}
 						case "extends":
 						{
-							string text3 = pair.Value();
+							string text3 = pair.Value;
 							string[] array = text3.Split(new char[]
 							{
 								' '
@@ -519,7 +519,7 @@ namespace HtmlImport
 							}
 							else if(array.Length == 2)
 							{
-								Aspose.Cells.CellBorderType lineStyle = BorderStyleParser.b1dN3ndks(pair.Value());
+								Aspose.Cells.CellBorderType lineStyle = BorderStyleParser.b1dN3ndks(pair.Value);
 								border.LineStyle = lineStyle;
 							}
 							else
@@ -528,7 +528,7 @@ namespace HtmlImport
 						}
 						case "short_border_top_extends":
 						{
-							string text2 = pair.Value();
+							string text2 = pair.Value;
 							string[] array = text2.Split(new char[]
 							{
 								' '
@@ -541,7 +541,7 @@ namespace HtmlImport
 								string text4;
 								string text5;
 								Aspose.Cells.CellBorderType lineStyle;
-								if (pair.Value().IndexOf(Resources2.FeatureFlags.IUuZohKNx(128646)) > -1)
+								if (pair.Value.IndexOf(Resources2.FeatureFlags.IUuZohKNx(128646)) > -1)
 								{
 									text3 = array[1];
 									text4 = array[2];
@@ -562,7 +562,7 @@ namespace HtmlImport
 							}
 							else if(array.Length == 2)
 							{
-								Aspose.Cells.CellBorderType lineStyle2 = BorderStyleParser.b1dN3ndks(pair.Value());
+								Aspose.Cells.CellBorderType lineStyle2 = BorderStyleParser.b1dN3ndks(pair.Value);
 								border.LineStyle = lineStyle2;
 							}
 							else
@@ -572,22 +572,22 @@ namespace HtmlImport
 						case "short_color_top_extends":
 						{
 							Border border = style.Borders[BorderType.BottomBorder];
-							border.Color = ColorConverter.dycngAB8d(pair.Value());
+							border.Color = ColorConverter.dycngAB8d(pair.Value);
 							continue;
 						}
 						case "hCellBorderType":
 						{
-							horizontalBorder = pair.Value();
+							horizontalBorder = pair.Value;
 							continue;
 						}
 						case "vCellBorderType":
 						{
-							verticalBorder = pair.Value();
+							verticalBorder = pair.Value;
 							continue;
 						}
 						case "__all":
 						{
-							string text9 = pair.Value();
+							string text9 = pair.Value;
 							string[] array2 = text9.Split(new char[]
 							{
 								' '
@@ -621,32 +621,32 @@ namespace HtmlImport
 						}
 						case "__size":
 						{
-							style.Font.DoubleSize = Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.j6hKt8lTB(pair.Value());
+							style.Font.DoubleSize = Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.j6hKt8lTB(pair.Value);
 							continue;
 						}
 						case "__textFamily":
 						{
-							Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.MVx6IxqYA(pair.Value(), style.Font);
+							Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.MVx6IxqYA(pair.Value, style.Font);
 							continue;
 						}
 						case "__fontWeight":
 						{
-							if (pair.Value().ToLower() == "bold")
+							if (pair.Value.ToLower() == "bold")
 							{
 								style.Font.IsBold = true;
 								continue;
 							}
-							style.Font.Xpqj2LBtv(Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.AVLODwHv4(pair.Value()));
+							style.Font.Xpqj2LBtv(Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.AVLODwHv4(pair.Value));
 							continue;
 						}
 						case "__color":
 						{
-							style.Font.Color = ColorConverter.dycngAB8d(pair.Value());
+							style.Font.Color = ColorConverter.dycngAB8d(pair.Value);
 							continue;
 						}
 						case "__background":
 						{
-							string text11 = pair.Value();
+							string text11 = pair.Value;
 							if (text11 != "none")
 							{
 								fallbackColor = text11;
@@ -656,7 +656,7 @@ namespace HtmlImport
 						}
 						case "__strColWidth":
 						{
-							string text12 = pair.Value();
+							string text12 = pair.Value;
 							if (text12.IndexOf("%") != -1)
 								continue;
 							int num = Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.C5Os8pMZf(text12);
@@ -673,7 +673,7 @@ namespace HtmlImport
 						}
 						case "short_border_bottom_extends":
 						{
-							string text13 = pair.Value();
+							string text13 = pair.Value;
 							string[] array3 = text13.Split(new char[]
 							{
 								' '
@@ -691,7 +691,7 @@ namespace HtmlImport
 							}
 							else if(array3.Length == 2)
 							{
-								Aspose.Cells.CellBorderType lineStyle5 = BorderStyleParser.b1dN3ndks(pair.Value());
+								Aspose.Cells.CellBorderType lineStyle5 = BorderStyleParser.b1dN3ndks(pair.Value);
 								border2.LineStyle = lineStyle5;
 							}
 							else
@@ -702,12 +702,12 @@ namespace HtmlImport
 						case "short_color_bottom_extends":
 						{
 							Border border3 = style.Borders[BorderType.TopBorder];
-							border3.Color = ColorConverter.dycngAB8d(pair.Value());
+							border3.Color = ColorConverter.dycngAB8d(pair.Value);
 							continue;
 						}
 						case "short_border_left_extends":
 						{
-							string text17 = pair.Value();
+							string text17 = pair.Value;
 							string[] array4 = text17.Split(new char[]
 							{
 								' '
@@ -725,7 +725,7 @@ namespace HtmlImport
 							}
 							else if(array4.Length == 2)
 							{
-								Aspose.Cells.CellBorderType lineStyle7 = BorderStyleParser.b1dN3ndks(pair.Value());
+								Aspose.Cells.CellBorderType lineStyle7 = BorderStyleParser.b1dN3ndks(pair.Value);
 								border4.LineStyle = lineStyle7;
 							}
 							else
@@ -736,14 +736,14 @@ namespace HtmlImport
 						case "short_color_left_extends":
 						{
 							Border border5 = style.Borders[BorderType.LeftBorder];
-							border5.Color = ColorConverter.dycngAB8d(pair.Value());
+							border5.Color = ColorConverter.dycngAB8d(pair.Value);
 							continue;
 						}
 						case "fTextDecoration":
 						{
-							if (pair.Value().Trim() == "underline")
-								style.Font.Underline = ColorConverter.AVLODwHv4(pair.Value());
-							else if (pair.Value().Trim() == "line-through")
+							if (pair.Value.Trim() == "underline")
+								style.Font.Underline = ColorConverter.AVLODwHv4(pair.Value);
+							else if (pair.Value.Trim() == "line-through")
 								style.Font.IsStrikeout = true;
 							continue;
 						}
@@ -1036,20 +1036,20 @@ namespace HtmlImport
 				{
 					int num = -1;
 					Stream stream;
-					if (description.ImageStream() == null)
+					if (description.ImageStream == null)
 					{
-						stream = this.streamProvider.GetStream(ref text2, description.HyperlinkUrl() + text2);
+						stream = this.streamProvider.GetStream(ref text2, description.HyperlinkUrl + text2);
 						if (stream == null)
 							return;
 						num = this.currentWorksheet.Pictures.Add(this.currentRow, this.currentColumn, stream);
 					}
 					else
-						num = this.currentWorksheet.Pictures.Add(this.currentRow, this.currentColumn, description.ImageStream());
+						num = this.currentWorksheet.Pictures.Add(this.currentRow, this.currentColumn, description.ImageStream);
 					Aspose.Cells.Drawing.Picture picture = this.currentWorksheet.Pictures[num];
-					int num2 = description.Width();
-					int num3 = description.Height();
-					int num4 = description.Top();
-					int num5 = description.Left();
+					int num2 = description.Width;
+					int num3 = description.Height;
+					int num4 = description.Top;
+					int num5 = description.Left;
 					int[] array = picture.GmMEeU8h6(this.currentRow, 0, num4);
 					int[] array2 = picture.aue(this.currentColumn, 0, num5);
 					picture.Placement = PlacementType.Move;
@@ -1101,33 +1101,33 @@ namespace HtmlImport
 					if (description2 == null)
 						continue;
 					int num6 = -1;
-					if (description2.ImageStream() == null)
+					if (description2.ImageStream == null)
 					{
-						num6 = this.currentWorksheet.Pictures.Add(this.currentRow, this.currentColumn, this.streamProvider.GetStream(ref text2, description2.HyperlinkUrl() + text2));
+						num6 = this.currentWorksheet.Pictures.Add(this.currentRow, this.currentColumn, this.streamProvider.GetStream(ref text2, description2.HyperlinkUrl + text2));
 					}
 					else
 					{
-						num6 = this.currentWorksheet.Pictures.Add(this.currentRow, this.currentColumn, description2.ImageStream());
+						num6 = this.currentWorksheet.Pictures.Add(this.currentRow, this.currentColumn, description2.ImageStream);
 					}
 					Aspose.Cells.Drawing.Picture picture2 = this.currentWorksheet.Pictures[num6];
-					int num7 = description2.Width();
-					int num8 = description2.Height();
-					int num9 = description2.Top();
-					int num10 = description2.Left();
+					int num7 = description2.Width;
+					int num8 = description2.Height;
+					int num9 = description2.Top;
+					int num10 = description2.Left;
 					int[] array5 = picture2.GmMEeU8h6(this.currentRow, 0, num9);
 					int[] array6 = picture2.aue(this.currentColumn, 0, num10);
 					picture2.jZYm16XqJ(array5[0], array5[1], array6[0], array6[1], num8, num7);
-					picture2.Placement = description2.Placement();
-					picture2.IsPrintable = description2.IsLocked();
-					picture2.IsLocked = description2.IsVisible();
+					picture2.Placement = description2.Placement;
+					picture2.IsPrintable = description2.IsLocked;
+					picture2.IsLocked = description2.IsVisible;
 				}
 				catch (Exception)
 				{
 				}
 				finally
 				{
-					if (description2 != null && description2.ImageStream() != null)
-						description2.ImageStream().Close();
+					if (description2 != null && description2.ImageStream != null)
+						description2.ImageStream.Close();
 				}
 			}
 		}
@@ -1184,11 +1184,11 @@ namespace HtmlImport
 			ArrayList arrayList = parser.tqNhtmtTE();
 			foreach (NameValuePair pair in arrayList)
 			{
-				string text = pair.Name();
+				string text = pair.Name;
 				string key = text;
 				if (text != null && key == "border-left")
 				{
-					string[] array = pair.Value().Split(new char[]
+					string[] array = pair.Value.Split(new char[]
 					{
 						' '
 					});
@@ -1219,7 +1219,7 @@ namespace HtmlImport
 			foreach (NameValuePair pair in arrayList)
 			{
 				string text;
-				if ((text = pair.Name()) != null)
+				if ((text = pair.Name) != null)
 				{
 					if (!(text == "font-size"))
 					{
@@ -1229,25 +1229,25 @@ namespace HtmlImport
 							{
 								if (text == "vertical-align")
 								{
-									if (pair.Value() == "super")
+									if (pair.Value == "super")
 										style.Font.IsSuperscript = true;
-									if (pair.Value() == "sub")
+									if (pair.Value == "sub")
 										style.Font.IsSubscript = true;
-									if (pair.Value() == "text-top")
+									if (pair.Value == "text-top")
 										style.VerticalAlignment = TextAlignmentType.Top;
 								}
 							}
 							else
-								Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.MVx6IxqYA(pair.Value(), style.Font);
+								Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.MVx6IxqYA(pair.Value, style.Font);
 						}
 						else
 						{
-							if (pair.Value().ToLower() == "bold")
+							if (pair.Value.ToLower() == "bold")
 								style.Font.IsBold = true;
 						}
 					}
 					else
-						style.Font.DoubleSize = Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.j6hKt8lTB(pair.Value());
+						style.Font.DoubleSize = Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.j6hKt8lTB(pair.Value);
 				}
 			}
 			cell.yUZy9PeLK(style);
@@ -1270,23 +1270,23 @@ namespace HtmlImport
 			foreach (NameValuePair pair in arrayList)
 			{
 				string text;
-				if ((text = pair.Name()) != null)
+				if ((text = pair.Name) != null)
 				{
 					switch (text)
 					{
 						case "color":
 						{
-							this.runStyle.Font.Color = ColorConverter.dycngAB8d(pair.Value());
+							this.runStyle.Font.Color = ColorConverter.dycngAB8d(pair.Value);
 							continue;
 						}
 						case "font-size":
 						{
-							this.runStyle.Font.DoubleSize = Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.j6hKt8lTB(pair.Value());
+							this.runStyle.Font.DoubleSize = Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.j6hKt8lTB(pair.Value);
 							continue;
 						}
 						case "font-weight":
 						{
-							if (!(pair.Value().ToLower() == "bold"))
+							if (!(pair.Value.ToLower() == "bold"))
 							{
 								continue;
 							}
@@ -1295,14 +1295,14 @@ namespace HtmlImport
 						}
 						case "font-family":
 						{
-							Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.MVx6IxqYA(pair.Value(), this.runStyle.Font);
+							Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.MVx6IxqYA(pair.Value, this.runStyle.Font);
 							continue;
 						}
 						case "vertical-align":
 						{
-							if (pair.Value() == "super")
+							if (pair.Value == "super")
 								this.runStyle.Font.IsSuperscript = true;
-							if (pair.Value() == "sub")
+							if (pair.Value == "sub")
 								this.runStyle.Font.IsSubscript = true;
 							continue;
 						}
@@ -1331,8 +1331,8 @@ namespace HtmlImport
 					';'
 				});
 				DrawingOptions description = new DrawingOptions();
-				description.ShapeName(Resources2.FeatureFlags.IUuZohKNx(129850));
-				description.HyperlinkUrl(url);
+				description.ShapeName = Resources2.FeatureFlags.IUuZohKNx(129850);
+				description.HyperlinkUrl = url;
 				for (int i = 0; i < array.Length; i++)
 				{
 					string[] array2 = array[i].Split(new char[]
@@ -1360,28 +1360,28 @@ namespace HtmlImport
 							}
 							case "left":
 							{
-								description.Left(Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.C5Os8pMZf(propertyValue));
+								description.Left = Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.C5Os8pMZf(propertyValue);
 								continue;
 							}
 							case "z-index":
 							{
-								description.Top(Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.C5Os8pMZf(propertyValue));
+								description.Top = Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.C5Os8pMZf(propertyValue);
 								continue;
 							}
 							case "overflow":
 							{
-								description.Width(Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.C5Os8pMZf(propertyValue));
+								description.Width = Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.C5Os8pMZf(propertyValue);
 								continue;
 							}
 							case "visibility":
 							{
-								description.Height(Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.C5Os8pMZf(propertyValue));
+								description.Height = Qgt4h3Gxk7rgIKYAr8V.x3ETVXGIEPIaod85tck.C5Os8pMZf(propertyValue);
 								continue;
 							}
 						}
 					}
 				}
-				this.pictureInfos.Add(description.ShapeName(), description);
+				this.pictureInfos.Add(description.ShapeName, description);
 			}
 		}
 		public void StopSkippingText()
@@ -1491,18 +1491,18 @@ namespace HtmlImport
 				currentTextRun = new FontSettings();
 				if (this.pendingText == "")
 				{
-					this.currentTextRun.Indent(0);
-					this.currentTextRun.Margin(text.Length);
+					this.currentTextRun.Indent = 0;
+					this.currentTextRun.Margin = text.Length;
 				}
 				else
 				{
-					this.currentTextRun.Indent(this.pendingText.Length);
-					this.currentTextRun.Margin(text.Length);
+					this.currentTextRun.Indent = this.pendingText.Length;
+					this.currentTextRun.Margin = text.Length;
 				}
 				if (this.runStyle != null)
 				{
 					Aspose.Cells.Font font = this.runStyle.Font;
-					this.currentTextRun.Font(font);
+					this.currentTextRun.Font = font;
 				}
 				this.textRuns.Add(this.currentTextRun);
 				this.pendingText += text;
@@ -1517,8 +1517,8 @@ namespace HtmlImport
 					this.currentTextRun = new FontSettings();
 					if (this.pendingText != "")
 					{
-						this.currentTextRun.Indent(this.pendingText.Length);
-						this.currentTextRun.Margin(text.Length);
+						this.currentTextRun.Indent = this.pendingText.Length;
+						this.currentTextRun.Margin = text.Length;
 					}
 					this.pendingText = this.pendingText + text;
 					return;
@@ -1715,9 +1715,9 @@ namespace HtmlImport
 					font.IsSubscript = true;
 				if (keywords[Resources2.FeatureFlags.IUuZohKNx(130200)] != null)
 					font.IsStrikeout = true;
-				if (this.currentTextRun.Margin() > 0)
+				if (this.currentTextRun.Margin > 0)
 				{
-					this.currentTextRun.Font(font);
+					this.currentTextRun.Font = font;
 					this.textRuns.Add(this.currentTextRun);
 				}
 			}
@@ -1768,9 +1768,9 @@ namespace HtmlImport
 				}
 				if (!style2.Font.IsSubscript && !style2.Font.IsSuperscript && num > -1.0)
 					style2.Font.DoubleSize = num;
-				if (this.currentTextRun.Margin() > 0)
+				if (this.currentTextRun.Margin > 0)
 				{
-					this.currentTextRun.Font(style2.Font);
+					this.currentTextRun.Font = style2.Font;
 					this.textRuns.Add(this.currentTextRun);
 				}
 			}
@@ -2028,7 +2028,7 @@ namespace HtmlImport
 		public void ResetTextRuns()
 		{
 			this.textRuns.Clear();
-			this.currentTextRun.Margin(0);
+			this.currentTextRun.Margin = 0;
 		}
 		
 		public int GetTextRunCount()
@@ -2044,10 +2044,10 @@ namespace HtmlImport
 			for (int i = 0; i < this.textRuns.Count; i++)
 			{
 				FontSettings run = (FontSettings)this.textRuns[i];
-				if (run.Margin() != this.pendingText.Length || cell.Type != CellValueType.IsNumeric)
+				if (run.Margin != this.pendingText.Length || cell.Type != CellValueType.IsNumeric)
 				{
-					Aspose.Cells.FontSetting fs = cell.Characters(run.U0kurcsD3(), run.Margin());
-					fs.U0kurcsD3(run.Font());
+					Aspose.Cells.FontSetting fs = cell.Characters(run.Indent, run.Margin);
+					fs.U0kurcsD3(run.Font);
 				}
 			}
 		}

@@ -28,6 +28,26 @@ namespace SheetHtmlExport
         bool noOverflow;
         string imagePathPrefix;
 
+        /// <summary>
+        /// A renderer for one row of a sheet (a null row stands for an empty one); it covers one
+        /// row until SetRowCount joins the empty rows after it. Text that runs past its columns is
+        /// clipped as the sheet shows it.
+        /// </summary>
+        internal SheetRowRenderer(HtmlExport4.HtmlWorkbookExporter exporter, WorksheetHtmlExport.SheetExporter sheetExporter, Aspose.Cells.Row row, int rowIndex, Aspose.Cells.HtmlSaveOptions saveOptions, string imagePathPrefix)
+        {
+            this.workbookExporter = exporter;
+            this.sheetExporter = sheetExporter;
+            this.worksheet = sheetExporter.GetSheet();
+            this.row = row;
+            this.rowIndex = rowIndex;
+            this.rowCount = 1;
+            this.saveOptions = saveOptions;
+            this.imagePathPrefix = imagePathPrefix;
+            this.textMeasurer = exporter.GetRenderContext();
+            this.spans = new System.Collections.ArrayList();
+            this.clipOverflow = true;
+        }
+
         public void SetImagePathPrefix(string prefix)
         {
             imagePathPrefix = prefix;

@@ -43,6 +43,27 @@ namespace WorksheetHtmlExport
 
 		private string imagePathPrefix;
 
+		/// <summary>
+		/// Gathers what the rows of one sheet need: the shapes (saving their pictures), the last
+		/// row and column, the column groups, the merged areas, the links and the cells that
+		/// links point at. The shapes come first, since they widen the sheet's extent.
+		/// </summary>
+		internal SheetExporter(HtmlWorkbookExporter exporter, Worksheet worksheet, HtmlWriter writer, string path, string keyPrefix, string reserved1, string reserved2, HtmlSaveOptions options)
+		{
+			this.exporter = exporter;
+			this.worksheet = worksheet;
+			this.imagePathPrefix = keyPrefix;
+			this.columnWidths = new Hashtable();
+			this.columnGroups = new ArrayList();
+			this.CollectShapes(writer, path, keyPrefix, reserved1, reserved2, options);
+			this.lastRow = this.ComputeLastRow();
+			this.lastColumn = this.ComputeLastColumn();
+			this.BuildColumnGroups();
+			this.CollectMergedAreas();
+			this.CollectHyperlinks();
+			this.CollectLinkTargets();
+		}
+
 		internal Worksheet GetSheet()
 		{
 			return this.worksheet;
@@ -729,14 +750,14 @@ namespace WorksheetHtmlExport
 			}
 			int index = row.GetRowIndex();
 			int count = this.linkTargets.Count;
-			row.TargetAreas = new ArrayList(count);
+			row.AnchorAreas = new ArrayList(count);
 			ArrayList arrayList = new ArrayList(count);
 			for (int i = 0; i < count; i++)
 			{
 				CellArea cellArea = (CellArea)this.linkTargets[i];
 				if (index >= cellArea.StartRow && index <= cellArea.EndRow)
 				{
-					row.TargetAreas.Add(cellArea);
+					row.AnchorAreas.Add(cellArea);
 				}
 				else
 				{
@@ -881,6 +902,10 @@ namespace WorksheetHtmlExport
 			}
 			return num;
 		}
+
+		internal int ib1WfEDel(int column) => this.GetColumnWidth(column);
+
+		internal long GetTableWidth() => this.GetTotalWidth();
 
 		internal int GetColumnWidth(int column)
 		{

@@ -5,5 +5,14 @@ namespace kfqPjL5uraoc7sIrSjM
 	/// </summary>
 	internal class ConditionalFormatResult
 	{
+		/// <summary>
+		/// The style of the cell with its conditional formats applied.
+		/// </summary>
+		internal Aspose.Cells.Style BnoZQKGn4;
+
+		/// <summary>
+		/// The style of the conditional format that applies to the cell; null when none does.
+		/// </summary>
+		internal Aspose.Cells.Style O2WNIQFKr;
 	}
 }

@@ -8,8 +8,30 @@ namespace nNrJ00D4rwlwf3oxN4d
 	/// </summary>
 	internal class WorkbookHtmlSaver
 	{
+		private Workbook workbook;
+		private HtmlSaveOptions options;
+
 		internal WorkbookHtmlSaver(Workbook workbook, Stream stream, HtmlSaveOptions options)
 		{
+			this.workbook = workbook;
+			this.options = options ?? new HtmlSaveOptions();
+		}
+
+		/// <summary>
+		/// Writes the workbook's page into the stream: one sheet as a table, several as a frame
+		/// page whose sheet pages go to the exporter's stream provider when it has one. The
+		/// stream is left open for the caller.
+		/// </summary>
+		internal void g5yuDPmeE(Stream stream)
+		{
+			HtmlExport4.HtmlWorkbookExporter exporter = new HtmlExport4.HtmlWorkbookExporter(workbook, options, stream);
+			HtmlExport2.HtmlWorkbookWriter writer = new HtmlExport2.HtmlWorkbookWriter(exporter, "");
+			writer.SaveAsHtml(null, null, "", null, null, options);
+			if (exporter.IsMultipleSheets() && exporter.StreamProvider != null)
+			{
+				for (int i = 0; i < exporter.Sheets.Count; i++)
+					new SpreadsheetExport2.WorksheetHtmlWriter(exporter, i, "").WriteSheet(null, null, "", null, null, options);
+			}
 		}
 	}
 }

@@ -1,3 +1,5 @@
+using System.Text;
+
 namespace pU4Fd0G3tVlPNjpppa2
 {
 	/// <summary>
@@ -5,5 +7,22 @@ namespace pU4Fd0G3tVlPNjpppa2
 	/// </summary>
 	internal class PlainTextSink
 	{
+		private StringBuilder text = new StringBuilder();
+
+		/// <summary>
+		/// Adds a piece of captured text after the ones before it.
+		/// </summary>
+		internal void e67qKlbUO(string value)
+		{
+			text.Append(value);
+		}
+
+		/// <summary>
+		/// All the text captured so far.
+		/// </summary>
+		public override string ToString()
+		{
+			return text.ToString();
+		}
 	}
 }

@@ -5,5 +5,12 @@ namespace yPuP4QDk7qdcn7b1coD
 	/// </summary>
 	internal class HtmlEntityDecoder
 	{
+		/// <summary>
+		/// The text with its named and numbered entities ("&amp;amp;", "&amp;#160;") decoded.
+		/// </summary>
+		internal static string ht6N2UlnT(string text)
+		{
+			return System.Net.WebUtility.HtmlDecode(text);
+		}
 	}
 }

@@ -19,6 +19,26 @@ internal class CacheEntry
 	internal bool IsShared;
 
 	/// <summary>
+	/// The column that the entry starts at (Index).
+	/// </summary>
+	internal int ColumnIndex
+	{
+		get { return Index; }
+		set { Index = value; }
+	}
+
+	/// <summary>
+	/// The entry stands for columns of the sheet's default width and style (IsShared).
+	/// </summary>
+	internal bool IsDefault
+	{
+		get { return IsShared; }
+		set { IsShared = value; }
+	}
+
+	internal bool UsesDefaultWidth => IsShared;
+
+	/// <summary>
 	/// Only Lifetime, Priority and IsLocked decide a match; Index, Version, Style and IsShared are
 	/// ignored. A null other throws.
 	/// </summary>

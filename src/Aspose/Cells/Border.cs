@@ -1,3 +1,6 @@
+using System.Drawing;
+using App.Styling;
+
 namespace Aspose.Cells
 {
 	/// <summary>
@@ -6,5 +9,63 @@ namespace Aspose.Cells
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class Border
 	{
+		private WorksheetCollection worksheets;
+		private CellBorderType lineStyle;
+		private CellColor color = new CellColor(false);
+
+		/// <summary>
+		/// A new border has no line and an automatic colour; the worksheets resolve theme and
+		/// palette colours.
+		/// </summary>
+		internal Border(WorksheetCollection worksheets)
+		{
+			this.worksheets = worksheets;
+		}
+
+		public CellBorderType LineStyle
+		{
+			get { return lineStyle; }
+			set { lineStyle = value; }
+		}
+
+		/// <summary>
+		/// The colour as drawn; Color.Empty sets it back to automatic.
+		/// </summary>
+		public Color Color
+		{
+			get
+			{
+				Color c = color.ToDrawingColor(worksheets == null ? null : worksheets.Psq059UOA());
+				return c.IsEmpty ? c : Color.FromArgb(255, c);
+			}
+			set
+			{
+				color.ClearTints();
+				if (value.IsEmpty)
+					color.SetColor(ColorType.Automatic, 0);
+				else
+					color.SetColor(ColorType.RGB, value.ToArgb() & 0xFFFFFF);
+			}
+		}
+
+		/// <summary>
+		/// The colour as it is stored.
+		/// </summary>
+		internal CellColor AiHoroWuP
+		{
+			get { return color; }
+			set { color = value; }
+		}
+
+		internal CellColor ColorInfo => color;
+
+		/// <summary>
+		/// Takes the line style and colour of another border.
+		/// </summary>
+		internal void v3kZoDqdT(Border border)
+		{
+			lineStyle = border.lineStyle;
+			color.CopyFrom(border.color);
+		}
 	}
 }

@@ -8,5 +8,15 @@ namespace Aspose.Cells
 	[ComVisible(true)]
 	public class StyleFlag
 	{
+		private bool all;
+
+		/// <summary>
+		/// Every part of the style is applied.
+		/// </summary>
+		public bool All
+		{
+			get { return all; }
+			set { all = value; }
+		}
 	}
 }

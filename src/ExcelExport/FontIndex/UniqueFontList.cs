@@ -12,6 +12,8 @@ namespace ExcelExport.FontIndex
         internal ArrayList Fonts;
         internal Hashtable FontIndexes;
 
+        internal Hashtable fot => this.FontIndexes;
+
         internal UniqueFontList()
         {
             Runtime3.Bootstrap.Initialize();
@@ -51,5 +53,7 @@ namespace ExcelExport.FontIndex
 
             return list;
         }
+
+        internal static UniqueFontList Create(Workbook workbook) => FromWorkbook(workbook);
     }
 }

@@ -32,6 +32,26 @@ internal class CellCacheRecord
 
 	internal string Text;
 
+	internal int Sx1NiSOKU => Column;
+
+	/// <summary>
+	/// The record starts a merged area (IsModified).
+	/// </summary>
+	internal bool AMUZ69TPn
+	{
+		get { return IsModified; }
+		set { IsModified = value; }
+	}
+
+	/// <summary>
+	/// The shape anchors that stand in the record's cell (Items).
+	/// </summary>
+	internal ArrayList caknsuUSr
+	{
+		get { return Items; }
+		set { Items = value; }
+	}
+
 	internal CellCacheRecord(Cell cell)
 	{
 		if (cell != null)
