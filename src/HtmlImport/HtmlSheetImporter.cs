@@ -174,6 +174,20 @@ namespace HtmlImport
 
 		private readonly string defaultBorderColor;
 		#endregion 存储变量
+
+		/// <summary>
+		/// A converter that fills the workbook's sheets, starting at the first one, with the
+		/// default load options until SetLoadOptions gives others.
+		/// </summary>
+		internal HtmlSheetImporter(Workbook workbook)
+		{
+			this.workbook = workbook;
+			this.worksheets = workbook.Worksheets;
+			this.loadOptions = new HTMLLoadOptions();
+			this.namedStyleIds = new Hashtable();
+			this.pictureInfos = new Hashtable();
+		}
+
 		#region	外部程序的接口函数
 		public void SetStreamProvider(IStreamProvider streamProvider)
 		{
@@ -2010,6 +2024,17 @@ namespace HtmlImport
 			while (enumerator.MoveNext())
 				this.currentCells.SetColumnWidthPixel((int)enumerator.Key, (int)enumerator.Value);
 			this.columnWidths.Clear();
+		}
+
+		/// <summary>
+		/// Finishes the current sheet: the collected column widths are set and the merged areas
+		/// of its rows are forgotten.
+		/// </summary>
+		public void EndSheet()
+		{
+			if (this.currentCells != null)
+				this.FlushColumnWidths();
+			this.ClearRowRanges();
 		}
 
 		/// <summary>

@@ -242,7 +242,7 @@ namespace WorksheetHtmlExport
 								// zero-based key, so the number 3 looks up key 2.
 								if (oleObjIdMap != null && oleObjIdMap.Count > 0)
 								{
-									object obj2 = oleObjIdMap[((OleObject)shape).method_75() - 1];
+									object obj2 = oleObjIdMap[((OleObject)shape).GetObjectId() - 1];
 									if (obj2 != null)
 									{
 										text2 = (string)obj2;
