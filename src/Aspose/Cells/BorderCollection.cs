@@ -35,7 +35,7 @@ namespace Aspose.Cells
 				Border border = (Border)borders[borderType];
 				if (border == null)
 				{
-					border = new Border();
+					border = new Border(style.method_5());
 					borders[borderType] = border;
 				}
 				return border;
