@@ -14,10 +14,10 @@ namespace Ba8Deppo7hPyOoe9GVx
 	{
 		private byte[] passwordHash;
 
-		// The block the cipher stands in and the bytes of it already used, so that a stream is
-		// encrypted as one run; wE7ZXFBjF starts again from the first block.
+		// The key of the block the cipher last used, kept for the next bytes of the same block;
+		// wE7ZXFBjF drops it before the next stream.
 		private int block;
-		private int blockPosition;
+		private byte[] blockKey;
 
 		internal string CspName;
 		internal uint ProviderType;
@@ -125,33 +125,39 @@ namespace Ba8Deppo7hPyOoe9GVx
 		}
 
 		/// <summary>
-		/// Encrypts or decrypts (the same with RC4) count bytes of data in place, going on from
-		/// where the cipher stands and moving it on; a new block starts every 1024 bytes.
+		/// Encrypts or decrypts (the same with RC4) count bytes of data from offset, which stand
+		/// at the given position of the stream, and gives them back; a new block, with its own
+		/// key, starts every 1024 bytes of the stream.
 		/// </summary>
-		internal void Transform(byte[] data, int offset, int count)
+		internal byte[] ip9ZaRLsu(byte[] data, int offset, ushort count, uint position)
 		{
+			byte[] result = new byte[count];
 			int done = 0;
 			while (done < count)
 			{
-				int n = Math.Min(count - done, 1024 - this.blockPosition);
-				oWotTuf4kqinvL8QBa9.CryptoInfo.Rc4(GetBlockKey(this.block), this.blockPosition, data, offset + done, data, offset + done, n);
-				done += n;
-				this.blockPosition += n;
-				if (this.blockPosition == 1024)
+				long at = (long)position + done;
+				int blockNumber = (int)(at / 1024);
+				int skip = (int)(at % 1024);
+				int n = Math.Min(count - done, 1024 - skip);
+				if (blockNumber != this.block || this.blockKey == null)
 				{
-					this.block++;
-					this.blockPosition = 0;
+					this.block = blockNumber;
+					this.blockKey = GetBlockKey(blockNumber);
 				}
+				oWotTuf4kqinvL8QBa9.CryptoInfo.Rc4(this.blockKey, skip, data, offset + done, result, done, n);
+				done += n;
 			}
+			return result;
 		}
 
 		/// <summary>
-		/// Starts the cipher again from the first block, for the next stream.
+		/// Starts the cipher again from the first block for the next stream, dropping the kept
+		/// block key.
 		/// </summary>
 		internal void wE7ZXFBjF()
 		{
 			this.block = 0;
-			this.blockPosition = 0;
+			this.blockKey = null;
 		}
 	}
 }

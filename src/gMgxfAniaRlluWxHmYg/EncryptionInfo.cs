@@ -114,6 +114,42 @@ namespace gMgxfAniaRlluWxHmYg
 			return GetPasswordVerifier(password) == verifier && GetXorKey(password) == key;
 		}
 
+		/// <summary>
+		/// Obfuscates count bytes of a record's data from offset, which stand at the given stream
+		/// position, and gives them back: each byte is rotated left by 5 bits and XORed with the
+		/// array, whose index starts at the position plus the count (the end of the record's
+		/// data), modulo 16, and moves on with each byte.
+		/// </summary>
+		internal byte[] Encrypt(byte[] data, int offset, ushort count, uint position)
+		{
+			byte[] result = new byte[count];
+			int index = (int)((position + count) % 16);
+			for (int i = 0; i < count; i++)
+			{
+				int value = data[offset + i];
+				value = ((value << 5) | (value >> 3)) & 0xFF;
+				result[i] = (byte)(value ^ this.xorArray[index]);
+				index = (index + 1) % 16;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// The other way round: each byte is XORed with the array and rotated right by 5 bits.
+		/// </summary>
+		internal byte[] ip9ZaRLsu(byte[] data, int offset, ushort count, uint position)
+		{
+			byte[] result = new byte[count];
+			int index = (int)((position + count) % 16);
+			for (int i = 0; i < count; i++)
+			{
+				int value = (data[offset + i] ^ this.xorArray[index]) & 0xFF;
+				result[i] = (byte)(((value >> 5) | (value << 3)) & 0xFF);
+				index = (index + 1) % 16;
+			}
+			return result;
+		}
+
 		private static byte XorRor(byte value, int key)
 		{
 			int x = (value ^ key) & 0xFF;

@@ -32,6 +32,11 @@ namespace uahfRvn25aZJ3OLHCRH
 			get { return this.mICNcajAJ; }
 		}
 
+		internal string Text
+		{
+			get { return this.mICNcajAJ; }
+		}
+
 		/// <summary>
 		/// Whether the string carries formatting runs.
 		/// </summary>
