@@ -160,6 +160,10 @@ namespace gMgxfAniaRlluWxHmYg
 		{
 			byte[] bytes = GetPasswordBytes(password);
 			byte[] result = new byte[16];
+			if (bytes.Length == 0)
+			{
+				return result;
+			}
 			int key = GetXorKey(password);
 			int index = bytes.Length;
 			if (index % 2 == 1)
