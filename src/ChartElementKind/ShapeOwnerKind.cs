@@ -6,6 +6,13 @@ namespace ChartElementKind
     internal enum ShapeOwnerKind
     {
         Floor,
-        Marker
+        Marker,
+        Frame,
+        Series,
+        Point,
+        Axis,
+        Line,
+        ChartGroup,
+        DataTable
     }
 }

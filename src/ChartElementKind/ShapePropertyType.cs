@@ -6,6 +6,7 @@ namespace ChartElementKind
     internal enum ShapePropertyType
     {
         SERIES,
-        POINT
+        POINT,
+        OTHER
     }
 }

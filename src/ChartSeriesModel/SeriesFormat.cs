@@ -196,6 +196,26 @@ namespace ChartSeriesModel
 			return this.dirty;
 		}
 
+		internal bool cikcxqV7v()
+		{
+			return this.dirty;
+		}
+
+		/// <summary>
+		/// The extension block of the format as the binary file held it (written back inside a
+		/// layout block after the series' records).
+		/// </summary>
+		internal byte[] h1esUiFCb
+		{
+			get { return this.RawData; }
+			set { this.RawData = value; }
+		}
+
+		/// <summary>
+		/// The data format record's flag bit as read; written back with the series' data format.
+		/// </summary>
+		internal bool obybRF07v;
+
 		internal void SetDirty(bool a)
 		{
 			this.dirty = a;

@@ -96,7 +96,7 @@ namespace ChartSeriesRecords
             if (series.method_16() != null)
             {
                 valueCount = (ushort) series.method_16().imethod_11();
-                if (series.method_16().imethod_13() == CellValueKind.uV0wYPGa7DEJPbMbgvP.Number)
+                if (series.method_16().imethod_13() == CellValueKind.ValueSourceType.Literal)
                 {
                     this.bzz[2] = 3;
                 }
@@ -110,15 +110,15 @@ namespace ChartSeriesRecords
                 categoryCount = (ushort) series.method_18().imethod_11();
                 // Text categories are clamped to the value count when they outnumber the values on
                 // a non-XY chart. For example, 12 categories with 10 values are written as 10.
-                if ((categoryCount > valueCount) && !ChartCollection.IsXYType(chartType) && (series.method_18().imethod_13() != CellValueKind.uV0wYPGa7DEJPbMbgvP.Number) && (series.method_18().imethod_13() != CellValueKind.uV0wYPGa7DEJPbMbgvP.Reference) && (series.method_16() != null) && series.method_16().imethod_0())
+                if ((categoryCount > valueCount) && !ChartCollection.IsXYType(chartType) && (series.method_18().imethod_13() != CellValueKind.ValueSourceType.Literal) && (series.method_18().imethod_13() != CellValueKind.ValueSourceType.AreaReference) && (series.method_16() != null) && series.method_16().imethod_0())
                 {
                     categoryCount = valueCount;
                 }
-                if (series.method_18().imethod_13() == CellValueKind.uV0wYPGa7DEJPbMbgvP.Number)
+                if (series.method_18().imethod_13() == CellValueKind.ValueSourceType.Literal)
                 {
                     this.bzz[0] = 3;
                 }
-                else if (series.method_18().imethod_13() != CellValueKind.uV0wYPGa7DEJPbMbgvP.Reference)
+                else if (series.method_18().imethod_13() != CellValueKind.ValueSourceType.AreaReference)
                 {
                     // If any category item is a string, byte 0 is set to 3, the same as for a
                     // numeric source. The loop stops at the first string it finds.
@@ -157,7 +157,7 @@ namespace ChartSeriesRecords
                 if (series.method_20() != null)
                 {
                     categoryCount = (ushort) series.method_20().imethod_11();
-                    if (series.method_20().imethod_13() == CellValueKind.uV0wYPGa7DEJPbMbgvP.Number)
+                    if (series.method_20().imethod_13() == CellValueKind.ValueSourceType.Literal)
                     {
                         this.bzz[8] = 3;
                     }

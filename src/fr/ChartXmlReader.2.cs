@@ -594,5 +594,99 @@ namespace fr
             }
             reader.ReadEndElement();
         }
+
+        /// <summary>
+        /// Makes the axis an axis element of the given type stands for: the series axis type,
+        /// the value axis type, or a category axis for the others.
+        /// </summary>
+        private Aspose.Cells.Charts.Axis YJuC2Poam(string axisType)
+        {
+            NcEil6GES7y95hXSvry.AxisFlag kind = NcEil6GES7y95hXSvry.AxisFlag.Category;
+            if (axisType == FeatureFlags.GetString(692640))
+                kind = NcEil6GES7y95hXSvry.AxisFlag.Series;
+            else if (axisType == FeatureFlags.GetString(692584))
+                kind = NcEil6GES7y95hXSvry.AxisFlag.Value;
+            return new Aspose.Cells.Charts.Axis(kind, true, this.chart);
+        }
+
+        /// <summary>
+        /// Reads the drawing properties held by the children of the current element (grid lines,
+        /// floor, walls, series lines). Returns false for an element without such children, which
+        /// then draws no line.
+        /// </summary>
+        private bool ReadShapeProperties(XmlTextReader reader, Aspose.Cells.Drawing.ShapePropertyCollection shapeProperties)
+        {
+            if (reader.IsEmptyElement)
+            {
+                reader.Skip();
+                return false;
+            }
+            bool read = false;
+            reader.Read();
+            while (reader.NodeType != XmlNodeType.EndElement)
+            {
+                reader.MoveToContent();
+                if (reader.NodeType == XmlNodeType.Element && !reader.IsEmptyElement)
+                {
+                    this.ReadShapeProperties2(reader, shapeProperties);
+                    read = true;
+                }
+                else
+                    reader.Skip();
+            }
+            reader.ReadEndElement();
+            return read;
+        }
+
+        /// <summary>
+        /// Makes a series of the group, numbered after the chart's series, and takes in the
+        /// element. The series' child elements are named by lookups this reader has no key for,
+        /// so they are passed over.
+        /// </summary>
+        private Aspose.Cells.Charts.Series ReadSeries(XmlTextReader reader, Model.ChartGroup chartGroup)
+        {
+            Aspose.Cells.Charts.SeriesCollection nSeries = this.chart.NSeries;
+            Aspose.Cells.Charts.Series series = new Aspose.Cells.Charts.Series(this.worksheets, nSeries, nSeries.Count);
+            series.SetChartGroup(chartGroup);
+            nSeries.AddSeries(series);
+            this.parsedSeries.Add(series);
+            reader.Skip();
+            return series;
+        }
+
+        /// <summary>
+        /// Reads the up-down bars of a line group into the group's format: the drawing properties
+        /// of its children go to the group's fill.
+        /// </summary>
+        private void ReadSeriesFormat(XmlTextReader reader, Model.ChartGroup chartGroup)
+        {
+            Aspose.Cells.Drawing.ShapePropertyCollection properties = new Aspose.Cells.Drawing.ShapePropertyCollection(this.chart, chartGroup.STPOpgbUh(), ChartElementKind.ShapeOwnerKind.ChartGroup);
+            this.ReadShapeProperties(reader, properties);
+        }
+
+        /// <summary>
+        /// Reads a bar or column group: the group is registered with the chart; its children are
+        /// named by lookups this reader has no key for and are passed over.
+        /// </summary>
+        private void ReadBarChart(XmlTextReader reader, bool is3D)
+        {
+            Model.ChartGroup chartGroup = new Model.ChartGroup(this.chart.method_18());
+            this.chart.method_18().ESlZ3cOQn(chartGroup);
+            chartGroup.method_12(is3D ? Aspose.Cells.Charts.ChartType.Column3DClustered : Aspose.Cells.Charts.ChartType.Column);
+            reader.Skip();
+            this.chart.h3cnPAq0I(chartGroup.method_11());
+        }
+
+        /// <summary>
+        /// Reads a line group; a 3-D line element makes it a 3-D line group.
+        /// </summary>
+        private void ReadLineChart(XmlTextReader reader, bool is3D)
+        {
+            IList groups = this.chart.method_18();
+            int count = groups.Count;
+            this.ReadLineChart(reader);
+            if (is3D && groups.Count > count)
+                ((Model.ChartGroup)groups[groups.Count - 1]).method_12(Aspose.Cells.Charts.ChartType.Line3D);
+        }
     }
 }

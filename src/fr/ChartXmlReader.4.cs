@@ -212,7 +212,7 @@ namespace fr
                         // All four conditions must hold before the first chart group is changed;
                         // the Count check keeps the index 0 lookup from running on a chart with no
                         // groups.
-                        if (text6 == Resources2.FeatureFlags.IUuZohKNx(698554) && EnumConverters.IsRadarType(chart.Type) && axis.vPNGB5Bn4() == TickLabelAlignmentType.Center && chart.uHesLLx8i.Count > 0)
+                        if (text6 == Resources2.FeatureFlags.IUuZohKNx(698554) && EnumConverters.IsRadarType(chart.Type) && (int)axis.vPNGB5Bn4() == (int)TickLabelAlignmentType.Center && chart.uHesLLx8i.Count > 0)
                         {
                             chart.uHesLLx8i.ITr9XCOyT(0).C47NI4JBFJ(false);
                         }

@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace mJVVgxGHC7phKmVWF6a
 {
     /// <summary>
@@ -5,6 +7,16 @@ namespace mJVVgxGHC7phKmVWF6a
     /// </summary>
     internal interface CellValueSource
     {
+        /// <summary>
+        /// The source refers to worksheet cells.
+        /// </summary>
+        bool imethod_0();
+
+        /// <summary>
+        /// The literal values of the source, or null when it refers to cells.
+        /// </summary>
+        ArrayList imethod_2();
+
         /// <summary>
         /// The source in its stored binary form: the parsed reference or formula, or the literal
         /// values.

@@ -765,7 +765,7 @@ namespace Charts.Export
 		internal void WriteFrame(ChartFrame chartFrame)
 		{
 			// The argument is 3 or 2 depending on the frame flag.
-			FrameRecords.FrameShadowRecord frameShadowRecord = new FrameRecords.FrameShadowRecord(chartFrame.OcVin2ErS() ? 3 : 2);
+			FrameRecords.FrameShadowRecord frameShadowRecord = new FrameRecords.FrameShadowRecord((byte)(chartFrame.OcVin2ErS() ? 3 : 2));
 			frameShadowRecord.WriteShadow(chartFrame);
 			frameShadowRecord.vmethod_0(this.writer);
 			this.writer.WriteInt32(4147);

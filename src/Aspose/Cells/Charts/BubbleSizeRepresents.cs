@@ -8,6 +8,7 @@ namespace Aspose.Cells.Charts
     [ComVisible(true)]
     public enum BubbleSizeRepresents
     {
+        SizeIsArea,
         SizeIsWidth
     }
 }

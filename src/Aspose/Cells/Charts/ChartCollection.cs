@@ -38,6 +38,11 @@ namespace Aspose.Cells.Charts
             return m_Worksheet;
         }
 
+        internal Worksheet method_0()
+        {
+            return m_Worksheet;
+        }
+
 
 
         /// <summary>

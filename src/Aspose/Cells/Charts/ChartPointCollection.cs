@@ -350,6 +350,23 @@ namespace Aspose.Cells.Charts
         /// Looks up by list position, not PointIndex.
         /// </summary>
         internal ChartPoint GetPointAt(int index) => (ChartPoint)(Points[index]);
+
+        /// <summary>
+        /// The names the chart writer and the label formatter use: the stored point at a position,
+        /// the number of stored points, the point with an index (made when missing), and adding a
+        /// point that was read.
+        /// </summary>
+        internal ChartPoint ubjKdYGxn(int position) => GetPointAt(position);
+
+        internal ChartPoint GetAt(int position) => GetPointAt(position);
+
+        internal int method_4() => GetPointCount();
+
+        internal int GetCount() => GetPointCount();
+
+        internal ChartPoint GetPointByIndex(int index) => GetOrCreatePoint(index);
+
+        internal void AddPoint(ChartPoint point) => AddOrUpdate(point);
         /// <summary>
         /// Drops stored entries by list position, keeping the first Count of them, which are the
         /// lowest indices. With Count 3 and stored indices 0,5,9,12, index 12 is removed and 5 and

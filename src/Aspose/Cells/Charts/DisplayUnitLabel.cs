@@ -11,5 +11,10 @@ namespace Aspose.Cells.Charts
         internal DisplayUnitLabel(Chart chart) : base(chart)
         {
         }
+
+        internal void UoiZC7Fe9(string linkedSource)
+        {
+            this.SetLinkedSource(linkedSource);
+        }
     }
 }

@@ -58,5 +58,10 @@ namespace Aspose.Cells.Charts
                 ShapeProps = new ShapePropertyCollection(this.chart1, this, ChartElementKind.ShapeOwnerKind.Floor);
             return ShapeProps;
         }
+
+        internal ShapePropertyCollection GetShapeProperties()
+        {
+            return GetOrCreateShapeProps();
+        }
     }
 }

@@ -5,5 +5,23 @@ namespace Aspose.Cells.Charts
     /// </summary>
     internal class PlotCell
     {
+        internal object Value;
+
+        internal int Row;
+
+        internal int Column;
+
+        /// <summary>
+        /// False when the cell's row or column is hidden.
+        /// </summary>
+        internal bool IsVisible;
+
+        internal PlotCell(object value, int row, int column, bool isVisible)
+        {
+            this.Value = value;
+            this.Row = row;
+            this.Column = column;
+            this.IsVisible = isVisible;
+        }
     }
 }

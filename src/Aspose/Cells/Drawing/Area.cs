@@ -115,6 +115,11 @@ namespace Aspose.Cells.Drawing
             this.CopyAreaFrom(a);
         }
 
+        internal void CopyFrom(Area a)
+        {
+            this.CopyAreaFrom(a);
+        }
+
         /// <summary>
         /// Copies the formatting, the negative inversion and the fill.
         /// </summary>

@@ -183,6 +183,11 @@ namespace Aspose.Cells.Drawing
             this.properties.Set(AlphaChannel.DashType, a);
         }
 
+        internal void SetDashStyle(MsoLineDashStyle a)
+        {
+            this.method_4(a);
+        }
+
         /// <summary>
         /// The dash, Solid when none was set.
         /// </summary>
