@@ -2,10 +2,10 @@ using System;
 using System.Collections;
 using System.Text;
 using Aspose.Cells;
-using Aspose.Cells.Charts;
 using CellValueKind;
+using mJVVgxGHC7phKmVWF6a;
 
-namespace mJVVgxGHC7phKmVWF6a
+namespace Aspose.Cells.Charts
 {
     /// <summary>
     /// The values of a series (its values, categories or bubble sizes, or the custom values of an
