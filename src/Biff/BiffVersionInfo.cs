@@ -84,6 +84,11 @@ namespace Biff
             return this.blobs;
         }
 
+        internal ArrayList method_0()
+        {
+            return this.blobs;
+        }
+
         /// <summary>
         /// The length of the group's body: the header record, the picture store when it holds
         /// pictures, and the other records (50 bytes of default options when none were read).

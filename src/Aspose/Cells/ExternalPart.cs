@@ -59,6 +59,40 @@ namespace Aspose.Cells
             this.maxId = id;
         }
 
+        internal ushort method_2()
+        {
+            return this.maxId;
+        }
+
+        internal void method_3(ushort id)
+        {
+            this.maxId = id;
+        }
+
+        /// <summary>
+        /// Takes count more shape ids in the cluster of the drawing and gives the last id now in
+        /// use (clusters hold 1024 ids each, the first starting at 1024), or -1 when the drawing
+        /// has no cluster.
+        /// </summary>
+        internal int p4VVhnjv7(int drawingId, int count)
+        {
+            for (int i = 0; i < this.entries.Count; i++)
+            {
+                LinkEntry entry = (LinkEntry)this.entries[i];
+                if (entry.DrawingId == drawingId)
+                {
+                    entry.ShapeIdCount += count;
+                    return (i + 1) * 1024 + entry.ShapeIdCount - 1;
+                }
+            }
+            return -1;
+        }
+
+        internal int Kt9uFefHx(int drawingId, int count)
+        {
+            return p4VVhnjv7(drawingId, count);
+        }
+
         /// <summary>
         /// The length of the part's record body: 16 bytes of header and 8 per cluster.
         /// </summary>

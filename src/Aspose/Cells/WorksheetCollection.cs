@@ -310,6 +310,11 @@ namespace Aspose.Cells
 			}
 		}
 
+		internal Palette.ColorPalette GetPalette()
+		{
+			return method_24();
+		}
+
 		internal Palette.ColorPalette method_24()
 		{
 			if (this.palette == null)
