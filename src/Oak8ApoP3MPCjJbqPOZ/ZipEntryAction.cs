@@ -5,8 +5,22 @@ namespace Oak8ApoP3MPCjJbqPOZ
 	/// </summary>
 	internal class ZipEntryAction
 	{
+		private Threading2.ArchiveEntry entry;
+
+		private ez.PackageArchive source;
+
 		internal ZipEntryAction(Threading2.ArchiveEntry entry, ez.PackageArchive source)
 		{
+			this.entry = entry;
+			this.source = source;
+		}
+
+		/// <summary>
+		/// The data of the entry in its source archive.
+		/// </summary>
+		internal System.IO.Stream OpenData()
+		{
+			return this.source.OpenEntry(this.entry);
 		}
 	}
 }

@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace RfcCnJsPQniABNF8ULB
 {
 	/// <summary>
@@ -5,5 +7,9 @@ namespace RfcCnJsPQniABNF8ULB
 	/// </summary>
 	internal class LayoutInfo
 	{
+		/// <summary>
+		/// The header entries that the package's readers register.
+		/// </summary>
+		internal ArrayList Headers = new ArrayList();
 	}
 }

@@ -18,6 +18,25 @@ namespace Aspose.Cells
 
         private string fileName;
 
+        private WorkbookLoadState loadState;
+
+        private App.LinkCleanup.LinkCleaner linkCleaner;
+
+        private NYN9OyULivfUDlnS0f2.SignatureVerifier signatureVerifier;
+
+        private Properties.ContentTypePropertyCollection contentTypeProperties;
+
+        private System.Collections.Hashtable embeddedFiles = new System.Collections.Hashtable();
+
+        private SaveOptions saveOptions;
+
+        private string ribbonXml;
+
+
+        private EncryptionType encryptionType = EncryptionType.XOR;
+
+        private int keyLength = 40;
+
         /// <summary>
         /// A new workbook with one empty sheet.
         /// </summary>
@@ -27,12 +46,78 @@ namespace Aspose.Cells
             this.worksheets.Add();
         }
 
+        /// <summary>
+        /// Opens the workbook of a package file: an xlsx-family package, an .xlsb or an ODS
+        /// spreadsheet.
+        /// </summary>
         public Workbook(string file)
         {
+            Initialize();
+            this.fileName = file;
+            System.IO.Stream stream = System.IO.File.Open(file, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
+            try
+            {
+                Load(file, stream);
+            }
+            finally
+            {
+                if (this.loadState == null)
+                {
+                    stream.Close();
+                }
+            }
         }
 
+        /// <summary>
+        /// Opens the workbook of a package held in a stream (which must be seekable).
+        /// </summary>
         public Workbook(System.IO.Stream stream)
         {
+            Initialize();
+            Load(null, stream);
+        }
+
+        /// <summary>
+        /// Reads the package by its kind: a binary workbook part makes it an .xlsb, a content
+        /// part an ODS spreadsheet, anything else an xlsx-family package. The package of an xlsx
+        /// or .xlsb stays the workbook's source (closed when reading ends, opened again when a
+        /// part is read later).
+        /// </summary>
+        private void Load(string file, System.IO.Stream stream)
+        {
+            byte[] head = new byte[4];
+            int read = stream.Read(head, 0, 4);
+            stream.Position = 0;
+            if (read < 4 || head[0] != 0x50 || head[1] != 0x4B || head[2] != 3 || head[3] != 4)
+            {
+                throw new CellsException(ExceptionType.FileFormat, "The file is not a spreadsheet package.");
+            }
+            WorkbookLoadSource source = new WorkbookLoadSource(file, stream);
+            ez.PackageArchive archive = source.Archive;
+            if (archive.IndexOf("xl/workbook.bin", true) != -1)
+            {
+                this.loadState = new WorkbookLoadState(source);
+                this.fileFormat = FileFormatType.Xlsb;
+                new WorkbookLoading3.WorkbookLoader(this).Load();
+            }
+            else if (archive.IndexOf("content.xml", true) != -1 && archive.IndexOf("xl/workbook.xml", true) == -1)
+            {
+                stream.Position = 0;
+                new Loading.WorkbookLoader(this).LoadFromStream(stream);
+            }
+            else
+            {
+                this.loadState = new WorkbookLoadState(source);
+                this.fileFormat = archive.IndexOf("xl/vbaProject.bin", true) != -1 ? FileFormatType.Xlsm : FileFormatType.Xlsx;
+                try
+                {
+                    new WorkbookLoading.WorkbookLoader(this).Load();
+                }
+                finally
+                {
+                    source.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -82,6 +167,222 @@ namespace Aspose.Cells
             {
                 CellStyles.StyleCollection styles = this.worksheets.GetStyles();
                 return styles.Count > 15 ? styles[15] : (styles.Count > 0 ? styles[0] : null);
+            }
+        }
+    
+        // ----- loading -----
+
+        /// <summary>
+        /// What the readers keep of the package the workbook was read from, or null.
+        /// </summary>
+        internal WorkbookLoadState LoadState
+        {
+            get { return this.loadState; }
+        }
+
+        internal WorkbookLoadState InternalData
+        {
+            get { return this.loadState; }
+        }
+
+        /// <summary>
+        /// The path the workbook was opened from, or null.
+        /// </summary>
+        internal string method_19()
+        {
+            return this.fileName;
+        }
+
+        /// <summary>
+        /// What the package reader keeps of the parts it does not model, to copy them on save.
+        /// </summary>
+        internal App.LinkCleanup.LinkCleaner ati
+        {
+            get { return this.linkCleaner; }
+            set { this.linkCleaner = value; }
+        }
+
+        /// <summary>
+        /// The files that the package embeds beside its parts, by part name.
+        /// </summary>
+        internal System.Collections.Hashtable GetEmbeddedFiles()
+        {
+            return this.embeddedFiles;
+        }
+
+        internal System.Collections.Hashtable method_33()
+        {
+            return this.embeddedFiles;
+        }
+
+        /// <summary>
+        /// The ribbon customisation part, as read.
+        /// </summary>
+        internal string RibbonXml
+        {
+            get { return this.ribbonXml; }
+            set { this.ribbonXml = value; }
+        }
+
+        // ----- signatures and macros -----
+
+        /// <summary>
+        /// Whether the package the workbook was read from holds digital signatures.
+        /// </summary>
+        public bool IsDigitallySigned
+        {
+            get
+            {
+                if (this.loadState == null || this.loadState.Source == null)
+                {
+                    return false;
+                }
+                ez.PackageArchive archive = this.loadState.Source.Archive;
+                if (archive == null)
+                {
+                    return this.signatureVerifier != null;
+                }
+                foreach (Threading2.ArchiveEntry entry in archive)
+                {
+                    if (entry.GetName().StartsWith("_xmlsignatures/", System.StringComparison.OrdinalIgnoreCase))
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
+        }
+
+        internal NYN9OyULivfUDlnS0f2.SignatureVerifier DigitalSignatureVerifier
+        {
+            get { return this.signatureVerifier; }
+            set { this.signatureVerifier = value; }
+        }
+
+        /// <summary>
+        /// Whether the workbook holds a VBA project.
+        /// </summary>
+        public bool HasMacro
+        {
+            get { return this.worksheets.vyVgQ19cd(); }
+        }
+
+        public Properties.ContentTypePropertyCollection ContentTypeProperties
+        {
+            get
+            {
+                if (this.contentTypeProperties == null)
+                {
+                    this.contentTypeProperties = new Properties.ContentTypePropertyCollection();
+                }
+                return this.contentTypeProperties;
+            }
+        }
+
+        // ----- encryption -----
+
+        /// <summary>
+        /// How a binary save encrypts the workbook when it has a password.
+        /// </summary>
+        internal EncryptionType method_12()
+        {
+            return this.encryptionType;
+        }
+
+        internal void method_13(EncryptionType type)
+        {
+            this.encryptionType = type;
+        }
+
+        /// <summary>
+        /// The key length in bits of the encryption.
+        /// </summary>
+        internal int method_14()
+        {
+            return this.keyLength;
+        }
+
+        internal void method_15(int bits)
+        {
+            this.keyLength = bits;
+        }
+
+        // ----- palette -----
+
+        public void ChangePalette(System.Drawing.Color color, int index)
+        {
+            this.worksheets.method_24().Add(color, index);
+        }
+
+        public bool IsColorInPalette(System.Drawing.Color color)
+        {
+            return this.worksheets.method_24().ContainsColor(color);
+        }
+
+        // ----- saving -----
+
+        /// <summary>
+        /// The options of the save under way (or the last one), or null.
+        /// </summary>
+        internal SaveOptions SaveOptions
+        {
+            get { return this.saveOptions; }
+        }
+
+        internal SaveOptions GetSaveOptions()
+        {
+            return this.saveOptions;
+        }
+
+        /// <summary>
+        /// Saves the workbook; the format follows the file's extension (.xlsm, .xltx and .xltm
+        /// give those formats, any other the xlsx format).
+        /// </summary>
+        public void Save(string fileName)
+        {
+            using (System.IO.FileStream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+            {
+                Save(stream, FormatOf(fileName));
+            }
+        }
+
+        /// <summary>
+        /// Sends the workbook in the given format to an HTTP response as an attachment named
+        /// after fileName; without a response it is saved to that file.
+        /// </summary>
+        public void Save(string fileName, SaveType saveType, FileFormatType fileFormatType, System.Web.HttpResponse response)
+        {
+            if (response == null)
+            {
+                Save(fileName);
+                return;
+            }
+            System.IO.MemoryStream stream = new System.IO.MemoryStream();
+            Save(stream, fileFormatType == FileFormatType.Default ? FormatOf(fileName) : fileFormatType);
+            response.Clear();
+            response.AddHeader("Content-Disposition", "attachment; filename=" + System.IO.Path.GetFileName(fileName));
+            response.BinaryWrite(stream.ToArray());
+        }
+
+        private void Save(System.IO.Stream stream, FileFormatType format)
+        {
+            OoxmlSaveOptions options = new OoxmlSaveOptions();
+            this.saveOptions = options;
+            new App.Export.WorkbookSaver(this, stream, format, options).Save();
+        }
+
+        private static FileFormatType FormatOf(string fileName)
+        {
+            switch (System.IO.Path.GetExtension(fileName).ToLowerInvariant())
+            {
+                case ".xlsm":
+                    return FileFormatType.Xlsm;
+                case ".xltx":
+                    return FileFormatType.Xltx;
+                case ".xltm":
+                    return FileFormatType.Xltm;
+                default:
+                    return FileFormatType.Xlsx;
             }
         }
     }
