@@ -127,7 +127,7 @@ namespace Aspose.Cells
         {
             this.worksheets = new WorksheetCollection(this);
             this.worksheets.GetStyles().InitializeDefaultStyles();
-            this.settings = new WorkbookSettings();
+            this.settings = new WorkbookSettings(this);
         }
 
         public WorksheetCollection Worksheets
