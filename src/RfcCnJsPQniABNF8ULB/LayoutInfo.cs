@@ -21,5 +21,10 @@ namespace RfcCnJsPQniABNF8ULB
 		{
 			get { return fcw; }
 		}
+
+		/// <summary>
+		/// The header entries that the package's readers register.
+		/// </summary>
+		internal ArrayList Headers = new ArrayList();
 	}
 }
