@@ -319,6 +319,18 @@ namespace CellStyles
             return this.Count - 1;
         }
 
+        /// <summary>
+        /// Registers a named style: kept once per name.
+        /// </summary>
+        internal int Register(Style style) => AddUniqueStyle(style);
+
+        internal int Oe4NUScXh(Style style) => AddUniqueStyle(style);
+
+        /// <summary>
+        /// Adds a differential format and returns its index.
+        /// </summary>
+        internal int ip9ZaRLsu(Style style) => Add(style);
+
         internal int EnsureStyleIndex(Style style)
         {
             int index = 0;

@@ -78,6 +78,21 @@ namespace Aspose.Cells
 
         internal bool qAxiW0pMW(StyleModifyFlag flag) => IsModified(flag);
 
+        internal bool IsStyleModified(StyleModifyFlag flag) => IsModified(flag);
+
+        /// <summary>
+        /// The drawing style of the font: bold, italic, underline and strikeout.
+        /// </summary>
+        internal System.Drawing.FontStyle GetFontStyle()
+        {
+            System.Drawing.FontStyle style = System.Drawing.FontStyle.Regular;
+            if (IsBold) style |= System.Drawing.FontStyle.Bold;
+            if (IsItalic) style |= System.Drawing.FontStyle.Italic;
+            if (Underline != FontUnderlineType.None) style |= System.Drawing.FontStyle.Underline;
+            if (IsStrikeout) style |= System.Drawing.FontStyle.Strikeout;
+            return style;
+        }
+
         #endregion
 
         #region Name
