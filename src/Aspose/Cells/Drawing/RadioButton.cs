@@ -83,7 +83,7 @@ namespace Aspose.Cells.Drawing
 					bool isFound = false;
 					// A reference that does not resolve (isFound false) clears the link on every
 					// button in the group instead of storing it.
-					byte[] area = FormulaParser.ParseReference(this.GetWorkbook(), this.GetWorksheet().Index, value, false, true, false, out isFound);
+					byte[] area = ParseReference(this.GetWorkbook(), this.GetWorksheet().Index, value, false, true, false, out isFound);
 					if (this.GetShapeCollection().IsGroupCollection())
 					{
 						GroupBox gb = this.GroupBox;
@@ -137,6 +137,20 @@ namespace Aspose.Cells.Drawing
 		internal void SetCheckedState(bool value)
 		{
 			this.m_isChecked = value;
+		}
+
+		internal void RvXNiscUJ(bool value)
+		{
+			this.SetCheckedState(value);
+		}
+
+		/// <summary>
+		/// Sets this button's own link as read from a file, leaving the rest of its group as it
+		/// is.
+		/// </summary>
+		internal void n1ebCka8k(string value)
+		{
+			this.m_linkedCell = this.ParseReference(value);
 		}
 
 		/// <summary>

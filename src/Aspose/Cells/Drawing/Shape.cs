@@ -119,8 +119,170 @@ namespace Aspose.Cells.Drawing
 		/// </summary>
 		public virtual string LinkedCell
 		{
-			get { return null; }
-			set { }
+			get { return this.FormatReference(this.m_linkedCell); }
+			set { this.m_linkedCell = this.ParseReference(value); }
+		}
+
+		/// <summary>
+		/// The text of a stored reference (a linked cell or an input range), without the leading
+		/// '='; null where none is stored.
+		/// </summary>
+		internal string FormatReference(byte[] area)
+		{
+			if (area == null)
+			{
+				return null;
+			}
+			string formula = this.GetWorkbook().GetNames().NameR1C1ToA1(0, area.Length, area, 0, 0, false);
+			if (formula != null && formula != "" && formula[0] == '=')
+			{
+				return formula.Substring(1);
+			}
+			return formula;
+		}
+
+		/// <summary>
+		/// The stored form of a reference typed on the shape's sheet; null for an empty text or a
+		/// reference that does not resolve.
+		/// </summary>
+		internal byte[] ParseReference(string value)
+		{
+			if (value == null || value == "")
+			{
+				return null;
+			}
+			bool isFound;
+			byte[] area = ParseReference(this.GetWorkbook(), this.GetWorksheet().Index, value, false, true, false, out isFound);
+			return isFound ? area : null;
+		}
+
+		/// <summary>
+		/// The number of cells in a stored reference (the items of a list's input range); 0 where
+		/// it names none.
+		/// </summary>
+		internal int CountCells(byte[] area)
+		{
+			bool isValid;
+			CellArea cells = CellAreaSupport.Calculator.fMr1vuabN(this.GetWorksheets(), area, 0, 0, 0, out isValid);
+			if (!isValid)
+			{
+				return 0;
+			}
+			return (cells.EndRow - cells.StartRow + 1) * (cells.EndColumn - cells.StartColumn + 1);
+		}
+
+		/// <summary>
+		/// Compiles a reference ("A1", "$B$2:$C$9", "Sheet2!A1", "'My sheet'!A1:B2", or "R2C3"
+		/// where isR1C1) to the tokens of a stored formula: a 3-D reference or area on the sheet
+		/// that the text names, or on the sheet at sheetIndex where it names none. A range is
+		/// taken only where allowArea; with keepRelative the parts written without '$' stay
+		/// relative. isFound is false where the text is no reference or names no sheet of the book.
+		/// </summary>
+		internal static byte[] ParseReference(Workbook workbook, int sheetIndex, string text, bool isR1C1, bool allowArea, bool keepRelative, out bool isFound)
+		{
+			isFound = false;
+			if (workbook == null || text == null)
+			{
+				return null;
+			}
+			text = text.Trim();
+			if (text.StartsWith("="))
+			{
+				text = text.Substring(1);
+			}
+			int bang = text.LastIndexOf('!');
+			if (bang >= 0)
+			{
+				string sheetName = text.Substring(0, bang);
+				if (sheetName.Length > 1 && sheetName[0] == '\'' && sheetName[sheetName.Length - 1] == '\'')
+				{
+					sheetName = sheetName.Substring(1, sheetName.Length - 2).Replace("''", "'");
+				}
+				Worksheet sheet = workbook.Worksheets[sheetName];
+				if (sheet == null)
+				{
+					return null;
+				}
+				sheetIndex = sheet.Index;
+				text = text.Substring(bang + 1);
+			}
+			string[] parts = text.Split(':');
+			if (parts.Length > 2 || (parts.Length == 2 && !allowArea))
+			{
+				return null;
+			}
+			int[] rows = new int[parts.Length];
+			int[] columns = new int[parts.Length];
+			for (int i = 0; i < parts.Length; i++)
+			{
+				bool rowAbsolute;
+				bool columnAbsolute;
+				if (!ParseCellReference(parts[i].Trim(), isR1C1, out rows[i], out columns[i], out rowAbsolute, out columnAbsolute))
+				{
+					return null;
+				}
+				// The relative flags ride in the column field: bit 15 the row's, bit 14 the column's.
+				if (keepRelative && !rowAbsolute)
+				{
+					columns[i] |= 0x8000;
+				}
+				if (keepRelative && !columnAbsolute)
+				{
+					columns[i] |= 0x4000;
+				}
+			}
+			WorksheetCollection worksheets = workbook.Worksheets;
+			int ixti = worksheets.GetExternSheetTable().FindExternSheetIndex(worksheets.GetSelfBookIndex(), sheetIndex);
+			byte[] data = new byte[parts.Length == 1 ? 7 : 11];
+			data[0] = (byte)(parts.Length == 1 ? 0x3A : 0x3B);
+			Array.Copy(BitConverter.GetBytes((ushort)ixti), 0, data, 1, 2);
+			if (parts.Length == 1)
+			{
+				Array.Copy(BitConverter.GetBytes((ushort)rows[0]), 0, data, 3, 2);
+				Array.Copy(BitConverter.GetBytes((ushort)columns[0]), 0, data, 5, 2);
+			}
+			else
+			{
+				Array.Copy(BitConverter.GetBytes((ushort)rows[0]), 0, data, 3, 2);
+				Array.Copy(BitConverter.GetBytes((ushort)rows[1]), 0, data, 5, 2);
+				Array.Copy(BitConverter.GetBytes((ushort)columns[0]), 0, data, 7, 2);
+				Array.Copy(BitConverter.GetBytes((ushort)columns[1]), 0, data, 9, 2);
+			}
+			isFound = true;
+			return data;
+		}
+
+		/// <summary>
+		/// One cell of a reference: "$A$1" (A1) or "R1C1"; zero-based row and column.
+		/// </summary>
+		private static bool ParseCellReference(string text, bool isR1C1, out int row, out int column, out bool rowAbsolute, out bool columnAbsolute)
+		{
+			row = column = -1;
+			rowAbsolute = columnAbsolute = true;
+			System.Text.RegularExpressions.Match match;
+			if (isR1C1)
+			{
+				match = System.Text.RegularExpressions.Regex.Match(text, "^[Rr]([0-9]+)[Cc]([0-9]+)$");
+				if (!match.Success)
+				{
+					return false;
+				}
+				row = int.Parse(match.Groups[1].Value) - 1;
+				column = int.Parse(match.Groups[2].Value) - 1;
+			}
+			else
+			{
+				match = System.Text.RegularExpressions.Regex.Match(text, "^(\\$?)([A-Za-z]{1,3})(\\$?)([0-9]{1,7})$");
+				if (!match.Success)
+				{
+					return false;
+				}
+				columnAbsolute = match.Groups[1].Value == "$";
+				rowAbsolute = match.Groups[3].Value == "$";
+				column = CellsHelper.ColumnNameToIndex(match.Groups[2].Value.ToUpperInvariant());
+				row = int.Parse(match.Groups[4].Value) - 1;
+			}
+			return row >= 0 && row < 65536 && column >= 0 && column < 256;
 		}
 
 		#region Kind and identity
@@ -614,13 +776,13 @@ namespace Aspose.Cells.Drawing
 			return sheet == null ? null : sheet.Cells;
 		}
 
-		private int ColumnWidth(int column)
+		internal int ColumnWidth(int column)
 		{
 			Cells cells = this.GetCells();
 			return cells == null ? 64 : cells.GetColumnWidthPixel(column);
 		}
 
-		private int RowHeight(int row)
+		internal int RowHeight(int row)
 		{
 			Cells cells = this.GetCells();
 			return cells == null ? 20 : cells.GetRowHeightPixel(row);

@@ -151,6 +151,14 @@ namespace Aspose.Cells.Drawing
 			ValidateValue(value);
 			pageChange = (ushort)value;
 		}
+		internal int HjAGRvPwN()
+		{
+			return GetIncrementalChange();
+		}
+		internal void cZc9pZm9E(int value)
+		{
+			SetIncrementalChange(value);
+		}
 		private void ValidateValue(int value)
 		{
 			if(value < 0 || value > 30000)

@@ -22,6 +22,14 @@ namespace Aspose.Cells.Drawing
 		}
 
 		/// <summary>
+		/// The text body, which says whether the text is locked with the sheet.
+		/// </summary>
+		internal CommentTextBody GetProtection()
+		{
+			return this.GetTextBody();
+		}
+
+		/// <summary>
 		/// Copies only what the base shape carries; a text box adds no state of its own.
 		/// </summary>
 		internal void CopyFrom(TextBox textbox, CopyOptions opts)
