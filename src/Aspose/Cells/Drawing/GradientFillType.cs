@@ -5,6 +5,7 @@ namespace Aspose.Cells.Drawing
 	[ComVisible(true)]
 	public enum GradientFillType
 	{
-		Rectangle
+		Rectangle,
+		Linear
 	}
 }

@@ -7,5 +7,20 @@ namespace Aspose.Cells.Drawing
 	/// </summary>
 	public class GradientStopCollection : CollectionBase
 	{
+		/// <summary>
+		/// Gets the stop at the index.
+		/// </summary>
+		public GradientStop this[int index]
+		{
+			get { return (GradientStop)this.InnerList[index]; }
+		}
+
+		/// <summary>
+		/// Adds a stop at the end and returns its index.
+		/// </summary>
+		internal int dhh(GradientStop stop)
+		{
+			return this.InnerList.Add(stop);
+		}
 	}
 }

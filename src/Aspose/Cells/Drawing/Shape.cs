@@ -1355,6 +1355,14 @@ namespace Aspose.Cells.Drawing
 		}
 
 		/// <summary>
+		/// Sets the fill through the drawing properties of the shape's record.
+		/// </summary>
+		internal MsoFillFormatHelper GetFillFormatHelper()
+		{
+			return new MsoFillFormatHelper(this.record.OptionTable());
+		}
+
+		/// <summary>
 		/// The formula of the linked cell, as stored.
 		/// </summary>
 		internal byte[] method_58()
