@@ -207,7 +207,7 @@ namespace ImageConversion
             // The value derived from the final stored bytes is copied into the header and its 16
             // bytes are written twice per record, so it must be recomputed whenever the data
             // changes.
-            byte[] ma = xukxYWUdkPxl8ak0SvD.ByteTransform.dsg(data);
+            byte[] ma = Aspose.Cells.ByteTransform.Decode(data);
             header = new cs.PictureHeader();
             header.FdBVBjarm = ma;
             formatCode = num1;
@@ -650,7 +650,7 @@ namespace ImageConversion
             blipdata.method_7(new byte[ts]);
             Array.Copy(record, index, blipdata.method_6(), 0, ts);
 
-            byte[] ma = xukxYWUdkPxl8ak0SvD.ByteTransform.dsg(chunk.method_6());
+            byte[] ma = Aspose.Cells.ByteTransform.Decode(chunk.method_6());
             GetHeader().FdBVBjarm = ma;
             if (!GetChunk().method_9())
             {
