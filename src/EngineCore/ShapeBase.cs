@@ -111,6 +111,8 @@ namespace EngineCore
 
         internal float PositionX { get { return this.left; } }
 
+        internal float oftx { get { return this.left; } }
+
         /// <summary>The top edge the shape is drawn at.</summary>
         internal float Top { get { return this.top; } }
 
@@ -119,6 +121,8 @@ namespace EngineCore
         internal float OriginY { get { return this.top; } }
 
         internal float OffsetY { get { return this.top; } }
+
+        internal float ofty { get { return this.top; } }
 
         internal float uqfc7CLWq { get { return this.top; } }
 

@@ -6,6 +6,7 @@ namespace Et16juoogay9BgyNjn5
     internal enum SdhbImoV25uVWnfeIE9
     {
         None,
-        Best
+        Best,
+        Normal
     }
 }

@@ -53,6 +53,22 @@ namespace ExcelShapeExport
 		private FieldSelector originalFields;
 		private ChartLookup chartLookup;
 
+		/// <summary>
+		/// A writer of the context's shape. Shapes are written with the spreadsheet drawing
+		/// prefix that the drawing part declares; a shape on a chart is placed in the chart
+		/// drawing namespace.
+		/// </summary>
+		internal ShapeXmlWriter(ShapeContext context)
+		{
+			this.context = context;
+			this.shape = context.Shape;
+			this.chartLookup = context.Lookup;
+			this.prefix = "xdr:";
+			this.anchorNamespace = "http://schemas.openxmlformats.org/drawingml/2006/chartDrawing";
+			Worksheet sheet = context.Owner;
+			this.dpiX = sheet == null ? 96 : sheet.Workbook.Worksheets.GetHorizontalDpi();
+		}
+
 		#region Main Structure
 		internal void WriteShape(XmlTextWriter writer)
 		{

@@ -5,6 +5,7 @@ namespace NCFvGGu4WQECFujHnhW
 	/// </summary>
 	internal enum FillStyle
 	{
-		None
+		None,
+		Tile
 	}
 }

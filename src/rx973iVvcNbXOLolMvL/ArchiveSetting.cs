@@ -7,6 +7,7 @@ namespace rx973iVvcNbXOLolMvL
     {
         Always,
         Deflate,
-        Deflated
+        Deflated,
+        TarBinFile
     }
 }

@@ -176,6 +176,11 @@ namespace Shapes.Properties
 			}
 		}
 
+		internal static bool YLEdeegA4(ushort id, int value)
+		{
+			return IsComplexArray(id, value);
+		}
+
 		internal void SetValue(ushort id, ObjectDataKind kind, object value)
 		{
 			// A null value deletes the property rather than storing it.
@@ -282,6 +287,11 @@ namespace Shapes.Properties
 			default:
 				return null;
 			}
+		}
+
+		internal string I90x9N7eg(ushort id)
+		{
+			return GetStringValue(id);
 		}
 
 		internal int GetIntValue(ushort id, int defaultValue)

@@ -43,6 +43,11 @@ namespace Spreadsheet.DrawingRecords2
 			return shapes.GetWorksheets();
 		}
 
+		internal WorksheetCollection method_1()
+		{
+			return GetWorksheets();
+		}
+
 		internal int WriteShape(Shape shape, Stream stream)
 		{
 			// The adjustment must come first, because the width read afterwards becomes the

@@ -79,5 +79,13 @@ namespace Worksheets.Records
 		{
 			return 8;
 		}
+
+		/// <summary>
+		/// The size of the record's body: 8 bytes.
+		/// </summary>
+		internal int GetSize()
+		{
+			return GetRecordSize();
+		}
 	}
 }

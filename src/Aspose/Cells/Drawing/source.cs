@@ -59,6 +59,63 @@ namespace Aspose.Cells.Drawing
         {
             this.segmentList.Add(segment);
         }
+
+        /// <summary>
+        /// Whether the path is drawn without a fill; kept as the path's format.
+        /// </summary>
+        internal bool NoFill
+        {
+            get
+            {
+                return this.Format == M1Rob7dH9BOj7PMpu4v.PathFormat.NoFill;
+            }
+            set
+            {
+                if (value)
+                {
+                    this.Format = M1Rob7dH9BOj7PMpu4v.PathFormat.NoFill;
+                }
+                else if (this.Format == M1Rob7dH9BOj7PMpu4v.PathFormat.NoFill)
+                {
+                    this.Format = M1Rob7dH9BOj7PMpu4v.PathFormat.msoGeomPathLineTo;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Whether the path keeps the default format and closing, as no escape of its record
+        /// changed them.
+        /// </summary>
+        internal bool UsesDefaultFormat
+        {
+            get
+            {
+                return this.usesDefaultFormat;
+            }
+            set
+            {
+                this.usesDefaultFormat = value;
+            }
+        }
+
+        /// <summary>
+        /// Whether the path only adds to the outline of the paths before it.
+        /// </summary>
+        internal bool IsAdditionPath
+        {
+            get
+            {
+                return this.isAdditionPath;
+            }
+            set
+            {
+                this.isAdditionPath = value;
+            }
+        }
+
+        private bool usesDefaultFormat = true;
+
+        private bool isAdditionPath;
     }
 
     [ComVisible(true)]
