@@ -5,5 +5,10 @@ namespace Fhkhc2M0Yb1LZtSV5Q1
     /// </summary>
     internal class DifferentialFormat
     {
+        /// <summary>The paragraph alignment of the style.</summary>
+        internal CellAlignment.CellAlignmentSettings CnLNKiM8i;
+
+        /// <summary>The font of the style; null where it sets none.</summary>
+        internal Aspose.Cells.Font dvy;
     }
 }
