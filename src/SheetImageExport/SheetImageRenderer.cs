@@ -97,6 +97,23 @@ namespace SheetImageExport
         internal Hashtable hyperlinkMap;
 
         internal Hashtable shapeLinkMap;
+
+        /// <summary>
+        /// A renderer of the workbook's sheets: its pages are drawn onto images, printer pages,
+        /// metafiles, XPS and SVG by a chart painter, and into a PDF document by the PDF renderer
+        /// that ExportPdf makes.
+        /// </summary>
+        internal SheetImageRenderer(Workbook workbook)
+        {
+            this.workbook = workbook;
+            this.worksheets = workbook.Worksheets;
+            this.renderer = new ChartPainter();
+            this.pdfSettings = new PdfSettings();
+            this.pdfWriter = new PdfWriter();
+            this.m_bufferList = new ArrayList();
+            this.hyperlinkMap = new Hashtable();
+            this.shapeLinkMap = new Hashtable();
+        }
         //get image format from the extension of the key string
         private ImageFormat GetFormat(string key, ImageOrPrintOptions printOptions)
         {

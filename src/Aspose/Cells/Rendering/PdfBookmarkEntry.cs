@@ -65,6 +65,28 @@ namespace Aspose.Cells.Rendering
 			this.location = position;
 		}
 
+		/// <summary>
+		/// The index of the page the entry leads to, once its destination has been placed.
+		/// </summary>
+		internal int DestinationPageIndex
+		{
+			get
+			{
+				return this.pageIndex;
+			}
+		}
+
+		/// <summary>
+		/// Where on its page the entry leads to, in points.
+		/// </summary>
+		internal PointF DestinationPosition
+		{
+			get
+			{
+				return this.location;
+			}
+		}
+
 		internal bool HasPage()
 		{
 			return this.pageIndex != -1;
