@@ -61,7 +61,7 @@ namespace ImageExport3
 					}
 					else
 					{
-						renderCallback.imethod_2();
+						renderCallback.RenderByType();
 						SaveImage(bitmap, outputStream);
 					}
 				}
@@ -93,7 +93,7 @@ namespace ImageExport3
 					renderer.imethod_2();
 					return ScaleToDpi(bitmap);
 				}
-				renderCallback.imethod_2();
+				renderCallback.RenderByType();
 				return bitmap;
 			}
 			finally

@@ -71,7 +71,7 @@ namespace MetafileExport
 					// graphics.
 					imethod_1(new global::GdiTextMeasure.TextMeasurer(dso));
 					dso.FillRectangle(new global::System.Drawing.SolidBrush(global::System.Drawing.Color.Empty), 0, 0, width, height);
-					renderCallback.imethod_2();
+					renderCallback.RenderByType();
 				}
 				finally
 				{

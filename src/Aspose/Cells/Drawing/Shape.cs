@@ -1355,6 +1355,59 @@ namespace Aspose.Cells.Drawing
 		}
 
 		/// <summary>
+		/// The shape drawn as an image of its size at the options' resolution: the picture of a
+		/// picture or an embedded object, scaled to the shape. Null where the shape has no
+		/// picture to show.
+		/// </summary>
+		public System.Drawing.Bitmap ToImage(Aspose.Cells.Rendering.ImageOrPrintOptions options)
+		{
+			byte[] data = null;
+			if (this is Picture)
+			{
+				data = ((Picture)this).Data;
+			}
+			else if (this is OleObject)
+			{
+				data = ((OleObject)this).ImageData;
+			}
+			if (data == null)
+			{
+				return null;
+			}
+			float dpiX = options == null ? 96f : options.HorizontalResolution;
+			float dpiY = options == null ? 96f : options.VerticalResolution;
+			int width = Math.Max(1, (int)(this.Width * dpiX / 96f + 0.5f));
+			int height = Math.Max(1, (int)(this.Height * dpiY / 96f + 0.5f));
+			using (System.IO.MemoryStream stream = new System.IO.MemoryStream(data))
+			using (System.Drawing.Image picture = System.Drawing.Image.FromStream(stream))
+			{
+				System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+				bitmap.SetResolution(dpiX, dpiY);
+				using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+				{
+					g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+					g.DrawImage(picture, new System.Drawing.Rectangle(0, 0, width, height));
+				}
+				return bitmap;
+			}
+		}
+
+		/// <summary>
+		/// Saves the shape's image into the stream in the options' image format; nothing is
+		/// written where the shape has no picture to show.
+		/// </summary>
+		public void ToImage(System.IO.Stream stream, Aspose.Cells.Rendering.ImageOrPrintOptions options)
+		{
+			using (System.Drawing.Bitmap bitmap = this.ToImage(options))
+			{
+				if (bitmap != null)
+				{
+					bitmap.Save(stream, options == null ? System.Drawing.Imaging.ImageFormat.Png : options.ImageFormat);
+				}
+			}
+		}
+
+		/// <summary>
 		/// Sets the fill through the drawing properties of the shape's record.
 		/// </summary>
 		internal MsoFillFormatHelper GetFillFormatHelper()
