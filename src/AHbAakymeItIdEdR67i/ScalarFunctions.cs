@@ -4,15 +4,16 @@ using ErrorValue = ErrorValues2.ErrorValue;
 namespace AHbAakymeItIdEdR67i
 {
     /// <summary>
-    /// The IS functions that test the type or parity of one value.
+    /// The information functions that test a single value.
     /// </summary>
     /// <remarks>
-    /// An array stands for its first item.
+    /// An array stands for its first item. The first evaluator calls each test under an
+    /// obfuscated name in the branch where the second calls the readable one; those forward.
     /// </remarks>
     internal static class ScalarFunctions
     {
         /// <summary>
-        /// True for an error value (ISERROR).
+        /// True for an error value.
         /// </summary>
         internal static object IsErrorValue(object value)
         {
@@ -25,7 +26,7 @@ namespace AHbAakymeItIdEdR67i
         }
 
         /// <summary>
-        /// True for an error value other than #N/A (ISERR).
+        /// True for an error value other than #N/A.
         /// </summary>
         internal static object IsErrValue(object value)
         {
@@ -39,7 +40,7 @@ namespace AHbAakymeItIdEdR67i
         }
 
         /// <summary>
-        /// True when the whole part of the number is even (ISEVEN); #VALUE! for text that is no
+        /// True when the whole part of the number is even; #VALUE! for text that is no
         /// number, and an error value passes through.
         /// </summary>
         internal static object IsEvenValue(object value, bool date1904)
@@ -58,7 +59,7 @@ namespace AHbAakymeItIdEdR67i
         }
 
         /// <summary>
-        /// True when the whole part of the number is odd (ISODD).
+        /// True when the whole part of the number is odd.
         /// </summary>
         internal static object IsOddValue(object value, bool date1904)
         {
@@ -76,7 +77,7 @@ namespace AHbAakymeItIdEdR67i
         }
 
         /// <summary>
-        /// True for anything but text, blanks included (ISNONTEXT).
+        /// True for anything but text, blanks included.
         /// </summary>
         internal static object IsNonTextValue(object value)
         {
@@ -89,7 +90,7 @@ namespace AHbAakymeItIdEdR67i
         }
 
         /// <summary>
-        /// True for a number or a date (ISNUMBER).
+        /// True for a number or a date.
         /// </summary>
         internal static object IsNumberValue(object value, bool date1904)
         {
@@ -103,7 +104,7 @@ namespace AHbAakymeItIdEdR67i
         }
 
         /// <summary>
-        /// True for text (ISTEXT).
+        /// True for text.
         /// </summary>
         internal static object IsTextValue(object value)
         {

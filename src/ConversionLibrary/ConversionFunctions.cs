@@ -8,15 +8,16 @@ namespace ConversionLibrary
     /// Number conversion and combinatorics helpers of the formula functions.
     /// </summary>
     /// <remarks>
-    /// The functions give a double (or text for ROMAN), or the error value of the worksheet
-    /// function. Where one function stands under two names, the readable one holds the work.
+    /// The functions give a double (or text for Roman), or an error value. Where the two
+    /// evaluators call one function under two names (the same branch of their parallel dispatch
+    /// code), the readable one holds the work and the other forwards to it.
     /// </remarks>
     internal static class ConversionFunctions
     {
         #region rounding and factorials
 
         /// <summary>
-        /// The number rounded away from zero to an even integer (EVEN).
+        /// The number rounded away from zero to an even integer.
         /// </summary>
         internal static object Even(double number)
         {
@@ -34,7 +35,7 @@ namespace ConversionLibrary
         }
 
         /// <summary>
-        /// The number rounded away from zero to an odd integer (ODD).
+        /// The number rounded away from zero to an odd integer.
         /// </summary>
         internal static object Odd(double number)
         {
@@ -52,7 +53,7 @@ namespace ConversionLibrary
         }
 
         /// <summary>
-        /// The factorial (FACT); #NUM! below 0 or past the largest double.
+        /// The factorial; #NUM! below 0 or past the largest double.
         /// </summary>
         internal static object Fact(int number)
         {
@@ -74,8 +75,8 @@ namespace ConversionLibrary
         }
 
         /// <summary>
-        /// The double factorial, the product of every second number down from number
-        /// (FACTDOUBLE); #NUM! below -1 or past the largest double.
+        /// The double factorial, the product of every second number down from number;
+        /// #NUM! below -1 or past the largest double.
         /// </summary>
         internal static object FactDouble(int number)
         {
@@ -101,7 +102,7 @@ namespace ConversionLibrary
         }
 
         /// <summary>
-        /// The number of ways to choose chosen items out of count (COMBIN); #NUM! when chosen
+        /// The number of ways to choose chosen items out of count; #NUM! when chosen
         /// exceeds count or either is negative.
         /// </summary>
         internal static object Combin(double count, double chosen)
@@ -133,126 +134,12 @@ namespace ConversionLibrary
             return Combin(count, chosen);
         }
 
-        /// <summary>
-        /// The factorial of the sum of the numbers divided by the product of their factorials
-        /// (MULTINOMIAL); #NUM! for a negative number.
-        /// </summary>
-        internal static object g9bKuX5Ne(int[] numbers)
-        {
-            double result = 1.0;
-            int total = 0;
-            foreach (int number in numbers)
-            {
-                if (number < 0)
-                {
-                    return ErrorValue.Num;
-                }
-                for (int i = 1; i <= number; i++)
-                {
-                    total++;
-                    result = result * total / i;
-                }
-            }
-            if (double.IsInfinity(result))
-            {
-                return ErrorValue.Num;
-            }
-            return Math.Round(result);
-        }
-
-        #endregion
-
-        #region divisors
-
-        /// <summary>
-        /// The greatest common divisor of whole numbers (GCD); #NUM! for a negative number.
-        /// </summary>
-        internal static object ComputeStatisticA(double[] numbers)
-        {
-            double result = 0;
-            foreach (double number in numbers)
-            {
-                if (number < 0)
-                {
-                    return ErrorValue.Num;
-                }
-                result = Gcd(result, Math.Floor(number));
-            }
-            return result;
-        }
-
-        internal static object exz(double[] numbers)
-        {
-            return ComputeStatisticA(numbers);
-        }
-
-        internal static object P6Dj1TbrM(int first, int second)
-        {
-            return ComputeStatisticA(new double[] { first, second });
-        }
-
-        /// <summary>
-        /// The least common multiple of whole numbers (LCM); #NUM! for a negative number.
-        /// </summary>
-        internal static object ComputeStatisticB(double[] numbers)
-        {
-            double result = 1;
-            foreach (double number in numbers)
-            {
-                if (number < 0)
-                {
-                    return ErrorValue.Num;
-                }
-                double value = Math.Floor(number);
-                if (value == 0)
-                {
-                    return 0.0;
-                }
-                result = result / Gcd(result, value) * value;
-            }
-            return result;
-        }
-
-        internal static object iTRpWyws2(double[] numbers)
-        {
-            return ComputeStatisticB(numbers);
-        }
-
-        internal static object JIhYoaMJN(int first, int second)
-        {
-            return ComputeStatisticB(new double[] { first, second });
-        }
-
-        private static double Gcd(double a, double b)
-        {
-            while (b != 0)
-            {
-                double remainder = a % b;
-                a = b;
-                b = remainder;
-            }
-            return a;
-        }
-
         #endregion
 
         #region sums
 
         /// <summary>
-        /// The sum of the squares (SUMSQ).
-        /// </summary>
-        internal static object I9w8lyaWr(double[] numbers)
-        {
-            double sum = 0.0;
-            foreach (double number in numbers)
-            {
-                sum += number * number;
-            }
-            return sum;
-        }
-
-        /// <summary>
-        /// The sum of the differences of the squares of pairs (SUMX2MY2); #N/A for different
+        /// The sum of the differences of the squares of pairs; #N/A for different
         /// lengths.
         /// </summary>
         internal static object SumX2MinusY2(double[] xs, double[] ys)
@@ -275,7 +162,7 @@ namespace ConversionLibrary
         }
 
         /// <summary>
-        /// The sum of the sums of the squares of pairs (SUMX2PY2); #N/A for different lengths.
+        /// The sum of the sums of the squares of pairs; #N/A for different lengths.
         /// </summary>
         internal static object SumX2PlusY2(double[] xs, double[] ys)
         {
@@ -297,7 +184,7 @@ namespace ConversionLibrary
         }
 
         /// <summary>
-        /// The sum of the squares of the differences of pairs (SUMXMY2); #N/A for different
+        /// The sum of the squares of the differences of pairs; #N/A for different
         /// lengths.
         /// </summary>
         internal static object SumXMinusY2(double[] xs, double[] ys)
@@ -319,28 +206,6 @@ namespace ConversionLibrary
             return SumXMinusY2(xs, ys);
         }
 
-        /// <summary>
-        /// The power series sum of coefficients[i] * x^(n + i * m) (SERIESSUM).
-        /// </summary>
-        internal static object Calculate(double x, double n, double m, double[] coefficients)
-        {
-            double sum = 0.0;
-            for (int i = 0; i < coefficients.Length; i++)
-            {
-                sum += coefficients[i] * Math.Pow(x, n + i * m);
-            }
-            if (double.IsNaN(sum) || double.IsInfinity(sum))
-            {
-                return ErrorValue.Num;
-            }
-            return sum;
-        }
-
-        internal static object RjTNJ67H4(double x, double n, double m, double[] coefficients)
-        {
-            return Calculate(x, n, m, coefficients);
-        }
-
         #endregion
 
         #region roman numerals
@@ -350,7 +215,7 @@ namespace ConversionLibrary
         private static readonly int[] RomanValues = { 1000, 500, 100, 50, 10, 5, 1 };
 
         /// <summary>
-        /// The number from 0 to 3999 as roman numerals (ROMAN): form 0 is the classic writing,
+        /// The number from 0 to 3999 as roman numerals: form 0 is the classic writing,
         /// forms 1 to 4 allow ever longer subtractions (such as "LD" or "ID" for 499), so the
         /// text gets shorter.
         /// </summary>

@@ -87,14 +87,16 @@ namespace Conversions
         }
 
         /// <summary>
-        /// The whole number at or below the value (INT), or the error value.
+        /// The date a formula value stands for: its number read as a serial date of the 1900 or
+        /// 1904 date system, so one serial number gives different dates under the two; an error
+        /// value passes through.
         /// </summary>
         internal static object jJCyEr2BQ(object value, bool date1904)
         {
             object number = ToNumber(value, date1904);
             if (number is double)
             {
-                return Math.Floor((double)number);
+                return CellsHelper.GetDateTimeFromDouble((double)number, date1904);
             }
             return number;
         }
@@ -275,19 +277,15 @@ namespace Conversions
         }
 
         /// <summary>
-        /// Appends the numbers of an argument to list for the statistics functions. The flags
-        /// follow the function: the plain ones (STDEV, VAR, ...) pass ignoreText and
-        /// ignoreBooleans, and countAll, so text and booleans in ranges are skipped; the A
-        /// functions (STDEVA, VARA, ...) pass countAll alone, so in ranges text counts as 0 and
-        /// booleans as 1 or 0; without countAll (AVEDEV) both are skipped as well. A scalar boolean
-        /// counts as 1 or 0 and scalar text is converted (#VALUE! when it is not a number).
-        /// skipNumbers leaves the numbers out. The first error value found is returned;
-        /// otherwise null.
+        /// Appends the numbers of an argument to list for the statistics functions. In an array,
+        /// text is skipped when skipText is set and counts as 0 otherwise; booleans are skipped
+        /// when skipBooleans is set and count as 1 or 0 otherwise. A scalar boolean counts as 1
+        /// or 0; scalar text is converted when convertText is set (#VALUE! when it is not a
+        /// number) and skipped otherwise. The first error value found is returned; otherwise
+        /// null.
         /// </summary>
-        internal static object gDZcE7ada(ArrayList list, object value, Cell cell, bool ignoreText, bool ignoreBooleans, bool countAll, bool skipNumbers, bool date1904, bool keepBlanks)
+        internal static object gDZcE7ada(ArrayList list, object value, Cell cell, bool skipText, bool skipBooleans, bool convertText, bool skipNumbers, bool date1904, bool keepBlanks)
         {
-            bool skipText = ignoreText || !countAll;
-            bool skipBooleans = ignoreBooleans || !countAll;
             if (value == null)
             {
                 return null;
@@ -324,6 +322,10 @@ namespace Conversions
             }
             if (value is string)
             {
+                if (!convertText)
+                {
+                    return null;
+                }
                 double number;
                 if (!TryParseNumber((string)value, out number))
                 {

@@ -1,6 +1,7 @@
 using System;
 using Aspose.Cells;
 using Conversions;
+using EkZumHkpy6qp6RoBrl3;
 using ErrorValue = ErrorValues2.ErrorValue;
 
 namespace NtlHZ97WLfkbXfQuYux
@@ -9,17 +10,21 @@ namespace NtlHZ97WLfkbXfQuYux
     /// Compares formula values and applies the comparison operators.
     /// </summary>
     /// <remarks>
-    /// It holds the scalar forms of the arithmetic operators (addition and subtraction, division,
-    /// power), EXACT, NOT and the three rounding functions; the array forms are in
-    /// fv.ArrayOperations. Blanks count as 0, error values pass through (the left one first),
-    /// and text must read as a number.
+    /// It holds the scalar forms of the operators that the evaluators' operator handlers call
+    /// by token code (3 and 4 with their unary forms 18 and 19, 6 for the divide token and 7 for
+    /// the power token), the negation and the comparisons of two values; the array forms are in
+    /// fv.ArrayOperations. In the arithmetic, blanks count as 0, error values pass through (the
+    /// left one first) and text must read as a number. The comparisons order values as
+    /// CriteriaHelper does.
     /// </remarks>
     internal static class ComparisonOperators
     {
         #region arithmetic
 
         /// <summary>
-        /// The sum (add set) or the difference of two values.
+        /// The sum (add set) or the difference of two values: the handler of token 3, whose unary
+        /// form gives its operand as a number, passes true; the handler of token 4, whose unary
+        /// form negates, passes false.
         /// </summary>
         internal static object dyu(Workbook workbook, object left, object right, bool add)
         {
@@ -42,7 +47,9 @@ namespace NtlHZ97WLfkbXfQuYux
         }
 
         /// <summary>
-        /// The quotient of two values; #DIV/0! when the divisor is 0.
+        /// The quotient of two values; #DIV/0! when the divisor is 0. The handlers of the divide
+        /// token (code 6, which answer #DIV/0! themselves for a blank divisor) call it, the second
+        /// evaluator's under the name Subtract.
         /// </summary>
         internal static object GclPD7U9W(Workbook workbook, object left, object right)
         {
@@ -69,8 +76,9 @@ namespace NtlHZ97WLfkbXfQuYux
         }
 
         /// <summary>
-        /// The power of two values (POWER, ^); #NUM! for 0^0, a negative base with a fractional
-        /// exponent or a result past the largest double, #DIV/0! for 0 to a negative power.
+        /// The left value raised to the power of the right one, for the handlers of the power
+        /// token (code 7); #NUM! for 0 to the power 0 or a result that is no finite number, #DIV/0!
+        /// for 0 to a negative power.
         /// </summary>
         internal static object BQYpk0n6i(Workbook workbook, object left, object right)
         {
@@ -104,148 +112,80 @@ namespace NtlHZ97WLfkbXfQuYux
 
         #endregion
 
-        #region text and logic
+        #region logic and comparison
 
         /// <summary>
-        /// True when the texts of two values are equal, case included (EXACT).
+        /// True when two values are equal, compared as CriteriaHelper orders them; an error value
+        /// on either side is returned. The caller settles blanks first.
         /// </summary>
         internal static object TFISCHldr(Workbook workbook, object left, object right)
         {
-            object a = ValueConverter.ToText(left);
-            if (a is ErrorValue)
-            {
-                return a;
-            }
-            object b = ValueConverter.ToText(right);
-            if (b is ErrorValue)
-            {
-                return b;
-            }
-            return string.Equals((string)a, (string)b, StringComparison.Ordinal);
+            return CriteriaHelper.cvT4rc2Qw(left, right, "=", workbook.Settings.Date1904);
         }
 
         /// <summary>
-        /// The opposite of the boolean a value stands for (NOT).
+        /// The negation of one value, as the second evaluator's handler negates: a boolean is
+        /// turned over, a number or a date is true when it is 0 and false otherwise, and anything
+        /// else gives #VALUE!. The caller settles blanks, error values and arrays first.
         /// </summary>
         internal static object Evaluate(Workbook workbook, object value)
         {
-            object flag = ValueConverter.Enggn44u5(value, workbook.Settings.Date1904);
-            if (flag is bool)
+            if (value is bool)
             {
-                return !(bool)flag;
+                return !(bool)value;
             }
-            return flag;
-        }
-
-        #endregion
-
-        #region rounding
-
-        /// <summary>
-        /// The number rounded to digits places, halves away from zero (ROUND); negative digits
-        /// round left of the point.
-        /// </summary>
-        internal static object bCMnFRfql(object number, object digits, Workbook workbook)
-        {
-            return Round(number, digits, workbook, 0);
-        }
-
-        internal static object CompareEqual(object number, object digits, Workbook workbook)
-        {
-            return bCMnFRfql(number, digits, workbook);
-        }
-
-        /// <summary>
-        /// The number rounded away from zero to digits places (ROUNDUP).
-        /// </summary>
-        internal static object dyv(object number, object digits, Workbook workbook)
-        {
-            return Round(number, digits, workbook, 1);
-        }
-
-        internal static object CompareGreater(object number, object digits, Workbook workbook)
-        {
-            return dyv(number, digits, workbook);
-        }
-
-        /// <summary>
-        /// The number rounded toward zero to digits places (ROUNDDOWN).
-        /// </summary>
-        internal static object VMEKY5qJI(object number, object digits, Workbook workbook)
-        {
-            return Round(number, digits, workbook, -1);
-        }
-
-        internal static object CompareLess(object number, object digits, Workbook workbook)
-        {
-            return VMEKY5qJI(number, digits, workbook);
-        }
-
-        private static object Round(object number, object digits, Workbook workbook, int mode)
-        {
-            object a = ValueConverter.ToNumber(number, workbook.Settings.Date1904);
-            if (a is ErrorValue)
+            if (value is double)
             {
-                return a;
+                return (double)value == 0.0;
             }
-            object b = ValueConverter.ToNumber(digits, workbook.Settings.Date1904);
-            if (b is ErrorValue)
+            if (value is DateTime)
             {
-                return b;
+                return CellsHelper.GetDoubleFromDateTime((DateTime)value, workbook.Settings.Date1904) == 0.0;
             }
-            return RoundNumber((double)a, (int)Math.Truncate((double)b), mode);
-        }
-
-        /// <summary>
-        /// Rounds value to digits places: mode 0 halves away from zero, 1 away from zero, -1
-        /// toward zero. The value is taken at 15 significant digits, as cells show it.
-        /// </summary>
-        internal static double RoundNumber(double value, int digits, int mode)
-        {
-            if (double.IsNaN(value) || double.IsInfinity(value))
+            if (value is ErrorValue)
             {
                 return value;
             }
-            if (Math.Abs(value) < 7.9e27 && digits > -28 && digits < 28)
-            {
-                decimal number = (decimal)value;
-                decimal scale = 1m;
-                for (int i = 0; i < Math.Abs(digits); i++)
-                {
-                    scale *= 10m;
-                }
-                decimal scaled = digits >= 0 ? number * scale : number / scale;
-                decimal rounded;
-                if (mode == 0)
-                {
-                    rounded = Math.Round(scaled, 0, MidpointRounding.AwayFromZero);
-                }
-                else if (mode > 0)
-                {
-                    rounded = scaled >= 0 ? Math.Ceiling(scaled) : Math.Floor(scaled);
-                }
-                else
-                {
-                    rounded = Math.Truncate(scaled);
-                }
-                return (double)(digits >= 0 ? rounded / scale : rounded * scale);
-            }
-            double factor = Math.Pow(10, digits);
-            double shifted = value * factor;
-            double result;
-            if (mode == 0)
-            {
-                result = Math.Round(shifted, MidpointRounding.AwayFromZero);
-            }
-            else if (mode > 0)
-            {
-                result = shifted >= 0 ? Math.Ceiling(shifted) : Math.Floor(shifted);
-            }
-            else
-            {
-                result = Math.Truncate(shifted);
-            }
-            return result / factor;
+            return ErrorValue.Value;
+        }
+
+        /// <summary>
+        /// True when the left value is greater than the right one (comparison mode 1).
+        /// </summary>
+        internal static object dyv(object left, object right, Workbook workbook)
+        {
+            return CriteriaHelper.cvT4rc2Qw(left, right, ">", workbook.Settings.Date1904);
+        }
+
+        internal static object CompareGreater(object left, object right, Workbook workbook)
+        {
+            return dyv(left, right, workbook);
+        }
+
+        /// <summary>
+        /// True when the two values are equal (comparison mode 0).
+        /// </summary>
+        internal static object bCMnFRfql(object left, object right, Workbook workbook)
+        {
+            return CriteriaHelper.cvT4rc2Qw(left, right, "=", workbook.Settings.Date1904);
+        }
+
+        internal static object CompareEqual(object left, object right, Workbook workbook)
+        {
+            return bCMnFRfql(left, right, workbook);
+        }
+
+        /// <summary>
+        /// True when the left value is less than the right one (comparison mode -1).
+        /// </summary>
+        internal static object VMEKY5qJI(object left, object right, Workbook workbook)
+        {
+            return CriteriaHelper.cvT4rc2Qw(left, right, "<", workbook.Settings.Date1904);
+        }
+
+        internal static object CompareLess(object left, object right, Workbook workbook)
+        {
+            return VMEKY5qJI(left, right, workbook);
         }
 
         #endregion

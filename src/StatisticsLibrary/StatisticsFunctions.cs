@@ -7,18 +7,19 @@ namespace StatisticsLibrary
     /// The statistical functions of formulas.
     /// </summary>
     /// <remarks>
-    /// Each function takes the numbers its caller collected and gives a double, or the error
-    /// value of the worksheet function. Several functions stand here under two names: the
+    /// Each function takes the numbers its caller collected and gives a double, or an error
+    /// value. Where the two evaluators call one handler under two names (the same branch of
+    /// their parallel dispatch code, one by a readable name and one by an obfuscated one), the
     /// readable one holds the work and the other forwards to it. The special functions that the
-    /// distributions rest on (log-gamma, the regularized incomplete gamma and beta functions,
-    /// the normal distribution and its inverse) are at the end.
+    /// distributions rest on (log-gamma, the regularized incomplete gamma function, the normal
+    /// distribution and its inverse) are at the end.
     /// </remarks>
     internal static class StatisticsFunctions
     {
         #region aggregates
 
         /// <summary>
-        /// The mean of count values from the 1-based position start (AVERAGE); #DIV/0! for none.
+        /// The mean of count values from the 1-based position start; #DIV/0! for none.
         /// </summary>
         internal static object Average(double[] values, int start, int count)
         {
@@ -45,7 +46,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The largest value (MAX); 0 for none.
+        /// The largest value; 0 for none.
         /// </summary>
         internal static object Max(double[] values)
         {
@@ -70,7 +71,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The smallest value (MIN); 0 for none.
+        /// The smallest value; 0 for none.
         /// </summary>
         internal static object Min(double[] values)
         {
@@ -95,7 +96,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The product of the values (PRODUCT); 0 for none.
+        /// The product of the values; 0 for none.
         /// </summary>
         internal static object Product(double[] values)
         {
@@ -117,7 +118,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The sum of the values (SUM).
+        /// The sum of the values.
         /// </summary>
         internal static object Sum(double[] values)
         {
@@ -140,7 +141,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The sample variance (VAR); #DIV/0! for fewer than two values.
+        /// The sample variance; #DIV/0! for fewer than two values.
         /// </summary>
         internal static object Variance(double[] values)
         {
@@ -157,7 +158,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The population variance (VARP); #DIV/0! for none.
+        /// The population variance; #DIV/0! for none.
         /// </summary>
         internal static object VariancePopulation(double[] values)
         {
@@ -174,7 +175,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The sample standard deviation (STDEV); #DIV/0! for fewer than two values.
+        /// The sample standard deviation; #DIV/0! for fewer than two values.
         /// </summary>
         internal static object StandardDeviation(double[] values)
         {
@@ -188,7 +189,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The population standard deviation (STDEVP); #DIV/0! for none.
+        /// The population standard deviation; #DIV/0! for none.
         /// </summary>
         internal static object StandardDeviationPopulation(double[] values)
         {
@@ -202,108 +203,8 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The mean of the absolute deviations from the mean (AVEDEV); #NUM! for none.
-        /// </summary>
-        internal static object cDmM7j3DJ(double[] values)
-        {
-            if (values.Length == 0)
-            {
-                return ErrorValue.Num;
-            }
-            double mean = Mean(values);
-            double sum = 0.0;
-            foreach (double value in values)
-            {
-                sum += Math.Abs(value - mean);
-            }
-            return sum / values.Length;
-        }
-
-        /// <summary>
-        /// The sum of the squared deviations from the mean (DEVSQ); #NUM! for none.
-        /// </summary>
-        internal static object PwkI4Se8E(double[] values)
-        {
-            if (values.Length == 0)
-            {
-                return ErrorValue.Num;
-            }
-            return SquaredDeviations(values);
-        }
-
-        /// <summary>
-        /// The harmonic mean (HARMEAN); #NUM! for none or for a value not above zero.
-        /// </summary>
-        internal static object A76NJEmFP9(double[] values)
-        {
-            if (values.Length == 0)
-            {
-                return ErrorValue.Num;
-            }
-            double sum = 0.0;
-            foreach (double value in values)
-            {
-                if (value <= 0)
-                {
-                    return ErrorValue.Num;
-                }
-                sum += 1.0 / value;
-            }
-            return values.Length / sum;
-        }
-
-        /// <summary>
-        /// The kurtosis (KURT); #DIV/0! for fewer than four values or no spread.
-        /// </summary>
-        internal static object bVvO4O8Bu(double[] values)
-        {
-            int n = values.Length;
-            if (n < 4)
-            {
-                return ErrorValue.Div0;
-            }
-            double mean = Mean(values);
-            double sd = Math.Sqrt(SquaredDeviations(values) / (n - 1));
-            if (sd == 0)
-            {
-                return ErrorValue.Div0;
-            }
-            double sum = 0.0;
-            foreach (double value in values)
-            {
-                sum += Math.Pow((value - mean) / sd, 4);
-            }
-            double n1 = n;
-            return n1 * (n1 + 1) / ((n1 - 1) * (n1 - 2) * (n1 - 3)) * sum - 3 * (n1 - 1) * (n1 - 1) / ((n1 - 2) * (n1 - 3));
-        }
-
-        /// <summary>
-        /// The skewness (SKEW); #DIV/0! for fewer than three values or no spread.
-        /// </summary>
-        internal static object eyk(double[] values)
-        {
-            int n = values.Length;
-            if (n < 3)
-            {
-                return ErrorValue.Div0;
-            }
-            double mean = Mean(values);
-            double sd = Math.Sqrt(SquaredDeviations(values) / (n - 1));
-            if (sd == 0)
-            {
-                return ErrorValue.Div0;
-            }
-            double sum = 0.0;
-            foreach (double value in values)
-            {
-                sum += Math.Pow((value - mean) / sd, 3);
-            }
-            return (double)n / ((n - 1.0) * (n - 2.0)) * sum;
-        }
-
-        /// <summary>
-        /// The mean of the values left after the given fraction is cut off, half at each end
-        /// (TRIMMEAN); #NUM! for a fraction outside [0, 1) or no values.
+        /// The mean of the values left after the given fraction is cut off, half at each end;
+        /// #NUM! for a fraction outside [0, 1) or no values.
         /// </summary>
         internal static object TrimMean(double[] values, double percent)
         {
@@ -332,39 +233,22 @@ namespace StatisticsLibrary
         #region two series
 
         /// <summary>
-        /// The population covariance of two series of one length (COVAR); #N/A for different
-        /// lengths, #DIV/0! for none.
+        /// The correlation coefficient of two series of one length, from -1 to 1; #N/A for
+        /// different lengths, #DIV/0! for fewer than two pairs or a series that does not vary.
         /// </summary>
-        internal static object eyn(double[] first, double[] second)
+        internal static object Correlation(double[] first, double[] second)
         {
             if (first.Length != second.Length)
             {
                 return ErrorValue.NA;
             }
-            if (first.Length == 0)
-            {
-                return ErrorValue.Div0;
-            }
-            double meanX = Mean(first);
-            double meanY = Mean(second);
-            double sum = 0.0;
-            for (int i = 0; i < first.Length; i++)
-            {
-                sum += (first[i] - meanX) * (second[i] - meanY);
-            }
-            return sum / first.Length;
+            bool failed;
+            double correlation = kS9AGlaHK(first, second, out failed);
+            return failed ? (object)ErrorValue.Div0 : correlation;
         }
 
         /// <summary>
-        /// The first name of the table of the array functions, COVAR.
-        /// </summary>
-        internal static object Correlation(double[] first, double[] second)
-        {
-            return eyn(first, second);
-        }
-
-        /// <summary>
-        /// The slope of the regression line of ys on xs (SLOPE); #N/A for different lengths,
+        /// The slope of the regression line of ys on xs; #N/A for different lengths,
         /// #DIV/0! when the xs do not vary.
         /// </summary>
         internal static object Slope(double[] ys, double[] xs)
@@ -375,32 +259,32 @@ namespace StatisticsLibrary
             return error ?? (object)slope;
         }
 
-        internal static object J4yDYrasx(double[] ys, double[] xs)
-        {
-            return Slope(ys, xs);
-        }
-
         /// <summary>
-        /// Where the regression line of ys on xs meets the y axis (INTERCEPT).
-        /// </summary>
-        internal static object rYdr5N98y(double[] ys, double[] xs)
-        {
-            double slope;
-            double intercept;
-            object error = Regression(ys, xs, out slope, out intercept);
-            return error ?? (object)intercept;
-        }
-
-        /// <summary>
-        /// The second name of the table of the array functions, INTERCEPT.
+        /// The covariance of two series of one length, the mean product of their deviations
+        /// from their means; #N/A for different lengths, #DIV/0! for none.
         /// </summary>
         internal static object Covariance(double[] ys, double[] xs)
         {
-            return rYdr5N98y(ys, xs);
+            if (ys.Length != xs.Length)
+            {
+                return ErrorValue.NA;
+            }
+            if (ys.Length == 0)
+            {
+                return ErrorValue.Div0;
+            }
+            double meanY = Mean(ys);
+            double meanX = Mean(xs);
+            double sum = 0.0;
+            for (int i = 0; i < ys.Length; i++)
+            {
+                sum += (ys[i] - meanY) * (xs[i] - meanX);
+            }
+            return sum / ys.Length;
         }
 
         /// <summary>
-        /// The value that the regression line of ys on xs gives at x (FORECAST).
+        /// The value that the regression line of ys on xs gives at x.
         /// </summary>
         internal static object Lh5iRBIxQ(double x, double[] ys, double[] xs)
         {
@@ -411,7 +295,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The standard error of the ys predicted from the xs (STEYX); #DIV/0! for fewer than
+        /// The standard error of the ys predicted from the xs; #DIV/0! for fewer than
         /// three pairs or xs that do not vary.
         /// </summary>
         internal static object StandardErrorYX(double[] ys, double[] xs)
@@ -443,121 +327,42 @@ namespace StatisticsLibrary
             return Math.Sqrt(Math.Max(0.0, (syy - sxy * sxy / sxx) / (n - 2)));
         }
 
-        internal static object TDUtyf5hy(double[] ys, double[] xs)
-        {
-            return StandardErrorYX(ys, xs);
-        }
-
         /// <summary>
-        /// The two-tailed probability that the variances of two samples do not differ (FTEST).
-        /// failed is set, and NaN given, for a sample of fewer than two values or no spread.
+        /// The correlation coefficient of two series, pair by pair up to the shorter one. failed
+        /// is set, and NaN given, for fewer than two pairs or a series that does not vary.
         /// </summary>
         internal static double kS9AGlaHK(double[] first, double[] second, out bool failed)
         {
             failed = true;
-            if (first.Length < 2 || second.Length < 2)
+            int n = Math.Min(first.Length, second.Length);
+            if (n < 2)
             {
                 return double.NaN;
             }
-            double var1 = SquaredDeviations(first) / (first.Length - 1);
-            double var2 = SquaredDeviations(second) / (second.Length - 1);
-            if (var1 == 0 || var2 == 0)
+            double meanX = 0.0;
+            double meanY = 0.0;
+            for (int i = 0; i < n; i++)
+            {
+                meanX += first[i];
+                meanY += second[i];
+            }
+            meanX /= n;
+            meanY /= n;
+            double sxx = 0.0;
+            double syy = 0.0;
+            double sxy = 0.0;
+            for (int i = 0; i < n; i++)
+            {
+                sxx += (first[i] - meanX) * (first[i] - meanX);
+                syy += (second[i] - meanY) * (second[i] - meanY);
+                sxy += (first[i] - meanX) * (second[i] - meanY);
+            }
+            if (sxx == 0 || syy == 0)
             {
                 return double.NaN;
             }
-            double f = var1 / var2;
-            double cdf = FDistribution(f, first.Length - 1, second.Length - 1);
             failed = false;
-            return Math.Min(1.0, 2.0 * Math.Min(cdf, 1.0 - cdf));
-        }
-
-        /// <summary>
-        /// The probability that values of xs lie from lower to upper, with their probabilities
-        /// (PROB); #N/A for different lengths, #NUM! when a probability lies outside [0, 1] or
-        /// they do not add up to 1.
-        /// </summary>
-        internal static object FitWithOption(double[] xs, double[] probabilities, double lower, double upper)
-        {
-            if (xs.Length != probabilities.Length)
-            {
-                return ErrorValue.NA;
-            }
-            double total = 0.0;
-            double sum = 0.0;
-            for (int i = 0; i < xs.Length; i++)
-            {
-                if (probabilities[i] < 0 || probabilities[i] > 1)
-                {
-                    return ErrorValue.Num;
-                }
-                total += probabilities[i];
-                if (xs[i] >= lower && xs[i] <= upper)
-                {
-                    sum += probabilities[i];
-                }
-            }
-            if (Math.Abs(total - 1.0) > 1e-9)
-            {
-                return ErrorValue.Num;
-            }
-            return sum;
-        }
-
-        internal static object Fit(double[] xs, double[] probabilities, double lower)
-        {
-            return FitWithOption(xs, probabilities, lower, lower);
-        }
-
-        internal static object Forecast(double[] xs, double[] probabilities, double lower)
-        {
-            return Fit(xs, probabilities, lower);
-        }
-
-        internal static object Forecast(double[] xs, double[] probabilities, double lower, double upper)
-        {
-            return FitWithOption(xs, probabilities, lower, upper);
-        }
-
-        /// <summary>
-        /// The probability of the chi-squared test of observed against expected values of one
-        /// shape (CHITEST); #N/A for different shapes, #DIV/0! for an expected value of 0.
-        /// </summary>
-        internal static object PairedStatistic(double[][] observed, double[][] expected)
-        {
-            if (observed == null || expected == null || observed.Length != expected.Length)
-            {
-                return ErrorValue.NA;
-            }
-            int rows = observed.Length;
-            int columns = observed[0].Length;
-            double chi = 0.0;
-            for (int i = 0; i < rows; i++)
-            {
-                if (observed[i].Length != columns || expected[i].Length != columns)
-                {
-                    return ErrorValue.NA;
-                }
-                for (int j = 0; j < columns; j++)
-                {
-                    if (expected[i][j] == 0)
-                    {
-                        return ErrorValue.Div0;
-                    }
-                    double difference = observed[i][j] - expected[i][j];
-                    chi += difference * difference / expected[i][j];
-                }
-            }
-            int degrees = rows > 1 && columns > 1 ? (rows - 1) * (columns - 1) : rows * columns - 1;
-            if (degrees < 1)
-            {
-                return ErrorValue.NA;
-            }
-            return 1.0 - RegularizedGammaP(degrees / 2.0, chi / 2.0);
-        }
-
-        internal static object EvaluatePair(double[][] observed, double[][] expected)
-        {
-            return PairedStatistic(observed, expected);
+            return sxy / Math.Sqrt(sxx * syy);
         }
 
         #endregion
@@ -566,7 +371,7 @@ namespace StatisticsLibrary
 
         /// <summary>
         /// The rank of x among the values as a fraction from 0 to 1, interpolated between
-        /// neighbours and cut to significance digits (PERCENTRANK); #N/A when x lies outside the
+        /// neighbours and cut to significance digits; #N/A when x lies outside the
         /// values, #NUM! for no values or a significance below 1.
         /// </summary>
         internal static object PercentRank(double[] values, double x, double significance)
@@ -624,7 +429,7 @@ namespace StatisticsLibrary
 
         /// <summary>
         /// The one-tailed probability of the z-test of the values against x, with sigma known or
-        /// taken from the sample (ZTEST); #N/A for no values, #DIV/0! for no spread.
+        /// taken from the sample; #N/A for no values, #DIV/0! for no spread.
         /// </summary>
         internal static object ZTest(double[] values, double x, double sigma)
         {
@@ -665,7 +470,7 @@ namespace StatisticsLibrary
         #region distributions
 
         /// <summary>
-        /// The half width of the confidence interval of a mean (CONFIDENCE); #NUM! for alpha
+        /// The half width of the confidence interval of a mean; #NUM! for alpha
         /// outside (0, 1), a deviation not above 0 or a size below 1.
         /// </summary>
         internal static object Confidence(double alpha, double deviation, int size)
@@ -683,8 +488,8 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The smallest number of successes whose cumulative binomial probability reaches alpha
-        /// (CRITBINOM); #NUM! for arguments out of range.
+        /// The smallest number of successes whose cumulative binomial probability reaches alpha;
+        /// #NUM! for arguments out of range.
         /// </summary>
         internal static object CritBinom(int trials, double probability, double alpha)
         {
@@ -710,7 +515,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The Fisher transformation (FISHER); #NUM! outside (-1, 1).
+        /// The Fisher transformation; #NUM! outside (-1, 1).
         /// </summary>
         internal static object Fisher(double x)
         {
@@ -727,7 +532,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The inverse of the Fisher transformation (FISHERINV).
+        /// The inverse of the Fisher transformation.
         /// </summary>
         internal static object FisherInv(double y)
         {
@@ -745,7 +550,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The natural logarithm of the gamma function (GAMMALN); #NUM! for x not above 0.
+        /// The natural logarithm of the gamma function; #NUM! for x not above 0.
         /// </summary>
         internal static object GammaLn(double x)
         {
@@ -763,7 +568,7 @@ namespace StatisticsLibrary
 
         /// <summary>
         /// The hypergeometric probability of sampleSuccesses in a sample of sampleSize drawn
-        /// from a population of populationSize holding populationSuccesses (HYPGEOMDIST).
+        /// from a population of populationSize holding populationSuccesses.
         /// </summary>
         internal static object HypGeomDist(double sampleSuccesses, double sampleSize, double populationSuccesses, double populationSize)
         {
@@ -784,7 +589,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The inverse of the lognormal distribution (LOGINV); #NUM! for p outside (0, 1) or a
+        /// The inverse of the lognormal distribution; #NUM! for p outside (0, 1) or a
         /// deviation not above 0.
         /// </summary>
         internal static object LogInv(double probability, double mean, double deviation)
@@ -802,7 +607,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The cumulative lognormal distribution (LOGNORMDIST); #NUM! for x or the deviation not
+        /// The cumulative lognormal distribution; #NUM! for x or the deviation not
         /// above 0.
         /// </summary>
         internal static object LogNormDist(double x, double mean, double deviation)
@@ -820,7 +625,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The probability of failures before the successes-th success (NEGBINOMDIST); #NUM! for
+        /// The probability of failures before the successes-th success; #NUM! for
         /// arguments out of range.
         /// </summary>
         internal static object NegBinomDist(double failures, double successes, double probability)
@@ -840,7 +645,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The number of ordered selections of chosen items out of count (PERMUT); #NUM! when
+        /// The number of ordered selections of chosen items out of count; #NUM! when
         /// chosen exceeds count or either is negative.
         /// </summary>
         internal static object Permut(double count, double chosen)
@@ -865,7 +670,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// How many deviations x lies from the mean (STANDARDIZE); #NUM! for a deviation not
+        /// How many deviations x lies from the mean; #NUM! for a deviation not
         /// above 0.
         /// </summary>
         internal static object Standardize(double x, double mean, double deviation)
@@ -883,7 +688,7 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
-        /// The Weibull distribution, cumulative or its density (WEIBULL); #NUM! for x below 0 or
+        /// The Weibull distribution, cumulative or its density; #NUM! for x below 0 or
         /// a shape or scale not above 0.
         /// </summary>
         internal static object Weibull(double x, double alpha, double beta, bool cumulative)
@@ -1062,90 +867,6 @@ namespace StatisticsLibrary
                 }
             }
             return 1.0 - Math.Exp(-x + a * Math.Log(x) - LogGamma(a)) * h;
-        }
-
-        /// <summary>
-        /// The regularized incomplete beta function I_x(a, b).
-        /// </summary>
-        internal static double RegularizedBeta(double x, double a, double b)
-        {
-            if (x <= 0)
-            {
-                return 0.0;
-            }
-            if (x >= 1)
-            {
-                return 1.0;
-            }
-            double front = Math.Exp(LogGamma(a + b) - LogGamma(a) - LogGamma(b) + a * Math.Log(x) + b * Math.Log(1 - x));
-            if (x < (a + 1) / (a + b + 2))
-            {
-                return front * BetaFraction(x, a, b) / a;
-            }
-            return 1.0 - front * BetaFraction(1 - x, b, a) / b;
-        }
-
-        private static double BetaFraction(double x, double a, double b)
-        {
-            double qab = a + b;
-            double qap = a + 1;
-            double qam = a - 1;
-            double c = 1.0;
-            double d = 1.0 - qab * x / qap;
-            if (Math.Abs(d) < 1e-300)
-            {
-                d = 1e-300;
-            }
-            d = 1.0 / d;
-            double h = d;
-            for (int m = 1; m < 1000; m++)
-            {
-                int m2 = 2 * m;
-                double aa = m * (b - m) * x / ((qam + m2) * (a + m2));
-                d = 1.0 + aa * d;
-                if (Math.Abs(d) < 1e-300)
-                {
-                    d = 1e-300;
-                }
-                c = 1.0 + aa / c;
-                if (Math.Abs(c) < 1e-300)
-                {
-                    c = 1e-300;
-                }
-                d = 1.0 / d;
-                h *= d * c;
-                aa = -(a + m) * (qab + m) * x / ((a + m2) * (qap + m2));
-                d = 1.0 + aa * d;
-                if (Math.Abs(d) < 1e-300)
-                {
-                    d = 1e-300;
-                }
-                c = 1.0 + aa / c;
-                if (Math.Abs(c) < 1e-300)
-                {
-                    c = 1e-300;
-                }
-                d = 1.0 / d;
-                double delta = d * c;
-                h *= delta;
-                if (Math.Abs(delta - 1.0) < 1e-16)
-                {
-                    break;
-                }
-            }
-            return h;
-        }
-
-        /// <summary>
-        /// The cumulative F distribution with the given degrees of freedom.
-        /// </summary>
-        internal static double FDistribution(double f, double degrees1, double degrees2)
-        {
-            if (f <= 0)
-            {
-                return 0.0;
-            }
-            return RegularizedBeta(degrees1 * f / (degrees1 * f + degrees2), degrees1 / 2.0, degrees2 / 2.0);
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace YFptXX8ilne5NUotj04
         }
 
         /// <summary>
-        /// The whole number below the value, as the INT function gives it.
+        /// The whole number at or below the value.
         /// </summary>
         internal static double ToWholeNumber(object value)
         {
