@@ -1,9 +1,358 @@
+using System;
+using ErrorValue = ErrorValues2.ErrorValue;
+using Bonds = FinancialLibrary.StatisticsFunctions;
+
 namespace fl
 {
     /// <summary>
     /// Statistical and financial helpers of the formula functions.
     /// </summary>
+    /// <remarks>
+    /// The first evaluator's table of bond, coupon and depreciation functions calls these
+    /// under obfuscated names in the branches where the second evaluator's table calls
+    /// FinancialLibrary.StatisticsFunctions by readable names (same order, same arguments);
+    /// they forward. The loan functions take a rate per period, the number of periods, the
+    /// present value (positive for money received), the future value and the payment type (0 at
+    /// the end of a period, 1 at its beginning); payments made come out negative.
+    /// </remarks>
     internal static class StatisticsFunctions
     {
+        #region loans
+
+        /// <summary>
+        /// The interest part of the payment of period per.
+        /// </summary>
+        internal static object InterestPayment(double rate, double per, double nper, double pv, double fv, double type)
+        {
+            if (nper <= 0)
+            {
+                return ErrorValue.Num;
+            }
+            double due = type != 0 ? 1.0 : 0.0;
+            if (rate == 0 || (due == 1.0 && per == 1))
+            {
+                return 0.0;
+            }
+            double payment = Payment(rate, nper, pv, fv, due);
+            double balance = FutureValue(rate, per - 1, payment, pv, due);
+            double interest = balance * rate;
+            if (due == 1.0)
+            {
+                interest /= 1.0 + rate;
+            }
+            return Finite(interest);
+        }
+
+        internal static object NHqz1fEwZ(double rate, double per, double nper, double pv, double fv, double type)
+        {
+            return InterestPayment(rate, per, nper, pv, fv, type);
+        }
+
+        /// <summary>
+        /// The principal part of the payment of period per: the payment less its interest part.
+        /// </summary>
+        internal static object PeriodPayment(double rate, double period, double periodCount, double presentValue, double futureValue, double paymentType)
+        {
+            object interest = InterestPayment(rate, period, periodCount, presentValue, futureValue, paymentType);
+            if (!(interest is double))
+            {
+                return interest;
+            }
+            double payment = Payment(rate, periodCount, presentValue, futureValue, paymentType != 0 ? 1.0 : 0.0);
+            return Finite(payment - (double)interest);
+        }
+
+        internal static object SU4NJbP5al(double rate, double period, double periodCount, double presentValue, double futureValue, double paymentType)
+        {
+            return PeriodPayment(rate, period, periodCount, presentValue, futureValue, paymentType);
+        }
+
+        /// <summary>
+        /// The rate per period at which periods payments of payment pay off presentValue down to
+        /// futureValue, by Newton's method from guess; #NUM! when it does not converge.
+        /// </summary>
+        internal static object SolveRate(double periods, double payment, double presentValue, double futureValue, double type, double guess)
+        {
+            double rate = guess;
+            for (int i = 0; i < 100; i++)
+            {
+                double value = Balance(rate, periods, payment, presentValue, futureValue, type);
+                double step = Math.Max(1e-7, Math.Abs(rate) * 1e-7);
+                double slope = (Balance(rate + step, periods, payment, presentValue, futureValue, type) - Balance(rate - step, periods, payment, presentValue, futureValue, type)) / (2.0 * step);
+                if (slope == 0 || double.IsNaN(slope) || double.IsInfinity(slope))
+                {
+                    return ErrorValue.Num;
+                }
+                double next = rate - value / slope;
+                if (double.IsNaN(next) || double.IsInfinity(next) || next <= -1.0)
+                {
+                    return ErrorValue.Num;
+                }
+                if (Math.Abs(next - rate) < 1e-10)
+                {
+                    return next;
+                }
+                rate = next;
+            }
+            return ErrorValue.Num;
+        }
+
+        /// <summary>
+        /// The constant payment that pays off pv down to fv over nper periods.
+        /// </summary>
+        private static double Payment(double rate, double nper, double pv, double fv, double due)
+        {
+            if (rate == 0)
+            {
+                return -(pv + fv) / nper;
+            }
+            double growth = Math.Pow(1.0 + rate, nper);
+            return -(pv * growth + fv) * rate / ((1.0 + rate * due) * (growth - 1.0));
+        }
+
+        /// <summary>
+        /// The value after periods periods of pv with payments of payment.
+        /// </summary>
+        private static double FutureValue(double rate, double periods, double payment, double pv, double due)
+        {
+            if (rate == 0)
+            {
+                return -(pv + payment * periods);
+            }
+            double growth = Math.Pow(1.0 + rate, periods);
+            return -(pv * growth + payment * (1.0 + rate * due) * (growth - 1.0) / rate);
+        }
+
+        /// <summary>
+        /// What is left of the loan after the periods at rate: 0 at the rate sought.
+        /// </summary>
+        private static double Balance(double rate, double periods, double payment, double pv, double fv, double type)
+        {
+            if (Math.Abs(rate) < 1e-12)
+            {
+                return pv + payment * periods + fv;
+            }
+            double growth = Math.Pow(1.0 + rate, periods);
+            return pv * growth + payment * (1.0 + rate * type) * (growth - 1.0) / rate + fv;
+        }
+
+        private static object Finite(double value)
+        {
+            if (double.IsNaN(value) || double.IsInfinity(value))
+            {
+                return ErrorValue.Num;
+            }
+            return value;
+        }
+
+        #endregion
+
+        #region ranks
+
+        /// <summary>
+        /// The rank of number among values, 1 for the largest; equal values share a rank. #N/A
+        /// when number is not among them.
+        /// </summary>
+        internal static object Rank(double number, double[] values)
+        {
+            int larger = 0;
+            bool found = false;
+            foreach (double value in values)
+            {
+                if (value > number)
+                {
+                    larger++;
+                }
+                else if (value == number)
+                {
+                    found = true;
+                }
+            }
+            if (!found)
+            {
+                return ErrorValue.NA;
+            }
+            return (double)(larger + 1);
+        }
+
+        internal static object HKQN4NbA59(double number, double[] values)
+        {
+            return Rank(number, values);
+        }
+
+        #endregion
+
+        #region bonds, coupons and depreciation
+
+        internal static object qVUmkAiba(double cost, DateTime datePurchased, DateTime firstPeriod, double salvage, double period, double rate, int basis)
+        {
+            return Bonds.AmorDegrc(cost, datePurchased, firstPeriod, salvage, period, rate, basis);
+        }
+
+        internal static object GeJUdGGfl(double cost, DateTime datePurchased, DateTime firstPeriod, double salvage, double period, double rate, int basis)
+        {
+            return Bonds.AmorLinc(cost, datePurchased, firstPeriod, salvage, period, rate, basis);
+        }
+
+        internal static object WZAta847P(DateTime settlement, DateTime maturity, int frequency, int basis)
+        {
+            return Bonds.CoupDayBs(settlement, maturity, frequency, basis);
+        }
+
+        internal static object TTBsurCXi(DateTime settlement, DateTime maturity, int frequency, int basis)
+        {
+            return Bonds.CoupDays(settlement, maturity, frequency, basis);
+        }
+
+        internal static object C3t52hPnd(DateTime settlement, DateTime maturity, int frequency, int basis)
+        {
+            return Bonds.CoupDaysNc(settlement, maturity, frequency, basis);
+        }
+
+        internal static object VKGx4Tb49(DateTime settlement, DateTime maturity, int frequency, int basis)
+        {
+            return Bonds.CoupNcd(settlement, maturity, frequency, basis);
+        }
+
+        internal static object PbAWMQvL4(DateTime settlement, DateTime maturity, int frequency, int basis)
+        {
+            return Bonds.CoupNum(settlement, maturity, frequency, basis);
+        }
+
+        internal static object bbc(DateTime settlement, DateTime maturity, int frequency, int basis)
+        {
+            return Bonds.CoupPcd(settlement, maturity, frequency, basis);
+        }
+
+        internal static object aM5NEXuGJ5(double rate, double nper, double pv, double start, double end, double type)
+        {
+            return Bonds.CumIpmt(rate, nper, pv, start, end, type);
+        }
+
+        internal static object tHaNDRIvp1(double rate, double nper, double pv, double start, double end, double type)
+        {
+            return Bonds.CumPrinc(rate, nper, pv, start, end, type);
+        }
+
+        internal static object IISNKiUvuR(DateTime settlement, DateTime maturity, double pr, double redemption, int basis)
+        {
+            return Bonds.Disc(settlement, maturity, pr, redemption, basis);
+        }
+
+        internal static object M6RNMpWdFC(double fractionalDollar, double fraction)
+        {
+            return Bonds.DollarDe(fractionalDollar, fraction);
+        }
+
+        internal static object xw0No4FDp5(double decimalDollar, double fraction)
+        {
+            return Bonds.DollarFr(decimalDollar, fraction);
+        }
+
+        internal static object ktNwBCTUC(DateTime settlement, DateTime maturity, double coupon, double yld, int frequency, int basis)
+        {
+            return Bonds.Duration(settlement, maturity, coupon, yld, frequency, basis);
+        }
+
+        internal static object xahNdtkvkH(double nominalRate, int npery)
+        {
+            return Bonds.Effect(nominalRate, npery);
+        }
+
+        internal static object Ef9NGMEksv(DateTime settlement, DateTime maturity, double investment, double redemption, int basis)
+        {
+            return Bonds.IntRate(settlement, maturity, investment, redemption, basis);
+        }
+
+        internal static object uPENCH7YCJ(double rate, double per, double nper, double pv)
+        {
+            return Bonds.IsPmt(rate, per, nper, pv);
+        }
+
+        internal static object YZI6jj2Tu(DateTime settlement, DateTime maturity, double coupon, double yld, int frequency, int basis)
+        {
+            return Bonds.MDuration(settlement, maturity, coupon, yld, frequency, basis);
+        }
+
+        internal static object bbe(double effectRate, int npery)
+        {
+            return Bonds.Nominal(effectRate, npery);
+        }
+
+        /// <summary>
+        /// The price of an odd-first-period bond as FinancialLibrary computes it, a double (NaN
+        /// past the domain) for valid arguments: the yield objective subtracts it from its target.
+        /// </summary>
+        internal static object Uu8rKkNar(DateTime settlement, DateTime maturity, DateTime issue, DateTime firstCoupon, double rate, double yld, int redemption, int frequency, int basis)
+        {
+            return Bonds.OddFirstPrice(settlement, maturity, issue, firstCoupon, rate, yld, redemption, frequency, basis);
+        }
+
+        internal static object NAw1QHR1Q(DateTime settlement, DateTime maturity, DateTime issue, DateTime firstCoupon, double rate, double pr, int redemption, int frequency, int basis)
+        {
+            return Bonds.OddFYield(settlement, maturity, issue, firstCoupon, rate, pr, redemption, frequency, basis);
+        }
+
+        internal static object pflk5GPsl(DateTime settlement, DateTime maturity, DateTime lastInterest, double rate, double yld, int redemption, int frequency, int basis)
+        {
+            return Bonds.OddLPrice(settlement, maturity, lastInterest, rate, yld, redemption, frequency, basis);
+        }
+
+        internal static object YIQ0XgTSM(DateTime settlement, DateTime maturity, DateTime lastInterest, double rate, double pr, int redemption, int frequency, int basis)
+        {
+            return Bonds.OddLYield(settlement, maturity, lastInterest, rate, pr, redemption, frequency, basis);
+        }
+
+        internal static object u93q6pyjN(DateTime settlement, DateTime maturity, double rate, double yld, int redemption, int frequency, int basis)
+        {
+            return Bonds.Price(settlement, maturity, rate, yld, redemption, frequency, basis);
+        }
+
+        internal static object QfXgbZJ3Z(DateTime settlement, DateTime maturity, double discount, double redemption, int basis)
+        {
+            return Bonds.PriceDisc(settlement, maturity, discount, redemption, basis);
+        }
+
+        internal static object bba(DateTime settlement, DateTime maturity, DateTime issue, double rate, double yld, int basis)
+        {
+            return Bonds.PriceMat(settlement, maturity, issue, rate, yld, basis);
+        }
+
+        internal static object haMNiCRtuo(DateTime settlement, DateTime maturity, double investment, double discount, int basis)
+        {
+            return Bonds.Received(settlement, maturity, investment, discount, basis);
+        }
+
+        internal static object adCHRc9yb(DateTime settlement, DateTime maturity, double discount)
+        {
+            return Bonds.TBillEq(settlement, maturity, discount);
+        }
+
+        internal static object yKXliJYa2(DateTime settlement, DateTime maturity, double discount)
+        {
+            return Bonds.TBillPrice(settlement, maturity, discount);
+        }
+
+        internal static object JabXEqIVU(DateTime settlement, DateTime maturity, double pr)
+        {
+            return Bonds.TBillYield(settlement, maturity, pr);
+        }
+
+        internal static object bbb(DateTime settlement, DateTime maturity, double rate, double pr, double redemption, int frequency, int basis)
+        {
+            return Bonds.Yield(settlement, maturity, rate, pr, redemption, frequency, basis);
+        }
+
+        internal static object aNfIGOhxt(DateTime settlement, DateTime maturity, double pr, double redemption, int basis)
+        {
+            return Bonds.YieldDisc(settlement, maturity, pr, redemption, basis);
+        }
+
+        internal static object r84nU0ivc(DateTime settlement, DateTime maturity, DateTime issue, double rate, double pr, int basis)
+        {
+            return Bonds.YieldMat(settlement, maturity, issue, rate, pr, basis);
+        }
+
+        #endregion
     }
 }
