@@ -29,9 +29,28 @@ namespace QyY521nvs5wt5g9ikO8
             this.ArrayFormula = arrayFormula;
         }
 
+        /// <summary>
+        /// Set by the readers once the cell's shared or array formula record has been read into
+        /// ArrayFormula, so the cell's tokens stand for that formula.
+        /// </summary>
+        internal bool IsGroupMember;
+
         internal void SetArrayFormula(ArrayFormula arrayFormula)
         {
             this.ArrayFormula = arrayFormula;
+        }
+
+        internal void method_8(bool isGroupMember)
+        {
+            this.IsGroupMember = isGroupMember;
+        }
+
+        /// <summary>
+        /// The formula text (Formula).
+        /// </summary>
+        internal string WqAouagAc
+        {
+            get { return this.Formula; }
         }
     }
 }

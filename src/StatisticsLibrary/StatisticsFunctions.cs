@@ -870,6 +870,78 @@ namespace StatisticsLibrary
         }
 
         /// <summary>
+        /// The regularized incomplete beta function I_x(a, b).
+        /// </summary>
+        internal static double RegularizedBeta(double x, double a, double b)
+        {
+            if (x <= 0)
+            {
+                return 0.0;
+            }
+            if (x >= 1)
+            {
+                return 1.0;
+            }
+            double front = Math.Exp(LogGamma(a + b) - LogGamma(a) - LogGamma(b) + a * Math.Log(x) + b * Math.Log(1 - x));
+            if (x < (a + 1) / (a + b + 2))
+            {
+                return front * BetaFraction(x, a, b) / a;
+            }
+            return 1.0 - front * BetaFraction(1 - x, b, a) / b;
+        }
+
+        private static double BetaFraction(double x, double a, double b)
+        {
+            double qab = a + b;
+            double qap = a + 1;
+            double qam = a - 1;
+            double c = 1.0;
+            double d = 1.0 - qab * x / qap;
+            if (Math.Abs(d) < 1e-300)
+            {
+                d = 1e-300;
+            }
+            d = 1.0 / d;
+            double h = d;
+            for (int m = 1; m < 1000; m++)
+            {
+                int m2 = 2 * m;
+                double aa = m * (b - m) * x / ((qam + m2) * (a + m2));
+                d = 1.0 + aa * d;
+                if (Math.Abs(d) < 1e-300)
+                {
+                    d = 1e-300;
+                }
+                c = 1.0 + aa / c;
+                if (Math.Abs(c) < 1e-300)
+                {
+                    c = 1e-300;
+                }
+                d = 1.0 / d;
+                h *= d * c;
+                aa = -(a + m) * (qab + m) * x / ((a + m2) * (qap + m2));
+                d = 1.0 + aa * d;
+                if (Math.Abs(d) < 1e-300)
+                {
+                    d = 1e-300;
+                }
+                c = 1.0 + aa / c;
+                if (Math.Abs(c) < 1e-300)
+                {
+                    c = 1e-300;
+                }
+                d = 1.0 / d;
+                double delta = d * c;
+                h *= delta;
+                if (Math.Abs(delta - 1.0) < 1e-16)
+                {
+                    break;
+                }
+            }
+            return h;
+        }
+
+        /// <summary>
         /// The standard normal cumulative distribution.
         /// </summary>
         internal static double NormalCdf(double z)
