@@ -1196,5 +1196,40 @@ namespace FormulaEvaluation
             //applies the operation
             return CompareValues(left, right, node.method_9()[0]);
         }
+
+        /// <summary>
+        /// The number an argument node stands for: its value converted as ValueConverter.ToNumber
+        /// converts (an array by its first item, a blank as 0), or the error value.
+        /// </summary>
+        internal object eaz(FormulaTokens3.FormulaNode node, Cell cell)
+        {
+            object value = EvaluateFormula2(node, cell);
+            return Conversions.ValueConverter.ToNumber(value, this.tXQulkerJN.Settings.Date1904);
+        }
+
+        internal object EvaluateNumber(FormulaTokens3.FormulaNode node, Cell cell)
+        {
+            return eaz(node, cell);
+        }
+
+        /// <summary>
+        /// The handlers of the function table that are written under other names: the same
+        /// branch of the second evaluator's table calls the matching handler (its absolute value,
+        /// character code and period payment), which these hold here.
+        /// </summary>
+        private object EvaluateUnaryNumber(FormulaTokens3.FormulaNode node, Cell cell)
+        {
+            return CalcAbs(node, cell);
+        }
+
+        private object EvaluateTextCode(FormulaTokens3.FormulaNode node, Cell cell)
+        {
+            return EvaluateCharCode(node, cell);
+        }
+
+        private object EvaluateSeriesIntercept(FormulaTokens3.FormulaNode node, Cell cell)
+        {
+            return EvaluatePaymentForPeriod(node, cell);
+        }
     }
 }

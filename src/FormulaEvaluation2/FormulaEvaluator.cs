@@ -664,5 +664,86 @@ namespace FormulaEvaluation2
 			}
 			return CompareValues(left, right, node.method_9()[0]);
 		}
+
+		/// <summary>
+		/// The value of a cell, calculated first when it holds a formula (CalculateCell).
+		/// </summary>
+		internal object GetCellValue(Cell cell)
+		{
+			return CalculateCell(cell);
+		}
+
+		internal object PPMuesYRDi(Cell cell)
+		{
+			return CalculateCell(cell);
+		}
+
+		/// <summary>
+		/// The number an argument node stands for: its value converted as ValueConverter.ToNumber
+		/// converts (an array by its first item, a blank as 0), or the error value. The first
+		/// evaluator's handlers in the same branches call eaz for this.
+		/// </summary>
+		internal object EvaluateScalar(FormulaTokens3.FormulaNode node, Cell cell)
+		{
+			object value = EvaluateCell(node, cell);
+			return Conversions.ValueConverter.ToNumber(value, Workbook.Settings.Date1904);
+		}
+
+		internal object get_Double(FormulaTokens3.FormulaNode node, Cell cell)
+		{
+			return EvaluateScalar(node, cell);
+		}
+
+		internal object IXB26kHKo(FormulaTokens3.FormulaNode node, Cell cell)
+		{
+			return EvaluateScalar(node, cell);
+		}
+
+		internal object EvaluateToken(FormulaTokens3.FormulaNode node, Cell cell)
+		{
+			return EvaluateScalar(node, cell);
+		}
+
+		/// <summary>
+		/// The handler of the addition tokens (3 and their unary form 18).
+		/// </summary>
+		private object EvaluateAddition(FormulaTokens3.FormulaNode node, Cell cell)
+		{
+			return EvaluateComparison(node, cell);
+		}
+
+		/// <summary>
+		/// The handlers that the function table reaches under obfuscated names, in the branches
+		/// where the first evaluator's table calls the matching readable handler.
+		/// </summary>
+		private object CfQGTJlbl(FormulaTokens3.FormulaNode node, Cell cell, int argumentCount)
+		{
+			return EvaluateArrayFunction(node, cell, argumentCount);
+		}
+
+		private object ww7kasjZR(FormulaTokens3.FormulaNode node, Cell cell, bool countNonEmpty)
+		{
+			return EvaluateDatabaseFunction(node, cell, countNonEmpty);
+		}
+
+		private object fnSycucEF(FormulaTokens3.FormulaNode node, Cell cell)
+		{
+			return EvaluateDateOffset(node, cell);
+		}
+
+		private object dzj(FormulaTokens3.FormulaNode node, Cell cell)
+		{
+			return EvaluateFourArgumentFunction(node, cell);
+		}
+
+		private object dzi(FormulaTokens3.FormulaNode node, Cell cell)
+		{
+			return EvaluateRankFunction(node, cell);
+		}
+
+		private object Ak3NSjorFI(FormulaTokens3.FormulaNode node, Cell cell)
+		{
+			return IsErrorExceptNA(node, cell);
+		}
 	}
 }
