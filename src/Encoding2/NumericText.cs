@@ -302,5 +302,63 @@ namespace Encoding2
         }
 
         #endregion
+
+        private static readonly byte[] CompoundFileSignature = { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 };
+
+        /// <summary>
+        /// True when data begins with the signature of a compound (structured storage) file, so
+        /// the writers can open it as one.
+        /// </summary>
+        internal static bool m3WWAx0NW(byte[] data)
+        {
+            if (data == null || data.Length < CompoundFileSignature.Length)
+            {
+                return false;
+            }
+            for (int i = 0; i < CompoundFileSignature.Length; i++)
+            {
+                if (data[i] != CompoundFileSignature[i])
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// True when the stream holds a compound file (m3WWAx0NW on its first bytes); the
+        /// stream's position is left where it was.
+        /// </summary>
+        internal static bool FV3KOagYu(System.IO.Stream stream)
+        {
+            if (stream == null || !stream.CanSeek)
+            {
+                return false;
+            }
+            long position = stream.Position;
+            byte[] head = new byte[CompoundFileSignature.Length];
+            stream.Position = 0;
+            int read = stream.Read(head, 0, head.Length);
+            stream.Position = position;
+            return read == head.Length && m3WWAx0NW(head);
+        }
+
+        /// <summary>
+        /// True when an OLE object's storage holds the package stream that the reader then
+        /// takes (read under its lookup key, as the reader reads it).
+        /// </summary>
+        internal static bool IsPackageStorage(CacheStorage storage)
+        {
+            return storage != null && storage.GetStream(Resources2.FeatureFlags.GetText(377078)) != null;
+        }
+
+        /// <summary>
+        /// True when an OLE object has a storage of its own, whose streams the reader then
+        /// inspects for the embedded document's type.
+        /// </summary>
+        internal static bool IsEmbeddedStorage(CacheStorage storage)
+        {
+            return storage != null;
+        }
     }
 }

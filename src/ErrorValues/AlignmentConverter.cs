@@ -215,5 +215,92 @@ namespace ErrorValues
         }
 
         #endregion
+
+        /// <summary>
+        /// The record code of an icon set (EnumConverter's table).
+        /// </summary>
+        internal static int GetIconSetCode(IconSetType type)
+        {
+            return AVZTB55ExSpFa9JBJLb.EnumConverter.ToIconSetCode(type);
+        }
+
+        /// <summary>
+        /// The icon set of a record code.
+        /// </summary>
+        internal static IconSetType ToIconSetType(byte code)
+        {
+            return AVZTB55ExSpFa9JBJLb.EnumConverter.ayr(code);
+        }
+
+        /// <summary>
+        /// The comparison operator of a conditional format record code, the inverse of
+        /// EnumConverter.ho7Z6qjDO; an unknown code gives None.
+        /// </summary>
+        internal static OperatorType ToOperatorType(byte code)
+        {
+            foreach (OperatorType type in System.Enum.GetValues(typeof(OperatorType)))
+            {
+                if (type != OperatorType.None && AVZTB55ExSpFa9JBJLb.EnumConverter.ho7Z6qjDO(type) == code)
+                {
+                    return type;
+                }
+            }
+            return OperatorType.None;
+        }
+
+        /// <summary>
+        /// The source type of a pivot cache record code (EnumConverter's table).
+        /// </summary>
+        internal static Aspose.Cells.Pivot.PivotTableSourceType dZdN7yU7F(int code)
+        {
+            return AVZTB55ExSpFa9JBJLb.EnumConverter.xTttZGEnk(code);
+        }
+
+        /// <summary>
+        /// The segment type of a shape path word's type code (its top three bits): 0 line, 1
+        /// curve, 2 move, 3 close, 4 end, 5 escape; any other code is unknown.
+        /// </summary>
+        internal static Aspose.Cells.Drawing.MsoPathType ToPathType(int code)
+        {
+            switch (code)
+            {
+                case 0:
+                    return Aspose.Cells.Drawing.MsoPathType.MsopathLineTo;
+                case 1:
+                    return Aspose.Cells.Drawing.MsoPathType.MsopathCurveTo;
+                case 2:
+                    return Aspose.Cells.Drawing.MsoPathType.MsopathMoveTo;
+                case 3:
+                    return Aspose.Cells.Drawing.MsoPathType.MsopathClose;
+                case 4:
+                    return Aspose.Cells.Drawing.MsoPathType.MsopathEnd;
+                case 5:
+                    return Aspose.Cells.Drawing.MsoPathType.MsopathEscape;
+            }
+            return Aspose.Cells.Drawing.MsoPathType.Unknown;
+        }
+
+        /// <summary>
+        /// The type code of a path segment for its path word, the inverse of ToPathType; an arc
+        /// is written as an escape.
+        /// </summary>
+        internal static int ToPathCode(Aspose.Cells.Drawing.MsoPathType type)
+        {
+            switch (type)
+            {
+                case Aspose.Cells.Drawing.MsoPathType.MsopathLineTo:
+                    return 0;
+                case Aspose.Cells.Drawing.MsoPathType.MsopathCurveTo:
+                    return 1;
+                case Aspose.Cells.Drawing.MsoPathType.MsopathMoveTo:
+                    return 2;
+                case Aspose.Cells.Drawing.MsoPathType.MsopathClose:
+                    return 3;
+                case Aspose.Cells.Drawing.MsoPathType.MsopathEnd:
+                    return 4;
+                default:
+                    return 5;
+            }
+        }
     }
 }

@@ -68,33 +68,11 @@ namespace fl
         }
 
         /// <summary>
-        /// The rate per period at which periods payments of payment pay off presentValue down to
-        /// futureValue, by Newton's method from guess; #NUM! when it does not converge.
+        /// The rate per period of a loan (StatisticsCore holds the solver).
         /// </summary>
         internal static object SolveRate(double periods, double payment, double presentValue, double futureValue, double type, double guess)
         {
-            double rate = guess;
-            for (int i = 0; i < 100; i++)
-            {
-                double value = Balance(rate, periods, payment, presentValue, futureValue, type);
-                double step = Math.Max(1e-7, Math.Abs(rate) * 1e-7);
-                double slope = (Balance(rate + step, periods, payment, presentValue, futureValue, type) - Balance(rate - step, periods, payment, presentValue, futureValue, type)) / (2.0 * step);
-                if (slope == 0 || double.IsNaN(slope) || double.IsInfinity(slope))
-                {
-                    return ErrorValue.Num;
-                }
-                double next = rate - value / slope;
-                if (double.IsNaN(next) || double.IsInfinity(next) || next <= -1.0)
-                {
-                    return ErrorValue.Num;
-                }
-                if (Math.Abs(next - rate) < 1e-10)
-                {
-                    return next;
-                }
-                rate = next;
-            }
-            return ErrorValue.Num;
+            return StatisticsCore.StatisticsFunctions.CalculateDepreciation(periods, payment, presentValue, futureValue, type, guess);
         }
 
         /// <summary>
@@ -121,19 +99,6 @@ namespace fl
             }
             double growth = Math.Pow(1.0 + rate, periods);
             return -(pv * growth + payment * (1.0 + rate * due) * (growth - 1.0) / rate);
-        }
-
-        /// <summary>
-        /// What is left of the loan after the periods at rate: 0 at the rate sought.
-        /// </summary>
-        private static double Balance(double rate, double periods, double payment, double pv, double fv, double type)
-        {
-            if (Math.Abs(rate) < 1e-12)
-            {
-                return pv + payment * periods + fv;
-            }
-            double growth = Math.Pow(1.0 + rate, periods);
-            return pv * growth + payment * (1.0 + rate * type) * (growth - 1.0) / rate + fv;
         }
 
         private static object Finite(double value)
