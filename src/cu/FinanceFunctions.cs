@@ -77,5 +77,14 @@ namespace cu
                 return ErrorValues2.ErrorValue.Num;
             }
         }
+
+        /// <summary>
+        /// The date months after begin: the second evaluator's date-offset handler calls it in
+        /// the branch where the first evaluator's month-shift handler calls RjTNJ67H4.
+        /// </summary>
+        internal static object AddToDate(DateTime begin, int months)
+        {
+            return RjTNJ67H4(begin, months);
+        }
     }
 }
