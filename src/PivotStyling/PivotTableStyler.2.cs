@@ -182,7 +182,7 @@ namespace PivotStyling {
 			ApplyRowHeaderStyles(v_TotalRowBorder);
 
 			//Format 7
-			Style v_TotalCellRow = CellStyleFactory.fnSycucEF(v_Sheets);
+			Style v_TotalCellRow = CellStyleFactory.OutlineBordersStyle(v_Sheets);
 			ApplyCornerStyles(v_TotalCellRow);
 
 			//Format 8

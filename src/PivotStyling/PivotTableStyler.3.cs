@@ -27,7 +27,7 @@ namespace PivotStyling
 
 			Aspose.Cells.WorksheetCollection allSheets = pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
 
-			Aspose.Cells.Style wholeTableStyle = CellStyleFactory.I5nUdWTag(allSheets);
+			Aspose.Cells.Style wholeTableStyle = CellStyleFactory.CreateOutlinedStyle(allSheets);
 			ApplyWholeTableStyle(wholeTableStyle);
 
 			Aspose.Cells.Style pageFieldStyle = CellStyleFactory.CreateRightBorderStyle3(allSheets);

@@ -191,7 +191,7 @@ namespace PivotStyling
 			s1 = CellStyleFactory.CreateGrayInsideBorderStyle(sheets);
 			ApplyRowHeaderStyles(s1);
 
-			s1 = CellStyleFactory.Ak3NSjorFI(sheets);
+			s1 = CellStyleFactory.GrayBorderStyle(sheets);
 			ApplyCornerStyles(s1);
 
 			s1 = CellStyleFactory.BlackRightBottomStyle(sheets);

@@ -201,7 +201,7 @@ namespace PivotStyling
 			{
 				Aspose.Cells.Style style18 = CellStyleFactory.CreateTopBorderStyle2(worksheets);
 				Aspose.Cells.Style style19 = CellStyleFactory.CreateUnderlinedTopStyle(worksheets);
-				Aspose.Cells.Style style20 = CellStyleFactory.wIJuLPpafN(worksheets);
+				Aspose.Cells.Style style20 = CellStyleFactory.CreateTopLineStyle(worksheets);
 				int dataRow = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
 				int fieldCount = this.pivotTable.ColumnFields.Count;
 				firstColumn = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;

@@ -724,5 +724,269 @@ namespace PivotStyling
                 elementType
             };
         }
+
+        /// <summary>
+        /// The axis that the data pseudo-field lies on, as the constructor found it; Undefined when
+        /// the table has no data pseudo-field.
+        /// </summary>
+        PivotFieldType H0LZVjELon
+        {
+            get { return axisFieldType; }
+        }
+
+        /// <summary>
+        /// Parses the '+'-separated level numbers of a label. Pieces that are not numbers are left
+        /// out; null when no piece is a number.
+        /// </summary>
+        int[] qNiNkmoLGq(string[] pieces)
+        {
+            if (pieces == null)
+                return null;
+            System.Collections.ArrayList levels = new System.Collections.ArrayList(pieces.Length);
+            for (int i = 0; i < pieces.Length; i++)
+            {
+                int level;
+                if (pieces[i] != null && int.TryParse(pieces[i].Trim(), out level))
+                    levels.Add(level);
+            }
+            if (levels.Count == 0)
+                return null;
+            return (int[])levels.ToArray(typeof(int));
+        }
+
+        /// <summary>
+        /// Marks the top edge of a cell on the first row of an area and the bottom edge of one on
+        /// its last row; both are cleared on the rows between.
+        /// </summary>
+        void hcbNeRm71H(BorderOptions options, int row, int firstRow, int lastRow)
+        {
+            options.eOUN0yWc8 = row == firstRow;
+            options.fARZG4afK = row == lastRow;
+        }
+
+        /// <summary>
+        /// Marks the left edge of a cell in the first column of an area and the right edge of one
+        /// in its last column; both are cleared on the columns between.
+        /// </summary>
+        void ls4NmDAlsT(BorderOptions options, int column, int firstColumn, int lastColumn)
+        {
+            options.D9FuotH03 = column == firstColumn;
+            options.VQ78Bh96p = column == lastColumn;
+        }
+
+        /// <summary>
+        /// The column of the table's area that holds the labels of a row field: every row field
+        /// before it takes a column of its own, except one shown in outline and compact form,
+        /// whose child labels share its column.
+        /// </summary>
+        int je0NngXSl4(int fieldIndex)
+        {
+            int column = 0;
+            for (int i = 0; i < fieldIndex && i < pivotTable.RowFields.Count; i++)
+            {
+                PivotField field = pivotTable.RowFields[i];
+                if (!field.ShowInOutlineForm || !field.ShowCompact)
+                    column++;
+            }
+            return column;
+        }
+
+        /// <summary>
+        /// The indent of a row field's labels in its column: the number of row fields right
+        /// before it that are shown in outline and compact form and so share the column.
+        /// </summary>
+        int YhANKmv5QO(int fieldIndex)
+        {
+            int indent = 0;
+            for (int i = fieldIndex - 1; i >= 0 && i < pivotTable.RowFields.Count; i--)
+            {
+                PivotField field = pivotTable.RowFields[i];
+                if (!field.ShowInOutlineForm || !field.ShowCompact)
+                    break;
+                indent++;
+            }
+            return indent;
+        }
+
+        /// <summary>
+        /// Whether the heading row of a row field's group shows no values: the field shows no
+        /// subtotal at the top of its groups, so the row's data cells stay empty and its band
+        /// stops at the row labels.
+        /// </summary>
+        bool aMMNUbivG1(int fieldIndex)
+        {
+            if (fieldIndex < 0 || fieldIndex >= pivotTable.RowFields.Count)
+                return true;
+            PivotField field = pivotTable.RowFields[fieldIndex];
+            return !field.ShowSubtotalAtTop || field.GetSubtotals(PivotFieldSubtotalType.None);
+        }
+
+        /// <summary>
+        /// Maps a row field, by its position among the row fields, to its row subheading style and
+        /// element type: the first three fields take styles [0], [1] and [2] with
+        /// FirstRowSubheading, SecondRowSubheading and ThirdRowSubheading; deeper fields alternate
+        /// between the second and third. A negative position yields { null, 0 }.
+        /// </summary>
+        object[] FOeNciqgR0(int fieldIndex, Style[] styles)
+        {
+            Style style = null;
+            int elementType = 0;
+            int level = fieldIndex + 1;
+            if (level == 1)
+            {
+                style = styles[0];
+                elementType = (int)TableStyleElementType.FirstRowSubheading;
+            }
+            else if (level == 2 || (level > 3 && level % 2 == 0))
+            {
+                style = styles[1];
+                elementType = (int)TableStyleElementType.SecondRowSubheading;
+            }
+            else if (level > 2)
+            {
+                style = styles[2];
+                elementType = (int)TableStyleElementType.ThirdRowSubheading;
+            }
+            return new object[] { style, elementType };
+        }
+
+        /// <summary>
+        /// The number of rows at the bottom of the table that show the column grand totals: one
+        /// row, or one a data field when the data fields lie on the row axis below other row
+        /// fields, and none when the table shows no column grand totals.
+        /// </summary>
+        int GrandTotalRowCount()
+        {
+            if (!pivotTable.ColumnGrand)
+                return 0;
+            if (H0LZVjELon == PivotFieldType.Row)
+                return pivotTable.RowFields.Count > 1 ? pivotTable.DataFields.Count : 0;
+            return 1;
+        }
+
+        /// <summary>
+        /// The number of columns at the right of the table that show the row grand totals, counted
+        /// the same way for the column axis.
+        /// </summary>
+        int GrandTotalColumnCount()
+        {
+            if (!pivotTable.RowGrand)
+                return 0;
+            if (H0LZVjELon == PivotFieldType.Column)
+                return pivotTable.ColumnFields.Count > 1 ? pivotTable.DataFields.Count : 0;
+            return 1;
+        }
+
+        /// <summary>
+        /// Styles the grand total rows across every column of the table as the GrandTotalRow
+        /// element.
+        /// </summary>
+        void e8wNrJH3RL(Style style)
+        {
+            int firstRow = this.rowCount2 - GrandTotalRowCount();
+            if (style == null || firstRow >= this.rowCount2 || firstRow < pivotTable.FyJR3dWFN - pivotTable.bft)
+                return;
+            for (int i = firstRow; i < this.rowCount2; i++)
+            {
+                for (int j = 0; j < this.columnCount; j++)
+                {
+                    BorderOptions aStyleFlag = new BorderOptions();
+                    this.hcbNeRm71H(aStyleFlag, i, firstRow, this.rowCount2 - 1);
+                    this.ls4NmDAlsT(aStyleFlag, j, 0, this.columnCount - 1);
+                    BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, (int)TableStyleElementType.GrandTotalRow, cellTags[i, j]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Styles the grand total columns down every row of the table as the GrandTotalColumn
+        /// element.
+        /// </summary>
+        void egq(Style style)
+        {
+            int firstColumn = this.columnCount - GrandTotalColumnCount();
+            if (style == null || firstColumn >= this.columnCount || firstColumn < pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98)
+                return;
+            for (int i = 0; i < this.rowCount2; i++)
+            {
+                for (int j = firstColumn; j < this.columnCount; j++)
+                {
+                    BorderOptions aStyleFlag = new BorderOptions();
+                    this.hcbNeRm71H(aStyleFlag, i, 0, this.rowCount2 - 1);
+                    this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
+                    BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, (int)TableStyleElementType.GrandTotalColumn, cellTags[i, j]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Styles the header cells of the grand total columns, the last cells of the header rows,
+        /// as the LastHeaderCell element.
+        /// </summary>
+        void LGcNqsutiT(Style style)
+        {
+            int firstColumn = this.columnCount - GrandTotalColumnCount();
+            int lastHeaderRow = pivotTable.FyJR3dWFN - 1 - pivotTable.bft;
+            if (style == null || firstColumn >= this.columnCount || firstColumn < pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98)
+                return;
+            for (int i = 0; i <= lastHeaderRow; i++)
+            {
+                for (int j = firstColumn; j < this.columnCount; j++)
+                {
+                    BorderOptions aStyleFlag = new BorderOptions();
+                    this.hcbNeRm71H(aStyleFlag, i, 0, lastHeaderRow);
+                    this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
+                    BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, (int)TableStyleElementType.LastHeaderCell, cellTags[i, j]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Styles the per-level elements of a format in the order of their element types, from
+        /// FirstSubtotalRow to GrandTotalRow: three subtotal row levels, three column subheading
+        /// levels, three row subheading levels, the grand total columns and the grand total rows.
+        /// A null style leaves its element as it is.
+        /// </summary>
+        void oq5Nj5S5sQ(Style firstSubtotalRow, Style secondSubtotalRow, Style thirdSubtotalRow,
+            Style firstColumnSubheading, Style secondColumnSubheading, Style thirdColumnSubheading,
+            Style firstRowSubheading, Style secondRowSubheading, Style thirdRowSubheading,
+            Style grandTotalColumn, Style grandTotalRow)
+        {
+            ApplyRowSubtotalStripes(firstSubtotalRow, secondSubtotalRow, thirdSubtotalRow);
+            ApplyColumnHeaderStyles(firstColumnSubheading, secondColumnSubheading, thirdColumnSubheading);
+            ApplyRowHeaderStyles(firstRowSubheading, secondRowSubheading, thirdRowSubheading);
+            egq(grandTotalColumn);
+            e8wNrJH3RL(grandTotalRow);
+        }
+
+        /// <summary>
+        /// Applies a format rule of the table to the sheet cells that its area covers, the style
+        /// that the rule refers to merged into each cell's own style.
+        /// </summary>
+        void UCNNbMLEOn(yv4cgrDdebltxaYrWLf.PivotFormatRule rule)
+        {
+            if (rule == null || rule.bku95D15i < 0)
+                return;
+            CellStyles.StyleCollection styles = pivotTable.AMHDZhbNs.UGJM5589e.method_2().method_56();
+            if (styles == null || rule.bku95D15i >= styles.Count)
+                return;
+            Style style = styles[rule.bku95D15i];
+            System.Collections.ArrayList positions = CollectDisplayCells(rule.bie);
+            for (int i = 0; i < positions.Count; i++)
+            {
+                int[] position = (int[])positions[i];
+                if (position[0] < 0 || position[1] < 0)
+                    continue;
+                Cell cell = cells[position[0], position[1]];
+                Style cellStyle = cell.GetStyle();
+                BorderOptions aStyleFlag = new BorderOptions();
+                aStyleFlag.D9FuotH03 = true;
+                aStyleFlag.VQ78Bh96p = true;
+                aStyleFlag.eOUN0yWc8 = true;
+                aStyleFlag.fARZG4afK = true;
+                BorderWriter.LurKb2KQL(cellStyle, style, aStyleFlag, (int)TableStyleElementType.WholeTable, null);
+                cell.SetStyle(cellStyle);
+            }
+        }
     }
 }

@@ -934,5 +934,111 @@ namespace PivotStyling
 			columnItems.Add(new ItemSpan(path, children, true));
 			dataItems.Add(new ItemSpan(path, dataItems));
 		}
+
+		/// <summary>
+		/// The source records among source that belong to a row or column line: those whose items
+		/// match the line's item at every field position of its path. The position of the data
+		/// pseudo-field, when it lies on this axis, names a data field and no item, and is not
+		/// matched. A grand total line takes every record, a blank line none.
+		/// </summary>
+		private ArrayList egy(ArrayList source, ItemSpan span, bool dataOnAxis, PivotFieldCollection fields)
+		{
+			return FilterRecords(source, span, dataOnAxis, fields, span == null ? 0 : span.tf89uauSx);
+		}
+
+		/// <summary>
+		/// Like egy, for a line whose path holds a collapsed item: the records are matched only
+		/// down to that item, so the line totals every record under it.
+		/// </summary>
+		private ArrayList egx(ArrayList source, ItemSpan span, bool dataOnAxis, PivotFieldCollection fields)
+		{
+			int depth = span == null ? 0 : span.tf89uauSx;
+			for (int i = span == null ? 0 : span.fARZG4afK; i < depth; i++)
+			{
+				if (dataOnAxis && i == axisPosition)
+					continue;
+				int item = span.tLCAKEVTC[i];
+				if (i < fields.Count && item >= 0 && item < fields[i].PivotItems.Count && fields[i].PivotItems[item].IhmuH6lbR())
+				{
+					depth = i + 1;
+					break;
+				}
+			}
+			return FilterRecords(source, span, dataOnAxis, fields, depth);
+		}
+
+		private ArrayList FilterRecords(ArrayList source, ItemSpan span, bool dataOnAxis, PivotFieldCollection fields, int depth)
+		{
+			ArrayList records = new ArrayList();
+			if (source == null)
+				return records;
+			if (span != null && span.D9FuotH03 == PatternKinds.PatternKind.Blank)
+				return records;
+			if (span == null || span.D9FuotH03 == PatternKinds.PatternKind.Grand)
+			{
+				records.AddRange(source);
+				return records;
+			}
+			Pivot.Cache.PivotTableData cache = pivotTable.g6xC1hr4N;
+			for (int r = 0; r < source.Count; r++)
+			{
+				int record = (int)source[r];
+				bool match = true;
+				for (int i = 0; i < depth && i < span.tLCAKEVTC.Length && i < fields.Count && match; i++)
+				{
+					if (dataOnAxis && i == axisPosition)
+						continue;
+					PivotField field = fields[i];
+					int item = span.tLCAKEVTC[i];
+					if (item < 0 || item >= field.PivotItems.Count)
+						continue;
+					match = cache != null && cache.RecordHasItem(record, field.bgp, field.PivotItems[item].Index);
+				}
+				if (match)
+					records.Add(record);
+			}
+			return records;
+		}
+
+		/// <summary>
+		/// The aggregate of a data field over source records, its error value replaced as the
+		/// table shows errors.
+		/// </summary>
+		private object eha(ArrayList records, bool isSourceData, ItemSpan rowSpan, ItemSpan columnSpan)
+		{
+			object value = iFqZUb3Y0G(rowSpan, columnSpan, records, isSourceData, GetDataFieldFor(rowSpan, columnSpan), 0, columnSpan);
+			return ReplaceErrorValue(value);
+		}
+
+		/// <summary>
+		/// Aggregates the values of a data field over source records. The function is the one of
+		/// the first subtotal line, among span, rowSpan and columnSpan, that names a function of its
+		/// own; otherwise it is the data field's. Empty values are not counted; numbers and dates
+		/// are totalled. The value does not depend on the column index of the line.
+		/// </summary>
+		private object iFqZUb3Y0G(ItemSpan rowSpan, ItemSpan columnSpan, ArrayList records, bool isSourceData, PivotField dataField, int columnIndex, ItemSpan span)
+		{
+			if (dataField == null)
+				return null;
+			ConsolidationFunction function = dataField.Function;
+			ItemSpan[] lines = new ItemSpan[] { span, rowSpan, columnSpan };
+			for (int i = 0; i < lines.Length; i++)
+			{
+				int kind = lines[i] == null ? 0 : (int)lines[i].D9FuotH03;
+				if (lines[i] != null && lines[i].method_2() && kind >= 2 && kind <= 12)
+				{
+					function = (ConsolidationFunction)(kind - 2);
+					break;
+				}
+			}
+			ArrayList values = new ArrayList();
+			int count = 0;
+			Pivot.Cache.PivotTableData cache = pivotTable.g6xC1hr4N;
+			for (int r = 0; records != null && cache != null && r < records.Count; r++)
+			{
+				AggregateCalculator.AddValue(cache.GetRecordValue((int)records[r], dataField.bgp), values, ref count);
+			}
+			return AggregateCalculator.eOUN0yWc8(function, count, values, isSourceData);
+		}
 	}
 }

@@ -1,3 +1,6 @@
+using System.Collections;
+using Aspose.Cells;
+
 namespace PivotStyling
 {
 	/// <summary>
@@ -5,5 +8,27 @@ namespace PivotStyling
 	/// </summary>
 	internal static class SubtotalCollector
 	{
+		/// <summary>
+		/// Adds the value of a pivot cell to the values of a subtotal: a number or date is added
+		/// and counted, a boolean only counted. A cell with text or an error cannot be totalled;
+		/// it is left out and false is returned, so that the subtotal shows its text instead.
+		/// </summary>
+		internal static bool eOUN0yWc8(ArrayList values, Cell cell, ref int count)
+		{
+			switch (cell.Type)
+			{
+				case CellValueType.IsNumeric:
+				case CellValueType.IsDateTime:
+					values.Add(cell.DoubleValue);
+					count++;
+					return true;
+				case CellValueType.IsBool:
+					count++;
+					return true;
+				case CellValueType.IsNull:
+					return true;
+			}
+			return false;
+		}
 	}
 }

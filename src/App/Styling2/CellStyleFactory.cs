@@ -381,5 +381,288 @@ namespace App.Styling2 {
             style.mwjY4uMHN(DiagonalBorder2, Resources2.FeatureFlags.IUuZohKNx(359434), Aspose.Cells.ColorType.RGB, System.Drawing.Color.Black.ToArgb(), 0);
             return style;
         }
+
+        /// <summary>
+        /// A new style bound to the worksheets, bold and italic as given, with a thin black line on
+        /// each edge listed. The lines are set by edge, not through the side selectors above.
+        /// </summary>
+        private static Aspose.Cells.Style PivotElementStyle(Aspose.Cells.WorksheetCollection worksheets, bool bold, bool italic, params Aspose.Cells.BorderEdge[] edges) {
+            Aspose.Cells.Style style = new Aspose.Cells.Style(worksheets);
+            if (bold)
+                style.Font.IsBold = true;
+            if (italic)
+                style.Font.IsItalic = true;
+            for (int i = 0; i < edges.Length; i++)
+                style.SetThemeBorder(edges[i], App.CellFormatting.EnumConverters.FormatCellBorderType(Aspose.Cells.CellBorderType.Thin), Aspose.Cells.ColorType.RGB, System.Drawing.Color.Black.ToArgb(), 0);
+            return style;
+        }
+
+        // The styles of PivotTableStyler.FormatTotalRows, each described by the element of the table
+        // that the pass applies it to.
+
+        /// <summary>
+        /// For the page field names and values: a thin box.
+        /// </summary>
+        internal static Aspose.Cells.Style rTic6JDKX8(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, false, Aspose.Cells.BorderEdge.Left, Aspose.Cells.BorderEdge.Right, Aspose.Cells.BorderEdge.Top, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the row field captions: bold over a bottom rule.
+        /// </summary>
+        internal static Aspose.Cells.Style rP2c1i6xBv(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the last header cell: a thin box.
+        /// </summary>
+        internal static Aspose.Cells.Style l6nca2bLdM(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, false, Aspose.Cells.BorderEdge.Left, Aspose.Cells.BorderEdge.Right, Aspose.Cells.BorderEdge.Top, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the first subtotal rows: bold under a top rule.
+        /// </summary>
+        internal static Aspose.Cells.Style v1qcChG3nk(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Top);
+        }
+
+        /// <summary>
+        /// For the third subtotal rows: a top rule.
+        /// </summary>
+        internal static Aspose.Cells.Style NYFcqam6fN(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, false, Aspose.Cells.BorderEdge.Top);
+        }
+
+        /// <summary>
+        /// For the second subtotal rows: italic under a top rule.
+        /// </summary>
+        internal static Aspose.Cells.Style u1ZcEKEj74(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, true, Aspose.Cells.BorderEdge.Top);
+        }
+
+        /// <summary>
+        /// For the first subtotal rows: bold between top and bottom rules.
+        /// </summary>
+        internal static Aspose.Cells.Style svbc0SJQRK(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Top, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the first and third column subheadings: bold over a bottom rule.
+        /// </summary>
+        internal static Aspose.Cells.Style NaUczBjV0o(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the first row subheadings: bold.
+        /// </summary>
+        internal static Aspose.Cells.Style Xah8JVEGN6(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false);
+        }
+
+        /// <summary>
+        /// For the third row subheadings: italic.
+        /// </summary>
+        internal static Aspose.Cells.Style UBs8NHLkQN(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, true);
+        }
+
+        /// <summary>
+        /// For the grand total columns: bold right of a left rule.
+        /// </summary>
+        internal static Aspose.Cells.Style weG8ZJo1DV(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Left);
+        }
+
+        /// <summary>
+        /// For the grand total rows: bold under a top rule.
+        /// </summary>
+        internal static Aspose.Cells.Style lD88uxw0OG(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Top);
+        }
+
+        /// <summary>
+        /// For the grand total rows: bold between top and bottom rules.
+        /// </summary>
+        internal static Aspose.Cells.Style Luj8chYX49(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Top, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        // The styles of PivotTableStyler.FormatSecondaryTotals, each described by the element of the table
+        // that the pass applies it to.
+
+        /// <summary>
+        /// For the page field names and values: bold over a bottom rule.
+        /// </summary>
+        internal static Aspose.Cells.Style W2b882DOFs(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the row field captions: bold between top and bottom rules.
+        /// </summary>
+        internal static Aspose.Cells.Style i5f8D59PVe(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Top, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the last header cell: top and bottom rules.
+        /// </summary>
+        internal static Aspose.Cells.Style VgO8LFrp5q(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, false, Aspose.Cells.BorderEdge.Top, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the first and second subtotal rows: bold under a top rule.
+        /// </summary>
+        internal static Aspose.Cells.Style IPq8PZ2Asw(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Top);
+        }
+
+        /// <summary>
+        /// For the first column subheadings: bold over a bottom rule.
+        /// </summary>
+        internal static Aspose.Cells.Style yif846i3uP(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the second column subheadings: italic over a bottom rule.
+        /// </summary>
+        internal static Aspose.Cells.Style eej(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, true, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the first row subheadings: bold.
+        /// </summary>
+        internal static Aspose.Cells.Style B0M8pTaJhP(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false);
+        }
+
+        /// <summary>
+        /// For the second row subheadings: italic.
+        /// </summary>
+        internal static Aspose.Cells.Style s9N8BP19Oc(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, true);
+        }
+
+        /// <summary>
+        /// For the grand total columns: bold between left and right rules.
+        /// </summary>
+        internal static Aspose.Cells.Style j2e8RmNgWs(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Left, Aspose.Cells.BorderEdge.Right);
+        }
+
+        /// <summary>
+        /// For the grand total rows: bold between top and bottom rules.
+        /// </summary>
+        internal static Aspose.Cells.Style AwC8yLWQDq(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Top, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        // The styles of PivotTableStyler.FormatDataHeaders, each described by the element of the table
+        // that the pass applies it to.
+
+        /// <summary>
+        /// For the whole table: a thin outline.
+        /// </summary>
+        internal static Aspose.Cells.Style eG08Ohbiqm(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, false, Aspose.Cells.BorderEdge.Left, Aspose.Cells.BorderEdge.Right, Aspose.Cells.BorderEdge.Top, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the page field names and values: a thin box.
+        /// </summary>
+        internal static Aspose.Cells.Style FSZ8TTUjoM(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, false, Aspose.Cells.BorderEdge.Left, Aspose.Cells.BorderEdge.Right, Aspose.Cells.BorderEdge.Top, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the row field captions: bold over a bottom rule.
+        /// </summary>
+        internal static Aspose.Cells.Style ikt8MMbxNV(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the last header cell: a bold thin box.
+        /// </summary>
+        internal static Aspose.Cells.Style Q5y8txBg4i(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Left, Aspose.Cells.BorderEdge.Right, Aspose.Cells.BorderEdge.Top, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the first subtotal rows: bold under a top rule.
+        /// </summary>
+        internal static Aspose.Cells.Style kbU8IicZCj(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Top);
+        }
+
+        /// <summary>
+        /// For the third subtotal rows: a top rule.
+        /// </summary>
+        internal static Aspose.Cells.Style EwN8xDOXnx(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, false, Aspose.Cells.BorderEdge.Top);
+        }
+
+        /// <summary>
+        /// For the first column subheadings: bold over a bottom rule.
+        /// </summary>
+        internal static Aspose.Cells.Style ZTG87jp6uo(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Bottom);
+        }
+
+        /// <summary>
+        /// For the second column subheadings: bold.
+        /// </summary>
+        internal static Aspose.Cells.Style M8V8kR8Tgc(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false);
+        }
+
+        /// <summary>
+        /// For the third column subheadings: italic.
+        /// </summary>
+        internal static Aspose.Cells.Style oSj8FOchUo(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, true);
+        }
+
+        /// <summary>
+        /// For the first and second row subheadings: bold.
+        /// </summary>
+        internal static Aspose.Cells.Style Sml8G63CXu(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false);
+        }
+
+        /// <summary>
+        /// For the third row subheadings: italic.
+        /// </summary>
+        internal static Aspose.Cells.Style ANF8rwn679(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, false, true);
+        }
+
+        /// <summary>
+        /// For the grand total columns: bold right of a left rule.
+        /// </summary>
+        internal static Aspose.Cells.Style mkY8X7eRAc(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Left);
+        }
+
+        /// <summary>
+        /// For the grand total rows: bold under a top rule.
+        /// </summary>
+        internal static Aspose.Cells.Style bHs8edJaZH(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Top);
+        }
+
+        /// <summary>
+        /// For the grand total rows: bold between top and bottom rules.
+        /// </summary>
+        internal static Aspose.Cells.Style j6U8iLnCGR(Aspose.Cells.WorksheetCollection worksheets) {
+            return PivotElementStyle(worksheets, true, false, Aspose.Cells.BorderEdge.Top, Aspose.Cells.BorderEdge.Bottom);
+        }
     }
 }

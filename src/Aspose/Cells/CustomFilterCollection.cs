@@ -22,6 +22,14 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Adds a filter and returns its index.
 		/// </summary>
+		/// <summary>
+		/// The custom filter at an index, in the order the filters were added.
+		/// </summary>
+		public CustomFilter this[int index]
+		{
+			get { return (CustomFilter)InnerList[index]; }
+		}
+
 		internal int FBQZ7myd9(CustomFilter filter)
 		{
 			return InnerList.Add(filter);

@@ -1176,6 +1176,51 @@ namespace Pivot.Cache
             return StorageId;
         }
 
+        /// <summary>
+        /// The value of a cache field in one source record: the value of its shared item for a
+        /// field whose records hold item indexes, the stored value otherwise; null for a record or
+        /// field outside the cache.
+        /// </summary>
+        internal object GetRecordValue(int record, int field)
+        {
+            if (RecordCache == null || record < 0 || record >= RecordCache.Records.Count)
+                return null;
+            object[] values = (object[])RecordCache.Records[record];
+            if (field < 0 || field >= values.Length)
+                return null;
+            object value = values[field];
+            PivotCacheField cacheField = Fields != null && field < Fields.Count ? Fields[field] as PivotCacheField : null;
+            if (value is int && RecordCache.IndexedFields[field] && cacheField != null && cacheField.mJSUNv6uL != null)
+            {
+                int index = (int)value;
+                if (index < 0 || index >= cacheField.mJSUNv6uL.Count)
+                    return null;
+                CacheItem item = (CacheItem)cacheField.mJSUNv6uL[index];
+                return item == null ? null : item.Value;
+            }
+            return value;
+        }
+
+        /// <summary>
+        /// Whether a source record holds a shared item of a cache field: its item index, or for a
+        /// field whose records hold values, the item's value.
+        /// </summary>
+        internal bool RecordHasItem(int record, int field, int item)
+        {
+            if (RecordCache == null || record < 0 || record >= RecordCache.Records.Count)
+                return false;
+            object[] values = (object[])RecordCache.Records[record];
+            if (field < 0 || field >= values.Length)
+                return false;
+            if (values[field] is int && RecordCache.IndexedFields[field])
+                return (int)values[field] == item;
+            PivotCacheField cacheField = Fields != null && field < Fields.Count ? Fields[field] as PivotCacheField : null;
+            if (cacheField == null || cacheField.mJSUNv6uL == null || item < 0 || item >= cacheField.mJSUNv6uL.Count)
+                return false;
+            CacheItem cacheItem = (CacheItem)cacheField.mJSUNv6uL[item];
+            return object.Equals(cacheItem == null ? null : cacheItem.Value, values[field]);
+        }
+
         internal bool HasTextFlag()
 		{
 			// Bit 4 of Flags is the one read and written by SetTextFlag; the two must keep using

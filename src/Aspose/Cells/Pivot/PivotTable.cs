@@ -823,6 +823,11 @@ namespace Aspose.Cells.Pivot
 		internal bool RefreshDataFlag;
 
 		/// <summary>
+		/// Whether the table has been refreshed from its cache since it was made or read.
+		/// </summary>
+		internal bool IsInitialized;
+
+		/// <summary>
 		/// Whether the table's cache is refreshed when the file is opened.
 		/// </summary>
 		public bool RefreshDataOnOpeningFile
@@ -859,6 +864,7 @@ namespace Aspose.Cells.Pivot
 				}
 			}
 			this.RefreshDataFlag = false;
+			this.IsInitialized = true;
 		}
 
 		private static void RefreshItems(PivotField field, pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField)
