@@ -27,6 +27,50 @@ namespace Palette
 		private SortedList m_rgb;
 
 		/// <summary>
+		/// Starts with the default palette: the eight fixed colours, then the 56 default custom
+		/// ones (their fixed colours repeat the first eight).
+		/// </summary>
+		internal ColorPalette()
+		{
+			m_rgb = new SortedList();
+			for (int i = 0; i <= CUST_END; i++)
+			{
+				Color c = Defaults.ColorPalette.GetPaletteColor(i < CUST_START ? i + 1 : i - CUST_START + 1);
+				m_rgb[i] = c.R + (c.G << 8) + (c.B << 16);
+			}
+		}
+
+		/// <summary>
+		/// The colour at the index; automatic and unknown indexes give Color.Empty.
+		/// </summary>
+		internal Color FpboYcOCF(int index)
+		{
+			return GetColorByCode(index);
+		}
+
+		/// <summary>
+		/// Whether the palette holds the colour.
+		/// </summary>
+		internal bool G6F8KCUDs(Color c)
+		{
+			return ContainsColor(c);
+		}
+
+		/// <summary>
+		/// Sets the entry at the index from a packed colour as the palette record holds it (red in
+		/// the low byte).
+		/// </summary>
+		internal void SetColor(int rgb, int index)
+		{
+			Add(ToColor(rgb), index);
+		}
+
+		internal void UtCu8LIJ4(int rgb, int index)
+		{
+			SetColor(rgb, index);
+		}
+
+		/// <summary>
 		/// Hands out the live table, so changes made through it skip the custom color cache.
 		/// </summary>
 		internal SortedList IndexTable()

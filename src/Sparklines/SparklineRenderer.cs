@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using Aspose.Cells.Charts;
 using Drawing2;
 using Resources2;
+using omLaGnidDkcy27UB4X8;
 using CellSnapshot = FiOLgDilXM3MfikaZqO.CellSnapshot;
 using PlotPoint = sacatAiHDNmOvg2Yd3J.PlotPoint;
 using SparklineAxisMode = b4LGV94LFmyM2t4Z89b.SparklineAxisMode;
@@ -13,6 +14,25 @@ namespace Sparklines
 {
 	internal class SparklineRenderer : IDisposable
 	{
+		/// <summary>
+		/// A line sparkline of the cells, height by width pixels, drawn into the bitmap (made when
+		/// none is given) through the context (made on the bitmap when none is given). The line
+		/// keeps 4 pixels above and below it.
+		/// </summary>
+		internal SparklineRenderer(SparklineGroup group, CellSnapshot[] cells, int height, int width, Bitmap bitmap, RenderContext context)
+		{
+			this.group = group;
+			this.cells = cells;
+			this.height = height;
+			this.width = width;
+			this.plotHeight = height - 8;
+			this.bitmap = bitmap == null && context == null ? new Bitmap(Math.Max(1, width), Math.Max(1, height)) : bitmap;
+			this.context = context != null ? context : new RenderContext(Graphics.FromImage(this.bitmap));
+			this.points = new ArrayList();
+			this.values = new float[cells.Length];
+			this.BuildPoints(cells);
+		}
+
 		/// <summary>
 		/// Fills values and points only while feature flag 21372 is on; otherwise both keep their
 		/// previous contents.

@@ -18,9 +18,23 @@ namespace Aspose.Cells
         internal ShapeStyleReference EffectReference = new ShapeStyleReference();
         internal ShapeStyleReference FontReference = new ShapeStyleReference();
 
+        private System.Collections.ArrayList adjustments;
+
         internal ShapeGeometryPath(AutoShapeType shapeType)
         {
             this.shapeType = shapeType;
+        }
+
+        /// <summary>
+        /// The adjustment guides of the preset (name and formula), made on first use.
+        /// </summary>
+        internal System.Collections.ArrayList GetAdjustments()
+        {
+            if (this.adjustments == null)
+            {
+                this.adjustments = new System.Collections.ArrayList();
+            }
+            return this.adjustments;
         }
     }
 }

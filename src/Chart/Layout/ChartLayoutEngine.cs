@@ -6,6 +6,8 @@ using AxisRendering;
 using cbq7qvtWH72MvQdonlJ;
 using ChartLayout;
 using ChartRendering3;
+using fd;
+using IOEbi4bdGrmGxNjmIsu;
 using Charting.DataLabels;
 using Charting.Rendering;
 using PieLabelLayouts;

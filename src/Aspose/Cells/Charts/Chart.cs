@@ -99,6 +99,10 @@ namespace Aspose.Cells.Charts
 
         private ArrayList relatedParts;
 
+        private PageSetup pageSetup;
+
+        private bool sizeWithWindow;
+
         internal Chart(Worksheet worksheet)
         {
             this.worksheet = worksheet;
@@ -188,6 +192,30 @@ namespace Aspose.Cells.Charts
         internal void mQsr13mbx(ShapeCollection shapes)
         {
             this.shapes = shapes;
+        }
+
+        /// <summary>
+        /// The page setup of a chart sheet's chart, made on first use.
+        /// </summary>
+        public PageSetup PageSetup
+        {
+            get
+            {
+                if (this.pageSetup == null)
+                {
+                    this.pageSetup = new PageSetup(this.worksheet);
+                }
+                return this.pageSetup;
+            }
+        }
+
+        /// <summary>
+        /// Whether a chart sheet's chart is sized with its window.
+        /// </summary>
+        public bool SizeWithWindow
+        {
+            get { return this.sizeWithWindow; }
+            set { this.sizeWithWindow = value; }
         }
 
         public ChartType Type

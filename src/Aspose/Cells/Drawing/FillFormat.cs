@@ -127,6 +127,21 @@ namespace Aspose.Cells.Drawing
         }
 
         /// <summary>
+        /// Whether the owner is filled: for a shape the "filled" flag of its drawing properties
+        /// (bit 4 of 447, set unless a no-fill was written), otherwise any fill but None.
+        /// </summary>
+        internal bool HasVisibleFill
+        {
+            get
+            {
+                Shape shape = this.parent as Shape;
+                if (shape == null)
+                    return this.type != FillType.None;
+                return shape.GetShapeRecord().GetProperties().GetFlag(447, 4, true);
+            }
+        }
+
+        /// <summary>
         /// The area that owns this fill, or null when a shape owns it.
         /// </summary>
         internal Area method_0()

@@ -9,6 +9,8 @@ namespace Aspose.Cells.Drawing
 		private double bottomCrop;
 		private double leftCrop;
 		private double rightCrop;
+		private System.Collections.ArrayList lineStyleXml;
+		private CellColors.ColorRange dashColors;
 
 		/// <summary>
 		/// The part cut from the top, as a fraction of the picture's height.
@@ -35,6 +37,24 @@ namespace Aspose.Cells.Drawing
 		{
 			get { return this.rightCrop; }
 			set { this.rightCrop = value; }
+		}
+
+		/// <summary>
+		/// The markup of the line's settings that the importer keeps as read, or null.
+		/// </summary>
+		internal System.Collections.ArrayList LineStyleXml
+		{
+			get { return this.lineStyleXml; }
+			set { this.lineStyleXml = value; }
+		}
+
+		/// <summary>
+		/// The colours of a custom dash, or null.
+		/// </summary>
+		internal CellColors.ColorRange DashColors
+		{
+			get { return this.dashColors; }
+			set { this.dashColors = value; }
 		}
 	}
 }
