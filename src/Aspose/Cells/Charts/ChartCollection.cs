@@ -522,6 +522,30 @@ namespace Aspose.Cells.Charts
         }
 
         /// <summary>
+        /// Adds a chart that a reader made (the list only, as AddChart).
+        /// </summary>
+        internal void QM0wZBEgM(Chart ch)
+        {
+            this.AddChart(ch);
+        }
+
+        /// <summary>
+        /// Marks the defined names that the charts' formulas use.
+        /// </summary>
+        internal void MarkReferencedNames(bool[] usedNames)
+        {
+            this.MarkSeriesData(usedNames);
+        }
+
+        /// <summary>
+        /// Takes the removed defined names out of the charts' formulas.
+        /// </summary>
+        internal void RemoveNames(SortedList removals)
+        {
+            this.FillSeriesSortedList(removals);
+        }
+
+        /// <summary>
         /// Removes the chart specified by the index from the WorkSheet.
         /// </summary>
         /// <param name="index"></param>
