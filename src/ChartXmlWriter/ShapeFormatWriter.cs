@@ -1158,14 +1158,14 @@ namespace ChartXmlWriter
             // keeps at most one.
             if (value != -1)
             {
-                ColorModifierItem item = color.EnsureTints().Find(ColorModifierKind.Luminance);
+                ColorModifierItem item = color.EnsureTints().FindEntry(ColorModifierKind.Luminance);
                 if (item != null)
                 {
                     item.Value = value;
                 }
                 else
                 {
-                    color.EnsureTints().Add(ColorModifierKind.Luminance, value);
+                    color.EnsureTints().Append(ColorModifierKind.Luminance, value);
                 }
             }
         }

@@ -171,7 +171,7 @@ namespace fr
 				else if (reader.LocalName == Resources2.FeatureFlags.GetString(691464))
 				{
 					this.chart.ExtraData.AlternateContentXml = reader.ReadOuterXml();
-					XmlTextReader xmlTextReader = XmlReaderFactoryHost.XmlReaderFactory.Create(new StringReader(this.chart.ExtraData.AlternateContentXml));
+					XmlTextReader xmlTextReader = XmlReaderFactoryHost.XmlReaderFactory.CreateFragmentReader(this.chart.ExtraData.AlternateContentXml, XmlNodeType.Element, null);
 					xmlTextReader.Read();
 					xmlTextReader.MoveToContent();
 					if (xmlTextReader.NodeType == XmlNodeType.Element && xmlTextReader.LocalName == Resources2.FeatureFlags.GetString(691500))
