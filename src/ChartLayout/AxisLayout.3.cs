@@ -247,7 +247,7 @@ namespace ChartLayout
 
             // When method_8's method_1 formatting is Automatic, BNfuvV6Za is called before any
             // colour is read from the palette.
-            if (chart.method_8().method_1().Formatting == FormattingMode.Automatic) chart.BNfuvV6Za();
+            if (chart.method_8().GetFill().Formatting == FormattingMode.Automatic) chart.BNfuvV6Za();
             SeriesCollection2 chartSeriesCollection = chart.method_7();
             for (int i = 0; i < chartSeriesCollection.Count; i++)
             {
@@ -672,7 +672,7 @@ namespace ChartLayout
 			{
 				rotate = !rotate;
 			}
-			if (rotate && axis.method_11().method_0())
+			if (rotate && axis.method_11().IsAutoRotated)
 			{
 				axis.method_11().Rotation = 90;
 			}

@@ -290,7 +290,7 @@ namespace ChartRendering2
 		{
 			// The label area is set before the border shrink, so only the border format sees the
 			// reduced rectangle.
-			format.method_1().DuNYBLqfi(area);
+			format.GetFill().DuNYBLqfi(area);
 			if (format.method_2().ZHq0kgJmR())
 			{
 				// Half the border width is taken off so the stroke stays inside the area. This is

@@ -30,7 +30,7 @@ namespace ChartRendering4
             System.Drawing.Brush brush = null;
             if (fill.IsGradient())
             {
-                brush = fill.GetGradient().CreatePathBrush(path, null, false, 1);
+                brush = fill.GetGradient().CreateGradientBrush(path, null, false, 1);
             }
             else
             {
@@ -51,7 +51,7 @@ namespace ChartRendering4
             System.Drawing.Brush brush = null;
             if (fill.IsGradient())
             {
-                brush = fill.GetGradient().CreateOffsetBrush(fill, path, offsetX, offsetY);
+                brush = fill.GetGradient().CreateFillBrush(fill, path, offsetX, offsetY);
             }
             else
             {

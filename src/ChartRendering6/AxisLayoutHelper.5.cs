@@ -25,11 +25,11 @@ namespace ChartRendering6
                     a.method_11( ).method_0( ).cxb.X = b.Right;
             else
                 if ( a.Jhcwx5HUC )
-                if ( ii.cwj( ).Bottom - b.Bottom < s.Height + FirstValue && a.method_11( ).method_0( ).vmethod_1( ) )
+                if ( ii.cwj( ).Bottom - b.Bottom < s.Height + FirstValue && a.method_11( ).method_0( ).CanMoveVertically( ) )
                     a.method_11( ).method_0( ).cxb.Y = ii.cwj( ).Bottom - s.Height - FirstValue;
                 else
                     a.method_11( ).method_0( ).cxb.Y = b.Bottom;
-            else if ( b.Y < s.Height + FirstValue && a.method_11( ).method_0( ).vmethod_1( ) )
+            else if ( b.Y < s.Height + FirstValue && a.method_11( ).method_0( ).CanMoveVertically( ) )
                 a.method_11( ).method_0( ).cxb.Y = s.Height + FirstValue;
             else
                 a.method_11( ).method_0( ).cxb.Y = b.Y - s.Height;
@@ -37,7 +37,7 @@ namespace ChartRendering6
             if ( a.method_11( ).method_0( ).cxb.X < 0 )
                 a.method_11( ).method_0( ).cxb.X = 0;
             else if ( a.method_11( ).method_0( ).cxb.Right > ii.Width )
-                a.method_11( ).method_0( ).X = ii.Width - a.method_11( ).method_0( ).cxb.Width;
+                a.method_11( ).method_0( ).cxb.X = ii.Width - a.method_11( ).method_0( ).cxb.Width;
             if ( a.method_11( ).method_0( ).cxb.Y < 0 )
                 a.method_11( ).method_0( ).cxb.Y = 0;
             else if ( a.method_11( ).method_0( ).cxb.Bottom > ii.Height )

@@ -43,7 +43,7 @@ namespace GradientFills
         /// </summary>
         private static Color GetShadedColor(FillContext context, float factor, float offset)
         {
-            Color color = context.Q7kNNBZsV().method_0().Stops()[0].arq();
+            Color color = context.GetGradient().Stops()[0].arq();
             float alpha = (float)color.A;
             // The offset is cast to int before it is added, so its fraction is dropped: 12.9 adds
             // 12.

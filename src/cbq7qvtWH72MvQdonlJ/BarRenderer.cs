@@ -480,9 +480,9 @@ namespace cbq7qvtWH72MvQdonlJ
         {
             if (FeatureFlags.iew(8940))
             {
-                if (fill.method_1().Formatting != Appearance.Hidden)
+                if (fill.GetFill().Formatting != Appearance.Hidden)
                 {
-                    using (Brush brush = BrushFactory.CreateFillBrush(fill.method_1(), rect))
+                    using (Brush brush = BrushFactory.CreateFillBrush(fill.GetFill(), rect))
                     {
                         context.rtLNpCCOeaZ(brush, rect);
                     }
