@@ -5,5 +5,8 @@ namespace Bp0ImUGlbDQC2W87aK7
     /// </summary>
     internal interface IDataPointFormat
     {
+        System.Drawing.Color ForegroundColor { get; set; }
+
+        TFlg6Db2eDxWlggS4Hu.FormattingMode Formatting { get; set; }
     }
 }

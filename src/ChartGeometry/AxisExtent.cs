@@ -32,7 +32,7 @@ namespace ChartGeometry
 		{
 			this.chart = chart;
 			this.borderFormat = new BarFormat(chart);
-			this.areaFormat = new FillStyle(chart);
+			this.areaFormat = new FillStyle(chart, this, DataPointFormatting.FillKind.PlotArea);
 			// New extents default to a white fill and a black border.
 			this.Area.Formatting = FormattingMode.IncludeMatchingSeries;
 			this.Area.ForegroundColor = Color.White;

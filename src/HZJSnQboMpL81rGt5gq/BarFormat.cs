@@ -1,4 +1,9 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using ChartRendering6;
+using Charting.Pens;
 using gOPjxLb31FEK4U03Hrf;
+using TFlg6Db2eDxWlggS4Hu;
 using v9nHdikWTV42FAhiJbO;
 
 namespace HZJSnQboMpL81rGt5gq
@@ -6,10 +11,95 @@ namespace HZJSnQboMpL81rGt5gq
     /// <summary>
     /// The line format of a chart element: borders, drop lines, high-low lines and leader lines.
     /// </summary>
+    /// <remarks>
+    /// It draws itself on the render context of its chart; a format set to None draws nothing.
+    /// </remarks>
     internal class BarFormat : BorderStyle
     {
+        private ChartModel chart;
+
+        private ElementLayout lineStyle = new ElementLayout();
+
         internal BarFormat(ChartModel chart)
         {
+            this.chart = chart;
+            this.Color = Color.Black;
+            this.Formatting = FormattingMode.Automatic;
         }
+
+        public Color Color { get; set; }
+
+        public FormattingMode Formatting { get; set; }
+
+        /// <summary>
+        /// The width and dash pattern of the line.
+        /// </summary>
+        internal ElementLayout LineStyle { get { return lineStyle; } }
+
+        internal ElementLayout method_0() { return lineStyle; }
+
+        internal ElementLayout GetLayout() { return lineStyle; }
+
+        /// <summary>
+        /// The line width rounded up to whole pixels.
+        /// </summary>
+        internal int GetWidth() { return (int)System.Math.Ceiling(lineStyle.Width); }
+
+        internal int Bu1BrvLAh() { return GetWidth(); }
+
+        /// <summary>
+        /// True when the line is drawn; the drawing code asks this under each of these names.
+        /// </summary>
+        internal bool IsVisible() { return Formatting != FormattingMode.None; }
+
+        internal bool IsEnabled() { return IsVisible(); }
+
+        internal bool ZHq0kgJmR() { return IsVisible(); }
+
+        internal bool BNfuvV6Za() { return IsVisible(); }
+
+        internal bool IsHidden() { return !IsVisible(); }
+
+        /// <summary>
+        /// A copy whose line width and dash can be changed without touching this format.
+        /// </summary>
+        internal object Clone()
+        {
+            BarFormat copy = (BarFormat)MemberwiseClone();
+            copy.lineStyle = new ElementLayout();
+            copy.lineStyle.Width = lineStyle.Width;
+            copy.lineStyle.DashStyle = lineStyle.DashStyle;
+            return copy;
+        }
+
+        // Drawing with this format on the chart's render context.
+        internal void DrawLine(float x1, float y1, float x2, float y2)
+        {
+            PenRenderer.DrawLine(chart.GetRenderContext(), x1, y1, x2, y2, this);
+        }
+
+        internal void DrawLine(PointF from, PointF to) { DrawLine(from.X, from.Y, to.X, to.Y); }
+
+        internal void T9psCURnb(float x1, float y1, float x2, float y2) { DrawLine(x1, y1, x2, y2); }
+
+        internal void G9n8NNPJQ(PointF from, PointF to) { DrawLine(from.X, from.Y, to.X, to.Y); }
+
+        internal void AddLine(float x1, float y1, float x2, float y2) { DrawLine(x1, y1, x2, y2); }
+
+        internal void DrawPath(GraphicsPath path)
+        {
+            if (!IsVisible())
+                return;
+            using (Pen pen = PenRenderer.CreatePen(this))
+            {
+                chart.GetRenderContext().DrawPath(pen, path);
+            }
+        }
+
+        internal void xL6MwJ0e0(GraphicsPath path) { DrawPath(path); }
+
+        internal void fVuKor3XA(RectangleF bounds) { PenRenderer.DrawRectangleF(chart.GetRenderContext(), bounds, this); }
+
+        internal void DuNYBLqfi(Rectangle bounds) { PenRenderer.DrawRectangleInt(chart.GetRenderContext(), bounds, this); }
     }
 }

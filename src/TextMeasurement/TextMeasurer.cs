@@ -49,6 +49,49 @@ namespace TextMeasurement
 			return FitRotatedSize(measured, maxSize, Math.Abs(angle));
 		}
 		
+		// The other names the chart code measures rotated text in a box under.
+		internal static Size MeasureLabel(Drawing2.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal, TextAlignment vertical)
+		{
+			return MeasureRotatedText(context, text, angle, font, maxSize, horizontal, vertical);
+		}
+
+		internal static Size MeasureText(Drawing2.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal, TextAlignment vertical)
+		{
+			return MeasureRotatedText(context, text, angle, font, maxSize, horizontal, vertical);
+		}
+
+		internal static Size daw(Drawing2.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal, TextAlignment vertical)
+		{
+			return MeasureRotatedText(context, text, angle, font, maxSize, horizontal, vertical);
+		}
+
+		internal static Size clOuVUoK8(Drawing2.RenderContext context, string text, int angle, Font font, Size maxSize, TextAlignment horizontal, TextAlignment vertical)
+		{
+			return MeasureRotatedFromSize(context, text, angle, font, maxSize, horizontal, vertical);
+		}
+
+		// One line of text, in whole pixels.
+		internal static Size MeasureText(Drawing2.RenderContext context, string text, Font font)
+		{
+			return MeasureSingleLine(context, text, font);
+		}
+
+		internal static Size dax(Drawing2.RenderContext context, string text, Font font)
+		{
+			return MeasureSingleLine(context, text, font);
+		}
+
+		// Unwrapped typographic text, in whole pixels.
+		internal static SizeF MeasureString(Drawing2.RenderContext context, string text, Font font)
+		{
+			return MeasureUnwrappedText(context, text, font);
+		}
+
+		internal static SizeF PI6oCkywn(Drawing2.RenderContext context, string text, Font font)
+		{
+			return MeasureUnwrappedText(context, text, font);
+		}
+
 		static Size MeasureInArea(Drawing2.RenderContext context, string text, Font font, SizeF area, TextAlignment horizontal,
 		                   TextAlignment vertical)
 		{

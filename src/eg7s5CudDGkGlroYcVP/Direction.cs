@@ -11,6 +11,11 @@ namespace eg7s5CudDGkGlroYcVP
         Corner,
         Line,
         Norm,
-        DarkenLess
+        DarkenLess,
+        Clockwise,
+        CounterClockwise,
+        Distorted,
+        Right,
+        Down
     }
 }

@@ -5,5 +5,8 @@ namespace gOPjxLb31FEK4U03Hrf
     /// </summary>
     internal interface BorderStyle
     {
+        System.Drawing.Color Color { get; set; }
+
+        TFlg6Db2eDxWlggS4Hu.FormattingMode Formatting { get; set; }
     }
 }

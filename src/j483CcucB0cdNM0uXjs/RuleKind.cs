@@ -29,6 +29,11 @@ namespace j483CcucB0cdNM0uXjs
         CosArcTan = CosArcTan2,
         SinArcTan = SinArcTan2,
         Mod = Modulus,
-        SquareRoot = Sqrt
+        SquareRoot = Sqrt,
+        ArcTangent = ArcTan2,
+        Cosine = Cos,
+        CosineArcTangent = CosArcTan2,
+        Sine = Sin,
+        SineArcTangent = SinArcTan2
     }
 }

@@ -76,6 +76,8 @@ namespace qrbyCZbN9UDSrpEZhHU
 
         internal ref Rectangle position => ref Bounds;
 
+        internal ref Rectangle Transform => ref Bounds;
+
         internal ref Rectangle cxa => ref InnerBounds;
 
         internal ref Rectangle vFeUCb7BW => ref InnerBounds;

@@ -5,6 +5,9 @@ using Drawing2;
 using Styling4;
 using EngineCore;
 using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
+using eg7s5CudDGkGlroYcVP;
+using j483CcucB0cdNM0uXjs;
+using PathStyle;
 
 namespace App.Charting
 {

@@ -14,6 +14,9 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using EngineCore;
+using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
+using eg7s5CudDGkGlroYcVP;
+using j483CcucB0cdNM0uXjs;
 namespace App.Charting4
 {
 internal class GaugeSeries : ShapeBase

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using HZJSnQboMpL81rGt5gq;
+using Shapes8;
 
 namespace Charting.Pens
 {
@@ -231,6 +232,16 @@ namespace Charting.Pens
                 result = pen2;
             }
             return result;
+        }
+
+        internal static Pen mgg3sitiH(BarFormat format) { return CreatePen(format); }
+
+        /// <summary>
+        /// The picture held in the data of a chart element's background image.
+        /// </summary>
+        internal static Image LoadImage(oK9jS0VNNrKQKq60Z6x.ImageData image)
+        {
+            return Image.FromStream(new System.IO.MemoryStream(image.method_6()));
         }
 
         public static void DrawRectangleInt(Drawing2.RenderContext context, Rectangle bounds, BarFormat format)
