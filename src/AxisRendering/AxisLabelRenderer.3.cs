@@ -17,6 +17,7 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;
 using bc;
 using v9nHdikWTV42FAhiJbO;
+using fd;
 
 namespace AxisRendering
 {

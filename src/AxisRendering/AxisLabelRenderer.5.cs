@@ -9,6 +9,7 @@ using DbcmktbrhIBcFpLOrn7;
 using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;
 using v9nHdikWTV42FAhiJbO;
+using fd;
 namespace AxisRendering {
     internal partial struct AxisLabelRenderer {
         internal static Size MeasureAxisLabels(

@@ -4,6 +4,7 @@ using DbcmktbrhIBcFpLOrn7;
 using Styling5;
 using bc;
 using v9nHdikWTV42FAhiJbO;
+using fd;
 
 namespace AxisRendering {
     internal partial struct AxisLabelRenderer {

@@ -7,6 +7,7 @@ using Charting8;
 using DbcmktbrhIBcFpLOrn7;
 using Styling5;
 using v9nHdikWTV42FAhiJbO;
+using fd;
 
 namespace AxisRendering
 {

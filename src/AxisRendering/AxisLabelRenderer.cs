@@ -21,6 +21,7 @@ using Charting8;
 using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;
 using bc;
+using fd;
 
 #endregion
 

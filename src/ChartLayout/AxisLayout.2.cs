@@ -19,6 +19,7 @@ using SElAWSmHMIH2hm4BCbi;
 using v9nHdikWTV42FAhiJbO;
 using vT5jT1t9UMywOL1OxnX;
 using SeriesRenderer = Charting6.SeriesRenderer;
+using fd;
 
 namespace ChartLayout
 {

@@ -6,6 +6,7 @@ using Charting9;
 using DbcmktbrhIBcFpLOrn7;
 using K4Ld4pbvwoO4Bpf2Sna;
 using v9nHdikWTV42FAhiJbO;
+using fd;
 
 namespace ChartLayout {
     internal partial class AxisLayout {

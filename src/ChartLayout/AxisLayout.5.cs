@@ -17,6 +17,7 @@ using v9nHdikWTV42FAhiJbO;
 using vT5jT1t9UMywOL1OxnX;
 using wYDGNHtLZ68J0CYqhSk;
 using DFISxEE6Tnp3kXL21N;
+using fd;
 
 namespace ChartLayout
 {

@@ -8,6 +8,7 @@ using Charting9;
 using DataPoint = Trees.DataPoint;
 using K4Ld4pbvwoO4Bpf2Sna;
 using v9nHdikWTV42FAhiJbO;
+using fd;
 
 namespace ChartLayout
 {

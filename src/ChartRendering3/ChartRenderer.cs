@@ -10,6 +10,7 @@ using Charting8;
 using DbcmktbrhIBcFpLOrn7;
 using Drawing2;
 using v9nHdikWTV42FAhiJbO;
+using fd;
 
 namespace ChartRendering3
 {

@@ -17,6 +17,7 @@ using YKdWQntT39IrhIASq5X;
 using bc;
 using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
+using fd;
 
 namespace cbq7qvtWH72MvQdonlJ
 {

@@ -13,6 +13,7 @@ using YKdWQntT39IrhIASq5X;
 using bc;
 using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
+using fd;
 
 namespace cbq7qvtWH72MvQdonlJ {
     internal partial struct LineChartRenderer {
