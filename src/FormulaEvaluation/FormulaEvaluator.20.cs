@@ -410,7 +410,7 @@ namespace FormulaEvaluation
                         FormulaTokens3.FormulaNode parsed = tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(current);
                         // With wA0ussFIBG set and ShouldRecalc true, evaluation is skipped and the
                         // cell is just marked done, keeping its stored value.
-                        if (wA0ussFIBG && tXQulkerJN.Worksheets.JGt2d1F45().ShouldRecalc()) parsed = null;
+                        if (wA0ussFIBG && tXQulkerJN.Worksheets.JGt2d1F45().ShouldRecalc) parsed = null;
 
                         if (parsed != null)
                         {
@@ -587,7 +587,7 @@ namespace FormulaEvaluation
             // detected as circular instead of recursing forever.
             cell.method_61(1);
             FormulaTokens3.FormulaNode parsed = tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(cell);
-            if (wA0ussFIBG && tXQulkerJN.Worksheets.JGt2d1F45().ShouldRecalc())
+            if (wA0ussFIBG && tXQulkerJN.Worksheets.JGt2d1F45().ShouldRecalc)
             {
                 parsed = null;
             }

@@ -817,5 +817,127 @@ namespace FormulaEvaluation
             }
             return value;
         }
+            /// <summary>
+        /// Evaluates the arguments of a function that a custom function calculates: each value
+        /// goes to arguments; argumentValues gets a Range for an argument that refers to cells of
+        /// this workbook and the value for any other; areas gets the cells each reference covers.
+        /// </summary>
+        private void CollectArguments(FormulaNode node, Cell cell, System.Collections.ArrayList arguments, System.Collections.ArrayList argumentValues, ReferredAreaCollection areas)
+        {
+            System.Collections.ArrayList children = node.GetChildren();
+            if (children == null)
+            {
+                return;
+            }
+            for (int i = 0; i < children.Count; i++)
+            {
+                FormulaNode child = (FormulaNode)children[i];
+                object value = EvaluateFormula2(child, cell);
+                arguments.Add(value);
+                int[] area = GetArgumentArea(child, cell);
+                if (area == null)
+                {
+                    argumentValues.Add(value);
+                    continue;
+                }
+                Worksheet sheet = this.tXQulkerJN.Worksheets[area[0]];
+                argumentValues.Add(new Range(area[1], area[2], area[3] - area[1] + 1, area[4] - area[2] + 1, sheet.Cells));
+                areas.Add(new ReferredArea(false, null, sheet.Name, area[1], area[2], area[3], area[4]));
+            }
+        }
+
+        /// <summary>
+        /// The sheet, first row, first column, last row and last column of a reference token of
+        /// this workbook; null for any other node.
+        /// </summary>
+        private int[] GetArgumentArea(FormulaNode node, Cell cell)
+        {
+            byte[] token = node.GetToken();
+            if (token == null || token.Length == 0)
+            {
+                return null;
+            }
+            int sheetIndex = cell != null ? cell.GetCells().GetWorksheet().Index : -1;
+            int[] area;
+            switch (token[0])
+            {
+                case 0x24:
+                case 0x44:
+                case 0x64:
+                    area = new int[] { sheetIndex, BitConverter.ToInt32(token, 1), Codecs.ByteReader.ReadColumn(token, 5), 0, 0 };
+                    area[3] = area[1];
+                    area[4] = area[2];
+                    break;
+                case 0x25:
+                case 0x45:
+                case 0x65:
+                    area = new int[] { sheetIndex, BitConverter.ToInt32(token, 1), Codecs.ByteReader.ReadColumn(token, 9), BitConverter.ToInt32(token, 5), Codecs.ByteReader.ReadColumn(token, 11) };
+                    break;
+                case 0x2c:
+                case 0x4c:
+                case 0x6c:
+                    if (cell == null)
+                    {
+                        return null;
+                    }
+                    area = new int[] { sheetIndex, Codecs.ByteReader.ReadRelativeRow(token, 1, cell.Row, token[6]), Codecs.ByteReader.ReadRelativeColumn(token, 5, cell.Column, token[6]), 0, 0 };
+                    area[3] = area[1];
+                    area[4] = area[2];
+                    break;
+                case 0x2d:
+                case 0x4d:
+                case 0x6d:
+                    if (cell == null)
+                    {
+                        return null;
+                    }
+                    area = new int[] { sheetIndex, Codecs.ByteReader.ReadRelativeRow(token, 1, cell.Row, token[10]), Codecs.ByteReader.ReadRelativeColumn(token, 9, cell.Column, token[10]), Codecs.ByteReader.ReadRelativeRow(token, 5, cell.Row, token[12]), Codecs.ByteReader.ReadRelativeColumn(token, 11, cell.Column, token[12]) };
+                    break;
+                case 0x3a:
+                case 0x5a:
+                case 0x7a:
+                case 0x3b:
+                case 0x5b:
+                case 0x7b:
+                    {
+                        Protocol.Headers.PacketHeader entry = this.tXQulkerJN.Worksheets.GetExternSheets().GetEntry(BitConverter.ToUInt16(token, 1));
+                        if (entry == null || entry.Flags != this.tXQulkerJN.Worksheets.GetSelfBookIndex())
+                        {
+                            return null;
+                        }
+                        sheetIndex = entry.Length;
+                        if ((token[0] & 0x1f) == 0x1a)
+                        {
+                            area = new int[] { sheetIndex, BitConverter.ToInt32(token, 3), Codecs.ByteReader.ReadColumn(token, 7), 0, 0 };
+                            area[3] = area[1];
+                            area[4] = area[2];
+                        }
+                        else
+                        {
+                            area = new int[] { sheetIndex, BitConverter.ToInt32(token, 3), Codecs.ByteReader.ReadColumn(token, 11), BitConverter.ToInt32(token, 7), Codecs.ByteReader.ReadColumn(token, 13) };
+                        }
+                        break;
+                    }
+                default:
+                    return null;
+            }
+            if (area[0] < 0 || area[0] >= this.tXQulkerJN.Worksheets.Count)
+            {
+                return null;
+            }
+            if (area[1] > area[3])
+            {
+                int row = area[1];
+                area[1] = area[3];
+                area[3] = row;
+            }
+            if (area[2] > area[4])
+            {
+                int column = area[2];
+                area[2] = area[4];
+                area[4] = column;
+            }
+            return area;
+        }
     }
 }

@@ -821,5 +821,379 @@ namespace FormulaEvaluation2
             }
             return values;
         }
+            /// <summary>
+        /// The value of an operand node: a constant, a reference, a name or an array, read from
+        /// the node's token in the second evaluator's layout (a row is two bytes, a column one
+        /// byte followed by its flag byte). Cells are read through ResolveReferenceValue and
+        /// ranges through ReadRangeValues, so the enclosing function decides the shape of the
+        /// result. Unknown codes give null.
+        /// </summary>
+        private object EvaluateOperand(FormulaTokens3.FormulaNode node, Cell cell)
+        {
+            byte[] token = node.GetData();
+            switch (token[0])
+            {
+                case 0x17:
+                    {
+                        // A character count, an option byte whose bit 0 marks two-byte
+                        // characters, then the text.
+                        int count = token[1];
+                        if (count == 0)
+                            return string.Empty;
+                        if ((token[2] & 1) != 0)
+                            return Encoding.Unicode.GetString(token, 3, count * 2);
+                        return Encoding.GetEncoding(28591).GetString(token, 3, count);
+                    }
+                case 0x18:
+                    if (token[1] == 0x19)
+                    {
+                        int row = cell != null ? cell.Row : 0;
+                        int column = cell != null ? cell.Column : 0;
+                        int[] area = ReferenceEncoder.AreaTokenEncoder.DecodeArea(this.Workbook.Worksheets, token, 0, row, column);
+                        if (area == null)
+                            return ErrorValues2.ErrorValue.Ref;
+                        Protocol.Headers.PacketHeader entry = this.Workbook.Worksheets.GetExternSheets().GetEntry(area[0]);
+                        if (entry == null || entry.Length >= this.Workbook.Worksheets.Count)
+                            return ErrorValues2.ErrorValue.Ref;
+                        Worksheet sheet = this.Workbook.Worksheets[entry.Length];
+                        // Bit 0x8 of the second option byte asks for the first column alone.
+                        if ((token[5] & 0x8) != 0)
+                            return ReadRangeValues(node, sheet, cell, area[1], area[3], area[2], area[2], true);
+                        if (cell != null && Conversions.ValueConverter.IsImplicitIntersection(node))
+                            return ResolveReferenceValue(node, sheet, cell, cell.Row, area[2]);
+                        return ReadRangeValues(node, sheet, cell, area[1], area[3], area[2], area[4], false);
+                    }
+                    if (token[1] == 0x1d)
+                    {
+                        if (this.Workbook.Worksheets.GetPivotStyler() != null)
+                            return ((PivotStyling.PivotTableStyler)this.Workbook.Worksheets.GetPivotStyler()).GetValue(BitConverter.ToInt32(token, 2));
+                    }
+                    return ErrorValues2.ErrorValue.Ref;
+                case 0x1c:
+                    return ErrorValues.AlignmentConverter.FromErrorCode(token[1]);
+                case 0x1d:
+                    return token[1] != 0;
+                case 0x1e:
+                    return (double)BitConverter.ToUInt16(token, 1);
+                case 0x1f:
+                    return BitConverter.ToDouble(token, 1);
+                case 0x20:
+                case 0x40:
+                case 0x60:
+                    if (node.GetChildren() != null && node.GetChildren().Count != 0)
+                        return node.GetChildren()[0];
+                    return null;
+                case 0x23:
+                case 0x43:
+                case 0x63:
+                    {
+                        if (this.Workbook.Worksheets.Names.Count == 0)
+                            return null;
+                        return EvaluateDefinedName(node, cell, BitConverter.ToUInt16(token, 1) - 1, ErrorValues2.ErrorValue.NA);
+                    }
+                case 0x24:
+                case 0x44:
+                case 0x64:
+                    {
+                        int row = BitConverter.ToUInt16(token, 1);
+                        int column = token[3];
+                        Worksheet sheet = cell != null ? cell.GetCells().GetWorksheet() : null;
+                        if (sheet == null)
+                            return ErrorValues2.ErrorValue.Ref;
+                        return ResolveReferenceValue(node, sheet, cell, row, column);
+                    }
+                case 0x25:
+                case 0x45:
+                case 0x65:
+                    {
+                        Worksheet sheet = cell != null ? cell.GetCells().GetWorksheet() : null;
+                        if (sheet == null)
+                            return ErrorValues2.ErrorValue.Ref;
+                        // Only the array-class code reads the area as an array.
+                        return ReadRangeValues(node, sheet, cell, BitConverter.ToUInt16(token, 1), BitConverter.ToUInt16(token, 3), token[5], token[7], token[0] == 0x65);
+                    }
+                case 0x2a:
+                case 0x2b:
+                case 0x3c:
+                case 0x3d:
+                case 0x4a:
+                case 0x4b:
+                case 0x5c:
+                case 0x5d:
+                case 0x6a:
+                case 0x6b:
+                case 0x7c:
+                case 0x7d:
+                    // References whose cells are gone.
+                    return ErrorValues2.ErrorValue.Ref;
+                case 0x2c:
+                case 0x4c:
+                case 0x6c:
+                    {
+                        // Rows and columns relative to the formula's own cell.
+                        int row = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(token, 1, cell.Row, token[4]);
+                        int column = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(token, 3, cell.Column, token[4]);
+                        return ResolveReferenceValue(node, cell.GetCells().GetWorksheet(), cell, row, column);
+                    }
+                case 0x2d:
+                case 0x4d:
+                case 0x6d:
+                    {
+                        int startRow = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(token, 1, cell.Row, token[6]);
+                        int endRow = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(token, 3, cell.Row, token[8]);
+                        int startColumn = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(token, 5, cell.Column, token[6]);
+                        int endColumn = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(token, 7, cell.Column, token[8]);
+                        return ReadRangeValues(node, cell.GetCells().GetWorksheet(), cell, startRow, endRow, startColumn, endColumn, false);
+                    }
+                case 0x39:
+                case 0x59:
+                case 0x79:
+                    {
+                        int index = BitConverter.ToUInt16(token, 1);
+                        int nameIndex = BitConverter.ToUInt16(token, 3);
+                        Protocol.Headers.PacketHeader entry = this.Workbook.Worksheets.GetExternSheets().GetEntry(index);
+                        if (entry == null)
+                            return ErrorValues2.ErrorValue.Ref;
+                        // A name of another book (or of an add-in) is read from its link.
+                        if (entry.Flags != this.Workbook.Worksheets.GetSelfBookIndex())
+                            return NameRemapping.RangeEvaluator.EvaluateExternalName(node, this.Workbook.Worksheets, entry.Flags, entry.Length, nameIndex - 1, true, this.referenceCache);
+                        if (entry.Length == 0xFFFF)
+                            return ErrorValues2.ErrorValue.Ref;
+                        return EvaluateDefinedName(node, cell, nameIndex - 1, ErrorValues2.ErrorValue.Name);
+                    }
+                case 0x3a:
+                case 0x5a:
+                case 0x7a:
+                    {
+                        int index = BitConverter.ToUInt16(token, 1);
+                        Protocol.Headers.PacketHeader entry = this.Workbook.Worksheets.GetExternSheets().GetEntry(index);
+                        if (entry == null)
+                            return ErrorValues2.ErrorValue.Ref;
+                        int row = BitConverter.ToUInt16(token, 3);
+                        int column = token[5];
+                        // The sheet of another book is one of that book's sheets, so it is
+                        // handed on before the local bounds are checked.
+                        if (entry.Flags != this.Workbook.Worksheets.GetSelfBookIndex())
+                            return NameRemapping.RangeEvaluator.GetExternalCellValue(this.Workbook.Worksheets, entry.Flags, entry.Length, row, column);
+                        if (entry.Length >= this.Workbook.Worksheets.Count)
+                            return ErrorValues2.ErrorValue.Ref;
+                        return ResolveReferenceValue(node, this.Workbook.Worksheets[entry.Length], cell, row, column);
+                    }
+                case 0x3b:
+                case 0x5b:
+                case 0x7b:
+                    {
+                        int index = BitConverter.ToUInt16(token, 1);
+                        Protocol.Headers.PacketHeader entry = this.Workbook.Worksheets.GetExternSheets().GetEntry(index);
+                        if (entry == null)
+                            return ErrorValues2.ErrorValue.Ref;
+                        int startRow = BitConverter.ToUInt16(token, 3);
+                        int endRow = BitConverter.ToUInt16(token, 5);
+                        int startColumn = token[7];
+                        int endColumn = token[9];
+                        if (entry.Flags != this.Workbook.Worksheets.GetSelfBookIndex())
+                            return NameRemapping.RangeEvaluator.GetExternalRangeValues(node, entry.Flags, this.Workbook.Worksheets, entry.Length, startRow, startColumn, endRow, endColumn, this.referenceCache, null);
+                        if (entry.Length >= this.Workbook.Worksheets.Count)
+                            return ErrorValues2.ErrorValue.Ref;
+                        return ReadRangeValues(node, this.Workbook.Worksheets[entry.Length], cell, startRow, endRow, startColumn, endColumn, false);
+                    }
+            }
+            return null;
+        }
+
+        private object EvaluateExpression(FormulaTokens3.FormulaNode node, Cell cell)
+        {
+            return EvaluateOperand(node, cell);
+        }
+
+        /// <summary>
+        /// The value of the defined name at index (0-based): the cells of its area, or the value of
+        /// its formula. A one-cell area gives that cell's value; an area of another book is read
+        /// from its link. A name that refers to nothing gives the undefined value.
+        /// </summary>
+        private object EvaluateDefinedName(FormulaTokens3.FormulaNode node, Cell cell, int index, ErrorValues2.ErrorValue undefined)
+        {
+            WorksheetCollection sheets = this.Workbook.Worksheets;
+            if (index < 0 || index >= sheets.Names.Count)
+                return ErrorValues2.ErrorValue.Name;
+            Name name = sheets.Names[index];
+            int[] area = cell != null ? name.GetArea(cell.Row, cell.Column, false) : name.GetArea(0, 0, false);
+            int sheetIndex;
+            int startRow;
+            int startColumn;
+            int endRow;
+            int endColumn;
+            if (area != null)
+            {
+                Protocol.Headers.PacketHeader entry = sheets.GetExternSheets().GetEntry(area[0]);
+                if (entry == null || entry.Length >= 0xFFFF)
+                    return ErrorValues2.ErrorValue.Ref;
+                startRow = area[1];
+                startColumn = area[2];
+                endRow = area[3];
+                endColumn = area[4];
+                if (entry.Flags != sheets.GetSelfBookIndex())
+                {
+                    if (startRow == endRow && startColumn == endColumn)
+                        return NameRemapping.RangeEvaluator.GetExternalCellValue(sheets, entry.Flags, entry.Length, startRow, startColumn);
+                    return NameRemapping.RangeEvaluator.GetExternalRangeValues(node, entry.Flags, sheets, entry.Length, startRow, startColumn, endRow, endColumn, this.referenceCache, null);
+                }
+                sheetIndex = entry.Length;
+            }
+            else
+            {
+                if (name.RefersTo == null || name.RefersTo == "")
+                    return undefined;
+                // The name's formula is evaluated without a cell; a reference that it gives is
+                // read as an area of the name would be.
+                object value = EvaluateCell(sheets.JGt2d1F45().ParseDefinedName(name, cell), null);
+                if (!(value is ReferenceModels.RangeReference))
+                    return value;
+                ReferenceModels.RangeReference reference = (ReferenceModels.RangeReference)value;
+                sheetIndex = reference.SheetIndex;
+                startRow = reference.Area.StartRow;
+                startColumn = reference.Area.StartColumn;
+                endRow = reference.Area.EndRow;
+                endColumn = reference.Area.EndColumn;
+            }
+            if (sheetIndex < 0 || sheetIndex >= sheets.Count)
+                return ErrorValues2.ErrorValue.Ref;
+            Worksheet sheet = sheets[sheetIndex];
+            if (startRow == endRow && startColumn == endColumn)
+                return ResolveReferenceValue(node, sheet, cell, startRow, startColumn);
+            // Outside array formulas a one-row or one-column name of a value-class token meets
+            // the formula's own column or row.
+            if (node.GetData()[0] == 0x43 && cell != null && !cell.IsInArray)
+            {
+                if (startRow == endRow)
+                {
+                    if (cell.Column >= startColumn && cell.Column <= endColumn)
+                        return ResolveReferenceValue(node, sheet, cell, startRow, cell.Column);
+                }
+                else if (startColumn == endColumn && cell.Row >= startRow && cell.Row <= endRow)
+                {
+                    return ResolveReferenceValue(node, sheet, cell, cell.Row, startColumn);
+                }
+            }
+            return ReadRangeValues(node, sheet, cell, startRow, endRow, startColumn, endColumn, false);
+        }
+            /// <summary>
+        /// Evaluates the arguments of a function that a custom function calculates: each value
+        /// goes to arguments; argumentValues gets a Range for an argument that refers to cells of
+        /// this workbook and the value for any other; areas gets the cells each reference covers.
+        /// </summary>
+        private void I5nUdWTag(FormulaTokens3.FormulaNode node, Cell cell, System.Collections.ArrayList arguments, System.Collections.ArrayList argumentValues, ReferredAreaCollection areas)
+        {
+            System.Collections.ArrayList children = node.GetChildren();
+            if (children == null)
+            {
+                return;
+            }
+            for (int i = 0; i < children.Count; i++)
+            {
+                FormulaTokens3.FormulaNode child = (FormulaTokens3.FormulaNode)children[i];
+                object value = EvaluateCell(child, cell);
+                arguments.Add(value);
+                int[] area = GetArgumentArea(child, cell);
+                if (area == null)
+                {
+                    argumentValues.Add(value);
+                    continue;
+                }
+                Worksheet sheet = this.Workbook.Worksheets[area[0]];
+                argumentValues.Add(new Range(area[1], area[2], area[3] - area[1] + 1, area[4] - area[2] + 1, sheet.Cells));
+                areas.Add(new ReferredArea(false, null, sheet.Name, area[1], area[2], area[3], area[4]));
+            }
+        }
+
+        /// <summary>
+        /// The sheet, first row, first column, last row and last column of a reference token of
+        /// this workbook; null for any other node.
+        /// </summary>
+        private int[] GetArgumentArea(FormulaTokens3.FormulaNode node, Cell cell)
+        {
+            byte[] token = node.GetData();
+            if (token == null || token.Length == 0)
+            {
+                return null;
+            }
+            int sheetIndex = cell != null ? cell.GetCells().GetWorksheet().Index : -1;
+            int[] area;
+            switch (token[0])
+            {
+                case 0x24:
+                case 0x44:
+                case 0x64:
+                    area = new int[] { sheetIndex, BitConverter.ToUInt16(token, 1), token[3], BitConverter.ToUInt16(token, 1), token[3] };
+                    break;
+                case 0x25:
+                case 0x45:
+                case 0x65:
+                    area = new int[] { sheetIndex, BitConverter.ToUInt16(token, 1), token[5], BitConverter.ToUInt16(token, 3), token[7] };
+                    break;
+                case 0x2c:
+                case 0x4c:
+                case 0x6c:
+                    if (cell == null)
+                    {
+                        return null;
+                    }
+                    area = new int[] { sheetIndex, bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(token, 1, cell.Row, token[4]), bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(token, 3, cell.Column, token[4]), 0, 0 };
+                    area[3] = area[1];
+                    area[4] = area[2];
+                    break;
+                case 0x2d:
+                case 0x4d:
+                case 0x6d:
+                    if (cell == null)
+                    {
+                        return null;
+                    }
+                    area = new int[] { sheetIndex, bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(token, 1, cell.Row, token[6]), bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(token, 5, cell.Column, token[6]), bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(token, 3, cell.Row, token[8]), bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(token, 7, cell.Column, token[8]) };
+                    break;
+                case 0x3a:
+                case 0x5a:
+                case 0x7a:
+                case 0x3b:
+                case 0x5b:
+                case 0x7b:
+                    {
+                        Protocol.Headers.PacketHeader entry = this.Workbook.Worksheets.GetExternSheets().GetEntry(BitConverter.ToUInt16(token, 1));
+                        if (entry == null || entry.Flags != this.Workbook.Worksheets.GetSelfBookIndex())
+                        {
+                            return null;
+                        }
+                        sheetIndex = entry.Length;
+                        if ((token[0] & 0x1f) == 0x1a)
+                        {
+                            area = new int[] { sheetIndex, BitConverter.ToUInt16(token, 3), token[5], BitConverter.ToUInt16(token, 3), token[5] };
+                        }
+                        else
+                        {
+                            area = new int[] { sheetIndex, BitConverter.ToUInt16(token, 3), token[7], BitConverter.ToUInt16(token, 5), token[9] };
+                        }
+                        break;
+                    }
+                default:
+                    return null;
+            }
+            if (area[0] < 0 || area[0] >= this.Workbook.Worksheets.Count)
+            {
+                return null;
+            }
+            if (area[1] > area[3])
+            {
+                int row = area[1];
+                area[1] = area[3];
+                area[3] = row;
+            }
+            if (area[2] > area[4])
+            {
+                int column = area[2];
+                area[2] = area[4];
+                area[4] = column;
+            }
+            return area;
+        }
     }
 }

@@ -988,7 +988,7 @@ namespace FormulaParsing {
             op.method_8(operands);
         }
         private void ReadArrayConstant(FormulaTokens3.FormulaNode node, byte[] data, int offset, ref int arrayOffset) {
-            if (!Resources2.FeatureFlags.iew(21132)) return;
+            if (Resources2.FeatureFlags.iew(21132)) return;
             int columns = System.BitConverter.ToInt32(data, arrayOffset);
             int rows = System.BitConverter.ToInt32(data, arrayOffset + 4);
             if (rows < 0 || columns < 0 || (long)rows * System.Math.Max(columns, 1) > (long)data.Length - (arrayOffset + 8))

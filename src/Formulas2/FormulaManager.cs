@@ -129,7 +129,7 @@ namespace Formulas2
 
         internal bool IsCalcPending
         {
-            get { return this.encoder.IsModern; }
+            get { return this.encoder.IsModern(); }
         }
 
         /// <summary>
@@ -148,6 +148,11 @@ namespace Formulas2
             {
                 throw new CellsException(ExceptionType.Formula, e.Message + FeatureFlags.GetString(273104) + formulaString + FeatureFlags.GetString(273110));
             }
+        }
+
+        internal byte[] HZTuntEqm(string formulaString, int offsetRow, int offsetColumn, ParseContext parseContext, TokenClass tokenClass, bool compute, bool literal7)
+        {
+            return CompileFormula(formulaString, offsetRow, offsetColumn, parseContext, tokenClass, compute, literal7);
         }
 
         /// <summary>
@@ -286,6 +291,16 @@ namespace Formulas2
             FormulaNode node = this.ParseFormula(name.RefersTo);
             this.encoder.BuildPayload(node, this.worksheets, null, 0, 0, 0, TokenClass.Rel3D, ParseContext.StringFormula, true);
             return node;
+        }
+
+        internal FormulaNode Parse(Name name, Cell referCell)
+        {
+            return ParseDefinedName(name, referCell);
+        }
+
+        internal FormulaNode dpu(Cell referCell)
+        {
+            return ParseCellFormula(referCell);
         }
 
         internal FormulaNode ParseCellFormula(Cell referCell)
