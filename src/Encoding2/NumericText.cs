@@ -360,5 +360,116 @@ namespace Encoding2
         {
             return storage != null;
         }
+            #region sizes and names
+
+        /// <summary>
+        /// A column width in characters of the default font's digits for a width in pixels; the
+        /// inverse of the pixel width that Cells gives for a column (five pixels of padding).
+        /// </summary>
+        internal static double ToColumnWidth(double pixels, WorksheetCollection worksheets)
+        {
+            if (pixels <= 0)
+            {
+                return 0;
+            }
+            int digit = worksheets.GetMaxDigitWidth();
+            if (digit <= 0)
+            {
+                digit = 7;
+            }
+            return pixels >= digit + 5 ? (pixels - 5) / digit : pixels / (digit + 5);
+        }
+
+        /// <summary>
+        /// The paper width and height of the page setup, in inches, turned for landscape.
+        /// </summary>
+        internal static void GetPaperSize(PageSetup pageSetup, out double width, out double height)
+        {
+            Patterns.HatchMapper.GetPaperSize(pageSetup, out width, out height);
+        }
+
+        /// <summary>
+        /// The paper whose sides are the given lengths in inches, in either order, to a
+        /// hundredth of an inch; letter when no known paper has them.
+        /// </summary>
+        internal static PaperSizeType FindPaperSize(double length, double breadth)
+        {
+            PageSetup probe = new PageSetup(null);
+            for (int code = 1; code <= 118; code++)
+            {
+                probe.PaperSize = (PaperSizeType)code;
+                double width;
+                double height;
+                GetPaperSize(probe, out width, out height);
+                if ((Math.Abs(width - breadth) < 0.01 && Math.Abs(height - length) < 0.01)
+                    || (Math.Abs(width - length) < 0.01 && Math.Abs(height - breadth) < 0.01))
+                {
+                    return (PaperSizeType)code;
+                }
+            }
+            return PaperSizeType.PaperLetter;
+        }
+
+        /// <summary>
+        /// Applies the font of a style to a font of rich text: every setting when the flag says
+        /// all, else the settings that are set on the style's font.
+        /// </summary>
+        internal static void SF9q1prHW(Style style, Font font, StyleFlag flag)
+        {
+            if (style == null || font == null)
+            {
+                return;
+            }
+            if (flag == null || flag.All)
+            {
+                font.CopyFrom(style.Font);
+            }
+            else
+            {
+                font.DR9dQ04Ws(style.Font);
+            }
+        }
+
+        /// <summary>
+        /// What a source name of a pivot cache stands for: the defined name of that text (of the
+        /// sheet, or of the workbook), else the area of a cell or range address such as
+        /// "$A$1:$D$20"; null for anything else.
+        /// </summary>
+        internal static object JQuy6Bbf6(WorksheetCollection book, int sheetIndex, char[] text)
+        {
+            string name = new string(text).Trim();
+            if (name.Length == 0)
+            {
+                return null;
+            }
+            int index = book.Names.FindIndex(name, sheetIndex, true);
+            if (index != -1)
+            {
+                return book.Names[index];
+            }
+            string[] corners = name.Replace("$", "").Split(':');
+            if (corners.Length > 2 || !IsCellName(corners[0]) || !IsCellName(corners[corners.Length - 1]))
+            {
+                return null;
+            }
+            CellArea area = new CellArea();
+            CellsHelper.CellNameToIndex(corners[0], out area.StartRow, out area.StartColumn);
+            CellsHelper.CellNameToIndex(corners[corners.Length - 1], out area.EndRow, out area.EndColumn);
+            if (area.StartRow > area.EndRow)
+            {
+                int row = area.StartRow;
+                area.StartRow = area.EndRow;
+                area.EndRow = row;
+            }
+            if (area.StartColumn > area.EndColumn)
+            {
+                int column = area.StartColumn;
+                area.StartColumn = area.EndColumn;
+                area.EndColumn = column;
+            }
+            return area;
+        }
+
+        #endregion
     }
 }

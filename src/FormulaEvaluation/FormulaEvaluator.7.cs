@@ -193,7 +193,7 @@ namespace FormulaEvaluation
                         case 48:
                             return EvaluateFunction(a, b);
                         case 49:
-                            return EvaluateSeriesPair(a, b);
+                            return EvaluateNumberTextFunction(a, b);
                         case 50:
                             return EvaluateConcatenate(a, b);
                         case 51:

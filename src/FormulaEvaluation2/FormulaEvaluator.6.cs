@@ -2022,7 +2022,7 @@ namespace FormulaEvaluation2
 					case 303:
 						return EvaluateDepreciation(node, cell);
 					case 304:
-						return wIJuLPpafN(node, cell);
+						return EvaluateTextArgument(node, cell);
 					case 305:
 					case 306:
 					case 307:

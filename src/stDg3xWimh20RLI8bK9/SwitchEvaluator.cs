@@ -1,9 +1,28 @@
+using Aspose.Cells;
+
 namespace stDg3xWimh20RLI8bK9
 {
     /// <summary>
     /// Evaluates the switch function of formulas.
     /// </summary>
+    /// <remarks>
+    /// The second evaluator's entries to the conditional aggregates: kind 0 sums, 1 averages
+    /// and 2 counts the positions whose criteria ranges meet their criteria (see
+    /// ConditionalFunctions).
+    /// </remarks>
     internal static class SwitchEvaluator
     {
+        internal static object a5GSiQIxO(FormulaTokens3.FormulaNode node, FormulaEvaluation2.FormulaEvaluator evaluator, WorksheetCollection worksheets, Cell cell, object valueRange, object[] ranges, string[] operators, object[] operands, int kind)
+        {
+            return x7fApDyH2JgZAZsyFsj.ConditionalFunctions.Aggregate(evaluator.GetCellValue, worksheets, valueRange, ranges, operators, operands, kind, false);
+        }
+
+        /// <summary>
+        /// One aggregate for each criterion of an array of criteria.
+        /// </summary>
+        internal static object I9w8lyaWr(FormulaEvaluation2.FormulaEvaluator evaluator, WorksheetCollection worksheets, Cell cell, object valueRange, object[] ranges, string[][] operators, object[][] operands, int kind)
+        {
+            return x7fApDyH2JgZAZsyFsj.ConditionalFunctions.AggregateEach(evaluator.GetCellValue, worksheets, valueRange, ranges, operators, operands, kind);
+        }
     }
 }
