@@ -102,7 +102,7 @@ namespace CellReferenceParsing
                         int column;
                         // For a whole-row reference such as 3:3 only the row is meaningful, and
                         // for a whole-column reference such as C:C only the column is.
-                        this.TryParseCellReference(firstCell, out row, out column, true, ref rowAbsolute, ref columnAbsolute, ref wholeRow, ref wholeColumn);
+                        TryParseCellReference(firstCell, out row, out column, true, ref rowAbsolute, ref columnAbsolute, ref wholeRow, ref wholeColumn);
                         if (wholeRow)
                         {
                             // In a shared formula, relative rows are stored as offsets from
@@ -212,7 +212,7 @@ namespace CellReferenceParsing
                         columnAbsolute = false;
                         wholeRow = false;
                         wholeColumn = false;
-                        this.TryParseCellReference(lastCell, out row, out column, true, ref rowAbsolute, ref columnAbsolute, ref wholeRow, ref wholeColumn);
+                        TryParseCellReference(lastCell, out row, out column, true, ref rowAbsolute, ref columnAbsolute, ref wholeRow, ref wholeColumn);
                         // Both ends must have the same shape. Mixing a whole row with a single
                         // cell, as in 3:B5, is rejected.
                         if ((firstWholeRow != wholeRow) || (firstWholeColumn != wholeColumn))
@@ -390,7 +390,7 @@ namespace CellReferenceParsing
                 {
                     int row;
                     int column;
-                    this.TryParseCellReference(firstReference, out row, out column, true, ref rowAbsolute, ref columnAbsolute, ref wholeRow, ref wholeColumn);
+                    TryParseCellReference(firstReference, out row, out column, true, ref rowAbsolute, ref columnAbsolute, ref wholeRow, ref wholeColumn);
                     if (wholeRow)
                     {
                         if (this.IsShared() && !rowAbsolute)
@@ -487,7 +487,7 @@ namespace CellReferenceParsing
                     columnAbsolute = false;
                     wholeRow = false;
                     wholeColumn = false;
-                    this.TryParseCellReference(lastReference, out row, out column, true, ref rowAbsolute, ref columnAbsolute, ref wholeRow, ref wholeColumn);
+                    TryParseCellReference(lastReference, out row, out column, true, ref rowAbsolute, ref columnAbsolute, ref wholeRow, ref wholeColumn);
                     // Both ends must agree on whole-row and whole-column shape.
                     if ((firstWholeRow != wholeRow) || (firstWholeColumn != wholeColumn))
                     {

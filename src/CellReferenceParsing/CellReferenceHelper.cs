@@ -31,14 +31,11 @@ namespace CellReferenceParsing
 			}
 		}
 
-		internal bool IsShared
+		internal bool IsShared()
 		{
-			get
-			{
-				// Bit 0 of the options given to Prepare marks a shared formula. Bit 4 tracks
-				// parentheses and is cleared with mask 239.
-				return (this.flags & 1) != 0;
-			}
+			// Bit 0 of the options given to Prepare marks a shared formula. Bit 4 tracks
+			// parentheses and is cleared with mask 239.
+			return (this.flags & 1) != 0;
 		}
 
 		internal byte[] Encode(FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, ly.ParseContext context, bool includeLength)
@@ -94,21 +91,19 @@ namespace CellReferenceParsing
 			return array;
 		}
 
-		internal bool IsParenthesized
+		internal bool IsParenthesized()
 		{
-			get
+			return (this.flags & 16) != 0;
+		}
+
+		internal void IsParenthesized(bool value)
+		{
+			if (value)
 			{
-				return (this.flags & 16) != 0;
+				this.flags |= 16;
+				return;
 			}
-			set
-			{
-				if (value)
-				{
-					this.flags |= 16;
-					return;
-				}
-				this.flags &= 239;
-			}
+			this.flags &= 239;
 		}
 
 		private int ComputeSize(FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, ly.ParseContext context, bool arrayClass)

@@ -76,6 +76,11 @@ namespace Conversions
             return ToNumber(value, date1904);
         }
 
+        internal static object ConvertToNumber(Workbook workbook, object value, bool fromReference)
+        {
+            return BQYpk0n6i(workbook, value, fromReference);
+        }
+
         internal static object ToNumeric(object value, bool date1904)
         {
             return ToNumber(value, date1904);

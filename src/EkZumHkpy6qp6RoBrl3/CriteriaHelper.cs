@@ -349,13 +349,12 @@ namespace EkZumHkpy6qp6RoBrl3
         }
 
         /// <summary>
-        /// Splits range text such as "Sheet1!A1:B5" into the range part (slot 0) and the sheet
-        /// part (slot 1, null when there is none, quotes removed).
+        /// The operator and value of criterion text, as yOhfrQelX splits it (the first
+        /// evaluator's multi-criteria average reads its criteria through this name).
         /// </summary>
         internal static object[] SplitRange(string text)
         {
-            string[] parts = Encoding2.NumericText.LqfPMkVAk(text);
-            return new object[] { parts[1], parts[0] };
+            return yOhfrQelX(text);
         }
 
         #endregion

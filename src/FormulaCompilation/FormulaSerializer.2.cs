@@ -1458,7 +1458,7 @@ namespace FormulaCompilation
 		/// and column come back 0-based; a '$' before the row sets rowAbsolute and one before the
 		/// column sets columnAbsolute.
 		/// </summary>
-		private bool KUgfDYoSq(string text, out int row, out int column, bool allowPart, ref bool rowAbsolute, ref bool columnAbsolute, ref bool wholeRows, ref bool wholeColumns)
+		internal static bool KUgfDYoSq(string text, out int row, out int column, bool allowPart, ref bool rowAbsolute, ref bool columnAbsolute, ref bool wholeRows, ref bool wholeColumns)
 		{
 			row = 0;
 			column = 0;

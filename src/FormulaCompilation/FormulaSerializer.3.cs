@@ -174,7 +174,7 @@ internal partial class FormulaSerializer
             else if (idx == -1)
             {
                 // Text that does not parse as a cell is passed to IeemfD8pa.
-                if (!this.KUgfDYoSq(cellRef, out r, out c1, false, ref rowAbsolute, ref columnAbsolute, ref wholeRows, ref wholeColumns))
+                if (!KUgfDYoSq(cellRef, out r, out c1, false, ref rowAbsolute, ref columnAbsolute, ref wholeRows, ref wholeColumns))
                 {
                     return IeemfD8pa(a, cellRef, c);
                 }
@@ -240,7 +240,7 @@ internal partial class FormulaSerializer
                 // An unknown sheet name goes to IeemfD8pa.
                 if (ind == -1)//Invalid sheet name...
                     return IeemfD8pa(a, cellRef, c);
-                if (!this.KUgfDYoSq(cellRef2, out r, out c1, false, ref rowAbsolute, ref columnAbsolute, ref wholeRows, ref wholeColumns))
+                if (!KUgfDYoSq(cellRef2, out r, out c1, false, ref rowAbsolute, ref columnAbsolute, ref wholeRows, ref wholeColumns))
                 {
                     if (cellRef2 == FeatureFlags.IUuZohKNx(397304))
                     {
@@ -411,8 +411,8 @@ internal partial class FormulaSerializer
         try
         {
             
-            forward1 = this.KUgfDYoSq(s1, out r1, out cr1, true, ref rowAbsolute1, ref columnAbsolute1, ref wholeRows1, ref wholeColumns1);
-            forward2 = this.KUgfDYoSq(s2, out r2, out cr2, true, ref rowAbsolute2, ref columnAbsolute2, ref wholeRows2, ref wholeColumns2);
+            forward1 = KUgfDYoSq(s1, out r1, out cr1, true, ref rowAbsolute1, ref columnAbsolute1, ref wholeRows1, ref wholeColumns1);
+            forward2 = KUgfDYoSq(s2, out r2, out cr2, true, ref rowAbsolute2, ref columnAbsolute2, ref wholeRows2, ref wholeColumns2);
             // If either end fails to parse, or the ends disagree on whole-row or whole-column
             // form, both ends are encoded as single references joined by 0x11. The class becomes
             // VALUE unless it is ARRAY. This rewrites the node's text and clears its bytes.
@@ -558,8 +558,8 @@ internal partial class FormulaSerializer
             try
             {
                 
-                forward1 = this.KUgfDYoSq(cell1, out r1, out cr1, true, ref rowAbsolute1, ref columnAbsolute1, ref wholeRows1, ref wholeColumns1);
-                forward2 = this.KUgfDYoSq(cell2, out r2, out cr2, true, ref rowAbsolute2, ref columnAbsolute2, ref wholeRows2, ref wholeColumns2);
+                forward1 = KUgfDYoSq(cell1, out r1, out cr1, true, ref rowAbsolute1, ref columnAbsolute1, ref wholeRows1, ref wholeColumns1);
+                forward2 = KUgfDYoSq(cell2, out r2, out cr2, true, ref rowAbsolute2, ref columnAbsolute2, ref wholeRows2, ref wholeColumns2);
                 if (!(forward1 && forward2 && wholeRows1 == wholeRows2 && wholeColumns1 == wholeColumns2))
                 {
                     if (b != TokenClass.ARRAY)
@@ -706,8 +706,8 @@ internal partial class FormulaSerializer
             try
             {
 
-                forward1 = this.KUgfDYoSq(book, out r1, out cr1, true, ref rowAbsolute1, ref columnAbsolute1, ref wholeRows1, ref wholeColumns1);
-                forward2 = this.KUgfDYoSq(s, out r2, out cr2, true, ref rowAbsolute2, ref columnAbsolute2, ref wholeRows2, ref wholeColumns2);
+                forward1 = KUgfDYoSq(book, out r1, out cr1, true, ref rowAbsolute1, ref columnAbsolute1, ref wholeRows1, ref wholeColumns1);
+                forward2 = KUgfDYoSq(s, out r2, out cr2, true, ref rowAbsolute2, ref columnAbsolute2, ref wholeRows2, ref wholeColumns2);
                 if (!(forward1 && forward2 && wholeRows1 == wholeRows2 && wholeColumns1 == wholeColumns2))
                 {
                     if (b != TokenClass.ARRAY)

@@ -24,18 +24,17 @@ namespace FormulaEvaluation
 
             for (int i = 0; i < count; i++)
             {
-                // Even positions after the first hold the criteria values and odd positions the
-                // range text that follows each.
+                // Each pair is a criteria range followed by its criterion.
                 argsRows[i] = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[i * 2 + begin], b);
 
                 var itemRef = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[i * 2 + begin + 1], b);
-                // The range is converted to text before the error check, so a conversion error is
-                // returned as is.
+                // The criterion is converted to text before the error check, so a conversion error
+                // is returned as is.
                 itemRef = Conversions.ValueConverter.ToText(itemRef);
                 if (itemRef is ErrorValues2.ErrorValue) return itemRef;
 
                 var entry = (String)itemRef;
-                // The split gives the column part in slot 0 and the sheet part in slot 1.
+                // The split gives the operator in slot 0 and the value in slot 1.
                 object[] arrRange = EkZumHkpy6qp6RoBrl3.CriteriaHelper.SplitRange(entry);
                 argsColumns[i] = (String)arrRange[0];
                 sheets[i] = arrRange[1];

@@ -23,6 +23,11 @@ namespace x7fApDyH2JgZAZsyFsj
             return Aggregate(evaluator.GetCellValue, worksheets, valueRange, ranges, operators, operands, kind, sameShape);
         }
 
+        internal static object Evaluate(FormulaEvaluation.FormulaEvaluator evaluator, WorksheetCollection worksheets, Cell cell, object valueRange, object[] ranges, string[] operators, object[] operands, int kind, bool sameShape)
+        {
+            return B4XsxxYjg(evaluator, worksheets, cell, valueRange, ranges, operators, operands, kind, sameShape);
+        }
+
         /// <summary>
         /// One aggregate for each criterion of an array of criteria (one criteria range): an
         /// array of the same rows, a row without criteria giving 0.
