@@ -331,6 +331,15 @@ namespace AVZTB55ExSpFa9JBJLb
 			return -1;
 		}
 
+		/// <summary>
+		/// The built-in defined name of a code, without its "_xlnm." prefix; null for an unknown
+		/// code.
+		/// </summary>
+		internal static string GetBuiltInName(int code)
+		{
+			return code >= 0 && code < BuiltInNames.Length ? BuiltInNames[code] : null;
+		}
+
 		#endregion
 	}
 }

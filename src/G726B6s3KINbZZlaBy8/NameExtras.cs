@@ -5,6 +5,16 @@ namespace G726B6s3KINbZZlaBy8
 	/// </summary>
 	internal class NameExtras
 	{
+		/// <summary>
+		/// The hint text shown for the name.
+		/// </summary>
+		internal string Hint;
+
+		/// <summary>
+		/// The help text of the name.
+		/// </summary>
+		internal string Help;
+
 		internal NameExtras()
 		{
 		}

@@ -68,6 +68,14 @@ namespace Aspose.Cells
             return method_19();
         }
 
+        /// <summary>
+        /// The page setup of the sheet: print area and print titles, and whether they changed.
+        /// </summary>
+        internal PageSetup GetPageSettings()
+        {
+            return this.sheet.PageSetup;
+        }
+
         public RowCollection Rows
         {
             get { return this.rows; }

@@ -558,6 +558,46 @@ namespace Aspose.Cells
 
     internal int LookupIndex(string text, int sheetIndex) => this.FindIndex(text, sheetIndex, false);
 
+    internal int IndexOf(string text, int sheetIndex) => this.FindIndex(text, sheetIndex, false);
+
+    internal int nR2YWmtrx(string text, int sheetIndex, bool includeGlobal) => this.FindIndex(text, sheetIndex, includeGlobal);
+
+    internal Name Find(string text, int sheetIndex) => this.FindName(text, sheetIndex);
+
+    internal Name FindLocalName(string text, int sheetIndex) => this.FindName(text, sheetIndex);
+
+    internal Name SF9q1prHW(string text, int sheetIndex) => this.FindName(text, sheetIndex);
+
+    internal int AddName(int sheetIndex, string text) => this.AddForSheet(sheetIndex, text);
+
+    internal int ho7Z6qjDO(int sheetIndex, string text) => this.AddForSheet(sheetIndex, text);
+
+    /// <summary>
+    /// The index of the name of this workbook that a reference names, added when missing.
+    /// </summary>
+    internal int GetExternSheetIndexByNameAppend(int sheetIndex, string text) => this.AddForSheetOrGlobal(sheetIndex, text);
+
+    internal int[] FindName(int sheetIndex, string reference, bool markAsFunction, bool create) => this.ResolveReference(sheetIndex, reference, markAsFunction, create);
+
+    internal int[] f60nenXeL(int sheetIndex, string reference, bool markAsFunction, bool create) => this.ResolveReference(sheetIndex, reference, markAsFunction, create);
+
+    /// <summary>
+    /// Adds a name that a reader made; without updateIndex the lookup is built again on its next
+    /// use.
+    /// </summary>
+    internal int Add(Name name, bool updateIndex)
+    {
+      if (!updateIndex)
+        this.indexTable = (Hashtable) null;
+      return this.InsertName(name, updateIndex);
+    }
+
+    internal int TViknTksF(Name name, bool updateIndex) => this.Add(name, updateIndex);
+
+    internal void Refresh(bool reassign) => this.RefreshReferences(reassign);
+
+    internal void Ej88A6iq5(bool reassign) => this.RefreshReferences(reassign);
+
    internal int[] ResolveReference(
       int sheetIndex,
       string reference,
