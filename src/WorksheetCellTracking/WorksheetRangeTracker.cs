@@ -44,6 +44,26 @@ namespace WorksheetCellTracking
         internal string SheetName = "";
         internal Hashtable IndexMap;
 
+        // The relationships of the sheet part by id, and the parts of its VML drawings by id.
+        internal Hashtable Relationships = new Hashtable();
+        internal Hashtable VmlParts = new Hashtable();
+        // The package name of the sheet part as read.
+        internal string PartPath;
+        // The extension list of a chart sheet as read, the chart sheet's own code, the path of
+        // its drawing.
+        internal string ehb;
+        internal string jCUYYJ5DG;
+        internal string VuhPpv3is;
+        // Names of the sheet's drawing shapes, ids of its VML shapes, id pairs of VML pictures.
+        internal ArrayList IeemfD8pa = new ArrayList();
+        internal ArrayList ehd = new ArrayList();
+        internal ArrayList ehe = new ArrayList();
+        // Shape ids of OLE objects, and the embedded objects (EmbeddedObjectEntry) of the sheet.
+        internal ArrayList OleShapeIds = new ArrayList();
+        internal ArrayList EmbeddedObjectList = new ArrayList();
+        // Name to reference replacements (ReferenceInfo) for the extension list on save.
+        internal ArrayList References = new ArrayList();
+
         #endregion 字段
 
         #region 构造函数
@@ -71,6 +91,51 @@ namespace WorksheetCellTracking
         }
 
         #endregion 构造函数
+
+        #region 属性
+
+        /// <summary>
+        /// The range entries (RangeEntry) of the sheet by key.
+        /// </summary>
+        internal Hashtable YkqnpOSKB
+        {
+            get { return RangeEntries; }
+        }
+
+        /// <summary>
+        /// The relationships (ReferenceInfo) that the sheet's drawings and shapes use.
+        /// </summary>
+        internal ArrayList UsedRelationships
+        {
+            get { return ShapeItems; }
+            set { ShapeItems = value == null ? new ArrayList() : value; }
+        }
+
+        internal ArrayList AhlcxD4mm
+        {
+            get { return ShapeItems; }
+        }
+
+        internal ExtensionDataSet DataSet
+        {
+            get { return Options; }
+        }
+
+        internal Hashtable RelationshipScope
+        {
+            get { return Relationships; }
+        }
+
+        /// <summary>
+        /// Shape groups that a drawing import could not complete are kept with the pending
+        /// entries.
+        /// </summary>
+        internal void AddGroups(ArrayList groups)
+        {
+            PendingEntries.AddRange(groups);
+        }
+
+        #endregion 属性
 
         #region 方法
 

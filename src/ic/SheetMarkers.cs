@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace ic
 {
 	/// <summary>
@@ -5,8 +7,38 @@ namespace ic
 	/// </summary>
 	internal class SheetMarkers
 	{
+		private Aspose.Cells.Worksheet worksheet;
+
+		private ArrayList markers = new ArrayList();
+
 		internal SheetMarkers(Aspose.Cells.Worksheet worksheet)
 		{
+			this.worksheet = worksheet;
+		}
+
+		internal Aspose.Cells.Worksheet GetWorksheet()
+		{
+			return this.worksheet;
+		}
+
+		internal int Count
+		{
+			get { return this.markers.Count; }
+		}
+
+		internal rbmIdUwiOR9ZikyNbfI.SmartMarker GetMarker(int index)
+		{
+			return (rbmIdUwiOR9ZikyNbfI.SmartMarker)this.markers[index];
+		}
+
+		internal void Insert(int index, rbmIdUwiOR9ZikyNbfI.SmartMarker marker)
+		{
+			this.markers.Insert(index, marker);
+		}
+
+		internal void RemoveAt(int index)
+		{
+			this.markers.RemoveAt(index);
 		}
 	}
 }

@@ -34,6 +34,14 @@ namespace Aspose.Cells
 			return worksheet;
 		}
 
+		/// <summary>
+		/// The list that holds the comments.
+		/// </summary>
+		internal ArrayList GetItems()
+		{
+			return InnerList;
+		}
+
 		
 		/// <summary>
 		/// Gets the index of the comment with the specified row and column index.

@@ -1092,6 +1092,50 @@ namespace Aspose.Cells
 			get { return this.rangeTracker; }
 		}
 
+		/// <summary>
+		/// The same tracker for the drawing import of a loader: made when the sheet has none.
+		/// </summary>
+		internal WorksheetCellTracking.WorksheetRangeTracker DrawingState
+		{
+			get
+			{
+				if (this.rangeTracker == null)
+				{
+					this.rangeTracker = new WorksheetCellTracking.WorksheetRangeTracker(this);
+				}
+				return this.rangeTracker;
+			}
+		}
+
+		internal WorksheetCellTracking.WorksheetRangeTracker GetDrawingState()
+		{
+			return this.DrawingState;
+		}
+
+		/// <summary>
+		/// The comments of the sheet as a list, for readers that add several at once.
+		/// </summary>
+		internal System.Collections.ArrayList GetCommentList()
+		{
+			return this.Comments.GetItems();
+		}
+
+		/// <summary>
+		/// The workbook's sheets, whose default font new fonts of the sheet start from.
+		/// </summary>
+		internal WorksheetCollection GetDefaultFont()
+		{
+			return this.GetWorksheets();
+		}
+
+		/// <summary>
+		/// The background picture of the sheet, as the picture data.
+		/// </summary>
+		internal void SetBackground(byte[] data)
+		{
+			this.background = data;
+		}
+
 		// ----- records kept as read -----
 
 		/// <summary>
