@@ -1,3 +1,4 @@
+using System.Collections;
 using Aspose.Cells;
 
 namespace bh
@@ -108,6 +109,148 @@ namespace bh
 			rows.StartColumn = 0;
 			rows.EndColumn = 16383;
 			return GetIntersectArea(area, rows);
+		}
+
+		/// <summary>
+		/// The parts of area that lie outside cut (none to four areas).
+		/// </summary>
+		private static ArrayList Subtract(CellArea area, CellArea cut)
+		{
+			ArrayList parts = new ArrayList();
+			if (GetIntersectArea(area, cut) == null)
+			{
+				parts.Add(area);
+				return parts;
+			}
+			if (area.StartRow < cut.StartRow)
+			{
+				parts.Add(MakeArea(area.StartRow, cut.StartRow - 1, area.StartColumn, area.EndColumn));
+			}
+			if (area.EndRow > cut.EndRow)
+			{
+				parts.Add(MakeArea(cut.EndRow + 1, area.EndRow, area.StartColumn, area.EndColumn));
+			}
+			int top = area.StartRow > cut.StartRow ? area.StartRow : cut.StartRow;
+			int bottom = area.EndRow < cut.EndRow ? area.EndRow : cut.EndRow;
+			if (area.StartColumn < cut.StartColumn)
+			{
+				parts.Add(MakeArea(top, bottom, area.StartColumn, cut.StartColumn - 1));
+			}
+			if (area.EndColumn > cut.EndColumn)
+			{
+				parts.Add(MakeArea(top, bottom, cut.EndColumn + 1, area.EndColumn));
+			}
+			return parts;
+		}
+
+		private static CellArea MakeArea(int startRow, int endRow, int startColumn, int endColumn)
+		{
+			CellArea area = default(CellArea);
+			area.StartRow = startRow;
+			area.EndRow = endRow;
+			area.StartColumn = startColumn;
+			area.EndColumn = endColumn;
+			return area;
+		}
+
+		/// <summary>
+		/// Takes the cells of area out of every area of the list (CellArea items), keeping the
+		/// parts left over.
+		/// </summary>
+		internal static void RemoveArea(ArrayList areas, CellArea area)
+		{
+			for (int i = areas.Count - 1; i >= 0; i--)
+			{
+				CellArea item = (CellArea)areas[i];
+				if (GetIntersectArea(item, area) == null)
+				{
+					continue;
+				}
+				areas.RemoveAt(i);
+				areas.InsertRange(i, Subtract(item, area));
+			}
+		}
+
+		/// <summary>
+		/// The cells of area were inserted and the cells right of it in its rows moved count
+		/// columns right: each area of the list is split into the parts that stay (stayed) and
+		/// the parts that moved, at their new place (moved). No column passes maxColumn.
+		/// </summary>
+		internal static void GetIntersectedRanges(ArrayList areas, int maxColumn, CellArea area, int count, ArrayList stayed, ArrayList moved)
+		{
+			CellArea shifted = MakeArea(area.StartRow, area.EndRow, area.StartColumn, int.MaxValue - count);
+			for (int i = 0; i < areas.Count; i++)
+			{
+				CellArea item = (CellArea)areas[i];
+				object part = GetIntersectArea(item, shifted);
+				stayed.AddRange(Subtract(item, shifted));
+				if (part != null)
+				{
+					CellArea movedPart = (CellArea)part;
+					movedPart.StartColumn += count;
+					movedPart.EndColumn += count;
+					if (movedPart.StartColumn > maxColumn)
+					{
+						continue;
+					}
+					if (movedPart.EndColumn > maxColumn)
+					{
+						movedPart.EndColumn = maxColumn;
+					}
+					moved.Add(movedPart);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The parts of target above and from the first row of area, when area's first row falls
+		/// inside target and their columns meet (intersected); else target alone.
+		/// </summary>
+		internal static ArrayList GetIntersectedRanges(CellArea area, CellArea target, out bool intersected)
+		{
+			ArrayList parts = new ArrayList();
+			intersected = GetIntersectArea(area, target) != null;
+			if (intersected && target.StartRow < area.StartRow && area.StartRow <= target.EndRow)
+			{
+				parts.Add(MakeArea(target.StartRow, area.StartRow - 1, target.StartColumn, target.EndColumn));
+				parts.Add(MakeArea(area.StartRow, target.EndRow, target.StartColumn, target.EndColumn));
+			}
+			else
+			{
+				parts.Add(target);
+			}
+			return parts;
+		}
+
+		/// <summary>
+		/// The cells of area were inserted and the cells below it in its columns moved count rows
+		/// down: the parts of target that stay and those that moved, at their new place (no row
+		/// past maxRow). moved tells whether any part of target moved.
+		/// </summary>
+		internal static ArrayList CopyRanges(int maxRow, CellArea area, int count, CellArea target, out bool moved)
+		{
+			CellArea shifted = MakeArea(area.StartRow, int.MaxValue - count, area.StartColumn, area.EndColumn);
+			object part = GetIntersectArea(target, shifted);
+			moved = part != null;
+			if (!moved)
+			{
+				ArrayList same = new ArrayList();
+				same.Add(target);
+				return same;
+			}
+			ArrayList parts = Subtract(target, shifted);
+			CellArea movedPart = (CellArea)part;
+			movedPart.StartRow += count;
+			movedPart.EndRow += count;
+			if (movedPart.StartRow <= maxRow)
+			{
+				if (movedPart.EndRow > maxRow)
+				{
+					movedPart.EndRow = maxRow;
+				}
+				parts.Add(movedPart);
+			}
+			return parts;
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Aspose.Cells
     {
         private WorksheetCollection worksheets;
 
-        private WorkbookSettings settings;
+        internal WorkbookSettings settings;
 
         private FileFormatType fileFormat = FileFormatType.Xlsx;
 

@@ -182,6 +182,14 @@ namespace Aspose.Cells
         }
 
         /// <summary>
+        /// The last row index of the grid.
+        /// </summary>
+        internal int MaxRow
+        {
+            get { return IsExtendedGrid ? 1048575 : 65535; }
+        }
+
+        /// <summary>
         /// The token layout that the workbook's formulas are compiled to.
         /// </summary>
         internal oo.FormulaVersion FormulaVersion

@@ -143,6 +143,19 @@ namespace Aspose.Cells
 		internal int fcNewIndex;
 
 		/// <summary>
+		/// The priority that the next conditional format rule of the sheet takes.
+		/// </summary>
+		internal int GetNextPriority()
+		{
+			return this.fcNewIndex;
+		}
+
+		internal void SetNextPriority(int priority)
+		{
+			this.fcNewIndex = priority;
+		}
+
+		/// <summary>
 		/// The index of the calculation that chart caches of the sheet were last filled by.
 		/// </summary>
 		internal int indexOfCalcId;
@@ -489,7 +502,7 @@ namespace Aspose.Cells
 			{
 				if (this.autoFilter == null)
 				{
-					this.autoFilter = new AutoFilter();
+					this.autoFilter = new AutoFilter(this);
 				}
 				return this.autoFilter;
 			}
