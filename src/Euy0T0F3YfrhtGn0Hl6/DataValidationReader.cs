@@ -72,6 +72,97 @@ namespace Euy0T0F3YfrhtGn0Hl6
 			return true;
 		}
 
+		/// <summary>
+		/// Reads the record of one rule into a new rule of the sheet.
+		/// </summary>
+		internal Validation Read(byte[] data)
+		{
+			Validation validation = new Validation(this.sheet.Validations);
+			uint flags = BitConverter.ToUInt32(data, 0);
+			switch (flags & 0x0F)
+			{
+				case 1: validation.Type = ValidationType.WholeNumber; break;
+				case 2: validation.Type = ValidationType.Decimal; break;
+				case 3: validation.Type = ValidationType.List; break;
+				case 4: validation.Type = ValidationType.Date; break;
+				case 5: validation.Type = ValidationType.Time; break;
+				case 6: validation.Type = ValidationType.TextLength; break;
+				case 7: validation.Type = ValidationType.Custom; break;
+				default: validation.Type = ValidationType.AnyValue; break;
+			}
+			switch ((flags >> 4) & 0x07)
+			{
+				case 1: validation.AlertStyle = ValidationAlertType.Warning; break;
+				case 2: validation.AlertStyle = ValidationAlertType.Information; break;
+				default: validation.AlertStyle = ValidationAlertType.Stop; break;
+			}
+			validation.IgnoreBlank = (flags & 0x100) != 0;
+			validation.InCellDropDown = (flags & 0x200) == 0;
+			validation.SetDropDownMode((ValidationHost.ValidationFlag)((flags >> 10) & 0xFF));
+			validation.ShowInput = (flags & 0x40000) != 0;
+			validation.ShowError = (flags & 0x80000) != 0;
+			switch ((flags >> 20) & 0x0F)
+			{
+				case 1: validation.Operator = OperatorType.NotBetween; break;
+				case 2: validation.Operator = OperatorType.Equal; break;
+				case 3: validation.Operator = OperatorType.NotEqual; break;
+				case 4: validation.Operator = OperatorType.GreaterThan; break;
+				case 5: validation.Operator = OperatorType.LessThan; break;
+				case 6: validation.Operator = OperatorType.GreaterOrEqual; break;
+				case 7: validation.Operator = OperatorType.LessOrEqual; break;
+				default: validation.Operator = OperatorType.Between; break;
+			}
+			int offset = 4;
+			validation.InputTitle = ReadMessage(data, ref offset);
+			validation.ErrorTitle = ReadMessage(data, ref offset);
+			validation.InputMessage = ReadMessage(data, ref offset);
+			validation.ErrorMessage = ReadMessage(data, ref offset);
+			byte[] formula1 = ReadFormula(data, ref offset);
+			byte[] formula2 = ReadFormula(data, ref offset);
+			validation.SetFormulaData(formula1, formula2);
+			int count = BitConverter.ToUInt16(data, offset);
+			offset += 2;
+			for (int i = 0; i < count && offset + 8 <= data.Length; i++)
+			{
+				CellArea area = default(CellArea);
+				area.StartRow = BitConverter.ToUInt16(data, offset);
+				area.EndRow = BitConverter.ToUInt16(data, offset + 2);
+				area.StartColumn = BitConverter.ToUInt16(data, offset + 4);
+				area.EndColumn = BitConverter.ToUInt16(data, offset + 6);
+				validation.AreaList.Add(area);
+				offset += 8;
+			}
+			return validation;
+		}
+
+		// A text: its character count, an option byte (1: two bytes a character) and the
+		// characters; the one zero character of an empty message gives null.
+		private static string ReadMessage(byte[] data, ref int offset)
+		{
+			int length = BitConverter.ToUInt16(data, offset);
+			bool wide = (data[offset + 2] & 1) != 0;
+			offset += 3;
+			int byteCount = wide ? length * 2 : length;
+			string text = wide ? System.Text.Encoding.Unicode.GetString(data, offset, byteCount) : System.Text.Encoding.GetEncoding(28591).GetString(data, offset, byteCount);
+			offset += byteCount;
+			return text.Length == 0 || text == "\0" ? null : text;
+		}
+
+		// A formula: its token count, two unused bytes and the tokens; null for no tokens.
+		private static byte[] ReadFormula(byte[] data, ref int offset)
+		{
+			int length = BitConverter.ToUInt16(data, offset);
+			offset += 4;
+			if (length == 0)
+			{
+				return null;
+			}
+			byte[] tokens = new byte[length];
+			Array.Copy(data, offset, tokens, 0, length);
+			offset += length;
+			return tokens;
+		}
+
 		private static uint GetFlags(Validation validation, byte[] formula1)
 		{
 			uint flags = 0;

@@ -490,7 +490,7 @@ namespace Aspose.Cells
 			{
 				if (this.validations == null)
 				{
-					this.validations = new ValidationCollection();
+					this.validations = new ValidationCollection(this);
 				}
 				return this.validations;
 			}
