@@ -892,7 +892,7 @@ namespace WorkbookLoading
         {
 
             string path = "xl/worksheets/" + fileName;
-            SheetXmlImport.WorksheetXmlReader kaaParser = new SheetXmlImport.WorksheetXmlReader(this.registry, sr);
+            SheetXmlImport.WorksheetXmlReader kaaParser = new SheetXmlImport.WorksheetXmlReader(this.registry, sr, false);
             XmlTextReader xr = OpenReader(this.archive, path);
             kaaParser.SetFormulaReader(this.formatResolver);
             kaaParser.ReadSheetContent(xr);

@@ -223,6 +223,15 @@ namespace Aspose.Cells
         }
 
         /// <summary>
+        /// The range of an A1 reference such as "B2:D5" or "B2".
+        /// </summary>
+        public Range CreateRange(string address)
+        {
+            CellArea area = App.CellFormatting.EnumConverters.ParseCellArea(address);
+            return new Range(area.StartRow, area.StartColumn, area.EndRow - area.StartRow + 1, area.EndColumn - area.StartColumn + 1, this);
+        }
+
+        /// <summary>
         /// Empties the cells of the block but keeps them and their styles.
         /// </summary>
         public void ClearContents(int startRow, int startColumn, int endRow, int endColumn)

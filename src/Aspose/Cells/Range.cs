@@ -48,6 +48,14 @@ namespace Aspose.Cells
 		}
 
 		/// <summary>
+		/// The cell at rowOffset and columnOffset from the range's first cell, made when missing.
+		/// </summary>
+		public Cell this[int rowOffset, int columnOffset]
+		{
+			get { return this.cells[this.firstRow + rowOffset, this.firstColumn + columnOffset]; }
+		}
+
+		/// <summary>
 		/// The sheet of the range; null for a range made without cells.
 		/// </summary>
 		public Worksheet Worksheet

@@ -1059,6 +1059,7 @@ namespace Aspose.Cells
 		internal Pivot.PivotTableCollection PivotTableList
 		{
 			get { return this.pivotTables; }
+			set { this.pivotTables = value; }
 		}
 
 		internal Pivot.PivotTableCollection InternalPivotTables
