@@ -68,6 +68,14 @@ namespace Aspose.Cells
             return method_19();
         }
 
+        /// <summary>
+        /// The page setup of the sheet: print area and print titles, and whether they changed.
+        /// </summary>
+        internal PageSetup GetPageSettings()
+        {
+            return this.sheet.PageSetup;
+        }
+
         public RowCollection Rows
         {
             get { return this.rows; }
@@ -212,6 +220,15 @@ namespace Aspose.Cells
         public Range CreateRange(int firstRow, int firstColumn, int totalRows, int totalColumns)
         {
             return new Range(firstRow, firstColumn, totalRows, totalColumns, this);
+        }
+
+        /// <summary>
+        /// The range of an A1 reference such as "B2:D5" or "B2".
+        /// </summary>
+        public Range CreateRange(string address)
+        {
+            CellArea area = App.CellFormatting.EnumConverters.ParseCellArea(address);
+            return new Range(area.StartRow, area.StartColumn, area.EndRow - area.StartRow + 1, area.EndColumn - area.StartColumn + 1, this);
         }
 
         /// <summary>

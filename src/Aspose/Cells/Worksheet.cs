@@ -143,6 +143,19 @@ namespace Aspose.Cells
 		internal int fcNewIndex;
 
 		/// <summary>
+		/// The priority that the next conditional format rule of the sheet takes.
+		/// </summary>
+		internal int GetNextPriority()
+		{
+			return this.fcNewIndex;
+		}
+
+		internal void SetNextPriority(int priority)
+		{
+			this.fcNewIndex = priority;
+		}
+
+		/// <summary>
 		/// The index of the calculation that chart caches of the sheet were last filled by.
 		/// </summary>
 		internal int indexOfCalcId;
@@ -477,7 +490,7 @@ namespace Aspose.Cells
 			{
 				if (this.validations == null)
 				{
-					this.validations = new ValidationCollection();
+					this.validations = new ValidationCollection(this);
 				}
 				return this.validations;
 			}
@@ -489,7 +502,7 @@ namespace Aspose.Cells
 			{
 				if (this.autoFilter == null)
 				{
-					this.autoFilter = new AutoFilter();
+					this.autoFilter = new AutoFilter(this);
 				}
 				return this.autoFilter;
 			}
@@ -1046,6 +1059,7 @@ namespace Aspose.Cells
 		internal Pivot.PivotTableCollection PivotTableList
 		{
 			get { return this.pivotTables; }
+			set { this.pivotTables = value; }
 		}
 
 		internal Pivot.PivotTableCollection InternalPivotTables
@@ -1090,6 +1104,50 @@ namespace Aspose.Cells
 		internal WorksheetCellTracking.WorksheetRangeTracker SheetData
 		{
 			get { return this.rangeTracker; }
+		}
+
+		/// <summary>
+		/// The same tracker for the drawing import of a loader: made when the sheet has none.
+		/// </summary>
+		internal WorksheetCellTracking.WorksheetRangeTracker DrawingState
+		{
+			get
+			{
+				if (this.rangeTracker == null)
+				{
+					this.rangeTracker = new WorksheetCellTracking.WorksheetRangeTracker(this);
+				}
+				return this.rangeTracker;
+			}
+		}
+
+		internal WorksheetCellTracking.WorksheetRangeTracker GetDrawingState()
+		{
+			return this.DrawingState;
+		}
+
+		/// <summary>
+		/// The comments of the sheet as a list, for readers that add several at once.
+		/// </summary>
+		internal System.Collections.ArrayList GetCommentList()
+		{
+			return this.Comments.GetItems();
+		}
+
+		/// <summary>
+		/// The workbook's sheets, whose default font new fonts of the sheet start from.
+		/// </summary>
+		internal WorksheetCollection GetDefaultFont()
+		{
+			return this.GetWorksheets();
+		}
+
+		/// <summary>
+		/// The background picture of the sheet, as the picture data.
+		/// </summary>
+		internal void SetBackground(byte[] data)
+		{
+			this.background = data;
 		}
 
 		// ----- records kept as read -----
