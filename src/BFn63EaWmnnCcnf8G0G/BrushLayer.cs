@@ -1,9 +1,20 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
 namespace BFn63EaWmnnCcnf8G0G
 {
     /// <summary>
-    /// A text effect layer drawn with a gradient or brush.
+    /// A text effect layer drawn with a gradient or brush: the outline of the text.
     /// </summary>
     internal class BrushLayer : kB7cXTa7EwqqoN973rC.TextLayer
     {
+        protected override void Paint(Drawing2.RenderContext context, GraphicsPath path)
+        {
+            using (Brush stroke = this.CreateBrush(path.GetBounds()))
+            using (Pen pen = new Pen(stroke, 1f))
+            {
+                context.DrawPath(pen, path);
+            }
+        }
     }
 }

@@ -1,3 +1,6 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
 namespace om
 {
     /// <summary>
@@ -5,5 +8,12 @@ namespace om
     /// </summary>
     internal class GradientLayer : kB7cXTa7EwqqoN973rC.TextLayer
     {
+        protected override void Paint(Drawing2.RenderContext context, GraphicsPath path)
+        {
+            using (Brush fill = this.CreateBrush(path.GetBounds()))
+            {
+                context.FillPath(fill, path);
+            }
+        }
     }
 }

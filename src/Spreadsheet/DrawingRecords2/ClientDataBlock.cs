@@ -5,5 +5,7 @@ namespace Spreadsheet.DrawingRecords2
 	/// </summary>
 	internal class ClientDataBlock
 	{
+		// The drawing's solver container as read (header included), written back unchanged.
+		internal byte[] gaa;
 	}
 }

@@ -73,6 +73,11 @@ namespace Spreadsheet.DrawingRecords2
 			return columnRecord;
 		}
 
+		internal ColumnRecord method_2()
+		{
+			return GetRecord();
+		}
+
 		internal ShapeOptions GetOptions()
 		{
 			if (options == null)
@@ -145,6 +150,16 @@ namespace Spreadsheet.DrawingRecords2
 		internal ClientDataBlock PeekClientData()
 		{
 			return clientData;
+		}
+
+		internal ClientDataBlock method_6()
+		{
+			return GetClientData();
+		}
+
+		internal ClientDataBlock i2PuxPf0v()
+		{
+			return PeekClientData();
 		}
 
 		internal int GetDrawingBlockOffset()

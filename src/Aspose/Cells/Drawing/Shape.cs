@@ -385,11 +385,12 @@ namespace Aspose.Cells.Drawing
 		}
 
 		/// <summary>
-		/// Every shape of a sheet's drawing announces its object record with a client data record.
+		/// Whether a client text box record (written before the shape's text record) follows the
+		/// shape's container.
 		/// </summary>
 		internal bool HasClientDataRecord()
 		{
-			return this.record != null;
+			return this.method_11();
 		}
 
 		#endregion
@@ -471,9 +472,13 @@ namespace Aspose.Cells.Drawing
 			return this.parentGroup != null;
 		}
 
+		/// <summary>
+		/// Whether the shape is a picture of the page's header or footer: such drawings carry no
+		/// object records, so their shapes have no anchor and no client data.
+		/// </summary>
 		internal bool IsChildShape()
 		{
-			return this.parentGroup != null;
+			return this.m_shapeCollection != null && this.m_shapeCollection.method_35() is PageSetup;
 		}
 
 		internal bool method_33()
