@@ -1021,7 +1021,7 @@ namespace ExcelShapeExport
 					if (path.IsAdditionPath)
 						writer.WriteAttributeString(FeatureFlags.GetString(562498), FeatureFlags.GetString(562524));
 
-					if (path.Format != PathFormat.Normal)
+					if (path.Format != M1Rob7dH9BOj7PMpu4v.PathFormat.msoGeomPathLineTo)
 						writer.WriteAttributeString(FeatureFlags.GetString(562530), AlignmentConverter.PathFormatToString(path.Format));
 
 					if (!path.IsClosed)
@@ -1449,7 +1449,7 @@ namespace ExcelShapeExport
 		private string GetOriginalXml(FieldFlags field)
 		{
 			if (originalFields != null && originalFields.Contact != null)
-				return originalFields.GetValue(field);
+				return originalFields.GetValue((ContactData.FieldFlags)field);
 			return null;
 		}
 
@@ -1462,7 +1462,7 @@ namespace ExcelShapeExport
 			if (shape.IsChanged(field))
 				return true;
 			if (originalFields != null && originalFields.Contact != null)
-				return originalFields.HasField(field);
+				return originalFields.HasField((ContactData.FieldFlags)field);
 			return true;
 		}
 

@@ -700,6 +700,14 @@ namespace ImageConversion
             GetHeader().ZkDqKkGUO++;
         }
 
+        /// <summary>
+        /// One more picture uses the stored image.
+        /// </summary>
+        internal void AddReference()
+        {
+            BumpHeaderCount();
+        }
+
         internal int GetPixelWidth()
         {
             return pixelWidth;

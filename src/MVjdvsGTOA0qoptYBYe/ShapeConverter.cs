@@ -81,5 +81,13 @@ namespace MVjdvsGTOA0qoptYBYe
         {
             return value == null ? null : value.Trim();
         }
+
+        /// <summary>
+        /// The dash style of a shape's line, from the one-word stroke kind its style names.
+        /// </summary>
+        internal static MsoLineDashStyle ITr9XCOyT(string value)
+        {
+            return App.CellFormatting.EnumConverters.hyiNJir6ep(value);
+        }
     }
 }

@@ -63,6 +63,14 @@ namespace ShapeDrawing
             }
         }
 
+        /// <summary>
+        /// Bounds handed in as floats; they hold whole pixels.
+        /// </summary>
+        internal ShapeRenderer(ShapeTypes.ShapeKind shapeType, float left, float top, float width, float height, Color lineColor, float lineWidth, Color fillColor, ShapeProgram shapeInfo)
+            : this(shapeType, (int)left, (int)top, (int)width, (int)height, lineColor, lineWidth, fillColor, shapeInfo)
+        {
+        }
+
         internal ShapeProgram ShapeInfo
         {
             get

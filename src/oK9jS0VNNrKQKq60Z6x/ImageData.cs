@@ -172,6 +172,14 @@ namespace oK9jS0VNNrKQKq60Z6x
         }
 
         /// <summary>
+        /// Whether any picture bytes are held.
+        /// </summary>
+        internal bool HasImage()
+        {
+            return this.data != null && this.data.Length > 0;
+        }
+
+        /// <summary>
         /// Whether the picture is a metafile (Emf, Wmf or Pict), whose record holds a metafile
         /// header in place of the tag.
         /// </summary>

@@ -155,6 +155,14 @@ namespace Shapes.Properties
 			return (Packet)entries[id];
 		}
 
+		/// <summary>
+		/// The entry of the property, or null when the shape does not set it.
+		/// </summary>
+		internal object GetProperty(int id)
+		{
+			return GetEntry((ushort)id);
+		}
+
 		internal static bool IsComplexArray(ushort id, int value)
 		{
 			if (value == 0)

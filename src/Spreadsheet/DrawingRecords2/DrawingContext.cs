@@ -152,6 +152,11 @@ namespace Spreadsheet.DrawingRecords2
 			return clientData;
 		}
 
+		internal ClientDataBlock method_3()
+		{
+			return GetClientData();
+		}
+
 		internal ClientDataBlock method_6()
 		{
 			return GetClientData();

@@ -52,6 +52,22 @@ namespace Worksheets.Records
 			state = value;
 		}
 
+		/// <summary>
+		/// The count the drawing's header holds first, as the drawing reader sets it.
+		/// </summary>
+		internal void method_2(int value)
+		{
+			SetState(value);
+		}
+
+		/// <summary>
+		/// The last id the drawing's header holds, as the drawing reader sets it.
+		/// </summary>
+		internal void method_4(int value)
+		{
+			SetWidth(value);
+		}
+
 		internal int GetWidth()
 		{
 			return width;

@@ -13,6 +13,14 @@ namespace App.Geometry.Guides
 			this.arg3 = arg3;
 		}
 
+		/// <summary>
+		/// A guide written with unsigned and long literals; every value fits an int.
+		/// </summary>
+		public GeometryGuide(uint operation, long arg1, long arg2, long arg3)
+			: this((int)operation, (int)arg1, (int)arg2, (int)arg3)
+		{
+		}
+
 		public int operation;
 
 		public int arg1;

@@ -1180,7 +1180,7 @@ namespace Aspose.Cells.Drawing
 			{
 				if (this.fillFormat == null)
 				{
-					this.fillFormat = new MsoFillFormat(this);
+					this.fillFormat = new MsoFillFormat();
 				}
 				return this.fillFormat;
 			}
