@@ -14,6 +14,15 @@ namespace DrawingRecords
 			method_2(144);
 		}
 
+		/// <summary>
+		/// The record's data as read; the record's length covers the two counts written before it.
+		/// </summary>
+		internal void SetData(byte[] value)
+		{
+			this.data = value;
+			method_0((short)(value == null ? 0 : value.Length + 4));
+		}
+
 		internal override void WriteTo(RecordWriter2 writer)
 		{
 			base.WriteTo(writer);

@@ -34,6 +34,14 @@ namespace ShapePlacement2
 			set { SetPlacement(value); }
 		}
 
+		/// <summary>
+		/// The placement the anchor was read with.
+		/// </summary>
+		internal PlacementType AnchorPlacement
+		{
+			get { return GetPlacement(); }
+		}
+
 		private int left;
 
 		private int top;
@@ -82,6 +90,14 @@ namespace ShapePlacement2
 			return isLocked;
 		}
 
+		/// <summary>
+		/// The anchor's flag that the drop-downs a sheet draws itself carry.
+		/// </summary>
+		internal bool method_0()
+		{
+			return GetIsLocked();
+		}
+
 		[SpecialName]
 		public void SetIsLocked(bool value)
 		{
@@ -124,6 +140,29 @@ namespace ShapePlacement2
 				return;
 			}
 			placementType = value;
+		}
+
+		// In a group the anchor holds the child's left, top, width and height in 1/4000 of the
+		// group's frame (width kept as the bottom, height as the right).
+
+		internal int dgq()
+		{
+			return GetLeft();
+		}
+
+		internal int IHJmLMjxG()
+		{
+			return GetTop();
+		}
+
+		internal int WvZlu4b6J()
+		{
+			return GetBottom();
+		}
+
+		internal int UQhWbgT8q()
+		{
+			return GetRight();
 		}
 
 		[SpecialName]

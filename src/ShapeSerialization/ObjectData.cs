@@ -34,6 +34,14 @@ namespace ShapeSerialization
         }
 
         /// <summary>
+        /// The anchor of the shape, as its drawing record holds it.
+        /// </summary>
+        internal ShapePlacement2.PlacementOptions GetAnchor()
+        {
+            return this.shape.GetShapeRecord().ClientData();
+        }
+
+        /// <summary>
         /// Sets the locked flag (bit 0 of the flags).
         /// </summary>
         internal void cZc9pZm9E(bool value)

@@ -1331,7 +1331,7 @@ namespace SpreadsheetDrawingImport
                             shape.method_27().method_7().SetLeft(BitConverter.ToUInt16(data, offset + 2));
                             if (shape.method_27().method_7().GetLeft() > PlacementOptions.DefaultWidth)
                             {
-                                shape.method_27().method_7().SetLeft(PlacementOptions.DefaultWidth);
+                                shape.method_27().method_7().SetLeft((int)PlacementOptions.DefaultWidth);
                             }
                             shape.method_27().method_7().SetColumnIndex(BitConverter.ToUInt16(data, offset + 4));
                             shape.method_27().method_7().SetTop(BitConverter.ToUInt16(data, offset + 6));
@@ -1339,13 +1339,13 @@ namespace SpreadsheetDrawingImport
                             shape.method_27().method_7().SetBottom(BitConverter.ToUInt16(data, offset + 10));
                             if (shape.method_27().method_7().GetBottom() > PlacementOptions.DefaultWidth)
                             {
-                                shape.method_27().method_7().SetBottom(PlacementOptions.DefaultWidth);
+                                shape.method_27().method_7().SetBottom((int)PlacementOptions.DefaultWidth);
                             }
                             shape.method_27().method_7().SetRowIndex(BitConverter.ToUInt16(data, offset + 12));
                             shape.method_27().method_7().SetRight(BitConverter.ToUInt16(data, offset + 14));
                             if (shape.method_27().method_7().GetRight() > PlacementOptions.DefaultHeight)
                             {
-                                shape.method_27().method_7().SetRight(PlacementOptions.DefaultHeight);
+                                shape.method_27().method_7().SetRight((int)PlacementOptions.DefaultHeight);
                             }
                         }
                         shape.method_27().method_7().SetPlacement(PlacementType.MoveAndSize);

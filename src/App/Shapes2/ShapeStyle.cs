@@ -80,6 +80,10 @@ namespace App.Shapes2
 
 		internal float uqfc7CLWq() { return this.lineWidth; }
 
+		internal Color GetStrokeColor() { return this.fillColor; }
+
+		internal float GetWeight() { return this.lineWidth; }
+
 		public StrokeStyle GetOutline()
 		{
 			return this.outline;

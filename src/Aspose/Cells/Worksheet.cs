@@ -960,7 +960,7 @@ namespace Aspose.Cells
 			{
 				if (this.pictures == null)
 				{
-					this.pictures = new Drawing.PictureCollection();
+					this.pictures = new Drawing.PictureCollection(this);
 				}
 				return this.pictures;
 			}
