@@ -5,5 +5,9 @@ namespace BiffVersion
     /// </summary>
     internal enum DrawingRecordFormat
     {
+        /// <summary>
+        /// Drawing data in records that carry a 14-byte future record header before it.
+        /// </summary>
+        Extended = 1
     }
 }

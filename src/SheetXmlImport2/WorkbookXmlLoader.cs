@@ -3149,25 +3149,25 @@ namespace SheetXmlImport2
 					switch (reader.ReadElementString())
 					{
 						case "WholeNumber":
-							validation.Type = ValidationType.Custom;
+							validation.Type = ValidationType.WholeNumber;
 							break;
 						case "Decimal":
-							validation.Type = ValidationType.Date;
-							break;
-						case "Date":
 							validation.Type = ValidationType.Decimal;
 							break;
+						case "Date":
+							validation.Type = ValidationType.Date;
+							break;
 						case "Time":
-							validation.Type = ValidationType.List;
-							break;
-						case "Custom":
-							validation.Type = ValidationType.TextLength;
-							break;
-						case "TextLength":
 							validation.Type = ValidationType.Time;
 							break;
+						case "Custom":
+							validation.Type = ValidationType.Custom;
+							break;
+						case "TextLength":
+							validation.Type = ValidationType.TextLength;
+							break;
 						case "List":
-							validation.Type = ValidationType.WholeNumber;
+							validation.Type = ValidationType.List;
 							break;
 						case "":
 							validation.Type = ValidationType.AnyValue;

@@ -5,5 +5,17 @@ namespace WorkbookStateHost
 	/// </summary>
 	internal static class ImportState2
 	{
+		/// <summary>
+		/// Marks the start of the sheets of a new import. The loaders of this tree keep no state
+		/// here between two imports, so there is nothing to clear.
+		/// </summary>
+		internal static void Reset()
+		{
+		}
+
+		internal static void qWOZlsBCN()
+		{
+			Reset();
+		}
 	}
 }

@@ -5,5 +5,11 @@ namespace Spreadsheet.Import
     /// </summary>
     internal class DataHeader
     {
+        // The highest shape id given out, and the numbers of shapes and drawings saved.
+        internal int MaxShapeId;
+
+        internal int SavedShapeCount;
+
+        internal int SavedDrawingCount;
     }
 }

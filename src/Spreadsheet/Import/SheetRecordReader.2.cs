@@ -604,7 +604,7 @@ namespace Spreadsheet.Import
 				Aspose.Cells.Tables.TableStyle tableStyle = null;
 				int nameLength = BitConverter.ToUInt16(recordData, 18);
 				string name = Encoding.Unicode.GetString(recordData, 20, nameLength * 2);
-				int styleIndex = worksheets.TableStyles.IndexOf(name);
+				int styleIndex = worksheets.TableStyles.AddTableStyle(name);
 				tableStyle = worksheets.TableStyles[styleIndex];
 				tableStyle.SetIsPivot((recordData[12] & 2) != 0);
 				tableStyle.SetIsTable((recordData[12] & 4) != 0);
@@ -733,6 +733,172 @@ namespace Spreadsheet.Import
 			}
 		}
 
+		/// <summary>
+		/// Reads an extended format record: the extra properties of one cell format, kept by its
+		/// index until the formats are built.
+		/// </summary>
+		private void fNINejayYD(MemoryReader reader)
+		{
+			ReadRecordData(reader);
+			int xfIndex = BitConverter.ToUInt16(recordData, 14);
+			int count = BitConverter.ToUInt16(recordData, 18);
+			int offset = 20;
+			indexLookup[xfIndex] = bcnN1NMUD3(recordData, ref offset, count);
+		}
+
+		/// <summary>
+		/// Reads count extended properties from offset on, in the layout that the extended format
+		/// record writer uses: kind, size, then the value. Kinds that are not read here are passed
+		/// over by their size.
+		/// </summary>
+		private StyleRecordList bcnN1NMUD3(byte[] data, ref int offset, int count)
+		{
+			StyleRecordList list = new StyleRecordList();
+			for (int i = 0; i < count && offset + 4 <= data.Length; i++)
+			{
+				oGGR2Isngn52t2ed0QN.FillKind kind = (oGGR2Isngn52t2ed0QN.FillKind)BitConverter.ToUInt16(data, offset);
+				int size = BitConverter.ToUInt16(data, offset + 2);
+				switch (kind)
+				{
+					case oGGR2Isngn52t2ed0QN.FillKind.ForegroundColor:
+					case oGGR2Isngn52t2ed0QN.FillKind.BackgroundColor:
+					case oGGR2Isngn52t2ed0QN.FillKind.TopBorderColor:
+					case oGGR2Isngn52t2ed0QN.FillKind.BottomBorderColor:
+					case oGGR2Isngn52t2ed0QN.FillKind.LeftBorderColor:
+					case oGGR2Isngn52t2ed0QN.FillKind.RightBorderColor:
+					case oGGR2Isngn52t2ed0QN.FillKind.DiagonalBorderColor:
+					case oGGR2Isngn52t2ed0QN.FillKind.TextColor:
+						list.AddValue(kind, ReadExtendedColor(data, offset + 4));
+						break;
+					case oGGR2Isngn52t2ed0QN.FillKind.FontScheme:
+						list.AddValue(kind, data[offset + 4]);
+						break;
+					case oGGR2Isngn52t2ed0QN.FillKind.Indent:
+						list.AddValue(kind, BitConverter.ToInt16(data, offset + 4));
+						break;
+				}
+				offset += size == 0 ? 4 : size;
+			}
+			return list;
+		}
+
+		// A full colour: its kind (automatic, indexed, RGB, theme) in two bytes, the tint scaled to
+		// 32767, then the index, theme or red, green and blue bytes.
+		private static App.Styling.CellColor ReadExtendedColor(byte[] data, int offset)
+		{
+			App.Styling.CellColor color = new App.Styling.CellColor(false);
+			switch (BitConverter.ToUInt16(data, offset))
+			{
+				case 1:
+					color.SetColor(Aspose.Cells.ColorType.IndexedColor, BitConverter.ToInt32(data, offset + 4));
+					break;
+				case 2:
+					color.SetColor(Aspose.Cells.ColorType.RGB, System.Drawing.Color.FromArgb(data[offset + 4], data[offset + 5], data[offset + 6]).ToArgb());
+					break;
+				case 3:
+					color.SetColor(Aspose.Cells.ColorType.Theme, BitConverter.ToInt32(data, offset + 4));
+					color.SetTintAmount(BitConverter.ToInt16(data, offset + 2) / 32767d);
+					break;
+				default:
+					color.SetColor(Aspose.Cells.ColorType.Automatic, 0);
+					break;
+			}
+			return color;
+		}
+
+		/// <summary>
+		/// Reads a differential format record (the formats that table styles point at by index)
+		/// into a style of the workbook's differential style list.
+		/// </summary>
+		private void uumNsNVwUo(MemoryReader reader)
+		{
+			ReadRecordData(reader);
+			Aspose.Cells.Style style = new Aspose.Cells.Style(worksheets);
+			int count = BitConverter.ToUInt16(recordData, 16);
+			int offset = 18;
+			for (int i = 0; i < count && offset + 4 <= recordLength; i++)
+			{
+				int type = BitConverter.ToUInt16(recordData, offset);
+				int size = BitConverter.ToUInt16(recordData, offset + 2);
+				int value = offset + 4;
+				switch (type)
+				{
+					case 0:
+						style.Pattern = (Aspose.Cells.BackgroundType)recordData[value];
+						break;
+					case 1:
+						style.A0x4La2RC = ReadPropertyColor(value);
+						break;
+					case 2:
+						style.y6e7Z7su6 = ReadPropertyColor(value);
+						break;
+					case 5:
+						style.Font.GHWAvm0mZ = ReadPropertyColor(value);
+						break;
+					case 6:
+					case 7:
+					case 8:
+					case 9:
+					{
+						Aspose.Cells.BorderType borderType = type == 6 ? Aspose.Cells.BorderType.TopBorder : type == 7 ? Aspose.Cells.BorderType.BottomBorder : type == 8 ? Aspose.Cells.BorderType.LeftBorder : Aspose.Cells.BorderType.RightBorder;
+						style.Borders[borderType].AiHoroWuP = ReadPropertyColor(value);
+						style.Borders[borderType].LineStyle = (Aspose.Cells.CellBorderType)BitConverter.ToUInt16(recordData, value + 8);
+						break;
+					}
+					case 15:
+						style.HorizontalAlignment = ErrorValues.AlignmentConverter.cbt(recordData[value], false);
+						break;
+					case 16:
+						style.VerticalAlignment = ErrorValues.AlignmentConverter.cbt(recordData[value], true);
+						break;
+					case 17:
+						style.IsTextWrapped = recordData[value] != 0;
+						break;
+					case 25:
+						style.Font.Xpqj2LBtv(BitConverter.ToUInt16(recordData, value));
+						break;
+					case 28:
+						style.Font.IsItalic = recordData[value] != 0;
+						break;
+					case 29:
+						style.Font.IsStrikeout = recordData[value] != 0;
+						break;
+					case 36:
+						style.Font.Size = BitConverter.ToInt32(recordData, value) / 20;
+						break;
+					case 41:
+						style.atv(BitConverter.ToUInt16(recordData, value));
+						break;
+				}
+				offset += size < 4 ? 4 : size;
+			}
+			worksheets.GetDifferentialStyles().Add(style);
+		}
+
+		// The colour of a format property: a byte whose upper bits give its kind, the palette or
+		// theme index, the tint scaled to 32767, then red, green, blue and alpha.
+		private App.Styling.CellColor ReadPropertyColor(int offset)
+		{
+			App.Styling.CellColor color = new App.Styling.CellColor(false);
+			switch (recordData[offset] >> 1)
+			{
+				case 1:
+					color.SetColor(Aspose.Cells.ColorType.IndexedColor, recordData[offset + 1]);
+					break;
+				case 2:
+					color.SetColor(Aspose.Cells.ColorType.RGB, System.Drawing.Color.FromArgb(recordData[offset + 4], recordData[offset + 5], recordData[offset + 6]).ToArgb());
+					break;
+				case 3:
+					color.SetColor(Aspose.Cells.ColorType.Theme, recordData[offset + 1]);
+					color.SetTintAmount(BitConverter.ToInt16(recordData, offset + 2) / 32767d);
+					break;
+				default:
+					color.SetColor(Aspose.Cells.ColorType.Automatic, 0);
+					break;
+			}
+			return color;
+		}
+
 		private void ReadNames(MemoryReader reader)
 		{
 			ReadRecordData(reader);
@@ -759,7 +925,7 @@ namespace Spreadsheet.Import
 			{
 				Aspose.Cells.Name name = new Aspose.Cells.Name(worksheets);
 				name.Read(recordData);
-				worksheets.Names.Add(name, false);
+				worksheets.Names.InsertName(name, false);
 				string text = name.Text;
 				if (text == null)
 				{

@@ -481,6 +481,56 @@ namespace Spreadsheet.Import
 			}
 		}
 
+		/// <summary>
+		/// Reads the header and footer picture records of a sheet (the record and the ones that
+		/// continue it) and keeps them with the sheet's records that are kept as read.
+		/// </summary>
+		private void ReadHeaderFooterPicture(MemoryReader reader, PageSetup pageSetup)
+		{
+			if (this.currentSheet.GetUnparsedRecords() == null)
+			{
+				this.currentSheet.SetUnparsedRecords(new ArrayList());
+			}
+			while (true)
+			{
+				this.AppendRecordData(reader, this.recordId);
+				this.currentSheet.GetUnparsedRecords().Add(this.recordData);
+				this.recordId = reader.ReadUInt16(this.headerBuffer);
+				if (this.recordId != 2150)
+				{
+					reader.SeekFromCurrent(-2);
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Reads the sort data record of the sheet's auto filter into the sorter: the direction and
+		/// one criterion per sort condition (its column, or row when sorting left to right, and
+		/// its order).
+		/// </summary>
+		private void ReadSortData(DataSorter sorter, MemoryReader reader)
+		{
+			int flags = BitConverter.ToUInt16(this.recordData, 12);
+			sorter.SortLeftToRight = (flags & 1) != 0;
+			int count = BitConverter.ToInt32(this.recordData, 22);
+			int offset = 30;
+			for (int i = 0; i < count && offset + 18 <= this.recordLength; i++)
+			{
+				int conditionFlags = BitConverter.ToUInt16(this.recordData, offset);
+				Sorting.SortCriterion criterion = new Sorting.SortCriterion(sorter);
+				criterion.SetColumnIndex(sorter.SortLeftToRight ? BitConverter.ToUInt16(this.recordData, offset + 2) : BitConverter.ToUInt16(this.recordData, offset + 6));
+				criterion.SetSortOrder((conditionFlags & 1) != 0 ? SortOrder.Descending : SortOrder.Ascending);
+				sorter.GetCriteria().Add(criterion);
+				int length = BitConverter.ToInt32(this.recordData, offset + 14);
+				offset += 18;
+				if (length > 0)
+				{
+					offset += 1 + ((this.recordData[offset] & 1) != 0 ? length * 2 : length);
+				}
+			}
+		}
+
 		private void FixShapePlacements(XLS.Drawing.ShapeCollection shapes)
 		{
 			if (shapes != null && shapes.Count > 0)
@@ -584,7 +634,7 @@ namespace Spreadsheet.Import
 			}
 			protectedRange.SetPasswordHash(BitConverter.ToUInt16(this.recordData, offset));
 			offset += 4;
-			protectedRange.Name = this.ReadBiffString(this.recordData, ref offset);
+			protectedRange.Name = ReadBiffString(this.recordData, ref offset);
 			if (hasSecurityDescriptor)
 			{
 				int descriptorLength = BitConverter.ToInt32(this.recordData, offset);
@@ -641,7 +691,7 @@ namespace Spreadsheet.Import
 				listObject.ShowTableStyleRowStripes = ((options & 4) != 0);
 				listObject.ShowTableStyleColumnStripes = ((options & 8) != 0);
 				offset += 2;
-				listObject.TableStyleName = this.ReadBiffString(this.recordData, ref offset);
+				listObject.TableStyleName = ReadBiffString(this.recordData, ref offset);
 				return;
 			}
 			else
@@ -650,8 +700,8 @@ namespace Spreadsheet.Import
 				{
 					return;
 				}
-				listObject.DisplayName = this.ReadBiffString(this.recordData, ref offset);
-				listObject.SetComment(this.ReadBiffString(this.recordData, ref offset));
+				listObject.DisplayName = ReadBiffString(this.recordData, ref offset);
+				listObject.SetComment(ReadBiffString(this.recordData, ref offset));
 				return;
 			}
 		}

@@ -686,7 +686,7 @@ namespace Spreadsheet.Import
 				return offset;
 			}
 			int t = offset;
-			offset = this.ReadXfStyle(recordData, offset, style);
+			offset = ReadXfStyle(recordData, offset, style);
 			
 
 			len -= (offset - t);

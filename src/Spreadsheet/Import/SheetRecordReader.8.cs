@@ -363,6 +363,51 @@ namespace Spreadsheet.Import
             this.worksheets.PendingReferences.Resolve();
         }
 
+        /// <summary>
+        /// Copies count bytes of the current record from offset on into buffer at index, going on
+        /// into the following continue records when the record ends; returns the offset in the
+        /// record last read.
+        /// </summary>
+        private int ReadContinued(MemoryReader reader, int startOffset, int offset, byte[] buffer, int index, int count)
+        {
+            while (count > 0)
+            {
+                if (offset >= this.recordLength)
+                {
+                    this.ReadRecordHeader(reader, startOffset > 0);
+                    offset = startOffset;
+                    continue;
+                }
+                int n = Math.Min(count, this.recordLength - offset);
+                Array.Copy(this.recordData, offset, buffer, index, n);
+                offset += n;
+                index += n;
+                count -= n;
+            }
+            return offset;
+        }
+
+        /// <summary>
+        /// The body of the record last read.
+        /// </summary>
+        internal byte[] method_105()
+        {
+            return this.recordData;
+        }
+
+        internal byte[] GetCurrentRecordData()
+        {
+            return this.method_105();
+        }
+
+        /// <summary>
+        /// The length of the record last read.
+        /// </summary>
+        internal ushort method_106()
+        {
+            return this.recordLength;
+        }
+
         [MarkerAttribute(true)]
         private void ReadRecordHeader(MemoryReader reader, bool extended)
         {
@@ -651,7 +696,7 @@ namespace Spreadsheet.Import
                                 {
                                     try
                                     {
-                                        int[] bounds = PathBounds.Measure(picture.GetFormatCode() == 254, image.GetBytes(), this.worksheets.GetHorizontalDpi());
+                                        int[] bounds = xAIXRTZk6IV0bff4Ks5.PathBounds.arr(picture.GetFormatCode() == 254, image.GetBytes(), this.worksheets.GetHorizontalDpi());
                                         picture.SetPixelWidth(bounds[0]);
                                         picture.SetPixelHeight(bounds[1]);
                                     }

@@ -299,7 +299,7 @@ namespace Spreadsheet.Import
                         break;
 
                         case 0x1AE:
-                            S1hjqreWS(reader);
+                            this.ReadSupBook(reader);
                         break;
 
                         case 0x1BD:
@@ -316,7 +316,7 @@ namespace Spreadsheet.Import
                         break;
 
                         case 0x293:
-                            HGgxxNNHW(reader);
+                            this.CollectStyleRecords(reader);
                         break;
 
                         case 0x864:
@@ -342,7 +342,7 @@ namespace Spreadsheet.Import
                         break;
 
                         case 0x894:
-                            wf5iLJWbQ(reader);
+                            this.ReadNameComment(reader);
                         break;
 
                         case 0x88D:
@@ -350,7 +350,7 @@ namespace Spreadsheet.Import
                         break;
 
                         case 0x88E:
-                            oVllvjvQ9(reader);
+                            this.ReadTableStyles(reader);
                         break;
 
                         case 0x88C:
@@ -378,11 +378,11 @@ namespace Spreadsheet.Import
                         break;
 
                         case 0x17:
-                            LXt6aJ1or(reader);
+                            this.ReadExternSheet(reader);
                         break;
 
                         case 0x18:
-                            P0iRwe8xl(reader);
+                            this.ReadNames(reader);
                         break;
 
                         case 0x19:
@@ -508,7 +508,7 @@ namespace Spreadsheet.Import
                                     {
                                         throw new CellsException(ExceptionType.IncorrectPassword, Resources2.FeatureFlags.IUuZohKNx(375606));
                                     }
-                                    ScYNnhOwep(reader.Stream, this.CurrentStorage, encryptionAgileData);
+                                    ApplyThirdStreamCipher(reader.Stream, this.CurrentStorage, encryptionAgileData);
                                     this.worksheets.Psq059UOA().method_13(EncryptionType.StrongCryptographicProvider);
                                     this.worksheets.Psq059UOA().method_15((int) keyBits);
                                 }
@@ -524,11 +524,11 @@ namespace Spreadsheet.Import
                             break;
                         }
                         case 0x31:
-                            efk(reader);
+                            this.CollectFontRecords(reader);
                         break;
 
                         case 0x3D:
-                            BUwdupCeY(reader);
+                            this.ReadWindow1(reader);
                         break;
 
                         case 0x22:
@@ -573,7 +573,7 @@ namespace Spreadsheet.Import
                         break;
 
                         case 0x85:
-                            lFHQsu0LL(reader);
+                            this.BuildStyles(reader);
                         break;
 
                         case 0x86:
@@ -587,7 +587,7 @@ namespace Spreadsheet.Import
                         break;
 
                         case 0x92:
-                            P2WwUeuet(reader);
+                            this.ReadPalette(reader);
                         break;
 
                         case 0xD3:
