@@ -212,6 +212,33 @@ namespace StyleSerialization
 			return (short)num;
 		}
 
+		internal static StyleSheet Create(SpreadsheetExport4.WorkbookPackager packager)
+		{
+			return Build(packager);
+		}
+
+		// The lists in the order the style part writes them: fills, borders, the formats of the
+		// named styles, the formats of the cells and the names of the named styles.
+		internal ArrayList Fills => this.fontEntries;
+
+		internal ArrayList Lr9P7AFoZ => this.fontEntries;
+
+		internal ArrayList Borders => this.borderEntries;
+
+		internal ArrayList qZ8jHMjmm => this.borderEntries;
+
+		internal ArrayList CellStyleXfs => this.styleRecords;
+
+		internal ArrayList MSokeddPr => this.styleRecords;
+
+		internal ArrayList CellXfs => this.extendedFormats;
+
+		internal ArrayList beZo9ceJm => this.extendedFormats;
+
+		internal ArrayList DefinedNames => this.nameRecords;
+
+		internal ArrayList mhUfT1PBv => this.nameRecords;
+
 		public StyleSheet()
 		{
 			this.fontEntries = new ArrayList();
