@@ -39,6 +39,15 @@ namespace WorkbookExport4
             this.indexTable = new Hashtable();
         }
 
+        /// <summary>
+        /// The workbook whose parts are read or written.
+        /// </summary>
+        internal Workbook Workbook => this.workbook;
+
+        internal Workbook SHJIextc9 => this.workbook;
+
+        internal Workbook InnerWorkbook => this.workbook;
+
         internal void RegisterSheet(Worksheet a, int b, string c, string e)
         {
             // The reference must parse to an index of at least 1. Zero, negatives or unparsable

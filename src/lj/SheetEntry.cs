@@ -5,5 +5,9 @@ namespace lj
     /// </summary>
     internal class SheetEntry
     {
+        // A number format of the workbook: its index and its text.
+        internal int ncvNJrB6V;
+
+        internal string kJAZvga2x;
     }
 }

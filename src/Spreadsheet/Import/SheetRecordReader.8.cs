@@ -238,7 +238,7 @@ namespace Spreadsheet.Import
                 try
                 {
                     xr = XmlReaderFactory.Create(stream);
-                    WorksheetRegistry registry = new WorksheetRegistry(this.worksheets.GetXmlMaps());
+                    WorksheetRegistry registry = new WorksheetRegistry(this.Workbook);
                     XmlMapsReader mapsReader = new XmlMapsReader(registry);
                     mapsReader.ReadXmlMaps(xr);
                 }
