@@ -50,6 +50,26 @@ namespace WorkbookSaving
 		private fRXoGGLRodGyA6FwnKP[] shapeStates;
 
 		/// <summary>
+		/// A saver of the workbook in the binary format, with one write context for each sheet.
+		/// </summary>
+		internal WorkbookSaver(Workbook workbook, WriteOptions options)
+		{
+			this.workbook = workbook;
+			this.worksheets = workbook.Worksheets;
+			this.options = options ?? new WriteOptions();
+			if (this.options.Format == null)
+			{
+				this.options.Format = new RelationMap(workbook);
+			}
+			this.sheetCount = this.worksheets.Count;
+			this.writeContexts = new BiffWriteContext[this.sheetCount];
+			for (int i = 0; i < this.sheetCount; i++)
+			{
+				this.writeContexts[i] = new BiffWriteContext(this.worksheets[i]);
+			}
+		}
+
+		/// <summary>
 		/// A named temporary file is used as scratch when that option is set, and it is deleted
 		/// after the output is written; otherwise scratch stays in memory.
 		/// </summary>

@@ -5,6 +5,12 @@ namespace WorkbookSaving
     /// </summary>
     internal class fRXoGGLRodGyA6FwnKP
     {
+        // A copy of the sheet's drawing record taken before drop-downs are added, and the count
+        // of drop-downs added, so that both can be undone after the save.
+        internal Worksheets.Records.ColumnRecord ble;
+
+        internal int NHyZhewxM;
+
         internal fRXoGGLRodGyA6FwnKP()
         {
         }
