@@ -283,7 +283,7 @@ namespace Aspose.Cells.Drawing
 			return "oleObject" + objectId + "." + ImageExtension(imageData);
 		}
 
-		private static string ImageExtension(byte[] data)
+		internal static string ImageExtension(byte[] data)
 		{
 			if (data != null && data.Length > 4)
 			{
