@@ -5,5 +5,15 @@ namespace fu
     /// </summary>
     internal class yjhsRcXsbWCvVHdhhIp
     {
+        // The bytes of the part and its file name.
+        internal byte[] eqh;
+
+        internal string eqi;
+
+        internal yjhsRcXsbWCvVHdhhIp(string fileName, byte[] data)
+        {
+            eqi = fileName;
+            eqh = data;
+        }
     }
 }

@@ -5,5 +5,17 @@ namespace uknx4yGrmEETTiebVgq
     /// </summary>
     internal class o3DYonG1QgosKusnBqa
     {
+        // The frame's shape, the id of the relationship to its picture (null for none) and its
+        // number in the sheet's drawing.
+        internal Aspose.Cells.Drawing.Shape bwx;
+
+        internal string bwy;
+
+        internal string MKWZeekNU;
+
+        internal o3DYonG1QgosKusnBqa(Aspose.Cells.Drawing.Shape shape)
+        {
+            bwx = shape;
+        }
     }
 }
