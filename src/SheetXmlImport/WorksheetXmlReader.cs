@@ -58,6 +58,16 @@ namespace SheetXmlImport
 
         }
 
+        internal WorksheetXmlReader(WorksheetRegistry bookLoader, UmCipL9NiXICDjpC1tn.SheetContext sheetContext)
+            : this(bookLoader, sheetContext, false)
+        {
+        }
+
+        internal void ReadSheetContent(XmlTextReader reader)
+        {
+            ReadSheetData(reader);
+        }
+
 		/// <summary>
 		/// Read
 		/// </summary>
@@ -603,6 +613,306 @@ namespace SheetXmlImport
                 bool flag = value == Resources2.FeatureFlags.IUuZohKNx(573616);
                 cell.UgoRGQLOL(flag);
             }
+        }
+
+        internal void SetFormulaReader(GDDrcOsXDsiG5BlrDkh.CellFormatResolver resolver)
+        {
+            SetStyleResolver(resolver);
+        }
+
+        /// <summary>
+        /// Sets on a style what a differential format gives: its font, number format, fill,
+        /// alignment, protection and borders.
+        /// </summary>
+        internal static void ApplyDifferentialStyle(Style style, Spreadsheet.Xml2.CellStyleInfo info)
+        {
+            if (info.Font != null)
+                info.Font.ApplyToStyle(style);
+            if (info.NumberFormat != null && info.NumberFormat.Text() != null)
+                style.SetNumberFormat(info.NumberFormat.Flags(), info.NumberFormat.Text(), info.NumberFormat.IsPendingWrite);
+            if (info.Fill != null)
+            {
+                if (info.Fill.GradientFill != null)
+                    Aspose.Cells.GradientData.ApplyTo(info.Fill.GradientFill, style);
+                else if (info.Fill.PatternFill != null)
+                    info.Fill.PatternFill.ApplyToStyle(style);
+            }
+            if (info.Alignment != null)
+                info.Alignment.Apply(style, false);
+            if (info.Protection != null)
+                info.Protection.Apply(style);
+            if (info.Border != null)
+                info.Border.ApplyTo(style);
+        }
+
+        /// <summary>
+        /// Reads an auto filter element: its range and its filter columns with their filters
+        /// (values and date groups, custom filters, top ten, dynamic, colour and icon filters).
+        /// </summary>
+        internal static void ReadAutoFilter(XmlTextReader reader, AutoFilter autoFilter)
+        {
+            string range = reader.GetAttribute("ref");
+            if (range != null)
+            {
+                CellArea area = EnumConverters.ParseCellArea(range);
+                autoFilter.SetRange(area.StartRow, area.StartColumn, area.EndColumn);
+            }
+            if (reader.IsEmptyElement)
+            {
+                reader.Skip();
+                return;
+            }
+            reader.Read();
+            while (reader.NodeType != XmlNodeType.EndElement)
+            {
+                reader.MoveToContent();
+                if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "filterColumn")
+                    ReadFilterColumn(reader, autoFilter);
+                else
+                    reader.Skip();
+            }
+            reader.ReadEndElement();
+        }
+
+        private static void ReadFilterColumn(XmlTextReader reader, AutoFilter autoFilter)
+        {
+            int index = ParseInt(reader.GetAttribute("colId"), 0);
+            bool hideArrow = reader.GetAttribute("hiddenButton") == "1";
+            bool showButton = reader.GetAttribute("showButton") != "0";
+            FilterColumn column = null;
+            if (reader.IsEmptyElement)
+            {
+                reader.Skip();
+                return;
+            }
+            reader.Read();
+            while (reader.NodeType != XmlNodeType.EndElement)
+            {
+                reader.MoveToContent();
+                if (reader.NodeType != XmlNodeType.Element)
+                {
+                    reader.Skip();
+                    continue;
+                }
+                switch (reader.LocalName)
+                {
+                    case "filters":
+                    {
+                        column = new FilterColumn(autoFilter.method_5(), index, hideArrow, showButton);
+                        column.FilterType = FilterType.MultipleFilters;
+                        MultipleFilterCollection filters = new MultipleFilterCollection();
+                        column.Filter = filters;
+                        ReadMultipleFilters(reader, filters);
+                        break;
+                    }
+                    case "customFilters":
+                    {
+                        column = new FilterColumn(autoFilter.method_5(), index, hideArrow, showButton);
+                        column.FilterType = FilterType.CustomFilters;
+                        CustomFilterCollection filters = new CustomFilterCollection();
+                        column.Filter = filters;
+                        ReadCustomFilters(reader, filters);
+                        break;
+                    }
+                    case "top10":
+                    {
+                        column = new FilterColumn(autoFilter.method_5(), index, hideArrow, showButton);
+                        column.FilterType = FilterType.Top10;
+                        Top10Filter top10 = new Top10Filter(reader.GetAttribute("top") != "0", reader.GetAttribute("percent") == "1", ParseInt(reader.GetAttribute("val"), 10));
+                        column.Filter = top10;
+                        string criteria = reader.GetAttribute("filterVal");
+                        if (criteria != null)
+                            top10.Criteria = ParseDouble(criteria);
+                        reader.Skip();
+                        break;
+                    }
+                    case "dynamicFilter":
+                    {
+                        column = new FilterColumn(autoFilter.method_5(), index, hideArrow, showButton);
+                        column.FilterType = FilterType.DynamicFilter;
+                        DynamicFilter dynamic = new DynamicFilter();
+                        column.Filter = dynamic;
+                        DynamicFilterType type;
+                        if (System.Enum.TryParse(reader.GetAttribute("type"), true, out type))
+                            dynamic.DynamicFilterType = type;
+                        string value = reader.GetAttribute("val");
+                        if (value != null)
+                            dynamic.Value = ParseDouble(value);
+                        value = reader.GetAttribute("maxVal");
+                        if (value != null)
+                            dynamic.MaxValue = ParseDouble(value);
+                        reader.Skip();
+                        break;
+                    }
+                    case "colorFilter":
+                    {
+                        column = new FilterColumn(autoFilter.method_5(), index, hideArrow, showButton);
+                        column.FilterType = FilterType.ColorFilter;
+                        ColorFilter color = new ColorFilter(column);
+                        column.Filter = color;
+                        color.FilterByFillColor = reader.GetAttribute("cellColor") != "0";
+                        color.method_2(ParseInt(reader.GetAttribute("dxfId"), -1));
+                        reader.Skip();
+                        break;
+                    }
+                    case "iconFilter":
+                    {
+                        column = new FilterColumn(autoFilter.method_5(), index, hideArrow, showButton);
+                        column.FilterType = FilterType.IconFilter;
+                        IconFilter icon = new IconFilter(column);
+                        column.Filter = icon;
+                        // An icon set named with its count first (as "3Arrows") is the type
+                        // named with the count last.
+                        string name = reader.GetAttribute("iconSet");
+                        IconSetType iconSet;
+                        if (name != null && name.Length > 1 && char.IsDigit(name[0]) && System.Enum.TryParse(name.Substring(1) + name[0], true, out iconSet))
+                            icon.IconSetType = iconSet;
+                        icon.IconId = ParseInt(reader.GetAttribute("iconId"), 0);
+                        reader.Skip();
+                        break;
+                    }
+                    default:
+                        reader.Skip();
+                        break;
+                }
+            }
+            reader.ReadEndElement();
+            if (column != null)
+                autoFilter.method_5().dxHNOSgKe(column);
+        }
+
+        private static void ReadMultipleFilters(XmlTextReader reader, MultipleFilterCollection filters)
+        {
+            filters.MatchBlank = reader.GetAttribute("blank") == "1";
+            filters.sCRmfENIp = reader.GetAttribute("calendarType");
+            if (reader.IsEmptyElement)
+            {
+                reader.Skip();
+                return;
+            }
+            reader.Read();
+            while (reader.NodeType != XmlNodeType.EndElement)
+            {
+                reader.MoveToContent();
+                if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "filter")
+                {
+                    string value = reader.GetAttribute("val");
+                    if (value != null)
+                        filters.kZdHBbPyg(value);
+                    reader.Skip();
+                }
+                else if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "dateGroupItem")
+                {
+                    DateTimeGroupItem item = new DateTimeGroupItem();
+                    item.Year = ParseInt(reader.GetAttribute("year"), 0);
+                    item.Month = ParseInt(reader.GetAttribute("month"), 0);
+                    item.Day = ParseInt(reader.GetAttribute("day"), 0);
+                    item.Hour = ParseInt(reader.GetAttribute("hour"), 0);
+                    item.Minute = ParseInt(reader.GetAttribute("minute"), 0);
+                    item.Second = ParseInt(reader.GetAttribute("second"), 0);
+                    DateTimeGroupingType grouping;
+                    if (System.Enum.TryParse(reader.GetAttribute("dateTimeGrouping"), true, out grouping))
+                        item.DateTimeGroupingType = grouping;
+                    filters.bku95D15i(item);
+                    reader.Skip();
+                }
+                else
+                {
+                    reader.Skip();
+                }
+            }
+            reader.ReadEndElement();
+        }
+
+        private static void ReadCustomFilters(XmlTextReader reader, CustomFilterCollection filters)
+        {
+            filters.And = reader.GetAttribute("and") == "1";
+            if (reader.IsEmptyElement)
+            {
+                reader.Skip();
+                return;
+            }
+            reader.Read();
+            while (reader.NodeType != XmlNodeType.EndElement)
+            {
+                reader.MoveToContent();
+                if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "customFilter")
+                {
+                    CustomFilter filter = new CustomFilter();
+                    filters.FBQZ7myd9(filter);
+                    // The operators are named as the filter operator types, with "ThanOrEqual"
+                    // for "OrEqual"; a filter without one tests equality.
+                    string name = reader.GetAttribute("operator");
+                    FilterOperatorType type = FilterOperatorType.Equal;
+                    if (name != null)
+                        System.Enum.TryParse(name.Replace("ThanOrEqual", "OrEqual"), true, out type);
+                    filter.FilterOperatorType = type;
+                    string value = reader.GetAttribute("val");
+                    double number;
+                    if (value != null && double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number))
+                        filter.Criteria = number;
+                    else
+                        filter.Criteria = value;
+                    reader.Skip();
+                }
+                else
+                {
+                    reader.Skip();
+                }
+            }
+            reader.ReadEndElement();
+        }
+
+        /// <summary>
+        /// Reads a sort state element into the sorter: whether it sorts left to right and one
+        /// criterion for each sort condition (its column, or row, and its order).
+        /// </summary>
+        internal static void ReadSortState(XmlTextReader reader, DataSorter sorter)
+        {
+            sorter.SortLeftToRight = reader.GetAttribute("columnSort") == "1";
+            if (reader.IsEmptyElement)
+            {
+                reader.Skip();
+                return;
+            }
+            reader.Read();
+            while (reader.NodeType != XmlNodeType.EndElement)
+            {
+                reader.MoveToContent();
+                if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "sortCondition")
+                {
+                    Sorting.SortCriterion criterion = new Sorting.SortCriterion(sorter);
+                    string range = reader.GetAttribute("ref");
+                    if (range != null)
+                    {
+                        CellArea area = EnumConverters.ParseCellArea(range);
+                        criterion.SetColumnIndex(sorter.SortLeftToRight ? area.StartRow : area.StartColumn);
+                    }
+                    criterion.SetSortOrder(reader.GetAttribute("descending") == "1" ? SortOrder.Descending : SortOrder.Ascending);
+                    sorter.GetCriteria().Add(criterion);
+                    reader.Skip();
+                }
+                else
+                {
+                    reader.Skip();
+                }
+            }
+            reader.ReadEndElement();
+        }
+
+        private static int ParseInt(string text, int defaultValue)
+        {
+            int value;
+            if (text != null && int.TryParse(text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out value))
+                return value;
+            return defaultValue;
+        }
+
+        private static double ParseDouble(string text)
+        {
+            double value;
+            double.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
+            return value;
         }
 
         private void CheckNamespace(XmlTextReader reader)

@@ -139,6 +139,19 @@ namespace Aspose.Cells
             InnerList.Add(filterItem);
 		}
 
+		internal void kZdHBbPyg(string filterItem) => AddString(filterItem);
+
+		internal void bku95D15i(DateTimeGroupItem filterItem) => AddDateGroup(filterItem);
+
+		/// <summary>
+		/// The name of the calendar the date items are given in; null for the default.
+		/// </summary>
+		internal string sCRmfENIp
+		{
+			get { return filterText; }
+			set { filterText = value; }
+		}
+
 		/// <summary>
 		/// Check whether the corresponding cell's value matches one of the items.
 		/// </summary>

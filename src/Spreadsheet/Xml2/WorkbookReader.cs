@@ -1728,23 +1728,23 @@ namespace Spreadsheet.Xml2
 				}
 				else if (a.LocalName == "numFmt")
 				{
-					info.Fill = ReadFill(a);
+					info.NumberFormat = ReadFormatRecord(a);
 				}
 				else if (a.LocalName == "fill")
 				{
-					info.Border = ReadBorder(a, true);
+					info.Fill = ReadFill(a);
 				}
 				else if (a.LocalName == "alignment")
 				{
-					info.NumberFormat = ReadFormatRecord(a);
+					info.Alignment = ReadAlignment(a);
 				}
 				else if (a.LocalName == "protection")
 				{
-					info.Alignment = ReadAlignment(a);
+					info.Protection = ReadProtection(a);
 				}
 				else if (a.LocalName == "border")
 				{
-					info.Protection = ReadProtection(a);
+					info.Border = ReadBorder(a, true);
 				}
 				else
 				{
