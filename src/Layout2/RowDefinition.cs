@@ -5,5 +5,12 @@ namespace Layout2
     /// </summary>
     internal class RowDefinition
     {
+        // The name of the style the row's cells take by default; null for none.
+        internal string StyleName;
+
+        internal RowDefinition(string styleName)
+        {
+            StyleName = styleName;
+        }
     }
 }

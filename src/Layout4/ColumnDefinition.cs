@@ -5,5 +5,12 @@ namespace Layout4
     /// </summary>
     internal class ColumnDefinition
     {
+        // The style the cells of the column take by default.
+        internal int StyleIndex;
+
+        internal ColumnDefinition(int styleIndex)
+        {
+            StyleIndex = styleIndex;
+        }
     }
 }
