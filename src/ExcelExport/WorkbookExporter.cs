@@ -28,6 +28,8 @@ namespace ExcelExport
 
 		internal ArrayList StyleEntries;
 
+		internal ArrayList InsbQkGEX => this.StyleEntries;
+
 		internal ArrayList SheetHandlers;
 
 		internal CellRangeKind[] StyleKinds;

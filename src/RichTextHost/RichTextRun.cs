@@ -5,6 +5,11 @@ namespace RichTextHost
     /// </summary>
     internal class RichTextRun
     {
+        // The text of the run and the font it is shown in.
+        internal string Text;
+
+        internal Aspose.Cells.Font Font;
+
         internal RichTextRun()
         {
         }

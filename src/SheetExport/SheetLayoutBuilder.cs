@@ -54,6 +54,33 @@ namespace SheetExport
 		internal ArrayList ShapeAnchors;
         #endregion
 
+		/// <summary>
+		/// The layout of one sheet for the exporter: the default row and column sections of the
+		/// sheet are added to the exporter's sections, as the break sections are.
+		/// </summary>
+		internal SheetLayoutBuilder(ExcelExport.WorkbookExporter exporter, Worksheet sheet)
+		{
+			this.Context = exporter;
+			this.Sheet = sheet;
+			this.CellGrid = sheet.Cells;
+			this.RowSectionKeys = new Hashtable();
+			this.ColumnSectionKeys = new Hashtable();
+			this.DefaultRowSection = new npke3tNumWfGyV9hb6Xr.ProtectionSettings(CellGrid, exporter.ExtraItems.Count + 1);
+			exporter.ExtraItems.Add(this.DefaultRowSection);
+			this.DefaultColumnSection = new ColumnWidths.ColumnWidth(CellGrid, exporter.DeferredItems.Count + 1);
+			exporter.DeferredItems.Add(this.DefaultColumnSection);
+		}
+
+		/// <summary>
+		/// Whether even pages have their own header and footer.
+		/// </summary>
+		internal bool r4GmDdaen => DifferentOddEven;
+
+		/// <summary>
+		/// The number that the names of the sheet's page styles carry: its position from 1.
+		/// </summary>
+		internal int ZuGUFGrew => Sheet.Index + 1;
+
 		#region RowColumn Names
 		/// <summary>
 		/// Returns the section name of a row

@@ -26,6 +26,25 @@ namespace StyleInfo
 
 		internal bool IsMerged;
 
+		/// <summary>
+		/// Whether the style's fill is written: it has a pattern.
+		/// </summary>
+		internal bool jB3BubbhY;
+
+		/// <summary>
+		/// The export details of a style of the workbook, named by its index in the style list.
+		/// </summary>
+		internal StyleEntry(Style style, int index)
+		{
+			this.CellStyle = style;
+			this.formatCode = index.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			this.numberFormat = style.Custom;
+			this.FontInfo = new FontStyleInfo(style.Font);
+			this.IsWrapped = style.IsTextWrapped;
+			this.IsShrinkToFit = style.ShrinkToFit;
+			this.jB3BubbhY = style.Pattern != BackgroundType.None;
+		}
+
 
 		internal string GetNumberFormat()
 		{

@@ -5,5 +5,14 @@ namespace WorkbookXmlExport3
     /// </summary>
     internal class KeyValue
     {
+        internal string Name;
+
+        internal string Value;
+
+        internal KeyValue(string name, string value)
+        {
+            Name = name;
+            Value = value;
+        }
     }
 }

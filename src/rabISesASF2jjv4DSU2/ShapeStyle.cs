@@ -5,5 +5,10 @@ namespace rabISesASF2jjv4DSU2
     /// </summary>
     internal class ShapeStyle
     {
+        // The settings of the shape (text wrap, insets, line and fill) and the alignment of its
+        // text.
+        internal ShapeProperties.PageSetupOptions HpuNTjLia;
+
+        internal CellAlignment.CellAlignmentSettings fdb;
     }
 }

@@ -12,13 +12,18 @@ namespace Aspose.Cells
 	public class QueryTable
 	{
 		#region Fields
-		/// <summary>
-		/// Neither the constructor nor the properties set this field.
-		/// </summary>
 		internal string name;
 		internal bool AdjustColumnWidthEnabled;
 		internal bool PreserveFormattingEnabled;
 		#endregion
+		/// <summary>
+		/// The name of the query table's part in the package it was read from.
+		/// </summary>
+		internal string TD2NIffpX
+		{
+			get { return name; }
+			set { name = value; }
+		}
 		#region Constructor
 		/// <summary>
 		/// Constructor of QueryTable Class.
