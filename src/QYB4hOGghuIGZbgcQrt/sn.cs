@@ -5,5 +5,12 @@ namespace QYB4hOGghuIGZbgcQrt
     /// </summary>
     internal static class sn
     {
+        /// <summary>
+        /// The text of the built-in number format of that index, "" for none.
+        /// </summary>
+        internal static string VnQNNmMZI(int index)
+        {
+            return App.CellFormatting.EnumConverters.GetBuiltInNumberFormat(index);
+        }
     }
 }

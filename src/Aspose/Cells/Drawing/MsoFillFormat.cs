@@ -11,6 +11,43 @@ namespace Aspose.Cells.Drawing
 
         private Color foreColor = Color.White;
 
+        private bool isVisible = true;
+
+        // How opaque the fill is, from 0 to 1.
+        private double opacity = 1D;
+
+        // The kind of fill and the name of its picture part when they were given, rather than
+        // taken from the picture.
+        private ac.FillMode? fillMode;
+
+        private string pictureName;
+
+        public bool IsVisible
+        {
+            get { return isVisible; }
+            set { isVisible = value; }
+        }
+
+        internal double method_0()
+        {
+            return opacity;
+        }
+
+        internal void method_1(double value)
+        {
+            opacity = value;
+        }
+
+        internal void method_3(string name)
+        {
+            pictureName = name;
+        }
+
+        internal void method_5(ac.FillMode mode)
+        {
+            fillMode = mode;
+        }
+
         /// <summary>
         /// The picture of a texture fill; null for a solid fill.
         /// </summary>
@@ -31,15 +68,24 @@ namespace Aspose.Cells.Drawing
         /// </summary>
         internal ac.FillMode method_4()
         {
+            if (fillMode.HasValue)
+            {
+                return fillMode.Value;
+            }
             return imageData != null ? ac.FillMode.Texture : ac.FillMode.Solid;
         }
 
         /// <summary>
-        /// The fill as text: the name of the picture part of a texture (from the picture's
-        /// content, so equal pictures share a part), or the colour of a solid fill as #RRGGBB.
+        /// The fill as text: the name of the picture part of a texture (the name it was given, or
+        /// one from the picture's content, so equal pictures share a part), or the colour of a
+        /// solid fill as #RRGGBB.
         /// </summary>
         internal string method_2()
         {
+            if (pictureName != null)
+            {
+                return pictureName;
+            }
             if (imageData != null)
             {
                 uint hash = 2166136261;
