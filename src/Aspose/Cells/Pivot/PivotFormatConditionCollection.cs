@@ -8,5 +8,17 @@ namespace Aspose.Cells.Pivot
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class PivotFormatConditionCollection : CollectionBase
 	{
+		public PivotFormatCondition this[int index]
+		{
+			get { return (PivotFormatCondition)InnerList[index]; }
+		}
+
+		/// <summary>
+		/// Adds a new conditional format and returns its index.
+		/// </summary>
+		internal int bgk()
+		{
+			return InnerList.Add(new PivotFormatCondition());
+		}
 	}
 }
