@@ -77,7 +77,7 @@ namespace XmlExport
 						}
 						if (obj is short)
 						{
-							string str4 = FormatInt16((short)obj);
+							string str4 = FormatInt32((short)obj);
 							writer.WriteStartElement(GetString(669534));
 							writer.WriteAttributeString(GetString(669540), str4);
 							writer.WriteEndElement();
