@@ -53,6 +53,9 @@ namespace Aspose.Cells
 		private byte[] printerSettings;
 		private byte[] legacyDrawing;
 
+		// The pictures of the header and footer; null until the sheet has one.
+		private Drawing.ShapeCollection headerFooterShapes;
+
 		// The sections (left, centre, right) of the even page header and footer and of the first
 		// page header and footer; null until the sheet has them.
 		internal string[] ZcKNui38Tx;
@@ -683,6 +686,14 @@ namespace Aspose.Cells
 		internal void SetLegacyDrawing(byte[] data)
 		{
 			legacyDrawing = data;
+		}
+
+		/// <summary>
+		/// The pictures of the header and footer, or null when there are none.
+		/// </summary>
+		internal Drawing.ShapeCollection fBNXQZxI0()
+		{
+			return headerFooterShapes;
 		}
 	}
 }

@@ -147,6 +147,14 @@ namespace Aspose.Cells.Drawing
 		}
 
 		/// <summary>
+		/// The content of the object's embedded part: its package, or its OLE data.
+		/// </summary>
+		internal byte[] method_80()
+		{
+			return BnoZQKGn4();
+		}
+
+		/// <summary>
 		/// Whether the object's data is the raw native data of an OLE 1 object, stored in a storage
 		/// of its own when saved.
 		/// </summary>
