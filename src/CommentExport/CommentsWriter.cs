@@ -10,6 +10,28 @@ namespace CommentExport
 		Hashtable authors;
 		System.Collections.ArrayList sheet_Names;
 
+		/// <summary>
+		/// A writer of the comments part of a sheet part: the authors of its comments are listed
+		/// once each, in the order they first occur, and each comment refers to its author's
+		/// position there.
+		/// </summary>
+		internal CommentsWriter(iUOKeSRXTPUoRrmmZlf.Worksheet2 sheet)
+		{
+			worksheet = sheet;
+			authors = new Hashtable();
+			sheet_Names = new ArrayList();
+			CommentCollection comments = sheet.B4rsHC2m0.Comments;
+			for (int i = 0; i < comments.Count; i++)
+			{
+				string author = comments[i].Author ?? "";
+				if (!authors.ContainsKey(author))
+				{
+					authors.Add(author, App.CellFormatting.EnumConverters.IntToString(sheet_Names.Count));
+					sheet_Names.Add(author);
+				}
+			}
+		}
+
         [Attributes.Marker(true)]
         internal void WriteComments(XmlTextWriter xtw)
 		{
@@ -59,7 +81,7 @@ namespace CommentExport
             xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(664804), refer);
 
 			//Write authorID
-            xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(664814), (string) authors[comment.Author]);
+            xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(664814), (string) authors[comment.Author ?? ""]);
 
             xtw.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(664834));
 		

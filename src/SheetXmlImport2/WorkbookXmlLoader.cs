@@ -648,7 +648,7 @@ namespace SheetXmlImport2
 			style.SetParentIndex(parentIndex);
 			if (reader.IsEmptyElement)
 			{
-				int styleIndex = this.workbook.Worksheets.AddStyle(style);
+				int styleIndex = (int)this.workbook.Worksheets.AddStyle(style);
 				this.styleIndexes.Add(key, styleIndex);
 				reader.Skip();
 				return;
@@ -718,7 +718,7 @@ namespace SheetXmlImport2
 			}
 			else
 			{
-				int styleIndex = this.workbook.Worksheets.AddStyle(style);
+				int styleIndex = (int)this.workbook.Worksheets.AddStyle(style);
 				this.styleIndexes.Add(key, styleIndex);
 			}
 			reader.ReadEndElement();

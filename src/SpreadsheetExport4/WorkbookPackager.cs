@@ -61,6 +61,26 @@ namespace SpreadsheetExport4 {
         internal bool VbaPresent;
 
         /// <summary>
+        /// The packager of a workbook about to be saved: the package it was read from (or null),
+        /// whether macros are kept and the format of the package. Parts of the older format carry
+        /// the binary suffix. All parts, ids and relationships are prepared here.
+        /// </summary>
+        internal WorkbookPackager(Aspose.Cells.Workbook workbook, PackageArchive sourceArchive, bool keepMacros, FileFormatType fileFormat) {
+            Workbook = workbook;
+            Archive = sourceArchive;
+            KeepMacros = keepMacros;
+            m_FileFormat = fileFormat;
+            UsesNewFormat = fileFormat != FileFormatType.Xlsb;
+            FileSuffix = UsesNewFormat ? ".xml" : ".bin";
+            m_UsedIds = new ArrayList();
+            m_NextId = 1;
+            PictureIds = new Hashtable();
+            ImagePaths = new ArrayList();
+            OutputParts = new ArrayList();
+            Prepare();
+        }
+
+        /// <summary>
         /// Numbers every pivot table on ordinary worksheets in sheet order, then table order.
         /// Numbering starts at GetFirstPivotCacheNumber, so for example two tables after an archive
         /// holding 1 and 2 get 3 and 4. The table object is the key, and AddPivotParts uses these

@@ -14,6 +14,7 @@ namespace WorksheetExport
     using WorkbookXmlExport3;
     using uahfRvn25aZJ3OLHCRH;
     using XObPKxfnwRXUno0GYFO;
+    using Worksheet2 = TpYcYGfvjvRZEyurMVU.Worksheet2;
 
     internal class WorksheetXmlWriter
     {

@@ -86,6 +86,11 @@ namespace XmlHelpers
             return element.Attributes[name];
         }
 
+        internal static XmlAttribute GetAttribute(XmlElement element, string name)
+        {
+            return cPrKDfSsZ(element, name);
+        }
+
         internal static string GetInnerText(XmlElement element)
         {
             return element.InnerText;
