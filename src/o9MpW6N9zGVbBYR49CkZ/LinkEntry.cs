@@ -5,7 +5,6 @@ namespace o9MpW6N9zGVbBYR49CkZ
 	/// </summary>
 	internal class LinkEntry
 	{
-<<<<<<< HEAD
 		/// <summary>
 		/// The drawing that the cluster's shape ids belong to.
 		/// </summary>
@@ -30,17 +29,5 @@ namespace o9MpW6N9zGVbBYR49CkZ
 		{
 			get { return ShapeIdCount; }
 		}
-=======
-		// The drawing the entry stands for and the number of shape ids it has taken.
-		internal int DrawingId;
-
-		internal int ShapeIdCount;
-
-		internal int Id => DrawingId;
-
-		internal int lnTZfAJch => DrawingId;
-
-		internal int U3fuH1T01 => ShapeIdCount;
->>>>>>> ooxml
 	}
 }
