@@ -1231,5 +1231,35 @@ namespace FormulaEvaluation
         {
             return EvaluatePaymentForPeriod(node, cell);
         }
+
+        /// <summary>
+        /// Shifts a date serial by a number of units, 1 by default, as the second evaluator's
+        /// handler at the same table position (EvaluateDateShift) does: the serial is read in the
+        /// workbook's date system and a fractional count is truncated toward zero.
+        /// </summary>
+        private object EvaluateCalendarFunction(FormulaTokens3.FormulaNode node, Cell cell)
+        {
+            if (node.method_7() == null || node.method_7().Count < 1 || node.method_7().Count > 2)
+            {
+                throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
+            }
+            object value = Conversions.ValueConverter.BQYpk0n6i(this.tXQulkerJN, EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[0], cell), true);
+            if (value is ErrorValues2.ErrorValue)
+            {
+                return value;
+            }
+            DateTime date = CellsHelper.GetDateTimeFromDouble((double)value, this.tXQulkerJN.Settings.Date1904);
+            int count = 1;
+            if (node.method_7().Count > 1)
+            {
+                value = Conversions.ValueConverter.BQYpk0n6i(this.tXQulkerJN, EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[1], cell), true);
+                if (value is ErrorValues2.ErrorValue)
+                {
+                    return value;
+                }
+                count = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(value);
+            }
+            return LQTQDsylMd4OaXKUiW2.ArrayFunctions.ShiftDate(date, count);
+        }
     }
 }

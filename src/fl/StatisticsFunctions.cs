@@ -76,6 +76,29 @@ namespace fl
         }
 
         /// <summary>
+        /// The payment per period of a loan (EvaluatePmt: rate, periods, present value, future
+        /// value and the type, which the handler has already made 0 or 1).
+        /// </summary>
+        internal static object bbd(double rate, double periods, double presentValue, double futureValue, double type)
+        {
+            if (periods == 0)
+            {
+                return ErrorValue.Num;
+            }
+            return Finite(Payment(rate, periods, presentValue, futureValue, type != 0 ? 1.0 : 0.0));
+        }
+
+        /// <summary>
+        /// The second evaluator's handler at the position of EvaluatePmt, with the same argument
+        /// count, order and type normalisation (its own argument names do not match those of
+        /// the payment; the first evaluator's do).
+        /// </summary>
+        internal static object PaymentSchedule(double rate, double periods, double presentValue, double futureValue, double type)
+        {
+            return bbd(rate, periods, presentValue, futureValue, type);
+        }
+
+        /// <summary>
         /// The constant payment that pays off pv down to fv over nper periods.
         /// </summary>
         private static double Payment(double rate, double nper, double pv, double fv, double due)
@@ -108,6 +131,84 @@ namespace fl
                 return ErrorValue.Num;
             }
             return value;
+        }
+
+        #endregion
+
+        #region declining balance
+
+        /// <summary>
+        /// The depreciation of period period by the declining balance at factor / life a period
+        /// (EvaluateDepreciation: an omitted factor is 2; the handler gives #DIV/0! for a life of
+        /// 0), never taking the value below salvage.
+        /// </summary>
+        internal static object Calculate(double cost, double salvage, double life, double period, double factor)
+        {
+            if (cost < 0 || salvage < 0 || life <= 0 || period <= 0 || factor <= 0 || period > life)
+            {
+                return ErrorValue.Num;
+            }
+            double rate = Math.Min(factor / life, 1.0);
+            double before = cost * Math.Pow(1.0 - rate, period - 1.0);
+            return Finite(Math.Max(0.0, Math.Min(before * rate, before - salvage)));
+        }
+
+        /// <summary>
+        /// The first evaluator's handler at the position of the second's (same checks and
+        /// defaults).
+        /// </summary>
+        internal static object vwAN9H8WMH(double cost, double salvage, double life, double period, double factor)
+        {
+            return Calculate(cost, salvage, life, period, factor);
+        }
+
+        /// <summary>
+        /// The depreciation from period start to period end by the declining balance at factor /
+        /// life (2 when omitted), switching to straight-line over the rest of the life when that
+        /// gives more, unless noSwitch is set. Parts of a period count in proportion.
+        /// </summary>
+        internal static object Ie7NhUC6sF(double cost, double salvage, double life, double start, double end, double factor, bool noSwitch)
+        {
+            if (cost < 0 || salvage < 0 || life <= 0 || start < 0 || end < start || end > life || factor <= 0)
+            {
+                return ErrorValue.Num;
+            }
+            double rate = Math.Min(factor / life, 1.0);
+            double value = cost;
+            double total = 0.0;
+            bool straight = false;
+            double straightAmount = 0.0;
+            for (int k = 0; k < Math.Ceiling(end); k++)
+            {
+                double amount;
+                if (straight)
+                {
+                    amount = straightAmount;
+                }
+                else
+                {
+                    amount = Math.Min(value * rate, Math.Max(0.0, value - salvage));
+                    double remaining = life - k;
+                    if (!noSwitch && remaining > 0)
+                    {
+                        double line = Math.Max(0.0, value - salvage) / remaining;
+                        if (line > amount)
+                        {
+                            straight = true;
+                            straightAmount = line;
+                            amount = line;
+                        }
+                    }
+                }
+                amount = Math.Min(amount, Math.Max(0.0, value - salvage));
+                double overlap = Math.Min(end, k + 1) - Math.Max(start, k);
+                if (overlap > 0)
+                {
+                    total += amount * overlap;
+                }
+                value -= amount;
+            }
+            return Finite(total);
         }
 
         #endregion
