@@ -33,7 +33,10 @@ namespace ValueFunctions
             }
             if (value is DateTime)
             {
-                return Aspose.Cells.CellsHelper.GetDoubleFromDateTime((DateTime)value, false);
+                // The 1900 system counts a 29 February 1900, so serials before 1 March are one
+                // less than the OLE date's.
+                double serial = ((DateTime)value).ToOADate();
+                return serial < 61 ? serial - 1 : serial;
             }
             if (value is int || value is float || value is long || value is decimal)
             {
