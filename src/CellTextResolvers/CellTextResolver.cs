@@ -13,6 +13,8 @@ namespace CellTextResolvers
 
 		private WorksheetCollection sheets;
 
+		private bool saving;
+
 
 		internal CellTextResolver(WorksheetCollection sheets)
 		{
@@ -22,12 +24,40 @@ namespace CellTextResolvers
 		}
 
 
+		/// <summary>
+		/// Marks the start of a workbook save: texts resolved from now on are written to the file.
+		/// </summary>
+		internal void dqk()
+		{
+			this.saving = true;
+		}
+
+		/// <summary>
+		/// Marks the end of a workbook save.
+		/// </summary>
+		internal void cUrZR86PD()
+		{
+			this.saving = false;
+		}
+
+		/// <summary>
+		/// Whether a workbook save is under way (between dqk and cUrZR86PD).
+		/// </summary>
+		internal bool IsSaving()
+		{
+			return this.saving;
+		}
+
 		internal string ResolveText(int atRow, byte[] formula, int targetRow, int targetColumn, bool relativeName)
 		{
 			// Passing -1 as the column means the position is given by the row alone.
 			return this.ResolveTextAt(atRow, -1, formula, targetRow, targetColumn, relativeName);
 		}
 
+
+		internal string Dg6V1v3eg(int atRow, byte[] formula, int targetRow, int targetColumn, bool relativeName) => ResolveText(atRow, formula, targetRow, targetColumn, relativeName);
+
+		internal string ji294XGCB(int atRow, int atColumn, byte[] formula, int targetRow, int targetColumn, bool relativeName) => ResolveTextAt(atRow, atColumn, formula, targetRow, targetColumn, relativeName);
 
 		internal string ResolveTextAt(int atRow, int atColumn, byte[] formula, int targetRow, int targetColumn, bool relativeName)
 		{

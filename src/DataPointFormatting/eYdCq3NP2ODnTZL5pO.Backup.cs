@@ -570,6 +570,14 @@ namespace DataPointFormatting
             FillPath(path, 1f);
         }
 
+        internal void DuNYBLqfi(RectangleF rectangle) => AddRectangleF(rectangle);
+
+        /// <summary>
+        /// Fills the path at full brightness (the 3-D side wall, where the floor and back wall
+        /// are darkened).
+        /// </summary>
+        internal void FillOpaque(GraphicsPath path) => AddPath(path);
+
         internal void FillPath(GraphicsPath path, float brightness)
         {
             FillPathUsingShape(path, brightness, path);

@@ -306,7 +306,7 @@ namespace DateTimeParsing {
         /// A null token means that designator is not available and never matches. A token that
         /// would run past the end also fails instead of throwing.
         /// </summary>
-        private bool MatchesAt(char[] chars, int index, char[] token) {
+        private bool MatchesAt(char[] chars, int index, string token) {
             if (token == null) return false;
             if (index + token.Length > chars.Length) return false;
             for (int i = 0; i < token.Length; ++i) {

@@ -112,6 +112,17 @@ namespace GradientFills
         }
 
         /// <summary>
+        /// The gradient brush for a rectangle: the same brush as for a path that outlines it,
+        /// with the stop colours unscaled.
+        /// </summary>
+        internal Brush CreateRectBrush(RectangleF rectangle)
+        {
+            GraphicsPath path = new GraphicsPath();
+            path.AddRectangle(rectangle);
+            return this.CreateGradientBrush(path, null, false, 1f);
+        }
+
+        /// <summary>
         /// Builds a ColorBlend from the stops sorted by position. Stop positions are percentages,
         /// so 25 becomes 0.25. Each colour channel is multiplied by factor.
         /// </summary>

@@ -1055,7 +1055,19 @@ namespace App.CellFormatting
 
         internal static string PresetShapeToString(Results.MessageKind preset) => ToText(preset);
 
-        internal static Results.MessageKind ResolveCode(string code) => MapCode(code);
+        /// <summary>
+        /// The key whose text (GetTextForKey) is the given one: the inverse of GetTextForKey;
+        /// the first key when none matches.
+        /// </summary>
+        internal static TextKey ResolveCode(string code)
+        {
+            foreach (TextKey key in System.Enum.GetValues(typeof(TextKey)))
+            {
+                if (GetTextForKey(key) == code)
+                    return key;
+            }
+            return TextKey.Key0;
+        }
 
         /// <summary>
         /// The auto shape type whose preset geometry is the given one; NotPrimitive when none is.
