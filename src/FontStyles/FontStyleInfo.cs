@@ -37,6 +37,24 @@ namespace FontStyles
 		}
 
 
+		/// <summary>
+		/// The details of a font; a font with an automatic colour counts as the default style.
+		/// </summary>
+		internal FontStyleInfo(Font font)
+		{
+			this.SourceFont = font;
+			this.color = font.Color;
+			this.bold = font.IsBold;
+			this.italic = font.IsItalic;
+			this.strikeout = font.IsStrikeout;
+			this.superscript = font.IsSuperscript;
+			this.fontName = font.Name;
+			this.fontSize = font.DoubleSize;
+			this.underlineType = font.Underline;
+			this.IsDefaultStyle = font.GHWAvm0mZ.IsAutomatic();
+		}
+
+
 		internal Color GetColor()
 		{
 			return this.color;

@@ -13,6 +13,16 @@ namespace I0twbwnN5nrSwaXD1UC
 			this.data = data ?? new byte[0];
 		}
 
+		/// <summary>
+		/// The differential format of a style: the modified parts of the style in the layout that
+		/// StyleRecords.StyleRecord builds (change flags, options, then the number, font,
+		/// alignment, border, fill and protection blocks that are set).
+		/// </summary>
+		internal RuleExtension(Aspose.Cells.Style style)
+			: this(new StyleRecords.StyleRecord(style).Data)
+		{
+		}
+
 		internal byte[] GetData()
 		{
 			return data;

@@ -8,6 +8,17 @@ namespace StyleForwarding
 	internal class LightDataWriter : ColumnIndexMap
 	{
 		/// <summary>
+		/// The writer of a save whose cells come from a light-cells provider; the strings of the
+		/// workbook's table come before those that the written cells add.
+		/// </summary>
+		internal LightDataWriter(SpreadsheetExport4.WorkbookPackager packager, LightCellsDataProvider dataProvider)
+		{
+			this.packager = packager;
+			this.dataProvider = dataProvider;
+			this.BaseCount = packager.Workbook.Worksheets.aQXNy8MJqB.GetItemCount();
+		}
+
+		/// <summary>
 		/// Passes each style and its index to the packager's part writer, unchanged.
 		/// </summary>
 		internal override void ApplyStyle(Style style, int index)
@@ -16,5 +27,7 @@ namespace StyleForwarding
 		}
 
 		private SpreadsheetExport4.WorkbookPackager packager;
+
+		private LightCellsDataProvider dataProvider;
 	}
 }
