@@ -973,7 +973,7 @@ namespace Aspose.Cells
 			{
 				if (this.pictures == null)
 				{
-					this.pictures = new Drawing.PictureCollection();
+					this.pictures = new Drawing.PictureCollection(this);
 				}
 				return this.pictures;
 			}

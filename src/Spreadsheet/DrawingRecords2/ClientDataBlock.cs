@@ -5,5 +5,10 @@ namespace Spreadsheet.DrawingRecords2
 	/// </summary>
 	internal class ClientDataBlock
 	{
+		// The drawing's solver container as read (header included), written back unchanged.
+		internal byte[] gaa;
+
+		// A record of the drawing's container that the reader keeps as read (header included).
+		internal byte[] FdBVBjarm;
 	}
 }
