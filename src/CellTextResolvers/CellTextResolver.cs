@@ -13,6 +13,9 @@ namespace CellTextResolvers
 
 		private WorksheetCollection sheets;
 
+		/// <summary>
+		/// Whether a workbook save is under way (between dqk and cUrZR86PD).
+		/// </summary>
 		private bool saving;
 
 
@@ -38,14 +41,6 @@ namespace CellTextResolvers
 		internal void cUrZR86PD()
 		{
 			this.saving = false;
-		}
-
-		/// <summary>
-		/// Whether a workbook save is under way (between dqk and cUrZR86PD).
-		/// </summary>
-		internal bool IsSaving()
-		{
-			return this.saving;
 		}
 
 		internal string ResolveText(int atRow, byte[] formula, int targetRow, int targetColumn, bool relativeName)
