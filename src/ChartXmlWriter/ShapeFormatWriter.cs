@@ -1161,7 +1161,7 @@ namespace ChartXmlWriter
                 ColorModifierItem item = color.EnsureTints().FindEntry(ColorModifierKind.Luminance);
                 if (item != null)
                 {
-                    item.Value = value;
+                    item.dyc = value;
                 }
                 else
                 {

@@ -54,6 +54,11 @@ namespace DataPointFormatting
             return brush;
         }
 
+        internal Brush CreateBrush(GraphicsPath path, bool useAlternateForeground, float brightness)
+        {
+            return this.fh9ZDJdd9(path, useAlternateForeground, brightness);
+        }
+
         /// <summary>
         /// Takes back a brush that fh9ZDJdd9 made.
         /// </summary>

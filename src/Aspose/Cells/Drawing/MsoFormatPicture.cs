@@ -40,7 +40,8 @@ namespace Aspose.Cells.Drawing
 		}
 
 		/// <summary>
-		/// The markup of the line's settings that the importer keeps as read, or null.
+		/// The markup of the picture's other blip children (its extensions) that the importer
+		/// keeps as read and the writer puts back unchanged, or null.
 		/// </summary>
 		internal System.Collections.ArrayList LineStyleXml
 		{
@@ -48,10 +49,22 @@ namespace Aspose.Cells.Drawing
 			set { this.lineStyleXml = value; }
 		}
 
+		internal System.Collections.ArrayList BlipExtensions
+		{
+			get { return this.lineStyleXml; }
+			set { this.lineStyleXml = value; }
+		}
+
 		/// <summary>
-		/// The colours of a custom dash, or null.
+		/// The two colours of the picture's duotone, each with its alpha (-1 for none), or null.
 		/// </summary>
 		internal CellColors.ColorRange DashColors
+		{
+			get { return this.dashColors; }
+			set { this.dashColors = value; }
+		}
+
+		internal CellColors.ColorRange Duotone
 		{
 			get { return this.dashColors; }
 			set { this.dashColors = value; }

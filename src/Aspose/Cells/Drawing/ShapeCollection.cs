@@ -375,6 +375,14 @@ namespace Aspose.Cells.Drawing
 			return shape;
 		}
 
+		/// <summary>
+		/// AddAnchoredShape with the picture's image as bytes (null for none).
+		/// </summary>
+		internal Shape Y4e96QFSu(MsoDrawingType type, PlacementType placement, int upperRow, int upperRowOffset, int upperColumn, int upperColumnOffset, int lowerRow, int lowerRowOffset, int lowerColumn, int lowerColumnOffset, byte[] imageData)
+		{
+			return this.AddAnchoredShape(type, placement, upperRow, upperRowOffset, upperColumn, upperColumnOffset, lowerRow, lowerRowOffset, lowerColumn, lowerColumnOffset, imageData == null ? null : new MemoryStream(imageData));
+		}
+
 		internal Shape AddAnchoredAutoShape(AutoShapeType type, int upperRow, int upperRowOffset, int upperColumn, int upperColumnOffset, int lowerRow, int lowerRowOffset, int lowerColumn, int lowerColumnOffset)
 		{
 			Shape shape = new CellsDrawing(this, type);
