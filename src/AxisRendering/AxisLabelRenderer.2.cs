@@ -23,7 +23,7 @@ using Charting8;
 using Drawing2;
 using Drawing4;
 using Styling5;
-using bc;
+using DataPoint = Trees.DataPoint;
 
 internal partial struct AxisLabelRenderer
 	{

@@ -15,7 +15,7 @@ using Drawing4;
 using Items2;
 using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;
-using bc;
+using DataPoint = Trees.DataPoint;
 using v9nHdikWTV42FAhiJbO;
 using fd;
 
@@ -37,7 +37,7 @@ namespace AxisRendering
 			LabelStyle labelStyle = axis.GetTickLabelStyle();
 			// The first point of the series is read without a count check, so the series needs at
 			// least one point.
-			DataPoint ot = series.GetPoints().ItemAt(0);
+			bc.DataPoint ot = series.GetPoints().ItemAt(0);
 
 			string sym = ot.GetNumberFormat();
 			bool flag = ot.IsSourceLinked();

@@ -2,7 +2,7 @@ using System;
 using Charting8;
 using DbcmktbrhIBcFpLOrn7;
 using Styling5;
-using bc;
+using DataPoint = Trees.DataPoint;
 using v9nHdikWTV42FAhiJbO;
 using fd;
 

@@ -122,7 +122,7 @@ namespace ChartLabelLayout
 				}
 				else
 				{
-					point.method_3().LonZKh2CN(series.method_6().ForegroundColor);
+					point.method_3().LonZKh2CN(series.GetArea().ForegroundColor);
 				}
 				// Each point's colour is written back to the point before it is copied, so points
 				// drawn later keep the same colour.

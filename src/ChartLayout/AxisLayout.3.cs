@@ -113,7 +113,7 @@ namespace ChartLayout
                 {
                     // Only Scatter and Bubble series keep their error bars. Every other normalised
                     // type has its display type forced to None.
-                    if (series.method_22() != ChartType2.Scatter && series.method_22() != ChartType2.Bubble) series.method_5().DisplayType = ErrorBarDisplayType2.None;
+                    if (series.method_22() != ChartType2.Scatter && series.method_22() != ChartType2.Bubble) series.GetXErrorBar().DisplayType = ErrorBarDisplayType2.None;
                     ChartType2 type = series.method_22();
                     // Bubble and Radar series finish their work inside the switch and move to the
                     // next series. Only Doughnut and Pie fall through to the shared axis-hiding
@@ -158,9 +158,9 @@ namespace ChartLayout
                         default:
                             continue;
                     }
-                    // A Pie or Doughnut series gets per-point colours when method_12 is true.
+                    // A Pie or Doughnut series gets per-point colours when its group varies colours.
                     // ApplyPointColors reads IsColorVaried, so this must run before it.
-                    if (series.method_12()) series.IsColorVaried = true;
+                    if (series.UsesVariedColors()) series.IsColorVaried = true;
                     chart.IsDataTableShown = false;
                     // Pie and doughnut charts draw no axes. Both axes of the series' group are
                     // hidden, their titles are emptied, and their formatting is set to None.
@@ -267,7 +267,7 @@ namespace ChartLayout
                 Color lineColor = chart.lrNZ70LIH(chartSeries.vmethod_7()).ZksNttDJC(lineIndex);
                 // Marker colour always matches the line colour here.
                 Color markerColor = lineColor;
-                chartSeries.method_7().Mo2NBLa3m(fillColor);
+                chartSeries.GetArea().Mo2NBLa3m(fillColor);
                 if (chartSeries.vmethod_7())
                 {
                     // Line colour is applied when the line format is Automatic, or when vmethod_0

@@ -40,7 +40,7 @@ namespace ChartLayout
 				{
 					ChartSeries series = (ChartSeries)list[i];
 					ChartType2 chartType = series.method_22();
-					ErrorBar2 errorBar = isValueAxis ? series.method_4() : series.method_5();
+					ErrorBar2 errorBar = isValueAxis ? series.method_4() : series.GetXErrorBar();
 					bool skipSeries = errorBar == null || errorBar.DisplayType == ErrorBarDisplayType2.None;
 					if (skipSeries)
 					{
@@ -64,16 +64,16 @@ namespace ChartLayout
 						double plus = 0.0;
 						switch (errorBar.Type)
 						{
-						case ErrorBarType2.Custom:
+						case ErrorBarType2.ErrorBarType2.Custom:
 							// Custom bars may have fewer entries than points; missing entries
 							// count as zero so the point adds no extent.
 							minus = ((errorBar.MinusValue.Count > pointIndex) ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0.0);
 							plus = ((errorBar.PlusValue.Count > pointIndex) ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0.0);
 							break;
-						case ErrorBarType2.FixedValue:
+						case ErrorBarType2.ErrorBarType2.FixedValue:
 							minus = (plus = errorBar.Amount);
 							break;
-						case ErrorBarType2.Percent:
+						case ErrorBarType2.ErrorBarType2.Percent:
 							// Percent bars scale with the point's magnitude. Example: Amount 10 on
 							// a value of -40 gives 4 on both sides.
 							minus = (plus = errorBar.Amount * Math.Abs(value) / 100.0);
@@ -816,7 +816,7 @@ namespace ChartLayout
 					hasValues = true;
 					// This path tracks every running sum, so intermediate stack heights widen the
 					// range as well, not just totals.
-					bool sumAll = first.method_31();
+					bool sumAll = first.IsStackedRunningTotal();
 					if (sumAll)
 					{
 						int pointCount = AxisLayout.GetMaxPointCount(group);

@@ -295,7 +295,7 @@ namespace ChartLayout
 			bool result = true;
 			foreach (ChartSeries item in series)
 			{
-				if (!item.method_20())
+				if (!item.IsValid())
 				{
 					result = false;
 				}

@@ -173,14 +173,14 @@ namespace ChartRendering
 				RectangleF ellipseBounds = new RectangleF(bounds.X, bounds.Y + (bounds.Height - size)/2, size, size);
 				GraphicsPath path = new GraphicsPath();
 				path.AddEllipse(ellipseBounds);
-				series.method_6().fVuKor3XA(path);
+				series.GetArea().fVuKor3XA(path);
 				line.xL6MwJ0e0(path);
 			}
 			else if( ! series.method_26())
 			{
 				float size = bounds.Width;
 				RectangleF boxBounds = new RectangleF(bounds.X, bounds.Y + (bounds.Height - size)/2, size, size);
-				series.method_6().DuNYBLqfi(boxBounds);
+				series.GetArea().DuNYBLqfi(boxBounds);
 				line.fVuKor3XA(boxBounds);
 			}
 			else
@@ -1214,7 +1214,7 @@ namespace ChartRendering
 					RectangleF ellipseBounds = new RectangleF(bounds.X, bounds.Y + (bounds.Height - size)/2, size, size);
 					GraphicsPath path = new GraphicsPath();
 					path.AddEllipse(ellipseBounds);
-					series.method_6().fVuKor3XA(path);
+					series.GetArea().fVuKor3XA(path);
 					line.xL6MwJ0e0(path);
 				}
 				else if(series.method_26())
@@ -1241,7 +1241,7 @@ namespace ChartRendering
 					float width = bounds.Width;
 					float height = element.method_7();
 					RectangleF boxBounds = new RectangleF(bounds.X, bounds.Y + bounds.Height/2 - height/2, width, height);
-					series.method_6().DuNYBLqfi(boxBounds);
+					series.GetArea().DuNYBLqfi(boxBounds);
 					line.fVuKor3XA(boxBounds);
 				}
 			}

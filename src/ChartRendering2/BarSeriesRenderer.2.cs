@@ -283,9 +283,9 @@ namespace ChartRendering2
 			qrbyCZbN9UDSrpEZhHU.BarFill upBrush;
 			qrbyCZbN9UDSrpEZhHU.BarFill downBrush;
 			dropLinePen = pane.method_12();
-			hiLoPen = pane.method_13();
+			hiLoPen = pane.GetHighLowLines();
 			upBrush = pane.method_15();
-			downBrush = pane.method_16();
+			downBrush = pane.GetDownBarFill();
 
 			System.Collections.ArrayList arrPts = new System.Collections.ArrayList();
 
@@ -633,9 +633,9 @@ namespace ChartRendering2
 			qrbyCZbN9UDSrpEZhHU.BarFill upBrush;
 			qrbyCZbN9UDSrpEZhHU.BarFill downBrush;
 			dropLinePen = pane.method_12();
-			hiLoPen = pane.method_13();
+			hiLoPen = pane.GetHighLowLines();
 			upBrush = pane.method_15();
-			downBrush = pane.method_16();
+			downBrush = pane.GetDownBarFill();
 
 			int numbars = list.Count;
 			DbcmktbrhIBcFpLOrn7.TimeUnit2 timeUnit = xAxis.BaseUnitScale;

@@ -385,9 +385,9 @@ namespace ChartRendering2
             float gapWidth = ((float)b.GapWidth) / 100f;
             bool hasDropLines = b.HasDropLines;
             HighLowLineSet dropLines = b.method_12();
-            HighLowLineSet highLowLines = b.method_13();
+            HighLowLineSet highLowLines = b.GetHighLowLines();
             UpDownBarFormat upBars = b.method_15();
-            UpDownBarFormat downBars = b.method_16();
+            UpDownBarFormat downBars = b.GetDownBarFill();
             ArrayList layouts = new ArrayList();
             int categorySpan = 0;
             int categoryCount = pointCount;

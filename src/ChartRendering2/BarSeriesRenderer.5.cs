@@ -45,7 +45,7 @@ namespace ChartRendering2
 
             var HasDropLines = series.HasDropLines;
             var structDropLines = series.GetDropLines();
-            var structSeriesLines = series.GetSeriesLines();
+            var structSeriesLines = series.GetHighLowLines();
             var structUpBar = series.GetUpBars();
             var structDownBar = series.GetDownBars();
             var CateogryCount = list_CateogryName.Count;
@@ -75,7 +75,7 @@ namespace ChartRendering2
             {
                 // Another series is only needed when this series has up/down bars or series lines,
                 // and never in 3D; the series itself is always processed.
-                var ds = chartArea.Is3D() && !seriesChartType.Equals(series) || (!series.HasUpDownBars && !series.HasSeriesLines() && !seriesChartType.Equals(series));
+                var ds = chartArea.Is3D() && !seriesChartType.Equals(series) || (!series.HasUpDownBars && !series.HasHighLowLines() && !seriesChartType.Equals(series));
                 if (ds)
                 {
                     continue;
@@ -310,7 +310,7 @@ namespace ChartRendering2
                         }
                     }
                     // A series line needs at least two points at the category.
-                    if (series.HasSeriesLines() && IS_1st_INIT && IS_2nd_INIT) structSeriesLines.AddLine(x, UpBar_MinBar, x, maxUpBar);
+                    if (series.HasHighLowLines() && IS_1st_INIT && IS_2nd_INIT) structSeriesLines.AddLine(x, UpBar_MinBar, x, maxUpBar);
                     if (!series.HasUpDownBars) continue;
                     if (!HasTopLine) continue;
                     if (!HasLowLine) continue;

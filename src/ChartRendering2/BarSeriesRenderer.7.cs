@@ -573,7 +573,7 @@ namespace ChartRendering2
 			if (enabled)
 			{
 				// The result of this call is discarded.
-				dataPoint.GetFormat().GetFillKind();
+				dataPoint.GetFillFormat().GetFillKind();
 				v9nHdikWTV42FAhiJbO.ChartModel chartArea = dataPoint.GetChartArea();
 				DataPointFormatting.DataPointFormat fill = dataPoint.GetFillFormat();
 				int rotation = chartArea.Rotation;

@@ -89,7 +89,7 @@ namespace ChartRendering5
                 // The vertical offset is measured from YMaxTemp, not from yMin, and YLineHeight is
                 // the pixel row that corresponds to it.
                 double dy = (p.YValue - YMaxTemp) / (yMax - yMin) * area.Height;
-                ErrorBar2 xErrorBar = serie.method_4();
+                ErrorBar2 xErrorBar = serie.GetXErrorBar();
                 System.Drawing.PointF center = new System.Drawing.PointF((float)(dw), YLineHeight);
 
                 double minusValue = 0;

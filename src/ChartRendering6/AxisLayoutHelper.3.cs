@@ -249,12 +249,12 @@ namespace ChartRendering6
 				}
 			}
 			// This pass runs after all series shapes are laid out, so what it draws from each
-			// series' method_3 and method_4 lies on top of every series.
+			// series' high-low and drop lines lies on top of every series.
 			for (int j = 0; j < seriesList.Count; j++)
 			{
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[j];
-				Utilities.MathHelper.dSJN7OMu2(context, series.method_3(), series.method_22(), cxa);
-				Utilities.MathHelper.dSJN7OMu2(context, series.method_4(), series.method_22(), cxa);
+				Utilities.MathHelper.dSJN7OMu2(context, series.GetHighLowLines(), series.method_22(), cxa);
+				Utilities.MathHelper.dSJN7OMu2(context, series.GetDropLines(), series.method_22(), cxa);
 			}
 			// The group-based scale lookup is repeated here on purpose: jodz1UgRl does not apply
 			// to trendlines, which always use the series' own axis group.

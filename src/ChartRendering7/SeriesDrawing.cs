@@ -892,7 +892,7 @@ namespace ChartRendering7
                         outline[outline.Length - 1 - k] = new PointF(current.X, baseline);
                     }
                     RectangleF bounds = GetPointsBounds(outline);
-                    using (Brush brush = BrushFactory.CreateFillBrush(series.method_7(), bounds))
+                    using (Brush brush = BrushFactory.CreateFillBrush(series.GetArea(), bounds))
                     {
                         context.l3wNpcTAgPN(brush, outline);
                         context.imethod_20(PenRenderer.mgg3sitiH(series.method_6()), outline);
@@ -1008,7 +1008,7 @@ namespace ChartRendering7
                             labels.Add(new object[] { layerSeries.bcJYru7wp(), 0, center, categoryAxis });
                     }
                     RectangleF bounds = GetPointsBounds(outline);
-                    using (Brush brush = BrushFactory.CreateFillBrush(layerSeries.method_7(), bounds))
+                    using (Brush brush = BrushFactory.CreateFillBrush(layerSeries.GetArea(), bounds))
                     {
                         context.l3wNpcTAgPN(brush, outline);
                     }

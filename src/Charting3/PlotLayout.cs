@@ -986,7 +986,7 @@ namespace Charting3
 				case ChartEnums.ChartType2.pie3D:
 					foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in chart.method_7())
 					{
-						if (series.method_11())
+						if (series.UsesVariedColors())
 						{
 							series.IsColorVaried = true;
 						}

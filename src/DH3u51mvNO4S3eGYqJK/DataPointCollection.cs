@@ -1,5 +1,6 @@
 using System.Collections;
 using bc;
+using K4Ld4pbvwoO4Bpf2Sna;
 using v9nHdikWTV42FAhiJbO;
 
 namespace DH3u51mvNO4S3eGYqJK
@@ -15,12 +16,27 @@ namespace DH3u51mvNO4S3eGYqJK
     {
         private ChartModel chart;
 
+        private ChartSeries series;
+
         private ArrayList points = new ArrayList();
 
         internal DataPointCollection(ChartModel chart)
         {
             this.chart = chart;
         }
+
+        internal DataPointCollection(ChartModel chart, ChartSeries series)
+        {
+            this.chart = chart;
+            this.series = series;
+        }
+
+        /// <summary>
+        /// The series whose points these are.
+        /// </summary>
+        internal ChartSeries method_0() { return series; }
+
+        internal DataPoint this[int index] { get { return GetPoint(index); } }
 
         internal int Count { get { return points.Count; } }
 
@@ -37,6 +53,12 @@ namespace DH3u51mvNO4S3eGYqJK
         }
 
         internal DataPoint GetPointAt(int index) { return GetPoint(index); }
+
+        internal DataPoint GetItem(int index) { return GetPoint(index); }
+
+        internal DataPoint GetAt(int index) { return GetPoint(index); }
+
+        internal DataPoint ItemAt(int index) { return GetPoint(index); }
 
         internal DataPoint crj(int index) { return GetPoint(index); }
 

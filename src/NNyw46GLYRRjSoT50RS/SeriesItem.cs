@@ -1,3 +1,6 @@
+using ChartEnums;
+using DH3u51mvNO4S3eGYqJK;
+
 namespace NNyw46GLYRRjSoT50RS
 {
     /// <summary>
@@ -5,5 +8,25 @@ namespace NNyw46GLYRRjSoT50RS
     /// </summary>
     internal interface SeriesItem
     {
+        DataPointCollection Points { get; }
+
+        ChartType2 Type { get; set; }
+
+        bool PlotOnSecondAxis { get; }
+
+        /// <summary>
+        /// Sets the series' index.
+        /// </summary>
+        void imethod_0(int value);
+
+        /// <summary>
+        /// Sets the series' plot order.
+        /// </summary>
+        void imethod_1(int value);
+
+        /// <summary>
+        /// Sets the series' colour slot.
+        /// </summary>
+        void imethod_8(int value);
     }
 }

@@ -199,7 +199,7 @@ namespace PieChartLabeling
         
 			this.SetExplosions(explosions);
 
-			DataLabel label = series.method_3();
+			DataLabel label = series.GetDataLabels();
 
 			this.SetLabelFont(label.method_0().Font);
 			this.SetLabelColor(label.method_0().FontColor);

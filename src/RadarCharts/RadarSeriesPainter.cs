@@ -153,7 +153,7 @@ namespace RadarCharts
                 polygon[i] = point;
             }
             RectangleF rect = SeriesDrawing.GetPointsBounds(polygon);
-            using (Brush brush = BrushFactory.CreateFillBrush(series.method_7(), rect))
+            using (Brush brush = BrushFactory.CreateFillBrush(series.GetArea(), rect))
             {
                 context.l3wNpcTAgPN(brush, polygon);
             }

@@ -138,7 +138,7 @@ namespace RadarCharts2
             }
             System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
             path.AddPolygon(vertices);
-            series.method_6().fVuKor3XA(path);
+            series.GetArea().fVuKor3XA(path);
             series.method_5().xL6MwJ0e0(path);
         }
     }

@@ -164,7 +164,7 @@ namespace cbq7qvtWH72MvQdonlJ
                     double amount;
                     switch (errorBar.Type)
                     {
-                        case syThKJmi62rYiGKl3KW.ErrorBarType2.Custom:
+                        case ErrorBarType2.ErrorBarType2.Custom:
                             // With custom amounts, a point beyond the end of the minus or plus
                             // list counts as zero on that side.
                             amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0d;
@@ -172,11 +172,11 @@ namespace cbq7qvtWH72MvQdonlJ
                             amount = errorBar.PlusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0d;
                             plus = amount;
                             break;
-                        case syThKJmi62rYiGKl3KW.ErrorBarType2.Fixed:
+                        case ErrorBarType2.ErrorBarType2.Fixed:
                             minus = errorBar.Amount;
                             plus = minus;
                             break;
-                        case syThKJmi62rYiGKl3KW.ErrorBarType2.Percentage:
+                        case ErrorBarType2.ErrorBarType2.Percentage:
                             // The percentage uses the absolute value, so negative bars get
                             // symmetric, non-negative amounts. For example, 10 % of -40 gives 4 on
                             // each side.
@@ -361,17 +361,17 @@ namespace cbq7qvtWH72MvQdonlJ
                     double amount;
                     switch (errorBar.Type)
                     {
-                        case syThKJmi62rYiGKl3KW.ErrorBarType2.Custom:
+                        case ErrorBarType2.ErrorBarType2.Custom:
                             amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0d;
                             minus = amount;
                             amount = errorBar.PlusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0d;
                             plus = amount;
                             break;
-                        case syThKJmi62rYiGKl3KW.ErrorBarType2.Fixed:
+                        case ErrorBarType2.ErrorBarType2.Fixed:
                             minus = errorBar.Amount;
                             plus = minus;
                             break;
-                        case syThKJmi62rYiGKl3KW.ErrorBarType2.Percentage:
+                        case ErrorBarType2.ErrorBarType2.Percentage:
                             minus = errorBar.Amount * Math.Abs(value) / 100d;
                             plus = minus;
                             break;

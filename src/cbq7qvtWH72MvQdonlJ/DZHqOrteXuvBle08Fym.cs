@@ -226,7 +226,7 @@ namespace cbq7qvtWH72MvQdonlJ
                         {
                             switch (errorBar.Type)
                             {
-                                case ErrorBarType2.Custom:
+                                case ErrorBarType2.ErrorBarType2.Custom:
                                     //"自定义"
                                     minus = errorBar.MinusValue.Count > index ? errorBar.DJrZOS3qk(errorBar.MinusValue[index]) : 0;
                                     if (errorBar.PlusValue.Count <= index)
@@ -238,12 +238,12 @@ namespace cbq7qvtWH72MvQdonlJ
                                         plus = errorBar.DJrZOS3qk(errorBar.PlusValue[index]);
                                     }
                                     break;
-                                case ErrorBarType2.FixedValue:
+                                case ErrorBarType2.ErrorBarType2.FixedValue:
                                     //"固定值"
                                     minus = errorBar.Amount;
                                     plus = minus;
                                     break;
-                                case ErrorBarType2.Percentage:
+                                case ErrorBarType2.ErrorBarType2.Percentage:
                                     //"百分比"
                                     minus = errorBar.Amount * Math.Abs(cur) / 100;
                                     plus = minus;

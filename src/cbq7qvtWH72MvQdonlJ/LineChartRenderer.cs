@@ -415,15 +415,15 @@ namespace cbq7qvtWH72MvQdonlJ {
                         float plusLength = 0;
                         if (errorBar != null) {
                             switch (errorBar.Type) {
-                                case ErrorBarType2.Custom:
+                                case ErrorBarType2.ErrorBarType2.Custom:
                                     minus = errorBar.MinusValue.Count > pointIndex ? errorBar.ToDouble(errorBar.MinusValue[pointIndex]) : 0;
                                     plus = errorBar.PlusValue.Count > pointIndex ? errorBar.ToDouble(errorBar.PlusValue[pointIndex]) : 0;
                                     break;
-                                case ErrorBarType2.FixedValue:
+                                case ErrorBarType2.ErrorBarType2.FixedValue:
                                     minus = errorBar.Amount;
                                     plus = minus;
                                     break;
-                                case ErrorBarType2.Percentage:
+                                case ErrorBarType2.ErrorBarType2.Percentage:
                                     minus = errorBar.Amount * System.Math.Abs(value) / 100;
                                     plus = minus;
                                     break;

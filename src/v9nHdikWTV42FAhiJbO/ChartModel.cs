@@ -244,6 +244,12 @@ namespace v9nHdikWTV42FAhiJbO
             return defaultPalette;
         }
         internal Defaults.ColorPalette lrNZ70LIH(int index) { return GetPalette(index); }
+
+        /// <summary>
+        /// The palette a series is coloured from: the chart style's (palette 1) when it takes the
+        /// style's colours, else the workbook's (palette 0).
+        /// </summary>
+        internal Defaults.ColorPalette lrNZ70LIH(bool styleColors) { return GetPalette(styleColors ? 1 : 0); }
         internal Defaults.ColorPalette GetSeriesStyle(int index) { return GetPalette(index); }
 
         /// <summary>

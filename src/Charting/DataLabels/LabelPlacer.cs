@@ -169,7 +169,7 @@ namespace Charting.DataLabels
 				// The box is square, using the key width for both sides and centered vertically. A
 				// key wider than it is tall overflows vertically.
 				RectangleF box = new RectangleF(bounds.X, bounds.Y + bounds.Height / 2f - width / 2f, width, width);
-				Brushes.BrushFactory.FillBackground(context, box, series.method_7());
+				Brushes.BrushFactory.FillBackground(context, box, series.GetArea());
 				Charting.Pens.PenRenderer.DrawRectangleF(context, box, series.method_6());
 				return;
 			}
@@ -1679,7 +1679,7 @@ namespace Charting.DataLabels
 				{
 					float boxSize = (float)host.method_10();
 					RectangleF box = new RectangleF(bounds.X, bounds.Y + (bounds.Height - boxSize) / 2f, boxSize, boxSize);
-					using (Brush brush = Brushes.BrushFactory.CreateFillBrush(series.method_7(), box))
+					using (Brush brush = Brushes.BrushFactory.CreateFillBrush(series.GetArea(), box))
 					{
 						context.dI7NpZHaHfF(brush, box);
 					}
@@ -1732,7 +1732,7 @@ namespace Charting.DataLabels
 				float keyWidth = bounds.Width;
 				float keyHeight = (float)host.method_10();
 				RectangleF keyBox = new RectangleF(bounds.X, bounds.Y + bounds.Height / 2f - keyHeight / 2f, keyWidth, keyHeight);
-				Brushes.BrushFactory.FillBackground(context, keyBox, series.method_7());
+				Brushes.BrushFactory.FillBackground(context, keyBox, series.GetArea());
 				Charting.Pens.PenRenderer.DrawRectangleF(context, keyBox, series.method_6());
 			}
 		}

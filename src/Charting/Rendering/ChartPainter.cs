@@ -6,7 +6,7 @@ using System.Drawing.Text;
 using ChartArea = Charting.DataTables.ChartDataTableHost;
 using Charting8;
 using Items2;
-using bc;
+using DataPoint = Trees.DataPoint;
 
 namespace Charting.Rendering
 {
@@ -333,7 +333,7 @@ namespace Charting.Rendering
                     height = area.method_5();
 
                     RectangleF tempRect = new RectangleF(dtsRect.X, dtsRect.Y + dtsRect.Height / 2 - height / 2, width, height);
-                    BrushFactory.FillBackground(graphics, tempRect, style.method_7());
+                    BrushFactory.FillBackground(graphics, tempRect, style.GetArea());
 
                     PenRenderer.DrawRectangleF(graphics, tempRect, style.method_6());
                 }
@@ -347,7 +347,7 @@ namespace Charting.Rendering
                 x = dtsRect.X;
                 y = dtsRect.Y + (dtsRect.Height - height) / 2;
                 RectangleF tempRect = new RectangleF(x, y, width, height);
-                using (Brush sb=BrushFactory.CreateFillBrush(style.method_7(), tempRect))
+                using (Brush sb=BrushFactory.CreateFillBrush(style.GetArea(), tempRect))
                 {
                     graphics.dI7NpZHaHfF(sb, tempRect);
                 }
