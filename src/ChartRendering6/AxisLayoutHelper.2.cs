@@ -80,7 +80,7 @@ namespace ChartRendering6
 			ScaleAxisTextSizes(chart);
 			// These flags must be set before the maxima and minima below are computed from the
 			// same collections.
-			if (chart.NSeries.GetCategoryValues().Count > 0)
+			if (chart.NSeries.GetPrimarySeries().Count > 0)
 			{
 				chart.GetSeries().HasCategoryValues = true;
 			}
@@ -88,9 +88,9 @@ namespace ChartRendering6
 			{
 				chart.GetSeries().HasDataValues = true;
 			}
-			chart.GetSeries().SetCategoryMaximum(ComputeDataMaximum(chart.GetSeries().GetCategoryValues()));
+			chart.GetSeries().SetCategoryMaximum(ComputeDataMaximum(chart.GetSeries().GetPrimarySeries()));
 			chart.GetSeries().SetDataMaximum(ComputeDataMaximum(chart.GetSeries().GetDataValues()));
-			chart.GetSeries().SetCategoryMinimum(ComputeDataMinimum(chart.GetSeries().GetCategoryValues()));
+			chart.GetSeries().SetCategoryMinimum(ComputeDataMinimum(chart.GetSeries().GetPrimarySeries()));
 			chart.GetSeries().SetDataMinimum(ComputeDataMinimum(chart.GetSeries().GetDataValues()));
 			// This is the same condition as above, checked again after placement and text scaling.
 			// The hidden secondary category axis takes the primary category axis settings so that

@@ -238,7 +238,7 @@ namespace Charting8
         internal ArrayList Category { get { return values; } }
         internal ArrayList CategoryValues { get { return values; } }
         internal ArrayList AxisValues { get { return values; } }
-        internal ArrayList Labels { get { return values; } }
+        internal ArrayList Labels { get { return values; } set { values = value; } }
         internal ArrayList ScaleItems { get { return values; } }
 
         /// <summary>

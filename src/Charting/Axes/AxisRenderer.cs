@@ -116,7 +116,7 @@ namespace Charting.Axes
             }
             else
             {
-                ValueSource = chartArea.GetCategorySource().GetCategories();
+                ValueSource = chartArea.GetCategorySource().GetSecondaryCategories();
                 SeriesValueSource = chartArea.GetCategorySource().GetSeriesCategories();
             }
 
@@ -544,7 +544,7 @@ namespace Charting.Axes
             }
             else
             {
-                ValueSource = renderingEngine.GetCategorySource().GetCategories();
+                ValueSource = renderingEngine.GetCategorySource().GetSecondaryCategories();
                 SeriesValueSource = renderingEngine.GetCategorySource().GetSeriesCategories();
             }
 
