@@ -242,32 +242,32 @@ namespace ChartLayout
                     {
                         // Only the clustered variants take crossAt. The stacked and 100% forms
                         // build from their own baseline.
-                        ArrayList points = ColumnSeriesLayout.CalculateBarLayout(g, series, plotBounds, valueY, crossAt, pointCount);
+                        ArrayList points = ChartRendering2.BarSeriesRenderer.CalculateBarLayout(g, series, plotBounds, valueY, crossAt, pointCount);
                         columnItems.AddRange(points);
                     }
                     else if (series.IsOfType(ChartType2.ColumnStacked))
                     {
-                        ArrayList points = ColumnSeriesLayout.BuildBarPoints(g, series, plotBounds, pointCount);
+                        ArrayList points = ChartRendering2.BarSeriesRenderer.BuildBarLayout(g, series, plotBounds, pointCount);
                         columnItems.AddRange(points);
                     }
                     else if (series.IsOfType(ChartType2.Column100PercentStacked))
                     {
-                        ArrayList points = ColumnSeriesLayout.RenderColumnSeries(g, series, plotBounds, pointCount);
+                        ArrayList points = ChartRendering2.BarSeriesRenderer.LayoutStackedColumns(g, series, plotBounds, pointCount);
                         columnItems.AddRange(points);
                     }
                     else if (series.IsOfType(ChartType2.Line, ChartType2.LineWithDataMarkers))
                     {
-                        ArrayList points = ColumnSeriesLayout.LayoutColumnSeries(g, series, plotBounds, valueY, crossAt, pointCount);
+                        ArrayList points = ChartRendering2.BarSeriesRenderer.LayoutLineSeries(g, series, plotBounds, valueY, crossAt, pointCount);
                         lineItems.AddRange(points);
                     }
                     else if (series.IsOfType(ChartType2.LineStacked, ChartType2.LineStackedWithDataMarkers))
                     {
-                        ArrayList points = ColumnSeriesLayout.LayoutLines(g, series, plotBounds, valueY, pointCount);
+                        ArrayList points = ChartRendering2.BarSeriesRenderer.BuildLineLayout(g, series, plotBounds, valueY, pointCount);
                         lineItems.AddRange(points);
                     }
                     else if (series.IsOfType(ChartType2.Line100PercentStacked, ChartType2.Line100PercentStackedWithDataMarkers))
                     {
-                        ArrayList points = ColumnSeriesLayout.LayoutPercentLines(g, series, plotBounds, valueY, pointCount);
+                        ArrayList points = ChartRendering2.BarSeriesRenderer.CalculateBarLayouts(g, series, plotBounds, valueY, pointCount);
                         lineItems.AddRange(points);
                     }
                     else if (series.IsOfType(ChartType2.Bar))
@@ -367,8 +367,8 @@ namespace ChartLayout
                 }
                 // The collected shapes are painted one family at a time: first columns, then line,
                 // area, scatter and bubble items, then bars, and radar markers last.
-                ColumnSeriesLayout.DrawBars(g, chart, columnItems);
-                ColumnSeriesLayout.DrawDataLabels(g, chart, lineItems);
+                ChartRendering2.BarSeriesRenderer.DrawDataLabels(g, chart, columnItems);
+                ChartRendering2.BarSeriesRenderer.PositionDataLabels(g, chart, lineItems);
                 ColumnShapeBuilder.DrawShapes(g, chart, plotBounds, barItems);
                 RadarSeriesPainter.DrawMarkers(g, chart, radarItems);
                 // The title is painted before the hint below is switched to anti-aliasing, so it

@@ -103,7 +103,7 @@ namespace SparklineRendering
 						}
 					}
 					break;
-				case SparklineAxisMode.AllPositive:
+				case SparklineAxisMode.Positive:
 					if (count > 0)
 					{
 						for (int k = 1; k <= count; k++)
@@ -122,12 +122,12 @@ namespace SparklineRendering
 								points.Add(point2);
 							}
 						}
-						// Returning here and at the AllNegative case ends the method right away;
+						// Returning here and at the Negative case ends the method right away;
 						// only the Mixed case and an empty input reach the break.
 						return;
 					}
 					break;
-				case SparklineAxisMode.AllNegative:
+				case SparklineAxisMode.Negative:
 					if (count > 0)
 					{
 						for (int l = 1; l <= count; l++)
@@ -163,19 +163,19 @@ namespace SparklineRendering
 			case SparklineAxisMode.Mixed:
 				// Rotating by 180 degrees and then mirroring on X, followed by a shift of -height,
 				// amounts to a vertical flip. Positive rectangle heights then grow upward from the
-				// bottom edge. AllNegative skips this, so its bars keep the top-down axis.
+				// bottom edge. Negative skips this, so its bars keep the top-down axis.
 				context.RotateTransform(180f);
 				context.TranslateTransform(0f, 0f);
 				context.ScaleTransform(-1f, 1f);
 				context.TranslateTransform(0f, -height);
 				break;
-			case SparklineAxisMode.AllPositive:
+			case SparklineAxisMode.Positive:
 				context.RotateTransform(180f);
 				context.TranslateTransform(0f, 0f);
 				context.ScaleTransform(-1f, 1f);
 				context.TranslateTransform(0f, -height);
 				break;
-			case SparklineAxisMode.AllNegative:
+			case SparklineAxisMode.Negative:
 				break;
 			}
 			foreach (PlotPoint item in points)
@@ -310,11 +310,11 @@ namespace SparklineRendering
 					}
 					break;
 				}
-				case SparklineAxisMode.AllPositive:
+				case SparklineAxisMode.Positive:
 					if (sparklineGroup.ShowMarkers)
 					{
 						Color color = Color.FromArgb(255, sparklineGroup.MarkersColor.Color);
-						// Every bar in AllPositive has the same height, barHeight, starting 5 px
+						// Every bar in Positive has the same height, barHeight, starting 5 px
 						// from the flipped bottom, so the data value only picks which colours get
 						// painted.
 						context.FillRectangle(new SolidBrush(color), x, 5f, barWidth, barHeight);
@@ -335,8 +335,8 @@ namespace SparklineRendering
 						Color color13 = Color.FromArgb(255, sparklineGroup.LastPointColor.Color);
 						context.FillRectangle(new SolidBrush(color13), x, 5f, barWidth, barHeight);
 					}
-					// Note that AllPositive reads the high from the last sorted entry and the low
-					// from the first. Mixed and AllNegative do it the other way round.
+					// Note that Positive reads the high from the last sorted entry and the low
+					// from the first. Mixed and Negative do it the other way round.
 					if (sparklineGroup.ShowHighPoint && Convert.ToInt32(values[values.Length - 1]) == Convert.ToInt32(item.Value))
 					{
 						Color color14 = Color.FromArgb(255, sparklineGroup.HighPointColor.Color);
@@ -348,7 +348,7 @@ namespace SparklineRendering
 						context.FillRectangle(new SolidBrush(color15), x, 5f, barWidth, barHeight);
 					}
 					break;
-				case SparklineAxisMode.AllNegative:
+				case SparklineAxisMode.Negative:
 				{
 					float topY = 4.5f;
 					if (sparklineGroup.ShowMarkers)

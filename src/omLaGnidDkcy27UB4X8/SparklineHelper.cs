@@ -55,6 +55,14 @@ namespace omLaGnidDkcy27UB4X8
         }
 
         /// <summary>
+        /// Where a sparkline's axis lies; the line and column renderers ask it under this name.
+        /// </summary>
+        internal static SparklineAxisMode GetAxisMode(CellSnapshot[] cells)
+        {
+            return DetectAxisMode(cells);
+        }
+
+        /// <summary>
         /// Sorts the values from the highest down: the renderers read the high value at index 0
         /// and the low one at the end.
         /// </summary>
