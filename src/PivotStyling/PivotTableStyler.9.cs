@@ -1034,11 +1034,77 @@ namespace PivotStyling
 			ArrayList values = new ArrayList();
 			int count = 0;
 			Pivot.Cache.PivotTableData cache = pivotTable.g6xC1hr4N;
+			pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField = cache != null && dataField.bgp >= 0 && dataField.bgp < cache.Fields.Count ? cache.Fields[dataField.bgp] as pHcCcS57XN3wm2GwtQT.PivotCacheField : null;
+			if (cacheField != null && cacheField.kOm1K1CHu != null)
+				return EvaluateCalculatedField(cacheField, records);
 			for (int r = 0; records != null && cache != null && r < records.Count; r++)
 			{
 				AggregateCalculator.AddValue(cache.GetRecordValue((int)records[r], dataField.bgp), values, ref count);
 			}
 			return AggregateCalculator.eOUN0yWc8(function, count, values, isSourceData);
+		}
+
+		/// <summary>
+		/// The calculated cache field whose formula is being evaluated, and the source records of
+		/// the cell that it is evaluated for; GetValue reads them.
+		/// </summary>
+		private pHcCcS57XN3wm2GwtQT.PivotCacheField calculatedField;
+		private ArrayList calculatedRecords;
+		private Calculation2.EngineRouter calculator;
+
+		/// <summary>
+		/// The value of a calculated field over source records: its compiled formula evaluated with
+		/// this styler registered on the worksheets, so that each field reference of the formula
+		/// (GetValue) gives the sum of the field over the records.
+		/// </summary>
+		private object EvaluateCalculatedField(pHcCcS57XN3wm2GwtQT.PivotCacheField field, ArrayList records)
+		{
+			Workbook workbook = pivotTable.AMHDZhbNs.UGJM5589e.Workbook;
+			WorksheetCollection worksheets = workbook.Worksheets;
+			pHcCcS57XN3wm2GwtQT.PivotCacheField outerField = calculatedField;
+			ArrayList outerRecords = calculatedRecords;
+			object outerStyler = worksheets.GetPivotStyler();
+			calculatedField = field;
+			calculatedRecords = records;
+			worksheets.SetPivotStyler(this);
+			try
+			{
+				if (calculator == null)
+					calculator = new Calculation2.EngineRouter(workbook);
+				FormulaTokens3.FormulaNode node = worksheets.JGt2d1F45().ParseWithEvaluator(null, field.kOm1K1CHu, 0);
+				return calculator.EvaluateFunction(node, null);
+			}
+			finally
+			{
+				calculatedField = outerField;
+				calculatedRecords = outerRecords;
+				worksheets.SetPivotStyler((PivotTableStyler)outerStyler);
+			}
+		}
+
+		/// <summary>
+		/// The value of the field reference at position (a field name token of a calculated
+		/// field's formula) for the records being evaluated: the sum of the referenced source
+		/// field over them, or the referenced calculated field's own value; #REF! when no
+		/// calculated field is being evaluated or the position names no reference.
+		/// </summary>
+		internal object GetValue(int position)
+		{
+			pHcCcS57XN3wm2GwtQT.PivotCacheField field = calculatedField;
+			Pivot.Cache.PivotTableData cache = pivotTable.g6xC1hr4N;
+			if (field == null || cache == null || field.KYbv85kHv == null || position < 0 || position >= field.KYbv85kHv.Count)
+				return ErrorValues2.ErrorValue.Ref;
+			int index = ((Pivot.Cache.ItemRef)field.KYbv85kHv[position]).eer;
+			pHcCcS57XN3wm2GwtQT.PivotCacheField referenced = index < cache.Fields.Count ? cache.Fields[index] as pHcCcS57XN3wm2GwtQT.PivotCacheField : null;
+			if (referenced == null)
+				return ErrorValues2.ErrorValue.Ref;
+			if (referenced.kOm1K1CHu != null && referenced != field)
+				return EvaluateCalculatedField(referenced, calculatedRecords);
+			ArrayList values = new ArrayList();
+			int count = 0;
+			for (int r = 0; calculatedRecords != null && r < calculatedRecords.Count; r++)
+				AggregateCalculator.AddValue(cache.GetRecordValue((int)calculatedRecords[r], index), values, ref count);
+			return AggregateCalculator.eOUN0yWc8(ConsolidationFunction.Sum, count, values, true);
 		}
 	}
 }

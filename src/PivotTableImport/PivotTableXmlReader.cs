@@ -133,7 +133,7 @@ namespace PivotTableImport
                 TableDataReader tableReader = new TableDataReader(m_Registry, m_PivotTable, info.Path, m_Archive);
                 string partName = FeatureFlags.GetString(308952) + System.IO.Path.GetFileName(info.Path);
 
-                XmlTextReader reader = WorkbookLoader.CreateReader(m_Archive, partName);
+                XmlTextReader reader = WorkbookLoader.OpenReader(m_Archive, partName);
                 if (reader == null)
                     return;
                 // Stops the reader from fetching external entities or DTDs.
@@ -510,7 +510,7 @@ namespace PivotTableImport
                             // CompiledFormula stays unset and the field keeps its text formula.
                             WorksheetCollection worksheets = m_Tables.Worksheets;
                             worksheets.SetActivePivotTable(m_PivotTable);
-                            field.CompiledFormula = worksheets.GetFormulaParser().Parse(field.Formula, 0, 0, ParseContext.None, TokenClass.Value, false, false);
+                            field.CompiledFormula = worksheets.GetFormulaParser().HZTuntEqm(field.Formula, 0, 0, ParseContext.None, TokenClass.Value, false, false);
                             worksheets.SetActivePivotTable(null);
                         }
                         catch (Exception)

@@ -644,7 +644,7 @@ namespace PivotTableImport2
 					case 602:
 						for (int i = 0; i< filter.bhn.method_5().Count; i++)
 						{
-							FilterColumn column = filter.bhn.method_5()[i];
+							FilterColumn column = filter.bhn.method_5().GetByIndex(i);
 							if (column.FilterType == FilterType.Top10)
 							{
 								PivotField field = this.pivotTable.BaseFields[filter.dxHNOSgKe];

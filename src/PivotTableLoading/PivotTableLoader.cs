@@ -174,7 +174,7 @@ namespace PivotTableLoading
 				DefinedNameEntry  warning=new DefinedNameEntry();
 				warning.ho7Z6qjDO=entryName ;
 				warning.aENNXZB04=cacheId ;
-				workbook.ati.yjHc20JTn.m3WWAx0NW.Add(warning);
+				workbook.ati.Scanner.m3WWAx0NW.Add(warning);
 				pivotTable.IsSharedCache = true ;
 			}
 		}
@@ -296,7 +296,7 @@ namespace PivotTableLoading
 					DefinedNameEntry  warning=new DefinedNameEntry();
 					warning.ho7Z6qjDO=entryName ;
 					warning.aENNXZB04=cacheId ;
-					workbook.ati.yjHc20JTn.m3WWAx0NW.Add(warning);
+					workbook.ati.Scanner.m3WWAx0NW.Add(warning);
 					pivotTable.IsSharedCache = true ;
 					return;
 				}			
@@ -343,7 +343,7 @@ namespace PivotTableLoading
 					DefinedNameEntry  warning=new DefinedNameEntry();
 					warning.ho7Z6qjDO=entryName ;
 					warning.aENNXZB04=cacheId ;
-					workbook.ati.yjHc20JTn.m3WWAx0NW.Add(warning);
+					workbook.ati.Scanner.m3WWAx0NW.Add(warning);
 					pivotTable.IsSharedCache = true ;
 					return;
 				}			
@@ -368,7 +368,7 @@ namespace PivotTableLoading
 				DefinedNameEntry  warning=new DefinedNameEntry();
 				warning.ho7Z6qjDO=entryName ;
 				warning.aENNXZB04=cacheId ;
-				workbook.ati.yjHc20JTn.m3WWAx0NW.Add(warning);
+				workbook.ati.Scanner.m3WWAx0NW.Add(warning);
 				pivotTable.IsSharedCache = true ;
 				return;
 			}
@@ -383,7 +383,7 @@ namespace PivotTableLoading
 				DefinedNameEntry  warning=new DefinedNameEntry();
 				warning.ho7Z6qjDO=entryName ;
 				warning.aENNXZB04=cacheId ;
-				workbook.ati.yjHc20JTn.m3WWAx0NW.Add(warning);
+				workbook.ati.Scanner.m3WWAx0NW.Add(warning);
 				pivotTable.IsSharedCache = true ;
 				return ;
 			}

@@ -72,7 +72,7 @@ namespace PivotTableXml
 			FormulaList pivotTables = this.pivotData.PivotTables;
 			for (int i = 0; i < pivotTables.Count; i++)
 			{
-				Formula2 formula = pivotTables.Get(i);
+				Formula2 formula = pivotTables.GetItem(i);
 				this.WritePivotTable(xmlWriter, formula);
 			}
 

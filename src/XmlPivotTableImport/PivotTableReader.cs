@@ -2523,7 +2523,7 @@ namespace XmlPivotTableImport
                     WorksheetXmlReader.ReadAutoFilter(xtr, pf.bhn);
                     for (int i = 0; i < pf.bhn.method_5().Count; i++)
                     {
-                        FilterColumn fc = pf.bhn.method_5()[i] as FilterColumn;
+                        FilterColumn fc = pf.bhn.method_5().GetByIndex(i);
                         if (fc.FilterType == FilterType.Top10)
                         {
                             // A Top10 column copies its item count onto the base field whose index

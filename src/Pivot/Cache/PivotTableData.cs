@@ -1703,8 +1703,8 @@ namespace Pivot.Cache
 					    String startField = cname.Substring(header.Length + 2, mis - header.Length - 3);
 					    String endField = cname.Substring(mis + 2, cname.Length - mis - 4);
 
-					    int o = to.ListColumns.BDDuI4NBA(startField);
-					    int e = to.ListColumns.BDDuI4NBA(endField);
+					    int o = to.ListColumns.IndexOfName(startField);
+					    int e = to.ListColumns.IndexOfName(endField);
 					    // Only a span whose two column names both exist in the table returns a
 					    // four-entry result.
 					    if (o != -1 && e != -1)
