@@ -73,9 +73,8 @@ namespace RecordWriter
             this.setRecordCode(252);
             this.setRecordLength(8);
             this.continuations = new ArrayList();
-            // Matches strings whose every character lies in 0x00 to 0xFF. An empty string also
-            // matches.
-            this.ascii = new Regex("^([\x00-\xFF])*$");
+            // Matches strings that hold a character outside 0x00 to 0x7F; these need 16-bit text.
+            this.ascii = new Regex("[^\x00-\x7F]");
         }
 
         private void setRecordCode(int a)
@@ -88,22 +87,22 @@ namespace RecordWriter
             SetLength((short)a);
         }
 
-        internal void StartBlock(Worksheet2 a)
+        internal void StartBlock(TpYcYGfvjvRZEyurMVU.Worksheet2 a)
         {
-            this.size = a.getTotalStringSize();
-            this.number = a.getStringCount();
-            this.strings = a.StringTable;
+            this.size = a.GetItemCount();
+            this.number = (uint)a.GetTotalCount();
+            this.strings = a.Items;
             // One index entry per bucket, with buckets never under 8 strings. For example, size
             // 2000 gives 2000/128+1 = 16, and size 500 gives 4+1 = 5, which is raised to 8.
             this.uniqueStrings = (uint)Math.Max(this.size / 128 + 1, 8);
         }
 
-        internal void ContinueBlock(Worksheet2 a, ColumnIndexMap b)
+        internal void ContinueBlock(TpYcYGfvjvRZEyurMVU.Worksheet2 a, ColumnIndexMap b)
         {
             // With a map, the size field is the base strings plus the appended ones.
             this.size = b.BaseCount + b.AddedStrings.Count;
             this.number = (uint)b.TotalCount;
-            this.strings = a.StringTable;
+            this.strings = a.Items;
             this.uniqueStrings = (uint)Math.Max(this.size / 128 + 1, 8);
             this.map = b;
         }
@@ -871,9 +870,9 @@ namespace RecordWriter
         }
 
         /// <summary>
-        /// Routes each string by its characters and by whether it has runs. A string matching the
-        /// 0x00–0xFF pattern goes to the 16-bit writers, and any other string goes to the 8-bit
-        /// writers, which take Encoding.ASCII bytes. A null or empty runs array means plain text.
+        /// Routes each string by its characters and by whether it has runs. A string with a
+        /// character outside ASCII goes to the 16-bit writers, and any other string goes to the
+        /// 8-bit writers, which take Encoding.ASCII bytes. A null or empty runs array means plain text.
         /// </summary>
         private void WriteString(string s, byte[] runs, RecordWriter2 writer)
         {

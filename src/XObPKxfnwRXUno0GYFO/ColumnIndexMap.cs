@@ -24,6 +24,17 @@ namespace XObPKxfnwRXUno0GYFO
 		/// </summary>
 		internal int TotalCount;
 
+		/// <summary>
+		/// The number of the workbook's own styles, written first as XFs 0 on.
+		/// </summary>
+		internal int t83I9rUfj;
+
+		/// <summary>
+		/// The styles that the written cells add after the workbook's own, numbered on from
+		/// t83I9rUfj in the order they were added.
+		/// </summary>
+		internal ArrayList hdnDBoE8i = new ArrayList();
+
 		internal int ItemCount
 		{
 			get { return this.BaseCount; }

@@ -47,6 +47,11 @@ namespace Biff.SelectionLists
             return Resources2.FeatureFlags.IUuZohKNx(229130); 
         }
 
+        internal void method_2(string cell)
+        {
+            SetActiveCell(cell);
+        }
+
         internal void SetActiveCell(string cell)
         {
            if(Resources2.FeatureFlags.iew(7164)) return;

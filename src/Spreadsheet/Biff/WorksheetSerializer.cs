@@ -424,7 +424,7 @@ namespace Spreadsheet.Biff
             if (worksheet.YFKNKaNJ5() != null)
             {
                 an.ShapeBlockRecord shapeBlock = new an.ShapeBlockRecord();
-                shapeBlock.hk9Nbaptb(worksheet.YFKNKaNJ5());
+                shapeBlock.hk9Nbaptb((byte[])worksheet.YFKNKaNJ5());
                 shapeBlock.vmethod_0(writer);
             }
             if (worksheet.ajh != null && worksheet.ajh.Count > 0)
@@ -432,7 +432,7 @@ namespace Spreadsheet.Biff
                 for (int i = 0; i < worksheet.ajh.Count; i++)
                 {
                     Dowy3uFi3HDZed8Unay.ExtraPropertyRecord extraRecord = new Dowy3uFi3HDZed8Unay.ExtraPropertyRecord();
-                    extraRecord.hk9Nbaptb(worksheet.ajh[i]);
+                    extraRecord.hk9Nbaptb((byte[])worksheet.ajh[i]);
                     extraRecord.vmethod_0(writer);
                 }
             }
