@@ -447,12 +447,12 @@ namespace Spreadsheet.Biff
                     rangeRecord.vmethod_0(writer);
                 }
             }
-            if (!worksheet.Fb6NJxSMhk.method_2())
+            if (!worksheet.Fb6NJxSMhk.IsAutomatic())
             {
                 int colorId = worksheet.method_41();
                 // A tab colour record is skipped for colour index 64 unless the colour is a theme
                 // colour.
-                if (colorId != 64 || worksheet.Fb6NJxSMhk.A05xjZvEk() == ColorType.Theme)
+                if (colorId != 64 || worksheet.Fb6NJxSMhk.Kind() == ColorType.Theme)
                 {
                     LkL8L1Fz1yvHBVmo75F.TabColorRecord tabColor = new LkL8L1Fz1yvHBVmo75F.TabColorRecord(colorId, worksheet.Fb6NJxSMhk);
                     tabColor.vmethod_0(writer);
