@@ -424,7 +424,7 @@ namespace Spreadsheet.Biff
             if (worksheet.YFKNKaNJ5() != null)
             {
                 an.ShapeBlockRecord shapeBlock = new an.ShapeBlockRecord();
-                shapeBlock.hk9Nbaptb(worksheet.YFKNKaNJ5());
+                shapeBlock.hk9Nbaptb((byte[])worksheet.YFKNKaNJ5());
                 shapeBlock.vmethod_0(writer);
             }
             if (worksheet.ajh != null && worksheet.ajh.Count > 0)
@@ -432,7 +432,7 @@ namespace Spreadsheet.Biff
                 for (int i = 0; i < worksheet.ajh.Count; i++)
                 {
                     Dowy3uFi3HDZed8Unay.ExtraPropertyRecord extraRecord = new Dowy3uFi3HDZed8Unay.ExtraPropertyRecord();
-                    extraRecord.hk9Nbaptb(worksheet.ajh[i]);
+                    extraRecord.hk9Nbaptb((byte[])worksheet.ajh[i]);
                     extraRecord.vmethod_0(writer);
                 }
             }
@@ -447,12 +447,12 @@ namespace Spreadsheet.Biff
                     rangeRecord.vmethod_0(writer);
                 }
             }
-            if (!worksheet.Fb6NJxSMhk.method_2())
+            if (!worksheet.Fb6NJxSMhk.IsAutomatic())
             {
                 int colorId = worksheet.method_41();
                 // A tab colour record is skipped for colour index 64 unless the colour is a theme
                 // colour.
-                if (colorId != 64 || worksheet.Fb6NJxSMhk.A05xjZvEk() == ColorType.Theme)
+                if (colorId != 64 || worksheet.Fb6NJxSMhk.Kind() == ColorType.Theme)
                 {
                     LkL8L1Fz1yvHBVmo75F.TabColorRecord tabColor = new LkL8L1Fz1yvHBVmo75F.TabColorRecord(colorId, worksheet.Fb6NJxSMhk);
                     tabColor.vmethod_0(writer);
