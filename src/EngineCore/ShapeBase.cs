@@ -113,6 +113,8 @@ namespace EngineCore
 
         internal float oftx { get { return this.left; } }
 
+        internal float posX { get { return this.left; } }
+
         /// <summary>The top edge the shape is drawn at.</summary>
         internal float Top { get { return this.top; } }
 
@@ -139,6 +141,8 @@ namespace EngineCore
         internal float drawY_Real { get { return this.top; } }
 
         internal float PositionY { get { return this.top; } }
+
+        internal float posY { get { return this.top; } }
 
         /// <summary>
         /// How far the style's own drawing points (its offsets) are moved, on both axes, when this

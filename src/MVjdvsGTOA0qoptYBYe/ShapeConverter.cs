@@ -89,5 +89,30 @@ namespace MVjdvsGTOA0qoptYBYe
         {
             return App.CellFormatting.EnumConverters.hyiNJir6ep(value);
         }
+
+        /// <summary>
+        /// Whether a table style's writing mode runs right to left ("rl-tb", "rl").
+        /// </summary>
+        internal static bool ESlZ3cOQn(string value)
+        {
+            return value != null && value.Trim().StartsWith("rl", System.StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// The break value of a column or row style, under the names the style reader maps to
+        /// each format; the page-break styles (the fourth format) break the page.
+        /// </summary>
+        internal static string VnQNNmMZI(Kyot9HNun7IR4XZf8uBj.ColumnFormat format)
+        {
+            switch (format)
+            {
+                case Kyot9HNun7IR4XZf8uBj.ColumnFormat.Auto:
+                    return Resources2.FeatureFlags.IUuZohKNx(635580);
+                case Kyot9HNun7IR4XZf8uBj.ColumnFormat.Column:
+                    return Resources2.FeatureFlags.IUuZohKNx(635592);
+                default:
+                    return Resources2.FeatureFlags.IUuZohKNx(635608);
+            }
+        }
     }
 }

@@ -15,8 +15,23 @@ namespace ShapeModel
         /// <summary>The chart whose shapes the drawing holds; null for a sheet's drawing.</summary>
         internal Aspose.Cells.Charts.Chart re6Cq7igq;
 
-        /// <summary>The sheet part the drawing belongs to; null for a chart's drawing.</summary>
+        /// <summary>
+        /// The sheet part the drawing belongs to (for a chart's drawing, the part of the chart's
+        /// sheet: the writer tells the two apart by the chart).
+        /// </summary>
         internal iUOKeSRXTPUoRrmmZlf.Worksheet2 DXTfAPgaa;
+
+        /// <summary>
+        /// The relationship of the owner's part to the drawing; null when the owner has no
+        /// drawing part, which is then not written.
+        /// </summary>
+        internal Descriptors.ReferenceInfo KJ2osZbtb;
+
+        /// <summary>The file name of the drawing part.</summary>
+        internal string QKNi19bau;
+
+        /// <summary>The relationships of the drawing part (Descriptors.ReferenceInfo).</summary>
+        internal ArrayList xhMb7n5Ai = new ArrayList();
 
         /// <summary>The shapes the drawing writes, in order.</summary>
         internal Aspose.Cells.Drawing.Shape[] tUFRKAFtn;
@@ -26,5 +41,24 @@ namespace ShapeModel
 
         /// <summary>The parts embedded in the drawing.</summary>
         internal ArrayList awYSFD0SF = new ArrayList();
+
+        /// <summary>
+        /// Embeds the image in the drawing: a media part named as the package names its
+        /// pictures, and a relationship of the drawing to it. Gives the relationship's id.
+        /// </summary>
+        /// <remarks>
+        /// The type of an image relationship is one of the package's hidden strings whose key no
+        /// code in the tree reads, so the relationship carries none (see the notes).
+        /// </remarks>
+        internal string AddImage(byte[] data)
+        {
+            SpreadsheetExport4.WorkbookPackager packager = this.DXTfAPgaa == null ? null : this.DXTfAPgaa.DH6604WKh;
+            int number = packager == null ? this.awYSFD0SF.Count + 1 : packager.NextFreeId();
+            string fileName = App.CellFormatting.EnumConverters.FormatName(Resources2.FeatureFlags.GetString(155402), number, Aspose.Cells.Drawing.OleObject.ImageExtension(data));
+            this.awYSFD0SF.Add(new fu.yjhsRcXsbWCvVHdhhIp(fileName, data));
+            string id = Resources2.FeatureFlags.GetString(155430) + (this.xhMb7n5Ai.Count + 1);
+            this.xhMb7n5Ai.Add(new Descriptors.ReferenceInfo(id, null, Resources2.FeatureFlags.IUuZohKNx(680292) + fileName, null));
+            return id;
+        }
     }
 }

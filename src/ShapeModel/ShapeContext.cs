@@ -36,6 +36,14 @@ namespace ShapeModel
         }
 
         /// <summary>
+        /// The relationships of the drawing the shape is written into, which embed its images.
+        /// </summary>
+        internal ChartLookup Relationships
+        {
+            get { return this.lookup; }
+        }
+
+        /// <summary>
         /// The shape being written.
         /// </summary>
         internal Shape Shape

@@ -20,6 +20,16 @@ namespace Aspose.Cells.Drawing
         }
 
         /// <summary>
+        /// Adds an OLE object at the upper left cell, sized in pixels and shown by the image;
+        /// the sheet's shapes register it here. Gives its index.
+        /// </summary>
+        public int Add(int upperLeftRow, int upperLeftColumn, int height, int width, byte[] imageData)
+        {
+            OleObject oleObject = this.worksheet.Shapes.AddOleObject(upperLeftRow, 0, upperLeftColumn, 0, height, width, imageData);
+            return InnerList.IndexOf(oleObject);
+        }
+
+        /// <summary>
         /// Adds an OLE object that a reader has put in the sheet's shapes.
         /// </summary>
         internal void eTONKwuqd(OleObject oleObject)

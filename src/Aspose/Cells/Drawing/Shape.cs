@@ -1050,6 +1050,55 @@ namespace Aspose.Cells.Drawing
 		}
 
 		/// <summary>
+		/// The width in points (72 to the inch).
+		/// </summary>
+		public double WidthPt
+		{
+			get { return this.WidthInch * 72.0; }
+			set { this.WidthInch = value / 72.0; }
+		}
+
+		public double HeightPt
+		{
+			get { return this.HeightInch * 72.0; }
+			set { this.HeightInch = value / 72.0; }
+		}
+
+		/// <summary>
+		/// The width in centimetres.
+		/// </summary>
+		public double WidthCM
+		{
+			get { return this.WidthInch * 2.54; }
+			set { this.WidthInch = value / 2.54; }
+		}
+
+		public double HeightCM
+		{
+			get { return this.HeightInch * 2.54; }
+			set { this.HeightInch = value / 2.54; }
+		}
+
+		/// <summary>
+		/// Anchors the shape to the range: its corners at the tops and lefts of the two cells.
+		/// </summary>
+		public void MoveToRange(int upperLeftRow, int upperLeftColumn, int lowerRightRow, int lowerRightColumn)
+		{
+			this.UvYqbERAE(upperLeftRow, 0, upperLeftColumn, 0, lowerRightRow, 0, lowerRightColumn, 0);
+		}
+
+		/// <summary>
+		/// Places the shape at the upper left cell with the offsets, and sizes it, in pixels (as
+		/// the shapes' Add methods take them).
+		/// </summary>
+		internal void SetPlacement(int upperLeftRow, int top, int upperLeftColumn, int left, int height, int width)
+		{
+			int x = this.GetColumnDeltaPixels(0, 0, upperLeftColumn, 0) + left;
+			int y = this.GetRowDeltaPixels(0, 0, upperLeftRow, 0) + top;
+			this.SetBounds(x, y, width, height);
+		}
+
+		/// <summary>
 		/// The anchor as "column,offset,row,offset" for both corners, offsets in pixels.
 		/// </summary>
 		internal string jm06sQLHl()
