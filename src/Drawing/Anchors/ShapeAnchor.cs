@@ -6,6 +6,19 @@ namespace Drawing.Anchors
 	internal class ShapeAnchor
 	{
 		/// <summary>
+		/// The anchor of the shape at the index of the sheet's shapes, exported under the label.
+		/// The HTML export reads GetLeftColumn as the row and GetTopRow as the column of the
+		/// shape's upper left cell, so they are stored so.
+		/// </summary>
+		internal ShapeAnchor(Shape shape, int index, string label)
+		{
+			this.shape = shape;
+			this.label = label;
+			this.leftColumn = shape.UpperLeftRow;
+			this.topRow = shape.UpperLeftColumn;
+		}
+
+		/// <summary>
 		/// Gets the left column index of the shape.
 		/// </summary>
 		public int GetLeftColumn()
