@@ -232,7 +232,7 @@ namespace Aspose.Cells.Drawing
 				}
 			}
 			WorksheetCollection worksheets = workbook.Worksheets;
-			int ixti = worksheets.GetExternSheetTable().FindExternSheetIndex(worksheets.GetSelfBookIndex(), sheetIndex);
+			int ixti = worksheets.GetExternSheetTable().TryFindOrAddEntry(worksheets.GetSelfBookIndex(), sheetIndex, sheetIndex, true);
 			byte[] data = new byte[parts.Length == 1 ? 7 : 11];
 			data[0] = (byte)(parts.Length == 1 ? 0x3A : 0x3B);
 			Array.Copy(BitConverter.GetBytes((ushort)ixti), 0, data, 1, 2);
