@@ -158,25 +158,25 @@ namespace ChartLayout
 				}
 			}
 			PieLabelLayout.PadLabelBounds(chart, ref plotRect);
-			chart.GetPlotArea().Bounds = new Rectangle(plotRect.X, plotRect.Y, plotRect.Width, plotRect.Height);
+			chart.GetFrame().Bounds = new Rectangle(plotRect.X, plotRect.Y, plotRect.Width, plotRect.Height);
 			// A manually placed plot area overrides the computed rectangle. Its far edges are
 			// capped at 4000 pixels. The inner rectangle is then inset by 5 pixels and kept 5
 			// pixels inside the chart.
-			if (!chart.GetPlotArea().IsAutomatic())
+			if (!chart.GetFrame().IsAutomatic())
 			{
 				chart.SetOuterBounds(chart.GetPlotArea().GetOuterRectangle());
-				if (chart.GetPlotArea().Width + chart.GetPlotArea().X > 4000)
+				if (chart.GetFrame().Width + chart.GetFrame().X > 4000)
 				{
-					chart.GetPlotArea().Width = 4000 - chart.GetPlotArea().X;
+					chart.GetFrame().Width = 4000 - chart.GetFrame().X;
 				}
-				if (chart.GetPlotArea().Height + chart.GetPlotArea().Y > 4000)
+				if (chart.GetFrame().Height + chart.GetFrame().Y > 4000)
 				{
-					chart.GetPlotArea().Height = 4000 - chart.GetPlotArea().Y;
+					chart.GetFrame().Height = 4000 - chart.GetFrame().Y;
 				}
-				plotRect.X = chart.GetPlotArea().GetInnerX();
-				plotRect.Y = chart.GetPlotArea().GetInnerY();
-				plotRect.Width = chart.GetPlotArea().GetInnerWidth();
-				plotRect.Height = chart.GetPlotArea().GetInnerHeight();
+				plotRect.X = chart.GetFrame().GetInnerLeft();
+				plotRect.Y = chart.GetFrame().GetInnerTop();
+				plotRect.Width = chart.GetFrame().GetInnerWidth();
+				plotRect.Height = chart.GetFrame().GetInnerHeight();
 				plotRect.X += 5;
 				plotRect.Y += 5;
 				if (plotRect.Right + 5 > chart.Width)
@@ -196,7 +196,7 @@ namespace ChartLayout
 					// 400: 400 * (1 - 20 / 500) = 384.
 					chart.SetOuterBounds(new Rectangle(plotRect.X - inset, plotRect.Y - inset, AxisMath.Round(plotRect.Width * (1f - 2f * inset / chart.Width)), AxisMath.Round(plotRect.Height * (1f - 2f * inset / chart.Height))));
 				}
-				chart.GetPlotArea().Bounds = new Rectangle(plotRect.X, plotRect.Y, plotRect.Width, plotRect.Height);
+				chart.GetFrame().Bounds = new Rectangle(plotRect.X, plotRect.Y, plotRect.Width, plotRect.Height);
 			}
 			else
 			{
@@ -204,7 +204,7 @@ namespace ChartLayout
 				chart.SetOuterBounds(new Rectangle(plotRect.X - inset, plotRect.Y - inset, AxisMath.Round(plotRect.Width * (1f - 2f * inset / chart.Width)), AxisMath.Round(plotRect.Height * (1f - 2f * inset / chart.Height))));
 			}
 			chart.SetPlotRectangle(new RectangleF((float)plotRect.X, (float)plotRect.Y, (float)plotRect.Width, (float)plotRect.Height));
-			chart.GetPlotArea().Bounds = new Rectangle(plotRect.X, plotRect.Y, plotRect.Width, plotRect.Height);
+			chart.GetFrame().Bounds = new Rectangle(plotRect.X, plotRect.Y, plotRect.Width, plotRect.Height);
 			double rangeStart;
 			double rangeEnd;
 			// The raw range and the auto flags are captured before LayoutAxis, because LayoutAxis
@@ -234,15 +234,15 @@ namespace ChartLayout
 			// initialRect keeps the padded rectangle so the axis titles measure against the same
 			// space even after the first title has shrunk plotRect.
 			Rectangle initialRect = new Rectangle(plotRect.X, plotRect.Y, plotRect.Width, plotRect.Height);
-			if (!AxisMath.IsDegenerate(plotRect) && chart.GetCategoryAxis().GetTitle().HasText() && chart.GetCategoryAxis().IsVisible)
+			if (!AxisMath.IsEmptyArea(plotRect) && chart.GetCategoryAxis().GetTitle().HasText() && chart.GetCategoryAxis().IsVisible)
 			{
 				LayoutAxisTitle(context, chart.GetCategoryAxis(), initialRect, ref plotRect, isAxisChart);
 			}
-			if (!AxisMath.IsDegenerate(plotRect) && chart.GetValueAxis().GetTitle().HasText() && chart.GetValueAxis().IsVisible)
+			if (!AxisMath.IsEmptyArea(plotRect) && chart.GetValueAxis().GetTitle().HasText() && chart.GetValueAxis().IsVisible)
 			{
 				LayoutAxisTitle(context, chart.GetValueAxis(), initialRect, ref plotRect, isAxisChart);
 			}
-			if (!AxisMath.IsDegenerate(plotRect))
+			if (!AxisMath.IsEmptyArea(plotRect))
 			{
 				if (hasSeriesAxis && chart.GetSeriesAxis().GetTitle().HasText() && chart.GetSeriesAxis().IsVisible)
 				{
@@ -252,7 +252,7 @@ namespace ChartLayout
 			bool titleOnLeft = false;
 			// Integer sector of the rotation, matching the quadrant used by GetWallCorners.
 			int quadrant = chart.Rotation / 45;
-			if (!AxisMath.IsDegenerate(plotRect) && chart.IsDataTableShown)
+			if (!AxisMath.IsEmptyArea(plotRect) && chart.IsDataTableShown)
 			{
 				AxisLayout.CreateLegendEntries(chart);
 				Size tableSize = ChartPainter.MeasureDataTable(context, chart.GetDataTable(), plotRect);
@@ -304,7 +304,7 @@ namespace ChartLayout
 			int categoryCount = chart.GetSeries().GetCategoryCount();
 			Size seriesLabelSize = AxisLabelRenderer.MeasureAxisLabels(context, chart.GetSeriesAxis(), plotRect, seriesCollection.Count, false, seriesCollection.GetAt(0));
 			int seriesTickLength = chart.GetSeriesAxis().GetTickMarks().GetLength();
-			if (!AxisMath.IsDegenerate(plotRect) && chart.GetSeriesAxis().TickLabelPosition != Enums.TickLabelPosition.None && chart.GetSeriesAxis().IsVisible)
+			if (!AxisMath.IsEmptyArea(plotRect) && chart.GetSeriesAxis().TickLabelPosition != Enums.TickLabelPosition.None && chart.GetSeriesAxis().IsVisible)
 			{
 				if (hasSeriesAxis)
 				{
@@ -340,7 +340,7 @@ namespace ChartLayout
 				}
 			}
 			Size valueLabelSize = AxisLabelRenderer.MeasureValueAxisLabels(context, chart.GetValueAxis(), seriesCollection.GetAt(0), isAxisChart);
-			if (!AxisMath.IsDegenerate(plotRect))
+			if (!AxisMath.IsEmptyArea(plotRect))
 			{
 				if (chart.GetValueAxis().TickLabelPosition != Enums.TickLabelPosition.None && chart.GetValueAxis().IsVisible)
 				{
@@ -413,11 +413,11 @@ namespace ChartLayout
 			}
 			Size categoryLabelSize = AxisLabelRenderer.MeasureAxisLabels(context, chart.GetCategoryAxis(), plotRect, categoryCount, isAxisChart, seriesCollection.GetAt(0));
 			int categoryTickLength = chart.GetCategoryAxis().GetTickMarks().GetLength();
-			if (chart.GetSeries().GetPrimaryCategories() != null)
+			if (chart.GetSeries().GetCategoryLevels() != null)
 			{
-				categoryTickLength += categoryTickLength * chart.GetSeries().GetPrimaryCategories().Length;
+				categoryTickLength += categoryTickLength * chart.GetSeries().GetCategoryLevels().Length;
 			}
-			if (!AxisMath.IsDegenerate(plotRect) && chart.GetCategoryAxis().TickLabelPosition != Enums.TickLabelPosition.None && chart.GetCategoryAxis().IsVisible)
+			if (!AxisMath.IsEmptyArea(plotRect) && chart.GetCategoryAxis().TickLabelPosition != Enums.TickLabelPosition.None && chart.GetCategoryAxis().IsVisible)
 			{
 				if (!isAxisChart)
 				{
@@ -465,7 +465,7 @@ namespace ChartLayout
 			}
 			// The data table is measured again after the plot has shrunk. A taller row reduces the
 			// plot further and the layout is repeated.
-			if (!AxisMath.IsDegenerate(plotRect) && chart.IsDataTableShown)
+			if (!AxisMath.IsEmptyArea(plotRect) && chart.IsDataTableShown)
 			{
 				int rowHeight = ChartPainter.MeasureDataTableHeight(context, chart.GetDataTable(), plotRect);
 				if (rowHeight > chart.GetDataTable().GetRowHeight())
@@ -497,17 +497,17 @@ namespace ChartLayout
 					ChartRenderer.LayoutDataSeries(chart, plotRect, isAxisChart);
 				}
 			}
-			if (!AxisMath.IsDegenerate(plotRect) && chart.GetValueAxis().IsVisible)
+			if (!AxisMath.IsEmptyArea(plotRect) && chart.GetValueAxis().IsVisible)
 			{
 				int labelsLength = AxisLayout.MeasureLabelsLength(context, chart.GetValueAxis(), isAxisChart, chart.GetSeries().GetAt(0), plotRect);
 				int available = 0;
 				if (isAxisChart)
 				{
-					available = AxisMath.ToPixels(chart.GetProjection().GetWidth());
+					available = AxisMath.CeilToInt(chart.GetProjection().GetWidth());
 				}
 				else
 				{
-					available = AxisMath.ToPixels(chart.GetProjection().GetHeight());
+					available = AxisMath.CeilToInt(chart.GetProjection().GetHeight());
 				}
 				// When an auto-scaled value axis with more than three items needs more length than
 				// the projection gives, its scale is rebuilt from the original range and auto
@@ -522,15 +522,15 @@ namespace ChartLayout
 					AxisLayout.LayoutAxis(context, chart.GetValueAxis(), rangeEnd, rangeStart, hasRange, chart.GetValueAxis().ScaleItems, chart.GetSeries().GetAt(0).GetChartType(), plotRect, isAxisChart, chart.GetSeries().GetAt(0));
 				}
 			}
-			if (!AxisMath.IsDegenerate(plotRect) && chart.GetCategoryAxis().GetTitle().HasText() && chart.GetCategoryAxis().IsVisible)
+			if (!AxisMath.IsEmptyArea(plotRect) && chart.GetCategoryAxis().GetTitle().HasText() && chart.GetCategoryAxis().IsVisible)
 			{
 				PositionAxisTitle(chart.GetCategoryAxis(), plotRect, isAxisChart, valueLabelSize, categoryLabelSize, categoryTickLength);
 			}
-			if (!AxisMath.IsDegenerate(plotRect) && chart.GetValueAxis().GetTitle().HasText() && chart.GetValueAxis().IsVisible)
+			if (!AxisMath.IsEmptyArea(plotRect) && chart.GetValueAxis().GetTitle().HasText() && chart.GetValueAxis().IsVisible)
 			{
 				PositionAxisTitle(chart.GetValueAxis(), plotRect, isAxisChart, valueLabelSize, categoryLabelSize, categoryTickLength);
 			}
-			if (!AxisMath.IsDegenerate(plotRect) && chart.GetSeriesAxis().GetTitle().HasText() && chart.GetSeriesAxis().IsVisible)
+			if (!AxisMath.IsEmptyArea(plotRect) && chart.GetSeriesAxis().GetTitle().HasText() && chart.GetSeriesAxis().IsVisible)
 			{
 				Size labelSize = seriesLabelSize;
 				if (chart.GetSeriesAxis().TickLabelPosition != Enums.TickLabelPosition.None)
@@ -567,7 +567,7 @@ namespace ChartLayout
 			}
 			// Only for tilted non-axis charts in the width-facing sectors is the table moved onto
 			// the front floor edge, starting at its leftmost corner.
-			if (!AxisMath.IsDegenerate(plotRect) && chart.IsDataTableShown && !isAxisChart)
+			if (!AxisMath.IsEmptyArea(plotRect) && chart.IsDataTableShown && !isAxisChart)
 			{
 				PointF[] corners = GetWallCorners(chart);
 				if (chart.Elevation > 0 && (quadrant == 0 || quadrant == 3 || quadrant == 4 || quadrant == 7 || quadrant == 8))
@@ -600,7 +600,7 @@ namespace ChartLayout
 				return;
 			}
 			bool isAxisChart = AxisLayout.IsAxisChartType(chart.Type);
-			chart.GetPlotArea().IsCollapsed();
+			chart.GetFrame().IsCollapsed();
 			int categoryCount = chart.GetSeries().GetCategoryCount();
 			// The axis positions are computed from the projection produced by the layout pass.
 			// They must be read after LayoutChart.
@@ -620,23 +620,23 @@ namespace ChartLayout
 			}
 			// Data labels are limited to the plot area's drawn size so their text wraps within the
 			// plot.
-			Rectangle plotBounds = chart.GetPlotArea().DrawBounds;
+			Rectangle plotBounds = chart.GetFrame().InnerBounds;
 			for (int i = 0; i < seriesCollection.Count; i++)
 			{
-				DataLabel seriesLabel = seriesCollection.GetAt(i).GetDataLabel();
-				seriesLabel.GetFormat().SetMaxWidth(chart.GetPlotArea().DrawBounds.Width);
-				seriesLabel.GetFormat().SetMaxHeight(chart.GetPlotArea().DrawBounds.Height);
+				DataLabel seriesLabel = seriesCollection.GetAt(i).GetDataLabels();
+				seriesLabel.GetFormat().SetContainerWidth(chart.GetFrame().InnerBounds.Width);
+				seriesLabel.GetFormat().SetContainerHeight(chart.GetFrame().InnerBounds.Height);
 				for (int j = 0; j < seriesCollection[i].Points.Count; j++)
 				{
 					DataLabel pointLabel = seriesCollection.GetAt(i).GetPoints().GetPoint(j).GetDataLabel();
-					pointLabel.GetFormat().SetMaxWidth(chart.GetPlotArea().DrawBounds.Width);
-					pointLabel.GetFormat().SetMaxHeight(chart.GetPlotArea().DrawBounds.Height);
+					pointLabel.GetFormat().SetContainerWidth(chart.GetFrame().InnerBounds.Width);
+					pointLabel.GetFormat().SetContainerHeight(chart.GetFrame().InnerBounds.Height);
 				}
 			}
 			ChartRenderer.DrawSeries3D(context, chart, isAxisChart);
 			// Nothing type-specific is drawn into a collapsed plot area. Chart types with no case
 			// here get only the generic DrawSeries3D pass.
-			if (!chart.GetPlotArea().IsCollapsed())
+			if (!chart.GetFrame().IsCollapsed())
 			{
 				switch (chart.Type)
 				{
@@ -700,7 +700,7 @@ namespace ChartLayout
 						break;
 				}
 			}
-			if (chart.GetChartArea().GetFont().IsAntiAliased() && chart.GetPlotArea().GetFont().IsAntiAliased())
+			if (chart.GetChartArea().GetFont().IsAntiAliased() && chart.GetFrame().GetFont().IsAntiAliased())
 			{
 				chart.GetRenderContext().SetTextRenderingHint(TextRenderingHint.AntiAlias);
 			}
@@ -730,7 +730,7 @@ namespace ChartLayout
 			{
 				AxisLabelRenderer.DrawAxisLabels(context, chart.GetSeriesAxis());
 			}
-			if (chart.GetChartArea().GetFont().IsAntiAliased() && chart.GetPlotArea().GetFont().IsAntiAliased())
+			if (chart.GetChartArea().GetFont().IsAntiAliased() && chart.GetFrame().GetFont().IsAntiAliased())
 			{
 				chart.GetRenderContext().SetTextRenderingHint(textRenderingHint);
 			}
@@ -752,12 +752,12 @@ namespace ChartLayout
 			}
 			if (chart.IsDataTableShown)
 			{
-				if (chart.GetChartArea().GetFont().IsAntiAliased() && chart.GetPlotArea().GetFont().IsAntiAliased())
+				if (chart.GetChartArea().GetFont().IsAntiAliased() && chart.GetFrame().GetFont().IsAntiAliased())
 				{
 					chart.GetRenderContext().SetTextRenderingHint(TextRenderingHint.AntiAlias);
 				}
 				ChartPainter.PaintDataTable(context, chart.GetDataTable(), isAxisChart);
-				if (chart.GetChartArea().GetFont().IsAntiAliased() && chart.GetPlotArea().GetFont().IsAntiAliased())
+				if (chart.GetChartArea().GetFont().IsAntiAliased() && chart.GetFrame().GetFont().IsAntiAliased())
 				{
 					chart.GetRenderContext().SetTextRenderingHint(textRenderingHint);
 				}
@@ -1266,7 +1266,7 @@ namespace ChartLayout
 		/// </summary>
 		private static void DrawAxisTitle(ChartModel chart, Drawing2.RenderContext context, Axis2 axis)
 		{
-			if (axis.GetChart().GetPlotArea().IsCollapsed())
+			if (axis.GetChart().GetFrame().IsCollapsed())
 			{
 				return;
 			}

@@ -103,6 +103,8 @@ namespace Aspose.Cells.Charts
 
         private bool sizeWithWindow;
 
+        private ChartTheme theme;
+
         internal Chart(Worksheet worksheet)
         {
             this.worksheet = worksheet;
@@ -134,6 +136,23 @@ namespace Aspose.Cells.Charts
         internal Worksheet GetWorksheet()
         {
             return this.worksheet;
+        }
+
+        /// <summary>
+        /// The theme colours the chart is drawn with.
+        /// </summary>
+        internal ChartTheme GetTheme()
+        {
+            if (this.theme == null)
+            {
+                this.theme = new ChartTheme(this);
+            }
+            return this.theme;
+        }
+
+        internal ChartTheme method_0()
+        {
+            return this.GetTheme();
         }
 
         internal WorksheetCollection method_14()
