@@ -686,7 +686,7 @@ namespace DataPointFormatting
             else if (fillKind == FillKind.DataPoint && inheritInvertIfNegative)
             {
                 DataPoint dataPoint2 = (DataPoint)owner;
-                if (dataPoint2.method_1().method_0().method_6().InvertIfNegative && dataPoint2.method_7())
+                if (dataPoint2.method_1().method_0().GetArea().InvertIfNegative && dataPoint2.method_7())
                 {
                     result = true;
                 }

@@ -256,8 +256,8 @@ namespace Aspose.Cells.Charts
                         return FormattingType.Automatic;
 
                     case je.LineFillKind.Custom:
-                        // A Custom fill is reported as Automatic when method_2() is true.
-                        if (!_border.mQsr13mbx.method_2())
+                        // A Custom fill is reported as Automatic when its colour is automatic.
+                        if (!_border.mQsr13mbx.IsAutomatic())
                             return FormattingType.Custom;
                         else
                             return FormattingType.Automatic;
@@ -283,7 +283,7 @@ namespace Aspose.Cells.Charts
 
                 case FormattingType.Automatic:
                     Border.method_27(je.LineFillKind.Automatic);
-                    Border.mQsr13mbx.method_3(true);
+                    Border.mQsr13mbx.SetInvertedFlag(true);
                     break;
 
                 case FormattingType.None:
