@@ -9,6 +9,11 @@ namespace CellColors
         internal CellsColor EndColor;
         internal int EndIndex;
 
+        internal CellsColor FirstColor => StartColor;
+        internal int FirstColorIndex => StartIndex;
+        internal CellsColor SecondColor => EndColor;
+        internal int SecondColorIndex => EndIndex;
+
         public ColorRange()
         {
             Runtime3.Bootstrap.Initialize();

@@ -43,24 +43,30 @@ namespace CellTextResolvers
 			this.saving = false;
 		}
 
-		internal string ResolveText(int atRow, byte[] formula, int targetRow, int targetColumn, bool relativeName)
+		internal string ResolveText(int offset, byte[] formula, int targetRow, int targetColumn, bool relativeName)
 		{
-			// Passing -1 as the column means the position is given by the row alone.
-			return this.ResolveTextAt(atRow, -1, formula, targetRow, targetColumn, relativeName);
+			// A length of -1 means the tokens run to the end of the data (or, with offset -1, that
+			// the data begins with its token length).
+			return this.ResolveTextAt(offset, -1, formula, targetRow, targetColumn, relativeName);
 		}
 
 
-		internal string Dg6V1v3eg(int atRow, byte[] formula, int targetRow, int targetColumn, bool relativeName) => ResolveText(atRow, formula, targetRow, targetColumn, relativeName);
+		internal string Dg6V1v3eg(int offset, byte[] formula, int targetRow, int targetColumn, bool relativeName) => ResolveText(offset, formula, targetRow, targetColumn, relativeName);
 
-		internal string ji294XGCB(int atRow, int atColumn, byte[] formula, int targetRow, int targetColumn, bool relativeName) => ResolveTextAt(atRow, atColumn, formula, targetRow, targetColumn, relativeName);
+		internal string ji294XGCB(int offset, int length, byte[] formula, int targetRow, int targetColumn, bool relativeName) => ResolveTextAt(offset, length, formula, targetRow, targetColumn, relativeName);
 
-		internal string ResolveTextAt(int atRow, int atColumn, byte[] formula, int targetRow, int targetColumn, bool relativeName)
+		/// <summary>
+		/// The formula text of the tokens at offset (length bytes) in formula; targetRow and
+		/// targetColumn are the cell that relative references start from, and relativeName marks
+		/// formulas kept in offset form (shared formulas).
+		/// </summary>
+		internal string ResolveTextAt(int offset, int length, byte[] formula, int targetRow, int targetColumn, bool relativeName)
 		{
 			if (this.sheets.Psq059UOA().method_24())
 			{
-				return this.nativeResolver.LCDZOkd0D(atRow, atColumn, formula, targetRow, targetColumn, relativeName);
+				return this.nativeResolver.LCDZOkd0D(offset, length, formula, targetRow, targetColumn, relativeName);
 			}
-			return this.fallbackResolver.ewt(atRow, atColumn, formula, targetRow, targetColumn, relativeName);
+			return this.fallbackResolver.ewt(offset, length, formula, targetRow, targetColumn, relativeName);
 		}
 	}
 }

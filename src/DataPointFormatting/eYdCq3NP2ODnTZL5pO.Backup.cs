@@ -135,6 +135,13 @@ namespace DataPointFormatting
             return formatting == FormattingMode.Gradient;
         }
 
+        internal bool method_2() => IsGradient();
+
+        /// <summary>
+        /// True while the point follows the series-level InvertIfNegative setting.
+        /// </summary>
+        internal bool tLp1UarWy => inheritInvertIfNegative;
+
         /// <summary>
         /// The fill that draws the gradient.
         /// </summary>
@@ -243,6 +250,18 @@ namespace DataPointFormatting
                 ForegroundColor = color;
             }
         }
+
+        internal void Mo2NBLa3m(Color color) => SetAutomaticColor(color);
+
+        internal void SetColor(Color color) => SetAutomaticColor(color);
+
+        internal void LonZKh2CN(Color color) => SetAutomaticColor(color);
+
+        internal void SetForegroundColor(Color color) => SetAutomaticColor(color);
+
+        internal bool dSJN7OMu2(DataPointFormat other) => IsVisuallyEqual(other);
+
+        internal bool fh9ZDJdd9(DataPointFormat other) => IsVisuallyEqual(other);
 
         internal void UpdateColors()
         {
@@ -571,6 +590,10 @@ namespace DataPointFormatting
         }
 
         internal void DuNYBLqfi(RectangleF rectangle) => AddRectangleF(rectangle);
+
+        internal void Fill(RectangleF rectangle) => AddRectangleF(rectangle);
+
+        internal void fVuKor3XA(GraphicsPath path) => AddPath(path);
 
         /// <summary>
         /// Fills the path at full brightness (the 3-D side wall, where the floor and back wall

@@ -842,11 +842,11 @@ namespace ExcelShapeExport
 			writer.WriteStartElement(FeatureFlags.GetString(563392));
 
 			writer.WriteStartElement(FeatureFlags.GetString(563418));
-			ShapeFormatWriter.WriteColorElement(writer, context.Shape.FormatPicture.Duotone.FirstColor.Color, context.Shape.FormatPicture.Duotone.FirstColorIndex, context.Owner.Workbook);
+			ShapeFormatWriter.WriteColorElement(writer, context.Shape.FormatPicture.Duotone.FirstColor.InnerColor, context.Shape.FormatPicture.Duotone.FirstColorIndex, context.Owner.Workbook);
 			writer.WriteEndElement();
 
 			writer.WriteStartElement(FeatureFlags.GetString(563440));
-			ShapeFormatWriter.WriteColorElement(writer, context.Shape.FormatPicture.Duotone.SecondColor.Color, context.Shape.FormatPicture.Duotone.SecondColorIndex, context.Owner.Workbook);
+			ShapeFormatWriter.WriteColorElement(writer, context.Shape.FormatPicture.Duotone.SecondColor.InnerColor, context.Shape.FormatPicture.Duotone.SecondColorIndex, context.Owner.Workbook);
 			writer.WriteEndElement();
 
 			writer.WriteEndElement();

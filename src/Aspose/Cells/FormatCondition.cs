@@ -363,7 +363,7 @@ namespace Aspose.Cells
 		private string ToText(byte[] tokens)
 		{
 			int[] cell = GetFirstCell();
-			return GetWorksheets().method_4().ji294XGCB(cell[0], cell[1], tokens, 0, 0, false);
+			return GetWorksheets().method_4().ji294XGCB(-1, -1, tokens, cell[0], cell[1], false);
 		}
 
 		private byte[] ToTokens(string formula)
