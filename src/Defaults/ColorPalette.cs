@@ -32,6 +32,10 @@ namespace Defaults
 			return Color.Empty;
 		}
 
+		internal Color ZksNttDJC(int index) => GetColor(index);
+
+		internal Color GetPointColor(int index) => GetColor(index);
+
 		internal static Color GetPaletteColor(int index)
 		{
 			int num = 0;
