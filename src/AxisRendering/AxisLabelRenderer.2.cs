@@ -1,3 +1,6 @@
+using TickMarkStyle;
+using AxisKind;
+using Formatting4;
 namespace AxisRendering
 {
 	using System;
@@ -771,5 +774,349 @@ internal partial struct AxisLabelRenderer
                     break;
             }
         }
+
+		// Dates on a time-scale axis are serial day numbers of the 1900 or the 1904 date system.
+
+		/// <summary>
+		/// The date of a serial day number.
+		/// </summary>
+		internal static DateTime h28EoH12D(int serial, bool date1904)
+		{
+			return AxisMath.WZKj0Af7I(serial, date1904);
+		}
+
+		/// <summary>
+		/// The serial day number of a date.
+		/// </summary>
+		internal static int yR1mmAWtR(DateTime date, bool date1904)
+		{
+			if (date1904)
+				return (int)(date.Date - new DateTime(1904, 1, 1)).TotalDays;
+			int serial = (int)(date.Date - new DateTime(1899, 12, 30)).TotalDays;
+			// The 1900 system counts a 29 February 1900 that never was: serial 60.
+			return serial < 61 ? serial - 1 : serial;
+		}
+
+		/// <summary>
+		/// The first day of the unit (the day, the month or the year) that holds the date.
+		/// </summary>
+		internal static int ToUnitValue(TimeUnit2 unit, int serial, bool date1904)
+		{
+			if (unit == TimeUnit2.Days)
+				return serial;
+			DateTime date = h28EoH12D(serial, date1904);
+			date = unit == TimeUnit2.Months ? new DateTime(date.Year, date.Month, 1) : new DateTime(date.Year, 1, 1);
+			return yR1mmAWtR(date, date1904);
+		}
+
+		internal static int csr(TimeUnit2 unit, int serial, bool date1904) { return ToUnitValue(unit, serial, date1904); }
+		internal static int RoundToUnit(TimeUnit2 unit, int serial, bool date1904) { return ToUnitValue(unit, serial, date1904); }
+		internal static int TruncateToUnit(TimeUnit2 unit, int serial, bool date1904) { return ToUnitValue(unit, serial, date1904); }
+
+		/// <summary>
+		/// The date count units (of unit) after the date, taken to the first day of its base unit.
+		/// </summary>
+		internal static int AddUnits(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904)
+		{
+			int result;
+			if (unit == TimeUnit2.Days)
+			{
+				result = serial + count;
+			}
+			else
+			{
+				DateTime date = h28EoH12D(serial, date1904);
+				date = unit == TimeUnit2.Months ? date.AddMonths(count) : date.AddYears(count);
+				result = yR1mmAWtR(date, date1904);
+			}
+			return ToUnitValue(baseUnit, result, date1904);
+		}
+
+		internal static int AddTimeUnits(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
+		internal static int l3Bj5qJP4(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
+		internal static int GetNextCategoryValue(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
+		internal static int GetNextMajorUnit(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
+
+		/// <summary>
+		/// The number of whole units from the earlier date to the later one.
+		/// </summary>
+		internal static int CountUnits(TimeUnit2 unit, int later, int earlier, bool date1904)
+		{
+			if (unit == TimeUnit2.Days)
+				return later - earlier;
+			DateTime to = h28EoH12D(later, date1904);
+			DateTime from = h28EoH12D(earlier, date1904);
+			if (unit == TimeUnit2.Months)
+				return (to.Year - from.Year) * 12 + to.Month - from.Month;
+			return to.Year - from.Year;
+		}
+
+		internal static int CountTimeUnits(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
+		internal static int xorOfSVPW(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
+		internal static int GetUnitDifference(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
+		internal static int GetCategoryUnitCount(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
+		internal static int GetCategorySlotCount(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
+		internal static int GetNumCategoryLabels(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
+		internal static int IWm1aoTwj(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
+
+		/// <summary>
+		/// The axis value as the label text: formatted with the number format of the labels.
+		/// </summary>
+		internal static string GxKnAZLeJ(Axis2 axis, object value)
+		{
+			if (value == null)
+				return "";
+			LabelStyle style = axis.GetLabelStyle();
+			string format = style == null ? "" : style.GetNumberFormat();
+			return LabelFormatter.Format(axis.GetChart().vmethod_2(), value, format, style != null && style.LinkedSource);
+		}
+
+		internal static string FormatLabel(Axis2 axis, object value) { return GxKnAZLeJ(axis, value); }
+		internal static string FormatCategoryLabel(Axis2 axis, object value) { return GxKnAZLeJ(axis, value); }
+		internal static string FormatTickLabel(Axis2 axis, object value) { return GxKnAZLeJ(axis, value); }
+
+		/// <summary>
+		/// Draws the text in the rectangle, turned by the rotation (degrees counter-clockwise; 255
+		/// stacks the characters one under another) and aligned in it.
+		/// </summary>
+		internal static void DrawLabel(RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color,
+			TextAlignment horizontal, TextAlignment vertical)
+		{
+			if (string.IsNullOrEmpty(text) || font == null)
+				return;
+			StringFormat format = new StringFormat(StringFormat.GenericTypographic);
+			format.Alignment = TextMeasurer.ToStringAlignment(horizontal);
+			format.LineAlignment = TextMeasurer.ToStringAlignment(vertical);
+			using (Brush brush = new SolidBrush(color))
+			{
+				if (rotation == 0)
+				{
+					context.DrawString(text, font, brush, bounds, format);
+					return;
+				}
+				if (rotation == 255)
+				{
+					// Stacked text: one character a line.
+					System.Text.StringBuilder stacked = new System.Text.StringBuilder();
+					foreach (char c in text)
+					{
+						if (stacked.Length > 0)
+							stacked.Append('\n');
+						stacked.Append(c);
+					}
+					format.Alignment = StringAlignment.Center;
+					context.DrawString(stacked.ToString(), font, brush, bounds, format);
+					return;
+				}
+				SizeF box;
+				if (Math.Abs(rotation) == 90)
+				{
+					box = new SizeF(bounds.Height, bounds.Width);
+				}
+				else
+				{
+					box = context.MeasureString(text, font);
+				}
+				System.Drawing.Drawing2D.GraphicsState state = context.dGBNptFJebT();
+				context.TranslateTransform(bounds.X + bounds.Width / 2f, bounds.Y + bounds.Height / 2f);
+				context.RotateTransform(-rotation);
+				context.DrawString(text, font, brush, new RectangleF(-box.Width / 2f, -box.Height / 2f, box.Width, box.Height), format);
+				context.UuCNp3DMWBh(state);
+			}
+		}
+
+		internal static void DrawLabelText(RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignment horizontal, TextAlignment vertical) { DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
+		internal static void DrawText(RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignment horizontal, TextAlignment vertical) { DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
+		internal static void ps9VwZCxf(RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignment horizontal, TextAlignment vertical) { DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
+
+		/// <summary>
+		/// Draws a turned label hanging from the anchor point: text turned up (positive rotation)
+		/// ends at the anchor, text turned down starts there; labels beside a vertical axis (left
+		/// or right alignment) end, or start, at the anchor the same way.
+		/// </summary>
+		internal static void DrawRotatedLabel(RenderContext context, string text, PointF anchor, SizeF size, int rotation, Font font, Color color,
+			wYDGNHtLZ68J0CYqhSk.LabelAlignment alignment)
+		{
+			if (string.IsNullOrEmpty(text) || font == null)
+				return;
+			SizeF box = context.MeasureString(text, font);
+			StringFormat format = new StringFormat(StringFormat.GenericTypographic);
+			format.LineAlignment = StringAlignment.Center;
+			bool endsAtAnchor = alignment == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left ? true
+				: alignment == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right ? false : rotation > 0;
+			format.Alignment = endsAtAnchor ? StringAlignment.Far : StringAlignment.Near;
+			using (Brush brush = new SolidBrush(color))
+			{
+				System.Drawing.Drawing2D.GraphicsState state = context.dGBNptFJebT();
+				context.TranslateTransform(anchor.X, anchor.Y);
+				context.RotateTransform(-rotation);
+				RectangleF layout = endsAtAnchor ? new RectangleF(-box.Width, -box.Height / 2f, box.Width, box.Height)
+					: new RectangleF(0f, -box.Height / 2f, box.Width, box.Height);
+				context.DrawString(text, font, brush, layout, format);
+				context.UuCNp3DMWBh(state);
+			}
+		}
+
+		internal static void phwchKbPi(RenderContext context, string text, PointF anchor, SizeF size, int rotation, Font font, Color color, wYDGNHtLZ68J0CYqhSk.LabelAlignment alignment) { DrawRotatedLabel(context, text, anchor, size, rotation, font, color, alignment); }
+
+		/// <summary>
+		/// The axis this axis crosses: the value axis of its group for a category (or series)
+		/// axis, the category axis for a value axis.
+		/// </summary>
+		internal static Axis2 GetCrossAxis(Axis2 axis)
+		{
+			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.GetChart();
+			if (axis == chart.categoryAxis || axis == chart.seriesAxis)
+				return chart.valueAxis;
+			if (axis == chart.valueAxis)
+				return chart.categoryAxis;
+			if (axis == chart.secondaryCategoryAxis)
+				return chart.secondaryValueAxis;
+			return chart.secondaryCategoryAxis;
+		}
+
+		internal static Axis2 GetCrossingAxis(Axis2 axis) { return GetCrossAxis(axis); }
+		internal static Axis2 GetTickMarksAxis(Axis2 axis) { return GetCrossAxis(axis); }
+		internal static Axis2 wfkyZFIu4(Axis2 axis) { return GetCrossAxis(axis); }
+
+		internal static int GetTickMarkSpacing(Axis2 axis)
+		{
+			return axis.TickMarkSpacing < 1 ? 1 : axis.TickMarkSpacing;
+		}
+
+		/// <summary>
+		/// The least label spacing the search starts from: the spacing set on the axis, or 1 when
+		/// it is automatic.
+		/// </summary>
+		internal static int I9b6n0Lrs(Axis2 axis)
+		{
+			return axis.TickLabelSpacing < 1 ? 1 : axis.TickLabelSpacing;
+		}
+
+		/// <summary>
+		/// The number of categories a node of the category tree spans: one for a leaf, the sum
+		/// of its children's spans otherwise.
+		/// </summary>
+		internal static int CountCategorySpan(DataPoint node)
+		{
+			Items2.DataPointList children = node.GetLabels();
+			if (children == null || children.Count == 0)
+				return 1;
+			int span = 0;
+			for (int i = 0; i < children.Count; i++)
+				span += CountCategorySpan((DataPoint)children[i]);
+			return span;
+		}
+
+		internal static int css(DataPoint node) { return CountCategorySpan(node); }
+
+		/// <summary>
+		/// Whether the end labels overhang the plot by half the widest label: category labels
+		/// on the tick marks.
+		/// </summary>
+		internal static bool HasCenteredOverhang(Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+		{
+			return !axis.IsValueAxis() && !axis.AxisBetweenCategories && !series.method_38();
+		}
+
+		/// <summary>
+		/// Whether the end labels overhang the plot by their own half sizes: labels of a value
+		/// scale (value axes, and the X axis of scatter and bubble series).
+		/// </summary>
+		internal static bool HasEdgeOverhang(Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+		{
+			return axis.IsValueAxis() || series.method_38();
+		}
+
+		internal static bool fnaS1vlog(Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return HasCenteredOverhang(axis, series); }
+		internal static bool UkP5tidLH(Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return HasEdgeOverhang(axis, series); }
+
+		/// <summary>
+		/// Gives the series axis of a 3-D chart one label per series: the series names.
+		/// </summary>
+		internal static void PrepareAxisLabels(v9nHdikWTV42FAhiJbO.ChartModel chart)
+		{
+			Axis2 seriesAxis = chart.seriesAxis;
+			if (seriesAxis == null)
+				return;
+			ArrayList names = new ArrayList();
+			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in chart.GetSeries().GetVisibleSeries())
+				names.Add(series.Name);
+			seriesAxis.Labels = names;
+		}
+
+		/// <summary>
+		/// The size of the largest label of one level of the category tree.
+		/// </summary>
+		internal static Size MeasureLevelLabels(RenderContext context, IList items, int rotation, LabelStyle style, SizeF cellSize)
+		{
+			int maxWidth = 0;
+			int maxHeight = 0;
+			for (int index = 0; index < items.Count; index++)
+			{
+				DataPoint item = (DataPoint)items[index];
+				string text = LabelFormatter.Format(null, item.imethod_0(), item.imethod_3(), item.imethod_1());
+				Size size = TextMeasurer.MeasureRotatedText(context, text, rotation, style.Font, cellSize, TextAlignment.Center, TextAlignment.Center);
+				if (size.Width > maxWidth)
+					maxWidth = size.Width;
+				if (size.Height > maxHeight)
+					maxHeight = size.Height;
+			}
+			return new Size(maxWidth, maxHeight);
+		}
+
+		internal static Size tVOaaeICV(RenderContext context, IList items, int rotation, LabelStyle style, SizeF cellSize) { return MeasureLevelLabels(context, items, rotation, style, cellSize); }
+
+		/// <summary>
+		/// Draws the levels of the category tree under (or over) a horizontal axis: each node
+		/// centred over the categories it spans, a line at each node's edges, and each level a
+		/// step further from the axis.
+		/// </summary>
+		internal static void DrawMultiLevelLabels(RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward,
+			Axis2 axis, double columnWidth, LabelStyle style, TextAlignment alignment, float baseline, Rectangle bounds, bool reserved)
+		{
+			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.GetChart();
+			int rotation = 0;
+			float levelY = top;
+			SizeF cellSize = new SizeF((float)columnWidth, (float)bounds.Height / 2f);
+			for (int level = 0; level < levels.Length; level++)
+			{
+				IList items = levels[level];
+				Size itemSize = MeasureLevelLabels(context, items, rotation, style, cellSize);
+				float position = start;
+				for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
+				{
+					DataPoint item = (DataPoint)items[itemIndex];
+					string text = LabelFormatter.Format(chart.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
+					float spanWidth = (float)(CountCategorySpan(item) * columnWidth);
+					float textLeft = axis.IsPlotOrderReversed ? position - spanWidth / 2f - itemSize.Width / 2f : position + spanWidth / 2f - itemSize.Width / 2f;
+					float textTop = downward ? levelY : levelY - itemSize.Height;
+					Color color = LabelFormatter.GetColor(item.imethod_0(), item.imethod_3(), style.FontColor);
+					DrawLabel(context, Rectangle.Round(new RectangleF(textLeft, textTop, itemSize.Width, itemSize.Height)), text, rotation, style.Font, color, TextAlignment.Center, alignment);
+					axis.GetLineFormat().T9psCURnb(position, baseline, position, levelY);
+					position += axis.IsPlotOrderReversed ? -spanWidth : spanWidth;
+				}
+				axis.GetLineFormat().T9psCURnb(position, baseline, position, levelY);
+				levelY += downward ? spacing + itemSize.Height : -(spacing + itemSize.Height);
+			}
+		}
+
+		internal static void fGN7VJMRN(RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, Axis2 axis, double columnWidth, LabelStyle style, TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
+
+		/// <summary>
+		/// The category axis of the 2-D layout: its labels, on the tick marks or between them.
+		/// </summary>
+		internal static void DrawTickLabels(RenderContext context, Axis2 axis, bool flipped, float axisY, Rectangle plotArea, int categoryCount, bool multiLevelOption)
+		{
+			DrawCategoryAxis(context, axis, flipped, axisY, plotArea, categoryCount, multiLevelOption);
+		}
+
+		// Radar axes and value-label sizes are drawn and measured by the axis renderer.
+		internal static void DrawRadarCategoryLabels(RenderContext context, Charting9.SeriesCollection2 series, Axis2 axis, Rectangle bounds) { Charting.Axes.AxisRenderer.DrawRadialLabels(context, series, axis, bounds); }
+		internal static void DrawRadarValueLabels(RenderContext context, Charting9.SeriesCollection2 series, Axis2 axis, Rectangle bounds) { Charting.Axes.AxisRenderer.DrawRadialTicks(context, series, axis, bounds); }
+		internal static Size MeasureValueAxisLabels(RenderContext context, Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return Charting.Axes.AxisRenderer.MeasureTickLabels(context, axis, series, vertical); }
+		internal static Size MeasureValueLabels(RenderContext context, Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return Charting.Axes.AxisRenderer.MeasureTickLabels(context, axis, series, vertical); }
+		internal static Size qkSCFx8ub(RenderContext context, Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return Charting.Axes.AxisRenderer.MeasureTickLabels(context, axis, series, vertical); }
+		internal static Size TfnHhQpbE(RenderContext context, Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return Charting.Axes.AxisRenderer.MeasureTickLabels(context, axis, series, vertical); }
 	}
 }

@@ -18,6 +18,10 @@ using Styling5;
 using DataPoint = Trees.DataPoint;
 using v9nHdikWTV42FAhiJbO;
 using fd;
+using TickMarkStyle;
+using AxisKind;
+using Formatting4;
+using YKdWQntT39IrhIASq5X;
 
 namespace AxisRendering
 {
@@ -222,7 +226,7 @@ namespace AxisRendering
 			LabelPainter.DrawCellText(axis.GetChart(), unitLayout);
 
 		}
-		private static void DrawMinorTickMarks(RenderContext context, Axis2 axis, bool opposite, float axisPosition, float start, float end, Rectangle plotArea)
+		internal static void DrawMinorTickMarks(RenderContext context, Axis2 axis, bool opposite, float axisPosition, float start, float end, Rectangle plotArea)
 		{
 			if(FeatureFlags.IsSet(8784))
 				return;
@@ -643,7 +647,7 @@ namespace AxisRendering
                 PenRenderer.DrawLine(context, axisPosition - axis.GetTickMarkLength(), position, axisPosition, position, axis.GetLinePen());
         }
 
-		private static void DrawDateAxisLabels(RenderContext context, Axis2 axis, bool opposite,
+		internal static void DrawDateAxisLabels(RenderContext context, Axis2 axis, bool opposite,
 			float axisPosition, Rectangle plotArea)
 		{
 			if(FeatureFlags.IsSet(8800))

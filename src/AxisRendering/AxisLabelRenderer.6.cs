@@ -27,6 +27,7 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;
 using v9nHdikWTV42FAhiJbO;
 using fd;
+using Formatting4;
 
 
 namespace AxisRendering {
@@ -107,9 +108,9 @@ namespace AxisRendering {
 					int iMinLimit = (int) coords.GetCategoryAxis().MinValue;
 					TimeUnit2 baseUnit = axis.BaseUnitScale;
 					if (bCategoryAxis) {
-						iMaxLabelCount = GetNumCategoryLabels(baseUnit, iMaxLimit, iMinLimit, axis.GetChart().GetCategoryCount()) + 1;
+						iMaxLabelCount = GetNumCategoryLabels(baseUnit, iMaxLimit, iMinLimit, axis.GetChart().GetDateSystem()) + 1;
 					} else {
-						iMaxLabelCount = GetNumCategoryLabels(baseUnit, iMaxLimit, iMinLimit, axis.GetChart().GetCategoryCount());
+						iMaxLabelCount = GetNumCategoryLabels(baseUnit, iMaxLimit, iMinLimit, axis.GetChart().GetDateSystem());
 						// A single point with labels on the ticks would give 0 slots. Forcing 1
 						// keeps the divisions below from dividing by zero.
 						if (iMaxLabelCount == 0) {

@@ -7,6 +7,7 @@ using TFlg6Db2eDxWlggS4Hu;
 using Regions;
 using RcaIZ6bH0BVjUKVvUh5;
 using Bp0ImUGlbDQC2W87aK7;
+using qrbyCZbN9UDSrpEZhHU;
 using FillStyle = DataPointFormatting.DataPointFormat;
 
 namespace ChartGeometry
@@ -175,6 +176,221 @@ namespace ChartGeometry
 			// 120 / 1.5 = 80.
 			float fr = this.chart.GapDepth / 100f;
 			return (this.GetDepth() / (1f + fr));
+		}
+
+		/// <summary>
+		/// The bottom edge of the box: Y is stored as the bottom, not the top.
+		/// </summary>
+		internal float GetBottom()
+		{
+			return this.top;
+		}
+
+		internal void SetBottom(float value)
+		{
+			this.top = value;
+		}
+
+		internal void SetY(float value)
+		{
+			this.top = value;
+		}
+
+		internal void SetX(float value)
+		{
+			this.left = value;
+		}
+
+		/// <summary>
+		/// The point the 3-D box turns about: the middle of its bottom edge.
+		/// </summary>
+		internal float GetCenterY()
+		{
+			return this.top;
+		}
+
+		internal float GetMidX()
+		{
+			return this.GetCenterX();
+		}
+
+		/// <summary>
+		/// Where the category scale starts on the X axis.
+		/// </summary>
+		internal float GetOriginX()
+		{
+			return this.left;
+		}
+
+		internal float GetBarWidth(bool isHorizontal, int seriesCount, int depthPlot)
+		{
+			return this.ComputeBarWidth(isHorizontal, seriesCount, depthPlot);
+		}
+
+		internal float GetBandWidth(bool isHorizontal, int seriesCount, int depthPlot)
+		{
+			return this.ComputeBarWidth(isHorizontal, seriesCount, depthPlot);
+		}
+
+		/// <summary>
+		/// The room in front of (and behind) one series' depth.
+		/// </summary>
+		internal float GetMargin()
+		{
+			return (this.GetDepth() - this.ComputeDepth()) / 2f;
+		}
+
+		/// <summary>
+		/// Moves the rectangle (a label) so that it lies inside the plot area, as far as it fits.
+		/// </summary>
+		internal void ClampToBounds(ref RectangleF bounds)
+		{
+			Rectangle area = this.Frame.InnerBounds;
+			if (bounds.Right > area.Right)
+			{
+				bounds.X = area.Right - bounds.Width;
+			}
+			if (bounds.Bottom > area.Bottom)
+			{
+				bounds.Y = area.Bottom - bounds.Height;
+			}
+			if (bounds.X < area.X)
+			{
+				bounds.X = area.X;
+			}
+			if (bounds.Y < area.Y)
+			{
+				bounds.Y = area.Y;
+			}
+		}
+
+		internal ChartModel GetChart()
+		{
+			return this.chart;
+		}
+
+		// The plot area's frame, which the layout places and draws: its bounds, manual layout,
+		// fill, border and font.
+		private BarFill Frame
+		{
+			get { return this.chart.GetFrame(); }
+		}
+
+		internal ref Rectangle Bounds => ref this.chart.GetFrame().Bounds;
+
+		internal ref Rectangle position => ref this.chart.GetFrame().Bounds;
+
+		internal ref Rectangle LayoutRect => ref this.chart.GetFrame().Bounds;
+
+		internal ref Rectangle InnerBounds => ref this.chart.GetFrame().InnerBounds;
+
+		internal Rectangle DrawBounds
+		{
+			get { return this.Frame.InnerBounds; }
+		}
+
+		private Rectangle dataPointArea;
+
+		/// <summary>
+		/// The rectangle the data points (a pie) are drawn in; the inner bounds until a layout
+		/// sets it.
+		/// </summary>
+		internal Rectangle AreaOfDataPoints
+		{
+			get { return this.dataPointArea.IsEmpty ? this.Frame.InnerBounds : this.dataPointArea; }
+			set { this.dataPointArea = value; }
+		}
+
+		internal int X { get { return this.Frame.X; } set { this.Frame.X = value; } }
+
+		internal int Y { get { return this.Frame.Y; } set { this.Frame.Y = value; } }
+
+		internal int Width { get { return this.Frame.Width; } set { this.Frame.Width = value; } }
+
+		internal int Height { get { return this.Frame.Height; } set { this.Frame.Height = value; } }
+
+		internal Rectangle GetOuterRectangle()
+		{
+			return this.Frame.GetLocation();
+		}
+
+		internal int GetInnerX() { return this.Frame.GetInnerLeft(); }
+
+		internal int GetInnerY() { return this.Frame.GetInnerTop(); }
+
+		internal int GetInnerWidth() { return this.Frame.GetInnerWidth(); }
+
+		internal int GetInnerHeight() { return this.Frame.GetInnerHeight(); }
+
+		internal bool IsAutomatic() { return this.Frame.IsAutoLayout(); }
+
+		internal bool IsAutoLayout() { return this.Frame.IsAutoLayout(); }
+
+		internal bool IsSizeAutomatic() { return this.Frame.IsAutoLayout(); }
+
+		internal bool IsHidden() { return this.Frame.IsHidden(); }
+
+		internal bool IsCollapsed() { return this.Frame.IsCollapsed(); }
+
+		internal bool IsTooSmall() { return this.Frame.IsCollapsed(); }
+
+		internal qrbyCZbN9UDSrpEZhHU.FrameFont GetFont() { return this.Frame.GetFont(); }
+
+		internal BarFormat GetBorder() { return this.Frame.GetBorder(); }
+
+		internal FillStyle GetFill() { return this.Frame.GetFill(); }
+
+		/// <summary>
+		/// Leaves the plot area unfilled.
+		/// </summary>
+		internal void ClearFill()
+		{
+			this.Frame.GetFill().Formatting = FormattingMode.None;
+		}
+
+		/// <summary>
+		/// Works out the inner rectangle of the plot area from its bounds.
+		/// </summary>
+		internal void CalculateLayout()
+		{
+			this.Frame.CalculateInnerRectangle();
+		}
+
+		/// <summary>
+		/// Makes the inner rectangle square about its centre (for pies).
+		/// </summary>
+		internal void FitToSquare()
+		{
+			this.Frame.CalculateInnerRectangle();
+			Rectangle inner = this.Frame.InnerBounds;
+			int side = Math.Min(inner.Width, inner.Height);
+			this.Frame.InnerBounds = new Rectangle(inner.X + (inner.Width - side) / 2, inner.Y + (inner.Height - side) / 2, side, side);
+		}
+
+		/// <summary>
+		/// Whether a series of the chart shows data labels.
+		/// </summary>
+		internal bool HasLabels()
+		{
+			System.Collections.ArrayList list = this.chart.GetSeries().GetSeriesList();
+			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in list)
+			{
+				if (series.HasDataLabels())
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Whether the 3-D view keeps the axes at right angles (no perspective).
+		/// </summary>
+		internal bool RightAngleAxes = true;
+
+		internal bool IsRightAngleAxes()
+		{
+			return this.RightAngleAxes;
 		}
 
 		~AxisExtent()

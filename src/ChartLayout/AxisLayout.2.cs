@@ -20,6 +20,10 @@ using v9nHdikWTV42FAhiJbO;
 using vT5jT1t9UMywOL1OxnX;
 using SeriesRenderer = Charting6.SeriesRenderer;
 using fd;
+using YKdWQntT39IrhIASq5X;
+using ChartEnums;
+using IOEbi4bdGrmGxNjmIsu;
+using ChartRendering7;
 
 namespace ChartLayout
 {

@@ -12,6 +12,9 @@ using Styling5;
 using bc;
 using v9nHdikWTV42FAhiJbO;
 using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
+using YKdWQntT39IrhIASq5X;
+using h2eo5tmWlVmFCbb9tcC;
+using ap;
 
 namespace ChartLayout
 {
@@ -140,15 +143,15 @@ namespace ChartLayout
                             if (series.method_21() == AxisGroup.Primary)
                             {
                                 chart.method_1().CategoryType = AxisKind.AxisCategoryType.CategoryScale;
-                                chart.method_1().method_10().Text = "";
-                                chart.method_9().method_10().Text = "";
+                                chart.method_1().GetTitle().Text = "";
+                                chart.method_9().GetTitle().Text = "";
                                 chart.method_1().method_7().Formatting = FormattingMode.None;
                                 chart.method_1().method_8().Formatting = FormattingMode.None;
                                 continue;
                             }
                             chart.method_2().CategoryType = AxisKind.AxisCategoryType.CategoryScale;
-                            chart.method_2().method_10().Text = "";
-                            chart.method_10().method_10().Text = "";
+                            chart.method_2().GetTitle().Text = "";
+                            chart.method_10().GetTitle().Text = "";
                             chart.method_2().method_7().Formatting = FormattingMode.None;
                             chart.method_2().method_8().Formatting = FormattingMode.None;
                             continue;
@@ -167,9 +170,9 @@ namespace ChartLayout
                     if (series.method_21() == AxisGroup.Primary)
                     {
                         chart.method_1().IsVisible = false;
-                        chart.method_1().method_10().Text = "";
+                        chart.method_1().GetTitle().Text = "";
                         chart.method_9().IsVisible = false;
-                        chart.method_9().method_10().Text = "";
+                        chart.method_9().GetTitle().Text = "";
                         chart.method_1().method_7().Formatting = FormattingMode.None;
                         chart.method_1().method_8().Formatting = FormattingMode.None;
                         chart.method_9().method_7().Formatting = FormattingMode.None;
@@ -178,9 +181,9 @@ namespace ChartLayout
                     else
                     {
                         chart.method_2().IsVisible = false;
-                        chart.method_2().method_10().Text = "";
+                        chart.method_2().GetTitle().Text = "";
                         chart.method_10().IsVisible = false;
-                        chart.method_10().method_10().Text = "";
+                        chart.method_10().GetTitle().Text = "";
                         chart.method_2().method_7().Formatting = FormattingMode.None;
                         chart.method_2().method_8().Formatting = FormattingMode.None;
                         chart.method_10().method_7().Formatting = FormattingMode.None;

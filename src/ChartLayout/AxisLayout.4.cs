@@ -7,6 +7,7 @@ using DbcmktbrhIBcFpLOrn7;
 using K4Ld4pbvwoO4Bpf2Sna;
 using v9nHdikWTV42FAhiJbO;
 using fd;
+using pb;
 
 namespace ChartLayout {
     internal partial class AxisLayout {

@@ -18,6 +18,9 @@ using vT5jT1t9UMywOL1OxnX;
 using wYDGNHtLZ68J0CYqhSk;
 using DFISxEE6Tnp3kXL21N;
 using fd;
+using h2eo5tmWlVmFCbb9tcC;
+using pb;
+using HmnKxutuVL1DtPKga1t;
 
 namespace ChartLayout
 {
@@ -353,7 +356,7 @@ namespace ChartLayout
 					}
 					// High label position flips the side just chosen to its opposite. This has to
 					// follow the crossing step because it reads the side that step set.
-					bool labelsHigh = axis.TickLabelPosition == TickLabelPositionType.High;
+					bool labelsHigh = axis.TickLabelPosition == Enums.TickLabelPosition.High;
 					if (labelsHigh)
 					{
 						LabelAlignment alignment = axis.method_0();

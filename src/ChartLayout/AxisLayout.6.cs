@@ -22,6 +22,7 @@ using Resources2;
 using Enums;
 using Charting8;
 using Styling5;
+using Formatting4;
 namespace ChartLayout
 {
 	internal partial class AxisLayout

@@ -164,7 +164,7 @@ namespace ChartLayout {
 
 				SizeF oTotalSz;
 				// Compute the position for value and category axes.
-				if (oChart.method_1().method_10().ZksNttDJC()) {
+				if (oChart.method_1().GetTitle().ZksNttDJC()) {
 					RotateAxisLabels(oChart.method_1(), bValueAxisL);
 					// A label box may use 20% of the rectangle across the axis and 90% along it.
 					// Which dimension counts as "across" flips with the orientation.
@@ -172,7 +172,7 @@ namespace ChartLayout {
 						oTotalSz = new SizeF(oPlotRect.Width * 0.2f, oPlotRect.Height * 0.9f);
 					else
 						oTotalSz = new SizeF(oPlotRect.Width * 0.9f, oPlotRect.Height * 0.2f);
-					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_1().method_10(), oTotalSz);
+					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_1().GetTitle(), oTotalSz);
 					// cns is cleared when exactly one of "crosses at maximum" and "plot order
 					// reversed" holds. When both hold or neither holds, cns keeps its value.
 					if (oChart.method_9().CrossType == AxisCrossType.Maximum)
@@ -189,13 +189,13 @@ namespace ChartLayout {
 				}
 
 				// The same as primary series.
-				if (oChart.method_9().method_10().ZksNttDJC()) {
+				if (oChart.method_9().GetTitle().ZksNttDJC()) {
 					RotateAxisLabels(oChart.method_9(), bValueAxisL);
 					if (!bValueAxisL)
 						oTotalSz = new SizeF(oPlotRect.Width * 0.2f, oPlotRect.Height * 0.9f);
 					else
 						oTotalSz = new SizeF(oPlotRect.Width * 0.9f, oPlotRect.Height * 0.2f);
-					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_9().method_10(), oTotalSz);
+					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_9().GetTitle(), oTotalSz);
 					if (oChart.method_1().CrossType == AxisCrossType.Maximum)
 						if(!oChart.method_1().IsPlotOrderReversed)
 							oChart.method_9().cns = false;
@@ -206,14 +206,14 @@ namespace ChartLayout {
 					ArrangeLabelSlot(oChart.method_9(), ref oPlotRect, bValueAxisL, oSize);
 				}
 
-				if (oChart.method_2().method_10().ZksNttDJC() && secondSeries.Count > 0) {
+				if (oChart.method_2().GetTitle().ZksNttDJC() && secondSeries.Count > 0) {
 					RotateAxisLabels(oChart.method_2(), bValueAxisR);
 
 					if (bValueAxisR)
 						oTotalSz = new SizeF(oPlotRect.Width * 0.2f, oPlotRect.Height * 0.9f);
 					else
 						oTotalSz = new SizeF(oPlotRect.Width * 0.9f, oPlotRect.Height * 0.2f);
-					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_2().method_10(), oTotalSz);
+					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_2().GetTitle(), oTotalSz);
 					// The secondary label sits on the side opposite the primary axis that has the
 					// same orientation. That axis is method_1 when both groups share an
 					// orientation, and method_9 otherwise.
@@ -225,13 +225,13 @@ namespace ChartLayout {
 					ArrangeLabelSlot(oChart.method_2(), ref oPlotRect, bValueAxisR, oSize);
 				}
 
-				if (oChart.method_10().method_10().ZksNttDJC() && secondSeries.Count > 0) {
+				if (oChart.method_10().GetTitle().ZksNttDJC() && secondSeries.Count > 0) {
 					RotateAxisLabels(oChart.method_10(), bValueAxisR);
 					if (!bValueAxisR)
 						oTotalSz = new SizeF(oPlotRect.Width * 0.2f, oPlotRect.Height * 0.9f);
 					else
 						oTotalSz = new SizeF(oPlotRect.Width * 0.9f, oPlotRect.Height * 0.2f);
-					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_10().method_10(), oTotalSz);
+					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_10().GetTitle(), oTotalSz);
 					if (bValueAxisL == bValueAxisR)
 						oChart.method_10().cns = !oChart.method_9().cns;
 					else
@@ -274,13 +274,13 @@ namespace ChartLayout {
 					if (oPlotRect.Bottom + ThirdSetting > oChart.Height)
 						oPlotRect.Height = oChart.Height - ThirdSetting - oPlotRect.Y;
 
-					if (oChart.method_1().method_10().ZksNttDJC())
+					if (oChart.method_1().GetTitle().ZksNttDJC())
 						PositionLabelAtAxis(oChart.method_1(), oPlotRect, bValueAxisL);
-					if (oChart.method_2().method_10().ZksNttDJC() && secondSeries.Count > 0)
+					if (oChart.method_2().GetTitle().ZksNttDJC() && secondSeries.Count > 0)
 						PositionLabelAtAxis(oChart.method_2(), oPlotRect, bValueAxisR);
-					if (oChart.method_9().method_10().ZksNttDJC())
+					if (oChart.method_9().GetTitle().ZksNttDJC())
 						PositionLabelAtAxis(oChart.method_9(), oPlotRect, bValueAxisL);
-					if (oChart.method_10().method_10().ZksNttDJC() && secondSeries.Count > 0)
+					if (oChart.method_10().GetTitle().ZksNttDJC() && secondSeries.Count > 0)
 						PositionLabelAtAxis(oChart.method_10(), oPlotRect, bValueAxisR);
 				}
 				else {
@@ -775,13 +775,13 @@ namespace ChartLayout {
 				Charting.DataLabels.LabelPlacer.CenterElementInRect(oChart.method_6(), oR);
 
 				// Set BACK and HIND data rang.
-				if (oChart.method_1().method_10().ZksNttDJC())
+				if (oChart.method_1().GetTitle().ZksNttDJC())
 					CenterLabelOnAxis(oChart.method_1(), bValueAxisL);
-				if (oChart.method_9().method_10().ZksNttDJC())
+				if (oChart.method_9().GetTitle().ZksNttDJC())
 					CenterLabelOnAxis(oChart.method_9(), bValueAxisL);
-				if (oChart.method_2().method_10().ZksNttDJC() && secondSeries.Count > 0)
+				if (oChart.method_2().GetTitle().ZksNttDJC() && secondSeries.Count > 0)
 					CenterLabelOnAxis(oChart.method_2(), bValueAxisR);
-				if (oChart.method_10().method_10().ZksNttDJC() && secondSeries.Count > 0)
+				if (oChart.method_10().GetTitle().ZksNttDJC() && secondSeries.Count > 0)
 					CenterLabelOnAxis(oChart.method_10(), bValueAxisR);
 
 				if (!AxisMath.RE3eQZVhk(oR) && oChart.method_9().IsVisible && !basicPS.method_36()) {

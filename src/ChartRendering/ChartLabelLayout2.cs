@@ -1,3 +1,4 @@
+using TextMeasurement;
 #pragma warning disable 1591
 
 namespace ChartRendering
@@ -31,6 +32,7 @@ namespace ChartRendering
 	using YKdWQntT39IrhIASq5X;
 	using CategoryItem = Trees.DataPoint;
 	using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
+	using ChartDefaults = Charting.DataLabels.LabelPlacer;
 	using ChartElement = MPnCuUb9pKHOBvoWqOJ.AxisItemsHost;
 	using Charting9;
 	using DH3u51mvNO4S3eGYqJK;
@@ -74,7 +76,7 @@ namespace ChartRendering
 				if(hasMarkedLine)
 					return new SizeF(ChartDefaults.dSJN7OMu2, element.method_0().method_15());
 				
-				return new SizeF(element.method_7(), element.method_0().method_15());
+				return new SizeF(element.method_10(), element.method_0().method_15());
 			}
 			else
 			{
@@ -876,7 +878,7 @@ namespace ChartRendering
 				}
 				return contentSize;
 			}
-			int padding =  element.method_5();
+			int padding =  element.method_8();
 			int spacing = element.method_6();
 			format.cxf().method_7();
 			int entryCount = element.method_1().method_0();
@@ -1003,9 +1005,9 @@ namespace ChartRendering
 		internal static SizeF GetDefaultItemSize(RenderContext context, ChartElement element)
 		{
 			if(element.method_1().method_5())
-				return element.method_9();
+				return element.method_12();
 				
-			return new SizeF(element.method_7(), element.method_0().method_15());
+			return new SizeF(element.method_10(), element.method_0().method_15());
 		}
 
 		internal static SizeF MeasureLegendColumn(RenderContext context, ChartElement element, SizeF available)
@@ -1042,9 +1044,9 @@ namespace ChartRendering
 			float maxTextHeight = area.Height/3f;
 			//标签图片
 			SizeF symbolSize = GetDefaultItemSize(context, element);
-			int padding =  element.method_5();
+			int padding =  element.method_8();
 			int spacing = element.method_6();
-			float singleLineGap = element.method_10();
+			float singleLineGap = element.method_13();
 			float multiLineGap = element.method_11();
 			//每排存在多少项
 			int columns = 1;
@@ -1210,7 +1212,7 @@ namespace ChartRendering
 					
 				if(series.method_35())
 				{
-					float size = element.method_7();
+					float size = element.method_10();
 					RectangleF ellipseBounds = new RectangleF(bounds.X, bounds.Y + (bounds.Height - size)/2, size, size);
 					GraphicsPath path = new GraphicsPath();
 					path.AddEllipse(ellipseBounds);
@@ -1239,7 +1241,7 @@ namespace ChartRendering
 				{
 					//直方图
 					float width = bounds.Width;
-					float height = element.method_7();
+					float height = element.method_10();
 					RectangleF boxBounds = new RectangleF(bounds.X, bounds.Y + bounds.Height/2 - height/2, width, height);
 					series.GetArea().DuNYBLqfi(boxBounds);
 					line.fVuKor3XA(boxBounds);

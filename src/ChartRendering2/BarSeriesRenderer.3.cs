@@ -28,6 +28,7 @@ using UpDownBarFormat = qrbyCZbN9UDSrpEZhHU.BarFill;
 using WKCxrum0p8MQpZJmkXJ;
 using YKdWQntT39IrhIASq5X;
 using bc;
+using h2eo5tmWlVmFCbb9tcC;
 
 namespace ChartRendering2
 {

@@ -11,6 +11,8 @@ using DbcmktbrhIBcFpLOrn7;
 using Drawing2;
 using v9nHdikWTV42FAhiJbO;
 using fd;
+using AxisKind;
+using xAIXRTZk6IV0bff4Ks5;
 
 namespace ChartRendering3
 {

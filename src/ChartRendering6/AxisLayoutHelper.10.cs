@@ -24,6 +24,7 @@ using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using Options;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using bc;
+using TextMeasurement;
 
 
 namespace ChartRendering6

@@ -19,6 +19,8 @@ using Utilities;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using Charting9;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
+using YKdWQntT39IrhIASq5X;
+using pb;
 
 namespace ChartRendering6
 {

@@ -10,6 +10,8 @@ using DH3u51mvNO4S3eGYqJK;
 using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
 using bc;
 using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
+using YKdWQntT39IrhIASq5X;
+using h2eo5tmWlVmFCbb9tcC;
 namespace ChartRendering6 {
     internal partial struct AxisLayoutHelper {		
         /// <summary>

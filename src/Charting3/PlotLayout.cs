@@ -995,10 +995,10 @@ namespace Charting3
 						chart.method_1().method_11().Text = "";
 						chart.method_9().IsVisible = false;
 						chart.method_9().method_11().Text = "";
+						chart.method_1().method_7().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
 						chart.method_1().method_8().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
-						chart.method_1().method_9().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
+						chart.method_9().method_7().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
 						chart.method_9().method_8().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
-						chart.method_9().method_9().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
 					}
 					if (chart.Elevation < 1)
 					{

@@ -491,6 +491,21 @@ namespace K4Ld4pbvwoO4Bpf2Sna
             return System.Array.IndexOf(types, value) >= 0;
         }
 
+        /// <summary>
+        /// The place a data label left automatic takes: best fit on pies, right of the point on
+        /// lines, scatter and bubbles, in the middle of stacked bars, outside the end of other bars.
+        /// </summary>
+        internal static LV8lDomdu4DItvU4RNZ.LabelPosition GetDefaultLabelPosition(ChartType2 chartType)
+        {
+            if (In(chartType, PieTypes))
+                return LV8lDomdu4DItvU4RNZ.LabelPosition.BestFit;
+            if (In(chartType, LineTypes) || In(chartType, ScatterTypes) || In(chartType, BubbleTypes))
+                return LV8lDomdu4DItvU4RNZ.LabelPosition.Right;
+            if (In(chartType, StackedTypes) || In(chartType, PercentStackedTypes))
+                return LV8lDomdu4DItvU4RNZ.LabelPosition.Center;
+            return LV8lDomdu4DItvU4RNZ.LabelPosition.OutsideEnd;
+        }
+
         internal bool IsPieLike() { return In(type, PieTypes); }
         internal bool method_35() { return IsPieLike(); }
         internal bool method_37() { return IsPieLike(); }

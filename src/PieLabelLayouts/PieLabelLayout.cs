@@ -14,6 +14,7 @@ using v9nHdikWTV42FAhiJbO;
 using YK30tDkiKuk6xm1ypoE;
 using Charting8;
 using PieChartLabeling;
+using Formatting4;
 
 namespace PieLabelLayouts
 {

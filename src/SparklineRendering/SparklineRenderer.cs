@@ -6,6 +6,7 @@ using Aspose.Cells.Charts;
 using b4LGV94LFmyM2t4Z89b;
 using FiOLgDilXM3MfikaZqO;
 using sacatAiHDNmOvg2Yd3J;
+using omLaGnidDkcy27UB4X8;
 
 
 namespace SparklineRendering

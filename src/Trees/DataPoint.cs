@@ -74,6 +74,35 @@ namespace Trees
             visible = value;
         }
 
+        // The copies number the members in the order of Options.IAxisValue. Their callers show
+        // what the slots hold: the name is the number format of the value, enabled tells that the
+        // format is linked to the source, visible that the value is a number (a date), locked
+        // that it is empty.
+        public object imethod_0() { return value; }
+        public bool imethod_1() { return enabled; }
+        public void imethod_2(bool p0) { enabled = p0; }
+        public string imethod_3() { return name; }
+        public void imethod_4(string p0) { name = p0; }
+        public bool imethod_5() { return visible; }
+        public void imethod_6(bool p0) { visible = p0; }
+        public bool imethod_7() { return locked; }
+        public void imethod_8(bool p0) { locked = p0; }
+        public Items2.DataPointList imethod_9() { return labels; }
+        public Options.IAxisValue imethod_10() { return parent; }
+
+        internal object GetCategoryValue() { return value; }
+        internal object GetXValue() { return value; }
+        internal string GetNumberFormat() { return name; }
+        internal string GetFormatCode() { return name; }
+        internal string Get_IndividualSource() { return name; }
+        internal bool IsFormatLinked() { return enabled; }
+        internal bool IsSourceLinked() { return enabled; }
+        internal bool IsPercentage() { return enabled; }
+        internal bool IsPercentageShown() { return enabled; }
+        internal bool HasFormatCode() { return enabled; }
+        internal bool IsXValue() { return enabled; }
+        internal Items2.DataPointList GetChildren() { return labels; }
+
         public bool IsLocked()
         {
             return locked;

@@ -29,6 +29,8 @@ using ChartEnums;
 using Charting8;
 using Charting9;
 using Drawing2;
+using AxisKind;
+using Formatting4;
 
 namespace cbq7qvtWH72MvQdonlJ
 {

@@ -18,6 +18,7 @@ using v9nHdikWTV42FAhiJbO;
 using YK30tDkiKuk6xm1ypoE;
 using Charting8;
 using Charting9;
+using Formatting4;
 
 namespace cbq7qvtWH72MvQdonlJ
 {

@@ -18,6 +18,8 @@ using bc;
 using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
 using fd;
+using AxisKind;
+using h2eo5tmWlVmFCbb9tcC;
 
 namespace cbq7qvtWH72MvQdonlJ
 {

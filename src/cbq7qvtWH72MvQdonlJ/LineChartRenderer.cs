@@ -14,6 +14,10 @@ using bc;
 using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
 using fd;
+using AxisKind;
+using Formatting4;
+using h2eo5tmWlVmFCbb9tcC;
+using ap;
 
 namespace cbq7qvtWH72MvQdonlJ {
     internal partial struct LineChartRenderer {

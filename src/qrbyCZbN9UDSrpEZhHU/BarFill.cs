@@ -112,6 +112,10 @@ namespace qrbyCZbN9UDSrpEZhHU
 
         internal bool CanMoveVertically() { return AutoY; }
 
+        internal bool IsYAutomatic() { return AutoY; }
+
+        internal bool vmethod_2() { return AutoY; }
+
         internal bool IsHidden() { return Hidden; }
 
         // The manual layout in pixels of the chart.
@@ -141,6 +145,8 @@ namespace qrbyCZbN9UDSrpEZhHU
 
         internal Size LonZKh2CN() { return new Size(GetInnerWidth(), GetInnerHeight()); }
 
+        internal Size lrNZ70LIH() { return LonZKh2CN(); }
+
         private static int ToPixels(int value, int chartSize)
         {
             return (int)((long)value * chartSize / 4000);
@@ -152,6 +158,51 @@ namespace qrbyCZbN9UDSrpEZhHU
 
         internal void NcLUQ2fDH() { CalculateInnerRectangle(); }
 
+        internal void fVuKor3XA() { CalculateInnerRectangle(); }
+
+        /// <summary>
+        /// The rectangle a renderer asks the frame to take; UpdateLayout moves the frame there.
+        /// </summary>
+        internal Rectangle RequestedBounds;
+
+        /// <summary>
+        /// Takes the requested rectangle, if one was set, and works out the inner rectangle and the
+        /// text bounds from the bounds.
+        /// </summary>
+        internal void UpdateLayout()
+        {
+            if (!RequestedBounds.IsEmpty)
+            {
+                Bounds = RequestedBounds;
+                RequestedBounds = Rectangle.Empty;
+            }
+            CalculateInnerRectangle();
+            TextBounds = InnerBounds;
+        }
+
+        internal Rectangle LayoutRect { get { return Bounds; } set { Bounds = value; } }
+
+        internal Rectangle InnerRect { get { return InnerBounds; } set { InnerBounds = value; } }
+
+        /// <summary>
+        /// The height of one line of the frame's text in pixels of the chart.
+        /// </summary>
+        internal float method_15()
+        {
+            Font textFont = font.Font;
+            if (textFont == null)
+            {
+                return 0f;
+            }
+            if (chart != null && chart.GetRenderContext() != null)
+            {
+                return chart.GetRenderContext().uwfNp7CO0fZ("X", textFont).Height;
+            }
+            return textFont.GetHeight();
+        }
+
+        internal float QGRegBhs7() { return method_15(); }
+
         /// <summary>
         /// True when the inner rectangle has no room left to draw in.
         /// </summary>
@@ -159,7 +210,11 @@ namespace qrbyCZbN9UDSrpEZhHU
 
         internal bool bUlamrWO2() { return IsCollapsed(); }
 
+        internal bool fh7Pb4I6t() { return IsCollapsed(); }
+
         internal ChartModel cxf() { return chart; }
+
+        internal ChartModel K5OqEEE5K() { return chart; }
 
         internal object GetOwner() { return owner; }
 
@@ -172,6 +227,8 @@ namespace qrbyCZbN9UDSrpEZhHU
         internal FrameFont GetFont() { return font; }
 
         internal FrameFont method_1() { return font; }
+
+        internal FrameFont GetFontInfo() { return font; }
 
         internal Font Font { get { return font.Font; } set { font.Font = value; } }
 

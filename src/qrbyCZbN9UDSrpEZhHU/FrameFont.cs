@@ -19,5 +19,10 @@ namespace qrbyCZbN9UDSrpEZhHU
         internal bool method_2() { return this.AntiAliased; }
 
         internal bool method_3() { return this.AntiAliased; }
+
+        /// <summary>
+        /// Whether the text is smaller than the 10 point text that charts show by default.
+        /// </summary>
+        internal bool IsSmall() { return Font != null && Font.SizeInPoints < 10f; }
     }
 }

@@ -19,6 +19,7 @@ using Utilities;
 using CategoryItem = Trees.DataPoint;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
+using TextMeasurement;
 
 namespace Charting.Axes
 {
@@ -61,7 +62,7 @@ namespace Charting.Axes
             bool autoFit = false;
             ArrayList categoryItems;
             ArrayList[] multiLevelLabels;
-            if (axis.method_4() == vs.HorizontalSerieData)
+            if (axis.method_4() == AxisDirection.AxisDirection.Bottom)
             {
                 categoryItems = chartArea.method_7().method_0();
                 multiLevelLabels = chartArea.method_7().method_4();

@@ -25,6 +25,7 @@ using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using Charting.Rendering2;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using bc;
+using TextMeasurement;
 
 namespace Charting.Axes
 {

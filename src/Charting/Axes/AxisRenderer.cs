@@ -1,3 +1,4 @@
+using TextMeasurement;
 namespace Charting.Axes
 {
     #region Using directives

@@ -26,6 +26,7 @@ using YK30tDkiKuk6xm1ypoE;
 using YKdWQntT39IrhIASq5X;
 using Charting8;
 using Charting9;
+using Formatting4;
 
 namespace Charting.Pie
 {

@@ -7,6 +7,7 @@ using ChartArea = Charting.DataTables.ChartDataTableHost;
 using Charting8;
 using Items2;
 using DataPoint = Trees.DataPoint;
+using Formatting4;
 
 namespace Charting.Rendering
 {
@@ -125,7 +126,7 @@ namespace Charting.Rendering
                         // Columns beyond the available category names are left blank instead of
                         // indexing past the list.
                         string labelText = seriesNamesIndex>model.method_7().method_0().Count-1?"":((DataPoint)model.method_7().method_0()[seriesNamesIndex]).imethod_0().ToString();
-                        RectangleF labelRect=new RectangleF(x+sc*rectWidth, y + area.method_1(), rectWidth, area.method_11() - area.method_1());
+                        RectangleF labelRect=new RectangleF(x+sc*rectWidth, y + area.GetPadding(), rectWidth, area.method_11() - area.GetPadding());
                         StringFormat sf=new StringFormat(StringFormat.GenericTypographic);
                         sf.LineAlignment=StringAlignment.Near;
                         sf.Alignment=StringAlignment.Center;
@@ -138,7 +139,7 @@ namespace Charting.Rendering
                     if (dataArrays != null && dataArrays.Length > 0 && model.method_7().method_0().Count > 0)
                     {
                         Axis2 config = model.method_1();
-                        float padding = area.method_1();
+                        float padding = area.GetPadding();
                         IList ilist = dataArrays[0];
                         DataPoint iterm = (DataPoint)ilist[0];
                         string iresult = LabelFormatter.ctr(model.vmethod_2(), iterm.imethod_0(), iterm.imethod_3(), iterm.imethod_1());
@@ -162,7 +163,7 @@ namespace Charting.Rendering
                         AxisScaleItem table=(AxisScaleItem)dataTables[DataTableIndex];
                         ChartSeries style=table.method_0();
                         
-                        PointF startPoint = new PointF(tableRect.Left + area.method_2(), tableTop + area.method_1());
+                        PointF startPoint = new PointF(tableRect.Left + area.method_2(), tableTop + area.GetPadding());
                         float labelWidth = style.Bt9B4TrlI.Width;
                         float labelHeight = style.Bt9B4TrlI.Height;
                         // When a colour key is drawn, the name text is shifted right and narrowed
@@ -170,10 +171,10 @@ namespace Charting.Rendering
                         // MeasureDataTable.
                         if(area.vmethod_0())
                         {
-                            RectangleF colorRect = new RectangleF(tableRect.Left + area.method_3(), tableTop + area.method_1(), area.method_4(), area.ZksNttDJC());
+                            RectangleF colorRect = new RectangleF(tableRect.Left + area.GetKeyGap(), tableTop + area.GetPadding(), area.method_4(), area.ZksNttDJC());
                             DrawLegendKey(graphics, area, colorRect, style);
-                            startPoint.X +=  area.method_3() + area.method_4();
-                            labelWidth -= area.method_3() + area.method_4();
+                            startPoint.X +=  area.GetKeyGap() + area.method_4();
+                            labelWidth -= area.GetKeyGap() + area.method_4();
                         }
                         string txt = style.Name;
                         RectangleF txtRect = new RectangleF(startPoint.X, startPoint.Y, labelWidth, labelHeight);
@@ -204,7 +205,7 @@ namespace Charting.Rendering
                             txt = LabelFormatter.ctr(model.vmethod_2(), (object)point.YValue, iresult, ipadding);
                             // The cell height removes padding at the top and bottom of the stored
                             // row height.
-                            RectangleF rect = new RectangleF(x+seriesIndex*rectWidth, tableTop + area.method_1(), rectWidth, style.Bt9B4TrlI.Height-2*area.method_1());
+                            RectangleF rect = new RectangleF(x+seriesIndex*rectWidth, tableTop + area.GetPadding(), rectWidth, style.Bt9B4TrlI.Height-2*area.GetPadding());
                             StringFormat sf=new StringFormat(StringFormat.GenericTypographic);
                             sf.Alignment=StringAlignment.Center;sf.LineAlignment=StringAlignment.Near;
                             graphics.xfhN7Rgmt6U(txt,textFondForDrawing,textBrushForDrawing,rect,sf);
@@ -254,7 +255,7 @@ namespace Charting.Rendering
             if (maxDatatLabelSize.Height > maxSize.Height * 2) maxDatatLabelSize.Height = maxSize.Height * 2;
             // The stored header height is the capped label height plus padding above and below, so
             // an 8-pixel padding with a 26-pixel label stores 42.
-            area.method_12(maxDatatLabelSize.Height+area.method_1()*2);
+            area.method_12(maxDatatLabelSize.Height+area.GetPadding()*2);
             totalHeight+=area.method_11();
             int dataHeight=0;
             // Value rows are only counted when there is at least one row and one category, the
@@ -262,7 +263,7 @@ namespace Charting.Rendering
             if (dataArrays != null && dataArrays.Length > 0 && dataClassesArray.Count > 0)
             {
                 // One padding per value row, matching the gap DrawValueRows steps by between rows.
-                totalHeight += area.method_1() * dataArrays.Length;//plus the padding for values axis labels
+                totalHeight += area.GetPadding() * dataArrays.Length;//plus the padding for values axis labels
                 for (int plotSeries = 0; plotSeries < dataArrays.Length; plotSeries++)
                 {
                     IList seriesList = dataArrays[plotSeries];
@@ -330,7 +331,7 @@ namespace Charting.Rendering
                     width = dtsRect.Width;
                     // The bar key spans the full key width, while its height comes from the area
                     // setting and is centred vertically on the row.
-                    height = area.method_5();
+                    height = area.GetKeySize();
 
                     RectangleF tempRect = new RectangleF(dtsRect.X, dtsRect.Y + dtsRect.Height / 2 - height / 2, width, height);
                     BrushFactory.FillBackground(graphics, tempRect, style.GetArea());
@@ -340,7 +341,7 @@ namespace Charting.Rendering
             }
             else
             {
-                width = area.method_5();
+                width = area.GetKeySize();
                 // A square key whose side comes from the area's key size, centred vertically in
                 // the label rectangle.
                 height = width;
@@ -495,7 +496,7 @@ namespace Charting.Rendering
             int keyWidth = area.method_4();
             // When colour keys are shown, the key and its gap are taken from the wrap width here
             // and added back after measuring, so the text itself wraps within the narrower space.
-            if (area.vmethod_0()) maxLabelSize.Width -= area.method_3() + keyWidth;
+            if (area.vmethod_0()) maxLabelSize.Width -= area.GetKeyGap() + keyWidth;
             SizeF totalSize = new SizeF(0f, 0f);
             ChartItemList items = area.iKA8JYyb5();
             for (int index = 0; index < items.Count; index++)
@@ -505,8 +506,8 @@ namespace Charting.Rendering
                 string name = series.Name;
                 SizeF labelSize = TextMeasurer.MeasureWrappedText(graphics, name, area.Font, maxLabelSize);
                 labelSize.Width += 2 * area.method_2();
-                labelSize.Height += 2 * area.method_1();
-                if (area.vmethod_0()) labelSize.Width += area.method_3() + keyWidth;
+                labelSize.Height += 2 * area.GetPadding();
+                if (area.vmethod_0()) labelSize.Width += area.GetKeyGap() + keyWidth;
                 // The rounded size is stored on the series; PaintDataTable reads it back for row
                 // heights and separator positions, so this method must run before painting.
                 series.Bt9B4TrlI = new Size(AxisMath.bU66OPhsW(labelSize.Width), AxisMath.bU66OPhsW(labelSize.Height));

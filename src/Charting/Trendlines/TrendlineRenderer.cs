@@ -6,6 +6,7 @@ using YKdWQntT39IrhIASq5X;
 using bc;
 using ea;
 using lUsRjatx78nxX6sO100;
+using DbcmktbrhIBcFpLOrn7;
 namespace Charting.Trendlines
 {
 	internal partial struct TrendlineRenderer
