@@ -101,5 +101,54 @@ namespace HZJSnQboMpL81rGt5gq
         internal void fVuKor3XA(RectangleF bounds) { PenRenderer.DrawRectangleF(chart.GetRenderContext(), bounds, this); }
 
         internal void DuNYBLqfi(Rectangle bounds) { PenRenderer.DrawRectangleInt(chart.GetRenderContext(), bounds, this); }
+
+        internal void Draw(RectangleF bounds) { fVuKor3XA(bounds); }
+
+        internal void DrawOutline(GraphicsPath path) { DrawPath(path); }
+
+        internal bool IsDrawn() { return IsVisible(); }
+
+        internal bool HasBorder() { return IsVisible(); }
+
+        /// <summary>
+        /// Whether no border is drawn, so that a bar may reach past the plot edge.
+        /// </summary>
+        internal bool NcLUQ2fDH() { return IsHidden(); }
+
+        /// <summary>
+        /// Whether the colour was left automatic (the series' colour is put in it).
+        /// </summary>
+        internal bool AutomaticColor = true;
+
+        internal bool vmethod_0() { return AutomaticColor; }
+
+        internal void SetColor(Color value) { Color = value; }
+
+        internal void ZksNttDJC(Color value) { Color = value; }
+
+        /// <summary>
+        /// The pen that draws the path with this format.
+        /// </summary>
+        internal Pen CreatePen(GraphicsPath path) { return PenRenderer.CreatePen(this); }
+
+        internal Pen cyj(GraphicsPath path) { return CreatePen(path); }
+
+        /// <summary>
+        /// Whether the other format draws the same line: visibility, colour, width and dash.
+        /// </summary>
+        internal bool IsSameAs(BarFormat other)
+        {
+            return other != null && Formatting == other.Formatting && Color.ToArgb() == other.Color.ToArgb()
+                && lineStyle.Width == other.lineStyle.Width && lineStyle.DashStyle == other.lineStyle.DashStyle;
+        }
+
+        internal bool lrNZ70LIH(BarFormat other) { return IsSameAs(other); }
+
+        internal bool dSJN7OMu2(BarFormat other) { return IsSameAs(other); }
+
+        /// <summary>
+        /// The plot area of the chart the line is drawn in.
+        /// </summary>
+        internal ChartGeometry.AxisExtent GetPlotArea() { return chart.GetPlotArea(); }
     }
 }

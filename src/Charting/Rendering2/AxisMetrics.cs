@@ -26,7 +26,7 @@ namespace Charting.Rendering2 {
         internal AxisMetrics(v9nHdikWTV42FAhiJbO.ChartModel area) {
             chartArea = area;
             border = new
-                HighLowLineSet(area, ElementKind.PlotArea);
+                HighLowLineSet(area);
             areaFormat = new
                 DataPointFormatting.DataPointFormat(area, this, FillKind.PlotArea);
             // Fill and border both start with no formatting and an empty colour.
@@ -124,6 +124,29 @@ namespace Charting.Rendering2 {
             return GetDepth() / (1 + gapRatio);
         }
 
+        // The layout places one 3-D box, the chart's plot area (ChartModel.GetPlotArea); these
+        // names read it, so that both copies of the layout work on the same box.
+        private ChartGeometry.AxisExtent Box {
+            get { return chartArea.GetPlotArea(); }
+        }
+        internal float VdRu2fX6h() { return Box.GetLeft(); }
+        internal float BNfuvV6Za() { return Box.GetLeft(); }
+        internal float cxm() { return Box.GetWidth(); }
+        internal float bcJYru7wp() { return Box.GetWidth(); }
+        internal float cxn() { return Box.GetHeight(); }
+        internal float QGRegBhs7() { return Box.GetHeight(); }
+        internal float iJdgTTEQn() { return Box.GetDepth(); }
+        internal float SIltLFZdM() { return Box.GetDepth(); }
+        /// <summary>
+        /// The bottom edge of the box (Y is stored as the bottom).
+        /// </summary>
+        internal float DuNYBLqfi() { return Box.GetBottom(); }
+        internal float PkqACBruo() { return Box.GetBottom(); }
+        internal float method_2() { return Box.GetCenterX(); }
+        internal float ZksNttDJC(bool horizontal, int categoryCount, int seriesCount) { return Box.ComputeBarWidth(horizontal, categoryCount, seriesCount); }
+        internal float dSJN7OMu2(bool horizontal, int categoryCount, int seriesCount) { return Box.ComputeBarWidth(horizontal, categoryCount, seriesCount); }
+        internal float lrNZ70LIH() { return Box.GetMargin(); }
+        internal float LonZKh2CN() { return Box.GetMargin(); }
         internal float GetCenterX() {
             // Example: left 40, width 600 gives 340.
             return GetLeft() + GetWidth() / 2;
