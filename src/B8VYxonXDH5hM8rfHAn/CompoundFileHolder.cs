@@ -68,6 +68,11 @@ namespace B8VYxonXDH5hM8rfHAn
             new Writer(root).Write(stream);
         }
 
+        internal void p4VVhnjv7(Stream stream)
+        {
+            Save(stream);
+        }
+
         private class Reader
         {
             private byte[] data;
@@ -279,6 +284,22 @@ namespace B8VYxonXDH5hM8rfHAn
                 return names.Count - 1;
             }
 
+            // The whole content of a stream entry, from its start; a memory stream gives its
+            // buffer as it stands.
+            private static byte[] ReadAll(Stream stream)
+            {
+                if (stream is MemoryStream)
+                {
+                    return ((MemoryStream)stream).ToArray();
+                }
+                MemoryStream copy = new MemoryStream();
+                long position = stream.Position;
+                stream.Position = 0;
+                stream.CopyTo(copy);
+                stream.Position = position;
+                return copy.ToArray();
+            }
+
             // Adds the children of a storage and links them into a balanced tree whose deepest
             // level is red; the tree's root id is returned.
             private uint AddChildren(CacheStorage storage)
@@ -297,7 +318,7 @@ namespace B8VYxonXDH5hM8rfHAn
                     }
                     else
                     {
-                        id = AddEntry(name, 2, Guid.Empty, ((MemoryStream)value).ToArray());
+                        id = AddEntry(name, 2, Guid.Empty, ReadAll((Stream)value));
                     }
                     ids.Add(id);
                 }

@@ -5,6 +5,27 @@ namespace CodePages
 
     internal class CodePageResolver : BiffRecord
     {
+        /// <summary>
+        /// The COUNTRY record (0x8C): the workbook's language code, then its region code, as the
+        /// reader reads them back. A code left at its default is taken from this machine's
+        /// region and culture.
+        /// </summary>
+        internal CodePageResolver(Aspose.Cells.CountryCode languageCode, Aspose.Cells.CountryCode region)
+        {
+            method_2(0x8C);
+            method_0(4);
+            ushort local = 1;
+            if (languageCode == Aspose.Cells.CountryCode.Default || region == Aspose.Cells.CountryCode.Default)
+            {
+                local = this.GetLanguageCodeForRegion(RegionInfo.CurrentRegion, CultureInfo.CurrentCulture);
+            }
+            ushort language = languageCode == Aspose.Cells.CountryCode.Default ? local : (ushort)languageCode;
+            ushort country = region == Aspose.Cells.CountryCode.Default ? local : (ushort)region;
+            bzz = new byte[4];
+            System.Array.Copy(System.BitConverter.GetBytes(language), 0, bzz, 0, 2);
+            System.Array.Copy(System.BitConverter.GetBytes(country), 0, bzz, 2, 2);
+        }
+
 
         /// <summary>
         /// Japan maps to its own code. Any exception while reading the region falls back to the

@@ -20,6 +20,118 @@ namespace DefinedNameRecords
 			method_2(2050);
 		}
 
+		/// <summary>
+		/// The NAME record (0x18) of a defined name, laid out as Name.Read reads it back: the
+		/// options, the shortcut, the lengths of the name and of its formula tokens, the sheet
+		/// (one-based, 0 for the workbook), the lengths of the four texts, then the name (a
+		/// built-in name as its one-byte code), the tokens with their extra data, and the menu,
+		/// description, help and status texts.
+		/// </summary>
+		internal DefinedNameRecord(Aspose.Cells.Name name)
+		{
+			method_2(0x18);
+			bool builtIn = name.IsBuiltIn();
+			string text = builtIn ? null : name.Text;
+			byte[] formula = name.GetFormulaData();
+			int tokenLength = formula == null || formula.Length < 4 ? 0 : BitConverter.ToInt32(formula, 0);
+			int extraLength = formula == null || formula.Length < 8 + tokenLength ? 0 : BitConverter.ToInt32(formula, 4 + tokenLength);
+			string[] texts = new string[] { name.GetMenuText(), name.GetDescription(), name.GetHelpTopic(), name.GetStatusText() };
+			int length = 14 + (builtIn ? 2 : TextSize(text)) + tokenLength + extraLength;
+			foreach (string item in texts)
+			{
+				length += TextSize(item);
+			}
+			method_0((short)length);
+			bzz = new byte[length];
+			Array.Copy(BitConverter.GetBytes((ushort)name.GetOptionFlags()), 0, bzz, 0, 2);
+			bzz[2] = name.GetKeyboardShortcut();
+			bzz[3] = (byte)(builtIn ? 1 : TextLength(text));
+			Array.Copy(BitConverter.GetBytes((ushort)tokenLength), 0, bzz, 4, 2);
+			Array.Copy(BitConverter.GetBytes((ushort)name.SheetIndex), 0, bzz, 8, 2);
+			for (int i = 0; i < texts.Length; i++)
+			{
+				bzz[10 + i] = (byte)TextLength(texts[i]);
+			}
+			int position = 14;
+			if (builtIn)
+			{
+				bzz[position++] = 0;
+				bzz[position++] = name.GetBuiltInCode();
+			}
+			else
+			{
+				PutText(text, ref position);
+			}
+			if (tokenLength + extraLength > 0)
+			{
+				Array.Copy(formula, 4, bzz, position, tokenLength);
+				position += tokenLength;
+				Array.Copy(formula, 8 + tokenLength, bzz, position, extraLength);
+				position += extraLength;
+			}
+			foreach (string item in texts)
+			{
+				PutText(item, ref position);
+			}
+		}
+
+		// The characters that a text of the record keeps: at most 255.
+		private static int TextLength(string text)
+		{
+			return text == null ? 0 : Math.Min(text.Length, 255);
+		}
+
+		// Latin-1 text is kept one byte a character, other text two bytes.
+		private static bool IsCompressible(string text)
+		{
+			for (int i = 0; i < text.Length; i++)
+			{
+				if (text[i] > 0xFF)
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		private static int TextSize(string text)
+		{
+			int count = TextLength(text);
+			if (count == 0)
+			{
+				return 0;
+			}
+			text = text.Substring(0, count);
+			return 1 + (IsCompressible(text) ? count : count * 2);
+		}
+
+		// A text: its option byte (1 for two-byte characters) and its characters; nothing for
+		// an empty one.
+		private void PutText(string text, ref int position)
+		{
+			int count = TextLength(text);
+			if (count == 0)
+			{
+				return;
+			}
+			text = text.Substring(0, count);
+			if (IsCompressible(text))
+			{
+				bzz[position++] = 0;
+				for (int i = 0; i < count; i++)
+				{
+					bzz[position++] = (byte)text[i];
+				}
+			}
+			else
+			{
+				bzz[position++] = 1;
+				byte[] bytes = System.Text.Encoding.Unicode.GetBytes(text);
+				Array.Copy(bytes, 0, bzz, position, bytes.Length);
+				position += bytes.Length;
+			}
+		}
+
 		internal void WriteBody(PivotDescriptor a)
 		{
 			if (!FeatureFlags.iew(17408))

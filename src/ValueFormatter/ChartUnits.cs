@@ -195,7 +195,7 @@ namespace ValueFormatter
         /// <summary>
         /// A length in points, scaled by the scale when it is not 0, as text.
         /// </summary>
-        internal static string c1GYCJC3V(double scale, int value)
+        internal static string c1GYCJC3V(double scale, double value)
         {
             return FormatDouble(scale != 0 ? value * scale : value);
         }

@@ -48,6 +48,11 @@ namespace WorkbookExport4
 
         internal Workbook InnerWorkbook => this.workbook;
 
+        /// <summary>
+        /// The picture store index of each image part read, by its part name.
+        /// </summary>
+        internal Hashtable ImageIndexes => this.indexTable;
+
         internal void RegisterSheet(Worksheet a, int b, string c, string e)
         {
             // The reference must parse to an index of at least 1. Zero, negatives or unparsable

@@ -598,6 +598,16 @@ namespace App.Export
 			}
 		}
 
+		// The relationship of that id among the sheet's relationships; null when there is none.
+		private static Descriptors.ReferenceInfo FindRelationship(System.Collections.ArrayList relationships, string id)
+		{
+			foreach (Descriptors.ReferenceInfo relationship in relationships)
+			{
+				if (relationship.Reference == id) return relationship;
+			}
+			return null;
+		}
+
 		private void WriteTables(iUOKeSRXTPUoRrmmZlf.Worksheet2 wsInfo)
 		{
 			if(FeatureFlags.iew(24416))return;
@@ -609,7 +619,7 @@ namespace App.Export
 				string rid = (string)ide.Value;
 				// Looks up the table's relationship by its id. The first two characters of the
 				// target path are dropped to form the part name.
-				Descriptors.ReferenceInfo table = RelationshipParsing.MappingParser.aMBPAMQwZ(wsInfo.ejz , rid);
+				Descriptors.ReferenceInfo table = FindRelationship(wsInfo.ejz , rid);
 				string partName = FeatureFlags.IUuZohKNx(679616) + table.Path.Substring(2);
 				
 				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(partName,archive);								

@@ -12,7 +12,7 @@ namespace Aspose.Cells
         private Guid classId;
 
         // The storage's entries in the order they were added: each name with its stream (a
-        // MemoryStream) or its sub-storage (a CacheStorage). Names are compared without case, as
+        // MemoryStream, or the stream that Add was given) or its sub-storage (a CacheStorage). Names are compared without case, as
         // compound files compare them.
         private ArrayList names = new ArrayList();
 
@@ -116,6 +116,22 @@ namespace Aspose.Cells
         internal void mICNcajAJ(string name, MemoryStream stream)
         {
             Set(name, stream);
+        }
+
+        /// <summary>
+        /// Adds a stream, or replaces the one of the same name. The stream itself is kept (not a
+        /// copy), so what is written to it later (as the workbook stream is encrypted after it
+        /// is added) is what the compound file holds.
+        /// </summary>
+        internal void Add(string name, Stream stream)
+        {
+            Set(name, stream);
+        }
+
+        internal MemoryStream this[string name]
+        {
+            get { return GetStream(name); }
+            set { Set(name, value); }
         }
 
         internal void cdk(string name, CacheStorage storage)

@@ -322,6 +322,26 @@ namespace Aspose.Cells
 			method_30(value);
 		}
 
+		internal bool IsPrintAreaDirty()
+		{
+			return method_29();
+		}
+
+		internal void SetPrintAreaDirty(bool value)
+		{
+			method_30(value);
+		}
+
+		internal bool IsPrintTitlesDirty()
+		{
+			return printTitlesModified;
+		}
+
+		internal void SetPrintTitlesDirty(bool value)
+		{
+			method_3(value);
+		}
+
 		internal void method_3(bool value)
 		{
 			printTitlesModified = value;
@@ -680,6 +700,11 @@ namespace Aspose.Cells
 			printerSettings = data;
 		}
 
+		internal byte[] GetPrinterSettings()
+		{
+			return printerSettings;
+		}
+
 		/// <summary>
 		/// The drawing part of the header and footer pictures, kept as read.
 		/// </summary>
@@ -694,6 +719,22 @@ namespace Aspose.Cells
 		internal Drawing.ShapeCollection fBNXQZxI0()
 		{
 			return headerFooterShapes;
+		}
+
+		/// <summary>
+		/// Adds a picture of the header or footer: the picture takes the image and is named by
+		/// the section it stands in (its placement, such as the left section of the header).
+		/// </summary>
+		internal Drawing.Picture AddHeaderFooterPicture(string placement, byte[] data)
+		{
+			if (headerFooterShapes == null)
+			{
+				WorksheetCollection worksheets = worksheet.GetWorksheets();
+				headerFooterShapes = new Drawing.ShapeCollection(worksheets, worksheet, new global::Biff.BiffVersionInfo(worksheets, default(BiffVersion.FileVersion)), this, -1);
+			}
+			Drawing.Picture picture = (Drawing.Picture)headerFooterShapes.Y4e96QFSu(Drawing.MsoDrawingType.Picture, Drawing.PlacementType.MoveAndSize, 0, 0, 0, 0, 0, 0, 0, 0, data);
+			picture.Name = placement;
+			return picture;
 		}
 	}
 }

@@ -38,5 +38,18 @@ namespace Aspose.Cells
         {
             passwordHash = hash;
         }
+
+        /// <summary>
+        /// The cell areas of the range.
+        /// </summary>
+        internal ArrayList GetAreas()
+        {
+            return areas;
+        }
+
+        internal ushort GetPasswordHash()
+        {
+            return passwordHash;
+        }
     }
 }

@@ -23,7 +23,7 @@ namespace Spreadsheet.Import
         /// </summary>
         internal Validation Read(byte[] data)
         {
-            Validation validation = new Validation();
+            Validation validation = new Validation(sheet.Validations);
             uint flags = BitConverter.ToUInt32(data, 0);
             validation.Type = (ValidationType)(flags & 15);
             switch ((flags >> 4) & 7)
