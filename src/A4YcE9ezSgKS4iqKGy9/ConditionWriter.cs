@@ -8,12 +8,13 @@ using Aspose.Cells;
 namespace A4YcE9ezSgKS4iqKGy9
 {
     /// <summary>
-    /// Writes a worksheet part with its auto filter conditions.
+    /// Writes a worksheet part with its auto filter conditions. The names that the readers of
+    /// this tree read through lookups (the rows and cells that SheetXmlImport.WorksheetXmlReader
+    /// reads, the auto filter and sort state of a table part that the table reader reads) are
+    /// written through the same lookups.
     /// </summary>
     internal class ConditionWriter
     {
-        private const string MainNamespace = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
-        private const string RelationshipNamespace = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
         private const string ExtensionNamespace = "http://schemas.microsoft.com/office/spreadsheetml/2009/9/main";
         private const string FormulaNamespace = "http://schemas.microsoft.com/office/excel/2006/main";
 
@@ -44,7 +45,7 @@ namespace A4YcE9ezSgKS4iqKGy9
             Worksheet sheet = part.Sheet;
             Cells cells = sheet.Cells;
             writer.WriteStartDocument(true);
-            writer.WriteStartElement("worksheet", MainNamespace);
+            writer.WriteStartElement("worksheet", App.CellFormatting.EnumConverters.UseLegacyNameEncoding ? App.CellFormatting.EnumConverters.PlaceholderText1 : App.CellFormatting.EnumConverters.PlaceholderText2);
             writer.WriteAttributeString("xmlns", "r", null, RelationshipNamespace);
             WriteDimension(writer, cells);
             WriteSheetViews(writer, sheet);
@@ -79,6 +80,12 @@ namespace A4YcE9ezSgKS4iqKGy9
         /// <summary>
         /// Declares the relationships prefix that stored fragments use.
         /// </summary>
+        // The namespace of relationship ids, as the workbook part reader names it.
+        private static string RelationshipNamespace
+        {
+            get { return Resources2.FeatureFlags.GetString(568550); }
+        }
+
         internal void WriteDefaultNamespaces(XmlTextWriter writer)
         {
             writer.WriteAttributeString("xmlns", "r", null, RelationshipNamespace);
@@ -152,29 +159,29 @@ namespace A4YcE9ezSgKS4iqKGy9
             writer.WriteStartElement("sheetData");
             foreach (Row row in cells.Rows)
             {
-                writer.WriteStartElement("row");
-                writer.WriteAttributeString("r", ToText(row.Index + 1));
+                writer.WriteStartElement(Key(573052));
+                writer.WriteAttributeString(Key(573126), ToText(row.Index + 1));
                 if (row.method_27())
                 {
-                    writer.WriteAttributeString("s", ToText(GetFormatIndex(row.method_10())));
-                    writer.WriteAttributeString("customFormat", "1");
+                    writer.WriteAttributeString(Key(573132), ToText(GetFormatIndex(row.method_10())));
+                    writer.WriteAttributeString(Key(573138), Key(573166));
                 }
                 if (!row.IsHeightMatched)
                 {
-                    writer.WriteAttributeString("ht", ToText(row.gZv2cEvkH()));
-                    writer.WriteAttributeString("customHeight", "1");
+                    writer.WriteAttributeString(Key(573172), ToText(row.gZv2cEvkH()));
+                    writer.WriteAttributeString(Key(573180), Key(573208));
                 }
                 if (row.IsHidden)
                 {
-                    writer.WriteAttributeString("hidden", "1");
+                    writer.WriteAttributeString(Key(573214), Key(573230));
                 }
                 if (row.method_24() != 0)
                 {
-                    writer.WriteAttributeString("outlineLevel", ToText(row.method_24()));
+                    writer.WriteAttributeString(Key(573236), ToText(row.method_24()));
                 }
                 if (row.method_15())
                 {
-                    writer.WriteAttributeString("collapsed", "1");
+                    writer.WriteAttributeString(Key(573264), Key(573286));
                 }
                 for (int i = 0; i < row.GetCellCount(); i++)
                 {
@@ -185,8 +192,14 @@ namespace A4YcE9ezSgKS4iqKGy9
             writer.WriteEndElement();
         }
 
+        private static string Key(int key)
+        {
+            return Resources2.FeatureFlags.IUuZohKNx(key);
+        }
+
         // A cell: its reference and style, then its formula and its value, with the kind of the
-        // value where it is not a number. Text goes inline, so the cell needs no shared string.
+        // value. Text goes inline, so the cell needs no shared string; the reader reads formula
+        // results that are text and errors alike as text, under the first of its two kinds.
         private void WriteCell(XmlTextWriter writer, Cell cell)
         {
             CellValueType type = cell.Type;
@@ -196,27 +209,32 @@ namespace A4YcE9ezSgKS4iqKGy9
             {
                 return;
             }
-            writer.WriteStartElement("c");
-            writer.WriteAttributeString("r", CellsHelper.CellIndexToName(cell.Row, cell.Column));
+            writer.WriteStartElement(Key(573354));
+            writer.WriteAttributeString(Key(573366), CellsHelper.CellIndexToName(cell.Row, cell.Column));
             if (styleIndex != 0)
             {
-                writer.WriteAttributeString("s", ToText(styleIndex));
+                writer.WriteAttributeString(Key(573372), ToText(styleIndex));
             }
             switch (type)
             {
+                case CellValueType.IsNull:
+                    break;
                 case CellValueType.IsString:
-                    writer.WriteAttributeString("t", formula != null ? "str" : "inlineStr");
+                    writer.WriteAttributeString(Key(573378), formula != null ? Key(573594) : Key(573560));
                     break;
                 case CellValueType.IsBool:
-                    writer.WriteAttributeString("t", "b");
+                    writer.WriteAttributeString(Key(573378), Key(573610));
                     break;
                 case CellValueType.IsError:
-                    writer.WriteAttributeString("t", "e");
+                    writer.WriteAttributeString(Key(573378), Key(573594));
+                    break;
+                default:
+                    writer.WriteAttributeString(Key(573378), Key(573582));
                     break;
             }
             if (formula != null)
             {
-                writer.WriteElementString("f", formula.StartsWith("=") ? formula.Substring(1) : formula);
+                writer.WriteElementString(Key(573422), formula.StartsWith("=") ? formula.Substring(1) : formula);
             }
             switch (type)
             {
@@ -225,26 +243,28 @@ namespace A4YcE9ezSgKS4iqKGy9
                 case CellValueType.IsString:
                     if (formula != null)
                     {
-                        writer.WriteElementString("v", cell.StringValue);
+                        writer.WriteElementString(Key(573546), cell.StringValue);
                     }
                     else
                     {
-                        writer.WriteStartElement("is");
-                        writer.WriteStartElement("t");
-                        writer.WriteAttributeString("xml", "space", null, "preserve");
+                        // The text element and its space attribute as the shared strings part
+                        // writer names them.
+                        writer.WriteStartElement(Key(573552));
+                        writer.WriteStartElement(Resources2.FeatureFlags.GetString(0xa5676));
+                        writer.WriteAttributeString(Resources2.FeatureFlags.GetString(0xa567c), null, Resources2.FeatureFlags.GetString(0xa5692));
                         writer.WriteString(cell.StringValue);
                         writer.WriteEndElement();
                         writer.WriteEndElement();
                     }
                     break;
                 case CellValueType.IsBool:
-                    writer.WriteElementString("v", cell.BoolValue ? "1" : "0");
+                    writer.WriteElementString(Key(573546), cell.BoolValue ? Key(573616) : ToText(0));
                     break;
                 case CellValueType.IsError:
-                    writer.WriteElementString("v", cell.StringValue);
+                    writer.WriteElementString(Key(573546), cell.StringValue);
                     break;
                 default:
-                    writer.WriteElementString("v", ToText(cell.DoubleValue));
+                    writer.WriteElementString(Key(573546), ToText(cell.DoubleValue));
                     break;
             }
             writer.WriteEndElement();
@@ -408,7 +428,7 @@ namespace A4YcE9ezSgKS4iqKGy9
         /// </summary>
         internal static void WriteAutoFilter(XmlTextWriter writer, AutoFilter autoFilter)
         {
-            writer.WriteStartElement("autoFilter");
+            writer.WriteStartElement(Resources2.FeatureFlags.GetString(554230));
             if (autoFilter.Range != null)
             {
                 writer.WriteAttributeString("ref", autoFilter.Range);
@@ -568,7 +588,7 @@ namespace A4YcE9ezSgKS4iqKGy9
         internal static void WriteSortState(XmlTextWriter writer, DataSorter sorter)
         {
             CellArea area = sorter.P888x8yUw();
-            writer.WriteStartElement("sortState");
+            writer.WriteStartElement(Resources2.FeatureFlags.GetString(554314));
             writer.WriteAttributeString("ref", ToReference(area));
             if (sorter.SortLeftToRight)
                 writer.WriteAttributeString("columnSort", "1");

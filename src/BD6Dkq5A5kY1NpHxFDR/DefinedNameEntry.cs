@@ -5,10 +5,12 @@ namespace BD6Dkq5A5kY1NpHxFDR
 	/// </summary>
 	internal class DefinedNameEntry
 	{
-		// The entry's name (a sheet, a defined name or an author).
+		// The id of the relationship to the entry's part (the binary workbook reader sets it
+		// under this name, the loaders read it as RelationshipId).
 		internal string M5VupUCZG;
 
-		// The id of the pivot cache (or the number of the author) that the entry stands for.
+		// The id of the pivot cache that the entry stands for: the workbook part readers set it
+		// (as Name or aENNXZB04) and the loaders read it (as CacheId or Target).
 		internal string aENNXZB04;
 
 		// The name of the part that the entry was read from.
@@ -26,8 +28,8 @@ namespace BD6Dkq5A5kY1NpHxFDR
 
 		internal string Name
 		{
-			get { return M5VupUCZG; }
-			set { M5VupUCZG = value; }
+			get { return aENNXZB04; }
+			set { aENNXZB04 = value; }
 		}
 
 		internal string CacheId
@@ -60,10 +62,17 @@ namespace BD6Dkq5A5kY1NpHxFDR
 			set { TViknTksF = value; }
 		}
 
-		// The id of the relationship to the entry's part, and the part it points to.
-		internal string RelationshipId;
+		internal string RelationshipId
+		{
+			get { return M5VupUCZG; }
+			set { M5VupUCZG = value; }
+		}
 
-		internal string Target;
+		internal string Target
+		{
+			get { return aENNXZB04; }
+			set { aENNXZB04 = value; }
+		}
 
 		internal string RelationId
 		{

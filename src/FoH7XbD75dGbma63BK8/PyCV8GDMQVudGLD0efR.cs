@@ -1,12 +1,25 @@
 namespace FoH7XbD75dGbma63BK8
 {
     /// <summary>
-    /// Writes a workbook-level part.
+    /// Writes the connections part of a workbook: the workbook's connection data, kept as the
+    /// part it was read from.
     /// </summary>
     internal class PyCV8GDMQVudGLD0efR
     {
+        private SpreadsheetExport4.WorkbookPackager packager;
+
         internal PyCV8GDMQVudGLD0efR(SpreadsheetExport4.WorkbookPackager packager)
         {
+            this.packager = packager;
+        }
+
+        internal void dxHNOSgKe(System.Xml.XmlTextWriter writer)
+        {
+            string connections = packager.Workbook.ConnectionData;
+            if (connections != null)
+            {
+                writer.WriteRaw(connections);
+            }
         }
     }
 }

@@ -9,5 +9,8 @@ namespace ND0m8jX9OHVasYYjFqZ
         internal string BXp606pKd;
 
         internal System.Collections.ArrayList KJ2osZbtb = new System.Collections.ArrayList();
+
+        // The content of the extension part, kept as read.
+        internal string Xml;
     }
 }
