@@ -80,6 +80,14 @@ namespace BytecodeReader
         }
 
         /// <summary>
+        /// Reads the records of an external link part given as its bytes.
+        /// </summary>
+        internal void HLDNLNaZ6(byte[] data, Hashtable referenceTable)
+        {
+            Read(new VarIntReader(data), referenceTable);
+        }
+
+        /// <summary>
         /// A name begins with its text record, and the name is added to the target before its
         /// detail records are read, so it is kept even if they are absent.
         /// </summary>

@@ -23,6 +23,11 @@ namespace CellReferenceParsing
 			this.pendingChunks = new ArrayList();
 		}
 
+		internal void vlANoysA9(Aspose.Cells.Cell cell, int row, int column, int options)
+		{
+			this.Prepare(cell, row, column, options);
+		}
+
 		public Aspose.Cells.Cell Cell
 		{
 			set

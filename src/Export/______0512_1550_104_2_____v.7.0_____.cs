@@ -195,7 +195,7 @@ namespace Transport
             }
             // Same order as the modern branch: bind the cell and position first, then encode.
             CellReferenceParsing.CellReferenceHelper helper = referenceHelper;
-            helper.Cell(cell);
+            helper.Cell = cell;
             helper.vlANoysA9(cell, row, column, sheetIndex);
             return helper.Encode(node, token, context, option);
         }

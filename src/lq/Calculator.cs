@@ -59,6 +59,73 @@ namespace lq
             bbv9SD819(name, isPrintArea, out first, out second);
         }
 
+        /// <summary>
+        /// Evaluates the reference that a range reader's formula holds: the sheet and the area
+        /// of its first 3-D reference token (leading attribute tokens passed over) are set on the
+        /// reader. A sheet that the reference does not name in this workbook is taken as the
+        /// given sheet index; a formula without such a token leaves the reader as it was.
+        /// </summary>
+        internal static void JieueV5rY(Aspose.Cells.WorksheetCollection worksheets, SheetFormulas.CellRangeReader reader, byte[] formula, int sheetIndex)
+        {
+            if (formula == null || formula.Length < 5)
+            {
+                return;
+            }
+            int position = 4;
+            int end = System.Math.Min(System.BitConverter.ToInt32(formula, 0) + 4, formula.Length);
+            while (position + 4 <= end && formula[position] == 0x19 && formula[position + 1] != 4)
+            {
+                position += 4;
+            }
+            if (position >= end)
+            {
+                return;
+            }
+            int firstRow, lastRow, firstColumn, lastColumn;
+            switch (formula[position])
+            {
+                case 0x3A:
+                case 0x5A:
+                case 0x7A:
+                    if (position + 9 > end)
+                    {
+                        return;
+                    }
+                    firstRow = lastRow = System.BitConverter.ToInt32(formula, position + 3);
+                    firstColumn = lastColumn = Codecs.ByteReader.ReadColumn(formula, position + 7);
+                    break;
+                case 0x3B:
+                case 0x5B:
+                case 0x7B:
+                    if (position + 15 > end)
+                    {
+                        return;
+                    }
+                    firstRow = System.BitConverter.ToInt32(formula, position + 3);
+                    lastRow = System.BitConverter.ToInt32(formula, position + 7);
+                    firstColumn = Codecs.ByteReader.ReadColumn(formula, position + 11);
+                    lastColumn = Codecs.ByteReader.ReadColumn(formula, position + 13);
+                    break;
+                default:
+                    return;
+            }
+            int index = worksheets.GetExternSheets().GetSingleSheetIndex(worksheets, System.BitConverter.ToUInt16(formula, position + 1));
+            if (index < 0)
+            {
+                index = sheetIndex;
+            }
+            if (index < 0 || index >= worksheets.Count)
+            {
+                return;
+            }
+            reader.RangeName = worksheets[index].Name;
+            reader.StartRow = firstRow;
+            reader.EndRow = lastRow;
+            reader.StartColumn = firstColumn;
+            reader.EndColumn = lastColumn;
+            reader.IsLoaded = true;
+        }
+
         // The areas of a reference list, each without the sheet name before its '!'; commas in
         // quoted sheet names do not split.
         private static ArrayList SplitAreas(string text)
