@@ -7,7 +7,7 @@ namespace qdGn9GFuFBXAitASTfJ
     /// </summary>
     internal class lwjvilFZhqFbT8wG6eJ
     {
-        internal lwjvilFZhqFbT8wG6eJ(WorksheetCollection worksheets, int sheetIndex, object charts, object writer)
+        internal lwjvilFZhqFbT8wG6eJ(WorksheetCollection worksheets, int sheetIndex, Aspose.Cells.Charts.ChartCollection charts, BiffStreams.RecordWriter2 writer)
         {
         }
     }
