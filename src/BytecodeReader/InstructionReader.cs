@@ -79,12 +79,9 @@ namespace BytecodeReader
             } while (true);
         }
 
-        /// <summary>
-        /// Reads the records of an external link part given as its bytes.
-        /// </summary>
-        internal void HLDNLNaZ6(byte[] data, Hashtable referenceTable)
+        internal void HLDNLNaZ6(VarIntReader input, Hashtable referenceTable)
         {
-            Read(new VarIntReader(data), referenceTable);
+            Read(input, referenceTable);
         }
 
         /// <summary>

@@ -101,7 +101,8 @@ namespace SheetXmlImport
                             ReadRows(reader);
 							break;
 						default:
-							reader.Skip();
+							if (!ReadPartReference(reader))
+								reader.Skip();
                             break;
 					}
 				}
@@ -112,6 +113,30 @@ namespace SheetXmlImport
 			}
 		
 		}
+
+        /// <summary>
+        /// Takes the sheet's reference to a part beside it (its drawing, the drawing of its
+        /// comments and controls, the drawing of its header and footer pictures, its background
+        /// picture): the relationship id goes to the sheet's context, under the names the chart
+        /// sheet reader reads these references by. False for any other element.
+        /// </summary>
+        private bool ReadPartReference(XmlTextReader reader)
+        {
+            string name = reader.LocalName;
+            string relationships = Resources2.FeatureFlags.IUuZohKNx(701168);
+            if (name == Resources2.FeatureFlags.IUuZohKNx(699796))
+                m_SheetContext.DrawingId = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(700268), relationships);
+            else if (name == Resources2.FeatureFlags.IUuZohKNx(699826))
+                m_SheetContext.LegacyDrawingId = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(700064), relationships);
+            else if (name == "legacyDrawingHF")
+                m_SheetContext.HeaderFooterDrawingId = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(700064), relationships);
+            else if (name == Resources2.FeatureFlags.IUuZohKNx(699878))
+                m_SheetContext.BackgroundId = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(699932), relationships);
+            else
+                return false;
+            reader.Skip();
+            return true;
+        }
 
         /// <summary>
         /// Sets the resolver used for inline cell content.
