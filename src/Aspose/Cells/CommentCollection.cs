@@ -180,6 +180,11 @@ namespace Aspose.Cells
 			InnerList.Add(comment);
 		}
 
+		internal void KajZ6me8u(Comment comment)
+		{
+			AddComment(comment);
+		}
+
 		internal void RemoveComment(Comment comment)
 		{
 			InnerList.Remove(comment);
@@ -326,7 +331,7 @@ namespace Aspose.Cells
 
 						int index = this.Add(comment.Row, destColumn + columnDiff);
 						Comment c2 = this[index];
-						c2.method_2().dko(comment.method_2());
+						c2.method_2().CopyFrom(comment.method_2());
 					}
 				}
 			}
@@ -369,7 +374,7 @@ namespace Aspose.Cells
 					{
 						// Measures the height between startRow and the shifted row, then moves the
 						// shape's top by that amount.
-						int length = comment.CommentShape.aud(startRow, 0, rowOffset < 0 ? (startRow - rowOffset) : (startRow + rowOffset), 0);
+						int length = comment.CommentShape.GetRowDeltaPixels(startRow, 0, rowOffset < 0 ? (startRow - rowOffset) : (startRow + rowOffset), 0);
 
 						if (rowOffset < 0)
 						{
@@ -417,7 +422,7 @@ namespace Aspose.Cells
 
 					if (comment.CommentShape.Placement == PlacementType.MoveAndSize)
 					{
-						int length = comment.CommentShape.QX39xoGi7(startColumn, 0, columnOffset < 0 ? (startColumn - columnOffset) : (startColumn + columnOffset), 0);
+						int length = comment.CommentShape.GetColumnDeltaPixels(startColumn, 0, columnOffset < 0 ? (startColumn - columnOffset) : (startColumn + columnOffset), 0);
 
 						if (columnOffset < 0)
 						{
@@ -547,7 +552,7 @@ namespace Aspose.Cells
 						{
 							// The width of the inserted columns moves the shape's left edge along
 							// with the note.
-							int length = comment.CommentShape.QX39xoGi7(area.StartColumn, 0, area.StartColumn + shift, 0);
+							int length = comment.CommentShape.GetColumnDeltaPixels(area.StartColumn, 0, area.StartColumn + shift, 0);
 							comment.CommentShape.method_27().method_7().SetLeft(comment.CommentShape.method_27().method_7().GetLeft() + length);
 						}
 					}
@@ -570,7 +575,7 @@ namespace Aspose.Cells
 					if (comment.CommentShape.Placement == PlacementType.MoveAndSize)
 					{
 						// Uses the height of the inserted rows, measured from area.StartRow.
-						int length = comment.CommentShape.aud(area.StartRow, 0, area.StartRow + shift, 0);
+						int length = comment.CommentShape.GetRowDeltaPixels(area.StartRow, 0, area.StartRow + shift, 0);
 
 						comment.CommentShape.method_27().method_7().SetTop(comment.CommentShape.method_27().method_7().GetTop() + length);
 					}

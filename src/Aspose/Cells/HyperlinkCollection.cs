@@ -111,6 +111,11 @@ namespace Aspose.Cells
 			return InnerList.Count - 1;
 		}
 
+		internal int AddHyperlink(int firstRow, int firstColumn, int totalRows, int totalColumns, String address)
+		{
+			return AddAreaLink(firstRow, firstColumn, totalRows, totalColumns, address);
+		}
+
 		/// <summary>
 		/// Adds a hyperlink to the worksheet.
 		/// </summary>
@@ -481,6 +486,11 @@ namespace Aspose.Cells
 			{
 				this[index].dhkZb6Nbe(description);
 			}
+		}
+
+		internal void lyDEcrVju(byte[] data)
+		{
+			LoadFromBinary(data);
 		}
 
 		private String ReadFileMoniker(byte[] data, ref int offset)

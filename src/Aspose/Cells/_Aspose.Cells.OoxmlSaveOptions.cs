@@ -6,6 +6,7 @@ namespace Aspose.Cells
 	public class OoxmlSaveOptions : SaveOptions
 	{
 		private LightCellsDataProvider lightCellsDataProvider;
+		private bool i2PuxPf0v;
 
 		public bool ExportCellName
 		{

@@ -117,6 +117,42 @@ namespace Biff.Selections
             activeAreaIndex = (short)value;
         }
 
+        // The names the record readers and writers use: pane, active cell and the index of the
+        // area that holds it.
+        internal byte GetPane() => paneType;
+
+        internal byte GetFlags() => paneType;
+
+        internal void method_2(byte value) => paneType = value;
+
+        internal int GetActiveRow() => rowIndex;
+
+        internal void SetActiveRow(int value) => SetRow(value);
+
+        internal void method_6(ushort value) => SetRow(value);
+
+        internal int GetFirstValue() => rowIndex;
+
+        internal int GetActiveColumn() => columnIndex;
+
+        internal void SetActiveColumn(int value) => SetColumn(value);
+
+        internal void method_8(short value) => SetColumn(value);
+
+        internal int GetSecondValue() => columnIndex;
+
+        internal int GetActiveCellId() => activeAreaIndex;
+
+        internal void SetActiveCellId(int value) => SetActiveAreaIndex(value);
+
+        internal void SetActiveCellIndex(int value) => SetActiveAreaIndex(value);
+
+        internal void method_10(ushort value) => SetActiveAreaIndex(value);
+
+        internal int GetThirdValue() => activeAreaIndex;
+
+        internal ArrayList method_3() => areas;
+
         internal void CopyFrom(AnchorEntry other)
         {
             columnIndex  = other.columnIndex ;
