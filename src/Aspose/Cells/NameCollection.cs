@@ -938,5 +938,14 @@ namespace Aspose.Cells
       }
       return text;
     }
+
+    /// <summary>
+    /// The text of the formula data stored in data[offset..offset+length) (an offset of -1 takes
+    /// the whole array), relative to the cell at row and column.
+    /// </summary>
+    internal string NameR1C1ToA1(int offset, int length, byte[] data, int row, int column, bool relative)
+    {
+      return this.worksheets.method_4().ResolveTextAt(offset, length, data, row, column, relative);
+    }
   }
 }

@@ -37,6 +37,18 @@ namespace Aspose.Cells
 
         private int keyLength = 40;
 
+        private Calculation2.EngineRouter calcEngine;
+
+        private bool calcEngineIsNew;
+
+        private Tracking.RangeTracker rangeTracker;
+
+        private bool cellIndexPresent;
+
+        private SpreadsheetExport4.WorkbookPackager packager;
+
+        private byte[] connectionData;
+
         /// <summary>
         /// A new workbook with one empty sheet.
         /// </summary>
@@ -181,6 +193,20 @@ namespace Aspose.Cells
         }
 
         internal WorkbookLoadState InternalData
+        {
+            get { return this.loadState; }
+        }
+
+        /// <summary>
+        /// The load state under the names the readers and writers give it: its warnings and its
+        /// kept extension data.
+        /// </summary>
+        internal WorkbookLoadState InternalSettings
+        {
+            get { return this.loadState; }
+        }
+
+        internal WorkbookLoadState ExtendedSettings
         {
             get { return this.loadState; }
         }
@@ -384,6 +410,198 @@ namespace Aspose.Cells
                 default:
                     return FileFormatType.Xlsx;
             }
+        }
+
+        // ----- calculation -----
+
+        /// <summary>
+        /// Whether the formulas of the workbook are kept in the extended token layout, which the
+        /// new evaluator reads (the legacy evaluator reads the binary-format layout).
+        /// </summary>
+        internal bool UsesNewEngine()
+        {
+            return this.settings.FormulaVersion == oo.FormulaVersion.Extended;
+        }
+
+        internal bool method_24()
+        {
+            return UsesNewEngine();
+        }
+
+        /// <summary>
+        /// Whether the workbook has the large grid of the package formats (not the binary format).
+        /// </summary>
+        internal bool method_23()
+        {
+            return this.settings.IsExtendedGrid;
+        }
+
+        /// <summary>
+        /// The calculation engine of the workbook: the evaluator that reads its token layout. A new
+        /// one is made when the layout changed since the last was made.
+        /// </summary>
+        internal Calculation2.EngineRouter CalcEngine
+        {
+            get
+            {
+                bool isNew = UsesNewEngine();
+                if (this.calcEngine == null || this.calcEngineIsNew != isNew)
+                {
+                    this.calcEngine = new Calculation2.EngineRouter(this);
+                    this.calcEngineIsNew = isNew;
+                }
+                return this.calcEngine;
+            }
+        }
+
+        internal Calculation2.EngineRouter o0LEVIagk
+        {
+            get { return CalcEngine; }
+        }
+
+        /// <summary>
+        /// The ranges that each formula cell read while it was calculated.
+        /// </summary>
+        internal Tracking.RangeTracker UVA1GdrQy
+        {
+            get
+            {
+                if (this.rangeTracker == null)
+                {
+                    this.rangeTracker = new Tracking.RangeTracker();
+                }
+                return this.rangeTracker;
+            }
+        }
+
+        /// <summary>
+        /// Calculates every formula of the workbook: the calculation state of each formula cell is
+        /// reset, the engine's caches are dropped, then each formula cell is calculated (a cell
+        /// that another formula reads is calculated on that read) and its value stored.
+        /// </summary>
+        public void CalculateFormula()
+        {
+            Calculation2.EngineRouter engine = CalcEngine;
+            NApn4iE1W();
+            System.Collections.ArrayList formulaCells = new System.Collections.ArrayList();
+            for (int i = 0; i < this.worksheets.Count; i++)
+            {
+                RowCollection rows = this.worksheets[i].Cells.Rows;
+                for (int r = 0; r < rows.Count; r++)
+                {
+                    Row row = rows.GetRowByIndex(r);
+                    for (int c = 0; c < row.method_0(); c++)
+                    {
+                        Cell cell = row.GetCellByIndex(c);
+                        if (cell.IsFormula)
+                        {
+                            cell.method_61(0);
+                            formulaCells.Add(cell);
+                        }
+                    }
+                }
+            }
+            foreach (Cell cell in formulaCells)
+            {
+                engine.EvaluateCell(cell);
+            }
+            engine.Reset();
+        }
+
+        /// <summary>
+        /// Drops what the calculation keeps between runs (cached range values, read ranges), as
+        /// cells are about to change under it.
+        /// </summary>
+        internal void NApn4iE1W()
+        {
+            if (this.calcEngine != null)
+            {
+                this.calcEngine.Calculate();
+            }
+            if (this.rangeTracker != null)
+            {
+                this.rangeTracker.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Releases the data the workbook caches for calculation while a long export runs.
+        /// </summary>
+        internal void ClearData()
+        {
+            NApn4iE1W();
+        }
+
+        // ----- long jobs -----
+
+        /// <summary>
+        /// The point where a long job (a load, an export) may be stopped or report its progress.
+        /// Nothing in this program asks a workbook to stop or listens to its progress, so the jobs
+        /// go on.
+        /// </summary>
+        internal void CheckInterrupt()
+        {
+        }
+
+        internal void oXmQ0gCXV()
+        {
+            CheckInterrupt();
+        }
+
+        internal void PrepareForExport()
+        {
+            CheckInterrupt();
+        }
+
+        internal void ReportProgress()
+        {
+            CheckInterrupt();
+        }
+
+        // ----- reading and writing -----
+
+        /// <summary>
+        /// Whether the binary sheet being read holds a cell index (DBCELL records); set again
+        /// for each sheet.
+        /// </summary>
+        internal void MarkCellIndexPresent()
+        {
+            this.cellIndexPresent = true;
+        }
+
+        internal void ResetReadState()
+        {
+            this.cellIndexPresent = false;
+        }
+
+        /// <summary>
+        /// The packager of the package save under way.
+        /// </summary>
+        internal void SetPackager(SpreadsheetExport4.WorkbookPackager packager)
+        {
+            this.packager = packager;
+        }
+
+        /// <summary>
+        /// The data connections part of the package the workbook was read from, or null (a
+        /// connections part is written only when there is one).
+        /// </summary>
+        internal byte[] ConnectionData
+        {
+            get { return this.connectionData; }
+        }
+
+        internal byte[] axkmQBgmd
+        {
+            get { return this.connectionData; }
+        }
+
+        /// <summary>
+        /// The defined names, which also turn stored formula data into text.
+        /// </summary>
+        internal NameCollection GetNames()
+        {
+            return this.worksheets.Names;
         }
     }
 }

@@ -33,6 +33,17 @@ namespace Aspose.Cells
 
         internal RfcCnJsPQniABNF8ULB.LayoutInfo Layout = new RfcCnJsPQniABNF8ULB.LayoutInfo();
 
+        /// <summary>
+        /// The warnings met while reading (its Items), such as a pivot cache whose source was not
+        /// found.
+        /// </summary>
+        internal ImportState.ImportContext LoadWarnings = new ImportState.ImportContext();
+
+        /// <summary>
+        /// Workbook-level extension data of the package, kept to be written back.
+        /// </summary>
+        internal lfaixCdvClBR5df8E10.ExtensionDataSet Values = new lfaixCdvClBR5df8E10.ExtensionDataSet();
+
         internal bool HasCustomXml;
 
         internal bool HasWorkbookPart;
