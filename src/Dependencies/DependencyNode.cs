@@ -18,6 +18,11 @@ namespace Dependencies
         /// A cycle among nodes recurses without end, since Dependencies is cleared only after the
         /// loop.
         /// </summary>
+        internal string RCON39ndS(Hashtable nodes)
+        {
+            return Resolve(nodes);
+        }
+
         internal string Resolve(Hashtable nodes)
         {
            

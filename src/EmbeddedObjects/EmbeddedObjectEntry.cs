@@ -5,5 +5,14 @@ namespace EmbeddedObjects
 	/// </summary>
 	internal class EmbeddedObjectEntry
 	{
+		/// <summary>
+		/// The name the sheet gives the object (its embedded object's name).
+		/// </summary>
+		internal string Name;
+
+		/// <summary>
+		/// Whether the sheet holds the object as an OLE object (not only as a picture).
+		/// </summary>
+		internal bool IsOleObject;
 	}
 }

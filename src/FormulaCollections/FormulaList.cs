@@ -22,6 +22,16 @@ namespace FormulaCollections
             return (Formula2)(InnerList[a]);
         }
 
+        internal Formula2 Get(int a)
+        {
+            return GetItem(a);
+        }
+
+        internal Formula2 GetAt(int a)
+        {
+            return GetItem(a);
+        }
+
         internal void Add(Formula2 a)
         {
             InnerList.Add(a);

@@ -5,6 +5,11 @@ namespace G8rT90siKC0tl0A4YDD
 	/// </summary>
 	internal class SheetLink
 	{
+		/// <summary>
+		/// The path of the linked part, as the relationship gives it.
+		/// </summary>
+		internal string Target;
+
 		internal SheetLink()
 		{
 		}

@@ -28,6 +28,11 @@ namespace Gradients
         /// Always appends, even when an entry of the same kind exists, so duplicates can
         /// accumulate.
         /// </summary>
+        internal ColorModifierItem o3VUhY3YB(int a)
+        {
+            return this[a];
+        }
+
         internal int Append(ColorModifierKind a, int b)
         {
             ColorModifierItem value = new ColorModifierItem(a, b);

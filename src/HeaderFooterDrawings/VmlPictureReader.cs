@@ -8,5 +8,13 @@ namespace HeaderFooterDrawings
 		internal VmlPictureReader()
 		{
 		}
+
+		/// <summary>
+		/// The picture settings of the drawing (fy.PictureSettingsParser reads them).
+		/// </summary>
+		internal System.Collections.ArrayList ReadPictures(System.Xml.XmlTextReader reader)
+		{
+			return new fy.PictureSettingsParser().Parse(reader);
+		}
 	}
 }

@@ -230,6 +230,38 @@ namespace LinkModel
 		{
 			target = value;
 		}
+		/// <summary>
+		/// The names the binary readers give: the kind, the encoded file name as the record holds
+		/// it, the sheet names, and the path a package relationship gives (null clears it).
+		/// </summary>
+		internal void oKcRbrS0w(CellType.LinkKind value)
+		{
+			SetKind(value);
+		}
+
+		internal void method_17(String value)
+		{
+			SetTargetText(value);
+		}
+
+		internal void SetFileName(String value)
+		{
+			SetTargetText(value);
+		}
+
+		internal void method_5(String[] value)
+		{
+			SetSheetNames(value);
+		}
+
+		internal void SetPath(String value)
+		{
+			if(value == null || value == "")
+				target = null;
+			else
+				SetFilePath(value);
+		}
+
 		internal String GetFullPath()
 		{
 			if(target == null || target == "")

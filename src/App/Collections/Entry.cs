@@ -5,6 +5,10 @@ namespace App.Collections
 	/// </summary>
 	internal class Entry
 	{
+		internal AlphaChannel Key;
+
+		internal object Value;
+
 		internal Entry()
 		{
 		}

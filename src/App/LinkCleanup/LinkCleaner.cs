@@ -33,6 +33,46 @@ namespace App.LinkCleanup
 			internal bool IsCleaned;
 			#endregion
 		
+			#region Properties
+			/// <summary>
+			/// The scanner, as the record readers and writers name it.
+			/// </summary>
+			internal Scanning.LinkScanner yjHc20JTn
+			{
+				get { return Scanner; }
+			}
+
+			/// <summary>
+			/// The defined names kept from the package (CustomProperty2 items).
+			/// </summary>
+			internal ArrayList CTA6OEGO5
+			{
+				get { return DefinedNames; }
+			}
+
+			/// <summary>
+			/// Whether the package held the part at OutputPath, so that a save reads it back from
+			/// there, and whether the links were cleaned since.
+			/// </summary>
+			internal bool ayy
+			{
+				get { return IsEnabled; }
+			}
+
+			internal bool Sk0CBA9Q3
+			{
+				get { return IsCleaned; }
+			}
+
+			/// <summary>
+			/// The path of the part in the source package.
+			/// </summary>
+			internal string lZVmjYsW0
+			{
+				get { return OutputPath; }
+			}
+			#endregion
+
 			#region Constructors
 			internal LinkCleaner(Workbook a)
 			{
@@ -270,6 +310,16 @@ namespace App.LinkCleanup
 			}
 
 
+
+			internal gdKGpTXXkcZ24bfYnHv.CustomProperty2 SHJIextc9(string name)
+			{
+				return FindDefinedName(name);
+			}
+
+			internal void bjsOixt0J()
+			{
+				RemoveInvalidNames();
+			}
 
 			internal void ScanLinks()
 			{

@@ -31,6 +31,17 @@ namespace App.LinkCleanup.Scanning
 			internal System.Collections.ArrayList ShapeLinks;
 			internal string BackupPath;
 			internal string TempPath;
+			/// <summary>
+			/// Workbook property texts as read (binary record or package part), written back.
+			/// </summary>
+			internal string SHJIextc9;
+			internal string bjsOixt0J;
+			internal string FirstSetting;
+			internal string SecondSetting;
+			/// <summary>
+			/// The entries met while scanning and reading (parts to copy, warnings).
+			/// </summary>
+			internal System.Collections.ArrayList m3WWAx0NW;
 			#endregion
 			
 			#region Constructors
@@ -41,6 +52,7 @@ namespace App.LinkCleanup.Scanning
 				PendingLinks = new System.Collections.ArrayList();
 				ChartLinks = new System.Collections.ArrayList();
 				ShapeLinks = new System.Collections.ArrayList();
+				m3WWAx0NW = new System.Collections.ArrayList();
 				Owner = a;
 			}
 			#endregion
