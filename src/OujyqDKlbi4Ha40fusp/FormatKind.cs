@@ -18,6 +18,11 @@ namespace OujyqDKlbi4Ha40fusp
 		Scientific,
 		Date,
 		DateTime,
-		Conditional
+		Conditional,
+
+		/// <summary>
+		/// A value given as its text (the value parsers' name for Text).
+		/// </summary>
+		RpIcbHKvXc6uoDOvxRl = Text
 	}
 }

@@ -21,8 +21,8 @@ namespace SWhxJ9gwrSMyLB1TyJ0
 
         internal override void DrawBackground()
         {
-            float llf = this.posX;
-            float luf = this.posY;
+            float llf = this.Left;
+            float luf = this.Top;
             RectangleF rlec = RenderContext.GetShapeRect();
             float width = rlec.Width;
             RectangleF rlef = RenderContext.GetShapeRect();

@@ -5,5 +5,9 @@ namespace WZpVYAx04P0YOIE4pwb
 	/// </summary>
 	internal class ShapeLink
 	{
+		/// <summary>
+		/// The id of the linked shape, as text.
+		/// </summary>
+		internal string ncvNJrB6V;
 	}
 }

@@ -1261,5 +1261,20 @@ namespace WorkbookLoading
         {
             return doq6lCpuugKmkdMK7uy.XmlReaderHelper.Open(archive, path);
         }
+
+        static internal XmlTextReader Abim6bufA(ez.PackageArchive archive, string path)
+        {
+            return OpenReader(archive, path);
+        }
+
+        static internal XmlTextReader CreateReader(ez.PackageArchive archive, string path)
+        {
+            return OpenReader(archive, path);
+        }
+
+        static internal XmlTextReader OpenXmlReader(ez.PackageArchive archive, string path)
+        {
+            return OpenReader(archive, path);
+        }
     }
 }

@@ -1,12 +1,19 @@
 namespace tFCVF7wXPic1V4jq4Fx
 {
 	/// <summary>
-	/// A block of rows that is merged once smart markers are filled.
+	/// A block of rows that is merged once smart markers are filled: the template row and the
+	/// number of rows inserted below it.
 	/// </summary>
 	internal class MergeRegion
 	{
+		internal int Row;
+
+		internal int RowCount;
+
 		internal MergeRegion(int count, int rowIndex)
 		{
+			this.RowCount = count;
+			this.Row = rowIndex;
 		}
 	}
 }

@@ -5,6 +5,16 @@ namespace xjs9A6UugM6G0HvF536
 	/// </summary>
 	internal class FormatSpec
 	{
+		/// <summary>
+		/// The column of the label, counted from the subtotal's column.
+		/// </summary>
+		internal int ColumnOffset;
+
+		/// <summary>
+		/// The composite format the group value is put in ("{0}" stands for it).
+		/// </summary>
+		internal string Format;
+
 		internal FormatSpec()
 		{
 		}
