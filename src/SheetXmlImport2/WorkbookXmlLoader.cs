@@ -648,7 +648,7 @@ namespace SheetXmlImport2
 			style.SetParentIndex(parentIndex);
 			if (reader.IsEmptyElement)
 			{
-				int styleIndex = this.workbook.Worksheets.AddStyle(style);
+				int styleIndex = (int)this.workbook.Worksheets.AddStyle(style);
 				this.styleIndexes.Add(key, styleIndex);
 				reader.Skip();
 				return;
@@ -718,7 +718,7 @@ namespace SheetXmlImport2
 			}
 			else
 			{
-				int styleIndex = this.workbook.Worksheets.AddStyle(style);
+				int styleIndex = (int)this.workbook.Worksheets.AddStyle(style);
 				this.styleIndexes.Add(key, styleIndex);
 			}
 			reader.ReadEndElement();
@@ -3149,25 +3149,25 @@ namespace SheetXmlImport2
 					switch (reader.ReadElementString())
 					{
 						case "WholeNumber":
-							validation.Type = ValidationType.Custom;
+							validation.Type = ValidationType.WholeNumber;
 							break;
 						case "Decimal":
-							validation.Type = ValidationType.Date;
-							break;
-						case "Date":
 							validation.Type = ValidationType.Decimal;
 							break;
+						case "Date":
+							validation.Type = ValidationType.Date;
+							break;
 						case "Time":
-							validation.Type = ValidationType.List;
-							break;
-						case "Custom":
-							validation.Type = ValidationType.TextLength;
-							break;
-						case "TextLength":
 							validation.Type = ValidationType.Time;
 							break;
+						case "Custom":
+							validation.Type = ValidationType.Custom;
+							break;
+						case "TextLength":
+							validation.Type = ValidationType.TextLength;
+							break;
 						case "List":
-							validation.Type = ValidationType.WholeNumber;
+							validation.Type = ValidationType.List;
 							break;
 						case "":
 							validation.Type = ValidationType.AnyValue;

@@ -39,6 +39,11 @@ namespace SpreadsheetExport4 {
         private int m_NextId;
         private ArrayList m_UsedIds;
         internal PackageArchive Archive;
+
+        /// <summary>
+        /// The package the workbook was read from, which parts kept as read are loaded from.
+        /// </summary>
+        internal PackageArchive dxjWqS6XI => Archive;
         internal ArrayList ImagePaths;
         internal ArrayList OutputParts;
         internal string FileSuffix;
@@ -54,6 +59,26 @@ namespace SpreadsheetExport4 {
         internal int PartCount;
         internal bool IsExporting;
         internal bool VbaPresent;
+
+        /// <summary>
+        /// The packager of a workbook about to be saved: the package it was read from (or null),
+        /// whether macros are kept and the format of the package. Parts of the older format carry
+        /// the binary suffix. All parts, ids and relationships are prepared here.
+        /// </summary>
+        internal WorkbookPackager(Aspose.Cells.Workbook workbook, PackageArchive sourceArchive, bool keepMacros, FileFormatType fileFormat) {
+            Workbook = workbook;
+            Archive = sourceArchive;
+            KeepMacros = keepMacros;
+            m_FileFormat = fileFormat;
+            UsesNewFormat = fileFormat != FileFormatType.Xlsb;
+            FileSuffix = UsesNewFormat ? ".xml" : ".bin";
+            m_UsedIds = new ArrayList();
+            m_NextId = 1;
+            PictureIds = new Hashtable();
+            ImagePaths = new ArrayList();
+            OutputParts = new ArrayList();
+            Prepare();
+        }
 
         /// <summary>
         /// Numbers every pivot table on ordinary worksheets in sheet order, then table order.
