@@ -699,6 +699,15 @@ namespace Aspose.Cells
             return this.runs;
         }
 
+        /// <summary>
+        /// The index of the cell's text in the workbook's shared string table (which it joins
+        /// when missing), as a binary string cell record refers to it.
+        /// </summary>
+        internal int method_21()
+        {
+            return GetWorksheets().aQXNy8MJqB.GetIndex(this);
+        }
+
         internal bool IsRichText()
         {
             return this.runs != null && this.runs.Count > 0 && this.dDYNLjtaIJ is string;
