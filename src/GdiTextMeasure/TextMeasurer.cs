@@ -33,12 +33,12 @@ namespace GdiTextMeasure
 			return region.GetBounds(graphics);
 		}
 
-		public bool IsRegionEmpty(global::System.Drawing.Region region)
+		public override bool IsRegionEmpty(global::System.Drawing.Region region)
 		{
 			return region.IsEmpty(graphics);
 		}
 
-		public float GetFontHeight(global::System.Drawing.Font font)
+		public override float GetFontHeight(global::System.Drawing.Font font)
 		{
 			return font.GetHeight(graphics);
 		}

@@ -5,5 +5,13 @@ namespace oP4BQe9TsB0l2rdDSoe
     /// </summary>
     internal class CounterBase
     {
+        /// <summary>
+        /// The number of digit places a number may take once its affix text (and its sign, when
+        /// negative) is placed; the base counts the places that the culture gives.
+        /// </summary>
+        internal virtual int imethod_0(string affixText, bool negative)
+        {
+            return nt.CultureHost.method_0().method_13();
+        }
     }
 }

@@ -87,6 +87,57 @@ namespace App.Styling
             // default, with found still set to false.
             return palette.FindNearestPackedIndex(bgr);
         }
+        internal int GetPaletteIndex(Aspose.Cells.WorksheetCollection worksheets, int defaultIndex, out bool found)
+        {
+            return FindPaletteIndex(worksheets, defaultIndex, out found);
+        }
+
+        /// <summary>
+        /// The colour resolved against a palette alone: an RGB colour, or the palette's colour at
+        /// an index, with its tints; an automatic or theme colour (which needs the workbook's
+        /// theme) gives Color.Empty.
+        /// </summary>
+        internal System.Drawing.Color ToColor(Palette.ColorPalette palette)
+        {
+            System.Drawing.Color color;
+            switch (flags & 15)
+            {
+                case 1:
+                    color = System.Drawing.Color.FromArgb(GetRgbValue() | unchecked((int)0xFF000000));
+                    break;
+                case 3:
+                    color = palette.FpboYcOCF(GetRgbValue());
+                    break;
+                default:
+                    return System.Drawing.Color.Empty;
+            }
+            if (tints != null && tints.Count > 0 && !color.IsEmpty)
+            {
+                return tints.ApplyTransforms(color, HasTint());
+            }
+            return color;
+        }
+
+        internal Aspose.Cells.ColorType A05xjZvEk()
+        {
+            return Kind();
+        }
+
+        internal bool method_2()
+        {
+            return IsAutomatic();
+        }
+
+        internal void method_3(bool automatic)
+        {
+            SetInvertedFlag(automatic);
+        }
+
+        internal void uTMSrwjWJ(CellColor other)
+        {
+            CopyFrom(other);
+        }
+
         internal bool IsAutomatic()
         {
             return (Kind() == Aspose.Cells.ColorType.Automatic || Kind() == Aspose.Cells.ColorType.AutomaticIndex);

@@ -8,5 +8,17 @@ namespace Aspose.Cells
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class ProtectedRangeCollection : CollectionBase
 	{
+		public ProtectedRange this[int index]
+		{
+			get { return (ProtectedRange)InnerList[index]; }
+		}
+
+		/// <summary>
+		/// Adds a range that a reader made.
+		/// </summary>
+		internal int AddProtectedRange(ProtectedRange range)
+		{
+			return InnerList.Add(range);
+		}
 	}
 }

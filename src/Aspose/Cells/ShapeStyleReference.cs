@@ -8,5 +8,10 @@ namespace Aspose.Cells
         internal string Value;
         internal string Index;
         internal App.Styling.CellColor Color = new App.Styling.CellColor(false);
+
+        internal App.Styling.CellColor ColorInfo
+        {
+            get { return this.Color; }
+        }
     }
 }

@@ -470,7 +470,7 @@ namespace Aspose.Cells
 			{
 				if (this.listObjects == null)
 				{
-					this.listObjects = new Tables.ListObjectCollection();
+					this.listObjects = new Tables.ListObjectCollection(this);
 				}
 				return this.listObjects;
 			}
