@@ -1,9 +1,23 @@
+using System.Collections;
+
 namespace AQ8u4hDwQRLhDeVHxA4
 {
 	/// <summary>
 	/// The format rules of a pivot table.
 	/// </summary>
-	internal class PivotFormatRuleCollection
+	internal class PivotFormatRuleCollection : CollectionBase
 	{
+		/// <summary>
+		/// Adds a rule; its index.
+		/// </summary>
+		internal int dxHNOSgKe(yv4cgrDdebltxaYrWLf.PivotFormatRule rule)
+		{
+			return InnerList.Add(rule);
+		}
+
+		internal yv4cgrDdebltxaYrWLf.PivotFormatRule GetItem(int index)
+		{
+			return (yv4cgrDdebltxaYrWLf.PivotFormatRule)InnerList[index];
+		}
 	}
 }

@@ -41,6 +41,29 @@ namespace WorkbookData
         internal Hashtable Cache;
 
         /// <summary>
+        /// The state of reading the package of one workbook: the tables the readers fill, and
+        /// the resolution that lengths are converted at (the workbook's default dpi).
+        /// </summary>
+        internal WorkbookStore(Workbook workbook)
+        {
+            this.Workbook = workbook;
+            this.Scale = workbook.Worksheets.GetDefaultDpi();
+            this.Formats = new Hashtable();
+            this.Styles = new Hashtable();
+            this.Items = new Hashtable();
+            this.Fonts = new Hashtable();
+            this.Colors = new Hashtable();
+            this.Names = new Hashtable();
+            this.Links = new Hashtable();
+            this.Comments = new Hashtable();
+            this.Hyperlinks = new Hashtable();
+            this.Tables = new Hashtable();
+            this.Rows = new ArrayList();
+            this.Layout = new RfcCnJsPQniABNF8ULB.LayoutInfo();
+            this.Cache = new Hashtable();
+        }
+
+        /// <summary>
         /// Returns null when no entry is stored under the key; otherwise the stored node resolves
         /// itself against the whole Items table, so entries it depends on must already be added.
         /// </summary>

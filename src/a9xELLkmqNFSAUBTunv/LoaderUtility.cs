@@ -213,6 +213,23 @@ namespace DataReaders
 
 		#endregion
 
+		#region Constructors
+
+		/// <summary>
+		/// A table over the reader's records: its fields are the columns, by their names. The
+		/// reader only moves forward, so the row count it is given is not needed to walk it.
+		/// </summary>
+		internal DataReaderTable(System.Data.IDataReader reader, int rowCount)
+		{
+			Reader = reader;
+			FieldCount = reader.FieldCount;
+			ColumnNames = new String[FieldCount];
+			for (int i = 0; i < FieldCount; i++)
+				ColumnNames[i] = reader.GetName(i);
+		}
+
+		#endregion
+
 		#region Properties
 
 		#region ICellsDataTable Members

@@ -146,6 +146,18 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The sheet of that name, compared without regard to case, or null.
 		/// </summary>
+		/// <summary>
+		/// Removes the sheet of that name (compared without case); nothing when there is none.
+		/// </summary>
+		public void RemoveAt(string name)
+		{
+			Worksheet sheet = this[name];
+			if (sheet != null)
+			{
+				InnerList.Remove(sheet);
+			}
+		}
+
 		public Worksheet this[string sheetName]
 		{
 			get
