@@ -2781,5 +2781,23 @@ namespace ChartDrawingImport
         {
             return this.referencedParts;
         }
+
+        /// <summary>
+        /// The related parts that the drawing's shapes used, which the sheet's drawing state keeps
+        /// for the save.
+        /// </summary>
+        internal ArrayList GetPendingGroups()
+        {
+            return this.referencedParts;
+        }
+
+        /// <summary>
+        /// The comments that the drawing made; a drawing part holds none (comments come with the
+        /// sheet's comments part), so the list stays empty.
+        /// </summary>
+        internal ArrayList GetComments()
+        {
+            return new ArrayList();
+        }
 	}
 }

@@ -77,6 +77,14 @@ namespace Aspose.Cells
 
         private bool keepsSourceParts;
 
+        private Markup.SmartTagOptions smartTagOptions;
+
+        private bool calcOption;
+
+        private string calculationId;
+
+        private FontNames.FontNameDefaults fontDefaults;
+
         internal WorkbookSettings(Workbook workbook)
         {
             this.workbook = workbook;
@@ -415,6 +423,51 @@ namespace Aspose.Cells
         {
             FileFormatType format = this.workbook == null ? FileFormatType.Xlsx : this.workbook.FileFormat;
             return format == FileFormatType.Xlsm || format == FileFormatType.Xltm;
+        }
+
+        /// <summary>
+        /// The smart tag settings and declared smart tag types (made on first use).
+        /// </summary>
+        internal Markup.SmartTagOptions method_9()
+        {
+            if (this.smartTagOptions == null)
+            {
+                this.smartTagOptions = new Markup.SmartTagOptions();
+            }
+            return this.smartTagOptions;
+        }
+
+        /// <summary>
+        /// The option of the calculation properties that the package reader sets from its text.
+        /// </summary>
+        internal void method_2(bool value)
+        {
+            this.calcOption = value;
+        }
+
+        /// <summary>
+        /// The id of the calculation engine that last calculated the workbook, as read.
+        /// </summary>
+        internal string CalculationId
+        {
+            get { return this.calculationId; }
+            set { this.calculationId = value; }
+        }
+
+        /// <summary>
+        /// The default font names of the workbook's scripts, as read.
+        /// </summary>
+        internal void method_22(FontNames.FontNameDefaults fonts)
+        {
+            this.fontDefaults = fonts;
+        }
+
+        /// <summary>
+        /// The number formats of the workbook (its own, else the built-in ones), by number.
+        /// </summary>
+        internal WorksheetCollection method_3()
+        {
+            return this.workbook.Worksheets;
         }
     }
 }

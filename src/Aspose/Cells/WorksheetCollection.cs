@@ -730,6 +730,22 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The format code of a number format id: the custom record's text, else the built-in code.
 		/// </summary>
+		/// <summary>
+		/// The format code of a number format: the workbook's own, else the built-in one.
+		/// </summary>
+		internal string T6luatGVD(int number)
+		{
+			return GikXRCuE1((short)number);
+		}
+
+		/// <summary>
+		/// The smart tag types the workbook declares (kept with the smart tag settings).
+		/// </summary>
+		internal Markup.SmartTagOptions method_92()
+		{
+			return this.workbook.Settings.method_9();
+		}
+
 		internal string GikXRCuE1(short id)
 		{
 			BiffRecords2.StringRecord record = GetFormatRecord(id);
