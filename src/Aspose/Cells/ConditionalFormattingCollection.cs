@@ -116,6 +116,32 @@ namespace Aspose.Cells
         /// Gets the Format Condition item by index.
         /// </summary>
         /// <param name="index">The index.</param>
+        /// <summary>
+        /// The sheet of the conditional formats.
+        /// </summary>
+        internal Worksheet Worksheet
+        {
+            get { return this.worksheet; }
+        }
+
+        internal Worksheet RmDlWmivR
+        {
+            get { return this.worksheet; }
+        }
+
+        /// <summary>
+        /// The priority that the next rule of the sheet takes.
+        /// </summary>
+        internal int method_3()
+        {
+            return this.worksheet.GetNextPriority();
+        }
+
+        internal void method_4(int priority)
+        {
+            this.worksheet.SetNextPriority(priority);
+        }
+
         public FormatConditionCollection this[int index]
         {
             get { return (FormatConditionCollection)this.InnerList[index]; }

@@ -83,6 +83,24 @@ namespace Aspose.Cells
 			get { return this.formattings.worksheet; }
 		}
 
+		/// <summary>
+		/// The conditional formats of the sheet that hold this collection.
+		/// </summary>
+		internal ConditionalFormattingCollection Owner
+		{
+			get { return this.formattings; }
+		}
+
+		internal ConditionalFormattingCollection Zm09cgUCN
+		{
+			get { return this.formattings; }
+		}
+
+		internal ConditionalFormattingCollection ufVUWOZZ2
+		{
+			get { return this.formattings; }
+		}
+
 		// ----- areas -----
 
 		internal ArrayList RmDlWmivR
@@ -91,6 +109,11 @@ namespace Aspose.Cells
 		}
 
 		internal ArrayList CellAreaList
+		{
+			get { return this.worksheet; }
+		}
+
+		internal ArrayList Areas
 		{
 			get { return this.worksheet; }
 		}

@@ -112,6 +112,16 @@ namespace Aspose.Cells
 			this.formula2Data = second;
 		}
 
+		internal void SetFormula1Data(byte[] data)
+		{
+			this.formula1Data = data;
+		}
+
+		internal void SetFormula2Data(byte[] data)
+		{
+			this.formula2Data = data;
+		}
+
 		internal byte[] GetFormula1Data()
 		{
 			return this.formula1Data;

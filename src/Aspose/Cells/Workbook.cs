@@ -161,6 +161,20 @@ namespace Aspose.Cells
             set { this.fileFormat = value; }
         }
 
+        internal FileFormatType DeM0DBMsc
+        {
+            get { return this.fileFormat; }
+            set { this.fileFormat = value; }
+        }
+
+        /// <summary>
+        /// The code name of the workbook's VBA project, or null.
+        /// </summary>
+        internal string CodeName
+        {
+            get { return this.worksheets.xlHPHYKXX(); }
+        }
+
         /// <summary>
         /// The path the workbook was opened from, or null.
         /// </summary>
@@ -207,6 +221,11 @@ namespace Aspose.Cells
         }
 
         internal WorkbookLoadState ExtendedSettings
+        {
+            get { return this.loadState; }
+        }
+
+        internal WorkbookLoadState Extensions
         {
             get { return this.loadState; }
         }

@@ -44,6 +44,11 @@ namespace Aspose.Cells
         /// </summary>
         internal lfaixCdvClBR5df8E10.ExtensionDataSet Values = new lfaixCdvClBR5df8E10.ExtensionDataSet();
 
+        internal lfaixCdvClBR5df8E10.ExtensionDataSet Store
+        {
+            get { return this.Values; }
+        }
+
         internal bool HasCustomXml;
 
         internal bool HasWorkbookPart;

@@ -349,6 +349,11 @@ namespace Aspose.Cells
             this.writeReservationHash = hash;
         }
 
+        internal ushort method_4()
+        {
+            return this.writeReservationHash;
+        }
+
         public bool RecommendReadOnly
         {
             get { return this.recommendReadOnly; }

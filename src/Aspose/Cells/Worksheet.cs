@@ -1189,6 +1189,14 @@ namespace Aspose.Cells
 		}
 
 		/// <summary>
+		/// The picture data of the background, or null (also while it is kept as records).
+		/// </summary>
+		internal byte[] BackgroundImage
+		{
+			get { return this.background as byte[]; }
+		}
+
+		/// <summary>
 		/// The records of the sheet's custom views, each whole.
 		/// </summary>
 		internal System.Collections.ArrayList method_20()

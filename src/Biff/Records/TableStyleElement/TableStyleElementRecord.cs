@@ -25,5 +25,20 @@ namespace Biff.Records.TableStyleElement
             Array.Copy(BitConverter.GetBytes(element.Size), 0, aRHKwoGEL, 4, 4);
             Array.Copy(BitConverter.GetBytes(element.cav), 0, aRHKwoGEL, 8, 4);
         }
+
+        /// <summary>
+        /// Writes the element as a binary (BIFF) table style element record (0x890), which the
+        /// binary reader takes back: a 12-byte future record header, then the element type, size
+        /// and differential format index.
+        /// </summary>
+        internal void vmethod_0(BiffStreams.RecordWriter2 writer)
+        {
+            byte[] data = new byte[12 + aRHKwoGEL.Length];
+            Array.Copy(BitConverter.GetBytes((ushort)0x890), 0, data, 0, 2);
+            Array.Copy(aRHKwoGEL, 0, data, 12, aRHKwoGEL.Length);
+            writer.WriteInt16((short)0x890);
+            writer.WriteInt16((short)data.Length);
+            writer.WriteAllBytes(data);
+        }
     }
 }
