@@ -23,6 +23,12 @@ namespace FieldEntryCollections
             get => (BaseEntry)InnerList[index];
         }
         internal ErrorBarValue GetItem(int index) => (ErrorBarValue)InnerList[index];
+        internal ErrorBarValue XQrNkJRlr(int index) => GetItem(index);
+        internal ErrorBarValue Get(int index) => GetItem(index);
+        /// <summary>
+        /// The entries, in their order, as a new list.
+        /// </summary>
+        internal ArrayList csi() => new ArrayList(InnerList);
         public int Add(TrendlineType2 type)
         {
             ErrorBarValue value = new ErrorBarValue(model, this);

@@ -71,6 +71,49 @@ namespace App.LinkCleanup
 			{
 				get { return OutputPath; }
 			}
+
+			/// <summary>
+			/// The package of the source.
+			/// </summary>
+			internal wnatcfj7U4bsiH1JAfl.WorkbookPackage f60nenXeL
+			{
+				get { return Package; }
+			}
+
+			/// <summary>
+			/// The files the readers took from the package (pictures and the like), which a save
+			/// drops when nothing names them any more.
+			/// </summary>
+			internal ArrayList mJSUNv6uL
+			{
+				get { return FilePaths; }
+			}
+
+			/// <summary>
+			/// The embedded package parts the readers took, which a save does not copy again.
+			/// </summary>
+			internal ArrayList C5vRwEIiY
+			{
+				get { return ExcludedFiles; }
+			}
+
+			/// <summary>
+			/// The path of the part whose content type the package reader looks for (the source
+			/// part that a save copies).
+			/// </summary>
+			internal string ayx
+			{
+				get { return SourcePath; }
+				set { SourcePath = value; }
+			}
+
+			/// <summary>
+			/// Whether the package's main part was declared macro-enabled, and whether it held the
+			/// part of the other content type the package reader looks for.
+			/// </summary>
+			internal bool m3WWAx0NW;
+
+			internal bool XTfsiZBaA;
 			#endregion
 
 			#region Constructors
