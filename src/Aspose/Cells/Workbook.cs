@@ -49,6 +49,8 @@ namespace Aspose.Cells
 
         private byte[] connectionData;
 
+        private WorkbookTheme theme;
+
         /// <summary>
         /// A new workbook with one empty sheet.
         /// </summary>
@@ -429,6 +431,34 @@ namespace Aspose.Cells
                 default:
                     return FileFormatType.Xlsx;
             }
+        }
+
+        // ----- theme -----
+
+        /// <summary>
+        /// The theme of the workbook (its colour and font schemes), made on first use; the theme
+        /// reader fills it.
+        /// </summary>
+        internal WorkbookTheme Styles
+        {
+            get
+            {
+                if (this.theme == null)
+                {
+                    this.theme = new WorkbookTheme(this);
+                }
+                return this.theme;
+            }
+        }
+
+        internal WorkbookTheme YQiVKI6EV
+        {
+            get { return Styles; }
+        }
+
+        internal WorkbookTheme Globalization
+        {
+            get { return Styles; }
         }
 
         // ----- calculation -----
