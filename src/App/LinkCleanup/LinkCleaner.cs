@@ -33,6 +33,89 @@ namespace App.LinkCleanup
 			internal bool IsCleaned;
 			#endregion
 		
+			#region Properties
+			/// <summary>
+			/// The scanner, as the record readers and writers name it.
+			/// </summary>
+			internal Scanning.LinkScanner yjHc20JTn
+			{
+				get { return Scanner; }
+			}
+
+			/// <summary>
+			/// The defined names kept from the package (CustomProperty2 items).
+			/// </summary>
+			internal ArrayList CTA6OEGO5
+			{
+				get { return DefinedNames; }
+			}
+
+			/// <summary>
+			/// Whether the package held the part at OutputPath, so that a save reads it back from
+			/// there, and whether the links were cleaned since.
+			/// </summary>
+			internal bool ayy
+			{
+				get { return IsEnabled; }
+			}
+
+			internal bool Sk0CBA9Q3
+			{
+				get { return IsCleaned; }
+			}
+
+			/// <summary>
+			/// The path of the part in the source package.
+			/// </summary>
+			internal string lZVmjYsW0
+			{
+				get { return OutputPath; }
+			}
+
+			/// <summary>
+			/// The package of the source.
+			/// </summary>
+			internal wnatcfj7U4bsiH1JAfl.WorkbookPackage f60nenXeL
+			{
+				get { return Package; }
+			}
+
+			/// <summary>
+			/// The files the readers took from the package (pictures and the like), which a save
+			/// drops when nothing names them any more.
+			/// </summary>
+			internal ArrayList mJSUNv6uL
+			{
+				get { return FilePaths; }
+			}
+
+			/// <summary>
+			/// The embedded package parts the readers took, which a save does not copy again.
+			/// </summary>
+			internal ArrayList C5vRwEIiY
+			{
+				get { return ExcludedFiles; }
+			}
+
+			/// <summary>
+			/// The path of the part whose content type the package reader looks for (the source
+			/// part that a save copies).
+			/// </summary>
+			internal string ayx
+			{
+				get { return SourcePath; }
+				set { SourcePath = value; }
+			}
+
+			/// <summary>
+			/// Whether the package's main part was declared macro-enabled, and whether it held the
+			/// part of the other content type the package reader looks for.
+			/// </summary>
+			internal bool m3WWAx0NW;
+
+			internal bool XTfsiZBaA;
+			#endregion
+
 			#region Constructors
 			internal LinkCleaner(Workbook a)
 			{
@@ -270,6 +353,16 @@ namespace App.LinkCleanup
 			}
 
 
+
+			internal gdKGpTXXkcZ24bfYnHv.CustomProperty2 SHJIextc9(string name)
+			{
+				return FindDefinedName(name);
+			}
+
+			internal void bjsOixt0J()
+			{
+				RemoveInvalidNames();
+			}
 
 			internal void ScanLinks()
 			{

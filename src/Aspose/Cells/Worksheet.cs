@@ -470,7 +470,7 @@ namespace Aspose.Cells
 			{
 				if (this.listObjects == null)
 				{
-					this.listObjects = new Tables.ListObjectCollection();
+					this.listObjects = new Tables.ListObjectCollection(this);
 				}
 				return this.listObjects;
 			}
@@ -1186,6 +1186,14 @@ namespace Aspose.Cells
 		internal object BackgroundData
 		{
 			get { return this.background; }
+		}
+
+		/// <summary>
+		/// The picture data of the background, or null (also while it is kept as records).
+		/// </summary>
+		internal byte[] BackgroundImage
+		{
+			get { return this.background as byte[]; }
 		}
 
 		/// <summary>
