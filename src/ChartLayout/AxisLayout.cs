@@ -1024,5 +1024,88 @@ namespace ChartLayout {
 			}
 		}
 
+	
+		/// <summary>
+		/// The categories of a group of series, one Trees.DataPoint node for each category index:
+		/// the X value of the first series that has one at that index, else the index counted
+		/// from 1. A node is marked numeric (a number or a date) or empty as its value is.
+		/// </summary>
+		internal static System.Collections.ArrayList kd5NbEjKfM(System.Collections.IList seriesList)
+		{
+			System.Collections.ArrayList categories = new System.Collections.ArrayList();
+			if (seriesList == null)
+			{
+				return categories;
+			}
+			int count = 0;
+			foreach (ChartSeries series in seriesList)
+			{
+				if (series != null && series.method_10() != null)
+				{
+					count = Math.Max(count, series.method_10().Count);
+				}
+			}
+			for (int i = 0; i < count; i++)
+			{
+				object value = null;
+				string format = "";
+				foreach (ChartSeries series in seriesList)
+				{
+					if (series == null || series.method_10() == null || i >= series.method_10().Count)
+					{
+						continue;
+					}
+					bc.DataPoint point = series.method_10().GetPoint(i);
+					if (point != null && point.GetRawXValue() != null)
+					{
+						value = point.GetRawXValue();
+						break;
+					}
+				}
+				if (value == null)
+				{
+					value = i + 1;
+				}
+				Trees.DataPoint node = new Trees.DataPoint(null, value);
+				node.SetName(format);
+				node.SetVisible(value is DateTime || value is double || value is int || value is float || value is decimal || value is long);
+				node.SetLocked(value is string && ((string)value).Length == 0);
+				categories.Add(node);
+			}
+			return categories;
+		}
+
+		internal static System.Collections.ArrayList BuildCategoryNames(System.Collections.IList seriesList)
+		{
+			return kd5NbEjKfM(seriesList);
+		}
+
+		/// <summary>
+		/// The levels of category names above the categories of a group of series, outermost
+		/// first. The series' points carry one category value each, so there is no level above
+		/// them and the result is null (one level).
+		/// </summary>
+		internal static System.Collections.ArrayList[] cO3NaFBbSP(System.Collections.IList seriesList)
+		{
+			return null;
+		}
+
+		internal static System.Collections.ArrayList[] BuildSeriesNames(System.Collections.IList seriesList)
+		{
+			return cO3NaFBbSP(seriesList);
+		}
+
+		/// <summary>
+		/// The categories as whole numbers (dates as serial days in the given date system).
+		/// </summary>
+		internal static System.Collections.ArrayList UAhNpg9ZbL(System.Collections.ArrayList categories, bool date1904)
+		{
+			return ChartRendering6.AxisLayoutHelper.ConvertToIntList(categories ?? new System.Collections.ArrayList(), date1904);
+		}
+
+		internal static System.Collections.ArrayList GetCategoryValues(System.Collections.ArrayList categories, bool date1904)
+		{
+			return UAhNpg9ZbL(categories, date1904);
+		}
 	}
 }

@@ -182,6 +182,64 @@ namespace PieChartLabeling
 			return Slices;
 		}
 
+		/// <summary>
+		/// A layout with no slice exploded, none selected, the slices fitted to the bounds and
+		/// their edges coloured automatically.
+		/// </summary>
+		private PieLayoutEngine()
+		{
+			SortedIndices = new ArrayList();
+			Explosions = new float[] { 0f };
+			SliceColors = new Color[] { Color.Empty };
+			Slices = new PieLabelItem[0];
+			LabelStyle = ColorStyle.Auto;
+			SelectedIndex = -1;
+			FitToBounds = true;
+		}
+
+		internal PieLabelItem[] GetLabelItems()
+		{
+			return Slices;
+		}
+
+		/// <summary>
+		/// The data points of the pie, through which the chart is reached.
+		/// </summary>
+		internal DataPointCollection GetContext()
+		{
+			return DataPoints;
+		}
+
+		internal void SetSeries(ChartSeries series)
+		{
+			LoadFromSeries(series);
+		}
+
+		internal void dez(ChartSeries series)
+		{
+			LoadFromSeries(series);
+		}
+
+		internal void CalculateLayout(RenderContext g)
+		{
+			Arrange(g);
+		}
+
+		internal void UoiZC7Fe9(RenderContext g)
+		{
+			Arrange(g);
+		}
+
+		internal void Render(RenderContext g)
+		{
+			DrawLabels(g);
+		}
+
+		internal void vmethod_0(RenderContext g)
+		{
+			DrawLabels(g);
+		}
+
 		internal void LoadFromSeries(ChartSeries series)
 		{
 			DataPointCollection values = series.method_10();
@@ -390,7 +448,7 @@ namespace PieChartLabeling
 					if (average >= 0 && average <= 180)
 						sliceLabelPoint.Y += slice.method_4();
 
-					DrawLeaderLine(g,pieRectangle,slice,dataPoint.method_1().method_0().method_15(),sliceMark,sliceLabelPoint);
+					DrawLeaderLine(g,pieRectangle,slice,dataPoint.method_1().method_0().GetLeaderLineFormat(),sliceMark,sliceLabelPoint);
 				}                
 			}
 		}

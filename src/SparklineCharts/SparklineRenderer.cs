@@ -7,6 +7,25 @@ namespace SparklineCharts {
 internal class SparklineRenderer : IDisposable
 	{
 		/// <summary>
+		/// A column sparkline of the cells, height by width pixels, drawn into the bitmap (made
+		/// when none is given) through the context (made on the bitmap when none is given). The
+		/// bars keep 4 pixels above and below them.
+		/// </summary>
+		internal SparklineRenderer(Aspose.Cells.Charts.SparklineGroup group, FiOLgDilXM3MfikaZqO.CellSnapshot[] cells, int height, int width, Bitmap bitmap, Drawing2.RenderContext context)
+		{
+			this.sparklineGroup = group;
+			this.imageHeight = height;
+			this.top = 4;
+			this.plotHeight = height - 8;
+			this.plotWidth = width;
+			this.bitmap = bitmap == null && context == null ? new Bitmap(Math.Max(1, width), Math.Max(1, height)) : bitmap;
+			this.context = context != null ? context : new Drawing2.RenderContext(Graphics.FromImage(this.bitmap));
+			this.points = new ArrayList();
+			this.sortedValues = new float[cells.Length];
+			this.BuildPoints(cells);
+		}
+
+		/// <summary>
 		/// Fills sortedValues, axisMode, valueRange, baseValue and points. Render reads all of
 		/// these, so this must run first. sortedValues must already hold at least cells.Length
 		/// slots.

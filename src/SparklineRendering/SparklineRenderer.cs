@@ -47,6 +47,30 @@ namespace SparklineRendering
 
 		private float baseValue;
 
+		/// <summary>
+		/// A win/loss sparkline of the cells, height by width pixels, drawn into the bitmap (made
+		/// when none is given) through the context (made on the bitmap when none is given). Bars
+		/// take 70% of the width and the gaps 30%, the run centred as the column sparkline's; the
+		/// bars keep 4 pixels above and below them.
+		/// </summary>
+		internal SparklineRenderer(SparklineGroup group, CellSnapshot[] cells, int height, int width, Bitmap bitmap, Drawing2.RenderContext context)
+		{
+			sparklineGroup = group;
+			this.height = height;
+			this.width = width;
+			margin = 4;
+			chartHeight = height - 2 * margin;
+			int count = cells.Length;
+			barWidth = (float)(width * 0.7 / count);
+			barSpacing = (float)(width * 0.3 / count);
+			startX = (float)((width * 0.3 - width * 0.3 / count * (count - 1)) / 2.0);
+			this.bitmap = bitmap == null && context == null ? new Bitmap(Math.Max(1, width), Math.Max(1, height)) : bitmap;
+			this.context = context != null ? context : new Drawing2.RenderContext(Graphics.FromImage(this.bitmap));
+			points = new ArrayList();
+			values = new float[count];
+			LoadPoints(cells);
+		}
+
 		private void LoadPoints(CellSnapshot[] cells)
 		{
 			// When the flag is off, nothing loads: axisMode keeps its default and points stays

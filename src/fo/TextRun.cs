@@ -5,5 +5,29 @@ namespace fo
     /// </summary>
     internal class TextRun
     {
+        /// <summary>The run's text.</summary>
+        internal string Text;
+
+        /// <summary>The run's font settings, null where the run has none of its own.</summary>
+        internal Formatting2.FontState Font;
+
+        internal string U9EZTWeIx
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+
+        internal Formatting2.FontState fvd
+        {
+            get { return Font; }
+            set { Font = value; }
+        }
+
+        /// <summary>The run's font properties as a comment's run reads them: the same font.</summary>
+        internal Formatting2.FontState Properties
+        {
+            get { return Font; }
+            set { Font = value; }
+        }
     }
 }

@@ -326,6 +326,23 @@ namespace v9nHdikWTV42FAhiJbO
         /// </summary>
         internal Rectangle cwj() { return new Rectangle(0, 0, Width, Height); }
         internal Rectangle GetClientBounds() { return cwj(); }
+        internal Rectangle ChartArea { get { return cwj(); } }
+
+        /// <summary>
+        /// Whether the chart is drawn in 3-D: its type is one of the 3-D types (3-D columns, bars,
+        /// areas, lines, pies, cylinders, cones, surfaces).
+        /// </summary>
+        internal bool Is3D()
+        {
+            string name = Type.ToString();
+            return name.IndexOf("3D", System.StringComparison.OrdinalIgnoreCase) >= 0
+                || name.IndexOf("Cylind", System.StringComparison.OrdinalIgnoreCase) >= 0
+                || name.IndexOf("Cone", System.StringComparison.OrdinalIgnoreCase) >= 0
+                || name.IndexOf("Conical", System.StringComparison.OrdinalIgnoreCase) >= 0
+                || (name.IndexOf("Surface", System.StringComparison.OrdinalIgnoreCase) >= 0 && name.IndexOf("Contour", System.StringComparison.OrdinalIgnoreCase) < 0);
+        }
+        internal bool BNfuvV6Za() { return Is3D(); }
+        internal bool Cf9ZKVHor() { return Is3D(); }
 
         // The sizes of the two plots of a pie-of-pie or bar-of-pie chart, and the gap between them.
         internal int GetPrimaryRadius() { return primaryPlotSize; }
