@@ -668,7 +668,7 @@ namespace ChartLayout
 		/// This works like RotateAxisLabels, but acts on method_11 and is gated by its method_0
 		/// instead.
 		/// </summary>
-		private static void RotateSecondaryAxisLabels(Axis2 axis, bool rotate)
+		internal static void RotateSecondaryAxisLabels(Axis2 axis, bool rotate)
 		{
 			axis.lrNZ70LIH();
 			if (axis.method_3() == AxisDirection.AxisDirection.Left || axis.method_3() == AxisDirection.AxisDirection.Right)

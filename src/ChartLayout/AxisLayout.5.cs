@@ -240,7 +240,7 @@ namespace ChartLayout
 		/// Category axes, the method_1 and method_9 results, take the category rotation; value
 		/// axes, method_2 and method_10, take the value rotation.
 		/// </summary>
-		private static void ApplyAxisOrientation(ChartModel chart, bool categoryRotated, bool valueRotated)
+		internal static void ApplyAxisOrientation(ChartModel chart, bool categoryRotated, bool valueRotated)
 		{
 			AxisLayout.ApplyAxisPosition(chart.method_1(), categoryRotated);
 			AxisLayout.ApplyAxisPosition(chart.method_2(), valueRotated);

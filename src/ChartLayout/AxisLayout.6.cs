@@ -717,7 +717,7 @@ namespace ChartLayout
 			}
 		}
 
-		private static bool IsCategoryLikeAxis(ChartModel chartarea)
+		internal static bool IsCategoryLikeAxis(ChartModel chartarea)
 		{
 			if (chartarea.Type == ChartType2.StackedBar || chartarea.Type == ChartType2.StackedColumn)
 			{

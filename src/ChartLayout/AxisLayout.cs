@@ -1107,5 +1107,29 @@ namespace ChartLayout {
 		{
 			return UAhNpg9ZbL(categories, date1904);
 		}
+	
+		/// <summary>
+		/// Whether a series is plotted on the secondary axes (and none is a stock series).
+		/// </summary>
+		internal static bool OVkNTmW3AN(ChartModel chart)
+		{
+			return ChartRendering6.AxisLayoutHelper.IsSecondAxisOnly(chart);
+		}
+
+		/// <summary>
+		/// Gives a hidden secondary axis the primary axis' automatic settings and fixed values.
+		/// </summary>
+		internal static void cpm(Charting8.Axis2 secondaryAxis, Charting8.Axis2 primaryAxis)
+		{
+			ChartRendering6.AxisLayoutHelper.CopyAxisSettings(secondaryAxis, primaryAxis);
+		}
+
+		/// <summary>
+		/// Synchronises the value axes' maximum, minimum and units.
+		/// </summary>
+		internal static void QKJNeaDIwD(ChartModel chart)
+		{
+			ChartRendering6.AxisLayoutHelper.SyncSecondaryAxes(chart);
+		}
 	}
 }

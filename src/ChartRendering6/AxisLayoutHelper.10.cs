@@ -902,7 +902,7 @@ namespace ChartRendering6
 		}
 
 
-		private static bool IsSecondAxisOnly(ChartArea chartArea)
+		internal static bool IsSecondAxisOnly(ChartArea chartArea)
 		{
 			if(!FeatureFlags.iew(10224))
 			{
@@ -930,7 +930,7 @@ namespace ChartRendering6
 		}
 
 		//Copy the auto setting of the primary axis to the secondary axis
-		private static void CopyAxisSettings(AxisSettings secondaryAxis,AxisSettings primaryAxis)
+		internal static void CopyAxisSettings(AxisSettings secondaryAxis,AxisSettings primaryAxis)
 		{
 			if(FeatureFlags.iew(10228))
 			{

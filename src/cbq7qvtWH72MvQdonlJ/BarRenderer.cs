@@ -421,7 +421,7 @@ namespace cbq7qvtWH72MvQdonlJ
             }
             return layouts;
         }
-        static void DrawBar(RenderContext context, DataPoint point, RectangleF rect, Color color, float baseline, Axis2 valueAxis)
+        internal static void DrawBar(RenderContext context, DataPoint point, RectangleF rect, Color color, float baseline, Axis2 valueAxis)
         {
             if (FeatureFlags.iew(8936))
             {
@@ -432,7 +432,7 @@ namespace cbq7qvtWH72MvQdonlJ
                 bool invertIfNegative;
                 // The series-level invert setting applies unless the point has its own fill
                 // setting.
-                invertIfNegative = point.method_1().method_0().method_7().InvertIfNegative;
+                invertIfNegative = point.method_1().method_0().GetArea().InvertIfNegative;
                 if (!point.method_3().tLp1UarWy) invertIfNegative = point.method_3().InvertIfNegative;
                 bool inverted;
                 inverted = false;
@@ -478,7 +478,7 @@ namespace cbq7qvtWH72MvQdonlJ
                     }
             }
         }
-        static void DrawFilledBox(RenderContext context, BarFill fill, RectangleF rect)
+        internal static void DrawFilledBox(RenderContext context, BarFill fill, RectangleF rect)
         {
             if (FeatureFlags.iew(8940))
             {
@@ -646,7 +646,7 @@ namespace cbq7qvtWH72MvQdonlJ
                             {
                                 // A missing point ends the current smoothed segment. Only segments
                                 // with at least two points are drawn.
-                                if (segment.Count > 1) DrawLineSeries(context, pen, segment, clip, segmentStart, index, skipped, series);
+                                if (segment.Count > 1) LineChartRenderer.DrawLineSeries(context, pen, segment, clip, segmentStart, index, skipped, series);
                                 segment.Clear();
                                 skipped.Clear();
                             }
@@ -669,13 +669,13 @@ namespace cbq7qvtWH72MvQdonlJ
                                 }
                                 else
                                 {
-                                    if (segment.Count > 1) DrawLineSeries(context, pen, segment, clip, segmentStart, index, skipped, series);
+                                    if (segment.Count > 1) LineChartRenderer.DrawLineSeries(context, pen, segment, clip, segmentStart, index, skipped, series);
                                     segment.Clear();
                                     skipped.Clear();
                                 }
                             }
                         }
-                        if (segment.Count > 1) DrawLineSeries(context, pen, segment, clip, segmentStart, points.Count - 1, skipped, series);
+                        if (segment.Count > 1) LineChartRenderer.DrawLineSeries(context, pen, segment, clip, segmentStart, points.Count - 1, skipped, series);
                     }
                 }
                 else if (points.Count > 1)
@@ -714,8 +714,8 @@ namespace cbq7qvtWH72MvQdonlJ
                                 if (!lastPoint.method_4().lrNZ70LIH(point.method_4()) && polyline.Count > 1)
                                 {
                                     PointF[] line;
-                                    line = ToPointArray(polyline);
-                                    DrawPolyline(context, line, lastPoint);
+                                    line = LineChartRenderer.ToPointArray(polyline);
+                                    LineChartRenderer.DrawPolyline(context, line, lastPoint);
                                     lastPoint = point;
                                     PointF joint;
                                     joint = (PointF)polyline[polyline.Count - 1];
@@ -737,8 +737,8 @@ namespace cbq7qvtWH72MvQdonlJ
                                 if (polyline.Count > 1)
                                 {
                                     PointF[] line;
-                                    line = ToPointArray(polyline);
-                                    DrawPolyline(context, line, lastPoint);
+                                    line = LineChartRenderer.ToPointArray(polyline);
+                                    LineChartRenderer.DrawPolyline(context, line, lastPoint);
                                 }
                                 polyline.Clear();
                                 lastPoint = point;
@@ -747,8 +747,8 @@ namespace cbq7qvtWH72MvQdonlJ
                     if (polyline.Count > 1)
                     {
                         PointF[] line;
-                        line = ToPointArray(polyline);
-                        DrawPolyline(context, line, lastPoint);
+                        line = LineChartRenderer.ToPointArray(polyline);
+                        LineChartRenderer.DrawPolyline(context, line, lastPoint);
                     }
                 }
                 context.UuCNp3DMWBh(state);

@@ -219,7 +219,7 @@ namespace cbq7qvtWH72MvQdonlJ
                 if (series.Equals(otherSeries))
                 {
                     if (dropLinePen == null) dropLinePen = PenRenderer.CreatePen(otherSeries.GetBorderFormat());
-                    DrawSeriesLine(graphics, series, alPoints, dropLinePen, rc);
+                    BarRenderer.DrawSeriesLine(graphics, series, alPoints, dropLinePen, rc);
                 }
                 if (dropLinePen != null) dropLinePen.Dispose();
                 dropLines.Add(alPoints);
@@ -292,7 +292,7 @@ namespace cbq7qvtWH72MvQdonlJ
                     {
                         // The high-low line needs at least two points. ClampToBounds may trim the
                         // ends to the plot area, or report that nothing is left to draw.
-                        if (highLowFirst && ClampToBounds(mgr.GetDirection(), rc, ref firstx, ref heightlast, ref firstx, ref heightfirst))
+                        if (highLowFirst && LineChartRenderer.ClampToBounds(mgr.method_18(), rc, ref firstx, ref heightlast, ref firstx, ref heightfirst))
                             PenRenderer.DrawLine(graphics, firstx, heightlast, firstx, heightfirst, lineSeriesLinesPen);
                     }
                 }
@@ -315,7 +315,7 @@ namespace cbq7qvtWH72MvQdonlJ
                                 rect.Height = last2 - laststart;
                                 rect.X = firstx - rect.Width / 2;
                                 rect.Y = laststart;
-                                DrawFilledBox(graphics, topBrush, rect);
+                                BarRenderer.DrawFilledBox(graphics, topBrush, rect);
                             }
                             else
                             {
@@ -323,13 +323,13 @@ namespace cbq7qvtWH72MvQdonlJ
                                 rect.Height = laststart - last2;
                                 rect.X = firstx - rect.Width / 2;
                                 rect.Y = last2;
-                                DrawFilledBox(graphics, bottomBrush, rect);
+                                BarRenderer.DrawFilledBox(graphics, bottomBrush, rect);
                             }
                         }
                     }
                 }
             }
-            DrawPointMarkers(graphics, series, lineSeriesLines, rc);
+            LineChartRenderer.DrawPointMarkers(graphics, series, lineSeriesLines, rc);
             return al;
         }
 
@@ -340,7 +340,7 @@ namespace cbq7qvtWH72MvQdonlJ
         /// never moves ahead of a gap. If nothing matches, the point goes at the end (reversed) or
         /// the front.
         /// </summary>
-        private static void InsertSorted(PointF point, ArrayList pointsArr, bool reversed)
+        internal static void InsertSorted(PointF point, ArrayList pointsArr, bool reversed)
         {
             bool bFound = false;
             if (reversed)
@@ -641,7 +641,7 @@ namespace cbq7qvtWH72MvQdonlJ
 						// Zero-length bars are still reported, so labels and series lines can use
 						// them.
 						if (!isZero)
-							DrawBar(graphics, yvalue, barRect, chartStackedData.GetColorScheme(series.GetChartType()).GetColor(index), baseline, mgr);
+							BarRenderer.DrawBar(graphics, yvalue, barRect, chartStackedData.GetColorScheme(series.GetChartType()).GetColor(index), baseline, mgr);
 
 						// Decides which edge connector lines attach to. Zero values follow the
 						// axis direction.
@@ -680,7 +680,7 @@ namespace cbq7qvtWH72MvQdonlJ
         /// previous and current bars, at the top for bars above the baseline and at the bottom for
         /// bars below it.
         /// </summary>
-        private static void DrawSeriesLine(RenderContext graphics, ChartSeries series, ref ArrayList seriesLinesPoints, ArrayList barPoints)
+        internal static void DrawSeriesLine(RenderContext graphics, ChartSeries series, ref ArrayList seriesLinesPoints, ArrayList barPoints)
 		{
 			if (seriesLinesPoints.Count > 0 && barPoints.Count > 0 && series.HasSeriesLines)
 			{

@@ -312,7 +312,7 @@ namespace cbq7qvtWH72MvQdonlJ
                     {
                         // After the first point, positions go through fnaS1vlog, which receives
                         // the category reversal flag.
-                        fnaS1vlog(end, slicedPts, categoryScaling.IsPlotOrderReversed);
+                        ChartGroupRenderer.InsertSorted(end, slicedPts, categoryScaling.IsPlotOrderReversed);
                     }
 
                     if (oneSeries.Equals(chart))
@@ -344,7 +344,7 @@ namespace cbq7qvtWH72MvQdonlJ
                         slicedPen = PenRenderer.mgg3sitiH(oneSeries.method_6());
 
                     //画线
-                    DrawSeriesLine(dlChart, oneSeries, slicedPts, slicedPen, rect);
+                    BarRenderer.DrawSeriesLine(dlChart, oneSeries, slicedPts, slicedPen, rect);
                 }
 
                 if (slicedPen != null)
@@ -430,7 +430,7 @@ namespace cbq7qvtWH72MvQdonlJ
                     {
                         // The line is drawn only after ClampToBounds accepts it. Both ends share
                         // pixelX, from the last series seen.
-                        if (gotSecond && ClampToBounds(valueScaling.method_18(), rect, ref pixelX, ref value1, ref pixelX, ref value2))
+                        if (gotSecond && LineChartRenderer.ClampToBounds(valueScaling.method_18(), rect, ref pixelX, ref value1, ref pixelX, ref value2))
                             PenRenderer.DrawLine(dlChart, pixelX, value1, pixelX, value2, upDownStyle);
                     }
                 }
@@ -455,7 +455,7 @@ namespace cbq7qvtWH72MvQdonlJ
                                 upDownBarRect.Height = (lastValue - firstValue);
                                 upDownBarRect.X = pixelX - upDownBarRect.Width / 2;
                                 upDownBarRect.Y = (firstValue);
-                                DrawFilledBox(dlChart, downBarStyle, upDownBarRect);
+                                BarRenderer.DrawFilledBox(dlChart, downBarStyle, upDownBarRect);
                             }
                             else
                             {
@@ -464,7 +464,7 @@ namespace cbq7qvtWH72MvQdonlJ
                                 upDownBarRect.Height = (firstValue - lastValue);
                                 upDownBarRect.X = pixelX - upDownBarRect.Width / 2;
                                 upDownBarRect.Y = (lastValue);
-                                DrawFilledBox(dlChart, upBarStyle, upDownBarRect);
+                                BarRenderer.DrawFilledBox(dlChart, upBarStyle, upDownBarRect);
                             }
                         }
                     }
@@ -472,7 +472,7 @@ namespace cbq7qvtWH72MvQdonlJ
             }
 
             //画数据点标记
-            DrawPointMarkers(dlChart, chart, valueLabelPts, rect);
+            LineChartRenderer.DrawPointMarkers(dlChart, chart, valueLabelPts, rect);
 
             // Only the given series' non-empty points are returned. Other series never add to pts.
             return pts;

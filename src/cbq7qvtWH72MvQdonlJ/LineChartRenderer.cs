@@ -27,7 +27,7 @@ namespace cbq7qvtWH72MvQdonlJ {
         /// startIndex and endIndex track data point indices so per-point colours line up with the
         /// drawn points.
         /// </summary>
-        private static void DrawLineSeries(RenderContext context, System.Drawing.Pen pen, System.Collections.IList points, System.Drawing.Rectangle bounds, int startIndex, int endIndex, System.Collections.ArrayList skippedIndices, ChartSeries series) {
+        internal static void DrawLineSeries(RenderContext context, System.Drawing.Pen pen, System.Collections.IList points, System.Drawing.Rectangle bounds, int startIndex, int endIndex, System.Collections.ArrayList skippedIndices, ChartSeries series) {
             float scaledTension = 0.3f;
             float tension = 0.5f;
             // With fewer than three points there is nothing to split, so the whole list is drawn
@@ -200,7 +200,7 @@ namespace cbq7qvtWH72MvQdonlJ {
                 }
             }
         }
-        private static System.Drawing.PointF[] ToPointArray(System.Collections.IList list) {
+        internal static System.Drawing.PointF[] ToPointArray(System.Collections.IList list) {
             System.Drawing.PointF[] result = new System.Drawing.PointF[list.Count];
             for (int index = 0; index < list.Count; index++) {
                 result[index] = (System.Drawing.PointF)list[index];
@@ -221,7 +221,7 @@ namespace cbq7qvtWH72MvQdonlJ {
         /// Draws runs of gentle turns as one path and breaks at sharp corners, so each sharp corner
         /// is drawn as its own line. Needs at least two points.
         /// </summary>
-        private static void DrawPolyline(RenderContext context, System.Drawing.PointF[] points, DataPoint dataPoint) {
+        internal static void DrawPolyline(RenderContext context, System.Drawing.PointF[] points, DataPoint dataPoint) {
             if (points.Length < 3) {
                 Charting.Pens.PenRenderer.DrawLineBetween(context, points[0], points[1], dataPoint.GetLineFormat());
                 return;
@@ -461,7 +461,7 @@ namespace cbq7qvtWH72MvQdonlJ {
                 if (current.Equals(series)) {
                     // If every point was null, the series' own line format is used for the pen.
                     if (linePen == null) linePen = Charting.Pens.PenRenderer.CreatePen(current.GetLineFormat());
-                    DrawSeriesLine(context, series, currentPoints, linePen, plotArea);
+                    BarRenderer.DrawSeriesLine(context, series, currentPoints, linePen, plotArea);
                 }
                 if (linePen != null) linePen.Dispose();
                 seriesPoints.Add((object)currentPoints);
@@ -531,13 +531,13 @@ namespace cbq7qvtWH72MvQdonlJ {
                                 bar.Height = last - first;
                                 bar.X = x - bar.Width / 2;
                                 bar.Y = first;
-                                DrawFilledBox(context, downBarFill, bar);
+                                BarRenderer.DrawFilledBox(context, downBarFill, bar);
                             } else {
                                 bar.Width = (float)barWidth;
                                 bar.Height = first - last;
                                 bar.X = x - bar.Width / 2;
                                 bar.Y = last;
-                                DrawFilledBox(context, upBarFill, bar);
+                                BarRenderer.DrawFilledBox(context, upBarFill, bar);
                             }
                         }
             }
@@ -549,7 +549,7 @@ namespace cbq7qvtWH72MvQdonlJ {
         /// line width. Otherwise it pulls each end back to at most that margin outside the bounds.
         /// For example, width 2 gives a margin of 3.
         /// </summary>
-        private static bool ClampToBounds(int lineWidth, System.Drawing.Rectangle bounds, ref float x1, ref float y1, ref float x2, ref float y2) {
+        internal static bool ClampToBounds(int lineWidth, System.Drawing.Rectangle bounds, ref float x1, ref float y1, ref float x2, ref float y2) {
             float margin = lineWidth * 1.5f;
             if (x1 + margin <= bounds.X && x2 + margin <= bounds.X || x1 - margin >= bounds.Right && x2 - margin >= bounds.Right) return false;
             if (y1 + margin <= bounds.Y && y2 + margin <= bounds.Y || y1 - margin >= bounds.Bottom && y2 - margin >= bounds.Bottom) return false;

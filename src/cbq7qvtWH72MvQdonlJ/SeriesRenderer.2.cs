@@ -152,7 +152,7 @@ namespace cbq7qvtWH72MvQdonlJ {
                     System.Drawing.PointF location = new System.Drawing.PointF(pointX, pointY);
                     // Only the first point is added directly; later ones go through fnaS1vlog,
                     // which receives the plot order direction.
-                    if (points.Count == 0) points.Add((object)location); else fnaS1vlog(location, points, categoryAxis.IsPlotOrderReversed);
+                    if (points.Count == 0) points.Add((object)location); else ChartGroupRenderer.InsertSorted(location, points, categoryAxis.IsPlotOrderReversed);
                     if (!current.Equals((object)series)) {
                         continue;
                     }
@@ -174,7 +174,7 @@ namespace cbq7qvtWH72MvQdonlJ {
                     // If every point was null no pen was made, so the series format is used for
                     // the line.
                     if (pen == null) pen = Charting.Pens.PenRenderer.mgg3sitiH(current.method_6());
-                    DrawSeriesLine(context, current, points, pen, bounds);
+                    BarRenderer.DrawSeriesLine(context, current, points, pen, bounds);
                 }
                 if (pen != null) pen.Dispose();
                 seriesPoints.Add((object)points);
@@ -226,7 +226,7 @@ namespace cbq7qvtWH72MvQdonlJ {
                     if (hasFirst) {
                         // The line is drawn only if it stays inside the plot once clipped by
                         // ClampToBounds.
-                        if (hasSecond && ClampToBounds(valueAxis.method_18(), bounds, ref lineX, ref maxY, ref lineX, ref minY)) Charting.Pens.PenRenderer.DrawLine(context, lineX, maxY, lineX, minY, highLowLineFormat);
+                        if (hasSecond && LineChartRenderer.ClampToBounds(valueAxis.method_18(), bounds, ref lineX, ref maxY, ref lineX, ref minY)) Charting.Pens.PenRenderer.DrawLine(context, lineX, maxY, lineX, minY, highLowLineFormat);
                     }
                 }
                 if (series.HasUpDownBars) {
@@ -245,19 +245,19 @@ namespace cbq7qvtWH72MvQdonlJ {
                                 barRect.Height = lastY - firstY;
                                 barRect.X = lineX - barRect.Width / 2f;
                                 barRect.Y = firstY;
-                                DrawFilledBox(context, downBarFill, barRect);
+                                BarRenderer.DrawFilledBox(context, downBarFill, barRect);
                             } else {
                                 barRect.Width = (float)barWidth;
                                 barRect.Height = firstY - lastY;
                                 barRect.X = lineX - barRect.Width / 2f;
                                 barRect.Y = lastY;
-                                DrawFilledBox(context, upBarFill, barRect);
+                                BarRenderer.DrawFilledBox(context, upBarFill, barRect);
                             }
                         }
                     }
                 }
             }
-            DrawPointMarkers(context, series, ownPoints, bounds);
+            LineChartRenderer.DrawPointMarkers(context, series, ownPoints, bounds);
             return labels;
         }
 
@@ -410,7 +410,7 @@ namespace cbq7qvtWH72MvQdonlJ {
                         // Bars clipped to less than about a third of their width are neither drawn
                         // nor labelled.
                         if (barRect.Width + 1f >= (barWidth - 1f) / 3f) {
-                            if (!isEmpty) DrawBar(context, point, barRect, chart.lrNZ70LIH(series.vmethod_7()).ZksNttDJC(seriesIndex), baseY, valueAxis);
+                            if (!isEmpty) BarRenderer.DrawBar(context, point, barRect, chart.lrNZ70LIH(series.vmethod_7()).ZksNttDJC(seriesIndex), baseY, valueAxis);
                             object[] label = new object[5];
                             bool isAbove;
                             // The label goes above when the bar's middle is above the zero row; a
@@ -430,7 +430,7 @@ namespace cbq7qvtWH72MvQdonlJ {
                     }
                     // Called for each category with a non-zero total, even when linePoints is
                     // empty, so the shared seriesLines list sees every such category.
-                    DrawSeriesLine(context, series, ref seriesLines, linePoints);
+                    ChartGroupRenderer.DrawSeriesLine(context, series, ref seriesLines, linePoints);
                 }
             }
             return labels;

@@ -316,7 +316,7 @@ namespace cbq7qvtWH72MvQdonlJ
                             // for labels and series lines.
                             if (!isEmptyBar)
                             {
-                                DrawBar(context, point, barRect, model.lrNZ70LIH(series.vmethod_7()).ZksNttDJC(seriesIndex), baseline, valueAxis);
+                                BarRenderer.DrawBar(context, point, barRect, model.lrNZ70LIH(series.vmethod_7()).ZksNttDJC(seriesIndex), baseline, valueAxis);
                             }
 
                             // A bar counts as upward when its middle is above zero, or when it has
@@ -344,7 +344,7 @@ namespace cbq7qvtWH72MvQdonlJ
 
                 // Called once per category, even when nothing was added. seriesLines carries state
                 // from one category to the next.
-                DrawSeriesLine(context, series, ref seriesLines, lineSegments);
+                ChartGroupRenderer.DrawSeriesLine(context, series, ref seriesLines, lineSegments);
             }
 
             return result;
@@ -629,7 +629,7 @@ namespace cbq7qvtWH72MvQdonlJ
                     {
                         pen = Charting.Pens.PenRenderer.mgg3sitiH(current.method_6());
                     }
-                    DrawSeriesLine(context, current, points, pen, bounds);
+                    BarRenderer.DrawSeriesLine(context, current, points, pen, bounds);
                 }
 
                 if (pen != null)
@@ -709,7 +709,7 @@ namespace cbq7qvtWH72MvQdonlJ
                 // clipping leaves part of it inside the plot.
                 if (series.vmethod_0() && hasBottom && hasTop)
                 {
-                    if (ClampToBounds(valueAxis.method_18(), bounds, ref x, ref bottom, ref x, ref top))
+                    if (LineChartRenderer.ClampToBounds(valueAxis.method_18(), bounds, ref x, ref bottom, ref x, ref top))
                     {
                         Charting.Pens.PenRenderer.DrawLine(context, x, bottom, x, top, highLowLineFormat);
                     }
@@ -730,7 +730,7 @@ namespace cbq7qvtWH72MvQdonlJ
                         box.Height = last - first;
                         box.X = x - box.Width / 2;
                         box.Y = first;
-                        DrawFilledBox(context, downBarFill, box);
+                        BarRenderer.DrawFilledBox(context, downBarFill, box);
                     }
                     else
                     {
@@ -738,13 +738,13 @@ namespace cbq7qvtWH72MvQdonlJ
                         box.Height = first - last;
                         box.X = x - box.Width / 2;
                         box.Y = last;
-                        DrawFilledBox(context, upBarFill, box);
+                        BarRenderer.DrawFilledBox(context, upBarFill, box);
                     }
                 }
             }
 
             // Markers are drawn last so they sit over the lines, drop lines and boxes.
-            DrawPointMarkers(context, series, ownPoints, bounds);
+            LineChartRenderer.DrawPointMarkers(context, series, ownPoints, bounds);
             return result;
         }
     }
