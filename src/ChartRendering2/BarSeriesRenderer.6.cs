@@ -170,10 +170,10 @@ namespace ChartRendering2
                             // below: DataPoint, float x, float yBar, float length, double yAxisY.
                             // The casts there unbox, so each element must keep exactly that type
                             // or the cast throws InvalidCastException.
-                            Rs6rPerXU(ySrc, passValue, aryCol, yAxis);
-                            PointF location = qNByWy9ZP(chartArea, x, heightDelta, maxHeight, yBar, yStartPointer);
+                            cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.InsertOrdered(ySrc, passValue, aryCol, yAxis);
+                            PointF location = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.ComputeCenterLabelPoint(chartArea, x, heightDelta, maxHeight, yBar, yStartPointer);
 
-                            // Layout [color index, data position, location] is what QSFxmorhW
+                            // Layout [color index, data position, location] is what PositionDataLabels
                             // reads to place the data labels of this category.
                             object[] pos0Arr = new object[3];
                             pos0Arr[0] = colorIdx;
@@ -194,7 +194,7 @@ namespace ChartRendering2
 
                         DataPoint val = (DataPoint)passValue[0];
 
-                        OT40j0y0e(context, val, chartArea, (float)passValue[1],
+                        cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.DrawShapeBars(context, val, chartArea, (float)passValue[1],
                             heightDelta, maxHeight,
                             (float)passValue[2],
                             (float)passValue[3],
@@ -207,7 +207,7 @@ namespace ChartRendering2
                     aryCol.Clear();
 
                     //给各个数据点设置位置索引
-                    QSFxmorhW(context, chartArea, tmpValues);
+                    cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, tmpValues);
                     // Labels are recorded once per category, after every series of that category
                     // has been drawn.
                     tmpValues.Clear();
@@ -343,9 +343,9 @@ namespace ChartRendering2
                                                               };
                         // tmpValues collects the draw requests for this tick only. points collects
                         // the label entries and is emptied after the labels are set.
-                        Rs6rPerXU(ySrc, passValue, tmpValues, yAxis);
+                        cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.InsertOrdered(ySrc, passValue, tmpValues, yAxis);
 
-                        PointF location = qNByWy9ZP(chartArea, x, heightDelta, maxHeight, yBar, yStartPointer);
+                        PointF location = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.ComputeCenterLabelPoint(chartArea, x, heightDelta, maxHeight, yBar, yStartPointer);
 
                         object[] pos0Arr = new object[3];
                         pos0Arr[0] = colorIdx;
@@ -366,7 +366,7 @@ namespace ChartRendering2
 
                     DataPoint val = (DataPoint)passValue[0];
 
-                    OT40j0y0e(context, val, chartArea, (float)passValue[1],
+                    cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.DrawShapeBars(context, val, chartArea, (float)passValue[1],
                         heightDelta, maxHeight,
                         (float)passValue[2],
                         (float)passValue[3],
@@ -378,7 +378,7 @@ namespace ChartRendering2
                 tmpValues.Clear();
 
                 //给各个数据点设置位置索引
-                QSFxmorhW(context, chartArea, points);
+                cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
                 points.Clear();
             }
         }
@@ -482,7 +482,7 @@ namespace ChartRendering2
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
 
-                            dcu(context, sVal, chartArea, middle, widthDelta,
+                            cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.RenderBarShapes(context, sVal, chartArea, middle, widthDelta,
                                 x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             // bNegative records the growth direction from the signed length. It is
@@ -509,7 +509,7 @@ namespace ChartRendering2
 
                             points.Add(pos0Arr);
 
-                            QSFxmorhW(context, chartArea, points);
+                            cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
                         }
                     }
                 }
@@ -568,7 +568,7 @@ namespace ChartRendering2
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
 
-                            dcu(context, sVal, chartArea, middle, widthDelta,
+                            cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.RenderBarShapes(context, sVal, chartArea, middle, widthDelta,
                                 x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             bool bNegative = false;
@@ -590,7 +590,7 @@ namespace ChartRendering2
                             pos0Arr[3] = bNegative;
 
                             points.Add(pos0Arr);
-                            QSFxmorhW(context, chartArea, points);
+                            cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
                         }
                     }
                 }
@@ -699,7 +699,7 @@ namespace ChartRendering2
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
 
-                            dcu(context, sVal, chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
+                            cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.RenderBarShapes(context, sVal, chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             bool bNegative = false;
                             //判断是正方向增长还是负方向增长
@@ -720,7 +720,7 @@ namespace ChartRendering2
 
                             points.Add(pos0Arr);
 
-                            QSFxmorhW(context, chartArea, points);
+                            cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
                         }
                     }
                 }
@@ -780,7 +780,7 @@ namespace ChartRendering2
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
 
-                            dcu(context, sVal, chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
+                            cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.RenderBarShapes(context, sVal, chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             bool bNegative = false;
                             //判断是正方向增长还是负方向增长
@@ -802,7 +802,7 @@ namespace ChartRendering2
 
                             points.Add(pos0Arr);
 
-                            QSFxmorhW(context, chartArea, points);
+                            cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
                         }
                     }
                 }
@@ -944,7 +944,7 @@ namespace ChartRendering2
                             // when drawing the area.
                             object[] pointLoc = new object[2];
                             pointLoc[0] = sVal;
-                            pointLoc[1] = FXUk0d9Q2(context, chartArea, middle, widthDelta, x, heightDelta, seriesColorIdx + 1, list.Count);
+                            pointLoc[1] = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.ComputeSegmentPoints(context, chartArea, middle, widthDelta, x, heightDelta, seriesColorIdx + 1, list.Count);
 
                             aryTick.Add(pointLoc);
 
@@ -961,12 +961,12 @@ namespace ChartRendering2
 
                     // The area is drawn once per series, from all its collected points, and then
                     // the list is emptied for the next series.
-                    LmPXjZOud(context, chartArea, aryTick);
+                    cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.vXhb4OvAr(context, chartArea, aryTick);
                     aryTick.Clear();
 
                     // Labels are recorded per series after its area is drawn, then the list is
                     // emptied.
-                    QSFxmorhW(context, chartArea, points);
+                    cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
                     points.Clear();
                 }
                 return;
@@ -1036,7 +1036,7 @@ namespace ChartRendering2
 
                             object[] pointLoc = new object[2];
                             pointLoc[0] = sVal;
-                            pointLoc[1] = FXUk0d9Q2(context, chartArea, middle, widthDelta, x, heightDelta, seriesColorIdx + 1, list.Count);
+                            pointLoc[1] = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.ComputeSegmentPoints(context, chartArea, middle, widthDelta, x, heightDelta, seriesColorIdx + 1, list.Count);
 
                             aryTick.Add(pointLoc);
 
@@ -1050,11 +1050,11 @@ namespace ChartRendering2
                     }
 
                     // The area is drawn once per series from the collected points.
-                    LmPXjZOud(context, chartArea, aryTick);
+                    cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.vXhb4OvAr(context, chartArea, aryTick);
                     aryTick.Clear();
 
                     // Labels for the series are recorded after its area is drawn.
-                    QSFxmorhW(context, chartArea, points);
+                    cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
                     points.Clear();
                 }
             }

@@ -563,6 +563,20 @@ namespace ChartRendering2
 		}
 
 		/// <summary>
+		/// A point of a cylinder's end ellipse: distance is twice the gap between the point and the
+		/// plot's centre line and halfWidth its offset from the bar's position; the quadrant says
+		/// on which side of each it lies (0: above and before, 1: below and before, 2: below and
+		/// after, 3: above and after the position).
+		/// </summary>
+		private static PointF ProjectPoint(v9nHdikWTV42FAhiJbO.ChartModel chartArea, float position, float distance, float halfWidth, int quadrant)
+		{
+			float centerY = chartArea.GetPlotArea().GetCenterY();
+			float x = quadrant == 0 || quadrant == 1 ? position - halfWidth : position + halfWidth;
+			float y = quadrant == 0 || quadrant == 3 ? centerY - distance / 2f : centerY + distance / 2f;
+			return new PointF(x, y);
+		}
+
+		/// <summary>
 		/// Fills the cylinder side as shaded strips, then the visible end cap and its outlines.
 		/// frontPoints and backPoints must hold every key 0..360, as DrawCylinder builds them, or
 		/// the casts and array copy fail.

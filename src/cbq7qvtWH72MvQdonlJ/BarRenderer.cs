@@ -31,6 +31,7 @@ using Charting9;
 using Drawing2;
 using AxisKind;
 using Formatting4;
+using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
 
 namespace cbq7qvtWH72MvQdonlJ
 {
@@ -425,7 +426,7 @@ namespace cbq7qvtWH72MvQdonlJ
         {
             if (FeatureFlags.iew(8936))
             {
-                if (point.method_3().Formatting != Appearance.Hidden || point.method_4().BNfuvV6Za()) point.method_12(new RectangleF(rect.X, rect.Y, rect.Width, rect.Height));
+                if (point.method_3().Formatting != FormattingMode.None || point.method_4().BNfuvV6Za()) point.method_12(new RectangleF(rect.X, rect.Y, rect.Width, rect.Height));
                 // Narrow bars are snapped to a whole pixel so that adjacent thin bars do not blur
                 // together.
                 if (rect.Width < 10) rect.X = (int)rect.X;
@@ -440,7 +441,7 @@ namespace cbq7qvtWH72MvQdonlJ
                 // the axis's negative direction. Only then, and only with invert enabled, is the
                 // inverted fill used.
                 if ((rect.Bottom - 2) > baseline && invertIfNegative && !valueAxis.IsPlotOrderReversed || (rect.Y + 2) < baseline && invertIfNegative && valueAxis.IsPlotOrderReversed) inverted = true;
-                if (point.method_3().Formatting != Appearance.Hidden)
+                if (point.method_3().Formatting != FormattingMode.None)
                 {
                     using (Brush brush = BrushFactory.CreateBrush(point.method_3(), rect, inverted))
                     {
@@ -460,7 +461,7 @@ namespace cbq7qvtWH72MvQdonlJ
                 // True when the bar's bottom lies above the baseline. The bottom shadow edge is
                 // then left out because it would lie along the axis.
                 if ((rect.Bottom - 2f) < baseline) atBaseline = true;
-                if (point.vmethod_11()) if (point.method_3().Formatting != Appearance.Hidden || point.method_4().Formatting != Appearance.Hidden)
+                if (point.vmethod_11()) if (point.method_3().Formatting != FormattingMode.None || point.method_4().Formatting != FormattingMode.None)
                     {
                         using (Pen shadowPen = new Pen(Color.Black, 2))
                         {
@@ -482,7 +483,7 @@ namespace cbq7qvtWH72MvQdonlJ
         {
             if (FeatureFlags.iew(8940))
             {
-                if (fill.GetFill().Formatting != Appearance.Hidden)
+                if (fill.GetFill().Formatting != FormattingMode.None)
                 {
                     using (Brush brush = BrushFactory.CreateFillBrush(fill.GetFill(), rect))
                     {

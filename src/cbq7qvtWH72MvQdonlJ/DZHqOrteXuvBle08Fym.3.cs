@@ -267,7 +267,7 @@ namespace cbq7qvtWH72MvQdonlJ
             #endregion
         }
 
-        private static void InsertOrdered(double value,
+        internal static void InsertOrdered(double value,
                                     object[] entry,
                                     ArrayList list,
                                     Axis2 axis)
@@ -599,7 +599,7 @@ namespace cbq7qvtWH72MvQdonlJ
             }
         }
 
-        private static void DrawShapeBars(RenderContext g,
+        internal static void DrawShapeBars(RenderContext g,
                                     DataPoint myItem,
                                     ChartModel myFocus,
                                     float midExtend,
@@ -973,6 +973,94 @@ namespace cbq7qvtWH72MvQdonlJ
 
             return corners[corner];
         }
+        /// <summary>
+        /// The stack extremes at a category of a stacked chart: the sum of the positive values and
+        /// the sum of the negative values of every series in the collection at that point.
+        /// </summary>
+        private static void ctn(SeriesCollection2 collection, int pointIndex, out double positiveMax, out double negativeMax)
+        {
+            positiveMax = 0;
+            negativeMax = 0;
+            for (int i = 0; i < collection.Count; i++)
+            {
+                DataPoint point = collection.ZksNttDJC(i).method_10().crj(pointIndex);
+                if (point == null || point.imethod_0())
+                    continue;
+                if (point.YValue > 0)
+                    positiveMax += point.YValue;
+                else
+                    negativeMax += point.YValue;
+            }
+        }
+
+        /// <summary>
+        /// The stack extremes at a category of a 100% stacked chart: the positive and negative
+        /// sums as percentages of the sum of the absolute values.
+        /// </summary>
+        private static void NKvrGvNs8(SeriesCollection2 collection, int pointIndex, out double positiveMax, out double negativeMax)
+        {
+            ctn(collection, pointIndex, out positiveMax, out negativeMax);
+            double total = positiveMax - negativeMax;
+            if (total == 0)
+                return;
+            positiveMax = positiveMax / total * 100.0;
+            negativeMax = negativeMax / total * 100.0;
+        }
+
+        /// <summary>
+        /// The width ratio at the top of an unstacked shape that narrows to the value axis' end:
+        /// the share of the axis left above the value (1 where the axis end is 0).
+        /// </summary>
+        private static double vh8RPd6Sg(DataPoint item)
+        {
+            ChartSeries series = item.method_1().method_0();
+            ChartModel chart = series.GetModel();
+            Axis2 axis = series.PlotOnSecondAxis ? chart.method_10() : chart.method_9();
+            double limit = item.YValue >= 0 ? axis.MaxValue : axis.MinValue;
+            if (limit == 0)
+                return 1;
+            return (limit - item.YValue) / limit;
+        }
+
+        /// <summary>
+        /// Draws the ribbons of a 3-D line: each pair [DataPoint, PointF[2] from
+        /// ComputeSegmentPoints] is joined to the next by a band filled with the point's fill and
+        /// outlined with its line; a null entry breaks the line.
+        /// </summary>
+        internal static void vXhb4OvAr(RenderContext g, ChartModel myFocus, ArrayList points)
+        {
+            for (int k = 1; k < points.Count; k++)
+            {
+                object[] previous = (object[])points[k - 1];
+                object[] current = (object[])points[k];
+                if (previous == null || current == null)
+                    continue;
+                PointF[] start = (PointF[])previous[1];
+                PointF[] end = (PointF[])current[1];
+                DataPoint item = (DataPoint)current[0];
+                PointF[] band = new PointF[] { start[0], end[0], end[1], start[1] };
+                RectangleF bounds = RectangleF.FromLTRB(
+                    Math.Min(Math.Min(band[0].X, band[1].X), Math.Min(band[2].X, band[3].X)),
+                    Math.Min(Math.Min(band[0].Y, band[1].Y), Math.Min(band[2].Y, band[3].Y)),
+                    Math.Max(Math.Max(band[0].X, band[1].X), Math.Max(band[2].X, band[3].X)),
+                    Math.Max(Math.Max(band[0].Y, band[1].Y), Math.Max(band[2].Y, band[3].Y)));
+                if (item.GetFill() != null && item.GetFill().Formatting != TFlg6Db2eDxWlggS4Hu.FormattingMode.None)
+                {
+                    using (Brush brush = Brushes.BrushFactory.CreateFillBrush(item.GetFill(), bounds))
+                    {
+                        g.FillPolygon(brush, band);
+                    }
+                }
+                if (item.GetBorder() != null && item.GetBorder().IsVisible())
+                {
+                    using (Pen pen = Charting.Pens.PenRenderer.CreatePen(item.GetBorder()))
+                    {
+                        g.imethod_20(pen, band);
+                    }
+                }
+            }
+        }
+
         internal static PointF[] ComputeSegmentPoints(RenderContext g,
                                     ChartModel myFocus,
                                     float sysX,
@@ -1063,7 +1151,7 @@ namespace cbq7qvtWH72MvQdonlJ
 
             return points;
         }
-        private static void RenderBarShapes(RenderContext g,
+        internal static void RenderBarShapes(RenderContext g,
                                    DataPoint myItem,
                                    ChartModel myFocus,
                                    float midExtend,

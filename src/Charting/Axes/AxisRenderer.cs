@@ -68,14 +68,14 @@ namespace Charting.Axes
             if (axis.TickLabelPosition != 0)
                 yPosLocation += axis.GetMajorTickLength() + axis.GetMinorTickLength();
             Single yPosLabel = 0;
-            // Position 1 puts labels below the plot, position 2 above it, and position 3 next to
+            // Low puts labels below the plot, High above it, and NextToAxis next to
             // the crossing line at oppYBase. Any other value leaves both Y values at 0.
-            if (axis.TickLabelPosition == 1)
+            if (axis.TickLabelPosition == Enums.TickLabelPosition.Low)
             {
                 startPointY = plotRectangle.Bottom + yPosLocation;
                 yPosLabel = plotRectangle.Bottom + yPosLocation;
             }
-            else if (axis.TickLabelPosition == 2)
+            else if (axis.TickLabelPosition == Enums.TickLabelPosition.High)
             {
                 rotationAngleType = TextAlignment.Top;
                 // Labels above the plot are laid out from their top edge, so the full label height
@@ -83,7 +83,7 @@ namespace Charting.Axes
                 startPointY = plotRectangle.Y - yPosLocation - axis.LabelMaxHeight;
                 yPosLabel = plotRectangle.Y - yPosLocation;
             }
-            else if (axis.TickLabelPosition == 3)
+            else if (axis.TickLabelPosition == Enums.TickLabelPosition.NextToAxis)
             {
                 if (isOpposite)
                 {
@@ -327,7 +327,7 @@ namespace Charting.Axes
 
                 switch (axis.TickLabelPosition)
                 {
-                    case 1:
+                    case Enums.TickLabelPosition.Low:
                         {
                             // seriesLabelAdd tells the row drawer whether the rows stack upward
                             // (true) or downward (false) from startPointY.
@@ -336,14 +336,14 @@ namespace Charting.Axes
                             seriesLabelAdd = false;
                             break;
                         }
-                    case 2:
+                    case Enums.TickLabelPosition.High:
                         {
                             startPointY = plotRectangle.Y - seriesOffset - axis.AxisHeight;
                             seriesLabelStartPointY = plotRectangle.Y;
                             seriesLabelAdd = true;
                             break;
                         }
-                    case 3:
+                    case Enums.TickLabelPosition.NextToAxis:
                         {
                             if (isOpposite)
                             {
@@ -510,17 +510,17 @@ namespace Charting.Axes
             if (axis.TickLabelPosition != 0)
                 yPosLocation += axis.GetMajorTickLength();
             Single yPosLabel = 0;
-            if (axis.TickLabelPosition == 1)
+            if (axis.TickLabelPosition == Enums.TickLabelPosition.Low)
             {
                 startPointY = plotRectangle.Bottom + yPosLocation;
                 yPosLabel = plotRectangle.Bottom + yPosLocation;
             }
-            else if (axis.TickLabelPosition == 2)
+            else if (axis.TickLabelPosition == Enums.TickLabelPosition.High)
             {
                 startPointY = plotRectangle.Y - yPosLocation - axis.LabelMaxHeight;
                 yPosLabel = plotRectangle.Y - yPosLocation;
             }
-            else if (axis.TickLabelPosition == 3)
+            else if (axis.TickLabelPosition == Enums.TickLabelPosition.NextToAxis)
             {
                 if (isOpposite)
                 {
@@ -731,7 +731,7 @@ namespace Charting.Axes
             // AxisHeight minus that gap.
             Single baseLocation = 2 * axis.GetMajorTickLength();
             Single halfLabelWidth = axis.LabelMaxWidth / 2f;
-            if (axis.TickLabelPosition == 1)
+            if (axis.TickLabelPosition == Enums.TickLabelPosition.Low)
             {
                 yPosLocation = plotRectangle.Bottom;
                 yPosLocation += baseLocation;
@@ -739,12 +739,12 @@ namespace Charting.Axes
                 // the plot below.
                 _alignment.GetTextBox().Bounds.Y = (Int32)(yPosLocation + axis.AxisHeight);
             }
-            else if (axis.TickLabelPosition == 2)
+            else if (axis.TickLabelPosition == Enums.TickLabelPosition.High)
             {
                 yPosLocation = plotRectangle.Y - axis.AxisHeight;
                 _alignment.GetTextBox().Bounds.Y = (Int32)yPosLocation - _alignment.GetTextBox().Height;
             }
-            else if (axis.TickLabelPosition == 3)
+            else if (axis.TickLabelPosition == Enums.TickLabelPosition.NextToAxis)
             {
                 if (isOpposite)
                 {
