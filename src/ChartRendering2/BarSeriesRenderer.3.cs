@@ -367,7 +367,7 @@ namespace ChartRendering2
 				}
 				// Called for every point, even null or clipped ones, with an empty segment list
 				// that the line builder can use to break the connector.
-				AddConnectingLine(context, series, ref connectorLines, lineSegments);
+				cbq7qvtWH72MvQdonlJ.ChartGroupRenderer.DrawSeriesLine(context, series, ref connectorLines, lineSegments);
 			}
 			return result;
 		}
@@ -611,7 +611,7 @@ namespace ChartRendering2
 						}
 					}
 				}
-				AddConnectingLine(context, series, ref connectorLines, lineSegments);
+				cbq7qvtWH72MvQdonlJ.ChartGroupRenderer.DrawSeriesLine(context, series, ref connectorLines, lineSegments);
 			}
 			return result;
 		}

@@ -341,7 +341,7 @@ namespace ChartRendering2
                 }
                 // Called for every category, including ones with an empty segment, so the run of
                 // series lines can break at missing points.
-                AddConnectingLine(a, b, ref lineSegments, segment);
+                cbq7qvtWH72MvQdonlJ.ChartGroupRenderer.DrawSeriesLine(a, b, ref lineSegments, segment);
             }
             return layouts;
         }

@@ -407,14 +407,14 @@ namespace ChartRendering2
                     if (y_axis.IsPlotOrderReversed) barWidth = -barWidth;
                     // seriesDrawingIndex is passed by ref so DrawBar can advance it across the
                     // series in one category.
-                    DrawBar(context, current, chartArea, barPoint, bandWidth, margin, baseLine, barWidth, double.NaN, ref seriesDrawingIndex);
+                    cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.DrawShapeBars(context, current, chartArea, barPoint, bandWidth, margin, baseLine, barWidth, double.NaN, ref seriesDrawingIndex);
                     var posExceedZero = true;
                     // Labels treat a length of zero or less as pointing the positive way.
                     // DrawDateBars uses a strict < here, so a zero-length bar is classed
                     // differently there.
                     if (Utilities.MathHelper.Difference(barWidth, 0.0d) <= 0) posExceedZero = true;
                     else posExceedZero = false;
-                    var perLabelPoint = GetBarLabelPoint(chartArea, barPoint, bandWidth, margin, baseLine, barWidth, posExceedZero);
+                    var perLabelPoint = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.ComputeEdgeLabelPoint(chartArea, barPoint, bandWidth, baseLine, barWidth);
 
                     var _values = new object[] { seriesDataLabelPosition, drawnEntityIndex, perLabelPoint, posExceedZero };
                     ListOfDataLabel.Add(_values);
@@ -478,11 +478,11 @@ namespace ChartRendering2
                     var barValue = y_axis.ToAxisValue(current.YValue);
                     var barWidth = (float)Utilities.MathHelper.Difference(crossesAt, barValue) / (float)(y_axis.MaxValue - y_axis.MinValue) * chartArea.GetPlotArea().GetHeight();
                     if (y_axis.IsPlotOrderReversed) barWidth = -barWidth;
-                    DrawBar(context, current, chartArea, barPoint1, bandWidth, margin, baseLine, barWidth, double.NaN, ref seriesDrawingIndex);
+                    cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.DrawShapeBars(context, current, chartArea, barPoint1, bandWidth, margin, baseLine, barWidth, double.NaN, ref seriesDrawingIndex);
                     var posExceedZero = true;
                     if (Utilities.MathHelper.Difference(barWidth, 0.0d) < 0.0d) posExceedZero = true;
                     else posExceedZero = false;
-                    var perLabelPoint = GetBarLabelPoint(chartArea, barPoint1, bandWidth, margin, baseLine, barWidth, posExceedZero);
+                    var perLabelPoint = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.ComputeEdgeLabelPoint(chartArea, barPoint1, bandWidth, baseLine, barWidth);
                     var _values = new object[] { seriesDataLabelPosition, drawnEntityIndex, perLabelPoint, posExceedZero };
                     ListOfDataLabel.Add(_values);
                 }
@@ -569,10 +569,10 @@ namespace ChartRendering2
                         if (y1 < chartArea.GetPlotArea().GetBottom() - chartArea.GetPlotArea().GetHeight()) y1 = chartArea.GetPlotArea().GetBottom() - chartArea.GetPlotArea().GetHeight();
                         currentBarWidth = y1 - y;
                         var _barValue = new object[] { ele, barPoint, y, currentBarWidth, dBarWidth };
-                        // AddStackedBar places the entry in currentSerias according to barValue
+                        // InsertOrdered places the entry in currentSerias according to barValue
                         // and the axis; bars are drawn later in that list's order.
-                        AddStackedBar(barValue, _barValue, currentSerias, y_axis);
-                        var perLabelPoint = GetStackedLabelPoint(chartArea, barPoint, bandWidth, margin, y, currentBarWidth);
+                        cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.InsertOrdered(barValue, _barValue, currentSerias, y_axis);
+                        var perLabelPoint = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.ComputeCenterLabelPoint(chartArea, barPoint, bandWidth, margin, y, currentBarWidth);
 
                         var _values = new object[] { seriesDataLabelPosition, drawnEntityIndex, perLabelPoint };
                         dataLabelPointsCoordinates.Add(_values);
@@ -583,7 +583,7 @@ namespace ChartRendering2
                 {
                     var ele = (object[])currentSerias[i];
                     var barValue = (bc.DataPoint)ele[0];
-                    DrawBar(context, barValue, chartArea, (float)ele[1], bandWidth, margin, (float)ele[2], (float)ele[3], (double)ele[4], ref seriesDrawingIndex);
+                    cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.DrawShapeBars(context, barValue, chartArea, (float)ele[1], bandWidth, margin, (float)ele[2], (float)ele[3], (double)ele[4], ref seriesDrawingIndex);
                 }
                 currentSerias.Clear();
                 // Labels are drawn and cleared per category, so each category's labels sit above
@@ -665,8 +665,8 @@ namespace ChartRendering2
                         if (y1 < chartArea.GetPlotArea().GetBottom() - chartArea.GetPlotArea().GetHeight()) y1 = chartArea.GetPlotArea().GetBottom() - chartArea.GetPlotArea().GetHeight();
                         currentBarWidth = y1 - y;
                         var _barValue = new object[] { ele, barPoint, y, currentBarWidth, dBarWidth };
-                        AddStackedBar(barValue, _barValue, currentSerias, y_axis);
-                        var perLabelPoint = GetStackedLabelPoint(chartArea, barPoint, bandWidth, margin, y, currentBarWidth);
+                        cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.InsertOrdered(barValue, _barValue, currentSerias, y_axis);
+                        var perLabelPoint = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.ComputeCenterLabelPoint(chartArea, barPoint, bandWidth, margin, y, currentBarWidth);
                         var _values = new object[] { seriesDataLabelPosition, drawnEntityIndex, perLabelPoint };
                         dataLabelPointsCoordinates.Add(_values);
                     }
@@ -676,7 +676,7 @@ namespace ChartRendering2
                 {
                     var ele = (object[])currentSerias[i];
                     var barValue = (bc.DataPoint)ele[0];
-                    DrawBar(context, barValue, chartArea, (float)ele[1], bandWidth, margin, (float)ele[2], (float)ele[3], (double)ele[4], ref seriesDrawingIndex);
+                    cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.DrawShapeBars(context, barValue, chartArea, (float)ele[1], bandWidth, margin, (float)ele[2], (float)ele[3], (double)ele[4], ref seriesDrawingIndex);
                 }
                 currentSerias.Clear();
                 DrawDataLabels(context, chartArea, dataLabelPointsCoordinates);

@@ -494,7 +494,7 @@ namespace ChartRendering2
                             else
                                 bNegative = false;
 
-                            PointF location = dcx(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count, bNegative);
+                            PointF location = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.ComputeBarLabelPoint(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             // Labels are recorded one bar at a time: the list is emptied and holds
                             // a single four-element entry [color index, data position, location,
@@ -579,7 +579,7 @@ namespace ChartRendering2
                                 bNegative = false;
 
                             //记录位置信息，为数据标志提供信息
-                            PointF location = dcx(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count, bNegative);
+                            PointF location = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.ComputeBarLabelPoint(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             points.Clear();
 
@@ -708,7 +708,7 @@ namespace ChartRendering2
                             else
                                 bNegative = false;
 
-                            PointF location = dcx(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count, bNegative);
+                            PointF location = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.ComputeBarLabelPoint(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             points.Clear();
 
@@ -790,7 +790,7 @@ namespace ChartRendering2
                                 bNegative = false;
 
                             //记录位置信息，为数据标志提供信息
-                            PointF location = dcx(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count, bNegative);
+                            PointF location = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.ComputeBarLabelPoint(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             points.Clear();
 

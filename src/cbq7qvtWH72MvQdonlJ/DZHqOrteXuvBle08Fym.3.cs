@@ -372,7 +372,7 @@ namespace cbq7qvtWH72MvQdonlJ
             }
         }
 
-        private static PointF ComputeEdgeLabelPoint(ChartModel myFocus, float yTick, float barWidth, float sysX, float yDepth)
+        internal static PointF ComputeEdgeLabelPoint(ChartModel myFocus, float yTick, float barWidth, float sysX, float yDepth)
         {
             float offset;
 
@@ -1059,6 +1059,24 @@ namespace cbq7qvtWH72MvQdonlJ
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The label anchor of a 3-D column: the middle of the top edge that ComputeSegmentPoints
+        /// gives the series' slot along depth (the depth share per series is worked out there from
+        /// the series count).
+        /// </summary>
+        internal static PointF ComputeBarLabelPoint(ChartModel myFocus,
+                                    float sysX,
+                                    float yDepth,
+                                    float yTick,
+                                    float barWidth,
+                                    float seriesDepth,
+                                    int rankSer,
+                                    int seriesCount)
+        {
+            PointF[] ends = ComputeSegmentPoints(myFocus.GetRenderContext(), myFocus, sysX, yDepth, yTick, barWidth, rankSer, seriesCount);
+            return new PointF((ends[0].X + ends[1].X) / 2f, (ends[0].Y + ends[1].Y) / 2f);
         }
 
         internal static PointF[] ComputeSegmentPoints(RenderContext g,
