@@ -534,7 +534,7 @@ namespace AxisRendering
 					);
 			}
         }
-		private static void DrawMultiLevelCategoryLabels(RenderContext context, ArrayList[] levels,
+		internal static void DrawMultiLevelCategoryLabels(RenderContext context, ArrayList[] levels,
 					bool toLeft, Axis2 axis, LabelStyle labelStyle, double categoryHeight, Rectangle plotArea, float gap, float axisX, float labelX, float startY)
 		{
 			if(FeatureFlags.IsSet(8792))

@@ -1103,6 +1103,11 @@ namespace ChartLayout {
 			return ChartRendering6.AxisLayoutHelper.ConvertToIntList(categories ?? new System.Collections.ArrayList(), date1904);
 		}
 
+		internal static System.Collections.ArrayList CollectXValues(System.Collections.ArrayList categories, bool date1904)
+		{
+			return UAhNpg9ZbL(categories, date1904);
+		}
+
 		internal static System.Collections.ArrayList GetCategoryValues(System.Collections.ArrayList categories, bool date1904)
 		{
 			return UAhNpg9ZbL(categories, date1904);

@@ -1087,7 +1087,7 @@ namespace Charting6
 					if (trendline.DisplayEquation)
 					{
 						double[] coefficients = trendline.method_4();
-						string[] formatted = FormatCoefficients(
+						string[] formatted = Charting.Trendlines.TrendlineRenderer.FormatCoefficients(
 							series.d459woTNm(),
 							trendline.method_4(), trendline);
 						switch (trendline.Type)

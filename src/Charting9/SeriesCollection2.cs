@@ -39,7 +39,8 @@ namespace Charting9 {
         public void SetSecondaryGroups(ArrayList value) => secondaryGroups=value;
         public ArrayList[] GetSeriesGroups() => seriesGroups;
         public void SetSeriesGroups(ArrayList[] value) => seriesGroups=value;
-        public ArrayList GetAllSeries() => allSeries;
+        // The 3-D date-axis copy reads the category nodes of the primary group under this name.
+        public ArrayList GetAllSeries() => GetPrimaryCategories();
         public ArrayList[] GetCategoryGroups() => categoryGroups;
         public void SetCategoryGroups(ArrayList[] value) => categoryGroups=value;
 

@@ -28,7 +28,7 @@ namespace cbq7qvtWH72MvQdonlJ
 	/// </summary>
 	internal partial struct ChartGroupRenderer
 	{
-        private static ArrayList BuildLinePoints(RenderContext graphics, ChartSeries series, Rectangle rc, float baselineY, double baseline)
+        internal static ArrayList BuildLinePoints(RenderContext graphics, ChartSeries series, Rectangle rc, float baselineY, double baseline)
         {
             ArrayList al = new ArrayList();
             ChartModel chartStackedData = series.GetModel();
@@ -423,7 +423,7 @@ namespace cbq7qvtWH72MvQdonlJ
 
 			// Time-scale category axes use a separate layout.
 			if(xAxis.CategoryType == AxisCategoryType.TimeScale) 
-				return LayoutBars(graphics, series, rc);
+				return SeriesRenderer.LayoutBars(graphics, series, rc);
 			
 			double mgrMaxValue = mgr.IsLogarithmic ? AxisMath.Log(mgr.MaxValue) : mgr.MaxValue;
 			double mgrMinValue = mgr.IsLogarithmic ? AxisMath.Log(mgr.MinValue) : mgr.MinValue;

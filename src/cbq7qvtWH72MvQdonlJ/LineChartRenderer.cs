@@ -349,7 +349,7 @@ namespace cbq7qvtWH72MvQdonlJ {
             }
             // A time-scale category axis uses a separate point layout.
             if (categoryAxis.CategoryType == AxisCategoryType.TimeScale)
-                return BuildLinePoints(context, series, plotArea, baseline, (float)origin);
+                return ChartGroupRenderer.BuildLinePoints(context, series, plotArea, baseline, (float)origin);
             SeriesCollection2 allSeries = chart.GetSeries();
             float gapRatio = series.GapWidth / 100f;
             double maxValue = valueAxis.IsLogarithmic ? AxisMath.Log10(valueAxis.MaxValue) : valueAxis.MaxValue;

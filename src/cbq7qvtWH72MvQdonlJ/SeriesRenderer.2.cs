@@ -278,7 +278,7 @@ namespace cbq7qvtWH72MvQdonlJ {
                 stackCount = allSeries.FDNLu3M7d(YKdWQntT39IrhIASq5X.AxisGroup.Secondary, chartType);
             }
             // Time-scale category axes are drawn by a separate routine.
-            if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale) return xorOfSVPW(context, series, bounds);
+            if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale) return LayoutBars(context, series, bounds);
             float baseY = 0f;
             if (!valueAxis.IsPlotOrderReversed) baseY = bounds.Y + (float)valueAxis.MaxValue / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height; else baseY = bounds.Bottom - (float)valueAxis.MaxValue / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
             float overlap = series.Overlap / 100f;

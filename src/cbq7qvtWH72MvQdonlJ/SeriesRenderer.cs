@@ -8,7 +8,7 @@ namespace cbq7qvtWH72MvQdonlJ
     internal partial struct SeriesRenderer
     #region Methods
     {
-        private static System.Collections.ArrayList LayoutBars(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds)
+        internal static System.Collections.ArrayList LayoutBars(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds)
         {
             v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
             YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();

@@ -353,7 +353,7 @@ namespace Charting.Axes
                     corners[0].X
                     - labelGap * (categoryLevels.Length + 1) - axis.GJXIaml8Z;
                     float axisX = corners[0].X;
-                    yYR2x3dxn(
+                    AxisRendering.AxisLabelRenderer.DrawMultiLevelCategoryLabels(
                         context, categoryLevels,
                         true, axis, labelStyle, categoryHeight,
                         bounds, labelGap, axisX,

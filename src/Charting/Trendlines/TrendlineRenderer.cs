@@ -7,6 +7,7 @@ using bc;
 using ea;
 using lUsRjatx78nxX6sO100;
 using DbcmktbrhIBcFpLOrn7;
+using oV4fsOv2VHWEGAhvQ2M;
 namespace Charting.Trendlines
 {
 	internal partial struct TrendlineRenderer
@@ -1556,6 +1557,22 @@ namespace Charting.Trendlines
 		/// example, "0.8500" becomes "0.85" and "2.000" becomes "2". Null or empty input returns an
 		/// empty string.
 		/// </summary>
+		/// <summary>
+		/// The equation's coefficients as text, without their signs (the equation writes the signs
+		/// itself), in the number format of the trendline's label or, without one, the general
+		/// format.
+		/// </summary>
+		internal static string[] FormatCoefficients(v9nHdikWTV42FAhiJbO.ChartModel chart, double[] coefficients, CustomLegendItem trendline)
+		{
+			string format = trendline.GetLabel() != null ? trendline.GetLabel().GetNumberFormatCode() : "";
+			if (format == "")
+				format = null;
+			string[] formatted = new string[coefficients.Length];
+			for (int i = 0; i < coefficients.Length; i++)
+				formatted[i] = Localization.ResourceLookup.LookupString(chart.GetNumberFormat(), System.Math.Abs(coefficients[i]), format);
+			return formatted;
+		}
+
 		private static string TrimTrailingZeros(string text)
 		{
 			if (text != null && text != "")
