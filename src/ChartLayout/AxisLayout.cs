@@ -451,7 +451,7 @@ namespace ChartLayout {
 						oTotalSz1 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
 					}
 
-					Size intVSpace = LabelPainter.MeasureCellSize( oChart, oChart.method_9().method_11() , oTotalSz1 ,oPlotRect);
+					Size intVSpace = LabelPainter.MeasureCellSize( oChart, oChart.method_9().method_12() , oTotalSz1 ,oPlotRect);
 					ReserveLabelSpace(oChart, oModel, oChart.method_9(), oMaxLabelSz, intVSpace, ref oR ,bValueAxisL);
 				}
 				
@@ -497,7 +497,7 @@ namespace ChartLayout {
 						{
 							oTotalSz1 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
 						}
-						Size szCategoryLabel =  LabelPainter.MeasureCellSize( oChart, oChart.method_1().method_11() , oTotalSz1 ,oPlotRect);
+						Size szCategoryLabel =  LabelPainter.MeasureCellSize( oChart, oChart.method_1().method_12() , oTotalSz1 ,oPlotRect);
 						nTickLabelHeight +=szCategoryLabel.Height; 
 					}
 					if(!isTooSmall)
@@ -546,7 +546,7 @@ namespace ChartLayout {
 							oTotalSz2 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
 						}
 
-						Size oSize1 = LabelPainter.MeasureCellSize( oChart, oChart.method_10().method_11() , oTotalSz2 ,oPlotRect);
+						Size oSize1 = LabelPainter.MeasureCellSize( oChart, oChart.method_10().method_12() , oTotalSz2 ,oPlotRect);
 						if(bValueAxisL==bValueAxisR)
 						{
 							// A bnorPQTnx that equals the value on the same-orientation primary
@@ -583,7 +583,7 @@ namespace ChartLayout {
 								oTotalSz3 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
 							}
 
-							Size size1 = LabelPainter.MeasureCellSize( oChart, oChart.method_1().method_11() , oTotalSz3 ,oPlotRect);
+							Size size1 = LabelPainter.MeasureCellSize( oChart, oChart.method_1().method_12() , oTotalSz3 ,oPlotRect);
 							nTickLabelHeight1 +=size1.Height ;
 						}
 

@@ -1456,7 +1456,7 @@ namespace Charting6
 						global::Brushes.BrushFactory
 								.FillBackground(
 									context, frame, label.method_0()
-							.method_1());
+							.GetFill());
 						// Border of the label rectangle
 						Charting.Pens.PenRenderer.DrawRectangleF(
 							context, frame, label.method_0().method_2());
@@ -1720,7 +1720,7 @@ namespace Charting6
 								.FillBackground(
 									context, frame, label
 								.method_0()
-								.method_1());
+								.GetFill());
 							// Border of the label
 							// rectangle
 							Charting.Pens.PenRenderer

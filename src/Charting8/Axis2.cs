@@ -435,10 +435,12 @@ namespace Charting8
         internal int method_18() { return majorTickLength; }
         internal int method_19() { return majorTickLength; }
         internal void SetMajorTickLength(int value) { majorTickLength = value; }
+        internal void method_19(int value) { majorTickLength = value; }
         internal int GetMinorTickLength() { return minorTickLength; }
         internal int method_20() { return minorTickLength; }
         internal int method_21() { return minorTickLength; }
         internal void SetMinorTickLength(int value) { minorTickLength = value; }
+        internal void method_21(int value) { minorTickLength = value; }
 
         /// <summary>
         /// The space between the tick marks and the labels.
@@ -497,5 +499,6 @@ namespace Charting8
         internal LabelLayout GetDisplayUnit() { return displayUnitLayout; }
         internal LabelLayout GetDisplayUnits() { return displayUnitLayout; }
         internal LabelLayout method_12() { return displayUnitLayout; }
+        internal LabelLayout GetUnitLabel() { return displayUnitLayout; }
     }
 }

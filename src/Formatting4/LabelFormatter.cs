@@ -120,7 +120,7 @@ namespace Formatting4
         /// <summary>
         /// The gap between a data label and the point or the bar it labels.
         /// </summary>
-        internal static float Padding { get { return Charting.DataLabels.LabelPlacer.LabelPadding; } }
+        internal static int Padding { get { return Charting.DataLabels.LabelPlacer.LabelPadding; } }
         internal static float gZhhvvR2Z { get { return Padding; } }
         internal static float ctp { get { return Padding; } }
 

@@ -68,6 +68,19 @@ namespace TextRendering
 
         internal int GetUnitExponent() { return UnitExponent; }
 
+        /// <summary>
+        /// The size the label's text takes within the given size; nothing where the label is
+        /// hidden or shows no unit.
+        /// </summary>
+        internal System.Drawing.Size GetPreferredSize(System.Drawing.SizeF maxSize)
+        {
+            if (DisplayMode == LabelDisplayMode.None || !Visible)
+            {
+                return System.Drawing.Size.Empty;
+            }
+            return TextMeasurement.TextMeasurer.MeasureRotatedText(chart.GetRenderContext(), Text, Rotation, box.Font, maxSize, TextHorizontalAlignment, TextVerticalAlignment);
+        }
+
         internal void Draw() { LabelPainter.DrawCellText(chart, this); }
 
         internal void Render() { Draw(); }
