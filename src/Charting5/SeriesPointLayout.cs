@@ -210,8 +210,8 @@ namespace Charting5
 			{
 				pen = PenRenderer.CreatePen(series.GetLine());
 			}
-			LineSeriesRenderer.DrawSeriesLine(context, series, points, pen, bounds);
-			LineSeriesRenderer.DrawPointMarkers(context, series, points, bounds);
+			cbq7qvtWH72MvQdonlJ.BarRenderer.DrawSeriesLine(context, series, points, pen, bounds);
+			cbq7qvtWH72MvQdonlJ.LineChartRenderer.DrawPointMarkers(context, series, points, bounds);
 			if (pen != null)
 			{
 				pen.Dispose();

@@ -20,6 +20,9 @@ namespace HZJSnQboMpL81rGt5gq
 
         private ElementLayout lineStyle = new ElementLayout();
 
+        // Segments from x1,y1 (X, Y) to x2,y2 (Right, Bottom) waiting to be drawn.
+        private System.Collections.ArrayList segments;
+
         internal BarFormat(ChartModel chart)
         {
             this.chart = chart;
@@ -69,6 +72,7 @@ namespace HZJSnQboMpL81rGt5gq
             copy.lineStyle = new ElementLayout();
             copy.lineStyle.Width = lineStyle.Width;
             copy.lineStyle.DashStyle = lineStyle.DashStyle;
+            copy.segments = null;
             return copy;
         }
 
@@ -80,11 +84,39 @@ namespace HZJSnQboMpL81rGt5gq
 
         internal void DrawLine(PointF from, PointF to) { DrawLine(from.X, from.Y, to.X, to.Y); }
 
-        internal void T9psCURnb(float x1, float y1, float x2, float y2) { DrawLine(x1, y1, x2, y2); }
+        /// <summary>
+        /// Collects a segment of the drop lines or high-low lines that a series layout finds; they
+        /// are drawn together, under the series shapes, by DrawCollectedLines.
+        /// </summary>
+        internal void T9psCURnb(float x1, float y1, float x2, float y2) { AddLine(x1, y1, x2, y2); }
 
         internal void G9n8NNPJQ(PointF from, PointF to) { DrawLine(from.X, from.Y, to.X, to.Y); }
 
-        internal void AddLine(float x1, float y1, float x2, float y2) { DrawLine(x1, y1, x2, y2); }
+        internal void AddLine(float x1, float y1, float x2, float y2)
+        {
+            if (segments == null)
+                segments = new System.Collections.ArrayList();
+            segments.Add(new RectangleF(x1, y1, x2 - x1, y2 - y1));
+        }
+
+        /// <summary>
+        /// Draws the collected segments on the context, clipped to the plot area, and forgets
+        /// them.
+        /// </summary>
+        internal void DrawCollectedLines(Drawing2.RenderContext context, Rectangle plotArea)
+        {
+            if (segments == null || segments.Count == 0)
+                return;
+            if (IsVisible())
+            {
+                Region previous = context.dso.Clip;
+                context.dso.SetClip(plotArea, CombineMode.Intersect);
+                foreach (RectangleF segment in segments)
+                    PenRenderer.DrawLine(context, segment.X, segment.Y, segment.Right, segment.Bottom, this);
+                context.dso.Clip = previous;
+            }
+            segments.Clear();
+        }
 
         internal void DrawPath(GraphicsPath path)
         {

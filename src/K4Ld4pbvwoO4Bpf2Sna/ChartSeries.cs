@@ -235,6 +235,7 @@ namespace K4Ld4pbvwoO4Bpf2Sna
         internal DataPointMarker method_7() { return marker; }
         internal DataPointMarker method_8() { return marker; }
         internal DataLabel GetDataLabels() { return dataLabels; }
+        internal DataLabel GetDataLabel() { return dataLabels; }
         internal DataLabel method_2() { return dataLabels; }
         internal ErrorBar2 GetXErrorBar() { return xErrorBar; }
         internal ErrorBar2 GetErrorBars() { return xErrorBar; }

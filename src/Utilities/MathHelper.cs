@@ -95,5 +95,7 @@ namespace Utilities
         internal static int PdrbZCdJx(object value, int invalid) { return AxisMath.B0kM2kDSa(value, invalid); }
 
         internal static DateTime rGUjtJYYI(double value, bool date1904) { return AxisMath.WZKj0Af7I(value, date1904); }
+
+        internal static void dSJN7OMu2(Drawing2.RenderContext context, HZJSnQboMpL81rGt5gq.BarFormat lines, ChartEnums.ChartType2 chartType, Rectangle plotArea) { AxisMath.DrawSeriesLines(context, lines, chartType, plotArea); }
     }
 }

@@ -138,6 +138,7 @@ namespace bc
 
         internal bool IsXValueMissing() { return !IsNumber(xRaw); }
         internal bool IsXEmpty() { return IsXValueMissing(); }
+        internal bool IsXValueEmpty() { return IsXValueMissing(); }
         internal bool imethod_2() { return IsXValueMissing(); }
 
         /// <summary>
