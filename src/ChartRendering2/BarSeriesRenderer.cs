@@ -535,7 +535,7 @@ namespace ChartRendering2
 			return arrayList;
 		}
 
-		private static void LayoutDataLabel(RenderContext context, DataPoint dataPoint, RectangleF barRect, float baseline, Axis2 valueAxis, Rectangle plotArea)
+		internal static void LayoutDataLabel(RenderContext context, DataPoint dataPoint, RectangleF barRect, float baseline, Axis2 valueAxis, Rectangle plotArea)
 		{
 			if (dataPoint.method_3().Formatting != FormattingMode.None || dataPoint.method_4().ZHq0kgJmR())
 			{

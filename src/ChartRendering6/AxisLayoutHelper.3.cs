@@ -199,17 +199,17 @@ namespace ChartRendering6
 				}
 				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.Bar }))
 				{
-					System.Collections.ArrayList layouts = DLsgdkP4HPBt3SyXVqw.AreaShapes.ddd(context, chartArea, series, cxa, valueScaleX, valueCrossAt, maxPointCount);
+					System.Collections.ArrayList layouts = ChartLayout.ColumnShapeBuilder.BuildBars(context, chartArea, series, cxa, valueScaleX, valueCrossAt, maxPointCount);
 					barLayouts.AddRange(layouts);
 				}
 				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedBar }))
 				{
-					System.Collections.ArrayList layouts = DLsgdkP4HPBt3SyXVqw.AreaShapes.EkUTeF2tJ(context, chartArea, series, cxa, maxPointCount);
+					System.Collections.ArrayList layouts = ChartLayout.ColumnShapeBuilder.BuildStackedBars(context, chartArea, series, cxa, maxPointCount);
 					barLayouts.AddRange(layouts);
 				}
 				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedBar100 }))
 				{
-					System.Collections.ArrayList layouts = DLsgdkP4HPBt3SyXVqw.AreaShapes.cRJOuUvAG(context, chartArea, series, cxa, maxPointCount);
+					System.Collections.ArrayList layouts = ChartLayout.ColumnShapeBuilder.BuildPercentStackedBars(context, chartArea, series, cxa, maxPointCount);
 					barLayouts.AddRange(layouts);
 				}
 				else if (series.T9psCURnb(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.Bubble }))
@@ -219,17 +219,17 @@ namespace ChartRendering6
 				}
 				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.Area }))
 				{
-					System.Collections.ArrayList layouts = ZU55twPNna501PN3WAS.BarRenderer.dbq(context, chartArea, series, cxa, valueScaleY, valueCrossAt, maxPointCount);
+					System.Collections.ArrayList layouts = ChartRendering7.SeriesDrawing.DrawLineSeries(context, chartArea, series, cxa, valueScaleY, valueCrossAt, maxPointCount);
 					pointLayouts.AddRange(layouts);
 				}
 				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedArea }))
 				{
-					System.Collections.ArrayList layouts = ZU55twPNna501PN3WAS.BarRenderer.clOuVUoK8(context, chartArea, series, cxa, valueScaleY, maxPointCount);
+					System.Collections.ArrayList layouts = ChartRendering7.SeriesDrawing.DrawStackedAreaSeries(context, chartArea, series, cxa, valueScaleY, maxPointCount);
 					pointLayouts.AddRange(layouts);
 				}
 				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedArea100 }))
 				{
-					System.Collections.ArrayList layouts = ZU55twPNna501PN3WAS.BarRenderer.wTq89exar(context, chartArea, series, cxa, valueScaleY, maxPointCount);
+					System.Collections.ArrayList layouts = ChartRendering7.SeriesDrawing.DrawPercentStackedAreaSeries(context, chartArea, series, cxa, valueScaleY, maxPointCount);
 					pointLayouts.AddRange(layouts);
 				}
 				else if (series.T9psCURnb(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.Doughnut, ChartEnums.ChartType2.Pie }) && !pieDrawn)
@@ -294,7 +294,7 @@ namespace ChartRendering6
 			}
 			ChartRendering2.BarSeriesRenderer.DrawDataLabels(context, chartArea, columnLayouts);
 			ChartRendering2.BarSeriesRenderer.PositionDataLabels(context, chartArea, pointLayouts);
-			DLsgdkP4HPBt3SyXVqw.AreaShapes.clOuVUoK8(context, chartArea, cxa, barLayouts);
+			ChartLayout.ColumnShapeBuilder.DrawShapes(context, chartArea, cxa, barLayouts);
 			RadarCharts2.RadarSeriesRenderer.RenderLabels(context, chartArea, radarLayouts);
 			if (chartArea.method_12().WpWulqm0v())
 			{

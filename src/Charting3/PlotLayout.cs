@@ -833,13 +833,13 @@ namespace Charting3
 					switch (chart.Type)
 					{
 					case ChartEnums.ChartType2.septumChart:
-						ZU55twPNna501PN3WAS.BarRenderer.cbkU0LCGX(context, chart, verticalCross, crossAt, pointCount);
+						ChartRendering7.SeriesDrawing.Draw3DBarSeries(context, chart, verticalCross, crossAt, pointCount);
 						break;
 					case ChartEnums.ChartType2.Yenghubge:
-						ZU55twPNna501PN3WAS.BarRenderer.P6PdboCmM(context, chart, verticalCross, crossAt, pointCount, false);
+						ChartRendering7.SeriesDrawing.Draw3DStackedBars(context, chart, verticalCross, crossAt, pointCount, false);
 						break;
 					case ChartEnums.ChartType2.Yanglianzhu:
-						ZU55twPNna501PN3WAS.BarRenderer.P6PdboCmM(context, chart, verticalCross, crossAt, pointCount, true);
+						ChartRendering7.SeriesDrawing.Draw3DStackedBars(context, chart, verticalCross, crossAt, pointCount, true);
 						break;
 					case ChartEnums.ChartType2.trendline:
 						ChartRendering2.BarSeriesRenderer.RenderLineMarkers(context, chart, verticalCross, crossAt, pointCount);
