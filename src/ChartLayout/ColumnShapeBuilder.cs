@@ -37,7 +37,7 @@ namespace ChartLayout
         /// </summary>
         internal static ArrayList BuildBars(RenderContext g, ChartModel chart, ChartSeries series, Rectangle plotBounds, float valueX, double crossAt, int pointCount)
         {
-            return Build(g, chart, series, plotBounds, valueX, crossAt, pointCount, ClusteredTypes, false, false);
+            return Build(g, chart, series, plotBounds, valueX, crossAt, pointCount, ClusteredTypes, false, false, null, 0f);
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace ChartLayout
         /// </summary>
         internal static ArrayList BuildStackedBars(RenderContext g, ChartModel chart, ChartSeries series, Rectangle plotBounds, int pointCount)
         {
-            return Build(g, chart, series, plotBounds, 0f, 0.0, pointCount, StackedTypes, true, false);
+            return Build(g, chart, series, plotBounds, 0f, 0.0, pointCount, StackedTypes, true, false, null, 0f);
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace ChartLayout
         /// </summary>
         internal static ArrayList BuildPercentStackedBars(RenderContext g, ChartModel chart, ChartSeries series, Rectangle plotBounds, int pointCount)
         {
-            return Build(g, chart, series, plotBounds, 0f, 0.0, pointCount, PercentTypes, true, true);
+            return Build(g, chart, series, plotBounds, 0f, 0.0, pointCount, PercentTypes, true, true, null, 0f);
         }
 
         /// <summary>
@@ -108,15 +108,49 @@ namespace ChartLayout
             }
         }
 
-        private static ArrayList Build(RenderContext g, ChartModel chart, ChartSeries series, Rectangle plotBounds, float valueX, double crossAt, int pointCount, ChartType2[] types, bool stacked, bool percent)
+        /// <summary>
+        /// 3-D clustered bars: the visible series, each in its own band, drawn as boxes on the
+        /// front face of the plot box and receding into its depth.
+        /// </summary>
+        internal static void DrawClusteredShapes(RenderContext context, ChartModel chart, float horizontalPosition, double crossAt, int categoryCount)
+        {
+            Draw3D(context, chart, horizontalPosition, crossAt, categoryCount, false, false);
+        }
+
+        internal static void DrawStackedShapes(RenderContext context, ChartModel chart, double crossAt, int categoryCount)
+        {
+            Draw3D(context, chart, 0f, crossAt, categoryCount, true, false);
+        }
+
+        internal static void DrawPercentStackedShapes(RenderContext context, ChartModel chart, double crossAt, int categoryCount)
+        {
+            Draw3D(context, chart, 0f, crossAt, categoryCount, true, true);
+        }
+
+        private static void Draw3D(RenderContext context, ChartModel chart, float valueX, double crossAt, int categoryCount, bool stacked, bool percent)
+        {
+            ChartGeometry.AxisExtent box = chart.GetPlotArea();
+            Rectangle plotBounds = new Rectangle((int)box.GetLeft(), (int)(box.GetBottom() - box.GetHeight()), (int)box.GetWidth(), (int)box.GetHeight());
+            IList visible = chart.GetSeriesCollection().GetVisibleSeries();
+            ArrayList items = new ArrayList();
+            // Nearer series are drawn last, so they cover the ones behind them.
+            for (int i = visible.Count - 1; i >= 0; i--)
+            {
+                ChartSeries series = (ChartSeries)visible[i];
+                items.AddRange(Build(context, chart, series, plotBounds, valueX, crossAt, categoryCount, null, stacked, percent, visible, box.GetDepth()));
+            }
+            DrawShapes(context, chart, plotBounds, items);
+        }
+
+        private static ArrayList Build(RenderContext g, ChartModel chart, ChartSeries series, Rectangle plotBounds, float valueX, double crossAt, int pointCount, ChartType2[] types, bool stacked, bool percent, IList seriesList, float boxDepth)
         {
             ArrayList items = new ArrayList();
             SeriesCollection2 seriesCollection = chart.GetSeriesCollection();
             AxisGroup group = series.GetAxisGroup();
             Axis2 categoryAxis = group == AxisGroup.Primary ? chart.GetCategoryAxis() : chart.GetSecondaryCategoryAxis();
             Axis2 valueAxis = group == AxisGroup.Primary ? chart.GetValueAxis() : chart.GetSecondaryValueAxis();
-            IList groupSeries = seriesCollection.GetSeriesByAxisAndTypes(group, types);
-            int position = seriesCollection.IndexOfSeries(series, group, types);
+            IList groupSeries = seriesList ?? seriesCollection.GetSeriesByAxisAndTypes(group, types);
+            int position = seriesList != null ? seriesList.IndexOf(series) : seriesCollection.IndexOfSeries(series, group, types);
             if (position < 0 || pointCount <= 0 || plotBounds.Width <= 0 || plotBounds.Height <= 0)
             {
                 return items;
@@ -194,13 +228,44 @@ namespace ChartLayout
                 {
                     continue;
                 }
-                if (shown.Width > 0f)
+                if (shown.Width > 0f && seriesList == null)
                 {
                     ChartRendering2.BarSeriesRenderer.LayoutDataLabel(g, point, shown, stacked ? zeroX : valueX, valueAxis, plotBounds);
+                }
+                else if (shown.Width > 0f)
+                {
+                    DrawBox(g, chart, point, shown, categoryHeight, boxDepth);
                 }
                 items.Add(new object[] { series.GetIndex(), i, bar, categoryAxis, endX >= startX });
             }
             return items;
+        }
+
+        /// <summary>
+        /// Draws a bar as a box: its front face is the rectangle, set back into the plot box by
+        /// half of the depth that the box leaves beside it, and it recedes by its own depth (the
+        /// chart's depth percent of the category, less the gap depth) along the view's slant.
+        /// </summary>
+        private static void DrawBox(RenderContext g, ChartModel chart, bc.DataPoint point, RectangleF face, float categoryHeight, float boxDepth)
+        {
+            float depth = categoryHeight * chart.DepthPercent / 100f / (1f + chart.GapDepth / 100f);
+            float setBack = Math.Max(0f, (boxDepth - depth) / 2f);
+            float slantX = (float)Math.Sin((chart.Rotation % 90) * Math.PI / 180.0);
+            float slantY = -(float)Math.Sin(chart.Elevation * Math.PI / 180.0);
+            PointF front = new PointF(setBack * slantX, setBack * slantY);
+            PointF back = new PointF((setBack + depth) * slantX, (setBack + depth) * slantY);
+            PointF[] corners = new PointF[]
+            {
+                new PointF(face.Left + front.X, face.Top + front.Y),
+                new PointF(face.Right + front.X, face.Top + front.Y),
+                new PointF(face.Right + front.X, face.Bottom + front.Y),
+                new PointF(face.Left + front.X, face.Bottom + front.Y),
+                new PointF(face.Left + back.X, face.Top + back.Y),
+                new PointF(face.Right + back.X, face.Top + back.Y),
+                new PointF(face.Right + back.X, face.Bottom + back.Y),
+                new PointF(face.Left + back.X, face.Bottom + back.Y)
+            };
+            ChartRendering2.BarSeriesRenderer.DrawPrism(g, chart, point, corners, depth);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace ChartRendering2
 		/// first, then the visible side faces and the end cap are filled over them. The pen created
 		/// here is disposed at the end.
 		/// </summary>
-		private static void DrawPrism(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, DataPoint dataPoint, PointF[] points, float depth)
+		internal static void DrawPrism(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, DataPoint dataPoint, PointF[] points, float depth)
 		{
 			// When this flag is on, nothing is drawn.
 			bool skip = Resources2.FeatureFlags.IsEnabled(10792);
