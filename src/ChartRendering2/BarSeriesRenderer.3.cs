@@ -93,6 +93,77 @@ namespace ChartRendering2
 		}
 
 		/// <summary>
+		/// Lays out and draws one 100% stacked column series: in each category the series' values
+		/// are stacked by sign and scaled to percent of the sum of their sizes, on a value axis in
+		/// percent. Returns one object[5] per drawn bar, as BuildBarLayout does.
+		/// </summary>
+		internal static ArrayList LayoutStackedColumns(RenderContext context, Series2 series, Rectangle bounds, int categoryCount)
+		{
+			ChartArea area = series.GetChartArea();
+			ChartType2[] types = new ChartType2[] { ChartType2.Column100PercentStacked, ChartType2.StackedColumn100, ChartType2.ColumnStacked100, ChartType2.PercentColumn };
+			SeriesCollection2 seriesCollection = area.GetSeriesCollection();
+			AxisGroup group = series.GetAxisGroup();
+			Axis2 categoryAxis = group == AxisGroup.Primary ? area.GetPrimaryCategoryAxis() : area.GetSecondaryCategoryAxis();
+			Axis2 valueAxis = group == AxisGroup.Primary ? area.GetPrimaryValueAxis() : area.GetSecondaryValueAxis();
+			ArrayList result = new ArrayList();
+			IList stackedSeries = seriesCollection.GetSeriesOfType(group, types);
+			int stackIndex = seriesCollection.IndexOfSeries(series, group, types);
+			double span = valueAxis.MaxValue - valueAxis.MinValue;
+			if (stackIndex == -1 || categoryCount <= 0 || span == 0)
+			{
+				return result;
+			}
+			int divisions = categoryCount;
+			if (!categoryAxis.AxisBetweenCategories && !area.IsDataTableShown && divisions > 1)
+			{
+				divisions--;
+			}
+			double slotWidth = (double)bounds.Width / divisions;
+			float gapWidth = series.GapWidth / 100f;
+			// The stack shares one bar per category: the bar takes the slot less the gap.
+			float barWidth = (float)slotWidth / (1f + gapWidth);
+			float pixelsPerUnit = (float)(bounds.Height / span);
+			float baseline = valueAxis.IsPlotOrderReversed
+				? bounds.Y + (float)(0.0 - valueAxis.MinValue) * pixelsPerUnit
+				: bounds.Bottom - (float)(0.0 - valueAxis.MinValue) * pixelsPerUnit;
+			DataPointCollection points = series.GetPoints();
+			for (int pointIndex = 0; pointIndex < points.Count; pointIndex++)
+			{
+				DataPoint point = points.GetPoint(pointIndex);
+				if (point == null || point.IsEmpty() || point.IsHidden())
+				{
+					continue;
+				}
+				double value = point.YValue;
+				double stackEnd;
+				double sum = fd.AxisMath.SumAt(stackedSeries, pointIndex);
+				if (sum == 0 || !fd.AxisMath.GetStackRange(ref value, out stackEnd, stackedSeries, stackIndex, pointIndex, valueAxis, sum))
+				{
+					continue;
+				}
+				double start = Math.Max(valueAxis.MinValue, Math.Min(valueAxis.MaxValue, (stackEnd - value) / sum * 100.0));
+				double end = Math.Max(valueAxis.MinValue, Math.Min(valueAxis.MaxValue, stackEnd / sum * 100.0));
+				float y1 = valueAxis.IsPlotOrderReversed ? baseline + (float)start * pixelsPerUnit : baseline - (float)start * pixelsPerUnit;
+				float y2 = valueAxis.IsPlotOrderReversed ? baseline + (float)end * pixelsPerUnit : baseline - (float)end * pixelsPerUnit;
+				float left = (float)slotWidth * pointIndex + barWidth * gapWidth / 2f;
+				if (!categoryAxis.AxisBetweenCategories && !area.IsDataTableShown)
+				{
+					left -= (float)(slotWidth / 2d);
+				}
+				left = categoryAxis.IsPlotOrderReversed ? bounds.Right - left - barWidth : bounds.X + left;
+				RectangleF bar = RectangleF.FromLTRB(left, Math.Min(y1, y2), left + barWidth, Math.Max(y1, y2));
+				RectangleF shown = RectangleF.Intersect(bar, bounds);
+				if (shown.Width <= 0f)
+				{
+					continue;
+				}
+				LayoutDataLabel(context, point, shown, baseline, valueAxis, bounds);
+				result.Add(new object[] { series.GetIndex(), pointIndex, bar, categoryAxis, y2 <= y1 });
+			}
+			return result;
+		}
+
+		/// <summary>
 		/// Lays out one stacked column series on a category axis. Returns one object[5] per
 		/// visible, non-blank bar: series index, point index, unclipped rectangle, category axis
 		/// and whether the bar sits above the baseline. A time category axis is handed to
