@@ -338,7 +338,7 @@ namespace ChartRendering6
 					chart.GetSecondaryCategoryAxisOptions().MinorTickMark = TickMarkType2.None;
 					labelsHidden = true;
 				}
-				Size tableSize = DataTableRenderer.MeasureDataTable(context, chart.GetDataTable());
+				Size tableSize = DataTableRenderer.MeasureSeriesHeaderSize(context, chart.GetDataTable());
 				chart.GetDataTable().SetTableSize(tableSize);
 				int boundHeight = DataTableRenderer.MeasureDataTableHeight(context, chart.GetDataTable(), rect);
 				chart.GetDataTable().SetBoundHeight(boundHeight);

@@ -198,7 +198,7 @@ namespace Charting3
 					if (!Utilities.MathHelper.Bu1BrvLAh(bounds) && chart.IsDataTableShown)
 					{
 						ChartRendering6.AxisLayoutHelper.BuildLegendEntries(chart);
-						System.Drawing.Size headerSize = Charting.DataTables.DataTableRenderer.wTq89exar(context, chart.method_4());
+						System.Drawing.Size headerSize = Charting.DataTables.DataTableRenderer.MeasureSeriesHeaderSize(context, chart.method_4());
 						chart.method_4().method_2(headerSize);
 						int bodyHeight = Charting.DataTables.DataTableRenderer.MeasureDataTableHeight(context, chart.method_4(), bounds);
 						chart.method_4().method_4(bodyHeight);
@@ -870,19 +870,19 @@ namespace Charting3
 					case ChartEnums.ChartType2.combo_LineMarkersStacked:
 					case ChartEnums.ChartType2.combo_LineMarkersStacked100:
 					case ChartEnums.ChartType2.combo_LineMarkersStacked1003D:
-						DLsgdkP4HPBt3SyXVqw.AreaShapes.PI6oCkywn(context, chart, horizontalCross, crossAt, pointCount);
+						ChartLayout.ColumnShapeBuilder.DrawClusteredShapes(context, chart, horizontalCross, crossAt, pointCount);
 						break;
 					case ChartEnums.ChartType2.combo_LineNoMarkers:
 					case ChartEnums.ChartType2.combo_LineNoMarkersStacked:
 					case ChartEnums.ChartType2.combo_LineNoMarkersStacked100:
 					case ChartEnums.ChartType2.combo_LineNoMarkersStacked1003D:
-						DLsgdkP4HPBt3SyXVqw.AreaShapes.yYR2x3dxn(context, chart, crossAt, pointCount);
+						ChartLayout.ColumnShapeBuilder.DrawStackedShapes(context, chart, crossAt, pointCount);
 						break;
 					case ChartEnums.ChartType2.combo_PieDonut:
 					case ChartEnums.ChartType2.combo_PiePie:
 					case ChartEnums.ChartType2.combo_PiePie3D:
 					case ChartEnums.ChartType2.combo_PieExploded:
-						DLsgdkP4HPBt3SyXVqw.AreaShapes.MTKHTMhNi(context, chart, crossAt, pointCount);
+						ChartLayout.ColumnShapeBuilder.DrawPercentStackedShapes(context, chart, crossAt, pointCount);
 						break;
 					case ChartEnums.ChartType2.bubble:
 					case ChartEnums.ChartType2.bubble3DEffect:

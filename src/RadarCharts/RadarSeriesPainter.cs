@@ -115,7 +115,7 @@ namespace RadarCharts
                 {
                     pen = PenRenderer.mgg3sitiH(series.method_6());
                 }
-                DZHqOrteXuvBle08Fym.DrawSeriesLine(context, series, linePoints, pen, bounds);
+                BarRenderer.DrawSeriesLine(context, series, linePoints, pen, bounds);
             }
             else
             {
@@ -139,7 +139,7 @@ namespace RadarCharts
                 Axis2 axis = (Axis2) label[3];
                 // Radius is stored as a double and rounded here to an int.
                 int radius = Convert.ToInt32(label[4]);
-                DZHqOrteXuvBle08Fym.DrawDataLabel(context, axis, seriesIndex, pointIndex, location, radius);
+                LineChartRenderer.DrawDataLabel(context, axis, seriesIndex, pointIndex, location, radius);
             }
         }
 

@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace k6TA6IHmdw2WrC8DtgG
 {
     /// <summary>
@@ -5,5 +7,19 @@ namespace k6TA6IHmdw2WrC8DtgG
     /// </summary>
     internal class SubpathList
     {
+        private ArrayList items = new ArrayList();
+
+        /// <summary>
+        /// The subpaths (kh.Subpath) in the order they are drawn.
+        /// </summary>
+        internal ArrayList GetItems()
+        {
+            return items;
+        }
+
+        internal void Add(kh.Subpath subpath)
+        {
+            items.Add(subpath);
+        }
     }
 }
