@@ -1103,6 +1103,15 @@ namespace ChartLayout {
 			return ChartRendering6.AxisLayoutHelper.ConvertToIntList(categories ?? new System.Collections.ArrayList(), date1904);
 		}
 
+		/// <summary>
+		/// The range that both series groups share on the shown value axis (see
+		/// ComputeCombinedRange), its maximum first.
+		/// </summary>
+		internal static bool oCdYdESLP(System.Collections.IList primary, System.Collections.IList secondary, out double max, out double min, Charting8.Axis2 axis)
+		{
+			return ComputeCombinedRange(new System.Collections.ArrayList(primary), new System.Collections.ArrayList(secondary), out min, out max, axis);
+		}
+
 		internal static System.Collections.ArrayList CollectXValues(System.Collections.ArrayList categories, bool date1904)
 		{
 			return UAhNpg9ZbL(categories, date1904);

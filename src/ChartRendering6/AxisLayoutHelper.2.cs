@@ -483,7 +483,7 @@ namespace ChartRendering6
 				// The category label band is the label length plus the major and minor tick
 				// lengths, rounded to the nearest pixel. Each extra category level adds one more
 				// band of the same size. For example, a band of 20 with 2 levels gives 60.
-				int num3 = (int)(chart.GetCategoryAxis().GetLabelMetrics().GetLength() + chart.GetCategoryAxis().GetMajorTickLength() + chart.GetCategoryAxis().GetMinorTickLength() + 0.5);
+				int num3 = (int)(chart.GetCategoryAxis().GetLabelStyle().GetDistance() + chart.GetCategoryAxis().GetMajorTickLength() + chart.GetCategoryAxis().GetMinorTickLength() + 0.5);
 				if (chart.GetSeries().GetCategoryLevels() != null)
 				{
 					num3 += num3 * chart.GetSeries().GetCategoryLevels().Length;
@@ -593,7 +593,7 @@ namespace ChartRendering6
 				{
 					ApplyTickLabelPosition(chart.GetSecondaryCategoryAxis(), chart.GetSecondaryValueAxis(), secondarySeries, chart);
 					Size axisLabelSize2 = AxisRenderer.MeasureAxisLabels(context, chart.GetSecondaryCategoryAxis(), rect, chartRect, maxItemNum2, isSecondaryRotated, secondSeries);
-					int num4 = (int)(chart.GetSecondaryCategoryAxis().GetLabelMetrics().GetLength() + chart.GetSecondaryCategoryAxis().GetMajorTickLength() + chart.GetSecondaryCategoryAxis().GetMinorTickLength() + 0.5);
+					int num4 = (int)(chart.GetSecondaryCategoryAxis().GetLabelStyle().GetDistance() + chart.GetSecondaryCategoryAxis().GetMajorTickLength() + chart.GetSecondaryCategoryAxis().GetMinorTickLength() + 0.5);
 					if (secondSeries.GetChartType() == ChartType2.Scatter || secondSeries.GetChartType() == ChartType2.Bubble)
 					{
 						ApplyConditionalLabelRotation(chart.GetSecondaryCategoryAxis(), isSecondaryRotated);

@@ -234,7 +234,7 @@ namespace ChartRendering6
 				}
 				else if (series.T9psCURnb(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.Doughnut, ChartEnums.ChartType2.Pie }) && !pieDrawn)
 				{
-					PieChart.PieChartPainter.DrawSeriesPoint(context, cxa, series);
+					Charting.Pie.PieChartRenderer.RenderPieSeries(context, cxa, series);
 					pieDrawn = true;
 				}
 				else if (series.T9psCURnb(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.Radar, ChartEnums.ChartType2.RadarFilled }))

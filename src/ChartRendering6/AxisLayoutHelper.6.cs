@@ -116,8 +116,8 @@ namespace ChartRendering6
             // composite type.
             int secondPlotSize = 75;
             int gapWidth = 100;
-            PieChart.PieChartPainter.AdjustPlotArea(chartArea, ref actualPlotArea, series1);
-            PieChart.PieChartPainter.AdjustPlotArea(chartArea, ref actualPlotArea, series2);
+            Charting.Pie.PieChartRenderer.AdjustPieBounds(chartArea, ref actualPlotArea, series1);
+            Charting.Pie.PieChartRenderer.AdjustPieBounds(chartArea, ref actualPlotArea, series2);
             if (type == ChartEnums.ChartType2.BarOfPie || type2 == ChartEnums.ChartType2.BarOfPie)
             {
                 // If both series are bar-of-pie, series2 is read second and its settings win.
