@@ -342,6 +342,13 @@ namespace v9nHdikWTV42FAhiJbO
                 || (name.IndexOf("Surface", System.StringComparison.OrdinalIgnoreCase) >= 0 && name.IndexOf("Contour", System.StringComparison.OrdinalIgnoreCase) < 0);
         }
         internal bool BNfuvV6Za() { return Is3D(); }
+
+        // The drawing options, under the names the renderers read them by.
+        private ChartOptions options;
+        internal ChartOptions GetOptions() { if (options == null) options = new ChartOptions(this); return options; }
+        internal ChartOptions GetAxisSettings() { return GetOptions(); }
+        internal ChartOptions GetSettings() { return GetOptions(); }
+        internal ChartOptions GetArea3DStyle() { return GetOptions(); }
         internal bool Cf9ZKVHor() { return Is3D(); }
 
         // The sizes of the two plots of a pie-of-pie or bar-of-pie chart, and the gap between them.
