@@ -197,6 +197,11 @@ namespace PieChartLabeling
 			FitToBounds = true;
 		}
 
+		internal float GetLabelOffset()
+		{
+			return LabelOffset;
+		}
+
 		internal PieLabelItem[] GetLabelItems()
 		{
 			return Slices;
