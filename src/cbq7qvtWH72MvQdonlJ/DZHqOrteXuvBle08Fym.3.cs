@@ -974,6 +974,132 @@ namespace cbq7qvtWH72MvQdonlJ
             return corners[corner];
         }
         /// <summary>
+        /// A rounded shape (cylinder, cone) of a 3-D column chart whose series sit side by side:
+        /// left is the bar's left edge, barWidth its width, margin how far it is set back into the
+        /// plot box, baseY the pixel of its base and length its signed length (negative upwards);
+        /// startRatio and endRatio scale its cross-section at the value end and at the base.
+        /// </summary>
+        private static void i3wzaCRb4(RenderContext g, DataPoint item, ChartModel myFocus, float left, float barWidth, float margin, float baseY, float length, float startRatio, float endRatio)
+        {
+            float depth = Math.Max(0f, myFocus.method_13().SIltLFZdM() - 2f * margin);
+            DrawShape(g, item, myFocus, left, barWidth, baseY + length, baseY, margin, depth, startRatio, endRatio, true);
+        }
+
+        /// <summary>
+        /// The box (or pyramid, where the ratios narrow it) of a 3-D column chart whose series sit
+        /// side by side; the parameters are those of i3wzaCRb4.
+        /// </summary>
+        private static void cto(RenderContext g, DataPoint item, ChartModel myFocus, float left, float barWidth, float margin, float baseY, float length, float startRatio, float endRatio)
+        {
+            float depth = Math.Max(0f, myFocus.method_13().SIltLFZdM() - 2f * margin);
+            DrawShape(g, item, myFocus, left, barWidth, baseY + length, baseY, margin, depth, startRatio, endRatio, false);
+        }
+
+        /// <summary>
+        /// The box (ratio 1) or pyramid (ratio 0) of a 3-D column chart whose series stand one
+        /// behind another: baseY and length as for i3wzaCRb4, left and barWidth the bar's left
+        /// edge and width, seriesDepth the depth of its bar in the row of series rankMarker of
+        /// rankSer (counted from 1, front first).
+        /// </summary>
+        private static void ctl(RenderContext g, DataPoint item, ChartModel myFocus, float baseY, float length, float left, float barWidth, float seriesDepth, int rankMarker, int rankSer, float ratio)
+        {
+            float row = myFocus.method_13().SIltLFZdM() / Math.Max(1, rankSer);
+            float setBack = row * (rankMarker - 1) + Math.Max(0f, row - seriesDepth) / 2f;
+            DrawShape(g, item, myFocus, left, barWidth, baseY + length, baseY, setBack, Math.Min(seriesDepth, row), ratio, 1f, false);
+        }
+
+        /// <summary>
+        /// The cylinder (ratio 1) or cone (ratio 0) of a 3-D column chart whose series stand one
+        /// behind another; the parameters are those of ctl.
+        /// </summary>
+        private static void LQdgtMHob(RenderContext g, DataPoint item, ChartModel myFocus, float baseY, float length, float left, float barWidth, float seriesDepth, int rankMarker, int rankSer, float ratio)
+        {
+            float row = myFocus.method_13().SIltLFZdM() / Math.Max(1, rankSer);
+            float setBack = row * (rankMarker - 1) + Math.Max(0f, row - seriesDepth) / 2f;
+            DrawShape(g, item, myFocus, left, barWidth, baseY + length, baseY, setBack, Math.Min(seriesDepth, row), ratio, 1f, true);
+        }
+
+        /// <summary>
+        /// Draws a column shape between the pixel rows valueY (its value end) and baseY, on the
+        /// band left..left+width, set back setBack into the plot box and depth deep. Depth goes
+        /// to the screen along the view's slant: sideways by the sine of the rotation (folded into
+        /// 0-45 degrees, as ComputeShapeVertex folds it) and upwards by the sine of the elevation.
+        /// The cross-section is scaled by startRatio at the value end and endRatio at the base; a
+        /// rounded shape has elliptic ends, else square ones.
+        /// </summary>
+        private static void DrawShape(RenderContext g, DataPoint item, ChartModel myFocus, float left, float width, float valueY, float baseY, float setBack, float depth, float startRatio, float endRatio, bool round)
+        {
+            if (width <= 0f || valueY == baseY)
+                return;
+            int angle = myFocus.Rotation % 90;
+            if (angle >= 45)
+                angle = 90 - angle;
+            float slantX = (float)Math.Sin(angle * Math.PI / 180);
+            float slantY = -(float)Math.Sin(myFocus.Elevation * Math.PI / 180);
+            float centreX = left + width / 2f;
+            float centreZ = setBack + depth / 2f;
+            PointF[] corners = new PointF[8];
+            float[] ratios = new float[] { startRatio, startRatio, endRatio, endRatio };
+            float[] ys = new float[] { valueY, valueY, baseY, baseY };
+            float[] sides = new float[] { -1f, 1f, 1f, -1f };
+            for (int k = 0; k < 4; k++)
+            {
+                float halfWidth = width * ratios[k] / 2f;
+                float halfDepth = depth * ratios[k] / 2f;
+                float front = centreZ - halfDepth;
+                float back = centreZ + halfDepth;
+                corners[k] = new PointF(centreX + sides[k] * halfWidth + front * slantX, ys[k] + front * slantY);
+                corners[k + 4] = new PointF(centreX + sides[k] * halfWidth + back * slantX, ys[k] + back * slantY);
+            }
+            if (!round)
+            {
+                ChartRendering2.BarSeriesRenderer.DrawPrism(g, myFocus, item, corners, depth);
+                return;
+            }
+            // A rounded shape: the two end ellipses, joined by their outer tangents.
+            using (System.Drawing.Drawing2D.GraphicsPath side = new System.Drawing.Drawing2D.GraphicsPath())
+            {
+                RectangleF top = EndEllipse(centreX + centreZ * slantX, valueY + centreZ * slantY, width * startRatio, depth * startRatio * Math.Abs(slantY));
+                RectangleF bottom = EndEllipse(centreX + centreZ * slantX, baseY + centreZ * slantY, width * endRatio, depth * endRatio * Math.Abs(slantY));
+                side.AddLine(top.Left, top.Top + top.Height / 2f, bottom.Left, bottom.Top + bottom.Height / 2f);
+                if (bottom.Width > 0f && bottom.Height > 0f)
+                    side.AddArc(bottom, 180f, -180f);
+                side.AddLine(bottom.Right, bottom.Top + bottom.Height / 2f, top.Right, top.Top + top.Height / 2f);
+                if (top.Width > 0f && top.Height > 0f)
+                    side.AddArc(top, 0f, 180f);
+                side.CloseFigure();
+                RectangleF bounds = side.GetBounds();
+                DataPointFormatting.DataPointFormat fill = item.GetFill();
+                bool filled = fill != null && fill.Formatting != TFlg6Db2eDxWlggS4Hu.FormattingMode.None;
+                if (filled)
+                {
+                    using (Brush brush = Brushes.BrushFactory.CreateFillBrush(fill, bounds))
+                        g.FillPath(brush, side);
+                }
+                RectangleF cap = valueY < baseY ? top : bottom;
+                if (filled && cap.Width > 0f && cap.Height > 0f)
+                {
+                    using (Brush brush = Brushes.BrushFactory.CreateFillBrush(fill, cap))
+                        g.FillEllipse(brush, cap);
+                }
+                if (item.GetBorder() != null && item.GetBorder().IsVisible())
+                {
+                    using (Pen pen = Charting.Pens.PenRenderer.CreatePen(item.GetBorder()))
+                    {
+                        g.DrawPath(pen, side);
+                        if (cap.Width > 0f && cap.Height > 0f)
+                            g.imethod_9(pen, cap);
+                    }
+                }
+            }
+        }
+
+        private static RectangleF EndEllipse(float centreX, float centreY, float width, float height)
+        {
+            return new RectangleF(centreX - width / 2f, centreY - height / 2f, width, height);
+        }
+
+        /// <summary>
         /// The stack extremes at a category of a stacked chart: the sum of the positive values and
         /// the sum of the negative values of every series in the collection at that point.
         /// </summary>
