@@ -188,6 +188,53 @@ namespace ChartLayout
 			return secondAxis;
 		}
 
+		/// <summary>
+		/// Scales a logarithmic value axis: automatic ends are the powers of the axis' log base
+		/// that enclose the data (the two data bounds may come in either order), the automatic
+		/// major unit is the base itself (a factor), and the tick list gets the values from the
+		/// maximum down to the minimum, each the previous divided by the major unit.
+		/// </summary>
+		internal static void LayoutLogarithmicAxis(RenderContext graph, Axis2 axis, double first, double second, ArrayList ticks, ChartType2 chartype, Rectangle rect, bool horizontal, ChartSeries series)
+		{
+			double logBase = axis.logBase > 1.0 ? axis.logBase : 10.0;
+			double dataMax = Math.Max(first, second);
+			double dataMin = Math.Min(first, second);
+			if (dataMax <= 0.0)
+			{
+				dataMax = logBase;
+			}
+			if (dataMin <= 0.0)
+			{
+				dataMin = dataMax / logBase;
+			}
+			double max = axis.imethod_5() ? Math.Pow(logBase, Math.Ceiling(Math.Round(axis.ToLogValue(dataMax), 10))) : axis.MaxValue;
+			double min = axis.imethod_3() ? Math.Pow(logBase, Math.Floor(Math.Round(axis.ToLogValue(dataMin), 10))) : axis.MinValue;
+			if (min <= 0.0)
+			{
+				min = max / logBase;
+			}
+			if (max <= min)
+			{
+				max = min * logBase;
+			}
+			double major = axis.imethod_7() || axis.MajorUnit <= 1.0 ? logBase : axis.MajorUnit;
+			ticks.Clear();
+			for (double value = max; value >= min * (1.0 - 1e-9); value /= major)
+			{
+				ticks.Add(value);
+			}
+			axis.MaxValue = max;
+			axis.MinValue = min;
+			if (axis.imethod_7())
+			{
+				axis.MajorUnit = major;
+			}
+			if (axis.imethod_9())
+			{
+				axis.MinorUnit = major;
+			}
+		}
+
 		internal static bool ComputeCombinedRange(ArrayList allyseries, ArrayList allxseries, out double axisx_minv, out double axisx_maxv, Axis2 scaley)
 		{
 			if (FeatureFlags.iew(8424))
