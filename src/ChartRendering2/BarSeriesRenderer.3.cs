@@ -691,7 +691,7 @@ namespace ChartRendering2
 		/// Lays out one stacked line series and returns one object[4] per non-blank point: series
 		/// index, point index, location and category axis. Also draws the series line, adds drop
 		/// lines and error bars, and across all stacked line series builds high-low lines and
-		/// up/down bars. A time category axis is handed to LayoutColumns.
+		/// up/down bars. A time category axis is handed to SeriesRenderer.RenderLineSeries.
 		/// </summary>
 		internal static ArrayList BuildLineLayout(RenderContext context, Series2 series, Rectangle bounds, float dropLineBottom, int pointCount)
 		{
@@ -714,7 +714,7 @@ namespace ChartRendering2
 			}
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.Time)
 			{
-				return LayoutColumns(context, series, bounds, dropLineBottom);
+				return cbq7qvtWH72MvQdonlJ.SeriesRenderer.RenderLineSeries(context, series, bounds, dropLineBottom);
 			}
 
 			float valueSpan = (float)(valueAxis.MaxValue - valueAxis.MinValue);

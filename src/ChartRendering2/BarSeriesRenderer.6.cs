@@ -830,8 +830,8 @@ namespace ChartRendering2
 
             if (xAxis.CategoryType == AxisCategoryType.TimeScale)
             {
-                // Date category axes are handled by xJxW6xZUt.
-                xJxW6xZUt(context, chartArea, middle, max);
+                // Date category axes are handled by the 3-D line layout of the other copy.
+                cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.LayoutBars(context, chartArea, middle, max);
                 return;
             }
 

@@ -31,7 +31,7 @@ namespace cbq7qvtWH72MvQdonlJ
         /// <param name="myFocus"></param>
         /// <param name="sysX"></param>
         /// <param name="maxVal"></param>
-        private static void LayoutBars(RenderContext g,
+        internal static void LayoutBars(RenderContext g,
                                         ChartModel myFocus,
                                         float sysX,
                                         double maxVal)

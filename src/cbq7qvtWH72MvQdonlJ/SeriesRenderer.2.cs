@@ -1,6 +1,6 @@
 namespace cbq7qvtWH72MvQdonlJ {
     internal partial struct SeriesRenderer {
-        private static System.Collections.ArrayList RenderLineSeries(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, float dropLineEnd) {
+        internal static System.Collections.ArrayList RenderLineSeries(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, float dropLineEnd) {
             System.Collections.ArrayList labels = new System.Collections.ArrayList();
             v9nHdikWTV42FAhiJbO.ChartModel chart = series.d459woTNm();
             ChartEnums.ChartType2[] lineTypes = new ChartEnums.ChartType2[2];
