@@ -559,7 +559,7 @@ internal partial struct AxisLabelRenderer
 		/// Draws a date axis. Category values are integers, and spacing comes from xorOfSVPW unit
 		/// counts between dates, not from the category index.
 		/// </summary>
-		static void DrawDateLabels(
+		internal static void DrawDateLabels(
 		  RenderContext context,
 		  Axis2 axis,
 		  bool flipped,

@@ -403,7 +403,7 @@ namespace ChartLayout
                     }
                     else if (primaryFirst.HasDateCategories())
                     {
-                        AxisLabelRenderer.DrawDateAxisLabels(g, chart.GetCategoryAxis(), chart.GetValueAxis().IsPlotOrderReversed, primaryValueY, plotBounds, primaryFirst);
+                        AxisLabelRenderer.DrawDateLabels(g, chart.GetCategoryAxis(), chart.GetValueAxis().IsPlotOrderReversed, primaryValueY, plotBounds);
                     }
                     else
                     {
@@ -425,7 +425,7 @@ namespace ChartLayout
                     }
                     else if (secondaryFirst.HasDateCategories())
                     {
-                        AxisLabelRenderer.DrawDateAxisLabels(g, chart.GetSecondaryCategoryAxis(), chart.GetSecondaryValueAxis().IsPlotOrderReversed, secondaryValueY, plotBounds, secondaryFirst);
+                        AxisLabelRenderer.DrawDateLabels(g, chart.GetSecondaryCategoryAxis(), chart.GetSecondaryValueAxis().IsPlotOrderReversed, secondaryValueY, plotBounds);
                     }
                     else
                     {
