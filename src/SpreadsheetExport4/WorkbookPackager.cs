@@ -228,8 +228,8 @@ namespace SpreadsheetExport4 {
         }
 
         private void UpdateDefinedNameRelations() {
-            if (Workbook.SourcePackage != null) {
-                ArrayList definedNames = Workbook.SourcePackage.WorkbookPart.DefinedNames;
+            if (Workbook.ati != null) {
+                ArrayList definedNames = Workbook.ati.Scanner.m3WWAx0NW;
                 for (int i = 0; i < definedNames.Count; i++) {
                     DefinedNameEntry entry = (DefinedNameEntry)definedNames[i];
                     entry.RelationId = AddRelation(FeatureFlags.GetString(142954), entry.Target);
@@ -319,8 +319,8 @@ namespace SpreadsheetExport4 {
         }
 
         private void CollectUsedIds() {
-            if (Workbook.SourcePackage != null && Workbook.SourcePackage.Parts.Count != 0) {
-                ArrayList parts = Workbook.SourcePackage.Parts;
+            if (Workbook.ati != null && Workbook.ati.LinkEntries.Count != 0) {
+                ArrayList parts = Workbook.ati.LinkEntries;
                 for (int i = 0; i < parts.Count; i++) {
                     ImportContext item = (ImportContext)parts[i];
                     if (item.FirstText.Equals(FeatureFlags.GetString(144250))) {
@@ -354,8 +354,8 @@ namespace SpreadsheetExport4 {
         /// counters and get a content-type entry. Every other part keeps its source path.
         /// </summary>
         private void UpdateImportedParts() {
-            if (Workbook.SourcePackage != null && Workbook.SourcePackage.Parts.Count != 0) {
-                ArrayList parts = Workbook.SourcePackage.Parts;
+            if (Workbook.ati != null && Workbook.ati.LinkEntries.Count != 0) {
+                ArrayList parts = Workbook.ati.LinkEntries;
                 for (int i = 0; i < parts.Count; i++) {
                     ImportContext item = (ImportContext)parts[i];
                     if (item.FirstText.Equals(FeatureFlags.GetString(144264))) {
@@ -706,7 +706,7 @@ namespace SpreadsheetExport4 {
                     DefinedNameEntry entry = (DefinedNameEntry)em.Value;
                     PivotTableData cache = (PivotTableData)em.Key;
                     string definitionName = FeatureFlags.GetString(151450) + entry.Number + FeatureFlags.GetString(151524);
-                    if (cache.RecordCache != null || (Workbook.SourcePackage != null && Workbook.SourcePackage.WorkbookPart.DefinedNames.Count > 0)) {
+                    if (cache.RecordCache != null || (Workbook.ati != null && Workbook.ati.Scanner.m3WWAx0NW.Count > 0)) {
                         string recordsName = FeatureFlags.GetString(151536) + entry.Number + FeatureFlags.GetString(151604);
                         AddDefaultPart(recordsName, FeatureFlags.GetString(151616));
                     }
@@ -781,8 +781,8 @@ namespace SpreadsheetExport4 {
         /// a content type other than the excluded one.
         /// </summary>
         private bool DetectVbaPart() {
-            if (Workbook.SourcePackage == null) return false;
-            ArrayList parts = Workbook.SourcePackage.ContentTypes;
+            if (Workbook.ati == null) return false;
+            ArrayList parts = Workbook.ati.CTA6OEGO5;
             for (int i = 0; i < parts.Count; i++) {
                 CustomProperty2 part = (CustomProperty2)parts[i];
                 if (part.ContentType != FeatureFlags.GetString(154444) && part.Extension != null && part.Extension.ToLower() == FeatureFlags.GetString(154598)) {
@@ -798,8 +798,8 @@ namespace SpreadsheetExport4 {
         /// content types are dropped as well.
         /// </summary>
         private void CopyImportedContentTypes() {
-            if (Workbook.SourcePackage == null) return;
-            ArrayList parts = Workbook.SourcePackage.ContentTypes;
+            if (Workbook.ati == null) return;
+            ArrayList parts = Workbook.ati.CTA6OEGO5;
             for (int i = 0; i < parts.Count; i++) {
                 CustomProperty2 part = (CustomProperty2)parts[i];
                 if (!part.IsDefault || !HasExtension(part.Extension)) {
@@ -820,8 +820,8 @@ namespace SpreadsheetExport4 {
         /// macro format.
         /// </summary>
         private void UpdateReferences() {
-            if (Workbook.SourcePackage == null) return;
-            ArrayList references = Workbook.SourcePackage.WorkbookPart.References;
+            if (Workbook.ati == null) return;
+            ArrayList references = Workbook.LoadState.PackageRelations.Items;
             for (int i = 0; i < references.Count; i++) {
                 ReferenceInfo reference = (ReferenceInfo)references[i];
                 if (!Workbook.Settings.IsMacroFormat()) {

@@ -8,5 +8,18 @@ namespace dx8L5UyT2VFAQbt7ye9
         internal ValueFormatter()
         {
         }
+
+        /// <summary>
+        /// The formula text that the external name refers to. The name keeps that text as its link
+        /// part gives it, in either layout (legacy or not), so both give the same text.
+        /// </summary>
+        internal string J4FNNUPQ3(NameModels.Cell2 cell, bool legacy)
+        {
+            if (cell == null)
+            {
+                return null;
+            }
+            return cell.ip9ZaRLsu(null);
+        }
     }
 }

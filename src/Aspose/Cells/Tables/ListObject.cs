@@ -220,6 +220,11 @@ namespace Aspose.Cells.Tables
 			return hasTotalsRow;
 		}
 
+		internal bool HasTotals()
+		{
+			return HasTotalsRow();
+		}
+
 		internal void method_20(bool value)
 		{
 			hasTotalsRow = value;
