@@ -146,7 +146,8 @@ namespace S12Uj8Nucu0yI13ZmZp5
         {
             for (int column = 0; column <= maxColumn; column++)
             {
-                if (this.builder.CellGrid.CheckCell(row, column) != null || this.builder.FindMergedRegion(row, column) != null)
+                if (this.builder.CellGrid.CheckCell(row, column) != null || this.builder.FindMergedRegion(row, column) != null
+                    || this.builder.FindComment(row, column) != null)
                 {
                     return false;
                 }
@@ -180,9 +181,17 @@ namespace S12Uj8Nucu0yI13ZmZp5
                     writer.WriteAttributeString(FeatureFlags.GetString(628042), (region.EndColumn - region.StartColumn + 1).ToString(System.Globalization.CultureInfo.InvariantCulture));
                     writer.WriteAttributeString(FeatureFlags.GetString(628090), (region.EndRow - region.StartRow + 1).ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
-                if (cell != null && !covered)
+                string text = cell != null && !covered ? this.WriteValue(writer, cell) : null;
+                Comment comment = this.builder.FindComment(row, column);
+                if (comment != null)
                 {
-                    this.WriteValue(writer, cell);
+                    this.WriteComment(writer, comment);
+                }
+                if (text != null && text.Length != 0)
+                {
+                    writer.WriteStartElement(FeatureFlags.GetString(628374));
+                    writer.WriteString(text);
+                    writer.WriteEndElement();
                 }
                 writer.WriteEndElement();
             }
@@ -195,9 +204,31 @@ namespace S12Uj8Nucu0yI13ZmZp5
         }
 
         /// <summary>
-        /// The cell's value type and value (its formula text too), and its text as a paragraph.
+        /// The comment of a cell as its annotation element, a paragraph for each line of its text
+        /// (as Comments.CommentReader reads it back).
         /// </summary>
-        private void WriteValue(XmlTextWriter writer, Cell cell)
+        private void WriteComment(XmlTextWriter writer, Comment comment)
+        {
+            writer.WriteStartElement(FeatureFlags.GetString(628380));
+            string note = comment.GetNote().GetText();
+            if (note != null)
+            {
+                string[] lines = note.Split(new string[] { FeatureFlags.GetString(628602) }, System.StringSplitOptions.None);
+                for (int i = 0; i < lines.Length; i++)
+                {
+                    writer.WriteStartElement(FeatureFlags.GetString(628374));
+                    writer.WriteString(lines[i]);
+                    writer.WriteEndElement();
+                }
+            }
+            writer.WriteEndElement();
+        }
+
+        /// <summary>
+        /// Writes the cell's value type and value (its formula text too) and gives its text, which
+        /// the caller writes as a paragraph.
+        /// </summary>
+        private string WriteValue(XmlTextWriter writer, Cell cell)
         {
             if (cell.IsFormula)
             {
@@ -230,12 +261,7 @@ namespace S12Uj8Nucu0yI13ZmZp5
                     text = cell.StringValue;
                     break;
             }
-            if (text != null && text.Length != 0)
-            {
-                writer.WriteStartElement(FeatureFlags.GetString(628374));
-                writer.WriteString(text);
-                writer.WriteEndElement();
-            }
+            return text;
         }
     }
 }

@@ -28,5 +28,25 @@ namespace SFZ6HleusYorHEYwLVI
             d1AuAgt6C = chart;
             RO9oHE9sy = number;
         }
+
+        /// <summary>
+        /// Embeds the image in the chart part: a media part named as the package names its
+        /// pictures (JqM8uL5dA), and a relationship of the chart part to it (eql), as a drawing
+        /// embeds its images (ShapeModel.ChartLookup.AddImage). Gives the relationship's id.
+        /// </summary>
+        /// <remarks>
+        /// The type of an image relationship is one of the package's hidden strings whose key no
+        /// code in the tree reads, so the relationship carries none, as the drawing's do.
+        /// </remarks>
+        internal string AddImage(byte[] data)
+        {
+            SpreadsheetExport4.WorkbookPackager packager = Owner == null ? null : Owner.DH6604WKh;
+            int number = packager == null ? JqM8uL5dA.Count + 1 : packager.NextFreeId();
+            string fileName = App.CellFormatting.EnumConverters.FormatName(Resources2.FeatureFlags.GetString(155402), number, Aspose.Cells.Drawing.OleObject.ImageExtension(data));
+            JqM8uL5dA.Add(new fu.yjhsRcXsbWCvVHdhhIp(fileName, data));
+            string id = Resources2.FeatureFlags.GetString(155430) + (eql.Count + 1);
+            eql.Add(new Descriptors.ReferenceInfo(id, null, Resources2.FeatureFlags.IUuZohKNx(680292) + fileName, null));
+            return id;
+        }
     }
 }
