@@ -3389,7 +3389,7 @@ namespace SheetXmlImport2
 				}
 			}
 			comment.GetTextShape().SetText(stringBuilder.ToString());
-			comment.GetTextShape().SetCharacters(arrayList);
+			comment.GetTextShape().SetFontSettings(arrayList);
 		}
 
 		private void ReadRichText(XmlTextReader reader, ArrayList runs, Aspose.Cells.Font parentFont, Aspose.Cells.Font font, WorksheetCollection worksheets, bool continued)

@@ -123,9 +123,9 @@ namespace TpYcYGfvjvRZEyurMVU
 		/// <summary>
 		/// The strings by index.
 		/// </summary>
-		internal List<Cell2> Items
+		internal Cell2[] Items
 		{
-			get { return this.items; }
+			get { return this.items.ToArray(); }
 		}
 
 		internal List<Cell2> Daovo36q9

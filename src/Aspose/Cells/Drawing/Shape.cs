@@ -329,9 +329,9 @@ namespace Aspose.Cells.Drawing
 		/// <summary>
 		/// The id of the shape's object record.
 		/// </summary>
-		internal int method_23()
+		internal ushort method_23()
 		{
-			return this.objectId;
+			return (ushort)this.objectId;
 		}
 
 		internal void method_24(int id)
