@@ -71,7 +71,7 @@ namespace F4C9e1y7YYM4SQu93vc
 			return builder.ToString();
 		}
 
-		private void AppendNode(StringBuilder builder, FormulaNode node, int row, int column, bool offsetForm)
+		internal void AppendNode(StringBuilder builder, FormulaNode node, int row, int column, bool offsetForm)
 		{
 			if (node == null)
 			{

@@ -180,6 +180,15 @@ namespace Aspose.Cells
         }
 
         /// <summary>
+        /// The cell at row and column; with existingOnly a missing cell gives null, else it is
+        /// created as the indexer does.
+        /// </summary>
+        internal Cell GetCell(int row, int column, bool existingOnly)
+        {
+            return existingOnly ? CheckCell(row, column) : this[row, column];
+        }
+
+        /// <summary>
         /// The style index of the cell at row and column, -1 when the cell has none or is missing.
         /// </summary>
         internal int gU2i2WrH6(int row, int column)

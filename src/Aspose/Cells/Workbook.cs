@@ -250,6 +250,16 @@ namespace Aspose.Cells
         }
 
         /// <summary>
+        /// What is kept of the package the workbook was read from, as a save's packager reads
+        /// it (parts to carry over, content types, the workbook part's entries); null for a new
+        /// workbook.
+        /// </summary>
+        internal App.LinkCleanup.LinkCleaner SourcePackage
+        {
+            get { return this.linkCleaner; }
+        }
+
+        /// <summary>
         /// The files that the package embeds beside its parts, by part name.
         /// </summary>
         internal System.Collections.Hashtable GetEmbeddedFiles()
@@ -416,6 +426,31 @@ namespace Aspose.Cells
             OoxmlSaveOptions options = new OoxmlSaveOptions();
             this.saveOptions = options;
             new App.Export.WorkbookSaver(this, stream, format, options).Save();
+        }
+
+        /// <summary>
+        /// Signs the package just written to the stream with those of the workbook's signatures
+        /// whose certificate holds a private key; the stream is left as it is when there are none.
+        /// </summary>
+        internal void Nhq49s99k(System.IO.Stream stream)
+        {
+            if (this.signatureVerifier == null || this.signatureVerifier.Signatures() == null)
+            {
+                return;
+            }
+            DigitalSignatures.DigitalSignatureCollection signatures = new DigitalSignatures.DigitalSignatureCollection();
+            foreach (DigitalSignatures.DigitalSignature signature in this.signatureVerifier.Signatures())
+            {
+                if (signature.Certificate != null && signature.Certificate.HasPrivateKey)
+                {
+                    signatures.drq.Add(signature);
+                }
+            }
+            if (signatures.drq.Count == 0)
+            {
+                return;
+            }
+            new DigitalSigning.DigitalSignatureBuilder(signatures).SignStream(stream);
         }
 
         private static FileFormatType FormatOf(string fileName)

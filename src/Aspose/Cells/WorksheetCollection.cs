@@ -832,6 +832,11 @@ namespace Aspose.Cells
 			return this.pivotStyler;
 		}
 
+		internal void SetPivotStyler(PivotStyling.PivotTableStyler styler)
+		{
+			this.pivotStyler = styler;
+		}
+
 		private PivotStyling.PivotTableStyler pivotStyler;
 
 		// ----- external links and the extern sheet table -----
