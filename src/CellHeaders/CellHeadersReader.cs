@@ -5,8 +5,27 @@ namespace CellHeaders
 	/// </summary>
 	internal class CellHeadersReader
 	{
+		private WorkbookExport4.WorksheetRegistry registry;
+
+		private string path;
+
 		internal CellHeadersReader(WorkbookExport4.WorksheetRegistry registry, string path)
 		{
+			this.registry = registry;
+			this.path = path;
+		}
+
+		/// <summary>
+		/// Reads the part: the model keeps no cell headers, so the part is only noted as read
+		/// (its name joins the load state's read parts).
+		/// </summary>
+		internal void Read(System.Xml.XmlDocument doc)
+		{
+			if (doc == null || doc.DocumentElement == null)
+			{
+				return;
+			}
+			this.registry.Workbook.LoadState.MarkPartLoaded(this.path);
 		}
 	}
 }

@@ -15,10 +15,10 @@ namespace FoH7XbD75dGbma63BK8
 
         internal void dxHNOSgKe(System.Xml.XmlTextWriter writer)
         {
-            string connections = packager.Workbook.ConnectionData;
+            byte[] connections = packager.Workbook.ConnectionData;
             if (connections != null)
             {
-                writer.WriteRaw(connections);
+                writer.WriteRaw(System.Text.Encoding.UTF8.GetString(connections));
             }
         }
     }

@@ -5,19 +5,27 @@ namespace Metafiles
 	/// </summary>
 	internal class MetafileImageReader
 	{
+		private WorkbookExport4.WorksheetRegistry registry;
+
 		internal MetafileImageReader(WorkbookExport4.WorksheetRegistry registry)
 		{
+			this.registry = registry;
 		}
 
 		/// <summary>
-		/// Whether the image part is a metafile held as markup (it opens with an element); a
-		/// binary image is not read.
+		/// Reads past the part's root element; true when the part held one (a part that is not
+		/// XML, such as the picture data itself, gives false).
 		/// </summary>
 		internal bool Read(System.Xml.XmlTextReader reader)
 		{
 			try
 			{
-				return reader.MoveToContent() == System.Xml.XmlNodeType.Element;
+				if (reader.MoveToContent() != System.Xml.XmlNodeType.Element)
+				{
+					return false;
+				}
+				reader.Skip();
+				return true;
 			}
 			catch (System.Xml.XmlException)
 			{
