@@ -3,21 +3,23 @@ using Aspose.Cells;
 namespace WyjIFsWrmckHdtDFWs3
 {
     /// <summary>
-    /// Writes formula text from the binary-format token layout (the workbooks whose method_24 is
-    /// false), as CellTextResolver's fallback resolver does: Export.SheetExporter's legacy half.
+    /// Exports the sheets in the older format.
     /// </summary>
+    /// <remarks>
+    /// Formula bytes of the legacy layout are turned into text by the fallback resolver.
+    /// </remarks>
     internal class LegacyExporter
     {
         private TowIBsW2KpKSVIILmHG.FallbackTextResolver resolver;
 
-        private F4C9e1y7YYM4SQu93vc.NativeTextResolver nodeWriter;
-
+        /// <summary>
+        /// Whether a save is under way (between RjTNJ67H4 and exe).
+        /// </summary>
         private bool saving;
 
         internal LegacyExporter(WorksheetCollection sheets)
         {
             this.resolver = new TowIBsW2KpKSVIILmHG.FallbackTextResolver(sheets);
-            this.nodeWriter = new F4C9e1y7YYM4SQu93vc.NativeTextResolver(sheets);
         }
 
         /// <summary>
@@ -29,7 +31,7 @@ namespace WyjIFsWrmckHdtDFWs3
         }
 
         /// <summary>
-        /// Marks the end of the save.
+        /// Marks the end of a save.
         /// </summary>
         internal void exe()
         {
@@ -37,25 +39,26 @@ namespace WyjIFsWrmckHdtDFWs3
         }
 
         /// <summary>
-        /// The formula text (without '=') of the cell's formula, or null when it has none.
+        /// The formula text of the cell: the text it keeps when it holds no formula bytes.
         /// </summary>
         internal string HHJk4T5HY(Cell cell)
         {
             byte[] data = cell.method_41();
-            return data == null ? null : this.resolver.ewt(-1, -1, data, cell.Row, cell.Column, false);
-        }
-
-        internal string a5GSiQIxO(int offset, int length, byte[] data, int row, int column, bool offsetForm)
-        {
-            return this.resolver.ewt(offset, length, data, row, column, offsetForm);
+            if (data == null)
+            {
+                QyY521nvs5wt5g9ikO8.FormulaResult result = cell.method_17();
+                return result == null ? null : result.WqAouagAc;
+            }
+            return this.resolver.ewt(-1, -1, data, cell.Row, cell.Column, false);
         }
 
         /// <summary>
-        /// Appends the text of a parsed formula node (a parsed tree reads the same in both layouts).
+        /// The text of the formula tokens at offset (length bytes, -1: to the end; offset -1: the
+        /// data begins with its token length), relative to the cell at row and column.
         /// </summary>
-        internal void g9bKuX5Ne(System.Text.StringBuilder builder, FormulaTokens3.FormulaNode node, int row, int column, bool offsetForm)
+        internal string a5GSiQIxO(int offset, int length, byte[] data, int row, int column, bool offsetForm)
         {
-            this.nodeWriter.AppendNode(builder, node, row, column, offsetForm);
+            return this.resolver.ewt(offset, length, data, row, column, offsetForm);
         }
     }
 }

@@ -3,13 +3,18 @@ using Aspose.Cells;
 namespace Z4n8dByxiveteFrMQLT
 {
     /// <summary>
-    /// Writes formula text from the extended token layout (the workbooks whose method_24 is true),
-    /// as CellTextResolver's native resolver does: Export.SheetExporter's modern half.
+    /// Exports the sheets in the newer format.
     /// </summary>
+    /// <remarks>
+    /// Formula bytes of the extended layout are turned into text by the native resolver.
+    /// </remarks>
     internal class ModernExporter
     {
         private F4C9e1y7YYM4SQu93vc.NativeTextResolver resolver;
 
+        /// <summary>
+        /// Whether a save is under way (between J4FNNUPQ3 and LCDZOkd0D).
+        /// </summary>
         private bool saving;
 
         internal ModernExporter(WorksheetCollection sheets)
@@ -18,7 +23,7 @@ namespace Z4n8dByxiveteFrMQLT
         }
 
         /// <summary>
-        /// Marks the start of a save (texts resolved from now on are written to the file).
+        /// Marks the start of a save.
         /// </summary>
         internal void J4FNNUPQ3()
         {
@@ -26,7 +31,7 @@ namespace Z4n8dByxiveteFrMQLT
         }
 
         /// <summary>
-        /// Marks the end of the save.
+        /// Marks the end of a save.
         /// </summary>
         internal void LCDZOkd0D()
         {
@@ -34,28 +39,26 @@ namespace Z4n8dByxiveteFrMQLT
         }
 
         /// <summary>
-        /// The formula text (without '=') of the cell's formula, or null when it has none.
+        /// The formula text of the cell: the text it keeps when it holds no formula bytes.
         /// </summary>
         internal string Yy9PYmQ49(Cell cell)
         {
-            return this.resolver.LCDZOkd0D(-1, -1, cell.method_41(), cell.Row, cell.Column, false);
+            byte[] data = cell.method_41();
+            if (data == null)
+            {
+                QyY521nvs5wt5g9ikO8.FormulaResult result = cell.method_17();
+                return result == null ? null : result.WqAouagAc;
+            }
+            return this.resolver.LCDZOkd0D(-1, -1, data, cell.Row, cell.Column, false);
         }
 
         /// <summary>
-        /// The text of the tokens at offset (length bytes, -1 to the end) of data, relative
-        /// references taken from row and column.
+        /// The text of the formula tokens at offset (length bytes, -1: to the end; offset -1: the
+        /// data begins with its token length), relative to the cell at row and column.
         /// </summary>
         internal string vhRhAF8Q9(int offset, int length, byte[] data, int row, int column, bool offsetForm)
         {
             return this.resolver.LCDZOkd0D(offset, length, data, row, column, offsetForm);
-        }
-
-        /// <summary>
-        /// Appends the text of a parsed formula node.
-        /// </summary>
-        internal void EbH9tV6oj(System.Text.StringBuilder builder, FormulaTokens3.FormulaNode node, int row, int column, bool offsetForm)
-        {
-            this.resolver.AppendNode(builder, node, row, column, offsetForm);
         }
     }
 }

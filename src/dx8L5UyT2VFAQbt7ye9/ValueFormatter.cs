@@ -10,12 +10,16 @@ namespace dx8L5UyT2VFAQbt7ye9
         }
 
         /// <summary>
-        /// The text under which an external name is requested from its source (its name, the same
-        /// in both token layouts).
+        /// The formula text that the external name refers to. The name keeps that text as its link
+        /// part gives it, in either layout (legacy or not), so both give the same text.
         /// </summary>
-        internal string J4FNNUPQ3(NameModels.Cell2 name, bool legacy)
+        internal string J4FNNUPQ3(NameModels.Cell2 cell, bool legacy)
         {
-            return name == null ? null : name.GetName();
+            if (cell == null)
+            {
+                return null;
+            }
+            return cell.ip9ZaRLsu(null);
         }
     }
 }

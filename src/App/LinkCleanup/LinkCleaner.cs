@@ -113,25 +113,6 @@ namespace App.LinkCleanup
 			/// </summary>
 			internal bool m3WWAx0NW;
 
-			/// <summary>
-			/// The source package as the packager of a save reads it: the parts it carries over
-			/// (renamed on save), the content type entries and what the workbook part held.
-			/// </summary>
-			internal ArrayList Parts
-			{
-				get { return LinkEntries; }
-			}
-
-			internal ArrayList ContentTypes
-			{
-				get { return DefinedNames; }
-			}
-
-			internal Scanning.LinkScanner WorkbookPart
-			{
-				get { return Scanner; }
-			}
-
 			internal bool XTfsiZBaA;
 			#endregion
 

@@ -250,16 +250,6 @@ namespace Aspose.Cells
         }
 
         /// <summary>
-        /// What is kept of the package the workbook was read from, as a save's packager reads
-        /// it (parts to carry over, content types, the workbook part's entries); null for a new
-        /// workbook.
-        /// </summary>
-        internal App.LinkCleanup.LinkCleaner SourcePackage
-        {
-            get { return this.linkCleaner; }
-        }
-
-        /// <summary>
         /// The files that the package embeds beside its parts, by part name.
         /// </summary>
         internal System.Collections.Hashtable GetEmbeddedFiles()

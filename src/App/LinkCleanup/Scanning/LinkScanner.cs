@@ -44,14 +44,6 @@ namespace App.LinkCleanup.Scanning
 			internal System.Collections.ArrayList m3WWAx0NW;
 			#endregion
 			
-			/// <summary>
-			/// The relationships of the source's workbook part that a save carries over.
-			/// </summary>
-			internal System.Collections.ArrayList References
-			{
-				get { return Owner.ShapeLinks; }
-			}
-
 			#region Constructors
 			internal LinkScanner(LinkCleaner a)
 			{
