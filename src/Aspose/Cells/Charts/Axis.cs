@@ -378,6 +378,22 @@ namespace Aspose.Cells.Charts
         internal bool IsAutoMax() { return this.isAutoMax; }
         internal bool IsAutoMajorUnit() { return this.isAutoMajorUnit; }
         internal bool IsAutoMinorUnit() { return this.isAutoMinorUnit; }
+
+        /// <summary>
+        /// Keeps the scale that the layout worked out in its automatic parts; the parts set by
+        /// hand and the automatic flags stay as they are.
+        /// </summary>
+        internal void SetCalculatedScale(double min, double max, double majorUnit, double minorUnit)
+        {
+            if (this.isAutoMin)
+                this.minValue = min;
+            if (this.isAutoMax)
+                this.maxValue = max;
+            if (this.isAutoMajorUnit)
+                this.majorUnit = majorUnit;
+            if (this.isAutoMinorUnit)
+                this.minorUnit = minorUnit;
+        }
         internal bool method_3() { return this.isAutoMin; }
         internal bool method_6() { return this.isAutoMax; }
 

@@ -660,5 +660,494 @@ namespace Aspose.Cells.Charts
         /// What the drawing importer learnt about the chart part: its path, label and entries.
         /// </summary>
         internal SubtotalModels.SubtotalState ImportInfo { get; set; }
+
+        /// <summary>
+        /// Draws the chart into a new bitmap of the chart shape's size in pixels; null when the
+        /// chart has no shape or no size.
+        /// </summary>
+        public System.Drawing.Bitmap ToImage()
+        {
+            int width = this.chartObject == null ? 0 : this.chartObject.Width;
+            int height = this.chartObject == null ? 0 : this.chartObject.Height;
+            if (width <= 0 || height <= 0)
+                return null;
+            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, height);
+            using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                v9nHdikWTV42FAhiJbO.ChartModel model = this.BuildModel(graphics, width, height);
+                // The chart area is painted first; the renderers draw the plot, legend and titles
+                // over it.
+                model.GetChartArea().Bounds = new System.Drawing.Rectangle(0, 0, width - 1, height - 1);
+                IOEbi4bdGrmGxNjmIsu.AreaRenderer.Render(model.GetRenderContext(), model.GetChartArea());
+                if (this.Is3D)
+                    ChartLayout.ChartLayoutEngine.RenderChart(model);
+                else
+                    ChartRendering6.AxisLayoutHelper.RenderPlotArea(model);
+            }
+            return bitmap;
+        }
+
+        /// <summary>
+        /// Draws the chart and saves the image into the stream in the options' image format (PNG
+        /// without options); nothing is written for a chart that draws to nothing.
+        /// </summary>
+        public void ToImage(System.IO.Stream stream, Aspose.Cells.Rendering.ImageOrPrintOptions options)
+        {
+            using (System.Drawing.Bitmap bitmap = this.ToImage())
+            {
+                if (bitmap == null)
+                    return;
+                if (options != null)
+                    bitmap.SetResolution(options.HorizontalResolution, options.VerticalResolution);
+                bitmap.Save(stream, options == null || options.ImageFormat == null ? System.Drawing.Imaging.ImageFormat.Png : options.ImageFormat);
+            }
+        }
+
+        /// <summary>
+        /// Lays the chart out as it would be drawn and writes the laid-out places back, in 1/4000
+        /// of the chart: the plot area, the legend and the titles, and the default place of every
+        /// title. Frames placed by hand keep their places unless includeManualFrames; automatic
+        /// axis scales are written back to the axes only when includeAxisScales.
+        /// </summary>
+        internal void Calculate(bool includeManualFrames, bool includeAxisScales)
+        {
+            int width = this.chartObject == null ? 0 : this.chartObject.Width;
+            int height = this.chartObject == null ? 0 : this.chartObject.Height;
+            if (width <= 0 || height <= 0)
+                return;
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(1, 1))
+            using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                v9nHdikWTV42FAhiJbO.ChartModel model = this.BuildModel(graphics, width, height);
+                if (this.Is3D)
+                    ChartLayout.ChartLayoutEngine.LayoutChart(model);
+                else
+                    ChartRendering6.AxisLayoutHelper.LayoutPlotArea(model);
+                if (!model.IsLaidOut)
+                    return;
+                WriteBack(this.PlotArea, model.GetFrame().Bounds, width, height, includeManualFrames);
+                if (this.showLegend && model.GetLegend() != null)
+                    WriteBack(this.Legend, model.GetLegend().GetFrame().Bounds, width, height, includeManualFrames);
+                if (this.title != null && model.GetTitle() != null)
+                    WriteTitle(this.title, model.GetTitle(), width, height, includeManualFrames);
+                WriteAxis(this.categoryAxis, model.categoryAxis, width, height, includeManualFrames, includeAxisScales);
+                WriteAxis(this.valueAxis, model.valueAxis, width, height, includeManualFrames, includeAxisScales);
+                WriteAxis(this.secondCategoryAxis, model.secondaryCategoryAxis, width, height, includeManualFrames, includeAxisScales);
+                WriteAxis(this.secondValueAxis, model.secondaryValueAxis, width, height, includeManualFrames, includeAxisScales);
+                WriteAxis(this.seriesAxis, model.seriesAxis, width, height, includeManualFrames, includeAxisScales);
+            }
+        }
+
+        private static int ToChartUnits(int pixels, int size)
+        {
+            return size <= 0 ? 0 : (int)(pixels * 4000.0 / size + 0.5);
+        }
+
+        private static void WriteBack(ChartFrame frame, System.Drawing.Rectangle bounds, int width, int height, bool includeManualFrames)
+        {
+            if (includeManualFrames || frame.IsAutoLeft())
+                frame.SetX(ToChartUnits(bounds.X, width));
+            if (includeManualFrames || frame.IsAutoTop())
+                frame.SetY(ToChartUnits(bounds.Y, height));
+            if (includeManualFrames || frame.IsAutoSize())
+            {
+                frame.SetWidth(ToChartUnits(bounds.Width, width));
+                frame.SetHeight(ToChartUnits(bounds.Height, height));
+            }
+        }
+
+        private static void WriteTitle(Title title, kfIybfk0D9PBCc5nfLa.ChartLabel label, int width, int height, bool includeManualFrames)
+        {
+            System.Drawing.Rectangle bounds = label.GetBox().Bounds;
+            title.DefaultX = ToChartUnits(bounds.X, width);
+            title.DefaultY = ToChartUnits(bounds.Y, height);
+            WriteBack(title, bounds, width, height, includeManualFrames);
+        }
+
+        private static void WriteAxis(Axis axis, Charting8.Axis2 axis2, int width, int height, bool includeManualFrames, bool includeAxisScales)
+        {
+            if (axis == null || axis2 == null)
+                return;
+            Title axisTitle = axis.GetTitleOrNull();
+            if (axisTitle != null && axis2.title != null)
+                WriteTitle(axisTitle, axis2.title, width, height, includeManualFrames);
+            if (!includeAxisScales)
+                return;
+            axis.SetCalculatedScale(axis2.MinValue, axis2.MaxValue, axis2.MajorUnit, axis2.MinorUnit);
+        }
+
+        /// <summary>
+        /// Builds the model that the layout and the renderers work on: the chart's size, type,
+        /// 3-D view, frames, title, legend, data table, axes and series with their values as the
+        /// cells hold them now, measured and drawn through the graphics.
+        /// </summary>
+        internal v9nHdikWTV42FAhiJbO.ChartModel BuildModel(System.Drawing.Graphics graphics, int width, int height)
+        {
+            v9nHdikWTV42FAhiJbO.ChartModel model = new v9nHdikWTV42FAhiJbO.ChartModel();
+            model.chart = this;
+            model.renderContext = new Drawing2.RenderContext(graphics);
+            WorksheetCollection worksheets = this.method_14();
+            model.date1904 = worksheets != null && worksheets.GetWorkbook() != null && worksheets.GetWorkbook().Settings.Date1904;
+            model.numberSettings = new nt.ColorPalette(System.Globalization.CultureInfo.CurrentCulture, new Defaults.ColorPalette(), model.date1904);
+            model.Width = width;
+            model.Height = height;
+            model.Type = ToModelType(this.type);
+            model.style = this.style;
+            model.Rotation = this.rotationAngle;
+            model.Elevation = this.elevation;
+            model.DepthPercent = this.depthPercent;
+            model.GapDepth = this.gapDepth;
+            model.HeightPercent = this.heightPercent;
+            model.AutoScaling = this.autoScaling;
+            model.IsLegendShown = this.showLegend;
+            model.IsDataTableShown = this.showDataTable;
+
+            model.chartAreaFrame = MakeFrame(model, this.ChartArea, DataPointFormatting.FillKind.ChartArea, null);
+            model.plotAreaFrame = MakeFrame(model, this.PlotArea, DataPointFormatting.FillKind.PlotArea, this.ChartArea);
+            model.backWall = MakeFloor(model, this.backWall, DataPointFormatting.FillKind.Walls);
+            model.sideWall = MakeFloor(model, this.sideWall, DataPointFormatting.FillKind.Walls);
+            model.floor = MakeFloor(model, this.floor, DataPointFormatting.FillKind.Floor);
+
+            model.title = MakeLabel(model, this.title, this.ChartArea, this.GetAutoTitleText());
+            model.legend = new MPnCuUb9pKHOBvoWqOJ.AxisItemsHost(model);
+            if (this.showLegend)
+            {
+                CopyFrame(model.legend.GetFrame(), this.Legend, this.ChartArea);
+                model.legend.Position = ToLabelAlignment(this.Legend.Position);
+                model.legend.IsVertical = this.Legend.Position == LegendPositionType.Left || this.Legend.Position == LegendPositionType.Right || this.Legend.Position == LegendPositionType.Corner;
+            }
+            model.dataTable = new Charting.DataTables.ChartDataTableHost(model);
+            if (this.showDataTable)
+            {
+                CopyLine(model.dataTable.GetFrame().GetBorder(), this.ChartDataTable.Border);
+                System.Drawing.Font tableFont = ToDrawingFont(this.ChartDataTable.Font);
+                if (tableFont != null)
+                {
+                    model.dataTable.GetFrame().Font = tableFont;
+                    model.dataTable.GetFrame().FontColor = this.ChartDataTable.Font.Color;
+                }
+            }
+
+            model.categoryAxis = MakeAxis(model, this.categoryAxis ?? new Axis(AxisFlag.Category, true, this));
+            model.valueAxis = MakeAxis(model, this.valueAxis ?? new Axis(AxisFlag.Value, true, this));
+            model.secondaryCategoryAxis = MakeAxis(model, this.secondCategoryAxis ?? this.HiddenAxis(AxisFlag.Category));
+            model.secondaryValueAxis = MakeAxis(model, this.secondValueAxis ?? this.HiddenAxis(AxisFlag.Value));
+            model.seriesAxis = MakeAxis(model, this.seriesAxis ?? new Axis(AxisFlag.Series, true, this));
+
+            if (this.nSeries != null)
+            {
+                for (int i = 0; i < this.nSeries.Count; i++)
+                    this.AddModelSeries(model, this.nSeries[i]);
+            }
+            return model;
+        }
+
+        private Axis HiddenAxis(AxisFlag kind)
+        {
+            Axis axis = new Axis(kind, false, this);
+            axis.IsVisible = false;
+            return axis;
+        }
+
+        /// <summary>
+        /// The title text of a chart whose title takes its text by itself: the name of its one
+        /// series; null otherwise.
+        /// </summary>
+        private string GetAutoTitleText()
+        {
+            if (this.nSeries == null || this.nSeries.Count != 1)
+                return null;
+            return GetSeriesName(this.nSeries[0]);
+        }
+
+        private static string GetSeriesName(Series series)
+        {
+            string name = series.Name;
+            if (name != null && name.StartsWith("="))
+            {
+                string cached = series.GetNameCache();
+                if (cached != null)
+                    return cached;
+                bool empty = false;
+                ArrayList cells = new SeriesValueSource(series.GetChart().method_14(), series.GetChart().GetWorksheet(), name.Substring(1)).GetCells(false, PlotEmptyCellsType.NotPlotted, ref empty);
+                return cells.Count == 0 ? "" : System.Convert.ToString(((PlotCell)cells[0]).Value);
+            }
+            return name;
+        }
+
+        private static ChartEnums.ChartType2 ToModelType(ChartType type)
+        {
+            string name = type.ToString();
+            if (System.Enum.IsDefined(typeof(ChartEnums.ChartType2), name))
+                return (ChartEnums.ChartType2)System.Enum.Parse(typeof(ChartEnums.ChartType2), name);
+            return ChartEnums.ChartType2.Column;
+        }
+
+        private static wYDGNHtLZ68J0CYqhSk.LabelAlignment ToLabelAlignment(LegendPositionType position)
+        {
+            switch (position)
+            {
+                case LegendPositionType.Bottom: return wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom;
+                case LegendPositionType.Corner: return wYDGNHtLZ68J0CYqhSk.LabelAlignment.Corner;
+                case LegendPositionType.Left: return wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left;
+                case LegendPositionType.Top: return wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top;
+            }
+            return wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right;
+        }
+
+        private static TFlg6Db2eDxWlggS4Hu.FormattingMode ToFormattingMode(FormattingType formatting)
+        {
+            switch (formatting)
+            {
+                case FormattingType.Custom: return TFlg6Db2eDxWlggS4Hu.FormattingMode.Custom;
+                case FormattingType.None: return TFlg6Db2eDxWlggS4Hu.FormattingMode.None;
+            }
+            return TFlg6Db2eDxWlggS4Hu.FormattingMode.Automatic;
+        }
+
+        /// <summary>
+        /// The GDI+ font of a chart font, in points; null where there is none.
+        /// </summary>
+        private static System.Drawing.Font ToDrawingFont(Font font)
+        {
+            if (font == null || string.IsNullOrEmpty(font.Name) || font.DoubleSize <= 0)
+                return null;
+            return new System.Drawing.Font(font.Name, (float)font.DoubleSize, font.GetFontStyle(), System.Drawing.GraphicsUnit.Point);
+        }
+
+        private static void CopyArea(DataPointFormatting.DataPointFormat target, Area area)
+        {
+            if (area == null)
+                return;
+            target.Formatting = ToFormattingMode(area.Formatting);
+            if (area.Formatting == FormattingType.Custom)
+                target.ForegroundColor = area.ForegroundColor;
+        }
+
+        private static void CopyLine(HZJSnQboMpL81rGt5gq.BarFormat target, Line line)
+        {
+            if (line == null)
+                return;
+            if (!line.IsVisible)
+            {
+                target.Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.None;
+                return;
+            }
+            if (line.IsAuto)
+                return;
+            target.Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Custom;
+            target.Color = line.Color;
+            if (line.WeightPt > 0)
+                target.LineStyle.Width = line.WeightPt * 96.0 / 72.0;
+        }
+
+        /// <summary>
+        /// Copies a frame's fill, border, font and manual place into a model frame; the font falls
+        /// back to the chart area's.
+        /// </summary>
+        private static void CopyFrame(qrbyCZbN9UDSrpEZhHU.BarFill target, ChartFrame frame, ChartFrame fontSource)
+        {
+            if (frame == null)
+                return;
+            CopyArea(target.GetFill(), frame.Area);
+            CopyLine(target.GetBorder(), frame.Border);
+            Font font = frame.GetFontOrNull();
+            if (font == null && fontSource != null)
+                font = fontSource.Font;
+            System.Drawing.Font drawingFont = ToDrawingFont(font);
+            if (drawingFont != null)
+            {
+                target.Font = drawingFont;
+                target.FontColor = font.Color;
+            }
+            target.AutoX = frame.IsAutoLeft();
+            target.AutoY = frame.IsAutoTop();
+            target.AutoLayout = frame.method_17() && frame.IsAutoSize();
+            target.X = frame.GetX();
+            target.Y = frame.GetY();
+            target.Width = frame.GetWidth();
+            target.Height = frame.GetHeight();
+        }
+
+        /// <summary>
+        /// The model frame of a wall or the floor (automatic where the chart has none).
+        /// </summary>
+        private static qrbyCZbN9UDSrpEZhHU.BarFill MakeFloor(v9nHdikWTV42FAhiJbO.ChartModel model, Floor floor, DataPointFormatting.FillKind kind)
+        {
+            qrbyCZbN9UDSrpEZhHU.BarFill target = new qrbyCZbN9UDSrpEZhHU.BarFill(model, floor, kind);
+            if (floor != null)
+            {
+                CopyArea(target.GetFill(), floor);
+                CopyLine(target.GetBorder(), floor.Border);
+            }
+            return target;
+        }
+
+        private static qrbyCZbN9UDSrpEZhHU.BarFill MakeFrame(v9nHdikWTV42FAhiJbO.ChartModel model, ChartFrame frame, DataPointFormatting.FillKind kind, ChartFrame fontSource)
+        {
+            qrbyCZbN9UDSrpEZhHU.BarFill target = new qrbyCZbN9UDSrpEZhHU.BarFill(model, frame, kind);
+            CopyFrame(target, frame, fontSource);
+            return target;
+        }
+
+        /// <summary>
+        /// The label of a title: its text (or the automatic text), its font and rotation; hidden
+        /// where the title is not shown or has no text.
+        /// </summary>
+        private static kfIybfk0D9PBCc5nfLa.ChartLabel MakeLabel(v9nHdikWTV42FAhiJbO.ChartModel model, Title title, ChartFrame fontSource, string autoText)
+        {
+            kfIybfk0D9PBCc5nfLa.ChartLabel label = new kfIybfk0D9PBCc5nfLa.ChartLabel(model, MakeFrame(model, title, DataPointFormatting.FillKind.DataPoint, fontSource));
+            if (title == null || !title.IsVisible)
+            {
+                label.SetVisible(false);
+                return label;
+            }
+            string text = title.Text;
+            if (string.IsNullOrEmpty(text) && title.IsAutoText)
+                text = autoText;
+            label.Text = text;
+            label.Rotation = title.RotationAngle;
+            label.SetVisible(!string.IsNullOrEmpty(text));
+            return label;
+        }
+
+        /// <summary>
+        /// The model axis of an axis: visibility, scale (automatic parts left to the layout), cross
+        /// point, tick marks, tick label style, line, gridlines and title.
+        /// </summary>
+        private static Charting8.Axis2 MakeAxis(v9nHdikWTV42FAhiJbO.ChartModel model, Axis axis)
+        {
+            Charting8.Axis2 result = new Charting8.Axis2();
+            result.chart = model;
+            result.IsVisible = axis.IsVisible;
+            result.IsLogarithmic = axis.IsLogarithmic;
+            result.logBase = axis.LogBase;
+            result.IsPlotOrderReversed = axis.IsPlotOrderReversed;
+            result.AxisBetweenCategories = axis.AxisBetweenCategories;
+            result.SetMinAuto(axis.IsAutoMin());
+            result.SetMaxAuto(axis.IsAutoMax());
+            result.SetMajorUnitAuto(axis.IsAutoMajorUnit());
+            result.SetMinorUnitAuto(axis.IsAutoMinorUnit());
+            if (!axis.IsAutoMin() && axis.MinValue != null)
+                result.MinValue = ToAxisNumber(axis.MinValue);
+            if (!axis.IsAutoMax() && axis.MaxValue != null)
+                result.MaxValue = ToAxisNumber(axis.MaxValue);
+            if (!axis.IsAutoMajorUnit())
+                result.MajorUnit = axis.MajorUnit;
+            if (!axis.IsAutoMinorUnit())
+                result.MinorUnit = axis.MinorUnit;
+            result.CrossAt = axis.CrossAt;
+            result.CrossType = ByName(axis.CrossType, pb.AxisCrossType.Automatic);
+            result.MajorTickMark = ByName(axis.MajorTickMark, TickMarkStyle.TickMarkType2.Outside);
+            result.MinorTickMark = ByName(axis.MinorTickMark, TickMarkStyle.TickMarkType2.None);
+            result.TickLabelPosition = ByName(axis.TickLabelPosition, Enums.TickLabelPosition.NextToAxis);
+            result.TickLabelSpacing = axis.TickLabelSpacing;
+            result.TickMarkSpacing = axis.TickMarkSpacing;
+
+            TickLabels tickLabels = axis.TickLabels;
+            result.labelStyle = new Styling5.LabelStyle();
+            result.labelStyle.Font = ToDrawingFont(tickLabels.Font) ?? System.Drawing.SystemFonts.DefaultFont;
+            result.labelStyle.FontColor = tickLabels.Font.Color;
+            result.labelStyle.Rotation = tickLabels.RotationAngle;
+            result.labelStyle.LinkedSource = tickLabels.NumberFormatLinked;
+            result.labelStyle.Offset = tickLabels.Offset;
+            if (tickLabels.NumberFormat != null)
+                result.labelStyle.imethod_1(tickLabels.NumberFormat);
+
+            result.lineFormat = new HZJSnQboMpL81rGt5gq.BarFormat(model);
+            CopyLine(result.lineFormat, axis.AxisLine);
+            result.majorGridlines = new HZJSnQboMpL81rGt5gq.BarFormat(model);
+            CopyLine(result.majorGridlines, axis.MajorGridLines);
+            result.minorGridlines = new HZJSnQboMpL81rGt5gq.BarFormat(model);
+            CopyLine(result.minorGridlines, axis.MinorGridLines);
+            result.title = MakeLabel(model, axis.GetTitleOrNull(), axis.GetChart().ChartArea, null);
+            return result;
+        }
+
+        private static double ToAxisNumber(object value)
+        {
+            if (value is System.DateTime)
+                return ((System.DateTime)value).ToOADate();
+            return System.Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// The value of T that bears the same name as the given value; the fallback where none does.
+        /// </summary>
+        private static T ByName<T>(object value, T fallback) where T : struct
+        {
+            T result;
+            return System.Enum.TryParse(value.ToString(), out result) ? result : fallback;
+        }
+
+        /// <summary>
+        /// Adds a series to the model: its type, axis group, name, formats, data labels and one
+        /// point per value cell, with the category (or the position, counted from 1) as X and the
+        /// bubble size where there is one.
+        /// </summary>
+        private void AddModelSeries(v9nHdikWTV42FAhiJbO.ChartModel model, Series series)
+        {
+            K4Ld4pbvwoO4Bpf2Sna.ChartSeries target = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)model.GetSeries().Add(ToModelType(series.Type));
+            Model.ChartGroup group = series.GetChartGroup();
+            target.axisGroup = group != null && group.IsSecondaryAxis() ? YKdWQntT39IrhIASq5X.AxisGroup.Secondary : YKdWQntT39IrhIASq5X.AxisGroup.Primary;
+            target.name = GetSeriesName(series) ?? "Series" + (target.GetIndex() + 1);
+            target.varyColors = series.IsColorVaried;
+            target.IsColorVaried = series.IsColorVaried;
+            target.Smooth = series.Smooth;
+            target.Explosion = series.Explosion;
+            target.firstSliceAngle = series.FirstSliceAngle;
+            target.HasLeaderLines = series.HasLeaderLines;
+            if (group != null)
+            {
+                target.GapWidth = group.GetGapWidth();
+                target.Overlap = group.GetOverlap();
+                target.secondPlotSize = group.GetSecondPlotSize();
+                target.BubbleScale = group.GetBubbleScale();
+                target.ShowNegativeBubbles = group.ShowNegativeBubbles();
+                target.HasDropLines = group.HasDropLines();
+                target.hasHighLowLines = group.HasHighLowLines();
+                target.HasUpDownBars = group.HasUpDownBars();
+            }
+            CopyArea(target.GetArea(), series.WS8uWVERy());
+            CopyLine(target.GetLine(), series.nK63bnhWp());
+            DataLabels labels = series.tw5tRgp93();
+            if (labels != null)
+            {
+                target.GetDataLabels().IsValueShown = labels.ShowValue;
+                target.GetDataLabels().IsCategoryNameShown = labels.ShowCategoryName;
+                target.GetDataLabels().IsSeriesNameShown = labels.ShowSeriesName;
+                target.GetDataLabels().IsPercentageShown = labels.ShowPercentage;
+            }
+
+            bool hasEmpty = false;
+            ArrayList values = series.GetValueSource().GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
+            ArrayList categories = series.GetCategoryData().GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
+            ArrayList bubbles = series.BubbleSizes == null ? new ArrayList() : ((SeriesValueSource)series.method_20()).GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
+            DH3u51mvNO4S3eGYqJK.DataPointCollection points = target.GetPoints();
+            for (int i = 0; i < values.Count; i++)
+            {
+                PlotCell cell = (PlotCell)values[i];
+                bc.DataPoint point = new bc.DataPoint(points, i);
+                point.yRaw = ToPointValue(cell.Value, this.plotEmptyCellsType);
+                point.xRaw = i < categories.Count ? ((PlotCell)categories[i]).Value : (object)(double)(i + 1);
+                if (i < bubbles.Count)
+                    point.bubbleSize = System.Convert.ToDouble(ToPointValue(((PlotCell)bubbles[i]).Value, PlotEmptyCellsType.Zero) ?? 0.0);
+                point.hidden = this.plotVisibleCells && !cell.IsVisible;
+                points.GetPointList().Add(point);
+            }
+        }
+
+        /// <summary>
+        /// A cell value as a point value: numbers as doubles, an empty cell as zero where empty
+        /// cells plot as zero (else null), other values as they are.
+        /// </summary>
+        private static object ToPointValue(object value, PlotEmptyCellsType emptyCells)
+        {
+            if (value == null)
+                return emptyCells == PlotEmptyCellsType.Zero ? (object)0.0 : null;
+            if (value is int || value is long || value is short || value is float || value is decimal || value is byte)
+                return System.Convert.ToDouble(value);
+            return value;
+        }
     }
 }
