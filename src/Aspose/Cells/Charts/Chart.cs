@@ -810,6 +810,7 @@ namespace Aspose.Cells.Charts
 
             model.title = MakeLabel(model, this.title, this.ChartArea, this.GetAutoTitleText());
             model.legend = new MPnCuUb9pKHOBvoWqOJ.AxisItemsHost(model);
+            CopyFrame(model.legend.GetFrame(), null, this.ChartArea);
             if (this.showLegend)
             {
                 CopyFrame(model.legend.GetFrame(), this.Legend, this.ChartArea);
@@ -817,6 +818,7 @@ namespace Aspose.Cells.Charts
                 model.legend.IsVertical = this.Legend.Position == LegendPositionType.Left || this.Legend.Position == LegendPositionType.Right || this.Legend.Position == LegendPositionType.Corner;
             }
             model.dataTable = new Charting.DataTables.ChartDataTableHost(model);
+            CopyFrame(model.dataTable.GetFrame(), null, this.ChartArea);
             if (this.showDataTable)
             {
                 CopyLine(model.dataTable.GetFrame().GetBorder(), this.ChartDataTable.Border);
@@ -875,8 +877,45 @@ namespace Aspose.Cells.Charts
             return name;
         }
 
+        /// <summary>
+        /// The renderers' type of a chart type: the 3-D types under the names that the 3-D layout
+        /// switches on, the others under their own names (a column where the renderers have none).
+        /// </summary>
         private static ChartEnums.ChartType2 ToModelType(ChartType type)
         {
+            switch (type)
+            {
+                case ChartType.Area3DStacked: return ChartEnums.ChartType2.StackedArea3D;
+                case ChartType.Area3D100PercentStacked: return ChartEnums.ChartType2.PercentArea3D;
+                case ChartType.Bar3DClustered: return ChartEnums.ChartType2.ClusteredBar3D;
+                case ChartType.Bar3DStacked: return ChartEnums.ChartType2.StackedBar3D;
+                case ChartType.Bar3D100PercentStacked: return ChartEnums.ChartType2.PercentBar3D;
+                case ChartType.Column3DClustered: return ChartEnums.ChartType2.ClusteredColumn3D;
+                case ChartType.Column3DStacked: return ChartEnums.ChartType2.StackedColumn3D;
+                case ChartType.Column3D100PercentStacked: return ChartEnums.ChartType2.PercentColumn3D;
+                case ChartType.Cone: return ChartEnums.ChartType2.ClusteredConeColumn;
+                case ChartType.ConeStacked: return ChartEnums.ChartType2.StackedConeColumn;
+                case ChartType.Cone100PercentStacked: return ChartEnums.ChartType2.PercentConeColumn;
+                case ChartType.ConicalBar: return ChartEnums.ChartType2.ClusteredConeBar;
+                case ChartType.ConicalBarStacked: return ChartEnums.ChartType2.StackedConeBar;
+                case ChartType.ConicalBar100PercentStacked: return ChartEnums.ChartType2.PercentConeBar;
+                case ChartType.ConicalColumn3D: return ChartEnums.ChartType2.ConeColumn;
+                case ChartType.Cylinder: return ChartEnums.ChartType2.ClusteredCylinderColumn;
+                case ChartType.CylinderStacked: return ChartEnums.ChartType2.StackedCylinderColumn;
+                case ChartType.Cylinder100PercentStacked: return ChartEnums.ChartType2.PercentCylinderColumn;
+                case ChartType.CylindricalBar: return ChartEnums.ChartType2.ClusteredCylinderBar;
+                case ChartType.CylindricalBarStacked: return ChartEnums.ChartType2.StackedCylinderBar;
+                case ChartType.CylindricalBar100PercentStacked: return ChartEnums.ChartType2.PercentCylinderBar;
+                case ChartType.CylindricalColumn3D: return ChartEnums.ChartType2.CylinderColumn;
+                case ChartType.Pyramid: return ChartEnums.ChartType2.ClusteredPyramidColumn;
+                case ChartType.PyramidStacked: return ChartEnums.ChartType2.StackedPyramidColumn;
+                case ChartType.Pyramid100PercentStacked: return ChartEnums.ChartType2.PercentPyramidColumn;
+                case ChartType.PyramidBar: return ChartEnums.ChartType2.ClusteredPyramidBar;
+                case ChartType.PyramidBarStacked: return ChartEnums.ChartType2.StackedPyramidBar;
+                case ChartType.PyramidBar100PercentStacked: return ChartEnums.ChartType2.PercentPyramidBar;
+                case ChartType.PyramidColumn3D: return ChartEnums.ChartType2.PyramidColumn;
+                case ChartType.Pie3DExploded: return ChartEnums.ChartType2.ExplodedPie3D;
+            }
             string name = type.ToString();
             if (System.Enum.IsDefined(typeof(ChartEnums.ChartType2), name))
                 return (ChartEnums.ChartType2)System.Enum.Parse(typeof(ChartEnums.ChartType2), name);
@@ -947,11 +986,7 @@ namespace Aspose.Cells.Charts
         /// </summary>
         private static void CopyFrame(qrbyCZbN9UDSrpEZhHU.BarFill target, ChartFrame frame, ChartFrame fontSource)
         {
-            if (frame == null)
-                return;
-            CopyArea(target.GetFill(), frame.Area);
-            CopyLine(target.GetBorder(), frame.Border);
-            Font font = frame.GetFontOrNull();
+            Font font = frame == null ? null : frame.GetFontOrNull();
             if (font == null && fontSource != null)
                 font = fontSource.Font;
             System.Drawing.Font drawingFont = ToDrawingFont(font);
@@ -960,6 +995,10 @@ namespace Aspose.Cells.Charts
                 target.Font = drawingFont;
                 target.FontColor = font.Color;
             }
+            if (frame == null)
+                return;
+            CopyArea(target.GetFill(), frame.Area);
+            CopyLine(target.GetBorder(), frame.Border);
             target.AutoX = frame.IsAutoLeft();
             target.AutoY = frame.IsAutoTop();
             target.AutoLayout = frame.method_17() && frame.IsAutoSize();
@@ -1111,6 +1150,7 @@ namespace Aspose.Cells.Charts
             CopyArea(target.GetArea(), series.WS8uWVERy());
             CopyLine(target.GetLine(), series.nK63bnhWp());
             DataLabels labels = series.tw5tRgp93();
+            CopyFrame(target.GetDataLabels().method_0(), labels, this.ChartArea);
             if (labels != null)
             {
                 target.GetDataLabels().IsValueShown = labels.ShowValue;
