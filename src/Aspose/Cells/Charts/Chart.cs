@@ -835,6 +835,11 @@ namespace Aspose.Cells.Charts
             model.secondaryCategoryAxis = MakeAxis(model, this.secondCategoryAxis ?? this.HiddenAxis(AxisFlag.Category));
             model.secondaryValueAxis = MakeAxis(model, this.secondValueAxis ?? this.HiddenAxis(AxisFlag.Value));
             model.seriesAxis = MakeAxis(model, this.seriesAxis ?? new Axis(AxisFlag.Series, true, this));
+            model.categoryAxis.UpdatePosition();
+            model.valueAxis.UpdatePosition();
+            model.secondaryCategoryAxis.UpdatePosition();
+            model.secondaryValueAxis.UpdatePosition();
+            model.seriesAxis.UpdatePosition();
 
             if (this.nSeries != null)
             {
@@ -1100,7 +1105,28 @@ namespace Aspose.Cells.Charts
             result.minorGridlines = new HZJSnQboMpL81rGt5gq.BarFormat(model);
             CopyLine(result.minorGridlines, axis.MinorGridLines);
             result.title = MakeLabel(model, axis.GetTitleOrNull(), axis.GetChart().ChartArea, null);
+
+            // The display unit: the tick values are shown times ten to the unit's (negative) power.
+            bool showUnit = axis.DisplayUnit != DisplayUnitType.None && axis.IsDisplayUnitLabelShown;
+            result.displayUnitLayout = new TextRendering.LabelLayout(model, MakeFrame(model, showUnit ? axis.DisplayUnitLabel : null, DataPointFormatting.FillKind.DataPoint, axis.GetChart().ChartArea));
+            result.displayUnitLayout.UnitExponent = GetUnitExponent(axis.DisplayUnit);
+            result.displayUnitLayout.Visible = showUnit;
+            if (showUnit && axis.DisplayUnitLabel.Text != null)
+                result.displayUnitLayout.Text = axis.DisplayUnitLabel.Text;
             return result;
+        }
+
+        private static int GetUnitExponent(DisplayUnitType unit)
+        {
+            switch (unit)
+            {
+                case DisplayUnitType.Hundreds: return -2;
+                case DisplayUnitType.Thousands: return -3;
+                case DisplayUnitType.Millions: return -6;
+                case DisplayUnitType.Billions: return -9;
+                case DisplayUnitType.Trillions: return -12;
+            }
+            return 0;
         }
 
         private static double ToAxisNumber(object value)
