@@ -803,6 +803,12 @@ namespace Aspose.Cells.Charts
             model.IsDataTableShown = this.showDataTable;
 
             model.chartAreaFrame = MakeFrame(model, this.ChartArea, DataPointFormatting.FillKind.ChartArea, null);
+            // An automatic chart area is white (the fill painter leaves automatic fills unpainted).
+            if (model.chartAreaFrame.GetFill().Formatting == TFlg6Db2eDxWlggS4Hu.FormattingMode.Automatic)
+            {
+                model.chartAreaFrame.GetFill().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Custom;
+                model.chartAreaFrame.GetFill().ForegroundColor = System.Drawing.Color.White;
+            }
             model.plotAreaFrame = MakeFrame(model, this.PlotArea, DataPointFormatting.FillKind.PlotArea, this.ChartArea);
             model.backWall = MakeFloor(model, this.backWall, DataPointFormatting.FillKind.Walls);
             model.sideWall = MakeFloor(model, this.sideWall, DataPointFormatting.FillKind.Walls);
