@@ -1207,6 +1207,21 @@ namespace Aspose.Cells.Charts
                 point.hidden = this.plotVisibleCells && !cell.IsVisible;
                 points.GetPointList().Add(point);
             }
+            // The points that have formats of their own.
+            ChartPointCollection ownPoints = series.GetPointsOrNull();
+            if (ownPoints != null)
+            {
+                foreach (ChartPoint own in ownPoints)
+                {
+                    bc.DataPoint point = points.GetPoint(own.PointIndex);
+                    if (point == null || own.buz())
+                        continue;
+                    CopyArea(point.GetArea(), own.Area);
+                    CopyLine(point.GetBorder(), own.Border);
+                    point.Explosion = own.Explosion;
+                    point.hasShadow = own.Shadow;
+                }
+            }
         }
 
         /// <summary>
