@@ -851,6 +851,9 @@ namespace Aspose.Cells.Charts
             {
                 for (int i = 0; i < this.nSeries.Count; i++)
                     this.AddModelSeries(model, this.nSeries[i]);
+                // The 3-D bars are spaced by the gap width of the first series' group.
+                if (this.nSeries.Count > 0 && this.nSeries[0].GetChartGroup() != null)
+                    model.GapWidth = this.nSeries[0].GetChartGroup().GetGapWidth();
             }
             return model;
         }
