@@ -12,6 +12,9 @@ namespace WyjIFsWrmckHdtDFWs3
     {
         private TowIBsW2KpKSVIILmHG.FallbackTextResolver resolver;
 
+        // A formula tree reads the same in either layout, so trees go to the native resolver.
+        private F4C9e1y7YYM4SQu93vc.NativeTextResolver nodeResolver;
+
         /// <summary>
         /// Whether a save is under way (between RjTNJ67H4 and exe).
         /// </summary>
@@ -20,6 +23,7 @@ namespace WyjIFsWrmckHdtDFWs3
         internal LegacyExporter(WorksheetCollection sheets)
         {
             this.resolver = new TowIBsW2KpKSVIILmHG.FallbackTextResolver(sheets);
+            this.nodeResolver = new F4C9e1y7YYM4SQu93vc.NativeTextResolver(sheets);
         }
 
         /// <summary>
@@ -59,6 +63,14 @@ namespace WyjIFsWrmckHdtDFWs3
         internal string a5GSiQIxO(int offset, int length, byte[] data, int row, int column, bool offsetForm)
         {
             return this.resolver.ewt(offset, length, data, row, column, offsetForm);
+        }
+
+        /// <summary>
+        /// Appends the text of a formula tree, relative to the cell at row and column.
+        /// </summary>
+        internal void g9bKuX5Ne(System.Text.StringBuilder builder, FormulaTokens3.FormulaNode node, int row, int column, bool offsetForm)
+        {
+            this.nodeResolver.AppendNode(builder, node, row, column, offsetForm);
         }
     }
 }

@@ -60,5 +60,13 @@ namespace Z4n8dByxiveteFrMQLT
         {
             return this.resolver.LCDZOkd0D(offset, length, data, row, column, offsetForm);
         }
+
+        /// <summary>
+        /// Appends the text of a formula tree, relative to the cell at row and column.
+        /// </summary>
+        internal void EbH9tV6oj(System.Text.StringBuilder builder, FormulaTokens3.FormulaNode node, int row, int column, bool offsetForm)
+        {
+            this.resolver.AppendNode(builder, node, row, column, offsetForm);
+        }
     }
 }
