@@ -303,7 +303,7 @@ namespace ChartLayout
 			Rectangle axisRect = new Rectangle(plotRect.X, plotRect.Y, plotRect.Width, plotRect.Height);
 			int categoryCount = chart.GetSeries().GetCategoryCount();
 			Size seriesLabelSize = AxisLabelRenderer.MeasureAxisLabels(context, chart.GetSeriesAxis(), plotRect, seriesCollection.Count, false, seriesCollection.GetAt(0));
-			int seriesTickLength = chart.GetSeriesAxis().GetTickMarks().GetLength();
+			int seriesTickLength = (int)(chart.GetSeriesAxis().GetTickLabelStyle().method_1() + chart.GetSeriesAxis().method_19() + chart.GetSeriesAxis().method_21() + 0.5);
 			if (!AxisMath.IsEmptyArea(plotRect) && chart.GetSeriesAxis().TickLabelPosition != Enums.TickLabelPosition.None && chart.GetSeriesAxis().IsVisible)
 			{
 				if (hasSeriesAxis)
@@ -412,7 +412,7 @@ namespace ChartLayout
 				}
 			}
 			Size categoryLabelSize = AxisLabelRenderer.MeasureAxisLabels(context, chart.GetCategoryAxis(), plotRect, categoryCount, isAxisChart, seriesCollection.GetAt(0));
-			int categoryTickLength = chart.GetCategoryAxis().GetTickMarks().GetLength();
+			int categoryTickLength = (int)(chart.GetCategoryAxis().GetTickLabelStyle().method_1() + chart.GetCategoryAxis().method_19() + chart.GetCategoryAxis().method_21() + 0.5);
 			if (chart.GetSeries().GetCategoryLevels() != null)
 			{
 				categoryTickLength += categoryTickLength * chart.GetSeries().GetCategoryLevels().Length;
