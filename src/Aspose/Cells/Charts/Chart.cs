@@ -1011,8 +1011,8 @@ namespace Aspose.Cells.Charts
             }
             if (frame == null)
                 return;
-            CopyArea(target.GetFill(), frame.Area);
-            CopyLine(target.GetBorder(), frame.Border);
+            CopyArea(target.GetFill(), frame.GetAreaOrNull());
+            CopyLine(target.GetBorder(), frame.GetBorderOrNull());
             target.AutoX = frame.IsAutoLeft();
             target.AutoY = frame.IsAutoTop();
             target.AutoLayout = frame.method_17() && frame.IsAutoSize();
@@ -1184,6 +1184,7 @@ namespace Aspose.Cells.Charts
             }
             CopyArea(target.GetArea(), series.WS8uWVERy());
             CopyLine(target.GetLine(), series.nK63bnhWp());
+            CopyMarker(target.GetMarker(), series.LrNM03UYB(), series.Type);
             DataLabels labels = series.tw5tRgp93();
             CopyFrame(target.GetDataLabels().method_0(), labels, this.ChartArea);
             if (labels != null)
@@ -1225,6 +1226,32 @@ namespace Aspose.Cells.Charts
                     point.hasShadow = own.Shadow;
                 }
             }
+        }
+
+        /// <summary>
+        /// The marker of a series: its shape, size, fill and border; a series without a marker of
+        /// its own shows automatic markers where its type has markers, none elsewhere.
+        /// </summary>
+        private static void CopyMarker(J27eo3mEBcXHjQCbdpP.DataPointMarker target, Marker marker, ChartType type)
+        {
+            if (marker == null)
+            {
+                bool hasMarkers = type == ChartType.Scatter || type == ChartType.LineWithDataMarkers || type == ChartType.LineStackedWithDataMarkers
+                    || type == ChartType.Line100PercentStackedWithDataMarkers || type == ChartType.RadarWithDataMarkers
+                    || type == ChartType.ScatterConnectedByCurvesWithDataMarker || type == ChartType.ScatterConnectedByLinesWithDataMarker;
+                target.MarkerStyle = hasMarkers ? ap.MarkerStyle.Automatic : ap.MarkerStyle.None;
+                return;
+            }
+            switch (marker.MarkerStyle)
+            {
+                case ChartMarkerType.SquarePlus: target.MarkerStyle = ap.MarkerStyle.Plus; break;
+                case ChartMarkerType.SquareStar: target.MarkerStyle = ap.MarkerStyle.Star; break;
+                case ChartMarkerType.SquareX: target.MarkerStyle = ap.MarkerStyle.X; break;
+                default: target.MarkerStyle = ByName(marker.MarkerStyle, ap.MarkerStyle.Automatic); break;
+            }
+            target.MarkerSize = marker.MarkerSize;
+            CopyArea(target.GetFill(), marker.GetArea());
+            CopyLine(target.GetBorder(), marker.GetBorder());
         }
 
         /// <summary>

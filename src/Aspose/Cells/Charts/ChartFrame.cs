@@ -121,6 +121,12 @@ namespace Aspose.Cells.Charts
         }
 
         /// <summary>
+        /// The fill and the border as they stand: null where none was made.
+        /// </summary>
+        internal Area GetAreaOrNull() { return this.area; }
+        internal Line GetBorderOrNull() { return this.border; }
+
+        /// <summary>
         /// The font of the text; made from the workbook font at the frame's font index on first use.
         /// </summary>
         public Font Font
