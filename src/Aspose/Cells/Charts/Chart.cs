@@ -822,6 +822,17 @@ namespace Aspose.Cells.Charts
                 CopyFrame(model.legend.GetFrame(), this.Legend, this.ChartArea);
                 model.legend.Position = ToLabelAlignment(this.Legend.Position);
                 model.legend.IsVertical = this.Legend.Position == LegendPositionType.Left || this.Legend.Position == LegendPositionType.Right || this.Legend.Position == LegendPositionType.Corner;
+                // The entries deleted from the legend, which the layout leaves out.
+                LegendEntryCollection legendEntries = this.Legend.GetLegendEntries();
+                if (legendEntries != null)
+                {
+                    foreach (LegendEntry entry in legendEntries)
+                    {
+                        CZEHoXmk9vGxVOyfNBO.AxisScaleItem item = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(model, model.legend, entry.GetSeriesIndex());
+                        item.IsDeleted = entry.IsDeleted;
+                        model.legend.GetPreviousEntries().Add(item);
+                    }
+                }
             }
             model.dataTable = new Charting.DataTables.ChartDataTableHost(model);
             CopyFrame(model.dataTable.GetFrame(), null, this.ChartArea);
