@@ -1222,6 +1222,27 @@ namespace Aspose.Cells.Charts
                 point.hidden = this.plotVisibleCells && !cell.IsVisible;
                 points.GetPointList().Add(point);
             }
+            // The trendlines.
+            TrendlineCollection trendlines = series.GetTrendLinesOrNull();
+            if (trendlines != null)
+            {
+                for (int i = 0; i < trendlines.Count; i++)
+                {
+                    Trendline trendline = trendlines[i];
+                    vT5jT1t9UMywOL1OxnX.ErrorBarValue line = target.GetTrendlines().GetItem(target.GetTrendlines().Add(ByName(trendline.Type, lUsRjatx78nxX6sO100.TrendlineType2.Linear)));
+                    line.Name = trendline.Name ?? "";
+                    line.Order = trendline.Order;
+                    line.Period = trendline.Period;
+                    line.Forward = trendline.Forward;
+                    line.Backward = trendline.Backward;
+                    line.DisplayEquation = trendline.DisplayEquation;
+                    line.DisplayRSquared = trendline.DisplayRSquared;
+                    if (trendline.method_37())
+                        line.Intercept = trendline.Intercept;
+                    CopyLine(line.GetLine(), trendline);
+                }
+            }
+
             // The points that have formats of their own.
             ChartPointCollection ownPoints = series.GetPointsOrNull();
             if (ownPoints != null)
