@@ -1222,6 +1222,9 @@ namespace Aspose.Cells.Charts
                 point.hidden = this.plotVisibleCells && !cell.IsVisible;
                 points.GetPointList().Add(point);
             }
+            CopyErrorBar(target.GetXErrorBar(), series.XErrorBars);
+            CopyErrorBar(target.GetYErrorBar(), series.YErrorBars);
+
             // The trendlines.
             TrendlineCollection trendlines = series.GetTrendLinesOrNull();
             if (trendlines != null)
@@ -1284,6 +1287,33 @@ namespace Aspose.Cells.Charts
             target.MarkerSize = marker.MarkerSize;
             CopyArea(target.GetFill(), marker.GetArea());
             CopyLine(target.GetBorder(), marker.GetBorder());
+        }
+
+        /// <summary>
+        /// An error bar: its kind, its arms, its amount or its custom values, and its line.
+        /// Standard deviation and standard error bars have no kind among the renderers' and stay
+        /// undrawn.
+        /// </summary>
+        private static void CopyErrorBar(WKCxrum0p8MQpZJmkXJ.ErrorBar2 target, ErrorBar errorBar)
+        {
+            if (errorBar == null || errorBar.Type == ErrorBarType.StDev || errorBar.Type == ErrorBarType.StError)
+                return;
+            target.Type = ByName(errorBar.Type, ErrorBarType2.ErrorBarType2.FixedValue);
+            target.DisplayType = ByName(errorBar.DisplayType, h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.None);
+            target.Amount = errorBar.Amount;
+            if (errorBar.Type == ErrorBarType.Custom)
+            {
+                bool hasEmpty = false;
+                SeriesValueSource plus = errorBar.method_35() as SeriesValueSource;
+                SeriesValueSource minus = errorBar.method_37() as SeriesValueSource;
+                if (plus != null)
+                    foreach (PlotCell cell in plus.GetCells(true, PlotEmptyCellsType.Zero, ref hasEmpty))
+                        target.PlusValue.Add(cell.Value);
+                if (minus != null)
+                    foreach (PlotCell cell in minus.GetCells(true, PlotEmptyCellsType.Zero, ref hasEmpty))
+                        target.MinusValue.Add(cell.Value);
+            }
+            CopyLine(target, errorBar);
         }
 
         /// <summary>
