@@ -1197,14 +1197,7 @@ namespace Aspose.Cells.Charts
             CopyLine(target.GetLine(), series.nK63bnhWp());
             CopyMarker(target.GetMarker(), series.LrNM03UYB(), series.Type);
             DataLabels labels = series.tw5tRgp93();
-            CopyFrame(target.GetDataLabels().method_0(), labels, this.ChartArea);
-            if (labels != null)
-            {
-                target.GetDataLabels().IsValueShown = labels.ShowValue;
-                target.GetDataLabels().IsCategoryNameShown = labels.ShowCategoryName;
-                target.GetDataLabels().IsSeriesNameShown = labels.ShowSeriesName;
-                target.GetDataLabels().IsPercentageShown = labels.ShowPercentage;
-            }
+            CopyLabels(target.GetDataLabels(), labels, this.ChartArea);
 
             bool hasEmpty = false;
             ArrayList values = series.GetValueSource().GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
@@ -1259,6 +1252,8 @@ namespace Aspose.Cells.Charts
                     CopyLine(point.GetBorder(), own.Border);
                     point.Explosion = own.Explosion;
                     point.hasShadow = own.Shadow;
+                    if (own.GetDataLabelsOrNull() != null)
+                        CopyLabels(point.GetDataLabel(), own.GetDataLabelsOrNull(), this.ChartArea);
                 }
             }
         }
@@ -1287,6 +1282,29 @@ namespace Aspose.Cells.Charts
             target.MarkerSize = marker.MarkerSize;
             CopyArea(target.GetFill(), marker.GetArea());
             CopyLine(target.GetBorder(), marker.GetBorder());
+        }
+
+        /// <summary>
+        /// Data labels: the parts shown, separator, number format, place, turn, text set by hand,
+        /// and the frame with its font.
+        /// </summary>
+        private static void CopyLabels(SElAWSmHMIH2hm4BCbi.DataLabel target, DataLabels labels, ChartFrame fontSource)
+        {
+            CopyFrame(target.method_0(), labels, fontSource);
+            if (labels == null)
+                return;
+            target.IsValueShown = labels.ShowValue;
+            target.IsCategoryNameShown = labels.ShowCategoryName;
+            target.IsSeriesNameShown = labels.ShowSeriesName;
+            target.IsPercentageShown = labels.ShowPercentage;
+            target.IsLegendKeyShown = labels.ShowLegendKey;
+            target.Separator = labels.Separator;
+            target.numberFormat = labels.NumberFormat ?? "";
+            target.numberFormatLinked = labels.NumberFormatLinked;
+            target.position = labels.c1GYCJC3V ? LV8lDomdu4DItvU4RNZ.LabelPosition.Automatic : ByName(labels.Position, LV8lDomdu4DItvU4RNZ.LabelPosition.Automatic);
+            target.Rotation = labels.RotationAngle;
+            if (!string.IsNullOrEmpty(labels.Text))
+                target.Text = labels.Text;
         }
 
         /// <summary>
