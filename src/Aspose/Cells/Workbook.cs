@@ -418,6 +418,31 @@ namespace Aspose.Cells
             new App.Export.WorkbookSaver(this, stream, format, options).Save();
         }
 
+        /// <summary>
+        /// Signs the package just written to the stream with those of the workbook's signatures
+        /// whose certificate holds a private key; the stream is left as it is when there are none.
+        /// </summary>
+        internal void Nhq49s99k(System.IO.Stream stream)
+        {
+            if (this.signatureVerifier == null || this.signatureVerifier.Signatures() == null)
+            {
+                return;
+            }
+            DigitalSignatures.DigitalSignatureCollection signatures = new DigitalSignatures.DigitalSignatureCollection();
+            foreach (DigitalSignatures.DigitalSignature signature in this.signatureVerifier.Signatures())
+            {
+                if (signature.Certificate != null && signature.Certificate.HasPrivateKey)
+                {
+                    signatures.drq.Add(signature);
+                }
+            }
+            if (signatures.drq.Count == 0)
+            {
+                return;
+            }
+            new DigitalSigning.DigitalSignatureBuilder(signatures).SignStream(stream);
+        }
+
         private static FileFormatType FormatOf(string fileName)
         {
             switch (System.IO.Path.GetExtension(fileName).ToLowerInvariant())
