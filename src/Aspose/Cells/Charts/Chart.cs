@@ -822,6 +822,17 @@ namespace Aspose.Cells.Charts
                 CopyFrame(model.legend.GetFrame(), this.Legend, this.ChartArea);
                 model.legend.Position = ToLabelAlignment(this.Legend.Position);
                 model.legend.IsVertical = this.Legend.Position == LegendPositionType.Left || this.Legend.Position == LegendPositionType.Right || this.Legend.Position == LegendPositionType.Corner;
+                // The entries deleted from the legend, which the layout leaves out.
+                LegendEntryCollection legendEntries = this.Legend.GetLegendEntries();
+                if (legendEntries != null)
+                {
+                    foreach (LegendEntry entry in legendEntries)
+                    {
+                        CZEHoXmk9vGxVOyfNBO.AxisScaleItem item = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(model, model.legend, entry.GetSeriesIndex());
+                        item.IsDeleted = entry.IsDeleted;
+                        model.legend.GetPreviousEntries().Add(item);
+                    }
+                }
             }
             model.dataTable = new Charting.DataTables.ChartDataTableHost(model);
             CopyFrame(model.dataTable.GetFrame(), null, this.ChartArea);
@@ -1011,8 +1022,8 @@ namespace Aspose.Cells.Charts
             }
             if (frame == null)
                 return;
-            CopyArea(target.GetFill(), frame.Area);
-            CopyLine(target.GetBorder(), frame.Border);
+            CopyArea(target.GetFill(), frame.GetAreaOrNull());
+            CopyLine(target.GetBorder(), frame.GetBorderOrNull());
             target.AutoX = frame.IsAutoLeft();
             target.AutoY = frame.IsAutoTop();
             target.AutoLayout = frame.method_17() && frame.IsAutoSize();
@@ -1184,15 +1195,9 @@ namespace Aspose.Cells.Charts
             }
             CopyArea(target.GetArea(), series.WS8uWVERy());
             CopyLine(target.GetLine(), series.nK63bnhWp());
+            CopyMarker(target.GetMarker(), series.LrNM03UYB(), series.Type);
             DataLabels labels = series.tw5tRgp93();
-            CopyFrame(target.GetDataLabels().method_0(), labels, this.ChartArea);
-            if (labels != null)
-            {
-                target.GetDataLabels().IsValueShown = labels.ShowValue;
-                target.GetDataLabels().IsCategoryNameShown = labels.ShowCategoryName;
-                target.GetDataLabels().IsSeriesNameShown = labels.ShowSeriesName;
-                target.GetDataLabels().IsPercentageShown = labels.ShowPercentage;
-            }
+            CopyLabels(target.GetDataLabels(), labels, this.ChartArea);
 
             bool hasEmpty = false;
             ArrayList values = series.GetValueSource().GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
@@ -1210,6 +1215,30 @@ namespace Aspose.Cells.Charts
                 point.hidden = this.plotVisibleCells && !cell.IsVisible;
                 points.GetPointList().Add(point);
             }
+            CopyErrorBar(target.GetXErrorBar(), series.XErrorBars);
+            CopyErrorBar(target.GetYErrorBar(), series.YErrorBars);
+
+            // The trendlines.
+            TrendlineCollection trendlines = series.GetTrendLinesOrNull();
+            if (trendlines != null)
+            {
+                for (int i = 0; i < trendlines.Count; i++)
+                {
+                    Trendline trendline = trendlines[i];
+                    vT5jT1t9UMywOL1OxnX.ErrorBarValue line = target.GetTrendlines().GetItem(target.GetTrendlines().Add(ByName(trendline.Type, lUsRjatx78nxX6sO100.TrendlineType2.Linear)));
+                    line.Name = trendline.Name ?? "";
+                    line.Order = trendline.Order;
+                    line.Period = trendline.Period;
+                    line.Forward = trendline.Forward;
+                    line.Backward = trendline.Backward;
+                    line.DisplayEquation = trendline.DisplayEquation;
+                    line.DisplayRSquared = trendline.DisplayRSquared;
+                    if (trendline.method_37())
+                        line.Intercept = trendline.Intercept;
+                    CopyLine(line.GetLine(), trendline);
+                }
+            }
+
             // The points that have formats of their own.
             ChartPointCollection ownPoints = series.GetPointsOrNull();
             if (ownPoints != null)
@@ -1223,8 +1252,86 @@ namespace Aspose.Cells.Charts
                     CopyLine(point.GetBorder(), own.Border);
                     point.Explosion = own.Explosion;
                     point.hasShadow = own.Shadow;
+                    if (own.GetDataLabelsOrNull() != null)
+                        CopyLabels(point.GetDataLabel(), own.GetDataLabelsOrNull(), this.ChartArea);
                 }
             }
+        }
+
+        /// <summary>
+        /// The marker of a series: its shape, size, fill and border; a series without a marker of
+        /// its own shows automatic markers where its type has markers, none elsewhere.
+        /// </summary>
+        private static void CopyMarker(J27eo3mEBcXHjQCbdpP.DataPointMarker target, Marker marker, ChartType type)
+        {
+            if (marker == null)
+            {
+                bool hasMarkers = type == ChartType.Scatter || type == ChartType.LineWithDataMarkers || type == ChartType.LineStackedWithDataMarkers
+                    || type == ChartType.Line100PercentStackedWithDataMarkers || type == ChartType.RadarWithDataMarkers
+                    || type == ChartType.ScatterConnectedByCurvesWithDataMarker || type == ChartType.ScatterConnectedByLinesWithDataMarker;
+                target.MarkerStyle = hasMarkers ? ap.MarkerStyle.Automatic : ap.MarkerStyle.None;
+                return;
+            }
+            switch (marker.MarkerStyle)
+            {
+                case ChartMarkerType.SquarePlus: target.MarkerStyle = ap.MarkerStyle.Plus; break;
+                case ChartMarkerType.SquareStar: target.MarkerStyle = ap.MarkerStyle.Star; break;
+                case ChartMarkerType.SquareX: target.MarkerStyle = ap.MarkerStyle.X; break;
+                default: target.MarkerStyle = ByName(marker.MarkerStyle, ap.MarkerStyle.Automatic); break;
+            }
+            target.MarkerSize = marker.MarkerSize;
+            CopyArea(target.GetFill(), marker.GetArea());
+            CopyLine(target.GetBorder(), marker.GetBorder());
+        }
+
+        /// <summary>
+        /// Data labels: the parts shown, separator, number format, place, turn, text set by hand,
+        /// and the frame with its font.
+        /// </summary>
+        private static void CopyLabels(SElAWSmHMIH2hm4BCbi.DataLabel target, DataLabels labels, ChartFrame fontSource)
+        {
+            CopyFrame(target.method_0(), labels, fontSource);
+            if (labels == null)
+                return;
+            target.IsValueShown = labels.ShowValue;
+            target.IsCategoryNameShown = labels.ShowCategoryName;
+            target.IsSeriesNameShown = labels.ShowSeriesName;
+            target.IsPercentageShown = labels.ShowPercentage;
+            target.IsLegendKeyShown = labels.ShowLegendKey;
+            target.Separator = labels.Separator;
+            target.numberFormat = labels.NumberFormat ?? "";
+            target.numberFormatLinked = labels.NumberFormatLinked;
+            target.position = labels.c1GYCJC3V ? LV8lDomdu4DItvU4RNZ.LabelPosition.Automatic : ByName(labels.Position, LV8lDomdu4DItvU4RNZ.LabelPosition.Automatic);
+            target.Rotation = labels.RotationAngle;
+            if (!string.IsNullOrEmpty(labels.Text))
+                target.Text = labels.Text;
+        }
+
+        /// <summary>
+        /// An error bar: its kind, its arms, its amount or its custom values, and its line.
+        /// Standard deviation and standard error bars have no kind among the renderers' and stay
+        /// undrawn.
+        /// </summary>
+        private static void CopyErrorBar(WKCxrum0p8MQpZJmkXJ.ErrorBar2 target, ErrorBar errorBar)
+        {
+            if (errorBar == null || errorBar.Type == ErrorBarType.StDev || errorBar.Type == ErrorBarType.StError)
+                return;
+            target.Type = ByName(errorBar.Type, ErrorBarType2.ErrorBarType2.FixedValue);
+            target.DisplayType = ByName(errorBar.DisplayType, h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.None);
+            target.Amount = errorBar.Amount;
+            if (errorBar.Type == ErrorBarType.Custom)
+            {
+                bool hasEmpty = false;
+                SeriesValueSource plus = errorBar.method_35() as SeriesValueSource;
+                SeriesValueSource minus = errorBar.method_37() as SeriesValueSource;
+                if (plus != null)
+                    foreach (PlotCell cell in plus.GetCells(true, PlotEmptyCellsType.Zero, ref hasEmpty))
+                        target.PlusValue.Add(cell.Value);
+                if (minus != null)
+                    foreach (PlotCell cell in minus.GetCells(true, PlotEmptyCellsType.Zero, ref hasEmpty))
+                        target.MinusValue.Add(cell.Value);
+            }
+            CopyLine(target, errorBar);
         }
 
         /// <summary>
