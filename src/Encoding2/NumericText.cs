@@ -360,6 +360,81 @@ namespace Encoding2
         {
             return storage != null;
         }
+        /// <summary>
+        /// The file type of an embedded compound file, told by the streams and storages its root
+        /// holds, under the names the sheet reader looks for (a package stream is told by the
+        /// format of its content); Unknown when none is there.
+        /// </summary>
+        internal static OleFileType CTA6OEGO5(B8VYxonXDH5hM8rfHAn.CompoundFileHolder file)
+        {
+            CacheStorage root = file == null ? null : file.method_9();
+            if (root == null)
+            {
+                return OleFileType.Unknown;
+            }
+            if (root.GetStream(Resources2.FeatureFlags.GetText(377106)) != null)
+            {
+                return OleFileType.Xls;
+            }
+            if (root.GetStream(Resources2.FeatureFlags.GetText(377126)) != null)
+            {
+                return OleFileType.Ppt;
+            }
+            if (root.GetStream(Resources2.FeatureFlags.GetText(377168)) != null)
+            {
+                return OleFileType.Doc;
+            }
+            if (root.GetStream(Resources2.FeatureFlags.GetText(377196)) != null)
+            {
+                return OleFileType.MSEquation;
+            }
+            if (root.GetStorage(Resources2.FeatureFlags.GetText(377230)) != null)
+            {
+                return OleFileType.MapiMessage;
+            }
+            if (root.GetStream(Resources2.FeatureFlags.GetText(377282)) != null)
+            {
+                System.IO.MemoryStream data = root.GetStream(Resources2.FeatureFlags.GetText(377300));
+                if (data != null)
+                {
+                    switch (CellsHelper.DetectFileFormat(data))
+                    {
+                        case FileFormatType.Pptx:
+                            return OleFileType.Pptx;
+                        case FileFormatType.Docx:
+                            return OleFileType.Docx;
+                        case FileFormatType.Xlsb:
+                            return OleFileType.Xlsb;
+                        case FileFormatType.Xlsx:
+                            return OleFileType.Xlsx;
+                    }
+                }
+            }
+            return OleFileType.Unknown;
+        }
+
+        /// <summary>
+        /// The class id that documents of a file type are stored under. The class ids are hidden
+        /// strings that no lookup key of this tree names, so this runs past them: no type has a
+        /// known class id and the storage keeps an empty one.
+        /// </summary>
+        internal static Guid f60nenXeL(OleFileType type)
+        {
+            return Guid.Empty;
+        }
+
+        /// <summary>
+        /// Fills the sheet that the savers add when the licence check fails: it becomes the
+        /// selected and active sheet (the savers deselect every other one). Its name and the
+        /// notice it shows are hidden strings that no lookup key of this tree names: that part
+        /// runs past them.
+        /// </summary>
+        internal static void NJWB2vtJV(Worksheet worksheet)
+        {
+            worksheet.IsSelected = true;
+            worksheet.GetWorksheets().ActiveSheetIndex = worksheet.Index;
+        }
+
             #region sizes and names
 
         /// <summary>

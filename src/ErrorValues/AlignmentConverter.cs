@@ -248,6 +248,36 @@ namespace ErrorValues
             return OperatorType.None;
         }
 
+        internal static OperatorType cbu(byte code)
+        {
+            return ToOperatorType(code);
+        }
+
+        /// <summary>
+        /// The fill mode text of a geometry path. The texts are hidden strings that no lookup key
+        /// of this tree names: like the lookups, this hands back its key, the value's own name.
+        /// </summary>
+        internal static string PathFormatToString(M1Rob7dH9BOj7PMpu4v.PathFormat format)
+        {
+            return format.ToString();
+        }
+
+        /// <summary>
+        /// The path format whose text (PathFormatToString) the markup gives; a line path for any
+        /// other text.
+        /// </summary>
+        internal static M1Rob7dH9BOj7PMpu4v.PathFormat Parse(string text)
+        {
+            foreach (M1Rob7dH9BOj7PMpu4v.PathFormat format in System.Enum.GetValues(typeof(M1Rob7dH9BOj7PMpu4v.PathFormat)))
+            {
+                if (PathFormatToString(format) == text)
+                {
+                    return format;
+                }
+            }
+            return M1Rob7dH9BOj7PMpu4v.PathFormat.msoGeomPathLineTo;
+        }
+
         /// <summary>
         /// The source type of a pivot cache record code (EnumConverter's table).
         /// </summary>

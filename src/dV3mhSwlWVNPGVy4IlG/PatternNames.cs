@@ -41,5 +41,41 @@ namespace dV3mhSwlWVNPGVy4IlG
                     return 9;
             }
         }
+
+        // The pattern, line and icon names and the functions' display names below are hidden
+        // strings that no lookup key of this tree names: like the lookups, each hands back its
+        // key, the value's own name.
+
+        /// <summary>
+        /// The name of a fill pattern in the style text of a page.
+        /// </summary>
+        internal static string cUrZR86PD(BackgroundType pattern)
+        {
+            return pattern.ToString();
+        }
+
+        /// <summary>
+        /// The style text of a border line.
+        /// </summary>
+        internal static string dqr(CellBorderType lineStyle)
+        {
+            return lineStyle.ToString();
+        }
+
+        /// <summary>
+        /// The name of the icon strip of an icon set among the resources.
+        /// </summary>
+        internal static string whkuWmC8J(IconSetType type)
+        {
+            return type.ToString();
+        }
+
+        /// <summary>
+        /// The name of a consolidation function that subtotal labels show.
+        /// </summary>
+        internal static string beZo9ceJm(ConsolidationFunction function, WorkbookSettings settings)
+        {
+            return function.ToString();
+        }
     }
 }
