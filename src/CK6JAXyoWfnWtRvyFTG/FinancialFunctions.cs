@@ -148,5 +148,93 @@ namespace CK6JAXyoWfnWtRvyFTG
             }
             return value;
         }
+        #region functions known by hidden names
+
+        // The evaluators reach the members below only through tables keyed by hidden function
+        // names, and neither their names, arguments, handler checks nor callers pin down one
+        // computation: which function each is rests on a hidden name, so each gives the value
+        // the evaluators give for a function they cannot evaluate, the name error.
+
+        internal static object CalculateWithThreeArguments(double first, double second, double third)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object CalculateWithThreeArgumentsAlternate(double first, double second, double third)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object Compare(object left, object right, Aspose.Cells.WorkbookSettings settings)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object CompoundGrowth(double pmt, double pv, int nper)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object Compute(int first, double second, bool option)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object EYiP5KyOP(double first, double second, int third)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object eyx(double first, double second, bool option)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object eyy(double first, double second, double third)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object eyz(object value, object range, Aspose.Cells.WorkbookSettings settings)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object FourArgumentSeries(int first, int second, double third, bool option)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object HHJk4T5HY(double first, double second, double third, double fourth, double fifth)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object P6Dj1TbrM(double first, double second, double third)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object RateSeries(double nper, double pmt, double fv, double rate, double due)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object RjTNJ67H4(int first, int second, double third, bool option)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object TwoValueTest(double first, double second, bool option)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object VHtuSwddH(int first, double second, bool option)
+        {
+            return ErrorValue.Name;
+        }
+
+        #endregion
     }
 }

@@ -267,5 +267,63 @@ namespace ConversionLibrary
         }
 
         #endregion
+        #region functions known by hidden names
+
+        // The evaluators reach the members below only through tables keyed by hidden function
+        // names, and neither their names, arguments, handler checks nor callers pin down one
+        // computation: which function each is rests on a hidden name, so each gives the value
+        // the evaluators give for a function they cannot evaluate, the name error.
+
+        internal static object Calculate(double first, double second, double third, double[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object ComputeStatisticA(double[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object ComputeStatisticB(double[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object exz(double[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object iTRpWyws2(double[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object g9bKuX5Ne(int[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object I9w8lyaWr(double[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object JIhYoaMJN(int first, int second)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object P6Dj1TbrM(int first, int second)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object RjTNJ67H4(double first, double second, double third, double[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        #endregion
     }
 }

@@ -5,5 +5,11 @@ namespace FormulaEvaluation
     /// </summary>
     internal static class ExtraFunctionDispatcher
     {
+        // Which function the evaluator hands on here rests on a hidden name (its table position is
+        // keyed by one): it gives the name error, as the evaluator does for an unknown name.
+        internal static object Evaluate(FormulaEvaluator evaluator, FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            return ErrorValues2.ErrorValue.Name;
+        }
     }
 }

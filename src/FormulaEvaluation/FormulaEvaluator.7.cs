@@ -939,5 +939,45 @@ namespace FormulaEvaluation
             }
             return area;
         }
-    }
+    
+        // The handlers below serve table positions whose functions the evaluator knows only by
+        // hidden names: which function each is rests on a hidden name, so each gives the value
+        // of a function the evaluator cannot evaluate (as EvaluateFormula does for an unknown
+        // name).
+
+        private object EvaluateTypeCheck(FormulaNode a, Cell b)
+        {
+            return ErrorValue.Name;
+        }
+
+        private object EvaluateFormattedText(FormulaNode a, Cell b)
+        {
+            return ErrorValue.Name;
+        }
+
+        private object EvaluateWeekValue(FormulaNode a, Cell b)
+        {
+            return ErrorValue.Name;
+        }
+
+        private object EvaluateByFunctionName(FormulaNode a, Cell b, string name)
+        {
+            return ErrorValue.Name;
+        }
+
+        private object EvaluateDatePart(FormulaNode a, Cell b)
+        {
+            return ErrorValue.Name;
+        }
+
+        private object EvaluateYieldValue(FormulaNode a, Cell b)
+        {
+            return ErrorValue.Name;
+        }
+
+        private object EvaluateSampleTest(FormulaNode a, Cell b)
+        {
+            return ErrorValue.Name;
+        }
+}
 }

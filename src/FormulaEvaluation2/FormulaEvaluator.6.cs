@@ -2197,5 +2197,44 @@ namespace FormulaEvaluation2
 			}
 			return result;
 		}
-	}
+	
+		// The handlers below serve table positions whose functions the evaluator knows only by
+		// hidden names: which function each is rests on a hidden name, so each gives the value of
+		// a function the evaluator cannot evaluate (as EvaluateFunction does for an unknown name).
+
+		private object dzm(FormulaNode node, Cell cell)
+		{
+			return ErrorValues2.ErrorValue.Name;
+		}
+
+		private object kfsmEr0s5(FormulaNode node, Cell cell)
+		{
+			return ErrorValues2.ErrorValue.Name;
+		}
+
+		private object BryjXAn0l(FormulaNode node, Cell cell)
+		{
+			return ErrorValues2.ErrorValue.Name;
+		}
+
+		private object wuY6f7wvZ(FormulaNode node, Cell cell, string name)
+		{
+			return ErrorValues2.ErrorValue.Name;
+		}
+
+		private object gsdWU3tHS(FormulaNode node, Cell cell)
+		{
+			return ErrorValues2.ErrorValue.Name;
+		}
+
+		private object A9p5LLO1V(FormulaNode node, Cell cell)
+		{
+			return ErrorValues2.ErrorValue.Name;
+		}
+
+		private object CNwb64xFk(FormulaNode node, Cell cell)
+		{
+			return ErrorValues2.ErrorValue.Name;
+		}
+}
 }

@@ -90,5 +90,38 @@ namespace LQTQDsylMd4OaXKUiW2
             item = rows[row][column];
             return true;
         }
+        #region functions known by hidden names
+
+        // The evaluators reach the members below only through tables keyed by hidden function
+        // names, and neither their names, arguments, handler checks nor callers pin down one
+        // computation: which function each is rests on a hidden name, so each gives the value
+        // the evaluators give for a function they cannot evaluate, the name error.
+
+        internal static object ConvertValue(int mode, object value, WorkbookSettings settings)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object FormatPattern(double first, double second, string pattern, bool date1904)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object RjTNJ67H4(double first, double second, string pattern, bool date1904)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object ShiftDate(DateTime date, int count)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object VHtuSwddH(int mode, object value, WorkbookSettings settings)
+        {
+            return ErrorValue.Name;
+        }
+
+        #endregion
     }
 }

@@ -987,5 +987,88 @@ namespace StatisticsLibrary
         }
 
         #endregion
+        #region functions known by hidden names
+
+        // The evaluators reach the members below only through tables keyed by hidden function
+        // names, and neither their names, arguments, handler checks nor callers pin down one
+        // computation: which function each is rests on a hidden name, so each gives the value
+        // the evaluators give for a function they cannot evaluate, the name error.
+
+        internal static object A76NJEmFP9(double[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object bVvO4O8Bu(double[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object cDmM7j3DJ(double[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object EvaluatePair(double[][] first, double[][] second)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object eyk(double[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object eyn(double[] first, double[] second)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object Fit(double[] first, double[] second, double number)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object FitWithOption(double[] first, double[] second, double number, double option)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object Forecast(double[] first, double[] second, double number)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object Forecast(double[] first, double[] second, double number, double option)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object J4yDYrasx(double[] first, double[] second)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object PairedStatistic(double[][] first, double[][] second)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object PwkI4Se8E(double[] values)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object rYdr5N98y(double[] first, double[] second)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object TDUtyf5hy(double[] first, double[] second)
+        {
+            return ErrorValue.Name;
+        }
+
+        #endregion
     }
 }

@@ -482,5 +482,35 @@ namespace X9R871yvWmyy979uL0Y
         }
 
         #endregion
+        #region functions known by hidden names
+
+        // The evaluators reach the members below only through tables keyed by hidden function
+        // names, and neither their names, arguments, handler checks nor callers pin down one
+        // computation: which function each is rests on a hidden name, so each gives the value
+        // the evaluators give for a function they cannot evaluate, the name error.
+
+        internal static object lW5d2E2CU(System.Collections.ArrayList first, System.Collections.ArrayList second)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object SumOfDeviations(System.Collections.ArrayList first, System.Collections.ArrayList second)
+        {
+            return ErrorValue.Name;
+        }
+
+        // The two below are reached the same way; their callers take a number, so they give one
+        // that is not a number (the callers turn it into #NUM!).
+        internal static double B4XsxxYjg(double[][] matrix)
+        {
+            return double.NaN;
+        }
+
+        internal static double MatrixOperation(double[][] matrix)
+        {
+            return double.NaN;
+        }
+
+        #endregion
     }
 }

@@ -456,5 +456,118 @@ namespace dn
         }
 
         #endregion
+        #region functions known by hidden names
+
+        // The evaluators reach the members below only through tables keyed by hidden function
+        // names, and neither their names, arguments, handler checks nor callers pin down one
+        // computation: which function each is rests on a hidden name, so each gives the value
+        // the evaluators give for a function they cannot evaluate, the name error.
+
+        internal static object al37KhKQK(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object BQJLZj16s(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object DZTQP5e9p(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object ewc(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object ewd(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object ewi(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object ewj(string text, int digits)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object EZZGEJAMZ(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object iTRpWyws2(string first, string second)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object kS9AGlaHK(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object RjTNJ67H4(double first, double second, string option)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object sOvmKXOsp(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object TDUtyf5hy(string text, int digits)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object tZUBF714C(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object fx3HAF3jb(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object P6Dj1TbrM(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object uhlvpC0ok(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object soP3LMELq(string text)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object g9bKuX5Ne(string first, string second)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object VHtuSwddH(double number, string first, string second)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object Z63THlELQ(string text, double amount)
+        {
+            return ErrorValue.Name;
+        }
+
+        #endregion
     }
 }

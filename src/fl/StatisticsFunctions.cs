@@ -420,5 +420,63 @@ namespace fl
         }
 
         #endregion
+        #region functions known by hidden names
+
+        // The evaluators reach the members below only through tables keyed by hidden function
+        // names, and neither their names, arguments, handler checks nor callers pin down one
+        // computation: which function each is rests on a hidden name, so each gives the value
+        // the evaluators give for a function they cannot evaluate, the name error.
+
+        internal static object Average(double first, double second, double third, double fourth, double fifth)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object hA1Nu2jrj4(double first, double second, double third, double fourth, double fifth)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object nAgNPiE6Q2(double first, double second, double third, double fourth, double fifth)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object pFINj7W7LD(double[] values, double lower, double upper)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object RangeStatistic(double[] values, double lower, double upper)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object SLCF2IS1C(double first, double second, double third, double fourth, double fifth)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object SqcNNbn7Nc(double first, double second, double third, double fourth, double fifth)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object Summarize(double first, double second, double third, double fourth, double fifth)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object YbWcppqbL(DateTime first, DateTime second, double third, double fourth, int fifth)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object ZArSFHUGm(DateTime first, DateTime second, DateTime third, double fourth, double fifth, int sixth, int seventh)
+        {
+            return ErrorValue.Name;
+        }
+
+        #endregion
     }
 }

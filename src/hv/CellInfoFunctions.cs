@@ -46,5 +46,93 @@ namespace hv
         {
             return Color.FromName(name).IsKnownColor;
         }
+        #region functions known by hidden names
+
+        // The evaluators reach the members below only through tables keyed by hidden function
+        // names, and neither their names, arguments, handler checks nor callers pin down one
+        // computation: which function each is rests on a hidden name, so each gives the value
+        // the evaluators give for a function they cannot evaluate, the name error.
+
+        internal static object chs(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object fINXvb3YM(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object Fu65JIND1(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object GetInfo0(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object GetInfo1(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object GetInfo2(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object GetInfo3(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object GetInfo4(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object GetInfo5(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object GetInfo6(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object GetInfo7(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object InE8c332i(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object U0kurcsD3(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object V3OLWoaNJ(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object xotK4omxE(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        internal static object yAiO0tg15(Aspose.Cells.Cell cell)
+        {
+            return ErrorValue.Name;
+        }
+
+        #endregion
     }
 }

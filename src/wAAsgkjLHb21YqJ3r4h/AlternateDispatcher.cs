@@ -5,5 +5,11 @@ namespace wAAsgkjLHb21YqJ3r4h
     /// </summary>
     internal static class AlternateDispatcher
     {
+        // Which function the evaluator hands on here rests on a hidden name (its table position is
+        // keyed by one): it gives the name error, as the evaluator does for an unknown name.
+        internal static object yiPNpruUd(FormulaEvaluation2.FormulaEvaluator evaluator, FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        {
+            return ErrorValues2.ErrorValue.Name;
+        }
     }
 }
