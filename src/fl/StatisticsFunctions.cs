@@ -420,6 +420,117 @@ namespace fl
         }
 
         #endregion
+        #region depreciation and accrued interest
+
+        /// <summary>
+        /// Fixed-declining-balance depreciation of a period (months of the first year 12 when
+        /// omitted): the rate 1 - (salvage / cost)^(1 / life) rounded to three places; the first
+        /// period takes the months' share of a year, and period life + 1 the rest of that year.
+        /// </summary>
+        internal static object nAgNPiE6Q2(double cost, double salvage, double life, double period, double month)
+        {
+            if (cost < 0 || salvage < 0 || life <= 0 || period <= 0 || month < 1 || month > 12 || period > life + 1 || (month == 12 && period > life))
+            {
+                return ErrorValue.Num;
+            }
+            if (cost == 0)
+            {
+                return 0.0;
+            }
+            double rate = Math.Round(1.0 - Math.Pow(salvage / cost, 1.0 / life), 3, MidpointRounding.AwayFromZero);
+            double depreciation = cost * rate * month / 12.0;
+            double total = depreciation;
+            int last = (int)Math.Floor(Math.Min(period, life));
+            for (int i = 2; i <= last; i++)
+            {
+                depreciation = (cost - total) * rate;
+                total += depreciation;
+            }
+            if (period > life)
+            {
+                depreciation = (cost - total) * rate * (12.0 - month) / 12.0;
+            }
+            return depreciation;
+        }
+
+        /// <summary>
+        /// The interest a security that pays at maturity has accrued from issue to settlement:
+        /// par (1000 when omitted) times rate times the year fraction under the basis.
+        /// </summary>
+        internal static object YbWcppqbL(DateTime issue, DateTime settlement, double rate, double par, int basis)
+        {
+            if (rate <= 0 || par <= 0 || basis < 0 || basis > 4 || issue.Date >= settlement.Date)
+            {
+                return ErrorValue.Num;
+            }
+            return par * rate * Bonds.YearFraction(issue, settlement, basis);
+        }
+
+        /// <summary>
+        /// The interest a security that pays periodically has accrued from issue to settlement:
+        /// par times rate / frequency times the sum, over the quasi-coupon periods (dated back
+        /// from the first interest date) that the span touches, of the days accrued in the period
+        /// over the period's normal length under the basis.
+        /// </summary>
+        internal static object ZArSFHUGm(DateTime issue, DateTime firstInterest, DateTime settlement, double rate, double par, int frequency, int basis)
+        {
+            issue = issue.Date;
+            firstInterest = firstInterest.Date;
+            settlement = settlement.Date;
+            if (rate <= 0 || par <= 0 || basis < 0 || basis > 4 || (frequency != 1 && frequency != 2 && frequency != 4) || issue >= settlement)
+            {
+                return ErrorValue.Num;
+            }
+            int months = 12 / frequency;
+            int step = 0;
+            while (CouponDate(firstInterest, step * months) > issue)
+            {
+                step--;
+            }
+            double sum = 0.0;
+            DateTime start = CouponDate(firstInterest, step * months);
+            while (start < settlement)
+            {
+                DateTime end = CouponDate(firstInterest, (step + 1) * months);
+                DateTime from = start < issue ? issue : start;
+                DateTime to = end > settlement ? settlement : end;
+                double length;
+                switch (basis)
+                {
+                    case 1:
+                        length = (end - start).TotalDays;
+                        break;
+                    case 3:
+                        length = 365.0 / frequency;
+                        break;
+                    default:
+                        length = 360.0 / frequency;
+                        break;
+                }
+                if (to > from)
+                {
+                    sum += Bonds.DayCount(from, to, basis) / length;
+                }
+                step++;
+                start = end;
+            }
+            return par * rate / frequency * sum;
+        }
+
+        // The coupon date the given months from the anchor; an anchor on a month's last day
+        // keeps to last days.
+        private static DateTime CouponDate(DateTime anchor, int months)
+        {
+            DateTime date = anchor.AddMonths(months);
+            if (anchor.Day == DateTime.DaysInMonth(anchor.Year, anchor.Month))
+            {
+                date = new DateTime(date.Year, date.Month, DateTime.DaysInMonth(date.Year, date.Month));
+            }
+            return date;
+        }
+
+        #endregion
+
         #region functions known by hidden names
 
         // The evaluators reach the members below only through tables keyed by hidden function
@@ -433,11 +544,6 @@ namespace fl
         }
 
         internal static object hA1Nu2jrj4(double first, double second, double third, double fourth, double fifth)
-        {
-            return ErrorValue.Name;
-        }
-
-        internal static object nAgNPiE6Q2(double first, double second, double third, double fourth, double fifth)
         {
             return ErrorValue.Name;
         }
@@ -463,16 +569,6 @@ namespace fl
         }
 
         internal static object Summarize(double first, double second, double third, double fourth, double fifth)
-        {
-            return ErrorValue.Name;
-        }
-
-        internal static object YbWcppqbL(DateTime first, DateTime second, double third, double fourth, int fifth)
-        {
-            return ErrorValue.Name;
-        }
-
-        internal static object ZArSFHUGm(DateTime first, DateTime second, DateTime third, double fourth, double fifth, int sixth, int seventh)
         {
             return ErrorValue.Name;
         }
