@@ -7,13 +7,14 @@ namespace a2EAifjNIUWYsNL0sAE
     {
         // Which function each evaluator hands on here rests on a hidden name (its table position
         // is keyed by one): both give the value of a function that cannot be evaluated, the name
-        // error that the evaluators give for an unknown name.
-        internal static object Evaluate(FormulaEvaluation.FormulaEvaluator evaluator, FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        // error that the evaluators give for an unknown name. They read
+        // nothing of their arguments, so they take them as objects.
+        internal static object Evaluate(object evaluator, object node, object cell)
         {
             return ErrorValues2.ErrorValue.Name;
         }
 
-        internal static object hkkNedql1(FormulaEvaluation2.FormulaEvaluator evaluator, FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        internal static object hkkNedql1(object evaluator, object node, object cell)
         {
             return ErrorValues2.ErrorValue.Name;
         }

@@ -46,89 +46,91 @@ namespace hv
         {
             return Color.FromName(name).IsKnownColor;
         }
+
         #region functions known by hidden names
 
         // The evaluators reach the members below only through tables keyed by hidden function
         // names, and neither their names, arguments, handler checks nor callers pin down one
         // computation: which function each is rests on a hidden name, so each gives the value
-        // the evaluators give for a function they cannot evaluate, the name error.
+        // the evaluators give for a function they cannot evaluate, the name error. They
+        // take the cell as an object: they read nothing of it.
 
-        internal static object chs(Aspose.Cells.Cell cell)
+        internal static object chs(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object fINXvb3YM(Aspose.Cells.Cell cell)
+        internal static object fINXvb3YM(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object Fu65JIND1(Aspose.Cells.Cell cell)
+        internal static object Fu65JIND1(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object GetInfo0(Aspose.Cells.Cell cell)
+        internal static object GetInfo0(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object GetInfo1(Aspose.Cells.Cell cell)
+        internal static object GetInfo1(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object GetInfo2(Aspose.Cells.Cell cell)
+        internal static object GetInfo2(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object GetInfo3(Aspose.Cells.Cell cell)
+        internal static object GetInfo3(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object GetInfo4(Aspose.Cells.Cell cell)
+        internal static object GetInfo4(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object GetInfo5(Aspose.Cells.Cell cell)
+        internal static object GetInfo5(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object GetInfo6(Aspose.Cells.Cell cell)
+        internal static object GetInfo6(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object GetInfo7(Aspose.Cells.Cell cell)
+        internal static object GetInfo7(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object InE8c332i(Aspose.Cells.Cell cell)
+        internal static object InE8c332i(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object U0kurcsD3(Aspose.Cells.Cell cell)
+        internal static object U0kurcsD3(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object V3OLWoaNJ(Aspose.Cells.Cell cell)
+        internal static object V3OLWoaNJ(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object xotK4omxE(Aspose.Cells.Cell cell)
+        internal static object xotK4omxE(object cell)
         {
             return ErrorValue.Name;
         }
 
-        internal static object yAiO0tg15(Aspose.Cells.Cell cell)
+        internal static object yAiO0tg15(object cell)
         {
             return ErrorValue.Name;
         }

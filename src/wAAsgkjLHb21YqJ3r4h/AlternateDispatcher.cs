@@ -7,7 +7,8 @@ namespace wAAsgkjLHb21YqJ3r4h
     {
         // Which function the evaluator hands on here rests on a hidden name (its table position is
         // keyed by one): it gives the name error, as the evaluator does for an unknown name.
-        internal static object yiPNpruUd(FormulaEvaluation2.FormulaEvaluator evaluator, FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
+        // It reads nothing of its arguments, so it takes them as objects.
+        internal static object yiPNpruUd(object evaluator, object node, object cell)
         {
             return ErrorValues2.ErrorValue.Name;
         }
