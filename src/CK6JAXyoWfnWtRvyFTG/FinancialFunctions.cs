@@ -153,7 +153,8 @@ namespace CK6JAXyoWfnWtRvyFTG
         // The evaluators reach the members below only through tables keyed by hidden function
         // names, and neither their names, arguments, handler checks nor callers pin down one
         // computation: which function each is rests on a hidden name, so each gives the value
-        // the evaluators give for a function they cannot evaluate, the name error.
+        // the evaluators give for a function they cannot evaluate, the name error. The
+        // workbook settings, which they do not read, come as objects.
 
         internal static object CalculateWithThreeArguments(double first, double second, double third)
         {
@@ -165,7 +166,7 @@ namespace CK6JAXyoWfnWtRvyFTG
             return ErrorValue.Name;
         }
 
-        internal static object Compare(object left, object right, Aspose.Cells.WorkbookSettings settings)
+        internal static object Compare(object left, object right, object settings)
         {
             return ErrorValue.Name;
         }
@@ -195,7 +196,7 @@ namespace CK6JAXyoWfnWtRvyFTG
             return ErrorValue.Name;
         }
 
-        internal static object eyz(object value, object range, Aspose.Cells.WorkbookSettings settings)
+        internal static object eyz(object value, object range, object settings)
         {
             return ErrorValue.Name;
         }

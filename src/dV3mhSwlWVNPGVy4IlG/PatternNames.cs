@@ -71,9 +71,10 @@ namespace dV3mhSwlWVNPGVy4IlG
         }
 
         /// <summary>
-        /// The name of a consolidation function that subtotal labels show.
+        /// The name of a consolidation function that subtotal labels show (the workbook
+        /// settings, which it does not read, come as an object).
         /// </summary>
-        internal static string beZo9ceJm(ConsolidationFunction function, WorkbookSettings settings)
+        internal static string beZo9ceJm(ConsolidationFunction function, object settings)
         {
             return function.ToString();
         }
