@@ -5,8 +5,32 @@ namespace Metafiles
 	/// </summary>
 	internal class MetafileImageReader
 	{
+		private WorkbookExport4.WorksheetRegistry registry;
+
 		internal MetafileImageReader(WorkbookExport4.WorksheetRegistry registry)
 		{
+			this.registry = registry;
+		}
+
+		/// <summary>
+		/// Reads past the part's root element; true when the part held one (a part that is not
+		/// XML, such as the picture data itself, gives false).
+		/// </summary>
+		internal bool Read(System.Xml.XmlTextReader reader)
+		{
+			try
+			{
+				if (reader.MoveToContent() != System.Xml.XmlNodeType.Element)
+				{
+					return false;
+				}
+				reader.Skip();
+				return true;
+			}
+			catch (System.Xml.XmlException)
+			{
+				return false;
+			}
 		}
 	}
 }
