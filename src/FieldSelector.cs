@@ -31,6 +31,13 @@ class FieldSelector
         return ((this.fieldMask & (long)field) != 0L);
     }
     /// <summary>
+    /// The same test for a field of a shape's import state, whose flags share the mask.
+    /// </summary>
+    internal bool mPsNtW2at(hz.FieldFlags field)
+    {
+        return this.HasField((FieldFlags)field);
+    }
+    /// <summary>
     /// Marks a field as hidden. Flags are ORed in, so adding the same flag twice has no further
     /// effect.
     /// </summary>

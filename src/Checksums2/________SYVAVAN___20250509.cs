@@ -331,6 +331,9 @@ namespace Calculation2
 
         private FormulaEvaluation.FormulaEvaluator evaluator;
 
+        // The cells whose formulas read state outside their arguments (CELL), once each.
+        private Hashtable volatileCells = new Hashtable();
+
         internal EngineRouter(Aspose.Cells.Workbook a)
         {
             workbook = a;
@@ -406,6 +409,19 @@ namespace Calculation2
             {
                 legacyEvaluator.CalculatePending();
             }
+        }
+
+        /// <summary>
+        /// Marks the cell's formula as volatile: it reads state outside its arguments.
+        /// </summary>
+        internal void AddVolatileCell(Aspose.Cells.Cell a)
+        {
+            volatileCells[a] = a;
+        }
+
+        internal void Dg6V1v3eg(Aspose.Cells.Cell a)
+        {
+            AddVolatileCell(a);
         }
 
         internal void RegisterCustomFunction(bool a, Aspose.Cells.ICustomFunction b)

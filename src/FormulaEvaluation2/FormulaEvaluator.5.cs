@@ -67,7 +67,7 @@ namespace FormulaEvaluation2 {
             // This runs before normalisation, so HZTuntEqm receives the raw, possibly reversed,
             // bounds in column-row order.
             if (Host == Calculation.CalcContext.Default)
-                wsCurrent.Workbook.UVA1GdrQy.HZTuntEqm(currentCell, wsCurrent, firstColumn, firstRow, lastColumn, lastRow);
+                wsCurrent.Workbook.UVA1GdrQy.Track(currentCell, wsCurrent, firstColumn, firstRow, lastColumn, lastRow);
             int tmp;
             // Every loop below walks upward from first to last. With reversed bounds the loops
             // would not run, so the range is put in ascending order here. For example, rows 7..3

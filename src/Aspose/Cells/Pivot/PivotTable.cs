@@ -182,7 +182,7 @@ namespace Aspose.Cells.Pivot
 			this.bfy = new PivotFormatRuleCollection();
 			this.EX8NIk1HNf = new RecordList();
 			this.puyNhpvIW8 = new PivotFilterCollection();
-			this.formatConditions = new PivotFormatConditionCollection();
+			this.formatConditions = new PivotFormatConditionCollection(this);
 		}
 
 		#region Owner and cache
