@@ -1,4 +1,5 @@
 using Aspose.Cells;
+using System.Xml;
 
 namespace CommentHost
 {
@@ -9,6 +10,15 @@ namespace CommentHost
     {
         internal CommentReader(Worksheet worksheet)
         {
+        }
+
+        /// <summary>
+        /// Reads past the element that the loader hands over: which element of the sheet it is
+        /// does not show, as the loader's element names do not match the readers it calls.
+        /// </summary>
+        internal void Read(XmlTextReader reader)
+        {
+            reader.Skip();
         }
     }
 }

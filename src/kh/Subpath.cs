@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace kh
 {
     /// <summary>
@@ -5,5 +7,32 @@ namespace kh
     /// </summary>
     internal class Subpath
     {
+        private float width;
+
+        private float height;
+
+        // The segments (clUSRxHgsNAOnuaSvhE.PathSegment) in drawing order.
+        private ArrayList segments = new ArrayList();
+
+        /// <summary>
+        /// The width of the subpath's own coordinate space.
+        /// </summary>
+        internal float GetWidth()
+        {
+            return this.width;
+        }
+
+        /// <summary>
+        /// The height of the subpath's own coordinate space.
+        /// </summary>
+        internal float GetHeight()
+        {
+            return this.height;
+        }
+
+        internal ArrayList GetSegments()
+        {
+            return this.segments;
+        }
     }
 }

@@ -225,7 +225,7 @@ namespace Spreadsheet.Comments.Reader
 						if (portion.Properties != null)
 						{
 							font = new Aspose.Cells.Font(this._sheet.Worksheet.GetDefaultFont(), null, true);
-							portion.Properties.ApplyTo(font);
+							portion.Properties.ApplyToFont(font);
 							fontSetting.SetFont(font);
 						}
 						num += length;
