@@ -1197,7 +1197,7 @@ namespace ChartRendering
 				//使用线段绘制
 				PointF start = new PointF(bounds.X, bounds.Y + bounds.Height/2);
 				PointF end = new PointF(bounds.Right, bounds.Y + bounds.Height/2);
-				HighLowLineSet line = (HighLowLineSet)entry.method_2().method_1().Clone();
+				HighLowLineSet line = (HighLowLineSet)entry.method_2().GetLine().Clone();
 				if(line.Bu1BrvLAh() > maxLineWidth)
 					line.method_0().Width = maxLineWidth;
 				line.G9n8NNPJQ(start, end);
