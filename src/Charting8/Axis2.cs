@@ -50,7 +50,8 @@ namespace Charting8
         internal bool IsPlotOrderReversed;
         internal bool AxisBetweenCategories = true;
         internal bool UsesAllSeries;
-        internal bool HasMixedSeries;
+        // Scatter series mixed with others on the axis: the flag the placement step sets as cnt.
+        internal bool HasMixedSeries { get { return usesCombinedSeries; } set { usesCombinedSeries = value; } }
         internal bool IsConstantInterval = true;
         private bool inverted;
         private System.Drawing.PointF startPoint, endPoint;
