@@ -27,7 +27,7 @@ namespace ChartLayout
 {
 	internal partial class AxisLayout
 	{
-		private static bool ComputeSeriesRange(IList series, out double minv, out double maxv, Axis2 scalex)
+		internal static bool ComputeSeriesRange(IList series, out double minv, out double maxv, Axis2 scalex)
 		{
 			if (FeatureFlags.iew(8416))
 			{

@@ -271,6 +271,74 @@ namespace fd
         }
     
         /// <summary>
+        /// The automatic scale of an axis from the data of its axis group ("Calculate two value
+        /// axes' scaling"): only the minimum, maximum, major and minor unit that the axis leaves
+        /// automatic are set. A group drawn against a value X axis (scatter, bubble, without
+        /// category series mixed in) spans the X values of its points, with nice units; any other
+        /// group spans its categories 1 to N (at least the longest series) a unit apart, a half
+        /// unit minor, as the category layout later sets them.
+        /// </summary>
+        internal static void fh9ZDJdd9(Charting8.Axis2 axis, ArrayList categories, Charting9.SeriesCollection2 seriesGroup)
+        {
+            if (axis == null || seriesGroup == null || seriesGroup.Count == 0)
+                return;
+            double min, max;
+            if (ChartLayout.AxisLayout.IsNonAxisChartType(seriesGroup.GetAt(0).method_22()) && !axis.HasMixedSeries)
+            {
+                ChartLayout.AxisLayout.ComputeSeriesRange(seriesGroup.GetSeriesList(), out min, out max, axis);
+                if (axis.imethod_3())
+                    axis.MinValue = min;
+                if (axis.imethod_5())
+                    axis.MaxValue = max;
+                axis.CalculateScale();
+                return;
+            }
+            int count = ChartLayout.AxisLayout.GetMaxPointCount(seriesGroup.GetSeriesList());
+            if (categories != null && categories.Count > count)
+                count = categories.Count;
+            if (axis.imethod_3())
+                axis.MinValue = 1;
+            if (axis.imethod_5())
+                axis.MaxValue = count;
+            if (axis.imethod_7())
+                axis.MajorUnit = 1;
+            if (axis.imethod_9())
+                axis.MinorUnit = axis.MajorUnit / 2;
+        }
+
+        /// <summary>
+        /// Gives the axes of a group what the type of its first series plots against: a bubble
+        /// series plots its X values on the category axis, which then does not cross between
+        /// categories (as the other layout copy does for bubble series). Scatter groups get the
+        /// same from the axis placement (SetAxisFlags/ApplyAxisCategoryRule); the crossing and
+        /// orientation come from the axis slots and the rotation flag that follow this call.
+        /// </summary>
+        internal static void wddLJiAJv(Charting8.Axis2 categoryAxis, Charting8.Axis2 valueAxis, Charting9.SeriesCollection2 seriesGroup, K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries)
+        {
+            if (categoryAxis == null || seriesGroup == null || seriesGroup.Count == 0 || firstSeries == null)
+                return;
+            if (firstSeries.method_22() == ChartEnums.ChartType2.Bubble)
+                categoryAxis.AxisBetweenCategories = false;
+        }
+
+        internal static void ApplyAxisDefaults(Charting8.Axis2 categoryAxis, Charting8.Axis2 valueAxis, Charting9.SeriesCollection2 seriesGroup, K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries)
+        {
+            wddLJiAJv(categoryAxis, valueAxis, seriesGroup, firstSeries);
+        }
+
+        /// <summary>
+        /// What the tick label offset (a percentage of the sample text width, LabelStyle.Offset)
+        /// is divided by to give pixels: per cent, in either direction. Which sample text is
+        /// measured rests on a hidden string.
+        /// </summary>
+        internal static float DEnTkJNmw(v9nHdikWTV42FAhiJbO.ChartModel chart, bool isVertical)
+        {
+            return 100f;
+        }
+
+        internal static float GetScaleFactor(v9nHdikWTV42FAhiJbO.ChartModel chart, bool isVertical) { return DEnTkJNmw(chart, isVertical); }
+
+        /// <summary>
         /// Draws the drop lines or high-low lines that a series' layout collected in its line
         /// format, clipped to the plot area (the same for every chart type that has them).
         /// </summary>
