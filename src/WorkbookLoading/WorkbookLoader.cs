@@ -429,7 +429,7 @@ namespace WorkbookLoading
 
         private void ReadPackageRelationships()
         {
-            string documentCore = "_rels/.rels";
+            string documentCore = "[Content_Types].xml";
             SpreadsheetPackageReader.PackageReader yd = new SpreadsheetPackageReader.PackageReader(this.registry);
             XmlTextReader wbr = OpenReader(this.archive, documentCore);
             yd.ReadEntries(wbr);

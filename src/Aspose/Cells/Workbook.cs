@@ -108,6 +108,10 @@ namespace Aspose.Cells
             }
             WorkbookLoadSource source = new WorkbookLoadSource(file, stream);
             ez.PackageArchive archive = source.Archive;
+            this.linkCleaner = new App.LinkCleanup.LinkCleaner(this);
+            this.linkCleaner.Package = new wnatcfj7U4bsiH1JAfl.WorkbookPackage();
+            this.linkCleaner.Package.eep = source;
+            this.linkCleaner.Package.Obo86LMKT = archive;
             if (archive.IndexOf("xl/workbook.bin", true) != -1)
             {
                 this.loadState = new WorkbookLoadState(source);
