@@ -477,12 +477,12 @@ namespace FormulaEvaluation
                     l = this.EvaluateReference(ex, b);
                     break;
                 }
-            case ev.TokenKind.Function:
+            case ev.TokenKind.Operator:
                 {
                     l = this.DispatchFunction(ex, b);
                     break;
                 }
-            case ev.TokenKind.Formula:
+            case ev.TokenKind.Function:
                 {
                     l = this.EvaluateFormula(ex, b);
                     break;
@@ -498,12 +498,12 @@ namespace FormulaEvaluation
                     r = this.EvaluateReference(ey, b);
                     break;
                 }
-            case ev.TokenKind.Function:
+            case ev.TokenKind.Operator:
                 {
                     r = this.DispatchFunction(ey, b);
                     break;
                 }
-            case ev.TokenKind.Formula:
+            case ev.TokenKind.Function:
                 {
                     r = this.EvaluateFormula(ey, b);
                     break;
@@ -560,12 +560,12 @@ namespace FormulaEvaluation
                     l = this.EvaluateReference(ex, b);
                     break;
                 }
-            case ev.TokenKind.Function:
+            case ev.TokenKind.Operator:
                 {
                     l = this.DispatchFunction(ex, b);
                     break;
                 }
-            case ev.TokenKind.Formula:
+            case ev.TokenKind.Function:
                 {
                     l = this.EvaluateFormula(ex, b);
                     break;
@@ -581,12 +581,12 @@ namespace FormulaEvaluation
                     r = this.EvaluateReference(ey, b);
                     break;
                 }
-            case ev.TokenKind.Function:
+            case ev.TokenKind.Operator:
                 {
                     r = this.DispatchFunction(ey, b);
                     break;
                 }
-            case ev.TokenKind.Formula:
+            case ev.TokenKind.Function:
                 {
                     r = this.EvaluateFormula(ey, b);
                     break;

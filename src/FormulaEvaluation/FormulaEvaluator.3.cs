@@ -551,10 +551,10 @@ namespace FormulaEvaluation
                     case TokenKind.Reference:
                         ret1 = EvaluateReference(cgh1, cell);
                         break;
-                    case TokenKind.Function:
+                    case TokenKind.Operator:
                         ret1 = DispatchFunction(cgh1, cell);
                         break;
-                    case TokenKind.Formula:
+                    case TokenKind.Function:
                         ret1 = EvaluateFormula(cgh1, cell);
                         break;
                     default:
@@ -567,10 +567,10 @@ namespace FormulaEvaluation
                     case TokenKind.Reference:
                         ret2 = EvaluateReference(cgh2, cell);
                         break;
-                    case TokenKind.Function:
+                    case TokenKind.Operator:
                         ret2 = DispatchFunction(cgh2, cell);
                         break;
-                    case TokenKind.Formula:
+                    case TokenKind.Function:
                         ret2 = EvaluateFormula(cgh2, cell);
                         break;
                     default:
@@ -605,9 +605,9 @@ namespace FormulaEvaluation
                         ret1 = EvaluateReference(cgh, cell);
                         ret1 = ValueConverter.UakMmRXli(ret1, tXQulkerJN.Settings.Date1904);
                         return ret1;
-                    case TokenKind.Function:
+                    case TokenKind.Operator:
                         return DispatchFunction(cgh, cell);
-                    case TokenKind.Formula:
+                    case TokenKind.Function:
                         return EvaluateFormula(cgh, cell);
                 }
             }

@@ -21,10 +21,10 @@ namespace FormulaEvaluation {
                     case ev.TokenKind.Reference:
                         value = EvaluateReference(leftNode, cell);
                         break;
-                    case ev.TokenKind.Function:
+                    case ev.TokenKind.Operator:
                         value = DispatchFunction(leftNode, cell);
                         break;
-                    case ev.TokenKind.Expression:
+                    case ev.TokenKind.Function:
                         value = EvaluateFormula(leftNode, cell);
                         break;
                     default:
@@ -35,10 +35,10 @@ namespace FormulaEvaluation {
                     case ev.TokenKind.Reference:
                         other = EvaluateReference(rightNode, cell);
                         break;
-                    case ev.TokenKind.Function:
+                    case ev.TokenKind.Operator:
                         other = DispatchFunction(rightNode, cell);
                         break;
-                    case ev.TokenKind.Expression:
+                    case ev.TokenKind.Function:
                         other = EvaluateFormula(rightNode, cell);
                         break;
                     default:
@@ -49,7 +49,7 @@ namespace FormulaEvaluation {
             }
             FormulaTokens3.FormulaNode operand = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             switch (operand.YwQuN1qEE()) {
-                case ev.TokenKind.Function:
+                case ev.TokenKind.Operator:
                     value = this.DispatchFunction(operand, cell);
                     if ((value == null)) {
                         return 0.0;
@@ -128,7 +128,7 @@ namespace FormulaEvaluation {
                             
                     }
                     
-                case ev.TokenKind.Expression:
+                case ev.TokenKind.Function:
                     value = this.EvaluateFormula(operand, cell);
                     if ((value == null)) {
                         return 0.0;
@@ -243,10 +243,10 @@ namespace FormulaEvaluation {
                 case ev.TokenKind.Reference:
                     left = EvaluateReference(leftNode, cell);
                     break;
-                case ev.TokenKind.Function:
+                case ev.TokenKind.Operator:
                     left = DispatchFunction(leftNode, cell);
                     break;
-                case ev.TokenKind.Expression:
+                case ev.TokenKind.Function:
                     left = EvaluateFormula(leftNode, cell);
                     break;
                 default:
@@ -257,10 +257,10 @@ namespace FormulaEvaluation {
                 case ev.TokenKind.Reference:
                     right = EvaluateReference(rightNode, cell);
                     break;
-                case ev.TokenKind.Function:
+                case ev.TokenKind.Operator:
                     right = DispatchFunction(rightNode, cell);
                     break;
-                case ev.TokenKind.Expression:
+                case ev.TokenKind.Function:
                     right = EvaluateFormula(rightNode, cell);
                     break;
                 default:
@@ -323,10 +323,10 @@ namespace FormulaEvaluation {
                 case ev.TokenKind.Reference:
                     left = EvaluateReference(leftNode, cell);
                     break;
-                case ev.TokenKind.Function:
+                case ev.TokenKind.Operator:
                     left = DispatchFunction(leftNode, cell);
                     break;
-                case ev.TokenKind.Expression:
+                case ev.TokenKind.Function:
                     left = EvaluateFormula(leftNode, cell);
                     break;
                 default:
@@ -347,10 +347,10 @@ namespace FormulaEvaluation {
                 case ev.TokenKind.Reference:
                     right = EvaluateReference(rightNode, cell);
                     break;
-                case ev.TokenKind.Function:
+                case ev.TokenKind.Operator:
                     right = DispatchFunction(rightNode, cell);
                     break;
-                case ev.TokenKind.Expression:
+                case ev.TokenKind.Function:
                     right = EvaluateFormula(rightNode, cell);
                     break;
                 default:

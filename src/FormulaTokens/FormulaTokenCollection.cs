@@ -47,7 +47,7 @@ namespace FormulaTokens
             // After a flush the last token is the folded literal; with no text the existing last
             // token is used. An empty list with no text throws.
             operand = (FormulaNode)this.InnerList[base.Count - 1];
-            if (operand.YwQuN1qEE() == TokenKind.Operand)
+            if (operand.YwQuN1qEE() == TokenKind.BinaryOperator)
             {
                 throw new CellsException(ExceptionType.Formula, FeatureFlags.IUuZohKNx(358312));
             }
@@ -56,7 +56,7 @@ namespace FormulaTokens
             // node replaces it at the end of the list.
             this.InnerList.RemoveAt(base.Count - 1);
             operatorNode = new FormulaNode();
-            operatorNode.kxPUoDvSH(TokenKind.Operator);
+            operatorNode.kxPUoDvSH(TokenKind.UnaryOperator);
             operatorNode.method_4(FeatureFlags.IUuZohKNx(358348));
             operatorNode.method_10(ParseErrors.jKcuwmi8H);
             operatorNode.ll6NBAw98(operand);
@@ -67,7 +67,7 @@ namespace FormulaTokens
         internal void AddFunctionName(StringBuilder pendingText, string name, bool isVolatile)
         {
             FormulaNode node = new FormulaNode();
-            node.kxPUoDvSH(TokenKind.Operand);
+            node.kxPUoDvSH(TokenKind.BinaryOperator);
             node.method_4(name);
             // Level 3 marks the node as pending, the same mark AddOperandToken and the fold loops
             // test for.
@@ -76,9 +76,9 @@ namespace FormulaTokens
             {
                 FlushPendingText(pendingText);
             }
-            else if (base.Count <= 0)
+            if (base.Count <= 0)
             {
-                node.kxPUoDvSH(TokenKind.Operator);
+                node.kxPUoDvSH(TokenKind.UnaryOperator);
                 if (isVolatile)
                 {
                     node.method_10(ParseErrors.yiPNpruUd);
@@ -92,12 +92,12 @@ namespace FormulaTokens
             {
                 FormulaNode last = (FormulaNode)InnerList[base.Count - 1];
                 TokenKind lastKind = last.YwQuN1qEE();
-                // A function name after an operand or after a pending unary operator is stored as
-                // an Operator node; otherwise it stays an Operand, with the volatile flag choosing
+                // A sign after a binary operator or after a pending unary operator is a unary
+                // operator; otherwise it stays a binary operator, with the volatile flag choosing
                 // its data.
-                if (lastKind == TokenKind.Operand || (lastKind == TokenKind.Operator && last.dDFRnmUkW == 3))
+                if (lastKind == TokenKind.BinaryOperator || (lastKind == TokenKind.UnaryOperator && last.dDFRnmUkW == 3))
                 {
-                    node.kxPUoDvSH(TokenKind.Operator);
+                    node.kxPUoDvSH(TokenKind.UnaryOperator);
                     if (isVolatile)
                     {
                         node.method_10(ParseErrors.yiPNpruUd);
@@ -139,9 +139,9 @@ namespace FormulaTokens
                 FormulaNode last = (FormulaNode)InnerList[base.Count - 1];
                 switch (last.YwQuN1qEE())
                 {
-                    case TokenKind.Operand:
+                    case TokenKind.BinaryOperator:
                         throw new CellsException(ExceptionType.Formula, FeatureFlags.IUuZohKNx(358426));
-                    case TokenKind.Operator:
+                    case TokenKind.UnaryOperator:
                         // An operand straight after a pending unary operator with no text to flush
                         // is rejected.
                         if (last.dDFRnmUkW == 3)
@@ -156,7 +156,7 @@ namespace FormulaTokens
             FormulaNode node = new FormulaNode();
             node.method_4(text);
             node.method_10(data);
-            node.kxPUoDvSH(TokenKind.Operand);
+            node.kxPUoDvSH(TokenKind.BinaryOperator);
             node.dDFRnmUkW = level;
             InnerList.Add(node);
             return true;
@@ -175,7 +175,7 @@ namespace FormulaTokens
                     if (current >= 0)
                     {
                         FormulaNode previous = (FormulaNode)InnerList[current];
-                        if (previous.YwQuN1qEE() == TokenKind.Operator)
+                        if (previous.YwQuN1qEE() == TokenKind.UnaryOperator)
                         {
                             if (previous.dDFRnmUkW != 3)
                             {
@@ -215,7 +215,7 @@ namespace FormulaTokens
                 for (int index = base.Count - 1; index >= 0; index--)
                 {
                     FormulaNode previous = (FormulaNode)InnerList[index];
-                    if (previous.YwQuN1qEE() != TokenKind.Operator || previous.dDFRnmUkW != 3)
+                    if (previous.YwQuN1qEE() != TokenKind.UnaryOperator || previous.dDFRnmUkW != 3)
                     {
                         break;
                     }

@@ -1200,12 +1200,12 @@ namespace Aspose.Cells
         }
 
         /// <summary>
-        /// Takes the formula of source without its style, as a cell that a formula is copied to
-        /// for calculation.
+        /// Records source, a formula cell that read this cell while it was calculated, as a
+        /// dependent (AddDependent).
         /// </summary>
         internal void YFKNKaNJ5(Cell source)
         {
-            CopyContent(source, true);
+            AddDependent(source);
         }
 
         // ----- shifting -----
