@@ -8,50 +8,95 @@ namespace WelsaTor.Tests.Engine
 {
     /// <summary>
     /// Workbook.CalculateFormula. Formula text compiles only behind hidden flags (setting
-    /// Cell.Formula, the serializer's operand encoding), so the formula cell is given its tokens
-    /// as a binary reader hands them over: the token length, the tokens, the extra length.
+    /// Cell.Formula, the serializer's operand encoding) and a package's sheets are read through
+    /// hidden element names, so each formula cell is given its tokens as a reader hands them over:
+    /// the package layout (4-byte length, tokens, 4-byte extra length; 4-byte rows) or the binary
+    /// layout (2-byte length, tokens; 2-byte rows).
     /// </summary>
     public class CalculationTests
     {
-        private static byte[] Tokens(params byte[][] tokens)
+        private static readonly byte[] Multiply = { 0x05 };
+        private static readonly byte[] Add = { 0x03 };
+        private static readonly byte[] One = { 0x1E, 1, 0 };
+
+        private static byte[] Tokens(bool package, params byte[][] tokens)
         {
             List<byte> body = new List<byte>();
             foreach (byte[] token in tokens)
             {
                 body.AddRange(token);
             }
-            List<byte> data = new List<byte>(BitConverter.GetBytes(body.Count));
+            List<byte> data = new List<byte>(package ? BitConverter.GetBytes(body.Count) : BitConverter.GetBytes((ushort)body.Count));
             data.AddRange(body);
-            data.AddRange(new byte[4]);
+            if (package)
+            {
+                data.AddRange(new byte[4]);
+            }
             return data.ToArray();
         }
 
-        // A relative reference to a cell: code, 4-byte row, 2-byte column with the relative bits.
-        private static byte[] Ref(int row, int column)
+        // A relative reference to a cell: the code, the row, the column with the relative bits.
+        private static byte[] Ref(bool package, int row, int column)
         {
-            return new byte[] { 0x24, (byte)row, 0, 0, 0, (byte)column, 0xC0 };
+            return package ? new byte[] { 0x24, (byte)row, 0, 0, 0, (byte)column, 0xC0 } : new byte[] { 0x24, (byte)row, 0, (byte)column, 0xC0 };
         }
 
-        [Fact]
-        public void AFormulaCellGetsItsValueAndTheCellsItReadsKeepTheirs()
+        // A1 = 2, A2 = 3, B1 = "abc"; A3 takes the tokens with a wrong cached value.
+        private static Cell Sheet(Workbook workbook, byte[] tokens)
         {
-            Workbook workbook = new Workbook();
             Cells cells = workbook.Worksheets[0].Cells;
             cells[0, 0].PutValue(2);
             cells[1, 0].PutValue(3);
+            cells[0, 1].PutValue("abc");
             Cell formula = cells[2, 0];
-            // A1*A2+1 with a wrong cached value.
-            formula.SetFormulaResult(new FormulaResult(null, Tokens(Ref(0, 0), Ref(1, 0), new byte[] { 0x05 }, new byte[] { 0x1E, 1, 0 }, new byte[] { 0x03 }), null));
+            formula.SetFormulaResult(new FormulaResult(null, tokens, null));
             formula.SetFormulaResult((object)99.0, 0);
+            return formula;
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void AFormulaCellGetsItsValueAndTheCellsItReadsKeepTheirs(bool package)
+        {
+            Workbook workbook = new Workbook();
+            if (!package)
+            {
+                workbook.FileFormat = FileFormatType.Default;
+            }
+            // A1*A2+1
+            Cell formula = Sheet(workbook, Tokens(package, Ref(package, 0, 0), Ref(package, 1, 0), Multiply, One, Add));
             Assert.True(formula.IsFormula);
             Assert.Equal(99.0, formula.Value);
 
             workbook.CalculateFormula();
 
             Assert.Equal(7.0, Convert.ToDouble(formula.Value));
+            Cells cells = workbook.Worksheets[0].Cells;
             Assert.False(cells[0, 0].IsFormula);
             Assert.Equal(2, Convert.ToInt32(cells[0, 0].Value));
             Assert.Equal(3, Convert.ToInt32(cells[1, 0].Value));
+        }
+
+        /// <summary>
+        /// The evaluator finds a function by its name, and the names on both sides are hidden
+        /// strings (the lookups hand back their keys), so SUM(A1:A2) and LEN(B1) find no function
+        /// and give the name error, as an unknown function does.
+        /// </summary>
+        [Fact]
+        public void AFunctionCallGivesTheNameErrorWhileFunctionNamesAreHidden()
+        {
+            byte[] area = { 0x25, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0xC0, 0, 0xC0 };
+            byte[] sum = { 0x22, 1, 4, 0 };
+            byte[] len = { 0x21, 32, 0 };
+            foreach (byte[] tokens in new[] { Tokens(true, area, sum), Tokens(true, Ref(true, 0, 1), len) })
+            {
+                Workbook workbook = new Workbook();
+                Cell formula = Sheet(workbook, tokens);
+                workbook.CalculateFormula();
+                Assert.Equal(CellValueType.IsError, formula.Type);
+                Assert.Equal("#NAME?", formula.Value);
+            }
         }
     }
 }
