@@ -32,7 +32,7 @@ namespace FormulaEvaluation2
                         break;
 
                     case ev.TokenKind.Operator:
-                        leftValue = EvaluateOperator(left, cell);
+                        leftValue = EvaluateOperator2(left, cell);
                         break;
 
                     case ev.TokenKind.Function:
@@ -47,7 +47,7 @@ namespace FormulaEvaluation2
                         break;
 
                     case ev.TokenKind.Operator:
-                        rightValue = EvaluateOperator(right, cell);
+                        rightValue = EvaluateOperator2(right, cell);
                         break;
 
                     case ev.TokenKind.Function:
@@ -122,7 +122,7 @@ namespace FormulaEvaluation2
                         return ErrorValues2.ErrorValue.Value;
 
                     case ev.TokenKind.Operator:
-                        result = EvaluateOperator(operand, cell);
+                        result = EvaluateOperator2(operand, cell);
                         if (result == null) return 0.0;
                         if (result is ErrorValues2.ErrorValue) return result;
                         switch (System.Type.GetTypeCode(result.GetType()))
@@ -209,7 +209,7 @@ namespace FormulaEvaluation2
                     break;
 
                 case ev.TokenKind.Operator:
-                    leftValue = EvaluateOperator(left, cell);
+                    leftValue = EvaluateOperator2(left, cell);
                     break;
 
                 case ev.TokenKind.Function:
@@ -224,7 +224,7 @@ namespace FormulaEvaluation2
                     break;
 
                 case ev.TokenKind.Operator:
-                    rightValue = EvaluateOperator(right, cell);
+                    rightValue = EvaluateOperator2(right, cell);
                     break;
 
                 case ev.TokenKind.Function:
@@ -279,7 +279,7 @@ namespace FormulaEvaluation2
                     break;
 
                 case ev.TokenKind.Operator:
-                    leftValue = EvaluateOperator(left, cell);
+                    leftValue = EvaluateOperator2(left, cell);
                     break;
 
                 case ev.TokenKind.Function:
@@ -304,7 +304,7 @@ namespace FormulaEvaluation2
                     break;
 
                 case ev.TokenKind.Operator:
-                    rightValue = EvaluateOperator(right, cell);
+                    rightValue = EvaluateOperator2(right, cell);
                     break;
 
                 case ev.TokenKind.Function:

@@ -18,6 +18,7 @@ namespace WelsaTor.Tests.Engine
         private static readonly byte[] Multiply = { 0x05 };
         private static readonly byte[] Add = { 0x03 };
         private static readonly byte[] One = { 0x1E, 1, 0 };
+        private static readonly byte[] Parentheses = { 0x15 };
 
         private static byte[] Tokens(bool package, params byte[][] tokens)
         {
@@ -64,15 +65,17 @@ namespace WelsaTor.Tests.Engine
             {
                 workbook.FileFormat = FileFormatType.Default;
             }
-            // A1*A2+1
+            // A3 = A1*A2+1, B3 = (A1+1)*A2
             Cell formula = Sheet(workbook, Tokens(package, Ref(package, 0, 0), Ref(package, 1, 0), Multiply, One, Add));
+            Cells cells = workbook.Worksheets[0].Cells;
+            cells[2, 1].SetFormulaResult(new FormulaResult(null, Tokens(package, Ref(package, 0, 0), One, Add, Parentheses, Ref(package, 1, 0), Multiply), null));
             Assert.True(formula.IsFormula);
             Assert.Equal(99.0, formula.Value);
 
             workbook.CalculateFormula();
 
             Assert.Equal(7.0, Convert.ToDouble(formula.Value));
-            Cells cells = workbook.Worksheets[0].Cells;
+            Assert.Equal(9.0, Convert.ToDouble(cells[2, 1].Value));
             Assert.False(cells[0, 0].IsFormula);
             Assert.Equal(2, Convert.ToInt32(cells[0, 0].Value));
             Assert.Equal(3, Convert.ToInt32(cells[1, 0].Value));
