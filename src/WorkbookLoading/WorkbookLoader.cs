@@ -400,10 +400,8 @@ namespace WorkbookLoading
             for (int i = 0; i < pivotTables.Count; i++)
             {
                 G8rT90siKC0tl0A4YDD.SheetLink pti = (G8rT90siKC0tl0A4YDD.SheetLink)pivotTables[i];
-                // Substring(4) drops four characters though the tested prefix "../" is only three
-                // long.
                 if (pti.Target.StartsWith("../"))
-                    pti.Target = pti.Target.Substring(4);
+                    pti.Target = pti.Target.Substring(3);
 
                 string path = "xl/" + pti.Target;
 
