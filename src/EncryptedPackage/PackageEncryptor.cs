@@ -217,7 +217,7 @@ namespace EncryptedPackage
 				bw.Write(value, 0, 12);
 				value = new byte[16];
 				bw.Write(Encoding.Unicode.GetBytes(Resources2.FeatureFlags.IUuZohKNx(720244)));
-				this.HashPassword(this.password, this.salt);
+				this.hashedPassword = this.HashPassword(this.password, this.salt);
 				data = new byte[]
 				{
 					0,
