@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
@@ -84,22 +85,31 @@ namespace WelsaTor.Tests.Engine
             return result;
         }
 
+        // A package whose one part is stored plain, so that it spans two 4096-byte segments.
+        private static byte[] Package(string text)
+        {
+            MemoryStream stream = new MemoryStream();
+            using (ZipArchive zip = new ZipArchive(stream, ZipArchiveMode.Create, true))
+            using (StreamWriter writer = new StreamWriter(zip.CreateEntry("xl/workbook.xml", CompressionLevel.NoCompression).Open()))
+            {
+                writer.Write(text);
+            }
+            return stream.ToArray();
+        }
+
         [Fact]
         public void ProtectedPackage_OpensWithTheRightPasswordAndIsRefusedWithAWrongOne()
         {
-            byte[] package = new byte[5000];
-            for (int i = 0; i < package.Length; i++)
-            {
-                package[i] = (byte)(i * 7);
-            }
+            string text = "<workbook>" + new string('x', 5000) + "</workbook>";
             byte[] right = Sha1(Encoding.Unicode.GetBytes("secret password"));
 
-            PasswordVerifier verifier = Protected(right, package);
+            PasswordVerifier verifier = Protected(right, Package(text));
             Assert.True(verifier.CheckVerifier());
-            Stream opened = verifier.DecryptPayload();
-            byte[] plain = new byte[package.Length];
-            Assert.Equal(plain.Length, opened.Read(plain, 0, plain.Length));
-            Assert.Equal(package, plain);
+            ez.PackageArchive package = ez.PackageArchive.Open(verifier.DecryptPayload());
+            using (StreamReader reader = new StreamReader(package.OpenEntry(package.GetEntry("xl/workbook.xml"))))
+            {
+                Assert.Equal(text, reader.ReadToEnd());
+            }
 
             verifier.Salt = Sha1(Encoding.Unicode.GetBytes("wrong password"));
             Assert.False(verifier.CheckVerifier());
