@@ -10,21 +10,17 @@ namespace apSCBJ9Xi9ttmFWyHLP
 	{
 		/// <summary>
 		/// Decodes a quoted-printable body, read as text in the given encoding: "=XX" stands for
-		/// the byte XX and a '=' at the end of a line joins it to the next. The result is a new
-		/// stream at its start.
+		/// the byte XX and a '=' at the end of a line joins it to the next; every other line keeps
+		/// its line end, as a stored body does. The result is a new stream at its start.
 		/// </summary>
 		internal static Stream ht6N2UlnT(Stream content, Encoding encoding)
 		{
 			MemoryStream result = new MemoryStream();
 			StreamReader reader = new StreamReader(content, encoding);
 			string line;
-			bool first = true;
 			bool joined = false;
 			while ((line = reader.ReadLine()) != null)
 			{
-				if (!first && !joined)
-					result.Write(new byte[] { 13, 10 }, 0, 2);
-				first = false;
 				joined = false;
 				line = line.TrimEnd(' ', '\t');
 				int i = 0;
@@ -50,6 +46,8 @@ namespace apSCBJ9Xi9ttmFWyHLP
 					result.Write(bytes, 0, bytes.Length);
 					i++;
 				}
+				if (!joined)
+					result.Write(new byte[] { 13, 10 }, 0, 2);
 			}
 			result.Position = 0;
 			return result;
