@@ -177,13 +177,16 @@ namespace HtmlImport
 
 		/// <summary>
 		/// A converter that fills the workbook's sheets, starting at the first one, with the
-		/// default load options until SetLoadOptions gives others.
+		/// default load options until SetLoadOptions gives others; numbers are read in the
+		/// current culture, as the text importer reads them.
 		/// </summary>
 		internal HtmlSheetImporter(Workbook workbook)
 		{
 			this.workbook = workbook;
 			this.worksheets = workbook.Worksheets;
 			this.loadOptions = new HTMLLoadOptions();
+			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+			this.numericParser = new Parsing.NumberParser(culture, new Localization2.NumberFormatSymbols(culture), new CalendarData.NumberSettings());
 			this.namedStyleIds = new Hashtable();
 			this.pictureInfos = new Hashtable();
 		}
