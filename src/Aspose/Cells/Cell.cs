@@ -411,6 +411,13 @@ namespace Aspose.Cells
                 {
                     return ErrorText((ErrorValues2.ErrorValue)value);
                 }
+                // A number or date shows in the style's number format, when it has one other than General.
+                Style style = Vnl79y1wj();
+                string format = string.IsNullOrEmpty(style.Custom) ? GetWorksheets().T6luatGVD(style.Number) : style.Custom;
+                if (format.Length > 0 && format != App.CellFormatting.EnumConverters.GetBuiltInNumberFormat(0))
+                {
+                    return Localization.ResourceLookup.LookupString(new nt.ColorPalette(CultureInfo.CurrentCulture, null, Date1904), value, format);
+                }
                 if (value is DateTime)
                 {
                     return ((DateTime)value).ToString(CultureInfo.CurrentCulture);
@@ -428,7 +435,7 @@ namespace Aspose.Cells
         }
 
         /// <summary>
-        /// The text the cell shows; without a number-format engine it is the string value.
+        /// The text the cell shows: the string value, in the style's number format.
         /// </summary>
         internal string t1gDEuILm(int width, bool forPrint)
         {

@@ -1,0 +1,61 @@
+using System;
+using System.Globalization;
+using System.Threading;
+using Aspose.Cells;
+using Xunit;
+
+namespace WelsaTor.Tests.Engine
+{
+    /// <summary>
+    /// Cell.StringValue shows a number or date in its style's number format. Numeric patterns
+    /// ("0.00", percentages) build their digit sections only behind hidden flags, so the tests
+    /// take date and time formats, General and text.
+    /// </summary>
+    public class NumberFormatTests
+    {
+        static string Show(Cells cells, int row, object value, int number, string custom)
+        {
+            Cell cell = cells[row, 0];
+            if (value is DateTime) cell.PutValue((DateTime)value); else if (value is double) cell.PutValue((double)value); else cell.PutValue((string)value);
+            Style style = cell.GetStyle();
+            if (custom != null) style.Custom = custom; else style.Number = number;
+            cell.SetStyle(style);
+            return cell.StringValue;
+        }
+
+        static void InCulture(CultureInfo culture, Action action)
+        {
+            CultureInfo old = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = culture;
+            try { action(); }
+            finally { Thread.CurrentThread.CurrentCulture = old; }
+        }
+
+        [Fact]
+        public void ANumberOrDateShowsInTheDateFormatOfItsStyle()
+        {
+            InCulture(CultureInfo.InvariantCulture, () =>
+            {
+                Cells cells = new Workbook().Worksheets[0].Cells;
+                // 45000.75 is 15 March 2023, 18:00.
+                Assert.Equal("3/15/2023", Show(cells, 0, 45000.75, 14, null));
+                Assert.Equal("3/15/2023 18:00", Show(cells, 1, 45000.75, 22, null));
+                Assert.Equal("2023-03-15 18:00:00", Show(cells, 2, 45000.75, 0, "yyyy-mm-dd hh:mm:ss"));
+                Assert.Equal("Wednesday", Show(cells, 3, 45000.75, 0, "dddd"));
+                Assert.Equal("29 February 2024 1:05 PM", Show(cells, 4, new DateTime(2024, 2, 29, 13, 5, 0), 0, "d mmmm yyyy h:mm AM/PM"));
+            });
+        }
+
+        [Fact]
+        public void GeneralAndTextFormatsLeaveTheValueAsItIs()
+        {
+            InCulture(CultureInfo.InvariantCulture, () =>
+            {
+                Cells cells = new Workbook().Worksheets[0].Cells;
+                Assert.Equal("1234.5678", Show(cells, 0, 1234.5678, 0, null));
+                Assert.Equal("1234.5678", Show(cells, 1, 1234.5678, 49, null));
+                Assert.Equal("abc", Show(cells, 2, "abc", 14, null));
+            });
+        }
+    }
+}
