@@ -40,13 +40,13 @@ namespace ColorParsing
 			return hexValue;
 		}
 		/// <summary>
-		/// Offset points just past '['. Sets color or hexValue as a side effect and returns the
+		/// Offset points at the '[' (as every caller passes it). Sets color or hexValue as a side effect and returns the
 		/// index after the closing ']'. An unrecognised tag is skipped up to its ']', or to Count
 		/// if there is none.
 		/// </summary>
 		internal int ParseColorTag(char[] Data, int Offset, int Count, StringBuilder Sb, bool Special)
 		{
-			switch (Data[Offset])
+			switch (Data[++Offset])
 			{
 				// For [$text-hex], the part before '-' is emitted as literal text and the hex part
 				// becomes the locale id. [$text] with no dash emits all of it as text. Each '-'

@@ -50,13 +50,14 @@ namespace km
 		}
 
 		/// <summary>
-		/// Appends the characters from start up to end.
+		/// Appends the literal text from start up to end (a quoted run, a locale tag's text) to a
+		/// date pattern, each character escaped so that the pattern shows it as it is.
 		/// </summary>
 		internal static void NP2L2d8Vc(StringBuilder builder, char[] data, int start, int end)
 		{
-			if (end > start)
+			for (; start < end; start++)
 			{
-				builder.Append(data, start, end - start);
+				builder.Append('\\').Append(data[start]);
 			}
 		}
 

@@ -100,7 +100,7 @@ namespace Spreadsheet.DateFormatting {
             ArrayList parts = new ArrayList(3);
             StringBuilder builder = new StringBuilder((end 
                             - index));
-            ProcessPattern(format, index, end, builder);
+            TranslateComponents(format, index, end, builder);
             format = builder.ToString().ToCharArray();
             builder.Length = 0;
             index = 0;

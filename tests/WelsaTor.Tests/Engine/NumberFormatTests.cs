@@ -46,6 +46,24 @@ namespace WelsaTor.Tests.Engine
             });
         }
 
+        /// <summary>
+        /// Quoted text, a locale tag's text and elapsed hours reach their sections: the tags and
+        /// quotes are kept until the date runs are split out, and literal text is escaped in the
+        /// date pattern.
+        /// </summary>
+        [Fact]
+        public void QuotedTextLocaleTextAndElapsedTimeShowInADateFormat()
+        {
+            InCulture(CultureInfo.InvariantCulture, () =>
+            {
+                Cells cells = new Workbook().Worksheets[0].Cells;
+                Assert.Equal("15 of March", Show(cells, 0, 45000.75, 0, "d \"of\" mmmm"));
+                Assert.Equal("\u20AC2023", Show(cells, 1, 45000.75, 0, "[$\u20AC-407]yyyy"));
+                Assert.Equal("36:00:00", Show(cells, 2, 1.5, 0, "[h]:mm:ss"));
+                Assert.Equal("1080018:00:00", Show(cells, 3, 45000.75, 46, null));
+            });
+        }
+
         [Fact]
         public void GeneralAndTextFormatsLeaveTheValueAsItIs()
         {
