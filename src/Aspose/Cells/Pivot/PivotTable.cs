@@ -859,7 +859,6 @@ namespace Aspose.Cells.Pivot
 				{
 					pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField = (pHcCcS57XN3wm2GwtQT.PivotCacheField)cache.Fields[i];
 					PivotField field = i < this.baseFields.Count ? this.baseFields[i] : this.baseFields.bgu(cacheField);
-					field.HUoQAwrVn = cacheField;
 					RefreshItems(field, cacheField);
 				}
 			}
@@ -869,14 +868,16 @@ namespace Aspose.Cells.Pivot
 
 		private static void RefreshItems(PivotField field, pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField)
 		{
-			if (cacheField.mJSUNv6uL == null)
-				return;
+			// The hidden values are read through the field's old cache field, before it is replaced.
 			ArrayList hidden = new ArrayList();
 			foreach (PivotItem item in field.PivotItems)
 			{
 				if (item.IsHidden && item.Value != null)
 					hidden.Add(item.Value);
 			}
+			field.HUoQAwrVn = cacheField;
+			if (cacheField.mJSUNv6uL == null)
+				return;
 			field.PivotItems.Clear();
 			for (int i = 0; i < cacheField.mJSUNv6uL.Count; i++)
 			{

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using App.ShapeLinks;
+using Aspose.Cells;
+using Aspose.Cells.Pivot;
+using Fe4MLb53PAH05bkCpOD;
+using Pivot.Cache;
+using Xunit;
+using CacheField = pHcCcS57XN3wm2GwtQT.PivotCacheField;
+
+namespace WelsaTor.Tests.Engine
+{
+    /// <summary>
+    /// PivotTable.RefreshData. The sheet's tables have no public Add, so a table and its list
+    /// cache are set up as the package reader sets them up: a cache in the workbook's cache list
+    /// whose source area is a range of the sheet, and a table of the sheet that shows it.
+    /// </summary>
+    public class PivotTests
+    {
+        private static PivotTable Table(Worksheet sheet, string area)
+        {
+            var caches = sheet.Workbook.Worksheets.GetPivotCaches();
+            var cache = new PivotTableData(caches);
+            caches.Add(cache);
+            cache.SourceType = PivotTableSourceType.ListDatabase;
+            var source = new SheetRangeRecord(cache, sheet, area);
+            source.Area = sheet.Cells.CreateRange(area);
+            cache.SourceAreas = new[] { source };
+            var table = new PivotTable(sheet.PivotTables);
+            sheet.PivotTables.OqXptaWdg(table);
+            table.CacheDefinition = cache;
+            return table;
+        }
+
+        private static List<object> CacheItems(PivotTable table, int field)
+        {
+            var items = new List<object>();
+            foreach (CacheItem item in ((CacheField)table.CacheDefinition.Fields[field]).mJSUNv6uL)
+            {
+                items.Add(item.Value);
+            }
+            return items;
+        }
+
+        private static List<object> Items(PivotField field)
+        {
+            var items = new List<object>();
+            foreach (PivotItem item in field.PivotItems)
+            {
+                items.Add(item.Value);
+            }
+            return items;
+        }
+
+        [Fact]
+        public void ARefreshGivesTheCacheFieldsTheItemsOfTheSourceCells()
+        {
+            var workbook = new Workbook();
+            Worksheet sheet = workbook.Worksheets[0];
+            Cells cells = sheet.Cells;
+            // B3:D6 is the source; its last row is below the used cells, so it reads as blanks.
+            cells[2, 1].PutValue("Region");
+            cells[2, 2].PutValue("Region");
+            cells[2, 3].PutValue("Sales");
+            cells[3, 1].PutValue("East");
+            cells[3, 2].PutValue("Pen");
+            cells[3, 3].PutValue(10);
+            cells[4, 1].PutValue("west");
+            cells[4, 3].PutValue(2.5);
+            cells[5, 1].PutValue("WEST");
+            cells[5, 2].PutValue("Ink");
+            cells[5, 3].PutValue(10);
+            PivotTable table = Table(sheet, "B3:D7");
+
+            table.RefreshData();
+
+            PivotTableData cache = table.CacheDefinition;
+            Assert.Equal(3, cache.Fields.Count);
+            Assert.Equal(new[] { "Region", "Region2", "Sales" }, new[] { ((CacheField)cache.Fields[0]).Name, ((CacheField)cache.Fields[1]).Name, ((CacheField)cache.Fields[2]).Name });
+            Assert.Equal(new object[] { "East", "west", null }, CacheItems(table, 0));
+            Assert.Equal(new object[] { "Pen", null, "Ink" }, CacheItems(table, 1));
+            Assert.Equal(new object[] { 10, 2.5, null }, CacheItems(table, 2));
+            Assert.Equal(3, table.BaseFields.Count);
+            Assert.Equal(new object[] { "East", "west", null }, Items(table.BaseFields[0]));
+            Assert.Equal("west", cache.GetRecordValue(2, 0));
+            Assert.Equal("Ink", cache.GetRecordValue(2, 1));
+            Assert.Null(cache.GetRecordValue(1, 1));
+            Assert.True(table.IsInitialized);
+        }
+
+        /// <summary>
+        /// A hidden item stays hidden by its value when the source's values change their order.
+        /// </summary>
+        [Fact]
+        public void ARefreshKeepsHiddenTheValueThatWasHidden()
+        {
+            var workbook = new Workbook();
+            Cells cells = workbook.Worksheets[0].Cells;
+            cells[0, 0].PutValue("Region");
+            cells[1, 0].PutValue("East");
+            cells[2, 0].PutValue("West");
+            PivotTable table = Table(workbook.Worksheets[0], "A1:A3");
+            table.RefreshData();
+            table.BaseFields[0].PivotItems[1].IsHidden = true;
+            cells[1, 0].PutValue("West");
+            cells[2, 0].PutValue("East");
+
+            table.RefreshData();
+
+            PivotItemCollection items = table.BaseFields[0].PivotItems;
+            Assert.Equal(new object[] { "West", "East" }, Items(table.BaseFields[0]));
+            Assert.True(items[0].IsHidden);
+            Assert.False(items[1].IsHidden);
+        }
+    }
+}
