@@ -46,9 +46,8 @@ namespace ColorScaleRendering
 				else
 					ratio = (float)((this.TargetCell.DoubleValue - minValue)/(maxValue - minValue));
 
-				// The ratio is not clamped, so a cell outside the thresholds gives a component
-				// outside 0..255. Color.FromArgb then throws, null is returned and the cell gets
-				// no fill.
+				// Cells outside the thresholds take the end colours.
+				ratio = System.Math.Max(0, System.Math.Min(1, ratio));
 				double rDelta = (this.Scale.MaxColor.R-this.Scale.MinColor.R)*ratio;
 				int rValue =(int)(rDelta + this.Scale.MinColor.R);
 				double dd2 = (this.Scale.MaxColor.G-this.Scale.MinColor.G)*ratio;
@@ -109,6 +108,7 @@ namespace ColorScaleRendering
 				else
 					ratio = (float)((this.TargetCell.DoubleValue - minValue)/(maxValue - minValue));
 
+				ratio = System.Math.Max(0, System.Math.Min(1, ratio));
 				int rValue =(int)((maxc.R-minc.R)*ratio + minc.R);
 				int gValue = (int)((maxc.G-minc.G)*ratio  + minc.G);
 				int bValue = (int)((maxc.B-minc.B)*ratio  + minc.B);
