@@ -35,7 +35,12 @@ namespace Aspose.Cells.Drawing
         /// </summary>
         public System.Drawing.Color Color
         {
-            get { return this.X368xMpsr.ToDrawingColor(this.parent.GetWorkbook()); }
+            get
+            {
+                // The colour resolves without alpha; the fill's alpha is Transparency.
+                System.Drawing.Color c = this.X368xMpsr.ToDrawingColor(this.parent.GetWorkbook());
+                return c.IsEmpty ? c : System.Drawing.Color.FromArgb(255, c);
+            }
             set { this.X368xMpsr.SetColor(ColorType.RGB, value.ToArgb()); }
         }
 
