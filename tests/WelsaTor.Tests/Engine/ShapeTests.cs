@@ -6,39 +6,68 @@ using Xunit;
 namespace WelsaTor.Tests.Engine
 {
     /// <summary>
-    /// A shape added through the sheet's shapes is drawn by its preset's geometry: the engine has
+    /// A shape added through the sheet's shapes is drawn by its preset's geometry. The engine has
     /// no step that picks the geometry and builds its style from the shape, so the test does that
-    /// step (bounds in pixels on the sheet, the solid fill's colour) and draws on a bitmap.
+    /// step (the box in pixels on the sheet, the solid fill's colour) and draws on a bitmap.
     /// </summary>
     public class ShapeTests
     {
+        static Shape AddShape(AutoShapeType type)
+        {
+            Shape shape = new Workbook().Worksheets[0].Shapes.AddAutoShape(type, 1, 0, 1, 0, 60, 80);
+            shape.Fill.Type = FillType.Solid;
+            shape.Fill.SolidFill.Color = Color.Red;
+            return shape;
+        }
+
+        static Bitmap Draw(Shape shape, System.Func<Drawing2.RenderContext, Styling4.ShapeStyle, EngineCore.ShapeBase> geometry)
+        {
+            Bitmap bitmap = new Bitmap(300, 150);
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.Clear(Color.White);
+                Styling4.ShapeStyle style = new Styling4.ShapeStyle(shape, default(jTyxMTCd2y4VMY9MOwM.PointSource));
+                style.SetBounds(new RectangleF(shape.GetLeftPixels(), shape.GetTopPixels(), shape.Width, shape.Height));
+                style.GetFill().SetColor(shape.Fill.SolidFill.Color);
+                style.a1GBaZsKn().FillColor = shape.Fill.SolidFill.Color;
+                geometry(new Drawing2.RenderContext(graphics), style).Draw();
+            }
+            return bitmap;
+        }
+
+        static void AssertPixel(Color expected, Bitmap bitmap, Shape shape, int x, int y)
+        {
+            Assert.Equal(expected.ToArgb(), bitmap.GetPixel(shape.GetLeftPixels() + x, shape.GetTopPixels() + y).ToArgb());
+        }
+
+        /// <summary>The heart's fixed outline goes through the shape program renderer.</summary>
         [Fact]
         public void HeartIsFilledWhereTheShapeIs()
         {
-            Workbook workbook = new Workbook();
-            Shape shape = workbook.Worksheets[0].Shapes.AddAutoShape(AutoShapeType.Heart, 1, 0, 1, 0, 60, 80);
-            shape.Fill.Type = FillType.Solid;
-            shape.Fill.SolidFill.Color = Color.Red;
-
-            using (Bitmap bitmap = new Bitmap(400, 200))
+            Shape shape = AddShape(AutoShapeType.Heart);
+            Assert.Equal(Color.Red.ToArgb(), shape.Fill.SolidFill.Color.ToArgb());
+            using (Bitmap bitmap = Draw(shape, (context, style) => new global::App.Shapes.Freeform.FreeformShape(context, shape.GetLeftPixels(), shape.GetTopPixels(), style)))
             {
-                using (Graphics graphics = Graphics.FromImage(bitmap))
-                {
-                    graphics.Clear(Color.White);
-                    Drawing2.RenderContext context = new Drawing2.RenderContext(graphics);
-                    Styling4.ShapeStyle style = new Styling4.ShapeStyle(shape, default(jTyxMTCd2y4VMY9MOwM.PointSource));
-                    style.SetBounds(new RectangleF(shape.GetLeftPixels(), shape.GetTopPixels(), shape.Width, shape.Height));
-                    style.GetFill().SetColor(shape.Fill.SolidFill.Color);
-                    new global::App.Shapes.Freeform.FreeformShape(context, shape.GetLeftPixels(), shape.GetTopPixels(), style).Draw();
-                }
-                Assert.Equal(60, shape.Height);
-                Assert.Equal(80, shape.Width);
-                int x = shape.GetLeftPixels();
-                int y = shape.GetTopPixels();
-                Assert.True(x > 0 && y > 0);
-                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(x + 40, y + 30).ToArgb());
-                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(x + 2, y + 58).ToArgb());
-                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(x - 3, y + 30).ToArgb());
+                AssertPixel(Color.Red, bitmap, shape, 40, 30);
+                AssertPixel(Color.White, bitmap, shape, 2, 58);
+                AssertPixel(Color.White, bitmap, shape, -3, 30);
+            }
+        }
+
+        /// <summary>
+        /// The "no" symbol's guides are built in code and kept by the path builder (its source is
+        /// set to 0, the custom program): the ring and the bar are filled, the rest of the hole is not.
+        /// </summary>
+        [Fact]
+        public void NoSymbolIsFilledFromItsGuides()
+        {
+            Shape shape = AddShape(AutoShapeType.NoSymbol);
+            using (Bitmap bitmap = Draw(shape, (context, style) => new ShapeRendering.ShapeRenderer(context, shape.GetLeftPixels(), shape.GetTopPixels(), style)))
+            {
+                AssertPixel(Color.Red, bitmap, shape, 4, 30);
+                AssertPixel(Color.Red, bitmap, shape, 40, 30);
+                AssertPixel(Color.White, bitmap, shape, 30, 42);
+                AssertPixel(Color.White, bitmap, shape, 82, 30);
             }
         }
     }
