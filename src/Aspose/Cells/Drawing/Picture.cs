@@ -35,11 +35,12 @@ namespace Aspose.Cells.Drawing
 		}
 
 		/// <summary>
-		/// Gets or sets the bytes of the picture.
+		/// Gets or sets the bytes of the picture; a picture added or read into the book's store
+		/// gives the bytes of its store entry.
 		/// </summary>
 		public byte[] Data
 		{
-			get { return this.data; }
+			get { return this.data != null || this.imageIndex <= 0 ? this.data : this.GetWorksheets().GetPictureStore().GetAt(this.imageIndex - 1).BuildPayload(); }
 			set { this.data = value; }
 		}
 
