@@ -123,9 +123,9 @@ namespace ChartRendering6
 			bool varyColors = ChartLabelLayout2.IsVariableColorSeries(chart);
 			chart.GetLegend().VaryColors = varyColors;
 			ColorSeries(chart);
-			// The working rectangle starts as the plot area inset by FirstValue on every side. For
+			// The working rectangle starts as the whole chart inset by FirstValue on every side. For
 			// example, a 400x300 area with FirstValue 5 becomes 390x290, offset by 5 and 5.
-			Rectangle rect = new Rectangle(FirstValue + chart.GetPlotArea().X, FirstValue + chart.GetPlotArea().Y, chart.GetPlotArea().Width - FirstValue * 2, chart.GetPlotArea().Height - FirstValue * 2);
+			Rectangle rect = new Rectangle(FirstValue + chart.GetClientBounds().X, FirstValue + chart.GetClientBounds().Y, chart.GetClientBounds().Width - FirstValue * 2, chart.GetClientBounds().Height - FirstValue * 2);
 			if (chart.GetTitle().IsVisible())
 			{
 				// The title may use up to 80% of the width and half of the height of the working
@@ -135,7 +135,7 @@ namespace ChartRendering6
 				// The title is centred across the full chart width, not across the working
 				// rectangle.
 				chart.GetTitle().GetFrame().Bounds.X = (chart.Width - size.Width) / 2;
-				chart.GetTitle().GetFrame().Bounds.Y = chart.GetPlotArea().Y + FirstValue;
+				chart.GetTitle().GetFrame().Bounds.Y = chart.GetClientBounds().Y + FirstValue;
 				chart.GetTitle().GetFrame().Bounds.Size = size;
 				// The space under the title, plus the DataTableOffset gap, is removed from the top
 				// of the rectangle.
