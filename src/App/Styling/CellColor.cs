@@ -207,7 +207,7 @@ namespace App.Styling
             switch (flags & 15)
             {
                 case 0: return System.Drawing.Color.Empty;
-                case 1: now = System.Drawing.Color.FromArgb(num);
+                case 1: now = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(num));
                     break;
                 // Theme colours are resolved against the given workbook's theme, so the same value
                 // can draw differently in another workbook.

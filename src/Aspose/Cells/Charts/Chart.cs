@@ -1213,6 +1213,9 @@ namespace Aspose.Cells.Charts
                 if (i < bubbles.Count)
                     point.bubbleSize = System.Convert.ToDouble(ToPointValue(((PlotCell)bubbles[i]).Value, PlotEmptyCellsType.Zero) ?? 0.0);
                 point.hidden = this.plotVisibleCells && !cell.IsVisible;
+                // A point takes the series' fill and border; its own format, if any, follows below.
+                CopyArea(point.GetArea(), series.WS8uWVERy());
+                CopyLine(point.GetBorder(), series.nK63bnhWp());
                 points.GetPointList().Add(point);
             }
             CopyErrorBar(target.GetXErrorBar(), series.XErrorBars);
