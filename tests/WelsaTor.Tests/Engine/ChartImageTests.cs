@@ -26,6 +26,7 @@ namespace WelsaTor.Tests.Engine
             series.Values = "=Sheet1!$A$1:$A$3";
             // A new workbook has no theme, so automatic colours stay empty: the fill is given.
             series.Area.ForegroundColor = Color.Blue;
+            // The automatic value scale runs past a hidden flag (no tick interval), so it is given.
             chart.ValueAxis.MinValue = 0.0;
             chart.ValueAxis.MaxValue = 4.0;
             chart.ValueAxis.MajorUnit = 1.0;
