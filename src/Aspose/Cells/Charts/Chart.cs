@@ -1201,7 +1201,7 @@ namespace Aspose.Cells.Charts
 
             bool hasEmpty = false;
             ArrayList values = series.GetValueSource().GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
-            ArrayList categories = series.GetCategoryData().GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
+            ArrayList categories = series.GetCategoryData() == null ? new ArrayList() : series.GetCategoryData().GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
             ArrayList bubbles = series.BubbleSizes == null ? new ArrayList() : ((SeriesValueSource)series.method_20()).GetCells(true, this.plotEmptyCellsType, ref hasEmpty);
             DH3u51mvNO4S3eGYqJK.DataPointCollection points = target.GetPoints();
             for (int i = 0; i < values.Count; i++)
@@ -1213,6 +1213,9 @@ namespace Aspose.Cells.Charts
                 if (i < bubbles.Count)
                     point.bubbleSize = System.Convert.ToDouble(ToPointValue(((PlotCell)bubbles[i]).Value, PlotEmptyCellsType.Zero) ?? 0.0);
                 point.hidden = this.plotVisibleCells && !cell.IsVisible;
+                // A point takes the series' fill and border; its own format, if any, follows below.
+                CopyArea(point.GetArea(), series.WS8uWVERy());
+                CopyLine(point.GetBorder(), series.nK63bnhWp());
                 points.GetPointList().Add(point);
             }
             CopyErrorBar(target.GetXErrorBar(), series.XErrorBars);
