@@ -577,21 +577,21 @@ namespace ChartRendering6 {
         /// </summary>
         internal static bool IsSupportedPointType(ChartEnums.ChartType2 chartType) {
             switch (chartType) {
-                case ChartEnums.ChartType2.Line:
-                case ChartEnums.ChartType2.LineStacked:
-                case ChartEnums.ChartType2.LinePercentStacked:
-                case ChartEnums.ChartType2.LineWithMarkers:
-                case ChartEnums.ChartType2.LineStackedWithMarkers:
-                case ChartEnums.ChartType2.LinePercentStackedWithMarkers:
-                case ChartEnums.ChartType2.StockHighLowClose:
-                case ChartEnums.ChartType2.StockOpenHighLowClose:
-                case ChartEnums.ChartType2.StockVolumeHighLowClose:
-                case ChartEnums.ChartType2.Line3D:
-                case ChartEnums.ChartType2.Line3DStacked:
-                case ChartEnums.ChartType2.Line3DPercentStacked:
-                case ChartEnums.ChartType2.LineSmooth:
-                case ChartEnums.ChartType2.LineSmoothStacked:
-                case ChartEnums.ChartType2.LineSmoothPercentStacked: {
+                case ChartEnums.ChartType2.Bar:
+                case ChartEnums.ChartType2.StackedBar:
+                case ChartEnums.ChartType2.StackedBar100:
+                case ChartEnums.ChartType2.ClusteredBar3D:
+                case ChartEnums.ChartType2.StackedBar3D:
+                case ChartEnums.ChartType2.PercentBar3D:
+                case ChartEnums.ChartType2.ClusteredCylinderBar:
+                case ChartEnums.ChartType2.StackedCylinderBar:
+                case ChartEnums.ChartType2.PercentCylinderBar:
+                case ChartEnums.ChartType2.ClusteredConeBar:
+                case ChartEnums.ChartType2.StackedConeBar:
+                case ChartEnums.ChartType2.PercentConeBar:
+                case ChartEnums.ChartType2.ClusteredPyramidBar:
+                case ChartEnums.ChartType2.StackedPyramidBar:
+                case ChartEnums.ChartType2.PercentPyramidBar: {
                     return true;
                 }
             }
