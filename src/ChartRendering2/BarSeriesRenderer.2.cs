@@ -251,13 +251,13 @@ namespace ChartRendering2
 
 			v9nHdikWTV42FAhiJbO.ChartModel curveList = pane.G9n8NNPJQ();
 			ChartEnums.ChartType2[] types = new ChartEnums.ChartType2[2];
-			types[0] = ChartEnums.ChartType2.OHLCChart;
-			types[1] = ChartEnums.ChartType2.HighLowBarChart;
+			types[0] = ChartEnums.ChartType2.Line;
+			types[1] = ChartEnums.ChartType2.LineMarkers;
 			YKdWQntT39IrhIASq5X.AxisGroup gap = pane.method_20();
 			Charting8.Axis2 xAxis;
 			Charting8.Axis2 yAxis;
 
-			if( gap == YKdWQntT39IrhIASq5X.AxisGroup.Left )
+			if( gap == YKdWQntT39IrhIASq5X.AxisGroup.Primary )
 			{
 				xAxis = curveList.method_1();
 				yAxis = curveList.method_9();

@@ -154,7 +154,7 @@ namespace HZJSnQboMpL81rGt5gq
 
         internal bool vmethod_0() { return AutomaticColor; }
 
-        internal void SetColor(Color value) { Color = value; }
+        internal void SetColor(Color value) { if (Formatting == FormattingMode.Automatic) Color = value; }
 
         internal void ZksNttDJC(Color value) { Color = value; }
 
