@@ -600,7 +600,7 @@ namespace ChartLayout
 				return;
 			}
 			bool isAxisChart = AxisLayout.IsAxisChartType(chart.Type);
-			chart.GetFrame().IsCollapsed();
+			chart.GetFrame().CalculateInnerRectangle();
 			int categoryCount = chart.GetSeries().GetCategoryCount();
 			// The axis positions are computed from the projection produced by the layout pass.
 			// They must be read after LayoutChart.
