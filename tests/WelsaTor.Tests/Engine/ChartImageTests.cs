@@ -56,5 +56,112 @@ namespace WelsaTor.Tests.Engine
                 Assert.InRange(heights[2], heights[0] * 2 - 4, heights[0] * 2 + 4);
             }
         }
+        [Fact]
+        public void ABarChartDrawsItsBarsToScaleFromTheBottomUp()
+        {
+            using (Bitmap image = MakeChart(ChartType.Bar).ToImage())
+            {
+                // The widths of the runs of blue pixel rows, top to bottom: the values 2, 3, 1.
+                List<int> widths = Runs(image, false, c => c.ToArgb() == Color.Blue.ToArgb());
+                Assert.Equal(3, widths.Count);
+                Assert.InRange(widths[0], widths[2] * 2 - 4, widths[2] * 2 + 4);
+                Assert.InRange(widths[1], widths[2] * 3 - 4, widths[2] * 3 + 4);
+            }
+        }
+
+        [Fact]
+        public void ALineChartDrawsItsLineThroughItsPointsHeights()
+        {
+            Chart chart = MakeChart(ChartType.Line);
+            chart.NSeries[0].Border.Color = Color.Blue;
+            chart.NSeries[0].Border.IsAuto = false;
+            using (Bitmap image = chart.ToImage())
+            {
+                // The line's height at its two ends (values 1 and 2) and at its top (value 3).
+                List<int> xs = new List<int>();
+                int top = image.Height;
+                for (int x = 0; x < image.Width; x++)
+                    for (int y = 0; y < image.Height; y++)
+                        if (image.GetPixel(x, y).ToArgb() == Color.Blue.ToArgb())
+                        {
+                            xs.Add(x);
+                            top = System.Math.Min(top, y);
+                        }
+                Assert.NotEmpty(xs);
+                float first = MeanBlueY(image, xs[0]);
+                float last = MeanBlueY(image, xs[xs.Count - 1]);
+                Assert.InRange(first - top, (first - last) * 2 - 4, (first - last) * 2 + 4);
+                Assert.True(first - last > 20);
+            }
+        }
+
+        [Fact]
+        public void AClusteredColumn3DChartDrawsItsColumns()
+        {
+            using (Bitmap image = MakeChart(ChartType.Column3DClustered).ToImage())
+            {
+                // The columns' faces are blue shaded by their side; the walls are black on white.
+                List<int> heights = Runs(image, true, c => c.R == 0 && c.G == 0 && c.B > 0);
+                Assert.Equal(3, heights.Count);
+                Assert.True(heights[1] > heights[2] && heights[2] > heights[0]);
+            }
+        }
+
+        /// <summary>
+        /// A chart of the values 1, 3 and 2 in blue on a value axis from 0 to 4, as above.
+        /// </summary>
+        private static Chart MakeChart(ChartType type)
+        {
+            Workbook workbook = new Workbook();
+            Worksheet sheet = workbook.Worksheets[0];
+            sheet.Cells[0, 0].PutValue(1.0);
+            sheet.Cells[1, 0].PutValue(3.0);
+            sheet.Cells[2, 0].PutValue(2.0);
+            Chart chart = sheet.Charts[sheet.Charts.Add(type, 5, 0, 20, 8)];
+            Series series = new Series(workbook.Worksheets, chart.NSeries, 0);
+            chart.NSeries.AddSeries(series);
+            series.Values = "=Sheet1!$A$1:$A$3";
+            series.Area.ForegroundColor = Color.Blue;
+            chart.ValueAxis.MinValue = 0.0;
+            chart.ValueAxis.MaxValue = 4.0;
+            chart.ValueAxis.MajorUnit = 1.0;
+            chart.ValueAxis.MinorUnit = 0.2;
+            return chart;
+        }
+
+        /// <summary>
+        /// The most matching pixels in each run of pixel columns (or rows) that hold any.
+        /// </summary>
+        private static List<int> Runs(Bitmap image, bool columns, System.Func<Color, bool> matches)
+        {
+            List<int> runs = new List<int>();
+            bool inRun = false;
+            for (int i = 0; i < (columns ? image.Width : image.Height); i++)
+            {
+                int count = 0;
+                for (int j = 0; j < (columns ? image.Height : image.Width); j++)
+                    if (matches(columns ? image.GetPixel(i, j) : image.GetPixel(j, i)))
+                        count++;
+                if (count > 0 && !inRun)
+                    runs.Add(count);
+                else if (count > 0)
+                    runs[runs.Count - 1] = System.Math.Max(runs[runs.Count - 1], count);
+                inRun = count > 0;
+            }
+            return runs;
+        }
+
+        private static float MeanBlueY(Bitmap image, int x)
+        {
+            float sum = 0;
+            int count = 0;
+            for (int y = 0; y < image.Height; y++)
+                if (image.GetPixel(x, y).ToArgb() == Color.Blue.ToArgb())
+                {
+                    sum += y;
+                    count++;
+                }
+            return sum / count;
+        }
     }
 }
