@@ -187,7 +187,7 @@ namespace ChartRendering6
 					System.Collections.ArrayList layouts = ChartRendering2.BarSeriesRenderer.LayoutLineSeries(context, series, cxa, valueScaleY, valueCrossAt, maxPointCount);
 					pointLayouts.AddRange(layouts);
 				}
-				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedLine, ChartEnums.ChartType2.StackedLineMarkers }))
+				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedLine, ChartEnums.ChartType2.StackedLineMarkers, ChartEnums.ChartType2.LineStacked }))
 				{
 					System.Collections.ArrayList layouts = ChartRendering2.BarSeriesRenderer.BuildLineLayout(context, series, cxa, valueScaleY, maxPointCount);
 					pointLayouts.AddRange(layouts);
@@ -202,7 +202,7 @@ namespace ChartRendering6
 					System.Collections.ArrayList layouts = ChartLayout.ColumnShapeBuilder.BuildBars(context, chartArea, series, cxa, valueScaleX, valueCrossAt, maxPointCount);
 					barLayouts.AddRange(layouts);
 				}
-				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedBar }))
+				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedBar, ChartEnums.ChartType2.BarStacked }))
 				{
 					System.Collections.ArrayList layouts = ChartLayout.ColumnShapeBuilder.BuildStackedBars(context, chartArea, series, cxa, maxPointCount);
 					barLayouts.AddRange(layouts);

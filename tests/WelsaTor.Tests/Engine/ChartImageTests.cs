@@ -107,6 +107,75 @@ namespace WelsaTor.Tests.Engine
             }
         }
 
+        [Fact]
+        public void AStackedLineChartDrawsItsSecondLineOnTopOfTheFirst()
+        {
+            Chart chart = AddRedSeries(MakeChart(ChartType.LineStacked));
+            chart.NSeries[0].Border.Color = Color.Blue;
+            chart.NSeries[0].Border.IsAuto = false;
+            using (Bitmap image = chart.ToImage())
+            {
+                // The red line (1, 1, 1) stands one unit above the blue one (1, 3, 2) at its start.
+                List<int> xs = new List<int>();
+                for (int x = 0; x < image.Width; x++)
+                    if (MeanY(image, x, Color.Blue) > 0 && MeanY(image, x, Color.Red) > 0)
+                        xs.Add(x);
+                Assert.NotEmpty(xs);
+                float blueFirst = MeanY(image, xs[0], Color.Blue);
+                float unit = blueFirst - MeanY(image, xs[xs.Count - 1], Color.Blue);
+                Assert.True(unit > 10);
+                Assert.InRange(blueFirst - MeanY(image, xs[0], Color.Red), unit - 4, unit + 4);
+            }
+        }
+
+        [Fact]
+        public void AStackedBarChartDrawsItsSecondBarsOnTheEndsOfTheFirst()
+        {
+            using (Bitmap image = AddRedSeries(MakeChart(ChartType.BarStacked)).ToImage())
+            {
+                // Top to bottom the blue bars are 2, 3 and 1 units long, each red one 1 unit.
+                List<int> blue = Runs(image, false, c => c.ToArgb() == Color.Blue.ToArgb());
+                List<int> red = Runs(image, false, c => c.ToArgb() == Color.Red.ToArgb());
+                Assert.Equal(3, blue.Count);
+                Assert.Equal(3, red.Count);
+                Assert.InRange(blue[0], blue[2] * 2 - 4, blue[2] * 2 + 4);
+                Assert.InRange(blue[1], blue[2] * 3 - 4, blue[2] * 3 + 4);
+                Assert.All(red, w => Assert.InRange(w, blue[2] - 4, blue[2] + 4));
+                // In every row that holds both, the red bar starts where the blue one ends.
+                for (int y = 0; y < image.Height; y++)
+                {
+                    int blueEnd = -1, redStart = -1;
+                    for (int x = 0; x < image.Width; x++)
+                    {
+                        int argb = image.GetPixel(x, y).ToArgb();
+                        if (argb == Color.Blue.ToArgb())
+                            blueEnd = x;
+                        else if (argb == Color.Red.ToArgb() && redStart < 0)
+                            redStart = x;
+                    }
+                    if (blueEnd >= 0 && redStart >= 0)
+                        Assert.InRange(redStart - blueEnd, 1, 4);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Adds a red series of the values 1, 1 and 1 to a chart made by MakeChart.
+        /// </summary>
+        private static Chart AddRedSeries(Chart chart)
+        {
+            Worksheet sheet = chart.GetWorksheet();
+            for (int row = 0; row < 3; row++)
+                sheet.Cells[row, 1].PutValue(1.0);
+            Series series = new Series(sheet.Workbook.Worksheets, chart.NSeries, 1);
+            chart.NSeries.AddSeries(series);
+            series.Values = "=Sheet1!$B$1:$B$3";
+            series.Area.ForegroundColor = Color.Red;
+            series.Border.Color = Color.Red;
+            series.Border.IsAuto = false;
+            return chart;
+        }
+
         /// <summary>
         /// A chart of the values 1, 3 and 2 in blue on a value axis from 0 to 4, as above.
         /// </summary>
@@ -153,15 +222,23 @@ namespace WelsaTor.Tests.Engine
 
         private static float MeanBlueY(Bitmap image, int x)
         {
+            return MeanY(image, x, Color.Blue);
+        }
+
+        /// <summary>
+        /// The mean height of the pixels of one colour in a pixel column; 0 where there are none.
+        /// </summary>
+        private static float MeanY(Bitmap image, int x, Color colour)
+        {
             float sum = 0;
             int count = 0;
             for (int y = 0; y < image.Height; y++)
-                if (image.GetPixel(x, y).ToArgb() == Color.Blue.ToArgb())
+                if (image.GetPixel(x, y).ToArgb() == colour.ToArgb())
                 {
                     sum += y;
                     count++;
                 }
-            return sum / count;
+            return count == 0 ? 0 : sum / count;
         }
     }
 }
