@@ -172,12 +172,12 @@ namespace ChartRendering6
 					System.Collections.ArrayList layouts = ChartRendering2.BarSeriesRenderer.CalculateBarLayout(context, series, cxa, valueScaleY, valueCrossAt, maxPointCount);
 					columnLayouts.AddRange(layouts);
 				}
-				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedColumn }))
+				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedColumn, ChartEnums.ChartType2.ColumnStacked }))
 				{
 					System.Collections.ArrayList layouts = ChartRendering2.BarSeriesRenderer.BuildBarLayout(context, series, cxa, maxPointCount);
 					columnLayouts.AddRange(layouts);
 				}
-				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedColumn100 }))
+				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedColumn100, ChartEnums.ChartType2.Column100PercentStacked }))
 				{
 					System.Collections.ArrayList layouts = ChartRendering2.BarSeriesRenderer.LayoutStackedColumns(context, series, cxa, maxPointCount);
 					columnLayouts.AddRange(layouts);

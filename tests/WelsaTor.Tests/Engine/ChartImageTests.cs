@@ -159,6 +159,64 @@ namespace WelsaTor.Tests.Engine
             }
         }
 
+        [Fact]
+        public void AStackedColumnChartDrawsItsSecondColumnsOnTopOfTheFirst()
+        {
+            using (Bitmap image = AddRedSeries(MakeChart(ChartType.ColumnStacked)).ToImage())
+            {
+                // Left to right the blue columns are 1, 3 and 2 units high, each red one 1 unit.
+                List<int> blue = Runs(image, true, c => c.ToArgb() == Color.Blue.ToArgb());
+                List<int> red = Runs(image, true, c => c.ToArgb() == Color.Red.ToArgb());
+                Assert.Equal(3, blue.Count);
+                Assert.Equal(3, red.Count);
+                Assert.InRange(blue[1], blue[0] * 3 - 4, blue[0] * 3 + 4);
+                Assert.InRange(blue[2], blue[0] * 2 - 4, blue[0] * 2 + 4);
+                Assert.All(red, h => Assert.InRange(h, blue[0] - 4, blue[0] + 4));
+                // In every pixel column through both, the red column ends where the blue one starts.
+                for (int x = 0; x < image.Width; x++)
+                {
+                    int blueTop = -1, redBottom = -1, blueCount = 0;
+                    for (int y = 0; y < image.Height; y++)
+                    {
+                        int argb = image.GetPixel(x, y).ToArgb();
+                        if (argb == Color.Blue.ToArgb() && blueCount++ == 0)
+                            blueTop = y;
+                        else if (argb == Color.Red.ToArgb())
+                            redBottom = y;
+                    }
+                    if (blueCount > 4 && redBottom >= 0)
+                        Assert.InRange(blueTop - redBottom, 1, 4);
+                }
+            }
+        }
+
+        [Fact]
+        public void APercentStackedColumnChartFillsTheFullHeightInEveryCategory()
+        {
+            Chart chart = AddRedSeries(MakeChart(ChartType.Column100PercentStacked));
+            // The value axis of a 100% stacked chart runs in percent.
+            chart.ValueAxis.MaxValue = 100.0;
+            chart.ValueAxis.MajorUnit = 25.0;
+            chart.ValueAxis.MinorUnit = 5.0;
+            // Its labels' number format runs past a hidden flag (no pattern sections), so none are shown.
+            chart.ValueAxis.TickLabelPosition = TickLabelPositionType.None;
+            using (Bitmap image = chart.ToImage())
+            {
+                // The shares are 1/2, 3/4 and 2/3 blue, the rest red: each column is as high as the others.
+                List<int> blue = Runs(image, true, c => c.ToArgb() == Color.Blue.ToArgb());
+                List<int> red = Runs(image, true, c => c.ToArgb() == Color.Red.ToArgb());
+                List<int> both = Runs(image, true, c => c.ToArgb() == Color.Blue.ToArgb() || c.ToArgb() == Color.Red.ToArgb());
+                Assert.Equal(3, blue.Count);
+                Assert.Equal(3, red.Count);
+                Assert.Equal(3, both.Count);
+                Assert.True(both[0] > 20);
+                Assert.All(both, h => Assert.InRange(h, both[0] - 3, both[0] + 3));
+                Assert.InRange(blue[0], both[0] / 2 - 4, both[0] / 2 + 4);
+                Assert.InRange(blue[1], both[1] * 3 / 4 - 4, both[1] * 3 / 4 + 4);
+                Assert.InRange(blue[2], both[2] * 2 / 3 - 4, both[2] * 2 / 3 + 4);
+            }
+        }
+
         /// <summary>
         /// Adds a red series of the values 1, 1 and 1 to a chart made by MakeChart.
         /// </summary>

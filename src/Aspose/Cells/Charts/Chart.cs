@@ -1193,6 +1193,11 @@ namespace Aspose.Cells.Charts
                 target.hasHighLowLines = group.HasHighLowLines();
                 target.HasUpDownBars = group.HasUpDownBars();
             }
+            else if (ChartCollection.IsStackedType(series.Type))
+            {
+                // A series made in code overlaps its stack fully, as the chart is saved.
+                target.Overlap = 100;
+            }
             CopyArea(target.GetArea(), series.WS8uWVERy());
             CopyLine(target.GetLine(), series.nK63bnhWp());
             CopyMarker(target.GetMarker(), series.LrNM03UYB(), series.Type);
