@@ -118,17 +118,6 @@ namespace Styling4
             return new RectangleF(this.left, this.top, this.width, this.height);
         }
 
-        /// <summary>
-        /// Places the box, as whoever builds the style from a shape does.
-        /// </summary>
-        internal void SetBounds(RectangleF bounds)
-        {
-            this.left = bounds.X;
-            this.top = bounds.Y;
-            this.width = bounds.Width;
-            this.height = bounds.Height;
-        }
-
         internal RectangleF method_7() { return this.GetBounds(); }
 
         internal RectangleF method_8() { return this.GetBounds(); }
