@@ -783,9 +783,17 @@ namespace Aspose.Cells
 
     internal void RebuildBuiltInNames()
     {
+      this.RebuildBuiltInNames(0, this.worksheets.Count);
+    }
+
+    /// <summary>
+    /// Rebuilds the filter, print area and print titles names of the sheets from first up to end.
+    /// </summary>
+    internal void RebuildBuiltInNames(int first, int end)
+    {
       if (!Resources2.FeatureFlags.IsEnabled(3008))
         return;
-      for (int index = 0; index < this.worksheets.Count; ++index)
+      for (int index = first; index < end; ++index)
       {
         Worksheet worksheet = this.worksheets[index];
         try

@@ -379,6 +379,16 @@ namespace Aspose.Cells
 			return this.shapes;
 		}
 
+		/// <summary>
+		/// Prepares the sheet for the binary save: its built-in names (filter range, print area and
+		/// print titles) are rebuilt from its settings, as the package save rebuilds them all.
+		/// </summary>
+		internal void lnCZsL8bo()
+		{
+			int index = this.Index;
+			this.worksheets.Names.RebuildBuiltInNames(index, index + 1);
+		}
+
 		internal void y60TykDLH(Drawing.ShapeCollection shapes)
 		{
 			this.shapes = shapes;

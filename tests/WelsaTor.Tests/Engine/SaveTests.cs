@@ -37,5 +37,22 @@ namespace WelsaTor.Tests.Engine
             Assert.Equal(2, workbook.Worksheets.Count);
             Assert.Throws<ArgumentException>(() => exporter.Export(new MemoryStream()));
         }
+
+        /// <summary>
+        /// Nothing in the engine starts the binary (.xls) saver (the test reaches it as an
+        /// internal). Its constructor prepares each sheet's cell records, putting string cells in
+        /// the shared strings; the workbook stream and its compound file are made only behind a
+        /// hidden flag (which answers false), so handing the compound file on to the output fails.
+        /// </summary>
+        [Fact]
+        public void SavingAsXlsPreparesTheCellRecordsThenStopsBehindTheFlag()
+        {
+            Workbook workbook = new Workbook();
+            workbook.Worksheets[0].Cells[0, 0].PutValue("hello");
+            workbook.Worksheets[0].Cells[1, 0].PutValue(42);
+            WorkbookSaving.WorkbookSaver saver = new WorkbookSaving.WorkbookSaver(workbook, null);
+            Assert.Equal(1, workbook.Worksheets.aQXNy8MJqB.GetItemCount());
+            Assert.Throws<NullReferenceException>(() => saver.Save(new MemoryStream()));
+        }
     }
 }
