@@ -250,9 +250,10 @@ namespace ChartRendering2
 				return null;
 
 			v9nHdikWTV42FAhiJbO.ChartModel curveList = pane.G9n8NNPJQ();
-			ChartEnums.ChartType2[] types = new ChartEnums.ChartType2[2];
+			ChartEnums.ChartType2[] types = new ChartEnums.ChartType2[3];
 			types[0] = ChartEnums.ChartType2.Line;
 			types[1] = ChartEnums.ChartType2.LineMarkers;
+			types[2] = ChartEnums.ChartType2.LineWithDataMarkers;
 			YKdWQntT39IrhIASq5X.AxisGroup gap = pane.method_20();
 			Charting8.Axis2 xAxis;
 			Charting8.Axis2 yAxis;

@@ -696,9 +696,10 @@ namespace ChartRendering2
 		internal static ArrayList BuildLineLayout(RenderContext context, Series2 series, Rectangle bounds, float dropLineBottom, int pointCount)
 		{
 			ChartArea area = series.GetChartArea();
-			ChartType2[] stackedTypes = new ChartType2[2];
+			ChartType2[] stackedTypes = new ChartType2[3];
 			stackedTypes[0] = ChartType2.LineStacked;
 			stackedTypes[1] = ChartType2.LineMarkersStacked;
+			stackedTypes[2] = ChartType2.LineStackedWithDataMarkers;
 			AxisGroup group = series.GetAxisGroup();
 			Axis2 categoryAxis;
 			Axis2 valueAxis;

@@ -182,17 +182,17 @@ namespace ChartRendering6
 					System.Collections.ArrayList layouts = ChartRendering2.BarSeriesRenderer.LayoutStackedColumns(context, series, cxa, maxPointCount);
 					columnLayouts.AddRange(layouts);
 				}
-				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.Line, ChartEnums.ChartType2.LineMarkers }))
+				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.Line, ChartEnums.ChartType2.LineMarkers, ChartEnums.ChartType2.LineWithDataMarkers }))
 				{
 					System.Collections.ArrayList layouts = ChartRendering2.BarSeriesRenderer.LayoutLineSeries(context, series, cxa, valueScaleY, valueCrossAt, maxPointCount);
 					pointLayouts.AddRange(layouts);
 				}
-				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedLine, ChartEnums.ChartType2.StackedLineMarkers, ChartEnums.ChartType2.LineStacked }))
+				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedLine, ChartEnums.ChartType2.StackedLineMarkers, ChartEnums.ChartType2.LineStacked, ChartEnums.ChartType2.LineStackedWithDataMarkers }))
 				{
 					System.Collections.ArrayList layouts = ChartRendering2.BarSeriesRenderer.BuildLineLayout(context, series, cxa, valueScaleY, maxPointCount);
 					pointLayouts.AddRange(layouts);
 				}
-				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedLine100, ChartEnums.ChartType2.StackedLine100Markers }))
+				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedLine100, ChartEnums.ChartType2.StackedLine100Markers, ChartEnums.ChartType2.Line100PercentStacked, ChartEnums.ChartType2.Line100PercentStackedWithDataMarkers }))
 				{
 					System.Collections.ArrayList layouts = ChartRendering2.BarSeriesRenderer.CalculateBarLayouts(context, series, cxa, valueScaleY, maxPointCount);
 					pointLayouts.AddRange(layouts);
@@ -207,7 +207,7 @@ namespace ChartRendering6
 					System.Collections.ArrayList layouts = ChartLayout.ColumnShapeBuilder.BuildStackedBars(context, chartArea, series, cxa, maxPointCount);
 					barLayouts.AddRange(layouts);
 				}
-				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedBar100 }))
+				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedBar100, ChartEnums.ChartType2.Bar100PercentStacked }))
 				{
 					System.Collections.ArrayList layouts = ChartLayout.ColumnShapeBuilder.BuildPercentStackedBars(context, chartArea, series, cxa, maxPointCount);
 					barLayouts.AddRange(layouts);
@@ -222,12 +222,12 @@ namespace ChartRendering6
 					System.Collections.ArrayList layouts = ChartRendering7.SeriesDrawing.DrawLineSeries(context, chartArea, series, cxa, valueScaleY, valueCrossAt, maxPointCount);
 					pointLayouts.AddRange(layouts);
 				}
-				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedArea }))
+				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedArea, ChartEnums.ChartType2.AreaStacked }))
 				{
 					System.Collections.ArrayList layouts = ChartRendering7.SeriesDrawing.DrawStackedAreaSeries(context, chartArea, series, cxa, valueScaleY, maxPointCount);
 					pointLayouts.AddRange(layouts);
 				}
-				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedArea100 }))
+				else if (series.VdRu2fX6h(new ChartEnums.ChartType2[] { ChartEnums.ChartType2.StackedArea100, ChartEnums.ChartType2.Area100PercentStacked }))
 				{
 					System.Collections.ArrayList layouts = ChartRendering7.SeriesDrawing.DrawPercentStackedAreaSeries(context, chartArea, series, cxa, valueScaleY, maxPointCount);
 					pointLayouts.AddRange(layouts);

@@ -218,6 +218,39 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// The chart model names these types as the public types do, and the plot and its line
+        /// layouts look their series up under those names too: each draws its blue series.
+        /// </summary>
+        [Theory]
+        [InlineData(ChartType.LineWithDataMarkers, 100.0)]
+        [InlineData(ChartType.LineStackedWithDataMarkers, 100.0)]
+        [InlineData(ChartType.Line100PercentStacked, 100.0)]
+        [InlineData(ChartType.Bar100PercentStacked, 10000.0)]
+        [InlineData(ChartType.AreaStacked, 10000.0)]
+        [InlineData(ChartType.Area100PercentStacked, 10000.0)]
+        public void ChartsOfTheModelsStackedAndMarkerTypesDrawTheirSeries(ChartType type, double leastBluePixels)
+        {
+            Chart chart = MakeChart(type);
+            chart.NSeries[0].Border.Color = Color.Blue;
+            chart.NSeries[0].Border.IsAuto = false;
+            if (type.ToString().Contains("100"))
+            {
+                chart.ValueAxis.MaxValue = 100.0;
+                chart.ValueAxis.MajorUnit = 25.0;
+                chart.ValueAxis.TickLabelPosition = TickLabelPositionType.None;
+            }
+            using (Bitmap image = chart.ToImage())
+            {
+                int blue = 0;
+                for (int x = 0; x < image.Width; x++)
+                    for (int y = 0; y < image.Height; y++)
+                        if (image.GetPixel(x, y).ToArgb() == Color.Blue.ToArgb())
+                            blue++;
+                Assert.True(blue >= leastBluePixels, type + ": " + blue);
+            }
+        }
+
+        /// <summary>
         /// Adds a red series of the values 1, 1 and 1 to a chart made by MakeChart.
         /// </summary>
         private static Chart AddRedSeries(Chart chart)
