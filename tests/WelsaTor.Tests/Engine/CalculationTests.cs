@@ -101,5 +101,27 @@ namespace WelsaTor.Tests.Engine
                 Assert.Equal("#NAME?", formula.Value);
             }
         }
+
+        /// <summary>
+        /// Inserting a column moves the cells right of it and the formula's references follow
+        /// them, so it still reads A1*A2+1 from their new places. Inserting and deleting rows run
+        /// behind hidden flags and leave the cells where they were.
+        /// </summary>
+        [Fact]
+        public void AfterAColumnIsInsertedTheFormulaReadsItsMovedCells()
+        {
+            Workbook workbook = new Workbook();
+            Cell formula = Sheet(workbook, Tokens(true, Ref(true, 0, 0), Ref(true, 1, 0), Multiply, One, Add));
+            Cells cells = workbook.Worksheets[0].Cells;
+            cells.InsertRows(0, 1);
+            cells.DeleteRow(1);
+            Assert.Equal(3, Convert.ToInt32(cells[1, 0].Value));
+            cells.InsertColumns(0, 1);
+            cells[0, 1].PutValue(5);
+            workbook.CalculateFormula();
+            Assert.Null(cells[2, 0].Value);
+            Assert.True(cells[2, 1].IsFormula);
+            Assert.Equal(16.0, Convert.ToDouble(cells[2, 1].Value));
+        }
     }
 }
