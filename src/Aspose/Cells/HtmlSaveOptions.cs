@@ -17,6 +17,11 @@ namespace Aspose.Cells
 		private HtmlHiddenRowDisplayType hiddenRowDisplayType = HtmlHiddenRowDisplayType.Hidden;
 		private bool parseHtmlTagInCell;
 
+		public HtmlSaveOptions()
+		{
+			m_SaveFormat = SaveFormat.Html;
+		}
+
 		/// <summary>
 		/// The encoding of the written files; null writes UTF-8.
 		/// </summary>

@@ -21,6 +21,11 @@ namespace Aspose.Cells
 
 		private object securityOptions;
 
+		public PdfSaveOptions()
+		{
+			this.m_SaveFormat = SaveFormat.Pdf;
+		}
+
 		/// <summary>
 		/// Gets or sets the format charts are drawn in.
 		/// </summary>

@@ -9,6 +9,8 @@ namespace Aspose.Cells
 		Dif,
 		Excel97To2003,
 		Html,
+		MHtml,
+		Pdf,
 		SVG,
 		TIFF,
 		XPS,

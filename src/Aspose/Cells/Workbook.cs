@@ -386,20 +386,42 @@ namespace Aspose.Cells
         }
 
         /// <summary>
-        /// Saves the workbook; the format follows the file's extension (.xlsm, .xltx and .xltm
-        /// give those formats, any other the xlsx format).
+        /// Saves the workbook; the writer follows the file's extension: .xls, .htm/.html,
+        /// .mht/.mhtml, .ods, .tif/.tiff, .svg, .xps and .pdf go to their writers and .dif is
+        /// refused; .xlsm, .xltx and .xltm give those package formats, any other the xlsx format.
         /// </summary>
         public void Save(string fileName)
         {
             using (System.IO.FileStream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
             {
-                Save(stream, FormatOf(fileName));
+                Save(stream, fileName);
             }
         }
 
         /// <summary>
+        /// Saves the workbook to a file in the format of the options (an xlsx-family package takes
+        /// its kind from the file's extension).
+        /// </summary>
+        public void Save(string fileName, SaveOptions options)
+        {
+            using (System.IO.FileStream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+            {
+                Save(stream, options, FormatOf(fileName));
+            }
+        }
+
+        /// <summary>
+        /// Saves the workbook to a stream in the format of the options.
+        /// </summary>
+        public void Save(System.IO.Stream stream, SaveOptions options)
+        {
+            Save(stream, options, FileFormatType.Xlsx);
+        }
+
+        /// <summary>
         /// Sends the workbook in the given format to an HTTP response as an attachment named
-        /// after fileName; without a response it is saved to that file.
+        /// after fileName (the default format follows its extension); without a response it is
+        /// saved to that file.
         /// </summary>
         public void Save(string fileName, SaveType saveType, FileFormatType fileFormatType, System.Web.HttpResponse response)
         {
@@ -409,17 +431,118 @@ namespace Aspose.Cells
                 return;
             }
             System.IO.MemoryStream stream = new System.IO.MemoryStream();
-            Save(stream, fileFormatType == FileFormatType.Default ? FormatOf(fileName) : fileFormatType);
+            if (fileFormatType == FileFormatType.Default)
+            {
+                Save(stream, fileName);
+            }
+            else
+            {
+                Save(stream, new OoxmlSaveOptions(), fileFormatType);
+            }
             response.Clear();
             response.AddHeader("Content-Disposition", "attachment; filename=" + System.IO.Path.GetFileName(fileName));
             response.BinaryWrite(stream.ToArray());
         }
 
-        private void Save(System.IO.Stream stream, FileFormatType format)
+        private void Save(System.IO.Stream stream, string fileName)
         {
-            OoxmlSaveOptions options = new OoxmlSaveOptions();
+            string extension = System.IO.Path.GetExtension(fileName).ToLowerInvariant();
+            if (extension == ".ods")
+            {
+                new WorkbookExport.WorkbookExporter(this).Export(stream);
+            }
+            else if (extension == ".mht" || extension == ".mhtml")
+            {
+                SaveMhtml(stream, null);
+            }
+            else
+            {
+                Save(stream, OptionsOf(extension), FormatOf(fileName));
+            }
+        }
+
+        /// <summary>
+        /// The options, turned into those of their format, become the workbook's save options
+        /// (which the writers read back), and the workbook goes to the writer of that format.
+        /// packageFormat is the kind of an xlsx-family package.
+        /// </summary>
+        private void Save(System.IO.Stream stream, SaveOptions options, FileFormatType packageFormat)
+        {
+            switch (options.SaveFormat)
+            {
+                case SaveFormat.Xlsx:
+                    OoxmlSaveOptions ooxml = options as OoxmlSaveOptions ?? new OoxmlSaveOptions(options);
+                    this.saveOptions = ooxml;
+                    new App.Export.WorkbookSaver(this, stream, packageFormat, ooxml).Save();
+                    return;
+                case SaveFormat.Excel97To2003:
+                    // The saver reads the password to encrypt with from Settings.Password.
+                    this.saveOptions = options as XlsSaveOptions ?? new XlsSaveOptions(options);
+                    new WorkbookSaving.WorkbookSaver(this, null).Save(stream);
+                    return;
+                case SaveFormat.Html:
+                    this.saveOptions = options;
+                    new HtmlSaving.HtmlSaver(this, stream, options as HtmlSaveOptions).Export(stream);
+                    return;
+                case SaveFormat.MHtml:
+                    SaveMhtml(stream, options as HtmlSaveOptions);
+                    return;
+                case SaveFormat.TIFF:
+                case SaveFormat.XPS:
+                    ImageSaveOptions image = ImageSaveOptions.CastOrCreate(options);
+                    this.saveOptions = image;
+                    Rendering.ImageOrPrintOptions print = image.ImageOrPrintOptions;
+                    if (options.SaveFormat == SaveFormat.XPS)
+                    {
+                        print.SaveFormat = SaveFormat.XPS;
+                    }
+                    SheetImageExport.SheetImageRenderer renderer = new SheetImageExport.SheetImageRenderer(this);
+                    renderer.CollectWorkbookPages(print);
+                    // TIFF and XPS hold every page; any other image format holds the first.
+                    if (!renderer.SaveAllPages(stream, print))
+                    {
+                        renderer.SavePageImage(0, print, stream);
+                    }
+                    return;
+                case SaveFormat.SVG:
+                    // An SVG image holds one page: the first of its sheet (the active sheet when
+                    // none is set).
+                    SvgSaveOptions svg = SvgSaveOptions.ToSvgOptions(options);
+                    this.saveOptions = svg;
+                    svg.ImageOrPrintOptions.SaveFormat = SaveFormat.SVG;
+                    SheetImageExport.SheetImageRenderer pages = new SheetImageExport.SheetImageRenderer(this);
+                    pages.CollectSheetPages(this.worksheets[svg.SheetIndex < 0 ? this.worksheets.ActiveSheetIndex : svg.SheetIndex], svg.ImageOrPrintOptions);
+                    pages.SavePageImage(0, svg.ImageOrPrintOptions, stream);
+                    return;
+                case SaveFormat.Pdf:
+                    this.saveOptions = options as PdfSaveOptions ?? new PdfSaveOptions();
+                    new SheetImageExport.SheetImageRenderer(this).ExportPdf(stream);
+                    return;
+                default:
+                    throw new CellsException(ExceptionType.FileFormat, "No writer saves the " + options.SaveFormat + " format.");
+            }
+        }
+
+        /// <summary>
+        /// Writes the workbook's page as a MIME archive: the HTML writer writes the page into a
+        /// first archive as one part (keeping its pictures as the writer's attributes, as for
+        /// any writer whose format is not HTML), then the parts of that archive are written into
+        /// the stream.
+        /// </summary>
+        private void SaveMhtml(System.IO.Stream stream, HtmlSaveOptions options)
+        {
+            options = options ?? new HtmlSaveOptions();
             this.saveOptions = options;
-            new App.Export.WorkbookSaver(this, stream, format, options).Save();
+            System.Text.Encoding encoding = options.Encoding ?? System.Text.Encoding.UTF8;
+            string boundary = "--" + System.Guid.NewGuid().ToString("N");
+            System.IO.MemoryStream parts = new System.IO.MemoryStream();
+            HtmlExport.MhtmlExporter archive = new HtmlExport.MhtmlExporter(parts, encoding);
+            HtmlWriting.HtmlWriter writer = archive.BeginPage(boundary.Substring(2));
+            writer.SaveFormat = SaveFormat.MHtml;
+            HtmlExport4.HtmlWorkbookExporter exporter = new HtmlExport4.HtmlWorkbookExporter(this, options, parts);
+            new HtmlExport2.HtmlWorkbookWriter(exporter, "").SaveAsHtml(writer, boundary, "", null, null, options);
+            archive.WriteSection(boundary, true);
+            archive.WriteMhtml(stream, new System.IO.MemoryStream(parts.ToArray()), encoding, boundary);
         }
 
         /// <summary>
@@ -445,6 +568,31 @@ namespace Aspose.Cells
                 return;
             }
             new DigitalSigning.DigitalSignatureBuilder(signatures).SignStream(stream);
+        }
+
+        private static SaveOptions OptionsOf(string extension)
+        {
+            switch (extension)
+            {
+                case ".xls":
+                    return new XlsSaveOptions();
+                case ".htm":
+                case ".html":
+                    return new HtmlSaveOptions();
+                case ".tif":
+                case ".tiff":
+                    return new ImageSaveOptions();
+                case ".svg":
+                    return new SvgSaveOptions();
+                case ".xps":
+                    return new ImageSaveOptions(SaveFormat.XPS);
+                case ".pdf":
+                    return new PdfSaveOptions();
+                case ".dif":
+                    return new DifSaveOptions();
+                default:
+                    return new OoxmlSaveOptions();
+            }
         }
 
         private static FileFormatType FormatOf(string fileName)

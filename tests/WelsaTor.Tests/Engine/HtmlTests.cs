@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Text;
 using Aspose.Cells;
@@ -6,8 +7,8 @@ using Xunit;
 namespace WelsaTor.Tests.Engine
 {
     /// <summary>
-    /// HTML and MHTML. Workbook.Save has no HTML format, so the savers are called as the engine
-    /// names them; nothing in the engine calls the MHTML writer or the HTML loader either.
+    /// HTML and MHTML. The writers are started through Workbook.Save; nothing in the engine
+    /// calls the HTML loader.
     /// </summary>
     public class HtmlTests
     {
@@ -25,13 +26,14 @@ namespace WelsaTor.Tests.Engine
         /// <summary>
         /// The export gathers its sheets only behind hidden flag 23168, so it writes the simple
         /// page (its markup is hidden strings: the lookups hand back their keys) with the
-        /// encoding's charset, closes the stream, and holds none of the sheet's values.
+        /// encoding's charset, closes the stream, and holds none of the sheet's values. A path
+        /// ending in .html gets the same page.
         /// </summary>
         [Fact]
         public void SavingAsHtmlWritesTheSimplePageBehindTheSheetFlag()
         {
             MemoryStream stream = new MemoryStream();
-            new HtmlSaving.HtmlSaver(Fruit(), stream, new HtmlSaveOptions()).Export(stream);
+            Fruit().Save(stream, new HtmlSaveOptions());
             string page = Encoding.UTF8.GetString(stream.ToArray()).TrimStart('\uFEFF');
             Assert.StartsWith("120834", page);
             Assert.Contains("utf-8", page);
@@ -39,29 +41,26 @@ namespace WelsaTor.Tests.Engine
             Assert.EndsWith("121274121332", page);
             Assert.DoesNotContain("apple", page);
             Assert.False(stream.CanRead);
+
+            string path = Path.GetTempFileName() + ".html";
+            Fruit().Save(path);
+            Assert.Equal(page, File.ReadAllText(path).TrimStart('\uFEFF'));
+            File.Delete(path);
         }
 
         /// <summary>
-        /// An archive whose headers carry the hidden keys that the parser looks up: the
-        /// quoted-printable part is decoded into the output, each line and boundary on a line of
-        /// its own, and the output is rewound. Writing to a file runs only behind flag 3400.
+        /// A path ending in .mht goes to the MHTML path: the archive's writer begins the archive
+        /// and the HTML writer writes the page into it. Behind flag 23168 that is the simple page,
+        /// which closes the writer it is given, so the archive's closing boundary cannot be
+        /// written: the save fails and nothing reaches the file.
         /// </summary>
         [Fact]
-        public void SavingAsMhtmlDecodesThePartsIntoTheArchive()
+        public void SavingAsMhtmlStopsWhereTheSimplePageClosesTheArchive()
         {
-            string source = "MIME-Version: 1.0\r\nX: y\r\nContent-Type: multipart/related; 120640B\r\n\r\n--B\r\n"
-                + "120522: text/html\r\n120558: 120750\r\n120612: file:///page.htm\r\n\r\n"
-                + "<td>apple</td><td x=3D\"1\">42</td>=\r\n<td>pear</td>\r\n--B--\r\n";
-            MemoryStream output = new MemoryStream();
-            HtmlExport.MhtmlExporter exporter = new HtmlExport.MhtmlExporter(new MemoryStream(), Encoding.UTF8);
-            exporter.WriteMhtml(output, new MemoryStream(Encoding.UTF8.GetBytes(source)), Encoding.UTF8, "--B");
-            Assert.Equal(0, output.Position);
-            string archive = Encoding.UTF8.GetString(output.ToArray());
-            Assert.Contains("\r\n<td>apple</td><td x=\"1\">42</td><td>pear</td>\r\n--B119670", archive);
-
-            string path = Path.Combine(Path.GetTempPath(), "html-tests", "book.mht");
-            exporter.SaveMhtmlFile(path, new MemoryStream(Encoding.UTF8.GetBytes(source)), Encoding.UTF8, "--B");
-            Assert.False(File.Exists(path));
+            string path = Path.GetTempFileName() + ".mht";
+            Assert.Throws<ObjectDisposedException>(() => Fruit().Save(path));
+            Assert.Equal(0, new FileInfo(path).Length);
+            File.Delete(path);
         }
 
         /// <summary>

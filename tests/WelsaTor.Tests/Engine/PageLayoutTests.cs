@@ -9,9 +9,8 @@ using Xunit;
 namespace WelsaTor.Tests.Engine
 {
     /// <summary>
-    /// Page layout, cell painting and text measuring. Nothing in the engine starts a sheet's
-    /// rendering (SheetImageRenderer has no caller), so the tests run the layout and the renderer
-    /// as the engine holds them.
+    /// Page layout, cell painting and text measuring. The tests run the layout and the renderer
+    /// as the engine holds them (SaveTests save the pages through Workbook.Save).
     /// </summary>
     public class PageLayoutTests
     {

@@ -58,12 +58,20 @@ namespace Aspose.Cells.Rendering
 		}
 
 		/// <summary>
-		/// Gets or sets the document format (XPS, SVG) the pages are saved as instead of an image.
+		/// Gets or sets the document format (XPS, SVG) the pages are saved as instead of an image:
+		/// setting one of them leaves the pages no image format.
 		/// </summary>
 		public SaveFormat SaveFormat
 		{
 			get { return this.saveFormat; }
-			set { this.saveFormat = value; }
+			set
+			{
+				this.saveFormat = value;
+				if (value == SaveFormat.XPS || value == SaveFormat.SVG)
+				{
+					this.imageFormat = null;
+				}
+			}
 		}
 
 		/// <summary>
