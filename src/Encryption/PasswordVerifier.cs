@@ -17,6 +17,46 @@ namespace Encryption
 		byte[] encrypted_key;
 
 		/// <summary>
+		/// Reads the agile encryption info of the compound file ([MS-OFFCRYPTO] 2.3.4.10: the
+		/// EncryptionInfo stream's version 4.4 and reserved field, eight bytes, then its XML
+		/// descriptor): the key data's salt, which gives each block's IV, and the password key
+		/// encryptor's salt, verifier input, verifier hash and encrypted key, all in base64. The
+		/// password, hashed with the encryptor's salt and spun spinCount times (each round hashes
+		/// the 4-byte little-endian round number followed by the previous hash), gives the hash
+		/// that the checks and the key derivation start from.
+		/// </summary>
+		internal PasswordVerifier(CompoundFileHolder csm, string password)
+		{
+			this.csm = csm;
+			byte[] info = csm.GetStorage().GetStream("EncryptionInfo").ToArray();
+			System.Xml.XmlDocument descriptor = new System.Xml.XmlDocument();
+			descriptor.Load(new MemoryStream(info, 8, info.Length - 8));
+			System.Xml.XmlElement keyData = (System.Xml.XmlElement)descriptor.GetElementsByTagName("keyData", "http://schemas.microsoft.com/office/2006/encryption")[0];
+			System.Xml.XmlElement key = (System.Xml.XmlElement)descriptor.GetElementsByTagName("encryptedKey", "http://schemas.microsoft.com/office/2006/keyEncryptor/password")[0];
+			this.iv = Convert.FromBase64String(keyData.GetAttribute("saltValue"));
+			this.key_salt = Convert.FromBase64String(key.GetAttribute("saltValue"));
+			this.encrypted_verifier = Convert.FromBase64String(key.GetAttribute("encryptedVerifierHashInput"));
+			this.encrypted_verifier_hash = Convert.FromBase64String(key.GetAttribute("encryptedVerifierHashValue"));
+			this.encrypted_key = Convert.FromBase64String(key.GetAttribute("encryptedKeyValue"));
+
+			SHA1 sha = new SHA1Managed();
+			byte[] passwordBytes = System.Text.Encoding.Unicode.GetBytes(password ?? "");
+			byte[] round = new byte[this.key_salt.Length + passwordBytes.Length];
+			System.Array.Copy(this.key_salt, round, this.key_salt.Length);
+			System.Array.Copy(passwordBytes, 0, round, this.key_salt.Length, passwordBytes.Length);
+			byte[] hash = sha.ComputeHash(round);
+			round = new byte[4 + hash.Length];
+			int spinCount = int.Parse(key.GetAttribute("spinCount"));
+			for (int i = 0; i < spinCount; i++)
+			{
+				System.Array.Copy(BitConverter.GetBytes(i), round, 4);
+				System.Array.Copy(hash, 0, round, 4, hash.Length);
+				hash = sha.ComputeHash(round);
+			}
+			this.Salt = hash;
+		}
+
+		/// <summary>
 		/// The salt goes before the UTF-16LE password bytes and the whole is hashed once. Each of
 		/// spinCount rounds then hashes the previous result followed by the round number as 4
 		/// little-endian bytes. A spinCount of 0 leaves the single salted hash. An unknown

@@ -6,5 +6,16 @@ namespace Aspose.Cells
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class LoadOptions
 	{
+		private string password;
+
+		/// <summary>
+		/// The password that the file is encrypted with; the workbook's settings take it before
+		/// the file is read.
+		/// </summary>
+		public string Password
+		{
+			get { return password; }
+			set { password = value; }
+		}
 	}
 }

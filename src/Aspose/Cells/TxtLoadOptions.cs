@@ -7,7 +7,7 @@ namespace Aspose.Cells
 	/// The options of loading a text file of separated values.
 	/// </summary>
 	[ComVisible(true)]
-	public class TxtLoadOptions
+	public class TxtLoadOptions : LoadOptions
 	{
 		private string separator = ",";
 		private Encoding encoding;

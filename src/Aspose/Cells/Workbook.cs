@@ -61,13 +61,27 @@ namespace Aspose.Cells
         }
 
         /// <summary>
-        /// Opens the workbook of a package file: an xlsx-family package, an .xlsb or an ODS
-        /// spreadsheet.
+        /// Opens the workbook of a file: a package (xlsx family, .xlsb, ODS), a compound file (an
+        /// .xls, or an encrypted package) or a SpreadsheetML 2003 XML file.
         /// </summary>
-        public Workbook(string file)
+        public Workbook(string file) : this(file, null)
+        {
+        }
+
+        /// <summary>
+        /// Opens the workbook of a file with load options: HTML options read an HTML page, text
+        /// options a text file of separated values into the first sheet from A1; other options
+        /// read the file by its kind, as without options. The options' password opens an
+        /// encrypted file.
+        /// </summary>
+        public Workbook(string file, LoadOptions options)
         {
             Initialize();
             this.fileName = file;
+            if (LoadByOptions(file, null, options))
+            {
+                return;
+            }
             System.IO.Stream stream = System.IO.File.Open(file, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
             try
             {
@@ -83,25 +97,90 @@ namespace Aspose.Cells
         }
 
         /// <summary>
-        /// Opens the workbook of a package held in a stream (which must be seekable).
+        /// Opens the workbook of a file held in a stream (which must be seekable).
         /// </summary>
-        public Workbook(System.IO.Stream stream)
+        public Workbook(System.IO.Stream stream) : this(stream, null)
         {
-            Initialize();
-            Load(null, stream);
         }
 
         /// <summary>
-        /// Reads the package by its kind: a binary workbook part makes it an .xlsb, a content
-        /// part an ODS spreadsheet, anything else an xlsx-family package. The package of an xlsx
-        /// or .xlsb stays the workbook's source (closed when reading ends, opened again when a
-        /// part is read later).
+        /// Opens the workbook of a file held in a stream with load options, as the constructor
+        /// that takes a path with load options does.
+        /// </summary>
+        public Workbook(System.IO.Stream stream, LoadOptions options)
+        {
+            Initialize();
+            if (!LoadByOptions(null, stream, options))
+            {
+                Load(null, stream);
+            }
+        }
+
+        /// <summary>
+        /// Sets the options' password on the settings, where the readers read it; HTML options
+        /// take the file (the path, or else the stream) to the HTML reader and text options to
+        /// the text importer, and answer true. Other options answer false.
+        /// </summary>
+        private bool LoadByOptions(string file, System.IO.Stream stream, LoadOptions options)
+        {
+            if (options == null)
+            {
+                return false;
+            }
+            this.settings.Password = options.Password;
+            if (options is HTMLLoadOptions)
+            {
+                HtmlLoading.HtmlWorkbookLoader loader = new HtmlLoading.HtmlWorkbookLoader(null);
+                if (file != null)
+                {
+                    loader.LoadFromPath(file, this, options);
+                }
+                else
+                {
+                    loader.LoadFromStream(stream, this, options);
+                }
+                return true;
+            }
+            TxtLoadOptions text = options as TxtLoadOptions;
+            if (text == null)
+            {
+                return false;
+            }
+            this.worksheets.Add();
+            if (file != null)
+            {
+                TextImport.CsvImporter.ImportFile(file, this.worksheets[0].Cells, 0, 0, text);
+            }
+            else
+            {
+                System.IO.StreamReader reader = text.DetectEncoding ? new System.IO.StreamReader(stream) : new System.IO.StreamReader(stream, text.Encoding);
+                TextImport.CsvImporter.ImportFromReader(reader, this.worksheets[0].Cells, 0, 0, text);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Reads the file by its kind: a compound file (D0 CF 11 E0) by LoadCompoundFile, a file
+        /// whose text starts with markup by the SpreadsheetML 2003 reader, a package by its parts:
+        /// a binary workbook part makes it an .xlsb, a content part an ODS spreadsheet, anything
+        /// else an xlsx-family package. The package of an xlsx or .xlsb stays the workbook's
+        /// source (closed when reading ends, opened again when a part is read later).
         /// </summary>
         private void Load(string file, System.IO.Stream stream)
         {
-            byte[] head = new byte[4];
-            int read = stream.Read(head, 0, 4);
+            byte[] head = new byte[256];
+            int read = stream.Read(head, 0, head.Length);
             stream.Position = 0;
+            if (read >= 4 && head[0] == 0xD0 && head[1] == 0xCF && head[2] == 0x11 && head[3] == 0xE0)
+            {
+                LoadCompoundFile(file, stream);
+                return;
+            }
+            if (new System.IO.StreamReader(new System.IO.MemoryStream(head, 0, read)).ReadToEnd().TrimStart().StartsWith("<"))
+            {
+                new SheetXmlImport2.WorkbookXmlLoader().Load(stream, this);
+                return;
+            }
             if (read < 4 || head[0] != 0x50 || head[1] != 0x4B || head[2] != 3 || head[3] != 4)
             {
                 throw new CellsException(ExceptionType.FileFormat, "The file is not a spreadsheet package.");
@@ -136,6 +215,31 @@ namespace Aspose.Cells
                     source.Close();
                 }
             }
+        }
+
+        /// <summary>
+        /// A compound file that holds an encrypted package is checked with the settings'
+        /// password, which it refuses when wrong or missing, then decrypted and read as a
+        /// package; any other compound file goes to the .xls reader.
+        /// </summary>
+        private void LoadCompoundFile(string file, System.IO.Stream stream)
+        {
+            B8VYxonXDH5hM8rfHAn.CompoundFileHolder compoundFile = new B8VYxonXDH5hM8rfHAn.CompoundFileHolder(stream);
+            if (compoundFile.GetRoot().GetStream("EncryptedPackage") == null)
+            {
+                new Spreadsheet.Import.SheetRecordReader(this).LoadStorage(compoundFile);
+                return;
+            }
+            Encryption.PasswordVerifier verifier = new Encryption.PasswordVerifier(compoundFile, this.settings.Password);
+            if (!verifier.CheckVerifier())
+            {
+                throw new CellsException(ExceptionType.IncorrectPassword, "The password is not correct.");
+            }
+            if (file != null)
+            {
+                stream.Close();
+            }
+            Load(null, verifier.DecryptPayload());
         }
 
         /// <summary>

@@ -1,40 +1,33 @@
 using System.IO;
 using System.Text;
 using Aspose.Cells;
-using TextImport;
 using Xunit;
 
 namespace WelsaTor.Tests.Engine
 {
     /// <summary>
-    /// CSV import into cells. Nothing in the engine starts the importer (no workbook constructor
-    /// or Cells member takes a text file), so the tests call its entries. Both line readers run
-    /// only behind a hidden flag, which answers false: the import reads no line and the cells stay
-    /// as they were.
+    /// CSV import: text load options take a file to the text importer, into the first sheet from
+    /// A1. Both line readers run only behind a hidden flag, which answers false: the import reads
+    /// no line and the new sheet stays empty.
     /// </summary>
     public class CsvImportTests
     {
         const string Csv = "name,qty,price\r\n\"Smith, J\",3,1.5\r\n";
 
         [Fact]
-        public void AnImportRunsBehindItsFlagAndLeavesTheCellsAsTheyWere()
+        public void AnImportRunsBehindItsFlagAndLeavesTheSheetEmpty()
         {
-            Cells cells = new Workbook().Worksheets[0].Cells;
-            cells[0, 0].PutValue("kept");
-            using (StreamReader reader = new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(Csv))))
-            {
-                CsvImporter.ImportFromReader(reader, cells, 0, 0, new TxtLoadOptions());
-            }
-            Assert.Equal("kept", cells[0, 0].StringValue);
-            Assert.Null(cells.CheckCell(1, 0));
-
             string path = Path.GetTempFileName();
             File.WriteAllText(path, Csv);
-            TxtLoadOptions options = new TxtLoadOptions { SeparatorString = ";;" };
-            CsvImporter.ImportFile(path, cells, 0, 0, options);
+            Workbook workbook = new Workbook(path, new TxtLoadOptions());
             File.Delete(path);
-            Assert.Equal("kept", cells[0, 0].StringValue);
-            Assert.Null(cells.CheckCell(1, 1));
+            Assert.Equal(1, workbook.Worksheets.Count);
+            Assert.Null(workbook.Worksheets[0].Cells.CheckCell(0, 0));
+
+            MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(Csv));
+            workbook = new Workbook(stream, new TxtLoadOptions { SeparatorString = ";;" });
+            Assert.Equal(1, workbook.Worksheets.Count);
+            Assert.Null(workbook.Worksheets[0].Cells.CheckCell(1, 1));
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
+using Aspose.Cells;
 using Encryption;
 using EncryptedPackage;
 using Xunit;
@@ -9,9 +10,9 @@ using Xunit;
 namespace WelsaTor.Tests.Engine
 {
     /// <summary>
-    /// Password-protected packages. Nothing in the engine creates a PasswordVerifier or a
-    /// PackageEncryptor or reads an encryption header into their fields, so the password check
-    /// and the encryptor are run as they stand.
+    /// Password-protected packages. Opening reads an encrypted package through PasswordVerifier;
+    /// nothing in the engine creates a PackageEncryptor or reads an encryption header into its
+    /// fields, so the encryptor is run as it stands.
     /// </summary>
     public class EncryptionTests
     {
@@ -39,6 +40,31 @@ namespace WelsaTor.Tests.Engine
             Array.Copy(a, result, a.Length);
             Array.Copy(b, 0, result, a.Length, b.Length);
             return result;
+        }
+
+        /// <summary>
+        /// A compound file that holds a package encrypted as [MS-OFFCRYPTO] describes (agile:
+        /// SHA-1, AES-128, 100000 spins; password "secret", key encryptor salt 00..0F, key data
+        /// salt 10..1F, key 20..2F; the package is a zip of one entry, hello.txt). A wrong or
+        /// missing password is refused.
+        /// </summary>
+        [Fact]
+        public void OpeningAnEncryptedPackageChecksThePassword()
+        {
+            string info = "<encryption xmlns=\"http://schemas.microsoft.com/office/2006/encryption\" xmlns:p=\"http://schemas.microsoft.com/office/2006/keyEncryptor/password\">"
+                + "<keyData saltValue=\"EBESExQVFhcYGRobHB0eHw==\"/><keyEncryptors><keyEncryptor><p:encryptedKey spinCount=\"100000\" saltValue=\"AAECAwQFBgcICQoLDA0ODw==\""
+                + " encryptedVerifierHashInput=\"/U8E2m4ZbPVLbrSiZ0PKXQ==\" encryptedVerifierHashValue=\"ug2ZtvwqRqtviQDurLsamfsoPDosrcabfCvg/EKXTSY=\""
+                + " encryptedKeyValue=\"xcPFaVRPUj3GI7uWsWDvbg==\"/></keyEncryptor></keyEncryptors></encryption>";
+            CacheStorage root = new CacheStorage(Guid.Empty);
+            root.Add("EncryptionInfo", new MemoryStream(Concat(new byte[] { 4, 0, 4, 0, 0x40, 0, 0, 0 }, Encoding.UTF8.GetBytes(info))));
+            root.Add("EncryptedPackage", new MemoryStream(Convert.FromBase64String("fwAAAAAAAADZ7OCdv0dTOupaHC2r2YK52ePryJDXjlUZT30emUWAhnOKLUhxTjd+gc1qggu4"
+                + "Z7tLvXBLG6Bnaw6xfTKvulv/UMb0Xgpru3PNHXvY4PZWDTwwfr4Bef73nFtM+jj0gqwqmmsyNJnfwBZH7E5/4cATgcXCQ/yy3sOKIvek4sUcPw==")));
+            MemoryStream file = new MemoryStream();
+            new B8VYxonXDH5hM8rfHAn.CompoundFileHolder(root).Save(file);
+            byte[] bytes = file.ToArray();
+
+            Assert.Throws<CellsException>(() => new Workbook(new MemoryStream(bytes), new LoadOptions { Password = "Secret" }));
+            Assert.Throws<CellsException>(() => new Workbook(new MemoryStream(bytes)));
         }
 
         // The encryptor derives its key only behind hidden flag 25040: behind it no cipher is

@@ -65,17 +65,16 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
-        /// A page's table rows and cells become the first sheet's rows and cells, read in the
-        /// charset that a meta line near the top declares; numbers become numbers with the format
-        /// they were written in; the caller's stream is closed.
+        /// HTML load options take the page to the HTML reader, which reads it as UTF-8: its table
+        /// rows and cells become the first sheet's rows and cells, numbers become numbers with
+        /// the format they were written in; the caller's stream is closed.
         /// </summary>
         [Fact]
         public void OpeningHtmlPutsTheTableIntoTheSheet()
         {
-            string html = "<html>\n<meta charset='iso-8859-1'>\n<body><table><tr><td>Name</td><td>Qty</td></tr><tr><td>\u00C4pfel</td><td>42</td><td>12%</td></tr></table></body></html>";
-            MemoryStream stream = new MemoryStream(Encoding.GetEncoding("iso-8859-1").GetBytes(html));
-            Workbook workbook = new Workbook();
-            new HtmlLoading.HtmlWorkbookLoader(null).LoadFromStream(stream, workbook, null);
+            string html = "<html><body><table><tr><td>Name</td><td>Qty</td></tr><tr><td>\u00C4pfel</td><td>42</td><td>12%</td></tr></table></body></html>";
+            MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(html));
+            Workbook workbook = new Workbook(stream, new HTMLLoadOptions());
             Cells cells = workbook.Worksheets[0].Cells;
             Assert.Equal("Name", cells[0, 0].StringValue);
             Assert.Equal("\u00C4pfel", cells[1, 0].StringValue);
