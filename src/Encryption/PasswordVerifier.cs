@@ -112,7 +112,7 @@ namespace Encryption
 		byte[] GetDecrypted_Encrypted_Key(byte[] blockData, byte[] ivData, byte[] encValue)
 		{
 			//Fixed block key appended to the hashed password
-			byte[] IvDecryptedKey = new byte[] { 0x9c, 0xf4, 0x8a, 0x5C, 0x42, 0x7a, 0xb8, 0x34 };
+			byte[] IvDecryptedKey = new byte[] { 0xfe, 0xa7, 0xd2, 0x76, 0x3b, 0x4b, 0x9e, 0x79 };
 
 			SHA1CryptoServiceProvider shaM = new SHA1CryptoServiceProvider();
 
@@ -153,7 +153,7 @@ namespace Encryption
 		byte[] GetEncrypt_DecryptKey(byte[] blockData, byte[] ivData, byte[] value)
 		{
 			//Fixed block key appended to the hashed password
-			byte[] IvDecryptedKey = new byte[] { 0xf0, 0x88, 0x13, 0x1e, 0x6F, 0x4B, 0x30, 0x66 };
+			byte[] IvDecryptedKey = new byte[] { 0xd7, 0xaa, 0x0f, 0x6d, 0x30, 0x61, 0x34, 0x4e };
 
 			SHA1CryptoServiceProvider shaM = new SHA1CryptoServiceProvider();
 

@@ -46,7 +46,8 @@ namespace WelsaTor.Tests.Engine
         /// A compound file that holds a package encrypted as [MS-OFFCRYPTO] describes (agile:
         /// SHA-1, AES-128, 100000 spins; password "secret", key encryptor salt 00..0F, key data
         /// salt 10..1F, key 20..2F; the package is a zip of one entry, hello.txt). A wrong or
-        /// missing password is refused.
+        /// missing password is refused; the right one decrypts the package, which goes to the
+        /// package reader and stops at its missing relationships part.
         /// </summary>
         [Fact]
         public void OpeningAnEncryptedPackageChecksThePassword()
@@ -65,6 +66,7 @@ namespace WelsaTor.Tests.Engine
 
             Assert.Throws<CellsException>(() => new Workbook(new MemoryStream(bytes), new LoadOptions { Password = "Secret" }));
             Assert.Throws<CellsException>(() => new Workbook(new MemoryStream(bytes)));
+            Assert.Throws<NullReferenceException>(() => new Workbook(new MemoryStream(bytes), new LoadOptions { Password = "secret" }));
         }
 
         // The encryptor derives its key only behind hidden flag 25040: behind it no cipher is
