@@ -66,6 +66,29 @@ namespace Fqmw8a5l2GcDkN5QdcT
 		}
 
 		/// <summary>
+		/// Writes a wide string that may be missing: null as the count -1, which eekRPfKlg reads
+		/// back as null, else as dvoIq65sW writes it.
+		/// </summary>
+		internal static void WriteNullableString(byte[] data, ref int offset, string text)
+		{
+			if (text != null)
+			{
+				dvoIq65sW(data, ref offset, text);
+				return;
+			}
+			Array.Copy(BitConverter.GetBytes(-1), 0, data, offset, 4);
+			offset += 4;
+		}
+
+		/// <summary>
+		/// The bytes that a wide string takes: its four-byte count and two bytes a character.
+		/// </summary>
+		internal static int SizeOf(string text)
+		{
+			return 4 + (text == null ? 0 : text.Length * 2);
+		}
+
+		/// <summary>
 		/// Reads a cell area of four 32-bit values: first row, last row, first column, last column.
 		/// </summary>
 		internal static CellArea BnoZQKGn4(byte[] data, int offset)

@@ -1,3 +1,4 @@
+using System;
 using Kvt7D05LfOiETBonIxH;
 using LinkModel;
 using NameModels;
@@ -9,8 +10,18 @@ namespace App.Records.NameDefinition
     /// </summary>
     internal class NameDefinitionRecord : RecordBase
     {
+        /// <summary>
+        /// The name's bits record (586), as the link reader takes it back: the name's option bits
+        /// in two bytes, then its sheet index (or storage id) in four. The layout is the same for
+        /// every kind of link target.
+        /// </summary>
         internal NameDefinitionRecord(LinkTarget target, Cell2 name)
         {
+            RecordType = 586;
+            byte[] data = new byte[6];
+            Array.Copy(BitConverter.GetBytes(name.GetOptions()), 0, data, 0, 2);
+            Array.Copy(BitConverter.GetBytes(name.method_1()), 0, data, 2, 4);
+            Data = data;
         }
     }
 }

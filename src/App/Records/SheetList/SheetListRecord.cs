@@ -1,3 +1,5 @@
+using System;
+using Fqmw8a5l2GcDkN5QdcT;
 using Kvt7D05LfOiETBonIxH;
 using LinkModel;
 
@@ -8,8 +10,27 @@ namespace App.Records.SheetList
     /// </summary>
     internal class SheetListRecord : RecordBase
     {
+        /// <summary>
+        /// The sheet names record (359), as the link reader takes it back: their count, then each
+        /// name as a wide string.
+        /// </summary>
         internal SheetListRecord(LinkTarget target)
         {
+            RecordType = 359;
+            string[] names = target.SheetNames();
+            int size = 4;
+            foreach (string name in names)
+            {
+                size += RecordWriter2.SizeOf(name);
+            }
+            byte[] data = new byte[size];
+            Array.Copy(BitConverter.GetBytes(names.Length), 0, data, 0, 4);
+            int offset = 4;
+            foreach (string name in names)
+            {
+                RecordWriter2.dvoIq65sW(data, ref offset, name);
+            }
+            Data = data;
         }
     }
 }
