@@ -5,8 +5,14 @@ namespace AttributeModel
     /// </summary>
     internal class AttributeEntry
     {
+        internal readonly string Name;
+
+        internal readonly string Value;
+
         internal AttributeEntry(string name, string value)
         {
+            Name = name;
+            Value = value;
         }
     }
 }

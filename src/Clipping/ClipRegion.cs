@@ -7,8 +7,11 @@ namespace Clipping
 	/// </summary>
 	internal class ClipRegion
 	{
+		internal readonly RectangleF Bounds;
+
 		internal ClipRegion(RectangleF bounds)
 		{
+			Bounds = bounds;
 		}
 	}
 }

@@ -5,8 +5,11 @@ namespace t4x08YCrINpZHZLcbgc
 	/// </summary>
 	internal class LabelList
 	{
+		internal readonly string[] Labels;
+
 		internal LabelList(string[] labels)
 		{
+			Labels = labels;
 		}
 	}
 }

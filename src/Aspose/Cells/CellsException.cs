@@ -12,6 +12,9 @@ namespace Aspose.Cells
         /// </summary>
         public CellsException(ExceptionType code, string message) : base(message)
         {
+            Code = code;
         }
+
+        public ExceptionType Code { get; }
     }
 }

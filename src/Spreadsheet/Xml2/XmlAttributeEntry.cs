@@ -5,8 +5,14 @@ namespace Spreadsheet.Xml2
     /// </summary>
     internal class XmlAttributeEntry
     {
+        internal readonly string Name;
+
+        internal readonly string Value;
+
         internal XmlAttributeEntry(string name, string value)
         {
+            Name = name;
+            Value = value;
         }
     }
 }
