@@ -13,8 +13,10 @@ namespace mgOCZ05zWLLlLOAYNGP
 		}
 
 		/// <summary>
-		/// Reads the sheet's part of the control properties. The model keeps no such data, and the
-		/// binary package names the part under a hidden name, so its records are read past.
+		/// Reads the sheet's part of the control properties. The binary package names the part
+		/// under a hidden name, the engine holds no layout of its records (nothing writes or reads
+		/// them), and the shape whose linked cell and settings they are is found only through the
+		/// part's relationship id, which is not handed over; so its records are read past.
 		/// </summary>
 		internal void ReadControls(UmCipL9NiXICDjpC1tn.SheetContext sheet, BinaryStreams.VarIntReader reader)
 		{
