@@ -56,8 +56,21 @@ namespace Aspose.Cells
 			this.cells = new ArrayList(cellCapacity);
 		}
 
+		/// <summary>
+		/// Gives the row and each of its cells the style. Only a full style is supported; a
+		/// partial flag throws.
+		/// </summary>
 		public virtual void ApplyStyle(Style style, StyleFlag flag)
 		{
+			if (!flag.All)
+			{
+				throw new CellsException(ExceptionType.Limitation, Resources2.FeatureFlags.IUuZohKNx(220156));
+			}
+			SetStyleIndex(this.rows.cells.method_19().QYFFgACZW(style));
+			foreach (Cell cell in this.cells)
+			{
+				cell.SetStyle(style);
+			}
 		}
 
 		public int Index
