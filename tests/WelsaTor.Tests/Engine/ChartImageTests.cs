@@ -7,8 +7,7 @@ using Xunit;
 namespace WelsaTor.Tests.Engine
 {
     /// <summary>
-    /// A chart made in code and drawn to a bitmap. The public series collection has no Add, so
-    /// the series joins the chart as the file readers add theirs.
+    /// A chart made in code, its series added from a range of the sheet, drawn to a bitmap.
     /// </summary>
     public class ChartImageTests
     {
@@ -17,15 +16,18 @@ namespace WelsaTor.Tests.Engine
         {
             Workbook workbook = new Workbook();
             Worksheet sheet = workbook.Worksheets[0];
-            sheet.Cells[0, 0].PutValue(1.0);
-            sheet.Cells[1, 0].PutValue(3.0);
-            sheet.Cells[2, 0].PutValue(2.0);
+            // Two rows, 1 3 2 and 1 1 1, give a series each.
+            for (int column = 0; column < 3; column++)
+            {
+                sheet.Cells[0, column].PutValue(new[] { 1.0, 3.0, 2.0 }[column]);
+                sheet.Cells[1, column].PutValue(1.0);
+            }
             Chart chart = sheet.Charts[sheet.Charts.Add(ChartType.Column, 5, 0, 20, 8)];
-            Series series = new Series(workbook.Worksheets, chart.NSeries, 0);
-            chart.NSeries.AddSeries(series);
-            series.Values = "=Sheet1!$A$1:$A$3";
-            // A new workbook has no theme, so automatic colours stay empty: the fill is given.
-            series.Area.ForegroundColor = Color.Blue;
+            Assert.Equal(0, chart.NSeries.Add("Sheet1!$A$1:$C$2", false));
+            Assert.Equal(2, chart.NSeries.Count);
+            // A new workbook has no theme, so automatic colours stay empty: the first row's fill
+            // is given, the second row's columns stay white.
+            chart.NSeries[0].Area.ForegroundColor = Color.Blue;
             // The automatic value scale runs past a hidden flag (no tick interval), so it is given.
             chart.ValueAxis.MinValue = 0.0;
             chart.ValueAxis.MaxValue = 4.0;
@@ -258,9 +260,7 @@ namespace WelsaTor.Tests.Engine
             Worksheet sheet = chart.GetWorksheet();
             for (int row = 0; row < 3; row++)
                 sheet.Cells[row, 1].PutValue(1.0);
-            Series series = new Series(sheet.Workbook.Worksheets, chart.NSeries, 1);
-            chart.NSeries.AddSeries(series);
-            series.Values = "=Sheet1!$B$1:$B$3";
+            Series series = chart.NSeries[chart.NSeries.Add("B1:B3", true)];
             series.Area.ForegroundColor = Color.Red;
             series.Border.Color = Color.Red;
             series.Border.IsAuto = false;
@@ -278,9 +278,7 @@ namespace WelsaTor.Tests.Engine
             sheet.Cells[1, 0].PutValue(3.0);
             sheet.Cells[2, 0].PutValue(2.0);
             Chart chart = sheet.Charts[sheet.Charts.Add(type, 5, 0, 20, 8)];
-            Series series = new Series(workbook.Worksheets, chart.NSeries, 0);
-            chart.NSeries.AddSeries(series);
-            series.Values = "=Sheet1!$A$1:$A$3";
+            Series series = chart.NSeries[chart.NSeries.Add("Sheet1!$A$1:$A$3", true)];
             series.Area.ForegroundColor = Color.Blue;
             chart.ValueAxis.MinValue = 0.0;
             chart.ValueAxis.MaxValue = 4.0;
