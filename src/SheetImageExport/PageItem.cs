@@ -196,23 +196,80 @@ namespace SheetImageExport
             painter.FillColor = style.Pattern == BackgroundType.None ? Color.Empty : style.ForegroundColor;
             painter.HorizontalAlignment = merged.method_15();
             painter.VerticalAlignment = merged.method_17();
-            painter.DrawBackground();
-            painter.DrawBorders();
 
+            // The text is the cell's text drawing, which a drawing that hides the value clears.
             string text = cell.StringValue;
             if (text != null && text.Length > 0)
             {
                 Items.TextRun run = new Items.TextRun();
                 run.Text = text;
                 run.Font = style.Font;
-                ArrayList segments = new ArrayList();
-                segments.Add(run);
-                painter.TextSegments = segments;
+                merged.method_36().Add(run);
+            }
+            painter.DrawBackground();
+            this.AddCellDrawings(merged, cell, row, column);
+            painter.DrawCellDrawings();
+            painter.DrawBorders();
+            if (merged.method_36().Count > 0)
+            {
+                painter.TextSegments = merged.method_36();
                 painter.DisplayText = text;
                 painter.RenderText();
             }
             this.AddLinkArea(painter.Output, row, column, new RectangleF(x, y, width, height));
             this.RecordDestination(cell, x, y);
+        }
+
+        /// <summary>
+        /// Puts the drawings of the conditional formats whose areas hold the cell into its table,
+        /// under the keys that the cell painter reads them by: a colour scale's fill, a data bar
+        /// and an icon. Where two rules give one kind of drawing, the first one listed is drawn.
+        /// </summary>
+        private void AddCellDrawings(CellModel.MergedCell merged, Cell cell, int row, int column)
+        {
+            ConditionalFormattingCollection formats = this.sheet.ConditionalFormattings;
+            for (int i = 0; i < formats.Count; i++)
+            {
+                foreach (CellArea area in formats[i].Areas)
+                {
+                    if (row < area.StartRow || row > area.EndRow || column < area.StartColumn || column > area.EndColumn)
+                    {
+                        continue;
+                    }
+                    foreach (FormatCondition condition in formats[i].FormatConditions)
+                    {
+                        string key = null;
+                        Drawings2.DrawingObject drawing = null;
+                        switch (condition.Type)
+                        {
+                            case FormatConditionType.ColorScale:
+                                key = Resources2.FeatureFlags.IUuZohKNx(212860);
+                                drawing = new ColorScaleRendering.ColorScaleRenderer(condition.ColorScale, this.sheet.Workbook.CalcEngine, cell, area);
+                                break;
+                            case FormatConditionType.DataBar:
+                                key = Resources2.FeatureFlags.IUuZohKNx(212896);
+                                drawing = new DataBarRendering.DataBarRenderer(condition.DataBar, this.sheet.Workbook.CalcEngine, cell, area);
+                                break;
+                            case FormatConditionType.IconSet:
+                                key = Resources2.FeatureFlags.IUuZohKNx(212924);
+                                drawing = new IconSetRendering.IconSetRenderer(condition.IconSet, this.sheet.Workbook.CalcEngine, cell, area);
+                                break;
+                        }
+                        if (drawing == null)
+                        {
+                            continue;
+                        }
+                        if (merged.PLDxr7y5k == null)
+                        {
+                            merged.PLDxr7y5k = new Hashtable();
+                        }
+                        if (!merged.PLDxr7y5k.Contains(key))
+                        {
+                            merged.PLDxr7y5k[key] = drawing;
+                        }
+                    }
+                }
+            }
         }
 
         /// <summary>

@@ -1,38 +1,41 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using Aspose.Cells;
+using Aspose.Cells.Rendering;
 using Xunit;
 
 namespace WelsaTor.Tests.Engine
 {
     /// <summary>
-    /// Data bars, colour scales and icon sets drawn in cells. Nothing in the engine builds their
-    /// renderers or hands them to the cell painter (CellPainter.DrawCellDrawings, itself without a
-    /// caller, reads them from the cell under hidden keys), so each is built here as that caller
-    /// would, and its output is drawn onto a bitmap as the page painter draws a page.
+    /// Data bars, colour scales and icon sets drawn in their cells on a sheet's page. The page
+    /// renderer is started as its missing public caller would (nothing in the engine makes one);
+    /// it puts each cell's drawings in the cell's table and the cell painter draws them.
     /// </summary>
     public class CellFormatDrawingTests
     {
-        // The page painter, drawing onto the given surface.
-        private class Surface : SheetImageExport.ChartPainter
-        {
-            internal Surface(Graphics target)
-            {
-                graphics = target;
-            }
-        }
-
         private static readonly CellArea Area = new CellArea { StartRow = 0, EndRow = 3, StartColumn = 0, EndColumn = 0 };
 
-        // A1:A4 = 10, 20, 30, 40 under one rule of the type.
-        private static FormatCondition Rule(Workbook workbook, FormatConditionType type)
+        // A1:A4 = 10, 20, 30, 40, each cell 200 x 20 pixels.
+        private static Workbook Book()
         {
-            Worksheet sheet = workbook.Worksheets[0];
+            Workbook workbook = new Workbook();
+            Cells cells = workbook.Worksheets[0].Cells;
+            cells.SetColumnWidthPixel(0, 200);
             for (int row = 0; row < 4; row++)
             {
-                sheet.Cells[row, 0].PutValue((row + 1) * 10);
+                cells[row, 0].PutValue((row + 1) * 10);
+                cells.SetRowHeightPixel(row, 20);
             }
-            FormatConditionCollection rules = sheet.ConditionalFormattings[sheet.ConditionalFormattings.Add()];
+            return workbook;
+        }
+
+        // A rule of the type over A1:A4. The public surface adds no rule, so it is added as the
+        // file readers add theirs.
+        private static FormatCondition Rule(Workbook workbook, FormatConditionType type)
+        {
+            ConditionalFormattingCollection formats = workbook.Worksheets[0].ConditionalFormattings;
+            FormatConditionCollection rules = formats[formats.Add()];
             rules.Areas.Add(Area);
             FormatCondition rule = new FormatCondition(rules);
             rule.ConditionType = type;
@@ -40,60 +43,78 @@ namespace WelsaTor.Tests.Engine
             return rule;
         }
 
-        // The cell's drawing in a 100 x 20 cell, as the pixels of its middle line.
-        private static Color[] Draw(Drawings2.DrawingObject drawing)
+        // A data bar over A1:A4 that hides the cells' values: text on a page is not tried, as
+        // cell fonts are named by a hidden string and not found.
+        private static void DataBar(Workbook workbook, Color color)
         {
-            using (Bitmap bitmap = new Bitmap(100, 20))
-            using (Graphics target = Graphics.FromImage(bitmap))
+            FormatCondition rule = Rule(workbook, FormatConditionType.DataBar);
+            rule.SetDataBar(new DataBar(workbook, rule));
+            rule.DataBar.Color = color;
+            rule.DataBar.ShowValue = false;
+        }
+
+        // The sheet's first page as an image.
+        private static Bitmap Page(Workbook workbook)
+        {
+            SheetImageExport.SheetImageRenderer renderer = new SheetImageExport.SheetImageRenderer(workbook);
+            ImageOrPrintOptions options = new ImageOrPrintOptions();
+            renderer.CollectSheetPages(workbook.Worksheets[0], options);
+            return renderer.RenderPageBitmap(0, options);
+        }
+
+        // For each band of pixel rows that holds a matching pixel, the most matching pixels in a row.
+        private static List<int> Bands(Bitmap page, Func<Color, bool> matches)
+        {
+            List<int> bands = new List<int>();
+            bool inBand = false;
+            for (int y = 0; y < page.Height; y++)
             {
-                target.Clear(Color.White);
-                Rendering6.GraphicsContext context = drawing.vmethod_0(new RectangleF(0, 0, 100, 20), new double[] { 1, 1 }, TextAlignmentType.Bottom);
-                Assert.NotNull(context);
-                context.Accept(new Surface(target));
-                Color[] line = new Color[100];
-                for (int x = 0; x < 100; x++)
-                {
-                    line[x] = bitmap.GetPixel(x, 10);
-                }
-                return line;
+                int count = 0;
+                for (int x = 0; x < page.Width; x++)
+                    if (matches(page.GetPixel(x, y)))
+                        count++;
+                if (count > 0 && !inBand)
+                    bands.Add(count);
+                else if (count > 0)
+                    bands[bands.Count - 1] = Math.Max(bands[bands.Count - 1], count);
+                inBand = count > 0;
             }
+            return bands;
         }
 
         /// <summary>
-        /// The bar spans the lowest cell's minimum length (10%) up to the highest cell's maximum
-        /// (90%), in proportion between.
+        /// The bar spans the lowest cell's minimum length (10% of the cell) up to the highest
+        /// cell's maximum (90%), in proportion between.
         /// </summary>
         [Fact]
-        public void DataBarFillsAShareOfItsCellThatGrowsWithTheValue()
+        public void PageImageShowsADataBarInTheShareOfItsCellThatItsValueGives()
         {
-            Workbook workbook = new Workbook();
-            FormatCondition rule = Rule(workbook, FormatConditionType.DataBar);
-            rule.SetDataBar(new DataBar(workbook, rule));
-            rule.DataBar.Color = Color.Blue;
-            Calculation2.EngineRouter calculator = new Calculation2.EngineRouter(workbook);
-            double[] expected = { 10, 36.7, 63.3, 90 };
-            for (int row = 0; row < 4; row++)
+            Workbook workbook = Book();
+            DataBar(workbook, Color.Blue);
+            using (Bitmap page = Page(workbook))
             {
-                Color[] line = Draw(new DataBarRendering.DataBarRenderer(rule.DataBar, calculator, workbook.Worksheets[0].Cells[row, 0], Area));
-                int width = Array.FindAll(line, c => c.ToArgb() != Color.White.ToArgb()).Length;
-                Assert.InRange(width, expected[row] - 3, expected[row] + 1);
-                Assert.Equal(255, line[0].B);
+                List<int> bars = Bands(page, c => c.ToArgb() != Color.White.ToArgb());
+                Assert.Equal(4, bars.Count);
+                double[] shares = { 0.1, 0.367, 0.633, 0.9 };
+                for (int row = 0; row < 4; row++)
+                    Assert.InRange(bars[row], shares[row] * 200 - 4, shares[row] * 200 + 2);
             }
         }
 
         /// <summary>
         /// The lowest and highest cells take the end colours, a cell between a blend; with a
         /// midpoint (the median) the cells blend towards its colour. Cells beyond numeric
-        /// thresholds (15 and 35) took no fill; they take the end colours.
+        /// thresholds (15 and 35) took no fill; they take the end colours. The colour fills the
+        /// cell below a data bar, which hides the values.
         /// </summary>
         [Theory]
         [InlineData(false, false)]
         [InlineData(true, false)]
         [InlineData(false, true)]
         [InlineData(true, true)]
-        public void ColorScaleGivesTheEndCellsTheEndColours(bool threeColour, bool numberThresholds)
+        public void PageImageGivesAColourScalesEndCellsTheEndColours(bool threeColour, bool numberThresholds)
         {
-            Workbook workbook = new Workbook();
+            Workbook workbook = Book();
             FormatCondition rule = Rule(workbook, FormatConditionType.ColorScale);
             ColorScale scale = new ColorScale(workbook, rule);
             rule.SetColorScale(scale);
@@ -109,35 +130,45 @@ namespace WelsaTor.Tests.Engine
                 scale.MinCfvoValue = new ConditionalFormattingValue(rule, FormatConditionValueType.Number, "15");
                 scale.MaxCfvoValue = new ConditionalFormattingValue(rule, FormatConditionValueType.Number, "35");
             }
-            Calculation2.EngineRouter calculator = new Calculation2.EngineRouter(workbook);
-            Color[] colours = new Color[4];
-            for (int row = 0; row < 4; row++)
+            DataBar(workbook, Color.Black);
+            using (Bitmap page = Page(workbook))
             {
-                Color[] line = Draw(new ColorScaleRendering.ColorScaleRenderer(scale, calculator, workbook.Worksheets[0].Cells[row, 0], Area));
-                Assert.Equal(line[0], line[99]);
-                colours[row] = line[50];
+                // The colour of each cell's right end, beyond its bar, top to bottom.
+                List<Color> colours = new List<Color>();
+                for (int y = 0; y < page.Height; y++)
+                    for (int x = page.Width - 1; x >= 0; x--)
+                    {
+                        Color c = page.GetPixel(x, y);
+                        if (c.ToArgb() == Color.White.ToArgb())
+                            continue;
+                        if (colours.Count == 0 || colours[colours.Count - 1] != c)
+                            colours.Add(c);
+                        break;
+                    }
+                Assert.Equal(4, colours.Count);
+                Assert.Equal(Color.Red.ToArgb(), colours[0].ToArgb());
+                Assert.Equal(Color.Lime.ToArgb(), colours[3].ToArgb());
+                Assert.True(colours[1].R > colours[2].R && colours[1].G < colours[2].G);
+                Assert.Equal(threeColour, colours[1].B > 0);
             }
-            Assert.Equal(Color.Red.ToArgb(), colours[0].ToArgb());
-            Assert.Equal(Color.Lime.ToArgb(), colours[3].ToArgb());
-            Assert.True(colours[1].R > colours[2].R && colours[1].G < colours[2].G);
-            Assert.Equal(threeColour, colours[1].B > 0);
         }
 
         /// <summary>
         /// The icon set renderer reads its icon pictures from a resource of the assembly whose
         /// name is a hidden string: the lookup hands back its key, no resource has that name,
-        /// and the archive reader stops on the missing stream.
+        /// and the page stops on the missing stream (its values hidden by a data bar, the page
+        /// draws without it).
         /// </summary>
         [Fact]
-        public void IconSetStopsAtItsHiddenIconResource()
+        public void PageWithAnIconSetStopsAtItsHiddenIconResource()
         {
-            Workbook workbook = new Workbook();
+            Workbook workbook = Book();
+            DataBar(workbook, Color.Blue);
             FormatCondition rule = Rule(workbook, FormatConditionType.IconSet);
             rule.SetIconSet(new IconSet(rule));
             rule.IconSet.Cfvos.Add(FormatConditionValueType.Percent, "0");
             rule.IconSet.Cfvos.Add(FormatConditionValueType.Percent, "50");
-            Calculation2.EngineRouter calculator = new Calculation2.EngineRouter(workbook);
-            Assert.Throws<NullReferenceException>(() => new IconSetRendering.IconSetRenderer(rule.IconSet, calculator, workbook.Worksheets[0].Cells[0, 0], Area));
+            Assert.Throws<CellsException>(() => Page(workbook));
         }
     }
 }
