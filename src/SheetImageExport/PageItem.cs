@@ -323,7 +323,8 @@ namespace SheetImageExport
         }
 
         /// <summary>
-        /// Places the pictures of the sheet that lie on the page.
+        /// Places the pictures of the sheet that lie on the page, and the shapes that their
+        /// geometry draws as their images.
         /// </summary>
         private void AddPictures(CellRendering.CellPainter painter, double[] scale, float left, float top)
         {
@@ -335,8 +336,9 @@ namespace SheetImageExport
             RectangleF page = this.entry.L1efJIcMA;
             foreach (SparklineLayout.ShapeInfo info in shapes)
             {
-                Picture picture = info.method_4() as Picture;
-                if (picture == null || picture.Data == null || !picture.IsPrintable)
+                Shape shape = info.method_4();
+                byte[] data = shape is Picture ? ((Picture)shape).Data : ShapeImage(shape);
+                if (data == null || !shape.IsPrintable)
                 {
                     continue;
                 }
@@ -351,8 +353,25 @@ namespace SheetImageExport
                 {
                     continue;
                 }
-                painter.AddPicture(Pictures2.IconCellValue.bkk(bounds.Location, bounds.Size, new System.IO.MemoryStream(picture.Data)));
+                painter.AddPicture(Pictures2.IconCellValue.bkk(bounds.Location, bounds.Size, new System.IO.MemoryStream(data)));
             }
+        }
+
+        /// <summary>
+        /// The shape's image as the bytes of a PNG file at the page's resolution; null where the
+        /// shape has none.
+        /// </summary>
+        private byte[] ShapeImage(Shape shape)
+        {
+            ImageOrPrintOptions png = new ImageOrPrintOptions();
+            if (this.options != null)
+            {
+                png.HorizontalResolution = this.options.HorizontalResolution;
+                png.VerticalResolution = this.options.VerticalResolution;
+            }
+            System.IO.MemoryStream stream = new System.IO.MemoryStream();
+            shape.ToImage(stream, png);
+            return stream.Length == 0 ? null : stream.ToArray();
         }
     }
 }

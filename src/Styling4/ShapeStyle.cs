@@ -76,6 +76,47 @@ namespace Styling4
             this.kind = kind;
         }
 
+        /// <summary>
+        /// The style a sheet shape is drawn with in the box (its place and size, in pixels where
+        /// it is drawn): its fill (a solid fill, else its drawing fill where that is shown), its
+        /// line, its rotation and flips, its adjustments and its text.
+        /// </summary>
+        internal ShapeStyle(Shape shape, RectangleF box) : this(shape, default(jTyxMTCd2y4VMY9MOwM.PointSource))
+        {
+            this.left = box.X;
+            this.top = box.Y;
+            this.width = box.Width;
+            this.height = box.Height;
+            Color fillColor = shape.Fill.Type == FillType.Solid ? shape.Fill.SolidFill.Color
+                : shape.Fill.Type == FillType.None || !shape.FillFormat.IsVisible ? Color.Empty : shape.FillFormat.ForeColor;
+            this.GetFill().NoFill = fillColor.IsEmpty;
+            this.GetFill().SetColor(fillColor);
+            this.a1GBaZsKn().FillColor = fillColor;
+            if (shape.LineFormat.IsVisible)
+            {
+                float weight = (float)(shape.LineFormat.Weight * 96.0 / 72.0);
+                this.GetLine().SetFillColor(shape.LineFormat.ForeColor);
+                this.GetLine().SetLineWidth(weight);
+                this.asq().ForeColor = shape.LineFormat.ForeColor;
+                this.asq().Spacing = weight;
+            }
+            else
+            {
+                this.GetLine().SetEnabled(true);
+                this.asq().IsActive = true;
+            }
+            this.rotation = (int)shape.RotationAngle;
+            this.variant = shape.IsFlippedHorizontally ? (shape.IsFlippedVertically ? 3 : 4) : (shape.IsFlippedVertically ? 2 : 1);
+            this.adjustments = shape.GetAdjustValues();
+            this.text = shape.GetTextBody().GetText();
+            Aspose.Cells.Font font = shape.GetTextBody().GetFont();
+            this.font = new Font(SystemFonts.DefaultFont.FontFamily, font.Size);
+            if (!font.Color.IsEmpty)
+            {
+                this.textColor = font.Color;
+            }
+        }
+
         // Position and size.
 
         internal float GetLeft() { return this.left; }

@@ -8,6 +8,73 @@ namespace WelsaTor.Tests.Engine
     public class ShapeTests
     {
         /// <summary>
+        /// A sheet's page drawn as an image shows a preset shape, drawn by the geometry of its
+        /// preset in the style built from the shape: a red heart is red in its middle and white
+        /// in the lower corners of its box, and takes the shape's size. The public surface adds
+        /// no preset shape, so it is added as the file readers add theirs.
+        /// </summary>
+        [Fact]
+        public void PageImageShowsAPresetShape()
+        {
+            Workbook workbook = new Workbook();
+            Worksheet sheet = workbook.Worksheets[0];
+            Shape heart = sheet.Shapes.AddAutoShape(AutoShapeType.Heart, 2, 0, 1, 0, 60, 80);
+            heart.Fill.Type = FillType.Solid;
+            heart.Fill.SolidFill.Color = Color.Red;
+
+            SheetImageExport.SheetImageRenderer renderer = new SheetImageExport.SheetImageRenderer(workbook);
+            Aspose.Cells.Rendering.ImageOrPrintOptions options = new Aspose.Cells.Rendering.ImageOrPrintOptions();
+            renderer.CollectSheetPages(sheet, options);
+            using (Bitmap page = renderer.RenderPageBitmap(0, options))
+            {
+                Rectangle red = Rectangle.Empty;
+                for (int x = 0; x < page.Width; x++)
+                    for (int y = 0; y < page.Height; y++)
+                        if (page.GetPixel(x, y).ToArgb() == Color.Red.ToArgb())
+                            red = red.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(red, new Rectangle(x, y, 1, 1));
+                Assert.InRange(red.Width, 74, 81);
+                Assert.InRange(red.Height, 54, 61);
+                Assert.Equal(Color.Red.ToArgb(), page.GetPixel(red.X + red.Width / 2, red.Y + red.Height / 2).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), page.GetPixel(red.X + 2, red.Bottom - 3).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), page.GetPixel(red.Right - 3, red.Bottom - 3).ToArgb());
+            }
+        }
+
+        /// <summary>
+        /// A text box's image is its box, filled and lined as the box is, at the options'
+        /// resolution; saved to a stream it is the same image in the options' format.
+        /// </summary>
+        [Fact]
+        public void TextBoxToImageGivesItsImage()
+        {
+            Workbook workbook = new Workbook();
+            TextBox box = workbook.Worksheets[0].Shapes.AddTextBox(1, 0, 1, 0, 40, 100);
+            box.Fill.Type = FillType.Solid;
+            box.Fill.SolidFill.Color = Color.Yellow;
+            box.LineFormat.ForeColor = Color.Blue;
+            box.LineFormat.Weight = 3;
+            Aspose.Cells.Rendering.ImageOrPrintOptions options = new Aspose.Cells.Rendering.ImageOrPrintOptions();
+            options.HorizontalResolution = 192;
+            options.VerticalResolution = 192;
+            using (Bitmap image = box.ToImage(options))
+            {
+                Assert.Equal(200, image.Width);
+                Assert.Equal(80, image.Height);
+                Assert.Equal(Color.Yellow.ToArgb(), image.GetPixel(100, 40).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(100, 1).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(1, 40).ToArgb());
+            }
+            System.IO.MemoryStream png = new System.IO.MemoryStream();
+            box.ToImage(png, options);
+            png.Position = 0;
+            using (Bitmap saved = new Bitmap(png))
+            {
+                Assert.Equal(200, saved.Width);
+                Assert.Equal(Color.Yellow.ToArgb(), saved.GetPixel(100, 40).ToArgb());
+            }
+        }
+
+        /// <summary>
         /// A sheet's page drawn as an image shows the pictures added through the sheet: the page
         /// renderer is started as its missing public caller would (nothing in the engine makes one).
         /// Text on a page is not tried: cell fonts are named by a hidden string and not found.

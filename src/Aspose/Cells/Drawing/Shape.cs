@@ -1410,8 +1410,8 @@ namespace Aspose.Cells.Drawing
 
 		/// <summary>
 		/// The shape drawn as an image of its size at the options' resolution: the picture of a
-		/// picture or an embedded object, scaled to the shape. Null where the shape has no
-		/// picture to show.
+		/// picture or an embedded object, scaled to the shape, or the shape drawn through the
+		/// geometry of its preset. Null where the shape has no picture and no geometry draws it.
 		/// </summary>
 		public System.Drawing.Bitmap ToImage(Aspose.Cells.Rendering.ImageOrPrintOptions options)
 		{
@@ -1424,31 +1424,37 @@ namespace Aspose.Cells.Drawing
 			{
 				data = ((OleObject)this).ImageData;
 			}
-			if (data == null)
-			{
-				return null;
-			}
 			float dpiX = options == null ? 96f : options.HorizontalResolution;
 			float dpiY = options == null ? 96f : options.VerticalResolution;
 			int width = Math.Max(1, (int)(this.Width * dpiX / 96f + 0.5f));
 			int height = Math.Max(1, (int)(this.Height * dpiY / 96f + 0.5f));
-			using (System.IO.MemoryStream stream = new System.IO.MemoryStream(data))
-			using (System.Drawing.Image picture = System.Drawing.Image.FromStream(stream))
+			System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+			bitmap.SetResolution(dpiX, dpiY);
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
 			{
-				System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-				bitmap.SetResolution(dpiX, dpiY);
-				using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+				if (data != null)
 				{
-					g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-					g.DrawImage(picture, new System.Drawing.Rectangle(0, 0, width, height));
+					using (System.IO.MemoryStream stream = new System.IO.MemoryStream(data))
+					using (System.Drawing.Image picture = System.Drawing.Image.FromStream(stream))
+					{
+						g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+						g.DrawImage(picture, new System.Drawing.Rectangle(0, 0, width, height));
+					}
+					return bitmap;
 				}
-				return bitmap;
+				g.ScaleTransform(dpiX / 96f, dpiY / 96f);
+				if (ShapeDrawing.PresetShapeDrawer.Draw(new Drawing2.RenderContext(g), this, new System.Drawing.RectangleF(0f, 0f, this.Width, this.Height)))
+				{
+					return bitmap;
+				}
 			}
+			bitmap.Dispose();
+			return null;
 		}
 
 		/// <summary>
 		/// Saves the shape's image into the stream in the options' image format; nothing is
-		/// written where the shape has no picture to show.
+		/// written where the shape has no image.
 		/// </summary>
 		public void ToImage(System.IO.Stream stream, Aspose.Cells.Rendering.ImageOrPrintOptions options)
 		{

@@ -1,0 +1,146 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using Aspose.Cells.Drawing;
+using Styling4;
+
+namespace ShapeDrawing
+{
+    /// <summary>
+    /// Draws a sheet shape through the geometry of its preset: the shape's drawing style is built
+    /// from the shape in the box it is drawn in, and the geometry class of its preset draws it.
+    /// A geometry that gives only its outline has the outline filled and lined with the style,
+    /// then the style's text drawn in the box. Text boxes and rectangles of the drawing layer are
+    /// rectangles, ovals ellipses.
+    /// </summary>
+    internal static class PresetShapeDrawer
+    {
+        /// <summary>
+        /// Draws the shape in the box on the context; false where no geometry of the engine draws
+        /// the shape's preset.
+        /// </summary>
+        internal static bool Draw(Drawing2.RenderContext c, Shape shape, RectangleF box)
+        {
+            ShapeStyle s = new ShapeStyle(shape, box);
+            float x = box.X;
+            float y = box.Y;
+            AutoShapeType type = shape.AutoShapeType;
+            if (shape.MsoDrawingType == MsoDrawingType.TextBox || shape.MsoDrawingType == MsoDrawingType.Rectangle)
+                type = AutoShapeType.Rectangle;
+            else if (shape.MsoDrawingType == MsoDrawingType.Oval)
+                type = AutoShapeType.Oval;
+            EngineCore.ShapeBase g;
+            GraphicsPath path;
+            switch (type)
+            {
+                case AutoShapeType.Rectangle: g = new Shapes.Rectangle2.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.RoundedRectangle: g = new App.Shapes.Rounded.RoundedRectShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Oval: g = new Shapes.Ellipse.EllipseShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Diamond: g = new DiamondShapes.DiamondShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.IsoscelesTriangle: g = new App.Shapes.Triangle.TriangleShape(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.RightTriangle: g = new Shapes.Triangle2.TriangleShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Parallelogram: g = new Shapes.Chamfer.ChamferedRectangleShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Trapezoid: g = new App.Shapes.Trapezoid2.TrapezoidShape(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.Hexagon: g = new AZSE7mgkFOVIeaxMnox.HexagonShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Octagon: g = new Shapes.Octagon.OctagonShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Cross: g = new App.Rendering.Outlines.NotchedOutlineElement(c, x, y, s); path = g.BuildOutline(box); break;
+                case AutoShapeType.Star5: g = new Shapes.Starburst.StarburstShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.RightArrow: g = new Gauges.Shapes.OutlinePolygonShape(c, x, y, s); path = g.BuildOutline(box); break;
+                case AutoShapeType.LeftArrow: g = new RightArrowCalloutGeometry.RightArrowCalloutShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.DownArrow: g = new Drawing.TabShapes.TabGeometry(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.UpArrow: g = new ShapePaths2.BannerShape(c, x, y, s); path = g.CreateShapePath(box); break;
+                case AutoShapeType.LeftRightArrow: g = new NotchedPresets.NotchedShape(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.UpDownArrow: g = new ScrollGeometry.ScrollShape(c, x, y, s); path = g.CreateOutline(box); break;
+                case AutoShapeType.QuadArrow: g = new PlusArrowShapes.PlusArrowShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.LeftRightUpArrow: g = new RoundedPresets.RoundedRectangleShape(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.LeftUpArrow: g = new CrossPresets.CrossShape(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.BentUpArrow: g = new ShapeGeometry.Brackets.CornerBracketShape(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.BentArrow: g = new Shapes.Ribbon.RibbonShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.UTurnArrow: g = new FrameShapes.RoundedFrameGeometry(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.NotchedRightArrow: g = new Shapes.Tabs.TabShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.StripedRightArrow: new Gauges.Bars.ArcBarShape(c, x, y, s).Render(); return true;
+                case AutoShapeType.HomePlate: g = new Shapes.Pentagons2.PentagonShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.RegularPentagon: g = new Shapes.Pentagon.PentagonShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Heptagon: g = new Shapes.Badges.HeptagonShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Cube: new App.Shapes.FramedShape(c, x, y, s).PaintFrame(); return true;
+                case AutoShapeType.Bevel: new Shapes.Frames.BevelFrameShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.Can: new App.Shapes.Can.Can2(c, x, y, s).Paint(); return true;
+                case AutoShapeType.Donut: g = new Shapes.Donut.DonutShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.NoSymbol: new ShapeRendering.ShapeRenderer(c, x, y, s).Draw(); return true;
+                case AutoShapeType.Heart: new App.Shapes.Freeform.FreeformShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.LightningBolt: g = new App.Shapes.Explosion.ExplosionShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Moon: new App.Shapes.AdjustableGeometry.AdjustableGeometryShape(c, x, y, s).DrawShape(); return true;
+                case AutoShapeType.Sun: new Shapes.Pattern.PatternedFrameShape(c, x, y, s).Render(); return true;
+                case AutoShapeType.SmileyFace: new Shapes.Gauge.DialGaugeShape(c, x, y, s).Render(); return true;
+                case AutoShapeType.Star4: g = new Shapes.Sunburst.SunburstShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Star6: g = new Shapes.Pinwheel.PinwheelShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Star7: g = new Drawing.Starbursts.Seven.SevenPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
+                case AutoShapeType.Star8: g = new Drawing.Starbursts.Eight.EightPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
+                case AutoShapeType.Star10: g = new Drawing.Starbursts.Ten.TenPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
+                case AutoShapeType.Star16: g = new Drawing.Starbursts.Sixteen.SixteenPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
+                case AutoShapeType.Star24: g = new Drawing.Starbursts.TwentyFour.TwentyFourPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
+                case AutoShapeType.Star32: g = new oOdK17qXFXPy6prSwou.Wedge32Shape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Wave: g = new WaveRenderer(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.DoubleWave: g = new DoubleWaveRenderer(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FoldedCorner: new App.Shapes.FoldedCorner.FoldedCornerShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.Frame: g = new Shapes.Frame.FrameShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.HalfFrame: g = new Shapes.Corners.CornerBracketShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.L_Shape: g = new Shapes3.CornerCutShape(c, x, y, s); path = g.GetOutlinePath(box); break;
+                case AutoShapeType.Plaque: g = new Shapes.RoundedRectangle.RoundedRectangleShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Pie: g = new Gauges.PieShapes.PieSegment(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.Chord: g = new Shapes.Arc.ArcShape2(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Cloud: g = new Shapes.Cloud.CloudShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.BlockArc: new ArrowVariants.NarrowArrowShape(c, x, y, s).DrawShape(); return true;
+                case AutoShapeType.CircularArrow: new j.CircularArrowShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.VerticalScroll: new QrqoVOqWth0Z4VBUqt3.FrameShape(c, x, y, s).PaintFills(); return true;
+                case AutoShapeType.OvalCallout: new ShapeRendering.Arrow.ArrowShapeRenderer(c, x, y, s).Draw(); return true;
+                case AutoShapeType.LeftArrowCallout: g = new PolygonShapes.CrossGeometry(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.RightArrowCallout: g = new NotchedArrowShapes.NotchedArrowShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.UpArrowCallout: g = new ShapeGeometry3.CalloutShape(c, x, y, s); path = g.CreateShapePath(box); break;
+                case AutoShapeType.DownArrowCallout: g = new UpArrowCalloutGeometry.UpArrowCalloutShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.LeftRightArrowCallout: g = new ArrowPresets.ArrowShape(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.UpDownArrowCallout: g = new BannerGeometry.BannerShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.QuadArrowCallout: g = new Shapes.Crosses.CrossShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.MathPlus: g = new mq.PlusSignShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.MathMinus: g = new lw.SingleBarShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.MathMultiply: g = new eksWESHLxD0NbHJCelY.ChevronShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.MathDivide: new bg.BatteryShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.MathEqual: g = new WFIp4QHusqMQxa2UVe6.DoubleBarShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartProcess: g = new App.Shapes.Rectangle.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartAlternateProcess: g = new Shapes.RoundedSquare.RoundedSquareShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartData: g = new App.Shapes.Chevron.Chevron2(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.FlowChartPredefinedProcess: new DividedRectangles.DividedRectangleRenderer(c, x, y, s).DrawContent(); return true;
+                case AutoShapeType.FlowChartInternalStorage: new App.Shapes.GridFrame.GridFrame2(c, x, y, s).Paint(); return true;
+                case AutoShapeType.FlowChartDocument: g = new App.Shapes.WaveDocument.WaveDocument2(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.FlowChartMultidocument: new BoxedBarRenderers.BoxedBarRenderer(c, x, y, s).DrawContent(); return true;
+                case AutoShapeType.FlowChartTerminator: g = new Shapes.Stadium.StadiumShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartDisplay: g = new Shapes.Bulge.BulgeShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartManualInput: g = new App.Shapes.Wedge.Wedge3(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.FlowChartManualOperation: g = new TrapezoidShapes2.TrapezoidShape(c, x, y, s); path = g.BuildOutline(box); break;
+                case AutoShapeType.FlowChartConnector: g = new Shapes.Ellipse2.EllipseShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartOffpageConnector: g = new App.Shapes.Notched.NotchedShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartCard: g = new Shapes.CutCorner2.CutCornerPentagonShape(c, x, y, s); path = g.CreateOutline(box); break;
+                case AutoShapeType.FlowChartSummingJunction: new mXhynBYzlACm462IJc4.CrossedBoxShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.FlowChartOr: new EllipseShapes.EllipseShape(c, x, y, s).DrawContent(); return true;
+                case AutoShapeType.FlowChartCollate: g = new Shapes.Rectangles.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartSort: g = new Shapes.Diamond2.DiamondShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartExtract: g = new Shapes.Triangle.TriangleShape(c, x, y, s); path = g.BuildTrianglePath(box); break;
+                case AutoShapeType.FlowChartMerge: g = new TriangleShapes.TriangleShape(c, x, y, s); path = g.BuildOutline(box); break;
+                case AutoShapeType.FlowChartStoredData: g = new App.Shapes.Tab.TabShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartMagneticDisk: new Shapes.VerticalCylinder.VerticalCylinderShape(c, x, y, s).DrawBody(); return true;
+                case AutoShapeType.FlowChartDirectAccessStorage: new Shapes.HorizontalCylinder.HorizontalCylinderShape(c, x, y, s).DrawBody(); return true;
+                case AutoShapeType.FlowChartDelay: g = new Shapes.Tab.TabShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartSequentialAccessStorage: g = new Shapes.CircularArrow.CircularArrowShape(c, x, y, s); path = g.CreatePath(box); break;
+                default: return false;
+            }
+            if (path != null)
+            {
+                if (!s.GetFill().IsNone())
+                    c.FillPath(ChartRendering4.GraphicsHelper.CreatePathBrush(s.GetFill(), path), path);
+                if (!s.GetLine().IsNone())
+                    c.DrawPath(ChartRendering4.GraphicsHelper.CreateDashedPen(s.GetLine()), path);
+            }
+            g.CompleteRender();
+            return true;
+        }
+    }
+}
