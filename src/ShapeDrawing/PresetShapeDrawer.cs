@@ -57,6 +57,7 @@ namespace ShapeDrawing
                 case AutoShapeType.BentArrow: g = new Shapes.Ribbon.RibbonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.UTurnArrow: g = new FrameShapes.RoundedFrameGeometry(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.NotchedRightArrow: g = new Shapes.Tabs.TabShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Chevron: g = new ShapeGeometry.Arrows.HexagonArrowShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.StripedRightArrow: new Gauges.Bars.ArcBarShape(c, x, y, s).Render(); return true;
                 case AutoShapeType.HomePlate: g = new Shapes.Pentagons2.PentagonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.RegularPentagon: g = new Shapes.Pentagon.PentagonShape(c, x, y, s); path = g.CreatePath(box); break;
@@ -76,6 +77,7 @@ namespace ShapeDrawing
                 case AutoShapeType.Star7: g = new Drawing.Starbursts.Seven.SevenPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star8: g = new Drawing.Starbursts.Eight.EightPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star10: g = new Drawing.Starbursts.Ten.TenPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
+                case AutoShapeType.Star12: g = new Drawing.Starbursts.Twelve.TwelvePointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star16: g = new Drawing.Starbursts.Sixteen.SixteenPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star24: g = new Drawing.Starbursts.TwentyFour.TwentyFourPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star32: g = new oOdK17qXFXPy6prSwou.Wedge32Shape(c, x, y, s); path = g.CreatePath(box); break;
@@ -93,6 +95,8 @@ namespace ShapeDrawing
                 case AutoShapeType.CircularArrow: new j.CircularArrowShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.VerticalScroll: new QrqoVOqWth0Z4VBUqt3.FrameShape(c, x, y, s).PaintFills(); return true;
                 case AutoShapeType.OvalCallout: new ShapeRendering.Arrow.ArrowShapeRenderer(c, x, y, s).Draw(); return true;
+                case AutoShapeType.RectangularCallout: g = new ShapeGeometry.SevenPointShape(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.RoundedRectangularCallout: g = new App.Shapes.Callouts.WedgeCalloutShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.LeftArrowCallout: g = new PolygonShapes.CrossGeometry(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.RightArrowCallout: g = new NotchedArrowShapes.NotchedArrowShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.UpArrowCallout: g = new ShapeGeometry3.CalloutShape(c, x, y, s); path = g.CreateShapePath(box); break;
@@ -107,6 +111,7 @@ namespace ShapeDrawing
                 case AutoShapeType.MathEqual: g = new WFIp4QHusqMQxa2UVe6.DoubleBarShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartProcess: g = new App.Shapes.Rectangle.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartAlternateProcess: g = new Shapes.RoundedSquare.RoundedSquareShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartDecision: g = new Shapes.Diamond.DiamondShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartData: g = new App.Shapes.Chevron.Chevron2(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.FlowChartPredefinedProcess: new DividedRectangles.DividedRectangleRenderer(c, x, y, s).DrawContent(); return true;
                 case AutoShapeType.FlowChartInternalStorage: new App.Shapes.GridFrame.GridFrame2(c, x, y, s).Paint(); return true;
@@ -119,6 +124,7 @@ namespace ShapeDrawing
                 case AutoShapeType.FlowChartConnector: g = new Shapes.Ellipse2.EllipseShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartOffpageConnector: g = new App.Shapes.Notched.NotchedShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartCard: g = new Shapes.CutCorner2.CutCornerPentagonShape(c, x, y, s); path = g.CreateOutline(box); break;
+                case AutoShapeType.FlowChartPunchedTape: g = new Shapes.Cylinder.CylinderShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartSummingJunction: new mXhynBYzlACm462IJc4.CrossedBoxShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.FlowChartOr: new EllipseShapes.EllipseShape(c, x, y, s).DrawContent(); return true;
                 case AutoShapeType.FlowChartCollate: g = new Shapes.Rectangles.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
