@@ -196,23 +196,80 @@ namespace SheetImageExport
             painter.FillColor = style.Pattern == BackgroundType.None ? Color.Empty : style.ForegroundColor;
             painter.HorizontalAlignment = merged.method_15();
             painter.VerticalAlignment = merged.method_17();
-            painter.DrawBackground();
-            painter.DrawBorders();
 
+            // The text is the cell's text drawing, which a drawing that hides the value clears.
             string text = cell.StringValue;
             if (text != null && text.Length > 0)
             {
                 Items.TextRun run = new Items.TextRun();
                 run.Text = text;
                 run.Font = style.Font;
-                ArrayList segments = new ArrayList();
-                segments.Add(run);
-                painter.TextSegments = segments;
+                merged.method_36().Add(run);
+            }
+            painter.DrawBackground();
+            this.AddCellDrawings(merged, cell, row, column);
+            painter.DrawCellDrawings();
+            painter.DrawBorders();
+            if (merged.method_36().Count > 0)
+            {
+                painter.TextSegments = merged.method_36();
                 painter.DisplayText = text;
                 painter.RenderText();
             }
             this.AddLinkArea(painter.Output, row, column, new RectangleF(x, y, width, height));
             this.RecordDestination(cell, x, y);
+        }
+
+        /// <summary>
+        /// Puts the drawings of the conditional formats whose areas hold the cell into its table,
+        /// under the keys that the cell painter reads them by: a colour scale's fill, a data bar
+        /// and an icon. Where two rules give one kind of drawing, the first one listed is drawn.
+        /// </summary>
+        private void AddCellDrawings(CellModel.MergedCell merged, Cell cell, int row, int column)
+        {
+            ConditionalFormattingCollection formats = this.sheet.ConditionalFormattings;
+            for (int i = 0; i < formats.Count; i++)
+            {
+                foreach (CellArea area in formats[i].Areas)
+                {
+                    if (row < area.StartRow || row > area.EndRow || column < area.StartColumn || column > area.EndColumn)
+                    {
+                        continue;
+                    }
+                    foreach (FormatCondition condition in formats[i].FormatConditions)
+                    {
+                        string key = null;
+                        Drawings2.DrawingObject drawing = null;
+                        switch (condition.Type)
+                        {
+                            case FormatConditionType.ColorScale:
+                                key = Resources2.FeatureFlags.IUuZohKNx(212860);
+                                drawing = new ColorScaleRendering.ColorScaleRenderer(condition.ColorScale, this.sheet.Workbook.CalcEngine, cell, area);
+                                break;
+                            case FormatConditionType.DataBar:
+                                key = Resources2.FeatureFlags.IUuZohKNx(212896);
+                                drawing = new DataBarRendering.DataBarRenderer(condition.DataBar, this.sheet.Workbook.CalcEngine, cell, area);
+                                break;
+                            case FormatConditionType.IconSet:
+                                key = Resources2.FeatureFlags.IUuZohKNx(212924);
+                                drawing = new IconSetRendering.IconSetRenderer(condition.IconSet, this.sheet.Workbook.CalcEngine, cell, area);
+                                break;
+                        }
+                        if (drawing == null)
+                        {
+                            continue;
+                        }
+                        if (merged.PLDxr7y5k == null)
+                        {
+                            merged.PLDxr7y5k = new Hashtable();
+                        }
+                        if (!merged.PLDxr7y5k.Contains(key))
+                        {
+                            merged.PLDxr7y5k[key] = drawing;
+                        }
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -266,7 +323,8 @@ namespace SheetImageExport
         }
 
         /// <summary>
-        /// Places the pictures of the sheet that lie on the page.
+        /// Places the pictures of the sheet that lie on the page, and the shapes that their
+        /// geometry draws as their images.
         /// </summary>
         private void AddPictures(CellRendering.CellPainter painter, double[] scale, float left, float top)
         {
@@ -278,8 +336,9 @@ namespace SheetImageExport
             RectangleF page = this.entry.L1efJIcMA;
             foreach (SparklineLayout.ShapeInfo info in shapes)
             {
-                Picture picture = info.method_4() as Picture;
-                if (picture == null || picture.Data == null || !picture.IsPrintable)
+                Shape shape = info.method_4();
+                byte[] data = shape is Picture ? ((Picture)shape).Data : ShapeImage(shape);
+                if (data == null || !shape.IsPrintable)
                 {
                     continue;
                 }
@@ -294,8 +353,25 @@ namespace SheetImageExport
                 {
                     continue;
                 }
-                painter.AddPicture(Pictures2.IconCellValue.bkk(bounds.Location, bounds.Size, new System.IO.MemoryStream(picture.Data)));
+                painter.AddPicture(Pictures2.IconCellValue.bkk(bounds.Location, bounds.Size, new System.IO.MemoryStream(data)));
             }
+        }
+
+        /// <summary>
+        /// The shape's image as the bytes of a PNG file at the page's resolution; null where the
+        /// shape has none.
+        /// </summary>
+        private byte[] ShapeImage(Shape shape)
+        {
+            ImageOrPrintOptions png = new ImageOrPrintOptions();
+            if (this.options != null)
+            {
+                png.HorizontalResolution = this.options.HorizontalResolution;
+                png.VerticalResolution = this.options.VerticalResolution;
+            }
+            System.IO.MemoryStream stream = new System.IO.MemoryStream();
+            shape.ToImage(stream, png);
+            return stream.Length == 0 ? null : stream.ToArray();
         }
     }
 }
