@@ -110,7 +110,7 @@ namespace Styling4
             this.adjustments = shape.GetAdjustValues();
             this.text = shape.GetTextBody().GetText();
             Aspose.Cells.Font font = shape.GetTextBody().GetFont();
-            this.font = new Font(SystemFonts.DefaultFont.FontFamily, font.Size);
+            this.font = new Font(font.Name, font.Size);
             if (!font.Color.IsEmpty)
             {
                 this.textColor = font.Color;

@@ -8,9 +8,8 @@ using Xunit;
 namespace WelsaTor.Tests.Engine
 {
     /// <summary>
-    /// Data bars, colour scales and icon sets drawn in their cells on a sheet's page. The page
-    /// renderer is started as its missing public caller would (nothing in the engine makes one);
-    /// it puts each cell's drawings in the cell's table and the cell painter draws them.
+    /// Data bars, colour scales and icon sets drawn in their cells on a page saved as an image:
+    /// the page puts each cell's drawings in the cell's table and the cell painter draws them.
     /// </summary>
     public class CellFormatDrawingTests
     {
@@ -53,13 +52,15 @@ namespace WelsaTor.Tests.Engine
             rule.DataBar.ShowValue = false;
         }
 
-        // The sheet's first page as an image.
-        private static Bitmap Page(Workbook workbook)
+        // The book's first page, saved as a PNG image.
+        internal static Bitmap Page(Workbook workbook)
         {
-            SheetImageExport.SheetImageRenderer renderer = new SheetImageExport.SheetImageRenderer(workbook);
-            ImageOrPrintOptions options = new ImageOrPrintOptions();
-            renderer.CollectSheetPages(workbook.Worksheets[0], options);
-            return renderer.RenderPageBitmap(0, options);
+            ImageSaveOptions options = new ImageSaveOptions();
+            options.ImageOrPrintOptions.ImageFormat = System.Drawing.Imaging.ImageFormat.Png;
+            System.IO.MemoryStream stream = new System.IO.MemoryStream();
+            workbook.Save(stream, options);
+            stream.Position = 0;
+            return new Bitmap(stream);
         }
 
         // For each band of pixel rows that holds a matching pixel, the most matching pixels in a row.

@@ -7,8 +7,8 @@ using Xunit;
 namespace WelsaTor.Tests.Engine
 {
     /// <summary>
-    /// HTML and MHTML. The writers are started through Workbook.Save; nothing in the engine
-    /// calls the HTML loader.
+    /// HTML and MHTML. The writers are started through Workbook.Save, the HTML loader through
+    /// the constructor with HTML load options.
     /// </summary>
     public class HtmlTests
     {

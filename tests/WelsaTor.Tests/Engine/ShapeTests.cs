@@ -8,7 +8,7 @@ namespace WelsaTor.Tests.Engine
     public class ShapeTests
     {
         /// <summary>
-        /// A sheet's page drawn as an image shows a preset shape, drawn by the geometry of its
+        /// A page saved as an image shows a preset shape, drawn by the geometry of its
         /// preset in the style built from the shape: a red heart is red in its middle and white
         /// in the lower corners of its box, and takes the shape's size. The public surface adds
         /// no preset shape, so it is added as the file readers add theirs.
@@ -22,10 +22,7 @@ namespace WelsaTor.Tests.Engine
             heart.Fill.Type = FillType.Solid;
             heart.Fill.SolidFill.Color = Color.Red;
 
-            SheetImageExport.SheetImageRenderer renderer = new SheetImageExport.SheetImageRenderer(workbook);
-            Aspose.Cells.Rendering.ImageOrPrintOptions options = new Aspose.Cells.Rendering.ImageOrPrintOptions();
-            renderer.CollectSheetPages(sheet, options);
-            using (Bitmap page = renderer.RenderPageBitmap(0, options))
+            using (Bitmap page = CellFormatDrawingTests.Page(workbook))
             {
                 Rectangle red = Rectangle.Empty;
                 for (int x = 0; x < page.Width; x++)
@@ -75,8 +72,7 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
-        /// A sheet's page drawn as an image shows the pictures added through the sheet: the page
-        /// renderer is started as its missing public caller would (nothing in the engine makes one).
+        /// A page saved as an image shows the pictures added through the sheet.
         /// Text on a page is not tried: cell fonts are named by a hidden string and not found.
         /// </summary>
         [Fact]
@@ -97,11 +93,7 @@ namespace WelsaTor.Tests.Engine
             Picture picture = sheet.Pictures[sheet.Pictures.Add(2, 1, png)];
             Assert.NotNull(picture.Data);
 
-            SheetImageExport.SheetImageRenderer renderer = new SheetImageExport.SheetImageRenderer(workbook);
-            Aspose.Cells.Rendering.ImageOrPrintOptions options = new Aspose.Cells.Rendering.ImageOrPrintOptions();
-            renderer.CollectSheetPages(sheet, options);
-            Assert.Equal(1, renderer.pages.Count);
-            using (Bitmap page = renderer.RenderPageBitmap(0, options))
+            using (Bitmap page = CellFormatDrawingTests.Page(workbook))
             {
                 int count = 0;
                 for (int x = 0; x < page.Width; x++)
