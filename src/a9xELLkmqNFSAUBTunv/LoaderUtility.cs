@@ -208,6 +208,7 @@ namespace DataReaders
 		#region Member Data
 
 		internal int FieldCount;
+		internal int RowCount;
 		internal String[] ColumnNames;
 		internal System.Data.IDataReader Reader;
 
@@ -216,12 +217,13 @@ namespace DataReaders
 		#region Constructors
 
 		/// <summary>
-		/// A table over the reader's records: its fields are the columns, by their names. The
-		/// reader only moves forward, so the row count it is given is not needed to walk it.
+		/// A table over the reader's records: its fields are the columns, by their names, and its
+		/// count is the row count that it is given, which the reader itself does not know.
 		/// </summary>
 		internal DataReaderTable(System.Data.IDataReader reader, int rowCount)
 		{
 			Reader = reader;
+			RowCount = rowCount;
 			FieldCount = reader.FieldCount;
 			ColumnNames = new String[FieldCount];
 			for (int i = 0; i < FieldCount; i++)
@@ -248,9 +250,7 @@ namespace DataReaders
 		/// </summary>
 		public int Count
 		{
-			// This is the reader's field count, not a row count; the reader does not know its row
-			// count in advance.
-			get { return FieldCount; }
+			get { return RowCount; }
 		}
 
 		#endregion
