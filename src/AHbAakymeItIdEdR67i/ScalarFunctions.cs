@@ -90,7 +90,7 @@ namespace AHbAakymeItIdEdR67i
         }
 
         /// <summary>
-        /// True for a number or a date.
+        /// True for a number or a date, in either date system.
         /// </summary>
         internal static object IsNumberValue(object value, bool date1904)
         {

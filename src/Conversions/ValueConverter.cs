@@ -287,7 +287,7 @@ namespace Conversions
         /// when skipBooleans is set and count as 1 or 0 otherwise. A scalar boolean counts as 1
         /// or 0; scalar text is converted when convertText is set (#VALUE! when it is not a
         /// number) and skipped otherwise. The first error value found is returned; otherwise
-        /// null.
+        /// null. The values come evaluated, so the calling cell is not read.
         /// </summary>
         internal static object gDZcE7ada(ArrayList list, object value, Cell cell, bool skipText, bool skipBooleans, bool convertText, bool skipNumbers, bool date1904, bool keepBlanks)
         {
@@ -766,7 +766,8 @@ namespace Conversions
         }
 
         /// <summary>
-        /// The argument classes of a built-in function, by its index.
+        /// The argument classes of a built-in function, by its index: the same in every parse
+        /// context (the caller applies the context).
         /// </summary>
         internal static TokenClass[] dyz(ushort functionIndex, ly.ParseContext context)
         {

@@ -9,7 +9,8 @@ namespace I8Cj3Y8cUdWqXRpEqEG
 	/// </summary>
 	/// <remarks>
 	/// Each member hands the encoded tokens to the token walker of BiffRecordCodec that does the
-	/// work; start -1 means the whole token stream after its 4-byte length.
+	/// work; start -1 means the whole token stream after its 4-byte length. A name token holds
+	/// the name's index in the workbook, so the sheets are not needed to mark names.
 	/// </remarks>
 	internal static class FormulaEvaluator
 	{

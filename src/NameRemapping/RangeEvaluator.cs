@@ -93,7 +93,8 @@ namespace NameRemapping
         /// <summary>
         /// The value of a name that another workbook defines: the cached cell or range its
         /// stored formula refers to, or the constant it holds. nameIndex is 0-based among the
-        /// link's names; #REF! when the link, the name or its sheet is not known.
+        /// link's names; #REF! when the link, the name or its sheet is not known. The index alone
+        /// picks the name, whatever its sheet; every caller sets option.
         /// </summary>
         internal static object EvaluateExternalName(FormulaTokens3.FormulaNode node, WorksheetCollection worksheets, int bookIndex, int sheetIndex, int nameIndex, bool option, Hashtable cache)
         {

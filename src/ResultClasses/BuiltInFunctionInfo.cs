@@ -80,7 +80,7 @@ namespace ResultClasses
         }
 
         /// <summary>
-        /// The function registered under the name (in any case), or null.
+        /// The function registered under the name (in any case), or null, in every context.
         /// </summary>
         internal static BuiltInFunctionInfo a5GSiQIxO(string name, ly.ParseContext context)
         {

@@ -14,7 +14,8 @@ namespace x7fApDyH2JgZAZsyFsj
     /// kind 0 sums the numbers of the value range at the counted positions, kind 1 averages
     /// them and kind 2 counts the positions. With sameShape the value range and every criteria
     /// range must have one size; without it the value range is read from its top-left cell in
-    /// the size of the first criteria range.
+    /// the size of the first criteria range. The ranges come evaluated, so the calling cell is
+    /// not read.
     /// </remarks>
     internal static class ConditionalFunctions
     {
