@@ -111,12 +111,12 @@ namespace Aspose.Cells
 		}
 
 		/// <summary>
-		/// The style index that a cell of a column without an entry takes: the default column's
-		/// when the column lies in its range (from its index on), or -1.
+		/// The style index that a cell of a column without an entry takes: the default column's,
+		/// or -1.
 		/// </summary>
 		internal int RCON39ndS(int column)
 		{
-			return this.defaultColumn == null || column < this.defaultColumn.Index ? -1 : this.defaultColumn.method_5();
+			return this.defaultColumn == null ? -1 : this.defaultColumn.method_5();
 		}
 
 		internal Column method_0()
