@@ -51,7 +51,7 @@ namespace Aspose.Cells
 
 		private Tco33Q5TBsridASiChX.PivotTableCollection2 pivotCaches;
 
-		private rlrns8fltodstKveeX0.CellCollection links;
+		private rlrns8fltodstKveeX0.CellCollection links = new rlrns8fltodstKveeX0.CellCollection();
 
 		private int selfLinkIndex = -1;
 
@@ -843,7 +843,7 @@ namespace Aspose.Cells
 
 		/// <summary>
 		/// The workbooks that formulas refer to (SUPBOOK entries), this workbook's own entry
-		/// included, or null while none was read or made.
+		/// included; empty while none was read or made.
 		/// </summary>
 		internal rlrns8fltodstKveeX0.CellCollection method_39()
 		{

@@ -113,10 +113,7 @@ namespace WelsaTor.Tests.Engine
             Comment note = sheet.Comments[sheet.Comments.Add(2, 1)];
             note.Author = "Ann";
             note.GetTextShape().SetText("Check this");
-            // The comments writer asks its packager only for the workbook; the packager's own
-            // preparation is left out.
-            var packager = (SpreadsheetExport4.WorkbookPackager)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(SpreadsheetExport4.WorkbookPackager));
-            packager.Workbook = source;
+            var packager = new SpreadsheetExport4.WorkbookPackager(source, null, false, FileFormatType.Xlsb);
             byte[] part = WritePart(archive => new WorkbookFiles.Export.CommentExporter(null, new iUOKeSRXTPUoRrmmZlf.Worksheet2(packager, sheet, 0, 1)).Save("xl/comments1.bin", archive));
 
             Worksheet target = new Workbook().Worksheets[0];
