@@ -48,6 +48,7 @@ namespace Drawings2
 				case FormatConditionValueType.Percentile:
 					break;
 				default:
+					// Formula text is not run through the calculator: compiling it stops at hidden flags.
 					return ToNumber(cfvo.method_6());
 			}
 			ArrayList values = new ArrayList();
