@@ -39,20 +39,7 @@ namespace WelsaTor.Tests.Engine
                 Assert.Equal(chart.ChartObject.Width, image.Width);
                 Assert.Equal(chart.ChartObject.Height, image.Height);
                 // The height of each run of blue pixel columns, left to right.
-                List<int> heights = new List<int>();
-                bool inBar = false;
-                for (int x = 0; x < image.Width; x++)
-                {
-                    int blue = 0;
-                    for (int y = 0; y < image.Height; y++)
-                        if (image.GetPixel(x, y).ToArgb() == Color.Blue.ToArgb())
-                            blue++;
-                    if (blue > 0 && !inBar)
-                        heights.Add(blue);
-                    else if (blue > 0)
-                        heights[heights.Count - 1] = System.Math.Max(heights[heights.Count - 1], blue);
-                    inBar = blue > 0;
-                }
+                List<int> heights = Runs(image, true, c => c.ToArgb() == Color.Blue.ToArgb());
                 Assert.Equal(3, heights.Count);
                 Assert.InRange(heights[1], heights[0] * 3 - 4, heights[0] * 3 + 4);
                 Assert.InRange(heights[2], heights[0] * 2 - 4, heights[0] * 2 + 4);
@@ -90,8 +77,8 @@ namespace WelsaTor.Tests.Engine
                             top = System.Math.Min(top, y);
                         }
                 Assert.NotEmpty(xs);
-                float first = MeanBlueY(image, xs[0]);
-                float last = MeanBlueY(image, xs[xs.Count - 1]);
+                float first = MeanY(image, xs[0], Color.Blue);
+                float last = MeanY(image, xs[xs.Count - 1], Color.Blue);
                 Assert.InRange(first - top, (first - last) * 2 - 4, (first - last) * 2 + 4);
                 Assert.True(first - last > 20);
             }
@@ -307,11 +294,6 @@ namespace WelsaTor.Tests.Engine
                 inRun = count > 0;
             }
             return runs;
-        }
-
-        private static float MeanBlueY(Bitmap image, int x)
-        {
-            return MeanY(image, x, Color.Blue);
         }
 
         /// <summary>
