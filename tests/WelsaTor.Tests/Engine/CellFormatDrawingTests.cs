@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Aspose.Cells;
@@ -63,26 +62,6 @@ namespace WelsaTor.Tests.Engine
             return new Bitmap(stream);
         }
 
-        // For each band of pixel rows that holds a matching pixel, the most matching pixels in a row.
-        private static List<int> Bands(Bitmap page, Func<Color, bool> matches)
-        {
-            List<int> bands = new List<int>();
-            bool inBand = false;
-            for (int y = 0; y < page.Height; y++)
-            {
-                int count = 0;
-                for (int x = 0; x < page.Width; x++)
-                    if (matches(page.GetPixel(x, y)))
-                        count++;
-                if (count > 0 && !inBand)
-                    bands.Add(count);
-                else if (count > 0)
-                    bands[bands.Count - 1] = Math.Max(bands[bands.Count - 1], count);
-                inBand = count > 0;
-            }
-            return bands;
-        }
-
         /// <summary>
         /// The bar spans the lowest cell's minimum length (10% of the cell) up to the highest
         /// cell's maximum (90%), in proportion between.
@@ -94,7 +73,7 @@ namespace WelsaTor.Tests.Engine
             DataBar(workbook, Color.Blue);
             using (Bitmap page = Page(workbook))
             {
-                List<int> bars = Bands(page, c => c.ToArgb() != Color.White.ToArgb());
+                List<int> bars = ChartImageTests.Runs(page, false, c => c.ToArgb() != Color.White.ToArgb());
                 Assert.Equal(4, bars.Count);
                 double[] shares = { 0.1, 0.367, 0.633, 0.9 };
                 for (int row = 0; row < 4; row++)

@@ -277,7 +277,7 @@ namespace WelsaTor.Tests.Engine
         /// <summary>
         /// The most matching pixels in each run of pixel columns (or rows) that hold any.
         /// </summary>
-        private static List<int> Runs(Bitmap image, bool columns, System.Func<Color, bool> matches)
+        internal static List<int> Runs(Bitmap image, bool columns, System.Func<Color, bool> matches)
         {
             List<int> runs = new List<int>();
             bool inRun = false;

@@ -146,11 +146,7 @@ namespace WelsaTor.Tests.Engine
         [Fact]
         public void SavingAsPngWritesTheFirstPage()
         {
-            ImageSaveOptions options = new ImageSaveOptions();
-            options.ImageOrPrintOptions.ImageFormat = ImageFormat.Png;
-            MemoryStream stream = new MemoryStream();
-            Hatched().Save(stream, options);
-            using (Bitmap page = new Bitmap(new MemoryStream(stream.ToArray())))
+            using (Bitmap page = CellFormatDrawingTests.Page(Hatched()))
             {
                 Assert.True(page.RawFormat.Equals(ImageFormat.Png));
                 Assert.Equal(new Size(817, 1057), page.Size);
