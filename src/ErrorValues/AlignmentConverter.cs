@@ -248,11 +248,6 @@ namespace ErrorValues
             return OperatorType.None;
         }
 
-        internal static OperatorType cbu(byte code)
-        {
-            return ToOperatorType(code);
-        }
-
         /// <summary>
         /// The fill mode text of a geometry path. The texts are hidden strings that no lookup key
         /// of this tree names: like the lookups, this hands back its key, the value's own name.

@@ -715,7 +715,7 @@ namespace Spreadsheet.Import
 			
 			byte[] data;
 
-			condition.vTtTVn2P2 = (ErrorValues.AlignmentConverter.cbu(recordData[13]));
+			condition.vTtTVn2P2 = (ErrorValues.AlignmentConverter.ToOperatorType(recordData[13]));
 
 			int offset = 18;
 
