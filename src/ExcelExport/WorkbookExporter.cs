@@ -77,11 +77,11 @@ namespace ExcelExport
 			}
 			else
 			{
-				if (!this.Workbook.Worksheets.JGt2d1F45().KHRifFxXU(1, array))
+				if (!this.Workbook.Worksheets.JGt2d1F45().HasFormulaFlag(1, array))
 				{
 					return this.textResolver.ResolveText(-1, array, target.Row, target.Column, false);
 				}
-				this.Workbook.Worksheets.JGt2d1F45().EqSMw9VKI(array, out row, out column);
+				this.Workbook.Worksheets.JGt2d1F45().ReadFormulaInfo(array, out row, out column);
 			}
 			Cell cell = target.method_4()[row, column];
 			if (cell.method_50() != null)

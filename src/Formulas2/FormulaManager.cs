@@ -361,11 +361,6 @@ namespace Formulas2
             }
         }
 
-        internal bool KHRifFxXU(byte usageSign, byte[] data)
-        {
-            return HasFormulaFlag(usageSign, data);
-        }
-
         /// <summary>
         /// Extended grid reads a 4-byte row at offset 5 and a column at 9; otherwise a 2-byte row
         /// at 3 and a one-byte column at 5.
@@ -383,11 +378,6 @@ namespace Formulas2
                 literal3 = key[5];
             }
 
-        }
-
-        internal void EqSMw9VKI(byte[] key, out int row, out int column)
-        {
-            ReadFormulaInfo(key, out row, out column);
         }
 
         /// <summary>
