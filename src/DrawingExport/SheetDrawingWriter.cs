@@ -105,7 +105,7 @@ namespace DrawingExport
                         case MsoDrawingType.Picture:
                             // A picture that still holds its raw XML is copied through as is; only
                             // pictures without it are rebuilt from the model.
-                            if (shape.kdQeZYtbA != null && shape.kdQeZYtbA.WKbbVVLJZ != null)
+                            if (shape.kdQeZYtbA != null && shape.kdQeZYtbA.SourceXml != null)
                             {
                                 WriteBlobShape(shape, a);
                             }
@@ -133,8 +133,8 @@ namespace DrawingExport
         /// </summary>
         void WriteBlobShape(Shape shape, XmlTextWriter wr)
         {
-            if (shape.kdQeZYtbA != null && shape.kdQeZYtbA.WKbbVVLJZ != null)
-                wr.WriteRaw(shape.kdQeZYtbA.WKbbVVLJZ);
+            if (shape.kdQeZYtbA != null && shape.kdQeZYtbA.SourceXml != null)
+                wr.WriteRaw(shape.kdQeZYtbA.SourceXml);
         }
 
         /// <summary>

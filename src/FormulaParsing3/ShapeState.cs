@@ -60,10 +60,6 @@ namespace RJPeujskvKOJqQH1Crd
 			get { return sourceText; }
 			set { sourceText = value; }
 		}
-		internal string WKbbVVLJZ
-		{
-			get { return SourceXml; }
-		}
 		internal int ShapeId
 		{
 			get { return shapeId; }
@@ -86,10 +82,6 @@ namespace RJPeujskvKOJqQH1Crd
 		/// The fields of the shape's markup that the importer kept.
 		/// </summary>
 		internal global::FieldSelector Fields
-		{
-			get { return extraData; }
-		}
-		internal global::FieldSelector K265WEAe8
 		{
 			get { return extraData; }
 		}

@@ -1047,8 +1047,8 @@ namespace SpreadsheetExport3
                 AddAttribute(mainElement, "Printed", "True");
                 AddAttribute(mainElement, "Color", GetLineColor(shape));
                 if (shape.kdQeZYtbA != null &&
-                    shape.kdQeZYtbA.K265WEAe8 != null &&
-                    shape.kdQeZYtbA.K265WEAe8.mPsNtW2at(hz.FieldFlags.LineWeight))
+                    shape.kdQeZYtbA.Fields != null &&
+                    shape.kdQeZYtbA.Fields.mPsNtW2at(hz.FieldFlags.LineWeight))
                     AddAttribute(mainElement, "Weight", shape.LineFormat.Weight + "");
             }
 
@@ -1157,8 +1157,8 @@ namespace SpreadsheetExport3
                 AddAttribute(mainElement, "Selected", "True");
                 AddAttribute(mainElement, "Color", GetLineColor(shape));
                 if (shape.kdQeZYtbA != null &&
-                    shape.kdQeZYtbA.K265WEAe8 != null &&
-                    shape.kdQeZYtbA.K265WEAe8.mPsNtW2at(hz.FieldFlags.LineWeight))
+                    shape.kdQeZYtbA.Fields != null &&
+                    shape.kdQeZYtbA.Fields.mPsNtW2at(hz.FieldFlags.LineWeight))
                     AddAttribute(mainElement, "Weight", shape.LineFormat.Weight + "");
             }
             AddQualifiedAttribute(mainElement, FeatureFlags.IUuZohKNx(436870), FeatureFlags.IUuZohKNx(436876), officeNamespace, FeatureFlags.IUuZohKNx(436898));
