@@ -726,7 +726,7 @@ namespace FinancialLibrary
         /// The date months before (or, for a negative count, after) anchor, kept at the end of
         /// the month when anchor is.
         /// </summary>
-        private static DateTime ShiftMonths(DateTime anchor, int months)
+        internal static DateTime ShiftMonths(DateTime anchor, int months)
         {
             DateTime date = anchor.Date.AddMonths(-months);
             if (IsLastDayOfMonth(anchor))
@@ -759,7 +759,7 @@ namespace FinancialLibrary
             return count;
         }
 
-        private static double NormalPeriodDays(DateTime start, DateTime end, int frequency, int basis)
+        internal static double NormalPeriodDays(DateTime start, DateTime end, int frequency, int basis)
         {
             switch (basis)
             {

@@ -483,50 +483,25 @@ namespace fl
             }
             int months = 12 / frequency;
             int step = 0;
-            while (CouponDate(firstInterest, step * months) > issue)
+            while (Bonds.ShiftMonths(firstInterest, -step * months) > issue)
             {
                 step--;
             }
             double sum = 0.0;
-            DateTime start = CouponDate(firstInterest, step * months);
+            DateTime start = Bonds.ShiftMonths(firstInterest, -step * months);
             while (start < settlement)
             {
-                DateTime end = CouponDate(firstInterest, (step + 1) * months);
+                DateTime end = Bonds.ShiftMonths(firstInterest, -(step + 1) * months);
                 DateTime from = start < issue ? issue : start;
                 DateTime to = end > settlement ? settlement : end;
-                double length;
-                switch (basis)
-                {
-                    case 1:
-                        length = (end - start).TotalDays;
-                        break;
-                    case 3:
-                        length = 365.0 / frequency;
-                        break;
-                    default:
-                        length = 360.0 / frequency;
-                        break;
-                }
                 if (to > from)
                 {
-                    sum += Bonds.DayCount(from, to, basis) / length;
+                    sum += Bonds.DayCount(from, to, basis) / Bonds.NormalPeriodDays(start, end, frequency, basis);
                 }
                 step++;
                 start = end;
             }
             return par * rate / frequency * sum;
-        }
-
-        // The coupon date the given months from the anchor; an anchor on a month's last day
-        // keeps to last days.
-        private static DateTime CouponDate(DateTime anchor, int months)
-        {
-            DateTime date = anchor.AddMonths(months);
-            if (anchor.Day == DateTime.DaysInMonth(anchor.Year, anchor.Month))
-            {
-                date = new DateTime(date.Year, date.Month, DateTime.DaysInMonth(date.Year, date.Month));
-            }
-            return date;
         }
 
         #endregion
