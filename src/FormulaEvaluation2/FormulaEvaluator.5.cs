@@ -64,7 +64,7 @@ namespace FormulaEvaluation2 {
             var preLastRow = lastRow;
             var preLastColumn = lastColumn;
 
-            // This runs before normalisation, so HZTuntEqm receives the raw, possibly reversed,
+            // This runs before normalisation, so Track receives the raw, possibly reversed,
             // bounds in column-row order.
             if (Host == Calculation.CalcContext.Default)
                 wsCurrent.Workbook.UVA1GdrQy.Track(currentCell, wsCurrent, firstColumn, firstRow, lastColumn, lastRow);

@@ -52,8 +52,8 @@ namespace FormulaTokens
                 throw new CellsException(ExceptionType.Formula, FeatureFlags.IUuZohKNx(358312));
             }
 
-            // The last token is removed and re-added as the child of a new Operator node, so that
-            // node replaces it at the end of the list.
+            // The last token is removed and re-added as the child of a new UnaryOperator node, so
+            // that node replaces it at the end of the list.
             this.InnerList.RemoveAt(base.Count - 1);
             operatorNode = new FormulaNode();
             operatorNode.kxPUoDvSH(TokenKind.UnaryOperator);
@@ -210,8 +210,8 @@ namespace FormulaTokens
             if (base.Count > 0)
             {
                 bool first = true;
-                // Walks back over consecutive pending unary operators (Operator with dDFRnmUkW 3),
-                // nesting the new literal inside each; the first non-pending token ends the walk.
+                // Walks back over consecutive pending unary operators (UnaryOperator with dDFRnmUkW
+                // 3), nesting the new literal inside each; the first non-pending token ends the walk.
                 for (int index = base.Count - 1; index >= 0; index--)
                 {
                     FormulaNode previous = (FormulaNode)InnerList[index];
