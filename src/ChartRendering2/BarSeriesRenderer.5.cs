@@ -405,7 +405,7 @@ namespace ChartRendering2
                     // of the axis span times the plot height; negative on a reversed value axis.
                     var barWidth = (float)Utilities.MathHelper.Difference(crossesAt, barValue) / (float)(y_axis.MaxValue - y_axis.MinValue) * chartArea.GetPlotArea().GetHeight();
                     if (y_axis.IsPlotOrderReversed) barWidth = -barWidth;
-                    // seriesDrawingIndex is passed by ref so DrawBar can advance it across the
+                    // seriesDrawingIndex is passed by ref so DrawShapeBars can advance it across the
                     // series in one category.
                     cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym.DrawShapeBars(context, current, chartArea, barPoint, bandWidth, margin, baseLine, barWidth, double.NaN, ref seriesDrawingIndex);
                     var posExceedZero = true;

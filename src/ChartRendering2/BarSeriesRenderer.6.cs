@@ -940,7 +940,7 @@ namespace ChartRendering2
                             if (chartArea.Rotation >= 90 && chartArea.Rotation < 270)
                                 metaIdx = 1;
 
-                            // Pair [DataPoint, points returned by FXUk0d9Q2] that LmPXjZOud reads
+                            // Pair [DataPoint, points returned by ComputeSegmentPoints] that vXhb4OvAr reads
                             // when drawing the area.
                             object[] pointLoc = new object[2];
                             pointLoc[0] = sVal;

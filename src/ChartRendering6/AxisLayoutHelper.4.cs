@@ -572,8 +572,8 @@ namespace ChartRendering6 {
         }
 
         /// <summary>
-        /// Only line-family and stock types count as supported point types. Every other type
-        /// returns false.
+        /// Only bar types (2-D and 3-D, whose categories run up the vertical axis) count as
+        /// supported point types. Every other type returns false.
         /// </summary>
         internal static bool IsSupportedPointType(ChartEnums.ChartType2 chartType) {
             switch (chartType) {

@@ -310,7 +310,7 @@ namespace cbq7qvtWH72MvQdonlJ
                     }
                     else
                     {
-                        // After the first point, positions go through fnaS1vlog, which receives
+                        // After the first point, positions go through InsertSorted, which receives
                         // the category reversal flag.
                         ChartGroupRenderer.InsertSorted(end, slicedPts, categoryScaling.IsPlotOrderReversed);
                     }

@@ -150,7 +150,7 @@ namespace cbq7qvtWH72MvQdonlJ {
                     // reversed value axis.
                     if (!valueAxis.IsPlotOrderReversed) if (value < 0d) pointY = baseY + pointY; else pointY = baseY - pointY; else if (value < 0d) pointY = baseY - pointY; else pointY = baseY + pointY;
                     System.Drawing.PointF location = new System.Drawing.PointF(pointX, pointY);
-                    // Only the first point is added directly; later ones go through fnaS1vlog,
+                    // Only the first point is added directly; later ones go through InsertSorted,
                     // which receives the plot order direction.
                     if (points.Count == 0) points.Add((object)location); else ChartGroupRenderer.InsertSorted(location, points, categoryAxis.IsPlotOrderReversed);
                     if (!current.Equals((object)series)) {
