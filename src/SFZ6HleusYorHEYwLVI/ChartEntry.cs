@@ -40,13 +40,7 @@ namespace SFZ6HleusYorHEYwLVI
         /// </remarks>
         internal string AddImage(byte[] data)
         {
-            SpreadsheetExport4.WorkbookPackager packager = Owner == null ? null : Owner.DH6604WKh;
-            int number = packager == null ? JqM8uL5dA.Count + 1 : packager.NextFreeId();
-            string fileName = App.CellFormatting.EnumConverters.FormatName(Resources2.FeatureFlags.GetString(155402), number, Aspose.Cells.Drawing.OleObject.ImageExtension(data));
-            JqM8uL5dA.Add(new fu.yjhsRcXsbWCvVHdhhIp(fileName, data));
-            string id = Resources2.FeatureFlags.GetString(155430) + (eql.Count + 1);
-            eql.Add(new Descriptors.ReferenceInfo(id, null, Resources2.FeatureFlags.IUuZohKNx(680292) + fileName, null));
-            return id;
+            return ShapeModel.ChartLookup.AddImage(Owner, JqM8uL5dA, eql, data);
         }
     }
 }

@@ -52,12 +52,21 @@ namespace ShapeModel
         /// </remarks>
         internal string AddImage(byte[] data)
         {
-            SpreadsheetExport4.WorkbookPackager packager = this.DXTfAPgaa == null ? null : this.DXTfAPgaa.DH6604WKh;
-            int number = packager == null ? this.awYSFD0SF.Count + 1 : packager.NextFreeId();
+            return AddImage(this.DXTfAPgaa, this.awYSFD0SF, this.xhMb7n5Ai, data);
+        }
+
+        /// <summary>
+        /// Embeds the image for a part of the owner's sheet whose media parts and relationships
+        /// the two lists hold, as above; a chart part embeds its images the same way.
+        /// </summary>
+        internal static string AddImage(iUOKeSRXTPUoRrmmZlf.Worksheet2 owner, ArrayList media, ArrayList relationships, byte[] data)
+        {
+            SpreadsheetExport4.WorkbookPackager packager = owner == null ? null : owner.DH6604WKh;
+            int number = packager == null ? media.Count + 1 : packager.NextFreeId();
             string fileName = App.CellFormatting.EnumConverters.FormatName(Resources2.FeatureFlags.GetString(155402), number, Aspose.Cells.Drawing.OleObject.ImageExtension(data));
-            this.awYSFD0SF.Add(new fu.yjhsRcXsbWCvVHdhhIp(fileName, data));
-            string id = Resources2.FeatureFlags.GetString(155430) + (this.xhMb7n5Ai.Count + 1);
-            this.xhMb7n5Ai.Add(new Descriptors.ReferenceInfo(id, null, Resources2.FeatureFlags.IUuZohKNx(680292) + fileName, null));
+            media.Add(new fu.yjhsRcXsbWCvVHdhhIp(fileName, data));
+            string id = Resources2.FeatureFlags.GetString(155430) + (relationships.Count + 1);
+            relationships.Add(new Descriptors.ReferenceInfo(id, null, Resources2.FeatureFlags.IUuZohKNx(680292) + fileName, null));
             return id;
         }
     }
