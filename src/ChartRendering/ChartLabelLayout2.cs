@@ -991,7 +991,7 @@ namespace ChartRendering
 				string text = entries.fVuKor3XA(index).dSJN7OMu2();
 				if(entries.fVuKor3XA(index).IsDeleted)
 					continue;
-				SizeF textSize = TextMeasurer.yYR2x3dxn(context, text, element.method_0().Font, available);
+				SizeF textSize = TextMeasurer.MeasureWrappedText(context, text, element.method_0().Font, available);
 				// Each entry gets spacing on both sides; drawing advances by the same 2*spacing,
 				// so the two must stay in step.
 				textSize.Width += 2 * spacing;
@@ -1022,7 +1022,7 @@ namespace ChartRendering
 				// Deleted entries are skipped so they take no space, matching the drawing list.
 				if(entry.IsDeleted)
 					continue;
-				SizeF textSize = TextMeasurer.yYR2x3dxn(context, entry.dSJN7OMu2(), element.method_0().Font, available);
+				SizeF textSize = TextMeasurer.MeasureWrappedText(context, entry.dSJN7OMu2(), element.method_0().Font, available);
 				textSize.Width += 2 * spacing;
 				if(size.Width < textSize.Width)
 					size.Width = textSize.Width;
@@ -1160,7 +1160,7 @@ namespace ChartRendering
 					//保证至少能容纳一行文字
 					if(drawSize.Height < element.method_0().method_15())
 						drawSize.Height = MathHelper.DuNYBLqfi(element.method_0().method_15() + 1);
-					SizeF textSize = TextMeasurer.P6PdboCmM(context, text, entry.Font, drawSize);
+					SizeF textSize = TextMeasurer.MeasureWrappedFromSize(context, text, entry.Font, drawSize);
 					//增加间距
 					x += symbolSize.Width + textSize.Width + 2 * spacing;
 					x += (float)gapX;

@@ -43,7 +43,7 @@ namespace ChartRendering6
 			bool isVerticalText = axis.method_10().vmethod_1();
 
 			//The size of maximum label for this axis.
-            Size sz = TextMeasurer.cRJOuUvAG(chartArea.imethod_0(), maxValue, 0,axis.method_10().Font, borderSize, TextAlignment.Center, TextAlignment.Center);
+            Size sz = TextMeasurer.MeasureRotatedText(chartArea.imethod_0(), maxValue, 0,axis.method_10().Font, borderSize, TextAlignment.Center, TextAlignment.Center);
 
 			float width,height;
 			if (isCatAxis)
@@ -823,7 +823,7 @@ namespace ChartRendering6
 					s = AxisRenderer.xgw6L01Bn(axis, labelValue);
 				}
 				
-				Size  sz = TextMeasurer.nLJMNjhG7(
+				Size  sz = TextMeasurer.MeasureRotatedFromSize(
                     axis.IpPthpHCw().imethod_0(),
                     s,
 					labelStyle.Rotation ,

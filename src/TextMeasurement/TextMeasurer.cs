@@ -407,42 +407,6 @@ namespace TextMeasurement
 			return MeasureWrappedText(context, text, font, area);
 		}
 
-		// The axis and legend copies measure under these names.
-		internal static Size MeasureRotated(Drawing2.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal, TextAlignment vertical)
-		{
-			return MeasureRotatedText(context, text, angle, font, maxSize, horizontal, vertical);
-		}
-
-		internal static Size cRJOuUvAG(Drawing2.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal, TextAlignment vertical)
-		{
-			return MeasureRotatedText(context, text, angle, font, maxSize, horizontal, vertical);
-		}
-
-		internal static Size nLJMNjhG7(Drawing2.RenderContext context, string text, int angle, Font font, Size maxSize, TextAlignment horizontal, TextAlignment vertical)
-		{
-			return MeasureRotatedFromSize(context, text, angle, font, maxSize, horizontal, vertical);
-		}
-
-		internal static SizeF MeasureString(Drawing2.RenderContext context, string text, Font font, SizeF area)
-		{
-			return MeasureWrappedText(context, text, font, area);
-		}
-
-		internal static SizeF yYR2x3dxn(Drawing2.RenderContext context, string text, Font font, SizeF area)
-		{
-			return MeasureWrappedText(context, text, font, area);
-		}
-
-		internal static SizeF P6PdboCmM(Drawing2.RenderContext context, string text, Font font, Size maxSize)
-		{
-			return MeasureWrappedFromSize(context, text, font, maxSize);
-		}
-
-		internal static SizeF BWc3GGFAj(Drawing2.RenderContext context, string text, Font font)
-		{
-			return MeasureString(context, text, font);
-		}
-
 		/// <summary>
 		/// The width of the text: of its longest line where it is split at its line breaks, else of
 		/// the whole text on one line.

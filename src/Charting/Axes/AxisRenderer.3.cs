@@ -253,7 +253,7 @@ namespace Charting.Axes
                     }
                     else
                     {
-                        SizeF paddingSize = TextMeasurer.BWc3GGFAj(context, FeatureFlags.IUuZohKNx(254438), labelStyle.Font);
+                        SizeF paddingSize = TextMeasurer.MeasureUnwrappedText(context, FeatureFlags.IUuZohKNx(254438), labelStyle.Font);
                         if (isVertical)
                         {
                             // On this path each value gets an equal share of the plot plus one
@@ -688,7 +688,7 @@ namespace Charting.Axes
                     }
                     else
                     {
-                        SizeF paddingSize = TextMeasurer.BWc3GGFAj(context, FeatureFlags.IUuZohKNx(254462), labelStyle.Font);
+                        SizeF paddingSize = TextMeasurer.MeasureUnwrappedText(context, FeatureFlags.IUuZohKNx(254462), labelStyle.Font);
                         if (isVertical)
                         {
                             labelBox.Height = (float)plotRect.Height / values.Count;
@@ -832,7 +832,7 @@ namespace Charting.Axes
                 float slotSize = 0f;
                 if (series.method_36())
                 {
-                    SizeF paddingSize = TextMeasurer.BWc3GGFAj(context, FeatureFlags.IUuZohKNx(254444), labelStyle.Font);
+                    SizeF paddingSize = TextMeasurer.MeasureUnwrappedText(context, FeatureFlags.IUuZohKNx(254444), labelStyle.Font);
                     if (isVertical)
                     {
                         // Both operands are int, so this division truncates before the padding is

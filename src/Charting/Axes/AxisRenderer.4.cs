@@ -580,7 +580,7 @@ namespace Charting.Axes
                     else
                     {
                         Size size2 = TextMeasurer.daw(a, text2, labelStyle.Rotation, labelStyle.Font, rectangleF.Size, TextAlignment.Center, TextAlignment.Center);
-                        TextMeasurer.yYR2x3dxn(a, text2, labelStyle.Font, new SizeF(rectangleF.Height, rectangleF.Width));
+                        TextMeasurer.MeasureWrappedText(a, text2, labelStyle.Font, new SizeF(rectangleF.Height, rectangleF.Width));
                         rectangleF.Height = (float)size2.Height;
                         AxisRenderer.xZ6E8duX3(a, Rectangle.Round(rectangleF), text2, labelStyle.Rotation, labelStyle.Font, fontColor, TextAlignment.Center, TextAlignment.Center);
                     }

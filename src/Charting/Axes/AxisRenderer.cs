@@ -228,7 +228,7 @@ namespace Charting.Axes
                             labelColor = LabelFormatter.GetColor(axis.AxisValues[axisCounter], tmpFormat, labelColor);
                         }
                         Single realLabelHeight = axis.LabelMaxHeight;
-                        Size realLabelSize = TextMeasurer.MeasureRotated(renderer, labeltxt, labelStyle.Rotation, labelStyle.Font, maxLabelSize, TextAlignment.Center, TextAlignment.Center);
+                        Size realLabelSize = TextMeasurer.MeasureRotatedText(renderer, labeltxt, labelStyle.Rotation, labelStyle.Font, maxLabelSize, TextAlignment.Center, TextAlignment.Center);
                         // The label box shrinks to the measured height, never beyond
                         // LabelMaxHeight, so short text is not padded down the slot.
                         if (realLabelSize.Height < axis.LabelMaxHeight)
@@ -255,8 +255,8 @@ namespace Charting.Axes
                                 // For ±90 degrees the text runs vertically. The string is measured
                                 // unrotated with width and height swapped so the box can be
                                 // recentered vertically by the difference.
-                                Size labelSize = TextMeasurer.MeasureRotated(renderer, labeltxt, labelStyle.Rotation, labelStyle.Font, tmpLabelPosition.Size, rotationConsideration, reMeasure);
-                                SizeF newSize = TextMeasurer.MeasureString(renderer, labeltxt, labelStyle.Font, new SizeF(tmpLabelPosition.Height, tmpLabelPosition.Width));
+                                Size labelSize = TextMeasurer.MeasureRotatedText(renderer, labeltxt, labelStyle.Rotation, labelStyle.Font, tmpLabelPosition.Size, rotationConsideration, reMeasure);
+                                SizeF newSize = TextMeasurer.MeasureWrappedText(renderer, labeltxt, labelStyle.Font, new SizeF(tmpLabelPosition.Height, tmpLabelPosition.Width));
                                 RectangleF realTmpLabelPosition = new RectangleF((Single)(xPositionOverNext + stepLength / 2 - labelSize.Width / 2), startPointY, (Single)labelSize.Width, (Single)labelSize.Height);
                                 realTmpLabelPosition.Y -= (labelSize.Height - newSize.Width) / 2;
                                 // The box is widened to at least one line height plus a pixel, so
@@ -637,7 +637,7 @@ namespace Charting.Axes
                         labelColor = LabelFormatter.GetColor(axis.AxisValues[axisCounter], tmpFormat, labelColor);
                     }
                     Single realLabelHeight = axis.LabelMaxHeight;
-                    Size realLabelSize = TextMeasurer.MeasureRotated(renderer, labeltxt, labelStyle.Rotation, labelStyle.Font, maxLabelSize, TextAlignment.Center, TextAlignment.Center);
+                    Size realLabelSize = TextMeasurer.MeasureRotatedText(renderer, labeltxt, labelStyle.Rotation, labelStyle.Font, maxLabelSize, TextAlignment.Center, TextAlignment.Center);
                     if (realLabelSize.Height < axis.LabelMaxHeight)
                         realLabelHeight = realLabelSize.Height;
 
