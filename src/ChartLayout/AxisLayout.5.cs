@@ -544,7 +544,7 @@ namespace ChartLayout
 							AxisScaleItem newItem = new AxisScaleItem(chart, axisItems, itemIndex);
 							newItem.fh9ZDJdd9(extraValue.Name);
 							newItem.cqz(LegendEntrySource.Trendline);
-							newItem.method_1(extraValue.method_1().method_0());
+							newItem.method_1(extraValue.method_1().GetTemplate());
 							newItem.method_3(extraValue);
 							AxisLayout.InsertByIndex(newItem, newItems, insertIndex);
 						}
@@ -556,7 +556,7 @@ namespace ChartLayout
 								AxisScaleItem copiedItem = new AxisScaleItem(chart, axisItems, itemIndex);
 								copiedItem.fh9ZDJdd9(extraValue.Name);
 								copiedItem.cqz(LegendEntrySource.Trendline);
-								copiedItem.method_1(extraValue.method_1().method_0());
+								copiedItem.method_1(extraValue.method_1().GetTemplate());
 								copiedItem.method_3(extraValue);
 								copiedItem.Font = existingItem.Font;
 								AxisLayout.InsertByIndex(copiedItem, newItems, insertIndex);
@@ -579,7 +579,7 @@ namespace ChartLayout
 							AxisScaleItem secondaryNewItem = new AxisScaleItem(chart, axisItems, itemIndex);
 							secondaryNewItem.fh9ZDJdd9(secondaryValue.Name);
 							secondaryNewItem.cqz(LegendEntrySource.Trendline);
-							secondaryNewItem.method_1(secondaryValue.method_1().method_0());
+							secondaryNewItem.method_1(secondaryValue.method_1().GetTemplate());
 							secondaryNewItem.method_3(secondaryValue);
 							AxisLayout.InsertByIndex(secondaryNewItem, newItems, secondaryInsertIndex);
 						}
@@ -591,7 +591,7 @@ namespace ChartLayout
 								AxisScaleItem secondaryCopiedItem = new AxisScaleItem(chart, axisItems, itemIndex);
 								secondaryCopiedItem.fh9ZDJdd9(secondaryValue.Name);
 								secondaryCopiedItem.cqz(LegendEntrySource.Trendline);
-								secondaryCopiedItem.method_1(secondaryValue.method_1().method_0());
+								secondaryCopiedItem.method_1(secondaryValue.method_1().GetTemplate());
 								secondaryCopiedItem.method_3(secondaryValue);
 								secondaryCopiedItem.Font = secondaryExistingItem.Font;
 								AxisLayout.InsertByIndex(secondaryCopiedItem, newItems, secondaryInsertIndex);

@@ -484,7 +484,7 @@ namespace ChartRendering6
                         CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry3 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key);
                         entry3.SetText(customItem.Name);
                         entry3.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Custom);
-                        entry3.Bind(customItem.GetOwner().GetSeries());
+                        entry3.Bind(customItem.GetOwner().GetTemplate());
                         entry3.SetCustomItem(customItem);
                         InsertLegendEntrySorted(entry3, entries, startIndex);
                     }
@@ -493,7 +493,7 @@ namespace ChartRendering6
                         CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry4 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key);
                         entry4.SetText(customItem.Name);
                         entry4.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Custom);
-                        entry4.Bind(customItem.GetOwner().GetSeries());
+                        entry4.Bind(customItem.GetOwner().GetTemplate());
                         entry4.SetCustomItem(customItem);
                         entry4.Font = existing.Font;
                         entry4.FontColor = existing.FontColor;
@@ -515,7 +515,7 @@ namespace ChartRendering6
                         CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry5 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key2);
                         entry5.SetText(customItem2.Name);
                         entry5.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Custom);
-                        entry5.Bind(customItem2.GetOwner().GetSeries());
+                        entry5.Bind(customItem2.GetOwner().GetTemplate());
                         entry5.SetCustomItem(customItem2);
                         InsertLegendEntrySorted(entry5, entries, startIndex2);
                     }
@@ -524,7 +524,7 @@ namespace ChartRendering6
                         CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry6 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key2);
                         entry6.SetText(customItem2.Name);
                         entry6.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Custom);
-                        entry6.Bind(customItem2.GetOwner().GetSeries());
+                        entry6.Bind(customItem2.GetOwner().GetTemplate());
                         entry6.SetCustomItem(customItem2);
                         entry6.Font = existing2.Font;
                         entry6.FontColor = existing2.FontColor;

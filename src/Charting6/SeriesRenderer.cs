@@ -1603,7 +1603,7 @@ namespace Charting6
 					// When method_2 holds, the label's own stored size is used and the text is
 					// laid out as a block; otherwise the text is measured with rotation and the
 					// fitted size.
-					if (trendline.method_3().method_2())
+					if (trendline.method_3().IsRichText())
 					{
 						SElAWSmHMIH2hm4BCbi.DataLabel label =
 							trendline.method_3();

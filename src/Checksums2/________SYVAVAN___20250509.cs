@@ -419,11 +419,6 @@ namespace Calculation2
             volatileCells[a] = a;
         }
 
-        internal void Dg6V1v3eg(Aspose.Cells.Cell a)
-        {
-            AddVolatileCell(a);
-        }
-
         internal void RegisterCustomFunction(bool a, Aspose.Cells.ICustomFunction b)
         {
             if (workbook.UsesNewEngine())

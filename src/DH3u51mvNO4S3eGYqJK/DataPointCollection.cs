@@ -36,15 +36,11 @@ namespace DH3u51mvNO4S3eGYqJK
         /// </summary>
         internal ChartSeries method_0() { return series; }
 
-        internal ChartSeries GetSeries() { return series; }
-
         internal DataPoint this[int index] { get { return GetPoint(index); } }
 
         internal int Count { get { return points.Count; } }
 
         internal ChartModel crk() { return chart; }
-
-        internal ChartModel GetChart() { return chart; }
 
         /// <summary>
         /// The point at the category index, or null where there is none.

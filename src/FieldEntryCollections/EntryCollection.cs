@@ -18,11 +18,6 @@ namespace FieldEntryCollections
             this.series = series;
         }
         public ChartSeries GetTemplate() => series;
-        /// <summary>
-        /// The series the trendlines belong to.
-        /// </summary>
-        internal ChartSeries GetSeries() => series;
-        internal ChartSeries method_0() => series;
         public BaseEntry this[int index]
         {
             get => (BaseEntry)InnerList[index];

@@ -136,7 +136,7 @@ namespace FormulaEvaluation
 			int argumentCount = node.method_7().Count;
 			if (cell != null)
 			{
-				tXQulkerJN.o0LEVIagk.Dg6V1v3eg(cell);
+				tXQulkerJN.o0LEVIagk.AddVolatileCell(cell);
 			}
 
 			if (argumentCount != 1 && argumentCount != 2)

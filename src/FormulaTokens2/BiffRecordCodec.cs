@@ -923,7 +923,7 @@ namespace FormulaTokens2
                             if (list.GetHeaderRowCount() > 0) 
                                 row = row + 1;
                             int endRow = list.EndRow;
-                            if (list.HasTotals())
+                            if (list.HasTotalsRow())
                                 endRow--;
                             Codecs.ByteReader.WriteRow(resbuf, j + 3, row, 0, true, false);
                             Codecs.ByteReader.WriteRow(resbuf, j + 7, endRow, 0, true, false);

@@ -397,7 +397,7 @@ namespace PieLabelLayouts
 			PieLayoutEngine b)
 		{
 			// Get chart
-			ChartModel e = b.GetContext().GetChart();
+			ChartModel e = b.GetContext().crk();
 			
 			// Total sum of the sample points
 			double g = 0;
@@ -432,7 +432,7 @@ namespace PieLabelLayouts
 					bc.DataPoint p = n.GetDataPoint();
 					
 					// Get series.
-					ChartSeries q = p.GetParent().GetSeries();
+					ChartSeries q = p.GetParent().method_0();
 
 					// Get label format.
 					DataLabel r = p.GetDataLabel();

@@ -80,13 +80,11 @@ namespace SElAWSmHMIH2hm4BCbi
         internal bool LinkedSource { get { return numberFormatLinked; } }
         internal bool vmethod_1() { return numberFormatLinked; }
         internal bool IsInternetFormat() { return numberFormatLinked; }
-        internal string GetNumberFormatCode() { return numberFormat ?? ""; }
 
         /// <summary>
         /// Whether the typed text carries runs of its own formatting.
         /// </summary>
         internal bool IsRichText() { return runs != null && runs.Count > 0; }
-        internal bool method_2() { return IsRichText(); }
 
         /// <summary>
         /// Whether the label formats its value with a format of its own.

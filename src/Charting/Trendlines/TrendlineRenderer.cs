@@ -1244,9 +1244,9 @@ namespace Charting.Trendlines
 							// format code that is swapped for another with trimming kept.
 							string format = Resources2.FeatureFlags.GetString(255374);
 							
-							if (trendline.GetLabel().GetNumberFormatCode() != "")
+							if (trendline.GetLabel().GetNumberFormat() != "")
 							{
-								format = trendline.GetLabel().GetNumberFormatCode();
+								format = trendline.GetLabel().GetNumberFormat();
 								trimZeros = false;
 								
 								if (format.ToLower().Equals(Resources2.FeatureFlags.GetString(255390)))
@@ -1564,7 +1564,7 @@ namespace Charting.Trendlines
 		/// </summary>
 		internal static string[] FormatCoefficients(v9nHdikWTV42FAhiJbO.ChartModel chart, double[] coefficients, CustomLegendItem trendline)
 		{
-			string format = trendline.GetLabel() != null ? trendline.GetLabel().GetNumberFormatCode() : "";
+			string format = trendline.GetLabel() != null ? trendline.GetLabel().GetNumberFormat() : "";
 			if (format == "")
 				format = null;
 			string[] formatted = new string[coefficients.Length];

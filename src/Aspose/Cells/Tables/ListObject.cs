@@ -220,11 +220,6 @@ namespace Aspose.Cells.Tables
 			return hasTotalsRow;
 		}
 
-		internal bool HasTotals()
-		{
-			return HasTotalsRow();
-		}
-
 		internal void method_20(bool value)
 		{
 			hasTotalsRow = value;
