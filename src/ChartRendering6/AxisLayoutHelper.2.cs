@@ -102,8 +102,8 @@ namespace ChartRendering6
 				CopyAxisSettings(chart.GetSecondaryCategoryAxisOptions(), chart.CategoryAxis);
 				SyncSecondaryAxes(chart);
 			}
-			MathHelper.AssignAxisData(chart.GetCategoryAxis(), chart.GetSeries().GetPrimaryCategoryData(), primarySeries);
-			MathHelper.AssignAxisData(chart.GetSecondaryCategoryAxis(), chart.GetSeries().GetSecondaryCategoryData(), secondarySeries);
+			fd.AxisMath.fh9ZDJdd9(chart.GetCategoryAxis(), chart.GetSeries().GetPrimaryCategoryData(), primarySeries);
+			fd.AxisMath.fh9ZDJdd9(chart.GetSecondaryCategoryAxis(), chart.GetSeries().GetSecondaryCategoryData(), secondarySeries);
 			// The secondary group falls back to a default Column series when it is empty. Later
 			// code can then read the chart type and scale flags of secondSeries without null
 			// checks.
@@ -113,8 +113,8 @@ namespace ChartRendering6
 			{
 				secondSeries = (Series2)secondarySeries[0];
 			}
-			MathHelper.LinkAxes(chart.GetCategoryAxis(), chart.GetValueAxis(), primarySeries, firstSeries);
-			MathHelper.LinkAxes(chart.GetSecondaryCategoryAxis(), chart.GetSecondaryValueAxis(), secondarySeries, secondSeries);
+			fd.AxisMath.wddLJiAJv(chart.GetCategoryAxis(), chart.GetValueAxis(), primarySeries, firstSeries);
+			fd.AxisMath.wddLJiAJv(chart.GetSecondaryCategoryAxis(), chart.GetSecondaryValueAxis(), secondarySeries, secondSeries);
 			// The rotated flags decide, for each group, whether the category axis runs vertically.
 			// Every later choice of width versus height and X versus Y depends on them.
 			bool isPrimaryRotated = IsSupportedPointType(firstSeries.GetChartType());

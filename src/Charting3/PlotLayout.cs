@@ -48,7 +48,7 @@ namespace Charting3
 					ApplyPieDefaults(chart);
 					ChartRendering6.AxisLayoutHelper.ScaleAxisTextSizes(chart);
 					ApplyGapWidth(chart);
-					Utilities.MathHelper.fVuKor3XA(chart.method_1(), chart.method_9(), chart.method_7(), chart.method_7().cwx(0));
+					fd.AxisMath.wddLJiAJv(chart.method_1(), chart.method_9(), chart.method_7(), chart.method_7().cwx(0));
 					bool isHorizontal = ChartRendering6.AxisLayoutHelper.IsSupportedPointType(chart.Type);
 					bool hasDepthAxis = Chart3DRendering.Chart3DLayout.IsDepthScaledType(chart);
 					K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().LjCM253OP()[0];

@@ -95,13 +95,5 @@ namespace Utilities
         internal static int PdrbZCdJx(object value, int invalid) { return AxisMath.B0kM2kDSa(value, invalid); }
 
         internal static DateTime rGUjtJYYI(double value, bool date1904) { return AxisMath.WZKj0Af7I(value, date1904); }
-
-        internal static void AssignAxisData(Charting8.Axis2 axis, ArrayList categories, Charting9.SeriesCollection2 seriesGroup) { AxisMath.fh9ZDJdd9(axis, categories, seriesGroup); }
-
-        internal static void LinkAxes(Charting8.Axis2 categoryAxis, Charting8.Axis2 valueAxis, Charting9.SeriesCollection2 seriesGroup, K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries) { AxisMath.wddLJiAJv(categoryAxis, valueAxis, seriesGroup, firstSeries); }
-
-        internal static void fVuKor3XA(Charting8.Axis2 categoryAxis, Charting8.Axis2 valueAxis, Charting9.SeriesCollection2 seriesGroup, K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries) { AxisMath.wddLJiAJv(categoryAxis, valueAxis, seriesGroup, firstSeries); }
-
-        internal static void dSJN7OMu2(Drawing2.RenderContext context, HZJSnQboMpL81rGt5gq.BarFormat lines, ChartEnums.ChartType2 chartType, Rectangle plotArea) { AxisMath.DrawSeriesLines(context, lines, chartType, plotArea); }
     }
 }
