@@ -429,7 +429,7 @@ internal void CopyFormulaTo(Aspose.Cells.Cell source, Aspose.Cells.Cell target)
 // Copying is skipped while a calculation context is active.
 if (calcContext != default(CalcContext))
 return;
-target.YFKNKaNJ5(source);
+target.AddDependent(source);
 }
 }
 }

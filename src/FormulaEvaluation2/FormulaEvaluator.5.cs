@@ -589,7 +589,7 @@ namespace FormulaEvaluation2 {
             if (Host != Calculation.CalcContext.Default) {
                 return;
             }
-            c2.YFKNKaNJ5(c1);
+            c2.AddDependent(c1);
         }
 
         /// <summary>

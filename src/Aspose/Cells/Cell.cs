@@ -1206,15 +1206,6 @@ namespace Aspose.Cells
             CopyStyle(source);
         }
 
-        /// <summary>
-        /// Records source, a formula cell that read this cell while it was calculated, as a
-        /// dependent (AddDependent).
-        /// </summary>
-        internal void YFKNKaNJ5(Cell source)
-        {
-            AddDependent(source);
-        }
-
         // ----- shifting -----
 
         private static bool SpansAllColumns(CellArea area)
