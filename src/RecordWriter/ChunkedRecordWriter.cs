@@ -91,7 +91,7 @@ namespace RecordWriter
         {
             this.size = a.GetItemCount();
             this.number = (uint)a.GetTotalCount();
-            this.strings = a.Items;
+            this.strings = a.StringTable;
             // One index entry per bucket, with buckets never under 8 strings. For example, size
             // 2000 gives 2000/128+1 = 16, and size 500 gives 4+1 = 5, which is raised to 8.
             this.uniqueStrings = (uint)Math.Max(this.size / 128 + 1, 8);
@@ -102,7 +102,7 @@ namespace RecordWriter
             // With a map, the size field is the base strings plus the appended ones.
             this.size = b.BaseCount + b.AddedStrings.Count;
             this.number = (uint)b.TotalCount;
-            this.strings = a.Items;
+            this.strings = a.StringTable;
             this.uniqueStrings = (uint)Math.Max(this.size / 128 + 1, 8);
             this.map = b;
         }

@@ -123,9 +123,9 @@ namespace TpYcYGfvjvRZEyurMVU
 		/// <summary>
 		/// The strings by index.
 		/// </summary>
-		internal Cell2[] Items
+		internal List<Cell2> Items
 		{
-			get { return this.items.ToArray(); }
+			get { return this.items; }
 		}
 
 		internal List<Cell2> Daovo36q9
