@@ -427,7 +427,7 @@ namespace WorkbookLoading
 
         private void ReadPackageRelationships()
         {
-            string documentCore = "[Content_Types].xml";
+            string documentCore = "_rels/.rels";
             SpreadsheetPackageReader.PackageReader yd = new SpreadsheetPackageReader.PackageReader(this.registry);
             XmlTextReader wbr = OpenReader(this.archive, documentCore);
             yd.ReadEntries(wbr);
