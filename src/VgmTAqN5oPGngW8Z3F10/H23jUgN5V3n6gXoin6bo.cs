@@ -39,9 +39,9 @@ namespace VgmTAqN5oPGngW8Z3F10
             WriteHeaderFooter(writer, pageSetup);
             if (part.Cl5XTMXnW != null)
             {
-                WriteRelationship(writer, FeatureFlags.IUuZohKNx(699796), FeatureFlags.IUuZohKNx(700268), FindRelationship(part.Cl5XTMXnW.QKNi19bau));
+                WriteRelationship(writer, FeatureFlags.IUuZohKNx(699796), FeatureFlags.IUuZohKNx(700268), FindRelationship(part, part.Cl5XTMXnW.QKNi19bau));
             }
-            WriteRelationship(writer, FeatureFlags.IUuZohKNx(699878), FeatureFlags.IUuZohKNx(699932), FindRelationship(part.JNZvDiE1T));
+            WriteRelationship(writer, FeatureFlags.IUuZohKNx(699878), FeatureFlags.IUuZohKNx(699932), FindRelationship(part, part.JNZvDiE1T));
             if (worksheet.Zc4633BiD != null && worksheet.Zc4633BiD.ehb != null)
             {
                 writer.WriteRaw(worksheet.Zc4633BiD.ehb);
@@ -52,7 +52,7 @@ namespace VgmTAqN5oPGngW8Z3F10
 
         // The id of the sheet's relationship to the part of that file name; null when the sheet
         // has none.
-        private string FindRelationship(string fileName)
+        internal static string FindRelationship(iUOKeSRXTPUoRrmmZlf.Worksheet2 part, string fileName)
         {
             if (fileName == null)
             {

@@ -19,6 +19,8 @@ namespace App.Export
 		private Aspose.Cells.FileFormatType fileFormat;
 		private Aspose.Cells.OoxmlSaveOptions saveOptions;
 		private WorkbookXmlExport3.WorkbookXmlWriter workbookWriter;
+		// Writes the parts of a binary package (packager.UsesNewFormat false).
+		private nqjBlVr2XhGFshXktfr.ChunkSerializer serializer = new nqjBlVr2XhGFshXktfr.ChunkSerializer();
 
 		/// <summary>
 		/// The constructor.
@@ -387,6 +389,11 @@ namespace App.Export
 								WriteSingleRelationship(relsName, retTargetData, textU , FeatureFlags.IUuZohKNx(679218));
 						}
 
+						if(!packager.UsesNewFormat)
+						{
+							new BytecodeWriter.InstructionWriter(serializer, link).Write(FeatureFlags.IUuZohKNx(678702) + linkCnt + packager.FileSuffix, archive);
+							continue;
+						}
 						System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(linkName,archive);
 						ValidationExport.DataValidationWriter linkWriter = new ValidationExport.DataValidationWriter(packager , link);
 						linkWriter.WriteDocument(w1);
@@ -622,10 +629,16 @@ namespace App.Export
 				Descriptors.ReferenceInfo table = FindRelationship(wsInfo.ejz , rid);
 				string partName = FeatureFlags.IUuZohKNx(679616) + table.Path.Substring(2);
 				
-				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(partName,archive);								
-				TableExport.TableXmlWriter listPartWrapper = new TableExport.TableXmlWriter(wsInfo , lstObj);
-				listPartWrapper.WriteXml(w1);
-				w1.Flush();
+				System.Xml.XmlTextWriter w1;
+				if(!packager.UsesNewFormat)
+					new trkZq7X7lO8XAbcC2ei.TableWriter(serializer, lstObj).Save(partName, archive);
+				else
+				{
+					w1 = XmlReaderFactory.C5Os8pMZf(partName,archive);
+					TableExport.TableXmlWriter listPartWrapper = new TableExport.TableXmlWriter(wsInfo , lstObj);
+					listPartWrapper.WriteXml(w1);
+					w1.Flush();
+				}
 
 				// Registers the table part so that it gets a content-type entry.
 				packager.AddDefaultPart(FeatureFlags.IUuZohKNx(679624) + partName  , FeatureFlags.IUuZohKNx(679630));
@@ -846,6 +859,11 @@ namespace App.Export
 			// Comments are written only when the sheet reports it has some.
 			if(!wsInfo.WKAdlFRJt())return;			
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(680780) + wsInfo.NuKp7841G;
+			if(!packager.UsesNewFormat)
+			{
+				new WorkbookFiles.Export.CommentExporter(serializer, wsInfo).Save(constSrcPartsA, archive);
+				return;
+			}
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
 			CommentExport.CommentsWriter ctrlProp = new CommentExport.CommentsWriter(wsInfo);
 			ctrlProp.WriteComments(w1);
@@ -869,8 +887,14 @@ namespace App.Export
 
 		private void WriteChartSheet(iUOKeSRXTPUoRrmmZlf.Worksheet2 wsInfo)
 		{
-			string constSrcPartsA = FeatureFlags.IUuZohKNx(680944) + App.CellFormatting.EnumConverters.fcgNX8LtGA(wsInfo.ejy) + FeatureFlags.IUuZohKNx(680988);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			string constSrcPartsA = FeatureFlags.IUuZohKNx(680944) + App.CellFormatting.EnumConverters.fcgNX8LtGA(wsInfo.ejy);
+			// A binary package's sheet part holds the sheet's records, under the binary suffix.
+			if(!packager.UsesNewFormat)
+			{
+				new WorkbookFiles.Export.WorksheetExporter(serializer, wsInfo).Save(constSrcPartsA + packager.FileSuffix, archive);
+				return;
+			}
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA + FeatureFlags.IUuZohKNx(680988),archive);
 			VgmTAqN5oPGngW8Z3F10.H23jUgN5V3n6gXoin6bo cpStWrapper = new VgmTAqN5oPGngW8Z3F10.H23jUgN5V3n6gXoin6bo(wsInfo);
 			cpStWrapper.fvl(w1);
 			w1.Flush();
@@ -878,8 +902,14 @@ namespace App.Export
 
 		private void WriteWorksheet(iUOKeSRXTPUoRrmmZlf.Worksheet2 wsInfo)
 		{
-			string constSrcPartsA = FeatureFlags.IUuZohKNx(681000) + App.CellFormatting.EnumConverters.fcgNX8LtGA(wsInfo.ejy) + FeatureFlags.IUuZohKNx(681042);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			string constSrcPartsA = FeatureFlags.IUuZohKNx(681000) + App.CellFormatting.EnumConverters.fcgNX8LtGA(wsInfo.ejy);
+			// A binary package's sheet part holds the sheet's records, under the binary suffix.
+			if(!packager.UsesNewFormat)
+			{
+				new WorkbookFiles.Export.WorksheetExporter(serializer, wsInfo).Save(constSrcPartsA + packager.FileSuffix, archive);
+				return;
+			}
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA + FeatureFlags.IUuZohKNx(681042),archive);
 			A4YcE9ezSgKS4iqKGy9.ConditionWriter cpStWrapper = new A4YcE9ezSgKS4iqKGy9.ConditionWriter(wsInfo , packager.PartWriter , saveOptions);
 			cpStWrapper.iL8NuH3pfn=workbookWriter;
 			cpStWrapper.est(w1);

@@ -11,9 +11,9 @@ using Xunit;
 namespace WelsaTor.Tests.Engine
 {
     /// <summary>
-    /// The parts of a binary (.xlsb) package. Nothing in the engine starts the binary save, and
-    /// the binary open stops at its hidden part names, so the tests hand a part writer its model
-    /// and a part reader its bytes, as the missing callers would.
+    /// The parts of a binary (.xlsb) package. The package saver writes them only behind a hidden
+    /// flag, and the binary open stops at its hidden part names, so the tests hand a part writer
+    /// its model as the saver does and a part reader its bytes, as the missing callers would.
     /// </summary>
     public class BinaryPartTests
     {
@@ -99,6 +99,72 @@ namespace WelsaTor.Tests.Engine
             byte[] style = records[7].Value;
             Assert.Equal(1 | 4, style[0]);
             Assert.Equal("TableStyleMedium2", RecordWriter2.AIqQOnRO8(style, 2));
+        }
+
+        /// <summary>
+        /// A binary sheet part, written as the package saver writes it for a binary package: the
+        /// reader of a sheet's settings takes back its properties, view and header, and the
+        /// validation records carry the rule; a chart sheet's part holds its own records. Hidden flags stop the row, the boolean and error
+        /// cells and the hyperlink, each written empty; the number, text, blank and formula cells
+        /// look their style up in the package's style table, which is filled only behind hidden
+        /// flag 13852, so a part with one of them is not written.
+        /// </summary>
+        [Fact]
+        public void ASheetPartCarriesItsSettingsCellsRowValidationAndHyperlink()
+        {
+            Workbook book = new Workbook();
+            Worksheet sheet = book.Worksheets[0];
+            sheet.CodeName = "Sales";
+            sheet.TabColor = System.Drawing.Color.Red;
+            sheet.Zoom = 80;
+            sheet.PageSetup.SetHeader(1, "Title");
+            sheet.Cells[0, 2].PutValue(true);
+            sheet.Cells[0, 5].PutValue((object)ErrorValues2.ErrorValue.NA);
+            Validation validation = sheet.Validations[sheet.Validations.Add()];
+            validation.AreaList.Add(new CellArea { StartRow = 1, EndRow = 2, StartColumn = 0, EndColumn = 0 });
+            validation.InputTitle = "Pick";
+            sheet.Hyperlinks.Add(0, 0, 1, 1, "http://example.com");
+
+            byte[] part = WritePart(archive => SheetPart(book).Save("xl/worksheets/sheet1.bin", archive));
+
+            var records = Records(part);
+            Assert.Equal(new[] { 129, 147, 133, 137, 151, 138, 134, 145, 0, 0, 0, 146, 573, 64, 574, 494, 479, 480, 130 }, records.ConvertAll(r => r.Key));
+            Assert.All(new[] { 8, 9, 10, 15 }, i => Assert.Empty(records[i].Value));
+            Assert.Equal(1, BitConverter.ToInt32(records[12].Value, 14));
+            byte[] rule = records[13].Value;
+            Assert.Equal(1, BitConverter.ToInt32(rule, 4));
+            Assert.Equal(new[] { 1, 2, 0, 0 }, new[] { 8, 12, 16, 20 }.Select(offset => BitConverter.ToInt32(rule, offset)));
+            int position = 24;
+            Assert.Equal(new[] { "", "", "Pick" }, new[] { 0, 1, 2 }.Select(i => RecordWriter2.eekRPfKlg(rule, ref position)).ToArray());
+            Worksheet target = new Workbook().Worksheets[0];
+            new IJPXbWXgQqxhZ7xXy6o.WorksheetExtrasReader(null).Read(new UmCipL9NiXICDjpC1tn.SheetContext(null, target), new BinaryStreams.VarIntReader(part));
+            Assert.Equal("Sales", target.CodeName);
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), target.TabColor.ToArgb());
+            Assert.Equal(80, target.Zoom);
+            Assert.Equal(sheet.PageSetup.GetHeader(1), target.PageSetup.GetHeader(1));
+            Assert.Contains("Title", target.PageSetup.GetHeader(1));
+
+            Worksheet chartSheet = book.Worksheets[book.Worksheets.Add()];
+            chartSheet.Type = SheetType.Chart;
+            chartSheet.Charts.QM0wZBEgM(new Aspose.Cells.Charts.Chart(chartSheet));
+            chartSheet.Protect(ProtectionType.All);
+            var chartPart = (iUOKeSRXTPUoRrmmZlf.Worksheet2)new SpreadsheetExport4.WorkbookPackager(book, null, false, FileFormatType.Xlsb).SheetParts[1];
+            var chartRecords = Records(WritePart(archive => new WorkbookFiles.Export.WorksheetExporter(null, chartPart).Save("xl/chartsheets/sheet1.bin", archive)));
+            Assert.Equal(new[] { 129, 651, 139, 141, 142, 140, 669, 479, 480, 130 }, chartRecords.ConvertAll(r => r.Key));
+            Assert.Equal(new byte[] { 0, 0, 1, 0, 0, 0, 1, 0, 0, 0 }, chartRecords[6].Value);
+
+            foreach (Action<Cell> put in new Action<Cell>[] { c => c.PutValue(42), c => c.PutValue("abc"), c => c.GetStyle(), c => c.SetFormulaResult(new QyY521nvs5wt5g9ikO8.FormulaResult(null, new byte[] { 3, 0, 0x1E, 1, 0 }, null)) })
+            {
+                Workbook cellBook = new Workbook();
+                put(cellBook.Worksheets[0].Cells[0, 0]);
+                Assert.Throws<NullReferenceException>(() => WritePart(archive => SheetPart(cellBook).Save("xl/worksheets/sheet1.bin", archive)));
+            }
+        }
+
+        static WorkbookFiles.Export.WorksheetExporter SheetPart(Workbook book)
+        {
+            var packager = new SpreadsheetExport4.WorkbookPackager(book, null, false, FileFormatType.Xlsb);
+            return new WorkbookFiles.Export.WorksheetExporter(null, (iUOKeSRXTPUoRrmmZlf.Worksheet2)packager.SheetParts[0]);
         }
 
         /// <summary>
