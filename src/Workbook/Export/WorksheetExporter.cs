@@ -100,8 +100,9 @@ namespace WorkbookFiles.Export
 		}
 
 		/// <summary>
-		/// The view of the sheet (its flags, its kind and its zoom), its panes and the selections
-		/// of its panes.
+		/// The view of the sheet, as the reader of a sheet's settings reads it back (its flags,
+		/// with the default grid colour, its kind at 2 and its zoom at 18), then its panes and the
+		/// selections of its panes.
 		/// </summary>
 		private void WriteViews()
 		{

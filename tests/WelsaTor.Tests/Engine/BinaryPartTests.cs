@@ -104,10 +104,10 @@ namespace WelsaTor.Tests.Engine
         /// <summary>
         /// A binary sheet part, written as the package saver writes it for a binary package: the
         /// reader of a sheet's settings takes back its properties, view and header, and the
-        /// validation records carry the rule; a chart sheet's part holds its own records. Hidden flags stop the row, the boolean and error
-        /// cells and the hyperlink, each written empty; the number, text, blank and formula cells
-        /// look their style up in the package's style table, which is filled only behind hidden
-        /// flag 13852, so a part with one of them is not written.
+        /// validation records carry the rule; a chart sheet's part holds its own records. Hidden
+        /// flags stop the row, the boolean and error cells and the hyperlink, each written empty;
+        /// the number, text, blank and formula cells look their style up in the package's style
+        /// table, which is filled only behind hidden flag 13852, so a part with one of them fails.
         /// </summary>
         [Fact]
         public void ASheetPartCarriesItsSettingsCellsRowValidationAndHyperlink()
@@ -148,8 +148,7 @@ namespace WelsaTor.Tests.Engine
             chartSheet.Type = SheetType.Chart;
             chartSheet.Charts.QM0wZBEgM(new Aspose.Cells.Charts.Chart(chartSheet));
             chartSheet.Protect(ProtectionType.All);
-            var chartPart = (iUOKeSRXTPUoRrmmZlf.Worksheet2)new SpreadsheetExport4.WorkbookPackager(book, null, false, FileFormatType.Xlsb).SheetParts[1];
-            var chartRecords = Records(WritePart(archive => new WorkbookFiles.Export.WorksheetExporter(null, chartPart).Save("xl/chartsheets/sheet1.bin", archive)));
+            var chartRecords = Records(WritePart(archive => SheetPart(book, 1).Save("xl/chartsheets/sheet1.bin", archive)));
             Assert.Equal(new[] { 129, 651, 139, 141, 142, 140, 669, 479, 480, 130 }, chartRecords.ConvertAll(r => r.Key));
             Assert.Equal(new byte[] { 0, 0, 1, 0, 0, 0, 1, 0, 0, 0 }, chartRecords[6].Value);
 
@@ -161,10 +160,11 @@ namespace WelsaTor.Tests.Engine
             }
         }
 
-        static WorkbookFiles.Export.WorksheetExporter SheetPart(Workbook book)
+        /// <summary>The writer of a sheet's part, as the package saver makes it for a binary package.</summary>
+        static WorkbookFiles.Export.WorksheetExporter SheetPart(Workbook book, int index = 0)
         {
             var packager = new SpreadsheetExport4.WorkbookPackager(book, null, false, FileFormatType.Xlsb);
-            return new WorkbookFiles.Export.WorksheetExporter(null, (iUOKeSRXTPUoRrmmZlf.Worksheet2)packager.SheetParts[0]);
+            return new WorkbookFiles.Export.WorksheetExporter(null, (iUOKeSRXTPUoRrmmZlf.Worksheet2)packager.SheetParts[index]);
         }
 
         /// <summary>
