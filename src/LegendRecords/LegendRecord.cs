@@ -6,6 +6,19 @@ namespace LegendRecords
 {
 	internal class LegendRecord : BiffRecord
 	{
+		/// <summary>
+		/// The legend record (type 4117), 20 bytes: medium spacing (byte 17) and the flags of an
+		/// automatic legend in series order, placed and sized automatically and vertical (byte 18).
+		/// </summary>
+		internal LegendRecord()
+		{
+			this.method_2(4117);
+			this.method_0(20);
+			this.bzz = new byte[20];
+			this.bzz[17] = 1;
+			this.bzz[18] = 0x1F;
+		}
+
 		internal void WriteDefault()
 		{
 			this.bzz[16] = 7;

@@ -9,7 +9,7 @@ namespace PivotAutoFormatRecords
 		/// Maps an auto-format type to its stored code. Report1 to Table10 run in sequence from
 		/// 4096 to 4115, None is 4117, and unknown values fall back to Classic's code, 1.
 		/// </summary>
-		private static int GetFormatCode(PivotTableAutoFormatType a)
+		internal static int GetFormatCode(PivotTableAutoFormatType a)
 		{
 			return a switch
 			{

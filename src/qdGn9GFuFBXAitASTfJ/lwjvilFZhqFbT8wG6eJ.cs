@@ -25,10 +25,11 @@ namespace qdGn9GFuFBXAitASTfJ
 
         /// <summary>
         /// Writes one chart from its BOF to its EOF record, in the layout that az.ChartBinder
-        /// reads: the units and the chart's size, then inside the chart's block the plot growth,
-        /// the series (as Charts.Export.ChartBiffWriter writes them), the sheet properties
-        /// (visible cells only, empty cells), the axis group with the category and value axes
-        /// (for charts that have axes) and the chart group with its type, 3-D view and legend.
+        /// reads: the units and the chart's size, then inside the chart's block the font list of
+        /// the display unit labels, the plot growth, the series and sheet properties (as
+        /// Charts.Export.ChartBiffWriter writes them), the axis group with the category and value
+        /// axes (for charts that have axes) and the chart group of the first group with its type,
+        /// 3-D view, legend, up-down bars, drop lines and high-low lines.
         /// </summary>
         internal void pCbTgZQpt(Chart chart)
         {
@@ -42,49 +43,63 @@ namespace qdGn9GFuFBXAitASTfJ
                 PutFixed(position, 12, shape.HeightPt);
             }
             WriteRecord(0x1002, position);
-            Begin();
+            writer.WriteInt32(4147);
+            WriteFontList(chart);
             byte[] growth = new byte[8];
             PutFixed(growth, 0, 1);
             PutFixed(growth, 4, 1);
             WriteRecord(0x1064, growth);
             new Charts.Export.ChartBiffWriter(writer, worksheets, sheetIndex, chart).WriteChartBody();
-            byte[] properties = new byte[4];
-            properties[0] = (byte)(chart.PlotVisibleCells ? 2 : 0);
-            properties[2] = (byte)(chart.PlotEmptyCellsType == PlotEmptyCellsType.Zero ? 1 : chart.PlotEmptyCellsType == PlotEmptyCellsType.Interpolated ? 2 : 0);
-            WriteRecord(0x1044, properties);
             WriteRecord(0x1046, BitConverter.GetBytes((ushort)1));
             WriteRecord(0x1041, new byte[18]);
-            Begin();
+            writer.WriteInt32(4147);
             ChartType type = chart.Type;
-            bool hasAxes = !ChartCollection.IsPieType(type) && !ChartCollection.IsDoughnutType(type);
-            if (hasAxes)
+            if (!ChartCollection.IsPieType(type) && !ChartCollection.IsDoughnutType(type))
             {
                 WriteAxis(0, chart.CategoryAxis);
                 WriteAxis(1, chart.ValueAxis);
             }
-            byte[] format = new byte[20];
-            WriteRecord(0x1014, format);
-            Begin();
-            WriteGroupType(type);
+            Model.ChartGroup group = chart.GetChartGroups().Count > 0 ? chart.GetChartGroups().GetGroup(0) : new Model.ChartGroup(chart.GetChartGroups(), type, false);
+            App.Charts.DataLabels.DataLabelRecord format = new App.Charts.DataLabels.DataLabelRecord();
+            if (group.IsVaryColors())
+            {
+                format.EnableMarker();
+            }
+            format.vmethod_0(writer);
+            writer.WriteInt32(4147);
+            WriteGroupType(type, group);
+            App.Charts.PlotArea.PlotAreaRecord link = new App.Charts.PlotArea.PlotAreaRecord();
+            link.SetPlotAreaFlags();
+            link.vmethod_0(writer);
             if (Is3D(type))
             {
-                byte[] view = new byte[14];
-                Array.Copy(BitConverter.GetBytes((short)chart.RotationAngle), 0, view, 0, 2);
-                Array.Copy(BitConverter.GetBytes((short)chart.Elevation), 0, view, 2, 2);
-                Array.Copy(BitConverter.GetBytes((short)chart.Perspective), 0, view, 4, 2);
-                Array.Copy(BitConverter.GetBytes((short)chart.HeightPercent), 0, view, 6, 2);
-                Array.Copy(BitConverter.GetBytes((short)chart.DepthPercent), 0, view, 8, 2);
-                Array.Copy(BitConverter.GetBytes((short)chart.GapDepth), 0, view, 10, 2);
-                view[12] = (byte)(chart.RightAngleAxes ? 0 : 1);
-                WriteRecord(0x103A, view);
+                App.Charts.View3D.View3DRecord view = new App.Charts.View3D.View3DRecord();
+                view.ApplyChart(chart);
+                view.vmethod_0(writer);
             }
             if (chart.ShowLegend)
             {
                 WriteLegend(chart.Legend);
             }
-            End();
-            End();
-            End();
+            for (int i = 0; group.HasUpDownBars() && i < 2; i++)
+            {
+                new App.Charts.GapWidth.GapWidthRecord(group.GetGapWidth()).vmethod_0(writer);
+                writer.WriteInt32(4147);
+                new LineRecord(worksheets.method_23(), worksheets.method_24()).vmethod_0(writer);
+                new App.Charts.Formatting.PatternFillFormatter(worksheets.method_23(), worksheets.method_24()).vmethod_0(writer);
+                writer.WriteInt32(4148);
+            }
+            if (group.HasDropLines())
+            {
+                WriteWithLine(new App.Charts.Bytes.ByteValueRecord(0), group.method_29().GetLine(), false);
+            }
+            if (group.HasHighLowLines())
+            {
+                WriteWithLine(new App.Charts.Bytes.ByteValueRecord(1), group.method_30().GetLine(), false);
+            }
+            writer.WriteInt32(4148);
+            writer.WriteInt32(4148);
+            writer.WriteInt32(4148);
             WriteRecord(0x000A, new byte[0]);
         }
 
@@ -93,16 +108,6 @@ namespace qdGn9GFuFBXAitASTfJ
             writer.WriteInt16FromInt(type);
             writer.WriteInt16FromInt(data.Length);
             writer.WriteAllBytes(data);
-        }
-
-        private void Begin()
-        {
-            WriteRecord(0x1033, new byte[0]);
-        }
-
-        private void End()
-        {
-            WriteRecord(0x1034, new byte[0]);
         }
 
         // A number of points as a fixed point number (16 bits of fraction).
@@ -129,69 +134,180 @@ namespace qdGn9GFuFBXAitASTfJ
         }
 
         /// <summary>
-        /// An axis (0 category, 1 value) with its range and ticks: a category axis crossing at
-        /// the first category with labels and marks at each; a value axis with its automatic or
-        /// set limits and units; marks and labels as the axis has them.
+        /// A record followed by the line format of its line.
         /// </summary>
-        private void WriteAxis(int kind, Axis axis)
+        private void WriteWithLine(Biff2.BiffRecord record, Aspose.Cells.Drawing.Line line, bool showAxis)
         {
-            byte[] data = new byte[18];
-            data[0] = (byte)kind;
-            WriteRecord(0x101D, data);
-            Begin();
-            if (kind == 0)
+            record.vmethod_0(writer);
+            LineRecord format = new LineRecord(worksheets.method_23(), worksheets.method_24());
+            format.OyXuqdxk6(line, showAxis);
+            format.vmethod_0(writer);
+        }
+
+        /// <summary>
+        /// The block of a group of future records: its start and end records carry its kind.
+        /// </summary>
+        private void WriteObjectBoundary(int kind, bool start)
+        {
+            if (start)
             {
-                byte[] range = new byte[8];
-                range[0] = 1;
-                range[2] = 1;
-                range[4] = 1;
-                range[6] = (byte)(axis.AxisBetweenCategories ? 1 : 0);
-                WriteRecord(0x1020, range);
+                AxisUnitRecords.AxisUnitRecord record = new AxisUnitRecords.AxisUnitRecord();
+                record.WriteUnitRecord(kind);
+                record.vmethod_0(writer);
             }
             else
             {
-                byte[] range = new byte[42];
-                int flags = 0;
-                if (axis.IsAutoMin()) flags |= 1;
-                else Array.Copy(BitConverter.GetBytes(Convert.ToDouble(axis.MinValue, System.Globalization.CultureInfo.InvariantCulture)), 0, range, 0, 8);
-                if (axis.IsAutoMax()) flags |= 2;
-                else Array.Copy(BitConverter.GetBytes(Convert.ToDouble(axis.MaxValue, System.Globalization.CultureInfo.InvariantCulture)), 0, range, 8, 8);
-                if (axis.IsAutoMajorUnit()) flags |= 4;
-                else Array.Copy(BitConverter.GetBytes(axis.MajorUnit), 0, range, 16, 8);
-                if (axis.IsAutoMinorUnit()) flags |= 8;
-                else Array.Copy(BitConverter.GetBytes(axis.MinorUnit), 0, range, 24, 8);
-                if (axis.CrossType == CrossType.Custom) Array.Copy(BitConverter.GetBytes(axis.CrossAt), 0, range, 32, 8);
-                else flags |= 0x10;
-                if (axis.IsLogarithmic) flags |= 0x20;
-                if (axis.IsPlotOrderReversed) flags |= 0x40;
-                if (axis.CrossType == CrossType.Maximum) flags |= 0x80;
-                Array.Copy(BitConverter.GetBytes((ushort)flags), 0, range, 40, 2);
-                WriteRecord(0x101F, range);
+                App.Charts.Markers.ChartIndexRecord record = new App.Charts.Markers.ChartIndexRecord();
+                record.SetSeriesIndex(kind);
+                record.vmethod_0(writer);
             }
-            byte[] tick = new byte[30];
-            tick[0] = ToTickMark(axis.MajorTickMark);
-            tick[1] = ToTickMark(axis.MinorTickMark);
-            tick[2] = (byte)(axis.TickLabelPosition == TickLabelPositionType.None ? 0 : axis.TickLabelPosition == TickLabelPositionType.Low ? 1 : axis.TickLabelPosition == TickLabelPositionType.High ? 2 : 3);
-            tick[3] = 1;
-            Array.Copy(BitConverter.GetBytes((ushort)0x23), 0, tick, 24, 2);
-            Array.Copy(BitConverter.GetBytes((ushort)0x4D), 0, tick, 26, 2);
-            WriteRecord(0x101E, tick);
-            End();
         }
 
-        private static byte ToTickMark(TickMarkType type)
+        /// <summary>
+        /// The fonts of the display unit labels of the primary and secondary value axes that have
+        /// a font of their own: their indexes, then each font with its scaling basis, wrapped.
+        /// </summary>
+        private void WriteFontList(Chart chart)
         {
-            switch (type)
+            Axis[] axes = { chart.ValueAxis, chart.SecondValueAxis };
+            int[] fonts = new int[2];
+            for (int i = 0; i < 2; i++)
             {
-                case TickMarkType.Inside:
-                    return 1;
-                case TickMarkType.Outside:
-                    return 2;
-                case TickMarkType.Cross:
-                    return 3;
-                default:
-                    return 0;
+                fonts[i] = axes[i].DisplayUnit == DisplayUnitType.None || axes[i].DisplayUnitLabel.GetFontOrNull() == null ? -1 : axes[i].DisplayUnitLabel.Font.method_21();
             }
+            if (fonts[0] == -1 && fonts[1] == -1)
+            {
+                return;
+            }
+            App.Charts.Ranges.SeriesRangeRecord list = new App.Charts.Ranges.SeriesRangeRecord();
+            list.SetRange(fonts[0], fonts[1]);
+            list.vmethod_0(writer);
+            WriteObjectBoundary(17, true);
+            App.Charts.Writers.ChartRecordWriter wrapper = new App.Charts.Writers.ChartRecordWriter();
+            for (int i = 0; i < 2; i++)
+            {
+                if (fonts[i] == -1)
+                {
+                    continue;
+                }
+                wrapper.WriteFont(axes[i].DisplayUnitLabel.Font, worksheets.method_23());
+                wrapper.vmethod_0(writer);
+                if (axes[i].DisplayUnitLabel.GetLinkedPlacement() != null)
+                {
+                    wrapper.WritePlacement(axes[i].DisplayUnitLabel.GetLinkedPlacement());
+                    wrapper.vmethod_0(writer);
+                }
+            }
+            WriteObjectBoundary(17, false);
+        }
+
+        /// <summary>
+        /// An axis (0 category, 1 value) with its range and ticks: a category axis with its
+        /// category range, its date range and its label settings; a value axis with its scale and
+        /// display units; then the tick marks, the axis line and the visible grid lines.
+        /// </summary>
+        private void WriteAxis(byte kind, Axis axis)
+        {
+            new AxisRecord(kind).vmethod_0(writer);
+            writer.WriteInt32(4147);
+            if (kind == 0)
+            {
+                AxisRecords.AxisRecord range = new AxisRecords.AxisRecord();
+                range.WriteAxisOptions(axis);
+                range.vmethod_0(writer);
+                WriteDateRange(axis);
+                App.Charts.Series.SeriesFlagsRecord labels = new App.Charts.Series.SeriesFlagsRecord();
+                labels.SetValueAndFlag(axis.TickLabels.Offset, !axis.HasMultiLevelLabels);
+                labels.vmethod_0(writer);
+            }
+            else
+            {
+                ValueRangeRecord range = new ValueRangeRecord();
+                range.SetAxis(axis);
+                range.vmethod_0(writer);
+                WriteDisplayUnits(axis);
+            }
+            TickRecord tick = new TickRecord(worksheets.method_23());
+            tick.SetAxis(axis);
+            tick.vmethod_0(writer);
+            WriteWithLine(new AxisLineFormatRecord(0), axis.AxisLine, axis.IsVisible);
+            if (axis.MajorGridLines.IsVisible)
+            {
+                WriteWithLine(new AxisLineFormatRecord(1), axis.MajorGridLines, false);
+            }
+            if (axis.MinorGridLines.IsVisible)
+            {
+                WriteWithLine(new AxisLineFormatRecord(2), axis.MinorGridLines, false);
+            }
+            writer.WriteInt32(4148);
+        }
+
+        /// <summary>
+        /// The date range of a category axis: its bounds and crossing date in its base unit, its
+        /// units and which of them are automatic.
+        /// </summary>
+        private void WriteDateRange(Axis axis)
+        {
+            TimeUnitConverter converter = new TimeUnitConverter();
+            bool date = axis.CategoryType == CategoryType.TimeScale;
+            bool date1904 = worksheets.GetSettings().Date1904;
+            int flags = (axis.IsAutoMin() ? 1 : 0) | (axis.IsAutoMax() ? 2 : 0) | (axis.IsAutoMajorUnit() ? 4 : 0) | (axis.IsAutoMinorUnit() ? 8 : 0)
+                | (date ? 0x10 : 0x20) | (axis.CrossType == CrossType.Custom ? 0 : 0x40) | (axis.CategoryType == CategoryType.AutomaticScale ? 0x80 : 0);
+            double[] values =
+            {
+                axis.IsAutoMin() ? 0 : converter.ToAxisValue(axis.MinValue, date, axis.BaseUnitScale, date1904),
+                axis.IsAutoMax() ? 0 : converter.ToAxisValue(axis.MaxValue, date, axis.BaseUnitScale, date1904),
+                axis.MajorUnit, DateUnit(axis.MajorUnitScale), axis.MinorUnit, DateUnit(axis.MinorUnitScale), DateUnit(axis.BaseUnitScale),
+                axis.CrossType == CrossType.Custom ? converter.ToAxisValue(axis.CrossAt, date, axis.BaseUnitScale, date1904) : 0,
+                flags
+            };
+            byte[] data = new byte[18];
+            for (int i = 0; i < values.Length; i++)
+            {
+                Array.Copy(BitConverter.GetBytes((ushort)values[i]), 0, data, i * 2, 2);
+            }
+            WriteRecord(0x1062, data);
+        }
+
+        // Days 0, months 1, years 2.
+        private static int DateUnit(TimeUnit unit)
+        {
+            return unit == TimeUnit.Days ? 0 : unit == TimeUnit.Months ? 1 : 2;
+        }
+
+        /// <summary>
+        /// The display units of a value axis: the unit and whether its label is shown, then, in a
+        /// block of future records, the label wrapped: its text, position, font, link and body.
+        /// </summary>
+        private void WriteDisplayUnits(Axis axis)
+        {
+            if (axis.DisplayUnit == DisplayUnitType.None)
+            {
+                return;
+            }
+            DisplayUnitRecords.DisplayUnitRecord units = new DisplayUnitRecords.DisplayUnitRecord();
+            units.WriteDisplayUnitOptions(axis.IsDisplayUnitLabelShown, axis.DisplayUnit);
+            units.vmethod_0(writer);
+            WriteObjectBoundary(16, true);
+            DisplayUnitLabel label = axis.DisplayUnitLabel;
+            App.Charts.Writers.ChartRecordWriter wrapper = new App.Charts.Writers.ChartRecordWriter();
+            wrapper.WriteAxisDisplayUnitLabel(axis, label, worksheets.method_23());
+            wrapper.vmethod_0(writer);
+            wrapper.WriteHeaderSize();
+            wrapper.vmethod_0(writer);
+            wrapper.WriteDisplayUnit(label);
+            wrapper.vmethod_0(writer);
+            if (wrapper.WriteFontIndex(label.GetFontOrNull(), label.GetFontIndex()))
+            {
+                wrapper.vmethod_0(writer);
+            }
+            wrapper.WriteRaw(null);
+            wrapper.vmethod_0(writer);
+            wrapper.WriteBlank();
+            wrapper.vmethod_0(writer);
+            wrapper.WriteHeaderDefault();
+            wrapper.vmethod_0(writer);
+            WriteObjectBoundary(16, false);
         }
 
         /// <summary>
@@ -199,17 +315,20 @@ namespace qdGn9GFuFBXAitASTfJ
         /// direction and stacking of bars, stacking of lines and areas, the hole of a doughnut,
         /// bubbles, filled radars and the kind of a pie of pie.
         /// </summary>
-        private void WriteGroupType(ChartType type)
+        private void WriteGroupType(ChartType type, Model.ChartGroup group)
         {
-            bool stacked = ChartCollection.IsStackedType(type);
-            bool percent = type.ToString().IndexOf("100Percent", StringComparison.Ordinal) != -1;
+            bool stacked = ChartCollection.IsStackedType(type) || type.ToString().IndexOf("100Percent", StringComparison.Ordinal) != -1;
             if (ChartCollection.IsLineType(type) || ChartCollection.IsStockType(type))
             {
-                WriteRecord(0x1018, BitConverter.GetBytes((ushort)(percent ? 3 : stacked ? 1 : 0)));
+                App.Charts.LineTypes.LineTypeRecord record = new App.Charts.LineTypes.LineTypeRecord();
+                record.SetLineType(type);
+                record.vmethod_0(writer);
             }
             else if (ChartCollection.IsAreaType(type))
             {
-                WriteRecord(0x101A, BitConverter.GetBytes((ushort)(percent ? 3 : stacked ? 1 : 0)));
+                App.Charts.AreaTypes.AreaTypeRecord record = new App.Charts.AreaTypes.AreaTypeRecord();
+                record.SetAreaType(type);
+                record.vmethod_0(writer);
             }
             else if (type == ChartType.PiePie || type == ChartType.PieBar)
             {
@@ -239,25 +358,23 @@ namespace qdGn9GFuFBXAitASTfJ
             }
             else if (type == ChartType.RadarFilled)
             {
-                WriteRecord(0x1040, new byte[18]);
+                new App.Charts.Flags.ChartFlagsRecord(group).vmethod_0(writer);
             }
             else if (ChartCollection.IsRadarType(type))
             {
-                WriteRecord(0x103E, new byte[4]);
+                new App.Charts.GroupFlags.GroupFlagsRecord(group).vmethod_0(writer);
             }
             else if (ChartCollection.IsSurfaceType(type))
             {
-                WriteRecord(0x103F, new byte[2]);
+                App.Charts.Surfaces.SurfaceTypeRecord record = new App.Charts.Surfaces.SurfaceTypeRecord();
+                record.SetSurfaceType(type, group);
+                record.vmethod_0(writer);
             }
             else
             {
-                byte[] data = new byte[6];
-                Array.Copy(BitConverter.GetBytes((ushort)(percent || stacked ? 100 : 0)), 0, data, 0, 2);
-                Array.Copy(BitConverter.GetBytes((ushort)150), 0, data, 2, 2);
-                string name = type.ToString();
-                bool horizontal = ChartCollection.IsBarType(type) || name.StartsWith("ConicalBar") || name.StartsWith("CylindricalBar") || name.StartsWith("PyramidBar");
-                Array.Copy(BitConverter.GetBytes((ushort)((horizontal ? 1 : 0) | (stacked || percent ? 2 : 0) | (percent ? 4 : 0))), 0, data, 4, 2);
-                WriteRecord(0x1017, data);
+                App.Charts.BarTypes.BarTypeRecord record = new App.Charts.BarTypes.BarTypeRecord(worksheets.method_23(), stacked ? 100 : 0, 150);
+                record.SetBarType(type, group.method_22());
+                record.vmethod_0(writer);
             }
         }
 
@@ -267,34 +384,15 @@ namespace qdGn9GFuFBXAitASTfJ
         /// </summary>
         private void WriteLegend(Legend legend)
         {
-            byte[] data = new byte[20];
-            switch (legend.Position)
-            {
-                case LegendPositionType.Bottom:
-                    data[16] = 0;
-                    break;
-                case LegendPositionType.Corner:
-                    data[16] = 1;
-                    break;
-                case LegendPositionType.Top:
-                    data[16] = 2;
-                    break;
-                case LegendPositionType.Left:
-                    data[16] = 4;
-                    break;
-                default:
-                    data[16] = 3;
-                    break;
-            }
-            data[17] = 1;
-            Array.Copy(BitConverter.GetBytes((ushort)0x1F), 0, data, 18, 2);
-            WriteRecord(0x1015, data);
-            Begin();
-            byte[] position = new byte[20];
-            position[0] = 5;
-            position[2] = 2;
-            WriteRecord(0x104F, position);
-            End();
+            LegendRecords.LegendRecord record = new LegendRecords.LegendRecord();
+            record.WriteLegend(legend);
+            record.SetPosition(new byte[] { 0, 1, 4, 3, 2 }[(int)legend.Position]);
+            record.vmethod_0(writer);
+            writer.WriteInt32(4147);
+            DataLabelFlagsRecord position = new DataLabelFlagsRecord(true);
+            position.SetLegend(legend);
+            position.vmethod_0(writer);
+            writer.WriteInt32(4148);
         }
     }
 }

@@ -1391,17 +1391,9 @@ namespace Pivot.Cache
 							VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)at.Pipeline.Ej88A6iq5[i];
 							oh.Gn0jur3Zp0Kydyads2m csh = new oh.Gn0jur3Zp0Kydyads2m(item);
 							csh.vmethod_0(output);
-							// Six-byte record: byte 0 holds 245, byte 2 holds 2 for the data
-							// length, and bytes 4–5 are filled with each index in turn.
-							byte[] b = new byte[6];
-							b[0] = (byte)245;
-							b[2] = (byte)2;
-							for (int j = 0; j < item.FV3KOagYu.Count; j++)
-							{
-								// Each index is cut to 16 bits; values above 65535 would wrap.
-								System.Array.Copy(System.BitConverter.GetBytes((ushort)(int)item.FV3KOagYu[j]), 0, b, 4, 2);
-								output.WriteAllBytes(b);
-							}
+							// One record holds all of the item's indexes, as the reader takes them.
+							if (item.FV3KOagYu.Count > 0)
+								new IndexListRecords.IndexListRecord(item.FV3KOagYu).vmethod_0(output);
 						}
 					}
 					nj.o6ax2S35vufi5USsY3c ac = new nj.o6ax2S35vufi5USsY3c(at);

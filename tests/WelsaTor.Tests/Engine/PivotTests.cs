@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using App.ShapeLinks;
 using Aspose.Cells;
 using Aspose.Cells.Pivot;
+using Formulas;
 using Fe4MLb53PAH05bkCpOD;
 using Pivot.Cache;
 using Xunit;
@@ -111,6 +113,44 @@ namespace WelsaTor.Tests.Engine
             Assert.Equal(new object[] { "West", "East" }, Items(table.BaseFields[0]));
             Assert.True(items[0].IsHidden);
             Assert.False(items[1].IsHidden);
+        }
+
+        /// <summary>
+        /// The cache stream: a calculated item's filter item names its items in one record, and
+        /// a cache field is followed by the record of its SQL type.
+        /// </summary>
+        [Fact]
+        public void ACacheStreamWritesAFilterItemsIndexesTogetherAndAFieldsSqlType()
+        {
+            var workbook = new Workbook();
+            var cache = Table(workbook.Worksheets[0], "A1:A3").CacheDefinition;
+            var formula = new Formula2(cache) { Pipeline = new pFg6X65cMbvWRqqddJ7.CellFormatOptions() };
+            var item = new VC475P5WsJFyvL9lgLK.PivotFieldItem();
+            item.FV3KOagYu.Add(1);
+            item.FV3KOagYu.Add(3);
+            formula.Pipeline.Ej88A6iq5.Add(item);
+            cache.PivotTables = new FormulaCollections.FormulaList();
+            cache.PivotTables.Add(formula);
+            cache.Fields = new System.Collections.ArrayList { new CacheField(cache, "Region", false) { SqlType = 12 } };
+            var stream = new MemoryStream();
+
+            cache.SaveToStream(stream);
+
+            var records = new List<KeyValuePair<int, byte[]>>();
+            byte[] bytes = stream.ToArray();
+            for (int i = 0; i + 4 <= bytes.Length; i += 4 + BitConverter.ToUInt16(bytes, i + 2))
+            {
+                byte[] body = new byte[BitConverter.ToUInt16(bytes, i + 2)];
+                Array.Copy(bytes, i + 4, body, 0, body.Length);
+                records.Add(new KeyValuePair<int, byte[]>(BitConverter.ToUInt16(bytes, i), body));
+            }
+            int filter = records.FindIndex(r => r.Key == 0xF2);
+            Assert.Equal(0xF5, records[filter + 1].Key);
+            Assert.Equal(new byte[] { 1, 0, 3, 0 }, records[filter + 1].Value);
+            Assert.NotEqual(0xF5, records[filter + 2].Key);
+            int field = records.FindIndex(r => r.Key == 0xC7);
+            Assert.Equal(0x1BB, records[field + 1].Key);
+            Assert.Equal(new byte[] { 12, 0 }, records[field + 1].Value);
         }
     }
 }

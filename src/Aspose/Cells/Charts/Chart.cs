@@ -601,9 +601,13 @@ namespace Aspose.Cells.Charts
         /// </summary>
         internal int TrendLineCount { get; set; }
 
+        /// <summary>
+        /// The option bits of the sheet properties record, bit 1 whether only visible cells are
+        /// plotted.
+        /// </summary>
         internal int method_10()
         {
-            return this.plotOptions;
+            return this.plotOptions | (this.plotVisibleCells ? 2 : 0);
         }
 
         internal void method_11(byte options)

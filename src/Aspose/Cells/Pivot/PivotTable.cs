@@ -2,6 +2,7 @@ using System.Collections;
 using AQ8u4hDwQRLhDeVHxA4;
 using h0A1G63djJmwTmAPMfm;
 using Pivot.Cache;
+using Pivot.CacheRecords;
 using Pivot.Descriptors;
 using Pivot.FieldWriters;
 using Pivot.StateWriters;
@@ -500,7 +501,11 @@ namespace Aspose.Cells.Pivot
 		public PivotTableAutoFormatType AutoFormatType
 		{
 			get { return this.autoFormatType; }
-			set { this.autoFormatType = value; }
+			set
+			{
+				this.autoFormatType = value;
+				this.HFAFLko2i.wQEwmYBBp = (short)PivotAutoFormatRecords.PivotAutoFormatCodes.GetFormatCode(value);
+			}
 		}
 
 		public bool IsAutoFormat
@@ -895,8 +900,9 @@ namespace Aspose.Cells.Pivot
 
 		/// <summary>
 		/// Writes the table's view records to a binary sheet stream: the view, each field with
-		/// its extra settings, the row, column and page field lists, the data fields, the table's
-		/// extra settings and its formats. A table kept as raw records writes them back as read.
+		/// its extra settings, the row, column and page field lists, the data fields, the row and
+		/// column line items, the table's extra settings and its formats. A table kept as raw
+		/// records writes them back as read.
 		/// </summary>
 		internal void MKJarKcd1(BiffStreams.RecordWriter2 writer)
 		{
@@ -929,6 +935,12 @@ namespace Aspose.Cells.Pivot
 				PivotDataFieldRecords.PivotDataFieldRecord dataRecord = new PivotDataFieldRecords.PivotDataFieldRecord();
 				dataRecord.vlANoysA9(field.MKJarKcd1);
 				dataRecord.vmethod_0(writer);
+			}
+			foreach (ArrayList lines in new ArrayList[] { this.q593vq7oJ, this.SKgrWuwIs })
+			{
+				PivotCacheRecord lineRecord = new PivotCacheRecord();
+				lineRecord.WriteRows(lines);
+				lineRecord.vmethod_0(writer);
 			}
 			new PivotFieldRecord(this.QlpeIIqoh).vmethod_0(writer);
 			for (int i = 0; i < this.bfy.Count; i++)
