@@ -276,8 +276,9 @@ namespace qdGn9GFuFBXAitASTfJ
         }
 
         /// <summary>
-        /// The display units of a value axis: the unit and whether its label is shown, then, in a
-        /// block of future records, the label wrapped: its text, position, font, link and body.
+        /// The display units of a value axis: the unit and whether its label has a position of its
+        /// own, then, in a block of future records, the label wrapped: its text, position, font,
+        /// link and body.
         /// </summary>
         private void WriteDisplayUnits(Axis axis)
         {
@@ -285,11 +286,11 @@ namespace qdGn9GFuFBXAitASTfJ
             {
                 return;
             }
+            DisplayUnitLabel label = axis.DisplayUnitLabel;
             DisplayUnitRecords.DisplayUnitRecord units = new DisplayUnitRecords.DisplayUnitRecord();
-            units.WriteDisplayUnitOptions(axis.IsDisplayUnitLabelShown, axis.DisplayUnit);
+            units.WriteDisplayUnitOptions(!label.method_17(), axis.DisplayUnit);
             units.vmethod_0(writer);
             WriteObjectBoundary(16, true);
-            DisplayUnitLabel label = axis.DisplayUnitLabel;
             App.Charts.Writers.ChartRecordWriter wrapper = new App.Charts.Writers.ChartRecordWriter();
             wrapper.WriteAxisDisplayUnitLabel(axis, label, worksheets.method_23());
             wrapper.vmethod_0(writer);
