@@ -957,6 +957,11 @@ namespace App.Export
 		private void WriteWorksheetXml()
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681304);
+			if(!packager.UsesNewFormat)
+			{
+				new cEMa7vXwCXEqGMYYxOv.WorkbookWriter(serializer, workbook).Save(System.IO.Path.ChangeExtension(constSrcPartsA, packager.FileSuffix), archive);
+				return;
+			}
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
 			WorksheetExport.WorksheetXmlWriter cpStWrapper = new WorksheetExport.WorksheetXmlWriter(packager);
 			cpStWrapper.WriteXml(w1);
@@ -966,6 +971,11 @@ namespace App.Export
 		private void WriteStylesPart()
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681348);
+			if(!packager.UsesNewFormat)
+			{
+				new NMerewXx7t0YZhGrdXO.StylesWriter(serializer, packager).Save(System.IO.Path.ChangeExtension(constSrcPartsA, packager.FileSuffix), archive);
+				return;
+			}
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
 			workbookWriter.WriteWorkbook(w1);
 			w1.Flush();
@@ -974,6 +984,11 @@ namespace App.Export
 		private void WriteAuxiliaryPart()
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681378);
+			if(!packager.UsesNewFormat)
+			{
+				new WorkbookExport2.WorkbookWriter(serializer, packager).WriteEntry(System.IO.Path.ChangeExtension(constSrcPartsA, packager.FileSuffix), archive);
+				return;
+			}
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
 			uxwbamN52YSZnLa5Xvxf.pixttBN5U79RgHUyAy0J cpStWrapper = new uxwbamN52YSZnLa5Xvxf.pixttBN5U79RgHUyAy0J(packager);
 			cpStWrapper.fwp(w1);

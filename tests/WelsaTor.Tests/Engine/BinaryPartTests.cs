@@ -190,5 +190,52 @@ namespace WelsaTor.Tests.Engine
             Assert.Equal("Ann", read.Author);
             Assert.Equal("Check this", read.GetTextShape().GetText());
         }
+
+        /// <summary>
+        /// The styles part, written as the package saver writes it for a binary package, carries
+        /// the workbook's table styles. Its fonts, fills, borders, differential formats and palette
+        /// stand behind hidden flags; its cell formats and cell styles come from the package's
+        /// style table, which is filled only behind hidden flag 13852.
+        /// </summary>
+        [Fact]
+        public void TheStylesPartCarriesTheTableStyles()
+        {
+            Workbook book = new Workbook();
+            book.Worksheets.TableStyles.AddTableStyle("Banded");
+            var packager = new SpreadsheetExport4.WorkbookPackager(book, null, false, FileFormatType.Xlsb);
+
+            var records = Records(WritePart(archive => new NMerewXx7t0YZhGrdXO.StylesWriter(null, packager).Save("xl/styles.bin", archive)));
+
+            Assert.Equal(new[] { 278, 508, 510, 511, 509, 279 }, records.ConvertAll(r => r.Key));
+            Assert.Equal(1, BitConverter.ToInt32(records[1].Value, 0));
+            int offset = 6;
+            Assert.Equal("Banded", RecordWriter2.eekRPfKlg(records[2].Value, ref offset));
+        }
+
+        /// <summary>
+        /// The shared strings part, written as the package saver writes it for a binary package,
+        /// holds each string that the cell records asked the table for, once; the binary reader
+        /// takes them back into the table.
+        /// </summary>
+        [Fact]
+        public void TheSharedStringsPartIsReadBackIntoTheStringTable()
+        {
+            Workbook book = new Workbook();
+            Cells cells = book.Worksheets[0].Cells;
+            foreach (string text in new[] { "apple", "pear", "apple" })
+            {
+                Cell cell = cells[cells.MaxDataRow + 1, 0];
+                cell.PutValue(text);
+                cell.method_21();
+            }
+
+            byte[] part = WritePart(archive => new cEMa7vXwCXEqGMYYxOv.WorkbookWriter(null, book).Save("xl/sharedStrings.bin", archive));
+
+            Workbook target = new Workbook();
+            var loader = (WorkbookLoading3.WorkbookLoader)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(WorkbookLoading3.WorkbookLoader));
+            loader.workbook = target;
+            loader.ReadRecordTable(new BinaryStreams.VarIntReader(part));
+            Assert.Equal(new[] { "apple", "pear" }, target.Worksheets.aQXNy8MJqB.Items.Select(item => item.mICNcajAJ));
+        }
     }
 }
