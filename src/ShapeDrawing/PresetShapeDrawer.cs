@@ -16,11 +16,17 @@ namespace ShapeDrawing
     {
         /// <summary>
         /// Draws the shape in the box on the context; false where no geometry of the engine draws
-        /// the shape's preset.
+        /// the shape's preset. A line is drawn centred on the outline, so the outline is drawn in
+        /// by half the line's width: the line of every side stays in the box.
         /// </summary>
         internal static bool Draw(Drawing2.RenderContext c, Shape shape, RectangleF box)
         {
             ShapeStyle s = new ShapeStyle(shape, box);
+            if (!s.GetLine().IsNone())
+            {
+                box.Inflate(-s.GetLine().GetWidth() / 2f, -s.GetLine().GetWidth() / 2f);
+                s = new ShapeStyle(shape, box);
+            }
             float x = box.X;
             float y = box.Y;
             AutoShapeType type = shape.AutoShapeType;

@@ -38,36 +38,40 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
-        /// A text box's image is its box, filled and lined as the box is, at the options'
-        /// resolution; saved to a stream it is the same image in the options' format.
+        /// A text box's image is its box, filled and lined as the box is, with the line of every
+        /// side inside the image; saved to a stream at the options' resolution it is the same
+        /// image in the options' format.
         /// </summary>
         [Fact]
         public void TextBoxToImageGivesItsImage()
         {
             Workbook workbook = new Workbook();
-            TextBox box = workbook.Worksheets[0].Shapes.AddTextBox(1, 0, 1, 0, 40, 100);
+            TextBox box = workbook.Worksheets[0].Shapes.AddTextBox(1, 0, 1, 0, 60, 160);
             box.Fill.Type = FillType.Solid;
             box.Fill.SolidFill.Color = Color.Yellow;
             box.LineFormat.ForeColor = Color.Blue;
-            box.LineFormat.Weight = 3;
+            box.LineFormat.Weight = 1;
+            using (Bitmap image = box.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.Equal(160, image.Width);
+                Assert.Equal(60, image.Height);
+                Assert.Equal(Color.Yellow.ToArgb(), image.GetPixel(80, 30).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(80, 0).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(0, 30).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(159, 30).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(80, 59).ToArgb());
+            }
             Aspose.Cells.Rendering.ImageOrPrintOptions options = new Aspose.Cells.Rendering.ImageOrPrintOptions();
             options.HorizontalResolution = 192;
             options.VerticalResolution = 192;
-            using (Bitmap image = box.ToImage(options))
-            {
-                Assert.Equal(200, image.Width);
-                Assert.Equal(80, image.Height);
-                Assert.Equal(Color.Yellow.ToArgb(), image.GetPixel(100, 40).ToArgb());
-                Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(100, 1).ToArgb());
-                Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(1, 40).ToArgb());
-            }
             System.IO.MemoryStream png = new System.IO.MemoryStream();
             box.ToImage(png, options);
             png.Position = 0;
             using (Bitmap saved = new Bitmap(png))
             {
-                Assert.Equal(200, saved.Width);
-                Assert.Equal(Color.Yellow.ToArgb(), saved.GetPixel(100, 40).ToArgb());
+                Assert.Equal(320, saved.Width);
+                Assert.Equal(120, saved.Height);
+                Assert.Equal(Color.Yellow.ToArgb(), saved.GetPixel(160, 60).ToArgb());
             }
         }
 
