@@ -173,6 +173,9 @@ namespace EngineCore
 
         internal void FinishRender() { this.vmethod_4(); }
 
+        // DrawContent, DrawLabel, DrawText and PaintContent below are text steps as well: a shape
+        // that does not lay out its own text ends its drawing with one of them.
+
         internal virtual GraphicsPath BuildCornerPath(RectangleF bounds) { return null; }
 
         internal virtual GraphicsPath BuildOutline(RectangleF bounds) { return null; }
@@ -211,21 +214,21 @@ namespace EngineCore
 
         internal virtual void DrawChart() { }
 
-        internal virtual void DrawContent() { }
+        internal virtual void DrawContent() { this.vmethod_4(); }
 
         internal virtual void DrawHighlight() { }
 
-        internal virtual void DrawLabel() { }
+        internal virtual void DrawLabel() { this.vmethod_4(); }
 
         internal virtual void DrawShape() { }
 
-        internal virtual void DrawText() { }
+        internal virtual void DrawText() { this.vmethod_4(); }
 
         internal virtual void Paint() { }
 
         internal virtual void PaintBackground() { }
 
-        internal virtual void PaintContent() { }
+        internal virtual void PaintContent() { this.vmethod_4(); }
 
         internal virtual void PaintFills() { }
 

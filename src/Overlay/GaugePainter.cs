@@ -23,6 +23,10 @@ namespace Overlay
 	/// </summary>
 	internal class GaugePainter : ShapeBase
 	{
+		internal GaugePainter(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
+		{
+		}
+
 		#region ShapeBase members
 
 		/// <summary>

@@ -58,24 +58,49 @@ namespace ShapeDrawing
                 case AutoShapeType.UpDownArrow: g = new ScrollGeometry.ScrollShape(c, x, y, s); path = g.CreateOutline(box); break;
                 case AutoShapeType.QuadArrow: g = new PlusArrowShapes.PlusArrowShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.LeftRightUpArrow: g = new RoundedPresets.RoundedRectangleShape(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.LeftBracket: new Rendering3.ShapePainter(c, x, y, s).Draw(); return true;
+                case AutoShapeType.RightBracket: new Shapes.Transformed.MatrixRotatedShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.LeftBrace: new App.Shapes.Brace.BraceShape(c, x, y, s).DrawShape(); return true;
+                case AutoShapeType.RightBrace: new Gauges.ArcSymbols.ArcSymbol(c, x, y, s).Paint(); return true;
                 case AutoShapeType.LeftUpArrow: g = new CrossPresets.CrossShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.BentUpArrow: g = new ShapeGeometry.Brackets.CornerBracketShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.BentArrow: g = new Shapes.Ribbon.RibbonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.UTurnArrow: g = new FrameShapes.RoundedFrameGeometry(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.NotchedRightArrow: g = new Shapes.Tabs.TabShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.CurvedConnector: new Rendering.Shapes.OutlineShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.BentConnector4: new Rendering.PathOverlay(c, x, y, s).Render(); return true;
+                case AutoShapeType.LineCalloutWithBorder4: new PresetShapes.PresetShape(c, x, y, s).Paint(); return true;
+                case AutoShapeType.LineCalloutWithBorderAndAccentBar2: g = new Symbols.Two.TwoStrokeSymbol(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.LineCalloutWithBorderAndAccentBar3: g = new Symbols.Three.ThreeStrokeSymbol(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.LineCalloutWithBorderAndAccentBar4: g = new Symbols.Four.FourStrokeSymbol(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.DownRibbon:
+                    g = new ConditionalTabRenderer(c, x, y, s);
+                    using (Matrix turn = new Matrix())
+                    {
+                        // The ribbon is drawn turned by the rotation that it sets on its style.
+                        turn.RotateAt(s.GetRotation(), new PointF(x + box.Width / 2f, y + box.Height / 2f));
+                        c.MultiplyTransform(turn);
+                    }
+                    g.Render(); return true;
+                case AutoShapeType.UpRibbon: new TabBorderRenderer(c, x, y, s).Render(); return true;
                 case AutoShapeType.Chevron: g = new ShapeGeometry.Arrows.HexagonArrowShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.StripedRightArrow: new Gauges.Bars.ArcBarShape(c, x, y, s).Render(); return true;
                 case AutoShapeType.HomePlate: g = new Shapes.Pentagons2.PentagonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.RegularPentagon: g = new Shapes.Pentagon.PentagonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Heptagon: g = new Shapes.Badges.HeptagonShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Dodecagon: g = new Shapes.Dodecagon.DodecagonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Cube: new App.Shapes.FramedShape(c, x, y, s).PaintFrame(); return true;
                 case AutoShapeType.Bevel: new Shapes.Frames.BevelFrameShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.Can: new App.Shapes.Can.Can2(c, x, y, s).Paint(); return true;
                 case AutoShapeType.Donut: g = new Shapes.Donut.DonutShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.NoSymbol: new ShapeRendering.ShapeRenderer(c, x, y, s).Draw(); return true;
                 case AutoShapeType.Heart: new App.Shapes.Freeform.FreeformShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.Explosion1: g = new Shapes.Sparkle.SparkleShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Explosion2: g = new Shapes.Badge.BadgeShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.LightningBolt: g = new App.Shapes.Explosion.ExplosionShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Moon: new App.Shapes.AdjustableGeometry.AdjustableGeometryShape(c, x, y, s).DrawShape(); return true;
+                case AutoShapeType.DoubleBracket: new Shapes.TabBorder.TabBorderShape(c, x, y, s).DrawBorder(); return true;
+                case AutoShapeType.DoubleBrace: new Shapes.RoundedBorder.RoundedBorderShape(c, x, y, s).DrawBorder(); return true;
                 case AutoShapeType.Sun: new Shapes.Pattern.PatternedFrameShape(c, x, y, s).Render(); return true;
                 case AutoShapeType.SmileyFace: new Shapes.Gauge.DialGaugeShape(c, x, y, s).Render(); return true;
                 case AutoShapeType.Star4: g = new Shapes.Sunburst.SunburstShape(c, x, y, s); path = g.CreatePath(box); break;
@@ -84,6 +109,8 @@ namespace ShapeDrawing
                 case AutoShapeType.Star8: g = new Drawing.Starbursts.Eight.EightPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star10: g = new Drawing.Starbursts.Ten.TenPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star12: g = new Drawing.Starbursts.Twelve.TwelvePointStar(c, x, y, s); path = g.BuildStarPath(box); break;
+                case AutoShapeType.RoundDiagonalCornerRectangle: g = new CornerShapes.RoundedCornerShape(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.SnipDiagonalCornerRectangle: g = new ShapeGeometry4.SnipCornerShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Star16: g = new Drawing.Starbursts.Sixteen.SixteenPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star24: g = new Drawing.Starbursts.TwentyFour.TwentyFourPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star32: g = new oOdK17qXFXPy6prSwou.Wedge32Shape(c, x, y, s); path = g.CreatePath(box); break;
@@ -93,12 +120,17 @@ namespace ShapeDrawing
                 case AutoShapeType.Frame: g = new Shapes.Frame.FrameShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.HalfFrame: g = new Shapes.Corners.CornerBracketShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.L_Shape: g = new Shapes3.CornerCutShape(c, x, y, s); path = g.GetOutlinePath(box); break;
+                case AutoShapeType.DiagonalStripe: g = new App.Shapes.Wedge2.WedgeShape(c, x, y, s); path = g.BuildCornerPath(box); break;
+                case AutoShapeType.Arc: new Shapes.Arcs.PieArcShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.Plaque: g = new Shapes.RoundedRectangle.RoundedRectangleShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Pie: g = new Gauges.PieShapes.PieSegment(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.Chord: g = new Shapes.Arc.ArcShape2(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Cloud: g = new Shapes.Cloud.CloudShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.BlockArc: new ArrowVariants.NarrowArrowShape(c, x, y, s).DrawShape(); return true;
                 case AutoShapeType.CircularArrow: new j.CircularArrowShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.CurvedUpArrow: new App.Charting.SeriesPainter(c, x, y, s).PaintSeries(); return true;
+                case AutoShapeType.CurvedDownArrow: new Charting2.GaugeRenderer(c, x, y, s).Render(); return true;
+                case AutoShapeType.CloudCallout: new Overlay.GaugePainter(c, x, y, s).Paint(); return true;
                 case AutoShapeType.VerticalScroll: new QrqoVOqWth0Z4VBUqt3.FrameShape(c, x, y, s).PaintFills(); return true;
                 case AutoShapeType.OvalCallout: new ShapeRendering.Arrow.ArrowShapeRenderer(c, x, y, s).Draw(); return true;
                 case AutoShapeType.RectangularCallout: g = new ShapeGeometry.SevenPointShape(c, x, y, s); path = g.BuildPath(box); break;
@@ -115,6 +147,7 @@ namespace ShapeDrawing
                 case AutoShapeType.MathMultiply: g = new eksWESHLxD0NbHJCelY.ChevronShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.MathDivide: new bg.BatteryShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.MathEqual: g = new WFIp4QHusqMQxa2UVe6.DoubleBarShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.MathNotEqual: g = new ShapePaths.CurvedShapePathBuilder(c, x, y, s); path = g.CreateShapePath(box); break;
                 case AutoShapeType.FlowChartProcess: g = new App.Shapes.Rectangle.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartAlternateProcess: g = new Shapes.RoundedSquare.RoundedSquareShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartDecision: g = new Shapes.Diamond.DiamondShape(c, x, y, s); path = g.CreatePath(box); break;

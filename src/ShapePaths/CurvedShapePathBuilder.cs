@@ -12,6 +12,10 @@ namespace ShapePaths
     /// </summary>
     internal class CurvedShapePathBuilder : EngineCore.ShapeBase
     {
+        internal CurvedShapePathBuilder(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        {
+        }
+
         internal override GraphicsPath CreateShapePath(RectangleF rect)
         {
             GraphicsPath graphicsPath;

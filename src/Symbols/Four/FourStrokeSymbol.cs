@@ -15,6 +15,10 @@ namespace Symbols.Four
     /// </summary>
     class FourStrokeSymbol : ShapeBase
     {
+        internal FourStrokeSymbol(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        {
+        }
+
         /// <summary>
         /// Builds the box, three leader segments and the accent bar, each a separate figure.
         /// </summary>

@@ -13,6 +13,10 @@ namespace Symbols.Three
     /// </summary>
     class ThreeStrokeSymbol : ShapeBase
     {
+        internal ThreeStrokeSymbol(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        {
+        }
+
         /// <summary>
         /// Box, two leader segments and the bar are separate figures so GDI+ draws no joins between
         /// them.

@@ -14,6 +14,10 @@ namespace Symbols.Two
     /// </summary>
     class TwoStrokeSymbol : ShapeBase
     {
+        internal TwoStrokeSymbol(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        {
+        }
+
         /// <summary>
         /// Builds the outline: the box rectangle, the leader segment and the vertical accent bar,
         /// each as its own figure so they are not joined.

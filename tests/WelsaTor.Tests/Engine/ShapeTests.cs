@@ -38,6 +38,41 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// A left brace, one of the presets whose geometry class the drawer joined later, is drawn
+        /// as a brace pointing left: its point at the middle of the left side in the line's
+        /// colour, the fill between the brace and the right side, the top left corner empty; the
+        /// text step it ends with draws its text. The public surface adds no preset shape and
+        /// sets no shape text, so both are done as the file readers do.
+        /// </summary>
+        [Fact]
+        public void LeftBraceToImageDrawsTheBraceAndItsText()
+        {
+            Workbook workbook = new Workbook();
+            Shape brace = workbook.Worksheets[0].Shapes.AddAutoShape(AutoShapeType.LeftBrace, 2, 0, 1, 0, 80, 120);
+            brace.Fill.Type = FillType.Solid;
+            brace.Fill.SolidFill.Color = Color.Red;
+            brace.LineFormat.ForeColor = Color.Blue;
+            brace.LineFormat.Weight = 1;
+            brace.GetTextBody().SetText("Brace");
+            using (Bitmap image = brace.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Color point = image.GetPixel(1, 40);
+                Assert.True(point.B > 200 && point.R < 60 && point.G < 60, point.Name);
+                Assert.Equal(0, image.GetPixel(20, 20).A);
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(100, 20).ToArgb());
+                int text = 0;
+                for (int x = 0; x < image.Width; x++)
+                    for (int y = 0; y < image.Height; y++)
+                    {
+                        Color c = image.GetPixel(x, y);
+                        if (c.A == 255 && c.R < 90 && c.G < 90 && c.B < 90)
+                            text++;
+                    }
+                Assert.InRange(text, 20, 1000);
+            }
+        }
+
+        /// <summary>
         /// A text box's image is its box, filled and lined as the box is, with the line of every
         /// side inside the image; saved to a stream at the options' resolution it is the same
         /// image in the options' format.
