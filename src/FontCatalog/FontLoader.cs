@@ -537,10 +537,11 @@ namespace FontCatalog
 		/// <summary>
 		/// Builds a family from every fontFiles key whose part before the first '-' equals the name
 		/// exactly. Only ttf, ttc and OTF files are tried, and faces that fail to load are skipped
-		/// silently, so the family can end up empty.
+		/// silently, so the family can end up empty. The font files are scanned first, once.
 		/// </summary>
 		internal static FontFaces.FontFamily2 FindFontFamily(string familyName)
 		{
+			new FontLoader(false);
 			FontFaces.FontFamily2 family = new FontFaces.FontFamily2(familyName);
 			foreach (string key in fontFiles.Keys)
 			{

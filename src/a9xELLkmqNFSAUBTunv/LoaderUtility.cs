@@ -27,6 +27,35 @@ namespace a9xELLkmqNFSAUBTunv
 
 		#endregion
 
+		#region Constructors
+
+		/// <summary>
+		/// A table over the items of the collection: its columns are the readable properties of
+		/// the first item's type, by their names.
+		/// </summary>
+		internal ReflectionDataTable(ICollection rows)
+		{
+			Rows = rows;
+			properties = new PropertyInfo[0];
+			foreach (object item in rows)
+			{
+				if (item != null)
+				{
+					properties = Array.FindAll(item.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance), p => p.CanRead && p.GetIndexParameters().Length == 0);
+					break;
+				}
+			}
+			ColumnNames = new string[properties.Length];
+			propertyMap = new Hashtable();
+			for (int i = 0; i < properties.Length; i++)
+			{
+				ColumnNames[i] = properties[i].Name;
+				propertyMap[ColumnNames[i]] = properties[i];
+			}
+		}
+
+		#endregion
+
 		#region Properties
 
 		#region ICellsDataTable Members
@@ -119,6 +148,26 @@ namespace ComponentDataTables
 		private Hashtable descriptorMap;
 		private IEnumerator enumerator;
 		private PropertyDescriptorCollection descriptors;
+
+		#endregion
+
+		#region Constructors
+
+		/// <summary>
+		/// A table over the items of the collection whose columns are the descriptors it gives.
+		/// </summary>
+		internal ComponentDataTable(ICollection rows, PropertyDescriptorCollection descriptors)
+		{
+			Rows = rows;
+			this.descriptors = descriptors;
+			ColumnNames = new string[descriptors.Count];
+			descriptorMap = new Hashtable();
+			for (int i = 0; i < descriptors.Count; i++)
+			{
+				ColumnNames[i] = descriptors[i].Name;
+				descriptorMap[ColumnNames[i]] = descriptors[i];
+			}
+		}
 
 		#endregion
 

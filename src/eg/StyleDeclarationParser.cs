@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Text;
+using NameValueLists;
 using NameValues;
 
 namespace eg
@@ -9,7 +10,7 @@ namespace eg
 	/// </summary>
 	internal class StyleDeclarationParser
 	{
-		private ArrayList pairs = new ArrayList();
+		private NameValueList pairs = new NameValueList();
 
 		/// <summary>
 		/// Reads declarations such as "color:red; font-size:11pt" in place of the ones read
@@ -18,7 +19,7 @@ namespace eg
 		/// </summary>
 		internal void method_9(string declarations)
 		{
-			pairs = new ArrayList();
+			pairs.Clear();
 			if (declarations == null)
 				return;
 			StringBuilder current = new StringBuilder();
@@ -64,7 +65,7 @@ namespace eg
 		/// </summary>
 		internal ArrayList tqNhtmtTE()
 		{
-			return pairs;
+			return pairs.Items;
 		}
 	}
 }

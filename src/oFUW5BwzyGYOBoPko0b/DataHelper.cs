@@ -11,11 +11,17 @@ namespace oFUW5BwzyGYOBoPko0b
 	internal static class DataHelper
 	{
 		/// <summary>
-		/// A data source over the items of a collection.
+		/// A data source over the items of a collection: through the property descriptors of a
+		/// collection that gives them, else through the properties of its items.
 		/// </summary>
 		internal static ICellsDataTable CreateTable(ICollection collection)
 		{
-			return new CollectionTable(collection);
+			System.ComponentModel.ITypedList typed = collection as System.ComponentModel.ITypedList;
+			if (typed != null)
+			{
+				return new ComponentDataTables.ComponentDataTable(collection, typed.GetItemProperties(null));
+			}
+			return new a9xELLkmqNFSAUBTunv.ReflectionDataTable(collection);
 		}
 
 		/// <summary>

@@ -416,6 +416,10 @@ namespace Aspose.Cells
 			return System.Text.RegularExpressions.Regex.IsMatch(text, expression, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
 		}
 
+		/// <summary>
+		/// Whether the cell's number is among the top (or bottom) items of the column's numbers:
+		/// the rows of the number values that the count keeps.
+		/// </summary>
 		private bool MatchesTop10(Top10Filter filter, int fieldIndex, Cell cell, int lastRow)
 		{
 			double number;
@@ -423,6 +427,7 @@ namespace Aspose.Cells
 			{
 				return false;
 			}
+			ArrayList rows = new ArrayList();
 			ArrayList numbers = new ArrayList();
 			for (int row = this.area.StartRow + 1; row <= lastRow; row++)
 			{
@@ -430,21 +435,21 @@ namespace Aspose.Cells
 				double value;
 				if (other != null && IsNumber(other.Value, out value))
 				{
+					rows.Add(row);
 					numbers.Add(value);
 				}
-			}
-			numbers.Sort();
-			if (filter.IsTop)
-			{
-				numbers.Reverse();
 			}
 			int count = filter.IsPercent ? (int)Math.Ceiling(numbers.Count * filter.Items / 100.0) : filter.Items;
 			if (count <= 0)
 			{
 				return false;
 			}
-			double limit = (double)numbers[Math.Min(count, numbers.Count) - 1];
-			return filter.IsTop ? number >= limit : number <= limit;
+			Histograms.BoundedHistogram kept = new Histograms.BoundedHistogram(filter.IsTop, count);
+			for (int i = 0; i < rows.Count; i++)
+			{
+				kept.Add(numbers[i], (int)rows[i]);
+			}
+			return kept.ToTable().Contains(cell.Row);
 		}
 	}
 }

@@ -511,6 +511,15 @@ namespace Aspose.Cells
             }
         }
 
+        /// <summary>
+        /// Inserts a total row below (or above) each group of rows of the area whose groupBy
+        /// column holds one value, totalling the totalList columns with the function.
+        /// </summary>
+        public void Subtotal(CellArea ca, int groupBy, ConsolidationFunction function, int[] totalList, bool replace, bool isAddPageBreaks, bool summaryBelowData)
+        {
+            new SubtotalGrouping.SubtotalBuilder(this).InsertSubtotals(ca, groupBy, function, totalList, replace, isAddPageBreaks, summaryBelowData);
+        }
+
         public void HideColumn(int column)
         {
             this.columns[column].IsHidden = true;

@@ -4,33 +4,24 @@ using Adjustments;
 namespace Aspose.Cells.Drawing
 {
 	/// <summary>
-	/// The adjustment values of a shape's geometry.
+	/// The adjustment values of a shape's geometry: its Items are the adjustments
+	/// (ShapeAdjustment) in the order they were stored.
 	/// </summary>
-	internal class AdjustValueList
+	internal class AdjustValueList : App.Collections2.ItemCollection
 	{
-		private ArrayList items = new ArrayList();
-
-		/// <summary>
-		/// The adjustments (ShapeAdjustment) in the order they were stored.
-		/// </summary>
-		internal ArrayList Items
-		{
-			get { return this.items; }
-		}
-
 		internal ArrayList Q7kNNBZsV
 		{
-			get { return this.items; }
+			get { return this.Items; }
 		}
 
 		internal ArrayList Values
 		{
-			get { return this.items; }
+			get { return this.Items; }
 		}
 
 		internal ArrayList Adjustments
 		{
-			get { return this.items; }
+			get { return this.Items; }
 		}
 
 		/// <summary>
@@ -40,8 +31,8 @@ namespace Aspose.Cells.Drawing
 		{
 			get
 			{
-				ArrayList values = new ArrayList(this.items.Count);
-				foreach (ShapeAdjustment item in this.items)
+				ArrayList values = new ArrayList(this.Items.Count);
+				foreach (ShapeAdjustment item in this.Items)
 				{
 					values.Add(item.GetValue());
 				}
@@ -51,7 +42,7 @@ namespace Aspose.Cells.Drawing
 
 		internal int Count()
 		{
-			return this.items.Count;
+			return this.Items.Count;
 		}
 
 		internal bool Contains(int id)
@@ -70,9 +61,9 @@ namespace Aspose.Cells.Drawing
 
 		private ShapeAdjustment Find(int id)
 		{
-			for (int i = this.items.Count - 1; i >= 0; i--)
+			for (int i = this.Items.Count - 1; i >= 0; i--)
 			{
-				ShapeAdjustment item = (ShapeAdjustment)this.items[i];
+				ShapeAdjustment item = (ShapeAdjustment)this.Items[i];
 				if (item.GetId() == id)
 				{
 					return item;

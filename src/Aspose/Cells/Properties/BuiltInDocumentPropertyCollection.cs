@@ -8,14 +8,14 @@ namespace Aspose.Cells.Properties
     public class BuiltInDocumentPropertyCollection : DocumentPropertyCollection
     {
         // Each property is kept in the collection under its own name, with the id that the
-        // document's property sets give it, once it has been set; until then it reads as its
-        // type's empty value.
-        private object GetValue(string name, object emptyValue)
+        // document's property sets give it, once it has been set; until then it reads as the
+        // default value of its type.
+        private object GetValue(string name, PropertyType type)
         {
             int index = IndexOf(name);
             if (index == -1 || this[index].Value == null)
             {
-                return emptyValue;
+                return new PropertyModel.PropertyEntry(null, 0, name, type).DefaultValue();
             }
             return this[index].Value;
         }
@@ -35,17 +35,17 @@ namespace Aspose.Cells.Properties
 
         private string GetString(string name)
         {
-            return (string)GetValue(name, string.Empty);
+            return (string)GetValue(name, PropertyType.String);
         }
 
         private int GetInt(string name)
         {
-            return Convert.ToInt32(GetValue(name, 0));
+            return Convert.ToInt32(GetValue(name, PropertyType.Number));
         }
 
         private DateTime GetDate(string name)
         {
-            return (DateTime)GetValue(name, DateTime.MinValue);
+            return (DateTime)GetValue(name, PropertyType.DateTime);
         }
 
         public string Title
@@ -101,7 +101,7 @@ namespace Aspose.Cells.Properties
         /// </summary>
         public double TotalEditingTime
         {
-            get { return Convert.ToDouble(GetValue(nameof(TotalEditingTime), 0.0)); }
+            get { return Convert.ToDouble(GetValue(nameof(TotalEditingTime), PropertyType.Double)); }
             set { SetValue(nameof(TotalEditingTime), 10, value); }
         }
 
