@@ -14,9 +14,9 @@ namespace az
     /// <remarks>
     /// The chart's records run from its BOF record to the matching EOF record. The reader takes
     /// the series and their references (name, values, categories, bubble sizes), the chart groups
-    /// and their types, the titles, the legend, the 3-D view and the sheet properties; the other
-    /// records are passed over. A reference is taken when it is one area or cell (or a union of
-    /// them) of a sheet of this workbook.
+    /// and their types, the titles (through a ChartTitleFormatter), the legend, the 3-D view and
+    /// the sheet properties; the other records are passed over. A reference is taken when it is
+    /// one area or cell (or a union of them) of a sheet of this workbook.
     /// </remarks>
     internal class ChartBinder
     {
@@ -48,11 +48,11 @@ namespace az
         private int nesting;
 
         /// <summary>
-        /// The nesting level of the text record being read, -1 outside one, and its text.
+        /// The nesting level of the text record being read, -1 outside one, and its formatter.
         /// </summary>
         private int textLevel = -1;
 
-        private string pendingText;
+        private ChartFormatting2.ChartTitleFormatter pendingTitle;
 
         private int seriesLevel = -1;
 
@@ -147,7 +147,7 @@ namespace az
                     if (this.nesting == this.textLevel)
                     {
                         this.textLevel = -1;
-                        this.pendingText = null;
+                        this.pendingTitle = null;
                     }
                     if (this.nesting == this.seriesLevel)
                     {
@@ -172,7 +172,7 @@ namespace az
                     break;
                 case 0x1025:
                     this.textLevel = this.nesting;
-                    this.pendingText = null;
+                    this.pendingTitle = new ChartFormatting2.ChartTitleFormatter(this.worksheets, this.chart);
                     break;
                 case 0x1027:
                     this.ReadObjectLink(data);
@@ -258,7 +258,7 @@ namespace az
             string text = wide ? Encoding.Unicode.GetString(data, 4, Math.Min(count * 2, data.Length - 4)) : Encoding.GetEncoding(28591).GetString(data, 4, Math.Min(count, data.Length - 4));
             if (this.textLevel != -1)
             {
-                this.pendingText = text;
+                this.pendingTitle.Text = text;
             }
             else if (this.currentSeries != null && this.lastReferenceId == 0)
             {
@@ -267,30 +267,24 @@ namespace az
         }
 
         /// <summary>
-        /// Gives the text being read to what it is linked to: 1 the chart title, 2 the value axis
-        /// title, 3 the category axis title, 7 the series axis title.
+        /// Gives the text being read to what it is linked to: 1 the chart title, else the axis
+        /// title of its kind (2 value, 3 category, 7 series axis); the text formatter gives it
+        /// only behind hidden flag 22740.
         /// </summary>
         private void ReadObjectLink(byte[] data)
         {
-            if (data.Length < 2 || this.pendingText == null)
+            if (data.Length < 2 || this.pendingTitle == null || this.pendingTitle.Text == null)
             {
                 return;
             }
-            switch (BitConverter.ToUInt16(data, 0))
+            int kind = BitConverter.ToUInt16(data, 0);
+            if (kind == 1)
             {
-                case 1:
-                    this.chart.Title.Text = this.pendingText;
-                    break;
-                case 2:
-                    this.chart.ValueAxis.Title.Text = this.pendingText;
-                    break;
-                case 3:
-                    this.chart.CategoryAxis.Title.Text = this.pendingText;
-                    break;
-                case 7:
-                    this.chart.SeriesAxis.Title.Text = this.pendingText;
-                    break;
+                this.pendingTitle.ApplyToTitle(this.chart.Title);
+                return;
             }
+            this.pendingTitle.GetSeriesPointRef().LinkKind = kind;
+            this.pendingTitle.ApplyToAxisTitle(this.chart, false);
         }
 
         /// <summary>

@@ -21,6 +21,7 @@ namespace nNrJ00D4rwlwf3oxN4d
 		/// Writes the workbook's page into the stream: one sheet as a table, several as a frame
 		/// page whose sheet pages go to the exporter's stream provider when it has one. A sheet
 		/// page leaves the stream open for the caller; the simple page (no sheet to write) closes it.
+		/// Several sheets are followed by their font package file.
 		/// </summary>
 		internal void g5yuDPmeE(Stream stream)
 		{
@@ -31,6 +32,8 @@ namespace nNrJ00D4rwlwf3oxN4d
 			{
 				for (int i = 0; i < exporter.Sheets.Count; i++)
 					new SpreadsheetExport2.WorksheetHtmlWriter(exporter, i, "").WriteSheet(null, null, "", null, null, options);
+				// The font package file of the sheets is written behind hidden flag 23156.
+				new FontExport.FontPackageWriter(exporter).Write(null, null, "", null, null);
 			}
 		}
 	}

@@ -13,7 +13,7 @@ namespace Aspose.Cells
     /// row height is kept in twips with the options of the default-row-height record (bit 0 set:
     /// the height does not follow the font).
     /// </remarks>
-    public class Cells
+    public class Cells : IEnumerable
     {
         private Worksheet sheet;
 
@@ -33,12 +33,30 @@ namespace Aspose.Cells
 
         private int maxColumnFloor = -1;
 
+        private RangeCollection ranges = new RangeCollection();
+
         internal Cells(Worksheet sheet)
         {
             this.sheet = sheet;
             this.rows = new RowCollection(this, this.defaultRowHeight, 0);
             this.columns = new ColumnCollection(this);
             this.mergedCells = new CellAreaCollection();
+        }
+
+        /// <summary>
+        /// The ranges created from these cells.
+        /// </summary>
+        public RangeCollection Ranges
+        {
+            get { return this.ranges; }
+        }
+
+        /// <summary>
+        /// The cells that hold data or a style, row by row, left to right.
+        /// </summary>
+        public IEnumerator GetEnumerator()
+        {
+            return new RowCellEnumeration.RowCellEnumerator(this.rows);
         }
 
         // ----- links -----
@@ -228,7 +246,9 @@ namespace Aspose.Cells
 
         public Range CreateRange(int firstRow, int firstColumn, int totalRows, int totalColumns)
         {
-            return new Range(firstRow, firstColumn, totalRows, totalColumns, this);
+            Range range = new Range(firstRow, firstColumn, totalRows, totalColumns, this);
+            this.ranges.AddRange(range);
+            return range;
         }
 
         /// <summary>
@@ -237,7 +257,7 @@ namespace Aspose.Cells
         public Range CreateRange(string address)
         {
             CellArea area = App.CellFormatting.EnumConverters.ParseCellArea(address);
-            return new Range(area.StartRow, area.StartColumn, area.EndRow - area.StartRow + 1, area.EndColumn - area.StartColumn + 1, this);
+            return CreateRange(area.StartRow, area.StartColumn, area.EndRow - area.StartRow + 1, area.EndColumn - area.StartColumn + 1);
         }
 
         /// <summary>

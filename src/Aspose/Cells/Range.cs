@@ -4,7 +4,7 @@ namespace Aspose.Cells
 	/// A block of cells of a worksheet.
 	/// </summary>
 	[System.Runtime.InteropServices.ComVisible(true)]
-	public class Range
+	public class Range : System.Collections.IEnumerable
 	{
 		private int firstRow;
 
@@ -90,6 +90,14 @@ namespace Aspose.Cells
 			area.EndRow = this.firstRow + this.rowCount - 1;
 			area.EndColumn = this.firstColumn + this.columnCount - 1;
 			return area;
+		}
+
+		/// <summary>
+		/// The cells of the range that hold data or a style, row by row, left to right.
+		/// </summary>
+		public System.Collections.IEnumerator GetEnumerator()
+		{
+			return new CellIteration.CellAreaEnumerator(this.cells, this.GetCellArea());
 		}
 
 		internal CellArea CTA6OEGO5()

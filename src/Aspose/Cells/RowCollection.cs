@@ -32,6 +32,14 @@ namespace Aspose.Cells
 			}
 		}
 
+		/// <summary>
+		/// The rows in order of their index.
+		/// </summary>
+		public new IEnumerator GetEnumerator()
+		{
+			return new RowEnumeration.RowEnumerator(this);
+		}
+
 		public Row GetRowByIndex(int index)
 		{
 			return (Row)this.InnerList[index];
