@@ -56,7 +56,7 @@ namespace CellTextLayout
         /// on a wrap or a hard line break, and false when everything fits or nothing fits. runIndex
         /// and charIndex mark where the next line starts.
         /// </summary>
-        private bool BreakLine(Aspose.Cells.Font defaultFont, float maxWidth, System.Collections.ArrayList runs, bool keepLeadingSpace,
+        internal bool BreakLine(Aspose.Cells.Font defaultFont, float maxWidth, System.Collections.ArrayList runs, bool keepLeadingSpace,
             bool singleChar, out int runIndex, out int charIndex,
             out System.Drawing.SizeF size, out float baseline)
         {

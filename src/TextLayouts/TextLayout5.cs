@@ -118,11 +118,12 @@ namespace TextLayouts
 			lines = new ArrayList();
 			float available = AvailableWidth();
 			Line line = new Line();
+			ArrayList pending = new ArrayList();
 			foreach (Items.TextRun run in runs)
 			{
 				if (run.Kind == TextRuns.RunKind.LineBreak)
 				{
-					line = EndLine(line, run);
+					line = EndLine(Fill(line, pending, available), run);
 					continue;
 				}
 				if (run.Kind == TextRuns.RunKind.Empty || run.Text == null)
@@ -138,11 +139,15 @@ namespace TextLayouts
 				{
 					if (i > 0)
 					{
-						line = EndLine(line, run);
+						line = EndLine(Fill(line, pending, available), run);
 					}
-					line = AddText(line, run, parts[i], available);
+					if (parts[i].Length > 0)
+					{
+						pending.Add(Part(run, parts[i]));
+					}
 				}
 			}
+			line = Fill(line, pending, available);
 			if (line.Pieces.Count > 0 || lines.Count == 0)
 			{
 				EndLine(line, null);
@@ -160,33 +165,49 @@ namespace TextLayouts
 		}
 
 		/// <summary>
-		/// Adds a piece of a run's text to the line, breaking it at spaces onto new lines where
-		/// the cell wraps its text and the piece passes the available width.
+		/// Puts the pending runs of a paragraph on lines: where the cell wraps its text, the text
+		/// layout context finds where each line breaks to fit the available width.
 		/// </summary>
-		private Line AddText(Line line, Items.TextRun run, string text, float available)
+		private Line Fill(Line line, ArrayList pending, float available)
 		{
-			if (text.Length == 0)
+			while (pending.Count > 0)
 			{
-				return line;
-			}
-			if (available <= 0f)
-			{
-				line.Add(Piece(run, text), FontAscent(run));
-				return line;
-			}
-			int start = 0;
-			while (start < text.Length)
-			{
-				int end = text.IndexOf(' ', start);
-				end = end < 0 ? text.Length : end + 1;
-				string word = text.Substring(start, end - start);
-				RichTextRendering.TextRunPainter piece = Piece(run, word);
-				if (line.Pieces.Count > 0 && line.Width + piece.Width > available && word.Trim().Length > 0)
+				int runIndex = pending.Count - 1;
+				int charIndex = int.MaxValue;
+				SizeF size;
+				float baseline;
+				bool wrapped = available > 0f && new CellTextLayout.TextLayoutContext().BreakLine(((Items.TextRun)pending[0]).Font, available,
+					pending, lines.Count == 0, false, out runIndex, out charIndex, out size, out baseline);
+				if (!wrapped)
 				{
-					line = EndLine(line, run);
+					runIndex = pending.Count - 1;
+					charIndex = int.MaxValue;
 				}
-				line.Add(piece, FontAscent(run));
-				start = end;
+				runIndex = System.Math.Max(runIndex, 0);
+				for (int i = 0; i < runIndex; i++)
+				{
+					Items.TextRun whole = (Items.TextRun)pending[i];
+					line.Add(Piece(whole, whole.Text), FontAscent(whole));
+				}
+				pending.RemoveRange(0, runIndex);
+				Items.TextRun last = (Items.TextRun)pending[0];
+				// A line takes at least one character, so a character wider than the cell stands
+				// on a line of its own.
+				int cut = System.Math.Min(System.Math.Max(charIndex, line.Pieces.Count == 0 ? 1 : 0), last.Text.Length);
+				if (cut > 0)
+				{
+					line.Add(Piece(last, last.Text.Substring(0, cut)), FontAscent(last));
+				}
+				last.Text = last.Text.Substring(cut);
+				if (last.Text.Length == 0)
+				{
+					pending.RemoveAt(0);
+				}
+				if (!wrapped)
+				{
+					break;
+				}
+				line = EndLine(line, last);
 			}
 			return line;
 		}
@@ -206,11 +227,16 @@ namespace TextLayouts
 
 		private static RichTextRendering.TextRunPainter Piece(Items.TextRun run, string text)
 		{
+			return new RichTextRendering.TextRunPainter(Part(run, text));
+		}
+
+		private static Items.TextRun Part(Items.TextRun run, string text)
+		{
 			Items.TextRun piece = new Items.TextRun();
 			piece.Text = text;
 			piece.Font = run.Font;
 			piece.Kind = run.Kind;
-			return new RichTextRendering.TextRunPainter(piece);
+			return piece;
 		}
 
 		private static float FontAscent(Items.TextRun run)
