@@ -34,6 +34,34 @@ namespace EncryptedPackage
 		private System.Security.Cryptography.SHA1 sha1;
 
 		/// <summary>
+		/// Reads the standard encryption info of a package ([MS-OFFCRYPTO] 2.3.4.5: the version,
+		/// flags and header size; the header's flags, algorithm, key size and provider; then the
+		/// verifier's salt, encrypted verifier and encrypted verifier hash) and hashes the
+		/// password with the salt.
+		/// </summary>
+		internal PackageEncryptor(byte[] info, string password)
+		{
+			BinaryReader reader = new BinaryReader(new MemoryStream(info));
+			reader.BaseStream.Position = 8;
+			int headerSize = reader.ReadInt32();
+			long verifierStart = reader.BaseStream.Position + headerSize;
+			this.headerFlags = reader.ReadUInt32();
+			reader.ReadUInt32();
+			this.algorithmId = reader.ReadUInt32();
+			reader.ReadUInt32();
+			this.keySize = reader.ReadUInt32();
+			this.providerType = reader.ReadUInt32();
+			reader.BaseStream.Position = verifierStart;
+			this.salt = reader.ReadBytes(reader.ReadInt32());
+			this.encryptedVerifier = reader.ReadBytes(16);
+			reader.ReadInt32();
+			this.encryptedVerifierHash = reader.ReadBytes(32);
+			this.sha1 = new SHA1CryptoServiceProvider();
+			this.password = Encoding.Unicode.GetBytes(password ?? "");
+			this.hashedPassword = this.HashPassword(this.password, this.salt);
+		}
+
+		/// <summary>
 		/// Turns a 20-byte password hash into the cipher key. The hash, zero-padded to 24 bytes, is
 		/// hashed again and XORed into a 64-byte 0x36 block and a 64-byte 0x5C block; the two SHA-1
 		/// results give 40 bytes, of which the first 16, 24 or 32 become the key.

@@ -220,18 +220,31 @@ namespace Aspose.Cells
         /// <summary>
         /// A compound file that holds an encrypted package is checked with the settings'
         /// password, which it refuses when wrong or missing, then decrypted and read as a
-        /// package; any other compound file goes to the .xls reader.
+        /// package: standard encryption (version 3.2 or 4.2) by the package encryptor, agile
+        /// encryption by the password verifier. Any other compound file goes to the .xls reader.
         /// </summary>
         private void LoadCompoundFile(string file, System.IO.Stream stream)
         {
             B8VYxonXDH5hM8rfHAn.CompoundFileHolder compoundFile = new B8VYxonXDH5hM8rfHAn.CompoundFileHolder(stream);
-            if (compoundFile.GetRoot().GetStream("EncryptedPackage") == null)
+            System.IO.MemoryStream encrypted = compoundFile.GetRoot().GetStream("EncryptedPackage");
+            if (encrypted == null)
             {
                 new Spreadsheet.Import.SheetRecordReader(this).LoadStorage(compoundFile);
                 return;
             }
-            Encryption.PasswordVerifier verifier = new Encryption.PasswordVerifier(compoundFile, this.settings.Password);
-            if (!verifier.CheckVerifier())
+            byte[] info = compoundFile.GetRoot().GetStream("EncryptionInfo").ToArray();
+            System.IO.Stream package = null;
+            if (info[2] == 2)
+            {
+                EncryptedPackage.PackageEncryptor encryptor = new EncryptedPackage.PackageEncryptor(info, this.settings.Password);
+                package = encryptor.VerifyPassword() ? encryptor.EncryptStream(encrypted) : null;
+            }
+            else
+            {
+                Encryption.PasswordVerifier verifier = new Encryption.PasswordVerifier(compoundFile, this.settings.Password);
+                package = verifier.CheckVerifier() ? verifier.DecryptPayload() : null;
+            }
+            if (package == null)
             {
                 throw new CellsException(ExceptionType.IncorrectPassword, "The password is not correct.");
             }
@@ -239,7 +252,7 @@ namespace Aspose.Cells
             {
                 stream.Close();
             }
-            Load(null, verifier.DecryptPayload());
+            Load(null, package);
         }
 
         /// <summary>

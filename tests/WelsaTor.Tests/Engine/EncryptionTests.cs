@@ -4,15 +4,13 @@ using System.Security.Cryptography;
 using System.Text;
 using Aspose.Cells;
 using Encryption;
-using EncryptedPackage;
 using Xunit;
 
 namespace WelsaTor.Tests.Engine
 {
     /// <summary>
-    /// Password-protected packages. Opening reads an encrypted package through PasswordVerifier;
-    /// nothing in the engine creates a PackageEncryptor or reads an encryption header into its
-    /// fields, so the encryptor is run as it stands.
+    /// Password-protected packages: opening reads an agile encrypted package through
+    /// PasswordVerifier, a standard one through PackageEncryptor.
     /// </summary>
     public class EncryptionTests
     {
@@ -69,12 +67,33 @@ namespace WelsaTor.Tests.Engine
             Assert.Throws<NullReferenceException>(() => new Workbook(new MemoryStream(bytes), new LoadOptions { Password = "secret" }));
         }
 
-        // The encryptor derives its key only behind hidden flag 25040: behind it no cipher is
-        // made, and encrypting stops at the first block.
+        /// <summary>
+        /// A package under standard encryption (version 3.2: AES-128, SHA-1) goes to the package
+        /// encryptor, which derives its key only behind hidden flag 25040: behind it no cipher is
+        /// made, and checking the password stops at the first block.
+        /// </summary>
         [Fact]
-        public void PackageEncryptor_MakesNoKeyBehindItsFlag()
+        public void OpeningAStandardEncryptedPackageStopsAtTheKeyFlag()
         {
-            Assert.Throws<NullReferenceException>(() => new PackageEncryptor().EncryptPayload(new MemoryStream(new byte[20])));
+            MemoryStream info = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(info);
+            foreach (int value in new[] { 0x00020003, 0x24, 34, 0x24, 0, 0x660E, 0x8004, 128, 0x18, 0, 0 })
+            {
+                writer.Write(value);
+            }
+            writer.Write(new byte[2]);
+            writer.Write(16);
+            writer.Write(new byte[32]);
+            writer.Write(20);
+            writer.Write(new byte[32]);
+            CacheStorage root = new CacheStorage(Guid.Empty);
+            root.Add("EncryptionInfo", new MemoryStream(info.ToArray()));
+            root.Add("EncryptedPackage", new MemoryStream(new byte[24]));
+            MemoryStream file = new MemoryStream();
+            new B8VYxonXDH5hM8rfHAn.CompoundFileHolder(root).Save(file);
+            file.Position = 0;
+
+            Assert.Throws<NullReferenceException>(() => new Workbook(file, new LoadOptions { Password = "secret" }));
         }
     }
 }

@@ -97,8 +97,8 @@ namespace WelsaTor.Tests.Engine
         /// <summary>
         /// A hatched column is painted on the first page's bitmap inside the cells that the layout
         /// places behind the margins (0.7 in left, 0.75 in top, 96 px a inch) and nowhere else.
-        /// The text of a cell is measured through the engine's font catalogue, whose fallback font
-        /// archive is a hidden resource: no font is found and the page's content is not built.
+        /// The text of a cell is measured through the engine's font catalogue, whose scan first
+        /// loads its fallback font archive, a hidden resource: the page's content is not built.
         /// </summary>
         [Fact]
         public void CellsArePaintedWhereThePageLaysThemOut()
