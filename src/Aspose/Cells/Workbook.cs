@@ -818,15 +818,16 @@ namespace Aspose.Cells
         }
 
         /// <summary>
-        /// Calculates every formula of the workbook: the calculation state of each formula cell is
-        /// reset, the engine's caches are dropped, then each formula cell is calculated (a cell
-        /// that another formula reads is calculated on that read) and its value stored.
+        /// Calculates every formula of the workbook: the engine's caches are dropped, each formula
+        /// cell is marked dirty (its calculation state reset), then the dirty cells are calculated
+        /// in the order they were marked (a cell that another formula reads is calculated on that
+        /// read) and their values stored.
         /// </summary>
         public void CalculateFormula()
         {
             Calculation2.EngineRouter engine = CalcEngine;
             NApn4iE1W();
-            System.Collections.ArrayList formulaCells = new System.Collections.ArrayList();
+            CalcTracking.DirtyCellTracker dirtyCells = new CalcTracking.DirtyCellTracker();
             for (int i = 0; i < this.worksheets.Count; i++)
             {
                 RowCollection rows = this.worksheets[i].Cells.Rows;
@@ -838,13 +839,12 @@ namespace Aspose.Cells
                         Cell cell = row.GetCellByIndex(c);
                         if (cell.IsFormula)
                         {
-                            cell.method_61(0);
-                            formulaCells.Add(cell);
+                            dirtyCells.MarkDirty(cell);
                         }
                     }
                 }
             }
-            foreach (Cell cell in formulaCells)
+            for (Cell cell = dirtyCells.NextDirtyCell(); cell != null; cell = dirtyCells.NextDirtyCell())
             {
                 engine.EvaluateCell(cell);
             }
