@@ -88,8 +88,9 @@ namespace nt
 
 		/// <summary>
 		/// Formats the value by the format text: its first section for positive numbers (and for
-		/// all when it has one), the second for negative ones, the third for zero and the fourth
-		/// (or the one with '@') for text. A null or General format gives the General format.
+		/// all when it has one), the second for negative ones, the third for zero (the conditional
+		/// section chooses among them) and the fourth (or the one with '@') for text. A null or
+		/// General format gives the General format.
 		/// </summary>
 		/// <param name="literalOnly">Whether a text section shows only its literal text.</param>
 		internal FormatResult Format(string format, object value, bool literalOnly)
@@ -124,17 +125,11 @@ namespace nt
 				default:
 					if (typeCode != TypeCode.DateTime)
 					{
-						double number = Convert.ToDouble(value, CultureInfo.InvariantCulture);
 						typeCode = TypeCode.Double;
-						value = number;
-						if (number < 0 && sections.Length > 1)
+						value = Convert.ToDouble(value, CultureInfo.InvariantCulture);
+						if (sections.Length > 1)
 						{
-							section = sections[1];
-							value = -number;
-						}
-						else if (number == 0 && sections.Length > 2)
-						{
-							section = sections[2];
+							return ChooseSection(format, sections).Evaluate(context, typeCode, value);
 						}
 					}
 					if (section == null && sections.Length > 0)
@@ -149,6 +144,27 @@ namespace nt
 				return ((TextPatternSection)formatter).FormatValue(context, typeCode, value, literalOnly);
 			}
 			return formatter.Evaluate(context, typeCode, value);
+		}
+
+		/// <summary>
+		/// The sections of a number: two for numbers from 0 up and below 0, three for numbers
+		/// above, below and at 0; a number below 0 is formatted without its sign.
+		/// </summary>
+		private ConditionalFormatting.ConditionalSection ChooseSection(string format, string[] sections)
+		{
+			int count = Math.Min(sections.Length, 3);
+			ybROogKkEDpp4oiJUQ3.AffixFormatter[] formatters = new ybROogKkEDpp4oiJUQ3.AffixFormatter[count];
+			for (int i = 0; i < count; i++)
+			{
+				formatters[i] = CreateSection(sections[i]);
+			}
+			CriteriaEvaluation.CriteriaComparer[] criteria = new CriteriaEvaluation.CriteriaComparer[]
+			{
+				new CriteriaEvaluation.CriteriaComparer(count == 2 ? Aspose.Cells.OperatorType.GreaterOrEqual : Aspose.Cells.OperatorType.GreaterThan, 0),
+				new CriteriaEvaluation.CriteriaComparer(Aspose.Cells.OperatorType.LessThan, 0),
+				new CriteriaEvaluation.CriteriaComparer(Aspose.Cells.OperatorType.Equal, 0)
+			};
+			return new ConditionalFormatting.ConditionalSection(NewParser(format), formatters, criteria, null);
 		}
 
 		private FormatColorParser NewParser(string text)
