@@ -118,7 +118,7 @@ namespace Aspose.Cells
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [System.ComponentModel.Browsable(false)]
 
-        public void Save(string resultSpreadsheet, SaveType saveType, FileFormatType fileFormatType, System.Web.HttpResponse response)
+        public void Save(string resultSpreadsheet, ContentDisposition saveType, FileFormatType fileFormatType, System.Web.HttpResponse response)
         {
             workbook.Save(resultSpreadsheet, saveType, fileFormatType, response);
         }

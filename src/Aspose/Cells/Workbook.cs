@@ -536,11 +536,11 @@ namespace Aspose.Cells
         }
 
         /// <summary>
-        /// Sends the workbook in the given format to an HTTP response as an attachment named
-        /// after fileName (the default format follows its extension); without a response it is
-        /// saved to that file.
+        /// Sends the workbook in the given format to an HTTP response, inline or as an attachment,
+        /// named after fileName (the default format follows its extension); without a response it
+        /// is saved to that file.
         /// </summary>
-        public void Save(string fileName, SaveType saveType, FileFormatType fileFormatType, System.Web.HttpResponse response)
+        public void Save(string fileName, ContentDisposition saveType, FileFormatType fileFormatType, System.Web.HttpResponse response)
         {
             if (response == null)
             {
@@ -557,7 +557,7 @@ namespace Aspose.Cells
                 Save(stream, new OoxmlSaveOptions(), fileFormatType);
             }
             response.Clear();
-            response.AddHeader("Content-Disposition", "attachment; filename=" + System.IO.Path.GetFileName(fileName));
+            response.AddHeader("Content-Disposition", (saveType == ContentDisposition.Inline ? "inline" : "attachment") + "; filename=" + System.IO.Path.GetFileName(fileName));
             response.BinaryWrite(stream.ToArray());
         }
 

@@ -115,6 +115,21 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// Sent to an HTTP response, the workbook goes inline or as an attachment, as its content
+        /// disposition says.
+        /// </summary>
+        [Fact]
+        public void SavingToAResponseSendsTheWorkbookInlineOrAsAnAttachment()
+        {
+            foreach (ContentDisposition disposition in new[] { ContentDisposition.Inline, ContentDisposition.Attachment })
+            {
+                System.Web.HttpResponse response = new System.Web.HttpResponse(new StringWriter());
+                new Workbook().Save("book.html", disposition, FileFormatType.Default, response);
+                Assert.Equal(disposition.ToString().ToLowerInvariant() + "; filename=book.html", response.Headers["Content-Disposition"]);
+            }
+        }
+
+        /// <summary>
         /// A TIFF holds every page of the workbook. Its first page (Letter at 96 dpi) is written,
         /// then Mono's GDI+ does not implement appending a frame, which the TIFF writer does to
         /// end the file. A workbook without pages gets one blank A4 page.
