@@ -79,7 +79,7 @@ namespace Annotations.Rendering
 			switch (style.Padding)
 			{
 			case UAgufUYpAjwZvpNZ4G0.CompoundType.SingleLine:
-				pen.CompoundArray = new float[6] { 0f, 1f / 6f, 1f / 3f, 2f / 3f, 5f / 6f, 1f };
+				pen.CompoundArray = new float[2] { 0f, 1f };
 				break;
 			case UAgufUYpAjwZvpNZ4G0.CompoundType.ThickThin:
 				pen.CompoundArray = new float[4] { 0f, 0.2f, 0.4f, 1f };
@@ -88,7 +88,7 @@ namespace Annotations.Rendering
 				pen.CompoundArray = new float[4] { 0f, 0.6f, 0.8f, 1f };
 				break;
 			case UAgufUYpAjwZvpNZ4G0.CompoundType.Triple:
-				pen.CompoundArray = new float[4] { 0f, 1f / 3f, 2f / 3f, 1f };
+				pen.CompoundArray = new float[6] { 0f, 1f / 6f, 1f / 3f, 2f / 3f, 5f / 6f, 1f };
 				break;
 			}
 			// Caps go on last, so they always combine with whatever dash and compound settings
@@ -706,8 +706,10 @@ namespace Annotations.Rendering
 				string str = "0";
 				string padded = str + text + str;
 				System.Drawing.SizeF hugeSize = new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f);
-				System.Drawing.SizeF sizeF3 = MeasureText(context, str, font, hugeSize);
-				System.Drawing.SizeF sizeF4 = MeasureText(context, padded, font, hugeSize);
+				System.Drawing.StringFormat measureFormat = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic);
+				measureFormat.FormatFlags |= System.Drawing.StringFormatFlags.MeasureTrailingSpaces;
+				System.Drawing.SizeF sizeF3 = context.lVONpvC9PX2(str, font, hugeSize, measureFormat);
+				System.Drawing.SizeF sizeF4 = context.lVONpvC9PX2(padded, font, hugeSize, measureFormat);
 				// If the subtraction is zero or negative, a fifth of the line height is used as a
 				// fallback width. With a line height of 15, that gives 3.
 				float num7 = ((sizeF4.Width - 2f * sizeF3.Width > 0f) ? (sizeF4.Width - 2f * sizeF3.Width) : ((float)num / 5f));
