@@ -102,7 +102,7 @@ namespace App.CellFormatting
                 colors.Add(Resources2.StringTable.IUuZohKNx(74540), System.Drawing.Color.FromArgb(173, 216, 230));
                 colors.Add(Resources2.StringTable.IUuZohKNx(74556), System.Drawing.Color.FromArgb(240, 128, 128));
                 colors.Add(Resources2.StringTable.IUuZohKNx(74574), System.Drawing.Color.FromArgb(224, 255, 255));
-                colors.Add(Resources2.StringTable.IUuZohKNx(74590), System.Drawing.Color.FromArgb(250, 250, 120));
+                colors.Add(Resources2.StringTable.IUuZohKNx(74590), System.Drawing.Color.FromArgb(250, 250, 210));
                 colors.Add(Resources2.StringTable.IUuZohKNx(74628), System.Drawing.Color.FromArgb(211, 211, 211));
                 colors.Add(Resources2.StringTable.IUuZohKNx(74644), System.Drawing.Color.FromArgb(144, 238, 144));
                 colors.Add(Resources2.StringTable.IUuZohKNx(74662), System.Drawing.Color.FromArgb(255, 182, 193));
