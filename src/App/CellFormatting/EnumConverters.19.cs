@@ -450,11 +450,10 @@ namespace App.CellFormatting
 			// path must not be null; LastIndexOf on a null path throws.
 			int extensionIndex = path.LastIndexOf(Resources2.StringTable.IUuZohKNx(91964));
 			int slashIndex = path.LastIndexOf('\\');
-			// Without the marker the result is empty, not the whole file name.
-			if (extensionIndex != -1)
+			// Without the marker in the file name the result is empty, not the whole file name.
+			if (extensionIndex > slashIndex)
 			{
-				// If the last marker comes before the last backslash the length is negative and
-				// Substring throws ArgumentOutOfRangeException.
+				// The last marker comes after the last backslash, so the length is never negative.
 				return path.Substring(slashIndex + 1, extensionIndex - slashIndex - 1);
 			}
 			return "";
