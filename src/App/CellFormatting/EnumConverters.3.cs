@@ -66,9 +66,9 @@ namespace App.CellFormatting
                 case Aspose.Cells.FormatConditionType.ContainsErrors: return "containsErrors";
                 case Aspose.Cells.FormatConditionType.NotContainsErrors: return "notContainsErrors";
                 case Aspose.Cells.FormatConditionType.TimePeriod: return "timePeriod";
-                // This token is not lower-camel like the others, and ParseFormatConditionType only
+                // This token is lower-camel like the others, and ParseFormatConditionType only
                 // matches "aboveAverage" case-sensitively.
-                case Aspose.Cells.FormatConditionType.AboveAverage: return "AboveAverage";
+                case Aspose.Cells.FormatConditionType.AboveAverage: return "aboveAverage";
                 default:
                     throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.InvalidData, "cannot convert Aspose.Cells.FormatConditionType to string");
             }
