@@ -234,9 +234,9 @@ namespace App.CellFormatting
                 aFont.SetIndex(list.Count);
             }
             list.Add(aFont);
-            // Returns the count after the add: with 4 fonts before, this is 5. A matching font
-            // found earlier instead returns that font's own stored index.
-            return list.Count;
+            // Returns the index just given to the new font: with 4 fonts before, this is 5. A
+            // matching font found earlier instead returns that font's own stored index.
+            return aFont.GetIndex();
         }
 
         internal static int CreateFontIndex(FontState fontState, WorksheetCollection worksheets)
