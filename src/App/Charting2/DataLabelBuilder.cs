@@ -194,7 +194,8 @@ namespace App.Charting2
                     }
                 }
                 //Update the mindrop line and plus drop line
-                dropLines.SetSize(center, minusSizeInPixel, plusSizeInPixel);
+                if (null != dropLines)
+                    dropLines.SetSize(center, minusSizeInPixel, plusSizeInPixel);
 
                 //now for mior line
                 ErrorBar2 minorDropLines = dupSeries.GetYErrorBar();
@@ -228,7 +229,8 @@ namespace App.Charting2
                     plusSizeInPixel = (float)plusSideHeight / (float)(ymax - ymin) * bounds.Height;
                 }
                 //Update the mindrop line and plus drop line
-                minorDropLines.SetSize(center, minusSizeInPixel, plusSizeInPixel);
+                if (null != minorDropLines)
+                    minorDropLines.SetSize(center, minusSizeInPixel, plusSizeInPixel);
 
                 // Screen y grows downward, so a normal axis subtracts the value height and a
                 // reversed axis adds it.
@@ -250,8 +252,8 @@ namespace App.Charting2
                 // On a log axis the raw value, converted to an int, sets the number of decimals
                 // used when rounding for the range check. On a linear axis it stays 0 and is not
                 // used.
-                int category = xMember.IsLogarithmic ? Utilities.MathHelper.ConvertDoubleToInt32((double)seriesValue.GetRawXValue()) : 0;
-                int category2 = yMember.IsLogarithmic ? Utilities.MathHelper.ConvertDoubleToInt32((double)seriesValue.GetRawYValue()) : 0;
+                int category = xMember.IsLogarithmic ? Math.Max(0, Math.Min(15, Utilities.MathHelper.ConvertDoubleToInt32((double)seriesValue.GetRawXValue()))) : 0;
+                int category2 = yMember.IsLogarithmic ? Math.Max(0, Math.Min(15, Utilities.MathHelper.ConvertDoubleToInt32((double)seriesValue.GetRawYValue()))) : 0;
 
                 bool outOfXRange = true;
                 bool outOfYRange = true;
