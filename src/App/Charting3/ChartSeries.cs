@@ -32,8 +32,8 @@ namespace App.Charting3
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
                     adj1 = System.Convert.ToInt64(ShapeContext.AdjustmentValues.Values[0]);
-                    adj2 = System.Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]);
-                    adj3 = System.Convert.ToInt64(ShapeContext.AdjustmentValues.Values[2]);
+                    adj2 = ShapeContext.AdjustmentValues.Values.Count > 1 ? System.Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]) : 50000L;
+                    adj3 = ShapeContext.AdjustmentValues.Values.Count > 2 ? System.Convert.ToInt64(ShapeContext.AdjustmentValues.Values[2]) : 25000L;
                 }
                 else
                 {
