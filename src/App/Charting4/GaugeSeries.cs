@@ -33,10 +33,9 @@ internal override void Draw()
     {
         if (ShapeContext.AdjustmentValues.Values.Count > 0)
         {
-            // Both entries are read whenever the list is not empty, so a non-empty list is
-            // expected to hold at least two values.
+            // A list holding a single value keeps the default for the second entry.
             num = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[0]);
-            num2 = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]);
+            num2 = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]) : 62500L;
         }
         else
         {
