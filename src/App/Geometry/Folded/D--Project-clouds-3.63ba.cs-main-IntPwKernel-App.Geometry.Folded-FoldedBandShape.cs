@@ -46,7 +46,7 @@ namespace App.Geometry.Folded
                         prElsp = 1;
                     // num2 is the stem length measured from the end opposite the point, e.g.
                     // height 200, width 100 and value 50000 give 200 * (1 - 0.25) = 150.
-                    num2 = rect.Height * (1 - Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 / prElsp);
+                    num2 = rect.Height * (1 - (ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 50000F) / 100000 / prElsp);
                 }
                 else
                 {
