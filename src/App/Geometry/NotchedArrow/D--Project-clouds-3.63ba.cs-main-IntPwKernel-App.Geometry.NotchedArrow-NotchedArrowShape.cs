@@ -45,10 +45,12 @@ namespace App.Geometry.NotchedArrow
             if (ShapeContext.AdjustmentValues != null)
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
-                    // Index 1 is read whenever the list is non-empty, so a list holding a single
-                    // value throws here.
+                    // Index 1 is read only when present; a list holding a single value keeps the
+                    // default head length.
                     space = wh * (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000);
-                    angle = wh * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000;
+                    angle = ShapeContext.AdjustmentValues.Values.Count > 1
+                        ? wh * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000
+                        : wh * 0.5F;
                 }
                 else
                 {
