@@ -167,8 +167,10 @@ namespace App.Rendering2 {
             int count = paths.Length;
             // Returning here skips both the text and the smoothing restore, so the canvas stays in
             // antialias mode when no paths are produced.
-            if (count == 0)
+            if (count == 0) {
+                pen.Dispose();
                 return;
+            }
             for (int i = 0; i < count; i++) {
                 // Fill and outline are checked independently; an empty fill with a non-empty
                 // outline yields an outline-only shape, and if both are empty nothing is drawn but
@@ -178,6 +180,7 @@ namespace App.Rendering2 {
                         [i]); 
                     GraphicsCanvas.FillPath(brush, paths
                         [i]);
+                    brush.Dispose();
                 }
                 if (!ShapeContext.GetOutline().IsEmpty())
                     GraphicsCanvas.DrawPath(pen, paths
@@ -186,6 +189,7 @@ namespace App.Rendering2 {
             // Text is drawn after all fills and outlines so that it sits on top of the shape.
             DrawText();
             GraphicsCanvas.SetSmoothingMode(previousMode);
+            pen.Dispose();
         }
     }
 }
