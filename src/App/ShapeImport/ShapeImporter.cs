@@ -130,6 +130,7 @@ namespace App.ShapeImport
                 return;
             }
             bool chartImported = false;
+            isPicture = true;
             // Read steps into the first child. The loop then handles each child until the parent's
             // end.
             reader.Read();
@@ -195,22 +196,15 @@ namespace App.ShapeImport
             }
             if (elementName == FeatureFlags.IUuZohKNx(557910) || elementName == FeatureFlags.IUuZohKNx(557934))
             {
-                // isPicture is an instance field. After an embedded object has been seen, it stays
-                // false for later calls on this same importer.
+                // isPicture is an instance field. ImportShape sets it again for each element, so
+                // only the images after this embedded object in the same element are kept from the
+                // picture path.
                 isPicture = false;
                 // Hashtable.Add throws on a duplicate key. oleInfo must be emptied (see the Clear
                 // below) before another embedded element is read.
                 oleInfo.Add(FeatureFlags.IUuZohKNx(557950), format.method_0());
                 oleInfo.Add(FeatureFlags.IUuZohKNx(557968), ReadEntryBytes(format.method_2()));
                 oleInfo.Add(FeatureFlags.IUuZohKNx(557990), format.method_2());
-                if (xmlReader.IsEmptyElement)
-                {
-                    xmlReader.Skip();
-                    return;
-                }
-                xmlReader.Read();
-                while (XmlReaderHelper.MSp9pTp4w(xmlReader))
-                    xmlReader.Skip();
             }
             if (isPicture)
             {
@@ -453,6 +447,7 @@ namespace App.ShapeImport
                     return;
                 }
                 TextRun run = new TextRun();
+                run.dvz = font;
                 if (xmlReader.HasAttributes)
                 {
                     while (xmlReader.MoveToNextAttribute())
@@ -591,7 +586,13 @@ namespace App.ShapeImport
             {
                 Stream stream = archive.CTA6OEGO5(entry);
                 result = new byte[(int)entry.bwwNpjE9qV()];
-                stream.Read(result, 0, (int)entry.bwwNpjE9qV());
+                int offset = 0;
+                while (offset < result.Length)
+                {
+                    int count = stream.Read(result, offset, result.Length - offset);
+                    if (count <= 0) break;
+                    offset += count;
+                }
                 stream.Close();
                 return result;
             }
