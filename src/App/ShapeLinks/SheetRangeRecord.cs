@@ -197,7 +197,7 @@ using Nh7wQpj2vB7HWixQAcV;
 				}
 				offset += 6;
 
-				if (Sheet != null)
+				if (Sheet != null && Area != null)
 				{
 					offset += ByteStringDecoder.D74KjDKc7(data, offset, Sheet.Name, 2, 2);
 				}
