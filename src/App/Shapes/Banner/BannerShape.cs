@@ -29,8 +29,8 @@ namespace App.Shapes.Banner
 		internal BannerShape(RenderContext canvas, float x, float y, ShapeStyle style)
 			: base(canvas, x, y, style)
 		{
-			// The constructor default is 3600, but Draw falls back to 1800 when there is no
-			// adjustment. After the first draw, only 1800 is ever used as the default.
+			// The constructor default is 3600, and Draw falls back to 3600 when there is no
+			// adjustment.
 			this.adjustValues = new int[1] {3600};
 		}
 
@@ -51,7 +51,7 @@ namespace App.Shapes.Banner
 			}
 			else
 			{
-				this.adjustValues = new int[1] {1800};
+				this.adjustValues = new int[1] {3600};
 			}
 			// As with the other presets, the extents are 21600 in both directions and the
 			// int.MinValue arguments match the guide-reference values in the tables.
