@@ -91,7 +91,7 @@ namespace App.Shapes.Callouts
                 }
                 else if (tipX > bounds.Width && tipY < bounds.Height / 2f)
                 {
-                    tipAngle = 360f - (float)(System.Math.Atan((double)((bounds.Height / 2f + tipY) / (tipX - bounds.Width / 2f))) * 180.0 / 3.1415926535897931);
+                    tipAngle = 360f - (float)(System.Math.Atan((double)((bounds.Height / 2f - tipY) / (tipX - bounds.Width / 2f))) * 180.0 / 3.1415926535897931);
                 }
                 else
                 {
@@ -456,7 +456,7 @@ namespace App.Shapes.Callouts
                 }
                 else if (tipX > RenderContext.DEq1unbZr() && tipY < RenderContext.EQMQ03lHS() / 2f)
                 {
-                    tipAngle = 360f - (float)(System.Math.Atan((double)((RenderContext.EQMQ03lHS() / 2f + tipY) / (tipX - RenderContext.DEq1unbZr() / 2f))) * 180.0 / 3.1415926535897931);
+                    tipAngle = 360f - (float)(System.Math.Atan((double)((RenderContext.EQMQ03lHS() / 2f - tipY) / (tipX - RenderContext.DEq1unbZr() / 2f))) * 180.0 / 3.1415926535897931);
                 }
                 else
                 {
