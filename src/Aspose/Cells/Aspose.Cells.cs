@@ -587,7 +587,6 @@ namespace Aspose.Cells
                     System.Collections.ArrayList startedMarkers = new System.Collections.ArrayList();
                     for (int l = 0; l < groupMarkers.Length; l++)
                     {
-                        startedMarkers.Clear();
                         marker = groupMarkers[l];
                         object previousValue = groupValues[marker.FieldIndex];
                         object currentValue = dataTable[marker.FieldIndex];
@@ -945,10 +944,10 @@ namespace Aspose.Cells
                     }
                     else
                     {
-                        // With group fields present, only the first character is read as the
+                        // With group fields present, the text before the first ':' is read as the
                         // function number; without them the whole text is parsed. An option body
                         // of "9:t.f" gives function 9 and group field f.
-                        marker.SubtotalFunction = int.Parse(text.Substring(0, 1));
+                        marker.SubtotalFunction = int.Parse(text.Substring(0, index));
                         string[] fields = text.Substring(index + 1).Split('&');
                         if (fields[fields.Length - 1] != null && fields[fields.Length - 1].StartsWith(Resources2.FeatureFlags.GetString(247626)))
                         {
@@ -2199,7 +2198,7 @@ namespace Aspose.Cells
                 else if (marker.IsHtml)
                 {
                     Cell cell = cells.GetOrCreateCell(row, column, false);
-                    cell.HtmlString = value.ToString();
+                    cell.HtmlString = value == null ? null : value.ToString();
                 }
                 else
                 {
@@ -2410,13 +2409,13 @@ namespace Aspose.Cells
                         Aspose.Cells.Charts.Series series = chart.NSeries[l];
                         if (series.GetValuesData() != null && series.GetValuesData().GetFormulaData() != null)
                         {
-                            // Chart series are shifted from origin 0,0; the flag tells whether the
-                            // chart sits on the processed sheet.
-                            I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), (object)worksheet == cells.GetWorksheet(), 0, 0, isVertical, count, -1, -1, series.GetValuesData().GetFormulaData());
+                            // Chart series are shifted from the insertion point; the flag tells
+                            // whether the chart sits on the processed sheet.
+                            I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), (object)worksheet == cells.GetWorksheet(), rowIndex, columnIndex, isVertical, count, -1, -1, series.GetValuesData().GetFormulaData());
                         }
                         if (series.GetCategoryData() != null && series.GetCategoryData().GetFormulaData() != null)
                         {
-                            I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), (object)worksheet == cells.GetWorksheet(), 0, 0, isVertical, count, -1, -1, series.GetCategoryData().GetFormulaData());
+                            I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), (object)worksheet == cells.GetWorksheet(), rowIndex, columnIndex, isVertical, count, -1, -1, series.GetCategoryData().GetFormulaData());
                         }
                     }
                 }
@@ -2547,7 +2546,7 @@ namespace Aspose.Cells
         //     Indicate whether dynamic formula markers are taken as well.
         //
         //   hasGroup:
-        //     Indicate whether any examined marker is a group marker.
+        //     Indicate whether any marker of the source is a group marker.
         //
         // 返回结果:
         //     The markers taken.
@@ -2587,7 +2586,7 @@ namespace Aspose.Cells
                     markers.RemoveAt(i--);
                     found = true;
                 }
-                if (marker.IsGroup)
+                if (marker.IsGroup && string.Compare(tableName, marker.SourceName, ignoreCase: true) == 0)
                 {
                     hasGroup = true;
                 }
