@@ -433,8 +433,10 @@ namespace Aspose.Cells.Charts
 				if ((ru.StartRow >=index) && ( ru.EndRow < index - count))
 					return true;
 
-				ru.StartRow+=count;
-				ru.EndRow+=count;
+				if (ru.StartRow >= index)
+					ru.StartRow+=count;
+				if (ru.EndRow >= index)
+					ru.EndRow+=count;
 
 				if (ru.FormulaBytes!=null)
 				{
@@ -470,8 +472,10 @@ namespace Aspose.Cells.Charts
 				if ((ru.StartColumn >=index) && (ru.EndColumn < index - count))
 					return true;
 
-				ru.StartColumn+=count;
-				ru.EndColumn+=count;
+				if (ru.StartColumn >= index)
+					ru.StartColumn+=count;
+				if (ru.EndColumn >= index)
+					ru.EndColumn+=count;
 
 				if (ru.FormulaBytes!=null)
 				{
