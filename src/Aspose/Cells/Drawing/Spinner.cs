@@ -56,8 +56,7 @@ namespace Aspose.Cells.Drawing
 							currentValue = (ushort)value;
 						}
 					}
-					// When the spinner is linked to a cell, that cell receives currentValue + 1; a
-					// value of 0 writes 1.
+					// When the spinner is linked to a cell, that cell receives currentValue.
 					if(base.method_58() != null)
 					{
 						byte[] array = base.method_58();
@@ -67,7 +66,7 @@ namespace Aspose.Cells.Drawing
 						{
 							if(value >= 0)
 							{
-								base.method_26().Cells.aju(cellArea.StartRow, cellArea.StartColumn, false).PutValue(currentValue + 1);
+								base.method_26().Cells.aju(cellArea.StartRow, cellArea.StartColumn, false).PutValue((int)currentValue);
 							}
 							else
 							{
