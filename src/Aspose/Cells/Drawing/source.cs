@@ -594,7 +594,7 @@ namespace TextEffects
                 {
                     return false;
                 }
-                if (this.hasShadow)
+                if (this.hasShadow && (this.dropShadowLayer != null))
                 {
                     if (!this.dropShadowLayer.imethod_1(context, fontFamily, fontStyle, fontSize, text, location, format, ref num3, ref num4))
                     {
