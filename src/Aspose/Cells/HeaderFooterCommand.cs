@@ -322,7 +322,7 @@ namespace Aspose.Cells
 					}
 					// After "&&", startIndex stays on the second '&' so that one literal ampersand
 					// begins the next text piece.
-					if(str[i] != '&')
+					if(i >= str.Length || str[i] != '&')
 						startIndex = i + 1;
 					else
 						startIndex = i;
