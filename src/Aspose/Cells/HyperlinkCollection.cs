@@ -54,10 +54,7 @@ namespace Aspose.Cells
 				if ((address.Length > 2) && (address[1] == ':'))
 					link.method_0(true);
 			}
-			if (address2.StartsWith("mailto"))
-				link.Address = "mailto:" + address;
-			else
-				link.Address = address;
+			link.Address = address;
 
 			InnerList.Add(link);
 
