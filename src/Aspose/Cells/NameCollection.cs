@@ -604,7 +604,7 @@ namespace Aspose.Cells
       bool markAsFunction,
       bool create) {
 	    int localSheet = -1;
-	    int separator = reference.IndexOf(":");
+	    int separator = reference.LastIndexOf('!');
 	    int externalIndex = -1;
 	    int nameIndex = -1;
 	    if (separator != -1)
@@ -719,6 +719,8 @@ namespace Aspose.Cells
           innerList.SheetIndex = newIndex + 1;
         else if (innerList.SheetIndex <= oldIndex && innerList.SheetIndex > newIndex)
           ++innerList.SheetIndex;
+        else if (innerList.SheetIndex > oldIndex + 1 && innerList.SheetIndex <= newIndex + 1)
+          --innerList.SheetIndex;
       }
     }
 
@@ -890,12 +892,11 @@ namespace Aspose.Cells
 
     internal void RenameEntry(Name name, string newText)
     {
-      if (this.indexTable == null)
-        return;
+      this.GetIndexTable();
       string key1 = NameCollection.MakeKey(name.SheetIndex - 1, name.Text);
       string key2 = NameCollection.MakeKey(name.SheetIndex - 1, newText);
-      // Renaming to text that already exists in the same scope is rejected. With no cached table
-      // there is nothing to update, and the table is built from current names later.
+      // Renaming to text that already exists in the same scope is rejected. The table is built
+      // from current names first if it was dropped, so the check always runs.
       if (this.indexTable[(object) key2] != null)
         throw new CellsException(ExceptionType.InvalidOperator, Resources2.FeatureFlags.GetString(110880) + newText + Resources2.FeatureFlags.GetString(110918));
       object obj = this.indexTable[(object) key1];
