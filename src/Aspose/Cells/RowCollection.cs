@@ -1115,6 +1115,7 @@ namespace Aspose.Cells
 				}
 				if (firstRemoved != -1)
 				{
+					ResetCache();
 					this.cellCount -= removedCells;
 					InnerList.RemoveRange(firstRemoved, lastRemoved - firstRemoved + 1);
 				}
@@ -1424,7 +1425,7 @@ namespace Aspose.Cells
 						{
 							if (targetRow != null && targetRow.method_27())
 							{
-								for (int k = area.StartColumn; k < area.EndColumn; k++)
+								for (int k = area.StartColumn; k <= area.EndColumn; k++)
 								{
 									Cell cell = targetRow.A9AL3P4xs(k, false, true);
 									cell.method_37(15);
