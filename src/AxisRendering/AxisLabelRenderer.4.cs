@@ -1128,7 +1128,7 @@ namespace AxisRendering
 							}
 						}
 						// Only labels at the current spacing are measured. textCache is filled at
-						// those indices on pass 0 only, so the later passes read them back.
+						// each index the first time it is visited, so the later passes read them back.
 						for (int labelIndex = 0; labelIndex < values.Count; labelIndex += axis.TickLabelSpacing)
 						{
 							if (labelIndex == 0 && pass <= 0)
@@ -1136,7 +1136,7 @@ namespace AxisRendering
 								axis.method_9().method_2(fd.AxisMath.cpy(sampleSize.Width * axis.method_9().Offset / scale));
 							}
 							string text;
-							if (pass <= 0)
+							if (pass <= 0 || textCache[labelIndex] == null)
 							{
 								text = "";
 								if (isTimeScale)
