@@ -321,12 +321,12 @@ namespace AxisRendering {
 			PointF anchor = ChartLayoutEngine.GetAnchorPoint(chart);
 			PenRenderer.DrawLine(context, anchor.X, anchor.Y, anchor.X, anchor.Y - plotArea.GetHeight(), axis.GetLineFormat());
 			LabelStyle labelStyle = axis.GetLabelStyle();
-			// The number format is taken from the first point of the first series, so that point
-			// must exist.
+			// The number format is taken from the first point of the first series; a series
+			// without points leaves it null and the labels unlinked.
 			ChartSeries series = chart.GetData().GetSeries(0);
 			bc.DataPoint firstPoint = series.GetPoints().GetAt(0);
-			string numberFormat = firstPoint.GetNumberFormat();
-			bool sourceLinked = firstPoint.IsSourceLinked();
+			string numberFormat = firstPoint != null ? firstPoint.GetNumberFormat() : null;
+			bool sourceLinked = firstPoint != null && firstPoint.IsSourceLinked();
 			bool useLinkedFormat = false;
 			if (labelStyle.LinkedSource && firstPoint != null) {
 				useLinkedFormat = true;
@@ -484,7 +484,7 @@ namespace AxisRendering {
 			}
 			float y = start;
 			// The tick at the start is drawn before the bounds test. The loop stops once y leaves
-			// [top, bottom]. A step of zero would never leave that range.
+			// [top, bottom]. A step of zero draws only the tick at the start.
 			do {
 				if (drawRight) {
 					PenRenderer.DrawLine(context, x, y, x + axis.GetMinorTickLength(), y, axis.GetLineFormat());
@@ -493,7 +493,7 @@ namespace AxisRendering {
 					PenRenderer.DrawLine(context, x - axis.GetMinorTickLength(), y, x, y, axis.GetLineFormat());
 				}
 				y += step;
-			} while (top <= y && y <= bottom);
+			} while (step != 0f && top <= y && y <= bottom);
 		}
 
 		/// <summary>
