@@ -330,8 +330,8 @@ namespace AxisRendering
 		Styling5.LabelStyle f = axis.GetLabelStyle();
 		K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = axisGroup.GetSeriesCollection().GetSeries(0);
 		bc.DataPoint category = series.GetValues().GetPoint(0);
-		string numberFormat = category.GetNumberFormat();
-		bool isLinked = category.IsFormatLinked();
+		string numberFormat = (category != null) ? category.GetNumberFormat() : "";
+		bool isLinked = (category != null) && category.IsFormatLinked();
 		bool cuIsLinked = false;
 		// Only the linked-source flag decides linking here. The first point's format is used for
 		// every label.
@@ -369,7 +369,7 @@ namespace AxisRendering
 			float x;
 			// Fraction of the value range times the plot width. For example, value 25 with min 0,
 			// max 100 and width 400 gives x = 100 from the start corner.
-			x = (float)((number - minvalue) / (maxvalue - minvalue) * (double)axisGroup.GetPlotArea().GetWidth());
+			x = (float)((num - minvalue) / (maxvalue - minvalue) * (double)axisGroup.GetPlotArea().GetWidth());
 			if (!axis.IsPlotOrderReversed)
 				x = points[0].X + x;
 			else
