@@ -457,9 +457,9 @@ namespace AxisRendering
                             }
                             else if (stepX < 0f && stepY < 0f)
                             {
-                                // Unlike the sibling branches, this one omits the half-step
+                                // Like the sibling branches, this one adds the half-step
                                 // centring.
-                                labelBounds.X = points[0].X + i * stepX + labelOffset;
+                                labelBounds.X = points[0].X + i * stepX + stepX / 2f + labelOffset;
                                 horizontalAlignment = Drawing4.TextAlignment.Left;
                             }
                             else if (stepX < 0f && stepY > 0f)
