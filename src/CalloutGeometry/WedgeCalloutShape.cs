@@ -38,12 +38,11 @@ namespace CalloutGeometry
                 float tipAngle;
                 if (hasAdjustments)
                 {
-                    bool hasValues = ShapeContext.AdjustmentValues.Values.Count > 0;
+                    bool hasValues = ShapeContext.AdjustmentValues.Values.Count > 1;
                     if (hasValues)
                     {
                         adjustX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]);
-                        // Needs at least two values; a list holding a single value passes the
-                        // Count > 0 check above and fails here.
+                        // Needs at least two values, which the Count > 1 check above ensures.
                         adjustY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]);
                         // Only the magnitude of each adjustment counts here; the sign is kept in
                         // adjustX/adjustY and picks the quadrant below. Example: width 200 and
@@ -62,7 +61,7 @@ namespace CalloutGeometry
                     }
                     else
                     {
-                        // Default adjustments used when the list is empty. They are kept unscaled
+                        // Default adjustments used when the list holds fewer than two values. They are kept unscaled
                         // so that only their signs feed the quadrant test, while the scaled copies
                         // below feed tipX/tipY. With a 200 x 100 rect, tipX = 140.946 and tipY =
                         // 111.957.
@@ -343,7 +342,7 @@ namespace CalloutGeometry
                 float adjustY = 0f;
                 // Unlike CreatePath, there is no early return for a tip within the size. The
                 // sector logic still runs and mostly leaves the bounds unshifted.
-                bool hasAdjustments = ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0;
+                bool hasAdjustments = ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 1;
                 if (hasAdjustments)
                 {
                     adjustX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]);
