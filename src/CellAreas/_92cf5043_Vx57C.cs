@@ -321,25 +321,25 @@ namespace CellAreas
                 }
 
                 bool valDuplicated = false;
-                for (int x = startRow; x < (startRow + totalRows); x++)
+                for (int x = cellArea.StartRow; x <= cellArea.EndRow; x++)
                 {
                     Row row = sheetCells.Rows.akb(x, true, false);
                     if (row == null)
                     {
                         continue;
                     }
-                    for (int y = startColumn; y < (startColumn + totalColumns); y++)
+                    for (int y = cellArea.StartColumn; y <= cellArea.EndColumn; y++)
                     {
                         Cell cell = row.GetCellOrNull(y);
                         if ((cell != null) && (cell.method_20() != CellKinds.CellErrorCode.Blank))
                         {
                             if (!valDuplicated)
                             {
-                                if ((x != startRow) || (y != startColumn))
+                                if ((x != cellArea.StartRow) || (y != cellArea.StartColumn))
                                 {
                                     // Looked up fresh inside the branch; the top-left cell is
                                     // fetched only when a value has to be moved into it.
-                                    Cell cell2 = sheetCells.aju(startRow, startColumn, false);
+                                    Cell cell2 = sheetCells.aju(cellArea.StartRow, cellArea.StartColumn, false);
 
                                     switch (cell.method_20())
                                     {
@@ -364,7 +364,7 @@ namespace CellAreas
 
                             // Clears every non-blank cell except the top-left, after the first
                             // value has been copied.
-                            if ((x != startRow) || (y != startColumn)) cell.PutValue((string)null);
+                            if ((x != cellArea.StartRow) || (y != cellArea.StartColumn)) cell.PutValue((string)null);
                         }
                     }
                 }
