@@ -177,9 +177,13 @@ namespace CellReferenceParsing
                     }
                     else
                         vt = Fragment.Substring(1, iLocation - 1);
-                    // The row part is not checked for non-digits here, so int.Parse throws on
-                    // input like $D1X.
-                    Row = int.Parse(Fragment.Substring(iLocation)) - 1;
+                    // Each row character is checked so input like $D1X returns false rather than
+                    // making int.Parse throw.
+                    string strRow = Fragment.Substring(iLocation);
+                    for (int i = 0; i < strRow.Length; i++)
+                        if (!char.IsDigit(strRow, i))
+                            return false;
+                    Row = int.Parse(strRow) - 1;
                     Column = CellsHelper.ColumnNameToIndex(vt);
                     // Columns beyond index 255 (past IV) are rejected in full references but not
                     // in column-only ones.
