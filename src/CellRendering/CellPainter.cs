@@ -438,6 +438,7 @@ namespace CellRendering
                 float rowHeight = (float)(Sheet.GetRowHeightInch(row) * ScaleFactors[1] * 72);
                 if (rowHeight == 0)
                     hiddenRows++;
+                hiddenColumns = 0;
                 float x = Left;
                 for (int col = startColumn;
                      col < startColumn + Cell.method_27() + hiddenColumns;
@@ -1447,6 +1448,7 @@ namespace CellRendering
                 {
                     PictureLayer.method_4(new ClipRegion(bounds));
                 }
+                PictureLayer.SNpN66QNT(icon);
             }
             else
             {
