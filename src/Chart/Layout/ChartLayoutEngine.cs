@@ -470,8 +470,8 @@ namespace ChartLayout
 				int rowHeight = ChartPainter.MeasureDataTableHeight(context, chart.GetDataTable(), plotRect);
 				if (rowHeight > chart.GetDataTable().GetRowHeight())
 				{
-					chart.GetDataTable().SetRowHeight(rowHeight);
 					int growth = rowHeight - chart.GetDataTable().GetRowHeight();
+					chart.GetDataTable().SetRowHeight(rowHeight);
 					chart.GetDataTable().Bounds.Height += growth;
 					GetWallCorners(chart);
 					if (chart.Elevation > 0 && !isAxisChart)
@@ -1472,7 +1472,7 @@ namespace ChartLayout
 					plotRect.Height -= titleSize.Height + innerPadding - space;
 				}
 			}
-			if (chart.Elevation > 0)
+			else if (chart.Elevation > 0)
 			{
 				if (edge[0].Y == edge[1].Y)
 				{
