@@ -314,11 +314,13 @@ namespace ChartLayout
                             case ChartType2.LineStackedWithDataMarkers:
                             case ChartType2.Line100PercentStackedWithDataMarkers:
                             case ChartType2.Scatter:
+                            case ChartType2.ScatterCurvesWithMarkers:
                             case ChartType2.ScatterCurves:
                             case ChartType2.ScatterLinesWithMarkers:
                             case ChartType2.ScatterLines:
                             case ChartType2.Radar:
                             case ChartType2.RadarWithDataMarkers:
+                            case ChartType2.RadarFilled:
                                 chartSeries.method_6().ZksNttDJC(lineColor);
                                 break;
                         }
