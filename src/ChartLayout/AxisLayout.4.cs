@@ -88,7 +88,7 @@ namespace ChartLayout {
                 }
                 else {
                     if (bounds.Y < size.Height + FirstSetting && axis.GetTitle().GetLabel().CanMoveVertically()) {
-                        axis.GetTitle().GetLabel().position.Y = size.Height + FirstSetting;
+                        axis.GetTitle().GetLabel().position.Y = FirstSetting;
                         return;
                     }
                     else {
@@ -766,7 +766,7 @@ namespace ChartLayout {
                         }
                         chart.SetPrimaryRadius(chart.GetSecondaryRadius() * 100 / secondPlotSize);
                         chart.SetGap((int)(chart.GetPrimaryRadius() * gapWidth / 100f));
-                        int widthSlack = plotArea.Width - (2 * chart.GetPrimaryRadius() + chart.GetGap() + 2 * chart.GetSecondaryRadius());
+                        int widthSlack = plotArea.Width - (2 * chart.GetPrimaryRadius() + chart.GetGap() + chart.GetSecondaryRadius());
                         int heightSlack = plotArea.Height - 2 * chart.GetSecondaryRadius();
                         plotArea.Inflate(-widthSlack / 2, -heightSlack / 2);
                     }
