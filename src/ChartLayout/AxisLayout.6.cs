@@ -519,7 +519,7 @@ namespace ChartLayout
 					// scale starts near the data and not at 0.
 					if (min / span >= 5.0)
 					{
-						minbefore = AxisMath.A34pYBo7e(min, spanMargin) / 2.0;
+						minbefore = AxisMath.A34pYBo7e(min, spanMargin / 2.0);
 						maxbefore = min + spanMargin;
 						interval = Math.Abs(spanStep);
 						if (AxisMath.A34pYBo7e(max, min) / interval >= 8.0)
@@ -983,8 +983,8 @@ namespace ChartLayout
 			ChartType2 type = series.method_22();
 			LabelStyle labelStyle = axis.method_9();
 			DataPoint firstPoint = series.method_10().crj(0);
-			string text = firstPoint.vmethod_6();
-			bool seriesfxLocaleDecimal = firstPoint.vmethod_7();
+			string text = firstPoint != null ? firstPoint.vmethod_6() : null;
+			bool seriesfxLocaleDecimal = firstPoint != null && firstPoint.vmethod_7();
 			bool linked = false;
 			if (labelStyle.LinkedSource && firstPoint != null)
 			{
