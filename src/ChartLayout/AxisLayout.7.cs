@@ -471,7 +471,7 @@ namespace ChartLayout
 
                 if (!axis.IsMaxValueAuto())
                 {
-                    minValue = axis.MinValue;
+                    minValue = axis.MaxValue;
                 }
                 else
                 {
