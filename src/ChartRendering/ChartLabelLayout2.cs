@@ -385,13 +385,14 @@ namespace ChartRendering
 			SizeF totalSize = MeasureHorizontalLabels(context, element, series);
 			int totalWidth = (int) (symbolSize.Width * points.Count + totalSize.Width);
 			// When every label fits side by side in one line, switch to a single row and share the
-			// spare width evenly as gaps. Points.Count is non-zero here only if the loop below
-			// runs; with no points the loop never runs.
+			// spare width evenly as gaps. Points.Count can be zero here, so the gap is only
+			// shared when there are points; with no points the loop never runs.
 			if(totalWidth <= areaWidth - EdgeMargin)
 			{
 				columns = 1;
 				rows = 1;
-				gapX = ((areaWidth - EdgeMargin - totalWidth)) / (points.Count);
+				if(points.Count > 0)
+					gapX = ((areaWidth - EdgeMargin - totalWidth)) / (points.Count);
 				gapY = (int)((areaHeight  - textSize.Height * 1) / 1);
 			}
 
