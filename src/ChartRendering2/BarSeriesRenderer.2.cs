@@ -229,7 +229,7 @@ namespace ChartRendering2
 		{
 			RectangleF c = new RectangleF( ( float )b.X, ( float )b.Y, ( float )b.Width, ( float )b.Height );
 
-			return IsPointOutside( a, c );
+			return !IsPointOutside( a, c );
 		}
 
 		private static bool IsPointOutside( PointF f, RectangleF r )
@@ -365,7 +365,7 @@ namespace ChartRendering2
 					// Maps the value to a pixel offset from baseVal. For example, lowVal 0 and an
 					// axis of 0..100 on a height of 200 put the value 25 at 50 px. An axis with
 					// yMax equal to yMin makes this divide by zero.
-					double yPx = ( yVal - lowVal ) / ( yMax - yMin ) * rect.Height;
+					double yPx = ( ( yAxis.IsLogarithmic ? yAxis.cwt( yVal ) : yVal ) - lowVal ) / ( yMax - yMin ) * rect.Height;
 
 					//标注符号
 					WKCxrum0p8MQpZJmkXJ.ErrorBar2 stickPen = pane.method_3();
@@ -722,7 +722,7 @@ namespace ChartRendering2
 
 					float yMiddle = baseVal;
 					float yVal = ( float )pointPair.YValue;
-					float yPx = ( float )( yVal - lowVal ) / ( float )( yMax - yMin ) * rect.Height;
+					float yPx = ( float )( ( yAxis.IsLogarithmic ? yAxis.cwt( yVal ) : yVal ) - lowVal ) / ( float )( yMax - yMin ) * rect.Height;
 
 					//标注符号
 					WKCxrum0p8MQpZJmkXJ.ErrorBar2 stickPen = pane.method_3();
