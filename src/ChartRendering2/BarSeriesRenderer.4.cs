@@ -511,10 +511,15 @@ namespace ChartRendering2
                         }
                     }
                     // A category whose stacked values all sum to zero has no defined percentage.
-                    // The point is dropped and nothing is added, so later indices in linePoints
-                    // shift for this series.
+                    // The point is dropped and a null placeholder keeps later indices in
+                    // linePoints in place for this series.
                     if (total == 0.0)
                     {
+                        linePoints.Add(null);
+                        if (series.Equals(b))
+                        {
+                            visiblePoints.Add(null);
+                        }
                         continue;
                     }
                     float stackHeight = (((((float)Math.Abs(stackValue)) * 100f) / ((float)total)) / ((float)(valueAxis.MaxValue - valueAxis.MinValue))) * rect.Height;
