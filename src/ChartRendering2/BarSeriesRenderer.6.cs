@@ -1025,7 +1025,7 @@ namespace ChartRendering2
                         {
                             double len1 = yAxis.WpWulqm0v(sVal.YValue);
                             //单元实际大小
-                            float widthDelta = (float)(max - len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
+                            float widthDelta = (float)(max - len1) / (float)(oScale - tScale) * chartArea.method_13().cxn();
 
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
@@ -1047,6 +1047,8 @@ namespace ChartRendering2
 
                             points.Add(pos1Arr);
                         }
+                        else
+                            aryTick.Add(null);
                     }
 
                     // The area is drawn once per series from the collected points.
