@@ -146,9 +146,9 @@ namespace ChartRendering2
 					double value = dataPoint.YValue;
 					// The signed height is measured from crossesAt, in pixels per value unit. A
 					// value above crossesAt gives a negative height, which is upward on screen. On
-					// a logarithmic axis, crossesAt, min and max were converted first and the
-					// value here is not.
-					float barHeight = (float)(crossesAt - value) / (float)(max - min) * plotArea.Height;
+					// a logarithmic axis, the value goes through cwt like crossesAt, min and
+					// max.
+					float barHeight = (float)(crossesAt - ((!valueAxis.IsLogarithmic) ? value : valueAxis.cwt(value))) / (float)(max - min) * plotArea.Height;
 					bool flag = false;
 					// A bar of zero height still gets a layout entry, but no data label is laid
 					// out for it.
@@ -417,7 +417,7 @@ namespace ChartRendering2
 				if (dataPoint != null && !dataPoint.imethod_0())
 				{
 					double value = dataPoint.YValue;
-					float barHeight = (float)(crossesAt - value) / (float)(max - min) * plotArea.Height;
+					float barHeight = (float)(crossesAt - ((!valueAxis.IsLogarithmic) ? value : valueAxis.cwt(value))) / (float)(max - min) * plotArea.Height;
 					bool flag = false;
 					if (barHeight == 0f)
 					{
