@@ -74,12 +74,12 @@ namespace ChartRendering5
                     continue;
                 // Points outside the axis range are dropped rather than clipped, so a bubble is
                 // never drawn centred beyond the plot edge.
-                if (p.YValue > yMax || p.YValue < yMin || p.XValue > xMax || p.XValue < xMin)
+                if (p.YValue > yAxis.MaxValue || p.YValue < yAxis.MinValue || p.XValue > xAxis.MaxValue || p.XValue < xAxis.MinValue)
                     continue;
 
                 // Pixel offset from the left edge. When the axis is reversed it is measured back
                 // from the right edge instead.
-                double dw = (float)xUnit * (p.XValue - xMin);
+                double dw = (float)xUnit * ((xAxis.IsLogarithmic ? xAxis.cwt(p.XValue) : p.XValue) - xMin);
                 if (xAxis.IsPlotOrderReversed)
                     dw = (area.X + area.Width) - dw;
                 else
@@ -88,7 +88,7 @@ namespace ChartRendering5
                 double dx = YLineHeight;
                 // The vertical offset is measured from YMaxTemp, not from yMin, and YLineHeight is
                 // the pixel row that corresponds to it.
-                double dy = (p.YValue - YMaxTemp) / (yMax - yMin) * area.Height;
+                double dy = ((yAxis.IsLogarithmic ? yAxis.cwt(p.YValue) : p.YValue) - YMaxTemp) / (yMax - yMin) * area.Height;
                 ErrorBar2 xErrorBar = serie.GetXErrorBar();
                 System.Drawing.PointF center = new System.Drawing.PointF((float)(dw), YLineHeight);
 
@@ -123,14 +123,15 @@ namespace ChartRendering5
                     // as the point position.
                     minusLength = (float)(minusValue / (xMax - xMin) * area.Width);
                     plusLength = (float)(plusValue / (xMax - xMin) * area.Width);
-                    // The Y shift depends on the direction of the Y axis: upward when normal,
-                    // downward when reversed.
-                    if (yAxis.IsPlotOrderReversed == false)
-                        center.Y = center.Y - (float)dy;
-                    else
-                        center.Y = center.Y + (float)dy;
                 }
-                xErrorBar.dbd(center, minusLength, plusLength);
+                // The Y shift depends on the direction of the Y axis: upward when normal,
+                // downward when reversed.
+                if (yAxis.IsPlotOrderReversed == false)
+                    center.Y = center.Y - (float)dy;
+                else
+                    center.Y = center.Y + (float)dy;
+                if (xErrorBar != null)
+                    xErrorBar.dbd(center, minusLength, plusLength);
 
                 ErrorBar2 yErrorBar = serie.method_3();
                 minusValue = 0;
@@ -163,7 +164,8 @@ namespace ChartRendering5
                     minusLength = (float)minusValue / (float)(yMax - yMin) * area.Height;
                     plusLength = (float)plusValue / (float)(yMax - yMin) * area.Height;
                 }
-                yErrorBar.dbd(center, minusLength, plusLength);
+                if (yErrorBar != null)
+                    yErrorBar.dbd(center, minusLength, plusLength);
 
                 // Same direction rule as the error bar centre, so the bubble and its bars share
                 // one centre.
