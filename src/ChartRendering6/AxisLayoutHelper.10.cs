@@ -123,6 +123,8 @@ namespace ChartRendering6
 					// Labels that fit along the axis. Example: width 300, height 20 gives
 					// scaleCount 15; with maxCount 40, majorCount is 40/15 rounded up, 3.
 					int scaleCount = (int)(width / (height + overlap));
+					if(scaleCount == 0)
+						scaleCount = 1;
 					// Ceiling division: how many base units each major tick must span so that no
 					// more than scaleCount labels are drawn.
 					int majorCount =  maxCount% scaleCount == 0? maxCount/scaleCount :maxCount/scaleCount +1;
@@ -254,6 +256,8 @@ namespace ChartRendering6
 						height = height *2;
 
 					int scaleCount1 = (int)(width / (height + overlap));
+					if(scaleCount1 == 0)
+						scaleCount1 = 1;
 					int majorCount =  maxCount% scaleCount1 == 0? maxCount/scaleCount1 :maxCount/scaleCount1 +1;
 					if(axis.BaseUnitScale == TimeUnit2.Days)
 					{
@@ -780,8 +784,8 @@ namespace ChartRendering6
              ChartArea chartArea = axis.IpPthpHCw();
              LabelStyle labelStyle = axis.method_10();
              DataPoint fmtLink = chart.method_9().dSJN7OMu2(0);
-			string numFormat = fmtLink.vmethod_6();
-			bool isPercent = fmtLink.vmethod_7();
+			string numFormat = fmtLink != null ? fmtLink.vmethod_6() : null;
+			bool isPercent = fmtLink != null && fmtLink.vmethod_7();
 
 
 			bool isSourceLinked = false;
