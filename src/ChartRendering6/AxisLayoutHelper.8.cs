@@ -221,8 +221,8 @@ namespace ChartRendering6
 			// The first point supplies the number format. Linked formatting applies only when the
 			// label style links to its source.
 			bc.DataPoint point = series.GetPoints().GetPoint(0);
-			string format = point.GetNumberFormat();
-			bool formatFlag = point.GetFormatFlag();
+			string format = (point != null) ? point.GetNumberFormat() : null;
+			bool formatFlag = (point != null) && point.GetFormatFlag();
 			bool linked = false;
 			if (labelStyle.LinkedSource && point != null)
 			{
