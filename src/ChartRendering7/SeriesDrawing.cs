@@ -115,7 +115,7 @@ namespace ChartRendering7
                     // Height is the distance from the base value as a fraction of the axis range.
                     // For example, base 0, range 0..50, value 25 and a plot 200 px high give 100
                     // px above the baseline.
-                    double height = (value - baseValue) / (maxValue - minValue) * plotArea.Height;
+                    double height = ((valueAxis.IsLogarithmic ? AxisMath.EsGO2c6q5(value) : value) - baseValue) / (maxValue - minValue) * plotArea.Height;
                     if (!valueAxis.IsPlotOrderReversed)
                         y -= height;
                     else
@@ -139,7 +139,8 @@ namespace ChartRendering7
                         minusHeight = (float)minus / (float)(maxValue - minValue) * plotArea.Height;
                         plusHeight = (float)plus / (float)(maxValue - minValue) * plotArea.Height;
                     }
-                    errorBar.csa(location, minusHeight, plusHeight);
+                    if (errorBar != null)
+                        errorBar.csa(location, minusHeight, plusHeight);
                 }
                 else if (point == null)
                     missing.Add(index);
@@ -217,7 +218,8 @@ namespace ChartRendering7
                         minusHeight = (float)minus / (float)(valueAxis.MaxValue - valueAxis.MinValue) * plotArea.Height;
                         plusHeight = (float)plus / (float)(valueAxis.MaxValue - valueAxis.MinValue) * plotArea.Height;
                     }
-                    errorBar.csa(location, minusHeight, plusHeight);
+                    if (errorBar != null)
+                        errorBar.csa(location, minusHeight, plusHeight);
                 }
                 else if (point == null)
                     missing.Add(index);
@@ -331,7 +333,8 @@ namespace ChartRendering7
                                 minusHeight = (float)minus / (float)(valueAxis.MaxValue - valueAxis.MinValue) * plotArea.Height;
                                 plusHeight = (float)plus / (float)(valueAxis.MaxValue - valueAxis.MinValue) * plotArea.Height;
                             }
-                            errorBar.csa(location, minusHeight, plusHeight);
+                            if (errorBar != null)
+                                errorBar.csa(location, minusHeight, plusHeight);
                         }
                     }
                     else
@@ -421,7 +424,8 @@ namespace ChartRendering7
                                 minusHeight = (float)minus / (float)(valueAxis.MaxValue - valueAxis.MinValue) * plotArea.Height;
                                 plusHeight = (float)plus / (float)(valueAxis.MaxValue - valueAxis.MinValue) * plotArea.Height;
                             }
-                            errorBar.csa(location, minusHeight, plusHeight);
+                            if (errorBar != null)
+                                errorBar.csa(location, minusHeight, plusHeight);
                         }
                     }
                     else
@@ -544,7 +548,8 @@ namespace ChartRendering7
                                 minusHeight = (float)minus / (float)(valueAxis.MaxValue - valueAxis.MinValue) * plotArea.Height;
                                 plusHeight = (float)plus / (float)(valueAxis.MaxValue - valueAxis.MinValue) * plotArea.Height;
                             }
-                            errorBar.csa(location, minusHeight, plusHeight);
+                            if (errorBar != null)
+                                errorBar.csa(location, minusHeight, plusHeight);
                         }
                     }
                     else
@@ -645,7 +650,8 @@ namespace ChartRendering7
                                 minusHeight = (float)minus / (float)(valueAxis.MaxValue - valueAxis.MinValue) * plotArea.Height;
                                 plusHeight = (float)plus / (float)(valueAxis.MaxValue - valueAxis.MinValue) * plotArea.Height;
                             }
-                            errorBar.csa(location, minusHeight, plusHeight);
+                            if (errorBar != null)
+                                errorBar.csa(location, minusHeight, plusHeight);
                         }
                     }
                     else
@@ -1181,7 +1187,6 @@ namespace ChartRendering7
             bands.Add(top);
             if (!hasValue)
             {
-                bands.Add(null);
                 return null;
             }
             // When method_39 holds, a single label is added for the first point, at the plot
