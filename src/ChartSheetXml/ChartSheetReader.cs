@@ -220,7 +220,7 @@ namespace ChartSheetXml
 				while (a.NodeType != XmlNodeType.EndElement)
 				{
 					a.MoveToContent();
-					if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700176))
+					if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700176) && !a.IsEmptyElement)
 					{
 						a.Read();
 						while (a.NodeType != XmlNodeType.EndElement)
