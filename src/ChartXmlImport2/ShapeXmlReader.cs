@@ -752,9 +752,10 @@ namespace ChartXmlImport2
                     // The buffer is sized from the archive entry's length, cast to int, so the
                     // whole entry is meant to end up in ImageData as one array.
                     Byte[] data = new byte[(int)archiveEntry.bwwNpjE9qV()];
-                    // A single Read call fills the buffer; the number of bytes it actually
-                    // returned is not checked.
-                    stream.Read(data, 0, (int)archiveEntry.bwwNpjE9qV());
+                    // Read is called repeatedly until the buffer is full or the stream ends.
+                    int offset = 0, count;
+                    while (offset < data.Length && (count = stream.Read(data, offset, data.Length - offset)) > 0)
+                        offset += count;
                     texture.ImageData = data;
                     // The file name without its folder is added to a list on the workbook object,
                     // after the bytes have been read into the texture.
