@@ -381,7 +381,7 @@ namespace ChartXmlWriter
             }
             if ((effects != null) && !effects.IsEmpty())
             {
-                writer.WriteStartElement("a:sp3d", null);
+                writer.WriteStartElement("a:effectLst", null);
                 if (effects.GetPresetShadow() != null)
                 {
                     this.WritePresetShadow(writer, effects.GetPresetShadow());
@@ -1093,7 +1093,7 @@ namespace ChartXmlWriter
                 {
                     // The element stays open so the modifiers can be nested inside it. The single
                     // WriteEndElement at the end closes whichever branch opened it.
-                    writer.WriteStartElement("a:schemeClr", "val", null);
+                    writer.WriteStartElement("a:schemeClr", null);
                     writer.WriteAttributeString("val", themeColor);
                     written = true;
                 }
@@ -1104,13 +1104,13 @@ namespace ChartXmlWriter
                 // scheme name.
                 if (color.Kind() == ColorType.Theme)
                 {
-                    writer.WriteStartElement("a:schemeClr", "val", null);
+                    writer.WriteStartElement("a:schemeClr", null);
                     string str = EnumConverters.GetNormalizedNameByIndex(color.GetRgbValue());
                     writer.WriteAttributeString("val", str);
                 }
                 else
                 {
-                    writer.WriteStartElement("a:srgbClr", "val", null);
+                    writer.WriteStartElement("a:srgbClr", null);
                     // An RGB colour is formatted straight from its stored value. Any other kind is
                     // resolved through the workbook first.
                     if (color.Kind() == ColorType.RGB)
@@ -1123,11 +1123,11 @@ namespace ChartXmlWriter
                     }
                 }
             }
-            // An alpha other than -1 is stored into the colour's own modifier list. This changes
-            // the passed colour object, not just the output.
+            // An alpha other than -1 is written as an alpha modifier. The passed colour object is
+            // not changed.
             if (alpha != -1)
             {
-                ApplyModifierValue(color, alpha);
+                WriteValueElement(writer, "a:alpha", "val", EnumConverters.FormatInt(alpha));
             }
             if (color.GetTints() != null)
             {
@@ -1145,7 +1145,7 @@ namespace ChartXmlWriter
                             writer.WriteElementString("a:" + effectName, null);
                             continue;
                         }
-                        WriteValueElement(writer, "a:effect", effectName, EnumConverters.FormatInt(current.Value));
+                        WriteValueElement(writer, "a:" + effectName, "val", EnumConverters.FormatInt(current.Value));
                     }
                 }
             }
@@ -1234,10 +1234,10 @@ namespace ChartXmlWriter
         [MarkerAttribute(true)]
         private static void WriteValueElement(XmlTextWriter writer, string prefix, string name, string value)
         {
-            // The element name is built as prefix, then ":", then name. For example, "a:lumMod"
-            // and "val" give "a:lumMod:val".
-            writer.WriteStartElement(prefix + ":" + name, null);
-            writer.WriteAttributeString("val", value);
+            // The element is named by prefix and carries one attribute named by name. For example,
+            // "a:lumMod" and "val" give an a:lumMod element with a val attribute.
+            writer.WriteStartElement(prefix, null);
+            writer.WriteAttributeString(name, value);
             writer.WriteEndElement();
         }
 
