@@ -400,8 +400,8 @@ namespace Charting.Axes
 				ChartEnums.ChartType2 chartType = series.GetChartType();
 				Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
 				bc.DataPoint firstPoint = series.GetPoints().GetAt(0);
-				string numberFormat = firstPoint.GetNumberFormat();
-				bool sourceLinked = firstPoint.IsSourceLinked();
+				string numberFormat = firstPoint != null ? firstPoint.GetNumberFormat() : "";
+				bool sourceLinked = firstPoint != null && firstPoint.IsSourceLinked();
 				bool useSourceFormat = false;
 				if(labelStyle.LinkedSource && firstPoint!=null)
 					useSourceFormat = true;
