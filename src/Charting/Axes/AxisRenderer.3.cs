@@ -711,7 +711,7 @@ namespace Charting.Axes
                             axis.method_10().method_2(MathHelper.DuNYBLqfi(sampleSize.Width * axis.method_10().Offset / offsetScale));
                         }
                         string label;
-                        if (pass <= 0)
+                        if (labelTexts[index] == null)
                         {
                             label = "";
                             if (useSourceFormat)
@@ -848,11 +848,11 @@ namespace Charting.Axes
                 }
                 else if (isVertical)
                 {
-                    slotSize = plotRect.Height / slotCount * axis.TickLabelSpacing;
+                    slotSize = plotRect.Height / slotCount;
                 }
                 else
                 {
-                    slotSize = plotRect.Width / slotCount * axis.TickLabelSpacing;
+                    slotSize = plotRect.Width / slotCount;
                 }
                 Size sampleSize = new Size(0, 0);
                 for (int index = 0; index < values.Count; index++)
