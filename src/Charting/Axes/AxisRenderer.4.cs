@@ -107,12 +107,12 @@ namespace Charting.Axes
             // The axis line runs upward from the anchor point by the plot height given by cxn.
             b.method_5().T9psCURnb(pointF.X, pointF.Y, pointF.X, pointF.Y - metrics.cxn());
             LabelStyle labelStyle = b.method_10();
-            // The first point of the first series is dereferenced here. The null check on line 92
-            // comes after these calls, so it cannot protect them.
+            // The first point of the first series is read here. A missing series or point leaves
+            // the name empty and the link flag false.
             Series2 series = chartArea.method_7().cwx(0);
-            DataPoint dataPoint = series.method_9().dSJN7OMu2(0);
-            string name = dataPoint.vmethod_6();
-            bool linked = dataPoint.vmethod_7();
+            DataPoint dataPoint = series?.method_9().dSJN7OMu2(0);
+            string name = dataPoint?.vmethod_6();
+            bool linked = dataPoint != null && dataPoint.vmethod_7();
             bool sourceLinked = false;
             if (labelStyle.LinkedSource && dataPoint != null)
             {
@@ -284,8 +284,8 @@ namespace Charting.Axes
                         break;
                 }
                 // For example, a minor unit of 5 over a range of 0 to 100 on 200 pixels gives a
-                // step of 10. If MinorUnit is 0 the step is 0; the end tick is then redrawn on
-                // every pass, and the loop never ends.
+                // step of 10. If MinorUnit is 0 the step is 0, and only the starting tick is
+                // drawn.
                 float num = (float)(b.MinorUnit / (b.MaxValue - b.MinValue) * (double)(g - e));
                 float num2;
                 if (!b.IsPlotOrderReversed)
@@ -312,7 +312,7 @@ namespace Charting.Axes
                     }
                     num3 += num;
                 }
-                while (e <= num3 && num3 <= g);
+                while (num != 0f && e <= num3 && num3 <= g);
             }
         }
 
