@@ -142,10 +142,13 @@ namespace Charting.Axes
 								bounds.Height = axis.cwr;
 							}
 						}
-						// Width and height are reset here whatever the branch, so the sizes set
-						// above never reach the draw call.
-						bounds.Width = axis.GJXIaml8Z;
-						bounds.Height = axis.cwr;
+						// Width and height fall back to the axis label size only when no branch
+						// above set them.
+						if (bounds.Width == 0f && bounds.Height == 0f)
+						{
+							bounds.Width = axis.GJXIaml8Z;
+							bounds.Height = axis.cwr;
+						}
 						AxisRenderer.xZ6E8duX3(context, Rectangle.Round(bounds), label, labelStyle.Rotation, labelStyle.Font, labelStyle.FontColor, Drawing4.TextAlignment.cEi, Drawing4.TextAlignment.cEi);
 					}
 				}
