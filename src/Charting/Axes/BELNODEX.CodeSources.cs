@@ -582,8 +582,8 @@ namespace Charting.Axes
 				// The first data point supplies the source number format used when the label style
 				// is linked to the source.
 				DataPoint firstPoint = series.GetPoints().GetPoint(0);
-				string numberFormat = firstPoint.GetNumberFormat();
-				bool isSourceLinked = firstPoint.IsSourceLinked();
+				string numberFormat = firstPoint != null ? firstPoint.GetNumberFormat() : null;
+				bool isSourceLinked = firstPoint != null && firstPoint.IsSourceLinked();
 				bool useSourceFormat = false;
 				if (labelStyle.LinkedSource && firstPoint != null)
 				{
@@ -691,9 +691,9 @@ namespace Charting.Axes
 						double labelValue = axis.IsLogarithmic ? axis.FromLogValue(value) : value;
 						if ((index - 1 > 0) ? !(Math.Abs(MathHelper.Subtract(majorUnit, Math.Abs(MathHelper.Subtract(value, Convert.ToDouble(axis.TickValues[index - 1]))))) / majorUnit > tolerance) : (index + 1 >= axis.TickValues.Count || !(Math.Abs(MathHelper.Subtract(majorUnit, Math.Abs(MathHelper.Subtract(value, Convert.ToDouble(axis.TickValues[index + 1]))))) / majorUnit > tolerance)))
 						{
-							// With reversed order, y maps MinValue to the top, using the raw
-							// rather than log-converted range.
-							float y = (float)((double)bounds.Y + (value - axis.MinValue) / (axis.MaxValue - axis.MinValue) * (double)bounds.Height);
+							// With reversed order, y maps minValue to the top, using the same
+							// log-converted range as the ticks.
+							float y = (float)((double)bounds.Y + (value - minValue) / (maxValue - minValue) * (double)bounds.Height);
 							if (axis.LabelPosition != 0)
 							{
 								if (AxisLayoutHelper.IsDateBasedChartType(chartType))
@@ -888,9 +888,9 @@ namespace Charting.Axes
 					axis.GetAxisLine().DrawLine(axisX - axis.GetMinorTickLength(), position, axisX, position);
 				}
 				position += step;
-				// The loop ends as soon as the position leaves the range from top to bottom. The
-				// tick at the start position is always drawn.
-				if (!(top <= position))
+				// The loop ends as soon as the position leaves the range from top to bottom, or
+				// at once on a step of 0. The tick at the start position is always drawn.
+				if (step == 0f || !(top <= position))
 				{
 					break;
 				}
