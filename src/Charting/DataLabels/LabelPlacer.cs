@@ -137,6 +137,7 @@ namespace Charting.DataLabels
 			case ChartEnums.ChartType2.ScatterCurvesWithMarkers:
 			case ChartEnums.ChartType2.ScatterCurves:
 			case ChartEnums.ChartType2.Radar:
+			case ChartEnums.ChartType2.RadarWithDataMarkers:
 			case ChartEnums.ChartType2.Bubble:
 				return false;
 			}
@@ -213,11 +214,8 @@ namespace Charting.DataLabels
 						markerSize = (float)((int)(markerSize * context.imethod_51() / 72f + 0.5));
 					}
 				}
-				// The computed size is written back onto the series marker. Every later draw of
-				// this series' marker therefore uses the legend-sized value, and a second call
-				// starts from the new size.
-				series.method_8().MarkerSize = (int)markerSize;
-				LabelPlacer.DrawMarker(context, centerX, centerY, series.method_8(), series.method_8().MarkerSize, true);
+				// The computed size is only passed to DrawMarker and is not stored on the series.
+				LabelPlacer.DrawMarker(context, centerX, centerY, series.method_8(), (float)((int)markerSize), true);
 			}
 		}
 
