@@ -791,7 +791,7 @@ namespace Charting.Pie
 					if (sweep == 0d) sweep = 0.001;
 					// ApplyExplosionOffset leaves a translation on the context. Each explosion
 					// branch must be paired with ResetTransform after the slice is drawn.
-					if (point.Explosion > 0f) ApplyExplosionOffset(point, primaryRect, startAngle, (float)(sweep == 0d ? 0.01 : sweep), polarAngle);
+					if (point != null && point.Explosion > 0f) ApplyExplosionOffset(point, primaryRect, startAngle, (float)(sweep == 0d ? 0.01 : sweep), polarAngle);
 					GraphicsPath slice = new GraphicsPath();
 					slice.AddPie(primaryRect.X, primaryRect.Y, primaryRect.Width, primaryRect.Height, (float)startAngle, (float)sweep);
 					Brush brush;
@@ -806,7 +806,7 @@ namespace Charting.Pie
 					}
 					context.FillPath(brush, slice);
 					if (brush != null) brush.Dispose();
-					if (point.Explosion > 0f) context.ResetTransform();
+					if (point != null && point.Explosion > 0f) context.ResetTransform();
 					startAngle += sweep;
 					polarAngle -= sweep;
 				}
@@ -843,14 +843,14 @@ namespace Charting.Pie
 						pen = new Pen(color);
 					sweep = GetSweepAngle(primaryValues[i], primaryTotal);
 					if (sweep == 0d) sweep = 0.001;
-					if (point.Explosion > 0f) ApplyExplosionOffset(point, primaryRect, startAngle, (float)(sweep == 0d ? 0.01 : sweep), polarAngle);
+					if (point != null && point.Explosion > 0f) ApplyExplosionOffset(point, primaryRect, startAngle, (float)(sweep == 0d ? 0.01 : sweep), polarAngle);
 					GraphicsPath border = new GraphicsPath();
 					if (sweep == 360d)
 						border.AddArc(primaryRect, (float)startAngle, (float)sweep);
 					else
 						border.AddPie(primaryRect.X, primaryRect.Y, primaryRect.Width, primaryRect.Height, (float)startAngle, (float)sweep);
 					context.DrawPath(pen, border);
-					if (point.Explosion > 0f) context.ResetTransform();
+					if (point != null && point.Explosion > 0f) context.ResetTransform();
 					if (pen != null) pen.Dispose();
 					startAngle += sweep;
 					polarAngle -= sweep;
@@ -934,7 +934,7 @@ namespace Charting.Pie
 					PointF secondaryBottom = new PointF((float)(secondaryX + secondaryRadius * Math.Cos(-lineAngle)), (float)(secondaryY - secondaryRadius * Math.Sin(-lineAngle)));
 					// The aggregate slice is centred on 0 degrees, so its explosion moves it
 					// straight right, and only X is shifted.
-					if (otherPoint.Explosion > 0f)
+					if (otherPoint != null && otherPoint.Explosion > 0f)
 					{
 						float shift = (float)(primaryRadius * otherPoint.Explosion / 100d);
 						primaryTop.X += shift;
@@ -943,7 +943,7 @@ namespace Charting.Pie
 					// If no secondary slice contains the angle, FindSliceAtAngle returns -1.
 					int sliceIndex = FindSliceAtAngle(sliceStarts, sliceSweeps, lineAngle * 180d / Math.PI);
 					DataPoint slicePoint = series.GetPoints().GetPoint(primaryValues.Length - 1 + sliceIndex);
-					if (slicePoint.Explosion > 0f)
+					if (sliceIndex >= 0 && slicePoint.Explosion > 0f)
 					{
 						float shift = (float)(secondaryRadius * slicePoint.Explosion / 100d);
 						double midAngle = (360d - sliceStarts[sliceIndex] - sliceSweeps[sliceIndex] / 2d) * Math.PI / 180d % 6.283185307179586;
@@ -952,7 +952,7 @@ namespace Charting.Pie
 					}
 					sliceIndex = FindSliceAtAngle(sliceStarts, sliceSweeps, 360d - lineAngle * 180d / Math.PI);
 					slicePoint = series.GetPoints().GetPoint(primaryValues.Length - 1 + sliceIndex);
-					if (slicePoint.Explosion > 0f)
+					if (sliceIndex >= 0 && slicePoint.Explosion > 0f)
 					{
 						float shift = (float)(secondaryRadius * slicePoint.Explosion / 100d);
 						double midAngle = (360d - sliceStarts[sliceIndex] - sliceSweeps[sliceIndex] / 2d) * Math.PI / 180d % 6.283185307179586;
@@ -979,7 +979,7 @@ namespace Charting.Pie
 					PointF secondaryTop = new PointF((float)(secondaryX + secondaryRadius * Math.Cos(Math.PI - lineAngle)), (float)(secondaryY - secondaryRadius * Math.Sin(Math.PI - lineAngle)));
 					PointF primaryBottom = new PointF((float)(primaryX + primaryRadius * Math.Cos(-startAngle)), (float)(primaryY - primaryRadius * Math.Sin(-startAngle)));
 					PointF secondaryBottom = new PointF((float)(secondaryX + secondaryRadius * Math.Cos(lineAngle + Math.PI)), (float)(secondaryY - secondaryRadius * Math.Sin(lineAngle + Math.PI)));
-					if (otherPoint.Explosion > 0f)
+					if (otherPoint != null && otherPoint.Explosion > 0f)
 					{
 						float shift = (float)(primaryRadius * otherPoint.Explosion / 100d);
 						primaryTop.X += shift;
@@ -987,7 +987,7 @@ namespace Charting.Pie
 					}
 					int sliceIndex = FindSliceAtAngle(sliceStarts, sliceSweeps, lineAngle * 180d / Math.PI);
 					DataPoint slicePoint = series.GetPoints().GetPoint(primaryValues.Length - 1 + sliceIndex);
-					if (slicePoint.Explosion > 0f)
+					if (sliceIndex >= 0 && slicePoint.Explosion > 0f)
 					{
 						float shift = (float)(secondaryRadius * slicePoint.Explosion / 100d);
 						double midAngle = (360d - sliceStarts[sliceIndex] - sliceSweeps[sliceIndex] / 2d) * Math.PI / 180d % 6.283185307179586;
@@ -996,7 +996,7 @@ namespace Charting.Pie
 					}
 					sliceIndex = FindSliceAtAngle(sliceStarts, sliceSweeps, 360d - lineAngle * 180d / Math.PI);
 					slicePoint = series.GetPoints().GetPoint(primaryValues.Length - 1 + sliceIndex);
-					if (slicePoint.Explosion > 0f)
+					if (sliceIndex >= 0 && slicePoint.Explosion > 0f)
 					{
 						float shift = (float)(secondaryRadius * slicePoint.Explosion / 100d);
 						double midAngle = (360d - sliceStarts[sliceIndex] - sliceSweeps[sliceIndex] / 2d) * Math.PI / 180d % 6.283185307179586;
@@ -1237,7 +1237,7 @@ namespace Charting.Pie
 					}
 					sweep = GetSweepAngle(primaryValues[i], primaryTotal);
 					if (sweep == 0d) sweep = 0.001;
-					if (point.Explosion > 0f) ApplyExplosionOffset(point, primaryRect, startAngle, (float)(sweep == 0d ? 0.01 : sweep), polarAngle);
+					if (point != null && point.Explosion > 0f) ApplyExplosionOffset(point, primaryRect, startAngle, (float)(sweep == 0d ? 0.01 : sweep), polarAngle);
 					GraphicsPath slice = new GraphicsPath();
 					slice.AddPie(primaryRect.X, primaryRect.Y, primaryRect.Width, primaryRect.Height, (float)startAngle, (float)sweep);
 					Brush brush;
@@ -1251,7 +1251,7 @@ namespace Charting.Pie
 					}
 					context.FillPath(brush, slice);
 					if (brush != null) brush.Dispose();
-					if (point.Explosion > 0f) context.ResetTransform();
+					if (point != null && point.Explosion > 0f) context.ResetTransform();
 					startAngle += sweep;
 					polarAngle -= sweep;
 				}
@@ -1286,7 +1286,7 @@ namespace Charting.Pie
 						pen = new Pen(color);
 					sweep = GetSweepAngle(primaryValues[i], primaryTotal);
 					if (sweep == 0d) sweep = 0.001;
-					if (point.Explosion > 0f) ApplyExplosionOffset(point, primaryRect, startAngle, (float)(sweep == 0d ? 0.01 : sweep), polarAngle);
+					if (point != null && point.Explosion > 0f) ApplyExplosionOffset(point, primaryRect, startAngle, (float)(sweep == 0d ? 0.01 : sweep), polarAngle);
 					GraphicsPath border = new GraphicsPath();
 					if (sweep == 360d)
 						border.AddArc(primaryRect, (float)startAngle, (float)sweep);
@@ -1294,7 +1294,7 @@ namespace Charting.Pie
 						border.AddPie(primaryRect.X, primaryRect.Y, primaryRect.Width, primaryRect.Height, (float)startAngle, (float)sweep);
 					context.DrawPath(pen, border);
 					if (pen != null) pen.Dispose();
-					if (point.Explosion > 0f) context.ResetTransform();
+					if (point != null && point.Explosion > 0f) context.ResetTransform();
 					startAngle += sweep;
 					polarAngle -= sweep;
 				}
@@ -1337,7 +1337,7 @@ namespace Charting.Pie
 					double lineAngle = Math.Acos(primaryRadius / distance) + Math.Asin(secondarySize / distance);
 					PointF pieTop = new PointF((float)(primaryX + primaryRadius * Math.Cos(lineAngle)), (float)(primaryY - primaryRadius * Math.Sin(lineAngle)));
 					PointF pieBottom = new PointF((float)(primaryX + primaryRadius * Math.Cos(-lineAngle)), (float)(primaryY - primaryRadius * Math.Sin(-lineAngle)));
-					if (otherPoint.Explosion > 0f)
+					if (otherPoint != null && otherPoint.Explosion > 0f)
 					{
 						float shift = (float)(primaryRadius * otherPoint.Explosion / 100d);
 						pieTop.X += shift;
@@ -1353,7 +1353,7 @@ namespace Charting.Pie
 					double lineAngle = Math.Abs(primaryValues[0]) / primaryTotal * Math.PI;
 					PointF pieTop = new PointF((float)(primaryX + primaryRadius * Math.Cos(lineAngle)), (float)(primaryY - primaryRadius * Math.Sin(lineAngle)));
 					PointF pieBottom = new PointF((float)(primaryX + primaryRadius * Math.Cos(-lineAngle)), (float)(primaryY - primaryRadius * Math.Sin(-lineAngle)));
-					if (otherPoint.Explosion > 0f)
+					if (otherPoint != null && otherPoint.Explosion > 0f)
 					{
 						float shift = (float)(primaryRadius * otherPoint.Explosion / 100d);
 						pieTop.X += shift;
@@ -2474,7 +2474,7 @@ namespace Charting.Pie
 						}
 					}
 				}
-				SortByAngle(series, group, first, last + moved - 1, ascending);
+				SortByAngle(series, group, first, first + moved - 1, ascending);
 				SortByAngle(series, group, first + moved + 1, last, ascending);
 			}
 		}
