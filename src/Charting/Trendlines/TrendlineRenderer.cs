@@ -759,7 +759,7 @@ namespace Charting.Trendlines
 		
 		/// <summary>
 		/// Needs at least two points. Smooth mode uses a GDI+ cardinal spline; otherwise the points
-		/// are added as a polygon with straight edges.
+		/// are joined by straight lines in an open figure.
 		/// </summary>
 		internal static void DrawCurveThroughPoints(Drawing2.RenderContext context, System.Collections.IList points, CustomLegendItem trendline, bool smooth)
 		{
@@ -774,7 +774,7 @@ namespace Charting.Trendlines
 				if (smooth)
 					path.AddCurve(pointArray);
 				else
-					path.AddPolygon(pointArray);
+					path.AddLines(pointArray);
 				
 				trendline.GetLine().DrawPath(path);
 			}
@@ -1193,7 +1193,7 @@ namespace Charting.Trendlines
 											text = text + formatted[1] + Resources2.FeatureFlags.GetString(255294);
 									}
 									
-									if (coefficients[2] != 0)
+									if (coefficients.Length > 2 && coefficients[2] != 0)
 									{
 										if (coefficients[2] > 0)
 											text += Resources2.FeatureFlags.GetString(255300);
