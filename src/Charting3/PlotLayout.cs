@@ -644,8 +644,8 @@ namespace Charting3
 						int requiredHeight = Charting.DataTables.DataTableRenderer.MeasureDataTableHeight(context, chart.method_4(), bounds);
 						if (requiredHeight > chart.method_4().method_3())
 						{
-							chart.method_4().method_4(requiredHeight);
 							int growth = requiredHeight - chart.method_4().method_3();
+							chart.method_4().method_4(requiredHeight);
 							chart.method_4().NcLUQ2fDH.Height += growth;
 							GetCornerPoints(chart);
 							bool raised = chart.Elevation > 0 && !isHorizontal;
@@ -1660,6 +1660,11 @@ namespace Charting3
 						bounds.Height -= titleSize.Height + InnerPadding - spaceBelow;
 					}
 				}
+				if (chart.method_8().imethod_3() || !chart.IsInnerMode)
+				{
+					Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, false);
+				}
+				return;
 			}
 			if (chart.Elevation > 0)
 			{
