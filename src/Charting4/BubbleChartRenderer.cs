@@ -51,10 +51,12 @@ namespace Charting4
                         if (!point.IsXEmpty())
                         {
                             // Points outside either axis range are skipped. The range test uses
-                            // the raw X and Y values even when an axis is logarithmic.
-                            if (!(point.YValue > valueMax) && !(point.YValue < valueMin) && !(point.XValue > categoryMax) && !(point.XValue < categoryMin))
+                            // the X and Y values in the same units as the axis bounds.
+                            double xValue = (categoryAxis.IsLogarithmic ? fd.AxisMath.Log10(point.XValue) : point.XValue);
+                            double pointY = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(point.YValue) : point.YValue);
+                            if (!(pointY > valueMax) && !(pointY < valueMin) && !(xValue > categoryMax) && !(xValue < categoryMin))
                             {
-                                double x = (float)xScale * (point.XValue - categoryMin);
+                                double x = (float)xScale * (xValue - categoryMin);
                                 if (categoryAxis.IsPlotOrderReversed)
                                 {
                                     x = (double)(plotArea.X + plotArea.Width) - x;
@@ -64,7 +66,7 @@ namespace Charting4
                                     x = (double)plotArea.X + x;
                                 }
                                 double y = (double)baseY;
-                                double yValue = point.YValue;
+                                double yValue = pointY;
                                 // The offset is measured in pixels from baseY, so baseY must be
                                 // the pixel position of baseValue.
                                 double yOffset = (yValue - baseValue) / (valueMax - valueMin) * (double)plotArea.Height;
@@ -99,8 +101,8 @@ namespace Charting4
                                     if (!valueAxis.IsPlotOrderReversed)
                                     {
                                         // Only in this branch is location moved to the bubble's Y.
-                                        // The Y error bar below reuses location, so without an X
-                                        // error bar it stays at baseY.
+                                        // The Y error bar below reuses location, and moves it
+                                        // itself when there is no X error bar.
                                         location.Y -= (float)yOffset;
                                     }
                                     else
@@ -134,6 +136,10 @@ namespace Charting4
                                     }
                                     minusSize = (float)minusAmount / (float)(valueMax - valueMin) * (float)plotArea.Height;
                                     plusSize = (float)plusAmount / (float)(valueMax - valueMin) * (float)plotArea.Height;
+                                    if (xErrorBar == null)
+                                    {
+                                        location.Y = valueAxis.IsPlotOrderReversed ? baseY + (float)yOffset : baseY - (float)yOffset;
+                                    }
                                     yErrorBar.SetPosition(location, minusSize, plusSize);
                                 }
                                 if (!valueAxis.IsPlotOrderReversed)
