@@ -106,9 +106,10 @@ namespace Charting5
 				double y = baseline;
 				// The offset scales the gap from baseValue against the full value span. For
 				// example, with a span of 0 to 100, a height of 200 and baseValue 0, a YValue of
-				// 25 gives an offset of 50 pixels. On a log axis YValue is not converted here, so
+				// 25 gives an offset of 50 pixels. On a log axis YValue is log-scaled first, so
 				// it is compared with a log-scaled baseValue.
-				double offset = (point.YValue - baseValue) / (valueMax - valueMin) * bounds.Height;
+				double yValue = valueAxis.IsLogarithmic ? AxisMath.Log10(point.YValue) : point.YValue;
+				double offset = (yValue - baseValue) / (valueMax - valueMin) * bounds.Height;
 
 				ErrorBar2 xErrorBar = series.GetXErrorBar();
 				PointF barOrigin = new PointF((float)x, baseline);
