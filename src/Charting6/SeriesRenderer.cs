@@ -1171,8 +1171,8 @@ namespace Charting6
 							case lUsRjatx78nxX6sO100.TrendlineType2.Polynomial:
 								text = Resources2.FeatureFlags.IUuZohKNx(251140);
 								// Polynomial labels show at most three coefficients, indices 0 to
-								// 2, so the coefficient array must hold at least three entries
-								// here.
+								// 2; the third is shown only when the coefficient array holds
+								// it.
 								if (coefficients[0] != 0)
 								{
 									if (coefficients[0] < 0)
@@ -1206,7 +1206,7 @@ namespace Charting6
 												Resources2.FeatureFlags.IUuZohKNx(251204);
 								}
 
-								if (coefficients[2] != 0)
+								if (coefficients.Length > 2 && coefficients[2] != 0)
 								{
 									if (coefficients[2] > 0)
 										text += Resources2.FeatureFlags.IUuZohKNx(251210);
