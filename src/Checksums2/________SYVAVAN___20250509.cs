@@ -88,6 +88,7 @@ namespace bm
             {
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.InvalidData, "Invalid file format - Rows are not sorted.");
             }
+            lastRow = num;
             Aspose.Cells.Row row = null;
             if (nextRow != null)
             {
@@ -171,6 +172,7 @@ namespace bm
                 {
                     throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.InvalidData, "Invalid file format - Cells are not sorted.");
                 }
+                lastColumn = num;
                 Aspose.Cells.Cell cell = null;
                 if (nextCellColumn > -1)
                 {
