@@ -142,7 +142,7 @@ namespace ColorParsing
 								break;
 							Offset += 5;
 							// After Offset += 5, Offset+6 < Count guarantees the two digit reads
-							// and the ']' read stay in range.
+							// stay in range; the ']' read is checked against Count.
 							if (Data[Offset] < '0' || Data[Offset] > '9')
 								break;
 							int num3 = Data[Offset] - 48;
@@ -152,7 +152,7 @@ namespace ColorParsing
 								num3 = num3 * 10 + (Data[Offset] - 48);
 								Offset++;
 							}
-							if (Data[Offset] != ']' || num3 <= 0 || num3 >= 57)
+							if (Offset >= Count || Data[Offset] != ']' || num3 <= 0 || num3 >= 57)
 								break;
 							if (palette.method_1() != null)
 								color = palette.method_1().GetColor(num3);
