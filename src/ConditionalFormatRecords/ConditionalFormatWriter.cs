@@ -412,8 +412,9 @@ namespace ConditionalFormatRecords
             // greater-or-equal flag.
             if (a.Cfvos.Count > 0)
             {
-                foreach (ConditionalFormattingValue cfvo in a.Cfvos)
-                    num += this.GetValueLength(cfvo) + 5;
+                int count = Math.Min(a.Cfvos.Count, App.CellFormatting.EnumConverters.GetIconCount(a.Type));
+                for (int index = 0; index < count; ++index)
+                    num += this.GetValueLength(a.Cfvos[index]) + 5;
             }
             return num;
         }
@@ -421,9 +422,9 @@ namespace ConditionalFormatRecords
         private int WriteIconSet(IconSet a, byte[] b, int c)
         {
             c += 3;
-            // The threshold count is stored as a byte, so more than 255 would wrap. Only the
-            // number of thresholds the icon type needs is written after it.
-            b[c] = (byte)a.Cfvos.Count;
+            // The threshold count is stored as a byte. It is the number of thresholds the icon
+            // type needs, and that many are written after it.
+            b[c] = (byte)App.CellFormatting.EnumConverters.GetIconCount(a.Type);
             c++;
             b[c] = (byte)ErrorValues.AlignmentConverter.GetIconSetCode(a.Type);
             c++;
