@@ -61,6 +61,7 @@ namespace ContentTypeSerialization
                         while(a.NodeType!=XmlNodeType.EndElement)
                         {
                                 a.MoveToContent();
+                                if(a.NodeType==XmlNodeType.EndElement) break;
                                 if(a.NodeType!=XmlNodeType.Element)
                                 {
                                         a.Skip();
@@ -105,6 +106,7 @@ namespace ContentTypeSerialization
                         while(a.NodeType!=XmlNodeType.EndElement)
                         {
                                 a.MoveToContent();
+                                if(a.NodeType==XmlNodeType.EndElement) break;
                                 if(a.NodeType!=XmlNodeType.Element)
 
                                         a.Skip();
