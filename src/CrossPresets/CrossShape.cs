@@ -37,10 +37,10 @@ namespace CrossPresets
                     // sets the shaft thickness, Values[1] the head half-width and Values[2] the
                     // head length.
                     skellWidthValue = lastsize * (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f);
-                    // Values[1] and Values[2] are read without a count check, so any non-empty
-                    // list needs three entries, or indexing throws.
-                    openingWidth1 = lastsize * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
-                    skellHeight1 = lastsize * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
+                    // Values[1] and Values[2] fall back to the default proportion when the list
+                    // is too short to hold them.
+                    openingWidth1 = ShapeContext.AdjustmentValues.Values.Count > 1 ? lastsize * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : lastsize * 0.25f;
+                    skellHeight1 = ShapeContext.AdjustmentValues.Values.Count > 2 ? lastsize * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : lastsize * 0.25f;
                 }
                 else
                 {
