@@ -250,6 +250,8 @@ namespace DateFormatting
 
 					case 'd':
 					case 'D':
+						if (amPmStart > -1)
+							SetFlag (MONTH_VALID, true);
 						amPmStart = -1;
 						builder.Append('d');
 						hours = 'd';
@@ -282,6 +284,8 @@ namespace DateFormatting
 
 					case 'h':
 					case 'H':
+						if (amPmStart > -1)
+							SetFlag (MONTH_VALID, true);
 						amPmStart = -1;
 						hours = tokens[startIndex];
 						builder.Append(tokens[startIndex]);
@@ -418,6 +422,8 @@ namespace DateFormatting
 					case 'y':
 					case 'Y':
 					{
+						if (amPmStart > -1)
+							SetFlag (MONTH_VALID, true);
 						amPmStart = -1;
 						builder.Append('y');
 						hours = 'y';
