@@ -124,7 +124,7 @@ namespace Diagrams.Gradients
 
 		/// <summary>
 		/// Stop positions are percentages from 0 to 100 and become fractions from 0 to 1.
-		/// Brightness scales R, G and B but not alpha, and values above 1 can go past 255.
+		/// Brightness scales R, G and B but not alpha, and channels are capped at 255.
 		/// </summary>
 		private ColorBlend CreateColorBlend(float brightness)
 		{
@@ -142,10 +142,10 @@ namespace Diagrams.Gradients
 			{
 				GradientStop2 stop = (GradientStop2)sortedStops[j];
 				byte alpha = stop.GCqN5y0DM().A;
-				int red = (int)((float)(int)stop.GCqN5y0DM().R * brightness);
-				int green = (int)((float)(int)stop.GCqN5y0DM().G * brightness);
+				int red = Math.Min(255, (int)((float)(int)stop.GCqN5y0DM().R * brightness));
+				int green = Math.Min(255, (int)((float)(int)stop.GCqN5y0DM().G * brightness));
 				Color color = stop.GCqN5y0DM();
-				Color value = Color.FromArgb((int)alpha, red, green, (int)((float)(int)color.B * brightness));
+				Color value = Color.FromArgb((int)alpha, red, green, Math.Min(255, (int)((float)(int)color.B * brightness)));
 				float position = (float)(stop.oKdpnQj6d() / 100f);
 				colors.Add(value);
 				positions.Add(position);
