@@ -31,7 +31,7 @@ namespace Diagrams.Styling
 			{
 				// A shape that has no usable fill colour still counts as hidden, whatever the
 				// stored flag says.
-				if (ColorUtil.O2ONKxWjY(this.fillColor) && this.StyleHost == null)
+				if (ColorUtil.O2ONKxWjY(this.fillColor) && !this.HasStyleHost)
 				{
 					return true;
 				}
