@@ -232,7 +232,7 @@ namespace DigitalSigning
             }
             catch
             {
-
+                throw;
             }
             // Sorting must follow all additions so that manifests and part references together are
             // in a fixed order.
@@ -322,9 +322,9 @@ namespace DigitalSigning
             {
                 Monitor.Exit(hashtable);
             }
-            // The certificate must carry an RSA private key of type RSACryptoServiceProvider; any
-            // other key type makes this cast throw.
-            RSACryptoServiceProvider rac = (RSACryptoServiceProvider)sig.Certificate.PrivateKey;
+            // The certificate must carry an RSA private key; any other key type makes the
+            // formatter throw.
+            AsymmetricAlgorithm rac = sig.Certificate.PrivateKey;
             RSAPKCS1SignatureFormatter rsaPKCS1SignatureFormatter = new RSAPKCS1SignatureFormatter(rac);
             rsaPKCS1SignatureFormatter.SetHashAlgorithm(Resources2.FeatureFlags.GetString(289364));
                        
@@ -353,9 +353,8 @@ namespace DigitalSigning
                 Monitor.Exit(hashtable);
             }
                   
-            // These digests hash ASCII bytes, unlike the UTF-8 used elsewhere; non-ASCII
-            // characters, such as in signer comments, are replaced by '?' before hashing.
-            byte[] hashedData = sha1.ComputeHash(Encoding.ASCII.GetBytes(signedInfo));
+            // These digests hash UTF-8 bytes, like the rest of this class.
+            byte[] hashedData = sha1.ComputeHash(Encoding.UTF8.GetBytes(signedInfo));
 
             // Both strings are cleared because AppendText and Canonicalize write through the ref
             // argument.
@@ -374,7 +373,7 @@ namespace DigitalSigning
             {
                 Monitor.Exit(hashtable2);
             }
-            byte[] hashedData2 = sha1.ComputeHash(Encoding.ASCII.GetBytes(signedInfo));
+            byte[] hashedData2 = sha1.ComputeHash(Encoding.UTF8.GetBytes(signedInfo));
             string s = Resources2.FeatureFlags.GetString(289408) + Convert.ToBase64String(hashedData) + Resources2.FeatureFlags.GetString(290050) + Convert.ToBase64String(hashedData2) + Resources2.FeatureFlags.GetString(290426);
             return new App.Markup.Element.ElementNode(Resources2.FeatureFlags.GetString(290482), s);
 
