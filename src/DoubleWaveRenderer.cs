@@ -37,7 +37,7 @@ internal class DoubleWaveRenderer : ShapeBase
                 // Index 0 scales the height and index 1 the width, in 1/100000 units. The default
                 // amplitude is 6520 / 100000 of h, about 6.5 for h = 100.
                 amplitude = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) * h / 100000f;
-                shift = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) * w / 100000f;
+                shift = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) * w / 100000f : ((0f * w) / 100000f);
             }
             else
             {
