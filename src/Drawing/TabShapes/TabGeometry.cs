@@ -30,7 +30,7 @@ namespace Drawing.TabShapes
                 case 1:
                     if (((Adjustments.ShapeAdjustment)RenderContext.ShapeAdjustments.Items[0]).GetId() == 327)
                     {
-                        bodyHeight = rect.Height - System.Convert.ToSingle(((Adjustments.ShapeAdjustment)RenderContext.ShapeAdjustments.Items[0]).GetValue()) / 21600 * rect.Height;
+                        bodyHeight = System.Convert.ToSingle(((Adjustments.ShapeAdjustment)RenderContext.ShapeAdjustments.Items[0]).GetValue()) / 21600 * rect.Height;
                         stemWidth = rect.Width - 2 * (rect.Width * 0.24842593f);
                     }
                     else
