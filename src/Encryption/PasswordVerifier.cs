@@ -259,6 +259,10 @@ namespace Encryption
 			byte[] data = new byte[4096];
 
 			//Decrypt the package in blocks of 4096 bytes, skipping the 8-byte size header.
+			byte[] size_header = new byte[8];
+			oledata.Position = 0;
+			oledata.Read(size_header, 0, 8);
+			long package_size = BitConverter.ToInt64(size_header, 0);
 			oledata.Position = 8;
 			keyValueSalt = new byte[20];
 			byte[] iv_current = new byte[16];
@@ -303,6 +307,8 @@ namespace Encryption
 				// is reported as invalid data.
 				throw new CellsException(ExceptionType.InvalidData, "Resulting package is invalid.");
 			}
+			if (package_size >= 0 && package_size < resultContent.Length)
+				resultContent.SetLength(package_size);
 			resultContent.Position = 0;
 
 			return resultContent;
