@@ -119,9 +119,8 @@ namespace ExcelLookup
                             // Whole-column reference (rows 0 to 1048575) with an approximate
                             // match: the scan end is widened to the next power of two minus one
                             // above the last used row, e.g. maxRow 300 gives 2^9 - 1 = 511. With
-                            // maxRow 0, Log gives negative infinity, so that case is handled by
-                            // the later clamp to startRow.
-                            double rounded = Math.Pow(2, Math.Ceiling(Math.Log(((double)(maxRow)), 2)));
+                            // maxRow 0, the scan end stays at row 0.
+                            double rounded = Math.Pow(2, Math.Ceiling(Math.Log(((double)(maxRow + 1)), 2)));
                             maxRow = (((int)(rounded)) - 1);
                         }
                         endRow = maxRow;
@@ -384,14 +383,19 @@ namespace ExcelLookup
                             middle = ((first + last)
                                         / 2);
                             object item = this.GetItem(values, middle, lineIndex, byColumn);
-                            // Unlike the -1 branch, a candidate found before reaching the blank is
-                            // dropped when both halves fail.
+                            // As in the -1 branch, a candidate found before reaching the blank is
+                            // the fallback when both halves fail.
                             if ((item == null))
                             {
                                 object result = this.MatchString(upperText, values, (middle + 1), last, lineIndex, byColumn, matchType);
                                 if ((result is ErrorValues2.ErrorValue))
                                 {
                                     result = this.MatchString(upperText, values, first, (middle - 1), lineIndex, byColumn, matchType);
+                                }
+                                if (((result is ErrorValues2.ErrorValue)
+                                            && (found != (-1))))
+                                {
+                                    return ((double)(found));
                                 }
                                 return result;
                             }
