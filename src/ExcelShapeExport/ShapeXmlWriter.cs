@@ -1345,10 +1345,10 @@ namespace ExcelShapeExport
 			else
 			{
 				style = lineFormat.GetEndArrowheadStyle();
-				object property = lineFormat.GetProperties().GetProperty(466);
+				object property = lineFormat.GetProperties().GetProperty(468);
 				if (property != null)
 					width = lineFormat.GetEndArrowheadWidth();
-				property = lineFormat.GetProperties().GetProperty(467);
+				property = lineFormat.GetProperties().GetProperty(469);
 				if (property != null)
 					length = lineFormat.GetEndArrowheadLength();
 				suffix = FeatureFlags.GetString(563220);
