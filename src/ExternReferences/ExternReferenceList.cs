@@ -18,7 +18,7 @@ namespace ExternReferences
 				Protocol.Headers.PacketHeader  aid = (Protocol.Headers.PacketHeader)this.InnerList[i];
 				if(aid.Flags == n)
 				{
-					if(i-i0 > 1)
+					if(i > i0)
 					{
 						this.InnerList.RemoveAt(i);
 						this.InnerList.Insert(i0, aid);
