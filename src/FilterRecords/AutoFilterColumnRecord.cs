@@ -124,28 +124,28 @@ namespace FilterRecords
                     secondText = (string)filter.iwBLUhE3S;
                     if (secondText.Length > 0 && secondText[0] == '#')
                     {
-                        switch (firstText)
+                        switch (secondText)
                         {
                             case "#Blanks":
-                                firstCode = 0x07;
+                                secondCode = 0x07;
                                 break;
                             case "#Nonblanks":
-                                firstCode = 0x2a;
+                                secondCode = 0x2a;
                                 break;
                             case "#Logical":
-                                firstCode = 0x1d;
+                                secondCode = 0x1d;
                                 break;
                             case "#NonLogical":
-                                firstCode = 0x00;
+                                secondCode = 0x00;
                                 break;
                             case "#Error":
-                                firstCode = 0x24;
+                                secondCode = 0x24;
                                 break;
                             case "#NonError":
-                                firstCode = 0x17;
+                                secondCode = 0x17;
                                 break;
                             case "#Text":
-                                firstCode = 0x0f;
+                                secondCode = 0x0f;
                                 break;
                             default:
                                 method_0((short)(t8kuVhJqd() + 2 * secondText.Length + 1));
@@ -189,7 +189,7 @@ namespace FilterRecords
                     Array.Copy(System.Text.Encoding.Unicode.GetBytes(firstText), 0, bzz, 25, firstText.Length * 2);
                     i += (1 + firstText.Length * 2);
                 }
-                if (firstCode == -1 && secondText != null)
+                if (secondCode == -1 && secondText != null)
                 {
                     bzz[i] = 1;
                     Array.Copy(System.Text.Encoding.Unicode.GetBytes(secondText), 0, bzz, i + 1, secondText.Length * 2);
