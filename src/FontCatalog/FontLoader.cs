@@ -71,7 +71,7 @@ namespace FontCatalog
 			"\x0068\x0068\x0065\x0061", "\x0068\x006D\x0074\x0078", "\x006C\x006F\x0063\x0061", 
 			"\x006D\x0061\x0078\x0070"};
 		static readonly string[] OptionalTables = new string[]{"\x004F\x0053\x002F\x0032", 
-			"\x0050\x004F\x0053\x0054", "\x0076\x0044\x004D\x0058", "\x004D\x0045\x0072\x0067"};
+			"\x0070\x006F\x0073\x0074", "\x0076\x0044\x004D\x0058", "\x004D\x0045\x0072\x0067"};
 		/// <summary>
 		/// Indexed by table count: each entry is floor(log2(count)) for counts up to 20, so a
 		/// directory with more than 20 tables would index past the end. For 9 tables the entry is
@@ -535,7 +535,7 @@ namespace FontCatalog
 		}
 
 		/// <summary>
-		/// Builds a family from every fontFiles key whose part before the first '-' equals the name
+		/// Builds a family from every fontFiles key whose part before the first ',' equals the name
 		/// exactly. Only ttf, ttc and OTF files are tried, and faces that fail to load are skipped
 		/// silently, so the family can end up empty. The font files are scanned first, once.
 		/// </summary>
@@ -545,9 +545,9 @@ namespace FontCatalog
 			FontFaces.FontFamily2 family = new FontFaces.FontFamily2(familyName);
 			foreach (string key in fontFiles.Keys)
 			{
-				// A key without '-' makes IndexOf return -1 and Substring throw, which aborts the
+				// A key without ',' makes IndexOf return -1 and Substring throw, which aborts the
 				// whole search.
-				string keyFamily = key.Substring(0, key.IndexOf("\x002D"));
+				string keyFamily = key.Substring(0, key.IndexOf("\x002C"));
 				if (keyFamily.Equals(familyName))
 				{
 					string fileName = (string)fontFiles[key];
@@ -852,12 +852,14 @@ namespace FontCatalog
 
 		/// <summary>
 		/// Writes the directory for the required tag list. searchRange and rangeShift are computed
-		/// from the full list length.
+		/// from the number of those tables the font has.
 		/// </summary>
 		internal int WriteFontHeader()
 		{
 			writer.tYVNibJ6V(65536);
-			int tableCount = RequiredTables.Length;
+			ArrayList entries = new ArrayList();
+			CollectTables(RequiredTables, entries);
+			int tableCount = entries.Count;
 			writer.nS5gjIxl1((ushort)tableCount);
 			int selector = SearchSelectors[tableCount];
 			int searchRange = ((int)1 << (int)selector) * 16;
@@ -866,20 +868,16 @@ namespace FontCatalog
 			int rangeShift = tableCount * 16 - searchRange;
 			writer.nS5gjIxl1((ushort)rangeShift);
 			int dataStart = (int)writer.method_0().Position + tableCount * 16;
-			for (int index = 0; index < tableCount; index++)
+			foreach (Imaging2.Bitmap2 entry in entries)
 			{
-				Imaging2.Bitmap2 entry = GetTableEntry(RequiredTables[index]);
-				if (entry != null)
-				{
-					entry.tYVNibJ6V(writer);
-				}
+				entry.tYVNibJ6V(writer);
 			}
 			return dataStart;
 		}
 
 		internal void WriteTableSet()
 		{
-			CopyTable("\x006D\x0061\x0078\x0070");
+			CopyTable("\x0063\x006D\x0061\x0070");
 			AddTableData("\x0068\x006D\x0074\x0078", horizontalHeader.ToStream());
 			AddTableData("\x006D\x0061\x0078\x0070", maxProfile.ToStream());
 			AddTableData("\x006C\x006F\x0063\x0061", compositeData);
@@ -1068,20 +1066,26 @@ namespace FontCatalog
 			{
 				foreach (string folder in FontFolders)
 				{
-					// A folder that cannot be listed, or any unreadable file in it, abandons the
-					// rest of that folder silently.
+					// A folder that cannot be listed is skipped silently, and so is an unreadable
+					// file in it.
 					try
 					{
 						foreach (string file in System.IO.Directory.GetFiles(folder))
 						{
-							lastFile = file;
-							ArrayList names = ReadFontNamesFromFile(file);
-							foreach (string name in names)
+							try
 							{
-								if (name != null && !fontFiles.ContainsKey(name))
+								lastFile = file;
+								ArrayList names = ReadFontNamesFromFile(file);
+								foreach (string name in names)
 								{
-									fontFiles[name] = file;
+									if (name != null && !fontFiles.ContainsKey(name))
+									{
+										fontFiles[name] = file;
+									}
 								}
+							}
+							catch (Exception)
+							{
 							}
 						}
 					}
@@ -1134,15 +1138,21 @@ namespace FontCatalog
 					{
 						// Registry values are file names relative to the Fonts folder under the
 						// Windows directory.
-						string file = System.IO.Path.Combine(fontsFolder, (string)key.GetValue(valueName));
-						lastFile = file;
-						ArrayList names = ReadFontNamesFromFile(file);
-						foreach (string name in names)
+						try
 						{
-							if (name != null && !fontFiles.ContainsKey(name))
+							string file = System.IO.Path.Combine(fontsFolder, (string)key.GetValue(valueName));
+							lastFile = file;
+							ArrayList names = ReadFontNamesFromFile(file);
+							foreach (string name in names)
 							{
-								fontFiles[name] = file;
+								if (name != null && !fontFiles.ContainsKey(name))
+								{
+									fontFiles[name] = file;
+								}
 							}
+						}
+						catch (Exception)
+						{
 						}
 					}
 				}
@@ -1307,7 +1317,7 @@ namespace FontCatalog
 		internal static bool CanRenderText(string familyName, FontStyle style, string text)
 		{
 			FontMetrics2.TextMeasurer font = FindFont(familyName, style, false);
-			if (font.FontFamily() != ResolveFamilyName(familyName))
+			if (font == null || font.FontFamily() != ResolveFamilyName(familyName))
 			{
 				return false;
 			}
