@@ -246,7 +246,7 @@ namespace FormatParsing
                             i = end;
                             // Skips the '?' run after '/', so "??/??" gives fraction length 2.
                             end = FormatParser.SkipChars(chars, '?', end);
-                            token.Arguments.Add(new string[] { "fraction length", (end - i).ToString() });
+                            token.Arguments.Add(new string[] { "fraction length", (end - i - 1).ToString() });
                             Tokens.Add(token);
                             i = end - 1;
                         }
@@ -312,6 +312,7 @@ namespace FormatParsing
                         {
                             token = new FormatTokens.FormatToken(ex.ActionKind.Str, c.ToString());
                             Tokens.Add(token);
+                            end = i + 1;
                         }
                         else
                         {
@@ -459,6 +460,7 @@ namespace FormatParsing
                         break;
                     case '#':
                         fractionLength++;
+                        removable = true;
                         break;
                     default:
                         return i;
