@@ -343,11 +343,11 @@ namespace Formatting2
 						else if(name == "楷体_GB2312" || name == Resources2.FeatureFlags.GetString(659090))
 							a.IsItalic=true;   
 					}   
-			// This step checks the FontWeight flag rather than FontSize, so a target with an
-			// explicit weight keeps its twip size.
+			// This step checks the FontSize flag, so a target with an explicit size keeps its
+			// twip size.
 			if(GetSizeTwips()!=-1)
 				if(Changes.IsChanged(FontChange.SizeTwips))
-					if(!a.HasModifyFlag(Aspose.Cells.StyleModifyFlag.FontWeight))        
+					if(!a.HasModifyFlag(Aspose.Cells.StyleModifyFlag.FontSize))        
 					{
 						a.SetSizeTwips(sizeTwips);
 					}             
