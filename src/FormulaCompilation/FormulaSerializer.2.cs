@@ -1071,7 +1071,7 @@ namespace FormulaCompilation
 						return this.EncodeNameToken(node, 328, tokenClass, context);
 					case 174:
 						this.RequireArgumentCount(node, 2, 3);
-						return this.EncodeNameToken(node, 329, tokenClass, context);
+						return this.EncodeFunctionCall(node, 329, tokenClass, context);
 					case 175:
 						this.RequireArgumentCount(node, 2, 2);
 						return this.EncodeNameToken(node, 299, tokenClass, context);
