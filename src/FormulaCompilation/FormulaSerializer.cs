@@ -205,7 +205,7 @@ namespace FormulaCompilation
 				{
 					operandClass = TokenClass.Array;
 				}
-				for (int j = 0; j < node.GetChildren().Count; j++)
+				for (int j = 0; node.GetChildren() != null && j < node.GetChildren().Count; j++)
 				{
 					FormulaNode child = (FormulaNode)node.GetChildren()[j];
 					size += this.ComputeSize(child, operandClass, context, forceArray);
