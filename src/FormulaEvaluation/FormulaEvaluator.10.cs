@@ -195,7 +195,11 @@ namespace FormulaEvaluation
                         double r2 = (double)r;
                         // A non-negative comparison result means the key is not above the value.
                         if (r2 >= 0)
+                        {
+                            if (HasExtent(rowIndexNumObj, true) && !HasExtent(rowIndexNumObj, false))
+                                return GetElementAt(rowIndexNumObj, i3, 0);
                             return GetElementAt(rowIndexNumObj, 0, i3);
+                        }
                     }
                 }
                 else
@@ -210,13 +214,36 @@ namespace FormulaEvaluation
                         if (r is ErrorValue) return r;
                         double r2 = (double)r;
                         if (r2 >= 0)
+                        {
+                            if (HasExtent(rowIndexNumObj, false) && !HasExtent(rowIndexNumObj, true))
+                                return GetElementAt(rowIndexNumObj, 0, i2);
                             return GetElementAt(rowIndexNumObj, i2, 0);
+                        }
                     }
                 }
             }
                 
             return (ErrorValue)2;
 
+        }
+
+        /// <summary>
+        /// Tells whether a range or array spans more than one row (rows true) or column (rows false).
+        /// </summary>
+        private static bool HasExtent(object source, bool rows)
+        {
+            if (source is RangeReference)
+            {
+                CellArea a = ((RangeReference)source).sWWc4RHLu;
+                return rows ? a.StartRow != a.EndRow : a.StartColumn != a.EndColumn;
+            }
+            if (source is Array)
+            {
+                Array ar = (Array)source;
+                if (rows) return ar.Length > 1;
+                return ar.Length > 0 && ar.GetValue(0) is Array && ((Array)ar.GetValue(0)).Length > 1;
+            }
+            return false;
         }
 
         /// <summary>
@@ -567,7 +594,9 @@ namespace FormulaEvaluation
                             cols = (int)NumberConverter.dqh(cols);
                             cols = (int)cols - 1;
                             Array ar = (Array)array.GetValue(0);
-                            if ((int)cols > ar.Length - 1) 
+                            if ((int)cols == -1)
+                                return array;
+                            if ((int)cols < 0 || (int)cols > ar.Length - 1) 
                                 return (ErrorValue)6;
                             // A one-row array gives a scalar. More rows give a column array, one
                             // single-element row for each source row.
@@ -656,8 +685,9 @@ namespace FormulaEvaluation
             {
                 FormulaNode arg2 = (FormulaNode)node.method_7()[1];
                 object v2 = EvaluateFormula2(arg2, currentCell);
-                // A null second argument throws here on GetType; any type other than double or
+                // A null second argument gives error 6; any type other than double or
                 // bool gives error 6.
+                if (v2 == null) return (ErrorValue)6;
                 switch (Type.GetTypeCode(v2.GetType()))
                 {
                     case TypeCode.Double:
