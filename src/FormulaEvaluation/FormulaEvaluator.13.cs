@@ -42,7 +42,7 @@ namespace FormulaEvaluation
 						double number = (double)value;
 						if (number == 0)
 						{
-							return 0;
+							return 0d;
 						}
 						product *= number;
 						// Records that at least one number took part, so an all-blank call can
@@ -60,7 +60,7 @@ namespace FormulaEvaluation
 						double number = CellsHelper.GetDoubleFromDateTime((DateTime)value, tXQulkerJN.Settings.Date1904);
 						if (number == 0)
 						{
-							return 0;
+							return 0d;
 						}
 						product *= number;
 						if (empty)
@@ -127,7 +127,7 @@ namespace FormulaEvaluation
 										double number = (double)value;
 										if (number == 0)
 										{
-											return 0;
+											return 0d;
 										}
 										product *= number;
 										if (empty)
@@ -141,7 +141,7 @@ namespace FormulaEvaluation
 										double number = CellsHelper.GetDoubleFromDateTime((DateTime)value, tXQulkerJN.Settings.Date1904);
 										if (number == 0)
 										{
-											return 0;
+											return 0d;
 										}
 										product *= number;
 										if (empty)
@@ -736,7 +736,7 @@ namespace FormulaEvaluation
 				{
 					// For multiplication, the first matrix's column count must equal the second's
 					// row count. For example, 2x3 times 3x4 is valid.
-					if (firstMatrix[0].Length != secondMatrix.Length)
+					if (firstMatrix == null || secondMatrix == null || firstMatrix[0].Length != secondMatrix.Length)
 					{
 						return ErrorValue.Value;
 					}
