@@ -242,8 +242,11 @@ namespace FormulaEvaluation
             for (int m = 0; m < array.Length; m++)
             {
                 // The known y values are replaced by their natural logarithms so a straight-line
-                // fit gives an exponential curve. A zero y becomes negative infinity and a
-                // negative y becomes NaN, and both flow into the fit.
+                // fit gives an exponential curve. A zero or negative y gives #NUM!.
+                if (!(array[m] > 0.0))
+                {
+                    return ErrorValue.Num;
+                }
                 array[m] = Math.Log(array[m]);
             }
             // The fit returns the slope at index 0 and the intercept at index 1, and both predict
@@ -293,11 +296,14 @@ namespace FormulaEvaluation
                     return obj;
                 }
                 double[][] array2 = ValueConverter.VMEKY5qJI(obj, this.tXQulkerJN.Settings.Date1904);
-                // An argument that converts to null leaves a null slot, and the row-count check
-                // then reads the length of that null slot.
+                // An argument that converts to null gives #VALUE!.
                 if (array2 != null)
                 {
                     array[i] = array2;
+                }
+                else
+                {
+                    return ErrorValue.Value;
                 }
             }
             // Every stacked argument must have the same number of rows, or the result is #VALUE!.
@@ -354,9 +360,12 @@ namespace FormulaEvaluation
                     }
                     for (int j = 0; j < arrayList.Count; j++)
                     {
-                        // Array members are multiplied without the zero and negative checks used
-                        // for scalars. A long list of large values can overflow the product to
-                        // infinity.
+                        // Array members must be positive, as scalars must. A long list of large
+                        // values can overflow the product to infinity.
+                        if (!((double)arrayList[j] > 0.0))
+                        {
+                            return ErrorValue.Num;
+                        }
                         num *= (double)arrayList[j];
                     }
                     num2 += arrayList.Count;
@@ -365,7 +374,7 @@ namespace FormulaEvaluation
                 {
                     if (obj == null)
                     {
-                        // An empty scalar argument counts as zero, so it makes the mean zero.
+                        // An empty scalar argument counts as zero, so it gives #NUM!.
                         obj = 0.0;
                     }
                     else
@@ -377,11 +386,11 @@ namespace FormulaEvaluation
                         return obj;
                     }
                     double num3 = (double)obj;
-                    // A scalar zero makes the whole mean zero at once, before any later arguments
-                    // are evaluated.
+                    // A scalar zero gives #NUM! at once, before any later arguments are
+                    // evaluated.
                     if (num3 == 0.0)
                     {
-                        return 0.0;
+                        return ErrorValue.Num;
                     }
                     // The negated test also sends NaN to #NUM!, along with negative values.
                     if (!(num3 >= 0.0))
@@ -729,11 +738,9 @@ namespace FormulaEvaluation
                                     }
                                     string text = (string)obj4;
                                     object[] array5 = CriteriaHelper.yOhfrQelX(text);
-                                    // Only slot 0 of each row is filled, so in a nested row every
-                                    // element writes over the same slot and only the last one
-                                    // stays.
-                                    array2[i][0] = (string)array5[0];
-                                    array3[i][0] = array5[1];
+                                    // Each element of a nested row fills its own slot.
+                                    array2[i][j] = (string)array5[0];
+                                    array3[i][j] = array5[1];
                                 }
                             }
                             else
