@@ -689,9 +689,8 @@ namespace FormulaEvaluation
             }
             else
             {
-                // A null result reaches GetType here, because only errors and arrays are checked
-                // first.
-                var type = Type.GetTypeCode(obj.GetType());
+                // A null result is read as an empty type code here, so it gives an invalid value.
+                var type = obj == null ? TypeCode.Empty : Type.GetTypeCode(obj.GetType());
                 switch (type)
                 {
                     case TypeCode.Double:
@@ -728,7 +727,7 @@ namespace FormulaEvaluation
                 var obj = this.EvaluateFormula2(param, b);
                 if (obj is ErrorValues2.ErrorValue) return obj;
 
-                var type = Type.GetTypeCode(obj.GetType());
+                var type = obj == null ? TypeCode.Empty : Type.GetTypeCode(obj.GetType());
                 switch (type)
                 {
                     case TypeCode.Double:
