@@ -143,6 +143,7 @@ namespace FormulaEvaluation
 
             FormulaTokens3.FormulaNode kArgument = (FormulaTokens3.FormulaNode) node.method_7()[1];
             object kValue = EvaluateFormula2(kArgument, cell);
+            kValue = Conversions.ValueConverter.UakMmRXli(kValue, this.tXQulkerJN.Settings.Date1904);
 
             // An error in k is returned only after the array argument has been evaluated, so an
             // error in the array takes precedence.
@@ -540,7 +541,7 @@ namespace FormulaEvaluation
             // With three arguments every occurrence is replaced. The Replace call uses ordinal
             // matching.
             if (node.method_7().Count == 3)
-                return text.Replace(oldText, newText);
+                return oldText.Length == 0 ? text : text.Replace(oldText, newText);
 
             arg = (FormulaTokens3.FormulaNode) node.method_7()[3];
             obj = EvaluateFormula2(arg, cell);
