@@ -28,7 +28,7 @@ namespace FormulaEvaluation
 
                 return value;
 
-            string format = value.ToString();
+            string format = value == null ? "" : value.ToString();
 
             value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[2], cell);
 
@@ -36,7 +36,7 @@ namespace FormulaEvaluation
 
                 return value;
 
-            string text = value.ToString();
+            string text = value == null ? "" : value.ToString();
 
             return dn.TextFunctions.VHtuSwddH(number, format, text);
 
