@@ -12,6 +12,8 @@ namespace FormulaEvaluation
 {
     internal partial class FormulaEvaluator
     {
+        private static readonly Random sharedRandomGenerator = new Random();
+
         /// <summary>
         /// Evaluates a function call node. Every argument is evaluated before the name is looked
         /// up, so an error in any argument is returned even when the function name is unknown.
@@ -265,10 +267,10 @@ namespace FormulaEvaluation
                     if (!(args[0] < 0) && args[1] >= 0) return ConversionFunctions.JIhYoaMJN((int) args[0], (int) args[1]);
                     return ErrorValue.Num;
                 case 44:
-                    // Logarithm. The value must not be negative and, when given, the base must not
-                    // be negative; otherwise the result is #NUM!. With one argument the base is
+                    // Logarithm. The value must be positive and, when given, the base must be
+                    // positive and not 1; otherwise the result is #NUM!. With one argument the base is
                     // 10, so 1000 gives 3. With two arguments, 8 and 2 give 3.
-                    if (!(args[0] < 0) && (args.Length < 2 || args[1] >= 0))
+                    if (args[0] > 0 && (args.Length < 2 || (args[1] > 0 && args[1] != 1)))
                     {
                         if (args.Length >= 2) return Math.Log(args[0], args[1]);
                         return Math.Log(args[0], 10d);
@@ -320,13 +322,14 @@ namespace FormulaEvaluation
                     return args[0] * Math.PI / 180d;
                 case 64:
                 {
-                    // A new Random is seeded from the clock on each call, so calls made close
-                    // together can return the same value.
-                    var random = new Random();
+                    // All calls draw from one shared Random.
                     // A lower bound greater than the upper bound gives #NUM!. Both bounds are
                     // truncated to int before the draw.
                     if (args[0] > args[1]) return ErrorValue.Num;
-                    return (double) random.Next((int) args[0], (int) args[1]);
+                    lock (sharedRandomGenerator)
+                    {
+                        return (double) sharedRandomGenerator.Next((int) args[0], (int) args[1]);
+                    }
                 }
                 case 65:
                     return fl.StatisticsFunctions.haMNiCRtuo(dateAt(0), dateAt(1), args[2], args[3], args.Length > 4 ? (int) args[4] : 0);
