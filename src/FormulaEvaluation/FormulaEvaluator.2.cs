@@ -76,10 +76,15 @@ namespace FormulaEvaluation
                                 return (double)b > 0;
                             }
 
+                        case System.TypeCode.String:
+                            {
+                                return (string)b != "";
+                            }
+
                         default:
                             {
-                                // Any other right-hand type, such as non-empty text, is taken to
-                                // rank above a blank for this code.
+                                // Any other right-hand type is taken to rank above a blank for
+                                // this code.
                                 return true;
                             }
                         }
@@ -140,6 +145,11 @@ namespace FormulaEvaluation
                     {
                         switch (System.Type.GetTypeCode(b.GetType()))
                         {
+                        case System.TypeCode.String:
+                            {
+                                return (string)b == "";
+                            }
+
                         case System.TypeCode.DateTime:
                             {
                                 return Aspose.Cells.CellsHelper.GetDoubleFromDateTime((System.DateTime)b, this.tXQulkerJN.Settings.Date1904) <= 0;
@@ -256,6 +266,11 @@ namespace FormulaEvaluation
                     {
                         switch (System.Type.GetTypeCode(a.GetType()))
                         {
+                        case System.TypeCode.String:
+                            {
+                                return ((string)a).Length == 0;
+                            }
+
                         case System.TypeCode.DateTime:
                             {
                                 return Aspose.Cells.CellsHelper.GetDoubleFromDateTime((System.DateTime)a, this.tXQulkerJN.Settings.Date1904) <= 0;
@@ -334,6 +349,11 @@ namespace FormulaEvaluation
                     {
                         switch (System.Type.GetTypeCode(a.GetType()))
                         {
+                        case System.TypeCode.String:
+                            {
+                                return ((string)a).Length != 0;
+                            }
+
                         case System.TypeCode.DateTime:
                             {
                                 return Aspose.Cells.CellsHelper.GetDoubleFromDateTime((System.DateTime)a, this.tXQulkerJN.Settings.Date1904) > 0;
@@ -371,6 +391,11 @@ namespace FormulaEvaluation
                         case System.TypeCode.Double:
                             {
                                 return (double)a != 0;
+                            }
+
+                        case System.TypeCode.String:
+                            {
+                                return ((string)a).Length != 0;
                             }
 
                         default:
