@@ -327,14 +327,21 @@ namespace FormulaEvaluation
                 }
             }
 
-            // Only A1 style is ever produced. The fourth argument is evaluated for its side
-            // effects and errors, but its value is ignored.
+            // The fourth argument selects A1 style when true or omitted, and R1C1 style when false.
+            // An error in it is returned.
             bool a1Style = true;
             if (node.method_7().Count > 3)
             {
                 FormulaTokens3.FormulaNode styleNode;
                 styleNode = (FormulaTokens3.FormulaNode)node.method_7()[3];
-                EvaluateFormula2(styleNode, cell);
+                object styleValue = EvaluateFormula2(styleNode, cell);
+                if (styleValue is bool) a1Style = (bool)styleValue;
+                else if (styleValue != null)
+                {
+                    styleValue = Conversions.ValueConverter.UakMmRXli(styleValue, tXQulkerJN.Settings.Date1904);
+                    if (styleValue is ErrorValues2.ErrorValue) return styleValue;
+                    a1Style = YFptXX8ilne5NUotj04.NumberConverter.dqh(styleValue) != 0;
+                }
             }
 
             string sheetName = null;
@@ -370,6 +377,11 @@ namespace FormulaEvaluation
                     if (digitIndex < address.Length) address = address.Insert(digitIndex, "$");
                 }
                 if (absoluteColumn) address = address.Insert(0, "$");
+            }
+            else
+            {
+                address = absoluteRow ? "R" + (row + 1) : "R[" + (row + 1) + "]";
+                address += absoluteColumn ? "C" + (column + 1) : "C[" + (column + 1) + "]";
             }
 
             if (sheetName != null) address = sheetName + "!" + address;
