@@ -121,7 +121,7 @@ namespace FormulaEvaluation
                             // Text that starts with =, < or > is parsed as operator plus value.
                             // Any other value is first converted where possible and then paired
                             // with a fixed default operator.
-                            if (s[0] == '=' || s[0] == '<' || s[0] == '>')
+                            if (s.Length > 0 && (s[0] == '=' || s[0] == '<' || s[0] == '>'))
                                 aaa[j] = CriteriaHelper.yOhfrQelX(s);
                             else
                             {
