@@ -185,7 +185,7 @@ return ErrorValue.Value;
 case 3:
 return ErrorValue.Value;
 case 4:
-if (!arrayMode && !cell.IsInArray) {
+if (!arrayMode && (cell == null || !cell.IsInArray)) {
 if (node.method_5().method_9()[0] == 34) {
 FormulaNode parent = node.method_5().method_5();
 if (parent != null && parent.method_3() == FeatureFlags.IUuZohKNx(344184)) {
