@@ -106,18 +106,17 @@ namespace FormulaEvaluation
                 if (rounded > 0)
                 {
                     // Rounds half away from zero by adding 0.5 before truncating toward zero:
-                    // 2.345 at 2 decimals gives (int)(234.5 + 0.5) = 235, then 2.35. The int cast
-                    // overflows when number times 10^decimals goes past int range, so large values
-                    // or many decimals do not round correctly.
-                    rounded = ((int)(rounded * factor + 0.5)) / factor;
+                    // 2.345 at 2 decimals gives Truncate(234.5 + 0.5) = 235, then 2.35. Truncation
+                    // stays in double, so large values or many decimals keep their magnitude.
+                    rounded = System.Math.Truncate(rounded * factor + 0.5) / factor;
 
                 }
                 else
                 {
                     // Mirror of the positive branch for zero and negatives: -2.345 at 2 decimals
-                    // gives (int)(-234.5 - 0.5) = -235, then -2.35. Zero also lands here and stays
+                    // gives Truncate(-234.5 - 0.5) = -235, then -2.35. Zero also lands here and stays
                     // 0.
-                    rounded = ((int)(rounded * factor - 0.5)) / factor;
+                    rounded = System.Math.Truncate(rounded * factor - 0.5) / factor;
 
                 }
 
@@ -138,9 +137,9 @@ namespace FormulaEvaluation
                 }
                 if (noCommas)
                 {
-                    // Without grouping the rounded value is printed with default double
-                    // formatting, so trailing zeros from the requested decimals are not padded.
-                    return rounded.ToString();
+                    // Without grouping the rounded value is printed in fixed-point form, padded
+                    // with trailing zeros to the requested decimals.
+                    return rounded.ToString("F" + (decimals > 0 ? decimals : 0));
 
                 }
                 // The grouping and decimal separators come from the current thread culture, so the
@@ -207,9 +206,9 @@ namespace FormulaEvaluation
             if (numberValue * significanceValue < 0.0)
                 return ErrorValue.Num;
             // Truncates the quotient toward zero, then scales back to a multiple of significance:
-            // 7.5 with 2 gives (int)3.75 = 3, then 6; -7.5 with -2 gives -6. Quotients outside int
-            // range overflow the cast.
-            return ((int)(numberValue / significanceValue)) * significanceValue;
+            // 7.5 with 2 gives Truncate(3.75) = 3, then 6; -7.5 with -2 gives -6. Large quotients
+            // stay in double.
+            return System.Math.Truncate(numberValue / significanceValue) * significanceValue;
         }
 
         private object EvaluatePmt(FormulaNode a, Cell b)
