@@ -504,7 +504,7 @@ namespace FormulaEvaluation
 						// resolves to a two-dimensional array.
 						if (area.StartRow == area.EndRow && area.StartColumn == area.EndColumn)
 						{
-							if (node.method_5() != null && node.method_5().method_9() != null && node.method_9().Length > 0 && node.method_5().method_9()[0] == 17)
+							if (node.method_5() != null && node.method_5().method_9() != null && node.method_5().method_9().Length > 0 && node.method_5().method_9()[0] == 17)
 							{
 								node.method_4("引用区域被当成数值引用");
 								reference.sWWc4RHLu = area;
