@@ -143,11 +143,12 @@ namespace FormulaEvaluation
 						if(c == null) continue;
 						foreach(object o in c)
 						{
+							if(o is string) continue;
 							object obj = Conversions.ValueConverter.THYQ5jx2G(o, this.tXQulkerJN.Settings.Date1904);
 							if(obj is ErrorValues2.ErrorValue) return (ErrorValues2.ErrorValue)obj;
-							// Every array element goes through the converter, so unlike
-							// EvaluateMinDirect, text or booleans in a range either convert to a
-							// number or stop evaluation with an error.
+							// Text in a range is skipped; every other array element goes through
+							// the converter, so unlike EvaluateMinDirect, booleans in a range either
+							// convert to a number or stop evaluation with an error.
 							double dbl = (double)obj;
 							if(bFirst) {d = (double)dbl; bFirst = false;}
 							else if (dbl > d) d = dbl;
@@ -190,6 +191,7 @@ namespace FormulaEvaluation
 						if(c == null) continue;
 						foreach(object o in c)
 						{
+							if(o is string) continue;
 							object obj = Conversions.ValueConverter.THYQ5jx2G(o, this.tXQulkerJN.Settings.Date1904);
 							if(obj is ErrorValues2.ErrorValue) return (ErrorValues2.ErrorValue)obj;
 							double dbl = (double)obj;
