@@ -85,8 +85,8 @@ namespace FormulaEvaluation
         internal FormulaEvaluator(Workbook workbook)
         {
 
-            // The last-row cache is not emptied by ClearCaches, so its entries persist for the
-            // life of the evaluator.
+            // The last-row cache is emptied by ClearCaches, so its entries last until the next
+            // clear.
             rowIndexCache = new Hashtable();
             dependencyList2 = new ArrayList();
 
@@ -129,6 +129,7 @@ namespace FormulaEvaluation
 
             // Setting this to null forces GetMaxDataRow to rescan every sheet on its next call.
             maxDataRows = null;
+            rowIndexCache.Clear();
         }
 
 
@@ -369,7 +370,7 @@ namespace FormulaEvaluation
             }
 
             //checks the flag
-            if (build == false)
+            if (build == false || entry == null)
                 //simply returns the collection
                 return entry;
 
@@ -904,7 +905,7 @@ namespace FormulaEvaluation
             isArrayContext = cell == null || cell.IsInArray == true;
 
             //check if both are just area strings
-            if (left is string && right is string
+            if (cell != null && left is string && right is string
                 && TZ0DvyyEUSZlkyoONMJ.CellNameValidator.Yy9PYmQ49((string)left) && TZ0DvyyEUSZlkyoONMJ.CellNameValidator.Yy9PYmQ49((string)right)
             )
             {
