@@ -761,6 +761,10 @@ namespace FormulaEvaluation2
                 Array array1 = (Array)obj3;
                 return (double)array1.Length;
             }
+            if (obj3 == null)
+            {
+                return ErrorValues2.ErrorValue.Value;
+            }
             TypeCode code1 = Type.GetTypeCode(obj3.GetType());
             if (code1 == TypeCode.Double)
             {
