@@ -24,10 +24,10 @@ namespace FormulaEvaluation2 {
 		private object IsErrorExceptNA(FormulaNode a, Cell b) {
 			FormulaNode argument = (FormulaNode)a.GetArguments()[0];
 			object obj = EvaluateCell(argument, b);
-			// An array argument always counts as true here, whatever its contents. Only the six
-			// listed errors give true for scalars, so #N/A gives false.
+			// An array argument counts as true when any element is an error other than #N/A.
+			// Only the six listed errors give true for scalars, so #N/A gives false.
 			if (obj is Array) {
-				return System.Convert.ToBoolean(1);
+				return ContainsErrorExceptNA(obj);
 			}
 			if (obj is ErrorValue) {
 				switch ((ErrorValue)obj) {
@@ -38,6 +38,21 @@ namespace FormulaEvaluation2 {
 					case ErrorValue.Ref:
 					case ErrorValue.Value:
 						return Convert.ToBoolean(1);
+				}
+			}
+			return false;
+		}
+
+
+		private static bool ContainsErrorExceptNA(object value) {
+			if (value is ErrorValue) {
+				return (ErrorValue)value != ErrorValue.NA;
+			}
+			if (value is Array) {
+				foreach (object item in (Array)value) {
+					if (ContainsErrorExceptNA(item)) {
+						return true;
+					}
 				}
 			}
 			return false;
@@ -144,10 +159,10 @@ namespace FormulaEvaluation2 {
 			if (LookupCache.InfoFunctionIndex.TryGetValue(text, out num)) {
 				switch (num) {
 					case 0:
-						// For index 0 an error argument is passed through rather than answered
-						// with false, unlike the other cases.
+						// For index 0 an error argument is answered with false, like the other
+						// cases.
 						if (refg is ErrorValue) {
-							return refg;
+							return false;
 						}
 						if (refg != null) {
 							return refg is bool;
@@ -430,7 +445,7 @@ namespace FormulaEvaluation2 {
 				return obj;
 			}
 			double num2 = (double)obj;
-			if (a.GetArguments().Count == 2) {
+			if (a.GetArguments().Count >= 2) {
 				obj = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[1], b), Workbook.Settings.Date1904);
 				if (obj is ErrorValue) {
 					return obj;
