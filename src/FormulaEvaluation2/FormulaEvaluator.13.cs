@@ -417,6 +417,9 @@ namespace FormulaEvaluation2
 					}
 					int index = 0;
 					while (index < numbers.Count) {
+						if ((double)numbers[index] < 0) {
+							return ErrorValues2.ErrorValue.Number;
+						}
 						product = product * (double)numbers[index];
 						index += 1;
 					}
@@ -665,6 +668,9 @@ namespace FormulaEvaluation2
 			}
 			if (criteria is ErrorValues2.ErrorValue) {
 				criteria = ErrorValues.AlignmentConverter.YaH9VX74N((ErrorValues2.ErrorValue)criteria);
+				object[] parsedError = EkZumHkpy6qp6RoBrl3.CriteriaHelper.yOhfrQelX((string)criteria);
+				operators[0] = (string)parsedError[0];
+				operands[0] = parsedError[1];
 			}
 			else
 			{
