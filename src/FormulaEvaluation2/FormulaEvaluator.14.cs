@@ -559,6 +559,11 @@ namespace FormulaEvaluation2
                 return obj;
             }
 
+            if (obj is string)
+            {
+                return ErrorValues2.ErrorValue.Value;
+            }
+
             double number = (double)obj;
 
             object obj2 = this.EvaluateCell((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
@@ -573,6 +578,10 @@ namespace FormulaEvaluation2
             if (obj2 is ErrorValues2.ErrorValue)
             {
                 return obj2;
+            }
+            if (obj2 is string)
+            {
+                return ErrorValues2.ErrorValue.Value;
             }
             double significance = (double)obj2;
 
