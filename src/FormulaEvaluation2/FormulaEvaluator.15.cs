@@ -252,8 +252,8 @@ namespace FormulaEvaluation2
                         continue;
                 }
                 // A double matrix takes its width from row 0, so every non-null row is assumed to
-                // be at least that wide. It also goes through the System.Array loop below, which
-                // looks at the same elements again.
+                // be at least that wide. It is fully handled here and skips the System.Array loop
+                // below.
                 if (argument is double[][])
                 {
                     double[][] matrix = (double[][]) argument;
@@ -277,6 +277,7 @@ namespace FormulaEvaluation2
                                 count++;
                             }
                         }
+                    continue;
                 }
                 // Jagged object arrays are walked row by row; null items are skipped and an error
                 // item ends the aggregate.
@@ -600,14 +601,14 @@ namespace FormulaEvaluation2
             double number = (double) value;
             value = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[1], cell);
             // The two text arguments are passed as their ToString forms, and a null value here
-            // would throw instead of returning an error.
+            // is passed as empty text.
             if (value is ErrorValues2.ErrorValue)
                 return value;
-            string secondText = value.ToString();
+            string secondText = value == null ? string.Empty : value.ToString();
             value = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[2], cell);
             if (value is ErrorValues2.ErrorValue)
                 return value;
-            string thirdText = value.ToString();
+            string thirdText = value == null ? string.Empty : value.ToString();
             return dn.TextFunctions.VHtuSwddH(number, secondText, thirdText);
         }
     }
