@@ -251,11 +251,10 @@ namespace FormulaEvaluation2 {
                 case 41:
                     return FinancialLibrary.StatisticsFunctions.IsPmt(values[0], values[1], values[2], values[3]);
                 case 42:
-                    // This branch returns #NUM! when the number is negative, or when a base is
-                    // given and is negative. Zero for either one gets past the checks, and
-                    // Math.Log then returns -Infinity or NaN rather than an error value.
-                    if (!(values[0] < 0d)) {
-                        if (values.Length < 2 || values[1] >= 0d) {
+                    // This branch returns #NUM! when the number is zero or negative, or when a
+                    // base is given and is zero or negative.
+                    if (values[0] > 0d) {
+                        if (values.Length < 2 || values[1] > 0d) {
                             if (values.Length >= 2)
                                 return System.Math.Log(values[0], values[1]);
                             // With no base given, the logarithm is base 10. For example, 1000
@@ -311,16 +310,17 @@ namespace FormulaEvaluation2 {
                     // This converts degrees to radians. For example, 180 gives PI.
                     return values[0] * System.Math.PI / 180d;
                 case 62: {
-                    // A new Random is created on every call. On .NET Framework it is seeded from
-                    // the tick count, so two calls close together can return the same number.
-                    var random = new System.Random();
+                    // All calls draw from one shared Random.
                     if (values[0] > values[1])
                         return ErrorValues2.ErrorValue.Num;
                     // Random.Next has an exclusive upper bound, so 1 is added to make the top
                     // value reachable. For example, (1, 6) calls Next(1, 7). At int.MaxValue,
                     // adding 1 would overflow, so the bound is capped and int.MaxValue itself can
                     // no longer be returned.
-                    return (double)random.Next((int)values[0], values[1] < int.MaxValue ? (int)values[1] + 1 : int.MaxValue);
+                    lock (sharedRandomGenerator)
+                    {
+                        return (double)sharedRandomGenerator.Next((int)values[0], values[1] < int.MaxValue ? (int)values[1] + 1 : int.MaxValue);
+                    }
                 }
                 case 63:
                     return FinancialLibrary.StatisticsFunctions.Received(ToDateTime(values[0]), ToDateTime(values[1]), values[2], values[3], values.Length > 4 ? (int)values[4] : 0);
