@@ -178,6 +178,8 @@ namespace FormulaEvaluation2
                                 return ((double)value == 0 ? true : false);
                             case TypeCode.DateTime:
                                 return (CellsHelper.GetDoubleFromDateTime((DateTime)value, Workbook.Settings.Date1904) == 0 ? true : false);
+                            case TypeCode.String:
+                                return (((string)value == "") ? true : false);
                             case TypeCode.Boolean:
                                 return ((bool)value ? false : true);
                             default:
@@ -215,6 +217,8 @@ namespace FormulaEvaluation2
                                 return ((double)value == 0 ? false : true);
                             case TypeCode.DateTime:
                                 return (CellsHelper.GetDoubleFromDateTime((DateTime)value, Workbook.Settings.Date1904) == 0 ? false : true);
+                            case TypeCode.String:
+                                return (((string)value == "") ? false : true);
                             case TypeCode.Boolean:
                                 return ((bool)value ? true : false);
                             default:
