@@ -166,9 +166,9 @@ namespace FormulaEvaluation2
                     if (criteria[criteriaRow][k] != null)
                     {
                         string conditionText = criteria[criteriaRow][k].ToString();
-                        // Indexing the first character throws if a criteria cell converts to an
-                        // empty string; only null cells are skipped above.
-                        if (conditionText[0] == '=' || conditionText[0] == '<' || conditionText[0] == '>')
+                        // A criteria cell that converts to an empty string takes the fixed-operator
+                        // path below; only null cells are skipped above.
+                        if (conditionText.Length > 0 && (conditionText[0] == '=' || conditionText[0] == '<' || conditionText[0] == '>'))
                         {
                             criteria[criteriaRow][k] = EkZumHkpy6qp6RoBrl3.CriteriaHelper.ParseCriterion(conditionText);
                         }
