@@ -199,9 +199,9 @@ namespace FormulaEvaluation2 {
                 case 327696: {
                         double counted = 0;
                         // Rows past the last used row hold nothing to count, so the scan stops
-                        // there. The ushort cast keeps only the low 16 bits of MaxRow.
+                        // there. MaxRow is used as the bound in full.
                         if (lastRow > wsCurrent.Cells.MaxRow)
-                            lastRow = (ushort)wsCurrent.Cells.MaxRow;
+                            lastRow = wsCurrent.Cells.MaxRow;
 
                         for (int i = firstRow; i <= lastRow; i++) {
                             r = wsCurrent.Cells.Rows.pgyvkqntG(i);
@@ -251,7 +251,7 @@ namespace FormulaEvaluation2 {
                             break;
 
                         for (int j = firstColumn; j <= lastColumn; j++) {
-                            Cell c = wsCurrent.Cells.CheckCell((ushort)i, j);
+                            Cell c = wsCurrent.Cells.CheckCell(i, j);
                             object obj;
 
                             // A missing cell counts as 0.0, so blank cells take part in this
