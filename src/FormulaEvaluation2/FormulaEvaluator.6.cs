@@ -13,6 +13,8 @@ namespace FormulaEvaluation2
 {
 	internal partial class FormulaEvaluator
 	{
+		private static readonly Random sharedRandomGenerator = new Random();
+
 		private object EvaluateFunction(FormulaNode node, Cell cell)
 		{
 			object result = null;
@@ -1928,10 +1930,13 @@ namespace FormulaEvaluation2
 						return CompareValues2(node, cell);
 					case 257:
 						return EvaluateFunction2(node, cell);
-					// Creates a new time-seeded Random on each call and returns a value in the
+					// Draws from one shared Random for all calls and returns a value in the
 					// range [0, 1).
 					case 258:
-						return new Random().NextDouble();
+						lock (sharedRandomGenerator)
+						{
+							return sharedRandomGenerator.NextDouble();
+						}
 					case 259:
 						return EvaluateFunction2(node, cell);
 					case 260:
