@@ -129,13 +129,13 @@ namespace FormulaEvaluation2
             var num3 = (double)obj2;
             double num4;
             // Rounds half away from zero at the requested number of decimals, so both signs round
-            // symmetrically. With 2 decimals, 2.345 becomes (int)(234.5 + 0.5) / 100, which is
-            // 2.35, and -2.345 becomes -2.35. The int cast limits the scaled value to the Int32
-            // range.
+            // symmetrically. With 2 decimals, 2.345 becomes Math.Truncate(234.5 + 0.5) / 100, which is
+            // 2.35, and -2.345 becomes -2.35. Truncating in double keeps large scaled values
+            // intact.
             if (num3 > 0.0)
-                num4 = (int)(num3 * num2 + 0.5) / num2;
+                num4 = Math.Truncate(num3 * num2 + 0.5) / num2;
             else
-                num4 = (int)(num3 * num2 - 0.5) / num2;
+                num4 = Math.Truncate(num3 * num2 - 0.5) / num2;
             var flag = false;
             if (node.GetArguments().Count == 3)
             {
@@ -236,14 +236,16 @@ namespace FormulaEvaluation2
             }
             double pmt = (double)obj1;
             double fv = 0.0;
-            // The third argument is read without checking the count, so with only two arguments
-            // this indexes past the list even though the check allows two.
-            obj1 = Conversions.ValueConverter.ToNumber(this.EvaluateCell((FormulaTokens3.FormulaNode)node.GetArguments()[2], cell), this.Workbook.Settings.Date1904);
-            if (!(obj1 is double))
+            // The third argument is optional, and fv stays 0 when only two arguments are given.
+            if (count > 2)
             {
-                return obj1;
+                obj1 = Conversions.ValueConverter.ToNumber(this.EvaluateCell((FormulaTokens3.FormulaNode)node.GetArguments()[2], cell), this.Workbook.Settings.Date1904);
+                if (!(obj1 is double))
+                {
+                    return obj1;
+                }
+                fv = (double)obj1;
             }
-            fv = (double)obj1;
             double pv = 0.0;
             if (count > 3)
             {
