@@ -371,7 +371,7 @@ namespace FormulaEvaluation2
 			// The % operator takes the sign of the dividend, so when the signs differ the divisor
 			// is added to give the result the divisor's sign. For example, -7 % 3 is -1, and
 			// adding 3 gives 2.
-			if ((Math.Sign(num) != Math.Sign(num2)))
+			if ((Math.Sign(num) != Math.Sign(num2)) && (num3 != 0.0))
 			{
 				num3 += num2;
 			}
@@ -654,7 +654,7 @@ namespace FormulaEvaluation2
 			if (typeCode != TypeCode.Boolean)
 			{
 				// An array text argument must hold exactly one value; a larger array gives the
-				// #VALUE! error. The inner array is read at index 0 without a null check.
+				// #VALUE! error. A missing or empty inner array also gives #VALUE!.
 				if (value is Array)
 				{
 					Array array = (Array)value;
@@ -663,7 +663,7 @@ namespace FormulaEvaluation2
 						return ErrorValue.Value;
 					}
 					array = (Array)array.GetValue(0);
-					if (array.Length > 1)
+					if (array == null || array.Length == 0 || array.Length > 1)
 					{
 						return ErrorValue.Value;
 					}
@@ -822,9 +822,9 @@ namespace FormulaEvaluation2
 					{
 						return ErrorValue.Value;
 					}
-					// This start value is used directly as a 0-based index for IndexOf, and only 1
-					// is added for the byte path.
-					int num2 = ValueConverter.ToInteger(this.Workbook, obj3, true);
+					// The 1-based start value is turned into a 0-based index for IndexOf, and 1
+					// is added back for the byte path.
+					int num2 = ValueConverter.ToInteger(this.Workbook, obj3, true) - 1;
 					if (num2 < 0)
 					{
 						return ErrorValue.Value;
