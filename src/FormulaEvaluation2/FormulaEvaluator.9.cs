@@ -409,6 +409,7 @@ namespace FormulaEvaluation2
 						{
 							int fieldCol = (int)NumberConverter.dqh(col);
 							fieldCol--;
+							if (fieldCol == -1) return r;
 							object[] fobjs = (object[])objs[0];
 							if (fieldCol > fobjs.Length - 1) return ErrorValues2.ErrorValue.Ref;
 							// A single-row array yields the element itself; several rows yield a
@@ -619,7 +620,8 @@ namespace FormulaEvaluation2
 				throw ex;
 			}
 
-			// A null second argument would fail at GetType here.
+			// A null second argument gives #REF!.
+			if (val == null) return ErrorValues2.ErrorValue.Ref;
 			switch (Type.GetTypeCode(val.GetType()))
 			{
 				case TypeCode.Double:
