@@ -384,8 +384,9 @@ namespace FormulaEvaluation2
                             {
                                 // A negative height extends upward and ends at the current start
                                 // row. For example, start 10 with a height of -3 moves the start
-                                // to 10 + (-3 + 1) = 8. EndRow is left as it was, so the swap
-                                // below still orders the two edges.
+                                // to 10 + (-3 + 1) = 8. EndRow is first set to the current start
+                                // row, so the range ends there.
+                                area.EndRow = area.StartRow;
                                 area.StartRow += rowCount + 1;
                             }
                         }
@@ -416,6 +417,7 @@ namespace FormulaEvaluation2
                             }
                             else
                             {
+                                area.EndColumn = area.StartColumn;
                                 area.StartColumn += columnCount + 1;
                             }
                         }
