@@ -435,7 +435,8 @@ namespace FormulaEvaluation2
 						endColumn = startColumn;
 						startColumn = swap;
 					}
-					return ReadRangeValues(node, cell.method_4().method_3(), cell, startRow, endRow, startColumn, endColumn, asArray);
+					Worksheet sheet = cell == null ? Workbook.Worksheets[Workbook.Worksheets.ActiveSheetIndex] : cell.method_4().method_3();
+					return ReadRangeValues(node, sheet, cell, startRow, endRow, startColumn, endColumn, asArray);
 				}
 			}
 			else if (left is ReferenceModels.RangeReference && right is ReferenceModels.RangeReference)
