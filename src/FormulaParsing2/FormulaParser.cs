@@ -308,12 +308,18 @@ namespace FormulaParsing2
 
         /// <summary>
         /// Only the seven standard error values are recognised; anything else throws. The returned
-        /// index is the last character of the literal. These lookaheads index past position with no
-        /// length check, so an error value cut short at the end of the formula can throw
-        /// IndexOutOfRangeException and not the formula error.
+        /// index is the last character of the literal. The characters are padded for the
+        /// lookaheads, so an error value cut short at the end of the formula throws the formula
+        /// error.
         /// </summary>
         private int ReadErrorValue(StringBuilder builder, char[] chars, int position)
         {
+            if (chars.Length < position + 7)
+            {
+                char[] padded = new char[position + 7];
+                Array.Copy(chars, padded, chars.Length);
+                chars = padded;
+            }
             switch (chars[position + 1])
             {
                 case 'D':
@@ -717,7 +723,7 @@ namespace FormulaParsing2
 
         /// <summary>
         /// This looks ahead from the colon to the first significant character. '!' or a quote
-        /// returns true only when the upper-cased pending text is not in the workbook's name table;
+        /// returns true only when the upper-cased pending text is in the workbook's name table;
         /// '"', '(' and ':' return true; operators, braces and spaces return false, and so does
         /// reaching the end.
         /// </summary>
@@ -729,7 +735,7 @@ namespace FormulaParsing2
                 {
                     case '!':
                     case '\'':
-                        return this.worksheets.GetNameTable()[pending.ToString().ToUpper()] == null;
+                        return this.worksheets.GetNameTable()[pending.ToString().ToUpper()] != null;
                     case '"':
                     case '(':
                     case ':':
