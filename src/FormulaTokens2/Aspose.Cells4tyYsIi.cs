@@ -693,8 +693,8 @@ namespace FormulaTokens2 {
                                 }
                                 else
                                 {
-                                    ByteReader.WriteColumn(tokens, offset + 9, column, startIndex, false, false);
-                                    ByteReader.WriteColumn(tokens, offset + 11, lastColumn, startIndex, false, false);
+                                    ByteReader.WriteColumn(tokens, offset + 9, column, 0, false, false);
+                                    ByteReader.WriteColumn(tokens, offset + 11, lastColumn, 0, false, false);
                                 }
                             }
                         }
