@@ -160,7 +160,7 @@ namespace FormulaTokens2
 								{
 									column=0x3FFF;
 								}
-								Codecs.ByteReader.HI99OwnSa(array,begin+5,targetColumn,0,true,false);
+								Codecs.ByteReader.HI99OwnSa(array,begin+5,column,0,true,false);
 							}
 							begin+=7;
 							break;
@@ -360,8 +360,8 @@ namespace FormulaTokens2
 							if(columnOffset!=0)
 							{
 								// The first column's flags are masked to 0xC0 and then ORed back
-								// into +0xA after the write. The second column's flag byte is
-								// taken whole.
+								// into +0xA after the write. The second column's flags at +0xC
+								// are handled the same way.
 								if(AnbrnQ7lX(flag=(byte)(array[begin+0xA]&0xC0)))
 								{
 									int column=Codecs.ByteReader.wHdZDarrJ(array,begin+0x9)+columnOffset;
@@ -376,7 +376,7 @@ namespace FormulaTokens2
 									Codecs.ByteReader.HunBwjrnI(array,begin+9,column,0,false,false);
 									array[begin+0xA] |= flag;
 								}
-								if(AnbrnQ7lX(flag=array[begin+0xC]))
+								if(AnbrnQ7lX(flag=(byte)(array[begin+0xC]&0xC0)))
 								{
 									int column=Codecs.ByteReader.wHdZDarrJ(array,begin+0xB)+columnOffset;
 									if(column>0x3FFF)
@@ -1036,7 +1036,7 @@ namespace FormulaTokens2
 							// Name tokens store a 1-based index. A stored 3 becomes key 2, and the
 							// mapped result gets 1 added back before it is written.
 							index=BitConverter.ToUInt16(array,begin+1)-1;
-							int nameIndex=-1;
+							int nameIndex=index+1;
 							if(nameMap[index]!=null)
 							{
 								nameIndex=((int)nameMap[index])+1;
