@@ -348,7 +348,7 @@ namespace FormulaTokens2
 						{
 							ArrayFormulas.ArrayFormula arrayFormula = cell.method_50();
 							formula = arrayFormula.t41Oj7SwQ();
-							return ContainsCellReference(baseRow, baseColumn, formula, start, end, row, column, externSheetIndex, cells, checkReferences, names);
+							return ContainsCellReference(baseRow, baseColumn, formula, -1, -1, row, column, externSheetIndex, cells, checkReferences, names);
 						}
 						position += 7;
 						continue;
