@@ -29,7 +29,7 @@ namespace FrameShapes
             float cornerRadius = 0f;
             float armLength = 0f;
             float minSide = Math.Min(width, height);
-            // Without an adjustment list, or with an empty one, the defaults are a thickness, head
+            // Without an adjustment list, or with an empty or short one, the defaults are a thickness, head
             // half-width and head length of a quarter of minSide, a corner radius of 0.42665 of
             // minSide, and an arm length of 0.75.
             if (ShapeContext.AdjustmentValues != null)
@@ -37,13 +37,14 @@ namespace FrameShapes
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
                     thickness = minSide * (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f);
-                    headHalfWidth = minSide * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
-                    headLength = minSide * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
-                    cornerRadius = minSide * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f;
+                    headHalfWidth = minSide * (ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 25000f) / 100000f;
+                    headLength = minSide * (ShapeContext.AdjustmentValues.Values.Count > 2 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) : 25000f) / 100000f;
+                    cornerRadius = minSide * (ShapeContext.AdjustmentValues.Values.Count > 3 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) : 42665f) / 100000f;
                     // In a box taller than wide, dividing by width/height scales the arm length up
                     // by height/width. For example, with width 100, height 200 and 75000, minSide
                     // is 100 and the arm is 150 rather than 75.
-                    armLength = ((!(height > width)) ? (minSide * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[4]) / 100000f) : (minSide * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[4]) / (100000f * width / height)));
+                    float arm = ShapeContext.AdjustmentValues.Values.Count > 4 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[4]) : 75000f;
+                    armLength = ((!(height > width)) ? (minSide * arm / 100000f) : (minSide * arm / (100000f * width / height)));
                 }
                 else
                 {
@@ -218,9 +219,9 @@ namespace FrameShapes
                         // from the left edge, so the arm and head lie against x and the leg lies
                         // against x + width.
                         path.AddArc(x + width - 2f * cornerRadius, y + height - 2f * cornerRadius, cornerRadius * 2f, cornerRadius * 2f, 0f, 90f);
-                        // Here x + width - rightArcX mirrors the right-side arc position across
-                        // the box, following the form the code uses in this branch.
-                        path.AddLine(x + width - cornerRadius, y + height, x + width - rightArcX, y + height);
+                        // The bottom edge ends at headInset + cornerRadius, mirroring the right-side
+                        // arc position across the box.
+                        path.AddLine(x + width - cornerRadius, y + height, x + headInset + cornerRadius, y + height);
                         path.AddArc(x + headInset, y + height - 2f * cornerRadius, 2f * cornerRadius, 2f * cornerRadius, 90f, 90f);
                         path.AddLine(x + width - (width - headInset), y + height - cornerRadius, x + width - (width - headInset), y + height - (armLength - headLength));
                         path.AddLine(x + width - (width - headInset), y + height - (armLength - headLength), x, y + height - (armLength - headLength));
@@ -277,7 +278,7 @@ namespace FrameShapes
                         // Preset 4 is preset 1 flipped left to right: the turn is across the top,
                         // and the arm comes down on the left.
                         path.AddArc(x + width - 2f * cornerRadius, y, cornerRadius * 2f, cornerRadius * 2f, 0f, -90f);
-                        path.AddLine(x + width - cornerRadius, y, x + width - rightArcX, y);
+                        path.AddLine(x + width - cornerRadius, y, x + headInset + cornerRadius, y);
                         path.AddArc(x + headInset, y, 2f * cornerRadius, 2f * cornerRadius, 270f, -90f);
                         path.AddLine(x + width - (width - headInset), y + cornerRadius, x + width - (width - headInset), y + (armLength - headLength));
                         path.AddLine(x + width - (width - headInset), y + (armLength - headLength), x, y + (armLength - headLength));
