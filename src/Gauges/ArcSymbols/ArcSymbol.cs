@@ -38,7 +38,7 @@ namespace Gauges.ArcSymbols
 					// Dividing by 209999.98 rather than 100000 makes the tip half-height about
 					// half as large as the same value would give as a fraction.
 					num = height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 209999.98f;
-					num2 = height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
+					num2 = ShapeContext.AdjustmentValues.Values.Count > 1 ? height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : 3f * height / 6f;
 				}
 				else
 				{
