@@ -55,7 +55,7 @@ namespace Gauges.Bars
 					}
 					else
 					{
-						shaftHeight = width - width * (System.Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+						shaftHeight = height - 2f * (height * System.Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
 						headLength = width - width * 0.7558333f;
 					}
 				}
