@@ -71,8 +71,8 @@ namespace Gauges.Glyphs
 			if (num9 != 0f)
 			{
 				// Radius of the circle through the chord ends with sag h: (4h² + c²) / 8h, written
-				// here as (16h² + c²) / 16 / h. With chord 50 and sag 5, the radius is 65.
-				num7 = (16f * num9 * num9 + num4 * num4) / 16f / num9;
+				// here as (4h² + c²) / 8 / h. With chord 50 and sag 5, the radius is 65.
+				num7 = (4f * num9 * num9 + num4 * num4) / 8f / num9;
 				// Half of the arc's angle, in degrees, from asin of the half-chord over the
 				// radius.
 				num8 = Convert.ToSingle(180.0 * Math.Asin((double)(num4 / 2f / num7)) / 3.1415926535897931);
