@@ -33,9 +33,8 @@ namespace Gauges.PieShapes
 				if (flag2)
 				{
 					num5 = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 60000f;
-					// Reads index 1 whenever Count is above zero, so a list holding one value
-					// throws here.
-					num6 = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 60000f;
+					// A list holding one value gives the start only; the end keeps its default.
+					num6 = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 60000f : 270f;
 				}
 				else
 				{
