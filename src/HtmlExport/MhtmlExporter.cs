@@ -9,7 +9,7 @@ namespace HtmlExport
 {
    /// <summary>
    /// Packs HTML into a single-file MHTML archive. All writes go through one HtmlWriter, and parsed
-   /// parts build up in one shared list across calls.
+   /// parts are kept in one shared list that each parse refills.
    /// </summary>
    internal class MhtmlExporter
    {
@@ -138,9 +138,13 @@ namespace HtmlExport
          try
          {
             ArrayList partList = ParseParts(source, encoding);
-            // GetDirectoryName returns null for a root path, and CreateDirectory then throws
-            // before any file is created.
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            // GetDirectoryName returns null for a root path and an empty string for a bare file
+            // name; no directory is created in either case.
+            string directory = Path.GetDirectoryName(path);
+            if (!string.IsNullOrEmpty(directory))
+            {
+               Directory.CreateDirectory(directory);
+            }
             // FileMode.Create truncates an existing file. Closing streamWriter in the finally
             // block also closes this FileStream.
             FileStream fileStream = new FileStream(path, FileMode.Create);
@@ -178,11 +182,12 @@ namespace HtmlExport
       }
 
       /// <summary>
-      /// Returns the shared parts list, so parsing twice on one exporter appends to the same list.
-      /// Errors stop parsing quietly and return whatever was collected.
+      /// Clears and refills the shared parts list, then returns it.
+      /// Errors stop parsing and are passed on to the caller.
       /// </summary>
       private ArrayList ParseParts(Stream source, Encoding encoding)
       {
+         parts.Clear();
          StreamReader reader = new StreamReader(source, encoding);
          string firstHeader = FeatureFlags.IUuZohKNx(120522);
          string encodingHeader = FeatureFlags.IUuZohKNx(120558);
@@ -295,12 +300,16 @@ namespace HtmlExport
                   partWriter.Flush();
                   partStream.Position = 0L;
                   AddPart(partStream, headers, transferEncoding, encoding);
-                  partWriter.Close();
+                  if (transferEncoding == FeatureFlags.IUuZohKNx(120674))
+                  {
+                     partWriter.Close();
+                  }
                }
             }
          }
          catch
          {
+            throw;
          }
          finally
          {
