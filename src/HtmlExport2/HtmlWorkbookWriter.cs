@@ -55,8 +55,8 @@ namespace HtmlExport2
 			HtmlWriter wsl1 = exporter.CreateWriter(wsl, filename, folder, encoding, fi);
 			try
 			{
-				// The simple page closes the writer itself, so this early return still runs the
-				// finally block, which may call CloseWriter a second time on the same writer.
+				// The simple page only flushes the writer; this early return still runs the
+				// finally block, which closes the writer when it was created here.
 				if (simpleOutput)
 				{
 					this.WriteSimplePage(wsl1);
@@ -134,7 +134,7 @@ namespace HtmlExport2
 
 			wsl.WriteOpenTag();
 			wsl.WriteNewLine();
-			wsl.CloseWriter();
+			wsl.FlushWriter();
 		}
 		
 		private void WriteDescription(HtmlWriter wsl)
@@ -319,13 +319,12 @@ namespace HtmlExport2
 			wsl.WriteNewLine();
 
 			wsl.WriteIndented(Resources2.FeatureFlags.GetString(604070));
-			// The loop stops at the first hidden sheet rather than skipping it, so sheets after a
-			// hidden one get no tab entry even if visible; tab indexes here are zero-based.
+			// Hidden sheets are skipped, so they get no tab entry; tab indexes here are zero-based.
 			for (int i = 0; i < this.exporter.Sheets.Count; i++)
 			{
 				Worksheet ws = (Worksheet)this.exporter.Sheets[i];
 				if (!ws.IsVisible)
-					break;
+					continue;
 
 				wsl.WriteIndented(Resources2.FeatureFlags.GetString(604140) + EnumConverters.FormatInt(i) + Resources2.FeatureFlags.GetString(604164) + ms.EnumConverter.EscapeScript(ws.Name) + Resources2.FeatureFlags.GetString(604174));
 			}

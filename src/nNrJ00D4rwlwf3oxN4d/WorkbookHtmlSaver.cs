@@ -19,8 +19,8 @@ namespace nNrJ00D4rwlwf3oxN4d
 
 		/// <summary>
 		/// Writes the workbook's page into the stream: one sheet as a table, several as a frame
-		/// page whose sheet pages go to the exporter's stream provider when it has one. A sheet
-		/// page leaves the stream open for the caller; the simple page (no sheet to write) closes it.
+		/// page whose sheet pages go to the exporter's stream provider when it has one. The stream
+		/// is left open for the caller.
 		/// Several sheets are followed by their font package file.
 		/// </summary>
 		internal void g5yuDPmeE(Stream stream)
