@@ -144,8 +144,13 @@ namespace HtmlLoading
 					// becomes "<meta charset='utf-8'" and then yields "utf-8" after the quotes are
 					// stripped.
 					string str2 = text.Substring(index, (text.Length - index) - 1);
-					result = str2.Trim().Substring(str2.IndexOf("=") + 1);
-					result = result.Replace("'", "");
+					int charsetIndex = str2.IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
+					result = charsetIndex > -1 ? str2.Substring(charsetIndex + 8) : str2.Trim().Substring(str2.IndexOf("=") + 1);
+					result = result.Replace("'", "").Replace("\"", "");
+					int endIndex = result.IndexOfAny(new char[] { ' ', ';', '/', '>' });
+					if (endIndex > -1)
+						result = result.Substring(0, endIndex);
+					result = result.Trim();
 					break;
 				}
 			}
