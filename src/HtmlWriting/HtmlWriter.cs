@@ -66,7 +66,11 @@ namespace HtmlWriting
 			encoding = System.Text.Encoding.UTF8;
 			saveFormat = Aspose.Cells.SaveFormat.Html;
 			attributes = new Hashtable();
-			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			string directory = Path.GetDirectoryName(path);
+			if (!string.IsNullOrEmpty(directory))
+			{
+				Directory.CreateDirectory(directory);
+			}
 			FileStream stream = new FileStream(path, FileMode.Create);
 			encoding = textEncoding;
 			writer = CreateWriter(stream, encoding);
