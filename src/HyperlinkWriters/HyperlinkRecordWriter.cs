@@ -468,7 +468,7 @@ namespace HyperlinkWriters
 			bool bIsMark = false;
 			
 			string strLinkURI1 = linkURI.ToLower();
-			Match regMatch = System.Text.RegularExpressions.Regex.Match(strLinkURI1, @"^(\w{4,}://.*)", RegexOptions.IgnoreCase);
+			Match regMatch = System.Text.RegularExpressions.Regex.Match(strLinkURI1, @"^(\w{3,}://.*)", RegexOptions.IgnoreCase);
 			if(!regMatch.Success && !strLinkURI1.StartsWith("www."))
 				bIsMark = true;
 			
