@@ -285,8 +285,8 @@ namespace ImageExport3
 				mask = 128;
 				for (int j = 0; j < width; j++)
 				{
-					// Sums the bytes at offsets 1, 2 and 3 of each 4-byte pixel.
-					sum = sourceBytes[sourceIndex + 1] + sourceBytes[sourceIndex + 2] + sourceBytes[sourceIndex + 3];
+					// Sums the bytes at offsets 0, 1 and 2 (blue, green, red) of each 4-byte pixel.
+					sum = sourceBytes[sourceIndex] + sourceBytes[sourceIndex + 1] + sourceBytes[sourceIndex + 2];
 					if (sum > threshold)
 						packed += (byte)mask;
 					// Pixels pack most significant bit first, eight per byte; the byte is stored
