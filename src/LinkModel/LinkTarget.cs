@@ -473,8 +473,12 @@ namespace LinkModel
 		internal void SetFilePath(String value)
 		{
 			String path = value; 
-			if(path.StartsWith("file:"))
+			if(path.StartsWith("file:///"))
 				path = path.Substring(8);
+			else if(path.StartsWith("file://"))
+				path = path.Substring(7);
+			else if(path.StartsWith("file:"))
+				path = path.Substring(5);
 			target = NormalizePath(path,PathModels.PathStyle.None);
 		}
 		internal static String NormalizePath(String path,PathModels.PathStyle style)
