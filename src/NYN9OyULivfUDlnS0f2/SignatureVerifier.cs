@@ -100,9 +100,9 @@ namespace NYN9OyULivfUDlnS0f2
                             ADCABkU41OwLu6j2jcj.XmlHelpers.CQwZ5geXo();
                             ADCABkU41OwLu6j2jcj.XmlHelpers.pJ9uQXQ7t(dataObject.GetXml(), ref canonical);
                         }
-                        SHA1CryptoServiceProvider objectHasher = new SHA1CryptoServiceProvider();
-                        byte[] hash = objectHasher.ComputeHash(System.Text.Encoding.ASCII.GetBytes(canonical));
-                        hash = objectHasher.ComputeHash(System.Text.Encoding.ASCII.GetBytes(canonical));
+                        HashAlgorithm objectHasher = CreateHasher(reference.DigestMethod);
+                        byte[] hash = objectHasher.ComputeHash(System.Text.Encoding.UTF8.GetBytes(canonical));
+                        hash = objectHasher.ComputeHash(System.Text.Encoding.UTF8.GetBytes(canonical));
                         byte[] digest = reference.DigestValue;
                         if (!BytesEqual(hash, digest)) return false;
                         Reference manifestReference = null;
@@ -132,7 +132,7 @@ namespace NYN9OyULivfUDlnS0f2
                                                 partBytes = ReadPartBytes(archive, manifestReference.Uri);
                                             }
                                             catch { return false; }
-                                            if (!BytesEqual(sha1.ComputeHash(partBytes), manifestReference.DigestValue)) return false;
+                                            if (!BytesEqual(CreateHasher(manifestReference.DigestMethod).ComputeHash(partBytes), manifestReference.DigestValue)) return false;
                                         }
                                 }
                             }
@@ -148,6 +148,14 @@ namespace NYN9OyULivfUDlnS0f2
             for (int index = 0; index < first.Length; index++)
                 if (first[index] != second[index]) return false;
             return true;
+        }
+
+        private HashAlgorithm CreateHasher(string method)
+        {
+            if (method != null && method.EndsWith("sha256")) return SHA256.Create();
+            if (method != null && method.EndsWith("sha384")) return SHA384.Create();
+            if (method != null && method.EndsWith("sha512")) return SHA512.Create();
+            return new SHA1CryptoServiceProvider();
         }
 
         private bool VerifySignatureValue(string signatureXml, out X509Certificate2 certificate)
@@ -174,8 +182,8 @@ namespace NYN9OyULivfUDlnS0f2
             }
             if (rsa == null) return false;
             string signedInfo = ADCABkU41OwLu6j2jcj.XmlHelpers.QsgSkR4uy(signature.SignedInfo);
-            byte[] data = System.Text.Encoding.ASCII.GetBytes(signedInfo);
-            return rsa.VerifyData(data, "SHA1", signature.SignatureValue);
+            byte[] data = System.Text.Encoding.UTF8.GetBytes(signedInfo);
+            return rsa.VerifyData(data, CreateHasher(signature.SignedInfo.SignatureMethod), signature.SignatureValue);
         }
 
         private bool LoadSignatures(ez.PackageArchive archive)
@@ -215,7 +223,9 @@ namespace NYN9OyULivfUDlnS0f2
             Threading2.ArchiveEntry entry = archive.f60nenXeL(uri.Substring(start, length));
             Stream stream = archive.CTA6OEGO5(entry);
             byte[] buffer = new byte[entry.bwwNpjE9qV()];
-            stream.Read(buffer, 0, buffer.Length);
+            int total = 0, count;
+            while (total < buffer.Length && (count = stream.Read(buffer, total, buffer.Length - total)) > 0)
+                total += count;
             return buffer;
         }
         
