@@ -43,22 +43,23 @@ namespace NotchedPresets
                     // skellWidth1 is the x position where the head begins, not the head length:
                     // with a 200 x 100 rectangle and 50000, the ratio 2 gives 200 * (1 - 0.25) =
                     // 150.
-                    skellWidth1 = rect.Width * (1 - Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / (100000f * whScale));
+                    float headValue = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 50000f;
+                    skellWidth1 = rect.Width * (1 - headValue / (100000f * whScale));
                 }
                 else
                 {
                     skellHeight1 = (rect.Height) * 0.5f;
-                    // Unlike the adjustment path, the default path divides by the aspect ratio
-                    // even when it is below 1, so a tall shape gets a head position below zero; a
-                    // zero height makes this ratio infinite or undefined.
-                    float scale = rect.Width / rect.Height;
+                    // Like the adjustment path, the default path divides by the aspect ratio
+                    // only when it is above 1; a zero height with a nonzero width makes this
+                    // ratio infinite.
+                    float scale = rect.Width > rect.Height ? rect.Width / rect.Height : 1;
                     skellWidth1 = (rect.Width) * (1 - 50000f / (100000f * scale));
                 }
             }
             else
             {
                 skellHeight1 = (rect.Height) * 0.5f;
-                float scale = rect.Width / rect.Height;
+                float scale = rect.Width > rect.Height ? rect.Width / rect.Height : 1;
                 skellWidth1 = (rect.Width) * (1 - 50000f / (100000f * scale));
             }
 
@@ -104,10 +105,11 @@ namespace NotchedPresets
             switch (ShapeContext.PresetType)
             {
                 case 1:
-                    // The left notch point sits at mid-height, and points 1 and 9 at Width -
-                    // skellWidth1 form the notch tips, so the notch depth equals the head length.
-                    points[0] = new PointF(klwStIMVB, (rect.Height / 2 + w37oD15CC));
-                    points[1] = new PointF((rect.Width - skellWidth1 + klwStIMVB), w37oD15CC);
+                    // The left notch point sits at mid-height at Width - skellWidth1, and points 1
+                    // and 9 on the left edge form the notch tips, so the notch depth equals the
+                    // head length.
+                    points[0] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (rect.Height / 2 + w37oD15CC));
+                    points[1] = new PointF(klwStIMVB, (qsheMidValue + w37oD15CC));
                     points[2] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
                     points[3] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
                     points[4] = new PointF((skellWidth1 + klwStIMVB), w37oD15CC);
@@ -115,11 +117,11 @@ namespace NotchedPresets
                     points[6] = new PointF((skellWidth1 + klwStIMVB), (rect.Height + w37oD15CC));
                     points[7] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
                     points[8] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
-                    points[9] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (rect.Height + w37oD15CC));
+                    points[9] = new PointF(klwStIMVB, (qsheMidValue + skellHeight1 + w37oD15CC));
                     break;
                 case 2:
-                    points[0] = new PointF(klwStIMVB, (rect.Height / 2 + w37oD15CC));
-                    points[1] = new PointF((rect.Width - skellWidth1 + klwStIMVB), w37oD15CC);
+                    points[0] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (rect.Height / 2 + w37oD15CC));
+                    points[1] = new PointF(klwStIMVB, (qsheMidValue + w37oD15CC));
                     points[2] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
                     points[3] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
                     points[4] = new PointF((skellWidth1 + klwStIMVB), w37oD15CC);
@@ -127,11 +129,11 @@ namespace NotchedPresets
                     points[6] = new PointF((skellWidth1 + klwStIMVB), (rect.Height + w37oD15CC));
                     points[7] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
                     points[8] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
-                    points[9] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (rect.Height + w37oD15CC));
+                    points[9] = new PointF(klwStIMVB, (qsheMidValue + skellHeight1 + w37oD15CC));
                     break;
                 case 3:
-                    points[0] = new PointF(klwStIMVB, (rect.Height / 2 + w37oD15CC));
-                    points[1] = new PointF((rect.Width - skellWidth1 + klwStIMVB), w37oD15CC);
+                    points[0] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (rect.Height / 2 + w37oD15CC));
+                    points[1] = new PointF(klwStIMVB, (qsheMidValue + w37oD15CC));
                     points[2] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
                     points[3] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
                     points[4] = new PointF((skellWidth1 + klwStIMVB), w37oD15CC);
@@ -139,11 +141,11 @@ namespace NotchedPresets
                     points[6] = new PointF((skellWidth1 + klwStIMVB), (rect.Height + w37oD15CC));
                     points[7] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
                     points[8] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
-                    points[9] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (rect.Height + w37oD15CC));
+                    points[9] = new PointF(klwStIMVB, (qsheMidValue + skellHeight1 + w37oD15CC));
                     break;
                 case 4:
-                    points[0] = new PointF(klwStIMVB, (rect.Height / 2 + w37oD15CC));
-                    points[1] = new PointF((rect.Width - skellWidth1 + klwStIMVB), w37oD15CC);
+                    points[0] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (rect.Height / 2 + w37oD15CC));
+                    points[1] = new PointF(klwStIMVB, (qsheMidValue + w37oD15CC));
                     points[2] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
                     points[3] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
                     points[4] = new PointF((skellWidth1 + klwStIMVB), w37oD15CC);
@@ -151,7 +153,7 @@ namespace NotchedPresets
                     points[6] = new PointF((skellWidth1 + klwStIMVB), (rect.Height + w37oD15CC));
                     points[7] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
                     points[8] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
-                    points[9] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (rect.Height + w37oD15CC));
+                    points[9] = new PointF(klwStIMVB, (qsheMidValue + skellHeight1 + w37oD15CC));
                     break;
             }
 
