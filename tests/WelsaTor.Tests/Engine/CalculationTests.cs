@@ -123,5 +123,29 @@ namespace WelsaTor.Tests.Engine
             Assert.True(cells[2, 1].IsFormula);
             Assert.Equal(16.0, Convert.ToDouble(cells[2, 1].Value));
         }
+
+        /// <summary>
+        /// Empty text and a blank cell compare as equal on either side of = and &lt;&gt;, as the
+        /// blank-first order already does: A3 = ""=C1, B3 = ""&lt;&gt;C1, C3 = C1="" (C1 blank).
+        /// </summary>
+        [Fact]
+        public void EmptyTextEqualsABlankCellOnEitherSide()
+        {
+            Workbook workbook = new Workbook();
+            workbook.FileFormat = FileFormatType.Default;
+            byte[] emptyText = { 0x17, 0, 0 };
+            byte[] equal = { 0x0B };
+            byte[] notEqual = { 0x0E };
+            Cell formula = Sheet(workbook, Tokens(false, emptyText, Ref(false, 0, 2), equal));
+            Cells cells = workbook.Worksheets[0].Cells;
+            cells[2, 1].SetFormulaResult(new FormulaResult(null, Tokens(false, emptyText, Ref(false, 0, 2), notEqual), null));
+            cells[2, 2].SetFormulaResult(new FormulaResult(null, Tokens(false, Ref(false, 0, 2), emptyText, equal), null));
+
+            workbook.CalculateFormula();
+
+            Assert.Equal(true, formula.Value);
+            Assert.Equal(false, cells[2, 1].Value);
+            Assert.Equal(true, cells[2, 2].Value);
+        }
     }
 }
