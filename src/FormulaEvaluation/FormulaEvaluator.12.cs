@@ -470,9 +470,9 @@ namespace FormulaEvaluation
             else     //digits < 0
             {
                 // For negative digits the magnitude is rounded half up to a multiple of
-                // 10^-digits; e.g. 1234.5 with digits -2 gives (int)(12.345 + 0.5) * 100 = 1200.
-                // The int cast limits the quotient to the Int32 range.
-                value = ((int)(value / Math.Pow(10, -digits) + .5)) * Math.Pow(10, -digits);
+                // 10^-digits; e.g. 1234.5 with digits -2 gives Truncate(12.345 + 0.5) * 100 = 1200.
+                // Truncation stays in double, so large quotients keep their magnitude.
+                value = Math.Truncate(value / Math.Pow(10, -digits) + .5) * Math.Pow(10, -digits);
 
                 if (flag)
                     return "-" + value.ToString() + "\u0001";
