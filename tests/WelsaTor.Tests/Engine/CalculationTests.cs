@@ -147,5 +147,22 @@ namespace WelsaTor.Tests.Engine
             Assert.Equal(false, cells[2, 1].Value);
             Assert.Equal(true, cells[2, 2].Value);
         }
+
+        /// <summary>
+        /// A blank cell equals empty text, so with C1 blank, C1 less than empty text and empty text
+        /// unequal to C1 are both false.
+        /// </summary>
+        [Fact]
+        public void ABlankCellComparedWithEmptyTextIsNeitherLessNorUnequal()
+        {
+            byte[] empty = { 0x17, 0, 0 };
+            Workbook workbook = new Workbook();
+            Cell formula = Sheet(workbook, Tokens(true, Ref(true, 0, 2), empty, new byte[] { 0x09 }));
+            Cell unequal = workbook.Worksheets[0].Cells[2, 1];
+            unequal.SetFormulaResult(new FormulaResult(null, Tokens(true, empty, Ref(true, 0, 2), new byte[] { 0x0E }), null));
+            workbook.CalculateFormula();
+            Assert.Equal(false, formula.Value);
+            Assert.Equal(false, unequal.Value);
+        }
     }
 }
