@@ -568,11 +568,11 @@ namespace FormulaEvaluation
                         case 256:
                             return EvaluateFunction(a, b);
                         case 257:
-                            // A new Random is created on each call and seeded from the system
-                            // clock. Calls made within the same clock tick can return the same
-                            // number.
-                            var random = new Random();
-                            return random.NextDouble();
+                            // All calls draw from one shared Random.
+                            lock (sharedRandomGenerator)
+                            {
+                                return sharedRandomGenerator.NextDouble();
+                            }
                         case 258:
                             return EvaluateFunction(a, b);
                         case 259:
