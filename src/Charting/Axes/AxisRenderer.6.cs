@@ -22,15 +22,13 @@ namespace Charting.Axes
             System.Drawing.PointF[] corners = Charting3.PlotLayout.GetCornerPoints(area);
             axis.method_5().G9n8NNPJQ(corners[0], corners[1]);
             Styling5.LabelStyle labelStyle = axis.method_10();
-            // The first point of the first series supplies the linked number format. This assumes
-            // the area has at least one series holding at least one point.
+            // The first point of the first series supplies the linked number format. A missing
+            // series or point leaves the format empty and the link flag false.
             K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = area.method_7().cwx(0);
-            bc.DataPoint firstPoint = firstSeries.method_9().dSJN7OMu2(0);
-            string numberFormat = firstPoint.vmethod_6();
-            bool sourceLinked = firstPoint.vmethod_7();
+            bc.DataPoint firstPoint = firstSeries?.method_9().dSJN7OMu2(0);
+            string numberFormat = firstPoint?.vmethod_6();
+            bool sourceLinked = firstPoint != null && firstPoint.vmethod_7();
             bool useLinkedFormat = false;
-            // The null check here comes after firstPoint has already been used above, so a null
-            // point fails before this line is reached.
             if (labelStyle.LinkedSource && firstPoint != null) useLinkedFormat = true;
             float labelTop = 0;
             labelTop = corners[0].Y + axis.method_19();
