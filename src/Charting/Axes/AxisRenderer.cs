@@ -713,12 +713,12 @@ namespace Charting.Axes
             ChartArea rendererCenter = axis.GetChartArea();
             LabelStyle labelStyle = axis.GetLabelStyle();
 
-            // The first point's format and percentage flag format every label. Item 0 must exist;
-            // firstPoint is dereferenced before the null check that follows.
+            // The first point's format and percentage flag format every label. Without item 0 the
+            // format is empty and the flag false.
             DataPoint firstPoint = series.GetPoints().GetItem(0);
-            String standardFormatYX = firstPoint.GetNumberFormat();
+            String standardFormatYX = firstPoint != null ? firstPoint.GetNumberFormat() : null;
 
-            Boolean standardtypestyle = firstPoint.IsPercentage();
+            Boolean standardtypestyle = firstPoint != null && firstPoint.IsPercentage();
 
             Boolean categoryLinkedToNumberFormat = false;
             if (labelStyle.LinkedSource && (firstPoint != null))
