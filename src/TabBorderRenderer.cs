@@ -80,7 +80,7 @@ internal class TabBorderRenderer : ShapeBase
             if (ShapeContext.AdjustmentValues.Values.Count > 0)
             {
                 tabHeight = (ShapeContext.GetHeight() * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0])) / 100000f;
-                tabHalfWidth = (ShapeContext.GetWidth() / 2f * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1])) / 100000f;
+                tabHalfWidth = (ShapeContext.GetWidth() / 2f * (ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 50000f)) / 100000f;
             }
             else
             {
