@@ -75,5 +75,19 @@ namespace WelsaTor.Tests.Engine
                 Assert.Equal("abc", Show(cells, 2, "abc", 14, null));
             });
         }
+
+        /// <summary>
+        /// A colour tag at the end of a format, its number of two digits and no closing bracket,
+        /// is no colour: the format is read to its end.
+        /// </summary>
+        [Fact]
+        public void AColourTagWithoutItsClosingBracketAtTheEndOfAFormatIsNoColour()
+        {
+            InCulture(CultureInfo.InvariantCulture, () =>
+            {
+                Cells cells = new Workbook().Worksheets[0].Cells;
+                Assert.StartsWith("2023", Show(cells, 0, 45000.75, 0, "yyyy[Color10"));
+            });
+        }
     }
 }
