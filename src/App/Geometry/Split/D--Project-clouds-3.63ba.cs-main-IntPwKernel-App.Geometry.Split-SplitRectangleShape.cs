@@ -46,7 +46,7 @@ namespace App.Geometry.Split
                         prElsp = 1;
                     // r1 is the shaft length, e.g. width 200, height 100 and value 50000 give 200
                     // * (1 - 0.25) = 150, leaving a head 50 long.
-                    r1 = rect.Width * (1 - Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / (Single)100000 / prElsp);
+                    r1 = rect.Width * (1 - (ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 50000F) / (Single)100000 / prElsp);
                 }
                 else
                 {
