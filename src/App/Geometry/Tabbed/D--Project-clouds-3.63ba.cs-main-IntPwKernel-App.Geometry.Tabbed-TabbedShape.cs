@@ -48,12 +48,12 @@ namespace App.Geometry.Tabbed
             if (ShapeContext.AdjustmentValues != null)
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
-                    // Indices 0 to 3 are all read once the list is non-empty, so fewer than four
-                    // values throws here.
+                    // Indices 1 to 3 are read only when present; a shorter list keeps the defaults
+                    // for the missing ones.
                     width = wh * (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000);
-                    height = wh * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000;
-                    space = wh * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000;
-                    angle = selectHeight * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000;
+                    height = ShapeContext.AdjustmentValues.Values.Count > 1 ? wh * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 : wh * 0.25F;
+                    space = ShapeContext.AdjustmentValues.Values.Count > 2 ? wh * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 : wh * 0.25F;
+                    angle = ShapeContext.AdjustmentValues.Values.Count > 3 ? selectHeight * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 : selectHeight * 0.66019F;
                 }
                 else
                 {
