@@ -30,13 +30,12 @@ namespace App.Charting
                 {
                     if (ShapeContext.AdjustmentValues.Values.Count > 0)
                     {
-                        // A non-empty adjustment list must hold at least three values, or reading
-                        // index 1 or 2 throws ArgumentOutOfRangeException. Each value goes through
-                        // Convert.ToInt64, so a fractional value is rounded and a non-numeric one
-                        // throws.
+                        // Index 1 or 2 is read only when present; a shorter list keeps the default
+                        // for the missing ones. Each value goes through Convert.ToInt64, so a
+                        // fractional value is rounded and a non-numeric one throws.
                         adjust1 = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[0]);
-                        adjust2 = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]);
-                        adjust3 = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[2]);
+                        adjust2 = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]) : 50000L;
+                        adjust3 = ShapeContext.AdjustmentValues.Values.Count > 2 ? Convert.ToInt64(ShapeContext.AdjustmentValues.Values[2]) : 25000L;
                     }
                     else
                     {
