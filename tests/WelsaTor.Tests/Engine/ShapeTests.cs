@@ -149,5 +149,29 @@ namespace WelsaTor.Tests.Engine
                 Assert.Equal(Color.White.ToArgb(), page.GetPixel(0, 0).ToArgb());
             }
         }
+
+        /// <summary>
+        /// A rounded rectangular callout whose tip lies right of its box and above its middle takes
+        /// its wedge from the right side and keeps its box in place: the box fills the image from
+        /// its top to its bottom. The public surface sets no adjustment, so they are added as the
+        /// file readers add theirs.
+        /// </summary>
+        [Fact]
+        public void ACalloutWithItsTipRightOfTheBoxAndAboveItsMiddleKeepsItsBox()
+        {
+            Workbook workbook = new Workbook();
+            Shape callout = workbook.Worksheets[0].Shapes.AddAutoShape(AutoShapeType.RoundedRectangularCallout, 2, 0, 1, 0, 100, 100);
+            callout.Fill.Type = FillType.Solid;
+            callout.Fill.SolidFill.Color = Color.Red;
+            // The tip at 1.1 times the width and 0.4 times the height, in 21600ths.
+            callout.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(327, 23760));
+            callout.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(328, 8640));
+            using (Bitmap image = callout.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(30, 10).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(30, 90).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(98, 30).ToArgb());
+            }
+        }
     }
 }
