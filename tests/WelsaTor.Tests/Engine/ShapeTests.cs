@@ -173,5 +173,53 @@ namespace WelsaTor.Tests.Engine
                 Assert.Equal(Color.Red.ToArgb(), image.GetPixel(98, 30).ToArgb());
             }
         }
+
+        /// <summary>
+        /// A preset shape whose adjustment list sets only its first value (as a file that
+        /// overrides one adjustment gives it) takes the defaults for the others and is drawn.
+        /// </summary>
+        [Theory]
+        [InlineData(AutoShapeType.LeftUpArrow, 25000)]
+        [InlineData(AutoShapeType.DoubleWave, 6250)]
+        public void APresetWithOnlyItsFirstAdjustmentIsDrawn(AutoShapeType type, int value)
+        {
+            Shape shape = new Workbook().Worksheets[0].Shapes.AddAutoShape(type, 2, 0, 1, 0, 80, 120);
+            shape.Fill.Type = FillType.Solid;
+            shape.Fill.SolidFill.Color = Color.Red;
+            shape.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(327, value));
+            using (Bitmap image = shape.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.InRange(Red(image), 1000, 120 * 80);
+            }
+        }
+
+        /// <summary>
+        /// A down arrow whose only adjustment (327) starts the head at a quarter of the height has
+        /// the head's base, the full width of the box, there: a point near the left edge at a
+        /// third of the height is filled, one near the tip's height is not.
+        /// </summary>
+        [Fact]
+        public void ADownArrowStartsItsHeadWhereItsOnlyAdjustmentSays()
+        {
+            Shape arrow = new Workbook().Worksheets[0].Shapes.AddAutoShape(AutoShapeType.DownArrow, 2, 0, 1, 0, 120, 80);
+            arrow.Fill.Type = FillType.Solid;
+            arrow.Fill.SolidFill.Color = Color.Red;
+            arrow.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(327, 5400));
+            using (Bitmap image = arrow.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(image.Width / 10, image.Height * 35 / 100).ToArgb());
+                Assert.NotEqual(Color.Red.ToArgb(), image.GetPixel(image.Width / 10, image.Height * 9 / 10).ToArgb());
+            }
+        }
+
+        private static int Red(Bitmap image)
+        {
+            int count = 0;
+            for (int x = 0; x < image.Width; x++)
+                for (int y = 0; y < image.Height; y++)
+                    if (image.GetPixel(x, y).ToArgb() == Color.Red.ToArgb())
+                        count++;
+            return count;
+        }
     }
 }
