@@ -26,8 +26,8 @@ namespace WelsaTor.Tests.Engine
         /// <summary>
         /// The export gathers its sheets only behind hidden flag 23168, so it writes the simple
         /// page (its markup is hidden strings: the lookups hand back their keys) with the
-        /// encoding's charset, closes the stream, and holds none of the sheet's values. A path
-        /// ending in .html gets the same page.
+        /// encoding's charset, leaves the caller's stream open, and holds none of the sheet's
+        /// values. A path ending in .html gets the same page.
         /// </summary>
         [Fact]
         public void SavingAsHtmlWritesTheSimplePageBehindTheSheetFlag()
@@ -40,7 +40,7 @@ namespace WelsaTor.Tests.Engine
             Assert.Contains("601396", page);
             Assert.EndsWith("121274121332", page);
             Assert.DoesNotContain("apple", page);
-            Assert.False(stream.CanRead);
+            Assert.True(stream.CanRead);
 
             string path = Path.GetTempFileName() + ".html";
             Fruit().Save(path);
@@ -51,15 +51,17 @@ namespace WelsaTor.Tests.Engine
         /// <summary>
         /// A path ending in .mht goes to the MHTML path: the archive's writer begins the archive
         /// and the HTML writer writes the page into it. Behind flag 23168 that is the simple page,
-        /// which closes the writer it is given, so the archive's closing boundary cannot be
-        /// written: the save fails and nothing reaches the file.
+        /// which leaves the writer it is given open, so the archive is written to the file with
+        /// its header and closing boundary (its part headers are hidden strings).
         /// </summary>
         [Fact]
-        public void SavingAsMhtmlStopsWhereTheSimplePageClosesTheArchive()
+        public void SavingAsMhtmlWritesTheArchiveAroundTheSimplePage()
         {
             string path = Path.GetTempFileName() + ".mht";
-            Assert.Throws<ObjectDisposedException>(() => Fruit().Save(path));
-            Assert.Equal(0, new FileInfo(path).Length);
+            Fruit().Save(path);
+            string archive = File.ReadAllText(path);
+            Assert.StartsWith("118952", archive);
+            Assert.EndsWith("119670", archive.TrimEnd());
             File.Delete(path);
         }
 

@@ -212,6 +212,53 @@ namespace WelsaTor.Tests.Engine
             }
         }
 
+        /// <summary>
+        /// A left-right arrow preset is drawn as the notched arrow: its left side is notched in
+        /// to the middle, not pointed out, and with no adjustments the head starts at half the
+        /// width in a box taller than wide, as it does in a square one.
+        /// </summary>
+        [Fact]
+        public void NotchedArrowToImageHasItsNotchOnTheLeftAndItsHeadInTheRightHalf()
+        {
+            Workbook workbook = new Workbook();
+            Shape wide = workbook.Worksheets[0].Shapes.AddAutoShape(AutoShapeType.LeftRightArrow, 2, 0, 1, 0, 60, 80);
+            wide.Fill.Type = FillType.Solid;
+            wide.Fill.SolidFill.Color = Color.Red;
+            using (Bitmap image = wide.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(40, 30).ToArgb());
+                Assert.Equal(0, image.GetPixel(3, 30).A);
+            }
+            Shape tall = workbook.Worksheets[0].Shapes.AddAutoShape(AutoShapeType.LeftRightArrow, 10, 0, 1, 0, 100, 60);
+            tall.Fill.Type = FillType.Solid;
+            tall.Fill.SolidFill.Color = Color.Red;
+            using (Bitmap image = tall.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(45, 50).ToArgb());
+                Assert.Equal(0, image.GetPixel(20, 15).A);
+            }
+        }
+
+        /// <summary>
+        /// A pie whose adjustment list holds only its start angle (90 degrees, as a file may give
+        /// it) is drawn from that start to its default end at 270 degrees: its left half.
+        /// </summary>
+        [Fact]
+        public void PieWithOnlyItsStartAngleToImageDrawsToTheDefaultEnd()
+        {
+            Workbook workbook = new Workbook();
+            Shape pie = workbook.Worksheets[0].Shapes.AddAutoShape(AutoShapeType.Pie, 2, 0, 1, 0, 80, 80);
+            pie.Fill.Type = FillType.Solid;
+            pie.Fill.SolidFill.Color = Color.Red;
+            pie.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(327, 5400000));
+            using (Bitmap image = pie.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(20, 40).ToArgb());
+                Assert.Equal(0, image.GetPixel(60, 60).A);
+                Assert.Equal(0, image.GetPixel(60, 20).A);
+            }
+        }
+
         private static int Red(Bitmap image)
         {
             int count = 0;
