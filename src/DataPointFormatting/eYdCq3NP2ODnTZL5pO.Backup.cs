@@ -669,9 +669,8 @@ namespace DataPointFormatting
                     }
                     // The brightness scales only R, G and B, and alpha is kept. For example, a
                     // colour of (255, 200, 100, 50) at brightness 0.5 becomes (255, 100, 50, 25).
-                    // With values above 1 the product can exceed 255, and Color.FromArgb then
-                    // throws.
-                    result = new SolidBrush(Color.FromArgb(color.A, (int)(color.R * brightness), (int)(color.G * brightness), (int)(color.B * brightness)));
+                    // With values above 1 each channel is capped at 255.
+                    result = new SolidBrush(Color.FromArgb(color.A, Math.Min(255, (int)(color.R * brightness)), Math.Min(255, (int)(color.G * brightness)), Math.Min(255, (int)(color.B * brightness))));
                 }
             }
             return result;
