@@ -183,6 +183,7 @@ namespace EncryptedPackage
 			BinaryWriter binaryWriter = null;
 			byte[] array = null;
 			int num = 0;
+			long size = -1L;
 			bool skipRead = Resources2.FeatureFlags.iew(25048);
 			if (!skipRead)
 			{
@@ -191,8 +192,9 @@ namespace EncryptedPackage
 				// Capacity rounds the length up to whole blocks: 33 bytes give 48.
 				memoryStream = new MemoryStream((int)((a.Length + 15L) / 16L) * 16);
 				binaryWriter = new BinaryWriter(memoryStream);
-				// The first 8 bytes hold the size prefix and are skipped before reading blocks.
-				binaryReader.BaseStream.Seek(8L, SeekOrigin.Begin);
+				// The first 8 bytes hold the package's size, read before the blocks.
+				binaryReader.BaseStream.Seek(0L, SeekOrigin.Begin);
+				size = binaryReader.ReadInt64();
 				array = new byte[16];
 				num = 0;
 			}
@@ -210,6 +212,9 @@ namespace EncryptedPackage
 				num++;
 			}
 			binaryReader.Close();
+			// The padding of the last block is cut off at the stored size.
+			if (size >= 0L && size < memoryStream.Length)
+				memoryStream.SetLength(size);
 			memoryStream.Seek(0L, SeekOrigin.Begin);
 			return memoryStream;
 		}
