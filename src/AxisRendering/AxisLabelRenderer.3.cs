@@ -39,12 +39,12 @@ namespace AxisRendering
 				return;
 			ChartType2 chartType = series.GetChartType();
 			LabelStyle labelStyle = axis.GetTickLabelStyle();
-			// The first point of the series is read without a count check, so the series needs at
-			// least one point.
+			// The first point of the series supplies the format; a series without points leaves
+			// the labels unlinked.
 			bc.DataPoint ot = series.GetPoints().ItemAt(0);
 
-			string sym = ot.GetNumberFormat();
-			bool flag = ot.IsSourceLinked();
+			string sym = ot != null ? ot.GetNumberFormat() : null;
+			bool flag = ot != null && ot.IsSourceLinked();
 			bool flag1 = false;
 			// The linked source format is used only when the tick label style asks for it; the
 			// first data point supplies both the format and the source-linked flag.
@@ -275,14 +275,14 @@ namespace AxisRendering
 				localMinor = start;
 			}
 			float value = localMinor;
-			// The do-while always draws at least one tick at the start; a zero step would never
-			// leave the range, so MinorUnit must be positive.
+			// The do-while always draws at least one tick at the start; a step of zero draws only
+			// that tick.
 			do
 			{
 				if (drawFirst) PenRenderer.DrawLine(context, value, axisPosition, value, axisPosition - axis.GetTickMarkLength(), axis.GetLinePen());
 				if (drawSecond) PenRenderer.DrawLine(context, value, axisPosition, value, axisPosition + axis.GetTickMarkLength(), axis.GetLinePen());
 				value += y;
-			} while (start <= value && value <= end);
+			} while (y != 0f && start <= value && value <= end);
 		}
 
 		
