@@ -118,7 +118,7 @@ internal partial struct AxisLabelRenderer
 				origin = start;
 			float position = origin;
             // The tick at origin is always drawn. The walk stops as soon as position leaves the
-            // start..end span.
+            // start..end span; a step of zero draws only that tick.
             while (true)
             {
                 if (drawInside)
@@ -126,7 +126,7 @@ internal partial struct AxisLabelRenderer
                 if (drawOutside)
                     PenRenderer.DrawLine(context, axisX - axis.method_20(), position, axisX, position, axis.method_6());
                 position += step;
-                if (!(start <= position))
+                if (step == 0f || !(start <= position))
                     break;
                 if (position > end)
                     break;
