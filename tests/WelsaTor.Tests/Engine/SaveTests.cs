@@ -236,5 +236,19 @@ namespace WelsaTor.Tests.Engine
             Assert.DoesNotContain("/Subtype /Image", blank);
             File.Delete(path);
         }
+
+        /// <summary>
+        /// A header font code whose closing quote is missing takes the rest of the text as the
+        /// font name: the ODS export builds its model past it and stops where an empty sheet does.
+        /// </summary>
+        [Fact]
+        public void SavingAsOdsReadsAHeaderFontNameWithoutItsClosingQuote()
+        {
+            Workbook workbook = new Workbook();
+            workbook.Worksheets[0].PageSetup.SetHeader(1, "&\"Arial");
+            string path = TempPath(".ods");
+            Assert.Throws<ArgumentException>(() => workbook.Save(path));
+            File.Delete(path);
+        }
     }
 }
