@@ -669,8 +669,8 @@ namespace Charting.Axes
             // is not drawn twice.
             Int32 chkValue = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (Int32)axis.MajorUnit, valueCountAxisMin, axis.GetChartArea().GetReferenceDate());
 
-            // The walk continues until the running position leaves the plot. A MinorUnit that adds
-            // zero units would never advance the position and would loop forever.
+            // The walk continues until the running position leaves the plot, or ends after one
+            // step when a MinorUnit adds zero units and would never advance the position.
             do
             {
                 Boolean drawMinorTickMark = true;
@@ -695,6 +695,8 @@ namespace Charting.Axes
                 if (drawMinorTickMark && (xPosition3 >= plotRectangle.X) && (xPosition3 <= plotRectangle.X + plotRectangle.Width))
                     DrawMinorTickMark(renderer, axis, isOpposite, xPosition3, oppYBase, plotRectangle);
 
+                if (nextValue == startPoint)
+                    break;
                 startPoint = nextValue;
             }
             while ((xPosition3 >= plotRectangle.X) && (xPosition3 <= plotRectangle.X + plotRectangle.Width));
