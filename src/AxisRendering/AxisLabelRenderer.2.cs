@@ -765,6 +765,9 @@ internal partial struct AxisLabelRenderer
                     minorX += step;
                 if (drawTick && minorX >= (float)plotArea.X && minorX <= (float)(plotArea.X + plotArea.Width))
                     DrawMinorTickMark(context, axis, flipped, minorX, axisY, plotArea);
+                // A minor unit that adds zero units would never move the position.
+                if (next == previous)
+                    break;
                 previous = next;
                 // Stops once the position leaves the plot area on either side. The first step past
                 // the edge is computed but not drawn.

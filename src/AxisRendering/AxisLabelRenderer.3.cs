@@ -846,6 +846,9 @@ namespace AxisRendering
 					lastY -= tempyy;
 				if (drawMinor && lastY >= plotArea.Y && lastY <= plotArea.Y + plotArea.Height)
 					DrawTickMarks(context, axis, opposite, axisPosition, lastY, plotArea);
+				// A minor unit that adds zero units would never move the position.
+				if (nextValue == basex)
+					break;
 				basex = nextValue;
 			} while (lastY >= plotArea.Y && lastY <= plotArea.Y + plotArea.Height);
 		}
