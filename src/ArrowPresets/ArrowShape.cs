@@ -38,11 +38,11 @@ namespace ArrowPresets
                     // Adjustment values are in 1/100000 units of the shorter side: with a 200 x
                     // 100 rectangle, a value of 25000 gives 25.
                     nfang = height * (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f);
-                    // Values[1] through Values[3] are read without a count check, so any non-empty
-                    // list needs all four entries, or indexing throws.
-                    nHeight = height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
-                    nWidth = height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
-                    nNodeHeight = rect.Width * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f;
+                    // Values[1] through Values[3] fall back to their defaults when the list is
+                    // too short to hold them.
+                    nHeight = ShapeContext.AdjustmentValues.Values.Count > 1 ? height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : height * 25000f / 100000f;
+                    nWidth = ShapeContext.AdjustmentValues.Values.Count > 2 ? height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : height * 25000f / 100000f;
+                    nNodeHeight = ShapeContext.AdjustmentValues.Values.Count > 3 ? rect.Width * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f : rect.Width * 48123f / 100000f;
                 }
                 else
                 {
