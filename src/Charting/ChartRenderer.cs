@@ -38,16 +38,15 @@ namespace Charting
             long adjustment3 = 0L;
             if (ShapeContext.AdjustmentValues != null)
             {
-                // A non-empty list is indexed up to [2] without a length check, so it must hold at
-                // least three entries or this throws ArgumentOutOfRangeException. Only an empty
-                // list falls back to the defaults.
+                // A list too short to hold [1] or [2] takes the defaults for the values it lacks;
+                // an empty list takes them all.
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
                     // Convert.ToInt64 rounds a fractional value to the nearest whole number, with
                     // ties going to the even one, so 2.5 becomes 2. A null entry becomes 0.
                     adjustment1 = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[0]);
-                    adjustment2 = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]);
-                    adjustment3 = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[2]);
+                    adjustment2 = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]) : 50000L;
+                    adjustment3 = ShapeContext.AdjustmentValues.Values.Count > 2 ? Convert.ToInt64(ShapeContext.AdjustmentValues.Values[2]) : 25000L;
                 }
                 else
                 {
