@@ -31,11 +31,9 @@ namespace Charting2
                         // rounded to the nearest whole number, with halves going to the even
                         // neighbour, and a value outside the long range throws.
                         adjust1 = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[0]);
-                        adjust2 = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]);
-                        // Only a non-empty adjustment list is checked, so Values must hold at
-                        // least three entries here; one or two entries make the index throw
-                        // instead of falling back to the defaults.
-                        adjust3 = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[2]);
+                        adjust2 = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]) : 50000L;
+                        // A list of one or two entries takes the defaults for the values it lacks.
+                        adjust3 = ShapeContext.AdjustmentValues.Values.Count > 2 ? Convert.ToInt64(ShapeContext.AdjustmentValues.Values[2]) : 25000L;
                     }
                     else
                     {
