@@ -46,10 +46,9 @@ namespace Overlay
 				{
 					if (ShapeContext.AdjustmentValues.Values.Count > 0)
 					{
-						// A list with exactly one entry throws here, because index 1 is read
-						// whenever the count is above zero.
+						// A list with exactly one entry keeps the default for index 1.
 						head1left = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[0]);
-						head1right = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]);
+						head1right = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]) : 62500L;
 					}
 					else
 					{
