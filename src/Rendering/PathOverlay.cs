@@ -10,14 +10,14 @@ namespace Rendering
 		{
 			long adjustX = 0L;
 			long adjustY = 0L;
-			// Two adjustment values are read when any exist. A list with exactly one entry would
-			// throw on index 1.
+			// Two adjustment values are read when any exist. A list with exactly one entry keeps
+			// the default for index 1.
 			if (this.ShapeContext.AdjustmentValues != null)
 			{
 				if (this.ShapeContext.AdjustmentValues.Values.Count > 0)
 				{
 					adjustX = Convert.ToInt64(this.ShapeContext.AdjustmentValues.Values[0]);
-					adjustY = Convert.ToInt64(this.ShapeContext.AdjustmentValues.Values[1]);
+					adjustY = this.ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToInt64(this.ShapeContext.AdjustmentValues.Values[1]) : 50000L;
 				}
 				else
 				{
