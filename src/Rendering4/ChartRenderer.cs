@@ -23,15 +23,15 @@ namespace Rendering4 {
             // Holds exactly five adjustment values, one for each named adjustment built below.
             // Both branches fill all five slots, so the array is never left partly defaulted.
             long[] array = new long[5];
-            // Stored adjustment values replace all five defaults only when the collection exists
-            // and is not empty. Each value goes through Convert.ToInt64, so it must be a type that
-            // converter accepts.
+            // Stored adjustment values replace the defaults they hold only when the collection
+            // exists and is not empty. Each value goes through Convert.ToInt64, so it must be a
+            // type that converter accepts.
             if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0) {
                 array[0] = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[0]);
-                array[1] = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]);
-                array[2] = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[2]);
-                array[3] = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[3]);
-                array[4] = Convert.ToInt64(ShapeContext.AdjustmentValues.Values[4]);
+                array[1] = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToInt64(ShapeContext.AdjustmentValues.Values[1]) : 1142319L;
+                array[2] = ShapeContext.AdjustmentValues.Values.Count > 2 ? Convert.ToInt64(ShapeContext.AdjustmentValues.Values[2]) : 20457681L;
+                array[3] = ShapeContext.AdjustmentValues.Values.Count > 3 ? Convert.ToInt64(ShapeContext.AdjustmentValues.Values[3]) : 10800000L;
+                array[4] = ShapeContext.AdjustmentValues.Values.Count > 4 ? Convert.ToInt64(ShapeContext.AdjustmentValues.Values[4]) : 12500L;
             }
             else {
                 // Defaults used when the shape carries no adjustments of its own. Slots 0 and 4
