@@ -39,16 +39,16 @@ namespace RoundedPresets
                     // Values[2] the head length, each in 1/100000 units.
                     skellWidth1 = lastsize * (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f);
 
-                    openingHeight1 = lastsize * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
+                    openingHeight1 = ShapeContext.AdjustmentValues.Values.Count > 1 ? lastsize * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : lastsize * 0.25f;
 
-                    openingWidth1 = lastsize * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
+                    openingWidth1 = ShapeContext.AdjustmentValues.Values.Count > 2 ? lastsize * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : lastsize * 0.25f;
 
                     // An exact 50000 head half-width drops the head length to zero.
-                    if (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) == 50000)
+                    if (ShapeContext.AdjustmentValues.Values.Count > 1 && Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) == 50000)
                         openingWidth1 = 0;
 
                     // A zero head half-width forces a zero shaft thickness.
-                    if (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) == 0)
+                    if (ShapeContext.AdjustmentValues.Values.Count > 1 && Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) == 0)
                         skellWidth1 = 0;
                 }
                 else
