@@ -34,9 +34,9 @@ namespace ShapeGeometry4
                     // For example, with 200x100 bounds and a value of 25000, the cut is 100 *
                     // 25000 / 100000 = 25.
                     firstSnip = Math.Min(bounds.Width, bounds.Height) * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
-                    // Both values are read as soon as the list has any entry. The second value is
-                    // scaled the same way as the first.
-                    secondSnip = Math.Min(bounds.Width, bounds.Height) * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
+                    // The second value, when the list holds it, is scaled the same way as the
+                    // first; otherwise it stays at no cut.
+                    secondSnip = ShapeContext.AdjustmentValues.Values.Count > 1 ? Math.Min(bounds.Width, bounds.Height) * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : 0f;
                 }
                 else
                 {
