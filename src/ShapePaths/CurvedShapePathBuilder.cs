@@ -52,13 +52,12 @@ namespace ShapePaths
             // YQa6e5CwG(), the angle per 60000 of a degree. With no values the defaults apply.
             if (ShapeContext.AdjustmentValues != null)
             {
-                // A non-empty list is indexed up to [2], so it must hold at least three entries or
-                // this throws.
+                // A list too short to hold [1] or [2] takes the defaults for the values it lacks.
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
                     thickness = ShapeContext.YQa6e5CwG() * (float)Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
-                    angleDegrees = (float)Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 60000f;
-                    gap = ShapeContext.YQa6e5CwG() * (float)Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
+                    angleDegrees = ShapeContext.AdjustmentValues.Values.Count > 1 ? (float)Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 60000f : 110f;
+                    gap = ShapeContext.AdjustmentValues.Values.Count > 2 ? ShapeContext.YQa6e5CwG() * (float)Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : ShapeContext.YQa6e5CwG() * 11759f / 100000f;
                 }
                 else
                 {
