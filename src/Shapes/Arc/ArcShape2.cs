@@ -43,9 +43,9 @@ namespace Shapes.Arc
                     if (ShapeContext.AdjustmentValues.Values.Count > 0)
                     {
                         // Adjustment angles are stored in 60000ths of a degree, e.g. 2280000 gives
-                        // 38 degrees; reading index 1 assumes two values whenever any is present.
+                        // 38 degrees; a list holding one value keeps the default end angle.
                         startAngle = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 60000;
-                        endAngle = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 60000;
+                        endAngle = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 60000 : 270.0f;
                     }
                     else
                     {
