@@ -35,9 +35,9 @@ namespace Shapes.Arcs
                     if (ShapeContext.AdjustmentValues != null) {
                         if (ShapeContext.AdjustmentValues.Values.Count > 0) {
                             num  = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]);
-                            // Values[1] is read whenever the list has at least one entry. A list
-                            // holding a single value therefore throws here.
-                            num2 = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]);
+                            // Values[1] is read only when the list holds it; a list holding a
+                            // single value keeps the end at zero.
+                            num2 = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 0f;
                         } else {
                             num = 0f;
                         }
@@ -137,7 +137,7 @@ namespace Shapes.Arcs
                     // arc as the wedge. Edits to one block must be mirrored in the other.
                     if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0) {
                         num  = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]);
-                        num2 = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]);
+                        num2 = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 0f;
                     } else {
                         num = 0f;
                     }
