@@ -44,12 +44,12 @@ namespace Shapes.Arrows
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
                     shaftWidth    = minVal * (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f);
-                    headHalfWidth = minVal * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
-                    headLength    = minVal * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
+                    headHalfWidth = ShapeContext.AdjustmentValues.Values.Count > 1 ? minVal * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : minVal * 0.25f;
+                    headLength    = ShapeContext.AdjustmentValues.Values.Count > 2 ? minVal * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : minVal * 0.25f;
                     // The box width scales with the full width, while the shaft and head scale
-                    // with the shorter side. Values[0] through Values[3] are read once Values is
-                    // not empty.
-                    boxWidth      = width * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f;
+                    // with the shorter side. Values[1] through Values[3] keep their defaults when
+                    // the list is too short to hold them.
+                    boxWidth      = ShapeContext.AdjustmentValues.Values.Count > 3 ? width * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f : width * 0.64616f;
                 }
                 else
                 {
