@@ -33,7 +33,7 @@ namespace Shapes.Braces
             Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
             float num2 = 0f;
             float num3 = 0f;
-            // As with the corner bracket, Values[1] is read when Count is only checked against 0.
+            // As with the corner bracket, Values[1] is read only when the list holds it.
             if (ShapeContext.AdjustmentValues != null)
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
@@ -42,7 +42,7 @@ namespace Shapes.Braces
                     num2 = height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 209999.98f;
                     // num3 is the y offset of the middle point in 1/100000 of the height. The
                     // default, 3/6, centres it.
-                    num3 = height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
+                    num3 = ShapeContext.AdjustmentValues.Values.Count > 1 ? height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : 3f * height / 6f;
                 }
                 else
                 {
