@@ -35,9 +35,9 @@ namespace Shapes.Callouts
                 // The raw signed values are kept in adjustX and adjustY only to choose the
                 // quadrant below. The tip distance itself ignores the sign.
                 adjustX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]);
-                adjustY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]);
+                adjustY = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 61957f;
                 tipX = (rect.Width / 2f) + (rect.Width * Math.Abs((float) (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f)));
-                tipY = (rect.Height / 2f) + (rect.Height * Math.Abs((float) (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f)));
+                tipY = (rect.Height / 2f) + (rect.Height * Math.Abs((float) (adjustY / 100000f)));
             }
             else
             {
@@ -346,12 +346,12 @@ namespace Shapes.Callouts
             float tipY = 0f;
             float adjustX = 0f;
             float adjustY = 0f;
-            if (ShapeContext.AdjustmentValues != null)
+            if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0)
             {
                 adjustX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]);
-                adjustY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]);
+                adjustY = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 61957f;
                 tipX = (ShapeContext.GetWidth() / 2f) + (ShapeContext.GetWidth() * Math.Abs((float) (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f)));
-                tipY = (ShapeContext.GetHeight() / 2f) + (ShapeContext.GetHeight() * Math.Abs((float) (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f)));
+                tipY = (ShapeContext.GetHeight() / 2f) + (ShapeContext.GetHeight() * Math.Abs((float) (adjustY / 100000f)));
             }
             else
             {
