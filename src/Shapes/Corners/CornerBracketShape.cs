@@ -28,17 +28,17 @@ namespace Shapes.Corners
             num6 = 0f;
             num = 0f;
             num2 = 0f;
-            // The guard checks Count > 0 but reads Values[1] as well, so a list holding exactly
-            // one value throws here.
+            // A list holding exactly one value keeps the default for Values[1].
             if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0)
             {
                 // Adjustment values are in 1/100000 of the shorter side. With a 200 x 100 rect and
                 // a value of 25000, the thickness is 100 * 25000 / 100000 = 25.
                 num = Math.Min(a.Width, a.Height) * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
-                num2 = Math.Min(a.Width, a.Height) * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
+                float second = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 33333f;
+                num2 = Math.Min(a.Width, a.Height) * second / 100000f;
                 // This is the raw sum of both adjustments, so a value of 100000 means the two arms
                 // together span the full shorter side.
-                num6 = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) + Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]);
+                num6 = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) + second;
             }
             else
             {
