@@ -36,16 +36,16 @@ namespace Shapes.Crosses
             {
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
-                    // Values[0] through Values[3] are all read once Values is not empty, so fewer
-                    // than four entries throws.
+                    // Values[1] through Values[3] keep their defaults when the list is too short
+                    // to hold them.
                     shaftWidth    = minVal * (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f);
-                    headHalfWidth = minVal * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
-                    headLength    = minVal * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
+                    headHalfWidth = minVal * (ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 18515f) / 100000f;
+                    headLength    = minVal * (ShapeContext.AdjustmentValues.Values.Count > 2 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) : 18515f) / 100000f;
                     // The box scales with each side separately, while the shaft and heads scale
                     // with the shorter side. This keeps the box's aspect ratio equal to the
                     // bounds.
-                    boxHeight     = bounds.Height * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f;
-                    boxWidth      = bounds.Width * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f;
+                    boxHeight     = bounds.Height * (ShapeContext.AdjustmentValues.Values.Count > 3 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) : 48123f) / 100000f;
+                    boxWidth      = bounds.Width * (ShapeContext.AdjustmentValues.Values.Count > 3 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) : 48123f) / 100000f;
                 }
                 else
                 {
