@@ -20,13 +20,12 @@ namespace Shapes.NotchedArrow
 			float headHalfWidth = 0f;
 			float headLength = 0f;
 			float side = System.Math.Min(width, height);
-			// As in the ribbon, a non-empty list must hold at least three values, or indexing past
-			// the end throws.
+			// As in the ribbon, values that a short list lacks keep their defaults.
 			if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0)
 			{
 				shaftWidth = side * (System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f);
-				headHalfWidth = side * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
-				headLength = side * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
+				headHalfWidth = ShapeContext.AdjustmentValues.Values.Count > 1 ? side * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : side * 0.25f;
+				headLength = ShapeContext.AdjustmentValues.Values.Count > 2 ? side * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : side * 0.25f;
 			}
 			else
 			{
