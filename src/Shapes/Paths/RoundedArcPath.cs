@@ -26,8 +26,8 @@ namespace Shapes.Paths
                         // of the smaller side. The defaults are 180, 0 and 25000, so a 100 by 80
                         // box gets a band 20 units thick.
                         arg        = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 60000f;
-                        startAngle = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 60000f;
-                        num        = num2 * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
+                        startAngle = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 60000f : 0f;
+                        num        = ShapeContext.AdjustmentValues.Values.Count > 2 ? num2 * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : num2 * 25000f / 100000f;
                     } else {
                         arg        = 180f;
                         startAngle = 0f;
