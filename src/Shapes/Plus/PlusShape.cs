@@ -36,10 +36,10 @@ namespace Shapes.Plus
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
                     shaftWidth    = minVal * (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f);
-                    headHalfWidth = minVal * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
-                    // Values[0] through Values[2] are read once Values is not empty, so fewer than
-                    // three entries throws.
-                    headLength    = minVal * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
+                    headHalfWidth = ShapeContext.AdjustmentValues.Values.Count > 1 ? minVal * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : minVal * 0.25f;
+                    // Values[1] and Values[2] keep their defaults when the list is too short to
+                    // hold them.
+                    headLength    = ShapeContext.AdjustmentValues.Values.Count > 2 ? minVal * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : minVal * 0.25f;
                 }
                 else
                 {
