@@ -23,16 +23,16 @@ namespace Shapes.Ribbon
 			// All proportions scale by the shorter side, so a wide, flat box keeps the curl and
 			// head the same size rather than stretching them.
 			float side = System.Math.Min(width, height);
-			// Only a non-empty list is read, but then indices 0 to 3 are all used, so a list
-			// holding fewer than four values throws.
+			// Only a non-empty list is read; indices 1 to 3 that a short list lacks keep their
+			// defaults.
 			if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0)
 			{
 				// Stored values are in thousandths of a percent of the short side: 25000 gives a
 				// quarter, so with a side of 80 that is 20.
 				adjust1 = side * (System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f);
-				adjust2 = side * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
-				adjust3 = side * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
-				adjust4 = side * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f;
+				adjust2 = ShapeContext.AdjustmentValues.Values.Count > 1 ? side * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : side * 0.25f;
+				adjust3 = ShapeContext.AdjustmentValues.Values.Count > 2 ? side * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : side * 0.25f;
+				adjust4 = ShapeContext.AdjustmentValues.Values.Count > 3 ? side * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f : side * 0.4375f;
 			}
 			else
 			{
