@@ -52,10 +52,9 @@ namespace Shapes.Tabs
                                         100000f);
                     }
 
-                    // This reads Values[1] whenever Values is not empty, so a list holding just
-                    // one entry throws here.
-                    headLength = minVal * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) /
-                                   100000f;
+                    // A list holding just one entry keeps the default head length.
+                    headLength = ShapeContext.AdjustmentValues.Values.Count > 1 ? minVal * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) /
+                                   100000f : minVal * 0.5f;
                 }
                 else
                 {
