@@ -42,7 +42,7 @@ namespace Shapes2
                     firstCut = (System.Math.Min(bounds.Width, bounds.Height) * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f);
                     // The second value scales the other corner pair the same way, also against the
                     // shorter side, so both cuts stay square on wide and tall boxes alike.
-                    secondCut = (System.Math.Min(bounds.Width, bounds.Height) * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f);
+                    secondCut = ShapeContext.AdjustmentValues.Values.Count > 1 ? (System.Math.Min(bounds.Width, bounds.Height) * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f) : 0f;
                 }
                 else
                 {
