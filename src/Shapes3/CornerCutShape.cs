@@ -29,7 +29,7 @@ namespace Shapes3 {
             // border with a value of 25000, the arm is 100 * 25000 / 100000 = 25.
             if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0) {
                 width = Math.Min(rcBorder.Width, rcBorder.Height) * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
-                height = Math.Min(rcBorder.Width, rcBorder.Height) * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
+                height = ShapeContext.AdjustmentValues.Values.Count > 1 ? Math.Min(rcBorder.Width, rcBorder.Height) * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : Math.Min(rcBorder.Width, rcBorder.Height) * 0.5f;
             }
             else {
                 // With no adjustments, both arms are half the shorter side. For a 200 by 100
