@@ -39,19 +39,19 @@ namespace Symbols.Four
             float endX = 0f;
             float endY = 0f;
             // Pairs are Y then X: 0/1 bar, 2/3 first bend, 4/5 second bend, 6/7 end, each scaled
-            // by 100000. A non-empty list must hold eight entries.
+            // by 100000. Entries that a short list lacks keep their defaults.
             if (ShapeContext.AdjustmentValues != null)
             {
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
-                    barX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 * ShapeContext.GetWidth();
+                    barX = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 * ShapeContext.GetWidth() : -0.08333f * ShapeContext.GetWidth();
                     barY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000 * ShapeContext.GetHeight();
-                    firstBendX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 * ShapeContext.GetWidth();
-                    firstBendY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 * ShapeContext.GetHeight();
-                    secondBendX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[5]) / 100000 * ShapeContext.GetWidth();
-                    secondBendY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[4]) / 100000 * ShapeContext.GetHeight();
-                    endX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[7]) / 100000 * ShapeContext.GetWidth();
-                    endY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[6]) / 100000 * ShapeContext.GetHeight();
+                    firstBendX = ShapeContext.AdjustmentValues.Values.Count > 3 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 * ShapeContext.GetWidth() : -0.16667f * ShapeContext.GetWidth();
+                    firstBendY = ShapeContext.AdjustmentValues.Values.Count > 2 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 * ShapeContext.GetHeight() : 0.1875f * ShapeContext.GetHeight();
+                    secondBendX = ShapeContext.AdjustmentValues.Values.Count > 5 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[5]) / 100000 * ShapeContext.GetWidth() : -0.16667f * ShapeContext.GetWidth();
+                    secondBendY = ShapeContext.AdjustmentValues.Values.Count > 4 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[4]) / 100000 * ShapeContext.GetHeight() : 1f * ShapeContext.GetHeight();
+                    endX = ShapeContext.AdjustmentValues.Values.Count > 7 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[7]) / 100000 * ShapeContext.GetWidth() : -0.08918f * ShapeContext.GetWidth();
+                    endY = ShapeContext.AdjustmentValues.Values.Count > 6 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[6]) / 100000 * ShapeContext.GetHeight() : 1.12963f * ShapeContext.GetHeight();
                 }
                 else
                 {
@@ -167,17 +167,17 @@ namespace Symbols.Four
             float secondBendY = 0f;
             float endX = 0f;
             float endY = 0f;
-            // Eight entries are read from a non-empty list, as in BuildPath.
+            // Up to eight entries are read from a non-empty list, as in BuildPath.
             if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0)
             {
-                barX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 * ShapeContext.GetWidth();
+                barX = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 * ShapeContext.GetWidth() : -0.08333f * ShapeContext.GetWidth();
                 barY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000 * ShapeContext.GetHeight();
-                firstBendX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 * ShapeContext.GetWidth();
-                firstBendY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 * ShapeContext.GetHeight();
-                secondBendX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[5]) / 100000 * ShapeContext.GetWidth();
-                secondBendY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[4]) / 100000 * ShapeContext.GetHeight();
-                endX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[7]) / 100000 * ShapeContext.GetWidth();
-                endY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[6]) / 100000 * ShapeContext.GetHeight();
+                firstBendX = ShapeContext.AdjustmentValues.Values.Count > 3 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 * ShapeContext.GetWidth() : -0.16667f * ShapeContext.GetWidth();
+                firstBendY = ShapeContext.AdjustmentValues.Values.Count > 2 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 * ShapeContext.GetHeight() : 0.1875f * ShapeContext.GetHeight();
+                secondBendX = ShapeContext.AdjustmentValues.Values.Count > 5 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[5]) / 100000 * ShapeContext.GetWidth() : -0.16667f * ShapeContext.GetWidth();
+                secondBendY = ShapeContext.AdjustmentValues.Values.Count > 4 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[4]) / 100000 * ShapeContext.GetHeight() : 1f * ShapeContext.GetHeight();
+                endX = ShapeContext.AdjustmentValues.Values.Count > 7 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[7]) / 100000 * ShapeContext.GetWidth() : -0.08918f * ShapeContext.GetWidth();
+                endY = ShapeContext.AdjustmentValues.Values.Count > 6 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[6]) / 100000 * ShapeContext.GetHeight() : 1.12963f * ShapeContext.GetHeight();
             }
             else
             {
