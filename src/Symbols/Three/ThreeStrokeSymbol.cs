@@ -36,17 +36,17 @@ namespace Symbols.Three
             float bendX = 0f;
             float bendY = 0f;
             // Adjustment pairs are Y then X: 0/1 bar, 2/3 bend, 4/5 leader end, each scaled by
-            // 100000. A non-empty list must hold six entries.
+            // 100000. Entries that a short list lacks keep their defaults.
             if (ShapeContext.AdjustmentValues != null)
             {
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
-                    endX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[5]) / 100000 * ShapeContext.GetWidth();
-                    endY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[4]) / 100000 * ShapeContext.GetHeight();
-                    barX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 * ShapeContext.GetWidth();
+                    endX = ShapeContext.AdjustmentValues.Values.Count > 5 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[5]) / 100000 * ShapeContext.GetWidth() : -0.46667f * ShapeContext.GetWidth();
+                    endY = ShapeContext.AdjustmentValues.Values.Count > 4 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[4]) / 100000 * ShapeContext.GetHeight() : 1.125f * ShapeContext.GetHeight();
+                    barX = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 * ShapeContext.GetWidth() : -0.08333f * ShapeContext.GetWidth();
                     barY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000 * ShapeContext.GetHeight();
-                    bendX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 * ShapeContext.GetWidth();
-                    bendY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 * ShapeContext.GetHeight();
+                    bendX = ShapeContext.AdjustmentValues.Values.Count > 3 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 * ShapeContext.GetWidth() : -0.16667f * ShapeContext.GetWidth();
+                    bendY = ShapeContext.AdjustmentValues.Values.Count > 2 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 * ShapeContext.GetHeight() : 0.1875f * ShapeContext.GetHeight();
                 }
                 else
                 {
@@ -152,15 +152,15 @@ namespace Symbols.Three
             float barY = 0f;
             float bendX = 0f;
             float bendY = 0f;
-            // Six entries are read from a non-empty list, as in BuildPath.
+            // Up to six entries are read from a non-empty list, as in BuildPath.
             if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0)
             {
-                endX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[5]) / 100000 * ShapeContext.GetWidth();
-                endY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[4]) / 100000 * ShapeContext.GetHeight();
-                barX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 * ShapeContext.GetWidth();
+                endX = ShapeContext.AdjustmentValues.Values.Count > 5 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[5]) / 100000 * ShapeContext.GetWidth() : -0.46667f * ShapeContext.GetWidth();
+                endY = ShapeContext.AdjustmentValues.Values.Count > 4 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[4]) / 100000 * ShapeContext.GetHeight() : 1.125f * ShapeContext.GetHeight();
+                barX = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 * ShapeContext.GetWidth() : -0.08333f * ShapeContext.GetWidth();
                 barY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000 * ShapeContext.GetHeight();
-                bendX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 * ShapeContext.GetWidth();
-                bendY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 * ShapeContext.GetHeight();
+                bendX = ShapeContext.AdjustmentValues.Values.Count > 3 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 * ShapeContext.GetWidth() : -0.16667f * ShapeContext.GetWidth();
+                bendY = ShapeContext.AdjustmentValues.Values.Count > 2 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 * ShapeContext.GetHeight() : 0.1875f * ShapeContext.GetHeight();
             }
             else
             {
