@@ -35,18 +35,18 @@ namespace Symbols.Two
             float barY = 0f;
             float endY = 0f;
             // Adjustment values are fractions scaled by 100000 and read in Y, X pairs: index 0/1
-            // is the bar point, 2/3 the leader end. A non-empty list is assumed to hold at least
-            // four entries.
+            // is the bar point, 2/3 the leader end. Entries that a short list lacks keep their
+            // defaults.
             if (ShapeContext.AdjustmentValues != null)
             {
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
                     // Example: a value of -8333 on a box 120 wide gives -0.08333 * 120 = about
                     // -10, so the bar sits 10 units left of the box.
-                    barX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 * ShapeContext.GetWidth();
-                    endX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 * ShapeContext.GetWidth();
+                    barX = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 * ShapeContext.GetWidth() : -0.08333f * ShapeContext.GetWidth();
+                    endX = ShapeContext.AdjustmentValues.Values.Count > 3 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 * ShapeContext.GetWidth() : -0.38333f * ShapeContext.GetWidth();
                     barY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000 * ShapeContext.GetHeight();
-                    endY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 * ShapeContext.GetHeight();
+                    endY = ShapeContext.AdjustmentValues.Values.Count > 2 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 * ShapeContext.GetHeight() : 1.125f * ShapeContext.GetHeight();
                 }
                 else
                 {
@@ -135,10 +135,10 @@ namespace Symbols.Two
             // are the same.
             if (ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 0)
             {
-                barX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 * ShapeContext.GetWidth();
-                endX = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 * ShapeContext.GetWidth();
+                barX = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000 * ShapeContext.GetWidth() : -0.08333f * ShapeContext.GetWidth();
+                endX = ShapeContext.AdjustmentValues.Values.Count > 3 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000 * ShapeContext.GetWidth() : -0.38333f * ShapeContext.GetWidth();
                 barY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000 * ShapeContext.GetHeight();
-                endY = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 * ShapeContext.GetHeight();
+                endY = ShapeContext.AdjustmentValues.Values.Count > 2 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000 * ShapeContext.GetHeight() : 1.125f * ShapeContext.GetHeight();
             }
             else
             {
