@@ -41,13 +41,12 @@ namespace UpArrowCalloutGeometry {
         {
           num3 = num11 * (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f);
           // Adjustment values are in 1/100000 units of the base length, so 25000 on a 40-unit
-          // short side gives 10. Only a non-empty list is checked, so fewer than four entries
-          // throws here on the missing index.
-          num4 = num11 * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
-          num5 = num11 * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
+          // short side gives 10. Entries that a short list lacks keep their defaults.
+          num4 = ShapeContext.AdjustmentValues.Values.Count > 1 ? num11 * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : num11 * 0.25f;
+          num5 = ShapeContext.AdjustmentValues.Values.Count > 2 ? num11 * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : num11 * 0.25f;
           // The box height, not the short side, is the base for the fourth value because it sets
           // the depth of the callout body measured along the arrow's axis.
-          num6 = num2 * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f;
+          num6 = ShapeContext.AdjustmentValues.Values.Count > 3 ? num2 * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f : num2 * 0.66019f;
         }
         else
         {
@@ -140,7 +139,7 @@ namespace TriangleCalloutGeometry
           // against the shorter side. For a 100 by 300 box with value 50000, num2 is 3 and the
           // head is 50 high, leaving num at 250.
           float num2 = a.Height <= a.Width ? 1f : a.Height / a.Width;
-          num = a.Height * (1f - Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / (100000f * num2));
+          num = a.Height * (1f - (ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 50000f) / (100000f * num2));
         }
         else
         {
@@ -268,10 +267,10 @@ namespace DownArrowCalloutGeometry
         if (ShapeContext.AdjustmentValues.Values.Count > 0)
         {
           num3 = num11 * (Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f);
-          num4 = num11 * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f;
-          num5 = num11 * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f;
+          num4 = ShapeContext.AdjustmentValues.Values.Count > 1 ? num11 * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 100000f : num11 * 0.25f;
+          num5 = ShapeContext.AdjustmentValues.Values.Count > 2 ? num11 * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : num11 * 0.25f;
           // Here the body length is taken along the width, since this arrow runs horizontally.
-          num6 = f * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f;
+          num6 = ShapeContext.AdjustmentValues.Values.Count > 3 ? f * Convert.ToSingle(ShapeContext.AdjustmentValues.Values[3]) / 100000f : f * 0.64616f;
         }
         else
         {
@@ -358,7 +357,7 @@ namespace RightArrowCalloutGeometry
           // This is the sideways version of the triangle callout. The width-to-height ratio is
           // held at 1 or above, so the head length scales against the shorter side.
           float num2 = a.Width <= a.Height ? 1f : a.Width / a.Height;
-          num = a.Width * (1f - Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / (100000f * num2));
+          num = a.Width * (1f - (ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 50000f) / (100000f * num2));
         }
         else
         {
