@@ -37,7 +37,7 @@ internal class WaveRenderer : ShapeBase
                 // Index 0 scales the height and index 1 scales the width, both in 1/100000 units.
                 // By default, h = 80 gives an amplitude of 10 and there is no shift.
                 amplitude = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) * h / 100000f;
-                shift = Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) * w / 100000f;
+                shift = ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) * w / 100000f : ((0f * w) / 100000f);
             }
             else
             {
