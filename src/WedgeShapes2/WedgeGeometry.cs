@@ -39,7 +39,7 @@ namespace WedgeShapes2
                     // headBase is the distance from the top to the bottom head's base, and from
                     // the bottom to the top head's base. For example, with height 200, width 100
                     // and adjustment 50000, the ratio is 2, so headBase = 200 * (1 - 0.25) = 150.
-                    headBase = bounds.Height * (1f - Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / (100000f * ratio));
+                    headBase = bounds.Height * (1f - (ShapeContext.AdjustmentValues.Values.Count > 1 ? Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) : 50000f) / (100000f * ratio));
                 }
                 else
                 {
