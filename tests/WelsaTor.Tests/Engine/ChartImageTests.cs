@@ -240,6 +240,48 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// On a logarithmic value axis from 1 to 1000 the values 10, 1000 and 100 stand at 1/3,
+        /// 3/3 and 2/3 of the plot's height, for columns as for an area.
+        /// </summary>
+        [Theory]
+        [InlineData(ChartType.Column)]
+        [InlineData(ChartType.Area)]
+        public void ChartsOnALogarithmicAxisDrawTheirValuesByTheirLogarithms(ChartType type)
+        {
+            Chart chart = MakeChart(type);
+            chart.NSeries[0].Border.Color = Color.Blue;
+            chart.NSeries[0].Border.IsAuto = false;
+            Worksheet sheet = chart.GetWorksheet();
+            sheet.Cells[0, 0].PutValue(10.0);
+            sheet.Cells[1, 0].PutValue(1000.0);
+            sheet.Cells[2, 0].PutValue(100.0);
+            chart.ValueAxis.IsLogarithmic = true;
+            chart.ValueAxis.MinValue = 1.0;
+            chart.ValueAxis.MaxValue = 1000.0;
+            chart.ValueAxis.MajorUnit = 10.0;
+            chart.ValueAxis.MinorUnit = 10.0;
+            using (Bitmap image = chart.ToImage())
+            {
+                // The blue pixels in each pixel column that holds any, left to right.
+                List<int> heights = new List<int>();
+                for (int x = 0; x < image.Width; x++)
+                {
+                    int count = 0;
+                    for (int y = 0; y < image.Height; y++)
+                        if (image.GetPixel(x, y).ToArgb() == Color.Blue.ToArgb())
+                            count++;
+                    if (count > 0)
+                        heights.Add(count);
+                }
+                Assert.NotEmpty(heights);
+                int full = heights[heights.Count / 2];
+                Assert.True(full > 60, type + ": " + full);
+                Assert.InRange(heights[0], full / 3 - 4, full / 3 + 4);
+                Assert.InRange(heights[heights.Count - 1], full * 2 / 3 - 4, full * 2 / 3 + 4);
+            }
+        }
+
+        /// <summary>
         /// Adds a red series of the values 1, 1 and 1 to a chart made by MakeChart.
         /// </summary>
         private static Chart AddRedSeries(Chart chart)
