@@ -148,9 +148,14 @@ namespace ChartRendering2
                         sumYValuesOfSeries += Math.Abs(_dd);
                     }
                     // When every value at this category is zero there is no percentage to plot.
-                    // The point is left out here, with no null placeholder, so later entries in
-                    // pointCoordinatesList move down and no longer line up with category indexes.
-                    if (sumYValuesOfSeries == 0) continue;
+                    // The point is left out here, and a null placeholder keeps later entries in
+                    // pointCoordinatesList in line with category indexes.
+                    if (sumYValuesOfSeries == 0)
+                    {
+                        pointCoordinatesList.Add(null);
+                        if (seriesChartType.Equals(series)) markerList.Add(null);
+                        continue;
+                    }
                     // Height of the stacked percentage in pixels. With stacked 30, total 120 and
                     // axis span 100, that is 30*100/120 = 25%, so 25/100 of the plot height.
                     var pointYValue = (float)Math.Abs(Convert.ToDouble(sumYValueFromZeroToZ)) * 100.0f / (float)sumYValuesOfSeries / (float)(y_axis.MaxValue - y_axis.MinValue) * plotRect.Height;
