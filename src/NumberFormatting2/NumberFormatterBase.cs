@@ -65,7 +65,7 @@ namespace NumberFormatting2 {
       char roundWarningChar = '\0';
       int roundWarningIndicesSize = 0;
       int[] roundWarningIndicesTemp = null;
-      if (extraLength > 0) roundWarningIndicesTemp = new int[extraLength];
+      if (extraLength > 0) roundWarningIndicesTemp = new int[FormatSettings.method_6() ? extraLength + 1 + (extraLength + zeroLength - 1) / 3 : extraLength];
       char[] temp = null;
       int tempIndex = 0;
       int groupDone = 0;
