@@ -52,7 +52,7 @@ namespace Numerics
             //检查虚数单位
             Imageparam = checkE(complexNumStr);
             //转化字符串参数
-            convertPara(complexNumStr, VarName, Imageparam);
+            convertPara(complexNumStr.Replace("<-", "-").Replace("<e>", "e"), VarName, Imageparam);
         }
 
         //请求符号（指数负号或右括号前的字符）
@@ -72,7 +72,7 @@ namespace Numerics
         {
             // The unit is only recognised as "e" or "E"; anything else gives an empty unit, and a
             // plain "4i" then parses as a real number.
-            if (comNum.IndexOf("<e>") != -1)
+            if (comNum.IndexOf("e") != -1)
                 return "e";
             if (comNum.IndexOf("E") != -1)
                 return "E";
