@@ -120,7 +120,7 @@ namespace PathOutline
 					double sin = Math.Sin(startRadians);
 					// This is the ellipse radius along the start angle, used to back the centre
 					// out from the current point, which lies on the ellipse.
-					double radius = Math.Sqrt(1.0 / (cos * cos / radiusX / radiusX + sin * sin / radiusY / radiusY));
+					double radius = Math.Sqrt(1.0 / ((cos == 0.0 ? 0.0 : cos * cos / radiusX / radiusX) + (sin == 0.0 ? 0.0 : sin * sin / radiusY / radiusY)));
 					float centerX = (float)(currentX - cos * radius);
 					float centerY = (float)(currentY - sin * radius);
 					path.AddArc(centerX - radiusX, centerY - radiusY, radiusX * 2f, radiusY * 2f, startAngle, sweepAngle);
