@@ -41,11 +41,13 @@ namespace PenModel
 			pen.StartCap = descriptor.StartCap;
 			pen.EndCap = descriptor.EndCap;
 			pen.DashCap = descriptor.DashCap;
+			pen.LineJoin = descriptor.LineJoin;
+			pen.MiterLimit = descriptor.MiterLimit;
 			pen.DashOffset = descriptor.DashOffset;
 			pen.DashStyle = descriptor.DashStyle;
-			// DashPattern is copied only for non-solid styles; setting it on a pen also switches
+			// DashPattern is copied only for the custom style; setting it on a pen also switches
 			// that pen to a custom dash style.
-			if (descriptor.DashStyle != DashStyle.Solid)
+			if (descriptor.DashStyle == DashStyle.Custom)
 			{
 				pen.DashPattern = descriptor.DashPattern;
 			}
@@ -61,7 +63,7 @@ namespace PenModel
 			}
 			try
 			{
-				// LineJoin and MiterLimit are captured here but CreatePen does not apply them back
+				// LineJoin and MiterLimit are captured here and CreatePen applies them back
 				// to the pen.
 				descriptor = ((pen.PenType != PenType.SolidColor) ? new PenDescriptor(pen.Brush, pen.Width) : new PenDescriptor(pen.Color, pen.Width));
 				if (pen.Brush != null)
