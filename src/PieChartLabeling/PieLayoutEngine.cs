@@ -1148,7 +1148,7 @@ namespace PieChartLabeling
 			{ 
 				leftMostSlice=(PieLabelItem) sliceList[0];
 				PieLabelItem[] temp = leftMostSlice.Cf9ZKVHor(180);
-				sliceList[0]=temp[1];
+				sliceList[0]=temp[1].method_1()>0 ? temp[1] : temp[0];
 				if (temp[1].method_1()>0)
 					sliceList.Add(temp[0]);
 
