@@ -108,8 +108,8 @@ namespace PieLabelLayouts
 
 			// Calculate new heightPercent
 			double k = a.Width * d * b.HeightPercent / 100.0 * Math.Cos(e);
-			// HeightPercent is rewritten as a ratio of the new height, not as a percent. Calling
-			// this twice on the same model therefore builds on the earlier result.
+			// The depth is kept as a ratio of the new height, which the pie layout reads back;
+			// HeightPercent itself stays as set.
 			double l = k / a.Height;
             
 			// This changes the model, so every later layout reads the new value.

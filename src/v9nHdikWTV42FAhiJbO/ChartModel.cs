@@ -367,8 +367,8 @@ namespace v9nHdikWTV42FAhiJbO
         internal void SetGap(int value) { plotGap = value; }
         internal void SetPlotGap(int value) { plotGap = value; }
 
-        internal void Set_HeightPercent(float value) { HeightPercent = value; }
-        internal void method_26(float value) { HeightPercent = value; }
+        internal void Set_HeightPercent(float value) { labelsMinorUnit = value; }
+        internal void method_26(float value) { labelsMinorUnit = value; }
 
         internal float GetLabelsMinorUnit() { return labelsMinorUnit; }
         internal float method_25() { return labelsMinorUnit; }
