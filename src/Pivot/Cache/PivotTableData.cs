@@ -722,8 +722,10 @@ namespace Pivot.Cache
 				else
 				{
 					String name2 = cell.StringValue + eeee++;
-					// Adding an already used name throws, for example when "A2" is itself also a
-					// header.
+					// The number keeps rising until the name is unused, for example when "A2" is
+					// itself also a header.
+					while (ItemUsed.Contains(name2))
+						name2 = cell.StringValue + eeee++;
 					ItemUsed.Add(name2, i);
 					Fields.Add(new PivotCacheField(this, name2, true));
 				}
@@ -1659,12 +1661,12 @@ namespace Pivot.Cache
 		    object[] v = new object[2];
 		    //表格
 		    ListObject table = book.kdQeZYtbA(cname);
-		    // A name that matches a table returns the table with the sheet from the name, which
-		    // may be null.
+		    // A name that matches a table returns the table with the sheet from the name, or the
+		    // table's own sheet when the name has none.
 		    if (table != null)
 		    {
 			    v[0] = table;
-			    v[1] = tsh;
+			    v[1] = tsh != null ? tsh : table.DataRange.Worksheet;
 			    return v;
 		    }
 
