@@ -33,8 +33,8 @@ namespace PivotStyling {
 				// Changing the order of the arguments changes which subtotal level gets which
 				// style.
 				ApplyRowSubtotalElements(v_FirstRowStripe, TableStyleElementType.FirstSubtotalRow,
-					v_SecondRowStripe, TableStyleElementType.ThirdSubtotalRow,
-					v_LastRowStripe, TableStyleElementType.SecondSubtotalRow);
+					v_SecondRowStripe, TableStyleElementType.SecondSubtotalRow,
+					v_LastRowStripe, TableStyleElementType.ThirdSubtotalRow);
 
 				//Format 4
 				Style v_FirstSubTotalColumnStripe = CellStyleFactory.svbc0SJQRK(v_Sheets);

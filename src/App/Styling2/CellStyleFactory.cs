@@ -429,14 +429,14 @@ namespace App.Styling2 {
         }
 
         /// <summary>
-        /// For the third subtotal rows: a top rule.
+        /// For the second subtotal rows: a top rule.
         /// </summary>
         internal static Aspose.Cells.Style NYFcqam6fN(Aspose.Cells.WorksheetCollection worksheets) {
             return PivotElementStyle(worksheets, false, false, Aspose.Cells.BorderEdge.Top);
         }
 
         /// <summary>
-        /// For the second subtotal rows: italic under a top rule.
+        /// For the third subtotal rows: italic under a top rule.
         /// </summary>
         internal static Aspose.Cells.Style u1ZcEKEj74(Aspose.Cells.WorksheetCollection worksheets) {
             return PivotElementStyle(worksheets, false, true, Aspose.Cells.BorderEdge.Top);
