@@ -344,9 +344,9 @@ namespace PivotStyling
 								BorderOptions options = new BorderOptions();
 
 								options.D9FuotH03 = true;
-								// Header border goes to row 2 while the tag is read from row 1;
-								// the two row numbers differ here unlike the data rows below.
-								BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[2, groupColumn], groupBorderStyle, options, BorderFlags, cellTags[1, groupColumn]);
+								// Header border goes to row 2 with the tag read from the same row,
+								// as for the data rows below.
+								BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[2, groupColumn], groupBorderStyle, options, BorderFlags, cellTags[2, groupColumn]);
 
 								dataRowStart = pivotTable.FyJR3dWFN - pivotTable.bft;
 								for (int row = dataRowStart; row < rowCount2; row++)
