@@ -536,9 +536,9 @@ namespace PivotStyling
                 c = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
 
                 // Each parsed list marks which column-field levels end at this column. The second
-                // entry is read when there are three or more column fields and the third when
-                // there are four or more, with no length check, so shorter lists throw
-                // IndexOutOfRangeException.
+                // entry is read when there are three or more column fields, with no length check,
+                // so shorter lists throw IndexOutOfRangeException; the third is read, when the
+                // list has one, when there are four or more.
                 if (this.pivotTable.ColumnFields.Count > 1)
                 {
                     j = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
@@ -562,7 +562,7 @@ namespace PivotStyling
                         }
 
                         if (this.pivotTable.ColumnFields.Count >= 4)
-                            if (pti[2] == 3 || pti[1] == 3)
+                            if ((pti.Length >= 3 && pti[2] == 3) || pti[1] == 3)
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                             options.D9FuotH03 = true;
