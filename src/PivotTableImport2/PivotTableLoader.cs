@@ -830,6 +830,8 @@ namespace PivotTableImport2
 						}
 						break;
 					default:
+						this.recordLength = this.reader.ReadVarInt();
+						this.reader.Skip(this.recordLength);
 						break;
 				}
 			}
