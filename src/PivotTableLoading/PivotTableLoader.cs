@@ -513,7 +513,7 @@ namespace PivotTableLoading
 				pivotTable.FieldCount = data.ColumnCount;
 				pivotTable.SourceColumnCount = data.ColumnCount;
 				pivotTable.RecordCount = data.RowCount-1;
-				pivotTable.Sheet = sheet;
+				pivotTable.Sheet = ws;
 				pivotTable.Fields = new ArrayList(pivotTable.SourceColumnCount);
 
 				int maxCount=Math.Max(pivotTable.RecordCount , pivotTable.ReservedCode );
