@@ -1427,8 +1427,15 @@ namespace PivotTableRecords
                     if (_rh + 21 <= data.Length)
                     {
                         byte[] bb = new byte[2 * _rh];
-                        for (int i = 0; i < _rh; i++)
-                            bb[2 * i] = data[21 + i];
+                        if (data[20] == 0)
+                        {
+                            for (int i = 0; i < _rh; i++)
+                                bb[2 * i] = data[21 + i];
+                        }
+                        else
+                        {
+                            Array.Copy(data, 21, bb, 0, Math.Min(bb.Length, data.Length - 21));
+                        }
                         info.UGJM5589e = System.Text.Encoding.Unicode.GetString(bb, 0, bb.Length);
                         if (info.UGJM5589e[0] != '?')
                         {
