@@ -254,7 +254,7 @@ namespace PivotTableXml
 			if (oj is decimal)
 			{
 				decimal num = (decimal)oj;
-				string value2 = num.ToString();
+				string value2 = num.ToString(System.Globalization.CultureInfo.InvariantCulture);
 				xmlWriter.WriteStartElement(FeatureFlags.GetString(666908));
 				xmlWriter.WriteAttributeString(FeatureFlags.GetString(666914), value2);
 				if (xs)
