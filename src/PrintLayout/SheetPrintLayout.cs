@@ -142,6 +142,11 @@ namespace PrintLayout
 		SizeF scaleSize = new SizeF(1.0f, 1.0f);
 
 		/// <summary>
+		/// heading size currently taken off the content size
+		/// </summary>
+		SizeF appliedHeadingSize = SizeF.Empty;
+
+		/// <summary>
 		/// all render data of all worksheets
 		/// </summary>
 		public ArrayList RenderedPages = null;
@@ -310,6 +315,7 @@ namespace PrintLayout
 			sheet = worksheet;
 			printAreas = null;
 			cells = worksheet.Cells ;
+			appliedHeadingSize = SizeF.Empty;
 			titleFirstRow = -1;
 			titleLastRow = -1;
 			PageSetup pageSetup = worksheet.PageSetup;
@@ -366,13 +372,13 @@ namespace PrintLayout
 				for(int column = area.StartColumn; column <= area.EndColumn; column++)
 					size += this.cells.GetColumnWidthInch(column);
 				contentWidth = size * 72f;
-				size += leftMargin + rightMargin;
+				size += (leftMargin + rightMargin) / 2.54;
 				paperWidth = size;
 				size = 0f;
 				for(int row = area.StartRow; row <= area.EndRow; row++)
 					size += this.cells.GetRowHeightInch(row);
 				contentHeight = size * 72f;
-				size += topMargin + bottomMargin;
+				size += (topMargin + bottomMargin) / 2.54;
 				paperHeight = size;
 				return;
 			}
@@ -721,8 +727,9 @@ namespace PrintLayout
 			{
 				// Printed headings take space from the content area before the scale is chosen.
 				SizeF headingSize = Patterns.HatchMapper.Z7S2p8E5L(lastRow, this.workbook.DefaultStyle.Font, new double[] {1, 1});
-				this.contentWidth -= headingSize.Width;
-				this.contentHeight -= headingSize.Height;
+				this.contentWidth += this.appliedHeadingSize.Width - headingSize.Width;
+				this.contentHeight += this.appliedHeadingSize.Height - headingSize.Height;
+				this.appliedHeadingSize = headingSize;
 			}
 			// Scaling is recomputed only outside OnlyArea mode. Otherwise the previous value is
 			// kept.
@@ -772,10 +779,10 @@ namespace PrintLayout
 					foreach(Shape shape in shapeCollection)
 						if(!shape.IsHidden && shape.IsPrintable && !shape.method_33())
 						{
-							// Rectangles are in column and row units. Widths are end minus start,
-							// so a shape or page one cell wide has zero width.
-							Rectangle shapeRect = new Rectangle(shape.UpperLeftColumn, shape.UpperLeftRow, shape.LowerRightColumn - shape.UpperLeftColumn, shape.LowerRightRow - shape.UpperLeftRow);
-							Rectangle pageRect = new Rectangle(range.wHdZDarrJ, range.vlANoysA9, range.Fi973KKdM - range.wHdZDarrJ, range.eio - range.vlANoysA9);
+							// Rectangles are in column and row units. Widths are end minus start
+							// plus one, so both end cells are included.
+							Rectangle shapeRect = new Rectangle(shape.UpperLeftColumn, shape.UpperLeftRow, shape.LowerRightColumn - shape.UpperLeftColumn + 1, shape.LowerRightRow - shape.UpperLeftRow + 1);
+							Rectangle pageRect = new Rectangle(range.wHdZDarrJ, range.vlANoysA9, range.Fi973KKdM - range.wHdZDarrJ + 1, range.eio - range.vlANoysA9 + 1);
 							if(shapeRect.IntersectsWith(pageRect))
 								return true;
 						}
