@@ -77,7 +77,7 @@ namespace RadarCharts
                     // Distance is scaled from the axis minimum to the maximum over the radius,
                     // e.g. min 0, max 200, value 50 and radius 100 give 25. Equal min and max
                     // divide by zero.
-                    double distance = (radius * Math.Abs(point.YValue - minValue)) / (maxValue - minValue);
+                    double distance = (radius * Math.Abs((valueAxis.IsLogarithmic ? AxisMath.EsGO2c6q5(point.YValue) : point.YValue) - minValue)) / (maxValue - minValue);
                     double x = centerX + (distance * Math.Cos(angle));
                     // Screen Y grows downward, so the sine term is subtracted.
                     double y = centerY - (distance * Math.Sin(angle));
@@ -97,7 +97,7 @@ namespace RadarCharts
                     DataPoint first = points.crj(0);
                     if ((first != null) && !first.imethod_0())
                     {
-                        double distance = (radius * Math.Abs(first.YValue - minValue)) / (maxValue - minValue);
+                        double distance = (radius * Math.Abs((valueAxis.IsLogarithmic ? AxisMath.EsGO2c6q5(first.YValue) : first.YValue) - minValue)) / (maxValue - minValue);
                         double x = centerX + (distance * Math.Cos(Math.PI / 2));
                         double y = centerY - (distance * Math.Sin(Math.PI / 2));
                         linePoints.Add(new PointF((float) x, (float) y));
