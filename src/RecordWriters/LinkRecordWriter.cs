@@ -157,8 +157,8 @@ namespace RecordWriters
 					for(;splitAt<sheets.Length;splitAt++)
 					{
 						Array.Copy(System.BitConverter.GetBytes((ushort)sheets[splitAt].Length), 0, lastChunk, offset, 0x2);
-						// Tests the sheet name, not its bytes, unlike the loop above.
-						if(sheets[splitAt] == null)
+						// Tests the sheet bytes, like the loop above.
+						if(sheetBytes[splitAt] == null)
 						{
 							lastChunk[offset+2] = 0;
 							offset += 3;
