@@ -13,9 +13,8 @@ namespace Rendering.PathOverlays
         internal  FilledPathShape(Drawing2.RenderContext context, float f0, float f1, Styling4.ShapeStyle pk): base(context, f0, f1, pk)                  {                             }
 
         /// <summary>
-        /// Returns null when the shape has no subpaths. A single GraphicsPath is shared across the
-        /// whole loop, so every slot in the returned array refers to the same path, which by the
-        /// end holds the figures of all subpaths.
+        /// Returns null when the shape has no subpaths. Each slot in the returned array holds its
+        /// own path with the figures of that subpath only.
         /// </summary>
         private System.Drawing.Drawing2D.GraphicsPath[] BuildSubpaths(RectangleF rect)
         {
@@ -48,6 +47,7 @@ namespace Rendering.PathOverlays
 
             for (int i = 0; i < PsNum; i++)
             {
+                path = new System.Drawing.Drawing2D.GraphicsPath();
                 // Width and height are the subpath's own coordinate space; a zero value becomes 1
                 // to avoid dividing by zero, while a negative one is raised by only 1.
                 vwidth = (int)((kh.Subpath)ps.GetItems()[i]).GetWidth();
@@ -117,8 +117,8 @@ namespace Rendering.PathOverlays
                             // and sweep angles.
                             px = p[1].X * trect_W / vwidth;
                             py = p[1].Y * trect_H / vheight;
-                            tmpX1 = p[2].X * trect_W / vwidth;
-                            tmpY1 = p[2].Y * trect_H / vheight;
+                            tmpX1 = p[2].X;
+                            tmpY1 = p[2].Y;
 
                             path.AddArc(x, y, px * 2, py * 2, tmpX1, tmpY1);
                             break;
@@ -151,10 +151,10 @@ namespace Rendering.PathOverlays
                 Pen PenDrawEllipse = AnnotationRenderer.CreatePen(ShapeContext.GetLine());
 
                 System.Drawing.Drawing2D.GraphicsPath[] pathGroup = BuildSubpaths(RectangleF_4);
-                // Returning early here leaves the canvas in AntiAlias mode and skips DrawContent.
-                if (pathGroup == null) return;
+                // With no subpaths, only the content is drawn and the smoothing mode restored.
+                if (pathGroup == null) { base.DrawContent(); GraphicsCanvas.SetSmoothingMode(smoothingMode); return; }
                 int pathsLen = pathGroup.Length;
-                if (pathsLen == 0) return;
+                if (pathsLen == 0) { base.DrawContent(); GraphicsCanvas.SetSmoothingMode(smoothingMode); return; }
                 for (int i = 0; i < pathsLen; i++)
                 {
                     // Fill goes before stroke so the outline stays visible on top of the fill.
