@@ -43,14 +43,17 @@ namespace RichText
 				// run; "hi" with 2 runs gives 5 + 4 + 4 + 8 = 21.
 				Data = new byte[5 + body.GetText().Length * 2 + 4 + num * 4];
 			}
-			// Data is only allocated when the text is non-null; a null text leaves Data as it was
-			// before this line.
+			else
+			{
+				Data = new byte[5 + 4 + num * 4];
+			}
+			// A null text is sized as an empty text.
 			Data[0] = 1;
 			int num2 = 1;
 			RecordWriter2.WriteString(Data, ref num2, body.GetText());
 			Array.Copy(BitConverter.GetBytes(num), 0, Data, num2, 4);
 			num2 += 4;
-			if (num == 1)
+			if (num == 1 && body.GetFontSettings() == null)
 			{
 				int num3 = body.GetFontIndex();
 				// A single run always starts at character 0.
