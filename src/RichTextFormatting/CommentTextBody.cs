@@ -333,7 +333,7 @@ namespace RichTextFormatting
 							{
 								if (first.StartIndex + first.Length < second.StartIndex + second.Length)
 								{
-									first.Tw6N0I2t9(second.StartIndex + second.Length - first.Length);
+									first.Tw6N0I2t9(second.StartIndex + second.Length - first.StartIndex);
 								}
 								// Decrementing j keeps the element that shifted into slot j from
 								// being skipped.
@@ -394,8 +394,9 @@ namespace RichTextFormatting
 						}
 						int overlapEnd = first.StartIndex + first.Length;
 						int rangeEnd = second.StartIndex + second.Length;
-						second.Tw6N0I2t9(second.StartIndex - first.StartIndex);
-						Font remainderFont = first.Font;
+						second.Tw6N0I2t9(first.StartIndex - second.StartIndex);
+						Font remainderFont = second.Font;
+						Font originalFirstFont = first.Font;
 						Font combinedFont = new Font(first.cgw, null, true);
 						combinedFont.dgVM5OxhD(first.Font);
 						combinedFont.DR9dQ04Ws(second.Font);
@@ -405,7 +406,7 @@ namespace RichTextFormatting
 							int swap = rangeEnd;
 							rangeEnd = overlapEnd;
 							overlapEnd = swap;
-							remainderFont = second.Font;
+							remainderFont = originalFirstFont;
 						}
 						first.Tw6N0I2t9(overlapEnd - first.StartIndex);
 						if (overlapEnd != rangeEnd)
