@@ -264,6 +264,8 @@ namespace RichTextImport
                 }
 
                 reader.MoveToContent();
+                if (reader.NodeType == XmlNodeType.EndElement)
+                    break;
                 if (reader.NodeType != XmlNodeType.Element)
                 {
                     string str = reader.Value.Replace("&gt;", ">");
@@ -406,7 +408,7 @@ namespace RichTextImport
                     c.Append(b.Size);
                 }
                 if (b.IsBold)
-                    c.Append("12345678901234567890b");
+                    c.Append("1234567890b");
                 if (b.IsItalic)
                     c.Append("1234567890i");
                 // Single and Accounting share one marker, and Double and DoubleAccounting share
