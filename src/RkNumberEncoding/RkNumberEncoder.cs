@@ -45,15 +45,19 @@ namespace RkNumberEncoding
 						array[2] = array2[6];
 						array[3] = array2[7];
 					}
-					else
+					else if (Math.Abs(scaled) < 536870911 && scaled == Math.Floor(scaled))
 					{
-						// The fallback stores the scaled value truncated to an integer with both
+						// The fallback stores a whole scaled value as an integer with both
 						// flag bits set; 1.23 becomes 123, stored as 492 plus 3.
 						array2 = BitConverter.GetBytes((int)scaled << 2);
 						array[0] = (byte)(array2[0] + 3);
 						array[1] = array2[1];
 						array[2] = array2[2];
 						array[3] = array2[3];
+					}
+					else
+					{
+						array = null;
 					}
 				}
 			}
