@@ -83,7 +83,7 @@ namespace ShapeGeometry
 				}
 				else if (tailX > bounds.Width && tailY < bounds.Height / 2f)
 				{
-					tailAngle = 360f - (float)(Math.Atan((double)((bounds.Height / 2f + tailY) / (tailX - bounds.Width / 2f))) * 180.0 / 3.1415926535897931);
+					tailAngle = 360f - (float)(Math.Atan((double)((bounds.Height / 2f - tailY) / (tailX - bounds.Width / 2f))) * 180.0 / 3.1415926535897931);
 				}
 				else
 				{
@@ -115,7 +115,7 @@ namespace ShapeGeometry
 			{
 				tailAngle = 180f + (float)(Math.Atan((double)((bounds.Height / 2f + tailY) / (bounds.Width / 2f - tailX))) * 180.0 / 3.1415926535897931);
 			}
-			// All range tests are strict, so an angle exactly on a boundary such as 90 or 90 -
+			// The range tests are strict apart from 180, so an angle exactly on a boundary such as 90 or 90 -
 			// diagonalAngle matches no branch. points then stays all (0,0) and the outline
 			// collapses to the origin.
 			if (tailAngle > 0f && tailAngle < 90f - diagonalAngle)
@@ -166,7 +166,7 @@ namespace ShapeGeometry
 					points[6] = new PointF(0.42f * bounds.Width + bounds.X, bounds.Height + bounds.Y);
 				}
 			}
-			else if (tailAngle > 90f + diagonalAngle && tailAngle < 180f)
+			else if (tailAngle > 90f + diagonalAngle && tailAngle <= 180f)
 			{
 				float offsetX = tailX;
 				points[0] = new PointF(bounds.X, tailY + bounds.Y);
@@ -347,7 +347,7 @@ namespace ShapeGeometry
 				}
 				else if (tailX > RenderContext.GetWidth() && tailY < RenderContext.GetHeight() / 2f)
 				{
-					tailAngle = 360f - (float)(Math.Atan((double)((RenderContext.GetHeight() / 2f + tailY) / (tailX - RenderContext.GetWidth() / 2f))) * 180.0 / 3.1415926535897931);
+					tailAngle = 360f - (float)(Math.Atan((double)((RenderContext.GetHeight() / 2f - tailY) / (tailX - RenderContext.GetWidth() / 2f))) * 180.0 / 3.1415926535897931);
 				}
 				else
 				{
@@ -377,7 +377,7 @@ namespace ShapeGeometry
 			{
 				tailAngle = 180f + (float)(Math.Atan((double)((RenderContext.GetHeight() / 2f + tailY) / (RenderContext.GetWidth() / 2f - tailX))) * 180.0 / 3.1415926535897931);
 			}
-			// If tailAngle lands exactly on a sector boundary, no branch assigns bounds, and the
+			// If tailAngle lands exactly on a sector boundary other than 180, no branch assigns bounds, and the
 			// label is laid out in an empty rectangle at the origin.
 			RectangleF bounds = default(RectangleF);
 			if (tailAngle > 0f && tailAngle < 90f - diagonalAngle)
@@ -404,7 +404,7 @@ namespace ShapeGeometry
 					bounds = RenderContext.GetBounds();
 				}
 			}
-			else if (tailAngle > 90f + diagonalAngle && tailAngle < 180f)
+			else if (tailAngle > 90f + diagonalAngle && tailAngle <= 180f)
 			{
 				float offsetX = tailX;
 				bounds = new RectangleF(RenderContext.GetLeft() + offsetX, RenderContext.GetTop(), RenderContext.GetBounds().Width, RenderContext.GetBounds().Height);
