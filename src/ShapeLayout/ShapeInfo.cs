@@ -96,8 +96,9 @@ this.Shape.SetBounds(this.Left, this.Top, this.PixelWidth, this.PixelHeight);
 }
 else {
 int dpi = this.Shape.GetWorksheets().GetDpi();
-// Stored values are scaled to pixels with the workbook's DPI before being applied.
-this.Shape.SetBounds(App.CellFormatting.EnumConverters.ScaleToPixels(this.Left, dpi), App.CellFormatting.EnumConverters.ScaleToPixels(this.Top, dpi), App.CellFormatting.EnumConverters.ScaleToPixels(this.PixelWidth, dpi), App.CellFormatting.EnumConverters.ScaleToPixels(this.PixelHeight, dpi));
+// The stored position is scaled to pixels with the workbook's DPI; the stored width and
+// height are pixels already.
+this.Shape.SetBounds(App.CellFormatting.EnumConverters.ScaleToPixels(this.Left, dpi), App.CellFormatting.EnumConverters.ScaleToPixels(this.Top, dpi), this.Width, this.Height);
 }
 }
 else if (this.ActionKind == Resources2.FeatureFlags.GetString(559142)) {
