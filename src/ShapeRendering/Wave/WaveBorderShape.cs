@@ -76,11 +76,11 @@ namespace ShapeRendering.Wave
             path.AddArc(left + shaftWidth, top + shaftHeight, 2 * innerRadiusX, 2 * innerRadiusY, 270, -90);
 
             // PartialPolyLeftTop
-            path.AddLine(left + shaftWidth, top + radiusX, left + shaftWidth, top + height);
+            path.AddLine(left + shaftWidth, top + radiusY, left + shaftWidth, top + height);
 
             path.AddLine(left + shaftWidth, top + height, left, top + height);
 
-            path.AddLine(left, top + height, left, top + radiusX);
+            path.AddLine(left, top + height, left, top + radiusY);
 
             path.CloseFigure();
             return path;
