@@ -54,20 +54,20 @@ namespace ShapeRendering2
 			{
 				brush = Brushes.BrushFactory.CreateFadedBrush(point.method_3(), xAIXRTZk6IV0bff4Ks5.PathBounds.E1lZEIVSc(path), 0.5f);
 			}
-			if (point.method_3().Formatting != 0)
+			if (point != null && point.method_3().Formatting != 0)
 			{
 				context.akw(brush, path);
 			}
-			if (point.method_4().BNfuvV6Za())
+			if (point != null && point.method_4().BNfuvV6Za())
 			{
 				context.imethod_18(pen, path);
 			}
 		}
 		static BezierShape()
 		{
-			// Type byte 0 starts the figure, 1 marks a line point, and 129 marks a line point that
-			// also closes the figure.
-			pointTypes = new byte[4] { 0, 1, 1, 129 };
+			// Type byte 0 starts the figure and 3 marks a Bezier point; the close flag is added per
+			// shape.
+			pointTypes = new byte[4] { 0, 3, 3, 3 };
 			Empty = new BezierShape();
 		}
 	}
