@@ -78,9 +78,10 @@ namespace Shapes.Hexagon
 			float fontPadding = Annotations.Rendering.AnnotationRenderer.GetFontQuarterSize(ShapeContext.GetFont());
 			if (ShapeContext.GetLabelAlignment() == ShapeKind.LabelAlignment.Right || ShapeContext.GetLabelAlignment() == ShapeKind.LabelAlignment.BottomRight)
 			{
-				// For right alignment, X moves but Width stays the same, so the label rectangle
-				// extends past the shape's right edge by the reserved amount.
+				// For right alignment, X moves and Width shrinks by the same amount, so the label
+				// rectangle keeps its right edge inside the shape.
 				labelBounds.X += fontPadding + iconWidth;
+				labelBounds.Width -= fontPadding + iconWidth;
 			}
 			else if (ShapeContext.GetLabelAlignment() == ShapeKind.LabelAlignment.Left || ShapeContext.GetLabelAlignment() == ShapeKind.LabelAlignment.BottomLeft)
 			{
