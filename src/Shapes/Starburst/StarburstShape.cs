@@ -47,7 +47,7 @@ namespace Shapes.Starburst
             height = (float)(2f * height / (1d + Math.Sin(AngleMath.DegreesToRadians(54d))));
             width = (float)(width / Math.Cos(AngleMath.DegreesToRadians(18d)));
             // The original height is used here, not the enlarged one.
-            float margin = bounds.Height / 2f - innerSize + 6f;
+            float margin = bounds.Height / 2f - innerSize;
 
             float innerHeight = height - 2f * margin;
             float innerWidth = innerHeight * width / height;
