@@ -18,6 +18,10 @@ namespace Shapes
             float ExpressionPower;
             if (Resources2.FeatureFlags.iew(13136))
             {
+                b = a.X;
+                c = a.Y;
+                d = a.Width;
+                e = a.Height;
                 ExpressionPower = System.Math.Min(d, e);
                 f = ExpressionPower * 38542 / 100000f;
             }
