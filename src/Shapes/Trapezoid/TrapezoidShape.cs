@@ -81,11 +81,12 @@ namespace Shapes.Trapezoid
             LabelAlignment align = RenderContext.GetAlignment();
             // Only left-type and right-type alignments are inset by the slant plus a quarter of
             // the font size; centred text is left as is.
-            if (align == LabelAlignment.TopLeft || align == LabelAlignment.BottomLeft)
+            if (align == LabelAlignment.Left || align == LabelAlignment.TopLeft || align == LabelAlignment.BottomLeft)
             {
                 rect.X += pad + slant;
+                rect.Width -= pad + slant;
             }
-            else if (align == LabelAlignment.Right || align == LabelAlignment.TopRight)
+            else if (align == LabelAlignment.Right || align == LabelAlignment.TopRight || align == LabelAlignment.BottomRight)
             {
                 rect.Width -= pad + slant;
             }
