@@ -292,6 +292,10 @@ namespace Sheet.Formulas
 					{
 						return this.Invalidate();
 					}
+					if (i == formula.Length - 1)
+					{
+						return this.Invalidate();
+					}
 					if (formula[i + 1] == '(')
 					{
 						return i;
@@ -493,6 +497,11 @@ namespace Sheet.Formulas
 		/// </summary>
 		private void SplitAtOperator(string formula, int position)
 		{
+			if ((formula[position] == '<' || formula[position] == '>') && position == formula.Length - 1)
+			{
+				this.IsValid = false;
+				return;
+			}
 			string left;
 			string right;
 			if (formula[position] == '<')
@@ -566,8 +575,9 @@ namespace Sheet.Formulas
 				{
 					FormulaNode child = (FormulaNode)this.children[i];
 					child.Validate();
-					if (!this.IsValid)
+					if (!child.IsValid)
 					{
+						this.IsValid = false;
 						break;
 					}
 				}
@@ -942,9 +952,14 @@ namespace Sheet.Formulas
 			if (parts.Length == 2)
 			{
 				bool sheetFound = false;
+				string sheetName = parts[0];
+				if (sheetName.Length >= 2 && sheetName[0] == '\'' && sheetName[sheetName.Length - 1] == '\'')
+				{
+					sheetName = sheetName.Substring(1, sheetName.Length - 2);
+				}
 				for (int i = 0; i < this.worksheets.Count; i++)
 				{
-					if (parts[0] == this.worksheets[i].Name.ToUpper())
+					if (sheetName == this.worksheets[i].Name.ToUpper())
 					{
 						sheetFound = true;
 						break;
