@@ -932,11 +932,11 @@ namespace SheetHtmlExport
                                         run.Go4brKGQV = textMeasurer.AMUZ69TPn(run.dkI98XJLd, run.fTCF23FIH);
                                         // Only the first run that crosses the available width is
                                         // split. The split point comes from the number of
-                                        // characters that fit within the overflow amount.
+                                        // characters that fit within the remaining width.
                                         if (!split && usedWidth + run.Go4brKGQV > availableWidth)
                                         {
-                                            int overflow = usedWidth + run.Go4brKGQV - availableWidth;
-                                            int fitting = textMeasurer.CountFittingChars(run.dkI98XJLd, run.fTCF23FIH, overflow);
+                                            int remaining = availableWidth - usedWidth;
+                                            int fitting = textMeasurer.CountFittingChars(run.dkI98XJLd, run.fTCF23FIH, remaining);
                                             if (fitting < 0)
                                                 fitting = 0;
                                             if (fitting > 0)
@@ -1085,7 +1085,7 @@ namespace SheetHtmlExport
                     link.Append(Resources2.FeatureFlags.IUuZohKNx(619496));
                     if (workbookExporter.IsMultipleSheets() && linkKind == 1)
                         link.Append(Resources2.FeatureFlags.IUuZohKNx(619512));
-                    link.Append(target);
+                    link.Append(ms.EnumConverter.fnx(target));
                     link.Append(Resources2.FeatureFlags.IUuZohKNx(619522));
                     if (linkKind == 0 || linkKind == 1)
                         link.Append(Resources2.FeatureFlags.IUuZohKNx(619528));
