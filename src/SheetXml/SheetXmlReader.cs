@@ -1005,8 +1005,10 @@ namespace SheetXml
 					{
 						if (reader.NodeType == System.Xml.XmlNodeType.Text)
 						{
-							run.Text = reader.Value;
-							runs.Add((Object) run);
+							TextRun textRun = new TextRun();
+							textRun.Font = run.Font;
+							textRun.Text = reader.Value;
+							runs.Add((Object) textRun);
 						}
 						reader.Skip();
 						continue;
@@ -1055,6 +1057,8 @@ namespace SheetXml
 				int index = links.AddAreaLink(rowIndex, columnIndex, totalRows, totalColumns, target);
 				links[index].TextToDisplay = text;
 			}
+			if (cell == null)
+				cell = cells.GetOrCreateCell(rowIndex, columnIndex, false);
 			cell.PutValue(text);
 			if (font != null)
 			{
