@@ -240,7 +240,7 @@ namespace SheetXmlImport
                 {
                     isCustomWidth = true;
                 }
-                else if (reader.LocalName == "collapsed")
+                else if (reader.LocalName == "outlineLevel")
                 {
                     collapsedLevel = EnumConverters.BnfNCcx7Hb(reader.Value);
                 }
