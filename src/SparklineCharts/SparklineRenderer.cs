@@ -264,9 +264,8 @@ internal class SparklineRenderer : IDisposable
 								this.context.FillRectangle(new SolidBrush(color3), left, baseline - barHeight, barWidth, Math.Abs(barHeight));
 							}
 						}
-						// The rounded Y is compared with the maximum. A maximum with a fractional
-						// part never matches, and Convert.ToInt32 rounds halves to even.
-						if (this.sparklineGroup.ShowHighPoint && Convert.ToSingle(this.sortedValues[0]) == (float)Convert.ToInt32(point.Y))
+						// The Y value is compared exactly with the maximum.
+						if (this.sparklineGroup.ShowHighPoint && Convert.ToSingle(this.sortedValues[0]) == point.Y)
 						{
 							Color color4 = Color.FromArgb(255, this.sparklineGroup.HighPointColor.Color);
 							if (point.Y >= 0f)
@@ -332,7 +331,7 @@ internal class SparklineRenderer : IDisposable
 							this.context.FillRectangle(new SolidBrush(color), left, 4f, barWidth, barHeight);
 						}
 						this.context.FillRectangle(new SolidBrush(Color.FromArgb(255, this.sparklineGroup.SeriesColor.Color)), left, 4f, barWidth, barHeight);
-						if (this.sparklineGroup.ShowNegativePoints && point.Y < 0f)
+						if (this.sparklineGroup.ShowNegativePoints && point.Y + this.baseValue < 0f)
 						{
 							Color color2 = Color.FromArgb(255, this.sparklineGroup.NegativePointsColor.Color);
 							this.context.FillRectangle(new SolidBrush(color2), left, 4f, barWidth, barHeight);
@@ -390,7 +389,7 @@ internal class SparklineRenderer : IDisposable
 							Color color5 = Color.FromArgb(255, this.sparklineGroup.LowPointColor.Color);
 							this.context.FillRectangle(new SolidBrush(color5), left, 4f, barWidth, barHeight);
 						}
-						if (this.sparklineGroup.ShowNegativePoints && point.Y < 0f)
+						if (this.sparklineGroup.ShowNegativePoints && point.Y + this.baseValue < 0f)
 						{
 							Color color6 = Color.FromArgb(255, this.sparklineGroup.NegativePointsColor.Color);
 							this.context.FillRectangle(new SolidBrush(color6), left, 4f, barWidth, barHeight);
