@@ -53,7 +53,7 @@ namespace SparklineRecords
             {
                 // 8222 / 8 = 1027, so a record is written each time i reaches a multiple of 1027.
                 int packageCellNum = 8222 / entrySize;
-                moduAreaSize = packageCellNum * entrySize;
+                moduAreaSize = packageCellNum * entrySize + 2;
                 for (int i = 0; i < cellarea.Count; i++)
                 {
                     if (i == 0)
