@@ -244,7 +244,7 @@ namespace Sparklines
 								Color color5 = Color.FromArgb(255, this.group.LowPointColor.Color);
 								this.context.FillEllipse(new SolidBrush(color5), markerX, markerY, markerSize, markerSize);
 							}
-							if (this.group.ShowNegativePoints && current.Y < 0f)
+							if (this.group.ShowNegativePoints && current.Y + this.baseline < 0f)
 							{
 								Color color6 = Color.FromArgb(255, this.group.NegativePointsColor.Color);
 								this.context.FillEllipse(new SolidBrush(color6), markerX, markerY, markerSize, markerSize);
@@ -268,7 +268,7 @@ namespace Sparklines
 						}
 						// In this branch the low-point colour is filled last and so takes
 						// precedence.
-						if (this.group.ShowNegativePoints && current.Y < 0f)
+						if (this.group.ShowNegativePoints && current.Y + this.baseline < 0f)
 						{
 							Color color8 = Color.FromArgb(255, this.group.NegativePointsColor.Color);
 							this.context.FillEllipse(new SolidBrush(color8), markerX, markerY, markerSize, markerSize);
@@ -278,7 +278,7 @@ namespace Sparklines
 							Color color9 = Color.FromArgb(255, this.group.FirstPointColor.Color);
 							this.context.FillEllipse(new SolidBrush(color9), markerX, markerY, markerSize, markerSize);
 						}
-						if (this.group.ShowHighPoint && Convert.ToInt32(this.values[this.values.Length - 1] - this.baseline) == Convert.ToInt32(current.Y))
+						if (this.group.ShowHighPoint && Convert.ToInt32(this.values[0] - this.baseline) == Convert.ToInt32(current.Y))
 						{
 							Color color10 = Color.FromArgb(255, this.group.HighPointColor.Color);
 							this.context.FillEllipse(new SolidBrush(color10), markerX, markerY, markerSize, markerSize);
@@ -288,7 +288,7 @@ namespace Sparklines
 							Color color11 = Color.FromArgb(255, this.group.LastPointColor.Color);
 							this.context.FillEllipse(new SolidBrush(color11), markerX, markerY, markerSize, markerSize);
 						}
-						if (this.group.ShowLowPoint && Convert.ToInt32(this.values[0] - this.baseline) == Convert.ToInt32(current.Y))
+						if (this.group.ShowLowPoint && Convert.ToInt32(this.values[this.values.Length - 1] - this.baseline) == Convert.ToInt32(current.Y))
 						{
 							Color color12 = Color.FromArgb(255, this.group.LowPointColor.Color);
 							this.context.FillEllipse(new SolidBrush(color12), markerX, markerY, markerSize, markerSize);
@@ -334,7 +334,7 @@ namespace Sparklines
 						Color color17 = Color.FromArgb(255, this.group.LowPointColor.Color);
 						this.context.FillEllipse(new SolidBrush(color17), markerX, markerY, markerSize, markerSize);
 					}
-					if (this.group.ShowNegativePoints && current.Y < 0f)
+					if (this.group.ShowNegativePoints && current.Y + this.baseline < 0f)
 					{
 						Color color18 = Color.FromArgb(255, this.group.NegativePointsColor.Color);
 						this.context.FillEllipse(new SolidBrush(color18), markerX, markerY, markerSize, markerSize);
