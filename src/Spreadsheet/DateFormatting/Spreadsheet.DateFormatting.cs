@@ -292,8 +292,10 @@ namespace Spreadsheet.DateFormatting {
                         pendingText = true;
                         builder.Append(format[index]);
                         index = (index + 1);
-                        builder.Append(format[index]);
-                        index = (index + 1);
+                        if ((index < end)) {
+                            builder.Append(format[index]);
+                            index = (index + 1);
+                        }
                         continue;
                     case 'd':
                     case 'g':
