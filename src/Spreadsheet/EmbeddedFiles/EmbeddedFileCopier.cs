@@ -45,8 +45,15 @@ namespace Spreadsheet.EmbeddedFiles
     	{
             // Stream.Length must be available and fit in an int; the buffer is sized once from it.
             Byte[] theByteArray = new Byte[(int)stream.Length];
-            // A single Read may return fewer bytes than requested, leaving the rest zero.
-            stream.Read(theByteArray, 0, theByteArray.Length);
+            // A single Read may return fewer bytes than requested, so read until the buffer is full.
+            int offset = 0;
+            while (offset < theByteArray.Length)
+            {
+                int read = stream.Read(theByteArray, offset, theByteArray.Length - offset);
+                if (read <= 0)
+                    break;
+                offset += read;
+            }
             return theByteArray;
         }  
     }
