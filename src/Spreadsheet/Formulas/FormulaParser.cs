@@ -1297,7 +1297,7 @@ namespace Spreadsheet.Formulas {
                             if(length != 0) {
                                 string text = null;
                                 if(data[position + 2] == 0) {
-                                    text = System.Text.Encoding.ASCII.GetString(data, position + 3, length);
+                                    text = System.Text.Encoding.GetEncoding("iso-8859-1").GetString(data, position + 3, length);
                                     position += 3 + length;
                                 } else {
                                     text = System.Text.Encoding.Unicode.GetString(data, position + 3, length * 2);
