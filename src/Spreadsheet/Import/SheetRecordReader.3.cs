@@ -78,7 +78,7 @@ namespace Spreadsheet.Import
                         cell.UgoRGQLOL(text);
                         break;
 
-                    case 0x4C4:
+                    case 0x4BC:
                         ReadSharedFormula(cell, reader);
                         recordId = reader.ReadUInt16(headerBuffer);
                         switch (recordId)
