@@ -430,13 +430,13 @@ namespace Spreadsheet.Import
             if ((flags & 1024u) == 0u)
             {
                style.Borders[global::Aspose.Cells.BorderType.LeftBorder].LineStyle = (CellBorderType)(lineStyles & 15);
-               colorIndex = (int)(colorBits & 63u);
+               colorIndex = (int)(colorBits & 127u);
                style.Borders[global::Aspose.Cells.BorderType.LeftBorder].Color = worksheets.method_24().FpboYcOCF(colorIndex);
             }
             if ((flags & 2048u) == 0u)
             {
                style.Borders[global::Aspose.Cells.BorderType.RightBorder].LineStyle = (CellBorderType)((lineStyles & 240) >> 4);
-               colorIndex = (int)((colorBits & 1016u) >> 7);
+               colorIndex = (int)((colorBits & 16256u) >> 7);
                style.Borders[global::Aspose.Cells.BorderType.RightBorder].Color = worksheets.method_24().FpboYcOCF(colorIndex);
             }
             hasDiagonalDown = (colorBits & 16384u) != 0u;
@@ -445,13 +445,13 @@ namespace Spreadsheet.Import
             if ((flags & 4096u) == 0u)
             {
                style.Borders[global::Aspose.Cells.BorderType.TopBorder].LineStyle = (CellBorderType)((lineStyles & 3840) >> 8);
-               colorIndex = (int)(colorBits & 16128u);
+               colorIndex = (int)(colorBits & 127u);
                style.Borders[global::Aspose.Cells.BorderType.TopBorder].Color = worksheets.method_24().FpboYcOCF(colorIndex);
             }
             if ((flags & 8192u) == 0u)
             {
                style.Borders[global::Aspose.Cells.BorderType.BottomBorder].LineStyle = (CellBorderType)((lineStyles & 61440) >> 12);
-               colorIndex = (int)((colorBits & 1016u) >> 7);
+               colorIndex = (int)((colorBits & 16256u) >> 7);
                style.Borders[global::Aspose.Cells.BorderType.BottomBorder].Color = worksheets.method_24().FpboYcOCF(colorIndex);
             }
             if ((flags & 16384u) == 0u)
@@ -459,7 +459,7 @@ namespace Spreadsheet.Import
                if (hasDiagonalDown)
                {
                   style.Borders[global::Aspose.Cells.BorderType.DiagonalDown].LineStyle = (CellBorderType)((colorBits & 31457280u) >> 21);
-                  colorIndex = (int)((colorBits & 130048u) >> 14);
+                  colorIndex = (int)((colorBits & 2080768u) >> 14);
                   style.Borders[global::Aspose.Cells.BorderType.DiagonalDown].Color = worksheets.method_24().FpboYcOCF(colorIndex);
                }
             }
@@ -468,7 +468,7 @@ namespace Spreadsheet.Import
                if (hasDiagonalUp)
                {
                   style.Borders[global::Aspose.Cells.BorderType.DiagonalUp].LineStyle = (CellBorderType)((colorBits & 31457280u) >> 21);
-                  colorIndex = (int)((colorBits & 130048u) >> 14);
+                  colorIndex = (int)((colorBits & 2080768u) >> 14);
                   style.Borders[global::Aspose.Cells.BorderType.DiagonalUp].Color = worksheets.method_24().FpboYcOCF(colorIndex);
                }
             }
