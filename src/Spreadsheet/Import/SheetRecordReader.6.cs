@@ -294,9 +294,9 @@ namespace Spreadsheet.Import
 						case 6:
 						if(recordData[13] == 2)
 							if(recordData[22] == 0)
-							multipleFilterCollection.kZdHBbPyg(System.Text.Encoding.ASCII.GetString(recordData, 23, recordData[14]));
+							multipleFilterCollection.kZdHBbPyg(System.Text.Encoding.ASCII.GetString(recordData, 23, recordData[18]));
 							else
-							multipleFilterCollection.kZdHBbPyg(System.Text.Encoding.Unicode.GetString(recordData, 23, recordData[14] * 2));
+							multipleFilterCollection.kZdHBbPyg(System.Text.Encoding.Unicode.GetString(recordData, 23, recordData[18] * 2));
 						break;
 					}
 
