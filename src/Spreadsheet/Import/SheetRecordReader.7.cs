@@ -619,7 +619,7 @@ namespace Spreadsheet.Import
 
                     if (recordId != 0x87A)
                     {
-                        reader.SeekFromBegin(-2);
+                        reader.SeekFromCurrent(-2);
                         return;
                     }
 
