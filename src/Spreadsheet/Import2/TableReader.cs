@@ -344,6 +344,8 @@ namespace Spreadsheet.Import2
                             filter.Criteria = BitConverter.ToDouble(recordData, 2);
                         break;
                     default:
+                        recordLength = reader.ReadVarInt();
+                        reader.Skip(recordLength);
                         break;
                 }
             }
