@@ -196,7 +196,7 @@ namespace Spreadsheet.RichText
             this.runData = null;
 
             ArrayList vals = source.GetFontSettings(sourceCell.method_4().method_19(), sourceCell);
-            for (int i = 0; i < vals.Count; i++)
+            for (int i = 0; vals != null && i < vals.Count; i++)
             {
                 Aspose.Cells.FontSetting fs1 = (Aspose.Cells.FontSetting)vals[i];
                 // Each run is rebuilt against the target workbook's worksheets, so the copy does
