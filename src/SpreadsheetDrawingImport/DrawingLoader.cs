@@ -283,7 +283,7 @@ namespace SpreadsheetDrawingImport
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
                     if (read != 0)
                     {
-                        this.ReadFollowingDrawingRecord(shape);
+                        shape = this.ReadFollowingDrawingRecord(shape);
                     }
                     break;
                 }
@@ -319,7 +319,7 @@ namespace SpreadsheetDrawingImport
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
                     if (read != 0)
                     {
-                        this.ReadFollowingDrawingRecord(shape);
+                        shape = this.ReadFollowingDrawingRecord(shape);
                     }
                     break;
                 }
@@ -1773,7 +1773,7 @@ namespace SpreadsheetDrawingImport
                 return b;
             }
             int num = 0;
-            while ((g - e) > this.recordLength)
+            while ((g - e) > (this.recordLength - b))
             {
                 num = this.recordLength - b;
                 Array.Copy(this.recordData, b, c, e, num);
