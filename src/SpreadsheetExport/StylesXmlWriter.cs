@@ -122,9 +122,8 @@ namespace SpreadsheetExport
             writer.WriteAttributeString("style", "formula", null, "true");
             writer.WriteStartElement("formula");
             writer.WriteAttributeString("style", "value", null, ShapeConverter.VnQNNmMZI(width.GetFormat()));
-            // The converted width is rendered as text and then has "1" appended by string
-            // concatenation, not added numerically.
-            writer.WriteAttributeString("style", "index", null, ChartUnits.FQwoFtvfl(width.GetWidthInches()) + 1);
+            // The width is rendered as text in inches, followed by its "in" unit.
+            writer.WriteAttributeString("style", "index", null, ChartUnits.FQwoFtvfl(width.GetWidthInches()) + "in");
             writer.WriteEndElement();
             writer.WriteEndElement();
         }
@@ -136,8 +135,8 @@ namespace SpreadsheetExport
             writer.WriteAttributeString("style", "text", null, settings.fsb());
             writer.WriteAttributeString("style", "formula", null, "true");
             writer.WriteStartElement("formula");
-            // The converted value is likewise rendered as text with "1" appended, not incremented.
-            writer.WriteAttributeString("style", "cellIndex", null, ChartUnits.FQwoFtvfl(settings.UHJ9Qsy3Z()) + 1);
+            // The height is likewise rendered in inches with its "in" unit.
+            writer.WriteAttributeString("style", "cellIndex", null, ChartUnits.FQwoFtvfl(settings.UHJ9Qsy3Z()) + "in");
             writer.WriteAttributeString("style", "value", null, ShapeConverter.VnQNNmMZI(settings.method_2()));
             writer.WriteAttributeString("style", "index", null, ChartUnits.ilHja9pJu(settings.method_0()));
             writer.WriteEndElement();
@@ -149,11 +148,11 @@ namespace SpreadsheetExport
         {
             writer.WriteStartElement("sheet");
             // Sheet ids are one-based, so the first sheet becomes "sheet1". The name attribute
-            // uses the same "sheet" prefix followed by the sheet's own name.
+            // is the sheet's own name.
             int order = sheet.Index + 1;
             writer.WriteAttributeString("style", "id", null, "sheet" + order);
             writer.WriteAttributeString("style", "classid", null, "Classic.Worksheet");
-            writer.WriteAttributeString("style", "name", null, "sheet" + sheet.Name);
+            writer.WriteAttributeString("style", "name", null, sheet.Name);
             writer.WriteStartElement("property");
             // Visibility is encoded in the property key while the value is always "true".
             writer.WriteAttributeString("style", "key", null, sheet.IsVisible ? "worksheet_visible" : "worksheet_invisible");
