@@ -855,10 +855,10 @@ namespace SpreadsheetExport3
             AddQualifiedAttribute(objectElement, "8", "2", officeNamespace, "3");
             XmlElement textboxElement = AddElement(objectElement,
                 "TextBox", FeatureFlags.IUuZohKNx(434860), vmlNamespace);
-            // "True" is appended to "False", so an auto-size frame produces "FalseTrue".
+            // An auto-size frame writes "True"; otherwise "False" is written.
             string autosize = "False";
             if (drawing.TextFrame.AutoSize)
-                autosize += "True";
+                autosize = "True";
             AddAttribute(textboxElement, "AutoSize", autosize);
             XmlElement metaElement = AddPlainElement(textboxElement, "Meta");
             AddAttribute(metaElement, "Type", "Text");
@@ -1751,13 +1751,13 @@ namespace SpreadsheetExport3
             string anchor = GetAnchor(format);
             if (macroElement != null)
                 XmlDocumentLoader.XjsvlMxfP(macroElement, anchor);
+            // Recording the shape makes the frame loop in BuildDocument skip it, so it is not
+            // written a second time.
+            updatedShapes.Add(format);
             // The name element is updated only when method_65 returns a non-empty value.
             if (nameElement != null && format.method_65() != null
                 && format.method_65().Length > 0)
             {
-                // Recording the shape makes the frame loop in BuildDocument skip it, so it is not
-                // written a second time.
-                updatedShapes.Add(format);
                 XmlDocumentLoader.XjsvlMxfP(nameElement, format.method_65());
             }
             // A refreshed shape stays in the document, so false is returned here.
