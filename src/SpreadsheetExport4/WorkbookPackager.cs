@@ -143,10 +143,10 @@ namespace SpreadsheetExport4 {
         /// <summary>
         /// Drawing numbers start after ExtraSheetCount, so imported drawings do not take the names
         /// AddNewFormatParts and AddParts give the extra sheets numbered 1 through ExtraSheetCount.
-        /// For example, with ExtraSheetCount 2, the first call returns 2 and the next returns 3.
+        /// For example, with ExtraSheetCount 2, the first call returns 3 and the next returns 4.
         /// </summary>
         internal int NextDrawingIndex() {
-            int offset = ExtraSheetCount;
+            int offset = ExtraSheetCount + 1;
             return offset + m_DrawingCount++;
         }
 
