@@ -1326,7 +1326,7 @@ namespace SpreadsheetImport
 			Streams.MemoryReader rdr = new Streams.MemoryReader (reader);
             worksheets.auv();
             ReadWorkbookGlobals (rdr);
-			if (loadOption.OnlyCreateWorksheet) return; 
+			if (loadOption != null && loadOption.OnlyCreateWorksheet) return; 
 	
 			int shInd = 0; 
 			if (worksheets.method_39 () != null && worksheets.method_39 ().Count != 0)
