@@ -475,10 +475,11 @@ namespace SpreadsheetTableReading
             if (FeatureFlags.iew(21912))
             {
                 string attribute = a.GetAttribute(FeatureFlags.IUuZohKNx(554748));
-                // A column with no name is not created, and the reader is not advanced; the
-                // caller's loop then handles the element again.
+                // A column with no name is not created, and the element is skipped so the
+                // caller's loop moves on to the next node.
                 if (attribute == null)
                 {
+                    a.Skip();
                     return;
                 }
                 // The name is decoded before use, and the column is added before its attributes
