@@ -351,9 +351,10 @@ namespace SpreadsheetXmlImport
 				}
 
 				// Only Papers elements styled XlsHeaderFooter with children produce a font. The
-				// others return without Skip, so the reader stays on that element.
+				// others are skipped whole, so the reader moves past that element.
 				if (style == null || style != "XlsHeaderFooter" || xmlReader.IsEmptyElement)
                 {
+				    xmlReader.Skip();
 				    return;
                 }
 
