@@ -269,7 +269,7 @@ namespace Spreadsheets.Biff
 									string s=null;
 							
 									if(this.data[6]==0)
-										s=System.Text.Encoding.ASCII.GetString(this.data, 7, this.data.Length-7);
+										s=System.Text.Encoding.GetEncoding(28591).GetString(this.data, 7, this.data.Length-7);
 									else
 										s=System.Text.Encoding.Unicode.GetString(this.data, 7, this.data.Length-7);	
 
@@ -330,7 +330,7 @@ namespace Spreadsheets.Biff
 						int srow=data[8];
 						int erow=data[9];
 
-						Range rge=new Range(scol, srow, ecol-scol+1, erow-srow+1, ws.Cells);
+						Range rge=new Range(scol, srow, ecol-scol+1, erow-srow+1, cws.Cells);
 
 						string refersTo=null;
 
@@ -1156,7 +1156,7 @@ namespace Spreadsheets.Biff
 								string s=null;
 							
 								if(this.data[2]==0)
-									s=System.Text.Encoding.ASCII.GetString(this.data, 3, this.data.Length-3);
+									s=System.Text.Encoding.GetEncoding(28591).GetString(this.data, 3, this.data.Length-3);
 								else
 									s=System.Text.Encoding.Unicode.GetString(this.data, 3, this.data.Length-3);	
 
