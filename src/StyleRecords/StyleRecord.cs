@@ -176,8 +176,12 @@ namespace StyleRecords
 				}
 				if (style.IsModified(StyleModifyFlag.FontScript))
 				{
-					short value = 1;
-					if (style.Font.IsSubscript)
+					short value = 0;
+					if (style.Font.IsSuperscript)
+					{
+						value = 1;
+					}
+					else if (style.Font.IsSubscript)
 					{
 						value = 2;
 					}
