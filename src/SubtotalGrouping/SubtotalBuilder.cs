@@ -184,7 +184,7 @@ namespace SubtotalGrouping
 						int lastValueColumn = this.GetLastValueColumn(row3);
 						// A plain value right of the group column in a row that also has a
 						// subtotal formula turns off outline grouping for this run.
-						if ((lastValueColumn != -1) && (lastValueColumn > groupBy))
+						if ((lastValueColumn != -1) && (lastValueColumn > this.groupColumn))
 						{
 							this.groupRows = false;
 						}
