@@ -58,6 +58,10 @@ namespace TableDataImport
             while (reader.NodeType != XmlNodeType.EndElement)
             {
                 reader.MoveToContent();
+                if (reader.NodeType == XmlNodeType.EndElement)
+                {
+                    break;
+                }
                 if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(311284) && reader.NodeType == XmlNodeType.Element)
                 {
                     ReadRow(reader, rowIndex);
