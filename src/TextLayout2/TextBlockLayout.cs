@@ -279,16 +279,15 @@ namespace TextLayout2
 			while(i<=text.Length)
 			{
 				string tr=text.Substring(0,i);
-				if(MeasureText(tr,font).Width<=maxWidth)
+				if(MeasureText(tr,font).Width*scaleX<=maxWidth)
 				{
 					i++;
 				}
 				else
 				{
 					f[0]=text.Substring(0,i-1);
-					// The tail starts one character before the cut when i is above 2, so the last
-					// fitting character shows up in both halves.
-					f[1]=text.Substring(i-2>0?i-2:i-1);
+					// The tail starts at the cut, so each character shows up in only one half.
+					f[1]=text.Substring(i-1);
 					return f;
 				}
 			}
@@ -433,6 +432,8 @@ namespace TextLayout2
 											list.Insert(i,head);
 											next.Text=st[1];
 											next.Size=MeasureText(next.Text,next.Font);
+											next.Size.Width*=scaleX;
+											next.Size.Height*=scaleY;
 											if(gSpace<next.Size.Height)
 												gSpace=next.Size.Height;
 											point.X=layoutRect.X;
@@ -513,7 +514,7 @@ namespace TextLayout2
 						q.Bounds.Size=q.Size;
 						if(gSpace<q.Size.Height)
 							gSpace=q.Size.Height;
-						point.X+=q.Size.Width;
+						point.X=layoutRect.X;
 						point.Y+=gSpace==float.MinValue?lineHeight:gSpace;
 
 						gSpace=float.MinValue;
@@ -523,6 +524,8 @@ namespace TextLayout2
 						// A plain Raw piece that overflows is cut: the head fills the rest of this
 						// line and the tail stays in q, laid out again on the next pass.
 						string[] st=SplitByWidth(q.Text,width,q.Font);
+						if(st[0]=="" && point.X==layoutRect.X)
+							st=new string[] {q.Text.Substring(0,1),q.Text.Substring(1)};
 						TextLabel head=new TextLabel(st[0],q.Font,q.Color,OverflowMode.Raw);
 						head.Bounds=new RectangleF(point,new SizeF(width,q.Size.Height));
 						head.Size=head.Bounds.Size;
@@ -531,6 +534,8 @@ namespace TextLayout2
 
 						q.Text=st[1];
 						q.Size=MeasureText(q.Text,q.Font);
+						q.Size.Width*=scaleX;
+						q.Size.Height*=scaleY;
 						if(gSpace<q.Size.Height)
 							gSpace=q.Size.Height;
 						point.X=layoutRect.X;
