@@ -169,7 +169,7 @@ namespace TextLayout4
 
                 // The clip starts 4 units left of the area. This leaves room for the leftward
                 // shift applied to each run just below.
-                RectangleF clip = new RectangleF(area.X-4, area.Y, area.Width, area.Height);
+                RectangleF clip = new RectangleF(area.X-4, area.Y, area.Width+4, area.Height);
                 renderContext.SetClip(clip);
                 foreach(TextItem item in items)
                 {
@@ -390,7 +390,7 @@ namespace TextLayout4
                     }
 
                     result[0] = text.Substring(0, length - 1);
-                    result[1] = text.Substring((length - 2 > 0) ? (length - 2) : (length - 1));
+                    result[1] = text.Substring(length - 1);
                     break;
                 }
 
@@ -561,7 +561,7 @@ namespace TextLayout4
                                             wrapped = true;
                                             break;
                                         }
-                                        string[] parts = SplitToWidth(next.GetText(), area.Width, next.GetFont());
+                                        string[] parts = SplitToWidth(next.GetText(), area.Width / scaleX, next.GetFont());
                                         TextItem head = new TextItem(parts[0], next.GetFont(), next.GetColor(), RunKind.Text);
                                         // The head piece takes the space left on the line. The
                                         // original run keeps the remaining text, which is measured
@@ -571,6 +571,8 @@ namespace TextLayout4
                                         list.Insert(index, head);
                                         next.SetText(parts[1]);
                                         next.measuredSize = MeasureString(next.GetText(), next.GetFont());
+                                        next.measuredSize.Width *= scaleX;
+                                        next.measuredSize.Height *= scaleY;
                                         if (lineHeight < next.measuredSize.Height)
                                         {
                                             lineHeight = next.measuredSize.Height;
@@ -593,6 +595,7 @@ namespace TextLayout4
                                     position.X = area.X;
                                     position.Y = position.Y + ((lineHeight == float.MinValue) ? averageLineHeight : lineHeight);
                                     lineHeight = float.MinValue;
+                                    index--;
                                     continue;
                                 }
                                 index--;
@@ -656,7 +659,7 @@ namespace TextLayout4
                         {
                             lineHeight = item.measuredSize.Height;
                         }
-                        position.X += item.measuredSize.Width;
+                        position.X = area.X;
                         position.Y = position.Y + ((lineHeight == float.MinValue) ? averageLineHeight : lineHeight);
                         lineHeight = float.MinValue;
                     }
@@ -665,13 +668,17 @@ namespace TextLayout4
                         // Text that overflows is split at the space left. The fitting head is
                         // inserted before the run and gets bounds right away. The shortened run
                         // stays at index so the next step places it on the new line.
-                        string[] parts = SplitToWidth(item.GetText(), remaining, item.GetFont());
+                        string[] parts = SplitToWidth(item.GetText(), remaining / scaleX, item.GetFont());
+                        if (parts[0] == "" && position.X == area.X)
+                            parts = new string[2] { item.GetText().Substring(0, 1), item.GetText().Substring(1) };
                         TextItem piece = new TextItem(parts[0], item.GetFont(), item.GetColor(), RunKind.Text);
                         piece.bounds = new RectangleF(position, new SizeF(remaining, item.measuredSize.Height));
                         piece.measuredSize = piece.bounds.Size;
                         list.Insert(index, piece);
                         item.SetText(parts[1]);
                         item.measuredSize = MeasureString(item.GetText(), item.GetFont());
+                        item.measuredSize.Width *= scaleX;
+                        item.measuredSize.Height *= scaleY;
                         if (lineHeight < item.measuredSize.Height)
                         {
                             lineHeight = item.measuredSize.Height;
