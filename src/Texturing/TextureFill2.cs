@@ -142,8 +142,8 @@ namespace Texturing
 		[SpecialName]
 		public void SetTileScale(double a)
 		{
-			// Tile scale is kept within 0 to 1e9. A value of 0 makes the divisor in CreateBrush
-			// zero.
+			// Tile scale is kept within 0 to 1e9. A value of 0 makes CreateBrush use the
+			// fit-width size.
 			if (a < 0.0)
 			{
 				tileScale = 0.0;
@@ -177,7 +177,7 @@ namespace Texturing
 				return new TextureBrush(stretched);
 			}
 			Bitmap bitmap;
-			if (scaleMode == ScaleMode.FitWidth)
+			if (scaleMode == ScaleMode.FitWidth || tileScale <= 0.0)
 			{
 				// The height keeps the image's aspect ratio at the target width. Example: a
 				// 200x100 image on a 400-wide rectangle gives 400x200.
