@@ -100,11 +100,12 @@ namespace TrapezoidShapes
 			// and a font amount of 5, the trim is 55.
 			float num = bounds.Width / 4f;
 			float num2 = AnnotationRenderer.GetFontQuarterSize(ShapeContext.mXFs0iuKI());
-			// Alignments 7 and 9 move the left edge right without reducing the width, so the area
-			// extends past the right side.
+			// Alignments 7 and 9 move the left edge right and reduce the width by the same amount,
+			// so the right side stays in place.
 			if (ShapeContext.a7M0Tro2L() == (ShapeKind.LabelAlignment)7 || ShapeContext.a7M0Tro2L() == (ShapeKind.LabelAlignment)9)
 			{
 				rect.X += num2 + num;
+				rect.Width -= num2 + num;
 			}
 			else if (ShapeContext.a7M0Tro2L() == (ShapeKind.LabelAlignment)0 || ShapeContext.a7M0Tro2L() == (ShapeKind.LabelAlignment)8)
 			{
