@@ -65,7 +65,7 @@ namespace VOfctcpiiB7gRdgmUNl
 					a.WriteInt16(method_1());
 					a.WriteInt16((short) (i + headerSize));
 					a.WriteAllBytes(b);
-					a.WriteAllBytes(d);
+					a.WriteBytes(d, i);
 				}
 			}
 		}
