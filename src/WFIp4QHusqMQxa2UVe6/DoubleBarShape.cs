@@ -26,9 +26,9 @@ namespace WFIp4QHusqMQxa2UVe6
             {
                 if (YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 0)
                 {
-                    // Index 1 is read once Count > 0, so a single-entry list throws.
+                    // Index 1 is read only when present; otherwise the default gap is used.
                     num = Math.Min(a.Width, a.Height) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f;
-                    num2 = Math.Min(a.Width, a.Height) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[1]) / 100000f;
+                    num2 = YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 1 ? Math.Min(a.Width, a.Height) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[1]) / 100000f : Math.Min(a.Width, a.Height) * 0.1176f;
                 }
                 else
                 {
