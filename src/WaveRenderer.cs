@@ -69,6 +69,22 @@ internal class WaveRenderer : ShapeBase
                 path.CloseFigure();
             }
         }
+        else
+        {
+            // A flip on one axis mirrors the wave across its vertical centre line.
+            if (shift >= 0f)
+            {
+                path.AddBezier(x + w, y + amplitude, x + w - span / 2f, y - 2f * amplitude, x + w - span / 2f, y + 4f * amplitude, x + w - span, y + amplitude);
+                path.AddBezier(x, y + h - amplitude, x + span / 2f, y + h + 2f * amplitude, x + span / 2f, y + h - 4f * amplitude, x + span, y + h - amplitude);
+                path.CloseFigure();
+            }
+            else
+            {
+                path.AddBezier(x + span, y + amplitude, x + span / 2f, y - 2f * amplitude, x + span / 2f, y + 4f * amplitude, x, y + amplitude);
+                path.AddBezier(x + 2f * Math.Abs(shift), y + h - amplitude, x + w - span / 2f, y + h + 2f * amplitude, x + w - span / 2f, y + h - 4f * amplitude, x + w, y + h - amplitude);
+                path.CloseFigure();
+            }
+        }
         return path;
     }
 }
