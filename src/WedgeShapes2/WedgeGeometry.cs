@@ -44,16 +44,16 @@ namespace WedgeShapes2
                 else
                 {
                     shaftWidth = bounds.Width * 0.5f;
-                    // Here the ratio is not clamped to 1, so a box wider than tall gives a ratio
-                    // below 1 and a smaller or negative headBase.
-                    float defaultRatio = bounds.Height / bounds.Width;
+                    // Here the ratio is clamped to 1 as above, so a box wider than tall gives a
+                    // ratio of 1.
+                    float defaultRatio = (!(bounds.Height > bounds.Width)) ? 1f : (bounds.Height / bounds.Width);
                     headBase = bounds.Height * (1f - 50000f / (100000f * defaultRatio));
                 }
             }
             else
             {
                 shaftWidth = bounds.Width * 0.5f;
-                float fallbackRatio = bounds.Height / bounds.Width;
+                float fallbackRatio = (!(bounds.Height > bounds.Width)) ? 1f : (bounds.Height / bounds.Width);
                 headBase = bounds.Height * (1f - 50000f / (100000f * fallbackRatio));
             }
             // With no shaft and headBase equal to the width, three open lines meeting at the right
@@ -110,19 +110,18 @@ namespace WedgeShapes2
                     points[8] = new PointF((bounds.Width - shaftWidth) / 2f + OffsetX, headBase + OffsetY);
                     points[9] = new PointF((bounds.Width - shaftWidth) / 2f + OffsetX, bounds.Height - headBase + OffsetY);
                     break;
-                // This preset adds OffsetX only to the x of points 0 and 7, and OffsetY only to
-                // the y of point 1. All other coordinates are relative to the box alone.
+                // This preset adds OffsetX to every x and OffsetY to every y, like the others.
                 case 3:
-                    points[0] = new PointF(OffsetX, bounds.Height - headBase);
-                    points[1] = new PointF(bounds.Width / 2f, OffsetY);
-                    points[2] = new PointF(bounds.Width, bounds.Height - headBase);
-                    points[3] = new PointF((bounds.Width - shaftWidth) / 2f + shaftWidth, bounds.Height - headBase);
-                    points[4] = new PointF((bounds.Width - shaftWidth) / 2f + shaftWidth, headBase);
-                    points[5] = new PointF(bounds.Width, headBase);
-                    points[6] = new PointF(bounds.Width / 2f, bounds.Height);
-                    points[7] = new PointF(OffsetX, headBase);
-                    points[8] = new PointF((bounds.Width - shaftWidth) / 2f, headBase);
-                    points[9] = new PointF((bounds.Width - shaftWidth) / 2f, bounds.Height - headBase);
+                    points[0] = new PointF(OffsetX, bounds.Height - headBase + OffsetY);
+                    points[1] = new PointF(bounds.Width / 2f + OffsetX, OffsetY);
+                    points[2] = new PointF(bounds.Width + OffsetX, bounds.Height - headBase + OffsetY);
+                    points[3] = new PointF((bounds.Width - shaftWidth) / 2f + shaftWidth + OffsetX, bounds.Height - headBase + OffsetY);
+                    points[4] = new PointF((bounds.Width - shaftWidth) / 2f + shaftWidth + OffsetX, headBase + OffsetY);
+                    points[5] = new PointF(bounds.Width + OffsetX, headBase + OffsetY);
+                    points[6] = new PointF(bounds.Width / 2f + OffsetX, bounds.Height + OffsetY);
+                    points[7] = new PointF(OffsetX, headBase + OffsetY);
+                    points[8] = new PointF((bounds.Width - shaftWidth) / 2f + OffsetX, headBase + OffsetY);
+                    points[9] = new PointF((bounds.Width - shaftWidth) / 2f + OffsetX, bounds.Height - headBase + OffsetY);
                     break;
                 case 4:
                     points[0] = new PointF(OffsetX, bounds.Height - headBase + OffsetY);
