@@ -91,10 +91,13 @@ namespace WelsaTor
 				// the busy dialog is hidden.
 				Dict.Add(dataTable.Rows[i][0].ToString(), string.Format(App.base64_decode(App.RstFmtStr), dataTable.Rows[i][1], dataTable.Rows[i][2], dataTable.Rows[i][3]));
 			}
-			busyFr.Hide();
-			// Runs the parse on the worker thread right after loading, so the grid is filled
+			// Runs the parse on the UI thread right after loading, so the grid is filled
 			// without a click.
-			ParseBtn_Click(this, null);
+			Invoke((MethodInvoker)delegate
+			{
+				busyFr.Hide();
+				ParseBtn_Click(this, null);
+			});
 		}
 
 		/// <summary>
@@ -120,6 +123,18 @@ namespace WelsaTor
 				namestr = "";
 			}
 			return namestr;
+		}
+
+		private string SplitCell(string namestr, int flag)
+		{
+			try
+			{
+				return SplitStr(namestr, flag);
+			}
+			catch
+			{
+				return "";
+			}
 		}
 
 		private void dataGrid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
@@ -197,19 +212,19 @@ namespace WelsaTor
 		}
 
 		/// <summary>
-		/// Runs on a worker thread; it reads dataGrid and gridData without copying them.
+		/// Runs on a worker thread; it reads gridData without copying it and reaches dataGrid only through Invoke.
 		/// </summary>
 		private void SaveData(object obj)
 		{
 			Thread.Sleep(200);
 			string text = "";
 			int count = Phones.Count;
-			int count2 = dataGrid.Columns.Count;
+			int count2 = (int)Invoke((Func<int>)(() => dataGrid.Columns.Count));
 			for (int i = 0; i < count2; i++)
 			{
 				// The header line uses format 3 for every column, while data rows use formats 1 to
 				// 4 by column.
-				text += string.Format(App.base64_decode(App.FmtStr3), dataGrid.Columns[i].HeaderText);
+				text += string.Format(App.base64_decode(App.FmtStr3), (string)Invoke((Func<string>)(() => dataGrid.Columns[i].HeaderText)));
 			}
 			StreamWriter streamWriter = new StreamWriter(obj.ToString(), append: false, Encoding.GetEncoding(App.base64_decode(App.GB2UTF)));
 			streamWriter.WriteLine(text);
@@ -225,21 +240,24 @@ namespace WelsaTor
 						text += string.Format(App.base64_decode(App.FmtStr1), gridData[0, j]);
 						break;
 					case 1:
-						text += string.Format(App.base64_decode(App.FmtStr2), SplitStr(gridData[1, j], 0));
+						text += string.Format(App.base64_decode(App.FmtStr2), SplitCell(gridData[1, j], 0));
 						break;
 					case 2:
-						text += string.Format(App.base64_decode(App.FmtStr3), SplitStr(gridData[1, j], 1));
+						text += string.Format(App.base64_decode(App.FmtStr3), SplitCell(gridData[1, j], 1));
 						break;
 					case 3:
-						text += string.Format(App.base64_decode(App.FmtStr4), SplitStr(gridData[1, j], 2));
+						text += string.Format(App.base64_decode(App.FmtStr4), SplitCell(gridData[1, j], 2));
 						break;
 					}
 				}
 				streamWriter.WriteLine(text);
 			}
 			streamWriter.Close();
-			busyFr.Hide();
-			MessageBox.Show(this, App.base64_decode(App.SaveMsg1), App.base64_decode(App.SaveMsg2), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			Invoke((MethodInvoker)delegate
+			{
+				busyFr.Hide();
+				MessageBox.Show(this, App.base64_decode(App.SaveMsg1), App.base64_decode(App.SaveMsg2), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			});
 		}
 
 		protected override void Dispose(bool disposing)
