@@ -24,7 +24,7 @@ namespace WorkbookFiles.Export
 			{
 				Comment comment = sheet.B4rsHC2m0.Comments[i];
 				if(_authors[comment.Author] == null)
-					_authors.Add(comment.Author,i);
+					_authors.Add(comment.Author,_authors.Count);
 			}
 		}
 		internal void Save(string path, Packaging.PackageArchive archive)
@@ -52,10 +52,17 @@ namespace WorkbookFiles.Export
 			RecordBase begin = new RecordBase(630);
 			begin.O2WNIQFKr(stream);
 
-			Comment comment = worksheet.B4rsHC2m0.Comments[0];
-			string name = comment.Author;
-			UnicodeStrings.UnicodeStringRecord tAuthor = new UnicodeStrings.UnicodeStringRecord(name);
-			tAuthor.O2WNIQFKr(stream);
+			int written = 0;
+			for(int i = 0; i < worksheet.B4rsHC2m0.Comments.Count; ++i)
+			{
+				Comment comment = worksheet.B4rsHC2m0.Comments[i];
+				if((int)_authors[comment.Author] != written)
+					continue;
+				string name = comment.Author;
+				UnicodeStrings.UnicodeStringRecord tAuthor = new UnicodeStrings.UnicodeStringRecord(name);
+				tAuthor.O2WNIQFKr(stream);
+				++written;
+			}
 
 
 			RecordBase end = new RecordBase(631);
@@ -77,7 +84,7 @@ namespace WorkbookFiles.Export
 		}
 		private void WriteComment(Comment comment)
 		{
-			App.Records.Comment.CommentRecord tNote = new App.Records.Comment.CommentRecord(0,comment);
+			App.Records.Comment.CommentRecord tNote = new App.Records.Comment.CommentRecord((int)_authors[comment.Author],comment);
 			tNote.O2WNIQFKr(stream);
 			if(comment.method_2().TrNsSxjKj() != null)
 			{
