@@ -207,12 +207,11 @@ namespace WorkbookFiles.Reading
             reader.Read();
             while (XmlReaderHelper.MoveToNextElement(reader))
             {
-                // An empty item element ends this sheet's reading at once, and none of the values
-                // read so far are applied.
+                // An empty item element carries no value and is skipped.
                 if (reader.IsEmptyElement)
                 {
                     reader.Skip();
-                    return;
+                    continue;
                 }
 
                 if (reader.LocalName == FeatureFlags.GetString(632090))
@@ -252,7 +251,7 @@ namespace WorkbookFiles.Reading
                     else if (itemName == FeatureFlags.GetString(632448))
                         bottomPosition = int.Parse(value);
                     else if (itemName == FeatureFlags.GetString(632478))
-                        bottomPosition = int.Parse(value);
+                        rightPosition = int.Parse(value);
                     else if (itemName == FeatureFlags.GetString(632504))
                         topRow = int.Parse(value);
                     else if (itemName == FeatureFlags.GetString(632536))
