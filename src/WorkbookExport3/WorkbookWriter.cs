@@ -393,9 +393,9 @@ namespace WorkbookExport3
 					pivot.WriteRecords(writer);
 				}
 			}
-			// This 0x160 record can be written a second time when the block above has already
+			// This 0x160 record is written here only when the block above has not already
 			// written it.
-			if (this.sheets.method_14())
+			if (this.sheets.method_14() && ((this.sheets.gkT8AhiWT() == null) || (this.sheets.gkT8AhiWT().Count == 0)))
 			{
 				writer.WriteInt16FromInt(0x160);
 				writer.WriteInt16FromInt(2);
@@ -409,11 +409,11 @@ namespace WorkbookExport3
 				Worksheet worksheet = this.sheets[sheetIndex];
 				string sheetName = worksheet.Name;
 				short sheetFlags = worksheet.method_26();
-				// The sheet type is added onto the visibility flags, for example 0x600 for a
+				// The sheet type is added onto the visibility flags, for example 0 for a
 				// worksheet and 0x200 for a chart.
 				if (worksheet.Type == SheetType.Worksheet)
 				{
-					sheetFlags += 0x600;
+					sheetFlags += 0;
 				}
 				else if (worksheet.Type == SheetType.Chart)
 				{
