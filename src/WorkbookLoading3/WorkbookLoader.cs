@@ -29,7 +29,7 @@ namespace WorkbookLoading3
             {
                 System.IO.Stream stream = a.OpenEntry(oEntry);
                 byte[] buff = new byte[(int)oEntry.GetSize()];
-                stream.Read(buff, 0, buff.Length);
+                ReadFully(stream, buff);
                 try
                 {
                     stream.Close();
@@ -47,6 +47,17 @@ namespace WorkbookLoading3
             workbook = a;
             loadContext = new WorkbookExport4.WorksheetRegistry(a);
             package = a.InternalData.Source.Package;
+        }
+
+        private static void ReadFully(System.IO.Stream s, byte[] buff)
+        {
+            int pos = 0;
+            while (pos < buff.Length)
+            {
+                int n = s.Read(buff, pos, buff.Length - pos);
+                if (n <= 0) break;
+                pos += n;
+            }
         }
 
         internal byte[] ReadRecordBytes(BinaryStreams.VarIntReader a)
@@ -474,8 +485,8 @@ namespace WorkbookLoading3
             System.IO.Stream stream = a.OpenEntry(bgEntry);
 
             byte[] imgBytes = new byte[(int)bgEntry.GetSize()];
-            stream.Read(imgBytes, 0,
-                (int)bgEntry.GetSize());
+            ReadFully(stream, imgBytes);
+            stream.Close();
             sheet.Worksheet.SetBackground(imgBytes);
 
             workbook.InternalData.BackgroundImages.Add(System.IO.Path.GetFileName(uri));
@@ -652,9 +663,8 @@ namespace WorkbookLoading3
                                 rEntry);
 
                             byte[] buff = new byte[(int)rEntry.GetSize()];
-                            rStream2.Read(buff, 0,
-                                (int)
-                                rEntry.GetSize());
+                            ReadFully(rStream2, buff);
+                            rStream2.Close();
                             
                             Aspose.Cells.Drawing.Picture rPicture = 
                                 sheet.Worksheet.PageSetup.AddHeaderFooterPicture(
