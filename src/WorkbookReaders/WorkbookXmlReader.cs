@@ -399,7 +399,7 @@ namespace WorkbookReaders
                             // It is applied only after the sheets exist.
                             if (name == FeatureFlags.GetString(567508)) activeSheetIndex = EnumConverters.ParseInt32(reader.Value);
                             else if (name == FeatureFlags.GetString(567530)) registry.Workbook.Worksheets.ava(EnumConverters.ParseInt32(reader.Value));
-                            else if (name == FeatureFlags.GetString(567554) && reader.Value == FeatureFlags.GetString(567598)) settings.IsVScrollBarVisible = false;
+                            else if (name == FeatureFlags.GetString(567554) && reader.Value == FeatureFlags.GetString(567598)) settings.IsHScrollBarVisible = false;
                             else if (name == FeatureFlags.GetString(567604) && reader.Value == FeatureFlags.GetString(567644)) settings.IsVScrollBarVisible = false;
                             else if (name == FeatureFlags.GetString(567650) && reader.Value == FeatureFlags.GetString(567680)) settings.ShowTabs = false;
                             else if (name == FeatureFlags.GetString(567686) && reader.Value == FeatureFlags.GetString(567708)) settings.IsMinimized = true;
@@ -420,6 +420,7 @@ namespace WorkbookReaders
                     }
                     reader.Skip();
                 }
+                else reader.Skip();
             }
             reader.ReadEndElement();
         }
