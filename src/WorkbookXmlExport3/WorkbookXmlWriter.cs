@@ -959,10 +959,10 @@ namespace WorkbookXmlExport3
                 textWriter.WriteAttributeString(FeatureFlags.GetString(663614), EnumConverters.IntToString(attrAlign.RotationAngle));
             }
 
-            if (style.IsModified(StyleModifyFlag.WrapText))
+            if (style.IsModified(StyleModifyFlag.WrapText) && attrAlign.IsTextWrapped)
             {
-                // A modified wrap or shrink setting is written as a fixed value, whatever the
-                // actual setting is.
+                // A modified wrap or shrink setting is written as a fixed value, and only when the
+                // actual setting is on.
                 textWriter.WriteAttributeString(FeatureFlags.GetString(663642), FeatureFlags.GetString(663662));
             }
 
@@ -971,7 +971,7 @@ namespace WorkbookXmlExport3
                 textWriter.WriteAttributeString(FeatureFlags.GetString(663668), EnumConverters.IntToString(attrAlign.IndentLevel));
             }
 
-            if (style.IsModified(StyleModifyFlag.ShrinkToFit))
+            if (style.IsModified(StyleModifyFlag.ShrinkToFit) && attrAlign.ShrinkToFit)
             {
                 textWriter.WriteAttributeString(FeatureFlags.GetString(663684), FeatureFlags.GetString(663710));
             }
@@ -1416,9 +1416,9 @@ namespace WorkbookXmlExport3
             if (style.IsModified(StyleModifyFlag.Locked))
             {
                 ProtectionInfo protection = ProtectionInfo.FromStyle(style);
-                // Passing true forces both protection attributes out once the locked setting is
-                // modified.
-                WriteAttributeProtection_MC(textWriter, protection, true);
+                // Passing false writes only the non-default protection states once the locked
+                // setting is modified.
+                WriteAttributeProtection_MC(textWriter, protection, false);
             }
 
             textWriter.WriteEndElement();
