@@ -173,7 +173,17 @@ namespace WorksheetHtmlExport
 									ImageOrPrintOptions imageOrPrintOptions = new ImageOrPrintOptions();
 									imageOrPrintOptions.ChartImageType = options.ExportChartImageFormat;
 									imageOrPrintOptions.ImageFormat = options.ExportChartImageFormat;
+									bool flag5 = chart.ChartArea.Area.Formatting == FormattingType.None;
+									if (flag5)
+									{
+										chart.ChartArea.Area.Formatting = FormattingType.Custom;
+										chart.ChartArea.Area.ForegroundColor = Color.White;
+									}
 									chart.ToImage(memoryStream, imageOrPrintOptions);
+									if (flag5)
+									{
+										chart.ChartArea.Area.Formatting = FormattingType.None;
+									}
 									byte[] value = memoryStream.ToArray();
 									// For non-HTML output the image bytes go into the writer
 									// attributes, keyed by the prefix plus the base path with
