@@ -47,13 +47,13 @@ namespace WorksheetViews
 			switch(bState)
 			{
 				case 0:
-					return "switchFreezePanes"; 
+					return "right"; 
 				case 1:
-					return "topLeftCell"; 
+					return "left"; 
 				case 2:
-					return "topRow"; 
+					return "top"; 
 				case 3:
-					return "leftColumn"; 
+					return "bottom"; 
 				default:
 					return "nullFreezePanes";   
 			}
