@@ -62,7 +62,7 @@ namespace XmlMapSerialization
     // The map joins the collection before its attributes are read, so a map element with no
     // attributes still adds a default map.
     worksheetRegistry.Workbook.Worksheets.XmlMaps.AddMap(b);
-    if (!a.HasAttributes) return;
+    if (a.HasAttributes)
     while (a.MoveToNextAttribute())
     {
     if (a.LocalName == Resources2.FeatureFlags.GetString(157382))
