@@ -221,9 +221,9 @@ namespace XmlPivotTableImport
                         case "rowGrandTotals":
                             if (xtr.Value == "1")
                             {
-                                // A value of "1" clears the flag. Any other value leaves it at
+                                // A value of "1" sets the flag. Any other value leaves it at
                                 // whatever the PivotTable constructor set.
-                                this.pivotTable.RowGrand = false;
+                                this.pivotTable.RowGrand = true;
                             }
                             break;
 
