@@ -712,7 +712,7 @@ namespace cbq7qvtWH72MvQdonlJ
                                 // A change of line format between neighbours flushes the polyline
                                 // drawn so far in the old style. The new polyline starts at the
                                 // shared joint so the line stays continuous.
-                                if (!lastPoint.method_4().lrNZ70LIH(point.method_4()) && polyline.Count > 1)
+                                if (polyline.Count > 1 && !lastPoint.method_4().lrNZ70LIH(point.method_4()))
                                 {
                                     PointF[] line;
                                     line = LineChartRenderer.ToPointArray(polyline);
