@@ -144,8 +144,8 @@ namespace cbq7qvtWH72MvQdonlJ
                     float yValue = (float)xy.YValue;
                     // Height above the baseline as a share of the value span. For example, with
                     // baseline 0, a span of 0..100 and a 200 px plot, a value of 25 gives 50 px.
-                    // On a log axis the span is in log units, but yValue is used raw.
-                    float height = (float)((yValue - baseline) / (mgrMaxValue - mgrMinValue) * rc.Height);
+                    // On a log axis the value is converted to log units to match the span.
+                    float height = (float)(((mgr.IsLogarithmic ? AxisMath.Log(yValue) : yValue) - baseline) / (mgrMaxValue - mgrMinValue) * rc.Height);
 
                     ErrorBar2 seriesLabel = series.GetErrorBar();
                     if (seriesLabel != null && seriesLabel.DisplayType != ErrorBarDisplayType2.None)
@@ -272,14 +272,14 @@ namespace cbq7qvtWH72MvQdonlJ
                             heightfirst = p.Y;
                     }
 
-                    // Up/down bars compare the first listed series with the one at position
-                    // seriesCount - 1. Both must have a point at this category.
+                    // Up/down bars compare the first listed series with the last laid-out
+                    // series. Both must have a point at this category.
                     if (i == 0)
                     {
                         laststart = p.Y;
                         highLowFirst2 = true;
                     }
-                    else if (i == seriesCount - 1)
+                    else if (i == dropLines.Count - 1)
                     {
                         last2 = p.Y;
                         last = true;
@@ -483,7 +483,7 @@ namespace cbq7qvtWH72MvQdonlJ
 				float barWidth = (float)totalCategoryWidth / (totalSeries - overlapRatio * (totalSeries - 1) + gapWidthRatio);	// width of each bar.
 				float curBarLength = barWidth * overlapRatio;
 				float barSpacing = barWidth * gapWidthRatio;				// empty width
-				runningCategoryOffset += seriesPosition *  (barWidth - curBarLength);
+				runningCategoryOffset = seriesPosition *  (barWidth - curBarLength);
 
 				float itemPosition = (float)totalCategoryWidth * j + barSpacing / 2 + runningCategoryOffset;
 
