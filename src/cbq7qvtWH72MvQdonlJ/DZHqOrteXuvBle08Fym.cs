@@ -204,9 +204,16 @@ namespace cbq7qvtWH72MvQdonlJ
                         }
                     }
                     // When every value in the category is zero, the percentage is undefined, so
-                    // the category is skipped. In that case slicedPts gets no entry for it.
+                    // the category is skipped. In that case slicedPts gets a null placeholder for it.
                     if (positiveOrNegativeTtl == 0)
+                    {
+                        slicedPts.Add(null);
+
+                        if (oneSeries.Equals(chart))
+                            valueLabelPts.Add(null);
+
                         continue;
+                    }
 
                     //根据数值计算高度
                     float itemPt = (float)Math.Abs(stackedTtl) * 100 / (float)positiveOrNegativeTtl / (float)(valueScaling.MaxValue - valueScaling.MinValue) * rect.Height;
@@ -415,7 +422,7 @@ namespace cbq7qvtWH72MvQdonlJ
                             firstValue = itemPt.Y; //第一个系列中的Y值
                             isFirstPoint = true;
                         }
-                        else if (ii == (seriesCount - 1))
+                        else if (ii == (slicedPtsColl.Count - 1))
                         {
                             lastValue = itemPt.Y;
                             isLastPoint = true;
