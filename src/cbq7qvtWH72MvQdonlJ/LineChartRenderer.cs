@@ -89,6 +89,10 @@ namespace cbq7qvtWH72MvQdonlJ {
                                 break;
                             }
                             pending.Add((object)next);
+                            endIndex++;
+                            while (skippedIndices.Contains((object)endIndex)) {
+                                endIndex++;
+                            }
                             index++;
                         }
                         // Steps back one so the for loop's increment lands on the first point back
@@ -105,18 +109,20 @@ namespace cbq7qvtWH72MvQdonlJ {
                                 // The outside part starts at splitIndex, so it shares an endpoint
                                 // with the inside part and the curve stays connected.
                                 DrawScaledSegment(context, pen, CopyPointRange(pending, splitIndex, pending.Count - 1), scaledTension, startIndex + splitIndex, endIndex, skippedIndices, series);
+                                System.Drawing.PointF lastOutside = (System.Drawing.PointF)pending[pending.Count - 1];
                                 pending.Clear();
-                                // The current point starts the next run, so consecutive runs join
+                                // The last outside point starts the next run, so consecutive runs join
                                 // end to end.
-                                pending.Add((object)point);
+                                pending.Add((object)lastOutside);
                                 startIndex = endIndex;
                                 hasOutside = false;
                                 hasInside = false;
                             }
                         } else {
                             DrawScaledSegment(context, pen, ToPointArray(pending), scaledTension, startIndex, endIndex, skippedIndices, series);
+                            System.Drawing.PointF lastOutside = (System.Drawing.PointF)pending[pending.Count - 1];
                             pending.Clear();
-                            pending.Add((object)point);
+                            pending.Add((object)lastOutside);
                             startIndex = endIndex;
                             hasOutside = false;
                             hasInside = false;
@@ -409,7 +415,7 @@ namespace cbq7qvtWH72MvQdonlJ {
                     double value = dataPoint.YValue;
                     // The offset is a fraction of the value range scaled to the plot height. The Y
                     // axis grows downward, so a normal axis subtracts it from the baseline.
-                    double offset = (value - origin) / (maxValue - minValue) * plotArea.Height;
+                    double offset = ((valueAxis.IsLogarithmic ? AxisMath.Log10(value) : value) - origin) / (maxValue - minValue) * plotArea.Height;
                     ErrorBar2 errorBar = series.GetErrorBar();
                     if (errorBar != null && errorBar.DisplayType != ErrorBarDisplayType2.None) {
                         System.Drawing.PointF errorPoint = new System.Drawing.PointF((float)x, baseline);
