@@ -210,13 +210,12 @@ namespace cbq7qvtWH72MvQdonlJ {
                             if (maxY < location.Y) maxY = location.Y;
                             if (minY > location.Y) minY = location.Y;
                         }
-                        // Up/down bars compare the first stacked series with the one at
-                        // seriesCount - 1, which is counted over all series on the chart, not only
-                        // the stacked ones.
+                        // Up/down bars compare the first stacked series with the last one walked
+                        // above.
                         if (listIndex == 0) {
                             firstY = location.Y;
                             hasFirstSeries = true;
-                        } else if (listIndex == seriesCount - 1) {
+                        } else if (listIndex == seriesPoints.Count - 1) {
                             lastY = location.Y;
                             hasLastSeries = true;
                         }
