@@ -644,8 +644,8 @@ namespace cbq7qvtWH72MvQdonlJ
             {
                 // For each category, across all collected series, the following values are found.
                 // bottom is the largest Y and top the smallest, which is the lowest and highest on
-                // screen for a normal axis. first comes from list 0, and last from the entry whose
-                // index equals the collection's series count minus one.
+                // screen for a normal axis. first comes from list 0, and last from the last
+                // collected list.
                 bool hasBottom = false;
                 bool hasTop = false;
                 float bottom = 0;
@@ -697,7 +697,7 @@ namespace cbq7qvtWH72MvQdonlJ
                             first = location.Y;
                             hasFirst = true;
                         }
-                        else if (i == seriesCount - 1)
+                        else if (i == allSeriesPoints.Count - 1)
                         {
                             last = location.Y;
                             hasLast = true;
