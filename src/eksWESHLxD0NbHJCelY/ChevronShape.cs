@@ -71,11 +71,11 @@ namespace eksWESHLxD0NbHJCelY
             // right notch, lower-right, bottom notch, lower-left, left notch.
             array[0] = new PointF(klwStIMVB + num3 + num6, w37oD15CC + num7 - num4);
             array[1] = new PointF(klwStIMVB + a.Width / 2f, w37oD15CC + a.Height / 2f - num8);
-            array[2] = new PointF(klwStIMVB + a.Width / 2f + num6 - num3, w37oD15CC + num7 - num4);
-            array[3] = new PointF(klwStIMVB + a.Width / 2f + num6 + num3, w37oD15CC + num7 + num4);
+            array[2] = new PointF(klwStIMVB + a.Width - num6 - num3, w37oD15CC + num7 - num4);
+            array[3] = new PointF(klwStIMVB + a.Width - num6 + num3, w37oD15CC + num7 + num4);
             array[4] = new PointF(klwStIMVB + a.Width / 2f + num9, w37oD15CC + a.Height / 2f);
-            array[5] = new PointF(klwStIMVB + a.Width / 2f + num6 + num3, w37oD15CC + a.Height - (num7 + num4));
-            array[6] = new PointF(klwStIMVB + a.Width / 2f + num6 - num3, w37oD15CC + a.Height - (num7 - num4));
+            array[5] = new PointF(klwStIMVB + a.Width - num6 + num3, w37oD15CC + a.Height - (num7 + num4));
+            array[6] = new PointF(klwStIMVB + a.Width - num6 - num3, w37oD15CC + a.Height - (num7 - num4));
             array[7] = new PointF(klwStIMVB + a.Width / 2f, w37oD15CC + a.Height / 2f + num8);
             array[8] = new PointF(klwStIMVB + num6 + num3, w37oD15CC + a.Height - (num7 - num4));
             array[9] = new PointF(klwStIMVB + num6 - num3, w37oD15CC + a.Height - (num7 + num4));
