@@ -332,8 +332,8 @@ namespace fr
 				{
 					if (reader.LocalName == Resources2.FeatureFlags.GetString(691674))
 					{
-						// Set once a title element is seen; without one, the auto title is made
-						// visible at the end.
+						// Set once a title or auto-title element is seen; without either, the
+						// auto title is made visible at the end.
 						autoTitleDeleted = true;
 						if (!reader.IsEmptyElement)
 						{
@@ -348,6 +348,7 @@ namespace fr
 					{
 						string value = this.ReadValueAttribute(reader);
 						this.chart.Title.SetAutoTitleVisible(value != Resources2.FeatureFlags.GetString(691724));
+						autoTitleDeleted = true;
 					}
 					else if (reader.LocalName == Resources2.FeatureFlags.GetString(691730) && !reader.IsEmptyElement)
 					{
