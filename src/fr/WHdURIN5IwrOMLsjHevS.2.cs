@@ -152,18 +152,18 @@ namespace fr
 													double num = EnumConverters.avr(reader.Value);
 													if (num != 0d)
 													{
-														// A baseline above 10000 means subscript and one
-														// below -10000 means superscript. Values in between,
+														// A baseline above 10000 means superscript and one
+														// below -10000 means subscript. Values in between,
 														// including zero, set neither flag.
 														if (num > 10000d)
 														{
-															font.SetSubscript(true);
+															font.SetSuperscript(true);
 														}
 														else
 														{
 															if (num < - 1E+04)
 															{
-																font.SetSuperscript(true);
+																font.SetSubscript(true);
 															}
 														}
 													}
