@@ -613,7 +613,7 @@ namespace fr
 						scatterStyle = ReadValueAttribute(reader);
 						if (scatterStyle != null)
 						{
-							chartGroup.method_12(EnumConverters.ParseRadarType(scatterStyle));
+							chartGroup.method_12(EnumConverters.ParseScatterType(scatterStyle));
 						}
 					}
 					else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(693624))
@@ -654,7 +654,7 @@ namespace fr
 				reader.ReadEndElement();
 				// If the style element was absent, the default style is parsed. If it had no
 				// value, null is passed.
-				chartGroup.method_12(EnumConverters.ParseRadarType(scatterStyle));
+				chartGroup.method_12(EnumConverters.ParseScatterType(scatterStyle));
 				axisGroupMap.Add(chartGroup, stringBuilder.ToString());
 				chart.h3cnPAq0I(chartGroup.method_11());
 			}
