@@ -110,7 +110,7 @@ namespace my
             if (count == 0) return;
             // The page field list is only written when there is at least one page field. Each
             // field is written with its cache field index, not its position in the list.
-            writer.WriteStartElement("pageField");
+            writer.WriteStartElement("pageFields");
             writer.WriteAttributeString("count", EnumConverters.IntToString(count));
             for (int i = 0; i < count; i++)
             {
@@ -788,11 +788,10 @@ namespace my
                 writer.WriteStartElement("pivotArea");
                 writer.WriteAttributeString("dataOnly", EnumConverters.DataDisplayFormatToString(field.DataInfo.DisplayFormat));
             }
-            // Three end calls are made even when no nested element was opened. In that case the
-            // last one closes the element that contains the call.
+            // The third end call is made only when a nested element was opened.
             writer.WriteEndElement();
             writer.WriteEndElement();
-            writer.WriteEndElement();
+            if (field.IsTopRight || field.DataInfo.DisplayFormat != PivotFieldDataDisplayFormat.Normal) writer.WriteEndElement();
         }
 
         [Attributes.MarkerAttribute(true)]
@@ -856,7 +855,7 @@ namespace my
                 }
             }
             // dataOnRows stays true unless the data field sits on the column axis.
-            if (dataOnRows) writer.WriteAttributeString("dataOnRows", "0");
+            if (dataOnRows) writer.WriteAttributeString("dataOnRows", "1");
             if (position != -1) writer.WriteAttributeString("dataPosition", EnumConverters.IntToString(position));
         }
 
@@ -903,7 +902,7 @@ namespace my
             if (table.PreserveFormatting) writer.WriteAttributeString("useAutoFormatting", "1"); else writer.WriteAttributeString("useAutoFormatting", "0");
             if (table.IsAutoFormat) writer.WriteAttributeString("pageOverThenDown", "0");
             if (table.PageFieldWrapCount > 0) writer.WriteAttributeString("pageWrap", EnumConverters.IntToString(table.PageFieldWrapCount));
-            if (table.PageFieldOrder == PrintOrderType.OverThenDown) writer.WriteAttributeString("pageOverThenDown", "0");
+            if (table.PageFieldOrder == PrintOrderType.OverThenDown) writer.WriteAttributeString("pageOverThenDown", "1");
             if (table.SubtotalHiddenPageItems) writer.WriteAttributeString("subtotalHiddenItems", "1");
             if (!table.ColumnGrand) writer.WriteAttributeString("colGrandTotals", "0");
             if (!table.RowGrand) writer.WriteAttributeString("rowGrandTotals", "0");
