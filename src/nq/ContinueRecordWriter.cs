@@ -270,7 +270,7 @@ namespace nq
 			int i = (BlockEnds == null) ? t8kuVhJqd() : (int) BlockEnds[0];
 			a.WriteInt16(method_1());
 			a.WriteInt16((short) i);
-			a.WriteAllBytes(bzz);
+			a.WriteBytes(bzz, i);
 			if (blocks != null)
 			{
 				for (int j = 0; j < blocks.Count; j++)
@@ -280,11 +280,11 @@ namespace nq
 						i = (int) BlockEnds[j + 1];
 					else
 						i = b.Length;
-					// Every later block goes out as its own record with id 60 and its full buffer
-					// length.
+					// Every later block goes out as its own record with id 60 and its recorded
+					// end as length.
 					a.WriteInt16FromInt(60);
-					a.WriteInt16((short) b.Length);
-					a.WriteAllBytes(b);
+					a.WriteInt16((short) i);
+					a.WriteBytes(b, i);
 				}
 			}
 		}
