@@ -341,9 +341,9 @@ namespace Overlay
 				{
 					return;
 				}
-				// The last path is excluded from this loop, so it is never filled or stroked here.
-				// In the group order above, the last path is the inner-arc group, which is built
-				// open and not closed.
+				// The last path is excluded from this loop, so it is never filled; it is only
+				// stroked below. In the group order above, the last path is the inner-arc group,
+				// which is built open and not closed.
 				for (int i = 0; i < count - 1; i++)
 				{
 					if (!(ShapeContext.GetFill().IsHidden()))
@@ -357,6 +357,10 @@ namespace Overlay
 					{
 						GraphicsCanvas.DrawPath(p, gp[i]);
 					}
+				}
+				if (!(ShapeContext.GetLine().IsHidden()))
+				{
+					GraphicsCanvas.DrawPath(p, gp[count - 1]);
 				}
 				// The label is painted while anti-aliasing is still on, before the original
 				// smoothing mode is restored.
