@@ -57,7 +57,7 @@ namespace ShapeGeometry4
                     switch (ShapeContext.PresetType)
                     {
                         case 1:
-                            corners[0] = new PointF(bounds.X, bounds.Y);
+                            corners[0] = new PointF(firstSnip + bounds.X, bounds.Y);
                             corners[1] = new PointF(bounds.Right, bounds.Y);
                             corners[2] = new PointF(bounds.Right, bounds.Bottom - firstSnip);
                             corners[3] = new PointF(bounds.Right - firstSnip, bounds.Bottom);
@@ -72,9 +72,8 @@ namespace ShapeGeometry4
                             corners[4] = new PointF(firstSnip + bounds.X, bounds.Bottom);
                             corners[5] = new PointF(bounds.X, bounds.Bottom - firstSnip);
                             break;
-                        // This differs from case 1 only in corners[0], which moves right by
-                        // firstSnip. Together with corners[5], that also snips the top-left
-                        // corner.
+                        // This matches case 1. Together with corners[5], corners[0] snips the
+                        // top-left corner.
                         case 3:
                             corners[0] = new PointF(firstSnip + bounds.X, bounds.Y);
                             corners[1] = new PointF(bounds.Right, bounds.Y);
@@ -176,10 +175,10 @@ namespace ShapeGeometry4
                             octagon[6] = new PointF(bounds.X, bounds.Bottom - firstSnip);
                             octagon[7] = new PointF(bounds.X, secondSnip + bounds.Y);
                             break;
-                        // For preset 3, three corners use secondSnip. Only the bottom-right
-                        // corner, and the left edge's upper point, use firstSnip.
+                        // For preset 3, the top-left and bottom-right corners use firstSnip. The
+                        // top-right and bottom-left corners use secondSnip.
                         case 3:
-                            octagon[0] = new PointF(secondSnip + bounds.X, bounds.Y);
+                            octagon[0] = new PointF(firstSnip + bounds.X, bounds.Y);
                             octagon[1] = new PointF(bounds.Right - secondSnip, bounds.Y);
                             octagon[2] = new PointF(bounds.Right, secondSnip + bounds.Y);
                             octagon[3] = new PointF(bounds.Right, bounds.Bottom - firstSnip);
