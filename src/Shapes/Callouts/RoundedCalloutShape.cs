@@ -380,10 +380,11 @@ namespace Shapes.Callouts
                 direction = 360f - slope;
             }
 
-            // Sectors with no body shift use the unmodified text bounds. Shifted sectors keep the
-            // text size but move its origin by the body offset.
+            // Sectors with no body shift, and a tip inside the body (drawn with no pointer), use
+            // the unmodified text bounds. Shifted sectors keep the text size but move its origin
+            // by the body offset.
             RectangleF textRect = new RectangleF();
-            if ((direction > 0f) && (direction < (90f - angle)))
+            if (((ShapeContext.AdjustmentValues != null) && (tipX <= ShapeContext.GetWidth()) && (tipY <= ShapeContext.GetHeight())) || ((direction > 0f) && (direction < (90f - angle))))
             {
                 textRect = ShapeContext.GetTextBounds();
             }
