@@ -340,8 +340,8 @@ namespace CalloutGeometry
                 float tipY = 0f;
                 float adjustX = 0f;
                 float adjustY = 0f;
-                // Unlike CreatePath, there is no early return for a tip within the size. The
-                // sector logic still runs and mostly leaves the bounds unshifted.
+                // A tip within the size, which CreatePath draws as the plain rectangle, keeps the
+                // unshifted bounds below, as sector 1 does.
                 bool hasAdjustments = ShapeContext.AdjustmentValues != null && ShapeContext.AdjustmentValues.Values.Count > 1;
                 if (hasAdjustments)
                 {
@@ -389,7 +389,7 @@ namespace CalloutGeometry
                 // Stays an empty rectangle if no sector matches (for example an angle exactly on
                 // an edge), and the label is then drawn into zero size.
                 RectangleF textBounds = default(RectangleF);
-                bool inSector1 = tipAngle > 0f && tipAngle < 90f - diagonalAngle;
+                bool inSector1 = (hasAdjustments && tipX <= ShapeContext.GetWidth() && tipY <= ShapeContext.GetHeight()) || (tipAngle > 0f && tipAngle < 90f - diagonalAngle);
                 if (inSector1)
                 {
                     textBounds = ShapeContext.GetBounds();
