@@ -240,6 +240,41 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// A diagonal snip rectangle cuts the corners of one diagonal pair at 45 degrees: with
+        /// only its first adjustment, both the top left and the bottom right corners; flipped both
+        /// ways with two different adjustments, the first pair (top left, bottom right) by the
+        /// first one on both of its corners.
+        /// </summary>
+        [Fact]
+        public void SnipDiagonalCornerRectangleCutsBothCornersOfItsFirstPair()
+        {
+            Workbook workbook = new Workbook();
+            Shape first = workbook.Worksheets[0].Shapes.AddAutoShape(AutoShapeType.SnipDiagonalCornerRectangle, 2, 0, 1, 0, 100, 100);
+            first.Fill.Type = FillType.Solid;
+            first.Fill.SolidFill.Color = Color.Red;
+            first.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(327, 25000));
+            using (Bitmap image = first.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.Equal(0, image.GetPixel(5, 5).A);
+                Assert.Equal(0, image.GetPixel(image.Width - 6, image.Height - 6).A);
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(image.Width - 6, 5).ToArgb());
+            }
+            Shape both = workbook.Worksheets[0].Shapes.AddAutoShape(AutoShapeType.SnipDiagonalCornerRectangle, 10, 0, 1, 0, 100, 100);
+            both.Fill.Type = FillType.Solid;
+            both.Fill.SolidFill.Color = Color.Red;
+            both.IsFlippedHorizontally = true;
+            both.IsFlippedVertically = true;
+            both.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(327, 20000));
+            both.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(328, 40000));
+            using (Bitmap image = both.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(25, 3).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(image.Width - 26, image.Height - 4).ToArgb());
+                Assert.Equal(0, image.GetPixel(5, 5).A);
+            }
+        }
+
+        /// <summary>
         /// A pie whose adjustment list holds only its start angle (90 degrees, as a file may give
         /// it) is drawn from that start to its default end at 270 degrees: its left half.
         /// </summary>
