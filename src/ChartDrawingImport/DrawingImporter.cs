@@ -2096,9 +2096,12 @@ namespace ChartDrawingImport
                             // records its name and returns before any shape is created, so
                             // info.Shape stays null and ImportPicture stops.
                             byte[] array = new byte[(int)entry.GetLength()];
+                            int read = 0, n;
+                            while (read < array.Length && (n = stream.Read(array, read, array.Length - read)) > 0)
+                                read += n;
+                            stream.Close();
                             if (array.Length > 0)
                             {
-                                stream.Read(array, 0, (int)entry.GetLength());
                                 num = workbook.Worksheets.GetPictureStore().AddImage(new MemoryStream(array));
                                 sheetContext.LoadContext.ImageIndexes.Add(text, num);
                             }
