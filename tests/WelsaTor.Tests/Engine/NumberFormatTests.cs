@@ -77,6 +77,20 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// A padding marker as the last character of a date format has no character after it: the
+        /// date is still shown.
+        /// </summary>
+        [Fact]
+        public void APaddingMarkerAtTheEndOfADateFormatStillShowsTheDate()
+        {
+            InCulture(CultureInfo.InvariantCulture, () =>
+            {
+                Cells cells = new Workbook().Worksheets[0].Cells;
+                Assert.StartsWith("2023-03-15", Show(cells, 0, 45000.75, 0, "yyyy-mm-dd_"));
+            });
+        }
+
+        /// <summary>
         /// A colour tag at the end of a format, its number of two digits and no closing bracket,
         /// is no colour: the format is read to its end.
         /// </summary>
