@@ -331,9 +331,9 @@ namespace TextLayout3
 		}
 
 		/// <summary>
-		/// Returns the longest prefix that fits in width, plus the rest. The rest begins one
-		/// character before the cut, except when the cut is at index 1. A one-character text is
-		/// always returned whole. If the whole text fits, both entries stay null.
+		/// Returns the longest prefix that fits in width, plus the rest. The rest begins at the
+		/// cut. A one-character text is always returned whole. If the whole text fits, both
+		/// entries stay null.
 		/// </summary>
 		private string[] SplitTextToWidth(string text, float width, Font font)
 		{
@@ -351,10 +351,10 @@ namespace TextLayout3
 				for (int i = 1; i <= text.Length; i++)
 				{
 					string text2 = text.Substring(0, i);
-					if (MeasureText(text2, font).Width > width)
+					if (MeasureText(text2, font).Width * scaleX > width)
 					{
 						array[0] = text.Substring(0, i - 1);
-						array[1] = text.Substring((i - 2 > 0) ? (i - 2) : (i - 1));
+						array[1] = text.Substring(i - 1);
 						break;
 					}
 				}
@@ -645,6 +645,8 @@ namespace TextLayout3
 										richTextItems.Insert(i, value);
 										richTextFormatItem3.Text = array[1];
 										richTextFormatItem3.XlFuBELOy = MeasureText(richTextFormatItem3.Text, richTextFormatItem3.Font);
+										richTextFormatItem3.XlFuBELOy.Width *= scaleX;
+										richTextFormatItem3.XlFuBELOy.Height *= scaleY;
 										if (num < richTextFormatItem3.XlFuBELOy.Height)
 										{
 											num = richTextFormatItem3.XlFuBELOy.Height;
@@ -670,6 +672,7 @@ namespace TextLayout3
 								pointF.X += richTextFormatItem3.XlFuBELOy.Width;
 								i++;
 							}
+							i--;
 						}
 						else
 						{
@@ -703,6 +706,8 @@ namespace TextLayout3
 						continue;
 					}
 					string[] array2 = SplitTextToWidth(richTextFormatItem.Text, num2, richTextFormatItem.Font);
+					if (array2[0] == "" && pointF.X == bounds.X)
+						array2 = new string[2] { richTextFormatItem.Text.Substring(0, 1), richTextFormatItem.Text.Substring(1) };
 					TextRun value2 = new TextRun(array2[0], richTextFormatItem.Font, richTextFormatItem.FontColor, RunKind.Normal)
 					{
 						crv = new RectangleF(pointF, new SizeF(num2, richTextFormatItem.XlFuBELOy.Height))
@@ -711,6 +716,8 @@ namespace TextLayout3
 					richTextItems.Insert(i, value2);
 					richTextFormatItem.Text = array2[1];
 					richTextFormatItem.XlFuBELOy = MeasureText(richTextFormatItem.Text, richTextFormatItem.Font);
+					richTextFormatItem.XlFuBELOy.Width *= scaleX;
+					richTextFormatItem.XlFuBELOy.Height *= scaleY;
 					if (num < richTextFormatItem.XlFuBELOy.Height)
 					{
 						num = richTextFormatItem.XlFuBELOy.Height;
@@ -731,8 +738,7 @@ namespace TextLayout3
 					pointF.X += richTextFormatItem.XlFuBELOy.Width;
 					continue;
 				}
-				// An exact fit advances Y to end the line but does not reset X. The next run's
-				// remaining width is then zero or less.
+				// An exact fit ends the line: X goes back to the left edge and Y advances.
 				if (richTextFormatItem.XlFuBELOy.Width == num2)
 				{
 					richTextFormatItem.crv.Location = pointF;
@@ -741,12 +747,14 @@ namespace TextLayout3
 					{
 						num = richTextFormatItem.XlFuBELOy.Height;
 					}
-					pointF.X += richTextFormatItem.XlFuBELOy.Width;
+					pointF.X = bounds.X;
 					pointF.Y += ((num == float.MinValue) ? lineHeight : num);
 					num = float.MinValue;
 					continue;
 				}
 				string[] array3 = SplitTextToWidth(richTextFormatItem.Text, num2, richTextFormatItem.Font);
+				if (array3[0] == "" && pointF.X == bounds.X)
+					array3 = new string[2] { richTextFormatItem.Text.Substring(0, 1), richTextFormatItem.Text.Substring(1) };
 				TextRun value3 = new TextRun(array3[0], richTextFormatItem.Font, richTextFormatItem.FontColor, RunKind.Normal)
 				{
 					crv = new RectangleF(pointF, new SizeF(num2, richTextFormatItem.XlFuBELOy.Height))
@@ -755,6 +763,8 @@ namespace TextLayout3
 				richTextItems.Insert(i, value3);
 				richTextFormatItem.Text = array3[1];
 				richTextFormatItem.XlFuBELOy = MeasureText(richTextFormatItem.Text, richTextFormatItem.Font);
+				richTextFormatItem.XlFuBELOy.Width *= scaleX;
+				richTextFormatItem.XlFuBELOy.Height *= scaleY;
 				if (num < richTextFormatItem.XlFuBELOy.Height)
 				{
 					num = richTextFormatItem.XlFuBELOy.Height;
