@@ -103,8 +103,8 @@ namespace Rendering5
             return value;
         }
         /// <summary>
-        /// Negative scale becomes 0 and anything above one billion is capped. A scale of 0 makes
-        /// the bitmap-height division in the fit branch go to infinity.
+        /// Negative scale becomes 0 and anything above one billion is capped. A scale of 0 gives
+        /// the fit-width size.
         /// </summary>
         public void SetScale(double value)
         {
@@ -150,7 +150,7 @@ namespace Rendering5
 
                     return textureBrush;
                 }
-                else if (this.scaleMode == Texturing.ScaleMode.FitWidth)
+                else if (this.scaleMode == Texturing.ScaleMode.FitWidth || this.scale <= 0)
                 {
                     RectangleF rectangleF = xAIXRTZk6IV0bff4Ks5.PathBounds.E1lZEIVSc(path);
                     // Width matches the bounds and height follows the image's aspect ratio, e.g. a
