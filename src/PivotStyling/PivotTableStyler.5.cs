@@ -215,9 +215,9 @@ namespace PivotStyling
 						{
 							int[] levels = this.qNiNkmoLGq(str.Substring(Resources2.FeatureFlags.IUuZohKNx(379400).Length).Split(new char[] { '+' }));
 
-							// Each condition reads levels only at indexes guarded by fieldCount.
-							// This relies on the labels holding at least as many entries as
-							// fieldCount requires. levels[0] is read without a guard, so every
+							// Each condition reads levels only at indexes guarded by fieldCount, and
+							// levels[2] also by the list's length; otherwise this relies on the labels
+							// holding enough entries. levels[0] is read without a guard, so every
 							// marked label must hold at least one level.
 							if (levels[0] == 1)
 								this.ApplyCellStyle(style18, 1, column, true);
@@ -232,7 +232,7 @@ namespace PivotStyling
 								Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, column], style19, options, BorderFlags, this.cellTags[2, column]);
 							}
 
-							if (fieldCount >= 4 && (levels[2] == 3 || levels[1] == 3))
+							if (fieldCount >= 4 && ((levels.Length >= 3 && levels[2] == 3) || levels[1] == 3))
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.D9FuotH03 = true;
