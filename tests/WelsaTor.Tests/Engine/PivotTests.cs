@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
+using System.Xml;
 using App.ShapeLinks;
 using Aspose.Cells;
 using Aspose.Cells.Pivot;
@@ -91,6 +93,30 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// A repeated header whose numbered name is itself an earlier header takes the next free
+        /// number.
+        /// </summary>
+        [Fact]
+        public void ARefreshNumbersARepeatedHeaderPastAnEarlierHeadersName()
+        {
+            var workbook = new Workbook();
+            Cells cells = workbook.Worksheets[0].Cells;
+            cells[0, 0].PutValue("Sales");
+            cells[0, 1].PutValue("Sales2");
+            cells[0, 2].PutValue("Sales");
+            cells[1, 0].PutValue(1);
+            cells[1, 1].PutValue(2);
+            cells[1, 2].PutValue(3);
+            PivotTable table = Table(workbook.Worksheets[0], "A1:C2");
+
+            table.RefreshData();
+
+            PivotTableData cache = table.CacheDefinition;
+            Assert.Equal(new[] { "Sales", "Sales2", "Sales3" }, new[] { ((CacheField)cache.Fields[0]).Name, ((CacheField)cache.Fields[1]).Name, ((CacheField)cache.Fields[2]).Name });
+            Assert.Equal(new object[] { 3 }, CacheItems(table, 2));
+        }
+
+        /// <summary>
         /// A hidden item stays hidden by its value when the source's values change their order.
         /// </summary>
         [Fact]
@@ -151,6 +177,58 @@ namespace WelsaTor.Tests.Engine
             int field = records.FindIndex(r => r.Key == 0xC7);
             Assert.Equal(0x1BB, records[field + 1].Key);
             Assert.Equal(new byte[] { 12, 0 }, records[field + 1].Value);
+        }
+
+        /// <summary>
+        /// The table definition part, as the package saver writes it behind its flag: a page
+        /// field that repeats its item labels (set up as the definition reader sets up a page
+        /// field) keeps its siblings inside the field list, the page fields go in their list, and
+        /// the page order over then down is kept.
+        /// </summary>
+        [Fact]
+        public void ATableDefinitionKeepsItsPageFieldsAndTheirOrder()
+        {
+            var workbook = new Workbook();
+            Cells cells = workbook.Worksheets[0].Cells;
+            cells[0, 0].PutValue("Region");
+            cells[0, 1].PutValue("Sales");
+            cells[1, 0].PutValue("East");
+            cells[1, 1].PutValue(1);
+            PivotTable table = Table(workbook.Worksheets[0], "A1:B2");
+            table.RefreshData();
+            PivotField page = table.BaseFields[0];
+            table.PageFields.UVvfNNH1Z(page);
+            page.MKJarKcd1 = new gp.DataFieldInfo();
+            page.wIP7FJfyR = new YPY40EDHT7tr3HCU0Vj.FieldLink(page);
+            page.IsRepeatItemLabels = true;
+            table.PageFieldOrder = PrintOrderType.OverThenDown;
+            var stream = new MemoryStream();
+
+            new my.PivotTableWriter(table, "0").WriteXml(new XmlTextWriter(stream, Encoding.UTF8));
+
+            var document = new XmlDocument();
+            document.Load(new MemoryStream(stream.ToArray()));
+            XmlElement root = document.DocumentElement;
+            Assert.Equal("1", root.GetAttribute("pageOverThenDown"));
+            Assert.Equal(2, root["pivotFields"].GetElementsByTagName("pivotField").Count);
+            Assert.Equal("0", ((XmlElement)root["pageFields"].FirstChild).GetAttribute("fld"));
+        }
+
+        /// <summary>
+        /// The definition reader, called as the package reader calls it, switches row grand totals
+        /// on where the part asks for them.
+        /// </summary>
+        [Fact]
+        public void ATableDefinitionWithRowGrandTotalsReadsThemOn()
+        {
+            var workbook = new Workbook();
+            Worksheet sheet = workbook.Worksheets[0];
+            var registry = new WorkbookExport4.WorksheetRegistry(workbook);
+            var reader = new XmlPivotTableImport.PivotTableReader(registry, new UmCipL9NiXICDjpC1tn.SheetContext(registry, sheet), "pivotTable1");
+
+            reader.ReadPivotTable(new XmlTextReader(new StringReader("<pivotTableDefinition xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" name=\"P\" cacheId=\"0\" rowGrandTotals=\"1\"></pivotTableDefinition>")));
+
+            Assert.True(sheet.PivotTables[0].RowGrand);
         }
     }
 }
