@@ -30,10 +30,10 @@ namespace bg
                 if (YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 0)
                 {
                     num = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f;
-                    // This reads indexes 1 and 2 once Count > 0, so a list with fewer than three
-                    // entries throws. num4 is always 1 and leaves the value unchanged.
-                    num2 = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[1]) / 100000f * num4;
-                    num3 = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[2]) / 100000f;
+                    // Indexes 1 and 2 are read only when present; otherwise their defaults are
+                    // used. num4 is always 1 and leaves the value unchanged.
+                    num2 = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * (YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 1 ? Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[1]) : 2930f) / 100000f * num4;
+                    num3 = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * (YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 2 ? Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[2]) : 11760f) / 100000f;
                 }
                 else
                 {
