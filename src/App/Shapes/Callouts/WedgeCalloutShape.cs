@@ -206,7 +206,7 @@ namespace App.Shapes.Callouts
                     graphicsPath.AddArc(rect, 90f, 90f);
                 }
             }
-            else if (tipAngle > 90f + diagonalAngle && tipAngle < 180f)
+            else if (tipAngle > 90f + diagonalAngle && tipAngle <= 180f)
             {
                 System.Drawing.SizeF size = new System.Drawing.SizeF(cornerSize, cornerSize);
                 System.Drawing.RectangleF rect = new System.Drawing.RectangleF(bounds.Location, size);
@@ -521,7 +521,7 @@ namespace App.Shapes.Callouts
                     }
                     else
                     {
-                        bool inFourthSector = tipAngle > 90f + diagonalAngle && tipAngle < 180f;
+                        bool inFourthSector = tipAngle > 90f + diagonalAngle && tipAngle <= 180f;
                         if (inFourthSector)
                         {
                             float offsetX = tipX;
