@@ -90,13 +90,14 @@ namespace ShapeGeometry.Arrows
             float spacing = bounds.Width / 9f;
             float fontOffset = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
             LabelAlignment alignment = RenderContext.HyDCShUaW();
-            // Alignments 7 and 9 move the text right without narrowing it. Alignments 0 and 8
-            // narrow it from the right. Any other alignment leaves the bounds unchanged.
+            // Alignments 7 and 9 move the text right and narrow it by the same amount. Alignments
+            // 0 and 8 narrow it from the right. Any other alignment leaves the bounds unchanged.
             if (alignment != (LabelAlignment)7)
             {
                 if (alignment == (LabelAlignment)9)
                 {
                     textBounds.X += fontOffset + spacing;
+                    textBounds.Width -= fontOffset + spacing;
                 }
                 else if ((int)alignment == 0 || alignment == (LabelAlignment)8)
                 {
@@ -106,6 +107,7 @@ namespace ShapeGeometry.Arrows
             else
             {
                 textBounds.X += fontOffset + spacing;
+                textBounds.Width -= fontOffset + spacing;
             }
             GraphicsHelper.DrawLabel(Canvas, RenderContext, textBounds, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
         }
