@@ -175,12 +175,55 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// A rectangular callout whose tip lies right of its box and above its middle keeps its
+        /// box in place too: the box fills the image from its top to its bottom.
+        /// </summary>
+        [Fact]
+        public void ARectangularCalloutWithItsTipRightOfTheBoxAndAboveItsMiddleKeepsItsBox()
+        {
+            Shape callout = new Workbook().Worksheets[0].Shapes.AddAutoShape(AutoShapeType.RectangularCallout, 2, 0, 1, 0, 100, 100);
+            callout.Fill.Type = FillType.Solid;
+            callout.Fill.SolidFill.Color = Color.Red;
+            callout.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(327, 23760));
+            callout.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(328, 8640));
+            using (Bitmap image = callout.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(30, 10).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(30, 90).ToArgb());
+            }
+        }
+
+        /// <summary>
+        /// A callout whose tip lies left of its box at exactly half its height (a tip pointing
+        /// straight left) is drawn: its box is filled.
+        /// </summary>
+        [Theory]
+        [InlineData(AutoShapeType.RectangularCallout)]
+        [InlineData(AutoShapeType.RoundedRectangularCallout)]
+        public void ACalloutWithItsTipStraightLeftOfTheBoxIsDrawn(AutoShapeType type)
+        {
+            Shape callout = new Workbook().Worksheets[0].Shapes.AddAutoShape(type, 2, 0, 1, 0, 100, 100);
+            callout.Fill.Type = FillType.Solid;
+            callout.Fill.SolidFill.Color = Color.Red;
+            // The tip at -0.1 times the width and 0.5 times the height, in 21600ths.
+            callout.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(327, -2160));
+            callout.GetAdjustValues().Items.Add(new Adjustments.ShapeAdjustment(328, 10800));
+            using (Bitmap image = callout.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(50, 50).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(50, 10).ToArgb());
+            }
+        }
+
+        /// <summary>
         /// A preset shape whose adjustment list sets only its first value (as a file that
         /// overrides one adjustment gives it) takes the defaults for the others and is drawn.
         /// </summary>
         [Theory]
         [InlineData(AutoShapeType.LeftUpArrow, 25000)]
         [InlineData(AutoShapeType.DoubleWave, 6250)]
+        [InlineData(AutoShapeType.MathEqual, 23520)]
+        [InlineData(AutoShapeType.MathDivide, 23520)]
         public void APresetWithOnlyItsFirstAdjustmentIsDrawn(AutoShapeType type, int value)
         {
             Shape shape = new Workbook().Worksheets[0].Shapes.AddAutoShape(type, 2, 0, 1, 0, 80, 120);
@@ -190,6 +233,22 @@ namespace WelsaTor.Tests.Engine
             using (Bitmap image = shape.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
             {
                 Assert.InRange(Red(image), 1000, 120 * 80);
+            }
+        }
+
+        /// <summary>
+        /// A wave flipped on one axis only is drawn, mirrored: its middle is filled.
+        /// </summary>
+        [Fact]
+        public void AWaveFlippedHorizontallyIsDrawn()
+        {
+            Shape wave = new Workbook().Worksheets[0].Shapes.AddAutoShape(AutoShapeType.Wave, 2, 0, 1, 0, 80, 120);
+            wave.Fill.Type = FillType.Solid;
+            wave.Fill.SolidFill.Color = Color.Red;
+            wave.IsFlippedHorizontally = true;
+            using (Bitmap image = wave.ToImage(new Aspose.Cells.Rendering.ImageOrPrintOptions()))
+            {
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(60, 40).ToArgb());
             }
         }
 
