@@ -29,8 +29,8 @@ namespace Glyphs.Pentagram
             height = (float)(2f * height / (1.0 + System.Math.Sin(AngleMath.ToRadians(54.0))));
             width = (float)((double)width / System.Math.Cos(AngleMath.ToRadians(18.0)));
             // Margin is taken from the original bounds height, while innerHeight uses the
-            // stretched one. The added 6 pixels shrink the inner radius further.
-            float margin = bounds.Height / 2f - inset + 6f;
+            // stretched one.
+            float margin = bounds.Height / 2f - inset;
             float innerHeight = height - 2f * margin;
             float innerWidth = innerHeight * width / height;
             // Shifts x left by half the added width so the widened star stays centred on the
