@@ -78,6 +78,42 @@ namespace WelsaTor.Tests.Engine
         }
 
         /// <summary>
+        /// Laid out as one page of the used range (as saving all pages does), the paper is the
+        /// range plus the margins in inches: two 48 pt columns and 0.7 in each side give 2.733 in,
+        /// ten 12.75 pt rows and 0.75 in top and bottom give 3.271 in.
+        /// </summary>
+        [Fact]
+        public void OnePageOfTheUsedRangeAddsTheMarginsInInches()
+        {
+            Workbook workbook = Sheet(10, 2);
+            SheetPrintLayout layout = new SheetPrintLayout(workbook);
+            ImageOrPrintOptions options = new ImageOrPrintOptions();
+            options.SetPrint(false);
+            layout.Render(workbook.Worksheets[0], options);
+            PageEntry page = (PageEntry)Assert.Single(layout.RenderedPages);
+
+            Assert.Equal(2.733, page.nFXPo5vXV, 3);
+            Assert.Equal(3.271, page.wljV9dU4X, 3);
+        }
+
+        /// <summary>
+        /// Skipping blank pages keeps a page whose only content is a shape within one column.
+        /// </summary>
+        [Fact]
+        public void IgnoringBlankPagesKeepsAPageHoldingAShapeOneColumnWide()
+        {
+            Workbook workbook = Sheet(10, 2);
+            workbook.Worksheets[0].Shapes.AddAutoShape(Aspose.Cells.Drawing.AutoShapeType.Heart, 80, 0, 1, 0, 30, 30);
+            SheetPrintLayout layout = new SheetPrintLayout(workbook);
+            ImageOrPrintOptions options = new ImageOrPrintOptions();
+            options.PrintingPage = PrintingPageType.IgnoreBlank;
+            layout.Render(workbook.Worksheets[0], options);
+            PageEntry[] pages = (PageEntry[])layout.RenderedPages.ToArray(typeof(PageEntry));
+
+            Assert.Equal(new[] { "0-52", "53-81" }, Array.ConvertAll(pages, Rows));
+        }
+
+        /// <summary>
         /// Fifteen columns take two bands of columns; over-then-down order prints both bands of
         /// the first rows before going down.
         /// </summary>
