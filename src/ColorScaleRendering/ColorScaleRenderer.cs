@@ -4,7 +4,7 @@ using ColorScaleRendering;
 using Shapes6;
 using Rendering6;
 using Drawings2;
-using Calculation2;
+using CalculationRouting;
 
 namespace ColorScaleRendering
 {

@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using DataBarRendering;
 using Shapes6;
 using Rendering6;
-using Calculation2;
+using CalculationRouting;
 using Drawings2;
 using Gradients3;
 using WorksheetData;

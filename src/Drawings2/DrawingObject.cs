@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using Aspose.Cells;
-using Calculation2;
+using CalculationRouting;
 using Rendering6;
 
 namespace Drawings2

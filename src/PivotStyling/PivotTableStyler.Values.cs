@@ -1050,7 +1050,7 @@ namespace PivotStyling
 		/// </summary>
 		private pHcCcS57XN3wm2GwtQT.PivotCacheField calculatedField;
 		private ArrayList calculatedRecords;
-		private Calculation2.EngineRouter calculator;
+		private CalculationRouting.EngineRouter calculator;
 
 		/// <summary>
 		/// The value of a calculated field over source records: its compiled formula evaluated with
@@ -1070,7 +1070,7 @@ namespace PivotStyling
 			try
 			{
 				if (calculator == null)
-					calculator = new Calculation2.EngineRouter(workbook);
+					calculator = new CalculationRouting.EngineRouter(workbook);
 				FormulaTokens3.FormulaNode node = worksheets.JGt2d1F45().ParseWithEvaluator(null, field.kOm1K1CHu, 0);
 				return calculator.EvaluateFunction(node, null);
 			}

@@ -37,7 +37,7 @@ namespace Aspose.Cells
 
         private int keyLength = 40;
 
-        private Calculation2.EngineRouter calcEngine;
+        private CalculationRouting.EngineRouter calcEngine;
 
         private bool calcEngineIsNew;
 
@@ -783,21 +783,21 @@ namespace Aspose.Cells
         /// The calculation engine of the workbook: the evaluator that reads its token layout. A new
         /// one is made when the layout changed since the last was made.
         /// </summary>
-        internal Calculation2.EngineRouter CalcEngine
+        internal CalculationRouting.EngineRouter CalcEngine
         {
             get
             {
                 bool isNew = UsesNewEngine();
                 if (this.calcEngine == null || this.calcEngineIsNew != isNew)
                 {
-                    this.calcEngine = new Calculation2.EngineRouter(this);
+                    this.calcEngine = new CalculationRouting.EngineRouter(this);
                     this.calcEngineIsNew = isNew;
                 }
                 return this.calcEngine;
             }
         }
 
-        internal Calculation2.EngineRouter o0LEVIagk
+        internal CalculationRouting.EngineRouter o0LEVIagk
         {
             get { return CalcEngine; }
         }
@@ -825,7 +825,7 @@ namespace Aspose.Cells
         /// </summary>
         public void CalculateFormula()
         {
-            Calculation2.EngineRouter engine = CalcEngine;
+            CalculationRouting.EngineRouter engine = CalcEngine;
             NApn4iE1W();
             CalcTracking.DirtyCellTracker dirtyCells = new CalcTracking.DirtyCellTracker();
             for (int i = 0; i < this.worksheets.Count; i++)

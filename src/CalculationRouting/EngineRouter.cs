@@ -1,5 +1,5 @@
 using System.Collections;
-namespace Calculation2
+namespace CalculationRouting
 {
     /// <summary>
     /// UsesNewEngine decides at construction which single evaluator exists; the other field stays

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-namespace bm
+namespace LightCellsSaving
 {
     internal class SheetCursor : Cjr0vcg4T5GrZ3Moe8.RowCursorBase
     {
