@@ -103,7 +103,7 @@ namespace ChartRendering4
         /// <summary>
         /// 获取线型画笔
         /// </summary>
-        internal static System.Drawing.Pen CreateDashedPen(App.Shapes2.ShapeStyle line)
+        internal static System.Drawing.Pen CreateDashedPen(App.ShapeLines.ShapeStyle line)
         {
             // When IsEnabled() is true, the pen is left in Color.Empty and no dash, compound or
             // cap setup is done.
@@ -210,7 +210,7 @@ namespace ChartRendering4
         /// The start cap uses the fill paint with GetShadow and GetGlow. The end cap uses the line
         /// paint with GetTextShadow and GetTextGlow.
         /// </summary>
-        private static void ApplyLineCaps(System.Drawing.Pen pen, App.Shapes2.ShapeStyle line)
+        private static void ApplyLineCaps(System.Drawing.Pen pen, App.ShapeLines.ShapeStyle line)
         {
             if (line.GetFillPaint() != Paint.None)
             {
@@ -728,7 +728,7 @@ namespace ChartRendering4
         /// </summary>
         internal static System.Drawing.RectangleF GetArrowBounds(Styling4.ShapeStyle style)
         {
-            App.Shapes2.ShapeStyle line = style.GetLine();
+            App.ShapeLines.ShapeStyle line = style.GetLine();
             System.Collections.ArrayList pts = new System.Collections.ArrayList();
             pts.Add(new System.Drawing.PointF(style.GetLeft(), style.GetTop()));
             pts.Add(new System.Drawing.PointF(style.GetLeft(), style.GetBounds().Bottom));
@@ -1191,7 +1191,7 @@ namespace ChartRendering4
         /// tables below per paint. Thicker lines use 3 or 5. AdjustableArrowCap scales both by the
         /// pen width.
         /// </summary>
-        private static void SetLineCap(System.Drawing.Pen pen, Paint paint, ShadowEffect capSize, GlowEffect2 capLength, bool isStart, App.Shapes2.ShapeStyle line)
+        private static void SetLineCap(System.Drawing.Pen pen, Paint paint, ShadowEffect capSize, GlowEffect2 capLength, bool isStart, App.ShapeLines.ShapeStyle line)
         {
             float g = 0, h = 0;
             if (line.GetLineWidth() <= 1)
@@ -1790,7 +1790,7 @@ namespace ChartRendering4
         /// The results are written through ref, so width and length keep the caller's value for any
         /// paint not listed.
         /// </summary>
-        private static void GetCapSize(Paint paint, ShadowEffect capSize, GlowEffect2 capLength, App.Shapes2.ShapeStyle line, ref float width, ref float length)
+        private static void GetCapSize(Paint paint, ShadowEffect capSize, GlowEffect2 capLength, App.ShapeLines.ShapeStyle line, ref float width, ref float length)
         {
             if (line.GetLineWidth() <= 1)
             {

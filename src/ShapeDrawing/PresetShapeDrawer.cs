@@ -38,22 +38,22 @@ namespace ShapeDrawing
             GraphicsPath path;
             switch (type)
             {
-                case AutoShapeType.Rectangle: g = new Shapes.Rectangle2.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Rectangle: g = new Shapes.PlainRectangle.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.RoundedRectangle: g = new App.Shapes.Rounded.RoundedRectShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Oval: g = new Shapes.Ellipse.EllipseShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Diamond: g = new DiamondShapes.DiamondShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.IsoscelesTriangle: g = new App.Shapes.Triangle.TriangleShape(c, x, y, s); path = g.BuildPath(box); break;
-                case AutoShapeType.RightTriangle: g = new Shapes.Triangle2.TriangleShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.RightTriangle: g = new Shapes.RightTriangle.TriangleShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Parallelogram: g = new Shapes.Chamfer.ChamferedRectangleShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.Trapezoid: g = new App.Shapes.Trapezoid2.TrapezoidShape(c, x, y, s); path = g.BuildPath(box); break;
-                case AutoShapeType.Hexagon: g = new AZSE7mgkFOVIeaxMnox.HexagonShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Trapezoid: g = new App.Shapes.AdjustableTrapezoid.TrapezoidShape(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.Hexagon: g = new HexagonShapes.HexagonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Octagon: g = new Shapes.Octagon.OctagonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Cross: g = new App.Rendering.Outlines.NotchedOutlineElement(c, x, y, s); path = g.BuildOutline(box); break;
                 case AutoShapeType.Star5: g = new Shapes.Starburst.StarburstShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.RightArrow: g = new Gauges.Shapes.OutlinePolygonShape(c, x, y, s); path = g.BuildOutline(box); break;
                 case AutoShapeType.LeftArrow: g = new RightArrowCalloutGeometry.RightArrowCalloutShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.DownArrow: g = new Drawing.TabShapes.TabGeometry(c, x, y, s); path = g.BuildPath(box); break;
-                case AutoShapeType.UpArrow: g = new ShapePaths2.BannerShape(c, x, y, s); path = g.CreateShapePath(box); break;
+                case AutoShapeType.UpArrow: g = new VerticalBlockArrows.BannerShape(c, x, y, s); path = g.CreateShapePath(box); break;
                 case AutoShapeType.LeftRightArrow: g = new NotchedPresets.NotchedShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.UpDownArrow: g = new ScrollGeometry.ScrollShape(c, x, y, s); path = g.CreateOutline(box); break;
                 case AutoShapeType.QuadArrow: g = new PlusArrowShapes.PlusArrowShape(c, x, y, s); path = g.CreatePath(box); break;
@@ -85,7 +85,7 @@ namespace ShapeDrawing
                 case AutoShapeType.UpRibbon: new TabBorderRenderer(c, x, y, s).Render(); return true;
                 case AutoShapeType.Chevron: g = new ShapeGeometry.Arrows.HexagonArrowShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.StripedRightArrow: new Gauges.Bars.ArcBarShape(c, x, y, s).Render(); return true;
-                case AutoShapeType.HomePlate: g = new Shapes.Pentagons2.PentagonShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.HomePlate: g = new Shapes.HomePlate.PentagonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.RegularPentagon: g = new Shapes.Pentagon.PentagonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Heptagon: g = new Shapes.Badges.HeptagonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Dodecagon: g = new Shapes.Dodecagon.DodecagonShape(c, x, y, s); path = g.CreatePath(box); break;
@@ -110,7 +110,7 @@ namespace ShapeDrawing
                 case AutoShapeType.Star10: g = new Drawing.Starbursts.Ten.TenPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star12: g = new Drawing.Starbursts.Twelve.TwelvePointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.RoundDiagonalCornerRectangle: g = new CornerShapes.RoundedCornerShape(c, x, y, s); path = g.BuildPath(box); break;
-                case AutoShapeType.SnipDiagonalCornerRectangle: g = new ShapeGeometry4.SnipCornerShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.SnipDiagonalCornerRectangle: g = new DiagonalSnipCorners.SnipCornerShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Star16: g = new Drawing.Starbursts.Sixteen.SixteenPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star24: g = new Drawing.Starbursts.TwentyFour.TwentyFourPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star32: g = new oOdK17qXFXPy6prSwou.Wedge32Shape(c, x, y, s); path = g.CreatePath(box); break;
@@ -119,8 +119,8 @@ namespace ShapeDrawing
                 case AutoShapeType.FoldedCorner: new App.Shapes.FoldedCorner.FoldedCornerShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.Frame: g = new Shapes.Frame.FrameShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.HalfFrame: g = new Shapes.Corners.CornerBracketShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.L_Shape: g = new Shapes3.CornerCutShape(c, x, y, s); path = g.GetOutlinePath(box); break;
-                case AutoShapeType.DiagonalStripe: g = new App.Shapes.Wedge2.WedgeShape(c, x, y, s); path = g.BuildCornerPath(box); break;
+                case AutoShapeType.L_Shape: g = new OneSnipCorner.CornerCutShape(c, x, y, s); path = g.GetOutlinePath(box); break;
+                case AutoShapeType.DiagonalStripe: g = new App.Shapes.DiagonalStripe.WedgeShape(c, x, y, s); path = g.BuildCornerPath(box); break;
                 case AutoShapeType.Arc: new Shapes.Arcs.PieArcShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.Plaque: g = new Shapes.RoundedRectangle.RoundedRectangleShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Pie: g = new Gauges.PieShapes.PieSegment(c, x, y, s); path = g.BuildPath(box); break;
@@ -137,7 +137,7 @@ namespace ShapeDrawing
                 case AutoShapeType.RoundedRectangularCallout: g = new App.Shapes.Callouts.WedgeCalloutShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.LeftArrowCallout: g = new PolygonShapes.CrossGeometry(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.RightArrowCallout: g = new NotchedArrowShapes.NotchedArrowShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.UpArrowCallout: g = new ShapeGeometry3.CalloutShape(c, x, y, s); path = g.CreateShapePath(box); break;
+                case AutoShapeType.UpArrowCallout: g = new VerticalArrowCallouts.CalloutShape(c, x, y, s); path = g.CreateShapePath(box); break;
                 case AutoShapeType.DownArrowCallout: g = new UpArrowCalloutGeometry.UpArrowCalloutShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.LeftRightArrowCallout: g = new ArrowPresets.ArrowShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.UpDownArrowCallout: g = new BannerGeometry.BannerShape(c, x, y, s); path = g.CreatePath(box); break;
@@ -159,15 +159,15 @@ namespace ShapeDrawing
                 case AutoShapeType.FlowChartTerminator: g = new Shapes.Stadium.StadiumShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartDisplay: g = new Shapes.Bulge.BulgeShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartManualInput: g = new App.Shapes.Wedge.Wedge3(c, x, y, s); path = g.BuildPath(box); break;
-                case AutoShapeType.FlowChartManualOperation: g = new TrapezoidShapes2.TrapezoidShape(c, x, y, s); path = g.BuildOutline(box); break;
-                case AutoShapeType.FlowChartConnector: g = new Shapes.Ellipse2.EllipseShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartManualOperation: g = new ManualOperationShapes.TrapezoidShape(c, x, y, s); path = g.BuildOutline(box); break;
+                case AutoShapeType.FlowChartConnector: g = new Shapes.FlowchartConnector.EllipseShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartOffpageConnector: g = new App.Shapes.Notched.NotchedShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.FlowChartCard: g = new Shapes.CutCorner2.CutCornerPentagonShape(c, x, y, s); path = g.CreateOutline(box); break;
+                case AutoShapeType.FlowChartCard: g = new Shapes.FlowchartCard.CutCornerPentagonShape(c, x, y, s); path = g.CreateOutline(box); break;
                 case AutoShapeType.FlowChartPunchedTape: g = new Shapes.Cylinder.CylinderShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartSummingJunction: new mXhynBYzlACm462IJc4.CrossedBoxShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.FlowChartOr: new EllipseShapes.EllipseShape(c, x, y, s).DrawContent(); return true;
                 case AutoShapeType.FlowChartCollate: g = new Shapes.Rectangles.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.FlowChartSort: g = new Shapes.Diamond2.DiamondShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartSort: g = new Shapes.FlowchartSort.DiamondShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartExtract: g = new Shapes.Triangle.TriangleShape(c, x, y, s); path = g.BuildTrianglePath(box); break;
                 case AutoShapeType.FlowChartMerge: g = new TriangleShapes.TriangleShape(c, x, y, s); path = g.BuildOutline(box); break;
                 case AutoShapeType.FlowChartStoredData: g = new App.Shapes.Tab.TabShape(c, x, y, s); path = g.CreatePath(box); break;

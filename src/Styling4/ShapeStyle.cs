@@ -40,7 +40,7 @@ namespace Styling4
 
         private Diagrams.Styling.NodeStyle nodeFill;
 
-        private App.Shapes2.ShapeStyle line;
+        private App.ShapeLines.ShapeStyle line;
 
         private StyledControls.StyledPanel panelLine;
 
@@ -259,20 +259,20 @@ namespace Styling4
             return this.nodeFill;
         }
 
-        internal App.Shapes2.ShapeStyle GetLine()
+        internal App.ShapeLines.ShapeStyle GetLine()
         {
             if (this.line == null)
             {
-                this.line = new App.Shapes2.ShapeStyle(this);
+                this.line = new App.ShapeLines.ShapeStyle(this);
             }
             return this.line;
         }
 
-        internal App.Shapes2.ShapeStyle VyWqTodJk() { return this.GetLine(); }
+        internal App.ShapeLines.ShapeStyle VyWqTodJk() { return this.GetLine(); }
 
-        internal App.Shapes2.ShapeStyle GetOutline() { return this.GetLine(); }
+        internal App.ShapeLines.ShapeStyle GetOutline() { return this.GetLine(); }
 
-        internal App.Shapes2.ShapeStyle GetBorder() { return this.GetLine(); }
+        internal App.ShapeLines.ShapeStyle GetBorder() { return this.GetLine(); }
 
         /// <summary>
         /// The line as the annotation renderer reads it.

@@ -9,7 +9,7 @@ namespace Annotations.Rendering
 		/// <summary>
 		/// The pen of a line kept in the shape style's own line format.
 		/// </summary>
-		internal static System.Drawing.Pen CreatePen(App.Shapes2.ShapeStyle line)
+		internal static System.Drawing.Pen CreatePen(App.ShapeLines.ShapeStyle line)
 		{
 			return ChartRendering4.GraphicsHelper.CreateDashedPen(line);
 		}

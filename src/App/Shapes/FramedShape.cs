@@ -8,7 +8,7 @@ using EngineCore;
 using App.Shapes.Polygon;
 using Styling4;
 using Runtime3;
-using App.Shapes.Wedge2;
+using App.Shapes.DiagonalStripe;
 using Resources2;
 using Annotations.Rendering;
 

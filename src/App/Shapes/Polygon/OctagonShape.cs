@@ -5,7 +5,7 @@ using Drawing2;
 using EngineCore;
 using Styling4;
 using Runtime3;
-using App.Shapes.Wedge2;
+using App.Shapes.DiagonalStripe;
 using Annotations.Rendering;
 using Resources2;
 using App.Shapes;

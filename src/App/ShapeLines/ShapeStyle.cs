@@ -1,0 +1,224 @@
+using al;
+using juaHqThrOlbUJ9P1bON;
+using O8ckMcKXa8sRVaDJCME;
+using QpYsVyh3PcZA29rDGYB;
+using t60AFlhWUIJ222IP9Ia;
+using TZLNPdhXWHe81qkg5Z2;
+using YdKfZihc2Ex3oa8TqB4;
+using System.Drawing;
+
+namespace App.ShapeLines
+{
+	/// <summary>
+	/// Holds the fill, line, shadow and glow settings for one shape, tied to the owning style
+	/// object it was created for.
+	/// </summary>
+	internal class ShapeStyle
+	{
+		internal ShapeStyle(Styling4.ShapeStyle owner)
+		{
+			// Defaults are a solid black line with a white secondary colour; enabled starts false
+			// and the numeric fields start at zero.
+			this.lineStyle = LineStyle.Solid;
+			this.fillColor = Color.Black;
+			this.secondaryColor = Color.White;
+			this.owner = owner;
+		}
+
+		/// <summary>
+		/// When the colour test on the fill colour passes, a solid mode also counts as enabled;
+		/// otherwise only the stored enabled flag decides.
+		/// </summary>
+		public bool IsEnabled()
+		{
+			bool flag = !ColorUtil.O2ONKxWjY(this.fillColor);
+			bool result;
+			if (flag)
+			{
+				result = this.enabled;
+			}
+			else
+			{
+				bool flag2 = this.GetMode() == ShapeMode.Solid || this.enabled;
+				result = flag2;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Stores the flag only; IsEnabled may still return true for a solid mode when the colour
+		/// test on the fill passes.
+		/// </summary>
+		public void SetEnabled(bool value)
+		{
+			this.enabled = value;
+		}
+
+		/// <summary>
+		/// True when no line is drawn; the drawing code asks this under each of these names.
+		/// </summary>
+		internal bool IsNone() { return this.IsEnabled(); }
+
+		internal bool IsEmpty() { return this.IsEnabled(); }
+
+		internal bool IsHidden() { return this.IsEnabled(); }
+
+		internal bool IsNoFill() { return this.IsEnabled(); }
+
+		internal bool method_0() { return this.IsEnabled(); }
+
+		/// <summary>
+		/// The line colour (kept as the fill colour of the pen).
+		/// </summary>
+		internal Color GetColor() { return this.fillColor; }
+
+		internal Color alw() { return this.fillColor; }
+
+		internal float GetWidth() { return this.lineWidth; }
+
+		internal float GetThickness() { return this.lineWidth; }
+
+		internal float uqfc7CLWq() { return this.lineWidth; }
+
+		internal Color GetStrokeColor() { return this.fillColor; }
+
+		internal float GetWeight() { return this.lineWidth; }
+
+		public StrokeStyle GetOutline()
+		{
+			return this.outline;
+		}
+
+		public void SetOutline(StrokeStyle value)
+		{
+			this.outline = value;
+		}
+
+		public Color GetFillColor()
+		{
+			return this.fillColor;
+		}
+
+		public void SetFillColor(Color value)
+		{
+			this.fillColor = value;
+		}
+
+		public LineStyle GetLineStyle()
+		{
+			return this.lineStyle;
+		}
+
+		public void SetLineStyle(LineStyle value)
+		{
+			this.lineStyle = value;
+		}
+
+		/// <summary>
+		/// There is no setter shown here, so the mode keeps its default value unless it is set
+		/// elsewhere.
+		/// </summary>
+		public ShapeMode GetMode()
+		{
+			return this.mode;
+		}
+
+		public float GetLineWidth()
+		{
+			return this.lineWidth;
+		}
+
+		public void SetLineWidth(float value)
+		{
+			this.lineWidth = value;
+		}
+
+		public Paint GetFillPaint()
+		{
+			return this.fillPaint;
+		}
+
+		public void SetFillPaint(Paint value)
+		{
+			this.fillPaint = value;
+		}
+
+		public ShadowEffect GetShadow()
+		{
+			return this.shadow;
+		}
+
+		public void SetShadow(ShadowEffect value)
+		{
+			this.shadow = value;
+		}
+
+		public GlowEffect2 GetGlow()
+		{
+			return this.glow;
+		}
+
+		public void SetGlow(GlowEffect2 value)
+		{
+			this.glow = value;
+		}
+
+		public Paint GetLinePaint()
+		{
+			return this.linePaint;
+		}
+
+		public void SetLinePaint(Paint value)
+		{
+			this.linePaint = value;
+		}
+
+		public ShadowEffect GetTextShadow()
+		{
+			return this.textShadow;
+		}
+
+		public void SetTextShadow(ShadowEffect value)
+		{
+			this.textShadow = value;
+		}
+
+		public GlowEffect2 GetTextGlow()
+		{
+			return this.textGlow;
+		}
+
+		public void SetTextGlow(GlowEffect2 value)
+		{
+			this.textGlow = value;
+		}
+
+		private Styling4.ShapeStyle owner;
+
+		private bool enabled;
+
+		private StrokeStyle outline;
+
+		private LineStyle lineStyle;
+
+		private Color fillColor;
+
+		private Color secondaryColor;
+
+		private ShapeMode mode;
+
+		private float lineWidth;
+
+		private Paint fillPaint;
+
+		private ShadowEffect shadow;
+
+		private GlowEffect2 glow;
+
+		private Paint linePaint;
+
+		private ShadowEffect textShadow;
+
+		private GlowEffect2 textGlow;
+	}
+}

@@ -1,0 +1,117 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using Adjustments;
+using App.Geometry;
+using App.Geometry.Guides;
+using App.Geometry.Points;
+using Drawing2;
+using ShapeDrawing;
+using EngineCore;
+using ShapeTypes;
+using Styling4;
+
+namespace ShapeGeometry.BorderCalloutTwoPartLeader
+{
+	/// <summary>
+	/// Draws a bordered callout with a two-part leader line. Its defaults and adjustment reading
+	/// match the two-part accent callout.
+	/// </summary>
+	internal class ShortFrameShape : ShapeBase
+	{
+		static ShortFrameShape()
+		{
+			// The three vertices after the rectangle chain the two leader segments. They must
+			// agree with the count of 2 in the segments array.
+			vertices=new Point[]{new Point(0,0),new Point(21600,0),new Point(21600,21600),new Point(0,21600),new Point(0,0),new Point(int.MinValue,-2147483647),new Point(-2147483646,-2147483645),new Point(-2147483644,-2147483643)};
+			segments=new ushort[]{4,24576,32768,2,43520,32768};
+			connectionSites=new Point[]{new Point(10800,0),new Point(0,10800),new Point(10800,21600),new Point(21600,10800),new Point(int.MinValue,-2147483647)};
+			guides=new GeometryGuide[]{new GeometryGuide(8192,327,0,0),new GeometryGuide(8192,328,0,0),new GeometryGuide(8192,329,0,0),new GeometryGuide(8192,330,0,0),new GeometryGuide(8192,331,0,0),new GeometryGuide(8192,332,0,0),new GeometryGuide(8192,333,0,0),new GeometryGuide(8192,334,0,0)};
+			textRects=new PointPair[1]{new PointPair(0,0,21600,21600)};
+		}
+
+		private static readonly Point[] vertices;
+		private static readonly ushort[] segments;
+		private static readonly Point[] connectionSites;
+		private static readonly GeometryGuide[] guides;
+		private int[] adjustValues;
+		private static readonly PointPair[] textRects;
+
+		internal ShortFrameShape(RenderContext context,float scaleX,float scaleY,ShapeStyle style):base(context,scaleX,scaleY,style)
+		{
+			// These defaults must match the locals in Render. For example, the default of 24300
+			// lies beyond the 21600 edge, which puts that point outside the frame.
+			adjustValues=new int[6]{-10080,24300,-3600,4050,-1800,4050};
+		}
+
+		internal override void Render()
+		{
+			// Fractional bounds are truncated toward zero by these casts.
+			int left=(int)RenderContext.GetLeft();
+			int top=(int)RenderContext.GetTop();
+			int width=(int)RenderContext.GetWidth();
+			int height=(int)RenderContext.GetHeight();
+			RectangleF bounds=new RectangleF(left,top,width,height);
+			Canvas.ResetState();
+			Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
+			ArrayList adjustments=RenderContext.ShapeAdjustments.Items;
+			// A local keeps its default unless an id from 327 to 332 is present. If an id is
+			// repeated, the last value wins.
+			int adjust1=-10080;
+			int adjust2=24300;
+			int adjust3=-3600;
+			int adjust4=4050;
+			int adjust5=-1800;
+			int adjust6=4050;
+			if(RenderContext.ShapeAdjustments.Items.Count>0)
+			{
+				foreach(ShapeAdjustment item in adjustments)
+				{
+					if(item.GetId()==327)
+					{
+						// Convert.ToInt32 uses banker's rounding, so 2.5 becomes 2. It throws on
+						// values it cannot convert.
+						adjust1=Convert.ToInt32(item.GetValue());
+					}
+					if(item.GetId()==328)
+					{
+						adjust2=Convert.ToInt32(item.GetValue());
+					}
+					if(item.GetId()==329)
+					{
+						adjust3=Convert.ToInt32(item.GetValue());
+					}
+					if(item.GetId()==330)
+					{
+						adjust4=Convert.ToInt32(item.GetValue());
+					}
+					if(item.GetId()==331)
+					{
+						adjust5=Convert.ToInt32(item.GetValue());
+					}
+					if(item.GetId()==332)
+					{
+						adjust6=Convert.ToInt32(item.GetValue());
+					}
+				}
+				// Runs only when adjustments exist. Otherwise this field keeps whatever the last
+				// render left in it.
+				adjustValues=new int[6]{adjust1,adjust2,adjust3,adjust4,adjust5,adjust6};
+			}
+			ShapeProgram program=new ShapeProgram(vertices,segments,guides,adjustValues,textRects,21600,21600,int.MinValue,int.MinValue,connectionSites);
+			// The white fill is written back into the context and persists. It has to come before
+			// GetBrush.
+			if(RenderContext.GetFill().IsEmpty())
+			{
+				RenderContext.GetFill().SetColor(Color.White);
+			}
+			// This must stay BorderCallout2 to match this class's vertex and segment tables.
+			ShapeRenderer renderer=new ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout2,left,top,width,height,RenderContext.GetLine().GetColor(),RenderContext.GetLine().GetWidth(),RenderContext.GetFill().GetBrush(),program);
+			renderer.SetEffects(RenderContext.GetEffects());
+			renderer.Draw(Canvas,RenderContext,bounds);
+			base.FinishRender();
+		}
+	}
+}

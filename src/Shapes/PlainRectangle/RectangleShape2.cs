@@ -1,0 +1,26 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using Drawing2;
+using EngineCore;
+using Styling4;
+
+namespace Shapes.PlainRectangle
+{
+  internal class RectangleShape2 : ShapeBase
+  {
+    internal RectangleShape2(RenderContext context, float x, float y, ShapeStyle style)
+      : base(context, x, y, style)
+    {
+    }
+
+    /// <summary>
+    /// Outline is the bounds rectangle as one closed figure.
+    /// </summary>
+    internal override GraphicsPath CreatePath(RectangleF bounds)
+    {
+      GraphicsPath graphicsPath = new GraphicsPath();
+      graphicsPath.AddRectangle(bounds);
+      return graphicsPath;
+    }
+  }
+}

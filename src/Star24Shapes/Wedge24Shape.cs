@@ -1,0 +1,87 @@
+namespace Star24Shapes
+{
+	using Adjustments;
+	using ChartRendering4;
+	using System;
+	using System.Drawing;
+	using System.Drawing.Drawing2D;
+
+	internal class Wedge24Shape : EngineCore.ShapeBase
+	{
+		/// <summary>
+		/// Set in CreatePath and read again in Render, so the label is placed from the radius of
+		/// the last built outline.
+		/// </summary>
+		private float innerRadius = 0;
+        internal Wedge24Shape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
+		{
+            Runtime3.Bootstrap.Initialize();
+		}
+        internal override GraphicsPath CreatePath(RectangleF bounds)
+		{
+			float left = 0, top = 0, width = 0, height = 0, innerHeight = 0, innerWidth = 0;
+			GraphicsPath path = null;
+            if (Resources2.FeatureFlags.iew(12244)) { }
+			else
+			{
+				left = bounds.X;
+				top = bounds.Y;
+				width = bounds.Width;
+				height = bounds.Height;
+				// Adjustment scale is 0–10800. For example, height 120 and adjustment 5400 give 60
+				// * 0.5 = 30 for the inner radius.
+				if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0) this.innerRadius = height /2* (1 - Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 10800);
+				else this.innerRadius = height /2* Convert.ToSingle(0.7708333);
+				// The gap between the ellipses is 60 - 30 = 30 in that example, which leaves
+				// innerHeight 60.
+				var margin = bounds.Height /2- this.innerRadius;
+				innerHeight = height- 2 * margin;
+				innerWidth = innerHeight * width / height;
+				path = new GraphicsPath();
+			}
+			var points = new PointF[3];
+			// Twenty-four tips 15 degrees apart, with valleys 7.5 degrees past each tip. The last
+			// pass returns to the first tip at 360 degrees.
+			for (var index = 0; index < 24; index++)
+			{
+				points[0] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians(index * 15)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(Angles2.AngleMath.ToRadians(index * 15)) * (height /2))));
+				points[2] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians((index + 1) * 15)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(Angles2.AngleMath.ToRadians((index + 1) * 15)) * (height /2))));
+				points[1] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians(7.5 + index * 15)) * (innerWidth /2))), (float) ((int) (top + (height /2)+ -Math.Sin(Angles2.AngleMath.ToRadians(7.5 + index * 15)) * (innerHeight /2))));
+				path.AddLine(points[0], points[1]);
+				path.AddLine(points[1], points[2]);
+			}
+			return path;
+		}
+        internal override void Render()
+		{
+            if (Resources2.FeatureFlags.iew(12248)) return;
+			Canvas.SYaNp2Vk9jc();
+			var labelBounds = RenderContext.method_7();
+			// The label box shrinks by the inner radius and below moves by half of it, keeping it
+			// centred in the star.
+			labelBounds.Width -= innerRadius;
+			labelBounds.Height -= innerRadius;
+			if (!RenderContext.VyWqTodJk().method_0()) labelBounds.Inflate(-(RenderContext.VyWqTodJk().uqfc7CLWq() / 2), -(RenderContext.VyWqTodJk().uqfc7CLWq() / 2));
+			var indent = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
+			switch (RenderContext.HyDCShUaW()) {
+				case ShapeKind.LabelAlignment.smethod_7:
+				case ShapeKind.LabelAlignment.smethod_9:
+					labelBounds.X += indent;
+					break;
+				case ShapeKind.LabelAlignment.smethod_0:
+				case ShapeKind.LabelAlignment.smethod_8:
+					labelBounds.Width -= indent;
+					break;
+			}
+			labelBounds.X += RenderContext.alf().Q7kNNBZsV() + (innerRadius / 2);
+			labelBounds.Y += RenderContext.alf().amc() + (innerRadius / 2);
+			// A box shorter than the font is raised to the font height and shifted up by half the
+			// shortfall to stay centred.
+			if (labelBounds.Height < RenderContext.gU2i2WrH6().Height) {
+				var shift = (RenderContext.gU2i2WrH6().Height - labelBounds.Height) / 2;
+				labelBounds = new RectangleF(labelBounds.X, labelBounds.Y - shift, labelBounds.Width, RenderContext.gU2i2WrH6().Height);
+			}
+			GraphicsHelper.DrawLabel(Canvas, RenderContext, labelBounds, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+		}
+	}
+}
