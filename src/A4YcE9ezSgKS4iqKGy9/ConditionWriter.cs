@@ -25,7 +25,7 @@ namespace A4YcE9ezSgKS4iqKGy9
         /// <summary>
         /// The writer of the workbook's style part, which the cells' style indexes go through.
         /// </summary>
-        internal WorkbookXmlExport3.WorkbookXmlWriter iL8NuH3pfn;
+        internal StylesPartExport.WorkbookXmlWriter iL8NuH3pfn;
 
         internal ConditionWriter(iUOKeSRXTPUoRrmmZlf.Worksheet2 sheet, StyleSerialization.StyleSheet styles, Aspose.Cells.OoxmlSaveOptions options)
         {

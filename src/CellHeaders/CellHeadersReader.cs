@@ -5,11 +5,11 @@ namespace CellHeaders
 	/// </summary>
 	internal class CellHeadersReader
 	{
-		private WorkbookExport4.WorksheetRegistry registry;
+		private SheetImportRegistry.WorksheetRegistry registry;
 
 		private string path;
 
-		internal CellHeadersReader(WorkbookExport4.WorksheetRegistry registry, string path)
+		internal CellHeadersReader(SheetImportRegistry.WorksheetRegistry registry, string path)
 		{
 			this.registry = registry;
 			this.path = path;

@@ -7,7 +7,7 @@ namespace ChartSheetXml
 {
 	internal class ChartSheetReader
 	{
-		private WorkbookExport4.WorksheetRegistry registry;
+		private SheetImportRegistry.WorksheetRegistry registry;
 
 		private string sheetNamespace;
 
@@ -19,7 +19,7 @@ namespace ChartSheetXml
 
 		private PageSetup pageSetup;
 
-		internal ChartSheetReader(WorkbookExport4.WorksheetRegistry a, UmCipL9NiXICDjpC1tn.SheetContext b)
+		internal ChartSheetReader(SheetImportRegistry.WorksheetRegistry a, UmCipL9NiXICDjpC1tn.SheetContext b)
 		{
 			Runtime3.Bootstrap.Initialize();
 			this.registry = a;
@@ -248,7 +248,7 @@ namespace ChartSheetXml
 					}
 					else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700248))
 					{
-						this.worksheet.Fb6NJxSMhk = Spreadsheet.Xml2.WorkbookReader.ReadColor(a, this.registry);
+						this.worksheet.Fb6NJxSMhk = Spreadsheet.StylesPart.WorkbookReader.ReadColor(a, this.registry);
 					}
 					else
 					{

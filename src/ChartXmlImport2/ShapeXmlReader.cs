@@ -15,7 +15,7 @@ namespace ChartXmlImport2
     /// </summary>
     class ShapeXmlReader
     {
-		private WorkbookExport4.WorksheetRegistry worksheetRegistry;
+		private SheetImportRegistry.WorksheetRegistry worksheetRegistry;
         private Chart chart;
         private ShapePropertyCollection shapeProperties;
         private Hashtable references;

@@ -127,7 +127,7 @@ namespace CommentExport
 			{
                 xtw.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(664852));
                 
-				WorkbookXmlExport3.WorkbookXmlWriter.WriteFont(font, xtw, Resources2.FeatureFlags.IUuZohKNx(664862));
+				StylesPartExport.WorkbookXmlWriter.WriteFont(font, xtw, Resources2.FeatureFlags.IUuZohKNx(664862));
 				xtw.WriteEndElement();
 			}
 

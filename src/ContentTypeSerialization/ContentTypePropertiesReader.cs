@@ -1,5 +1,5 @@
 using System.Xml;
-using WorkbookExport4;
+using SheetImportRegistry;
 using Aspose.Cells.Properties;
 namespace ContentTypeSerialization
 {

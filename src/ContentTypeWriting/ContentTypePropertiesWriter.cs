@@ -1,5 +1,5 @@
 using System.Xml;
-using SpreadsheetExport4;
+using WorkbookPackageWriting;
 using Aspose.Cells;
 
 using Aspose.Cells.Properties;

@@ -12,7 +12,7 @@ namespace CoreProperties
 	/// </summary>
 	internal class CorePropertiesWriter
 	{
-		internal CorePropertiesWriter(SpreadsheetExport4.WorkbookPackager packager)
+		internal CorePropertiesWriter(WorkbookPackageWriting.WorkbookPackager packager)
 		{
 			this.workbook = packager.Workbook;
 			this.packager = packager;
@@ -83,6 +83,6 @@ namespace CoreProperties
 
 		private Aspose.Cells.Workbook workbook;
 
-		private SpreadsheetExport4.WorkbookPackager packager;
+		private WorkbookPackageWriting.WorkbookPackager packager;
 	}
 }

@@ -8,7 +8,7 @@ namespace CustomProperties
 	/// </summary>
 	internal class CustomPropertiesWriter
 	{
-		internal CustomPropertiesWriter(SpreadsheetExport4.WorkbookPackager packager)
+		internal CustomPropertiesWriter(WorkbookPackageWriting.WorkbookPackager packager)
 		{
 			this.workbook = packager.Workbook;
 			this.packager = packager;
@@ -68,6 +68,6 @@ namespace CustomProperties
 
 		private Aspose.Cells.Workbook workbook;
 
-		private SpreadsheetExport4.WorkbookPackager packager;
+		private WorkbookPackageWriting.WorkbookPackager packager;
 	}
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Xml;
-using SpreadsheetExport4;
+using WorkbookPackageWriting;
 using Aspose.Cells;
 
 namespace DocumentProperties

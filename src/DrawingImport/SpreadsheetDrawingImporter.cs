@@ -11,7 +11,7 @@ using App.Styling;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
 using Descriptors;
-using WorkbookExport4;
+using SheetImportRegistry;
 using ArchiveEntry = Threading2.ArchiveEntry;
 using FeatureFlags = Resources2.FeatureFlags;
 using XmlDocumentLoader = XmlHelpers.XmlDocumentLoader;

@@ -252,7 +252,7 @@ namespace Euy0T0F3YfrhtGn0Hl6
 		// An empty message is kept as one zero character, as the format asks.
 		private static int MessageSize(string text)
 		{
-			return string.IsNullOrEmpty(text) ? 4 : Records8.ContinueRecord.GetStringSize(text);
+			return string.IsNullOrEmpty(text) ? 4 : ContinueRecords.ContinueRecord.GetStringSize(text);
 		}
 
 		private void PutMessage(string text, ref int offset)
@@ -263,7 +263,7 @@ namespace Euy0T0F3YfrhtGn0Hl6
 				offset += 4;
 				return;
 			}
-			Records8.ContinueRecord.PutString(bzz, ref offset, text);
+			ContinueRecords.ContinueRecord.PutString(bzz, ref offset, text);
 		}
 
 		private void PutFormula(byte[] formula, ref int offset)

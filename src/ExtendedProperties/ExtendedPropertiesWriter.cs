@@ -10,7 +10,7 @@ namespace ExtendedProperties
 	/// </summary>
 	internal class ExtendedPropertiesWriter
 	{
-		internal ExtendedPropertiesWriter(SpreadsheetExport4.WorkbookPackager packager)
+		internal ExtendedPropertiesWriter(WorkbookPackageWriting.WorkbookPackager packager)
 		{
 			this.workbook = packager.Workbook;
 			this.packager = packager;
@@ -81,6 +81,6 @@ namespace ExtendedProperties
 
 		private Aspose.Cells.Workbook workbook;
 
-		private SpreadsheetExport4.WorkbookPackager packager;
+		private WorkbookPackageWriting.WorkbookPackager packager;
 	}
 }

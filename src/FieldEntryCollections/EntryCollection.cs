@@ -8,7 +8,7 @@ using vT5jT1t9UMywOL1OxnX;
 
 namespace FieldEntryCollections
 {
-    class EntryCollection : System.Collections.CollectionBase, Records6.IRecordList
+    class EntryCollection : System.Collections.CollectionBase, TrendlineLists.IRecordList
     {
         ChartSeries series;
         ChartModel model;

@@ -6,9 +6,9 @@ namespace FoH7XbD75dGbma63BK8
     /// </summary>
     internal class PyCV8GDMQVudGLD0efR
     {
-        private SpreadsheetExport4.WorkbookPackager packager;
+        private WorkbookPackageWriting.WorkbookPackager packager;
 
-        internal PyCV8GDMQVudGLD0efR(SpreadsheetExport4.WorkbookPackager packager)
+        internal PyCV8GDMQVudGLD0efR(WorkbookPackageWriting.WorkbookPackager packager)
         {
             this.packager = packager;
         }

@@ -4,9 +4,9 @@ namespace FontExport
 {
 internal class FontPackageWriter
 {
-	private HtmlExport4.HtmlWorkbookExporter exporter;
+	private HtmlWorkbookExport.HtmlWorkbookExporter exporter;
 
-	internal FontPackageWriter(HtmlExport4.HtmlWorkbookExporter a)
+	internal FontPackageWriter(HtmlWorkbookExport.HtmlWorkbookExporter a)
 	{
 		Runtime3.Bootstrap.Initialize();
 		exporter = a;

@@ -150,7 +150,7 @@ namespace FsOoOtnnoASRU9DwcUp
 				// A text result (kind 0 with the 0xFFFF mark) is followed by its STRING record.
 				if (formula.Data[6] == 0 && formula.Data[12] == 0xFF && formula.Data[13] == 0xFF)
 				{
-					new StringRecords2.StringRecord(result as string ?? "").WriteTo(writer);
+					new CachedStringRecords.StringRecord(result as string ?? "").WriteTo(writer);
 				}
 				return true;
 			}

@@ -8,9 +8,9 @@ namespace GDDrcOsXDsiG5BlrDkh
     /// </summary>
     internal class CellFormatResolver
     {
-        private WorkbookExport4.WorksheetRegistry registry;
+        private SheetImportRegistry.WorksheetRegistry registry;
 
-        internal CellFormatResolver(WorkbookExport4.WorksheetRegistry registry)
+        internal CellFormatResolver(SheetImportRegistry.WorksheetRegistry registry)
         {
             this.registry = registry;
         }

@@ -7,7 +7,7 @@ using iUOKeSRXTPUoRrmmZlf;
 using Packaging;
 using Resources2;
 using slIqCpMvtP2QMM3cMOd;
-using SpreadsheetExport4;
+using WorkbookPackageWriting;
 using Threading2;
 using wOmXBXMPZK7tQgwhNNH;
 

@@ -1,7 +1,7 @@
 using System;
 using Aspose.Cells;
 using Aspose.Cells.Tables;
-using Records8;
+using ContinueRecords;
 
 namespace KcrKgHFX5TBZXyjN0ep
 {

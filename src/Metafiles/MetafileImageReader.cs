@@ -5,9 +5,9 @@ namespace Metafiles
 	/// </summary>
 	internal class MetafileImageReader
 	{
-		private WorkbookExport4.WorksheetRegistry registry;
+		private SheetImportRegistry.WorksheetRegistry registry;
 
-		internal MetafileImageReader(WorkbookExport4.WorksheetRegistry registry)
+		internal MetafileImageReader(SheetImportRegistry.WorksheetRegistry registry)
 		{
 			this.registry = registry;
 		}

@@ -26,7 +26,7 @@ using TableDataImport;
 using Tco33Q5TBsridASiChX;
 using Tokens;
 using VC475P5WsJFyvL9lgLK;
-using WorkbookExport4;
+using SheetImportRegistry;
 using WorkbookLoading;
 using ly;
 using ZfovNwwE8gGuCbw9lbi;

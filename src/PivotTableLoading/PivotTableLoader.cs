@@ -26,7 +26,7 @@ namespace PivotTableLoading
 		private WorkbookLoading3.WorkbookLoader loader;
 		private Workbook workbook;
 		private ez.PackageArchive archive;
-		private WorkbookExport4.WorksheetRegistry registry;
+		private SheetImportRegistry.WorksheetRegistry registry;
 		private BinaryStreams.VarIntReader reader;
 		private Pivot.Cache.PivotTableData pivotTable;
 		private Tco33Q5TBsridASiChX.PivotTableCollection2 pivotTables;
@@ -42,7 +42,7 @@ namespace PivotTableLoading
 		private string cacheRelationId;
 		#endregion
 		internal PivotTableLoader(WorkbookLoading3.WorkbookLoader workbookLoader, 
-			WorkbookExport4.WorksheetRegistry worksheetRegistry, string name, string id,
+			SheetImportRegistry.WorksheetRegistry worksheetRegistry, string name, string id,
 			ez.PackageArchive packageArchive, string formula)
 		{
 			loader=workbookLoader;

@@ -275,10 +275,10 @@ namespace PivotTableRecords
 
                     int i;
 
-                    BiffRecords2.StringRecord c = null;
+                    NumberFormatRecords.StringRecord c = null;
                     for (i = 0; i < worksheets.method_55().Count; i++)
                     {
-                        c = (BiffRecords2.StringRecord)worksheets.method_55()[i];
+                        c = (NumberFormatRecords.StringRecord)worksheets.method_55()[i];
 
                         if (c.Flags() == formatId)
                         {

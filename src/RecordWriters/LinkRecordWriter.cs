@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using LinkModel;
 
-using Records8;
+using ContinueRecords;
 using Encoding2;
 using Biff2;
 using BiffStreams;

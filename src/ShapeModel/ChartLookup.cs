@@ -61,7 +61,7 @@ namespace ShapeModel
         /// </summary>
         internal static string AddImage(iUOKeSRXTPUoRrmmZlf.Worksheet2 owner, ArrayList media, ArrayList relationships, byte[] data)
         {
-            SpreadsheetExport4.WorkbookPackager packager = owner == null ? null : owner.DH6604WKh;
+            WorkbookPackageWriting.WorkbookPackager packager = owner == null ? null : owner.DH6604WKh;
             int number = packager == null ? media.Count + 1 : packager.NextFreeId();
             string fileName = App.CellFormatting.EnumConverters.FormatName(Resources2.FeatureFlags.GetString(155402), number, Aspose.Cells.Drawing.OleObject.ImageExtension(data));
             media.Add(new fu.yjhsRcXsbWCvVHdhhIp(fileName, data));

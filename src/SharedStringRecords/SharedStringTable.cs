@@ -64,7 +64,7 @@ namespace SharedStringRecords
 			record.method_0((short) index);
 			remainingSize -= index;
 			index = 0;
-			Records8.ContinueRecord continueRecord = new Records8.ContinueRecord();
+			ContinueRecords.ContinueRecord continueRecord = new ContinueRecords.ContinueRecord();
 			byte[] data=null;
 			if (remainingSize < 8224)
 				data = new byte[remainingSize];
@@ -364,7 +364,7 @@ namespace SharedStringRecords
 			if(continueRecords!=null)
 			for(int i=0;i<continueRecords.Count;i++)
 			{
-				Records8.ContinueRecord yrec=(Records8.ContinueRecord)continueRecords[i];
+				ContinueRecords.ContinueRecord yrec=(ContinueRecords.ContinueRecord)continueRecords[i];
 				yrec.WriteTo(stream);
 			}
 

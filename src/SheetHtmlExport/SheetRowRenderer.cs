@@ -20,7 +20,7 @@ namespace SheetHtmlExport
         Aspose.Cells.Row row;
         int rowCount;
         WorksheetHtmlExport.SheetExporter sheetExporter;
-        HtmlExport4.HtmlWorkbookExporter workbookExporter;
+        HtmlWorkbookExport.HtmlWorkbookExporter workbookExporter;
         ExcelExport.TextMeasure.TextMeasurer textMeasurer;
         internal bool IncludeAllStyles;
         Aspose.Cells.HtmlSaveOptions saveOptions;
@@ -33,7 +33,7 @@ namespace SheetHtmlExport
         /// row until SetRowCount joins the empty rows after it. Text that runs past its columns is
         /// clipped as the sheet shows it.
         /// </summary>
-        internal SheetRowRenderer(HtmlExport4.HtmlWorkbookExporter exporter, WorksheetHtmlExport.SheetExporter sheetExporter, Aspose.Cells.Row row, int rowIndex, Aspose.Cells.HtmlSaveOptions saveOptions, string imagePathPrefix)
+        internal SheetRowRenderer(HtmlWorkbookExport.HtmlWorkbookExporter exporter, WorksheetHtmlExport.SheetExporter sheetExporter, Aspose.Cells.Row row, int rowIndex, Aspose.Cells.HtmlSaveOptions saveOptions, string imagePathPrefix)
         {
             this.workbookExporter = exporter;
             this.sheetExporter = sheetExporter;

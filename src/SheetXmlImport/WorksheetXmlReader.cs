@@ -2,7 +2,7 @@ using System.Collections;
 using System.Xml;
 using Aspose.Cells;
 using App.CellFormatting;
-using WorkbookExport4;
+using SheetImportRegistry;
 
 
 namespace SheetXmlImport
@@ -649,7 +649,7 @@ namespace SheetXmlImport
         /// Sets on a style what a differential format gives: its font, number format, fill,
         /// alignment, protection and borders.
         /// </summary>
-        internal static void ApplyDifferentialStyle(Style style, Spreadsheet.Xml2.CellStyleInfo info)
+        internal static void ApplyDifferentialStyle(Style style, Spreadsheet.StylesPart.CellStyleInfo info)
         {
             if (info.Font != null)
                 info.Font.ApplyToStyle(style);

@@ -55,7 +55,7 @@ namespace SpreadsheetImport
 				do
 				{
 					ReadRecord (rdr);
-					BiffRecords2.StringRecord format = new BiffRecords2.StringRecord ();
+					NumberFormatRecords.StringRecord format = new NumberFormatRecords.StringRecord ();
 					format.gk1NnpXI7 (recordData);
 					worksheets.method_55 ().Add (format);
 					ushort formatIndex = BitConverter.ToUInt16 (recordData, 0);

@@ -9,9 +9,9 @@ namespace SpreadsheetPackageReader
     /// </summary>
     class PackageReader
     {
-        WorkbookExport4.WorksheetRegistry registry;
+        SheetImportRegistry.WorksheetRegistry registry;
         ArrayList entries;
-        internal PackageReader(WorkbookExport4.WorksheetRegistry a)
+        internal PackageReader(SheetImportRegistry.WorksheetRegistry a)
         {
             registry=a;
             // Entries are added to this shared list, which is owned by the registry, so parsed

@@ -5,12 +5,12 @@ namespace SpreadsheetReading
 {
     internal class WorkbookReader
     {
-        WorkbookExport4.WorksheetRegistry registry;
+        SheetImportRegistry.WorksheetRegistry registry;
 
         string mainNamespace;
         string relationshipNamespace;
         
-		internal WorkbookReader(WorkbookExport4.WorksheetRegistry a)
+		internal WorkbookReader(SheetImportRegistry.WorksheetRegistry a)
         {
             Runtime3.Bootstrap.Initialize();
             registry = a;

@@ -8,7 +8,7 @@ using Attributes;
 using Resources2;
 using Runtime3;
 using UmCipL9NiXICDjpC1tn;
-using WorkbookExport4;
+using SheetImportRegistry;
 using SheetXmlImport;
 
 namespace SpreadsheetTableReading

@@ -11,7 +11,7 @@ namespace StyleForwarding
 		/// The writer of a save whose cells come from a light-cells provider; the strings of the
 		/// workbook's table come before those that the written cells add.
 		/// </summary>
-		internal LightDataWriter(SpreadsheetExport4.WorkbookPackager packager, LightCellsDataProvider dataProvider)
+		internal LightDataWriter(WorkbookPackageWriting.WorkbookPackager packager, LightCellsDataProvider dataProvider)
 		{
 			this.packager = packager;
 			this.dataProvider = dataProvider;
@@ -26,7 +26,7 @@ namespace StyleForwarding
 			this.packager.PartWriter.RegisterStyle(style, index);
 		}
 
-		private SpreadsheetExport4.WorkbookPackager packager;
+		private WorkbookPackageWriting.WorkbookPackager packager;
 
 		private LightCellsDataProvider dataProvider;
 	}

@@ -13,7 +13,7 @@ namespace StyleSerialization
 	/// </summary>
 	internal class StyleSheet
 	{
-		internal static StyleSheet Build(SpreadsheetExport4.WorkbookPackager packager)
+		internal static StyleSheet Build(WorkbookPackageWriting.WorkbookPackager packager)
 		{
 			StyleSheet styleSheet = null;
 			CellStyles.StyleCollection styles = null;
@@ -212,7 +212,7 @@ namespace StyleSerialization
 			return (short)num;
 		}
 
-		internal static StyleSheet Create(SpreadsheetExport4.WorkbookPackager packager)
+		internal static StyleSheet Create(WorkbookPackageWriting.WorkbookPackager packager)
 		{
 			return Build(packager);
 		}
@@ -264,6 +264,6 @@ namespace StyleSerialization
 
 		internal Hashtable styleIndexMap;
 
-		private SpreadsheetExport4.WorkbookPackager packager;
+		private WorkbookPackageWriting.WorkbookPackager packager;
 	}
 }

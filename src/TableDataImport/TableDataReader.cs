@@ -1,6 +1,6 @@
 using System;
 using System.Xml;
-using WorkbookExport4;
+using SheetImportRegistry;
 using Tco33Q5TBsridASiChX;
 using Pivot.Cache;
 using ez;

@@ -18,7 +18,7 @@ namespace UmCipL9NiXICDjpC1tn
 
 		private ArrayList oleEntries = new ArrayList();
 
-		internal SheetContext(WorkbookExport4.WorksheetRegistry registry, Aspose.Cells.Worksheet worksheet)
+		internal SheetContext(SheetImportRegistry.WorksheetRegistry registry, Aspose.Cells.Worksheet worksheet)
 		{
 			this.Registry = registry;
 			this.Worksheet = worksheet;
@@ -26,14 +26,14 @@ namespace UmCipL9NiXICDjpC1tn
 
 		// ----- the sheet and its loader -----
 
-		internal WorkbookExport4.WorksheetRegistry Registry { get; set; }
+		internal SheetImportRegistry.WorksheetRegistry Registry { get; set; }
 
-		internal WorkbookExport4.WorksheetRegistry Xpqj2LBtv
+		internal SheetImportRegistry.WorksheetRegistry Xpqj2LBtv
 		{
 			get { return this.Registry; }
 		}
 
-		internal WorkbookExport4.WorksheetRegistry LoadContext
+		internal SheetImportRegistry.WorksheetRegistry LoadContext
 		{
 			get { return this.Registry; }
 		}

@@ -8,9 +8,9 @@ namespace ValidationExport
 	{
         LinkModel.LinkTarget tableInfo;
 
-        SpreadsheetExport4.WorkbookPackager worksheet;
+        WorkbookPackageWriting.WorkbookPackager worksheet;
 
-        internal DataValidationWriter(SpreadsheetExport4.WorkbookPackager sheet, LinkModel.LinkTarget table)
+        internal DataValidationWriter(WorkbookPackageWriting.WorkbookPackager sheet, LinkModel.LinkTarget table)
         {
             worksheet = sheet; tableInfo = table;
         }

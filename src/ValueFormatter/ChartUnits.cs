@@ -457,7 +457,7 @@ namespace ValueFormatter
             ArrayList records = worksheets.method_55();
             for (int i = 0; i < records.Count; i++)
             {
-                BiffRecords2.StringRecord record = (BiffRecords2.StringRecord)records[i];
+                NumberFormatRecords.StringRecord record = (NumberFormatRecords.StringRecord)records[i];
                 lj.SheetEntry entry = new lj.SheetEntry();
                 entry.ncvNJrB6V = record.Flags();
                 entry.kJAZvga2x = record.Text();

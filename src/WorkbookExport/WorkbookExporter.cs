@@ -62,7 +62,7 @@ namespace WorkbookExport
 		    WorkbookXmlExport.WorkbookXmlWriter bookWriter = new WorkbookXmlExport.WorkbookXmlWriter(Model);
 		    bookWriter.WriteDocument(Entries, archive);
 
-			WorkbookXmlExport2.WorkbookXmlWriter partWriter = new WorkbookXmlExport2.WorkbookXmlWriter(Model);
+			SettingsDocumentExport.WorkbookXmlWriter partWriter = new SettingsDocumentExport.WorkbookXmlWriter(Model);
 			partWriter.WriteDocument(Entries, archive);
 
 			// 図形のコンテンツの内容を作成する。

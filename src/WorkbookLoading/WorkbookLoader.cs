@@ -12,7 +12,7 @@ namespace WorkbookLoading
     class WorkbookLoader
     {
         private Workbook workbook;
-        private WorkbookExport4.WorksheetRegistry registry;
+        private SheetImportRegistry.WorksheetRegistry registry;
 
         private ez.PackageArchive archive;
         private GDDrcOsXDsiG5BlrDkh.CellFormatResolver formatResolver;
@@ -20,7 +20,7 @@ namespace WorkbookLoading
         internal WorkbookLoader(Workbook workbook)
         {
             this.workbook = workbook;
-            this.registry = new WorkbookExport4.WorksheetRegistry(workbook);
+            this.registry = new SheetImportRegistry.WorksheetRegistry(workbook);
             this.archive = workbook.LoadState.Source.Archive;
         }
 
@@ -557,7 +557,7 @@ namespace WorkbookLoading
             string id = "xl/loadingProgress.xml";
             if (this.archive.IndexOf(id, true) != -1)
             {
-                Spreadsheet.Xml2.WorkbookReader xsc = new Spreadsheet.Xml2.WorkbookReader(this.registry);
+                Spreadsheet.StylesPart.WorkbookReader xsc = new Spreadsheet.StylesPart.WorkbookReader(this.registry);
                 XmlTextReader xr = OpenReader(this.archive, id);
                 xsc.ReadWorkbook(xr);
                 xr.Close();
@@ -1239,7 +1239,7 @@ namespace WorkbookLoading
             Worksheet ws = sourceShape.GetWorksheet();
             // A fresh registry and sheet context are used so that this import does not touch the
             // workbook's load-time state.
-            WorkbookExport4.WorksheetRegistry registry = new WorkbookExport4.WorksheetRegistry(workbook);
+            SheetImportRegistry.WorksheetRegistry registry = new SheetImportRegistry.WorksheetRegistry(workbook);
             UmCipL9NiXICDjpC1tn.SheetContext csh = new UmCipL9NiXICDjpC1tn.SheetContext(registry, ws);
             ChartDrawingImport.DrawingImporter drawingParser
                 = new ChartDrawingImport.DrawingImporter(csh, doc, relationTable, archive);

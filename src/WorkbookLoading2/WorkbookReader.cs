@@ -7,10 +7,10 @@ namespace WorkbookLoading2
 {
 	internal class WorkbookReader
 	{
-		private WorkbookExport4.WorksheetRegistry registry;
+		private SheetImportRegistry.WorksheetRegistry registry;
 		private Hashtable references;
 		private String rootNamespace;
-		internal WorkbookReader(WorkbookExport4.WorksheetRegistry registry, Hashtable references)
+		internal WorkbookReader(SheetImportRegistry.WorksheetRegistry registry, Hashtable references)
 		{
 			// Runs before the fields are set, once for each reader that is built.
 			Runtime3.Bootstrap.Initialize();

@@ -12,7 +12,7 @@ namespace WorkbookLoading3
         private const int NameDefineRecord = 159;
 
         internal Aspose.Cells.Workbook workbook;
-        internal WorkbookExport4.WorksheetRegistry loadContext;
+        internal SheetImportRegistry.WorksheetRegistry loadContext;
         internal ez.PackageArchive package;
 
         internal static System.Xml.XmlTextReader
@@ -45,7 +45,7 @@ namespace WorkbookLoading3
             Runtime3.Bootstrap.Initialize();
 
             workbook = a;
-            loadContext = new WorkbookExport4.WorksheetRegistry(a);
+            loadContext = new SheetImportRegistry.WorksheetRegistry(a);
             package = a.InternalData.Source.Package;
         }
 
@@ -505,8 +505,8 @@ namespace WorkbookLoading3
                     Descriptors.ReferenceInfo)sheetImgs[i];
                 string u = "\x00C1\x0434\x01B6\x0209\x00FA\x0258\x026F\x0287\x02AC\x010B" + System.IO.Path.GetFileName(oEntry.Path);
 
-                PivotTableImport2.PivotTableLoader
-                    imageLoader = new PivotTableImport2.PivotTableLoader(
+                XlsbPivotTables.PivotTableLoader
+                    imageLoader = new XlsbPivotTables.PivotTableLoader(
                     this);
 
                 BinaryStreams.VarIntReader imgEntry = ReadEntryBytes(a, u);
@@ -553,8 +553,8 @@ namespace WorkbookLoading3
                 string str = "\x00C1\x0436\x01B6\x0209\x00F4\x0219\x01C6\x0270\x027E\x0153\x0285\x0133\x00F0\x0255\x0209\x02AE\x0110\x00F4\x021B\x01B6\x0198" + System.
                     IO.Path.GetFileName(oEntry.Path);
 
-                Spreadsheet.Import2.TableReader
-                    oleLoader = new Spreadsheet.Import2.TableReader(this);
+                Spreadsheet.XlsbTableImport.TableReader
+                    oleLoader = new Spreadsheet.XlsbTableImport.TableReader(this);
 
                 oleLoader.ReadTable(sheet,
                     ReadEntryBytes(a, 

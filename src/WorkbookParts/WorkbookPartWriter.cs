@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Xml;
 using System.Text;
-using SpreadsheetExport4;
+using WorkbookPackageWriting;
 using Aspose.Cells;
 
 namespace WorkbookParts

@@ -10,7 +10,7 @@ using Conversions;
 using Descriptors;
 using FontNames;
 using Resources2;
-using WorkbookExport4;
+using SheetImportRegistry;
 using WorkbookStateHost;
 using WorksheetCellTracking;
 

@@ -26,7 +26,7 @@ using Resources2;
 using Spreadsheet.Biff;
 using Tco33Q5TBsridASiChX;
 using uYwMDInW00hJ0Z3fQ1g;
-using WorkbookExport3;
+using WorkbookGlobalsExport;
 using Worksheets.Records;
 using Entries;
 using static Resources2.FeatureFlags;

@@ -61,7 +61,7 @@ namespace WorkbookXmlExport
             // above.
             WriteFonts();
             WriteSchema();
-            WorkbookExport5.WorkbookXmlWriter transformer1 = new WorkbookExport5.WorkbookXmlWriter(this.exporter);
+            SheetOptionsExport.WorkbookXmlWriter transformer1 = new SheetOptionsExport.WorkbookXmlWriter(this.exporter);
             transformer1.WriteWorkbook(writer);
             HeaderFooterWriter transformer2 = new HeaderFooterWriter(this.exporter);
             transformer2.WriteHeaderFooter(writer);

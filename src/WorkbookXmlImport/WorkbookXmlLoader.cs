@@ -8,7 +8,7 @@ using FormatExtensions;
 using FormatModel;
 using Resources2;
 using Runtime3;
-using WorkbookExport4;
+using SheetImportRegistry;
 using XmlHelpers;
 using MfRD4wdgxVrNT5Uajwn;
 using O8ckMcKXa8sRVaDJCME;

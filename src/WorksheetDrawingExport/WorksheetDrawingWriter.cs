@@ -13,7 +13,7 @@ using RichTextFormatting;
 using Runtime3;
 using Spreadsheet.Biff.Writers;
 using tI7KrWAu8oiGkpTAkfD;
-using Records8;
+using ContinueRecords;
 
 namespace WorksheetDrawingExport
 {

@@ -9,9 +9,9 @@ namespace WorksheetExport
     using Resources2;
     using Runtime3;
     using Spreadsheet.RichText;
-    using SpreadsheetExport4;
+    using WorkbookPackageWriting;
     using System.Collections;
-    using WorkbookXmlExport3;
+    using StylesPartExport;
     using uahfRvn25aZJ3OLHCRH;
     using XObPKxfnwRXUno0GYFO;
     using Worksheet2 = TpYcYGfvjvRZEyurMVU.Worksheet2;

@@ -10,7 +10,7 @@ using Aspose.Cells.Drawing;
 using Aspose.Cells.Rendering;
 using CellAreas;
 using Drawing.Anchors;
-using HtmlExport4;
+using HtmlWorkbookExport;
 using HtmlWriting;
 using ms;
 using N9gPy8NZrHjf1mla7XHl;

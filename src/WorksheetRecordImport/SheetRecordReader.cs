@@ -6,7 +6,7 @@ namespace WorksheetRecordImport {
     using cp7P1LOzU30xk47Og5x;
     using Fqmw8a5l2GcDkN5QdcT;
     using UmCipL9NiXICDjpC1tn;
-    using WorkbookExport4;
+    using SheetImportRegistry;
     using WorkbookLoading3;
 
     internal class SheetRecordReader

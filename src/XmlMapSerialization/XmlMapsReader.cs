@@ -3,14 +3,14 @@ using Aspose.Cells;
 using System.Data;
 using App.CellFormatting;
 using System.Text;
-using WorkbookExport4; 
+using SheetImportRegistry; 
 namespace XmlMapSerialization
 {
 	internal class XmlMapsReader
 	{
   WorksheetRegistry worksheetRegistry;
   string rootNamespace;
-		internal XmlMapsReader(WorkbookExport4.WorksheetRegistry a)
+		internal XmlMapsReader(SheetImportRegistry.WorksheetRegistry a)
 		{
     Runtime3.Bootstrap.Initialize();
     worksheetRegistry = a;

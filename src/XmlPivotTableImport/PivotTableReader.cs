@@ -7,7 +7,7 @@ using Aspose.Cells.Drawing;
 using Aspose.Cells.Pivot;
 using App.CellFormatting;
 using Resources2;
-using WorkbookExport4;
+using SheetImportRegistry;
 using UmCipL9NiXICDjpC1tn;
 using gp;
 using YPY40EDHT7tr3HCU0Vj;

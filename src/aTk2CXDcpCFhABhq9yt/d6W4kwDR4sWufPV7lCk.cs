@@ -12,7 +12,7 @@ namespace aTk2CXDcpCFhABhq9yt
 
         private Aspose.Cells.Workbook workbook;
 
-        internal d6W4kwDR4sWufPV7lCk(SpreadsheetExport4.WorkbookPackager packager)
+        internal d6W4kwDR4sWufPV7lCk(WorkbookPackageWriting.WorkbookPackager packager)
         {
             this.workbook = packager.Workbook;
         }

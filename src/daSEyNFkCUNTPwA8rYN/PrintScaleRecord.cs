@@ -34,7 +34,7 @@ namespace daSEyNFkCUNTPwA8rYN
 			{
 				return;
 			}
-			Records8.ContinueRecord.WriteSplit(writer, method_1(), bzz);
+			ContinueRecords.ContinueRecord.WriteSplit(writer, method_1(), bzz);
 		}
 	}
 }

@@ -34,7 +34,7 @@ namespace eUJADVFvLr4VnQeiGl9
 		/// </summary>
 		internal void eTONKwuqd(BiffStreams.RecordWriter2 writer)
 		{
-			Records8.ContinueRecord.WriteSplit(writer, method_1(), bzz);
+			ContinueRecords.ContinueRecord.WriteSplit(writer, method_1(), bzz);
 		}
 	}
 }

@@ -10,7 +10,7 @@ using bl;
 using Charting.Formatting;
 using tP6CR2uzsG1IBb3Rd2x;
 using UmCipL9NiXICDjpC1tn;
-using WorkbookExport4;
+using SheetImportRegistry;
 
 namespace fr
 {

@@ -9,7 +9,7 @@ namespace iUOKeSRXTPUoRrmmZlf
     /// </summary>
     internal class Worksheet2
     {
-        private SpreadsheetExport4.WorkbookPackager packager;
+        private WorkbookPackageWriting.WorkbookPackager packager;
         private Worksheet worksheet;
         private int sheetIndex;
         private int number;
@@ -41,7 +41,7 @@ namespace iUOKeSRXTPUoRrmmZlf
         internal ShapeModel.ChartLookup Cl5XTMXnW;
         internal ND0m8jX9OHVasYYjFqZ.T7gLibX5psXxjNA7Xx1 QGTaUJ6Zy;
 
-        internal Worksheet2(SpreadsheetExport4.WorkbookPackager packager, Worksheet worksheet, int sheetIndex, int partNumber)
+        internal Worksheet2(WorkbookPackageWriting.WorkbookPackager packager, Worksheet worksheet, int sheetIndex, int partNumber)
         {
             this.packager = packager;
             this.worksheet = worksheet;
@@ -78,7 +78,7 @@ namespace iUOKeSRXTPUoRrmmZlf
         /// <summary>
         /// The package the workbook was read from, which the parts kept as read come from.
         /// </summary>
-        internal SpreadsheetExport4.WorkbookPackager DH6604WKh => packager;
+        internal WorkbookPackageWriting.WorkbookPackager DH6604WKh => packager;
 
         internal bool WKAdlFRJt()
         {

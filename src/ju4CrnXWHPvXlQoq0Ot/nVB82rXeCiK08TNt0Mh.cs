@@ -40,7 +40,7 @@ namespace ju4CrnXWHPvXlQoq0Ot
         /// Writes the content types part of the package: a default entry for each extension and
         /// an override for each part that the packager lists, in its order.
         /// </summary>
-        internal static void epv(SpreadsheetExport4.WorkbookPackager packager, XmlTextWriter writer)
+        internal static void epv(WorkbookPackageWriting.WorkbookPackager packager, XmlTextWriter writer)
         {
             writer.WriteStartDocument(true);
             writer.WriteStartElement("Types", ContentTypesNamespace);

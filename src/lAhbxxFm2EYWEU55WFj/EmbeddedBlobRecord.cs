@@ -57,7 +57,7 @@ namespace lAhbxxFm2EYWEU55WFj
 
 		internal override void WriteTo(BiffStreams.RecordWriter2 writer)
 		{
-			Records8.ContinueRecord.WriteSplit(writer, method_1(), bzz);
+			ContinueRecords.ContinueRecord.WriteSplit(writer, method_1(), bzz);
 		}
 	}
 }

@@ -25,13 +25,13 @@ namespace nNrJ00D4rwlwf3oxN4d
 		/// </summary>
 		internal void g5yuDPmeE(Stream stream)
 		{
-			HtmlExport4.HtmlWorkbookExporter exporter = new HtmlExport4.HtmlWorkbookExporter(workbook, options, stream);
-			HtmlExport2.HtmlWorkbookWriter writer = new HtmlExport2.HtmlWorkbookWriter(exporter, "");
+			HtmlWorkbookExport.HtmlWorkbookExporter exporter = new HtmlWorkbookExport.HtmlWorkbookExporter(workbook, options, stream);
+			HtmlWorkbookPages.HtmlWorkbookWriter writer = new HtmlWorkbookPages.HtmlWorkbookWriter(exporter, "");
 			writer.SaveAsHtml(null, null, "", null, null, options);
 			if (exporter.IsMultipleSheets() && exporter.StreamProvider != null)
 			{
 				for (int i = 0; i < exporter.Sheets.Count; i++)
-					new SpreadsheetExport2.WorksheetHtmlWriter(exporter, i, "").WriteSheet(null, null, "", null, null, options);
+					new WorksheetHtmlWriting.WorksheetHtmlWriter(exporter, i, "").WriteSheet(null, null, "", null, null, options);
 				// The font package file of the sheets is written behind hidden flag 23156.
 				new FontExport.FontPackageWriter(exporter).Write(null, null, "", null, null);
 			}

@@ -10,10 +10,10 @@ namespace ny
     /// </summary>
     internal class rj
     {
-        private SpreadsheetExport4.WorkbookPackager packager;
+        private WorkbookPackageWriting.WorkbookPackager packager;
         private Aspose.Cells.QueryTable queryTable;
 
-        internal rj(SpreadsheetExport4.WorkbookPackager packager, Aspose.Cells.QueryTable queryTable)
+        internal rj(WorkbookPackageWriting.WorkbookPackager packager, Aspose.Cells.QueryTable queryTable)
         {
             this.packager = packager;
             this.queryTable = queryTable;

@@ -16,7 +16,7 @@ namespace qOJPXA500y1eMt6uaJJ
 		/// The part's bytes are handed to TD2NIffpX; of the loader's context only the cache that
 		/// the records fill is kept.
 		/// </summary>
-		internal ExternalCacheLoader(WorkbookLoading3.WorkbookLoader loader, WorkbookExport4.WorksheetRegistry registry, PivotTableData cache, string path, ez.PackageArchive archive)
+		internal ExternalCacheLoader(WorkbookLoading3.WorkbookLoader loader, SheetImportRegistry.WorksheetRegistry registry, PivotTableData cache, string path, ez.PackageArchive archive)
 		{
 			this.cache = cache;
 		}

@@ -20,7 +20,7 @@ namespace ueaUORF0wERF1cJEnV5
 		{
 			ICollection areas = range.GetAreas();
 			byte[] descriptor = range.SecurityDescriptor;
-			int length = 27 + 8 * areas.Count + 8 + Records8.ContinueRecord.GetStringSize(range.Name);
+			int length = 27 + 8 * areas.Count + 8 + ContinueRecords.ContinueRecord.GetStringSize(range.Name);
 			if (descriptor != null)
 			{
 				length += descriptor.Length;
@@ -46,7 +46,7 @@ namespace ueaUORF0wERF1cJEnV5
 			offset += 4;
 			Array.Copy(BitConverter.GetBytes((ushort)range.GetPasswordHash()), 0, bzz, offset, 2);
 			offset += 4;
-			Records8.ContinueRecord.PutString(bzz, ref offset, range.Name);
+			ContinueRecords.ContinueRecord.PutString(bzz, ref offset, range.Name);
 			if (descriptor != null)
 			{
 				Array.Copy(descriptor, 0, bzz, offset, descriptor.Length);

@@ -17,11 +17,11 @@ namespace uxwbamN52YSZnLa5Xvxf
     /// </summary>
     internal class pixttBN5U79RgHUyAy0J
     {
-        private SpreadsheetExport4.WorkbookPackager packager;
+        private WorkbookPackageWriting.WorkbookPackager packager;
         private Workbook workbook;
         private string relationshipNamespace;
 
-        internal pixttBN5U79RgHUyAy0J(SpreadsheetExport4.WorkbookPackager packager)
+        internal pixttBN5U79RgHUyAy0J(WorkbookPackageWriting.WorkbookPackager packager)
         {
             this.packager = packager;
             this.workbook = packager.Workbook;

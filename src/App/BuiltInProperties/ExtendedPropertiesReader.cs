@@ -3,7 +3,7 @@ using System.Xml;
 using Aspose.Cells;
 using Aspose.Cells.Properties;
 using App.CellFormatting;
-using WorkbookExport4;
+using SheetImportRegistry;
 
 namespace App.BuiltInProperties
 {

@@ -4,7 +4,7 @@ using System.Globalization;
 using Aspose.Cells;
 using Aspose.Cells.Properties;
 using App.CellFormatting;
-using WorkbookExport4;
+using SheetImportRegistry;
 
 namespace App.DocumentProperties
 {

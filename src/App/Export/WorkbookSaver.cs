@@ -13,12 +13,12 @@ namespace App.Export
 		private Aspose.Cells.Workbook workbook;
 		private System.IO.Stream outputStream;
 		private Packaging.PackageArchive archive;
-		private SpreadsheetExport4.WorkbookPackager packager;
+		private WorkbookPackageWriting.WorkbookPackager packager;
 		private bool isMacroEnabled;
 		private ez.PackageArchive sourceArchive;
 		private Aspose.Cells.FileFormatType fileFormat;
 		private Aspose.Cells.OoxmlSaveOptions saveOptions;
-		private WorkbookXmlExport3.WorkbookXmlWriter workbookWriter;
+		private StylesPartExport.WorkbookXmlWriter workbookWriter;
 		// Writes the parts of a binary package (packager.UsesNewFormat false).
 		private nqjBlVr2XhGFshXktfr.ChunkSerializer serializer = new nqjBlVr2XhGFshXktfr.ChunkSerializer();
 
@@ -78,7 +78,7 @@ namespace App.Export
 					WriteRootRelationships();
 					WritePivotCaches();
 
-					workbookWriter = new WorkbookXmlExport3.WorkbookXmlWriter(workbook , packager.PartWriter);
+					workbookWriter = new StylesPartExport.WorkbookXmlWriter(workbook , packager.PartWriter);
 					WriteSheets();
 					WriteStylesPart();
 					WriteWorksheetXml();
@@ -416,7 +416,7 @@ namespace App.Export
 
 				string constA = FeatureFlags.IUuZohKNx(679238) + ws.eka.BXp606pKd;
 
-				SpreadsheetExport3.ShapeXmlWriter emrw = new SpreadsheetExport3.ShapeXmlWriter(ws);
+				VmlPartExport.ShapeXmlWriter emrw = new VmlPartExport.ShapeXmlWriter(ws);
 				emrw.Export(archive , constA);
 
 				string fileStr = FeatureFlags.IUuZohKNx(679266);
@@ -986,7 +986,7 @@ namespace App.Export
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681378);
 			if(!packager.UsesNewFormat)
 			{
-				new WorkbookExport2.WorkbookWriter(serializer, packager).WriteEntry(System.IO.Path.ChangeExtension(constSrcPartsA, packager.FileSuffix), archive);
+				new XlsbWorkbookExport.WorkbookWriter(serializer, packager).WriteEntry(System.IO.Path.ChangeExtension(constSrcPartsA, packager.FileSuffix), archive);
 				return;
 			}
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
@@ -1485,7 +1485,7 @@ namespace App.Export
 				workbook.ati.Package.eeq();
 				sourceArchive = workbook.ati.Package.Obo86LMKT;
 			}
-			packager = new SpreadsheetExport4.WorkbookPackager(workbook, sourceArchive, isMacroEnabled, fileFormat);
+			packager = new WorkbookPackageWriting.WorkbookPackager(workbook, sourceArchive, isMacroEnabled, fileFormat);
 			// A workbook with no sheet parts cannot be saved. The exception is thrown before the
 			// archive is created, so nothing has been written to the stream yet.
 			if(packager.SheetParts.Count == 0)

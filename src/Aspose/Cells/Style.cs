@@ -857,7 +857,7 @@ namespace Aspose.Cells
 			{
 				for (int i = 0; i < worksheets.method_55().Count; i++)
 				{
-					BiffRecords2.StringRecord record = (BiffRecords2.StringRecord)worksheets.method_55()[i];
+					NumberFormatRecords.StringRecord record = (NumberFormatRecords.StringRecord)worksheets.method_55()[i];
 					if (record.Flags() == format && record.Text() != null && record.Text() != "")
 					{
 						custom = record.Text();

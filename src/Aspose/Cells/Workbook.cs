@@ -45,7 +45,7 @@ namespace Aspose.Cells
 
         private bool cellIndexPresent;
 
-        private SpreadsheetExport4.WorkbookPackager packager;
+        private WorkbookPackageWriting.WorkbookPackager packager;
 
         private byte[] connectionData;
 
@@ -178,7 +178,7 @@ namespace Aspose.Cells
             }
             if (new System.IO.StreamReader(new System.IO.MemoryStream(head, 0, read)).ReadToEnd().TrimStart().StartsWith("<"))
             {
-                new SheetXmlImport2.WorkbookXmlLoader().Load(stream, this);
+                new SpreadsheetMlImport.WorkbookXmlLoader().Load(stream, this);
                 return;
             }
             if (read < 4 || head[0] != 0x50 || head[1] != 0x4B || head[2] != 3 || head[3] != 4)
@@ -656,8 +656,8 @@ namespace Aspose.Cells
             HtmlExport.MhtmlExporter archive = new HtmlExport.MhtmlExporter(parts, encoding);
             HtmlWriting.HtmlWriter writer = archive.BeginPage(boundary.Substring(2));
             writer.SaveFormat = SaveFormat.MHtml;
-            HtmlExport4.HtmlWorkbookExporter exporter = new HtmlExport4.HtmlWorkbookExporter(this, options, parts);
-            new HtmlExport2.HtmlWorkbookWriter(exporter, "").SaveAsHtml(writer, boundary, "", null, null, options);
+            HtmlWorkbookExport.HtmlWorkbookExporter exporter = new HtmlWorkbookExport.HtmlWorkbookExporter(this, options, parts);
+            new HtmlWorkbookPages.HtmlWorkbookWriter(exporter, "").SaveAsHtml(writer, boundary, "", null, null, options);
             archive.WriteSection(boundary, true);
             archive.WriteMhtml(stream, new System.IO.MemoryStream(parts.ToArray()), encoding, boundary);
         }
@@ -920,7 +920,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The packager of the package save under way.
         /// </summary>
-        internal void SetPackager(SpreadsheetExport4.WorkbookPackager packager)
+        internal void SetPackager(WorkbookPackageWriting.WorkbookPackager packager)
         {
             this.packager = packager;
         }

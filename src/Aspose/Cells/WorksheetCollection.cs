@@ -715,9 +715,9 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The custom number format record of that id, or null.
 		/// </summary>
-		internal BiffRecords2.StringRecord GetFormatRecord(int id)
+		internal NumberFormatRecords.StringRecord GetFormatRecord(int id)
 		{
-			foreach (BiffRecords2.StringRecord record in this.formatRecords)
+			foreach (NumberFormatRecords.StringRecord record in this.formatRecords)
 			{
 				if (record.Flags() == id)
 				{
@@ -748,7 +748,7 @@ namespace Aspose.Cells
 
 		internal string GikXRCuE1(short id)
 		{
-			BiffRecords2.StringRecord record = GetFormatRecord(id);
+			NumberFormatRecords.StringRecord record = GetFormatRecord(id);
 			if (record != null && record.Text() != null)
 			{
 				return record.Text();

@@ -69,14 +69,14 @@ namespace Excel.Filters
             {
                 if (!(obj is DateTimeGroupItem))
                 {
-                    Records5.FilterItemRecord itemRecord = new Records5.FilterItemRecord();
+                    FilterItemRecords.FilterItemRecord itemRecord = new FilterItemRecords.FilterItemRecord();
                     itemRecord.dZdN7yU7F(a, obj);
                     childRecords[index5++] = itemRecord;
                 }
             }
             if (multipleFilterCollection.MatchBlank)
             {
-                Records5.FilterItemRecord itemRecord = new Records5.FilterItemRecord();
+                FilterItemRecords.FilterItemRecord itemRecord = new FilterItemRecords.FilterItemRecord();
                 itemRecord.sbXuhuErV(a);
                 childRecords[index5++] = itemRecord;
             }
@@ -84,7 +84,7 @@ namespace Excel.Filters
             {
                 if (obj is DateTimeGroupItem)
                 {
-                    Records5.FilterItemRecord itemRecord = new Records5.FilterItemRecord();
+                    FilterItemRecords.FilterItemRecord itemRecord = new FilterItemRecords.FilterItemRecord();
                     itemRecord.v3kZoDqdT(a, (DateTimeGroupItem)obj);
                     childRecords[index5++] = itemRecord;
                 }

@@ -6,7 +6,7 @@ namespace ExcelExport.Styles
     using Aspose.Cells;
     using App.CellFormatting;
     using CellStyles;
-    using HtmlExport4;
+    using HtmlWorkbookExport;
     using HtmlWriting;
     using Resources2;
     using ms;

@@ -71,7 +71,7 @@ namespace Pivot.CacheRecords
 							else if (i % recordNumforPerContinue == 0)
 							{
 								//Create a new Continute
-								Records8.ContinueRecord ff = new Records8.ContinueRecord();
+								ContinueRecords.ContinueRecord ff = new ContinueRecords.ContinueRecord();
 
 								int iSurplusItems = aa.Count - i;//The current number of lines
 								int recordLen = (iSurplusItems > recordNumforPerContinue ? recordNumforPerContinue : iSurplusItems) * sSize;
@@ -117,7 +117,7 @@ namespace Pivot.CacheRecords
 								}
 
 								//Create a new CONTINUTE entry
-								Records8.ContinueRecord ff = new Records8.ContinueRecord();
+								ContinueRecords.ContinueRecord ff = new ContinueRecords.ContinueRecord();
 								// The next record begins with the rest of the split row, so its
 								// capacity for whole rows and the new leftover are recomputed from
 								// 8224 minus that part.
@@ -181,7 +181,7 @@ namespace Pivot.CacheRecords
 			//Write CONTINUE records
 			if (continueRecords != null)
 			{
-				foreach (Records8.ContinueRecord fff in continueRecords)
+				foreach (ContinueRecords.ContinueRecord fff in continueRecords)
 					fff.WriteTo(ms);
 			}
 		}//End WriteToStream

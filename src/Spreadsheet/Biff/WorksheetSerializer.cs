@@ -755,7 +755,7 @@ namespace Spreadsheet.Biff
                             }
                         if (link.ScreenTip != null && link.ScreenTip != "")
                         {
-                            Records3.RangeTextWriter tipWriter = new Records3.RangeTextWriter();
+                            HyperlinkTooltipRecords.RangeTextWriter tipWriter = new HyperlinkTooltipRecords.RangeTextWriter();
                             tipWriter.WriteTextRecord(link.Area, link.ScreenTip);
                             if (offset + 4 + tipWriter.yUs9FpJg8().Length < buffer.Length)
                             {

@@ -11,7 +11,7 @@ namespace Spreadsheet.Import
     using ImageConversion;
     using LinkModel;
     using Streams;
-    using WorkbookExport4;
+    using SheetImportRegistry;
     using XmlMapSerialization;
     using B8VYxonXDH5hM8rfHAn;
     using Ba8Deppo7hPyOoe9GVx;

@@ -4,7 +4,7 @@ using System.Text;
 using Aspose.Cells;
 using Aspose.Cells.Tables;
 using Attributes;
-using BiffRecords2;
+using NumberFormatRecords;
 using EnumHolders;
 using ErrorValues;
 using Streams;

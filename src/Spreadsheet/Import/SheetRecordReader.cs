@@ -4,7 +4,7 @@ namespace Spreadsheet.Import
     using Aspose.Cells;
     using B8VYxonXDH5hM8rfHAn;
     using Ba8Deppo7hPyOoe9GVx;
-    using BiffRecords2;
+    using NumberFormatRecords;
     using ez;
     using gMgxfAniaRlluWxHmYg;
     using oWotTuf4kqinvL8QBa9;

@@ -12,7 +12,7 @@ using Fqmw8a5l2GcDkN5QdcT;
 using LinkModel;
 using NameModels;
 using UmCipL9NiXICDjpC1tn;
-using WorkbookExport4;
+using SheetImportRegistry;
 using WorkbookLoading3;
 using WorksheetCellTracking;
 using NameModels;

@@ -163,7 +163,7 @@ namespace WelsaTor.Tests.Engine
         /// <summary>The writer of a sheet's part, as the package saver makes it for a binary package.</summary>
         static WorkbookFiles.Export.WorksheetExporter SheetPart(Workbook book, int index = 0)
         {
-            var packager = new SpreadsheetExport4.WorkbookPackager(book, null, false, FileFormatType.Xlsb);
+            var packager = new WorkbookPackageWriting.WorkbookPackager(book, null, false, FileFormatType.Xlsb);
             return new WorkbookFiles.Export.WorksheetExporter(null, (iUOKeSRXTPUoRrmmZlf.Worksheet2)packager.SheetParts[index]);
         }
 
@@ -179,7 +179,7 @@ namespace WelsaTor.Tests.Engine
             Comment note = sheet.Comments[sheet.Comments.Add(2, 1)];
             note.Author = "Ann";
             note.GetTextShape().SetText("Check this");
-            var packager = new SpreadsheetExport4.WorkbookPackager(source, null, false, FileFormatType.Xlsb);
+            var packager = new WorkbookPackageWriting.WorkbookPackager(source, null, false, FileFormatType.Xlsb);
             byte[] part = WritePart(archive => new WorkbookFiles.Export.CommentExporter(null, new iUOKeSRXTPUoRrmmZlf.Worksheet2(packager, sheet, 0, 1)).Save("xl/comments1.bin", archive));
 
             Worksheet target = new Workbook().Worksheets[0];
@@ -202,7 +202,7 @@ namespace WelsaTor.Tests.Engine
         {
             Workbook book = new Workbook();
             book.Worksheets.TableStyles.AddTableStyle("Banded");
-            var packager = new SpreadsheetExport4.WorkbookPackager(book, null, false, FileFormatType.Xlsb);
+            var packager = new WorkbookPackageWriting.WorkbookPackager(book, null, false, FileFormatType.Xlsb);
 
             var records = Records(WritePart(archive => new NMerewXx7t0YZhGrdXO.StylesWriter(null, packager).Save("xl/styles.bin", archive)));
 

@@ -8,7 +8,7 @@ namespace Spreadsheet.Comments.Reader
 {
 	internal class CommentsReader
 	{
-		private WorkbookExport4.WorksheetRegistry _workbook;
+		private SheetImportRegistry.WorksheetRegistry _workbook;
 
 		private string _namespace;
 
@@ -22,7 +22,7 @@ namespace Spreadsheet.Comments.Reader
 		/// </summary>
 		private ArrayList _authors;
 
-		internal CommentsReader(WorkbookExport4.WorksheetRegistry workbook, UmCipL9NiXICDjpC1tn.SheetContext sheet)
+		internal CommentsReader(SheetImportRegistry.WorksheetRegistry workbook, UmCipL9NiXICDjpC1tn.SheetContext sheet)
 		{
 			this._workbook = workbook;
 			this._sheet = sheet;
@@ -256,7 +256,7 @@ namespace Spreadsheet.Comments.Reader
 				a.MoveToContent();
 				if (a.NodeType == XmlNodeType.Element && a.LocalName == Resources2.FeatureFlags.GetString(701526) && !a.IsEmptyElement)
 				{
-					run.Properties = Spreadsheet.Xml2.WorkbookReader.ReadFont(a, this._workbook, Resources2.FeatureFlags.GetString(701536));
+					run.Properties = Spreadsheet.StylesPart.WorkbookReader.ReadFont(a, this._workbook, Resources2.FeatureFlags.GetString(701536));
 				}
 				else if (a.NodeType == XmlNodeType.Element && a.LocalName == Resources2.FeatureFlags.GetString(701550) && !a.IsEmptyElement)
 				{

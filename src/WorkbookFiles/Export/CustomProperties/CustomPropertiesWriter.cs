@@ -18,14 +18,14 @@ namespace WorkbookFiles.Export.CustomProperties
 	class CustomPropertiesWriter
 	{
 		Aspose.Cells.Workbook workbook;
-		SpreadsheetExport4.WorkbookPackager packager;
+		WorkbookPackageWriting.WorkbookPackager packager;
 	
 		/// <summary>
 		/// Takes the workbook from the packager and keeps the packager itself; the writer reads the
 		/// workbook's content-type properties only when WriteCustomProperties runs, so changes made
 		/// to them before that call still show in the output.
 		/// </summary>
-		internal CustomPropertiesWriter(SpreadsheetExport4.WorkbookPackager input)
+		internal CustomPropertiesWriter(WorkbookPackageWriting.WorkbookPackager input)
 		{
 
             // Runtime3.Bootstrap.Initialize runs before either field is set, so anything it needs

@@ -1,0 +1,11 @@
+namespace TrendlineLists
+{
+    /// <summary>
+    /// Add takes a trendline type and returns an int, while the indexer yields base entries.
+    /// </summary>
+    internal interface IRecordList
+    {
+        g1tkZGtHhGTngB4dEkY.BaseEntry this[int index] { get; }
+        int Add(lUsRjatx78nxX6sO100.TrendlineType2 trendlineType);
+    }
+}

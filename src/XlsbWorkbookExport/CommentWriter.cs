@@ -1,0 +1,24 @@
+using System;
+using Fqmw8a5l2GcDkN5QdcT;
+
+namespace XlsbWorkbookExport
+{
+    /// <summary>
+    /// Writes a defined name of a link target.
+    /// </summary>
+    internal class CommentWriter : Kvt7D05LfOiETBonIxH.RecordBase
+    {
+        /// <summary>
+        /// The record of a name of a link target: the name, as the reader takes it back.
+        /// </summary>
+        internal CommentWriter(NameModels.Cell2 name)
+        {
+            RecordType = 361;
+            string text = name.GetName() ?? "";
+            byte[] data = new byte[4 + text.Length * 2];
+            int offset = 0;
+            RecordWriter2.dvoIq65sW(data, ref offset, text);
+            Data = data;
+        }
+    }
+}

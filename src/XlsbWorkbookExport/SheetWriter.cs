@@ -1,0 +1,33 @@
+using System;
+using Fqmw8a5l2GcDkN5QdcT;
+
+namespace XlsbWorkbookExport
+{
+    /// <summary>
+    /// Writes one sheet of a workbook.
+    /// </summary>
+    internal class SheetWriter : Kvt7D05LfOiETBonIxH.RecordBase
+    {
+        internal SheetWriter()
+        {
+            RecordType = 156;
+        }
+
+        /// <summary>
+        /// Builds the record of one sheet part in the workbook part: whether the sheet is hidden,
+        /// its position, the relationship id of its part and its name.
+        /// </summary>
+        internal void QSnNf1Eyw(iUOKeSRXTPUoRrmmZlf.Worksheet2 part)
+        {
+            string relationId = part.RelationId ?? "";
+            string name = part.Sheet.Name ?? "";
+            byte[] data = new byte[16 + relationId.Length * 2 + name.Length * 2];
+            Array.Copy(BitConverter.GetBytes(part.Sheet.IsVisible ? 0 : 1), 0, data, 0, 4);
+            Array.Copy(BitConverter.GetBytes(part.SheetIndex), 0, data, 4, 4);
+            int offset = 8;
+            RecordWriter2.dvoIq65sW(data, ref offset, relationId);
+            RecordWriter2.dvoIq65sW(data, ref offset, name);
+            Data = data;
+        }
+    }
+}
