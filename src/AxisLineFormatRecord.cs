@@ -1,7 +1,7 @@
 /// <summary>
 /// Axis line format record (type 4129) whose only byte is the line type.
 /// </summary>
-internal class AxisLineFormatRecord : Biff2.BiffRecord
+internal class AxisLineFormatRecord : BiffRecordBase.BiffRecord
 {
 	internal AxisLineFormatRecord(byte lineType)
 	{

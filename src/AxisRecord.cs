@@ -1,7 +1,7 @@
 /// <summary>
 /// Axis record (type 4125) with 18 bytes; only the first byte, the axis type, is set here.
 /// </summary>
-internal class AxisRecord : Biff2.BiffRecord
+internal class AxisRecord : BiffRecordBase.BiffRecord
 {
 	internal AxisRecord(byte axisType)
 	{

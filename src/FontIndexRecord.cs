@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Font index record (type 4134) holding one 16-bit font index, cut to 16 bits.
 /// </summary>
-internal class FontIndexRecord : Biff2.BiffRecord
+internal class FontIndexRecord : BiffRecordBase.BiffRecord
 {
 	internal FontIndexRecord(int fontIndex)
 	{

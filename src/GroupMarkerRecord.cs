@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Marker record (type 2131); data is built only by SetObject and only when the flag is set.
 /// </summary>
-internal class GroupMarkerRecord : Biff2.BiffRecord
+internal class GroupMarkerRecord : BiffRecordBase.BiffRecord
 {
 	internal GroupMarkerRecord()
 	{

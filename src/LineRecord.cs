@@ -5,7 +5,7 @@ using O8ckMcKXa8sRVaDJCME;
 /// Line format record (type 4103): RGB at 0 to 2, pattern at 4, weight at 6 and 7 (0xFFFF for
 /// hairline), flags at 8 and colour index at 10; 77 with flag 9 means automatic.
 /// </summary>
-internal class LineRecord : Biff2.BiffRecord
+internal class LineRecord : BiffRecordBase.BiffRecord
 {
 	private Palette.ColorPalette palette;
 

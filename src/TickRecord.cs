@@ -6,7 +6,7 @@ using O8ckMcKXa8sRVaDJCME;
 /// label position, byte 3 the background, bytes 4 to 6 the RGB colour, bytes 24 and 25 flags, bytes
 /// 26 to 27 the colour index and byte 28 the rotation.
 /// </summary>
-internal class TickRecord : Biff2.BiffRecord
+internal class TickRecord : BiffRecordBase.BiffRecord
 {
 	internal TickRecord(Aspose.Cells.FileFormatType fileFormat)
 	{

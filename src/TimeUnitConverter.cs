@@ -4,7 +4,7 @@ using System;
 /// Converts axis bounds to the numbers the axis stores, in the unit of a date axis when one is
 /// used.
 /// </summary>
-internal class TimeUnitConverter : Biff2.BiffRecord
+internal class TimeUnitConverter : BiffRecordBase.BiffRecord
 {
 	/// <summary>
 	/// A non-double value must be a DateTime, or the cast throws.

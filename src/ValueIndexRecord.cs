@@ -6,7 +6,7 @@ using Geometry;
 /// Rich-text run record (type 4176): a 16-bit count, then 16-bit pairs of character index and font
 /// index.
 /// </summary>
-internal class ValueIndexRecord : Biff2.BiffRecord
+internal class ValueIndexRecord : BiffRecordBase.BiffRecord
 {
 	internal ValueIndexRecord()
 	{

@@ -4,7 +4,7 @@ using System;
 /// Axis scale record (type 4127): five doubles at offsets 0 to 32 and a flags byte at 40 whose low
 /// bits start set, meaning automatic.
 /// </summary>
-internal class ValueRangeRecord : Biff2.BiffRecord
+internal class ValueRangeRecord : BiffRecordBase.BiffRecord
 {
 	internal ValueRangeRecord()
 	{

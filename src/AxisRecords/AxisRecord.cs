@@ -7,7 +7,7 @@ namespace AxisRecords
     /// Byte 6 holds the flag bits; it starts at 1, and that bit is cleared when the axis does not
     /// cross between categories.
     /// </summary>
-    internal class AxisRecord : Biff2.BiffRecord
+    internal class AxisRecord : BiffRecordBase.BiffRecord
     {
         internal AxisRecord()
             : base()

@@ -1,6 +1,6 @@
 namespace AxisUnitRecords
 {
-    internal class AxisUnitRecord : Biff2.BiffRecord
+    internal class AxisUnitRecord : BiffRecordBase.BiffRecord
     {
         internal AxisUnitRecord()
             : base()

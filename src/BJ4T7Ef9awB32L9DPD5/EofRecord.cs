@@ -3,7 +3,7 @@ namespace BJ4T7Ef9awB32L9DPD5
 	/// <summary>
 	/// The end-of-file record that closes a binary workbook or sheet stream.
 	/// </summary>
-	internal class EofRecord : Biff2.BiffRecord
+	internal class EofRecord : BiffRecordBase.BiffRecord
 	{
 		internal EofRecord()
 		{

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace Biff
 {
-    internal class ColumnInfoRecord : Biff2.BiffRecord
+    internal class ColumnInfoRecord : BiffRecordBase.BiffRecord
     {
         internal ColumnInfoRecord()
         {

@@ -6,7 +6,7 @@ using CellStyleRecords;
 #nullable disable
 namespace BiffFontRecords
 {
-  internal class FontRecord : Biff2.BiffRecord
+  internal class FontRecord : BiffRecordBase.BiffRecord
   {
     internal FontRecord()
     {

@@ -4,7 +4,7 @@ using System.Text;
 #nullable disable
 namespace BiffRecords
 {
-  internal class EncryptionHeaderRecord : Biff2.BiffRecord
+  internal class EncryptionHeaderRecord : BiffRecordBase.BiffRecord
   {
     public EncryptionHeaderRecord()
     {

@@ -7,7 +7,7 @@ namespace BiffStringRecords
   /// Writes the string record; Data holds a 16-bit character count, a one-byte flag, then the
   /// encoded text.
   /// </summary>
-  internal class StringRecord : Biff2.BiffRecord
+  internal class StringRecord : BiffRecordBase.BiffRecord
   {
     internal StringRecord()
     {

@@ -1,7 +1,7 @@
 namespace BofRecords
 {
 	using Aspose.Cells;
-	using Biff2;
+	using BiffRecordBase;
 	using Resources2;
 	using Runtime3;
 

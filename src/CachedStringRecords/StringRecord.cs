@@ -5,7 +5,7 @@ namespace CachedStringRecords
 	/// Holds the cached text of a formula result, split into continuation blocks when too long for
 	/// one record.
 	/// </summary>
-	internal class StringRecord : Biff2.BiffRecord
+	internal class StringRecord : BiffRecordBase.BiffRecord
 	{
 		private bool isCompressed;
 

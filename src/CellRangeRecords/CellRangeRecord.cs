@@ -1,7 +1,7 @@
 using System;
 namespace CellRangeRecords
 {
-	internal class CellRangeRecord : Biff2.BiffRecord
+	internal class CellRangeRecord : BiffRecordBase.BiffRecord
 	{
 		internal CellRangeRecord()
 		{

@@ -6,7 +6,7 @@ namespace CellValueRecords
 	/// Formula cell record: a fixed header followed by the formula bytes, with the cached result
 	/// written later by WriteValue.
 	/// </summary>
-	internal class CellValueRecord : Biff2.BiffRecord
+	internal class CellValueRecord : BiffRecordBase.BiffRecord
 	{
 		internal CellValueRecord(byte[] formulaBytes)
 		{

@@ -1,6 +1,6 @@
 namespace ChartAxisRecords
 {
-    using Biff2;
+    using BiffRecordBase;
     using System;
 
     internal class ChartAxisRecord : BiffRecord

@@ -1,6 +1,6 @@
 using System;
 using Aspose.Cells.Charts;
-using Biff2;
+using BiffRecordBase;
 
 namespace ChartBinary
 {

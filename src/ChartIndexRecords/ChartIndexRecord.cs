@@ -2,7 +2,7 @@ namespace ChartIndexRecords
 {
     using Aspose.Cells;
     using Aspose.Cells.Charts;
-    using Biff2;
+    using BiffRecordBase;
     using System;
 
     internal class ChartIndexRecord : BiffRecord

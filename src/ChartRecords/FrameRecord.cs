@@ -5,7 +5,7 @@ namespace ChartRecords
     /// <summary>
     /// Chart frame record with a fixed 20-byte body.
     /// </summary>
-    internal class FrameRecord : Biff2.BiffRecord
+    internal class FrameRecord : BiffRecordBase.BiffRecord
     {
         // Methods
         internal FrameRecord()

@@ -1,6 +1,6 @@
 namespace CodePages
 {
-    using Biff2;
+    using BiffRecordBase;
     using System.Globalization;
 
     internal class CodePageResolver : BiffRecord

@@ -1,7 +1,7 @@
 using System;
 
 using Runtime3;
-using Biff2;
+using BiffRecordBase;
 using Resources2;
 using YREAhVDAPsjoVdLA5Hy;
 

@@ -1,6 +1,6 @@
 namespace ColumnVisibility
 {
-	internal class ColumnVisibilityRecord : Biff2.BiffRecord
+	internal class ColumnVisibilityRecord : BiffRecordBase.BiffRecord
 	{
 		internal ColumnVisibilityRecord()
 		{

@@ -11,7 +11,7 @@ namespace ConditionalFormatRecords
 	/// <summary>
 	/// Conditional formatting.
 	/// </summary>
-	internal class ConditionalFormatWriter : Biff2.BiffRecord
+	internal class ConditionalFormatWriter : BiffRecordBase.BiffRecord
 	{
         private FormatCondition condition;
         internal ConditionalFormatWriter()

@@ -1,5 +1,5 @@
 namespace ContinueRecords {
-    internal class ContinueRecord : Biff2.BiffRecord {
+    internal class ContinueRecord : BiffRecordBase.BiffRecord {
         internal ContinueRecord() {
             Runtime3.Bootstrap.Initialize();
             method_2(60);

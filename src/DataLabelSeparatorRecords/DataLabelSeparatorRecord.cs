@@ -2,7 +2,7 @@ namespace DataLabelSeparatorRecords
 {
     using Aspose.Cells;
     using Aspose.Cells.Charts;
-    using Biff2;
+    using BiffRecordBase;
 
     internal class DataLabelSeparatorRecord : BiffRecord
     {

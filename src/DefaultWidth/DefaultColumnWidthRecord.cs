@@ -11,7 +11,7 @@ namespace DefaultWidth
     /// <remarks>
     /// This record stores the default width of the columns.
     /// </remarks>
-    internal class DefaultColumnWidthRecord : Biff2.BiffRecord
+    internal class DefaultColumnWidthRecord : BiffRecordBase.BiffRecord
     {
         /// <summary>
         /// Creates an instance of this class.

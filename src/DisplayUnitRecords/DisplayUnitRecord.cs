@@ -1,6 +1,6 @@
 namespace DisplayUnitRecords
 {
-    internal class DisplayUnitRecord : Biff2.BiffRecord
+    internal class DisplayUnitRecord : BiffRecordBase.BiffRecord
     {
         internal DisplayUnitRecord()
             : base()

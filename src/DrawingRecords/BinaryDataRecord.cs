@@ -1,5 +1,5 @@
 using BiffStreams;
-using Biff2;
+using BiffRecordBase;
 using Runtime3;
 
 namespace DrawingRecords

@@ -1,5 +1,5 @@
 using Aspose.Cells;
-using Biff2;
+using BiffRecordBase;
 namespace DxPfxJpWoE2qogXrSR9
 {
 	internal class FileFormatHeader : BiffRecord

@@ -2,7 +2,7 @@ namespace ErrorBarRecords
 {
     using Aspose.Cells;
     using Aspose.Cells.Charts;
-    using Biff2;
+    using BiffRecordBase;
     using mJVVgxGHC7phKmVWF6a;
     using System;
 

@@ -10,7 +10,7 @@ namespace Euy0T0F3YfrhtGn0Hl6
 	/// operator), the input title, the error title, the input message, the error message, the two
 	/// formulas (each as token count, two zero bytes and tokens) and the areas the rule covers.
 	/// </summary>
-	internal class DataValidationReader : Biff2.BiffRecord
+	internal class DataValidationReader : BiffRecordBase.BiffRecord
 	{
 		private Worksheet sheet;
 

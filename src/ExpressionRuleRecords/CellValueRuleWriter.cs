@@ -7,7 +7,7 @@ namespace ExpressionRuleRecords
 	/// <summary>
 	/// Conditional formatting rule (433)
 	/// </summary>
-	internal class CellValueRuleWriter : Biff2.BiffRecord
+	internal class CellValueRuleWriter : BiffRecordBase.BiffRecord
 	{
 		internal CellValueRuleWriter()
 		{

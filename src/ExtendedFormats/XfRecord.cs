@@ -9,7 +9,7 @@ namespace ExtendedFormats
     /// Fixed 20-byte cell format record; the methods below pack the style into bit fields within
     /// those bytes.
     /// </summary>
-    internal class XfRecord : Biff2.BiffRecord
+    internal class XfRecord : BiffRecordBase.BiffRecord
     {
         internal XfRecord()
         {

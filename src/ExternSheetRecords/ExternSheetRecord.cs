@@ -4,7 +4,7 @@ using Aspose.Cells;
 
 namespace ExternSheetRecords
 {
-	class ExternSheetRecord:Biff2.BiffRecord
+	class ExternSheetRecord:BiffRecordBase.BiffRecord
 	{
 		internal ArrayList	Entries;
 

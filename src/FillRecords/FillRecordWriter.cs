@@ -1,7 +1,7 @@
 using System;
 using Aspose.Cells;
 using App.Styling;
-using Biff2;
+using BiffRecordBase;
 using CellStyleRecords;
 using oGGR2Isngn52t2ed0QN;
 using WsZJvJslRuB8R7OdmcQ;

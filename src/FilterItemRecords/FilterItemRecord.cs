@@ -8,7 +8,7 @@ namespace FilterItemRecords
 	/// (0x087F) after the column's filter record, whose header names the record and the filter's
 	/// range, followed by one value, the blank match or one date group.
 	/// </summary>
-	internal class FilterItemRecord : Biff2.BiffRecord
+	internal class FilterItemRecord : BiffRecordBase.BiffRecord
 	{
 		internal FilterItemRecord()
 		{

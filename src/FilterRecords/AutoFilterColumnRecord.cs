@@ -3,7 +3,7 @@ using Aspose.Cells;
 
 namespace FilterRecords
 {
-    internal class AutoFilterColumnRecord : Biff2.BiffRecord
+    internal class AutoFilterColumnRecord : BiffRecordBase.BiffRecord
     {
         private Excel.Filters.FilterColumnRecord filterColumnRecord;
 

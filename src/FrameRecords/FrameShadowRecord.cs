@@ -1,5 +1,5 @@
 using Aspose.Cells.Charts;
-using Biff2;
+using BiffRecordBase;
 
 namespace FrameRecords
 {

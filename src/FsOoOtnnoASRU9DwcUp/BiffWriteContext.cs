@@ -130,7 +130,7 @@ namespace FsOoOtnnoASRU9DwcUp
 				formula.WriteValue((ushort)cell.Row, (byte)cell.Column, style, result, cell.method_45(), 0, date1904);
 				formula.vmethod_0(writer);
 				ArrayFormulas.ArrayFormula header = cell.method_50();
-				Biff2.BiffRecord headerRecord = null;
+				BiffRecordBase.BiffRecord headerRecord = null;
 				if (header != null && header.method_1())
 				{
 					MergedAreaRecords.MergedAreaRecord array = new MergedAreaRecords.MergedAreaRecord();

@@ -1,7 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 using Aspose.Cells;
-using Biff2;
+using BiffRecordBase;
 using Encoding2;
 
 namespace HyperlinkWriters

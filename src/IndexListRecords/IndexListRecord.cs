@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 
 using Runtime3;
-using Biff2;
+using BiffRecordBase;
 using YFptXX8ilne5NUotj04;
 
 namespace IndexListRecords

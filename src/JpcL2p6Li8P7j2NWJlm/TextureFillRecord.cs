@@ -3,7 +3,7 @@ namespace JpcL2p6Li8P7j2NWJlm
     /// <summary>
     /// Chart record of a texture fill and its picture options.
     /// </summary>
-    internal class TextureFillRecord : Biff2.BiffRecord
+    internal class TextureFillRecord : BiffRecordBase.BiffRecord
     {
         /// <summary>
         /// The picture fill record (0x103C) of a stretched picture, which the option stands for:

@@ -10,7 +10,7 @@ namespace KcrKgHFX5TBZXyjN0ep
 	/// kind and the table's id: the formats of the header, data and totals rows (kind 0), the
 	/// table style and its options (kind 1), or the display name and comment (kind 2).
 	/// </summary>
-	internal class TableColumnRecord : Biff2.BiffRecord
+	internal class TableColumnRecord : BiffRecordBase.BiffRecord
 	{
 		internal TableColumnRecord()
 		{

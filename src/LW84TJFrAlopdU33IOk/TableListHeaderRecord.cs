@@ -7,7 +7,7 @@ namespace LW84TJFrAlopdU33IOk
 	/// of the table kind (5), its reserved fields (the second all ones) and the next table id
 	/// (none given).
 	/// </summary>
-	internal class TableListHeaderRecord : Biff2.BiffRecord
+	internal class TableListHeaderRecord : BiffRecordBase.BiffRecord
 	{
 		internal TableListHeaderRecord()
 		{

@@ -8,7 +8,7 @@ namespace LabelRecords
     /// bytes 0, 1, 2, 24 and 28 to 30 are shared between them and later writers overwrite earlier
     /// ones.
     /// </summary>
-    internal class DataLabelsRecord : Biff2.BiffRecord
+    internal class DataLabelsRecord : BiffRecordBase.BiffRecord
     {
         /// <summary>
         /// The text record (type 4133), 32 bytes long.

@@ -3,7 +3,7 @@ using System.Data;
 
 namespace LayoutRecords
 {
-    internal class ChartLayoutRecord : Biff2.BiffRecord
+    internal class ChartLayoutRecord : BiffRecordBase.BiffRecord
     {
         internal ChartLayoutRecord()
             : base()

@@ -7,7 +7,7 @@ namespace LkL8L1Fz1yvHBVmo75F
 	/// extension (40), the colour's palette index, the same index with the flag that conditional
 	/// formats are calculated, then the colour in the 16-byte layout of the conditional formats.
 	/// </summary>
-	internal class TabColorRecord : Biff2.BiffRecord
+	internal class TabColorRecord : BiffRecordBase.BiffRecord
 	{
 		internal TabColorRecord(int colorIndex, App.Styling.CellColor color)
 		{

@@ -6,7 +6,7 @@ namespace M5rM1KllqVB0hm5bemr
 	/// A record of up to 1024 merged cell areas of a sheet: their count, then each area's first
 	/// and last row and first and last column.
 	/// </summary>
-	internal class RowBlockRecord : Biff2.BiffRecord
+	internal class RowBlockRecord : BiffRecordBase.BiffRecord
 	{
 		internal RowBlockRecord(CellAreas.CellAreaCollection areas)
 			: this(areas, 0, areas.Count)

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using Aspose.Cells;
 using Aspose.Cells.Charts;
-using Biff2;
+using BiffRecordBase;
 using Palette;
 
 namespace MarkerRecords

@@ -1,7 +1,7 @@
 using System;
 namespace MergedAreaRecords
 {
-	internal class MergedAreaRecord : Biff2.BiffRecord
+	internal class MergedAreaRecord : BiffRecordBase.BiffRecord
 	{
 		internal MergedAreaRecord()
 		{

@@ -3,7 +3,7 @@ using Aspose.Cells;
 
 namespace NameRecords
 {
-	class NameRecord:Biff2.BiffRecord
+	class NameRecord:BiffRecordBase.BiffRecord
 	{
 
 		internal NameRecord():base()

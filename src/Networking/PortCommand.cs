@@ -2,7 +2,7 @@ namespace Networking {
     /// <summary>
     /// Sets up a record whose two-byte payload holds the port number.
     /// </summary>
-    internal class PortCommand : Biff2.BiffRecord {
+    internal class PortCommand : BiffRecordBase.BiffRecord {
         internal PortCommand(ushort a) {
             Runtime3.Bootstrap.Initialize();
             method_2(443);

@@ -8,7 +8,7 @@ namespace NumberFormatRecords
     /// Number-format string record: two bytes of flags, a two-byte character count, an encoding
     /// byte, then the characters.
     /// </summary>
-    internal class StringRecord : Biff2.BiffRecord
+    internal class StringRecord : BiffRecordBase.BiffRecord
     {
         private string text;
         private int flags;

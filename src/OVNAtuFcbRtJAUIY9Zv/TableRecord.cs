@@ -12,7 +12,7 @@ namespace OVNAtuFcbRtJAUIY9Zv
 	/// flags, name, caption and the blocks kept from reading). A table whose data was kept as
 	/// read is written back unchanged.
 	/// </summary>
-	internal class TableRecord : Biff2.BiffRecord
+	internal class TableRecord : BiffRecordBase.BiffRecord
 	{
 		internal TableRecord()
 		{

@@ -5,7 +5,7 @@ namespace PageBreaks
     /// <summary>
     /// Writes a page break record with a 2-byte count followed by one 6-byte entry per break.
     /// </summary>
-    internal class PageBreakRecord : Biff2.BiffRecord
+    internal class PageBreakRecord : BiffRecordBase.BiffRecord
     {
         internal PageBreakRecord(Aspose.Cells.FileFormatType formatType)
         {

@@ -1,6 +1,6 @@
 namespace Palettes
 {
-    using Biff2;
+    using BiffRecordBase;
     using Palette;
     using System;
     using System.Collections;

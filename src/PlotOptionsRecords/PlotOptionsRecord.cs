@@ -6,7 +6,7 @@ namespace PlotOptionsRecords
     /// <summary>
     /// Bytes 0 to 1 hold the option bits and byte 2 the empty cell mode.
     /// </summary>
-    internal class PlotOptionsRecord : Biff2.BiffRecord
+    internal class PlotOptionsRecord : BiffRecordBase.BiffRecord
     {
         internal long ReservedLong;
 

@@ -7,7 +7,7 @@ namespace PlotRecords
     /// Six byte record: byte 0 is the alignment reference, bytes 2 to 3 hold x and bytes 4 to 5
     /// hold y.
     /// </summary>
-    internal class FrameRecord : Biff2.BiffRecord
+    internal class FrameRecord : BiffRecordBase.BiffRecord
     {
         internal FrameRecord()
             : base()

@@ -1,4 +1,4 @@
-using Biff2;
+using BiffRecordBase;
 
 namespace RecordFlags
 {

@@ -1,6 +1,6 @@
 using System;
 using LinkModel;
-using Biff2;
+using BiffRecordBase;
 using Encoding2;
 using Aspose.Cells;
 namespace RecordModels

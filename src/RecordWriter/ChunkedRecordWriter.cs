@@ -25,7 +25,7 @@ namespace RecordWriter
     /// Writes the Excel BIFF SST record. This record contains a list of strings,
     /// used in cells elsewhere in the document.
     /// </summary>
-    class ChunkedRecordWriter : Biff2.BiffRecord
+    class ChunkedRecordWriter : BiffRecordBase.BiffRecord
     {
         /// <summary>
         /// Count of strings written into the header's first field. Both block setups take it from

@@ -4,7 +4,7 @@ using LinkModel;
 
 using ContinueRecords;
 using Encoding2;
-using Biff2;
+using BiffRecordBase;
 using BiffStreams;
 namespace RecordWriters
 {

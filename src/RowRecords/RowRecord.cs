@@ -4,7 +4,7 @@ namespace RowRecords
 	/// <summary>
 	/// Row description record with a fixed 16-byte body.
 	/// </summary>
-	internal class RowRecord : Biff2.BiffRecord
+	internal class RowRecord : BiffRecordBase.BiffRecord
 	{
 		internal RowRecord()
 		{

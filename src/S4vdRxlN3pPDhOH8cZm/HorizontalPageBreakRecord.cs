@@ -6,7 +6,7 @@ namespace S4vdRxlN3pPDhOH8cZm
 	/// The record of a sheet's horizontal page breaks: their count, then for each break, in the
 	/// order of the rows, its row and its first and last column.
 	/// </summary>
-	internal class HorizontalPageBreakRecord : Biff2.BiffRecord
+	internal class HorizontalPageBreakRecord : BiffRecordBase.BiffRecord
 	{
 		internal HorizontalPageBreakRecord(Aspose.Cells.FileFormatType fileFormat)
 		{

@@ -2,7 +2,7 @@ using System;
 
 namespace Selection
 {
-	internal class SelectionRecord : Biff2.BiffRecord
+	internal class SelectionRecord : BiffRecordBase.BiffRecord
 	{
 		internal SelectionRecord()
 		{

@@ -7,7 +7,7 @@ namespace SeriesRecords
     /// One record ID 0x1051 for names, values and label text; the second payload byte tells whether
     /// a formula follows (0x02) or not (0x01).
     /// </summary>
-    internal class SeriesTextRecords : Biff2.BiffRecord
+    internal class SeriesTextRecords : BiffRecordBase.BiffRecord
     {
         internal SeriesTextRecords()
             : base()

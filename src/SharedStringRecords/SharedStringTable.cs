@@ -4,7 +4,7 @@ using Aspose.Cells;
 
 namespace SharedStringRecords
 {
-	class SharedStringTable:Biff2.BiffRecord
+	class SharedStringTable:BiffRecordBase.BiffRecord
 	{
 		ArrayList continueRecords;
 		int remainingSize;
@@ -59,7 +59,7 @@ namespace SharedStringRecords
 		/// sized to what is left, capped at 8224 bytes; index is reset so writing resumes at the
 		/// start of the new buffer.
 		/// </summary>
-		private Biff2.BiffRecord AddContinueRecord(Biff2.BiffRecord record, ref int index)
+		private BiffRecordBase.BiffRecord AddContinueRecord(BiffRecordBase.BiffRecord record, ref int index)
 		{
 			record.method_0((short) index);
 			remainingSize -= index;
@@ -88,7 +88,7 @@ namespace SharedStringRecords
 			{
 				bzz = new byte[8224];
 				byte[] b = bzz;
-				Biff2.BiffRecord record = this;
+				BiffRecordBase.BiffRecord record = this;
 				continueRecords = new ArrayList();
 				// The first 4 bytes hold column, flag byte and a 16-bit row index, so slot data
 				// starts at offset 4.

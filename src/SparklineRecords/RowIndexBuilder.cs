@@ -9,7 +9,7 @@ namespace SparklineRecords
     /// Writes index entries as 8-byte slots after a 2-byte header whose first byte holds the slot
     /// size.
     /// </summary>
-    class RowIndexBuilder : Biff2.BiffRecord
+    class RowIndexBuilder : BiffRecordBase.BiffRecord
     {
         private short entrySize;
 

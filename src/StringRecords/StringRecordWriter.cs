@@ -1,5 +1,5 @@
 using System;
-using Biff2;
+using BiffRecordBase;
 
 namespace StringRecords
 {

@@ -1,7 +1,7 @@
 using System;
 
 using Runtime3;
-using Biff2;
+using BiffRecordBase;
 using TextCodec;
 using Aspose.Cells;
 using Encoding2;

@@ -6,7 +6,7 @@ namespace WorkbookGlobalsExport
     /// <summary>
     /// The book view record of a binary workbook.
     /// </summary>
-    internal class BookViewRecord : Biff2.BiffRecord
+    internal class BookViewRecord : BiffRecordBase.BiffRecord
     {
         /// <summary>
         /// The window record (0x3D) in the layout the reader takes back: the window's position

@@ -5,7 +5,7 @@ namespace WorkbookGlobalsExport
     /// <summary>
     /// The compatibility record of a binary workbook.
     /// </summary>
-    internal class CompatibilityRecord : Biff2.BiffRecord
+    internal class CompatibilityRecord : BiffRecordBase.BiffRecord
     {
         /// <summary>
         /// The compatibility check record (0x88C): its future record header, with the flags of the

@@ -6,7 +6,7 @@ namespace WorkbookGlobalsExport
     /// <summary>
     /// A named style record of a binary workbook.
     /// </summary>
-    internal class NamedStyleRecord : Biff2.BiffRecord
+    internal class NamedStyleRecord : BiffRecordBase.BiffRecord
     {
         internal NamedStyleRecord()
         {

@@ -6,7 +6,7 @@ namespace WorkbookGlobalsExport
     /// <summary>
     /// The OLE size record of a binary workbook.
     /// </summary>
-    internal class OleSizeRecord : Biff2.BiffRecord
+    internal class OleSizeRecord : BiffRecordBase.BiffRecord
     {
         /// <summary>
         /// The visible area of the workbook when it is embedded (record 0xDE): two unused bytes,

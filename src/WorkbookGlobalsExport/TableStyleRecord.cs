@@ -6,7 +6,7 @@ namespace WorkbookGlobalsExport
     /// <summary>
     /// A table style record of a binary workbook.
     /// </summary>
-    internal class TableStyleRecord : Biff2.BiffRecord
+    internal class TableStyleRecord : BiffRecordBase.BiffRecord
     {
         /// <summary>
         /// The table style record (0x88F) in the layout the reader takes back: its future record

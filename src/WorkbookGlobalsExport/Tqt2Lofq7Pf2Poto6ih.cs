@@ -6,7 +6,7 @@ namespace WorkbookGlobalsExport
     /// <summary>
     /// The table styles record of a binary workbook.
     /// </summary>
-    internal class Tqt2Lofq7Pf2Poto6ih : Biff2.BiffRecord
+    internal class Tqt2Lofq7Pf2Poto6ih : BiffRecordBase.BiffRecord
     {
         /// <summary>
         /// The table styles record (0x88E) in the layout the reader takes back: its future record

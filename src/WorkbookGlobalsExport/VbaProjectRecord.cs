@@ -6,7 +6,7 @@ namespace WorkbookGlobalsExport
     /// <summary>
     /// The VBA project record of a binary workbook.
     /// </summary>
-    internal class VbaProjectRecord : Biff2.BiffRecord
+    internal class VbaProjectRecord : BiffRecordBase.BiffRecord
     {
         internal VbaProjectRecord()
         {

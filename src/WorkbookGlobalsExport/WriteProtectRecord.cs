@@ -5,7 +5,7 @@ namespace WorkbookGlobalsExport
     /// <summary>
     /// The write protection record of a binary workbook.
     /// </summary>
-    internal class WriteProtectRecord : Biff2.BiffRecord
+    internal class WriteProtectRecord : BiffRecordBase.BiffRecord
     {
         /// <summary>
         /// The file sharing record (0x5B) that the reader takes back: whether opening read-only is

@@ -2,7 +2,7 @@ namespace Xl7lgl0W3l1HuHW56fA
 {
     using Aspose.Cells;
     using Aspose.Cells.Charts;
-    using Biff2;
+    using BiffRecordBase;
     using System;
 
     internal class TrendlineRecord : BiffRecord

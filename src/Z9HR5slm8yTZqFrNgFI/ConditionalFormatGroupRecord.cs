@@ -8,7 +8,7 @@ namespace Z9HR5slm8yTZqFrNgFI
 	/// rules that follow, the group's index (shifted left by one, with the flag that it must be
 	/// recalculated in the low bit), the range that bounds its areas and the areas.
 	/// </summary>
-	internal class ConditionalFormatGroupRecord : Biff2.BiffRecord
+	internal class ConditionalFormatGroupRecord : BiffRecordBase.BiffRecord
 	{
 		internal ConditionalFormatGroupRecord()
 		{

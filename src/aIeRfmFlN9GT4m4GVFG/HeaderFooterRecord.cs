@@ -8,7 +8,7 @@ namespace aIeRfmFlN9GT4m4GVFG
 	/// The header and footer record of a sheet's page setup: its flags and the headers and footers
 	/// of even and first pages.
 	/// </summary>
-	internal class HeaderFooterRecord : Biff2.BiffRecord
+	internal class HeaderFooterRecord : BiffRecordBase.BiffRecord
 	{
 		internal HeaderFooterRecord()
 		{

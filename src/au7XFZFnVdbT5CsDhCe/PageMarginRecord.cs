@@ -7,7 +7,7 @@ namespace au7XFZFnVdbT5CsDhCe
 	/// The header or the footer record of a sheet's page setup: the text printed at the top or
 	/// the bottom of each page.
 	/// </summary>
-	internal class PageMarginRecord : Biff2.BiffRecord
+	internal class PageMarginRecord : BiffRecordBase.BiffRecord
 	{
 		internal PageMarginRecord(bool isHeader)
 		{

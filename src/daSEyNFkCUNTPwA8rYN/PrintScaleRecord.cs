@@ -5,7 +5,7 @@ namespace daSEyNFkCUNTPwA8rYN
 	/// it was read, after two bytes that name the environment (0, Windows). A block longer than a
 	/// record goes on in continue records.
 	/// </summary>
-	internal class PrintScaleRecord : Biff2.BiffRecord
+	internal class PrintScaleRecord : BiffRecordBase.BiffRecord
 	{
 		internal PrintScaleRecord()
 		{

@@ -8,7 +8,7 @@ namespace eUJADVFvLr4VnQeiGl9
 	/// the length of the name, the name in one-byte characters and the value in two-byte
 	/// characters. A value longer than the record goes on in continue records.
 	/// </summary>
-	internal class CustomPropertyRecord : Biff2.BiffRecord
+	internal class CustomPropertyRecord : BiffRecordBase.BiffRecord
 	{
 		internal CustomPropertyRecord(Aspose.Cells.Properties.CustomProperty property)
 		{

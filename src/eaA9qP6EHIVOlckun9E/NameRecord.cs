@@ -3,7 +3,7 @@ namespace eaA9qP6EHIVOlckun9E
     /// <summary>
     /// Chart text record that holds the name of a trend line or the text of a label.
     /// </summary>
-    internal class NameRecord : Biff2.BiffRecord
+    internal class NameRecord : BiffRecordBase.BiffRecord
     {
         /// <summary>
         /// The series text record (0x100D): an id of 0, the count of characters (at most 255), 1

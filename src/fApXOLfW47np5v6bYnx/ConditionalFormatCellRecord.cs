@@ -9,7 +9,7 @@ namespace fApXOLfW47np5v6bYnx
 	/// active and stop-if-true flags, the rest of its format and the options of its kind. For a
 	/// newer-style rule it only names the group, and the rule's own record follows it.
 	/// </summary>
-	internal class ConditionalFormatCellRecord : Biff2.BiffRecord
+	internal class ConditionalFormatCellRecord : BiffRecordBase.BiffRecord
 	{
 		internal ConditionalFormatCellRecord()
 		{

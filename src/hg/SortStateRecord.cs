@@ -9,7 +9,7 @@ namespace hg
 	/// bits 3 to 5), the sorted range and the number of sort keys; each key follows in its own
 	/// record.
 	/// </summary>
-	internal class SortStateRecord : Biff2.BiffRecord
+	internal class SortStateRecord : BiffRecordBase.BiffRecord
 	{
 		internal SortStateRecord()
 		{

@@ -9,7 +9,7 @@ namespace lAhbxxFm2EYWEU55WFj
 	/// bitmap after its format (9), its environment (1) and its size. A picture longer than a
 	/// record goes on in continue records.
 	/// </summary>
-	internal class EmbeddedBlobRecord : Biff2.BiffRecord
+	internal class EmbeddedBlobRecord : BiffRecordBase.BiffRecord
 	{
 		internal EmbeddedBlobRecord()
 		{

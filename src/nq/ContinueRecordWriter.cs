@@ -1,7 +1,7 @@
 using Aspose.Cells;
 using D0B5pXnctn4n5kq7GBf;
 using Biff;
-using Biff2;
+using BiffRecordBase;
 using BiffStreams;
 using prW3DdfmOHuTtRknQ6I;
 using ImageConversion;

@@ -15,7 +15,7 @@ namespace qIQ4xI693pIDnWLEZ76
     /// colour 385, opacity 386 (16.16), back colour 387, back opacity 388 and the filled flag
     /// (bit 4 of 447).
     /// </remarks>
-    internal class FillRecord : Biff2.BiffRecord
+    internal class FillRecord : BiffRecordBase.BiffRecord
     {
         internal FillRecord()
         {

@@ -136,7 +136,7 @@ namespace qdGn9GFuFBXAitASTfJ
         /// <summary>
         /// A record followed by the line format of its line.
         /// </summary>
-        private void WriteWithLine(Biff2.BiffRecord record, Aspose.Cells.Drawing.Line line, bool showAxis)
+        private void WriteWithLine(BiffRecordBase.BiffRecord record, Aspose.Cells.Drawing.Line line, bool showAxis)
         {
             record.vmethod_0(writer);
             LineRecord format = new LineRecord(worksheets.method_23(), worksheets.method_24());

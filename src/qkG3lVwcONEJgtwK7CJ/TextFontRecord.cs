@@ -9,7 +9,7 @@ namespace qkG3lVwcONEJgtwK7CJ
     /// The text properties stream record (type 2213): a future record header (the type again,
     /// flags and 8 reserved bytes), a checksum, the length of the stream and the stream itself.
     /// </remarks>
-    internal class TextFontRecord : Biff2.BiffRecord
+    internal class TextFontRecord : BiffRecordBase.BiffRecord
     {
         internal TextFontRecord()
         {

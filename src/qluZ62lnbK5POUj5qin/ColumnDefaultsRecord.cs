@@ -7,7 +7,7 @@ namespace qluZ62lnbK5POUj5qin
 	/// characters and the cell padding (in those units) that the file adds to a width of one
 	/// character or more; a narrower width is scaled to the padded character instead.
 	/// </summary>
-	internal class ColumnDefaultsRecord : Biff2.BiffRecord
+	internal class ColumnDefaultsRecord : BiffRecordBase.BiffRecord
 	{
 		internal ColumnDefaultsRecord(double width, double padding)
 		{

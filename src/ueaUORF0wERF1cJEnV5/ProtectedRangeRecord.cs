@@ -8,7 +8,7 @@ namespace ueaUORF0wERF1cJEnV5
 	/// of the protection kind (2) with the range's areas, then whether a security descriptor
 	/// follows, the password hash, the range's name and the descriptor.
 	/// </summary>
-	internal class ProtectedRangeRecord : Biff2.BiffRecord
+	internal class ProtectedRangeRecord : BiffRecordBase.BiffRecord
 	{
 		internal ProtectedRangeRecord()
 		{

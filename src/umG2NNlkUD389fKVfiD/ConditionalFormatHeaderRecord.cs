@@ -9,7 +9,7 @@ namespace umG2NNlkUD389fKVfiD
 	/// group's index (shifted left by one, with the recalculation flag in the low bit), the range
 	/// that bounds the areas and the areas.
 	/// </summary>
-	internal class ConditionalFormatHeaderRecord : Biff2.BiffRecord
+	internal class ConditionalFormatHeaderRecord : BiffRecordBase.BiffRecord
 	{
 		internal ConditionalFormatHeaderRecord()
 		{

@@ -4,7 +4,7 @@ namespace wIJf6bz2KgRPUdleA38
     /// Chart record of the placement of a chart (type 4192): the width and height basis, the font
     /// height, the scale basis and the font index, each in 16 bits.
     /// </summary>
-    internal class PlacementRecord : Biff2.BiffRecord
+    internal class PlacementRecord : BiffRecordBase.BiffRecord
     {
         internal PlacementRecord()
         {

@@ -10,7 +10,7 @@ namespace x7hey6numdAASk13Er3
 	/// key: descending (bit 0) and what it sorts on (bits 1 to 4: value, cell colour, font colour,
 	/// icon), its range, the colour's format or the icon, and the custom list (none).
 	/// </summary>
-	internal class SortKeyRecord : Biff2.BiffRecord
+	internal class SortKeyRecord : BiffRecordBase.BiffRecord
 	{
 		internal SortKeyRecord()
 		{

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace Biff.LabelRecords
 {
-	internal class CommentRecord : Biff2.BiffRecord
+	internal class CommentRecord : BiffRecordBase.BiffRecord
 	{
 		internal CommentRecord() : base()
 		{

@@ -4,7 +4,7 @@ using Aspose.Cells;
 
 namespace Biff.PageLayoutRecords
 {
-    internal class PageLayoutViewRecord : Biff2.BiffRecord
+    internal class PageLayoutViewRecord : BiffRecordBase.BiffRecord
     {
 
         internal PageLayoutViewRecord() : base()

@@ -4,7 +4,7 @@ using Aspose.Cells;
 
 namespace Biff.PaneRecords
 {
-	internal class PanesRecord : Biff2.BiffRecord
+	internal class PanesRecord : BiffRecordBase.BiffRecord
 	{
 		internal PanesRecord() : base()
 		{

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace Biff.SelectionRecords
 {
-	internal class AnchorRecord : Biff2.BiffRecord
+	internal class AnchorRecord : BiffRecordBase.BiffRecord
 	{
 		internal AnchorRecord()  : base()
 		{

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace Biff.SimpleRecords
 {
-    internal class ZoomRecord : Biff2.BiffRecord
+    internal class ZoomRecord : BiffRecordBase.BiffRecord
     {
         internal ZoomRecord(int zoom) : base()
         {

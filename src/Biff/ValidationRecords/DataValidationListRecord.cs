@@ -4,7 +4,7 @@ using Aspose.Cells;
 
 namespace Biff.ValidationRecords
 {
-    internal class DataValidationListRecord : Biff2.BiffRecord
+    internal class DataValidationListRecord : BiffRecordBase.BiffRecord
     {
         internal DataValidationListRecord() : base()
         {

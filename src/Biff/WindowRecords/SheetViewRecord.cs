@@ -4,7 +4,7 @@ using Aspose.Cells;
 
 namespace Biff.WindowRecords
 {
-	internal class SheetViewRecord : Biff2.BiffRecord
+	internal class SheetViewRecord : BiffRecordBase.BiffRecord
 	{
 		internal SheetViewRecord(FileFormatType fileFormat) : base()
 		{

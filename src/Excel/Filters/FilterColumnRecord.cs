@@ -3,9 +3,9 @@ using Aspose.Cells;
 
 namespace Excel.Filters
 {
-    internal class FilterColumnRecord : Biff2.BiffRecord
+    internal class FilterColumnRecord : BiffRecordBase.BiffRecord
     {
-        private Biff2.BiffRecord[] childRecords;
+        private BiffRecordBase.BiffRecord[] childRecords;
 
         internal FilterColumnRecord()
         {
@@ -18,7 +18,7 @@ namespace Excel.Filters
             // A record not yet filled from a column writes only its own body.
             if (childRecords != null)
             {
-                foreach (Biff2.BiffRecord record in childRecords)
+                foreach (BiffRecordBase.BiffRecord record in childRecords)
                     record.WriteTo(a);
             }
         }
@@ -63,7 +63,7 @@ namespace Excel.Filters
             // Child records are written right after this record in this order: plain values, then
             // the blank match, then date groups, so the counts set above must match the number of
             // slots filled below.
-            childRecords = new Biff2.BiffRecord[length3 + length2];
+            childRecords = new BiffRecordBase.BiffRecord[length3 + length2];
             int index5 = 0;
             foreach (object obj in multipleFilterCollection)
             {

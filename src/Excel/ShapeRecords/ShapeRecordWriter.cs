@@ -5,7 +5,7 @@ namespace Excel.ShapeRecords
 	using Aspose.Cells;
 	using Aspose.Cells.Drawing;
 	using Aspose.Cells.Pivot;
-	using Biff2;
+	using BiffRecordBase;
 	using BiffStreams;
 	using LinkModel;
 	using NameModels;

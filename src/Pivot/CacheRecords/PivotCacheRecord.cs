@@ -8,7 +8,7 @@ using System;
 
 namespace Pivot.CacheRecords
 {
-	internal class PivotCacheRecord  :Biff2.BiffRecord
+	internal class PivotCacheRecord  :BiffRecordBase.BiffRecord
 	{
 		private System.Collections.ArrayList continueRecords;
 

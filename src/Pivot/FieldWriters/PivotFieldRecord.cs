@@ -8,7 +8,7 @@ using rpo0Ug3XtD3Cc3rnSfe;
 
 namespace Pivot.FieldWriters
 {
-	internal class PivotFieldRecord:Biff2.BiffRecord
+	internal class PivotFieldRecord:BiffRecordBase.BiffRecord
 	{
 		private PivotFieldSettings settings;
 

@@ -8,7 +8,7 @@ using yv4cgrDdebltxaYrWLf;
 
 namespace Pivot.StateWriters
 {
-	internal class PivotStateRecord :Biff2.BiffRecord
+	internal class PivotStateRecord :BiffRecordBase.BiffRecord
 	{
 
 		private PivotFormatRule rule;

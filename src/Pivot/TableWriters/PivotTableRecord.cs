@@ -10,7 +10,7 @@ namespace Pivot.TableWriters
 	/// <summary>
 	/// PivotView record
 	/// </summary>
-	internal class PivotTableRecord :Biff2.BiffRecord
+	internal class PivotTableRecord :BiffRecordBase.BiffRecord
 	{
 
 		private PivotViewInfo viewInfo;

@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.AreaTypes
 {
-  internal class AreaTypeRecord : Biff2.BiffRecord
+  internal class AreaTypeRecord : BiffRecordBase.BiffRecord
   {
     internal AreaTypeRecord() : base()
     {

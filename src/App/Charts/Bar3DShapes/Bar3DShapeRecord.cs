@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.Bar3DShapes
 {
-  internal class Bar3DShapeRecord : Biff2.BiffRecord
+  internal class Bar3DShapeRecord : BiffRecordBase.BiffRecord
   {
     internal Bar3DShapeRecord() : base()
     {

@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.BarTypes
 {
-  internal class BarTypeRecord : Biff2.BiffRecord
+  internal class BarTypeRecord : BiffRecordBase.BiffRecord
   {
     internal BarTypeRecord(Aspose.Cells.FileFormatType a, int b, int c) : base()
     {

@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.Bytes
 {
-  internal class ByteValueRecord : Biff2.BiffRecord
+  internal class ByteValueRecord : BiffRecordBase.BiffRecord
   {
     internal ByteValueRecord(byte a) : base()
     {

@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.DataLabels
 {
-  internal class DataLabelRecord : Biff2.BiffRecord
+  internal class DataLabelRecord : BiffRecordBase.BiffRecord
   {
     internal DataLabelRecord() : base()
     {

@@ -4,7 +4,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.Flags
 {
-  internal class ChartFlagsRecord : Biff2.BiffRecord
+  internal class ChartFlagsRecord : BiffRecordBase.BiffRecord
   {
     internal ChartFlagsRecord(Model.ChartGroup a) : base()
     {

@@ -6,7 +6,7 @@ using Palette;
 
 namespace App.Charts.Formatting
 {
-	internal class PatternFillFormatter : Biff2.BiffRecord
+	internal class PatternFillFormatter : BiffRecordBase.BiffRecord
 	{
 		private ColorPalette palette;
 

@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.GapWidth
 {
-  internal class GapWidthRecord : Biff2.BiffRecord
+  internal class GapWidthRecord : BiffRecordBase.BiffRecord
   {
     public GapWidthRecord(int a) : base()
     {

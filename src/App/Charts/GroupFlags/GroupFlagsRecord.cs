@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.GroupFlags
 {
-  internal class GroupFlagsRecord : Biff2.BiffRecord
+  internal class GroupFlagsRecord : BiffRecordBase.BiffRecord
   {
     internal GroupFlagsRecord(Model.ChartGroup a) : base()
     {

@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.LineTypes
 {
-  internal class LineTypeRecord : Biff2.BiffRecord
+  internal class LineTypeRecord : BiffRecordBase.BiffRecord
   {
     internal LineTypeRecord() : base()
     {

@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.Markers
 {
-  internal class ChartIndexRecord : Biff2.BiffRecord
+  internal class ChartIndexRecord : BiffRecordBase.BiffRecord
   {
     internal ChartIndexRecord() : base()
     {

@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.PlotArea
 {
-  internal class PlotAreaRecord : Biff2.BiffRecord
+  internal class PlotAreaRecord : BiffRecordBase.BiffRecord
   {
     internal PlotAreaRecord() : base()
     {

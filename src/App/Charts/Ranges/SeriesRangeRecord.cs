@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.Ranges
 {
-  internal class SeriesRangeRecord : Biff2.BiffRecord
+  internal class SeriesRangeRecord : BiffRecordBase.BiffRecord
   {
     internal SeriesRangeRecord() : base()
     {

@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.Series
 {
-  internal class SeriesFlagsRecord : Biff2.BiffRecord
+  internal class SeriesFlagsRecord : BiffRecordBase.BiffRecord
   {
     internal SeriesFlagsRecord() : base()
     {

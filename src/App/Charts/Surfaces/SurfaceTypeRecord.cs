@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.Surfaces
 {
-  internal class SurfaceTypeRecord : Biff2.BiffRecord
+  internal class SurfaceTypeRecord : BiffRecordBase.BiffRecord
   {
     internal SurfaceTypeRecord() : base()
     {

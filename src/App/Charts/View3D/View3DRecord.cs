@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.View3D
 {
-  internal class View3DRecord : Biff2.BiffRecord
+  internal class View3DRecord : BiffRecordBase.BiffRecord
   {
     internal View3DRecord() : base()
     {

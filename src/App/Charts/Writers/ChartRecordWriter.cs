@@ -6,7 +6,7 @@ using System.Security.Cryptography;
 using System.Resources;
 namespace App.Charts.Writers
 {
-  internal class ChartRecordWriter : Biff2.BiffRecord
+  internal class ChartRecordWriter : BiffRecordBase.BiffRecord
   {
     internal ChartRecordWriter() : base()
     {
@@ -17,21 +17,21 @@ namespace App.Charts.Writers
     {
       BiffFontRecords.FontRecord o = new BiffFontRecords.FontRecord();
       o.BuildFontRecord(a, b);
-      this.WrapRecord((Biff2.BiffRecord) o);
+      this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
     internal void WritePlacement(App.Charts.Placement.ChartPlacement a)
     {
       wIJf6bz2KgRPUdleA38.PlacementRecord o = new wIJf6bz2KgRPUdleA38.PlacementRecord();
       o.fho(a);
-      this.WrapRecord((Biff2.BiffRecord) o);
+      this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
     internal void WriteAxisDisplayUnitLabel(Aspose.Cells.Charts.Axis a, Aspose.Cells.Charts.DisplayUnitLabel b, Aspose.Cells.FileFormatType c)
     {
       LabelRecords.DataLabelsRecord o = new LabelRecords.DataLabelsRecord(c);
       o.WriteDisplayUnitLabel(a, b);
-      this.WrapRecord((Biff2.BiffRecord) o);
+      this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
     /// <summary>
@@ -47,7 +47,7 @@ namespace App.Charts.Writers
     {
       DataLabelFlagsRecord o = new DataLabelFlagsRecord(false);
       o.fal(a);
-      this.WrapRecord((Biff2.BiffRecord) o);
+      this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ namespace App.Charts.Writers
       if (b != -1)
       {
         FontIndexRecord o = new FontIndexRecord(b);
-        this.WrapRecord((Biff2.BiffRecord) o);
+        this.WrapRecord((BiffRecordBase.BiffRecord) o);
         return true;
       }
       return false;
@@ -73,13 +73,13 @@ namespace App.Charts.Writers
     {
       SeriesRecords.SeriesTextRecords o = new SeriesRecords.SeriesTextRecords();
       o.WriteDataRecord(a);
-      this.WrapRecord((Biff2.BiffRecord) o);
+      this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
     internal void WriteName(Aspose.Cells.FileFormatType a, string b)
     {
       eaA9qP6EHIVOlckun9E.NameRecord o = new eaA9qP6EHIVOlckun9E.NameRecord(a, b);
-      this.WrapRecord((Biff2.BiffRecord) o);
+      this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
     internal void WriteFrame(bool a, Aspose.Cells.Charts.ChartFrame b)
@@ -87,21 +87,21 @@ namespace App.Charts.Writers
       // The shadow record gets 3 when the flag is set and 2 otherwise.
       FrameRecords.FrameShadowRecord o = !a ? new FrameRecords.FrameShadowRecord(2) : new FrameRecords.FrameShadowRecord(3);
       o.WriteShadow(b);
-      this.WrapRecord((Biff2.BiffRecord) o);
+      this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
     internal void WriteLine(Aspose.Cells.Drawing.Line a, Aspose.Cells.FileFormatType b, Palette.ColorPalette c)
     {
       LineRecord o = new LineRecord(b, c);
       o.OyXuqdxk6(a, false);
-      this.WrapRecord((Biff2.BiffRecord) o);
+      this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
     internal void WriteArea(Aspose.Cells.Drawing.Area a, Aspose.Cells.FileFormatType b, Palette.ColorPalette c)
     {
       App.Charts.Formatting.PatternFillFormatter o = new App.Charts.Formatting.PatternFillFormatter(b, c);
       o.SetTargetArea(a);
-      this.WrapRecord((Biff2.BiffRecord) o);
+      this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
     internal void WriteAreaFill(
@@ -115,7 +115,7 @@ namespace App.Charts.Writers
         return;
       qIQ4xI693pIDnWLEZ76.FillRecord o = new qIQ4xI693pIDnWLEZ76.FillRecord();
       o.IK9Nc2m9p(a.FillFormat);
-      this.WrapRecord((Biff2.BiffRecord) o);
+      this.WrapRecord((BiffRecordBase.BiffRecord) o);
       this.vmethod_0(c);
     }
 
@@ -123,7 +123,7 @@ namespace App.Charts.Writers
     {
       PlotRecords.FrameRecord o = new PlotRecords.FrameRecord();
       o.WriteCoordinates(12, 0, 0);
-      this.WrapRecord((Biff2.BiffRecord) o);
+      this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
     /// <summary>
@@ -135,7 +135,7 @@ namespace App.Charts.Writers
       this.bzz = new byte[12]{(byte) 81, (byte) 8, (byte) 0, (byte) 0, (byte) 52, (byte) 16, (byte) 0, (byte) 0, (byte) 0, (byte) 0, (byte) 0, (byte) 0};
     }
 
-    private void WrapRecord(Biff2.BiffRecord a)
+    private void WrapRecord(BiffRecordBase.BiffRecord a)
     {
       if ((int) a.t8kuVhJqd() < 4)
         this.method_0((short) 12);

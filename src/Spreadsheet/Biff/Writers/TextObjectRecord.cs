@@ -12,7 +12,7 @@ namespace Spreadsheet.Biff.Writers
 	/// <summary>
 	///  Represents TXO record.
 	/// </summary>
-	internal class TextObjectRecord : Biff2.BiffRecord
+	internal class TextObjectRecord : BiffRecordBase.BiffRecord
 	{
 		internal TextObjectRecord()
 		{

@@ -1,4 +1,4 @@
-namespace Biff2
+namespace BiffRecordBase
 {
     /// <summary>
     /// Base of the binary file-format records: each record writes itself to a record stream.
