@@ -21,7 +21,7 @@ using TextMeasurement;
 using TickMarkStyle;
 using TimeUnits;
 using ChartGeometry;
-using Charting8;
+using ChartAxisModel;
 using DbcmktbrhIBcFpLOrn7;
 using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;

@@ -8,7 +8,7 @@ using ChartLayout;
 using TextMeasurement;
 using TextRendering;
 using ChartEnums;
-using Charting8;
+using ChartAxisModel;
 using DbcmktbrhIBcFpLOrn7;
 using Drawing2;
 using Drawing4;

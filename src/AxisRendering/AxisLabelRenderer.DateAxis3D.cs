@@ -1,5 +1,5 @@
 using System;
-using Charting8;
+using ChartAxisModel;
 using DbcmktbrhIBcFpLOrn7;
 using Styling5;
 using DataPoint = Trees.DataPoint;

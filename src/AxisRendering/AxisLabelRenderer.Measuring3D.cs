@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using Charting8;
+using ChartAxisModel;
 using DataPoint = Trees.DataPoint;
 using DbcmktbrhIBcFpLOrn7;
 using K4Ld4pbvwoO4Bpf2Sna;

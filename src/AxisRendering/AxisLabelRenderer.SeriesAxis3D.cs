@@ -3,7 +3,7 @@ using System.Drawing;
 using ChartLayout;
 using Charting.Pens;
 using ChartGeometry;
-using Charting8;
+using ChartAxisModel;
 using DbcmktbrhIBcFpLOrn7;
 using Styling5;
 using v9nHdikWTV42FAhiJbO;

@@ -17,7 +17,7 @@ using ChartLayout;
 using Drawing2;
 using Drawing4;
 using TextRendering;
-using Charting8;
+using ChartAxisModel;
 using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;
 using bc;

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Adjustments;
-using ChartRendering4;
+using ChartGraphics;
 using EngineCore;
 using ShapeKind;
 using Styling4;

@@ -4,8 +4,8 @@ using System.Drawing.Drawing2D;
 
 using Drawing2;
 using ChartGeometry;
-using Charting3;
-using Charting8;
+using PlotAreaLayout;
+using ChartAxisModel;
 using Data2;
 using Charting.Axes;
 using ChartEnums;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using Charting8;
+using ChartAxisModel;
 using ChartEnums;
 using Data2;
 using Drawing2;

@@ -4,8 +4,8 @@ using System.Drawing;
 
 using Charting.DataLabels;
 using ChartType2 = ChartEnums.ChartType2;
-using Charting8;
-using Charting9;
+using ChartAxisModel;
+using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
 using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;

@@ -7,8 +7,8 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using UPUKWvmni3GL82M7IRb;
 using v9nHdikWTV42FAhiJbO;
 using YK30tDkiKuk6xm1ypoE;
-using Charting8;
-using Charting9;
+using ChartAxisModel;
+using ChartSeriesLists;
 using DataPoint = Trees.DataPoint;
 
 namespace ChartLayout

@@ -3,27 +3,27 @@ using Resources2;
 using System.Drawing;
 using System.Drawing.Text;
 using AxisRendering;
-using cbq7qvtWH72MvQdonlJ;
+using SeriesRendering;
 using Charting.DataLabels;
 using Charting.Pie;
 using Charting.Rendering;
-using Charting4;
-using Charting5;
-using Charting6;
+using BubbleCharts;
+using SeriesLines;
+using TrendlineRendering;
 using RadarCharts;
 using TextRendering;
-using Charting9;
+using ChartSeriesLists;
 using Drawing2;
 using K4Ld4pbvwoO4Bpf2Sna;
 using SElAWSmHMIH2hm4BCbi;
 using v9nHdikWTV42FAhiJbO;
 using vT5jT1t9UMywOL1OxnX;
-using SeriesRenderer = Charting6.SeriesRenderer;
+using SeriesRenderer = TrendlineRendering.SeriesRenderer;
 using fd;
 using YKdWQntT39IrhIASq5X;
 using ChartEnums;
 using IOEbi4bdGrmGxNjmIsu;
-using ChartRendering7;
+using AreaSeriesDrawing;
 
 namespace ChartLayout
 {
@@ -246,32 +246,32 @@ namespace ChartLayout
                     {
                         // Only the clustered variants take crossAt. The stacked and 100% forms
                         // build from their own baseline.
-                        ArrayList points = ChartRendering2.BarSeriesRenderer.CalculateBarLayout(g, series, plotBounds, valueY, crossAt, pointCount);
+                        ArrayList points = BarSeriesRendering.BarSeriesRenderer.CalculateBarLayout(g, series, plotBounds, valueY, crossAt, pointCount);
                         columnItems.AddRange(points);
                     }
                     else if (series.IsOfType(ChartType2.ColumnStacked))
                     {
-                        ArrayList points = ChartRendering2.BarSeriesRenderer.BuildBarLayout(g, series, plotBounds, pointCount);
+                        ArrayList points = BarSeriesRendering.BarSeriesRenderer.BuildBarLayout(g, series, plotBounds, pointCount);
                         columnItems.AddRange(points);
                     }
                     else if (series.IsOfType(ChartType2.Column100PercentStacked))
                     {
-                        ArrayList points = ChartRendering2.BarSeriesRenderer.LayoutStackedColumns(g, series, plotBounds, pointCount);
+                        ArrayList points = BarSeriesRendering.BarSeriesRenderer.LayoutStackedColumns(g, series, plotBounds, pointCount);
                         columnItems.AddRange(points);
                     }
                     else if (series.IsOfType(ChartType2.Line, ChartType2.LineWithDataMarkers))
                     {
-                        ArrayList points = ChartRendering2.BarSeriesRenderer.LayoutLineSeries(g, series, plotBounds, valueY, crossAt, pointCount);
+                        ArrayList points = BarSeriesRendering.BarSeriesRenderer.LayoutLineSeries(g, series, plotBounds, valueY, crossAt, pointCount);
                         lineItems.AddRange(points);
                     }
                     else if (series.IsOfType(ChartType2.LineStacked, ChartType2.LineStackedWithDataMarkers))
                     {
-                        ArrayList points = ChartRendering2.BarSeriesRenderer.BuildLineLayout(g, series, plotBounds, valueY, pointCount);
+                        ArrayList points = BarSeriesRendering.BarSeriesRenderer.BuildLineLayout(g, series, plotBounds, valueY, pointCount);
                         lineItems.AddRange(points);
                     }
                     else if (series.IsOfType(ChartType2.Line100PercentStacked, ChartType2.Line100PercentStackedWithDataMarkers))
                     {
-                        ArrayList points = ChartRendering2.BarSeriesRenderer.CalculateBarLayouts(g, series, plotBounds, valueY, pointCount);
+                        ArrayList points = BarSeriesRendering.BarSeriesRenderer.CalculateBarLayouts(g, series, plotBounds, valueY, pointCount);
                         lineItems.AddRange(points);
                     }
                     else if (series.IsOfType(ChartType2.Bar))
@@ -371,8 +371,8 @@ namespace ChartLayout
                 }
                 // The collected shapes are painted one family at a time: first columns, then line,
                 // area, scatter and bubble items, then bars, and radar markers last.
-                ChartRendering2.BarSeriesRenderer.DrawDataLabels(g, chart, columnItems);
-                ChartRendering2.BarSeriesRenderer.PositionDataLabels(g, chart, lineItems);
+                BarSeriesRendering.BarSeriesRenderer.DrawDataLabels(g, chart, columnItems);
+                BarSeriesRendering.BarSeriesRenderer.PositionDataLabels(g, chart, lineItems);
                 ColumnShapeBuilder.DrawShapes(g, chart, plotBounds, barItems);
                 RadarSeriesPainter.DrawMarkers(g, chart, radarItems);
                 // The title is painted before the hint below is switched to anti-aliasing, so it

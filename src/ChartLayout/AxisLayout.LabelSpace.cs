@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Charting8;
-using Charting9;
+using ChartAxisModel;
+using ChartSeriesLists;
 using DbcmktbrhIBcFpLOrn7;
 using K4Ld4pbvwoO4Bpf2Sna;
 using v9nHdikWTV42FAhiJbO;

@@ -20,7 +20,7 @@ using bc;
 using JobadWmNVINvBga61Lr;
 using Resources2;
 using Enums;
-using Charting8;
+using ChartAxisModel;
 using Styling5;
 using Formatting4;
 namespace ChartLayout

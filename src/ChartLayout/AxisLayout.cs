@@ -12,7 +12,7 @@ using TickMarkStyle;
 using fd;
 using TextRendering;
 using AxisRendering;
-using Charting9;
+using ChartSeriesLists;
 
 namespace ChartLayout {
 
@@ -356,7 +356,7 @@ namespace ChartLayout {
 				// range, hBxiK3GQh marks the shared mode, and cnm records the axis that is shown.
 				if(IsCompatibleAxisPair(oChart,primarySeries.method_15(),secondSeries.method_15()))
 				{	
-					Charting8.Axis2 directionBarBandedObject = GetVisibleAxis(oChart);
+					ChartAxisModel.Axis2 directionBarBandedObject = GetVisibleAxis(oChart);
 					isBanded = oCdYdESLP(primarySeries.method_15(),secondSeries.method_15(),out deltaMax,out deltaMin,directionBarBandedObject);
 					oChart.O9qgjv49Q = deltaMax;
 					oChart.Z5H6T42xH = deltaMin;
@@ -377,7 +377,7 @@ namespace ChartLayout {
 				bool NeedAdjustLast = oChart.method_9().imethod_5();
 				bool NeedAdjustFirst = oChart.method_9().imethod_3();
 
-				Charting8.Axis2 tgtDirObject;
+				ChartAxisModel.Axis2 tgtDirObject;
 				
 				if (oChart.hBxiK3GQh)
 				{
@@ -860,7 +860,7 @@ namespace ChartLayout {
 				}
 
 				if (!AxisMath.RE3eQZVhk(oR) && IsBarLikeType(oChart.Type))
-					Charting4.BubbleChartRenderer.AutoScaleAxes(oModel, cs, oR, cs.BNfuvV6Za(),
+					BubbleCharts.BubbleChartRenderer.AutoScaleAxes(oModel, cs, oR, cs.BNfuvV6Za(),
 						bIsReversed, bIsBandedToZero, bNeedAdjustLast, bNeedAdjustFirst,
 						IsLogarithmAxis, IsReversed, NeedAdjustLast, NeedAdjustFirst);
 
@@ -1100,14 +1100,14 @@ namespace ChartLayout {
 		/// </summary>
 		internal static System.Collections.ArrayList UAhNpg9ZbL(System.Collections.ArrayList categories, bool date1904)
 		{
-			return ChartRendering6.AxisLayoutHelper.ConvertToIntList(categories ?? new System.Collections.ArrayList(), date1904);
+			return ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(categories ?? new System.Collections.ArrayList(), date1904);
 		}
 
 		/// <summary>
 		/// The range that both series groups share on the shown value axis (see
 		/// ComputeCombinedRange), its maximum first.
 		/// </summary>
-		internal static bool oCdYdESLP(System.Collections.IList primary, System.Collections.IList secondary, out double max, out double min, Charting8.Axis2 axis)
+		internal static bool oCdYdESLP(System.Collections.IList primary, System.Collections.IList secondary, out double max, out double min, ChartAxisModel.Axis2 axis)
 		{
 			return ComputeCombinedRange(new System.Collections.ArrayList(primary), new System.Collections.ArrayList(secondary), out min, out max, axis);
 		}
@@ -1127,15 +1127,15 @@ namespace ChartLayout {
 		/// </summary>
 		internal static bool OVkNTmW3AN(ChartModel chart)
 		{
-			return ChartRendering6.AxisLayoutHelper.IsSecondAxisOnly(chart);
+			return ChartAreaLayout.AxisLayoutHelper.IsSecondAxisOnly(chart);
 		}
 
 		/// <summary>
 		/// Gives a hidden secondary axis the primary axis' automatic settings and fixed values.
 		/// </summary>
-		internal static void cpm(Charting8.Axis2 secondaryAxis, Charting8.Axis2 primaryAxis)
+		internal static void cpm(ChartAxisModel.Axis2 secondaryAxis, ChartAxisModel.Axis2 primaryAxis)
 		{
-			ChartRendering6.AxisLayoutHelper.CopyAxisSettings(secondaryAxis, primaryAxis);
+			ChartAreaLayout.AxisLayoutHelper.CopyAxisSettings(secondaryAxis, primaryAxis);
 		}
 
 		/// <summary>
@@ -1143,7 +1143,7 @@ namespace ChartLayout {
 		/// </summary>
 		internal static void QKJNeaDIwD(ChartModel chart)
 		{
-			ChartRendering6.AxisLayoutHelper.SyncSecondaryAxes(chart);
+			ChartAreaLayout.AxisLayoutHelper.SyncSecondaryAxes(chart);
 		}
 	}
 }

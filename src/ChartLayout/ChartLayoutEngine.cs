@@ -3,9 +3,9 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Text;
 using AxisRendering;
-using cbq7qvtWH72MvQdonlJ;
+using SeriesRendering;
 using ChartLayout;
-using ChartRendering3;
+using PlotArea3D;
 using fd;
 using IOEbi4bdGrmGxNjmIsu;
 using Charting.DataLabels;
@@ -14,10 +14,10 @@ using PieLabelLayouts;
 using TextRendering;
 using v9nHdikWTV42FAhiJbO;
 using K4Ld4pbvwoO4Bpf2Sna;
-using Charting9;
-using Charting8;
+using ChartSeriesLists;
+using ChartAxisModel;
 using SElAWSmHMIH2hm4BCbi;
-using BarSeriesDrawing = cbq7qvtWH72MvQdonlJ.DZHqOrteXuvBle08Fym;
+using BarSeriesDrawing = SeriesRendering.DZHqOrteXuvBle08Fym;
 using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
 
 namespace ChartLayout
@@ -641,13 +641,13 @@ namespace ChartLayout
 				switch (chart.Type)
 				{
 					case ChartEnums.ChartType2.Area3D:
-						ChartRendering7.SeriesDrawing.Draw3DBarSeries(context, chart, verticalPosition, crossAt, categoryCount);
+						AreaSeriesDrawing.SeriesDrawing.Draw3DBarSeries(context, chart, verticalPosition, crossAt, categoryCount);
 						break;
 					case ChartEnums.ChartType2.StackedArea3D:
-						ChartRendering7.SeriesDrawing.Draw3DStackedBars(context, chart, verticalPosition, crossAt, categoryCount, false);
+						AreaSeriesDrawing.SeriesDrawing.Draw3DStackedBars(context, chart, verticalPosition, crossAt, categoryCount, false);
 						break;
 					case ChartEnums.ChartType2.PercentArea3D:
-						ChartRendering7.SeriesDrawing.Draw3DStackedBars(context, chart, verticalPosition, crossAt, categoryCount, true);
+						AreaSeriesDrawing.SeriesDrawing.Draw3DStackedBars(context, chart, verticalPosition, crossAt, categoryCount, true);
 						break;
 					case ChartEnums.ChartType2.Line3D:
 						BarSeriesDrawing.DrawLinePoints(context, chart, verticalPosition, crossAt, categoryCount);

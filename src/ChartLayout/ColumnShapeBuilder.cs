@@ -2,8 +2,8 @@ using System;
 using System.Collections;
 using System.Drawing;
 using ChartEnums;
-using Charting8;
-using Charting9;
+using ChartAxisModel;
+using ChartSeriesLists;
 using Drawing2;
 using Formatting4;
 using K4Ld4pbvwoO4Bpf2Sna;
@@ -230,7 +230,7 @@ namespace ChartLayout
                 }
                 if (shown.Width > 0f && seriesList == null)
                 {
-                    ChartRendering2.BarSeriesRenderer.LayoutDataLabel(g, point, shown, stacked ? zeroX : valueX, valueAxis, plotBounds);
+                    BarSeriesRendering.BarSeriesRenderer.LayoutDataLabel(g, point, shown, stacked ? zeroX : valueX, valueAxis, plotBounds);
                 }
                 else if (shown.Width > 0f)
                 {
@@ -265,7 +265,7 @@ namespace ChartLayout
                 new PointF(face.Right + back.X, face.Bottom + back.Y),
                 new PointF(face.Left + back.X, face.Bottom + back.Y)
             };
-            ChartRendering2.BarSeriesRenderer.DrawPrism(g, chart, point, corners, depth);
+            BarSeriesRendering.BarSeriesRenderer.DrawPrism(g, chart, point, corners, depth);
         }
 
         /// <summary>

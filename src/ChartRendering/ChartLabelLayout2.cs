@@ -10,7 +10,7 @@ namespace ChartRendering
 	using ap;
 	using bw;
 	using ChartEnums;
-	using ChartRendering6;
+	using ChartAreaLayout;
 	using Data2;
 	using Drawing2;
 	using ftUjv9m4R75Hbv4GAqX;
@@ -34,7 +34,7 @@ namespace ChartRendering
 	using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 	using ChartDefaults = Charting.DataLabels.LabelPlacer;
 	using ChartElement = MPnCuUb9pKHOBvoWqOJ.AxisItemsHost;
-	using Charting9;
+	using ChartSeriesLists;
 	using DH3u51mvNO4S3eGYqJK;
 	using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
 	using LegendEntry2 = CZEHoXmk9vGxVOyfNBO.AxisScaleItem;

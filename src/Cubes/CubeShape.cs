@@ -18,7 +18,7 @@ namespace Cubes {
             RectangleF heightBounds = Context.GetBounds();
             float height = heightBounds.Height;
             float depth = 0f;
-            Pen pen = ChartRendering4.GraphicsHelper.CreateDashedPen(Context.GetLine());
+            Pen pen = ChartGraphics.GraphicsHelper.CreateDashedPen(Context.GetLine());
             var adjustments = Context.Adjustments.Items;
             // The adjustment is taken in 21600ths of the size, so 3024 gives 0.14, the same as the
             // default; values above 10800 make the inner corners cross over.
@@ -42,10 +42,10 @@ namespace Cubes {
             // their offset, 0.6, 0.8 or 1.
             GraphicsPath path = new GraphicsPath();
             path.AddPolygon(frontFace);
-            Brush rightBrush = ChartRendering4.GraphicsHelper.CreatePathBrushWithOffset(Context.GetFill(), path, 0.6f, 0f);
-            Brush bottomBrush = ChartRendering4.GraphicsHelper.CreatePathBrushWithOffset(Context.GetFill(), path, 0.8f, 0f);
-            Brush sideBrush = ChartRendering4.GraphicsHelper.CreatePathBrushWithOffset(Context.GetFill(), path, 1f, 0f);
-            Brush frontBrush = ChartRendering4.GraphicsHelper.CreatePathBrush(Context.GetFill(), path);
+            Brush rightBrush = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(Context.GetFill(), path, 0.6f, 0f);
+            Brush bottomBrush = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(Context.GetFill(), path, 0.8f, 0f);
+            Brush sideBrush = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(Context.GetFill(), path, 1f, 0f);
+            Brush frontBrush = ChartGraphics.GraphicsHelper.CreatePathBrush(Context.GetFill(), path);
             // Side faces are filled first and the front last, so the front is painted over any
             // edge where they overlap.
             if (!Context.GetFill().IsHidden()) {

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using ChartRendering4;
+using ChartGraphics;
 using EngineCore;
 using Styling4;
 

@@ -162,7 +162,7 @@ namespace EngineCore
             {
                 return;
             }
-            ChartRendering4.GraphicsHelper.DrawLabel(this.canvas, s, s.GetTextBounds(), s.GetText(), s.GetTextDirection(), s.GetFont(), s.GetTextColor(), s.GetHorizontalAlignment(), s.GetVerticalAlignment());
+            ChartGraphics.GraphicsHelper.DrawLabel(this.canvas, s, s.GetTextBounds(), s.GetText(), s.GetTextDirection(), s.GetFont(), s.GetTextColor(), s.GetHorizontalAlignment(), s.GetVerticalAlignment());
         }
 
         internal void PaintText() { this.vmethod_4(); }

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using ChartRendering6;
+using ChartAreaLayout;
 using Charting.Pens;
 using gOPjxLb31FEK4U03Hrf;
 using TFlg6Db2eDxWlggS4Hu;

@@ -1,9 +1,9 @@
 using System.Drawing;
 using bc;
-using cbq7qvtWH72MvQdonlJ;
+using SeriesRendering;
 using ChartEnums;
 using Charting.BubbleSizing;
-using Charting9;
+using ChartSeriesLists;
 using DataPointFormatting;
 using DH3u51mvNO4S3eGYqJK;
 using FieldEntryCollections;

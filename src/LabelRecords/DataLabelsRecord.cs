@@ -304,7 +304,7 @@ namespace LabelRecords
             // four 32 bit values at offsets 8, 12, 16 and 20.
             if (title.method_32() != null)
             {
-                ChartFormatting2.FrameFormat rect = title.method_32();
+                ChartTitleFormatting.FrameFormat rect = title.method_32();
                 System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.fca), 0, (System.Array)this.bzz, 8, 4);
                 System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.hPNZtWh3q), 0, (System.Array)this.bzz, 12, 4);
                 System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.wAEumC8rb), 0, (System.Array)this.bzz, 16, 4);

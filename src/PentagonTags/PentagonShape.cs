@@ -62,7 +62,7 @@ namespace PentagonTags {
                 rectTextBoundings.Inflate(-(ama.VyWqTodJk().uqfc7CLWq() / 2f), -(ama.VyWqTodJk().uqfc7CLWq() / 2f));
             }
             float padding = 0f;
-            float left = ChartRendering4.GraphicsHelper.GetQuarterFontSize(ama.gU2i2WrH6());
+            float left = ChartGraphics.GraphicsHelper.GetQuarterFontSize(ama.gU2i2WrH6());
             // Left and Justify alignment push the text start right by a quarter of the font size.
             // Center and Right alignment trim the same amount from the width instead, so text
             // keeps clear of the tip.
@@ -76,7 +76,7 @@ namespace PentagonTags {
             if (ama.ali() == 270) {
                 rectTextBoundings.Y += 11;
             }
-            ChartRendering4.GraphicsHelper.DrawLabel(aly, ama, rectTextBoundings, ama.BpN0ZYODf(), ama.GetTextDirection(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
+            ChartGraphics.GraphicsHelper.DrawLabel(aly, ama, rectTextBoundings, ama.BpN0ZYODf(), ama.GetTextDirection(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
         }
     }
 }

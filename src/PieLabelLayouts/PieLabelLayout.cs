@@ -12,7 +12,7 @@ using mnuX5qtiU3hsUsdCJG8;
 using SElAWSmHMIH2hm4BCbi;
 using v9nHdikWTV42FAhiJbO;
 using YK30tDkiKuk6xm1ypoE;
-using Charting8;
+using ChartAxisModel;
 using PieChartLabeling;
 using Formatting4;
 

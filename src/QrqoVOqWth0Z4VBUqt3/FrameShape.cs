@@ -20,19 +20,19 @@ namespace QrqoVOqWth0Z4VBUqt3
 			var top = RenderContext.IxhH1MT2o();
 			var width = RenderContext.DEq1unbZr();
 			var height = RenderContext.EQMQ03lHS();
-			var pen = ChartRendering4.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
+			var pen = ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
 			var mainPath = CreatePartPath(left, top, width, height, 0);
-			var mainBrush = ChartRendering4.GraphicsHelper.CreatePathBrush(RenderContext.alj(), mainPath);
+			var mainBrush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.alj(), mainPath);
 			var bandPath = CreatePartPath(left, top, width, height, 1);
-			var bandBrush = ChartRendering4.GraphicsHelper.CreatePathBrush(RenderContext.alj(), bandPath);
+			var bandBrush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.alj(), bandPath);
 			var foldPath = CreatePartPath(left, top, width, height, 2);
 			// The fold and end parts get the offset brush at 0.8, which sets them apart from the
 			// flat main, band and curl fills.
-			var foldBrush = ChartRendering4.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), foldPath, 0.8f, 0);
+			var foldBrush = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), foldPath, 0.8f, 0);
 			var curlPath = CreatePartPath(left, top, width, height, 3);
-			var curlBrush = ChartRendering4.GraphicsHelper.CreatePathBrush(RenderContext.alj(), curlPath);
+			var curlBrush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.alj(), curlPath);
 			var endPath = CreatePartPath(left, top, width, height, 4);
-			var endBrush = ChartRendering4.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), endPath, 0.8f, 0);
+			var endBrush = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), endPath, 0.8f, 0);
 			// Filling is skipped when the fill style's method_0() is true. Stroking is gated on
 			// its own below, so either can happen without the other.
 			if (!RenderContext.alj().method_0()) {

@@ -2,9 +2,9 @@ namespace RadarCharts
 {
     using bc;
     using Brushes;
-    using cbq7qvtWH72MvQdonlJ;
+    using SeriesRendering;
     using ChartEnums;
-    using ChartRendering7;
+    using AreaSeriesDrawing;
     using Charting.DataLabels;
     using Charting.Pens;
     using DH3u51mvNO4S3eGYqJK;
@@ -17,7 +17,7 @@ namespace RadarCharts
     using v9nHdikWTV42FAhiJbO;
     using YK30tDkiKuk6xm1ypoE;
     using YKdWQntT39IrhIASq5X;
-    using Charting8;
+    using ChartAxisModel;
 
     internal struct RadarSeriesPainter
     {

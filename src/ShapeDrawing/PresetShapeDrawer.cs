@@ -128,8 +128,8 @@ namespace ShapeDrawing
                 case AutoShapeType.Cloud: g = new Shapes.Cloud.CloudShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.BlockArc: new ArrowVariants.NarrowArrowShape(c, x, y, s).DrawShape(); return true;
                 case AutoShapeType.CircularArrow: new j.CircularArrowShape(c, x, y, s).Draw(); return true;
-                case AutoShapeType.CurvedUpArrow: new App.Charting.SeriesPainter(c, x, y, s).PaintSeries(); return true;
-                case AutoShapeType.CurvedDownArrow: new Charting2.GaugeRenderer(c, x, y, s).Render(); return true;
+                case AutoShapeType.CurvedUpArrow: new App.CurvedUpArrows.SeriesPainter(c, x, y, s).PaintSeries(); return true;
+                case AutoShapeType.CurvedDownArrow: new CurvedDownArrows.GaugeRenderer(c, x, y, s).Render(); return true;
                 case AutoShapeType.CloudCallout: new Overlay.GaugePainter(c, x, y, s).Paint(); return true;
                 case AutoShapeType.VerticalScroll: new QrqoVOqWth0Z4VBUqt3.FrameShape(c, x, y, s).PaintFills(); return true;
                 case AutoShapeType.OvalCallout: new ShapeRendering.Arrow.ArrowShapeRenderer(c, x, y, s).Draw(); return true;
@@ -180,9 +180,9 @@ namespace ShapeDrawing
             if (path != null)
             {
                 if (!s.GetFill().IsNone())
-                    c.FillPath(ChartRendering4.GraphicsHelper.CreatePathBrush(s.GetFill(), path), path);
+                    c.FillPath(ChartGraphics.GraphicsHelper.CreatePathBrush(s.GetFill(), path), path);
                 if (!s.GetLine().IsNone())
-                    c.DrawPath(ChartRendering4.GraphicsHelper.CreateDashedPen(s.GetLine()), path);
+                    c.DrawPath(ChartGraphics.GraphicsHelper.CreateDashedPen(s.GetLine()), path);
             }
             g.CompleteRender();
             return true;

@@ -464,7 +464,7 @@ namespace ShapeGeometry
 			}
 			// A quarter of the font size is used as padding on the side the text is aligned to.
 			// Centered alignment gets none.
-			float indent = ChartRendering4.GraphicsHelper.GetQuarterFontSize(RenderContext.GetFont());
+			float indent = ChartGraphics.GraphicsHelper.GetQuarterFontSize(RenderContext.GetFont());
 			if (RenderContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.Right || RenderContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.RightJustified)
 			{
 				// Right alignment narrows the width, which pulls the text away from the right
@@ -477,7 +477,7 @@ namespace ShapeGeometry
 				// past the right edge by the indent.
 				labelRect.X += indent;
 			}
-			ChartRendering4.GraphicsHelper.DrawLabel(Canvas, RenderContext, labelRect, RenderContext.GetText(), RenderContext.GetTextFormat(), RenderContext.GetFont(), RenderContext.GetTextColor(), RenderContext.GetHorizontalAlignment(), RenderContext.GetVerticalAlignment());
+			ChartGraphics.GraphicsHelper.DrawLabel(Canvas, RenderContext, labelRect, RenderContext.GetText(), RenderContext.GetTextFormat(), RenderContext.GetFont(), RenderContext.GetTextColor(), RenderContext.GetHorizontalAlignment(), RenderContext.GetVerticalAlignment());
 		}
 	}
 }

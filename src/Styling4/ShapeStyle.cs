@@ -419,14 +419,14 @@ namespace Styling4
                             path.Transform(matrix);
                         }
                     }
-                    context.FillPath(ChartRendering4.GraphicsHelper.CreatePathBrush(this.GetFill(), path), path);
+                    context.FillPath(ChartGraphics.GraphicsHelper.CreatePathBrush(this.GetFill(), path), path);
                     if (!this.GetLine().IsEnabled())
                     {
-                        context.DrawPath(ChartRendering4.GraphicsHelper.CreateDashedPen(this.GetLine()), path);
+                        context.DrawPath(ChartGraphics.GraphicsHelper.CreateDashedPen(this.GetLine()), path);
                     }
                 }
             }
-            ChartRendering4.GraphicsHelper.DrawLabel(context, this, this.GetTextBounds(), this.text, this.textDirection, this.GetFont(), this.textColor, this.horizontalAlignment, this.verticalAlignment);
+            ChartGraphics.GraphicsHelper.DrawLabel(context, this, this.GetTextBounds(), this.text, this.textDirection, this.GetFont(), this.textColor, this.horizontalAlignment, this.verticalAlignment);
         }
 
         internal void vmethod_0(Drawing2.RenderContext context, bool textOnly)

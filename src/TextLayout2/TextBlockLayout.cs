@@ -6,7 +6,7 @@ using System.Collections;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using Resources2;
-using ChartRendering4;
+using ChartGraphics;
 using abP5DMqoUqSuy3n8qnU;
 namespace TextLayout2
 {

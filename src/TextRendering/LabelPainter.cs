@@ -13,7 +13,7 @@ using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
 using YK30tDkiKuk6xm1ypoE;
 using ZKdhTcmubfXyeSHr8rn;
-using Charting8;
+using ChartAxisModel;
 
 namespace TextRendering
 {

@@ -74,7 +74,7 @@ namespace Utilities
 
         internal static double c45xfdcPF(IList series, int pointIndex) { return AxisMath.SumAt(series, pointIndex); }
 
-        internal static bool ZHq0kgJmR(ref double value, out double stackEnd, IList series, int seriesIndex, int pointIndex, Charting8.Axis2 axis, double sum)
+        internal static bool ZHq0kgJmR(ref double value, out double stackEnd, IList series, int seriesIndex, int pointIndex, ChartAxisModel.Axis2 axis, double sum)
         {
             return AxisMath.GetStackRange(ref value, out stackEnd, series, seriesIndex, pointIndex, axis, sum);
         }

@@ -52,7 +52,7 @@ namespace az
         /// </summary>
         private int textLevel = -1;
 
-        private ChartFormatting2.ChartTitleFormatter pendingTitle;
+        private ChartTitleFormatting.ChartTitleFormatter pendingTitle;
 
         private int seriesLevel = -1;
 
@@ -172,7 +172,7 @@ namespace az
                     break;
                 case 0x1025:
                     this.textLevel = this.nesting;
-                    this.pendingTitle = new ChartFormatting2.ChartTitleFormatter(this.worksheets, this.chart);
+                    this.pendingTitle = new ChartTitleFormatting.ChartTitleFormatter(this.worksheets, this.chart);
                     break;
                 case 0x1027:
                     this.ReadObjectLink(data);

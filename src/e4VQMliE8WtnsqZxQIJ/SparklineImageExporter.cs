@@ -22,7 +22,7 @@ namespace e4VQMliE8WtnsqZxQIJ
                 options = new ImageOrPrintOptions();
             }
             Bitmap bitmap = new Bitmap(width, height);
-            SparklineRendering2.SparklineRenderTask task = new SparklineRendering2.SparklineRenderTask(options, group, sparkline, height, width);
+            SparklineTasks.SparklineRenderTask task = new SparklineTasks.SparklineRenderTask(options, group, sparkline, height, width);
             ImageExport3.BitmapExporter exporter = new ImageExport3.BitmapExporter(Graphics.FromImage(bitmap), bitmap, GetFormat(options), options, null, task);
             return exporter.ExportToBitmap();
         }
@@ -42,7 +42,7 @@ namespace e4VQMliE8WtnsqZxQIJ
                 options = new ImageOrPrintOptions();
             }
             ImageFormat format = GetFormat(options);
-            SparklineRendering2.SparklineRenderTask task = new SparklineRendering2.SparklineRenderTask(stream, options, group, sparkline, height, width);
+            SparklineTasks.SparklineRenderTask task = new SparklineTasks.SparklineRenderTask(stream, options, group, sparkline, height, width);
             if (format.Guid == ImageFormat.Emf.Guid)
             {
                 new MetafileExport.MetafileRenderer(width, height, options, stream, task).Render();

@@ -239,7 +239,7 @@ namespace fd
         /// <summary>
         /// The same for a 100% stack: the axis runs in percent of sum.
         /// </summary>
-        internal static bool GetStackRange(ref double value, out double stackEnd, IList series, int seriesIndex, int pointIndex, Charting8.Axis2 axis, double sum)
+        internal static bool GetStackRange(ref double value, out double stackEnd, IList series, int seriesIndex, int pointIndex, ChartAxisModel.Axis2 axis, double sum)
         {
             return vwbs8tqeS(ref value, out stackEnd, series, seriesIndex, pointIndex, axis.MaxValue * sum / 100.0, axis.MinValue * sum / 100.0);
         }
@@ -278,7 +278,7 @@ namespace fd
         /// group spans its categories 1 to N (at least the longest series) a unit apart, a half
         /// unit minor, as the category layout later sets them.
         /// </summary>
-        internal static void fh9ZDJdd9(Charting8.Axis2 axis, ArrayList categories, Charting9.SeriesCollection2 seriesGroup)
+        internal static void fh9ZDJdd9(ChartAxisModel.Axis2 axis, ArrayList categories, ChartSeriesLists.SeriesCollection2 seriesGroup)
         {
             if (axis == null || seriesGroup == null || seriesGroup.Count == 0)
                 return;
@@ -313,7 +313,7 @@ namespace fd
         /// same from the axis placement (SetAxisFlags/ApplyAxisCategoryRule); the crossing and
         /// orientation come from the axis slots and the rotation flag that follow this call.
         /// </summary>
-        internal static void wddLJiAJv(Charting8.Axis2 categoryAxis, Charting8.Axis2 valueAxis, Charting9.SeriesCollection2 seriesGroup, K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries)
+        internal static void wddLJiAJv(ChartAxisModel.Axis2 categoryAxis, ChartAxisModel.Axis2 valueAxis, ChartSeriesLists.SeriesCollection2 seriesGroup, K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries)
         {
             if (categoryAxis == null || seriesGroup == null || seriesGroup.Count == 0 || firstSeries == null)
                 return;
@@ -321,7 +321,7 @@ namespace fd
                 categoryAxis.AxisBetweenCategories = false;
         }
 
-        internal static void ApplyAxisDefaults(Charting8.Axis2 categoryAxis, Charting8.Axis2 valueAxis, Charting9.SeriesCollection2 seriesGroup, K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries)
+        internal static void ApplyAxisDefaults(ChartAxisModel.Axis2 categoryAxis, ChartAxisModel.Axis2 valueAxis, ChartSeriesLists.SeriesCollection2 seriesGroup, K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries)
         {
             wddLJiAJv(categoryAxis, valueAxis, seriesGroup, firstSeries);
         }

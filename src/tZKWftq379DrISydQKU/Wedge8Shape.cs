@@ -1,7 +1,7 @@
 namespace tZKWftq379DrISydQKU
 {
 	using Adjustments;
-	using ChartRendering4;
+	using ChartGraphics;
 	using System;
 	using System.Drawing;
 	using System.Drawing.Drawing2D;

@@ -1,8 +1,8 @@
 using System.Collections;
 using System.Drawing;
 using ChartEnums;
-using Charting8;
-using Charting9;
+using ChartAxisModel;
+using ChartSeriesLists;
 using ChartGeometry;
 using Drawing2;
 using MPnCuUb9pKHOBvoWqOJ;
@@ -25,7 +25,7 @@ namespace v9nHdikWTV42FAhiJbO
         internal Axis2 categoryAxis, valueAxis, secondaryCategoryAxis, secondaryValueAxis, seriesAxis;
         internal SeriesCollection2 series;
         internal AxisExtent plotArea;
-        internal Charting.Rendering2.AxisMetrics plotMetrics;
+        internal Charting.AreaBounds.AxisMetrics plotMetrics;
         internal BarFill chartAreaFrame, plotAreaFrame, backWall, sideWall, floor;
         internal AxisItemsHost legend;
         internal Charting.DataTables.ChartDataTableHost dataTable;
@@ -188,10 +188,10 @@ namespace v9nHdikWTV42FAhiJbO
         /// <summary>
         /// The metrics of the bars and of the depth of the plot area. Made on first use.
         /// </summary>
-        internal Charting.Rendering2.AxisMetrics method_13()
+        internal Charting.AreaBounds.AxisMetrics method_13()
         {
             if (plotMetrics == null)
-                plotMetrics = new Charting.Rendering2.AxisMetrics(this);
+                plotMetrics = new Charting.AreaBounds.AxisMetrics(this);
             return plotMetrics;
         }
 

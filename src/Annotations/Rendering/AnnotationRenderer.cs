@@ -11,7 +11,7 @@ namespace Annotations.Rendering
 		/// </summary>
 		internal static System.Drawing.Pen CreatePen(App.ShapeLines.ShapeStyle line)
 		{
-			return ChartRendering4.GraphicsHelper.CreateDashedPen(line);
+			return ChartGraphics.GraphicsHelper.CreateDashedPen(line);
 		}
 
 		/// <summary>
@@ -19,7 +19,7 @@ namespace Annotations.Rendering
 		/// </summary>
 		internal static System.Drawing.Brush CreatePathBrush(FillContext fill, System.Drawing.Drawing2D.GraphicsPath path)
 		{
-			return ChartRendering4.GraphicsHelper.CreatePathBrush(fill, path);
+			return ChartGraphics.GraphicsHelper.CreatePathBrush(fill, path);
 		}
 
 		internal static System.Drawing.Pen CreatePen(StyledControls.StyledPanel style)
@@ -386,7 +386,7 @@ namespace Annotations.Rendering
 			// not wrap before the box is rotated.
 			if (shape.method_9() == M3ygm0NnEbJBvmbhCyB.FormatOptions.Vertical)
 			{
-				System.Drawing.SizeF sizeF = ChartRendering4.GraphicsHelper.MeasureText(context, shape.oAG57iiLQ(), shape.mXFs0iuKI(), new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f));
+				System.Drawing.SizeF sizeF = ChartGraphics.GraphicsHelper.MeasureText(context, shape.oAG57iiLQ(), shape.mXFs0iuKI(), new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f));
 				bounds = new System.Drawing.RectangleF(bounds.X, bounds.Y, sizeF.Width, bounds.Height);
 			}
 			TextLayout4.TextFlowLayout layout = new TextLayout4.TextFlowLayout(bounds, options, shape.method_13(), shape.mXFs0iuKI());

@@ -3,7 +3,7 @@ namespace App.CellFormatting
     using Aspose.Cells;
     using Aspose.Cells.Charts;
     using Caches;
-    using Charting7;
+    using ChartGroups;
     using Formatting2;
     using Model;
     using Resources2;

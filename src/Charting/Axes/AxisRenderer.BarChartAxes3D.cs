@@ -12,14 +12,14 @@ namespace Charting.Axes
         /// tick marks. The labels are placed from the axis value list, scaled linearly between the
         /// minimum and maximum.
         /// </summary>
-        internal static void DrawValueLabels(Drawing2.RenderContext context, Charting8.Axis2 axis)
+        internal static void DrawValueLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis)
         {
             if (Resources2.FeatureFlags.iew(10564)) return;
             if (axis.IpPthpHCw().method_8().bUlamrWO2()) return;
             v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
             ChartEnums.ChartType2 chartType = area.Type;
             area.method_13();
-            System.Drawing.PointF[] corners = Charting3.PlotLayout.GetCornerPoints(area);
+            System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
             axis.method_5().G9n8NNPJQ(corners[0], corners[1]);
             Styling5.LabelStyle labelStyle = axis.method_10();
             // The first point of the first series supplies the linked number format. A missing
@@ -81,7 +81,7 @@ namespace Charting.Axes
                     labelCenter = corners[1].X - labelCenter;
                 if (axis.TickLabelPosition != Enums.TickLabelPosition.None)
                 {
-                    if (ChartRendering6.AxisLayoutHelper.IsDateBasedChartType(chartType))
+                    if (ChartAreaLayout.AxisLayoutHelper.IsDateBasedChartType(chartType))
                     {
                         // On date-based chart types the value is divided by 100 and formatted with
                         // a fixed format string, not the linked one.
@@ -127,7 +127,7 @@ namespace Charting.Axes
         /// Draws major and then minor tick marks along the horizontal value axis. Inside ticks rise
         /// above the edge and outside ticks drop below it. Cross draws both.
         /// </summary>
-        private static void DrawValueTickMarks(Drawing2.RenderContext context, Charting8.Axis2 axis)
+        private static void DrawValueTickMarks(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis)
         {
             if (Resources2.FeatureFlags.iew(10568))
             {
@@ -135,7 +135,7 @@ namespace Charting.Axes
                 area.method_13();
                 if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None
                 || !axis.method_5().ZHq0kgJmR()) return;
-                System.Drawing.PointF[] corners = Charting3.PlotLayout.GetCornerPoints(area);
+                System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
                 bool drawInside = false;
                 bool drawOutside = false;
                 switch (axis.MajorTickMark)
@@ -227,7 +227,7 @@ namespace Charting.Axes
         /// Draws labels for a vertical category axis with evenly spaced categories. A time-scale
         /// axis is handed to DrawScaleLabels instead.
         /// </summary>
-        internal static void DrawCategoryLabels(Drawing2.RenderContext context, Charting8.Axis2 axis, int categoryCount, Rectangle bounds)
+        internal static void DrawCategoryLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, int categoryCount, Rectangle bounds)
         {
             if (Resources2.FeatureFlags.iew(10572))
             {
@@ -235,8 +235,8 @@ namespace Charting.Axes
                 if (axis.CategoryType == AxisKind.AxisCategoryType.TimeScale) { DrawScaleLabels(context, axis); return; }
                 v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
                 area.method_13();
-                System.Drawing.PointF[] corners = Charting3.PlotLayout.GetCornerPoints(area);
-                Charting3.PlotLayout.GetAnchorPoint(area);
+                System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
+                PlotAreaLayout.PlotLayout.GetAnchorPoint(area);
                 double crossDistance;
                 // The crossing distance is measured from whichever end the value axis starts at.
                 // It is then turned into a pixel offset across the plot width and used to draw the
@@ -366,14 +366,14 @@ namespace Charting.Axes
         /// </summary>
         private static void DrawScaleLabels(
             Drawing2.RenderContext context,
-            Charting8.Axis2 axis)
+            ChartAxisModel.Axis2 axis)
         {
             if (Resources2.FeatureFlags.iew(10576))
             {
                 v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
-                Charting.Rendering2.AxisMetrics metrics = area.method_13();
-                System.Drawing.PointF[] corners = Charting3.PlotLayout.GetCornerPoints(area);
-                Charting3.PlotLayout.GetAnchorPoint(area);
+                Charting.AreaBounds.AxisMetrics metrics = area.method_13();
+                System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
+                PlotAreaLayout.PlotLayout.GetAnchorPoint(area);
                 double crossDistance;
                 if (area.method_9().IsPlotOrderReversed)
                     crossDistance = area.method_9().MaxValue - area.method_9().CrossAt;
@@ -484,17 +484,17 @@ namespace Charting.Axes
         /// </summary>
         private static void DrawCategoryTickMarks(
             Drawing2.RenderContext context,
-            Charting8.Axis2 axis,
+            ChartAxisModel.Axis2 axis,
             int crossOffset,
             int categoryCount)
         {
             if (Resources2.FeatureFlags.iew(10580))
             {
                 v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
-                Charting.Rendering2.AxisMetrics metrics = area.method_13();
+                Charting.AreaBounds.AxisMetrics metrics = area.method_13();
                 if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None
     || !axis.method_5().ZHq0kgJmR()) return;
-                System.Drawing.PointF[] corners = Charting3.PlotLayout.GetCornerPoints(area);
+                System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
                 while (true)
                 {
                     bool majorInside = false;
@@ -617,16 +617,16 @@ namespace Charting.Axes
         private static void DrawScaleTickMarks(
             Drawing2.RenderContext context,
             int crossOffset,
-            Charting8.Axis2 axis)
+            ChartAxisModel.Axis2 axis)
         {
             if (Resources2.FeatureFlags.iew(10584)) return;
             v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
-            Charting.Rendering2.AxisMetrics metrics = area.method_13();
+            Charting.AreaBounds.AxisMetrics metrics = area.method_13();
             if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None)
                 return;
             if (!(axis.method_5().ZHq0kgJmR())) return;
             System.Drawing.PointF[] corners =
-            Charting3.PlotLayout.GetCornerPoints(area);
+            PlotAreaLayout.PlotLayout.GetCornerPoints(area);
             while (true)
             {
                 bool majorInside = false;

@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using Charting3;
-using Charting8;
+using PlotAreaLayout;
+using ChartAxisModel;
 using Data2;
 using Drawing2;
 using Drawing4;

@@ -1,6 +1,6 @@
 using Drawing2;
 using ChartEnums;
-using Charting8;
+using ChartAxisModel;
 using Styling5;
 using Resources2;
 using Formatting4;
@@ -11,7 +11,7 @@ using ee;
 using Utilities;
 using kf;
 using Drawing4;
-using ChartRendering6;
+using ChartAreaLayout;
 using SeriesModel;
 using Data2;
 using AxisKind;

@@ -17,7 +17,7 @@ namespace Charting.Axes
 		/// clockwise. It returns without drawing for empty bounds, a hidden axis, or a tick label
 		/// position of None.
 		/// </summary>
-		internal static void DrawRadialLabels(Drawing2.RenderContext context,Charting9.SeriesCollection2 seriesCollection,Charting8.Axis2 axis,Rectangle bounds) 
+		internal static void DrawRadialLabels(Drawing2.RenderContext context,ChartSeriesLists.SeriesCollection2 seriesCollection,ChartAxisModel.Axis2 axis,Rectangle bounds) 
 		{
 			// Draw the radar axis labels
 			if(Utilities.MathHelper.IsEmpty(bounds)) return;
@@ -47,7 +47,7 @@ namespace Charting.Axes
 				chartArea.GetCategoryCache().ResetCategoryItems();
 			}
 			float labelOffset = axis.GetLabelStyle().GetOffset();
-			int categoryCount = ChartRendering6.AxisLayoutHelper.GetMaxPointCount(seriesCollection.GetCategories());
+			int categoryCount = ChartAreaLayout.AxisLayoutHelper.GetMaxPointCount(seriesCollection.GetCategories());
 			double angleStep = 2 * System.Math.PI / categoryCount;
 			double centerX = bounds.X + bounds.Width / 2d;
 			double centerY = bounds.Y + bounds.Height / 2d;
@@ -130,7 +130,7 @@ namespace Charting.Axes
 			}
 		}
 		//###########################################################################
-		internal static void DrawRadialTicks(Drawing2.RenderContext context,Charting9.SeriesCollection2 seriesCollection,Charting8.Axis2 axis,Rectangle bounds) 
+		internal static void DrawRadialTicks(Drawing2.RenderContext context,ChartSeriesLists.SeriesCollection2 seriesCollection,ChartAxisModel.Axis2 axis,Rectangle bounds) 
 		{
 			// Draws a spoke from each category's rim point to the centre, then the value labels up
 			// the top spoke, then major and minor ticks on every spoke.
@@ -145,7 +145,7 @@ namespace Charting.Axes
 			// exists.
 			if(labelStyle.LinkedSource && firstPoint!=null)
 				useSourceFormat = true;
-			int categoryCount = ChartRendering6.AxisLayoutHelper.GetMaxPointCount(seriesCollection.GetCategories());
+			int categoryCount = ChartAreaLayout.AxisLayoutHelper.GetMaxPointCount(seriesCollection.GetCategories());
 			double angleStep = 2 * System.Math.PI / categoryCount;
 			double centerX = bounds.X + bounds.Width / 2d;
 			double centerY = bounds.Y + bounds.Height / 2d;
@@ -221,7 +221,7 @@ namespace Charting.Axes
 				}//end for
 			}//end if
 
-			Charting8.Axis2 valueAxis = axis;
+			ChartAxisModel.Axis2 valueAxis = axis;
 			// The auto-scaled value axis takes its range and units from the Auto values, converted
 			// with ToLogValue on a logarithmic axis. Any other axis uses its configured values.
 			if(valueAxis.GetChartArea().IsAutoScaled && valueAxis==valueAxis.GetChartArea().GetValueAxis())
@@ -388,7 +388,7 @@ namespace Charting.Axes
 
 		//######################################################################################
 		// Only for Radar charts
-		internal static Size MeasureTickLabels(Drawing2.RenderContext context,Charting8.Axis2 axis,K4Ld4pbvwoO4Bpf2Sna.ChartSeries series,bool vertical) 
+		internal static Size MeasureTickLabels(Drawing2.RenderContext context,ChartAxisModel.Axis2 axis,K4Ld4pbvwoO4Bpf2Sna.ChartSeries series,bool vertical) 
 		{
 			// Measures the largest value label for radar layout and stores it on the axis. When
 			// the axis, its labels or the plot area are hidden, it returns 0 by 0 and leaves
@@ -427,7 +427,7 @@ namespace Charting.Axes
 							continue;
 					}
 					//
-					if( ChartRendering6.AxisLayoutHelper.IsDateBasedChartType(chartType))
+					if( ChartAreaLayout.AxisLayoutHelper.IsDateBasedChartType(chartType))
 					{
 						// Date-based chart types show the value divided by 100 with a "%" format.
 						value = value / 100.0;
@@ -485,11 +485,11 @@ namespace Charting.Axes
 		internal static System.DateTime x4x1tF1Tv(int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.h28EoH12D(serial, date1904); }
 		internal static int gnynT5Ilv(System.DateTime date, bool date1904) { return AxisRendering.AxisLabelRenderer.yR1mmAWtR(date, date1904); }
 
-		internal static string FormatAxisValue(Charting8.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
-		internal static string FormatCategoryLabel(Charting8.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
-		internal static string xgw6L01Bn(Charting8.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
-		internal static string FormatTickLabel(Charting8.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
-		internal static string FormatValue(Charting8.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
+		internal static string FormatAxisValue(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
+		internal static string FormatCategoryLabel(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
+		internal static string xgw6L01Bn(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
+		internal static string FormatTickLabel(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
+		internal static string FormatValue(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
 
 		internal static void DrawRotatedText(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, Drawing4.TextAlignment horizontal, Drawing4.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
 		internal static void DrawFittedLabel(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, Drawing4.TextAlignment horizontal, Drawing4.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
@@ -500,20 +500,20 @@ namespace Charting.Axes
 		internal static void DrawRotatedLabel(Drawing2.RenderContext context, string text, PointF anchor, SizeF size, int rotation, Font font, Color color, wYDGNHtLZ68J0CYqhSk.LabelAlignment alignment) { AxisRendering.AxisLabelRenderer.DrawRotatedLabel(context, text, anchor, size, rotation, font, color, alignment); }
 		internal static void EtMFUTPBF(Drawing2.RenderContext context, string text, PointF anchor, SizeF size, int rotation, Font font, Color color, wYDGNHtLZ68J0CYqhSk.LabelAlignment alignment) { AxisRendering.AxisLabelRenderer.DrawRotatedLabel(context, text, anchor, size, rotation, font, color, alignment); }
 
-		internal static Charting8.Axis2 GetCrossingAxis(Charting8.Axis2 axis) { return AxisRendering.AxisLabelRenderer.GetCrossAxis(axis); }
-		internal static Charting8.Axis2 OR942BGoa(Charting8.Axis2 axis) { return AxisRendering.AxisLabelRenderer.GetCrossAxis(axis); }
-		internal static int BHujOy5P0(Charting8.Axis2 axis) { return AxisRendering.AxisLabelRenderer.I9b6n0Lrs(axis); }
+		internal static ChartAxisModel.Axis2 GetCrossingAxis(ChartAxisModel.Axis2 axis) { return AxisRendering.AxisLabelRenderer.GetCrossAxis(axis); }
+		internal static ChartAxisModel.Axis2 OR942BGoa(ChartAxisModel.Axis2 axis) { return AxisRendering.AxisLabelRenderer.GetCrossAxis(axis); }
+		internal static int BHujOy5P0(ChartAxisModel.Axis2 axis) { return AxisRendering.AxisLabelRenderer.I9b6n0Lrs(axis); }
 		internal static int WIkvoBS3T(Trees.DataPoint node) { return AxisRendering.AxisLabelRenderer.CountCategorySpan(node); }
-		internal static bool xbQAQgdWc(Charting8.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasCenteredOverhang(axis, series); }
-		internal static bool UvywDIe9l(Charting8.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasEdgeOverhang(axis, series); }
+		internal static bool xbQAQgdWc(ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasCenteredOverhang(axis, series); }
+		internal static bool UvywDIe9l(ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasEdgeOverhang(axis, series); }
 		internal static void dcg(v9nHdikWTV42FAhiJbO.ChartModel chart) { AxisRendering.AxisLabelRenderer.PrepareAxisLabels(chart); }
-		internal static Size MeasureLabelOverhang(Drawing2.RenderContext context, Charting8.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return MeasureTickLabels(context, axis, series, vertical); }
+		internal static Size MeasureLabelOverhang(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return MeasureTickLabels(context, axis, series, vertical); }
 		internal static Size gZs9vDpWE(Drawing2.RenderContext context, IList items, int rotation, Styling5.LabelStyle style, SizeF cellSize) { return AxisRendering.AxisLabelRenderer.MeasureLevelLabels(context, items, rotation, style, cellSize); }
-		internal static void DrawSeriesCategoryLabels(Drawing2.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, Charting8.Axis2 axis, double columnWidth, Styling5.LabelStyle style, Drawing4.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
-		internal static void xxCQs5wQ4(Drawing2.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, Charting8.Axis2 axis, double columnWidth, Styling5.LabelStyle style, Drawing4.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
-		internal static void P6PdboCmM(Drawing2.RenderContext context, Charting8.Axis2 axis, bool opposite, float axisPosition, Rectangle plotArea, int categoryCount) { AxisRendering.AxisLabelRenderer.DrawCategoryAxisLabels(context, axis, opposite, axisPosition, plotArea, categoryCount); }
-		internal static void ShnGpqsdZ(Drawing2.RenderContext context, Charting8.Axis2 axis, bool opposite, float axisPosition, Rectangle plotArea, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { DrawGroupedAxisLabels(context, axis, opposite, axisPosition, plotArea, series); }
-		internal static void DrawMinorTickMarks(Drawing2.RenderContext context, Charting8.Axis2 axis, bool opposite, float axisPosition, int start, int end, Rectangle plotArea) { AxisRendering.AxisLabelRenderer.DrawMinorTickMarks(context, axis, opposite, axisPosition, (float)start, (float)end, plotArea); }
+		internal static void DrawSeriesCategoryLabels(Drawing2.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, Styling5.LabelStyle style, Drawing4.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
+		internal static void xxCQs5wQ4(Drawing2.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, Styling5.LabelStyle style, Drawing4.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
+		internal static void P6PdboCmM(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, Rectangle plotArea, int categoryCount) { AxisRendering.AxisLabelRenderer.DrawCategoryAxisLabels(context, axis, opposite, axisPosition, plotArea, categoryCount); }
+		internal static void ShnGpqsdZ(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, Rectangle plotArea, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { DrawGroupedAxisLabels(context, axis, opposite, axisPosition, plotArea, series); }
+		internal static void DrawMinorTickMarks(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, int start, int end, Rectangle plotArea) { AxisRendering.AxisLabelRenderer.DrawMinorTickMarks(context, axis, opposite, axisPosition, (float)start, (float)end, plotArea); }
 	}
 
 

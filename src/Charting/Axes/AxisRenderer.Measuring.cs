@@ -4,7 +4,7 @@ using System.Drawing;
 using AxisKind;
 using wYDGNHtLZ68J0CYqhSk;
 using ChartEnums;
-using Charting8;
+using ChartAxisModel;
 using Data2;
 using Drawing2;
 using Drawing4;

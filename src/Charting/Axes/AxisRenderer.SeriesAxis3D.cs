@@ -9,7 +9,7 @@ namespace Charting.Axes
 		/// Draws one category label per item in vdK0JPojB along the axis edge between points[0] and
 		/// points[1], then the tick marks; does nothing unless feature 10588 is on.
 		/// </summary>
-		internal static void DrawTickLabels(Drawing2.RenderContext context, Charting8.Axis2 axis)
+		internal static void DrawTickLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis)
 		{
 			if (Resources2.FeatureFlags.iew(10588))
 			{
@@ -19,8 +19,8 @@ namespace Charting.Axes
 				}
 				v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.IpPthpHCw();
 				chartArea.method_13();
-				PointF[] points = Charting3.PlotLayout.GetEdgePoints(chartArea);
-				Charting8.Axis2 valueAxis = chartArea.method_9();
+				PointF[] points = PlotAreaLayout.PlotLayout.GetEdgePoints(chartArea);
+				ChartAxisModel.Axis2 valueAxis = chartArea.method_9();
 				double maxValue = valueAxis.method_13();
 				double minValue = valueAxis.method_14();
 				double crossValue = valueAxis.method_15();

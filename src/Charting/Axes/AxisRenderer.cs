@@ -8,7 +8,7 @@ namespace Charting.Axes
     using System.Drawing;
 
     using Drawing2;
-    using Charting8;
+    using ChartAxisModel;
     using AxisKind;
     using Drawing4;
     using Data2;
@@ -22,7 +22,7 @@ namespace Charting.Axes
     using Resources2;
     using SeriesModel;
     using ChartEnums;
-    using ChartRendering6;
+    using ChartAreaLayout;
     using ee;
     using kf;
     using CategoryItem = Trees.DataPoint;

@@ -1,4 +1,4 @@
-using Charting9;
+using ChartSeriesLists;
 using Items2;
 using LegendEntry2 = CZEHoXmk9vGxVOyfNBO.AxisScaleItem;
 using bc;
@@ -69,7 +69,7 @@ namespace Charting.DataTables
 			    System.Drawing.Brush brush = new System.Drawing.SolidBrush(table.FontColor);
 			    float columnWidth = (float)width / (float)categoryCount;
 			    bool useFormatter = false;
-			    Charting8.Axis2 axis = area.method_1();
+			    ChartAxisModel.Axis2 axis = area.method_1();
 			    System.Collections.ArrayList categories = area.method_7().method_0();
 			    System.Collections.ArrayList[] categoryLevels = area.method_7().method_4();
 			    Styling5.LabelStyle labelStyle = axis.method_10();
@@ -132,7 +132,7 @@ namespace Charting.DataTables
 			    }
 			    if (categoryLevels != null && categoryLevels.Length > 0 && area.method_7().method_0().Count > 0)
 			    {
-				    Charting8.Axis2 levelAxis = area.method_1();
+				    ChartAxisModel.Axis2 levelAxis = area.method_1();
 				    float levelOffset = (float)labelOffset;
 				    System.Collections.IList firstLevel = categoryLevels[0];
 				    Trees.DataPoint firstCategory = (Trees.DataPoint)firstLevel[0];
@@ -224,7 +224,7 @@ namespace Charting.DataTables
 			    return;
 		    }
 	    }
-	    private static void DrawCategoryLevels(Drawing2.RenderContext context, System.Collections.ArrayList[] levels, float start, float top, float spacing, bool downward, Charting8.Axis2 axis, double columnWidth, ChartDataTableHost table, Drawing4.TextAlignment alignment, float baseline, System.Drawing.Rectangle bounds, bool reserved)
+	    private static void DrawCategoryLevels(Drawing2.RenderContext context, System.Collections.ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, ChartDataTableHost table, Drawing4.TextAlignment alignment, float baseline, System.Drawing.Rectangle bounds, bool reserved)
 	    {
 		    // Unlike the other methods, this body runs only when its flag is set.
 		    if (Resources2.FeatureFlags.iew(11016))
@@ -328,7 +328,7 @@ namespace Charting.DataTables
 		    }
 		    return new System.Drawing.Size(maxWidth, maxHeight);
 	    }
-	    private static void DrawCategoryDividers(Drawing2.RenderContext context, DataPointList children, float start, float top, float bottom, bool downward, Charting8.Axis2 axis, double columnWidth)
+	    private static void DrawCategoryDividers(Drawing2.RenderContext context, DataPointList children, float start, float top, float bottom, bool downward, ChartAxisModel.Axis2 axis, double columnWidth)
 	    {
 		    float position = start;
 		    for (int index = 0; index < children.Count; index++)
@@ -391,9 +391,9 @@ namespace Charting.DataTables
 		    {
 			    width = table.dSJN7OMu2().Width;
 		    }
-		    if (width > table.dSJN7OMu2().method_3().Width - 2 * ChartRendering6.AxisLayoutHelper.FirstValue)
+		    if (width > table.dSJN7OMu2().method_3().Width - 2 * ChartAreaLayout.AxisLayoutHelper.FirstValue)
 		    {
-			    width = table.dSJN7OMu2().method_3().Width - 2 * ChartRendering6.AxisLayoutHelper.FirstValue;
+			    width = table.dSJN7OMu2().method_3().Width - 2 * ChartAreaLayout.AxisLayoutHelper.FirstValue;
 		    }
 		    // Every series gets one row of the same height. For example, 22 pixels for 3 series
 		    // gives 66.

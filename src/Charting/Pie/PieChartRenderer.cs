@@ -24,8 +24,8 @@ using v9nHdikWTV42FAhiJbO;
 using xAIXRTZk6IV0bff4Ks5;
 using YK30tDkiKuk6xm1ypoE;
 using YKdWQntT39IrhIASq5X;
-using Charting8;
-using Charting9;
+using ChartAxisModel;
+using ChartSeriesLists;
 using Formatting4;
 
 namespace Charting.Pie

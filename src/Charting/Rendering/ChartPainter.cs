@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using ChartArea = Charting.DataTables.ChartDataTableHost;
-using Charting8;
+using ChartAxisModel;
 using Items2;
 using DataPoint = Trees.DataPoint;
 using Formatting4;

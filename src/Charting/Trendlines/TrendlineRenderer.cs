@@ -1,4 +1,4 @@
-using Charting9;
+using ChartSeriesLists;
 using CustomLegendItem = vT5jT1t9UMywOL1OxnX.ErrorBarValue;
 using DH3u51mvNO4S3eGYqJK;
 using LabelOptions = SElAWSmHMIH2hm4BCbi.DataLabel;
@@ -24,7 +24,7 @@ namespace Charting.Trendlines
 			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesCollection)
 				if (series.GetTrendlines().Count != 0)
 				{
-					Charting8.Axis2 axis;
+					ChartAxisModel.Axis2 axis;
 					if (series.PlotOnSecondAxis)
 						axis = chartArea.GetSecondaryCategoryAxis();
 					else
@@ -130,7 +130,7 @@ namespace Charting.Trendlines
 			
 			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
-			Charting8.Axis2 categoryAxis, valueAxis;
+			ChartAxisModel.Axis2 categoryAxis, valueAxis;
 			
 			if (axisGroup == AxisGroup.Primary)
 			{
@@ -226,7 +226,7 @@ namespace Charting.Trendlines
 			
 			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
-			Charting8.Axis2 categoryAxis, valueAxis;
+			ChartAxisModel.Axis2 categoryAxis, valueAxis;
 			
 			if (axisGroup == AxisGroup.Primary)
 			{
@@ -314,7 +314,7 @@ namespace Charting.Trendlines
 			
 			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
-			Charting8.Axis2 categoryAxis, valueAxis;
+			ChartAxisModel.Axis2 categoryAxis, valueAxis;
 			
 			if (axisGroup == AxisGroup.Primary)
 			{
@@ -439,7 +439,7 @@ namespace Charting.Trendlines
 			
 			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
-			Charting8.Axis2 categoryAxis, valueAxis;
+			ChartAxisModel.Axis2 categoryAxis, valueAxis;
 			
 			if (axisGroup == AxisGroup.Primary)
 			{
@@ -528,7 +528,7 @@ namespace Charting.Trendlines
 			
 			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
-			Charting8.Axis2 categoryAxis, valueAxis;
+			ChartAxisModel.Axis2 categoryAxis, valueAxis;
 			
 			if (axisGroup == AxisGroup.Primary)
 			{
@@ -612,7 +612,7 @@ namespace Charting.Trendlines
 			
 			v9nHdikWTV42FAhiJbO.ChartModel chartArea = series.GetChartArea();
 			AxisGroup axisGroup = series.GetAxisGroup();
-			Charting8.Axis2 categoryAxis, valueAxis;
+			ChartAxisModel.Axis2 categoryAxis, valueAxis;
 			
 			if (axisGroup == AxisGroup.Primary)
 			{
@@ -785,7 +785,7 @@ namespace Charting.Trendlines
 		/// series order. The first two loops find the smallest X and count the kept points so the
 		/// arrays can be sized exactly.
 		/// </summary>
-		private static void CollectValues(K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Charting8.Axis2 axis, out double[] yValues, out double[] xValues)
+		private static void CollectValues(K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, ChartAxisModel.Axis2 axis, out double[] yValues, out double[] xValues)
 		{
 			double minX = int.MaxValue;
 			

@@ -1,6 +1,6 @@
 using Drawing2;
 using Styling4;
-using ChartRendering4;
+using ChartGraphics;
 using Adjustments;
 using EngineCore;
 using System;

@@ -6,7 +6,7 @@ namespace ShapeRendering.Arrow
     using ShapeRendering.Wave;
     using Styling4;
     using ShapeDrawing;
-    using ChartRendering4;
+    using ChartGraphics;
     using Drawing2;
     using Adjustments;
     using App.Geometry;

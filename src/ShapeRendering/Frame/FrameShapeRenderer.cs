@@ -4,7 +4,7 @@ namespace ShapeRendering.Frame
     using System.Drawing.Drawing2D;
     using ShapeRendering.Wave;
     using Styling4;
-    using ChartRendering4;
+    using ChartGraphics;
     using ShapeDrawing;
     using Drawing2;
     using Adjustments;

@@ -37,11 +37,11 @@ namespace Shapes.Gauge
 				path.AddEllipse(rectBackSpace);
 				// The eye fills come from RenderContext.alj(), and the face brush is made before
 				// that call, so keep this order.
-				Brush brush = ChartRendering4.GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
-				Pen pen = ChartRendering4.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
+				Brush brush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
+				Pen pen = ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
 
 				Canvas.dI7NpZHaHfF(brush, rectBackSpace);
-				Canvas.imethod_9(ChartRendering4.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk()), rectBackSpace);
+				Canvas.imethod_9(ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk()), rectBackSpace);
 
 				RenderContext.alj().method_2();
 				GraphicsPath pathPpLeft = new GraphicsPath();
@@ -55,9 +55,9 @@ namespace Shapes.Gauge
 
 				Brush brushLeft = null;
 				if (RenderContext.alj().method_5())
-					brushLeft = ChartRendering4.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), pathPpLeft, 0.8f, 0.0f);
+					brushLeft = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), pathPpLeft, 0.8f, 0.0f);
 				else
-					brushLeft = ChartRendering4.GraphicsHelper.CreateRectShadedBrush(RenderContext.alj(), rectBackSpace, 0.8f, 0.0f);
+					brushLeft = ChartGraphics.GraphicsHelper.CreateRectShadedBrush(RenderContext.alj(), rectBackSpace, 0.8f, 0.0f);
 
 				Canvas.akv(brushLeft,
 									 RenderContext.i8WM6N85F() + RenderContext.method_7().Width * 0.3f + OLr3qtD16,
@@ -79,9 +79,9 @@ namespace Shapes.Gauge
 
 				Brush brushRight = null;
 				if (RenderContext.alj().method_5())
-					brushRight = ChartRendering4.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), pathPpRight, 0.8f, 0.0f);
+					brushRight = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), pathPpRight, 0.8f, 0.0f);
 				else
-					brushRight = ChartRendering4.GraphicsHelper.CreateRectShadedBrush(RenderContext.alj(), rectBackSpace, 0.8f, 0.0f);
+					brushRight = ChartGraphics.GraphicsHelper.CreateRectShadedBrush(RenderContext.alj(), rectBackSpace, 0.8f, 0.0f);
 
 				Canvas.akv(brushRight,
 									 RenderContext.i8WM6N85F() + RenderContext.method_7().Width * 0.6f + OLr3qtD16,

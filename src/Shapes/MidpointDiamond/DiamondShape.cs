@@ -1,7 +1,7 @@
 using Drawing2;
 using Styling4;
 using System.Drawing.Drawing2D;
-using ChartRendering4;
+using ChartGraphics;
 using System.Drawing;
 using ShapeKind;
 using EngineCore;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Angles2;
-using ChartRendering4;
+using ChartGraphics;
 using Drawing2;
 using EngineCore;
 using Styling4;

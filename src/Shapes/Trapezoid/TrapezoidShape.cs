@@ -5,7 +5,7 @@ using Drawing2;
 using Styling4;
 using EngineCore;
 using Adjustments;
-using ChartRendering4;
+using ChartGraphics;
 using ShapeKind;
 
 namespace Shapes.Trapezoid

@@ -249,7 +249,7 @@ namespace WorkbookFiles.Export
 						Write(new RecordBase(468));
 						break;
 					case FormatConditionType.IconSet:
-						App.Records.IconSet2.IconSetRecord icons = new App.Records.IconSet2.IconSetRecord();
+						App.Records.IconSets.IconSetRecord icons = new App.Records.IconSets.IconSetRecord();
 						icons.SerializeIconSet(condition.IconSet);
 						Write(icons);
 						Write(new RecordBase(466));

@@ -5,7 +5,7 @@ namespace App.Rendering.Borders
 {
     using Drawing2;
     using EngineCore;
-    using ChartRendering4;
+    using ChartGraphics;
     using Adjustments;
     using ShapeKind;
     using Styling4;

@@ -1,5 +1,5 @@
 using al;
-using ChartRendering4;
+using ChartGraphics;
 using Drawing2;
 using EngineCore;
 using ShapeKind;

@@ -26,8 +26,8 @@ namespace App.Shapes.Brace
 					SmoothingMode SmoothingMode_backup = Canvas.GetSmoothingMode();
 					Canvas.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
 					System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF(this.Left, this.Top, width, height);
-					System.Drawing.Brush brush = ChartRendering4.GraphicsHelper.CreateRectBrush(RenderContext.GetFill(), rectangleF);
-					System.Drawing.Pen pen = ChartRendering4.GraphicsHelper.CreateDashedPen(RenderContext.GetLine());
+					System.Drawing.Brush brush = ChartGraphics.GraphicsHelper.CreateRectBrush(RenderContext.GetFill(), rectangleF);
+					System.Drawing.Pen pen = ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.GetLine());
 					float cornerSize = 0f;
 					float midPoint = 0f;
 					// Both values are fractions of the height in 0..21600 units. cornerSize is the

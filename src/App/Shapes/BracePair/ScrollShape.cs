@@ -1,5 +1,5 @@
 using ShapeDrawing;
-using ChartRendering4;
+using ChartGraphics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System;

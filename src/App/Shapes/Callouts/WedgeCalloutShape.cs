@@ -604,7 +604,7 @@ namespace App.Shapes.Callouts
             }
             // A quarter of the font size is kept as padding on the aligned side: left alignments
             // move X in, right alignments reduce Width.
-            float fontPadding = ChartRendering4.GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
+            float fontPadding = ChartGraphics.GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
             switch (RenderContext.HyDCShUaW())
             {
                 case ShapeKind.LabelAlignment.Left:
@@ -616,7 +616,7 @@ namespace App.Shapes.Callouts
                     labelRect.Width -= fontPadding;
                     break;
             }
-            ChartRendering4.GraphicsHelper.DrawLabel(Canvas, RenderContext, labelRect, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+            ChartGraphics.GraphicsHelper.DrawLabel(Canvas, RenderContext, labelRect, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
         }
     }
 }

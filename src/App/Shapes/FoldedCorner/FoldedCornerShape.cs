@@ -1,4 +1,4 @@
-using ChartRendering4;
+using ChartGraphics;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -28,7 +28,7 @@ namespace Aspose.Cells.Charts
 
         private SeriesCollection nSeries;
 
-        private Charting7.SeriesCollection2 chartGroups;
+        private ChartGroups.SeriesCollection2 chartGroups;
 
         private Axis categoryAxis;
 
@@ -273,24 +273,24 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The chart groups: the series grouped by chart type and axis group.
         /// </summary>
-        internal Charting7.SeriesCollection2 GetChartGroups()
+        internal ChartGroups.SeriesCollection2 GetChartGroups()
         {
             if (this.chartGroups == null)
-                this.chartGroups = new Charting7.SeriesCollection2(this);
+                this.chartGroups = new ChartGroups.SeriesCollection2(this);
             return this.chartGroups;
         }
 
-        internal Charting7.SeriesCollection2 method_18()
+        internal ChartGroups.SeriesCollection2 method_18()
         {
             return this.GetChartGroups();
         }
 
-        internal Charting7.SeriesCollection2 GetSeriesGroups()
+        internal ChartGroups.SeriesCollection2 GetSeriesGroups()
         {
             return this.GetChartGroups();
         }
 
-        internal Charting7.SeriesCollection2 uHesLLx8i
+        internal ChartGroups.SeriesCollection2 uHesLLx8i
         {
             get { return this.GetChartGroups(); }
         }
@@ -686,7 +686,7 @@ namespace Aspose.Cells.Charts
                 if (this.Is3D)
                     ChartLayout.ChartLayoutEngine.RenderChart(model);
                 else
-                    ChartRendering6.AxisLayoutHelper.RenderPlotArea(model);
+                    ChartAreaLayout.AxisLayoutHelper.RenderPlotArea(model);
             }
             return bitmap;
         }
@@ -726,7 +726,7 @@ namespace Aspose.Cells.Charts
                 if (this.Is3D)
                     ChartLayout.ChartLayoutEngine.LayoutChart(model);
                 else
-                    ChartRendering6.AxisLayoutHelper.LayoutPlotArea(model);
+                    ChartAreaLayout.AxisLayoutHelper.LayoutPlotArea(model);
                 if (!model.IsLaidOut)
                     return;
                 WriteBack(this.PlotArea, model.GetFrame().Bounds, width, height, includeManualFrames);
@@ -768,7 +768,7 @@ namespace Aspose.Cells.Charts
             WriteBack(title, bounds, width, height, includeManualFrames);
         }
 
-        private static void WriteAxis(Axis axis, Charting8.Axis2 axis2, int width, int height, bool includeManualFrames, bool includeAxisScales)
+        private static void WriteAxis(Axis axis, ChartAxisModel.Axis2 axis2, int width, int height, bool includeManualFrames, bool includeAxisScales)
         {
             if (axis == null || axis2 == null)
                 return;
@@ -1085,9 +1085,9 @@ namespace Aspose.Cells.Charts
         /// The model axis of an axis: visibility, scale (automatic parts left to the layout), cross
         /// point, tick marks, tick label style, line, gridlines and title.
         /// </summary>
-        private static Charting8.Axis2 MakeAxis(v9nHdikWTV42FAhiJbO.ChartModel model, Axis axis)
+        private static ChartAxisModel.Axis2 MakeAxis(v9nHdikWTV42FAhiJbO.ChartModel model, Axis axis)
         {
-            Charting8.Axis2 result = new Charting8.Axis2();
+            ChartAxisModel.Axis2 result = new ChartAxisModel.Axis2();
             result.chart = model;
             result.IsVisible = axis.IsVisible;
             result.IsLogarithmic = axis.IsLogarithmic;

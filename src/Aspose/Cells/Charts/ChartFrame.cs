@@ -51,7 +51,7 @@ namespace Aspose.Cells.Charts
 
         private ChartPlacement linkedPlacement;
 
-        private ChartFormatting2.FrameFormat frameFormat;
+        private ChartTitleFormatting.FrameFormat frameFormat;
 
         private FrameKind.FrameType frameKind = FrameKind.FrameType.Custom;
 
@@ -323,12 +323,12 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The frame rectangle as the chart file gave it, written in place of X, Y, Width, Height.
         /// </summary>
-        internal void SetFrameFormat(ChartFormatting2.FrameFormat format)
+        internal void SetFrameFormat(ChartTitleFormatting.FrameFormat format)
         {
             this.frameFormat = format;
         }
 
-        internal ChartFormatting2.FrameFormat method_32()
+        internal ChartTitleFormatting.FrameFormat method_32()
         {
             return this.frameFormat;
         }

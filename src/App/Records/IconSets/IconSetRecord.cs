@@ -1,0 +1,29 @@
+using System;
+using Aspose.Cells;
+using Kvt7D05LfOiETBonIxH;
+
+namespace App.Records.IconSets
+{
+    internal class IconSetRecord : RecordBase
+    {
+        internal IconSetRecord()
+        {
+            Runtime3.Bootstrap.Initialize();
+            dvoIq65sW = 465;
+        }
+
+        internal void SerializeIconSet(IconSet iconSet)
+        {
+            aRHKwoGEL = new byte[6];
+            Array.Copy(BitConverter.GetBytes(AVZTB55ExSpFa9JBJLb.EnumConverter.ays(iconSet.Type)), 0, aRHKwoGEL, 0, 4);
+            if (!iconSet.ShowValue)
+            {
+                aRHKwoGEL[4] |= 2;
+            }
+            if (iconSet.Reverse)
+            {
+                aRHKwoGEL[4] |= 4;
+            }
+        }
+    }
+}

@@ -1,0 +1,38 @@
+namespace ChartGroups
+{
+    /// <summary>
+    /// The chart groups of a chart: its series, grouped by chart type and axis group.
+    /// </summary>
+    internal class SeriesCollection2 : System.Collections.CollectionBase
+    {
+        private readonly Aspose.Cells.Charts.Chart chart;
+
+        internal SeriesCollection2(Aspose.Cells.Charts.Chart chart)
+        {
+            this.chart = chart;
+        }
+
+        /// <summary>
+        /// The chart that the groups belong to.
+        /// </summary>
+        internal Aspose.Cells.Charts.Chart ubjKdYGxn()
+        {
+            return chart;
+        }
+
+        internal int AddGroup(Model.ChartGroup group)
+        {
+            InnerList.Add(group);
+            return Count - 1;
+        }
+
+        internal int ESlZ3cOQn(Model.ChartGroup group) => AddGroup(group);
+
+        internal Model.ChartGroup GetGroup(int index)
+        {
+            return (Model.ChartGroup)InnerList[index];
+        }
+
+        internal Model.ChartGroup ITr9XCOyT(int index) => GetGroup(index);
+    }
+}

@@ -1,0 +1,14 @@
+namespace ChartTitleFormatting
+{
+    /// <summary>
+    /// The explicit position and size of a chart frame, in the chart's 1/4000 units: x, y,
+    /// width and height.
+    /// </summary>
+    internal class FrameFormat
+    {
+        internal int fca;
+        internal int hPNZtWh3q;
+        internal int wAEumC8rb;
+        internal int HjAGRvPwN;
+    }
+}
