@@ -24,7 +24,7 @@ using H4Tg8ZWgtYfKrPuijP4;
 using ji;
 using PathHelpers;
 using Resources2;
-using resSZkekw5EhRUsnDln;
+using FieldSelectors;
 using RJPeujskvKOJqQH1Crd;
 using ShapeLayout;
 using SubtotalModels;

@@ -7,7 +7,7 @@ using Resources2;
 using Caches;
 using ErrorValues;
 using a2EAifjNIUWYsNL0sAE;
-using wAAsgkjLHb21YqJ3r4h;
+using AlternateDispatch;
 
 namespace FormulaEvaluation2
 {

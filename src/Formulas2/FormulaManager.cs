@@ -9,7 +9,7 @@ using ly;
 using ev;
 using oo;
 using vgvdZP9p98VBkKQBjtK;
-using XDqQUN9nFpMcyCXNj6G;
+using LegacyFormulaConversion;
 
 
 namespace Formulas2

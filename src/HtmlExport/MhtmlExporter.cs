@@ -353,7 +353,7 @@ namespace HtmlExport
             switch (value)
             {
                case 3:
-                  Stream decoded = apSCBJ9Xi9ttmFWyHLP.MimeDecoder.ht6N2UlnT(content, encoding);
+                  Stream decoded = MimeDecoding.MimeDecoder.ht6N2UlnT(content, encoding);
                   // Headers must be added before the body so the pair order that the writers rely
                   // on holds.
                   parts.Add((object)headers);

@@ -9,14 +9,14 @@ using Aspose.Cells.Drawing;
 using Aspose.Cells.Properties;
 using CellFontStyles;
 using NameValues;
-using pU4Fd0G3tVlPNjpppa2;
-using eg;
+using PlainTextSinks;
+using StyleDeclarationParsing;
 using ShapePlacement;
 using ey;
-using YRCCTalxo0AVmh3bIOv;
+using BorderStyleParsing;
 using Q1EbJrFNuTPAvjHp0hi;
-using yPuP4QDk7qdcn7b1coD;
-using AT8RNM9rSOIk9gV8nxw;
+using HtmlEntityDecoding;
+using CellReferenceHelpers;
 namespace HtmlImport
 {
 	/// <summary>

@@ -334,7 +334,7 @@ namespace HtmlWorkbookPages
 			wsl.WriteNewLine();
 			// activeSheetIndex is zero-based; the frame script receives it as is, while
 			// WriteFrameset adds 1 to pick the file, e.g. index 0 loads file 001.
-			hq.ScriptWriter.Write(wsl, this.activeSheetIndex);
+			ScriptWriting.ScriptWriter.Write(wsl, this.activeSheetIndex);
 
 			wsl.WriteIndented(Resources2.FeatureFlags.GetString(604182));
 			wsl.WriteIndented(Resources2.FeatureFlags.GetString(604204));

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 namespace LightCellsSaving
 {
-    internal class SheetCursor : Cjr0vcg4T5GrZ3Moe8.RowCursorBase
+    internal class SheetCursor : RowCursors.RowCursorBase
     {
         private readonly int maxRow;
 
@@ -16,7 +16,7 @@ namespace LightCellsSaving
 
         private StyledRows.StyledRow emptyRow;
 
-        private fz.CellState cellState;
+        private CellStates.CellState cellState;
 
         private Aspose.Cells.Row nextRow;
 

@@ -26,7 +26,7 @@ namespace PageBreaks
 
             // Entries are written in the comparer's order, not collection order; SortedList.Add
             // throws if two breaks compare equal.
-            SortedList items = new SortedList(new ej.PageBreakComparer());
+            SortedList items = new SortedList(new PageBreakComparison.PageBreakComparer());
 
             for (int i = 0; i < Count; i++)
             {

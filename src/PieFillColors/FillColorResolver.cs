@@ -1,6 +1,6 @@
 using System.Drawing;
 using ColorUtilities;
-using yBBcmNPEthXMVTVe7B9;
+using FillModes;
 
 namespace PieFillColors
 {

@@ -15,7 +15,7 @@ using Fqmw8a5l2GcDkN5QdcT;
 using pFg6X65cMbvWRqqddJ7;
 using pHcCcS57XN3wm2GwtQT;
 using Pivot.Cache;
-using qOJPXA500y1eMt6uaJJ;
+using ExternalCacheLoading;
 using VC475P5WsJFyvL9lgLK;
 
 namespace PivotTableLoading

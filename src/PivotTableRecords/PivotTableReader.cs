@@ -740,7 +740,7 @@ namespace PivotTableRecords
             h0A1G63djJmwTmAPMfm.PivotQueryInfo info = pivotTable.iW3AtH0Fq;
 
             info.xvcFlNUeU = System.BitConverter.ToInt32(data, 8);
-            info.VQ78Bh96p(NEkgU43r68WxHXU4Oak.PivotEnumConverter.eOUN0yWc8(System.BitConverter.ToUInt16(data, 12)));
+            info.VQ78Bh96p(PivotEnumConversion.PivotEnumConverter.eOUN0yWc8(System.BitConverter.ToUInt16(data, 12)));
 
             var nameLength = System.BitConverter.ToInt16(data, 14);
 

@@ -113,7 +113,7 @@ namespace ShapeDrawing
                 case AutoShapeType.SnipDiagonalCornerRectangle: g = new DiagonalSnipCorners.SnipCornerShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Star16: g = new Drawing.Starbursts.Sixteen.SixteenPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
                 case AutoShapeType.Star24: g = new Drawing.Starbursts.TwentyFour.TwentyFourPointStar(c, x, y, s); path = g.BuildStarPath(box); break;
-                case AutoShapeType.Star32: g = new oOdK17qXFXPy6prSwou.Wedge32Shape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Star32: g = new Wedge32Shapes.Wedge32Shape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Wave: g = new WaveRenderer(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.DoubleWave: g = new DoubleWaveRenderer(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FoldedCorner: new App.Shapes.FoldedCorner.FoldedCornerShape(c, x, y, s).Draw(); return true;
@@ -131,7 +131,7 @@ namespace ShapeDrawing
                 case AutoShapeType.CurvedUpArrow: new App.CurvedUpArrows.SeriesPainter(c, x, y, s).PaintSeries(); return true;
                 case AutoShapeType.CurvedDownArrow: new CurvedDownArrows.GaugeRenderer(c, x, y, s).Render(); return true;
                 case AutoShapeType.CloudCallout: new Overlay.GaugePainter(c, x, y, s).Paint(); return true;
-                case AutoShapeType.VerticalScroll: new QrqoVOqWth0Z4VBUqt3.FrameShape(c, x, y, s).PaintFills(); return true;
+                case AutoShapeType.VerticalScroll: new BannerFrameShapes.FrameShape(c, x, y, s).PaintFills(); return true;
                 case AutoShapeType.OvalCallout: new ShapeRendering.Arrow.ArrowShapeRenderer(c, x, y, s).Draw(); return true;
                 case AutoShapeType.RectangularCallout: g = new ShapeGeometry.SevenPointShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.RoundedRectangularCallout: g = new App.Shapes.Callouts.WedgeCalloutShape(c, x, y, s); path = g.CreatePath(box); break;
@@ -142,11 +142,11 @@ namespace ShapeDrawing
                 case AutoShapeType.LeftRightArrowCallout: g = new ArrowPresets.ArrowShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.UpDownArrowCallout: g = new BannerGeometry.BannerShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.QuadArrowCallout: g = new Shapes.Crosses.CrossShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.MathPlus: g = new mq.PlusSignShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.MathMinus: g = new lw.SingleBarShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.MathMultiply: g = new eksWESHLxD0NbHJCelY.ChevronShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.MathDivide: new bg.BatteryShape(c, x, y, s).Draw(); return true;
-                case AutoShapeType.MathEqual: g = new WFIp4QHusqMQxa2UVe6.DoubleBarShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.MathPlus: g = new PlusSignShapes.PlusSignShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.MathMinus: g = new SingleBarShapes.SingleBarShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.MathMultiply: g = new ChevronShapes.ChevronShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.MathDivide: new BatteryShapes.BatteryShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.MathEqual: g = new DoubleBarShapes.DoubleBarShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.MathNotEqual: g = new ShapePaths.CurvedShapePathBuilder(c, x, y, s); path = g.CreateShapePath(box); break;
                 case AutoShapeType.FlowChartProcess: g = new App.Shapes.Rectangle.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartAlternateProcess: g = new Shapes.RoundedSquare.RoundedSquareShape(c, x, y, s); path = g.CreatePath(box); break;
@@ -164,7 +164,7 @@ namespace ShapeDrawing
                 case AutoShapeType.FlowChartOffpageConnector: g = new App.Shapes.Notched.NotchedShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartCard: g = new Shapes.FlowchartCard.CutCornerPentagonShape(c, x, y, s); path = g.CreateOutline(box); break;
                 case AutoShapeType.FlowChartPunchedTape: g = new Shapes.Cylinder.CylinderShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.FlowChartSummingJunction: new mXhynBYzlACm462IJc4.CrossedBoxShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.FlowChartSummingJunction: new CrossedBoxShapes.CrossedBoxShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.FlowChartOr: new EllipseShapes.EllipseShape(c, x, y, s).DrawContent(); return true;
                 case AutoShapeType.FlowChartCollate: g = new Shapes.Rectangles.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartSort: g = new Shapes.FlowchartSort.DiamondShape(c, x, y, s); path = g.CreatePath(box); break;

@@ -12,15 +12,15 @@ namespace Shapes8
         double Width { get; set; }
 
         [System.Runtime.CompilerServices.SpecialName]
-        void SetFillBrush(wyjwDUtpWopKCjrs1rV.FillBrush value);
+        void SetFillBrush(FillBrushes.FillBrush value);
 
         DashKind DashStyle { get; set; }
 
         [System.Runtime.CompilerServices.SpecialName]
-        void SetFillPattern(evXA9Stnk6oim4iBeoD.FillPattern value);
+        void SetFillPattern(FillPatterns.FillPattern value);
 
         [System.Runtime.CompilerServices.SpecialName]
-        void SetFillColor(ec.FillColor value);
+        void SetFillColor(FillColors.FillColor value);
 
         [System.Runtime.CompilerServices.SpecialName]
         void SetLineColor(O0sfR3to5I6d1nUMhAq.LineColor value);

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using AIa3kIZzfFJDrO4G14N;
 using cn;
-using f5YdVvY4Jv0AaD2ZW9e;
+using PanelBorders;
 using Styling4;
 using O8ckMcKXa8sRVaDJCME;
 using QAWsk5YLvXmCPIrqLEi;

@@ -1,6 +1,6 @@
 using System;
-using PviRLb9AtqUutKSlT9b;
-using RinDNU9E39onFqkTIjD;
+using ValueMappers;
+using LevelMapping;
 
 namespace Tuning
 {

@@ -16,7 +16,7 @@ namespace WorkbookGlobalsExport
 	using Checksums;
 	using CLc8bofHmqxqS1sR8Iv;
 	using CodePages;
-	using DxPfxJpWoE2qogXrSR9;
+	using FileFormatHeaders;
 	using ExtendedFormats;
 	using ExternSheetRecords;
 	using FdLBbjfxQ2N4pT96aLE;

@@ -6,7 +6,7 @@ using App.CellFormatting;
 using bh;
 using cNbCGCs7x5RFPytYxcO;
 using Descriptors;
-using WZpVYAx04P0YOIE4pwb;
+using ShapeCellLinks;
 
 namespace WorksheetCellTracking
 {

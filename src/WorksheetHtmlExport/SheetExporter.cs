@@ -13,9 +13,9 @@ using Drawing.Anchors;
 using HtmlWorkbookExport;
 using HtmlWriting;
 using ms;
-using N9gPy8NZrHjf1mla7XHl;
-using phTX8DNZ2hMgadwrKtNV;
-using YInmmWNZxR1rHbBrH6tm;
+using ShapeEntryComparison;
+using HyperlinkComparison;
+using CellAreaComparison;
 
 namespace WorksheetHtmlExport
 {

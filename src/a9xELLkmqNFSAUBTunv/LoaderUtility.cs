@@ -7,7 +7,7 @@ using System.Reflection;
 
 using Aspose.Cells;
 using Aspose.Cells.Properties;
-using QFaR1ino10BmO5NWmuu;
+using DocumentPropertyGuards;
 using oZVXVTN9NVa07wb3k7ls;
 
 namespace a9xELLkmqNFSAUBTunv

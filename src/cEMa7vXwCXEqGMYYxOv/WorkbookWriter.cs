@@ -6,7 +6,7 @@ using nqjBlVr2XhGFshXktfr;
 using Kvt7D05LfOiETBonIxH;
 using Resources2;
 using TpYcYGfvjvRZEyurMVU;
-using uEhMFWRPi6ZT7FkKioA;
+using SheetHeaderWriting;
 using uahfRvn25aZJ3OLHCRH;
 using Biff.Records.SheetName;
 using Spreadsheet.RichText;

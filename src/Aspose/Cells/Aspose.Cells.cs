@@ -1840,7 +1840,7 @@ namespace Aspose.Cells
         {
             if (Resources2.FeatureFlags.IsEnabled(8208))
             {
-                System.Data.DataSet dataSet = fj.DataSourceLoader.Load(this, connection);
+                System.Data.DataSet dataSet = DataSourceLoading.DataSourceLoader.Load(this, connection);
                 if (dataSet != null && dataSet.Tables.Count > 0)
                 {
                     SetDataSource(dataSet);
@@ -2207,7 +2207,7 @@ namespace Aspose.Cells
                     {
                         // A dotted marker path is followed into the record value to reach the
                         // member that is written.
-                        value = Xcq0Sa49JTLp4tlDjVk.PropertyPath.GetValue(marker.MemberPath, value);
+                        value = PropertyPaths.PropertyPath.GetValue(marker.MemberPath, value);
                     }
                     if (marker.ConvertValue && value != null && value is string)
                     {

@@ -67,7 +67,7 @@ namespace Charts.Export
 				if (picFormatOption != null)
 				{
 					this.writer.WriteInt32(4147);
-					new JpcL2p6Li8P7j2NWJlm.TextureFillRecord(picFormatOption).vmethod_0(this.writer);
+					new TextureFillRecords.TextureFillRecord(picFormatOption).vmethod_0(this.writer);
 					this.writer.WriteInt32(4148);
 				}
 			}

@@ -6,7 +6,7 @@ namespace ExcelExport.TextMeasure
     using Aspose.Cells;
     using FontCatalog;
     using Resources2;
-    using WMXkPANZd4xq6inbl3j1;
+    using MeasureCaching;
     using ms;
 
     /// <summary>

@@ -604,7 +604,7 @@ namespace TextEffects
                     float num6 = 0f;
                     // The shadow offset, converted through the context, widens the shadow extent
                     // only when the conversion succeeds.
-                    if (Bor7IkarIlSchKGRPTF.ShadowMath.ekxZcBKje(context, this.offset.X, this.offset.Y, ref num5, ref num6))
+                    if (ShadowCalculations.ShadowMath.ekxZcBKje(context, this.offset.X, this.offset.Y, ref num5, ref num6))
                     {
                         num3 += num5;
                         num4 += num6;

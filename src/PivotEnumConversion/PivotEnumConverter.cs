@@ -1,0 +1,18 @@
+using Aspose.Cells.Pivot;
+
+namespace PivotEnumConversion
+{
+	/// <summary>
+	/// Converts the codes of the pivot table's binary records to the engine's enumerations.
+	/// </summary>
+	internal static class PivotEnumConverter
+	{
+		/// <summary>
+		/// The auto format of a stored auto format code.
+		/// </summary>
+		internal static PivotTableAutoFormatType eOUN0yWc8(ushort code)
+		{
+			return App.CellFormatting.EnumConverters.CodeToAutoFormatType(code);
+		}
+	}
+}

@@ -1,0 +1,82 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using EngineCore;
+using Styling4;
+using Drawing2;
+
+namespace PlusSignShapes
+{
+    internal class PlusSignShape : ShapeBase
+    {
+        internal PlusSignShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        {
+        }
+
+        internal override GraphicsPath CreatePath(RectangleF a)
+        {
+            GraphicsPath graphicsPath = new GraphicsPath();
+            PointF[] array = new PointF[12];
+            // The arm thickness is in 1/100000 of the shorter side, with a default of 24.153%; for
+            // a 100x100 box that gives about 24.15.
+            float num = 0f;
+            if (YbMIONyB5.nuyNV4Cj0o != null)
+            {
+                if (YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 0)
+                {
+                    num = Math.Min(a.Width, a.Height) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f;
+                }
+                else
+                {
+                    num = Math.Min(a.Width, a.Height) * 0.24153f;
+                }
+            }
+            else
+            {
+                num = Math.Min(a.Width, a.Height) * 0.24153f;
+            }
+            // A thickness of zero or less gives two open centre lines spanning 13.5% to 86.5% on
+            // each axis.
+            if (num <= 0f)
+            {
+                array[0] = new PointF(0.135f * a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
+                array[1] = new PointF(a.Width / 2f + klwStIMVB, 0.135f * a.Height + w37oD15CC);
+                array[2] = new PointF(0.865f * a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
+                array[3] = new PointF(a.Width / 2f + klwStIMVB, 0.865f * a.Height + w37oD15CC);
+                graphicsPath.AddLine(array[0], array[2]);
+                graphicsPath.StartFigure();
+                graphicsPath.AddLine(array[1], array[3]);
+                graphicsPath.StartFigure();
+                return graphicsPath;
+            }
+            // Twelve corners trace the plus outline clockwise from the left arm's top edge. The
+            // arms are centred with width num and reach 13.5% and 86.5% of each side.
+            array[0] = new PointF(0.135f * a.Width + klwStIMVB, (a.Height - num) / 2f + w37oD15CC);
+            array[1] = new PointF((a.Width - num) / 2f + klwStIMVB, (a.Height - num) / 2f + w37oD15CC);
+            array[2] = new PointF((a.Width - num) / 2f + klwStIMVB, 0.135f * a.Height + w37oD15CC);
+            array[3] = new PointF((a.Width - num) / 2f + num + klwStIMVB, 0.135f * a.Height + w37oD15CC);
+            array[4] = new PointF((a.Width - num) / 2f + num + klwStIMVB, (a.Height - num) / 2f + w37oD15CC);
+            array[5] = new PointF(0.865f * a.Width + klwStIMVB, (a.Height - num) / 2f + w37oD15CC);
+            array[6] = new PointF(0.865f * a.Width + klwStIMVB, (a.Height - num) / 2f + num + w37oD15CC);
+            array[7] = new PointF((a.Width - num) / 2f + num + klwStIMVB, (a.Height - num) / 2f + num + w37oD15CC);
+            array[8] = new PointF((a.Width - num) / 2f + num + klwStIMVB, 0.865f * a.Height + w37oD15CC);
+            array[9] = new PointF((a.Width - num) / 2f + klwStIMVB, 0.865f * a.Height + w37oD15CC);
+            array[10] = new PointF((a.Width - num) / 2f + klwStIMVB, (a.Height - num) / 2f + num + w37oD15CC);
+            array[11] = new PointF(0.135f * a.Width + klwStIMVB, (a.Height - num) / 2f + num + w37oD15CC);
+            graphicsPath.AddLine(array[0], array[1]);
+            graphicsPath.AddLine(array[1], array[2]);
+            graphicsPath.AddLine(array[2], array[3]);
+            graphicsPath.AddLine(array[3], array[4]);
+            graphicsPath.AddLine(array[4], array[5]);
+            graphicsPath.AddLine(array[5], array[6]);
+            graphicsPath.AddLine(array[6], array[7]);
+            graphicsPath.AddLine(array[7], array[8]);
+            graphicsPath.AddLine(array[8], array[9]);
+            graphicsPath.AddLine(array[9], array[10]);
+            graphicsPath.AddLine(array[10], array[11]);
+            graphicsPath.AddLine(array[11], array[0]);
+            graphicsPath.CloseFigure();
+            return graphicsPath;
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using Fqmw8a5l2GcDkN5QdcT;
+
+namespace TableColumnWriting
+{
+	/// <summary>
+	/// Writes the record of one table column.
+	/// </summary>
+	internal class TableColumnWriter : Kvt7D05LfOiETBonIxH.RecordBase
+	{
+		/// <summary>
+		/// The begin record of a table column (347), as the table reader takes it back: the field
+		/// id, the totals function (its code as the reader maps it), the header, data and totals
+		/// formatting ids, the query table field id, then the unique name, the caption (the
+		/// column's name), the totals row label and three cell style names (none).
+		/// </summary>
+		internal TableColumnWriter(Aspose.Cells.Tables.ListColumn listColumn)
+		{
+			RecordType = 347;
+			string uniqueName = listColumn.GetUniqueName();
+			string caption = listColumn.Name;
+			string totalsLabel = listColumn.GetTotalsRowLabel();
+			byte[] data = new byte[24 + RecordWriter2.SizeOf(uniqueName) + RecordWriter2.SizeOf(caption) + RecordWriter2.SizeOf(totalsLabel) + 12];
+			int function = 0;
+			while (function < 9 && AVZTB55ExSpFa9JBJLb.EnumConverter.p4aFNtmkW(function) != listColumn.TotalsCalculation)
+			{
+				function++;
+			}
+			Array.Copy(BitConverter.GetBytes(listColumn.hNOHi8Cr3), 0, data, 0, 4);
+			Array.Copy(BitConverter.GetBytes(function), 0, data, 4, 4);
+			for (int i = 0; i < 3; i++)
+			{
+				Array.Copy(BitConverter.GetBytes(listColumn.DxfIds[i]), 0, data, 8 + i * 4, 4);
+			}
+			Array.Copy(BitConverter.GetBytes(listColumn.GetQueryTableFieldId()), 0, data, 20, 4);
+			int offset = 24;
+			RecordWriter2.WriteNullableString(data, ref offset, uniqueName);
+			RecordWriter2.WriteNullableString(data, ref offset, caption);
+			RecordWriter2.WriteNullableString(data, ref offset, totalsLabel);
+			for (int i = 0; i < 3; i++)
+			{
+				RecordWriter2.WriteNullableString(data, ref offset, null);
+			}
+			Data = data;
+		}
+	}
+}

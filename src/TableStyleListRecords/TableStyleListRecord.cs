@@ -1,0 +1,28 @@
+using System;
+using Fqmw8a5l2GcDkN5QdcT;
+
+namespace TableStyleListRecords
+{
+	/// <summary>
+	/// Writes the list of table styles.
+	/// </summary>
+	internal class TableStyleListRecord : Kvt7D05LfOiETBonIxH.RecordBase
+	{
+		/// <summary>
+		/// The begin record of the table styles (508): their count, then the names of the default
+		/// table style and the default pivot table style (empty where none is set).
+		/// </summary>
+		internal TableStyleListRecord(Aspose.Cells.Tables.TableStyleCollection styles)
+		{
+			RecordType = 508;
+			string tableStyle = styles.GetDefaultTableStyle();
+			string pivotStyle = styles.GetDefaultPivotStyle();
+			byte[] data = new byte[4 + RecordWriter2.SizeOf(tableStyle) + RecordWriter2.SizeOf(pivotStyle)];
+			Array.Copy(BitConverter.GetBytes(styles.Count), 0, data, 0, 4);
+			int offset = 4;
+			RecordWriter2.dvoIq65sW(data, ref offset, tableStyle);
+			RecordWriter2.dvoIq65sW(data, ref offset, pivotStyle);
+			Data = data;
+		}
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using Fqmw8a5l2GcDkN5QdcT;
+
+namespace TableStyleWriting
+{
+	/// <summary>
+	/// Writes the record of one table style.
+	/// </summary>
+	internal class TableStyleWriter : Kvt7D05LfOiETBonIxH.RecordBase
+	{
+		/// <summary>
+		/// The begin record of a table style (510): two bytes of flags, whether it serves pivot
+		/// tables (2) and tables (4), the count of its element records, then its name.
+		/// </summary>
+		internal TableStyleWriter(Aspose.Cells.Tables.TableStyle tableStyle)
+		{
+			RecordType = 510;
+			byte[] data = new byte[6 + RecordWriter2.SizeOf(tableStyle.Name)];
+			data[0] = (byte)((tableStyle.IsPivotStyle() ? 2 : 0) | (tableStyle.IsTableStyle() ? 4 : 0));
+			Array.Copy(BitConverter.GetBytes(tableStyle.TableStyleElements.Count), 0, data, 2, 4);
+			int offset = 6;
+			RecordWriter2.dvoIq65sW(data, ref offset, tableStyle.Name);
+			Data = data;
+		}
+	}
+}

@@ -1,9 +1,0 @@
-namespace ec
-{
-    /// <summary>
-    /// The colour that fills a line.
-    /// </summary>
-    internal class FillColor
-    {
-    }
-}

@@ -1,9 +1,0 @@
-namespace resSZkekw5EhRUsnDln
-{
-    /// <summary>
-    /// The further data of a shape that a drawing formula reads.
-    /// </summary>
-    internal class FieldSelector
-    {
-    }
-}

@@ -1,9 +1,0 @@
-namespace wyjwDUtpWopKCjrs1rV
-{
-    /// <summary>
-    /// The brush that fills a line.
-    /// </summary>
-    internal class FillBrush
-    {
-    }
-}
