@@ -1,5 +1,5 @@
 using ColorParsing;
-using NumberFormatting2;
+using NumberFormatters;
 using PatternBuilding;
 
 internal class DecimalPointFormatter : NumberFormatterBase

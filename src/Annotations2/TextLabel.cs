@@ -66,7 +66,7 @@ namespace Annotations2
 			}
 		}
 
-		public override void Accept(Fonts2.DiagramVisitor visitor)
+		public override void Accept(PageElementDrawing.DiagramVisitor visitor)
 		{
 			visitor.VisitTextLabel(this);
 		}

@@ -27,7 +27,7 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;
 using v9nHdikWTV42FAhiJbO;
 using fd;
-using Formatting4;
+using ChartLabelFormatting;
 
 
 namespace AxisRendering {

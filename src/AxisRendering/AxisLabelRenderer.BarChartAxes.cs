@@ -20,7 +20,7 @@ using v9nHdikWTV42FAhiJbO;
 using fd;
 using TickMarkStyle;
 using AxisKind;
-using Formatting4;
+using ChartLabelFormatting;
 using YKdWQntT39IrhIASq5X;
 
 namespace AxisRendering

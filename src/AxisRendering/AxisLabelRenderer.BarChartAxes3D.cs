@@ -391,13 +391,13 @@ namespace AxisRendering
 				System.Drawing.Color color = f.FontColor;
 				if (cuIsLinked)
 				{
-					value = Formatting4.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), num, numberFormat, isLinked);
-					color = Formatting4.LabelFormatter.GetValueColor(num, numberFormat, color);
+					value = ChartLabelFormatting.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), num, numberFormat, isLinked);
+					color = ChartLabelFormatting.LabelFormatter.GetValueColor(num, numberFormat, color);
 				}
 				else
 				{
 					value = FormatLabel(axis, num);
-					color = Formatting4.LabelFormatter.GetValueColor(num, f.GetNumberFormat(), color);
+					color = ChartLabelFormatting.LabelFormatter.GetValueColor(num, f.GetNumberFormat(), color);
 				}
 				System.Drawing.RectangleF rect = new System.Drawing.RectangleF(x - axis.LabelWidth / 2f, y, axis.LabelWidth, axis.LabelHeight);
 				DrawLabel(context,
@@ -593,7 +593,7 @@ namespace AxisRendering
 						if (!cuIsLinked)
 						{
 							value = FormatLabel(axis, axis.TickValues[i]);
-							color = Formatting4.LabelFormatter.GetValueColor(axis.TickValues[i], f.GetNumberFormat(), color);
+							color = ChartLabelFormatting.LabelFormatter.GetValueColor(axis.TickValues[i], f.GetNumberFormat(), color);
 						} 
 						else
 						{
@@ -607,9 +607,9 @@ namespace AxisRendering
 							bol1 = ((i < list.Count)
 								? ((Trees.DataPoint)list[i]).IsFormatLinked()
 								: false);
-							value = Formatting4.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), axis.TickValues[i],
+							value = ChartLabelFormatting.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), axis.TickValues[i],
 								str1, bol1);
-							color = Formatting4.LabelFormatter.GetValueColor(axis.TickValues[i], str1, color);
+							color = ChartLabelFormatting.LabelFormatter.GetValueColor(axis.TickValues[i], str1, color);
 						}
 						System.Drawing.RectangleF rect = new System.Drawing.RectangleF(x, y, axis.CategoryLabelWidth, axis.CategoryLabelHeight);
 						DrawLabel(context,
@@ -631,7 +631,7 @@ namespace AxisRendering
 			{
 				System.Collections.IList listTemp = ArrSeriesCategory[0];
 				Trees.DataPoint firstCategory = (Trees.DataPoint)listTemp[0];
-				string strCategory = Formatting4.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), firstCategory.GetValue(), firstCategory.GetNumberFormat(), firstCategory.IsFormatLinked());
+				string strCategory = ChartLabelFormatting.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), firstCategory.GetValue(), firstCategory.GetNumberFormat(), firstCategory.IsFormatLinked());
 				TextMeasurement.TextMeasurer.MeasureRotatedText(axis.GetChart().GetRenderContext(), strCategory, 0, f.Font, new System.Drawing.SizeF(bounds.Width, bounds.Height), Drawing4.TextAlignment.xlCenter, Drawing4.TextAlignment.xlCenter);
 
 				float startY = 0;
@@ -727,7 +727,7 @@ namespace AxisRendering
 						string value = "";
 						System.Drawing.Color color = f.FontColor;
 						value = FormatLabel(axis, tempStep);
-						color = Formatting4.LabelFormatter.GetValueColor(tempStep, f.GetNumberFormat(), color);
+						color = ChartLabelFormatting.LabelFormatter.GetValueColor(tempStep, f.GetNumberFormat(), color);
 						if ((f.LinkedSource && axisGroup.GetSeriesCollection().HasLinkedCategories))
 						{
 							string str1 = "";
@@ -741,8 +741,8 @@ namespace AxisRendering
 								{
 									str1 = po.GetNumberFormat();
 									bol1 = po.IsFormatLinked();
-									value = Formatting4.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), tempStep, str1, bol1);
-									color = Formatting4.LabelFormatter.GetValueColor(tempStep, str1, color);
+									value = ChartLabelFormatting.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), tempStep, str1, bol1);
+									color = ChartLabelFormatting.LabelFormatter.GetValueColor(tempStep, str1, color);
 									break;
 								}
 							}

@@ -1,6 +1,6 @@
 using TickMarkStyle;
 using AxisKind;
-using Formatting4;
+using ChartLabelFormatting;
 namespace AxisRendering
 {
 	using System;

@@ -5,7 +5,7 @@ using Styling5;
 using DataPoint = Trees.DataPoint;
 using v9nHdikWTV42FAhiJbO;
 using fd;
-using Formatting4;
+using ChartLabelFormatting;
 
 namespace AxisRendering {
     internal partial struct AxisLabelRenderer {

@@ -370,7 +370,7 @@ namespace AxisRendering
 											{
 												numberFormat = point.imethod_3();
 												formatLinked = point.imethod_1();
-												text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+												text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 												break;
 											}
 										}
@@ -386,11 +386,11 @@ namespace AxisRendering
 									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 									if (series.method_22() == ChartEnums.ChartType2.Scatter || series.method_22() == ChartEnums.ChartType2.Bubble)
 									{
-										text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
 									}
 									else
 									{
-										text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 									}
 								}
 								else
@@ -673,7 +673,7 @@ namespace AxisRendering
 										{
 											numberFormat = point.imethod_3();
 											formatLinked = point.imethod_1();
-											text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+											text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 											break;
 										}
 									}
@@ -689,11 +689,11 @@ namespace AxisRendering
 								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 								if (series.method_38())
 								{
-									text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
 								}
 								else
 								{
-									text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 								}
 							}
 							else
@@ -826,7 +826,7 @@ namespace AxisRendering
 										{
 											numberFormat = point.imethod_3();
 											formatLinked = point.imethod_1();
-											text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+											text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 											break;
 										}
 									}
@@ -842,11 +842,11 @@ namespace AxisRendering
 								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 								if (series.method_22() == ChartEnums.ChartType2.Scatter || series.method_22() == ChartEnums.ChartType2.Bubble)
 								{
-									text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
 								}
 								else
 								{
-									text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 								}
 							}
 							else
@@ -1012,7 +1012,7 @@ namespace AxisRendering
 									{
 										numberFormat = point.imethod_3();
 										formatLinked = point.imethod_1();
-										text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 										break;
 									}
 								}
@@ -1028,11 +1028,11 @@ namespace AxisRendering
 							formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 							if (series.method_38())
 							{
-								text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+								text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
 							}
 							else
 							{
-								text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+								text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 							}
 						}
 						else
@@ -1150,7 +1150,7 @@ namespace AxisRendering
 											{
 												numberFormat = point.imethod_3();
 												formatLinked = point.imethod_1();
-												text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+												text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 												break;
 											}
 										}
@@ -1166,11 +1166,11 @@ namespace AxisRendering
 									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 									if (series.method_38())
 									{
-										text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
 									}
 									else
 									{
-										text = Formatting4.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 									}
 								}
 								else

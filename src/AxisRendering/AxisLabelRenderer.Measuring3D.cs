@@ -10,7 +10,7 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;
 using v9nHdikWTV42FAhiJbO;
 using fd;
-using Formatting4;
+using ChartLabelFormatting;
 namespace AxisRendering {
     internal partial struct AxisLabelRenderer {
         internal static Size MeasureAxisLabels(

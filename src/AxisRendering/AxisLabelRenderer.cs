@@ -22,7 +22,7 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;
 using bc;
 using fd;
-using Formatting4;
+using ChartLabelFormatting;
 
 #endregion
 

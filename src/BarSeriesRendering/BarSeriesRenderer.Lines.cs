@@ -921,7 +921,7 @@ namespace BarSeriesRendering
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = curveList.cwx( classIndex );
 				bc.DataPoint dataPoint = series.method_9().dSJN7OMu2( ptIndex );
 				SElAWSmHMIH2hm4BCbi.DataLabel label = dataPoint.method_6();
-				SizeF e = Formatting4.LabelFormatter.dcz( g, axis, curveList, classIndex, ptIndex, size );
+				SizeF e = ChartLabelFormatting.LabelFormatter.dcz( g, axis, curveList, classIndex, ptIndex, size );
 
 				float x = 0, y = 0;
 				// The gap to the label starts at 4 px. For a bubble it grows by half the bubble
@@ -940,7 +940,7 @@ namespace BarSeriesRendering
 				LV8lDomdu4DItvU4RNZ.LabelPosition position = label.vmethod_0();
 
 				if( position == LV8lDomdu4DItvU4RNZ.LabelPosition.Auto )
-					position = Formatting4.LabelFormatter.P6PdboCmM( curveList.cwx( classIndex ).Type );
+					position = ChartLabelFormatting.LabelFormatter.P6PdboCmM( curveList.cwx( classIndex ).Type );
 
 				switch( position )
 				{
@@ -955,26 +955,26 @@ namespace BarSeriesRendering
 					y = pixPt.Y - e.Height / 2f;
 
 					if( label.IsLegendKeyShown )
-						x += Formatting4.LabelFormatter.gZhhvvR2Z;
+						x += ChartLabelFormatting.LabelFormatter.gZhhvvR2Z;
 					break;
 				case LV8lDomdu4DItvU4RNZ.LabelPosition.Above:
 					x = pixPt.X - e.Width / 2f;
 					y = pixPt.Y - e.Height - radius;
 
-					y -= Formatting4.LabelFormatter.gZhhvvR2Z;
+					y -= ChartLabelFormatting.LabelFormatter.gZhhvvR2Z;
 					break;
 				case LV8lDomdu4DItvU4RNZ.LabelPosition.Below:
 					x = pixPt.X - e.Width / 2f;
 					y = pixPt.Y + radius;
 
-					y += Formatting4.LabelFormatter.gZhhvvR2Z;
+					y += ChartLabelFormatting.LabelFormatter.gZhhvvR2Z;
 					break;
 				case LV8lDomdu4DItvU4RNZ.LabelPosition.Left:
 					x = pixPt.X - e.Width - radius;
 					y = pixPt.Y - e.Height / 2f;
 
 					if( label.IsLegendKeyShown )
-						x -= Formatting4.LabelFormatter.gZhhvvR2Z;
+						x -= ChartLabelFormatting.LabelFormatter.gZhhvvR2Z;
 					break;
 				}
 
@@ -982,7 +982,7 @@ namespace BarSeriesRendering
 				label.method_0().cxb = new Rectangle( Utilities.MathHelper.DuNYBLqfi( x ), Utilities.MathHelper.DuNYBLqfi( y ),
 					Utilities.MathHelper.T9psCURnb( e.Width ), Utilities.MathHelper.T9psCURnb( e.Height ) );
 				label.method_0().fVuKor3XA();
-				Formatting4.LabelFormatter.dda( g, axis, curveList, classIndex, ptIndex, label.method_0().cxa );
+				ChartLabelFormatting.LabelFormatter.dda( g, axis, curveList, classIndex, ptIndex, label.method_0().cxa );
 			}
 		}
 		#endregion

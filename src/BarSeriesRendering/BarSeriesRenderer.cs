@@ -8,7 +8,7 @@ using Data2;
 using DataPointFormatting;
 using DbcmktbrhIBcFpLOrn7;
 using Drawing2;
-using Formatting4;
+using ChartLabelFormatting;
 using h2eo5tmWlVmFCbb9tcC;
 using kf;
 using ll;

@@ -10,7 +10,7 @@ namespace BrushCatalog
     /// </summary>
     internal class BrushProvider
     {
-        private Gradients2.GradientBrushFactory gradientFactory;
+        private GradientBrushes.GradientBrushFactory gradientFactory;
 
         private thJ2hvHnD69KkH5rV9J.BrushKind brushKind;
 

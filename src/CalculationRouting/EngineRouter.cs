@@ -9,7 +9,7 @@ namespace CalculationRouting
     {
         private Aspose.Cells.Workbook workbook;
 
-        private FormulaEvaluation2.FormulaEvaluator legacyEvaluator;
+        private LegacyFormulaEvaluation.FormulaEvaluator legacyEvaluator;
 
         private FormulaEvaluation.FormulaEvaluator evaluator;
 
@@ -25,7 +25,7 @@ namespace CalculationRouting
             }
             else
             {
-                legacyEvaluator = new FormulaEvaluation2.FormulaEvaluator(workbook);
+                legacyEvaluator = new LegacyFormulaEvaluation.FormulaEvaluator(workbook);
             }
         }
 

@@ -9,7 +9,7 @@ using DbcmktbrhIBcFpLOrn7;
 using Drawing2;
 using Drawing4;
 using Enums;
-using Formatting4;
+using ChartLabelFormatting;
 using ftUjv9m4R75Hbv4GAqX;
 using JmUiuWkdb9KenFdV5hg;
 using kf;

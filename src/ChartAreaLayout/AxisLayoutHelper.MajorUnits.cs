@@ -245,7 +245,7 @@ namespace ChartAreaLayout
 				value *= Math.Pow(10.0, (double)(int)axis.GetDisplayUnit().GetExponent());
 				if (linked)
 				{
-					text = Formatting4.LabelFormatter.Format(chartArea.GetFormatContext(), value, format, formatFlag);
+					text = ChartLabelFormatting.LabelFormatter.Format(chartArea.GetFormatContext(), value, format, formatFlag);
 				}
 				else
 				{

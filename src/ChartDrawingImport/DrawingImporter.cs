@@ -25,7 +25,7 @@ using ji;
 using PathHelpers;
 using Resources2;
 using FieldSelectors;
-using RJPeujskvKOJqQH1Crd;
+using ShapeImportState;
 using ShapeLayout;
 using SubtotalModels;
 using Threading2;

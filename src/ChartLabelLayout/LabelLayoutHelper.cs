@@ -5,7 +5,7 @@ using ChartAxisModel;
 using ChartEnums;
 using Data2;
 using Drawing2;
-using Formatting4;
+using ChartLabelFormatting;
 using kf;
 using Labels2;
 using LV8lDomdu4DItvU4RNZ;

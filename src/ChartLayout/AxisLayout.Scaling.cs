@@ -22,7 +22,7 @@ using Resources2;
 using Enums;
 using ChartAxisModel;
 using Styling5;
-using Formatting4;
+using ChartLabelFormatting;
 namespace ChartLayout
 {
 	internal partial class AxisLayout

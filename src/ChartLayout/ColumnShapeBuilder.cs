@@ -5,7 +5,7 @@ using ChartEnums;
 using ChartAxisModel;
 using ChartSeriesLists;
 using Drawing2;
-using Formatting4;
+using ChartLabelFormatting;
 using K4Ld4pbvwoO4Bpf2Sna;
 using LV8lDomdu4DItvU4RNZ;
 using SElAWSmHMIH2hm4BCbi;

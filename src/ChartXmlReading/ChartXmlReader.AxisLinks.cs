@@ -65,7 +65,7 @@ namespace ChartXmlReading
 			{
 				if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(697486))
 				{
-					Formatting2.FontState fvd = ReadFontState(reader);
+					FontStateTracking.FontState fvd = ReadFontState(reader);
 					textRun.fvd = fvd;
 				}
 				else
@@ -87,14 +87,14 @@ namespace ChartXmlReading
 			}
 			return textRun;
 		}
-		private static Formatting2.FontState ReadFontState(XmlTextReader reader)
+		private static FontStateTracking.FontState ReadFontState(XmlTextReader reader)
 		{
-			Formatting2.FontState font = null;
+			FontStateTracking.FontState font = null;
 			if (Resources2.FeatureFlags.iew(24696))
 			{
 				return font;
 			}
-			font = new Formatting2.FontState();
+			font = new FontStateTracking.FontState();
 			if (reader.HasAttributes)
 			{
 				while (reader.MoveToNextAttribute())

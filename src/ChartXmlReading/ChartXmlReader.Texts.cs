@@ -6,7 +6,7 @@ using Aspose.Cells;
 using Aspose.Cells.Charts;
 using Aspose.Cells.Drawing;
 using bl;
-using Formatting2;
+using FontStateTracking;
 using fo;
 using App.CellFormatting;
 using ShapeXmlImport;
@@ -564,7 +564,7 @@ namespace ChartXmlReading
                     reader.Skip();
                     return;
                 }
-                Formatting2.FontState font = null;
+                FontStateTracking.FontState font = null;
                 fo.TextRun firstRun = null;
                 reader.Read();
                 while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MoveToNextElement(reader)) if (reader.LocalName == Resources2.FeatureFlags.GetString(697364)) ReadAxisElement(reader, format);

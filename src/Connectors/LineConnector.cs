@@ -37,7 +37,7 @@ namespace Connectors
 		/// <summary>
 		/// Double dispatch hands the visitor the concrete connector type.
 		/// </summary>
-		public override void Accept(Fonts2.DiagramVisitor visitor)
+		public override void Accept(PageElementDrawing.DiagramVisitor visitor)
 		{
 			visitor.VisitLineConnector(this);
 		}

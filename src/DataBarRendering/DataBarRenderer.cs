@@ -7,7 +7,7 @@ using Shapes6;
 using Rendering6;
 using CalculationRouting;
 using Drawings2;
-using Gradients3;
+using GradientBuilding;
 using WorksheetData;
 
 namespace DataBarRendering

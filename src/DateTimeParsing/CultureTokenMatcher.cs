@@ -1,4 +1,4 @@
-using Localization2;
+using FormatSymbols;
 using nFQlRx4E3QTgh2AH1KD;
 
 namespace DateTimeParsing {

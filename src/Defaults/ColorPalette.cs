@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using Runtime3;
-using Palette3;
+using ColorSources;
 using Resources2;
 
 namespace Defaults

@@ -422,7 +422,7 @@ namespace DrawingImport
 			// readers write into it.
 			if (shape != null)
 			{
-				shape.kdQeZYtbA = new RJPeujskvKOJqQH1Crd.ShapeState();
+				shape.kdQeZYtbA = new ShapeImportState.ShapeState();
 			}
 			return shape;
 		}
@@ -1025,7 +1025,7 @@ namespace DrawingImport
 		private fo.TextRun ReadFontRun(XmlElement element)
 		{
 			fo.TextRun textRun = new fo.TextRun();
-			textRun.fvd = new Formatting2.FontState();
+			textRun.fvd = new FontStateTracking.FontState();
 			string fontName = EnumConverters.GetAttributeValue(element, FeatureFlags.IUuZohKNx(422646));
 			if (fontName != null)
 			{

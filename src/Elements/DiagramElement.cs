@@ -5,6 +5,6 @@ namespace Elements
     /// </summary>
     internal abstract class DiagramElement
     {
-        public abstract void Accept(Fonts2.DiagramVisitor visitor);
+        public abstract void Accept(PageElementDrawing.DiagramVisitor visitor);
     }
 }

@@ -14,7 +14,7 @@ namespace FontMetrics2
 
 		private string language;
 
-		private Fonts3.GlyphMap glyphs;
+		private GlyphMaps.GlyphMap glyphs;
 
 		private System.Drawing.FontStyle style;
 
@@ -123,12 +123,12 @@ namespace FontMetrics2
 			language = value;
 		}
 
-		public Fonts3.GlyphMap Glyphs()
+		public GlyphMaps.GlyphMap Glyphs()
 		{
 			return glyphs;
 		}
 
-		public void SetGlyphs(Fonts3.GlyphMap value)
+		public void SetGlyphs(GlyphMaps.GlyphMap value)
 		{
 			glyphs = value;
 		}

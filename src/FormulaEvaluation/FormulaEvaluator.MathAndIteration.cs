@@ -621,7 +621,7 @@ namespace FormulaEvaluation
                     {
                         // The result of an array header is spread over its whole range instead of
                         // being stored in a single cell.
-                        Formulas2.FormulaManager.FillRangeValues(result, cell);
+                        FormulaManagement.FormulaManager.FillRangeValues(result, cell);
                     }
                     else
                     {

@@ -562,7 +562,7 @@ namespace FormulaEvaluation
                                 // the current cell's own value is then read from it. Because of
                                 // this, a cell inside an array formula returns its filled slice
                                 // rather than evaluating the node it was given.
-                                Formulas2.FormulaManager.FillRangeValues(result, anchor);
+                                FormulaManagement.FormulaManager.FillRangeValues(result, anchor);
 
                                 //returns the result of the evaluation
                                 return cell.aiz();

@@ -186,7 +186,7 @@ namespace HtmlImport
 			this.worksheets = workbook.Worksheets;
 			this.loadOptions = new HTMLLoadOptions();
 			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
-			this.numericParser = new Parsing.NumberParser(culture, new Localization2.NumberFormatSymbols(culture), new CalendarData.NumberSettings());
+			this.numericParser = new Parsing.NumberParser(culture, new FormatSymbols.NumberFormatSymbols(culture), new CalendarData.NumberSettings());
 			this.namedStyleIds = new Hashtable();
 			this.pictureInfos = new Hashtable();
 		}

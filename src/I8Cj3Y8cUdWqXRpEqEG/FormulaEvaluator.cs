@@ -1,6 +1,6 @@
 using System.Collections;
 using Aspose.Cells;
-using FormulaTokens2;
+using FormulaTokenRewriting;
 
 namespace I8Cj3Y8cUdWqXRpEqEG
 {

@@ -9,9 +9,9 @@ namespace LookupFunctions
 	/// </summary>
 	internal class MatchFunction
 	{
-		private FormulaEvaluation2.FormulaEvaluator evaluator;
+		private LegacyFormulaEvaluation.FormulaEvaluator evaluator;
 		private Aspose.Cells.Workbook workbook;
-		internal MatchFunction(FormulaEvaluation2.FormulaEvaluator evaluator, Aspose.Cells.Workbook workbook)
+		internal MatchFunction(LegacyFormulaEvaluation.FormulaEvaluator evaluator, Aspose.Cells.Workbook workbook)
 		{
 			this.evaluator = evaluator;
 			this.workbook = workbook;

@@ -131,9 +131,9 @@ namespace Models
 		/// The glyphs of the mapped characters with their metrics. A symbol font maps its
 		/// characters at 0xF000 and up; they are also found under their low codes.
 		/// </summary>
-		internal Fonts3.GlyphMap kJAZvga2x(Layout3.TextBlock metrics, string familyName)
+		internal GlyphMaps.GlyphMap kJAZvga2x(Layout3.TextBlock metrics, string familyName)
 		{
-			Fonts3.GlyphMap map = new Fonts3.GlyphMap();
+			GlyphMaps.GlyphMap map = new GlyphMaps.GlyphMap();
 			foreach (KeyValuePair<int, int> pair in glyphIds)
 			{
 				if (pair.Key > 0xFFFF)

@@ -5,7 +5,7 @@ using System.Text;
 using Aspose.Cells;
 
 using L40VJE4TDZ60EloFDsw;
-using Localization2;
+using FormatSymbols;
 using DateTimeParsing;
 using CalendarData;
 using nFQlRx4E3QTgh2AH1KD;

@@ -41,7 +41,7 @@ namespace Pictures2
 			get { return new Shapes6.BoundsWrapper(new RectangleF(Location, Size)); }
 		}
 
-		public override void Accept(Fonts2.DiagramVisitor visitor)
+		public override void Accept(PageElementDrawing.DiagramVisitor visitor)
 		{
 			visitor.VisitIconCellValue(this);
 		}

@@ -14,7 +14,7 @@ using v9nHdikWTV42FAhiJbO;
 using YK30tDkiKuk6xm1ypoE;
 using ChartAxisModel;
 using PieChartLabeling;
-using Formatting4;
+using ChartLabelFormatting;
 
 namespace PieLabelLayouts
 {

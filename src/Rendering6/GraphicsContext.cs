@@ -90,7 +90,7 @@ namespace Rendering6
 			SNpN66QNT(element);
 		}
 
-		public override void Accept(Fonts2.DiagramVisitor visitor)
+		public override void Accept(PageElementDrawing.DiagramVisitor visitor)
 		{
 			visitor.VisitGraphicsContext(this);
 		}

@@ -1,7 +1,7 @@
 using System;
 
 using ColorParsing;
-using NumberFormatting2;
+using NumberFormatters;
 using PatternBuilding;
 
 namespace Rounding {

@@ -30,7 +30,7 @@ using ChartAxisModel;
 using ChartSeriesLists;
 using Drawing2;
 using AxisKind;
-using Formatting4;
+using ChartLabelFormatting;
 using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
 
 namespace SeriesRendering

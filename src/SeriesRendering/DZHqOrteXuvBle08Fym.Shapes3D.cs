@@ -18,7 +18,7 @@ using v9nHdikWTV42FAhiJbO;
 using YK30tDkiKuk6xm1ypoE;
 using ChartAxisModel;
 using ChartSeriesLists;
-using Formatting4;
+using ChartLabelFormatting;
 
 namespace SeriesRendering
 {

@@ -15,7 +15,7 @@ using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
 using fd;
 using AxisKind;
-using Formatting4;
+using ChartLabelFormatting;
 using h2eo5tmWlVmFCbb9tcC;
 using ap;
 

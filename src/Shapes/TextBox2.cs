@@ -47,7 +47,7 @@ namespace Shapes
 			}
 		}
 
-		public override void Accept(Fonts2.DiagramVisitor visitor)
+		public override void Accept(PageElementDrawing.DiagramVisitor visitor)
 		{
 			visitor.VisitTextBox2(this);
 		}

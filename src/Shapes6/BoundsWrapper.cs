@@ -76,7 +76,7 @@ namespace Shapes6
 			set { pen = value; }
 		}
 
-		public override void Accept(Fonts2.DiagramVisitor visitor)
+		public override void Accept(PageElementDrawing.DiagramVisitor visitor)
 		{
 			visitor.VisitBoundsWrapper(this);
 		}

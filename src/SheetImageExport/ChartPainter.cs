@@ -5,7 +5,7 @@ namespace SheetImageExport
     /// <summary>
     /// Draws the charts, pictures and shapes of a page onto a graphics surface.
     /// </summary>
-    internal class ChartPainter : Fonts2.DiagramVisitor
+    internal class ChartPainter : PageElementDrawing.DiagramVisitor
     {
         // The surface the last page was drawn onto.
         private Graphics surface;

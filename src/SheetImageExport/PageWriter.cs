@@ -15,7 +15,7 @@ namespace SheetImageExport
         /// Records the page, drawn by the painter, as a metafile of the paper's size at the
         /// options' resolution, into the stream.
         /// </summary>
-        internal static void RenderObjects(PageItem page, Stream stream, Fonts2.DiagramVisitor renderer, ImageOrPrintOptions options)
+        internal static void RenderObjects(PageItem page, Stream stream, PageElementDrawing.DiagramVisitor renderer, ImageOrPrintOptions options)
         {
             float dpiX = options == null ? 96f : options.HorizontalResolution;
             float dpiY = options == null ? 96f : options.VerticalResolution;

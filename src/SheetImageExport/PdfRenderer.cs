@@ -11,7 +11,7 @@ namespace SheetImageExport
     /// Each page is drawn as a picture at 150 dots per inch and added to the writer; its link
     /// areas become links of the document.
     /// </remarks>
-    internal class PdfRenderer : Fonts2.DiagramVisitor
+    internal class PdfRenderer : PageElementDrawing.DiagramVisitor
     {
         private const float Resolution = 150f;
 

@@ -9,7 +9,7 @@ using Aspose.Cells.Rendering;
 using Aspose.Cells.Drawing;
 using Annotations2;
 using Encoding2;
-using Fonts2;
+using PageElementDrawing;
 using Hosting;
 using Patterns;
 using PrintLayout;

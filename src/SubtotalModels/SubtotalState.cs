@@ -14,7 +14,7 @@ namespace SubtotalModels
 		internal string Suffix;
 		internal string Separator;
 		internal ArrayList Entries;
-		internal Formatting2.FontState Formatting;
+		internal FontStateTracking.FontState Formatting;
 
 		public SubtotalState()
 		{

@@ -29,7 +29,7 @@ namespace TextImport
             this.customParsers = options.PreferredParsers;
             this.textValues = new Hashtable();
             System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
-            Localization2.NumberFormatSymbols symbols = new Localization2.NumberFormatSymbols(culture);
+            FormatSymbols.NumberFormatSymbols symbols = new FormatSymbols.NumberFormatSymbols(culture);
             this.numberParser = new Parsing.NumberParser(culture, symbols, new CalendarData.NumberSettings());
             this.dateParser = new Parsing.NumberParser(culture, symbols, new CalendarData.NumberSettings());
             this.result = new ParseResult();

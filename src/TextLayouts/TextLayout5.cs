@@ -39,7 +39,7 @@ namespace TextLayouts
 		/// <summary>
 		/// The visitor that draws the page, which serves the fonts of the text.
 		/// </summary>
-		internal Fonts2.DiagramVisitor ZCLR1leuv;
+		internal PageElementDrawing.DiagramVisitor ZCLR1leuv;
 
 		internal TextLayout5(ArrayList runs, MergedCell cell, int row, int column, double[] scale, bool reordered)
 		{

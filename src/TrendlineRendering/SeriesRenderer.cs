@@ -1442,7 +1442,7 @@ namespace TrendlineRendering
 								.oUZ8CgvZ2(
 									label.method_0()
 									.vFeUCb7BW));
-						Formatting4.LabelFormatter.RZFwY0pm0
+						ChartLabelFormatting.LabelFormatter.RZFwY0pm0
 							(ref textBounds, trendline.cse());
 
 						RectangleF frame =
@@ -1707,7 +1707,7 @@ namespace TrendlineRendering
 								(float)label
 								.method_0().vFeUCb7BW
 							.Height);
-							Formatting4.LabelFormatter
+							ChartLabelFormatting.LabelFormatter
 								.RZFwY0pm0(ref textBounds,
 									trendline.cse());
 							RectangleF frame = textBounds;
@@ -1730,7 +1730,7 @@ namespace TrendlineRendering
 
 							// Drawing label in the
 							// rectangle
-							Formatting4.LabelFormatter
+							ChartLabelFormatting.LabelFormatter
 								.pHNkIDKgl(context, label, Rectangle.Round(textBounds),
 									text, label.Rotation,
 									label.method_0()

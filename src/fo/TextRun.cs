@@ -9,7 +9,7 @@ namespace fo
         internal string Text;
 
         /// <summary>The run's font settings, null where the run has none of its own.</summary>
-        internal Formatting2.FontState Font;
+        internal FontStateTracking.FontState Font;
 
         internal string U9EZTWeIx
         {
@@ -17,14 +17,14 @@ namespace fo
             set { Text = value; }
         }
 
-        internal Formatting2.FontState fvd
+        internal FontStateTracking.FontState fvd
         {
             get { return Font; }
             set { Font = value; }
         }
 
         /// <summary>The run's font properties as a comment's run reads them: the same font.</summary>
-        internal Formatting2.FontState Properties
+        internal FontStateTracking.FontState Properties
         {
             get { return Font; }
             set { Font = value; }

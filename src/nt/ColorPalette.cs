@@ -17,9 +17,9 @@ namespace nt
 	{
 		private readonly CultureInfo culture;
 
-		private readonly Localization2.NumberFormatSymbols symbols;
+		private readonly FormatSymbols.NumberFormatSymbols symbols;
 
-		private readonly Palette3.IColorSource colors;
+		private readonly ColorSources.IColorSource colors;
 
 		private readonly bool date1904;
 
@@ -33,12 +33,12 @@ namespace nt
 		/// <param name="colors">The workbook's colours that [ColorN] tags name; null for the
 		/// default colours.</param>
 		/// <param name="date1904">Whether date serial numbers count from 1904.</param>
-		internal ColorPalette(CultureInfo culture, Palette3.IColorSource colors, bool date1904)
+		internal ColorPalette(CultureInfo culture, ColorSources.IColorSource colors, bool date1904)
 		{
 			this.culture = culture;
 			this.colors = colors;
 			this.date1904 = date1904;
-			symbols = new Localization2.NumberFormatSymbols(culture);
+			symbols = new FormatSymbols.NumberFormatSymbols(culture);
 		}
 
 		internal CultureInfo bmg()
@@ -46,7 +46,7 @@ namespace nt
 			return culture;
 		}
 
-		internal Palette3.IColorSource method_1()
+		internal ColorSources.IColorSource method_1()
 		{
 			return colors;
 		}
@@ -59,7 +59,7 @@ namespace nt
 			return (short)culture.LCID;
 		}
 
-		internal Localization2.NumberFormatSymbols method_4()
+		internal FormatSymbols.NumberFormatSymbols method_4()
 		{
 			return symbols;
 		}

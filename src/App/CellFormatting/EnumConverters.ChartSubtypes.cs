@@ -4,7 +4,7 @@ namespace App.CellFormatting
     using Aspose.Cells.Charts;
     using Caches;
     using ChartGroups;
-    using Formatting2;
+    using FontStateTracking;
     using Model;
     using Resources2;
     using System.Collections;

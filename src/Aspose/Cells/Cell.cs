@@ -952,7 +952,7 @@ namespace Aspose.Cells
             {
                 return null;
             }
-            Formulas2.FormulaManager manager = GetWorksheets().JGt2d1F45();
+            FormulaManagement.FormulaManager manager = GetWorksheets().JGt2d1F45();
             if (!manager.HasFormulaFlag(1, data))
             {
                 return null;
@@ -1012,7 +1012,7 @@ namespace Aspose.Cells
             }
             Cell header = aiw();
             byte[] data = (byte[])shared.t41Oj7SwQ().Clone();
-            FormulaTokens2.BiffRecordCodec.ShiftRelativeReferences(this.Row, this.Row - header.Row, 0, this.column, this.column - header.column, 0, data, -1, -1);
+            FormulaTokenRewriting.BiffRecordCodec.ShiftRelativeReferences(this.Row, this.Row - header.Row, 0, this.column, this.column - header.column, 0, data, -1, -1);
             FormulaResult formula = new FormulaResult(method_17().WqAouagAc, data, null);
             object value = this.formulaValue;
             SetFormulaResult(formula);
@@ -1140,7 +1140,7 @@ namespace Aspose.Cells
                 byte[] data = sourceFormula.Data == null ? null : (byte[])sourceFormula.Data.Clone();
                 if (data != null)
                 {
-                    FormulaTokens2.BiffRecordCodec.ShiftRelativeReferences(this.Row, this.Row - source.Row, 0, this.column, this.column - source.column, 0, data, -1, -1);
+                    FormulaTokenRewriting.BiffRecordCodec.ShiftRelativeReferences(this.Row, this.Row - source.Row, 0, this.column, this.column - source.column, 0, data, -1, -1);
                 }
                 SetFormulaResult(new FormulaResult(sourceFormula.WqAouagAc, data, null));
                 this.formulaValue = source.formulaValue;
@@ -1223,11 +1223,11 @@ namespace Aspose.Cells
             byte[] data = method_41();
             if (data != null)
             {
-                FormulaTokens2.BiffRecordCodec.AdjustPtgTokens(sheet, shiftReferences, rowIndex, count, this.Row, this.Row, -1, -1, data);
+                FormulaTokenRewriting.BiffRecordCodec.AdjustPtgTokens(sheet, shiftReferences, rowIndex, count, this.Row, this.Row, -1, -1, data);
             }
             if (this.arrayFormula != null && this.arrayFormula.t41Oj7SwQ() != null)
             {
-                FormulaTokens2.BiffRecordCodec.AdjustPtgTokens(sheet, shiftReferences, rowIndex, count, this.Row, this.Row, -1, -1, this.arrayFormula.t41Oj7SwQ());
+                FormulaTokenRewriting.BiffRecordCodec.AdjustPtgTokens(sheet, shiftReferences, rowIndex, count, this.Row, this.Row, -1, -1, this.arrayFormula.t41Oj7SwQ());
             }
         }
 
@@ -1236,11 +1236,11 @@ namespace Aspose.Cells
             byte[] data = method_41();
             if (data != null)
             {
-                FormulaTokens2.BiffRecordCodec.AdjustPtgTokensWithTables(sheet, shiftReferences, column, count, this.column, this.column, -1, -1, data);
+                FormulaTokenRewriting.BiffRecordCodec.AdjustPtgTokensWithTables(sheet, shiftReferences, column, count, this.column, this.column, -1, -1, data);
             }
             if (this.arrayFormula != null && this.arrayFormula.t41Oj7SwQ() != null)
             {
-                FormulaTokens2.BiffRecordCodec.AdjustPtgTokensWithTables(sheet, shiftReferences, column, count, this.column, this.column, -1, -1, this.arrayFormula.t41Oj7SwQ());
+                FormulaTokenRewriting.BiffRecordCodec.AdjustPtgTokensWithTables(sheet, shiftReferences, column, count, this.column, this.column, -1, -1, this.arrayFormula.t41Oj7SwQ());
             }
         }
 

@@ -647,7 +647,7 @@ namespace Aspose.Cells
 				return null;
 			}
 			Cells cells = this.sheetIndex > 0 && this.sheetIndex <= this.worksheets.Count ? this.worksheets[this.sheetIndex - 1].Cells : null;
-			ArrayList list = FormulaTokens2.BiffRecordCodec.ExtractRangeReferences(this.formulaData, -1, -1, this.worksheets, cells);
+			ArrayList list = FormulaTokenRewriting.BiffRecordCodec.ExtractRangeReferences(this.formulaData, -1, -1, this.worksheets, cells);
 			if (list == null || list.Count == 0)
 			{
 				return null;

@@ -21,7 +21,7 @@ namespace Aspose.Cells
 
 		private NameCollection names;
 
-		private Formulas2.FormulaManager formulaManager;
+		private FormulaManagement.FormulaManager formulaManager;
 
 		private TpYcYGfvjvRZEyurMVU.Worksheet2 sharedStrings;
 
@@ -286,11 +286,11 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Compiles and reads formulas for the sheets of this workbook.
 		/// </summary>
-		internal Formulas2.FormulaManager JGt2d1F45()
+		internal FormulaManagement.FormulaManager JGt2d1F45()
 		{
 			if (this.formulaManager == null)
 			{
-				this.formulaManager = new Formulas2.FormulaManager(this);
+				this.formulaManager = new FormulaManagement.FormulaManager(this);
 			}
 			return this.formulaManager;
 		}
@@ -800,12 +800,12 @@ namespace Aspose.Cells
 			this.parsingOwner = pivotTable;
 		}
 
-		internal Formulas2.FormulaManager GetFormulaParser()
+		internal FormulaManagement.FormulaManager GetFormulaParser()
 		{
 			return JGt2d1F45();
 		}
 
-		internal Formulas2.FormulaManager GetNameParser()
+		internal FormulaManagement.FormulaManager GetNameParser()
 		{
 			return JGt2d1F45();
 		}

@@ -11,7 +11,7 @@ using Drawing2;
 using Drawing4;
 using ekbfOXvzMe2XskcwbaC;
 using Enums;
-using Formatting4;
+using ChartLabelFormatting;
 using kf;
 using Labels2;
 using Resources2;

@@ -95,13 +95,13 @@ namespace Charting.Axes
                     Color labelColor = labelStyle.FontColor;
                     if (useLinkedFormat)
                     {
-                        labelText = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), labelValue, numberFormat, sourceLinked);
-                        labelColor = Formatting4.LabelFormatter.ddc(labelValue, numberFormat, labelColor);
+                        labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), labelValue, numberFormat, sourceLinked);
+                        labelColor = ChartLabelFormatting.LabelFormatter.ddc(labelValue, numberFormat, labelColor);
                     }
                     else
                     {
                         labelText = xgw6L01Bn(axis, labelValue);
-                        labelColor = Formatting4.LabelFormatter.ddc(labelValue, labelStyle.imethod_0(), labelColor);
+                        labelColor = ChartLabelFormatting.LabelFormatter.ddc(labelValue, labelStyle.imethod_0(), labelColor);
                     }
                     // The label box is centred horizontally on the value position and hangs below
                     // the label top.
@@ -299,7 +299,7 @@ namespace Charting.Axes
                         if (!useLinkedFormat)
                         {
                             labelText = xgw6L01Bn(axis, axis.vdK0JPojB[index]);
-                            labelColor = Formatting4.LabelFormatter.ddc(axis.vdK0JPojB[index], labelStyle.imethod_0(), labelColor);
+                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.vdK0JPojB[index], labelStyle.imethod_0(), labelColor);
                         }
                         else
                         {
@@ -309,8 +309,8 @@ namespace Charting.Axes
                             // end of the list it falls back to an empty format, not linked.
                             numberFormat = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_3() : "";
                             sourceLinked = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_1() : false;
-                            labelText = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.vdK0JPojB[index], numberFormat, sourceLinked);
-                            labelColor = Formatting4.LabelFormatter.ddc(axis.vdK0JPojB[index], numberFormat, labelColor);
+                            labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.vdK0JPojB[index], numberFormat, sourceLinked);
+                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.vdK0JPojB[index], numberFormat, labelColor);
                         }
                         labelBounds = new System.Drawing.RectangleF(labelLeft,
                         labelTop, axis.bvNWlAp4O,
@@ -333,7 +333,7 @@ namespace Charting.Axes
                     System.Collections.IList firstLevel = categoryLevels[levelIndex];
                     // The first level is assumed to hold at least one item.
                     Trees.DataPoint firstItem = (Trees.DataPoint)firstLevel[0];
-                    string firstText = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstItem.imethod_0(), firstItem.imethod_3(), firstItem.imethod_1());
+                    string firstText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstItem.imethod_0(), firstItem.imethod_3(), firstItem.imethod_1());
                     // The result of this measurement is not used here.
                     TextMeasurement.TextMeasurer.daw(axis.IpPthpHCw().imethod_0(),
                         firstText, 0, labelStyle.Font,
@@ -445,7 +445,7 @@ namespace Charting.Axes
                         if (!useLinkedFormat)
                         {
                             labelText = xgw6L01Bn(axis, axis.vdK0JPojB[index]);
-                            labelColor = Formatting4.LabelFormatter.ddc(axis.vdK0JPojB[index], labelStyle.imethod_0(), labelColor);
+                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.vdK0JPojB[index], labelStyle.imethod_0(), labelColor);
                         }
                         else
                         {
@@ -453,8 +453,8 @@ namespace Charting.Axes
                             sourceLinked = false;
                             numberFormat = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_3() : "";
                             sourceLinked = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_1() : false;
-                            labelText = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.vdK0JPojB[index], numberFormat, sourceLinked);
-                            labelColor = Formatting4.LabelFormatter.ddc(axis.vdK0JPojB[index], numberFormat, labelColor);
+                            labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.vdK0JPojB[index], numberFormat, sourceLinked);
+                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.vdK0JPojB[index], numberFormat, labelColor);
                         }
                         // The label box is centred vertically on the slot centre by moving it up
                         // half of the label height.

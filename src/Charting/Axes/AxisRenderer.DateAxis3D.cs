@@ -7,7 +7,7 @@ using Data2;
 using Drawing2;
 using Drawing4;
 using Enums;
-using Formatting4;
+using ChartLabelFormatting;
 using Labels2;
 using Styling5;
 using TickMarkStyle;

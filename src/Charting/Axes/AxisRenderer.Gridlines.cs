@@ -3,7 +3,7 @@ using ChartEnums;
 using ChartAxisModel;
 using Styling5;
 using Resources2;
-using Formatting4;
+using ChartLabelFormatting;
 using System;
 using System.Data;
 using System.Drawing;

@@ -77,13 +77,13 @@ namespace Charting.Axes
 					// an empty format and are not source linked.
 					numberFormat = index < categoryItems.Count ? ((Trees.DataPoint)categoryItems[index]).GetNumberFormat() : "";
 					sourceLinked = index < categoryItems.Count ? ((Trees.DataPoint)categoryItems[index]).IsSourceLinked() : false;
-					text = Formatting4.LabelFormatter.FormatValue(chartArea.GetFormatProvider(),axis.TickValues[index] , numberFormat, sourceLinked);
-					color = Formatting4.LabelFormatter.GetValueColor(axis.TickValues[index], numberFormat, color);
+					text = ChartLabelFormatting.LabelFormatter.FormatValue(chartArea.GetFormatProvider(),axis.TickValues[index] , numberFormat, sourceLinked);
+					color = ChartLabelFormatting.LabelFormatter.GetValueColor(axis.TickValues[index], numberFormat, color);
 				}
 				else
 				{
 					text = FormatTickLabel(axis,axis.TickValues[index]);
-					color = Formatting4.LabelFormatter.GetValueColor(axis.TickValues[index], labelStyle.GetNumberFormat(), color);
+					color = ChartLabelFormatting.LabelFormatter.GetValueColor(axis.TickValues[index], labelStyle.GetNumberFormat(), color);
 				}
 					
 
@@ -200,11 +200,11 @@ namespace Charting.Axes
 					double labelY = centerY - labelRadius * System.Math.Sin(Math.PI / 2);
 					string text = FormatTickLabel(axis,displayValue);
 					System.Drawing.Color color = axis.GetLabelStyle().FontColor;
-					color = Formatting4.LabelFormatter.GetValueColor(displayValue, axis.GetLabelStyle().GetNumberFormat(), color);
+					color = ChartLabelFormatting.LabelFormatter.GetValueColor(displayValue, axis.GetLabelStyle().GetNumberFormat(), color);
 					if(useSourceFormat)
 					{
-						text = Formatting4.LabelFormatter.FormatValue(chartArea.GetFormatProvider(),displayValue,firstPoint.GetNumberFormat(),firstPoint.IsSourceLinked());
-						color= Formatting4.LabelFormatter.GetValueColor(displayValue, firstPoint.GetNumberFormat(), color);
+						text = ChartLabelFormatting.LabelFormatter.FormatValue(chartArea.GetFormatProvider(),displayValue,firstPoint.GetNumberFormat(),firstPoint.IsSourceLinked());
+						color= ChartLabelFormatting.LabelFormatter.GetValueColor(displayValue, firstPoint.GetNumberFormat(), color);
 					}
 					Font font =  axis.GetLabelStyle().Font;
 					int rotation = axis.GetLabelStyle().Rotation; 
@@ -440,13 +440,13 @@ namespace Charting.Axes
 					System.Drawing.Color color = labelStyle.FontColor;
 					if(useSourceFormat)
 					{
-						text = Formatting4.LabelFormatter.FormatValue(chartArea.GetFormatProvider(),value,numberFormat,sourceLinked);
-						color = Formatting4.LabelFormatter.GetValueColor(value,numberFormat, color);
+						text = ChartLabelFormatting.LabelFormatter.FormatValue(chartArea.GetFormatProvider(),value,numberFormat,sourceLinked);
+						color = ChartLabelFormatting.LabelFormatter.GetValueColor(value,numberFormat, color);
 					}
 					else
 					{
 						text = FormatTickLabel(axis,value);
-						color = Formatting4.LabelFormatter.GetValueColor(value , labelStyle.GetNumberFormat(), color);
+						color = ChartLabelFormatting.LabelFormatter.GetValueColor(value , labelStyle.GetNumberFormat(), color);
 					}
 					//
 					Size size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(),text,labelStyle.Rotation,labelStyle.Font, axis.GetChartArea().GetPlotArea().Bounds.Size,Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);

@@ -9,7 +9,7 @@ using Data2;
 using Drawing2;
 using Drawing4;
 using Enums;
-using Formatting4;
+using ChartLabelFormatting;
 using Labels2;
 using Resources2;
 using SeriesModel;

@@ -14,7 +14,7 @@ namespace Charting.Axes
     using Data2;
     using Styling5;
     using Labels2;
-    using Formatting4;
+    using ChartLabelFormatting;
     using Text2;
     using TickMarkStyle;
     using DbcmktbrhIBcFpLOrn7;

@@ -119,7 +119,7 @@ namespace Charting.DataTables
 						    // count, so these guards always pick the category's own values.
 						    formatCode = ((categoryIndex >= categories.Count) ? "" : category.imethod_3());
 						    isLinked = ((categoryIndex < categories.Count) ? category.imethod_1() : false);
-						    label = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.imethod_0(), formatCode, isLinked);
+						    label = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.imethod_0(), formatCode, isLinked);
 					    }
 				    }
 				    // The label cell starts labelOffset below the top and loses the same amount of
@@ -136,7 +136,7 @@ namespace Charting.DataTables
 				    float levelOffset = (float)labelOffset;
 				    System.Collections.IList firstLevel = categoryLevels[0];
 				    Trees.DataPoint firstCategory = (Trees.DataPoint)firstLevel[0];
-				    string firstLabel = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstCategory.imethod_0(), firstCategory.imethod_3(), firstCategory.imethod_1());
+				    string firstLabel = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstCategory.imethod_0(), firstCategory.imethod_3(), firstCategory.imethod_1());
 				    TextMeasurement.TextMeasurer.clOuVUoK8(levelAxis.IpPthpHCw().imethod_0(), firstLabel, 0, font, new System.Drawing.Size(width, table.method_3()), Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 				    float baseline = (float)top;
 				    bool downward = false;
@@ -201,7 +201,7 @@ namespace Charting.DataTables
 						    {
 							    string pointFormat = point.vmethod_6();
 							    bool pointLinked = point.vmethod_7();
-							    text = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, pointFormat, pointLinked);
+							    text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, pointFormat, pointLinked);
 							    textSize = TextMeasurement.TextMeasurer.PI6oCkywn(context, text, font);
 							    textOrigin = new System.Drawing.PointF((float)left + (float)pointColumn * columnWidth + columnWidth / 2f - textSize.Width / 2f, rowTop + rowHeight / 2f - textSize.Height / 2f);
 							    context.aku(text, font, brush, textOrigin, new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic));
@@ -244,7 +244,7 @@ namespace Charting.DataTables
 				    for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
 				    {
 					    Trees.DataPoint item = (Trees.DataPoint)items[itemIndex];
-					    string text = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
+					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
 					    int span = Charting.Axes.AxisRenderer.WIkvoBS3T(item);
 					    float spanWidth = (float)((double)span * columnWidth);
 					    float textLeft;
@@ -315,7 +315,7 @@ namespace Charting.DataTables
 		    for (int index = 0; index < items.Count; index++)
 		    {
 			    Trees.DataPoint item = (Trees.DataPoint)items[index];
-			    string text = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
+			    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
 			    System.Drawing.Size size = TextMeasurement.TextMeasurer.daw(context, text, rotation, table.Font, cellSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 			    if (size.Width > maxWidth)
 			    {
@@ -441,7 +441,7 @@ namespace Charting.DataTables
 				    for (int index = 0; index < categories.Count; index++)
 				    {
 					    Trees.DataPoint category = (Trees.DataPoint)categories[index];
-					    string text = Formatting4.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.imethod_0(), category.imethod_3(), category.imethod_1());
+					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.imethod_0(), category.imethod_3(), category.imethod_1());
 					    System.Drawing.Size size = TextMeasurement.TextMeasurer.daw(context, text, 0, font, cellSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 					    if (size.Width > maxSize.Width)
 					    {

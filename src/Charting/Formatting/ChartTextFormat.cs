@@ -8,8 +8,8 @@ using fo;
 using MfRD4wdgxVrNT5Uajwn;
 using NrP9uiNuzJFROZhXdo0v;
 using tI7KrWAu8oiGkpTAkfD;
-using FontState = Formatting2.FontState;
-using FontChange = Formatting2.FontChange;
+using FontState = FontStateTracking.FontState;
+using FontChange = FontStateTracking.FontChange;
 using FeatureFlags = Resources2.FeatureFlags;
 using RichTextFormatting;
 

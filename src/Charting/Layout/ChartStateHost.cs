@@ -5,7 +5,7 @@ namespace Charting.Layout {
     internal class ChartStateHost {
         #region Fields (1) 
 
-        private Palette2.ColorPalette palette;
+        private ChartPalettes.ColorPalette palette;
 
         #endregion Fields 
 
@@ -14,13 +14,13 @@ namespace Charting.Layout {
         internal ChartStateHost() {
             // Created once, and GetState always returns this same instance, so callers' changes
             // persist.
-            palette = new Palette2.ColorPalette();
+            palette = new ChartPalettes.ColorPalette();
         }
         #endregion Constructors 
 
         #region Properties (1) 
 
-        internal Palette2.ColorPalette GetState() {
+        internal ChartPalettes.ColorPalette GetState() {
             return palette;
         }
 

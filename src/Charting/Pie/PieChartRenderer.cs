@@ -26,7 +26,7 @@ using YK30tDkiKuk6xm1ypoE;
 using YKdWQntT39IrhIASq5X;
 using ChartAxisModel;
 using ChartSeriesLists;
-using Formatting4;
+using ChartLabelFormatting;
 
 namespace Charting.Pie
 {

@@ -7,7 +7,7 @@ using ChartArea = Charting.DataTables.ChartDataTableHost;
 using ChartAxisModel;
 using Items2;
 using DataPoint = Trees.DataPoint;
-using Formatting4;
+using ChartLabelFormatting;
 
 namespace Charting.Rendering
 {

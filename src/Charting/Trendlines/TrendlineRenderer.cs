@@ -1533,7 +1533,7 @@ namespace Charting.Trendlines
 							label.GetTextBox().GetFill().Fill(frame);
 							label.GetTextBox().GetBorder().Draw(frame);
 							
-							Formatting4.LabelFormatter.DrawText(context, label, System.Drawing.Rectangle.Round(textBounds), text, label.Rotation, label.GetTextBox().Font, label.GetTextBox().FontColor, label.TextHorizontalAlignment, label.TextVerticalAlignment);
+							ChartLabelFormatting.LabelFormatter.DrawText(context, label, System.Drawing.Rectangle.Round(textBounds), text, label.Rotation, label.GetTextBox().Font, label.GetTextBox().FontColor, label.TextHorizontalAlignment, label.TextVerticalAlignment);
 						}
 					}
 				}

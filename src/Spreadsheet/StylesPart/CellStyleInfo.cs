@@ -7,7 +7,7 @@ namespace Spreadsheet.StylesPart
     {
         // The parts of a differential format as read: its font, number format, fill, alignment,
         // protection and borders; null for those it does not set.
-        internal Formatting2.FontState Font;
+        internal FontStateTracking.FontState Font;
 
         internal NumberFormatRecords.StringRecord NumberFormat;
 

@@ -13,7 +13,7 @@ using App.Styling;
 using Attributes;
 using NumberFormatRecords;
 using CellStyles;
-using Formatting2;
+using FontStateTracking;
 using SheetImportRegistry;
 using SheetXmlImport;
 using XmlHelpers;

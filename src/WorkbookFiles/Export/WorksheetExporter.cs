@@ -279,7 +279,7 @@ namespace WorkbookFiles.Export
 			Write(count);
 			foreach (Validation validation in validations)
 			{
-				App.Validation2.ValidationWriter record = new App.Validation2.ValidationWriter();
+				App.ValidationWriting.ValidationWriter record = new App.ValidationWriting.ValidationWriter();
 				record.WriteValidation(validation);
 				Write(record);
 			}

@@ -793,7 +793,7 @@ namespace Aspose.Cells.Charts
             WorksheetCollection worksheets = this.method_14();
             model.date1904 = worksheets != null && worksheets.GetWorkbook() != null && worksheets.GetWorkbook().Settings.Date1904;
             // Number formats take their [ColorN] colours from the workbook's palette.
-            Palette3.IColorSource colors = worksheets != null ? (Palette3.IColorSource)new Palettes2.PaletteColorSource(worksheets.GetPalette()) : new Defaults.ColorPalette();
+            ColorSources.IColorSource colors = worksheets != null ? (ColorSources.IColorSource)new PaletteColorSources.PaletteColorSource(worksheets.GetPalette()) : new Defaults.ColorPalette();
             model.numberSettings = new nt.ColorPalette(System.Globalization.CultureInfo.CurrentCulture, colors, model.date1904);
             model.Width = width;
             model.Height = height;

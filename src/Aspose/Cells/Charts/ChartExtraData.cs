@@ -1,4 +1,4 @@
-using Formatting2;
+using FontStateTracking;
 
 namespace Aspose.Cells.Charts
 {

@@ -504,7 +504,7 @@ namespace Aspose.Cells.Charts
 				}
 				else
 				{
-					this.ru.FormulaBytes = Formulas2.FormulaManager.ConvertFormulaBytes(sparkline.sparklineCollection.GetWorksheets(), 
+					this.ru.FormulaBytes = FormulaManagement.FormulaManager.ConvertFormulaBytes(sparkline.sparklineCollection.GetWorksheets(), 
 						this.sparklineCollection.GetWorksheets(), sparkline.ru.FormulaBytes, -1, 0, 0);
 				}
 			}

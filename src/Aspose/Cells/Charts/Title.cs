@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Formatting2;
+using FontStateTracking;
 
 namespace Aspose.Cells.Charts
 {

@@ -94,7 +94,7 @@ namespace Aspose.Cells.Drawing
 
 		private GeomPathsInfo pathsInfo;
 
-		private RJPeujskvKOJqQH1Crd.ShapeState importState;
+		private ShapeImportState.ShapeState importState;
 
 		private lfaixCdvClBR5df8E10.ExtensionDataSet extensionData;
 
@@ -1548,13 +1548,13 @@ namespace Aspose.Cells.Drawing
 		/// <summary>
 		/// What the importer kept of the shape's markup.
 		/// </summary>
-		internal RJPeujskvKOJqQH1Crd.ShapeState ImportState
+		internal ShapeImportState.ShapeState ImportState
 		{
 			get { return this.importState; }
 			set { this.importState = value; }
 		}
 
-		internal RJPeujskvKOJqQH1Crd.ShapeState kdQeZYtbA
+		internal ShapeImportState.ShapeState kdQeZYtbA
 		{
 			get { return this.importState; }
 			set { this.importState = value; }

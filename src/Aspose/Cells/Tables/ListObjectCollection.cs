@@ -60,7 +60,7 @@ namespace Aspose.Cells.Tables
 		/// </summary>
 		internal void ResolveReferences()
 		{
-			Formulas2.FormulaManager manager = this.worksheet.GetWorksheets().JGt2d1F45();
+			FormulaManagement.FormulaManager manager = this.worksheet.GetWorksheets().JGt2d1F45();
 			foreach (ListObject listObject in InnerList)
 			{
 				int row = listObject.StartRow + listObject.GetHeaderRowCount();
@@ -74,7 +74,7 @@ namespace Aspose.Cells.Tables
 			}
 		}
 
-		private static byte[] Compile(Formulas2.FormulaManager manager, string formula, int row, int column)
+		private static byte[] Compile(FormulaManagement.FormulaManager manager, string formula, int row, int column)
 		{
 			if (formula == null || formula.Length == 0)
 			{
