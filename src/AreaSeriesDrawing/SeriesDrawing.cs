@@ -257,7 +257,7 @@ namespace AreaSeriesDrawing
             // Stacked layers grow from the value-zero line, not from the baseline argument, so
             // negative totals extend downward from zero.
             float zeroLine = GetZeroLine(valueAxis, plotArea);
-            SeriesCollection2 allSeries = chart.method_7();
+            ChartSeriesList allSeries = chart.method_7();
             bool hasDropLines = series.HasDropLines;
             BarFormat dropLineFormat = series.method_13();
             int pointCount = categoryCount;
@@ -354,7 +354,7 @@ namespace AreaSeriesDrawing
         {
             ArrayList labels = new ArrayList();
             ChartType2[] chartTypes = new ChartType2[] { ChartType2.AreaStacked };
-            SeriesCollection2 allSeries = chart.method_7();
+            ChartSeriesList allSeries = chart.method_7();
             ChartSeries firstSeries = chart.method_7().PkqACBruo(group, ChartType2.AreaStacked);
             if (firstSeries == null)
                 return labels;
@@ -462,7 +462,7 @@ namespace AreaSeriesDrawing
             if (categoryAxis.CategoryType == AxisCategoryType.TimeScale)
                 return DrawPercentStackedAreaSeriesByDate(context, chart, series, plotArea, baseline, group);
             float zeroLine = GetZeroLine(valueAxis, plotArea);
-            SeriesCollection2 allSeries = chart.method_7();
+            ChartSeriesList allSeries = chart.method_7();
             bool hasDropLines = series.HasDropLines;
             BarFormat dropLineFormat = series.method_13();
             int pointCount = categoryCount;
@@ -569,7 +569,7 @@ namespace AreaSeriesDrawing
         {
             ArrayList labels = new ArrayList();
             ChartType2[] chartTypes = new ChartType2[] { ChartType2.Area100PercentStacked };
-            SeriesCollection2 allSeries = chart.method_7();
+            ChartSeriesList allSeries = chart.method_7();
             ChartSeries firstSeries = chart.method_7().PkqACBruo(group, ChartType2.Area100PercentStacked);
             if (firstSeries == null)
                 return labels;
@@ -1046,7 +1046,7 @@ namespace AreaSeriesDrawing
         {
             if (categoryCount < 2)
                 return;
-            SeriesCollection2 allSeries = chart.method_7();
+            ChartSeriesList allSeries = chart.method_7();
             Axis2 valueAxis = chart.method_9();
             Axis2 categoryAxis = chart.method_1();
             if (categoryAxis.CategoryType == AxisCategoryType.TimeScale)
@@ -1111,7 +1111,7 @@ namespace AreaSeriesDrawing
                 // starts empty. Its labels are positioned right away.
                 Draw3DRibbon(context, chart, lastPoint, bands);
                 bands.Clear();
-                DZHqOrteXuvBle08Fym.PositionDataLabels(context, chart, labels);
+                BarSeriesDrawing.PositionDataLabels(context, chart, labels);
                 labels.Clear();
             }
         }
@@ -1122,7 +1122,7 @@ namespace AreaSeriesDrawing
         /// </summary>
         private static void Draw3DBarSeriesByDate(RenderContext context, ChartModel chart, float baseline, double baseValue)
         {
-            SeriesCollection2 allSeries = chart.method_7();
+            ChartSeriesList allSeries = chart.method_7();
             Axis2 valueAxis = chart.method_9();
             Axis2 categoryAxis = chart.method_1();
             float depthRatio = chart.DepthPercent / 100f;
@@ -1166,7 +1166,7 @@ namespace AreaSeriesDrawing
                 }
                 Draw3DRibbon(context, chart, lastPoint, bands);
                 bands.Clear();
-                DZHqOrteXuvBle08Fym.PositionDataLabels(context, chart, labels);
+                BarSeriesDrawing.PositionDataLabels(context, chart, labels);
                 labels.Clear();
             }
         }
@@ -1181,9 +1181,9 @@ namespace AreaSeriesDrawing
             bool hasValue = point != null && !point.imethod_0();
             double value = hasValue ? point.YValue : 0d;
             float height = GetBarHeight(chart, valueAxis, baseValue, value);
-            PointF[] bottom = DZHqOrteXuvBle08Fym.ComputeSegmentPoints(context, chart, baseline, 0f, position, bandWidth, seriesIndex + 1, seriesCount);
+            PointF[] bottom = BarSeriesDrawing.ComputeSegmentPoints(context, chart, baseline, 0f, position, bandWidth, seriesIndex + 1, seriesCount);
             bands.Add(bottom);
-            PointF[] top = DZHqOrteXuvBle08Fym.ComputeSegmentPoints(context, chart, baseline, height, position, bandWidth, seriesIndex + 1, seriesCount);
+            PointF[] top = BarSeriesDrawing.ComputeSegmentPoints(context, chart, baseline, height, position, bandWidth, seriesIndex + 1, seriesCount);
             bands.Add(top);
             if (!hasValue)
             {
@@ -1204,8 +1204,8 @@ namespace AreaSeriesDrawing
                 else
                     middleValue = dataPoints.crj(pointCount / 2).YValue;
                 float middleHeight = GetBarHeight(chart, valueAxis, baseValue, middleValue);
-                PointF[] middleBottom = DZHqOrteXuvBle08Fym.ComputeSegmentPoints(context, chart, baseline, 0f, center, bandWidth, seriesIndex + 1, seriesCount);
-                PointF[] middleTop = DZHqOrteXuvBle08Fym.ComputeSegmentPoints(context, chart, baseline, middleHeight, center, bandWidth, seriesIndex + 1, seriesCount);
+                PointF[] middleBottom = BarSeriesDrawing.ComputeSegmentPoints(context, chart, baseline, 0f, center, bandWidth, seriesIndex + 1, seriesCount);
+                PointF[] middleTop = BarSeriesDrawing.ComputeSegmentPoints(context, chart, baseline, middleHeight, center, bandWidth, seriesIndex + 1, seriesCount);
                 labels.Add(new object[] { seriesIndex, dataIndex, GetLabelAnchor(chart, middleBottom, middleTop) });
             }
             return point;
@@ -1242,7 +1242,7 @@ namespace AreaSeriesDrawing
         {
             if (categoryCount < 2)
                 return;
-            SeriesCollection2 allSeries = chart.method_7();
+            ChartSeriesList allSeries = chart.method_7();
             Axis2 valueAxis = chart.method_9();
             Axis2 categoryAxis = chart.method_1();
             if (categoryAxis.CategoryType == AxisCategoryType.TimeScale)
@@ -1351,12 +1351,12 @@ namespace AreaSeriesDrawing
                 previousLayer = layer;
             }
             DrawStackedLayers(context, chart, lastPoints, layers);
-            DZHqOrteXuvBle08Fym.PositionDataLabels(context, chart, labels);
+            BarSeriesDrawing.PositionDataLabels(context, chart, labels);
         }
 
         private static void Draw3DStackedBarsByDate(RenderContext context, ChartModel chart, float baseline, double baseValue, bool percent)
         {
-            SeriesCollection2 allSeries = chart.method_7();
+            ChartSeriesList allSeries = chart.method_7();
             Axis2 valueAxis = chart.method_9();
             Axis2 categoryAxis = chart.method_1();
             float depthRatio = chart.DepthPercent / 100f;
@@ -1445,7 +1445,7 @@ namespace AreaSeriesDrawing
                 layers.Add(layer);
             }
             DrawStackedLayers(context, chart, lastPoints, layers);
-            DZHqOrteXuvBle08Fym.PositionDataLabels(context, chart, labels);
+            BarSeriesDrawing.PositionDataLabels(context, chart, labels);
         }
 
         /// <summary>
@@ -1650,14 +1650,14 @@ namespace AreaSeriesDrawing
             if (position <= center)
             {
                 offset = 2f * (center - position);
-                points[0] = DZHqOrteXuvBle08Fym.ComputeShapeVertex(chart, y, offset, bandWidth, 0);
-                points[1] = DZHqOrteXuvBle08Fym.ComputeShapeVertex(chart, y, offset, bandWidth, 3);
+                points[0] = BarSeriesDrawing.ComputeShapeVertex(chart, y, offset, bandWidth, 0);
+                points[1] = BarSeriesDrawing.ComputeShapeVertex(chart, y, offset, bandWidth, 3);
             }
             else
             {
                 offset = 2f * (position - center);
-                points[0] = DZHqOrteXuvBle08Fym.ComputeShapeVertex(chart, y, offset, bandWidth, 1);
-                points[1] = DZHqOrteXuvBle08Fym.ComputeShapeVertex(chart, y, offset, bandWidth, 2);
+                points[0] = BarSeriesDrawing.ComputeShapeVertex(chart, y, offset, bandWidth, 1);
+                points[1] = BarSeriesDrawing.ComputeShapeVertex(chart, y, offset, bandWidth, 2);
             }
             return points;
         }

@@ -1115,8 +1115,8 @@ internal partial struct AxisLabelRenderer
 		}
 
 		// Radar axes and value-label sizes are drawn and measured by the axis renderer.
-		internal static void DrawRadarCategoryLabels(RenderContext context, ChartSeriesLists.SeriesCollection2 series, Axis2 axis, Rectangle bounds) { Charting.Axes.AxisRenderer.DrawRadialLabels(context, series, axis, bounds); }
-		internal static void DrawRadarValueLabels(RenderContext context, ChartSeriesLists.SeriesCollection2 series, Axis2 axis, Rectangle bounds) { Charting.Axes.AxisRenderer.DrawRadialTicks(context, series, axis, bounds); }
+		internal static void DrawRadarCategoryLabels(RenderContext context, ChartSeriesLists.ChartSeriesList series, Axis2 axis, Rectangle bounds) { Charting.Axes.AxisRenderer.DrawRadialLabels(context, series, axis, bounds); }
+		internal static void DrawRadarValueLabels(RenderContext context, ChartSeriesLists.ChartSeriesList series, Axis2 axis, Rectangle bounds) { Charting.Axes.AxisRenderer.DrawRadialTicks(context, series, axis, bounds); }
 		internal static Size MeasureValueAxisLabels(RenderContext context, Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return Charting.Axes.AxisRenderer.MeasureTickLabels(context, axis, series, vertical); }
 		internal static Size MeasureValueLabels(RenderContext context, Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return Charting.Axes.AxisRenderer.MeasureTickLabels(context, axis, series, vertical); }
 		internal static Size qkSCFx8ub(RenderContext context, Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return Charting.Axes.AxisRenderer.MeasureTickLabels(context, axis, series, vertical); }

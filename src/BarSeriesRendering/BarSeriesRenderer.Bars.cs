@@ -412,14 +412,14 @@ namespace BarSeriesRendering
                     if (y_axis.IsPlotOrderReversed) barWidth = -barWidth;
                     // seriesDrawingIndex is passed by ref so DrawShapeBars can advance it across the
                     // series in one category.
-                    SeriesRendering.DZHqOrteXuvBle08Fym.DrawShapeBars(context, current, chartArea, barPoint, bandWidth, margin, baseLine, barWidth, double.NaN, ref seriesDrawingIndex);
+                    SeriesRendering.BarSeriesDrawing.DrawShapeBars(context, current, chartArea, barPoint, bandWidth, margin, baseLine, barWidth, double.NaN, ref seriesDrawingIndex);
                     var posExceedZero = true;
                     // Labels treat a length of zero or less as pointing the positive way.
                     // DrawDateBars uses a strict < here, so a zero-length bar is classed
                     // differently there.
                     if (Utilities.MathHelper.Difference(barWidth, 0.0d) <= 0) posExceedZero = true;
                     else posExceedZero = false;
-                    var perLabelPoint = SeriesRendering.DZHqOrteXuvBle08Fym.ComputeEdgeLabelPoint(chartArea, barPoint, bandWidth, baseLine, barWidth);
+                    var perLabelPoint = SeriesRendering.BarSeriesDrawing.ComputeEdgeLabelPoint(chartArea, barPoint, bandWidth, baseLine, barWidth);
 
                     var _values = new object[] { seriesDataLabelPosition, drawnEntityIndex, perLabelPoint, posExceedZero };
                     ListOfDataLabel.Add(_values);
@@ -483,11 +483,11 @@ namespace BarSeriesRendering
                     var barValue = y_axis.ToAxisValue(current.YValue);
                     var barWidth = (float)Utilities.MathHelper.Difference(crossesAt, barValue) / (float)(y_axis.MaxValue - y_axis.MinValue) * chartArea.GetPlotArea().GetHeight();
                     if (y_axis.IsPlotOrderReversed) barWidth = -barWidth;
-                    SeriesRendering.DZHqOrteXuvBle08Fym.DrawShapeBars(context, current, chartArea, barPoint1, bandWidth, margin, baseLine, barWidth, double.NaN, ref seriesDrawingIndex);
+                    SeriesRendering.BarSeriesDrawing.DrawShapeBars(context, current, chartArea, barPoint1, bandWidth, margin, baseLine, barWidth, double.NaN, ref seriesDrawingIndex);
                     var posExceedZero = true;
                     if (Utilities.MathHelper.Difference(barWidth, 0.0d) < 0.0d) posExceedZero = true;
                     else posExceedZero = false;
-                    var perLabelPoint = SeriesRendering.DZHqOrteXuvBle08Fym.ComputeEdgeLabelPoint(chartArea, barPoint1, bandWidth, baseLine, barWidth);
+                    var perLabelPoint = SeriesRendering.BarSeriesDrawing.ComputeEdgeLabelPoint(chartArea, barPoint1, bandWidth, baseLine, barWidth);
                     var _values = new object[] { seriesDataLabelPosition, drawnEntityIndex, perLabelPoint, posExceedZero };
                     ListOfDataLabel.Add(_values);
                 }
@@ -576,8 +576,8 @@ namespace BarSeriesRendering
                         var _barValue = new object[] { ele, barPoint, y, currentBarWidth, dBarWidth };
                         // InsertOrdered places the entry in currentSerias according to barValue
                         // and the axis; bars are drawn later in that list's order.
-                        SeriesRendering.DZHqOrteXuvBle08Fym.InsertOrdered(barValue, _barValue, currentSerias, y_axis);
-                        var perLabelPoint = SeriesRendering.DZHqOrteXuvBle08Fym.ComputeCenterLabelPoint(chartArea, barPoint, bandWidth, margin, y, currentBarWidth);
+                        SeriesRendering.BarSeriesDrawing.InsertOrdered(barValue, _barValue, currentSerias, y_axis);
+                        var perLabelPoint = SeriesRendering.BarSeriesDrawing.ComputeCenterLabelPoint(chartArea, barPoint, bandWidth, margin, y, currentBarWidth);
 
                         var _values = new object[] { seriesDataLabelPosition, drawnEntityIndex, perLabelPoint };
                         dataLabelPointsCoordinates.Add(_values);
@@ -588,7 +588,7 @@ namespace BarSeriesRendering
                 {
                     var ele = (object[])currentSerias[i];
                     var barValue = (bc.DataPoint)ele[0];
-                    SeriesRendering.DZHqOrteXuvBle08Fym.DrawShapeBars(context, barValue, chartArea, (float)ele[1], bandWidth, margin, (float)ele[2], (float)ele[3], (double)ele[4], ref seriesDrawingIndex);
+                    SeriesRendering.BarSeriesDrawing.DrawShapeBars(context, barValue, chartArea, (float)ele[1], bandWidth, margin, (float)ele[2], (float)ele[3], (double)ele[4], ref seriesDrawingIndex);
                 }
                 currentSerias.Clear();
                 // Labels are drawn and cleared per category, so each category's labels sit above
@@ -670,8 +670,8 @@ namespace BarSeriesRendering
                         if (y1 < chartArea.GetPlotArea().GetBottom() - chartArea.GetPlotArea().GetHeight()) y1 = chartArea.GetPlotArea().GetBottom() - chartArea.GetPlotArea().GetHeight();
                         currentBarWidth = y1 - y;
                         var _barValue = new object[] { ele, barPoint, y, currentBarWidth, dBarWidth };
-                        SeriesRendering.DZHqOrteXuvBle08Fym.InsertOrdered(barValue, _barValue, currentSerias, y_axis);
-                        var perLabelPoint = SeriesRendering.DZHqOrteXuvBle08Fym.ComputeCenterLabelPoint(chartArea, barPoint, bandWidth, margin, y, currentBarWidth);
+                        SeriesRendering.BarSeriesDrawing.InsertOrdered(barValue, _barValue, currentSerias, y_axis);
+                        var perLabelPoint = SeriesRendering.BarSeriesDrawing.ComputeCenterLabelPoint(chartArea, barPoint, bandWidth, margin, y, currentBarWidth);
                         var _values = new object[] { seriesDataLabelPosition, drawnEntityIndex, perLabelPoint };
                         dataLabelPointsCoordinates.Add(_values);
                     }
@@ -681,7 +681,7 @@ namespace BarSeriesRendering
                 {
                     var ele = (object[])currentSerias[i];
                     var barValue = (bc.DataPoint)ele[0];
-                    SeriesRendering.DZHqOrteXuvBle08Fym.DrawShapeBars(context, barValue, chartArea, (float)ele[1], bandWidth, margin, (float)ele[2], (float)ele[3], (double)ele[4], ref seriesDrawingIndex);
+                    SeriesRendering.BarSeriesDrawing.DrawShapeBars(context, barValue, chartArea, (float)ele[1], bandWidth, margin, (float)ele[2], (float)ele[3], (double)ele[4], ref seriesDrawingIndex);
                 }
                 currentSerias.Clear();
                 DrawDataLabels(context, chartArea, dataLabelPointsCoordinates);

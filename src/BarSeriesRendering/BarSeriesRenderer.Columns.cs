@@ -34,7 +34,7 @@ namespace BarSeriesRendering
         {
             if (FeatureFlags.iew(10708))
             {
-                SeriesCollection2 seriesCol = chartArea.method_7();
+                ChartSeriesList seriesCol = chartArea.method_7();
 
                 int serCount = seriesCol.Count;
 
@@ -170,8 +170,8 @@ namespace BarSeriesRendering
                             // below: DataPoint, float x, float yBar, float length, double yAxisY.
                             // The casts there unbox, so each element must keep exactly that type
                             // or the cast throws InvalidCastException.
-                            SeriesRendering.DZHqOrteXuvBle08Fym.InsertOrdered(ySrc, passValue, aryCol, yAxis);
-                            PointF location = SeriesRendering.DZHqOrteXuvBle08Fym.ComputeCenterLabelPoint(chartArea, x, heightDelta, maxHeight, yBar, yStartPointer);
+                            SeriesRendering.BarSeriesDrawing.InsertOrdered(ySrc, passValue, aryCol, yAxis);
+                            PointF location = SeriesRendering.BarSeriesDrawing.ComputeCenterLabelPoint(chartArea, x, heightDelta, maxHeight, yBar, yStartPointer);
 
                             // Layout [color index, data position, location] is what PositionDataLabels
                             // reads to place the data labels of this category.
@@ -194,7 +194,7 @@ namespace BarSeriesRendering
 
                         DataPoint val = (DataPoint)passValue[0];
 
-                        SeriesRendering.DZHqOrteXuvBle08Fym.DrawShapeBars(context, val, chartArea, (float)passValue[1],
+                        SeriesRendering.BarSeriesDrawing.DrawShapeBars(context, val, chartArea, (float)passValue[1],
                             heightDelta, maxHeight,
                             (float)passValue[2],
                             (float)passValue[3],
@@ -207,7 +207,7 @@ namespace BarSeriesRendering
                     aryCol.Clear();
 
                     //给各个数据点设置位置索引
-                    SeriesRendering.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, tmpValues);
+                    SeriesRendering.BarSeriesDrawing.PositionDataLabels(context, chartArea, tmpValues);
                     // Labels are recorded once per category, after every series of that category
                     // has been drawn.
                     tmpValues.Clear();
@@ -223,7 +223,7 @@ namespace BarSeriesRendering
         {
             if (FeatureFlags.iew(10712))
                 return;
-            SeriesCollection2 seriesCol = chartArea.method_7();
+            ChartSeriesList seriesCol = chartArea.method_7();
 
             int serCount = seriesCol.Count;
 
@@ -343,9 +343,9 @@ namespace BarSeriesRendering
                                                               };
                         // tmpValues collects the draw requests for this tick only. points collects
                         // the label entries and is emptied after the labels are set.
-                        SeriesRendering.DZHqOrteXuvBle08Fym.InsertOrdered(ySrc, passValue, tmpValues, yAxis);
+                        SeriesRendering.BarSeriesDrawing.InsertOrdered(ySrc, passValue, tmpValues, yAxis);
 
-                        PointF location = SeriesRendering.DZHqOrteXuvBle08Fym.ComputeCenterLabelPoint(chartArea, x, heightDelta, maxHeight, yBar, yStartPointer);
+                        PointF location = SeriesRendering.BarSeriesDrawing.ComputeCenterLabelPoint(chartArea, x, heightDelta, maxHeight, yBar, yStartPointer);
 
                         object[] pos0Arr = new object[3];
                         pos0Arr[0] = colorIdx;
@@ -366,7 +366,7 @@ namespace BarSeriesRendering
 
                     DataPoint val = (DataPoint)passValue[0];
 
-                    SeriesRendering.DZHqOrteXuvBle08Fym.DrawShapeBars(context, val, chartArea, (float)passValue[1],
+                    SeriesRendering.BarSeriesDrawing.DrawShapeBars(context, val, chartArea, (float)passValue[1],
                         heightDelta, maxHeight,
                         (float)passValue[2],
                         (float)passValue[3],
@@ -378,7 +378,7 @@ namespace BarSeriesRendering
                 tmpValues.Clear();
 
                 //给各个数据点设置位置索引
-                SeriesRendering.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
+                SeriesRendering.BarSeriesDrawing.PositionDataLabels(context, chartArea, points);
                 points.Clear();
             }
         }
@@ -395,7 +395,7 @@ namespace BarSeriesRendering
         {
             if (FeatureFlags.iew(10716))
                 return;
-            SeriesCollection2 seriesCol = chartArea.method_7();
+            ChartSeriesList seriesCol = chartArea.method_7();
 
             int serCount = seriesCol.Count;
 
@@ -482,7 +482,7 @@ namespace BarSeriesRendering
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
 
-                            SeriesRendering.DZHqOrteXuvBle08Fym.RenderBarShapes(context, sVal, chartArea, middle, widthDelta,
+                            SeriesRendering.BarSeriesDrawing.RenderBarShapes(context, sVal, chartArea, middle, widthDelta,
                                 x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             // bNegative records the growth direction from the signed length. It is
@@ -494,7 +494,7 @@ namespace BarSeriesRendering
                             else
                                 bNegative = false;
 
-                            PointF location = SeriesRendering.DZHqOrteXuvBle08Fym.ComputeBarLabelPoint(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
+                            PointF location = SeriesRendering.BarSeriesDrawing.ComputeBarLabelPoint(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             // Labels are recorded one bar at a time: the list is emptied and holds
                             // a single four-element entry [color index, data position, location,
@@ -509,7 +509,7 @@ namespace BarSeriesRendering
 
                             points.Add(pos0Arr);
 
-                            SeriesRendering.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
+                            SeriesRendering.BarSeriesDrawing.PositionDataLabels(context, chartArea, points);
                         }
                     }
                 }
@@ -568,7 +568,7 @@ namespace BarSeriesRendering
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
 
-                            SeriesRendering.DZHqOrteXuvBle08Fym.RenderBarShapes(context, sVal, chartArea, middle, widthDelta,
+                            SeriesRendering.BarSeriesDrawing.RenderBarShapes(context, sVal, chartArea, middle, widthDelta,
                                 x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             bool bNegative = false;
@@ -579,7 +579,7 @@ namespace BarSeriesRendering
                                 bNegative = false;
 
                             //记录位置信息，为数据标志提供信息
-                            PointF location = SeriesRendering.DZHqOrteXuvBle08Fym.ComputeBarLabelPoint(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
+                            PointF location = SeriesRendering.BarSeriesDrawing.ComputeBarLabelPoint(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             points.Clear();
 
@@ -590,7 +590,7 @@ namespace BarSeriesRendering
                             pos0Arr[3] = bNegative;
 
                             points.Add(pos0Arr);
-                            SeriesRendering.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
+                            SeriesRendering.BarSeriesDrawing.PositionDataLabels(context, chartArea, points);
                         }
                     }
                 }
@@ -605,7 +605,7 @@ namespace BarSeriesRendering
             if (FeatureFlags.iew(10720))
                 return;
 
-            SeriesCollection2 seriesCol = chartArea.method_7();
+            ChartSeriesList seriesCol = chartArea.method_7();
 
             int serCount = seriesCol.Count;
 
@@ -699,7 +699,7 @@ namespace BarSeriesRendering
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
 
-                            SeriesRendering.DZHqOrteXuvBle08Fym.RenderBarShapes(context, sVal, chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
+                            SeriesRendering.BarSeriesDrawing.RenderBarShapes(context, sVal, chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             bool bNegative = false;
                             //判断是正方向增长还是负方向增长
@@ -708,7 +708,7 @@ namespace BarSeriesRendering
                             else
                                 bNegative = false;
 
-                            PointF location = SeriesRendering.DZHqOrteXuvBle08Fym.ComputeBarLabelPoint(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
+                            PointF location = SeriesRendering.BarSeriesDrawing.ComputeBarLabelPoint(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             points.Clear();
 
@@ -720,7 +720,7 @@ namespace BarSeriesRendering
 
                             points.Add(pos0Arr);
 
-                            SeriesRendering.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
+                            SeriesRendering.BarSeriesDrawing.PositionDataLabels(context, chartArea, points);
                         }
                     }
                 }
@@ -780,7 +780,7 @@ namespace BarSeriesRendering
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
 
-                            SeriesRendering.DZHqOrteXuvBle08Fym.RenderBarShapes(context, sVal, chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
+                            SeriesRendering.BarSeriesDrawing.RenderBarShapes(context, sVal, chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             bool bNegative = false;
                             //判断是正方向增长还是负方向增长
@@ -790,7 +790,7 @@ namespace BarSeriesRendering
                                 bNegative = false;
 
                             //记录位置信息，为数据标志提供信息
-                            PointF location = SeriesRendering.DZHqOrteXuvBle08Fym.ComputeBarLabelPoint(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
+                            PointF location = SeriesRendering.BarSeriesDrawing.ComputeBarLabelPoint(chartArea, middle, widthDelta, x, height, heightDelta, seriesColorIdx + 1, list.Count);
 
                             points.Clear();
 
@@ -802,7 +802,7 @@ namespace BarSeriesRendering
 
                             points.Add(pos0Arr);
 
-                            SeriesRendering.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
+                            SeriesRendering.BarSeriesDrawing.PositionDataLabels(context, chartArea, points);
                         }
                     }
                 }
@@ -821,7 +821,7 @@ namespace BarSeriesRendering
         {
             if (FeatureFlags.iew(10724))
                 return;
-            SeriesCollection2 seriesCol = chartArea.method_7();
+            ChartSeriesList seriesCol = chartArea.method_7();
 
             int column = seriesCol.Count;
 
@@ -831,7 +831,7 @@ namespace BarSeriesRendering
             if (xAxis.CategoryType == AxisCategoryType.TimeScale)
             {
                 // Date category axes are handled by the 3-D line layout of the other copy.
-                SeriesRendering.DZHqOrteXuvBle08Fym.LayoutBars(context, chartArea, middle, max);
+                SeriesRendering.BarSeriesDrawing.LayoutBars(context, chartArea, middle, max);
                 return;
             }
 
@@ -944,7 +944,7 @@ namespace BarSeriesRendering
                             // when drawing the area.
                             object[] pointLoc = new object[2];
                             pointLoc[0] = sVal;
-                            pointLoc[1] = SeriesRendering.DZHqOrteXuvBle08Fym.ComputeSegmentPoints(context, chartArea, middle, widthDelta, x, heightDelta, seriesColorIdx + 1, list.Count);
+                            pointLoc[1] = SeriesRendering.BarSeriesDrawing.ComputeSegmentPoints(context, chartArea, middle, widthDelta, x, heightDelta, seriesColorIdx + 1, list.Count);
 
                             aryTick.Add(pointLoc);
 
@@ -961,12 +961,12 @@ namespace BarSeriesRendering
 
                     // The area is drawn once per series, from all its collected points, and then
                     // the list is emptied for the next series.
-                    SeriesRendering.DZHqOrteXuvBle08Fym.vXhb4OvAr(context, chartArea, aryTick);
+                    SeriesRendering.BarSeriesDrawing.vXhb4OvAr(context, chartArea, aryTick);
                     aryTick.Clear();
 
                     // Labels are recorded per series after its area is drawn, then the list is
                     // emptied.
-                    SeriesRendering.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
+                    SeriesRendering.BarSeriesDrawing.PositionDataLabels(context, chartArea, points);
                     points.Clear();
                 }
                 return;
@@ -1036,7 +1036,7 @@ namespace BarSeriesRendering
 
                             object[] pointLoc = new object[2];
                             pointLoc[0] = sVal;
-                            pointLoc[1] = SeriesRendering.DZHqOrteXuvBle08Fym.ComputeSegmentPoints(context, chartArea, middle, widthDelta, x, heightDelta, seriesColorIdx + 1, list.Count);
+                            pointLoc[1] = SeriesRendering.BarSeriesDrawing.ComputeSegmentPoints(context, chartArea, middle, widthDelta, x, heightDelta, seriesColorIdx + 1, list.Count);
 
                             aryTick.Add(pointLoc);
 
@@ -1052,11 +1052,11 @@ namespace BarSeriesRendering
                     }
 
                     // The area is drawn once per series from the collected points.
-                    SeriesRendering.DZHqOrteXuvBle08Fym.vXhb4OvAr(context, chartArea, aryTick);
+                    SeriesRendering.BarSeriesDrawing.vXhb4OvAr(context, chartArea, aryTick);
                     aryTick.Clear();
 
                     // Labels for the series are recorded after its area is drawn.
-                    SeriesRendering.DZHqOrteXuvBle08Fym.PositionDataLabels(context, chartArea, points);
+                    SeriesRendering.BarSeriesDrawing.PositionDataLabels(context, chartArea, points);
                     points.Clear();
                 }
             }

@@ -272,7 +272,7 @@ namespace BarSeriesRendering
 			if( xAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale )
 				return LayoutValueSeries( g, pane, rect, baseVal, ( float )lowVal );
 
-			ChartSeriesLists.SeriesCollection2 curve = curveList.method_7();
+			ChartSeriesLists.ChartSeriesList curve = curveList.method_7();
 
 			float barWidth = pane.GapWidth / 100.0F;
 			double yMax = yAxis.IsLogarithmic ? yAxis.cwt( yAxis.MaxValue ) : yAxis.MaxValue;
@@ -605,7 +605,7 @@ namespace BarSeriesRendering
 			types[0] = ChartEnums.ChartType2.OHLCChart;
 			types[1] = ChartEnums.ChartType2.HighLowBarChart;
 			YKdWQntT39IrhIASq5X.AxisGroup gap = pane.method_20();
-			ChartSeriesLists.SeriesCollection2 curve = curveList.method_7();
+			ChartSeriesLists.ChartSeriesList curve = curveList.method_7();
 
 			float barWidth = pane.GapWidth / 100.0F;
 			ChartAxisModel.Axis2 xAxis;
@@ -917,7 +917,7 @@ namespace BarSeriesRendering
 			// The label is only positioned when this check returns true.
 			if( Resources2.FeatureFlags.iew( 10640 ) )
 			{
-				ChartSeriesLists.SeriesCollection2 curveList = axis.IpPthpHCw().method_7();
+				ChartSeriesLists.ChartSeriesList curveList = axis.IpPthpHCw().method_7();
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = curveList.cwx( classIndex );
 				bc.DataPoint dataPoint = series.method_9().dSJN7OMu2( ptIndex );
 				SElAWSmHMIH2hm4BCbi.DataLabel label = dataPoint.method_6();

@@ -26,7 +26,7 @@ namespace BarSeriesRendering
             v9nHdikWTV42FAhiJbO.ChartModel chartArea = b.G9n8NNPJQ();
             AxisGroup axisGroup = b.method_20();
             ChartEnums.ChartType2 chartType = ChartEnums.ChartType2.Column100PercentStacked;
-            SeriesCollection2 seriesCollection = chartArea.method_7();
+            ChartSeriesList seriesCollection = chartArea.method_7();
             float overlap = ((float)b.Overlap) / 100f;
             float gapWidth = ((float)b.GapWidth) / 100f;
             ChartAxisModel.Axis2 categoryAxis;
@@ -382,7 +382,7 @@ namespace BarSeriesRendering
             {
                 baseY = rect.Y + (((float)valueAxis.MaxValue) / ((float)(valueAxis.MaxValue - valueAxis.MinValue)) * rect.Height);
             }
-            SeriesCollection2 seriesCollection = chartArea.method_7();
+            ChartSeriesList seriesCollection = chartArea.method_7();
             float gapWidth = ((float)b.GapWidth) / 100f;
             bool hasDropLines = b.HasDropLines;
             HighLowLineSet dropLines = b.method_12();

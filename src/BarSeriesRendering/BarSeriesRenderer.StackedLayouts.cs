@@ -101,7 +101,7 @@ namespace BarSeriesRendering
 		{
 			ChartArea area = series.GetChartArea();
 			ChartType2[] types = new ChartType2[] { ChartType2.Column100PercentStacked, ChartType2.StackedColumn100, ChartType2.ColumnStacked100, ChartType2.PercentColumn };
-			SeriesCollection2 seriesCollection = area.GetSeriesCollection();
+			ChartSeriesList seriesCollection = area.GetSeriesCollection();
 			AxisGroup group = series.GetAxisGroup();
 			Axis2 categoryAxis = group == AxisGroup.Primary ? area.GetPrimaryCategoryAxis() : area.GetSecondaryCategoryAxis();
 			Axis2 valueAxis = group == AxisGroup.Primary ? area.GetPrimaryValueAxis() : area.GetSecondaryValueAxis();
@@ -174,7 +174,7 @@ namespace BarSeriesRendering
 		{
 			ChartArea area = series.GetChartArea();
 			ChartType2 chartType = ChartType2.ColumnStacked;
-			SeriesCollection2 seriesCollection = area.GetSeriesCollection();
+			ChartSeriesList seriesCollection = area.GetSeriesCollection();
 			AxisGroup group = series.GetAxisGroup();
 			Axis2 categoryAxis;
 			Axis2 valueAxis;
@@ -453,7 +453,7 @@ namespace BarSeriesRendering
 			ChartArea area = series.GetChartArea();
 			AxisGroup group = series.GetAxisGroup();
 			ChartType2 chartType = ChartType2.ColumnStacked;
-			SeriesCollection2 seriesCollection = area.GetSeriesCollection();
+			ChartSeriesList seriesCollection = area.GetSeriesCollection();
 			float overlap = series.Overlap / 100f;
 			float gapWidth = series.GapWidth / 100f;
 			Axis2 categoryAxis;
@@ -728,7 +728,7 @@ namespace BarSeriesRendering
 			{
 				baseline = bounds.Bottom - (float)valueAxis.MaxValue / valueSpan * bounds.Height;
 			}
-			SeriesCollection2 seriesCollection = area.GetSeriesCollection();
+			ChartSeriesList seriesCollection = area.GetSeriesCollection();
 			float gapWidth = series.GapWidth / 100f;
 			bool hasDropLines = series.HasDropLines;
 			HighLowLineSet dropLines = series.GetDropLines();

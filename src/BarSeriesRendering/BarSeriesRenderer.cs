@@ -42,7 +42,7 @@ namespace BarSeriesRendering
 		internal static ArrayList CalculateBarLayout(RenderContext context, Series2 series, Rectangle plotArea, float baseline, double crossesAt, int categoryCount)
 		{
 			ChartArea chartArea = series.G9n8NNPJQ();
-			SeriesCollection2 seriesCollection = chartArea.method_7();
+			ChartSeriesList seriesCollection = chartArea.method_7();
 			AxisGroup axisGroup = series.method_20();
 			int seriesCount;
 			Axis2 categoryAxis;
@@ -315,7 +315,7 @@ namespace BarSeriesRendering
 		private static ArrayList CalculateDateAxisBarLayout(RenderContext context, Series2 series, Rectangle plotArea, float baseline, double crossesAt)
 		{
 			ChartArea chartArea = series.G9n8NNPJQ();
-			SeriesCollection2 seriesCollection = chartArea.method_7();
+			ChartSeriesList seriesCollection = chartArea.method_7();
 			AxisGroup axisGroup = series.method_20();
 			float overlap = 0f;
 			float gapWidth = 1.5f;
@@ -606,7 +606,7 @@ namespace BarSeriesRendering
 
 		private static void PositionDataLabel(RenderContext context, Axis2 axis, int seriesIndex, int pointIndex, RectangleF barRect, bool isAboveBaseline, int maxWidth)
 		{
-			SeriesCollection2 seriesCollection = axis.IpPthpHCw().method_7();
+			ChartSeriesList seriesCollection = axis.IpPthpHCw().method_7();
 			seriesCollection.cwx(seriesIndex);
 			LabelOptions labelOptions = seriesCollection.cwx(seriesIndex).method_9().dSJN7OMu2(pointIndex).method_6();
 			SizeF sizeF = LabelFormatter.dcz(context, axis, seriesCollection, seriesIndex, pointIndex, maxWidth);

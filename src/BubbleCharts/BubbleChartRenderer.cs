@@ -28,7 +28,7 @@ namespace BubbleCharts
                 categoryAxis = chart.GetSecondCategoryAxis();
                 valueAxis = chart.GetSecondValueAxis();
             }
-            ChartSeriesLists.SeriesCollection2 allSeries = chart.GetSeriesCollection();
+            ChartSeriesLists.ChartSeriesList allSeries = chart.GetSeriesCollection();
             double valueMin = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(valueAxis.MinValue) : valueAxis.MinValue);
             double valueMax = (valueAxis.IsLogarithmic ? fd.AxisMath.Log10(valueAxis.MaxValue) : valueAxis.MaxValue);
             // The base value is converted to log scale so that the offsets below are in the same
@@ -249,7 +249,7 @@ namespace BubbleCharts
         /// a series shows negative bubbles. A result of zero makes the ratios in DrawBubble divide
         /// by zero.
         /// </summary>
-        private static double GetMaxBubbleSize(ChartSeriesLists.SeriesCollection2 seriesCollection)
+        private static double GetMaxBubbleSize(ChartSeriesLists.ChartSeriesList seriesCollection)
         {
             double maxSize = 0.0;
             for (int i = 0; i < seriesCollection.Count; i++)
@@ -292,7 +292,7 @@ namespace BubbleCharts
             return minSide / 8f;
         }
 
-        internal static void AutoScaleAxes(Drawing2.RenderContext context, ChartSeriesLists.SeriesCollection2 seriesCollection, System.Drawing.Rectangle plotArea, int pointCount, bool autoCategoryMajor, bool autoCategoryMinor, bool autoCategoryMax, bool autoCategoryMin, bool autoValueMajor, bool autoValueMinor, bool autoValueMax, bool autoValueMin)
+        internal static void AutoScaleAxes(Drawing2.RenderContext context, ChartSeriesLists.ChartSeriesList seriesCollection, System.Drawing.Rectangle plotArea, int pointCount, bool autoCategoryMajor, bool autoCategoryMinor, bool autoCategoryMax, bool autoCategoryMin, bool autoValueMajor, bool autoValueMinor, bool autoValueMax, bool autoValueMin)
         {
             // When this flag is set, no automatic rescaling is done and both axes are left
             // unchanged.
@@ -610,7 +610,7 @@ namespace BubbleCharts
             return result;
         }
 
-        private static void GetDataBounds(ChartSeriesLists.SeriesCollection2 seriesCollection, int pointCount, ref double maxX, ref double minX, ref double maxY, ref double minY)
+        private static void GetDataBounds(ChartSeriesLists.ChartSeriesList seriesCollection, int pointCount, ref double maxX, ref double minX, ref double maxY, ref double minY)
         {
             // This returns early, leaving the callers' default bounds, when the flag is not set.
             if (!Resources2.FeatureFlags.IsSet(9332)) return;

@@ -50,7 +50,7 @@ namespace BubbleLayout
                 xAxis = chartArea.method_2();
                 yAxis = chartArea.method_10();
             }
-            SeriesCollection2 seriesCollection = chartArea.method_7();
+            ChartSeriesList seriesCollection = chartArea.method_7();
             // On logarithmic axes the bounds and YMaxTemp go through cwt before any arithmetic, so
             // every distance below is measured in the same transformed space.
             double yMin = yAxis.IsLogarithmic ? yAxis.cwt(yAxis.MinValue) : yAxis.MinValue;
@@ -256,7 +256,7 @@ namespace BubbleLayout
         /// bubbles its magnitudes count. Otherwise negative values never raise the result, which
         /// starts at zero.
         /// </summary>
-        private static double MaxBubbleValue(SeriesCollection2 seriesCollection, double yMin, double yMax, double xMin, double xMax)
+        private static double MaxBubbleValue(ChartSeriesList seriesCollection, double yMin, double yMax, double xMin, double xMax)
         {
             double maxValue = 0;
             for (int j = 0; j < seriesCollection.Count; j++)
@@ -306,7 +306,7 @@ namespace BubbleLayout
         /// off, doubles the major step when the tick list grows past eleven entries, and then
         /// re-measures the labels. Only the first series' chart area and the primary axes are used.
         /// </summary>
-        internal static void AdjustAxesForSeries(RenderContext chart, SeriesCollection2 serie, System.Drawing.Rectangle area, int YDesidedMajorLines,
+        internal static void AdjustAxesForSeries(RenderContext chart, ChartSeriesList serie, System.Drawing.Rectangle area, int YDesidedMajorLines,
             bool EnableEndAuto, bool EnableEndAutoMinor, bool ShowMaxTickMarks, bool ShowMinTickMarks,
              bool EnableEndAutoForOne, bool EnableEndAutoMinorForOne, bool ShowMaxTickMarksForOne, bool ShowMinTickMarksForOne)
         {
@@ -581,7 +581,7 @@ namespace BubbleLayout
         /// checks, so one point may count for one axis and not the other. The first usable value
         /// overwrites the incoming defaults.
         /// </summary>
-        private static void GetDataRange(SeriesCollection2 chart, int XDesidedMajorLines,
+        private static void GetDataRange(ChartSeriesList chart, int XDesidedMajorLines,
             ref double xmax, ref double xmin, ref double ymax, ref double ymin)
         {
             bool flag = false;

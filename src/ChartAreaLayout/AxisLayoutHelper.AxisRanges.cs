@@ -208,7 +208,7 @@ namespace ChartAreaLayout
         /// from high to low: new maxima are inserted at the front and new minima are appended at
         /// the end.
         /// </summary>
-        private static void ExtendAxisScale(ChartAxisModel.Axis2 axis, ChartSeriesLists.SeriesCollection2 seriesCollection)
+        private static void ExtendAxisScale(ChartAxisModel.Axis2 axis, ChartSeriesLists.ChartSeriesList seriesCollection)
         {
             ArrayList tickValues = axis.TickValues;
             bool isVertical = axis.GetDirection() == AxisDirection.AxisDirection.Left || axis.GetDirection() == AxisDirection.AxisDirection.Right;

@@ -18,7 +18,7 @@ namespace ChartAreaLayout {
         /// This maps each stored chart type onto a smaller set of render types. Later styling and
         /// axis code switches on that render type, not on the stored type.
         /// </summary>
-        private static void NormalizePointTypes(SeriesCollection2 seriesCollection) {
+        private static void NormalizePointTypes(ChartSeriesList seriesCollection) {
             if (Resources2.FeatureFlags.IsEnabled(10028)) {
                 foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesCollection) {
                     // The stored type is copied first as the default. Any type without a case
@@ -113,9 +113,9 @@ namespace ChartAreaLayout {
         /// formatting on the axis group that the series belongs to. The category axis flags are
         /// then worked out afterwards.
         /// </summary>
-        private static void ApplyAxisPlacement(v9nHdikWTV42FAhiJbO.ChartModel chartArea, SeriesCollection2 primarySeries, SeriesCollection2 secondarySeries) {
+        private static void ApplyAxisPlacement(v9nHdikWTV42FAhiJbO.ChartModel chartArea, ChartSeriesList primarySeries, ChartSeriesList secondarySeries) {
             if (Resources2.FeatureFlags.IsEnabled(10032)) return;
-            SeriesCollection2 allSeries = chartArea.GetSeriesCollection();
+            ChartSeriesList allSeries = chartArea.GetSeriesCollection();
             foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in allSeries) {
                 // Every render type except Scatter and Bubble gets plus-only error bars. Scatter
                 // and bubble keep whatever display type they already had.
@@ -191,7 +191,7 @@ namespace ChartAreaLayout {
         /// An axis that carries only scatter series stops placing the axis between categories. An
         /// axis that mixes scatter with other types is marked as having a scatter overlay.
         /// </summary>
-        private static void SetAxisFlags(SeriesCollection2 seriesCollection, ChartAxisModel.Axis2 axis) {
+        private static void SetAxisFlags(ChartSeriesList seriesCollection, ChartAxisModel.Axis2 axis) {
             bool hasScatter;
             bool hasOther;
             hasScatter = false;
@@ -220,7 +220,7 @@ namespace ChartAreaLayout {
         /// </summary>
         internal static void ColorSeries(v9nHdikWTV42FAhiJbO.ChartModel chartArea) {
             if (Resources2.FeatureFlags.IsEnabled(10036)) return;
-            SeriesCollection2 seriesCollection = chartArea.GetSeriesCollection();
+            ChartSeriesList seriesCollection = chartArea.GetSeriesCollection();
             int seriesCount = seriesCollection.Count;
             System.Drawing.Color[] seriesColors = chartArea.GetChart().GetTheme().GetStyleColors(chartArea.GetStyle(), seriesCollection.GetColorCount());
             System.Drawing.Color accentColor = chartArea.GetChart().GetTheme().GetThemeColor(Resources2.FeatureFlags.GetString(253366));
@@ -288,7 +288,7 @@ namespace ChartAreaLayout {
                     else if (chartArea.GetStyle() <= 24) series.GetMarker().SetSize(9);
                     else if (chartArea.GetStyle() <= 32) series.GetMarker().SetSize(13);
                     else if (chartArea.GetStyle() <= 48) series.GetMarker().SetSize(9);
-                    series.GetMarker().SetStyle(ChartRendering.ChartLabelLayout2.GetMarkerStyle(series, colorIndex));
+                    series.GetMarker().SetStyle(ChartRendering.LegendLayout.GetMarkerStyle(series, colorIndex));
                     switch (series.GetMarker().MarkerStyle) {
                         case ap.MarkerStyle.Star4:
                         case ap.MarkerStyle.Flower:
@@ -378,7 +378,7 @@ namespace ChartAreaLayout {
                                     // Per-point markers choose their style by point index. In the
                                     // branch without varied colours, the series index is used
                                     // instead, so every marker in the series shares one shape.
-                                    point.GetMarker().SetStyle(ChartRendering.ChartLabelLayout2.GetMarkerStyle(series, pointIndex));
+                                    point.GetMarker().SetStyle(ChartRendering.LegendLayout.GetMarkerStyle(series, pointIndex));
                                     switch (point.GetMarker().MarkerStyle) {
                                         case ap.MarkerStyle.Star4:
                                         case ap.MarkerStyle.Flower:
@@ -442,7 +442,7 @@ namespace ChartAreaLayout {
                                     else if (chartArea.GetStyle() <= 24) point.GetMarker().SetSize(9);
                                     else if (chartArea.GetStyle() <= 32) point.GetMarker().SetSize(13);
                                     else if (chartArea.GetStyle() <= 48) point.GetMarker().SetSize(9);
-                                    point.GetMarker().SetStyle(ChartRendering.ChartLabelLayout2.GetMarkerStyle(series, colorIndex));
+                                    point.GetMarker().SetStyle(ChartRendering.LegendLayout.GetMarkerStyle(series, colorIndex));
                                     switch (point.GetMarker().MarkerStyle) {
                                         case ap.MarkerStyle.Star4:
                                         case ap.MarkerStyle.Flower:

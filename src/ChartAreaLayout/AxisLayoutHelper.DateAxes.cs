@@ -207,7 +207,7 @@ namespace ChartAreaLayout
         /// Blank chart types, scatter-only axes and date categories each go to their own path and
         /// return early. Otherwise the axis is fixed to the range 1..N with a major unit of 1.
         /// </summary>
-        internal static void PopulateAxisLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, ArrayList labels, Rectangle bounds, ChartEnums.ChartType2 chartType, ChartSeriesLists.SeriesCollection2 seriesList, bool autoFit)
+        internal static void PopulateAxisLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, ArrayList labels, Rectangle bounds, ChartEnums.ChartType2 chartType, ChartSeriesLists.ChartSeriesList seriesList, bool autoFit)
         {
             if (Resources2.FeatureFlags.iew(10180))
             {
@@ -232,7 +232,7 @@ namespace ChartAreaLayout
                         K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.cwx(index);
                         double seriesMin;
                         double seriesMax;
-                        ChartSeriesLists.SeriesCollection2 single = new ChartSeriesLists.SeriesCollection2(area);
+                        ChartSeriesLists.ChartSeriesList single = new ChartSeriesLists.ChartSeriesList(area);
                         single.Cf9ZKVHor(series);
                         GetStackedRange(single.method_15(), out seriesMin, out seriesMax, axis);
                         if (seriesMin == 0.0 && seriesMax == 0.0)
@@ -250,8 +250,8 @@ namespace ChartAreaLayout
                     ApplyAxisScale(context, axis, maximum, minimum, hasRange, labels, chartType, bounds, true, seriesList.cwx(0));
                     return;
                 }
-                ChartSeriesLists.SeriesCollection2 scatterSeries = new ChartSeriesLists.SeriesCollection2(area);
-                ChartSeriesLists.SeriesCollection2 otherSeries = new ChartSeriesLists.SeriesCollection2(area);
+                ChartSeriesLists.ChartSeriesList scatterSeries = new ChartSeriesLists.ChartSeriesList(area);
+                ChartSeriesLists.ChartSeriesList otherSeries = new ChartSeriesLists.ChartSeriesList(area);
                 double scatterMax = 0.0;
                 if (axis.B3Gx7MxXh)
                 {
@@ -586,7 +586,7 @@ namespace ChartAreaLayout
         /// Turns the categories into day-based tick indexes, sets the axis range and base unit from
         /// the sorted indexes, then lays out major ticks from min to max.
         /// </summary>
-        private static void PopulateDateAxis(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, Rectangle bounds, ChartEnums.ChartType2 chartType, ChartSeriesLists.SeriesCollection2 seriesList, bool autoFit)
+        private static void PopulateDateAxis(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, Rectangle bounds, ChartEnums.ChartType2 chartType, ChartSeriesLists.ChartSeriesList seriesList, bool autoFit)
         {
             if (Resources2.FeatureFlags.iew(10196))
             {

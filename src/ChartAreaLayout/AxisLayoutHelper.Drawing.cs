@@ -22,15 +22,15 @@ namespace ChartAreaLayout
 			System.Drawing.Text.TextRenderingHint textRenderingHint = chartArea.imethod_0().imethod_56();
 			Charting.Trendlines.TrendlineRenderer.ComputeTrendlines(chartArea);
 			Drawing2.RenderContext context = chartArea.imethod_0();
-			ChartSeriesLists.SeriesCollection2 allSeries = chartArea.method_7();
+			ChartSeriesLists.ChartSeriesList allSeries = chartArea.method_7();
 			// Nothing is drawn when there are no series or no series has points, which also keeps
 			// primarySeriesList.cwx(0) below from running on an empty chart.
 			if (chartArea.method_7().Count == 0 || GetMaxPointCount(chartArea.method_7().method_15()) == 0)
 			{
 				return;
 			}
-			ChartSeriesLists.SeriesCollection2 primarySeriesList = new ChartSeriesLists.SeriesCollection2(chartArea);
-			ChartSeriesLists.SeriesCollection2 secondarySeriesList = new ChartSeriesLists.SeriesCollection2(chartArea);
+			ChartSeriesLists.ChartSeriesList primarySeriesList = new ChartSeriesLists.ChartSeriesList(chartArea);
+			ChartSeriesLists.ChartSeriesList secondarySeriesList = new ChartSeriesLists.ChartSeriesList(chartArea);
 			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries item in allSeries)
 			{
 				if (item.method_20() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
@@ -454,11 +454,11 @@ namespace ChartAreaLayout
 							}
 						}
 					}
-					ChartRendering.ChartLabelLayout2.DrawAxisLabels(context, chartArea.method_6(), series);
+					ChartRendering.LegendLayout.DrawAxisLabels(context, chartArea.method_6(), series);
 				}
 				else
 				{
-					ChartRendering.ChartLabelLayout2.DrawLegendItems(context, chartArea.method_6(), bIsCrossStacked, primarySeries);
+					ChartRendering.LegendLayout.DrawLegendItems(context, chartArea.method_6(), bIsCrossStacked, primarySeries);
 				}
 				if (chartArea.method_3().method_1().method_2() && chartArea.method_6().method_0().method_1().method_2())
 				{
@@ -475,9 +475,9 @@ namespace ChartAreaLayout
 		/// </summary>
 		internal static string ValidateSeriesAxes(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
 		{
-			ChartSeriesLists.SeriesCollection2 allSeries = chartArea.method_7();
-			ChartSeriesLists.SeriesCollection2 primarySeriesList = new ChartSeriesLists.SeriesCollection2(chartArea);
-			ChartSeriesLists.SeriesCollection2 secondarySeriesList = new ChartSeriesLists.SeriesCollection2(chartArea);
+			ChartSeriesLists.ChartSeriesList allSeries = chartArea.method_7();
+			ChartSeriesLists.ChartSeriesList primarySeriesList = new ChartSeriesLists.ChartSeriesList(chartArea);
+			ChartSeriesLists.ChartSeriesList secondarySeriesList = new ChartSeriesLists.ChartSeriesList(chartArea);
 			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries item in allSeries)
 			{
 				if (item.method_20() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)

@@ -150,7 +150,7 @@ namespace ChartAreaLayout
             , int b
             , int c
             , bool e
-            , ChartSeriesLists.SeriesCollection2 g )
+            , ChartSeriesLists.ChartSeriesList g )
         {
             // Without series there are no categories, and position 0 is returned without touching
             // CrossAt.
@@ -262,7 +262,7 @@ namespace ChartAreaLayout
             return h;
         }
 
-        private static void ApplyTickLabelPosition( ChartAxisModel.Axis2 a, ChartAxisModel.Axis2 b, ChartSeriesLists.SeriesCollection2 c, v9nHdikWTV42FAhiJbO.ChartModel e )
+        private static void ApplyTickLabelPosition( ChartAxisModel.Axis2 a, ChartAxisModel.Axis2 b, ChartSeriesLists.ChartSeriesList c, v9nHdikWTV42FAhiJbO.ChartModel e )
         {
             // Reads the first series, so a caller must supply at least one series.
             ChartEnums.ChartType2 zs = c.cwx( 0 ).method_22( );

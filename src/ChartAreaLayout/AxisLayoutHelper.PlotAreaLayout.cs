@@ -41,7 +41,7 @@ namespace ChartAreaLayout
 				return;
 			}
 			RenderContext context = chart.GetRenderContext();
-			SeriesCollection2 seriesCollection = chart.GetSeries();
+			ChartSeriesList seriesCollection = chart.GetSeries();
 			// A chart with no series, or whose series all have zero points, gets no layout. Every
 			// later step assumes there is at least one point to scale.
 			if (chart.GetSeries().Count == 0 || GetMaxPointCount(chart.GetSeries().GetPointLists()) == 0)
@@ -55,8 +55,8 @@ namespace ChartAreaLayout
 			{
 				throw new ArgumentException(errorMessage);
 			}
-			SeriesCollection2 primarySeries = new SeriesCollection2(chart);
-			SeriesCollection2 secondarySeries = new SeriesCollection2(chart);
+			ChartSeriesList primarySeries = new ChartSeriesList(chart);
+			ChartSeriesList secondarySeries = new ChartSeriesList(chart);
 			// Each series goes into exactly one group. Any axis group other than Primary is
 			// treated as secondary.
 			foreach (Series2 item in seriesCollection)
@@ -120,7 +120,7 @@ namespace ChartAreaLayout
 			bool isPrimaryRotated = IsSupportedPointType(firstSeries.GetChartType());
 			bool isSecondaryRotated = IsSupportedPointType(secondSeries.GetChartType());
 			SetAxisOrientation(chart, isPrimaryRotated, isSecondaryRotated);
-			bool varyColors = ChartLabelLayout2.IsVariableColorSeries(chart);
+			bool varyColors = LegendLayout.IsVariableColorSeries(chart);
 			chart.GetLegend().VaryColors = varyColors;
 			ColorSeries(chart);
 			// The working rectangle starts as the whole chart inset by FirstValue on every side. For
@@ -162,12 +162,12 @@ namespace ChartAreaLayout
 							}
 						}
 					}
-					ChartLabelLayout2.PositionLabelArea(context, chart.GetLegend(), legendSeries, ref rect);
+					LegendLayout.PositionLabelArea(context, chart.GetLegend(), legendSeries, ref rect);
 				}
 				else
 				{
 					RebuildLegendEntries(chart);
-					ChartLabelLayout2.PositionLabelBeside(context, chart.GetLegend(), ref rect);
+					LegendLayout.PositionLabelBeside(context, chart.GetLegend(), ref rect);
 				}
 			}
 			if (chart.GetCategoryAxis().GetTitle().IsVisible())
@@ -274,7 +274,7 @@ namespace ChartAreaLayout
 				PlaceAxisAndShrinkBounds(chart.GetSecondaryValueAxis(), ref rect, isSecondaryRotated, size5);
 			}
 			// The legend is aligned to the rectangle only after all axis titles have shrunk it.
-			ChartLabelLayout2.AlignItemToBounds(chart.GetLegend(), rect);
+			LegendLayout.AlignItemToBounds(chart.GetLegend(), rect);
 			Rectangle chartRect = new Rectangle(0, 0, chart.Width, chart.Height);
 			// A manually laid-out frame overrides the computed rectangle. It is first clamped to
 			// start at 0 or later and to end at 4000 or earlier. For example, X = -20 with Width =
@@ -447,7 +447,7 @@ namespace ChartAreaLayout
 			bool categoryMinAuto = chart.GetCategoryAxis().IsMinAuto();
 			bool categoryMajorAuto = chart.GetCategoryAxis().IsMajorUnitAuto();
 			bool categoryMinorAuto = chart.GetCategoryAxis().IsMinorUnitAuto();
-			new SeriesCollection2(chart);
+			new ChartSeriesList(chart);
 			if (chart.GetCategoryAxis().UsesAllSeries)
 			{
 				// When UsesAllSeries is set, category labels come from every series; otherwise

@@ -128,7 +128,7 @@ namespace ChartLabelFormatting
         /// The text of the data label of a point: its own text, else the parts it shows (series
         /// name, category, value) joined by its separator.
         /// </summary>
-        internal static string GetPointLabelText(Axis2 axis, SeriesCollection2 seriesCollection, int seriesIndex, int pointIndex)
+        internal static string GetPointLabelText(Axis2 axis, ChartSeriesList seriesCollection, int seriesIndex, int pointIndex)
         {
             ChartSeries series = seriesCollection.cwx(seriesIndex);
             bc.DataPoint point = series.GetPoints().GetPoint(pointIndex);
@@ -172,7 +172,7 @@ namespace ChartLabelFormatting
         /// <summary>
         /// The size the data label of a point takes, its width at most maxWidth.
         /// </summary>
-        internal static SizeF dcz(RenderContext context, Axis2 axis, SeriesCollection2 seriesCollection, int seriesIndex, int pointIndex, int maxWidth)
+        internal static SizeF dcz(RenderContext context, Axis2 axis, ChartSeriesList seriesCollection, int seriesIndex, int pointIndex, int maxWidth)
         {
             bc.DataPoint point = seriesCollection.cwx(seriesIndex).GetPoints().GetPoint(pointIndex);
             if (point == null)
@@ -192,13 +192,13 @@ namespace ChartLabelFormatting
             return result;
         }
 
-        internal static SizeF MeasureLabel(RenderContext context, Axis2 axis, SeriesCollection2 seriesCollection, int seriesIndex, int pointIndex, int maxWidth) { return dcz(context, axis, seriesCollection, seriesIndex, pointIndex, maxWidth); }
-        internal static SizeF XQrNkJRlr(RenderContext context, Axis2 axis, SeriesCollection2 seriesCollection, int seriesIndex, int pointIndex, int maxWidth) { return dcz(context, axis, seriesCollection, seriesIndex, pointIndex, maxWidth); }
+        internal static SizeF MeasureLabel(RenderContext context, Axis2 axis, ChartSeriesList seriesCollection, int seriesIndex, int pointIndex, int maxWidth) { return dcz(context, axis, seriesCollection, seriesIndex, pointIndex, maxWidth); }
+        internal static SizeF XQrNkJRlr(RenderContext context, Axis2 axis, ChartSeriesList seriesCollection, int seriesIndex, int pointIndex, int maxWidth) { return dcz(context, axis, seriesCollection, seriesIndex, pointIndex, maxWidth); }
 
         /// <summary>
         /// Draws the data label of a point in the bounds: its box, then its text.
         /// </summary>
-        internal static void dda(RenderContext context, Axis2 axis, SeriesCollection2 seriesCollection, int seriesIndex, int pointIndex, Rectangle bounds)
+        internal static void dda(RenderContext context, Axis2 axis, ChartSeriesList seriesCollection, int seriesIndex, int pointIndex, Rectangle bounds)
         {
             bc.DataPoint point = seriesCollection.cwx(seriesIndex).GetPoints().GetPoint(pointIndex);
             if (point == null)
@@ -222,8 +222,8 @@ namespace ChartLabelFormatting
                 label.TextHorizontalAlignment, label.TextVerticalAlignment);
         }
 
-        internal static void DrawLabel(RenderContext context, Axis2 axis, SeriesCollection2 seriesCollection, int seriesIndex, int pointIndex, Rectangle bounds) { dda(context, axis, seriesCollection, seriesIndex, pointIndex, bounds); }
-        internal static void ctq(RenderContext context, Axis2 axis, SeriesCollection2 seriesCollection, int seriesIndex, int pointIndex, Rectangle bounds) { dda(context, axis, seriesCollection, seriesIndex, pointIndex, bounds); }
+        internal static void DrawLabel(RenderContext context, Axis2 axis, ChartSeriesList seriesCollection, int seriesIndex, int pointIndex, Rectangle bounds) { dda(context, axis, seriesCollection, seriesIndex, pointIndex, bounds); }
+        internal static void ctq(RenderContext context, Axis2 axis, ChartSeriesList seriesCollection, int seriesIndex, int pointIndex, Rectangle bounds) { dda(context, axis, seriesCollection, seriesIndex, pointIndex, bounds); }
 
         /// <summary>
         /// Draws the text of a label in the bounds, turned and aligned as the label asks.

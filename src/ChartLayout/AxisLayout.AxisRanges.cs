@@ -31,7 +31,7 @@ namespace ChartLayout
 		/// directions use the series' first error bar and the others its second. Series with no
 		/// bar, or a bar shown as None, are skipped.
 		/// </summary>
-		private static void ExpandAxisRange(Axis2 axis, SeriesCollection2 seriesCollection)
+		private static void ExpandAxisRange(Axis2 axis, ChartSeriesList seriesCollection)
 		{
 			bool enabled = FeatureFlags.iew(8388);
 			if (enabled)

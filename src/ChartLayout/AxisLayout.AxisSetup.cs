@@ -20,7 +20,7 @@ namespace ChartLayout
 {
     internal partial class AxisLayout
     {
-		private static void NormalizePointTypes(SeriesCollection2 seriesCollection)
+		private static void NormalizePointTypes(ChartSeriesList seriesCollection)
 		{
             if (Resources2.FeatureFlags.iew(8336)) return;
 
@@ -107,11 +107,11 @@ namespace ChartLayout
 		/// flag is set. It reads the normalised type from method_22, so NormalizePointTypes must
 		/// run first.
 		/// </summary>
-		private static void ConfigureAxesForSeries(ChartModel chart, SeriesCollection2 primarySeries, SeriesCollection2 secondarySeries)
+		private static void ConfigureAxesForSeries(ChartModel chart, ChartSeriesList primarySeries, ChartSeriesList secondarySeries)
 		{
             if (Resources2.FeatureFlags.iew(8340))
             {
-                SeriesCollection2 allSeries = chart.method_7();
+                ChartSeriesList allSeries = chart.method_7();
                 foreach (ChartSeries series in allSeries)
                 {
                     // Only Scatter and Bubble series keep their error bars. Every other normalised
@@ -213,7 +213,7 @@ namespace ChartLayout
 		/// empty collection, leaves the axis unchanged. The flags are only ever set one way here,
 		/// never reset.
 		/// </summary>
-		private static void ApplyAxisCategoryRule(SeriesCollection2 seriesCollection, Axis2 axis)
+		private static void ApplyAxisCategoryRule(ChartSeriesList seriesCollection, Axis2 axis)
 		{
 			bool hasScatter = false;
 			bool hasOther = false;
@@ -251,7 +251,7 @@ namespace ChartLayout
             // When method_8's method_1 formatting is Automatic, BNfuvV6Za is called before any
             // colour is read from the palette.
             if (chart.method_8().GetFill().Formatting == FormattingMode.Automatic) chart.BNfuvV6Za();
-            SeriesCollection2 chartSeriesCollection = chart.method_7();
+            ChartSeriesList chartSeriesCollection = chart.method_7();
             for (int i = 0; i < chartSeriesCollection.Count; i++)
             {
                 ChartSeries chartSeries = chartSeriesCollection.ZksNttDJC(i);

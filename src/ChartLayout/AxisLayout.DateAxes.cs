@@ -218,7 +218,7 @@ namespace ChartLayout
 		/// point as its X value, sets min, max and base unit where imethod_5, imethod_3 and
 		/// imethod_0 allow it, picks major and minor units, and then rebuilds the tick list.
 		/// </summary>
-		private static void LayoutAxisTicks(Drawing2.RenderContext renderContext , Axis2 axis , Rectangle bounds , ChartEnums.ChartType2 chartType , SeriesCollection2 seriesCollection , bool vertical)
+		private static void LayoutAxisTicks(Drawing2.RenderContext renderContext , Axis2 axis , Rectangle bounds , ChartEnums.ChartType2 chartType , ChartSeriesList seriesCollection , bool vertical)
 		{
 			if ((Resources2.FeatureFlags.iew(8500)))
 			{

@@ -53,7 +53,7 @@ namespace ChartLayout
             // container sizing of trendline labels below both depend on them.
             SeriesRenderer.CalculateTrendlines(chart);
             RenderContext g = chart.GetRenderContext();
-            SeriesCollection2 allSeries = chart.GetSeries();
+            ChartSeriesList allSeries = chart.GetSeries();
             // With no series, or with series that all have zero points, the method stops here and
             // the chart stays blank. This means the title, legend and data table are skipped too,
             // since every paint step sits inside this block.
@@ -61,8 +61,8 @@ namespace ChartLayout
             {
                 // Each series is split by axis group, and anything that is not Primary goes to the
                 // secondary set. The two sets then get their own axis positions and point counts.
-                SeriesCollection2 primarySeries = new SeriesCollection2(chart);
-                SeriesCollection2 secondarySeries = new SeriesCollection2(chart);
+                ChartSeriesList primarySeries = new ChartSeriesList(chart);
+                ChartSeriesList secondarySeries = new ChartSeriesList(chart);
                 foreach (ChartSeries series in allSeries)
                 {
                     if (series.GetAxisGroup() == AxisGroup.Primary)
@@ -580,9 +580,9 @@ namespace ChartLayout
         /// </summary>
         internal static string BuildLabelText(ChartModel chart)
         {
-            SeriesCollection2 allSeries = chart.GetSeries();
-            SeriesCollection2 primarySeries = new SeriesCollection2(chart);
-            SeriesCollection2 secondarySeries = new SeriesCollection2(chart);
+            ChartSeriesList allSeries = chart.GetSeries();
+            ChartSeriesList primarySeries = new ChartSeriesList(chart);
+            ChartSeriesList secondarySeries = new ChartSeriesList(chart);
             foreach (ChartSeries series in allSeries)
             {
                 if (series.GetAxisGroup() == AxisGroup.Primary)

@@ -169,7 +169,7 @@ namespace ChartLayout {
         /// between dates. Numeric-X series fall back to value interpolation. All other axes use
         /// 1-based category slots. An empty series collection returns 0 without touching CrossAt.
         /// </summary>
-        internal static float ComputeCategoryAxisPosition(Axis2 axis, int start, int length, bool vertical, SeriesCollection2 seriesCollection) {
+        internal static float ComputeCategoryAxisPosition(Axis2 axis, int start, int length, bool vertical, ChartSeriesList seriesCollection) {
             if (seriesCollection.Count == 0)
                 return 0;
             float position = 0;
@@ -303,7 +303,7 @@ namespace ChartLayout {
         /// swaps sides 1 and 2. The first series must exist, because index 0 is read without a
         /// count check.
         /// </summary>
-        private static void ResolveTickLabelMode(Axis2 axis, Axis2 crossAxis, SeriesCollection2 seriesCollection, ChartModel chart) {
+        private static void ResolveTickLabelMode(Axis2 axis, Axis2 crossAxis, ChartSeriesList seriesCollection, ChartModel chart) {
             ChartEnums.ChartType2 firstType = seriesCollection.GetSeries(0).GetChartType();
             switch (axis.TickLabelPosition) {
                 case Enums.TickLabelPosition.High:

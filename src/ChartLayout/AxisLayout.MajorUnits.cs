@@ -830,7 +830,7 @@ namespace ChartLayout
         /// Fills labels and sets 1-based category bounds for the axis. Scatter and bubble charts
         /// without mixed series get a value axis instead.
         /// </summary>
-        internal static void PopulateCategoryAxis(Drawing2.RenderContext context, Axis2 axis, ArrayList labels, Rectangle plotArea, ChartType2 chartType, SeriesCollection2 seriesCollection, bool drawAxis)
+        internal static void PopulateCategoryAxis(Drawing2.RenderContext context, Axis2 axis, ArrayList labels, Rectangle plotArea, ChartType2 chartType, ChartSeriesList seriesCollection, bool drawAxis)
         {
             labels.Clear();
 
@@ -850,8 +850,8 @@ namespace ChartLayout
                 return;
             }
 
-            SeriesCollection2 nationFirstCollection = new SeriesCollection2(type);
-            SeriesCollection2 nationSecondCollection = new SeriesCollection2(type);
+            ChartSeriesList nationFirstCollection = new ChartSeriesList(type);
+            ChartSeriesList nationSecondCollection = new ChartSeriesList(type);
 
             double labelCount = 0;
             if (axis.HasMixedSeries)

@@ -30,7 +30,7 @@ namespace ChartLayout {
 		internal static void LayoutChart(ChartModel oChart) {
             if (Resources2.FeatureFlags.iew(8328)) {
 				RenderContext oModel = oChart.imethod_0();
-				SeriesCollection2 cs = oChart.method_7();
+				ChartSeriesList cs = oChart.method_7();
 				// With no series, or no series that has any points, layout stops here, so
 				// KK3cWAFQ8 is not set and no axis or plot rectangle is touched.
 				if (oChart.method_7().Count == 0 || GetMaxPointCount(oChart.method_7().method_15()) == 0) {
@@ -46,9 +46,9 @@ namespace ChartLayout {
 
 
 				// Series list of primary  axis
-				SeriesCollection2 primarySeries = new SeriesCollection2(oChart);
+				ChartSeriesList primarySeries = new ChartSeriesList(oChart);
 				// Series list of secondary  axis
-				SeriesCollection2 secondSeries = new SeriesCollection2(oChart);
+				ChartSeriesList secondSeries = new ChartSeriesList(oChart);
 				// Only series whose group is exactly Primary go to the primary list; every other
 				// group value is treated as secondary.
 				foreach (ChartSeries t in cs) {

@@ -17,7 +17,6 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using ChartSeriesLists;
 using ChartAxisModel;
 using SElAWSmHMIH2hm4BCbi;
-using BarSeriesDrawing = SeriesRendering.DZHqOrteXuvBle08Fym;
 using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
 
 namespace ChartLayout
@@ -51,7 +50,7 @@ namespace ChartLayout
 			}
 			Drawing2.RenderContext context = chart.GetRenderContext();
 			chart.GetRenderContext().GetTextRenderingHint();
-			SeriesCollection2 seriesCollection = chart.GetSeries();
+			ChartSeriesList seriesCollection = chart.GetSeries();
 			// Nothing is laid out when there are no series or no points. RenderChart repeats this
 			// check before drawing.
 			if (chart.GetSeries().Count == 0 || AxisLayout.GetMaxPointCount(chart.GetSeries().GetDataSeries()) == 0)
@@ -594,7 +593,7 @@ namespace ChartLayout
 			LayoutChart(chart);
 			Drawing2.RenderContext context = chart.GetRenderContext();
 			TextRenderingHint textRenderingHint = chart.GetRenderContext().GetTextRenderingHint();
-			SeriesCollection2 seriesCollection = chart.GetSeries();
+			ChartSeriesList seriesCollection = chart.GetSeries();
 			if (chart.GetSeries().Count == 0 || AxisLayout.GetMaxPointCount(chart.GetSeries().GetDataSeries()) == 0)
 			{
 				return;

@@ -62,7 +62,7 @@ namespace ChartLayout
         /// </summary>
         internal static void DrawShapes(RenderContext g, ChartModel chart, Rectangle plotBounds, ArrayList items)
         {
-            SeriesCollection2 seriesCollection = chart.GetSeriesCollection();
+            ChartSeriesList seriesCollection = chart.GetSeriesCollection();
             int maxWidth = (int)(chart.Width * Utilities.MathHelper.czn);
             for (int i = 0; i < items.Count; i++)
             {
@@ -145,7 +145,7 @@ namespace ChartLayout
         private static ArrayList Build(RenderContext g, ChartModel chart, ChartSeries series, Rectangle plotBounds, float valueX, double crossAt, int pointCount, ChartType2[] types, bool stacked, bool percent, IList seriesList, float boxDepth)
         {
             ArrayList items = new ArrayList();
-            SeriesCollection2 seriesCollection = chart.GetSeriesCollection();
+            ChartSeriesList seriesCollection = chart.GetSeriesCollection();
             AxisGroup group = series.GetAxisGroup();
             Axis2 categoryAxis = group == AxisGroup.Primary ? chart.GetCategoryAxis() : chart.GetSecondaryCategoryAxis();
             Axis2 valueAxis = group == AxisGroup.Primary ? chart.GetValueAxis() : chart.GetSecondaryValueAxis();

@@ -30,7 +30,7 @@ namespace K4Ld4pbvwoO4Bpf2Sna
     {
         private ChartModel chart;
 
-        private SeriesCollection2 collection;
+        private ChartSeriesList collection;
 
         private ChartType2 type;
 
@@ -88,7 +88,7 @@ namespace K4Ld4pbvwoO4Bpf2Sna
         /// A series belongs to a chart and, once added, to one of its series collections; the layout
         /// also builds stand-alone series with no collection.
         /// </summary>
-        internal ChartSeries(ChartModel chart, SeriesCollection2 collection, ChartType2 type)
+        internal ChartSeries(ChartModel chart, ChartSeriesList collection, ChartType2 type)
         {
             this.chart = chart;
             this.collection = collection;
@@ -121,8 +121,8 @@ namespace K4Ld4pbvwoO4Bpf2Sna
         internal ChartModel GetModel() { return chart; }
         internal ChartModel GetDataTable() { return chart; }
         internal void method_2(ChartModel value) { chart = value; }
-        internal SeriesCollection2 FDNLu3M7d() { return collection; }
-        internal void method_26(SeriesCollection2 value) { collection = value; }
+        internal ChartSeriesList FDNLu3M7d() { return collection; }
+        internal void method_26(ChartSeriesList value) { collection = value; }
 
         // The series' place: its index, its plot order and its colour slot, all set to the series'
         // position when the collection adds it.

@@ -12,7 +12,7 @@ namespace Model
         /// <summary>
         /// The chart's groups, this one among them.
         /// </summary>
-        private ChartGroups.SeriesCollection2 groups;
+        private ChartGroups.ChartGroupCollection groups;
 
         private ChartType chartType = ChartType.Column;
 
@@ -65,17 +65,17 @@ namespace Model
 
         internal ChartGroup(object groups)
         {
-            this.groups = groups as ChartGroups.SeriesCollection2;
+            this.groups = groups as ChartGroups.ChartGroupCollection;
         }
 
         internal ChartGroup(object groups, ChartType type, bool isSecondary)
         {
-            this.groups = groups as ChartGroups.SeriesCollection2;
+            this.groups = groups as ChartGroups.ChartGroupCollection;
             this.chartType = type;
             this.isSecondary = isSecondary;
         }
 
-        internal ChartGroups.SeriesCollection2 method_0()
+        internal ChartGroups.ChartGroupCollection method_0()
         {
             return this.groups;
         }

@@ -19,7 +19,7 @@ namespace PlotAreaLayout
 			if (Resources2.FeatureFlags.iew(9980))
 			{
 				Drawing2.RenderContext context = chart.imethod_0();
-				ChartSeriesLists.SeriesCollection2 seriesCollection = chart.method_7();
+				ChartSeriesLists.ChartSeriesList seriesCollection = chart.method_7();
 				if (chart.method_7().Count != 0 && ChartAreaLayout.AxisLayoutHelper.GetMaxPointCount(chart.method_7().method_15()) != 0)
 				{
 					if (chart.NSeries.imethod_0().Count > 0)
@@ -96,7 +96,7 @@ namespace PlotAreaLayout
 						bounds.Y += titleSize.Height + TitleGap;
 						bounds.Height -= titleSize.Height + TitleGap;
 					}
-					bool isVariableColor = ChartRendering.ChartLabelLayout2.IsVariableColorSeries(chart);
+					bool isVariableColor = ChartRendering.LegendLayout.IsVariableColorSeries(chart);
 					chart.method_6().fVuKor3XA = isVariableColor;
 					ChartAreaLayout.AxisLayoutHelper.ColorSeries(chart);
 					if (chart.IsLegendShown)
@@ -107,12 +107,12 @@ namespace PlotAreaLayout
 						if (chart.Type != ChartEnums.ChartType2.pie3D && chart.Type != ChartEnums.ChartType2.pie && !isVariableColor)
 						{
 							ChartAreaLayout.AxisLayoutHelper.RebuildLegendEntries(chart);
-							ChartRendering.ChartLabelLayout2.PositionLabelBeside(context, chart.method_6(), ref bounds);
+							ChartRendering.LegendLayout.PositionLabelBeside(context, chart.method_6(), ref bounds);
 						}
 						else
 						{
 							K4Ld4pbvwoO4Bpf2Sna.ChartSeries legendSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().LjCM253OP()[0];
-							ChartRendering.ChartLabelLayout2.PositionLabelArea(context, chart.method_6(), legendSeries, ref bounds);
+							ChartRendering.LegendLayout.PositionLabelArea(context, chart.method_6(), legendSeries, ref bounds);
 						}
 					}
 					Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, isHorizontal);
@@ -956,11 +956,11 @@ namespace PlotAreaLayout
 					}
 					if (chart.Type != ChartEnums.ChartType2.pie3D && chart.Type != ChartEnums.ChartType2.pie && !chart.method_6().fVuKor3XA)
 					{
-						ChartRendering.ChartLabelLayout2.DrawLegendItems(context, chart.method_6(), isHorizontal, firstSeries);
+						ChartRendering.LegendLayout.DrawLegendItems(context, chart.method_6(), isHorizontal, firstSeries);
 					}
 					else
 					{
-						ChartRendering.ChartLabelLayout2.DrawAxisLabels(context, chart.method_6(), firstSeries);
+						ChartRendering.LegendLayout.DrawAxisLabels(context, chart.method_6(), firstSeries);
 					}
 					if (chart.method_3().method_1().method_2() && chart.method_6().method_0().method_1().method_2())
 					{

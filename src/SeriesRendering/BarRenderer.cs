@@ -43,7 +43,7 @@ namespace SeriesRendering
             layouts = new ArrayList();
             ChartModel chart;
             chart = series.d459woTNm();
-            SeriesCollection2 seriesCollection;
+            ChartSeriesList seriesCollection;
             seriesCollection = chart.method_7();
             AxisGroup axisGroup;
             axisGroup = series.method_21();
@@ -254,7 +254,7 @@ namespace SeriesRendering
             ArrayList layouts;
             ChartModel chart;
             chart = series.d459woTNm();
-            SeriesCollection2 seriesCollection;
+            ChartSeriesList seriesCollection;
             seriesCollection = chart.method_7();
             AxisGroup axisGroup;
             axisGroup = series.method_21();
@@ -522,7 +522,7 @@ namespace SeriesRendering
         {
             if (FeatureFlags.iew(8948))
             {
-                SeriesCollection2 seriesCollection;
+                ChartSeriesList seriesCollection;
                 seriesCollection = axis.lrNZ70LIH().method_7();
                 DataLabel label;
                 label = seriesCollection.ZksNttDJC(seriesIndex).method_10().crj(pointIndex).method_6();

@@ -9,7 +9,7 @@ using ChartType2 = ChartEnums.ChartType2;
 using AxisCategoryType = AxisKind.AxisCategoryType;
 using ChartSeries = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using ChartModel = v9nHdikWTV42FAhiJbO.ChartModel;
-using SeriesCollection2 = ChartSeriesLists.SeriesCollection2;
+using ChartSeriesList = ChartSeriesLists.ChartSeriesList;
 using AxisGroup = YKdWQntT39IrhIASq5X.AxisGroup;
 using Axis2 = ChartAxisModel.Axis2;
 using TimeUnit2 = DbcmktbrhIBcFpLOrn7.TimeUnit2;
@@ -34,7 +34,7 @@ namespace SeriesRendering
             ChartModel chartStackedData = series.GetModel();
             ChartType2[] lineTypes = new ChartType2[] { ChartType2.Line, ChartType2.LineMarkers };
             AxisGroup group = series.GetAxisGroup();
-            SeriesCollection2 seriesCollection = chartStackedData.GetSeriesCollection();
+            ChartSeriesList seriesCollection = chartStackedData.GetSeriesCollection();
             int seriesCount = seriesCollection.Count;
             float gapWidthFraction = series.GapWidth / 100f;
             Axis2 mgr;
@@ -401,7 +401,7 @@ namespace SeriesRendering
 		{
 			ChartModel chartStackedData = series.GetModel();
 			ChartType2 helper = ChartType2.StackedBar;
-			SeriesCollection2 seriesCollection = chartStackedData.GetSeriesCollection();
+			ChartSeriesList seriesCollection = chartStackedData.GetSeriesCollection();
 			AxisGroup group = series.GetAxisGroup();
 
 			Axis2 mgr;

@@ -356,7 +356,7 @@ namespace SeriesRendering {
             // A time-scale category axis uses a separate point layout.
             if (categoryAxis.CategoryType == AxisCategoryType.TimeScale)
                 return ChartGroupRenderer.BuildLinePoints(context, series, plotArea, baseline, (float)origin);
-            SeriesCollection2 allSeries = chart.GetSeries();
+            ChartSeriesList allSeries = chart.GetSeries();
             float gapRatio = series.GapWidth / 100f;
             double maxValue = valueAxis.IsLogarithmic ? AxisMath.Log10(valueAxis.MaxValue) : valueAxis.MaxValue;
             double minValue = valueAxis.IsLogarithmic ? AxisMath.Log10(valueAxis.MinValue) : valueAxis.MinValue;
@@ -581,7 +581,7 @@ namespace SeriesRendering {
             }
         }
         internal static void DrawDataLabel(RenderContext context, Axis2 axis, int seriesIndex, int pointIndex, System.Drawing.PointF location, int maxWidth) {
-            SeriesCollection2 allSeries = axis.GetChart().GetSeries();
+            ChartSeriesList allSeries = axis.GetChart().GetSeries();
             ChartSeries series = allSeries.GetByIndex(seriesIndex);
             DataPoint dataPoint = series.GetPoints().GetPoint(pointIndex);
             DataLabel label = dataPoint.GetDataLabel();

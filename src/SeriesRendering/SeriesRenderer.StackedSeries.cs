@@ -7,7 +7,7 @@ namespace SeriesRendering {
             lineTypes[0] = ChartEnums.ChartType2.LineStacked;
             lineTypes[1] = ChartEnums.ChartType2.LineStackedWithDataMarkers;
             YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
-            ChartSeriesLists.SeriesCollection2 allSeries = chart.method_7();
+            ChartSeriesLists.ChartSeriesList allSeries = chart.method_7();
             int seriesCount = allSeries.Count;
             float gapRatio = series.GapWidth / 100f;
             ChartAxisModel.Axis2 categoryAxis, valueAxis;
@@ -264,7 +264,7 @@ namespace SeriesRendering {
             v9nHdikWTV42FAhiJbO.ChartModel chart = series.d459woTNm();
             YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
             ChartEnums.ChartType2 chartType = ChartEnums.ChartType2.Column100PercentStacked;
-            ChartSeriesLists.SeriesCollection2 allSeries = chart.method_7();
+            ChartSeriesLists.ChartSeriesList allSeries = chart.method_7();
             ChartAxisModel.Axis2 categoryAxis, valueAxis;
             int stackCount;
             if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary) {

@@ -13,7 +13,7 @@ namespace SeriesRendering
             v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
             YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
             ChartEnums.ChartType2 barType = ChartEnums.ChartType2.BarStacked;
-            ChartSeriesLists.SeriesCollection2 seriesCollection = model.method_7();
+            ChartSeriesLists.ChartSeriesList seriesCollection = model.method_7();
             // Overlap and GapWidth are percentages, turned into fractions of one bar width.
             // Overlap 50 gives 0.5.
             float overlap = series.Overlap / 100F;
@@ -386,7 +386,7 @@ namespace SeriesRendering
                 baseline = bounds.Bottom - (float)valueAxis.MaxValue / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
             }
 
-            ChartSeriesLists.SeriesCollection2 seriesCollection = model.method_7();
+            ChartSeriesLists.ChartSeriesList seriesCollection = model.method_7();
             int seriesCount = seriesCollection.Count;
             float gapWidth = series.GapWidth / 100F;
             bool hasDropLines = series.HasDropLines;

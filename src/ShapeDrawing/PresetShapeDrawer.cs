@@ -128,8 +128,8 @@ namespace ShapeDrawing
                 case AutoShapeType.Cloud: g = new Shapes.Cloud.CloudShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.BlockArc: new ArrowVariants.NarrowArrowShape(c, x, y, s).DrawShape(); return true;
                 case AutoShapeType.CircularArrow: new j.CircularArrowShape(c, x, y, s).Draw(); return true;
-                case AutoShapeType.CurvedUpArrow: new App.CurvedUpArrows.SeriesPainter(c, x, y, s).PaintSeries(); return true;
-                case AutoShapeType.CurvedDownArrow: new CurvedDownArrows.GaugeRenderer(c, x, y, s).Render(); return true;
+                case AutoShapeType.CurvedUpArrow: new App.CurvedUpArrows.CurvedUpArrowShape(c, x, y, s).PaintSeries(); return true;
+                case AutoShapeType.CurvedDownArrow: new CurvedDownArrows.CurvedDownArrowShape(c, x, y, s).Render(); return true;
                 case AutoShapeType.CloudCallout: new Overlay.GaugePainter(c, x, y, s).Paint(); return true;
                 case AutoShapeType.VerticalScroll: new BannerFrameShapes.FrameShape(c, x, y, s).PaintFills(); return true;
                 case AutoShapeType.OvalCallout: new ShapeRendering.Arrow.ArrowShapeRenderer(c, x, y, s).Draw(); return true;

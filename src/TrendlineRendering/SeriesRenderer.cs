@@ -16,7 +16,7 @@ namespace TrendlineRendering
 		// Trendline calculation
 		internal static void CalculateTrendlines(v9nHdikWTV42FAhiJbO.ChartModel model)
 		{
-			ChartSeriesLists.SeriesCollection2 seriesList = model.method_7();
+			ChartSeriesLists.ChartSeriesList seriesList = model.method_7();
 
 			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesList)
 			{

@@ -278,7 +278,7 @@ namespace fd
         /// group spans its categories 1 to N (at least the longest series) a unit apart, a half
         /// unit minor, as the category layout later sets them.
         /// </summary>
-        internal static void fh9ZDJdd9(ChartAxisModel.Axis2 axis, ArrayList categories, ChartSeriesLists.SeriesCollection2 seriesGroup)
+        internal static void fh9ZDJdd9(ChartAxisModel.Axis2 axis, ArrayList categories, ChartSeriesLists.ChartSeriesList seriesGroup)
         {
             if (axis == null || seriesGroup == null || seriesGroup.Count == 0)
                 return;
@@ -313,7 +313,7 @@ namespace fd
         /// same from the axis placement (SetAxisFlags/ApplyAxisCategoryRule); the crossing and
         /// orientation come from the axis slots and the rotation flag that follow this call.
         /// </summary>
-        internal static void wddLJiAJv(ChartAxisModel.Axis2 categoryAxis, ChartAxisModel.Axis2 valueAxis, ChartSeriesLists.SeriesCollection2 seriesGroup, K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries)
+        internal static void wddLJiAJv(ChartAxisModel.Axis2 categoryAxis, ChartAxisModel.Axis2 valueAxis, ChartSeriesLists.ChartSeriesList seriesGroup, K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries)
         {
             if (categoryAxis == null || seriesGroup == null || seriesGroup.Count == 0 || firstSeries == null)
                 return;
@@ -321,7 +321,7 @@ namespace fd
                 categoryAxis.AxisBetweenCategories = false;
         }
 
-        internal static void ApplyAxisDefaults(ChartAxisModel.Axis2 categoryAxis, ChartAxisModel.Axis2 valueAxis, ChartSeriesLists.SeriesCollection2 seriesGroup, K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries)
+        internal static void ApplyAxisDefaults(ChartAxisModel.Axis2 categoryAxis, ChartAxisModel.Axis2 valueAxis, ChartSeriesLists.ChartSeriesList seriesGroup, K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries)
         {
             wddLJiAJv(categoryAxis, valueAxis, seriesGroup, firstSeries);
         }

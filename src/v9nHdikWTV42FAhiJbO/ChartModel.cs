@@ -23,7 +23,7 @@ namespace v9nHdikWTV42FAhiJbO
         internal RenderContext renderContext;
         internal nt.ColorPalette numberSettings;
         internal Axis2 categoryAxis, valueAxis, secondaryCategoryAxis, secondaryValueAxis, seriesAxis;
-        internal SeriesCollection2 series;
+        internal ChartSeriesList series;
         internal AxisExtent plotArea;
         internal Charting.AreaBounds.AxisMetrics plotMetrics;
         internal BarFill chartAreaFrame, plotAreaFrame, backWall, sideWall, floor;
@@ -141,22 +141,22 @@ namespace v9nHdikWTV42FAhiJbO
         /// <summary>
         /// The series of the chart; made on first use.
         /// </summary>
-        internal SeriesCollection2 GetSeries()
+        internal ChartSeriesList GetSeries()
         {
             if (series == null)
-                series = new SeriesCollection2(this);
+                series = new ChartSeriesList(this);
             return series;
         }
-        internal SeriesCollection2 GetSeriesCollection() { return GetSeries(); }
-        internal SeriesCollection2 method_7() { return GetSeries(); }
-        internal SeriesCollection2 GetDataArea() { return GetSeries(); }
-        internal SeriesCollection2 NSeries { get { return GetSeries(); } }
-        internal SeriesCollection2 GetSeriesList() { return GetSeries(); }
-        internal SeriesCollection2 GetCategoryData() { return GetSeries(); }
-        internal SeriesCollection2 GetCategorySource() { return GetSeries(); }
-        internal SeriesCollection2 GetCategoryCache() { return GetSeries(); }
-        internal SeriesCollection2 GetData() { return GetSeries(); }
-        internal SeriesCollection2 GetDataSource() { return GetSeries(); }
+        internal ChartSeriesList GetSeriesCollection() { return GetSeries(); }
+        internal ChartSeriesList method_7() { return GetSeries(); }
+        internal ChartSeriesList GetDataArea() { return GetSeries(); }
+        internal ChartSeriesList NSeries { get { return GetSeries(); } }
+        internal ChartSeriesList GetSeriesList() { return GetSeries(); }
+        internal ChartSeriesList GetCategoryData() { return GetSeries(); }
+        internal ChartSeriesList GetCategorySource() { return GetSeries(); }
+        internal ChartSeriesList GetCategoryCache() { return GetSeries(); }
+        internal ChartSeriesList GetData() { return GetSeries(); }
+        internal ChartSeriesList GetDataSource() { return GetSeries(); }
 
         /// <summary>
         /// The number of categories: the most points that a series has.

@@ -318,7 +318,7 @@ namespace App.CellFormatting
         /// </summary>
         internal static bool AreAllSeriesSupported(Aspose.Cells.Charts.Chart chart)
         {
-            SeriesCollection2 groups = chart.GetSeriesGroups();
+            ChartGroupCollection groups = chart.GetSeriesGroups();
             for (int num = 0; num < groups.Count; num++)
             {
                 ChartGroup group = groups.GetGroup(num);

@@ -17,7 +17,7 @@ namespace Charting.Axes
 		/// clockwise. It returns without drawing for empty bounds, a hidden axis, or a tick label
 		/// position of None.
 		/// </summary>
-		internal static void DrawRadialLabels(Drawing2.RenderContext context,ChartSeriesLists.SeriesCollection2 seriesCollection,ChartAxisModel.Axis2 axis,Rectangle bounds) 
+		internal static void DrawRadialLabels(Drawing2.RenderContext context,ChartSeriesLists.ChartSeriesList seriesCollection,ChartAxisModel.Axis2 axis,Rectangle bounds) 
 		{
 			// Draw the radar axis labels
 			if(Utilities.MathHelper.IsEmpty(bounds)) return;
@@ -130,7 +130,7 @@ namespace Charting.Axes
 			}
 		}
 		//###########################################################################
-		internal static void DrawRadialTicks(Drawing2.RenderContext context,ChartSeriesLists.SeriesCollection2 seriesCollection,ChartAxisModel.Axis2 axis,Rectangle bounds) 
+		internal static void DrawRadialTicks(Drawing2.RenderContext context,ChartSeriesLists.ChartSeriesList seriesCollection,ChartAxisModel.Axis2 axis,Rectangle bounds) 
 		{
 			// Draws a spoke from each category's rim point to the centre, then the value labels up
 			// the top spoke, then major and minor ticks on every spoke.

@@ -9,7 +9,7 @@ namespace Charting.DataLabels
 	{
 		private static SizeF MeasureSeriesNameSize(Drawing2.RenderContext context, MPnCuUb9pKHOBvoWqOJ.AxisItemsHost host)
 		{
-			ChartSeriesLists.SeriesCollection2 seriesList = host.method_0().K5OqEEE5K().method_7();
+			ChartSeriesLists.ChartSeriesList seriesList = host.method_0().K5OqEEE5K().method_7();
 			SizeF result = new SizeF(0f, 0f);
 			for (int i = 0; i < seriesList.Count; i++)
 			{
@@ -27,7 +27,7 @@ namespace Charting.DataLabels
 			return result;
 		}
 
-		private static bool HasLineSeries(ChartSeriesLists.SeriesCollection2 seriesList)
+		private static bool HasLineSeries(ChartSeriesLists.ChartSeriesList seriesList)
 		{
 			if (seriesList.method_23())
 			{

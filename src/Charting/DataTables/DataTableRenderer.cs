@@ -32,7 +32,7 @@ namespace Charting.DataTables
 			    bool reversed = area.method_1().IsPlotOrderReversed;
 			    System.Drawing.Size headerSize = table.method_1();
 			    int tableHeight = headerSize.Height + table.method_3();
-			    System.Drawing.SizeF markerSize = ChartRendering.ChartLabelLayout2.GetLabelSize(context, table.dSJN7OMu2().method_6());
+			    System.Drawing.SizeF markerSize = ChartRendering.LegendLayout.GetLabelSize(context, table.dSJN7OMu2().method_6());
 			    System.Collections.ArrayList legendEntries = table.VdRu2fX6h().VdRu2fX6h(true, legendFlag);
 			    System.Drawing.Rectangle tableBounds = new System.Drawing.Rectangle(left, top, width, tableHeight);
 			    System.Drawing.Rectangle seriesBounds = new System.Drawing.Rectangle(left - headerSize.Width, top + table.method_3(), width + headerSize.Width, headerSize.Height);
@@ -163,9 +163,9 @@ namespace Charting.DataTables
 				    System.Drawing.RectangleF markerBounds;
 				    if (table.vmethod_0())
 				    {
-					    markerBounds = new System.Drawing.RectangleF((float)(seriesBounds.Left + ChartRendering.ChartLabelLayout2.EdgeMargin), rowTop, markerSize.Width, rowHeight);
-					    ChartRendering.ChartLabelLayout2.DrawLegendItemMarker(context, area.method_6(), markerBounds, entry);
-					    nameOffset = markerSize.Width + (float)ChartRendering.ChartLabelLayout2.EdgeMargin;
+					    markerBounds = new System.Drawing.RectangleF((float)(seriesBounds.Left + ChartRendering.LegendLayout.EdgeMargin), rowTop, markerSize.Width, rowHeight);
+					    ChartRendering.LegendLayout.DrawLegendItemMarker(context, area.method_6(), markerBounds, entry);
+					    nameOffset = markerSize.Width + (float)ChartRendering.LegendLayout.EdgeMargin;
 				    }
 				    string text = series.Name;
 				    System.Drawing.SizeF textSize = TextMeasurement.TextMeasurer.PI6oCkywn(context, text, font);
@@ -356,9 +356,9 @@ namespace Charting.DataTables
 			    nameSize = MeasureMaxSeriesNameSize(context, table);
 			    if (table.vmethod_0())
 			    {
-				    System.Drawing.SizeF markerSize = ChartRendering.ChartLabelLayout2.GetLabelSize(context, table.dSJN7OMu2().method_6());
+				    System.Drawing.SizeF markerSize = ChartRendering.LegendLayout.GetLabelSize(context, table.dSJN7OMu2().method_6());
 				    // The + 1 absorbs the truncation of the float width to int.
-				    width = (int)(markerSize.Width + nameSize.Width) + ChartRendering.ChartLabelLayout2.EdgeMargin + 1;
+				    width = (int)(markerSize.Width + nameSize.Width) + ChartRendering.LegendLayout.EdgeMargin + 1;
 			    }
 			    else
 			    {
@@ -367,7 +367,7 @@ namespace Charting.DataTables
 				    {
 					    // With no series names to measure, the header still keeps a margin so it
 					    // is not zero width.
-					    width += ChartRendering.ChartLabelLayout2.EdgeMargin;
+					    width += ChartRendering.LegendLayout.EdgeMargin;
 				    }
 			    }
 		    }
@@ -376,14 +376,14 @@ namespace Charting.DataTables
 		    {
 			    // The name height is rounded, then 1 and the margin are added. For example, 14.6
 			    // becomes 15 + 1 + EdgeMargin.
-			    rowHeight = (int)(nameSize.Height + 0.5) + 1 + ChartRendering.ChartLabelLayout2.EdgeMargin;
+			    rowHeight = (int)(nameSize.Height + 0.5) + 1 + ChartRendering.LegendLayout.EdgeMargin;
 		    }
 		    else
 		    {
 			    // Without series names, a sample string gives the row height, so rows still match
 			    // the font.
 			    System.Drawing.SizeF sampleSize = context.uwfNp7CO0fZ(Resources2.FeatureFlags.IUuZohKNx(255042), table.Font);
-			    rowHeight = (int)(sampleSize.Height + 0.5) + 1 + ChartRendering.ChartLabelLayout2.EdgeMargin;
+			    rowHeight = (int)(sampleSize.Height + 0.5) + 1 + ChartRendering.LegendLayout.EdgeMargin;
 		    }
 		    // The width is clamped first to the area width, then to method_3's width less
 		    // FirstValue on each side.
@@ -401,7 +401,7 @@ namespace Charting.DataTables
 	    }
 	    private static System.Drawing.SizeF MeasureMaxSeriesNameSize(Drawing2.RenderContext context, ChartDataTableHost table)
 	    {
-		    SeriesCollection2 seriesList = table.dSJN7OMu2().method_7();
+		    ChartSeriesList seriesList = table.dSJN7OMu2().method_7();
 		    System.Drawing.SizeF maxSize = new System.Drawing.SizeF(0f, 0f);
 		    for (int index = 0; index < seriesList.Count; index++)
 		    {

@@ -2635,7 +2635,7 @@ namespace Charting.Pie
 		/// percentage, with separators only between shown parts. Index -1 stands for the other
 		/// point.
 		/// </summary>
-		internal static SizeF MeasureLabel(RenderContext context, SeriesCollection2 seriesCollection, int seriesIndex, int pointIndex, double percentage, float maxWidth, float maxHeight, double otherValue)
+		internal static SizeF MeasureLabel(RenderContext context, ChartSeriesList seriesCollection, int seriesIndex, int pointIndex, double percentage, float maxWidth, float maxHeight, double otherValue)
 		{
 			ChartSeries series = seriesCollection.GetAt(seriesIndex);
 			ChartModel chart = series.GetChart();

@@ -19,7 +19,7 @@ namespace Charting.Trendlines
 		/// </summary>
 		internal static void ComputeTrendlines(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
 		{
-			SeriesCollection2 seriesCollection = chartArea.GetSeries();
+			ChartSeriesList seriesCollection = chartArea.GetSeries();
 			
 			foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesCollection)
 				if (series.GetTrendlines().Count != 0)

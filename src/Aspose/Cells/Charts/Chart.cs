@@ -28,7 +28,7 @@ namespace Aspose.Cells.Charts
 
         private SeriesCollection nSeries;
 
-        private ChartGroups.SeriesCollection2 chartGroups;
+        private ChartGroups.ChartGroupCollection chartGroups;
 
         private Axis categoryAxis;
 
@@ -273,24 +273,24 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The chart groups: the series grouped by chart type and axis group.
         /// </summary>
-        internal ChartGroups.SeriesCollection2 GetChartGroups()
+        internal ChartGroups.ChartGroupCollection GetChartGroups()
         {
             if (this.chartGroups == null)
-                this.chartGroups = new ChartGroups.SeriesCollection2(this);
+                this.chartGroups = new ChartGroups.ChartGroupCollection(this);
             return this.chartGroups;
         }
 
-        internal ChartGroups.SeriesCollection2 method_18()
+        internal ChartGroups.ChartGroupCollection method_18()
         {
             return this.GetChartGroups();
         }
 
-        internal ChartGroups.SeriesCollection2 GetSeriesGroups()
+        internal ChartGroups.ChartGroupCollection GetSeriesGroups()
         {
             return this.GetChartGroups();
         }
 
-        internal ChartGroups.SeriesCollection2 uHesLLx8i
+        internal ChartGroups.ChartGroupCollection uHesLLx8i
         {
             get { return this.GetChartGroups(); }
         }

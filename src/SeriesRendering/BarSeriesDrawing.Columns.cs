@@ -5,10 +5,10 @@ using System.Drawing.Drawing2D;
 using System.Collections.Generic;
 
 namespace SeriesRendering{
-	internal partial struct DZHqOrteXuvBle08Fym{
+	internal partial struct BarSeriesDrawing{
 		internal static void DrawClusteredColumns(Drawing2.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,double baseValue,int categoryCount){
 if(Resources2.FeatureFlags.IsSet(9060))return;
-ChartSeriesLists.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
+ChartSeriesLists.ChartSeriesList	seriesColl	=	chart.GetSeriesCollection();
 ChartAxisModel.Axis2	valueAxis	=	chart.GetValueAxis();
 ChartAxisModel.Axis2	categoryAxis	=	chart.GetCategoryAxis();
 float	OoZeroY	=	0f;
@@ -124,7 +124,7 @@ for(int i = 0;i<categoryCount;i++)
 		}
 		private static void	DrawScaleBasedColumns(Drawing2.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,float OoZeroY,double baseValue){
 if(Resources2.FeatureFlags.IsSet(9064))return;
-ChartSeriesLists.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
+ChartSeriesLists.ChartSeriesList	seriesColl	=	chart.GetSeriesCollection();
 ChartAxisModel.Axis2	valueAxis	=	chart.GetValueAxis();
 ChartAxisModel.Axis2	categoryAxis	=	chart.GetCategoryAxis();
 
@@ -226,7 +226,7 @@ for(int tube	=	0;tube<xValCnt;tube++)
 		
 		internal static void	DrawDepthColumns(Drawing2.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,float OoZeroY,double baseValue,int categoryCount){
 if(Resources2.FeatureFlags.IsSet(9068))return;
-ChartSeriesLists.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
+ChartSeriesLists.ChartSeriesList	seriesColl	=	chart.GetSeriesCollection();
 var	count	=	seriesColl.Count;
 ChartAxisModel.Axis2	valueAxis	=	chart.GetValueAxis();
 ChartAxisModel.Axis2	categoryAxis	=	chart.GetCategoryAxis();
@@ -365,7 +365,7 @@ for(int ctP	=	0;ctP< categoryCount; ctP++)
 		}
 		private static void	DrawDepthScaleColumns(Drawing2.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,float OoZeroY,double baseValue){
 if(Resources2.FeatureFlags.IsSet(9072)){
-ChartSeriesLists.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
+ChartSeriesLists.ChartSeriesList	seriesColl	=	chart.GetSeriesCollection();
 var	count	=	seriesColl.Count;
 ChartAxisModel.Axis2	valueAxis	=	chart.GetValueAxis();
 ChartAxisModel.Axis2	categoryAxis	=	chart.GetCategoryAxis();
@@ -501,7 +501,7 @@ else if((chart.Rotation>=90&&chart.Rotation<180)||
 		}
 		internal static void	DrawLinePoints(Drawing2.RenderContext context,v9nHdikWTV42FAhiJbO.ChartModel chart,float OoZeroY,double baseValue,int categoryCount){
 if(Resources2.FeatureFlags.IsSet(9076)){
-	ChartSeriesLists.SeriesCollection2	seriesColl	=	chart.GetSeriesCollection();
+	ChartSeriesLists.ChartSeriesList	seriesColl	=	chart.GetSeriesCollection();
 var	count	=	seriesColl.Count;
 	ChartAxisModel.Axis2	valueAxis	=	chart.GetValueAxis();
 	ChartAxisModel.Axis2	categoryAxis	=	chart.GetCategoryAxis();

@@ -19,7 +19,7 @@ using eg7s5CudDGkGlroYcVP;
 using j483CcucB0cdNM0uXjs;
 namespace App.OvalCallouts
 {
-internal class GaugeSeries : ShapeBase
+internal class OvalCalloutShape : ShapeBase
 {
 internal override void Draw()
 {

@@ -49,9 +49,9 @@ namespace ChartRendering
 	/// entries, category labels and series symbols. All members are static, so the struct is never
 	/// used as an instance.
 	/// </summary>
-	internal struct ChartLabelLayout2
+	internal struct LegendLayout
 	{
-		static ChartLabelLayout2()
+		static LegendLayout()
 		{
 			// Inset in pixels kept between the label area edge and its first item; it also leaves
 			// room on the right when computing how many columns fit.
@@ -93,7 +93,7 @@ namespace ChartRendering
 
 		private static SizeF MeasureSeriesNames(RenderContext context,  ChartElement element)
 		{
-			SeriesCollection2 seriesList = element.method_0().cxf().method_7();
+			ChartSeriesList seriesList = element.method_0().cxf().method_7();
 			SizeF size = new SizeF(0, 0);
 			for(int index = 0; index < seriesList.Count; index++)
 			{
@@ -109,7 +109,7 @@ namespace ChartRendering
 			return size;
 		}
 
-		private static bool HasMarkedLineSeries(SeriesCollection2 seriesList)
+		private static bool HasMarkedLineSeries(ChartSeriesList seriesList)
 		{
 			// Stops at the first series whose line is drawn (line flag from method_5 is set) and
 			// whose method_26 is set; any such series forces the fixed symbol width.

@@ -11,9 +11,9 @@ using PathStyle;
 
 namespace App.CurvedUpArrows
 {
-    class SeriesPainter : ShapeBase
+    class CurvedUpArrowShape : ShapeBase
     {
-        internal SeriesPainter(RenderContext context, float left, float top, ShapeStyle style) :
+        internal CurvedUpArrowShape(RenderContext context, float left, float top, ShapeStyle style) :
            base(context, left, top, style)
         {
         }

@@ -3,11 +3,11 @@ namespace ChartGroups
     /// <summary>
     /// The chart groups of a chart: its series, grouped by chart type and axis group.
     /// </summary>
-    internal class SeriesCollection2 : System.Collections.CollectionBase
+    internal class ChartGroupCollection : System.Collections.CollectionBase
     {
         private readonly Aspose.Cells.Charts.Chart chart;
 
-        internal SeriesCollection2(Aspose.Cells.Charts.Chart chart)
+        internal ChartGroupCollection(Aspose.Cells.Charts.Chart chart)
         {
             this.chart = chart;
         }

@@ -4,9 +4,9 @@ using System.Drawing.Drawing2D;
 
 namespace CurvedDownArrows
 {
-    internal class GaugeRenderer : EngineCore.ShapeBase
+    internal class CurvedDownArrowShape : EngineCore.ShapeBase
     {
-        internal GaugeRenderer(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
+        internal CurvedDownArrowShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
         {
         }
 

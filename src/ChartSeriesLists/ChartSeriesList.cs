@@ -11,7 +11,7 @@ using DataPointList = Items2.DataPointList;
 
 namespace ChartSeriesLists {
 	
-	internal class SeriesCollection2: System.Collections.CollectionBase, ItemCollections.IItemList
+	internal class ChartSeriesList: System.Collections.CollectionBase, ItemCollections.IItemList
     {
         private ChartModel chart;
 
@@ -25,7 +25,7 @@ namespace ChartSeriesLists {
         private ArrayList allSeries;
         private ArrayList[] categoryGroups;
 
-        internal SeriesCollection2(ChartModel owner)
+        internal ChartSeriesList(ChartModel owner)
         {
             allSeries = new System.Collections.ArrayList();
             chart = owner; labels = new Axis(null); headers = new Axis(null); primaryGroups = new ArrayList(); secondaryGroups = new ArrayList();

@@ -4,8 +4,8 @@ namespace Charts {
     /// <summary>
     /// Curved shape built from guide formulas. Preset type 4 draws it mirrored left to right.
     /// </summary>
-    internal class ChartShape2 : EngineCore.ShapeBase {
-        internal ChartShape2(Drawing2.RenderContext pageBorder, float pageWidth, float pageHeight, Styling4.ShapeStyle renderPara)
+    internal class MoonShape : EngineCore.ShapeBase {
+        internal MoonShape(Drawing2.RenderContext pageBorder, float pageWidth, float pageHeight, Styling4.ShapeStyle renderPara)
             : base(pageBorder, pageWidth, pageHeight, renderPara) {
             Runtime3.Bootstrap.Initialize();
 

@@ -22,7 +22,7 @@ using ChartLabelFormatting;
 
 namespace SeriesRendering
 {
-    internal partial struct DZHqOrteXuvBle08Fym
+    internal partial struct BarSeriesDrawing
     {
         /// <summary>
         /// 绘制条形基础类型柱图
@@ -36,7 +36,7 @@ namespace SeriesRendering
                                         float sysX,
                                         double maxVal)
         {
-            SeriesCollection2 seriesCollection;
+            ChartSeriesList seriesCollection;
             Axis2 valueAxis;
             Axis2 categoryAxis;
             Axis2 seriesAxis;
@@ -559,7 +559,7 @@ namespace SeriesRendering
                     ChartModel myFocus,
                     ArrayList vals)
         {
-            SeriesCollection2 seriesCollection;
+            ChartSeriesList seriesCollection;
             object[] entry;
             int serieIndex;
             int categoryIndex;
@@ -1103,7 +1103,7 @@ namespace SeriesRendering
         /// The stack extremes at a category of a stacked chart: the sum of the positive values and
         /// the sum of the negative values of every series in the collection at that point.
         /// </summary>
-        private static void ctn(SeriesCollection2 collection, int pointIndex, out double positiveMax, out double negativeMax)
+        private static void ctn(ChartSeriesList collection, int pointIndex, out double positiveMax, out double negativeMax)
         {
             positiveMax = 0;
             negativeMax = 0;
@@ -1123,7 +1123,7 @@ namespace SeriesRendering
         /// The stack extremes at a category of a 100% stacked chart: the positive and negative
         /// sums as percentages of the sum of the absolute values.
         /// </summary>
-        private static void NKvrGvNs8(SeriesCollection2 collection, int pointIndex, out double positiveMax, out double negativeMax)
+        private static void NKvrGvNs8(ChartSeriesList collection, int pointIndex, out double positiveMax, out double negativeMax)
         {
             ctn(collection, pointIndex, out positiveMax, out negativeMax);
             double total = positiveMax - negativeMax;

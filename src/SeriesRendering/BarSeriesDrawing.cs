@@ -25,7 +25,7 @@ namespace SeriesRendering
 {
 
     //图表辅助类
-    internal partial struct DZHqOrteXuvBle08Fym
+    internal partial struct BarSeriesDrawing
     {
         //处理折线类图表的垂直线、高低点连线和涨跌柱线
         private static System.Collections.ArrayList LayoutBarSeries(RenderContext dlChart, ChartSeries chart, Rectangle rect, float zeroHeight)
@@ -35,7 +35,7 @@ namespace SeriesRendering
             types[0] = ChartType2.Line;
             types[1] = ChartType2.LineMarkers;
             AxisGroup axisGroup = chart.method_21();
-            SeriesCollection2 seriesColl = model.method_7();
+            ChartSeriesList seriesColl = model.method_7();
 
             int seriesCount = seriesColl.Count;
             float gapWidth = chart.GapWidth / 100f; //间距
@@ -488,7 +488,7 @@ namespace SeriesRendering
         //处理簇状条形图和柱形图
         internal static void RenderClusteredBars(RenderContext dlChart, ChartModel chart, float zeroHeight, double baseX, int series)
         {
-            SeriesCollection2 chartGroups = chart.method_7();
+            ChartSeriesList chartGroups = chart.method_7();
             int chartGroupsCount = chartGroups.Count;   //chart中图形的个数
 
             Axis2 pointScaling = chart.method_9();
@@ -579,7 +579,7 @@ namespace SeriesRendering
 
         private static void RenderDateBars(RenderContext dlChart, ChartModel chart, float zeroHeight, double baseX)
         {
-            SeriesCollection2 chartGroups = chart.method_7();
+            ChartSeriesList chartGroups = chart.method_7();
             int chartGroupsCount = chartGroups.Count;   //chart组数
             Axis2 pointScaling = chart.method_9();
             Axis2 categoryScaling = chart.method_1();
@@ -663,7 +663,7 @@ namespace SeriesRendering
         //处理累计类图表
         internal static void RenderStackedBars(RenderContext dlChart, ChartModel chart, double baseX, int series)
         {
-            SeriesCollection2 chartGroups = chart.method_7();
+            ChartSeriesList chartGroups = chart.method_7();
             Axis2 depScaling = chart.method_9();
             Axis2 indepScaling = chart.method_1();
 
@@ -805,7 +805,7 @@ namespace SeriesRendering
 
         private static void RenderDateStackedBars(RenderContext dlChart, ChartModel chart, float zeroHeight, double baseX, int firstDisplayedIndex, double baseValue)
         {
-            SeriesCollection2 chartGroups = chart.method_7();
+            ChartSeriesList chartGroups = chart.method_7();
             // In this method method_9 gives the value range and method_1 gives the date units, the
             // reverse of the names used above.
             Axis2 categoryScaling = chart.method_9();
