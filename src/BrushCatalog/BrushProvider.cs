@@ -14,7 +14,7 @@ namespace BrushCatalog
 
         private thJ2hvHnD69KkH5rV9J.BrushKind brushKind;
 
-        private Rendering5.TextureFill2 textureFill;
+        private PictureFills.TextureFill2 textureFill;
 
         private HatchBrush hatchBrush;
 
@@ -33,15 +33,15 @@ namespace BrushCatalog
         public BrushProvider(Diagrams.Styling.NodeStyle style)
         {
             this.style = style;
-            this.textureFill = new Rendering5.TextureFill2();
+            this.textureFill = new PictureFills.TextureFill2();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal Rendering5.TextureFill2 GetTextureBuilder()
+        internal PictureFills.TextureFill2 GetTextureBuilder()
         {
             if (this.textureFill == null)
             {
-                this.textureFill = new Rendering5.TextureFill2();
+                this.textureFill = new PictureFills.TextureFill2();
             }
             return this.textureFill;
         }

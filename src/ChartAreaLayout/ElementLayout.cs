@@ -10,6 +10,6 @@ namespace ChartAreaLayout
     {
         internal double Width = 1.0;
 
-        internal Shapes8.DashKind DashStyle = Shapes8.DashKind.Solid;
+        internal LineFormats.DashKind DashStyle = LineFormats.DashKind.Solid;
     }
 }

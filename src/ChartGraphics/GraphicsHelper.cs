@@ -2,9 +2,9 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using TextStyling;
-using TextLayout2;
+using AlignedTextLayout;
 using Drawing2;
-using Angles2;
+using AngleConversion;
 using System.Text.RegularExpressions;
 using System.Collections;
 using M3ygm0NnEbJBvmbhCyB;
@@ -284,7 +284,7 @@ namespace ChartGraphics
                 size = MeasureText(context, style.GetText(), style.GetFont(), new System.Drawing.SizeF(2147483647, 2147483647));
                 bounds = new System.Drawing.RectangleF(bounds.X, bounds.Y, size.Width, bounds.Height);
             }
-            TextLayout2.TextBlockLayout layout = new TextLayout2.TextBlockLayout(bounds, settings, style.GetTextRuns(), style.GetFont());
+            AlignedTextLayout.TextBlockLayout layout = new AlignedTextLayout.TextBlockLayout(bounds, settings, style.GetTextRuns(), style.GetFont());
             ShapeKind.LabelAlignment vertical = style.GetVerticalAlignment();
             ShapeKind.LabelAlignment horizontal = style.GetHorizontalAlignment();
             if (style.GetTextDirection() == FormatOptions.Rotate270 || style.GetTextDirection() == FormatOptions.Rotate90)
@@ -1723,8 +1723,8 @@ namespace ChartGraphics
         internal static System.Drawing.RectangleF GetRotatedBoundingBox(Styling4.ShapeStyle style)
         {
             System.Drawing.RectangleF box;
-            double angle = Angles2.AngleMath.ToRadians(style.GetRotation());
-            double complement = Angles2.AngleMath.ToRadians(90 - style.GetRotation());
+            double angle = AngleConversion.AngleMath.ToRadians(style.GetRotation());
+            double complement = AngleConversion.AngleMath.ToRadians(90 - style.GetRotation());
             float widthSin = (float)(style.GetWidth() * Math.Sin(angle));
             float widthCos = (float)(style.GetWidth() * Math.Cos(angle));
             float heightCos = (float)(style.GetHeight() * Math.Cos(complement));

@@ -1,9 +1,9 @@
 using System.Drawing;
 
 using ColorScaleRendering;
-using Shapes6;
-using Rendering6;
-using Drawings2;
+using PagePaths;
+using PageGroups;
+using InCellDrawings;
 using CalculationRouting;
 
 namespace ColorScaleRendering

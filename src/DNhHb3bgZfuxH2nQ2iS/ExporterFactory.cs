@@ -28,7 +28,7 @@ namespace DNhHb3bgZfuxH2nQ2iS
                 return new MetafileExport.MetafileRenderer(pixelWidth, pixelHeight, options, stream, callback);
             }
             Bitmap bitmap = new Bitmap(pixelWidth, pixelHeight);
-            return new ImageExport3.BitmapExporter(Graphics.FromImage(bitmap), bitmap, format ?? ImageFormat.Png, options, stream, callback);
+            return new BitmapExport.BitmapExporter(Graphics.FromImage(bitmap), bitmap, format ?? ImageFormat.Png, options, stream, callback);
         }
 
         private static int ToPixels(int value, GraphicsUnit unit, int dpi)

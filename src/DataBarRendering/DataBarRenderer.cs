@@ -3,10 +3,10 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using DataBarRendering;
-using Shapes6;
-using Rendering6;
+using PagePaths;
+using PageGroups;
 using CalculationRouting;
-using Drawings2;
+using InCellDrawings;
 using GradientBuilding;
 using WorksheetData;
 

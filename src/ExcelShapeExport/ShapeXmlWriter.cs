@@ -26,7 +26,7 @@ using Resources2;
 using RichTextFormatting;
 using ShapeGeometry;
 using ShapeModel;
-using ShapePlacement2;
+using RecordPlacement;
 using Shapes.Drawing;
 using ShapeStyling;
 using TextWriting;

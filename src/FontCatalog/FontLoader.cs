@@ -32,7 +32,7 @@ namespace FontCatalog
 		internal FontMetrics.FontMetricsTable maxProfile; //maxp table
 		Hashtable nameTable; //name table
 		Styling3.TextStyle os2Table; //os/2
-		Layout3.TextBlock cmapTable; //cmap
+		CharacterMaps.TextBlock cmapTable; //cmap
 		Models.Brush2 postTable; //post
 		wioaR8x7lr0dJNYPCOQ.yZgSW9xM2s7OZRumSPg glyphTable; //Glyf Table
 		MJi2VIxvSLbJQR9u7Qw.FontBinaryWriter writer;
@@ -108,7 +108,7 @@ namespace FontCatalog
 		/// Looks a family up under the fontFamilies lock, so concurrent callers build each family
 		/// only once. The style lookup itself runs outside the lock.
 		/// </summary>
-		internal static FontMetrics2.TextMeasurer LookupFont(string familyName, FontStyle style, bool synthetic)
+		internal static FontFaceMetrics.TextMeasurer LookupFont(string familyName, FontStyle style, bool synthetic)
 		{
 			FontFaces.FontFamily2 family;
 			lock (fontFamilies)
@@ -133,9 +133,9 @@ namespace FontCatalog
 		/// back to fixed family names; the fallback chosen depends on a PDF setting. The result can
 		/// still be null if the fallbacks are missing too.
 		/// </summary>
-		internal static FontMetrics2.TextMeasurer FindFont(string familyName, FontStyle style, bool synthetic)
+		internal static FontFaceMetrics.TextMeasurer FindFont(string familyName, FontStyle style, bool synthetic)
 		{
-			FontMetrics2.TextMeasurer font = null;
+			FontFaceMetrics.TextMeasurer font = null;
 			try
 			{
 				// Names with this prefix are looked up under a single replacement family name.
@@ -172,12 +172,12 @@ namespace FontCatalog
 		/// Loads a font once per file and family pair and caches it. The cache is keyed before
 		/// loading, so a load that throws leaves nothing behind and the next call tries again.
 		/// </summary>
-		internal FontMetrics2.TextMeasurer LoadCachedFont(string fileName, string familyName)
+		internal FontFaceMetrics.TextMeasurer LoadCachedFont(string fileName, string familyName)
 		{
-			FontMetrics2.TextMeasurer font;
+			FontFaceMetrics.TextMeasurer font;
 			lock (loadedFonts)
 			{
-				font = (FontMetrics2.TextMeasurer)loadedFonts[fileName + familyName];
+				font = (FontFaceMetrics.TextMeasurer)loadedFonts[fileName + familyName];
 				if (font == null)
 				{
 					font = LoadFont(fileName, familyName);
@@ -196,7 +196,7 @@ namespace FontCatalog
 		/// member whose name record 4 matches familyName in some language. If none matches, it
 		/// falls through and parses the data at the last offset read.
 		/// </summary>
-		internal FontMetrics2.TextMeasurer LoadFont(string fileName, string familyName)
+		internal FontFaceMetrics.TextMeasurer LoadFont(string fileName, string familyName)
 		{
 			long offset = 0;
 			// Stored in a static field, so concurrent loads overwrite each other's value.
@@ -276,7 +276,7 @@ namespace FontCatalog
 		/// directory is rebuilt. glyphs is only used when includeExtras is set.
 		/// </summary>
 		[Attributes.MarkerAttribute(true)]
-		internal void SaveFont(FontMetrics2.TextMeasurer font, Collections3.ImageList2 glyphs
+		internal void SaveFont(FontFaceMetrics.TextMeasurer font, Collections3.ImageList2 glyphs
 			 , Collections3.ImageList2 toGid, Stream output, bool includeExtras, bool copyWhole)
 		{
 			if (font == null)
@@ -373,7 +373,7 @@ namespace FontCatalog
 		/// A reduced write that always emits only the fixed required table set, with no optional
 		/// tables and no post or glyph rewrite. includeExtras and copyWhole are not read.
 		/// </summary>
-		internal void SaveFontSubset(FontMetrics2.TextMeasurer font, Collections3.ImageList2 oldGlyphs
+		internal void SaveFontSubset(FontFaceMetrics.TextMeasurer font, Collections3.ImageList2 oldGlyphs
 			, Stream output, bool includeExtras, bool copyWhole)
 		{
 			if (font == null)
@@ -557,7 +557,7 @@ namespace FontCatalog
 						FontLoader loader = new FontLoader(false);
 						try
 						{
-							FontMetrics2.TextMeasurer font = loader.LoadCachedFont(fileName, familyName);
+							FontFaceMetrics.TextMeasurer font = loader.LoadCachedFont(fileName, familyName);
 							family.AddFace(font);
 						}
 						catch (Exception)
@@ -742,7 +742,7 @@ namespace FontCatalog
 					 + "\x0072\x0065\x0020\x0063\x006D\x0061\x0070");
 			}
 			SeekTable("\x0068\x006D\x0074\x0078");
-			cmapTable = new Layout3.TextBlock(Reader, horizontalHeader.LastMetric, maxProfile.FirstField );
+			cmapTable = new CharacterMaps.TextBlock(Reader, horizontalHeader.LastMetric, maxProfile.FirstField );
 		}
 
 		/// <summary>
@@ -758,9 +758,9 @@ namespace FontCatalog
 		/// Copies the parsed tables into a TextMeasurer. Every Read step LoadFont runs must have
 		/// completed, and the family, subfamily and full names are required.
 		/// </summary>
-		internal FontMetrics2.TextMeasurer BuildFontInfo()
+		internal FontFaceMetrics.TextMeasurer BuildFontInfo()
 		{
-			FontMetrics2.TextMeasurer info = new FontMetrics2.TextMeasurer();
+			FontFaceMetrics.TextMeasurer info = new FontFaceMetrics.TextMeasurer();
 			info.SetSize(headTable.s6RwNf9BM);
 			info.SetWeight(headTable.hpPKMioAE);
 			info.SetScaleX(headTable.SYCBC3Neo); 
@@ -1316,7 +1316,7 @@ namespace FontCatalog
 		/// </param>
 		internal static bool CanRenderText(string familyName, FontStyle style, string text)
 		{
-			FontMetrics2.TextMeasurer font = FindFont(familyName, style, false);
+			FontFaceMetrics.TextMeasurer font = FindFont(familyName, style, false);
 			if (font == null || font.FontFamily() != ResolveFamilyName(familyName))
 			{
 				return false;

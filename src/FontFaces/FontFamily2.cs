@@ -16,41 +16,41 @@ internal class FontFamily2
 		faces = new Hashtable();
 	}
 
-	internal void AddFace(FontMetrics2.TextMeasurer a)
+	internal void AddFace(FontFaceMetrics.TextMeasurer a)
 	{
 		if (a == null) throw new NullReferenceException("AddFontFace: fontFace can't be null");
 		faces[a.Style()] = a;
 	}
 
-	internal FontMetrics2.TextMeasurer GetFace(FontStyle a, bool b)
+	internal FontFaceMetrics.TextMeasurer GetFace(FontStyle a, bool b)
 	{
-		FontMetrics2.TextMeasurer c = null;
+		FontFaceMetrics.TextMeasurer c = null;
 		FontStyle e;
 		if (!Resources2.FeatureFlags.IsSet(23152))
 		{
-			c = (FontMetrics2.TextMeasurer)faces[a];
+			c = (FontFaceMetrics.TextMeasurer)faces[a];
 			if (c != null) return c;
 			if (b) return null;
 			e = a & ~FontStyle.Underline;
-			c = (FontMetrics2.TextMeasurer)faces[e];
+			c = (FontFaceMetrics.TextMeasurer)faces[e];
 			if (c != null) return c;
 			e = a & ~FontStyle.Strikeout;
-			c = (FontMetrics2.TextMeasurer)faces[e];
+			c = (FontFaceMetrics.TextMeasurer)faces[e];
 			if (c != null) return c;
 			e = a & ~FontStyle.Italic;
-			c = (FontMetrics2.TextMeasurer)faces[e];
+			c = (FontFaceMetrics.TextMeasurer)faces[e];
 		}
 		if (c != null) return c;
 		e = a & ~FontStyle.Bold;
-		c = (FontMetrics2.TextMeasurer)faces[e];
+		c = (FontFaceMetrics.TextMeasurer)faces[e];
 		if (c != null) return c;
 		e = FontStyle.Bold;
-		c = (FontMetrics2.TextMeasurer)faces[FontStyle.Bold];
+		c = (FontFaceMetrics.TextMeasurer)faces[FontStyle.Bold];
 		if (c != null) return c;
 		e = FontStyle.Italic;
-		c = (FontMetrics2.TextMeasurer)faces[FontStyle.Italic];
+		c = (FontFaceMetrics.TextMeasurer)faces[FontStyle.Italic];
 		if (c != null) return c;
-		return (FontMetrics2.TextMeasurer)faces[FontStyle.Regular];
+		return (FontFaceMetrics.TextMeasurer)faces[FontStyle.Regular];
 	}
 }
 

@@ -13,7 +13,7 @@ namespace Fonts
 
 		private FontStyle style;
 
-		private FontMetrics2.TextMeasurer metrics;
+		private FontFaceMetrics.TextMeasurer metrics;
 
 		private FontHandle(string familyName, float size, FontStyle style)
 		{
@@ -48,7 +48,7 @@ namespace Fonts
 		/// <summary>
 		/// The metrics of the font file that serves the family and style.
 		/// </summary>
-		internal FontMetrics2.TextMeasurer GetMetrics()
+		internal FontFaceMetrics.TextMeasurer GetMetrics()
 		{
 			if (metrics == null)
 			{
@@ -62,7 +62,7 @@ namespace Fonts
 		/// </summary>
 		internal float GetAscent()
 		{
-			FontMetrics2.TextMeasurer measurer = GetMetrics();
+			FontFaceMetrics.TextMeasurer measurer = GetMetrics();
 			return measurer.ConvertUnits(measurer.Ascent(), size) * 1.3333f;
 		}
 	}

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Glyphs2;
+using GlyphMetrics;
 
 namespace GlyphMaps
 {

@@ -3,7 +3,7 @@ using System.IO;
 using System.Collections;
 using Imaging2;
 using MHepsa2NjXFaJkhZiAT;
-using Layout3;
+using CharacterMaps;
 using MJi2VIxvSLbJQR9u7Qw;
 using Collections3;
 

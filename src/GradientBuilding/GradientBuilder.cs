@@ -2,7 +2,7 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Aspose.Cells.Drawing;
-using Shapes6;
+using PagePaths;
 
 namespace GradientBuilding
 {

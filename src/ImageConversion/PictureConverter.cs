@@ -161,7 +161,7 @@ namespace ImageConversion
                     }
                     memoryStream1.Position = 0;
                     MemoryStream stream2 = new MemoryStream();
-                    ImageExport2.PngImageWriter bm2 = new ImageExport2.PngImageWriter(data, stream2);
+                    PngExport.PngImageWriter bm2 = new PngExport.PngImageWriter(data, stream2);
                     bm2.WriteHeader(memoryStream1);
                     memoryStream1.Close();
                     data = stream2.ToArray();

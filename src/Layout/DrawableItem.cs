@@ -1,5 +1,5 @@
 using System.Drawing;
-using Rendering6;
+using PageGroups;
 
 namespace Layout
 {

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using Rendering6;
+using PageGroups;
 
 namespace Layout
 {

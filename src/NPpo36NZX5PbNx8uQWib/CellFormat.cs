@@ -28,12 +28,12 @@ namespace NPpo36NZX5PbNx8uQWib
 
         internal double DefaultColumnWidth => defaultColumnWidth;
 
-        internal void SetColumnDefinition(int column, Layout4.ColumnDefinition definition)
+        internal void SetColumnDefinition(int column, ColumnLayouts.ColumnDefinition definition)
         {
             columns[column] = definition;
         }
 
-        internal void SetRowDefinition(int row, Layout2.RowDefinition definition)
+        internal void SetRowDefinition(int row, RowLayouts.RowDefinition definition)
         {
             rows[row] = definition;
         }
@@ -41,18 +41,18 @@ namespace NPpo36NZX5PbNx8uQWib
         /// <summary>
         /// The definition of the column; a column without one has the default style.
         /// </summary>
-        internal Layout4.ColumnDefinition GetColumnDefinition(int column)
+        internal ColumnLayouts.ColumnDefinition GetColumnDefinition(int column)
         {
-            Layout4.ColumnDefinition definition = (Layout4.ColumnDefinition)columns[column];
-            return definition ?? new Layout4.ColumnDefinition(15);
+            ColumnLayouts.ColumnDefinition definition = (ColumnLayouts.ColumnDefinition)columns[column];
+            return definition ?? new ColumnLayouts.ColumnDefinition(15);
         }
 
         /// <summary>
         /// The definition of the row, or null.
         /// </summary>
-        internal Layout2.RowDefinition GetRowDefinition(int row)
+        internal RowLayouts.RowDefinition GetRowDefinition(int row)
         {
-            return (Layout2.RowDefinition)rows[row];
+            return (RowLayouts.RowDefinition)rows[row];
         }
 
         /// <summary>

@@ -59,7 +59,7 @@ namespace PageElementDrawing
         /// <summary>
         /// Draws the elements of a context under its transform and inside its clip.
         /// </summary>
-        internal virtual void VisitGraphicsContext(Rendering6.GraphicsContext context)
+        internal virtual void VisitGraphicsContext(PageGroups.GraphicsContext context)
         {
             if (this.graphics == null || !context.GetVisible())
             {
@@ -73,7 +73,7 @@ namespace PageElementDrawing
                 {
                     this.graphics.MultiplyTransform(transform);
                 }
-                Shapes6.BoundsWrapper clip = context.GetClip();
+                PagePaths.BoundsWrapper clip = context.GetClip();
                 if (clip != null && clip.GetPath() != null)
                 {
                     this.graphics.SetClip(clip.GetPath(), CombineMode.Intersect);
@@ -92,7 +92,7 @@ namespace PageElementDrawing
         /// <summary>
         /// Fills a path with its brush and outlines it with its pen.
         /// </summary>
-        internal virtual void VisitBoundsWrapper(Shapes6.BoundsWrapper shape)
+        internal virtual void VisitBoundsWrapper(PagePaths.BoundsWrapper shape)
         {
             GraphicsPath path = shape.GetPath();
             if (this.graphics == null || path == null)
@@ -117,7 +117,7 @@ namespace PageElementDrawing
         /// <summary>
         /// Draws a picture over its rectangle.
         /// </summary>
-        internal virtual void VisitIconCellValue(Pictures2.IconCellValue picture)
+        internal virtual void VisitIconCellValue(PageImages.IconCellValue picture)
         {
             if (this.graphics == null || picture.ImageData == null)
             {
@@ -178,7 +178,7 @@ namespace PageElementDrawing
         /// <summary>
         /// A link area draws nothing on an image; documents that carry links record it.
         /// </summary>
-        internal virtual void VisitTextLabel(Annotations2.TextLabel label)
+        internal virtual void VisitTextLabel(PageTexts.TextLabel label)
         {
         }
 
@@ -201,7 +201,7 @@ namespace PageElementDrawing
             this.graphics = target;
             try
             {
-                Rendering6.GraphicsContext content = page.GetContent();
+                PageGroups.GraphicsContext content = page.GetContent();
                 if (content != null)
                 {
                     content.Accept(this);

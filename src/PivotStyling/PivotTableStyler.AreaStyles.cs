@@ -50,7 +50,7 @@ namespace PivotStyling
 						if (spNums[0] == 1)
 						{
 							PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-							Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[1, column], style6, options, 22, this.cellTags[1, column]);
+							PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[1, column], style6, options, 22, this.cellTags[1, column]);
 						}
 					}
 				}
@@ -124,7 +124,7 @@ namespace PivotStyling
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.D9FuotH03 = true;
-								Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[levels[0], column], style22, options, BorderFlags, this.cellTags[levels[0], column]);
+								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[levels[0], column], style22, options, BorderFlags, this.cellTags[levels[0], column]);
 							}
                         }
                        
@@ -163,7 +163,7 @@ namespace PivotStyling
 			for (int column = firstColumn; column < this.columnCount; column++)
 			{
 				PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-				Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[headerRow, column], style5, options, 22, this.cellTags[headerRow, column]);
+				PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[headerRow, column], style5, options, 22, this.cellTags[headerRow, column]);
 			}
 
 			Aspose.Cells.Style style6 = CellStyleFactory.CreateGridStyle(worksheets);
@@ -229,14 +229,14 @@ namespace PivotStyling
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.D9FuotH03 = true;
-								Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, column], style19, options, BorderFlags, this.cellTags[2, column]);
+								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, column], style19, options, BorderFlags, this.cellTags[2, column]);
 							}
 
 							if (fieldCount >= 4 && ((levels.Length >= 3 && levels[2] == 3) || levels[1] == 3))
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.D9FuotH03 = true;
-								Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[3, column], style20, options, BorderFlags, this.cellTags[3, column]);
+								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[3, column], style20, options, BorderFlags, this.cellTags[3, column]);
 							}
 
 							// Level-2 and level-3 groups get a rule on their header row and again
@@ -245,7 +245,7 @@ namespace PivotStyling
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.D9FuotH03 = true;
-								Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, column], style19, options, BorderFlags, this.cellTags[2, column]);
+								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, column], style19, options, BorderFlags, this.cellTags[2, column]);
 								this.ApplyCellStyle(style19, dataRow, column, true);
 							}
 
@@ -253,7 +253,7 @@ namespace PivotStyling
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.D9FuotH03 = true;
-								Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[3, column], style20, options, BorderFlags, this.cellTags[3, column]);
+								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[3, column], style20, options, BorderFlags, this.cellTags[3, column]);
 								this.ApplyCellStyle(style20, dataRow, column, true);
 							}
 						}
@@ -365,7 +365,7 @@ namespace PivotStyling
 			options.D9FuotH03 = true;
 			options.VQ78Bh96p = true;
             // Uses header row 0 of the last column. That requires columnCount to be at least 1.
-            Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[0, this.columnCount - 1], style, options, BorderFlags, this.cellTags[0, this.columnCount - 1]);
+            PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[0, this.columnCount - 1], style, options, BorderFlags, this.cellTags[0, this.columnCount - 1]);
 		}
 
 		private void ApplyRowGrandTotals2(Aspose.Cells.Style style)
@@ -390,7 +390,7 @@ namespace PivotStyling
 						if (levels[levels.Length - 1] == this.pivotTable.RowFields.Count)
 						{
 							PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-							Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, labelColumn], style, options, BorderFlags, this.cellTags[row, labelColumn]);
+							PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, labelColumn], style, options, BorderFlags, this.cellTags[row, labelColumn]);
 						}
 					}
 				}
@@ -420,7 +420,7 @@ namespace PivotStyling
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.eOUN0yWc8 = true;
-								Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, column], style, options, BorderFlags, this.cellTags[row, column]);
+								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, column], style, options, BorderFlags, this.cellTags[row, column]);
 							}
 						}
 					}
@@ -444,7 +444,7 @@ namespace PivotStyling
 						for (int row = firstRow; row < this.rowCount2; row++)
 						{
 							PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-							Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, column], style, options, BorderFlags, this.cellTags[row, column]);
+							PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, column], style, options, BorderFlags, this.cellTags[row, column]);
 						}
 					}
 				}
@@ -468,7 +468,7 @@ namespace PivotStyling
 						if (str == null || (!str.StartsWith(Resources2.FeatureFlags.IUuZohKNx(379666)) && str != Resources2.FeatureFlags.IUuZohKNx(379692)))
 						{
 							PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-							Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, column], style, options, BorderFlags, this.cellTags[row, column]);
+							PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, column], style, options, BorderFlags, this.cellTags[row, column]);
 						}
 					}
 				}
@@ -508,7 +508,7 @@ namespace PivotStyling
 				PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 
 				options.D9FuotH03 = true;
-				Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, column], style, options, PivotTableStyler.BorderFlags, this.cellTags[row, column]);
+				PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, column], style, options, PivotTableStyler.BorderFlags, this.cellTags[row, column]);
 			}
 		}
 

@@ -5,7 +5,7 @@ using Aspose.Cells;
 using Aspose.Cells.Pivot;
 using App.Styling2;
 using BorderOptions = PivotCells.BorderOptions;
-using BorderWriter = Rendering7.BorderWriter;
+using BorderWriter = PivotTableBorders.BorderWriter;
 using FeatureFlags = Resources2.FeatureFlags;
 
 namespace PivotStyling

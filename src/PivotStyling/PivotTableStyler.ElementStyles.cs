@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using System.Resources;
 using System.Security.Cryptography;
 using System.Web.UI;
-using Rendering7;
+using PivotTableBorders;
 
 
 using Aspose.Cells;

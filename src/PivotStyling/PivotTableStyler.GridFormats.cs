@@ -85,7 +85,7 @@ namespace PivotStyling
                     PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                     // The cell and its tag are addressed with the same [row, column] pair; both
                     // arrays must be at least num6 + 1 rows by columnCount columns.
-                    Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[num6, i], s1, options, 22, this.cellTags[num6, i]);
+                    PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[num6, i], s1, options, 22, this.cellTags[num6, i]);
                 }
 			}
 
@@ -114,7 +114,7 @@ namespace PivotStyling
 					// Setting this option changes how BorderWriter merges the border into the
 					// cell; the other passes leave it at its default.
 					options.fARZG4afK = true;
-					Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[num6, i], s5, options, 22, this.cellTags[num6, i]);
+					PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[num6, i], s5, options, 22, this.cellTags[num6, i]);
 				}
 			}
 
@@ -211,7 +211,7 @@ namespace PivotStyling
 			for (int i = j; i < this.columnCount; i++)
 			{
 				PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-				Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[num6, i], s1, options, 22, this.cellTags[num6, i]);
+				PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[num6, i], s1, options, 22, this.cellTags[num6, i]);
 			}
 
 			s1 = CellStyleFactory.BlackTopBottomStyle(sheets);
@@ -314,7 +314,7 @@ namespace PivotStyling
                     if (ttl == null || (ttl != Resources2.FeatureFlags.IUuZohKNx(378772) && ttl != Resources2.FeatureFlags.IUuZohKNx(378806)))
                     {
                         PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                        Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[j, i], s2, options, 22, this.cellTags[j, i]);
+                        PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[j, i], s2, options, 22, this.cellTags[j, i]);
                     }
                 }
             }
@@ -411,7 +411,7 @@ namespace PivotStyling
                                 var j = this.pivotTable.EEfnrkVMu - 1 - pivotTable.BIAGdIB98;
                                 PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                                 options.D9FuotH03 = true;
-                                Rendering7.BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], s11, options, BorderFlags, cellTags[i, j]);
+                                PivotTableBorders.BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], s11, options, BorderFlags, cellTags[i, j]);
                             }
 				}
 			}
@@ -445,7 +445,7 @@ namespace PivotStyling
                                 {
                                     PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                                     options.D9FuotH03 = true;
-                                    Rendering7.BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], s12, options, PivotTableStyler.BorderFlags, cellTags[i, j]);
+                                    PivotTableBorders.BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], s12, options, PivotTableStyler.BorderFlags, cellTags[i, j]);
                                 }
                             }
                         }
@@ -558,7 +558,7 @@ namespace PivotStyling
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                             options.D9FuotH03 = true;
-                                Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, i], s6, options, BorderFlags, this.cellTags[2, i]);
+                                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, i], s6, options, BorderFlags, this.cellTags[2, i]);
                         }
 
                         if (this.pivotTable.ColumnFields.Count >= 4)
@@ -566,7 +566,7 @@ namespace PivotStyling
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                             options.D9FuotH03 = true;
-                                Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[3, i], s8, options, BorderFlags, this.cellTags[3, i]);
+                                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[3, i], s8, options, BorderFlags, this.cellTags[3, i]);
                         }
 
                         // A list starting with 2 draws on header row 2 and also on the first data
@@ -577,7 +577,7 @@ namespace PivotStyling
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                             options.D9FuotH03 = true;
-                            Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, i], s6, options, BorderFlags, this.cellTags[2, i]);
+                            PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, i], s6, options, BorderFlags, this.cellTags[2, i]);
                             ApplyCellStyle(s6, c, i, true);
                         }
 
@@ -586,7 +586,7 @@ namespace PivotStyling
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                             options.D9FuotH03 = true;
-                            Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[3, i], s8, options, BorderFlags, this.cellTags[3, i]);
+                            PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[3, i], s8, options, BorderFlags, this.cellTags[3, i]);
                             ApplyCellStyle(s8, c, i, true);
                         }
                         }

@@ -93,7 +93,7 @@ namespace PivotStyling
                 this.hcbNeRm71H(options, firstRow, startRow, endRow);
                 options.D9FuotH03 = true;
                 options.VQ78Bh96p = true;
-                Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[firstRow, i], style, options, num2, this.cellTags[firstRow, i]);
+                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[firstRow, i], style, options, num2, this.cellTags[firstRow, i]);
               }
             }
           }
@@ -179,7 +179,7 @@ namespace PivotStyling
                 this.ls4NmDAlsT(options, index, startColumn, endColumn);
                 options.eOUN0yWc8 = true;
                 options.fARZG4afK = true;
-                Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[firstRow, index], style1, options, num3, this.cellTags[firstRow, index]);
+                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[firstRow, index], style1, options, num3, this.cellTags[firstRow, index]);
               }
               else
                 flag = false;
@@ -356,7 +356,7 @@ namespace PivotStyling
                 this.hcbNeRm71H(options, index, num7, num8);
                 options.D9FuotH03 = true;
                 options.VQ78Bh96p = true;
-                Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index, num3], style, options, num5, this.cellTags[index, num3]);
+                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index, num3], style, options, num5, this.cellTags[index, num3]);
               }
               else
                 flag = false;
@@ -414,7 +414,7 @@ namespace PivotStyling
                     options1.fARZG4afK = true;
                     options1.D9FuotH03 = true;
                     options1.VQ78Bh96p = true;
-                    Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index2, num6], style, options1, num5, this.cellTags[index2, num6]);
+                    PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index2, num6], style, options1, num5, this.cellTags[index2, num6]);
                   }
                   else if (numArray[index] != this.pivotTable.RowFields.Count)
                   {
@@ -427,7 +427,7 @@ namespace PivotStyling
                       this.ls4NmDAlsT(options2, column, num6, num7);
                       options2.eOUN0yWc8 = true;
                       options2.fARZG4afK = true;
-                      Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index2, column], style, options2, num5, this.cellTags[index2, column]);
+                      PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index2, column], style, options2, num5, this.cellTags[index2, column]);
                     }
                   }
                 }
@@ -492,7 +492,7 @@ namespace PivotStyling
           PivotCells.BorderOptions options = new PivotCells.BorderOptions();
           options.fARZG4afK = true;
           for (int column = num1; column <= num2; ++column)
-            Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[i, column], a, options, PivotTableStyler.BorderFlags, this.cellTags[i, column]);
+            PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[i, column], a, options, PivotTableStyler.BorderFlags, this.cellTags[i, column]);
         }
       }
     }
@@ -528,7 +528,7 @@ namespace PivotStyling
               {
                 style = App.Styling2.CellStyleFactory.IndentedLeftStyle(worksheets, num4);
                 PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index1, num3], style, options, 25, this.cellTags[index1, num3]);
+                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index1, num3], style, options, 25, this.cellTags[index1, num3]);
               }
             }
           }
@@ -541,7 +541,7 @@ namespace PivotStyling
             {
               style = App.Styling2.CellStyleFactory.IndentedLeftStyle(worksheets, num4);
               PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-              Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index1, num3], style, options, 25, this.cellTags[index1, num3]);
+              PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index1, num3], style, options, 25, this.cellTags[index1, num3]);
             }
           }
           else if (str1 == Resources2.FeatureFlags.IUuZohKNx(380878))
@@ -551,7 +551,7 @@ namespace PivotStyling
             {
               style = App.Styling2.CellStyleFactory.IndentedLeftStyle(worksheets, 0);
               PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-              Rendering7.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index1, num3], style, options, 29, this.cellTags[index1, num3]);
+              PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index1, num3], style, options, 29, this.cellTags[index1, num3]);
             }
           }
         }

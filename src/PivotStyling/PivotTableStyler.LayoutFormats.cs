@@ -211,7 +211,7 @@ namespace PivotStyling {
 				// A fresh BorderOptions is created for each cell, so settings from one cell are
 				// not carried into the next.
 				PivotCells.BorderOptions v_LeftFieldCell = new PivotCells.BorderOptions();
-				Rendering7.BorderWriter.LurKb2KQL(v_FieldCell, v_FieldHeader, v_LeftFieldCell, 22, cellTags[firstrow, i]);
+				PivotTableBorders.BorderWriter.LurKb2KQL(v_FieldCell, v_FieldHeader, v_LeftFieldCell, 22, cellTags[firstrow, i]);
 			}
 
 			//Format 10
@@ -320,7 +320,7 @@ namespace PivotStyling {
 			for (int i = v_FieldLastRow; i < columnCount; i++) {
 				var v_FieldCell = pivotTable.tiWN9ZjGOc[firstrow, i];
 				PivotCells.BorderOptions v_LeftFieldCell = new PivotCells.BorderOptions();
-				Rendering7.BorderWriter.LurKb2KQL(v_FieldCell, v_FieldHeader, v_LeftFieldCell, 22, cellTags[firstrow, i]);
+				PivotTableBorders.BorderWriter.LurKb2KQL(v_FieldCell, v_FieldHeader, v_LeftFieldCell, 22, cellTags[firstrow, i]);
 			}
 
 			//Format 9

@@ -3,8 +3,8 @@ using System.Collections;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
 using BiffStreams;
-using ShapePlacement2;
-using Spreadsheet.DrawingRecords2;
+using RecordPlacement;
+using Spreadsheet.DrawingRecordParts;
 
 namespace QhaEBINDuwJeGnGl7Ofj
 {

@@ -28,7 +28,7 @@ namespace RichTextRendering
             base.Width = size.Width;
         }
 
-        public override void Draw(ref Rendering6.GraphicsContext context, System.Drawing.PointF location)
+        public override void Draw(ref PageGroups.GraphicsContext context, System.Drawing.PointF location)
         {
             float x = location.X;
             float y = location.Y;
@@ -45,12 +45,12 @@ namespace RichTextRendering
             // string. Runs in the same font therefore get the same line height whatever characters
             // they hold.
             System.Drawing.SizeF size = new System.Drawing.SizeF(textBox.Size.Width,
-                FontMetrics2.TextMeasurer.MeasureTextBox(font.GetFamilyName(), (int)font.GetSize(),
+                FontFaceMetrics.TextMeasurer.MeasureTextBox(font.GetFamilyName(), (int)font.GetSize(),
                     Resources2.FeatureFlags.GetString(308486), font.GetStyle()).Height);
             return size;
         }
 
-        private void DrawRun(ref Rendering6.GraphicsContext context, Items.TextRun textRun, System.Drawing.PointF location)
+        private void DrawRun(ref PageGroups.GraphicsContext context, Items.TextRun textRun, System.Drawing.PointF location)
         {
             Fonts.FontHandle font = CreateFont(textRun);
             if (textRun.Text.Length > 0)

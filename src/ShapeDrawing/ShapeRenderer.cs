@@ -640,13 +640,13 @@ namespace ShapeDrawing
         /// <summary>
         /// Builds a new accessor on each call, and returns null when the shape has no adjustments.
         /// </summary>
-        internal ShapeAdjustments2.AdjustmentAccessor AdjustmentValues
+        internal RendererAdjustments.AdjustmentAccessor AdjustmentValues
         {
             get
             {
                 if (this.Adjustments != null)
                 {
-                    return new ShapeAdjustments2.AdjustmentAccessor(this);
+                    return new RendererAdjustments.AdjustmentAccessor(this);
                 }
                 return null;
             }

@@ -36,7 +36,7 @@ namespace ShapeSerialization
         /// <summary>
         /// The anchor of the shape, as its drawing record holds it.
         /// </summary>
-        internal ShapePlacement2.PlacementOptions GetAnchor()
+        internal RecordPlacement.PlacementOptions GetAnchor()
         {
             return this.shape.GetShapeRecord().ClientData();
         }

@@ -13,13 +13,13 @@ namespace ShapeSerialization
     {
         private System.Collections.ArrayList extraRecords;
         private Shape ownerShape;
-        private Spreadsheet.DrawingRecords2.DrawingContext drawingContext;
+        private Spreadsheet.DrawingRecordParts.DrawingContext drawingContext;
         private ShapeStyles.ShapeProperties shapeProperties;
         private Shapes.Properties.PropertyBag optionTable;
-        private ShapePlacement2.PlacementOptions clientData;
+        private RecordPlacement.PlacementOptions clientData;
         private Shapes.Properties.PropertyBag childOptionTable;
 
-        internal ShapeRecord(Shape shape, Spreadsheet.DrawingRecords2.DrawingContext context)
+        internal ShapeRecord(Shape shape, Spreadsheet.DrawingRecordParts.DrawingContext context)
         {
             this.ownerShape = shape;
             this.drawingContext = context;
@@ -142,23 +142,23 @@ namespace ShapeSerialization
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal Spreadsheet.DrawingRecords2.DrawingContext DrawingContext()
+        internal Spreadsheet.DrawingRecordParts.DrawingContext DrawingContext()
         {
             return this.drawingContext;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal ShapePlacement2.PlacementOptions ClientData()
+        internal RecordPlacement.PlacementOptions ClientData()
         {
             if (this.clientData == null)
             {
-                this.clientData = new ShapePlacement2.PlacementOptions(this);
+                this.clientData = new RecordPlacement.PlacementOptions(this);
             }
             return this.clientData;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal void SetClientData(ShapePlacement2.PlacementOptions value)
+        internal void SetClientData(RecordPlacement.PlacementOptions value)
         {
             this.clientData = value;
         }
@@ -179,9 +179,9 @@ namespace ShapeSerialization
 
         internal void T6luatGVD() { this.ClearChildOptionTable(); }
 
-        internal ShapePlacement2.PlacementOptions method_7() { return this.ClientData(); }
+        internal RecordPlacement.PlacementOptions method_7() { return this.ClientData(); }
 
-        internal ShapePlacement2.PlacementOptions GetChildPlacement() { return this.ClientData(); }
+        internal RecordPlacement.PlacementOptions GetChildPlacement() { return this.ClientData(); }
 
         internal ShapeStyles.ShapeProperties method_9() { return this.ShapeProperties(); }
 

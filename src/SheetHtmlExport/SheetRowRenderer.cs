@@ -385,7 +385,7 @@ namespace SheetHtmlExport
         {
             if (record.Cell != null && worksheet.EdIN8QKwkl != null && worksheet.EdIN8QKwkl.Count != 0)
             {
-                kfqPjL5uraoc7sIrSjM.ConditionalFormatResult result = Rendering7.BorderWriter.dqj(worksheet, record.Cell, record.Style, true);
+                kfqPjL5uraoc7sIrSjM.ConditionalFormatResult result = PivotTableBorders.BorderWriter.dqj(worksheet, record.Cell, record.Style, true);
                 record.Style = result.BnoZQKGn4;
                 Aspose.Cells.Style style = result.O2WNIQFKr;
                 if (style != null)

@@ -4,7 +4,7 @@ using Aspose.Cells;
 using Aspose.Cells.Drawing;
 using Aspose.Cells.Rendering;
 using PrintLayout;
-using Rendering6;
+using PageGroups;
 
 namespace SheetImageExport
 {
@@ -239,7 +239,7 @@ namespace SheetImageExport
                     foreach (FormatCondition condition in formats[i].FormatConditions)
                     {
                         string key = null;
-                        Drawings2.DrawingObject drawing = null;
+                        InCellDrawings.DrawingObject drawing = null;
                         switch (condition.Type)
                         {
                             case FormatConditionType.ColorScale:
@@ -287,7 +287,7 @@ namespace SheetImageExport
                 {
                     continue;
                 }
-                Annotations2.TextLabel label = new Annotations2.TextLabel(bounds, link.Address);
+                PageTexts.TextLabel label = new PageTexts.TextLabel(bounds, link.Address);
                 output.Add(label);
                 if (this.HyperlinkCells != null && this.HyperlinkCells[link] != null && this.LinkCells != null && this.LinkLabels != null)
                 {
@@ -353,7 +353,7 @@ namespace SheetImageExport
                 {
                     continue;
                 }
-                painter.AddPicture(Pictures2.IconCellValue.bkk(bounds.Location, bounds.Size, new System.IO.MemoryStream(data)));
+                painter.AddPicture(PageImages.IconCellValue.bkk(bounds.Location, bounds.Size, new System.IO.MemoryStream(data)));
             }
         }
 

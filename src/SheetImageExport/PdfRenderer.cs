@@ -64,7 +64,7 @@ namespace SheetImageExport
         /// <summary>
         /// A link area of the page becomes a link of the document to the area's text.
         /// </summary>
-        internal override void VisitTextLabel(Annotations2.TextLabel label)
+        internal override void VisitTextLabel(PageTexts.TextLabel label)
         {
             if (label.Text == null || label.Text.Length == 0)
             {

@@ -7,7 +7,7 @@ using System.Collections;
 using Aspose.Cells;
 using Aspose.Cells.Rendering;
 using Aspose.Cells.Drawing;
-using Annotations2;
+using PageTexts;
 using Encoding2;
 using PageElementDrawing;
 using Hosting;

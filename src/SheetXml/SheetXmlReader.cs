@@ -3,8 +3,8 @@ using System.Xml;
 using System.Collections;
 using System.Text;
 using Aspose.Cells;
-using Layout4;
-using Layout2;
+using ColumnLayouts;
+using RowLayouts;
 using Encoding2;
 using ValueFormatter;
 using ColumnWidths;
@@ -199,7 +199,7 @@ namespace SheetXml
 				cells.SetMaxColumnOutlineLevel((byte) outlineLevel);
 			for (int n = 0; n < repeat; n ++)
 			{
-				Layout4.ColumnDefinition definition = sheetFormat.GetColumnDefinition(((int) columnIndex + n + 1));
+				ColumnLayouts.ColumnDefinition definition = sheetFormat.GetColumnDefinition(((int) columnIndex + n + 1));
 				styleIndex = definition.StyleIndex;
 				if ((!visible || outlineLevel != 0 || System.Math.Abs(width - sheetFormat.DefaultColumnWidth) > 0.0001 || styleIndex != 15))
 				{

@@ -1,4 +1,4 @@
-using Buffers2;
+using KerningTables;
 
 namespace Sheets
 {

@@ -15,7 +15,7 @@ namespace SpreadsheetDrawingImport
     using Resources2;
     using RichTextFormatting;
     using rlrns8fltodstKveeX0;
-    using ShapePlacement2;
+    using RecordPlacement;
     using Shapes.Properties;
     using Spreadsheet.Import;
     using Streams;
@@ -398,7 +398,7 @@ namespace SpreadsheetDrawingImport
                 }
                 case MsoDrawingType.Polygon:
                 {
-                    PolygonShapes2.FormControlShape control = new PolygonShapes2.FormControlShape(this.shapes);
+                    PolygonDrawings.FormControlShape control = new PolygonDrawings.FormControlShape(this.shapes);
                     shape = control;
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
                     break;

@@ -59,7 +59,7 @@ namespace SpreadsheetXmlImport
 				return;
             }
 
-			var settings = new PageSetup2.PageSetupSettings();
+			var settings = new PageSetupImport.PageSetupSettings();
 
 			if (xmlReader.IsEmptyElement)
 			{
@@ -120,7 +120,7 @@ namespace SpreadsheetXmlImport
 		/// <summary>
 		/// Reads the PageMargins element.
 		/// </summary>
-		private void ReadPageMargins(PageSetup2.PageSetupSettings settings)
+		private void ReadPageMargins(PageSetupImport.PageSetupSettings settings)
 		{
 			if (Resources2.FeatureFlags.iew(23596))
 			{
@@ -264,7 +264,7 @@ namespace SpreadsheetXmlImport
 		/// <summary>
 		/// Reads the PageHeader or PageFooter element.
 		/// </summary>
-		private void ReadHeaderFooter(PageSetup2.PageSetupSettings settings, bool isHeader)
+		private void ReadHeaderFooter(PageSetupImport.PageSetupSettings settings, bool isHeader)
 		{
 			if (xmlReader.IsEmptyElement)
 			{
@@ -290,7 +290,7 @@ namespace SpreadsheetXmlImport
 		/// <summary>
 		/// Reads the PageHeaderFooterMargins element.
 		/// </summary>
-		private void ReadHeaderFooterMargins(PageSetup2.PageSetupSettings settings, bool isHeader)
+		private void ReadHeaderFooterMargins(PageSetupImport.PageSetupSettings settings, bool isHeader)
 		{
 			if (Resources2.FeatureFlags.iew(23600))
             {

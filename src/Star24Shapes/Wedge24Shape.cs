@@ -44,9 +44,9 @@ namespace Star24Shapes
 			// pass returns to the first tip at 360 degrees.
 			for (var index = 0; index < 24; index++)
 			{
-				points[0] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians(index * 15)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(Angles2.AngleMath.ToRadians(index * 15)) * (height /2))));
-				points[2] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians((index + 1) * 15)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(Angles2.AngleMath.ToRadians((index + 1) * 15)) * (height /2))));
-				points[1] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians(7.5 + index * 15)) * (innerWidth /2))), (float) ((int) (top + (height /2)+ -Math.Sin(Angles2.AngleMath.ToRadians(7.5 + index * 15)) * (innerHeight /2))));
+				points[0] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(AngleConversion.AngleMath.ToRadians(index * 15)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(AngleConversion.AngleMath.ToRadians(index * 15)) * (height /2))));
+				points[2] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(AngleConversion.AngleMath.ToRadians((index + 1) * 15)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(AngleConversion.AngleMath.ToRadians((index + 1) * 15)) * (height /2))));
+				points[1] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(AngleConversion.AngleMath.ToRadians(7.5 + index * 15)) * (innerWidth /2))), (float) ((int) (top + (height /2)+ -Math.Sin(AngleConversion.AngleMath.ToRadians(7.5 + index * 15)) * (innerHeight /2))));
 				path.AddLine(points[0], points[1]);
 				path.AddLine(points[1], points[2]);
 			}

@@ -79,10 +79,10 @@ namespace TextLayouts
 		/// Draws the lines into the context with the bottom of the text at y = 0 and its left at
 		/// x = 0; lines are aligned with the cell's horizontal alignment.
 		/// </summary>
-		internal void SNpN66QNT(Rendering6.GraphicsContext context)
+		internal void SNpN66QNT(PageGroups.GraphicsContext context)
 		{
 			EnsureLayout();
-			Rendering6.GraphicsContext text = new Rendering6.GraphicsContext();
+			PageGroups.GraphicsContext text = new PageGroups.GraphicsContext();
 			text.vmethod_1(new Matrix(PointsPerPixel * (float)scale[0], 0f, 0f, PointsPerPixel * (float)scale[1], 0f, 0f));
 			Aspose.Cells.TextAlignmentType alignment = cell == null ? Aspose.Cells.TextAlignmentType.Left : cell.method_15();
 			float top = -height;
@@ -100,7 +100,7 @@ namespace TextLayouts
 				float baseline = top + line.Ascent;
 				foreach (RichTextRendering.TextRunPainter piece in line.Pieces)
 				{
-					Rendering6.GraphicsContext target = text;
+					PageGroups.GraphicsContext target = text;
 					piece.Draw(ref target, new PointF(x, baseline));
 					x += piece.Width;
 				}

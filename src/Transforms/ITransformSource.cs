@@ -1,5 +1,5 @@
 using System.Drawing.Drawing2D;
-using Shapes6;
+using PagePaths;
 
 namespace Transforms
 {

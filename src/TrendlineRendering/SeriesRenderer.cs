@@ -1757,7 +1757,7 @@ namespace TrendlineRendering
 			format.IPP8PDRuM(TextMeasurement.TextMeasurer
 				.ToStringAlignment(label.TextVerticalAlignment));
 
-			TextLayout3.TextBlockLayout layout = new TextLayout3.TextBlockLayout(
+			RichTextLayout.TextBlockLayout layout = new RichTextLayout.TextBlockLayout(
 				bounds, format, label.imethod_4(), label.method_0().Font);
 			layout.Draw(context);
 		}

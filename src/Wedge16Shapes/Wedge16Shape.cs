@@ -33,9 +33,9 @@ namespace Wedge16Shapes {
 			// 15 ends at 360 degrees, on the first tip.
 			for (var index = 0; index < 16; index++) {
 				// Y is negated for screen coordinates, and the int casts snap to whole pixels.
-				points[0] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians(index * 22.5)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(Angles2.AngleMath.ToRadians(index * 22.5)) * (height /2))));
-				points[2] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians((index + 1) * 22.5)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(Angles2.AngleMath.ToRadians((index + 1) * 22.5)) * (height /2))));
-				points[1] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians(11.25 + index * 22.5)) * (innerWidth /2))), (float) ((int) (top + (height /2)+ -Math.Sin(Angles2.AngleMath.ToRadians(11.25 + index * 22.5)) * (innerHeight /2))));
+				points[0] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(AngleConversion.AngleMath.ToRadians(index * 22.5)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(AngleConversion.AngleMath.ToRadians(index * 22.5)) * (height /2))));
+				points[2] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(AngleConversion.AngleMath.ToRadians((index + 1) * 22.5)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(AngleConversion.AngleMath.ToRadians((index + 1) * 22.5)) * (height /2))));
+				points[1] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(AngleConversion.AngleMath.ToRadians(11.25 + index * 22.5)) * (innerWidth /2))), (float) ((int) (top + (height /2)+ -Math.Sin(AngleConversion.AngleMath.ToRadians(11.25 + index * 22.5)) * (innerHeight /2))));
 				path.AddLine(points[0], points[1]);
 				path.AddLine(points[1], points[2]);
 			}

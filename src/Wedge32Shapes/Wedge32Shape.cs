@@ -32,9 +32,9 @@ namespace Wedge32Shapes {
 			for (var index = 0; index < 32; index++) {
 				// Y is negated for screen coordinates, and the int casts round every vertex down
 				// to whole pixels.
-				points[0] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians(index * 11.25)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(Angles2.AngleMath.ToRadians(index * 11.25)) * (height /2))));
-				points[2] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians((index + 1) * 11.25)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(Angles2.AngleMath.ToRadians((index + 1) * 11.25)) * (height /2))));
-				points[1] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians(5.625 + index * 11.25)) * (innerWidth /2))), (float) ((int) (top + (height /2)+ -Math.Sin(Angles2.AngleMath.ToRadians(5.625 + index * 11.25)) * (innerHeight /2))));
+				points[0] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(AngleConversion.AngleMath.ToRadians(index * 11.25)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(AngleConversion.AngleMath.ToRadians(index * 11.25)) * (height /2))));
+				points[2] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(AngleConversion.AngleMath.ToRadians((index + 1) * 11.25)) * (width /2))), (float) ((int) (top + (height /2)+ -Math.Sin(AngleConversion.AngleMath.ToRadians((index + 1) * 11.25)) * (height /2))));
+				points[1] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(AngleConversion.AngleMath.ToRadians(5.625 + index * 11.25)) * (innerWidth /2))), (float) ((int) (top + (height /2)+ -Math.Sin(AngleConversion.AngleMath.ToRadians(5.625 + index * 11.25)) * (innerHeight /2))));
 				path.AddLine(points[0], points[1]);
 				path.AddLine(points[1], points[2]);
 			}

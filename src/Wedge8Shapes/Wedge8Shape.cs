@@ -49,9 +49,9 @@ namespace Wedge8Shapes
 			{
 				// Sine is subtracted because screen y grows downward, so the angles run
 				// counter-clockwise on screen. The int casts snap every vertex to whole pixels.
-				points[0] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians(index * 45)) * (width /2))), (float) ((int) (top + (height /2)- Math.Sin(Angles2.AngleMath.ToRadians(index * 45)) * (height /2))));
-				points[2] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians((index + 1) * 45)) * (width /2))), (float) ((int) (top + (height /2)- Math.Sin(Angles2.AngleMath.ToRadians((index + 1) * 45)) * (height /2))));
-				points[1] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(Angles2.AngleMath.ToRadians(22.5 + index * 45)) * (innerWidth /2))), (float) ((int) (top + (height /2)- Math.Sin(Angles2.AngleMath.ToRadians(22.5 + index * 45)) * (innerHeight /2))));
+				points[0] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(AngleConversion.AngleMath.ToRadians(index * 45)) * (width /2))), (float) ((int) (top + (height /2)- Math.Sin(AngleConversion.AngleMath.ToRadians(index * 45)) * (height /2))));
+				points[2] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(AngleConversion.AngleMath.ToRadians((index + 1) * 45)) * (width /2))), (float) ((int) (top + (height /2)- Math.Sin(AngleConversion.AngleMath.ToRadians((index + 1) * 45)) * (height /2))));
+				points[1] = new PointF((float) ((int) (left + (width /2)+ Math.Cos(AngleConversion.AngleMath.ToRadians(22.5 + index * 45)) * (innerWidth /2))), (float) ((int) (top + (height /2)- Math.Sin(AngleConversion.AngleMath.ToRadians(22.5 + index * 45)) * (innerHeight /2))));
 				path.AddLine(points[0], points[1]);
 				path.AddLine(points[1], points[2]);
 			}

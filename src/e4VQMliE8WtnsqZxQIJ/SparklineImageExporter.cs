@@ -23,7 +23,7 @@ namespace e4VQMliE8WtnsqZxQIJ
             }
             Bitmap bitmap = new Bitmap(width, height);
             SparklineTasks.SparklineRenderTask task = new SparklineTasks.SparklineRenderTask(options, group, sparkline, height, width);
-            ImageExport3.BitmapExporter exporter = new ImageExport3.BitmapExporter(Graphics.FromImage(bitmap), bitmap, GetFormat(options), options, null, task);
+            BitmapExport.BitmapExporter exporter = new BitmapExport.BitmapExporter(Graphics.FromImage(bitmap), bitmap, GetFormat(options), options, null, task);
             return exporter.ExportToBitmap();
         }
 
@@ -49,7 +49,7 @@ namespace e4VQMliE8WtnsqZxQIJ
                 return;
             }
             Bitmap bitmap = new Bitmap(width, height);
-            new ImageExport3.BitmapExporter(Graphics.FromImage(bitmap), bitmap, format, options, stream, task).Export();
+            new BitmapExport.BitmapExporter(Graphics.FromImage(bitmap), bitmap, format, options, stream, task).Export();
         }
 
         /// <summary>

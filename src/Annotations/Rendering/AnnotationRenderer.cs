@@ -389,7 +389,7 @@ namespace Annotations.Rendering
 				System.Drawing.SizeF sizeF = ChartGraphics.GraphicsHelper.MeasureText(context, shape.oAG57iiLQ(), shape.mXFs0iuKI(), new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f));
 				bounds = new System.Drawing.RectangleF(bounds.X, bounds.Y, sizeF.Width, bounds.Height);
 			}
-			TextLayout4.TextFlowLayout layout = new TextLayout4.TextFlowLayout(bounds, options, shape.method_13(), shape.mXFs0iuKI());
+			WrappedTextLayout.TextFlowLayout layout = new WrappedTextLayout.TextFlowLayout(bounds, options, shape.method_13(), shape.mXFs0iuKI());
 			ShapeKind.LabelAlignment vertical = shape.BjDQHdov8();
 			ShapeKind.LabelAlignment horizontal = shape.a7M0Tro2L();
 			if (shape.method_9() == M3ygm0NnEbJBvmbhCyB.FormatOptions.Vertical || shape.method_9() == M3ygm0NnEbJBvmbhCyB.FormatOptions.Vertical270)

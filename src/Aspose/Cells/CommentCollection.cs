@@ -6,7 +6,7 @@ using Aspose.Cells.Drawing;
 using Runtime3;
 using Resources2;
 using Encoding2;
-using ShapePlacement2;
+using RecordPlacement;
 
 namespace Aspose.Cells
 {

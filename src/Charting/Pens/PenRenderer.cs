@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using HZJSnQboMpL81rGt5gq;
-using Shapes8;
+using LineFormats;
 
 namespace Charting.Pens
 {

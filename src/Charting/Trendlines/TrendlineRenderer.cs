@@ -1547,7 +1547,7 @@ namespace Charting.Trendlines
 			format.SetAlignment(TextMeasurement.TextMeasurer.ToStringAlignment(label.TextHorizontalAlignment));
 			format.SetLineAlignment(TextMeasurement.TextMeasurer.ToStringAlignment(label.TextVerticalAlignment));
 			
-			TextLayout3.TextBlockLayout layout = new TextLayout3.TextBlockLayout(bounds, format, label.GetRuns(), label.GetTextBox().Font);
+			RichTextLayout.TextBlockLayout layout = new RichTextLayout.TextBlockLayout(bounds, format, label.GetRuns(), label.GetTextBox().Font);
 			
 			layout.Draw(context);
 		}

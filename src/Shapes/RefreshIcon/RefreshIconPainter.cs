@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Angles2;
+using AngleConversion;
 using ChartGraphics;
 using Drawing2;
 using EngineCore;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using RichTextFormatting;
-using ShapePlacement2;
+using RecordPlacement;
 using ShapeSerialization;
 
 namespace Aspose.Cells.Drawing

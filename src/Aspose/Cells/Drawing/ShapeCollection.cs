@@ -3,7 +3,7 @@ using System.Drawing;
 using System.IO;
 using Biff;
 using Descriptors;
-using Spreadsheet.DrawingRecords2;
+using Spreadsheet.DrawingRecordParts;
 
 namespace Aspose.Cells.Drawing
 {

@@ -1,0 +1,23 @@
+using System;
+using Bp0ImUGlbDQC2W87aK7;
+using gOPjxLb31FEK4U03Hrf;
+
+namespace ShapeInterfaces
+{
+	/// <summary>
+	/// Disposable shape with read-only Border and Area. Callers change them through the returned
+	/// objects, not by reassigning them.
+	/// </summary>
+	internal interface IShape : IDisposable
+	{
+		BorderStyle Border
+		{
+			get;
+		}
+
+		IDataPointFormat Area
+		{
+			get;
+		}
+	}
+}
