@@ -40,16 +40,6 @@ internal class DataLabelFlagsRecord : BiffRecordBase.BiffRecord
 		Array.Copy(BitConverter.GetBytes(frame.Height), 0, base.Data, 16, 4);
 	}
 
-	internal void TUlKW9tSE(Aspose.Cells.Charts.DataLabels labels)
-	{
-		this.SetFrame(labels);
-	}
-
-	internal void fal(Aspose.Cells.Charts.DisplayUnitLabel label)
-	{
-		this.SetFrame(label);
-	}
-
 	internal int[] SetLegend(Aspose.Cells.Charts.Legend legend)
 	{
 		int[] array = null;

@@ -10,11 +10,6 @@ internal class GroupMarkerRecord : BiffRecordBase.BiffRecord
 		this.SetType(2131);
 	}
 
-	internal void IK9Nc2m9p(int kind, int context, int instance1, int instance2)
-	{
-		this.SetObject(kind, context, instance1, instance2);
-	}
-
 	/// <summary>
 	/// Each argument is cut to 16 bits, so values above 65535 wrap.
 	/// </summary>

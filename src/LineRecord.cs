@@ -115,16 +115,6 @@ internal class LineRecord : BiffRecordBase.BiffRecord
 		}
 	}
 
-	internal void iIOZK5mhT(Aspose.Cells.Drawing.Line source, int seriesIndex)
-	{
-		this.SetLine(source, seriesIndex);
-	}
-
-	internal void OyXuqdxk6(Aspose.Cells.Drawing.Line source, bool showAxis)
-	{
-		this.SetAxisLine(source, showAxis);
-	}
-
 	internal void SetAxisLine(Aspose.Cells.Drawing.Line source, bool showAxis)
 	{
 		if (!Resources2.FeatureFlags.IsSet(21668))

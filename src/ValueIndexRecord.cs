@@ -13,11 +13,6 @@ internal class ValueIndexRecord : BiffRecordBase.BiffRecord
 		this.SetType(4176);
 	}
 
-	internal int IK9Nc2m9p(int textLength, int defaultFontIndex, ArrayList fontSettings)
-	{
-		return this.BuildRuns(textLength, defaultFontIndex, fontSettings);
-	}
-
 	internal int BuildRuns(int textLength, int defaultFontIndex, ArrayList fontSettings)
 	{
 		// Settings are sorted first so the runs come out in character order; a setting that lies

@@ -140,7 +140,7 @@ namespace qdGn9GFuFBXAitASTfJ
         {
             record.vmethod_0(writer);
             LineRecord format = new LineRecord(worksheets.method_23(), worksheets.method_24());
-            format.OyXuqdxk6(line, showAxis);
+            format.SetAxisLine(line, showAxis);
             format.vmethod_0(writer);
         }
 

@@ -97,7 +97,7 @@ namespace Charts.Export
 			if (runs != null && runs.Count > 0)
 			{
 				ValueIndexRecord valueIndexRecord = new ValueIndexRecord();
-				int runIndex = valueIndexRecord.IK9Nc2m9p(textLength, fontIndex, runs);
+				int runIndex = valueIndexRecord.BuildRuns(textLength, fontIndex, runs);
 				// A result of -1 means no matching run index was found. The plain font index is
 				// written, followed by the run record itself.
 				if (runIndex == -1)
@@ -246,7 +246,7 @@ namespace Charts.Export
 			LineRecord lineRecord = new LineRecord(FileFormatType.Default, palette);
 			if (!errorBar.IsAuto)
 			{
-				lineRecord.OyXuqdxk6(errorBar, false);
+				lineRecord.SetAxisLine(errorBar, false);
 			}
 			lineRecord.vmethod_0(this.writer);
 			App.Charts.Formatting.PatternFillFormatter formatter = new App.Charts.Formatting.PatternFillFormatter(FileFormatType.Default, palette);
@@ -380,7 +380,7 @@ namespace Charts.Export
 				lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
 				if (line != null)
 				{
-					lineRecord.iIOZK5mhT(line, seriesIndex);
+					lineRecord.SetLine(line, seriesIndex);
 				}
 				lineRecord.vmethod_0(this.writer);
 			}
@@ -457,7 +457,7 @@ namespace Charts.Export
 				textFontRecord.ll6NBAw98(0, series.bte().h1esUiFCb);
 				textFontRecord.vmethod_0(this.writer);
 				GroupMarkerRecord groupMarkerRecord = new GroupMarkerRecord();
-				groupMarkerRecord.IK9Nc2m9p(14, 0, 0, 0);
+				groupMarkerRecord.SetObject(14, 0, 0, 0);
 				groupMarkerRecord.vmethod_0(this.writer);
 			}
 			// This closes the series' inner block. The point formats and legend records that
@@ -496,7 +496,7 @@ namespace Charts.Export
 			if (flag3)
 			{
 				GroupMarkerRecord groupMarkerRecord2 = new GroupMarkerRecord();
-				groupMarkerRecord2.IK9Nc2m9p(12, 0, 0, 0);
+				groupMarkerRecord2.SetObject(12, 0, 0, 0);
 				groupMarkerRecord2.vmethod_0(this.writer);
 			}
 			this.writer.WriteInt32(4148);
@@ -541,7 +541,7 @@ namespace Charts.Export
 					bar3DShapeRecord.SetShapeForType(series.aR4Cf6hUn());
 					bar3DShapeRecord.vmethod_0(this.writer);
 					LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
-					lineRecord.OyXuqdxk6(chartPoint.Border, false);
+					lineRecord.SetAxisLine(chartPoint.Border, false);
 					lineRecord.vmethod_0(this.writer);
 					this.WriteArea(chartPoint.Area);
 					ChartPointRecords.PointIndexRecord pointIndexRecord = new ChartPointRecords.PointIndexRecord();
@@ -628,7 +628,7 @@ namespace Charts.Export
 				LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
 				if (!trendline.IsAuto)
 				{
-					lineRecord.OyXuqdxk6(trendline, false);
+					lineRecord.SetAxisLine(trendline, false);
 				}
 				lineRecord.vmethod_0(this.writer);
 				new App.Charts.Formatting.PatternFillFormatter(this.worksheets.method_23(), this.worksheets.method_24()).vmethod_0(this.writer);
@@ -688,7 +688,7 @@ namespace Charts.Export
 			dataLabelsRecord.vmethod_0(this.writer);
 			this.writer.WriteInt32(4147);
 			DataLabelFlagsRecord dataLabelFlagsRecord = new DataLabelFlagsRecord(false);
-			dataLabelFlagsRecord.TUlKW9tSE(dataLabels);
+			dataLabelFlagsRecord.SetFrame(dataLabels);
 			dataLabelFlagsRecord.vmethod_0(this.writer);
 			// Text runs are passed on only when there are runs and non-empty text. Otherwise the
 			// plain font index is written.
@@ -756,7 +756,7 @@ namespace Charts.Export
 			if (flag || flag2)
 			{
 				GroupMarkerRecord groupMarkerRecord = new GroupMarkerRecord();
-				groupMarkerRecord.IK9Nc2m9p(2, 0, 0, 0);
+				groupMarkerRecord.SetObject(2, 0, 0, 0);
 				groupMarkerRecord.vmethod_0(this.writer);
 			}
 			this.writer.WriteInt32(4148);
@@ -770,7 +770,7 @@ namespace Charts.Export
 			frameShadowRecord.vmethod_0(this.writer);
 			this.writer.WriteInt32(4147);
 			LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
-			lineRecord.OyXuqdxk6(chartFrame.Border, false);
+			lineRecord.SetAxisLine(chartFrame.Border, false);
 			lineRecord.vmethod_0(this.writer);
 			this.WriteArea(chartFrame.Area);
 			this.writer.WriteInt32(4148);

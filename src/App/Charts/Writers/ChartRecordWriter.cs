@@ -46,7 +46,7 @@ namespace App.Charts.Writers
     internal void WriteDisplayUnit(Aspose.Cells.Charts.DisplayUnitLabel a)
     {
       DataLabelFlagsRecord o = new DataLabelFlagsRecord(false);
-      o.fal(a);
+      o.SetFrame(a);
       this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
@@ -93,7 +93,7 @@ namespace App.Charts.Writers
     internal void WriteLine(Aspose.Cells.Drawing.Line a, Aspose.Cells.FileFormatType b, Palette.ColorPalette c)
     {
       LineRecord o = new LineRecord(b, c);
-      o.OyXuqdxk6(a, false);
+      o.SetAxisLine(a, false);
       this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
