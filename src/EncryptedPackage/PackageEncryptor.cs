@@ -66,13 +66,13 @@ namespace EncryptedPackage
 		/// hashed again and XORed into a 64-byte 0x36 block and a 64-byte 0x5C block; the two SHA-1
 		/// results give 40 bytes, of which the first 16, 24 or 32 become the key.
 		/// </summary>
-		private void DeriveKey(byte[] a)
+		private void DeriveKey(byte[] passwordHash)
 		{
 			if (Resources2.FeatureFlags.iew(25040))
 			{
 				byte[] array = new byte[20];
 				byte[] destinationArray = new byte[24];
-				Array.Copy(a, 0, destinationArray, 0, a.Length);
+				Array.Copy(passwordHash, 0, destinationArray, 0, passwordHash.Length);
 				System.Security.Cryptography.SHA1 sha = new System.Security.Cryptography.SHA1CryptoServiceProvider();
 				array = sha.ComputeHash(destinationArray);
 				byte[] array2 = new byte[64];
@@ -151,16 +151,16 @@ namespace EncryptedPackage
 		/// counter followed by the previous 20-byte hash; e.g. round 1 hashes 01 00 00 00 plus the
 		/// round-0 hash.
 		/// </summary>
-		private byte[] HashPassword(byte[] a, byte[] b)
+		private byte[] HashPassword(byte[] saltBytes, byte[] b)
 		{
 			byte[] value = null;
 			byte[] array = null;
 			uint num = 0U;
 			if (!Resources2.FeatureFlags.iew(25044))
 			{
-				array = new byte[a.Length + b.Length];
+				array = new byte[saltBytes.Length + b.Length];
 				Array.Copy(b, 0, array, 0, b.Length);
-				Array.Copy(a, 0, array, b.Length, a.Length);
+				Array.Copy(saltBytes, 0, array, b.Length, saltBytes.Length);
 				this.derivedHash = this.sha1.ComputeHash(array);
 				array = new byte[24];
 				value = new byte[4];
@@ -176,7 +176,7 @@ namespace EncryptedPackage
 			return this.derivedHash;
 		}
 
-		public MemoryStream EncryptStream(MemoryStream a)
+		public MemoryStream DecryptStream(MemoryStream encrypted)
 		{
 			BinaryReader binaryReader = null;
 			MemoryStream memoryStream = null;
@@ -188,9 +188,9 @@ namespace EncryptedPackage
 			if (!skipRead)
 			{
 				this.DeriveKey(this.hashedPassword);
-				binaryReader = new BinaryReader(a);
+				binaryReader = new BinaryReader(encrypted);
 				// Capacity rounds the length up to whole blocks: 33 bytes give 48.
-				memoryStream = new MemoryStream((int)((a.Length + 15L) / 16L) * 16);
+				memoryStream = new MemoryStream((int)((encrypted.Length + 15L) / 16L) * 16);
 				binaryWriter = new BinaryWriter(memoryStream);
 				// The first 8 bytes hold the package's size, read before the blocks.
 				binaryReader.BaseStream.Seek(0L, SeekOrigin.Begin);
@@ -200,7 +200,7 @@ namespace EncryptedPackage
 			}
 			// The block count comes from the full stream length, prefix included, so the final
 			// read may return fewer than 16 bytes and leave stale bytes in the buffer.
-			while (skipRead || num < (a.Length + 15L) / 16L)
+			while (skipRead || num < (encrypted.Length + 15L) / 16L)
 			{
 				if (!skipRead)
 				{
@@ -298,7 +298,7 @@ namespace EncryptedPackage
 			return output;
 		}
 
-		public MemoryStream EncryptPayload(MemoryStream a)
+		public MemoryStream EncryptPayload(MemoryStream plain)
 		{
 			BinaryReader binaryReader = null;
 			MemoryStream memoryStream = null;
@@ -307,19 +307,19 @@ namespace EncryptedPackage
 			if (!Resources2.FeatureFlags.iew(25056))
 			{
 				this.DeriveKey(this.hashedPassword);
-				binaryReader = new BinaryReader(a);
+				binaryReader = new BinaryReader(plain);
 				// The 8-byte prefix stores the plain length in its low 4 bytes; the capacity only
 				// pre-sizes the stream and grows when a partial last block is written.
-				memoryStream = new MemoryStream((int)(a.Length / 16L) * 16 + 8);
+				memoryStream = new MemoryStream((int)(plain.Length / 16L) * 16 + 8);
 				binaryWriter = new BinaryWriter(memoryStream);
 				array = new byte[8];
-				array[0] = (byte)(a.Length & 255L);
-				array[1] = (byte)((a.Length & 65280L) >> 8);
-				array[2] = (byte)((a.Length & 16711680L) >> 16);
-				array[3] = (byte)((a.Length & 4278190080L) >> 24);
+				array[0] = (byte)(plain.Length & 255L);
+				array[1] = (byte)((plain.Length & 65280L) >> 8);
+				array[2] = (byte)((plain.Length & 16711680L) >> 16);
+				array[3] = (byte)((plain.Length & 4278190080L) >> 24);
 				binaryWriter.Write(array);
 			}
-			for (int i = 0; i < (a.Length + 15L) / 16L; i++)
+			for (int i = 0; i < (plain.Length + 15L) / 16L; i++)
 			{
 				array = new byte[16];
 				binaryReader.Read(array, 0, 16);

@@ -1048,7 +1048,7 @@ namespace VmlPartExport
                 AddAttribute(mainElement, "Color", GetLineColor(shape));
                 if (shape.kdQeZYtbA != null &&
                     shape.kdQeZYtbA.Fields != null &&
-                    shape.kdQeZYtbA.Fields.mPsNtW2at(hz.FieldFlags.LineWeight))
+                    shape.kdQeZYtbA.Fields.HasField(hz.FieldFlags.LineWeight))
                     AddAttribute(mainElement, "Weight", shape.LineFormat.Weight + "");
             }
 
@@ -1158,7 +1158,7 @@ namespace VmlPartExport
                 AddAttribute(mainElement, "Color", GetLineColor(shape));
                 if (shape.kdQeZYtbA != null &&
                     shape.kdQeZYtbA.Fields != null &&
-                    shape.kdQeZYtbA.Fields.mPsNtW2at(hz.FieldFlags.LineWeight))
+                    shape.kdQeZYtbA.Fields.HasField(hz.FieldFlags.LineWeight))
                     AddAttribute(mainElement, "Weight", shape.LineFormat.Weight + "");
             }
             AddQualifiedAttribute(mainElement, FeatureFlags.IUuZohKNx(436870), FeatureFlags.IUuZohKNx(436876), officeNamespace, FeatureFlags.IUuZohKNx(436898));

@@ -237,7 +237,7 @@ namespace Aspose.Cells
             if (info[2] == 2)
             {
                 EncryptedPackage.PackageEncryptor encryptor = new EncryptedPackage.PackageEncryptor(info, this.settings.Password);
-                package = encryptor.VerifyPassword() ? encryptor.EncryptStream(encrypted) : null;
+                package = encryptor.VerifyPassword() ? encryptor.DecryptStream(encrypted) : null;
             }
             else
             {
