@@ -14,7 +14,7 @@ namespace BrushCatalog
 
         private thJ2hvHnD69KkH5rV9J.BrushKind brushKind;
 
-        private PictureFills.TextureFill2 textureFill;
+        private PictureFills.PictureFillSettings textureFill;
 
         private HatchBrush hatchBrush;
 
@@ -33,15 +33,15 @@ namespace BrushCatalog
         public BrushProvider(Diagrams.Styling.NodeStyle style)
         {
             this.style = style;
-            this.textureFill = new PictureFills.TextureFill2();
+            this.textureFill = new PictureFills.PictureFillSettings();
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal PictureFills.TextureFill2 GetTextureBuilder()
+        internal PictureFills.PictureFillSettings GetTextureBuilder()
         {
             if (this.textureFill == null)
             {
-                this.textureFill = new PictureFills.TextureFill2();
+                this.textureFill = new PictureFills.PictureFillSettings();
             }
             return this.textureFill;
         }

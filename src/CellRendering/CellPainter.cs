@@ -69,7 +69,7 @@ namespace CellRendering
         public RectangleF TextBounds;
         public float OffsetX;
         public float OffsetY;
-        private TextLayout5 textLayout;
+        private CellRunLayout textLayout;
         public Cells Sheet;
         public bool HasHyperlink;
         public string HyperlinkAddress;
@@ -1371,7 +1371,7 @@ namespace CellRendering
                 foreach (TextRun run in TextSegments)
                     run.dkI98XJLd.Color = Color.Black;
             }
-            textLayout = new TextLayout5(TextSegments, Cell, RowIndex, ColumnIndex, ScaleFactors, needsReordering);
+            textLayout = new CellRunLayout(TextSegments, Cell, RowIndex, ColumnIndex, ScaleFactors, needsReordering);
             textLayout.ZCLR1leuv = FontProvider;
             TextLayer = new GraphicsContext();
             textLayout.SNpN66QNT(TextLayer);

@@ -128,13 +128,13 @@ namespace Charting
             };
             // Each placement ties a handle point to guide values, so the handles follow the
             // computed outline.
-            Placement2[] placements = new Placement2[]
+            WeightedPoint[] placements = new WeightedPoint[]
             {
-                new Placement2(-27273042329608L, -27273042329647L, -27273042329654L),
-                new Placement2(-27273042329642L, -27273042329639L, -27273042329655L),
-                new Placement2(-27273042329610L, -27273042329641L, 0L),
-                new Placement2(-27273042329642L, -27273042329638L, 0L),
-                new Placement2(-27273042329610L, -27273042329648L, 0L)
+                new WeightedPoint(-27273042329608L, -27273042329647L, -27273042329654L),
+                new WeightedPoint(-27273042329642L, -27273042329639L, -27273042329655L),
+                new WeightedPoint(-27273042329610L, -27273042329641L, 0L),
+                new WeightedPoint(-27273042329642L, -27273042329638L, 0L),
+                new WeightedPoint(-27273042329610L, -27273042329648L, 0L)
             };
             // Each record uses long.MaxValue in one axis's three fields to leave that axis
             // unbounded, so a handle is limited in only one direction.

@@ -92,11 +92,11 @@ namespace Charts {
 
 
             // Four placement records, each made of three values from the formula table.
-            Placements.Placement2[] klk = new Placements.Placement2[]{
-                            new Placements.Placement2(-27273042329610, -27273042329609, -27273042329647),
-                            new Placements.Placement2(-27273042329608, -27273042329607, -27273042329648),
-                            new Placements.Placement2(-27273042329610, -27273042329611, -27273042329649),
-                            new Placements.Placement2(-27273042329614, -27273042329607, 0)
+            Placements.WeightedPoint[] klk = new Placements.WeightedPoint[]{
+                            new Placements.WeightedPoint(-27273042329610, -27273042329609, -27273042329647),
+                            new Placements.WeightedPoint(-27273042329608, -27273042329607, -27273042329648),
+                            new Placements.WeightedPoint(-27273042329610, -27273042329611, -27273042329649),
+                            new Placements.WeightedPoint(-27273042329614, -27273042329607, 0)
             };
 
             // The adjustment is limited to 0 through 87500. The long.MaxValue fields fill the

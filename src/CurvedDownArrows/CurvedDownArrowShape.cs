@@ -112,13 +112,13 @@ namespace CurvedDownArrows
                 // The placements, bounds records and path programs below use operands from the
                 // same range of large constants as the templates, so they depend on the template
                 // list keeping its order.
-                Placements.Placement2[] placements = new Placements.Placement2[]
+                Placements.WeightedPoint[] placements = new Placements.WeightedPoint[]
                 {
-                    new Placements.Placement2(-27273042329646L, -27273042329609L, -27273042329654L),
-                    new Placements.Placement2(-27273042329647L, -27273042329611L, -27273042329655L),
-                    new Placements.Placement2(-27273042329638L, -27273042329642L, -27273042329655L),
-                    new Placements.Placement2(-27273042329641L, -27273042329611L, -27273042329655L),
-                    new Placements.Placement2(-27273042329639L, -27273042329642L, 0L)
+                    new Placements.WeightedPoint(-27273042329646L, -27273042329609L, -27273042329654L),
+                    new Placements.WeightedPoint(-27273042329647L, -27273042329611L, -27273042329655L),
+                    new Placements.WeightedPoint(-27273042329638L, -27273042329642L, -27273042329655L),
+                    new Placements.WeightedPoint(-27273042329641L, -27273042329611L, -27273042329655L),
+                    new Placements.WeightedPoint(-27273042329639L, -27273042329642L, 0L)
                 };
                 Bounds.BoundsRecord[] boundsRecords = new Bounds.BoundsRecord[]
                 {

@@ -230,7 +230,7 @@ namespace Glyphs
 			this.mode = PathStyle.RenderMode.None;
 		}
 
-		public PathBuilder(NamedParameter[] segments, ItemTemplate[] templates, Placement2[] placements, Bounds.BoundsRecord[] defaults, PathProgram[] programs, LongPoint start, LongPoint end)
+		public PathBuilder(NamedParameter[] segments, ItemTemplate[] templates, WeightedPoint[] placements, Bounds.BoundsRecord[] defaults, PathProgram[] programs, LongPoint start, LongPoint end)
 		{
 			this.mode = PathStyle.RenderMode.None;
 			this.segments = segments;
@@ -315,7 +315,7 @@ namespace Glyphs
 
 		internal NamedParameter[] segments;
 
-		private Placement2[] placements;
+		private WeightedPoint[] placements;
 
 		internal Bounds.BoundsRecord[] defaults;
 

@@ -140,7 +140,7 @@ namespace GradientFills
             ArrayList arrayList3 = new ArrayList();
             for (int j = 0; j < count; j++)
             {
-                GradientStop2 stop = (GradientStop2)arrayList[j];
+                ColorStop stop = (ColorStop)arrayList[j];
                 Color color = stop.arq();
                 int red = (int)((float)stop.arq().R * factor);
                 int green = (int)((float)stop.arq().G * factor);

@@ -10,7 +10,7 @@ namespace GradientStopOrdering
 	{
 		public int Compare(object x, object y)
 		{
-			return ((GradientStop2)x).WcFrBPw4j().CompareTo(((GradientStop2)y).WcFrBPw4j());
+			return ((ColorStop)x).WcFrBPw4j().CompareTo(((ColorStop)y).WcFrBPw4j());
 		}
 	}
 }

@@ -10,19 +10,19 @@ namespace GradientStops
     /// </summary>
     internal class GradientStopCollection2 : CollectionBase
     {
-        public GradientStop2 this[int index]
+        public ColorStop this[int index]
         {
             get
             {
                 // Throws if index is out of range; GetShadedColor reads index 0, so it needs at
                 // least one stop.
-                return (GradientStop2)base.InnerList[index];
+                return (ColorStop)base.InnerList[index];
             }
         }
 
         public void AddStop(Color color, float position)
         {
-            GradientStop2 stop = new GradientStop2();
+            ColorStop stop = new ColorStop();
             stop.E1lZEIVSc(color);
             stop.oUZ8CgvZ2(position);
             base.InnerList.Add(stop);

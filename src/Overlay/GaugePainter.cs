@@ -174,20 +174,20 @@ namespace Overlay
 
 				// Each placement pairs two coordinate references with a third value; one entry
 				// uses 0 as its third value where the others hold references.
-				Placement2[] finders = {
-					new Placement2(-27273042329650L,
+				WeightedPoint[] finders = {
+					new WeightedPoint(-27273042329650L,
 											-27273042329607L,
 											-27273042329657L  ),
-					new Placement2(-27273042329606L,
+					new WeightedPoint(-27273042329606L,
 											-27273042329651L,
 											-27273042329658L   ),
-					new Placement2(-27273042329652L,
+					new WeightedPoint(-27273042329652L,
 											-27273042329607L,
 											0L				  ),
-					new Placement2(-27273042329606L,
+					new WeightedPoint(-27273042329606L,
 											-27273042329653L,
 											-27273042329659L   ),
-					new Placement2(-27273042329614L,
+					new WeightedPoint(-27273042329614L,
 											-27273042329615L,
 											-27273042329654L   ),
 				};

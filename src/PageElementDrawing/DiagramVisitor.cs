@@ -152,7 +152,7 @@ namespace PageElementDrawing
         /// Draws a run of text from its top left corner; superscript and subscript text is set
         /// at 60% of the size, raised or lowered.
         /// </summary>
-        internal virtual void VisitTextBox2(Shapes.TextBox2 text)
+        internal virtual void VisitTextBox2(Shapes.PageTextRun text)
         {
             if (this.graphics == null || text.Text == null || text.Text.Length == 0 || text.Font == null)
             {

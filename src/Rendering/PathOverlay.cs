@@ -53,7 +53,7 @@ namespace Rendering
 			// The single outline is a closed four-sided figure: a MoveTo plus four LineTo commands
 			// read ten coordinate references. Scale 0 means coordinates map one to one onto the
 			// target box.
-			Glyphs.PathBuilder builder = new Glyphs.PathBuilder(parameters, templates, (Placements.Placement2[])null, bounds, new PathOutline.PathProgram[]
+			Glyphs.PathBuilder builder = new Glyphs.PathBuilder(parameters, templates, (Placements.WeightedPoint[])null, bounds, new PathOutline.PathProgram[]
 			{
 				new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[]
 				{

@@ -255,11 +255,11 @@ namespace Rendering4 {
             };
             // Four connection records, each with three operands. They use the same operand
             // encoding as the guides above.
-            Placements.Placement2[] connections = new Placements.Placement2[] {
-                new Placements.Placement2(-27273042329793L, -27273042329794L, -27273042329795L),
-                new Placements.Placement2(-27273042329779L, -27273042329780L, -27273042329656L),
-                new Placements.Placement2(-27273042329661L, -27273042329662L, -27273042329796L),
-                new Placements.Placement2(-27273042329781L, -27273042329782L, -27273042329797L)
+            Placements.WeightedPoint[] connections = new Placements.WeightedPoint[] {
+                new Placements.WeightedPoint(-27273042329793L, -27273042329794L, -27273042329795L),
+                new Placements.WeightedPoint(-27273042329779L, -27273042329780L, -27273042329656L),
+                new Placements.WeightedPoint(-27273042329661L, -27273042329662L, -27273042329796L),
+                new Placements.WeightedPoint(-27273042329781L, -27273042329782L, -27273042329797L)
             };
             // Four handle records. Each record has two triples of bounds plus a final pair of
             // operands. A triple filled with long.MaxValue marks an axis the handle does not use.

@@ -38,7 +38,7 @@ namespace RichTextRendering
         private System.Drawing.SizeF Measure(Items.TextRun textRun)
         {
             Fonts.FontHandle font = CreateFont(textRun);
-            Shapes.TextBox2 textBox = new Shapes.TextBox2(font, System.Drawing.Color.Black,
+            Shapes.PageTextRun textBox = new Shapes.PageTextRun(font, System.Drawing.Color.Black,
                 new System.Drawing.PointF(0f, 0f), textRun.Text, textRun.Font.IsSuperscript,
                 textRun.Font.IsSubscript);
             // The width comes from the text box, but the height is measured from a fixed resource
@@ -65,7 +65,7 @@ namespace RichTextRendering
                 // This overwrites the run's stored text, so carriage returns stay replaced by
                 // spaces after the first draw.
                 textRun.Text = textRun.Text.Replace('\r', ' ');
-                Shapes.TextBox2 textBox = new Shapes.TextBox2(font, color,
+                Shapes.PageTextRun textBox = new Shapes.PageTextRun(font, color,
                     new System.Drawing.PointF(location.X, location.Y - font.GetAscent()), textRun.Text, textRun.Font.IsSuperscript,
                     textRun.Font.IsSubscript);
                 context.Add(textBox);

@@ -38,7 +38,7 @@ namespace ShapeDrawing
             GraphicsPath path;
             switch (type)
             {
-                case AutoShapeType.Rectangle: g = new Shapes.PlainRectangle.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Rectangle: g = new Shapes.PlainRectangle.PlainRectangleShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.RoundedRectangle: g = new App.Shapes.Rounded.RoundedRectShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Oval: g = new Shapes.Ellipse.EllipseShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Diamond: g = new DiamondShapes.DiamondShape(c, x, y, s); path = g.CreatePath(box); break;
@@ -91,7 +91,7 @@ namespace ShapeDrawing
                 case AutoShapeType.Dodecagon: g = new Shapes.Dodecagon.DodecagonShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Cube: new App.Shapes.FramedShape(c, x, y, s).PaintFrame(); return true;
                 case AutoShapeType.Bevel: new Shapes.Frames.BevelFrameShape(c, x, y, s).Draw(); return true;
-                case AutoShapeType.Can: new App.Shapes.Can.Can2(c, x, y, s).Paint(); return true;
+                case AutoShapeType.Can: new App.Shapes.Can.CanShape(c, x, y, s).Paint(); return true;
                 case AutoShapeType.Donut: g = new Shapes.Donut.DonutShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.NoSymbol: new ShapeRendering.ShapeRenderer(c, x, y, s).Draw(); return true;
                 case AutoShapeType.Heart: new App.Shapes.Freeform.FreeformShape(c, x, y, s).Draw(); return true;
@@ -124,7 +124,7 @@ namespace ShapeDrawing
                 case AutoShapeType.Arc: new Shapes.Arcs.PieArcShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.Plaque: g = new Shapes.RoundedRectangle.RoundedRectangleShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Pie: g = new Gauges.PieShapes.PieSegment(c, x, y, s); path = g.BuildPath(box); break;
-                case AutoShapeType.Chord: g = new Shapes.Arc.ArcShape2(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.Chord: g = new Shapes.Arc.ChordShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Cloud: g = new Shapes.Cloud.CloudShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.BlockArc: new ArrowVariants.NarrowArrowShape(c, x, y, s).DrawShape(); return true;
                 case AutoShapeType.CircularArrow: new j.CircularArrowShape(c, x, y, s).Draw(); return true;
@@ -148,17 +148,17 @@ namespace ShapeDrawing
                 case AutoShapeType.MathDivide: new BatteryShapes.BatteryShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.MathEqual: g = new DoubleBarShapes.DoubleBarShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.MathNotEqual: g = new ShapePaths.CurvedShapePathBuilder(c, x, y, s); path = g.CreateShapePath(box); break;
-                case AutoShapeType.FlowChartProcess: g = new App.Shapes.Rectangle.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartProcess: g = new App.Shapes.Rectangle.ProcessShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartAlternateProcess: g = new Shapes.RoundedSquare.RoundedSquareShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartDecision: g = new Shapes.Diamond.DiamondShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.FlowChartData: g = new App.Shapes.Chevron.Chevron2(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.FlowChartData: g = new App.Shapes.Chevron.FlowchartDataShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.FlowChartPredefinedProcess: new DividedRectangles.DividedRectangleRenderer(c, x, y, s).DrawContent(); return true;
-                case AutoShapeType.FlowChartInternalStorage: new App.Shapes.GridFrame.GridFrame2(c, x, y, s).Paint(); return true;
-                case AutoShapeType.FlowChartDocument: g = new App.Shapes.WaveDocument.WaveDocument2(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.FlowChartInternalStorage: new App.Shapes.GridFrame.InternalStorageShape(c, x, y, s).Paint(); return true;
+                case AutoShapeType.FlowChartDocument: g = new App.Shapes.WaveDocument.WaveDocumentShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.FlowChartMultidocument: new BoxedBarRenderers.BoxedBarRenderer(c, x, y, s).DrawContent(); return true;
                 case AutoShapeType.FlowChartTerminator: g = new Shapes.Stadium.StadiumShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartDisplay: g = new Shapes.Bulge.BulgeShape(c, x, y, s); path = g.CreatePath(box); break;
-                case AutoShapeType.FlowChartManualInput: g = new App.Shapes.Wedge.Wedge3(c, x, y, s); path = g.BuildPath(box); break;
+                case AutoShapeType.FlowChartManualInput: g = new App.Shapes.Wedge.ManualInputShape(c, x, y, s); path = g.BuildPath(box); break;
                 case AutoShapeType.FlowChartManualOperation: g = new ManualOperationShapes.TrapezoidShape(c, x, y, s); path = g.BuildOutline(box); break;
                 case AutoShapeType.FlowChartConnector: g = new Shapes.FlowchartConnector.EllipseShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartOffpageConnector: g = new App.Shapes.Notched.NotchedShape(c, x, y, s); path = g.CreatePath(box); break;
@@ -166,7 +166,7 @@ namespace ShapeDrawing
                 case AutoShapeType.FlowChartPunchedTape: g = new Shapes.Cylinder.CylinderShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartSummingJunction: new CrossedBoxShapes.CrossedBoxShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.FlowChartOr: new EllipseShapes.EllipseShape(c, x, y, s).DrawContent(); return true;
-                case AutoShapeType.FlowChartCollate: g = new Shapes.Rectangles.RectangleShape2(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartCollate: g = new Shapes.Rectangles.CollateShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartSort: g = new Shapes.FlowchartSort.DiamondShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartExtract: g = new Shapes.Triangle.TriangleShape(c, x, y, s); path = g.BuildTrianglePath(box); break;
                 case AutoShapeType.FlowChartMerge: g = new TriangleShapes.TriangleShape(c, x, y, s); path = g.BuildOutline(box); break;

@@ -95,16 +95,16 @@ namespace ShapeRendering
 			};
 			// Each entry groups three guide references. Reordering this table or the formula list
 			// changes which values the references resolve to.
-			Placement2[] transitions = new Placement2[]
+			WeightedPoint[] transitions = new WeightedPoint[]
 			{
-				new Placement2(-27273042329606L, -27273042329609L, -27273042329647L),
-				new Placement2(-27273042329640L, -27273042329642L, -27273042329647L),
-				new Placement2(-27273042329608L, -27273042329607L, -27273042329646L),
-				new Placement2(-27273042329640L, -27273042329643L, -27273042329648L),
-				new Placement2(-27273042329606L, -27273042329611L, -27273042329648L),
-				new Placement2(-27273042329641L, -27273042329643L, -27273042329648L),
-				new Placement2(-27273042329610L, -27273042329607L, 0L),
-				new Placement2(-27273042329641L, -27273042329642L, -27273042329647L)
+				new WeightedPoint(-27273042329606L, -27273042329609L, -27273042329647L),
+				new WeightedPoint(-27273042329640L, -27273042329642L, -27273042329647L),
+				new WeightedPoint(-27273042329608L, -27273042329607L, -27273042329646L),
+				new WeightedPoint(-27273042329640L, -27273042329643L, -27273042329648L),
+				new WeightedPoint(-27273042329606L, -27273042329611L, -27273042329648L),
+				new WeightedPoint(-27273042329641L, -27273042329643L, -27273042329648L),
+				new WeightedPoint(-27273042329610L, -27273042329607L, 0L),
+				new WeightedPoint(-27273042329641L, -27273042329642L, -27273042329647L)
 			};
 			// The single bounds entry spans 0 to 50000 for the adjustment, with the remaining
 			// limits left at long.MaxValue.

@@ -2213,7 +2213,7 @@ namespace Annotations.Rendering
 			{
 				new Bounds.BoundsRecord(false, 27273042316901L, -2147483647L, 2147483647L, long.MaxValue, long.MaxValue, long.MaxValue, -27273042329612L, -27273042329607L)
 			};
-			Glyphs.PathBuilder builder = new Glyphs.PathBuilder(parameters, templates, (Placements.Placement2[])null, records, new PathOutline.PathProgram[1]
+			Glyphs.PathBuilder builder = new Glyphs.PathBuilder(parameters, templates, (Placements.WeightedPoint[])null, records, new PathOutline.PathProgram[1]
 			{
 				new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[4]
 				{
@@ -2276,7 +2276,7 @@ namespace Annotations.Rendering
 				new Bounds.BoundsRecord(false, 27273042316901L, -2147483647L, 2147483647L, long.MaxValue, long.MaxValue, long.MaxValue, -27273042329612L, -27273042329615L),
 				new Bounds.BoundsRecord(false, long.MaxValue, long.MaxValue, long.MaxValue, 27273042316902L, -2147483647L, 2147483647L, -27273042329613L, -27273042329614L)
 			};
-			Glyphs.PathBuilder builder = new Glyphs.PathBuilder(parameters, templates, (Placements.Placement2[])null, records, new PathOutline.PathProgram[1]
+			Glyphs.PathBuilder builder = new Glyphs.PathBuilder(parameters, templates, (Placements.WeightedPoint[])null, records, new PathOutline.PathProgram[1]
 			{
 				new PathOutline.PathProgram(new HA81KQuAQb7OpkrAXVK.PathPointType[5]
 				{

@@ -106,13 +106,13 @@ namespace App.Charting3
                 new ItemTemplates.ItemTemplate(Resources2.FeatureFlags.IUuZohKNx(263516), j483CcucB0cdNM0uXjs.RuleKind.MultiplyDivide, -27273042329601L, 1L, 4L, true),
                 new ItemTemplates.ItemTemplate(Resources2.FeatureFlags.IUuZohKNx(263526), j483CcucB0cdNM0uXjs.RuleKind.MultiplyDivide, -27273042329601L, 3L, 4L, true)
             };
-            Placements.Placement2[] placements = new Placements.Placement2[]
+            Placements.WeightedPoint[] placements = new Placements.WeightedPoint[]
             {
-                new Placements.Placement2(-27273042329608L, -27273042329647L, -27273042329653L),
-                new Placements.Placement2(-27273042329642L, -27273042329638L, -27273042329653L),
-                new Placements.Placement2(-27273042329608L, -27273042329641L, -27273042329654L),
-                new Placements.Placement2(-27273042329642L, -27273042329639L, -27273042329655L),
-                new Placements.Placement2(-27273042329610L, -27273042329646L, 0L)
+                new Placements.WeightedPoint(-27273042329608L, -27273042329647L, -27273042329653L),
+                new Placements.WeightedPoint(-27273042329642L, -27273042329638L, -27273042329653L),
+                new Placements.WeightedPoint(-27273042329608L, -27273042329641L, -27273042329654L),
+                new Placements.WeightedPoint(-27273042329642L, -27273042329639L, -27273042329655L),
+                new Placements.WeightedPoint(-27273042329610L, -27273042329646L, 0L)
             };
             // In these records, 9223372036854775807 is long.MaxValue. Each record uses it to fill
             // one three-value group, while the other group holds real values.

@@ -118,13 +118,13 @@ namespace App.CurvedUpArrows
                 };
                 // Each placement is a triple of value references; one uses 0 as its last operand
                 // instead of a reference.
-                Placements.Placement2[] rules = new Placements.Placement2[]
+                Placements.WeightedPoint[] rules = new Placements.WeightedPoint[]
                 {
-                    new Placements.Placement2(-27273042329641L, -27273042329609L, -27273042329656L),
-                    new Placements.Placement2(-27273042329638L, -27273042329642L, -27273042329656L),
-                    new Placements.Placement2(-27273042329647L, -27273042329609L, -27273042329656L),
-                    new Placements.Placement2(-27273042329646L, -27273042329611L, -27273042329655L),
-                    new Placements.Placement2(-27273042329639L, -27273042329642L, 0L)
+                    new Placements.WeightedPoint(-27273042329641L, -27273042329609L, -27273042329656L),
+                    new Placements.WeightedPoint(-27273042329638L, -27273042329642L, -27273042329656L),
+                    new Placements.WeightedPoint(-27273042329647L, -27273042329609L, -27273042329656L),
+                    new Placements.WeightedPoint(-27273042329646L, -27273042329611L, -27273042329655L),
+                    new Placements.WeightedPoint(-27273042329639L, -27273042329642L, 0L)
                 };
                 // In each bounds record, long.MaxValue fills a slot that is not used. The first
                 // two records set the first group of three slots and leave the second empty; the

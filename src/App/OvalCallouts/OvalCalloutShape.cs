@@ -122,16 +122,16 @@ internal override void Draw()
         new ItemTemplate(Resources2.FeatureFlags.GetName("ởuvửrồPöìệ"), RuleKind.MultiplyDivide, -27273042329601L, 3L, 4L, true),
         new ItemTemplate(Resources2.FeatureFlags.GetName("ởuvửrồPõêïüý"), RuleKind.MultiplyDivide, -27273042329601L, 1L, 4L, true)
     };
-    Placement2[] array = new Placement2[]
+    WeightedPoint[] array = new WeightedPoint[]
     {
-        new Placement2(-27273042329606L, -27273042329609L, -27273042329642L),
-        new Placement2(-27273042329636L, -27273042329638L, -27273042329642L),
-        new Placement2(-27273042329636L, -27273042329639L, -27273042329643L),
-        new Placement2(-27273042329606L, -27273042329611L, -27273042329643L),
-        new Placement2(-27273042329637L, -27273042329639L, -27273042329643L),
-        new Placement2(-27273042329610L, -27273042329607L, 0L),
-        new Placement2(-27273042329637L, -27273042329638L, -27273042329642L),
-        new Placement2(-27273042329614L, -27273042329615L, -27273042329618L)
+        new WeightedPoint(-27273042329606L, -27273042329609L, -27273042329642L),
+        new WeightedPoint(-27273042329636L, -27273042329638L, -27273042329642L),
+        new WeightedPoint(-27273042329636L, -27273042329639L, -27273042329643L),
+        new WeightedPoint(-27273042329606L, -27273042329611L, -27273042329643L),
+        new WeightedPoint(-27273042329637L, -27273042329639L, -27273042329643L),
+        new WeightedPoint(-27273042329610L, -27273042329607L, 0L),
+        new WeightedPoint(-27273042329637L, -27273042329638L, -27273042329642L),
+        new WeightedPoint(-27273042329614L, -27273042329615L, -27273042329618L)
     };
     BoundsRecord[] array2 = new BoundsRecord[]
     {

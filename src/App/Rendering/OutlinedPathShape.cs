@@ -116,12 +116,12 @@ namespace App.Rendering
 
                 // Each placement refers to values produced by the rule table. They must stay
                 // consistent with the rule names above.
-                Placements.Placement2[] placements =
+                Placements.WeightedPoint[] placements =
                 {
-                    new Placements.Placement2(-27273042329606, -27273042329609, -27273042329659),
-                    new Placements.Placement2(-27273042329608, -27273042329607, -27273042329660),
-                    new Placements.Placement2(-27273042329606, -27273042329611, -27273042329661),
-                    new Placements.Placement2(-27273042329610, -27273042329607, 0),
+                    new Placements.WeightedPoint(-27273042329606, -27273042329609, -27273042329659),
+                    new Placements.WeightedPoint(-27273042329608, -27273042329607, -27273042329660),
+                    new Placements.WeightedPoint(-27273042329606, -27273042329611, -27273042329661),
+                    new Placements.WeightedPoint(-27273042329610, -27273042329607, 0),
                 };
 
                 // The limits here repeat the 12500 and 46875 range used by the Pin rule. Changing

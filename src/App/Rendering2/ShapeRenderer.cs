@@ -99,21 +99,21 @@ namespace App.Rendering2 {
             };
             // Each placement takes its coordinates from the same kind of handle as the templates,
             // so a placement is only valid while every handle it names still resolves.
-            Placement2[] placements = new Placement2[] {
-                new Placement2(-27273042329610L, -27273042329607L, 0L),
-                new Placement2(-27273042329627L, -27273042329629L, 
+            WeightedPoint[] placements = new WeightedPoint[] {
+                new WeightedPoint(-27273042329610L, -27273042329607L, 0L),
+                new WeightedPoint(-27273042329627L, -27273042329629L, 
                     -27273042329632L),
-                new Placement2(-27273042329606L, -27273042329611L, 
+                new WeightedPoint(-27273042329606L, -27273042329611L, 
                     -27273042329632L),
-                new Placement2(-27273042329626L, -27273042329629L, 
+                new WeightedPoint(-27273042329626L, -27273042329629L, 
                     -27273042329632L),
-                new Placement2(-27273042329608L, -27273042329607L, 
+                new WeightedPoint(-27273042329608L, -27273042329607L, 
                     -27273042329633L),
-                new Placement2(-27273042329626L, -27273042329628L, 
+                new WeightedPoint(-27273042329626L, -27273042329628L, 
                     -27273042329634L),
-                new Placement2(-27273042329606L, -27273042329609L, 
+                new WeightedPoint(-27273042329606L, -27273042329609L, 
                     -27273042329634L),
-                new Placement2(-27273042329620L, -27273042329621L, 
+                new WeightedPoint(-27273042329620L, -27273042329621L, 
                     -27273042329634L),
             };
             BoundsRecord[] bounds = new BoundsRecord[] {

@@ -21,7 +21,7 @@ namespace Diagrams.Gradients
 
 		private float angle;
 
-		private GradientStopCollection2 stops;
+		private GradientStopList stops;
 
 		private AnchorPoint anchor;
 
@@ -49,7 +49,7 @@ namespace Diagrams.Gradients
 			}
 		}
 
-		public GradientStopCollection2 Stops
+		public GradientStopList Stops
 		{
 			get
 			{
@@ -73,7 +73,7 @@ namespace Diagrams.Gradients
 		{
 			gradientMode = GradientShape.Linear;
 			angle = 0f;
-			stops = new GradientStopCollection2();
+			stops = new GradientStopList();
 			anchor = AnchorPoint.Center;
 		}
 
@@ -140,7 +140,7 @@ namespace Diagrams.Gradients
 			ArrayList positions = new ArrayList();
 			for (int j = 0; j < count; j++)
 			{
-				GradientStop2 stop = (GradientStop2)sortedStops[j];
+				ColorStop stop = (ColorStop)sortedStops[j];
 				byte alpha = stop.GCqN5y0DM().A;
 				int red = Math.Min(255, (int)((float)(int)stop.GCqN5y0DM().R * brightness));
 				int green = Math.Min(255, (int)((float)(int)stop.GCqN5y0DM().G * brightness));

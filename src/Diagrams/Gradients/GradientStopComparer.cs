@@ -9,7 +9,7 @@ namespace Diagrams.Gradients
 	{
 		public int Compare(object x, object y)
 		{
-			return ((GradientStop2)x).oKdpnQj6d().CompareTo(((GradientStop2)y).oKdpnQj6d());
+			return ((ColorStop)x).oKdpnQj6d().CompareTo(((ColorStop)y).oKdpnQj6d());
 		}
 	}
 }

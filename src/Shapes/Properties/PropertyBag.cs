@@ -94,7 +94,7 @@ namespace Shapes.Properties
 			{
 				list.Add(entry);
 			}
-			list.Sort(new zh());
+			list.Sort(new PropertyIdComparer());
 			return list;
 		}
 

@@ -85,10 +85,10 @@ namespace Shapes.Transformed
                     new ItemTemplates.ItemTemplate(Resources2.FeatureFlags.IUuZohKNx(259102),
                         (j483CcucB0cdNM0uXjs.RuleKind)0, -27273042329601, 1, 2, true)
                 };
-                var circles = new Placements.Placement2[] {
-                    new Placements.Placement2(-27273042329608, -27273042329609, -27273042329621),
-                    new Placements.Placement2(-27273042329608, -27273042329611, -27273042329622),
-                    new Placements.Placement2(-27273042329610, -27273042329607, -27273042329623)
+                var circles = new Placements.WeightedPoint[] {
+                    new Placements.WeightedPoint(-27273042329608, -27273042329609, -27273042329621),
+                    new Placements.WeightedPoint(-27273042329608, -27273042329611, -27273042329622),
+                    new Placements.WeightedPoint(-27273042329610, -27273042329607, -27273042329623)
                 };
                 var ellipses = new Bounds.BoundsRecord[] {
                     new Bounds.BoundsRecord(false, long.MaxValue, long.MaxValue, long.MaxValue,

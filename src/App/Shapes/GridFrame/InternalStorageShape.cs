@@ -6,9 +6,9 @@ using Drawing2;
 using Annotations.Rendering;
 namespace App.Shapes.GridFrame
 {
-    class GridFrame2 : ShapeBase
+    class InternalStorageShape : ShapeBase
     {
-        internal GridFrame2(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        internal InternalStorageShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
         {
         }
         internal override void Paint()

@@ -11,7 +11,7 @@ namespace Texturing
 	/// <summary>
 	/// Holds texture-fill settings and turns an image into a brush sized to a target rectangle.
 	/// </summary>
-	internal class TextureFill2
+	internal class TextureSettings
 	{
 		private int flags;
 
@@ -41,7 +41,7 @@ namespace Texturing
 
 		private double tileScale;
 
-		public TextureFill2()
+		public TextureSettings()
 		{
 			flags = 0;
 			useTexture = false;

@@ -5,9 +5,9 @@ using Styling4;
 using Drawing2;
 namespace App.Shapes.DownTriangle
 {
-    class Triangle4 : ShapeBase
+    class DownTriangleShape : ShapeBase
     {
-        internal Triangle4(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        internal DownTriangleShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
         {
         }
         /// <summary>

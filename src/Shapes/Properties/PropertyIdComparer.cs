@@ -7,7 +7,7 @@ namespace Shapes.Properties
 	/// Orders the entries of a shape's property table by their property number, as the table is
 	/// written.
 	/// </summary>
-	internal class zh : IComparer
+	internal class PropertyIdComparer : IComparer
 	{
 		public int Compare(object x, object y)
 		{

@@ -9,9 +9,9 @@ namespace Shapes.Rectangles
     /// <summary>
     /// Rectangle shape whose outline is the plain bounding rectangle of the shape.
     /// </summary>
-    class RectangleShape2 : ShapeBase
+    class CollateShape : ShapeBase
     {
-        internal RectangleShape2(RenderContext context, float width, float height, ShapeStyle style) : base(context, width, height, style)
+        internal CollateShape(RenderContext context, float width, float height, ShapeStyle style) : base(context, width, height, style)
         {
         }
 

@@ -8,7 +8,7 @@ namespace PictureFills
     /// Holds the picture-fill settings and turns an image into a brush sized to a path's bounding
     /// box; most setters only clamp and store.
     /// </summary>
-    class TextureFill2
+    class PictureFillSettings
     {
         //model
         private int resolution;
@@ -28,7 +28,7 @@ namespace PictureFills
 
 
         //method
-        public TextureFill2()
+        public PictureFillSettings()
         {
             this.resolution = 0;
             this.useTiling = false;

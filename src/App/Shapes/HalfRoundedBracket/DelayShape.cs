@@ -5,9 +5,9 @@ using Styling4;
 using Drawing2;
 namespace App.Shapes.HalfRoundedBracket
 {
-    class HalfRoundedBracket2 : ShapeBase
+    class DelayShape : ShapeBase
     {
-        internal HalfRoundedBracket2(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        internal DelayShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
         {
         }
         internal override GraphicsPath BuildPath(RectangleF bounds)

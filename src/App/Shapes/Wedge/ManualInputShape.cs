@@ -5,9 +5,9 @@ using Styling4;
 using Drawing2;
 namespace App.Shapes.Wedge
 {
-    class Wedge3 : ShapeBase
+    class ManualInputShape : ShapeBase
     {
-        internal Wedge3(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        internal ManualInputShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
         {
         }
         internal override GraphicsPath BuildPath(RectangleF bounds)

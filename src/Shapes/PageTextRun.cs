@@ -5,7 +5,7 @@ namespace Shapes
 	/// <summary>
 	/// A piece of text drawn on a page in one font and colour at a location.
 	/// </summary>
-	internal class TextBox2 : Elements.DiagramElement
+	internal class PageTextRun : Elements.DiagramElement
 	{
 		internal Fonts.FontHandle Font;
 
@@ -19,7 +19,7 @@ namespace Shapes
 
 		internal bool Subscript;
 
-		internal TextBox2(Fonts.FontHandle font, Color color, PointF location, string text, bool superscript, bool subscript)
+		internal PageTextRun(Fonts.FontHandle font, Color color, PointF location, string text, bool superscript, bool subscript)
 		{
 			Font = font;
 			Color = color;

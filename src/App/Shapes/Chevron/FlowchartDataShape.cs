@@ -6,9 +6,9 @@ using Styling4;
 using Drawing2;
 namespace App.Shapes.Chevron
 {
-    class Chevron2 : ShapeBase
+    class FlowchartDataShape : ShapeBase
     {
-        internal Chevron2(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        internal FlowchartDataShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
         {
         }
         internal override GraphicsPath BuildPath(RectangleF bounds)

@@ -6,9 +6,9 @@ using Styling4;
 
 namespace Shapes.PlainRectangle
 {
-  internal class RectangleShape2 : ShapeBase
+  internal class PlainRectangleShape : ShapeBase
   {
-    internal RectangleShape2(RenderContext context, float x, float y, ShapeStyle style)
+    internal PlainRectangleShape(RenderContext context, float x, float y, ShapeStyle style)
       : base(context, x, y, style)
     {
     }

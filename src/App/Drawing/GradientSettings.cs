@@ -2,7 +2,7 @@ using Aspose.Cells.Drawing;
 
 namespace App.Drawing
 {
-    internal class GradientFill2
+    internal class GradientSettings
     {
         internal GradientStyleType Style = GradientStyleType.Unknown;
 

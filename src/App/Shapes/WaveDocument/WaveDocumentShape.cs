@@ -5,9 +5,9 @@ using Styling4;
 using Drawing2;
 namespace App.Shapes.WaveDocument
 {
-    class WaveDocument2 : ShapeBase
+    class WaveDocumentShape : ShapeBase
     {
-        internal WaveDocument2(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        internal WaveDocumentShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
         {
         }
         internal override GraphicsPath BuildPath(RectangleF bounds)

@@ -3,9 +3,9 @@ namespace App.Shapes.Rectangle
     /// <summary>
     /// A plain rectangle covering the full bounds, with no direction handling and no flag check.
     /// </summary>
-    internal class RectangleShape2 : EngineCore.ShapeBase
+    internal class ProcessShape : EngineCore.ShapeBase
     {
-        internal RectangleShape2(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal ProcessShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

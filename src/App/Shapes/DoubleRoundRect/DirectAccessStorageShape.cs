@@ -6,9 +6,9 @@ using Drawing2;
 using Annotations.Rendering;
 namespace App.Shapes.DoubleRoundRect
 {
-    class DoubleRoundRect2 : ShapeBase
+    class DirectAccessStorageShape : ShapeBase
     {
-        internal DoubleRoundRect2(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        internal DirectAccessStorageShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
         {
         }
         internal override void Paint()

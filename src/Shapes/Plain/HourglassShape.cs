@@ -6,9 +6,9 @@ namespace Shapes.Plain
     using System.Drawing;
     using System.Drawing.Drawing2D;
 
-    internal class RectangleShape2 : ShapeBase
+    internal class HourglassShape : ShapeBase
     {
-        internal RectangleShape2(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        internal HourglassShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
         {
         }
 

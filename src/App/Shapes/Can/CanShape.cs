@@ -6,9 +6,9 @@ using Drawing2;
 using Annotations.Rendering;
 namespace App.Shapes.Can
 {
-    class Can2 : ShapeBase
+    class CanShape : ShapeBase
     {
-        internal Can2(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        internal CanShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
         {
         }
         internal override void Paint()

@@ -3,7 +3,7 @@ using System.Drawing;
 /// <summary>
 /// One colour stop of a gradient: its colour and its position as a percentage.
 /// </summary>
-internal class GradientStop2
+internal class ColorStop
 {
 	private Color color;
 

@@ -8,7 +8,7 @@ namespace TextLayouts
 	/// <summary>
 	/// Lays out the text runs of a cell and draws them into a graphics context.
 	/// </summary>
-	internal class TextLayout5
+	internal class CellRunLayout
 	{
 		/// <summary>
 		/// Points per 96-DPI pixel: runs are measured in pixels, the page is laid out in points.
@@ -41,7 +41,7 @@ namespace TextLayouts
 		/// </summary>
 		internal PageElementDrawing.DiagramVisitor ZCLR1leuv;
 
-		internal TextLayout5(ArrayList runs, MergedCell cell, int row, int column, double[] scale, bool reordered)
+		internal CellRunLayout(ArrayList runs, MergedCell cell, int row, int column, double[] scale, bool reordered)
 		{
 			this.runs = runs ?? new ArrayList();
 			this.cell = cell;

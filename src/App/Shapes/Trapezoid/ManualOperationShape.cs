@@ -5,9 +5,9 @@ using Styling4;
 using Drawing2;
 namespace App.Shapes.Trapezoid
 {
-    class Trapezoid3 : ShapeBase
+    class ManualOperationShape : ShapeBase
     {
-        internal Trapezoid3(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        internal ManualOperationShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
         {
         }
         internal override GraphicsPath BuildPath(RectangleF bounds)

@@ -11,9 +11,9 @@ namespace Shapes.Arc
     /// <summary>
     /// Open elliptical arc inside the shape's bounds, from a start angle to an end angle.
     /// </summary>
-    class ArcShape2 : ShapeBase
+    class ChordShape : ShapeBase
     {
-        internal ArcShape2(RenderContext context, Single left, Single top, ShapeStyle style) : base(context, left, top, style) 
+        internal ChordShape(RenderContext context, Single left, Single top, ShapeStyle style) : base(context, left, top, style) 
         {
             Runtime3.Bootstrap.Initialize();
         }

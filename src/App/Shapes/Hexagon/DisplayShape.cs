@@ -5,9 +5,9 @@ using Styling4;
 using Drawing2;
 namespace App.Shapes.Hexagon
 {
-    class Hexagon2 : ShapeBase
+    class DisplayShape : ShapeBase
     {
-        internal Hexagon2(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        internal DisplayShape(RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
         {
         }
         internal override GraphicsPath BuildPath(RectangleF bounds)
