@@ -533,7 +533,7 @@ namespace WorkbookGlobalsExport
 				int count = styles.Count;
 				if (count != 0)
 				{
-					Tqt2Lofq7Pf2Poto6ih tableStyles = new Tqt2Lofq7Pf2Poto6ih(styles);
+					TableStylesRecord tableStyles = new TableStylesRecord(styles);
 					tableStyles.vmethod_0(writer);
 					for (int i = 0; i < count; i++)
 					{

@@ -47,7 +47,7 @@ namespace WorkbookSaving
 
 		private ExternalPart externalPart;
 
-		private fRXoGGLRodGyA6FwnKP[] shapeStates;
+		private SheetShapeState[] shapeStates;
 
 		/// <summary>
 		/// A saver of the workbook in the binary format, with one write context for each sheet.
@@ -181,8 +181,8 @@ namespace WorkbookSaving
 				}
 				if (worksheets.NXTtMRqxW() != null || worksheets.avb() != null)
 				{
-					ucSoKqn6B5YuUAggFFj propertyWriter = new ucSoKqn6B5YuUAggFFj();
-					propertyWriter.cdr(worksheets.BuiltInDocumentProperties, worksheets.CustomDocumentProperties, worksheets.method_10().method_9());
+					PropertySetWriter propertyWriter = new PropertySetWriter();
+					propertyWriter.Write(worksheets.BuiltInDocumentProperties, worksheets.CustomDocumentProperties, worksheets.method_10().method_9());
 				}
 				// Shared workbooks need two extra streams; when missing they are copied from an
 				// embedded template workbook.
@@ -365,17 +365,17 @@ namespace WorkbookSaving
 				externalPart = new ExternalPart(worksheets.method_84());
 				externalPart.mICNcajAJ(worksheets.method_84().method_2());
 			}
-			shapeStates = new fRXoGGLRodGyA6FwnKP[sheetCount];
+			shapeStates = new SheetShapeState[sheetCount];
 			for (int i = 0; i < sheetCount; i++)
 			{
 				Worksheet worksheet = worksheets[i];
-				shapeStates[i] = new fRXoGGLRodGyA6FwnKP();
+				shapeStates[i] = new SheetShapeState();
 				if (worksheet.r8KrOFpty() != null)
 				{
 					// The column record is copied first so its original values can be restored
 					// after saving.
-					shapeStates[i].ble = new ColumnRecord(0);
-					shapeStates[i].ble.CopyFrom(worksheet.Shapes.method_4().method_2());
+					shapeStates[i].SavedDrawingRecord = new ColumnRecord(0);
+					shapeStates[i].SavedDrawingRecord.CopyFrom(worksheet.Shapes.method_4().method_2());
 				}
 				int num = worksheet.method_24();
 				int num2 = (worksheet.Validations.method_8() ? 1 : 0);
@@ -395,7 +395,7 @@ namespace WorkbookSaving
 				{
 					continue;
 				}
-				shapeStates[i].NHyZhewxM = num4;
+				shapeStates[i].AddedDropDownCount = num4;
 				if (worksheet.r8KrOFpty() != null)
 				{
 					int num5 = worksheets.method_84().method_2().Kt9uFefHx(worksheet.Shapes.method_4().method_2()
@@ -488,19 +488,19 @@ namespace WorkbookSaving
 				{
 					continue;
 				}
-				fRXoGGLRodGyA6FwnKP state = shapeStates[i];
+				SheetShapeState state = shapeStates[i];
 				if (state != null)
 				{
 					// Counts raised during drop-down setup are reduced by the same total stored
 					// for the sheet.
-					shapes.method_9(shapes.method_8() - state.NHyZhewxM);
-					if (state.ble == null)
+					shapes.method_9(shapes.method_8() - state.AddedDropDownCount);
+					if (state.SavedDrawingRecord == null)
 					{
 						worksheet.y60TykDLH(null);
 					}
 					else
 					{
-						shapes.method_4().method_2().CopyFrom(state.ble);
+						shapes.method_4().method_2().CopyFrom(state.SavedDrawingRecord);
 					}
 				}
 				for (int j = 0; j < shapes.Count; j++)

@@ -6,14 +6,14 @@ namespace WorkbookGlobalsExport
     /// <summary>
     /// The table styles record of a binary workbook.
     /// </summary>
-    internal class Tqt2Lofq7Pf2Poto6ih : BiffRecordBase.BiffRecord
+    internal class TableStylesRecord : BiffRecordBase.BiffRecord
     {
         /// <summary>
         /// The table styles record (0x88E) in the layout the reader takes back: its future record
         /// header, the count of styles, the lengths of the default table and pivot style names,
         /// then the two names.
         /// </summary>
-        internal Tqt2Lofq7Pf2Poto6ih(Aspose.Cells.Tables.TableStyleCollection styles)
+        internal TableStylesRecord(Aspose.Cells.Tables.TableStyleCollection styles)
         {
             SetRecordType(0x88E);
             string tableStyle = styles.GetDefaultTableStyle() ?? "";

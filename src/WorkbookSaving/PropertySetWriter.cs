@@ -16,7 +16,7 @@ namespace WorkbookSaving
     /// names the saver takes out again after the save; which of the two names stands for which
     /// stream is hidden (see the notes).
     /// </summary>
-    internal class ucSoKqn6B5YuUAggFFj
+    internal class PropertySetWriter
     {
         private static readonly Guid SummaryFormat = new Guid("F29F85E0-4FF9-1068-AB91-08002B27B3D9");
         private static readonly Guid DocumentSummaryFormat = new Guid("D5CDD502-2E9C-101B-9397-08002B2CF9AE");
@@ -33,11 +33,11 @@ namespace WorkbookSaving
         private const ushort TypeFileTime = 64;
         private const ushort TypeBlob = 65;
 
-        internal ucSoKqn6B5YuUAggFFj()
+        internal PropertySetWriter()
         {
         }
 
-        internal void cdr(BuiltInDocumentPropertyCollection builtIn, CustomDocumentPropertyCollection custom, CacheStorage storage)
+        internal void Write(BuiltInDocumentPropertyCollection builtIn, CustomDocumentPropertyCollection custom, CacheStorage storage)
         {
             ArrayList summary = new ArrayList();
             ArrayList document = new ArrayList();
