@@ -13,7 +13,7 @@ namespace PivotStyling
 		private void ApplyRowColumnStyles()
 		{
 			if (Resources2.FeatureFlags.iew(16996)) return;
-			Aspose.Cells.WorksheetCollection worksheets = this.pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+			Aspose.Cells.WorksheetCollection worksheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 			Aspose.Cells.Style style1 = CellStyleFactory.CreateAllBordersBlackStyle(worksheets);
 			this.ApplyPageFieldStyle(style1);
 			this.ApplyPageFieldValueStyle(style1);
@@ -28,7 +28,7 @@ namespace PivotStyling
 
 			// Column position of the first data column within the cell grid. columnLabels is
 			// indexed from this column, so column - firstColumn is its index.
-			int firstColumn = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+			int firstColumn = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
 
 
 			// Gray fill only makes sense with nested column fields. It goes on row 1, the second
@@ -50,7 +50,7 @@ namespace PivotStyling
 						if (spNums[0] == 1)
 						{
 							PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-							PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[1, column], style6, options, 22, this.cellTags[1, column]);
+							PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[1, column], style6, options, 22, this.cellTags[1, column]);
 						}
 					}
 				}
@@ -69,8 +69,8 @@ namespace PivotStyling
 			this.ApplyColumnStripeSubtotals(style10, style10, style10);
 			// firstRow is recomputed here because the loops above do not change it. Both calls
 			// pass true so the borders run through the grand-total rows as well.
-			int firstRow = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
-			firstColumn = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+			int firstRow = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
+			firstColumn = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
 			Aspose.Cells.Style style11 = CellStyleFactory.CreateTopBlackOnlyStyle(worksheets);
 
 			this.ApplyCellStyle(style11, firstRow, firstColumn, true);
@@ -104,7 +104,7 @@ namespace PivotStyling
             if (this.pivotTable.ColumnFields.Count > 1)
             {
                 Aspose.Cells.Style style22 = CellStyleFactory.CreateTopBorderOnlyStyle2(worksheets);
-                firstColumn = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+                firstColumn = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
                 for (int column = firstColumn; column < this.columnCount; column++)
                 {
                     string str = (string)this.columnLabels[column - firstColumn];
@@ -124,7 +124,7 @@ namespace PivotStyling
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.D9FuotH03 = true;
-								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[levels[0], column], style22, options, BorderFlags, this.cellTags[levels[0], column]);
+								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[levels[0], column], style22, options, BorderFlags, this.cellTags[levels[0], column]);
 							}
                         }
                        
@@ -141,7 +141,7 @@ namespace PivotStyling
 		private void ApplyDataStyles()
 		{
 			if (Resources2.FeatureFlags.iew(17000)) return;
-			Aspose.Cells.WorksheetCollection worksheets = this.pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+			Aspose.Cells.WorksheetCollection worksheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 			Aspose.Cells.Style style1 = CellStyleFactory.CreateAllBordersStyle2(worksheets);
 			this.ApplyPageFieldStyle(style1);
 			this.ApplyPageFieldValueStyle(style1);
@@ -153,7 +153,7 @@ namespace PivotStyling
 			this.ApplyColumnHeaderRow(style4);
 			Aspose.Cells.Style style5 = CellStyleFactory.CreateHighlightStyle(worksheets);
 
-			int firstColumn = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+			int firstColumn = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
 			int headerRow = 0;
 			// Without column fields, header row 0 is the only header row. With them, the highlight
 			// goes on row 1.
@@ -163,7 +163,7 @@ namespace PivotStyling
 			for (int column = firstColumn; column < this.columnCount; column++)
 			{
 				PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-				PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[headerRow, column], style5, options, 22, this.cellTags[headerRow, column]);
+				PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[headerRow, column], style5, options, 22, this.cellTags[headerRow, column]);
 			}
 
 			Aspose.Cells.Style style6 = CellStyleFactory.CreateGridStyle(worksheets);
@@ -174,8 +174,8 @@ namespace PivotStyling
 			this.ApplyColumnDataCells(style8);
 			Aspose.Cells.Style style9 = CellStyleFactory.CreateHorizontalBorderStyle(worksheets);
 			this.ApplyColumnStripeSubtotals(style9, style9, style9);
-			int firstRow = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
-			firstColumn = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+			int firstRow = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
+			firstColumn = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
 			Aspose.Cells.Style style10 = CellStyleFactory.CreateTopBorderStyle2(worksheets);
 			this.ApplyCellStyle(style10, firstRow, firstColumn, true);
 			this.ApplyCellStyle(style10, firstRow, 0, true);
@@ -202,9 +202,9 @@ namespace PivotStyling
 				Aspose.Cells.Style style18 = CellStyleFactory.CreateTopBorderStyle2(worksheets);
 				Aspose.Cells.Style style19 = CellStyleFactory.CreateUnderlinedTopStyle(worksheets);
 				Aspose.Cells.Style style20 = CellStyleFactory.CreateTopLineStyle(worksheets);
-				int dataRow = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
+				int dataRow = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
 				int fieldCount = this.pivotTable.ColumnFields.Count;
-				firstColumn = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+				firstColumn = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
 
 				for (int column = firstColumn; column < this.columnCount; column++)
 				{
@@ -229,14 +229,14 @@ namespace PivotStyling
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.D9FuotH03 = true;
-								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, column], style19, options, BorderFlags, this.cellTags[2, column]);
+								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[2, column], style19, options, BorderFlags, this.cellTags[2, column]);
 							}
 
 							if (fieldCount >= 4 && ((levels.Length >= 3 && levels[2] == 3) || levels[1] == 3))
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.D9FuotH03 = true;
-								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[3, column], style20, options, BorderFlags, this.cellTags[3, column]);
+								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[3, column], style20, options, BorderFlags, this.cellTags[3, column]);
 							}
 
 							// Level-2 and level-3 groups get a rule on their header row and again
@@ -245,7 +245,7 @@ namespace PivotStyling
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.D9FuotH03 = true;
-								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, column], style19, options, BorderFlags, this.cellTags[2, column]);
+								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[2, column], style19, options, BorderFlags, this.cellTags[2, column]);
 								this.ApplyCellStyle(style19, dataRow, column, true);
 							}
 
@@ -253,7 +253,7 @@ namespace PivotStyling
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.D9FuotH03 = true;
-								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[3, column], style20, options, BorderFlags, this.cellTags[3, column]);
+								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[3, column], style20, options, BorderFlags, this.cellTags[3, column]);
 								this.ApplyCellStyle(style20, dataRow, column, true);
 							}
 						}
@@ -271,7 +271,7 @@ namespace PivotStyling
 			// Unlike the two methods above, this one runs only when its flag is set.
 			if (Resources2.FeatureFlags.iew(17004))
 			{
-				Aspose.Cells.WorksheetCollection collection = this.pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+				Aspose.Cells.WorksheetCollection collection = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 				Aspose.Cells.Style style1 = CellStyleFactory.CreateFullBorderStyle2(collection);
 				this.ApplyWholeTableStyle(style1);
 				Aspose.Cells.Style style2 = CellStyleFactory.CreateBottomBorderStyle3(collection);
@@ -330,7 +330,7 @@ namespace PivotStyling
 
 		private void ApplyBaseStyles()
 		{
-			Aspose.Cells.WorksheetCollection worksheets = this.pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+			Aspose.Cells.WorksheetCollection worksheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 			Aspose.Cells.Style style1 = CellStyleFactory.CreateTableStyle(worksheets);
 			this.ApplyPageFieldStyle(style1);
 			this.ApplyPageFieldValueStyle(style1);
@@ -341,7 +341,7 @@ namespace PivotStyling
 			if (Resources2.FeatureFlags.iew(17008)) return;
 			if (this.pivotTable.ColumnFields.Count > 1)
 			{
-				int firstColumn = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+				int firstColumn = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
 
 				for (int column = firstColumn; column < this.columnCount; column++)
 				{
@@ -365,7 +365,7 @@ namespace PivotStyling
 			options.D9FuotH03 = true;
 			options.VQ78Bh96p = true;
             // Uses header row 0 of the last column. That requires columnCount to be at least 1.
-            PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[0, this.columnCount - 1], style, options, BorderFlags, this.cellTags[0, this.columnCount - 1]);
+            PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[0, this.columnCount - 1], style, options, BorderFlags, this.cellTags[0, this.columnCount - 1]);
 		}
 
 		private void ApplyRowGrandTotals2(Aspose.Cells.Style style)
@@ -374,8 +374,8 @@ namespace PivotStyling
 			if (this.pivotTable.RowFields.Count > 0)
 			{
 				// The row-label column is the one just left of the first data column.
-				int labelColumn = this.pivotTable.EEfnrkVMu - 1 - this.pivotTable.BIAGdIB98;
-				int firstRow = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
+				int labelColumn = this.pivotTable.DataFirstColumn - 1 - this.pivotTable.FirstColumn;
+				int firstRow = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
 
 				for (int row = firstRow; row < this.rowCount2; row++)
 				{
@@ -390,7 +390,7 @@ namespace PivotStyling
 						if (levels[levels.Length - 1] == this.pivotTable.RowFields.Count)
 						{
 							PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-							PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, labelColumn], style, options, BorderFlags, this.cellTags[row, labelColumn]);
+							PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[row, labelColumn], style, options, BorderFlags, this.cellTags[row, labelColumn]);
 						}
 					}
 				}
@@ -404,7 +404,7 @@ namespace PivotStyling
 			// across every column, including the label columns from 0.
 			if (this.pivotTable.RowFields.Count > 1)
 			{
-				int firstRow = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
+				int firstRow = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
 
 				for (int row = firstRow; row < this.rowCount2; row++)
 				{
@@ -420,7 +420,7 @@ namespace PivotStyling
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 								options.eOUN0yWc8 = true;
-								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, column], style, options, BorderFlags, this.cellTags[row, column]);
+								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[row, column], style, options, BorderFlags, this.cellTags[row, column]);
 							}
 						}
 					}
@@ -432,8 +432,8 @@ namespace PivotStyling
 		{
 			if (Resources2.FeatureFlags.iew(17020))
 			{
-				int firstColumn = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
-				int firstRow = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
+				int firstColumn = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
+				int firstRow = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
 
 				for (int column = firstColumn; column < this.columnCount; column++)
 				{
@@ -444,7 +444,7 @@ namespace PivotStyling
 						for (int row = firstRow; row < this.rowCount2; row++)
 						{
 							PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-							PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, column], style, options, BorderFlags, this.cellTags[row, column]);
+							PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[row, column], style, options, BorderFlags, this.cellTags[row, column]);
 						}
 					}
 				}
@@ -455,8 +455,8 @@ namespace PivotStyling
 		{
 			if (Resources2.FeatureFlags.iew(17024))
 			{
-				int firstColumn = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
-				int firstRow = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
+				int firstColumn = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
+				int firstRow = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
 
 				for (int column = firstColumn; column < this.columnCount; column++)
 				{
@@ -468,7 +468,7 @@ namespace PivotStyling
 						if (str == null || (!str.StartsWith(Resources2.FeatureFlags.IUuZohKNx(379666)) && str != Resources2.FeatureFlags.IUuZohKNx(379692)))
 						{
 							PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-							PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, column], style, options, BorderFlags, this.cellTags[row, column]);
+							PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[row, column], style, options, BorderFlags, this.cellTags[row, column]);
 						}
 					}
 				}
@@ -508,7 +508,7 @@ namespace PivotStyling
 				PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 
 				options.D9FuotH03 = true;
-				PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[row, column], style, options, PivotTableStyler.BorderFlags, this.cellTags[row, column]);
+				PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[row, column], style, options, PivotTableStyler.BorderFlags, this.cellTags[row, column]);
 			}
 		}
 

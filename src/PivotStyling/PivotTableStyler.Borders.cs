@@ -25,7 +25,7 @@ namespace PivotStyling
 				return;
 			}
 
-			Aspose.Cells.WorksheetCollection allSheets = pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+			Aspose.Cells.WorksheetCollection allSheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 
 			Aspose.Cells.Style wholeTableStyle = CellStyleFactory.CreateOutlinedStyle(allSheets);
 			ApplyWholeTableStyle(wholeTableStyle);
@@ -78,13 +78,13 @@ namespace PivotStyling
 
 			// Data rows start at this offset; row and column labels are indexed relative to it, so
 			// label lookups subtract the same start.
-			int dataRowStart = pivotTable.FyJR3dWFN - pivotTable.bft;
+			int dataRowStart = pivotTable.DataFirstRow - pivotTable.FirstRow;
 
 			// Alternating column-group shading only makes sense with at least two column fields;
 			// with fewer, no group boundaries exist at index level 1.
 			if (pivotTable.ColumnFields.Count >= 2)
 			{
-				int dataColumnStart = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98;
+				int dataColumnStart = pivotTable.DataFirstColumn - pivotTable.FirstColumn;
 				int column = dataColumnStart;
 				int groupEnd = dataColumnStart;
 
@@ -180,9 +180,9 @@ namespace PivotStyling
 
 									// Row 1 holds the group's header cells; they get the dark
 									// header style regardless of the data-cell choice below.
-									BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[1, groupColumn], headerStyle, options, 3, cellTags[1, groupColumn]);
+									BorderWriter.LurKb2KQL(pivotTable.CellStyles[1, groupColumn], headerStyle, options, 3, cellTags[1, groupColumn]);
 
-									dataRowStart = pivotTable.FyJR3dWFN - pivotTable.bft;
+									dataRowStart = pivotTable.DataFirstRow - pivotTable.FirstRow;
 
 									label = (string)columnLabels[groupColumn - dataColumnStart];
 
@@ -206,7 +206,7 @@ namespace PivotStyling
 										// they keep the style from earlier passes.
 										if (rowLabel == null || !(rowLabel == FeatureFlags.IUuZohKNx(377872)))
 										{
-											BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[row, groupColumn], cellStyle, options, 3, cellTags[row, groupColumn]);
+											BorderWriter.LurKb2KQL(pivotTable.CellStyles[row, groupColumn], cellStyle, options, 3, cellTags[row, groupColumn]);
 										}
 									}
 								}
@@ -221,7 +221,7 @@ namespace PivotStyling
 				}
 			}
 
-			dataRowStart = pivotTable.FyJR3dWFN - pivotTable.bft;
+			dataRowStart = pivotTable.DataFirstRow - pivotTable.FirstRow;
 
 			// Row pass: rows whose index list begins with 1 get a top line across all columns, and
 			// rows whose last index equals the row field count (deepest level) get left/bottom
@@ -249,7 +249,7 @@ namespace PivotStyling
 							BorderOptions options = new BorderOptions();
 
 							options.eOUN0yWc8 = true;
-							BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[row, column], topBorderStyle, options, BorderFlags, cellTags[row, column]);
+							BorderWriter.LurKb2KQL(pivotTable.CellStyles[row, column], topBorderStyle, options, BorderFlags, cellTags[row, column]);
 						}
 					}
 
@@ -257,18 +257,18 @@ namespace PivotStyling
 					{
 						Aspose.Cells.Style leftBottomStyle = CellStyleFactory.CreateLeftBottomBorderStyle(allSheets);
 
-						for (int column = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98; column < columnCount; column++)
+						for (int column = pivotTable.DataFirstColumn - pivotTable.FirstColumn; column < columnCount; column++)
 						{
 							BorderOptions options = new BorderOptions();
 
 							// Sets per-column edge options from the column's position between the
 							// first data column and the last column, so outer edges can differ
 							// from inner ones.
-							ls4NmDAlsT(options, column, pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98, columnCount - 1);
+							ls4NmDAlsT(options, column, pivotTable.DataFirstColumn - pivotTable.FirstColumn, columnCount - 1);
 
 							options.fARZG4afK = true;
 
-							BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[row, column], leftBottomStyle, options, 0, cellTags[row, column]);
+							BorderWriter.LurKb2KQL(pivotTable.CellStyles[row, column], leftBottomStyle, options, 0, cellTags[row, column]);
 						}
 					}
 				}
@@ -278,7 +278,7 @@ namespace PivotStyling
 			// the first or second index equals 2.
 			if (pivotTable.ColumnFields.Count >= 3)
 			{
-				int dataColumnStart = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98;
+				int dataColumnStart = pivotTable.DataFirstColumn - pivotTable.FirstColumn;
 
 				int groupEnd = dataColumnStart;
 				for (int column = dataColumnStart; column < columnCount; column = groupEnd)
@@ -346,12 +346,12 @@ namespace PivotStyling
 								options.D9FuotH03 = true;
 								// Header border goes to row 2 with the tag read from the same row,
 								// as for the data rows below.
-								BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[2, groupColumn], groupBorderStyle, options, BorderFlags, cellTags[2, groupColumn]);
+								BorderWriter.LurKb2KQL(pivotTable.CellStyles[2, groupColumn], groupBorderStyle, options, BorderFlags, cellTags[2, groupColumn]);
 
-								dataRowStart = pivotTable.FyJR3dWFN - pivotTable.bft;
+								dataRowStart = pivotTable.DataFirstRow - pivotTable.FirstRow;
 								for (int row = dataRowStart; row < rowCount2; row++)
 								{
-									BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[row, groupColumn], groupBorderStyle, options, BorderFlags, cellTags[row, groupColumn]);
+									BorderWriter.LurKb2KQL(pivotTable.CellStyles[row, groupColumn], groupBorderStyle, options, BorderFlags, cellTags[row, groupColumn]);
 								}
 							}
 						}
@@ -419,7 +419,7 @@ namespace PivotStyling
 								options.D9FuotH03 = true;
 								// The index is used directly as a column number, so an index of 0
 								// or one past the column count would fall outside the cell grid.
-								BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[row, indexes[index] - 1], leftEdgeStyle, options, BorderFlags, cellTags[row, indexes[index] - 1]);
+								BorderWriter.LurKb2KQL(pivotTable.CellStyles[row, indexes[index] - 1], leftEdgeStyle, options, BorderFlags, cellTags[row, indexes[index] - 1]);
 							}
 						}
 					}
@@ -435,7 +435,7 @@ namespace PivotStyling
 		{
 			if (FeatureFlags.iew(0x4250))
 			{
-				Aspose.Cells.WorksheetCollection allSheets = pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+				Aspose.Cells.WorksheetCollection allSheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 				Aspose.Cells.Style wholeTableStyle = CellStyleFactory.CreateFourSideBorderStyle(allSheets);
 				ApplyWholeTableStyle(wholeTableStyle);
 				Aspose.Cells.Style pageFieldStyle = CellStyleFactory.CreateBottomBorderStyle(allSheets);
@@ -479,11 +479,11 @@ namespace PivotStyling
 				Aspose.Cells.Style columnSubtotalStyle = CellStyleFactory.CreateBoldStyle3(allSheets);
 				ApplyColumnSubtotals(columnSubtotalStyle, false);
 
-				int dataRowStart = pivotTable.FyJR3dWFN - pivotTable.bft;
+				int dataRowStart = pivotTable.DataFirstRow - pivotTable.FirstRow;
 
 				if (pivotTable.ColumnFields.Count >= 2)
 				{
-					int dataColumnStart = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98;
+					int dataColumnStart = pivotTable.DataFirstColumn - pivotTable.FirstColumn;
 					int column = dataColumnStart;
 					int groupEnd = dataColumnStart;
 
@@ -573,7 +573,7 @@ namespace PivotStyling
 									}
 									BorderOptions options = new BorderOptions();
 
-									BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[1, groupColumn], grayFillStyle, options, 3, cellTags[1, groupColumn]);
+									BorderWriter.LurKb2KQL(pivotTable.CellStyles[1, groupColumn], grayFillStyle, options, 3, cellTags[1, groupColumn]);
 
 									label = (string)columnLabels[groupColumn - dataColumnStart];
 
@@ -586,7 +586,7 @@ namespace PivotStyling
 										cellStyle = rightAlignedStyle;
 									}
 
-									dataRowStart = pivotTable.FyJR3dWFN - pivotTable.bft;
+									dataRowStart = pivotTable.DataFirstRow - pivotTable.FirstRow;
 									for (int row = dataRowStart; row < rowCount2; row++)
 									{
 										string rowLabel = (string)rowLabels[row - dataRowStart];
@@ -595,7 +595,7 @@ namespace PivotStyling
 										// in the first scheme.
 										if (rowLabel == null || (!(rowLabel == FeatureFlags.IUuZohKNx(378346)) && !(rowLabel == FeatureFlags.IUuZohKNx(378360))))
 										{
-											BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[row, groupColumn], cellStyle, options, 3, cellTags[row, groupColumn]);
+											BorderWriter.LurKb2KQL(pivotTable.CellStyles[row, groupColumn], cellStyle, options, 3, cellTags[row, groupColumn]);
 										}
 									}
 								}
@@ -636,7 +636,7 @@ namespace PivotStyling
 								BorderOptions options = new BorderOptions();
 
 								options.eOUN0yWc8 = true;
-								BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[row, column], leftBorderStyle, options, BorderFlags, cellTags[row, column]);
+								BorderWriter.LurKb2KQL(pivotTable.CellStyles[row, column], leftBorderStyle, options, BorderFlags, cellTags[row, column]);
 							}
 						}
 					}

@@ -19,15 +19,15 @@ namespace PivotStyling
 			{
 				if (options.method_16())
 				{
-					// A first index of 255 means "no range": one cell at (bft, bfu) is used.
+					// A first index of 255 means "no range": one cell at (FirstRow, LastColumn) is used.
 					// Otherwise the inclusive range SHJIextc9..bjsOixt0J is offset past the column
 					// fields.
 					if (options.SHJIextc9 == 255)
 					{
 						cells.Add(new int[]
 						{
-							this.pivotTable.bft,
-							this.pivotTable.bfu
+							this.pivotTable.FirstRow,
+							this.pivotTable.LastColumn
 						});
 					}
 					else
@@ -36,19 +36,19 @@ namespace PivotStyling
 						{
 							cells.Add(new int[]
 							{
-								this.pivotTable.bft,
-								this.pivotTable.EEfnrkVMu + this.pivotTable.ColumnFields.Count + i
+								this.pivotTable.FirstRow,
+								this.pivotTable.DataFirstColumn + this.pivotTable.ColumnFields.Count + i
 							});
 						}
 					}
 				}
 				else
 				{
-					for (int j = this.pivotTable.EEfnrkVMu + this.pivotTable.ColumnFields.Count; j <= this.pivotTable.bfu; j++)
+					for (int j = this.pivotTable.DataFirstColumn + this.pivotTable.ColumnFields.Count; j <= this.pivotTable.LastColumn; j++)
 					{
 						cells.Add(new int[]
 						{
-							this.pivotTable.bft,
+							this.pivotTable.FirstRow,
 							j
 						});
 					}
@@ -58,15 +58,15 @@ namespace PivotStyling
 			{
 				if (options.method_10() == 1)
 				{
-					// The cell is added only while the computed column stays left of EEfnrkVMu. An
+					// The cell is added only while the computed column stays left of DataFirstColumn. An
 					// out-of-range aENNXZB04 therefore adds nothing instead of spilling into the
 					// data columns.
-					if (this.pivotTable.BIAGdIB98 + options.aENNXZB04 < this.pivotTable.EEfnrkVMu)
+					if (this.pivotTable.FirstColumn + options.aENNXZB04 < this.pivotTable.DataFirstColumn)
 					{
 						cells.Add(new int[]
 						{
-							this.pivotTable.FyJR3dWFN - 1,
-							this.pivotTable.BIAGdIB98 + options.aENNXZB04
+							this.pivotTable.DataFirstRow - 1,
+							this.pivotTable.FirstColumn + options.aENNXZB04
 						});
 					}
 				}
@@ -74,19 +74,19 @@ namespace PivotStyling
 				{
 					cells.Add(new int[]
 					{
-						this.pivotTable.bft,
-						this.pivotTable.EEfnrkVMu + options.aENNXZB04
+						this.pivotTable.FirstRow,
+						this.pivotTable.DataFirstColumn + options.aENNXZB04
 					});
 				}
 				else if (options.method_10() == 4)
 				{
-					// Page rows sit above bft: one blank row, then PageFields.Count rows. For
-					// example, bft = 10 with 2 page fields and aENNXZB04 = 1 gives row 10 - 1 - 2
+					// Page rows sit above FirstRow: one blank row, then PageFields.Count rows. For
+					// example, FirstRow = 10 with 2 page fields and aENNXZB04 = 1 gives row 10 - 1 - 2
 					// + 1 = 8.
 					cells.Add(new int[]
 					{
-						this.pivotTable.bft - 1 - this.pivotTable.PageFields.Count + options.aENNXZB04,
-						this.pivotTable.BIAGdIB98
+						this.pivotTable.FirstRow - 1 - this.pivotTable.PageFields.Count + options.aENNXZB04,
+						this.pivotTable.FirstColumn
 					});
 				}
 			}
@@ -98,24 +98,24 @@ namespace PivotStyling
 					ArrayList rows = new ArrayList();
 					if (options.SHJIextc9 == 255)
 					{
-						columns.Add(this.pivotTable.EEfnrkVMu - 1);
+						columns.Add(this.pivotTable.DataFirstColumn - 1);
 					}
 					else
 					{
 						for (int k = (int)options.SHJIextc9; k <= (int)options.bjsOixt0J; k++)
 						{
-							columns.Add(this.pivotTable.BIAGdIB98 + k);
+							columns.Add(this.pivotTable.FirstColumn + k);
 						}
 					}
 					if (options.xIWS9n6xu == 255)
 					{
-						rows.Add(this.pivotTable.FyJR3dWFN - 2);
+						rows.Add(this.pivotTable.DataFirstRow - 2);
 					}
 					else
 					{
 						for (int l = (int)options.xIWS9n6xu; l <= (int)options.FV3KOagYu; l++)
 						{
-							rows.Add(this.pivotTable.bft + l);
+							rows.Add(this.pivotTable.FirstRow + l);
 						}
 					}
 					// The cells form a cross product of the chosen rows and columns, added row by
@@ -134,9 +134,9 @@ namespace PivotStyling
 				}
 				else
 				{
-					for (int i1 = this.pivotTable.bft; i1 <= this.pivotTable.FyJR3dWFN - 2; i1++)
+					for (int i1 = this.pivotTable.FirstRow; i1 <= this.pivotTable.DataFirstRow - 2; i1++)
 					{
-						for (int i2 = this.pivotTable.BIAGdIB98; i2 <= this.pivotTable.EEfnrkVMu - 1; i2++)
+						for (int i2 = this.pivotTable.FirstColumn; i2 <= this.pivotTable.DataFirstColumn - 1; i2++)
 						{
 							cells.Add(new int[]
 							{
@@ -149,13 +149,13 @@ namespace PivotStyling
 			}
 			else if (options.method_12() == 3)
 			{
-				// Page-field labels and values take two columns starting at BIAGdIB98, in the rows
-				// above bft.
+				// Page-field labels and values take two columns starting at FirstColumn, in the rows
+				// above FirstRow.
 				if (this.pivotTable.PageFields.Count > 0)
 				{
-					for (int i3 = this.pivotTable.bft - 1 - this.pivotTable.PageFields.Count; i3 < this.pivotTable.bft - 1; i3++)
+					for (int i3 = this.pivotTable.FirstRow - 1 - this.pivotTable.PageFields.Count; i3 < this.pivotTable.FirstRow - 1; i3++)
 					{
-						for (int i4 = this.pivotTable.BIAGdIB98; i4 <= this.pivotTable.BIAGdIB98 + 1; i4++)
+						for (int i4 = this.pivotTable.FirstColumn; i4 <= this.pivotTable.FirstColumn + 1; i4++)
 						{
 							cells.Add(new int[]
 							{
@@ -165,9 +165,9 @@ namespace PivotStyling
 						}
 					}
 				}
-				for (int i5 = this.pivotTable.bft; i5 <= this.pivotTable.guosdNuAg; i5++)
+				for (int i5 = this.pivotTable.FirstRow; i5 <= this.pivotTable.LastRow; i5++)
 				{
-					for (int i6 = this.pivotTable.BIAGdIB98; i6 <= this.pivotTable.bfu; i6++)
+					for (int i6 = this.pivotTable.FirstColumn; i6 <= this.pivotTable.LastColumn; i6++)
 					{
 						cells.Add(new int[]
 						{
@@ -211,11 +211,11 @@ namespace PivotStyling
 				}
 				else
 				{
-					for (int column = this.pivotTable.BIAGdIB98; column <= this.pivotTable.bfu; column++)
+					for (int column = this.pivotTable.FirstColumn; column <= this.pivotTable.LastColumn; column++)
 					{
 						cells.Add(new int[]
 						{
-							this.pivotTable.guosdNuAg,
+							this.pivotTable.LastRow,
 							column
 						});
 					}
@@ -233,12 +233,12 @@ namespace PivotStyling
 				}
 				else
 				{
-					for (int j = this.pivotTable.bft; j <= this.pivotTable.guosdNuAg; j++)
+					for (int j = this.pivotTable.FirstRow; j <= this.pivotTable.LastRow; j++)
 					{
 						cells.Add(new int[]
 						{
 							j,
-							this.pivotTable.bfu
+							this.pivotTable.LastColumn
 						});
 					}
 				}
@@ -277,8 +277,8 @@ namespace PivotStyling
 					{
 						cells.Add(new int[]
 						{
-							this.pivotTable.guosdNuAg - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[k],
-							this.pivotTable.bfu
+							this.pivotTable.LastRow - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[k],
+							this.pivotTable.LastColumn
 						});
 					}
 				}
@@ -296,8 +296,8 @@ namespace PivotStyling
 					{
 						cells.Add(new int[]
 						{
-							this.pivotTable.guosdNuAg,
-							this.pivotTable.bfu - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[n]
+							this.pivotTable.LastRow,
+							this.pivotTable.LastColumn - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[n]
 						});
 					}
 				}
@@ -305,8 +305,8 @@ namespace PivotStyling
 				{
 					cells.Add(new int[]
 					{
-						this.pivotTable.guosdNuAg,
-						this.pivotTable.bfu
+						this.pivotTable.LastRow,
+						this.pivotTable.LastColumn
 					});
 				}
 			}
@@ -319,13 +319,13 @@ namespace PivotStyling
 				ArrayList rowItems = new ArrayList();
 				ArrayList columnItems = new ArrayList();
 				ArrayList pageItems = new ArrayList();
-				// With no references, the whole block FyJR3dWFN..guosdNuAg by EEfnrkVMu..bfu is
+				// With no references, the whole block DataFirstRow..LastRow by DataFirstColumn..LastColumn is
 				// covered, not just the total line.
 				if (references.Count == 0)
 				{
-					for (int i2 = this.pivotTable.FyJR3dWFN; i2 <= this.pivotTable.guosdNuAg; i2++)
+					for (int i2 = this.pivotTable.DataFirstRow; i2 <= this.pivotTable.LastRow; i2++)
 					{
-						for (int j2 = this.pivotTable.EEfnrkVMu; j2 <= this.pivotTable.bfu; j2++)
+						for (int j2 = this.pivotTable.DataFirstColumn; j2 <= this.pivotTable.LastColumn; j2++)
 						{
 							cells.Add(new int[]
 							{
@@ -368,8 +368,8 @@ namespace PivotStyling
 							{
 								cells.Add(new int[]
 								{
-									this.pivotTable.guosdNuAg - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[n2],
-									this.pivotTable.EEfnrkVMu + (int)columnTargets[m2]
+									this.pivotTable.LastRow - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[n2],
+									this.pivotTable.DataFirstColumn + (int)columnTargets[m2]
 								});
 							}
 						}
@@ -380,8 +380,8 @@ namespace PivotStyling
 						{
 							cells.Add(new int[]
 							{
-								this.pivotTable.guosdNuAg,
-								this.pivotTable.EEfnrkVMu + (int)columnTargets[i3]
+								this.pivotTable.LastRow,
+								this.pivotTable.DataFirstColumn + (int)columnTargets[i3]
 							});
 						}
 					}
@@ -397,9 +397,9 @@ namespace PivotStyling
 				// With no references, its results go unused.
 				if (references.Count == 0)
 				{
-					for (int i4 = this.pivotTable.FyJR3dWFN; i4 <= this.pivotTable.guosdNuAg; i4++)
+					for (int i4 = this.pivotTable.DataFirstRow; i4 <= this.pivotTable.LastRow; i4++)
 					{
-						for (int j3 = this.pivotTable.EEfnrkVMu; j3 <= this.pivotTable.bfu; j3++)
+						for (int j3 = this.pivotTable.DataFirstColumn; j3 <= this.pivotTable.LastColumn; j3++)
 						{
 							cells.Add(new int[]
 							{
@@ -437,8 +437,8 @@ namespace PivotStyling
 							{
 								cells.Add(new int[]
 								{
-									this.pivotTable.FyJR3dWFN + (int)rowTargets[m3],
-									this.pivotTable.bfu - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[n3]
+									this.pivotTable.DataFirstRow + (int)rowTargets[m3],
+									this.pivotTable.LastColumn - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[n3]
 								});
 							}
 						}
@@ -449,8 +449,8 @@ namespace PivotStyling
 						{
 							cells.Add(new int[]
 							{
-								this.pivotTable.FyJR3dWFN + (int)rowTargets[i5],
-								this.pivotTable.bfu
+								this.pivotTable.DataFirstRow + (int)rowTargets[i5],
+								this.pivotTable.LastColumn
 							});
 						}
 					}
@@ -491,8 +491,8 @@ namespace PivotStyling
 							{
 								cells.Add(new int[]
 								{
-									this.pivotTable.guosdNuAg - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[k],
-									this.pivotTable.EEfnrkVMu - 1
+									this.pivotTable.LastRow - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[k],
+									this.pivotTable.DataFirstColumn - 1
 								});
 							}
 						}
@@ -500,14 +500,14 @@ namespace PivotStyling
 						{
 							cells.Add(new int[]
 							{
-								this.pivotTable.guosdNuAg,
-								this.pivotTable.EEfnrkVMu - 1
+								this.pivotTable.LastRow,
+								this.pivotTable.DataFirstColumn - 1
 							});
 						}
 					}
 					else
 					{
-						for (int l = this.pivotTable.BIAGdIB98 + (int)options.SHJIextc9; l <= this.pivotTable.BIAGdIB98 + (int)options.bjsOixt0J; l++)
+						for (int l = this.pivotTable.FirstColumn + (int)options.SHJIextc9; l <= this.pivotTable.FirstColumn + (int)options.bjsOixt0J; l++)
 						{
 							if (perDataField)
 							{
@@ -515,7 +515,7 @@ namespace PivotStyling
 								{
 									cells.Add(new int[]
 									{
-										this.pivotTable.guosdNuAg - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[m],
+										this.pivotTable.LastRow - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[m],
 										l
 									});
 								}
@@ -524,7 +524,7 @@ namespace PivotStyling
 							{
 								cells.Add(new int[]
 								{
-									this.pivotTable.guosdNuAg,
+									this.pivotTable.LastRow,
 									l
 								});
 							}
@@ -533,7 +533,7 @@ namespace PivotStyling
 				}
 				else
 				{
-					for (int i2 = 0; i2 <= this.pivotTable.EEfnrkVMu - 1 - this.pivotTable.BIAGdIB98; i2++)
+					for (int i2 = 0; i2 <= this.pivotTable.DataFirstColumn - 1 - this.pivotTable.FirstColumn; i2++)
 					{
 						if (perDataField)
 						{
@@ -541,8 +541,8 @@ namespace PivotStyling
 							{
 								cells.Add(new int[]
 								{
-									this.pivotTable.guosdNuAg - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[j2],
-									this.pivotTable.BIAGdIB98 + i2
+									this.pivotTable.LastRow - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[j2],
+									this.pivotTable.FirstColumn + i2
 								});
 							}
 						}
@@ -550,8 +550,8 @@ namespace PivotStyling
 						{
 							cells.Add(new int[]
 							{
-								this.pivotTable.guosdNuAg,
-								this.pivotTable.BIAGdIB98 + i2
+								this.pivotTable.LastRow,
+								this.pivotTable.FirstColumn + i2
 							});
 						}
 					}
@@ -577,12 +577,12 @@ namespace PivotStyling
 						}
 					}
 				}
-				// Row labels start one row below bft when row fields exist. With no row fields,
-				// they start at bft.
-				int firstRow = this.pivotTable.bft + 1;
+				// Row labels start one row below FirstRow when row fields exist. With no row fields,
+				// they start at FirstRow.
+				int firstRow = this.pivotTable.FirstRow + 1;
 				if (this.pivotTable.RowFields.Count == 0)
 				{
-					firstRow = this.pivotTable.bft;
+					firstRow = this.pivotTable.FirstRow;
 				}
 				if (options.method_16())
 				{
@@ -594,8 +594,8 @@ namespace PivotStyling
 							{
 								cells.Add(new int[]
 								{
-									this.pivotTable.FyJR3dWFN - 1,
-									this.pivotTable.bfu - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[m2]
+									this.pivotTable.DataFirstRow - 1,
+									this.pivotTable.LastColumn - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[m2]
 								});
 							}
 						}
@@ -603,8 +603,8 @@ namespace PivotStyling
 						{
 							cells.Add(new int[]
 							{
-								this.pivotTable.FyJR3dWFN - 1,
-								this.pivotTable.bfu
+								this.pivotTable.DataFirstRow - 1,
+								this.pivotTable.LastColumn
 							});
 						}
 					}
@@ -620,7 +620,7 @@ namespace PivotStyling
 									cells.Add(new int[]
 									{
 										n,
-										this.pivotTable.bfu - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[k]
+										this.pivotTable.LastColumn - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[k]
 									});
 								}
 							}
@@ -629,7 +629,7 @@ namespace PivotStyling
 								cells.Add(new int[]
 								{
 									n,
-									this.pivotTable.bfu
+									this.pivotTable.LastColumn
 								});
 							}
 						}
@@ -637,7 +637,7 @@ namespace PivotStyling
 				}
 				else
 				{
-					for (int i3 = firstRow; i3 <= this.pivotTable.FyJR3dWFN - 1; i3++)
+					for (int i3 = firstRow; i3 <= this.pivotTable.DataFirstRow - 1; i3++)
 					{
 						if (perDataField)
 						{
@@ -646,7 +646,7 @@ namespace PivotStyling
 								cells.Add(new int[]
 								{
 									i3,
-									this.pivotTable.bfu - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[j3]
+									this.pivotTable.LastColumn - this.pivotTable.DataFields.Count + 1 + (int)dataIndexes[j3]
 								});
 							}
 						}
@@ -655,7 +655,7 @@ namespace PivotStyling
 							cells.Add(new int[]
 							{
 								i3,
-								this.pivotTable.bfu
+								this.pivotTable.LastColumn
 							});
 						}
 					}
@@ -679,24 +679,24 @@ namespace PivotStyling
 					{
 						cells.Add(new int[]
 						{
-							this.pivotTable.FyJR3dWFN,
-							this.pivotTable.BIAGdIB98
+							this.pivotTable.DataFirstRow,
+							this.pivotTable.FirstColumn
 						});
 					}
 					else if (this.pivotTable.ColumnFields.Count == 0 && this.pivotTable.RowFields.Count > 0 && this.pivotTable.DataFields.Count == 1)
 					{
 						cells.Add(new int[]
 						{
-							this.pivotTable.bft,
-							this.pivotTable.EEfnrkVMu
+							this.pivotTable.FirstRow,
+							this.pivotTable.DataFirstColumn
 						});
 					}
 					else if (this.pivotTable.ColumnFields.Count == 0 && this.pivotTable.RowFields.Count == 0)
 					{
 						cells.Add(new int[]
 						{
-							this.pivotTable.bft,
-							this.pivotTable.BIAGdIB98
+							this.pivotTable.FirstRow,
+							this.pivotTable.FirstColumn
 						});
 					}
 				}
@@ -706,13 +706,13 @@ namespace PivotStyling
 				for (int i = 0; i < pageItems.Count; i++)
 				{
 					// Each page item maps to its page row through the field's Position. The value
-					// cell sits one column right of BIAGdIB98.
+					// cell sits one column right of FirstColumn.
 					int fieldIndex = ((VC475P5WsJFyvL9lgLK.PivotFieldItem)pageItems[i]).method_1();
 					int position = this.pivotTable.BaseFields[fieldIndex].Position;
 					cells.Add(new int[]
 					{
-						this.pivotTable.bft - 1 - this.pivotTable.PageFields.Count + position,
-						this.pivotTable.BIAGdIB98 + 1
+						this.pivotTable.FirstRow - 1 - this.pivotTable.PageFields.Count + position,
+						this.pivotTable.FirstColumn + 1
 					});
 				}
 			}
@@ -745,7 +745,7 @@ namespace PivotStyling
 					int columnOffset = this.je0NngXSl4(fieldPosition);
 					ArrayList columnOffsets = new ArrayList();
 					// Three layouts follow. Only the first fills a run of columns from the item's
-					// column to EEfnrkVMu - BIAGdIB98. The other two keep a single offset, unless
+					// column to DataFirstColumn - FirstColumn. The other two keep a single offset, unless
 					// the outline branch expands rows or columns from the options range.
 					if (((VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[rowItems.Count - 1]).ho7Z6qjDO() != 1 && !this.pivotTable.RowFields[fieldPosition].method_9())
 					{
@@ -753,7 +753,7 @@ namespace PivotStyling
 						{
 							if (options.SHJIextc9 == 255)
 							{
-								columnOffsets.Add(this.pivotTable.EEfnrkVMu - 1 - this.pivotTable.BIAGdIB98);
+								columnOffsets.Add(this.pivotTable.DataFirstColumn - 1 - this.pivotTable.FirstColumn);
 							}
 							else
 							{
@@ -765,7 +765,7 @@ namespace PivotStyling
 						}
 						else
 						{
-							for (int j = columnOffset; j < this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98; j++)
+							for (int j = columnOffset; j < this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn; j++)
 							{
 								columnOffsets.Add(j);
 							}
@@ -832,8 +832,8 @@ namespace PivotStyling
 						{
 							cells.Add(new int[]
 							{
-								this.pivotTable.FyJR3dWFN + (int)rowTargets[row],
-								this.pivotTable.BIAGdIB98 + (int)columnOffsets[column]
+								this.pivotTable.DataFirstRow + (int)rowTargets[row],
+								this.pivotTable.FirstColumn + (int)columnOffsets[column]
 							});
 						}
 					}
@@ -858,7 +858,7 @@ namespace PivotStyling
 						columnFieldPosition = this.pivotTable.BaseFields[(int)lastColumnFieldIndex].Position;
 					}
 					// The header row offset for a column item is its field position plus one,
-					// relative to bft.
+					// relative to FirstRow.
 					int rowOffset = columnFieldPosition + 1;
 					ArrayList rowOffsets = new ArrayList();
 					if (((VC475P5WsJFyvL9lgLK.PivotFieldItem)columnItems[columnItems.Count - 1]).ho7Z6qjDO() != 1)
@@ -867,7 +867,7 @@ namespace PivotStyling
 						{
 							if (options.xIWS9n6xu == 255)
 							{
-								rowOffsets.Add(this.pivotTable.FyJR3dWFN - 1 - this.pivotTable.bft);
+								rowOffsets.Add(this.pivotTable.DataFirstRow - 1 - this.pivotTable.FirstRow);
 							}
 							else
 							{
@@ -879,7 +879,7 @@ namespace PivotStyling
 						}
 						else
 						{
-							for (int offset = rowOffset; offset <= this.pivotTable.FyJR3dWFN - 1 - this.pivotTable.bft; offset++)
+							for (int offset = rowOffset; offset <= this.pivotTable.DataFirstRow - 1 - this.pivotTable.FirstRow; offset++)
 							{
 								rowOffsets.Add(offset);
 							}
@@ -921,8 +921,8 @@ namespace PivotStyling
 						{
 							cells.Add(new int[]
 							{
-								this.pivotTable.bft + (int)rowOffsets[row],
-								this.pivotTable.EEfnrkVMu + (int)columnTargets[column]
+								this.pivotTable.FirstRow + (int)rowOffsets[row],
+								this.pivotTable.DataFirstColumn + (int)columnTargets[column]
 							});
 						}
 					}
@@ -998,13 +998,13 @@ namespace PivotStyling
 			{
 				columnTargets = this.SelectSubtotalTargets(columnItems, Aspose.Cells.Pivot.PivotFieldType.Column, subtotal);
 			}
-			// If neither axis produced targets, every cell from FyJR3dWFN..guosdNuAg by
-			// EEfnrkVMu..bfu is added, and the method returns.
+			// If neither axis produced targets, every cell from DataFirstRow..LastRow by
+			// DataFirstColumn..LastColumn is added, and the method returns.
 			if (rowTargets == null && columnTargets == null)
 			{
-				for (int i = this.pivotTable.FyJR3dWFN; i <= this.pivotTable.guosdNuAg; i++)
+				for (int i = this.pivotTable.DataFirstRow; i <= this.pivotTable.LastRow; i++)
 				{
-					for (int j = this.pivotTable.EEfnrkVMu; j <= this.pivotTable.bfu; j++)
+					for (int j = this.pivotTable.DataFirstColumn; j <= this.pivotTable.LastColumn; j++)
 					{
 						cells.Add(new int[]
 						{
@@ -1050,8 +1050,8 @@ namespace PivotStyling
 					{
 						cells.Add(new int[]
 						{
-							this.pivotTable.FyJR3dWFN + (int)rowTargets[k],
-							this.pivotTable.EEfnrkVMu + (int)columnTargets[l]
+							this.pivotTable.DataFirstRow + (int)rowTargets[k],
+							this.pivotTable.DataFirstColumn + (int)columnTargets[l]
 						});
 					}
 				}

@@ -24,11 +24,11 @@ namespace PivotStyling
             if (Resources2.FeatureFlags.iew(0x428c)) return;
 
             // The header rows are 0 through this value, one above the first data row. With
-            // FyJR3dWFN = 5 and bft = 2, data starts at row 3 and the headers are rows 0 to 2.
-            int lastHeaderRow = pivotTable.FyJR3dWFN - 1 - pivotTable.bft;
-            // Data columns start here and header columns are 0 through one less. With EEfnrkVMu =
-            // 4 and BIAGdIB98 = 1, data begins at column 3.
-            int firstDataColumn = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98;
+            // DataFirstRow = 5 and FirstRow = 2, data starts at row 3 and the headers are rows 0 to 2.
+            int lastHeaderRow = pivotTable.DataFirstRow - 1 - pivotTable.FirstRow;
+            // Data columns start here and header columns are 0 through one less. With DataFirstColumn =
+            // 4 and FirstColumn = 1, data begins at column 3.
+            int firstDataColumn = pivotTable.DataFirstColumn - pivotTable.FirstColumn;
             for (int i = firstDataColumn; i < this.columnCount; i++)
             {
                 // columnLabels is indexed from the first data column, so it needs an entry for
@@ -49,7 +49,7 @@ namespace PivotStyling
                         this.hcbNeRm71H(aStyleFlag, j, 1, lastHeaderRow);
                         aStyleFlag.D9FuotH03 = true;
                         aStyleFlag.VQ78Bh96p = true;
-                        BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[j, i], style, aStyleFlag, BorderFlags, cellTags[j, i]);
+                        BorderWriter.LurKb2KQL(pivotTable.CellStyles[j, i], style, aStyleFlag, BorderFlags, cellTags[j, i]);
                     }
                 }
             }
@@ -59,8 +59,8 @@ namespace PivotStyling
         {
             if (Resources2.FeatureFlags.iew(0x4290)) return;
 
-            int lastHeaderColumn = pivotTable.EEfnrkVMu - 1 - pivotTable.BIAGdIB98;
-            int firstDataRow = pivotTable.FyJR3dWFN - pivotTable.bft;
+            int lastHeaderColumn = pivotTable.DataFirstColumn - 1 - pivotTable.FirstColumn;
+            int firstDataRow = pivotTable.DataFirstRow - pivotTable.FirstRow;
             for (int i = firstDataRow; i < this.rowCount2; i++)
             {
                 // rowLabels is offset by firstDataRow and must cover rows up to rowCount2 - 1.
@@ -75,7 +75,7 @@ namespace PivotStyling
                         this.ls4NmDAlsT(aStyleFlag, j, 0, lastHeaderColumn);
                         aStyleFlag.eOUN0yWc8 = true;
                         aStyleFlag.fARZG4afK = true;
-                        BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, 19, cellTags[i, j]);
+                        BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 19, cellTags[i, j]);
                     }
                 }
             }
@@ -85,8 +85,8 @@ namespace PivotStyling
         {
             if (Resources2.FeatureFlags.iew(0x4294)) return;
 
-            int lastHeaderColumn = pivotTable.EEfnrkVMu - 1 - pivotTable.BIAGdIB98;
-            int firstDataRow = pivotTable.FyJR3dWFN - pivotTable.bft;
+            int lastHeaderColumn = pivotTable.DataFirstColumn - 1 - pivotTable.FirstColumn;
+            int firstDataRow = pivotTable.DataFirstRow - pivotTable.FirstRow;
             for (int i = firstDataRow; i < this.rowCount2; i++)
             {
                 var label = (string)rowLabels[i - firstDataRow];
@@ -100,7 +100,7 @@ namespace PivotStyling
                         this.ls4NmDAlsT(aStyleFlag, j, 0, lastHeaderColumn);
                         aStyleFlag.eOUN0yWc8 = true;
                         aStyleFlag.fARZG4afK = true;
-                        BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, 19, cellTags[i, j]);
+                        BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 19, cellTags[i, j]);
                     }
                 }
             }
@@ -112,7 +112,7 @@ namespace PivotStyling
             // only if there is at least one column field.
             if (Resources2.FeatureFlags.iew(0x4298) && pivotTable.ColumnFields.Count > 0)
             {
-                int firstDataColumn = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98;
+                int firstDataColumn = pivotTable.DataFirstColumn - pivotTable.FirstColumn;
                 // Only the top row of the table is painted, across the data columns.
                 int headerRow = 0;
                 for (int i = firstDataColumn;  i < this.columnCount;  i++)
@@ -121,7 +121,7 @@ namespace PivotStyling
                     this.ls4NmDAlsT(aStyleFlag, i, firstDataColumn, this.columnCount - 1);
                     aStyleFlag.eOUN0yWc8 = true;
                     aStyleFlag.fARZG4afK = true;
-                    BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[headerRow, i], style, aStyleFlag, 22, cellTags[headerRow, i]);
+                    BorderWriter.LurKb2KQL(pivotTable.CellStyles[headerRow, i], style, aStyleFlag, 22, cellTags[headerRow, i]);
                 }
             }
         }
@@ -130,16 +130,16 @@ namespace PivotStyling
         {
             if (Resources2.FeatureFlags.iew(0x429c) && pivotTable.RowFields.Count > 0)
             {
-                int lastHeaderColumn = pivotTable.EEfnrkVMu - 1 - pivotTable.BIAGdIB98;
+                int lastHeaderColumn = pivotTable.DataFirstColumn - 1 - pivotTable.FirstColumn;
                 // The labels sit on the last header row, directly above the first data row.
-                int labelRow = pivotTable.FyJR3dWFN - 1 - pivotTable.bft;
+                int labelRow = pivotTable.DataFirstRow - 1 - pivotTable.FirstRow;
                 for (int i = 0;  i <= lastHeaderColumn;  i++)
                 {
                     BorderOptions aStyleFlag = new BorderOptions();
                     this.ls4NmDAlsT(aStyleFlag, i, 0, lastHeaderColumn);
                     aStyleFlag.eOUN0yWc8 = true;
                     aStyleFlag.fARZG4afK = true;
-                    BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[labelRow, i], style, aStyleFlag, 22, cellTags[labelRow, i]);
+                    BorderWriter.LurKb2KQL(pivotTable.CellStyles[labelRow, i], style, aStyleFlag, 22, cellTags[labelRow, i]);
                 }
             }
         }
@@ -154,7 +154,7 @@ namespace PivotStyling
 
             if (pivotTable.RowFields.Count > 1)
             {
-                var firstDataRow = pivotTable.FyJR3dWFN - pivotTable.bft;
+                var firstDataRow = pivotTable.DataFirstRow - pivotTable.FirstRow;
                 var lastRow = this.rowCount2 - 1;
                 // With ColumnGrand on, trailing rows are left out of the scan. On the Row branch
                 // that is DataFields.Count rows: with rowCount2 = 20 and 3 data fields, lastRow
@@ -192,10 +192,10 @@ namespace PivotStyling
                             // held a single position and the row offset is not in
                             // expandedRowIndices. In that case the span grows to the last header
                             // column.
-                            if (positions.Length == 1 && !expandedRowIndices.Contains(i - firstDataRow)) lastColumn = pivotTable.EEfnrkVMu - 1 - pivotTable.BIAGdIB98;
+                            if (positions.Length == 1 && !expandedRowIndices.Contains(i - firstDataRow)) lastColumn = pivotTable.DataFirstColumn - 1 - pivotTable.FirstColumn;
                             for (var j = firstColumn;  j <= lastColumn;  j++)
                             {
-                                BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, BorderFlags, cellTags[i, j]);
+                                BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, BorderFlags, cellTags[i, j]);
                             }
                         }
                     }
@@ -207,7 +207,7 @@ namespace PivotStyling
         {
             if (Resources2.FeatureFlags.iew(0x42a4))
             {
-                var firstDataColumn = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98;
+                var firstDataColumn = pivotTable.DataFirstColumn - pivotTable.FirstColumn;
                 var row = 0;
                 // The target row is the column-field count, so with no column fields row 0 is
                 // used.
@@ -220,7 +220,7 @@ namespace PivotStyling
                     if (label == null || (!label.StartsWith(Resources2.FeatureFlags.IUuZohKNx(0x5cc08)) && !label.StartsWith(Resources2.FeatureFlags.IUuZohKNx(0x5cc28))))
                     {
                         BorderOptions aStyleFlag = new BorderOptions();
-                        BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[row, i], style, aStyleFlag, 24, cellTags[row, i]);
+                        BorderWriter.LurKb2KQL(pivotTable.CellStyles[row, i], style, aStyleFlag, 24, cellTags[row, i]);
                     }
                 }
             }
@@ -243,7 +243,7 @@ namespace PivotStyling
                         var aStyleFlag = new BorderOptions();
                         hcbNeRm71H(aStyleFlag, i, 0, pivotTable.PageFields.Count - 1);
                         ls4NmDAlsT(aStyleFlag, j, 0, 1);
-                        BorderWriter.LurKb2KQL(pivotTable.X7bNfIkO9S[i, j], style, aStyleFlag, 0, cellValueMap[i, j]);
+                        BorderWriter.LurKb2KQL(pivotTable.PageFieldStyles[i, j], style, aStyleFlag, 0, cellValueMap[i, j]);
                     }
                 }
             }
@@ -254,7 +254,7 @@ namespace PivotStyling
                     BorderOptions aStyleFlag = new BorderOptions();
                     this.hcbNeRm71H(aStyleFlag, i, 0, this.rowCount2 - 1);
                     this.ls4NmDAlsT(aStyleFlag, j, 0, this.columnCount - 1);
-                    BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, 0, cellTags[i, j]);
+                    BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 0, cellTags[i, j]);
                 }
             }
         }
@@ -273,7 +273,7 @@ namespace PivotStyling
                     hcbNeRm71H(aStyleFlag, i, 0, pivotTable.PageFields.Count - 1);
                     // Column 0 of each page field row is the name cell; ApplyPageFieldValueStyle
                     // paints column 1.
-                    BorderWriter.LurKb2KQL(pivotTable.X7bNfIkO9S[i, 0], style, aStyleFlag, 1, cellValueMap[i, 0]);
+                    BorderWriter.LurKb2KQL(pivotTable.PageFieldStyles[i, 0], style, aStyleFlag, 1, cellValueMap[i, 0]);
                 }
             }
         }
@@ -289,7 +289,7 @@ namespace PivotStyling
                     aStyleFlag.D9FuotH03 = true;
                     aStyleFlag.VQ78Bh96p = true;
                     hcbNeRm71H(aStyleFlag, i, 0, pivotTable.PageFields.Count - 1);
-                    BorderWriter.LurKb2KQL(pivotTable.X7bNfIkO9S[i, 1], style, aStyleFlag, 2, cellValueMap[i, 1]);
+                    BorderWriter.LurKb2KQL(pivotTable.PageFieldStyles[i, 1], style, aStyleFlag, 2, cellValueMap[i, 1]);
                 }
             }
         }
@@ -300,8 +300,8 @@ namespace PivotStyling
             if (Resources2.FeatureFlags.iew(0x42b4) && pivotTable.ShowPivotStyleColumnStripes)
             {
                 int stripePeriod = firstRowStripSize + secondRowStripSize;
-                int firstDataColumn = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98;
-                int firstDataRow = pivotTable.FyJR3dWFN - pivotTable.bft;
+                int firstDataColumn = pivotTable.DataFirstColumn - pivotTable.FirstColumn;
+                int firstDataRow = pivotTable.DataFirstRow - pivotTable.FirstRow;
                 for (int i = firstDataColumn;  i < this.columnCount;  i++)
                 {
                     // The offset from the first data column is taken modulo the combined stripe
@@ -319,7 +319,7 @@ namespace PivotStyling
                         for (int j = firstDataRow;  j < this.rowCount2;  j++)
                         {
                             this.hcbNeRm71H(aStyleFlag, j, firstDataRow, this.rowCount2 - 1);
-                            BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[j, i], styleFirstRow, aStyleFlag, 3, cellTags[j, i]);
+                            BorderWriter.LurKb2KQL(pivotTable.CellStyles[j, i], styleFirstRow, aStyleFlag, 3, cellTags[j, i]);
                         }
                     }
                     // This is negative whenever the first stripe matched, so at most one of the
@@ -332,7 +332,7 @@ namespace PivotStyling
                         for (int k = firstDataRow;  k < this.rowCount2;  k++)
                         {
                             this.hcbNeRm71H(aStyleFlag, k, firstDataRow, this.rowCount2 - 1);
-                            BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[k, i], styleSecondRow, aStyleFlag, 4, cellTags[k, i]);
+                            BorderWriter.LurKb2KQL(pivotTable.CellStyles[k, i], styleSecondRow, aStyleFlag, 4, cellTags[k, i]);
                         }
                     }
                 }
@@ -345,7 +345,7 @@ namespace PivotStyling
             {
                 int stripePeriod = firstColumnStripSize + secondColumnStripSize;
                 int firstColumn = 0;
-                int firstDataRow = pivotTable.FyJR3dWFN - pivotTable.bft;
+                int firstDataRow = pivotTable.DataFirstRow - pivotTable.FirstRow;
                 for (int i = firstDataRow;  i < this.rowCount2;  i++)
                 {
                     // The same period rule as the column stripes applies, counted from the first
@@ -361,7 +361,7 @@ namespace PivotStyling
                         for (int j = firstColumn;  j < this.columnCount;  j++)
                         {
                             this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
-                            BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], styleFirstColumn, aStyleFlag, 5, cellTags[i, j]);
+                            BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], styleFirstColumn, aStyleFlag, 5, cellTags[i, j]);
                         }
                     }
                     int secondIndex = firstIndex - firstColumnStripSize;
@@ -372,7 +372,7 @@ namespace PivotStyling
                         for (int k = firstColumn;  k < this.columnCount;  k++)
                         {
                             this.ls4NmDAlsT(aStyleFlag, k, firstColumn, this.columnCount - 1);
-                            BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, k], styleSecondColumn, aStyleFlag, 6, cellTags[i, k]);
+                            BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, k], styleSecondColumn, aStyleFlag, 6, cellTags[i, k]);
                         }
                     }
                 }
@@ -387,7 +387,7 @@ namespace PivotStyling
             // when at least one row or column field exists.
             if (pivotTable.ShowPivotStyleRowHeader && (pivotTable.RowFields.Count > 0 || pivotTable.ColumnFields.Count > 0))
             {
-                int lastHeaderColumn = pivotTable.EEfnrkVMu - 1 - pivotTable.BIAGdIB98;
+                int lastHeaderColumn = pivotTable.DataFirstColumn - 1 - pivotTable.FirstColumn;
                 for (int i = 0;  i < this.rowCount2;  i++)
                 {
                     for (int j = 0;  j <= lastHeaderColumn;  j++)
@@ -395,7 +395,7 @@ namespace PivotStyling
                         var aStyleFlag = new BorderOptions();
                         this.hcbNeRm71H(aStyleFlag, i, 0, this.rowCount2 - 1);
                         this.ls4NmDAlsT(aStyleFlag, j, 0, lastHeaderColumn);
-                        BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, 8, cellTags[i, j]);
+                        BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 8, cellTags[i, j]);
                     }
                 }
             }
@@ -407,7 +407,7 @@ namespace PivotStyling
             // ApplyCornerStyles paints.
             if (Resources2.FeatureFlags.iew(0x42c0) && pivotTable.ShowPivotStyleColumnHeader)
             {
-                int lastHeaderRow = pivotTable.FyJR3dWFN - 1 - pivotTable.bft;
+                int lastHeaderRow = pivotTable.DataFirstRow - 1 - pivotTable.FirstRow;
                 for (int i = 0;  i <= lastHeaderRow;  i++)
                 {
                     for (int j = 0;  j < this.columnCount;  j++)
@@ -415,7 +415,7 @@ namespace PivotStyling
                         var aStyleFlag = new BorderOptions();
                         hcbNeRm71H(aStyleFlag, i, 0, lastHeaderRow);
                         ls4NmDAlsT(aStyleFlag, j, 0, this.columnCount - 1);
-                        BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, 9, cellTags[i, j]);
+                        BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 9, cellTags[i, j]);
                     }
                 }
             }
@@ -426,9 +426,9 @@ namespace PivotStyling
             if (Resources2.FeatureFlags.iew(0x42c4) && pivotTable.ShowPivotStyleRowHeader && pivotTable.ShowPivotStyleColumnHeader && pivotTable.ColumnFields.Count > 0)
             {
                 // The corner stops one row above the last header row, so the label row is left
-                // out. With FyJR3dWFN = 5 and bft = 2, corner rows are 0 and 1.
-                int lastCornerRow = pivotTable.FyJR3dWFN - 2 - pivotTable.bft;
-                int lastCornerColumn = pivotTable.EEfnrkVMu - 1 - pivotTable.BIAGdIB98;
+                // out. With DataFirstRow = 5 and FirstRow = 2, corner rows are 0 and 1.
+                int lastCornerRow = pivotTable.DataFirstRow - 2 - pivotTable.FirstRow;
+                int lastCornerColumn = pivotTable.DataFirstColumn - 1 - pivotTable.FirstColumn;
                 for (int i = 0;  i <= lastCornerRow;  i++)
                 {
                     for (int j = 0;  j <= lastCornerColumn;  j++)
@@ -436,7 +436,7 @@ namespace PivotStyling
                         var aStyleFlag = new BorderOptions();
                         hcbNeRm71H(aStyleFlag, i, 0, lastCornerRow);
                         ls4NmDAlsT(aStyleFlag, j, 0, lastCornerColumn);
-                        BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, 11, cellTags[i, j]);
+                        BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 11, cellTags[i, j]);
                     }
                 }
             }
@@ -447,7 +447,7 @@ namespace PivotStyling
             // This needs more than one column field; with a single field no column is visited.
             if (Resources2.FeatureFlags.iew(0x42c8) && (pivotTable.ColumnFields.Count > 1))
             {
-                int firstDataColumn = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98;
+                int firstDataColumn = pivotTable.DataFirstColumn - pivotTable.FirstColumn;
                 for (int i = firstDataColumn;  i < this.columnCount;  i++)
                 {
                     string label = (string)columnLabels[i - firstDataColumn];
@@ -473,7 +473,7 @@ namespace PivotStyling
                                 this.hcbNeRm71H(aStyleFlag, j, level, this.rowCount2 - 1);
                                 aStyleFlag.D9FuotH03 = true;
                                 aStyleFlag.VQ78Bh96p = true;
-                                BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[j, i], style, aStyleFlag, elementType, cellTags[j, i]);
+                                BorderWriter.LurKb2KQL(pivotTable.CellStyles[j, i], style, aStyleFlag, elementType, cellTags[j, i]);
                             }
                         }
                     }
@@ -538,7 +538,7 @@ namespace PivotStyling
 
             if (pivotTable.RowFields.Count > 1)
             {
-                int firstDataRow = pivotTable.FyJR3dWFN - pivotTable.bft;
+                int firstDataRow = pivotTable.DataFirstRow - pivotTable.FirstRow;
                 for (int i = firstDataRow;  i < this.rowCount2;  i++)
                 {
                     string label = (string)rowLabels[i - firstDataRow];
@@ -553,7 +553,7 @@ namespace PivotStyling
                             this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
                             aStyleFlag.eOUN0yWc8 = true;
                             aStyleFlag.fARZG4afK = true;
-                            BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, 18, cellTags[i, j]);
+                            BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 18, cellTags[i, j]);
                         }
                     }
                 }
@@ -566,7 +566,7 @@ namespace PivotStyling
 
             if (pivotTable.RowFields.Count > 1)
             {
-                int firstDataRow = pivotTable.FyJR3dWFN - pivotTable.bft;
+                int firstDataRow = pivotTable.DataFirstRow - pivotTable.FirstRow;
                 for (int i = firstDataRow;  i < this.rowCount2;  i++)
                 {
                     string label = (string)rowLabels[i - firstDataRow];
@@ -590,7 +590,7 @@ namespace PivotStyling
                                 this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
                                 aStyleFlag.eOUN0yWc8 = true;
                                 aStyleFlag.fARZG4afK = true;
-                                BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, elementType, cellTags[i, j]);
+                                BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, elementType, cellTags[i, j]);
                             }
                         }
                     }
@@ -603,7 +603,7 @@ namespace PivotStyling
             // This runs only when the flag is set and more than one row field exists.
             if (Resources2.FeatureFlags.iew(0x42d8) && pivotTable.RowFields.Count > 1)
             {
-                int firstDataRow = pivotTable.FyJR3dWFN - pivotTable.bft;
+                int firstDataRow = pivotTable.DataFirstRow - pivotTable.FirstRow;
                 for (int i = firstDataRow;  i < this.rowCount2;  i++)
                 {
                     string label = (string)rowLabels[i - firstDataRow];
@@ -620,14 +620,14 @@ namespace PivotStyling
                             int firstColumn = je0NngXSl4(level - 1);
                             // Painting stays within the header columns, so the data cells of the
                             // subtotal row are untouched.
-                            int lastHeaderColumn = pivotTable.EEfnrkVMu - 1 - pivotTable.BIAGdIB98;
+                            int lastHeaderColumn = pivotTable.DataFirstColumn - 1 - pivotTable.FirstColumn;
                             for (int j = firstColumn;  j <= lastHeaderColumn;  j++)
                             {
                                 var aStyleFlag = new BorderOptions();
                                 this.ls4NmDAlsT(aStyleFlag, j, firstColumn, lastHeaderColumn);
                                 aStyleFlag.eOUN0yWc8 = true;
                                 aStyleFlag.fARZG4afK = true;
-                                BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, elementType, cellTags[i, j]);
+                                BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, elementType, cellTags[i, j]);
                             }
                         }
                     }
@@ -639,7 +639,7 @@ namespace PivotStyling
         {
             if (Resources2.FeatureFlags.iew(0x42dc) && pivotTable.RowFields.Count > 1)
             {
-                int firstDataRow = pivotTable.FyJR3dWFN - pivotTable.bft;
+                int firstDataRow = pivotTable.DataFirstRow - pivotTable.FirstRow;
                 for (int i = firstDataRow;  i < this.rowCount2;  i++)
                 {
                     string label = (string)rowLabels[i - firstDataRow];
@@ -667,7 +667,7 @@ namespace PivotStyling
                                     this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
                                     aStyleFlag.eOUN0yWc8 = true;
                                     aStyleFlag.fARZG4afK = true;
-                                    BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, elementType, cellTags[i, j]);
+                                    BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, elementType, cellTags[i, j]);
                                 }
                             }
                         }
@@ -884,7 +884,7 @@ namespace PivotStyling
         void e8wNrJH3RL(Style style)
         {
             int firstRow = this.rowCount2 - GrandTotalRowCount();
-            if (style == null || firstRow >= this.rowCount2 || firstRow < pivotTable.FyJR3dWFN - pivotTable.bft)
+            if (style == null || firstRow >= this.rowCount2 || firstRow < pivotTable.DataFirstRow - pivotTable.FirstRow)
                 return;
             for (int i = firstRow; i < this.rowCount2; i++)
             {
@@ -893,7 +893,7 @@ namespace PivotStyling
                     BorderOptions aStyleFlag = new BorderOptions();
                     this.hcbNeRm71H(aStyleFlag, i, firstRow, this.rowCount2 - 1);
                     this.ls4NmDAlsT(aStyleFlag, j, 0, this.columnCount - 1);
-                    BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, (int)TableStyleElementType.GrandTotalRow, cellTags[i, j]);
+                    BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, (int)TableStyleElementType.GrandTotalRow, cellTags[i, j]);
                 }
             }
         }
@@ -905,7 +905,7 @@ namespace PivotStyling
         void egq(Style style)
         {
             int firstColumn = this.columnCount - GrandTotalColumnCount();
-            if (style == null || firstColumn >= this.columnCount || firstColumn < pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98)
+            if (style == null || firstColumn >= this.columnCount || firstColumn < pivotTable.DataFirstColumn - pivotTable.FirstColumn)
                 return;
             for (int i = 0; i < this.rowCount2; i++)
             {
@@ -914,7 +914,7 @@ namespace PivotStyling
                     BorderOptions aStyleFlag = new BorderOptions();
                     this.hcbNeRm71H(aStyleFlag, i, 0, this.rowCount2 - 1);
                     this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
-                    BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, (int)TableStyleElementType.GrandTotalColumn, cellTags[i, j]);
+                    BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, (int)TableStyleElementType.GrandTotalColumn, cellTags[i, j]);
                 }
             }
         }
@@ -926,8 +926,8 @@ namespace PivotStyling
         void LGcNqsutiT(Style style)
         {
             int firstColumn = this.columnCount - GrandTotalColumnCount();
-            int lastHeaderRow = pivotTable.FyJR3dWFN - 1 - pivotTable.bft;
-            if (style == null || firstColumn >= this.columnCount || firstColumn < pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98)
+            int lastHeaderRow = pivotTable.DataFirstRow - 1 - pivotTable.FirstRow;
+            if (style == null || firstColumn >= this.columnCount || firstColumn < pivotTable.DataFirstColumn - pivotTable.FirstColumn)
                 return;
             for (int i = 0; i <= lastHeaderRow; i++)
             {
@@ -936,7 +936,7 @@ namespace PivotStyling
                     BorderOptions aStyleFlag = new BorderOptions();
                     this.hcbNeRm71H(aStyleFlag, i, 0, lastHeaderRow);
                     this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
-                    BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], style, aStyleFlag, (int)TableStyleElementType.LastHeaderCell, cellTags[i, j]);
+                    BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, (int)TableStyleElementType.LastHeaderCell, cellTags[i, j]);
                 }
             }
         }
@@ -967,7 +967,7 @@ namespace PivotStyling
         {
             if (rule == null || rule.bku95D15i < 0)
                 return;
-            CellStyles.StyleCollection styles = pivotTable.AMHDZhbNs.UGJM5589e.method_2().method_56();
+            CellStyles.StyleCollection styles = pivotTable.Parent.UGJM5589e.method_2().method_56();
             if (styles == null || rule.bku95D15i >= styles.Count)
                 return;
             Style style = styles[rule.bku95D15i];

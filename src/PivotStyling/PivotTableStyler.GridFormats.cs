@@ -22,7 +22,7 @@ namespace PivotStyling
 
 			// Every style is created against this workbook's worksheet collection, so all styles
 			// in this method belong to the workbook that holds the pivot table.
-			WorksheetCollection sheets = this.pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection sheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 
 			Style s0 = CellStyleFactory.CreateGridBorderStyle(sheets);
 			ApplyPageFieldStyle(s0);
@@ -51,7 +51,7 @@ namespace PivotStyling
 			// The first data column index is the difference of these two members; the loop below
 			// walks from there to columnCount, and columnLabels is indexed relative to it, so i ==
 			// j reads columnLabels[0].
-			int j = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+			int j = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
 			int num6 = 0;
 			// With at least one column field the header row to style is row 1 instead of row 0.
 			if (this.pivotTable.ColumnFields.Count > 0)
@@ -85,7 +85,7 @@ namespace PivotStyling
                     PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                     // The cell and its tag are addressed with the same [row, column] pair; both
                     // arrays must be at least num6 + 1 rows by columnCount columns.
-                    PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[num6, i], s1, options, 22, this.cellTags[num6, i]);
+                    PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[num6, i], s1, options, 22, this.cellTags[num6, i]);
                 }
 			}
 
@@ -105,8 +105,8 @@ namespace PivotStyling
 			// row just above the first data row.
 			if (this.pivotTable.RowFields.Count > 1)
 			{
-				j = this.pivotTable.EEfnrkVMu - 1 - this.pivotTable.BIAGdIB98;
-				num6 = this.pivotTable.FyJR3dWFN - this.pivotTable.bft - 1;
+				j = this.pivotTable.DataFirstColumn - 1 - this.pivotTable.FirstColumn;
+				num6 = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow - 1;
 				Style s5 = CellStyleFactory.CreateRightBorderStyle2(sheets);
 				for (int i = j; i < this.columnCount; i++)
 				{
@@ -114,7 +114,7 @@ namespace PivotStyling
 					// Setting this option changes how BorderWriter merges the border into the
 					// cell; the other passes leave it at its default.
 					options.fARZG4afK = true;
-					PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[num6, i], s5, options, 22, this.cellTags[num6, i]);
+					PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[num6, i], s5, options, 22, this.cellTags[num6, i]);
 				}
 			}
 
@@ -132,8 +132,8 @@ namespace PivotStyling
 
 			// num9 and j mark the top-left data cell, and the thin box style is applied from
 			// there.
-			j = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
-			int num9 = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
+			j = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
+			int num9 = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
 			Style s11 = CellStyleFactory.CreateCellBorderStyle(sheets, CellBorderType.Thin);
 			Style s12 = CellStyleFactory.CreateCellBorderStyle(sheets, CellBorderType.Medium);
 			Style s13 = CellStyleFactory.CreateCellBorderStyle(sheets, CellBorderType.Thick);
@@ -179,7 +179,7 @@ namespace PivotStyling
 			if (Resources2.FeatureFlags.iew(16984))
 				return;
 
-			WorksheetCollection sheets = this.pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection sheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 
 			Style s0 = CellStyleFactory.CreateGrayBorderStyle(sheets);
 			ApplyWholeTableStyle(s0);
@@ -204,14 +204,14 @@ namespace PivotStyling
 
 			// Unlike the data-area style set, every column header cell from j on gets the olive
 			// style, whatever its label.
-			int j = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+			int j = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
 			int num6 = 0;
 			if (this.pivotTable.ColumnFields.Count > 0)
 				num6 = 1;
 			for (int i = j; i < this.columnCount; i++)
 			{
 				PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-				PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[num6, i], s1, options, 22, this.cellTags[num6, i]);
+				PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[num6, i], s1, options, 22, this.cellTags[num6, i]);
 			}
 
 			s1 = CellStyleFactory.BlackTopBottomStyle(sheets);
@@ -255,7 +255,7 @@ namespace PivotStyling
 			{
 				Style s12 = CellStyleFactory.DarkRedTopStyle(sheets);
 				Style s13 = CellStyleFactory.PlainTopBorderStyle(sheets);
-				j = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+				j = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
 				for (int i = j; i < this.columnCount; i++)
 				{
 					var ttl = (string)this.columnLabels[(i - j)];
@@ -286,7 +286,7 @@ namespace PivotStyling
 			if (Resources2.FeatureFlags.iew(16988))
 				return;
 
-			WorksheetCollection sheets = this.pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection sheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 
 			Style s0 = CellStyleFactory.ConditionalBlackBorderStyle(sheets);
 			ApplyPageFieldStyle(s0);
@@ -306,7 +306,7 @@ namespace PivotStyling
             if (this.pivotTable.ColumnFields.Count >= 2)
             {
                 Style s2 = CellStyleFactory.SilverFillStyle(sheets);
-                int k = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98;
+                int k = pivotTable.DataFirstColumn - pivotTable.FirstColumn;
                 int j = 1;
                 for (int i = k; i < columnCount; i++)
                 {
@@ -314,7 +314,7 @@ namespace PivotStyling
                     if (ttl == null || (ttl != Resources2.FeatureFlags.IUuZohKNx(378772) && ttl != Resources2.FeatureFlags.IUuZohKNx(378806)))
                     {
                         PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                        PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[j, i], s2, options, 22, this.cellTags[j, i]);
+                        PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[j, i], s2, options, 22, this.cellTags[j, i]);
                     }
                 }
             }
@@ -357,11 +357,11 @@ namespace PivotStyling
 			// Draws a thin top border over the first data row at column 0, only when there is more
 			// than one row field.
 			if (this.pivotTable.RowFields.Count > 1)
-				ApplyCellStyle(s3, this.pivotTable.FyJR3dWFN - this.pivotTable.bft, 0, true);
+				ApplyCellStyle(s3, this.pivotTable.DataFirstRow - this.pivotTable.FirstRow, 0, true);
 
 			if (this.pivotTable.ColumnFields.Count > 1)
 			{
-				int j = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+				int j = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
 				for (int i = j; i < this.columnCount; i++)
 				{
 					var ttl = (string)this.columnLabels[(i - j)];
@@ -394,7 +394,7 @@ namespace PivotStyling
 			// For each row label whose parsed list starts with 1 and ends with the number of row
 			// fields, this draws a top edge on the last row-label column. With three row fields, a
 			// list of 1+2+3 qualifies and 1+2 does not.
-			int c = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
+			int c = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
 			for (int i = c; i < this.rowCount2; i++)
 			{
 				var sFlds = (string)this.rowLabels[(i - c)];
@@ -408,10 +408,10 @@ namespace PivotStyling
                             if (pti[pti.Length-1] == this.pivotTable.RowFields.Count)
                             {
                                 Style s11 = CellStyleFactory.BlackTopEdgeStyle(sheets);
-                                var j = this.pivotTable.EEfnrkVMu - 1 - pivotTable.BIAGdIB98;
+                                var j = this.pivotTable.DataFirstColumn - 1 - pivotTable.FirstColumn;
                                 PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                                 options.D9FuotH03 = true;
-                                PivotTableBorders.BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], s11, options, BorderFlags, cellTags[i, j]);
+                                PivotTableBorders.BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], s11, options, BorderFlags, cellTags[i, j]);
                             }
 				}
 			}
@@ -422,8 +422,8 @@ namespace PivotStyling
 			if (pivotTable.RowFields.Count > 2)
             if (pivotTable.ColumnFields.Count > 2)
             {
-                c = pivotTable.FyJR3dWFN - pivotTable.bft;
-                int p = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98;
+                c = pivotTable.DataFirstRow - pivotTable.FirstRow;
+                int p = pivotTable.DataFirstColumn - pivotTable.FirstColumn;
 
                 Style s12 = CellStyleFactory.BlackTopRowStyle(sheets);
                 for (int i = c; i < rowCount2; i++)
@@ -445,7 +445,7 @@ namespace PivotStyling
                                 {
                                     PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                                     options.D9FuotH03 = true;
-                                    PivotTableBorders.BorderWriter.LurKb2KQL(pivotTable.tiWN9ZjGOc[i, j], s12, options, PivotTableStyler.BorderFlags, cellTags[i, j]);
+                                    PivotTableBorders.BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], s12, options, PivotTableStyler.BorderFlags, cellTags[i, j]);
                                 }
                             }
                         }
@@ -463,14 +463,14 @@ namespace PivotStyling
             if (Resources2.FeatureFlags.iew(16992))
                 return;
 
-            WorksheetCollection sheets = this.pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+            WorksheetCollection sheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 
             Style s0 = CellStyleFactory.BlackFourBorderStyle(sheets);
             ApplyPageFieldStyle(s0);
             ApplyPageFieldValueStyle(s0);
 
-            int c = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
-            int j = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+            int c = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
+            int j = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
             Style s1 = CellStyleFactory.CreateTopBlackBorderStyle(sheets);
             // The same top border goes both on the first data cell and on column 0 of that row, so
             // the line spans the row labels too.
@@ -533,7 +533,7 @@ namespace PivotStyling
                 Style s6 = CellStyleFactory.CreateTopRedBorderAltStyle(sheets);
                 Style s8 = CellStyleFactory.CreateTopRedBorderOnlyStyle(sheets);
 
-                c = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
+                c = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
 
                 // Each parsed list marks which column-field levels end at this column. The second
                 // entry is read when there are three or more column fields, with no length check,
@@ -541,7 +541,7 @@ namespace PivotStyling
                 // list has one, when there are four or more.
                 if (this.pivotTable.ColumnFields.Count > 1)
                 {
-                    j = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+                    j = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
                     for (int i = j; i < this.columnCount; i++)
                     {
                         var ttl = (string)this.columnLabels[(i - j)];
@@ -558,7 +558,7 @@ namespace PivotStyling
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                             options.D9FuotH03 = true;
-                                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, i], s6, options, BorderFlags, this.cellTags[2, i]);
+                                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[2, i], s6, options, BorderFlags, this.cellTags[2, i]);
                         }
 
                         if (this.pivotTable.ColumnFields.Count >= 4)
@@ -566,7 +566,7 @@ namespace PivotStyling
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                             options.D9FuotH03 = true;
-                                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[3, i], s8, options, BorderFlags, this.cellTags[3, i]);
+                                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[3, i], s8, options, BorderFlags, this.cellTags[3, i]);
                         }
 
                         // A list starting with 2 draws on header row 2 and also on the first data
@@ -577,7 +577,7 @@ namespace PivotStyling
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                             options.D9FuotH03 = true;
-                            PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[2, i], s6, options, BorderFlags, this.cellTags[2, i]);
+                            PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[2, i], s6, options, BorderFlags, this.cellTags[2, i]);
                             ApplyCellStyle(s6, c, i, true);
                         }
 
@@ -586,7 +586,7 @@ namespace PivotStyling
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                             options.D9FuotH03 = true;
-                            PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[3, i], s8, options, BorderFlags, this.cellTags[3, i]);
+                            PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[3, i], s8, options, BorderFlags, this.cellTags[3, i]);
                             ApplyCellStyle(s8, c, i, true);
                         }
                         }

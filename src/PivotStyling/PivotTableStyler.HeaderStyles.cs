@@ -60,7 +60,7 @@ namespace PivotStyling
       {
         // First column of the column-header area. Each label in columnLabels is read at an offset
         // from this column, so index i maps to label i - num1.
-        int num1 = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+        int num1 = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
         Aspose.Cells.Style style = (Aspose.Cells.Style) null;
         for (int i = num1; i < this.columnCount; ++i)
         {
@@ -86,20 +86,20 @@ namespace PivotStyling
             if (style != null)
             {
               int startRow = rowOrColIndex;
-              int endRow = this.pivotTable.FyJR3dWFN - 1 - this.pivotTable.bft;
+              int endRow = this.pivotTable.DataFirstRow - 1 - this.pivotTable.FirstRow;
               for (int firstRow = startRow; firstRow <= endRow; ++firstRow)
               {
                 PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                 this.hcbNeRm71H(options, firstRow, startRow, endRow);
                 options.D9FuotH03 = true;
                 options.VQ78Bh96p = true;
-                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[firstRow, i], style, options, num2, this.cellTags[firstRow, i]);
+                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[firstRow, i], style, options, num2, this.cellTags[firstRow, i]);
               }
             }
           }
         }
         int startRow1 = 1;
-        int endRow1 = this.pivotTable.FyJR3dWFN - 1 - this.pivotTable.bft;
+        int endRow1 = this.pivotTable.DataFirstRow - 1 - this.pivotTable.FirstRow;
         Aspose.Cells.Style style1 = (Aspose.Cells.Style) null;
         int num3 = 0;
         // When row grand totals are shown, the right-hand grand-total columns are left out of the
@@ -179,7 +179,7 @@ namespace PivotStyling
                 this.ls4NmDAlsT(options, index, startColumn, endColumn);
                 options.eOUN0yWc8 = true;
                 options.fARZG4afK = true;
-                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[firstRow, index], style1, options, num3, this.cellTags[firstRow, index]);
+                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[firstRow, index], style1, options, num3, this.cellTags[firstRow, index]);
               }
               else
                 flag = false;
@@ -239,7 +239,7 @@ namespace PivotStyling
       // band.
       if (!Resources2.FeatureFlags.iew(17136) || !this.pivotTable.ShowPivotStyleRowHeader || this.pivotTable.RowFields.Count <= 1)
         return;
-      int num1 = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
+      int num1 = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
       // When column grand totals are shown, the bottom grand-total rows are left out, in the same
       // way as the grand-total columns in ApplyColumnHeaderStyles.
       int num2 = this.rowCount2 - 1;
@@ -356,7 +356,7 @@ namespace PivotStyling
                 this.hcbNeRm71H(options, index, num7, num8);
                 options.D9FuotH03 = true;
                 options.VQ78Bh96p = true;
-                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index, num3], style, options, num5, this.cellTags[index, num3]);
+                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[index, num3], style, options, num5, this.cellTags[index, num3]);
               }
               else
                 flag = false;
@@ -414,20 +414,20 @@ namespace PivotStyling
                     options1.fARZG4afK = true;
                     options1.D9FuotH03 = true;
                     options1.VQ78Bh96p = true;
-                    PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index2, num6], style, options1, num5, this.cellTags[index2, num6]);
+                    PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[index2, num6], style, options1, num5, this.cellTags[index2, num6]);
                   }
                   else if (numArray[index] != this.pivotTable.RowFields.Count)
                   {
                     int num7 = this.columnCount - 1;
                     if (this.aMMNUbivG1(numArray[index] - 1))
-                      num7 = this.pivotTable.EEfnrkVMu - 1 - this.pivotTable.BIAGdIB98;
+                      num7 = this.pivotTable.DataFirstColumn - 1 - this.pivotTable.FirstColumn;
                     for (int column = num6; column <= num7; ++column)
                     {
                       PivotCells.BorderOptions options2 = new PivotCells.BorderOptions();
                       this.ls4NmDAlsT(options2, column, num6, num7);
                       options2.eOUN0yWc8 = true;
                       options2.fARZG4afK = true;
-                      PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index2, column], style, options2, num5, this.cellTags[index2, column]);
+                      PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[index2, column], style, options2, num5, this.cellTags[index2, column]);
                     }
                   }
                 }
@@ -442,9 +442,9 @@ namespace PivotStyling
     {
       if (!Resources2.FeatureFlags.iew(17140) || this.pivotTable.RowFields.Count <= 1)
         return;
-      int num1 = this.pivotTable.EEfnrkVMu - 1 - this.pivotTable.BIAGdIB98;
+      int num1 = this.pivotTable.DataFirstColumn - 1 - this.pivotTable.FirstColumn;
       int num2 = this.columnCount - 1;
-      int num3 = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
+      int num3 = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
       bool flag = false;
       // Holds the position of the second-to-last row field, so a '+' label that names any level up
       // to that field marks the row above it as one that ends a group.
@@ -492,7 +492,7 @@ namespace PivotStyling
           PivotCells.BorderOptions options = new PivotCells.BorderOptions();
           options.fARZG4afK = true;
           for (int column = num1; column <= num2; ++column)
-            PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[i, column], a, options, PivotTableStyler.BorderFlags, this.cellTags[i, column]);
+            PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[i, column], a, options, PivotTableStyler.BorderFlags, this.cellTags[i, column]);
         }
       }
     }
@@ -501,8 +501,8 @@ namespace PivotStyling
     {
       if (Resources2.FeatureFlags.iew(17144))
         return;
-      WorksheetCollection worksheets = this.pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
-      int num1 = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
+      WorksheetCollection worksheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+      int num1 = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
       int num2 = this.rowCount2 - 1;
       Aspose.Cells.Style style = (Aspose.Cells.Style) null;
       int num3 = 0;
@@ -528,7 +528,7 @@ namespace PivotStyling
               {
                 style = App.Styling2.CellStyleFactory.IndentedLeftStyle(worksheets, num4);
                 PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index1, num3], style, options, 25, this.cellTags[index1, num3]);
+                PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[index1, num3], style, options, 25, this.cellTags[index1, num3]);
               }
             }
           }
@@ -541,7 +541,7 @@ namespace PivotStyling
             {
               style = App.Styling2.CellStyleFactory.IndentedLeftStyle(worksheets, num4);
               PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-              PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index1, num3], style, options, 25, this.cellTags[index1, num3]);
+              PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[index1, num3], style, options, 25, this.cellTags[index1, num3]);
             }
           }
           else if (str1 == Resources2.FeatureFlags.IUuZohKNx(380878))
@@ -551,7 +551,7 @@ namespace PivotStyling
             {
               style = App.Styling2.CellStyleFactory.IndentedLeftStyle(worksheets, 0);
               PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-              PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.tiWN9ZjGOc[index1, num3], style, options, 29, this.cellTags[index1, num3]);
+              PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[index1, num3], style, options, 29, this.cellTags[index1, num3]);
             }
           }
         }
@@ -562,8 +562,8 @@ namespace PivotStyling
     {
       if (Resources2.FeatureFlags.iew(17148))
       {
-        WorksheetCollection worksheets = this.pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
-        int num1 = this.pivotTable.FyJR3dWFN - this.pivotTable.bft;
+        WorksheetCollection worksheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+        int num1 = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
         int num2 = this.rowCount2 - 1;
         int num3 = 0;
         for (int index = num1; index <= num2; ++index)
@@ -582,8 +582,8 @@ namespace PivotStyling
                 if (!rowField.method_6())
                 {
                   num3 = this.je0NngXSl4(numArray[index1] - 1);
-                  this.pivotTable.tiWN9ZjGOc[index, num3].Custom = rowField.NumberFormat;
-                  this.pivotTable.tiWN9ZjGOc[index, num3].atv(rowField.Number);
+                  this.pivotTable.CellStyles[index, num3].Custom = rowField.NumberFormat;
+                  this.pivotTable.CellStyles[index, num3].atv(rowField.Number);
                 }
               }
             }
@@ -594,20 +594,20 @@ namespace PivotStyling
               if (!rowField.method_6())
               {
                 num3 = this.je0NngXSl4(num4 - 1);
-                this.pivotTable.tiWN9ZjGOc[index, num3].Custom = rowField.NumberFormat;
-                this.pivotTable.tiWN9ZjGOc[index, num3].atv(rowField.Number);
+                this.pivotTable.CellStyles[index, num3].Custom = rowField.NumberFormat;
+                this.pivotTable.CellStyles[index, num3].atv(rowField.Number);
               }
             }
             else if (str1 == Resources2.FeatureFlags.IUuZohKNx(381012) && this.pivotTable.RowFields.Count > 0)
             {
               PivotField rowField = this.pivotTable.RowFields[0];
               num3 = 0;
-              this.pivotTable.tiWN9ZjGOc[index, 0].Custom = rowField.NumberFormat;
-              this.pivotTable.tiWN9ZjGOc[index, 0].atv(rowField.Number);
+              this.pivotTable.CellStyles[index, 0].Custom = rowField.NumberFormat;
+              this.pivotTable.CellStyles[index, 0].atv(rowField.Number);
             }
           }
         }
-        int num5 = this.pivotTable.EEfnrkVMu - this.pivotTable.BIAGdIB98;
+        int num5 = this.pivotTable.DataFirstColumn - this.pivotTable.FirstColumn;
         int num6 = this.columnCount - 1;
         int num7 = 0;
         for (int column = num5; column <= num6; ++column)
@@ -626,8 +626,8 @@ namespace PivotStyling
                   num7 = dataFieldIndex[index];
                   // For column labels the level number itself is used as the header row to write
                   // to, and the column stays the current one.
-                  this.pivotTable.tiWN9ZjGOc[num7, column].Custom = colField.NumberFormat;
-                  this.pivotTable.tiWN9ZjGOc[num7, column].atv(colField.Number);
+                  this.pivotTable.CellStyles[num7, column].Custom = colField.NumberFormat;
+                  this.pivotTable.CellStyles[num7, column].atv(colField.Number);
                 }
               }
             }
@@ -638,8 +638,8 @@ namespace PivotStyling
               if (!colField.method_6())
               {
                 num7 = num8;
-                this.pivotTable.tiWN9ZjGOc[num7, column].Custom = colField.NumberFormat;
-                this.pivotTable.tiWN9ZjGOc[num7, column].atv(colField.Number);
+                this.pivotTable.CellStyles[num7, column].Custom = colField.NumberFormat;
+                this.pivotTable.CellStyles[num7, column].atv(colField.Number);
               }
             }
             else if (str2 == Resources2.FeatureFlags.IUuZohKNx(381170) && this.pivotTable.ColumnFields.Count > 0)
@@ -647,8 +647,8 @@ namespace PivotStyling
               PivotField colField = this.pivotTable.ColumnFields[0];
               // A label equal to the fixed string takes the first column field's format on row 1.
               num7 = 1;
-              this.pivotTable.tiWN9ZjGOc[1, column].Custom = colField.NumberFormat;
-              this.pivotTable.tiWN9ZjGOc[1, column].atv(colField.Number);
+              this.pivotTable.CellStyles[1, column].Custom = colField.NumberFormat;
+              this.pivotTable.CellStyles[1, column].atv(colField.Number);
             }
           }
         }
@@ -664,8 +664,8 @@ namespace PivotStyling
           PivotField dataField = this.pivotTable.DataFields[(index3 - num5) % dataFieldCount];
           for (int index4 = num1; index4 <= num2; ++index4)
           {
-            this.pivotTable.tiWN9ZjGOc[index4, index3].Custom = dataField.NumberFormat;
-            this.pivotTable.tiWN9ZjGOc[index4, index3].atv(dataField.Number);
+            this.pivotTable.CellStyles[index4, index3].Custom = dataField.NumberFormat;
+            this.pivotTable.CellStyles[index4, index3].atv(dataField.Number);
           }
         }
       }

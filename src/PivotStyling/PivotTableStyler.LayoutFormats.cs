@@ -10,7 +10,7 @@ namespace PivotStyling {
 			if (Resources2.FeatureFlags.iew(16952)) {
 				// The styles are built against this workbook's worksheet collection, so they
 				// belong to the workbook that holds the pivot table.
-				WorksheetCollection v_Sheets = pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+				WorksheetCollection v_Sheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 
 				//Format 1
 				Style v_FirstColumn = CellStyleFactory.rTic6JDKX8(v_Sheets);
@@ -61,7 +61,7 @@ namespace PivotStyling {
 		private void FormatSecondaryTotals() {
 			// This pass runs only when the flag is set, and does nothing otherwise.
 			if (Resources2.FeatureFlags.iew(16956)) {
-				WorksheetCollection v_Sheets = pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+				WorksheetCollection v_Sheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 
 				//Format 1
 				Style v_FirstColumn = CellStyleFactory.W2b882DOFs(v_Sheets);
@@ -102,7 +102,7 @@ namespace PivotStyling {
 			if (Resources2.FeatureFlags.iew(16960)) {
 				return;
 			}
-			WorksheetCollection v_Sheets = pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection v_Sheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 
 			//Format 1
 			Style v_WholeTable = CellStyleFactory.eG08Ohbiqm(v_Sheets);
@@ -151,7 +151,7 @@ namespace PivotStyling {
 			if (Resources2.FeatureFlags.iew(16964)) {
 				return;
 			}
-			WorksheetCollection v_Sheets = pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection v_Sheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 
 			//Format 1
 			Style v_WholeTable = CellStyleFactory.FrameBordersStyle(v_Sheets);
@@ -196,7 +196,7 @@ namespace PivotStyling {
 			// The field-header loop starts at the column given by this difference and runs up to
 			// columnCount. For example, a difference of 2 with columnCount 5 styles columns 2, 3
 			// and 4. If the difference is not below columnCount, no cell is styled.
-			int v_FieldLastRow = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98;
+			int v_FieldLastRow = pivotTable.DataFirstColumn - pivotTable.FirstColumn;
 			// Row 0 holds the field headers unless column fields exist. In that case they sit one
 			// row lower, so row 1 is used.
 			int firstrow = 0;
@@ -207,7 +207,7 @@ namespace PivotStyling {
 				// Each cell is paired with its tag at the same [row, column] index in cellTags.
 				// Both arrays must therefore cover firstrow and every column up to columnCount -
 				// 1.
-				var v_FieldCell = pivotTable.tiWN9ZjGOc[firstrow, i];
+				var v_FieldCell = pivotTable.CellStyles[firstrow, i];
 				// A fresh BorderOptions is created for each cell, so settings from one cell are
 				// not carried into the next.
 				PivotCells.BorderOptions v_LeftFieldCell = new PivotCells.BorderOptions();
@@ -275,7 +275,7 @@ namespace PivotStyling {
 			if (Resources2.FeatureFlags.iew(16968)) {
 				return;
 			}
-			WorksheetCollection v_Sheets = pivotTable.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection v_Sheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
 
 			//Format 1
 			Style v_WholeTable = CellStyleFactory.ThreeSideAltStyle(v_Sheets);
@@ -313,12 +313,12 @@ namespace PivotStyling {
 			Style v_FieldHeader = CellStyleFactory.CreateHeaderStyle(v_Sheets);
 			// This uses the same column range and header-row rule as the pivot-layout pass: row 1
 			// when column fields exist, otherwise row 0.
-			int v_FieldLastRow = pivotTable.EEfnrkVMu - pivotTable.BIAGdIB98;
+			int v_FieldLastRow = pivotTable.DataFirstColumn - pivotTable.FirstColumn;
 			int firstrow = 0;
 			if (pivotTable.ColumnFields.Count > 0) firstrow = 1;
 
 			for (int i = v_FieldLastRow; i < columnCount; i++) {
-				var v_FieldCell = pivotTable.tiWN9ZjGOc[firstrow, i];
+				var v_FieldCell = pivotTable.CellStyles[firstrow, i];
 				PivotCells.BorderOptions v_LeftFieldCell = new PivotCells.BorderOptions();
 				PivotTableBorders.BorderWriter.LurKb2KQL(v_FieldCell, v_FieldHeader, v_LeftFieldCell, 22, cellTags[firstrow, i]);
 			}

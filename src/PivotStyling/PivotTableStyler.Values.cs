@@ -844,7 +844,7 @@ namespace PivotStyling
 			{
 				return;
 			}
-			ColumnCount = row - pivotTable.FyJR3dWFN;
+			ColumnCount = row - pivotTable.DataFirstRow;
 			PivotField pivotField = null;
 			ArrayList list = null;
 			if (rowSpan != null)
@@ -979,7 +979,7 @@ namespace PivotStyling
 				records.AddRange(source);
 				return records;
 			}
-			Pivot.Cache.PivotTableData cache = pivotTable.g6xC1hr4N;
+			Pivot.Cache.PivotTableData cache = pivotTable.CacheData;
 			for (int r = 0; r < source.Count; r++)
 			{
 				int record = (int)source[r];
@@ -1033,7 +1033,7 @@ namespace PivotStyling
 			}
 			ArrayList values = new ArrayList();
 			int count = 0;
-			Pivot.Cache.PivotTableData cache = pivotTable.g6xC1hr4N;
+			Pivot.Cache.PivotTableData cache = pivotTable.CacheData;
 			pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField = cache != null && dataField.bgp >= 0 && dataField.bgp < cache.Fields.Count ? cache.Fields[dataField.bgp] as pHcCcS57XN3wm2GwtQT.PivotCacheField : null;
 			if (cacheField != null && cacheField.kOm1K1CHu != null)
 				return EvaluateCalculatedField(cacheField, records);
@@ -1059,7 +1059,7 @@ namespace PivotStyling
 		/// </summary>
 		private object EvaluateCalculatedField(pHcCcS57XN3wm2GwtQT.PivotCacheField field, ArrayList records)
 		{
-			Workbook workbook = pivotTable.AMHDZhbNs.UGJM5589e.Workbook;
+			Workbook workbook = pivotTable.Parent.UGJM5589e.Workbook;
 			WorksheetCollection worksheets = workbook.Worksheets;
 			pHcCcS57XN3wm2GwtQT.PivotCacheField outerField = calculatedField;
 			ArrayList outerRecords = calculatedRecords;
@@ -1091,7 +1091,7 @@ namespace PivotStyling
 		internal object GetValue(int position)
 		{
 			pHcCcS57XN3wm2GwtQT.PivotCacheField field = calculatedField;
-			Pivot.Cache.PivotTableData cache = pivotTable.g6xC1hr4N;
+			Pivot.Cache.PivotTableData cache = pivotTable.CacheData;
 			if (field == null || cache == null || field.KYbv85kHv == null || position < 0 || position >= field.KYbv85kHv.Count)
 				return ErrorValues2.ErrorValue.Ref;
 			int index = ((Pivot.Cache.ItemRef)field.KYbv85kHv[position]).eer;

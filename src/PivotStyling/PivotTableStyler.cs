@@ -135,12 +135,12 @@ namespace PivotStyling
 			{
 				ShowDataFieldHeaders = true;
 			}
-			if (pivotTable.u0t8NilBL != null)
+			if (pivotTable.DataPseudoField != null)
 			{
-				axisFieldType = pivotTable.u0t8NilBL.HFAFLko2i;
-				axisPosition = pivotTable.u0t8NilBL.Position;
+				axisFieldType = pivotTable.DataPseudoField.HFAFLko2i;
+				axisPosition = pivotTable.DataPseudoField.Position;
 			}
-			if ((pivotTable.g6xC1hr4N.DTE08SAoc != null) && (pivotTable.g6xC1hr4N.DTE08SAoc.Count != 0))
+			if ((pivotTable.CacheData.DTE08SAoc != null) && (pivotTable.CacheData.DTE08SAoc.Count != 0))
 			{
 				for (int i = 0; i < pivotTable.RowFields.Count; i++)
 				{
@@ -187,7 +187,7 @@ namespace PivotStyling
 			}
 			// A lone base level with no data fields and no grid drop zones drops to 0 unless the
 			// file format is Default.
-			if (!pivotTable.IsGridDropZones && pivotTable.AMHDZhbNs.UGJM5589e.Workbook.FileFormat != FileFormatType.Default && outlineLevel == 1 && pivotTable.DataFields.Count == 0)
+			if (!pivotTable.IsGridDropZones && pivotTable.Parent.UGJM5589e.Workbook.FileFormat != FileFormatType.Default && outlineLevel == 1 && pivotTable.DataFields.Count == 0)
 			{
 				outlineLevel = 0;
 			}
@@ -201,7 +201,7 @@ namespace PivotStyling
 			expandedRowIndices = new ArrayList();
 			columnLabels = new Hashtable();
 			pivotTable = a;
-			cells = a.AMHDZhbNs.UGJM5589e.Cells;
+			cells = a.Parent.UGJM5589e.Cells;
 			UpdateLayoutFlags();
 		}
 
@@ -211,9 +211,9 @@ namespace PivotStyling
 		/// </summary>
 		internal void ApplyStyle(Style A_0)
 		{
-			PivotFormatRule rule = new PivotFormatRule(pivotTable.bfy);
-			pivotTable.bfy.dxHNOSgKe(rule);
-			rule.bku95D15i = pivotTable.AMHDZhbNs.UGJM5589e.method_2().method_56().ip9ZaRLsu(A_0);
+			PivotFormatRule rule = new PivotFormatRule(pivotTable.FormatRuleList);
+			pivotTable.FormatRuleList.dxHNOSgKe(rule);
+			rule.bku95D15i = pivotTable.Parent.UGJM5589e.method_2().method_56().ip9ZaRLsu(A_0);
 			CellFormatOptions options = (rule.bie = new CellFormatOptions());
 			options.method_1(false);
 			options.method_3(false);

@@ -54,7 +54,7 @@ namespace PivotTableRecords
             reader = stream;
             sheetReader = recordReader;
             pivotTable = new PivotTable(sheet.PivotTables);
-            pivotTable.DxUdARok8 = true;
+            pivotTable.IsLoaded = true;
             sheet.PivotTables.OqXptaWdg(pivotTable);
 
             if (!ReadView())
@@ -146,7 +146,7 @@ namespace PivotTableRecords
 
             ReadRecord();
 
-            yv4cgrDdebltxaYrWLf.PivotFormatRule formatRule = new yv4cgrDdebltxaYrWLf.PivotFormatRule(pivotTable.bfy);
+            yv4cgrDdebltxaYrWLf.PivotFormatRule formatRule = new yv4cgrDdebltxaYrWLf.PivotFormatRule(pivotTable.FormatRuleList);
             formatRule.kZdHBbPyg = (byte)(data[0] & 0xf);
 
             BitConverter.ToUInt16(data, 2);
@@ -243,7 +243,7 @@ namespace PivotTableRecords
                 formatRule.dxHNOSgKe(style);
             }
 
-            pivotTable.bfy.dxHNOSgKe(formatRule);
+            pivotTable.FormatRuleList.dxHNOSgKe(formatRule);
         }
 
         private void ReadFormat(byte[] a, ref int index, Style style)
@@ -603,7 +603,7 @@ namespace PivotTableRecords
 
             byte[] pos = new byte[data.Length - 4];
             Array.Copy(data, 4, pos, 0, pos.Length);
-            pivotTable.EX8NIk1HNf.H3hNwpAwH(pos);
+            pivotTable.ExtensionRecords.H3hNwpAwH(pos);
 
             if ((int)data[4] == 0)
             {
@@ -666,7 +666,7 @@ namespace PivotTableRecords
 
                         pos = new byte[data.Length - 4];
                         Array.Copy(data, 4, pos, 0, pos.Length);
-                        pivotTable.EX8NIk1HNf.H3hNwpAwH(pos);
+                        pivotTable.ExtensionRecords.H3hNwpAwH(pos);
 
                         if ((int)data[5] == 25 && f != null)
                         {
@@ -703,14 +703,14 @@ namespace PivotTableRecords
                 if ((int)data[5] == 56)
                 {
                     int index = System.BitConverter.ToInt32(data, 6);
-                    pivotTable.aY7Nk6e1Dl = pivotTable.BaseFields[index];
+                    pivotTable.TopFilterField = pivotTable.BaseFields[index];
                 }
                 else if ((int)data[5] == 60)
                 {
                     double d = System.BitConverter.ToDouble(data, 26);
-                    if (pivotTable.aY7Nk6e1Dl != null)
+                    if (pivotTable.TopFilterField != null)
                     {
-                        pivotTable.aY7Nk6e1Dl.IbcUswKT2 = (int)d;
+                        pivotTable.TopFilterField.IbcUswKT2 = (int)d;
                     }
                 }
             }
@@ -721,7 +721,7 @@ namespace PivotTableRecords
             this.ReadRecord();
 
             Pivot.Descriptors.PivotDescriptor descriptor = new Pivot.Descriptors.PivotDescriptor();
-            pivotTable.f4ANZu7da7 = descriptor;
+            pivotTable.Descriptor = descriptor;
             descriptor.Header = new byte[14];
             System.Array.Copy(this.data, 2, descriptor.Header, 0, 14);
 
@@ -737,7 +737,7 @@ namespace PivotTableRecords
         {
             ReadRecord();
 
-            h0A1G63djJmwTmAPMfm.PivotQueryInfo info = pivotTable.iW3AtH0Fq;
+            h0A1G63djJmwTmAPMfm.PivotQueryInfo info = pivotTable.QueryInfo;
 
             info.xvcFlNUeU = System.BitConverter.ToInt32(data, 8);
             info.VQ78Bh96p(PivotEnumConversion.PivotEnumConverter.eOUN0yWc8(System.BitConverter.ToUInt16(data, 12)));
@@ -769,14 +769,14 @@ namespace PivotTableRecords
             if (isRow)
             {
                 lineCount = this.rowLineCount;
-                pivotTable.q593vq7oJ = alIndexs = new ArrayList(lineCount);
+                pivotTable.RowItems = alIndexs = new ArrayList(lineCount);
 
                 fieldCount = this.rowDimensionCount;
             }
             else
             {
                 lineCount = this.columnLineCount;
-                pivotTable.SKgrWuwIs = alIndexs = new ArrayList(lineCount);
+                pivotTable.ColumnItems = alIndexs = new ArrayList(lineCount);
 
                 fieldCount = this.columnDimensionCount;
             }
@@ -846,7 +846,7 @@ namespace PivotTableRecords
             ArrayList list = new ArrayList();
             list.Add(bb);
 
-            pivotTable.MjANN5ZBFv = list;
+            pivotTable.RawRecords = list;
 
             while ((recordType = reader.ReadUInt16(headerBuffer)) != 10 && recordType != 176 && recordType != 574)
             {
@@ -881,8 +881,8 @@ namespace PivotTableRecords
                     {
                         Spreadsheets.Biff.PivotTableReader viewReader = new Spreadsheets.Biff.PivotTableReader();
                         viewReader.LoadPivotView(cache, worksheet, sheetReader);
-                        pivotTable.g6xC1hr4N = cache;
-                        pivotTable.g6xC1hr4N.StorageId = cacheIndex;
+                        pivotTable.CacheData = cache;
+                        pivotTable.CacheData.StorageId = cacheIndex;
                     }
                     else
                     {
@@ -893,13 +893,13 @@ namespace PivotTableRecords
                     }
                 }
 
-                pivotTable.bft = System.BitConverter.ToUInt16(data, 0);
-                pivotTable.guosdNuAg = System.BitConverter.ToUInt16(data, 2);
-                pivotTable.BIAGdIB98 = data[4];
-                pivotTable.bfu = data[6];
-                pivotTable.CNZKiGUbv = System.BitConverter.ToUInt16(data, 8);
-                pivotTable.FyJR3dWFN = System.BitConverter.ToUInt16(data, 10);
-                pivotTable.EEfnrkVMu = data[12];
+                pivotTable.FirstRow = System.BitConverter.ToUInt16(data, 0);
+                pivotTable.LastRow = System.BitConverter.ToUInt16(data, 2);
+                pivotTable.FirstColumn = data[4];
+                pivotTable.LastColumn = data[6];
+                pivotTable.HeaderFirstRow = System.BitConverter.ToUInt16(data, 8);
+                pivotTable.DataFirstRow = System.BitConverter.ToUInt16(data, 10);
+                pivotTable.DataFirstColumn = data[12];
                 rowDimensionCount = System.BitConverter.ToUInt16(data, 24);
                 columnDimensionCount = System.BitConverter.ToUInt16(data, 26);
                 pageDimensionCount = System.BitConverter.ToUInt16(data, 28);
@@ -908,8 +908,8 @@ namespace PivotTableRecords
                 columnLineCount = System.BitConverter.ToUInt16(data, 34);
             }
 
-            pivotTable.HFAFLko2i.UGJM5589e = System.BitConverter.ToUInt16(data, 36);
-            pivotTable.HFAFLko2i.wQEwmYBBp = System.BitConverter.ToInt16(data, 38);
+            pivotTable.View.UGJM5589e = System.BitConverter.ToUInt16(data, 36);
+            pivotTable.View.wQEwmYBBp = System.BitConverter.ToInt16(data, 38);
 
             ushort nameLength = System.BitConverter.ToUInt16(data, 40);
             ushort dataNameLength = System.BitConverter.ToUInt16(data, 42);
@@ -924,23 +924,23 @@ namespace PivotTableRecords
                     bb[2 * i] = data[pos1 + 1 + i];
                 }
 
-                pivotTable.HFAFLko2i.OqXptaWdg = System.Text.Encoding.Unicode.GetString(bb, 0, bb.Length);
+                pivotTable.View.OqXptaWdg = System.Text.Encoding.Unicode.GetString(bb, 0, bb.Length);
                 pos1 += nameLength + 1;
             }
             else
             {
-                pivotTable.HFAFLko2i.OqXptaWdg = System.Text.Encoding.Unicode.GetString(data, pos1 + 1, nameLength * 2);
+                pivotTable.View.OqXptaWdg = System.Text.Encoding.Unicode.GetString(data, pos1 + 1, nameLength * 2);
                 pos1 += nameLength * 2 + 1;
             }
 
             if (data[pos1] == 0)
             {
-                pivotTable.HFAFLko2i.Yd9krBOKn = Encoding.ASCII.GetString(data, pos1 + 1, dataNameLength);
+                pivotTable.View.Yd9krBOKn = Encoding.ASCII.GetString(data, pos1 + 1, dataNameLength);
                 pos1 += dataNameLength + 1;
             }
             else
             {
-                pivotTable.HFAFLko2i.Yd9krBOKn = System.Text.Encoding.Unicode.GetString(data, pos1 + 1, dataNameLength * 2);
+                pivotTable.View.Yd9krBOKn = System.Text.Encoding.Unicode.GetString(data, pos1 + 1, dataNameLength * 2);
                 pos1 += dataNameLength * 2 + 1;
             }
 
@@ -951,7 +951,7 @@ namespace PivotTableRecords
                 dataPivotField.AMHDZhbNs = pivotTable;
                 dataPivotField.OqXptaWdg = pivotTable.BaseFields;
                 dataPivotField.fPRcYCnSo = dataPivotField;
-                pivotTable.u0t8NilBL = dataPivotField;
+                pivotTable.DataPseudoField = dataPivotField;
             }
 
             return !isCacheOnly;
@@ -1021,7 +1021,7 @@ namespace PivotTableRecords
 
             ReadRecord();
 
-            rpo0Ug3XtD3Cc3rnSfe.PivotFieldSettings settings = pivotTable.QlpeIIqoh;
+            rpo0Ug3XtD3Cc3rnSfe.PivotFieldSettings settings = pivotTable.FieldSettings;
 
             settings.tLCAKEVTC = System.BitConverter.ToInt16(this.data, 0);
 
@@ -1312,11 +1312,11 @@ namespace PivotTableRecords
             pf.bgp = pivotTable.BaseFields.Count;
 
             //Get pivot item info about this field.
-            if (pivotTable.g6xC1hr4N != null && pivotTable.g6xC1hr4N.Fields != null)
+            if (pivotTable.CacheData != null && pivotTable.CacheData.Fields != null)
             {
-                if (pf.bgp < pivotTable.g6xC1hr4N.Fields.Count)
+                if (pf.bgp < pivotTable.CacheData.Fields.Count)
                 {
-                    pf.HUoQAwrVn = (pHcCcS57XN3wm2GwtQT.PivotCacheField)pivotTable.g6xC1hr4N.Fields[pivotTable.BaseFields.Count];
+                    pf.HUoQAwrVn = (pHcCcS57XN3wm2GwtQT.PivotCacheField)pivotTable.CacheData.Fields[pivotTable.BaseFields.Count];
                 }
             }
 

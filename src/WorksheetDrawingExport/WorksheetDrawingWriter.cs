@@ -241,8 +241,8 @@ namespace WorksheetDrawingExport
 				{
 					PivotTable pivotTable = (PivotTable)comboBox.method_69();
 
-					ushort uiCol = (ushort)pivotTable.bft;
-					byte ucCol = (byte)(pivotTable.BIAGdIB98 + 1);
+					ushort uiCol = (ushort)pivotTable.FirstRow;
+					byte ucCol = (byte)(pivotTable.FirstColumn + 1);
 
 					ShapeRecordWriter shapeRecord = new ShapeRecordWriter();
 
@@ -253,8 +253,8 @@ namespace WorksheetDrawingExport
 					for (int j = 0; j < pfc.Count; j++)
 					{
 						// The page fields sit in the rows just above the pivot table. With 3
-						// fields and bft 10, the rows are 6, 7 and 8.
-						uiCol = (ushort)(pivotTable.bft - 1 - (pfc.Count - j));
+						// fields and FirstRow 10, the rows are 6, 7 and 8.
+						uiCol = (ushort)(pivotTable.FirstRow - 1 - (pfc.Count - j));
 
 						ShapeStyles.ShapeProperties properties = comboBox.method_27().method_9();
 

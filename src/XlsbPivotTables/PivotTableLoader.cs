@@ -52,7 +52,7 @@ namespace XlsbPivotTables
 			this.worksheet = context.VK9oDwATV;
 			this.worksheets = context.VK9oDwATV.method_2();
 			this.pivotTable = new PivotTable(worksheet.PivotTables);
-            this.pivotTable.DxUdARok8 = true;
+            this.pivotTable.IsLoaded = true;
             this.worksheet.PivotTables.OqXptaWdg(pivotTable);
 			while (true)
 			{
@@ -102,7 +102,7 @@ namespace XlsbPivotTables
 						break;
                     case 315:
 						reader.Skip(1L);
-						pivotTable.DxUdARok8 = true;
+						pivotTable.IsLoaded = true;
 						return;
                     case 289:
                         this.ReadPageField();
@@ -174,11 +174,11 @@ namespace XlsbPivotTables
             this.pivotTable.QWkglVsqM = this.data[14];
             int n4 = System.BitConverter.ToInt16(this.data, 20);
             this.pivotTable.AutoFormatType = App.CellFormatting.EnumConverters.hQpZFULeal(n4);
-            this.pivotTable.o4RNuT2Jjv = System.BitConverter.ToInt32(this.data, 28);
+            this.pivotTable.PivotCacheId = System.BitConverter.ToInt32(this.data, 28);
 
             int n5 = 32;
-            this.pivotTable.HFAFLko2i.OqXptaWdg = RecordWriter2.eekRPfKlg(this.data, ref n5);
-            if (hasSecondName == true) this.pivotTable.HFAFLko2i.Yd9krBOKn = RecordWriter2.eekRPfKlg(this.data, ref n5);
+            this.pivotTable.View.OqXptaWdg = RecordWriter2.eekRPfKlg(this.data, ref n5);
+            if (hasSecondName == true) this.pivotTable.View.Yd9krBOKn = RecordWriter2.eekRPfKlg(this.data, ref n5);
             if (hasSkippedString1 == true) RecordWriter2.eekRPfKlg(this.data, ref n5);
             if (hasErrorString == true) this.pivotTable.ErrorString = RecordWriter2.eekRPfKlg(this.data, ref n5);
             if (hasNullString == true) this.pivotTable.NullString = RecordWriter2.eekRPfKlg(this.data, ref n5);
@@ -193,20 +193,20 @@ namespace XlsbPivotTables
         private void ReadLocation()
 		{
 			data	= this.loader.ReadRecordBytes(this.reader);
-			this.pivotTable.bft = System.BitConverter.ToInt32(data, 0);
-			this.pivotTable.guosdNuAg = System.BitConverter.ToInt32(data, 4);
-			this.pivotTable.BIAGdIB98 = System.BitConverter.ToInt32(data, 8);
-			this.pivotTable.bfu = System.BitConverter.ToInt32(data, 12);
-			this.pivotTable.CNZKiGUbv = System.BitConverter.ToInt32(data, 16);
-			this.pivotTable.FyJR3dWFN = System.BitConverter.ToInt32(data, 20);
-			this.pivotTable.EEfnrkVMu = System.BitConverter.ToInt32(data, 24);
+			this.pivotTable.FirstRow = System.BitConverter.ToInt32(data, 0);
+			this.pivotTable.LastRow = System.BitConverter.ToInt32(data, 4);
+			this.pivotTable.FirstColumn = System.BitConverter.ToInt32(data, 8);
+			this.pivotTable.LastColumn = System.BitConverter.ToInt32(data, 12);
+			this.pivotTable.HeaderFirstRow = System.BitConverter.ToInt32(data, 16);
+			this.pivotTable.DataFirstRow = System.BitConverter.ToInt32(data, 20);
+			this.pivotTable.DataFirstColumn = System.BitConverter.ToInt32(data, 24);
 		}
 		private void ReadField()
 		{
             PivotField field = new PivotField(this.pivotTable.BaseFields);
             field.AMHDZhbNs = this.pivotTable;
             field.bgp = this.pivotTable.BaseFields.Count;
-            if (this.pivotTable.g6xC1hr4N != null && this.pivotTable.g6xC1hr4N.ayj != null && field.bgp < this.pivotTable.g6xC1hr4N.ayj.Count) field.HUoQAwrVn = (PivotCacheField)this.pivotTable.g6xC1hr4N.ayj[this.pivotTable.BaseFields.Count];
+            if (this.pivotTable.CacheData != null && this.pivotTable.CacheData.ayj != null && field.bgp < this.pivotTable.CacheData.ayj.Count) field.HUoQAwrVn = (PivotCacheField)this.pivotTable.CacheData.ayj[this.pivotTable.BaseFields.Count];
             this.pivotTable.BaseFields.UVvfNNH1Z(field);
             data = this.loader.ReadRecordBytes(this.reader);
             int n1 = data[0] & 15;
@@ -316,9 +316,9 @@ namespace XlsbPivotTables
 				int n3 = System.BitConverter.ToInt32(data, n2);
 				if (n3 == -2)
 				{
-					pivotTable.u0t8NilBL = new PivotField(pivotTable, pivotTable.DataFields);
-					pivotTable.u0t8NilBL.bgp = -2;
-					pivotTable.u0t8NilBL.HFAFLko2i = PivotFieldType.Row;
+					pivotTable.DataPseudoField = new PivotField(pivotTable, pivotTable.DataFields);
+					pivotTable.DataPseudoField.bgp = -2;
+					pivotTable.DataPseudoField.HFAFLko2i = PivotFieldType.Row;
 					fields.UVvfNNH1Z(this.pivotTable.DataField);
 				}
 				else
@@ -341,9 +341,9 @@ namespace XlsbPivotTables
 				int n3 = System.BitConverter.ToInt32(data, n2);
 				if (n3 == -2)
 				{
-					pivotTable.u0t8NilBL = new PivotField(pivotTable, pivotTable.DataFields);
-					pivotTable.u0t8NilBL.bgp = -2;
-					pivotTable.u0t8NilBL.HFAFLko2i = PivotFieldType.Column;
+					pivotTable.DataPseudoField = new PivotField(pivotTable, pivotTable.DataFields);
+					pivotTable.DataPseudoField.bgp = -2;
+					pivotTable.DataPseudoField.HFAFLko2i = PivotFieldType.Column;
 					fields.UVvfNNH1Z(this.pivotTable.DataField);
 				}
 				else
@@ -439,8 +439,8 @@ namespace XlsbPivotTables
 			if (data[24] == 1) info.wQEwmYBBp = RecordWriter2.eekRPfKlg(data, ref n2);
             if (pivotTable.DataField != null)
             {
-                PivotItem item = new PivotItem(pivotTable.u0t8NilBL.wQEwmYBBp);
-                pivotTable.u0t8NilBL.wQEwmYBBp.bhf(item);
+                PivotItem item = new PivotItem(pivotTable.DataPseudoField.wQEwmYBBp);
+                pivotTable.DataPseudoField.wQEwmYBBp.bhf(item);
                 item.Index = pivotTable.DataFields.Count - 1;
                 item.jlBlUujTK = field;
             }
@@ -451,7 +451,7 @@ namespace XlsbPivotTables
 			int n1 = System.BitConverter.ToInt32(data, 0);
 			System.Collections.ArrayList rowItems = null;
 			int n2 = 0;
-			pivotTable.q593vq7oJ = rowItems = new System.Collections.ArrayList();
+			pivotTable.RowItems = rowItems = new System.Collections.ArrayList();
 			n2 = 4 + pivotTable.RowFields.Count;
 			while (true)
 			{
@@ -483,7 +483,7 @@ namespace XlsbPivotTables
 					{
 						ArrayList list = null;
 						int[] previous = null;
-						list = pivotTable.q593vq7oJ;
+						list = pivotTable.RowItems;
 						int count = list.Count;
 						if (count > 1) previous = (int[])list[count - 2];
 						else previous = (int[])list[count - 1];
@@ -544,7 +544,7 @@ namespace XlsbPivotTables
 			int n1 = System.BitConverter.ToInt32(data, 0);
 			System.Collections.ArrayList columnItems = null;
 			int n2 = 0;
-			pivotTable.SKgrWuwIs = columnItems = new System.Collections.ArrayList();
+			pivotTable.ColumnItems = columnItems = new System.Collections.ArrayList();
 			n2 = 4 + pivotTable.ColumnFields.Count;
 			while (true)
 			{
@@ -614,7 +614,7 @@ namespace XlsbPivotTables
 		{
 			data = loader.ReadRecordBytes(reader);
 			PivotFilter filter = new PivotFilter(worksheet);
-			pivotTable.puyNhpvIW8.dxHNOSgKe(filter);
+			pivotTable.FilterList.dxHNOSgKe(filter);
             filter.dxHNOSgKe = System.BitConverter.ToInt32(data, 0);
 			filter.sCRmfENIp = System.BitConverter.ToInt32(data, 4);
 
@@ -883,8 +883,8 @@ namespace XlsbPivotTables
         private void ReadFormat()
 		{
 			data = loader.ReadRecordBytes(reader);
-			PivotFormatRule rule				= new PivotFormatRule(pivotTable.bfy);
-			pivotTable.bfy.dxHNOSgKe(rule);
+			PivotFormatRule rule				= new PivotFormatRule(pivotTable.FormatRuleList);
+			pivotTable.FormatRuleList.dxHNOSgKe(rule);
 			rule.kZdHBbPyg		= data[0];
 			rule.bku95D15i		= System.BitConverter.ToInt32(data, 2);
 

@@ -74,7 +74,7 @@ namespace XmlPivotTableImport
                 // read. If parsing throws partway, a partly filled table is left in the
                 // collection.
                 this.pivotTable = new PivotTable(this.wsh.VK9oDwATV.Dl2ahC4dX);
-                this.pivotTable.DxUdARok8 = true;
+                this.pivotTable.IsLoaded = true;
                 this.wsh.VK9oDwATV.PivotTables.OqXptaWdg(this.pivotTable);
 
                 // This runs first because it records the namespace that every later
@@ -132,7 +132,7 @@ namespace XmlPivotTableImport
 
                 // The flag is set again after parsing, because a handler may have changed it in
                 // between.
-                this.pivotTable.DxUdARok8 = true;
+                this.pivotTable.IsLoaded = true;
             }
         }
 
@@ -187,14 +187,14 @@ namespace XmlPivotTableImport
                     switch (xtr.LocalName)
                     {
                         case "name":
-                            this.pivotTable.HFAFLko2i.OqXptaWdg = xtr.Value;
+                            this.pivotTable.View.OqXptaWdg = xtr.Value;
                             break;
 
                         case "cacheId":
                             // The parsed id is stored without checking it against any cache
                             // collection.
                             int cacheId = EnumConverters.UaxNFrAUs1(xtr.Value);
-                            this.pivotTable.o4RNuT2Jjv = cacheId;
+                            this.pivotTable.PivotCacheId = cacheId;
                             break;
 
                         case "colGrandTotals":
@@ -331,15 +331,15 @@ namespace XmlPivotTableImport
                             break;
 
                         case "customSubtotals":
-                            this.pivotTable.HFAFLko2i.Yd9krBOKn = xtr.Value;
+                            this.pivotTable.View.Yd9krBOKn = xtr.Value;
                             break;
 
                         case "showDrill":
-                            // The value is dropped when iW3AtH0Fq is null. This reader never
+                            // The value is dropped when QueryInfo is null. This reader never
                             // creates that object.
-                            if (this.pivotTable.iW3AtH0Fq != null)
+                            if (this.pivotTable.QueryInfo != null)
                             {
-                                this.pivotTable.iW3AtH0Fq.hmYp1M1P6 = xtr.Value;
+                                this.pivotTable.QueryInfo.hmYp1M1P6 = xtr.Value;
                             }
                             break;
 
@@ -504,10 +504,10 @@ namespace XmlPivotTableImport
                             // The parsed area gives the table's corner cells, stored as zero-based
                             // row and column indexes.
                             CellArea ca = EnumConverters.ParseCellArea(xtr.Value);
-                            this.pivotTable.bft = ca.StartRow;
-                            this.pivotTable.BIAGdIB98 = ca.StartColumn;
-                            this.pivotTable.guosdNuAg = ca.EndRow;
-                            this.pivotTable.bfu = ca.EndColumn;
+                            this.pivotTable.FirstRow = ca.StartRow;
+                            this.pivotTable.FirstColumn = ca.StartColumn;
+                            this.pivotTable.LastRow = ca.EndRow;
+                            this.pivotTable.LastColumn = ca.EndColumn;
                             break;
 
                         case "headerRowCount":
@@ -516,18 +516,18 @@ namespace XmlPivotTableImport
                             // For example, with ref starting at row 2 and headerRowCount="1", the
                             // stored value is 3. If ref came later, the count would be offset by
                             // whatever start row was already set.
-                            this.pivotTable.CNZKiGUbv = EnumConverters.UaxNFrAUs1(xtr.Value) + this.pivotTable.bft;
+                            this.pivotTable.HeaderFirstRow = EnumConverters.UaxNFrAUs1(xtr.Value) + this.pivotTable.FirstRow;
                             break;
 
                         case "headerColCount":
-                            // This is also offset by the start row (bft), not by the start column.
-                            this.pivotTable.FyJR3dWFN = EnumConverters.UaxNFrAUs1(xtr.Value) + this.pivotTable.bft;
+                            // This is also offset by the start row (FirstRow), not by the start column.
+                            this.pivotTable.DataFirstRow = EnumConverters.UaxNFrAUs1(xtr.Value) + this.pivotTable.FirstRow;
                             break;
 
                         case "dataCaption":
                             // This value is offset by the start column. For example, with ref
                             // starting at column 1 and a value of "2", the stored value is 3.
-                            this.pivotTable.EEfnrkVMu = EnumConverters.UaxNFrAUs1(xtr.Value) + this.pivotTable.BIAGdIB98;
+                            this.pivotTable.DataFirstColumn = EnumConverters.UaxNFrAUs1(xtr.Value) + this.pivotTable.FirstColumn;
                             break;
 
                         default:
@@ -595,9 +595,9 @@ namespace XmlPivotTableImport
                             // and placed on the row axis. After this, the table's DataField is
                             // expected to return this marker, and that is what the collection
                             // receives.
-                            pivotTable.u0t8NilBL = new PivotField(this.pivotTable, pivotTable.DataFields);
-                            pivotTable.u0t8NilBL.bgp = -2;
-                            pivotTable.u0t8NilBL.HFAFLko2i = PivotFieldType.Row;
+                            pivotTable.DataPseudoField = new PivotField(this.pivotTable, pivotTable.DataFields);
+                            pivotTable.DataPseudoField.bgp = -2;
+                            pivotTable.DataPseudoField.HFAFLko2i = PivotFieldType.Row;
                             rowFields.UVvfNNH1Z(pivotTable.DataField);
                         }
                         else
@@ -632,7 +632,7 @@ namespace XmlPivotTableImport
                 new ArrayList();
             // The list is attached to the table before the empty check, so an empty element still
             // leaves an empty list and not a stale one.
-            pivotTable.q593vq7oJ = dataFileds;
+            pivotTable.RowItems = dataFileds;
             if (xtr.IsEmptyElement)
             {
                 xtr.Skip();
@@ -709,7 +709,7 @@ namespace XmlPivotTableImport
 
                         int[] _lastPivotColFields = null;
                         // This is the same list the current array was just added to.
-                        lastPivotColFields = pivotTable.q593vq7oJ;
+                        lastPivotColFields = pivotTable.RowItems;
 
                         int c1 = lastPivotColFields.Count;
                         // Because the current row is already the last entry, the row before it is
@@ -808,7 +808,7 @@ namespace XmlPivotTableImport
                     new ArrayList();
                 // The list is attached before the empty check, so an empty element leaves an empty
                 // list.
-                pivotTable.SKgrWuwIs = dataFields;
+                pivotTable.ColumnItems = dataFields;
                 if (xtr.IsEmptyElement)
                 {
                     xtr.Skip();
@@ -877,7 +877,7 @@ namespace XmlPivotTableImport
                             ArrayList lastColItems = null;
 
                             int[] _lastColItems = null;
-                            lastColItems = pivotTable.SKgrWuwIs;
+                            lastColItems = pivotTable.ColumnItems;
 
                             int c1 = lastColItems.Count;
                             // The current array is already the last entry, so the previous column
@@ -927,9 +927,9 @@ namespace XmlPivotTableImport
                     {
                         // Replaces any marker created earlier, including one placed on the row
                         // axis, so the last "data" entry decides the marker's axis.
-                        pivotTable.u0t8NilBL = new PivotField(this.pivotTable, pivotTable.DataFields);
-                        pivotTable.u0t8NilBL.bgp = -2;
-                        pivotTable.u0t8NilBL.HFAFLko2i = PivotFieldType.Column;
+                        pivotTable.DataPseudoField = new PivotField(this.pivotTable, pivotTable.DataFields);
+                        pivotTable.DataPseudoField.bgp = -2;
+                        pivotTable.DataPseudoField.HFAFLko2i = PivotFieldType.Column;
                         colFields.UVvfNNH1Z(pivotTable.DataField);
                     }
                     else
@@ -1138,8 +1138,8 @@ namespace XmlPivotTableImport
             // added. This keeps the marker's items in the same order as the data fields.
             if (this.pivotTable.DataField != null)
             {
-                PivotItem pivotItem = new PivotItem(this.pivotTable.u0t8NilBL.wQEwmYBBp);
-                this.pivotTable.u0t8NilBL.wQEwmYBBp.bhf(pivotItem);
+                PivotItem pivotItem = new PivotItem(this.pivotTable.DataPseudoField.wQEwmYBBp);
+                this.pivotTable.DataPseudoField.wQEwmYBBp.bhf(pivotItem);
                 pivotItem.Index = this.pivotTable.DataFields.Count - 1;
                 // If the element had no fld attribute, the item is linked to null.
                 pivotItem.jlBlUujTK = pivotField;
@@ -2388,8 +2388,8 @@ namespace XmlPivotTableImport
             {
                 // Each ext child creates and registers a new rule, even when it carries no
                 // recognized attributes or content.
-                PivotFormatRule pcf = new PivotFormatRule(this.pivotTable.bfy);
-                this.pivotTable.bfy.dxHNOSgKe(pcf);
+                PivotFormatRule pcf = new PivotFormatRule(this.pivotTable.FormatRuleList);
+                this.pivotTable.FormatRuleList.dxHNOSgKe(pcf);
 
                 if (xtr.HasAttributes)
                 {
@@ -2459,7 +2459,7 @@ namespace XmlPivotTableImport
             // Each format element adds a new filter tied to the sheet's collection. It is
             // registered before parsing, so it is kept even if parsing stops partway.
             PivotFilter pf = new PivotFilter(this.wsh.VK9oDwATV);
-            this.pivotTable.puyNhpvIW8.dxHNOSgKe(pf);
+            this.pivotTable.FilterList.dxHNOSgKe(pf);
 
             if (xtr.HasAttributes)
             {

@@ -683,10 +683,10 @@ namespace App.Export
 
 					// This return ends the whole method, so no later pivot table on this sheet is
 					// written either.
-					if(pivotTable.g6xC1hr4N == null)
+					if(pivotTable.CacheData == null)
 						return;
 
-					BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry cacheEntry = (BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry)packager.ExternalLinkMap[pivotTable.g6xC1hr4N];
+					BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry cacheEntry = (BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry)packager.ExternalLinkMap[pivotTable.CacheData];
 
 					System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
 					my.PivotTableWriter auxtable = new my.PivotTableWriter(pivotTable , cacheEntry.aENNXZB04);

@@ -424,7 +424,7 @@ namespace Pivot.Cache
                 {
                     for (int i = 0; i < sheet.Dl2ahC4dX.Count; ++i)
                     {
-                        if (sheet.Dl2ahC4dX[i].g6xC1hr4N == this)
+                        if (sheet.Dl2ahC4dX[i].CacheData == this)
                         {
                             // Every pivot table built on this cache gets the new field, along with
                             // any earlier fields of that kind it is still missing.

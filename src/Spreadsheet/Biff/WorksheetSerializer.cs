@@ -303,7 +303,7 @@ namespace Spreadsheet.Biff
             if (worksheet.Dl2ahC4dX != null && worksheet.Dl2ahC4dX.Count != 0)
             {
                 foreach (Aspose.Cells.Pivot.PivotTable pivotTable in worksheet.Dl2ahC4dX)
-                    pivotTable.MKJarKcd1(writer);
+                    pivotTable.WriteRecords(writer);
             }
 
             global::Biff.WindowRecords.SheetViewRecord sheetView = new global::Biff.WindowRecords.SheetViewRecord(

@@ -150,7 +150,7 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		internal string Caption
 		{
-			get { return this.AMHDZhbNs.HFAFLko2i.Yd9krBOKn; }
+			get { return this.AMHDZhbNs.View.Yd9krBOKn; }
 		}
 
 		/// <summary>

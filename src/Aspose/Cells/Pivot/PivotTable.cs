@@ -27,72 +27,72 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// The collection that holds the table.
 		/// </summary>
-		internal PivotTableCollection AMHDZhbNs;
+		internal PivotTableCollection Parent;
 
 		/// <summary>
 		/// The table's view: its name, data caption, flags and auto format code.
 		/// </summary>
-		internal PivotViewInfo HFAFLko2i;
+		internal PivotViewInfo View;
 
 		/// <summary>
 		/// The cache that the table shows.
 		/// </summary>
-		internal PivotTableData g6xC1hr4N;
+		internal PivotTableData CacheData;
 
 		/// <summary>
 		/// The id of the cache that the table shows.
 		/// </summary>
-		internal int o4RNuT2Jjv;
+		internal int PivotCacheId;
 
 		/// <summary>
 		/// The data pseudo-field that stands for all data fields on the row or column axis; null
 		/// while the table has fewer than two data fields.
 		/// </summary>
-		internal PivotField u0t8NilBL;
+		internal PivotField DataPseudoField;
 
 		/// <summary>
 		/// The field whose top-N filter a binary file gave last.
 		/// </summary>
-		internal PivotField aY7Nk6e1Dl;
+		internal PivotField TopFilterField;
 
 		/// <summary>
 		/// The row and column item lines: one int array each, as ItemSpan lays them out.
 		/// </summary>
-		internal ArrayList q593vq7oJ;
-		internal ArrayList SKgrWuwIs;
+		internal ArrayList RowItems;
+		internal ArrayList ColumnItems;
 
 		/// <summary>
 		/// The table's records kept as read when the table could not be read into fields.
 		/// </summary>
-		internal ArrayList MjANN5ZBFv;
+		internal ArrayList RawRecords;
 
 		/// <summary>
 		/// The table's area: first and last row, first and last column; then the first header
 		/// row, the first data row and the first data column.
 		/// </summary>
-		internal int bft;
-		internal int guosdNuAg;
-		internal int BIAGdIB98;
-		internal int bfu;
-		internal int CNZKiGUbv;
-		internal int FyJR3dWFN;
-		internal int EEfnrkVMu;
+		internal int FirstRow;
+		internal int LastRow;
+		internal int FirstColumn;
+		internal int LastColumn;
+		internal int HeaderFirstRow;
+		internal int DataFirstRow;
+		internal int DataFirstColumn;
 
 		/// <summary>
 		/// The settings of the table's field records, the query settings, the format rules, the
 		/// stored extension records, the protection descriptor and the filters.
 		/// </summary>
-		internal PivotFieldSettings QlpeIIqoh;
-		internal PivotQueryInfo iW3AtH0Fq;
-		internal PivotFormatRuleCollection bfy;
-		internal RecordList EX8NIk1HNf;
-		internal PivotDescriptor f4ANZu7da7;
-		internal PivotFilterCollection puyNhpvIW8;
+		internal PivotFieldSettings FieldSettings;
+		internal PivotQueryInfo QueryInfo;
+		internal PivotFormatRuleCollection FormatRuleList;
+		internal RecordList ExtensionRecords;
+		internal PivotDescriptor Descriptor;
+		internal PivotFilterCollection FilterList;
 
 		/// <summary>
 		/// Set once a reader has filled the table.
 		/// </summary>
-		internal bool DxUdARok8;
+		internal bool IsLoaded;
 
 		/// <summary>
 		/// Flags and values that the readers keep as they find them.
@@ -170,19 +170,19 @@ namespace Aspose.Cells.Pivot
 
 		internal PivotTable(PivotTableCollection parent)
 		{
-			this.AMHDZhbNs = parent;
+			this.Parent = parent;
 			this.baseFields = new PivotFieldCollection(this, PivotFieldType.Undefined);
 			this.rowFields = new PivotFieldCollection(this, PivotFieldType.Row);
 			this.columnFields = new PivotFieldCollection(this, PivotFieldType.Column);
 			this.pageFields = new PivotFieldCollection(this, PivotFieldType.Page);
 			this.dataFields = new PivotFieldCollection(this, PivotFieldType.Data);
 			this.dataSettings = new PivotField(this, this.dataFields);
-			this.HFAFLko2i = new PivotViewInfo(this);
-			this.QlpeIIqoh = new PivotFieldSettings(this);
-			this.iW3AtH0Fq = new PivotQueryInfo(this);
-			this.bfy = new PivotFormatRuleCollection();
-			this.EX8NIk1HNf = new RecordList();
-			this.puyNhpvIW8 = new PivotFilterCollection();
+			this.View = new PivotViewInfo(this);
+			this.FieldSettings = new PivotFieldSettings(this);
+			this.QueryInfo = new PivotQueryInfo(this);
+			this.FormatRuleList = new PivotFormatRuleCollection();
+			this.ExtensionRecords = new RecordList();
+			this.FilterList = new PivotFilterCollection();
 			this.formatConditions = new PivotFormatConditionCollection(this);
 		}
 
@@ -190,33 +190,33 @@ namespace Aspose.Cells.Pivot
 
 		internal PivotTableCollection ParentCollection
 		{
-			get { return this.AMHDZhbNs; }
+			get { return this.Parent; }
 		}
 
 		internal PivotTableData Cache
 		{
-			get { return this.g6xC1hr4N; }
+			get { return this.CacheData; }
 		}
 
 		internal PivotTableData CacheSource
 		{
-			get { return this.g6xC1hr4N; }
+			get { return this.CacheData; }
 		}
 
 		internal PivotTableData CacheDefinition
 		{
-			get { return this.g6xC1hr4N; }
-			set { this.g6xC1hr4N = value; }
+			get { return this.CacheData; }
+			set { this.CacheData = value; }
 		}
 
 		internal int CacheId
 		{
-			get { return this.o4RNuT2Jjv; }
+			get { return this.PivotCacheId; }
 		}
 
 		internal int CacheDefinitionId
 		{
-			get { return this.o4RNuT2Jjv; }
+			get { return this.PivotCacheId; }
 		}
 
 		#endregion
@@ -253,7 +253,7 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		public PivotField DataField
 		{
-			get { return this.u0t8NilBL; }
+			get { return this.DataPseudoField; }
 		}
 
 		/// <summary>
@@ -262,37 +262,37 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		internal PivotField DataSettings
 		{
-			get { return this.u0t8NilBL ?? this.dataSettings; }
+			get { return this.DataPseudoField ?? this.dataSettings; }
 		}
 
 		internal ArrayList RowItemList
 		{
-			get { return this.q593vq7oJ; }
+			get { return this.RowItems; }
 		}
 
 		internal ArrayList ColumnItemList
 		{
-			get { return this.SKgrWuwIs; }
+			get { return this.ColumnItems; }
 		}
 
 		internal int GetRowItemCount()
 		{
-			return this.q593vq7oJ == null ? 0 : this.q593vq7oJ.Count;
+			return this.RowItems == null ? 0 : this.RowItems.Count;
 		}
 
 		internal int GetColumnItemCount()
 		{
-			return this.SKgrWuwIs == null ? 0 : this.SKgrWuwIs.Count;
+			return this.ColumnItems == null ? 0 : this.ColumnItems.Count;
 		}
 
 		internal PivotFormatRuleCollection FormatRules
 		{
-			get { return this.bfy; }
+			get { return this.FormatRuleList; }
 		}
 
 		internal PivotFilterCollection InternalFilters
 		{
-			get { return this.puyNhpvIW8; }
+			get { return this.FilterList; }
 		}
 
 		public PivotFormatConditionCollection PivotFormatConditions
@@ -316,32 +316,32 @@ namespace Aspose.Cells.Pivot
 
 		internal int StartRowIndex
 		{
-			get { return this.bft; }
+			get { return this.FirstRow; }
 		}
 
 		internal int StartColumnIndex
 		{
-			get { return this.BIAGdIB98; }
+			get { return this.FirstColumn; }
 		}
 
 		internal int FirstHeaderRow
 		{
-			get { return this.CNZKiGUbv; }
+			get { return this.HeaderFirstRow; }
 		}
 
 		internal int FirstHeaderRowIndex
 		{
-			get { return this.CNZKiGUbv; }
+			get { return this.HeaderFirstRow; }
 		}
 
 		internal int FirstDataRowIndex
 		{
-			get { return this.FyJR3dWFN; }
+			get { return this.DataFirstRow; }
 		}
 
 		internal int FirstDataColumnIndex
 		{
-			get { return this.EEfnrkVMu; }
+			get { return this.DataFirstColumn; }
 		}
 
 		/// <summary>
@@ -352,10 +352,10 @@ namespace Aspose.Cells.Pivot
 			get
 			{
 				CellArea area = new CellArea();
-				area.StartRow = this.bft;
-				area.EndRow = this.guosdNuAg;
-				area.StartColumn = this.BIAGdIB98;
-				area.EndColumn = this.bfu;
+				area.StartRow = this.FirstRow;
+				area.EndRow = this.LastRow;
+				area.StartColumn = this.FirstColumn;
+				area.EndColumn = this.LastColumn;
 				return area;
 			}
 		}
@@ -369,10 +369,10 @@ namespace Aspose.Cells.Pivot
 			get
 			{
 				CellArea area = new CellArea();
-				area.StartRow = this.CNZKiGUbv;
-				area.EndRow = this.FyJR3dWFN - 1;
-				area.StartColumn = this.EEfnrkVMu;
-				area.EndColumn = this.bfu;
+				area.StartRow = this.HeaderFirstRow;
+				area.EndRow = this.DataFirstRow - 1;
+				area.StartColumn = this.DataFirstColumn;
+				area.EndColumn = this.LastColumn;
 				return area;
 			}
 		}
@@ -380,12 +380,12 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// One style a cell of the table's area, by row and column from the area's first cell.
 		/// </summary>
-		internal Style[,] tiWN9ZjGOc
+		internal Style[,] CellStyles
 		{
 			get
 			{
-				int rows = this.guosdNuAg - this.bft + 1;
-				int columns = this.bfu - this.BIAGdIB98 + 1;
+				int rows = this.LastRow - this.FirstRow + 1;
+				int columns = this.LastColumn - this.FirstColumn + 1;
 				if (this.cellStyles == null || this.cellStyles.GetLength(0) != rows || this.cellStyles.GetLength(1) != columns)
 					this.cellStyles = CreateStyles(rows, columns);
 				return this.cellStyles;
@@ -395,7 +395,7 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// One style a cell of the page field area: a row a page field, its name and its value.
 		/// </summary>
-		internal Style[,] X7bNfIkO9S
+		internal Style[,] PageFieldStyles
 		{
 			get
 			{
@@ -412,7 +412,7 @@ namespace Aspose.Cells.Pivot
 				rows = 0;
 			if (columns < 0)
 				columns = 0;
-			WorksheetCollection worksheets = this.AMHDZhbNs.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection worksheets = this.Parent.UGJM5589e.Workbook.Worksheets;
 			Style[,] styles = new Style[rows, columns];
 			for (int i = 0; i < rows; i++)
 			{
@@ -428,8 +428,8 @@ namespace Aspose.Cells.Pivot
 
 		public string Name
 		{
-			get { return this.HFAFLko2i.OqXptaWdg; }
-			set { this.HFAFLko2i.OqXptaWdg = value; }
+			get { return this.View.OqXptaWdg; }
+			set { this.View.OqXptaWdg = value; }
 		}
 
 		public string ErrorString
@@ -485,13 +485,13 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		internal PivotQueryInfo GrandTotalInfo
 		{
-			get { return this.iW3AtH0Fq; }
+			get { return this.QueryInfo; }
 		}
 
 		public string GrandTotalName
 		{
-			get { return this.iW3AtH0Fq.hmYp1M1P6; }
-			set { this.iW3AtH0Fq.hmYp1M1P6 = value; }
+			get { return this.QueryInfo.hmYp1M1P6; }
+			set { this.QueryInfo.hmYp1M1P6 = value; }
 		}
 
 		#endregion
@@ -504,34 +504,34 @@ namespace Aspose.Cells.Pivot
 			set
 			{
 				this.autoFormatType = value;
-				this.HFAFLko2i.wQEwmYBBp = (short)PivotAutoFormatRecords.PivotAutoFormatCodes.GetFormatCode(value);
+				this.View.wQEwmYBBp = (short)PivotAutoFormatRecords.PivotAutoFormatCodes.GetFormatCode(value);
 			}
 		}
 
 		public bool IsAutoFormat
 		{
-			get { return (this.HFAFLko2i.UGJM5589e & AutoFormatFlag) != 0; }
+			get { return (this.View.UGJM5589e & AutoFormatFlag) != 0; }
 			set { SetViewFlag(AutoFormatFlag, value); }
 		}
 
 		public bool RowGrand
 		{
-			get { return (this.HFAFLko2i.UGJM5589e & RowGrandFlag) != 0; }
+			get { return (this.View.UGJM5589e & RowGrandFlag) != 0; }
 			set { SetViewFlag(RowGrandFlag, value); }
 		}
 
 		public bool ColumnGrand
 		{
-			get { return (this.HFAFLko2i.UGJM5589e & ColumnGrandFlag) != 0; }
+			get { return (this.View.UGJM5589e & ColumnGrandFlag) != 0; }
 			set { SetViewFlag(ColumnGrandFlag, value); }
 		}
 
 		private void SetViewFlag(int flag, bool value)
 		{
 			if (value)
-				this.HFAFLko2i.UGJM5589e = (ushort)(this.HFAFLko2i.UGJM5589e | flag);
+				this.View.UGJM5589e = (ushort)(this.View.UGJM5589e | flag);
 			else
-				this.HFAFLko2i.UGJM5589e = (ushort)(this.HFAFLko2i.UGJM5589e & ~flag);
+				this.View.UGJM5589e = (ushort)(this.View.UGJM5589e & ~flag);
 		}
 
 		public PrintOrderType PageFieldOrder
@@ -837,11 +837,11 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		public bool RefreshDataOnOpeningFile
 		{
-			get { return this.g6xC1hr4N != null && this.g6xC1hr4N.HasTextFlag(); }
+			get { return this.CacheData != null && this.CacheData.HasTextFlag(); }
 			set
 			{
-				if (this.g6xC1hr4N != null)
-					this.g6xC1hr4N.SetTextFlag(value);
+				if (this.CacheData != null)
+					this.CacheData.SetTextFlag(value);
 			}
 		}
 
@@ -852,7 +852,7 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		public void RefreshData()
 		{
-			PivotTableData cache = this.g6xC1hr4N;
+			PivotTableData cache = this.CacheData;
 			if (cache == null)
 				return;
 			this.RefreshDataFlag = true;
@@ -904,15 +904,15 @@ namespace Aspose.Cells.Pivot
 		/// column line items, the table's extra settings and its formats. A table kept as raw
 		/// records writes them back as read.
 		/// </summary>
-		internal void MKJarKcd1(BiffStreams.RecordWriter2 writer)
+		internal void WriteRecords(BiffStreams.RecordWriter2 writer)
 		{
-			if (this.MjANN5ZBFv != null)
+			if (this.RawRecords != null)
 			{
-				foreach (byte[] record in this.MjANN5ZBFv)
+				foreach (byte[] record in this.RawRecords)
 					writer.WriteAllBytes(record);
 				return;
 			}
-			new PivotTableRecord(this.HFAFLko2i).vmethod_0(writer);
+			new PivotTableRecord(this.View).vmethod_0(writer);
 			foreach (PivotField field in this.baseFields)
 			{
 				PivotFieldInfoRecords.PivotFieldInfoRecord fieldRecord = new PivotFieldInfoRecords.PivotFieldInfoRecord();
@@ -936,15 +936,15 @@ namespace Aspose.Cells.Pivot
 				dataRecord.vlANoysA9(field.MKJarKcd1);
 				dataRecord.vmethod_0(writer);
 			}
-			foreach (ArrayList lines in new ArrayList[] { this.q593vq7oJ, this.SKgrWuwIs })
+			foreach (ArrayList lines in new ArrayList[] { this.RowItems, this.ColumnItems })
 			{
 				PivotCacheRecord lineRecord = new PivotCacheRecord();
 				lineRecord.WriteRows(lines);
 				lineRecord.vmethod_0(writer);
 			}
-			new PivotFieldRecord(this.QlpeIIqoh).vmethod_0(writer);
-			for (int i = 0; i < this.bfy.Count; i++)
-				new PivotStateRecord(this.bfy.GetItem(i)).vmethod_0(writer);
+			new PivotFieldRecord(this.FieldSettings).vmethod_0(writer);
+			for (int i = 0; i < this.FormatRuleList.Count; i++)
+				new PivotStateRecord(this.FormatRuleList.GetItem(i)).vmethod_0(writer);
 		}
 
 		private static void WriteFieldIndexes(BiffStreams.RecordWriter2 writer, PivotFieldCollection fields)

@@ -50,10 +50,10 @@ namespace Aspose.Cells.Pivot
             for (int i = 0; i < Count && table == null; i++)
             {
                 PivotTable candidate = this[i];
-                if (row >= candidate.bft && row <= candidate.guosdNuAg && column >= candidate.BIAGdIB98 && column <= candidate.bfu)
+                if (row >= candidate.FirstRow && row <= candidate.LastRow && column >= candidate.FirstColumn && column <= candidate.LastColumn)
                     table = candidate;
             }
-            global::Pivot.Cache.PivotTableData cache = table == null ? null : table.g6xC1hr4N;
+            global::Pivot.Cache.PivotTableData cache = table == null ? null : table.CacheData;
             if (cache == null || cache.RecordCache == null || items == null || items.Length % 2 != 0)
                 return ErrorValues2.ErrorValue.Ref;
             PivotField dataField = null;
