@@ -737,7 +737,7 @@ namespace AreaSeriesDrawing
         /// </summary>
         private static int GetDateSlotCount(ChartModel chart, Axis2 categoryAxis)
         {
-            int span = AxisLabelRenderer.xorOfSVPW(categoryAxis.BaseUnitScale, (int)categoryAxis.MaxValue, (int)categoryAxis.MinValue, chart.vmethod_0());
+            int span = AxisLabelRenderer.CountUnits(categoryAxis.BaseUnitScale, (int)categoryAxis.MaxValue, (int)categoryAxis.MinValue, chart.vmethod_0());
             if (categoryAxis.AxisBetweenCategories || chart.IsDataTableShown)
                 return span + 1;
             if (span == 0)
@@ -752,8 +752,8 @@ namespace AreaSeriesDrawing
         private static int GetDateOffset(ChartModel chart, TimeUnit2 baseUnit, int minDate, object dateValue)
         {
             int date = int.Parse(dateValue.ToString());
-            date = AxisLabelRenderer.csr(baseUnit, date, chart.vmethod_0());
-            return AxisLabelRenderer.xorOfSVPW(baseUnit, date, minDate, chart.vmethod_0());
+            date = AxisLabelRenderer.ToUnitValue(baseUnit, date, chart.vmethod_0());
+            return AxisLabelRenderer.CountUnits(baseUnit, date, minDate, chart.vmethod_0());
         }
 
         private static float GetDateX(ChartModel chart, Axis2 categoryAxis, TimeUnit2 baseUnit, int minDate, double slotWidth, object dateValue, Rectangle plotArea)

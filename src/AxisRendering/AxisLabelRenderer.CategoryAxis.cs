@@ -48,7 +48,7 @@ internal partial struct AxisLabelRenderer
             if (axis.MinorTickMark == TickMarkType2.None)
                 return;
 
-			Axis2 crossAxis = wfkyZFIu4(axis);
+			Axis2 crossAxis = GetCrossAxis(axis);
 
 			bool drawInside = false;
 			bool drawOutside = false;
@@ -262,7 +262,7 @@ internal partial struct AxisLabelRenderer
 					Color color = style.FontColor;
 					if (!(hasLinkedLabels))
 					{
-						text = GxKnAZLeJ(axis, axis.Q9k36HpcS[i]);
+						text = FormatAxisValue(axis, axis.Q9k36HpcS[i]);
 						color = LabelFormatter.cts(axis.Q9k36HpcS[i], style.imethod_0(), color);
 					}
 					else
@@ -296,10 +296,10 @@ internal partial struct AxisLabelRenderer
 							// and the wrapped text length, so vertical text is centred on the
 							// label top.
 							rotatedRect.Y -= (float)((rotatedSize.Height - wrappedSize.Width) / 2.0);
-							ps9VwZCxf(context, Rectangle.Round(rotatedRect), text, style.Rotation, style.Font, color, horizontal, vertical);
+							DrawLabel(context, Rectangle.Round(rotatedRect), text, style.Rotation, style.Font, color, horizontal, vertical);
 						}
 						else
-							ps9VwZCxf(context, Rectangle.Round(rect), text, style.Rotation, style.Font, color, horizontal, vertical);
+							DrawLabel(context, Rectangle.Round(rect), text, style.Rotation, style.Font, color, horizontal, vertical);
 					}
 					else if (style.Rotation == 255)
 					{
@@ -308,7 +308,7 @@ internal partial struct AxisLabelRenderer
 					else
 					{
 						// Any other angle is drawn around an anchor point at the category centre.
-						phwchKbPi(context, text, new PointF(labelCenter, anchorY), new SizeF(axis.k7S42qEwX, labelHeight), style.Rotation, style.Font, color, axis.method_0());
+						DrawRotatedLabel(context, text, new PointF(labelCenter, anchorY), new SizeF(axis.k7S42qEwX, labelHeight), style.Rotation, style.Font, color, axis.method_0());
 					}
 				}
 				// The first category also draws the tick at the axis start edge. The later loop
@@ -373,7 +373,7 @@ internal partial struct AxisLabelRenderer
 				float maxWidth = plotArea.Size.Width;
 				Size textSize = TextMeasurer.MeasureRotatedText(measureContext, measuredText, rotation, font, new SizeF(maxWidth, (float)plotArea.Size.Height), TextAlignment.Center, TextAlignment.Center);
 				float levelLineY = 0f;
-				// add tells fGN7VJMRN whether levels stack downward (false) or upward (true) from
+				// add tells DrawMultiLevelLabels whether levels stack downward (false) or upward (true) from
 				// labelTop.
 				bool add = true;
 				if (axis.bnorPQTnx == 1)
@@ -407,7 +407,7 @@ internal partial struct AxisLabelRenderer
 					startX = plotArea.X;
 				else
 					startX = plotArea.Right;
-				fGN7VJMRN(context, levels, startX, (float)labelTop, (float)labelOffset, add, axis, categoryWidth, style, labelAlignment, levelLineY, plotArea, multiLevelOption);
+				DrawMultiLevelLabels(context, levels, startX, (float)labelTop, (float)labelOffset, add, axis, categoryWidth, style, labelAlignment, levelLineY, plotArea, multiLevelOption);
 			}
 		}
 
@@ -425,7 +425,7 @@ internal partial struct AxisLabelRenderer
 		{
 			if (FeatureFlags.iew(8768))
 				return;
-			Axis2 crossAxis = wfkyZFIu4(axis);
+			Axis2 crossAxis = GetCrossAxis(axis);
 			bool drawInside = false;
 			bool drawOutside = false;
 			switch (axis.MajorTickMark)
@@ -497,7 +497,7 @@ internal partial struct AxisLabelRenderer
 		{
 			if (!FeatureFlags.iew(8772))
 				return;
-			Axis2 crossAxis = wfkyZFIu4(axis);
+			Axis2 crossAxis = GetCrossAxis(axis);
 			bool drawInside = false;
 			bool drawOutside = false;
 			switch (axis.MinorTickMark)
@@ -556,7 +556,7 @@ internal partial struct AxisLabelRenderer
 		}
 
 		/// <summary>
-		/// Draws a date axis. Category values are integers, and spacing comes from xorOfSVPW unit
+		/// Draws a date axis. Category values are integers, and spacing comes from CountUnits unit
 		/// counts between dates, not from the category index.
 		/// </summary>
 		internal static void DrawDateLabels(
@@ -633,12 +633,12 @@ internal partial struct AxisLabelRenderer
 				// The span from minValue to maxValue gives the number of base units. It is forced
 				// to at least 1 so unitWidth stays finite. When drawn between categories, one
 				// extra unit holds the half-unit margins.
-				divisions = xorOfSVPW(baseUnit, maxValue, minValue, axis.lrNZ70LIH().vmethod_0());
+				divisions = CountUnits(baseUnit, maxValue, minValue, axis.lrNZ70LIH().vmethod_0());
 				if (divisions == 0)
 					divisions = 1;
 			}
 			else
-				divisions = xorOfSVPW(baseUnit, maxValue, minValue, axis.lrNZ70LIH().vmethod_0()) + 1;
+				divisions = CountUnits(baseUnit, maxValue, minValue, axis.lrNZ70LIH().vmethod_0()) + 1;
 			double unitWidth = (double)plotArea.Width / (double)divisions;
 			float majorStep = 0f;
 			float labelX = 0f;
@@ -654,11 +654,11 @@ internal partial struct AxisLabelRenderer
 			{
 				// Each category must parse as an integer. int.Parse throws on any other text.
 				int value = int.Parse(axis.Q9k36HpcS[index].ToString());
-				int units = xorOfSVPW(baseUnit, value, minValue, axis.lrNZ70LIH().vmethod_0());
+				int units = CountUnits(baseUnit, value, minValue, axis.lrNZ70LIH().vmethod_0());
 				float distance = (float)(unitWidth * units);
 				// majorX advances by one major unit from this category's value on every pass, so
 				// it accumulates rather than being computed from the start.
-				majorStep = (float)(unitWidth * xorOfSVPW(baseUnit, l3Bj5qJP4(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, value, axis.lrNZ70LIH().vmethod_0()), value, axis.lrNZ70LIH().vmethod_0()));
+				majorStep = (float)(unitWidth * CountUnits(baseUnit, AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, value, axis.lrNZ70LIH().vmethod_0()), value, axis.lrNZ70LIH().vmethod_0()));
 				if (axis.AxisBetweenCategories || model.IsDataTableShown)
 					distance += (float)(unitWidth / 2.0);
 				if (axis.IsPlotOrderReversed)
@@ -683,7 +683,7 @@ internal partial struct AxisLabelRenderer
 					{
 						string format = "";
 						bool sourceLinked = false;
-						text = GxKnAZLeJ(axis, (object)(axis.Q9k36HpcS[index]));
+						text = FormatAxisValue(axis, (object)(axis.Q9k36HpcS[index]));
 						color = LabelFormatter.cts(axis.Q9k36HpcS[index], style.imethod_0(), color);
 						IEnumerator enumerator = points.GetEnumerator();
 						try
@@ -710,7 +710,7 @@ internal partial struct AxisLabelRenderer
 					}
 					else
 					{
-						text = GxKnAZLeJ(axis, (object)(axis.Q9k36HpcS[index]));
+						text = FormatAxisValue(axis, (object)(axis.Q9k36HpcS[index]));
 						color = LabelFormatter.cts(axis.Q9k36HpcS[index], style.imethod_0(), color);
 					}
 					float labelHeight = axis.SRkmCyGGl;
@@ -720,11 +720,11 @@ internal partial struct AxisLabelRenderer
 					RectangleF rect = new RectangleF((float)(labelX - axis.MCvCGLpl6 / 2.0), labelTop, axis.MCvCGLpl6, labelHeight);
 					if (style.Rotation == 0 || style.Rotation == 90 || style.Rotation == -90)
 					{
-						ps9VwZCxf(context, Rectangle.Round(rect), text, style.Rotation, style.Font, color, TextAlignment.Center, TextAlignment.Center);
+						DrawLabel(context, Rectangle.Round(rect), text, style.Rotation, style.Font, color, TextAlignment.Center, TextAlignment.Center);
 					}
 					else
 					{
-						phwchKbPi(context, text, new PointF(anchorX, anchorY), new SizeF(axis.MCvCGLpl6, labelHeight), style.Rotation, style.Font, color, axis.method_0());
+						DrawRotatedLabel(context, text, new PointF(anchorX, anchorY), new SizeF(axis.MCvCGLpl6, labelHeight), style.Rotation, style.Font, color, axis.method_0());
 					}
 				}
 				// Major ticks are tested against TickMarkSpacing by index, not by index + 1 as on
@@ -744,21 +744,21 @@ internal partial struct AxisLabelRenderer
 			// Walks the axis in minor units from minValue while tracking the next major boundary.
 			// A minor step that lands exactly on a major is not drawn.
 			int previous = minValue;
-			int nextMajor = l3Bj5qJP4(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, minValue, axis.lrNZ70LIH().vmethod_0());
+			int nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, minValue, axis.lrNZ70LIH().vmethod_0());
             while (true)
             {
                 bool drawTick = true;
-                int next = l3Bj5qJP4(axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, previous, axis.lrNZ70LIH().vmethod_0());
+                int next = AddUnits(axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, previous, axis.lrNZ70LIH().vmethod_0());
                 if (next == nextMajor)
                 {
                     drawTick = false;
-                    nextMajor = l3Bj5qJP4(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.lrNZ70LIH().vmethod_0());
+                    nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.lrNZ70LIH().vmethod_0());
                 }
                 // Moves the major boundary forward again when a minor step reaches or passes it,
                 // so later coincidences are still detected.
                 if (next >= nextMajor)
-                    nextMajor = l3Bj5qJP4(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.lrNZ70LIH().vmethod_0());
-                float step = (float)(unitWidth * xorOfSVPW(baseUnit, next, previous, axis.lrNZ70LIH().vmethod_0()));
+                    nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.lrNZ70LIH().vmethod_0());
+                float step = (float)(unitWidth * CountUnits(baseUnit, next, previous, axis.lrNZ70LIH().vmethod_0()));
                 if (axis.IsPlotOrderReversed)
                     minorX -= step;
                 else
@@ -783,7 +783,7 @@ internal partial struct AxisLabelRenderer
 		/// <summary>
 		/// The date of a serial day number.
 		/// </summary>
-		internal static DateTime h28EoH12D(int serial, bool date1904)
+		internal static DateTime SerialToDate(int serial, bool date1904)
 		{
 			return AxisMath.WZKj0Af7I(serial, date1904);
 		}
@@ -791,7 +791,7 @@ internal partial struct AxisLabelRenderer
 		/// <summary>
 		/// The serial day number of a date.
 		/// </summary>
-		internal static int yR1mmAWtR(DateTime date, bool date1904)
+		internal static int DateToSerial(DateTime date, bool date1904)
 		{
 			if (date1904)
 				return (int)(date.Date - new DateTime(1904, 1, 1)).TotalDays;
@@ -807,12 +807,11 @@ internal partial struct AxisLabelRenderer
 		{
 			if (unit == TimeUnit2.Days)
 				return serial;
-			DateTime date = h28EoH12D(serial, date1904);
+			DateTime date = SerialToDate(serial, date1904);
 			date = unit == TimeUnit2.Months ? new DateTime(date.Year, date.Month, 1) : new DateTime(date.Year, 1, 1);
-			return yR1mmAWtR(date, date1904);
+			return DateToSerial(date, date1904);
 		}
 
-		internal static int csr(TimeUnit2 unit, int serial, bool date1904) { return ToUnitValue(unit, serial, date1904); }
 		internal static int RoundToUnit(TimeUnit2 unit, int serial, bool date1904) { return ToUnitValue(unit, serial, date1904); }
 		internal static int TruncateToUnit(TimeUnit2 unit, int serial, bool date1904) { return ToUnitValue(unit, serial, date1904); }
 
@@ -828,15 +827,14 @@ internal partial struct AxisLabelRenderer
 			}
 			else
 			{
-				DateTime date = h28EoH12D(serial, date1904);
+				DateTime date = SerialToDate(serial, date1904);
 				date = unit == TimeUnit2.Months ? date.AddMonths(count) : date.AddYears(count);
-				result = yR1mmAWtR(date, date1904);
+				result = DateToSerial(date, date1904);
 			}
 			return ToUnitValue(baseUnit, result, date1904);
 		}
 
 		internal static int AddTimeUnits(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
-		internal static int l3Bj5qJP4(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
 		internal static int GetNextCategoryValue(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
 		internal static int GetNextMajorUnit(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
 
@@ -847,25 +845,23 @@ internal partial struct AxisLabelRenderer
 		{
 			if (unit == TimeUnit2.Days)
 				return later - earlier;
-			DateTime to = h28EoH12D(later, date1904);
-			DateTime from = h28EoH12D(earlier, date1904);
+			DateTime to = SerialToDate(later, date1904);
+			DateTime from = SerialToDate(earlier, date1904);
 			if (unit == TimeUnit2.Months)
 				return (to.Year - from.Year) * 12 + to.Month - from.Month;
 			return to.Year - from.Year;
 		}
 
 		internal static int CountTimeUnits(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
-		internal static int xorOfSVPW(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
 		internal static int GetUnitDifference(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
 		internal static int GetCategoryUnitCount(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
 		internal static int GetCategorySlotCount(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
 		internal static int GetNumCategoryLabels(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
-		internal static int IWm1aoTwj(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
 
 		/// <summary>
 		/// The axis value as the label text: formatted with the number format of the labels.
 		/// </summary>
-		internal static string GxKnAZLeJ(Axis2 axis, object value)
+		internal static string FormatAxisValue(Axis2 axis, object value)
 		{
 			if (value == null)
 				return "";
@@ -874,9 +870,9 @@ internal partial struct AxisLabelRenderer
 			return LabelFormatter.Format(axis.GetChart().vmethod_2(), value, format, style != null && style.LinkedSource);
 		}
 
-		internal static string FormatLabel(Axis2 axis, object value) { return GxKnAZLeJ(axis, value); }
-		internal static string FormatCategoryLabel(Axis2 axis, object value) { return GxKnAZLeJ(axis, value); }
-		internal static string FormatTickLabel(Axis2 axis, object value) { return GxKnAZLeJ(axis, value); }
+		internal static string FormatLabel(Axis2 axis, object value) { return FormatAxisValue(axis, value); }
+		internal static string FormatCategoryLabel(Axis2 axis, object value) { return FormatAxisValue(axis, value); }
+		internal static string FormatTickLabel(Axis2 axis, object value) { return FormatAxisValue(axis, value); }
 
 		/// <summary>
 		/// Draws the text in the rectangle, turned by the rotation (degrees counter-clockwise; 255
@@ -930,7 +926,6 @@ internal partial struct AxisLabelRenderer
 
 		internal static void DrawLabelText(RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignment horizontal, TextAlignment vertical) { DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
 		internal static void DrawText(RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignment horizontal, TextAlignment vertical) { DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
-		internal static void ps9VwZCxf(RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignment horizontal, TextAlignment vertical) { DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
 
 		/// <summary>
 		/// Draws a turned label hanging from the anchor point: text turned up (positive rotation)
@@ -960,7 +955,6 @@ internal partial struct AxisLabelRenderer
 			}
 		}
 
-		internal static void phwchKbPi(RenderContext context, string text, PointF anchor, SizeF size, int rotation, Font font, Color color, wYDGNHtLZ68J0CYqhSk.LabelAlignment alignment) { DrawRotatedLabel(context, text, anchor, size, rotation, font, color, alignment); }
 
 		/// <summary>
 		/// The axis this axis crosses: the value axis of its group for a category (or series)
@@ -980,7 +974,6 @@ internal partial struct AxisLabelRenderer
 
 		internal static Axis2 GetCrossingAxis(Axis2 axis) { return GetCrossAxis(axis); }
 		internal static Axis2 GetTickMarksAxis(Axis2 axis) { return GetCrossAxis(axis); }
-		internal static Axis2 wfkyZFIu4(Axis2 axis) { return GetCrossAxis(axis); }
 
 		internal static int GetTickMarkSpacing(Axis2 axis)
 		{
@@ -991,7 +984,7 @@ internal partial struct AxisLabelRenderer
 		/// The least label spacing the search starts from: the spacing set on the axis, or 1 when
 		/// it is automatic.
 		/// </summary>
-		internal static int I9b6n0Lrs(Axis2 axis)
+		internal static int GetLeastLabelSpacing(Axis2 axis)
 		{
 			return axis.TickLabelSpacing < 1 ? 1 : axis.TickLabelSpacing;
 		}
@@ -1011,7 +1004,6 @@ internal partial struct AxisLabelRenderer
 			return span;
 		}
 
-		internal static int css(DataPoint node) { return CountCategorySpan(node); }
 
 		/// <summary>
 		/// Whether the end labels overhang the plot by half the widest label: category labels
@@ -1031,8 +1023,6 @@ internal partial struct AxisLabelRenderer
 			return axis.IsValueAxis() || series.method_38();
 		}
 
-		internal static bool fnaS1vlog(Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return HasCenteredOverhang(axis, series); }
-		internal static bool UkP5tidLH(Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return HasEdgeOverhang(axis, series); }
 
 		/// <summary>
 		/// Gives the series axis of a 3-D chart one label per series: the series names.
@@ -1068,7 +1058,6 @@ internal partial struct AxisLabelRenderer
 			return new Size(maxWidth, maxHeight);
 		}
 
-		internal static Size tVOaaeICV(RenderContext context, IList items, int rotation, LabelStyle style, SizeF cellSize) { return MeasureLevelLabels(context, items, rotation, style, cellSize); }
 
 		/// <summary>
 		/// Draws the levels of the category tree under (or over) a horizontal axis: each node
@@ -1104,7 +1093,6 @@ internal partial struct AxisLabelRenderer
 			}
 		}
 
-		internal static void fGN7VJMRN(RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, Axis2 axis, double columnWidth, LabelStyle style, TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
 
 		/// <summary>
 		/// The category axis of the 2-D layout: its labels, on the tick marks or between them.
@@ -1119,7 +1107,5 @@ internal partial struct AxisLabelRenderer
 		internal static void DrawRadarValueLabels(RenderContext context, ChartSeriesLists.ChartSeriesList series, Axis2 axis, Rectangle bounds) { Charting.Axes.AxisRenderer.DrawRadialTicks(context, series, axis, bounds); }
 		internal static Size MeasureValueAxisLabels(RenderContext context, Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return Charting.Axes.AxisRenderer.MeasureTickLabels(context, axis, series, vertical); }
 		internal static Size MeasureValueLabels(RenderContext context, Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return Charting.Axes.AxisRenderer.MeasureTickLabels(context, axis, series, vertical); }
-		internal static Size qkSCFx8ub(RenderContext context, Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return Charting.Axes.AxisRenderer.MeasureTickLabels(context, axis, series, vertical); }
-		internal static Size TfnHhQpbE(RenderContext context, Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return Charting.Axes.AxisRenderer.MeasureTickLabels(context, axis, series, vertical); }
 	}
 }

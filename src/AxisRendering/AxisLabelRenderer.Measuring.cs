@@ -112,7 +112,7 @@ namespace AxisRendering
 				{
 					slotCount = values.Count;
 				}
-				int minSpacing = I9b6n0Lrs(axis);
+				int minSpacing = GetLeastLabelSpacing(axis);
 				int spacingStep = 1;
 				// When a slot is less than one pixel the spacing step grows tenfold, and a
 				// hundredfold below 0.1 px. For example, a height of 50 over 1000 slots is 0.05 px
@@ -363,7 +363,7 @@ namespace AxisRendering
 								{
 									if (useSourceFormat && sourceLinked)
 									{
-										text = GxKnAZLeJ(axis, values[labelIndex]);
+										text = FormatAxisValue(axis, values[labelIndex]);
 										foreach (Trees.DataPoint point in points)
 										{
 											if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
@@ -377,7 +377,7 @@ namespace AxisRendering
 									}
 									else
 									{
-										text = GxKnAZLeJ(axis, values[labelIndex]);
+										text = FormatAxisValue(axis, values[labelIndex]);
 									}
 								}
 								else if (useSourceFormat)
@@ -395,7 +395,7 @@ namespace AxisRendering
 								}
 								else
 								{
-									text = GxKnAZLeJ(axis, values[labelIndex]);
+									text = FormatAxisValue(axis, values[labelIndex]);
 								}
 								textCache[labelIndex] = text;
 							}
@@ -666,7 +666,7 @@ namespace AxisRendering
 							{
 								if (useSourceFormat && sourceLinked)
 								{
-									text = GxKnAZLeJ(axis, values[labelIndex]);
+									text = FormatAxisValue(axis, values[labelIndex]);
 									foreach (Trees.DataPoint point in points)
 									{
 										if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
@@ -680,7 +680,7 @@ namespace AxisRendering
 								}
 								else
 								{
-									text = GxKnAZLeJ(axis, values[labelIndex]);
+									text = FormatAxisValue(axis, values[labelIndex]);
 								}
 							}
 							else if (useSourceFormat)
@@ -698,7 +698,7 @@ namespace AxisRendering
 							}
 							else
 							{
-								text = GxKnAZLeJ(axis, values[labelIndex]);
+								text = FormatAxisValue(axis, values[labelIndex]);
 							}
 							if (text.Length > longestText.Length)
 							{
@@ -819,7 +819,7 @@ namespace AxisRendering
 							{
 								if (useSourceFormat && sourceLinked)
 								{
-									text = GxKnAZLeJ(axis, values[labelIndex]);
+									text = FormatAxisValue(axis, values[labelIndex]);
 									foreach (Trees.DataPoint point in points)
 									{
 										if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
@@ -833,7 +833,7 @@ namespace AxisRendering
 								}
 								else
 								{
-									text = GxKnAZLeJ(axis, values[labelIndex]);
+									text = FormatAxisValue(axis, values[labelIndex]);
 								}
 							}
 							else if (useSourceFormat)
@@ -851,7 +851,7 @@ namespace AxisRendering
 							}
 							else
 							{
-								text = GxKnAZLeJ(axis, values[labelIndex]);
+								text = FormatAxisValue(axis, values[labelIndex]);
 							}
 							System.Drawing.Size textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, labelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 							if (textSize.Width > maxWidth)
@@ -1005,7 +1005,7 @@ namespace AxisRendering
 						{
 							if (useSourceFormat && sourceLinked)
 							{
-								text = GxKnAZLeJ(axis, values[labelIndex]);
+								text = FormatAxisValue(axis, values[labelIndex]);
 								foreach (Trees.DataPoint point in points)
 								{
 									if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
@@ -1019,7 +1019,7 @@ namespace AxisRendering
 							}
 							else
 							{
-								text = GxKnAZLeJ(axis, values[labelIndex]);
+								text = FormatAxisValue(axis, values[labelIndex]);
 							}
 						}
 						else if (useSourceFormat)
@@ -1037,7 +1037,7 @@ namespace AxisRendering
 						}
 						else
 						{
-							text = GxKnAZLeJ(axis, values[labelIndex]);
+							text = FormatAxisValue(axis, values[labelIndex]);
 						}
 						float lineWidth = TextMeasurement.TextMeasurer.MeasureLongestLine(context, text, style.Font);
 						if (lineWidth > longestLine)
@@ -1143,7 +1143,7 @@ namespace AxisRendering
 								{
 									if (useSourceFormat && sourceLinked)
 									{
-										text = GxKnAZLeJ(axis, values[labelIndex]);
+										text = FormatAxisValue(axis, values[labelIndex]);
 										foreach (Trees.DataPoint point in points)
 										{
 											if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
@@ -1157,7 +1157,7 @@ namespace AxisRendering
 									}
 									else
 									{
-										text = GxKnAZLeJ(axis, values[labelIndex]);
+										text = FormatAxisValue(axis, values[labelIndex]);
 									}
 								}
 								else if (useSourceFormat)
@@ -1175,7 +1175,7 @@ namespace AxisRendering
 								}
 								else
 								{
-									text = GxKnAZLeJ(axis, values[labelIndex]);
+									text = FormatAxisValue(axis, values[labelIndex]);
 								}
 								textCache[labelIndex] = text;
 							}
@@ -1317,7 +1317,7 @@ namespace AxisRendering
 							labelArea.Width = (float)(bounds.Width / level.Count);
 							labelArea.Height = bounds.Height * 0.5f;
 						}
-						System.Drawing.Size levelSize = tVOaaeICV(context, level, levelAngle, style, labelArea);
+						System.Drawing.Size levelSize = MeasureLevelLabels(context, level, levelAngle, style, labelArea);
 						if (isVertical)
 						{
 							maxWidth += levelSize.Width;
@@ -1333,7 +1333,7 @@ namespace AxisRendering
 				// Depending on the axis and series, the overflow at both ends is either half of
 				// the largest label (symmetric), or the measured start and end overflows. If
 				// neither check passes, both are left unchanged.
-				if (fnaS1vlog(axis, series))
+				if (HasCenteredOverhang(axis, series))
 				{
 					if (isVertical)
 					{
@@ -1345,7 +1345,7 @@ namespace AxisRendering
 					}
 					axis.NvDbN2kwE = axis.bIsGTn4uY;
 				}
-				else if (UkP5tidLH(axis, series))
+				else if (HasEdgeOverhang(axis, series))
 				{
 					axis.bIsGTn4uY = startOverflow;
 					axis.NvDbN2kwE = endOverflow;

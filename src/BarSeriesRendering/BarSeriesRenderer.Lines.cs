@@ -648,13 +648,13 @@ namespace BarSeriesRendering
 			{
 				// The count of base units between the axis minimum and maximum. The +1 in the
 				// between-categories case gives room for the half-unit centring shift.
-				index = Charting.Axes.AxisRenderer.sRHIXviCa( timeUnit, imax, imin, curveList.vmethod_0() );
+				index = Charting.Axes.AxisRenderer.CountUnits( timeUnit, imax, imin, curveList.vmethod_0() );
 
 				if( index == 0 )
 					index = 1;
 			}
 			else
-				index = Charting.Axes.AxisRenderer.sRHIXviCa( timeUnit, imax, imin, curveList.vmethod_0() ) + 1;
+				index = Charting.Axes.AxisRenderer.CountUnits( timeUnit, imax, imin, curveList.vmethod_0() ) + 1;
 
 			double barBase = ( double )rect.Width / ( double )index;
 
@@ -702,13 +702,13 @@ namespace BarSeriesRendering
 					}
 
 					int x = int.Parse( list[i].ToString() ); // DesignValue
-					x = Charting.Axes.AxisRenderer.uSxmmqNB7( timeUnit, x, curveList.vmethod_0() );
+					x = Charting.Axes.AxisRenderer.AlignToUnit( timeUnit, x, curveList.vmethod_0() );
 
-					int plotIndex = Charting.Axes.AxisRenderer.sRHIXviCa( timeUnit, x, imin, curveList.vmethod_0() );
+					int plotIndex = Charting.Axes.AxisRenderer.CountUnits( timeUnit, x, imin, curveList.vmethod_0() );
 					float xPos = ( float )( barBase * plotIndex );
 					// plus is the width of one major unit at this point, in pixels. It sizes the
 					// up/down bars in place of the per-category width.
-					plus = ( float )( barBase * Charting.Axes.AxisRenderer.sRHIXviCa( timeUnit, Charting.Axes.AxisRenderer.dce( xAxis.BaseUnitScale,
+					plus = ( float )( barBase * Charting.Axes.AxisRenderer.CountUnits( timeUnit, Charting.Axes.AxisRenderer.AddUnits( xAxis.BaseUnitScale,
 						xAxis.MajorUnitScale, ( int )xAxis.MajorUnit, x, curveList.vmethod_0() ), x, curveList.vmethod_0() ) );
 
 					if( xAxis.AxisBetweenCategories || curveList.IsDataTableShown )

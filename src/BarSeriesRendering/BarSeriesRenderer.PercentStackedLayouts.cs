@@ -69,11 +69,11 @@ namespace BarSeriesRendering
             // the extra +1: categories 1..5 need 5 slots, not 4.
             if (categoryAxis.AxisBetweenCategories || (chartArea.IsDataTableShown))
             {
-                categorySpan = Charting.Axes.AxisRenderer.sRHIXviCa(baseUnit, maxCategory, minCategory, chartArea.vmethod_0()) + 1;
+                categorySpan = Charting.Axes.AxisRenderer.CountUnits(baseUnit, maxCategory, minCategory, chartArea.vmethod_0()) + 1;
             }
             else
             {
-                categorySpan = Charting.Axes.AxisRenderer.sRHIXviCa(baseUnit, maxCategory, minCategory, chartArea.vmethod_0());
+                categorySpan = Charting.Axes.AxisRenderer.CountUnits(baseUnit, maxCategory, minCategory, chartArea.vmethod_0());
                 // A single category on an on-tick axis would give a span of zero and a division by
                 // zero in categoryWidth.
                 if (categorySpan == 0)
@@ -94,8 +94,8 @@ namespace BarSeriesRendering
                 float overlapWidth = barWidth * overlap;
                 float gapSize = barWidth * gapWidth;
                 int categoryValue = int.Parse(categoryValues[i].ToString());
-                categoryValue = Charting.Axes.AxisRenderer.uSxmmqNB7(baseUnit, categoryValue, chartArea.vmethod_0());
-                int categoryOffset = Charting.Axes.AxisRenderer.sRHIXviCa(baseUnit, categoryValue, minCategory, chartArea.vmethod_0());
+                categoryValue = Charting.Axes.AxisRenderer.AlignToUnit(baseUnit, categoryValue, chartArea.vmethod_0());
+                int categoryOffset = Charting.Axes.AxisRenderer.CountUnits(baseUnit, categoryValue, minCategory, chartArea.vmethod_0());
                 float categoryPosition = (float)(categoryWidth * ((float)categoryOffset));
                 // On-tick axes centre the slot on the tick, so the slot starts half a width
                 // earlier.

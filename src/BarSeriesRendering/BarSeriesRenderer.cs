@@ -354,7 +354,7 @@ namespace BarSeriesRendering
 			int categorySlots = 0;
 			if (!categoryAxis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 			{
-				categorySlots = AxisRenderer.sRHIXviCa(baseUnit, axisMax, axisMin, chartArea.vmethod_0());
+				categorySlots = AxisRenderer.CountUnits(baseUnit, axisMax, axisMin, chartArea.vmethod_0());
 				if (categorySlots == 0)
 				{
 					categorySlots = 1;
@@ -364,7 +364,7 @@ namespace BarSeriesRendering
 			{
 				// Between-categories layout needs one more slot than the number of unit steps from
 				// min to max.
-				categorySlots = AxisRenderer.sRHIXviCa(baseUnit, axisMax, axisMin, chartArea.vmethod_0()) + 1;
+				categorySlots = AxisRenderer.CountUnits(baseUnit, axisMax, axisMin, chartArea.vmethod_0()) + 1;
 			}
 			double categoryWidth = (double)plotArea.Width / (double)categorySlots;
 			int i = 0;
@@ -377,8 +377,8 @@ namespace BarSeriesRendering
 				// Category values go through their string form to become int. Each value is
 				// snapped to the base time unit before the offset is measured.
 				int categoryValue = int.Parse(categoryValues[i].ToString());
-				categoryValue = AxisRenderer.uSxmmqNB7(baseUnit, categoryValue, chartArea.vmethod_0());
-				int categoryOffset = AxisRenderer.sRHIXviCa(baseUnit, categoryValue, axisMin, chartArea.vmethod_0());
+				categoryValue = AxisRenderer.AlignToUnit(baseUnit, categoryValue, chartArea.vmethod_0());
+				int categoryOffset = AxisRenderer.CountUnits(baseUnit, categoryValue, axisMin, chartArea.vmethod_0());
 				float categoryX = (float)(categoryWidth * categoryOffset);
 				if (!categoryAxis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				{

@@ -38,7 +38,7 @@ namespace ChartAreaLayout
              ChartArea chartArea = axis.IpPthpHCw();
 			float overlap = 0;
 
-			string maxValue = AxisRenderer.xgw6L01Bn(axis,axis.MaxValue) ;
+			string maxValue = AxisRenderer.FormatAxisValue(axis,axis.MaxValue) ;
 			SizeF borderSize = new SizeF(rect.Width,rect.Height);
 			bool isVerticalText = axis.method_10().vmethod_1();
 
@@ -79,13 +79,13 @@ namespace ChartAreaLayout
 			// label slot is needed.
 			if(!axis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 			{
-				maxCount = AxisRenderer.sRHIXviCa(baseUnitScale,max,min,axis.IpPthpHCw().vmethod_0());	
+				maxCount = AxisRenderer.CountUnits(baseUnitScale,max,min,axis.IpPthpHCw().vmethod_0());	
 				// An empty span still counts as one label so the division below is never by zero.
 				if(maxCount == 0)
 					maxCount = 1;
 			}
 			else
-				maxCount = AxisRenderer.sRHIXviCa(baseUnitScale,max,min,axis.IpPthpHCw().vmethod_0()) +1;
+				maxCount = AxisRenderer.CountUnits(baseUnitScale,max,min,axis.IpPthpHCw().vmethod_0()) +1;
 
 			// If the major unit and minor unit auto.
 			if(axis.imethod_7() && axis.imethod_9())
@@ -224,7 +224,7 @@ namespace ChartAreaLayout
 			{
                 // Label count comes from the user-set minor unit: the span measured in
                 // MinorUnitScale divided by MinorUnit.
-                int scaleCount = MathHelper.T9psCURnb((float)(AxisRenderer.WC0CRVJ9A(axis.MinorUnitScale, max, min,axis.IpPthpHCw().vmethod_0())/axis.MinorUnit));
+                int scaleCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MinorUnitScale, max, min,axis.IpPthpHCw().vmethod_0())/axis.MinorUnit));
 				if(!axis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				{
 					maxCount = scaleCount;
@@ -432,7 +432,7 @@ namespace ChartAreaLayout
 				if(!isVerticalText || isLastAxis)
 					return;
 								
-                int majorCount = MathHelper.T9psCURnb((float)(AxisRenderer.WC0CRVJ9A(axis.MajorUnitScale, max, min,axis.IpPthpHCw().vmethod_0())/axis.MajorUnit));
+                int majorCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MajorUnitScale, max, min,axis.IpPthpHCw().vmethod_0())/axis.MajorUnit));
 				if(!axis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				{
 					maxCount = majorCount;
@@ -468,7 +468,7 @@ namespace ChartAreaLayout
 			//both major unit and minor unit are user-defined.
 			if(isVerticalText && !isLastAxis)
 			{
-				int majorCount = MathHelper.T9psCURnb((float)(AxisRenderer.WC0CRVJ9A(axis.MajorUnitScale, max, min,axis.IpPthpHCw().vmethod_0())/axis.MajorUnit));
+				int majorCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MajorUnitScale, max, min,axis.IpPthpHCw().vmethod_0())/axis.MajorUnit));
 				if(!axis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				{
 					maxCount = majorCount;
@@ -824,7 +824,7 @@ namespace ChartAreaLayout
 				}
 				else
 				{
-					s = AxisRenderer.xgw6L01Bn(axis, labelValue);
+					s = AxisRenderer.FormatAxisValue(axis, labelValue);
 				}
 				
 				Size  sz = TextMeasurer.MeasureRotatedFromSize(

@@ -690,11 +690,11 @@ namespace ChartAreaLayout
                 {
                     // Reads sorted[0] and the last entry with no count check, so values must hold
                     // at least one tick here.
-                    axis.MaxValue = AxisRenderer.uSxmmqNB7(axis.BaseUnitScale, (int)sorted[sorted.Count - 1], area.vmethod_0());
+                    axis.MaxValue = AxisRenderer.AlignToUnit(axis.BaseUnitScale, (int)sorted[sorted.Count - 1], area.vmethod_0());
                 }
                 if (axis.imethod_3())
                 {
-                    axis.MinValue = AxisRenderer.uSxmmqNB7(axis.BaseUnitScale, (int)sorted[0], area.vmethod_0());
+                    axis.MinValue = AxisRenderer.AlignToUnit(axis.BaseUnitScale, (int)sorted[0], area.vmethod_0());
                 }
                 if (axis.imethod_0())
                 {
@@ -708,11 +708,11 @@ namespace ChartAreaLayout
                 // The first tick is always the minimum. Each next tick comes from the major unit,
                 // and ticks are added while they stay at or below the maximum.
                 ticks.Add(minimum);
-                int current = AxisRenderer.dce(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, minimum, area.vmethod_0());
+                int current = AxisRenderer.AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, minimum, area.vmethod_0());
                 while ((maximum - current) >= 0)
                 {
                     ticks.Add(current);
-                    current = AxisRenderer.dce(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, current, area.vmethod_0());
+                    current = AxisRenderer.AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, current, area.vmethod_0());
                 }
             }
         }
@@ -741,8 +741,8 @@ namespace ChartAreaLayout
             }
             for (; index < (values.Count - 1); index++)
             {
-                DateTime time = AxisRenderer.x4x1tF1Tv((int)values[index], dateMode);
-                DateTime time2 = AxisRenderer.x4x1tF1Tv((int)values[index + 1], dateMode);
+                DateTime time = AxisRenderer.SerialToDate((int)values[index], dateMode);
+                DateTime time2 = AxisRenderer.SerialToDate((int)values[index + 1], dateMode);
                 if (time.AddDays((double)gapDays) > time2)
                 {
                     scale = DbcmktbrhIBcFpLOrn7.TimeUnit2.Days;
@@ -773,7 +773,7 @@ namespace ChartAreaLayout
                 case TypeCode.DateTime:
                     {
                         DateTime time = Convert.ToDateTime(value);
-                        return AxisRenderer.gnynT5Ilv(time, dateMode);
+                        return AxisRenderer.DateToSerial(time, dateMode);
                     }
                 case TypeCode.Boolean:
                 case TypeCode.Int32:

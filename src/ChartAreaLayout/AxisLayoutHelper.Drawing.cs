@@ -316,7 +316,7 @@ namespace ChartAreaLayout
 				// and otherwise by the Y value cross.
 				if (bIsCrossStacked)
 				{
-					Charting.Axes.AxisRenderer.P6PdboCmM(context, chartArea.method_1(), chartArea.method_9().IsPlotOrderReversed, chartAreaScale, cxa, positiveChartType);
+					Charting.Axes.AxisRenderer.DrawCategoryAxisLabels(context, chartArea.method_1(), chartArea.method_9().IsPlotOrderReversed, chartAreaScale, cxa, positiveChartType);
 				}
 				else if (primarySeries.method_22() != ChartEnums.ChartType2.Bubble && primarySeries.method_22() != ChartEnums.ChartType2.Scatter)
 				{
@@ -324,7 +324,7 @@ namespace ChartAreaLayout
 				}
 				else
 				{
-					Charting.Axes.AxisRenderer.ShnGpqsdZ(context, chartArea.method_1(), chartArea.method_9().IsPlotOrderReversed, chartAreaScale3, cxa, primarySeries);
+					Charting.Axes.AxisRenderer.DrawGroupedAxisLabels(context, chartArea.method_1(), chartArea.method_9().IsPlotOrderReversed, chartAreaScale3, cxa, primarySeries);
 				}
 			}
 			if (secondarySeries.method_34())
@@ -335,7 +335,7 @@ namespace ChartAreaLayout
 			{
 				if (bIsCrossStacked2)
 				{
-					Charting.Axes.AxisRenderer.P6PdboCmM(context, chartArea.method_2(), chartArea.method_10().IsPlotOrderReversed, chartAreaScale2, cxa, negativeChartType);
+					Charting.Axes.AxisRenderer.DrawCategoryAxisLabels(context, chartArea.method_2(), chartArea.method_10().IsPlotOrderReversed, chartAreaScale2, cxa, negativeChartType);
 				}
 				else if (secondarySeries.method_22() != ChartEnums.ChartType2.Bubble && secondarySeries.method_22() != ChartEnums.ChartType2.Scatter)
 				{
@@ -343,7 +343,7 @@ namespace ChartAreaLayout
 				}
 				else
 				{
-					Charting.Axes.AxisRenderer.ShnGpqsdZ(context, chartArea.method_2(), chartArea.method_10().IsPlotOrderReversed, chartAreaScale4, cxa, secondarySeries);
+					Charting.Axes.AxisRenderer.DrawGroupedAxisLabels(context, chartArea.method_2(), chartArea.method_10().IsPlotOrderReversed, chartAreaScale4, cxa, secondarySeries);
 				}
 			}
 			if (chartArea.method_9().IsVisible)

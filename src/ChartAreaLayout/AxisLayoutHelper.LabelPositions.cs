@@ -228,9 +228,9 @@ namespace ChartAreaLayout
                 int l = 0;
                 if ( !a.AxisBetweenCategories && !ii.IsDataTableShown )
                 {
-                    // l is the length of the axis range as returned by sRHIXviCa. Zero is raised
+                    // l is the length of the axis range as returned by CountUnits. Zero is raised
                     // to 1 so the later division cannot divide by zero.
-                    l = Charting.Axes.AxisRenderer.sRHIXviCa( bb, j, k, a.IpPthpHCw( ).vmethod_0( ) );
+                    l = Charting.Axes.AxisRenderer.CountUnits( bb, j, k, a.IpPthpHCw( ).vmethod_0( ) );
                     if ( l == 0 )
                         l = 1;
                 }
@@ -238,12 +238,12 @@ namespace ChartAreaLayout
                 {
                     // Between categories or with a data table, the maximum is first extended by
                     // one base unit before the span is measured.
-                    j = Charting.Axes.AxisRenderer.dce( bb, bb, 1, j, ii.vmethod_0( ) );
-                    l = Charting.Axes.AxisRenderer.sRHIXviCa( bb, j, k, a.IpPthpHCw( ).vmethod_0( ) );
+                    j = Charting.Axes.AxisRenderer.AddUnits( bb, bb, 1, j, ii.vmethod_0( ) );
+                    l = Charting.Axes.AxisRenderer.CountUnits( bb, j, k, a.IpPthpHCw( ).vmethod_0( ) );
                 }
-                // CrossAt is converted into the axis's time units through uSxmmqNB7 before
+                // CrossAt is converted into the axis's time units through AlignToUnit before
                 // clamping to MinValue..MaxValue.
-                int m = Charting.Axes.AxisRenderer.uSxmmqNB7( bb, ( int ) a.CrossAt, ii.vmethod_0( ) );
+                int m = Charting.Axes.AxisRenderer.AlignToUnit( bb, ( int ) a.CrossAt, ii.vmethod_0( ) );
                 if ( a.CrossType == pb.AxisCrossType.Maximum )
                     m = j;
                 if ( m > j )
@@ -254,10 +254,10 @@ namespace ChartAreaLayout
                 a.CrossAt = m;
                 if ( i )
                     h = b + c -
-                        ( float ) Charting.Axes.AxisRenderer.sRHIXviCa( bb, m, k, a.IpPthpHCw( ).vmethod_0( ) ) / l * c;
+                        ( float ) Charting.Axes.AxisRenderer.CountUnits( bb, m, k, a.IpPthpHCw( ).vmethod_0( ) ) / l * c;
                 else
                     h = b +
-                        ( float ) Charting.Axes.AxisRenderer.sRHIXviCa( bb, m, k, a.IpPthpHCw( ).vmethod_0( ) ) / l * c;
+                        ( float ) Charting.Axes.AxisRenderer.CountUnits( bb, m, k, a.IpPthpHCw( ).vmethod_0( ) ) / l * c;
             }
             return h;
         }
@@ -597,8 +597,8 @@ namespace ChartAreaLayout
                     case 3:
                         {
                             // Labels next to a crossing axis reserve only what does not fit before
-                            // the crossing point of the axis returned by OR942BGoa.
-                            ShiftRectByAxisValue( Charting.Axes.AxisRenderer.OR942BGoa( c ), ref i, m, e, g );
+                            // the crossing point of the axis returned by GetCrossingAxis.
+                            ShiftRectByAxisValue( Charting.Axes.AxisRenderer.GetCrossingAxis( c ), ref i, m, e, g );
                         }
                         break;
                     default:
@@ -670,7 +670,7 @@ namespace ChartAreaLayout
                                 }
                                 else
                                 {
-                                    ShiftRectByAxisValue( Charting.Axes.AxisRenderer.OR942BGoa( c ), ref i, m, e, g );
+                                    ShiftRectByAxisValue( Charting.Axes.AxisRenderer.GetCrossingAxis( c ), ref i, m, e, g );
                                 }
                             }
                             else
@@ -681,7 +681,7 @@ namespace ChartAreaLayout
                                 }
                                 else
                                 {
-                                    ShiftRectByAxisValue( Charting.Axes.AxisRenderer.OR942BGoa( c ), ref i, m, e, g );
+                                    ShiftRectByAxisValue( Charting.Axes.AxisRenderer.GetCrossingAxis( c ), ref i, m, e, g );
                                 }
                             }
                         }

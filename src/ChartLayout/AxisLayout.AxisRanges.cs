@@ -259,7 +259,7 @@ namespace ChartLayout
 			bool enabled = FeatureFlags.iew(8392);
 			if (enabled)
 			{
-				Axis2 crossAxis = AxisLabelRenderer.wfkyZFIu4(axis);
+				Axis2 crossAxis = AxisLabelRenderer.GetCrossAxis(axis);
 				// With no crossing axis, the alignment is left unchanged, including the High flip
 				// below.
 				bool noCrossAxis = crossAxis == null;

@@ -313,9 +313,9 @@ namespace ChartLayout
 				// no index was collected.
 				sorted.Sort();
 				if (( axis.imethod_5() ))
-				axis.MaxValue = AxisRendering.AxisLabelRenderer.csr(axis.BaseUnitScale,(int)sorted[sorted.Count - 1],model.vmethod_0());
+				axis.MaxValue = AxisRendering.AxisLabelRenderer.ToUnitValue(axis.BaseUnitScale,(int)sorted[sorted.Count - 1],model.vmethod_0());
 				if (( axis.imethod_3() ))
-				axis.MinValue = AxisRendering.AxisLabelRenderer.csr(axis.BaseUnitScale,(int)sorted[0],model.vmethod_0());
+				axis.MinValue = AxisRendering.AxisLabelRenderer.ToUnitValue(axis.BaseUnitScale,(int)sorted[0],model.vmethod_0());
 				TimeUnit2 baseUnit ;
 				// The base unit is detected before the units are applied because
 				// ApplyMajorMinorUnits reads BaseUnitScale.
@@ -333,11 +333,11 @@ namespace ChartLayout
 				// including MaxValue. The first tick is always added, even when MinValue is above
 				// MaxValue.
 				ticks.Add(first);
-				tick = AxisRendering.AxisLabelRenderer.l3Bj5qJP4(axis.BaseUnitScale,axis.MajorUnitScale,(int)axis.MajorUnit,tick,model.vmethod_0());
+				tick = AxisRendering.AxisLabelRenderer.AddUnits(axis.BaseUnitScale,axis.MajorUnitScale,(int)axis.MajorUnit,tick,model.vmethod_0());
 				while (( last - tick >= 0 ))
 				{
 					ticks.Add(tick);
-					tick = AxisRendering.AxisLabelRenderer.l3Bj5qJP4(axis.BaseUnitScale,axis.MajorUnitScale,(int)axis.MajorUnit,tick,model.vmethod_0());
+					tick = AxisRendering.AxisLabelRenderer.AddUnits(axis.BaseUnitScale,axis.MajorUnitScale,(int)axis.MajorUnit,tick,model.vmethod_0());
 				}
 			}
 		}
@@ -354,8 +354,8 @@ namespace ChartLayout
 			int minDays = 28;
 			for (int index = 0 ; index < values.Count - 1 ;index ++ )
 			{
-				DateTime current = AxisRendering.AxisLabelRenderer.h28EoH12D((int)values[index],dateMode);
-				DateTime next = AxisRendering.AxisLabelRenderer.h28EoH12D((int)values[index + 1],dateMode);
+				DateTime current = AxisRendering.AxisLabelRenderer.SerialToDate((int)values[index],dateMode);
+				DateTime next = AxisRendering.AxisLabelRenderer.SerialToDate((int)values[index + 1],dateMode);
 				if (( current.AddDays(minDays)>next ))
 				{
 					unit =TimeUnit2.Days ;
@@ -380,7 +380,7 @@ namespace ChartLayout
 			{
 			case TypeCode.DateTime:
 				DateTime date = Convert.ToDateTime(value);
-				return AxisRendering.AxisLabelRenderer.yR1mmAWtR(date,dateMode);
+				return AxisRendering.AxisLabelRenderer.DateToSerial(date,dateMode);
 			default:
 				// Values of types not listed below, including strings, go through the AxisMath
 				// conversion with -10000 as the fallback.
@@ -408,7 +408,7 @@ namespace ChartLayout
 			return ;
 			ChartModel model = axis.lrNZ70LIH() ;
 			float gap = 0 ;
-			string maxLabel = AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis,axis.MaxValue);
+			string maxLabel = AxisRendering.AxisLabelRenderer.FormatAxisValue(axis,axis.MaxValue);
 			SizeF area = new SizeF(bounds.Width,bounds.Height);
 			bool autoRotate = axis.method_9().vmethod_1();
 			Size labelSize = TextMeasurement.TextMeasurer.MeasureRotatedFit(model.imethod_0(),maxLabel,0,axis.method_9().Font,area,Drawing4.TextAlignment.Center,Drawing4.TextAlignment.Center);
@@ -443,12 +443,12 @@ namespace ChartLayout
 			// never fewer than one.
 			if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 			{
-				labelCount = AxisRendering.AxisLabelRenderer.xorOfSVPW(baseUnit,maxValue,minValue,axis.lrNZ70LIH().vmethod_0());
+				labelCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit,maxValue,minValue,axis.lrNZ70LIH().vmethod_0());
 				if (( labelCount == 0 ))
 				labelCount = 1;
 			}
 			else
-			labelCount = AxisRendering.AxisLabelRenderer.xorOfSVPW(baseUnit,maxValue,minValue,axis.lrNZ70LIH().vmethod_0()) + 1;
+			labelCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit,maxValue,minValue,axis.lrNZ70LIH().vmethod_0()) + 1;
 			if (( axis.imethod_7() && axis.imethod_9() ))
 			{
 				// Rotation is only tried here when it is still 0; one pass moves it to 45, so this
@@ -581,7 +581,7 @@ namespace ChartLayout
 			{
 				// The label count is taken from the fixed minor unit: the span measured in
 				// minor-unit scale, divided by MinorUnit.
-				int unitCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.IWm1aoTwj(axis.MinorUnitScale,maxValue,minValue,axis.lrNZ70LIH().vmethod_0()) / axis.MinorUnit));
+				int unitCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MinorUnitScale,maxValue,minValue,axis.lrNZ70LIH().vmethod_0()) / axis.MinorUnit));
 				int step ;
 				if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 				{
@@ -774,7 +774,7 @@ namespace ChartLayout
 				axis.MinorUnitScale = axis.MajorUnitScale;
 				if (( !autoRotate || usesSequence))
 				return;
-				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.IWm1aoTwj(axis.MajorUnitScale,maxValue,minValue,axis.lrNZ70LIH().vmethod_0()) / axis.MajorUnit));
+				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.lrNZ70LIH().vmethod_0()) / axis.MajorUnit));
 				if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 				{
 					labelCount = majorCount;
@@ -803,7 +803,7 @@ namespace ChartLayout
 			}
 			else if (( autoRotate && !usesSequence ))
 			{
-				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.IWm1aoTwj(axis.MajorUnitScale,maxValue,minValue,axis.lrNZ70LIH().vmethod_0()) / axis.MajorUnit));
+				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.lrNZ70LIH().vmethod_0()) / axis.MajorUnit));
 				if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 				{
 					labelCount = majorCount;

@@ -1005,7 +1005,7 @@ namespace ChartLayout
 				// The value is scaled by ten to the power of the axis unit setting, so the label
 				// shows the displayed magnitude.
 				value *= Math.Pow(10.0, (int)axis.method_11().vmethod_0());
-				label = (linked ? LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), value, text, seriesfxLocaleDecimal) : AxisLabelRenderer.GxKnAZLeJ(axis, value));
+				label = (linked ? LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), value, text, seriesfxLocaleDecimal) : AxisLabelRenderer.FormatAxisValue(axis, value));
 				if (label.Length > longest.Length)
 				{
 					longest = label;

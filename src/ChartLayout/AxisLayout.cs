@@ -439,7 +439,7 @@ namespace ChartLayout {
 				{
 					ResolveTickLabelMode(oChart.method_9(),oChart.method_1(),primarySeries,oChart);
 					Size oMaxLabelSz; 
-					oMaxLabelSz =AxisLabelRenderer.TfnHhQpbE(oModel, oChart.method_9(), basicPS, bValueAxisL);
+					oMaxLabelSz =AxisLabelRenderer.MeasureValueAxisLabels(oModel, oChart.method_9(), basicPS, bValueAxisL);
 					RotateSecondaryAxisLabels(oChart.method_9(), bValueAxisL);
 					SizeF oTotalSz1 = new SizeF(0,0);
 					if(!bValueAxisL)
@@ -534,7 +534,7 @@ namespace ChartLayout {
 					if (!AxisMath.RE3eQZVhk(oR) && oChart.method_10().IsVisible && !basicSS.method_36())
 					{
 						ResolveTickLabelMode(oChart.method_10(),oChart.method_2(),secondSeries,oChart);
-						Size oMaxLabelSz1 = AxisLabelRenderer.TfnHhQpbE(oModel, oChart.method_10(), basicSS, bValueAxisR);
+						Size oMaxLabelSz1 = AxisLabelRenderer.MeasureValueAxisLabels(oModel, oChart.method_10(), basicSS, bValueAxisR);
 						RotateSecondaryAxisLabels(oChart.method_10(), bValueAxisR);
 						SizeF oTotalSz2 = new SizeF(0,0);
 						if(!bValueAxisR)
@@ -612,7 +612,7 @@ namespace ChartLayout {
 						isTooSmall=true;
 					if (!isTooSmall)
 					{
-						AxisLabelRenderer.qkSCFx8ub(oModel,oChart.method_9(),basicPS, bValueAxisL);
+						AxisLabelRenderer.MeasureValueAxisLabels(oModel,oChart.method_9(),basicPS, bValueAxisL);
 
 						// Maximal/Minimal data ranges are depended on three context.
 						// 1, ValueMaxOffset/ValueMinOffset.
@@ -821,7 +821,7 @@ namespace ChartLayout {
 						
 						// Labels are measured again only when the relayout raised the maximum.
 						if (oChart.method_9().MaxValue > MaxValue1)
-							AxisLabelRenderer.TfnHhQpbE(oModel, oChart.method_9(), basicPS, bValueAxisL);
+							AxisLabelRenderer.MeasureValueAxisLabels(oModel, oChart.method_9(), basicPS, bValueAxisL);
 					}
 				}
 

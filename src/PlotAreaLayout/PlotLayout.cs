@@ -184,7 +184,7 @@ namespace PlotAreaLayout
 						bounds.Height -= 2 * InnerPadding;
 						Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, isHorizontal);
 					}
-					Charting.Axes.AxisRenderer.dcg(chart);
+					Charting.Axes.AxisRenderer.PrepareAxisLabels(chart);
 					if (hasDepthAxis && chart.method_11().method_11().WpWulqm0v() && chart.method_11().IsVisible)
 					{
 						PlaceDepthAxisTitle(context, chart.method_11(), ref bounds);

@@ -300,10 +300,10 @@ namespace SeriesRendering
             int slotCount;
             if (!categoryAxis.AxisBetweenCategories && !chart.IsDataTableShown)
             {
-                slotCount = AxisLabelRenderer.xorOfSVPW(baseUnit, maxCategory, minCategory, series.d459woTNm().vmethod_0());
+                slotCount = AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().vmethod_0());
                 if (slotCount == 0) slotCount = 1;
             }
-            else slotCount = AxisLabelRenderer.xorOfSVPW(baseUnit, maxCategory, minCategory, series.d459woTNm().vmethod_0()) + 1;
+            else slotCount = AxisLabelRenderer.CountUnits(baseUnit, maxCategory, minCategory, series.d459woTNm().vmethod_0()) + 1;
             double slotWidth;
             slotWidth = (double)plotArea.Width / (double)slotCount;
             for (int pointIndex = 0; pointIndex < pointCount; pointIndex++)
@@ -322,9 +322,9 @@ namespace SeriesRendering
                 categoryValue = int.Parse(categoryValues[pointIndex].ToString());
                 // Rounds the date to the base unit before its slot is counted from the axis
                 // minimum.
-                categoryValue = AxisLabelRenderer.csr(baseUnit, categoryValue, series.d459woTNm().vmethod_0());
+                categoryValue = AxisLabelRenderer.ToUnitValue(baseUnit, categoryValue, series.d459woTNm().vmethod_0());
                 int slotIndex;
-                slotIndex = AxisLabelRenderer.xorOfSVPW(baseUnit, categoryValue, minCategory, series.d459woTNm().vmethod_0());
+                slotIndex = AxisLabelRenderer.CountUnits(baseUnit, categoryValue, minCategory, series.d459woTNm().vmethod_0());
                 float slotX;
                 slotX = (float)(slotWidth * slotIndex);
                 if (!categoryAxis.AxisBetweenCategories && !chart.IsDataTableShown) slotX -= (float)(slotWidth / 2d);

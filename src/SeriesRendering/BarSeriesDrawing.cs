@@ -82,7 +82,7 @@ namespace SeriesRendering
             if (categoryScaling.AxisBetweenCategories == false && !model.IsDataTableShown)
             {
                 //标在文字之上
-                interval = AxisLabelRenderer.xorOfSVPW(baseScale, baseMax, baseMin, chart.d459woTNm().vmethod_0());
+                interval = AxisLabelRenderer.CountUnits(baseScale, baseMax, baseMin, chart.d459woTNm().vmethod_0());
                 // An interval of 0 would make MajorUnit below a division by zero, so at least one
                 // slot is kept.
                 if (interval == 0)
@@ -91,7 +91,7 @@ namespace SeriesRendering
             else
             {
                 //标在间隔之上
-                interval = AxisLabelRenderer.xorOfSVPW(baseScale, baseMax, baseMin, chart.d459woTNm().vmethod_0()) + 1;
+                interval = AxisLabelRenderer.CountUnits(baseScale, baseMax, baseMin, chart.d459woTNm().vmethod_0()) + 1;
             }
             // Width of one category slot. For example, width 600 with interval 12 gives 50 px.
             double MajorUnit = (double)rect.Width / (double)interval;  //大刻度长度
@@ -148,13 +148,13 @@ namespace SeriesRendering
                     // Category values are stored as objects and parsed back to int. A non-numeric
                     // entry throws here.
                     int baseInterVal = int.Parse(categories[index].ToString());
-                    baseInterVal = AxisLabelRenderer.csr(baseScale, baseInterVal, chart.d459woTNm().vmethod_0());
+                    baseInterVal = AxisLabelRenderer.ToUnitValue(baseScale, baseInterVal, chart.d459woTNm().vmethod_0());
 
-                    int interVal = AxisLabelRenderer.xorOfSVPW(baseScale, baseInterVal, baseMin, chart.d459woTNm().vmethod_0());
+                    int interVal = AxisLabelRenderer.CountUnits(baseScale, baseInterVal, baseMin, chart.d459woTNm().vmethod_0());
                     // Pixel offset of this category from the axis start, measured in whole base
                     // units from baseMin.
                     float pt_Temp = (float)(MajorUnit * interVal);
-                    categoryWidth = (float)(MajorUnit * AxisLabelRenderer.xorOfSVPW(baseScale, AxisLabelRenderer.l3Bj5qJP4(categoryScaling.BaseUnitScale, categoryScaling.MajorUnitScale, (int)categoryScaling.MajorUnit, baseInterVal, chart.d459woTNm().vmethod_0()), baseInterVal, chart.d459woTNm().vmethod_0()));
+                    categoryWidth = (float)(MajorUnit * AxisLabelRenderer.CountUnits(baseScale, AxisLabelRenderer.AddUnits(categoryScaling.BaseUnitScale, categoryScaling.MajorUnitScale, (int)categoryScaling.MajorUnit, baseInterVal, chart.d459woTNm().vmethod_0()), baseInterVal, chart.d459woTNm().vmethod_0()));
 
                     // When points sit between ticks or a data table is shown, they move half a
                     // slot to the slot centre.
@@ -591,7 +591,7 @@ namespace SeriesRendering
             TimeUnit2 baseScale = categoryScaling.BaseUnitScale;
 
             // Slot count covers min to max inclusive. From unit 0 to unit 11 that is 12 slots.
-            int series = AxisLabelRenderer.xorOfSVPW(baseScale, maxValue, minValue, chart.vmethod_0()) + 1;
+            int series = AxisLabelRenderer.CountUnits(baseScale, maxValue, minValue, chart.vmethod_0()) + 1;
             float canvasWidth = chart.method_13().bcJYru7wp() / series;
 
             float sliceWidth = chart.method_13().ZksNttDJC(false, series, chartGroupsCount);
@@ -608,11 +608,11 @@ namespace SeriesRendering
                     index = cateCount - 1 - ii;
 
                 int baseInterVal = int.Parse(categorieValues[index].ToString());
-                baseInterVal = AxisLabelRenderer.csr(baseScale, baseInterVal, chart.vmethod_0());
+                baseInterVal = AxisLabelRenderer.ToUnitValue(baseScale, baseInterVal, chart.vmethod_0());
 
                 // A category's slot is its distance in base units from the axis minimum, so gaps
                 // in the dates leave empty slots.
-                int interVal = AxisLabelRenderer.xorOfSVPW(baseScale, baseInterVal, (int)categoryScaling.MinValue, chart.vmethod_0());  //后减前
+                int interVal = AxisLabelRenderer.CountUnits(baseScale, baseInterVal, (int)categoryScaling.MinValue, chart.vmethod_0());  //后减前
                 float pt_Temp = (float)(canvasWidth * interVal);
 
                 float guideY = pt_Temp;                             //图形相对位置
@@ -818,7 +818,7 @@ namespace SeriesRendering
             TimeUnit2 baseScale = pointScaling.BaseUnitScale;
 
             // Slot count from the date axis: unit distance plus one, inclusive of both ends.
-            int interval = AxisLabelRenderer.xorOfSVPW(baseScale, maxValue, minValue, chart.vmethod_0()) + 1;
+            int interval = AxisLabelRenderer.CountUnits(baseScale, maxValue, minValue, chart.vmethod_0()) + 1;
             float canvasWidth = chart.method_13().bcJYru7wp() / interval;
 
             float sliceProportion = chart.method_13().ZksNttDJC(false, interval, 1);
@@ -835,9 +835,9 @@ namespace SeriesRendering
                     index = cateCount - 1 - ii; //从右到左的绘图顺序
 
                 int baseInterVal = int.Parse(categorieValues[index].ToString());
-                baseInterVal = AxisLabelRenderer.csr(baseScale, baseInterVal, chart.vmethod_0());
+                baseInterVal = AxisLabelRenderer.ToUnitValue(baseScale, baseInterVal, chart.vmethod_0());
 
-                int interVal = AxisLabelRenderer.xorOfSVPW(baseScale, baseInterVal, (int)pointScaling.MinValue, chart.vmethod_0());
+                int interVal = AxisLabelRenderer.CountUnits(baseScale, baseInterVal, (int)pointScaling.MinValue, chart.vmethod_0());
                 float pt_Temp = (float)(canvasWidth * interVal);
 
                 //一个绘图区域左侧到图形左侧的距离

@@ -169,7 +169,7 @@ namespace TrendlineRendering
 			// same units as the x values it is added to.
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
-						.l3Bj5qJP4(
+						.AddUnits(
 							DbcmktbrhIBcFpLOrn7.TimeUnit2.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
@@ -279,7 +279,7 @@ namespace TrendlineRendering
 					: categoryAxis.MinValue;
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
-						.l3Bj5qJP4(
+						.AddUnits(
 							DbcmktbrhIBcFpLOrn7.TimeUnit2.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis
 								.MajorUnit,
@@ -379,7 +379,7 @@ namespace TrendlineRendering
 					: categoryAxis.MinValue;
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
-						.l3Bj5qJP4(
+						.AddUnits(
 							DbcmktbrhIBcFpLOrn7.TimeUnit2.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
@@ -510,7 +510,7 @@ namespace TrendlineRendering
 					: categoryAxis.MinValue;
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
-						.l3Bj5qJP4(
+						.AddUnits(
 							DbcmktbrhIBcFpLOrn7.TimeUnit2.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
@@ -612,7 +612,7 @@ namespace TrendlineRendering
 					: categoryAxis.MinValue;
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
-						.l3Bj5qJP4(
+						.AddUnits(
 							DbcmktbrhIBcFpLOrn7.TimeUnit2.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
@@ -700,7 +700,7 @@ namespace TrendlineRendering
 					: categoryAxis.MinValue;
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
-						.l3Bj5qJP4(
+						.AddUnits(
 							DbcmktbrhIBcFpLOrn7.TimeUnit2.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,

@@ -62,7 +62,7 @@ namespace Charting.Axes
                 string text = FeatureFlags.IUuZohKNx(254543);
                 // The string assigned on the previous line is replaced immediately, so only the
                 // formatted tick value gets measured.
-                text = AxisRenderer.xgw6L01Bn(b, b.vdK0JPojB[i]);
+                text = AxisRenderer.FormatAxisValue(b, b.vdK0JPojB[i]);
                 Size size = TextMeasurer.daw(a, text, tickLabels.Rotation, tickLabels.Font, sizeF, TextAlignment.Center, TextAlignment.Center);
                 if (size.Width > num2)
                 {
@@ -186,13 +186,13 @@ namespace Charting.Axes
                         }
                         else
                         {
-                            text = AxisRenderer.xgw6L01Bn(b, num7);
+                            text = AxisRenderer.FormatAxisValue(b, num7);
                             color = LabelFormatter.ddc(num7, labelStyle.imethod_0(), color);
                         }
                         // The box is the measured label height, centred on the tick's Y
                         // coordinate.
                         RectangleF rect = new RectangleF(num, num8 - (float)b.cwr / 2f, (float)b.GJXIaml8Z, (float)b.cwr);
-                        AxisRenderer.xZ6E8duX3(a, Rectangle.Round(rect), text, labelStyle.Rotation, labelStyle.Font, color, horizontalAlignment, TextAlignment.Center);
+                        AxisRenderer.DrawLabel(a, Rectangle.Round(rect), text, labelStyle.Rotation, labelStyle.Font, color, horizontalAlignment, TextAlignment.Center);
                     }
                     AxisRenderer.DrawMajorTicks(a, b, pointF.X, num8);
                 }
@@ -425,7 +425,7 @@ namespace Charting.Axes
                 // default colour.
                 if (num10 < b.vdK0JPojB.Count)
                 {
-                    text2 = AxisRenderer.xgw6L01Bn(b, b.vdK0JPojB[num10]);
+                    text2 = AxisRenderer.FormatAxisValue(b, b.vdK0JPojB[num10]);
                     fontColor = LabelFormatter.ddc(b.vdK0JPojB[num10], labelStyle.imethod_0(), fontColor);
                     if (labelStyle.LinkedSource && arrayList.Count > 0)
                     {
@@ -575,14 +575,14 @@ namespace Charting.Axes
                     // other cases are drawn in the box, using its measured height.
                     if (labelStyle.Rotation != 0 && labelStyle.Rotation != 90 && labelStyle.Rotation != -90 && flag4 != false)
                     {
-                        AxisRenderer.EtMFUTPBF(a, text2, empty, new SizeF(b.bvNWlAp4O, b.OfTTXSAJO), labelStyle.Rotation, labelStyle.Font, fontColor, b.method_0());
+                        AxisRenderer.DrawRotatedLabel(a, text2, empty, new SizeF(b.bvNWlAp4O, b.OfTTXSAJO), labelStyle.Rotation, labelStyle.Font, fontColor, b.method_0());
                     }
                     else
                     {
                         Size size2 = TextMeasurer.daw(a, text2, labelStyle.Rotation, labelStyle.Font, rectangleF.Size, TextAlignment.Center, TextAlignment.Center);
                         TextMeasurer.MeasureWrappedText(a, text2, labelStyle.Font, new SizeF(rectangleF.Height, rectangleF.Width));
                         rectangleF.Height = (float)size2.Height;
-                        AxisRenderer.xZ6E8duX3(a, Rectangle.Round(rectangleF), text2, labelStyle.Rotation, labelStyle.Font, fontColor, TextAlignment.Center, TextAlignment.Center);
+                        AxisRenderer.DrawLabel(a, Rectangle.Round(rectangleF), text2, labelStyle.Rotation, labelStyle.Font, fontColor, TextAlignment.Center, TextAlignment.Center);
                     }
                 }
             }
@@ -618,7 +618,7 @@ namespace Charting.Axes
                 // This layout is drawn only when the axis is horizontal.
                 if (array[0].Y == array[1].Y)
                 {
-                    AxisRenderer.xxCQs5wQ4(a, array2, num12, num13, num5, flag5, b, num8, labelStyle, alignment, num14, e, g);
+                    AxisRenderer.DrawSeriesCategoryLabels(a, array2, num12, num13, num5, flag5, b, num8, labelStyle, alignment, num14, e, g);
                 }
             }
         }

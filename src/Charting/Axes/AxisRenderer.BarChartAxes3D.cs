@@ -100,7 +100,7 @@ namespace Charting.Axes
                     }
                     else
                     {
-                        labelText = xgw6L01Bn(axis, labelValue);
+                        labelText = FormatAxisValue(axis, labelValue);
                         labelColor = ChartLabelFormatting.LabelFormatter.ddc(labelValue, labelStyle.imethod_0(), labelColor);
                     }
                     // The label box is centred horizontally on the value position and hangs below
@@ -108,7 +108,7 @@ namespace Charting.Axes
                     RectangleF labelBounds = new RectangleF(
                         labelCenter - axis.GJXIaml8Z / 2f, labelTop,
                         axis.GJXIaml8Z, axis.cwr);
-                    xZ6E8duX3(
+                    DrawLabel(
                         context, Rectangle.Round(labelBounds),
                         labelText,
                         labelStyle.Rotation,
@@ -298,7 +298,7 @@ namespace Charting.Axes
                         labelColor = labelStyle.FontColor;
                         if (!useLinkedFormat)
                         {
-                            labelText = xgw6L01Bn(axis, axis.vdK0JPojB[index]);
+                            labelText = FormatAxisValue(axis, axis.vdK0JPojB[index]);
                             labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.vdK0JPojB[index], labelStyle.imethod_0(), labelColor);
                         }
                         else
@@ -315,7 +315,7 @@ namespace Charting.Axes
                         labelBounds = new System.Drawing.RectangleF(labelLeft,
                         labelTop, axis.bvNWlAp4O,
                         axis.OfTTXSAJO);
-                        xZ6E8duX3(
+                        DrawLabel(
                             context, Rectangle.Round(labelBounds),
                             labelText, labelStyle.Rotation, labelStyle.Font, labelColor, horizontalAlignment,
                             Drawing4.TextAlignment.Center);
@@ -406,7 +406,7 @@ namespace Charting.Axes
                 int maxValue = (int)axis.MaxValue;
                 int minValue = (int)axis.MinValue;
                 DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit = axis.BaseUnitScale;
-                int unitCount = sRHIXviCa(baseUnit, maxValue,
+                int unitCount = CountUnits(baseUnit, maxValue,
                     minValue,
                 axis.IpPthpHCw().vmethod_0());
                 // One is added so that both the minimum and the maximum get a slot. For example, a
@@ -428,7 +428,7 @@ namespace Charting.Axes
                     value = System.Convert.ToInt32(axis.vdK0JPojB[index]);
                     // A label's slot is its distance from the minimum, in base units. Gaps in the
                     // data leave empty slots.
-                    unitOffset = sRHIXviCa(baseUnit, value,
+                    unitOffset = CountUnits(baseUnit, value,
                         minValue,
                     axis.IpPthpHCw().vmethod_0());
                     offset = unitHeight * unitOffset;
@@ -444,7 +444,7 @@ namespace Charting.Axes
 
                         if (!useLinkedFormat)
                         {
-                            labelText = xgw6L01Bn(axis, axis.vdK0JPojB[index]);
+                            labelText = FormatAxisValue(axis, axis.vdK0JPojB[index]);
                             labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.vdK0JPojB[index], labelStyle.imethod_0(), labelColor);
                         }
                         else
@@ -461,7 +461,7 @@ namespace Charting.Axes
                         labelBounds = new RectangleF(labelLeft,
                         labelTop - halfLabelHeight, axis.GJXIaml8Z,
                      axis.cwr);
-                        xZ6E8duX3(
+                        DrawLabel(
                         context,
                         Rectangle.Round(labelBounds),
                         labelText,
@@ -665,7 +665,7 @@ namespace Charting.Axes
                 // slots. Any other axis divides its height by the raw value range.
                 if ((int)axis.method_4() == 0
                     && axis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
-                    unitCount = sRHIXviCa(baseUnit, (int)axis.MaxValue, (int)axis.MinValue, axis.IpPthpHCw().vmethod_0()) + 1;
+                    unitCount = CountUnits(baseUnit, (int)axis.MaxValue, (int)axis.MinValue, axis.IpPthpHCw().vmethod_0()) + 1;
                 else
                     unitCount = axis.MaxValue - axis.MinValue;
                 float unitStep = (float)((end.Y - start.Y) / unitCount);
@@ -686,7 +686,7 @@ namespace Charting.Axes
                     // measured from the axis minimum. If that count is zero, the loop does not
                     // advance.
                     tickY +=
-                    unitStep * sRHIXviCa(baseUnit, dce(
+                    unitStep * CountUnits(baseUnit, AddUnits(
                         axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, (int)axis.MinValue, axis.IpPthpHCw().vmethod_0()), (int)axis.MinValue, axis.IpPthpHCw().vmethod_0());
                 }
 
@@ -725,7 +725,7 @@ namespace Charting.Axes
                     // Minor ticks step the same way, using the minor unit and the minor unit
                     // scale.
                     tickY +=
-                    unitStep * sRHIXviCa(baseUnit, dce(
+                    unitStep * CountUnits(baseUnit, AddUnits(
                         axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, (int)axis.MinValue, axis.IpPthpHCw().vmethod_0()), (int)axis.MinValue, axis.IpPthpHCw().vmethod_0());
                 }
                 if (crossOffset <= 0) return;

@@ -472,47 +472,36 @@ namespace Charting.Axes
 		// The same helpers as the label renderer's, under the names this renderer calls them.
 		internal static int AddUnits(DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit, DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
 		internal static int ConvertTimeUnit(DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit, DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
-		internal static int dce(DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit, DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
 		internal static int GetMajorUnitStart(DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit, DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
 		internal static int ToUnitValue(DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit, DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
 		internal static int AlignToBaseUnit(DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.ToUnitValue(unit, serial, date1904); }
 		internal static int AlignToUnit(DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.ToUnitValue(unit, serial, date1904); }
-		internal static int uSxmmqNB7(DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.ToUnitValue(unit, serial, date1904); }
 		internal static int CountUnits(DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int later, int earlier, bool date1904) { return AxisRendering.AxisLabelRenderer.CountUnits(unit, later, earlier, date1904); }
 		internal static int GetUnitCount(DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int later, int earlier, bool date1904) { return AxisRendering.AxisLabelRenderer.CountUnits(unit, later, earlier, date1904); }
-		internal static int sRHIXviCa(DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int later, int earlier, bool date1904) { return AxisRendering.AxisLabelRenderer.CountUnits(unit, later, earlier, date1904); }
-		internal static int WC0CRVJ9A(DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int later, int earlier, bool date1904) { return AxisRendering.AxisLabelRenderer.CountUnits(unit, later, earlier, date1904); }
-		internal static System.DateTime x4x1tF1Tv(int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.h28EoH12D(serial, date1904); }
-		internal static int gnynT5Ilv(System.DateTime date, bool date1904) { return AxisRendering.AxisLabelRenderer.yR1mmAWtR(date, date1904); }
+		internal static System.DateTime SerialToDate(int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.SerialToDate(serial, date1904); }
+		internal static int DateToSerial(System.DateTime date, bool date1904) { return AxisRendering.AxisLabelRenderer.DateToSerial(date, date1904); }
 
-		internal static string FormatAxisValue(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
-		internal static string FormatCategoryLabel(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
-		internal static string xgw6L01Bn(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
-		internal static string FormatTickLabel(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
-		internal static string FormatValue(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.GxKnAZLeJ(axis, value); }
+		internal static string FormatAxisValue(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.FormatAxisValue(axis, value); }
+		internal static string FormatCategoryLabel(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.FormatAxisValue(axis, value); }
+		internal static string FormatTickLabel(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.FormatAxisValue(axis, value); }
+		internal static string FormatValue(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.FormatAxisValue(axis, value); }
 
 		internal static void DrawRotatedText(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, Drawing4.TextAlignment horizontal, Drawing4.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
 		internal static void DrawFittedLabel(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, Drawing4.TextAlignment horizontal, Drawing4.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
 		internal static void DrawLabel(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, Drawing4.TextAlignment horizontal, Drawing4.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
 		internal static void DrawText(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, Drawing4.TextAlignment horizontal, Drawing4.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
-		internal static void xZ6E8duX3(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, Drawing4.TextAlignment horizontal, Drawing4.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
-		internal static void vU07Qx3ZA(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, Drawing4.TextAlignment horizontal, Drawing4.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
 		internal static void DrawRotatedLabel(Drawing2.RenderContext context, string text, PointF anchor, SizeF size, int rotation, Font font, Color color, wYDGNHtLZ68J0CYqhSk.LabelAlignment alignment) { AxisRendering.AxisLabelRenderer.DrawRotatedLabel(context, text, anchor, size, rotation, font, color, alignment); }
-		internal static void EtMFUTPBF(Drawing2.RenderContext context, string text, PointF anchor, SizeF size, int rotation, Font font, Color color, wYDGNHtLZ68J0CYqhSk.LabelAlignment alignment) { AxisRendering.AxisLabelRenderer.DrawRotatedLabel(context, text, anchor, size, rotation, font, color, alignment); }
 
 		internal static ChartAxisModel.Axis2 GetCrossingAxis(ChartAxisModel.Axis2 axis) { return AxisRendering.AxisLabelRenderer.GetCrossAxis(axis); }
-		internal static ChartAxisModel.Axis2 OR942BGoa(ChartAxisModel.Axis2 axis) { return AxisRendering.AxisLabelRenderer.GetCrossAxis(axis); }
-		internal static int BHujOy5P0(ChartAxisModel.Axis2 axis) { return AxisRendering.AxisLabelRenderer.I9b6n0Lrs(axis); }
-		internal static int WIkvoBS3T(Trees.DataPoint node) { return AxisRendering.AxisLabelRenderer.CountCategorySpan(node); }
-		internal static bool xbQAQgdWc(ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasCenteredOverhang(axis, series); }
-		internal static bool UvywDIe9l(ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasEdgeOverhang(axis, series); }
-		internal static void dcg(v9nHdikWTV42FAhiJbO.ChartModel chart) { AxisRendering.AxisLabelRenderer.PrepareAxisLabels(chart); }
+		internal static int GetLeastLabelSpacing(ChartAxisModel.Axis2 axis) { return AxisRendering.AxisLabelRenderer.GetLeastLabelSpacing(axis); }
+		internal static int CountCategorySpan(Trees.DataPoint node) { return AxisRendering.AxisLabelRenderer.CountCategorySpan(node); }
+		internal static bool HasCenteredOverhang(ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasCenteredOverhang(axis, series); }
+		internal static bool HasEdgeOverhang(ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasEdgeOverhang(axis, series); }
+		internal static void PrepareAxisLabels(v9nHdikWTV42FAhiJbO.ChartModel chart) { AxisRendering.AxisLabelRenderer.PrepareAxisLabels(chart); }
 		internal static Size MeasureLabelOverhang(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return MeasureTickLabels(context, axis, series, vertical); }
-		internal static Size gZs9vDpWE(Drawing2.RenderContext context, IList items, int rotation, Styling5.LabelStyle style, SizeF cellSize) { return AxisRendering.AxisLabelRenderer.MeasureLevelLabels(context, items, rotation, style, cellSize); }
+		internal static Size MeasureLevelLabels(Drawing2.RenderContext context, IList items, int rotation, Styling5.LabelStyle style, SizeF cellSize) { return AxisRendering.AxisLabelRenderer.MeasureLevelLabels(context, items, rotation, style, cellSize); }
 		internal static void DrawSeriesCategoryLabels(Drawing2.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, Styling5.LabelStyle style, Drawing4.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
-		internal static void xxCQs5wQ4(Drawing2.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, Styling5.LabelStyle style, Drawing4.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
-		internal static void P6PdboCmM(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, Rectangle plotArea, int categoryCount) { AxisRendering.AxisLabelRenderer.DrawCategoryAxisLabels(context, axis, opposite, axisPosition, plotArea, categoryCount); }
-		internal static void ShnGpqsdZ(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, Rectangle plotArea, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { DrawGroupedAxisLabels(context, axis, opposite, axisPosition, plotArea, series); }
+		internal static void DrawCategoryAxisLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, Rectangle plotArea, int categoryCount) { AxisRendering.AxisLabelRenderer.DrawCategoryAxisLabels(context, axis, opposite, axisPosition, plotArea, categoryCount); }
 		internal static void DrawMinorTickMarks(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, int start, int end, Rectangle plotArea) { AxisRendering.AxisLabelRenderer.DrawMinorTickMarks(context, axis, opposite, axisPosition, (float)start, (float)end, plotArea); }
 	}
 

@@ -75,7 +75,7 @@ namespace Charting.Axes
                 autoFit = chartArea.method_7().l9Na3A8rL;
             }
             bool hasMultiLevel = multiLevelLabels != null && multiLevelLabels.Length > 0;
-            int minSpacing = BHujOy5P0(axis);
+            int minSpacing = GetLeastLabelSpacing(axis);
             LabelStyle labelStyle = axis.method_10();
             int offsetScale = 300;
             string numberFormat = series.method_9()[0].imethod_10();
@@ -393,7 +393,7 @@ namespace Charting.Axes
                             }
                             else
                             {
-                                label = xgw6L01Bn(axis, values[index]);
+                                label = FormatAxisValue(axis, values[index]);
                             }
                             labelTexts[index] = label;
                         }
@@ -729,7 +729,7 @@ namespace Charting.Axes
                             }
                             else
                             {
-                                label = xgw6L01Bn(axis, values[index]);
+                                label = FormatAxisValue(axis, values[index]);
                             }
                             labelTexts[index] = label;
                         }
@@ -938,7 +938,7 @@ namespace Charting.Axes
                     }
                     else
                     {
-                        label = xgw6L01Bn(axis, values[index]);
+                        label = FormatAxisValue(axis, values[index]);
                     }
                     Size labelSize = TextMeasurer.daw(context, label, labelStyle.Rotation, labelStyle.Font, labelBox, TextAlignment.Center, TextAlignment.Center);
                     if (labelSize.Width > maxWidth)
@@ -1213,7 +1213,7 @@ namespace Charting.Axes
                         labelBox.Width = plotRect.Width / levelItems.Count;
                         labelBox.Height = plotRect.Height * 0.5f;
                     }
-                    Size levelSize = gZs9vDpWE(context, levelItems, rotation, labelStyle, labelBox);
+                    Size levelSize = MeasureLevelLabels(context, levelItems, rotation, labelStyle, labelBox);
                     if (isVertical)
                     {
                         maxWidth += levelSize.Width;
@@ -1229,7 +1229,7 @@ namespace Charting.Axes
             // Either both ends get half the largest label, or the ends take the measured first and
             // last overhangs. If neither check holds, the stored overhang fields keep their
             // previous values.
-            if (xbQAQgdWc(axis, series))
+            if (HasCenteredOverhang(axis, series))
             {
                 if (isVertical)
                 {
@@ -1241,7 +1241,7 @@ namespace Charting.Axes
                 }
                 axis.Z7MRnYGh7 = axis.qM9ie5Fof;
             }
-            else if (UvywDIe9l(axis, series))
+            else if (HasEdgeOverhang(axis, series))
             {
                 axis.qM9ie5Fof = firstOverhang;
                 axis.Z7MRnYGh7 = lastOverhang;

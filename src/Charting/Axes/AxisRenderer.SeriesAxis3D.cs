@@ -78,7 +78,7 @@ namespace Charting.Axes
 						index = axis.vdK0JPojB.Count - 1 - i;
 					}
 					string label = string.Empty;
-					label = AxisRenderer.xgw6L01Bn(axis, axis.vdK0JPojB[index]);
+					label = AxisRenderer.FormatAxisValue(axis, axis.vdK0JPojB[index]);
 					// Spacing is tested on the category index, so with spacing 3 the indices 0, 3,
 					// 6 are labelled.
 					if (axis.TickLabelPosition != Enums.TickLabelPosition.ckR && index % axis.TickLabelSpacing == 0)
@@ -149,7 +149,7 @@ namespace Charting.Axes
 							bounds.Width = axis.GJXIaml8Z;
 							bounds.Height = axis.cwr;
 						}
-						AxisRenderer.xZ6E8duX3(context, Rectangle.Round(bounds), label, labelStyle.Rotation, labelStyle.Font, labelStyle.FontColor, Drawing4.TextAlignment.cEi, Drawing4.TextAlignment.cEi);
+						AxisRenderer.DrawLabel(context, Rectangle.Round(bounds), label, labelStyle.Rotation, labelStyle.Font, labelStyle.FontColor, Drawing4.TextAlignment.cEi, Drawing4.TextAlignment.cEi);
 					}
 				}
 				AxisRenderer.DrawTickMarks(context, axis, crossOffset, axis.vdK0JPojB.Count);

@@ -109,7 +109,7 @@ namespace Charting.DataTables
 					    category = (Trees.DataPoint)categories[categoryIndex];
 					    if (!useFormatter)
 					    {
-						    label = Charting.Axes.AxisRenderer.xgw6L01Bn(axis, category.imethod_0());
+						    label = Charting.Axes.AxisRenderer.FormatAxisValue(axis, category.imethod_0());
 					    }
 					    else
 					    {
@@ -245,7 +245,7 @@ namespace Charting.DataTables
 				    {
 					    Trees.DataPoint item = (Trees.DataPoint)items[itemIndex];
 					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
-					    int span = Charting.Axes.AxisRenderer.WIkvoBS3T(item);
+					    int span = Charting.Axes.AxisRenderer.CountCategorySpan(item);
 					    float spanWidth = (float)((double)span * columnWidth);
 					    float textLeft;
 					    if (!axis.IsPlotOrderReversed)
@@ -263,7 +263,7 @@ namespace Charting.DataTables
 					    // level moves further up.
 					    float textTop = (downward ? levelY : (levelY - (float)itemSize.Height));
 					    System.Drawing.RectangleF textBounds = new System.Drawing.RectangleF(textLeft, textTop, (float)itemSize.Width, (float)itemSize.Height);
-					    Charting.Axes.AxisRenderer.vU07Qx3ZA(context, System.Drawing.Rectangle.Round(textBounds), text, rotation, table.Font, table.FontColor, Drawing4.TextAlignment.Center, alignment);
+					    Charting.Axes.AxisRenderer.DrawLabel(context, System.Drawing.Rectangle.Round(textBounds), text, rotation, table.Font, table.FontColor, Drawing4.TextAlignment.Center, alignment);
 					    if (axis.IpPthpHCw().ChartDataTable.imethod_1())
 					    {
 						    table.method_0().T9psCURnb(position, baseline, position, levelY);
@@ -334,7 +334,7 @@ namespace Charting.DataTables
 		    for (int index = 0; index < children.Count; index++)
 		    {
 			    Trees.DataPoint child = (Trees.DataPoint)(object)children[index];
-			    int span = Charting.Axes.AxisRenderer.WIkvoBS3T(child);
+			    int span = Charting.Axes.AxisRenderer.CountCategorySpan(child);
 			    float spanWidth = (float)((double)span * columnWidth);
 			    if (!axis.IsPlotOrderReversed)
 			    {

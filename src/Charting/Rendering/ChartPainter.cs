@@ -397,7 +397,7 @@ namespace Charting.Rendering
                     DataPoint item = (DataPoint)seriesList[cellIndex];
                     string valueLabel = LabelFormatter.ctr(chartSettings.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
                     
-                    int count = AxisLabelRenderer.css(item);
+                    int count = AxisLabelRenderer.CountCategorySpan(item);
                     // A point can span several columns; its width is that span times the column
                     // width.
                     float onceWidth = (float)(count * widthUnit);
@@ -411,7 +411,7 @@ namespace Charting.Rendering
                     // When padding is not added, rows go upward, so the label sits above yStart.
                     float yCoordinate = addPadding ? yStart : yStart - cellSize.Height;
                     RectangleF labelRect = new RectangleF(xCoordinate, yCoordinate, cellSize.Width, cellSize.Height);
-                    AxisLabelRenderer.ps9VwZCxf(graphics, Rectangle.Round(labelRect), valueLabel, curColumnIndex, area.Font, area.FontColor, Drawing4.TextAlignment.Center, alignment);
+                    AxisLabelRenderer.DrawLabel(graphics, Rectangle.Round(labelRect), valueLabel, curColumnIndex, area.Font, area.FontColor, Drawing4.TextAlignment.Center, alignment);
                     
                     //draw column separation lines
                     if (config.lrNZ70LIH().ChartDataTable.imethod_1())
@@ -473,7 +473,7 @@ namespace Charting.Rendering
             for (int index = 0; index < points.Count; index++)
             {
                 DataPoint point = (DataPoint)(object)points[index];
-                int count = AxisLabelRenderer.css(point);
+                int count = AxisLabelRenderer.CountCategorySpan(point);
                 float columnWidth = (float)(count * widthUnit);
                 // Each line is drawn at the far edge of its sub-column, so the first line follows
                 // the first span, not xStart.
