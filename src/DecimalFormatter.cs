@@ -7,7 +7,7 @@ using nt;
 using NumberFormatting.Pattern;
 using NumberFormatting.Symbols;
 using OujyqDKlbi4Ha40fusp;
-using ybROogKkEDpp4oiJUQ3;
+using NumberFormatSections;
 
 internal class DecimalFormatter : ValueParserBase
 {

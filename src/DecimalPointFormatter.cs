@@ -13,7 +13,7 @@ internal class DecimalPointFormatter : NumberFormatterBase
 	{
 		if (value == 0.0)
 			return 0.0;
-		return FsDUL2Kgij5VdBbqJR2.Rounding.NHyZhewxM(value, FormatSettings.method_2());
+		return DecimalRounding.Rounding.NHyZhewxM(value, FormatSettings.method_2());
 	}
 
 	/// <summary>

@@ -33,7 +33,7 @@ class FieldSelector
     /// <summary>
     /// The same test for a field of a shape's import state, whose flags share the mask.
     /// </summary>
-    internal bool HasField(hz.FieldFlags field)
+    internal bool HasField(ShapeFields.FieldFlags field)
     {
         return this.HasField((FieldFlags)field);
     }

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Text;
 using ColorParsing;
-using gPZQVIKWymNEDAcfKia;
+using NumberSectionFormatting;
 using nt;
 using NumberFormatting.Pattern;
 using NumberFormatting.Symbols;
@@ -84,7 +84,7 @@ internal class ScientificFormatter : FormatterBase
 	{
 		if (value == 0.0)
 			return 0.0;
-		return FsDUL2Kgij5VdBbqJR2.Rounding.NHyZhewxM(value, FormatSettings.method_2());
+		return DecimalRounding.Rounding.NHyZhewxM(value, FormatSettings.method_2());
 	}
 
 	internal override void FormatValue(FormatContext context, double value, FormatResult result)

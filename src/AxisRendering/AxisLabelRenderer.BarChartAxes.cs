@@ -12,7 +12,7 @@ using ChartAxisModel;
 using DbcmktbrhIBcFpLOrn7;
 using Drawing2;
 using Drawing4;
-using Items2;
+using DataPointLabelLists;
 using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;
 using DataPoint = Trees.DataPoint;

@@ -995,7 +995,7 @@ internal partial struct AxisLabelRenderer
 		/// </summary>
 		internal static int CountCategorySpan(DataPoint node)
 		{
-			Items2.DataPointList children = node.GetLabels();
+			DataPointLabelLists.DataPointList children = node.GetLabels();
 			if (children == null || children.Count == 0)
 				return 1;
 			int span = 0;

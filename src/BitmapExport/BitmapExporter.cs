@@ -5,7 +5,7 @@ namespace BitmapExport
 	/// options.tLp1UarWy is set, the page is also recorded as an EMF in memory and rasterized at
 	/// the requested resolution.
 	/// </summary>
-	internal class BitmapExporter : global::et.ExportBase
+	internal class BitmapExporter : global::PageExportTargets.ExportBase
 	{
 		private global::System.Drawing.Bitmap bitmap;
 
@@ -17,13 +17,13 @@ namespace BitmapExport
 
 		private global::System.IO.Stream metafileStream;
 
-		private global::lV63NskHp4PELCxQDXl.RenderCallback renderCallback;
+		private global::ExportRenderCallbacks.RenderCallback renderCallback;
 
 		/// <summary>
 		/// The exporter takes ownership of bitmap: Export disposes it, while ExportToBitmap hands
 		/// it, or its scaled replacement, to the caller.
 		/// </summary>
-		internal BitmapExporter(global::System.Drawing.Graphics graphics, global::System.Drawing.Bitmap bitmap, global::System.Drawing.Imaging.ImageFormat format, Aspose.Cells.Rendering.ImageOrPrintOptions options, global::System.IO.Stream stream, global::lV63NskHp4PELCxQDXl.RenderCallback callback)
+		internal BitmapExporter(global::System.Drawing.Graphics graphics, global::System.Drawing.Bitmap bitmap, global::System.Drawing.Imaging.ImageFormat format, Aspose.Cells.Rendering.ImageOrPrintOptions options, global::System.IO.Stream stream, global::ExportRenderCallbacks.RenderCallback callback)
 			: base(graphics)
 		{
 			this.bitmap = bitmap;
@@ -54,7 +54,7 @@ namespace BitmapExport
 						// Null options make the metafile renderer use defaults. Setting
 						// BufferInMemory below makes it write straight into metafileStream and
 						// skip its own two-pass rescale.
-						global::Drawing2.RenderContext renderer = global::DNhHb3bgZfuxH2nQ2iS.ExporterFactory.ZksNttDJC(global::DNhHb3bgZfuxH2nQ2iS.ExporterFactory.lrNZ70LIH, bitmap.Width, bitmap.Height, global::System.Drawing.Imaging.ImageFormat.Emf, metafileOptions, metafileStream, renderCallback);
+						global::Drawing2.RenderContext renderer = global::PageExporterFactories.ExporterFactory.ZksNttDJC(global::PageExporterFactories.ExporterFactory.lrNZ70LIH, bitmap.Width, bitmap.Height, global::System.Drawing.Imaging.ImageFormat.Emf, metafileOptions, metafileStream, renderCallback);
 						((global::MetafileExport.MetafileRenderer)(object)renderer).BufferInMemory = true;
 						renderer.imethod_2();
 						SaveImage(bitmap, outputStream);
@@ -88,7 +88,7 @@ namespace BitmapExport
 				{
 					metafileStream = new global::System.IO.MemoryStream();
 					Aspose.Cells.Rendering.ImageOrPrintOptions metafileOptions = null;
-					global::Drawing2.RenderContext renderer = global::DNhHb3bgZfuxH2nQ2iS.ExporterFactory.ZksNttDJC(global::DNhHb3bgZfuxH2nQ2iS.ExporterFactory.lrNZ70LIH, bitmap.Width, bitmap.Height, global::System.Drawing.Imaging.ImageFormat.Emf, metafileOptions, metafileStream, renderCallback);
+					global::Drawing2.RenderContext renderer = global::PageExporterFactories.ExporterFactory.ZksNttDJC(global::PageExporterFactories.ExporterFactory.lrNZ70LIH, bitmap.Width, bitmap.Height, global::System.Drawing.Imaging.ImageFormat.Emf, metafileOptions, metafileStream, renderCallback);
 					((global::MetafileExport.MetafileRenderer)(object)renderer).BufferInMemory = true;
 					renderer.imethod_2();
 					return ScaleToDpi(bitmap);

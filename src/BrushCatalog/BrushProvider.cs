@@ -12,7 +12,7 @@ namespace BrushCatalog
     {
         private GradientBrushes.GradientBrushFactory gradientFactory;
 
-        private thJ2hvHnD69KkH5rV9J.BrushKind brushKind;
+        private FillBrushKinds.BrushKind brushKind;
 
         private PictureFills.PictureFillSettings textureFill;
 
@@ -66,7 +66,7 @@ namespace BrushCatalog
         /// </summary>
         internal void SetImageTexture(Image image, GraphicsPath path)
         {
-            this.brushKind = thJ2hvHnD69KkH5rV9J.BrushKind.Texture;
+            this.brushKind = FillBrushKinds.BrushKind.Texture;
             this.textureBrush = (TextureBrush)this.textureFill.CreateBrush(image, path);
         }
 
@@ -83,18 +83,18 @@ namespace BrushCatalog
             Brush result;
             switch (this.brushKind)
             {
-                case thJ2hvHnD69KkH5rV9J.BrushKind.Gradient:
+                case FillBrushKinds.BrushKind.Gradient:
                     // Requires gradientFactory to be assigned before Gradient mode is used.
                     // Passing false keeps the start-to-end colour order.
                     result = this.gradientFactory.CreateBrush(bounds, false);
                     break;
-                case thJ2hvHnD69KkH5rV9J.BrushKind.Texture:
+                case FillBrushKinds.BrushKind.Texture:
                     result = this.textureBrush;
                     break;
-                case thJ2hvHnD69KkH5rV9J.BrushKind.Hatch:
+                case FillBrushKinds.BrushKind.Hatch:
                     result = this.hatchBrush;
                     break;
-                case thJ2hvHnD69KkH5rV9J.BrushKind.Pattern:
+                case FillBrushKinds.BrushKind.Pattern:
                     result = this.patternBrush;
                     break;
                 default:
@@ -113,16 +113,16 @@ namespace BrushCatalog
             Brush result;
             switch (this.brushKind)
             {
-                case thJ2hvHnD69KkH5rV9J.BrushKind.Gradient:
+                case FillBrushKinds.BrushKind.Gradient:
                     result = this.outlineBrushFactory.CreateBrush(path, pen, invert, size);
                     break;
-                case thJ2hvHnD69KkH5rV9J.BrushKind.Texture:
+                case FillBrushKinds.BrushKind.Texture:
                     result = this.textureBrush;
                     break;
-                case thJ2hvHnD69KkH5rV9J.BrushKind.Hatch:
+                case FillBrushKinds.BrushKind.Hatch:
                     result = this.hatchBrush;
                     break;
-                case thJ2hvHnD69KkH5rV9J.BrushKind.Pattern:
+                case FillBrushKinds.BrushKind.Pattern:
                     result = this.patternBrush;
                     break;
                 default:

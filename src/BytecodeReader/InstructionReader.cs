@@ -13,7 +13,7 @@ using SheetOptions;
 using TextCodec;
 using WorkbookLoading3;
 using Fqmw8a5l2GcDkN5QdcT;
-using MfRD4wdgxVrNT5Uajwn;
+using ExtensionDataKeys;
 
 namespace BytecodeReader
 {

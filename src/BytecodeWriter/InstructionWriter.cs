@@ -21,7 +21,7 @@ using Serialization;
 using SheetOptions;
 using Kvt7D05LfOiETBonIxH;
 using nqjBlVr2XhGFshXktfr;
-using MfRD4wdgxVrNT5Uajwn;
+using ExtensionDataKeys;
 
 namespace BytecodeWriter
 {

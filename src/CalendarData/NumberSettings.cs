@@ -1,6 +1,6 @@
 using System.Globalization;
 
-using nFQlRx4E3QTgh2AH1KD;
+using NumberSymbolScanning;
 using Runtime3;
 
 namespace CalendarData;

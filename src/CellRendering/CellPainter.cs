@@ -6,7 +6,7 @@ using Aspose.Cells;
 using PageTexts;
 using CellModel;
 using Clipping;
-using Collections3;
+using GlyphIndexLists;
 using Connectors;
 using Diagnostics3;
 using InCellDrawings;

@@ -17,7 +17,7 @@ namespace CellStyleRecords
         /// <summary>
         /// Appends the entry as is and returns its position, which is the count before the add.
         /// </summary>
-        public int AddRecord(WsZJvJslRuB8R7OdmcQ.FillEntry a)
+        public int AddRecord(StyleExtensionEntries.FillEntry a)
         {
             base.InnerList.Add(a);
             return (base.Count - 1);
@@ -29,7 +29,7 @@ namespace CellStyleRecords
         /// </summary>
         public int AddValue(oGGR2Isngn52t2ed0QN.FillKind a, object b)
         {
-            WsZJvJslRuB8R7OdmcQ.FillEntry entry = new WsZJvJslRuB8R7OdmcQ.FillEntry();
+            StyleExtensionEntries.FillEntry entry = new StyleExtensionEntries.FillEntry();
             entry.fcl = a;
             entry.hPNZtWh3q = b;
             base.InnerList.Add(entry);
@@ -37,10 +37,10 @@ namespace CellStyleRecords
         }
 
         [SpecialName]
-        public WsZJvJslRuB8R7OdmcQ.FillEntry GetRecord(int a) => (WsZJvJslRuB8R7OdmcQ.FillEntry) base.InnerList[a];
+        public StyleExtensionEntries.FillEntry GetRecord(int a) => (StyleExtensionEntries.FillEntry) base.InnerList[a];
 
         [SpecialName]
-        public WsZJvJslRuB8R7OdmcQ.FillEntry FindRecord(oGGR2Isngn52t2ed0QN.FillKind a)
+        public StyleExtensionEntries.FillEntry FindRecord(oGGR2Isngn52t2ed0QN.FillKind a)
         {
             int index = 0;
             while (index < base.Count)
@@ -138,7 +138,7 @@ namespace CellStyleRecords
             bool flag = false;
             for (int index = 0; index < base.Count; index++)
             {
-                WsZJvJslRuB8R7OdmcQ.FillEntry entry = this.GetRecord(index);
+                StyleExtensionEntries.FillEntry entry = this.GetRecord(index);
                 switch (entry.fcl)
                 {
                     case oGGR2Isngn52t2ed0QN.FillKind.ForegroundColor:

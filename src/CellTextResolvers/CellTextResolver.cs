@@ -7,9 +7,9 @@ namespace CellTextResolvers
 	/// </summary>
 	internal class CellTextResolver
 	{
-		private TowIBsW2KpKSVIILmHG.FallbackTextResolver fallbackResolver;
+		private FallbackTextResolution.FallbackTextResolver fallbackResolver;
 
-		private F4C9e1y7YYM4SQu93vc.NativeTextResolver nativeResolver;
+		private NativeTextResolution.NativeTextResolver nativeResolver;
 
 		private WorksheetCollection sheets;
 
@@ -22,8 +22,8 @@ namespace CellTextResolvers
 		internal CellTextResolver(WorksheetCollection sheets)
 		{
 			this.sheets = sheets;
-			this.fallbackResolver = new TowIBsW2KpKSVIILmHG.FallbackTextResolver(sheets);
-			this.nativeResolver = new F4C9e1y7YYM4SQu93vc.NativeTextResolver(sheets);
+			this.fallbackResolver = new FallbackTextResolution.FallbackTextResolver(sheets);
+			this.nativeResolver = new NativeTextResolution.NativeTextResolver(sheets);
 		}
 
 

@@ -13,7 +13,7 @@ using ChartLabelFormatting;
 using ftUjv9m4R75Hbv4GAqX;
 using JmUiuWkdb9KenFdV5hg;
 using kf;
-using NNyw46GLYRRjSoT50RS;
+using ChartSeriesItems;
 using Resources2;
 using SeriesModel;
 using Styling5;

@@ -414,7 +414,7 @@ namespace ChartAreaLayout
         internal static void BuildLegendEntries(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
         {
             ArrayList seriesList = chartArea.GetSeries().GetSeriesList();
-            fq.ChartItemList collection = chartArea.GetDataTableElement().GetEntries();
+            LegendEntryLists.ChartItemList collection = chartArea.GetDataTableElement().GetEntries();
             for (int i = 0; i < seriesList.Count; i++)
             {
                 K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i];
@@ -435,8 +435,8 @@ namespace ChartAreaLayout
         {
             ArrayList seriesList = chartArea.GetSeries().GetSeriesList();
             MPnCuUb9pKHOBvoWqOJ.AxisItemsHost legend = chartArea.GetLegend();
-            fq.ChartItemList previousEntries = legend.GetPreviousEntries();
-            fq.ChartItemList entries = legend.GetEntries();
+            LegendEntryLists.ChartItemList previousEntries = legend.GetPreviousEntries();
+            LegendEntryLists.ChartItemList entries = legend.GetEntries();
             bool usePrimaryItems = true;
 
             for (int i = 0; i < seriesList.Count; i++)
@@ -539,7 +539,7 @@ namespace ChartAreaLayout
         /// Inserts the entry before the first entry, from index onward, whose index is greater,
         /// which keeps ascending order. If there is none, the entry is appended.
         /// </summary>
-        private static void InsertLegendEntrySorted(CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry, fq.ChartItemList entries, int index)
+        private static void InsertLegendEntrySorted(CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry, LegendEntryLists.ChartItemList entries, int index)
         {
             if (entries.Count == 0)
             {

@@ -83,25 +83,25 @@ namespace ChartAreaLayout
             // Jhcwx5HUC.
             if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Low )
                 if ( a.Jhcwx5HUC )
-                    a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Left );
+                    a.method_2( AxisLabelDocking.LabelDock.Left );
                 else
-                    a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Bottom );
+                    a.method_2( AxisLabelDocking.LabelDock.Bottom );
             if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.High )
                 if ( a.Jhcwx5HUC )
-                    a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Left );
+                    a.method_2( AxisLabelDocking.LabelDock.Left );
                 else
-                    a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Bottom );
+                    a.method_2( AxisLabelDocking.LabelDock.Bottom );
             if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Auto )
                 if ( a.Jhcwx5HUC )
-                    a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Right );
+                    a.method_2( AxisLabelDocking.LabelDock.Right );
                 else
-                    a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Top );
+                    a.method_2( AxisLabelDocking.LabelDock.Top );
             if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Center )
             {
                 if ( a.Jhcwx5HUC )
-                    a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Right );
+                    a.method_2( AxisLabelDocking.LabelDock.Right );
                 else
-                    a.method_2( DFISxEE6Tnp3kXL21N.LabelDock.Top );
+                    a.method_2( AxisLabelDocking.LabelDock.Top );
             }
         }
 

@@ -5,7 +5,7 @@ namespace ChartAreaLayout
 		private static bool GetSeriesExtents(System.Collections.ArrayList seriesList, out double min, out double max)
 		{
 			bool hasData = false;
-			B9WZxxtAiHMY7EBLoR1.SeriesOrderComparer comparer = new B9WZxxtAiHMY7EBLoR1.SeriesOrderComparer();
+			SeriesPlotOrdering.SeriesOrderComparer comparer = new SeriesPlotOrdering.SeriesOrderComparer();
 			// The sort reorders the caller's list in place, and every branch below reads
 			// seriesList[0], so the list must hold at least one series.
 			seriesList.Sort(comparer);

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using AxisKind;
 using DbcmktbrhIBcFpLOrn7;
-using DFISxEE6Tnp3kXL21N;
+using AxisLabelDocking;
 using Enums;
 using HZJSnQboMpL81rGt5gq;
 using pb;
@@ -23,7 +23,7 @@ namespace ChartAxisModel
         // What the axis belongs to and where it lies. Whoever builds the chart model fills these.
         internal ChartModel chart;
         internal Direction position;
-        internal kfIybfk0D9PBCc5nfLa.ChartLabel title;
+        internal ChartTextLabels.ChartLabel title;
         internal LabelStyle labelStyle;
         internal LabelLayout displayUnitLayout;
         internal BarFormat lineFormat, majorGridlines, minorGridlines;
@@ -492,8 +492,8 @@ namespace ChartAxisModel
         internal string vmethod_1() { return labelStyle == null ? null : labelStyle.GetNumberFormat(); }
 
         // The title and the display unit label.
-        internal kfIybfk0D9PBCc5nfLa.ChartLabel GetTitle() { return title; }
-        internal kfIybfk0D9PBCc5nfLa.ChartLabel method_11() { return title; }
+        internal ChartTextLabels.ChartLabel GetTitle() { return title; }
+        internal ChartTextLabels.ChartLabel method_11() { return title; }
         internal LabelLayout GetDisplayUnitLabel() { return displayUnitLayout; }
         internal LabelLayout GetDisplayUnitLayout() { return displayUnitLayout; }
         internal LabelLayout GetLabelLayout() { return displayUnitLayout; }

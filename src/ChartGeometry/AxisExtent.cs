@@ -2,11 +2,11 @@ using System;
 using System.Drawing;
 using v9nHdikWTV42FAhiJbO;
 using HZJSnQboMpL81rGt5gq;
-using gOPjxLb31FEK4U03Hrf;
+using ChartRegionBorders;
 using TFlg6Db2eDxWlggS4Hu;
 using Regions;
 using RcaIZ6bH0BVjUKVvUh5;
-using Bp0ImUGlbDQC2W87aK7;
+using ChartAreaFormats;
 using qrbyCZbN9UDSrpEZhHU;
 using FillStyle = DataPointFormatting.DataPointFormat;
 

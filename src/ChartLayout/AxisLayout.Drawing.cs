@@ -22,7 +22,7 @@ using SeriesRenderer = TrendlineRendering.SeriesRenderer;
 using fd;
 using YKdWQntT39IrhIASq5X;
 using ChartEnums;
-using IOEbi4bdGrmGxNjmIsu;
+using ChartAreaRendering;
 using AreaSeriesDrawing;
 
 namespace ChartLayout

@@ -7,7 +7,7 @@ using SeriesRendering;
 using ChartLayout;
 using PlotArea3D;
 using fd;
-using IOEbi4bdGrmGxNjmIsu;
+using ChartAreaRendering;
 using Charting.DataLabels;
 using Charting.Rendering;
 using PieLabelLayouts;

@@ -1,13 +1,13 @@
 using System;
 using System.Collections;
-using Axis = swGyZqmpOwGUNZEk4vG.Axis;
+using Axis = CategoryLabelLists.Axis;
 using ChartModel = v9nHdikWTV42FAhiJbO.ChartModel;
 using AxisGroup = YKdWQntT39IrhIASq5X.AxisGroup;
 using ChartType2 = ChartEnums.ChartType2;
 using ChartSeries = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-using SeriesItem = NNyw46GLYRRjSoT50RS.SeriesItem;
-using SeriesOrderComparer = B9WZxxtAiHMY7EBLoR1.SeriesOrderComparer;
-using DataPointList = Items2.DataPointList;
+using SeriesItem = ChartSeriesItems.SeriesItem;
+using SeriesOrderComparer = SeriesPlotOrdering.SeriesOrderComparer;
+using DataPointList = DataPointLabelLists.DataPointList;
 
 namespace ChartSeriesLists {
 	

@@ -3,7 +3,7 @@ namespace ChartSeriesRecords
     using Aspose.Cells;
     using Aspose.Cells.Charts;
     using BiffRecordBase;
-    using mJVVgxGHC7phKmVWF6a;
+    using SeriesValueSources;
     using System;
     using System.Collections;
 

@@ -6,7 +6,7 @@ using Aspose.Cells;
 using Aspose.Cells.Charts;
 using ChartCache;
 using App.Charts.Placement;
-using az;
+using ChartSheetBinding;
 namespace ChartTitleFormatting
 {
 	internal class  ChartTitleFormatter : Aspose.Cells.Charts.Title

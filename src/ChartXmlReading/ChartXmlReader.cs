@@ -8,7 +8,7 @@ using Aspose.Cells.Charts;
 using App.CellFormatting;
 using bl;
 using Charting.Formatting;
-using tP6CR2uzsG1IBb3Rd2x;
+using ChartRefreshModes;
 using UmCipL9NiXICDjpC1tn;
 using SheetImportRegistry;
 

@@ -15,7 +15,7 @@ namespace ChartXmlWriter
     using Attributes;
     using ChartElementKind;
     using DrawingFormatting;
-    using Models2;
+    using PartCompression;
     using System.Runtime.CompilerServices;
     using mc;
     using ChartEntry = SFZ6HleusYorHEYwLVI.ChartEntry;

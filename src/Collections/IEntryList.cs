@@ -6,7 +6,7 @@ namespace Collections
     internal interface IEntryList
     {
         int Count { get; }
-        bEKn6cGNhXy9a8ElKkI.CellEntry this[int index] { get; }
-        void Add(bEKn6cGNhXy9a8ElKkI.CellEntry pwptShape);
+        SeriesItemEntries.CellEntry this[int index] { get; }
+        void Add(SeriesItemEntries.CellEntry pwptShape);
     }
 }

@@ -268,7 +268,7 @@ namespace ColorParsing
 				return;
 			if (Special)
 			{
-				km.TextAppender.NP2L2d8Vc(Sb, Data, Offset, End);
+				FormatPatternText.TextAppender.NP2L2d8Vc(Sb, Data, Offset, End);
 				return;
 			}
 			Sb.Append('"');

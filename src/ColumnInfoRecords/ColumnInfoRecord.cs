@@ -3,7 +3,7 @@ using System;
 using Runtime3;
 using BiffRecordBase;
 using Resources2;
-using YREAhVDAPsjoVdLA5Hy;
+using PivotViewFieldData;
 
 namespace ColumnInfoRecords
 {

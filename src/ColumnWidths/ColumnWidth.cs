@@ -1,6 +1,6 @@
 using System;
 using Aspose.Cells;
-using Kyot9HNun7IR4XZf8uBj;
+using ColumnWidthUnits;
 namespace ColumnWidths
 {
 	/// <summary>

@@ -1,8 +1,8 @@
 using System;
 using System.Text;
 using Aspose.Cells;
-using AnDhvGfiF3udl9UEvp2;
-using I0twbwnN5nrSwaXD1UC;
+using ConditionalFormatEntries;
+using ConditionalRuleExtensions;
 using CellStyleRecords;
 using App.Styling;
 

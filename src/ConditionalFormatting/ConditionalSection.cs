@@ -2,14 +2,14 @@ using System;
 using ColorParsing;
 using CriteriaEvaluation;
 using DateFormatting;
-using gPZQVIKWymNEDAcfKia;
+using NumberSectionFormatting;
 using OujyqDKlbi4Ha40fusp;
 using NumberFormatting.Pattern;
 using TextPatternFormatting;
 using ValueParsing;
-using W8uKbo97uAPtmODcEGM;
+using DateSerialConversion;
 using NumberFormatting.Symbols;
-using ybROogKkEDpp4oiJUQ3;
+using NumberFormatSections;
 
 namespace ConditionalFormatting
 {

@@ -1,4 +1,4 @@
-using oP4BQe9TsB0l2rdDSoe;
+using FormatSymbolCounters;
 
 namespace Counting
 {

@@ -49,7 +49,7 @@ namespace CriteriaEvaluation
 				case TypeCode.Boolean:
 					return true;
 				case TypeCode.DateTime:
-					return Compare(W8uKbo97uAPtmODcEGM.DateConversion.DdjZACZMU((DateTime)value, _1904date));
+					return Compare(DateSerialConversion.DateConversion.DdjZACZMU((DateTime)value, _1904date));
 				case TypeCode.String:
 					return true;
 				default:

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Bp0ImUGlbDQC2W87aK7;
+using ChartAreaFormats;
 using Data2;
 using Drawing2;
 using HynZdlbwNsoBlAkkYP1;

@@ -5,8 +5,8 @@ using ValueParsing;
 using NumberFormatting.Symbols;
 using NumberFormatting.Pattern;
 using OujyqDKlbi4Ha40fusp;
-using km;
-using Jldtv5KPN64qE6NJfgo;
+using FormatPatternText;
+using LocaleDateGroups;
 
 namespace DateFormatting
 {

@@ -1,5 +1,5 @@
 using FormatSymbols;
-using nFQlRx4E3QTgh2AH1KD;
+using NumberSymbolScanning;
 
 namespace DateTimeParsing {
     internal class CultureTokenMatcher : NumberScanner {

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 
 using System.Collections;
-using VVDLkr4iTIxHo12YMCw;
+using StyleDependencies;
 namespace Dependencies
 {
     class DependencyNode

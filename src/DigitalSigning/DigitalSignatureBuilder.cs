@@ -444,7 +444,7 @@ namespace DigitalSigning
             ez.PackageArchive lst = ez.PackageArchive.Open (workbook);
             MemoryStream ms = new MemoryStream ();
             Packaging.PackageArchive writerr = new Packaging.PackageArchive(ms);
-            writerr.SetCompression(rx973iVvcNbXOLolMvL.ArchiveSetting.Deflate);
+            writerr.SetCompression(ArchiveCompression.ArchiveSetting.Deflate);
             writerr.SetEncoding(Et16juoogay9BgyNjn5.EntryEncoding.Default);
             // Signature parts are built first, then the qualifying properties are appended to the
             // same document, and only then is the document written, so every signature part exists
@@ -473,7 +473,7 @@ namespace DigitalSigning
                 }
                 lst.BeginUpdate ();
                 if (!fl.IsDirectory ()) {
-                    Oak8ApoP3MPCjJbqPOZ.ZipEntryAction QF = new Oak8ApoP3MPCjJbqPOZ.ZipEntryAction (fl, list2) ;
+                    ArchiveEntryCopying.ZipEntryAction QF = new ArchiveEntryCopying.ZipEntryAction (fl, list2) ;
                     lst.Add (QF, fl.GetName ());
                 }
                 lst.CommitUpdate ();

@@ -15,7 +15,7 @@ namespace Drawing2
     {
         protected internal Graphics dso;
 
-        private tdNxuEmo4haih1sdxsA.GraphicsContextBase measurer;
+        private TextMeasuringContexts.GraphicsContextBase measurer;
 
         protected internal RenderContext()
         {
@@ -31,17 +31,17 @@ namespace Drawing2
         }
 
         // The measurer of fonts and regions.
-        internal tdNxuEmo4haih1sdxsA.GraphicsContextBase imethod_0() { return measurer; }
+        internal TextMeasuringContexts.GraphicsContextBase imethod_0() { return measurer; }
 
-        internal void imethod_1(tdNxuEmo4haih1sdxsA.GraphicsContextBase value) { measurer = value; }
+        internal void imethod_1(TextMeasuringContexts.GraphicsContextBase value) { measurer = value; }
 
-        internal tdNxuEmo4haih1sdxsA.GraphicsContextBase GetSurface() { return measurer; }
+        internal TextMeasuringContexts.GraphicsContextBase GetSurface() { return measurer; }
 
-        internal tdNxuEmo4haih1sdxsA.GraphicsContextBase GetDevice() { return measurer; }
+        internal TextMeasuringContexts.GraphicsContextBase GetDevice() { return measurer; }
 
-        internal tdNxuEmo4haih1sdxsA.GraphicsContextBase GetFontMetrics() { return measurer; }
+        internal TextMeasuringContexts.GraphicsContextBase GetFontMetrics() { return measurer; }
 
-        internal tdNxuEmo4haih1sdxsA.GraphicsContextBase GetMeasurer() { return measurer; }
+        internal TextMeasuringContexts.GraphicsContextBase GetMeasurer() { return measurer; }
 
         /// <summary>
         /// Runs the drawing job of the context.

@@ -530,12 +530,12 @@ namespace DrawingImport
 			{
 				relationId = EnumConverters.GetAttributeValue(imageData, FeatureFlags.IUuZohKNx(421828));
 			}
-			n7wwysXctyJvfCSXEjZ.OleEntry oleEntry = null;
+			OleEntries.OleEntry oleEntry = null;
 			ArrayList oleEntries = this.sheetContext.n3Rewaxh4;
 			int count = oleEntries.Count;
 			for (int i = 0; i < count; i++)
 			{
-				n7wwysXctyJvfCSXEjZ.OleEntry candidate = (n7wwysXctyJvfCSXEjZ.OleEntry)oleEntries[i];
+				OleEntries.OleEntry candidate = (OleEntries.OleEntry)oleEntries[i];
 				if (candidate.epq == EnumConverters.fcgNX8LtGA(firstNumber) || candidate.epq == EnumConverters.fcgNX8LtGA(secondNumber))
 				{
 					oleEntry = candidate;
@@ -894,19 +894,19 @@ namespace DrawingImport
 					string text = EnumConverters.DecodeName(xmlAttribute.Value);
 					if (name.Equals(FeatureFlags.IUuZohKNx(422382)))
 					{
-						shape.FormatPicture.LeftCrop = fy.PictureCropConverter.umU8XMI4o(text);
+						shape.FormatPicture.LeftCrop = PictureSettingsParsing.PictureCropConverter.umU8XMI4o(text);
 					}
 					else if (name.Equals(FeatureFlags.IUuZohKNx(422402)))
 					{
-						shape.FormatPicture.RightCrop = fy.PictureCropConverter.umU8XMI4o(text);
+						shape.FormatPicture.RightCrop = PictureSettingsParsing.PictureCropConverter.umU8XMI4o(text);
 					}
 					else if (name.Equals(FeatureFlags.IUuZohKNx(422424)))
 					{
-						shape.FormatPicture.TopCrop = fy.PictureCropConverter.umU8XMI4o(text);
+						shape.FormatPicture.TopCrop = PictureSettingsParsing.PictureCropConverter.umU8XMI4o(text);
 					}
 					else if (name.Equals(FeatureFlags.IUuZohKNx(422442)))
 					{
-						shape.FormatPicture.BottomCrop = fy.PictureCropConverter.umU8XMI4o(text);
+						shape.FormatPicture.BottomCrop = PictureSettingsParsing.PictureCropConverter.umU8XMI4o(text);
 					}
 				}
 			}

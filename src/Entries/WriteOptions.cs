@@ -1,6 +1,6 @@
 using System;
 using mBNvJd4rsCpa20OwOVA;
-using XObPKxfnwRXUno0GYFO;
+using CellStyleIndexing;
 
 namespace Entries
 {

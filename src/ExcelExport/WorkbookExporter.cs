@@ -180,7 +180,7 @@ namespace ExcelExport
 				this.AddDefaultFormat(0);
 				for (int i = 0; i < a.Count; i++)
 				{
-					lj.SheetEntry sheetEntry = (lj.SheetEntry)a[i];
+					ExporterSheetEntries.SheetEntry sheetEntry = (ExporterSheetEntries.SheetEntry)a[i];
 					int index = sheetEntry.ncvNJrB6V;
 					string text = sheetEntry.kJAZvga2x;
 					// A blank format text with a positive index is looked up by that index; if it

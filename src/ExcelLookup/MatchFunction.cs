@@ -1,5 +1,5 @@
 using System;
-using AEtXRHdu3PrTr04BbE5;
+using LookupTextComparison;
 
 namespace ExcelLookup
 {

@@ -18,7 +18,7 @@ using ErrorValues;
 using Escher;
 using Fields;
 using FieldSelection;
-using hz;
+using ShapeFields;
 using Keys;
 using Paths;
 using Presets;
@@ -31,7 +31,7 @@ using Shapes.Drawing;
 using ShapeStyling;
 using TextWriting;
 using Units;
-using AVKVE8nzOJkxuowZTTx;
+using StreamKeyFormatting;
 using O8ckMcKXa8sRVaDJCME;
 using mx;
 using MessageKind = Results.MessageKind;
@@ -978,7 +978,7 @@ namespace ExcelShapeExport
 			// used for their members.
 			if (shape.IsGroup)
 			{
-				hn.ChildAnchor childAnchor = ((GroupShape)shape).GetChildAnchor();
+				GroupChildAnchors.ChildAnchor childAnchor = ((GroupShape)shape).GetChildAnchor();
 
 				writer.WriteStartElement(FeatureFlags.GetString(562348));
 				writer.WriteAttributeString(FeatureFlags.GetString(562366), EnumConverters.IntToString(childAnchor.X));

@@ -4,8 +4,8 @@ namespace Export
 {
     internal class SheetExporter
     {
-        private WyjIFsWrmckHdtDFWs3.LegacyExporter legacyExporter;
-        private Z4n8dByxiveteFrMQLT.ModernExporter modernExporter;
+        private LegacySheetExport.LegacyExporter legacyExporter;
+        private ModernSheetExport.ModernExporter modernExporter;
         private Aspose.Cells.Workbook workbook;
 
         /// <summary>
@@ -40,8 +40,8 @@ namespace Export
         internal SheetExporter(Aspose.Cells.WorksheetCollection sheets)
         {
             workbook = sheets.Psq059UOA();
-            legacyExporter = new WyjIFsWrmckHdtDFWs3.LegacyExporter(sheets);
-            modernExporter = new Z4n8dByxiveteFrMQLT.ModernExporter(sheets);
+            legacyExporter = new LegacySheetExport.LegacyExporter(sheets);
+            modernExporter = new ModernSheetExport.ModernExporter(sheets);
         }
         internal string GetCellText(Aspose.Cells.Cell cell)
         {
@@ -82,13 +82,13 @@ namespace Export
         /// </summary>
         internal string FormatRequest(NameModels.Cell2 cell)
         {
-            dx8L5UyT2VFAQbt7ye9.ValueFormatter formatter;
+            ExportValueFormatting.ValueFormatter formatter;
             if (workbook.method_24())
             {
-                formatter = new dx8L5UyT2VFAQbt7ye9.ValueFormatter();
+                formatter = new ExportValueFormatting.ValueFormatter();
                 return formatter.J4FNNUPQ3(cell, false);
             }
-            dx8L5UyT2VFAQbt7ye9.ValueFormatter legacyFormatter = new dx8L5UyT2VFAQbt7ye9.ValueFormatter();
+            ExportValueFormatting.ValueFormatter legacyFormatter = new ExportValueFormatting.ValueFormatter();
             return legacyFormatter.J4FNNUPQ3(cell, true);
         }
     }

@@ -1,6 +1,6 @@
 using System;
 using Aspose.Cells;
-using AnDhvGfiF3udl9UEvp2;
+using ConditionalFormatEntries;
 
 namespace ExpressionRuleRecords
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using lUsRjatx78nxX6sO100;
-using g1tkZGtHhGTngB4dEkY;
+using CollectionEntries;
 using v9nHdikWTV42FAhiJbO;
 using K4Ld4pbvwoO4Bpf2Sna;
 using vT5jT1t9UMywOL1OxnX;

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using F8snKEBH7meq6o06NNS;
-using NN1bd4BEQ0RLnkcepRR;
+using ImageDataHelpers;
 using X2YMPxBApogbTqfVDJe;
 
 namespace FileNaming

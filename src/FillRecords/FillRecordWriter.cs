@@ -4,7 +4,7 @@ using App.Styling;
 using BiffRecordBase;
 using CellStyleRecords;
 using oGGR2Isngn52t2ed0QN;
-using WsZJvJslRuB8R7OdmcQ;
+using StyleExtensionEntries;
 
 namespace FillRecords
 {

@@ -29,25 +29,25 @@ namespace FilterRecords
                     Aspose.Cells.MultipleFilterCollection filters = (Aspose.Cells.MultipleFilterCollection)column.Filter;
                     if (filters.Count < 1)
                     {
-                        BuildFromCustomFilter(new RXcqqD1cKN7aqd8SDiQ.CustomFilterRecord(column));
+                        BuildFromCustomFilter(new CustomFilterRecords.CustomFilterRecord(column));
                         return;
                     }
                     switch (filters.Count)
                     {
                         case 0:
-                            BuildFromCustomFilter(new RXcqqD1cKN7aqd8SDiQ.CustomFilterRecord(column));
+                            BuildFromCustomFilter(new CustomFilterRecords.CustomFilterRecord(column));
                             return;
                         case 1:
                             if (filters.MatchBlank == false && filters[0] is String)
                             {
-                                BuildFromCustomFilter(new RXcqqD1cKN7aqd8SDiQ.CustomFilterRecord(column));
+                                BuildFromCustomFilter(new CustomFilterRecords.CustomFilterRecord(column));
                                 return;
                             }
                             break;
                         case 2:
                             if (filters.MatchBlank == false && filters[0] is String && filters[1] is String)
                             {
-                                BuildFromCustomFilter(new RXcqqD1cKN7aqd8SDiQ.CustomFilterRecord(column));
+                                BuildFromCustomFilter(new CustomFilterRecords.CustomFilterRecord(column));
                                 return;
                             }
                             break;
@@ -59,7 +59,7 @@ namespace FilterRecords
                     break;
                 case Aspose.Cells.FilterType.CustomFilters:
                 case Aspose.Cells.FilterType.Top10:
-                    BuildFromCustomFilter(new RXcqqD1cKN7aqd8SDiQ.CustomFilterRecord(column));
+                    BuildFromCustomFilter(new CustomFilterRecords.CustomFilterRecord(column));
                     return;
             }
             bzz = new byte[t8kuVhJqd()];
@@ -72,7 +72,7 @@ namespace FilterRecords
 
 
         [Attributes.MarkerAttribute(true)]
-        private void BuildFromCustomFilter(RXcqqD1cKN7aqd8SDiQ.CustomFilterRecord filter)
+        private void BuildFromCustomFilter(CustomFilterRecords.CustomFilterRecord filter)
         {
             int firstCode = -1;
             int secondCode = -1;

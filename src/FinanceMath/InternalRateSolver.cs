@@ -4,7 +4,7 @@ using Runtime3;
 
 namespace FinanceMath
 {
-    internal class InternalRateSolver : YsINuh9lFSGL92TaYST.ScalarFunction
+    internal class InternalRateSolver : RootSolving.ScalarFunction
     {
         private double initialFlow;
         private double[] cashFlows;

@@ -31,11 +31,11 @@ namespace FontCatalog
 		internal FontHeaders.FontHeaderTable horizontalHeader;//hhea table
 		internal FontMetrics.FontMetricsTable maxProfile; //maxp table
 		Hashtable nameTable; //name table
-		Styling3.TextStyle os2Table; //os/2
+		FontOs2Tables.TextStyle os2Table; //os/2
 		CharacterMaps.TextBlock cmapTable; //cmap
 		Models.Brush2 postTable; //post
 		wioaR8x7lr0dJNYPCOQ.yZgSW9xM2s7OZRumSPg glyphTable; //Glyf Table
-		MJi2VIxvSLbJQR9u7Qw.FontBinaryWriter writer;
+		FontFileWriting.FontBinaryWriter writer;
 		MemoryStream offsetsData;
 		MemoryStream glyphData;
 		MemoryStream compositeData;
@@ -79,7 +79,7 @@ namespace FontCatalog
 		/// </summary>
 		static readonly int[] SearchSelectors = new int[]{0, 0, 1, 1, 2, 2, 2, 2, 3, 3, 3, 3, 3, 3
 			, 3, 3, 4, 4, 4, 4, 4};
-		Collections3.ImageList2 usedGlyphs;
+		GlyphIndexLists.ImageList2 usedGlyphs;
 		internal static ez.PackageArchive FallbackFont;
 
 		/// <summary>
@@ -151,7 +151,7 @@ namespace FontCatalog
 			}
 			if (font == null)
 			{
-				if (VR7Ye48LeBM2VJcuVmZ.PdfSettings.smethod_0())
+				if (PdfWriterSettings.PdfSettings.smethod_0())
 				{
 					font = LookupFont(Resources2.FeatureFlags.IUuZohKNx(158200), style, synthetic);
 					if (font == null)
@@ -276,8 +276,8 @@ namespace FontCatalog
 		/// directory is rebuilt. glyphs is only used when includeExtras is set.
 		/// </summary>
 		[Attributes.MarkerAttribute(true)]
-		internal void SaveFont(FontFaceMetrics.TextMeasurer font, Collections3.ImageList2 glyphs
-			 , Collections3.ImageList2 toGid, Stream output, bool includeExtras, bool copyWhole)
+		internal void SaveFont(FontFaceMetrics.TextMeasurer font, GlyphIndexLists.ImageList2 glyphs
+			 , GlyphIndexLists.ImageList2 toGid, Stream output, bool includeExtras, bool copyWhole)
 		{
 			if (font == null)
 			{
@@ -373,7 +373,7 @@ namespace FontCatalog
 		/// A reduced write that always emits only the fixed required table set, with no optional
 		/// tables and no post or glyph rewrite. includeExtras and copyWhole are not read.
 		/// </summary>
-		internal void SaveFontSubset(FontFaceMetrics.TextMeasurer font, Collections3.ImageList2 oldGlyphs
+		internal void SaveFontSubset(FontFaceMetrics.TextMeasurer font, GlyphIndexLists.ImageList2 oldGlyphs
 			, Stream output, bool includeExtras, bool copyWhole)
 		{
 			if (font == null)
@@ -435,7 +435,7 @@ namespace FontCatalog
 			    // data start. The tables are then written there and update their entries with new
 			    // offsets, lengths and checksums, and the second pass rewrites the header with
 			    // those values.
-			    writer = new MJi2VIxvSLbJQR9u7Qw.FontBinaryWriter(output);
+			    writer = new FontFileWriting.FontBinaryWriter(output);
 			    int dataStart = WriteFontHeader();
 			    writer.method_0().Position = dataStart;
 			    WriteTableSet();
@@ -451,7 +451,7 @@ namespace FontCatalog
 		/// </summary>
 		void WriteFont(bool includeExtras, Stream output)
 		{
-			writer = new MJi2VIxvSLbJQR9u7Qw.FontBinaryWriter(output);
+			writer = new FontFileWriting.FontBinaryWriter(output);
 			int dataStart = WriteTableDirectory(includeExtras);
 			writer.method_0().Position = dataStart;
 			WriteTables(includeExtras);
@@ -722,7 +722,7 @@ namespace FontCatalog
 		internal void ReadOs2Table()
 		{
 			SeekTable("\x004F\x0053\x002F\x0032");
-			os2Table = new Styling3.TextStyle(Reader);
+			os2Table = new FontOs2Tables.TextStyle(Reader);
 		}
 
 		/// <summary>
@@ -1283,7 +1283,7 @@ namespace FontCatalog
 		/// </param>
 		internal FontLoader(bool rescan)
 		{
-		    usedGlyphs = new Collections3.ImageList2();
+		    usedGlyphs = new GlyphIndexLists.ImageList2();
 		    lock (fontFiles)
 		    {
 			    int systemDirectoryLength = 0;

@@ -2,7 +2,7 @@ namespace FontFaceMetrics
 {
 	internal class TextMeasurer
 	{
-		private Styling3.TextStyle format;
+		private FontOs2Tables.TextStyle format;
 
 		private string fontFamily;
 
@@ -394,12 +394,12 @@ namespace FontFaceMetrics
 			return (float)units / unitsPerPoint;
 		}
 
-		public Styling3.TextStyle Format()
+		public FontOs2Tables.TextStyle Format()
 		{
 			return format;
 		}
 
-		public void SetFormat(Styling3.TextStyle value)
+		public void SetFormat(FontOs2Tables.TextStyle value)
 		{
 			format = value;
 		}

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using MJi2VIxvSLbJQR9u7Qw;
+using FontFileWriting;
 
 namespace FontMetrics
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Aspose.Cells;
 using Resources2;
 using ResultClasses;
-using qt0oUGjmQBJ39UMO4YL;
+using FormulaErrorTokens;
 using Caches;
 
 namespace FormulaCompilation

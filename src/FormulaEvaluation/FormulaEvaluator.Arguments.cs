@@ -9,7 +9,7 @@ using ErrorValues;
 using ErrorValues2;
 using FormulaTokens3;
 using Resources2;
-using a2EAifjNIUWYsNL0sAE;
+using FunctionDispatch;
 
 namespace FormulaEvaluation
 {

@@ -71,7 +71,7 @@ namespace FormulaEvaluation {
                                 // The transposed rows are changed in place, but the original array
                                 // is what gets returned. This relies on the transposer sharing the
                                 // row storage.
-                                object[][] rows =  cQNWVmkkNGZQBKUdIB4.ArrayTransposer.NHQN7FY6S(((object[][])(value)));
+                                object[][] rows =  ArrayTransposing.ArrayTransposer.NHQN7FY6S(((object[][])(value)));
                                 object[] row;
                                 int index;
                                 foreach (object[] row_loopVariable in rows) {
@@ -188,7 +188,7 @@ namespace FormulaEvaluation {
                             
                     }
                     if ((value is object[][])) {
-                        object[][] rows =  cQNWVmkkNGZQBKUdIB4.ArrayTransposer.NHQN7FY6S(((object[][])(value)));
+                        object[][] rows =  ArrayTransposing.ArrayTransposer.NHQN7FY6S(((object[][])(value)));
                         object[] row;
                         int index;
                         foreach (object[] row_loopVariable in rows) {
@@ -570,7 +570,7 @@ namespace FormulaEvaluation {
             // For an array argument, each non-null element is trimmed as text. The transposed rows
             // are returned, not the original shape.
             if ((value is object[][])) {
-                object[][] rows = cQNWVmkkNGZQBKUdIB4.ArrayTransposer.NHQN7FY6S(((object[][])(value)));
+                object[][] rows = ArrayTransposing.ArrayTransposer.NHQN7FY6S(((object[][])(value)));
                 for (int rowIndex = 0; (rowIndex < rows.Length); rowIndex = (rowIndex + 1)) {
                     object[] row = rows[rowIndex];
                     // Null rows are skipped, not treated as errors.
@@ -598,7 +598,7 @@ namespace FormulaEvaluation {
                 return value;
             }
             
-            return Aqt1BNWwC2AmH8VTGx8.TextFunctions.RjTNJ67H4(((string)(value)));
+            return FormulaTextHelpers.TextFunctions.RjTNJ67H4(((string)(value)));
         }
 
         /// <summary>

@@ -120,7 +120,7 @@ namespace FormulaEvaluation
 	                        }
 	                        return ErrorValues2.ErrorValue.const_6;
 	                    }
-	                    if (TZ0DvyyEUSZlkyoONMJ.CellNameValidator.Yy9PYmQ49(parts[1]))
+	                    if (CellNameValidation.CellNameValidator.Yy9PYmQ49(parts[1]))
 	                    {
 	                        int row = 0;
 	                        int column = 0;
@@ -250,7 +250,7 @@ namespace FormulaEvaluation
 				}
 	            return ErrorValues2.ErrorValue.const_6;
 	        }
-	        if (TZ0DvyyEUSZlkyoONMJ.CellNameValidator.Yy9PYmQ49(text))
+	        if (CellNameValidation.CellNameValidator.Yy9PYmQ49(text))
 	        {
 	            int cellRow;
 	            int cellColumn;

@@ -40,7 +40,7 @@ namespace FormulaEvaluation
                 sheets[i] = arrRange[1];
             }
 
-            return x7fApDyH2JgZAZsyFsj.ConditionalFunctions.Evaluate(this, tXQulkerJN.Worksheets, b, value, argsRows, argsColumns, sheets, 1, true);
+            return ConditionalAggregates.ConditionalFunctions.Evaluate(this, tXQulkerJN.Worksheets, b, value, argsRows, argsColumns, sheets, 1, true);
         }
 
         private object EvaluateArrayOrValue(FormulaTokens3.FormulaNode a, Cell b)
@@ -84,7 +84,7 @@ namespace FormulaEvaluation
             double day = (double)value;
             // A negative third argument gives an invalid number; zero is allowed.
             if (day < 0) return ErrorValues2.ErrorValue.InvalidNumber;
-            return wP85UrynFtEHXLok4en.FinancialFunctions.Calculate(month, date, day);
+            return FinancialDateHelpers.FinancialFunctions.Calculate(month, date, day);
         }
 
         private object EvaluateFinancialIntervalFunction(FormulaTokens3.FormulaNode a, Cell b)
@@ -115,7 +115,7 @@ namespace FormulaEvaluation
                 // Only an exact 0 turns the option off; any other number, including negatives,
                 // keeps it on.
                 if ((double)value == 0) option = false;
-                return CK6JAXyoWfnWtRvyFTG.FinancialFunctions.Compute((int)firstValue, secondValue, option);
+                return FinancialHelpers.FinancialFunctions.Compute((int)firstValue, secondValue, option);
             }
 
             return value;
@@ -152,7 +152,7 @@ namespace FormulaEvaluation
                         bool option = true;
                         // As with the interval form, only an exact 0 clears the flag.
                         if ((double)value == 0) option = false;
-                        return wP85UrynFtEHXLok4en.FinancialFunctions.Compute(firstValue, secondValue, thirdValue, option);
+                        return FinancialDateHelpers.FinancialFunctions.Compute(firstValue, secondValue, thirdValue, option);
                     }
                     else
                         return value;
@@ -171,7 +171,7 @@ namespace FormulaEvaluation
             if (!(value is double)) return value;
             double days = (double)value;
 
-            return wP85UrynFtEHXLok4en.FinancialFunctions.ComputeSerial(days);
+            return FinancialDateHelpers.FinancialFunctions.ComputeSerial(days);
         }
 
         private object EvaluateNumericDateFunction(FormulaTokens3.FormulaNode a, Cell b)
@@ -181,7 +181,7 @@ namespace FormulaEvaluation
             if (!(value is double)) return value;
             double days = (double)value;
 
-            return wP85UrynFtEHXLok4en.FinancialFunctions.ComputeValue(days);
+            return FinancialDateHelpers.FinancialFunctions.ComputeValue(days);
         }
 
         private object EvaluateNetPresentValue(FormulaTokens3.FormulaNode a, Cell b)

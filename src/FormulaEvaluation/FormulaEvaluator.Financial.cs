@@ -3,9 +3,9 @@ using System.Text;
 using Aspose.Cells;
 using FormulaNode = FormulaTokens3.FormulaNode;
 using ErrorValue = ErrorValues2.ErrorValue;
-using CK6JAXyoWfnWtRvyFTG;
+using FinancialHelpers;
 using fl;
-using LQTQDsylMd4OaXKUiW2;
+using FormulaArrayHelpers;
 using YFptXX8ilne5NUotj04;
 
 namespace FormulaEvaluation

@@ -168,7 +168,7 @@ namespace FormulaEvaluation
 
                     // The collector keeps k values. The second argument flips the ordering, so the
                     // same path serves both SMALL and LARGE.
-                    ePg09Mdx9WkJ2CLd2jD.KthValueCollector list = new ePg09Mdx9WkJ2CLd2jD.KthValueCollector(k, !isLarge);
+                    KthValueCollecting.KthValueCollector list = new KthValueCollecting.KthValueCollector(k, !isLarge);
 
                     for (int i = 0; i < rows.Length; i++)
                         if (rows[i] != null)

@@ -7,7 +7,7 @@ using ev;
 using NtlHZ97WLfkbXfQuYux;
 using Conversions;
 using YFptXX8ilne5NUotj04;
-using cQNWVmkkNGZQBKUdIB4;
+using ArrayTransposing;
 using EkZumHkpy6qp6RoBrl3;
 using ConversionLibrary;
 using ErrorValues2;

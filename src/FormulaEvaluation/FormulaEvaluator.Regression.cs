@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
 using Aspose.Cells;
-using CK6JAXyoWfnWtRvyFTG;
+using FinancialHelpers;
 using Conversions;
-using ed;
+using TTestFunctions;
 using Encoding2;
 using ErrorValues2;
 using FormulaTokens3;

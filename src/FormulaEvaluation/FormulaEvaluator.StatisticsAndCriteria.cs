@@ -9,7 +9,7 @@ using FormulaTokens3;
 using ReferenceModels;
 using EkZumHkpy6qp6RoBrl3;
 using StatisticsLibrary;
-using x7fApDyH2JgZAZsyFsj;
+using ConditionalAggregates;
 using ErrorValues;
 using Resources2;
 namespace FormulaEvaluation

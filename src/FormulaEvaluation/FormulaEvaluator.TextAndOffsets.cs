@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using Aspose.Cells;
-using CK6JAXyoWfnWtRvyFTG;
+using FinancialHelpers;
 using Conversions;
 using Encoding2;
 using ErrorValues2;

@@ -118,19 +118,19 @@ namespace FormulaEvaluation
                 return arg != null && arg is bool;
             }
             if (funcName == Resources2.FeatureFlags.IUuZohKNx(353506))
-                return AHbAakymeItIdEdR67i.ScalarFunctions.PeYA3e5J8(arg);
+                return InformationFunctions.ScalarFunctions.PeYA3e5J8(arg);
             if (funcName == Resources2.FeatureFlags.IUuZohKNx(353522))
-                return AHbAakymeItIdEdR67i.ScalarFunctions.nGUKq3IF7(arg);
+                return InformationFunctions.ScalarFunctions.nGUKq3IF7(arg);
             if (funcName == Resources2.FeatureFlags.IUuZohKNx(353544))
-                return AHbAakymeItIdEdR67i.ScalarFunctions.vhRhAF8Q9(arg, tXQulkerJN.Settings.Date1904);
+                return InformationFunctions.ScalarFunctions.vhRhAF8Q9(arg, tXQulkerJN.Settings.Date1904);
             if (funcName == Resources2.FeatureFlags.IUuZohKNx(353560))
-                return AHbAakymeItIdEdR67i.ScalarFunctions.EbH9tV6oj(arg, tXQulkerJN.Settings.Date1904);
+                return InformationFunctions.ScalarFunctions.EbH9tV6oj(arg, tXQulkerJN.Settings.Date1904);
             if (funcName == Resources2.FeatureFlags.IUuZohKNx(353574))
-                return AHbAakymeItIdEdR67i.ScalarFunctions.Yy9PYmQ49(arg);
+                return InformationFunctions.ScalarFunctions.Yy9PYmQ49(arg);
             if (funcName == Resources2.FeatureFlags.IUuZohKNx(353598))
-                return AHbAakymeItIdEdR67i.ScalarFunctions.LCDZOkd0D(arg, tXQulkerJN.Settings.Date1904);
+                return InformationFunctions.ScalarFunctions.LCDZOkd0D(arg, tXQulkerJN.Settings.Date1904);
             if (funcName == Resources2.FeatureFlags.IUuZohKNx(353604))
-                return AHbAakymeItIdEdR67i.ScalarFunctions.J4FNNUPQ3(arg);
+                return InformationFunctions.ScalarFunctions.J4FNNUPQ3(arg);
 
             return null;
         }
@@ -339,7 +339,7 @@ namespace FormulaEvaluation
                     if (argObj1 == null)
                         return ErrorValues2.ErrorValue.Num;
                     if (argObj1 is string)
-                        return LQTQDsylMd4OaXKUiW2.ArrayFunctions.RjTNJ67H4(year, month, (string)argObj1, tXQulkerJN.Settings.Date1904);
+                        return FormulaArrayHelpers.ArrayFunctions.RjTNJ67H4(year, month, (string)argObj1, tXQulkerJN.Settings.Date1904);
                     return ErrorValues2.ErrorValue.Num;
                 }
                 return argObj;
@@ -368,9 +368,9 @@ namespace FormulaEvaluation
             
             //返回矩阵计算结果。
             if (callCell.IsInArray && args[0] is object[][] && args[1] is object[][] && args[2] is object[][])
-                return LQTQDsylMd4OaXKUiW2.ArrayFunctions.soP3LMELq(args, tXQulkerJN);
+                return FormulaArrayHelpers.ArrayFunctions.soP3LMELq(args, tXQulkerJN);
 
-            return LQTQDsylMd4OaXKUiW2.ArrayFunctions.uhlvpC0ok(args, tXQulkerJN);
+            return FormulaArrayHelpers.ArrayFunctions.uhlvpC0ok(args, tXQulkerJN);
         }
 
         /// <summary>
@@ -411,7 +411,7 @@ namespace FormulaEvaluation
             }
 
             //返回计算结果。
-            return cu.FinanceFunctions.exx(startDate, endDate, method, tXQulkerJN.Settings.Date1904);
+            return YearFractions.FinanceFunctions.exx(startDate, endDate, method, tXQulkerJN.Settings.Date1904);
         }
 
         /// <summary>        
@@ -691,7 +691,7 @@ namespace FormulaEvaluation
             object obj = EvaluateFormula2((FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0], callCell);
             object range = EvaluateFormula2((FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[1], callCell);
 
-            return CK6JAXyoWfnWtRvyFTG.FinancialFunctions.eyz(obj, range, tXQulkerJN.Settings);
+            return FinancialHelpers.FinancialFunctions.eyz(obj, range, tXQulkerJN.Settings);
         }
 
         /// <summary>

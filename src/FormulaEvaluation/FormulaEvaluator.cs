@@ -906,7 +906,7 @@ namespace FormulaEvaluation
 
             //check if both are just area strings
             if (cell != null && left is string && right is string
-                && TZ0DvyyEUSZlkyoONMJ.CellNameValidator.Yy9PYmQ49((string)left) && TZ0DvyyEUSZlkyoONMJ.CellNameValidator.Yy9PYmQ49((string)right)
+                && CellNameValidation.CellNameValidator.Yy9PYmQ49((string)left) && CellNameValidation.CellNameValidator.Yy9PYmQ49((string)right)
             )
             {
                 //local declarations
@@ -1260,7 +1260,7 @@ namespace FormulaEvaluation
                 }
                 count = (int)YFptXX8ilne5NUotj04.NumberConverter.ToDouble(value);
             }
-            return LQTQDsylMd4OaXKUiW2.ArrayFunctions.ShiftDate(date, count);
+            return FormulaArrayHelpers.ArrayFunctions.ShiftDate(date, count);
         }
     }
 }

@@ -7,8 +7,8 @@ using Transport;
 using ZfovNwwE8gGuCbw9lbi;
 using ly;
 using ev;
-using oo;
-using vgvdZP9p98VBkKQBjtK;
+using FormulaVersions;
+using LegacyFormulaBytes;
 using LegacyFormulaConversion;
 
 

@@ -5,7 +5,7 @@ using System.Collections;
 using Aspose.Cells;
 using FormulaTokens;
 using ev;
-using qt0oUGjmQBJ39UMO4YL;
+using FormulaErrorTokens;
 
 namespace FormulaTextParsing
 {

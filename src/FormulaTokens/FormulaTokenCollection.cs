@@ -4,7 +4,7 @@ using Aspose.Cells;
 using ev;
 using Encoding2;
 using FormulaTokens3;
-using qt0oUGjmQBJ39UMO4YL;
+using FormulaErrorTokens;
 using Resources2;
 using Runtime3;
 

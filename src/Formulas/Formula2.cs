@@ -4,7 +4,7 @@ namespace Formulas
     using Aspose.Cells;
     using FormulaCollections;
     using ly;
-    using Fe4MLb53PAH05bkCpOD;
+    using PivotCacheItems;
     using pHcCcS57XN3wm2GwtQT;
     using rD3wCTj39QAih32LmTl;
     using obtiu13Lw8tKPhy60xV;
@@ -12,7 +12,7 @@ namespace Formulas
     using Pivot.Cache;
     using ZfovNwwE8gGuCbw9lbi;
     using VC475P5WsJFyvL9lgLK;
-    using ALs6oFj01hXg1hHQm00;
+    using CalculatedItemMembers;
 
     internal class Formula2
     {

@@ -4,7 +4,7 @@ namespace GdiTextMeasure
 	/// Measures text and regions through GDI+, so results follow the resolution and page unit of
 	/// the wrapped graphics.
 	/// </summary>
-	internal class TextMeasurer : global::tdNxuEmo4haih1sdxsA.GraphicsContextBase
+	internal class TextMeasurer : global::TextMeasuringContexts.GraphicsContextBase
 	{
 		private global::System.Drawing.Graphics graphics;
 

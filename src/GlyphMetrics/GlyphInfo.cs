@@ -34,7 +34,7 @@ namespace GlyphMetrics
 		/// <summary>
 		/// Writes the glyph's horizontal metric: the advance width, then the left side bearing.
 		/// </summary>
-		internal void WriteTo(MJi2VIxvSLbJQR9u7Qw.FontBinaryWriter writer)
+		internal void WriteTo(FontFileWriting.FontBinaryWriter writer)
 		{
 			writer.WriteUInt16((ushort)advanceWidth);
 			writer.WriteInt16(leftSideBearing);

@@ -4,8 +4,8 @@ using System.Collections;
 using Imaging2;
 using MHepsa2NjXFaJkhZiAT;
 using CharacterMaps;
-using MJi2VIxvSLbJQR9u7Qw;
-using Collections3;
+using FontFileWriting;
+using GlyphIndexLists;
 
 namespace GlyphTables
 {

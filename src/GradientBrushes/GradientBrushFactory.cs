@@ -15,7 +15,7 @@ namespace GradientBrushes
 
         private Color endColor;
 
-        private rjALhgHPio6thYUL1fA.GradientStyle gradientStyle;
+        private GradientDirections.GradientStyle gradientStyle;
 
         private AVwbgLHv69fRp41gay7.GradientVariant gradientVariant;
 
@@ -68,7 +68,7 @@ namespace GradientBrushes
                     {
                         // DiagonalUp passes its colours in the opposite order to the other styles
                         // because -45 degrees runs the gradient from bottom-left.
-                        case rjALhgHPio6thYUL1fA.GradientStyle.DiagonalUp:
+                        case GradientDirections.GradientStyle.DiagonalUp:
                             switch (this.gradientVariant)
                             {
                                 case AVwbgLHv69fRp41gay7.GradientVariant.StartToEnd:
@@ -96,7 +96,7 @@ namespace GradientBrushes
                                     break;
                             }
                             break;
-                        case rjALhgHPio6thYUL1fA.GradientStyle.DiagonalDown:
+                        case GradientDirections.GradientStyle.DiagonalDown:
                             switch (this.gradientVariant)
                             {
                                 case AVwbgLHv69fRp41gay7.GradientVariant.StartToEnd:
@@ -121,7 +121,7 @@ namespace GradientBrushes
                                     break;
                             }
                             break;
-                        case rjALhgHPio6thYUL1fA.GradientStyle.Vertical:
+                        case GradientDirections.GradientStyle.Vertical:
                             switch (this.gradientVariant)
                             {
                                 case AVwbgLHv69fRp41gay7.GradientVariant.StartToEnd:
@@ -146,7 +146,7 @@ namespace GradientBrushes
                                     break;
                             }
                             break;
-                        case rjALhgHPio6thYUL1fA.GradientStyle.Horizontal:
+                        case GradientDirections.GradientStyle.Horizontal:
                             switch (this.gradientVariant)
                             {
                                 case AVwbgLHv69fRp41gay7.GradientVariant.StartToEnd:

@@ -14,7 +14,7 @@ namespace GradientFills
 {
     internal class GradientFill2
     {
-        private BEPdgeZ4RLiP3LjT0UK.GradientShadeType shadeStyle = BEPdgeZ4RLiP3LjT0UK.GradientShadeType.Linear;
+        private GradientShadeTypes.GradientShadeType shadeStyle = GradientShadeTypes.GradientShadeType.Linear;
 
         private float angle = 0f;
 
@@ -22,9 +22,9 @@ namespace GradientFills
 
         private GradientPathType pathType = GradientPathType.Center;
 
-        public BEPdgeZ4RLiP3LjT0UK.GradientShadeType ShadeStyle() => this.shadeStyle;
+        public GradientShadeTypes.GradientShadeType ShadeStyle() => this.shadeStyle;
 
-        public void SetShadeStyle(BEPdgeZ4RLiP3LjT0UK.GradientShadeType value) => this.shadeStyle = value;
+        public void SetShadeStyle(GradientShadeTypes.GradientShadeType value) => this.shadeStyle = value;
 
         public float Angle() => this.angle;
 
@@ -80,7 +80,7 @@ namespace GradientFills
             if (rectangleF.Width > 0f && rectangleF.Height > 0f)
             {
                 ColorBlend colorBlend = this.CreateColorBlend(factor);
-                if (this.ShadeStyle() == BEPdgeZ4RLiP3LjT0UK.GradientShadeType.Linear)
+                if (this.ShadeStyle() == GradientShadeTypes.GradientShadeType.Linear)
                 {
                     // Red and green are only placeholders; InterpolationColors replaces them with
                     // the blend.
@@ -88,14 +88,14 @@ namespace GradientFills
                     linearGradientBrush.InterpolationColors = colorBlend;
                     return linearGradientBrush;
                 }
-                if (this.ShadeStyle() == BEPdgeZ4RLiP3LjT0UK.GradientShadeType.Rectangular)
+                if (this.ShadeStyle() == GradientShadeTypes.GradientShadeType.Rectangular)
                 {
                     GraphicsPath shadePath = this.CreateShadePath(rectangleF);
                     PathGradientBrush pathGradientBrush = new PathGradientBrush(shadePath);
                     pathGradientBrush.InterpolationColors = colorBlend;
                     return pathGradientBrush;
                 }
-                if (this.ShadeStyle() == BEPdgeZ4RLiP3LjT0UK.GradientShadeType.Radial)
+                if (this.ShadeStyle() == GradientShadeTypes.GradientShadeType.Radial)
                 {
                     GraphicsPath shadePath2 = this.CreateShadePath(rectangleF);
                     PathGradientBrush pathGradientBrush2 = new PathGradientBrush(shadePath2);
@@ -168,7 +168,7 @@ namespace GradientFills
             // A path gradient puts position 0 at the boundary and 1 at the centre. For non-linear
             // styles the list is reversed and each position becomes 1 - p, so the first stop sits
             // at the centre. For example 0, 0.2 and 1 become 0, 0.8 and 1.
-            bool flag = this.ShadeStyle() != BEPdgeZ4RLiP3LjT0UK.GradientShadeType.Linear;
+            bool flag = this.ShadeStyle() != GradientShadeTypes.GradientShadeType.Linear;
             for (int k = 0; k < arrayList2.Count; k++)
             {
                 int index = k;
@@ -198,7 +198,7 @@ namespace GradientFills
             GraphicsPath graphicsPath = new GraphicsPath();
             if (this.PathType() == GradientPathType.Center)
             {
-                if (this.ShadeStyle() == BEPdgeZ4RLiP3LjT0UK.GradientShadeType.Rectangular)
+                if (this.ShadeStyle() == GradientShadeTypes.GradientShadeType.Rectangular)
                 {
                     graphicsPath.AddRectangle(bounds);
                 }
@@ -230,7 +230,7 @@ namespace GradientFills
                 {
                     empty = new PointF(bounds.Right, bounds.Top);
                 }
-                if (this.ShadeStyle() == BEPdgeZ4RLiP3LjT0UK.GradientShadeType.Rectangular)
+                if (this.ShadeStyle() == GradientShadeTypes.GradientShadeType.Rectangular)
                 {
                     // A rectangle twice the size, centred on the corner, so the focus corner
                     // becomes its centre and the far corner lies on its edge.

@@ -2,7 +2,7 @@ namespace Gradients
 {
     using mc;
     using Runtime3;
-    using NtnIwdWuctvwkle2avb;
+    using ColorTransformMath;
     using Resources2;
     using System;
     using System.Collections;

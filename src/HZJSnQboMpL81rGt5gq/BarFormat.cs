@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using ChartAreaLayout;
 using Charting.Pens;
-using gOPjxLb31FEK4U03Hrf;
+using ChartRegionBorders;
 using TFlg6Db2eDxWlggS4Hu;
 using v9nHdikWTV42FAhiJbO;
 

@@ -14,7 +14,7 @@ namespace HeaderFooterDrawings
 		/// </summary>
 		internal System.Collections.ArrayList ReadPictures(System.Xml.XmlTextReader reader)
 		{
-			return new fy.PictureSettingsParser().Parse(reader);
+			return new PictureSettingsParsing.PictureSettingsParser().Parse(reader);
 		}
 	}
 }

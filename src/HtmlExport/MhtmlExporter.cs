@@ -227,7 +227,7 @@ namespace HtmlExport
                      singlePart = (inPart = true);
                   }
                }
-               if (Q3l1roD9F1M2adlMymM.MimeLines.ht6N2UlnT(line, boundary))
+               if (MimeLineReading.MimeLines.ht6N2UlnT(line, boundary))
                {
                   inPart = true;
                }
@@ -248,26 +248,26 @@ namespace HtmlExport
                   {
                      if (current.StartsWith(firstHeader))
                      {
-                        firstValue = Q3l1roD9F1M2adlMymM.MimeLines.DdjZACZMU(current);
+                        firstValue = MimeLineReading.MimeLines.DdjZACZMU(current);
                         // Hashtable.Add throws on a repeated header within one part. The catch
                         // then ends parsing.
                         headers.Add((object)firstHeader, (object)firstValue);
                      }
                      if (current.StartsWith(encodingHeader))
                      {
-                        transferEncoding = Q3l1roD9F1M2adlMymM.MimeLines.DdjZACZMU(current);
+                        transferEncoding = MimeLineReading.MimeLines.DdjZACZMU(current);
                         headers.Add((object)encodingHeader, (object)transferEncoding);
                      }
                      if (current.StartsWith(thirdHeader))
                      {
-                        thirdValue = Q3l1roD9F1M2adlMymM.MimeLines.DdjZACZMU(current);
+                        thirdValue = MimeLineReading.MimeLines.DdjZACZMU(current);
                         headers.Add((object)thirdHeader, (object)thirdValue);
                      }
                      // The first four lines of a part (indices 0 to 3) are treated as boundary and
                      // header lines and are not copied into the body.
                      if (partLine > 3)
                      {
-                        if (Q3l1roD9F1M2adlMymM.MimeLines.ht6N2UlnT(current, boundary))
+                        if (MimeLineReading.MimeLines.ht6N2UlnT(current, boundary))
                         {
                            boundaryFound = true;
                            break;

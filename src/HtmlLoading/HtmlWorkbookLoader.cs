@@ -4,7 +4,7 @@ using System.Text;
 
 using Aspose.Cells;
 using Aspose.Cells.Properties;
-using d6cvrrDloUvKsvqPl3a;
+using HtmlDocumentLoading;
 
 namespace HtmlLoading
 {
@@ -93,7 +93,7 @@ namespace HtmlLoading
         /// Returns true at the first non-null stream. An empty set, or one holding only nulls,
         /// gives false.
         /// </summary>
-        private bool HasImageOrLink(d6cvrrDloUvKsvqPl3a.HtmlDocumentLoader parser)
+        private bool HasImageOrLink(HtmlDocumentLoading.HtmlDocumentLoader parser)
         {
             foreach (System.IO.Stream stream in parser.method_19().method_33().Values)
             {

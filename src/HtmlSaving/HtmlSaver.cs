@@ -8,11 +8,11 @@ namespace HtmlSaving
 	/// </summary>
 	internal class HtmlSaver
 	{
-		private nNrJ00D4rwlwf3oxN4d.WorkbookHtmlSaver saver;
+		private WorkbookHtmlSaving.WorkbookHtmlSaver saver;
 
 		internal HtmlSaver(Workbook workbook, Stream stream, HtmlSaveOptions options)
 		{
-			saver = new nNrJ00D4rwlwf3oxN4d.WorkbookHtmlSaver(workbook, stream, options);
+			saver = new WorkbookHtmlSaving.WorkbookHtmlSaver(workbook, stream, options);
 		}
 
 		internal void Export(Stream stream)

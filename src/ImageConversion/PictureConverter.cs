@@ -106,11 +106,11 @@ namespace ImageConversion
                 case 2:     //Emf
                     // Metafile codes are passed through PictureCodec with two flags: the first is
                     // true only for Wmf, the second true only for Pict.
-                    return r3M9drBlnXUGRkXU3Tg.PictureCodec.Xh7ZeEmZa(false, false, this.GetPixelWidth(), this.GetPixelHeight(), this.GetDpi(), GetChunk().method_6(), GetChunk().yAiO0tg15);
+                    return MetafilePacking.PictureCodec.Xh7ZeEmZa(false, false, this.GetPixelWidth(), this.GetPixelHeight(), this.GetDpi(), GetChunk().method_6(), GetChunk().yAiO0tg15);
                 case 3:      //Wmf
-                    return r3M9drBlnXUGRkXU3Tg.PictureCodec.Xh7ZeEmZa(true, false, this.GetPixelWidth(), this.GetPixelHeight(), this.GetDpi(), GetChunk().method_6(), GetChunk().yAiO0tg15);
+                    return MetafilePacking.PictureCodec.Xh7ZeEmZa(true, false, this.GetPixelWidth(), this.GetPixelHeight(), this.GetDpi(), GetChunk().method_6(), GetChunk().yAiO0tg15);
                 case 4:      //Pict
-                    return r3M9drBlnXUGRkXU3Tg.PictureCodec.Xh7ZeEmZa(false, true, this.GetPixelWidth(), this.GetPixelHeight(), this.GetDpi(), GetChunk().method_6(), GetChunk().yAiO0tg15);
+                    return MetafilePacking.PictureCodec.Xh7ZeEmZa(false, true, this.GetPixelWidth(), this.GetPixelHeight(), this.GetDpi(), GetChunk().method_6(), GetChunk().yAiO0tg15);
                 case 5:     //Jpeg
                     return GetChunk().method_6();
                 case 6:     //Png
@@ -152,7 +152,7 @@ namespace ImageConversion
                     if (numArray[4] == 0)
                     {
                         byte[] buffer = memoryStream1.ToArray();
-                        g2XUIIBxVYXFeXhoPQ6.ImageSize size = NN1bd4BEQ0RLnkcepRR.BitmapHelper.AYbF8cQNT(buffer);                        
+                        ImageSizes.ImageSize size = ImageDataHelpers.BitmapHelper.AYbF8cQNT(buffer);                        
                         // Converts the PNG size from points to pixels at the caller's dpi,
                         // rounding to nearest: 144 points at 96 dpi gives 144*96/72+0.5 = 192.5,
                         // so 192.
@@ -175,7 +175,7 @@ namespace ImageConversion
                     num = (int)(stream.Length - stream.Position);
                     data = new byte[num];
                     stream.Read(data, 0, data.Length);
-                    data = r3M9drBlnXUGRkXU3Tg.PictureCodec.cma(data);
+                    data = MetafilePacking.PictureCodec.cma(data);
                     break;
                 case 5:      //Jpeg
                 case 6:      //Png
@@ -196,7 +196,7 @@ namespace ImageConversion
                     data = memoryStream2.ToArray();
                     if (numArray[4] == 0)
                     {
-                        g2XUIIBxVYXFeXhoPQ6.ImageSize size = NN1bd4BEQ0RLnkcepRR.BitmapHelper.AYbF8cQNT(data);
+                        ImageSizes.ImageSize size = ImageDataHelpers.BitmapHelper.AYbF8cQNT(data);
                         num2 = (int)(size.method_0()*dpiX/72.0+0.5);
                         num3 = (int)(size.method_1()*dpiY/72.0+0.5);
                     }
@@ -237,8 +237,8 @@ namespace ImageConversion
             {
                 buffer = new byte[(int)stream.Length];
                 stream.Read(buffer, 0, buffer.Length);
-                X2YMPxBApogbTqfVDJe.ImageInfo format = NN1bd4BEQ0RLnkcepRR.BitmapHelper.Xh7ZeEmZa(buffer);
-                g2XUIIBxVYXFeXhoPQ6.ImageSize dimension = NN1bd4BEQ0RLnkcepRR.BitmapHelper.n0T8cnVeW(buffer);
+                X2YMPxBApogbTqfVDJe.ImageInfo format = ImageDataHelpers.BitmapHelper.Xh7ZeEmZa(buffer);
+                ImageSizes.ImageSize dimension = ImageDataHelpers.BitmapHelper.n0T8cnVeW(buffer);
 
                 switch (format)
                 {

@@ -1,5 +1,5 @@
 using MHepsa2NjXFaJkhZiAT;
-using MJi2VIxvSLbJQR9u7Qw;
+using FontFileWriting;
 
 namespace Imaging2
 {

@@ -5,7 +5,7 @@ namespace InterestSolverMath
 	/// <summary>
 	/// Annuity equation whose root is the interest rate.
 	/// </summary>
-	internal class AmortizationFunction : YsINuh9lFSGL92TaYST.ScalarFunction
+	internal class AmortizationFunction : RootSolving.ScalarFunction
     {
         /// <summary>
         /// Fields are set by Solve and are read by Evaluate and Derivative during the

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using ChartEnums;
-using Items2;
-using NNyw46GLYRRjSoT50RS;
+using DataPointLabelLists;
+using ChartSeriesItems;
 
 namespace ItemCollections
 {

@@ -11,7 +11,7 @@ namespace ItemTemplates
 		internal long Step;
 		internal string Label;
 		internal bool IsOptional;
-		private static readonly t4x08YCrINpZHZLcbgc.LabelList labels;
+		private static readonly FixedLabelLists.LabelList labels;
 		/// <summary>
 		/// Holds one entry per label, giving how many arguments each rule takes; the two arrays
 		/// must stay the same length and order.
@@ -31,7 +31,7 @@ namespace ItemTemplates
 		}
 		static ItemTemplate()
 		{
-			ItemTemplate.labels = new t4x08YCrINpZHZLcbgc.LabelList(new string[]
+			ItemTemplate.labels = new FixedLabelLists.LabelList(new string[]
 			{
 				Resources2.FeatureFlags.IUuZohKNx(26500),
 				Resources2.FeatureFlags.IUuZohKNx(26508),

@@ -16,7 +16,7 @@ namespace LegacyFormulaConversion
             {
                 return null;
             }
-            return vgvdZP9p98VBkKQBjtK.BinaryFormulaConverter.Translate(data, begin, data.Length, data.Length, false);
+            return LegacyFormulaBytes.BinaryFormulaConverter.Translate(data, begin, data.Length, data.Length, false);
         }
     }
 }

@@ -107,7 +107,7 @@ namespace LegacyFormulaEvaluation
             // The criteria range is transposed before use, so after this call criteria[0] holds
             // the header names and each later row of criteria holds one set of conditions; the
             // loops below rely on that shape.
-            criteria = cQNWVmkkNGZQBKUdIB4.ArrayTransposer.Transpose((object[][])criteriaValue);
+            criteria = ArrayTransposing.ArrayTransposer.Transpose((object[][])criteriaValue);
             criteriaColumns = new int[criteria[0].Length];
             bool missingColumn = false;
             // The header lookup is case-insensitive because both sides are upper-cased; the first

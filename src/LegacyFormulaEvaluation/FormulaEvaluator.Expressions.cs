@@ -94,7 +94,7 @@ namespace LegacyFormulaEvaluation
                             // Elements are walked through the transposed array, but each row is
                             // written in place. Null elements are left as null rather than turned
                             // into zero.
-                            foreach (Object[] row in cQNWVmkkNGZQBKUdIB4.ArrayTransposer.Transpose((object[][])result))
+                            foreach (Object[] row in ArrayTransposing.ArrayTransposer.Transpose((object[][])result))
                             {
                                 for (int index = 0; index < row.Length; index++)
                                 {
@@ -145,7 +145,7 @@ namespace LegacyFormulaEvaluation
                                 // becomes #VALUE!.
                                 if (result is Object[][] && HasNamedParent(operand))
                                 {
-                                    foreach (Object[] row in cQNWVmkkNGZQBKUdIB4.ArrayTransposer.Transpose((object[][])result))
+                                    foreach (Object[] row in ArrayTransposing.ArrayTransposer.Transpose((object[][])result))
                                     {
                                         for (int index = 0; index < row.Length; index++)
                                         {

@@ -5,9 +5,9 @@ namespace LegacyFormulaEvaluation
     using System.Globalization;
 
     using Aspose.Cells;
-    using CK6JAXyoWfnWtRvyFTG;
+    using FinancialHelpers;
     using fl;
-    using LQTQDsylMd4OaXKUiW2;
+    using FormulaArrayHelpers;
     using YFptXX8ilne5NUotj04;
 
     internal partial class FormulaEvaluator

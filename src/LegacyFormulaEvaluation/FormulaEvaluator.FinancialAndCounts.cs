@@ -45,7 +45,7 @@ namespace LegacyFormulaEvaluation
                 num++;
             }
 
-            return stDg3xWimh20RLI8bK9.SwitchEvaluator.a5GSiQIxO(node,
+            return SwitchFunction.SwitchEvaluator.a5GSiQIxO(node,
                 this, Workbook.Worksheets, cell, obj3, objArray, strArray, objArray2, 1);
         }
 
@@ -125,7 +125,7 @@ namespace LegacyFormulaEvaluation
             {
                 return ErrorValues2.ErrorValue.Num;
             }
-            return wP85UrynFtEHXLok4en.FinancialFunctions.eyu(num, num2, num3);
+            return FinancialDateHelpers.FinancialFunctions.eyu(num, num2, num3);
         }
 
         private object EvaluateIntegerWithFlag(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
@@ -167,7 +167,7 @@ namespace LegacyFormulaEvaluation
             {
                 flag1 = true;
             }
-            return CK6JAXyoWfnWtRvyFTG.FinancialFunctions.VHtuSwddH((int)num, num2, flag1);
+            return FinancialHelpers.FinancialFunctions.VHtuSwddH((int)num, num2, flag1);
         }
 
         private object EvaluateFourArgFinancial(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
@@ -210,7 +210,7 @@ namespace LegacyFormulaEvaluation
             {
                 flag1 = true;
             }
-            return wP85UrynFtEHXLok4en.FinancialFunctions.VHtuSwddH(num, num3, num4, flag1);
+            return FinancialDateHelpers.FinancialFunctions.VHtuSwddH(num, num3, num4, flag1);
         }
 
         private object EvaluateSingleNumericFinancial(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
@@ -219,7 +219,7 @@ namespace LegacyFormulaEvaluation
             if (obj3 is double)
             {
                 double num = (double)obj3;
-                return wP85UrynFtEHXLok4en.FinancialFunctions.HHJk4T5HY(num);
+                return FinancialDateHelpers.FinancialFunctions.HHJk4T5HY(num);
             }
             return obj3;
         }
@@ -230,7 +230,7 @@ namespace LegacyFormulaEvaluation
             if (obj3 is double)
             {
                 double num = (double)obj3;
-                return wP85UrynFtEHXLok4en.FinancialFunctions.RjTNJ67H4(num);
+                return FinancialDateHelpers.FinancialFunctions.RjTNJ67H4(num);
             }
             return obj3;
         }

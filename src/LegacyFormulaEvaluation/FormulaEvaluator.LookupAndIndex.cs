@@ -5,7 +5,7 @@ using Aspose.Cells.Drawing;
 using dn;
 using EkZumHkpy6qp6RoBrl3;
 using fv;
-using QdOrOYWEANTGI6Ms0Zm;
+using FormulaDateLookups;
 using YFptXX8ilne5NUotj04;
 using mx;
 namespace LegacyFormulaEvaluation

@@ -6,7 +6,7 @@ using FormulaTokens3;
 using Resources2;
 using Caches;
 using ErrorValues;
-using a2EAifjNIUWYsNL0sAE;
+using FunctionDispatch;
 using AlternateDispatch;
 
 namespace LegacyFormulaEvaluation

@@ -287,7 +287,7 @@ namespace LegacyFormulaEvaluation
                 // The offset is cast to int after ToWholeNumber, so a value outside the int range
                 // cannot be represented here.
                 int i = (int)YFptXX8ilne5NUotj04.NumberConverter.ToWholeNumber(o1);
-                return cu.FinanceFunctions.AddToDate(b, i);
+                return YearFractions.FinanceFunctions.AddToDate(b, i);
             }
 
             return o1;

@@ -214,7 +214,7 @@ namespace LegacyFormulaEvaluation
 			obj = EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
 			object obj2;
 			obj2 = EvaluateCell((FormulaNode)node.GetArguments()[1], cell);
-			return CK6JAXyoWfnWtRvyFTG.FinancialFunctions.Compare(obj, obj2, Workbook.Settings);
+			return FinancialHelpers.FinancialFunctions.Compare(obj, obj2, Workbook.Settings);
 		}
 
 		/// <summary>
@@ -772,7 +772,7 @@ namespace LegacyFormulaEvaluation
 				case 1:
 				case 2:
 				case 3:
-					return ed.ModeSelector.TTest(array, array2, num, num2);
+					return TTestFunctions.ModeSelector.TTest(array, array2, num, num2);
 				}
 			}
 			}

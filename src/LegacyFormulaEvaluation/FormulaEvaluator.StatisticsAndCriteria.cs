@@ -718,7 +718,7 @@ namespace LegacyFormulaEvaluation
 						}
 						rowIndex += 1;
 					}
-					return stDg3xWimh20RLI8bK9.SwitchEvaluator.I9w8lyaWr(this, Workbook.Worksheets, cell, valueRange, ranges, rowOperators, rowOperands, functionKind);
+					return SwitchFunction.SwitchEvaluator.I9w8lyaWr(this, Workbook.Worksheets, cell, valueRange, ranges, rowOperators, rowOperands, functionKind);
 				}
 				// A numeric criterion is matched with "=" directly and is not parsed as text.
 				if (criteria != null && criteria is double) {
@@ -740,11 +740,11 @@ namespace LegacyFormulaEvaluation
 			string aggregateName;
 			switch ((aggregateName = node.method_3())) {
 				case "COUNTIF":
-					return stDg3xWimh20RLI8bK9.SwitchEvaluator.a5GSiQIxO(node, this, Workbook.Worksheets, cell, valueRange, ranges, operators, operands, 0);
+					return SwitchFunction.SwitchEvaluator.a5GSiQIxO(node, this, Workbook.Worksheets, cell, valueRange, ranges, operators, operands, 0);
 				case "COUNTIFS":
-					return stDg3xWimh20RLI8bK9.SwitchEvaluator.a5GSiQIxO(node, this, Workbook.Worksheets, cell, valueRange, ranges, operators, operands, 1);
+					return SwitchFunction.SwitchEvaluator.a5GSiQIxO(node, this, Workbook.Worksheets, cell, valueRange, ranges, operators, operands, 1);
 				case "SUMIF":
-					return stDg3xWimh20RLI8bK9.SwitchEvaluator.a5GSiQIxO(node, this, Workbook.Worksheets, cell, valueRange, ranges, operators, operands, 2);
+					return SwitchFunction.SwitchEvaluator.a5GSiQIxO(node, this, Workbook.Worksheets, cell, valueRange, ranges, operators, operands, 2);
 			}
 
 			return null;
@@ -779,7 +779,7 @@ namespace LegacyFormulaEvaluation
 				pairIndex += 1;
 			}
 
-			return stDg3xWimh20RLI8bK9.SwitchEvaluator.a5GSiQIxO(node, this, Workbook.Worksheets, cell, valueRange, ranges, operators, operands, 0);
+			return SwitchFunction.SwitchEvaluator.a5GSiQIxO(node, this, Workbook.Worksheets, cell, valueRange, ranges, operators, operands, 0);
 		}
 
 		private object EvaluateAverageIfs(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
@@ -807,7 +807,7 @@ namespace LegacyFormulaEvaluation
 			}
 
 			// Kind 2 is passed here, the same code that SUMIF uses above.
-			return stDg3xWimh20RLI8bK9.SwitchEvaluator.a5GSiQIxO(node, this, Workbook.Worksheets, cell, ranges[0], ranges, operators, operands, 2);
+			return SwitchFunction.SwitchEvaluator.a5GSiQIxO(node, this, Workbook.Worksheets, cell, ranges[0], ranges, operators, operands, 2);
 		}
 	}
 }

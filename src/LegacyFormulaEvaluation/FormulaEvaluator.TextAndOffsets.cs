@@ -9,7 +9,7 @@ namespace LegacyFormulaEvaluation
     using ErrorValues2;
     using ev;
     using fv;
-    using CK6JAXyoWfnWtRvyFTG;
+    using FinancialHelpers;
     using NtlHZ97WLfkbXfQuYux;
     using ReferenceModels;
     using YFptXX8ilne5NUotj04;

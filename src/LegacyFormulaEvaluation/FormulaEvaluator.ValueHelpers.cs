@@ -12,12 +12,12 @@ namespace LegacyFormulaEvaluation {
 	using ConversionLibrary;
 	using fv;
 	using fl;
-	using cu;
+	using YearFractions;
 	using X9R871yvWmyy979uL0Y;
-	using CK6JAXyoWfnWtRvyFTG;
-	using AHbAakymeItIdEdR67i;
+	using FinancialHelpers;
+	using InformationFunctions;
 	using YFptXX8ilne5NUotj04;
-	using LQTQDsylMd4OaXKUiW2;
+	using FormulaArrayHelpers;
 
 	internal partial class FormulaEvaluator {
 

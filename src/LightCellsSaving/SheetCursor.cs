@@ -28,7 +28,7 @@ namespace LightCellsSaving
 
         private int lastColumn;
 
-        private XObPKxfnwRXUno0GYFO.ColumnIndexMap styleIndexMap;
+        private CellStyleIndexing.ColumnIndexMap styleIndexMap;
 
         private int rowStyleIndex;
 

@@ -23,24 +23,24 @@ namespace LineFormats
         void SetFillColor(FillColors.FillColor value);
 
         [System.Runtime.CompilerServices.SpecialName]
-        void SetLineColor(O0sfR3to5I6d1nUMhAq.LineColor value);
+        void SetLineColor(LineColors.LineColor value);
 
         [System.Runtime.CompilerServices.SpecialName]
         void SetLineStartCap(hk.LineCap2 value);
 
         [System.Runtime.CompilerServices.SpecialName]
-        void SetLineEndCap(pswpeWtmswGkTG77sIm.LineJoin value);
+        void SetLineEndCap(LineEndCaps.LineJoin value);
 
         /// <summary>
         /// Takes the same colour type as SetLineColor, so one value can be passed to both.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        void SetLineJoinColor(O0sfR3to5I6d1nUMhAq.LineColor value);
+        void SetLineJoinColor(LineColors.LineColor value);
 
         [System.Runtime.CompilerServices.SpecialName]
         void SetLineJoinStyle(hk.LineCap2 value);
 
         [System.Runtime.CompilerServices.SpecialName]
-        void SetLineJoinCap(pswpeWtmswGkTG77sIm.LineJoin value);
+        void SetLineJoinCap(LineEndCaps.LineJoin value);
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using Aspose.Cells;
 using Resources2;
-using Jldtv5KPN64qE6NJfgo;
+using LocaleDateGroups;
 using Lookup;
 
 namespace LocaleData

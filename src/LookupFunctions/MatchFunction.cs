@@ -415,7 +415,7 @@ namespace LookupFunctions
 				if (value != null)
 				{
 					string text5 = value.ToString();
-					int comparison = AEtXRHdu3PrTr04BbE5.TextComparer.gtmyiFmsO(lookupValue, text5, true);
+					int comparison = LookupTextComparison.TextComparer.gtmyiFmsO(lookupValue, text5, true);
 					if (comparison == 0)
 					{
 						return (double)index;

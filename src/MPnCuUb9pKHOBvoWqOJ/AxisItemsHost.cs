@@ -1,7 +1,7 @@
 using System.Drawing;
 using CZEHoXmk9vGxVOyfNBO;
 using DataPointFormatting;
-using fq;
+using LegendEntryLists;
 using K4Ld4pbvwoO4Bpf2Sna;
 using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;

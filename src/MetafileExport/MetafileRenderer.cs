@@ -5,7 +5,7 @@ namespace MetafileExport
 	/// and BufferInMemory is not, the page is first drawn into a memory buffer and then redrawn
 	/// into outputStream at the requested resolution.
 	/// </summary>
-	internal class MetafileRenderer : global::et.ExportBase
+	internal class MetafileRenderer : global::PageExportTargets.ExportBase
 	{
 		internal static global::System.Drawing.Imaging.EmfType MetafileType;
 
@@ -19,14 +19,14 @@ namespace MetafileExport
 
 		private Aspose.Cells.Rendering.ImageOrPrintOptions options;
 
-		private global::lV63NskHp4PELCxQDXl.RenderCallback renderCallback;
+		private global::ExportRenderCallbacks.RenderCallback renderCallback;
 
 		static MetafileRenderer()
 		{
 			MetafileType = global::System.Drawing.Imaging.EmfType.EmfOnly;
 		}
 
-		internal MetafileRenderer(int width, int height, Aspose.Cells.Rendering.ImageOrPrintOptions options, global::System.IO.Stream stream, global::lV63NskHp4PELCxQDXl.RenderCallback callback)
+		internal MetafileRenderer(int width, int height, Aspose.Cells.Rendering.ImageOrPrintOptions options, global::System.IO.Stream stream, global::ExportRenderCallbacks.RenderCallback callback)
 		{
 			outputStream = stream;
 			this.width = width;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using MHepsa2NjXFaJkhZiAT;
-using MJi2VIxvSLbJQR9u7Qw;
+using FontFileWriting;
 
 namespace Models
 {
@@ -153,7 +153,7 @@ namespace Models
 		/// Keeps only the given characters: each key is a character code, each value the glyph
 		/// index that it maps to in the reduced font.
 		/// </summary>
-		internal void LXTuCnwwu(Collections3.ImageList2 glyphs)
+		internal void LXTuCnwwu(GlyphIndexLists.ImageList2 glyphs)
 		{
 			glyphIds = new SortedDictionary<int, int>();
 			for (int i = 0; i < glyphs.Count(); i++)

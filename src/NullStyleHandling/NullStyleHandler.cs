@@ -1,4 +1,4 @@
-using XObPKxfnwRXUno0GYFO;
+using CellStyleIndexing;
 
 namespace NullStyleHandling
 {

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 
 using ColorParsing;
-using gPZQVIKWymNEDAcfKia;
+using NumberSectionFormatting;
 using nt;
 using OujyqDKlbi4Ha40fusp;
 using PatternBuilding;

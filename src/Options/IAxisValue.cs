@@ -1,4 +1,4 @@
-using Items2;
+using DataPointLabelLists;
 
 namespace Options
 {

@@ -30,7 +30,7 @@ namespace Packaging
 
         private long currentSize;
 
-        private rx973iVvcNbXOLolMvL.ArchiveSetting setting = rx973iVvcNbXOLolMvL.ArchiveSetting.Deflate;
+        private ArchiveCompression.ArchiveSetting setting = ArchiveCompression.ArchiveSetting.Deflate;
 
         private Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9 level = Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9.Best;
 
@@ -96,12 +96,12 @@ namespace Packaging
         /// <summary>
         /// How the entries are stored: the deflate settings store them deflated.
         /// </summary>
-        internal void method_6(rx973iVvcNbXOLolMvL.ArchiveSetting value)
+        internal void method_6(ArchiveCompression.ArchiveSetting value)
         {
             setting = value;
         }
 
-        internal void SetCompression(rx973iVvcNbXOLolMvL.ArchiveSetting value)
+        internal void SetCompression(ArchiveCompression.ArchiveSetting value)
         {
             method_6(value);
         }

@@ -8,7 +8,7 @@ using L40VJE4TDZ60EloFDsw;
 using FormatSymbols;
 using DateTimeParsing;
 using CalendarData;
-using nFQlRx4E3QTgh2AH1KD;
+using NumberSymbolScanning;
 using Resources2;
 using Runtime3;
 

@@ -17,8 +17,8 @@ namespace PictureFills
         private double offsetY;
         private double opacity;
         private double fillPercent;
-        private xvU4geuLKl06RsWOCvn.LineCap2 lineCap;
-        private NCFvGGu4WQECFujHnhW.FillStyle fillStyle;
+        private PictureOutlineCaps.LineCap2 lineCap;
+        private PictureFillModes.FillStyle fillStyle;
         private Texturing.ScaleMode scaleMode;//图片填充类型
         private double rotation;
         private double skewX;
@@ -32,8 +32,8 @@ namespace PictureFills
         {
             this.resolution = 0;
             this.useTiling = false;
-            this.lineCap = xvU4geuLKl06RsWOCvn.LineCap2.Default;
-            this.fillStyle = NCFvGGu4WQECFujHnhW.FillStyle.None;
+            this.lineCap = PictureOutlineCaps.LineCap2.Default;
+            this.fillStyle = PictureFillModes.FillStyle.None;
             this.scaleMode = Texturing.ScaleMode.Stretch;
             this.scale = 1;
 
@@ -61,11 +61,11 @@ namespace PictureFills
         {
             this.fillPercent = Clamp(value, 0, 100);
         }
-        public void SetLineCap(xvU4geuLKl06RsWOCvn.LineCap2 value)
+        public void SetLineCap(PictureOutlineCaps.LineCap2 value)
         {
             this.lineCap = value;
         }
-        public void SetFillStyle(NCFvGGu4WQECFujHnhW.FillStyle value)
+        public void SetFillStyle(PictureFillModes.FillStyle value)
         {
             this.fillStyle = value;
         }

@@ -8,15 +8,15 @@ using ColorShading;
 using BarFormat = HZJSnQboMpL81rGt5gq.BarFormat;
 using ChartModel = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeries = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-using ColorStyle = Ta3PNpvgNxvW1xCZ52q.ColorStyle;
+using ColorStyle = SeriesColorStyles.ColorStyle;
 using DataLabel = SElAWSmHMIH2hm4BCbi.DataLabel;
 using DataPoint = bc.DataPoint;
 using DataPointCollection = DH3u51mvNO4S3eGYqJK.DataPointCollection;
 using LabelPosition = LV8lDomdu4DItvU4RNZ.LabelPosition;
 using PathBounds = xAIXRTZk6IV0bff4Ks5.PathBounds;
-using PieLabelItem = f5nPtwvHbDNUFfFZQ7B.PieLabelItem;
+using PieLabelItem = PieLabelItems.PieLabelItem;
 using RenderContext = Drawing2.RenderContext;
-using SliceStyle = b3TOtZvdW53cXhQs1Vi.SliceStyle;
+using SliceStyle = PieSliceStyles.SliceStyle;
 
 namespace PieChartLabeling
 {

@@ -6,7 +6,7 @@ using TextCodec;
 using Aspose.Cells.Pivot;
 using Encoding2;
 using Resources2;
-using ynu3h433QPnumgWsjjA;
+using PivotFieldRecordData;
 
 namespace PivotFieldInfoRecords
 {

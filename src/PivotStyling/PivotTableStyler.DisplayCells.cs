@@ -947,7 +947,7 @@ namespace PivotStyling
 			// span qualifies, it returns the last index, so the result is never below index.
 			for (int i = index + 1; i < spans.Count; i++)
 			{
-				kw.ItemSpan span = (kw.ItemSpan)spans[i];
+				PivotItemLines.ItemSpan span = (PivotItemLines.ItemSpan)spans[i];
 				if (span.fARZG4afK <= level)
 				{
 					return i - 1;
@@ -970,7 +970,7 @@ namespace PivotStyling
 			// none exists it returns 0, and when index is 0 the loop body never runs.
 			for (int i = index - 1; i >= 0; i--)
 			{
-				kw.ItemSpan span = (kw.ItemSpan)spans[i];
+				PivotItemLines.ItemSpan span = (PivotItemLines.ItemSpan)spans[i];
 				if (span.fARZG4afK <= level)
 				{
 					return i;

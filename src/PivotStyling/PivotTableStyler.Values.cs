@@ -2,7 +2,7 @@ using Aspose.Cells;
 using Aspose.Cells.Pivot;
 using System;
 using System.Collections;
-using kw;
+using PivotItemLines;
 using VC475P5WsJFyvL9lgLK;
 namespace PivotStyling
 {

@@ -76,9 +76,9 @@ namespace PivotTableBorders
 		/// and the cell's style; when merge is set, a copy of it with the matching conditions'
 		/// settings laid over it, a condition of higher priority winning where two set the same.
 		/// </summary>
-		internal static kfqPjL5uraoc7sIrSjM.ConditionalFormatResult dqj(Worksheet worksheet, Cell cell, Style style, bool merge)
+		internal static ConditionalFormatResults.ConditionalFormatResult dqj(Worksheet worksheet, Cell cell, Style style, bool merge)
 		{
-			kfqPjL5uraoc7sIrSjM.ConditionalFormatResult result = new kfqPjL5uraoc7sIrSjM.ConditionalFormatResult();
+			ConditionalFormatResults.ConditionalFormatResult result = new ConditionalFormatResults.ConditionalFormatResult();
 			result.BnoZQKGn4 = style;
 			ConditionalFormattingCollection formattings = worksheet == null ? null : worksheet.EdIN8QKwkl;
 			if (formattings == null || cell == null)

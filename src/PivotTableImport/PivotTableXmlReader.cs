@@ -12,7 +12,7 @@ using BD6Dkq5A5kY1NpHxFDR;
 using CellFormats;
 using Descriptors;
 using Encoding2;
-using Fe4MLb53PAH05bkCpOD;
+using PivotCacheItems;
 using FormulaCollections;
 using Formulas;
 using Packaging;

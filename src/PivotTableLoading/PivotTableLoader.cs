@@ -8,7 +8,7 @@ using App.ShapeLinks;
 using AVZTB55ExSpFa9JBJLb;
 using BD6Dkq5A5kY1NpHxFDR;
 using Descriptors;
-using Fe4MLb53PAH05bkCpOD;
+using PivotCacheItems;
 using FormulaCollections;
 using Formulas;
 using Fqmw8a5l2GcDkN5QdcT;

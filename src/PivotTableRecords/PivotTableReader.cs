@@ -737,7 +737,7 @@ namespace PivotTableRecords
         {
             ReadRecord();
 
-            h0A1G63djJmwTmAPMfm.PivotQueryInfo info = pivotTable.QueryInfo;
+            PivotQuerySettings.PivotQueryInfo info = pivotTable.QueryInfo;
 
             info.xvcFlNUeU = System.BitConverter.ToInt32(data, 8);
             info.VQ78Bh96p(PivotEnumConversion.PivotEnumConverter.eOUN0yWc8(System.BitConverter.ToUInt16(data, 12)));
@@ -967,7 +967,7 @@ namespace PivotTableRecords
                 return;
             }
 
-            string key = AVKVE8nzOJkxuowZTTx.KeyFormatter.KoTKlWS43(cache.SourceIndex);
+            string key = StreamKeyFormatting.KeyFormatter.KoTKlWS43(cache.SourceIndex);
 
             MemoryStream stream = storage.Kt9uFefHx(key);
             if (stream == null)
@@ -1021,7 +1021,7 @@ namespace PivotTableRecords
 
             ReadRecord();
 
-            rpo0Ug3XtD3Cc3rnSfe.PivotFieldSettings settings = pivotTable.FieldSettings;
+            PivotFieldRecordSettings.PivotFieldSettings settings = pivotTable.FieldSettings;
 
             settings.tLCAKEVTC = System.BitConverter.ToInt16(this.data, 0);
 
@@ -1165,7 +1165,7 @@ namespace PivotTableRecords
 
                 pivotTable.PageFields.UVvfNNH1Z(field);
 
-                field.wIP7FJfyR = new YPY40EDHT7tr3HCU0Vj.FieldLink(field);
+                field.wIP7FJfyR = new DataFieldLinks.FieldLink(field);
                 field.wIP7FJfyR.IhmuH6lbR = System.BitConverter.ToInt16(data, i + 2);
 
                 int shapeId = System.BitConverter.ToUInt16(data, i + 4);
@@ -1403,7 +1403,7 @@ namespace PivotTableRecords
 
                     ReadRecord();
 
-                    YREAhVDAPsjoVdLA5Hy.ColumnData info = pf.UGJM5589e;
+                    PivotViewFieldData.ColumnData info = pf.UGJM5589e;
 
                     info.bgx = System.BitConverter.ToUInt16(data, 0);
                     info.UH3OGF7Nn = data[2];

@@ -8,7 +8,7 @@ using Aspose.Cells.Pivot;
 using Attributes;
 using Caches;
 using FormulaCollections;
-using Fe4MLb53PAH05bkCpOD;
+using PivotCacheItems;
 using Formulas;
 using pFg6X65cMbvWRqqddJ7;
 using pHcCcS57XN3wm2GwtQT;

@@ -8,7 +8,7 @@ namespace PropertyModel
 	/// </summary>
 	class PropertyEntry
 	{
-		internal oZVXVTN9NVa07wb3k7ls.PropertyContainer Container;
+		internal PropertyContainers.PropertyContainer Container;
 
 		internal int Id;
 
@@ -16,7 +16,7 @@ namespace PropertyModel
 
 		internal Aspose.Cells.Properties.PropertyType ValueType;
 
-		internal PropertyEntry(oZVXVTN9NVa07wb3k7ls.PropertyContainer container, int id, string label, Aspose.Cells.Properties.PropertyType valueType)
+		internal PropertyEntry(PropertyContainers.PropertyContainer container, int id, string label, Aspose.Cells.Properties.PropertyType valueType)
 		{
 			Runtime3.Bootstrap.Initialize();
 			Container = container;

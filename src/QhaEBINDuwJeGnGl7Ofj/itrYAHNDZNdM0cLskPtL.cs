@@ -233,7 +233,7 @@ namespace QhaEBINDuwJeGnGl7Ofj
 
         private int WriteContainer(Shape shape, int offset)
         {
-            hn.ChildAnchor groupFrame = shape.IsGroup ? ((GroupShape)shape).method_69() : null;
+            GroupChildAnchors.ChildAnchor groupFrame = shape.IsGroup ? ((GroupShape)shape).method_69() : null;
             offset = shape.method_27().WriteRecords(this.data, offset, groupFrame);
             if (shape.IsChildShape())
             {

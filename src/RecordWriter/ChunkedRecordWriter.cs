@@ -14,9 +14,9 @@ using Aspose.Cells;
 using BiffStreams;
 using Spreadsheet.RichText;
 using TpYcYGfvjvRZEyurMVU;
-using XObPKxfnwRXUno0GYFO;
+using CellStyleIndexing;
 using SparklineRecords;
-using rLEwmuiNS4qj6eUgAF7;
+using StringBucketIndexes;
 using uahfRvn25aZJ3OLHCRH;
 
 namespace RecordWriter

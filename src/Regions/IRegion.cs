@@ -8,7 +8,7 @@ namespace Regions
     /// </summary>
     internal interface IRegion : IDisposable
     {
-        gOPjxLb31FEK4U03Hrf.BorderStyle Border { get; }
-        Bp0ImUGlbDQC2W87aK7.IDataPointFormat Area { get; }
+        ChartRegionBorders.BorderStyle Border { get; }
+        ChartAreaFormats.IDataPointFormat Area { get; }
     }
 }

@@ -197,7 +197,7 @@ namespace RichTextFormatting
 
 		internal string GetLinkedText()
 		{
-			return gsPUdDwnLONf9LATqrA.TextLinkService.whkuWmC8J(this);
+			return TextCellLinks.TextLinkService.whkuWmC8J(this);
 		}
 
 		internal void SetLinkedText(string value)
@@ -207,7 +207,7 @@ namespace RichTextFormatting
 			if (shape != null)
 			{
 				Shape owner = shape;
-				gsPUdDwnLONf9LATqrA.TextLinkService.Lr9P7AFoZ(owner, this, value);
+				TextCellLinks.TextLinkService.Lr9P7AFoZ(owner, this, value);
 			}
 		}
 
@@ -611,7 +611,7 @@ namespace RichTextFormatting
 		{
 			if (shape != null)
 			{
-				shape.MuZxhluqP(hz.FieldFlags.Text);
+				shape.MuZxhluqP(ShapeFields.FieldFlags.Text);
 			}
 		}
 	}

@@ -1,8 +1,8 @@
-using df;
+using ChartLabelRunLists;
 using Drawing2;
-using ea;
-using qvXFHnmxvf7HN3odHCq;
-using rjwbpdCLdXNbJgwuFlZ;
+using ChartTextFormats;
+using TextRunKinds;
+using ChartLabelTextRuns;
 using System;
 using System.Collections;
 using System.Drawing;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using Aspose.Cells.Charts;
 using DataPointFormatting;
-using df;
+using ChartLabelRunLists;
 using Drawing4;
 using LV8lDomdu4DItvU4RNZ;
 using qrbyCZbN9UDSrpEZhHU;

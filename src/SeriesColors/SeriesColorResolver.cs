@@ -1,6 +1,6 @@
 using ColorShading;
 using System.Drawing;
-using Ta3PNpvgNxvW1xCZ52q;
+using SeriesColorStyles;
 
 namespace SeriesColors
 {

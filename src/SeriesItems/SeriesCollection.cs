@@ -4,16 +4,16 @@ using Collections;
 namespace SeriesItems
 {
     /// <summary>
-    /// The collection of <see cref="bEKn6cGNhXy9a8ElKkI.CellEntry"/> entities
+    /// The collection of <see cref="SeriesItemEntries.CellEntry"/> entities
     /// </summary>
     internal class SeriesCollection : CollectionBase, IEntryList
     {
         // Properties
-        public bEKn6cGNhXy9a8ElKkI.CellEntry this[int index]
+        public SeriesItemEntries.CellEntry this[int index]
         {
             get
             {
-                return (((bEKn6cGNhXy9a8ElKkI.CellEntry) base.InnerList[index]));
+                return (((SeriesItemEntries.CellEntry) base.InnerList[index]));
             }
         }
 
@@ -30,7 +30,7 @@ namespace SeriesItems
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public void Add(bEKn6cGNhXy9a8ElKkI.CellEntry value)
+        public void Add(SeriesItemEntries.CellEntry value)
         {
             // There is no null or duplicate check. Items keep insertion order.
             base.InnerList.Add(value);

@@ -164,7 +164,7 @@ namespace SeriesRecords
                 #endregion get built-in name
             }
         }
-        internal void WriteSeriesValueRecord(byte type, mJVVgxGHC7phKmVWF6a.CellValueSource values, int index, BiffStreams.RecordWriter2 record, int rowCount)
+        internal void WriteSeriesValueRecord(byte type, SeriesValueSources.CellValueSource values, int index, BiffStreams.RecordWriter2 record, int rowCount)
         {
             if (Resources2.FeatureFlags.iew(21708))
             {
@@ -264,7 +264,7 @@ namespace SeriesRecords
         }
         private void WriteSeriesText(Aspose.Cells.FileFormatType fmt2, string str, BiffStreams.RecordWriter2 rq)
         {
-            eaA9qP6EHIVOlckun9E.NameRecord srf = new eaA9qP6EHIVOlckun9E.NameRecord(fmt2, str);
+            ChartNameRecords.NameRecord srf = new ChartNameRecords.NameRecord(fmt2, str);
             srf.vmethod_0(rq);
         }
     }

@@ -562,13 +562,13 @@ namespace ShapeDrawing
                     {
                         pen = ChartGraphics.GraphicsHelper.CreateDashedPen(style.VyWqTodJk());
                     }
-                    arrayList.Add(new EoNeSoXOZxfiy18Pa6.PendingPaint(graphicsPath, brush, pen, paintFlag));
+                    arrayList.Add(new PendingShapePaints.PendingPaint(graphicsPath, brush, pen, paintFlag));
                 }
                 // All fills are painted before any outline, so a later subpath's fill never covers
                 // an earlier subpath's outline.
                 for (IEnumerator enumerator = arrayList.GetEnumerator(); enumerator.MoveNext(); )
                 {
-                    EoNeSoXOZxfiy18Pa6.PendingPaint paint = (EoNeSoXOZxfiy18Pa6.PendingPaint)enumerator.Current;
+                    PendingShapePaints.PendingPaint paint = (PendingShapePaints.PendingPaint)enumerator.Current;
                     if (paint.HOjZ89f5M != null)
                     {
                         context.akw(paint.HOjZ89f5M, paint.Q7kNNBZsV);
@@ -576,7 +576,7 @@ namespace ShapeDrawing
                 }
                 for (IEnumerator enumerator = arrayList.GetEnumerator(); enumerator.MoveNext(); )
                 {
-                    EoNeSoXOZxfiy18Pa6.PendingPaint paint = (EoNeSoXOZxfiy18Pa6.PendingPaint)enumerator.Current;
+                    PendingShapePaints.PendingPaint paint = (PendingShapePaints.PendingPaint)enumerator.Current;
                     if (paint.O4yu1SM8y != null)
                     {
                         context.imethod_18(paint.O4yu1SM8y, paint.Q7kNNBZsV);

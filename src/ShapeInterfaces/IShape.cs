@@ -1,6 +1,6 @@
 using System;
-using Bp0ImUGlbDQC2W87aK7;
-using gOPjxLb31FEK4U03Hrf;
+using ChartAreaFormats;
+using ChartRegionBorders;
 
 namespace ShapeInterfaces
 {

@@ -630,13 +630,13 @@ namespace ShapeSerialization
                             {
                                 return;
                             }
-                            helper.SetFillKind(EobI0LlXlN3n2upZYXe.FillKind.Solid);
+                            helper.SetFillKind(ShapeFillKinds.FillKind.Solid);
                             helper.ForeColor = this.ownerShape.GetShapeStyle().FillReference.ColorInfo.ToColor(this.ownerShape.GetParentSheet().GetPalette());
                             break;
                         }
                         case FillType.Solid:
                         {
-                            helper.SetFillKind(EobI0LlXlN3n2upZYXe.FillKind.Solid);
+                            helper.SetFillKind(ShapeFillKinds.FillKind.Solid);
                             helper.ForeColor = format.SolidFill.Color;
                             helper.Transparency = format.SolidFill.Transparency;
                             break;
@@ -650,7 +650,7 @@ namespace ShapeSerialization
                             {
                                 return;
                             }
-                            helper.SetFillKind(EobI0LlXlN3n2upZYXe.FillKind.Pattern);
+                            helper.SetFillKind(ShapeFillKinds.FillKind.Pattern);
                             helper.SetBlipData(array);
                             helper.ForeColor = format.PatternFill.ForegroundColor;
                             helper.Transparency = format.PatternFill.GetForegroundTransparency();
@@ -672,11 +672,11 @@ namespace ShapeSerialization
                             // built-in texture.
                             if (textureFill.Type == TextureType.Unknown)
                             {
-                                helper.SetFillKind(EobI0LlXlN3n2upZYXe.FillKind.Picture);
+                                helper.SetFillKind(ShapeFillKinds.FillKind.Picture);
                             }
                             else
                             {
-                                helper.SetFillKind(EobI0LlXlN3n2upZYXe.FillKind.Texture);
+                                helper.SetFillKind(ShapeFillKinds.FillKind.Texture);
                             }
                             if (textureFill.GetImage() != null)
                             {
@@ -729,15 +729,15 @@ namespace ShapeSerialization
                             switch (gradientFill.GetStyleType())
                             {
                                 case GradientStyleType.FromCenter:
-                                    helper.SetFillKind(EobI0LlXlN3n2upZYXe.FillKind.ShadeShape);
+                                    helper.SetFillKind(ShapeFillKinds.FillKind.ShadeShape);
                                     break;
 
                                 case GradientStyleType.FromCorner:
-                                    helper.SetFillKind(EobI0LlXlN3n2upZYXe.FillKind.ShadeCenter);
+                                    helper.SetFillKind(ShapeFillKinds.FillKind.ShadeCenter);
                                     break;
 
                                 default:
-                                    helper.SetFillKind(EobI0LlXlN3n2upZYXe.FillKind.ShadeScale);
+                                    helper.SetFillKind(ShapeFillKinds.FillKind.ShadeScale);
                                     break;
                             }
                             switch (gradientFill.GetColorType())
@@ -959,7 +959,7 @@ namespace ShapeSerialization
         /// offset just past the last byte. The buffer must already hold GetSize() + 8 bytes from
         /// offset. Bytes 1 of each header are not written, so they rely on the buffer being zeroed.
         /// </summary>
-        internal int WriteRecords(byte[] buffer, int offset, hn.ChildAnchor anchor)
+        internal int WriteRecords(byte[] buffer, int offset, GroupChildAnchors.ChildAnchor anchor)
         {
             // Container header: version 0xF and record type 0xF004, with the length from GetSize.
             buffer[offset] = 15;

@@ -1,6 +1,6 @@
 using System.Collections;
 using Styling4;
-using jTyxMTCd2y4VMY9MOwM;
+using SeriesPointSources;
 using Drawing2;
 
 namespace ShapeStyleLists

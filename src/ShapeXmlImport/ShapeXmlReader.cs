@@ -1213,13 +1213,13 @@ namespace ShapeXmlImport
                             // -> 1.0 and 50000 -> 0.5, and ColorMath turns that into a 0-255
                             // component.
                             int redValue =
-                                NtnIwdWuctvwkle2avb.ColorMath.PWAWAbbNK(
+                                ColorTransformMath.ColorMath.PWAWAbbNK(
                                     App.CellFormatting.EnumConverters.UaxNFrAUs1(red) / 100000.0);
                             int greenValue =
-                                NtnIwdWuctvwkle2avb.ColorMath.PWAWAbbNK(
+                                ColorTransformMath.ColorMath.PWAWAbbNK(
                                     App.CellFormatting.EnumConverters.UaxNFrAUs1(green) / 100000.0);
                             int blueValue =
-                                NtnIwdWuctvwkle2avb.ColorMath.PWAWAbbNK(
+                                ColorTransformMath.ColorMath.PWAWAbbNK(
                                     App.CellFormatting.EnumConverters.UaxNFrAUs1(blue) / 100000.0);
                             System.Drawing.Color rgb = System.Drawing.Color.FromArgb(redValue, greenValue, blueValue);
                             color.SetColor(Aspose.Cells.ColorType.RGB, rgb.ToArgb());

@@ -136,7 +136,7 @@ namespace SheetExport
 			{
 				// add a Style for the row
 				HorizontalBreakSection = new npke3tNumWfGyV9hb6Xr.ProtectionSettings(CellGrid, exporter.ExtraItems.Count + 1);
-				HorizontalBreakSection.method_3(Kyot9HNun7IR4XZf8uBj.ColumnFormat.DoubleLine);
+				HorizontalBreakSection.method_3(ColumnWidthUnits.ColumnFormat.DoubleLine);
 				exporter.ExtraItems.Add(HorizontalBreakSection);
 
 				int c = Sheet.HorizontalPageBreaks.Count;
@@ -157,7 +157,7 @@ namespace SheetExport
 			{
 				// Add a Style for the Column
 				VerticalBreakSection = new ColumnWidths.ColumnWidth(CellGrid, exporter.DeferredItems.Count + 1);
-				VerticalBreakSection.SetFormat(Kyot9HNun7IR4XZf8uBj.ColumnFormat.DoubleLine);
+				VerticalBreakSection.SetFormat(ColumnWidthUnits.ColumnFormat.DoubleLine);
 				exporter.DeferredItems.Add(VerticalBreakSection);
 
 				int c = Sheet.VerticalPageBreaks.Count;

@@ -99,7 +99,7 @@ namespace SheetFormulas
 		}
 		internal void Calculate()
 		{
-			lq.Calculator.JieueV5rY(Sheet.method_2(), this, FormulaBytes, -1);
+			CellCalculation.Calculator.JieueV5rY(Sheet.method_2(), this, FormulaBytes, -1);
 		}
 	}
 }

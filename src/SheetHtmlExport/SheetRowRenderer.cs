@@ -385,7 +385,7 @@ namespace SheetHtmlExport
         {
             if (record.Cell != null && worksheet.EdIN8QKwkl != null && worksheet.EdIN8QKwkl.Count != 0)
             {
-                kfqPjL5uraoc7sIrSjM.ConditionalFormatResult result = PivotTableBorders.BorderWriter.dqj(worksheet, record.Cell, record.Style, true);
+                ConditionalFormatResults.ConditionalFormatResult result = PivotTableBorders.BorderWriter.dqj(worksheet, record.Cell, record.Style, true);
                 record.Style = result.BnoZQKGn4;
                 Aspose.Cells.Style style = result.O2WNIQFKr;
                 if (style != null)
@@ -445,7 +445,7 @@ namespace SheetHtmlExport
             // Spans cannot cross a boundary between hidden and visible columns.
             if (spanColumn != null && nextColumn != null && spanColumn.IsHidden != nextColumn.IsHidden)
                 return false;
-            YtXHiLNZ32aQ5Ny8g2gH.BorderMergeChecker checker = new YtXHiLNZ32aQ5Ny8g2gH.BorderMergeChecker(workbookExporter.GetDefaultStyle(), span.caknsuUSr, record.Style);
+            HtmlBorderMerging.BorderMergeChecker checker = new HtmlBorderMerging.BorderMergeChecker(workbookExporter.GetDefaultStyle(), span.caknsuUSr, record.Style);
             if (!checker.fqe())
                 return false;
             // Plain cells with equal outline levels merge without the further border tests.
@@ -848,7 +848,7 @@ namespace SheetHtmlExport
                             background = Resources2.FeatureFlags.IUuZohKNx(618696) + App.CellFormatting.EnumConverters.avp(style.BackgroundColor);
                         if (!style.A0x4La2RC.method_2())
                             foreground = Resources2.FeatureFlags.IUuZohKNx(618702) + App.CellFormatting.EnumConverters.avp(style.ForegroundColor);
-                        pattern = Resources2.FeatureFlags.IUuZohKNx(618708) + dV3mhSwlWVNPGVy4IlG.PatternNames.cUrZR86PD(style.Pattern);
+                        pattern = Resources2.FeatureFlags.IUuZohKNx(618708) + FillPatternNames.PatternNames.cUrZR86PD(style.Pattern);
                         break;
                 }
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(618734) + background + Resources2.FeatureFlags.IUuZohKNx(618760) + foreground + pattern);
@@ -1172,7 +1172,7 @@ namespace SheetHtmlExport
                 }
             }
             Aspose.Cells.CellBorderType lineStyle = border.LineStyle;
-            string lineName = dV3mhSwlWVNPGVy4IlG.PatternNames.dqr(lineStyle);
+            string lineName = FillPatternNames.PatternNames.dqr(lineStyle);
             builder.Append(lineName);
             if (!border.AiHoroWuP.method_2())
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(619820) + App.CellFormatting.EnumConverters.avp(border.Color));

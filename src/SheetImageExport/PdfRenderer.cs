@@ -17,12 +17,12 @@ namespace SheetImageExport
 
         private PdfWriter writer;
 
-        private VR7Ye48LeBM2VJcuVmZ.PdfSettings settings;
+        private PdfWriterSettings.PdfSettings settings;
 
         // The index of the page being drawn.
         private int pageIndex;
 
-        internal PdfRenderer(PdfWriter writer, VR7Ye48LeBM2VJcuVmZ.PdfSettings settings)
+        internal PdfRenderer(PdfWriter writer, PdfWriterSettings.PdfSettings settings)
         {
             this.writer = writer;
             this.settings = settings;
@@ -79,13 +79,13 @@ namespace SheetImageExport
             {
                 if (bitmap.PixelFormat == PixelFormat.Format24bppRgb)
                 {
-                    NN1bd4BEQ0RLnkcepRR.BitmapHelper.SaveJpeg(bitmap, stream, 90);
+                    ImageDataHelpers.BitmapHelper.SaveJpeg(bitmap, stream, 90);
                 }
                 else
                 {
                     using (Bitmap rgb = bitmap.Clone(new Rectangle(0, 0, bitmap.Width, bitmap.Height), PixelFormat.Format24bppRgb))
                     {
-                        NN1bd4BEQ0RLnkcepRR.BitmapHelper.SaveJpeg(rgb, stream, 90);
+                        ImageDataHelpers.BitmapHelper.SaveJpeg(rgb, stream, 90);
                     }
                 }
                 return stream.ToArray();

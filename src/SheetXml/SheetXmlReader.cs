@@ -17,7 +17,7 @@ using CellFormats;
 using Comments;
 using npke3tNumWfGyV9hb6Xr;
 using App.ShapeImport;
-using NPpo36NZX5PbNx8uQWib;
+using SheetPartFormats;
 using Items;
 using doq6lCpuugKmkdMK7uy;
 

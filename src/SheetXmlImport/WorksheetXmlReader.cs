@@ -37,7 +37,7 @@ namespace SheetXmlImport
         /// </summary>
         private bool m_For_Chart;
 
-        private GDDrcOsXDsiG5BlrDkh.CellFormatResolver m_StyleResolver;
+        private CellFormatResolution.CellFormatResolver m_StyleResolver;
 
         /// <summary>
         /// Constructor.
@@ -141,7 +141,7 @@ namespace SheetXmlImport
         /// <summary>
         /// Sets the resolver used for inline cell content.
         /// </summary>
-        internal void SetStyleResolver(GDDrcOsXDsiG5BlrDkh.CellFormatResolver resolver)
+        internal void SetStyleResolver(CellFormatResolution.CellFormatResolver resolver)
         {
             m_StyleResolver = resolver;
         }
@@ -640,7 +640,7 @@ namespace SheetXmlImport
             }
         }
 
-        internal void SetFormulaReader(GDDrcOsXDsiG5BlrDkh.CellFormatResolver resolver)
+        internal void SetFormulaReader(CellFormatResolution.CellFormatResolver resolver)
         {
             SetStyleResolver(resolver);
         }

@@ -14,7 +14,7 @@ namespace Sorting
 
 		private SortOrder sortOrder;
 
-		private fXbTdZnLnZKb0ENjPNu.CriterionKind kind;
+		private SortCriterionKinds.CriterionKind kind;
 
 		private Style style;
 
@@ -86,12 +86,12 @@ namespace Sorting
 			this.columnIndex = value;
 		}
 
-		public fXbTdZnLnZKb0ENjPNu.CriterionKind GetCriterionKind()
+		public SortCriterionKinds.CriterionKind GetCriterionKind()
 		{
 			return this.kind;
 		}
 
-		internal void SetCriterionKind(fXbTdZnLnZKb0ENjPNu.CriterionKind value)
+		internal void SetCriterionKind(SortCriterionKinds.CriterionKind value)
 		{
 			this.kind = value;
 		}
@@ -122,12 +122,12 @@ namespace Sorting
 		public void SetText(string value)
 		{
 			this.text = value;
-			this.kind = fXbTdZnLnZKb0ENjPNu.CriterionKind.Value;
+			this.kind = SortCriterionKinds.CriterionKind.Value;
 		}
 
 		internal void SetIconSet(IconSetType type, int index)
 		{
-			this.kind = fXbTdZnLnZKb0ENjPNu.CriterionKind.CellIcon;
+			this.kind = SortCriterionKinds.CriterionKind.CellIcon;
 			this.iconSetType = type;
 			this.iconIndex = index;
 		}
@@ -150,7 +150,7 @@ namespace Sorting
 		public void ApplyStyle(Style value)
 		{
 			this.style = value;
-			this.kind = fXbTdZnLnZKb0ENjPNu.CriterionKind.CellColor;
+			this.kind = SortCriterionKinds.CriterionKind.CellColor;
 		}
 
 		public Style GetAppliedStyle()
@@ -165,7 +165,7 @@ namespace Sorting
 		public void ApplyColumnStyle(Style value)
 		{
 			this.style = value;
-			this.kind = fXbTdZnLnZKb0ENjPNu.CriterionKind.FontColor;
+			this.kind = SortCriterionKinds.CriterionKind.FontColor;
 		}
 	}
 }

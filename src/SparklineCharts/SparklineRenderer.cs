@@ -35,7 +35,7 @@ internal class SparklineRenderer : IDisposable
 			// When this flag check reports disabled, nothing is built and points stays as it was.
 			if (Resources2.FeatureFlags.IsDisabled(21380)) return;
 			int count = cells.Length;
-			this.axisMode = omLaGnidDkcy27UB4X8.SparklineHelper.GetAxisMode(cells);
+			this.axisMode = SparklineValueReading.SparklineHelper.GetAxisMode(cells);
 			// Integer division, so each point gets a slot of equal whole width. For example,
 			// plotWidth 100 and 4 cells give step 25.
 			int step = this.plotWidth / count;
@@ -57,7 +57,7 @@ internal class SparklineRenderer : IDisposable
 			}
 			// After this, sortedValues[0] is the maximum and the last element is the minimum. All
 			// range, baseline and high/low checks rely on this order.
-			omLaGnidDkcy27UB4X8.SparklineHelper.SortDescending(this.sortedValues);
+			SparklineValueReading.SparklineHelper.SortDescending(this.sortedValues);
 			switch (this.axisMode)
 			{
 			case b4LGV94LFmyM2t4Z89b.SparklineAxisMode.Mixed:
@@ -68,8 +68,8 @@ internal class SparklineRenderer : IDisposable
 				{
 					for (int j = 1; j <= count; j++)
 					{
-						sacatAiHDNmOvg2Yd3J.PlotPoint point = new sacatAiHDNmOvg2Yd3J.PlotPoint();
-						if (omLaGnidDkcy27UB4X8.SparklineHelper.IsNumeric(cells[j - 1]))
+						SparklinePlotPoints.PlotPoint point = new SparklinePlotPoints.PlotPoint();
+						if (SparklineValueReading.SparklineHelper.IsNumeric(cells[j - 1]))
 						{
 							// X is the centre of slot j with integer halving. For example, step 25
 							// gives X = 13, 38, 63, 88.
@@ -98,8 +98,8 @@ internal class SparklineRenderer : IDisposable
 				if (count <= 0) return;
 				for (int k = 1; k <= count; k++)
 				{
-					sacatAiHDNmOvg2Yd3J.PlotPoint point2 = new sacatAiHDNmOvg2Yd3J.PlotPoint();
-					if (omLaGnidDkcy27UB4X8.SparklineHelper.IsNumeric(cells[k - 1]))
+					SparklinePlotPoints.PlotPoint point2 = new SparklinePlotPoints.PlotPoint();
+					if (SparklineValueReading.SparklineHelper.IsNumeric(cells[k - 1]))
 					{
 						point2.X = Convert.ToSingle(step * k - step / 2);
 						// Y is stored as an offset from sortedValues[0], which is the same value
@@ -122,8 +122,8 @@ internal class SparklineRenderer : IDisposable
 				if (count <= 0) return;
 				for (int l = 1; l <= count; l++)
 				{
-					sacatAiHDNmOvg2Yd3J.PlotPoint point3 = new sacatAiHDNmOvg2Yd3J.PlotPoint();
-					if (omLaGnidDkcy27UB4X8.SparklineHelper.IsNumeric(cells[l - 1]))
+					SparklinePlotPoints.PlotPoint point3 = new SparklinePlotPoints.PlotPoint();
+					if (SparklineValueReading.SparklineHelper.IsNumeric(cells[l - 1]))
 					{
 						point3.X = Convert.ToSingle(step * l - step / 2);
 						point3.Y = Convert.ToSingle(cells[l - 1].Value) - this.sortedValues[count - 1];
@@ -174,7 +174,7 @@ internal class SparklineRenderer : IDisposable
 				baseline = Math.Abs((float)this.plotHeight * this.sortedValues[this.sortedValues.Length - 1] / this.valueRange) + 4f;
 				break;
 			}
-			sacatAiHDNmOvg2Yd3J.PlotPoint point = new sacatAiHDNmOvg2Yd3J.PlotPoint();
+			SparklinePlotPoints.PlotPoint point = new SparklinePlotPoints.PlotPoint();
 			// Bars take 70% of the width and gaps take 30%. This centres the run by splitting the
 			// leftover gap width between the two ends. For example, plotWidth 100 and 4 points
 			// give (30 - 7.5*3)/2 = 3.75.
@@ -187,7 +187,7 @@ internal class SparklineRenderer : IDisposable
 			{
 				while (enumerator.MoveNext())
 				{
-					point = (sacatAiHDNmOvg2Yd3J.PlotPoint)enumerator.Current;
+					point = (SparklinePlotPoints.PlotPoint)enumerator.Current;
 					// For example, with barWidth 17.5 and gap 7.5, the bar at index 1 starts at
 					// 3.75 + 25 = 28.75.
 					float left = startOffset + (gap + barWidth) * (float)index;

@@ -38,7 +38,7 @@ namespace SparklineRecords
                 data_start_index = 2;
                 for (int i = 0; i < cellarea.Count; i++)
                 {
-                    rLEwmuiNS4qj6eUgAF7.IndexEntry endCell = (rLEwmuiNS4qj6eUgAF7.IndexEntry)cellarea[i];
+                    StringBucketIndexes.IndexEntry endCell = (StringBucketIndexes.IndexEntry)cellarea[i];
                     // Slot layout is 4 bytes from sifN3pCWU, then 2 from FBcZxXji9; the last 2
                     // bytes stay zero.
                     Array.Copy(BitConverter.GetBytes(endCell.sifN3pCWU), 0, bzz, data_start_index, 4);
@@ -81,7 +81,7 @@ namespace SparklineRecords
                         bzz[0] = (byte)entrySize;
                         data_start_index = 2;
                     }
-                    rLEwmuiNS4qj6eUgAF7.IndexEntry cs = (rLEwmuiNS4qj6eUgAF7.IndexEntry)cellarea[i];
+                    StringBucketIndexes.IndexEntry cs = (StringBucketIndexes.IndexEntry)cellarea[i];
                     Array.Copy(BitConverter.GetBytes(cs.sifN3pCWU), 0, bzz, data_start_index, 4);
                     Array.Copy(BitConverter.GetBytes(cs.FBcZxXji9), 0, bzz, data_start_index + 4, 2);
                     data_start_index += 8;

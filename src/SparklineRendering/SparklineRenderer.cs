@@ -5,8 +5,8 @@ using System.Drawing.Drawing2D;
 using Aspose.Cells.Charts;
 using b4LGV94LFmyM2t4Z89b;
 using FiOLgDilXM3MfikaZqO;
-using sacatAiHDNmOvg2Yd3J;
-using omLaGnidDkcy27UB4X8;
+using SparklinePlotPoints;
+using SparklineValueReading;
 
 
 namespace SparklineRendering

@@ -6,7 +6,7 @@ namespace SparklineTasks
     /// Holds one sparkline, its group, the cell offsets and an output target (file path, stream, or
     /// neither, depending on the constructor) for drawing that sparkline.
     /// </summary>
-    internal class SparklineRenderTask : lV63NskHp4PELCxQDXl.RenderCallback
+    internal class SparklineRenderTask : ExportRenderCallbacks.RenderCallback
     {
         private string imageFile;
         private Aspose.Cells.Rendering.ImageOrPrintOptions options;

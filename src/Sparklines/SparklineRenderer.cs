@@ -5,9 +5,9 @@ using System.Drawing.Drawing2D;
 using Aspose.Cells.Charts;
 using Drawing2;
 using Resources2;
-using omLaGnidDkcy27UB4X8;
+using SparklineValueReading;
 using CellSnapshot = FiOLgDilXM3MfikaZqO.CellSnapshot;
-using PlotPoint = sacatAiHDNmOvg2Yd3J.PlotPoint;
+using PlotPoint = SparklinePlotPoints.PlotPoint;
 using SparklineAxisMode = b4LGV94LFmyM2t4Z89b.SparklineAxisMode;
 
 namespace Sparklines

@@ -7,7 +7,7 @@ namespace SpreadsheetDrawingImport
     using Aspose.Cells;
     using Aspose.Cells.Charts;
     using Aspose.Cells.Drawing;
-    using az;
+    using ChartSheetBinding;
     using LinkModel;
     using NameModels;
     using pK3WU5A9kR0kfGOK2vU;

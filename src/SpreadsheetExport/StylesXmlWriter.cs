@@ -7,7 +7,7 @@ using Aspose.Cells.Drawing;
 using npke3tNumWfGyV9hb6Xr;
 using RichTextFormatting;
 using ChartUnits = ValueFormatter.ChartUnits;
-using ShapeConverter = MVjdvsGTOA0qoptYBYe.ShapeConverter;
+using ShapeConverter = DrawingAttributeConversion.ShapeConverter;
 
 namespace SpreadsheetExport
 {

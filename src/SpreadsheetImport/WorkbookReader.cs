@@ -153,7 +153,7 @@ namespace SpreadsheetImport
 
 			rdr.SeekFromCurrent (-2);
 
-            RHe4ASNDlVk7qEntjDav.ExternalNameReader.GgjNQ5aJe(al, worksheets);
+            ExternalNameReading.ExternalNameReader.GgjNQ5aJe(al, worksheets);
 		}
 
 		private void ReadWorkbookGlobals (Streams.MemoryReader rdr)
@@ -681,7 +681,7 @@ namespace SpreadsheetImport
 				{
 					if (name.SheetIndex > 0 && !name.yjHc20JTn ())
 					{
-						lq.Calculator.bbv9SD819 (name, true, out first, out second);
+						CellCalculation.Calculator.bbv9SD819 (name, true, out first, out second);
 						worksheets[name.SheetIndex - 1].PageSetup.PrintArea = first;
 						worksheets[name.SheetIndex - 1].PageSetup.method_30 (false);
 					}
@@ -690,7 +690,7 @@ namespace SpreadsheetImport
 				{
 					if (name.SheetIndex > 0 && !name.yjHc20JTn ())
 					{
-						lq.Calculator.bbv9SD819 (name, false, out first, out second);
+						CellCalculation.Calculator.bbv9SD819 (name, false, out first, out second);
 						worksheets[name.SheetIndex - 1].PageSetup.PrintTitleRows = first;
 						worksheets[name.SheetIndex - 1].PageSetup.PrintTitleColumns = second;
 						worksheets[name.SheetIndex - 1].PageSetup.method_3 (false);

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
-using XObPKxfnwRXUno0GYFO;
+using CellStyleIndexing;
 
 namespace StyleForwarding
 {

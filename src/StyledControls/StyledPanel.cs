@@ -5,8 +5,8 @@ using cn;
 using PanelBorders;
 using Styling4;
 using O8ckMcKXa8sRVaDJCME;
-using QAWsk5YLvXmCPIrqLEi;
-using UAgufUYpAjwZvpNZ4G0;
+using PanelAlignmentModes;
+using LineCompoundTypes;
 using wnkvWDYuk2VrUjPdFSc;
 
 namespace StyledControls

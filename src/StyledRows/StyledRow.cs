@@ -2,7 +2,7 @@ namespace StyledRows
 {
 	internal class StyledRow : Aspose.Cells.Row
 	{
-		private XObPKxfnwRXUno0GYFO.ColumnIndexMap styleIndexMap;
+		private CellStyleIndexing.ColumnIndexMap styleIndexMap;
 
 		/// <summary>
 		/// The settings of a new row (flags and height).

@@ -18,8 +18,8 @@ namespace StylesPartExport
     using ExcelExport.FontIndex;
     using Resources2;
     using StyleSerialization;
-    using MfRD4wdgxVrNT5Uajwn;
-    using AVKVE8nzOJkxuowZTTx;
+    using ExtensionDataKeys;
+    using StreamKeyFormatting;
 
     /// <summary>
     /// Creates XML Excel Files.

@@ -22,7 +22,7 @@ namespace Styling4
     {
         private object owner;
 
-        private jTyxMTCd2y4VMY9MOwM.PointSource kind;
+        private SeriesPointSources.PointSource kind;
 
         private float left;
 
@@ -58,19 +58,19 @@ namespace Styling4
 
         private FormatOptions textDirection = FormatOptions.Horizontal;
 
-        private SKnA3yTNnHpYLpOFcma.FormatFlags formatFlags;
+        private TextLayoutFlags.FormatFlags formatFlags;
 
         private ArrayList textRuns = new ArrayList();
 
         private TextMargins margins = new TextMargins(0f, 0f, 0f, 0f);
 
-        private k6TA6IHmdw2WrC8DtgG.SubpathList subpaths;
+        private SubpathLists.SubpathList subpaths;
 
         private bool inGroup;
 
         private bool keepsOffsets;
 
-        internal ShapeStyle(object owner, jTyxMTCd2y4VMY9MOwM.PointSource kind)
+        internal ShapeStyle(object owner, SeriesPointSources.PointSource kind)
         {
             this.owner = owner;
             this.kind = kind;
@@ -81,7 +81,7 @@ namespace Styling4
         /// it is drawn): its fill (a solid fill, else its drawing fill where that is shown), its
         /// line, its rotation and flips, its adjustments and its text.
         /// </summary>
-        internal ShapeStyle(Shape shape, RectangleF box) : this(shape, default(jTyxMTCd2y4VMY9MOwM.PointSource))
+        internal ShapeStyle(Shape shape, RectangleF box) : this(shape, default(SeriesPointSources.PointSource))
         {
             this.left = box.X;
             this.top = box.Y;
@@ -314,7 +314,7 @@ namespace Styling4
             }
         }
 
-        internal k6TA6IHmdw2WrC8DtgG.SubpathList GetSubpaths() { return this.subpaths; }
+        internal SubpathLists.SubpathList GetSubpaths() { return this.subpaths; }
 
         // Text.
 
@@ -375,9 +375,9 @@ namespace Styling4
 
         internal FormatOptions method_9() { return this.textDirection; }
 
-        internal SKnA3yTNnHpYLpOFcma.FormatFlags GetTrimming() { return this.formatFlags; }
+        internal TextLayoutFlags.FormatFlags GetTrimming() { return this.formatFlags; }
 
-        internal SKnA3yTNnHpYLpOFcma.FormatFlags AI0FwSONp() { return this.formatFlags; }
+        internal TextLayoutFlags.FormatFlags AI0FwSONp() { return this.formatFlags; }
 
         /// <summary>
         /// The formatted pieces of the text; when there are any they are drawn instead of the

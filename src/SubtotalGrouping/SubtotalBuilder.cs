@@ -45,7 +45,7 @@ namespace SubtotalGrouping
 			this.replaceExisting = replace;
 			this.pageBreaks = pageBreaks;
 			this.summaryBelow = summaryBelow;
-			this.functionName = dV3mhSwlWVNPGVy4IlG.PatternNames.beZo9ceJm(function, this.cells.method_19().Psq059UOA().Settings);
+			this.functionName = FillPatternNames.PatternNames.beZo9ceJm(function, this.cells.method_19().Psq059UOA().Settings);
 			this.grandTotalLabel = Resources2.FeatureFlags.IUuZohKNx(574144) + this.functionName;
 			this.labelColumn = area.StartColumn + groupBy;
 			bool flag = false;
@@ -287,7 +287,7 @@ namespace SubtotalGrouping
 			// Count, product and variance style results are not in the data's units, so their
 			// cells get the General number format.
 			bool resetFormat = UsesGeneralFormat(this.function);
-			int functionNumber = dV3mhSwlWVNPGVy4IlG.PatternNames.qZ8jHMjmm(this.function);
+			int functionNumber = FillPatternNames.PatternNames.qZ8jHMjmm(this.function);
 			string formulaPrefix = Resources2.FeatureFlags.IUuZohKNx(574256) + functionNumber + Resources2.FeatureFlags.IUuZohKNx(574280);
 			Cell cell = null;
 			Style style = new Style(this.cells.method_19());
@@ -493,7 +493,7 @@ namespace SubtotalGrouping
 			int pendingRow = -1;
 			string current = "";
 			int groupEnd = -1;
-			int functionNumber = dV3mhSwlWVNPGVy4IlG.PatternNames.qZ8jHMjmm(this.function);
+			int functionNumber = FillPatternNames.PatternNames.qZ8jHMjmm(this.function);
 			string formulaPrefix = Resources2.FeatureFlags.IUuZohKNx(574298) + functionNumber + Resources2.FeatureFlags.IUuZohKNx(574322);
 			Cell cell = null;
 			Style style = new Style(this.cells.method_19());

@@ -22,8 +22,8 @@ namespace TableExport
                 WriteTableAttributes(writer);
                 // The auto filter is written only when it exists and holds at least one entry, and
                 // it must come after the table attributes and before the sort state and columns.
-                if (table.GetAutoFilter() != null && table.GetAutoFilter().GetCount() > 0) A4YcE9ezSgKS4iqKGy9.ConditionWriter.WriteAutoFilter(writer, table.GetAutoFilter());
-                if (table.SortState != null) A4YcE9ezSgKS4iqKGy9.ConditionWriter.WriteSortState(writer, table.SortState);
+                if (table.GetAutoFilter() != null && table.GetAutoFilter().GetCount() > 0) AutoFilterConditionWriting.ConditionWriter.WriteAutoFilter(writer, table.GetAutoFilter());
+                if (table.SortState != null) AutoFilterConditionWriting.ConditionWriter.WriteSortState(writer, table.SortState);
                 WriteTableColumns(writer);
                 WriteTableStyleInfo(writer);
                 writer.WriteEndElement();

@@ -12,7 +12,7 @@ namespace TextFormatting
 
         private StringAlignment verticalAlignment;
 
-        private SKnA3yTNnHpYLpOFcma.FormatFlags formatFlags;
+        private TextLayoutFlags.FormatFlags formatFlags;
 
         private M3ygm0NnEbJBvmbhCyB.FormatOptions prefixMode;
 
@@ -41,7 +41,7 @@ namespace TextFormatting
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetFormatFlags(SKnA3yTNnHpYLpOFcma.FormatFlags flags)
+        public void SetFormatFlags(TextLayoutFlags.FormatFlags flags)
         {
             this.formatFlags = flags;
         }

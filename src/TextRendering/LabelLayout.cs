@@ -1,7 +1,7 @@
 using Drawing4;
 using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
-using ZKdhTcmubfXyeSHr8rn;
+using CellLabelDisplayModes;
 
 namespace TextRendering
 {

@@ -8,11 +8,11 @@ using xAIXRTZk6IV0bff4Ks5;
 using Resources2;
 using Drawing2;
 using TextMeasurement;
-using kfIybfk0D9PBCc5nfLa;
+using ChartTextLabels;
 using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
 using YK30tDkiKuk6xm1ypoE;
-using ZKdhTcmubfXyeSHr8rn;
+using CellLabelDisplayModes;
 using ChartAxisModel;
 
 namespace TextRendering

@@ -3,7 +3,7 @@ namespace TextStyling
     using System;
     using System.Drawing;
 using M3ygm0NnEbJBvmbhCyB;
-using SKnA3yTNnHpYLpOFcma;
+using TextLayoutFlags;
 
     /// <summary>
     /// Holds alignment, trimming and format options for drawing text; only the two alignments can

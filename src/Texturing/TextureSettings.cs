@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using hj;
 using rSIuSsZguphWNafbyM6;
 using rx5t2nZvDijy8hgddF1;
-using NCFvGGu4WQECFujHnhW;
+using PictureFillModes;
 
 namespace Texturing
 {

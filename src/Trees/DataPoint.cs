@@ -1,4 +1,4 @@
-using swGyZqmpOwGUNZEk4vG;
+using CategoryLabelLists;
 
 namespace Trees
 {
@@ -52,7 +52,7 @@ namespace Trees
             name = value;
         }
 
-        public Items2.DataPointList GetLabels()
+        public DataPointLabelLists.DataPointList GetLabels()
         {
             return labels;
         }
@@ -87,7 +87,7 @@ namespace Trees
         public void imethod_6(bool p0) { visible = p0; }
         public bool imethod_7() { return locked; }
         public void imethod_8(bool p0) { locked = p0; }
-        public Items2.DataPointList imethod_9() { return labels; }
+        public DataPointLabelLists.DataPointList imethod_9() { return labels; }
         public Options.IAxisValue imethod_10() { return parent; }
 
         internal object GetCategoryValue() { return value; }
@@ -101,7 +101,7 @@ namespace Trees
         internal bool IsPercentageShown() { return enabled; }
         internal bool HasFormatCode() { return enabled; }
         internal bool IsXValue() { return enabled; }
-        internal Items2.DataPointList GetChildren() { return labels; }
+        internal DataPointLabelLists.DataPointList GetChildren() { return labels; }
 
         public bool IsLocked()
         {

@@ -5,7 +5,7 @@ namespace TrendlineLists
     /// </summary>
     internal interface IRecordList
     {
-        g1tkZGtHhGTngB4dEkY.BaseEntry this[int index] { get; }
+        CollectionEntries.BaseEntry this[int index] { get; }
         int Add(lUsRjatx78nxX6sO100.TrendlineType2 trendlineType);
     }
 }

@@ -938,11 +938,11 @@ namespace TrendlineRendering
 				for (int index = 0; index < yValues.Length; index++)
 					yValues[index] = yValues[index] - intercept;
 
-				result = oV4fsOv2VHWEGAhvQ2M.LeastSquaresSolver
+				result = LeastSquaresFitting.LeastSquaresSolver
 						.Cf9ZKVHor(yValues, inputs);
 			}
 			else
-				result = oV4fsOv2VHWEGAhvQ2M.LeastSquaresSolver
+				result = LeastSquaresFitting.LeastSquaresSolver
 						.cvu(yValues, inputs);
 
 			// result[0] holds the coefficients and result[2][0] holds R²; the last coefficient is
@@ -991,11 +991,11 @@ namespace TrendlineRendering
 				for (int index = 0; index < yValues.Length; index++)
 					yValues[index] = yValues[index] - intercept;
 
-				result = oV4fsOv2VHWEGAhvQ2M.LeastSquaresSolver
+				result = LeastSquaresFitting.LeastSquaresSolver
 						.Cf9ZKVHor(yValues, inputs);
 			}
 			else
-				result = oV4fsOv2VHWEGAhvQ2M.LeastSquaresSolver
+				result = LeastSquaresFitting.LeastSquaresSolver
 						.cvu(yValues, inputs);
 
 			double[] coefficients = new double[result[0].Length];
@@ -1750,8 +1750,8 @@ namespace TrendlineRendering
 		private static void DrawTextBlock(Drawing2.RenderContext context,
 				RectangleF bounds, SElAWSmHMIH2hm4BCbi.DataLabel label)
 		{
-			ea.TextFormat format =
-				new ea.TextFormat();
+			ChartTextFormats.TextFormat format =
+				new ChartTextFormats.TextFormat();
 			format.Cf9ZKVHor(TextMeasurement.TextMeasurer
 				.ToStringAlignment(label.TextHorizontalAlignment));
 			format.IPP8PDRuM(TextMeasurement.TextMeasurer

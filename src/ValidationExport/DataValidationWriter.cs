@@ -95,7 +95,7 @@ namespace ValidationExport
                 // entry.
                 if (ci.Options != null)
                 {
-                    object formula = ci.Options.dnc(MfRD4wdgxVrNT5Uajwn.ExtensionKey.Formula);
+                    object formula = ci.Options.dnc(ExtensionDataKeys.ExtensionKey.Formula);
                     if (formula != null)
                         xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(665290), (string)formula);
                 }

@@ -458,7 +458,7 @@ namespace ValueFormatter
             for (int i = 0; i < records.Count; i++)
             {
                 NumberFormatRecords.StringRecord record = (NumberFormatRecords.StringRecord)records[i];
-                lj.SheetEntry entry = new lj.SheetEntry();
+                ExporterSheetEntries.SheetEntry entry = new ExporterSheetEntries.SheetEntry();
                 entry.ncvNJrB6V = record.Flags();
                 entry.kJAZvga2x = record.Text();
                 formats.Add(entry);

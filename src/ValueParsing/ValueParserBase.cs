@@ -6,7 +6,7 @@ namespace ValueParsing
 	/// Base for parsers of one number-format section. Subclasses parse the format text once at
 	/// construction, and Evaluate then fills a single shared result object.
 	/// </summary>
-	internal abstract class ValueParserBase : ybROogKkEDpp4oiJUQ3.AffixFormatter
+	internal abstract class ValueParserBase : NumberFormatSections.AffixFormatter
 	{
 		public abstract FormatKind GetResultKind();
 		protected abstract void ParseCharacters(char[] Data, int Offset, int Count);
@@ -42,7 +42,7 @@ namespace ValueParsing
 					string text = (string)val;
 					// A string value that passes this date check is returned as-is without colour.
 					// Other strings fall through and get the section colour like any other type.
-					if (W8uKbo97uAPtmODcEGM.DateConversion.g5yuDPmeE(text))
+					if (DateSerialConversion.DateConversion.g5yuDPmeE(text))
 					{
 						resultBuilder.lRiZSsanM(FormatKind.RpIcbHKvXc6uoDOvxRl, text.ToString());
 						return resultBuilder;
@@ -72,11 +72,11 @@ namespace ValueParsing
 		}
 		protected DateTime ToDateTime(double val)
 		{
-			return W8uKbo97uAPtmODcEGM.DateConversion.ht6N2UlnT(val, formatReader.GetPalette().WGWl4wXNl());
+			return DateSerialConversion.DateConversion.ht6N2UlnT(val, formatReader.GetPalette().WGWl4wXNl());
 		}
 		protected double ToSerialNumber(DateTime val)
 		{
-			return W8uKbo97uAPtmODcEGM.DateConversion.DdjZACZMU(val, formatReader.GetPalette().WGWl4wXNl());
+			return DateSerialConversion.DateConversion.DdjZACZMU(val, formatReader.GetPalette().WGWl4wXNl());
 		}
 		protected double T6luatGVD(DateTime val)
 		{
@@ -118,7 +118,7 @@ namespace ValueParsing
 					{
 						Offset++;
 					}
-					km.TextAppender.NP2L2d8Vc(Sb, Data, offset, Offset);
+					FormatPatternText.TextAppender.NP2L2d8Vc(Sb, Data, offset, Offset);
 					return Offset < Count ? Offset + 1 : Offset;
 				}
 				case '[':
@@ -129,11 +129,11 @@ namespace ValueParsing
 					Offset++;
 					if (Offset >= Count)
 						break;
-					km.TextAppender.YLEdeegA4(Sb, Data[Offset]);
+					FormatPatternText.TextAppender.YLEdeegA4(Sb, Data[Offset]);
 					Offset++;
 					break;
 				default:
-					km.TextAppender.YLEdeegA4(Sb, Data[Offset]);
+					FormatPatternText.TextAppender.YLEdeegA4(Sb, Data[Offset]);
 					Offset++;
 					break;
 			}

@@ -127,8 +127,8 @@ namespace VmlPartExport
                 int num = worksheet.NPbGi1pPD.Count;
                 for (int i = 0; i < num; i++)
                 {
-                    dr.MediaReference k =
-                        (dr.MediaReference)worksheet.NPbGi1pPD[i];
+                    MediaReferences.MediaReference k =
+                        (MediaReferences.MediaReference)worksheet.NPbGi1pPD[i];
                     WritePicture(k);
                 }
             }
@@ -1009,7 +1009,7 @@ namespace VmlPartExport
         /// data then gets the Bitmap content; a picture without one gets the alternative element
         /// instead.
         /// </summary>
-        private void WritePicture(dr.MediaReference picture)
+        private void WritePicture(MediaReferences.MediaReference picture)
         {
             Shape shape = picture.O2WNIQFKr;
             XmlElement mainElement = AddElement(document.DocumentElement, "Shape",
@@ -1048,7 +1048,7 @@ namespace VmlPartExport
                 AddAttribute(mainElement, "Color", GetLineColor(shape));
                 if (shape.kdQeZYtbA != null &&
                     shape.kdQeZYtbA.Fields != null &&
-                    shape.kdQeZYtbA.Fields.HasField(hz.FieldFlags.LineWeight))
+                    shape.kdQeZYtbA.Fields.HasField(ShapeFields.FieldFlags.LineWeight))
                     AddAttribute(mainElement, "Weight", shape.LineFormat.Weight + "");
             }
 
@@ -1158,7 +1158,7 @@ namespace VmlPartExport
                 AddAttribute(mainElement, "Color", GetLineColor(shape));
                 if (shape.kdQeZYtbA != null &&
                     shape.kdQeZYtbA.Fields != null &&
-                    shape.kdQeZYtbA.Fields.HasField(hz.FieldFlags.LineWeight))
+                    shape.kdQeZYtbA.Fields.HasField(ShapeFields.FieldFlags.LineWeight))
                     AddAttribute(mainElement, "Weight", shape.LineFormat.Weight + "");
             }
             AddQualifiedAttribute(mainElement, FeatureFlags.IUuZohKNx(436870), FeatureFlags.IUuZohKNx(436876), officeNamespace, FeatureFlags.IUuZohKNx(436898));

@@ -34,7 +34,7 @@ namespace WorkbookData
 
         internal ArrayList Rows;
 
-        internal RfcCnJsPQniABNF8ULB.LayoutInfo Layout;
+        internal WorkbookLayoutInfo.LayoutInfo Layout;
 
         internal string Title;
 
@@ -59,7 +59,7 @@ namespace WorkbookData
             this.Hyperlinks = new Hashtable();
             this.Tables = new Hashtable();
             this.Rows = new ArrayList();
-            this.Layout = new RfcCnJsPQniABNF8ULB.LayoutInfo();
+            this.Layout = new WorkbookLayoutInfo.LayoutInfo();
             this.Cache = new Hashtable();
         }
 

@@ -46,7 +46,7 @@ namespace WorkbookExport
 		internal void Export( Stream streamOut )
 		{
 		    archive = new Packaging.PackageArchive(streamOut);
-		    archive.method_6(rx973iVvcNbXOLolMvL.ArchiveSetting.Deflated);
+		    archive.method_6(ArchiveCompression.ArchiveSetting.Deflated);
 		    archive.method_10(Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9.Best);
 		    // Stored byte blobs from the workbook go into the archive before any generated part.
 		    WriteStoredEntries();
@@ -150,7 +150,7 @@ namespace WorkbookExport
 		    for( int i = 0 ; i < Model.SheetHandlers.Count ; i++ )
 		    {
 				this.sourceWorkbook.oXmQ0gCXV();
-		        S12Uj8Nucu0yI13ZmZp5.SheetWriter sheetWriter = new S12Uj8Nucu0yI13ZmZp5.SheetWriter( (SheetExport.SheetLayoutBuilder)Model.SheetHandlers[i] );
+		        ExportedSheetWriting.SheetWriter sheetWriter = new ExportedSheetWriting.SheetWriter( (SheetExport.SheetLayoutBuilder)Model.SheetHandlers[i] );
 		        sheetWriter.fue( writer );
 		    }
 			// Defined names are written after every sheet, inside the same wrapper element.
@@ -251,7 +251,7 @@ namespace WorkbookExport
 								case (Aspose.Cells.Drawing.MsoDrawingType.OleObject):
 			                        // オブジェクトの場合
 			                        Aspose.Cells.Drawing.OleObject oObj = (Aspose.Cells.Drawing.OleObject)shape;
-			                        string oPath = Resources2.FeatureFlags.IUuZohKNx(185848) + AVKVE8nzOJkxuowZTTx.KeyFormatter.t41Oj7SwQ( oObj.method_97() );
+			                        string oPath = Resources2.FeatureFlags.IUuZohKNx(185848) + StreamKeyFormatting.KeyFormatter.t41Oj7SwQ( oObj.method_97() );
 			                        
 			                        // When the data opens as an OLE storage its streams are
 			                        // written individually; otherwise, or when ObjectData is null,
@@ -289,7 +289,7 @@ namespace WorkbookExport
 			                        Entries.Add( new Pairs.StringPair( Resources2.FeatureFlags.IUuZohKNx(186436), PicturePath ) );
 
 		                             // ファイル生成
-			                        aw.ChartExporter chartExporter = new aw.ChartExporter( archive, (Aspose.Cells.Drawing.ChartShape)shape, tChartName );
+			                        ChartExporting.ChartExporter chartExporter = new ChartExporting.ChartExporter( archive, (Aspose.Cells.Drawing.ChartShape)shape, tChartName );
 			                        chartExporter.RCON39ndS();
 
 		                            break;

@@ -7,7 +7,7 @@ namespace WorkbookGlobalsExport
 	using BiffFontRecords;
 	using BiffRecords;
 	using BiffStreams;
-	using BJ4T7Ef9awB32L9DPD5;
+	using EofRecords;
 	using BofRecords;
 	using Caches;
 	using CellRecordStorage;
@@ -29,7 +29,7 @@ namespace WorkbookGlobalsExport
 	using NameModels;
 	using NameRecords;
 	using np;
-	using nq;
+	using ContinueRecordWriting;
 	using oj;
 	using Palettes;
 	using Pivot.Cache;
@@ -46,7 +46,7 @@ namespace WorkbookGlobalsExport
 	using System.Collections;
 	using System.Collections.Generic;
 	using TKNO1SfNXePaKm9p6OR;
-	using VOfctcpiiB7gRdgmUNl;
+	using ObjectDataRecords;
 	using wqxZ4qpvC1QgdO7Js8N;
 	using Biff.Records.TableStyleElement;
 	using DefinedNameRecords;

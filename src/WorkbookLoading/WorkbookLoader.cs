@@ -15,7 +15,7 @@ namespace WorkbookLoading
         private SheetImportRegistry.WorksheetRegistry registry;
 
         private ez.PackageArchive archive;
-        private GDDrcOsXDsiG5BlrDkh.CellFormatResolver formatResolver;
+        private CellFormatResolution.CellFormatResolver formatResolver;
 
         internal WorkbookLoader(Workbook workbook)
         {
@@ -399,7 +399,7 @@ namespace WorkbookLoading
 
             for (int i = 0; i < pivotTables.Count; i++)
             {
-                G8rT90siKC0tl0A4YDD.SheetLink pti = (G8rT90siKC0tl0A4YDD.SheetLink)pivotTables[i];
+                WorkbookPartLinks.SheetLink pti = (WorkbookPartLinks.SheetLink)pivotTables[i];
                 if (pti.Target.StartsWith("../"))
                     pti.Target = pti.Target.Substring(3);
 
@@ -574,7 +574,7 @@ namespace WorkbookLoading
             string id = "xl/themeCellChar.xml";
             if (this.archive.IndexOf(id, true) != -1)
             {
-                this.formatResolver = new GDDrcOsXDsiG5BlrDkh.CellFormatResolver(this.registry);
+                this.formatResolver = new CellFormatResolution.CellFormatResolver(this.registry);
                 XmlTextReader xr = OpenReader(this.archive, id);
                 this.formatResolver.Read(xr);
                 xr.Close();
@@ -590,7 +590,7 @@ namespace WorkbookLoading
             // Makes sure the worksheets always have a resolver, even when there is no cell format
             // part.
             if (this.formatResolver == null)
-                this.formatResolver = new GDDrcOsXDsiG5BlrDkh.CellFormatResolver(this.registry);
+                this.formatResolver = new CellFormatResolution.CellFormatResolver(this.registry);
 
             Hashtable dictRID = this.registry.GetNameTable();
             IEnumerator iter = this.registry.GetBindings().Values.GetEnumerator();

@@ -450,7 +450,7 @@ namespace WorkbookLoading2
 			// The refresh error is kept as an option only when the attribute is present.
 			if (refreshError != null)
 			{
-				slot.Options.Set(MfRD4wdgxVrNT5Uajwn.ExtensionKey.RefreshError, refreshError);
+				slot.Options.Set(ExtensionDataKeys.ExtensionKey.RefreshError, refreshError);
 			}
 
 			// An empty sheet-data element still creates its slot, so the sheet id is registered

@@ -133,7 +133,7 @@ namespace WorkbookLoading3
                 }
 
                 str = "\x00C5\x0436\x01B8\x0153\x0285\x0133\x00F0\x026C\x020C\x02AA\x0115";
-                (new cp7P1LOzU30xk47Og5x.ColorParser(this)
+                (new PaletteReading.ColorParser(this)
                     ).ReadColors(ReadEntryBytes(package, str));
                 str = "\x00C1\x0436\x01B8\x0153\x0285\x0133\x00F0\x0264\x020C\x02AA\x0115";
                 if (package.IndexOf(str, false) != -1)
@@ -455,15 +455,15 @@ namespace WorkbookLoading3
             string worksheetThreadEntry = sheet.GetThreadedCommentsEntry();
             if (worksheetThreadEntry != null)
             {
-                Yjjo62XLhL4XdM1jf6Z.ThreadedCommentReader
-                    threadReader = new Yjjo62XLhL4XdM1jf6Z.ThreadedCommentReader(this);
+                ThreadedCommentReading.ThreadedCommentReader
+                    threadReader = new ThreadedCommentReading.ThreadedCommentReader(this);
                 threadReader.Read(sheet, ReadEntryBytes(a, worksheetThreadEntry));
             }
 
 
             string worksheetFOKeyName = "\x00C1\x0438\x01B6\x0196\x01CE\x01E3\x00F0\x0210" + worksheetName;
-            IJPXbWXgQqxhZ7xXy6o.WorksheetExtrasReader
-                movedObjectsLoader = new IJPXbWXgQqxhZ7xXy6o.WorksheetExtrasReader(this);
+            WorksheetExtrasReading.WorksheetExtrasReader
+                movedObjectsLoader = new WorksheetExtrasReading.WorksheetExtrasReader(this);
             movedObjectsLoader.Read(sheet, ReadEntryBytes(a, worksheetFOKeyName));
 
 
@@ -528,8 +528,8 @@ namespace WorkbookLoading3
                     Descriptors.ReferenceInfo)sheetControls[i];
                 string u = "\x00C1\x0436\x01B6\x019B\x00F4\x0232\x0209\x02AE\x0110\x00F4\x021B\x01B6\x0198" + System.IO.Path.GetFileName(oEntry.Path);
 
-                mgOCZ05zWLLlLOAYNGP.ControlReader
-                    ctrlLoader = new mgOCZ05zWLLlLOAYNGP.ControlReader(this);
+                SheetControlReading.ControlReader
+                    ctrlLoader = new SheetControlReading.ControlReader(this);
 
                 BinaryStreams.VarIntReader ctrlEntry = ReadEntryBytes(a, u);
 
@@ -619,7 +619,7 @@ namespace WorkbookLoading3
                 uri = App.CellFormatting.EnumConverters.NormalizePartName(uri);
                 System.Xml.XmlTextReader sR = OpenXmlReader(
                     a, uri);
-                fy.PictureSettingsParser oIh = new fy.PictureSettingsParser();
+                PictureSettingsParsing.PictureSettingsParser oIh = new PictureSettingsParsing.PictureSettingsParser();
                 System.Collections.ArrayList vkn1 = oIh.Parse(
                     sR);
                 sR.Close();

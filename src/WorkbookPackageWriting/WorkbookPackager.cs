@@ -13,14 +13,14 @@ namespace WorkbookPackageWriting {
     using Resources2;
     using Threading2;
     using XmlHelpers;
-    using dr;
+    using MediaReferences;
     using gdKGpTXXkcZ24bfYnHv;
     using iUOKeSRXTPUoRrmmZlf;
     using rlrns8fltodstKveeX0;
     using StyleForwarding;
     using StyleSerialization;
     using ez;
-    using XObPKxfnwRXUno0GYFO;
+    using CellStyleIndexing;
     using Tco33Q5TBsridASiChX;
     using BD6Dkq5A5kY1NpHxFDR;
 

@@ -140,7 +140,7 @@ namespace WorkbookParts
 			#region Series
             // Needs at least four nodes. The first four are written in the order 1, 0, 3, 2 and
             // the rest in index order; for example six nodes give 1, 0, 3, 2, 4, 5.
-            uHqP13C2O0eBWfh1BpD.FormatNode[] charts = this.workbook.YQiVKI6EV.car;
+            WorkbookPartChartNodes.FormatNode[] charts = this.workbook.YQiVKI6EV.car;
 
 			
             
@@ -161,7 +161,7 @@ namespace WorkbookParts
 
 		}
 
-		void WriteSeries(XmlElement xml, uHqP13C2O0eBWfh1BpD.FormatNode item)
+		void WriteSeries(XmlElement xml, WorkbookPartChartNodes.FormatNode item)
 		{
             XmlElement seriesElem = this.AppendElement(xml, "c", item.ioFQ1iKkS, namespaceUri);
 
@@ -180,13 +180,13 @@ namespace WorkbookParts
 
             // Formula extension entries become extra attributes on val; an entry whose name is
             // already present adds a second attribute of the same name.
-            object dcs = item.UpLMDRxIX.dnc(MfRD4wdgxVrNT5Uajwn.ExtensionKey.Formula);
+            object dcs = item.UpLMDRxIX.dnc(ExtensionDataKeys.ExtensionKey.Formula);
             if (dcs != null)
             {
                 ArrayList nodes = (ArrayList)dcs;
                 foreach (object node in nodes)
                 {
-                    d0ZgDOdmuB6rGnTdtHF.r3w2YZdbShioFqcJuRs attribute = (d0ZgDOdmuB6rGnTdtHF.r3w2YZdbShioFqcJuRs)node;
+                    WorkbookPartAttributes.r3w2YZdbShioFqcJuRs attribute = (WorkbookPartAttributes.r3w2YZdbShioFqcJuRs)node;
                     this.SetAttribute(numRef, attribute.tIpNrcHcq, attribute.dnb);
                 }
             }

@@ -280,7 +280,7 @@ namespace WorkbookReaders
                 reader.MoveToContent();
                 if (reader.NodeType == XmlNodeType.Element && object.ReferenceEquals(reader.NamespaceURI, workbookNamespace) && reader.LocalName == FeatureFlags.GetString(566896))
                 {
-                    G8rT90siKC0tl0A4YDD.SheetLink link = new G8rT90siKC0tl0A4YDD.SheetLink();
+                    WorkbookPartLinks.SheetLink link = new WorkbookPartLinks.SheetLink();
                     string relationId = reader.GetAttribute(FeatureFlags.GetString(566934), relationshipNamespace);
                     Hashtable table = registry.ReadNameTable();
                     // A relationship id that is absent from the table fails the load with
@@ -659,7 +659,7 @@ namespace WorkbookReaders
                         // without either keep no extras.
                         if (help != null || hint != null)
                         {
-                            definedName.SF9q1prHW = new G726B6s3KINbZZlaBy8.NameExtras();
+                            definedName.SF9q1prHW = new DefinedNameExtras.NameExtras();
                             definedName.SF9q1prHW.Hint = hint;
                             definedName.SF9q1prHW.Help = help;
                         }

@@ -10,7 +10,7 @@ using Resources2;
 using Runtime3;
 using SheetImportRegistry;
 using XmlHelpers;
-using MfRD4wdgxVrNT5Uajwn;
+using ExtensionDataKeys;
 using O8ckMcKXa8sRVaDJCME;
 
 namespace WorkbookXmlImport

@@ -4,7 +4,7 @@ using Aspose.Cells.Drawing;
 using lfaixCdvClBR5df8E10;
 using App.CellFormatting;
 using bh;
-using cNbCGCs7x5RFPytYxcO;
+using TrackedRanges;
 using Descriptors;
 using ShapeCellLinks;
 

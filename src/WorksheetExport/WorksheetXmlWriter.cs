@@ -13,7 +13,7 @@ namespace WorksheetExport
     using System.Collections;
     using StylesPartExport;
     using uahfRvn25aZJ3OLHCRH;
-    using XObPKxfnwRXUno0GYFO;
+    using CellStyleIndexing;
     using Worksheet2 = TpYcYGfvjvRZEyurMVU.Worksheet2;
 
     internal class WorksheetXmlWriter

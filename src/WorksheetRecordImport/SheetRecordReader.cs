@@ -3,7 +3,7 @@ namespace WorksheetRecordImport {
     using Biff.SelectionLists;
     using App.Styling;
     using BinaryStreams;
-    using cp7P1LOzU30xk47Og5x;
+    using PaletteReading;
     using Fqmw8a5l2GcDkN5QdcT;
     using UmCipL9NiXICDjpC1tn;
     using SheetImportRegistry;

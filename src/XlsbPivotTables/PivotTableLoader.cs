@@ -7,7 +7,7 @@ using Aspose.Cells.Pivot;
 using gp;
 
 using AVZTB55ExSpFa9JBJLb;
-using YPY40EDHT7tr3HCU0Vj;
+using DataFieldLinks;
 using WorkbookLoading3;
 using SheetImportRegistry;
 using BinaryStreams;

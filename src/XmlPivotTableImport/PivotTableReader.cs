@@ -10,11 +10,11 @@ using Resources2;
 using SheetImportRegistry;
 using UmCipL9NiXICDjpC1tn;
 using gp;
-using YPY40EDHT7tr3HCU0Vj;
+using DataFieldLinks;
 using pFg6X65cMbvWRqqddJ7;
 using VC475P5WsJFyvL9lgLK;
 using yv4cgrDdebltxaYrWLf;
-using Nh7wQpj2vB7HWixQAcV;
+using PivotXmlEnums;
 using SheetXmlImport;
 
 

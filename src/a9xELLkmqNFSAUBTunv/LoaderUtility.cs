@@ -8,7 +8,7 @@ using System.Reflection;
 using Aspose.Cells;
 using Aspose.Cells.Properties;
 using DocumentPropertyGuards;
-using oZVXVTN9NVa07wb3k7ls;
+using PropertyContainers;
 
 namespace a9xELLkmqNFSAUBTunv
 {

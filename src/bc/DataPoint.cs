@@ -3,7 +3,7 @@ using System.Drawing;
 using DataPointFormatting;
 using DH3u51mvNO4S3eGYqJK;
 using HZJSnQboMpL81rGt5gq;
-using J27eo3mEBcXHjQCbdpP;
+using DataPointMarkers;
 using SElAWSmHMIH2hm4BCbi;
 using v9nHdikWTV42FAhiJbO;
 

@@ -288,7 +288,7 @@ namespace ez
 		/// <summary>
 		/// Adds an entry of that name whose data the action takes from another archive.
 		/// </summary>
-		internal void Add(Oak8ApoP3MPCjJbqPOZ.ZipEntryAction action, string name)
+		internal void Add(ArchiveEntryCopying.ZipEntryAction action, string name)
 		{
 			this.pendingAdditions.Add(new object[] { action, name });
 		}
@@ -309,7 +309,7 @@ namespace ez
 			}
 			foreach (object[] addition in this.pendingAdditions)
 			{
-				Oak8ApoP3MPCjJbqPOZ.ZipEntryAction action = (Oak8ApoP3MPCjJbqPOZ.ZipEntryAction)addition[0];
+				ArchiveEntryCopying.ZipEntryAction action = (ArchiveEntryCopying.ZipEntryAction)addition[0];
 				ArchiveEntry entry = new ArchiveEntry((string)addition[1]);
 				MemoryStream data = new MemoryStream();
 				using (Stream source = action.OpenData())

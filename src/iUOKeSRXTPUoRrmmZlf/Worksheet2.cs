@@ -131,7 +131,7 @@ namespace iUOKeSRXTPUoRrmmZlf
                         case MsoDrawingType.OleObject:
                         {
                             objectNumber++;
-                            dr.MediaReference media = new dr.MediaReference((OleObject)shape);
+                            MediaReferences.MediaReference media = new MediaReferences.MediaReference((OleObject)shape);
                             media.BnoZQKGn4 = objectNumber.ToString(System.Globalization.CultureInfo.InvariantCulture);
                             NPbGi1pPD.Add(media);
                             Media.Add(media);

@@ -1,5 +1,5 @@
 using System.Collections;
-using MfRD4wdgxVrNT5Uajwn;
+using ExtensionDataKeys;
 
 namespace lfaixCdvClBR5df8E10
 {

@@ -1,5 +1,5 @@
 using Aspose.Cells;
-using Kyot9HNun7IR4XZf8uBj;
+using ColumnWidthUnits;
 
 namespace npke3tNumWfGyV9hb6Xr
 {

@@ -153,7 +153,7 @@ namespace nt
 		private ConditionalFormatting.ConditionalSection ChooseSection(string format, string[] sections)
 		{
 			int count = Math.Min(sections.Length, 3);
-			ybROogKkEDpp4oiJUQ3.AffixFormatter[] formatters = new ybROogKkEDpp4oiJUQ3.AffixFormatter[count];
+			NumberFormatSections.AffixFormatter[] formatters = new NumberFormatSections.AffixFormatter[count];
 			for (int i = 0; i < count; i++)
 			{
 				formatters[i] = CreateSection(sections[i]);
@@ -229,7 +229,7 @@ namespace nt
 						date = true;
 						break;
 					case 'a':
-						date |= km.TextAppender.NHyZhewxM(chars, index, chars.Length) > index;
+						date |= FormatPatternText.TextAppender.NHyZhewxM(chars, index, chars.Length) > index;
 						break;
 					case 'g':
 						if (string.Compare(section, index, "General", 0, 7, StringComparison.OrdinalIgnoreCase) == 0)

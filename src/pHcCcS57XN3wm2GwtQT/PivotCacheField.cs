@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using Aspose.Cells.Pivot;
-using Fe4MLb53PAH05bkCpOD;
+using PivotCacheItems;
 using Pivot.Cache;
 
 namespace pHcCcS57XN3wm2GwtQT

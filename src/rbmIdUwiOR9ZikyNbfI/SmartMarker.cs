@@ -23,7 +23,7 @@ namespace rbmIdUwiOR9ZikyNbfI
 			this.SortPriority = -1;
 			this.StyleIndex = -1;
 			this.SubtotalStyleIndex = -1;
-			this.GroupMergeMode = Zb6qCVwWWJHr5k8wUFI.MergeMode.Normal;
+			this.GroupMergeMode = SmartMarkerMergeModes.MergeMode.Normal;
 		}
 
 		// ----- where it stands and what it names -----
@@ -129,7 +129,7 @@ namespace rbmIdUwiOR9ZikyNbfI
 
 		internal bool IsGroup { get; set; }
 
-		internal Zb6qCVwWWJHr5k8wUFI.MergeMode GroupMergeMode { get; set; }
+		internal SmartMarkerMergeModes.MergeMode GroupMergeMode { get; set; }
 
 		/// <summary>
 		/// The level of the group among the group markers of its source; -1 until given.

@@ -8,9 +8,9 @@ namespace sBQricjzCMVK4lZkvoc
 	/// </summary>
 	internal class BtfsHpjsnv0EejxmkCY
 	{
-		private ALs6oFj01hXg1hHQm00.GroupMember member;
+		private CalculatedItemMembers.GroupMember member;
 
-		internal BtfsHpjsnv0EejxmkCY(ALs6oFj01hXg1hHQm00.GroupMember member)
+		internal BtfsHpjsnv0EejxmkCY(CalculatedItemMembers.GroupMember member)
 		{
 			this.member = member;
 		}

@@ -29,7 +29,7 @@ namespace v9nHdikWTV42FAhiJbO
         internal BarFill chartAreaFrame, plotAreaFrame, backWall, sideWall, floor;
         internal AxisItemsHost legend;
         internal Charting.DataTables.ChartDataTableHost dataTable;
-        internal kfIybfk0D9PBCc5nfLa.ChartLabel title;
+        internal ChartTextLabels.ChartLabel title;
         internal PieChartLabeling.PieLayoutEngine pieLayout;
         internal Defaults.ColorPalette defaultPalette;
         internal ArrayList palettes = new ArrayList();
@@ -218,8 +218,8 @@ namespace v9nHdikWTV42FAhiJbO
         internal Charting.DataTables.ChartDataTableHost method_4() { return dataTable; }
         internal Charting.DataTables.ChartDataTableHost GetDataTableElement() { return dataTable; }
         internal Charting.DataTables.ChartDataTableHost ChartDataTable { get { return dataTable; } }
-        internal kfIybfk0D9PBCc5nfLa.ChartLabel GetTitle() { return title; }
-        internal kfIybfk0D9PBCc5nfLa.ChartLabel method_12() { return title; }
+        internal ChartTextLabels.ChartLabel GetTitle() { return title; }
+        internal ChartTextLabels.ChartLabel method_12() { return title; }
 
         /// <summary>
         /// The layout of the labels of a pie chart.

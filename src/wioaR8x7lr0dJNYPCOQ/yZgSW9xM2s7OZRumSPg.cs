@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using MHepsa2NjXFaJkhZiAT;
-using MJi2VIxvSLbJQR9u7Qw;
+using FontFileWriting;
 
 namespace wioaR8x7lr0dJNYPCOQ
 {
@@ -72,7 +72,7 @@ namespace wioaR8x7lr0dJNYPCOQ
 		/// Renumbers the glyphs by the map of old to new glyph indexes; glyphs that the map leaves
 		/// out are dropped.
 		/// </summary>
-		internal void tYVNibJ6V(Collections3.ImageList2 toGid)
+		internal void tYVNibJ6V(GlyphIndexLists.ImageList2 toGid)
 		{
 			for (int i = 0; i < classDefinitions.Count; i++)
 			{

@@ -8,7 +8,7 @@ namespace yv4cgrDdebltxaYrWLf
 	/// </summary>
 	internal class PivotFormatRule
 	{
-		private AQ8u4hDwQRLhDeVHxA4.PivotFormatRuleCollection rules;
+		private PivotFormatRules.PivotFormatRuleCollection rules;
 		private Style style;
 
 		/// <summary>
@@ -26,7 +26,7 @@ namespace yv4cgrDdebltxaYrWLf
 		/// </summary>
 		internal int bku95D15i = -1;
 
-		internal PivotFormatRule(AQ8u4hDwQRLhDeVHxA4.PivotFormatRuleCollection rules)
+		internal PivotFormatRule(PivotFormatRules.PivotFormatRuleCollection rules)
 		{
 			this.rules = rules;
 		}

@@ -42,33 +42,33 @@ namespace Annotations.Rendering
 				pen = new System.Drawing.Pen(style.ForeColor, style.Spacing);
 				switch (style.Alignment)
 				{
-				case QAWsk5YLvXmCPIrqLEi.AlignmentMode.Dash:
+				case PanelAlignmentModes.AlignmentMode.Dash:
 					pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Custom;
 					// A custom dash pattern is measured in multiples of pen width. 4,4 means four
 					// widths on and four off.
 					pen.DashPattern = new float[2] { 4f, 4f };
 					break;
-				case QAWsk5YLvXmCPIrqLEi.AlignmentMode.DashDot:
+				case PanelAlignmentModes.AlignmentMode.DashDot:
 					pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Custom;
 					pen.DashPattern = new float[4] { 4f, 3f, 1f, 3f };
 					break;
-				case QAWsk5YLvXmCPIrqLEi.AlignmentMode.Dot:
+				case PanelAlignmentModes.AlignmentMode.Dot:
 					pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 					break;
-				case QAWsk5YLvXmCPIrqLEi.AlignmentMode.SquareDot:
+				case PanelAlignmentModes.AlignmentMode.SquareDot:
 					pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 					break;
-				case QAWsk5YLvXmCPIrqLEi.AlignmentMode.SystemDot:
+				case PanelAlignmentModes.AlignmentMode.SystemDot:
 					pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 					break;
-				case QAWsk5YLvXmCPIrqLEi.AlignmentMode.RoundDot:
+				case PanelAlignmentModes.AlignmentMode.RoundDot:
 					pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 					pen.DashCap = System.Drawing.Drawing2D.DashCap.Round;
 					break;
-				case QAWsk5YLvXmCPIrqLEi.AlignmentMode.Solid:
+				case PanelAlignmentModes.AlignmentMode.Solid:
 					pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 					break;
-				case QAWsk5YLvXmCPIrqLEi.AlignmentMode.LongDot:
+				case PanelAlignmentModes.AlignmentMode.LongDot:
 					pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 					break;
 				}
@@ -78,16 +78,16 @@ namespace Annotations.Rendering
 			// ThickThin draws bands 0–0.2 and 0.4–1.
 			switch (style.Padding)
 			{
-			case UAgufUYpAjwZvpNZ4G0.CompoundType.SingleLine:
+			case LineCompoundTypes.CompoundType.SingleLine:
 				pen.CompoundArray = new float[2] { 0f, 1f };
 				break;
-			case UAgufUYpAjwZvpNZ4G0.CompoundType.ThickThin:
+			case LineCompoundTypes.CompoundType.ThickThin:
 				pen.CompoundArray = new float[4] { 0f, 0.2f, 0.4f, 1f };
 				break;
-			case UAgufUYpAjwZvpNZ4G0.CompoundType.ThinThick:
+			case LineCompoundTypes.CompoundType.ThinThick:
 				pen.CompoundArray = new float[4] { 0f, 0.6f, 0.8f, 1f };
 				break;
-			case UAgufUYpAjwZvpNZ4G0.CompoundType.Triple:
+			case LineCompoundTypes.CompoundType.Triple:
 				pen.CompoundArray = new float[6] { 0f, 1f / 6f, 1f / 3f, 2f / 3f, 5f / 6f, 1f };
 				break;
 			}

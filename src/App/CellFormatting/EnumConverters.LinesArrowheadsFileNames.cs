@@ -1,4 +1,4 @@
-using Models2;
+using PartCompression;
 using System.Collections.Generic;
 namespace App.CellFormatting
 {

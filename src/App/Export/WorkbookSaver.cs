@@ -564,7 +564,7 @@ namespace App.Export
 						object obj = wsInfo.B4rsHC2m0.Zc4633BiD.YkqnpOSKB[rels.Path];
 						if(obj != null)
 						{
-							cNbCGCs7x5RFPytYxcO.RangeEntry webAxis = (cNbCGCs7x5RFPytYxcO.RangeEntry)obj;
+							TrackedRanges.RangeEntry webAxis = (TrackedRanges.RangeEntry)obj;
 							PackagePatch.XmlPartUpdater wa = new PackagePatch.XmlPartUpdater(wsInfo , webAxis.fdu);
 							string constB = FeatureFlags.IUuZohKNx(679490) + System.IO.Path.GetFileName(rels.Path) ;
 
@@ -587,7 +587,7 @@ namespace App.Export
 
 				for(int j=0;j<comboCtrlParts;j++)
 				{
-					dr.MediaReference comboCtrl = (dr.MediaReference)wsInfo.NPbGi1pPD[j];
+					MediaReferences.MediaReference comboCtrl = (MediaReferences.MediaReference)wsInfo.NPbGi1pPD[j];
 					// Linked objects have no embedded bytes, so only embedded objects are written.
 					if(!comboCtrl.O2WNIQFKr.IsLink)
 					{
@@ -631,7 +631,7 @@ namespace App.Export
 				
 				System.Xml.XmlTextWriter w1;
 				if(!packager.UsesNewFormat)
-					new trkZq7X7lO8XAbcC2ei.TableWriter(serializer, lstObj).Save(partName, archive);
+					new TableRecordWriting.TableWriter(serializer, lstObj).Save(partName, archive);
 				else
 				{
 					w1 = XmlReaderFactory.C5Os8pMZf(partName,archive);
@@ -689,7 +689,7 @@ namespace App.Export
 					BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry cacheEntry = (BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry)packager.ExternalLinkMap[pivotTable.CacheData];
 
 					System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
-					my.PivotTableWriter auxtable = new my.PivotTableWriter(pivotTable , cacheEntry.aENNXZB04);
+					PivotTablePartWriting.PivotTableWriter auxtable = new PivotTablePartWriting.PivotTableWriter(pivotTable , cacheEntry.aENNXZB04);
 					auxtable.WriteXml(w1);
 					w1.Flush();
 
@@ -910,7 +910,7 @@ namespace App.Export
 				return;
 			}
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA + FeatureFlags.IUuZohKNx(681042),archive);
-			A4YcE9ezSgKS4iqKGy9.ConditionWriter cpStWrapper = new A4YcE9ezSgKS4iqKGy9.ConditionWriter(wsInfo , packager.PartWriter , saveOptions);
+			AutoFilterConditionWriting.ConditionWriter cpStWrapper = new AutoFilterConditionWriting.ConditionWriter(wsInfo , packager.PartWriter , saveOptions);
 			cpStWrapper.iL8NuH3pfn=workbookWriter;
 			cpStWrapper.est(w1);
 			w1.Flush();
@@ -959,7 +959,7 @@ namespace App.Export
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681304);
 			if(!packager.UsesNewFormat)
 			{
-				new cEMa7vXwCXEqGMYYxOv.WorkbookWriter(serializer, workbook).Save(System.IO.Path.ChangeExtension(constSrcPartsA, packager.FileSuffix), archive);
+				new WorkbookPartWriting.WorkbookWriter(serializer, workbook).Save(System.IO.Path.ChangeExtension(constSrcPartsA, packager.FileSuffix), archive);
 				return;
 			}
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
@@ -973,7 +973,7 @@ namespace App.Export
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681348);
 			if(!packager.UsesNewFormat)
 			{
-				new NMerewXx7t0YZhGrdXO.StylesWriter(serializer, packager).Save(System.IO.Path.ChangeExtension(constSrcPartsA, packager.FileSuffix), archive);
+				new StylesPartWriting.StylesWriter(serializer, packager).Save(System.IO.Path.ChangeExtension(constSrcPartsA, packager.FileSuffix), archive);
 				return;
 			}
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
@@ -1302,7 +1302,7 @@ namespace App.Export
 			{
 				string constSrcPartsA = FeatureFlags.IUuZohKNx(687270);
 				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
-				aTk2CXDcpCFhABhq9yt.d6W4kwDR4sWufPV7lCk cpStWrapper = new aTk2CXDcpCFhABhq9yt.d6W4kwDR4sWufPV7lCk(packager);
+				XmlMapPartWriting.d6W4kwDR4sWufPV7lCk cpStWrapper = new XmlMapPartWriting.d6W4kwDR4sWufPV7lCk(packager);
 				cpStWrapper.SNpN66QNT(w1);
 				w1.Flush();
 			}
@@ -1491,7 +1491,7 @@ namespace App.Export
 			if(packager.SheetParts.Count == 0)
 				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.InvalidData, FeatureFlags.IUuZohKNx(687966));
 			archive = new Packaging.PackageArchive(outputStream);
-			archive.method_6(rx973iVvcNbXOLolMvL.ArchiveSetting.Always);
+			archive.method_6(ArchiveCompression.ArchiveSetting.Always);
 			archive.method_10(Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9.None);
 		}
 

@@ -20,7 +20,7 @@ namespace App.Geometry
 
 		public global::System.Drawing.Point[] Anchors;
 
-		public global::thT2x8N9h2ROeUM2okR.Annotation[] Annotations;
+		public global::ConnectionSiteDirections.Annotation[] Annotations;
 
 		private static readonly int[] Constant0;
 
@@ -78,7 +78,7 @@ namespace App.Geometry
 		{
 		}
 
-		internal ShapeProgram(global::System.Drawing.Point[] points, ushort[] indices, global::App.Geometry.Guides.GeometryGuide[] elements, int[] flags, global::App.Geometry.Points.PointPair[] bounds, int width, int height, int reserved1, int reserved2, global::System.Drawing.Point[] anchors, global::thT2x8N9h2ROeUM2okR.Annotation[] annotations)
+		internal ShapeProgram(global::System.Drawing.Point[] points, ushort[] indices, global::App.Geometry.Guides.GeometryGuide[] elements, int[] flags, global::App.Geometry.Points.PointPair[] bounds, int width, int height, int reserved1, int reserved2, global::System.Drawing.Point[] anchors, global::ConnectionSiteDirections.Annotation[] annotations)
 		{
 			this.Points = points;
 			this.Indices = indices;

@@ -17,7 +17,7 @@ namespace App.LinkCleanup
 		{
 			#region Instance Fields
 			internal Workbook Workbook;
-			internal wnatcfj7U4bsiH1JAfl.WorkbookPackage Package;
+			internal LinkCleanupPackages.WorkbookPackage Package;
 			internal ArrayList DefinedNames;
 			internal bool IsEnabled;
 			internal string SourcePath;
@@ -75,7 +75,7 @@ namespace App.LinkCleanup
 			/// <summary>
 			/// The package of the source.
 			/// </summary>
-			internal wnatcfj7U4bsiH1JAfl.WorkbookPackage f60nenXeL
+			internal LinkCleanupPackages.WorkbookPackage f60nenXeL
 			{
 				get { return Package; }
 			}

@@ -11,7 +11,7 @@ using LinkModel;
 using PathModels;
 using Encoding2;
 using TextCodec;
-using Nh7wQpj2vB7HWixQAcV;
+using PivotXmlEnums;
 
 
 		/// <summary>

@@ -4,9 +4,9 @@ using Aspose.Cells.Charts;
 using System.Xml;
 using Aspose.Cells.Pivot;
 using Aspose.Cells;
-using A4YcE9ezSgKS4iqKGy9;
+using AutoFilterConditionWriting;
 using lfaixCdvClBR5df8E10;
-using MfRD4wdgxVrNT5Uajwn;
+using ExtensionDataKeys;
 
 namespace App.SheetExport
 {

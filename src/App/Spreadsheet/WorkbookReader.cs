@@ -8,7 +8,7 @@ namespace App.Spreadsheet {
         private WorkbookData.WorkbookStore renderer;
         private XmlTextReader reader;
 		private bool asPicturePlaceholders;
-        private TBZ2qMNuxves1kQQTVvq.CellReader activeXHtmlCreator;
+        private SheetPartCellReading.CellReader activeXHtmlCreator;
         private SheetXml.SheetXmlReader mathHtmlCreator;
 
         internal WorkbookReader(Aspose.Cells.Workbook workbook, WorkbookData.WorkbookStore renderer, bool asPlaceholders)
@@ -244,12 +244,12 @@ namespace App.Spreadsheet {
                             // Each item in placeholder mode takes the next entry of renderer.Rows
                             // in document order, so the part must not hold more items than Rows
                             // has entries.
-                            mathHtmlCreator.LoadSheet(reader, (NPpo36NZX5PbNx8uQWib.CellFormat)renderer.Rows[index++]);
+                            mathHtmlCreator.LoadSheet(reader, (SheetPartFormats.CellFormat)renderer.Rows[index++]);
 						}
 						else
 						{
                             if (activeXHtmlCreator == null)
-                                activeXHtmlCreator = new TBZ2qMNuxves1kQQTVvq.CellReader(renderer);
+                                activeXHtmlCreator = new SheetPartCellReading.CellReader(renderer);
                             activeXHtmlCreator.K5S1S1ghD(reader);
 						}
 					}

@@ -305,7 +305,7 @@ namespace Aspose.Cells
         // 摘要:
         //     Processes the markers of one sheet: horizontal markers first, then the vertical
         //     markers row by row.
-        private void ProcessTemplate(ic.SheetMarkers markers)
+        private void ProcessTemplate(SheetSmartMarkers.SheetMarkers markers)
         {
             if (Resources2.FeatureFlags.IsEnabled(8168))
             {
@@ -673,7 +673,7 @@ namespace Aspose.Cells
                     // repeats the value on every row.
                     if (marker.IsGroup && marker.GroupStartRow != rowIndex)
                     {
-                        if (marker.GroupMergeMode == Zb6qCVwWWJHr5k8wUFI.MergeMode.Repeat)
+                        if (marker.GroupMergeMode == SmartMarkerMergeModes.MergeMode.Repeat)
                         {
                             if (value != null && Type.GetTypeCode(value.GetType()) == TypeCode.String)
                             {
@@ -803,7 +803,7 @@ namespace Aspose.Cells
                             }
                             if (subtotal.SubtotalLabels != null && subtotal.SubtotalLabels[marker.FieldName] != null)
                             {
-                                xjs9A6UugM6G0HvF536.FormatSpec spec = (xjs9A6UugM6G0HvF536.FormatSpec)subtotal.SubtotalLabels[marker.FieldName];
+                                SubtotalLabelFormats.FormatSpec spec = (SubtotalLabelFormats.FormatSpec)subtotal.SubtotalLabels[marker.FieldName];
                                 cell = cells.GetOrCreateCell(rowIndex, subtotal.Cell.Column + spec.ColumnOffset, false);
                                 // The label is the group value formatted with the marker's format
                                 // string and written ColumnOffset columns from the subtotal cell.
@@ -837,15 +837,15 @@ namespace Aspose.Cells
                 }
                 switch (marker.GroupMergeMode)
                 {
-                    case Zb6qCVwWWJHr5k8wUFI.MergeMode.Merge:
+                    case SmartMarkerMergeModes.MergeMode.Merge:
                         // The merge spans the group's data rows plus its subtotal row. A group
                         // started at row 10 and ended with rowIndex 14 and one subtotal row merges
                         // rows 10 to 14.
                         cells.Merge(startRow, marker.Cell.Column, rowIndex - startRow + addedRows, 1);
                         break;
-                    case Zb6qCVwWWJHr5k8wUFI.MergeMode.Normal:
+                    case SmartMarkerMergeModes.MergeMode.Normal:
                         break;
-                    case Zb6qCVwWWJHr5k8wUFI.MergeMode.Repeat:
+                    case SmartMarkerMergeModes.MergeMode.Repeat:
                         break;
                 }
                 if (addedRows != 0 && marker.SkipCount > 0)
@@ -984,7 +984,7 @@ namespace Aspose.Cells
                                 {
                                     marker.SubtotalLabels = new Hashtable();
                                 }
-                                xjs9A6UugM6G0HvF536.FormatSpec spec = new xjs9A6UugM6G0HvF536.FormatSpec();
+                                SubtotalLabelFormats.FormatSpec spec = new SubtotalLabelFormats.FormatSpec();
                                 marker.SubtotalLabels.Add(marker.SubtotalGroupFields[j], spec);
                                 for (int k = 1; k < parts.Length; k++)
                                 {
@@ -1197,15 +1197,15 @@ namespace Aspose.Cells
                                 option = option.Substring(Resources2.FeatureFlags.GetString(247942).Length);
                                 if (option == Resources2.FeatureFlags.GetString(247958))
                                 {
-                                    marker.GroupMergeMode = Zb6qCVwWWJHr5k8wUFI.MergeMode.Normal;
+                                    marker.GroupMergeMode = SmartMarkerMergeModes.MergeMode.Normal;
                                 }
                                 else if (option == Resources2.FeatureFlags.GetString(247974))
                                 {
-                                    marker.GroupMergeMode = Zb6qCVwWWJHr5k8wUFI.MergeMode.Repeat;
+                                    marker.GroupMergeMode = SmartMarkerMergeModes.MergeMode.Repeat;
                                 }
                                 else if (option == Resources2.FeatureFlags.GetString(247990))
                                 {
-                                    marker.GroupMergeMode = Zb6qCVwWWJHr5k8wUFI.MergeMode.Merge;
+                                    marker.GroupMergeMode = SmartMarkerMergeModes.MergeMode.Merge;
                                 }
                                 continue;
                             }
@@ -1848,7 +1848,7 @@ namespace Aspose.Cells
                 System.Collections.ArrayList sheetMarkers = new System.Collections.ArrayList();
                 for (int i = 0; i < workbook.Worksheets.Count; i++)
                 {
-                    ic.SheetMarkers markers = CollectMarkers(i, isPreserved);
+                    SheetSmartMarkers.SheetMarkers markers = CollectMarkers(i, isPreserved);
                     if (markers != null && markers.Count > 0)
                     {
                         sheetMarkers.Add(markers);
@@ -1856,7 +1856,7 @@ namespace Aspose.Cells
                 }
                 for (int j = 0; j < sheetMarkers.Count; j++)
                 {
-                    ic.SheetMarkers markers = (ic.SheetMarkers)sheetMarkers[j];
+                    SheetSmartMarkers.SheetMarkers markers = (SheetSmartMarkers.SheetMarkers)sheetMarkers[j];
                     if (markers != null && markers.Count != 0)
                     {
                         ProcessTemplate(markers);
@@ -1911,7 +1911,7 @@ namespace Aspose.Cells
         //     Processes the smart markers of one sheet.
         public void Process(int sheetIndex, bool isPreserved)
         {
-            ic.SheetMarkers markers = CollectMarkers(sheetIndex, isPreserved);
+            SheetSmartMarkers.SheetMarkers markers = CollectMarkers(sheetIndex, isPreserved);
             if (markers != null)
             {
                 ProcessTemplate(markers);
@@ -1940,10 +1940,10 @@ namespace Aspose.Cells
         // 参数:
         //   sheetIndex:
         //     The worksheet index, 0 based.
-        private ic.SheetMarkers CollectMarkers(int sheetIndex, bool isPreserved)
+        private SheetSmartMarkers.SheetMarkers CollectMarkers(int sheetIndex, bool isPreserved)
         {
             Worksheet worksheet = workbook.Worksheets[sheetIndex];
-            ic.SheetMarkers markers = new ic.SheetMarkers(worksheet);
+            SheetSmartMarkers.SheetMarkers markers = new SheetSmartMarkers.SheetMarkers(worksheet);
             rbmIdUwiOR9ZikyNbfI.SmartMarker marker = null;
             System.Collections.ArrayList rowMarkers = new System.Collections.ArrayList();
             Cells cells = worksheet.Cells;
@@ -2020,7 +2020,7 @@ namespace Aspose.Cells
                 }
                 for (int l = 0; l < pendingMerges.Count; l++)
                 {
-                    tFCVF7wXPic1V4jq4Fx.MergeRegion region = (tFCVF7wXPic1V4jq4Fx.MergeRegion)pendingMerges[l];
+                    SmartMarkerMergeRegions.MergeRegion region = (SmartMarkerMergeRegions.MergeRegion)pendingMerges[l];
                     for (int m = 0; m < mergedAreas.Count; m++)
                     {
                         CellArea cellArea = (CellArea)mergedAreas[m];
@@ -2060,7 +2060,7 @@ namespace Aspose.Cells
         //
         // 返回结果:
         //     The markers of the column.
-        private System.Collections.ArrayList GetColumnMarkers(ic.SheetMarkers markers, int column, bool remove)
+        private System.Collections.ArrayList GetColumnMarkers(SheetSmartMarkers.SheetMarkers markers, int column, bool remove)
         {
             System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
             for (int i = 0; i < markers.Count; i++)
@@ -2079,7 +2079,7 @@ namespace Aspose.Cells
         //
         // 摘要:
         //     Inserts the columns and shifts the cells the horizontal markers need.
-        private void PrepareColumns(Cells cells, ic.SheetMarkers markers)
+        private void PrepareColumns(Cells cells, SheetSmartMarkers.SheetMarkers markers)
         {
             if (Resources2.FeatureFlags.IsEnabled(8216))
             {
@@ -2241,7 +2241,7 @@ namespace Aspose.Cells
         //
         // 摘要:
         //     Process the horizontal markers.
-        private void ProcessHorizontal(Cells cells, ic.SheetMarkers markers)
+        private void ProcessHorizontal(Cells cells, SheetSmartMarkers.SheetMarkers markers)
         {
             if (Resources2.FeatureFlags.IsEnabled(8224))
             {
@@ -2461,7 +2461,7 @@ namespace Aspose.Cells
                     {
                         for (int i = 0; i < pendingMerges.Count; i++)
                         {
-                            tFCVF7wXPic1V4jq4Fx.MergeRegion region = (tFCVF7wXPic1V4jq4Fx.MergeRegion)pendingMerges[i];
+                            SmartMarkerMergeRegions.MergeRegion region = (SmartMarkerMergeRegions.MergeRegion)pendingMerges[i];
                             // Regions recorded for rows below the insertion point move down with
                             // the inserted rows. The scan runs bottom up, so each new region sits
                             // above the earlier ones.
@@ -2473,7 +2473,7 @@ namespace Aspose.Cells
                     }
                     // Only the template row and the count are recorded here; CollectMarkers
                     // applies the merges after the whole sheet has been scanned.
-                    pendingMerges.Add(new tFCVF7wXPic1V4jq4Fx.MergeRegion(count, rowIndex));
+                    pendingMerges.Add(new SmartMarkerMergeRegions.MergeRegion(count, rowIndex));
                 }
                 if (cells.GetWorksheet().ListObjects.Count != 0)
                 {

@@ -451,7 +451,7 @@ namespace Aspose.Cells
         public void InsertRows(int rowIndex, int totalRows, bool updateReference)
         {
             // Rows move behind hidden flag 936; no insert moves other sheets' references for updateReference to steer.
-            this.rows.InsertRows(rowIndex, totalRows, new b7lE2KlcwvrcFQs8Xxu.InsertOptions());
+            this.rows.InsertRows(rowIndex, totalRows, new RowInsertOptions.InsertOptions());
             CellArea range = default(CellArea);
             range.StartRow = rowIndex;
             range.EndRow = rowIndex;

@@ -1,6 +1,6 @@
 using System.Collections;
 using Spreadsheet.Import;
-using o9MpW6N9zGVbBYR49CkZ;
+using DrawingClusterLinks;
 
 namespace Aspose.Cells
 {

@@ -49,7 +49,7 @@ namespace Aspose.Cells
 
 		private NameVisibility.ReferenceMode referenceMode;
 
-		private G726B6s3KINbZZlaBy8.NameExtras extras;
+		private DefinedNameExtras.NameExtras extras;
 
 		internal Name(WorksheetCollection worksheets)
 		{
@@ -311,7 +311,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The hint and help texts of the workbook part's defined name; null when it had none.
 		/// </summary>
-		internal G726B6s3KINbZZlaBy8.NameExtras SF9q1prHW
+		internal DefinedNameExtras.NameExtras SF9q1prHW
 		{
 			get { return this.extras; }
 			set { this.extras = value; }

@@ -903,7 +903,7 @@ namespace Aspose.Cells
 		/// The first pass checks every cell before anything moves, so a failure throws with the
 		/// sheet unchanged, except for rows already dropped past the limit.
 		/// </summary>
-		internal void InsertRows(int rowIndex, int count, b7lE2KlcwvrcFQs8Xxu.InsertOptions options)
+		internal void InsertRows(int rowIndex, int count, RowInsertOptions.InsertOptions options)
 		{
 			if (Resources2.FeatureFlags.iew(936))
 			{

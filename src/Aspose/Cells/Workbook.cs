@@ -188,7 +188,7 @@ namespace Aspose.Cells
             WorkbookLoadSource source = new WorkbookLoadSource(file, stream);
             ez.PackageArchive archive = source.Archive;
             this.linkCleaner = new App.LinkCleanup.LinkCleaner(this);
-            this.linkCleaner.Package = new wnatcfj7U4bsiH1JAfl.WorkbookPackage();
+            this.linkCleaner.Package = new LinkCleanupPackages.WorkbookPackage();
             this.linkCleaner.Package.eep = source;
             this.linkCleaner.Package.Obo86LMKT = archive;
             if (archive.IndexOf("xl/workbook.bin", true) != -1)
@@ -763,7 +763,7 @@ namespace Aspose.Cells
         /// </summary>
         internal bool UsesNewEngine()
         {
-            return this.settings.FormulaVersion == oo.FormulaVersion.Extended;
+            return this.settings.FormulaVersion == FormulaVersions.FormulaVersion.Extended;
         }
 
         internal bool method_24()

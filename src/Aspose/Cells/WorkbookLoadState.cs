@@ -31,7 +31,7 @@ namespace Aspose.Cells
         /// </summary>
         internal ImportState.ImportContext PackageRelations = new ImportState.ImportContext();
 
-        internal RfcCnJsPQniABNF8ULB.LayoutInfo Layout = new RfcCnJsPQniABNF8ULB.LayoutInfo();
+        internal WorkbookLayoutInfo.LayoutInfo Layout = new WorkbookLayoutInfo.LayoutInfo();
 
         /// <summary>
         /// The warnings met while reading (its Items), such as a pivot cache whose source was not

@@ -200,9 +200,9 @@ namespace Aspose.Cells
         /// <summary>
         /// The token layout that the workbook's formulas are compiled to.
         /// </summary>
-        internal oo.FormulaVersion FormulaVersion
+        internal FormulaVersions.FormulaVersion FormulaVersion
         {
-            get { return IsExtendedGrid ? oo.FormulaVersion.Extended : oo.FormulaVersion.Legacy; }
+            get { return IsExtendedGrid ? FormulaVersions.FormulaVersion.Extended : FormulaVersions.FormulaVersion.Legacy; }
         }
 
         /// <summary>

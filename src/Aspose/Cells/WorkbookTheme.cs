@@ -72,15 +72,15 @@ namespace Aspose.Cells
         /// The colours as the theme writer takes them, by theme colour index (a colour given as
         /// a system colour keeps its name); an empty entry where none was read.
         /// </summary>
-        internal uHqP13C2O0eBWfh1BpD.FormatNode[] car
+        internal WorkbookPartChartNodes.FormatNode[] car
         {
             get
             {
-                uHqP13C2O0eBWfh1BpD.FormatNode[] nodes = new uHqP13C2O0eBWfh1BpD.FormatNode[this.formats.Length];
+                WorkbookPartChartNodes.FormatNode[] nodes = new WorkbookPartChartNodes.FormatNode[this.formats.Length];
                 for (int i = 0; i < nodes.Length; i++)
                 {
                     FormatModel.FormatNode format = this.formats[i];
-                    uHqP13C2O0eBWfh1BpD.FormatNode node = new uHqP13C2O0eBWfh1BpD.FormatNode(format == null ? null : format.Name);
+                    WorkbookPartChartNodes.FormatNode node = new WorkbookPartChartNodes.FormatNode(format == null ? null : format.Name);
                     if (format != null)
                     {
                         node.SetColor(format.GetColor());

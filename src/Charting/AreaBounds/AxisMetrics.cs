@@ -1,8 +1,8 @@
-using Bp0ImUGlbDQC2W87aK7;
+using ChartAreaFormats;
 using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
 using FillKind = DataPointFormatting.FillKind;
 using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
-using gOPjxLb31FEK4U03Hrf;
+using ChartRegionBorders;
 namespace Charting.AreaBounds {
     /// <summary>
     /// Holds the position, size, border and fill of a chart area.

@@ -1,4 +1,4 @@
-using PointKey = jTyxMTCd2y4VMY9MOwM.PointSource;
+using PointKey = SeriesPointSources.PointSource;
 using Styling4;
 namespace Charting.Collections {
     /// <summary>

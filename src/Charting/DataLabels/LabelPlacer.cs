@@ -259,7 +259,7 @@ namespace Charting.DataLabels
 			}
 		}
 
-		internal static void DrawMarker(Drawing2.RenderContext context, float x, float y, J27eo3mEBcXHjQCbdpP.DataPointMarker marker, float size, bool forLegend)
+		internal static void DrawMarker(Drawing2.RenderContext context, float x, float y, DataPointMarkers.DataPointMarker marker, float size, bool forLegend)
 		{
 			if (marker.MarkerStyle == ap.MarkerStyle.None)
 			{
@@ -521,7 +521,7 @@ namespace Charting.DataLabels
 			int count = host.ZksNttDJC(series);
 			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
 			DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_10();
-			IOEbi4bdGrmGxNjmIsu.AreaRenderer.Mo2NBLa3m(context, host.method_0());
+			ChartAreaRendering.AreaRenderer.Mo2NBLa3m(context, host.method_0());
 			float maxHeight = (float)model.Height / 3f;
 			SizeF keySize = LabelPlacer.MeasureLabelArea(context, host);
 			int textWidth = host.method_0().vFeUCb7BW.Width - LabelPlacer.LabelPadding - (int)keySize.Width;
@@ -663,7 +663,7 @@ namespace Charting.DataLabels
 			int count = host.ZksNttDJC(series);
 			v9nHdikWTV42FAhiJbO.ChartModel model = host.method_0().K5OqEEE5K();
 			DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_10();
-			IOEbi4bdGrmGxNjmIsu.AreaRenderer.Mo2NBLa3m(context, host.method_0());
+			ChartAreaRendering.AreaRenderer.Mo2NBLa3m(context, host.method_0());
 			float maxHeight = (float)model.Height / 3f;
 			SizeF keySize = LabelPlacer.GetCellSpan(host);
 			int padding = host.method_8();
@@ -1472,7 +1472,7 @@ namespace Charting.DataLabels
 		internal static SizeF MeasureLabelWidths(Drawing2.RenderContext context, MPnCuUb9pKHOBvoWqOJ.AxisItemsHost host, SizeF limit)
 		{
 			host.method_0().K5OqEEE5K();
-			fq.ChartItemList items = host.method_1();
+			LegendEntryLists.ChartItemList items = host.method_1();
 			SizeF result = new SizeF(0f, 0f);
 			int spacing = host.method_9();
 			for (int i = 0; i < items.Count; i++)
@@ -1503,7 +1503,7 @@ namespace Charting.DataLabels
 
 		internal static SizeF MeasureRowLabels(Drawing2.RenderContext context, MPnCuUb9pKHOBvoWqOJ.AxisItemsHost host, SizeF limit)
 		{
-			fq.ChartItemList items = host.method_1();
+			LegendEntryLists.ChartItemList items = host.method_1();
 			SizeF result = new SizeF(0f, 0f);
 			int spacing = host.method_9();
 			for (int i = 0; i < items.Count; i++)
@@ -1532,7 +1532,7 @@ namespace Charting.DataLabels
 			ArrayList entries = host.method_1().fh9ZDJdd9(host.method_5(), reverse);
 			int count = entries.Count;
 			v9nHdikWTV42FAhiJbO.ChartModel model = host.iKA8JYyb5();
-			IOEbi4bdGrmGxNjmIsu.AreaRenderer.Mo2NBLa3m(context, host.method_0());
+			ChartAreaRendering.AreaRenderer.Mo2NBLa3m(context, host.method_0());
 			float maxHeight = (float)model.Height / 3f;
 			SizeF keySize = LabelPlacer.GetPlotCellSize(context, host);
 			int padding = host.method_8();

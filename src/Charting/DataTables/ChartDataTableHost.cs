@@ -1,5 +1,5 @@
 using System.Drawing;
-using fq;
+using LegendEntryLists;
 using HZJSnQboMpL81rGt5gq;
 using MPnCuUb9pKHOBvoWqOJ;
 using v9nHdikWTV42FAhiJbO;

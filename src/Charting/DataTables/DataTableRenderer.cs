@@ -1,5 +1,5 @@
 using ChartSeriesLists;
-using Items2;
+using DataPointLabelLists;
 using LegendEntry2 = CZEHoXmk9vGxVOyfNBO.AxisScaleItem;
 using bc;
 namespace Charting.DataTables

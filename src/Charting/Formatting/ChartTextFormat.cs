@@ -5,7 +5,7 @@ using Aspose.Cells;
 using Aspose.Cells.Charts;
 using App.CellFormatting;
 using fo;
-using MfRD4wdgxVrNT5Uajwn;
+using ExtensionDataKeys;
 using NrP9uiNuzJFROZhXdo0v;
 using tI7KrWAu8oiGkpTAkfD;
 using FontState = FontStateTracking.FontState;

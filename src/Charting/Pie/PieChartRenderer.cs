@@ -13,7 +13,7 @@ using Drawing4;
 using fd;
 using GEAs0xkz3cwaYb2JOEg;
 using HZJSnQboMpL81rGt5gq;
-using IOEbi4bdGrmGxNjmIsu;
+using ChartAreaRendering;
 using K4Ld4pbvwoO4Bpf2Sna;
 using LV8lDomdu4DItvU4RNZ;
 using mnuX5qtiU3hsUsdCJG8;

@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using ChartArea = Charting.DataTables.ChartDataTableHost;
 using ChartAxisModel;
-using Items2;
+using DataPointLabelLists;
 using DataPoint = Trees.DataPoint;
 using ChartLabelFormatting;
 
@@ -20,7 +20,7 @@ namespace Charting.Rendering
     using CZEHoXmk9vGxVOyfNBO;
     using fd;
     using fDPgJkmLGEEJkdOmjIV;
-    using fq;
+    using LegendEntryLists;
     using K4Ld4pbvwoO4Bpf2Sna;
     using lJxfrVbuTdQpXeuJ2G7;
     using mnuX5qtiU3hsUsdCJG8;

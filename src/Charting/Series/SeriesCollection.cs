@@ -1,4 +1,4 @@
-using bEKn6cGNhXy9a8ElKkI;
+using SeriesItemEntries;
 namespace Charting.Series {
     /// <summary>
     /// Holds a list of cell entries.

@@ -4,10 +4,10 @@ using DH3u51mvNO4S3eGYqJK;
 using LabelOptions = SElAWSmHMIH2hm4BCbi.DataLabel;
 using YKdWQntT39IrhIASq5X;
 using bc;
-using ea;
+using ChartTextFormats;
 using lUsRjatx78nxX6sO100;
 using DbcmktbrhIBcFpLOrn7;
-using oV4fsOv2VHWEGAhvQ2M;
+using LeastSquaresFitting;
 namespace Charting.Trendlines
 {
 	internal partial struct TrendlineRenderer

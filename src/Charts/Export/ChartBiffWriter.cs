@@ -44,9 +44,9 @@ namespace Charts.Export
 		/// Returns the fill record it wrote, or null when it wrote none. The caller must already
 		/// have written the formatter's own record.
 		/// </summary>
-		private qIQ4xI693pIDnWLEZ76.FillRecord WriteFill(App.Charts.Formatting.PatternFillFormatter formatter)
+		private ChartFillRecords.FillRecord WriteFill(App.Charts.Formatting.PatternFillFormatter formatter)
 		{
-			qIQ4xI693pIDnWLEZ76.FillRecord fillRecord = null;
+			ChartFillRecords.FillRecord fillRecord = null;
 			if (formatter == null)
 			{
 				return null;
@@ -54,7 +54,7 @@ namespace Charts.Export
 			if (formatter.GetTargetArea().method_0())
 			{
 				FillFormat fillFormat = formatter.GetTargetArea().FillFormat;
-				fillRecord = new qIQ4xI693pIDnWLEZ76.FillRecord();
+				fillRecord = new ChartFillRecords.FillRecord();
 				fillRecord.IK9Nc2m9p(fillFormat);
 				fillRecord.vmethod_0(this.writer);
 				PicFormatOption picFormatOption = null;
@@ -73,7 +73,7 @@ namespace Charts.Export
 			}
 			else if (formatter.GetFallbackRequired())
 			{
-				fillRecord = new qIQ4xI693pIDnWLEZ76.FillRecord();
+				fillRecord = new ChartFillRecords.FillRecord();
 				fillRecord.fak(formatter.GetTargetArea());
 				fillRecord.vmethod_0(this.writer);
 			}
@@ -217,7 +217,7 @@ namespace Charts.Export
 		/// The entry index is the list count before AddEntry runs, so it equals the position the
 		/// new entry will take.
 		/// </summary>
-		internal void WriteErrorBarRecord(ErrorBar errorBar, Palette.ColorPalette palette, int seriesIndex, mJVVgxGHC7phKmVWF6a.CellValueSource valueSource, int entryIndex)
+		internal void WriteErrorBarRecord(ErrorBar errorBar, Palette.ColorPalette palette, int seriesIndex, SeriesValueSources.CellValueSource valueSource, int entryIndex)
 		{
 			ChartSeriesRecords.SeriesFormatRecord seriesFormatRecord = new ChartSeriesRecords.SeriesFormatRecord(FileFormatType.Default);
 			seriesFormatRecord.ApplyErrorBar(errorBar);
@@ -453,7 +453,7 @@ namespace Charts.Export
 				LayoutRecords.ChartLayoutRecord innerLayout = new LayoutRecords.ChartLayoutRecord();
 				innerLayout.WriteLayoutRectangle(14, seriesIndex, 0xFFFF, 0);
 				innerLayout.vmethod_0(this.writer);
-				qkG3lVwcONEJgtwK7CJ.TextFontRecord textFontRecord = new qkG3lVwcONEJgtwK7CJ.TextFontRecord();
+				ChartTextFontRecords.TextFontRecord textFontRecord = new ChartTextFontRecords.TextFontRecord();
 				textFontRecord.ll6NBAw98(0, series.bte().h1esUiFCb);
 				textFontRecord.vmethod_0(this.writer);
 				GroupMarkerRecord groupMarkerRecord = new GroupMarkerRecord();
@@ -617,7 +617,7 @@ namespace Charts.Export
 					// A custom name follows slot 0 directly, before the remaining byte records.
 					if (recordIndex == 0 && !trendline.IsNameAuto)
 					{
-						new eaA9qP6EHIVOlckun9E.NameRecord(FileFormatType.Default, trendline.Name).vmethod_0(this.writer);
+						new ChartNameRecords.NameRecord(FileFormatType.Default, trendline.Name).vmethod_0(this.writer);
 					}
 				}
 				ChartBinary.ChartTypeRecord chartTypeRecord = new ChartBinary.ChartTypeRecord();
@@ -638,7 +638,7 @@ namespace Charts.Export
 				ChartIndexRecords.ChartIndexRecord chartIndexRecord = new ChartIndexRecords.ChartIndexRecord();
 				chartIndexRecord.SetIndex((ushort)(entry.Index + 1));
 				chartIndexRecord.vmethod_0(this.writer);
-				Xl7lgl0W3l1HuHW56fA.TrendlineRecord trendlineRecord = new Xl7lgl0W3l1HuHW56fA.TrendlineRecord();
+				TrendlineRecords.TrendlineRecord trendlineRecord = new TrendlineRecords.TrendlineRecord();
 				trendlineRecord.WriteTrendline(trendline);
 				trendlineRecord.vmethod_0(this.writer);
 				if (this.chart.LrNM03UYB() != null && this.chart.LrNM03UYB().axgZmM4Bx() != null && this.chart.Legend.LegendEntries.Count != 0)
@@ -706,7 +706,7 @@ namespace Charts.Export
 			// An empty or null text string writes no name record.
 			if (!dataLabels.method_61() && dataLabels.VnQNNmMZI() != null && dataLabels.VnQNNmMZI() != "")
 			{
-				new eaA9qP6EHIVOlckun9E.NameRecord(this.worksheets.method_23(), dataLabels.VnQNNmMZI()).vmethod_0(this.writer);
+				new ChartNameRecords.NameRecord(this.worksheets.method_23(), dataLabels.VnQNNmMZI()).vmethod_0(this.writer);
 			}
 			if (!dataLabels.UoQhKRVb4() && dataLabels.method_43())
 			{

@@ -6,8 +6,8 @@ using ColorParsing;
 using NumberFormatting.Symbols;
 using NumberFormatting.Pattern;
 using WpcusBK2HOylGvsXDK0;
-using km;
-using Jldtv5KPN64qE6NJfgo;
+using FormatPatternText;
+using LocaleDateGroups;
 
 namespace DateFormatting.DayPeriod
 {

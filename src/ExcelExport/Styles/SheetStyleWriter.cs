@@ -234,7 +234,7 @@ namespace ExcelExport.Styles
                 default:
                     if (!style.y6e7Z7su6.method_2()) background = FeatureFlags.IUuZohKNx(615124) + EnumConverters.avp(style.BackgroundColor);
                     if (!style.A0x4La2RC.method_2()) foreground = FeatureFlags.IUuZohKNx(615130) + EnumConverters.avp(style.ForegroundColor);
-                    pattern = FeatureFlags.IUuZohKNx(615136) + dV3mhSwlWVNPGVy4IlG.PatternNames.cUrZR86PD(style.Pattern);
+                    pattern = FeatureFlags.IUuZohKNx(615136) + FillPatternNames.PatternNames.cUrZR86PD(style.Pattern);
                     break;
             }
             writer.WriteIndented(FeatureFlags.IUuZohKNx(615162) + background + FeatureFlags.IUuZohKNx(615190));
@@ -293,7 +293,7 @@ namespace ExcelExport.Styles
             // A side with no line style returns a fixed value early, so no colour is appended to
             // it.
             if (lineStyle == Aspose.Cells.CellBorderType.None) return FeatureFlags.IUuZohKNx(615840);
-            StringBuilder css = new StringBuilder(dV3mhSwlWVNPGVy4IlG.PatternNames.dqr(lineStyle));
+            StringBuilder css = new StringBuilder(FillPatternNames.PatternNames.dqr(lineStyle));
             if (!border.AiHoroWuP.method_2())
                 css.Append(FeatureFlags.IUuZohKNx(615852) + EnumConverters.avp(border.Color));
             else

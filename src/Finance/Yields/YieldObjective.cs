@@ -1,7 +1,7 @@
 using System;
 using fl;
 using Resources2;
-using YsINuh9lFSGL92TaYST;
+using RootSolving;
 
 namespace Finance.Yields
 {

@@ -42,7 +42,7 @@ namespace NumberFormatting.Exponent;
 			// Nudges mantissas that sit just below a rounding boundary because of binary
 			// representation.
 			x += 5E-15;
-			x = FsDUL2Kgij5VdBbqJR2.Rounding.NHyZhewxM(x, significantDigits);
+			x = DecimalRounding.Rounding.NHyZhewxM(x, significantDigits);
 			x *= num2;
 			if (!flag)
 			{

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using oP4BQe9TsB0l2rdDSoe;
+using FormatSymbolCounters;
 
 namespace NumberFormatting.Symbols;
 

@@ -1,5 +1,5 @@
 using System.Collections;
-using ALs6oFj01hXg1hHQm00;
+using CalculatedItemMembers;
 
 namespace Pivot.Cache
 {

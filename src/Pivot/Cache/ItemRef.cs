@@ -1,4 +1,4 @@
-using ALs6oFj01hXg1hHQm00;
+using CalculatedItemMembers;
 
 namespace Pivot.Cache
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Fe4MLb53PAH05bkCpOD;
+using PivotCacheItems;
 using pHcCcS57XN3wm2GwtQT;
 
 namespace Pivot.Cache

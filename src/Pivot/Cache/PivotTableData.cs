@@ -7,10 +7,10 @@ using Aspose.Cells.Pivot;
 using Aspose.Cells.Tables;
 using App.LinkCleanup;
 using App.ShapeLinks;
-using AVKVE8nzOJkxuowZTTx;
+using StreamKeyFormatting;
 using B8VYxonXDH5hM8rfHAn;
 using BiffStreams;
-using Fe4MLb53PAH05bkCpOD;
+using PivotCacheItems;
 using FormulaCollections;
 using Formulas;
 using ly;
@@ -18,8 +18,8 @@ using pHcCcS57XN3wm2GwtQT;
 using rD3wCTj39QAih32LmTl;
 using Tco33Q5TBsridASiChX;
 using uYwMDInW00hJ0Z3fQ1g;
-using W6qQM6jx4WmHEwM2N16;
-using wnatcfj7U4bsiH1JAfl;
+using PivotCacheRecordLists;
+using LinkCleanupPackages;
 using ZfovNwwE8gGuCbw9lbi;
 
 namespace Pivot.Cache
@@ -1307,10 +1307,10 @@ namespace Pivot.Cache
 			if (Records.Count > 0)
 			{
 				for (int i = 0; i < Records.Count; i++)
-                    VPDgX2jr9fp9RbnSLkE.an6dICj1RSRokhcS9iP.H3hNwpAwH(output, Records.Obo86LMKT(i));
+                    PivotCacheRecordWriting.an6dICj1RSRokhcS9iP.H3hNwpAwH(output, Records.Obo86LMKT(i));
 			}
 			else
-                VPDgX2jr9fp9RbnSLkE.an6dICj1RSRokhcS9iP.Obo86LMKT(output, this);
+                PivotCacheRecordWriting.an6dICj1RSRokhcS9iP.Obo86LMKT(output, this);
 		}
 		/// <summary>
 		/// 创建数组
@@ -1378,7 +1378,7 @@ namespace Pivot.Cache
 							p.vmethod_0(output);
 							for (int j = 0; j < klw.method_1().Count; j++)
 							{
-								ALs6oFj01hXg1hHQm00.GroupMember member = klw.method_1().hB7ZClJjS(j);
+								CalculatedItemMembers.GroupMember member = klw.method_1().hB7ZClJjS(j);
 								sBQricjzCMVK4lZkvoc.BtfsHpjsnv0EejxmkCY r = new sBQricjzCMVK4lZkvoc.BtfsHpjsnv0EejxmkCY(member);
 								r.vmethod_0(output);
 							}

@@ -4,7 +4,7 @@ using Aspose.Cells;
 using System.Data;
 using Aspose.Cells.Drawing;
 using System;
-using rpo0Ug3XtD3Cc3rnSfe;
+using PivotFieldRecordSettings;
 
 namespace Pivot.FieldWriters
 {

@@ -21,7 +21,7 @@ namespace Rendering.PathOverlays
             System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();      
             
             if (ShapeContext.GetSubpaths () == null) return null;
-            k6TA6IHmdw2WrC8DtgG.SubpathList ps = ShapeContext.GetSubpaths();
+            SubpathLists.SubpathList ps = ShapeContext.GetSubpaths();
             int PsNum = ps.GetItems().Count;
             System.Drawing.Drawing2D.GraphicsPath[] pathGroup = new System.Drawing.Drawing2D.GraphicsPath[PsNum];
 
@@ -50,11 +50,11 @@ namespace Rendering.PathOverlays
                 path = new System.Drawing.Drawing2D.GraphicsPath();
                 // Width and height are the subpath's own coordinate space; a zero value becomes 1
                 // to avoid dividing by zero, while a negative one is raised by only 1.
-                vwidth = (int)((kh.Subpath)ps.GetItems()[i]).GetWidth();
-                vheight = (int)((kh.Subpath)ps.GetItems()[i]).GetHeight();
+                vwidth = (int)((FilledSubpaths.Subpath)ps.GetItems()[i]).GetWidth();
+                vheight = (int)((FilledSubpaths.Subpath)ps.GetItems()[i]).GetHeight();
                 if (vwidth <= 0) vwidth++;
                 if (vheight <= 0) vheight++;
-                foreach (clUSRxHgsNAOnuaSvhE.PathSegment gir in ((kh.Subpath)ps.GetItems()[i]).GetSegments())
+                foreach (SubpathSegments.PathSegment gir in ((FilledSubpaths.Subpath)ps.GetItems()[i]).GetSegments())
                 {
                     // Unused slots stay at (0,0); a segment with more than four points leaves all
                     // four slots empty.

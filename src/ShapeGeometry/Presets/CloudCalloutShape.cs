@@ -9,7 +9,7 @@ using Drawing2;
 using ShapeDrawing;
 using EngineCore;
 using Styling4;
-using thT2x8N9h2ROeUM2okR;
+using ConnectionSiteDirections;
 
 namespace ShapeGeometry.Presets
 {

@@ -9,8 +9,8 @@ namespace Spreadsheet.Biff
         private Cells cells;
         private Workbook workbook;
         private WorksheetCollection worksheets;
-        private FsOoOtnnoASRU9DwcUp.BiffWriteContext context;
-        internal WorksheetSerializer(Worksheet sheet, FsOoOtnnoASRU9DwcUp.BiffWriteContext writeContext)
+        private BiffSheetWriting.BiffWriteContext context;
+        internal WorksheetSerializer(Worksheet sheet, BiffSheetWriting.BiffWriteContext writeContext)
         {
             worksheet = sheet;
             cells = worksheet.Cells;
@@ -56,7 +56,7 @@ namespace Spreadsheet.Biff
                 // written, so the saved stream is complete even when the in-memory data is
                 // discarded.
                 if (workbook.SaveOptions.ClearData) cells.Clear();
-                BJ4T7Ef9awB32L9DPD5.EofRecord eof = new BJ4T7Ef9awB32L9DPD5.EofRecord();
+                EofRecords.EofRecord eof = new EofRecords.EofRecord();
                 eof.vmethod_0(writer);
             }
         }
@@ -120,7 +120,7 @@ namespace Spreadsheet.Biff
             // The stored count is n + 1.
             if ((sheetCells.method_27() > 0) || (sheetCells.method_29() > 0))
             {
-                IyFeuyFppfCLPFDixMw.OutlineSettingsRecord outline = new IyFeuyFppfCLPFDixMw.OutlineSettingsRecord();
+                OutlineSettingsRecords.OutlineSettingsRecord outline = new OutlineSettingsRecords.OutlineSettingsRecord();
                 if (sheetCells.method_27() > 0)
                 {
                     outline.eTONKwuqd((ushort)(17 + (sheetCells.method_27() * 12)));
@@ -148,10 +148,10 @@ namespace Spreadsheet.Biff
             writer.WriteAllBytes(m);
             WriteHorizontalPageBreaks(writer);
             WriteVerticalPageBreaks(writer);
-            au7XFZFnVdbT5CsDhCe.PageMarginRecord headerMargin = new au7XFZFnVdbT5CsDhCe.PageMarginRecord(true);
+            PageHeaderRecords.PageMarginRecord headerMargin = new PageHeaderRecords.PageMarginRecord(true);
             headerMargin.eTONKwuqd(pageSetup.GetHeader(0) + pageSetup.GetHeader(1) + pageSetup.GetHeader(2));
             headerMargin.vmethod_0(writer);
-            au7XFZFnVdbT5CsDhCe.PageMarginRecord footerMargin = new au7XFZFnVdbT5CsDhCe.PageMarginRecord(false);
+            PageHeaderRecords.PageMarginRecord footerMargin = new PageHeaderRecords.PageMarginRecord(false);
             footerMargin.eTONKwuqd(pageSetup.GetFooter(0) + pageSetup.GetFooter(1) + pageSetup.GetFooter(2));
             footerMargin.vmethod_0(writer);
             writer.WriteInt16FromInt(131);
@@ -190,14 +190,14 @@ namespace Spreadsheet.Biff
             }
             if (pageSetup.method_4() != null)
             {
-                aIeRfmFlN9GT4m4GVFG.HeaderFooterRecord headerFooter = new aIeRfmFlN9GT4m4GVFG.HeaderFooterRecord();
+                HeaderFooterRecords.HeaderFooterRecord headerFooter = new HeaderFooterRecords.HeaderFooterRecord();
                 headerFooter.eTONKwuqd(pageSetup.method_4());
                 headerFooter.vmethod_0(writer);
             }
-            SgJ9OoFo4x2TuQ93XA6.PageSetupRecord setupRecord = new SgJ9OoFo4x2TuQ93XA6.PageSetupRecord();
+            PageSetupRecords.PageSetupRecord setupRecord = new PageSetupRecords.PageSetupRecord();
             setupRecord.gk1NnpXI7(pageSetup.JlqeQaHPU());
             setupRecord.vmethod_0(writer);
-            daSEyNFkCUNTPwA8rYN.PrintScaleRecord scaleRecord = new daSEyNFkCUNTPwA8rYN.PrintScaleRecord();
+            PrinterSettingsRecords.PrintScaleRecord scaleRecord = new PrinterSettingsRecords.PrintScaleRecord();
             scaleRecord.eTONKwuqd(pageSetup); scaleRecord.vmethod_0(writer);
             object extraData = worksheet.ajn();
             // Extra data is either a list of pre-encoded byte blocks written as is, or a single
@@ -208,7 +208,7 @@ namespace Spreadsheet.Biff
                 }
                 else if (extraData is byte[])
                 {
-                    lAhbxxFm2EYWEU55WFj.EmbeddedBlobRecord blobRecord = new lAhbxxFm2EYWEU55WFj.EmbeddedBlobRecord();
+                    BackgroundPictureRecords.EmbeddedBlobRecord blobRecord = new BackgroundPictureRecords.EmbeddedBlobRecord();
                     blobRecord.diEZUyIOd((byte[])extraData);
                     blobRecord.vmethod_0(writer);
                 }
@@ -219,7 +219,7 @@ namespace Spreadsheet.Biff
                 for (int i = 0; i < worksheet.CustomProperties.Count; i++)
                 {
                     Aspose.Cells.Properties.CustomProperty property = worksheet.CustomProperties[i];
-                    eUJADVFvLr4VnQeiGl9.CustomPropertyRecord propertyRecord = new eUJADVFvLr4VnQeiGl9.CustomPropertyRecord(
+                    SheetCustomPropertyRecords.CustomPropertyRecord propertyRecord = new SheetCustomPropertyRecords.CustomPropertyRecord(
                         property);
                     propertyRecord.eTONKwuqd(writer);
                 }
@@ -282,7 +282,7 @@ namespace Spreadsheet.Biff
             }
             if (worksheet.Cells.qBuFoPck9().fBNXQZxI0() != null && worksheet.Cells.qBuFoPck9().fBNXQZxI0().Count != 0)
             {
-                VOfctcpiiB7gRdgmUNl.ObjectDataRecord objectData = new VOfctcpiiB7gRdgmUNl.ObjectDataRecord();
+                ObjectDataRecords.ObjectDataRecord objectData = new ObjectDataRecords.ObjectDataRecord();
                 objectData.InitializeShapes(cells.qBuFoPck9().fBNXQZxI0());
                 objectData.WriteShapeRecord(writer);
             }
@@ -368,7 +368,7 @@ namespace Spreadsheet.Biff
                     for (int i = 0; i < worksheet.Validations.Count; i++)
                     {
                         Aspose.Cells.Validation validation = worksheet.Validations[i];
-                        Euy0T0F3YfrhtGn0Hl6.DataValidationReader validationRecord = new Euy0T0F3YfrhtGn0Hl6.DataValidationReader(
+                        DataValidationRecords.DataValidationReader validationRecord = new DataValidationRecords.DataValidationReader(
                             worksheet);
                         if (validationRecord.hk9Nbaptb(validation)) validationRecord.vmethod_0(writer);
                     }
@@ -398,7 +398,7 @@ namespace Spreadsheet.Biff
                 Aspose.Cells.Tables.ListObjectCollection tables = worksheet.wS0Ku9AWC();
                 if (tables.Count > 0)
                 {
-                    LW84TJFrAlopdU33IOk.TableListHeaderRecord tableHeader = new LW84TJFrAlopdU33IOk.TableListHeaderRecord();
+                    TableListHeaderRecords.TableListHeaderRecord tableHeader = new TableListHeaderRecords.TableListHeaderRecord();
                     tableHeader.vmethod_0(writer);
                     // Each table is written as its table record followed by three column records
                     // filled from the same table in three different ways; this order is kept for
@@ -406,16 +406,16 @@ namespace Spreadsheet.Biff
                     for (int i = 0; i < tables.Count; i++)
                     {
                         Aspose.Cells.Tables.ListObject table = tables[i];
-                        OVNAtuFcbRtJAUIY9Zv.TableRecord tableRecord = new OVNAtuFcbRtJAUIY9Zv.TableRecord();
+                        TableFeatureRecords.TableRecord tableRecord = new TableFeatureRecords.TableRecord();
                         tableRecord.I6OuiW0yj(i, table);
                         tableRecord.nCWgOF89p(writer);
-                        KcrKgHFX5TBZXyjN0ep.TableColumnRecord columnRecord = new KcrKgHFX5TBZXyjN0ep.TableColumnRecord();
+                        TableSettingsRecords.TableColumnRecord columnRecord = new TableSettingsRecords.TableColumnRecord();
                         columnRecord.KajZ6me8u(table);
                         columnRecord.vmethod_0(writer);
-                        columnRecord = new KcrKgHFX5TBZXyjN0ep.TableColumnRecord();
+                        columnRecord = new TableSettingsRecords.TableColumnRecord();
                         columnRecord.RinRDDIue(table);
                         columnRecord.vmethod_0(writer);
-                        columnRecord = new KcrKgHFX5TBZXyjN0ep.TableColumnRecord();
+                        columnRecord = new TableSettingsRecords.TableColumnRecord();
                         columnRecord.I6OuiW0yj(table);
                         columnRecord.vmethod_0(writer);
                     }
@@ -431,7 +431,7 @@ namespace Spreadsheet.Biff
             {
                 for (int i = 0; i < worksheet.ajh.Count; i++)
                 {
-                    Dowy3uFi3HDZed8Unay.ExtraPropertyRecord extraRecord = new Dowy3uFi3HDZed8Unay.ExtraPropertyRecord();
+                    ExtraPropertyRecords.ExtraPropertyRecord extraRecord = new ExtraPropertyRecords.ExtraPropertyRecord();
                     extraRecord.hk9Nbaptb((byte[])worksheet.ajh[i]);
                     extraRecord.vmethod_0(writer);
                 }
@@ -442,7 +442,7 @@ namespace Spreadsheet.Biff
                 for (int i = 0; i < ranges.Count; i++)
                 {
                     ProtectedRange range = ranges[i];
-                    ueaUORF0wERF1cJEnV5.ProtectedRangeRecord rangeRecord = new ueaUORF0wERF1cJEnV5.ProtectedRangeRecord();
+                    ProtectedRangeRecords.ProtectedRangeRecord rangeRecord = new ProtectedRangeRecords.ProtectedRangeRecord();
                     rangeRecord.hk9Nbaptb(range);
                     rangeRecord.vmethod_0(writer);
                 }
@@ -454,7 +454,7 @@ namespace Spreadsheet.Biff
                 // colour.
                 if (colorId != 64 || worksheet.Fb6NJxSMhk.Kind() == ColorType.Theme)
                 {
-                    LkL8L1Fz1yvHBVmo75F.TabColorRecord tabColor = new LkL8L1Fz1yvHBVmo75F.TabColorRecord(colorId, worksheet.Fb6NJxSMhk);
+                    TabColorRecords.TabColorRecord tabColor = new TabColorRecords.TabColorRecord(colorId, worksheet.Fb6NJxSMhk);
                     tabColor.vmethod_0(writer);
                 }
             }
@@ -467,7 +467,7 @@ namespace Spreadsheet.Biff
             HorizontalPageBreakCollection breaks = cells.RbOwrQjRt();
             if (breaks.Count > 0)
             {
-                S4vdRxlN3pPDhOH8cZm.HorizontalPageBreakRecord breakRecord = new S4vdRxlN3pPDhOH8cZm.HorizontalPageBreakRecord(
+                HorizontalPageBreakRecords.HorizontalPageBreakRecord breakRecord = new HorizontalPageBreakRecords.HorizontalPageBreakRecord(
                     FileFormatType.Default);
                 breakRecord.b1dN3ndks(breaks);
                 breakRecord.vmethod_0(writer);
@@ -529,7 +529,7 @@ namespace Spreadsheet.Biff
         /// position. It must run after the cell data and before anything else is written, because
         /// it seeks back from the end of the stream.
         /// </summary>
-        private void PatchIndexRecord(FsOoOtnnoASRU9DwcUp.BiffWriteContext writeContext, BiffStreams.RecordWriter2 writer, long bofPosition, int dataStart)
+        private void PatchIndexRecord(BiffSheetWriting.BiffWriteContext writeContext, BiffStreams.RecordWriter2 writer, long bofPosition, int dataStart)
         {
             if (Resources2.FeatureFlags.iew(6720))
             {
@@ -561,7 +561,7 @@ namespace Spreadsheet.Biff
             visibility.vmethod_0(writer);
             if (cells.method_9())
             {
-                qluZ62lnbK5POUj5qin.ColumnDefaultsRecord defaults = new qluZ62lnbK5POUj5qin.ColumnDefaultsRecord(cells.Columns.xUZakjyDH(), worksheets.method_71());
+                StandardWidthRecords.ColumnDefaultsRecord defaults = new StandardWidthRecords.ColumnDefaultsRecord(cells.Columns.xUZakjyDH(), worksheets.method_71());
                 defaults.vmethod_0(writer);
             }
         }
@@ -576,7 +576,7 @@ namespace Spreadsheet.Biff
             {
                 if (cells.method_18().Count <= 1024)
                 {
-                    M5rM1KllqVB0hm5bemr.RowBlockRecord rowBlock = new M5rM1KllqVB0hm5bemr.RowBlockRecord(cells.method_18());
+                    MergedCellRecords.RowBlockRecord rowBlock = new MergedCellRecords.RowBlockRecord(cells.method_18());
                     rowBlock.vmethod_0(writer);
                 }
                 else
@@ -585,7 +585,7 @@ namespace Spreadsheet.Biff
                     int end = 1024;
                     while (start < cells.method_18().Count)
                     {
-                        M5rM1KllqVB0hm5bemr.RowBlockRecord rowBlock = new M5rM1KllqVB0hm5bemr.RowBlockRecord(cells.method_18(), start, end);
+                        MergedCellRecords.RowBlockRecord rowBlock = new MergedCellRecords.RowBlockRecord(cells.method_18(), start, end);
                         rowBlock.vmethod_0(writer);
                         start = end;
                         if (end + 1024 < cells.method_18().Count) end += 1024;
@@ -643,8 +643,8 @@ namespace Spreadsheet.Biff
                     int conditionCount = conditions.Count;
                     for (int t = 0; t < conditionCount; t++)
                     {
-                        AnDhvGfiF3udl9UEvp2.ConditionalFormatEntry entry =
-                            new AnDhvGfiF3udl9UEvp2.ConditionalFormatEntry(
+                        ConditionalFormatEntries.ConditionalFormatEntry entry =
+                            new ConditionalFormatEntries.ConditionalFormatEntry(
                             k, conditions[t], ruleCount);
                         entries.Add(entry);
                         if (entry.method_0()) ruleCount++;
@@ -654,28 +654,28 @@ namespace Spreadsheet.Biff
                     // them.
                     if (ruleCount < 1)
                     {
-                        umG2NNlkUD389fKVfiD.ConditionalFormatHeaderRecord header = new umG2NNlkUD389fKVfiD.ConditionalFormatHeaderRecord();
+                        ConditionalFormatHeaderRecords.ConditionalFormatHeaderRecord header = new ConditionalFormatHeaderRecords.ConditionalFormatHeaderRecord();
                         header.b1dN3ndks(conditions, conditions.Count, k);
                         header.vmethod_0(writer);
                         for (int p = 0; p < conditionCount; p++)
                         {
                             ConditionalFormatRecords.ConditionalFormatWriter formatWriter =
                                 new ConditionalFormatRecords.ConditionalFormatWriter();
-                            formatWriter.WriteRule((AnDhvGfiF3udl9UEvp2.ConditionalFormatEntry)entries[first + p]);
+                            formatWriter.WriteRule((ConditionalFormatEntries.ConditionalFormatEntry)entries[first + p]);
                             formatWriter.vmethod_0(writer);
                         }
                         for (int p = entries.Count - 1; p >= first; p--) entries.RemoveAt(p);
                     }
                     else
                     {
-                        Z9HR5slm8yTZqFrNgFI.ConditionalFormatGroupRecord group =
-                            new Z9HR5slm8yTZqFrNgFI.ConditionalFormatGroupRecord();
+                        ConditionalFormatGroupRecords.ConditionalFormatGroupRecord group =
+                            new ConditionalFormatGroupRecords.ConditionalFormatGroupRecord();
                         group.b1dN3ndks(conditions, ruleCount, k);
                         group.vmethod_0(writer);
                         bool allHandled = true;
                         for (int p = 0; p < conditionCount; p++)
                         {
-                            AnDhvGfiF3udl9UEvp2.ConditionalFormatEntry entry = (AnDhvGfiF3udl9UEvp2.ConditionalFormatEntry)entries[first + p];
+                            ConditionalFormatEntries.ConditionalFormatEntry entry = (ConditionalFormatEntries.ConditionalFormatEntry)entries[first + p];
                             if (entry.method_0())
                             {
                                 ExpressionRuleRecords.CellValueRuleWriter ruleWriter = new ExpressionRuleRecords.CellValueRuleWriter();
@@ -696,9 +696,9 @@ namespace Spreadsheet.Biff
                 }
                 // For the remaining entries, the method_0 kind writes one cell record; the other
                 // kind writes a cell record followed by its rule.
-                foreach (AnDhvGfiF3udl9UEvp2.ConditionalFormatEntry entry in entries)
+                foreach (ConditionalFormatEntries.ConditionalFormatEntry entry in entries)
                 {
-                    fApXOLfW47np5v6bYnx.ConditionalFormatCellRecord cellRecord = new fApXOLfW47np5v6bYnx.ConditionalFormatCellRecord();
+                    ConditionalFormatRuleRecords.ConditionalFormatCellRecord cellRecord = new ConditionalFormatRuleRecords.ConditionalFormatCellRecord();
                     if (entry.method_0())
                     {
                         cellRecord.dZdN7yU7F(entry);
@@ -819,13 +819,13 @@ namespace Spreadsheet.Biff
                 if (sorter != null && sorter.method_0().Count > 0)
                 {
                     CellArea sortArea = sorter.P888x8yUw();
-                    hg.SortStateRecord sortState = new hg.SortStateRecord();
+                    SortStateRecords.SortStateRecord sortState = new SortStateRecords.SortStateRecord();
                     sortState.dZdN7yU7F(sorter, sortArea);
                     sortState.vmethod_0(writer);
 
                     foreach (Sorting.SortCriterion criterion in sorter.method_0())
                     {
-                        x7hey6numdAASk13Er3.SortKeyRecord sortKey = new x7hey6numdAASk13Er3.SortKeyRecord();
+                        SortKeyRecords.SortKeyRecord sortKey = new SortKeyRecords.SortKeyRecord();
                         CellArea keyArea;
                         keyArea = new CellArea();
                         // Each sort key covers one line across the sort area: a single row when

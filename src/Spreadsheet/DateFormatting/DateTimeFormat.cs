@@ -15,7 +15,7 @@ using TextPatternFormatting;
 using ValueParsing;
 using WpcusBK2HOylGvsXDK0;
 using NumberFormatting.Symbols;
-using ybROogKkEDpp4oiJUQ3;
+using NumberFormatSections;
 namespace Spreadsheet.DateFormatting {
     
     

@@ -173,7 +173,7 @@ namespace Spreadsheet.DrawingRecordParts
 			int result = 1;
 			for (int i = 0; i < arrayList.Count; i++)
 			{
-				o9MpW6N9zGVbBYR49CkZ.LinkEntry linkEntry = (o9MpW6N9zGVbBYR49CkZ.LinkEntry)arrayList[i];
+				DrawingClusterLinks.LinkEntry linkEntry = (DrawingClusterLinks.LinkEntry)arrayList[i];
 				if (linkEntry.Id == GetRecord().GetFirstColumn())
 				{
 					result = i + 1;

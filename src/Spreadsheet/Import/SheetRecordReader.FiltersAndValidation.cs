@@ -19,13 +19,13 @@ namespace Spreadsheet.Import
 
 		private void ReadAutoFilterColumn(MemoryReader reader, AutoFilter autoFilter)
 		{
-			RXcqqD1cKN7aqd8SDiQ.CustomFilterRecord filter = null;
+			CustomFilterRecords.CustomFilterRecord filter = null;
 			try
 			{
 				ReadRecordData(reader);
 
 				int columnIndex = System.BitConverter.ToUInt16(recordData, 0);
-				filter = new RXcqqD1cKN7aqd8SDiQ.CustomFilterRecord(columnIndex);
+				filter = new CustomFilterRecords.CustomFilterRecord(columnIndex);
 				filter.Fi973KKdM = System.BitConverter.ToUInt16(recordData, 2);
 
 				int fieldOffset = 4;
@@ -49,7 +49,7 @@ namespace Spreadsheet.Import
 					break;
 
 					case 0x02:
-					filter.VuhPpv3is = fb.DoubleEncoder.whkuWmC8J(System.BitConverter.ToInt32(recordData, fieldOffset + 2));
+					filter.VuhPpv3is = RkEncoding.DoubleEncoder.whkuWmC8J(System.BitConverter.ToInt32(recordData, fieldOffset + 2));
 					break;
 
 					case 0x04:
@@ -156,7 +156,7 @@ namespace Spreadsheet.Import
 					return;
 
 					case 0x02:
-					filter.iwBLUhE3S = fb.DoubleEncoder.whkuWmC8J(System.BitConverter.ToInt32(recordData, fieldOffset + 2));
+					filter.iwBLUhE3S = RkEncoding.DoubleEncoder.whkuWmC8J(System.BitConverter.ToInt32(recordData, fieldOffset + 2));
 					break;
 
 					case 0x04:

@@ -732,8 +732,8 @@ namespace Spreadsheet.Import
                     this.SkipUntilRecord(2057, reader);
                     reader.SeekFromCurrent(-2);
 
-                    az.ChartBinder binder =
-                        new az.ChartBinder(
+                    ChartSheetBinding.ChartBinder binder =
+                        new ChartSheetBinding.ChartBinder(
                             this, reader, this.worksheets, currentSheet
                         );
                     binder.Load(chart);

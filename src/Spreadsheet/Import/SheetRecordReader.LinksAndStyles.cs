@@ -938,7 +938,7 @@ namespace Spreadsheet.Import
 				{
 					if (name.SheetIndex > 0 && !name.IsExternalLink() && worksheets[name.SheetIndex - 1].PageSetup.PrintArea == null)
 					{
-						lq.Calculator.GetRanges(name, true, out firstRange, out secondRange);
+						CellCalculation.Calculator.GetRanges(name, true, out firstRange, out secondRange);
 						worksheets[name.SheetIndex - 1].PageSetup.PrintArea = firstRange;
 						worksheets[name.SheetIndex - 1].PageSetup.SetPrintAreaModified(false);
 					}
@@ -947,7 +947,7 @@ namespace Spreadsheet.Import
 				{
 					if (name.SheetIndex > 0 && !name.IsExternalLink() && worksheets[name.SheetIndex - 1].PageSetup.PrintTitleRows == null && worksheets[name.SheetIndex - 1].PageSetup.PrintTitleColumns == null)
 					{
-						lq.Calculator.GetRanges(name, false, out firstRange, out secondRange);
+						CellCalculation.Calculator.GetRanges(name, false, out firstRange, out secondRange);
 						worksheets[name.SheetIndex - 1].PageSetup.PrintTitleRows = firstRange;
 						worksheets[name.SheetIndex - 1].PageSetup.PrintTitleColumns = secondRange;
 						worksheets[name.SheetIndex - 1].PageSetup.SetPrintTitlesModified(false);

@@ -18,7 +18,7 @@ namespace Spreadsheet.Import
     using gMgxfAniaRlluWxHmYg;
     using oWotTuf4kqinvL8QBa9;
     using rlrns8fltodstKveeX0;
-    using AVKVE8nzOJkxuowZTTx;
+    using StreamKeyFormatting;
     using cs;
     using oK9jS0VNNrKQKq60Z6x;
     using FeatureFlags = Resources2.FeatureFlags;
@@ -722,7 +722,7 @@ namespace Spreadsheet.Import
                         offset += 16;
                         for (int i = 0; i < clusterCount; i++)
                         {
-                            o9MpW6N9zGVbBYR49CkZ.LinkEntry item = new o9MpW6N9zGVbBYR49CkZ.LinkEntry();
+                            DrawingClusterLinks.LinkEntry item = new DrawingClusterLinks.LinkEntry();
                             part.GetEntries().Add(item);
                             if ((offset < this.recordLength) && ((offset + 8) > this.recordLength))
                             {

@@ -9,7 +9,7 @@ namespace Spreadsheet.Import
     using gMgxfAniaRlluWxHmYg;
     using oWotTuf4kqinvL8QBa9;
     using Pivot.Cache;
-    using RHe4ASNDlVk7qEntjDav;
+    using ExternalNameReading;
     using Streams;
     using WorkbookXmlImport;
 

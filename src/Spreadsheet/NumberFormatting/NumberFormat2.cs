@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using ATHgjFKwC4gnPZ2qkbw;
 using ColorParsing;
-using gPZQVIKWymNEDAcfKia;
+using NumberSectionFormatting;
 using OujyqDKlbi4Ha40fusp;
 using NumberFormatting.Pattern;
 using rQWsD5KdDZZ9H5vc8T8;

@@ -17,7 +17,7 @@ using FontStateTracking;
 using SheetImportRegistry;
 using SheetXmlImport;
 using XmlHelpers;
-using MfRD4wdgxVrNT5Uajwn;
+using ExtensionDataKeys;
 
 namespace Spreadsheet.StylesPart
 {

@@ -12,14 +12,14 @@ using CellAlignmentSettings = CellAlignment.CellAlignmentSettings;
 using PageSetupOptions = ShapeProperties.PageSetupOptions;
 using ChartUnits = ValueFormatter.ChartUnits;
 using XmlReaderHelper = doq6lCpuugKmkdMK7uy.XmlReaderHelper;
-using ShapeConverter = MVjdvsGTOA0qoptYBYe.ShapeConverter;
-using CellFormat = bUWi9OMxHBhH34aEOFO.CellFormat;
+using ShapeConverter = DrawingAttributeConversion.ShapeConverter;
+using CellFormat = DrawingFillFormats.CellFormat;
 using StyleDefinition = StyleDefinitions.StyleDefinition;
 using ProtectionSettings = npke3tNumWfGyV9hb6Xr.ProtectionSettings;
-using ColumnFormat = Kyot9HNun7IR4XZf8uBj.ColumnFormat;
-using DifferentialFormat = Fhkhc2M0Yb1LZtSV5Q1.DifferentialFormat;
-using ShapeStyle = rabISesASF2jjv4DSU2.ShapeStyle;
-using DependencyEdge = VVDLkr4iTIxHo12YMCw.DependencyEdge;
+using ColumnFormat = ColumnWidthUnits.ColumnFormat;
+using DifferentialFormat = DrawingTextStyles.DifferentialFormat;
+using ShapeStyle = DrawingShapeStyles.ShapeStyle;
+using DependencyEdge = StyleDependencies.DependencyEdge;
 
 namespace Spreadsheet.Xml
 {

@@ -15,14 +15,14 @@ using FormulaCollections;
 using Formulas;
 using Resources2;
 using Encoding2;
-using ALs6oFj01hXg1hHQm00;
+using CalculatedItemMembers;
 using B8VYxonXDH5hM8rfHAn;
-using Fe4MLb53PAH05bkCpOD;
+using PivotCacheItems;
 using pFg6X65cMbvWRqqddJ7;
 using pHcCcS57XN3wm2GwtQT;
 using VC475P5WsJFyvL9lgLK;
-using Nh7wQpj2vB7HWixQAcV;
-using AVKVE8nzOJkxuowZTTx;
+using PivotXmlEnums;
+using StreamKeyFormatting;
 
 
 namespace Spreadsheets.Biff

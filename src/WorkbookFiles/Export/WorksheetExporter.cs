@@ -56,7 +56,7 @@ namespace WorkbookFiles.Export
 			WriteColumns();
 			WriteSheetData();
 			if (sheet.AutoFilter != null && sheet.AutoFilter.Range != null)
-				qRL4KVRgYlJMQRQxm1A.AutoFilterWriter.XMjKJ1ysn(sheet.AutoFilter, stream);
+				AutoFilterRecordWriting.AutoFilterWriter.XMjKJ1ysn(sheet.AutoFilter, stream);
 			WriteMergedAreas();
 			foreach (FormatConditionCollection conditions in sheet.ConditionalFormattings)
 				WriteConditions(conditions);

@@ -173,7 +173,7 @@ namespace WorkbookFiles.Import
 							PageSetup pageStyle = Sheets[xlName.SheetIndex-1].PageSetup;
 							string tPrintArea;
 							string tUrl;
-							lq.Calculator.bbv9SD819(xlName,
+							CellCalculation.Calculator.bbv9SD819(xlName,
 								true,
 								out tPrintArea,
 								out tUrl);
@@ -188,7 +188,7 @@ namespace WorkbookFiles.Import
 							PageSetup pageStyle = Sheets[xlName.SheetIndex-1].PageSetup;
 							string tHRows;
 							string tVLs;
-							lq.Calculator.bbv9SD819(xlName,
+							CellCalculation.Calculator.bbv9SD819(xlName,
 								false,
 								out tHRows,
 								out tVLs);

@@ -81,7 +81,7 @@ namespace WelsaTor.Tests.Engine
             table.ListColumns.Add(new ListColumn(table.ListColumns, "Amount", 1) { TotalsCalculation = TotalsCalculation.Sum });
             sheet.ListObjects.nCWgOF89p(table);
 
-            var records = Records(WritePart(archive => new trkZq7X7lO8XAbcC2ei.TableWriter(null, table).Save("xl/tables/table1.bin", archive)));
+            var records = Records(WritePart(archive => new TableRecordWriting.TableWriter(null, table).Save("xl/tables/table1.bin", archive)));
 
             Assert.Equal(new[] { 343, 345, 347, 348, 347, 348, 346, 513, 344 }, records.ConvertAll(r => r.Key));
             byte[] header = records[0].Value;
@@ -137,7 +137,7 @@ namespace WelsaTor.Tests.Engine
             int position = 24;
             Assert.Equal(new[] { "", "", "Pick" }, new[] { 0, 1, 2 }.Select(i => RecordWriter2.eekRPfKlg(rule, ref position)).ToArray());
             Worksheet target = new Workbook().Worksheets[0];
-            new IJPXbWXgQqxhZ7xXy6o.WorksheetExtrasReader(null).Read(new UmCipL9NiXICDjpC1tn.SheetContext(null, target), new BinaryStreams.VarIntReader(part));
+            new WorksheetExtrasReading.WorksheetExtrasReader(null).Read(new UmCipL9NiXICDjpC1tn.SheetContext(null, target), new BinaryStreams.VarIntReader(part));
             Assert.Equal("Sales", target.CodeName);
             Assert.Equal(System.Drawing.Color.Red.ToArgb(), target.TabColor.ToArgb());
             Assert.Equal(80, target.Zoom);
@@ -183,7 +183,7 @@ namespace WelsaTor.Tests.Engine
             byte[] part = WritePart(archive => new WorkbookFiles.Export.CommentExporter(null, new iUOKeSRXTPUoRrmmZlf.Worksheet2(packager, sheet, 0, 1)).Save("xl/comments1.bin", archive));
 
             Worksheet target = new Workbook().Worksheets[0];
-            new Yjjo62XLhL4XdM1jf6Z.ThreadedCommentReader(null).Read(new UmCipL9NiXICDjpC1tn.SheetContext(null, target), new BinaryStreams.VarIntReader(part));
+            new ThreadedCommentReading.ThreadedCommentReader(null).Read(new UmCipL9NiXICDjpC1tn.SheetContext(null, target), new BinaryStreams.VarIntReader(part));
 
             Comment read = Assert.Single(target.Comments.Cast<Comment>());
             Assert.Equal(new[] { 2, 1 }, new[] { read.Row, read.Column });
@@ -204,7 +204,7 @@ namespace WelsaTor.Tests.Engine
             book.Worksheets.TableStyles.AddTableStyle("Banded");
             var packager = new WorkbookPackageWriting.WorkbookPackager(book, null, false, FileFormatType.Xlsb);
 
-            var records = Records(WritePart(archive => new NMerewXx7t0YZhGrdXO.StylesWriter(null, packager).Save("xl/styles.bin", archive)));
+            var records = Records(WritePart(archive => new StylesPartWriting.StylesWriter(null, packager).Save("xl/styles.bin", archive)));
 
             Assert.Equal(new[] { 278, 508, 510, 511, 509, 279 }, records.ConvertAll(r => r.Key));
             Assert.Equal(1, BitConverter.ToInt32(records[1].Value, 0));
@@ -229,7 +229,7 @@ namespace WelsaTor.Tests.Engine
                 cell.method_21();
             }
 
-            byte[] part = WritePart(archive => new cEMa7vXwCXEqGMYYxOv.WorkbookWriter(null, book).Save("xl/sharedStrings.bin", archive));
+            byte[] part = WritePart(archive => new WorkbookPartWriting.WorkbookWriter(null, book).Save("xl/sharedStrings.bin", archive));
 
             Workbook target = new Workbook();
             var loader = (WorkbookLoading3.WorkbookLoader)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(WorkbookLoading3.WorkbookLoader));

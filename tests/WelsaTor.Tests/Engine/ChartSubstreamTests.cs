@@ -31,7 +31,7 @@ namespace WelsaTor.Tests.Engine
 
             Chart read = sheet.Charts[sheet.Charts.Add(ChartType.Line, 5, 0, 20, 8)];
             read.PlotVisibleCells = false;
-            new az.ChartBinder(null, new Streams.MemoryReader(new MemoryStream(stream.ToArray())), workbook.Worksheets, sheet).Load(read);
+            new ChartSheetBinding.ChartBinder(null, new Streams.MemoryReader(new MemoryStream(stream.ToArray())), workbook.Worksheets, sheet).Load(read);
             Assert.Equal(ChartType.Bar3DStacked, read.Type);
             Assert.Equal(40, read.RotationAngle);
             Assert.Equal(-10, read.Elevation);

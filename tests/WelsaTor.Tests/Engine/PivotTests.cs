@@ -7,7 +7,7 @@ using App.ShapeLinks;
 using Aspose.Cells;
 using Aspose.Cells.Pivot;
 using Formulas;
-using Fe4MLb53PAH05bkCpOD;
+using PivotCacheItems;
 using Pivot.Cache;
 using Xunit;
 using CacheField = pHcCcS57XN3wm2GwtQT.PivotCacheField;
@@ -199,12 +199,12 @@ namespace WelsaTor.Tests.Engine
             PivotField page = table.BaseFields[0];
             table.PageFields.UVvfNNH1Z(page);
             page.MKJarKcd1 = new gp.DataFieldInfo();
-            page.wIP7FJfyR = new YPY40EDHT7tr3HCU0Vj.FieldLink(page);
+            page.wIP7FJfyR = new DataFieldLinks.FieldLink(page);
             page.IsRepeatItemLabels = true;
             table.PageFieldOrder = PrintOrderType.OverThenDown;
             var stream = new MemoryStream();
 
-            new my.PivotTableWriter(table, "0").WriteXml(new XmlTextWriter(stream, Encoding.UTF8));
+            new PivotTablePartWriting.PivotTableWriter(table, "0").WriteXml(new XmlTextWriter(stream, Encoding.UTF8));
 
             var document = new XmlDocument();
             document.Load(new MemoryStream(stream.ToArray()));

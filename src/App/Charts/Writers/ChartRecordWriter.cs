@@ -22,7 +22,7 @@ namespace App.Charts.Writers
 
     internal void WritePlacement(App.Charts.Placement.ChartPlacement a)
     {
-      wIJf6bz2KgRPUdleA38.PlacementRecord o = new wIJf6bz2KgRPUdleA38.PlacementRecord();
+      ChartPlacementRecords.PlacementRecord o = new ChartPlacementRecords.PlacementRecord();
       o.fho(a);
       this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
@@ -78,7 +78,7 @@ namespace App.Charts.Writers
 
     internal void WriteName(Aspose.Cells.FileFormatType a, string b)
     {
-      eaA9qP6EHIVOlckun9E.NameRecord o = new eaA9qP6EHIVOlckun9E.NameRecord(a, b);
+      ChartNameRecords.NameRecord o = new ChartNameRecords.NameRecord(a, b);
       this.WrapRecord((BiffRecordBase.BiffRecord) o);
     }
 
@@ -113,7 +113,7 @@ namespace App.Charts.Writers
       // vmethod_0 also runs only when a fill record was wrapped.
       if (a == null || !a.method_0() || a.Formatting == Aspose.Cells.Charts.FormattingType.Automatic)
         return;
-      qIQ4xI693pIDnWLEZ76.FillRecord o = new qIQ4xI693pIDnWLEZ76.FillRecord();
+      ChartFillRecords.FillRecord o = new ChartFillRecords.FillRecord();
       o.IK9Nc2m9p(a.FillFormat);
       this.WrapRecord((BiffRecordBase.BiffRecord) o);
       this.vmethod_0(c);

@@ -90,7 +90,7 @@ namespace App.LinkCleanup.Scanning
 					System.Collections.IDictionaryEnumerator en = sheet.Zc4633BiD.YkqnpOSKB.GetEnumerator();
 					while(en.MoveNext())
 					{
-						cNbCGCs7x5RFPytYxcO.RangeEntry img = (cNbCGCs7x5RFPytYxcO.RangeEntry)en.Value;
+						TrackedRanges.RangeEntry img = (TrackedRanges.RangeEntry)en.Value;
 						if (img == null)
 							continue;
 

@@ -23,7 +23,7 @@ namespace App.Shapes.AdjustableGeometry
 
 		private static readonly App.Geometry.Points.PointPair[] textRectangles;
 
-		private static readonly thT2x8N9h2ROeUM2okR.Annotation[] connectionDirections;
+		private static readonly ConnectionSiteDirections.Annotation[] connectionDirections;
 
 		internal AdjustableGeometryShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context,x,y,style)
 		{
@@ -84,7 +84,7 @@ namespace App.Shapes.AdjustableGeometry
 			guides = new App.Geometry.Guides.GeometryGuide[]{new App.Geometry.Guides.GeometryGuide(8192, 327, 0, 0), new App.Geometry.Guides.GeometryGuide(32768, 21600, 0, 327), new App.Geometry.Guides.GeometryGuide(8193, 1025, 1, 2), new App.Geometry.Guides.GeometryGuide(24576, 1026, 327, 0), new App.Geometry.Guides.GeometryGuide(8193, 327, 1794, 10000), new App.Geometry.Guides.GeometryGuide(32768, 21600, 0, 1028), new App.Geometry.Guides.GeometryGuide(8193, 327, 4000, 18900), new App.Geometry.Guides.GeometryGuide(32897, 0, 10800, 1030), new App.Geometry.Guides.GeometryGuide(32898, 0, 10800, 1030), new App.Geometry.Guides.GeometryGuide(24576, 1031, 1031, 0), new App.Geometry.Guides.GeometryGuide(32768, 21600, 0, 1032)};
 			textRectangles = new App.Geometry.Points.PointPair[]{new App.Geometry.Points.PointPair(new System.Drawing.Point(-2147483639, -2147483640), new System.Drawing.Point(-2147483648, -2147483638))};
 			// There is one direction per connection site, in the same order as connectionSites.
-			connectionDirections = new thT2x8N9h2ROeUM2okR.Annotation[]{thT2x8N9h2ROeUM2okR.Annotation.Top, thT2x8N9h2ROeUM2okR.Annotation.Left, thT2x8N9h2ROeUM2okR.Annotation.Bottom, thT2x8N9h2ROeUM2okR.Annotation.Right};
+			connectionDirections = new ConnectionSiteDirections.Annotation[]{ConnectionSiteDirections.Annotation.Top, ConnectionSiteDirections.Annotation.Left, ConnectionSiteDirections.Annotation.Bottom, ConnectionSiteDirections.Annotation.Right};
 		}
 	}
 

@@ -93,7 +93,7 @@ namespace Aspose.Cells.Charts
 
         private PlotOptionsRecords.PlotOptionsRecord plotOptionsRecord;
 
-        private tP6CR2uzsG1IBb3Rd2x.ChartRefreshMode refreshMode;
+        private ChartRefreshModes.ChartRefreshMode refreshMode;
 
         private ChartExtraData extraData;
 
@@ -625,12 +625,12 @@ namespace Aspose.Cells.Charts
             return this.plotOptionsRecord;
         }
 
-        internal void SetRefreshMode(tP6CR2uzsG1IBb3Rd2x.ChartRefreshMode mode)
+        internal void SetRefreshMode(ChartRefreshModes.ChartRefreshMode mode)
         {
             this.refreshMode = mode;
         }
 
-        internal tP6CR2uzsG1IBb3Rd2x.ChartRefreshMode GetRefreshMode()
+        internal ChartRefreshModes.ChartRefreshMode GetRefreshMode()
         {
             return this.refreshMode;
         }
@@ -682,7 +682,7 @@ namespace Aspose.Cells.Charts
                 // The chart area is painted first; the renderers draw the plot, legend and titles
                 // over it.
                 model.GetChartArea().Bounds = new System.Drawing.Rectangle(0, 0, width - 1, height - 1);
-                IOEbi4bdGrmGxNjmIsu.AreaRenderer.Render(model.GetRenderContext(), model.GetChartArea());
+                ChartAreaRendering.AreaRenderer.Render(model.GetRenderContext(), model.GetChartArea());
                 if (this.Is3D)
                     ChartLayout.ChartLayoutEngine.RenderChart(model);
                 else
@@ -760,7 +760,7 @@ namespace Aspose.Cells.Charts
             }
         }
 
-        private static void WriteTitle(Title title, kfIybfk0D9PBCc5nfLa.ChartLabel label, int width, int height, bool includeManualFrames)
+        private static void WriteTitle(Title title, ChartTextLabels.ChartLabel label, int width, int height, bool includeManualFrames)
         {
             System.Drawing.Rectangle bounds = label.GetBox().Bounds;
             title.DefaultX = ToChartUnits(bounds.X, width);
@@ -1064,9 +1064,9 @@ namespace Aspose.Cells.Charts
         /// The label of a title: its text (or the automatic text), its font and rotation; hidden
         /// where the title is not shown or has no text.
         /// </summary>
-        private static kfIybfk0D9PBCc5nfLa.ChartLabel MakeLabel(v9nHdikWTV42FAhiJbO.ChartModel model, Title title, ChartFrame fontSource, string autoText)
+        private static ChartTextLabels.ChartLabel MakeLabel(v9nHdikWTV42FAhiJbO.ChartModel model, Title title, ChartFrame fontSource, string autoText)
         {
-            kfIybfk0D9PBCc5nfLa.ChartLabel label = new kfIybfk0D9PBCc5nfLa.ChartLabel(model, MakeFrame(model, title, DataPointFormatting.FillKind.DataPoint, fontSource));
+            ChartTextLabels.ChartLabel label = new ChartTextLabels.ChartLabel(model, MakeFrame(model, title, DataPointFormatting.FillKind.DataPoint, fontSource));
             if (title == null || !title.IsVisible)
             {
                 label.SetVisible(false);
@@ -1276,7 +1276,7 @@ namespace Aspose.Cells.Charts
         /// The marker of a series: its shape, size, fill and border; a series without a marker of
         /// its own shows automatic markers where its type has markers, none elsewhere.
         /// </summary>
-        private static void CopyMarker(J27eo3mEBcXHjQCbdpP.DataPointMarker target, Marker marker, ChartType type)
+        private static void CopyMarker(DataPointMarkers.DataPointMarker target, Marker marker, ChartType type)
         {
             if (marker == null)
             {

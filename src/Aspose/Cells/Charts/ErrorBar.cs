@@ -1,6 +1,6 @@
 using Aspose.Cells.Drawing;
 using System.Runtime.InteropServices;
-using mJVVgxGHC7phKmVWF6a;
+using SeriesValueSources;
 
 namespace Aspose.Cells.Charts
 {

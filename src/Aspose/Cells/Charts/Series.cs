@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using Aspose.Cells.Drawing;
 using ChartSeriesModel;
-using mJVVgxGHC7phKmVWF6a;
+using SeriesValueSources;
 
 namespace Aspose.Cells.Charts
 {

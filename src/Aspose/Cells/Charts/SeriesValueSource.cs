@@ -3,7 +3,7 @@ using System.Collections;
 using System.Text;
 using Aspose.Cells;
 using CellValueKind;
-using mJVVgxGHC7phKmVWF6a;
+using SeriesValueSources;
 
 namespace Aspose.Cells.Charts
 {

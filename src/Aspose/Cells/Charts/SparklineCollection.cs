@@ -367,7 +367,7 @@ namespace Aspose.Cells.Charts
             Worksheet sh = sparklineCollection.GetGroup().GetCollection().GetWorksheet();
             int width = sh.Cells.GetColumnWidthPixel(column);
             int height = sh.Cells.GetRowHeightPixel(row);
-            return e4VQMliE8WtnsqZxQIJ.SparklineImageExporter.BuildSparkline(options, sparklineCollection.GetGroup(), this, width, height);
+            return SparklineImageExport.SparklineImageExporter.BuildSparkline(options, sparklineCollection.GetGroup(), this, width, height);
         }
 
         public void ToImage(string fileName, Aspose.Cells.Rendering.ImageOrPrintOptions options)
@@ -377,7 +377,7 @@ namespace Aspose.Cells.Charts
             Worksheet sh = sparklineCollection.GetGroup().GetCollection().GetWorksheet();
             int width = sh.Cells.GetColumnWidthPixel(column);
             int height = sh.Cells.GetRowHeightPixel(row);
-            e4VQMliE8WtnsqZxQIJ.SparklineImageExporter.BuildSparkline(fileName, options, sparklineCollection.GetGroup(), this, width, height);
+            SparklineImageExport.SparklineImageExporter.BuildSparkline(fileName, options, sparklineCollection.GetGroup(), this, width, height);
         }
 
         public void ToImage(System.IO.Stream stream, Aspose.Cells.Rendering.ImageOrPrintOptions options)
@@ -385,7 +385,7 @@ namespace Aspose.Cells.Charts
             Worksheet sh = sparklineCollection.GetGroup().GetCollection().GetWorksheet();
             int width = sh.Cells.GetColumnWidthPixel(column);
             int height = sh.Cells.GetRowHeightPixel(row);
-            e4VQMliE8WtnsqZxQIJ.SparklineImageExporter.BuildSparkline(stream, options, sparklineCollection.GetGroup(), this, width, height);
+            SparklineImageExport.SparklineImageExporter.BuildSparkline(stream, options, sparklineCollection.GetGroup(), this, width, height);
         }
 
 		/// <summary>

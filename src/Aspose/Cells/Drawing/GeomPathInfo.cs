@@ -469,10 +469,10 @@ namespace TextEffects
     internal class TextEffect
     {
         // Fields
-        protected kB7cXTa7EwqqoN973rC.TextLayer fillLayer;
-        protected kB7cXTa7EwqqoN973rC.TextLayer dropShadowLayer;
-        protected kB7cXTa7EwqqoN973rC.TextLayer shadowLayer;
-        protected kB7cXTa7EwqqoN973rC.TextLayer textLayer;
+        protected TextEffectLayers.TextLayer fillLayer;
+        protected TextEffectLayers.TextLayer dropShadowLayer;
+        protected TextEffectLayers.TextLayer shadowLayer;
+        protected TextEffectLayers.TextLayer textLayer;
         protected Point offset;
         protected Color shadowColor;
         protected Bitmap bitmap;
@@ -497,22 +497,22 @@ namespace TextEffects
 
         public void SetGradient(Color startColor, Color endColor, int mode)
         {
-            om.GradientLayer gradientLayer = new om.GradientLayer();
+            TextGradientLayers.GradientLayer gradientLayer = new TextGradientLayers.GradientLayer();
             gradientLayer.VnRNZytil(startColor, endColor, mode);
             // The fill and text layers are built from the same colours and mode, so the offset
             // copy matches the main text.
             this.fillLayer = gradientLayer;
-            BFn63EaWmnnCcnf8G0G.BrushLayer brushLayer = new BFn63EaWmnnCcnf8G0G.BrushLayer();
+            TextOutlineLayers.BrushLayer brushLayer = new TextOutlineLayers.BrushLayer();
             brushLayer.VnRNZytil(startColor, endColor, mode);
             this.textLayer = brushLayer;
         }
 
         public void SetBrushFill(Brush brush, Color color, int mode)
         {
-            om.GradientLayer gradientLayer = new om.GradientLayer();
+            TextGradientLayers.GradientLayer gradientLayer = new TextGradientLayers.GradientLayer();
             gradientLayer.ekxZcBKje(brush, color, mode);
             this.fillLayer = gradientLayer;
-            BFn63EaWmnnCcnf8G0G.BrushLayer brushLayer = new BFn63EaWmnnCcnf8G0G.BrushLayer();
+            TextOutlineLayers.BrushLayer brushLayer = new TextOutlineLayers.BrushLayer();
             brushLayer.ekxZcBKje(brush, color, mode);
             this.textLayer = brushLayer;
         }
@@ -534,13 +534,13 @@ namespace TextEffects
             {
                 return;
             }
-            Boe0LPac3ARd4lAqLbq.ShadowLayer dropLayer = new Boe0LPac3ARd4lAqLbq.ShadowLayer();
+            TextShadowLayers.ShadowLayer dropLayer = new TextShadowLayers.ShadowLayer();
             // The drop layer goes from transparent to the shadow colour, with the given blur
             // radius. The mask layer below uses radius 0. Both layers share the same offset, so
             // they stay aligned when drawn.
             dropLayer.VnRNZytil(Color.FromArgb(0, 0, 0, 0), color, radius, shadowOffset.X, shadowOffset.Y);
             this.shadowColor = color;
-            Boe0LPac3ARd4lAqLbq.ShadowLayer maskLayer = new Boe0LPac3ARd4lAqLbq.ShadowLayer();
+            TextShadowLayers.ShadowLayer maskLayer = new TextShadowLayers.ShadowLayer();
             maskLayer.VnRNZytil(Color.FromArgb(color.A, 0xff, 0xff), Color.FromArgb(0, 0, 0, 0), 0, shadowOffset.X, shadowOffset.Y);
             this.shadowLayer = maskLayer;
             this.offset = shadowOffset;

@@ -11,7 +11,7 @@ namespace Aspose.Cells.Drawing
 		private ArrayList groupedShapes = new ArrayList();
 
 		// The frame of the children's coordinates.
-		private hn.ChildAnchor childAnchor = new hn.ChildAnchor();
+		private GroupChildAnchors.ChildAnchor childAnchor = new GroupChildAnchors.ChildAnchor();
 
 		// While a file is read: the bytes of the group's container still to come.
 		private int containerSize;
@@ -24,17 +24,17 @@ namespace Aspose.Cells.Drawing
 		/// <summary>
 		/// The frame of the children's coordinates.
 		/// </summary>
-		internal hn.ChildAnchor method_69()
+		internal GroupChildAnchors.ChildAnchor method_69()
 		{
 			return this.childAnchor;
 		}
 
-		internal hn.ChildAnchor GetChildAnchor()
+		internal GroupChildAnchors.ChildAnchor GetChildAnchor()
 		{
 			return this.childAnchor;
 		}
 
-		internal hn.ChildAnchor GetGroupTransform()
+		internal GroupChildAnchors.ChildAnchor GetGroupTransform()
 		{
 			return this.childAnchor;
 		}

@@ -27,7 +27,7 @@ namespace Aspose.Cells.Drawing
 			this.properties = properties;
 		}
 
-		internal void SetFillKind(EobI0LlXlN3n2upZYXe.FillKind kind)
+		internal void SetFillKind(ShapeFillKinds.FillKind kind)
 		{
 			this.properties.SetValue(0x180, ObjectDataKind.Integer, (int)kind);
 		}

@@ -1570,7 +1570,7 @@ namespace Aspose.Cells.Drawing
 		/// Marks a part of the shape as changed, so that it is written from the model instead of
 		/// from the markup kept at import.
 		/// </summary>
-		internal void MuZxhluqP(hz.FieldFlags field)
+		internal void MuZxhluqP(ShapeFields.FieldFlags field)
 		{
 			if (this.changedFields == null)
 			{
@@ -1579,7 +1579,7 @@ namespace Aspose.Cells.Drawing
 			this.changedFields[field] = true;
 		}
 
-		internal bool IsChanged(hz.FieldFlags field)
+		internal bool IsChanged(ShapeFields.FieldFlags field)
 		{
 			return this.changedFields != null && this.changedFields.ContainsKey(field);
 		}

@@ -1,9 +1,9 @@
 using gp;
 using pFg6X65cMbvWRqqddJ7;
 using pHcCcS57XN3wm2GwtQT;
-using YPY40EDHT7tr3HCU0Vj;
-using YREAhVDAPsjoVdLA5Hy;
-using ynu3h433QPnumgWsjjA;
+using DataFieldLinks;
+using PivotViewFieldData;
+using PivotFieldRecordData;
 
 namespace Aspose.Cells.Pivot
 {

@@ -1,4 +1,4 @@
-using Fe4MLb53PAH05bkCpOD;
+using PivotCacheItems;
 
 namespace Aspose.Cells.Pivot
 {

@@ -1,14 +1,14 @@
 using System.Collections;
-using AQ8u4hDwQRLhDeVHxA4;
-using h0A1G63djJmwTmAPMfm;
+using PivotFormatRules;
+using PivotQuerySettings;
 using Pivot.Cache;
 using Pivot.CacheRecords;
 using Pivot.Descriptors;
 using Pivot.FieldWriters;
 using Pivot.StateWriters;
 using Pivot.TableWriters;
-using rpo0Ug3XtD3Cc3rnSfe;
-using W6qQM6jx4WmHEwM2N16;
+using PivotFieldRecordSettings;
+using PivotCacheRecordLists;
 using yv4cgrDdebltxaYrWLf;
 
 namespace Aspose.Cells.Pivot

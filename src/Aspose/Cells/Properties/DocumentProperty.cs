@@ -14,13 +14,13 @@ namespace Aspose.Cells.Properties
 		internal const int LinkSourceBit = 0x1000000;
 
 		private DocumentPropertyCollection parent;
-		private oZVXVTN9NVa07wb3k7ls.PropertyContainer container;
+		private PropertyContainers.PropertyContainer container;
 		private int id;
 		private string name;
 		private object value;
 		private bool showToUI;
 
-		internal DocumentProperty(DocumentPropertyCollection parent, oZVXVTN9NVa07wb3k7ls.PropertyContainer container, int id, string name, object value, bool showToUI)
+		internal DocumentProperty(DocumentPropertyCollection parent, PropertyContainers.PropertyContainer container, int id, string name, object value, bool showToUI)
 		{
 			Runtime3.Bootstrap.Initialize();
 			this.parent = parent;

@@ -20,7 +20,7 @@ namespace Biff.Records.NumericCell
             if (Resources2.FeatureFlags.iew(18212))
                 return;
             double value = cell.DoubleValue;
-            byte[] rkValue = fb.DoubleEncoder.Dg6V1v3eg(value);
+            byte[] rkValue = RkEncoding.DoubleEncoder.Dg6V1v3eg(value);
             int offset = 0;
             if (rkValue != null)
             {

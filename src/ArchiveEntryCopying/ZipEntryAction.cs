@@ -1,0 +1,26 @@
+namespace ArchiveEntryCopying
+{
+	/// <summary>
+	/// Copies one entry of a package archive into another archive when that archive is updated.
+	/// </summary>
+	internal class ZipEntryAction
+	{
+		private Threading2.ArchiveEntry entry;
+
+		private ez.PackageArchive source;
+
+		internal ZipEntryAction(Threading2.ArchiveEntry entry, ez.PackageArchive source)
+		{
+			this.entry = entry;
+			this.source = source;
+		}
+
+		/// <summary>
+		/// The data of the entry in its source archive.
+		/// </summary>
+		internal System.IO.Stream OpenData()
+		{
+			return this.source.OpenEntry(this.entry);
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace ChartAreaFormats
+{
+    /// <summary>
+    /// The area format of a chart region or data point.
+    /// </summary>
+    internal interface IDataPointFormat
+    {
+        System.Drawing.Color ForegroundColor { get; set; }
+
+        TFlg6Db2eDxWlggS4Hu.FormattingMode Formatting { get; set; }
+    }
+}

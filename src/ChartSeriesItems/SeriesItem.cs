@@ -1,0 +1,32 @@
+using ChartEnums;
+using DH3u51mvNO4S3eGYqJK;
+
+namespace ChartSeriesItems
+{
+    /// <summary>
+    /// A series as the series collections hand it out.
+    /// </summary>
+    internal interface SeriesItem
+    {
+        DataPointCollection Points { get; }
+
+        ChartType2 Type { get; set; }
+
+        bool PlotOnSecondAxis { get; }
+
+        /// <summary>
+        /// Sets the series' index.
+        /// </summary>
+        void imethod_0(int value);
+
+        /// <summary>
+        /// Sets the series' plot order.
+        /// </summary>
+        void imethod_1(int value);
+
+        /// <summary>
+        /// Sets the series' colour slot.
+        /// </summary>
+        void imethod_8(int value);
+    }
+}

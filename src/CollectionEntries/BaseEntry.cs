@@ -1,0 +1,9 @@
+namespace CollectionEntries
+{
+	/// <summary>
+	/// An entry of an entry collection.
+	/// </summary>
+	internal class BaseEntry
+	{
+	}
+}

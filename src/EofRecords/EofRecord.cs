@@ -1,0 +1,15 @@
+namespace EofRecords
+{
+	/// <summary>
+	/// The end-of-file record that closes a binary workbook or sheet stream.
+	/// </summary>
+	internal class EofRecord : BiffRecordBase.BiffRecord
+	{
+		internal EofRecord()
+		{
+			Runtime3.Bootstrap.Initialize();
+			method_2(10);
+			method_0(0);
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace GradientShadeTypes
+{
+	/// <summary>
+	/// The shape of a gradient's shading.
+	/// </summary>
+	internal enum GradientShadeType
+	{
+		Linear,
+		Rectangular,
+		Radial
+	}
+}

@@ -1,0 +1,9 @@
+namespace LineColors
+{
+    /// <summary>
+    /// The colour of a line or its joins.
+    /// </summary>
+    internal class LineColor
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace LineEndCaps
+{
+    /// <summary>
+    /// The cap at the end of a line.
+    /// </summary>
+    internal enum LineJoin
+    {
+        Round
+    }
+}

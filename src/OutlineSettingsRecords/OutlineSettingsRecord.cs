@@ -1,0 +1,47 @@
+using System;
+
+namespace OutlineSettingsRecords
+{
+	/// <summary>
+	/// The outline record of a sheet: the space its row and column outline buttons take and their level counts.
+	/// </summary>
+	internal class OutlineSettingsRecord : BiffRecordBase.BiffRecord
+	{
+		internal OutlineSettingsRecord()
+		{
+			Runtime3.Bootstrap.Initialize();
+			method_2(0x80);
+			method_0(8);
+			bzz = new byte[8];
+		}
+
+		/// <summary>
+		/// The height of the column outline buttons' band, in twips.
+		/// </summary>
+		internal void eTONKwuqd(ushort size)
+		{
+			Array.Copy(BitConverter.GetBytes(size), 0, bzz, 2, 2);
+		}
+
+		/// <summary>
+		/// The number of column outline levels, counting the level of the ungrouped columns.
+		/// </summary>
+		internal void diEZUyIOd(byte levels)
+		{
+			bzz[6] = levels;
+		}
+
+		/// <summary>
+		/// The width of the row outline buttons' band, in twips.
+		/// </summary>
+		internal void i2PuxPf0v(ushort size)
+		{
+			Array.Copy(BitConverter.GetBytes(size), 0, bzz, 0, 2);
+		}
+
+		internal void pCbTgZQpt(byte levels)
+		{
+			bzz[4] = levels;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace PieSliceStyles
+{
+    /// <summary>
+    /// How pie slices are drawn.
+    /// </summary>
+    internal class SliceStyle
+    {
+    }
+}

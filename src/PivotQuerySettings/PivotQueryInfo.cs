@@ -1,0 +1,40 @@
+using Aspose.Cells.Pivot;
+
+namespace PivotQuerySettings
+{
+	/// <summary>
+	/// The query settings of a pivot table that reads external data.
+	/// </summary>
+	internal class PivotQueryInfo
+	{
+		private PivotTable table;
+
+		/// <summary>
+		/// The settings' flags.
+		/// </summary>
+		internal int xvcFlNUeU;
+
+		/// <summary>
+		/// The caption of the grand totals; null when the table keeps the default one.
+		/// </summary>
+		internal string hmYp1M1P6;
+
+		internal PivotQueryInfo(PivotTable table)
+		{
+			this.table = table;
+		}
+
+		internal string Name
+		{
+			get { return this.hmYp1M1P6; }
+		}
+
+		/// <summary>
+		/// Sets the auto format of the table.
+		/// </summary>
+		internal void VQ78Bh96p(PivotTableAutoFormatType type)
+		{
+			this.table.AutoFormatType = type;
+		}
+	}
+}

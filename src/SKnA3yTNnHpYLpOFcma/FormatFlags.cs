@@ -1,9 +1,0 @@
-namespace SKnA3yTNnHpYLpOFcma
-{
-	/// <summary>
-	/// The layout options of a text's format, kept by their numbers.
-	/// </summary>
-	internal enum FormatFlags
-	{
-	}
-}

@@ -1,0 +1,9 @@
+namespace SeriesItemEntries
+{
+    /// <summary>
+    /// One entry of a series item list.
+    /// </summary>
+    internal class CellEntry
+    {
+    }
+}

@@ -1,9 +1,0 @@
-namespace g1tkZGtHhGTngB4dEkY
-{
-	/// <summary>
-	/// An entry of an entry collection.
-	/// </summary>
-	internal class BaseEntry
-	{
-	}
-}
