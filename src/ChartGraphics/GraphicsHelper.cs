@@ -103,7 +103,7 @@ namespace ChartGraphics
         /// <summary>
         /// 获取线型画笔
         /// </summary>
-        internal static System.Drawing.Pen CreateDashedPen(App.ShapeLines.ShapeStyle line)
+        internal static System.Drawing.Pen CreateDashedPen(App.ShapeLines.ShapeLine line)
         {
             // When IsEnabled() is true, the pen is left in Color.Empty and no dash, compound or
             // cap setup is done.
@@ -207,18 +207,18 @@ namespace ChartGraphics
         }
 
         /// <summary>
-        /// The start cap uses the fill paint with GetShadow and GetGlow. The end cap uses the line
-        /// paint with GetTextShadow and GetTextGlow.
+        /// The start cap uses GetStartCap with its width and length. The end cap uses GetEndCap
+        /// with GetEndCapWidth and GetEndCapLength.
         /// </summary>
-        private static void ApplyLineCaps(System.Drawing.Pen pen, App.ShapeLines.ShapeStyle line)
+        private static void ApplyLineCaps(System.Drawing.Pen pen, App.ShapeLines.ShapeLine line)
         {
-            if (line.GetFillPaint() != Paint.None)
+            if (line.GetStartCap() != LineEndType.None)
             {
-                SetLineCap(pen, line.GetFillPaint(), line.GetShadow(), line.GetGlow(), true, line);
+                SetLineCap(pen, line.GetStartCap(), line.GetStartCapWidth(), line.GetStartCapLength(), true, line);
             }
-            if (line.GetLinePaint() != Paint.None)
+            if (line.GetEndCap() != LineEndType.None)
             {
-                SetLineCap(pen, line.GetLinePaint(), line.GetTextShadow(), line.GetTextGlow(), false, line);
+                SetLineCap(pen, line.GetEndCap(), line.GetEndCapWidth(), line.GetEndCapLength(), false, line);
             }
         }
 
@@ -728,7 +728,7 @@ namespace ChartGraphics
         /// </summary>
         internal static System.Drawing.RectangleF GetArrowBounds(Styling4.ShapeStyle style)
         {
-            App.ShapeLines.ShapeStyle line = style.GetLine();
+            App.ShapeLines.ShapeLine line = style.GetLine();
             System.Collections.ArrayList pts = new System.Collections.ArrayList();
             pts.Add(new System.Drawing.PointF(style.GetLeft(), style.GetTop()));
             pts.Add(new System.Drawing.PointF(style.GetLeft(), style.GetBounds().Bottom));
@@ -741,34 +741,34 @@ namespace ChartGraphics
                 float lineWidth = line.GetLineWidth();
                 float itemPadding = 0;
                 float arrowPadding = 0;
-                // The start cap's length comes from GetGlow and its width from GetShadow, as 2, 3
-                // or 5 times the line width. Any other value leaves 0.
-                switch (line.GetGlow())
+                // The start cap's length comes from GetStartCapLength and its width from
+                // GetStartCapWidth, as 2, 3 or 5 times the line width. Any other value leaves 0.
+                switch (line.GetStartCapLength())
                 {
-                    case GlowEffect2.Short:
+                    case LineEndLength.Short:
                         arrowPadding = 2 * lineWidth;
                         break;
-                    case GlowEffect2.Medium:
+                    case LineEndLength.Medium:
                         arrowPadding = 3 * lineWidth;
                         break;
-                    case GlowEffect2.Long:
+                    case LineEndLength.Long:
                         arrowPadding = 5 * lineWidth;
                         break;
                 }
-                switch (line.GetShadow())
+                switch (line.GetStartCapWidth())
                 {
-                    case ShadowEffect.Narrow:
+                    case LineEndWidth.Narrow:
                         itemPadding = 2 * lineWidth;
                         break;
-                    case ShadowEffect.Medium:
+                    case LineEndWidth.Medium:
                         itemPadding = 3 * lineWidth;
                         break;
-                    case ShadowEffect.Wide:
+                    case LineEndWidth.Wide:
                         itemPadding = 5 * lineWidth;
                         break;
                 }
 
-                if (line.GetFillPaint() == Paint.Arrow)
+                if (line.GetStartCap() == LineEndType.Arrow)
                 {
                     // An open Arrow cap is given 2 extra line widths in both directions, to allow
                     // for its stroked outline.
@@ -782,11 +782,11 @@ namespace ChartGraphics
                 double wSquare = Math.Sqrt(Math.Pow(style.GetWidth(), 2) + Math.Pow(style.GetHeight(), 2));
                 double wItem = 0, hItem = 0;
 
-                switch (line.GetFillPaint())
+                switch (line.GetStartCap())
                 {
-                    case Paint.Triangle:
-                    case Paint.Stealth:
-                    case Paint.Arrow:
+                    case LineEndType.Triangle:
+                    case LineEndType.Stealth:
+                    case LineEndType.Arrow:
                         wItem = style.GetWidth() * arrowPadding / wSquare;
                         hItem = style.GetHeight() * arrowPadding / wSquare;
                         break;
@@ -832,13 +832,13 @@ namespace ChartGraphics
                 double tailpw = itemPadding;
                 // With no start cap, the extent is just half the line width around the begin point
                 // itself.
-                System.Drawing.PointF[] points = line.GetFillPaint() == Paint.None
+                System.Drawing.PointF[] points = line.GetStartCap() == LineEndType.None
                       ? GetPerpendicularPoints(pBeginX, pBeginY, pBeginX, pBeginY, lineWidth, pEndX, pEndY)
                       : GetPerpendicularPoints(pBeginX, pBeginY, tailxb, tailyt, tailpw, pEndX, pEndY);
                 pts.AddRange(points);
                 // A Diamond or Oval cap is centred on the end point, so half its length sticks out
                 // beyond the corner. That outer tip is added as an extra point.
-                if (line.GetFillPaint() == Paint.Diamond)
+                if (line.GetStartCap() == LineEndType.Diamond)
                 {
                     double padd2 = arrowPadding / 2;
                     wItem = style.GetWidth() * padd2 / wSquare;
@@ -847,7 +847,7 @@ namespace ChartGraphics
                     double arrowy2 = style.Direction == 1 || style.Direction == 4 ? style.GetTop() - hItem : style.GetBounds().Bottom + hItem;
                     pts.Add(new System.Drawing.PointF((float)arrowx2, (float)arrowy2));
                 }
-                else if (line.GetFillPaint() == Paint.Oval)
+                else if (line.GetStartCap() == LineEndType.Oval)
                 {
                     double padd2 = arrowPadding / 2;
                     wItem = style.GetWidth() * padd2 / wSquare;
@@ -858,32 +858,32 @@ namespace ChartGraphics
                 }
 
                 float endWidth = 0, endLength = 0;
-                switch (line.GetTextGlow())
+                switch (line.GetEndCapLength())
                 {
-                    case GlowEffect2.Short:
+                    case LineEndLength.Short:
                         endLength = 2 * lineWidth;
                         break;
-                    case GlowEffect2.Medium:
+                    case LineEndLength.Medium:
                         endLength = 3 * lineWidth;
                         break;
-                    case GlowEffect2.Long:
+                    case LineEndLength.Long:
                         endLength = 5 * lineWidth;
                         break;
                 }
-                switch (line.GetTextShadow())
+                switch (line.GetEndCapWidth())
                 {
-                    case ShadowEffect.Narrow:
+                    case LineEndWidth.Narrow:
                         endWidth = 2 * lineWidth;
                         break;
-                    case ShadowEffect.Medium:
+                    case LineEndWidth.Medium:
                         endWidth = 3 * lineWidth;
                         break;
-                    case ShadowEffect.Wide:
+                    case LineEndWidth.Wide:
                         endWidth = 5 * lineWidth;
                         break;
                 }
 
-                if (line.GetLinePaint() == Paint.Arrow)
+                if (line.GetEndCap() == LineEndType.Arrow)
                 {
                     endWidth += 2 * lineWidth;
                     endLength += 2 * lineWidth;
@@ -892,11 +892,11 @@ namespace ChartGraphics
                 double wSquare2 = Math.Sqrt(Math.Pow(style.GetWidth(), 2) + Math.Pow(style.GetHeight(), 2));
                 double wItem2 = 0, hItem2 = 0;
 
-                switch (line.GetLinePaint())
+                switch (line.GetEndCap())
                 {
-                    case Paint.Triangle:
-                    case Paint.Stealth:
-                    case Paint.Arrow:
+                    case LineEndType.Triangle:
+                    case LineEndType.Stealth:
+                    case LineEndType.Arrow:
                         wItem2 = style.GetWidth() * endLength / wSquare2;
                         hItem2 = style.GetHeight() * endLength / wSquare2;
                         break;
@@ -936,11 +936,11 @@ namespace ChartGraphics
                         break;
                 }
                 double tailpw2 = endWidth;
-                System.Drawing.PointF[] points2 = line.GetLinePaint() == Paint.None
+                System.Drawing.PointF[] points2 = line.GetEndCap() == LineEndType.None
                     ? GetPerpendicularPoints(capX, capY, capX, capY, lineWidth, farX, farY)
                     : GetPerpendicularPoints(capX, capY, tailxb2, tailyt2, tailpw2, farX, farY);
                 pts.AddRange(points2);
-                if (line.GetLinePaint() == Paint.Diamond)
+                if (line.GetEndCap() == LineEndType.Diamond)
                 {
                     double halfLength = endLength / 2;
                     wItem2 = style.GetWidth() * halfLength / wSquare2;
@@ -950,7 +950,7 @@ namespace ChartGraphics
 
                     pts.Add(new System.Drawing.PointF((float)arrowx, (float)arrowy));
                 }
-                else if (line.GetLinePaint() == Paint.Oval)
+                else if (line.GetEndCap() == LineEndType.Oval)
                 {
                     double halfLength = endLength / 2;
                     wItem2 = style.GetWidth() * halfLength / wSquare2;
@@ -1191,49 +1191,49 @@ namespace ChartGraphics
         /// tables below per paint. Thicker lines use 3 or 5. AdjustableArrowCap scales both by the
         /// pen width.
         /// </summary>
-        private static void SetLineCap(System.Drawing.Pen pen, Paint paint, ShadowEffect capSize, GlowEffect2 capLength, bool isStart, App.ShapeLines.ShapeStyle line)
+        private static void SetLineCap(System.Drawing.Pen pen, LineEndType paint, LineEndWidth capSize, LineEndLength capLength, bool isStart, App.ShapeLines.ShapeLine line)
         {
             float g = 0, h = 0;
             if (line.GetLineWidth() <= 1)
             {
-                if (capSize == ShadowEffect.Narrow)
+                if (capSize == LineEndWidth.Narrow)
                 {
                     switch (paint)
                     {
-                        case Paint.Triangle:
+                        case LineEndType.Triangle:
                             g = 4;
                             break;
-                        case Paint.Stealth:
+                        case LineEndType.Stealth:
                             g = 4;
                             break;
-                        case Paint.Diamond:
+                        case LineEndType.Diamond:
                             g = 4;
                             break;
-                        case Paint.Oval:
+                        case LineEndType.Oval:
                             g = 4;
                             break;
-                        case Paint.Arrow:
+                        case LineEndType.Arrow:
                             g = 8;
                             break;
                     }
                 }
-                else if (capSize == ShadowEffect.Medium)
+                else if (capSize == LineEndWidth.Medium)
                 {
                     switch (paint)
                     {
-                        case Paint.Triangle:
+                        case LineEndType.Triangle:
                             g = 4;
                             break;
-                        case Paint.Stealth:
+                        case LineEndType.Stealth:
                             g = 4;
                             break;
-                        case Paint.Diamond:
+                        case LineEndType.Diamond:
                             g = 4;
                             break;
-                        case Paint.Oval:
+                        case LineEndType.Oval:
                             g = 4;
                             break;
-                        case Paint.Arrow:
+                        case LineEndType.Arrow:
                             g = 8;
                             break;
                     }
@@ -1242,62 +1242,62 @@ namespace ChartGraphics
                 {
                     switch (paint)
                     {
-                        case Paint.Triangle:
+                        case LineEndType.Triangle:
                             g = 4;
                             break;
-                        case Paint.Stealth:
+                        case LineEndType.Stealth:
                             g = 4;
                             break;
-                        case Paint.Diamond:
+                        case LineEndType.Diamond:
                             g = 4;
                             break;
-                        case Paint.Oval:
+                        case LineEndType.Oval:
                             g = 4;
                             break;
-                        case Paint.Arrow:
+                        case LineEndType.Arrow:
                             g = 8;
                             break;
                     }
                 }
 
-                if (capLength == GlowEffect2.Short)
+                if (capLength == LineEndLength.Short)
                 {
                     switch (paint)
                     {
-                        case Paint.Triangle:
+                        case LineEndType.Triangle:
                             h = 4;
                             break;
-                        case Paint.Stealth:
+                        case LineEndType.Stealth:
                             h = 4;
                             break;
-                        case Paint.Diamond:
+                        case LineEndType.Diamond:
                             h = 4;
                             break;
-                        case Paint.Oval:
+                        case LineEndType.Oval:
                             h = 4;
                             break;
-                        case Paint.Arrow:
+                        case LineEndType.Arrow:
                             h = 8;
                             break;
                     }
                 }
-                else if (capLength == GlowEffect2.Medium)
+                else if (capLength == LineEndLength.Medium)
                 {
                     switch (paint)
                     {
-                        case Paint.Triangle:
+                        case LineEndType.Triangle:
                             h = 6;
                             break;
-                        case Paint.Stealth:
+                        case LineEndType.Stealth:
                             h = 4;
                             break;
-                        case Paint.Diamond:
+                        case LineEndType.Diamond:
                             h = 4;
                             break;
-                        case Paint.Oval:
+                        case LineEndType.Oval:
                             h = 4;
                             break;
-                        case Paint.Arrow:
+                        case LineEndType.Arrow:
                             h = 10;
                             break;
                     }
@@ -1306,19 +1306,19 @@ namespace ChartGraphics
                 {
                     switch (paint)
                     {
-                        case Paint.Triangle:
+                        case LineEndType.Triangle:
                             h = 6;
                             break;
-                        case Paint.Stealth:
+                        case LineEndType.Stealth:
                             h = 6;
                             break;
-                        case Paint.Diamond:
+                        case LineEndType.Diamond:
                             h = 6;
                             break;
-                        case Paint.Oval:
+                        case LineEndType.Oval:
                             h = 6;
                             break;
-                        case Paint.Arrow:
+                        case LineEndType.Arrow:
                             h = 10;
                             break;
                     }
@@ -1326,11 +1326,11 @@ namespace ChartGraphics
             }
             else
             {
-                if (capSize == ShadowEffect.Narrow)
+                if (capSize == LineEndWidth.Narrow)
                 {
                     g = 3;
                 }
-                else if (capSize == ShadowEffect.Medium)
+                else if (capSize == LineEndWidth.Medium)
                 {
                     g = 3;
                 }
@@ -1338,11 +1338,11 @@ namespace ChartGraphics
                 {
                     g = 5;
                 }
-                if (capLength == GlowEffect2.Short)
+                if (capLength == LineEndLength.Short)
                 {
                     h = 3;
                 }
-                else if (capLength == GlowEffect2.Medium)
+                else if (capLength == LineEndLength.Medium)
                 {
                     h = 3;
                 }
@@ -1354,7 +1354,7 @@ namespace ChartGraphics
 
             switch (paint)
             {
-                case Paint.Triangle:
+                case LineEndType.Triangle:
                     {
                         AdjustableArrowCap cmCap = new AdjustableArrowCap(g, h);
                         if (isStart)
@@ -1367,7 +1367,7 @@ namespace ChartGraphics
                         }
                         break;
                     }
-                case Paint.Stealth:
+                case LineEndType.Stealth:
                     {
                         AdjustableArrowCap cmCap = new AdjustableArrowCap(g, h);
                         // A MiddleInset of 0.9 pulls the back of the triangle in almost to the
@@ -1383,7 +1383,7 @@ namespace ChartGraphics
                         }
                     }
                     break;
-                case Paint.Diamond:
+                case LineEndType.Diamond:
                     {
                         GraphicsPath diamondPath = new GraphicsPath();
                         System.Drawing.PointF[] diamondPoints = new System.Drawing.PointF[]
@@ -1407,7 +1407,7 @@ namespace ChartGraphics
                         }
                     }
                     break;
-                case Paint.Oval:
+                case LineEndType.Oval:
                     {
                         GraphicsPath ovalPath = new GraphicsPath();
                         System.Drawing.RectangleF rect = new System.Drawing.RectangleF(-g / 2, -h / 2, g, h);
@@ -1423,7 +1423,7 @@ namespace ChartGraphics
                         }
                     }
                     break;
-                case Paint.Arrow:
+                case LineEndType.Arrow:
                     // The open arrow is half a unit bigger on each axis.
                     g += (float)0.5;
                     h += (float)0.5;
@@ -1457,16 +1457,16 @@ namespace ChartGraphics
             System.Drawing.RectangleF rect = new System.Drawing.RectangleF();
             bool fbegin = false;
             bool fend = false;
-            Paint capType = Paint.Triangle;
-            if (style.GetLine().GetFillPaint() != Paint.None)
+            LineEndType capType = LineEndType.Triangle;
+            if (style.GetLine().GetStartCap() != LineEndType.None)
             {
-                capType = style.GetLine().GetFillPaint();
+                capType = style.GetLine().GetStartCap();
                 fbegin = true;
             }
             // If both ends have caps, the end cap's type wins and sizes the box for both.
-            if (style.GetLine().GetLinePaint() != Paint.None)
+            if (style.GetLine().GetEndCap() != LineEndType.None)
             {
-                capType = style.GetLine().GetLinePaint();
+                capType = style.GetLine().GetEndCap();
                 fend = true;
             }
 
@@ -1477,7 +1477,7 @@ namespace ChartGraphics
 
             switch (capType)
             {
-                case Paint.Diamond:
+                case LineEndType.Diamond:
                     if (lineWidth <= 1)
                     {
                         // A line no taller than its width counts as horizontal. Its box gets a
@@ -1512,7 +1512,7 @@ namespace ChartGraphics
                         }
                     }
                     break;
-                case Paint.Oval:
+                case LineEndType.Oval:
                     if (lineWidth <= 1)
                     {
                         if (bounds.Height <= lineWidth)
@@ -1545,7 +1545,7 @@ namespace ChartGraphics
                         }
                     }
                     break;
-                case Paint.Arrow:
+                case LineEndType.Arrow:
                     if (lineWidth <= 1)
                     {
                         if (bounds.Height <= lineWidth)
@@ -1572,7 +1572,7 @@ namespace ChartGraphics
                         }
                     }
                     break;
-                case Paint.Stealth:
+                case LineEndType.Stealth:
                     if (lineWidth <= 1)
                     {
                         if (bounds.Height <= lineWidth)
@@ -1599,7 +1599,7 @@ namespace ChartGraphics
                         }
                     }
                     break;
-                case Paint.Triangle:
+                case LineEndType.Triangle:
                 default:
                     if (lineWidth <= 1)
                     {
@@ -1677,10 +1677,10 @@ namespace ChartGraphics
 
             // Both calls share capWidth, so the end cap's width overwrites the start's. The
             // lengths stay separate.
-            if (style.GetLine().GetFillPaint() != Paint.None)
-                GetCapSize(style.GetLine().GetFillPaint(), style.GetLine().GetShadow(), style.GetLine().GetGlow(), style.GetLine(), ref capWidth, ref startLength);
-            if (style.GetLine().GetLinePaint() != Paint.None)
-                GetCapSize(style.GetLine().GetLinePaint(), style.GetLine().GetTextShadow(), style.GetLine().GetTextGlow(), style.GetLine(), ref capWidth, ref endLength);
+            if (style.GetLine().GetStartCap() != LineEndType.None)
+                GetCapSize(style.GetLine().GetStartCap(), style.GetLine().GetStartCapWidth(), style.GetLine().GetStartCapLength(), style.GetLine(), ref capWidth, ref startLength);
+            if (style.GetLine().GetEndCap() != LineEndType.None)
+                GetCapSize(style.GetLine().GetEndCap(), style.GetLine().GetEndCapWidth(), style.GetLine().GetEndCapLength(), style.GetLine(), ref capWidth, ref endLength);
 
             if (style.GetWidth() > style.GetHeight())
             {
@@ -1757,10 +1757,10 @@ namespace ChartGraphics
                 offset = (style.GetWidth() > style.GetHeight() ? style.GetWidth() : style.GetHeight()) * (Convert.ToSingle(((Adjustments.ShapeAdjustment)style.Geometry.Adjustments[0]).GetValue()) - 10800) / 21600;
             else
                 offset = (style.GetWidth() > style.GetHeight() ? style.GetWidth() : style.GetHeight()) * 10800 / 21600;
-            if (style.GetLine().GetFillPaint() != Paint.None)
-                GetCapSize(style.GetLine().GetFillPaint(), style.GetLine().GetShadow(), style.GetLine().GetGlow(), style.GetLine(), ref capWidth, ref startLength);
-            if (style.GetLine().GetLinePaint() != Paint.None)
-                GetCapSize(style.GetLine().GetLinePaint(), style.GetLine().GetTextShadow(), style.GetLine().GetTextGlow(), style.GetLine(), ref capWidth, ref endLength);
+            if (style.GetLine().GetStartCap() != LineEndType.None)
+                GetCapSize(style.GetLine().GetStartCap(), style.GetLine().GetStartCapWidth(), style.GetLine().GetStartCapLength(), style.GetLine(), ref capWidth, ref startLength);
+            if (style.GetLine().GetEndCap() != LineEndType.None)
+                GetCapSize(style.GetLine().GetEndCap(), style.GetLine().GetEndCapWidth(), style.GetLine().GetEndCapLength(), style.GetLine(), ref capWidth, ref endLength);
             if (style.GetWidth() > style.GetHeight())
             {
                 extraHeight += lineWidth + startLength + endLength;
@@ -1790,48 +1790,48 @@ namespace ChartGraphics
         /// The results are written through ref, so width and length keep the caller's value for any
         /// paint not listed.
         /// </summary>
-        private static void GetCapSize(Paint paint, ShadowEffect capSize, GlowEffect2 capLength, App.ShapeLines.ShapeStyle line, ref float width, ref float length)
+        private static void GetCapSize(LineEndType paint, LineEndWidth capSize, LineEndLength capLength, App.ShapeLines.ShapeLine line, ref float width, ref float length)
         {
             if (line.GetLineWidth() <= 1)
             {
-                if (capSize == ShadowEffect.Narrow)
+                if (capSize == LineEndWidth.Narrow)
                 {
                     switch (paint)
                     {
-                        case Paint.Triangle:
+                        case LineEndType.Triangle:
                             width = 4;
                             break;
-                        case Paint.Stealth:
+                        case LineEndType.Stealth:
                             width = 4;
                             break;
-                        case Paint.Diamond:
+                        case LineEndType.Diamond:
                             width = 4;
                             break;
-                        case Paint.Oval:
+                        case LineEndType.Oval:
                             width = 4;
                             break;
-                        case Paint.Arrow:
+                        case LineEndType.Arrow:
                             width = 8;
                             break;
                     }
                 }
-                else if (capSize == ShadowEffect.Medium)
+                else if (capSize == LineEndWidth.Medium)
                 {
                     switch (paint)
                     {
-                        case Paint.Triangle:
+                        case LineEndType.Triangle:
                             width = 4;
                             break;
-                        case Paint.Stealth:
+                        case LineEndType.Stealth:
                             width = 4;
                             break;
-                        case Paint.Diamond:
+                        case LineEndType.Diamond:
                             width = 4;
                             break;
-                        case Paint.Oval:
+                        case LineEndType.Oval:
                             width = 4;
                             break;
-                        case Paint.Arrow:
+                        case LineEndType.Arrow:
                             width = 8;
                             break;
                     }
@@ -1840,62 +1840,62 @@ namespace ChartGraphics
                 {
                     switch (paint)
                     {
-                        case Paint.Triangle:
+                        case LineEndType.Triangle:
                             length = 4;
                             break;
-                        case Paint.Stealth:
+                        case LineEndType.Stealth:
                             length = 4;
                             break;
-                        case Paint.Diamond:
+                        case LineEndType.Diamond:
                             length = 4;
                             break;
-                        case Paint.Oval:
+                        case LineEndType.Oval:
                             length = 4;
                             break;
-                        case Paint.Arrow:
+                        case LineEndType.Arrow:
                             length = 8;
                             break;
                     }
                 }
 
-                if (capLength == GlowEffect2.Short)
+                if (capLength == LineEndLength.Short)
                 {
                     switch (paint)
                     {
-                        case Paint.Triangle:
+                        case LineEndType.Triangle:
                             length = 4;
                             break;
-                        case Paint.Stealth:
+                        case LineEndType.Stealth:
                             length = 4;
                             break;
-                        case Paint.Diamond:
+                        case LineEndType.Diamond:
                             length = 4;
                             break;
-                        case Paint.Oval:
+                        case LineEndType.Oval:
                             length = 4;
                             break;
-                        case Paint.Arrow:
+                        case LineEndType.Arrow:
                             length = 8;
                             break;
                     }
                 }
-                else if (capLength == GlowEffect2.Medium)
+                else if (capLength == LineEndLength.Medium)
                 {
                     switch (paint)
                     {
-                        case Paint.Triangle:
+                        case LineEndType.Triangle:
                             length = 6;
                             break;
-                        case Paint.Stealth:
+                        case LineEndType.Stealth:
                             length = 4;
                             break;
-                        case Paint.Diamond:
+                        case LineEndType.Diamond:
                             length = 4;
                             break;
-                        case Paint.Oval:
+                        case LineEndType.Oval:
                             length = 4;
                             break;
-                        case Paint.Arrow:
+                        case LineEndType.Arrow:
                             length = 10;
                             break;
                     }
@@ -1904,19 +1904,19 @@ namespace ChartGraphics
                 {
                     switch (paint)
                     {
-                        case Paint.Triangle:
+                        case LineEndType.Triangle:
                             length = 6;
                             break;
-                        case Paint.Stealth:
+                        case LineEndType.Stealth:
                             length = 6;
                             break;
-                        case Paint.Diamond:
+                        case LineEndType.Diamond:
                             length = 6;
                             break;
-                        case Paint.Oval:
+                        case LineEndType.Oval:
                             length = 6;
                             break;
-                        case Paint.Arrow:
+                        case LineEndType.Arrow:
                             length = 10;
                             break;
                     }
@@ -1924,11 +1924,11 @@ namespace ChartGraphics
             }
             else
             {
-                if (capSize == ShadowEffect.Narrow)
+                if (capSize == LineEndWidth.Narrow)
                 {
                     width = 3;
                 }
-                else if (capSize == ShadowEffect.Medium)
+                else if (capSize == LineEndWidth.Medium)
                 {
                     width = 3;
                 }
@@ -1936,11 +1936,11 @@ namespace ChartGraphics
                 {
                     width = 5;
                 }
-                if (capLength == GlowEffect2.Short)
+                if (capLength == LineEndLength.Short)
                 {
                     length = 3;
                 }
-                else if (capLength == GlowEffect2.Medium)
+                else if (capLength == LineEndLength.Medium)
                 {
                     length = 3;
                 }

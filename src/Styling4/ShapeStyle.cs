@@ -40,7 +40,7 @@ namespace Styling4
 
         private Diagrams.Styling.NodeStyle nodeFill;
 
-        private App.ShapeLines.ShapeStyle line;
+        private App.ShapeLines.ShapeLine line;
 
         private StyledControls.StyledPanel panelLine;
 
@@ -259,20 +259,20 @@ namespace Styling4
             return this.nodeFill;
         }
 
-        internal App.ShapeLines.ShapeStyle GetLine()
+        internal App.ShapeLines.ShapeLine GetLine()
         {
             if (this.line == null)
             {
-                this.line = new App.ShapeLines.ShapeStyle(this);
+                this.line = new App.ShapeLines.ShapeLine(this);
             }
             return this.line;
         }
 
-        internal App.ShapeLines.ShapeStyle VyWqTodJk() { return this.GetLine(); }
+        internal App.ShapeLines.ShapeLine VyWqTodJk() { return this.GetLine(); }
 
-        internal App.ShapeLines.ShapeStyle GetOutline() { return this.GetLine(); }
+        internal App.ShapeLines.ShapeLine GetOutline() { return this.GetLine(); }
 
-        internal App.ShapeLines.ShapeStyle GetBorder() { return this.GetLine(); }
+        internal App.ShapeLines.ShapeLine GetBorder() { return this.GetLine(); }
 
         /// <summary>
         /// The line as the annotation renderer reads it.

@@ -9,7 +9,7 @@ namespace Annotations.Rendering
 		/// <summary>
 		/// The pen of a line kept in the shape style's own line format.
 		/// </summary>
-		internal static System.Drawing.Pen CreatePen(App.ShapeLines.ShapeStyle line)
+		internal static System.Drawing.Pen CreatePen(App.ShapeLines.ShapeLine line)
 		{
 			return ChartGraphics.GraphicsHelper.CreateDashedPen(line);
 		}

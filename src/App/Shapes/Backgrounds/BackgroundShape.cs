@@ -32,16 +32,16 @@ namespace App.Shapes.Backgrounds
 			bool flag2 = !style.VyWqTodJk().IsEnabled();
 			if (flag2)
 			{
-				// The paints are saved and cleared only while the dashed pen is built, then put
+				// The line ends are saved and cleared only while the dashed pen is built, then put
 				// back, so the style is unchanged after the call.
-				Paint fillPaint = style.VyWqTodJk().GetFillPaint();
-				Paint linePaint = style.VyWqTodJk().GetLinePaint();
-				style.VyWqTodJk().SetFillPaint(global::Paint.None);
-				style.VyWqTodJk().SetLinePaint(global::Paint.None);
+				LineEndType startCap = style.VyWqTodJk().GetStartCap();
+				LineEndType endCap = style.VyWqTodJk().GetEndCap();
+				style.VyWqTodJk().SetStartCap(global::LineEndType.None);
+				style.VyWqTodJk().SetEndCap(global::LineEndType.None);
 				Pen pen = GraphicsHelper.CreateDashedPen(style.VyWqTodJk());
 				canvas.oOLN7wjFDi1(pen, style.i8WM6N85F(), style.IxhH1MT2o(), style.DEq1unbZr(), style.EQMQ03lHS());
-				style.VyWqTodJk().SetFillPaint(fillPaint);
-				style.VyWqTodJk().SetLinePaint(linePaint);
+				style.VyWqTodJk().SetStartCap(startCap);
+				style.VyWqTodJk().SetEndCap(endCap);
 			}
 		}
 

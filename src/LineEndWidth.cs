@@ -1,7 +1,7 @@
 /// <summary>
 /// The width of a line end.
 /// </summary>
-internal enum ShadowEffect
+internal enum LineEndWidth
 {
     Narrow,
     Medium,

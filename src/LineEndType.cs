@@ -1,7 +1,7 @@
 /// <summary>
 /// The kinds of line end.
 /// </summary>
-internal enum Paint
+internal enum LineEndType
 {
     None,
     Arrow,

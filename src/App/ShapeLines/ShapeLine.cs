@@ -13,9 +13,9 @@ namespace App.ShapeLines
 	/// Holds the fill, line, shadow and glow settings for one shape, tied to the owning style
 	/// object it was created for.
 	/// </summary>
-	internal class ShapeStyle
+	internal class ShapeLine
 	{
-		internal ShapeStyle(Styling4.ShapeStyle owner)
+		internal ShapeLine(Styling4.ShapeStyle owner)
 		{
 			// Defaults are a solid black line with a white secondary colour; enabled starts false
 			// and the numeric fields start at zero.
@@ -133,64 +133,64 @@ namespace App.ShapeLines
 			this.lineWidth = value;
 		}
 
-		public Paint GetFillPaint()
+		public LineEndType GetStartCap()
 		{
-			return this.fillPaint;
+			return this.startCap;
 		}
 
-		public void SetFillPaint(Paint value)
+		public void SetStartCap(LineEndType value)
 		{
-			this.fillPaint = value;
+			this.startCap = value;
 		}
 
-		public ShadowEffect GetShadow()
+		public LineEndWidth GetStartCapWidth()
 		{
-			return this.shadow;
+			return this.startCapWidth;
 		}
 
-		public void SetShadow(ShadowEffect value)
+		public void SetStartCapWidth(LineEndWidth value)
 		{
-			this.shadow = value;
+			this.startCapWidth = value;
 		}
 
-		public GlowEffect2 GetGlow()
+		public LineEndLength GetStartCapLength()
 		{
-			return this.glow;
+			return this.startCapLength;
 		}
 
-		public void SetGlow(GlowEffect2 value)
+		public void SetStartCapLength(LineEndLength value)
 		{
-			this.glow = value;
+			this.startCapLength = value;
 		}
 
-		public Paint GetLinePaint()
+		public LineEndType GetEndCap()
 		{
-			return this.linePaint;
+			return this.endCap;
 		}
 
-		public void SetLinePaint(Paint value)
+		public void SetEndCap(LineEndType value)
 		{
-			this.linePaint = value;
+			this.endCap = value;
 		}
 
-		public ShadowEffect GetTextShadow()
+		public LineEndWidth GetEndCapWidth()
 		{
-			return this.textShadow;
+			return this.endCapWidth;
 		}
 
-		public void SetTextShadow(ShadowEffect value)
+		public void SetEndCapWidth(LineEndWidth value)
 		{
-			this.textShadow = value;
+			this.endCapWidth = value;
 		}
 
-		public GlowEffect2 GetTextGlow()
+		public LineEndLength GetEndCapLength()
 		{
-			return this.textGlow;
+			return this.endCapLength;
 		}
 
-		public void SetTextGlow(GlowEffect2 value)
+		public void SetEndCapLength(LineEndLength value)
 		{
-			this.textGlow = value;
+			this.endCapLength = value;
 		}
 
 		private Styling4.ShapeStyle owner;
@@ -209,16 +209,16 @@ namespace App.ShapeLines
 
 		private float lineWidth;
 
-		private Paint fillPaint;
+		private LineEndType startCap;
 
-		private ShadowEffect shadow;
+		private LineEndWidth startCapWidth;
 
-		private GlowEffect2 glow;
+		private LineEndLength startCapLength;
 
-		private Paint linePaint;
+		private LineEndType endCap;
 
-		private ShadowEffect textShadow;
+		private LineEndWidth endCapWidth;
 
-		private GlowEffect2 textGlow;
+		private LineEndLength endCapLength;
 	}
 }

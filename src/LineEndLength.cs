@@ -1,7 +1,7 @@
 /// <summary>
 /// The length of a line end.
 /// </summary>
-internal enum GlowEffect2
+internal enum LineEndLength
 {
     Short,
     Medium,
