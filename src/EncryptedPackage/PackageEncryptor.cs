@@ -70,32 +70,32 @@ namespace EncryptedPackage
 		{
 			if (Resources2.FeatureFlags.iew(25040))
 			{
-				byte[] array = new byte[20];
-				byte[] destinationArray = new byte[24];
-				Array.Copy(passwordHash, 0, destinationArray, 0, passwordHash.Length);
+				byte[] hash = new byte[20];
+				byte[] paddedHash = new byte[24];
+				Array.Copy(passwordHash, 0, paddedHash, 0, passwordHash.Length);
 				System.Security.Cryptography.SHA1 sha = new System.Security.Cryptography.SHA1CryptoServiceProvider();
-				array = sha.ComputeHash(destinationArray);
-				byte[] array2 = new byte[64];
+				hash = sha.ComputeHash(paddedHash);
+				byte[] innerBlock = new byte[64];
 				for (int i = 0; i < 64; i++)
 				{
-					array2[i] = 54;
+					innerBlock[i] = 54;
 				}
 				for (int j = 0; j < 20; j++)
 				{
-					array2[j] ^= array[j];
+					innerBlock[j] ^= hash[j];
 				}
-				byte[] array3 = new byte[64];
+				byte[] outerBlock = new byte[64];
 				for (int k = 0; k < 64; k++)
 				{
-					array3[k] = 92;
+					outerBlock[k] = 92;
 				}
 				for (int l = 0; l < 20; l++)
 				{
-					array3[l] ^= array[l];
+					outerBlock[l] ^= hash[l];
 				}
-				byte[] array4 = new byte[40];
-				Array.Copy(sha.ComputeHash(array2), 0, array4, 0, 20);
-				Array.Copy(sha.ComputeHash(array3), 0, array4, 20, 20);
+				byte[] keyBytes = new byte[40];
+				Array.Copy(sha.ComputeHash(innerBlock), 0, keyBytes, 0, 20);
+				Array.Copy(sha.ComputeHash(outerBlock), 0, keyBytes, 20, 20);
 				uint algId = this.algorithmId;
 				// 26126, 26127 and 26128 select 128, 192 and 256-bit keys; any other id leaves key
 				// and cipher unchanged.
@@ -106,21 +106,21 @@ namespace EncryptedPackage
 						if (algId == 26128U)
 						{
 							this.key = new byte[32];
-							Array.Copy(array4, 0, this.key, 0, 32);
+							Array.Copy(keyBytes, 0, this.key, 0, 32);
 							this.cipher = new Cryptography.AesCipher(Cryptography.AesCipher.CipherKeySize.Aes256, this.key, CipherMode.ECB);
 						}
 					}
 					else
 					{
 						this.key = new byte[24];
-						Array.Copy(array4, 0, this.key, 0, 24);
+						Array.Copy(keyBytes, 0, this.key, 0, 24);
 						this.cipher = new Cryptography.AesCipher(Cryptography.AesCipher.CipherKeySize.Aes192, this.key, CipherMode.ECB);
 					}
 				}
 				else
 				{
 					this.key = new byte[16];
-					Array.Copy(array4, 0, this.key, 0, 16);
+					Array.Copy(keyBytes, 0, this.key, 0, 16);
 					this.cipher = new Cryptography.AesCipher(Cryptography.AesCipher.CipherKeySize.Aes128, this.key, CipherMode.ECB);
 				}
 				return;
@@ -130,15 +130,15 @@ namespace EncryptedPackage
 		public bool VerifyPassword()
 		{
 			this.DeriveKey(this.hashedPassword);
-			byte[] array = new byte[16];
+			byte[] verifier = new byte[16];
 			// The verifier is one 16-byte block; its SHA-1 must match the decrypted verifier hash.
-			this.cipher.DecryptBlock(this.encryptedVerifier, array);
-			byte[] b = this.sha1.ComputeHash(array);
+			this.cipher.DecryptBlock(this.encryptedVerifier, verifier);
+			byte[] verifierHash = this.sha1.ComputeHash(verifier);
 			this.cipher.DecryptBlock(this.encryptedVerifierHash, this.encryptedVerifierHash);
 			// Only the first 14 of the 20 hash bytes are compared.
 			for (int i = 0; i < 14; i++)
 			{
-				if (this.encryptedVerifierHash[i] != b[i])
+				if (this.encryptedVerifierHash[i] != verifierHash[i])
 				{
 					return false;
 				}
@@ -151,27 +151,27 @@ namespace EncryptedPackage
 		/// counter followed by the previous 20-byte hash; e.g. round 1 hashes 01 00 00 00 plus the
 		/// round-0 hash.
 		/// </summary>
-		private byte[] HashPassword(byte[] saltBytes, byte[] b)
+		private byte[] HashPassword(byte[] passwordBytes, byte[] saltBytes)
 		{
-			byte[] value = null;
-			byte[] array = null;
-			uint num = 0U;
+			byte[] counter = null;
+			byte[] buffer = null;
+			uint round = 0U;
 			if (!Resources2.FeatureFlags.iew(25044))
 			{
-				array = new byte[saltBytes.Length + b.Length];
-				Array.Copy(b, 0, array, 0, b.Length);
-				Array.Copy(saltBytes, 0, array, b.Length, saltBytes.Length);
-				this.derivedHash = this.sha1.ComputeHash(array);
-				array = new byte[24];
-				value = new byte[4];
-				num = 0U;
+				buffer = new byte[passwordBytes.Length + saltBytes.Length];
+				Array.Copy(saltBytes, 0, buffer, 0, saltBytes.Length);
+				Array.Copy(passwordBytes, 0, buffer, saltBytes.Length, passwordBytes.Length);
+				this.derivedHash = this.sha1.ComputeHash(buffer);
+				buffer = new byte[24];
+				counter = new byte[4];
+				round = 0U;
 			}
-			for (; num < 50000U; num++)
+			for (; round < 50000U; round++)
 			{
-				value = BitConverter.GetBytes(num);
-				Array.Copy(value, 0, array, 0, 4);
-				Array.Copy(this.derivedHash, 0, array, 4, 20);
-				this.derivedHash = this.sha1.ComputeHash(array);
+				counter = BitConverter.GetBytes(round);
+				Array.Copy(counter, 0, buffer, 0, 4);
+				Array.Copy(this.derivedHash, 0, buffer, 4, 20);
+				this.derivedHash = this.sha1.ComputeHash(buffer);
 			}
 			return this.derivedHash;
 		}
@@ -181,8 +181,8 @@ namespace EncryptedPackage
 			BinaryReader binaryReader = null;
 			MemoryStream memoryStream = null;
 			BinaryWriter binaryWriter = null;
-			byte[] array = null;
-			int num = 0;
+			byte[] block = null;
+			int blockIndex = 0;
 			long size = -1L;
 			bool skipRead = Resources2.FeatureFlags.iew(25048);
 			if (!skipRead)
@@ -195,21 +195,21 @@ namespace EncryptedPackage
 				// The first 8 bytes hold the package's size, read before the blocks.
 				binaryReader.BaseStream.Seek(0L, SeekOrigin.Begin);
 				size = binaryReader.ReadInt64();
-				array = new byte[16];
-				num = 0;
+				block = new byte[16];
+				blockIndex = 0;
 			}
 			// The block count comes from the full stream length, prefix included, so the final
 			// read may return fewer than 16 bytes and leave stale bytes in the buffer.
-			while (skipRead || num < (encrypted.Length + 15L) / 16L)
+			while (skipRead || blockIndex < (encrypted.Length + 15L) / 16L)
 			{
 				if (!skipRead)
 				{
-					binaryReader.Read(array, 0, 16);
+					binaryReader.Read(block, 0, 16);
 				}
 				skipRead = false;
-				this.cipher.DecryptBlock(array, array);
-				binaryWriter.Write(array);
-				num++;
+				this.cipher.DecryptBlock(block, block);
+				binaryWriter.Write(block);
+				blockIndex++;
 			}
 			binaryReader.Close();
 			// The padding of the last block is cut off at the stored size.
@@ -286,13 +286,13 @@ namespace EncryptedPackage
 			value = new byte[4];
 			value[0] = 20;
 			bw.Write(value, 0, 4);
-			byte[] destinationArray = new byte[16];
-			Array.Copy(this.encryptedVerifierHash, destinationArray, 16);
-			this.cipher.EncryptBlock(destinationArray, destinationArray);
-			Array.Copy(destinationArray, this.encryptedVerifierHash, 16);
-			Array.Copy(this.encryptedVerifierHash, 16, destinationArray, 0, 16);
-			this.cipher.EncryptBlock(destinationArray, destinationArray);
-			Array.Copy(destinationArray, 0, this.encryptedVerifierHash, 16, 16);
+			byte[] half = new byte[16];
+			Array.Copy(this.encryptedVerifierHash, half, 16);
+			this.cipher.EncryptBlock(half, half);
+			Array.Copy(half, this.encryptedVerifierHash, 16);
+			Array.Copy(this.encryptedVerifierHash, 16, half, 0, 16);
+			this.cipher.EncryptBlock(half, half);
+			Array.Copy(half, 0, this.encryptedVerifierHash, 16, 16);
 			bw.Write(this.encryptedVerifierHash);
 			bw.Seek(0, SeekOrigin.Begin);
 			return output;
@@ -303,7 +303,7 @@ namespace EncryptedPackage
 			BinaryReader binaryReader = null;
 			MemoryStream memoryStream = null;
 			BinaryWriter binaryWriter = null;
-			byte[] array;
+			byte[] block;
 			if (!Resources2.FeatureFlags.iew(25056))
 			{
 				this.DeriveKey(this.hashedPassword);
@@ -312,19 +312,19 @@ namespace EncryptedPackage
 				// pre-sizes the stream and grows when a partial last block is written.
 				memoryStream = new MemoryStream((int)(plain.Length / 16L) * 16 + 8);
 				binaryWriter = new BinaryWriter(memoryStream);
-				array = new byte[8];
-				array[0] = (byte)(plain.Length & 255L);
-				array[1] = (byte)((plain.Length & 65280L) >> 8);
-				array[2] = (byte)((plain.Length & 16711680L) >> 16);
-				array[3] = (byte)((plain.Length & 4278190080L) >> 24);
-				binaryWriter.Write(array);
+				block = new byte[8];
+				block[0] = (byte)(plain.Length & 255L);
+				block[1] = (byte)((plain.Length & 65280L) >> 8);
+				block[2] = (byte)((plain.Length & 16711680L) >> 16);
+				block[3] = (byte)((plain.Length & 4278190080L) >> 24);
+				binaryWriter.Write(block);
 			}
 			for (int i = 0; i < (plain.Length + 15L) / 16L; i++)
 			{
-				array = new byte[16];
-				binaryReader.Read(array, 0, 16);
-				this.cipher.EncryptBlock(array, array);
-				binaryWriter.Write(array);
+				block = new byte[16];
+				binaryReader.Read(block, 0, 16);
+				this.cipher.EncryptBlock(block, block);
+				binaryWriter.Write(block);
 			}
 			binaryReader.Close();
 			memoryStream.Seek(0L, SeekOrigin.Begin);
