@@ -42,28 +42,28 @@ internal class DataLabelFlagsRecord : BiffRecordBase.BiffRecord
 
 	internal int[] SetLegend(Aspose.Cells.Charts.Legend legend)
 	{
-		int[] array = null;
+		int[] size = null;
 		if (!Resources2.FeatureFlags.IsSet(21640))
 		{
-			array = new int[2];
+			size = new int[2];
 			Array.Copy(BitConverter.GetBytes(legend.X), 0, base.Data, 4, 4);
 			Array.Copy(BitConverter.GetBytes(legend.Y), 0, base.Data, 8, 4);
 			// An auto-sized legend writes only its position and returns with both size slots left
 			// at zero.
 			if (legend.IsAutoSized())
 			{
-				return array;
+				return size;
 			}
 			// Legend width is in 1/4000 units of the chart width, converted to points and reduced
 			// by the inset; for example, 1000/4000 of 400 pt with a 10 pt inset gives 90.
-			array[0] = (int)((float)legend.Width / 4000f * (float)legend.GetChart().ChartObject.WidthPt - legend.GetHorizontalInset());
+			size[0] = (int)((float)legend.Width / 4000f * (float)legend.GetChart().ChartObject.WidthPt - legend.GetHorizontalInset());
 		}
-		array[1] = (int)((float)legend.Height / 4000f * (float)legend.GetChart().ChartObject.HeightPt - legend.GetVerticalInset());
-		Array.Copy(BitConverter.GetBytes(array[0]), 0, base.Data, 12, 4);
-		Array.Copy(BitConverter.GetBytes(array[1]), 0, base.Data, 16, 4);
+		size[1] = (int)((float)legend.Height / 4000f * (float)legend.GetChart().ChartObject.HeightPt - legend.GetVerticalInset());
+		Array.Copy(BitConverter.GetBytes(size[0]), 0, base.Data, 12, 4);
+		Array.Copy(BitConverter.GetBytes(size[1]), 0, base.Data, 16, 4);
 		// Byte 2 becomes 1 only when an explicit legend size is written.
 		base.Data[2] = 1;
-		return array;
+		return size;
 	}
 
 	internal void SetTitle(Aspose.Cells.Charts.Title title)
@@ -75,57 +75,57 @@ internal class DataLabelFlagsRecord : BiffRecordBase.BiffRecord
 			if (title.GetFrameType() == FrameKind.FrameType.ChartTitle && (title.HasCustomX() || title.HasCustomY()))
 			{
 				title.GetChart().Calculate(false, false);
-				int value = title.X - title.DefaultX;
-				int value2 = title.Y - title.DefaultY;
-				Array.Copy(BitConverter.GetBytes(value), 0, base.Data, 4, 4);
-				Array.Copy(BitConverter.GetBytes(value2), 0, base.Data, 8, 4);
+				int offsetX = title.X - title.DefaultX;
+				int offsetY = title.Y - title.DefaultY;
+				Array.Copy(BitConverter.GetBytes(offsetX), 0, base.Data, 4, 4);
+				Array.Copy(BitConverter.GetBytes(offsetY), 0, base.Data, 8, 4);
 			}
 			else if (title.GetFrameType() == FrameKind.FrameType.AxisTitle && (title.HasCustomX() || title.HasCustomY()) && title.ParentAxis != null)
 			{
 				title.GetChart().Calculate(false, false);
-				int num = title.X - title.DefaultX;
-				int num2 = title.Y - title.DefaultY;
+				int offsetX = title.X - title.DefaultX;
+				int offsetY = title.Y - title.DefaultY;
 				Aspose.Cells.Charts.Axis axis = title.ParentAxis;
 				// Offsets go from 1/4000 of the chart to chart units, then to thousandths of the
 				// plot area, rounded half up.
-				float num3 = (float)num * (float)axis.GetChart().ChartObject.Width / 4000f;
-				float num4 = (float)num2 * (float)axis.GetChart().ChartObject.Height / 4000f;
-				float num5 = (float)axis.GetChart().PlotArea.Width * (float)axis.GetChart().ChartObject.Width / 4000f;
-				float num6 = (float)axis.GetChart().PlotArea.Height * (float)axis.GetChart().ChartObject.Height / 4000f;
+				float chartOffsetX = (float)offsetX * (float)axis.GetChart().ChartObject.Width / 4000f;
+				float chartOffsetY = (float)offsetY * (float)axis.GetChart().ChartObject.Height / 4000f;
+				float plotWidth = (float)axis.GetChart().PlotArea.Width * (float)axis.GetChart().ChartObject.Width / 4000f;
+				float plotHeight = (float)axis.GetChart().PlotArea.Height * (float)axis.GetChart().ChartObject.Height / 4000f;
 				// For example, an offset of 400 with the plot area 2000 of 4000 wide gives 400 *
 				// 1000 / 2000 = 200.
-				int num7 = (int)(num3 * 1000f / num5 + 0.5);
-				int num8 = (int)(num4 * 1000f / num6 + 0.5);
-				int value3 = 0;
-				int value4 = 0;
+				int plotOffsetX = (int)(chartOffsetX * 1000f / plotWidth + 0.5);
+				int plotOffsetY = (int)(chartOffsetY * 1000f / plotHeight + 0.5);
+				int first = 0;
+				int second = 0;
 				// The sign and axis order depend on which side the axis sits: left and right axes
 				// swap the two values, and bottom, top and left flip some signs.
 				if (axis.GetPosition() == AxisPosition.Bottom)
 				{
-					num8 = -num8;
-					value3 = num7;
-					value4 = num8;
+					plotOffsetY = -plotOffsetY;
+					first = plotOffsetX;
+					second = plotOffsetY;
 				}
 				else if (axis.GetPosition() == AxisPosition.Top)
 				{
-					num7 = -num7;
-					num8 = -num8;
-					value3 = num7;
-					value4 = num8;
+					plotOffsetX = -plotOffsetX;
+					plotOffsetY = -plotOffsetY;
+					first = plotOffsetX;
+					second = plotOffsetY;
 				}
 				else if (axis.GetPosition() == AxisPosition.Left)
 				{
-					num8 = -num8;
-					value3 = num8;
-					value4 = num7;
+					plotOffsetY = -plotOffsetY;
+					first = plotOffsetY;
+					second = plotOffsetX;
 				}
 				else if (axis.GetPosition() == AxisPosition.Right)
 				{
-					value3 = num8;
-					value4 = num7;
+					first = plotOffsetY;
+					second = plotOffsetX;
 				}
-				Array.Copy(BitConverter.GetBytes(value3), 0, base.Data, 4, 4);
-				Array.Copy(BitConverter.GetBytes(value4), 0, base.Data, 8, 4);
+				Array.Copy(BitConverter.GetBytes(first), 0, base.Data, 4, 4);
+				Array.Copy(BitConverter.GetBytes(second), 0, base.Data, 8, 4);
 			}
 			else
 			{
@@ -142,10 +142,10 @@ internal class DataLabelFlagsRecord : BiffRecordBase.BiffRecord
 			{
 				// The title size is converted from 1/4000 of the chart to points and truncated
 				// toward zero.
-				double num9 = (double)title.Width * (double)title.GetChart().ChartObject.WidthPt / 4000.0;
-				double num10 = (double)title.Height * (double)title.GetChart().ChartObject.HeightPt / 4000.0;
-				Array.Copy(BitConverter.GetBytes((int)num9), 0, base.Data, 12, 4);
-				Array.Copy(BitConverter.GetBytes((int)num10), 0, base.Data, 16, 4);
+				double width = (double)title.Width * (double)title.GetChart().ChartObject.WidthPt / 4000.0;
+				double height = (double)title.Height * (double)title.GetChart().ChartObject.HeightPt / 4000.0;
+				Array.Copy(BitConverter.GetBytes((int)width), 0, base.Data, 12, 4);
+				Array.Copy(BitConverter.GetBytes((int)height), 0, base.Data, 16, 4);
 			}
 		}
 	}

@@ -53,23 +53,23 @@ internal class LineRecord : BiffRecordBase.BiffRecord
 				{
 					// The exact RGB is always written; the index is the palette match or else the
 					// nearest palette entry.
-					int num = this.palette.IndexOf(this.line.Color);
-					if (num != -1)
+					int colorIndex = this.palette.IndexOf(this.line.Color);
+					if (colorIndex != -1)
 					{
 						base.Data[0] = this.line.Color.R;
 						base.Data[1] = this.line.Color.G;
 						base.Data[2] = this.line.Color.B;
-						base.Data[10] = (byte)num;
+						base.Data[10] = (byte)colorIndex;
 						base.Data[8] = 0;
 					}
 					else
 					{
 						Color color = this.line.Color;
-						num = this.palette.FindNearestIndex((int)color.R, (int)color.G, (int)color.B);
+						colorIndex = this.palette.FindNearestIndex((int)color.R, (int)color.G, (int)color.B);
 						base.Data[0] = this.line.Color.R;
 						base.Data[1] = this.line.Color.G;
 						base.Data[2] = this.line.Color.B;
-						base.Data[10] = (byte)num;
+						base.Data[10] = (byte)colorIndex;
 						base.Data[8] = 0;
 					}
 				}
@@ -86,8 +86,8 @@ internal class LineRecord : BiffRecordBase.BiffRecord
 					// Lines that are neither coloured nor automatic get a colour index from the
 					// series number, wrapping in the 56-entry palette, so series 30 gives 62 % 56
 					// = 6.
-					int num = (32 + seriesIndex) % 56;
-					base.Data[10] = (byte)num;
+					int colorIndex = (32 + seriesIndex) % 56;
+					base.Data[10] = (byte)colorIndex;
 					base.Data[8] = 0;
 				}
 				base.Data[4] = (byte)this.line.Style;
@@ -123,13 +123,13 @@ internal class LineRecord : BiffRecordBase.BiffRecord
 			if (!ColorUtil.IsEmpty(this.line.Color))
 			{
 				Color color = this.line.Color;
-				int num = this.palette.IndexOf(color);
-				if (num != -1)
+				int colorIndex = this.palette.IndexOf(color);
+				if (colorIndex != -1)
 				{
 					base.Data[0] = this.line.Color.R;
 					base.Data[1] = this.line.Color.G;
 					base.Data[2] = this.line.Color.B;
-					base.Data[10] = (byte)num;
+					base.Data[10] = (byte)colorIndex;
 					// Keeps only the low three flag bits; when the axis is shown the flags are
 					// replaced by 4.
 					base.Data[8] &= 7;
@@ -140,13 +140,13 @@ internal class LineRecord : BiffRecordBase.BiffRecord
 				}
 				else
 				{
-					num = this.palette.FindNearestIndex((int)color.R, (int)color.G, (int)color.B);
-					if (num != -1)
+					colorIndex = this.palette.FindNearestIndex((int)color.R, (int)color.G, (int)color.B);
+					if (colorIndex != -1)
 					{
 						base.Data[0] = this.line.Color.R;
 						base.Data[1] = this.line.Color.G;
 						base.Data[2] = this.line.Color.B;
-						base.Data[10] = (byte)num;
+						base.Data[10] = (byte)colorIndex;
 						base.Data[8] &= 7;
 						if (showAxis)
 						{

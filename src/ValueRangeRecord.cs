@@ -133,15 +133,15 @@ internal class ValueRangeRecord : BiffRecordBase.BiffRecord
 		value = Math.Abs(value);
 		if (positive)
 		{
-			double num = (double)((int)Math.Floor(value));
-			if (num != value)
+			double rounded = (double)((int)Math.Floor(value));
+			if (rounded != value)
 			{
-				num += 1.0;
+				rounded += 1.0;
 			}
-			return num;
+			return rounded;
 		}
-		double num2 = (double)((int)Math.Floor(value));
-		return -num2;
+		double truncated = (double)((int)Math.Floor(value));
+		return -truncated;
 	}
 
 	/// <summary>
@@ -158,12 +158,12 @@ internal class ValueRangeRecord : BiffRecordBase.BiffRecord
 		value = Math.Abs(value);
 		if (!positive)
 		{
-			double num = (double)((int)Math.Floor(value));
-			if (num != value)
+			double rounded = (double)((int)Math.Floor(value));
+			if (rounded != value)
 			{
-				num += 1.0;
+				rounded += 1.0;
 			}
-			return -num;
+			return -rounded;
 		}
 		return (double)((int)Math.Floor(value));
 	}
