@@ -9,31 +9,31 @@ internal class ColorStop
 
 	private float position;
 
-	internal Color GCqN5y0DM()
+	internal Color GetColor()
 	{
 		return color;
 	}
 
-	internal void D0ZZgGOkn(Color value)
+	internal void SetColor(Color value)
 	{
 		color = value;
 	}
 
-	internal float oKdpnQj6d()
+	internal float GetPosition()
 	{
 		return position;
 	}
 
-	internal void cRX8axjkA(float value)
+	internal void SetPosition(float value)
 	{
 		position = value;
 	}
 
-	internal Color arq() => GCqN5y0DM();
+	internal Color StopColor() => GetColor();
 
-	internal void E1lZEIVSc(Color value) => D0ZZgGOkn(value);
+	internal void SetStopColor(Color value) => SetColor(value);
 
-	internal float WcFrBPw4j() => oKdpnQj6d();
+	internal float StopPosition() => GetPosition();
 
-	internal void oUZ8CgvZ2(float value) => cRX8axjkA(value);
+	internal void SetStopPosition(float value) => SetPosition(value);
 }

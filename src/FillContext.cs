@@ -26,7 +26,7 @@ internal class FillContext
 
     internal bool IsNoFill() { return this.NoFill; }
 
-    internal bool method_0() { return this.NoFill; }
+    internal bool IsUnfilled() { return this.NoFill; }
 
     internal bool Prepare() { return this.NoFill; }
 
@@ -38,11 +38,11 @@ internal class FillContext
 
     internal Color GetBrush() { return this.FillColor; }
 
-    internal Color method_2() { return this.FillColor; }
+    internal Color GetFillColor() { return this.FillColor; }
 
     internal void SetColor(Color value) { this.FillColor = value; }
 
-    internal void method_3(Color value) { this.FillColor = value; }
+    internal void SetFillColor(Color value) { this.FillColor = value; }
 
     /// <summary>
     /// True while no visible colour is set (empty or fully transparent); the shapes then paint
@@ -54,5 +54,5 @@ internal class FillContext
 
     internal bool IsDefault() { return this.HasNoColor(); }
 
-    internal bool method_5() { return this.HasNoColor(); }
+    internal bool IsColorless() { return this.HasNoColor(); }
 }

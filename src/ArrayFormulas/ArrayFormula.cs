@@ -29,7 +29,7 @@ namespace ArrayFormulas
             this.data = data;
         }
 
-        internal CellArea ccq()
+        internal CellArea GetRange()
         {
             return this.area;
         }
@@ -39,7 +39,7 @@ namespace ArrayFormulas
             return this.area;
         }
 
-        internal void method_0(CellArea area)
+        internal void SetArea(CellArea area)
         {
             this.area = area;
         }
@@ -47,17 +47,17 @@ namespace ArrayFormulas
         /// <summary>
         /// True for an array formula, false for a shared formula.
         /// </summary>
-        internal bool method_1()
+        internal bool IsArray()
         {
             return this.isArray;
         }
 
-        internal int method_3()
+        internal int GetChainState()
         {
             return this.chainState;
         }
 
-        internal void method_4(int state)
+        internal void SetChainState(int state)
         {
             this.chainState = state;
         }
@@ -65,7 +65,7 @@ namespace ArrayFormulas
         /// <summary>
         /// The encoded tokens of the formula.
         /// </summary>
-        internal byte[] t41Oj7SwQ()
+        internal byte[] GetTokens()
         {
             return this.data;
         }

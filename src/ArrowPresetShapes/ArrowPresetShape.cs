@@ -314,11 +314,11 @@ namespace ArrowPresetShapes
 			ShapeProgram customShapeInfo = new ShapeProgram(vertices, segmentInfo, guides, adjustValues, textRectangles, 21600, 21600, 10800, 10800, gluePoints);
 			// The fill is forced to white here, before the renderer reads alj().method_2() below.
 			// Moving this after the ShapeRenderer constructor would leave the old color in use.
-			if (RenderContext.alj().method_5())
+			if (RenderContext.alj().IsColorless())
 			{
-				RenderContext.alj().method_3(Color.White);
+				RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.EllipseRibbon, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), customShapeInfo);
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.EllipseRibbon, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().GetFillColor(), customShapeInfo);
 			renderer.wS0Ku9AWC(RenderContext.ali());
 			renderer.pgyvkqntG(Canvas, RenderContext, layoutRectangle);
 			// The base step runs only after the shape has been drawn.

@@ -103,11 +103,11 @@ namespace ArrowShapes
 			}
 			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(ArrowShape.Vertices, ArrowShape.Segments, ArrowShape.Guides, this.adjustValues, ArrowShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, ArrowShape.ConnectionSites);
 			// An unfilled shape gets a white background.
-			if (this.RenderContext.alj().method_5())
+			if (this.RenderContext.alj().IsColorless())
 			{
-				this.RenderContext.alj().method_3(Color.White);
+				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout2, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout2, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), program);
 			renderer.wS0Ku9AWC(this.RenderContext.ali());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.vmethod_4();

@@ -35,7 +35,7 @@ namespace BannerFrameShapes
 			var endBrush = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), endPath, 0.8f, 0);
 			// Filling is skipped when the fill style's method_0() is true. Stroking is gated on
 			// its own below, so either can happen without the other.
-			if (!RenderContext.alj().method_0()) {
+			if (!RenderContext.alj().IsUnfilled()) {
 				Canvas.akw(mainBrush, mainPath);
 				Canvas.akw(bandBrush, bandPath);
 				// The curl is filled before the fold. Swapping these changes which part paints

@@ -131,7 +131,7 @@ namespace BiffSheetWriting
 				formula.vmethod_0(writer);
 				ArrayFormulas.ArrayFormula header = cell.method_50();
 				BiffRecordBase.BiffRecord headerRecord = null;
-				if (header != null && header.method_1())
+				if (header != null && header.IsArray())
 				{
 					MergedAreaRecords.MergedAreaRecord array = new MergedAreaRecords.MergedAreaRecord();
 					array.WriteMergedArea(header);

@@ -52,7 +52,7 @@ namespace BlockArrowShapes
 				// height of 50 gives a depth of 12.
 				depth = rect.Height * 0.24f;
 			}
-			if (!ama.alj().method_0())
+			if (!ama.alj().IsUnfilled())
 			{
 				// A zero bevel leaves no side faces, so a plain white rectangle is filled in their
 				// place.

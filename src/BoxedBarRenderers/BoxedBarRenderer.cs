@@ -33,7 +33,7 @@ namespace BoxedBarRenderers {
             Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.alj(), boundsPath);
             // Fill is done for all three sheets before any outline, so no fill paints over an
             // outline already drawn.
-            if (!RenderContext.alj().method_0()) {
+            if (!RenderContext.alj().IsUnfilled()) {
                 Canvas.akw(brush, CreateWavePath(front));
                 Canvas.akw(brush, CreateMiddleLayer());
                 Canvas.akw(brush, CreateBackLayer());

@@ -61,8 +61,8 @@ namespace CalloutFrameShapes {
             // The grid is 21600 by 21600 and matches the outline, the text rectangle and the
             // connection sites.
             ShapeProgram program = new ShapeProgram(vertices, segmentInfo, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionSites);
-            if (RenderContext.alj().method_5()) RenderContext.alj().method_3(Color.White);
-            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)41, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), program);
+            if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)41, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().GetFillColor(), program);
             renderer.wS0Ku9AWC(RenderContext.ali());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             base.vmethod_4();

@@ -136,7 +136,7 @@ namespace CalloutPresetShapes
 			// The instance's adjustment array is combined with the shared static tables. No text
 			// rectangles are passed for this shape.
 			ShapeProgram customShapeInfo = new ShapeProgram(vertices, segmentInfo, guides, adjustValues, null, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.CurvedConnector5, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), customShapeInfo);
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.CurvedConnector5, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().GetFillColor(), customShapeInfo);
 			// Style settings must be applied to the renderer before pgyvkqntG draws onto the
 			// canvas.
 			renderer.wS0Ku9AWC(RenderContext.ali());

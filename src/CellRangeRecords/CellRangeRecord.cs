@@ -13,10 +13,10 @@ namespace CellRangeRecords
 		{
 			if (Resources2.FeatureFlags.iew(6528))
 			{
-				byte[] formulaBytes = formula.t41Oj7SwQ();
+				byte[] formulaBytes = formula.GetTokens();
 				this.method_0((short)(formulaBytes.Length + 8));
 				this.bzz = new byte[this.t8kuVhJqd()];
-				Aspose.Cells.CellArea area = formula.ccq();
+				Aspose.Cells.CellArea area = formula.GetRange();
 				Array.Copy(BitConverter.GetBytes((ushort)area.StartRow), 0, this.bzz, 0, 2);
 				Array.Copy(BitConverter.GetBytes((ushort)area.EndRow), 0, this.bzz, 2, 2);
 				this.bzz[4] = (byte)area.StartColumn;

@@ -433,15 +433,15 @@ namespace ChartSheetXml
 						}
 						else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700498))
 						{
-							pageSetup.FirstPageNumber = App.CellFormatting.EnumConverters.UaxNFrAUs1(a.Value);
+							pageSetup.FirstPageNumber = App.CellFormatting.EnumConverters.ParseInvariantInt(a.Value);
 						}
 						else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700532))
 						{
-							pageSetup.FitToPagesTall = App.CellFormatting.EnumConverters.UaxNFrAUs1(a.Value);
+							pageSetup.FitToPagesTall = App.CellFormatting.EnumConverters.ParseInvariantInt(a.Value);
 						}
 						else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700558))
 						{
-							pageSetup.FitToPagesWide = App.CellFormatting.EnumConverters.UaxNFrAUs1(a.Value);
+							pageSetup.FitToPagesWide = App.CellFormatting.EnumConverters.ParseInvariantInt(a.Value);
 						}
 						else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700582))
 						{
@@ -461,11 +461,11 @@ namespace ChartSheetXml
 						}
 						else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700686))
 						{
-							pageSetup.PaperSize = (PaperSizeType)App.CellFormatting.EnumConverters.UaxNFrAUs1(a.Value);
+							pageSetup.PaperSize = (PaperSizeType)App.CellFormatting.EnumConverters.ParseInvariantInt(a.Value);
 						}
 						else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700708))
 						{
-							int num = App.CellFormatting.EnumConverters.UaxNFrAUs1(a.Value);
+							int num = App.CellFormatting.EnumConverters.ParseInvariantInt(a.Value);
 							// A zoom outside 10–400 is ignored, and the default of 100 set just
 							// above stays in place.
 							if (num >= 10 && num <= 400)
@@ -489,7 +489,7 @@ namespace ChartSheetXml
 		{
 			try
 			{
-				a.PrintQuality = App.CellFormatting.EnumConverters.UaxNFrAUs1(b);
+				a.PrintQuality = App.CellFormatting.EnumConverters.ParseInvariantInt(b);
 			}
 			catch
 			{
@@ -530,27 +530,27 @@ namespace ChartSheetXml
 				{
 					if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700722))
 					{
-						pageSetup.LeftMarginInch = App.CellFormatting.EnumConverters.avr(a.Value);
+						pageSetup.LeftMarginInch = App.CellFormatting.EnumConverters.ParseDoubleText(a.Value);
 					}
 					else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700734))
 					{
-						pageSetup.RightMarginInch = App.CellFormatting.EnumConverters.avr(a.Value);
+						pageSetup.RightMarginInch = App.CellFormatting.EnumConverters.ParseDoubleText(a.Value);
 					}
 					else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700748))
 					{
-						pageSetup.TopMarginInch = App.CellFormatting.EnumConverters.avr(a.Value);
+						pageSetup.TopMarginInch = App.CellFormatting.EnumConverters.ParseDoubleText(a.Value);
 					}
 					else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700758))
 					{
-						pageSetup.BottomMarginInch = App.CellFormatting.EnumConverters.avr(a.Value);
+						pageSetup.BottomMarginInch = App.CellFormatting.EnumConverters.ParseDoubleText(a.Value);
 					}
 					else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700774))
 					{
-						pageSetup.HeaderMarginInch = App.CellFormatting.EnumConverters.avr(a.Value);
+						pageSetup.HeaderMarginInch = App.CellFormatting.EnumConverters.ParseDoubleText(a.Value);
 					}
 					else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700790))
 					{
-						pageSetup.FooterMarginInch = App.CellFormatting.EnumConverters.avr(a.Value);
+						pageSetup.FooterMarginInch = App.CellFormatting.EnumConverters.ParseDoubleText(a.Value);
 					}
 				}
 			}
@@ -623,7 +623,7 @@ namespace ChartSheetXml
 						}
 						else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700970))
 						{
-							this.worksheet.Zoom = App.CellFormatting.EnumConverters.UaxNFrAUs1(a.Value);
+							this.worksheet.Zoom = App.CellFormatting.EnumConverters.ParseInvariantInt(a.Value);
 							flag = true;
 						}
 						else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(700992))

@@ -10,7 +10,7 @@ using System.Drawing;
 using Aspose.Cells.Drawing;
 using WorkbookData;
 using App.CellFormatting;
-using ValueFormatter;
+using XmlValues;
 using Resources2;
 using XmlHelpers;
 using Threading2;
@@ -69,7 +69,7 @@ namespace ChartXmlImport
                             // instead.
                             continue;
                         case "type":
-                            chart.SetTemplateName(ChartUnits.NormalizeTemplateName(reader.Value));
+                            chart.SetTemplateName(XmlValueConverter.NormalizeTemplateName(reader.Value));
                             break;
                     }
                 }
@@ -251,16 +251,16 @@ namespace ChartXmlImport
                             string valuesRange = BuildRangeList(EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(197556)));
                             string rangeMode = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(197596));
                             string left = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(197644));
-                            if (!IsNullOrEmpty(left)) chart.PlotArea.X = (int)ToChartWidth(chart, ChartUnits.ToPoints(ParseSize(left)));
+                            if (!IsNullOrEmpty(left)) chart.PlotArea.X = (int)ToChartWidth(chart, XmlValueConverter.ToPoints(ParseSize(left)));
                             string top = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(197650));
-                            if (!IsNullOrEmpty(top)) chart.PlotArea.Y = (int)ToChartHeight(chart, ChartUnits.ToPoints(ParseSize(top)));
+                            if (!IsNullOrEmpty(top)) chart.PlotArea.Y = (int)ToChartHeight(chart, XmlValueConverter.ToPoints(ParseSize(top)));
                             string right = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(197656));
                             // Width and height are derived from the edges. Example: left 10 and
                             // right 110 give a width of 100 before conversion to points and chart
                             // units.
-                            chart.PlotArea.Width = (int)ToChartWidth(chart, ChartUnits.ToPoints(ParseSize(right) - ParseSize(left)));
+                            chart.PlotArea.Width = (int)ToChartWidth(chart, XmlValueConverter.ToPoints(ParseSize(right) - ParseSize(left)));
                             string bottom = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(197670));
-                            chart.PlotArea.Height = (int)ToChartHeight(chart, ChartUnits.ToPoints(ParseSize(bottom) - ParseSize(top)));
+                            chart.PlotArea.Height = (int)ToChartHeight(chart, XmlValueConverter.ToPoints(ParseSize(bottom) - ParseSize(top)));
                             string layout = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(197686));
                             // Sets the layout mode, taken as given from the template.
                             chart.PlotArea.SetLayoutMode(layout);
@@ -302,9 +302,9 @@ namespace ChartXmlImport
                             // Unknown legend positions fall back to Right.
                             if (!IsNullOrEmpty(position)) chart.Legend.Position = ParseLegendPosition(position);
                             string x = EnumConverters.GetAttributeValue(ce, "x");
-                            if (!IsNullOrEmpty(x)) chart.Legend.X = (int)ToChartWidth(chart, ChartUnits.ToPoints(ParseSize(x)));
+                            if (!IsNullOrEmpty(x)) chart.Legend.X = (int)ToChartWidth(chart, XmlValueConverter.ToPoints(ParseSize(x)));
                             string y = EnumConverters.GetAttributeValue(ce, "y");
-                            if (!IsNullOrEmpty(y)) chart.Legend.Y = (int)ToChartHeight(chart, ChartUnits.ToPoints(ParseSize(y)));
+                            if (!IsNullOrEmpty(y)) chart.Legend.Y = (int)ToChartHeight(chart, XmlValueConverter.ToPoints(ParseSize(y)));
                             // The legend is shown as soon as a Legend element exists, even when it
                             // has no attributes.
                             chart.ShowLegend = true;
@@ -321,9 +321,9 @@ namespace ChartXmlImport
                                 if (sc != null) chart.Title.Font.CopyFrom(sc.GetFont());
                                 if (sc != null && !IsNullOrEmpty(sc.GetRotation())) chart.Title.RotationAngle = NormalizeRotation(sc.GetRotation());
                                 string x = EnumConverters.GetAttributeValue(ce, "x");
-                                if (!IsNullOrEmpty(x)) chart.Title.X = (int)ToChartWidth(chart, ChartUnits.ToPoints(ParseSize(x)));
+                                if (!IsNullOrEmpty(x)) chart.Title.X = (int)ToChartWidth(chart, XmlValueConverter.ToPoints(ParseSize(x)));
                                 string y = EnumConverters.GetAttributeValue(ce, "y");
-                                if (!IsNullOrEmpty(y)) chart.Title.Y = (int)ToChartHeight(chart, ChartUnits.ToPoints(ParseSize(y)));
+                                if (!IsNullOrEmpty(y)) chart.Title.Y = (int)ToChartHeight(chart, XmlValueConverter.ToPoints(ParseSize(y)));
                             }
                             // The title text comes from the "text" child element. When several are
                             // present, the last one wins.
@@ -466,7 +466,7 @@ namespace ChartXmlImport
                     ChartType seriesType = chart.Type;
                     string seriesName = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(198178));
                     // The series name is a fixed prefix followed by the converted name.
-                    if (!IsNullOrEmpty(seriesName)) s.Name = string.Concat(FeatureFlags.GetString(198218), ChartUnits.ToSeriesName(seriesName));
+                    if (!IsNullOrEmpty(seriesName)) s.Name = string.Concat(FeatureFlags.GetString(198218), XmlValueConverter.ToSeriesName(seriesName));
                     // A chart whose type is already DoughnutExploded keeps that type for every
                     // series, so the per-series type name is ignored.
                     if (chart.Type != ChartType.DoughnutExploded) seriesType = GetSeriesChartType(chart, typeName, plotStyle, seriesStyle, is3D);
@@ -795,7 +795,7 @@ namespace ChartXmlImport
                         // The last two characters are always dropped as a unit suffix before
                         // parsing.
                         double weight = double.Parse(lineWeight.Substring(0, lineWeight.Length - 2));
-                        style.SetLineWeight((int)ChartUnits.ToLineWeight(xs.Workbook.Worksheets, weight));
+                        style.SetLineWeight((int)XmlValueConverter.ToLineWeight(xs.Workbook.Worksheets, weight));
                     }
                     EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199854));
                     EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199886));
@@ -861,9 +861,9 @@ namespace ChartXmlImport
                     string barShape = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199354));
                     if (!IsNullOrEmpty(barShape)) style.SetBarShape(ParseBarShape(barShape));
                     string labelPosition = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199378));
-                    if (!IsNullOrEmpty(labelPosition)) style.SetLabelPosition(ChartUnits.ParseLabelPosition(labelPosition));
+                    if (!IsNullOrEmpty(labelPosition)) style.SetLabelPosition(XmlValueConverter.ParseLabelPosition(labelPosition));
                     string tickLabelPosition = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199410));
-                    if (!IsNullOrEmpty(tickLabelPosition)) style.SetTickLabelPosition(ChartUnits.ParseTickLabelPosition(tickLabelPosition));
+                    if (!IsNullOrEmpty(tickLabelPosition)) style.SetTickLabelPosition(XmlValueConverter.ParseTickLabelPosition(tickLabelPosition));
                     string labelContent = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199452));
                     if (!IsNullOrEmpty(labelContent)) style.SetLabelContent(labelContent);
                     string labelKey = EnumConverters.GetAttributeValue(ce, FeatureFlags.GetString(199490));

@@ -184,7 +184,7 @@ namespace ChartXmlReading
 
                     if (text4 != null)
                     {
-                        axis.MajorTickMark = EnumConverters.lIQNKYeuED(text4);
+                        axis.MajorTickMark = EnumConverters.ParseTickMark(text4);
                     }
 
                     continue;
@@ -196,7 +196,7 @@ namespace ChartXmlReading
 
                     if (text5 != null)
                     {
-                        axis.MinorTickMark = EnumConverters.lIQNKYeuED(text5);
+                        axis.MinorTickMark = EnumConverters.ParseTickMark(text5);
                     }
 
                     continue;
@@ -208,7 +208,7 @@ namespace ChartXmlReading
 
                     if (text6 != null)
                     {
-                        axis.TickLabelPosition = EnumConverters.oxaNQGLpj9(text6);
+                        axis.TickLabelPosition = EnumConverters.ParseTickLabelPositionName(text6);
                         // All four conditions must hold before the first chart group is changed;
                         // the Count check keeps the index 0 lookup from running on a chart with no
                         // groups.
@@ -262,7 +262,7 @@ namespace ChartXmlReading
 
                     if (text8 != null)
                     {
-                        axis.TickLabels.TextDirection = EnumConverters.IlhNwb02pH(text8);
+                        axis.TickLabels.TextDirection = EnumConverters.ParseTextDirectionName(text8);
                     }
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(698700))
@@ -280,7 +280,7 @@ namespace ChartXmlReading
 
                     if (text10 != null)
                     {
-                        double num = EnumConverters.avr(text10);
+                        double num = EnumConverters.ParseDoubleText(text10);
 
                         // A parsed value of exactly 0.0 is ignored, so the axis keeps whatever
                         // major unit it already had rather than being set to zero.
@@ -303,7 +303,7 @@ namespace ChartXmlReading
 
                     if (text12 != null)
                     {
-                        axis.MinorUnit = EnumConverters.avr(text12);
+                        axis.MinorUnit = EnumConverters.ParseDoubleText(text12);
                     }
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(698802))
@@ -321,7 +321,7 @@ namespace ChartXmlReading
 
                     if (text14 != null)
                     {
-                        axis.TickLabels.Offset = EnumConverters.UaxNFrAUs1(text14);
+                        axis.TickLabels.Offset = EnumConverters.ParseInvariantInt(text14);
                     }
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(698854))
@@ -330,7 +330,7 @@ namespace ChartXmlReading
 
                     if (text15 != null)
                     {
-                        axis.TickLabelSpacing = EnumConverters.UaxNFrAUs1(text15);
+                        axis.TickLabelSpacing = EnumConverters.ParseInvariantInt(text15);
                     }
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(698880))
@@ -339,7 +339,7 @@ namespace ChartXmlReading
 
                     if (text16 != null)
                     {
-                        axis.TickMarkSpacing = EnumConverters.UaxNFrAUs1(text16);
+                        axis.TickMarkSpacing = EnumConverters.ParseInvariantInt(text16);
                     }
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(698908))
@@ -497,7 +497,7 @@ namespace ChartXmlReading
                         // missing attribute leaves the axis linear.
                         axis.IsLogarithmic = true;
 
-                        axis.LogBase = EnumConverters.avr(text);
+                        axis.LogBase = EnumConverters.ParseDoubleText(text);
                     }
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(699114))
@@ -515,13 +515,13 @@ namespace ChartXmlReading
                     string text3 = ReadValueAttribute(reader);
 
                     // Maximum and minimum are parsed even when the attribute is missing.
-                    axis.MaxValue = EnumConverters.avr(text3);
+                    axis.MaxValue = EnumConverters.ParseDoubleText(text3);
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(699182))
                 {
                     string text4 = ReadValueAttribute(reader);
 
-                    axis.MinValue = EnumConverters.avr(text4);
+                    axis.MinValue = EnumConverters.ParseDoubleText(text4);
                 }
                 else
                 {
@@ -555,7 +555,7 @@ namespace ChartXmlReading
 
                         if (text != null)
                         {
-                            int num = EnumConverters.UaxNFrAUs1(text);
+                            int num = EnumConverters.ParseInvariantInt(text);
 
                             // The parsed index is used as given to look up the entry, with no
                             // range check here.

@@ -116,7 +116,7 @@ namespace ChartXmlReading
 								// The attribute value is divided by 5 before being stored as the
 								// size, so 1100 becomes 220. Integer or rounding behaviour depends
 								// on what UaxNFrAUs1 returns.
-								font.SetSizeTwips(EnumConverters.UaxNFrAUs1(reader.Value) / 5);
+								font.SetSizeTwips(EnumConverters.ParseInvariantInt(reader.Value) / 5);
 							}
 							else
 							{
@@ -134,7 +134,7 @@ namespace ChartXmlReading
 									{
 										if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(697564))
 										{
-											font.SetUnderline(EnumConverters.m96NqqfqDL(reader.Value));
+											font.SetUnderline(EnumConverters.ParseUnderline(reader.Value));
 										}
 										else
 										{
@@ -149,7 +149,7 @@ namespace ChartXmlReading
 											{
 												if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(697630))
 												{
-													double num = EnumConverters.avr(reader.Value);
+													double num = EnumConverters.ParseDoubleText(reader.Value);
 													if (num != 0d)
 													{
 														// A baseline above 10000 means superscript and one
@@ -259,11 +259,11 @@ namespace ChartXmlReading
 		{
 			if (source.SeriesName != null)
 			{
-				target.CategoryAxis.CrossType = EnumConverters.IWhNpwsuKA(source.SeriesName);
+				target.CategoryAxis.CrossType = EnumConverters.ParseCrossType(source.SeriesName);
 			}
 			if (source.FormatCode != null)
 			{
-				target.CategoryAxis.CrossAt = EnumConverters.avr(source.FormatCode);
+				target.CategoryAxis.CrossAt = EnumConverters.ParseDoubleText(source.FormatCode);
 			}
 			if (source.Prefix != null)
 			{

@@ -52,7 +52,7 @@ namespace ChartXmlReading
 					string text = ReadValueAttribute(reader);
 					if (text != null)
 					{
-						chartGroup.JnHDjwP8L(EnumConverters.UaxNFrAUs1(text));
+						chartGroup.JnHDjwP8L(EnumConverters.ParseInvariantInt(text));
 					}
 				}
 				else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(692784))
@@ -68,7 +68,7 @@ namespace ChartXmlReading
 					string text = ReadValueAttribute(reader);
 					if (text != null)
 					{
-						chartGroup.NmwN9fUvtR(EnumConverters.avr(text));
+						chartGroup.NmwN9fUvtR(EnumConverters.ParseDoubleText(text));
 					}
 				}
 				else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(692826))
@@ -76,7 +76,7 @@ namespace ChartXmlReading
 					string text = ReadValueAttribute(reader);
 					if (text != null)
 					{
-						chartGroup.fYdzfSVFZ(EnumConverters.UaxNFrAUs1(text));
+						chartGroup.fYdzfSVFZ(EnumConverters.ParseInvariantInt(text));
 					}
 				}
 				else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(692856))
@@ -102,7 +102,7 @@ namespace ChartXmlReading
 					string text = ReadValueAttribute(reader);
 					if (text != null)
 					{
-						chartGroup.Gro7J37qk(EnumConverters.UaxNFrAUs1(text));
+						chartGroup.Gro7J37qk(EnumConverters.ParseInvariantInt(text));
 					}
 				}
 				else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(692946) && !reader.IsEmptyElement)
@@ -193,7 +193,7 @@ namespace ChartXmlReading
 					string text = ReadValueAttribute(reader);
 					if (text != null)
 					{
-						chart.GapDepth = EnumConverters.UaxNFrAUs1(text);
+						chart.GapDepth = EnumConverters.ParseInvariantInt(text);
 					}
 				}
 				else
@@ -257,7 +257,7 @@ namespace ChartXmlReading
 					string text = ReadValueAttribute(reader);
 					if (text != null)
 					{
-						chartGroup.Gro7J37qk(EnumConverters.UaxNFrAUs1(text));
+						chartGroup.Gro7J37qk(EnumConverters.ParseInvariantInt(text));
 					}
 				}
 				else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(693184) && !reader.IsEmptyElement)
@@ -411,7 +411,7 @@ namespace ChartXmlReading
 						string text = ReadValueAttribute(reader);
 						if (text != null)
 						{
-							chartGroup.mhgNsKgiQN(EnumConverters.UaxNFrAUs1(text));
+							chartGroup.mhgNsKgiQN(EnumConverters.ParseInvariantInt(text));
 						}
 					}
 					else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(693310))
@@ -530,7 +530,7 @@ namespace ChartXmlReading
 					string text = ReadValueAttribute(reader);
 					if (text != null)
 					{
-						chartGroup.Gro7J37qk(EnumConverters.UaxNFrAUs1(text));
+						chartGroup.Gro7J37qk(EnumConverters.ParseInvariantInt(text));
 					}
 				}
 				else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(693528))
@@ -538,7 +538,7 @@ namespace ChartXmlReading
 					string text = ReadValueAttribute(reader);
 					if (text != null)
 					{
-						chartGroup.Xs7NFLBrkW(EnumConverters.UaxNFrAUs1(text));
+						chartGroup.Xs7NFLBrkW(EnumConverters.ParseInvariantInt(text));
 					}
 				}
 				else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(693548))

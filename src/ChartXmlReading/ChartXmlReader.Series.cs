@@ -91,7 +91,7 @@ namespace ChartXmlReading
                 {
                     string attribute = this.ReadValueAttribute(reader);
                     if (attribute != null)
-                        errorBar.Amount = EnumConverters.avr(attribute);
+                        errorBar.Amount = EnumConverters.ParseDoubleText(attribute);
                 }
                 else if (reader.LocalName == FeatureFlags.IUuZohKNx(695118))
                 {
@@ -364,31 +364,31 @@ namespace ChartXmlReading
                     {
                         string attribute = this.ReadValueAttribute(reader);
                         if (attribute != null)
-                            trendline.Order = EnumConverters.UaxNFrAUs1(attribute);
+                            trendline.Order = EnumConverters.ParseInvariantInt(attribute);
                     }
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(695630))
                     {
                         string attribute = this.ReadValueAttribute(reader);
                         if (attribute != null)
-                            trendline.bvl(EnumConverters.UaxNFrAUs1(attribute));
+                            trendline.bvl(EnumConverters.ParseInvariantInt(attribute));
                     }
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(695646))
                     {
                         string attribute = this.ReadValueAttribute(reader);
                         if (attribute != null)
-                            trendline.Forward = EnumConverters.avr(attribute);
+                            trendline.Forward = EnumConverters.ParseDoubleText(attribute);
                     }
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(695664))
                     {
                         string attribute = this.ReadValueAttribute(reader);
                         if (attribute != null)
-                            trendline.bvm(EnumConverters.avr(attribute));
+                            trendline.bvm(EnumConverters.ParseDoubleText(attribute));
                     }
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(695684))
                     {
                         string attribute = this.ReadValueAttribute(reader);
                         if (attribute != null)
-                            trendline.Intercept = EnumConverters.avr(attribute);
+                            trendline.Intercept = EnumConverters.ParseDoubleText(attribute);
                     }
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(695706))
                     {

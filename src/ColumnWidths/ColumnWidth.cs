@@ -34,7 +34,7 @@ namespace ColumnWidths
 		internal ColumnWidth(Cells cs, int colIndexFirst)
 		{
 			this.width = cs.StandardWidthInch;
-			this.widthText = Resources2.FeatureFlags.IUuZohKNx(625020u) + ValueFormatter.ChartUnits.FYYQXB8y9(colIndexFirst);
+			this.widthText = Resources2.FeatureFlags.IUuZohKNx(625020u) + XmlValues.XmlValueConverter.ColumnLetters(colIndexFirst);
 		}
 
 

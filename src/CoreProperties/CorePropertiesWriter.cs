@@ -73,7 +73,7 @@ namespace CoreProperties
 				// written.
 				if (properties.RevisionNumber != 0)
 				{
-					writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(471660), App.CellFormatting.EnumConverters.fcgNX8LtGA(properties.RevisionNumber));
+					writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(471660), App.CellFormatting.EnumConverters.IntToText(properties.RevisionNumber));
 				}
 				writer.WriteEndElement();
 				writer.WriteEndDocument();

@@ -29,7 +29,7 @@ namespace DividedRectangles {
             path.AddRectangle(area);
             Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
             Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
-            if (!RenderContext.alj().method_0()) Canvas.rtLNpCCOeaZ(brush, area);
+            if (!RenderContext.alj().IsUnfilled()) Canvas.rtLNpCCOeaZ(brush, area);
             if (!RenderContext.VyWqTodJk().method_0()) {
                 Canvas.oOLN7wjFDi1(pen, x, y, width, height);
                 // For width 80 the dividers fall at x+10 and x+70.

@@ -74,7 +74,7 @@ namespace DocumentProperties
             // Every custom property uses this fixed format id; only pid and name vary.
             wr.WriteAttributeString("fmtid", "{D5CDD505-2E9C-101B-9397-08002B2CF9AE}");
 
-            wr.WriteAttributeString("pid", App.CellFormatting.EnumConverters.fcgNX8LtGA(pid));
+            wr.WriteAttributeString("pid", App.CellFormatting.EnumConverters.IntToText(pid));
 
             wr.WriteAttributeString("name", item.Name);
             if (item.IsLinkedToContent)

@@ -87,7 +87,7 @@ namespace DrawingAttributeConversion
         /// </summary>
         internal static MsoLineDashStyle ITr9XCOyT(string value)
         {
-            return App.CellFormatting.EnumConverters.hyiNJir6ep(value);
+            return App.CellFormatting.EnumConverters.ParseLegacyDashStyle(value);
         }
 
         /// <summary>

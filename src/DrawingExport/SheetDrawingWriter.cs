@@ -82,7 +82,7 @@ namespace DrawingExport
 
                 // Non-primitive auto shapes that are not groups go straight to the generic shape
                 // writer, ahead of the type switch.
-                if (App.CellFormatting.EnumConverters.iPauHTIFyW(shape) || (shape.MsoDrawingType != MsoDrawingType.Group && shape.AutoShapeType == AutoShapeType.NotPrimitive))
+                if (App.CellFormatting.EnumConverters.IsSimpleShape(shape) || (shape.MsoDrawingType != MsoDrawingType.Group && shape.AutoShapeType == AutoShapeType.NotPrimitive))
                 {
                     WriteShape(shape, a);
                 }

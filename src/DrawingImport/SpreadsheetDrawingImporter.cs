@@ -355,8 +355,8 @@ namespace DrawingImport
 						string columnText = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(columnElement));
 						if (rowText != null && columnText != null)
 						{
-							int row = EnumConverters.UaxNFrAUs1(rowText);
-							int column = EnumConverters.UaxNFrAUs1(columnText);
+							int row = EnumConverters.ParseInvariantInt(rowText);
+							int column = EnumConverters.ParseInvariantInt(columnText);
 							CommentCollection comments = this.sheetContext.VK9oDwATV.Comments;
 							int count = comments.Count;
 							for (int i = 0; i < count; i++)
@@ -444,12 +444,12 @@ namespace DrawingImport
 				if (localName.Equals(FeatureFlags.IUuZohKNx(421716)))
 				{
 					firstId = EnumConverters.DecodeName(value);
-					firstNumber = EnumConverters.awg(value);
+					firstNumber = EnumConverters.TrailingNumber(value);
 				}
 				else if (localName.Equals(FeatureFlags.IUuZohKNx(421724)))
 				{
 					secondId = EnumConverters.DecodeName(value);
-					secondNumber = EnumConverters.awg(value);
+					secondNumber = EnumConverters.TrailingNumber(value);
 				}
 			}
 			if (firstNumber == -1 && secondNumber == -1)
@@ -513,11 +513,11 @@ namespace DrawingImport
 				string value = xmlAttribute.Value;
 				if (localName.Equals(FeatureFlags.IUuZohKNx(421786)))
 				{
-					firstNumber = EnumConverters.awg(value);
+					firstNumber = EnumConverters.TrailingNumber(value);
 				}
 				else if (localName.Equals(FeatureFlags.IUuZohKNx(421794)))
 				{
-					secondNumber = EnumConverters.awg(value);
+					secondNumber = EnumConverters.TrailingNumber(value);
 				}
 			}
 			if (firstNumber == -1 && secondNumber == -1)
@@ -536,7 +536,7 @@ namespace DrawingImport
 			for (int i = 0; i < count; i++)
 			{
 				OleEntries.OleEntry candidate = (OleEntries.OleEntry)oleEntries[i];
-				if (candidate.epq == EnumConverters.fcgNX8LtGA(firstNumber) || candidate.epq == EnumConverters.fcgNX8LtGA(secondNumber))
+				if (candidate.epq == EnumConverters.IntToText(firstNumber) || candidate.epq == EnumConverters.IntToText(secondNumber))
 				{
 					oleEntry = candidate;
 					break;
@@ -669,7 +669,7 @@ namespace DrawingImport
 						{
 							try
 							{
-								shape.kdQeZYtbA.wAEumC8rb = EnumConverters.UaxNFrAUs1(pair[1]);
+								shape.kdQeZYtbA.wAEumC8rb = EnumConverters.ParseInvariantInt(pair[1]);
 							}
 							catch
 							{
@@ -736,7 +736,7 @@ namespace DrawingImport
 					value = value.Substring(0, value.Length - 2);
 				}
 			}
-			num = EnumConverters.avr(value);
+			num = EnumConverters.ParseDoubleText(value);
 			if (FeatureFlags.IUuZohKNx(422156).Equals(unit))
 			{
 				num = num * 72.0 / (double)dpi;
@@ -828,12 +828,12 @@ namespace DrawingImport
 				if (value.EndsWith(FeatureFlags.IUuZohKNx(422260)))
 				{
 					value = value.Substring(0, value.Length - 1);
-					int fixedValue = EnumConverters.UaxNFrAUs1(value);
+					int fixedValue = EnumConverters.ParseInvariantInt(value);
 					result = (double)fixedValue / 65536.0;
 				}
 				else
 				{
-					result = EnumConverters.avr(value);
+					result = EnumConverters.ParseDoubleText(value);
 				}
 			}
 			catch
@@ -951,13 +951,13 @@ namespace DrawingImport
 					if (horizontalElement != null)
 					{
 						string text = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(horizontalElement));
-						textBody.dkp(EnumConverters.ParseTextAlignment(text));
+						textBody.SetTextVerticalAlignment(EnumConverters.ParseTextAlignment(text));
 					}
 					XmlElement verticalElement = EnumConverters.FindChildElement(clientData, FeatureFlags.IUuZohKNx(422490));
 					if (verticalElement != null)
 					{
 						string text2 = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(verticalElement));
-						textBody.AYdTOK3Mv(EnumConverters.ParseTextAlignment(text2));
+						textBody.SetHorizontalAlignment(EnumConverters.ParseTextAlignment(text2));
 					}
 				}
 				XmlElement contentElement = EnumConverters.FindChildElement(textBoxElement, FeatureFlags.IUuZohKNx(422514));
@@ -979,7 +979,7 @@ namespace DrawingImport
 								fo.TextRun textRun = this.ReadFontRun(runElement);
 								stringBuilder.Append(textRun.U9EZTWeIx);
 								int length = textRun.U9EZTWeIx.Length;
-								FontSetting fontSetting = textBody.ro6gtH6Pt(position, length);
+								FontSetting fontSetting = textBody.FontSettingAt(position, length);
 								if (textRun.fvd != null)
 								{
 									textRun.fvd.ApplyToFont(fontSetting.Font);
@@ -988,7 +988,7 @@ namespace DrawingImport
 							}
 						}
 					}
-					textBody.VMBuWCtpe(stringBuilder.ToString());
+					textBody.SetTextKeepingRuns(stringBuilder.ToString());
 				}
 				string inset = EnumConverters.GetAttributeValue(textBoxElement, FeatureFlags.IUuZohKNx(422536));
 				if (inset != null)
@@ -1034,7 +1034,7 @@ namespace DrawingImport
 			string size = EnumConverters.GetAttributeValue(element, FeatureFlags.IUuZohKNx(422658));
 			if (size != null)
 			{
-				textRun.fvd.SetSize((int)(EnumConverters.avr(size) / 20.0));
+				textRun.fvd.SetSize((int)(EnumConverters.ParseDoubleText(size) / 20.0));
 			}
 			string color = EnumConverters.GetAttributeValue(element, FeatureFlags.IUuZohKNx(422670));
 			if (color != null && color != FeatureFlags.IUuZohKNx(422684))
@@ -1052,7 +1052,7 @@ namespace DrawingImport
 					}
 					else
 					{
-						int index = EnumConverters.UaxNFrAUs1(color);
+						int index = EnumConverters.ParseInvariantInt(color);
 						CellColor paletteColor = new CellColor(false);
 						paletteColor.SetColor(Aspose.Cells.ColorType.RGB, this.registry.SHJIextc9.Worksheets.method_24().FpboYcOCF(index).ToArgb());
 						textRun.fvd.SetColor(paletteColor);
@@ -1309,23 +1309,23 @@ namespace DrawingImport
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(422942)))
 						{
-							listBox.method_75(EnumConverters.UaxNFrAUs1(text));
+							listBox.method_75(EnumConverters.ParseInvariantInt(text));
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(422952)))
 						{
-							listBox.method_77(EnumConverters.UaxNFrAUs1(text));
+							listBox.method_77(EnumConverters.ParseInvariantInt(text));
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(422962)))
 						{
-							listBox.method_79(EnumConverters.UaxNFrAUs1(text));
+							listBox.method_79(EnumConverters.ParseInvariantInt(text));
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(422972)))
 						{
-							listBox.ro6gtH6Pt(EnumConverters.UaxNFrAUs1(text));
+							listBox.ro6gtH6Pt(EnumConverters.ParseInvariantInt(text));
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(422982)))
 						{
-							listBox.PageChange = EnumConverters.UaxNFrAUs1(text);
+							listBox.PageChange = EnumConverters.ParseInvariantInt(text);
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(422994)))
 						{
@@ -1337,7 +1337,7 @@ namespace DrawingImport
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(423028)))
 						{
-							selectedIndex = EnumConverters.UaxNFrAUs1(text);
+							selectedIndex = EnumConverters.ParseInvariantInt(text);
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(423038)))
 						{
@@ -1431,23 +1431,23 @@ namespace DrawingImport
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(423138)))
 						{
-							spinner.CurrentValue = EnumConverters.UaxNFrAUs1(text);
+							spinner.CurrentValue = EnumConverters.ParseInvariantInt(text);
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(423148)))
 						{
-							spinner.Min = EnumConverters.UaxNFrAUs1(text);
+							spinner.Min = EnumConverters.ParseInvariantInt(text);
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(423158)))
 						{
-							spinner.Max = EnumConverters.UaxNFrAUs1(text);
+							spinner.Max = EnumConverters.ParseInvariantInt(text);
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(423168)))
 						{
-							spinner.IncrementalChange = EnumConverters.UaxNFrAUs1(text);
+							spinner.IncrementalChange = EnumConverters.ParseInvariantInt(text);
 						}
 						else if (localName.Equals(FeatureFlags.IUuZohKNx(423178)))
 						{
-							spinner.cZc9pZm9E(EnumConverters.UaxNFrAUs1(text));
+							spinner.cZc9pZm9E(EnumConverters.ParseInvariantInt(text));
 						}
 					}
 					else if (!EnumConverters.IsTruthyFlag(text))
@@ -1495,11 +1495,11 @@ namespace DrawingImport
 							}
 							else if (localName.Equals(FeatureFlags.IUuZohKNx(423282)))
 							{
-								scrollBar.IncrementalChange = EnumConverters.UaxNFrAUs1(text);
+								scrollBar.IncrementalChange = EnumConverters.ParseInvariantInt(text);
 							}
 							else if (localName.Equals(FeatureFlags.IUuZohKNx(423292)))
 							{
-								scrollBar.PageChange = EnumConverters.UaxNFrAUs1(text);
+								scrollBar.PageChange = EnumConverters.ParseInvariantInt(text);
 							}
 							else if (localName.Equals(FeatureFlags.IUuZohKNx(423304)))
 							{
@@ -1517,15 +1517,15 @@ namespace DrawingImport
 				scrollBar.Shadow = shadow;
 				if (max != null)
 				{
-					scrollBar.Max = EnumConverters.UaxNFrAUs1(max);
+					scrollBar.Max = EnumConverters.ParseInvariantInt(max);
 				}
 				if (min != null)
 				{
-					scrollBar.Min = EnumConverters.UaxNFrAUs1(min);
+					scrollBar.Min = EnumConverters.ParseInvariantInt(min);
 				}
 				if (currentValue != null)
 				{
-					scrollBar.CurrentValue = EnumConverters.UaxNFrAUs1(currentValue);
+					scrollBar.CurrentValue = EnumConverters.ParseInvariantInt(currentValue);
 				}
 			}
 		}
@@ -1563,11 +1563,11 @@ namespace DrawingImport
 							}
 							else if (localName.Equals(FeatureFlags.IUuZohKNx(423414)))
 							{
-								selectedIndex = EnumConverters.UaxNFrAUs1(text);
+								selectedIndex = EnumConverters.ParseInvariantInt(text);
 							}
 							else if (localName.Equals(FeatureFlags.IUuZohKNx(423424)))
 							{
-								comboBox.DropDownLines = EnumConverters.UaxNFrAUs1(text);
+								comboBox.DropDownLines = EnumConverters.ParseInvariantInt(text);
 							}
 							else if (localName.Equals(FeatureFlags.IUuZohKNx(423446)))
 							{
@@ -1745,7 +1745,7 @@ namespace DrawingImport
 			// The anchor is eight comma-separated integers in the order left column, left offset,
 			// top row, top offset, right column, right offset, bottom row, bottom offset. The call
 			// passes them in row-first order.
-			shape.UvYqbERAE(EnumConverters.UaxNFrAUs1(anchor[2]), EnumConverters.UaxNFrAUs1(anchor[3]), EnumConverters.UaxNFrAUs1(anchor[0]), EnumConverters.UaxNFrAUs1(anchor[1]), EnumConverters.UaxNFrAUs1(anchor[6]), EnumConverters.UaxNFrAUs1(anchor[7]), EnumConverters.UaxNFrAUs1(anchor[4]), EnumConverters.UaxNFrAUs1(anchor[5]));
+			shape.UvYqbERAE(EnumConverters.ParseInvariantInt(anchor[2]), EnumConverters.ParseInvariantInt(anchor[3]), EnumConverters.ParseInvariantInt(anchor[0]), EnumConverters.ParseInvariantInt(anchor[1]), EnumConverters.ParseInvariantInt(anchor[6]), EnumConverters.ParseInvariantInt(anchor[7]), EnumConverters.ParseInvariantInt(anchor[4]), EnumConverters.ParseInvariantInt(anchor[5]));
 		}
 
 		private void ReadCheckBox(XmlElement element, CheckBox checkBox)
@@ -1806,7 +1806,7 @@ namespace DrawingImport
 				}
 				if (lineStyle != null)
 				{
-					lineFormat.Style = EnumConverters.JGt2d1F45(lineStyle);
+					lineFormat.Style = EnumConverters.ParseLineStyleName(lineStyle);
 				}
 				if (dashStyle != null)
 				{
@@ -1814,7 +1814,7 @@ namespace DrawingImport
 					// values are recognised, and any other leaves the dash style unchanged.
 					if (dashStyle.IndexOf(' ') == -1)
 					{
-						lineFormat.DashStyle = EnumConverters.hyiNJir6ep(dashStyle);
+						lineFormat.DashStyle = EnumConverters.ParseLegacyDashStyle(dashStyle);
 					}
 					else if (dashStyle == FeatureFlags.IUuZohKNx(423836))
 					{
@@ -1841,7 +1841,7 @@ namespace DrawingImport
 				int closeIndex = value.IndexOf(']');
 				if (openIndex != -1 && closeIndex != -1 && worksheets != null)
 				{
-					int index = EnumConverters.UaxNFrAUs1(value.Substring(openIndex + 1, closeIndex - openIndex - 1));
+					int index = EnumConverters.ParseInvariantInt(value.Substring(openIndex + 1, closeIndex - openIndex - 1));
 					result = worksheets.method_24().FpboYcOCF(index);
 				}
 				else if (value[0] == '#')
@@ -1860,7 +1860,7 @@ namespace DrawingImport
 							value[3]
 						});
 					}
-					result = EnumConverters.tHUNZNEpx6(value.Substring(1));
+					result = EnumConverters.ParseHexColor(value.Substring(1));
 				}
 				else
 				{

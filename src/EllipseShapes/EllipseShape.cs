@@ -18,7 +18,7 @@ namespace EllipseShapes {
             Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
             // Uses its own position fields here, not the ones the other shapes use.
             RectangleF area = new RectangleF(lLOKJbYph, uRJIcrL75, RenderContext.DEq1unbZr(), RenderContext.EQMQ03lHS());
-            if (!RenderContext.alj().method_0()) {
+            if (!RenderContext.alj().IsUnfilled()) {
                 GraphicsPath path = new GraphicsPath();
                 path.AddEllipse(area);
                 Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);

@@ -86,7 +86,7 @@ namespace ExcelExport
 			Cell cell = target.method_4()[row, column];
 			if (cell.method_50() != null)
 			{
-				return this.textResolver.ResolveTextAt(-1, -1, cell.method_50().t41Oj7SwQ(), target.Row, target.Column, !cell.method_50().method_1());
+				return this.textResolver.ResolveTextAt(-1, -1, cell.method_50().GetTokens(), target.Row, target.Column, !cell.method_50().IsArray());
 			}
 			return null;
 		}
@@ -117,7 +117,7 @@ namespace ExcelExport
 		{
 			if (Resources2.FeatureFlags.iew(23528u))
 			{
-				object[] array = ValueFormatter.ChartUnits.SCll1i7gC(this.Workbook);
+				object[] array = XmlValues.XmlValueConverter.GetStyleExportSources(this.Workbook);
 				for (int num = 0; num < this.Workbook.Worksheets.Count; num++)
 				{
 					Worksheet worksheet = this.Workbook.Worksheets[num];
@@ -185,11 +185,11 @@ namespace ExcelExport
 					string text = sheetEntry.kJAZvga2x;
 					// A blank format text with a positive index is looked up by that index; if it
 					// is still blank, an error entry is added for that index.
-					if (ValueFormatter.ChartUnits.VnQNNmMZI(text) && index > 0)
+					if (XmlValues.XmlValueConverter.IsBlank(text) && index > 0)
 					{
 						text = QYB4hOGghuIGZbgcQrt.sn.VnQNNmMZI(index);
 					}
-					if (!ValueFormatter.ChartUnits.VnQNNmMZI(text))
+					if (!XmlValues.XmlValueConverter.IsBlank(text))
 					{
 						if (text.IndexOf(Resources2.FeatureFlags.IUuZohKNx(624846u)) != -1)
 						{
@@ -197,7 +197,7 @@ namespace ExcelExport
 						}
 						else
 						{
-							string[] array = ValueFormatter.ChartUnits.d4AVKXAXV(text);
+							string[] array = XmlValues.XmlValueConverter.SplitFormatSections(text);
 							// A multi-section format gets one parser per section, all with the
 							// same index; only the last section carries the count tokens, sized to
 							// the section count.

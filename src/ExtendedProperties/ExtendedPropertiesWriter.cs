@@ -30,7 +30,7 @@ namespace ExtendedProperties
 			writer.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(469980), Resources2.FeatureFlags.IUuZohKNx(469994), null, Resources2.FeatureFlags.IUuZohKNx(470002));
 			BuiltInDocumentPropertyCollection properties = this.workbook.Worksheets.BuiltInDocumentProperties;
 			writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470142), properties.NameOfApplication);
-			writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470168), App.CellFormatting.EnumConverters.fcgNX8LtGA(properties.GetIntValue()));
+			writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470168), App.CellFormatting.EnumConverters.IntToText(properties.GetIntValue()));
 			writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470194), properties.Template);
 			writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470214), properties.Manager);
 			writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470232), properties.Company);
@@ -38,33 +38,33 @@ namespace ExtendedProperties
 			// elements out instead of writing a zero.
 			if (properties.Pages > 0)
 			{
-				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470250), App.CellFormatting.EnumConverters.fcgNX8LtGA(properties.Pages));
+				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470250), App.CellFormatting.EnumConverters.IntToText(properties.Pages));
 			}
 			if (properties.Words > 0)
 			{
-				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470264), App.CellFormatting.EnumConverters.fcgNX8LtGA(properties.Words));
+				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470264), App.CellFormatting.EnumConverters.IntToText(properties.Words));
 			}
 			if (properties.Characters > 0)
 			{
-				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470278), App.CellFormatting.EnumConverters.fcgNX8LtGA(properties.Characters));
+				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470278), App.CellFormatting.EnumConverters.IntToText(properties.Characters));
 			}
 			if (properties.Lines > 0)
 			{
-				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470302), App.CellFormatting.EnumConverters.fcgNX8LtGA(properties.Lines));
+				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470302), App.CellFormatting.EnumConverters.IntToText(properties.Lines));
 			}
 			if (properties.Paragraphs > 0)
 			{
-				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470316), App.CellFormatting.EnumConverters.fcgNX8LtGA(properties.Paragraphs));
+				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470316), App.CellFormatting.EnumConverters.IntToText(properties.Paragraphs));
 			}
 			// TotalEditingTime is multiplied by 60 and truncated toward zero, so 2.5 becomes 150
 			// and a value under 1/60 becomes 0.
 			if (properties.TotalEditingTime > 0.0)
 			{
-				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470340), App.CellFormatting.EnumConverters.fcgNX8LtGA((int)(properties.TotalEditingTime * 60.0)));
+				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470340), App.CellFormatting.EnumConverters.IntToText((int)(properties.TotalEditingTime * 60.0)));
 			}
 			if (properties.CharactersWithSpaces > 0)
 			{
-				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470362), App.CellFormatting.EnumConverters.fcgNX8LtGA(properties.CharactersWithSpaces));
+				writer.WriteElementString(Resources2.FeatureFlags.IUuZohKNx(470362), App.CellFormatting.EnumConverters.IntToText(properties.CharactersWithSpaces));
 			}
 			// The hyperlink base is written only when the collection holds that entry and its
 			// value is not the empty string.

@@ -394,7 +394,7 @@ namespace FormulaEvaluation
         /// </summary>
         internal void RecalcDependents(Aspose.Cells.Cell source, Aspose.Cells.Cell target)
         {
-            Aspose.Cells.CellArea area = source.method_50().ccq();
+            Aspose.Cells.CellArea area = source.method_50().GetRange();
             for (int rowIndex = area.StartRow; rowIndex <= area.EndRow; rowIndex++)
             {
                 Aspose.Cells.Row row = source.method_4().Rows.pgyvkqntG(rowIndex);
@@ -584,7 +584,7 @@ namespace FormulaEvaluation
             if (cell.method_41() != null && tXQulkerJN.Worksheets.JGt2d1F45().HasFormulaFlag(1, cell.method_41()))
             {
                 var arrayCell = cell.aiw();
-                if (arrayCell != null && arrayCell.method_60() == 0 && arrayCell.method_50() != null && !arrayCell.method_50().method_1())
+                if (arrayCell != null && arrayCell.method_60() == 0 && arrayCell.method_50() != null && !arrayCell.method_50().IsArray())
                 {
                     RecalcDependents(arrayCell, cell);
                 }

@@ -498,7 +498,7 @@ namespace FormulaParsing {
                         } else {
                             sourceCell = cell.method_4().aju(row, column, false);
                         }
-                        if (sourceCell.method_50() != null) return ReadTokens(cell, sourceCell.method_50().t41Oj7SwQ(), -1);
+                        if (sourceCell.method_50() != null) return ReadTokens(cell, sourceCell.method_50().GetTokens(), -1);
                         return null;
                     default: return null;
                 }

@@ -37,7 +37,7 @@ namespace FormulaTokenRewriting
 						if (cell != null)
 						{
 							ArrayFormulas.ArrayFormula arrayFormula = cell.method_50();
-							formula = arrayFormula.t41Oj7SwQ();
+							formula = arrayFormula.GetTokens();
 							return CollectReferredAreas(formula, -1, -1, baseRow, baseColumn, worksheets, cells, areas, isExternal, externalPath, sheetName);
 						}
 						position += 7;
@@ -347,7 +347,7 @@ namespace FormulaTokenRewriting
 						if (cell != null)
 						{
 							ArrayFormulas.ArrayFormula arrayFormula = cell.method_50();
-							formula = arrayFormula.t41Oj7SwQ();
+							formula = arrayFormula.GetTokens();
 							return ContainsCellReference(baseRow, baseColumn, formula, -1, -1, row, column, externSheetIndex, cells, checkReferences, names);
 						}
 						position += 7;

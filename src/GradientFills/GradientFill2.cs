@@ -43,7 +43,7 @@ namespace GradientFills
         /// </summary>
         private static Color GetShadedColor(FillContext context, float factor, float offset)
         {
-            Color color = context.GetGradient().Stops()[0].arq();
+            Color color = context.GetGradient().Stops()[0].StopColor();
             float alpha = (float)color.A;
             // The offset is cast to int before it is added, so its fraction is dropped: 12.9 adds
             // 12.
@@ -141,12 +141,12 @@ namespace GradientFills
             for (int j = 0; j < count; j++)
             {
                 ColorStop stop = (ColorStop)arrayList[j];
-                Color color = stop.arq();
-                int red = (int)((float)stop.arq().R * factor);
-                int green = (int)((float)stop.arq().G * factor);
-                int blue = (int)((float)stop.arq().B * factor);
+                Color color = stop.StopColor();
+                int red = (int)((float)stop.StopColor().R * factor);
+                int green = (int)((float)stop.StopColor().G * factor);
+                int blue = (int)((float)stop.StopColor().B * factor);
                 Color value = Color.FromArgb((int)color.A, red, green, blue);
-                float position = (float)((float)stop.WcFrBPw4j() / 100f);
+                float position = (float)((float)stop.StopPosition() / 100f);
                 arrayList2.Add(value);
                 arrayList3.Add(position);
                 // A ColorBlend must start at 0 and end at 1, so the first and last colours are

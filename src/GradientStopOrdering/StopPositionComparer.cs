@@ -10,7 +10,7 @@ namespace GradientStopOrdering
 	{
 		public int Compare(object x, object y)
 		{
-			return ((ColorStop)x).WcFrBPw4j().CompareTo(((ColorStop)y).WcFrBPw4j());
+			return ((ColorStop)x).StopPosition().CompareTo(((ColorStop)y).StopPosition());
 		}
 	}
 }

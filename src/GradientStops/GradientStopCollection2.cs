@@ -23,8 +23,8 @@ namespace GradientStops
         public void AddStop(Color color, float position)
         {
             ColorStop stop = new ColorStop();
-            stop.E1lZEIVSc(color);
-            stop.oUZ8CgvZ2(position);
+            stop.SetStopColor(color);
+            stop.SetStopPosition(position);
             base.InnerList.Add(stop);
         }
     }

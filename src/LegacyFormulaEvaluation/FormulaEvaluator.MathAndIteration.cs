@@ -448,12 +448,12 @@ namespace LegacyFormulaEvaluation
         {
             if (Resources2.FeatureFlags.iew(15496))
                 return;
-            CellArea area = a.method_50().ccq();
-            a.method_50().method_4(1);
+            CellArea area = a.method_50().GetRange();
+            a.method_50().SetChainState(1);
             // The helper decides the walk direction for this area. When it returns true, cells are
             // visited from the bottom-right backwards; otherwise they are visited from the
             // top-left forwards.
-            if (PAjumLWWTc0sLU6fyFk.qTOwuiWe66XhbYRxDU4.o6QFEKcxp(a.method_50().t41Oj7SwQ(), -1, -1, a.Row, a.Column, area))
+            if (PAjumLWWTc0sLU6fyFk.qTOwuiWe66XhbYRxDU4.o6QFEKcxp(a.method_50().GetTokens(), -1, -1, a.Row, a.Column, area))
             {
                 int endRow1 = area.EndRow;
                 while (endRow1 >= area.StartRow)
@@ -485,7 +485,7 @@ namespace LegacyFormulaEvaluation
                                     cellOrNull.method_61((byte) 2);
                                 if (cellOrNull == b)
                                 {
-                                    a.method_50().method_4(0);
+                                    a.method_50().SetChainState(0);
                                     return;
                                 }
                             }
@@ -520,7 +520,7 @@ namespace LegacyFormulaEvaluation
                                     cellOrNull.method_61((byte) 2);
                                 if (cellOrNull == b)
                                 {
-                                    a.method_50().method_4(0);
+                                    a.method_50().SetChainState(0);
                                     return;
                                 }
                             }
@@ -528,7 +528,7 @@ namespace LegacyFormulaEvaluation
                     }
                 }
             }
-            a.method_50().method_4(2);
+            a.method_50().SetChainState(2);
         }
 
         /// <summary>
@@ -633,7 +633,7 @@ namespace LegacyFormulaEvaluation
                 if (a.method_41() != null && Workbook.Worksheets.JGt2d1F45().HasFormulaFlag(1, a.method_41()))
                 {
                     Cell head = a.aiw();
-                    if (head != null && head.method_60() == 0 && head.method_50() != null && !head.method_50().method_1() && head.method_50().method_3() == 0)
+                    if (head != null && head.method_60() == 0 && head.method_50() != null && !head.method_50().IsArray() && head.method_50().GetChainState() == 0)
                         RecalculateChain(head, a);
                 }
                 // The chain may already have calculated this cell, so its state is checked again

@@ -567,14 +567,14 @@ namespace LocaleData
 			// slot.
 			if (LcidClassifier.bmv(a))
 			{
-				if (table.vlANoysA9 != null)
+				if (table.FirstGroupName != null)
 				{
-					text = table.vlANoysA9;
+					text = table.FirstGroupName;
 				}
 			}
-			else if (LcidClassifier.NHyZhewxM(a) && table.wHdZDarrJ != null)
+			else if (LcidClassifier.NHyZhewxM(a) && table.SecondGroupName != null)
 			{
-				text = table.wHdZDarrJ;
+				text = table.SecondGroupName;
 			}
 			// A name found in the chosen table's single fields wins outright, so the indexed slot
 			// is read only when those fields are null or the classifiers reject the LCID.
@@ -591,7 +591,7 @@ namespace LocaleData
 				{
 					// A null slot leaves text null, so the method returns null rather than falling
 					// back to the other table.
-					object obj = this.PrimaryData.Fi973KKdM[num];
+					object obj = this.PrimaryData.Entries[num];
 					if (obj != null)
 					{
 						text = (string)obj;
@@ -599,7 +599,7 @@ namespace LocaleData
 				}
 				else
 				{
-					object obj = this.FallbackData.Fi973KKdM[num];
+					object obj = this.FallbackData.Entries[num];
 					if (obj != null)
 					{
 						text = (string)obj;

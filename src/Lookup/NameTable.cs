@@ -11,12 +11,12 @@ namespace Lookup {
         }
 
         /// <summary>The names kept by slot number.</summary>
-        internal System.Collections.Hashtable Fi973KKdM { get { return entries; } }
+        internal System.Collections.Hashtable Entries { get { return entries; } }
 
         /// <summary>The name of the first locale group (LcidClassifier.bmv).</summary>
-        internal string vlANoysA9 { get { return name; } set { name = value; } }
+        internal string FirstGroupName { get { return name; } set { name = value; } }
 
         /// <summary>The name of the second locale group (LcidClassifier.NHyZhewxM).</summary>
-        internal string wHdZDarrJ { get { return label; } set { label = value; } }
+        internal string SecondGroupName { get { return label; } set { label = value; } }
     }
 }

@@ -19,8 +19,8 @@ namespace MergedAreaRecords
 			{
 				return;
 			}
-			Aspose.Cells.CellArea area = formula.ccq();
-			byte[] formulaBytes = formula.t41Oj7SwQ();
+			Aspose.Cells.CellArea area = formula.GetRange();
+			byte[] formulaBytes = formula.GetTokens();
 			this.method_0((short)(12 + formulaBytes.Length));
 			this.bzz = new byte[this.t8kuVhJqd()];
 			Array.Copy(formulaBytes, 0, this.bzz, 12, formulaBytes.Length);

@@ -64,7 +64,7 @@ namespace PivotTableLoading
 		{
 			reader=recordReader;
 			pivotTable = new Pivot.Cache.PivotTableData(pivotTables);
-			pivotTable.SourceIndex = EnumConverters.UaxNFrAUs1(cacheId );
+			pivotTable.SourceIndex = EnumConverters.ParseInvariantInt(cacheId );
 			// The new table's storage id is its position in the collection, taken before the Add
 			// below, so the first table gets 0.
 			pivotTable.StorageId = pivotTables.Count;

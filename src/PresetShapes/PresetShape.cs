@@ -154,12 +154,12 @@ namespace PresetShapes
             Guides, this.adjustValues, TextRects, 21600, 21600, int.MinValue, int.MinValue, ConnectionPoints);
             // When the condition holds, white is set before the renderer is built, so the renderer
             // receives it.
-            if (RenderContext.alj().method_5())
+            if (RenderContext.alj().IsColorless())
             {
-                RenderContext.alj().method_3(Color.White);
+                RenderContext.alj().SetFillColor(Color.White);
             }
             ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout3, left, top, width, height, RenderContext.VyWqTodJk().alw(),
-            RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), program);
+            RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().GetFillColor(), program);
             renderer.wS0Ku9AWC(RenderContext.ali());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             // Called last so that it runs after the shape has been drawn.

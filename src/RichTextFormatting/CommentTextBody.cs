@@ -227,7 +227,7 @@ namespace RichTextFormatting
 				font = new Font(GetWorksheets(), null, true);
 				if (shape != null && shape.MsoDrawingType == MsoDrawingType.Comment)
 				{
-					font.QCxuy0QAC(Resources2.FeatureFlags.IUuZohKNx(258666), FontColorKind.qLSsrqXU6VrC6dJWOvJ.Default);
+					font.QCxuy0QAC(Resources2.FeatureFlags.IUuZohKNx(258666), FontColorKind.NamedColorKind.Default);
 					font.Size = 8;
 					font.IsBold = true;
 				}
@@ -507,21 +507,21 @@ namespace RichTextFormatting
 			return result;
 		}
 
-		internal void AYdTOK3Mv(TextAlignmentType value) => SetHorizontalAlign(value);
+		internal void SetHorizontalAlignment(TextAlignmentType value) => SetHorizontalAlign(value);
 
 		internal TextAlignmentType GetHorizontalAlignment() => GetHorizontalAlign();
 
-		internal TextAlignmentType IgZcSALcZ() => GetHorizontalAlign();
+		internal TextAlignmentType GetTextHorizontalAlignment() => GetHorizontalAlign();
 
-		internal void dkp(TextAlignmentType value) => SetVerticalAlign(value);
+		internal void SetTextVerticalAlignment(TextAlignmentType value) => SetVerticalAlign(value);
 
 		internal void SetVerticalAlignment(TextAlignmentType value) => SetVerticalAlign(value);
 
 		internal TextAlignmentType GetVerticalAlignment() => GetVerticalAlign();
 
-		internal TextAlignmentType p1E4D6ZFw() => GetVerticalAlign();
+		internal TextAlignmentType GetTextVerticalAlignment() => GetVerticalAlign();
 
-		internal void Jd4ImxkYk(TextOrientationType value) => SetOrientation(value);
+		internal void SetOrientationType(TextOrientationType value) => SetOrientation(value);
 
 		internal void SetTextOrientation(TextOrientationType value) => SetOrientation(value);
 
@@ -538,14 +538,14 @@ namespace RichTextFormatting
 		/// <summary>
 		/// Whether the text shows; the layout settings of a hidden text are not written.
 		/// </summary>
-		internal bool BkZvya2a1 => isVisible;
+		internal bool IsVisible => isVisible;
 
 		/// <summary>
 		/// Whether the text stays locked when the sheet is protected.
 		/// </summary>
 		internal bool IsTextLocked() => textLocked;
 
-		internal void method_7(bool value)
+		internal void SetTextLocked(bool value)
 		{
 			NotifyChanging();
 			textLocked = value;
@@ -560,39 +560,39 @@ namespace RichTextFormatting
 			rotation = value;
 		}
 
-		internal string TrNsSxjKj() => GetText();
+		internal string GetBodyText() => GetText();
 
-		internal void dkq(string value) => SetText(value);
+		internal void SetBodyText(string value) => SetText(value);
 
 		/// <summary>
 		/// Sets the text and keeps the runs, which are being built for it.
 		/// </summary>
-		internal void VMBuWCtpe(string value) => SetTextOnly(value);
+		internal void SetTextKeepingRuns(string value) => SetTextOnly(value);
 
 		internal int GetCharacterCount() => text == null ? 0 : text.Length;
 
-		internal Font ST4P7vqQu() => GetFont();
+		internal Font GetBodyFont() => GetFont();
 
-		internal void dnZFChPKj(Font value) => SetFont(value);
+		internal void SetBodyFont(Font value) => SetFont(value);
 
 		/// <summary>
 		/// The index of the body's font in the workbook's font list; -1 while none was given.
 		/// </summary>
 		internal int GetFontIndex() => fontIndex;
 
-		internal void method_9(int value) => fontIndex = value;
+		internal void SetFontIndex(int value) => fontIndex = value;
 
 		/// <summary>
 		/// The font index that a run without its own font takes: the given one, else the body
 		/// font's.
 		/// </summary>
-		internal int method_8() => fontIndex != -1 ? fontIndex : GetFont().GetIndex();
+		internal int GetRunFontIndex() => fontIndex != -1 ? fontIndex : GetFont().GetIndex();
 
-		internal FontSetting ro6gtH6Pt(int startIndex, int length) => GetOrAddFontSetting(startIndex, length);
+		internal FontSetting FontSettingAt(int startIndex, int length) => GetOrAddFontSetting(startIndex, length);
 
-		internal System.Collections.ArrayList method_12() => GetFontSettings();
+		internal System.Collections.ArrayList GetFontSettingList() => GetFontSettings();
 
-		internal void method_13(System.Collections.ArrayList value) => SetFontSettings(value);
+		internal void SetFontSettingList(System.Collections.ArrayList value) => SetFontSettings(value);
 
 		internal System.Collections.ArrayList GetRuns() => GetFontSettings();
 
@@ -603,7 +603,7 @@ namespace RichTextFormatting
 
 		internal void NormalizeRuns() => MergeOverlappingSettings();
 
-		internal lfaixCdvClBR5df8E10.ExtensionDataSet RvXNiscUJ() => GetBodyProperties();
+		internal lfaixCdvClBR5df8E10.ExtensionDataSet GetBodyPropertySet() => GetBodyProperties();
 
 		internal lfaixCdvClBR5df8E10.ExtensionDataSet ExtensionData => bodyProperties;
 

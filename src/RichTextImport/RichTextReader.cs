@@ -521,7 +521,7 @@ namespace RichTextImport
                 if (b.IsModified(StyleModifyFlag.FontColor))
                 {
                     c.Append("<" + "1234567890fontcolor" + ">");
-                    c.Append(ValueFormatter.ChartUnits.FormatColor(b.Color));
+                    c.Append(XmlValues.XmlValueConverter.FormatColor(b.Color));
                 }
             }
         }

@@ -78,15 +78,15 @@ namespace SettingsDocumentExport
 				// An empty tab colour writes a fixed setting. Otherwise the value is masked with &
 				// 16777215 to keep only the low 24 bits, dropping alpha. For example, an ARGB of
 				// 0xFF336699 becomes 0x336699, or 3368601.
-				if (activeSheet.method_42().IsEmpty) WriteSetting(Resources2.FeatureFlags.GetString(640810), Resources2.FeatureFlags.GetString(640832), Resources2.FeatureFlags.GetString(640844)); else WriteSetting(Resources2.FeatureFlags.GetString(640864), Resources2.FeatureFlags.GetString(640886), ValueFormatter.ChartUnits.FormatInt32(activeSheet.method_42().ToArgb() & 16777215));
+				if (activeSheet.method_42().IsEmpty) WriteSetting(Resources2.FeatureFlags.GetString(640810), Resources2.FeatureFlags.GetString(640832), Resources2.FeatureFlags.GetString(640844)); else WriteSetting(Resources2.FeatureFlags.GetString(640864), Resources2.FeatureFlags.GetString(640886), XmlValues.XmlValueConverter.FormatInt32(activeSheet.method_42().ToArgb() & 16777215));
 				WriteSetting(Resources2.FeatureFlags.GetString(640898), Resources2.FeatureFlags.GetString(640926), (workbook.Settings.ShowTabs) ? Resources2.FeatureFlags.GetString(640958) : Resources2.FeatureFlags.GetString(640944));
-				WriteSetting(Resources2.FeatureFlags.GetString(640970), Resources2.FeatureFlags.GetString(641022), ValueFormatter.ChartUnits.FormatInt32(workbook.Settings.SheetTabBarWidth));
+				WriteSetting(Resources2.FeatureFlags.GetString(640970), Resources2.FeatureFlags.GetString(641022), XmlValues.XmlValueConverter.FormatInt32(workbook.Settings.SheetTabBarWidth));
 				// In page break preview, both zoom settings receive the sheet's Zoom value.
 				if (activeSheet.IsPageBreakPreview)
 				{
 					WriteSetting(Resources2.FeatureFlags.GetString(641032), Resources2.FeatureFlags.GetString(641064), Resources2.FeatureFlags.GetString(641082));
-					WriteSetting(Resources2.FeatureFlags.GetString(641094), Resources2.FeatureFlags.GetString(641116), ValueFormatter.ChartUnits.FormatInt32(activeSheet.Zoom));
-					WriteSetting(Resources2.FeatureFlags.GetString(641126), Resources2.FeatureFlags.GetString(641164), ValueFormatter.ChartUnits.FormatInt32(activeSheet.Zoom));
+					WriteSetting(Resources2.FeatureFlags.GetString(641094), Resources2.FeatureFlags.GetString(641116), XmlValues.XmlValueConverter.FormatInt32(activeSheet.Zoom));
+					WriteSetting(Resources2.FeatureFlags.GetString(641126), Resources2.FeatureFlags.GetString(641164), XmlValues.XmlValueConverter.FormatInt32(activeSheet.Zoom));
 				}
 				// This setting is written only when outlines are hidden, so when it is absent the
 				// reader's default applies.
@@ -117,8 +117,8 @@ namespace SettingsDocumentExport
 			if (activeCell != Resources2.FeatureFlags.GetString(641440))
 			{
 				Aspose.Cells.CellsHelper.CellNameToIndex(activeCell, out row, out column);
-				WriteSetting(Resources2.FeatureFlags.GetString(641448), Resources2.FeatureFlags.GetString(641482), ValueFormatter.ChartUnits.FormatInt32(column));
-				WriteSetting(Resources2.FeatureFlags.GetString(641492), Resources2.FeatureFlags.GetString(641526), ValueFormatter.ChartUnits.FormatInt32(row));
+				WriteSetting(Resources2.FeatureFlags.GetString(641448), Resources2.FeatureFlags.GetString(641482), XmlValues.XmlValueConverter.FormatInt32(column));
+				WriteSetting(Resources2.FeatureFlags.GetString(641492), Resources2.FeatureFlags.GetString(641526), XmlValues.XmlValueConverter.FormatInt32(row));
 			}
 			Aspose.Cells.PaneCollection panes = sheet.GetPanes();
 			if (panes != null)
@@ -132,13 +132,13 @@ namespace SettingsDocumentExport
 				// branch writes only the pane codes from method_0 that can occur in its layout.
 				if (panes.method_4() == 0)
 				{
-					WriteSetting(Resources2.FeatureFlags.GetString(641536), Resources2.FeatureFlags.GetString(641578), ValueFormatter.ChartUnits.FormatInt16(splitMode));
+					WriteSetting(Resources2.FeatureFlags.GetString(641536), Resources2.FeatureFlags.GetString(641578), XmlValues.XmlValueConverter.FormatInt16(splitMode));
 					WriteSetting(Resources2.FeatureFlags.GetString(641592), Resources2.FeatureFlags.GetString(641630), Resources2.FeatureFlags.GetString(641644));
 					// The unfrozen width is converted with (v * 4 / 60f + 0.5) and truncated,
 					// which rounds to the nearest whole unit. For example, 300 gives 300 * 4 / 60
 					// = 20, plus 0.5 is 20.5, and truncation leaves 20. A value of 307 gives
 					// 20.97, which rounds to 20 as well.
-					if (sheet.method_13()) WriteSetting(Resources2.FeatureFlags.GetString(641650), Resources2.FeatureFlags.GetString(641700), ValueFormatter.ChartUnits.FormatInt32(panes.cez())); else WriteSetting(Resources2.FeatureFlags.GetString(641710), Resources2.FeatureFlags.GetString(641760), ValueFormatter.ChartUnits.FormatInt32((int)(panes.method_6() * 4 / 60f + 0.5)));
+					if (sheet.method_13()) WriteSetting(Resources2.FeatureFlags.GetString(641650), Resources2.FeatureFlags.GetString(641700), XmlValues.XmlValueConverter.FormatInt32(panes.cez())); else WriteSetting(Resources2.FeatureFlags.GetString(641710), Resources2.FeatureFlags.GetString(641760), XmlValues.XmlValueConverter.FormatInt32((int)(panes.method_6() * 4 / 60f + 0.5)));
 					WriteSetting(Resources2.FeatureFlags.GetString(641770), Resources2.FeatureFlags.GetString(641816), Resources2.FeatureFlags.GetString(641826));
 					switch (panes.method_0())
 					{
@@ -153,12 +153,12 @@ namespace SettingsDocumentExport
 				else if (panes.method_6() == 0)
 				{
 					WriteSetting(Resources2.FeatureFlags.GetString(641944), Resources2.FeatureFlags.GetString(641986), Resources2.FeatureFlags.GetString(642000));
-					WriteSetting(Resources2.FeatureFlags.GetString(642006), Resources2.FeatureFlags.GetString(642044), ValueFormatter.ChartUnits.FormatInt16(splitMode));
+					WriteSetting(Resources2.FeatureFlags.GetString(642006), Resources2.FeatureFlags.GetString(642044), XmlValues.XmlValueConverter.FormatInt16(splitMode));
 					WriteSetting(Resources2.FeatureFlags.GetString(642058), Resources2.FeatureFlags.GetString(642108), Resources2.FeatureFlags.GetString(642118));
 					// This applies the same rounding conversion as the width branch, but to the
 					// other split dimension, method_4. It is used only when the sheet is not
 					// frozen; frozen sheets write the raw cez or nCWgOF89p value instead.
-					if (sheet.method_13()) WriteSetting(Resources2.FeatureFlags.GetString(642124), Resources2.FeatureFlags.GetString(642170), ValueFormatter.ChartUnits.FormatInt32(panes.nCWgOF89p())); else WriteSetting(Resources2.FeatureFlags.GetString(642180), Resources2.FeatureFlags.GetString(642226), ValueFormatter.ChartUnits.FormatInt32((int)(panes.method_4() * 4 / 60f + 0.5)));
+					if (sheet.method_13()) WriteSetting(Resources2.FeatureFlags.GetString(642124), Resources2.FeatureFlags.GetString(642170), XmlValues.XmlValueConverter.FormatInt32(panes.nCWgOF89p())); else WriteSetting(Resources2.FeatureFlags.GetString(642180), Resources2.FeatureFlags.GetString(642226), XmlValues.XmlValueConverter.FormatInt32((int)(panes.method_4() * 4 / 60f + 0.5)));
 					switch (panes.method_0())
 					{
 						case 2:
@@ -171,17 +171,17 @@ namespace SettingsDocumentExport
 				}
 				else
 				{
-					WriteSetting(Resources2.FeatureFlags.GetString(642348), Resources2.FeatureFlags.GetString(642390), ValueFormatter.ChartUnits.FormatInt16(splitMode));
-					WriteSetting(Resources2.FeatureFlags.GetString(642404), Resources2.FeatureFlags.GetString(642442), ValueFormatter.ChartUnits.FormatInt16(splitMode));
+					WriteSetting(Resources2.FeatureFlags.GetString(642348), Resources2.FeatureFlags.GetString(642390), XmlValues.XmlValueConverter.FormatInt16(splitMode));
+					WriteSetting(Resources2.FeatureFlags.GetString(642404), Resources2.FeatureFlags.GetString(642442), XmlValues.XmlValueConverter.FormatInt16(splitMode));
 					if (sheet.method_13())
 					{
-						WriteSetting(Resources2.FeatureFlags.GetString(642456), Resources2.FeatureFlags.GetString(642506), ValueFormatter.ChartUnits.FormatInt32(panes.cez()));
-						WriteSetting(Resources2.FeatureFlags.GetString(642516), Resources2.FeatureFlags.GetString(642562), ValueFormatter.ChartUnits.FormatInt32(panes.nCWgOF89p()));
+						WriteSetting(Resources2.FeatureFlags.GetString(642456), Resources2.FeatureFlags.GetString(642506), XmlValues.XmlValueConverter.FormatInt32(panes.cez()));
+						WriteSetting(Resources2.FeatureFlags.GetString(642516), Resources2.FeatureFlags.GetString(642562), XmlValues.XmlValueConverter.FormatInt32(panes.nCWgOF89p()));
 					}
 					else
 					{
-						WriteSetting(Resources2.FeatureFlags.GetString(642572), Resources2.FeatureFlags.GetString(642622), ValueFormatter.ChartUnits.FormatInt32((int)(panes.method_6() * 4 / 60f + 0.5)));
-						WriteSetting(Resources2.FeatureFlags.GetString(642632), Resources2.FeatureFlags.GetString(642678), ValueFormatter.ChartUnits.FormatInt32((int)(panes.method_4() * 4 / 60f + 0.5)));
+						WriteSetting(Resources2.FeatureFlags.GetString(642572), Resources2.FeatureFlags.GetString(642622), XmlValues.XmlValueConverter.FormatInt32((int)(panes.method_6() * 4 / 60f + 0.5)));
+						WriteSetting(Resources2.FeatureFlags.GetString(642632), Resources2.FeatureFlags.GetString(642678), XmlValues.XmlValueConverter.FormatInt32((int)(panes.method_4() * 4 / 60f + 0.5)));
 					}
 					switch (panes.method_0())
 					{
@@ -199,35 +199,35 @@ namespace SettingsDocumentExport
 							break;
 					}
 				}
-				WriteSetting(Resources2.FeatureFlags.GetString(642912), Resources2.FeatureFlags.GetString(642940), ValueFormatter.ChartUnits.FormatInt32(sheet.FirstVisibleColumn));
-				WriteSetting(Resources2.FeatureFlags.GetString(642950), Resources2.FeatureFlags.GetString(642976), ValueFormatter.ChartUnits.FormatInt32(sheet.FirstVisibleRow));
+				WriteSetting(Resources2.FeatureFlags.GetString(642912), Resources2.FeatureFlags.GetString(642940), XmlValues.XmlValueConverter.FormatInt32(sheet.FirstVisibleColumn));
+				WriteSetting(Resources2.FeatureFlags.GetString(642950), Resources2.FeatureFlags.GetString(642976), XmlValues.XmlValueConverter.FormatInt32(sheet.FirstVisibleRow));
 				if (sheet.method_13())
 				{
 					// On a frozen sheet, the second pane's first column and row are derived from
 					// the first visible cell plus the split size. For example, first column 5 with
 					// a split of 3 gives 8.
-					WriteSetting(Resources2.FeatureFlags.GetString(642986), Resources2.FeatureFlags.GetString(643016), ValueFormatter.ChartUnits.FormatInt32(sheet.FirstVisibleColumn + panes.method_6()));
-					WriteSetting(Resources2.FeatureFlags.GetString(643026), Resources2.FeatureFlags.GetString(643058), ValueFormatter.ChartUnits.FormatInt32(sheet.FirstVisibleRow + panes.method_4()));
+					WriteSetting(Resources2.FeatureFlags.GetString(642986), Resources2.FeatureFlags.GetString(643016), XmlValues.XmlValueConverter.FormatInt32(sheet.FirstVisibleColumn + panes.method_6()));
+					WriteSetting(Resources2.FeatureFlags.GetString(643026), Resources2.FeatureFlags.GetString(643058), XmlValues.XmlValueConverter.FormatInt32(sheet.FirstVisibleRow + panes.method_4()));
 				}
 				else
 				{
 					// On an unfrozen split, the second pane position comes straight from the pane
 					// collection rather than from the first visible cell.
-					WriteSetting(Resources2.FeatureFlags.GetString(643068), Resources2.FeatureFlags.GetString(643098), ValueFormatter.ChartUnits.FormatInt32(panes.cez()));
-					WriteSetting(Resources2.FeatureFlags.GetString(643108), Resources2.FeatureFlags.GetString(643140), ValueFormatter.ChartUnits.FormatInt32(panes.nCWgOF89p()));
+					WriteSetting(Resources2.FeatureFlags.GetString(643068), Resources2.FeatureFlags.GetString(643098), XmlValues.XmlValueConverter.FormatInt32(panes.cez()));
+					WriteSetting(Resources2.FeatureFlags.GetString(643108), Resources2.FeatureFlags.GetString(643140), XmlValues.XmlValueConverter.FormatInt32(panes.nCWgOF89p()));
 				}
 			}
 			else
 			{
-				WriteSetting(Resources2.FeatureFlags.GetString(643150), Resources2.FeatureFlags.GetString(643178), ValueFormatter.ChartUnits.FormatInt32(sheet.FirstVisibleColumn));
+				WriteSetting(Resources2.FeatureFlags.GetString(643150), Resources2.FeatureFlags.GetString(643178), XmlValues.XmlValueConverter.FormatInt32(sheet.FirstVisibleColumn));
 				WriteSetting(Resources2.FeatureFlags.GetString(643188), Resources2.FeatureFlags.GetString(643214), Resources2.FeatureFlags.GetString(643224));
 				WriteSetting(Resources2.FeatureFlags.GetString(643230), Resources2.FeatureFlags.GetString(643260), Resources2.FeatureFlags.GetString(643270));
-				WriteSetting(Resources2.FeatureFlags.GetString(643276), Resources2.FeatureFlags.GetString(643308), ValueFormatter.ChartUnits.FormatInt32(sheet.FirstVisibleRow));
+				WriteSetting(Resources2.FeatureFlags.GetString(643276), Resources2.FeatureFlags.GetString(643308), XmlValues.XmlValueConverter.FormatInt32(sheet.FirstVisibleRow));
 			}
 			// These settings are written for every sheet, whether or not it has panes.
 			WriteSetting(Resources2.FeatureFlags.GetString(643318), Resources2.FeatureFlags.GetString(643338), Resources2.FeatureFlags.GetString(643352));
-			WriteSetting(Resources2.FeatureFlags.GetString(643358), Resources2.FeatureFlags.GetString(643380), ValueFormatter.ChartUnits.FormatInt32(sheet.Zoom));
-			WriteSetting(Resources2.FeatureFlags.GetString(643390), Resources2.FeatureFlags.GetString(643428), ValueFormatter.ChartUnits.FormatInt32(sheet.Zoom));
+			WriteSetting(Resources2.FeatureFlags.GetString(643358), Resources2.FeatureFlags.GetString(643380), XmlValues.XmlValueConverter.FormatInt32(sheet.Zoom));
+			WriteSetting(Resources2.FeatureFlags.GetString(643390), Resources2.FeatureFlags.GetString(643428), XmlValues.XmlValueConverter.FormatInt32(sheet.Zoom));
 			WriteSetting(Resources2.FeatureFlags.GetString(643438), Resources2.FeatureFlags.GetString(643476), (sheet.IsGridlinesVisible) ? Resources2.FeatureFlags.GetString(643500) : Resources2.FeatureFlags.GetString(643494));
 			writer.WriteEndElement();
 		}

@@ -162,7 +162,7 @@ namespace ShapeXmlImport
                     // The attribute is read before Skip, because Skip moves past the element.
                     String value = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(488078));
                     if (value != null)
-                        effects.qhue0wvCd = App.CellFormatting.EnumConverters.UaxNFrAUs1(value);
+                        effects.qhue0wvCd = App.CellFormatting.EnumConverters.ParseInvariantInt(value);
                     reader.Skip();
                 }
                 else reader.Skip();
@@ -178,25 +178,25 @@ namespace ShapeXmlImport
                 while (reader.MoveToNextAttribute())
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488088))
                         shadow.Y4YZ5blTX =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488106))
                         shadow.SSy8q56Ox =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488118))
                         shadow.u0imgeo8l =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488128))
                         shadow.vbuRuPrpM =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488136))
                         shadow.bYofv53GD =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488144))
                         shadow.yJQIPsUbJ =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488152))
                         shadow.jCOX8St0s =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488160))
                         shadow.AsyuylQO8 =
                             App.CellFormatting.EnumConverters.ParseRectangleAlignmentType(reader.Value);
@@ -206,17 +206,17 @@ namespace ShapeXmlImport
                             : 1) == 1;
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488206))
                         shadow.esi =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488224))
-                        shadow.RLmabuTuC = App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                        shadow.RLmabuTuC = App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488234))
                         shadow.IZKxUjQl2 =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488248))
                         shadow.R9MQg874s =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488260))
-                        shadow.esh = App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                        shadow.esh = App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                 // Moves back from the last attribute to the element, so that Skip acts on the
                 // element itself. Every attribute loop in this class ends this way.
                 reader.MoveToElement();
@@ -238,9 +238,9 @@ namespace ShapeXmlImport
                             reader.Value;
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488288))
                         fill.esf =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488300))
-                        fill.jCOX8St0s = App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                        fill.jCOX8St0s = App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
 
                 reader.MoveToElement();
             }
@@ -260,21 +260,21 @@ namespace ShapeXmlImport
                 while (reader.MoveToNextAttribute())
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488310))
                         fill.bYofv53GD =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488328))
                         fill.HhZqAg2R0 =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488340))
-                        fill.PEbFofWO2 = App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                        fill.PEbFofWO2 = App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488350))
-                        fill.erz = App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                        fill.erz = App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488358))
-                        fill.esa = App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                        fill.esa = App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488366))
-                        fill.PWAWAbbNK = App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                        fill.PWAWAbbNK = App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488374))
                         fill.y3be8jFjD =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488382))
                         fill.d0b79XB28 =
                             App.CellFormatting.EnumConverters.ParseRectangleAlignmentType(reader.Value);
@@ -297,12 +297,12 @@ namespace ShapeXmlImport
                 while (reader.MoveToNextAttribute())
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488428))
                         effect.bYofv53GD =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488446))
-                        effect.PEbFofWO2 = App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                        effect.PEbFofWO2 = App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488458))
                         effect.d0b79XB28 =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
 
                 reader.MoveToElement();
             }
@@ -335,7 +335,7 @@ namespace ShapeXmlImport
                 while (reader.MoveToNextAttribute())
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488468))
                         glow.jCOX8St0s =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                 reader.MoveToElement();
             }
 
@@ -352,7 +352,7 @@ namespace ShapeXmlImport
                 while (reader.MoveToNextAttribute())
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488478))
                         settings.AsyuylQO8 =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488488))
                         settings.method_1(((reader.Value == Resources2.FeatureFlags.IUuZohKNx(488500)) ? 0 : 1) == 1)
                             ;
@@ -376,13 +376,13 @@ namespace ShapeXmlImport
                     while (reader.MoveToNextAttribute())
                         if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488506))
                             format.zOrder =
-                                App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                                App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488512))
                             format.positionY =
-                                App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                                App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488536))
                             format.positionX =
-                                App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                                App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488556))
                             format.SetMaterialType(App.CellFormatting.EnumConverters.ParseMaterialPreset(reader.Value));
 
@@ -441,10 +441,10 @@ namespace ShapeXmlImport
             {
                 while (reader.MoveToNextAttribute())
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488668))
-                        bevel.dyh = App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                        bevel.dyh = App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488674))
                         bevel.xKsuHnYSH =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488680))
                         bevel.Type = App.CellFormatting.EnumConverters.ParseBevelPreset(reader.Value);
                 reader.MoveToElement();
@@ -535,12 +535,12 @@ namespace ShapeXmlImport
                     while (reader.MoveToNextAttribute())
                         if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488778))
                             camera.RO9oHE9sy =
-                                App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                                App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488788))
                             camera.method_1(App.CellFormatting.EnumConverters.ResolveCode(reader.Value));
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488800))
                             camera.d1AuAgt6C =
-                                App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                                App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
 
                     reader.MoveToElement();
                 }
@@ -574,12 +574,12 @@ namespace ShapeXmlImport
                 while (reader.MoveToNextAttribute())
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488822))
                         settings.mQXZdG9Z6 =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488832))
                         settings.d1AuAgt6C =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488842))
-                        settings.RO9oHE9sy = App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                        settings.RO9oHE9sy = App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
 
                 reader.MoveToElement();
             }
@@ -628,12 +628,12 @@ namespace ShapeXmlImport
             {
                 while (reader.MoveToNextAttribute())
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488888))
-                        values.dyd = App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                        values.dyd = App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488896))
                         values.xKsuHnYSH =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488904))
-                        values.cGkdhH6P9 = App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value);
+                        values.cGkdhH6P9 = App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value);
                 reader.MoveToElement();
             }
 
@@ -687,16 +687,16 @@ namespace ShapeXmlImport
                     while (reader.MoveToNextAttribute())
                         if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488954))
                             option.OffsetX =
-                                App.CellFormatting.EnumConverters.avr(reader.Value);
+                                App.CellFormatting.EnumConverters.ParseDoubleText(reader.Value);
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488962))
                             option.OffsetY =
-                                App.CellFormatting.EnumConverters.avr(reader.Value);
+                                App.CellFormatting.EnumConverters.ParseDoubleText(reader.Value);
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488970))
                             option.ScaleX =
-                                App.CellFormatting.EnumConverters.avr(reader.Value) / 1000.0;
+                                App.CellFormatting.EnumConverters.ParseDoubleText(reader.Value) / 1000.0;
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488978))
                             option.ScaleY =
-                                App.CellFormatting.EnumConverters.avr(reader.Value) / 1000.0;
+                                App.CellFormatting.EnumConverters.ParseDoubleText(reader.Value) / 1000.0;
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(488986))
                             option.MirrorType =
                                 App.CellFormatting.EnumConverters.ParseMirrorType(reader.Value);
@@ -781,7 +781,7 @@ namespace ShapeXmlImport
                     // element.
                     reader.Skip();
                     if (amount != null)
-                        texture.method_7(App.CellFormatting.EnumConverters.UaxNFrAUs1(amount));
+                        texture.method_7(App.CellFormatting.EnumConverters.ParseInvariantInt(amount));
                 }
                 else reader.Skip();
             }
@@ -820,16 +820,16 @@ namespace ShapeXmlImport
                     reader.Skip();
                     if (left != null)
                         option.Left =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(left);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(left);
                     if (top != null)
                         option.Top =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(top);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(top);
                     if (right != null)
                         option.Right =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(right);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(right);
                     if (bottom != null)
                         option.Bottom =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(bottom);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(bottom);
                 }
                 else reader.Skip();
             }
@@ -870,7 +870,7 @@ namespace ShapeXmlImport
                     String angle = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(489310));
                     if (angle != null)
                         linear.dmy =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(angle);
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(angle);
                     String scaled = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(489320));
                     // Only an exact match sets the flag to true; no value ever clears it here.
                     if (scaled == Resources2.FeatureFlags.IUuZohKNx(489336))
@@ -932,13 +932,13 @@ namespace ShapeXmlImport
             // keeps its earlier value.
             reader.Skip();
             if (left != null)
-                rect.yqgup9FAT = App.CellFormatting.EnumConverters.UaxNFrAUs1(left);
+                rect.yqgup9FAT = App.CellFormatting.EnumConverters.ParseInvariantInt(left);
             if (top != null)
-                rect.Zy30rkaYB = App.CellFormatting.EnumConverters.UaxNFrAUs1(top);
+                rect.Zy30rkaYB = App.CellFormatting.EnumConverters.ParseInvariantInt(top);
             if (right != null)
-                rect.dna = App.CellFormatting.EnumConverters.UaxNFrAUs1(right);
+                rect.dna = App.CellFormatting.EnumConverters.ParseInvariantInt(right);
             if (bottom != null)
-                rect.kHk9ugXXT = App.CellFormatting.EnumConverters.UaxNFrAUs1(bottom);
+                rect.kHk9ugXXT = App.CellFormatting.EnumConverters.ParseInvariantInt(bottom);
         }
 
         [Attributes.MarkerAttribute(true)]
@@ -964,7 +964,7 @@ namespace ShapeXmlImport
                     String position = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(489442));
                     if (position != null)
                         stop.Position =
-                            App.CellFormatting.EnumConverters.UaxNFrAUs1(position) / 1000.0;
+                            App.CellFormatting.EnumConverters.ParseInvariantInt(position) / 1000.0;
                     App.Collections.KeyValueList values = new App.Collections.KeyValueList();
                     stop.geVk1IBLl = ParseColorNode(reader, values);
                     object alpha = values.Get(App.Collections.AlphaChannel.Alpha);
@@ -1041,7 +1041,7 @@ namespace ShapeXmlImport
                     while (reader.MoveToNextAttribute())
                         if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489492))
                             line.WeightPt =
-                                App.CellFormatting.EnumConverters.xlHPHYKXX(App.CellFormatting.EnumConverters.UaxNFrAUs1(reader.Value));
+                                App.CellFormatting.EnumConverters.EmuInPoints(App.CellFormatting.EnumConverters.ParseInvariantInt(reader.Value));
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489498))
                             line.method_6(App.CellFormatting.EnumConverters.ParseValueKind(reader.Value));
                         else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489508))
@@ -1104,7 +1104,7 @@ namespace ShapeXmlImport
                         String dash = ReadValueAttribute(reader);
                         if (dash != null)
                             line.method_4(
-                                App.CellFormatting.EnumConverters.iwQBCF8XC(dash));
+                                App.CellFormatting.EnumConverters.ParseDashName(dash));
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489672))
                     {
@@ -1191,7 +1191,7 @@ namespace ShapeXmlImport
                     // still read.
                     if (hex != null)
                         color.SetColor(Aspose.Cells.ColorType.RGB,
-                            App.CellFormatting.EnumConverters.tHUNZNEpx6(hex).ToArgb());
+                            App.CellFormatting.EnumConverters.ParseHexColor(hex).ToArgb());
                     ReadColorTransforms(reader, color);
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489806))
@@ -1214,13 +1214,13 @@ namespace ShapeXmlImport
                             // component.
                             int redValue =
                                 ColorTransformMath.ColorMath.PWAWAbbNK(
-                                    App.CellFormatting.EnumConverters.UaxNFrAUs1(red) / 100000.0);
+                                    App.CellFormatting.EnumConverters.ParseInvariantInt(red) / 100000.0);
                             int greenValue =
                                 ColorTransformMath.ColorMath.PWAWAbbNK(
-                                    App.CellFormatting.EnumConverters.UaxNFrAUs1(green) / 100000.0);
+                                    App.CellFormatting.EnumConverters.ParseInvariantInt(green) / 100000.0);
                             int blueValue =
                                 ColorTransformMath.ColorMath.PWAWAbbNK(
-                                    App.CellFormatting.EnumConverters.UaxNFrAUs1(blue) / 100000.0);
+                                    App.CellFormatting.EnumConverters.ParseInvariantInt(blue) / 100000.0);
                             System.Drawing.Color rgb = System.Drawing.Color.FromArgb(redValue, greenValue, blueValue);
                             color.SetColor(Aspose.Cells.ColorType.RGB, rgb.ToArgb());
                         }
@@ -1257,7 +1257,7 @@ namespace ShapeXmlImport
                             lastColor = Resources2.FeatureFlags.IUuZohKNx(489976);
                     if (lastColor != null)
                         color.SetColor(Aspose.Cells.ColorType.RGB,
-                            App.CellFormatting.EnumConverters.tHUNZNEpx6(lastColor).ToArgb());
+                            App.CellFormatting.EnumConverters.ParseHexColor(lastColor).ToArgb());
                     ReadColorTransforms(reader, color);
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489992))
@@ -1312,117 +1312,117 @@ namespace ShapeXmlImport
                     String value = ReadValueAttribute(reader);
                     // A missing value passes null to the converter; what it returns for null is up
                     // to that converter.
-                    transforms.Append(mc.ColorModifierKind.Alpha, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.Alpha, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490034))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.AlphaMod, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.AlphaMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490054))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.AlphaOff, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.AlphaOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490074))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Hue, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.Hue, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490084))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.HueMod, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.HueMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490100))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.HueOff, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.HueOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490116))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Green, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.Green, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490130))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.GreenMod, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.GreenMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490150))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.GreenOff, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.GreenOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490170))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Blue, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.Blue, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490182))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.BlueMod, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.BlueMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490200))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.BlueOff, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.BlueOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490218))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Red, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.Red, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490228))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.RedMod, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.RedMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490244))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.RedOff, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.RedOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490260))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Sat, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.Sat, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490270))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.SatMod, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.SatMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490286))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.SatOff, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.SatOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490302))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Lum, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.Lum, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490312))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.LumMod, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.LumMod, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490328))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.LumOff, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.LumOff, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490344))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Shade, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.Shade, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490358))
                 {
                     String value = ReadValueAttribute(reader);
-                    transforms.Append(mc.ColorModifierKind.Tint, App.CellFormatting.EnumConverters.UaxNFrAUs1(value));
+                    transforms.Append(mc.ColorModifierKind.Tint, App.CellFormatting.EnumConverters.ParseInvariantInt(value));
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490370))
                 {

@@ -573,13 +573,13 @@ namespace SheetHtmlExport
                     }
                 }
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(617798));
-                builder.Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(left));
+                builder.Append(App.CellFormatting.EnumConverters.IntToText(left));
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(617948));
-                builder.Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(top));
+                builder.Append(App.CellFormatting.EnumConverters.IntToText(top));
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(617980));
-                builder.Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(width));
+                builder.Append(App.CellFormatting.EnumConverters.IntToText(width));
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(618002));
-                builder.Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(height));
+                builder.Append(App.CellFormatting.EnumConverters.IntToText(height));
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(618026));
                 // Without a base path, only the position wrapper is written and no image is
                 // emitted.
@@ -589,9 +589,9 @@ namespace SheetHtmlExport
                     return builder.ToString();
                 }
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(618038));
-                builder.Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(width));
+                builder.Append(App.CellFormatting.EnumConverters.IntToText(width));
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(618064));
-                builder.Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(height));
+                builder.Append(App.CellFormatting.EnumConverters.IntToText(height));
             }
             // Base64 images embed PNG data rendered from the shape. Otherwise the image is
             // referenced by its label, with an optional path prefix.
@@ -703,22 +703,22 @@ namespace SheetHtmlExport
                 return;
             builder.Append(Resources2.FeatureFlags.IUuZohKNx(618324));
             if (span.uRqK2mFgP > 1)
-                builder.Append(Resources2.FeatureFlags.IUuZohKNx(618334)).Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(span.uRqK2mFgP));
+                builder.Append(Resources2.FeatureFlags.IUuZohKNx(618334)).Append(App.CellFormatting.EnumConverters.IntToText(span.uRqK2mFgP));
             if (span.fpz > 1)
-                builder.Append(Resources2.FeatureFlags.IUuZohKNx(618356)).Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(span.fpz));
+                builder.Append(Resources2.FeatureFlags.IUuZohKNx(618356)).Append(App.CellFormatting.EnumConverters.IntToText(span.fpz));
             if (span.method_0())
             {
                 double height = span.fqc();
-                builder.Append(Resources2.FeatureFlags.IUuZohKNx(618378)).Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(textMeasurer.PointsToPixels(height)));
+                builder.Append(Resources2.FeatureFlags.IUuZohKNx(618378)).Append(App.CellFormatting.EnumConverters.IntToText(textMeasurer.PointsToPixels(height)));
             }
             if (includeOutline && span.AX3tYyyIV != 15 && span.AX3tYyyIV != -1)
-                builder.Append(Resources2.FeatureFlags.IUuZohKNx(618398)).Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(span.AX3tYyyIV));
+                builder.Append(Resources2.FeatureFlags.IUuZohKNx(618398)).Append(App.CellFormatting.EnumConverters.IntToText(span.AX3tYyyIV));
             // A width attribute is written when all styles are included or the span holds shapes.
             // Shapes are positioned against that width.
             if (IncludeAllStyles || span.fqb != null)
             {
                 int width = span.f612cyF4O();
-                builder.Append(Resources2.FeatureFlags.IUuZohKNx(618418)).Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(width));
+                builder.Append(Resources2.FeatureFlags.IUuZohKNx(618418)).Append(App.CellFormatting.EnumConverters.IntToText(width));
             }
         }
 
@@ -778,7 +778,7 @@ namespace SheetHtmlExport
             {
                 if (builder.Length > 8)
                     builder.Append(Resources2.FeatureFlags.IUuZohKNx(618552));
-                builder.Append(Resources2.FeatureFlags.IUuZohKNx(618558)).Append(App.CellFormatting.EnumConverters.WWRNrCVgKG(span.fqc())).Append(Resources2.FeatureFlags.IUuZohKNx(618576));
+                builder.Append(Resources2.FeatureFlags.IUuZohKNx(618558)).Append(App.CellFormatting.EnumConverters.DoubleToText(span.fqc())).Append(Resources2.FeatureFlags.IUuZohKNx(618576));
             }
             // The width is still computed when it is not written, because the call may have side
             // effects on the span.
@@ -791,7 +791,7 @@ namespace SheetHtmlExport
                     builder.Append(Resources2.FeatureFlags.IUuZohKNx(618584));
                 if (width != 0)
                 {
-                    builder.Append(Resources2.FeatureFlags.IUuZohKNx(618590)).Append(App.CellFormatting.EnumConverters.WWRNrCVgKG(textMeasurer.PixelsToPoints(width))).Append(Resources2.FeatureFlags.IUuZohKNx(618606));
+                    builder.Append(Resources2.FeatureFlags.IUuZohKNx(618590)).Append(App.CellFormatting.EnumConverters.DoubleToText(textMeasurer.PixelsToPoints(width))).Append(Resources2.FeatureFlags.IUuZohKNx(618606));
                     builder.Append(Resources2.FeatureFlags.IUuZohKNx(618614));
                 }
             }
@@ -840,14 +840,14 @@ namespace SheetHtmlExport
                         break;
                     case Aspose.Cells.BackgroundType.Solid:
                         if (!style.A0x4La2RC.method_2())
-                            background = Resources2.FeatureFlags.IUuZohKNx(618714) + App.CellFormatting.EnumConverters.avp(style.ForegroundColor);
+                            background = Resources2.FeatureFlags.IUuZohKNx(618714) + App.CellFormatting.EnumConverters.ColorToRgbHex(style.ForegroundColor);
                         pattern = Resources2.FeatureFlags.IUuZohKNx(618720);
                         break;
                     default:
                         if (!style.y6e7Z7su6.method_2())
-                            background = Resources2.FeatureFlags.IUuZohKNx(618696) + App.CellFormatting.EnumConverters.avp(style.BackgroundColor);
+                            background = Resources2.FeatureFlags.IUuZohKNx(618696) + App.CellFormatting.EnumConverters.ColorToRgbHex(style.BackgroundColor);
                         if (!style.A0x4La2RC.method_2())
-                            foreground = Resources2.FeatureFlags.IUuZohKNx(618702) + App.CellFormatting.EnumConverters.avp(style.ForegroundColor);
+                            foreground = Resources2.FeatureFlags.IUuZohKNx(618702) + App.CellFormatting.EnumConverters.ColorToRgbHex(style.ForegroundColor);
                         pattern = Resources2.FeatureFlags.IUuZohKNx(618708) + FillPatternNames.PatternNames.cUrZR86PD(style.Pattern);
                         break;
                 }
@@ -859,10 +859,10 @@ namespace SheetHtmlExport
         {
             if (Resources2.FeatureFlags.iew(23460))
                 return;
-            builder.Append(Resources2.FeatureFlags.IUuZohKNx(618790) + App.CellFormatting.EnumConverters.fcgNX8LtGA(font.Size) + Resources2.FeatureFlags.IUuZohKNx(618814)).Append(Resources2.FeatureFlags.IUuZohKNx(618824) + App.CellFormatting.EnumConverters.avp(font.Color) + Resources2.FeatureFlags.IUuZohKNx(618842));
+            builder.Append(Resources2.FeatureFlags.IUuZohKNx(618790) + App.CellFormatting.EnumConverters.IntToText(font.Size) + Resources2.FeatureFlags.IUuZohKNx(618814)).Append(Resources2.FeatureFlags.IUuZohKNx(618824) + App.CellFormatting.EnumConverters.ColorToRgbHex(font.Color) + Resources2.FeatureFlags.IUuZohKNx(618842));
             if (font.IsItalic)
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(618848));
-            builder.Append(Resources2.FeatureFlags.IUuZohKNx(618888) + App.CellFormatting.EnumConverters.fcgNX8LtGA(font.n3Rewaxh4()) + Resources2.FeatureFlags.IUuZohKNx(618916)).Append(Resources2.FeatureFlags.IUuZohKNx(618922));
+            builder.Append(Resources2.FeatureFlags.IUuZohKNx(618888) + App.CellFormatting.EnumConverters.IntToText(font.n3Rewaxh4()) + Resources2.FeatureFlags.IUuZohKNx(618916)).Append(Resources2.FeatureFlags.IUuZohKNx(618922));
             if (font.IsStrikeout)
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(618958));
             if (font.Underline != Aspose.Cells.FontUnderlineType.None)
@@ -1017,7 +1017,7 @@ namespace SheetHtmlExport
                                     {
                                         string visible = content.Substring(0, fitting);
                                         int intValue = cell.IntValue;
-                                        double visibleValue = App.CellFormatting.EnumConverters.avr(visible);
+                                        double visibleValue = App.CellFormatting.EnumConverters.ParseDoubleText(visible);
                                         if (visibleValue >= intValue)
                                             fillHashes = false;
                                     }
@@ -1137,7 +1137,7 @@ namespace SheetHtmlExport
                 }
             }
             if (!color.IsEmpty)
-                return Resources2.FeatureFlags.IUuZohKNx(619614) + App.CellFormatting.EnumConverters.avp(color) + Resources2.FeatureFlags.IUuZohKNx(619646);
+                return Resources2.FeatureFlags.IUuZohKNx(619614) + App.CellFormatting.EnumConverters.ColorToRgbHex(color) + Resources2.FeatureFlags.IUuZohKNx(619646);
             return null;
         }
 
@@ -1175,7 +1175,7 @@ namespace SheetHtmlExport
             string lineName = FillPatternNames.PatternNames.dqr(lineStyle);
             builder.Append(lineName);
             if (!border.AiHoroWuP.method_2())
-                builder.Append(Resources2.FeatureFlags.IUuZohKNx(619820) + App.CellFormatting.EnumConverters.avp(border.Color));
+                builder.Append(Resources2.FeatureFlags.IUuZohKNx(619820) + App.CellFormatting.EnumConverters.ColorToRgbHex(border.Color));
             else
                 builder.Append(Resources2.FeatureFlags.IUuZohKNx(619828));
             return builder.ToString();
@@ -1211,7 +1211,7 @@ namespace SheetHtmlExport
                 markup = "";
                 if (fontIndex != -1)
                 {
-                    markup += Resources2.FeatureFlags.IUuZohKNx(619854) + App.CellFormatting.EnumConverters.fcgNX8LtGA(fontIndex) + Resources2.FeatureFlags.IUuZohKNx(619892);
+                    markup += Resources2.FeatureFlags.IUuZohKNx(619854) + App.CellFormatting.EnumConverters.IntToText(fontIndex) + Resources2.FeatureFlags.IUuZohKNx(619892);
                     if (font.IsSuperscript)
                         markup += Resources2.FeatureFlags.IUuZohKNx(619900);
                     else if (font.IsSubscript)
@@ -1301,8 +1301,8 @@ namespace SheetHtmlExport
                     if (index == 0)
                     {
                         double height = GetRowsHeight();
-                        cellTag.Append(Resources2.FeatureFlags.IUuZohKNx(620074)).Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(textMeasurer.PointsToPixels(height)));
-                        style.Append(Resources2.FeatureFlags.IUuZohKNx(620094) + App.CellFormatting.EnumConverters.WWRNrCVgKG(height) + Resources2.FeatureFlags.IUuZohKNx(620112));
+                        cellTag.Append(Resources2.FeatureFlags.IUuZohKNx(620074)).Append(App.CellFormatting.EnumConverters.IntToText(textMeasurer.PointsToPixels(height)));
+                        style.Append(Resources2.FeatureFlags.IUuZohKNx(620094) + App.CellFormatting.EnumConverters.DoubleToText(height) + Resources2.FeatureFlags.IUuZohKNx(620112));
                     }
                     if (group.Version > 1)
                     {
@@ -1314,12 +1314,12 @@ namespace SheetHtmlExport
                 skipToSpan = false;
                 if (writeSpan)
                 {
-                    cellTag.Append(Resources2.FeatureFlags.IUuZohKNx(620126)).Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(group.Version));
+                    cellTag.Append(Resources2.FeatureFlags.IUuZohKNx(620126)).Append(App.CellFormatting.EnumConverters.IntToText(group.Version));
                     style.Append(Resources2.FeatureFlags.IUuZohKNx(620148));
                 }
                 int lifetime = group.Lifetime;
                 if (lifetime != 15 && lifetime != -1)
-                    cellTag.Append(Resources2.FeatureFlags.IUuZohKNx(620190)).Append(App.CellFormatting.EnumConverters.fcgNX8LtGA(lifetime));
+                    cellTag.Append(Resources2.FeatureFlags.IUuZohKNx(620190)).Append(App.CellFormatting.EnumConverters.IntToText(lifetime));
                 if (style.Length > 8)
                 {
                     style.Append(Resources2.FeatureFlags.IUuZohKNx(620210));

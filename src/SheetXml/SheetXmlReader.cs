@@ -6,7 +6,7 @@ using Aspose.Cells;
 using ColumnLayouts;
 using RowLayouts;
 using Encoding2;
-using ValueFormatter;
+using XmlValues;
 using ColumnWidths;
 using ProtectionData;
 using TextRuns;
@@ -527,9 +527,9 @@ namespace SheetXml
 					try
 					{
 						if ((isFormula))
-							cell.SetFormulaValue(ChartUnits.ParseValue(value));
+							cell.SetFormulaValue(XmlValueConverter.ParseValue(value));
 						else
-							cell.PutValue(ChartUnits.ParseValue(value));
+							cell.PutValue(XmlValueConverter.ParseValue(value));
 					}
 					catch
 					{
@@ -542,9 +542,9 @@ namespace SheetXml
 					try
 					{
 						if ((isFormula))
-							cell.SetFormulaValue(ChartUnits.ParseNumber(value));
+							cell.SetFormulaValue(XmlValueConverter.ParseNumber(value));
 						else
-							cell.PutValue(ChartUnits.ParseNumber(value));
+							cell.PutValue(XmlValueConverter.ParseNumber(value));
 					}
 					catch
 					{

@@ -216,21 +216,21 @@ namespace SheetXmlImport
 
                 if (reader.LocalName == "min")
                 {
-                    i = EnumConverters.UaxNFrAUs1(reader.Value) - 1;
+                    i = EnumConverters.ParseInvariantInt(reader.Value) - 1;
                     j = i;
                 }
                 else if (reader.LocalName == "max")
                 {
-                    j = EnumConverters.UaxNFrAUs1(reader.Value) - 1;
+                    j = EnumConverters.ParseInvariantInt(reader.Value) - 1;
                 }
                 else if (reader.LocalName == "width")
                 {
-                    column_width = EnumConverters.avr(reader.Value);
+                    column_width = EnumConverters.ParseDoubleText(reader.Value);
                     isWidthSet = true;
                 }
                 else if (reader.LocalName == "style")
                 {
-                    styleIndex = EnumConverters.UaxNFrAUs1(reader.Value);
+                    styleIndex = EnumConverters.ParseInvariantInt(reader.Value);
                 }
                 else if (reader.LocalName == "hidden" && reader.Value == "1")
                 {
@@ -242,7 +242,7 @@ namespace SheetXmlImport
                 }
                 else if (reader.LocalName == "outlineLevel")
                 {
-                    collapsedLevel = EnumConverters.BnfNCcx7Hb(reader.Value);
+                    collapsedLevel = EnumConverters.ParseShort(reader.Value);
                 }
                 else if (reader.LocalName == "bestFit" && reader.Value == "1")
                 {
@@ -358,11 +358,11 @@ namespace SheetXmlImport
 
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(573126))
                     {
-                        rowIndex = EnumConverters.UaxNFrAUs1(reader.Value) - 1;
+                        rowIndex = EnumConverters.ParseInvariantInt(reader.Value) - 1;
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(573132))
                     {
-                        styleIndex = EnumConverters.UaxNFrAUs1(reader.Value);
+                        styleIndex = EnumConverters.ParseInvariantInt(reader.Value);
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(573138) && reader.Value == Resources2.FeatureFlags.IUuZohKNx(573166))
                     {
@@ -370,7 +370,7 @@ namespace SheetXmlImport
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(573172))
                     {
-                        height = EnumConverters.avr(reader.Value);
+                        height = EnumConverters.ParseDoubleText(reader.Value);
                         // Row height is capped at 409.5 points before use.
                         if (height > 409.5) height = 409.5;
                         isHeightSet = true;
@@ -385,7 +385,7 @@ namespace SheetXmlImport
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(573236))
                     {
-                        outlineLevel = EnumConverters.BnfNCcx7Hb(reader.Value);
+                        outlineLevel = EnumConverters.ParseShort(reader.Value);
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(573264) && reader.Value == Resources2.FeatureFlags.IUuZohKNx(573286))
                     {
@@ -483,7 +483,7 @@ namespace SheetXmlImport
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(573366))
                         cellName = reader.Value;
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(573372))
-                        styleIndex = EnumConverters.UaxNFrAUs1(reader.Value);
+                        styleIndex = EnumConverters.ParseInvariantInt(reader.Value);
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(573378))
                         cellType = reader.Value;
                 }
@@ -621,12 +621,12 @@ namespace SheetXmlImport
 
             if (cellType == Resources2.FeatureFlags.IUuZohKNx(573582))
             {
-                double number = EnumConverters.avr(value);
+                double number = EnumConverters.ParseDoubleText(value);
                 cell.UgoRGQLOL(number);
             }
             else if (cellType == Resources2.FeatureFlags.IUuZohKNx(573588))
             {
-                int index = EnumConverters.UaxNFrAUs1(value);
+                int index = EnumConverters.ParseInvariantInt(value);
                 m_BookLoader.SHJIextc9.Worksheets.aQXNy8MJqB.t8kuVhJqd(cell, index);
             }
             else if (cellType == Resources2.FeatureFlags.IUuZohKNx(573594) || cellType == Resources2.FeatureFlags.IUuZohKNx(573604))

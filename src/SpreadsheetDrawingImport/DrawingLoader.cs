@@ -1609,64 +1609,64 @@ namespace SpreadsheetDrawingImport
             switch ((this.recordData[0] & 15) >> 1)
             {
                 case 1:
-                    b.AYdTOK3Mv(TextAlignmentType.Left);
+                    b.SetHorizontalAlignment(TextAlignmentType.Left);
                     break;
 
                 case 2:
-                    b.AYdTOK3Mv(TextAlignmentType.Center);
+                    b.SetHorizontalAlignment(TextAlignmentType.Center);
                     break;
 
                 case 3:
-                    b.AYdTOK3Mv(TextAlignmentType.Right);
+                    b.SetHorizontalAlignment(TextAlignmentType.Right);
                     break;
 
                 case 4:
-                    b.AYdTOK3Mv(TextAlignmentType.Justify);
+                    b.SetHorizontalAlignment(TextAlignmentType.Justify);
                     break;
 
                 case 7:
-                    b.AYdTOK3Mv(TextAlignmentType.Distributed);
+                    b.SetHorizontalAlignment(TextAlignmentType.Distributed);
                     break;
             }
             switch ((this.recordData[0] & 240) >> 4)
             {
                 case 1:
-                    b.dkp(TextAlignmentType.Top);
+                    b.SetTextVerticalAlignment(TextAlignmentType.Top);
                     break;
 
                 case 2:
-                    b.dkp(TextAlignmentType.Center);
+                    b.SetTextVerticalAlignment(TextAlignmentType.Center);
                     break;
 
                 case 3:
-                    b.dkp(TextAlignmentType.Bottom);
+                    b.SetTextVerticalAlignment(TextAlignmentType.Bottom);
                     break;
 
                 case 4:
-                    b.dkp(TextAlignmentType.Justify);
+                    b.SetTextVerticalAlignment(TextAlignmentType.Justify);
                     break;
 
                 case 7:
-                    b.dkp(TextAlignmentType.Distributed);
+                    b.SetTextVerticalAlignment(TextAlignmentType.Distributed);
                     break;
             }
-            b.method_7((this.recordData[1] & 2) != 0);
+            b.SetTextLocked((this.recordData[1] & 2) != 0);
             switch (this.recordData[2])
             {
                 case 0:
-                    b.Jd4ImxkYk(TextOrientationType.NoRotation);
+                    b.SetOrientationType(TextOrientationType.NoRotation);
                     break;
 
                 case 1:
-                    b.Jd4ImxkYk(TextOrientationType.TopToBottom);
+                    b.SetOrientationType(TextOrientationType.TopToBottom);
                     break;
 
                 case 2:
-                    b.Jd4ImxkYk(TextOrientationType.CounterClockWise);
+                    b.SetOrientationType(TextOrientationType.CounterClockWise);
                     break;
 
                 case 3:
-                    b.Jd4ImxkYk(TextOrientationType.ClockWise);
+                    b.SetOrientationType(TextOrientationType.ClockWise);
                     break;
             }
             int num = BitConverter.ToUInt16(this.recordData, 10);
@@ -1701,7 +1701,7 @@ namespace SpreadsheetDrawingImport
                         num -= (this.recordLength - 1) / 2;
                     }
                 }
-                b.dkq(text);
+                b.SetBodyText(text);
                 this.recordType = this.stream.ReadUInt16(this.shortBuffer);
                 if (this.recordType != 60)
                 {
@@ -1718,7 +1718,7 @@ namespace SpreadsheetDrawingImport
                     }
                     if (index < this.worksheets.method_52().Count)
                     {
-                        b.ST4P7vqQu().dgVM5OxhD((Font) this.worksheets.method_52()[index]);
+                        b.GetBodyFont().dgVM5OxhD((Font) this.worksheets.method_52()[index]);
                     }
                     return;
                 }
@@ -1728,7 +1728,7 @@ namespace SpreadsheetDrawingImport
                 {
                     num6 = BitConverter.ToUInt16(this.recordData, i);
                     num5 = BitConverter.ToUInt16(this.recordData, i + 8);
-                    FontSetting setting = b.ro6gtH6Pt(num6, num5 - num6);
+                    FontSetting setting = b.FontSettingAt(num6, num5 - num6);
                     index = BitConverter.ToUInt16(this.recordData, i + 2);
                     if (index > 4)
                     {

@@ -6,7 +6,7 @@ using Aspose.Cells;
 using Aspose.Cells.Drawing;
 using npke3tNumWfGyV9hb6Xr;
 using RichTextFormatting;
-using ChartUnits = ValueFormatter.ChartUnits;
+using XmlValueConverter = XmlValues.XmlValueConverter;
 using ShapeConverter = DrawingAttributeConversion.ShapeConverter;
 
 namespace SpreadsheetExport
@@ -123,7 +123,7 @@ namespace SpreadsheetExport
             writer.WriteStartElement("formula");
             writer.WriteAttributeString("style", "value", null, ShapeConverter.VnQNNmMZI(width.GetFormat()));
             // The width is rendered as text in inches, followed by its "in" unit.
-            writer.WriteAttributeString("style", "index", null, ChartUnits.FQwoFtvfl(width.GetWidthInches()) + "in");
+            writer.WriteAttributeString("style", "index", null, XmlValueConverter.LengthToText(width.GetWidthInches()) + "in");
             writer.WriteEndElement();
             writer.WriteEndElement();
         }
@@ -136,9 +136,9 @@ namespace SpreadsheetExport
             writer.WriteAttributeString("style", "formula", null, "true");
             writer.WriteStartElement("formula");
             // The height is likewise rendered in inches with its "in" unit.
-            writer.WriteAttributeString("style", "cellIndex", null, ChartUnits.FQwoFtvfl(settings.UHJ9Qsy3Z()) + "in");
+            writer.WriteAttributeString("style", "cellIndex", null, XmlValueConverter.LengthToText(settings.UHJ9Qsy3Z()) + "in");
             writer.WriteAttributeString("style", "value", null, ShapeConverter.VnQNNmMZI(settings.method_2()));
-            writer.WriteAttributeString("style", "index", null, ChartUnits.ilHja9pJu(settings.method_0()));
+            writer.WriteAttributeString("style", "index", null, XmlValueConverter.BoolToText(settings.method_0()));
             writer.WriteEndElement();
             writer.WriteEndElement();
         }
@@ -167,9 +167,9 @@ namespace SpreadsheetExport
             writer.WriteStartElement("style");
             writer.WriteAttributeString("style", "name", null, entry.GetFormatCode());
             writer.WriteAttributeString("style", "classid", null, "Classic.Style2Class");
-            if (!ChartUnits.VnQNNmMZI(entry.GetNumberFormat()))
+            if (!XmlValueConverter.IsBlank(entry.GetNumberFormat()))
                 writer.WriteAttributeString("style", "text", null, entry.GetNumberFormat());
-            if (!ChartUnits.VnQNNmMZI(entry.Label))
+            if (!XmlValueConverter.IsBlank(entry.Label))
                 writer.WriteAttributeString("style", "basestyle", null, entry.Label);
 
             // The style_type element is written only when at least one of the four section flags
@@ -213,7 +213,7 @@ namespace SpreadsheetExport
                     WriteShapeProperties(snapshot);
                     // Text alignment for a shape is taken from its comment text body, with a new
                     // Style built from the shape's method_25 result.
-                    WriteTextAlignment(snapshot.Shape.method_63().p1E4D6ZFw(), new Style(snapshot.Shape.method_25()));
+                    WriteTextAlignment(snapshot.Shape.method_63().GetTextVerticalAlignment(), new Style(snapshot.Shape.method_25()));
                     writer.WriteEndElement();
                 }
             }
@@ -227,11 +227,11 @@ namespace SpreadsheetExport
 
             writer.WriteStartElement("shape");
             CommentTextBody textBody = shape.method_63();
-            writer.WriteAttributeString("style", "default", null, ChartUnits.G23Sn2ndh(textBody.BkZvya2a1));
+            writer.WriteAttributeString("style", "default", null, XmlValueConverter.YesNoToText(textBody.IsVisible));
             // Size and alternative are written only when the default flag is true.
-            if(textBody.BkZvya2a1) {
-                writer.WriteAttributeString("style", "size", null, ChartUnits.gXRkKAY0G(textBody.IgZcSALcZ()));
-                writer.WriteAttributeString("style", "alternative", null, ChartUnits.bty(textBody.p1E4D6ZFw()));
+            if(textBody.IsVisible) {
+                writer.WriteAttributeString("style", "size", null, XmlValueConverter.HorizontalAlignmentToText(textBody.GetTextHorizontalAlignment()));
+                writer.WriteAttributeString("style", "alternative", null, XmlValueConverter.VerticalAlignmentToText(textBody.GetTextVerticalAlignment()));
             }
 
             FillFormat fill = shape.Fill;
@@ -257,9 +257,9 @@ namespace SpreadsheetExport
             {
                 writer.WriteAttributeString("style", "isline", null, "true");
                 // Line weight is truncated to an int before unit conversion.
-                writer.WriteAttributeString("style", "lineweight", null, ChartUnits.c1GYCJC3V(shape.method_25().method_75(), (int)line.Weight));
-                writer.WriteAttributeString("style", "linecolor", null, ChartUnits.k5ynKasFU(line.ForeColor));
-                writer.WriteAttributeString("style", "linestyle", null, ChartUnits.X981Gk7rf(line.method_2()));
+                writer.WriteAttributeString("style", "lineweight", null, XmlValueConverter.PointsToText(shape.method_25().method_75(), (int)line.Weight));
+                writer.WriteAttributeString("style", "linecolor", null, XmlValueConverter.ColorToHex(line.ForeColor));
+                writer.WriteAttributeString("style", "linestyle", null, XmlValueConverter.DashStyleToText(line.method_2()));
 
             }
 
@@ -268,10 +268,10 @@ namespace SpreadsheetExport
             // fixed to Clip on both axes.
             if(!textFrame.IsAutoMargin)
             {
-                writer.WriteAttributeString("style", "InnerLeftMargin", null, ChartUnits.c1GYCJC3V(shape.method_25().method_75(), textFrame.method_5()));
-                writer.WriteAttributeString("style", "InnerRightMargin", null, ChartUnits.c1GYCJC3V(shape.method_25().method_75(), textFrame.method_7()));
-                writer.WriteAttributeString("style", "InnerTopMargin", null, ChartUnits.c1GYCJC3V(shape.method_25().method_75(), textFrame.method_1()));
-                writer.WriteAttributeString("style", "InnerBottomMargin", null, ChartUnits.c1GYCJC3V(shape.method_25().method_75(), textFrame.method_3()));
+                writer.WriteAttributeString("style", "InnerLeftMargin", null, XmlValueConverter.PointsToText(shape.method_25().method_75(), textFrame.method_5()));
+                writer.WriteAttributeString("style", "InnerRightMargin", null, XmlValueConverter.PointsToText(shape.method_25().method_75(), textFrame.method_7()));
+                writer.WriteAttributeString("style", "InnerTopMargin", null, XmlValueConverter.PointsToText(shape.method_25().method_75(), textFrame.method_1()));
+                writer.WriteAttributeString("style", "InnerBottomMargin", null, XmlValueConverter.PointsToText(shape.method_25().method_75(), textFrame.method_3()));
                 writer.WriteAttributeString("style", "TextHorzOverflow", null, "Clip");
                 writer.WriteAttributeString("style", "TextVertOverflow", null, "Clip");
 
@@ -370,7 +370,7 @@ namespace SpreadsheetExport
                 Color foreground = style.ForegroundColor;
                 if (style.Pattern != BackgroundType.None && !foreground.IsEmpty)
                 {
-                    string colorText = ChartUnits.k5ynKasFU(foreground);
+                    string colorText = XmlValueConverter.ColorToHex(foreground);
                     writer.WriteAttributeString("style", "foreground_color", null, colorText);
                 }
                 else
@@ -407,10 +407,10 @@ namespace SpreadsheetExport
             // Borders with no line style write nothing at all, so absent sides produce no
             // attribute.
             if (border.LineStyle == CellBorderType.None) return;
-            string name = ChartUnits.btx(border.LineStyle);
+            string name = XmlValueConverter.BorderLineName(border.LineStyle);
             // The colour is appended straight after the line-style text, with no separator.
             if (!border.AiHoroWuP.method_2())
-                name += ChartUnits.k5ynKasFU(border.Color);
+                name += XmlValueConverter.ColorToHex(border.Color);
             writer.WriteAttributeString(prefix, localName, null, name);
         }
 
@@ -446,7 +446,7 @@ namespace SpreadsheetExport
                 // Each indent level is converted at 0.353 mm, so level 2 gives 0.706 before
                 // formatting plus the "mm" suffix.
                 double indentSize = style.IndentLevel * 0.353;
-                indent = ChartUnits.FQwoFtvfl(indentSize) + "mm";
+                indent = XmlValueConverter.LengthToText(indentSize) + "mm";
             }
 
             // When the alignment matches no case, text stays null and only the indent, if any, is
@@ -472,7 +472,7 @@ namespace SpreadsheetExport
             writer.WriteStartElement("font_type");
             // Cell-style fonts always get their name. Standalone fonts get it only when the name
             // is non-empty and the source font carries the FontName modify flag.
-            if (alwaysWriteName || !ChartUnits.VnQNNmMZI(fontInfo.GetFontName()) && fontInfo.SourceFont.qAxiW0pMW(StyleModifyFlag.FontName))
+            if (alwaysWriteName || !XmlValueConverter.IsBlank(fontInfo.GetFontName()) && fontInfo.SourceFont.qAxiW0pMW(StyleModifyFlag.FontName))
             {
                 writer.WriteAttributeString("style", "fontname", null, fontInfo.GetFontName());
                 writer.WriteAttributeString("style", "ascii_font", null, fontInfo.GetFontName());
@@ -514,16 +514,16 @@ namespace SpreadsheetExport
             // repeat the same point value.
             if (fontInfo.GetFontSize() != 0)
             {
-                writer.WriteAttributeString("style", "size", null, ChartUnits.btv(fontInfo.GetFontSize()) + "pt");
-                writer.WriteAttributeString("style", "ascent", null, ChartUnits.btv(fontInfo.GetFontSize()) + "pt");
-                writer.WriteAttributeString("style", "descent", null, ChartUnits.btv(fontInfo.GetFontSize()) + "pt");
+                writer.WriteAttributeString("style", "size", null, XmlValueConverter.FontSizeToText(fontInfo.GetFontSize()) + "pt");
+                writer.WriteAttributeString("style", "ascent", null, XmlValueConverter.FontSizeToText(fontInfo.GetFontSize()) + "pt");
+                writer.WriteAttributeString("style", "descent", null, XmlValueConverter.FontSizeToText(fontInfo.GetFontSize()) + "pt");
             }
 
             // Default-style fonts are marked automaticcolor instead of carrying an explicit
             // colour.
             if (!fontInfo.IsDefaultStyle)
             {
-                string fontCorlor = ChartUnits.k5ynKasFU(fontInfo.GetColor());
+                string fontCorlor = XmlValueConverter.ColorToHex(fontInfo.GetColor());
                 writer.WriteAttributeString("style", "color", null, fontCorlor);
             }
             else

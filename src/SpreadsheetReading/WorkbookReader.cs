@@ -83,7 +83,7 @@ namespace SpreadsheetReading
 
 						else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(569692) && a.NamespaceURI == "")
 						{
-							App.CellFormatting.EnumConverters.UaxNFrAUs1(a.Value);
+							App.CellFormatting.EnumConverters.ParseInvariantInt(a.Value);
 							sheetId = a.Value;
 						}
 
@@ -162,7 +162,7 @@ namespace SpreadsheetReading
 								definedName = a.Value;
 
 							else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(569908) && a.NamespaceURI == "")
-								index = App.CellFormatting.EnumConverters.UaxNFrAUs1(a.Value);
+								index = App.CellFormatting.EnumConverters.ParseInvariantInt(a.Value);
 
 							else if (a.LocalName == Resources2.FeatureFlags.IUuZohKNx(569936) && a.NamespaceURI == "")
 								hidden = a.Value == Resources2.FeatureFlags.IUuZohKNx(569952);

@@ -84,7 +84,7 @@ namespace SpreadsheetTableReading
                 {
                     if (a.LocalName == FeatureFlags.IUuZohKNx(553766))
                     {
-                        table.JFlQ0hnlC(EnumConverters.UaxNFrAUs1(a.Value));
+                        table.JFlQ0hnlC(EnumConverters.ParseInvariantInt(a.Value));
                     }
                     else
                     {
@@ -115,7 +115,7 @@ namespace SpreadsheetTableReading
                             {
                                 if (a.LocalName == FeatureFlags.IUuZohKNx(553852))
                                 {
-                                    table.method_49(EnumConverters.UaxNFrAUs1(a.Value));
+                                    table.method_49(EnumConverters.ParseInvariantInt(a.Value));
                                 }
                                 else
                                 {
@@ -142,43 +142,43 @@ namespace SpreadsheetTableReading
                                                     // Attributes at indices 0 to 5 of this array are set
                                                     // independently; a missing attribute leaves its slot
                                                     // unchanged.
-                                                    table.CvENJEtau6[0] = EnumConverters.UaxNFrAUs1(a.Value);
+                                                    table.CvENJEtau6[0] = EnumConverters.ParseInvariantInt(a.Value);
                                                 }
                                                 else
                                                 {
                                                     if (a.LocalName == FeatureFlags.IUuZohKNx(554002))
                                                     {
-                                                        table.CvENJEtau6[1] = EnumConverters.UaxNFrAUs1(a.Value);
+                                                        table.CvENJEtau6[1] = EnumConverters.ParseInvariantInt(a.Value);
                                                     }
                                                     else
                                                     {
                                                         if (a.LocalName == FeatureFlags.IUuZohKNx(554024))
                                                         {
-                                                            table.CvENJEtau6[2] = EnumConverters.UaxNFrAUs1(a.Value);
+                                                            table.CvENJEtau6[2] = EnumConverters.ParseInvariantInt(a.Value);
                                                         }
                                                         else
                                                         {
                                                             if (a.LocalName == FeatureFlags.IUuZohKNx(554056))
                                                             {
-                                                                table.CvENJEtau6[3] = EnumConverters.UaxNFrAUs1(a.Value);
+                                                                table.CvENJEtau6[3] = EnumConverters.ParseInvariantInt(a.Value);
                                                             }
                                                             else
                                                             {
                                                                 if (a.LocalName == FeatureFlags.IUuZohKNx(554092))
                                                                 {
-                                                                    table.CvENJEtau6[4] = EnumConverters.UaxNFrAUs1(a.Value);
+                                                                    table.CvENJEtau6[4] = EnumConverters.ParseInvariantInt(a.Value);
                                                                 }
                                                                 else
                                                                 {
                                                                     if (a.LocalName == FeatureFlags.IUuZohKNx(554136))
                                                                     {
-                                                                        table.CvENJEtau6[5] = EnumConverters.UaxNFrAUs1(a.Value);
+                                                                        table.CvENJEtau6[5] = EnumConverters.ParseInvariantInt(a.Value);
                                                                     }
                                                                     else
                                                                     {
                                                                         if (a.LocalName == FeatureFlags.IUuZohKNx(554180))
                                                                         {
-                                                                            table.method_34(EnumConverters.UaxNFrAUs1(a.Value));
+                                                                            table.method_34(EnumConverters.ParseInvariantInt(a.Value));
                                                                         }
                                                                         else
                                                                         {
@@ -208,7 +208,7 @@ namespace SpreadsheetTableReading
                 // count is 0 and true for any other value, e.g. 1 or 2.
                 if (text != null)
                 {
-                    table.method_52(EnumConverters.UaxNFrAUs1(text));
+                    table.method_52(EnumConverters.ParseInvariantInt(text));
                     if (table.method_51() == 0)
                     {
                         table.method_20(false);
@@ -423,17 +423,17 @@ namespace SpreadsheetTableReading
                                             {
                                                 if (a.LocalName == FeatureFlags.IUuZohKNx(554740))
                                                 {
-                                                    b.hNOHi8Cr3 = EnumConverters.UaxNFrAUs1(a.Value);
+                                                    b.hNOHi8Cr3 = EnumConverters.ParseInvariantInt(a.Value);
                                                 }
                                             }
                                             else
                                             {
-                                                b.NuKp7841G[2] = EnumConverters.UaxNFrAUs1(a.Value);
+                                                b.NuKp7841G[2] = EnumConverters.ParseInvariantInt(a.Value);
                                             }
                                         }
                                         else
                                         {
-                                            b.NuKp7841G[0] = EnumConverters.UaxNFrAUs1(a.Value);
+                                            b.NuKp7841G[0] = EnumConverters.ParseInvariantInt(a.Value);
                                         }
                                     }
                                     else
@@ -448,7 +448,7 @@ namespace SpreadsheetTableReading
                             }
                             else
                             {
-                                b.method_22(EnumConverters.UaxNFrAUs1(a.Value));
+                                b.method_22(EnumConverters.ParseInvariantInt(a.Value));
                             }
                         }
                         else
@@ -458,7 +458,7 @@ namespace SpreadsheetTableReading
                     }
                     else
                     {
-                        b.NuKp7841G[1] = EnumConverters.UaxNFrAUs1(a.Value);
+                        b.NuKp7841G[1] = EnumConverters.ParseInvariantInt(a.Value);
                     }
                 }
                 a.MoveToElement();
@@ -525,7 +525,7 @@ namespace SpreadsheetTableReading
                                 // Each occurrence replaces the column's earlier XML properties, so
                                 // the last one wins.
                                 listColumn.vyntPeNgH = new XmlColumnProperty();
-                                listColumn.vyntPeNgH.fcc = EnumConverters.UaxNFrAUs1(a.GetAttribute(FeatureFlags.IUuZohKNx(554850)));
+                                listColumn.vyntPeNgH.fcc = EnumConverters.ParseInvariantInt(a.GetAttribute(FeatureFlags.IUuZohKNx(554850)));
                                 listColumn.vyntPeNgH.hPNZtWh3q = a.GetAttribute(FeatureFlags.IUuZohKNx(554864));
                                 listColumn.vyntPeNgH.wAEumC8rb = a.GetAttribute(FeatureFlags.IUuZohKNx(554878));
                                 // Attributes are read through GetAttribute without moving, so Skip

@@ -136,11 +136,11 @@ namespace SpreadsheetXmlImport
 								sizeChanged = true;
 								// Each length goes through mmRuuLtZg with the workbook scale and
 								// is then divided by 72, so a result of 144 is stored as 2.0.
-								settings.PageHeight = ValueFormatter.ChartUnits.mmRuuLtZg(store.Scale, xmlReader.Value) / 72.0;
+								settings.PageHeight = XmlValues.XmlValueConverter.LengthToPoints(store.Scale, xmlReader.Value) / 72.0;
 								break;
 							case "Right":
 								sizeChanged = true;
-								settings.PageWidth = ValueFormatter.ChartUnits.mmRuuLtZg(store.Scale, xmlReader.Value) / 72.0;
+								settings.PageWidth = XmlValues.XmlValueConverter.LengthToPoints(store.Scale, xmlReader.Value) / 72.0;
 								break;
 							case "Rows":
 								// int.Parse throws FormatException on text that is not an integer,
@@ -154,16 +154,16 @@ namespace SpreadsheetXmlImport
 										: Aspose.Cells.PageOrientationType.Landscape;
 								break;
 							case "Top":
-								settings.HeaderMargin = ValueFormatter.ChartUnits.mmRuuLtZg(store.Scale, xmlReader.Value) / 72.0;
+								settings.HeaderMargin = XmlValues.XmlValueConverter.LengthToPoints(store.Scale, xmlReader.Value) / 72.0;
 								break;
 							case "Bottom":
-								settings.FooterMargin = ValueFormatter.ChartUnits.mmRuuLtZg(store.Scale, xmlReader.Value) / 72.0;
+								settings.FooterMargin = XmlValues.XmlValueConverter.LengthToPoints(store.Scale, xmlReader.Value) / 72.0;
 								break;
 							case "Header":
-								settings.LeftMargin = ValueFormatter.ChartUnits.mmRuuLtZg(store.Scale, xmlReader.Value) / 72.0;
+								settings.LeftMargin = XmlValues.XmlValueConverter.LengthToPoints(store.Scale, xmlReader.Value) / 72.0;
 								break;
 							case "Footer":
-								settings.RightMargin = ValueFormatter.ChartUnits.mmRuuLtZg(store.Scale, xmlReader.Value) / 72.0;
+								settings.RightMargin = XmlValues.XmlValueConverter.LengthToPoints(store.Scale, xmlReader.Value) / 72.0;
 								break;
 							case "Start":
 								// A value that passes yjHc20JTn sets a fixed first page number;
@@ -183,7 +183,7 @@ namespace SpreadsheetXmlImport
 								// number is parsed.
 								if (zoom.EndsWith("%"))
 									zoom = zoom.Substring(0, zoom.Length - 1);
-								settings.ZoomPercent = ValueFormatter.ChartUnits.btw(zoom);
+								settings.ZoomPercent = XmlValues.XmlValueConverter.ParseDouble(zoom);
 								break;
 							case "FitHeight":
 								// Either Fit attribute turns zoom off, so whichever of Scale and
@@ -302,17 +302,17 @@ namespace SpreadsheetXmlImport
 						{
 							case "Left":
 								if (isHeader)
-									settings.TopMarginOffset = ValueFormatter.ChartUnits.mmRuuLtZg(store.Scale, xmlReader.Value) / 72.0;
+									settings.TopMarginOffset = XmlValues.XmlValueConverter.LengthToPoints(store.Scale, xmlReader.Value) / 72.0;
 								else
-									settings.BottomMarginOffset = ValueFormatter.ChartUnits.mmRuuLtZg(store.Scale, xmlReader.Value) / 72.0;
+									settings.BottomMarginOffset = XmlValues.XmlValueConverter.LengthToPoints(store.Scale, xmlReader.Value) / 72.0;
 								break;
 							case "Right":
 								if (isHeader)
-									settings.GutterMargin = ValueFormatter.ChartUnits.mmRuuLtZg(store.Scale, xmlReader.Value) / 72.0;
+									settings.GutterMargin = XmlValues.XmlValueConverter.LengthToPoints(store.Scale, xmlReader.Value) / 72.0;
 								break;
 							case "Top":
 								if (!isHeader)
-									settings.GutterOffset = ValueFormatter.ChartUnits.mmRuuLtZg(store.Scale, xmlReader.Value) / 72.0;
+									settings.GutterOffset = XmlValues.XmlValueConverter.LengthToPoints(store.Scale, xmlReader.Value) / 72.0;
 								break;
 						}
 					}
@@ -410,10 +410,10 @@ namespace SpreadsheetXmlImport
 							case "size":
 								// The size uses the same scale conversion as the margins but is
 								// not divided by 72.
-								font.DoubleSize = ValueFormatter.ChartUnits.mmRuuLtZg(store.Scale, xmlReader.Value);
+								font.DoubleSize = XmlValues.XmlValueConverter.LengthToPoints(store.Scale, xmlReader.Value);
 								break;
 							case "color":
-								font.Color = ValueFormatter.ChartUnits.rT3byXA1M(xmlReader.Value);
+								font.Color = XmlValues.XmlValueConverter.ParseHexColor(xmlReader.Value);
 								break;
 							case "position":
 								position = xmlReader.Value;

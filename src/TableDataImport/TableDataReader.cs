@@ -100,7 +100,7 @@ namespace TableDataImport
                         // than growing the arrays; the same guard repeats in each branch.
                         if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.TViknTksF.Count && columnIndex < ((object[])pivotData.RecordCache.TViknTksF[rowIndex]).Length)
                         {
-                            ((object[])pivotData.RecordCache.TViknTksF[rowIndex])[columnIndex] = EnumConverters.UaxNFrAUs1(reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311302)));
+                            ((object[])pivotData.RecordCache.TViknTksF[rowIndex])[columnIndex] = EnumConverters.ParseInvariantInt(reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311302)));
                             columnIndex++;
                         }
                         reader.Skip();
@@ -125,7 +125,7 @@ namespace TableDataImport
                             // column still advances so later values keep their positions.
                             if (Encoding2.NumericText.mJSUNv6uL(attribute))
                             {
-                                ((object[])pivotData.RecordCache.TViknTksF[rowIndex])[columnIndex] = EnumConverters.avr(attribute);
+                                ((object[])pivotData.RecordCache.TViknTksF[rowIndex])[columnIndex] = EnumConverters.ParseDoubleText(attribute);
                                 columnIndex++;
                             }
                             else

@@ -88,11 +88,11 @@ namespace TextPathShapes
 			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(TextPathShape.Vertices, TextPathShape.Segments, TextPathShape.Guides, this.adjustValues, TextPathShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, TextPathShape.ConnectionSites);
 			// An unfilled callout gets a white background so that what lies behind it does not
 			// show through the frame.
-			if (this.RenderContext.alj().method_5())
+			if (this.RenderContext.alj().IsColorless())
 			{
-				this.RenderContext.alj().method_3(Color.White);
+				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout90, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout90, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), program);
 			renderer.wS0Ku9AWC(this.RenderContext.ali());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.vmethod_4();

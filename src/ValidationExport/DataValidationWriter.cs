@@ -90,7 +90,7 @@ namespace ValidationExport
                
 
                 xtw.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(665250));
-                xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(665272), App.CellFormatting.EnumConverters.fcgNX8LtGA(i));
+                xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(665272), App.CellFormatting.EnumConverters.IntToText(i));
                 // The formula attribute is written only when options exist and hold a formula
                 // entry.
                 if (ci.Options != null)
@@ -111,7 +111,7 @@ namespace ValidationExport
                         xtw.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(665318));
                         // Row indexes are stored zero-based and written one-based, so stored row 4
                         // is written as 5.
-                        xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(665328), App.CellFormatting.EnumConverters.fcgNX8LtGA(ls.GetRowIndex() + 1));
+                        xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(665328), App.CellFormatting.EnumConverters.IntToText(ls.GetRowIndex() + 1));
                         if (ls.HasEntries())
                         {
                             ArrayList arrRowF = ls.AiHoroWuP();
@@ -162,7 +162,7 @@ namespace ValidationExport
                 case CellValueType.IsDateTime:
                 case CellValueType.IsNumeric:
                     cellType = Resources2.FeatureFlags.IUuZohKNx(665404);
-                    value = App.CellFormatting.EnumConverters.WWRNrCVgKG((double)o);
+                    value = App.CellFormatting.EnumConverters.DoubleToText((double)o);
                     break;
                 case CellValueType.IsError:
                     cellType = Resources2.FeatureFlags.IUuZohKNx(665388);
@@ -222,7 +222,7 @@ namespace ValidationExport
                 // The stored index is written minus one, and only when it is between 1 and 65534.
                 // At 0 or at 65535 and above, the attribute is left out, so 3 is written as 2.
                 if (sf.wittDOkBV() < 65535 && sf.wittDOkBV() > 0)
-                    xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(665542), App.CellFormatting.EnumConverters.fcgNX8LtGA(sf.wittDOkBV() - 1));
+                    xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(665542), App.CellFormatting.EnumConverters.IntToText(sf.wittDOkBV() - 1));
                 string range = sf.ip9ZaRLsu(worksheet.Workbook.Worksheets);
                 // The range attribute is skipped when the resolved range is null or empty.
                 if (range != null && range != "")

@@ -220,33 +220,33 @@ namespace VmlPartExport
             AddAttribute(formattedText, "TextRunCount", "0");
             AddQualifiedAttribute(formattedText, "0", "2", officeNamespace, "0");
             // The default font comes from the text body and is used for any text outside the runs.
-            Font defaultFont = result.ST4P7vqQu();
-            if (result.method_12() != null && result.method_12().Count > 0)
+            Font defaultFont = result.GetBodyFont();
+            if (result.GetFontSettingList() != null && result.GetFontSettingList().Count > 0)
             {
-                int num = result.method_12().Count;
+                int num = result.GetFontSettingList().Count;
                 for (int i = 0; i < num; i++)
                 {
-                    FontSetting fontSetting = (FontSetting)result.method_12()[i];
+                    FontSetting fontSetting = (FontSetting)result.GetFontSettingList()[i];
                     Font font = fontSetting.PCYZn4Wtw();
                     // A run without its own font falls back to the default font of the text body.
                     if (font == null) font = defaultFont;
                     // Leading text before the first run is written only when the first run does
                     // not start at index 0.
                     if (i == 0 && fontSetting.StartIndex != 0)
-                        WriteFontRun(formattedText, defaultFont, result.TrNsSxjKj().Substring(0, fontSetting.StartIndex));
-                    WriteFontRun(formattedText, font, result.TrNsSxjKj().Substring(fontSetting.StartIndex, fontSetting.Length));
+                        WriteFontRun(formattedText, defaultFont, result.GetBodyText().Substring(0, fontSetting.StartIndex));
+                    WriteFontRun(formattedText, font, result.GetBodyText().Substring(fontSetting.StartIndex, fontSetting.Length));
                     // Trailing text is handled only on the last run, and only when characters
                     // remain after it.
                     if (i == num - 1)
                     {
                         int num2 = fontSetting.StartIndex + fontSetting.Length;
-                        int num3 = result.TrNsSxjKj().Length - num2;
+                        int num3 = result.GetBodyText().Length - num2;
                         if (num3 > 0)
-                            WriteFontRun(formattedText, defaultFont, result.TrNsSxjKj().Substring(num2, num3));
+                            WriteFontRun(formattedText, defaultFont, result.GetBodyText().Substring(num2, num3));
                     }
                 }
             }
-            else if (result.TrNsSxjKj() != null) WriteFontRun(formattedText, defaultFont, result.TrNsSxjKj());
+            else if (result.GetBodyText() != null) WriteFontRun(formattedText, defaultFont, result.GetBodyText());
             // The built FmlaTxbx element is serialized, removed from protection, and its markup is
             // passed to XmlDocumentLoader.fbjoTvcgV together with protection.
             string outerXml = formattedText.OuterXml;
@@ -266,11 +266,11 @@ namespace VmlPartExport
             AddAttribute(fontElement, "attr", font.Name);
             // Font size is multiplied by 20, which gives twentieths of a point. For example, 11 pt
             // becomes 220.
-            AddAttribute(fontElement, "size", EnumConverters.fcgNX8LtGA(font.Size * 20));
+            AddAttribute(fontElement, "size", EnumConverters.IntToText(font.Size * 20));
             string color = "auto";
             // The colour stays "auto" unless the font's colour object reports a set value.
             if (!font.GHWAvm0mZ.method_2())
-                color = EnumConverters.fcgNX8LtGA(font.kwgCjrq0Q());
+                color = EnumConverters.IntToText(font.kwgCjrq0Q());
             AddAttribute(fontElement, "color", color);
             // The run's text is passed through ms.EnumConverter.fnx before it is added to the
             // element.
@@ -293,8 +293,8 @@ namespace VmlPartExport
             {
                 XmlElement outline = AddElement(mainElement,
                     "Outline", "x", vmlNamespace);
-                AddAttribute(outline, "DashStyle", EnumConverters.avo(shape.LineFormat.DashStyle));
-                AddAttribute(outline, "Style", EnumConverters.Yxo1gUkOO(shape.LineFormat.Style));
+                AddAttribute(outline, "DashStyle", EnumConverters.DashStyleName(shape.LineFormat.DashStyle));
+                AddAttribute(outline, "Style", EnumConverters.LineStyleName(shape.LineFormat.Style));
             }
             if (type == MsoDrawingType.CheckBox ||
                 type == MsoDrawingType.RadioButton)
@@ -522,19 +522,19 @@ namespace VmlPartExport
             // The scroll bar writes its values in the order Val, Min, Max, Inc, Page.
             element = AddElement(controlElement, "Val",
                 FeatureFlags.IUuZohKNx(433380), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(s.CurrentValue));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.CurrentValue));
             element = AddElement(controlElement, "Min",
                 FeatureFlags.IUuZohKNx(433396), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(s.Min));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.Min));
             element = AddElement(controlElement, "Max",
                 FeatureFlags.IUuZohKNx(433412), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(s.Max));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.Max));
             element = AddElement(controlElement, "Inc",
                 FeatureFlags.IUuZohKNx(433428), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(s.IncrementalChange));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.IncrementalChange));
             element = AddElement(controlElement, "Page",
                 FeatureFlags.IUuZohKNx(433444), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(s.PageChange));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.PageChange));
             // The Horiz element is written only for horizontal scroll bars and has no text.
             if (s.IsHorizontal)
                 element = AddElement(controlElement, "Horiz",
@@ -542,7 +542,7 @@ namespace VmlPartExport
             element = AddElement(controlElement, "Dx",
                 FeatureFlags.IUuZohKNx(433482), excelNamespace);
             // The Dx element is always written with the fixed value 15.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(15));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(15));
         }
 
         /// <summary>
@@ -555,24 +555,24 @@ namespace VmlPartExport
             element = AddElement(controlElement, "ListCount",
                 FeatureFlags.IUuZohKNx(433496), excelNamespace);
             // The counts and selections come from the list box's own methods.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(lb.method_74()));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(lb.method_74()));
             element = AddElement(controlElement, "Sel",
                 FeatureFlags.IUuZohKNx(433512), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(lb.method_76()));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(lb.method_76()));
             element = AddElement(controlElement, "Sel2",
                 FeatureFlags.IUuZohKNx(433528), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(lb.method_78()));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(lb.method_78()));
             element = AddElement(controlElement, "MySel2",
                 FeatureFlags.IUuZohKNx(433544), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(lb.dkk()));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(lb.dkk()));
             element = AddElement(controlElement, "LCT",
                 FeatureFlags.IUuZohKNx(433560), excelNamespace);
             // The first LCT element holds PageChange; a second LCT element with "0" is appended at
             // the end.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(lb.PageChange));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(lb.PageChange));
             element = AddElement(controlElement, "Dx",
                 FeatureFlags.IUuZohKNx(433578), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(15));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(15));
             string inputRange = lb.InputRange;
             if (inputRange != null)
             {
@@ -584,7 +584,7 @@ namespace VmlPartExport
             int i = lb.SelectedIndex + 1;
             element = AddElement(controlElement, "First", "x", excelNamespace);
             // The one-based selection is written as First after any input range.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(i));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(i));
 
             // The NoThreeD element is written only when the list box has no shadow.
             if (!lb.Shadow) AddElement(controlElement, "NoThreeD", "x", excelNamespace);
@@ -655,23 +655,23 @@ namespace VmlPartExport
             XmlElement element = null;
             element = AddElement(controlElement, "Val",
                 FeatureFlags.IUuZohKNx(433858), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(s.CurrentValue));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.CurrentValue));
             element = AddElement(controlElement, "Min",
                 FeatureFlags.IUuZohKNx(433874), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(s.Min));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.Min));
             element = AddElement(controlElement, "Max",
                 FeatureFlags.IUuZohKNx(433890), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(s.Max));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.Max));
             element = AddElement(controlElement, "Inc",
                 FeatureFlags.IUuZohKNx(433906), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(s.IncrementalChange));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.IncrementalChange));
             element = AddElement(controlElement, "Page",
                 FeatureFlags.IUuZohKNx(433922), excelNamespace);
             // The page value comes from HjAGRvPwN rather than from a page property.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(s.HjAGRvPwN()));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.HjAGRvPwN()));
             element = AddElement(controlElement, "Dx",
                 FeatureFlags.IUuZohKNx(433940), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(15));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(15));
         }
 
         /// <summary>
@@ -684,10 +684,10 @@ namespace VmlPartExport
             element = AddElement(controlElement, "LCT",
                 FeatureFlags.IUuZohKNx(433954), excelNamespace);
             // The combo box always gets LCT 1 and Dx 15.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(1));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(1));
             element = AddElement(controlElement, "Dx",
                 FeatureFlags.IUuZohKNx(433970), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(15));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(15));
             string inputRange = cb.InputRange;
             if (inputRange != null)
             {
@@ -700,7 +700,7 @@ namespace VmlPartExport
             int i = Math.Max(0, cb.SelectedIndex + 1);
             element = AddElement(controlElement, "Sel",
                 FeatureFlags.IUuZohKNx(434012), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(i));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(i));
             // The NoThreeD element is written only when the combo box has no shadow.
             if (!cb.Shadow) AddElement(controlElement, "NoThreeD", "x", excelNamespace);
             element = AddElement(controlElement, "DropLines",
@@ -727,7 +727,7 @@ namespace VmlPartExport
             element = AddElement(controlElement, "DropDownLines",
                 FeatureFlags.IUuZohKNx(434156), excelNamespace);
             // The number of lines in the drop-down list comes from the combo box.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.fcgNX8LtGA(cb.DropDownLines));
+            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(cb.DropDownLines));
         }
 
         /// <summary>
@@ -757,9 +757,9 @@ namespace VmlPartExport
             {
                 // General alignment is the default and is omitted. So is any alignment for which
                 // the converter returns null.
-                if (textBody.IgZcSALcZ() != TextAlignmentType.General)
+                if (textBody.GetTextHorizontalAlignment() != TextAlignmentType.General)
                 {
-                    string htAlign = EnumConverters.TextAlignmentToString(textBody.IgZcSALcZ());
+                    string htAlign = EnumConverters.TextAlignmentToString(textBody.GetTextHorizontalAlignment());
                     if (htAlign != null)
                     {
                         XmlElement element = AddElement(controlElement, "HTAlign",
@@ -767,9 +767,9 @@ namespace VmlPartExport
                         XmlDocumentLoader.XjsvlMxfP(element, htAlign);
                     }
                 }
-                if (textBody.p1E4D6ZFw() != TextAlignmentType.General)
+                if (textBody.GetTextVerticalAlignment() != TextAlignmentType.General)
                 {
-                    string vAlign = EnumConverters.TextAlignmentToString(textBody.p1E4D6ZFw());
+                    string vAlign = EnumConverters.TextAlignmentToString(textBody.GetTextVerticalAlignment());
                     if (vAlign != null)
                     {
                         XmlElement element = AddElement(controlElement, "VTAlign",
@@ -841,8 +841,8 @@ namespace VmlPartExport
             {
                 XmlElement outline = AddElement(objectElement,
                     "Outline", "x", vmlNamespace);
-                AddAttribute(outline, "DashStyle", EnumConverters.avo(drawing.LineFormat.DashStyle));
-                AddAttribute(outline, "Style", EnumConverters.Yxo1gUkOO(drawing.LineFormat.Style));
+                AddAttribute(outline, "DashStyle", EnumConverters.DashStyleName(drawing.LineFormat.DashStyle));
+                AddAttribute(outline, "Style", EnumConverters.LineStyleName(drawing.LineFormat.Style));
             }
             XmlElement fill = AddElement(objectElement, "Fill",
                 "x", vmlNamespace);
@@ -871,10 +871,10 @@ namespace VmlPartExport
             XmlDocumentLoader.XjsvlMxfP(anchorElement, GetAnchor(drawing));
             XmlElement rowElement = AddElement(clientDataElement,
                 "BeginRow", "x", excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(rowElement, EnumConverters.fcgNX8LtGA(comment.Row));
+            XmlDocumentLoader.XjsvlMxfP(rowElement, EnumConverters.IntToText(comment.Row));
             XmlElement columnElement = AddElement(clientDataElement,
                 "BeginCol", "x", excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(columnElement, EnumConverters.fcgNX8LtGA(comment.Column));
+            XmlDocumentLoader.XjsvlMxfP(columnElement, EnumConverters.IntToText(comment.Column));
         }
 
         /// <summary>
@@ -885,7 +885,7 @@ namespace VmlPartExport
             // Returns null when the line is hidden. Callers write the colour only when the line is
             // visible.
             if (!shape.LineFormat.IsVisible) return null;
-            return "#" + EnumConverters.avp(shape.LineFormat.ForeColor);
+            return "#" + EnumConverters.ColorToRgbHex(shape.LineFormat.ForeColor);
         }
 
         /// <summary>
@@ -906,7 +906,7 @@ namespace VmlPartExport
                     System.Drawing.Color color = shape.Fill.SolidFill.Color;
                     if (color.IsEmpty)
                         linkCell = "0";
-                    else linkCell = "#" + EnumConverters.avp(color);
+                    else linkCell = "#" + EnumConverters.ColorToRgbHex(color);
                 }
                 else if (type == MsoDrawingType.Button)
                     linkCell = "17";
@@ -975,7 +975,7 @@ namespace VmlPartExport
                     AddQualifiedAttribute(noteElement, "1639", "2", officeNamespace, objectId);
                 // A fill value of exactly 1 is the default and is not written.
                 if (shape.FillFormat.method_0() != 1D)
-                    AddAttribute(noteElement, "FillColor", EnumConverters.WWRNrCVgKG(shape.FillFormat.method_0()));
+                    AddAttribute(noteElement, "FillColor", EnumConverters.DoubleToText(shape.FillFormat.method_0()));
 
                 AddAttribute(noteElement, "Fmcstheeple", GetFillColor(shape));
                 if (objectId == null)
@@ -998,7 +998,7 @@ namespace VmlPartExport
                 if (objectId != null)
                     AddQualifiedAttribute(rectElement, "1639", "2", officeNamespace, objectId);
                 if (shape.FillFormat.method_0() != 1D)
-                    AddAttribute(rectElement, "FillColor", EnumConverters.WWRNrCVgKG(shape.FillFormat.method_0()));
+                    AddAttribute(rectElement, "FillColor", EnumConverters.DoubleToText(shape.FillFormat.method_0()));
                 if (objectId != null)
                     AddAttribute(rectElement, "_x0000_x007d_", "True");
             }
@@ -1026,7 +1026,7 @@ namespace VmlPartExport
                 AddQualifiedAttribute(mainElement, "8", "2", officeNamespace, objectId);
             else if (name == null)
                 AddAttribute(mainElement, "name", "Picture " + picture.BnoZQKGn4);
-            else if (EnumConverters.awg(name) != EnumConverters.awg(picture.BnoZQKGn4))
+            else if (EnumConverters.TrailingNumber(name) != EnumConverters.TrailingNumber(picture.BnoZQKGn4))
                 AddQualifiedAttribute(mainElement, "8", "2", officeNamespace, "Picture " + picture.BnoZQKGn4);
 
             // Pictures use Type 2 and frames use Type 0.
@@ -1060,8 +1060,8 @@ namespace VmlPartExport
             {
                 XmlElement outline = AddElement(mainElement,
                     "Outline", "x", vmlNamespace);
-                AddAttribute(outline, "DashStyle", EnumConverters.avo(shape.LineFormat.DashStyle));
-                AddAttribute(outline, "Style", EnumConverters.Yxo1gUkOO(shape.LineFormat.Style));
+                AddAttribute(outline, "DashStyle", EnumConverters.DashStyleName(shape.LineFormat.DashStyle));
+                AddAttribute(outline, "Style", EnumConverters.LineStyleName(shape.LineFormat.Style));
             }
 
             if (picture.gkT8AhiWT != null)
@@ -1136,7 +1136,7 @@ namespace VmlPartExport
                 AddQualifiedAttribute(mainElement, "8", "2", officeNamespace, objectId);
             else if (name == null)
                 AddAttribute(mainElement, "name", "Frame " + frame.MKWZeekNU);
-            else if (EnumConverters.awg(name) != EnumConverters.awg(frame.MKWZeekNU))
+            else if (EnumConverters.TrailingNumber(name) != EnumConverters.TrailingNumber(frame.MKWZeekNU))
                 AddQualifiedAttribute(mainElement, "8", "2", officeNamespace, "Frame " + frame.MKWZeekNU);
             AddAttribute(mainElement, "Type", "0");
 
@@ -1172,8 +1172,8 @@ namespace VmlPartExport
             {
                 XmlElement outline = AddElement(mainElement,
                     "Outline", "x", vmlNamespace);
-                AddAttribute(outline, "DashStyle", EnumConverters.avo(shape.LineFormat.DashStyle));
-                AddAttribute(outline, "Style", EnumConverters.Yxo1gUkOO(shape.LineFormat.Style));
+                AddAttribute(outline, "DashStyle", EnumConverters.DashStyleName(shape.LineFormat.DashStyle));
+                AddAttribute(outline, "Style", EnumConverters.LineStyleName(shape.LineFormat.Style));
             }
 
             // The image element is written only when the frame has an image reference.
@@ -1348,12 +1348,12 @@ namespace VmlPartExport
                 // the anchor agree. Each call also consumes an index through NextShapeIndex, so
                 // calling it twice for one shape gives two different indexes whenever the shape
                 // has no stored index.
-                thisid = "gapY=0, gapX=0, gapCx=" + left + ", gapCy=" + top + ", gapw=" + EnumConverters.fcgNX8LtGA(width) + ", gaph=" + EnumConverters.fcgNX8LtGA(height) + ", fposx=0, fposy=0, fvalx=0, fvaly=0, fedit=" + NextShapeIndex(shape) + ", fpositioned=0";
+                thisid = "gapY=0, gapX=0, gapCx=" + left + ", gapCy=" + top + ", gapw=" + EnumConverters.IntToText(width) + ", gaph=" + EnumConverters.IntToText(height) + ", fposx=0, fposy=0, fvalx=0, fvaly=0, fedit=" + NextShapeIndex(shape) + ", fpositioned=0";
             }
             else
                 thisid = "gapY=0, gapX=0, gapCx=" + shape.method_38() +
-                    ", gapCy=" + shape.method_36() + ", gapw=" + EnumConverters.fcgNX8LtGA(shape.Width) +
-                    ", gaph=" + EnumConverters.fcgNX8LtGA(shape.Height) + ", fposx=0, fposy=0, fvalx=0, fvaly=0, fedit=" + NextShapeIndex(shape) + ", fpositioned=0";
+                    ", gapCy=" + shape.method_36() + ", gapw=" + EnumConverters.IntToText(shape.Width) +
+                    ", gaph=" + EnumConverters.IntToText(shape.Height) + ", fposx=0, fposy=0, fvalx=0, fvaly=0, fedit=" + NextShapeIndex(shape) + ", fpositioned=0";
             // Notes record whether they are visible in flockText: 0 when visible, 65536 when
             // hidden. Other shapes add frecalcalign=1 only when they are hidden.
             if (shape.MsoDrawingType == MsoDrawingType.Comment)
@@ -1661,8 +1661,8 @@ namespace VmlPartExport
                 {
                     // The row and column text are converted to integers before the cell name is
                     // built. The lookup returns null when the cell has no comment.
-                    int rowInt = EnumConverters.UaxNFrAUs1(row);
-                    int columnInt = EnumConverters.UaxNFrAUs1(column);
+                    int rowInt = EnumConverters.ParseInvariantInt(row);
+                    int columnInt = EnumConverters.ParseInvariantInt(column);
                     // The comment is looked up by the cell name built from the row and column
                     // integers.
                     String key = CellsHelper.CellIndexToName(rowInt, columnInt);

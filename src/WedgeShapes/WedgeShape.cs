@@ -118,11 +118,11 @@ namespace WedgeShapes
 			}
 			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(WedgeShape.Vertices, WedgeShape.Segments, WedgeShape.Guides, this.adjustValues, WedgeShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, WedgeShape.ConnectionSites);
 			// An unfilled shape is painted white behind the frame.
-			if (this.RenderContext.alj().method_5())
+			if (this.RenderContext.alj().IsColorless())
 			{
-				this.RenderContext.alj().method_3(Color.White);
+				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout3, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout3, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), program);
 			renderer.wS0Ku9AWC(this.RenderContext.ali());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.vmethod_4();

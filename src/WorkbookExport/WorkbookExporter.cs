@@ -192,7 +192,7 @@ namespace WorkbookExport
 		                index = 0;
 		        }
 		        writer.WriteAttributeString( Resources2.FeatureFlags.IUuZohKNx(185388), Resources2.FeatureFlags.IUuZohKNx(185402), null, Resources2.FeatureFlags.IUuZohKNx(185440) + this.sourceWorkbook.Worksheets[index].Name + Resources2.FeatureFlags.IUuZohKNx(185446) );
-		        string val = ValueFormatter.ChartUnits.rOhaFxbJj( sourceWorkbook.Worksheets, name );
+		        string val = XmlValues.XmlValueConverter.NameRefersToText( sourceWorkbook.Worksheets, name );
 		        // A leading equals sign is removed from the formula text; a null or empty value is
 		        // written as it stands.
 		        if( val != null && val != "" && val[0] == '=' )
@@ -277,7 +277,7 @@ namespace WorkbookExport
 			                        }
 			                        break;
 			                    case( Aspose.Cells.Drawing.MsoDrawingType.Chart ):  // チャート
-			                        string tChartName = ValueFormatter.ChartUnits.JnHDjwP8L( (Aspose.Cells.Drawing.ChartShape)shape );
+			                        string tChartName = XmlValues.XmlValueConverter.ChartObjectName( (Aspose.Cells.Drawing.ChartShape)shape );
 			                        string PicturePath = Resources2.FeatureFlags.IUuZohKNx(186282) + tChartName;
 
 			                        // A chart contributes four list entries under one base path;

@@ -171,12 +171,12 @@ namespace WorkbookParts
             {
                 XmlElement textElem = this.AppendElement(seriesElem, "c", "tx", namespaceUri);
                 this.SetAttribute(textElem, "c:tx", item.dhc);
-                this.SetAttribute(textElem, "c:f", App.CellFormatting.EnumConverters.avp(item.l6hNKvHmf()));
+                this.SetAttribute(textElem, "c:f", App.CellFormatting.EnumConverters.ColorToRgbHex(item.l6hNKvHmf()));
                 return;
             }
 
             XmlElement numRef = this.AppendElement(seriesElem, "c", "val", namespaceUri);
-            this.SetAttribute(numRef, "c:f", App.CellFormatting.EnumConverters.avp(item.l6hNKvHmf()));
+            this.SetAttribute(numRef, "c:f", App.CellFormatting.EnumConverters.ColorToRgbHex(item.l6hNKvHmf()));
 
             // Formula extension entries become extra attributes on val; an entry whose name is
             // already present adds a second attribute of the same name.

@@ -12,7 +12,7 @@ using Packaging;
 using Pairs;
 using SpreadsheetExport;
 using StyleInfo;
-using ValueFormatter;
+using XmlValues;
 using wlyx2AGPoDbxgijyP5t;
 namespace WorkbookXmlExport
 {
@@ -143,9 +143,9 @@ namespace WorkbookXmlExport
             writer.WriteAttributeString("m", "val", null, tag.GetFontName());
             // When GetSpareKeyA has a value, a second m:val attribute is written on the same
             // element after the font name. Only the default and empty checks guard the call.
-            if (!ChartUnits.VnQNNmMZI(tag.GetSpareKeyA()))
+            if (!XmlValueConverter.IsBlank(tag.GetSpareKeyA()))
                 writer.WriteAttributeString("m", "val", null, tag.GetSpareKeyA());
-            if (!ChartUnits.VnQNNmMZI(tag.GetSpareKeyB()))
+            if (!XmlValueConverter.IsBlank(tag.GetSpareKeyB()))
                 writer.WriteAttributeString("m", "alt", null, tag.GetSpareKeyB());
             writer.WriteEndElement();
         }
@@ -207,7 +207,7 @@ namespace WorkbookXmlExport
                         writer.WriteStartElement("xd:label");
                         // The label element is always written. Its text is left out when the
                         // default and empty check is true, which gives an empty xd:label.
-                        if (!ChartUnits.VnQNNmMZI(ff.Text))
+                        if (!XmlValueConverter.IsBlank(ff.Text))
                             writer.WriteString(ff.Text);
                         writer.WriteEndElement();
                         break;

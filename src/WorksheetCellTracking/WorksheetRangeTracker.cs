@@ -189,7 +189,7 @@ namespace WorksheetCellTracking
                     {
                         // Header rows plus one more row sit above the tracked area and belong to
                         // it.
-                        int headerRows = EnumConverters.UaxNFrAUs1(entry.ygRuKX36k);
+                        int headerRows = EnumConverters.ParseInvariantInt(entry.ygRuKX36k);
                         startRow -= (headerRows + 1);
                     }
                     // The clear runs from the adjusted start row, so for an entry with header data
@@ -231,9 +231,9 @@ namespace WorksheetCellTracking
                 var firstIndex = -1;
                 var secondIndex = -1;
                 if (!(shape.kdQeZYtbA.fco == null))
-                    firstIndex = EnumConverters.awg(shape.kdQeZYtbA.fco);
+                    firstIndex = EnumConverters.TrailingNumber(shape.kdQeZYtbA.fco);
                 if (!(shape.kdQeZYtbA.hPNZtWh3q == null))
-                    secondIndex = EnumConverters.awg(shape.kdQeZYtbA.hPNZtWh3q);
+                    secondIndex = EnumConverters.TrailingNumber(shape.kdQeZYtbA.hPNZtWh3q);
 
                 // With neither index found there is nothing to match, so the list is left
                 // unchanged.
@@ -244,7 +244,7 @@ namespace WorksheetCellTracking
                 foreach (var item in ShapeLinks)
                 {
                     var link = (ShapeLink) item;
-                    if (link.ncvNJrB6V == EnumConverters.fcgNX8LtGA(firstIndex) || link.ncvNJrB6V == EnumConverters.fcgNX8LtGA(secondIndex))
+                    if (link.ncvNJrB6V == EnumConverters.IntToText(firstIndex) || link.ncvNJrB6V == EnumConverters.IntToText(secondIndex))
                         found = link;
                 }
 

@@ -380,10 +380,10 @@ namespace WorksheetDrawingExport
 
 			ushort num = 0;
 
-			if (text.TrNsSxjKj() != null && text.TrNsSxjKj() != "")
-				num = (ushort)text.TrNsSxjKj().Length;
+			if (text.GetBodyText() != null && text.GetBodyText() != "")
+				num = (ushort)text.GetBodyText().Length;
 
-			int num2 = text.method_8();
+			int num2 = text.GetRunFontIndex();
 
 			ArrayList arrayList = textObject.WriteTextObject(shape, text, num2, num);
 
@@ -398,7 +398,7 @@ namespace WorksheetDrawingExport
 
 			// The first continuation carries the characters and the second carries the formatting
 			// runs that WriteTextObject returned. They must follow in this order.
-			continueRecord.vlANoysA9(text.TrNsSxjKj(), writer);
+			continueRecord.vlANoysA9(text.GetBodyText(), writer);
 			continueRecord.vmethod_0(writer);
 			continueRecord.wHdZDarrJ(arrayList);
 			continueRecord.vmethod_0(writer);

@@ -173,7 +173,7 @@ namespace XlsbPivotTables
             this.pivotTable.ZbWHH1U4k = this.data[14];
             this.pivotTable.QWkglVsqM = this.data[14];
             int n4 = System.BitConverter.ToInt16(this.data, 20);
-            this.pivotTable.AutoFormatType = App.CellFormatting.EnumConverters.hQpZFULeal(n4);
+            this.pivotTable.AutoFormatType = App.CellFormatting.EnumConverters.AutoFormatTypeFromCode(n4);
             this.pivotTable.PivotCacheId = System.BitConverter.ToInt32(this.data, 28);
 
             int n5 = 32;

@@ -148,7 +148,7 @@ namespace XmlPivotTableImport
 
             // The attribute is read before ReadInnerXml, because reading the inner markup moves
             // the reader past this element and its attributes.
-            this.pivotTable.YBtNJqiiTx = EnumConverters.UaxNFrAUs1(xtr.GetAttribute("applyNumberFormats"));
+            this.pivotTable.YBtNJqiiTx = EnumConverters.ParseInvariantInt(xtr.GetAttribute("applyNumberFormats"));
             // The child markup is kept as a raw string and not parsed. ReadInnerXml also consumes
             // the end tag, which keeps the outer loop in step.
             this.pivotTable.bfw = xtr.ReadInnerXml();
@@ -193,7 +193,7 @@ namespace XmlPivotTableImport
                         case "cacheId":
                             // The parsed id is stored without checking it against any cache
                             // collection.
-                            int cacheId = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            int cacheId = EnumConverters.ParseInvariantInt(xtr.Value);
                             this.pivotTable.PivotCacheId = cacheId;
                             break;
 
@@ -371,27 +371,27 @@ namespace XmlPivotTableImport
                             // shows whether the attribute appeared at all, and the value's default
                             // is not used in its place.
                             this.pivotTable.NqVXW1S05 = true;
-                            this.pivotTable.QWkglVsqM = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            this.pivotTable.QWkglVsqM = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
 
                         case "updatedVersion":
                             this.pivotTable.VmwyYDdsO = true;
-                            this.pivotTable.ZbWHH1U4k = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            this.pivotTable.ZbWHH1U4k = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
 
                         case "multipleFieldFilters":
-                            this.pivotTable.PUjS0cFsT = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            this.pivotTable.PUjS0cFsT = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
 
 
                         case "showInPageTitlesRow":
                             // The attribute value is parsed as an integer and then mapped to the
                             // auto-format enumeration through hQpZFULeal.
-                            this.pivotTable.AutoFormatType = EnumConverters.hQpZFULeal(EnumConverters.UaxNFrAUs1(xtr.Value));
+                            this.pivotTable.AutoFormatType = EnumConverters.AutoFormatTypeFromCode(EnumConverters.ParseInvariantInt(xtr.Value));
                             break;
 
                         case "pageFieldWrap":
-                            this.pivotTable.PageFieldWrapCount = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            this.pivotTable.PageFieldWrapCount = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
 
                         case "enableFieldList":
@@ -516,18 +516,18 @@ namespace XmlPivotTableImport
                             // For example, with ref starting at row 2 and headerRowCount="1", the
                             // stored value is 3. If ref came later, the count would be offset by
                             // whatever start row was already set.
-                            this.pivotTable.HeaderFirstRow = EnumConverters.UaxNFrAUs1(xtr.Value) + this.pivotTable.FirstRow;
+                            this.pivotTable.HeaderFirstRow = EnumConverters.ParseInvariantInt(xtr.Value) + this.pivotTable.FirstRow;
                             break;
 
                         case "headerColCount":
                             // This is also offset by the start row (FirstRow), not by the start column.
-                            this.pivotTable.DataFirstRow = EnumConverters.UaxNFrAUs1(xtr.Value) + this.pivotTable.FirstRow;
+                            this.pivotTable.DataFirstRow = EnumConverters.ParseInvariantInt(xtr.Value) + this.pivotTable.FirstRow;
                             break;
 
                         case "dataCaption":
                             // This value is offset by the start column. For example, with ref
                             // starting at column 1 and a value of "2", the stored value is 3.
-                            this.pivotTable.DataFirstColumn = EnumConverters.UaxNFrAUs1(xtr.Value) + this.pivotTable.FirstColumn;
+                            this.pivotTable.DataFirstColumn = EnumConverters.ParseInvariantInt(xtr.Value) + this.pivotTable.FirstColumn;
                             break;
 
                         default:
@@ -586,7 +586,7 @@ namespace XmlPivotTableImport
                         // "x" is parsed even when the entry is the data marker, whose index goes
                         // unused. For other entries, a value outside BaseFields makes the indexer
                         // fail.
-                        int fieldIndex = EnumConverters.UaxNFrAUs1(xtr.GetAttribute("x"));
+                        int fieldIndex = EnumConverters.ParseInvariantInt(xtr.GetAttribute("x"));
 
                         if (xtr.GetAttribute("t") == "data")
                         {
@@ -661,7 +661,7 @@ namespace XmlPivotTableImport
                         dims[3] = dims[3] | 0x1000;
                     string s = xtr.GetAttribute("r");
                     if (s != null)
-                        dims[3] = (dims[3] | (EnumConverters.UaxNFrAUs1(s) << 1));
+                        dims[3] = (dims[3] | (EnumConverters.ParseInvariantInt(s) << 1));
                     string t1 = xtr.GetAttribute("t");
                     if (t1 != null)
                     {
@@ -697,7 +697,7 @@ namespace XmlPivotTableImport
                     string c = xtr.GetAttribute("i");
                     int repeatCount = 0;
                     if (c != null)
-                        repeatCount = EnumConverters.UaxNFrAUs1(c);
+                        repeatCount = EnumConverters.ParseInvariantInt(c);
 
                     // With no "i" attribute the count is 0, so the "x" children fill the slots
                     // starting at slot 4.
@@ -773,7 +773,7 @@ namespace XmlPivotTableImport
                                 // A position past the end of the array is not written, but the
                                 // child still counts toward slot 2.
                                 if (pos >= 0 && pos < dims.Length)
-                                    dims[pos] = EnumConverters.UaxNFrAUs1(xtr.GetAttribute("v"));
+                                    dims[pos] = EnumConverters.ParseInvariantInt(xtr.GetAttribute("v"));
                                 start++;
                             }
                             else
@@ -833,7 +833,7 @@ namespace XmlPivotTableImport
                         string c = xtr.GetAttribute("r");
 
                         if (c != null)
-                            dims[3] = (EnumConverters.UaxNFrAUs1(c) << 1) | dims[3];
+                            dims[3] = (EnumConverters.ParseInvariantInt(c) << 1) | dims[3];
 
 
                         string t = xtr.GetAttribute("t");
@@ -867,7 +867,7 @@ namespace XmlPivotTableImport
                         string c2 = xtr.GetAttribute("i");
                         int b = 0;
                         if (c2 != null)
-                            b = EnumConverters.UaxNFrAUs1(c2);
+                            b = EnumConverters.ParseInvariantInt(c2);
 
                         dims[0] = b;
 
@@ -922,7 +922,7 @@ namespace XmlPivotTableImport
                 {
                     // "x" must be present and within BaseFields for any entry that is not the data
                     // marker.
-                    int fieldIndex = EnumConverters.UaxNFrAUs1(xtr.GetAttribute("x"));
+                    int fieldIndex = EnumConverters.ParseInvariantInt(xtr.GetAttribute("x"));
                     if (xtr.GetAttribute("t") == "data")
                     {
                         // Replaces any marker created earlier, including one placed on the row
@@ -985,7 +985,7 @@ namespace XmlPivotTableImport
                     switch (xtr.LocalName)
                     {
                         case "fld":
-                            int fldIndex = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            int fldIndex = EnumConverters.ParseInvariantInt(xtr.Value);
                             // The shared base field is added to PageFields, and its DataFieldInfo
                             // and FieldLink are replaced with new objects each time it is read
                             // here.
@@ -997,7 +997,7 @@ namespace XmlPivotTableImport
                             break;
 
                         case "item":
-                            int selItemIndex = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            int selItemIndex = EnumConverters.ParseInvariantInt(xtr.Value);
                             // The selected item index is stored truncated to short. It is also
                             // used to look up that item's own Index in the field's item list,
                             // which must already hold that many items.
@@ -1006,7 +1006,7 @@ namespace XmlPivotTableImport
                             break;
 
                         case "hier":
-                            pf.wIP7FJfyR.bhk = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            pf.wIP7FJfyR.bhk = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
 
                         case "name":
@@ -1072,7 +1072,7 @@ namespace XmlPivotTableImport
                             break;
                         
                         case "fld":
-                            int fldIndex = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            int fldIndex = EnumConverters.ParseInvariantInt(xtr.Value);
                             // The data field is a new object that points back to the base field
                             // named by fld. The base field itself is not added to the data
                             // collection.
@@ -1092,23 +1092,23 @@ namespace XmlPivotTableImport
 
                             fldItm.bhh = pivotField;
 
-                            fldItm.bhh.bgr(EnumConverters.UaxNFrAUs1(xtr.Value));
+                            fldItm.bhh.bgr(EnumConverters.ParseInvariantInt(xtr.Value));
 
                             break;
 
                         // subtotal, showDataAs, baseField, baseItem and numFmtId all write through
                         // fldItm. They must come after fld, since fldItm is null until then.
                         case "subtotal":
-                            fldItm.chihnSfSD = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            fldItm.chihnSfSD = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
 
                         case "showDataAs":
-                            fldItm.OqXptaWdg = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            fldItm.OqXptaWdg = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
 
                         case "baseField":
 
-                            fldItm.Yd9krBOKn = EnumConverters.BnfNCcx7Hb(xtr.Value);
+                            fldItm.Yd9krBOKn = EnumConverters.ParseShort(xtr.Value);
                             // The parsed value is also passed to GikXRCuE1 on the workbook's
                             // worksheets, and the result is kept alongside the raw value.
                             fldItm.UGJM5589e = this.packet.SHJIextc9.Worksheets.GikXRCuE1(fldItm.Yd9krBOKn);
@@ -1348,7 +1348,7 @@ namespace XmlPivotTableImport
                             case "topN":
                                 {
                                     // The count is truncated to a byte, so values above 255 wrap.
-                                    pf.AutoShowCount = (byte)EnumConverters.UaxNFrAUs1(xtr.Value);
+                                    pf.AutoShowCount = (byte)EnumConverters.ParseInvariantInt(xtr.Value);
                                     break;
                                 }
 
@@ -1369,7 +1369,7 @@ namespace XmlPivotTableImport
 
                             case "dataSourceSort":
                                 {
-                                    pf.AutoShowField = EnumConverters.UaxNFrAUs1(xtr.Value);
+                                    pf.AutoShowField = EnumConverters.ParseInvariantInt(xtr.Value);
                                     break;
                                 }
 
@@ -1383,7 +1383,7 @@ namespace XmlPivotTableImport
                                 {
                                     // Writes through UGJM5589e, which this method does not create,
                                     // so it relies on the PivotField constructor having set it.
-                                    pf.UGJM5589e.chihnSfSD = EnumConverters.BnfNCcx7Hb(xtr.Value);
+                                    pf.UGJM5589e.chihnSfSD = EnumConverters.ParseShort(xtr.Value);
                                     pf.UGJM5589e.OqXptaWdg = this.packet.SHJIextc9.Worksheets.GikXRCuE1(pf.UGJM5589e.chihnSfSD);
                                     break;
                                 }
@@ -1699,7 +1699,7 @@ namespace XmlPivotTableImport
                                 break;
                             case "printTitles":
                                 // The value is truncated to a byte.
-                                pivotAutoSortScope.aENNXZB04 = (byte)EnumConverters.BnfNCcx7Hb(xtr.Value);
+                                pivotAutoSortScope.aENNXZB04 = (byte)EnumConverters.ParseShort(xtr.Value);
                                 break;
 
                             default:
@@ -1771,7 +1771,7 @@ namespace XmlPivotTableImport
                     {
                         // The field index is stored as ushort. 0xFFFE is the one value treated
                         // specially here, and it sets kind 8.
-                        item.method_2((ushort)EnumConverters.aQXNy8MJqB(xtr.Value));
+                        item.method_2((ushort)EnumConverters.ParseIntText(xtr.Value));
                         if (item.method_1() == 0xFFFE)
                             item.method_3(8);
                     }
@@ -1797,7 +1797,7 @@ namespace XmlPivotTableImport
                     if ((xtr.LocalName == Text(705720)) && (xtr.NodeType == XmlNodeType.Element))
                     {
                         string v = xtr.GetAttribute(Text(705726));
-                        int index = EnumConverters.UaxNFrAUs1(v);
+                        int index = EnumConverters.ParseInvariantInt(v);
                         // Every index read also becomes the field's AutoSortField, so the last one
                         // read wins.
                         pf.AutoSortField = index;
@@ -1841,7 +1841,7 @@ namespace XmlPivotTableImport
                     if (name == Text(705732))
                         options.method_15(value == Text(705974));
                     else if (name == Text(705750))
-                        options.aENNXZB04 = (byte)EnumConverters.BnfNCcx7Hb(value);
+                        options.aENNXZB04 = (byte)EnumConverters.ParseShort(value);
                     else if (name == Text(705780))
                     {
                         if (value == Text(705980))
@@ -1858,7 +1858,7 @@ namespace XmlPivotTableImport
                     else if (name == Text(705850))
                         options.method_1(value == Text(706066));
                     else if (name == Text(705870))
-                        options.ho7Z6qjDO = (byte)EnumConverters.BnfNCcx7Hb(value);
+                        options.ho7Z6qjDO = (byte)EnumConverters.ParseShort(value);
                     else if (name == Text(705884))
                         options.method_7(value == Text(706072));
                     else if (name == Text(705904))
@@ -1938,7 +1938,7 @@ namespace XmlPivotTableImport
                         if (name == "hideValuesRow")
                             f.method_15(value == "1");
                         else if (name == "printTitles")
-                            f.aENNXZB04 = (byte)EnumConverters.BnfNCcx7Hb(value);
+                            f.aENNXZB04 = (byte)EnumConverters.ParseShort(value);
                         else if (name == Text(706286))
                         {
                             if (value == Text(706486))
@@ -1955,7 +1955,7 @@ namespace XmlPivotTableImport
                         else if (name == Text(706356))
                             f.method_1(value == Text(706572));
                         else if (name == Text(706376))
-                            f.ho7Z6qjDO = (byte)EnumConverters.BnfNCcx7Hb(value);
+                            f.ho7Z6qjDO = (byte)EnumConverters.ParseShort(value);
                         else if (name == Text(706390))
                             f.method_7(value == Text(706578));
                         else if (name == Text(706410))
@@ -2054,7 +2054,7 @@ namespace XmlPivotTableImport
                                 // The field index is truncated to ushort. 0xFFFE gets kind 8 and
                                 // skips the base-field lookup, and any other index must exist in
                                 // BaseFields.
-                                f.method_2((ushort)EnumConverters.aQXNy8MJqB(xtr.Value));
+                                f.method_2((ushort)EnumConverters.ParseIntText(xtr.Value));
 
                                 if (f.method_1() == 0xFFFE)
                                 {
@@ -2219,7 +2219,7 @@ namespace XmlPivotTableImport
 
                             // A missing "v" is passed to the parser as null. The list is created
                             // on first use.
-                            f.FV3KOagYu.Add(EnumConverters.UaxNFrAUs1(v));
+                            f.FV3KOagYu.Add(EnumConverters.ParseInvariantInt(v));
                             xtr.Skip();
                         }
                         else
@@ -2252,7 +2252,7 @@ namespace XmlPivotTableImport
                         else
                         {
                             if (xtr.GetAttribute("t") != "default")
-                                pf.SetSubtotals(EnumConverters.TtlZYbG0m2(xtr.GetAttribute("t")), true);
+                                pf.SetSubtotals(EnumConverters.ParseSubtotal(xtr.GetAttribute("t")), true);
                             xtr.Skip();
                         }
                     }
@@ -2280,7 +2280,7 @@ namespace XmlPivotTableImport
                     if (xtr.LocalName == "x")
                     {
                         // "x" sets the item's Index, which ReadPageField later reads by position.
-                        pivotItem.Index = EnumConverters.UaxNFrAUs1(xtr.Value);
+                        pivotItem.Index = EnumConverters.ParseInvariantInt(xtr.Value);
                         continue;
                     }
                     if (xtr.LocalName == "n")
@@ -2337,7 +2337,7 @@ namespace XmlPivotTableImport
                     {
                         // A non-default "t" here changes the subtotals of the whole field.
                         if (xtr.Value != "default")
-                            pf.SetSubtotals(EnumConverters.TtlZYbG0m2(xtr.Value), true);
+                            pf.SetSubtotals(EnumConverters.ParseSubtotal(xtr.Value), true);
                         continue;
                     }
 
@@ -2409,7 +2409,7 @@ namespace XmlPivotTableImport
                                 }
                                 break;
                             case "fieldId":
-                                pcf.bku95D15i = EnumConverters.UaxNFrAUs1(xtr.Value);
+                                pcf.bku95D15i = EnumConverters.ParseInvariantInt(xtr.Value);
                                 break;
                         }
                     }
@@ -2470,16 +2470,16 @@ namespace XmlPivotTableImport
                     switch (xtr.LocalName)
                     {
                         case "dataOnly":
-                            pf.dxHNOSgKe = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            pf.dxHNOSgKe = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
                         case "labelOnly":
-                            pf.bku95D15i = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            pf.bku95D15i = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
                         case "measureFilter":
-                            pf.nswuDYCLt = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            pf.nswuDYCLt = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
                         case "fieldId":
-                            pf.kZdHBbPyg = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            pf.kZdHBbPyg = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
                         case "type":
                             pf.FBQZ7myd9 = EnumParser.eem(xtr.Value);
@@ -2498,7 +2498,7 @@ namespace XmlPivotTableImport
                             // Attribute names outside the switch are compared against a string
                             // looked up by id.
                             if (xtr.LocalName == Text(707556))
-                                pf.sCRmfENIp = EnumConverters.UaxNFrAUs1(xtr.Value);
+                                pf.sCRmfENIp = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
                     }
                 }
@@ -2589,7 +2589,7 @@ namespace XmlPivotTableImport
                             break;
 
                         case "evalOrder":
-                            pf.nswuDYCLt = EnumConverters.UaxNFrAUs1(xtr.Value);
+                            pf.nswuDYCLt = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
                     }
                 }

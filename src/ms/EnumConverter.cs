@@ -234,7 +234,7 @@ namespace ms
 			if (style == null)
 				return "";
 			if (style.IsModified(StyleModifyFlag.FontColor))
-				css.Append("color:#").Append(App.CellFormatting.EnumConverters.avp(style.Font.Color)).Append(';');
+				css.Append("color:#").Append(App.CellFormatting.EnumConverters.ColorToRgbHex(style.Font.Color)).Append(';');
 			if (style.IsModified(StyleModifyFlag.FontWeight))
 				css.Append("font-weight:").Append(style.Font.IsBold ? "700" : "400").Append(';');
 			if (style.IsModified(StyleModifyFlag.FontItalic))
@@ -247,7 +247,7 @@ namespace ms
 			{
 				System.Drawing.Color fill = style.Pattern == BackgroundType.Solid ? style.ForegroundColor : style.BackgroundColor;
 				if (!fill.IsEmpty)
-					css.Append("background:#").Append(App.CellFormatting.EnumConverters.avp(fill)).Append(';');
+					css.Append("background:#").Append(App.CellFormatting.EnumConverters.ColorToRgbHex(fill)).Append(';');
 			}
 			return css.ToString();
 		}

@@ -708,7 +708,7 @@ namespace App.CellFormatting
 
         internal static string FormatNumber(int value) => IntToString(value);
 
-        internal static string fcgNX8LtGA(int value) => IntToString(value);
+        internal static string IntToText(int value) => IntToString(value);
 
         internal static string ToText(int value) => IntToString(value);
 
@@ -724,7 +724,7 @@ namespace App.CellFormatting
 
         internal static string FormatDouble(double value) => DoubleToString(value);
 
-        internal static string WWRNrCVgKG(double value) => DoubleToString(value);
+        internal static string DoubleToText(double value) => DoubleToString(value);
 
         /// <summary>
         /// A shared value of a pivot cache as attribute text: numbers in invariant form, dates in
@@ -746,25 +746,25 @@ namespace App.CellFormatting
         /// </summary>
         internal static string FontFamilyToString(byte family) => ByteToString(family);
 
-        internal static int UaxNFrAUs1(string value) => int.Parse(value, System.Globalization.NumberStyles.Integer, Invariant);
+        internal static int ParseInvariantInt(string value) => int.Parse(value, System.Globalization.NumberStyles.Integer, Invariant);
 
-        internal static int ParseInt(string value) => UaxNFrAUs1(value);
+        internal static int ParseInt(string value) => ParseInvariantInt(value);
 
-        internal static int ParseInt32(string value) => UaxNFrAUs1(value);
+        internal static int ParseInt32(string value) => ParseInvariantInt(value);
 
-        internal static int ParseInteger(string value) => UaxNFrAUs1(value);
+        internal static int ParseInteger(string value) => ParseInvariantInt(value);
 
-        internal static int ToInt32(string value) => UaxNFrAUs1(value);
+        internal static int ToInt32(string value) => ParseInvariantInt(value);
 
-        internal static int aQXNy8MJqB(string value) => UaxNFrAUs1(value);
+        internal static int ParseIntText(string value) => ParseInvariantInt(value);
 
-        internal static short BnfNCcx7Hb(string value) => short.Parse(value, System.Globalization.NumberStyles.Integer, Invariant);
+        internal static short ParseShort(string value) => short.Parse(value, System.Globalization.NumberStyles.Integer, Invariant);
 
         internal static double ParseDouble(string value) => double.Parse(value, System.Globalization.NumberStyles.Float, Invariant);
 
         internal static double ToDouble(string value) => ParseDouble(value);
 
-        internal static double avr(string value) => ParseDouble(value);
+        internal static double ParseDoubleText(string value) => ParseDouble(value);
 
         /// <summary>
         /// A sheet or part index written as text; 0 when the text is not a whole number, which the
@@ -791,27 +791,27 @@ namespace App.CellFormatting
         /// <summary>
         /// The number at the end of a name or id, -1 when there is none.
         /// </summary>
-        internal static int awg(string value) => ParseTrailingNumber(value);
+        internal static int TrailingNumber(string value) => ParseTrailingNumber(value);
 
         /// <summary>
         /// A percentage written with or without its percent sign.
         /// </summary>
-        internal static int ParsePercent(string value) => UaxNFrAUs1(value.Trim().TrimEnd('%'));
+        internal static int ParsePercent(string value) => ParseInvariantInt(value.Trim().TrimEnd('%'));
 
         /// <summary>
         /// The red, green and blue of a colour as six hexadecimal digits.
         /// </summary>
-        internal static string avp(System.Drawing.Color color) => (color.ToArgb() & 0xFFFFFF).ToString("X6", Invariant);
+        internal static string ColorToRgbHex(System.Drawing.Color color) => (color.ToArgb() & 0xFFFFFF).ToString("X6", Invariant);
 
-        internal static string ColorToHex(System.Drawing.Color color) => avp(color);
+        internal static string ColorToHex(System.Drawing.Color color) => ColorToRgbHex(color);
 
-        internal static string ToHexString(System.Drawing.Color color) => avp(color);
+        internal static string ToHexString(System.Drawing.Color color) => ColorToRgbHex(color);
 
         /// <summary>
         /// A colour from hexadecimal text: six digits of red, green and blue, or eight with alpha
         /// first; a leading '#' is skipped.
         /// </summary>
-        internal static System.Drawing.Color tHUNZNEpx6(string value)
+        internal static System.Drawing.Color ParseHexColor(string value)
         {
             string hex = value.TrimStart('#');
             int argb = int.Parse(hex, System.Globalization.NumberStyles.HexNumber, Invariant);
@@ -820,9 +820,9 @@ namespace App.CellFormatting
             return System.Drawing.Color.FromArgb(argb);
         }
 
-        internal static System.Drawing.Color ParseColor(string value) => tHUNZNEpx6(value);
+        internal static System.Drawing.Color ParseColor(string value) => ParseHexColor(value);
 
-        internal static System.Drawing.Color ParseKind(string value) => tHUNZNEpx6(value);
+        internal static System.Drawing.Color ParseKind(string value) => ParseHexColor(value);
 
         private const int EmuPerInch = 914400;
 
@@ -836,7 +836,7 @@ namespace App.CellFormatting
 
         internal static double EmuToPoints(int emu) => (double)emu / EmuPerPoint;
 
-        internal static double xlHPHYKXX(int emu) => EmuToPoints(emu);
+        internal static double EmuInPoints(int emu) => EmuToPoints(emu);
 
         internal static int PointsToEmu(double points) => (int)Math.Round(points * EmuPerPoint);
 
@@ -956,7 +956,7 @@ namespace App.CellFormatting
 
         internal static string LineStyleToString(Aspose.Cells.Drawing.MsoLineStyle style) => CompoundTypeToName(style);
 
-        internal static Aspose.Cells.Drawing.MsoLineStyle JGt2d1F45(string value) => ParseLineStyle(value);
+        internal static Aspose.Cells.Drawing.MsoLineStyle ParseLineStyleName(string value) => ParseLineStyle(value);
 
         /// <summary>
         /// The preset dash names of the drawing parts; both dotted kinds are "sysDot", told apart
@@ -997,12 +997,12 @@ namespace App.CellFormatting
             return Aspose.Cells.Drawing.MsoLineDashStyle.Solid;
         }
 
-        internal static Aspose.Cells.Drawing.MsoLineDashStyle iwQBCF8XC(string value) => ParseDashStyle(value);
+        internal static Aspose.Cells.Drawing.MsoLineDashStyle ParseDashName(string value) => ParseDashStyle(value);
 
         /// <summary>
         /// The one-word dash styles of the legacy drawing markup.
         /// </summary>
-        internal static Aspose.Cells.Drawing.MsoLineDashStyle hyiNJir6ep(string value)
+        internal static Aspose.Cells.Drawing.MsoLineDashStyle ParseLegacyDashStyle(string value)
         {
             switch (value)
             {
@@ -1024,9 +1024,9 @@ namespace App.CellFormatting
         /// The dash style and line style of the spreadsheet markup, which names them as the
         /// enumerations do.
         /// </summary>
-        internal static string avo(Aspose.Cells.Drawing.MsoLineDashStyle style) => style.ToString();
+        internal static string DashStyleName(Aspose.Cells.Drawing.MsoLineDashStyle style) => style.ToString();
 
-        internal static string Yxo1gUkOO(Aspose.Cells.Drawing.MsoLineStyle style) => style.ToString();
+        internal static string LineStyleName(Aspose.Cells.Drawing.MsoLineStyle style) => style.ToString();
 
         /// <summary>
         /// How a drawing moves and sizes with its cells, as the anchor's edit mode names it.
@@ -1099,9 +1099,9 @@ namespace App.CellFormatting
             return false;
         }
 
-        internal static bool iPauHTIFyW(Aspose.Cells.Drawing.Shape shape) => IsAutoShape(shape);
+        internal static bool IsSimpleShape(Aspose.Cells.Drawing.Shape shape) => IsAutoShape(shape);
 
-        internal static Aspose.Cells.Charts.TickMarkType lIQNKYeuED(string value)
+        internal static Aspose.Cells.Charts.TickMarkType ParseTickMark(string value)
         {
             switch (value)
             {
@@ -1112,7 +1112,7 @@ namespace App.CellFormatting
             return Aspose.Cells.Charts.TickMarkType.None;
         }
 
-        internal static Aspose.Cells.Charts.TickLabelPositionType oxaNQGLpj9(string value)
+        internal static Aspose.Cells.Charts.TickLabelPositionType ParseTickLabelPositionName(string value)
         {
             switch (value)
             {
@@ -1126,7 +1126,7 @@ namespace App.CellFormatting
         /// <summary>
         /// Where an axis crosses: at the maximum, or at a value given beside it.
         /// </summary>
-        internal static Aspose.Cells.Charts.CrossType IWhNpwsuKA(string value) =>
+        internal static Aspose.Cells.Charts.CrossType ParseCrossType(string value) =>
             value == "max" ? Aspose.Cells.Charts.CrossType.Maximum : Aspose.Cells.Charts.CrossType.Custom;
 
         internal static Aspose.Cells.Charts.LegendPositionType ParseLegendPosition(string value)
@@ -1143,11 +1143,11 @@ namespace App.CellFormatting
 
         internal static Aspose.Cells.Charts.ChartMarkerType ParseMarkerStyle(string value) => ParseMarkerType(value);
 
-        internal static TextDirectionType IlhNwb02pH(string value) => ParseTextDirection(value);
+        internal static TextDirectionType ParseTextDirectionName(string value) => ParseTextDirection(value);
 
-        internal static FontUnderlineType m96NqqfqDL(string value) => ParseUnderlineType(value);
+        internal static FontUnderlineType ParseUnderline(string value) => ParseUnderlineType(value);
 
-        internal static int UBXZ9nkCqY(IconSetType type) => GetIconCount(type);
+        internal static int IconCount(IconSetType type) => GetIconCount(type);
 
         #endregion
 
@@ -1161,11 +1161,11 @@ namespace App.CellFormatting
 
         internal static int GetAutoFormatId(Aspose.Cells.Pivot.PivotTableAutoFormatType type) => AutoFormatTypeToCode(type);
 
-        internal static Aspose.Cells.Pivot.PivotTableAutoFormatType hQpZFULeal(int code) => CodeToAutoFormatType(code);
+        internal static Aspose.Cells.Pivot.PivotTableAutoFormatType AutoFormatTypeFromCode(int code) => CodeToAutoFormatType(code);
 
         internal static Aspose.Cells.Pivot.PivotGroupByType ParseGroupBy(string value) => ParsePivotGroupByType(value);
 
-        internal static Aspose.Cells.Pivot.PivotFieldSubtotalType TtlZYbG0m2(string value) => ParseSubtotalType(value);
+        internal static Aspose.Cells.Pivot.PivotFieldSubtotalType ParseSubtotal(string value) => ParseSubtotalType(value);
 
         #endregion
     }

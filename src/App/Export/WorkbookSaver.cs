@@ -710,7 +710,7 @@ namespace App.Export
 			for(int i=0;i<dbSTs.Count;i++)
 			{
 				SFZ6HleusYorHEYwLVI.ChartEntry dbST = (SFZ6HleusYorHEYwLVI.ChartEntry)dbSTs[i];
-				string constA = FeatureFlags.IUuZohKNx(680246) + App.CellFormatting.EnumConverters.fcgNX8LtGA(dbST.RO9oHE9sy) + FeatureFlags.IUuZohKNx(680280);
+				string constA = FeatureFlags.IUuZohKNx(680246) + App.CellFormatting.EnumConverters.IntToText(dbST.RO9oHE9sy) + FeatureFlags.IUuZohKNx(680280);
 
 				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
 				UDMbcPe9roGRd2avEgA.VaHVSye5bJM1i9lW5sv dbSTWrapper= new UDMbcPe9roGRd2avEgA.VaHVSye5bJM1i9lW5sv(dbST);
@@ -770,7 +770,7 @@ namespace App.Export
 		private void WriteChartRelationships(SFZ6HleusYorHEYwLVI.ChartEntry dbST)
 		{
 			int slicesCnt = dbST.RO9oHE9sy;
-			string constA = FeatureFlags.IUuZohKNx(680314) + App.CellFormatting.EnumConverters.fcgNX8LtGA(slicesCnt) + FeatureFlags.IUuZohKNx(680360);
+			string constA = FeatureFlags.IUuZohKNx(680314) + App.CellFormatting.EnumConverters.IntToText(slicesCnt) + FeatureFlags.IUuZohKNx(680360);
 
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
 			ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, dbST.eql);	
@@ -874,10 +874,10 @@ namespace App.Export
 		{
 			if(wsInfo.ejz != null && wsInfo.ejz.Count != 0)
 			{
-				string constSrcPartsA = FeatureFlags.IUuZohKNx(680790) + App.CellFormatting.EnumConverters.fcgNX8LtGA(wsInfo.ejy) + FeatureFlags.IUuZohKNx(680844);
+				string constSrcPartsA = FeatureFlags.IUuZohKNx(680790) + App.CellFormatting.EnumConverters.IntToText(wsInfo.ejy) + FeatureFlags.IUuZohKNx(680844);
 				// Chart sheets keep their relationships in a different folder from worksheets, so
 				// the part name is chosen by sheet type.
-				if(wsInfo.B4rsHC2m0.Type == Aspose.Cells.SheetType.Chart)constSrcPartsA = FeatureFlags.IUuZohKNx(680866) + App.CellFormatting.EnumConverters.fcgNX8LtGA(wsInfo.ejy) + FeatureFlags.IUuZohKNx(680922);
+				if(wsInfo.B4rsHC2m0.Type == Aspose.Cells.SheetType.Chart)constSrcPartsA = FeatureFlags.IUuZohKNx(680866) + App.CellFormatting.EnumConverters.IntToText(wsInfo.ejy) + FeatureFlags.IUuZohKNx(680922);
 			
 				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
 				ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, wsInfo.ejz);
@@ -887,7 +887,7 @@ namespace App.Export
 
 		private void WriteChartSheet(iUOKeSRXTPUoRrmmZlf.Worksheet2 wsInfo)
 		{
-			string constSrcPartsA = FeatureFlags.IUuZohKNx(680944) + App.CellFormatting.EnumConverters.fcgNX8LtGA(wsInfo.ejy);
+			string constSrcPartsA = FeatureFlags.IUuZohKNx(680944) + App.CellFormatting.EnumConverters.IntToText(wsInfo.ejy);
 			// A binary package's sheet part holds the sheet's records, under the binary suffix.
 			if(!packager.UsesNewFormat)
 			{
@@ -902,7 +902,7 @@ namespace App.Export
 
 		private void WriteWorksheet(iUOKeSRXTPUoRrmmZlf.Worksheet2 wsInfo)
 		{
-			string constSrcPartsA = FeatureFlags.IUuZohKNx(681000) + App.CellFormatting.EnumConverters.fcgNX8LtGA(wsInfo.ejy);
+			string constSrcPartsA = FeatureFlags.IUuZohKNx(681000) + App.CellFormatting.EnumConverters.IntToText(wsInfo.ejy);
 			// A binary package's sheet part holds the sheet's records, under the binary suffix.
 			if(!packager.UsesNewFormat)
 			{

@@ -24,7 +24,7 @@ using ArchiveCompression;
 using Threading2;
 using tI7KrWAu8oiGkpTAkfD;
 using ULqSkoMz0xfy2QiSPyB;
-using ValueFormatter;
+using XmlValues;
 using WorkbookData;
 using WorkbookExport;
 using Items;
@@ -97,16 +97,16 @@ namespace App.ShapeImport
                             case 4:
                                 // Cases 4 to 7 hold position and size values converted with the
                                 // workbook scale. The other cases store the raw attribute text.
-                                shapeAttributes.Add(FeatureFlags.IUuZohKNx(557600), ChartUnits.ESlZ3cOQn(store.Scale, reader.Value));
+                                shapeAttributes.Add(FeatureFlags.IUuZohKNx(557600), XmlValueConverter.ParseLength(store.Scale, reader.Value));
                                 continue;
                             case 5:
-                                shapeAttributes.Add(FeatureFlags.IUuZohKNx(557606), ChartUnits.ESlZ3cOQn(store.Scale, reader.Value));
+                                shapeAttributes.Add(FeatureFlags.IUuZohKNx(557606), XmlValueConverter.ParseLength(store.Scale, reader.Value));
                                 continue;
                             case 6:
-                                shapeAttributes.Add(FeatureFlags.IUuZohKNx(557612), ChartUnits.ESlZ3cOQn(store.Scale, reader.Value));
+                                shapeAttributes.Add(FeatureFlags.IUuZohKNx(557612), XmlValueConverter.ParseLength(store.Scale, reader.Value));
                                 continue;
                             case 7:
-                                shapeAttributes.Add(FeatureFlags.IUuZohKNx(557626), ChartUnits.ESlZ3cOQn(store.Scale, reader.Value));
+                                shapeAttributes.Add(FeatureFlags.IUuZohKNx(557626), XmlValueConverter.ParseLength(store.Scale, reader.Value));
                                 continue;
                             case 8:
                                 shapeAttributes.Add(FeatureFlags.IUuZohKNx(557642), reader.Value);
@@ -186,7 +186,7 @@ namespace App.ShapeImport
                     if (name == FeatureFlags.IUuZohKNx(557848))
                         format.method_1(xmlReader.Value);
                     else if (name == FeatureFlags.IUuZohKNx(557868))
-                        format.method_3(ChartUnits.UJ0WT8x8C(xmlReader.Value));
+                        format.method_3(XmlValueConverter.TrimFillSetting(xmlReader.Value));
                     else if (name == FeatureFlags.IUuZohKNx(557880))
                         format.duz(ShapeConverter.mmRuuLtZg(xmlReader.Value));
                     else if (name == FeatureFlags.IUuZohKNx(557892))
@@ -505,7 +505,7 @@ namespace App.ShapeImport
         {
             if (FeatureFlags.iew(22040)) return;
             ShapeProperties.PageSetupOptions options = style.HpuNTjLia;
-            if (options.CnLNKiM8i != null) shape.IsTextWrapped = ChartUnits.niHEUkpOf(options.CnLNKiM8i);
+            if (options.CnLNKiM8i != null) shape.IsTextWrapped = XmlValueConverter.ParseYesNo(options.CnLNKiM8i);
             // Only this exact value turns the flag off; any other value leaves it unchanged.
             if (options.dve != null && options.dve == FeatureFlags.IUuZohKNx(558470)) shape.aty = false;
             // If any one inset is present, all four are set. A missing inset goes through the same
@@ -513,18 +513,18 @@ namespace App.ShapeImport
             if (options.dvb != null || options.BDDuI4NBA != null || options.dvc != null || options.pGZ8de8uX != null)
             {
                 MsoTextFrame textFrame = shape.TextFrame;
-                textFrame.method_6(ChartUnits.ESlZ3cOQn(store.Scale, options.dvb));
-                textFrame.method_8(ChartUnits.ESlZ3cOQn(store.Scale, options.BDDuI4NBA));
-                textFrame.method_2(ChartUnits.ESlZ3cOQn(store.Scale, options.dvc));
-                textFrame.method_4(ChartUnits.ESlZ3cOQn(store.Scale, options.pGZ8de8uX));
+                textFrame.method_6(XmlValueConverter.ParseLength(store.Scale, options.dvb));
+                textFrame.method_8(XmlValueConverter.ParseLength(store.Scale, options.BDDuI4NBA));
+                textFrame.method_2(XmlValueConverter.ParseLength(store.Scale, options.dvc));
+                textFrame.method_4(XmlValueConverter.ParseLength(store.Scale, options.pGZ8de8uX));
                 // Explicit insets only take effect with automatic margins turned off.
                 textFrame.IsAutoMargin = false;
             }
             if (options.dvd != null && options.yaNLW86B5 != null)
             {
                 CommentTextBody body = shape.method_63();
-                body.dkp(ChartUnits.rIZtv0F5Z(options.dvd));
-                body.AYdTOK3Mv(ChartUnits.MTsLGkLr8(options.yaNLW86B5));
+                body.SetTextVerticalAlignment(XmlValueConverter.ParseAlignment(options.dvd));
+                body.SetHorizontalAlignment(XmlValueConverter.ParseAlignmentName(options.yaNLW86B5));
             }
             // Texture fills are applied only when the fill-format cache has entries, since the
             // fill image is found through that cache.
@@ -544,9 +544,9 @@ namespace App.ShapeImport
                 shape.LineFormat.dkv(ShapeConverter.ITr9XCOyT(options.dvf));
                 // Weight, color and dash style are applied only together with a visible line
                 // style.
-                shape.LineFormat.Weight = ChartUnits.ESlZ3cOQn(store.Scale, options.JlDIjULoF);
+                shape.LineFormat.Weight = XmlValueConverter.ParseLength(store.Scale, options.JlDIjULoF);
                 shape.LineFormat.ForeColor = options.dvg;
-                if (options.dvh != null) shape.LineFormat.method_3(ChartUnits.FpnRtYN1I(options.dvh));
+                if (options.dvh != null) shape.LineFormat.method_3(XmlValueConverter.ParseDashStyle(options.dvh));
                 shape.LineFormat.IsVisible = true;
             }
             else shape.LineFormat.IsVisible = false;
@@ -698,7 +698,7 @@ namespace App.ShapeImport
             {
                 if (runs.Count < 0)
                 {
-                    body.dnZFChPKj(defaultFont);
+                    body.SetBodyFont(defaultFont);
                     return;
                 }
                 TextRun single;
@@ -707,8 +707,8 @@ namespace App.ShapeImport
                 if (runs.Count == 1)
                 {
                     single = (TextRun)runs[0];
-                    body.dkq(single.CnLNKiM8i);
-                    body.dnZFChPKj(single.dvz == null ? defaultFont : single.dvz);
+                    body.SetBodyText(single.CnLNKiM8i);
+                    body.SetBodyFont(single.dvz == null ? defaultFont : single.dvz);
                     return;
                 }
                 StringBuilder text = new StringBuilder();
@@ -724,11 +724,11 @@ namespace App.ShapeImport
                     else setting.Font.dgVM5OxhD(run.dvz);
                     settings.Add(setting);
                 }
-                body.dkq(text.ToString());
+                body.SetBodyText(text.ToString());
                 // The default font is set on the whole body first, then the per-run settings
                 // override it over their ranges.
-                body.dnZFChPKj(defaultFont);
-                body.method_13(settings);
+                body.SetBodyFont(defaultFont);
+                body.SetFontSettingList(settings);
             }
         }
     }

@@ -346,7 +346,7 @@ namespace App.Spreadsheet {
 			else if(null != text && text != "")
 			{
 				Aspose.Cells.Name name3 = new Aspose.Cells.Name(workbook.Worksheets, name);
-				string formula = ValueFormatter.ChartUnits.aUx2ePxH8(text);
+				string formula = XmlValues.XmlValueConverter.ToPartExpression(text);
                 // RefersTo is given a leading "=" because the converted text has none.
                 name3.RefersTo = "=" + formula;
 				workbook.Worksheets.Names.TViknTksF(name3, false);

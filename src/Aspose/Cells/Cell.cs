@@ -34,7 +34,7 @@ namespace Aspose.Cells
 
         private ArrayFormula arrayFormula;
 
-        private ConditionalFormats.ConditionalFormatRecord tableRecord;
+        private DataTables.DataTableRecord tableRecord;
 
         private int calcState;
 
@@ -922,7 +922,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The data-table record that follows a formula of a what-if table.
         /// </summary>
-        internal void method_53(ConditionalFormats.ConditionalFormatRecord record)
+        internal void method_53(DataTables.DataTableRecord record)
         {
             this.tableRecord = record;
         }
@@ -966,7 +966,7 @@ namespace Aspose.Cells
         internal ArrayFormula GetSharedFormula()
         {
             Cell header = aiw();
-            if (header == null || header.arrayFormula == null || header.arrayFormula.method_1())
+            if (header == null || header.arrayFormula == null || header.arrayFormula.IsArray())
             {
                 return null;
             }
@@ -975,7 +975,7 @@ namespace Aspose.Cells
 
         public bool IsArrayHeader
         {
-            get { return this.arrayFormula != null && this.arrayFormula.method_1(); }
+            get { return this.arrayFormula != null && this.arrayFormula.IsArray(); }
         }
 
         public bool IsInArray
@@ -1006,12 +1006,12 @@ namespace Aspose.Cells
         internal void ajb()
         {
             ArrayFormula shared = GetSharedFormula();
-            if (shared == null || shared.t41Oj7SwQ() == null)
+            if (shared == null || shared.GetTokens() == null)
             {
                 return;
             }
             Cell header = aiw();
-            byte[] data = (byte[])shared.t41Oj7SwQ().Clone();
+            byte[] data = (byte[])shared.GetTokens().Clone();
             FormulaTokenRewriting.BiffRecordCodec.ShiftRelativeReferences(this.Row, this.Row - header.Row, 0, this.column, this.column - header.column, 0, data, -1, -1);
             FormulaResult formula = new FormulaResult(method_17().WqAouagAc, data, null);
             object value = this.formulaValue;
@@ -1110,7 +1110,7 @@ namespace Aspose.Cells
             {
                 return children;
             }
-            CellArea area = this.arrayFormula.ccq();
+            CellArea area = this.arrayFormula.GetRange();
             Cells cells = method_4();
             for (int i = area.StartRow; i <= area.EndRow; i++)
             {
@@ -1146,13 +1146,13 @@ namespace Aspose.Cells
                 this.formulaValue = source.formulaValue;
                 if (source.arrayFormula != null)
                 {
-                    CellArea area = source.arrayFormula.ccq();
+                    CellArea area = source.arrayFormula.GetRange();
                     area.StartRow += this.Row - source.Row;
                     area.EndRow += this.Row - source.Row;
                     area.StartColumn += this.column - source.column;
                     area.EndColumn += this.column - source.column;
-                    byte[] arrayData = source.arrayFormula.t41Oj7SwQ() == null ? null : (byte[])source.arrayFormula.t41Oj7SwQ().Clone();
-                    this.arrayFormula = new ArrayFormula(area, source.arrayFormula.method_1(), arrayData);
+                    byte[] arrayData = source.arrayFormula.GetTokens() == null ? null : (byte[])source.arrayFormula.GetTokens().Clone();
+                    this.arrayFormula = new ArrayFormula(area, source.arrayFormula.IsArray(), arrayData);
                 }
                 return;
             }
@@ -1225,9 +1225,9 @@ namespace Aspose.Cells
             {
                 FormulaTokenRewriting.BiffRecordCodec.AdjustPtgTokens(sheet, shiftReferences, rowIndex, count, this.Row, this.Row, -1, -1, data);
             }
-            if (this.arrayFormula != null && this.arrayFormula.t41Oj7SwQ() != null)
+            if (this.arrayFormula != null && this.arrayFormula.GetTokens() != null)
             {
-                FormulaTokenRewriting.BiffRecordCodec.AdjustPtgTokens(sheet, shiftReferences, rowIndex, count, this.Row, this.Row, -1, -1, this.arrayFormula.t41Oj7SwQ());
+                FormulaTokenRewriting.BiffRecordCodec.AdjustPtgTokens(sheet, shiftReferences, rowIndex, count, this.Row, this.Row, -1, -1, this.arrayFormula.GetTokens());
             }
         }
 
@@ -1238,9 +1238,9 @@ namespace Aspose.Cells
             {
                 FormulaTokenRewriting.BiffRecordCodec.AdjustPtgTokensWithTables(sheet, shiftReferences, column, count, this.column, this.column, -1, -1, data);
             }
-            if (this.arrayFormula != null && this.arrayFormula.t41Oj7SwQ() != null)
+            if (this.arrayFormula != null && this.arrayFormula.GetTokens() != null)
             {
-                FormulaTokenRewriting.BiffRecordCodec.AdjustPtgTokensWithTables(sheet, shiftReferences, column, count, this.column, this.column, -1, -1, this.arrayFormula.t41Oj7SwQ());
+                FormulaTokenRewriting.BiffRecordCodec.AdjustPtgTokensWithTables(sheet, shiftReferences, column, count, this.column, this.column, -1, -1, this.arrayFormula.GetTokens());
             }
         }
 
@@ -1254,12 +1254,12 @@ namespace Aspose.Cells
             ShiftRowReferences(sheet, shiftReferences, rowIndex, count);
             if (this.arrayFormula != null)
             {
-                CellArea area = this.arrayFormula.ccq();
+                CellArea area = this.arrayFormula.GetRange();
                 if (area.StartRow >= rowIndex)
                 {
                     area.StartRow += count;
                     area.EndRow += count;
-                    this.arrayFormula.method_0(area);
+                    this.arrayFormula.SetArea(area);
                 }
             }
         }
@@ -1277,12 +1277,12 @@ namespace Aspose.Cells
             ShiftColumnReferences(sheet, shiftReferences, column, count);
             if (this.arrayFormula != null)
             {
-                CellArea area = this.arrayFormula.ccq();
+                CellArea area = this.arrayFormula.GetRange();
                 if (area.StartColumn >= column)
                 {
                     area.StartColumn += count;
                     area.EndColumn += count;
-                    this.arrayFormula.method_0(area);
+                    this.arrayFormula.SetArea(area);
                 }
             }
         }

@@ -132,10 +132,10 @@ namespace Aspose.Cells
         /// Sets the name and the kind of the font colour; the default kind is the automatic
         /// colour.
         /// </summary>
-        internal void QCxuy0QAC(string value, FontColorKind.qLSsrqXU6VrC6dJWOvJ colorKind)
+        internal void QCxuy0QAC(string value, FontColorKind.NamedColorKind colorKind)
         {
             Name = value;
-            if (colorKind == FontColorKind.qLSsrqXU6VrC6dJWOvJ.Default)
+            if (colorKind == FontColorKind.NamedColorKind.Default)
                 color.SetColor(ColorType.Automatic, 0);
         }
 

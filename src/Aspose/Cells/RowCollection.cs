@@ -935,7 +935,7 @@ namespace Aspose.Cells
 							if (checkedArrays[key] == null)
 							{
 								Cell cell = cells[arrayRow, arrayColumn];
-								CellArea arrayArea = cell.method_50().ccq();
+								CellArea arrayArea = cell.method_50().GetRange();
 								// Rows may be added above an array's first row or below its last,
 								// but not inside it.
 								if (rowIndex <= arrayArea.StartRow || rowIndex > arrayArea.EndRow)
@@ -1533,14 +1533,14 @@ namespace Aspose.Cells
 						Cell cellByIndex = rowByIndex.GetCellByIndex(i);
 						if (cellByIndex.IsArrayHeader)
 						{
-							CellArea arrayArea = cellByIndex.method_50().ccq();
+							CellArea arrayArea = cellByIndex.method_50().GetRange();
 							// Array formulas wholly inside the shifted rows and at or right of the
 							// start column move right as a block.
 							if (area.StartRow <= arrayArea.StartRow && area.EndRow >= arrayArea.EndRow && area.StartColumn <= arrayArea.StartColumn)
 							{
 								arrayArea.StartColumn = arrayArea.StartColumn + count;
 								arrayArea.EndColumn = arrayArea.EndColumn + count;
-								cellByIndex.method_50().method_0(arrayArea);
+								cellByIndex.method_50().SetArea(arrayArea);
 							}
 						}
 					}
@@ -1844,11 +1844,11 @@ namespace Aspose.Cells
 							if (cell.method_50() != null)
 							{
 								ArrayFormulas.ArrayFormula arrayFormula = cell.method_50();
-								byte[] formula = arrayFormula.t41Oj7SwQ();
+								byte[] formula = arrayFormula.GetTokens();
 								if (I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.mH9cG23hk(formula, -1, -1, worksheetCollection))
 								{
-									CellArea cellArea = arrayFormula.ccq();
-									if (arrayFormula.method_1())
+									CellArea cellArea = arrayFormula.GetRange();
+									if (arrayFormula.IsArray())
 									{
 										for (int k = cellArea.StartRow; k <= cellArea.EndRow; k++)
 										{

@@ -599,26 +599,26 @@ namespace Charting.Formatting
             }
 
             // Horizontal alignment is always written here, even when it is still the default.
-            textBody.AYdTOK3Mv(HorizontalAlignment);
+            textBody.SetHorizontalAlignment(HorizontalAlignment);
             if (Format != null)
             {
-                textBody.method_9(EnumConverters.CreateFontIndex(Format, worksheets));
+                textBody.SetFontIndex(EnumConverters.CreateFontIndex(Format, worksheets));
             }
 
             if (Runs != null)
             {
-                if (textBody.method_12() == null)
+                if (textBody.GetFontSettingList() == null)
                 {
-                    textBody.method_13(new ArrayList());
+                    textBody.SetFontSettingList(new ArrayList());
                 }
 
                 StringBuilder stringBuilder = new StringBuilder();
                 int start = 0;
                 // Offsets begin at the current text length, so appended ranges line up with the
                 // joined string.
-                if (textBody.TrNsSxjKj() != null)
+                if (textBody.GetBodyText() != null)
                 {
-                    start = textBody.TrNsSxjKj().Length;
+                    start = textBody.GetBodyText().Length;
                 }
 
                 for (int i = 0; i < Runs.Count; i++)
@@ -633,13 +633,13 @@ namespace Charting.Formatting
                         {
                             // A run with no font name takes one looked up from the body's font.
                             // Region 0 uses a lookup by label and tooltip instead of by region.
-                            if (run.fvd.GetFontName() == null && textBody.ST4P7vqQu().method_0() != null)
+                            if (run.fvd.GetFontName() == null && textBody.GetBodyFont().method_0() != null)
                             {
                                 Workbook workbook = worksheets.Psq059UOA();
                                 if (workbook.Settings.Region != 0)
                                 {
                                     bool useDefault = true;
-                                    if (textBody.ST4P7vqQu().method_0().ToLower() == FeatureFlags.IUuZohKNx(659646))
+                                    if (textBody.GetBodyFont().method_0().ToLower() == FeatureFlags.IUuZohKNx(659646))
                                     {
                                         useDefault = false;
                                     }
@@ -653,7 +653,7 @@ namespace Charting.Formatting
                                 else
                                 {
                                     bool useDefault2 = true;
-                                    if (textBody.ST4P7vqQu().method_0().ToLower() == FeatureFlags.IUuZohKNx(659660))
+                                    if (textBody.GetBodyFont().method_0().ToLower() == FeatureFlags.IUuZohKNx(659660))
                                     {
                                         useDefault2 = false;
                                     }
@@ -669,7 +669,7 @@ namespace Charting.Formatting
                             // When the run colour's flag is true, the body's colour replaces it.
                             if (run.fvd.GetColor() != null && run.fvd.GetColor().method_2())
                             {
-                                run.fvd.SetColor(textBody.ST4P7vqQu().GHWAvm0mZ);
+                                run.fvd.SetColor(textBody.GetBodyFont().GHWAvm0mZ);
                             }
 
                             run.fvd.CopyFrom(Format, 1.0);
@@ -684,29 +684,29 @@ namespace Charting.Formatting
 
                         start += length;
                         stringBuilder.Append(run.U9EZTWeIx);
-                        textBody.method_12().Add(fontSetting);
+                        textBody.GetFontSettingList().Add(fontSetting);
                         // With no Format, the first run's font also becomes the body font. This
                         // only happens when run 0 has its own state.
                         if (Format == null && i == 0 && font != null)
                         {
-                            textBody.method_9(EnumConverters.FindOrAddFontIndex(font, worksheets));
+                            textBody.SetFontIndex(EnumConverters.FindOrAddFontIndex(font, worksheets));
                         }
                     }
                 }
 
-                if (textBody.TrNsSxjKj() != null)
+                if (textBody.GetBodyText() != null)
                 {
-                    textBody.VMBuWCtpe(textBody.TrNsSxjKj() + stringBuilder.ToString());
+                    textBody.SetTextKeepingRuns(textBody.GetBodyText() + stringBuilder.ToString());
                 }
                 else
                 {
-                    textBody.VMBuWCtpe(stringBuilder.ToString());
+                    textBody.SetTextKeepingRuns(stringBuilder.ToString());
                 }
             }
 
             if (Hyperlink != null)
             {
-                textBody.RvXNiscUJ().tIpNrcHcq(ExtensionKey.Hyperlink, Hyperlink);
+                textBody.GetBodyPropertySet().tIpNrcHcq(ExtensionKey.Hyperlink, Hyperlink);
             }
         }
 

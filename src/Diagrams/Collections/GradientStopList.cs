@@ -18,8 +18,8 @@ namespace Diagrams.Collections
 		public void AddStop(Color color, float position)
 		{
 			ColorStop stop = new ColorStop();
-			stop.D0ZZgGOkn(color);
-			stop.cRX8axjkA(position);
+			stop.SetColor(color);
+			stop.SetPosition(position);
 			base.InnerList.Add(stop);
 		}
 

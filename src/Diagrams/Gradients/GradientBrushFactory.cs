@@ -141,12 +141,12 @@ namespace Diagrams.Gradients
 			for (int j = 0; j < count; j++)
 			{
 				ColorStop stop = (ColorStop)sortedStops[j];
-				byte alpha = stop.GCqN5y0DM().A;
-				int red = Math.Min(255, (int)((float)(int)stop.GCqN5y0DM().R * brightness));
-				int green = Math.Min(255, (int)((float)(int)stop.GCqN5y0DM().G * brightness));
-				Color color = stop.GCqN5y0DM();
+				byte alpha = stop.GetColor().A;
+				int red = Math.Min(255, (int)((float)(int)stop.GetColor().R * brightness));
+				int green = Math.Min(255, (int)((float)(int)stop.GetColor().G * brightness));
+				Color color = stop.GetColor();
 				Color value = Color.FromArgb((int)alpha, red, green, Math.Min(255, (int)((float)(int)color.B * brightness)));
-				float position = (float)(stop.oKdpnQj6d() / 100f);
+				float position = (float)(stop.GetPosition() / 100f);
 				colors.Add(value);
 				positions.Add(position);
 				// Both ends are padded with the edge colours so the blend always starts at 0 and

@@ -9,7 +9,7 @@ namespace Diagrams.Gradients
 	{
 		public int Compare(object x, object y)
 		{
-			return ((ColorStop)x).oKdpnQj6d().CompareTo(((ColorStop)y).oKdpnQj6d());
+			return ((ColorStop)x).GetPosition().CompareTo(((ColorStop)y).GetPosition());
 		}
 	}
 }

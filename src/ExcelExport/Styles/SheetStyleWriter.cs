@@ -76,7 +76,7 @@ namespace ExcelExport.Styles
                 Font font = (Font) fonts[index];
                 // Each font rule takes its list position as its suffix, so the index must match
                 // the one the layout's font index table hands out for the same font.
-                writer.WriteIndented(FeatureFlags.IUuZohKNx(614200) + EnumConverters.fcgNX8LtGA(index));
+                writer.WriteIndented(FeatureFlags.IUuZohKNx(614200) + EnumConverters.IntToText(index));
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(614214));
                 this.WriteFont(writer, font, true);
                 writer.WriteText(FeatureFlags.IUuZohKNx(614222));
@@ -116,16 +116,16 @@ namespace ExcelExport.Styles
         {
             if (!FeatureFlags.iew(23296)) return;
             if (!style.method_10())
-                writer.WriteIndented(FeatureFlags.IUuZohKNx(614340) + EnumConverters.fcgNX8LtGA(index));
+                writer.WriteIndented(FeatureFlags.IUuZohKNx(614340) + EnumConverters.IntToText(index));
             else
-                writer.WriteIndented(FeatureFlags.IUuZohKNx(614356) + EnumConverters.fcgNX8LtGA(index));
+                writer.WriteIndented(FeatureFlags.IUuZohKNx(614356) + EnumConverters.IntToText(index));
             writer.WriteIndented(FeatureFlags.IUuZohKNx(614364));
             if (style.method_10())
             {
                 string parent = FeatureFlags.IUuZohKNx(614372);
                 // The parent reference is only built for a positive method_12 value; otherwise a
                 // fixed text is written in its place.
-                if (style.method_12() > 0) parent = FeatureFlags.IUuZohKNx(614426) + EnumConverters.fcgNX8LtGA(style.method_12()) + FeatureFlags.IUuZohKNx(614476);
+                if (style.method_12() > 0) parent = FeatureFlags.IUuZohKNx(614426) + EnumConverters.IntToText(style.method_12()) + FeatureFlags.IUuZohKNx(614476);
                 writer.WriteIndented(parent);
             }
             // For the styles where method_10 is true, a general number format is written even with
@@ -184,7 +184,7 @@ namespace ExcelExport.Styles
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(614826));
             if (style.IndentLevel > 0)
             {
-                writer.WriteIndented(FeatureFlags.IUuZohKNx(614870) + EnumConverters.fcgNX8LtGA(style.IndentLevel) + FeatureFlags.IUuZohKNx(614920));
+                writer.WriteIndented(FeatureFlags.IUuZohKNx(614870) + EnumConverters.IntToText(style.IndentLevel) + FeatureFlags.IUuZohKNx(614920));
                 // The indent width is the measured width of one fixed sample string times the
                 // indent level, so level 3 with a 7-pixel sample gives 21 pixels.
                 int indentWidth = this.GetIndentWidth(style);
@@ -193,9 +193,9 @@ namespace ExcelExport.Styles
                 // padding. The converted text must be at least 12 characters long or this throws.
                 char side = EnumConverter.caknsuUSr(style.HorizontalAlignment)[11];
                 if (side == 'l')
-                    writer.WriteIndented(FeatureFlags.IUuZohKNx(614926) + EnumConverters.fcgNX8LtGA(indentWidth) + FeatureFlags.IUuZohKNx(614958));
+                    writer.WriteIndented(FeatureFlags.IUuZohKNx(614926) + EnumConverters.IntToText(indentWidth) + FeatureFlags.IUuZohKNx(614958));
                 else if (side == 'r')
-                    writer.WriteIndented(FeatureFlags.IUuZohKNx(614968) + EnumConverters.fcgNX8LtGA(indentWidth) + FeatureFlags.IUuZohKNx(615002));
+                    writer.WriteIndented(FeatureFlags.IUuZohKNx(614968) + EnumConverters.IntToText(indentWidth) + FeatureFlags.IUuZohKNx(615002));
             }
             // A rotation of 255 is handled on its own and returns early, so it never reaches the
             // numeric rotation rule below.
@@ -204,7 +204,7 @@ namespace ExcelExport.Styles
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(615012));
                 return;
             }
-            if (style.RotationAngle != 0) writer.WriteIndented(FeatureFlags.IUuZohKNx(615060) + EnumConverters.fcgNX8LtGA(style.RotationAngle) + FeatureFlags.IUuZohKNx(615088));
+            if (style.RotationAngle != 0) writer.WriteIndented(FeatureFlags.IUuZohKNx(615060) + EnumConverters.IntToText(style.RotationAngle) + FeatureFlags.IUuZohKNx(615088));
         }
 
         private int GetIndentWidth(Style style)
@@ -228,12 +228,12 @@ namespace ExcelExport.Styles
                 // A solid fill uses the foreground colour as the background, the way the workbook
                 // stores solid fills; the style's background colour is ignored here.
                 case Aspose.Cells.BackgroundType.Solid:
-                    if (!style.A0x4La2RC.method_2()) background = FeatureFlags.IUuZohKNx(615142) + EnumConverters.avp(style.ForegroundColor);
+                    if (!style.A0x4La2RC.method_2()) background = FeatureFlags.IUuZohKNx(615142) + EnumConverters.ColorToRgbHex(style.ForegroundColor);
                     pattern = FeatureFlags.IUuZohKNx(615148);
                     break;
                 default:
-                    if (!style.y6e7Z7su6.method_2()) background = FeatureFlags.IUuZohKNx(615124) + EnumConverters.avp(style.BackgroundColor);
-                    if (!style.A0x4La2RC.method_2()) foreground = FeatureFlags.IUuZohKNx(615130) + EnumConverters.avp(style.ForegroundColor);
+                    if (!style.y6e7Z7su6.method_2()) background = FeatureFlags.IUuZohKNx(615124) + EnumConverters.ColorToRgbHex(style.BackgroundColor);
+                    if (!style.A0x4La2RC.method_2()) foreground = FeatureFlags.IUuZohKNx(615130) + EnumConverters.ColorToRgbHex(style.ForegroundColor);
                     pattern = FeatureFlags.IUuZohKNx(615136) + FillPatternNames.PatternNames.cUrZR86PD(style.Pattern);
                     break;
             }
@@ -247,9 +247,9 @@ namespace ExcelExport.Styles
             // Cell styles pass writeColor false, so their font colour is only written when it is
             // set; default and per-font rules always write it.
             if (!font.GHWAvm0mZ.method_2() || writeColor)
-                writer.WriteIndented(FeatureFlags.IUuZohKNx(615232) + EnumConverters.avp(font.Color) + FeatureFlags.IUuZohKNx(615252));
-            writer.WriteIndented(FeatureFlags.IUuZohKNx(615258) + EnumConverters.fcgNX8LtGA(font.Size) + FeatureFlags.IUuZohKNx(615284));
-            writer.WriteIndented(FeatureFlags.IUuZohKNx(615294) + EnumConverters.fcgNX8LtGA(font.n3Rewaxh4()) + FeatureFlags.IUuZohKNx(615324));
+                writer.WriteIndented(FeatureFlags.IUuZohKNx(615232) + EnumConverters.ColorToRgbHex(font.Color) + FeatureFlags.IUuZohKNx(615252));
+            writer.WriteIndented(FeatureFlags.IUuZohKNx(615258) + EnumConverters.IntToText(font.Size) + FeatureFlags.IUuZohKNx(615284));
+            writer.WriteIndented(FeatureFlags.IUuZohKNx(615294) + EnumConverters.IntToText(font.n3Rewaxh4()) + FeatureFlags.IUuZohKNx(615324));
             if (font.IsItalic)
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(615330));
             else
@@ -295,7 +295,7 @@ namespace ExcelExport.Styles
             if (lineStyle == Aspose.Cells.CellBorderType.None) return FeatureFlags.IUuZohKNx(615840);
             StringBuilder css = new StringBuilder(FillPatternNames.PatternNames.dqr(lineStyle));
             if (!border.AiHoroWuP.method_2())
-                css.Append(FeatureFlags.IUuZohKNx(615852) + EnumConverters.avp(border.Color));
+                css.Append(FeatureFlags.IUuZohKNx(615852) + EnumConverters.ColorToRgbHex(border.Color));
             else
                 css.Append(FeatureFlags.IUuZohKNx(615860));
             return css.ToString();

@@ -64,8 +64,8 @@ namespace FrameShapes.Wide {
                 adjustValues = new int[] { adjust1, adjust2, adjust3, adjust4, adjust5, adjust6, adjust7, adjust8 };
             }
             ShapeProgram program = new ShapeProgram(vertices, segmentInfo, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionSites);
-            if (RenderContext.alj().method_5()) RenderContext.alj().method_3(Color.White);
-            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)43, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), program);
+            if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)43, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().GetFillColor(), program);
             renderer.wS0Ku9AWC(RenderContext.ali());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             base.vmethod_4();

@@ -118,13 +118,13 @@ namespace ShapeGeometry.Presets
                 21600, 21600, int.MinValue, int.MinValue,
                 connectionSites, connectionAngles);
 
-            if (RenderContext.alj().method_5()) RenderContext.alj().method_3(Color.White);
+            if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
 
             ShapeRenderer gk12Custom = new ShapeRenderer(
                 (ShapeTypes.ShapeKind)91, left, top, width, height,
                 RenderContext.VyWqTodJk().alw(),
                 RenderContext.VyWqTodJk().uqfc7CLWq(),
-                RenderContext.alj().method_2(),
+                RenderContext.alj().GetFillColor(),
                 gk12Path);
 
             // The renderer is configured before it draws into rect. Text is drawn afterwards so it

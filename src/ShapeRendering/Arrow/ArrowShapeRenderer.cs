@@ -106,7 +106,7 @@ namespace ShapeRendering.Arrow
             if (adjustX > 0 && adjustY > 0 && tailX <= bounds.Width && tailY <= bounds.Height)
             {
                 if (!RenderContext.VyWqTodJk().method_0()) Canvas.imethod_9(pen, bounds);
-                if (!RenderContext.alj().method_0())
+                if (!RenderContext.alj().IsUnfilled())
                 {
                     GraphicsPath path = new GraphicsPath();
                     path.AddRectangle(bounds);
@@ -121,11 +121,11 @@ namespace ShapeRendering.Arrow
             ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionSites);
             // A flagged fill colour is forced to white before the fill settings are passed to the
             // renderer.
-            if (RenderContext.alj().method_5()) RenderContext.alj().method_3(Color.White);
+            if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
             // The geometry tables, the adjustments and the 21600 coordinate space are interpreted
             // by ShapeRenderer as a wedge-ellipse callout.
             ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.WedgeEllipseCallout, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(),
-                RenderContext.alj().method_2(), program);
+                RenderContext.alj().GetFillColor(), program);
             renderer.wS0Ku9AWC(RenderContext.ali());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             DrawLabel();

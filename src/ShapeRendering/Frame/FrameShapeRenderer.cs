@@ -66,9 +66,9 @@ namespace ShapeRendering.Frame
             }
 
             ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionSites);
-            if (RenderContext.alj().method_5()) RenderContext.alj().method_3(Color.White);
+            if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
             ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout90, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(),
-                RenderContext.alj().method_2(), program);
+                RenderContext.alj().GetFillColor(), program);
             renderer.wS0Ku9AWC(RenderContext.ali());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             // The base label drawing is called here, since this class does not override DrawLabel.

@@ -43,7 +43,7 @@ namespace Shapes.Gauge
 				Canvas.dI7NpZHaHfF(brush, rectBackSpace);
 				Canvas.imethod_9(ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk()), rectBackSpace);
 
-				RenderContext.alj().method_2();
+				RenderContext.alj().GetFillColor();
 				GraphicsPath pathPpLeft = new GraphicsPath();
 				// The left eye is a tenth of the box in each direction, with its corner at 30%
 				// across and 30% down. The same numbers are repeated for the fill and outline
@@ -54,7 +54,7 @@ namespace Shapes.Gauge
 									  RenderContext.method_7().Height * 0.1f);
 
 				Brush brushLeft = null;
-				if (RenderContext.alj().method_5())
+				if (RenderContext.alj().IsColorless())
 					brushLeft = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), pathPpLeft, 0.8f, 0.0f);
 				else
 					brushLeft = ChartGraphics.GraphicsHelper.CreateRectShadedBrush(RenderContext.alj(), rectBackSpace, 0.8f, 0.0f);
@@ -78,7 +78,7 @@ namespace Shapes.Gauge
 									  RenderContext.method_7().Height * 0.1f);
 
 				Brush brushRight = null;
-				if (RenderContext.alj().method_5())
+				if (RenderContext.alj().IsColorless())
 					brushRight = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), pathPpRight, 0.8f, 0.0f);
 				else
 					brushRight = ChartGraphics.GraphicsHelper.CreateRectShadedBrush(RenderContext.alj(), rectBackSpace, 0.8f, 0.0f);

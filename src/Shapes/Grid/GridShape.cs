@@ -31,7 +31,7 @@ namespace Shapes.Grid
             SmoothingMode mode = aly.imethod_54();
             aly.imethod_55(SmoothingMode.AntiAlias);
             Pen borderPen = GraphicsHelper.CreateDashedPen(ama.VyWqTodJk());
-            if (!ama.alj().method_0())
+            if (!ama.alj().IsUnfilled())
             {
                 aly.rtLNpCCOeaZ(brush, rect);
             }

@@ -73,7 +73,7 @@ namespace Shapes.Hexagons
 			int height = cy;
 			var fill = ama.VyWqTodJk().alw();
 			var line = ama.VyWqTodJk().uqfc7CLWq();
-			var mode = ama.alj().method_2();
+			var mode = ama.alj().GetFillColor();
 			ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, null, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
 			ShapeRenderer renderer = new ShapeRenderer(kind, left, top, width, height, fill, line, mode, program);
 			renderer.wS0Ku9AWC(ama.ali());

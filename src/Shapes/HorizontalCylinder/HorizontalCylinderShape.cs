@@ -35,7 +35,7 @@ namespace Shapes.HorizontalCylinder
             Brush brush = GraphicsHelper.CreatePathBrush(ama.alj(), gp);
             Pen borderPen = GraphicsHelper.CreateDashedPen(ama.VyWqTodJk());
 
-            if (!ama.alj().method_0())
+            if (!ama.alj().IsUnfilled())
             {
                 // Fills the full right end ellipse, covering the last third of the width.
                 aly.akv(brush, num + 2f * width / 3f, top, width / 3f, height);

@@ -79,9 +79,9 @@ namespace Shapes.Pattern
 																							   connectionSites);
 				// When alj().method_5() is true, the fill colour is forced to white before the
 				// renderer reads it via method_2().
-				if (RenderContext.alj().method_5())
-					RenderContext.alj().method_3(Color.White);
-				ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.Sun, drawCtrlX, drawCtrlY, drawCtrlWidth, drawCtrlHeight, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().method_2(), shapeStar);
+				if (RenderContext.alj().IsColorless())
+					RenderContext.alj().SetFillColor(Color.White);
+				ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.Sun, drawCtrlX, drawCtrlY, drawCtrlWidth, drawCtrlHeight, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().GetFillColor(), shapeStar);
 				// Applies RenderContext.ali() before drawing, so it must precede pgyvkqntG.
 				renderer.wS0Ku9AWC(RenderContext.ali());
 

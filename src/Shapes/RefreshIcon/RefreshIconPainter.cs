@@ -33,7 +33,7 @@ namespace Shapes.RefreshIcon
       graphicsPath.AddEllipse(rectangleF);
       Brush brush = GraphicsHelper.CreatePathBrush(ama.alj(), graphicsPath);
       // The fill and the strokes are each skipped when their style reports method_0.
-      if (!ama.alj().method_0())
+      if (!ama.alj().IsUnfilled())
         aly.dI7NpZHaHfF(brush, rectangleF);
       if (!ama.VyWqTodJk().method_0())
       {

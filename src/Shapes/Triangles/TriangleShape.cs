@@ -43,7 +43,7 @@ namespace Shapes.Triangles
 			int height = cy;
 			var fill = ama.VyWqTodJk().alw();
 			var line = ama.VyWqTodJk().uqfc7CLWq();
-			var mode = ama.alj().method_2();
+			var mode = ama.alj().GetFillColor();
 			// Coordinates are in a 21600x21600 space scaled to the bounds. The int.MinValue
 			// arguments are passed as they stand.
 			ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, gluePoints);

@@ -31,7 +31,7 @@ namespace Shapes.VerticalCylinder
             Brush brush = GraphicsHelper.CreatePathBrush(ama.alj(), gp);
             Pen borderPen = GraphicsHelper.CreateDashedPen(ama.VyWqTodJk());
 
-            if (!ama.alj().method_0())
+            if (!ama.alj().IsUnfilled())
             {
                 // The top ellipse covers the first third of the height.
                 aly.akv(brush, num, top, width, height / 3f);

@@ -739,7 +739,7 @@ namespace Spreadsheet.Formulas {
                         else
                             sourceCell = cell.method_4().aju(row, col, false);
                         if(sourceCell.method_50() != null)
-                            return ParseTokens(cell, sourceCell.method_50().t41Oj7SwQ(), -1);
+                            return ParseTokens(cell, sourceCell.method_50().GetTokens(), -1);
 
                         return null;
                 }

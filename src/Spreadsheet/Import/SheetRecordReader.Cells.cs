@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using Aspose.Cells;
 using ArrayFormulas;
-using ConditionalFormats;
+using DataTables;
 using ErrorValues;
 using Resources2;
 using Streams;
@@ -192,30 +192,30 @@ namespace Spreadsheet.Import
             if (FeatureFlags.iew(16672)) { return; }
 
             ReadRecordData(reader);
-            ConditionalFormatRecord format = new ConditionalFormatRecord();
+            DataTableRecord format = new DataTableRecord();
             CellArea area = new CellArea();
             area.StartRow = BitConverter.ToUInt16(recordData, 0);
             area.EndRow = BitConverter.ToUInt16(recordData, 2);
             area.StartColumn = recordData[4];
             area.EndColumn = recordData[5];
-            format.mICNcajAJ = area;
-            format.method_1(recordData[6]);
-            if (format.method_7())
+            format.Range = area;
+            format.SetOptions(recordData[6]);
+            if (format.HasTwoInputs())
             {
-                format.cct = BitConverter.ToUInt16(recordData, 8);
-                format.Kt9uFefHx = BitConverter.ToUInt16(recordData, 10);
-                format.p4VVhnjv7 = BitConverter.ToUInt16(recordData, 12);
-                format.ccu = BitConverter.ToUInt16(recordData, 14);
+                format.RowInputRow = BitConverter.ToUInt16(recordData, 8);
+                format.RowInputColumn = BitConverter.ToUInt16(recordData, 10);
+                format.ColumnInputRow = BitConverter.ToUInt16(recordData, 12);
+                format.ColumnInputColumn = BitConverter.ToUInt16(recordData, 14);
             }
-            else if (format.method_11())
+            else if (format.HasColumnInputOnly())
             {
-                format.p4VVhnjv7 = BitConverter.ToUInt16(recordData, 8);
-                format.ccu = BitConverter.ToUInt16(recordData, 10);
+                format.ColumnInputRow = BitConverter.ToUInt16(recordData, 8);
+                format.ColumnInputColumn = BitConverter.ToUInt16(recordData, 10);
             }
             else
             {
-                format.cct = BitConverter.ToUInt16(recordData, 8);
-                format.Kt9uFefHx = BitConverter.ToUInt16(recordData, 10);
+                format.RowInputRow = BitConverter.ToUInt16(recordData, 8);
+                format.RowInputColumn = BitConverter.ToUInt16(recordData, 10);
             }
             cell.method_53(format);
         }

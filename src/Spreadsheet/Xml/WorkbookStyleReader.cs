@@ -10,7 +10,7 @@ using FeatureFlags = Resources2.FeatureFlags;
 using MarkerAttribute = Attributes.MarkerAttribute;
 using CellAlignmentSettings = CellAlignment.CellAlignmentSettings;
 using PageSetupOptions = ShapeProperties.PageSetupOptions;
-using ChartUnits = ValueFormatter.ChartUnits;
+using XmlValueConverter = XmlValues.XmlValueConverter;
 using XmlReaderHelper = doq6lCpuugKmkdMK7uy.XmlReaderHelper;
 using ShapeConverter = DrawingAttributeConversion.ShapeConverter;
 using CellFormat = DrawingFillFormats.CellFormat;
@@ -428,7 +428,7 @@ namespace Spreadsheet.Xml
                     {
                         // The bracket is added only when the converter returns non-null, so
                         // unrecognised values add nothing.
-                        string bracketText = ChartUnits.gRnfTPMlW(reader.Value);
+                        string bracketText = XmlValueConverter.LanguageCode(reader.Value);
 
                         if (bracketText != null)
                         {
@@ -465,24 +465,24 @@ namespace Spreadsheet.Xml
 
                     if (sAttrName == FeatureFlags.IUuZohKNx(634520))
                     {
-                        integerDigits = (int)ChartUnits.btw(reader.Value);
+                        integerDigits = (int)XmlValueConverter.ParseDouble(reader.Value);
                     }
                     else if (sAttrName == FeatureFlags.IUuZohKNx(634560))
                     {
                         hasDecimals = true;
-                        decimalPlaces = (int)ChartUnits.btw(reader.Value);
+                        decimalPlaces = (int)XmlValueConverter.ParseDouble(reader.Value);
                     }
                     else if (sAttrName == FeatureFlags.IUuZohKNx(634592))
                     {
-                        numOfBlank = (int)ChartUnits.btw(reader.Value);
+                        numOfBlank = (int)XmlValueConverter.ParseDouble(reader.Value);
                     }
                     else if (sAttrName == FeatureFlags.IUuZohKNx(634634))
                     {
-                        numeratorDigits = (int)ChartUnits.btw(reader.Value);
+                        numeratorDigits = (int)XmlValueConverter.ParseDouble(reader.Value);
                     }
                     else if (sAttrName == FeatureFlags.IUuZohKNx(634678))
                     {
-                        denominatorDigits = (int)ChartUnits.btw(reader.Value);
+                        denominatorDigits = (int)XmlValueConverter.ParseDouble(reader.Value);
                     }
                     else if (sAttrName == FeatureFlags.IUuZohKNx(634726))
                     {
@@ -925,7 +925,7 @@ namespace Spreadsheet.Xml
 
                             if (sAttrName == FeatureFlags.IUuZohKNx(635408))
                             {
-                                column.SetWidthInches(ChartUnits.mmRuuLtZg(parent.Scale, reader.Value));
+                                column.SetWidthInches(XmlValueConverter.LengthToPoints(parent.Scale, reader.Value));
                             }
                         }
                     }
@@ -970,7 +970,7 @@ namespace Spreadsheet.Xml
 
                                 if (sAttrName == FeatureFlags.IUuZohKNx(635480))
                                 {
-                                    row.xcsrOc8tu(ChartUnits.mmRuuLtZg(parent.Scale, reader.Value));
+                                    row.xcsrOc8tu(XmlValueConverter.LengthToPoints(parent.Scale, reader.Value));
                                 }
                                 else if (sAttrName == FeatureFlags.IUuZohKNx(635504))
                                 {
@@ -1158,7 +1158,7 @@ namespace Spreadsheet.Xml
                     else if (sAttrName == FeatureFlags.IUuZohKNx(636152))
                         n.JlDIjULoF = reader.Value;
                     else if (sAttrName == FeatureFlags.IUuZohKNx(636180))
-                        n.dvg = ChartUnits.rT3byXA1M(reader.Value);
+                        n.dvg = XmlValueConverter.ParseHexColor(reader.Value);
                     else if (sAttrName == FeatureFlags.IUuZohKNx(636208))
                         n.dvh = reader.Value;
                     else if (sAttrName == FeatureFlags.IUuZohKNx(636240))
@@ -1217,7 +1217,7 @@ namespace Spreadsheet.Xml
                         // 25.416 and truncated to an int. For a scaled value of 100 this gives 100
                         // * 2.54 / 25.416 ≈ 9.99, which truncates to 9, so values just under a
                         // whole step lose one level.
-                        x.Indent = (int)(ChartUnits.mmRuuLtZg(parent.Scale, reader.Value) * 2.54 / 25.415999999999997);
+                        x.Indent = (int)(XmlValueConverter.LengthToPoints(parent.Scale, reader.Value) * 2.54 / 25.415999999999997);
                     }
                 }
 
@@ -1274,11 +1274,11 @@ namespace Spreadsheet.Xml
                         }
                         else if (sAttrName == FeatureFlags.IUuZohKNx(636586))
                         {
-                            f.DoubleSize = ChartUnits.mmRuuLtZg(parent.Scale, reader.Value);
+                            f.DoubleSize = XmlValueConverter.LengthToPoints(parent.Scale, reader.Value);
                         }
                         else if (sAttrName == FeatureFlags.IUuZohKNx(636608))
                         {
-                            f.Color = ChartUnits.rT3byXA1M(reader.Value);
+                            f.Color = XmlValueConverter.ParseHexColor(reader.Value);
                         }
                         else if (sAttrName == FeatureFlags.IUuZohKNx(636622))
                         {
@@ -1473,7 +1473,7 @@ namespace Spreadsheet.Xml
                         else if (sNodeName == FeatureFlags.IUuZohKNx(637016))
                         {
                             has = true;
-                            angle = ChartUnits.btw(reader.Value);
+                            angle = XmlValueConverter.ParseDouble(reader.Value);
                             // Angles above 90 are shifted down by 360 to land in the signed range.
                             // For example, 270 becomes -90 and 315 becomes -45, while 90 itself
                             // stays 90.
@@ -1528,7 +1528,7 @@ namespace Spreadsheet.Xml
                             // pattern, and the foreground colour is left untouched.
                             if (reader.Value[0] == '#')
                             {
-                                x.ForegroundColor = ChartUnits.rT3byXA1M(reader.Value);
+                                x.ForegroundColor = XmlValueConverter.ParseHexColor(reader.Value);
                                 x.Pattern = BackgroundType.Solid;
                             }
                             else
@@ -1603,7 +1603,7 @@ namespace Spreadsheet.Xml
                     // The colour helper receives the text after '#', without the '#' itself,
                     // unlike the background-colour path, which passes the whole value.
                     string colorString = str.Substring(pondIndex + 1);
-                    x.Color = ChartUnits.rT3byXA1M(colorString);
+                    x.Color = XmlValueConverter.ParseHexColor(colorString);
                     str = str.Substring(0, pondIndex).Trim();
                 }
 
@@ -1658,7 +1658,7 @@ namespace Spreadsheet.Xml
                         return;
                     }
 
-                    double d = ChartUnits.mmRuuLtZg(parent.Scale, str);
+                    double d = XmlValueConverter.LengthToPoints(parent.Scale, str);
 
                     // Border widths above the named keywords are bucketed by the scaled length: up
                     // to 0.05 is hair, up to 1 is thin, up to 2.5 is medium, up to 4 is thick.

@@ -86,7 +86,7 @@ namespace WorkbookFiles.Export
 		{
 			App.Records.Comment.CommentRecord tNote = new App.Records.Comment.CommentRecord((int)_authors[comment.Author],comment);
 			tNote.O2WNIQFKr(stream);
-			if(comment.method_2().TrNsSxjKj() != null)
+			if(comment.method_2().GetBodyText() != null)
 			{
 				RichText.RichTextRecord tTxO = new RichText.RichTextRecord();
 				tTxO.WriteRuns(comment.method_2(),worksheet.wxtiSYFTW);

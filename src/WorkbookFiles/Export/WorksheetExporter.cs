@@ -182,7 +182,7 @@ namespace WorkbookFiles.Export
 				Write(formula);
 				ArrayFormulas.ArrayFormula shared = cell.method_50();
 				if (shared != null)
-					Write(shared.method_1() ? (RecordBase)new App.Records.Series.SeriesRecord(shared) : new App.Payloads.BinaryPayloadRecord(shared));
+					Write(shared.IsArray() ? (RecordBase)new App.Records.Series.SeriesRecord(shared) : new App.Payloads.BinaryPayloadRecord(shared));
 				return;
 			}
 			switch (cell.Type)

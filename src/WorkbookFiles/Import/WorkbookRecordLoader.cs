@@ -110,7 +110,7 @@ namespace WorkbookFiles.Import
 			DefinedNameEntry tAuthor = new DefinedNameEntry();
 			
 			int tIndex = BitConverter.ToInt32(byteVal,0);
-			tAuthor.aENNXZB04 = EnumConverters.fcgNX8LtGA(tIndex);
+			tAuthor.aENNXZB04 = EnumConverters.IntToText(tIndex);
 			
 			int tIndex2 = 4;
 			

@@ -11,10 +11,10 @@ namespace App.Records.Series
         {
             Runtime3.Bootstrap.Initialize();
             dvoIq65sW = 426;
-            int length = formula.t41Oj7SwQ().Length;
+            int length = formula.GetTokens().Length;
             aRHKwoGEL = new byte[17 + length];
-            RecordWriter2.gkT8AhiWT(formula.ccq(), aRHKwoGEL, 0);
-            Array.Copy(formula.t41Oj7SwQ(), 0, aRHKwoGEL, 17, length);
+            RecordWriter2.gkT8AhiWT(formula.GetRange(), aRHKwoGEL, 0);
+            Array.Copy(formula.GetTokens(), 0, aRHKwoGEL, 17, length);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace App.Shapes.Backgrounds
 		/// </summary>
 		private static void DrawBackground(RenderContext canvas, ShapeStyle style)
 		{
-			bool flag = !style.alj().method_0();
+			bool flag = !style.alj().IsUnfilled();
 			if (flag)
 			{
 				GraphicsPath graphicsPath = new GraphicsPath();

@@ -58,11 +58,11 @@ namespace App.Shapes.Banner
 			ShapeProgram handleCollection = new ShapeProgram(vertices, segments, formulas, this.adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionPoints);
 			// When this fill check is true, the fill colour is set to white before the renderer is
 			// built. The renderer takes the colour at construction, so this must happen first.
-			if (this.RenderContext.alj().method_5())
+			if (this.RenderContext.alj().IsColorless())
 			{
-				this.RenderContext.alj().method_3(Color.White);
+				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.BracketPair, left, top, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), handleCollection);
+			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.BracketPair, left, top, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), handleCollection);
 			geometryMapPathProvider.wS0Ku9AWC(this.RenderContext.ali());
 			geometryMapPathProvider.pgyvkqntG(this.Canvas, this.RenderContext, destRect);
 			base.DrawText();

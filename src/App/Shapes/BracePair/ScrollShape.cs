@@ -61,11 +61,11 @@ namespace App.Shapes.BracePair
 			// When this fill check is true, the fill colour is set to white before the renderer
 			// reads it on the next line. This order matters because the colour is passed in when
 			// the renderer is constructed.
-			if (this.RenderContext.alj().method_5())
+			if (this.RenderContext.alj().IsColorless())
 			{
-				this.RenderContext.alj().method_3(Color.White);
+				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.BracePair, left, top, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), handleCollection);
+			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.BracePair, left, top, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), handleCollection);
 			geometryMapPathProvider.wS0Ku9AWC(this.RenderContext.ali());
 			geometryMapPathProvider.pgyvkqntG(this.Canvas, this.RenderContext, destRect);
 			this.DrawText();

@@ -133,7 +133,7 @@ namespace App.Shapes.FoldedCorner
 				break;
 			}
 			}
-			if (!this.RenderContext.alj().method_0())
+			if (!this.RenderContext.alj().IsUnfilled())
 			{
 				GraphicsPath graphicsPath = new GraphicsPath();
 				graphicsPath.AddPolygon(array);

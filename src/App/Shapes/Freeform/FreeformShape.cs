@@ -37,11 +37,11 @@ namespace App.Shapes.Freeform
 			// The reference extents are 21615 by 21602, not 21600, because a few outline points
 			// extend just past 21600 (x up to 21606, y up to 21602).
 			ShapeProgram handleCollection = new ShapeProgram(vertices, segments, null, null, textRects, 21615, 21602, int.MinValue, int.MinValue, connectionPoints);
-			if (this.RenderContext.alj().method_5())
+			if (this.RenderContext.alj().IsColorless())
 			{
-				this.RenderContext.alj().method_3(Color.White);
+				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.Heart, left, top, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), handleCollection);
+			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.Heart, left, top, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), handleCollection);
 			geometryMapPathProvider.wS0Ku9AWC(this.RenderContext.ali());
 			geometryMapPathProvider.pgyvkqntG(this.Canvas, this.RenderContext, destRect);
 		}

@@ -58,14 +58,14 @@ namespace App.Shapes.Geometry
 			}
 			// The grid is 21600 by 21600; both int.MinValue arguments are passed as they stand.
 			ShapeProgram shapeProgram = new ShapeProgram(GeometryShape.vertices, GeometryShape.segments, GeometryShape.formulas, this.adjustValues, GeometryShape.textRectangles, 21600, 21600, int.MinValue, int.MinValue, GeometryShape.connectionPoints);
-			bool flag2 = this.RenderContext.alj().method_5();
+			bool flag2 = this.RenderContext.alj().IsColorless();
 			// When this check holds, the colour is set to white before the renderer reads it on
 			// the next line.
 			if (flag2)
 			{
-				this.RenderContext.alj().method_3(Color.White);
+				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer shapeRenderer = new ShapeRenderer(ShapeTypes.ShapeKind.leftBracket, left, top, width, height, this.RenderContext.VyWqTodJk().GetFillColor(), this.RenderContext.VyWqTodJk().GetLineWidth(), this.RenderContext.alj().method_2(), shapeProgram);
+			ShapeRenderer shapeRenderer = new ShapeRenderer(ShapeTypes.ShapeKind.leftBracket, left, top, width, height, this.RenderContext.VyWqTodJk().GetFillColor(), this.RenderContext.VyWqTodJk().GetLineWidth(), this.RenderContext.alj().GetFillColor(), shapeProgram);
 			shapeRenderer.wS0Ku9AWC(this.RenderContext.ali());
 			shapeRenderer.pgyvkqntG(this.Canvas, this.RenderContext, bounds);
 		}

@@ -102,10 +102,10 @@ namespace App.Shapes.Primary {
                 21600, 21600, int.MinValue, int.MinValue, PrimaryPanelRenderer.Anchors);
             // When method_5 on alj reports true, method_3 is called with white before the renderer
             // reads method_2 from alj.
-            if (this.RenderContext.alj().method_5())
-                this.RenderContext.alj().method_3(Color.White);
+            if (this.RenderContext.alj().IsColorless())
+                this.RenderContext.alj().SetFillColor(Color.White);
             // Shape kind 105 selects this arrow for the shared renderer.
-            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind) 105, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind) 105, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), program);
             // This must run before pgyvkqntG, which does the drawing against the canvas and
             // bounds.
             renderer.wS0Ku9AWC(this.RenderContext.ali());

@@ -98,10 +98,10 @@ namespace App.Shapes.Secondary {
                 21600, 21600, int.MinValue, int.MinValue, SecondaryPanelRenderer.Anchors);
             // When method_5 on alj reports true, method_3 is called with white before the renderer
             // reads method_2 from alj.
-            if (this.RenderContext.alj().method_5())
-                this.RenderContext.alj().method_3(Color.White);
+            if (this.RenderContext.alj().IsColorless())
+                this.RenderContext.alj().SetFillColor(Color.White);
             // Shape kind 103 selects the left-pointing arrow.
-            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)103, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().method_2(), program);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)103, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), program);
             // Must precede pgyvkqntG, which performs the drawing.
             renderer.wS0Ku9AWC(this.RenderContext.ali());
             renderer.pgyvkqntG(this.Canvas, this.RenderContext, bounds);

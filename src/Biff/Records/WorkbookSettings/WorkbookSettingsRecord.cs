@@ -32,19 +32,19 @@ namespace Biff.Records.WorkbookSettings
                 {
                     linkScanner = workbook.ati.yjHc20JTn;
                     if (linkScanner.SHJIextc9 != null)
-                        effectivePasswd = App.CellFormatting.EnumConverters.UaxNFrAUs1(linkScanner.SHJIextc9);
+                        effectivePasswd = App.CellFormatting.EnumConverters.ParseInvariantInt(linkScanner.SHJIextc9);
                     else
                         effectivePasswd = 124226;
                     if (linkScanner.bjsOixt0J != null)
-                        createStorageModel = App.CellFormatting.EnumConverters.UaxNFrAUs1(linkScanner.bjsOixt0J);
+                        createStorageModel = App.CellFormatting.EnumConverters.ParseInvariantInt(linkScanner.bjsOixt0J);
                     if (linkScanner.ExternSuffix != null)
-                        useEnPrecision = App.CellFormatting.EnumConverters.UaxNFrAUs1(linkScanner.ExternSuffix);
+                        useEnPrecision = App.CellFormatting.EnumConverters.ParseInvariantInt(linkScanner.ExternSuffix);
                     // The value is converted only if it also passes the numeric-text check, so
                     // non-numeric text leaves the value at 0.
                     if (linkScanner.WorkbookPath != null && Encoding2.NumericText.yjHc20JTn(linkScanner.WorkbookPath))
-                        compression = App.CellFormatting.EnumConverters.UaxNFrAUs1(linkScanner.WorkbookPath);
+                        compression = App.CellFormatting.EnumConverters.ParseInvariantInt(linkScanner.WorkbookPath);
                     if (linkScanner.PackageName != null)
-                        saveExternalLinkValues = App.CellFormatting.EnumConverters.UaxNFrAUs1(linkScanner.PackageName);
+                        saveExternalLinkValues = App.CellFormatting.EnumConverters.ParseInvariantInt(linkScanner.PackageName);
                 }
                 else
                     effectivePasswd = 124226;

@@ -7,12 +7,12 @@ using Aspose.Cells;
 using Aspose.Cells.Charts;
 using Aspose.Cells.Drawing;
 
-namespace ValueFormatter
+namespace XmlValues
 {
     /// <summary>
     /// Converts and formats the values and units that the XML parts hold.
     /// </summary>
-    internal static class ChartUnits
+    internal static class XmlValueConverter
     {
         // Points in an inch, centimetre, millimetre and pica, and pixels in an inch on screen.
         private const double PointsPerInch = 72.0;
@@ -21,7 +21,7 @@ namespace ValueFormatter
         private const double PointsPerPica = 12.0;
         private const double PixelsPerInch = 96.0;
 
-        internal static bool VnQNNmMZI(string text)
+        internal static bool IsBlank(string text)
         {
             return string.IsNullOrEmpty(text);
         }
@@ -59,7 +59,7 @@ namespace ValueFormatter
         /// <summary>
         /// A font size as text.
         /// </summary>
-        internal static string btv(double size)
+        internal static string FontSizeToText(double size)
         {
             return FormatDouble(size);
         }
@@ -67,20 +67,20 @@ namespace ValueFormatter
         /// <summary>
         /// A length or indent as text.
         /// </summary>
-        internal static string FQwoFtvfl(double value)
+        internal static string LengthToText(double value)
         {
             return FormatDouble(value);
         }
 
-        internal static string ilHja9pJu(bool value)
+        internal static string BoolToText(bool value)
         {
-            return G23Sn2ndh(value);
+            return YesNoToText(value);
         }
 
         /// <summary>
         /// A yes/no setting as text.
         /// </summary>
-        internal static string G23Sn2ndh(bool value)
+        internal static string YesNoToText(bool value)
         {
             return value ? "true" : "false";
         }
@@ -88,21 +88,21 @@ namespace ValueFormatter
         /// <summary>
         /// A colour as #RRGGBB.
         /// </summary>
-        internal static string k5ynKasFU(Color color)
+        internal static string ColorToHex(Color color)
         {
             return "#" + (color.ToArgb() & 0xFFFFFF).ToString("X6", CultureInfo.InvariantCulture);
         }
 
         internal static string FormatColor(Color color)
         {
-            return k5ynKasFU(color);
+            return ColorToHex(color);
         }
 
         /// <summary>
         /// A colour from hexadecimal RRGGBB text, with or without a leading '#'; empty for text
         /// that is no colour.
         /// </summary>
-        internal static Color rT3byXA1M(string text)
+        internal static Color ParseHexColor(string text)
         {
             if (text == null)
             {
@@ -124,7 +124,7 @@ namespace ValueFormatter
         /// <summary>
         /// A number read from the invariant text form; 0 for text that is no number.
         /// </summary>
-        internal static double btw(string text)
+        internal static double ParseDouble(string text)
         {
             double value;
             if (text != null && double.TryParse(text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out value))
@@ -138,7 +138,7 @@ namespace ValueFormatter
         /// A length with its unit (in, cm, mm, pt, pc, px) in points; a length without a unit is
         /// taken in points, scaled by the scale when it is not 0.
         /// </summary>
-        internal static double mmRuuLtZg(double scale, string text)
+        internal static double LengthToPoints(double scale, string text)
         {
             if (string.IsNullOrEmpty(text))
             {
@@ -150,7 +150,7 @@ namespace ValueFormatter
             {
                 end--;
             }
-            double value = btw(text.Substring(0, end));
+            double value = ParseDouble(text.Substring(0, end));
             switch (text.Substring(end))
             {
                 case "in":
@@ -170,9 +170,9 @@ namespace ValueFormatter
             }
         }
 
-        internal static double ESlZ3cOQn(double scale, string text)
+        internal static double ParseLength(double scale, string text)
         {
-            return mmRuuLtZg(scale, text);
+            return LengthToPoints(scale, text);
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace ValueFormatter
         /// <summary>
         /// A length in points, scaled by the scale when it is not 0, as text.
         /// </summary>
-        internal static string c1GYCJC3V(double scale, double value)
+        internal static string PointsToText(double scale, double value)
         {
             return FormatDouble(scale != 0 ? value * scale : value);
         }
@@ -203,7 +203,7 @@ namespace ValueFormatter
         /// <summary>
         /// A yes/no setting from its text.
         /// </summary>
-        internal static bool niHEUkpOf(string text)
+        internal static bool ParseYesNo(string text)
         {
             return text != null && (string.Compare(text.Trim(), "true", true, CultureInfo.InvariantCulture) == 0 || text.Trim() == "1");
         }
@@ -211,22 +211,22 @@ namespace ValueFormatter
         /// <summary>
         /// An alignment from its name.
         /// </summary>
-        internal static TextAlignmentType rIZtv0F5Z(string text)
+        internal static TextAlignmentType ParseAlignment(string text)
         {
             return ParseEnum(text, TextAlignmentType.General);
         }
 
-        internal static TextAlignmentType MTsLGkLr8(string text)
+        internal static TextAlignmentType ParseAlignmentName(string text)
         {
             return ParseEnum(text, TextAlignmentType.General);
         }
 
-        internal static string gXRkKAY0G(TextAlignmentType alignment)
+        internal static string HorizontalAlignmentToText(TextAlignmentType alignment)
         {
             return alignment.ToString();
         }
 
-        internal static string bty(TextAlignmentType alignment)
+        internal static string VerticalAlignmentToText(TextAlignmentType alignment)
         {
             return alignment.ToString();
         }
@@ -234,12 +234,12 @@ namespace ValueFormatter
         /// <summary>
         /// A dash style from its name, and its name.
         /// </summary>
-        internal static MsoLineDashStyle FpnRtYN1I(string text)
+        internal static MsoLineDashStyle ParseDashStyle(string text)
         {
             return ParseEnum(text, MsoLineDashStyle.Solid);
         }
 
-        internal static string X981Gk7rf(MsoLineDashStyle style)
+        internal static string DashStyleToText(MsoLineDashStyle style)
         {
             return style.ToString();
         }
@@ -247,7 +247,7 @@ namespace ValueFormatter
         /// <summary>
         /// The name of a border line style.
         /// </summary>
-        internal static string btx(CellBorderType lineStyle)
+        internal static string BorderLineName(CellBorderType lineStyle)
         {
             return lineStyle.ToString();
         }
@@ -317,7 +317,7 @@ namespace ValueFormatter
         /// An expression of a named expression, its references turned into the workbook's form
         /// and without the leading '='.
         /// </summary>
-        internal static string aUx2ePxH8(string text)
+        internal static string ToPartExpression(string text)
         {
             string formula = SheetXml.SheetXmlReader.ConvertFormulaReferences(text, null);
             if (formula != null && formula.StartsWith("="))
@@ -329,14 +329,14 @@ namespace ValueFormatter
 
         internal static string ToSeriesName(string name)
         {
-            return aUx2ePxH8(name);
+            return ToPartExpression(name);
         }
 
         /// <summary>
         /// What a defined name refers to, in the part's form: sheet and cell parted by '.' and
         /// the arguments of functions parted by ';'.
         /// </summary>
-        internal static string rOhaFxbJj(WorksheetCollection worksheets, Name name)
+        internal static string NameRefersToText(WorksheetCollection worksheets, Name name)
         {
             string refersTo = name.RefersTo;
             if (refersTo == null)
@@ -375,7 +375,7 @@ namespace ValueFormatter
         /// <summary>
         /// The sections of a number format, parted by ';' outside quotes and brackets.
         /// </summary>
-        internal static string[] d4AVKXAXV(string format)
+        internal static string[] SplitFormatSections(string format)
         {
             ArrayList sections = new ArrayList();
             bool quoted = false;
@@ -414,7 +414,7 @@ namespace ValueFormatter
         /// The language code of a number format as it stands in brackets ($- and the locale id in
         /// hexadecimal); null for a language that is not known.
         /// </summary>
-        internal static string gRnfTPMlW(string language)
+        internal static string LanguageCode(string language)
         {
             if (string.IsNullOrEmpty(language))
             {
@@ -433,7 +433,7 @@ namespace ValueFormatter
         /// <summary>
         /// The letters of a column from its index (0 is A).
         /// </summary>
-        internal static string FYYQXB8y9(int column)
+        internal static string ColumnLetters(int column)
         {
             return CellsHelper.ColumnIndexToName(column);
         }
@@ -441,7 +441,7 @@ namespace ValueFormatter
         /// <summary>
         /// The name the chart object of a chart shape goes under in the part.
         /// </summary>
-        internal static string JnHDjwP8L(ChartShape shape)
+        internal static string ChartObjectName(ChartShape shape)
         {
             return shape.Name;
         }
@@ -450,7 +450,7 @@ namespace ValueFormatter
         /// What the export of a workbook's styles starts from: its fonts, its styles and its
         /// number formats (index and text of each).
         /// </summary>
-        internal static object[] SCll1i7gC(Workbook workbook)
+        internal static object[] GetStyleExportSources(Workbook workbook)
         {
             WorksheetCollection worksheets = workbook.Worksheets;
             ArrayList formats = new ArrayList();
@@ -469,7 +469,7 @@ namespace ValueFormatter
         /// <summary>
         /// A setting of a picture fill as read, without surrounding spaces.
         /// </summary>
-        internal static string UJ0WT8x8C(string text)
+        internal static string TrimFillSetting(string text)
         {
             return text == null ? null : text.Trim();
         }

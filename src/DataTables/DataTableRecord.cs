@@ -1,36 +1,36 @@
-namespace ConditionalFormats
+namespace DataTables
 {
     /// <summary>
     /// A conditional format record of a binary sheet.
     /// </summary>
-    internal class ConditionalFormatRecord
+    internal class DataTableRecord
     {
-        // The cells of the data table, and the row and column of its row input cell (cct,
-        // Kt9uFefHx) and of its column input cell (p4VVhnjv7, ccu).
-        internal Aspose.Cells.CellArea mICNcajAJ;
+        // The cells of the data table, and the row and column of its row input cell (RowInputRow,
+        // RowInputColumn) and of its column input cell (ColumnInputRow, ColumnInputColumn).
+        internal Aspose.Cells.CellArea Range;
 
-        internal int cct;
+        internal int RowInputRow;
 
-        internal int Kt9uFefHx;
+        internal int RowInputColumn;
 
-        internal int p4VVhnjv7;
+        internal int ColumnInputRow;
 
-        internal int ccu;
+        internal int ColumnInputColumn;
 
         // The table's options: always calculate (1), calculate on load (2), the input cell is a
         // row input (4), the table has two inputs (8).
         private byte flags;
 
-        internal ConditionalFormatRecord()
+        internal DataTableRecord()
         {
         }
 
-        internal byte method_0()
+        internal byte GetOptions()
         {
             return flags;
         }
 
-        internal void method_1(byte value)
+        internal void SetOptions(byte value)
         {
             flags = value;
         }
@@ -38,7 +38,7 @@ namespace ConditionalFormats
         /// <summary>
         /// True for a table with both a row and a column input cell.
         /// </summary>
-        internal bool method_7()
+        internal bool HasTwoInputs()
         {
             return (flags & 8) != 0;
         }
@@ -46,7 +46,7 @@ namespace ConditionalFormats
         /// <summary>
         /// True for a table of one input that is a column input cell.
         /// </summary>
-        internal bool method_11()
+        internal bool HasColumnInputOnly()
         {
             return (flags & 8) == 0 && (flags & 4) == 0;
         }
