@@ -68,7 +68,7 @@ namespace AreaSeriesDrawing
             int pointCount = categoryCount;
             // When this axis flag is set, the axis maximum replaces the category count as the
             // number of points walked.
-            if (categoryAxis.cnt)
+            if (categoryAxis.HasMixedSeries)
                 pointCount = (int)categoryAxis.MaxValue;
             int slotCount;
             // With points on the tick marks, n points span n-1 gaps, so the first and last points
@@ -261,7 +261,7 @@ namespace AreaSeriesDrawing
             bool hasDropLines = series.HasDropLines;
             BarFormat dropLineFormat = series.method_13();
             int pointCount = categoryCount;
-            if (categoryAxis.cnt)
+            if (categoryAxis.HasMixedSeries)
                 pointCount = (int)categoryAxis.MaxValue;
             int slotCount;
             if (!categoryAxis.AxisBetweenCategories && !chart.IsDataTableShown)
@@ -466,7 +466,7 @@ namespace AreaSeriesDrawing
             bool hasDropLines = series.HasDropLines;
             BarFormat dropLineFormat = series.method_13();
             int pointCount = categoryCount;
-            if (categoryAxis.cnt)
+            if (categoryAxis.HasMixedSeries)
                 pointCount = (int)categoryAxis.MaxValue;
             int slotCount;
             if (!categoryAxis.AxisBetweenCategories && !chart.IsDataTableShown)

@@ -53,7 +53,7 @@ internal partial struct AxisLabelRenderer
 			bool drawInside = false;
 			bool drawOutside = false;
 			// Cross draws both sides. Inside and Outside swap sides when flipped. When the cross
-			// axis has oPSj3qTae set, the side is inverted again relative to the flipped choice.
+			// axis has CrossesAtMaximum set, the side is inverted again relative to the flipped choice.
 			switch (axis.MinorTickMark)
 			{
 				case TickMarkType2.Cross:
@@ -67,7 +67,7 @@ internal partial struct AxisLabelRenderer
 						drawInside = false;
 						drawOutside = true;
 					}
-					if (crossAxis.oPSj3qTae)
+					if (crossAxis.CrossesAtMaximum)
 					{
 						if (flipped)
 						{
@@ -88,7 +88,7 @@ internal partial struct AxisLabelRenderer
 						drawOutside = false;
 						drawInside = true;
 					}
-					if (crossAxis.oPSj3qTae)
+					if (crossAxis.CrossesAtMaximum)
 					{
 						if (!flipped)
 						{
@@ -163,27 +163,27 @@ internal partial struct AxisLabelRenderer
 			float labelOffset = (float)(axis.method_9().method_1());
 			// When labels are shown, the gap below the axis also makes room for the major and
 			// minor tick lengths, so labels clear the ticks.
-			if (axis.bnorPQTnx != 0)
+			if (axis.LabelSide != 0)
 				labelOffset += (float)(axis.method_18() + axis.method_20());
 			float anchorY = 0f;
-			if (axis.bnorPQTnx == 1)
+			if (axis.LabelSide == 1)
 			{
 				labelTop = (float)(plotArea.Bottom + labelOffset);
 				anchorY = (float)(plotArea.Bottom + labelOffset);
 			}
-			else if (axis.bnorPQTnx == 2)
+			else if (axis.LabelSide == 2)
 			{
 				labelAlignment = TextAlignment.Bottom;
-				// Labels above the plot are moved up by their own height (SRkmCyGGl) so their
+				// Labels above the plot are moved up by their own height (LabelHeight) so their
 				// bottom edge sits at the offset.
-				labelTop = (float)(plotArea.Y - labelOffset - axis.SRkmCyGGl);
+				labelTop = (float)(plotArea.Y - labelOffset - axis.LabelHeight);
 				anchorY = (float)(plotArea.Y - labelOffset);
 			}
-			else if (axis.bnorPQTnx == 3)
+			else if (axis.LabelSide == 3)
 			{
 				if (flipped)
 				{
-					labelTop = (float)(axisY - labelOffset - axis.SRkmCyGGl);
+					labelTop = (float)(axisY - labelOffset - axis.LabelHeight);
 					anchorY = (float)(axisY - labelOffset);
 					labelAlignment = TextAlignment.Bottom;
 				}
@@ -217,8 +217,8 @@ internal partial struct AxisLabelRenderer
 				hasLinkedLabels = true;
 			int divisions = 0;
 			int count = categoryCount;
-			// When cnt is set, the category count comes from MaxValue, not from the argument.
-			if (axis.cnt)
+			// When HasMixedSeries is set, the category count comes from MaxValue, not from the argument.
+			if (axis.HasMixedSeries)
 				count = (int)(axis.MaxValue);
 			// With ticks on categories, n categories span n-1 gaps. For example, width 400 with 5
 			// categories gives 100 per gap, or 80 when drawn between categories. One category is
@@ -232,7 +232,7 @@ internal partial struct AxisLabelRenderer
 			else
 				divisions = count;
 			double categoryWidth = (double)plotArea.Width / (double)divisions;
-			SizeF labelSize = new SizeF(axis.k7S42qEwX, axis.SRkmCyGGl);
+			SizeF labelSize = new SizeF(axis.LabelWidth, axis.LabelHeight);
 			float lastMajorX = -1f, lastMinorX = -1f;
 			for (int i = 0; i < count; ++i)
 			{
@@ -255,15 +255,15 @@ internal partial struct AxisLabelRenderer
 					labelCenter = (float)(plotArea.X + plotArea.Width - (i + 1) * categoryWidth + categoryWidth / 2.0);
 				}
 				// A label is drawn only for every TickLabelSpacing-th category, and only where
-				// Q9k36HpcS has an entry. Extra categories get ticks but no text.
-				if (axis.bnorPQTnx != 0 && i % axis.TickLabelSpacing == 0 && i < axis.Q9k36HpcS.Count)
+				// Labels has an entry. Extra categories get ticks but no text.
+				if (axis.LabelSide != 0 && i % axis.TickLabelSpacing == 0 && i < axis.Labels.Count)
 				{
 					string text = "";
 					Color color = style.FontColor;
 					if (!(hasLinkedLabels))
 					{
-						text = FormatAxisValue(axis, axis.Q9k36HpcS[i]);
-						color = LabelFormatter.cts(axis.Q9k36HpcS[i], style.imethod_0(), color);
+						text = FormatAxisValue(axis, axis.Labels[i]);
+						color = LabelFormatter.cts(axis.Labels[i], style.imethod_0(), color);
 					}
 					else
 					{
@@ -273,16 +273,16 @@ internal partial struct AxisLabelRenderer
 						// an unlinked source.
 						format = i < points.Count ? ((DataPoint)points[i]).imethod_3() : "";
 						sourceLinked = i < points.Count ? ((DataPoint)points[i]).imethod_1() : false;
-						text = LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), axis.Q9k36HpcS[i], format, sourceLinked);
-						color = LabelFormatter.cts(axis.Q9k36HpcS[i], format, color);
+						text = LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), axis.Labels[i], format, sourceLinked);
+						color = LabelFormatter.cts(axis.Labels[i], format, color);
 					}
-					float labelHeight = axis.SRkmCyGGl;
+					float labelHeight = axis.LabelHeight;
 					Size measured = TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, labelSize, TextAlignment.Center, TextAlignment.Center);
-					// The label height never exceeds SRkmCyGGl. It shrinks to the measured height
+					// The label height never exceeds LabelHeight. It shrinks to the measured height
 					// when the text is shorter.
-					if (measured.Height < axis.SRkmCyGGl)
+					if (measured.Height < axis.LabelHeight)
 						labelHeight = measured.Height;
-					RectangleF rect = new RectangleF((float)(labelLeft + categoryWidth / 2.0 - (double)axis.k7S42qEwX / 2.0), labelTop, axis.k7S42qEwX, labelHeight);
+					RectangleF rect = new RectangleF((float)(labelLeft + categoryWidth / 2.0 - (double)axis.LabelWidth / 2.0), labelTop, axis.LabelWidth, labelHeight);
 					if (style.Rotation == 0 || style.Rotation == 90 || style.Rotation == -90)
 					{
 						TextAlignment horizontal = TextAlignment.Center;
@@ -303,12 +303,12 @@ internal partial struct AxisLabelRenderer
 					}
 					else if (style.Rotation == 255)
 					{
-						TextMeasurer.DrawWrappedText(context, text, style.Font, color, labelCenter, labelTop, axis.k7S42qEwX, axis.SRkmCyGGl);
+						TextMeasurer.DrawWrappedText(context, text, style.Font, color, labelCenter, labelTop, axis.LabelWidth, axis.LabelHeight);
 					}
 					else
 					{
 						// Any other angle is drawn around an anchor point at the category centre.
-						DrawRotatedLabel(context, text, new PointF(labelCenter, anchorY), new SizeF(axis.k7S42qEwX, labelHeight), style.Rotation, style.Font, color, axis.method_0());
+						DrawRotatedLabel(context, text, new PointF(labelCenter, anchorY), new SizeF(axis.LabelWidth, labelHeight), style.Rotation, style.Font, color, axis.method_0());
 					}
 				}
 				// The first category also draws the tick at the axis start edge. The later loop
@@ -355,7 +355,7 @@ internal partial struct AxisLabelRenderer
 					}
 				}
 			}
-			if (levels != null && levels.Length != 0 && points.Count > 0 && axis.bnorPQTnx != 0)
+			if (levels != null && levels.Length != 0 && points.Count > 0 && axis.LabelSide != 0)
 			{
 				// The band height allows one labelOffset per level plus one. For example, 2 levels
 				// with an offset of 10 give 30.
@@ -376,28 +376,28 @@ internal partial struct AxisLabelRenderer
 				// add tells DrawMultiLevelLabels whether levels stack downward (false) or upward (true) from
 				// labelTop.
 				bool add = true;
-				if (axis.bnorPQTnx == 1)
+				if (axis.LabelSide == 1)
 				{
-					labelTop = (float)(plotArea.Bottom + levelsHeight + axis.cnr);
+					labelTop = (float)(plotArea.Bottom + levelsHeight + axis.LabelHeight);
 					levelLineY = (float)(plotArea.Bottom);
 					add = false;
 				}
-				else if (axis.bnorPQTnx == 2)
+				else if (axis.LabelSide == 2)
 				{
-					labelTop = (float)(plotArea.Y - levelsHeight - axis.cnr);
+					labelTop = (float)(plotArea.Y - levelsHeight - axis.LabelHeight);
 					levelLineY = (float)(plotArea.Y);
 					add = true;
 				}
-				else if (axis.bnorPQTnx == 3)
+				else if (axis.LabelSide == 3)
 				{
 					if (flipped)
 					{
-						labelTop = axisY - levelsHeight - axis.cnr + (float)textSize.Height;
+						labelTop = axisY - levelsHeight - axis.LabelHeight + (float)textSize.Height;
 						add = true;
 					}
 					else
 					{
-						labelTop = axisY + levelsHeight + axis.cnr - (float)textSize.Height;
+						labelTop = axisY + levelsHeight + axis.LabelHeight - (float)textSize.Height;
 						add = false;
 					}
 					levelLineY = axisY;
@@ -441,7 +441,7 @@ internal partial struct AxisLabelRenderer
 						drawInside = false;
 						drawOutside = true;
 					}
-					if (crossAxis.oPSj3qTae)
+					if (crossAxis.CrossesAtMaximum)
 					{
 						if (flipped)
 						{
@@ -462,7 +462,7 @@ internal partial struct AxisLabelRenderer
 						drawOutside = false;
 						drawInside = true;
 					}
-					if (crossAxis.oPSj3qTae)
+					if (crossAxis.CrossesAtMaximum)
 					{
 						if (!flipped)
 						{
@@ -513,7 +513,7 @@ internal partial struct AxisLabelRenderer
 						drawInside = false;
 						drawOutside = true;
 					}
-					if (crossAxis.oPSj3qTae)
+					if (crossAxis.CrossesAtMaximum)
 					{
 						if (flipped)
 						{
@@ -534,7 +534,7 @@ internal partial struct AxisLabelRenderer
 						drawOutside = false;
 						drawInside = true;
 					}
-					if (crossAxis.oPSj3qTae)
+					if (crossAxis.CrossesAtMaximum)
 					{
 						if (!flipped)
 						{
@@ -568,31 +568,31 @@ internal partial struct AxisLabelRenderer
 		{
 			if (!FeatureFlags.iew(8776))
 				return;
-			ArrayList categories = axis.Q9k36HpcS;
+			ArrayList categories = axis.Labels;
 			ChartModel model = axis.lrNZ70LIH();
 			PenRenderer.DrawLine(context, (float)plotArea.X, axisY, (float)plotArea.Right, axisY, axis.method_6());
 			float labelTop = 0f;
 			float labelOffset = (float)axis.method_9().method_1();
 			// Unlike the plain category axis, only the major tick length is added to the label gap
 			// here.
-			if (axis.bnorPQTnx != 0)
+			if (axis.LabelSide != 0)
 				labelOffset += (float)axis.method_18();
 			float anchorY = 0f;
-			if (axis.bnorPQTnx == 1)
+			if (axis.LabelSide == 1)
 			{
 				labelTop = (float)(plotArea.Bottom + labelOffset);
 				anchorY = (float)(plotArea.Bottom + labelOffset);
 			}
-			else if (axis.bnorPQTnx == 2)
+			else if (axis.LabelSide == 2)
 			{
-				labelTop = (float)(plotArea.Y - labelOffset - axis.SRkmCyGGl);
+				labelTop = (float)(plotArea.Y - labelOffset - axis.LabelHeight);
 				anchorY = (float)(plotArea.Y - labelOffset);
 			}
-			else if (axis.bnorPQTnx == 3)
+			else if (axis.LabelSide == 3)
 			{
 				if (flipped)
 				{
-					labelTop = (float)(axisY - labelOffset - axis.SRkmCyGGl);
+					labelTop = (float)(axisY - labelOffset - axis.LabelHeight);
 					anchorY = (float)(axisY - labelOffset);
 				}
 				else
@@ -648,12 +648,12 @@ internal partial struct AxisLabelRenderer
 				majorX = (float)plotArea.X + plotArea.Width;
 			else
 				majorX = (float)plotArea.X;
-			SizeF labelSize = new SizeF(axis.MCvCGLpl6, axis.SRkmCyGGl);
+			SizeF labelSize = new SizeF(axis.LabelWidth, axis.LabelHeight);
 			int index = 0;
 			while (index < categories.Count)
 			{
 				// Each category must parse as an integer. int.Parse throws on any other text.
-				int value = int.Parse(axis.Q9k36HpcS[index].ToString());
+				int value = int.Parse(axis.Labels[index].ToString());
 				int units = CountUnits(baseUnit, value, minValue, axis.lrNZ70LIH().vmethod_0());
 				float distance = (float)(unitWidth * units);
 				// majorX advances by one major unit from this category's value on every pass, so
@@ -673,7 +673,7 @@ internal partial struct AxisLabelRenderer
 					anchorX = labelX;
 					majorX += majorStep;
 				}
-				if (axis.bnorPQTnx != 0 && index % axis.TickLabelSpacing == 0)
+				if (axis.LabelSide != 0 && index % axis.TickLabelSpacing == 0)
 				{
 					string text = "";
 					Color color = style.FontColor;
@@ -683,20 +683,20 @@ internal partial struct AxisLabelRenderer
 					{
 						string format = "";
 						bool sourceLinked = false;
-						text = FormatAxisValue(axis, (object)(axis.Q9k36HpcS[index]));
-						color = LabelFormatter.cts(axis.Q9k36HpcS[index], style.imethod_0(), color);
+						text = FormatAxisValue(axis, (object)(axis.Labels[index]));
+						color = LabelFormatter.cts(axis.Labels[index], style.imethod_0(), color);
 						IEnumerator enumerator = points.GetEnumerator();
 						try
 						{
 							while (enumerator.MoveNext())
 							{
 								DataPoint point = (DataPoint)enumerator.Current;
-								if (AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == Convert.ToInt32(axis.Q9k36HpcS[index]))
+								if (AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == Convert.ToInt32(axis.Labels[index]))
 								{
 									format = point.imethod_3();
 									sourceLinked = point.imethod_1();
-									text = LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), (object)(axis.Q9k36HpcS[index]), format, sourceLinked);
-									color = LabelFormatter.cts(axis.Q9k36HpcS[index], format, color);
+									text = LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), (object)(axis.Labels[index]), format, sourceLinked);
+									color = LabelFormatter.cts(axis.Labels[index], format, color);
 									break;
 								}
 							}
@@ -710,21 +710,21 @@ internal partial struct AxisLabelRenderer
 					}
 					else
 					{
-						text = FormatAxisValue(axis, (object)(axis.Q9k36HpcS[index]));
-						color = LabelFormatter.cts(axis.Q9k36HpcS[index], style.imethod_0(), color);
+						text = FormatAxisValue(axis, (object)(axis.Labels[index]));
+						color = LabelFormatter.cts(axis.Labels[index], style.imethod_0(), color);
 					}
-					float labelHeight = axis.SRkmCyGGl;
+					float labelHeight = axis.LabelHeight;
 					Size measured = TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, labelSize, TextAlignment.Center, TextAlignment.Center);
-					if (measured.Height < axis.SRkmCyGGl)
+					if (measured.Height < axis.LabelHeight)
 						labelHeight = measured.Height;
-					RectangleF rect = new RectangleF((float)(labelX - axis.MCvCGLpl6 / 2.0), labelTop, axis.MCvCGLpl6, labelHeight);
+					RectangleF rect = new RectangleF((float)(labelX - axis.LabelWidth / 2.0), labelTop, axis.LabelWidth, labelHeight);
 					if (style.Rotation == 0 || style.Rotation == 90 || style.Rotation == -90)
 					{
 						DrawLabel(context, Rectangle.Round(rect), text, style.Rotation, style.Font, color, TextAlignment.Center, TextAlignment.Center);
 					}
 					else
 					{
-						DrawRotatedLabel(context, text, new PointF(anchorX, anchorY), new SizeF(axis.MCvCGLpl6, labelHeight), style.Rotation, style.Font, color, axis.method_0());
+						DrawRotatedLabel(context, text, new PointF(anchorX, anchorY), new SizeF(axis.LabelWidth, labelHeight), style.Rotation, style.Font, color, axis.method_0());
 					}
 				}
 				// Major ticks are tested against TickMarkSpacing by index, not by index + 1 as on

@@ -30,7 +30,7 @@ namespace AxisRendering
 				}
 				// The values are cloned so that the log transform below changes only this local
 				// copy, never the axis's own list.
-				System.Collections.ArrayList values = (System.Collections.ArrayList)axis.Q9k36HpcS.Clone();
+				System.Collections.ArrayList values = (System.Collections.ArrayList)axis.Labels.Clone();
 				if (axis.IsLogarithmic)
 				{
 					for (int index = 0; index < values.Count; index++)
@@ -59,7 +59,7 @@ namespace AxisRendering
 				bool hasMultiLevel = false;
 				// Multi-level measuring needs levels, at least one point, and a nonzero axis
 				// setting. Without all of them the labels are treated as a single row.
-				if (levels != null && levels.Length > 0 && points.Count > 0 && axis.bnorPQTnx != 0)
+				if (levels != null && levels.Length > 0 && points.Count > 0 && axis.LabelSide != 0)
 				{
 					hasMultiLevel = true;
 				}
@@ -497,8 +497,8 @@ namespace AxisRendering
 						{
 							pass++;
 						}
-						axis.SRkmCyGGl = maxHeight;
-						axis.k7S42qEwX = maxWidth;
+						axis.LabelHeight = maxHeight;
+						axis.LabelWidth = maxWidth;
 						// Linked labels that are too long for their slot step from 0 to 45 to 90
 						// degrees. The move to 45 happens when wrapping made a label more than 1.5
 						// lines tall. The move to 90 happens when the diagonal extent (width*cos +
@@ -711,8 +711,8 @@ namespace AxisRendering
 						{
 							maxHeight = bounds.Height / 2;
 						}
-						axis.SRkmCyGGl = maxHeight;
-						axis.k7S42qEwX = maxWidth;
+						axis.LabelHeight = maxHeight;
+						axis.LabelWidth = maxWidth;
 					}
 					else
 					{
@@ -981,8 +981,8 @@ namespace AxisRendering
 								break;
 							}
 						}
-						axis.k7S42qEwX = maxWidth;
-						axis.SRkmCyGGl = maxHeight;
+						axis.LabelWidth = maxWidth;
+						axis.LabelHeight = maxHeight;
 					}
 				}
 				else
@@ -1218,8 +1218,8 @@ namespace AxisRendering
 							}
 						}
 						pass++;
-						axis.SRkmCyGGl = maxHeight;
-						axis.k7S42qEwX = maxWidth;
+						axis.LabelHeight = maxHeight;
+						axis.LabelWidth = maxWidth;
 						if (isVertical)
 						{
 							if (labelArea.Height / maxHeight > 2f && areaRatio > 0.3)
@@ -1328,8 +1328,8 @@ namespace AxisRendering
 						}
 					}
 				}
-				axis.MCvCGLpl6 = maxWidth;
-				axis.cnr = maxHeight;
+				axis.LabelWidth = maxWidth;
+				axis.LabelHeight = maxHeight;
 				// Depending on the axis and series, the overflow at both ends is either half of
 				// the largest label (symmetric), or the measured start and end overflows. If
 				// neither check passes, both are left unchanged.
@@ -1337,18 +1337,18 @@ namespace AxisRendering
 				{
 					if (isVertical)
 					{
-						axis.bIsGTn4uY = maxHeight / 2f;
+						axis.StartOverhang = maxHeight / 2f;
 					}
 					else
 					{
-						axis.bIsGTn4uY = maxWidth / 2f;
+						axis.StartOverhang = maxWidth / 2f;
 					}
-					axis.NvDbN2kwE = axis.bIsGTn4uY;
+					axis.EndOverhang = axis.StartOverhang;
 				}
 				else if (HasEdgeOverhang(axis, series))
 				{
-					axis.bIsGTn4uY = startOverflow;
-					axis.NvDbN2kwE = endOverflow;
+					axis.StartOverhang = startOverflow;
+					axis.EndOverhang = endOverflow;
 				}
 				return new System.Drawing.Size(maxWidth, maxHeight);
 			}

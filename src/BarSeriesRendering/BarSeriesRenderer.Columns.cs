@@ -841,11 +841,11 @@ namespace BarSeriesRendering
             float width = chartArea.DepthPercent / 100.0f;
 
             ArrayList points = new ArrayList();
-            // A logarithmic axis is mapped through cwt() for both bounds and for max, so the pixel
+            // A logarithmic axis is mapped through ToLogValue() for both bounds and for max, so the pixel
             // scale below works in the converted space.
-            double oScale = yAxis.IsLogarithmic ? yAxis.cwt(yAxis.MaxValue) : yAxis.MaxValue;
-            double tScale = yAxis.IsLogarithmic ? yAxis.cwt(yAxis.MinValue) : yAxis.MinValue;
-            max = yAxis.IsLogarithmic ? yAxis.cwt(max) : max;
+            double oScale = yAxis.IsLogarithmic ? yAxis.ToLogValue(yAxis.MaxValue) : yAxis.MaxValue;
+            double tScale = yAxis.IsLogarithmic ? yAxis.ToLogValue(yAxis.MinValue) : yAxis.MinValue;
+            max = yAxis.IsLogarithmic ? yAxis.ToLogValue(max) : max;
 
             int tickCount = 0;
 

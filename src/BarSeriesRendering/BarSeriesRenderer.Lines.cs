@@ -275,9 +275,9 @@ namespace BarSeriesRendering
 			ChartSeriesLists.ChartSeriesList curve = curveList.method_7();
 
 			float barWidth = pane.GapWidth / 100.0F;
-			double yMax = yAxis.IsLogarithmic ? yAxis.cwt( yAxis.MaxValue ) : yAxis.MaxValue;
-			double yMin = yAxis.IsLogarithmic ? yAxis.cwt( yAxis.MinValue ) : yAxis.MinValue;
-			lowVal = yAxis.IsLogarithmic ? yAxis.cwt( lowVal ) : lowVal;
+			double yMax = yAxis.IsLogarithmic ? yAxis.ToLogValue( yAxis.MaxValue ) : yAxis.MaxValue;
+			double yMin = yAxis.IsLogarithmic ? yAxis.ToLogValue( yAxis.MinValue ) : yAxis.MinValue;
+			lowVal = yAxis.IsLogarithmic ? yAxis.ToLogValue( lowVal ) : lowVal;
 			bool dropLine = pane.HasDropLines;
 			HZJSnQboMpL81rGt5gq.BarFormat dropLinePen;
 			HZJSnQboMpL81rGt5gq.BarFormat hiLoPen;
@@ -294,7 +294,7 @@ namespace BarSeriesRendering
 			int index = 0;
 			int count = numBars;
 
-			if( xAxis.B3Gx7MxXh )
+			if( xAxis.HasMixedSeries )
 				count = ( int )xAxis.MaxValue;
 
 			// When points sit on the category edges, n categories span n-1 intervals. The floor of
@@ -365,7 +365,7 @@ namespace BarSeriesRendering
 					// Maps the value to a pixel offset from baseVal. For example, lowVal 0 and an
 					// axis of 0..100 on a height of 200 put the value 25 at 50 px. An axis with
 					// yMax equal to yMin makes this divide by zero.
-					double yPx = ( ( yAxis.IsLogarithmic ? yAxis.cwt( yVal ) : yVal ) - lowVal ) / ( yMax - yMin ) * rect.Height;
+					double yPx = ( ( yAxis.IsLogarithmic ? yAxis.ToLogValue( yVal ) : yVal ) - lowVal ) / ( yMax - yMin ) * rect.Height;
 
 					//标注符号
 					WKCxrum0p8MQpZJmkXJ.ErrorBar2 stickPen = pane.method_3();
@@ -625,9 +625,9 @@ namespace BarSeriesRendering
 				list = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList( curveList.method_7().method_2(), curveList.vmethod_0() );
 			}
 
-			double yMax = yAxis.IsLogarithmic ? yAxis.cwt( yAxis.MaxValue ) : yAxis.MaxValue;
-			double yMin = yAxis.IsLogarithmic ? yAxis.cwt( yAxis.MinValue ) : yAxis.MinValue;
-			lowVal = yAxis.IsLogarithmic ? yAxis.cwt( lowVal ) : lowVal;
+			double yMax = yAxis.IsLogarithmic ? yAxis.ToLogValue( yAxis.MaxValue ) : yAxis.MaxValue;
+			double yMin = yAxis.IsLogarithmic ? yAxis.ToLogValue( yAxis.MinValue ) : yAxis.MinValue;
+			lowVal = yAxis.IsLogarithmic ? yAxis.ToLogValue( lowVal ) : lowVal;
 			bool dropLine = pane.HasDropLines;
 			HZJSnQboMpL81rGt5gq.BarFormat dropLinePen;
 			HZJSnQboMpL81rGt5gq.BarFormat hiLoPen;
@@ -722,7 +722,7 @@ namespace BarSeriesRendering
 
 					float yMiddle = baseVal;
 					float yVal = ( float )pointPair.YValue;
-					float yPx = ( float )( ( yAxis.IsLogarithmic ? yAxis.cwt( yVal ) : yVal ) - lowVal ) / ( float )( yMax - yMin ) * rect.Height;
+					float yPx = ( float )( ( yAxis.IsLogarithmic ? yAxis.ToLogValue( yVal ) : yVal ) - lowVal ) / ( float )( yMax - yMin ) * rect.Height;
 
 					//标注符号
 					WKCxrum0p8MQpZJmkXJ.ErrorBar2 stickPen = pane.method_3();

@@ -392,9 +392,9 @@ namespace BarSeriesRendering
             ArrayList layouts = new ArrayList();
             int categorySpan = 0;
             int categoryCount = pointCount;
-            // categoryCount normally comes from pointCount. When categoryAxis.B3Gx7MxXh is set,
+            // categoryCount normally comes from pointCount. When categoryAxis.HasMixedSeries is set,
             // the axis maximum is used instead.
-            if (categoryAxis.B3Gx7MxXh)
+            if (categoryAxis.HasMixedSeries)
             {
                 categoryCount = (int)categoryAxis.MaxValue;
             }

@@ -63,11 +63,11 @@ namespace BarSeriesRendering
 			{
 				return BarSeriesRenderer.CalculateDateAxisBarLayout(context, series, plotArea, baseline, crossesAt);
 			}
-			// On a logarithmic axis the bounds and the crossing point go through cwt so the height
+			// On a logarithmic axis the bounds and the crossing point go through ToLogValue so the height
 			// scale uses the same units.
-			double max = (!valueAxis.IsLogarithmic) ? valueAxis.MaxValue : valueAxis.cwt(valueAxis.MaxValue);
-			double min = (!valueAxis.IsLogarithmic) ? valueAxis.MinValue : valueAxis.cwt(valueAxis.MinValue);
-			crossesAt = ((!valueAxis.IsLogarithmic) ? crossesAt : valueAxis.cwt(crossesAt));
+			double max = (!valueAxis.IsLogarithmic) ? valueAxis.MaxValue : valueAxis.ToLogValue(valueAxis.MaxValue);
+			double min = (!valueAxis.IsLogarithmic) ? valueAxis.MinValue : valueAxis.ToLogValue(valueAxis.MinValue);
+			crossesAt = ((!valueAxis.IsLogarithmic) ? crossesAt : valueAxis.ToLogValue(crossesAt));
 			float overlap = 0f;
 			// The default gap is 1.5 bar widths and the default overlap is zero. The first series
 			// of the group can override both, with values given as percentages.
@@ -81,7 +81,7 @@ namespace BarSeriesRendering
 			ArrayList arrayList = new ArrayList();
 			int categorySlots = 0;
 			int categoryTotal = categoryCount;
-			if (categoryAxis.B3Gx7MxXh)
+			if (categoryAxis.HasMixedSeries)
 			{
 				categoryTotal = (int)categoryAxis.MaxValue;
 			}
@@ -146,9 +146,9 @@ namespace BarSeriesRendering
 					double value = dataPoint.YValue;
 					// The signed height is measured from crossesAt, in pixels per value unit. A
 					// value above crossesAt gives a negative height, which is upward on screen. On
-					// a logarithmic axis, the value goes through cwt like crossesAt, min and
+					// a logarithmic axis, the value goes through ToLogValue like crossesAt, min and
 					// max.
-					float barHeight = (float)(crossesAt - ((!valueAxis.IsLogarithmic) ? value : valueAxis.cwt(value))) / (float)(max - min) * plotArea.Height;
+					float barHeight = (float)(crossesAt - ((!valueAxis.IsLogarithmic) ? value : valueAxis.ToLogValue(value))) / (float)(max - min) * plotArea.Height;
 					bool flag = false;
 					// A bar of zero height still gets a layout entry, but no data label is laid
 					// out for it.
@@ -343,9 +343,9 @@ namespace BarSeriesRendering
 				seriesCount = seriesCollection.IPP8PDRuM(AxisGroup.Secondary);
 				categoryValues = AxisLayoutHelper.ConvertToIntList(chartArea.method_7().method_2(), chartArea.vmethod_0());
 			}
-			double max = (!valueAxis.IsLogarithmic) ? valueAxis.MaxValue : valueAxis.cwt(valueAxis.MaxValue);
-			double min = (!valueAxis.IsLogarithmic) ? valueAxis.MinValue : valueAxis.cwt(valueAxis.MinValue);
-			crossesAt = ((!valueAxis.IsLogarithmic) ? crossesAt : valueAxis.cwt(crossesAt));
+			double max = (!valueAxis.IsLogarithmic) ? valueAxis.MaxValue : valueAxis.ToLogValue(valueAxis.MaxValue);
+			double min = (!valueAxis.IsLogarithmic) ? valueAxis.MinValue : valueAxis.ToLogValue(valueAxis.MinValue);
+			crossesAt = ((!valueAxis.IsLogarithmic) ? crossesAt : valueAxis.ToLogValue(crossesAt));
 			ArrayList arrayList = new ArrayList();
 			int count = categoryValues.Count;
 			TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
@@ -417,7 +417,7 @@ namespace BarSeriesRendering
 				if (dataPoint != null && !dataPoint.imethod_0())
 				{
 					double value = dataPoint.YValue;
-					float barHeight = (float)(crossesAt - ((!valueAxis.IsLogarithmic) ? value : valueAxis.cwt(value))) / (float)(max - min) * plotArea.Height;
+					float barHeight = (float)(crossesAt - ((!valueAxis.IsLogarithmic) ? value : valueAxis.ToLogValue(value))) / (float)(max - min) * plotArea.Height;
 					bool flag = false;
 					if (barHeight == 0f)
 					{

@@ -51,13 +51,13 @@ namespace BubbleLayout
                 yAxis = chartArea.method_10();
             }
             ChartSeriesList seriesCollection = chartArea.method_7();
-            // On logarithmic axes the bounds and YMaxTemp go through cwt before any arithmetic, so
+            // On logarithmic axes the bounds and YMaxTemp go through ToLogValue before any arithmetic, so
             // every distance below is measured in the same transformed space.
-            double yMin = yAxis.IsLogarithmic ? yAxis.cwt(yAxis.MinValue) : yAxis.MinValue;
-            double yMax = yAxis.IsLogarithmic ? yAxis.cwt(yAxis.MaxValue) : yAxis.MaxValue;
-            YMaxTemp = yAxis.IsLogarithmic ? yAxis.cwt(YMaxTemp) : YMaxTemp;
-            double xMin = xAxis.IsLogarithmic ? xAxis.cwt(xAxis.MinValue) : xAxis.MinValue;
-            double xMax = xAxis.IsLogarithmic ? xAxis.cwt(xAxis.MaxValue) : xAxis.MaxValue;
+            double yMin = yAxis.IsLogarithmic ? yAxis.ToLogValue(yAxis.MinValue) : yAxis.MinValue;
+            double yMax = yAxis.IsLogarithmic ? yAxis.ToLogValue(yAxis.MaxValue) : yAxis.MaxValue;
+            YMaxTemp = yAxis.IsLogarithmic ? yAxis.ToLogValue(YMaxTemp) : YMaxTemp;
+            double xMin = xAxis.IsLogarithmic ? xAxis.ToLogValue(xAxis.MinValue) : xAxis.MinValue;
+            double xMax = xAxis.IsLogarithmic ? xAxis.ToLogValue(xAxis.MaxValue) : xAxis.MaxValue;
             ArrayList positions = new ArrayList();
             // Pixels per X axis unit. For example, a 400 px wide area with X from 0 to 100 gives 4
             // px per unit.
@@ -79,7 +79,7 @@ namespace BubbleLayout
 
                 // Pixel offset from the left edge. When the axis is reversed it is measured back
                 // from the right edge instead.
-                double dw = (float)xUnit * ((xAxis.IsLogarithmic ? xAxis.cwt(p.XValue) : p.XValue) - xMin);
+                double dw = (float)xUnit * ((xAxis.IsLogarithmic ? xAxis.ToLogValue(p.XValue) : p.XValue) - xMin);
                 if (xAxis.IsPlotOrderReversed)
                     dw = (area.X + area.Width) - dw;
                 else
@@ -88,7 +88,7 @@ namespace BubbleLayout
                 double dx = YLineHeight;
                 // The vertical offset is measured from YMaxTemp, not from yMin, and YLineHeight is
                 // the pixel row that corresponds to it.
-                double dy = ((yAxis.IsLogarithmic ? yAxis.cwt(p.YValue) : p.YValue) - YMaxTemp) / (yMax - yMin) * area.Height;
+                double dy = ((yAxis.IsLogarithmic ? yAxis.ToLogValue(p.YValue) : p.YValue) - YMaxTemp) / (yMax - yMin) * area.Height;
                 ErrorBar2 xErrorBar = serie.GetXErrorBar();
                 System.Drawing.PointF center = new System.Drawing.PointF((float)(dw), YLineHeight);
 
@@ -345,7 +345,7 @@ namespace BubbleLayout
             {
                 // In this tick list index 0 holds the maximum and the last entry holds the
                 // minimum. That is why maxima are inserted at the front and minima are appended.
-                System.Collections.ArrayList pp = yAsix1.vdK0JPojB;
+                System.Collections.ArrayList pp = yAsix1.Values;
                 bool dh = false;
                 if (ShowMinTickMarksForOne && miny - yscale <= yScaleMinValue)
                 {
@@ -363,7 +363,7 @@ namespace BubbleLayout
                     dh = true;
                 }
 
-                if (EnableEndAutoForOne && (yAsix1.vdK0JPojB.Count > 11)) //参考EXCEL的自动缩放比例
+                if (EnableEndAutoForOne && (yAsix1.Values.Count > 11)) //参考EXCEL的自动缩放比例
                 {
                     double OrigScaleMinor = yScaleMajorUnit * 0.35; //设定的缩放临界值
                     // Doubling only happens when the data plus one bubble unit comes within 0.35
@@ -441,7 +441,7 @@ namespace BubbleLayout
             }
             if (xAsix1.IsLogarithmic == false)
             {
-                System.Collections.ArrayList pp = xAsix1.vdK0JPojB;
+                System.Collections.ArrayList pp = xAsix1.Values;
                 bool dh = false;
                 if (ShowMinTickMarks && (minx - xscale <= xScaleMinValue))
                 {

@@ -651,27 +651,27 @@ namespace ChartAreaLayout
                 else if (!axis.imethod_5() && axis.imethod_3())
                 {
                     nMag = 1;
-                    maxValue = axis.cwt(axis.MaxValue);
+                    maxValue = axis.ToLogValue(axis.MaxValue);
                     max = maxValue;
                 }
                 else if (axis.imethod_5() && !axis.imethod_3())
                 {
                     nMag = 2;
-                    minValue = axis.cwt(axis.MinValue);
+                    minValue = axis.ToLogValue(axis.MinValue);
                     min = minValue;
                 }
                 else
                 {
                     nMag = 2;
-                    minValue = axis.cwt(axis.MinValue);
-                    maxValue = axis.cwt(axis.MaxValue);
-                    min = axis.cwt(axis.MinValue);
-                    max = axis.cwt(axis.MaxValue);
+                    minValue = axis.ToLogValue(axis.MinValue);
+                    maxValue = axis.ToLogValue(axis.MaxValue);
+                    min = axis.ToLogValue(axis.MinValue);
+                    max = axis.ToLogValue(axis.MaxValue);
                 }
             }
             else
             {
-                majorUnit = axis.cwt(axis.MajorUnit);
+                majorUnit = axis.ToLogValue(axis.MajorUnit);
                 double v1 = (int)min;
                 // With a fixed major unit the top gets one extra unit above the truncated max.
                 double v2 = ((int)max + majorUnit);
@@ -697,22 +697,22 @@ namespace ChartAreaLayout
                 else if (!axis.imethod_5() && axis.imethod_3())
                 {
                     nMag = 1;
-                    maxValue = axis.cwt(axis.MaxValue);
+                    maxValue = axis.ToLogValue(axis.MaxValue);
                     max = maxValue;
                 }
                 else if (axis.imethod_5() && !axis.imethod_3())
                 {
                     nMag = 2;
-                    minValue = axis.cwt(axis.MinValue);
+                    minValue = axis.ToLogValue(axis.MinValue);
                     min = minValue;
                 }
                 else
                 {
                     nMag = 2;
-                    minValue = axis.cwt(axis.MinValue);
-                    maxValue = axis.cwt(axis.MaxValue);
-                    min = axis.cwt(axis.MinValue);
-                    max = axis.cwt(axis.MaxValue);
+                    minValue = axis.ToLogValue(axis.MinValue);
+                    maxValue = axis.ToLogValue(axis.MaxValue);
+                    min = axis.ToLogValue(axis.MinValue);
+                    max = axis.ToLogValue(axis.MaxValue);
                 }
             }
 			}
@@ -800,10 +800,10 @@ namespace ChartAreaLayout
 
             // Sums the length labels take along the axis. The end labels count half a size since
             // they hang past the ends, and 1 or 2 pixels of overlap come off each.
-            for(int j=0 ;j <axis.vdK0JPojB.Count; j ++)
+            for(int j=0 ;j <axis.Values.Count; j ++)
             {
 			
-				double labelValue = axis.Cf9ZKVHor((double)axis.vdK0JPojB[j]) ;
+				double labelValue = axis.Cf9ZKVHor((double)axis.Values[j]) ;
 				if(chart.method_31())
 				{
 					// 100% charts keep values on a 0..100 scale; dividing by 100 gives the
@@ -838,18 +838,18 @@ namespace ChartAreaLayout
 			
 				if(isCatAxis)
 				{
-					if(j == 0 || j == axis.vdK0JPojB.Count - 1)
+					if(j == 0 || j == axis.Values.Count - 1)
 						temp += sz.Width/2;
 					else temp += sz.Width;
 				}
 				else
 				{
-					if(j == 0 || j == axis.vdK0JPojB.Count - 1)
+					if(j == 0 || j == axis.Values.Count - 1)
 						temp += sz.Height/2;
 					else temp += sz.Height;
 				}
 
-				if(j == 0 || j == axis.vdK0JPojB.Count - 1)
+				if(j == 0 || j == axis.Values.Count - 1)
 					temp -=1;
 				else temp -=2;
 			

@@ -214,7 +214,7 @@ namespace ChartAreaLayout
                 labels.Clear();
                 v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
                 int pointCount = GetMaxPointCount(seriesList.method_15());
-                if (IsBlankChartType(chartType) && !axis.B3Gx7MxXh)
+                if (IsBlankChartType(chartType) && !axis.HasMixedSeries)
                 {
                     double minimum;
                     double maximum;
@@ -253,7 +253,7 @@ namespace ChartAreaLayout
                 ChartSeriesLists.ChartSeriesList scatterSeries = new ChartSeriesLists.ChartSeriesList(area);
                 ChartSeriesLists.ChartSeriesList otherSeries = new ChartSeriesLists.ChartSeriesList(area);
                 double scatterMax = 0.0;
-                if (axis.B3Gx7MxXh)
+                if (axis.HasMixedSeries)
                 {
                     foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in seriesList)
                     {
@@ -352,7 +352,7 @@ namespace ChartAreaLayout
                         Trees.DataPoint item = new Trees.DataPoint(null, number);
                         items.Add(item);
                     }
-                    if (axis.B3Gx7MxXh)
+                    if (axis.HasMixedSeries)
                     {
                         // Adds labels past the last point up to the rounded scatter maximum, so
                         // that scatter points with larger X values still land on a labelled slot.
@@ -372,7 +372,7 @@ namespace ChartAreaLayout
                         }
                     }
                 }
-                if (axis.B3Gx7MxXh)
+                if (axis.HasMixedSeries)
                 {
                     axis.MinValue = 1.0;
                     // The range covers whichever is larger, the point count or the scatter extent.
@@ -591,7 +591,7 @@ namespace ChartAreaLayout
             if (Resources2.FeatureFlags.iew(10196))
             {
                 v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
-                ArrayList ticks = axis.vdK0JPojB;
+                ArrayList ticks = axis.Values;
                 ArrayList items;
                 if (((int)axis.method_4()) == 0)
                 {

@@ -13,7 +13,7 @@ namespace ChartAreaLayout
             if ( ( a.method_4( ) == AxisDirection.AxisDirection.Left || a.method_4( ) == AxisDirection.AxisDirection.Right ) )
                 c = !c;
             if ( c )
-                if ( a.Jhcwx5HUC )
+                if ( a.IsPrimary )
                     if ( b.X < s.Width + FirstValue && a.method_11( ).method_0( ).imethod_0( ) )
                         a.method_11( ).method_0( ).cxb.X = b.X - s.Width;
                     else
@@ -24,7 +24,7 @@ namespace ChartAreaLayout
                 else
                     a.method_11( ).method_0( ).cxb.X = b.Right;
             else
-                if ( a.Jhcwx5HUC )
+                if ( a.IsPrimary )
                 if ( ii.cwj( ).Bottom - b.Bottom < s.Height + FirstValue && a.method_11( ).method_0( ).CanMoveVertically( ) )
                     a.method_11( ).method_0( ).cxb.Y = ii.cwj( ).Bottom - s.Height - FirstValue;
                 else
@@ -80,25 +80,25 @@ namespace ChartAreaLayout
         private static void SetLabelAlignment( ChartAxisModel.Axis2 a )
         {
             // Each alignment maps to a dock, and the docks depend on the axis orientation given by
-            // Jhcwx5HUC.
+            // IsPrimary.
             if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Low )
-                if ( a.Jhcwx5HUC )
+                if ( a.IsPrimary )
                     a.method_2( AxisLabelDocking.LabelDock.Left );
                 else
                     a.method_2( AxisLabelDocking.LabelDock.Bottom );
             if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.High )
-                if ( a.Jhcwx5HUC )
+                if ( a.IsPrimary )
                     a.method_2( AxisLabelDocking.LabelDock.Left );
                 else
                     a.method_2( AxisLabelDocking.LabelDock.Bottom );
             if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Auto )
-                if ( a.Jhcwx5HUC )
+                if ( a.IsPrimary )
                     a.method_2( AxisLabelDocking.LabelDock.Right );
                 else
                     a.method_2( AxisLabelDocking.LabelDock.Top );
             if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Center )
             {
-                if ( a.Jhcwx5HUC )
+                if ( a.IsPrimary )
                     a.method_2( AxisLabelDocking.LabelDock.Right );
                 else
                     a.method_2( AxisLabelDocking.LabelDock.Top );
@@ -123,11 +123,11 @@ namespace ChartAreaLayout
                 g = true;
             else
                 g = false;
-            // On a logarithmic axis all three values are mapped through cwt first, so the ratio
+            // On a logarithmic axis all three values are mapped through ToLogValue first, so the ratio
             // below is taken in that space.
-            double h = a.IsLogarithmic ? a.cwt( a.CrossAt ) : a.CrossAt;
-            double i = a.IsLogarithmic ? a.cwt( a.MaxValue ) : a.MaxValue;
-            double j = a.IsLogarithmic ? a.cwt( a.MinValue ) : a.MinValue;
+            double h = a.IsLogarithmic ? a.ToLogValue( a.CrossAt ) : a.CrossAt;
+            double i = a.IsLogarithmic ? a.ToLogValue( a.MaxValue ) : a.MaxValue;
+            double j = a.IsLogarithmic ? a.ToLogValue( a.MinValue ) : a.MinValue;
             // A Maximum crossing always pins to the top of the range. Any other crossing value is
             // clamped into Min..Max first.
             if ( a.CrossType == pb.AxisCrossType.Maximum )
@@ -194,9 +194,9 @@ namespace ChartAreaLayout
                 // numeric value in Min..Max rather than as a category index.
                 if ( g.cwx( 0 ).method_36( ) )
                 {
-                    m = a.IsLogarithmic ? a.cwt( a.CrossAt ) : a.CrossAt;
-                    double n = a.IsLogarithmic ? a.cwt( a.MaxValue ) : a.MaxValue;
-                    double o = a.IsLogarithmic ? a.cwt( a.MinValue ) : a.MinValue;
+                    m = a.IsLogarithmic ? a.ToLogValue( a.CrossAt ) : a.CrossAt;
+                    double n = a.IsLogarithmic ? a.ToLogValue( a.MaxValue ) : a.MaxValue;
+                    double o = a.IsLogarithmic ? a.ToLogValue( a.MinValue ) : a.MinValue;
                     if ( a.CrossType == pb.AxisCrossType.Maximum )
                         m = n;
                     if ( m > n )
@@ -270,27 +270,27 @@ namespace ChartAreaLayout
             switch ( a.TickLabelPosition )
             {
                 case Enums.TickLabelPosition.High:
-                    // oVmcFmBJZ codes the tick-label side: 0 none, 1 low side, 2 high side, 3 next
+                    // LabelSide codes the tick-label side: 0 none, 1 low side, 2 high side, 3 next
                     // to the axis. Reversed plot order swaps low and high.
-                    a.oVmcFmBJZ = 2;
+                    a.LabelSide = 2;
                     if ( b.IsPlotOrderReversed )
-                        a.oVmcFmBJZ = 1;
+                        a.LabelSide = 1;
                     break;
                 case Enums.TickLabelPosition.Low:
-                    a.oVmcFmBJZ = 1;
+                    a.LabelSide = 1;
                     if ( b.IsPlotOrderReversed )
-                        a.oVmcFmBJZ = 2;
+                        a.LabelSide = 2;
                     break;
                 case Enums.TickLabelPosition.NextToAxis:
-                    a.oVmcFmBJZ = 3;
+                    a.LabelSide = 3;
                     // Next to the axis becomes a fixed side when the crossing axis crosses at its
                     // maximum. AutoZero instead rewrites CrossAt to 0, or to the minimum for
                     // category bottom/top axes outside bubble and scatter charts.
                     if ( b.CrossType == pb.AxisCrossType.Maximum )
                         if ( !b.IsPlotOrderReversed )
-                            a.oVmcFmBJZ = 2;
+                            a.LabelSide = 2;
                         else
-                            a.oVmcFmBJZ = 1;
+                            a.LabelSide = 1;
                     else
                     if ( b.CrossType == pb.AxisCrossType.AutoZero )
                         if ( b.method_4( ) == AxisDirection.AxisDirection.Bottom
@@ -341,10 +341,10 @@ namespace ChartAreaLayout
                                 m = l;
                             if ( b.IsPlotOrderReversed )
                                 if ( m == l )
-                                    a.oVmcFmBJZ = 2;
+                                    a.LabelSide = 2;
                             if ( !b.IsPlotOrderReversed )
                                 if ( m == l )
-                                    a.oVmcFmBJZ = 1;
+                                    a.LabelSide = 1;
                         }
                         else
                         {
@@ -352,15 +352,15 @@ namespace ChartAreaLayout
                             if ( b.CrossAt <= n )
                             {
                                 if ( !b.IsPlotOrderReversed )
-                                    a.oVmcFmBJZ = 1;
+                                    a.LabelSide = 1;
                                 else
-                                    a.oVmcFmBJZ = 2;
+                                    a.LabelSide = 2;
                             }
                         }
                     }
                     break;
                 case Enums.TickLabelPosition.None:
-                    a.oVmcFmBJZ = 0;
+                    a.LabelSide = 0;
                     break;
                 default:
                     break;
@@ -378,7 +378,7 @@ namespace ChartAreaLayout
             // m selects the orientation: when true, heights are reserved, and when false, widths
             // are reserved. e is the label size and g a second size added alongside it.
             if ( m )
-                switch ( c.oVmcFmBJZ )
+                switch ( c.LabelSide )
                 {
                     case 0:
                         //none
@@ -432,7 +432,7 @@ namespace ChartAreaLayout
                         break;
                 }
             else
-                switch ( c.oVmcFmBJZ )
+                switch ( c.LabelSide )
                 {
                     case 0:
                         //none
@@ -548,7 +548,7 @@ namespace ChartAreaLayout
             , bool n )
         {
             if ( m )
-                switch ( c.oVmcFmBJZ )
+                switch ( c.LabelSide )
                 {
                     case 0:
                         break;
@@ -610,12 +610,12 @@ namespace ChartAreaLayout
                 // gap, so reserving space below has no effect.
                 if ( a.IsDataTableShown && c.CategoryType != AxisKind.AxisCategoryType.TimeScale )
                 {
-                    c.oVmcFmBJZ = 0;
+                    c.LabelSide = 0;
                     c.MajorTickMark = TickMarkStyle.TickMarkType2.None;
                     c.MinorTickMark = TickMarkStyle.TickMarkType2.None;
                     g = 0;
                 }
-                switch ( c.oVmcFmBJZ )
+                switch ( c.LabelSide )
                 {
                     case 0:
                         break;
@@ -704,9 +704,9 @@ namespace ChartAreaLayout
                 k = b.Width;
             }
 
-            double l = a.IsLogarithmic ? a.cwt( a.CrossAt ) : a.CrossAt;
-            double m = a.IsLogarithmic ? a.cwt( a.MaxValue ) : a.MaxValue;
-            double n = a.IsLogarithmic ? a.cwt( a.MinValue ) : a.MinValue;
+            double l = a.IsLogarithmic ? a.ToLogValue( a.CrossAt ) : a.CrossAt;
+            double m = a.IsLogarithmic ? a.ToLogValue( a.MaxValue ) : a.MaxValue;
+            double n = a.IsLogarithmic ? a.ToLogValue( a.MinValue ) : a.MinValue;
             if ( a.CrossType == pb.AxisCrossType.Maximum )
                 l = m;
             if ( l > m )

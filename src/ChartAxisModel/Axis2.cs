@@ -50,7 +50,7 @@ namespace ChartAxisModel
         internal bool IsPlotOrderReversed;
         internal bool AxisBetweenCategories = true;
         internal bool UsesAllSeries;
-        // Scatter series mixed with others on the axis: the flag the placement step sets as cnt.
+        // Scatter series mixed with others on the axis: the flag the placement step sets.
         internal bool HasMixedSeries { get { return usesCombinedSeries; } set { usesCombinedSeries = value; } }
         internal bool IsConstantInterval = true;
         private bool inverted;
@@ -103,7 +103,6 @@ namespace ChartAxisModel
 
         internal bool IsPrimary { get { return position == Direction.Bottom || position == Direction.Left || position == Direction.Depth; } }
         internal bool IsOnPrimarySide { get { return IsPrimary; } }
-        internal bool Jhcwx5HUC { get { return IsPrimary; } }
 
         internal YKdWQntT39IrhIASq5X.AxisGroup GetAxisGroup()
         {
@@ -172,7 +171,6 @@ namespace ChartAxisModel
         internal bool CrossesAtMaximum { get { return CrossType == AxisCrossType.Maximum; } }
         internal bool IsMirrored { get { return CrossesAtMaximum; } }
         internal bool IsOnOppositeSide { get { return CrossesAtMaximum; } }
-        internal bool oPSj3qTae { get { return CrossesAtMaximum; } }
 
         // Which parts of the scale are automatic. The imethod pairs read and set them.
         internal bool imethod_0() { return baseUnitAuto; }
@@ -218,8 +216,6 @@ namespace ChartAxisModel
         /// then counts the points.
         /// </summary>
         internal bool HasScatterOverlay { get { return usesCombinedSeries; } set { usesCombinedSeries = value; } }
-        internal bool cnt { get { return usesCombinedSeries; } set { usesCombinedSeries = value; } }
-        internal bool B3Gx7MxXh { get { return usesCombinedSeries; } set { usesCombinedSeries = value; } }
         internal bool HasFixedMaximum { get { return usesCombinedSeries; } }
         internal bool HasMaxValue { get { return usesCombinedSeries; } }
 
@@ -229,9 +225,7 @@ namespace ChartAxisModel
         internal bool AllowsZeroValue() { return minValue <= 0 && maxValue >= 0; }
 
         // The values at the labels: tick values of a value axis, categories of a category axis.
-        internal ArrayList Q9k36HpcS { get { return values; } set { values = value; } }
         internal ArrayList ScaleFlags { get { return values; } set { values = value; } }
-        internal ArrayList vdK0JPojB { get { return values; } }
         internal ArrayList TickValues { get { return values; } }
         internal ArrayList LabelValues { get { return values; } }
         internal ArrayList Values { get { return values; } }
@@ -246,7 +240,6 @@ namespace ChartAxisModel
         /// Whether the axis runs in the opposite direction to its default one.
         /// </summary>
         internal bool IsInverted { get { return inverted; } set { inverted = value; } }
-        internal bool cns { get { return inverted; } set { inverted = value; } }
 
         /// <summary>
         /// Whether the axis takes its categories from the series of both axis groups.
@@ -265,21 +258,15 @@ namespace ChartAxisModel
 
         // The scale kept before a relayout, to be put back afterwards.
         internal ArrayList SavedScaleFlags { get { return savedValues; } set { savedValues = value; } }
-        internal ArrayList T8LR55jGc { get { return savedValues; } set { savedValues = value; } }
         internal double SavedMaxValue { get { return savedMaxValue; } set { savedMaxValue = value; } }
-        internal double gLcXLt4Yo { get { return savedMaxValue; } set { savedMaxValue = value; } }
         internal double SavedMinValue { get { return savedMinValue; } set { savedMinValue = value; } }
-        internal double q1SxTxZmI { get { return savedMinValue; } set { savedMinValue = value; } }
         internal double SavedMajorUnit { get { return savedMajorUnit; } set { savedMajorUnit = value; } }
-        internal double Z33QtHqV6 { get { return savedMajorUnit; } set { savedMajorUnit = value; } }
         internal double SavedMinorUnit { get { return savedMinorUnit; } set { savedMinorUnit = value; } }
-        internal double VtCsbK45e { get { return savedMinorUnit; } set { savedMinorUnit = value; } }
 
         /// <summary>
         /// The logarithm of a value in the axis' base.
         /// </summary>
         internal double ToLogValue(double value) { return Math.Log(value) / Math.Log(logBase); }
-        internal double cwt(double value) { return ToLogValue(value); }
         internal double ToLog(double value) { return ToLogValue(value); }
         internal double Logarithm(double value) { return ToLogValue(value); }
         internal double LogDoubleConvertor(double value) { return ToLogValue(value); }
@@ -395,22 +382,10 @@ namespace ChartAxisModel
         internal float LabelAreaWidth { get { return labelWidth; } set { labelWidth = value; } }
         internal float LabelAreaHeight { get { return labelHeight; } set { labelHeight = value; } }
         internal float AxisHeight { get { return labelHeight; } set { labelHeight = value; } }
-        internal float GJXIaml8Z { get { return labelWidth; } set { labelWidth = value; } }
-        internal float cwr { get { return labelHeight; } set { labelHeight = value; } }
-        internal float bvNWlAp4O { get { return labelWidth; } set { labelWidth = value; } }
-        internal float OfTTXSAJO { get { return labelHeight; } set { labelHeight = value; } }
-        internal float k7S42qEwX { get { return labelWidth; } set { labelWidth = value; } }
-        internal float SRkmCyGGl { get { return labelHeight; } set { labelHeight = value; } }
-        internal float MCvCGLpl6 { get { return labelWidth; } set { labelWidth = value; } }
-        internal float cnr { get { return labelHeight; } set { labelHeight = value; } }
 
         // How far the first and the last label reach past the ends of the axis.
         internal float StartOverhang { get { return startOverhang; } set { startOverhang = value; } }
         internal float EndOverhang { get { return endOverhang; } set { endOverhang = value; } }
-        internal float bIsGTn4uY { get { return startOverhang; } set { startOverhang = value; } }
-        internal float NvDbN2kwE { get { return endOverhang; } set { endOverhang = value; } }
-        internal float qM9ie5Fof { get { return startOverhang; } set { startOverhang = value; } }
-        internal float Z7MRnYGh7 { get { return endOverhang; } set { endOverhang = value; } }
         internal float LeadingOverhang { get { return startOverhang; } set { startOverhang = value; } }
         internal float TrailingOverhang { get { return endOverhang; } set { endOverhang = value; } }
 
@@ -419,8 +394,6 @@ namespace ChartAxisModel
         /// </summary>
         internal int LabelSide { get { return labelSide; } set { labelSide = value; } }
         internal int LabelPosition { get { return labelSide; } set { labelSide = value; } }
-        internal int oVmcFmBJZ { get { return labelSide; } set { labelSide = value; } }
-        internal int bnorPQTnx { get { return labelSide; } set { labelSide = value; } }
         internal int TickLabelSide { get { return labelSide; } set { labelSide = value; } }
 
         internal LabelAlignment GetLabelAlignment() { return labelAlignment; }

@@ -189,14 +189,14 @@ namespace ChartLabelLayout
 			string seriesName = series.Name;
 			// A category is looked up only if the index is within the axis category count;
 			// otherwise an empty string is used.
-			string categoryText = index < axis.vdK0JPojB.Count ? LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.vdK0JPojB[index], valueFormat, linked) : "";
+			string categoryText = index < axis.Values.Count ? LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.Values[index], valueFormat, linked) : "";
 			// With linked source, the category and value use the format of their own data instead
 			// of the label format.
 			if (linkedSource)
 			{
 				string categoryFormat = !(index >= 0 && index < categories.Count) ? "" : ((CategoryItem)categories[index]).imethod_3();
 				bool categoryLinked = index >= 0 && index < categories.Count && ((CategoryItem)categories[index]).imethod_1();
-				categoryText = !(index >= 0 && index < axis.vdK0JPojB.Count) ? "" : LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.vdK0JPojB[index], categoryFormat, categoryLinked);
+				categoryText = !(index >= 0 && index < axis.Values.Count) ? "" : LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.Values[index], categoryFormat, categoryLinked);
 			}
 			string valueText = LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, valueFormat, linked);
 			if (linkedSource)

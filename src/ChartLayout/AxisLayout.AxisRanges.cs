@@ -36,7 +36,7 @@ namespace ChartLayout
 			bool enabled = FeatureFlags.iew(8388);
 			if (enabled)
 			{
-				ArrayList scaleValues = axis.Q9k36HpcS;
+				ArrayList scaleValues = axis.Labels;
 				bool isValueAxis = axis.method_3() == AxisDirection.AxisDirection.Vertical || axis.method_3() == AxisDirection.AxisDirection.SecondaryVertical;
 				IList list = seriesCollection.RypOQ0yQ8();
 				for (int i = 0; i < list.Count; i++)
@@ -391,7 +391,7 @@ namespace ChartLayout
 		}
 
 		/// <summary>
-		/// Maps label side to a dock. Bottom and Top docks depend only on cns, not on which of the
+		/// Maps label side to a dock. Bottom and Top docks depend only on IsInverted, not on which of the
 		/// two sides is set; Left and Right work the same way. The four checks exclude each other,
 		/// so at most one sets the dock.
 		/// </summary>
@@ -403,7 +403,7 @@ namespace ChartLayout
 				bool isBottom = axis.method_0() == LabelAlignment.Bottom;
 				if (isBottom)
 				{
-					bool alternate = axis.cns;
+					bool alternate = axis.IsInverted;
 					if (alternate)
 					{
 						axis.method_5(LabelDock.Top);
@@ -416,7 +416,7 @@ namespace ChartLayout
 				bool isTop = axis.method_0() == LabelAlignment.Top;
 				if (isTop)
 				{
-					bool alternate = axis.cns;
+					bool alternate = axis.IsInverted;
 					if (alternate)
 					{
 						axis.method_5(LabelDock.Top);
@@ -429,7 +429,7 @@ namespace ChartLayout
 				bool isLeft = axis.method_0() == LabelAlignment.Left;
 				if (isLeft)
 				{
-					bool alternate = axis.cns;
+					bool alternate = axis.IsInverted;
 					if (alternate)
 					{
 						axis.method_5(LabelDock.Right);
@@ -442,7 +442,7 @@ namespace ChartLayout
 				bool isRight = axis.method_0() == LabelAlignment.Right;
 				if (isRight)
 				{
-					bool alternate = axis.cns;
+					bool alternate = axis.IsInverted;
 					if (alternate)
 					{
 						axis.method_5(LabelDock.Right);

@@ -191,12 +191,12 @@ namespace ChartLayout
                     }
                 }
                 // When method_1 has O9qgjv49Q set, the rule is worked out once over all series.
-                // The result for cnt and AxisBetweenCategories is then copied onto method_2 so
+                // The result for HasMixedSeries and AxisBetweenCategories is then copied onto method_2 so
                 // both axes match. Otherwise each group is judged only on its own series.
                 if (chart.method_1().O9qgjv49Q)
                 {
                     ApplyAxisCategoryRule(allSeries, chart.method_1());
-                    chart.method_2().cnt = chart.method_1().cnt;
+                    chart.method_2().HasMixedSeries = chart.method_1().HasMixedSeries;
                     chart.method_2().AxisBetweenCategories = chart.method_1().AxisBetweenCategories;
                 }
                 else
@@ -209,7 +209,7 @@ namespace ChartLayout
 
 		/// <summary>
 		/// Sets axis flags from the mix of normalised types in the collection. Scatter-only clears
-		/// AxisBetweenCategories. Scatter mixed with any other type sets cnt. No scatter, or an
+		/// AxisBetweenCategories. Scatter mixed with any other type sets HasMixedSeries. No scatter, or an
 		/// empty collection, leaves the axis unchanged. The flags are only ever set one way here,
 		/// never reset.
 		/// </summary>
@@ -234,7 +234,7 @@ namespace ChartLayout
 			{
 				if (hasOther)
 				{
-					axis.cnt = true;
+					axis.HasMixedSeries = true;
 				}
 			}
 		}

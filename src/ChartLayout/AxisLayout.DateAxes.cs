@@ -223,7 +223,7 @@ namespace ChartLayout
 			if ((Resources2.FeatureFlags.iew(8500)))
 			{
 				ChartModel model = axis.lrNZ70LIH() ;
-				ArrayList ticks = axis.Q9k36HpcS ;
+				ArrayList ticks = axis.Labels ;
 				ArrayList categories = new ArrayList () ;
 				if (( axis.method_3 () == 0 ))
 				categories = model.method_7 () .method_0 () ;

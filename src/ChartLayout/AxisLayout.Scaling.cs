@@ -315,7 +315,7 @@ namespace ChartLayout
 
 		private static void CopyScaleSettings(Axis2 target, Axis2 axis)
 		{
-			target.Q9k36HpcS = axis.Q9k36HpcS;
+			target.Labels = axis.Labels;
 			target.MaxValue = axis.MaxValue;
 			target.MinValue = axis.MinValue;
 			target.MajorUnitScale = axis.MajorUnitScale;
@@ -328,11 +328,11 @@ namespace ChartLayout
 		{
 			// Current scale settings are saved into backup fields so that they can be restored
 			// later.
-			axis.T8LR55jGc = axis.Q9k36HpcS;
-			axis.gLcXLt4Yo = axis.MaxValue;
-			axis.q1SxTxZmI = axis.MinValue;
-			axis.Z33QtHqV6 = axis.MajorUnit;
-			axis.VtCsbK45e = axis.MinorUnit;
+			axis.SavedScaleFlags = axis.Labels;
+			axis.SavedMaxValue = axis.MaxValue;
+			axis.SavedMinValue = axis.MinValue;
+			axis.SavedMajorUnit = axis.MajorUnit;
+			axis.SavedMinorUnit = axis.MinorUnit;
 		}
 
 		/// <summary>
@@ -992,9 +992,9 @@ namespace ChartLayout
 			}
 			string longest = "";
 			int i = 0;
-			while (i < axis.Q9k36HpcS.Count)
+			while (i < axis.Labels.Count)
 			{
-				double value = Convert.ToDouble(axis.Q9k36HpcS[i]);
+				double value = Convert.ToDouble(axis.Labels[i]);
 				if (IsDateAxisType(type))
 				{
 					// Date-type values are divided by 100 before they are formatted.
@@ -1017,7 +1017,7 @@ namespace ChartLayout
 			float total = 0f;
 			// Only the longest label is measured and then multiplied by the number of gaps. For
 			// example, 6 labels of 40 pixels give 40 × 5 = 200.
-			total = (horizontal ? ((float)measured.Width * (float)(axis.Q9k36HpcS.Count - 1)) : ((float)measured.Height * (float)(axis.Q9k36HpcS.Count - 1)));
+			total = (horizontal ? ((float)measured.Width * (float)(axis.Labels.Count - 1)) : ((float)measured.Height * (float)(axis.Labels.Count - 1)));
 			// Adding 0.5 before truncating rounds the positive total to the nearest pixel.
 			return (int)(total + 0.5);
 		}

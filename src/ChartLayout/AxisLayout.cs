@@ -173,14 +173,14 @@ namespace ChartLayout {
 					else
 						oTotalSz = new SizeF(oPlotRect.Width * 0.9f, oPlotRect.Height * 0.2f);
 					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_1().GetTitle(), oTotalSz);
-					// cns is cleared when exactly one of "crosses at maximum" and "plot order
-					// reversed" holds. When both hold or neither holds, cns keeps its value.
+					// IsInverted is cleared when exactly one of "crosses at maximum" and "plot order
+					// reversed" holds. When both hold or neither holds, IsInverted keeps its value.
 					if (oChart.method_9().CrossType == AxisCrossType.Maximum)
 						if(!oChart.method_9().IsPlotOrderReversed)
-							oChart.method_1().cns = false;
+							oChart.method_1().IsInverted = false;
 					if (oChart.method_9().CrossType != AxisCrossType.Maximum)
 						if(oChart.method_9().IsPlotOrderReversed)
-							oChart.method_1().cns = false;
+							oChart.method_1().IsInverted = false;
 					
 					// Each ArrangeLabelSlot call reserves space out of oPlotRect by reference. The
 					// order primary, method_9, method_2, method_10 therefore decides which label
@@ -198,10 +198,10 @@ namespace ChartLayout {
 					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_9().GetTitle(), oTotalSz);
 					if (oChart.method_1().CrossType == AxisCrossType.Maximum)
 						if(!oChart.method_1().IsPlotOrderReversed)
-							oChart.method_9().cns = false;
+							oChart.method_9().IsInverted = false;
 					if (oChart.method_1().CrossType != AxisCrossType.Maximum)
 						if(oChart.method_1().IsPlotOrderReversed)
-							oChart.method_9().cns = false;
+							oChart.method_9().IsInverted = false;
 
 					ArrangeLabelSlot(oChart.method_9(), ref oPlotRect, bValueAxisL, oSize);
 				}
@@ -218,9 +218,9 @@ namespace ChartLayout {
 					// same orientation. That axis is method_1 when both groups share an
 					// orientation, and method_9 otherwise.
 					if (bValueAxisL == bValueAxisR)
-						oChart.method_2().cns = !oChart.method_1().cns;
+						oChart.method_2().IsInverted = !oChart.method_1().IsInverted;
 					else
-						oChart.method_2().cns = !oChart.method_9().cns;
+						oChart.method_2().IsInverted = !oChart.method_9().IsInverted;
 
 					ArrangeLabelSlot(oChart.method_2(), ref oPlotRect, bValueAxisR, oSize);
 				}
@@ -233,9 +233,9 @@ namespace ChartLayout {
 						oTotalSz = new SizeF(oPlotRect.Width * 0.9f, oPlotRect.Height * 0.2f);
 					Size oSize = LabelPainter.MeasureLabelText(oModel, oChart.method_10().GetTitle(), oTotalSz);
 					if (bValueAxisL == bValueAxisR)
-						oChart.method_10().cns = !oChart.method_9().cns;
+						oChart.method_10().IsInverted = !oChart.method_9().IsInverted;
 					else
-						oChart.method_10().cns = !oChart.method_1().cns;
+						oChart.method_10().IsInverted = !oChart.method_1().IsInverted;
 
 					ArrangeLabelSlot(oChart.method_10(), ref oPlotRect, bValueAxisR, oSize);
 				}
@@ -306,7 +306,7 @@ namespace ChartLayout {
 				{
 					CreateLegendEntries(oChart);
 					// When both groups are non-vertical and neither axis uses a category scale,
-					// both bnorPQTnx values are reset and all ticks are removed. IsBothCrossAtZero
+					// both LabelSide values are reset and all ticks are removed. IsBothCrossAtZero
 					// then also skips reserving category label space later.
 					if(bValueAxisL==false 
 						&& bValueAxisR==false
@@ -314,12 +314,12 @@ namespace ChartLayout {
 					{
 						// when both value axes are banded to zero, with different scales
 						// we make sure that numbers in datatable is positive.
-						oChart.method_1().bnorPQTnx=0;
+						oChart.method_1().LabelSide=0;
 						// remove ticks
 						oChart.CategoryAxis.MajorTickMark=TickMarkType2.None;
 						oChart.CategoryAxis.MinorTickMark=TickMarkType2.None;
 						
-						oChart.method_2().bnorPQTnx=0;
+						oChart.method_2().LabelSide=0;
 						oChart.imethod_3().MajorTickMark =TickMarkType2.None;
 						oChart.imethod_3().MinorTickMark =TickMarkType2.None;
 
@@ -385,11 +385,11 @@ namespace ChartLayout {
 					{
 						// Only the axis recorded in cnm is laid out from the shared range. The
 						// other axis receives its settings through CopyScaleSettings afterwards.
-						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Q9k36HpcS,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
+						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
 					}
 					else
 					{
-						LayoutAxis(oModel,oChart.method_10(),deltaMin,deltaMax,isBanded,oChart.method_10().Q9k36HpcS,basicSS.method_22(),oR,bValueAxisR,secondSeries.ZksNttDJC(0));
+						LayoutAxis(oModel,oChart.method_10(),deltaMin,deltaMax,isBanded,oChart.method_10().Labels,basicSS.method_22(),oR,bValueAxisR,secondSeries.ZksNttDJC(0));
 					}
 					// When both basic series satisfy method_36, each value axis is laid out again
 					// from its own series' range, and its scale is backed up. This overrides the
@@ -400,10 +400,10 @@ namespace ChartLayout {
 						double m3,m2;
 						bool isBanded2;
 						isBanded2 = GetValueRange(primarySeries.method_15() , out m3 , out m2 , oChart.method_9() );
-						LayoutAxis(oModel,oChart.method_9(),m2,m3,isBanded2,oChart.method_9().Q9k36HpcS,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
+						LayoutAxis(oModel,oChart.method_9(),m2,m3,isBanded2,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
 
 						isBanded2 =GetValueRange(secondSeries.method_15() , out m3 , out m2 , oChart.method_10() );
-						LayoutAxis(oModel,oChart.method_10(),m2,m3,isBanded2,oChart.method_10().Q9k36HpcS,basicSS.method_22(),oR,bValueAxisR,secondSeries.ZksNttDJC(0));
+						LayoutAxis(oModel,oChart.method_10(),m2,m3,isBanded2,oChart.method_10().Labels,basicSS.method_22(),oR,bValueAxisR,secondSeries.ZksNttDJC(0));
   						BackupScaleValues(oChart.method_9());
 						BackupScaleValues(oChart.method_10());
 					}
@@ -417,7 +417,7 @@ namespace ChartLayout {
 				{
 					// Pie and doughnut primaries get no value-axis layout in the non-shared case.
 					if( basicPS.method_22() != ChartType2.Pie && basicPS.method_22() != ChartType2.Doughnut)
-						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Q9k36HpcS,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
+						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
 				}
 			
 				// Local veriable for retriving the axis's value style from current series list.. 
@@ -429,9 +429,9 @@ namespace ChartLayout {
 				// Retrieving primary value axis's maximal and minimal value in specail occasion
 				// i.e. origin point, markers on top, data table, two value axes...
 				if (oChart.method_1().O9qgjv49Q)
-					PopulateCategoryAxis(oModel,oChart.method_1(),oChart.method_1().Q9k36HpcS, oR, basicPS.method_22(), cs, bValueAxisL);
+					PopulateCategoryAxis(oModel,oChart.method_1(),oChart.method_1().Labels, oR, basicPS.method_22(), cs, bValueAxisL);
 				else
-					PopulateCategoryAxis(oModel,oChart.method_1(),oChart.method_1().Q9k36HpcS, oR, basicPS.method_22(), primarySeries, bValueAxisL);
+					PopulateCategoryAxis(oModel,oChart.method_1(),oChart.method_1().Labels, oR, basicPS.method_22(), primarySeries, bValueAxisL);
 
 				// Every label-space step below is skipped once RE3eQZVhk(oR) holds or the basic
 				// series satisfies method_36.
@@ -511,7 +511,7 @@ namespace ChartLayout {
 					{
 						double secondMax, secondMin;
 						bool secondBanded = GetValueRange(secondSeries.method_15(), out secondMax, out secondMin, oChart.method_10());
-						LayoutAxis(oModel,oChart.method_10(),secondMin,secondMax,secondBanded,oChart.method_10().Q9k36HpcS,basicSS.method_22(),oR,bValueAxisR,secondSeries.ZksNttDJC(0));
+						LayoutAxis(oModel,oChart.method_10(),secondMin,secondMax,secondBanded,oChart.method_10().Labels,basicSS.method_22(),oR,bValueAxisR,secondSeries.ZksNttDJC(0));
 					}
 					// ExpandAxisRange runs after each secondary axis is populated, so it works on
 					// the scale that was just computed.
@@ -521,14 +521,14 @@ namespace ChartLayout {
 						// When the synchronized flag is set, the secondary axis takes the primary
 						// scale wholesale, including its item list, and is not populated from the
 						// secondary series.
-						oChart.method_2().Q9k36HpcS = oChart.method_1().Q9k36HpcS;
+						oChart.method_2().Labels = oChart.method_1().Labels;
 						oChart.method_2().MaxValue = oChart.method_1().MaxValue;
 						oChart.method_2().MinValue = oChart.method_1().MinValue;
 						oChart.method_2().MajorUnit = oChart.method_1().MajorUnit;
 						oChart.method_2().MinorUnit = oChart.method_1().MinorUnit;
 					}
 					else
-						PopulateCategoryAxis(oModel,oChart.method_2(),oChart.method_2().Q9k36HpcS, oR, basicSS.method_22(), secondSeries, bValueAxisR);
+						PopulateCategoryAxis(oModel,oChart.method_2(),oChart.method_2().Labels, oR, basicSS.method_22(), secondSeries, bValueAxisR);
 					ExpandAxisRange(oChart.method_2(), secondSeries);
 
 					if (!AxisMath.RE3eQZVhk(oR) && oChart.method_10().IsVisible && !basicSS.method_36())
@@ -549,16 +549,16 @@ namespace ChartLayout {
 						Size oSize1 = LabelPainter.MeasureCellSize( oChart, oChart.method_10().method_12() , oTotalSz2 ,oPlotRect);
 						if(bValueAxisL==bValueAxisR)
 						{
-							// A bnorPQTnx that equals the value on the same-orientation primary
+							// A LabelSide that equals the value on the same-orientation primary
 							// axis is reset to 0, unless it is 3, so that both axes do not use the
 							// same setting.
-							if(oChart.method_10().bnorPQTnx!=3 && oChart.method_10().bnorPQTnx==oChart.method_9().bnorPQTnx)
-								oChart.method_10().bnorPQTnx=0;
+							if(oChart.method_10().LabelSide!=3 && oChart.method_10().LabelSide==oChart.method_9().LabelSide)
+								oChart.method_10().LabelSide=0;
 						}
 						else
 						{
-							if(oChart.method_10().bnorPQTnx!=3 && oChart.method_10().bnorPQTnx==oChart.method_1().bnorPQTnx)
-								oChart.method_10().bnorPQTnx=0;
+							if(oChart.method_10().LabelSide!=3 && oChart.method_10().LabelSide==oChart.method_1().LabelSide)
+								oChart.method_10().LabelSide=0;
 						}
 						ReserveLabelSpace(oChart, oModel,oChart.method_10(), oMaxLabelSz1, oSize1, ref oR ,bValueAxisR);
 					}
@@ -590,13 +590,13 @@ namespace ChartLayout {
 						
 						if(bValueAxisL==bValueAxisR)
 						{
-							if(oChart.method_2().bnorPQTnx!=3 && oChart.method_2().bnorPQTnx==oChart.method_1().bnorPQTnx)
-								oChart.method_2().bnorPQTnx=0;
+							if(oChart.method_2().LabelSide!=3 && oChart.method_2().LabelSide==oChart.method_1().LabelSide)
+								oChart.method_2().LabelSide=0;
 						}
 						else
 						{
-							if(oChart.method_2().bnorPQTnx!=3 && oChart.method_2().bnorPQTnx==oChart.method_9().bnorPQTnx)
-								oChart.method_2().bnorPQTnx=0;
+							if(oChart.method_2().LabelSide!=3 && oChart.method_2().LabelSide==oChart.method_9().LabelSide)
+								oChart.method_2().LabelSide=0;
 						}
 
 
@@ -618,8 +618,8 @@ namespace ChartLayout {
 						// 1, ValueMaxOffset/ValueMinOffset.
 						// 2, the number of ticks.
 						// 3, the size of tick label.
-						float startOffset = oChart.method_9().bIsGTn4uY;
-						float endOffset = oChart.method_9().NvDbN2kwE;
+						float startOffset = oChart.method_9().StartOverhang;
+						float endOffset = oChart.method_9().EndOverhang;
 						if (!bValueAxisL)
 						{ // Horizontal
 							if (oR.Y - oPlotRect.Y < endOffset)
@@ -655,9 +655,9 @@ namespace ChartLayout {
 
 				if (!AxisMath.RE3eQZVhk(oR) && oChart.method_1().IsVisible && oChart.method_1().TickLabelPosition != Enums.TickLabelPosition.None && !basicPS.method_36())
 				{
-					if (oChart.method_1().bIsGTn4uY > 0 || oChart.method_1().NvDbN2kwE > 0) {
-						float startOffset = oChart.method_1().bIsGTn4uY;
-						float endOffset = oChart.method_1().NvDbN2kwE;
+					if (oChart.method_1().StartOverhang > 0 || oChart.method_1().EndOverhang > 0) {
+						float startOffset = oChart.method_1().StartOverhang;
+						float endOffset = oChart.method_1().EndOverhang;
 						if (bValueAxisL) {
 							// Vertical
 							if (oR.Y - oPlotRect.Y < endOffset) {
@@ -691,9 +691,9 @@ namespace ChartLayout {
 					{
 						if(bValueAxisR==false)
 						{
-							// Secondary axes use half of cnr or MCvCGLpl6, applied as the same
+							// Secondary axes use half of LabelHeight or LabelWidth, applied as the same
 							// margin on both ends.
-							float startOffset = oChart.method_10().cnr / 2f ;
+							float startOffset = oChart.method_10().LabelHeight / 2f ;
 							if (oR.Y - oPlotRect.Y < startOffset)
 							{
 								int topShift = (int)(startOffset - (oR.Y - oPlotRect.Y));
@@ -709,7 +709,7 @@ namespace ChartLayout {
 							
 						else
 						{
-							float endOffset = oChart.method_10().MCvCGLpl6 / 2f;
+							float endOffset = oChart.method_10().LabelWidth / 2f;
 							if (oR.X - oPlotRect.X < endOffset)
 							{
 								int leftShift = (int)(endOffset - (oR.X - oPlotRect.X));
@@ -725,12 +725,12 @@ namespace ChartLayout {
 					}
 					if (!AxisMath.RE3eQZVhk(oR) && oChart.method_2().IsVisible && oChart.method_2().TickLabelPosition != Enums.TickLabelPosition.None && !basicSS.method_36())
 					{
-						if ((oChart.method_2().bIsGTn4uY > 0 || oChart.method_2().NvDbN2kwE > 0))
+						if ((oChart.method_2().StartOverhang > 0 || oChart.method_2().EndOverhang > 0))
 						{
 							if(bValueAxisR)
 							{
 								// Vertical
-								float startOffset = oChart.method_2().cnr / 2f;
+								float startOffset = oChart.method_2().LabelHeight / 2f;
 								if (oR.Y - oPlotRect.Y < startOffset)
 								{
 									int topShift =(int)(startOffset - (oR.Y - oPlotRect.Y));
@@ -746,7 +746,7 @@ namespace ChartLayout {
 								
 							else
 							{ // Horzetally
-								float endOffset = oChart.method_2().MCvCGLpl6 / 2f;
+								float endOffset = oChart.method_2().LabelWidth / 2f;
 								if (oR.X - oPlotRect.X < endOffset)
 								{
 									int leftShift = (int)(endOffset - (oR.X - oPlotRect.X));
@@ -805,19 +805,19 @@ namespace ChartLayout {
 					if(isTooSmall)
 						totalTickTest = 2;
 
-					if (IsLogarithmAxis && oChart.method_9().Q9k36HpcS.Count > totalTickTest && totalTickLabelLength > tickLabelWidth && tickLabelWidth !=0) {
+					if (IsLogarithmAxis && oChart.method_9().Labels.Count > totalTickTest && totalTickLabelLength > tickLabelWidth && tickLabelWidth !=0) {
 						double MaxValue1 = oChart.ValueAxis.MaxValue;
 						// The items are cleared and the captured flags restored, because the
 						// earlier LayoutAxis call changed them. Without this, the relayout would
 						// start from altered state.
-						oChart.method_9().Q9k36HpcS.Clear();
+						oChart.method_9().Labels.Clear();
 
 						oChart.method_9().imethod_8(IsLogarithmAxis);
 						oChart.method_9().imethod_10(IsReversed);
 						oChart.method_9().imethod_6(NeedAdjustLast);
 						oChart.method_9().imethod_4(NeedAdjustFirst);
 
-						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Q9k36HpcS,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
+						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
 						
 						// Labels are measured again only when the relayout raised the maximum.
 						if (oChart.method_9().MaxValue > MaxValue1)
@@ -840,14 +840,14 @@ namespace ChartLayout {
 					// Bar charts with an auto plot area get their category axis populated again,
 					// under the same longer-than-length rule, with the flags saved before the
 					// first population.
-					if (bIsReversed && oChart.method_1().Q9k36HpcS.Count > 3 && categoryLabelLength >categoryAxisWidth && categoryAxisWidth!=0) {
-						oChart.method_1().Q9k36HpcS.Clear();
+					if (bIsReversed && oChart.method_1().Labels.Count > 3 && categoryLabelLength >categoryAxisWidth && categoryAxisWidth!=0) {
+						oChart.method_1().Labels.Clear();
 						oChart.method_1().imethod_8(bIsReversed);
 						oChart.method_1().imethod_10(bIsBandedToZero);
 						oChart.method_1().imethod_6(bNeedAdjustLast);
 						oChart.method_1().imethod_4(bNeedAdjustFirst);
 
-						PopulateCategoryAxis(oModel, oChart.method_1(), oChart.method_1().Q9k36HpcS, oR, basicPS.method_22(), primarySeries,bValueAxisL);
+						PopulateCategoryAxis(oModel, oChart.method_1(), oChart.method_1().Labels, oR, basicPS.method_22(), primarySeries,bValueAxisL);
 					}
 				}
 					

@@ -155,8 +155,8 @@ namespace ChartLayout
             {
                 return items;
             }
-            double max = valueAxis.IsLogarithmic ? valueAxis.cwt(valueAxis.MaxValue) : valueAxis.MaxValue;
-            double min = valueAxis.IsLogarithmic ? valueAxis.cwt(valueAxis.MinValue) : valueAxis.MinValue;
+            double max = valueAxis.IsLogarithmic ? valueAxis.ToLogValue(valueAxis.MaxValue) : valueAxis.MaxValue;
+            double min = valueAxis.IsLogarithmic ? valueAxis.ToLogValue(valueAxis.MinValue) : valueAxis.MinValue;
             if (max == min)
             {
                 return items;
@@ -179,7 +179,7 @@ namespace ChartLayout
             float zeroX = stacked
                 ? (float)(valueAxis.IsPlotOrderReversed ? plotBounds.Right - (0.0 - min) * pixelsPerUnit : plotBounds.X + (0.0 - min) * pixelsPerUnit)
                 : valueX;
-            double baseValue = stacked ? 0.0 : (valueAxis.IsLogarithmic ? valueAxis.cwt(crossAt) : crossAt);
+            double baseValue = stacked ? 0.0 : (valueAxis.IsLogarithmic ? valueAxis.ToLogValue(crossAt) : crossAt);
             bc.DataPoint point;
             for (int i = 0; i < series.GetPoints().Count; i++)
             {
@@ -197,7 +197,7 @@ namespace ChartLayout
                 }
                 float top = categoryAxis.IsPlotOrderReversed ? plotBounds.Y + along : plotBounds.Bottom - along - thickness;
                 double start = baseValue;
-                double end = valueAxis.IsLogarithmic && point.YValue > 0 ? valueAxis.cwt(point.YValue) : point.YValue;
+                double end = valueAxis.IsLogarithmic && point.YValue > 0 ? valueAxis.ToLogValue(point.YValue) : point.YValue;
                 if (stacked)
                 {
                     double value = point.YValue;

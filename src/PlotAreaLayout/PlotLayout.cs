@@ -167,8 +167,8 @@ namespace PlotAreaLayout
 					bool autoFlagB = chart.method_9().imethod_9();
 					bool autoFlagC = chart.method_9().imethod_5();
 					bool autoFlagD = chart.method_9().imethod_3();
-					ChartAreaLayout.AxisLayoutHelper.ApplyAxisScale(context, chart.method_9(), minValue, maxValue, rangeFound, chart.method_9().vdK0JPojB, chart.Type, bounds, isHorizontal, seriesCollection.cwx(0));
-					ChartAreaLayout.AxisLayoutHelper.PopulateAxisLabels(context, chart.method_1(), chart.method_1().vdK0JPojB, bounds, chart.Type, seriesCollection, isHorizontal);
+					ChartAreaLayout.AxisLayoutHelper.ApplyAxisScale(context, chart.method_9(), minValue, maxValue, rangeFound, chart.method_9().Values, chart.Type, bounds, isHorizontal, seriesCollection.cwx(0));
+					ChartAreaLayout.AxisLayoutHelper.PopulateAxisLabels(context, chart.method_1(), chart.method_1().Values, bounds, chart.Type, seriesCollection, isHorizontal);
 					if (hasDepthAxis)
 					{
 						FillDepthAxisLabels(chart);
@@ -254,7 +254,7 @@ namespace PlotAreaLayout
 						}
 					}
 					int pointCount = chart.method_7().WpWulqm0v();
-					System.Drawing.Size depthLabelSize = Charting.Axes.AxisRenderer.MeasureTickLabels(context, chart.method_11(), chart.method_11().vdK0JPojB, bounds);
+					System.Drawing.Size depthLabelSize = Charting.Axes.AxisRenderer.MeasureTickLabels(context, chart.method_11(), chart.method_11().Values, bounds);
 					// The axis offset is stored on a scale of 4000 and converted to pixels of the
 					// area height. Example: Offset 100 on a 400-pixel area gives 10 pixels.
 					int depthLabelOffset = chart.method_11().method_10().Offset * chart.cwj().Height / 4000;
@@ -698,14 +698,14 @@ namespace PlotAreaLayout
 						// are more than three of them. The auto flags captured before the first
 						// ApplyAxisScale are restored, so the second pass rescales from the same
 						// starting state with the smaller bounds.
-						if (autoFlagA && chart.method_9().vdK0JPojB.Count > 3 && labelSpan > axisLength && axisLength != 0)
+						if (autoFlagA && chart.method_9().Values.Count > 3 && labelSpan > axisLength && axisLength != 0)
 						{
-							chart.method_9().vdK0JPojB.Clear();
+							chart.method_9().Values.Clear();
 							chart.method_9().imethod_8(autoFlagA);
 							chart.method_9().imethod_10(autoFlagB);
 							chart.method_9().imethod_6(autoFlagC);
 							chart.method_9().imethod_4(autoFlagD);
-							ChartAreaLayout.AxisLayoutHelper.ApplyAxisScale(context, chart.method_9(), minValue, maxValue, rangeFound, chart.method_9().vdK0JPojB, chart.method_7().cwx(0).method_22(), bounds, isHorizontal, chart.method_7().cwx(0));
+							ChartAreaLayout.AxisLayoutHelper.ApplyAxisScale(context, chart.method_9(), minValue, maxValue, rangeFound, chart.method_9().Values, chart.method_7().cwx(0).method_22(), bounds, isHorizontal, chart.method_7().cwx(0));
 						}
 					}
 					// In inner mode the plot rectangle must keep the inner size while the outer
@@ -1844,7 +1844,7 @@ namespace PlotAreaLayout
 			if (Resources2.FeatureFlags.iew(10016))
 			{
 				ChartAxisModel.Axis2 depthAxis = chart.method_11();
-				System.Collections.ArrayList labels = chart.method_11().vdK0JPojB;
+				System.Collections.ArrayList labels = chart.method_11().Values;
 				System.Collections.IList seriesList = chart.method_7().LjCM253OP();
 				for (int i = 0; i < seriesList.Count; i++)
 				{

@@ -85,7 +85,7 @@ namespace SeriesRendering
             int slotCount;
             int count;
             count = categoryCount;
-            if (categoryAxis.cnt) count = (int)categoryAxis.MaxValue;
+            if (categoryAxis.HasMixedSeries) count = (int)categoryAxis.MaxValue;
             if (!categoryAxis.AxisBetweenCategories && !chart.IsDataTableShown)
             {
                 // When the value axis crosses on the categories, points sit on the tick marks, so

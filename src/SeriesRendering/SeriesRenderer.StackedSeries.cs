@@ -287,7 +287,7 @@ namespace SeriesRendering {
             int count = categoryCount;
             // With this axis flag set the slot count comes from the axis maximum instead of the
             // passed category count.
-            if (categoryAxis.cnt) count = (int)categoryAxis.MaxValue;
+            if (categoryAxis.HasMixedSeries) count = (int)categoryAxis.MaxValue;
             if (!categoryAxis.AxisBetweenCategories && !chart.IsDataTableShown) {
                 intervals = count - 1;
                 if (intervals == 0) intervals = 1;

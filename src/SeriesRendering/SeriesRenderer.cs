@@ -398,7 +398,7 @@ namespace SeriesRendering
             int categoryCount = pointCount;
             // When this axis flag is set, the category count comes from the axis maximum instead
             // of the point count.
-            if (categoryAxis.cnt)
+            if (categoryAxis.HasMixedSeries)
             {
                 categoryCount = (int)categoryAxis.MaxValue;
             }

@@ -62,7 +62,7 @@ namespace Charting.Axes
                 string text = FeatureFlags.IUuZohKNx(254543);
                 // The string assigned on the previous line is replaced immediately, so only the
                 // formatted tick value gets measured.
-                text = AxisRenderer.FormatAxisValue(b, b.vdK0JPojB[i]);
+                text = AxisRenderer.FormatAxisValue(b, b.Values[i]);
                 Size size = TextMeasurer.daw(a, text, tickLabels.Rotation, tickLabels.Font, sizeF, TextAlignment.Center, TextAlignment.Center);
                 if (size.Width > num2)
                 {
@@ -83,8 +83,8 @@ namespace Charting.Axes
                 }
                 i++;
             }
-            b.GJXIaml8Z = num2;
-            b.cwr = num3;
+            b.LabelWidth = num2;
+            b.LabelHeight = num3;
             return new Size(num2, num3);
         }
 
@@ -95,7 +95,7 @@ namespace Charting.Axes
         internal static void DrawValueAxis(RenderContext a, Axis2 b)
         {
             string value = FeatureFlags.IUuZohKNx(254518);
-            ArrayList arrayList = b.vdK0JPojB;
+            ArrayList arrayList = b.Values;
             if (b.IpPthpHCw().method_8().bUlamrWO2())
             {
                 return;
@@ -131,17 +131,17 @@ namespace Charting.Axes
             }
             else
             {
-                num = pointF.X - (float)b.GJXIaml8Z;
+                num = pointF.X - (float)b.LabelWidth;
                 num -= (float)b.method_19();
             }
-            // On a logarithmic axis, the limits and the major unit are passed through cwt before
+            // On a logarithmic axis, the limits and the major unit are passed through ToLogValue before
             // they are compared and scaled.
-            double num3 = b.IsLogarithmic ? b.cwt(b.MaxValue) : b.MaxValue;
-            double num4 = b.IsLogarithmic ? b.cwt(b.MinValue) : b.MinValue;
-            double num5 = b.IsLogarithmic ? b.cwt(b.MajorUnit) : b.MajorUnit;
-            for (int i = 0; i < b.vdK0JPojB.Count; i++)
+            double num3 = b.IsLogarithmic ? b.ToLogValue(b.MaxValue) : b.MaxValue;
+            double num4 = b.IsLogarithmic ? b.ToLogValue(b.MinValue) : b.MinValue;
+            double num5 = b.IsLogarithmic ? b.ToLogValue(b.MajorUnit) : b.MajorUnit;
+            for (int i = 0; i < b.Values.Count; i++)
             {
-                double num6 = (double)b.vdK0JPojB[i];
+                double num6 = (double)b.Values[i];
                 double num7 = b.IsLogarithmic ? b.Cf9ZKVHor(num6) : num6;
                 // A value is treated as a major tick only when its distance from a neighbour
                 // equals the transformed major unit exactly. From the third value on it is
@@ -191,7 +191,7 @@ namespace Charting.Axes
                         }
                         // The box is the measured label height, centred on the tick's Y
                         // coordinate.
-                        RectangleF rect = new RectangleF(num, num8 - (float)b.cwr / 2f, (float)b.GJXIaml8Z, (float)b.cwr);
+                        RectangleF rect = new RectangleF(num, num8 - (float)b.LabelHeight / 2f, (float)b.LabelWidth, (float)b.LabelHeight);
                         AxisRenderer.DrawLabel(a, Rectangle.Round(rect), text, labelStyle.Rotation, labelStyle.Font, color, horizontalAlignment, TextAlignment.Center);
                     }
                     AxisRenderer.DrawMajorTicks(a, b, pointF.X, num8);
@@ -423,10 +423,10 @@ namespace Charting.Axes
                 Color fontColor = labelStyle.FontColor;
                 // Categories beyond the axis value list keep a fixed placeholder text and the
                 // default colour.
-                if (num10 < b.vdK0JPojB.Count)
+                if (num10 < b.Values.Count)
                 {
-                    text2 = AxisRenderer.FormatAxisValue(b, b.vdK0JPojB[num10]);
-                    fontColor = LabelFormatter.ddc(b.vdK0JPojB[num10], labelStyle.imethod_0(), fontColor);
+                    text2 = AxisRenderer.FormatAxisValue(b, b.Values[num10]);
+                    fontColor = LabelFormatter.ddc(b.Values[num10], labelStyle.imethod_0(), fontColor);
                     if (labelStyle.LinkedSource && arrayList.Count > 0)
                     {
                         string text3 = text;
@@ -441,8 +441,8 @@ namespace Charting.Axes
                             text3 = text;
                             linked = false;
                         }
-                        text2 = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), b.vdK0JPojB[num10], text3, linked);
-                        fontColor = LabelFormatter.ddc(b.vdK0JPojB[num10], text3, fontColor);
+                        text2 = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), b.Values[num10], text3, linked);
+                        fontColor = LabelFormatter.ddc(b.Values[num10], text3, fontColor);
                     }
                 }
                 // Only every TickLabelSpacing-th category gets a label. A spacing of 0 would throw
@@ -462,7 +462,7 @@ namespace Charting.Axes
                                 rectangleF.X = ((num8 < 0f) ? (array[0].X + (float)(i + 1) * num8) : (array[0].X + (float)i * num8));
                                 rectangleF.Y = array[0].Y + num5;
                                 rectangleF.Width = Math.Abs(num8);
-                                rectangleF.Height = b.OfTTXSAJO;
+                                rectangleF.Height = b.LabelHeight;
                                 flag4 = true;
                                 // The centre of the slot is kept so that rotated labels can be
                                 // drawn around it.
@@ -474,7 +474,7 @@ namespace Charting.Axes
                                 rectangleF.X = ((num8 < 0f) ? (array[0].X + (float)(i + 1) * num8) : (array[0].X + (float)i * num8));
                                 rectangleF.Y = ((num9 > 0f) ? (array[0].Y + (float)(i + 1) * num9) : (array[0].Y + (float)i * num9));
                                 rectangleF.Width = Math.Abs(num8);
-                                rectangleF.Height = b.OfTTXSAJO;
+                                rectangleF.Height = b.LabelHeight;
                             }
                             else
                             {
@@ -482,11 +482,11 @@ namespace Charting.Axes
                                 // On steep axes the label is pushed sideways by the gap times the
                                 // sine of the angle. The side it goes to depends on whether the X
                                 // and Y steps share a sign.
-                                rectangleF.X = ((num8 * num9 <= 0f) ? (rectangleF.X + num5 * (float)Math.Sin(num7)) : (rectangleF.X - num5 * (float)Math.Sin(num7) - b.bvNWlAp4O));
+                                rectangleF.X = ((num8 * num9 <= 0f) ? (rectangleF.X + num5 * (float)Math.Sin(num7)) : (rectangleF.X - num5 * (float)Math.Sin(num7) - b.LabelWidth));
                                 rectangleF.Y = ((num9 > 0f) ? (array[0].Y + (float)i * num9) : (array[0].Y + (float)(i + 1) * num9));
-                                rectangleF.Y += (Math.Abs(num9) - b.OfTTXSAJO) * (float)Math.Sin(num7) / 2f;
-                                rectangleF.Width = b.bvNWlAp4O;
-                                rectangleF.Height = b.OfTTXSAJO;
+                                rectangleF.Y += (Math.Abs(num9) - b.LabelHeight) * (float)Math.Sin(num7) / 2f;
+                                rectangleF.Width = b.LabelWidth;
+                                rectangleF.Height = b.LabelHeight;
                             }
                         }
                         else if (chartArea.Elevation < 0 && !flag && b.TickLabelPosition == TickLabelPosition.High)
@@ -494,27 +494,27 @@ namespace Charting.Axes
                             if (array[0].Y == array[1].Y)
                             {
                                 rectangleF.X = ((num8 > 0f) ? (array[0].X + (float)i * num8) : (array[0].X + (float)(i + 1) * num8));
-                                rectangleF.Y = array[0].Y - b.OfTTXSAJO - num5;
+                                rectangleF.Y = array[0].Y - b.LabelHeight - num5;
                                 rectangleF.Width = Math.Abs(num8);
-                                rectangleF.Height = b.OfTTXSAJO;
+                                rectangleF.Height = b.LabelHeight;
                             }
                             else if (num7 <= 0.7853981633974483)
                             {
                                 rectangleF.X = ((num8 < 0f) ? (array[0].X + (float)(i + 1) * num8) : (array[0].X + (float)i * num8));
                                 rectangleF.Y = ((num9 < 0f) ? (array[0].Y + (float)(i + 1) * num9) : (array[0].Y + (float)i * num9));
-                                rectangleF.Y -= b.OfTTXSAJO;
+                                rectangleF.Y -= b.LabelHeight;
                                 rectangleF.Width = Math.Abs(num8);
-                                rectangleF.Height = b.OfTTXSAJO;
+                                rectangleF.Height = b.LabelHeight;
                             }
                             else
                             {
                                 rectangleF.X = ((num9 < 0f) ? (array[0].X + (float)i * num8) : (array[0].X + (float)(i + 1) * num8));
-                                rectangleF.X = ((num8 * num9 >= 0f) ? (rectangleF.X + num5 * (float)Math.Sin(num7)) : (rectangleF.X - num5 * (float)Math.Sin(num7) - b.bvNWlAp4O));
+                                rectangleF.X = ((num8 * num9 >= 0f) ? (rectangleF.X + num5 * (float)Math.Sin(num7)) : (rectangleF.X - num5 * (float)Math.Sin(num7) - b.LabelWidth));
                                 rectangleF.Y = ((num9 < 0f) ? (array[0].Y + (float)i * num9) : (array[0].Y + (float)(i + 1) * num9));
-                                rectangleF.Y -= (Math.Abs(num9) - b.OfTTXSAJO) * (float)Math.Sin(num7) / 2f;
-                                rectangleF.Y -= b.OfTTXSAJO;
-                                rectangleF.Width = b.bvNWlAp4O;
-                                rectangleF.Height = b.OfTTXSAJO;
+                                rectangleF.Y -= (Math.Abs(num9) - b.LabelHeight) * (float)Math.Sin(num7) / 2f;
+                                rectangleF.Y -= b.LabelHeight;
+                                rectangleF.Width = b.LabelWidth;
+                                rectangleF.Height = b.LabelHeight;
                             }
                         }
                     }
@@ -527,22 +527,22 @@ namespace Charting.Axes
                             rectangleF.X = ((num8 < 0f) ? (array[0].X + (float)i * num8 + num8 / 2f) : (array[0].X + (float)i * num8 - num8 / 2f));
                             rectangleF.Y = array[0].Y + num5;
                             rectangleF.Width = Math.Abs(num8);
-                            rectangleF.Height = b.OfTTXSAJO;
+                            rectangleF.Height = b.LabelHeight;
                         }
                         else if (num7 <= 0.7853981633974483)
                         {
                             rectangleF.X = array[0].X + (float)i * num8 - Math.Abs(num8) / 2f;
                             rectangleF.Y = array[0].Y + (float)i * num9 + num5;
                             rectangleF.Width = Math.Abs(num8);
-                            rectangleF.Height = b.OfTTXSAJO;
+                            rectangleF.Height = b.LabelHeight;
                         }
                         else
                         {
                             rectangleF.X = array[0].X + (float)i * num8;
-                            rectangleF.X = ((num8 * num9 <= 0f) ? (rectangleF.X + num5 * (float)Math.Sin(num7)) : (rectangleF.X - num5 * (float)Math.Sin(num7) - b.bvNWlAp4O));
-                            rectangleF.Y = array[0].Y + (float)i * num9 - b.OfTTXSAJO / 2f;
-                            rectangleF.Width = b.bvNWlAp4O;
-                            rectangleF.Height = b.OfTTXSAJO;
+                            rectangleF.X = ((num8 * num9 <= 0f) ? (rectangleF.X + num5 * (float)Math.Sin(num7)) : (rectangleF.X - num5 * (float)Math.Sin(num7) - b.LabelWidth));
+                            rectangleF.Y = array[0].Y + (float)i * num9 - b.LabelHeight / 2f;
+                            rectangleF.Width = b.LabelWidth;
+                            rectangleF.Height = b.LabelHeight;
                         }
                     }
                     else if (chartArea.Elevation < 0 && !flag && b.TickLabelPosition == TickLabelPosition.High)
@@ -550,32 +550,32 @@ namespace Charting.Axes
                         if (array[0].Y == array[1].Y)
                         {
                             rectangleF.X = ((num8 > 0f) ? (array[0].X + (float)i * num8 - num8 / 2f) : (array[0].X + (float)i * num8 + num8 / 2f));
-                            rectangleF.Y = array[0].Y - b.OfTTXSAJO - num5;
+                            rectangleF.Y = array[0].Y - b.LabelHeight - num5;
                             rectangleF.Width = Math.Abs(num8);
-                            rectangleF.Height = b.OfTTXSAJO;
+                            rectangleF.Height = b.LabelHeight;
                         }
                         else if (num7 <= 0.7853981633974483)
                         {
                             rectangleF.X = array[0].X + (float)i * num8 - Math.Abs(num8) / 2f;
                             rectangleF.Y = array[0].Y + (float)i * num9;
-                            rectangleF.Y -= b.OfTTXSAJO + num5;
+                            rectangleF.Y -= b.LabelHeight + num5;
                             rectangleF.Width = Math.Abs(num8);
-                            rectangleF.Height = b.OfTTXSAJO;
+                            rectangleF.Height = b.LabelHeight;
                         }
                         else
                         {
                             rectangleF.X = ((num9 < 0f) ? (array[0].X + (float)i * num8) : (array[0].X + (float)i * num8));
-                            rectangleF.X = ((num8 * num9 >= 0f) ? (rectangleF.X + num5 * (float)Math.Sin(num7)) : (rectangleF.X - num5 * (float)Math.Sin(num7) - b.bvNWlAp4O));
-                            rectangleF.Y = array[0].Y + (float)i * num9 - b.OfTTXSAJO / 2f;
-                            rectangleF.Width = b.bvNWlAp4O;
-                            rectangleF.Height = b.OfTTXSAJO;
+                            rectangleF.X = ((num8 * num9 >= 0f) ? (rectangleF.X + num5 * (float)Math.Sin(num7)) : (rectangleF.X - num5 * (float)Math.Sin(num7) - b.LabelWidth));
+                            rectangleF.Y = array[0].Y + (float)i * num9 - b.LabelHeight / 2f;
+                            rectangleF.Width = b.LabelWidth;
+                            rectangleF.Height = b.LabelHeight;
                         }
                     }
                     // Angled labels on a flat axis are drawn rotated about the slot centre. All
                     // other cases are drawn in the box, using its measured height.
                     if (labelStyle.Rotation != 0 && labelStyle.Rotation != 90 && labelStyle.Rotation != -90 && flag4 != false)
                     {
-                        AxisRenderer.DrawRotatedLabel(a, text2, empty, new SizeF(b.bvNWlAp4O, b.OfTTXSAJO), labelStyle.Rotation, labelStyle.Font, fontColor, b.method_0());
+                        AxisRenderer.DrawRotatedLabel(a, text2, empty, new SizeF(b.LabelWidth, b.LabelHeight), labelStyle.Rotation, labelStyle.Font, fontColor, b.method_0());
                     }
                     else
                     {
@@ -612,7 +612,7 @@ namespace Charting.Axes
                 }
                 // The block starts below the base by one gap per level plus one more, and then one
                 // label height further down.
-                float num13 = y + num5 * (float)(array2.Length + 1) + (float)b.cwr;
+                float num13 = y + num5 * (float)(array2.Length + 1) + (float)b.LabelHeight;
                 float num14 = y;
                 bool flag5 = false;
                 // This layout is drawn only when the axis is horizontal.

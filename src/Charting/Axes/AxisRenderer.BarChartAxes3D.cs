@@ -32,17 +32,17 @@ namespace Charting.Axes
             if (labelStyle.LinkedSource && firstPoint != null) useLinkedFormat = true;
             float labelTop = 0;
             labelTop = corners[0].Y + axis.method_19();
-            ArrayList values = axis.vdK0JPojB;
+            ArrayList values = axis.Values;
             int index = 0;
-            // On a logarithmic axis the bounds and the major unit are converted through cwt, so
+            // On a logarithmic axis the bounds and the major unit are converted through ToLogValue, so
             // the values in the list and the label spacing are compared in the same converted
             // space.
-            double maxValue = axis.IsLogarithmic ? axis.cwt(axis.MaxValue) : axis.MaxValue;
-            double minValue = axis.IsLogarithmic ? axis.cwt(axis.MinValue) : axis.MinValue;
-            double majorUnit = axis.IsLogarithmic ? axis.cwt(axis.MajorUnit) : axis.MajorUnit;
-            for (index = 0; index < axis.vdK0JPojB.Count; index++)
+            double maxValue = axis.IsLogarithmic ? axis.ToLogValue(axis.MaxValue) : axis.MaxValue;
+            double minValue = axis.IsLogarithmic ? axis.ToLogValue(axis.MinValue) : axis.MinValue;
+            double majorUnit = axis.IsLogarithmic ? axis.ToLogValue(axis.MajorUnit) : axis.MajorUnit;
+            for (index = 0; index < axis.Values.Count; index++)
             {
-                double value = (double)axis.vdK0JPojB[index];
+                double value = (double)axis.Values[index];
                 // Positions use the raw list value. The text uses the value converted back through
                 // Cf9ZKVHor on a logarithmic axis.
                 double labelValue = axis.IsLogarithmic ? axis.Cf9ZKVHor(value) : value;
@@ -106,8 +106,8 @@ namespace Charting.Axes
                     // The label box is centred horizontally on the value position and hangs below
                     // the label top.
                     RectangleF labelBounds = new RectangleF(
-                        labelCenter - axis.GJXIaml8Z / 2f, labelTop,
-                        axis.GJXIaml8Z, axis.cwr);
+                        labelCenter - axis.LabelWidth / 2f, labelTop,
+                        axis.LabelWidth, axis.LabelHeight);
                     DrawLabel(
                         context, Rectangle.Round(labelBounds),
                         labelText,
@@ -266,7 +266,7 @@ namespace Charting.Axes
                     labelGap += axis.method_19() + axis.method_21();
                 Drawing4.TextAlignment horizontalAlignment = Drawing4.TextAlignment.Right;
                 labelLeft = (
-                corners[0].X - axis.bvNWlAp4O - labelGap);
+                corners[0].X - axis.LabelWidth - labelGap);
                 // Each category gets an equal share of the plot height. A categoryCount of zero
                 // gives an infinite height here.
                 float categoryHeight = area.method_13().cxn() / categoryCount;
@@ -289,17 +289,17 @@ namespace Charting.Axes
                     // categories, the slots are 100 pixels and the centres sit at 50, 150 and 250.
                     offset = index * categoryHeight;
                     offset += categoryHeight / 2f;
-                    if (axis.IsPlotOrderReversed) labelTop = (float)(corners[0].Y - area.method_13().cxn() + offset) - axis.OfTTXSAJO / 2f; else labelTop = (float)(corners[0].Y - offset) - axis.OfTTXSAJO / 2f;
+                    if (axis.IsPlotOrderReversed) labelTop = (float)(corners[0].Y - area.method_13().cxn() + offset) - axis.LabelHeight / 2f; else labelTop = (float)(corners[0].Y - offset) - axis.LabelHeight / 2f;
                     // Only every TickLabelSpacing-th category is labelled. The index bound keeps
                     // the lookup inside the value list when categoryCount is larger than the list.
-                    if (axis.TickLabelPosition != Enums.TickLabelPosition.None && index % axis.TickLabelSpacing == 0 && index < axis.vdK0JPojB.Count)
+                    if (axis.TickLabelPosition != Enums.TickLabelPosition.None && index % axis.TickLabelSpacing == 0 && index < axis.Values.Count)
                     {
                         labelText = "";
                         labelColor = labelStyle.FontColor;
                         if (!useLinkedFormat)
                         {
-                            labelText = FormatAxisValue(axis, axis.vdK0JPojB[index]);
-                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.vdK0JPojB[index], labelStyle.imethod_0(), labelColor);
+                            labelText = FormatAxisValue(axis, axis.Values[index]);
+                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.Values[index], labelStyle.imethod_0(), labelColor);
                         }
                         else
                         {
@@ -309,12 +309,12 @@ namespace Charting.Axes
                             // end of the list it falls back to an empty format, not linked.
                             numberFormat = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_3() : "";
                             sourceLinked = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_1() : false;
-                            labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.vdK0JPojB[index], numberFormat, sourceLinked);
-                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.vdK0JPojB[index], numberFormat, labelColor);
+                            labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.Values[index], numberFormat, sourceLinked);
+                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.Values[index], numberFormat, labelColor);
                         }
                         labelBounds = new System.Drawing.RectangleF(labelLeft,
-                        labelTop, axis.bvNWlAp4O,
-                        axis.OfTTXSAJO);
+                        labelTop, axis.LabelWidth,
+                        axis.LabelHeight);
                         DrawLabel(
                             context, Rectangle.Round(labelBounds),
                             labelText, labelStyle.Rotation, labelStyle.Font, labelColor, horizontalAlignment,
@@ -349,7 +349,7 @@ namespace Charting.Axes
                     // more.
                     labelLeft =
                     corners[0].X
-                    - labelGap * (categoryLevels.Length + 1) - axis.GJXIaml8Z;
+                    - labelGap * (categoryLevels.Length + 1) - axis.LabelWidth;
                     float axisX = corners[0].X;
                     AxisRendering.AxisLabelRenderer.DrawMultiLevelCategoryLabels(
                         context, categoryLevels,
@@ -388,12 +388,12 @@ namespace Charting.Axes
                 area.method_13().cxn());
                 if (axis.TickLabelPosition == Enums.TickLabelPosition.NextToAxis)
                     corners[0].X += crossOffset;
-                ArrayList values = axis.vdK0JPojB;
+                ArrayList values = axis.Values;
                 float labelLeft = 0;
                 float labelGap = axis.method_10().method_1();
-                float halfLabelHeight = axis.cwr / 2f;
+                float halfLabelHeight = axis.LabelHeight / 2f;
                 Drawing4.TextAlignment horizontalAlignment = Drawing4.TextAlignment.Right;
-                labelLeft = corners[0].X - axis.GJXIaml8Z - labelGap;
+                labelLeft = corners[0].X - axis.LabelWidth - labelGap;
                 Styling5.LabelStyle labelStyle = axis.method_10();
 
                 ArrayList categories = axis.IpPthpHCw().method_7().method_0();
@@ -425,7 +425,7 @@ namespace Charting.Axes
                 System.Drawing.RectangleF labelBounds;
                 for (index = 0; index < values.Count; index++)
                 {
-                    value = System.Convert.ToInt32(axis.vdK0JPojB[index]);
+                    value = System.Convert.ToInt32(axis.Values[index]);
                     // A label's slot is its distance from the minimum, in base units. Gaps in the
                     // data leave empty slots.
                     unitOffset = CountUnits(baseUnit, value,
@@ -437,15 +437,15 @@ namespace Charting.Axes
                         labelTop = corners[0].Y - area.method_13().cxn() + offset;
                     else
                         labelTop = corners[0].Y - offset;
-                    if (axis.TickLabelPosition != Enums.TickLabelPosition.None && index % axis.TickLabelSpacing == 0 && index < axis.vdK0JPojB.Count)
+                    if (axis.TickLabelPosition != Enums.TickLabelPosition.None && index % axis.TickLabelSpacing == 0 && index < axis.Values.Count)
                     {
                         labelText = "";
                         labelColor = labelStyle.FontColor;
 
                         if (!useLinkedFormat)
                         {
-                            labelText = FormatAxisValue(axis, axis.vdK0JPojB[index]);
-                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.vdK0JPojB[index], labelStyle.imethod_0(), labelColor);
+                            labelText = FormatAxisValue(axis, axis.Values[index]);
+                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.Values[index], labelStyle.imethod_0(), labelColor);
                         }
                         else
                         {
@@ -453,14 +453,14 @@ namespace Charting.Axes
                             sourceLinked = false;
                             numberFormat = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_3() : "";
                             sourceLinked = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_1() : false;
-                            labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.vdK0JPojB[index], numberFormat, sourceLinked);
-                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.vdK0JPojB[index], numberFormat, labelColor);
+                            labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.Values[index], numberFormat, sourceLinked);
+                            labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.Values[index], numberFormat, labelColor);
                         }
                         // The label box is centred vertically on the slot centre by moving it up
                         // half of the label height.
                         labelBounds = new RectangleF(labelLeft,
-                        labelTop - halfLabelHeight, axis.GJXIaml8Z,
-                     axis.cwr);
+                        labelTop - halfLabelHeight, axis.LabelWidth,
+                     axis.LabelHeight);
                         DrawLabel(
                         context,
                         Rectangle.Round(labelBounds),

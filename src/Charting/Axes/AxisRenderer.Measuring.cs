@@ -49,7 +49,7 @@ namespace Charting.Axes
             }
             // The values are cloned so that the log conversion below does not rewrite the axis's
             // own list.
-            ArrayList values = (ArrayList)axis.vdK0JPojB.Clone();
+            ArrayList values = (ArrayList)axis.Values.Clone();
             if (axis.IsLogarithmic)
             {
                 for (int p = 0; p < values.Count; p++)
@@ -472,8 +472,8 @@ namespace Charting.Axes
                         }
                     }
                     pass++;
-                    axis.OfTTXSAJO = maxHeight;
-                    axis.bvNWlAp4O = maxWidth;
+                    axis.LabelHeight = maxHeight;
+                    axis.LabelWidth = maxWidth;
                     // With auto-fit on, lines wider than their slot push the rotation from 0 to 45
                     // to 90. A label counts as wrapped when it is more than 1.5 sample lines tall.
                     // On a horizontal axis whose slot is at most 1.4 sample heights, the rotation
@@ -770,8 +770,8 @@ namespace Charting.Axes
                         }
                     }
                     pass++;
-                    axis.OfTTXSAJO = maxHeight;
-                    axis.bvNWlAp4O = maxWidth;
+                    axis.LabelHeight = maxHeight;
+                    axis.LabelWidth = maxWidth;
                     if (isVertical)
                     {
                         if (labelBox.Height / maxHeight > 2f && sizeRatio > 0.3)
@@ -1186,8 +1186,8 @@ namespace Charting.Axes
                         }
                     }
                 }
-                axis.bvNWlAp4O = maxWidth;
-                axis.OfTTXSAJO = maxHeight;
+                axis.LabelWidth = maxWidth;
+                axis.LabelHeight = maxHeight;
             }
             // Multi-level labels force a spacing of 1. Each level adds its own row, across the
             // axis, to the total size: widths add on a vertical axis and heights on a horizontal
@@ -1224,8 +1224,8 @@ namespace Charting.Axes
                     }
                 }
             }
-            axis.GJXIaml8Z = maxWidth;
-            axis.cwr = maxHeight;
+            axis.LabelWidth = maxWidth;
+            axis.LabelHeight = maxHeight;
             // Either both ends get half the largest label, or the ends take the measured first and
             // last overhangs. If neither check holds, the stored overhang fields keep their
             // previous values.
@@ -1233,18 +1233,18 @@ namespace Charting.Axes
             {
                 if (isVertical)
                 {
-                    axis.qM9ie5Fof = maxHeight / 2f;
+                    axis.StartOverhang = maxHeight / 2f;
                 }
                 else
                 {
-                    axis.qM9ie5Fof = maxWidth / 2f;
+                    axis.StartOverhang = maxWidth / 2f;
                 }
-                axis.Z7MRnYGh7 = axis.qM9ie5Fof;
+                axis.EndOverhang = axis.StartOverhang;
             }
             else if (HasEdgeOverhang(axis, series))
             {
-                axis.qM9ie5Fof = firstOverhang;
-                axis.Z7MRnYGh7 = lastOverhang;
+                axis.StartOverhang = firstOverhang;
+                axis.EndOverhang = lastOverhang;
             }
             return new Size(maxWidth, maxHeight);
         }

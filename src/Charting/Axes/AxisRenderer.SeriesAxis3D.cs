@@ -6,7 +6,7 @@ namespace Charting.Axes
 	internal partial struct AxisRenderer
 	{
 		/// <summary>
-		/// Draws one category label per item in vdK0JPojB along the axis edge between points[0] and
+		/// Draws one category label per item in Values along the axis edge between points[0] and
 		/// points[1], then the tick marks; does nothing unless feature 10588 is on.
 		/// </summary>
 		internal static void DrawTickLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis)
@@ -66,19 +66,19 @@ namespace Charting.Axes
 				double angle = (points[1].X == points[0].X) ? 1.5707963267948966 : Math.Atan((double)Math.Abs((points[0].Y - points[1].Y) / (points[1].X - points[0].X)));
 				// Each category gets an equal share of the edge; an empty list gives no labels and
 				// an infinite step.
-				float stepX = (float)(points[1].X - points[0].X) / (float)axis.vdK0JPojB.Count;
-				float stepY = (float)(points[1].Y - points[0].Y) / (float)axis.vdK0JPojB.Count;
-				for (int i = 0; i < axis.vdK0JPojB.Count; i++)
+				float stepX = (float)(points[1].X - points[0].X) / (float)axis.Values.Count;
+				float stepY = (float)(points[1].Y - points[0].Y) / (float)axis.Values.Count;
+				for (int i = 0; i < axis.Values.Count; i++)
 				{
 					int index = i;
 					if (axis.IsPlotOrderReversed)
 					{
 						// Reversed plot order walks the categories from the end so labels still
 						// match their positions.
-						index = axis.vdK0JPojB.Count - 1 - i;
+						index = axis.Values.Count - 1 - i;
 					}
 					string label = string.Empty;
-					label = AxisRenderer.FormatAxisValue(axis, axis.vdK0JPojB[index]);
+					label = AxisRenderer.FormatAxisValue(axis, axis.Values[index]);
 					// Spacing is tested on the category index, so with spacing 3 the indices 0, 3,
 					// 6 are labelled.
 					if (axis.TickLabelPosition != Enums.TickLabelPosition.ckR && index % axis.TickLabelSpacing == 0)
@@ -93,25 +93,25 @@ namespace Charting.Axes
 								bounds.X = ((stepX < 0f) ? (points[0].X + (float)(i + 1) * stepX) : (points[0].X + (float)i * stepX));
 								bounds.Y = points[0].Y + labelOffset;
 								bounds.Width = Math.Abs(stepX);
-								bounds.Height = axis.cwr;
+								bounds.Height = axis.LabelHeight;
 							}
 							else if (angle <= 0.7853981633974483)
 							{
 								bounds.X = ((stepX < 0f) ? (points[0].X + (float)(i + 1) * stepX) : (points[0].X + (float)i * stepX));
 								bounds.Y = ((stepY > 0f) ? (points[0].Y + (float)(i + 1) * stepY) : (points[0].Y + (float)i * stepY));
 								bounds.Width = Math.Abs(stepX);
-								bounds.Height = axis.cwr;
+								bounds.Height = axis.LabelHeight;
 							}
 							else
 							{
 								bounds.X = ((stepY > 0f) ? (points[0].X + (float)i * stepX) : (points[0].X + (float)(i + 1) * stepX));
 								// Steep edges push the label sideways by the offset scaled by
 								// sin(angle), to whichever side the slope directions give.
-								bounds.X = ((stepX * stepY <= 0f) ? (bounds.X + labelOffset * (float)Math.Sin(angle)) : (bounds.X - labelOffset * (float)Math.Sin(angle) - axis.GJXIaml8Z));
+								bounds.X = ((stepX * stepY <= 0f) ? (bounds.X + labelOffset * (float)Math.Sin(angle)) : (bounds.X - labelOffset * (float)Math.Sin(angle) - axis.LabelWidth));
 								bounds.Y = ((stepY > 0f) ? (points[0].Y + (float)i * stepY) : (points[0].Y + (float)(i + 1) * stepY));
-								bounds.Y += (Math.Abs(stepY) - axis.cwr) * (float)Math.Sin(angle) / 2f;
-								bounds.Width = axis.GJXIaml8Z;
-								bounds.Height = axis.cwr;
+								bounds.Y += (Math.Abs(stepY) - axis.LabelHeight) * (float)Math.Sin(angle) / 2f;
+								bounds.Width = axis.LabelWidth;
+								bounds.Height = axis.LabelHeight;
 							}
 						}
 						else if (chartArea.Elevation < 0 && !crossesAtMin && axis.TickLabelPosition == Enums.TickLabelPosition._b_)
@@ -119,40 +119,40 @@ namespace Charting.Axes
 							if (points[0].Y == points[1].Y)
 							{
 								bounds.X = ((stepX > 0f) ? (points[0].X + (float)i * stepX) : (points[0].X + (float)(i + 1) * stepX));
-								bounds.Y = points[0].Y - axis.cwr - labelOffset;
+								bounds.Y = points[0].Y - axis.LabelHeight - labelOffset;
 								bounds.Width = Math.Abs(stepX);
-								bounds.Height = axis.cwr;
+								bounds.Height = axis.LabelHeight;
 							}
 							else if (angle <= 0.7853981633974483)
 							{
 								bounds.X = ((stepX < 0f) ? (points[0].X + (float)(i + 1) * stepX) : (points[0].X + (float)i * stepX));
 								bounds.Y = ((stepY < 0f) ? (points[0].Y + (float)(i + 1) * stepY) : (points[0].Y + (float)i * stepY));
-								bounds.Y -= axis.cwr;
+								bounds.Y -= axis.LabelHeight;
 								bounds.Width = Math.Abs(stepX);
-								bounds.Height = axis.cwr;
+								bounds.Height = axis.LabelHeight;
 							}
 							else
 							{
 								bounds.X = ((stepY < 0f) ? (points[0].X + (float)i * stepX) : (points[0].X + (float)(i + 1) * stepX));
-								bounds.X = ((stepX * stepY >= 0f) ? (bounds.X + labelOffset * (float)Math.Sin(angle)) : (bounds.X - labelOffset * (float)Math.Sin(angle) - axis.GJXIaml8Z));
+								bounds.X = ((stepX * stepY >= 0f) ? (bounds.X + labelOffset * (float)Math.Sin(angle)) : (bounds.X - labelOffset * (float)Math.Sin(angle) - axis.LabelWidth));
 								bounds.Y = ((stepY < 0f) ? (points[0].Y + (float)i * stepY) : (points[0].Y + (float)(i + 1) * stepY));
-								bounds.Y -= (Math.Abs(stepY) - axis.cwr) * (float)Math.Sin(angle) / 2f;
-								bounds.Y -= axis.cwr;
-								bounds.Width = axis.GJXIaml8Z;
-								bounds.Height = axis.cwr;
+								bounds.Y -= (Math.Abs(stepY) - axis.LabelHeight) * (float)Math.Sin(angle) / 2f;
+								bounds.Y -= axis.LabelHeight;
+								bounds.Width = axis.LabelWidth;
+								bounds.Height = axis.LabelHeight;
 							}
 						}
 						// Width and height fall back to the axis label size only when no branch
 						// above set them.
 						if (bounds.Width == 0f && bounds.Height == 0f)
 						{
-							bounds.Width = axis.GJXIaml8Z;
-							bounds.Height = axis.cwr;
+							bounds.Width = axis.LabelWidth;
+							bounds.Height = axis.LabelHeight;
 						}
 						AxisRenderer.DrawLabel(context, Rectangle.Round(bounds), label, labelStyle.Rotation, labelStyle.Font, labelStyle.FontColor, Drawing4.TextAlignment.cEi, Drawing4.TextAlignment.cEi);
 					}
 				}
-				AxisRenderer.DrawTickMarks(context, axis, crossOffset, axis.vdK0JPojB.Count);
+				AxisRenderer.DrawTickMarks(context, axis, crossOffset, axis.Values.Count);
 			}
 		}
 	}
