@@ -1,7 +1,7 @@
 using System.Collections;
 using System.IO;
 using Aspose.Cells;
-using prW3DdfmOHuTtRknQ6I;
+using DrawingGroupPictures;
 
 namespace Biff
 {
@@ -20,7 +20,7 @@ namespace Biff
 
         private ExternalPart externalPart;
 
-        private VCNiFafbdI26wsQbK59 pictures;
+        private PictureStore pictures;
 
         private ArrayList blobs = new ArrayList();
 
@@ -29,7 +29,7 @@ namespace Biff
             this.worksheets = worksheets;
             this.version = version;
             this.externalPart = new ExternalPart(this);
-            this.pictures = new VCNiFafbdI26wsQbK59(worksheets == null ? 96 : worksheets.GetDpi());
+            this.pictures = new PictureStore(worksheets == null ? 96 : worksheets.GetDpi());
         }
 
         internal BiffVersionInfo(WorksheetCollection worksheets, BiffVersion.DrawingRecordFormat format)
@@ -61,12 +61,12 @@ namespace Biff
             return this.externalPart;
         }
 
-        internal VCNiFafbdI26wsQbK59 GetPictures()
+        internal PictureStore GetPictures()
         {
             return this.pictures;
         }
 
-        internal VCNiFafbdI26wsQbK59 ip9ZaRLsu()
+        internal PictureStore ip9ZaRLsu()
         {
             return this.pictures;
         }

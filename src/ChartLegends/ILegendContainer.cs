@@ -7,7 +7,7 @@ namespace ChartLegends
 	/// </summary>
 	internal interface ILegendContainer : IDisposable
 	{
-        ZNIDYGk7ROdxeMikxwN.Ei1AyOkMrIM0y92x8Ct GetSeriesInfo();
+        LegendSeriesInformation.LegendSeriesInfo GetSeriesInfo();
 
         void SetVisible(bool p0);
 

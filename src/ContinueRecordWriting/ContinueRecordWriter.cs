@@ -3,7 +3,7 @@ using D0B5pXnctn4n5kq7GBf;
 using Biff;
 using BiffRecordBase;
 using BiffStreams;
-using prW3DdfmOHuTtRknQ6I;
+using DrawingGroupPictures;
 using ImageConversion;
 using System;
 using System.Collections;
@@ -149,7 +149,7 @@ namespace ContinueRecordWriting
 		{
 			if (Resources2.FeatureFlags.iew(6000))
 			{
-				VCNiFafbdI26wsQbK59 ls = versionInfo.ip9ZaRLsu();
+				PictureStore ls = versionInfo.ip9ZaRLsu();
 				if (ls != null && ls.Count != 0)
 				{
 					byte[] arr = new byte[8];

@@ -445,7 +445,7 @@ namespace DigitalSigning
             MemoryStream ms = new MemoryStream ();
             Packaging.PackageArchive writerr = new Packaging.PackageArchive(ms);
             writerr.SetCompression(ArchiveCompression.ArchiveSetting.Deflate);
-            writerr.SetEncoding(Et16juoogay9BgyNjn5.EntryEncoding.Default);
+            writerr.SetEncoding(ArchiveEntryEncoding.EntryEncoding.Default);
             // Signature parts are built first, then the qualifying properties are appended to the
             // same document, and only then is the document written, so every signature part exists
             // before the manifest and content types are written.

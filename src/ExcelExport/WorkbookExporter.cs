@@ -187,7 +187,7 @@ namespace ExcelExport
 					// is still blank, an error entry is added for that index.
 					if (XmlValues.XmlValueConverter.IsBlank(text) && index > 0)
 					{
-						text = QYB4hOGghuIGZbgcQrt.sn.VnQNNmMZI(index);
+						text = BuiltInFormatLookup.BuiltInFormatTexts.VnQNNmMZI(index);
 					}
 					if (!XmlValues.XmlValueConverter.IsBlank(text))
 					{

@@ -27,14 +27,14 @@ namespace FontCatalog
 		static string currentFontFile; //Current font file name.
 		internal MHepsa2NjXFaJkhZiAT.FontBinaryReader Reader; //Reader.
 		public SortedList Tables; //Table Directory.
-		internal gD16a3NNiEiY1vBIDS1K.svW9uRNNydiL1NpAdYMM headTable; //head table
+		internal FontHeadTables.FontHeadTable headTable; //head table
 		internal FontHeaders.FontHeaderTable horizontalHeader;//hhea table
 		internal FontMetrics.FontMetricsTable maxProfile; //maxp table
 		Hashtable nameTable; //name table
 		FontOs2Tables.TextStyle os2Table; //os/2
 		CharacterMaps.TextBlock cmapTable; //cmap
 		Models.Brush2 postTable; //post
-		wioaR8x7lr0dJNYPCOQ.yZgSW9xM2s7OZRumSPg glyphTable; //Glyf Table
+		GlyphMergeTables.GlyphMergeTable glyphTable; //Glyf Table
 		FontFileWriting.FontBinaryWriter writer;
 		MemoryStream offsetsData;
 		MemoryStream glyphData;
@@ -364,7 +364,7 @@ namespace FontCatalog
 			    }
 			    else
 			    {
-				    onfYGjkuaBEb35UaEZ3.uc.G3xpmgqNW(font.Language(), output);
+				    FontFileHelpers.FontFileHelper.G3xpmgqNW(font.Language(), output);
 			    }
 		    }
 	    }
@@ -531,7 +531,7 @@ namespace FontCatalog
 		void ReadGlyphTable()
 		{
 			SeekTable("\x0067\x006C\x0079\x0066");
-			glyphTable = new wioaR8x7lr0dJNYPCOQ.yZgSW9xM2s7OZRumSPg(Reader);
+			glyphTable = new GlyphMergeTables.GlyphMergeTable(Reader);
 		}
 
 		/// <summary>
@@ -552,7 +552,7 @@ namespace FontCatalog
 				{
 					string fileName = (string)fontFiles[key];
 					string extension = System.IO.Path.GetExtension(fileName);
-					if (onfYGjkuaBEb35UaEZ3.uc.qvuyhKbPW(extension, "\x002E\x0074\x0074\x0066") || onfYGjkuaBEb35UaEZ3.uc.qvuyhKbPW(extension, "\x002E\x0074\x0074\x0063") || onfYGjkuaBEb35UaEZ3.uc.qvuyhKbPW(extension, "\x002E\x004F\x0054\x0046"))
+					if (FontFileHelpers.FontFileHelper.qvuyhKbPW(extension, "\x002E\x0074\x0074\x0066") || FontFileHelpers.FontFileHelper.qvuyhKbPW(extension, "\x002E\x0074\x0074\x0063") || FontFileHelpers.FontFileHelper.qvuyhKbPW(extension, "\x002E\x004F\x0054\x0046"))
 					{
 						FontLoader loader = new FontLoader(false);
 						try
@@ -591,7 +591,7 @@ namespace FontCatalog
 		internal void ReadHeadTable()
 		{
 			SeekTable("\x0068\x0065\x0061\x0064");
-			headTable = new gD16a3NNiEiY1vBIDS1K.svW9uRNNydiL1NpAdYMM(Reader);
+			headTable = new FontHeadTables.FontHeadTable(Reader);
 		}
 
 		internal void ReadHorizontalMetrics()
@@ -766,10 +766,10 @@ namespace FontCatalog
 			info.SetScaleX(headTable.SYCBC3Neo); 
 			info.SetScaleY(headTable.PVXdXPmFG); 
 			info.SetIndent(headTable.d3MrIeulU);
-			info.SetFontFamily(GetRequiredNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu.FamilyName));
-			info.FallbackFamily(GetRequiredNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu.SubfamilyName));
-			info.SetText(GetRequiredNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu.FullName));
-			info.SetLocale(GetNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu.PostScriptName));
+			info.SetFontFamily(GetRequiredNameString(FontNameIds.FontNameId.FamilyName));
+			info.FallbackFamily(GetRequiredNameString(FontNameIds.FontNameId.SubfamilyName));
+			info.SetText(GetRequiredNameString(FontNameIds.FontNameId.FullName));
+			info.SetLocale(GetNameString(FontNameIds.FontNameId.PostScriptName));
 			info.SetAscent(horizontalHeader.FirstMetric);
 			// The descent is stored as a positive value whatever its sign in the font.
 			info.SetDescent(System.Math.Abs(horizontalHeader.SecondMetric));
@@ -806,7 +806,7 @@ namespace FontCatalog
 			{
 				info.SetIsVertical(true);
 				Reader.method_0().Position = color.bPl801etS;
-				pa.bK5H64xSTnLubCXgSde colorData = new pa.bK5H64xSTnLubCXgSde(Reader);
+				FontMergeTableHeaders.MergeTableHeader colorData = new FontMergeTableHeaders.MergeTableHeader(Reader);
 				info.SetIsBold(colorData.tYVNibJ6V());
 			}
 
@@ -835,9 +835,9 @@ namespace FontCatalog
 			return entry;
 		}
 
-		internal string GetNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu nameId) => (string)nameTable[(int)nameId];
+		internal string GetNameString(FontNameIds.FontNameId nameId) => (string)nameTable[(int)nameId];
 
-		internal string GetRequiredNameString(Ew8ohNNZukVGyA8LnnBd.RYsKmvNZZCXO7hr436bu nameId)
+		internal string GetRequiredNameString(FontNameIds.FontNameId nameId)
 		{
 			string value = GetNameString(nameId);
 			if (value == null)
@@ -927,7 +927,7 @@ namespace FontCatalog
 		/// </summary>
 		internal void PadOutput()
 		{
-			onfYGjkuaBEb35UaEZ3.uc.cvT4rc2Qw(writer.method_0(), 4);
+			FontFileHelpers.FontFileHelper.cvT4rc2Qw(writer.method_0(), 4);
 		}
 
 		/// <summary>
@@ -1013,14 +1013,14 @@ namespace FontCatalog
 							    // Remembers the English name of the largest file seen so far whose
 							    // subfamily reads regular. Any failure here is ignored so it
 							    // cannot stop the listing.
-							    if (pBwikyxxY6Ep8r9OpIP.y4rmNcxIqlbUWhnPpai.XRPuN07si < fs.Length)
+							    if (LargestFontFiles.LargestFontFileNames.XRPuN07si < fs.Length)
 							    {
 								    Hashtable englishNames = (Hashtable)languages[(ushort)1033];
 								    if (((string)englishNames[2]).ToLower() == "\x0072\x0065\x0067\x0075\x006C\x0061\x0072")
 								    {
-									    pBwikyxxY6Ep8r9OpIP.y4rmNcxIqlbUWhnPpai.tYVNibJ6V = (string)englishNames[1];
-									    pBwikyxxY6Ep8r9OpIP.y4rmNcxIqlbUWhnPpai.XRPuN07si = fs.Length;
-									    pBwikyxxY6Ep8r9OpIP.y4rmNcxIqlbUWhnPpai.PL5ZqQpKO = (string)englishNames[2];
+									    LargestFontFiles.LargestFontFileNames.tYVNibJ6V = (string)englishNames[1];
+									    LargestFontFiles.LargestFontFileNames.XRPuN07si = fs.Length;
+									    LargestFontFiles.LargestFontFileNames.PL5ZqQpKO = (string)englishNames[2];
 								    }
 							    }
 						    }
@@ -1272,7 +1272,7 @@ namespace FontCatalog
 
 		void LoadFallbackFont()
 		{
-			Stream stream = oHHseYwxa6TRsFRNPq7.jZKFpSwI0ZgOZeSiCv8.ll6NBAw98("\x0031\x0036\x0030\x0030\x0039\x008E3\x003A\x006B\x0070\x005F\x006C\x006F\x006E\x0067\x0062\x0061\x0072\x002E\x0074\x007873\x006Cw\x0048S\x007AJ\x0067j\x0065\x0048\x006C\x006A\x002DJ\x007B\x006C\x0068\x0021v\x002C\x0010");
+			Stream stream = EngineResourceStreams.EngineResources.ll6NBAw98("\x0031\x0036\x0030\x0030\x0039\x008E3\x003A\x006B\x0070\x005F\x006C\x006F\x006E\x0067\x0062\x0061\x0072\x002E\x0074\x007873\x006Cw\x0048S\x007AJ\x0067j\x0065\x0048\x006C\x006A\x002DJ\x007B\x006C\x0068\x0021v\x002C\x0010");
 			ez.PackageArchive archive = ez.PackageArchive.axu(stream);
 			FallbackFont = archive;
 		}
@@ -1335,12 +1335,12 @@ namespace FontCatalog
 		{
 		    FontFolders = new ArrayList();
 		    ExtraFontFolders = new ArrayList();
-		    resolvedNames = JZUjFtIX8MuQwOcNa3t.GSn05BIOfScOqieZ5os.tYVNibJ6V();
-		    familyAliases = JZUjFtIX8MuQwOcNa3t.GSn05BIOfScOqieZ5os.tYVNibJ6V();
-		    spareNames = JZUjFtIX8MuQwOcNa3t.GSn05BIOfScOqieZ5os.tYVNibJ6V();
-		    fontFiles = JZUjFtIX8MuQwOcNa3t.GSn05BIOfScOqieZ5os.tYVNibJ6V();
-		    loadedFonts = JZUjFtIX8MuQwOcNa3t.GSn05BIOfScOqieZ5os.tYVNibJ6V();
-		    fontFamilies = JZUjFtIX8MuQwOcNa3t.GSn05BIOfScOqieZ5os.tYVNibJ6V();
+		    resolvedNames = FontCatalogueTables.FontCatalogueTableFactory.tYVNibJ6V();
+		    familyAliases = FontCatalogueTables.FontCatalogueTableFactory.tYVNibJ6V();
+		    spareNames = FontCatalogueTables.FontCatalogueTableFactory.tYVNibJ6V();
+		    fontFiles = FontCatalogueTables.FontCatalogueTableFactory.tYVNibJ6V();
+		    loadedFonts = FontCatalogueTables.FontCatalogueTableFactory.tYVNibJ6V();
+		    fontFamilies = FontCatalogueTables.FontCatalogueTableFactory.tYVNibJ6V();
 		    FallbackFont = null;
 		}
 

@@ -31,7 +31,7 @@ namespace Glyphs
 					this.endBounds = null;
 				}
 				this.mode = source;
-				this.preset = sg6bUyCc4P9C9k8mHwt.eKSE7cCRsmnDIdNSRTK.A2rZWk4Zj(this.mode);
+				this.preset = PresetPathLookup.PresetPathBuilderFinder.A2rZWk4Zj(this.mode);
 				// With no preset found, mode is already changed but segments are left as they
 				// were.
 				if (this.preset == null)

@@ -10,10 +10,10 @@ namespace GradientFillModel
 			set;
 		}
 
-		ifJqeMPWcQeSDtiYHIW.ZYa0vVPetQFqVMSRyWa GradientStops { get; }
+		GradientFillStopLists.GradientFillStops GradientStops { get; }
 
-		void SetOrigin(hHBLQrPXiCkM97cFDR5.qXT40mPOXRwG8qjKuH0 p0);
+		void SetOrigin(GradientOrigins.GradientOrigin p0);
 
-		void SetColorPosition(pTwxNsPihJ8itwQdL2r.wck5H1PyQWLZLXEIgsk p0);
+		void SetColorPosition(GradientColorPositions.GradientColorPosition p0);
 	}
 }

@@ -453,7 +453,7 @@ namespace LegacyFormulaEvaluation
             // The helper decides the walk direction for this area. When it returns true, cells are
             // visited from the bottom-right backwards; otherwise they are visited from the
             // top-left forwards.
-            if (PAjumLWWTc0sLU6fyFk.qTOwuiWe66XhbYRxDU4.o6QFEKcxp(a.method_50().GetTokens(), -1, -1, a.Row, a.Column, area))
+            if (FormulaAreaTests.FormulaAreaTester.o6QFEKcxp(a.method_50().GetTokens(), -1, -1, a.Row, a.Column, area))
             {
                 int endRow1 = area.EndRow;
                 while (endRow1 >= area.StartRow)
@@ -725,7 +725,7 @@ namespace LegacyFormulaEvaluation
                     this.pendingCells.RemoveAt(this.pendingCells.Count - 1);
                     this.CalculateCell(cell);
                 }
-                catch (ih.JIZ6Yb9S9UV62jrv7uG)
+                catch (CalculationInterruption.CalculationStoppedException)
                 {
                     flag = true;
                     this.tXQulkerJN += Workbook.Settings.CalcStackSize;

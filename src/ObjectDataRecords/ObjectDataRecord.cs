@@ -2,7 +2,7 @@ using BiffRecordBase;
 using BiffStreams;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
-using QhaEBINDuwJeGnGl7Ofj;
+using DrawingRecordWriting;
 using ContinueRecordWriting;
 using Biff;
 namespace ObjectDataRecords
@@ -13,7 +13,7 @@ namespace ObjectDataRecords
 
 		private ContinueRecordWriting.ContinueRecordWriter continueWriter;
 
-		private itrYAHNDZNdM0cLskPtL shapeData;
+		private DrawingRecordWriter shapeData;
 
 		public ObjectDataRecord()
 		{
@@ -72,7 +72,7 @@ namespace ObjectDataRecords
 
 		internal void InitializeShapes(ShapeCollection a)
 		{
-			shapeData = new itrYAHNDZNdM0cLskPtL();
+			shapeData = new DrawingRecordWriter();
 			shapeData.U3fuH1T01(a);
 		}
 

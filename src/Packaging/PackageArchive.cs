@@ -32,9 +32,9 @@ namespace Packaging
 
         private ArchiveCompression.ArchiveSetting setting = ArchiveCompression.ArchiveSetting.Deflate;
 
-        private Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9 level = Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9.Best;
+        private ArchiveEntryEncoding.EntryCompressionLevel level = ArchiveEntryEncoding.EntryCompressionLevel.Best;
 
-        private Et16juoogay9BgyNjn5.EntryEncoding encoding = Et16juoogay9BgyNjn5.EntryEncoding.Default;
+        private ArchiveEntryEncoding.EntryEncoding encoding = ArchiveEntryEncoding.EntryEncoding.Default;
 
         private bool finished;
 
@@ -109,12 +109,12 @@ namespace Packaging
         /// <summary>
         /// The compression level: None stores the entries as they are.
         /// </summary>
-        internal void method_10(Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9 value)
+        internal void method_10(ArchiveEntryEncoding.EntryCompressionLevel value)
         {
             level = value;
         }
 
-        internal void SetEncoding(Et16juoogay9BgyNjn5.EntryEncoding value)
+        internal void SetEncoding(ArchiveEntryEncoding.EntryEncoding value)
         {
             encoding = value;
         }
@@ -129,7 +129,7 @@ namespace Packaging
             currentData = new MemoryStream();
             currentCrc = 0;
             currentSize = 0;
-            if (level == Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9.None)
+            if (level == ArchiveEntryEncoding.EntryCompressionLevel.None)
             {
                 current.Method = 0;
                 currentWriter = currentData;
@@ -204,7 +204,7 @@ namespace Packaging
         // The local header of an entry, or its record in the directory.
         private void WriteHeader(Threading2.ArchiveEntry entry, bool local)
         {
-            byte[] name = encoding == Et16juoogay9BgyNjn5.EntryEncoding.Default ? Encoding.UTF8.GetBytes(entry.GetName()) : Encoding.ASCII.GetBytes(entry.GetName());
+            byte[] name = encoding == ArchiveEntryEncoding.EntryEncoding.Default ? Encoding.UTF8.GetBytes(entry.GetName()) : Encoding.ASCII.GetBytes(entry.GetName());
             DateTime time = entry.GetTime();
             if (time.Year < 1980)
             {

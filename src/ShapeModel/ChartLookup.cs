@@ -64,7 +64,7 @@ namespace ShapeModel
             WorkbookPackageWriting.WorkbookPackager packager = owner == null ? null : owner.DH6604WKh;
             int number = packager == null ? media.Count + 1 : packager.NextFreeId();
             string fileName = App.CellFormatting.EnumConverters.FormatName(Resources2.FeatureFlags.GetString(155402), number, Aspose.Cells.Drawing.OleObject.ImageExtension(data));
-            media.Add(new fu.yjhsRcXsbWCvVHdhhIp(fileName, data));
+            media.Add(new EmbeddedParts.EmbeddedPart(fileName, data));
             string id = Resources2.FeatureFlags.GetString(155430) + (relationships.Count + 1);
             relationships.Add(new Descriptors.ReferenceInfo(id, null, Resources2.FeatureFlags.IUuZohKNx(680292) + fileName, null));
             return id;

@@ -12,7 +12,7 @@ using Kvt7D05LfOiETBonIxH;
 using TableStyleListRecords;
 using LFsLtvcodAUR4UDI5Iv;
 using TableStyleWriting;
-using dl;
+using BorderSetRecordWriting;
 using eV46yMRHWVEdlfDUF0Q;
 using kIiJECREipdUWKUO5uB;
 using wukn9efghM33UstxuEI;
@@ -253,7 +253,7 @@ namespace StylesPartWriting
 
 				foreach (BorderSet borderSet in arrayList)
 				{
-					WiakM5RUSYsu6TCgaxJ border = new WiakM5RUSYsu6TCgaxJ();
+					BorderSetRecordWriter border = new BorderSetRecordWriter();
 					border.QSnNf1Eyw(borderSet);
 					border.O2WNIQFKr(stream);
 				}

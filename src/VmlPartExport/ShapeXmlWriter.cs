@@ -137,8 +137,8 @@ namespace VmlPartExport
                 int num2 = worksheet.AWECHribF.Count;
                 for (int i = 0; i < num2; i++)
                 {
-                    uknx4yGrmEETTiebVgq.o3DYonG1QgosKusnBqa o =
-                        (uknx4yGrmEETTiebVgq.o3DYonG1QgosKusnBqa)worksheet.AWECHribF[i];
+                    SheetPartFrames.SheetPartFrame o =
+                        (SheetPartFrames.SheetPartFrame)worksheet.AWECHribF[i];
                     // Frames whose shape was refreshed in place by UpdateShape are skipped.
                     if (updatedShapes.Count <= 0 || !updatedShapes.Contains(o.bwx))
                         WriteFrame(o);
@@ -1121,7 +1121,7 @@ namespace VmlPartExport
         /// Frames share the naming, crop and client-data rules of pictures, but their ShapeName is
         /// "Group Box " and they add a FmlaGroup element holding method_65.
         /// </summary>
-        private void WriteFrame(uknx4yGrmEETTiebVgq.o3DYonG1QgosKusnBqa frame)
+        private void WriteFrame(SheetPartFrames.SheetPartFrame frame)
         {
             Shape shape = frame.bwx;
             XmlElement mainElement = AddElement(document.DocumentElement, "Shape",

@@ -47,7 +47,7 @@ namespace WorkbookExport
 		{
 		    archive = new Packaging.PackageArchive(streamOut);
 		    archive.method_6(ArchiveCompression.ArchiveSetting.Deflated);
-		    archive.method_10(Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9.Best);
+		    archive.method_10(ArchiveEntryEncoding.EntryCompressionLevel.Best);
 		    // Stored byte blobs from the workbook go into the archive before any generated part.
 		    WriteStoredEntries();
 		    Model.Initialize();

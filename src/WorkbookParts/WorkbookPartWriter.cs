@@ -186,7 +186,7 @@ namespace WorkbookParts
                 ArrayList nodes = (ArrayList)dcs;
                 foreach (object node in nodes)
                 {
-                    WorkbookPartAttributes.r3w2YZdbShioFqcJuRs attribute = (WorkbookPartAttributes.r3w2YZdbShioFqcJuRs)node;
+                    WorkbookPartAttributes.WorkbookPartAttribute attribute = (WorkbookPartAttributes.WorkbookPartAttribute)node;
                     this.SetAttribute(numRef, attribute.tIpNrcHcq, attribute.dnb);
                 }
             }

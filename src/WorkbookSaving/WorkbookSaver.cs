@@ -21,7 +21,7 @@ using ku;
 using oWotTuf4kqinvL8QBa9;
 using Pivot.Cache;
 using Q1EbJrFNuTPAvjHp0hi;
-using qdGn9GFuFBXAitASTfJ;
+using ChartSubstreamWriting;
 using Resources2;
 using Spreadsheet.Biff;
 using Tco33Q5TBsridASiChX;
@@ -318,7 +318,7 @@ namespace WorkbookSaving
 					Worksheet worksheet2 = worksheets[i];
 					if (worksheet2.Type == SheetType.Chart)
 					{
-						lwjvilFZhqFbT8wG6eJ chartWriter = new lwjvilFZhqFbT8wG6eJ(worksheets, i, worksheet2.Charts, writer);
+						ChartSubstreamWriter chartWriter = new ChartSubstreamWriter(worksheets, i, worksheet2.Charts, writer);
 						chartWriter.pCbTgZQpt(worksheet2.Charts[0]);
 					}
 					else

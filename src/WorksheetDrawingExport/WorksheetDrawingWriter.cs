@@ -5,8 +5,8 @@ using Aspose.Cells.Pivot;
 using BiffStreams;
 using CellAreas;
 using Excel.ShapeRecords;
-using qdGn9GFuFBXAitASTfJ;
-using QhaEBINDuwJeGnGl7Ofj;
+using ChartSubstreamWriting;
+using DrawingRecordWriting;
 using RecordChunks;
 using Resources2;
 using RichTextFormatting;
@@ -27,7 +27,7 @@ namespace WorksheetDrawingExport
 		private Worksheet worksheet;
 		private ShapeCollection shapes;
 		private RecordWriter2 writer;
-		private lwjvilFZhqFbT8wG6eJ chartWriter;
+		private ChartSubstreamWriter chartWriter;
 		private ArrayList groupStack;
 
 		/// <summary>
@@ -46,7 +46,7 @@ namespace WorksheetDrawingExport
 			this.groupStack = new ArrayList();
 
 			if (sheet.Charts.Count != 0)
-				this.chartWriter = new lwjvilFZhqFbT8wG6eJ(sheets, sheet.gZv2cEvkH(), sheet.Charts, stream);
+				this.chartWriter = new ChartSubstreamWriter(sheets, sheet.gZv2cEvkH(), sheet.Charts, stream);
 
 		}
 
@@ -96,7 +96,7 @@ namespace WorksheetDrawingExport
 						int index = 0;
 						int size = 0;
 
-						itrYAHNDZNdM0cLskPtL drawingRecord = new itrYAHNDZNdM0cLskPtL();
+						DrawingRecordWriter drawingRecord = new DrawingRecordWriter();
 
 						// Each pass writes one full 8224-byte chunk and stops when 8224 bytes or
 						// fewer are left, so the tail is always written by the call below. A
@@ -144,7 +144,7 @@ namespace WorksheetDrawingExport
 		{
 			if (FeatureFlags.iew(7092))
 			{
-				itrYAHNDZNdM0cLskPtL obj = new itrYAHNDZNdM0cLskPtL();
+				DrawingRecordWriter obj = new DrawingRecordWriter();
 
 				int index = 0;
 
@@ -279,7 +279,7 @@ namespace WorksheetDrawingExport
 
 		internal void WriteShape(Shape shape, bool first)
 		{
-			itrYAHNDZNdM0cLskPtL objRecord = new itrYAHNDZNdM0cLskPtL();
+			DrawingRecordWriter objRecord = new DrawingRecordWriter();
 
 			int index = 0;
 
@@ -371,7 +371,7 @@ namespace WorksheetDrawingExport
 			if (FeatureFlags.iew(7100))
 				return;
 
-			itrYAHNDZNdM0cLskPtL objRecord = new itrYAHNDZNdM0cLskPtL();
+			DrawingRecordWriter objRecord = new DrawingRecordWriter();
 
 			objRecord.lnTZfAJch();
 			objRecord.R5I7ckirP(writer);

@@ -39,7 +39,7 @@ namespace iUOKeSRXTPUoRrmmZlf
         internal VmlDrawing HeaderVml = new VmlDrawing();
         internal DrawingPart Drawing = new DrawingPart();
         internal ShapeModel.ChartLookup Cl5XTMXnW;
-        internal ND0m8jX9OHVasYYjFqZ.T7gLibX5psXxjNA7Xx1 QGTaUJ6Zy;
+        internal SheetPartExtensions.SheetExtensionData QGTaUJ6Zy;
 
         internal Worksheet2(WorkbookPackageWriting.WorkbookPackager packager, Worksheet worksheet, int sheetIndex, int partNumber)
         {
@@ -139,7 +139,7 @@ namespace iUOKeSRXTPUoRrmmZlf
                         }
                         case MsoDrawingType.GroupBox:
                         {
-                            uknx4yGrmEETTiebVgq.o3DYonG1QgosKusnBqa frame = new uknx4yGrmEETTiebVgq.o3DYonG1QgosKusnBqa(shape);
+                            SheetPartFrames.SheetPartFrame frame = new SheetPartFrames.SheetPartFrame(shape);
                             frame.MKWZeekNU = (AWECHribF.Count + 1).ToString(System.Globalization.CultureInfo.InvariantCulture);
                             AWECHribF.Add(frame);
                             break;

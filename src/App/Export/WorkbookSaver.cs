@@ -298,7 +298,7 @@ namespace App.Export
 							int index = constA.LastIndexOf(FeatureFlags.IUuZohKNx(678402));
 							constA = FeatureFlags.IUuZohKNx(678408) + constA.Substring(index+1) + FeatureFlags.IUuZohKNx(678452);
 							w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
-							ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, rels);							
+							RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, rels);							
 							w1.Flush();
 						}
 						else
@@ -334,7 +334,7 @@ namespace App.Export
 			Descriptors.ReferenceInfo newRelations = new Descriptors.ReferenceInfo(FeatureFlags.IUuZohKNx(678690), newRelationshipType, newTargetData, newTargetMode);
 			newRels.Add(newRelations);
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(newFile,archive);
-			ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, newRels);							
+			RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, newRels);							
 			w1.Flush();
 		}
 
@@ -426,14 +426,14 @@ namespace App.Export
 				if(ws.eka.KJ2osZbtb.Count > 0)
 				{
 					w1 = XmlReaderFactory.C5Os8pMZf(worksheetFile,archive);			
-					ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, ws.eka.KJ2osZbtb);
+					RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, ws.eka.KJ2osZbtb);
 					w1.Flush();
 				}
 				int size = ws.eka.NkHguJRcY.Count;
 				if(size==0)return;
 				for(int i=0;i<size;i++)
 				{
-					fu.yjhsRcXsbWCvVHdhhIp chartData = (fu.yjhsRcXsbWCvVHdhhIp)ws.eka.NkHguJRcY[i];
+					EmbeddedParts.EmbeddedPart chartData = (EmbeddedParts.EmbeddedPart)ws.eka.NkHguJRcY[i];
 					WriteEmbeddedPart(chartData);
 					packager.RegisterExtension(chartData.eqi);
 				}
@@ -498,7 +498,7 @@ namespace App.Export
 				if(partName!=null)
 				{
 					System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(partName,archive);									
-					ny.rj queryTableWrapper = new ny.rj(packager , qt);
+					QueryTablePartWriting.QueryTablePartWriter queryTableWrapper = new QueryTablePartWriting.QueryTablePartWriter(packager , qt);
 					queryTableWrapper.SNpN66QNT(w1);
 					w1.Flush();
 				}
@@ -513,7 +513,7 @@ namespace App.Export
 
 			for(int i=0;i<encryptedPackageParts;i++)
 			{
-				fTBVgfs2ak77EJwMu7T.GGpCTGsUJM6FESdwMsy encryptionPackage = (fTBVgfs2ak77EJwMu7T.GGpCTGsUJM6FESdwMsy)wsInfo.pEef0eLSE[i];
+				SheetEmbeddedPackages.EmbeddedPackage encryptionPackage = (SheetEmbeddedPackages.EmbeddedPackage)wsInfo.pEef0eLSE[i];
 				string constA = FeatureFlags.IUuZohKNx(679320) + encryptionPackage.ygRuKX36k;
 				Threading2.ArchiveEntry zipArchiveItem =  archive.kuhuTsZSe(constA);
 				
@@ -659,7 +659,7 @@ namespace App.Export
 					partName = FeatureFlags.IUuZohKNx(679778) + partName.Substring(index+1) + FeatureFlags.IUuZohKNx(679814);
 
 					w1 = XmlReaderFactory.C5Os8pMZf(partName,archive);	
-					ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, rels);
+					RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, rels);
 					w1.Flush();
 				}
 			}
@@ -713,7 +713,7 @@ namespace App.Export
 				string constA = FeatureFlags.IUuZohKNx(680246) + App.CellFormatting.EnumConverters.IntToText(dbST.RO9oHE9sy) + FeatureFlags.IUuZohKNx(680280);
 
 				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
-				UDMbcPe9roGRd2avEgA.VaHVSye5bJM1i9lW5sv dbSTWrapper= new UDMbcPe9roGRd2avEgA.VaHVSye5bJM1i9lW5sv(dbST);
+				ChartPartWriting.ChartPartWriter dbSTWrapper= new ChartPartWriting.ChartPartWriter(dbST);
 				dbSTWrapper.mQXZdG9Z6(w1);
 				w1.Flush();
 
@@ -733,7 +733,7 @@ namespace App.Export
 			if(embPartCnt==0)return;
 			for(int j=0;j<embPartCnt;j++)
 			{
-				fu.yjhsRcXsbWCvVHdhhIp embPart = (fu.yjhsRcXsbWCvVHdhhIp)dbST.JqM8uL5dA[j];
+				EmbeddedParts.EmbeddedPart embPart = (EmbeddedParts.EmbeddedPart)dbST.JqM8uL5dA[j];
 				WriteEmbeddedPart(embPart);
 				packager.RegisterExtension(embPart.eqi);
 			}
@@ -745,13 +745,13 @@ namespace App.Export
 			if(embPartCnt==0)return;
 			for(int j=0;j<embPartCnt;j++)
 			{
-				fu.yjhsRcXsbWCvVHdhhIp embPart = (fu.yjhsRcXsbWCvVHdhhIp)dbSTGrSlice.awYSFD0SF[j];
+				EmbeddedParts.EmbeddedPart embPart = (EmbeddedParts.EmbeddedPart)dbSTGrSlice.awYSFD0SF[j];
 				WriteEmbeddedPart(embPart);
 				packager.RegisterExtension(embPart.eqi);
 			}
 		}
 
-		private void WriteEmbeddedPart(fu.yjhsRcXsbWCvVHdhhIp embPart)
+		private void WriteEmbeddedPart(EmbeddedParts.EmbeddedPart embPart)
 		{
 			string partName = FeatureFlags.IUuZohKNx(680292) + embPart.eqi;
 			Threading2.ArchiveEntry zipArchiveItem =  archive.kuhuTsZSe(partName);
@@ -773,7 +773,7 @@ namespace App.Export
 			string constA = FeatureFlags.IUuZohKNx(680314) + App.CellFormatting.EnumConverters.IntToText(slicesCnt) + FeatureFlags.IUuZohKNx(680360);
 
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
-			ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, dbST.eql);	
+			RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, dbST.eql);	
 			w1.Flush();
 		}
 
@@ -794,7 +794,7 @@ namespace App.Export
 				string constD = FeatureFlags.IUuZohKNx(680410) + dbST.EQ7PfBuhw.QKNi19bau + FeatureFlags.IUuZohKNx(680450);
 
 				w1 = XmlReaderFactory.C5Os8pMZf(constD,archive);
-				ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, tableCol);
+				RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, tableCol);
 				w1.Flush();	
 			}
 
@@ -809,7 +809,7 @@ namespace App.Export
 		private void WriteSheetExtension(iUOKeSRXTPUoRrmmZlf.Worksheet2 wsInfo)
 		{
 			if(FeatureFlags.iew(24432)) return;
-			ND0m8jX9OHVasYYjFqZ.T7gLibX5psXxjNA7Xx1 extC7wrkshs= wsInfo.QGTaUJ6Zy;
+			SheetPartExtensions.SheetExtensionData extC7wrkshs= wsInfo.QGTaUJ6Zy;
 
 			// A sheet extension part is written only when the extension has relationships. The
 			// inner check repeats the outer one, so its relationships part is always written.
@@ -817,7 +817,7 @@ namespace App.Export
 			{
 				string worksheetExtParts = FeatureFlags.IUuZohKNx(680616) + extC7wrkshs.BXp606pKd;
 				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(worksheetExtParts ,archive);
-				NADORBeNBus1NHEjrdH.kkmCsDeJUvEZ0ZR9Mhi cpStWrapper = new NADORBeNBus1NHEjrdH.kkmCsDeJUvEZ0ZR9Mhi(wsInfo);
+				SheetExtensionPartWriting.SheetExtensionPartWriter cpStWrapper = new SheetExtensionPartWriting.SheetExtensionPartWriter(wsInfo);
 				cpStWrapper.mPsNtW2at(w1);
 				w1.Flush();
 
@@ -825,7 +825,7 @@ namespace App.Export
 				{
 					string constA = FeatureFlags.IUuZohKNx(680644) + extC7wrkshs.BXp606pKd + FeatureFlags.IUuZohKNx(680684);
 					w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);	
-					ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, extC7wrkshs.KJ2osZbtb);	
+					RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, extC7wrkshs.KJ2osZbtb);	
 					w1.Flush();
 				}												
 			}
@@ -849,7 +849,7 @@ namespace App.Export
 			if(wsInfo.Cl5XTMXnW.xhMb7n5Ai != null && wsInfo.Cl5XTMXnW.xhMb7n5Ai.Count > 0)
 			{
 				w1 = XmlReaderFactory.C5Os8pMZf(constB,archive);
-				ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, wsInfo.Cl5XTMXnW.xhMb7n5Ai);	
+				RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, wsInfo.Cl5XTMXnW.xhMb7n5Ai);	
 				w1.Flush();
 			}
 		}
@@ -880,7 +880,7 @@ namespace App.Export
 				if(wsInfo.B4rsHC2m0.Type == Aspose.Cells.SheetType.Chart)constSrcPartsA = FeatureFlags.IUuZohKNx(680866) + App.CellFormatting.EnumConverters.IntToText(wsInfo.ejy) + FeatureFlags.IUuZohKNx(680922);
 			
 				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
-				ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, wsInfo.ejz);
+				RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, wsInfo.ejz);
 				w1.Flush();
 			}
 		}
@@ -895,7 +895,7 @@ namespace App.Export
 				return;
 			}
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA + FeatureFlags.IUuZohKNx(680988),archive);
-			VgmTAqN5oPGngW8Z3F10.H23jUgN5V3n6gXoin6bo cpStWrapper = new VgmTAqN5oPGngW8Z3F10.H23jUgN5V3n6gXoin6bo(wsInfo);
+			ChartSheetWriting.ChartSheetWriter cpStWrapper = new ChartSheetWriting.ChartSheetWriter(wsInfo);
 			cpStWrapper.fvl(w1);
 			w1.Flush();
 		}
@@ -920,7 +920,7 @@ namespace App.Export
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681054);
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
-			ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, packager.PropertyEntries);
+			RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, packager.PropertyEntries);
 			w1.Flush();
 		}
 
@@ -949,7 +949,7 @@ namespace App.Export
 
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681264);
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
-			FoH7XbD75dGbma63BK8.PyCV8GDMQVudGLD0efR cpStWrapper = new FoH7XbD75dGbma63BK8.PyCV8GDMQVudGLD0efR(packager);
+			ConnectionsPartWriting.ConnectionsPartWriter cpStWrapper = new ConnectionsPartWriting.ConnectionsPartWriter(packager);
 			cpStWrapper.dxHNOSgKe(w1);
 			w1.Flush();
 		}
@@ -990,7 +990,7 @@ namespace App.Export
 				return;
 			}
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
-			uxwbamN52YSZnLa5Xvxf.pixttBN5U79RgHUyAy0J cpStWrapper = new uxwbamN52YSZnLa5Xvxf.pixttBN5U79RgHUyAy0J(packager);
+			WorkbookPartXmlWriting.WorkbookPartXmlWriter cpStWrapper = new WorkbookPartXmlWriting.WorkbookPartXmlWriter(packager);
 			cpStWrapper.fwp(w1);
 			w1.Flush();
 		}
@@ -1225,7 +1225,7 @@ namespace App.Export
 			rels.Add(rel);
 			string relsName = FeatureFlags.IUuZohKNx(686470);
 			w1 = XmlReaderFactory.C5Os8pMZf(relsName,archive);
-			ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, rels);
+			RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, rels);
 			w1.Flush();
 
 			rels = new System.Collections.ArrayList();
@@ -1236,7 +1236,7 @@ namespace App.Export
 			rels.Add(rel);
 			relsName = FeatureFlags.IUuZohKNx(686746);
 			w1 = XmlReaderFactory.C5Os8pMZf(relsName,archive);
-			ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, rels);
+			RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, rels);
 			w1.Flush();
 
 			rels = new System.Collections.ArrayList();
@@ -1247,7 +1247,7 @@ namespace App.Export
 			rels.Add(rel);
 			relsName = FeatureFlags.IUuZohKNx(687022);
 			w1 = XmlReaderFactory.C5Os8pMZf(relsName,archive);
-			ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, rels);
+			RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, rels);
 			w1.Flush();
 		}
 
@@ -1283,7 +1283,7 @@ namespace App.Export
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(687202);
 			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
-			ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.epv(packager, w1);
+			RelationshipPartWriting.RelationshipPartWriter.epv(packager, w1);
 			w1.Flush();
 		}
 
@@ -1402,7 +1402,7 @@ namespace App.Export
 				reader.Close();
 				workbook.ati.RedirectLinks(rels);
 				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(target,archive);
-				ju4CrnXWHPvXlQoq0Ot.nVB82rXeCiK08TNt0Mh.S9nuFOOsw(w1, rels);
+				RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, rels);
 				w1.Flush();
 			}
 		}
@@ -1492,7 +1492,7 @@ namespace App.Export
 				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.InvalidData, FeatureFlags.IUuZohKNx(687966));
 			archive = new Packaging.PackageArchive(outputStream);
 			archive.method_6(ArchiveCompression.ArchiveSetting.Always);
-			archive.method_10(Et16juoogay9BgyNjn5.SdhbImoV25uVWnfeIE9.None);
+			archive.method_10(ArchiveEntryEncoding.EntryCompressionLevel.None);
 		}
 
 		private static void AddEvaluationSheet(Aspose.Cells.WorksheetCollection worksheets)

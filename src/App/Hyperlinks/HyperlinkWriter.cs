@@ -14,7 +14,7 @@ namespace App.Hyperlinks
             dvoIq65sW = 494;
         }
 
-        internal void WriteHyperlink(yuUapxO2lYEqLqP6xha.DE0m8JOUWcjZnYV6aql link)
+        internal void WriteHyperlink(SheetHyperlinkWriting.WrittenHyperlink link)
         {
             // This writer does its work only when the flag check is true, the reverse of the
             // validation and panes writers.

@@ -11,7 +11,7 @@ using DrawingFillFormats;
 using Caches;
 using ChartXmlImport;
 using doq6lCpuugKmkdMK7uy;
-using Et16juoogay9BgyNjn5;
+using ArchiveEntryEncoding;
 using DrawingTextStyles;
 using DrawingAttributeConversion;
 using Pairs;
@@ -599,7 +599,7 @@ namespace App.ShapeImport
             MemoryStream buffer = new MemoryStream();
             Packaging.PackageArchive output = new Packaging.PackageArchive(buffer);
             output.method_6(ArchiveSetting.TarBinFile);
-            output.method_10(SdhbImoV25uVWnfeIE9.Normal);
+            output.method_10(EntryCompressionLevel.Normal);
             ArrayList manifest = new ArrayList();
             bool headerAdded = false;
             for (int index = 0; index < archive.VlT2QToN6(); index++)

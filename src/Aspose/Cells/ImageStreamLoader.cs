@@ -71,7 +71,7 @@ namespace Aspose.Cells
 
         private static byte[] ReadResource(string name)
         {
-            Stream stream = oHHseYwxa6TRsFRNPq7.jZKFpSwI0ZgOZeSiCv8.ll6NBAw98(name);
+            Stream stream = EngineResourceStreams.EngineResources.ll6NBAw98(name);
             if (stream == null)
             {
                 return null;

@@ -1410,7 +1410,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The pictures of the workbook, kept by the drawing group.
 		/// </summary>
-		internal prW3DdfmOHuTtRknQ6I.VCNiFafbdI26wsQbK59 GetPictureStore()
+		internal DrawingGroupPictures.PictureStore GetPictureStore()
 		{
 			return method_84().GetPictures();
 		}

@@ -1358,47 +1358,47 @@ namespace Pivot.Cache
                 return;
             }
 			
-            OVDtLkjcVJbDJEjFuso.sw8msDjRLrQAFI3IMnj qd = new OVDtLkjcVJbDJEjFuso.sw8msDjRLrQAFI3IMnj(this);
+            PivotCacheHeaderRecords.PivotCacheHeaderRecord qd = new PivotCacheHeaderRecords.PivotCacheHeaderRecord(this);
             qd.vmethod_0(output);
 			
-            q.R3IFD4jOuM48cVh5Cif def = new q.R3IFD4jOuM48cVh5Cif(this);
+            PivotCacheExtraHeaderRecords.PivotCacheExtraHeaderRecord def = new PivotCacheExtraHeaderRecords.PivotCacheExtraHeaderRecord(this);
             def.vmethod_0(output);
 			if (PivotTables != null)
 			{
 				foreach (Formula2 at in PivotTables)
 				{
-					jVxMGjjWRArBskbPVjb.zi jz = new jVxMGjjWRArBskbPVjb.zi(at);
+					CalculatedItemFormulaRecords.CalculatedItemFormulaRecord jz = new CalculatedItemFormulaRecords.CalculatedItemFormulaRecord(at);
 					jz.vmethod_0(output);
 					if (at.ReferenceGroups != null)
 					{
 						for (int i = 0; i < at.ReferenceGroups.Count; i++)
 						{
 							ItemRef klw = at.ReferenceGroups.hB7ZClJjS(i);
-							p00e3rjimNYynQFJyPT.TH13qsjyB6fp5UN3wqW p = new p00e3rjimNYynQFJyPT.TH13qsjyB6fp5UN3wqW(klw);
+							CalculatedItemFieldRecords.CalculatedItemFieldRecord p = new CalculatedItemFieldRecords.CalculatedItemFieldRecord(klw);
 							p.vmethod_0(output);
 							for (int j = 0; j < klw.method_1().Count; j++)
 							{
 								CalculatedItemMembers.GroupMember member = klw.method_1().hB7ZClJjS(j);
-								sBQricjzCMVK4lZkvoc.BtfsHpjsnv0EejxmkCY r = new sBQricjzCMVK4lZkvoc.BtfsHpjsnv0EejxmkCY(member);
+								CalculatedItemReferenceItemRecords.CalculatedItemReferenceItemRecord r = new CalculatedItemReferenceItemRecords.CalculatedItemReferenceItemRecord(member);
 								r.vmethod_0(output);
 							}
 						}
 					}
-					ZRxICc3NIU1bwLFF4Sg.M2LM5G3JMDqBFdqqXmC gj = new ZRxICc3NIU1bwLFF4Sg.M2LM5G3JMDqBFdqqXmC(at.Pipeline);
+					CalculatedItemAreaRecords.CalculatedItemAreaRecord gj = new CalculatedItemAreaRecords.CalculatedItemAreaRecord(at.Pipeline);
 					gj.vmethod_0(output);
 					if (at.Pipeline.Ej88A6iq5 != null)
 					{
 						for (int i = 0; i < at.Pipeline.Ej88A6iq5.Count; i++)
 						{
 							VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)at.Pipeline.Ej88A6iq5[i];
-							oh.Gn0jur3Zp0Kydyads2m csh = new oh.Gn0jur3Zp0Kydyads2m(item);
+							CalculatedItemAreaItemRecords.CalculatedItemAreaItemRecord csh = new CalculatedItemAreaItemRecords.CalculatedItemAreaItemRecord(item);
 							csh.vmethod_0(output);
 							// One record holds all of the item's indexes, as the reader takes them.
 							if (item.FV3KOagYu.Count > 0)
 								new IndexListRecords.IndexListRecord(item.FV3KOagYu).vmethod_0(output);
 						}
 					}
-					nj.o6ax2S35vufi5USsY3c ac = new nj.o6ax2S35vufi5USsY3c(at);
+					CalculatedItemFormulaEndRecords.CalculatedItemFormulaEndRecord ac = new CalculatedItemFormulaEndRecords.CalculatedItemFormulaEndRecord(at);
 					ac.vmethod_0(output);
 				}
 			}

@@ -65,7 +65,7 @@ namespace WorkbookFiles.Export
 			{
 				int kind = link.cfv(sheet.Workbook.Worksheets);
 				App.Hyperlinks.HyperlinkWriter hyperlink = new App.Hyperlinks.HyperlinkWriter();
-				hyperlink.WriteHyperlink(new yuUapxO2lYEqLqP6xha.DE0m8JOUWcjZnYV6aql(link, kind == 2 ? null : FindRelationship(link.Address), kind));
+				hyperlink.WriteHyperlink(new SheetHyperlinkWriting.WrittenHyperlink(link, kind == 2 ? null : FindRelationship(link.Address), kind));
 				Write(hyperlink);
 			}
 			WriteHeaderFooter(sheet.PageSetup);
@@ -310,7 +310,7 @@ namespace WorkbookFiles.Export
 
 		private string FindRelationship(string fileName)
 		{
-			return VgmTAqN5oPGngW8Z3F10.H23jUgN5V3n6gXoin6bo.FindRelationship(part, fileName);
+			return ChartSheetWriting.ChartSheetWriter.FindRelationship(part, fileName);
 		}
 
 		private void WriteDrawing()

@@ -1,0 +1,11 @@
+using System;
+
+namespace CalculationInterruption
+{
+    /// <summary>
+    /// Thrown when a calculation is stopped.
+    /// </summary>
+    internal class CalculationStoppedException : Exception
+    {
+    }
+}

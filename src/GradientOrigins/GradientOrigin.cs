@@ -1,0 +1,9 @@
+namespace GradientOrigins
+{
+	/// <summary>
+	/// The point a gradient fill starts from.
+	/// </summary>
+	internal enum GradientOrigin
+	{
+	}
+}

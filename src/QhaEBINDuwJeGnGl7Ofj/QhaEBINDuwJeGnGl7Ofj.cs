@@ -1,4 +1,0 @@
-// Named by `using` lines only: the types that its users reach are declared elsewhere.
-namespace QhaEBINDuwJeGnGl7Ofj
-{
-}

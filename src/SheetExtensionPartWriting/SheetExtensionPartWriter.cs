@@ -1,0 +1,25 @@
+namespace SheetExtensionPartWriting
+{
+    /// <summary>
+    /// Writes the extension part of a sheet: its content as kept with the sheet's extension
+    /// data.
+    /// </summary>
+    internal class SheetExtensionPartWriter
+    {
+        private iUOKeSRXTPUoRrmmZlf.Worksheet2 sheet;
+
+        internal SheetExtensionPartWriter(iUOKeSRXTPUoRrmmZlf.Worksheet2 sheet)
+        {
+            this.sheet = sheet;
+        }
+
+        internal void mPsNtW2at(System.Xml.XmlTextWriter writer)
+        {
+            SheetPartExtensions.SheetExtensionData extension = sheet.QGTaUJ6Zy;
+            if (extension != null && extension.Xml != null)
+            {
+                writer.WriteRaw(extension.Xml);
+            }
+        }
+    }
+}

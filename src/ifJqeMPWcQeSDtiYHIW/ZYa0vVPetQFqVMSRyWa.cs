@@ -1,9 +1,0 @@
-namespace ifJqeMPWcQeSDtiYHIW
-{
-	/// <summary>
-	/// The stops of a gradient fill.
-	/// </summary>
-	internal class ZYa0vVPetQFqVMSRyWa
-	{
-	}
-}
