@@ -27,7 +27,7 @@ namespace PivotFieldIndexRecords
 				method_0((short)(a.Count * 2));
 				base.bzz = new byte[t8kuVhJqd()];
 				int num = 0;
-				foreach (PivotField item in a.UGJM5589e)
+				foreach (PivotField item in a.Fields)
 				{
 					Array.Copy(BitConverter.GetBytes((short)item.BaseIndex), 0, base.bzz, num, 2);
 					num += 2;

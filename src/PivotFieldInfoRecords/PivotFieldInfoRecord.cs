@@ -28,11 +28,11 @@ namespace PivotFieldInfoRecords
 				PivotField field = a.VQ78Bh96p;
 				method_0((short)(10 + NumericText.xTttZGEnk(a.D9FuotH03)));
 				base.bzz = new byte[t8kuVhJqd()];
-				int num = field.wQEwmYBBp?.Count ?? 0;
+				int num = field.Items?.Count ?? 0;
 				int num2 = 0;
 				short value = a.method_0();
-				ushort value2 = (ushort)field.HFAFLko2i;
-				if (field.method_4())
+				ushort value2 = (ushort)field.Axis;
+				if (field.IsAlsoDataField())
 				{
 					value2 |= 8;
 				}

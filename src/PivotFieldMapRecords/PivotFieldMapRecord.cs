@@ -8,7 +8,7 @@ using Resources2;
 namespace PivotFieldMapRecords
 {
 	/// <summary>
-	/// Record 182 with a 6-byte entry per field: base index, the wIP7FJfyR value, and a running
+	/// Record 182 with a 6-byte entry per field: base index, the PageFieldLink value, and a running
 	/// number.
 	/// </summary>
 	internal class PivotFieldMapRecord : BiffRecord
@@ -26,12 +26,12 @@ namespace PivotFieldMapRecords
 				method_0((short)(6 * a.Count));
 				base.bzz = new byte[t8kuVhJqd()];
 				int num = 0;
-				// Entries are numbered upward from IbcUswKT2, one per field.
-				int num2 = a.IbcUswKT2;
-				foreach (PivotField item in a.UGJM5589e)
+				// Entries are numbered upward from FirstDropDownId, one per field.
+				int num2 = a.FirstDropDownId;
+				foreach (PivotField item in a.Fields)
 				{
 					Array.Copy(BitConverter.GetBytes((short)item.BaseIndex), 0, base.bzz, num, 2);
-					Array.Copy(BitConverter.GetBytes(item.wIP7FJfyR.IhmuH6lbR), 0, base.bzz, num + 2, 2);
+					Array.Copy(BitConverter.GetBytes(item.PageFieldLink.IhmuH6lbR), 0, base.bzz, num + 2, 2);
 					Array.Copy(BitConverter.GetBytes(num2++), 0, base.bzz, num + 4, 2);
 					num += 6;
 				}

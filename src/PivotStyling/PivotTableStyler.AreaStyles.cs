@@ -13,7 +13,7 @@ namespace PivotStyling
 		private void ApplyRowColumnStyles()
 		{
 			if (Resources2.FeatureFlags.iew(16996)) return;
-			Aspose.Cells.WorksheetCollection worksheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+			Aspose.Cells.WorksheetCollection worksheets = this.pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 			Aspose.Cells.Style style1 = CellStyleFactory.CreateAllBordersBlackStyle(worksheets);
 			this.ApplyPageFieldStyle(style1);
 			this.ApplyPageFieldValueStyle(style1);
@@ -141,7 +141,7 @@ namespace PivotStyling
 		private void ApplyDataStyles()
 		{
 			if (Resources2.FeatureFlags.iew(17000)) return;
-			Aspose.Cells.WorksheetCollection worksheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+			Aspose.Cells.WorksheetCollection worksheets = this.pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 			Aspose.Cells.Style style1 = CellStyleFactory.CreateAllBordersStyle2(worksheets);
 			this.ApplyPageFieldStyle(style1);
 			this.ApplyPageFieldValueStyle(style1);
@@ -271,7 +271,7 @@ namespace PivotStyling
 			// Unlike the two methods above, this one runs only when its flag is set.
 			if (Resources2.FeatureFlags.iew(17004))
 			{
-				Aspose.Cells.WorksheetCollection collection = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+				Aspose.Cells.WorksheetCollection collection = this.pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 				Aspose.Cells.Style style1 = CellStyleFactory.CreateFullBorderStyle2(collection);
 				this.ApplyWholeTableStyle(style1);
 				Aspose.Cells.Style style2 = CellStyleFactory.CreateBottomBorderStyle3(collection);
@@ -330,7 +330,7 @@ namespace PivotStyling
 
 		private void ApplyBaseStyles()
 		{
-			Aspose.Cells.WorksheetCollection worksheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+			Aspose.Cells.WorksheetCollection worksheets = this.pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 			Aspose.Cells.Style style1 = CellStyleFactory.CreateTableStyle(worksheets);
 			this.ApplyPageFieldStyle(style1);
 			this.ApplyPageFieldValueStyle(style1);

@@ -25,7 +25,7 @@ namespace PivotStyling
 				return;
 			}
 
-			Aspose.Cells.WorksheetCollection allSheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+			Aspose.Cells.WorksheetCollection allSheets = pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 
 			Aspose.Cells.Style wholeTableStyle = CellStyleFactory.CreateOutlinedStyle(allSheets);
 			ApplyWholeTableStyle(wholeTableStyle);
@@ -435,7 +435,7 @@ namespace PivotStyling
 		{
 			if (FeatureFlags.iew(0x4250))
 			{
-				Aspose.Cells.WorksheetCollection allSheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+				Aspose.Cells.WorksheetCollection allSheets = pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 				Aspose.Cells.Style wholeTableStyle = CellStyleFactory.CreateFourSideBorderStyle(allSheets);
 				ApplyWholeTableStyle(wholeTableStyle);
 				Aspose.Cells.Style pageFieldStyle = CellStyleFactory.CreateBottomBorderStyle(allSheets);

@@ -747,7 +747,7 @@ namespace PivotStyling
 					// Three layouts follow. Only the first fills a run of columns from the item's
 					// column to DataFirstColumn - FirstColumn. The other two keep a single offset, unless
 					// the outline branch expands rows or columns from the options range.
-					if (((VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[rowItems.Count - 1]).ho7Z6qjDO() != 1 && !this.pivotTable.RowFields[fieldPosition].method_9())
+					if (((VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[rowItems.Count - 1]).ho7Z6qjDO() != 1 && !this.pivotTable.RowFields[fieldPosition].IsCompact())
 					{
 						if (options.method_16())
 						{

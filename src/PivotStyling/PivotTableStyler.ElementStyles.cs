@@ -967,7 +967,7 @@ namespace PivotStyling
         {
             if (rule == null || rule.bku95D15i < 0)
                 return;
-            CellStyles.StyleCollection styles = pivotTable.Parent.UGJM5589e.method_2().method_56();
+            CellStyles.StyleCollection styles = pivotTable.Parent.ParentSheet.method_2().method_56();
             if (styles == null || rule.bku95D15i >= styles.Count)
                 return;
             Style style = styles[rule.bku95D15i];

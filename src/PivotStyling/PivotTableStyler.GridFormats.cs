@@ -22,7 +22,7 @@ namespace PivotStyling
 
 			// Every style is created against this workbook's worksheet collection, so all styles
 			// in this method belong to the workbook that holds the pivot table.
-			WorksheetCollection sheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection sheets = this.pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 
 			Style s0 = CellStyleFactory.CreateGridBorderStyle(sheets);
 			ApplyPageFieldStyle(s0);
@@ -179,7 +179,7 @@ namespace PivotStyling
 			if (Resources2.FeatureFlags.iew(16984))
 				return;
 
-			WorksheetCollection sheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection sheets = this.pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 
 			Style s0 = CellStyleFactory.CreateGrayBorderStyle(sheets);
 			ApplyWholeTableStyle(s0);
@@ -286,7 +286,7 @@ namespace PivotStyling
 			if (Resources2.FeatureFlags.iew(16988))
 				return;
 
-			WorksheetCollection sheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection sheets = this.pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 
 			Style s0 = CellStyleFactory.ConditionalBlackBorderStyle(sheets);
 			ApplyPageFieldStyle(s0);
@@ -463,7 +463,7 @@ namespace PivotStyling
             if (Resources2.FeatureFlags.iew(16992))
                 return;
 
-            WorksheetCollection sheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+            WorksheetCollection sheets = this.pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 
             Style s0 = CellStyleFactory.BlackFourBorderStyle(sheets);
             ApplyPageFieldStyle(s0);

@@ -501,7 +501,7 @@ namespace PivotStyling
     {
       if (Resources2.FeatureFlags.iew(17144))
         return;
-      WorksheetCollection worksheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+      WorksheetCollection worksheets = this.pivotTable.Parent.ParentSheet.Workbook.Worksheets;
       int num1 = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
       int num2 = this.rowCount2 - 1;
       Aspose.Cells.Style style = (Aspose.Cells.Style) null;
@@ -562,7 +562,7 @@ namespace PivotStyling
     {
       if (Resources2.FeatureFlags.iew(17148))
       {
-        WorksheetCollection worksheets = this.pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+        WorksheetCollection worksheets = this.pivotTable.Parent.ParentSheet.Workbook.Worksheets;
         int num1 = this.pivotTable.DataFirstRow - this.pivotTable.FirstRow;
         int num2 = this.rowCount2 - 1;
         int num3 = 0;
@@ -579,7 +579,7 @@ namespace PivotStyling
                 PivotField rowField = this.pivotTable.RowFields[numArray[index1] - 1];
                 // Fields for which method_6 returns true keep their cells as they are and take no
                 // copied format.
-                if (!rowField.method_6())
+                if (!rowField.HasNoNumberFormat())
                 {
                   num3 = this.je0NngXSl4(numArray[index1] - 1);
                   this.pivotTable.CellStyles[index, num3].Custom = rowField.NumberFormat;
@@ -591,7 +591,7 @@ namespace PivotStyling
             {
               int num4 = int.Parse(str1.Substring(Resources2.FeatureFlags.IUuZohKNx(380986).Length));
               PivotField rowField = this.pivotTable.RowFields[num4 - 1];
-              if (!rowField.method_6())
+              if (!rowField.HasNoNumberFormat())
               {
                 num3 = this.je0NngXSl4(num4 - 1);
                 this.pivotTable.CellStyles[index, num3].Custom = rowField.NumberFormat;
@@ -621,7 +621,7 @@ namespace PivotStyling
               for (int index = 0; index < dataFieldIndex.Length; ++index)
               {
                 PivotField colField = this.pivotTable.ColumnFields[dataFieldIndex[index] - 1];
-                if (!colField.method_6())
+                if (!colField.HasNoNumberFormat())
                 {
                   num7 = dataFieldIndex[index];
                   // For column labels the level number itself is used as the header row to write
@@ -635,7 +635,7 @@ namespace PivotStyling
             {
               int num8 = int.Parse(str2.Substring(Resources2.FeatureFlags.IUuZohKNx(381138).Length));
               PivotField colField = this.pivotTable.ColumnFields[num8 - 1];
-              if (!colField.method_6())
+              if (!colField.HasNoNumberFormat())
               {
                 num7 = num8;
                 this.pivotTable.CellStyles[num7, column].Custom = colField.NumberFormat;

@@ -10,7 +10,7 @@ namespace PivotStyling {
 			if (Resources2.FeatureFlags.iew(16952)) {
 				// The styles are built against this workbook's worksheet collection, so they
 				// belong to the workbook that holds the pivot table.
-				WorksheetCollection v_Sheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+				WorksheetCollection v_Sheets = pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 
 				//Format 1
 				Style v_FirstColumn = CellStyleFactory.rTic6JDKX8(v_Sheets);
@@ -61,7 +61,7 @@ namespace PivotStyling {
 		private void FormatSecondaryTotals() {
 			// This pass runs only when the flag is set, and does nothing otherwise.
 			if (Resources2.FeatureFlags.iew(16956)) {
-				WorksheetCollection v_Sheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+				WorksheetCollection v_Sheets = pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 
 				//Format 1
 				Style v_FirstColumn = CellStyleFactory.W2b882DOFs(v_Sheets);
@@ -102,7 +102,7 @@ namespace PivotStyling {
 			if (Resources2.FeatureFlags.iew(16960)) {
 				return;
 			}
-			WorksheetCollection v_Sheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection v_Sheets = pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 
 			//Format 1
 			Style v_WholeTable = CellStyleFactory.eG08Ohbiqm(v_Sheets);
@@ -151,7 +151,7 @@ namespace PivotStyling {
 			if (Resources2.FeatureFlags.iew(16964)) {
 				return;
 			}
-			WorksheetCollection v_Sheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection v_Sheets = pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 
 			//Format 1
 			Style v_WholeTable = CellStyleFactory.FrameBordersStyle(v_Sheets);
@@ -275,7 +275,7 @@ namespace PivotStyling {
 			if (Resources2.FeatureFlags.iew(16968)) {
 				return;
 			}
-			WorksheetCollection v_Sheets = pivotTable.Parent.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection v_Sheets = pivotTable.Parent.ParentSheet.Workbook.Worksheets;
 
 			//Format 1
 			Style v_WholeTable = CellStyleFactory.ThreeSideAltStyle(v_Sheets);

@@ -318,7 +318,7 @@ namespace PivotStyling
 				short baseIndex = (short)item.method_1();
 				if (baseIndex != -2 && baseIndex != 254)
 				{
-					PivotFieldType type = pivotTable.BaseFields[baseIndex].HFAFLko2i;
+					PivotFieldType type = pivotTable.BaseFields[baseIndex].Axis;
 					if (type == PivotFieldType.Row)
 					{
 						InsertFieldSorted(pivotTable.BaseFields[baseIndex].Position, item, rowFields);
@@ -603,7 +603,7 @@ namespace PivotStyling
 				for (int i = span.fARZG4afK; i < span.tf89uauSx; i++)
 				{
 					pivotItem = fields[i].PivotItems[span.tLCAKEVTC[i]];
-					if (pivotItem.IhmuH6lbR())
+					if (pivotItem.DetailsCollapsed())
 					{
 						return true;
 					}
@@ -958,7 +958,7 @@ namespace PivotStyling
 				if (dataOnAxis && i == axisPosition)
 					continue;
 				int item = span.tLCAKEVTC[i];
-				if (i < fields.Count && item >= 0 && item < fields[i].PivotItems.Count && fields[i].PivotItems[item].IhmuH6lbR())
+				if (i < fields.Count && item >= 0 && item < fields[i].PivotItems.Count && fields[i].PivotItems[item].DetailsCollapsed())
 				{
 					depth = i + 1;
 					break;
@@ -992,7 +992,7 @@ namespace PivotStyling
 					int item = span.tLCAKEVTC[i];
 					if (item < 0 || item >= field.PivotItems.Count)
 						continue;
-					match = cache != null && cache.RecordHasItem(record, field.bgp, field.PivotItems[item].Index);
+					match = cache != null && cache.RecordHasItem(record, field.SourceFieldIndex, field.PivotItems[item].Index);
 				}
 				if (match)
 					records.Add(record);
@@ -1034,12 +1034,12 @@ namespace PivotStyling
 			ArrayList values = new ArrayList();
 			int count = 0;
 			Pivot.Cache.PivotTableData cache = pivotTable.CacheData;
-			pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField = cache != null && dataField.bgp >= 0 && dataField.bgp < cache.Fields.Count ? cache.Fields[dataField.bgp] as pHcCcS57XN3wm2GwtQT.PivotCacheField : null;
+			pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField = cache != null && dataField.SourceFieldIndex >= 0 && dataField.SourceFieldIndex < cache.Fields.Count ? cache.Fields[dataField.SourceFieldIndex] as pHcCcS57XN3wm2GwtQT.PivotCacheField : null;
 			if (cacheField != null && cacheField.kOm1K1CHu != null)
 				return EvaluateCalculatedField(cacheField, records);
 			for (int r = 0; records != null && cache != null && r < records.Count; r++)
 			{
-				AggregateCalculator.AddValue(cache.GetRecordValue((int)records[r], dataField.bgp), values, ref count);
+				AggregateCalculator.AddValue(cache.GetRecordValue((int)records[r], dataField.SourceFieldIndex), values, ref count);
 			}
 			return AggregateCalculator.eOUN0yWc8(function, count, values, isSourceData);
 		}
@@ -1059,7 +1059,7 @@ namespace PivotStyling
 		/// </summary>
 		private object EvaluateCalculatedField(pHcCcS57XN3wm2GwtQT.PivotCacheField field, ArrayList records)
 		{
-			Workbook workbook = pivotTable.Parent.UGJM5589e.Workbook;
+			Workbook workbook = pivotTable.Parent.ParentSheet.Workbook;
 			WorksheetCollection worksheets = workbook.Worksheets;
 			pHcCcS57XN3wm2GwtQT.PivotCacheField outerField = calculatedField;
 			ArrayList outerRecords = calculatedRecords;

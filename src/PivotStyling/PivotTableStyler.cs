@@ -137,7 +137,7 @@ namespace PivotStyling
 			}
 			if (pivotTable.DataPseudoField != null)
 			{
-				axisFieldType = pivotTable.DataPseudoField.HFAFLko2i;
+				axisFieldType = pivotTable.DataPseudoField.Axis;
 				axisPosition = pivotTable.DataPseudoField.Position;
 			}
 			if ((pivotTable.CacheData.DTE08SAoc != null) && (pivotTable.CacheData.DTE08SAoc.Count != 0))
@@ -148,7 +148,7 @@ namespace PivotStyling
 					for (int j = 0; j < pivotField.PivotItems.Count; j++)
 					{
 						PivotItem pivotItem = pivotField.PivotItems[j];
-						if (pivotItem.IhmuH6lbR())
+						if (pivotItem.DetailsCollapsed())
 						{
 							hasNestedItems = true;
 							rowHasHiddenItems = true;
@@ -161,7 +161,7 @@ namespace PivotStyling
 					for (int l = 0; l < pivotField.PivotItems.Count; l++)
 					{
 						PivotItem pivotItem = pivotField.PivotItems[l];
-						if (pivotItem.IhmuH6lbR())
+						if (pivotItem.DetailsCollapsed())
 						{
 							hasNestedItems = true;
 							columnHasHiddenItems = true;
@@ -187,7 +187,7 @@ namespace PivotStyling
 			}
 			// A lone base level with no data fields and no grid drop zones drops to 0 unless the
 			// file format is Default.
-			if (!pivotTable.IsGridDropZones && pivotTable.Parent.UGJM5589e.Workbook.FileFormat != FileFormatType.Default && outlineLevel == 1 && pivotTable.DataFields.Count == 0)
+			if (!pivotTable.IsGridDropZones && pivotTable.Parent.ParentSheet.Workbook.FileFormat != FileFormatType.Default && outlineLevel == 1 && pivotTable.DataFields.Count == 0)
 			{
 				outlineLevel = 0;
 			}
@@ -201,7 +201,7 @@ namespace PivotStyling
 			expandedRowIndices = new ArrayList();
 			columnLabels = new Hashtable();
 			pivotTable = a;
-			cells = a.Parent.UGJM5589e.Cells;
+			cells = a.Parent.ParentSheet.Cells;
 			UpdateLayoutFlags();
 		}
 
@@ -213,7 +213,7 @@ namespace PivotStyling
 		{
 			PivotFormatRule rule = new PivotFormatRule(pivotTable.FormatRuleList);
 			pivotTable.FormatRuleList.dxHNOSgKe(rule);
-			rule.bku95D15i = pivotTable.Parent.UGJM5589e.method_2().method_56().ip9ZaRLsu(A_0);
+			rule.bku95D15i = pivotTable.Parent.ParentSheet.method_2().method_56().ip9ZaRLsu(A_0);
 			CellFormatOptions options = (rule.bie = new CellFormatOptions());
 			options.method_1(false);
 			options.method_3(false);

@@ -708,8 +708,8 @@ namespace PivotTableLoading
 			}
 			else
 			{
-				group.SHJIextc9 = BitConverter.ToDouble(buffer, 2);
-				group.bjsOixt0J = BitConverter.ToDouble(buffer, 10);
+				group.StartNumberValue = BitConverter.ToDouble(buffer, 2);
+				group.EndNumberValue = BitConverter.ToDouble(buffer, 10);
 			}
 			group.StepValue = BitConverter.ToDouble(buffer, 18);
 		}

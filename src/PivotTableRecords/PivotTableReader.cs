@@ -55,7 +55,7 @@ namespace PivotTableRecords
             sheetReader = recordReader;
             pivotTable = new PivotTable(sheet.PivotTables);
             pivotTable.IsLoaded = true;
-            sheet.PivotTables.OqXptaWdg(pivotTable);
+            sheet.PivotTables.Add(pivotTable);
 
             if (!ReadView())
             {
@@ -710,7 +710,7 @@ namespace PivotTableRecords
                     double d = System.BitConverter.ToDouble(data, 26);
                     if (pivotTable.TopFilterField != null)
                     {
-                        pivotTable.TopFilterField.IbcUswKT2 = (int)d;
+                        pivotTable.TopFilterField.AutoShowItemCount = (int)d;
                     }
                 }
             }
@@ -947,10 +947,10 @@ namespace PivotTableRecords
             if (dataDimensionCount > 1)
             {
                 dataPivotField = new PivotField();
-                dataPivotField.bgp = -2;
-                dataPivotField.AMHDZhbNs = pivotTable;
-                dataPivotField.OqXptaWdg = pivotTable.BaseFields;
-                dataPivotField.fPRcYCnSo = dataPivotField;
+                dataPivotField.SourceFieldIndex = -2;
+                dataPivotField.Table = pivotTable;
+                dataPivotField.OwnerCollection = pivotTable.BaseFields;
+                dataPivotField.BaseField = dataPivotField;
                 pivotTable.DataPseudoField = dataPivotField;
             }
 
@@ -1137,15 +1137,15 @@ namespace PivotTableRecords
 
                     if (index < 0)
                     {
-                        cols.UVvfNNH1Z(dataPivotField);
+                        cols.Add(dataPivotField);
 
-                        dataPivotField.HFAFLko2i = cols.bgt;
+                        dataPivotField.Axis = cols.Axis;
                         continue;
                     }
 
                     var field = pivotTable.BaseFields[index];
 
-                    cols.UVvfNNH1Z(field);
+                    cols.Add(field);
                 }
             }
         }
@@ -1163,10 +1163,10 @@ namespace PivotTableRecords
             {
                 PivotField field = pivotTable.BaseFields[(int)System.BitConverter.ToUInt16(data, i)];
 
-                pivotTable.PageFields.UVvfNNH1Z(field);
+                pivotTable.PageFields.Add(field);
 
-                field.wIP7FJfyR = new DataFieldLinks.FieldLink(field);
-                field.wIP7FJfyR.IhmuH6lbR = System.BitConverter.ToInt16(data, i + 2);
+                field.PageFieldLink = new DataFieldLinks.FieldLink(field);
+                field.PageFieldLink.IhmuH6lbR = System.BitConverter.ToInt16(data, i + 2);
 
                 int shapeId = System.BitConverter.ToUInt16(data, i + 4);
                 worksheet.Shapes.gqwW0lPE0(shapeId);
@@ -1182,16 +1182,16 @@ namespace PivotTableRecords
                 PivotFieldCollection cols = pivotTable.DataFields;
 
                 PivotField col = new PivotField();
-                col.OqXptaWdg = cols;
-                col.jlBlUujTK(cols.Count);
+                col.OwnerCollection = cols;
+                col.SetPosition(cols.Count);
 
-                cols.UVvfNNH1Z(col);
+                cols.Add(col);
 
                 int pos1 = System.BitConverter.ToUInt16(data, 0);
-                col.fPRcYCnSo = pivotTable.BaseFields[pos1];
+                col.BaseField = pivotTable.BaseFields[pos1];
 
                 gp.DataFieldInfo pfdi;
-                col.MKJarKcd1 = pfdi = new gp.DataFieldInfo();
+                col.DataFieldSettings = pfdi = new gp.DataFieldInfo();
 
                 gp.DataFieldInfo dataInfo = pfdi;
 
@@ -1291,11 +1291,11 @@ namespace PivotTableRecords
 
                 if (dataPivotField != null)
                 {
-                    PivotItem item = new PivotItem(dataPivotField.wQEwmYBBp);
-                    dataPivotField.wQEwmYBBp.bhf(item);
-                    item.Index = col.UH3OGF7Nn();
+                    PivotItem item = new PivotItem(dataPivotField.Items);
+                    dataPivotField.Items.Add(item);
+                    item.Index = col.GetPosition();
 
-                    item.jlBlUujTK = col;
+                    item.DataField = col;
                 }
             }
         }
@@ -1308,44 +1308,44 @@ namespace PivotTableRecords
             }
 
             PivotField pf = new PivotField(pivotTable.BaseFields);
-            pf.AMHDZhbNs = pivotTable;
-            pf.bgp = pivotTable.BaseFields.Count;
+            pf.Table = pivotTable;
+            pf.SourceFieldIndex = pivotTable.BaseFields.Count;
 
             //Get pivot item info about this field.
             if (pivotTable.CacheData != null && pivotTable.CacheData.Fields != null)
             {
-                if (pf.bgp < pivotTable.CacheData.Fields.Count)
+                if (pf.SourceFieldIndex < pivotTable.CacheData.Fields.Count)
                 {
-                    pf.HUoQAwrVn = (pHcCcS57XN3wm2GwtQT.PivotCacheField)pivotTable.CacheData.Fields[pivotTable.BaseFields.Count];
+                    pf.SourceCacheField = (pHcCcS57XN3wm2GwtQT.PivotCacheField)pivotTable.CacheData.Fields[pivotTable.BaseFields.Count];
                 }
             }
 
-            pivotTable.BaseFields.UVvfNNH1Z(pf);
+            pivotTable.BaseFields.Add(pf);
 
             ReadRecord();
 
             System.BitConverter.ToUInt16(data, 2);//data type
-            pf.method_5(((data[0] & 0x8) != 0x00));
+            pf.SetAlsoDataField(((data[0] & 0x8) != 0x00));
             int axis = data[0] & 0x0f;
 
             if ((axis & 1) != 0)
             {
-                pf.HFAFLko2i = PivotFieldType.Row;
+                pf.Axis = PivotFieldType.Row;
             }
             else if ((axis & 2) != 0)
             {
-                pf.HFAFLko2i = PivotFieldType.Column;
+                pf.Axis = PivotFieldType.Column;
             }
             else if ((axis & 4) != 0)
             {
-                pf.HFAFLko2i = PivotFieldType.Page;
+                pf.Axis = PivotFieldType.Page;
             }
             else if ((axis & 8) != 0)
             {
-                pf.HFAFLko2i = PivotFieldType.Data;
+                pf.Axis = PivotFieldType.Data;
             }
 
-            pf.Yd9krBOKn.fARZG4afK = System.BitConverter.ToUInt16(data, 4);
+            pf.RecordData.fARZG4afK = System.BitConverter.ToUInt16(data, 4);
 
             var cntItem = System.BitConverter.ToUInt16(data, 6);//count item
             var nameLength = System.BitConverter.ToUInt16(data, 8);//name length
@@ -1353,11 +1353,11 @@ namespace PivotTableRecords
             {
                 if (data[10] == 0)
                 {
-                    pf.Yd9krBOKn.D9FuotH03 = Encoding.ASCII.GetString(data, 11, nameLength);
+                    pf.RecordData.D9FuotH03 = Encoding.ASCII.GetString(data, 11, nameLength);
                 }
                 else
                 {
-                    pf.Yd9krBOKn.D9FuotH03 = System.Text.Encoding.Unicode.GetString(data, 11, nameLength * 2);
+                    pf.RecordData.D9FuotH03 = System.Text.Encoding.Unicode.GetString(data, 11, nameLength * 2);
                 }
             }
 
@@ -1376,20 +1376,20 @@ namespace PivotTableRecords
                 if (data[0] == 0)
                 {
                     PivotItem pi = new PivotItem(pf.PivotItems);
-                    pf.PivotItems.bhf(pi);
+                    pf.PivotItems.Add(pi);
 
-                    pi.bhc = System.BitConverter.ToUInt16(data, 2);
+                    pi.RecordFlags = System.BitConverter.ToUInt16(data, 2);
                     pi.Index = System.BitConverter.ToUInt16(data, 4);
                     var n = System.BitConverter.ToUInt16(data, 6);
                     if (n != 0xFFFF)
                     {
                         if (data[8] == 0)
                         {
-                            pi.UH3OGF7Nn = Encoding.ASCII.GetString(data, 9, n);
+                            pi.OwnName = Encoding.ASCII.GetString(data, 9, n);
                         }
                         else
                         {
-                            pi.UH3OGF7Nn = System.Text.Encoding.Unicode.GetString(data, 9, n * 2);
+                            pi.OwnName = System.Text.Encoding.Unicode.GetString(data, 9, n * 2);
                         }
                     }
                 }
@@ -1403,7 +1403,7 @@ namespace PivotTableRecords
 
                     ReadRecord();
 
-                    PivotViewFieldData.ColumnData info = pf.UGJM5589e;
+                    PivotViewFieldData.ColumnData info = pf.ViewSettings;
 
                     info.bgx = System.BitConverter.ToUInt16(data, 0);
                     info.UH3OGF7Nn = data[2];
@@ -1442,7 +1442,7 @@ namespace PivotTableRecords
                             return;
                         }
 
-                        info.UGJM5589e = pf.Yd9krBOKn.D9FuotH03 + info.UGJM5589e.Substring(1);
+                        info.UGJM5589e = pf.RecordData.D9FuotH03 + info.UGJM5589e.Substring(1);
                         return;
                     }
 

@@ -438,7 +438,7 @@ namespace WorkbookSaving
 					{
 						ComboBox comboBox3 = new ComboBox(worksheet.Shapes, item2);
 						worksheet.Shapes.CvoxSeTcn(comboBox3);
-						pageFields2.IbcUswKT2 = comboBox3.method_23();
+						pageFields2.FirstDropDownId = comboBox3.method_23();
 						ShapeCollection shapes = worksheet.Shapes;
 						shapes.method_9(shapes.method_8() + (pageFields2.Count - 1));
 						ColumnRecord column4 = worksheet.Shapes.method_4().method_2();

@@ -53,7 +53,7 @@ namespace XlsbPivotTables
 			this.worksheets = context.VK9oDwATV.method_2();
 			this.pivotTable = new PivotTable(worksheet.PivotTables);
             this.pivotTable.IsLoaded = true;
-            this.worksheet.PivotTables.OqXptaWdg(pivotTable);
+            this.worksheet.PivotTables.Add(pivotTable);
 			while (true)
 			{
 				this.recordType = this.reader.ReadPackedInt();
@@ -204,27 +204,27 @@ namespace XlsbPivotTables
 		private void ReadField()
 		{
             PivotField field = new PivotField(this.pivotTable.BaseFields);
-            field.AMHDZhbNs = this.pivotTable;
-            field.bgp = this.pivotTable.BaseFields.Count;
-            if (this.pivotTable.CacheData != null && this.pivotTable.CacheData.ayj != null && field.bgp < this.pivotTable.CacheData.ayj.Count) field.HUoQAwrVn = (PivotCacheField)this.pivotTable.CacheData.ayj[this.pivotTable.BaseFields.Count];
-            this.pivotTable.BaseFields.UVvfNNH1Z(field);
+            field.Table = this.pivotTable;
+            field.SourceFieldIndex = this.pivotTable.BaseFields.Count;
+            if (this.pivotTable.CacheData != null && this.pivotTable.CacheData.ayj != null && field.SourceFieldIndex < this.pivotTable.CacheData.ayj.Count) field.SourceCacheField = (PivotCacheField)this.pivotTable.CacheData.ayj[this.pivotTable.BaseFields.Count];
+            this.pivotTable.BaseFields.Add(field);
             data = this.loader.ReadRecordBytes(this.reader);
             int n1 = data[0] & 15;
-            field.method_5(((data[0] & 8) == 0 ? 0 : 1) != 0);
-            if ((n1 & 1) != 0) field.HFAFLko2i = PivotFieldType.Row;
+            field.SetAlsoDataField(((data[0] & 8) == 0 ? 0 : 1) != 0);
+            if ((n1 & 1) != 0) field.Axis = PivotFieldType.Row;
             else
-            if ((n1 & 2) != 0) field.HFAFLko2i = PivotFieldType.Column;
+            if ((n1 & 2) != 0) field.Axis = PivotFieldType.Column;
             else
-            if ((n1 & 4) != 0) field.HFAFLko2i = PivotFieldType.Page;
+            if ((n1 & 4) != 0) field.Axis = PivotFieldType.Page;
             else
-            if ((n1 & 8) != 0) field.HFAFLko2i = PivotFieldType.Data;
+            if ((n1 & 8) != 0) field.Axis = PivotFieldType.Data;
 
             int n2 = System.BitConverter.ToInt32(data, 4);
-            field.UGJM5589e.chihnSfSD = (short)n2;
-            field.UGJM5589e.OqXptaWdg = this.worksheets.GikXRCuE1(field.UGJM5589e.chihnSfSD);
+            field.ViewSettings.chihnSfSD = (short)n2;
+            field.ViewSettings.OqXptaWdg = this.worksheets.GikXRCuE1(field.ViewSettings.chihnSfSD);
             short n3 = System.BitConverter.ToInt16(data, 1);
             if ((n3 & 1) == 0)
-                if (!field.method_4() || field.HFAFLko2i != PivotFieldType.Data) field.SetSubtotals(PivotFieldSubtotalType.None, true);
+                if (!field.IsAlsoDataField() || field.Axis != PivotFieldType.Data) field.SetSubtotals(PivotFieldSubtotalType.None, true);
 
             byte flags = data[3];
             field.ShowCompact = ((flags & 16) == 0 ? 0 : 1) != 0;
@@ -267,8 +267,8 @@ namespace XlsbPivotTables
 						return;
                     case 459:
                         this.data = this.loader.ReadRecordBytes(this.reader);
-                        field.bgo = new CellFormatOptions();
-                        this.ReadPivotArea(field.bgo);
+                        field.AutoSortScope = new CellFormatOptions();
+                        this.ReadPivotArea(field.AutoSortScope);
 						break;
 					default:
                         recordLength = reader.ReadVarInt();
@@ -293,17 +293,17 @@ namespace XlsbPivotTables
 					break;
 			}
 			PivotItem item = new PivotItem(field.PivotItems);
-			field.PivotItems.bhf(item);
+			field.PivotItems.Add(item);
             int n2 = System.BitConverter.ToInt16(data, 1);
             item.IsHidden = (((n2 & 1) == 0 ? 0 : 1) != 0);
-            item.method_1(((n2 & 2) == 0 ? 0 : 1) != 0);
-            item.method_2(((n2 & 4) == 0 ? 0 : 1) != 0);
-            item.method_4(((n2 & 8) == 0 ? 0 : 1) != 0);
-            item.Yd9krBOKn = (((n2 & 32) == 0 ? 0 : 1) != 0);
-            item.OqXptaWdg = (((n2 & 64) == 0 ? 0 : 1) != 0);
+            item.SetExpanded(((n2 & 2) == 0 ? 0 : 1) != 0);
+            item.SetChildItem(((n2 & 4) == 0 ? 0 : 1) != 0);
+            item.SetMissing(((n2 & 8) == 0 ? 0 : 1) != 0);
+            item.DetailsHidden = (((n2 & 32) == 0 ? 0 : 1) != 0);
+            item.StringItem = (((n2 & 64) == 0 ? 0 : 1) != 0);
             item.Index = System.BitConverter.ToInt32(data, 3);
             int n3 = 7;
-            item.UH3OGF7Nn = RecordWriter2.eekRPfKlg(data, ref n3);
+            item.OwnName = RecordWriter2.eekRPfKlg(data, ref n3);
 		}
 		private void ReadRowFields()
 		{
@@ -317,15 +317,15 @@ namespace XlsbPivotTables
 				if (n3 == -2)
 				{
 					pivotTable.DataPseudoField = new PivotField(pivotTable, pivotTable.DataFields);
-					pivotTable.DataPseudoField.bgp = -2;
-					pivotTable.DataPseudoField.HFAFLko2i = PivotFieldType.Row;
-					fields.UVvfNNH1Z(this.pivotTable.DataField);
+					pivotTable.DataPseudoField.SourceFieldIndex = -2;
+					pivotTable.DataPseudoField.Axis = PivotFieldType.Row;
+					fields.Add(this.pivotTable.DataField);
 				}
 				else
 				{
 					PivotField field = pivotTable.BaseFields[n3];
-					field.bgp = n3;
-					fields.UVvfNNH1Z(field);
+					field.SourceFieldIndex = n3;
+					fields.Add(field);
 				}
 				n2 += 4;
 			}
@@ -342,15 +342,15 @@ namespace XlsbPivotTables
 				if (n3 == -2)
 				{
 					pivotTable.DataPseudoField = new PivotField(pivotTable, pivotTable.DataFields);
-					pivotTable.DataPseudoField.bgp = -2;
-					pivotTable.DataPseudoField.HFAFLko2i = PivotFieldType.Column;
-					fields.UVvfNNH1Z(this.pivotTable.DataField);
+					pivotTable.DataPseudoField.SourceFieldIndex = -2;
+					pivotTable.DataPseudoField.Axis = PivotFieldType.Column;
+					fields.Add(this.pivotTable.DataField);
 				}
 				else
 				{
 					PivotField pivotField = this.pivotTable.BaseFields[n3];
-					pivotField.bgp = n3;
-					fields.UVvfNNH1Z(pivotField);
+					pivotField.SourceFieldIndex = n3;
+					fields.Add(pivotField);
 				}
 				n2 += 4;
 			}
@@ -361,21 +361,21 @@ namespace XlsbPivotTables
 			int n1	= System.BitConverter.ToInt32(data, 0);
 
 			PivotField pivotField = pivotTable.BaseFields[n1];
-            pivotTable.PageFields.UVvfNNH1Z(pivotField);
-            pivotField.MKJarKcd1 = new gp.DataFieldInfo();
-			pivotField.wIP7FJfyR = new FieldLink(pivotField);
-			pivotField.bgp		 = n1;
+            pivotTable.PageFields.Add(pivotField);
+            pivotField.DataFieldSettings = new gp.DataFieldInfo();
+			pivotField.PageFieldLink = new FieldLink(pivotField);
+			pivotField.SourceFieldIndex		 = n1;
 
 			int n2	= BitConverter.ToInt32(data, 4);
 			if (n2 != 1048830)
 			{
-				pivotField.wIP7FJfyR.IhmuH6lbR = (short)n2;
-				pivotField.wIP7FJfyR.rvCI6DHWR = pivotField.wQEwmYBBp[n2].Index;
+				pivotField.PageFieldLink.IhmuH6lbR = (short)n2;
+				pivotField.PageFieldLink.rvCI6DHWR = pivotField.Items[n2].Index;
 			}
-			pivotField.wIP7FJfyR.bhk = BitConverter.ToInt32(data, 8);
+			pivotField.PageFieldLink.bhk = BitConverter.ToInt32(data, 8);
 			byte flags		= data[12];
 			int n3 = 13;
-			if ((flags & 1) == 1) pivotField.wIP7FJfyR.bhl = RecordWriter2.eekRPfKlg(data, ref n3);
+			if ((flags & 1) == 1) pivotField.PageFieldLink.bhl = RecordWriter2.eekRPfKlg(data, ref n3);
 		}
 		private void ReadDataField()
 		{
@@ -383,15 +383,15 @@ namespace XlsbPivotTables
 
 			PivotFieldCollection dataFields	= pivotTable.DataFields;
 			PivotField field	= new PivotField();
-			field.OqXptaWdg		= dataFields;
-			field.jlBlUujTK(dataFields.Count);
-			dataFields.UVvfNNH1Z(field);
+			field.OwnerCollection		= dataFields;
+			field.SetPosition(dataFields.Count);
+			dataFields.Add(field);
 
 			int n1			= System.BitConverter.ToInt32(data, 0);
-			field.fPRcYCnSo		= pivotTable.BaseFields[n1];
-            field.method_5(true);
+			field.BaseField		= pivotTable.BaseFields[n1];
+            field.SetAlsoDataField(true);
 
-			DataFieldInfo info = field.MKJarKcd1 = new DataFieldInfo();
+			DataFieldInfo info = field.DataFieldSettings = new DataFieldInfo();
 			info.bhh	= field;
 			switch (data[4])
 			{
@@ -439,10 +439,10 @@ namespace XlsbPivotTables
 			if (data[24] == 1) info.wQEwmYBBp = RecordWriter2.eekRPfKlg(data, ref n2);
             if (pivotTable.DataField != null)
             {
-                PivotItem item = new PivotItem(pivotTable.DataPseudoField.wQEwmYBBp);
-                pivotTable.DataPseudoField.wQEwmYBBp.bhf(item);
+                PivotItem item = new PivotItem(pivotTable.DataPseudoField.Items);
+                pivotTable.DataPseudoField.Items.Add(item);
                 item.Index = pivotTable.DataFields.Count - 1;
-                item.jlBlUujTK = field;
+                item.DataField = field;
             }
 		}
         private void ReadRowItems()
@@ -462,7 +462,7 @@ namespace XlsbPivotTables
 					int j;
 					for (j = 4; j < n2; j++) item[j] = 32767;
 					rowItems.Add(item);
-					if (pivotTable.DataField != null && pivotTable.DataField.HFAFLko2i == PivotFieldType.Row) item[3] |= 4096;
+					if (pivotTable.DataField != null && pivotTable.DataField.Axis == PivotFieldType.Row) item[3] |= 4096;
                     data = loader.ReadRecordBytes(reader);
 					short n3 = System.BitConverter.ToInt16(data, 0);
 					short n4 = System.BitConverter.ToInt16(data, 2);
@@ -470,7 +470,7 @@ namespace XlsbPivotTables
 					if (n4 == 13)
 					{
 						item[3] |= 2560;
-						if (pivotTable.BaseFields.BUVZ3kWjU() > 1) item[3] |= 1;
+						if (pivotTable.BaseFields.CountDataFields() > 1) item[3] |= 1;
 					}
 					else if (n4 == 14) item[3] = 8192;
 					else if (n4 == 1) item[3] |= 512;
@@ -554,7 +554,7 @@ namespace XlsbPivotTables
 					int[] item = new int[n2];
 					for (int k = 4; k < n2; k++) item[k] = 32767;
 					columnItems.Add(item);
-					if (pivotTable.DataField != null && pivotTable.DataField.HFAFLko2i == PivotFieldType.Column) item[3] |= 4096;
+					if (pivotTable.DataField != null && pivotTable.DataField.Axis == PivotFieldType.Column) item[3] |= 4096;
                     data = loader.ReadRecordBytes(reader);
 					short n3 = System.BitConverter.ToInt16(data, 0);
 					short n4 = System.BitConverter.ToInt16(data, 2);
@@ -564,7 +564,7 @@ namespace XlsbPivotTables
 					if (n4 == 13)
 					{
 						item[3] |= 2560;
-						if (pivotTable.BaseFields.BUVZ3kWjU() > 1) item[3] |= 1;
+						if (pivotTable.BaseFields.CountDataFields() > 1) item[3] |= 1;
 					}
 					else if (n4 == 14) item[3] = 8192;
 					else if (n4 == 1) item[3] |= 512;
@@ -614,15 +614,15 @@ namespace XlsbPivotTables
 		{
 			data = loader.ReadRecordBytes(reader);
 			PivotFilter filter = new PivotFilter(worksheet);
-			pivotTable.FilterList.dxHNOSgKe(filter);
-            filter.dxHNOSgKe = System.BitConverter.ToInt32(data, 0);
-			filter.sCRmfENIp = System.BitConverter.ToInt32(data, 4);
+			pivotTable.FilterList.Add(filter);
+            filter.FieldIndex = System.BitConverter.ToInt32(data, 0);
+			filter.CompareValueIndex = System.BitConverter.ToInt32(data, 4);
 
 			int n1 = System.BitConverter.ToInt32(data, 8);
-			filter.FBQZ7myd9 = EnumConverter.YdSEMLmI4(n1);
-			filter.bku95D15i = System.BitConverter.ToInt32(data, 12);
-			filter.nswuDYCLt = System.BitConverter.ToInt32(data, 16);
-			filter.kZdHBbPyg = System.BitConverter.ToInt32(data, 20);
+			filter.FilterKind = EnumConverter.YdSEMLmI4(n1);
+			filter.EvaluationOrder = System.BitConverter.ToInt32(data, 12);
+			filter.MeasureHierarchyIndex = System.BitConverter.ToInt32(data, 16);
+			filter.FilterId = System.BitConverter.ToInt32(data, 20);
 
 			byte n2		= data[28];
 			bool hasFirstString		= (((n2 & 1) == 0 ? 0 : 1) != 0);
@@ -630,25 +630,25 @@ namespace XlsbPivotTables
 			bool hasThirdString	= (((n2 & 8) == 0 ? 0 : 1) != 0);
 
 			int n3 = 30;
-			if (hasFirstString) filter.pemjm1uZe = RecordWriter2.eekRPfKlg(data, ref n3);
-			if (hasSecondString) filter.TsyLKgGSe = RecordWriter2.eekRPfKlg(data, ref n3);
-			if (hasThirdString) filter.DfYOK8qYH = RecordWriter2.eekRPfKlg(data, ref n3);
+			if (hasFirstString) filter.Description = RecordWriter2.eekRPfKlg(data, ref n3);
+			if (hasSecondString) filter.Selection = RecordWriter2.eekRPfKlg(data, ref n3);
+			if (hasThirdString) filter.FilterName = RecordWriter2.eekRPfKlg(data, ref n3);
 			while (true)
 			{
 				this.recordType = this.reader.ReadPackedInt();
 				switch (this.recordType)
 				{
 					case 161:
-						ReadAutoFilter(filter.bhn);
+						ReadAutoFilter(filter.Conditions);
 						break;
 					case 602:
-						for (int i = 0; i< filter.bhn.method_5().Count; i++)
+						for (int i = 0; i< filter.Conditions.method_5().Count; i++)
 						{
-							FilterColumn column = filter.bhn.method_5().GetByIndex(i);
+							FilterColumn column = filter.Conditions.method_5().GetByIndex(i);
 							if (column.FilterType == FilterType.Top10)
 							{
-								PivotField field = this.pivotTable.BaseFields[filter.dxHNOSgKe];
-								field.IbcUswKT2 = ((Top10Filter)column.Filter).Items;
+								PivotField field = this.pivotTable.BaseFields[filter.FieldIndex];
+								field.AutoShowItemCount = ((Top10Filter)column.Filter).Items;
 							}
 						}
 						reader.Skip(1L);
@@ -893,13 +893,13 @@ namespace XlsbPivotTables
 		private void ReadConditionalFormat(PivotFormatConditionCollection conditions)
 		{
 			data		= loader.ReadRecordBytes(reader);
-			int n1			= conditions.bgk();
+			int n1			= conditions.Add();
 			PivotFormatCondition pivotFormatCondition = conditions[n1];
-			pivotFormatCondition.kZdHBbPyg = EnumConverter.LqfPMkVAk(System.BitConverter.ToInt32(data, 0));
-			pivotFormatCondition.nswuDYCLt = System.BitConverter.ToInt32(data, 8);
+			pivotFormatCondition.ScopeType = EnumConverter.LqfPMkVAk(System.BitConverter.ToInt32(data, 0));
+			pivotFormatCondition.RuleId = System.BitConverter.ToInt32(data, 8);
 
 			CellFormatOptions options	= new CellFormatOptions();
-			pivotFormatCondition.FBQZ7myd9.Add(options);
+			pivotFormatCondition.Areas.Add(options);
 
             this.ReadPivotArea(options);
 		}

@@ -75,7 +75,7 @@ namespace XmlPivotTableImport
                 // collection.
                 this.pivotTable = new PivotTable(this.wsh.VK9oDwATV.Dl2ahC4dX);
                 this.pivotTable.IsLoaded = true;
-                this.wsh.VK9oDwATV.PivotTables.OqXptaWdg(this.pivotTable);
+                this.wsh.VK9oDwATV.PivotTables.Add(this.pivotTable);
 
                 // This runs first because it records the namespace that every later
                 // ReferenceEquals check depends on.
@@ -596,17 +596,17 @@ namespace XmlPivotTableImport
                             // expected to return this marker, and that is what the collection
                             // receives.
                             pivotTable.DataPseudoField = new PivotField(this.pivotTable, pivotTable.DataFields);
-                            pivotTable.DataPseudoField.bgp = -2;
-                            pivotTable.DataPseudoField.HFAFLko2i = PivotFieldType.Row;
-                            rowFields.UVvfNNH1Z(pivotTable.DataField);
+                            pivotTable.DataPseudoField.SourceFieldIndex = -2;
+                            pivotTable.DataPseudoField.Axis = PivotFieldType.Row;
+                            rowFields.Add(pivotTable.DataField);
                         }
                         else
                         {
                             // This is the same PivotField object held in BaseFields, not a copy.
                             // Its index and axis membership are changed in place.
                             PivotField pivotField = pivotTable.BaseFields[fieldIndex];
-                            pivotField.bgp = fieldIndex;
-                            rowFields.UVvfNNH1Z(pivotField);
+                            pivotField.SourceFieldIndex = fieldIndex;
+                            rowFields.Add(pivotField);
                             // Remembers the last real field that was added. The data marker never
                             // replaces it.
                             this.pivotField = pivotField;
@@ -657,7 +657,7 @@ namespace XmlPivotTableImport
                     // is always the row being read.
                     dataFileds.Add(dims);
 
-                    if (pivotTable.DataField != null && pivotTable.DataField.HFAFLko2i == PivotFieldType.Row)
+                    if (pivotTable.DataField != null && pivotTable.DataField.Axis == PivotFieldType.Row)
                         dims[3] = dims[3] | 0x1000;
                     string s = xtr.GetAttribute("r");
                     if (s != null)
@@ -671,10 +671,10 @@ namespace XmlPivotTableImport
 
                         if (t1 == "blank")
                         {
-                            // A blank row sets 0x0a00. Bit 0 is also set when BUVZ3kWjU on the
+                            // A blank row sets 0x0a00. Bit 0 is also set when CountDataFields on the
                             // base fields reports more than one.
                             dims[3] = dims[3] | 0x0a00;
-                            if (pivotTable.BaseFields.BUVZ3kWjU() > 1)
+                            if (pivotTable.BaseFields.CountDataFields() > 1)
                                 dims[3] |= 0x01;
                         }
                         else if (t1 == "grand")
@@ -827,7 +827,7 @@ namespace XmlPivotTableImport
 
                         dataFields.Add(dims);
 
-                        if (pivotTable.DataField != null && pivotTable.DataField.HFAFLko2i == PivotFieldType.Column)
+                        if (pivotTable.DataField != null && pivotTable.DataField.Axis == PivotFieldType.Column)
                             dims[3] = dims[3] | 0x1000;
 
                         string c = xtr.GetAttribute("r");
@@ -844,7 +844,7 @@ namespace XmlPivotTableImport
                             if (t == "blank")
                             {
                                 dims[3] = dims[3] | 0x0a00;
-                                if (pivotTable.BaseFields.BUVZ3kWjU() > 1)
+                                if (pivotTable.BaseFields.CountDataFields() > 1)
                                     dims[3] |= 0x01;
                             }
                             else if (t == "grand")
@@ -928,17 +928,17 @@ namespace XmlPivotTableImport
                         // Replaces any marker created earlier, including one placed on the row
                         // axis, so the last "data" entry decides the marker's axis.
                         pivotTable.DataPseudoField = new PivotField(this.pivotTable, pivotTable.DataFields);
-                        pivotTable.DataPseudoField.bgp = -2;
-                        pivotTable.DataPseudoField.HFAFLko2i = PivotFieldType.Column;
-                        colFields.UVvfNNH1Z(pivotTable.DataField);
+                        pivotTable.DataPseudoField.SourceFieldIndex = -2;
+                        pivotTable.DataPseudoField.Axis = PivotFieldType.Column;
+                        colFields.Add(pivotTable.DataField);
                     }
                     else
                     {
                         // The shared base-field object is updated in place and added to the column
                         // collection.
                         PivotField pivotField = pivotTable.BaseFields[fieldIndex];
-                        pivotField.bgp = fieldIndex;
-                        colFields.UVvfNNH1Z(pivotField);
+                        pivotField.SourceFieldIndex = fieldIndex;
+                        colFields.Add(pivotField);
                         this.pivotField = pivotField;
                     }
                     xtr.Skip();
@@ -990,10 +990,10 @@ namespace XmlPivotTableImport
                             // and FieldLink are replaced with new objects each time it is read
                             // here.
                             pf = pivotTable.BaseFields[fldIndex];
-                            pivotTable.PageFields.UVvfNNH1Z(pf);
-                            pf.MKJarKcd1 = new DataFieldInfo();
-                            pf.wIP7FJfyR = new FieldLink(pf);
-                            pf.bgp = fldIndex;
+                            pivotTable.PageFields.Add(pf);
+                            pf.DataFieldSettings = new DataFieldInfo();
+                            pf.PageFieldLink = new FieldLink(pf);
+                            pf.SourceFieldIndex = fldIndex;
                             break;
 
                         case "item":
@@ -1001,20 +1001,20 @@ namespace XmlPivotTableImport
                             // The selected item index is stored truncated to short. It is also
                             // used to look up that item's own Index in the field's item list,
                             // which must already hold that many items.
-                            pf.wIP7FJfyR.IhmuH6lbR = (short)selItemIndex;
-                            pf.wIP7FJfyR.rvCI6DHWR = pf.wQEwmYBBp[selItemIndex].Index;
+                            pf.PageFieldLink.IhmuH6lbR = (short)selItemIndex;
+                            pf.PageFieldLink.rvCI6DHWR = pf.Items[selItemIndex].Index;
                             break;
 
                         case "hier":
-                            pf.wIP7FJfyR.bhk = EnumConverters.ParseInvariantInt(xtr.Value);
+                            pf.PageFieldLink.bhk = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
 
                         case "name":
-                            pf.wIP7FJfyR.UVvfNNH1Z = xtr.Value;
+                            pf.PageFieldLink.UVvfNNH1Z = xtr.Value;
                             break;
 
                         case "cap":
-                            pf.wIP7FJfyR.bhl = xtr.Value;
+                            pf.PageFieldLink.bhl = xtr.Value;
                             break;
 
                         default:
@@ -1077,22 +1077,22 @@ namespace XmlPivotTableImport
                             // named by fld. The base field itself is not added to the data
                             // collection.
                             pivotField = new PivotField();
-                            pivotField.OqXptaWdg = pivotFields;
-                            pivotField.fPRcYCnSo = this.pivotTable.BaseFields[fldIndex];
+                            pivotField.OwnerCollection = pivotFields;
+                            pivotField.BaseField = this.pivotTable.BaseFields[fldIndex];
                             // The new field's position is its index in the data collection at the
                             // moment it is added.
-                            pivotField.jlBlUujTK(pivotFields.Count);
-                            pivotFields.UVvfNNH1Z(pivotField);
-                            pivotField.method_5(true);
+                            pivotField.SetPosition(pivotFields.Count);
+                            pivotFields.Add(pivotField);
+                            pivotField.SetAlsoDataField(true);
 
-                            pivotField.MKJarKcd1 = new DataFieldInfo();
-                            fldItm = pivotField.MKJarKcd1;
+                            pivotField.DataFieldSettings = new DataFieldInfo();
+                            fldItm = pivotField.DataFieldSettings;
                             if (dataSourceName != null)
                                 fldItm.wQEwmYBBp = dataSourceName;
 
                             fldItm.bhh = pivotField;
 
-                            fldItm.bhh.bgr(EnumConverters.ParseInvariantInt(xtr.Value));
+                            fldItm.bhh.SetSourceFieldIndex(EnumConverters.ParseInvariantInt(xtr.Value));
 
                             break;
 
@@ -1138,11 +1138,11 @@ namespace XmlPivotTableImport
             // added. This keeps the marker's items in the same order as the data fields.
             if (this.pivotTable.DataField != null)
             {
-                PivotItem pivotItem = new PivotItem(this.pivotTable.DataPseudoField.wQEwmYBBp);
-                this.pivotTable.DataPseudoField.wQEwmYBBp.bhf(pivotItem);
+                PivotItem pivotItem = new PivotItem(this.pivotTable.DataPseudoField.Items);
+                this.pivotTable.DataPseudoField.Items.Add(pivotItem);
                 pivotItem.Index = this.pivotTable.DataFields.Count - 1;
                 // If the element had no fld attribute, the item is linked to null.
-                pivotItem.jlBlUujTK = pivotField;
+                pivotItem.DataField = pivotField;
             }
 
             if (xtr.IsEmptyElement)
@@ -1214,15 +1214,15 @@ namespace XmlPivotTableImport
         {
             {
                 PivotField pf = new PivotField(this.pivotTable.BaseFields);
-                pf.jlBlUujTK(this.pivotTable.BaseFields.Count);
-                pf.AMHDZhbNs = this.pivotTable;
+                pf.SetPosition(this.pivotTable.BaseFields.Count);
+                pf.Table = this.pivotTable;
                 // These four settings default to true and are cleared only by an explicit
                 // attribute value other than "1".
                 pf.ShowInOutlineForm = true;
                 pf.ShowCompact = true;
                 pf.ShowSubtotalAtTop = true;
                 pf.ShowAllItems = true;
-                this.pivotTable.BaseFields.UVvfNNH1Z(pf);
+                this.pivotTable.BaseFields.Add(pf);
 
                 if (xtr.HasAttributes)
                 {
@@ -1237,17 +1237,17 @@ namespace XmlPivotTableImport
                                 // unchanged.
                                 if (xtr.Value == "axisRow")
                                 {
-                                    pf.HFAFLko2i = PivotFieldType.Row;
+                                    pf.Axis = PivotFieldType.Row;
                                     break;
                                 }
                                 if (xtr.Value == "axisCol")
                                 {
-                                    pf.HFAFLko2i = PivotFieldType.Column;
+                                    pf.Axis = PivotFieldType.Column;
                                     break;
                                 }
                                 if (xtr.Value == "axisPage")
                                 {
-                                    pf.HFAFLko2i = PivotFieldType.Page;
+                                    pf.Axis = PivotFieldType.Page;
                                     break;
                                 }
 
@@ -1257,7 +1257,7 @@ namespace XmlPivotTableImport
                                 {
                                     if (xtr.Value == "1")
                                     {
-                                        pf.guosdNuAg = true;
+                                        pf.AlsoDataField = true;
                                         break;
                                     }
 
@@ -1304,7 +1304,7 @@ namespace XmlPivotTableImport
                                 {
                                     // Only a "manual" sort clears the subtotals, and not when
                                     // method_4 is true for a field already on the data axis.
-                                    if ((xtr.Value != "manual") || (pf.method_4() && (pf.HFAFLko2i == PivotFieldType.Data)))
+                                    if ((xtr.Value != "manual") || (pf.IsAlsoDataField() && (pf.Axis == PivotFieldType.Data)))
                                         break;
                                     pf.SetSubtotals(PivotFieldSubtotalType.None, true);
                                     break;
@@ -1381,10 +1381,10 @@ namespace XmlPivotTableImport
 
                             case "baseItem":
                                 {
-                                    // Writes through UGJM5589e, which this method does not create,
+                                    // Writes through ViewSettings, which this method does not create,
                                     // so it relies on the PivotField constructor having set it.
-                                    pf.UGJM5589e.chihnSfSD = EnumConverters.ParseShort(xtr.Value);
-                                    pf.UGJM5589e.OqXptaWdg = this.packet.SHJIextc9.Worksheets.GikXRCuE1(pf.UGJM5589e.chihnSfSD);
+                                    pf.ViewSettings.chihnSfSD = EnumConverters.ParseShort(xtr.Value);
+                                    pf.ViewSettings.OqXptaWdg = this.packet.SHJIextc9.Worksheets.GikXRCuE1(pf.ViewSettings.chihnSfSD);
                                     break;
                                 }
 
@@ -1583,7 +1583,7 @@ namespace XmlPivotTableImport
                         case "unboundColumnsRight":
                             // The raw string is stored on the field passed in, which can be null
                             // for a data field that had no fld.
-                            pf.SKgrWuwIs = xtr.Value;
+                            pf.ExtensionText = xtr.Value;
                             break;
                     }
                 }
@@ -1617,7 +1617,7 @@ namespace XmlPivotTableImport
                     string r3 = xtr.GetAttribute("val");
                     // Writes through the field's DataFieldInfo, which ReadPageField and
                     // ReadDataField create and this method does not.
-                    pf.MKJarKcd1.jlBlUujTK = EnumConverters.ParseDataDisplayFormat(r3);
+                    pf.DataFieldSettings.jlBlUujTK = EnumConverters.ParseDataDisplayFormat(r3);
                     xtr.Skip();
                 }
                 else if ((xtr.LocalName == "measureGroup") && (xtr.NodeType == XmlNodeType.Element))
@@ -1685,7 +1685,7 @@ namespace XmlPivotTableImport
                 // Each autoSortScope replaces the field's previous scope options. Only the last
                 // one is kept.
                 CellFormatOptions pivotAutoSortScope = new CellFormatOptions();
-                pf.bgo = pivotAutoSortScope;
+                pf.AutoSortScope = pivotAutoSortScope;
                 if (xtr.HasAttributes)
                 {
                     while (xtr.MoveToNextAttribute())
@@ -1827,7 +1827,7 @@ namespace XmlPivotTableImport
         private void ReadFilterColumn(XmlTextReader xtr, PivotFormatCondition pfc)
         {
             CellFormatOptions options = new CellFormatOptions();
-            pfc.FBQZ7myd9.Add(options);
+            pfc.Areas.Add(options);
 
             if (xtr.HasAttributes)
             {
@@ -2066,19 +2066,19 @@ namespace XmlPivotTableImport
 
                                 // The kind follows the field's axis: row gives 1, column 2, page
                                 // 4. Fields on any other axis keep the default kind.
-                                if (pf.HFAFLko2i == PivotFieldType.Row)
+                                if (pf.Axis == PivotFieldType.Row)
                                 {
                                     f.method_3(1);
                                     break;
                                 }
 
-                                if (pf.HFAFLko2i == PivotFieldType.Column)
+                                if (pf.Axis == PivotFieldType.Column)
                                 {
                                     f.method_3(2);
                                     break;
                                 }
 
-                                if (pf.HFAFLko2i != PivotFieldType.Page)
+                                if (pf.Axis != PivotFieldType.Page)
                                     break;
 
                                 f.method_3(4);
@@ -2269,7 +2269,7 @@ namespace XmlPivotTableImport
             // Items are appended in document order, so an item's position here matches its order
             // in the XML, not its "x" value.
             PivotItem pivotItem = new PivotItem(pf.PivotItems);
-            pf.PivotItems.bhf(pivotItem);
+            pf.PivotItems.Add(pivotItem);
 
             if (xtr.HasAttributes)
             {
@@ -2285,7 +2285,7 @@ namespace XmlPivotTableImport
                     }
                     if (xtr.LocalName == "n")
                     {
-                        pivotItem.UH3OGF7Nn = xtr.Value;
+                        pivotItem.OwnName = xtr.Value;
                         continue;
                     }
                     if (xtr.LocalName == "h")
@@ -2303,33 +2303,33 @@ namespace XmlPivotTableImport
                     {
                         if (xtr.Value == "0")
                         {
-                            pivotItem.method_1(false);
+                            pivotItem.SetExpanded(false);
                             continue;
                         }
 
-                        pivotItem.method_1(true);
+                        pivotItem.SetExpanded(true);
                         continue;
                     }
                     if (xtr.LocalName == "m")
                     {
                         if (xtr.Value == "1")
                         {
-                            pivotItem.method_4(true);
+                            pivotItem.SetMissing(true);
                             continue;
                         }
 
-                        pivotItem.method_4(false);
+                        pivotItem.SetMissing(false);
                         continue;
                     }
                     if (xtr.LocalName == "c")
                     {
                         if (xtr.Value == "1")
                         {
-                            pivotItem.method_2(true);
+                            pivotItem.SetChildItem(true);
                             continue;
                         }
 
-                        pivotItem.method_2(false);
+                        pivotItem.SetChildItem(false);
                         continue;
                     }
 
@@ -2343,16 +2343,16 @@ namespace XmlPivotTableImport
 
                     if (xtr.LocalName == Text(707294))
                     {
-                        pivotItem.OqXptaWdg = EnumConverters.IsTruthyFlag(xtr.Value);
+                        pivotItem.StringItem = EnumConverters.IsTruthyFlag(xtr.Value);
                         continue;
                     }
                     if (xtr.LocalName == Text(707300))
                     {
-                        pivotItem.Yd9krBOKn = EnumConverters.IsTruthyFlag(xtr.Value);
+                        pivotItem.DetailsHidden = EnumConverters.IsTruthyFlag(xtr.Value);
                         continue;
                     }
                     if (xtr.LocalName == Text(707306))
-                        pivotItem.UGJM5589e = EnumConverters.IsTruthyFlag(xtr.Value);
+                        pivotItem.FormulaItem = EnumConverters.IsTruthyFlag(xtr.Value);
                 }
 
                 xtr.MoveToElement();
@@ -2459,7 +2459,7 @@ namespace XmlPivotTableImport
             // Each format element adds a new filter tied to the sheet's collection. It is
             // registered before parsing, so it is kept even if parsing stops partway.
             PivotFilter pf = new PivotFilter(this.wsh.VK9oDwATV);
-            this.pivotTable.FilterList.dxHNOSgKe(pf);
+            this.pivotTable.FilterList.Add(pf);
 
             if (xtr.HasAttributes)
             {
@@ -2470,35 +2470,35 @@ namespace XmlPivotTableImport
                     switch (xtr.LocalName)
                     {
                         case "dataOnly":
-                            pf.dxHNOSgKe = EnumConverters.ParseInvariantInt(xtr.Value);
+                            pf.FieldIndex = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
                         case "labelOnly":
-                            pf.bku95D15i = EnumConverters.ParseInvariantInt(xtr.Value);
+                            pf.EvaluationOrder = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
                         case "measureFilter":
-                            pf.nswuDYCLt = EnumConverters.ParseInvariantInt(xtr.Value);
+                            pf.MeasureHierarchyIndex = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
                         case "fieldId":
-                            pf.kZdHBbPyg = EnumConverters.ParseInvariantInt(xtr.Value);
+                            pf.FilterId = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
                         case "type":
-                            pf.FBQZ7myd9 = EnumParser.eem(xtr.Value);
+                            pf.FilterKind = EnumParser.eem(xtr.Value);
                             break;
                         case "fld":
-                            pf.TsyLKgGSe = xtr.Value;
+                            pf.Selection = xtr.Value;
                             break;
                         case "Value1":
-                            pf.DfYOK8qYH = xtr.Value;
+                            pf.FilterName = xtr.Value;
                             break;
                         case "Value2":
-                            pf.pemjm1uZe = xtr.Value;
+                            pf.Description = xtr.Value;
                             break;
 
                         default:
                             // Attribute names outside the switch are compared against a string
                             // looked up by id.
                             if (xtr.LocalName == Text(707556))
-                                pf.sCRmfENIp = EnumConverters.ParseInvariantInt(xtr.Value);
+                                pf.CompareValueIndex = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
                     }
                 }
@@ -2520,17 +2520,17 @@ namespace XmlPivotTableImport
                 {
                     // The auto-filter reader fills the filter's own auto-filter object. The loop
                     // after it looks for Top10 columns in it.
-                    WorksheetXmlReader.ReadAutoFilter(xtr, pf.bhn);
-                    for (int i = 0; i < pf.bhn.method_5().Count; i++)
+                    WorksheetXmlReader.ReadAutoFilter(xtr, pf.Conditions);
+                    for (int i = 0; i < pf.Conditions.method_5().Count; i++)
                     {
-                        FilterColumn fc = pf.bhn.method_5().GetByIndex(i);
+                        FilterColumn fc = pf.Conditions.method_5().GetByIndex(i);
                         if (fc.FilterType == FilterType.Top10)
                         {
                             // A Top10 column copies its item count onto the base field whose index
                             // came from the "dataOnly" attribute. That index must be within
                             // BaseFields.
-                            PivotField field = this.pivotTable.BaseFields[pf.dxHNOSgKe];
-                            field.IbcUswKT2 = (fc.Filter as Top10Filter).Items;
+                            PivotField field = this.pivotTable.BaseFields[pf.FieldIndex];
+                            field.AutoShowItemCount = (fc.Filter as Top10Filter).Items;
                         }
                     }
 
@@ -2570,9 +2570,9 @@ namespace XmlPivotTableImport
 
         private void ReadFormatCondition(XmlTextReader xtr, PivotFormatConditionCollection pfc)
         {
-            // The condition is not created here. It is taken from the collection at the index bgk
+            // The condition is not created here. It is taken from the collection at the index Add
             // returns, so every filter element writes into that existing condition.
-            int last = pfc.bgk();
+            int last = pfc.Add();
             PivotFormatCondition pf = pfc[last];
             if (xtr.HasAttributes)
             {
@@ -2585,11 +2585,11 @@ namespace XmlPivotTableImport
                         case "type":
                             // A later type or evalOrder attribute overwrites the value set by an
                             // earlier filter element.
-                            pf.kZdHBbPyg = EnumParser.hB7ZClJjS(xtr.Value);
+                            pf.ScopeType = EnumParser.hB7ZClJjS(xtr.Value);
                             break;
 
                         case "evalOrder":
-                            pf.nswuDYCLt = EnumConverters.ParseInvariantInt(xtr.Value);
+                            pf.RuleId = EnumConverters.ParseInvariantInt(xtr.Value);
                             break;
                     }
                 }

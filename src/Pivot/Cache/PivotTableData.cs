@@ -428,12 +428,12 @@ namespace Pivot.Cache
                         {
                             // Every pivot table built on this cache gets the new field, along with
                             // any earlier fields of that kind it is still missing.
-                            sheet.Dl2ahC4dX[i].BaseFields.bgu(item);
+                            sheet.Dl2ahC4dX[i].BaseFields.AddCacheField(item);
                             for (int j = 0; j < Fields.Count; j++)
                             {
                                 PivotCacheField vs = (PivotCacheField)Fields[j];
-                                if (vs.method_18() && vs != item && sheet.Dl2ahC4dX[i].BaseFields.OqXptaWdg(vs.lZVmjYsW0) == null)
-                                    sheet.Dl2ahC4dX[i].BaseFields.bgu(vs);
+                                if (vs.method_18() && vs != item && sheet.Dl2ahC4dX[i].BaseFields.GetField(vs.lZVmjYsW0) == null)
+                                    sheet.Dl2ahC4dX[i].BaseFields.AddCacheField(vs);
                             }
                         }
                     }

@@ -31,7 +31,7 @@ namespace WelsaTor.Tests.Engine
             source.Area = sheet.Cells.CreateRange(area);
             cache.SourceAreas = new[] { source };
             var table = new PivotTable(sheet.PivotTables);
-            sheet.PivotTables.OqXptaWdg(table);
+            sheet.PivotTables.Add(table);
             table.CacheDefinition = cache;
             return table;
         }
@@ -197,9 +197,9 @@ namespace WelsaTor.Tests.Engine
             PivotTable table = Table(workbook.Worksheets[0], "A1:B2");
             table.RefreshData();
             PivotField page = table.BaseFields[0];
-            table.PageFields.UVvfNNH1Z(page);
-            page.MKJarKcd1 = new gp.DataFieldInfo();
-            page.wIP7FJfyR = new DataFieldLinks.FieldLink(page);
+            table.PageFields.Add(page);
+            page.DataFieldSettings = new gp.DataFieldInfo();
+            page.PageFieldLink = new DataFieldLinks.FieldLink(page);
             page.IsRepeatItemLabels = true;
             table.PageFieldOrder = PrintOrderType.OverThenDown;
             var stream = new MemoryStream();

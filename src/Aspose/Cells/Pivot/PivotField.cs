@@ -16,58 +16,58 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// The collection that holds the field, and the table of the field.
 		/// </summary>
-		internal PivotFieldCollection OqXptaWdg;
+		internal PivotFieldCollection OwnerCollection;
 		private PivotTable table;
 
 		/// <summary>
 		/// The index of the field's cache field; -2 for the data pseudo-field.
 		/// </summary>
-		internal int bgp;
+		internal int SourceFieldIndex;
 
 		private int position;
 
 		/// <summary>
 		/// The axis that the field lies on.
 		/// </summary>
-		internal PivotFieldType HFAFLko2i;
+		internal PivotFieldType Axis;
 
 		private bool isDataField;
 
 		/// <summary>
 		/// The base field that a data field summarizes.
 		/// </summary>
-		internal PivotField fPRcYCnSo;
+		internal PivotField BaseField;
 
 		/// <summary>
 		/// The cache field of the field.
 		/// </summary>
-		internal PivotCacheField HUoQAwrVn;
+		internal PivotCacheField SourceCacheField;
 
 		/// <summary>
 		/// The summary settings of a data or page field.
 		/// </summary>
-		internal DataFieldInfo MKJarKcd1;
+		internal DataFieldInfo DataFieldSettings;
 
 		/// <summary>
 		/// The selected item and captions of a page field.
 		/// </summary>
-		internal FieldLink wIP7FJfyR;
+		internal FieldLink PageFieldLink;
 
 		/// <summary>
 		/// The field's extra view settings and its record data: its name and subtotals.
 		/// </summary>
-		internal ColumnData UGJM5589e;
-		internal PivotFieldData Yd9krBOKn;
+		internal ColumnData ViewSettings;
+		internal PivotFieldData RecordData;
 
 		/// <summary>
 		/// The items of the field.
 		/// </summary>
-		internal PivotItemCollection wQEwmYBBp;
+		internal PivotItemCollection Items;
 
 		/// <summary>
 		/// The area that the field's auto sort is scoped to.
 		/// </summary>
-		internal CellFormatOptions bgo;
+		internal CellFormatOptions AutoSortScope;
 
 		/// <summary>
 		/// Flags that the readers keep as they find them.
@@ -75,7 +75,7 @@ namespace Aspose.Cells.Pivot
 		internal bool g6xC1hr4N;
 		internal bool iW3AtH0Fq;
 		internal bool QlpeIIqoh;
-		internal string SKgrWuwIs;
+		internal string ExtensionText;
 
 		private bool showInOutlineForm = true;
 		private bool showCompact = true;
@@ -101,16 +101,16 @@ namespace Aspose.Cells.Pivot
 
 		internal PivotField()
 		{
-			this.UGJM5589e = new ColumnData();
-			this.Yd9krBOKn = new PivotFieldData(this);
-			this.Yd9krBOKn.fARZG4afK = (ushort)PivotFieldSubtotalType.Automatic;
-			this.wQEwmYBBp = new PivotItemCollection(this);
+			this.ViewSettings = new ColumnData();
+			this.RecordData = new PivotFieldData(this);
+			this.RecordData.fARZG4afK = (ushort)PivotFieldSubtotalType.Automatic;
+			this.Items = new PivotItemCollection(this);
 		}
 
 		internal PivotField(PivotFieldCollection fields)
 			: this()
 		{
-			this.OqXptaWdg = fields;
+			this.OwnerCollection = fields;
 		}
 
 		/// <summary>
@@ -120,18 +120,18 @@ namespace Aspose.Cells.Pivot
 			: this(dataFields)
 		{
 			this.table = table;
-			this.bgp = -2;
-			this.fPRcYCnSo = this;
+			this.SourceFieldIndex = -2;
+			this.BaseField = this;
 		}
 
 		#region Owner, index and axis
 
-		internal PivotTable AMHDZhbNs
+		internal PivotTable Table
 		{
 			get
 			{
-				if (this.table == null && this.OqXptaWdg != null)
-					return this.OqXptaWdg.Table;
+				if (this.table == null && this.OwnerCollection != null)
+					return this.OwnerCollection.Table;
 				return this.table;
 			}
 			set { this.table = value; }
@@ -142,7 +142,7 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		internal PivotFieldCollection Fields
 		{
-			get { return this.OqXptaWdg; }
+			get { return this.OwnerCollection; }
 		}
 
 		/// <summary>
@@ -150,7 +150,7 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		internal string Caption
 		{
-			get { return this.AMHDZhbNs.View.Yd9krBOKn; }
+			get { return this.Table.View.Yd9krBOKn; }
 		}
 
 		/// <summary>
@@ -158,7 +158,7 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		private bool IsInDataFields
 		{
-			get { return this.OqXptaWdg != null && this.OqXptaWdg.Type == PivotFieldType.Data; }
+			get { return this.OwnerCollection != null && this.OwnerCollection.Type == PivotFieldType.Data; }
 		}
 
 		/// <summary>
@@ -168,15 +168,15 @@ namespace Aspose.Cells.Pivot
 		{
 			get
 			{
-				if (this.fPRcYCnSo != null && this.fPRcYCnSo != this)
-					return this.fPRcYCnSo.BaseIndex;
-				return this.bgp;
+				if (this.BaseField != null && this.BaseField != this)
+					return this.BaseField.BaseIndex;
+				return this.SourceFieldIndex;
 			}
 		}
 
-		internal void bgr(int index)
+		internal void SetSourceFieldIndex(int index)
 		{
-			this.bgp = index;
+			this.SourceFieldIndex = index;
 		}
 
 		internal int CacheFieldIndex
@@ -196,8 +196,8 @@ namespace Aspose.Cells.Pivot
 
 		internal PivotCacheField CacheField
 		{
-			get { return this.HUoQAwrVn; }
-			set { this.HUoQAwrVn = value; }
+			get { return this.SourceCacheField; }
+			set { this.SourceCacheField = value; }
 		}
 
 		/// <summary>
@@ -208,50 +208,50 @@ namespace Aspose.Cells.Pivot
 			get { return this.position; }
 		}
 
-		internal void jlBlUujTK(int position)
+		internal void SetPosition(int position)
 		{
 			this.position = position;
 		}
 
-		internal int UH3OGF7Nn()
+		internal int GetPosition()
 		{
 			return this.position;
 		}
 
 		internal PivotFieldType AreaType
 		{
-			get { return this.HFAFLko2i; }
+			get { return this.Axis; }
 		}
 
 		internal PivotFieldType InternalAxis
 		{
-			get { return this.HFAFLko2i; }
+			get { return this.Axis; }
 		}
 
 		internal PivotFieldType InternalFieldType
 		{
-			get { return this.HFAFLko2i; }
+			get { return this.Axis; }
 		}
 
 		public PivotFieldType FieldType
 		{
-			get { return this.HFAFLko2i; }
+			get { return this.Axis; }
 		}
 
 		/// <summary>
 		/// Whether the field is also used as a data field.
 		/// </summary>
-		internal bool method_4()
+		internal bool IsAlsoDataField()
 		{
 			return this.isDataField;
 		}
 
-		internal void method_5(bool value)
+		internal void SetAlsoDataField(bool value)
 		{
 			this.isDataField = value;
 		}
 
-		internal bool guosdNuAg
+		internal bool AlsoDataField
 		{
 			set { this.isDataField = value; }
 		}
@@ -263,12 +263,12 @@ namespace Aspose.Cells.Pivot
 
 		internal bool HasFormula()
 		{
-			return this.HUoQAwrVn != null && this.HUoQAwrVn.IsFormulaField();
+			return this.SourceCacheField != null && this.SourceCacheField.IsFormulaField();
 		}
 
 		internal bool HasFormatConditions()
 		{
-			return this.HUoQAwrVn != null && this.HUoQAwrVn.HasItems();
+			return this.SourceCacheField != null && this.SourceCacheField.HasItems();
 		}
 
 		#endregion
@@ -277,37 +277,37 @@ namespace Aspose.Cells.Pivot
 
 		public PivotItemCollection PivotItems
 		{
-			get { return this.wQEwmYBBp; }
+			get { return this.Items; }
 		}
 
 		internal PivotItemCollection InternalItems
 		{
-			get { return this.wQEwmYBBp; }
+			get { return this.Items; }
 		}
 
 		internal DataFieldInfo DataInfo
 		{
-			get { return this.MKJarKcd1; }
+			get { return this.DataFieldSettings; }
 		}
 
 		internal FieldLink PageInfo
 		{
-			get { return this.wIP7FJfyR; }
+			get { return this.PageFieldLink; }
 		}
 
 		internal ColumnData ItemPageInfo
 		{
-			get { return this.UGJM5589e; }
+			get { return this.ViewSettings; }
 		}
 
 		internal PivotFieldData SubtotalInfo
 		{
-			get { return this.Yd9krBOKn; }
+			get { return this.RecordData; }
 		}
 
 		internal CellFormatOptions AutoSortScopeArea
 		{
-			get { return this.bgo; }
+			get { return this.AutoSortScope; }
 		}
 
 		/// <summary>
@@ -317,11 +317,11 @@ namespace Aspose.Cells.Pivot
 		{
 			get
 			{
-				if (this.MKJarKcd1 != null && this.MKJarKcd1.wQEwmYBBp != null)
-					return this.MKJarKcd1.wQEwmYBBp;
-				return this.Yd9krBOKn.D9FuotH03;
+				if (this.DataFieldSettings != null && this.DataFieldSettings.wQEwmYBBp != null)
+					return this.DataFieldSettings.wQEwmYBBp;
+				return this.RecordData.D9FuotH03;
 			}
-			set { this.Yd9krBOKn.D9FuotH03 = value; }
+			set { this.RecordData.D9FuotH03 = value; }
 		}
 
 		/// <summary>
@@ -329,7 +329,7 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		public ConsolidationFunction Function
 		{
-			get { return this.MKJarKcd1 == null ? ConsolidationFunction.Sum : this.MKJarKcd1.UH3OGF7Nn; }
+			get { return this.DataFieldSettings == null ? ConsolidationFunction.Sum : this.DataFieldSettings.UH3OGF7Nn; }
 		}
 
 		/// <summary>
@@ -340,9 +340,9 @@ namespace Aspose.Cells.Pivot
 		{
 			get
 			{
-				if (this.IsInDataFields && this.MKJarKcd1 != null)
-					return this.MKJarKcd1.Yd9krBOKn;
-				return this.UGJM5589e.chihnSfSD;
+				if (this.IsInDataFields && this.DataFieldSettings != null)
+					return this.DataFieldSettings.Yd9krBOKn;
+				return this.ViewSettings.chihnSfSD;
 			}
 		}
 
@@ -350,23 +350,23 @@ namespace Aspose.Cells.Pivot
 		{
 			get
 			{
-				if (this.IsInDataFields && this.MKJarKcd1 != null)
-					return this.MKJarKcd1.UGJM5589e;
-				return this.UGJM5589e.OqXptaWdg;
+				if (this.IsInDataFields && this.DataFieldSettings != null)
+					return this.DataFieldSettings.UGJM5589e;
+				return this.ViewSettings.OqXptaWdg;
 			}
 		}
 
 		/// <summary>
 		/// Whether the field has no number format of its own, so that its cells keep theirs.
 		/// </summary>
-		internal bool method_6()
+		internal bool HasNoNumberFormat()
 		{
 			return this.Number == 0 && this.NumberFormat == null;
 		}
 
 		internal string ExtensionValue
 		{
-			get { return this.SKgrWuwIs; }
+			get { return this.ExtensionText; }
 		}
 
 		#endregion
@@ -379,7 +379,7 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		public void SetSubtotals(PivotFieldSubtotalType subtotalType, bool shown)
 		{
-			int flags = this.Yd9krBOKn.fARZG4afK;
+			int flags = this.RecordData.fARZG4afK;
 			if (subtotalType == PivotFieldSubtotalType.None)
 				flags = shown ? 0 : (int)PivotFieldSubtotalType.Automatic;
 			else if (!shown)
@@ -388,7 +388,7 @@ namespace Aspose.Cells.Pivot
 				flags = (int)PivotFieldSubtotalType.Automatic;
 			else
 				flags = (flags & ~(int)PivotFieldSubtotalType.Automatic) | (int)subtotalType;
-			this.Yd9krBOKn.fARZG4afK = (ushort)flags;
+			this.RecordData.fARZG4afK = (ushort)flags;
 		}
 
 		/// <summary>
@@ -397,8 +397,8 @@ namespace Aspose.Cells.Pivot
 		public bool GetSubtotals(PivotFieldSubtotalType subtotalType)
 		{
 			if (subtotalType == PivotFieldSubtotalType.None)
-				return this.Yd9krBOKn.fARZG4afK == 0;
-			return (this.Yd9krBOKn.fARZG4afK & (int)subtotalType) != 0;
+				return this.RecordData.fARZG4afK == 0;
+			return (this.RecordData.fARZG4afK & (int)subtotalType) != 0;
 		}
 
 		public bool IsAutoSubtotals
@@ -425,7 +425,7 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// Whether the field's labels share one column with the other row fields.
 		/// </summary>
-		internal bool method_9()
+		internal bool IsCompact()
 		{
 			return this.showCompact;
 		}
@@ -490,7 +490,7 @@ namespace Aspose.Cells.Pivot
 			set { this.autoShowCount = value; }
 		}
 
-		internal int IbcUswKT2
+		internal int AutoShowItemCount
 		{
 			set { this.autoShowCount = value; }
 		}

@@ -14,7 +14,7 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// The first object id of the drop-downs that the binary file gives the page fields.
 		/// </summary>
-		internal int IbcUswKT2;
+		internal int FirstDropDownId;
 
 		internal PivotFieldCollection(PivotTable table, PivotFieldType type)
 		{
@@ -35,12 +35,12 @@ namespace Aspose.Cells.Pivot
 			get { return this.type; }
 		}
 
-		internal PivotFieldType bgt
+		internal PivotFieldType Axis
 		{
 			get { return this.type; }
 		}
 
-		internal IEnumerable UGJM5589e
+		internal IEnumerable Fields
 		{
 			get { return InnerList; }
 		}
@@ -59,7 +59,7 @@ namespace Aspose.Cells.Pivot
 			{
 				foreach (PivotField field in InnerList)
 				{
-					if (field.HUoQAwrVn != null && field.HUoQAwrVn.Name == name)
+					if (field.SourceCacheField != null && field.SourceCacheField.Name == name)
 						return field;
 					if (field.DisplayName == name)
 						return field;
@@ -72,18 +72,18 @@ namespace Aspose.Cells.Pivot
 		/// Adds a field and returns its index. A field added to an axis takes that axis and its
 		/// place on it.
 		/// </summary>
-		internal int UVvfNNH1Z(PivotField field)
+		internal int Add(PivotField field)
 		{
 			int index = InnerList.Add(field);
 			if (this.type == PivotFieldType.Row || this.type == PivotFieldType.Column || this.type == PivotFieldType.Page)
 			{
-				field.HFAFLko2i = this.type;
-				field.jlBlUujTK(index);
+				field.Axis = this.type;
+				field.SetPosition(index);
 			}
 			return index;
 		}
 
-		internal PivotField OqXptaWdg(string name)
+		internal PivotField GetField(string name)
 		{
 			return this[name];
 		}
@@ -92,26 +92,26 @@ namespace Aspose.Cells.Pivot
 		/// Adds a field for a cache field: the new field shows the cache field, at the index the
 		/// cache field takes among the fields.
 		/// </summary>
-		internal PivotField bgu(pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField)
+		internal PivotField AddCacheField(pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField)
 		{
 			PivotField field = new PivotField(this);
-			field.AMHDZhbNs = this.table;
-			field.bgp = Count;
-			field.jlBlUujTK(Count);
-			field.HUoQAwrVn = cacheField;
-			UVvfNNH1Z(field);
+			field.Table = this.table;
+			field.SourceFieldIndex = Count;
+			field.SetPosition(Count);
+			field.SourceCacheField = cacheField;
+			Add(field);
 			return field;
 		}
 
 		/// <summary>
 		/// The number of fields that are also data fields.
 		/// </summary>
-		internal int BUVZ3kWjU()
+		internal int CountDataFields()
 		{
 			int count = 0;
 			foreach (PivotField field in InnerList)
 			{
-				if (field.method_4())
+				if (field.IsAlsoDataField())
 					count++;
 			}
 			return count;

@@ -12,31 +12,31 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// The index of the field that the filter applies to.
 		/// </summary>
-		internal int dxHNOSgKe;
+		internal int FieldIndex;
 
 		/// <summary>
 		/// The order in which the filter is applied, its id, and the measure hierarchy it uses.
 		/// </summary>
-		internal int bku95D15i;
-		internal int kZdHBbPyg;
-		internal int nswuDYCLt;
+		internal int EvaluationOrder;
+		internal int FilterId;
+		internal int MeasureHierarchyIndex;
 
 		/// <summary>
 		/// The kind of the filter, as its stored name gives it.
 		/// </summary>
-		internal int FBQZ7myd9;
+		internal int FilterKind;
 
 		/// <summary>
 		/// The filter's selection text, name and description.
 		/// </summary>
-		internal string TsyLKgGSe;
-		internal string DfYOK8qYH;
-		internal string pemjm1uZe;
+		internal string Selection;
+		internal string FilterName;
+		internal string Description;
 
 		/// <summary>
 		/// The index of the value that the filter compares with; -1 when there is none.
 		/// </summary>
-		internal int sCRmfENIp = -1;
+		internal int CompareValueIndex = -1;
 
 		internal PivotFilter(Worksheet worksheet)
 		{
@@ -47,7 +47,7 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// The auto filter that holds the filter's conditions.
 		/// </summary>
-		internal AutoFilter bhn
+		internal AutoFilter Conditions
 		{
 			get { return this.autoFilter; }
 		}
@@ -59,47 +59,47 @@ namespace Aspose.Cells.Pivot
 
 		internal int InternalFieldIndex
 		{
-			get { return this.dxHNOSgKe; }
+			get { return this.FieldIndex; }
 		}
 
 		internal int InternalFilterType
 		{
-			get { return this.FBQZ7myd9; }
+			get { return this.FilterKind; }
 		}
 
 		internal int InternalEvaluationOrder
 		{
-			get { return this.bku95D15i; }
+			get { return this.EvaluationOrder; }
 		}
 
 		internal int InternalId
 		{
-			get { return this.kZdHBbPyg; }
+			get { return this.FilterId; }
 		}
 
 		internal int MeasureHierarchy
 		{
-			get { return this.nswuDYCLt; }
+			get { return this.MeasureHierarchyIndex; }
 		}
 
 		internal string SelectionText
 		{
-			get { return this.TsyLKgGSe; }
+			get { return this.Selection; }
 		}
 
 		internal string InternalName
 		{
-			get { return this.DfYOK8qYH; }
+			get { return this.FilterName; }
 		}
 
 		internal string InternalDescription
 		{
-			get { return this.pemjm1uZe; }
+			get { return this.Description; }
 		}
 
 		internal int ValueIndex
 		{
-			get { return this.sCRmfENIp; }
+			get { return this.CompareValueIndex; }
 		}
 	}
 }

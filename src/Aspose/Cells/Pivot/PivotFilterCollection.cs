@@ -16,7 +16,7 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// Adds a filter and returns its index.
 		/// </summary>
-		internal int dxHNOSgKe(PivotFilter filter)
+		internal int Add(PivotFilter filter)
 		{
 			return InnerList.Add(filter);
 		}

@@ -11,34 +11,34 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// The cells of the table that the format applies to (scope type, as the readers set it).
 		/// </summary>
-		internal PivotConditionFormatScopeType kZdHBbPyg;
+		internal PivotConditionFormatScopeType ScopeType;
 
 		/// <summary>
 		/// The number that ties the format to its rule (its priority as the readers set it); 0 when
 		/// none was read.
 		/// </summary>
-		internal int nswuDYCLt;
+		internal int RuleId;
 
 		/// <summary>
 		/// The pivot areas (CellFormatOptions) that the format applies to.
 		/// </summary>
-		internal ArrayList FBQZ7myd9 = new ArrayList();
+		internal ArrayList Areas = new ArrayList();
 
 		internal PivotConditionFormatScopeType InternalScopeType
 		{
-			get { return this.kZdHBbPyg; }
-			set { this.kZdHBbPyg = value; }
+			get { return this.ScopeType; }
+			set { this.ScopeType = value; }
 		}
 
 		internal int InternalId
 		{
-			get { return this.nswuDYCLt; }
-			set { this.nswuDYCLt = value; }
+			get { return this.RuleId; }
+			set { this.RuleId = value; }
 		}
 
 		internal ArrayList PivotAreas
 		{
-			get { return this.FBQZ7myd9; }
+			get { return this.Areas; }
 		}
 	}
 }

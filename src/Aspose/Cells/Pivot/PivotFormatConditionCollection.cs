@@ -23,7 +23,7 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// Adds a new conditional format and returns its index.
 		/// </summary>
-		internal int bgk()
+		internal int Add()
 		{
 			return InnerList.Add(new PivotFormatCondition());
 		}
@@ -68,7 +68,7 @@ namespace Aspose.Cells.Pivot
 		private ArrayList RuleCollections()
 		{
 			ArrayList result = new ArrayList();
-			ConditionalFormattingCollection sheetFormats = this.table.ParentCollection.UGJM5589e.ConditionalFormattings;
+			ConditionalFormattingCollection sheetFormats = this.table.ParentCollection.ParentSheet.ConditionalFormattings;
 			for (int i = 0; i < sheetFormats.Count; i++)
 			{
 				FormatConditionCollection formats = sheetFormats[i];
@@ -88,7 +88,7 @@ namespace Aspose.Cells.Pivot
 		{
 			for (int i = 0; i < Count; i++)
 			{
-				if (this[i].nswuDYCLt == rule.Priority)
+				if (this[i].RuleId == rule.Priority)
 				{
 					return true;
 				}

@@ -44,12 +44,12 @@ namespace Aspose.Cells.Pivot
 			get { return this.EndValue; }
 		}
 
-		internal double SHJIextc9
+		internal double StartNumberValue
 		{
 			set { this.StartValue = value; }
 		}
 
-		internal double bjsOixt0J
+		internal double EndNumberValue
 		{
 			set { this.EndValue = value; }
 		}

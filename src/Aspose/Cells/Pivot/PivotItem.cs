@@ -21,12 +21,12 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// The item's own name; null when it shows its cache item.
 		/// </summary>
-		internal string UH3OGF7Nn;
+		internal string OwnName;
 
 		/// <summary>
 		/// The data field that an item of the data pseudo-field stands for.
 		/// </summary>
-		internal PivotField jlBlUujTK;
+		internal PivotField DataField;
 
 		internal PivotItem(PivotItemCollection items)
 		{
@@ -44,7 +44,7 @@ namespace Aspose.Cells.Pivot
 
 		internal string InternalName
 		{
-			get { return this.UH3OGF7Nn; }
+			get { return this.OwnName; }
 		}
 
 		/// <summary>
@@ -55,16 +55,16 @@ namespace Aspose.Cells.Pivot
 		{
 			get
 			{
-				if (this.UH3OGF7Nn != null)
-					return this.UH3OGF7Nn;
-				if (this.jlBlUujTK != null)
-					return this.jlBlUujTK.DisplayName;
+				if (this.OwnName != null)
+					return this.OwnName;
+				if (this.DataField != null)
+					return this.DataField.DisplayName;
 				PivotField owner = this.items == null ? null : this.items.Field;
-				if (owner == null || owner.HUoQAwrVn == null || owner.HUoQAwrVn.mJSUNv6uL == null)
+				if (owner == null || owner.SourceCacheField == null || owner.SourceCacheField.mJSUNv6uL == null)
 					return null;
-				if (this.index < 0 || this.index >= owner.HUoQAwrVn.mJSUNv6uL.Count)
+				if (this.index < 0 || this.index >= owner.SourceCacheField.mJSUNv6uL.Count)
 					return null;
-				CacheItem item = (CacheItem)owner.HUoQAwrVn.mJSUNv6uL[this.index];
+				CacheItem item = (CacheItem)owner.SourceCacheField.mJSUNv6uL[this.index];
 				return item == null ? null : item.Value;
 			}
 		}
@@ -79,7 +79,7 @@ namespace Aspose.Cells.Pivot
 		/// The flag word of the item's binary record: bit 0 hidden, bit 1 details hidden, bit 2 a
 		/// calculated item, bit 3 missing from the source.
 		/// </summary>
-		internal ushort bhc
+		internal ushort RecordFlags
 		{
 			set
 			{
@@ -90,7 +90,7 @@ namespace Aspose.Cells.Pivot
 			}
 		}
 
-		internal void method_1(bool expanded)
+		internal void SetExpanded(bool expanded)
 		{
 			this.isExpanded = expanded;
 		}
@@ -100,7 +100,7 @@ namespace Aspose.Cells.Pivot
 			get { return this.isExpanded; }
 		}
 
-		internal void method_2(bool childItem)
+		internal void SetChildItem(bool childItem)
 		{
 			this.isChildItem = childItem;
 		}
@@ -110,7 +110,7 @@ namespace Aspose.Cells.Pivot
 			get { return this.isChildItem; }
 		}
 
-		internal void method_4(bool missing)
+		internal void SetMissing(bool missing)
 		{
 			this.isMissing = missing;
 		}
@@ -120,7 +120,7 @@ namespace Aspose.Cells.Pivot
 			get { return this.isMissing; }
 		}
 
-		internal bool OqXptaWdg
+		internal bool StringItem
 		{
 			set { this.isString = value; }
 		}
@@ -130,7 +130,7 @@ namespace Aspose.Cells.Pivot
 			return this.isString;
 		}
 
-		internal bool Yd9krBOKn
+		internal bool DetailsHidden
 		{
 			set { this.hidesDetails = value; }
 		}
@@ -143,12 +143,12 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// Whether the item's details are collapsed.
 		/// </summary>
-		internal bool IhmuH6lbR()
+		internal bool DetailsCollapsed()
 		{
 			return this.hidesDetails;
 		}
 
-		internal bool UGJM5589e
+		internal bool FormulaItem
 		{
 			set { this.hasFormula = value; }
 		}

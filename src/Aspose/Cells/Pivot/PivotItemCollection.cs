@@ -31,7 +31,7 @@ namespace Aspose.Cells.Pivot
 		/// <summary>
 		/// Adds an item and returns its index.
 		/// </summary>
-		internal int bhf(PivotItem item)
+		internal int Add(PivotItem item)
 		{
 			return InnerList.Add(item);
 		}

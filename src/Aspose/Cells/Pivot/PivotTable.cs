@@ -412,7 +412,7 @@ namespace Aspose.Cells.Pivot
 				rows = 0;
 			if (columns < 0)
 				columns = 0;
-			WorksheetCollection worksheets = this.Parent.UGJM5589e.Workbook.Worksheets;
+			WorksheetCollection worksheets = this.Parent.ParentSheet.Workbook.Worksheets;
 			Style[,] styles = new Style[rows, columns];
 			for (int i = 0; i < rows; i++)
 			{
@@ -863,7 +863,7 @@ namespace Aspose.Cells.Pivot
 				for (int i = 0; i < cache.Fields.Count; i++)
 				{
 					pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField = (pHcCcS57XN3wm2GwtQT.PivotCacheField)cache.Fields[i];
-					PivotField field = i < this.baseFields.Count ? this.baseFields[i] : this.baseFields.bgu(cacheField);
+					PivotField field = i < this.baseFields.Count ? this.baseFields[i] : this.baseFields.AddCacheField(cacheField);
 					RefreshItems(field, cacheField);
 				}
 			}
@@ -880,7 +880,7 @@ namespace Aspose.Cells.Pivot
 				if (item.IsHidden && item.Value != null)
 					hidden.Add(item.Value);
 			}
-			field.HUoQAwrVn = cacheField;
+			field.SourceCacheField = cacheField;
 			if (cacheField.mJSUNv6uL == null)
 				return;
 			field.PivotItems.Clear();
@@ -888,7 +888,7 @@ namespace Aspose.Cells.Pivot
 			{
 				PivotItem item = new PivotItem(field.PivotItems);
 				item.Index = i;
-				field.PivotItems.bhf(item);
+				field.PivotItems.Add(item);
 				if (item.Value != null && hidden.Contains(item.Value))
 					item.IsHidden = true;
 			}
@@ -916,10 +916,10 @@ namespace Aspose.Cells.Pivot
 			foreach (PivotField field in this.baseFields)
 			{
 				PivotFieldInfoRecords.PivotFieldInfoRecord fieldRecord = new PivotFieldInfoRecords.PivotFieldInfoRecord();
-				fieldRecord.vlANoysA9(field.Yd9krBOKn);
+				fieldRecord.vlANoysA9(field.RecordData);
 				fieldRecord.vmethod_0(writer);
 				ColumnInfoRecords.ColumnInfoRecord viewRecord = new ColumnInfoRecords.ColumnInfoRecord();
-				viewRecord.vlANoysA9(field.UGJM5589e);
+				viewRecord.vlANoysA9(field.ViewSettings);
 				viewRecord.vmethod_0(writer);
 			}
 			WriteFieldIndexes(writer, this.rowFields);
@@ -933,7 +933,7 @@ namespace Aspose.Cells.Pivot
 			foreach (PivotField field in this.dataFields)
 			{
 				PivotDataFieldRecords.PivotDataFieldRecord dataRecord = new PivotDataFieldRecords.PivotDataFieldRecord();
-				dataRecord.vlANoysA9(field.MKJarKcd1);
+				dataRecord.vlANoysA9(field.DataFieldSettings);
 				dataRecord.vmethod_0(writer);
 			}
 			foreach (ArrayList lines in new ArrayList[] { this.RowItems, this.ColumnItems })

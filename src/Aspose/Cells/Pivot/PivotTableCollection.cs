@@ -20,7 +20,7 @@ namespace Aspose.Cells.Pivot
             get { return this.worksheet; }
         }
 
-        internal Worksheet UGJM5589e
+        internal Worksheet ParentSheet
         {
             get { return this.worksheet; }
         }
@@ -33,7 +33,7 @@ namespace Aspose.Cells.Pivot
         /// <summary>
         /// Adds a table and returns its index.
         /// </summary>
-        internal int OqXptaWdg(PivotTable table)
+        internal int Add(PivotTable table)
         {
             return InnerList.Add(table);
         }
@@ -70,7 +70,7 @@ namespace Aspose.Cells.Pivot
                 PivotField field = FindAxisField(table, items[2 * i] == null ? null : items[2 * i].ToString());
                 if (field == null)
                     return ErrorValues2.ErrorValue.Ref;
-                fields[i] = field.bgp;
+                fields[i] = field.SourceFieldIndex;
             }
             System.Collections.ArrayList values = new System.Collections.ArrayList();
             int count = 0;
@@ -83,7 +83,7 @@ namespace Aspose.Cells.Pivot
                 if (!match)
                     continue;
                 found = true;
-                PivotStyling.AggregateCalculator.AddValue(cache.GetRecordValue(record, dataField.bgp), values, ref count);
+                PivotStyling.AggregateCalculator.AddValue(cache.GetRecordValue(record, dataField.SourceFieldIndex), values, ref count);
             }
             if (!found)
                 return ErrorValues2.ErrorValue.Ref;
@@ -96,7 +96,7 @@ namespace Aspose.Cells.Pivot
                 return false;
             if (field.DisplayName != null && string.Equals(field.DisplayName, name, System.StringComparison.OrdinalIgnoreCase))
                 return true;
-            return field.HUoQAwrVn != null && field.HUoQAwrVn.Name != null && string.Equals(field.HUoQAwrVn.Name, name, System.StringComparison.OrdinalIgnoreCase);
+            return field.SourceCacheField != null && field.SourceCacheField.Name != null && string.Equals(field.SourceCacheField.Name, name, System.StringComparison.OrdinalIgnoreCase);
         }
 
         private static PivotField FindAxisField(PivotTable table, string name)
