@@ -650,14 +650,14 @@ namespace Angles
     }
 }
 
-namespace Rendering3
+namespace LeftBrackets
 {
     // Non-public classes
     
-    internal class ShapePainter : EngineCore.ShapeBase
+    internal class LeftBracketShape : EngineCore.ShapeBase
     {
         // Methods
-        internal ShapePainter(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base( context, x, y, style)
+        internal LeftBracketShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base( context, x, y, style)
         {
             switch (ShapeContext.PresetType)
             {

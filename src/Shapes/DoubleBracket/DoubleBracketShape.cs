@@ -1,0 +1,152 @@
+using System;
+using System.Drawing;
+
+namespace Shapes.DoubleBracket
+{
+    
+    /// <summary>
+    /// Border with rounded ends, or just the two vertical sides when the radius is zero or below.
+    /// </summary>
+    internal class DoubleBracketShape : EngineCore.ShapeBase
+    {
+        
+        internal DoubleBracketShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
+                base(context, left, top, style)
+        {
+        }
+
+        
+        internal override void DrawBorder()
+        {
+            // The old smoothing mode is saved and set back at the end, so the antialiasing used
+            // for the arcs does not carry over to later drawing.
+            System.Drawing.Drawing2D.SmoothingMode previousMode = GraphicsCanvas.imethod_54();
+            GraphicsCanvas.imethod_55(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
+            System.Drawing.Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
+            {
+                if (!ShapeContext.a1GBaZsKn().method_0())
+                {
+                    System.Drawing.Drawing2D.GraphicsPath fillPath = new System.Drawing.Drawing2D.GraphicsPath();
+                    System.Drawing.PointF[] points = new System.Drawing.PointF[4];
+                    float radius = 0;
+                    System.Drawing.SizeF cornerSize = default;
+                    System.Drawing.PointF cornerOrigin = default;
+                    System.Drawing.RectangleF cornerBounds = default;
+                    if (ShapeContext.AdjustmentValues is object)
+                    {
+                        if (ShapeContext.AdjustmentValues.Values.Count > 0)
+                        {
+                            // The adjustment is a fraction of the height in hundred-thousandths;
+                            // with none, 0.24 of the height is used. For a height of 50 the
+                            // default radius is 12.
+                            radius = ShapeContext.method_8().Height * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
+                        }
+                        else
+                        {
+                            radius = ShapeContext.method_8().Height * 0.24F;
+                        }
+                    }
+                    else
+                    {
+                        radius = ShapeContext.method_8().Height * 0.24F;
+                    }
+
+                    // With no rounding, the path holds just the left and right vertical lines as
+                    // two separate open figures.
+                    if (radius <= 0)
+                    {
+                        points[0] = new System.Drawing.PointF(klwStIMVB, w37oD15CC);
+                        points[1] = new System.Drawing.PointF(klwStIMVB, ShapeContext.method_8().Height + w37oD15CC);
+                        points[2] = new System.Drawing.PointF(ShapeContext.method_8().Width + klwStIMVB, w37oD15CC);
+                        points[3] = new System.Drawing.PointF(ShapeContext.method_8().Width + klwStIMVB, ShapeContext.method_8().Height + w37oD15CC);
+                        fillPath.AddLine(points[0], points[1]);
+                        fillPath.StartFigure();
+                        fillPath.AddLine(points[2], points[3]);
+                    }
+                    else
+                    {
+                        float diameter = radius * 2;
+                        cornerSize = new System.Drawing.SizeF(diameter, diameter);
+                        cornerOrigin = new System.Drawing.PointF(klwStIMVB, w37oD15CC);
+                        cornerBounds = new System.Drawing.RectangleF(cornerOrigin, cornerSize);
+                        // The corner box moves clockwise through top right, bottom right, bottom
+                        // left and top left, using method_8() edges. The outline below uses
+                        // klwStIMVB and w37oD15CC offsets instead.
+                        cornerBounds.X = ShapeContext.method_8().Right - diameter;
+                        fillPath.AddArc(cornerBounds, 270f, 90f);
+                        cornerBounds.Y = ShapeContext.method_8().Bottom - diameter;
+                        fillPath.AddArc(cornerBounds, 0f, 90f);
+                        cornerBounds.X = ShapeContext.method_8().Left;
+                        fillPath.AddArc(cornerBounds, 90f, 90f);
+                        cornerBounds.Y = ShapeContext.method_8().Top;
+                        fillPath.AddArc(cornerBounds, 180f, 90f);
+                        // Closing the figure joins the four corner arcs with straight top, bottom
+                        // and side edges for the fill.
+                        fillPath.CloseFigure();
+                    }
+
+                    System.Drawing.Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), fillPath);
+                    GraphicsCanvas.akw(brush, fillPath);
+                }
+
+                if (!ShapeContext.asq().method_0())
+                {
+                    System.Drawing.Drawing2D.GraphicsPath outlinePath = new System.Drawing.Drawing2D.GraphicsPath();
+                    System.Drawing.PointF[] outlinePoints = new System.Drawing.PointF[4];
+                    float outlineRadius = 0;
+                    System.Drawing.SizeF outlineCornerSize = default;
+                    System.Drawing.PointF outlineCornerOrigin = default;
+                    System.Drawing.RectangleF outlineCornerBounds = default;
+                    // The radius is worked out again for the outline with the same rule and
+                    // default as the fill.
+                    if (ShapeContext.AdjustmentValues is object && ShapeContext.AdjustmentValues.Values.Count > 0)
+                    {
+                        outlineRadius = ShapeContext.method_8().Height * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
+                    }
+                    else
+                    {
+                        outlineRadius = ShapeContext.method_8().Height * 0.24F;
+                    }
+
+                    if (outlineRadius <= 0)
+                    {
+                        outlinePoints[0] = new System.Drawing.PointF(klwStIMVB, w37oD15CC);
+                        outlinePoints[1] = new System.Drawing.PointF(klwStIMVB, ShapeContext.method_8().Height + w37oD15CC);
+                        outlinePoints[2] = new System.Drawing.PointF(ShapeContext.method_8().Width + klwStIMVB, w37oD15CC);
+                        outlinePoints[3] = new System.Drawing.PointF(ShapeContext.method_8().Width + klwStIMVB, ShapeContext.method_8().Height + w37oD15CC);
+                        outlinePath.AddLine(outlinePoints[0], outlinePoints[1]);
+                        outlinePath.StartFigure();
+                        outlinePath.AddLine(outlinePoints[2], outlinePoints[3]);
+                    }
+                    else
+                    {
+                        float outlineDiameter = outlineRadius * 2;
+                        outlineCornerSize = new System.Drawing.SizeF(outlineDiameter, outlineDiameter);
+                        outlineCornerOrigin = new System.Drawing.PointF(klwStIMVB, w37oD15CC);
+                        outlineCornerBounds = new System.Drawing.RectangleF(outlineCornerOrigin, outlineCornerSize);
+                        outlineCornerBounds.X = ShapeContext.method_8().Width - outlineDiameter + klwStIMVB;
+                        outlinePath.AddArc(outlineCornerBounds, 270f, 90f);
+                        outlineCornerBounds.Y = ShapeContext.method_8().Height - outlineDiameter + w37oD15CC;
+                        outlinePath.AddArc(outlineCornerBounds, 0f, 90f);
+                        // The outline is split into right and left figures, and neither is closed,
+                        // so only the rounded sides are stroked and no top or bottom line joins
+                        // them.
+                        outlinePath.StartFigure();
+                        outlineCornerBounds.X = klwStIMVB;
+                        outlinePath.AddArc(outlineCornerBounds, 90f, 90f);
+                        outlineCornerBounds.Y = w37oD15CC;
+                        outlinePath.AddArc(outlineCornerBounds, 180f, 90f);
+                        outlinePath.StartFigure();
+                    }
+
+                    GraphicsCanvas.imethod_18(pen, outlinePath);
+                }
+
+                // The label is drawn before the smoothing mode is set back, so the text is also
+                // drawn with antialiasing.
+                base.DrawContent();
+                GraphicsCanvas.imethod_55(previousMode);
+            }
+        }
+    }
+}
