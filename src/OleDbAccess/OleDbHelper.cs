@@ -72,10 +72,8 @@ namespace OleDbAccess
             OleDbDataAdapter adapter = new OleDbDataAdapter();
             OleDbCommand oleDbCommand = new OleDbCommand(sql, this.Connection);
             adapter.SelectCommand = oleDbCommand;
-            DataSet set3 = new DataSet();
-            set3 = dataSet;
             adapter.Fill(dataSet, tableName);
-            return set3;
+            return dataSet;
         }
 
         public OleDbDataAdapter CreateAdapter(string sql)

@@ -41,23 +41,23 @@ namespace WelsaTor
             // backslashes counts as empty.
             if (str1 == "" || str2 == "")
             {
-                int num = (int) MessageBox.Show("您输入的的客服信息为空，请重新检查后填写?", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show("您输入的的客服信息为空，请重新检查后填写?", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else if (str2.Length > 300)
             {
-                int num = (int) MessageBox.Show("您反馈的信息过长", "操作提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show("您反馈的信息过长", "操作提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
 
                 try
                 {
-                    IDictionary<string, string> parameters = (IDictionary<string, string>)new Dictionary<string, string>();
+                    IDictionary<string, string> parameters = new Dictionary<string, string>();
                     parameters.Add("Iden", this.txtiden.Text);
                     parameters.Add("Mesage", this.txtmessage.Text);
                     // Fields are posted in the system default code page, and the reply is read in
                     // that same encoding so both sides agree.
-                    HttpWebResponse httpWebResponse = HttpWebResponseUtility.CreatePostHttpResponse(AppConfig.AppState.FeedbackUrl, parameters, new int?(), (string) null, Encoding.Default, (CookieCollection) null);
+                    HttpWebResponse httpWebResponse = HttpWebResponseUtility.CreatePostHttpResponse(AppConfig.AppState.FeedbackUrl, parameters, new int?(), null, Encoding.Default, null);
                     StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.Default);
                     string str3 = streamReader.ReadToEnd();
                     streamReader.Close();
@@ -66,17 +66,17 @@ namespace WelsaTor
                     // empty one, is shown as a failure and the form stays open.
                     if (str3 == "0")
                     {
-                        int num1 = (int) MessageBox.Show("您的反馈信息已成功提交到我们的服务平台:" + Environment.NewLine + " 1、若您赶时间，可以加QQ:10000000/微信:SupportDemo，把发生故障时的画面发给我们快速解决;" + Environment.NewLine + " 2、或者20分钟后重新登录软件。客服正在解决中，回头给您送个神秘大礼表示感谢?", "操作提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show("您的反馈信息已成功提交到我们的服务平台:" + Environment.NewLine + " 1、若您赶时间，可以加QQ:10000000/微信:SupportDemo，把发生故障时的画面发给我们快速解决;" + Environment.NewLine + " 2、或者20分钟后重新登录软件。客服正在解决中，回头给您送个神秘大礼表示感谢?", "操作提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         this.Close();
                     }
                     else
                     {
-                        int num1 = (int) MessageBox.Show("您反馈的信息提交失败，请重新填写?", "操作提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show("您反馈的信息提交失败，请重新填写?", "操作提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
                 catch
                 {
-                    int num = (int) MessageBox.Show("您反馈的信息提交失败，请重新填写?", "操作提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show("您反馈的信息提交失败，请重新填写?", "操作提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
         }
