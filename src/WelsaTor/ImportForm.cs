@@ -298,19 +298,19 @@ namespace WelsaTor
         private void LoadTree()
         {
             OleDbHelper db = new OleDbHelper();
-            DataTable t0 = db.QueryTable("select Name from folder where Type='号码包' order by Index_Id");
-            int rc0 = t0.Rows.Count;
+            DataTable folders = db.QueryTable("select Name from folder where Type='号码包' order by Index_Id");
+            int folderCount = folders.Rows.Count;
 
-            for (int i = 0; i < rc0; i++)
+            for (int i = 0; i < folderCount; i++)
             {
-                folderTree.Nodes.Add(t0.Rows[i][0].ToString());
+                folderTree.Nodes.Add(folders.Rows[i][0].ToString());
 
                 // The parent folder's name is used as the child Type value, with quotes doubled so
                 // a name containing ' stays a valid SQL literal.
-                DataTable t1 = db.QueryTable(string.Format("select Name from folder where Type='{0}' order by Index_Id", t0.Rows[i][0].ToString().Replace("'", "''")));
-                int rc1 = t1.Rows.Count;
-                for (int j = 0; j < rc1; j++)
-                    folderTree.Nodes[i].Nodes.Add(t1.Rows[j][0].ToString());
+                DataTable subfolders = db.QueryTable(string.Format("select Name from folder where Type='{0}' order by Index_Id", folders.Rows[i][0].ToString().Replace("'", "''")));
+                int subfolderCount = subfolders.Rows.Count;
+                for (int j = 0; j < subfolderCount; j++)
+                    folderTree.Nodes[i].Nodes.Add(subfolders.Rows[j][0].ToString());
             }
             
             db.CloseConnection();
@@ -334,19 +334,19 @@ namespace WelsaTor
             numberList.Items.Clear();
 
             OleDbHelper db = new OleDbHelper();
-            DataTable t0 = db.QueryTable(
+            DataTable contacts = db.QueryTable(
                 string.Format("select Mobile,Status from contact where Folder='{0}' and Status='{1}' ORDER BY Easy DESC",
                 selectedNode.Text.Replace("'", "''"), model[statusCombo.SelectedIndex]));
-            int rc0 = t0.Rows.Count;
+            int contactCount = contacts.Rows.Count;
            
-            for (int i = 0; i < rc0; i++)
+            for (int i = 0; i < contactCount; i++)
             {
                 int imageIndex = 0;
-                string state = t0.Rows[i][1].ToString();
+                string state = contacts.Rows[i][1].ToString();
                 if (state.IndexOf("桌面") >= 0) imageIndex = 1;
                 // Checked after 桌面, so a status containing both words shows the reserve icon.
                 if (state.IndexOf("预留") >= 0) imageIndex = 2;
-                ListViewItem item = new ListViewItem(t0.Rows[i][0].ToString(), imageIndex);               
+                ListViewItem item = new ListViewItem(contacts.Rows[i][0].ToString(), imageIndex);               
                 numberList.Items.Add(item);
             }
             db.CloseConnection();

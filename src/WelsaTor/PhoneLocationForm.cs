@@ -219,8 +219,8 @@ namespace WelsaTor
 			Thread.Sleep(200);
 			string text = "";
 			int count = Phones.Count;
-			int count2 = (int)Invoke((Func<int>)(() => dataGrid.Columns.Count));
-			for (int i = 0; i < count2; i++)
+			int columnCount = (int)Invoke((Func<int>)(() => dataGrid.Columns.Count));
+			for (int i = 0; i < columnCount; i++)
 			{
 				// The header line uses format 3 for every column, while data rows use formats 1 to
 				// 4 by column.
@@ -231,7 +231,7 @@ namespace WelsaTor
 			for (int j = 0; j < count; j++)
 			{
 				text = "";
-				for (int k = 0; k < count2; k++)
+				for (int k = 0; k < columnCount; k++)
 				{
 					// Only columns 0 to 3 write text; any extra column adds nothing.
 					switch (k)

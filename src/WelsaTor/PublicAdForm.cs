@@ -35,15 +35,15 @@ namespace WelsaTor
 
         private void onSub_Click(object sender, EventArgs e)
         {
-            string str1 = this.txtiden.Text.Replace("Application.StartupPath + \"\\日志记录\\", "");
-            string str2 = this.txtmessage.Text.Replace("\\", "");
+            string identifier = this.txtiden.Text.Replace("Application.StartupPath + \"\\日志记录\\", "");
+            string message = this.txtmessage.Text.Replace("\\", "");
             // Emptiness is checked after the replacements, so a description made only of
             // backslashes counts as empty.
-            if (str1 == "" || str2 == "")
+            if (identifier == "" || message == "")
             {
                 MessageBox.Show("您输入的的客服信息为空，请重新检查后填写?", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            else if (str2.Length > 300)
+            else if (message.Length > 300)
             {
                 MessageBox.Show("您反馈的信息过长", "操作提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
@@ -59,12 +59,12 @@ namespace WelsaTor
                     // that same encoding so both sides agree.
                     HttpWebResponse httpWebResponse = HttpWebResponseUtility.CreatePostHttpResponse(AppConfig.AppState.FeedbackUrl, parameters, new int?(), null, Encoding.Default, null);
                     StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.Default);
-                    string str3 = streamReader.ReadToEnd();
+                    string reply = streamReader.ReadToEnd();
                     streamReader.Close();
                     httpWebResponse.Close();
                     // Only the exact reply body "0" means success. Any other body, including an
                     // empty one, is shown as a failure and the form stays open.
-                    if (str3 == "0")
+                    if (reply == "0")
                     {
                         MessageBox.Show("您的反馈信息已成功提交到我们的服务平台:" + Environment.NewLine + " 1、若您赶时间，可以加QQ:10000000/微信:SupportDemo，把发生故障时的画面发给我们快速解决;" + Environment.NewLine + " 2、或者20分钟后重新登录软件。客服正在解决中，回头给您送个神秘大礼表示感谢?", "操作提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         this.Close();
