@@ -122,9 +122,9 @@ internal partial struct AxisLabelRenderer
             while (true)
             {
                 if (drawInside)
-                    PenRenderer.DrawLine(context, axisX, position, axisX + axis.method_20(), position, axis.method_6());
+                    PenRenderer.DrawLine(context, axisX, position, axisX + axis.GetMinorTickLength(), position, axis.GetLineFormat());
                 if (drawOutside)
-                    PenRenderer.DrawLine(context, axisX - axis.method_20(), position, axisX, position, axis.method_6());
+                    PenRenderer.DrawLine(context, axisX - axis.GetMinorTickLength(), position, axisX, position, axis.GetLineFormat());
                 position += step;
                 if (step == 0f || !(start <= position))
                     break;
@@ -157,14 +157,14 @@ internal partial struct AxisLabelRenderer
 				DrawDateLabels(context, axis, flipped, axisY, plotArea);
 				return;
 			}
-			PenRenderer.DrawLine(context, (float)plotArea.X, axisY, (float)plotArea.Right, axisY, axis.method_6());
+			PenRenderer.DrawLine(context, (float)plotArea.X, axisY, (float)plotArea.Right, axisY, axis.GetLineFormat());
 			float labelTop = 0f;
 			TextAlignment labelAlignment = TextAlignment.Top;
-			float labelOffset = (float)(axis.method_9().method_1());
+			float labelOffset = (float)(axis.GetLabelStyle().method_1());
 			// When labels are shown, the gap below the axis also makes room for the major and
 			// minor tick lengths, so labels clear the ticks.
 			if (axis.LabelSide != 0)
-				labelOffset += (float)(axis.method_18() + axis.method_20());
+				labelOffset += (float)(axis.GetMajorTickLength() + axis.GetMinorTickLength());
 			float anchorY = 0f;
 			if (axis.LabelSide == 1)
 			{
@@ -193,12 +193,12 @@ internal partial struct AxisLabelRenderer
 					anchorY = (float)(axisY + labelOffset);
 				}
 			}
-			ChartModel model = axis.lrNZ70LIH();
+			ChartModel model = axis.GetChart();
 			model.method_7();
-			LabelStyle style = axis.method_9();
+			LabelStyle style = axis.GetLabelStyle();
 			ArrayList points = null;
 			ArrayList[] levels = null;
-			if ((int)axis.method_3() == 0)
+			if ((int)axis.GetPosition() == 0)
 			{
 				points = model.method_7().method_0();
 				levels = model.method_7().method_4();
@@ -273,7 +273,7 @@ internal partial struct AxisLabelRenderer
 						// an unlinked source.
 						format = i < points.Count ? ((DataPoint)points[i]).imethod_3() : "";
 						sourceLinked = i < points.Count ? ((DataPoint)points[i]).imethod_1() : false;
-						text = LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), axis.Labels[i], format, sourceLinked);
+						text = LabelFormatter.ctr(axis.GetChart().vmethod_2(), axis.Labels[i], format, sourceLinked);
 						color = LabelFormatter.cts(axis.Labels[i], format, color);
 					}
 					float labelHeight = axis.LabelHeight;
@@ -308,7 +308,7 @@ internal partial struct AxisLabelRenderer
 					else
 					{
 						// Any other angle is drawn around an anchor point at the category centre.
-						DrawRotatedLabel(context, text, new PointF(labelCenter, anchorY), new SizeF(axis.LabelWidth, labelHeight), style.Rotation, style.Font, color, axis.method_0());
+						DrawRotatedLabel(context, text, new PointF(labelCenter, anchorY), new SizeF(axis.LabelWidth, labelHeight), style.Rotation, style.Font, color, axis.GetLabelAlignment());
 					}
 				}
 				// The first category also draws the tick at the axis start edge. The later loop
@@ -338,7 +338,7 @@ internal partial struct AxisLabelRenderer
 				{
 					// A tick within half a pen width of the previous one is skipped, so rounding
 					// cannot draw the same tick twice.
-					if (majorX >= plotArea.X && majorX <= plotArea.X + plotArea.Width && System.Math.Abs(lastMajorX - majorX) > (float)axis.method_6().LineStyle.Width / 2.0)
+					if (majorX >= plotArea.X && majorX <= plotArea.X + plotArea.Width && System.Math.Abs(lastMajorX - majorX) > (float)axis.GetLineFormat().LineStyle.Width / 2.0)
 					{
 						DrawMajorTickMark(context, axis, flipped, majorX, axisY, plotArea);
 						lastMajorX = majorX;
@@ -348,7 +348,7 @@ internal partial struct AxisLabelRenderer
 						minorX -= (float)(categoryWidth * axis.TickMarkSpacing / 2.0);
 					else
 						minorX += (float)(categoryWidth * axis.TickMarkSpacing / 2.0);
-					if (minorX > plotArea.X && minorX < plotArea.X + plotArea.Width && System.Math.Abs(lastMinorX - minorX) > (float)axis.method_6().LineStyle.Width / 2.0)
+					if (minorX > plotArea.X && minorX < plotArea.X + plotArea.Width && System.Math.Abs(lastMinorX - minorX) > (float)axis.GetLineFormat().LineStyle.Width / 2.0)
 					{
 						DrawMinorTickMark(context, axis, flipped, minorX, axisY, plotArea);
 						lastMinorX = minorX;
@@ -363,10 +363,10 @@ internal partial struct AxisLabelRenderer
 				IList firstLevel = levels[0];
 				// Requires levels[0] to hold at least one point. It is read without a count check.
 				DataPoint firstPoint = (DataPoint)firstLevel[0];
-				string text = LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), firstPoint.imethod_0(), firstPoint.imethod_3(), firstPoint.imethod_1());
+				string text = LabelFormatter.ctr(axis.GetChart().vmethod_2(), firstPoint.imethod_0(), firstPoint.imethod_3(), firstPoint.imethod_1());
 				// Only the first point's text is measured, unrotated, to size the band. Its height
 				// adjusts the label top when labels sit at the axis crossing.
-				RenderContext measureContext = axis.lrNZ70LIH().imethod_0();
+				RenderContext measureContext = axis.GetChart().imethod_0();
 				string measuredText = text;
 				int rotation = 0;
 				Font font = style.Font;
@@ -412,7 +412,7 @@ internal partial struct AxisLabelRenderer
 		}
 
 		/// <summary>
-		/// Draws a major tick of length method_18 at x. It picks a side of the horizontal axis with
+		/// Draws a major tick of length GetMajorTickLength at x. It picks a side of the horizontal axis with
 		/// the same rules as the minor ticks.
 		/// </summary>
 		static void DrawMajorTickMark(
@@ -478,13 +478,13 @@ internal partial struct AxisLabelRenderer
 					break;
 			}
 			if (drawInside)
-				PenRenderer.DrawLine(context, x, (float)(axisY - axis.method_18()), x, axisY, axis.method_6());
+				PenRenderer.DrawLine(context, x, (float)(axisY - axis.GetMajorTickLength()), x, axisY, axis.GetLineFormat());
 			if (drawOutside)
-				PenRenderer.DrawLine(context, x, axisY, x, (float)(axisY + axis.method_18()), axis.method_6());
+				PenRenderer.DrawLine(context, x, axisY, x, (float)(axisY + axis.GetMajorTickLength()), axis.GetLineFormat());
 		}
 
 		/// <summary>
-		/// Draws a minor tick of length method_20 at x, using the same side rules as the major
+		/// Draws a minor tick of length GetMinorTickLength at x, using the same side rules as the major
 		/// ticks.
 		/// </summary>
 		static void DrawMinorTickMark(
@@ -550,9 +550,9 @@ internal partial struct AxisLabelRenderer
 					break;
 			}
 			if (drawInside)
-				PenRenderer.DrawLine(context, x, (float)(axisY - axis.method_20()), x, axisY, axis.method_6());
+				PenRenderer.DrawLine(context, x, (float)(axisY - axis.GetMinorTickLength()), x, axisY, axis.GetLineFormat());
 			if (drawOutside)
-				PenRenderer.DrawLine(context, x, axisY, x, (float)(axisY + axis.method_20()), axis.method_6());
+				PenRenderer.DrawLine(context, x, axisY, x, (float)(axisY + axis.GetMinorTickLength()), axis.GetLineFormat());
 		}
 
 		/// <summary>
@@ -569,14 +569,14 @@ internal partial struct AxisLabelRenderer
 			if (!FeatureFlags.iew(8776))
 				return;
 			ArrayList categories = axis.Labels;
-			ChartModel model = axis.lrNZ70LIH();
-			PenRenderer.DrawLine(context, (float)plotArea.X, axisY, (float)plotArea.Right, axisY, axis.method_6());
+			ChartModel model = axis.GetChart();
+			PenRenderer.DrawLine(context, (float)plotArea.X, axisY, (float)plotArea.Right, axisY, axis.GetLineFormat());
 			float labelTop = 0f;
-			float labelOffset = (float)axis.method_9().method_1();
+			float labelOffset = (float)axis.GetLabelStyle().method_1();
 			// Unlike the plain category axis, only the major tick length is added to the label gap
 			// here.
 			if (axis.LabelSide != 0)
-				labelOffset += (float)axis.method_18();
+				labelOffset += (float)axis.GetMajorTickLength();
 			float anchorY = 0f;
 			if (axis.LabelSide == 1)
 			{
@@ -601,11 +601,11 @@ internal partial struct AxisLabelRenderer
 					anchorY = (float)(axisY + labelOffset);
 				}
 			}
-			LabelStyle style = axis.method_9();
+			LabelStyle style = axis.GetLabelStyle();
 			bool useSourceFormat = false;
 			ArrayList points = null;
 			ArrayList[] levels = null;
-			if ((int)axis.method_3() == 0)
+			if ((int)axis.GetPosition() == 0)
 			{
 				points = model.method_7().method_0();
 				levels = model.method_7().method_4();
@@ -633,12 +633,12 @@ internal partial struct AxisLabelRenderer
 				// The span from minValue to maxValue gives the number of base units. It is forced
 				// to at least 1 so unitWidth stays finite. When drawn between categories, one
 				// extra unit holds the half-unit margins.
-				divisions = CountUnits(baseUnit, maxValue, minValue, axis.lrNZ70LIH().vmethod_0());
+				divisions = CountUnits(baseUnit, maxValue, minValue, axis.GetChart().vmethod_0());
 				if (divisions == 0)
 					divisions = 1;
 			}
 			else
-				divisions = CountUnits(baseUnit, maxValue, minValue, axis.lrNZ70LIH().vmethod_0()) + 1;
+				divisions = CountUnits(baseUnit, maxValue, minValue, axis.GetChart().vmethod_0()) + 1;
 			double unitWidth = (double)plotArea.Width / (double)divisions;
 			float majorStep = 0f;
 			float labelX = 0f;
@@ -654,11 +654,11 @@ internal partial struct AxisLabelRenderer
 			{
 				// Each category must parse as an integer. int.Parse throws on any other text.
 				int value = int.Parse(axis.Labels[index].ToString());
-				int units = CountUnits(baseUnit, value, minValue, axis.lrNZ70LIH().vmethod_0());
+				int units = CountUnits(baseUnit, value, minValue, axis.GetChart().vmethod_0());
 				float distance = (float)(unitWidth * units);
 				// majorX advances by one major unit from this category's value on every pass, so
 				// it accumulates rather than being computed from the start.
-				majorStep = (float)(unitWidth * CountUnits(baseUnit, AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, value, axis.lrNZ70LIH().vmethod_0()), value, axis.lrNZ70LIH().vmethod_0()));
+				majorStep = (float)(unitWidth * CountUnits(baseUnit, AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, value, axis.GetChart().vmethod_0()), value, axis.GetChart().vmethod_0()));
 				if (axis.AxisBetweenCategories || model.IsDataTableShown)
 					distance += (float)(unitWidth / 2.0);
 				if (axis.IsPlotOrderReversed)
@@ -695,7 +695,7 @@ internal partial struct AxisLabelRenderer
 								{
 									format = point.imethod_3();
 									sourceLinked = point.imethod_1();
-									text = LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), (object)(axis.Labels[index]), format, sourceLinked);
+									text = LabelFormatter.ctr(axis.GetChart().vmethod_2(), (object)(axis.Labels[index]), format, sourceLinked);
 									color = LabelFormatter.cts(axis.Labels[index], format, color);
 									break;
 								}
@@ -724,7 +724,7 @@ internal partial struct AxisLabelRenderer
 					}
 					else
 					{
-						DrawRotatedLabel(context, text, new PointF(anchorX, anchorY), new SizeF(axis.LabelWidth, labelHeight), style.Rotation, style.Font, color, axis.method_0());
+						DrawRotatedLabel(context, text, new PointF(anchorX, anchorY), new SizeF(axis.LabelWidth, labelHeight), style.Rotation, style.Font, color, axis.GetLabelAlignment());
 					}
 				}
 				// Major ticks are tested against TickMarkSpacing by index, not by index + 1 as on
@@ -744,21 +744,21 @@ internal partial struct AxisLabelRenderer
 			// Walks the axis in minor units from minValue while tracking the next major boundary.
 			// A minor step that lands exactly on a major is not drawn.
 			int previous = minValue;
-			int nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, minValue, axis.lrNZ70LIH().vmethod_0());
+			int nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, minValue, axis.GetChart().vmethod_0());
             while (true)
             {
                 bool drawTick = true;
-                int next = AddUnits(axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, previous, axis.lrNZ70LIH().vmethod_0());
+                int next = AddUnits(axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, previous, axis.GetChart().vmethod_0());
                 if (next == nextMajor)
                 {
                     drawTick = false;
-                    nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.lrNZ70LIH().vmethod_0());
+                    nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.GetChart().vmethod_0());
                 }
                 // Moves the major boundary forward again when a minor step reaches or passes it,
                 // so later coincidences are still detected.
                 if (next >= nextMajor)
-                    nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.lrNZ70LIH().vmethod_0());
-                float step = (float)(unitWidth * CountUnits(baseUnit, next, previous, axis.lrNZ70LIH().vmethod_0()));
+                    nextMajor = AddUnits(axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, nextMajor, axis.GetChart().vmethod_0());
+                float step = (float)(unitWidth * CountUnits(baseUnit, next, previous, axis.GetChart().vmethod_0()));
                 if (axis.IsPlotOrderReversed)
                     minorX -= step;
                 else

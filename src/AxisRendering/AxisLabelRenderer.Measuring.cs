@@ -25,7 +25,7 @@ namespace AxisRendering
 				if (axis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				{
 					isTimeScale = true;
-					axis.imethod_2(false);
+					axis.SetLabelsCalculated(false);
 					axis.TickLabelSpacing = 1;
 				}
 				// The values are cloned so that the log transform below changes only this local
@@ -38,13 +38,13 @@ namespace AxisRendering
 						values[index] = fd.AxisMath.tLp1UarWy(System.Convert.ToDouble(values[index]));
 					}
 				}
-				v9nHdikWTV42FAhiJbO.ChartModel model = axis.lrNZ70LIH();
+				v9nHdikWTV42FAhiJbO.ChartModel model = axis.GetChart();
 				bool sourceLinked = false;
 				System.Collections.ArrayList points;
 				System.Collections.ArrayList[] levels;
 				// The axis kind picks which point list, level lists and linked-source flag of the
 				// model are used. Everything below reads only these three.
-				if ((int)axis.method_3() == 0)
+				if ((int)axis.GetPosition() == 0)
 				{
 					points = model.method_7().method_0();
 					levels = model.method_7().method_4();
@@ -63,7 +63,7 @@ namespace AxisRendering
 				{
 					hasMultiLevel = true;
 				}
-				Styling5.LabelStyle style = axis.method_9();
+				Styling5.LabelStyle style = axis.GetLabelStyle();
 				float scale = fd.AxisMath.DEnTkJNmw(model, isVertical);
 				string seriesFormat = series.method_10()[0].imethod_10();
 				bool seriesFormatLinked = series.method_10()[0].imethod_12();
@@ -177,7 +177,7 @@ namespace AxisRendering
 							{
 								labelArea.Height = (float)bounds.Height / (float)slotCount * axis.TickLabelSpacing;
 								labelArea.Width = bounds.Width * areaRatio;
-								if (axis.vmethod_0())
+								if (axis.IsAutoTickLabelSpacing())
 								{
 									// If even one sample line does not fit in a slot, spacing
 									// grows before any measuring is done. The check against
@@ -213,7 +213,7 @@ namespace AxisRendering
 									labelArea.Width = (float)bounds.Width / (float)slotCount * axis.TickLabelSpacing;
 								}
 								labelArea.Height = bounds.Height * areaRatio;
-								if (axis.vmethod_0())
+								if (axis.IsAutoTickLabelSpacing())
 								{
 									if (System.Math.Abs(style.Rotation) == 0)
 									{
@@ -353,7 +353,7 @@ namespace AxisRendering
 							// so the later retry passes do not apply it again.
 							if (labelIndex == 0 && pass <= 0)
 							{
-								axis.method_9().method_2(fd.AxisMath.bU66OPhsW(sampleSize.Width * axis.method_9().Offset / scale));
+								axis.GetLabelStyle().method_2(fd.AxisMath.bU66OPhsW(sampleSize.Width * axis.GetLabelStyle().Offset / scale));
 							}
 							string text;
 							if (pass <= 0)
@@ -370,7 +370,7 @@ namespace AxisRendering
 											{
 												numberFormat = point.imethod_3();
 												formatLinked = point.imethod_1();
-												text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+												text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 												break;
 											}
 										}
@@ -386,11 +386,11 @@ namespace AxisRendering
 									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 									if (series.method_22() == ChartEnums.ChartType2.Scatter || series.method_22() == ChartEnums.ChartType2.Bubble)
 									{
-										text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
 									}
 									else
 									{
-										text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 									}
 								}
 								else
@@ -582,7 +582,7 @@ namespace AxisRendering
 						// locks, so the search runs up and then down exactly once. The last*
 						// values stop growth from repeating when a pass measured the same result
 						// again.
-						if (axis.vmethod_0() && !spacingLocked)
+						if (axis.IsAutoTickLabelSpacing() && !spacingLocked)
 						{
 							if (isVertical)
 							{
@@ -659,7 +659,7 @@ namespace AxisRendering
 						{
 							if (labelIndex == 0)
 							{
-								axis.method_9().method_2(fd.AxisMath.cpy(charSize.Width * axis.method_9().Offset / scale));
+								axis.GetLabelStyle().method_2(fd.AxisMath.cpy(charSize.Width * axis.GetLabelStyle().Offset / scale));
 							}
 							string text = "";
 							if (isTimeScale)
@@ -673,7 +673,7 @@ namespace AxisRendering
 										{
 											numberFormat = point.imethod_3();
 											formatLinked = point.imethod_1();
-											text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+											text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 											break;
 										}
 									}
@@ -689,11 +689,11 @@ namespace AxisRendering
 								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 								if (series.method_38())
 								{
-									text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
 								}
 								else
 								{
-									text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 								}
 							}
 							else
@@ -812,7 +812,7 @@ namespace AxisRendering
 							if (labelIndex == 0)
 							{
 								sampleSize = TextMeasurement.TextMeasurer.MeasureSingleLine(context, Resources2.FeatureFlags.IUuZohKNx(249924), style.Font);
-								axis.method_9().method_2(fd.AxisMath.bU66OPhsW(sampleSize.Width * axis.method_9().Offset / scale));
+								axis.GetLabelStyle().method_2(fd.AxisMath.bU66OPhsW(sampleSize.Width * axis.GetLabelStyle().Offset / scale));
 							}
 							string text = "";
 							if (isTimeScale)
@@ -826,7 +826,7 @@ namespace AxisRendering
 										{
 											numberFormat = point.imethod_3();
 											formatLinked = point.imethod_1();
-											text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+											text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 											break;
 										}
 									}
@@ -842,11 +842,11 @@ namespace AxisRendering
 								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 								if (series.method_22() == ChartEnums.ChartType2.Scatter || series.method_22() == ChartEnums.ChartType2.Bubble)
 								{
-									text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
 								}
 								else
 								{
-									text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 								}
 							}
 							else
@@ -869,7 +869,7 @@ namespace AxisRendering
 							{
 								extent = maxHeight;
 							}
-							switch (axis.method_0())
+							switch (axis.GetLabelAlignment())
 							{
 							case global::wYDGNHtLZ68J0CYqhSk.LabelAlignment.Center:
 							case global::wYDGNHtLZ68J0CYqhSk.LabelAlignment.Left:
@@ -1012,7 +1012,7 @@ namespace AxisRendering
 									{
 										numberFormat = point.imethod_3();
 										formatLinked = point.imethod_1();
-										text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 										break;
 									}
 								}
@@ -1028,11 +1028,11 @@ namespace AxisRendering
 							formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 							if (series.method_38())
 							{
-								text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+								text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
 							}
 							else
 							{
-								text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+								text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 							}
 						}
 						else
@@ -1057,7 +1057,7 @@ namespace AxisRendering
 							{
 								labelArea.Height = (float)bounds.Height / (float)slotCount * axis.TickLabelSpacing;
 								labelArea.Width = bounds.Width * areaRatio;
-								if (axis.vmethod_0())
+								if (axis.IsAutoTickLabelSpacing())
 								{
 									if (System.Math.Abs(style.Rotation) == 0 && axis.TickLabelSpacing < slotCount)
 									{
@@ -1085,7 +1085,7 @@ namespace AxisRendering
 									labelArea.Width = (float)bounds.Width / (float)slotCount * axis.TickLabelSpacing;
 								}
 								labelArea.Height = bounds.Height * areaRatio;
-								if (axis.vmethod_0())
+								if (axis.IsAutoTickLabelSpacing())
 								{
 									if (System.Math.Abs(style.Rotation) == 0)
 									{
@@ -1105,7 +1105,7 @@ namespace AxisRendering
 								}
 								// An unrotated label is never measured in a slot narrower than its
 								// longest line, once spacing is no longer going to change.
-								if (System.Math.Abs(style.Rotation) == 0 && (!axis.vmethod_0() || (axis.vmethod_0() && spacingLocked)) && labelArea.Width < longestLine)
+								if (System.Math.Abs(style.Rotation) == 0 && (!axis.IsAutoTickLabelSpacing() || (axis.IsAutoTickLabelSpacing() && spacingLocked)) && labelArea.Width < longestLine)
 								{
 									labelArea.Width = longestLine;
 								}
@@ -1133,7 +1133,7 @@ namespace AxisRendering
 						{
 							if (labelIndex == 0 && pass <= 0)
 							{
-								axis.method_9().method_2(fd.AxisMath.cpy(sampleSize.Width * axis.method_9().Offset / scale));
+								axis.GetLabelStyle().method_2(fd.AxisMath.cpy(sampleSize.Width * axis.GetLabelStyle().Offset / scale));
 							}
 							string text;
 							if (pass <= 0 || textCache[labelIndex] == null)
@@ -1150,7 +1150,7 @@ namespace AxisRendering
 											{
 												numberFormat = point.imethod_3();
 												formatLinked = point.imethod_1();
-												text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+												text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 												break;
 											}
 										}
@@ -1166,11 +1166,11 @@ namespace AxisRendering
 									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
 									if (series.method_38())
 									{
-										text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.method_11().vmethod_0())), seriesFormat, seriesFormatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
 									}
 									else
 									{
-										text = ChartLabelFormatting.LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
+										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 									}
 								}
 								else
@@ -1233,7 +1233,7 @@ namespace AxisRendering
 							areaRatio = areaRatio * 4f / 5f;
 							continue;
 						}
-						if (axis.vmethod_0() && !spacingLocked)
+						if (axis.IsAutoTickLabelSpacing() && !spacingLocked)
 						{
 							if (isVertical)
 							{

@@ -473,7 +473,7 @@ namespace BarSeriesRendering
 
                         if ((sVal != null) && !sVal.imethod_0())
                         {
-                            double len1 = yAxis.WpWulqm0v(sVal.YValue);
+                            double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
                             float widthDelta = (float)Utilities.MathHelper.ldu6532wl(max, len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
 
@@ -561,7 +561,7 @@ namespace BarSeriesRendering
 
                         if ((sVal != null) && !sVal.imethod_0())
                         {
-                            double len1 = yAxis.WpWulqm0v(sVal.YValue);
+                            double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
                             float widthDelta = (float)Utilities.MathHelper.ldu6532wl(max, len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
 
@@ -692,7 +692,7 @@ namespace BarSeriesRendering
 
                         if ((sVal != null) && !sVal.imethod_0())
                         {
-                            double len1 = yAxis.WpWulqm0v(sVal.YValue);
+                            double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
                             float widthDelta = (float)Utilities.MathHelper.ldu6532wl(max, len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
 
@@ -773,7 +773,7 @@ namespace BarSeriesRendering
 
                         if ((sVal != null) && !sVal.imethod_0())
                         {
-                            double len1 = yAxis.WpWulqm0v(sVal.YValue);
+                            double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
                             float widthDelta = (float)Utilities.MathHelper.ldu6532wl(max, len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
 
@@ -927,7 +927,7 @@ namespace BarSeriesRendering
 
                         if ((sVal != null) && !sVal.imethod_0())
                         {
-                            double len1 = yAxis.WpWulqm0v(sVal.YValue);
+                            double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
                             float widthDelta = (float)(max - len1) / (float)(oScale - tScale) * chartArea.method_13().cxn();
 
@@ -1023,7 +1023,7 @@ namespace BarSeriesRendering
 
                         if ((sVal != null) && !sVal.imethod_0())
                         {
-                            double len1 = yAxis.WpWulqm0v(sVal.YValue);
+                            double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
                             float widthDelta = (float)(max - len1) / (float)(oScale - tScale) * chartArea.method_13().cxn();
 

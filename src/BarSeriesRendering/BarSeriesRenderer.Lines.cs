@@ -917,7 +917,7 @@ namespace BarSeriesRendering
 			// The label is only positioned when this check returns true.
 			if( Resources2.FeatureFlags.iew( 10640 ) )
 			{
-				ChartSeriesLists.ChartSeriesList curveList = axis.IpPthpHCw().method_7();
+				ChartSeriesLists.ChartSeriesList curveList = axis.GetChart().method_7();
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = curveList.cwx( classIndex );
 				bc.DataPoint dataPoint = series.method_9().dSJN7OMu2( ptIndex );
 				SElAWSmHMIH2hm4BCbi.DataLabel label = dataPoint.method_6();

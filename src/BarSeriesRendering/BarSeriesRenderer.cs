@@ -606,7 +606,7 @@ namespace BarSeriesRendering
 
 		private static void PositionDataLabel(RenderContext context, Axis2 axis, int seriesIndex, int pointIndex, RectangleF barRect, bool isAboveBaseline, int maxWidth)
 		{
-			ChartSeriesList seriesCollection = axis.IpPthpHCw().method_7();
+			ChartSeriesList seriesCollection = axis.GetChart().method_7();
 			seriesCollection.cwx(seriesIndex);
 			LabelOptions labelOptions = seriesCollection.cwx(seriesIndex).method_9().dSJN7OMu2(pointIndex).method_6();
 			SizeF sizeF = LabelFormatter.dcz(context, axis, seriesCollection, seriesIndex, pointIndex, maxWidth);

@@ -35,15 +35,15 @@ namespace ChartAreaLayout
         {
 			if(FeatureFlags.iew(10204))
             return;
-             ChartArea chartArea = axis.IpPthpHCw();
+             ChartArea chartArea = axis.GetChart();
 			float overlap = 0;
 
 			string maxValue = AxisRenderer.FormatAxisValue(axis,axis.MaxValue) ;
 			SizeF borderSize = new SizeF(rect.Width,rect.Height);
-			bool isVerticalText = axis.method_10().vmethod_1();
+			bool isVerticalText = axis.GetLabelStyle().vmethod_1();
 
 			//The size of maximum label for this axis.
-            Size sz = TextMeasurer.MeasureRotatedText(chartArea.imethod_0(), maxValue, 0,axis.method_10().Font, borderSize, TextAlignment.Center, TextAlignment.Center);
+            Size sz = TextMeasurer.MeasureRotatedText(chartArea.imethod_0(), maxValue, 0,axis.GetLabelStyle().Font, borderSize, TextAlignment.Center, TextAlignment.Center);
 
 			float width,height;
 			if (isCatAxis)
@@ -59,12 +59,12 @@ namespace ChartAreaLayout
 				if (isVerticalText)
 					height = sz.Width;
 				else 
-					if (axis.method_10().Rotation == 0)
+					if (axis.GetLabelStyle().Rotation == 0)
 					height = sz.Width;
-				else if(axis.method_10().Rotation == 90 || axis.method_10().Rotation == -90)
+				else if(axis.GetLabelStyle().Rotation == 90 || axis.GetLabelStyle().Rotation == -90)
 					height = sz.Height;
 				else  
-					height = (float)( sz.Height / System.Math.Sin(System.Math.Abs(axis.method_10().Rotation)*System.Math.PI/180));
+					height = (float)( sz.Height / System.Math.Sin(System.Math.Abs(axis.GetLabelStyle().Rotation)*System.Math.PI/180));
 			}
 
 
@@ -79,16 +79,16 @@ namespace ChartAreaLayout
 			// label slot is needed.
 			if(!axis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 			{
-				maxCount = AxisRenderer.CountUnits(baseUnitScale,max,min,axis.IpPthpHCw().vmethod_0());	
+				maxCount = AxisRenderer.CountUnits(baseUnitScale,max,min,axis.GetChart().vmethod_0());	
 				// An empty span still counts as one label so the division below is never by zero.
 				if(maxCount == 0)
 					maxCount = 1;
 			}
 			else
-				maxCount = AxisRenderer.CountUnits(baseUnitScale,max,min,axis.IpPthpHCw().vmethod_0()) +1;
+				maxCount = AxisRenderer.CountUnits(baseUnitScale,max,min,axis.GetChart().vmethod_0()) +1;
 
 			// If the major unit and minor unit auto.
-			if(axis.imethod_7() && axis.imethod_9())
+			if(axis.IsMajorUnitAuto() && axis.IsMinorUnitAuto())
 			{
 				// Loop runs only while maxCount labels, each height plus overlap, do not fit in
 				// width; every path through the body either returns or continues, so at most three
@@ -99,25 +99,25 @@ namespace ChartAreaLayout
 					if (isVerticalText && !isLastAxis)
 					{
 						//If text not rotated then make it rotated 45 degree.
-						if (axis.method_10().Rotation == 0)
+						if (axis.GetLabelStyle().Rotation == 0)
 						{
 							// The first crowding step tilts labels to 45 degrees and retests
 							// before changing units.
-							axis.method_10().Rotation = 45;
+							axis.GetLabelStyle().Rotation = 45;
 							//height is calculated again after changing the rotation of text.
-							height =(float)(sz.Height/System.Math.Sin(System.Math.Abs(axis.method_10().Rotation)*System.Math.PI/180));
+							height =(float)(sz.Height/System.Math.Sin(System.Math.Abs(axis.GetLabelStyle().Rotation)*System.Math.PI/180));
 							continue;
 						}
 						//If text rotated 45 degree then make it rotated 90 degree .
-						else if(axis.method_10().Rotation == 45  )
+						else if(axis.GetLabelStyle().Rotation == 45  )
 						{
-							axis.method_10().Rotation  = 90;
+							axis.GetLabelStyle().Rotation  = 90;
 							height = sz.Height;
 						}
 
 					}
 					//If text rotated vertically then its height is increased.
-					if (isVerticalText && !isLastAxis && axis.method_10().Rotation > 0)
+					if (isVerticalText && !isLastAxis && axis.GetLabelStyle().Rotation > 0)
 						height = height *2;
 
 					// Labels that fit along the axis. Example: width 300, height 20 gives
@@ -220,11 +220,11 @@ namespace ChartAreaLayout
 			}
 
 			//only major unit auto.
-			if(axis.imethod_7() && !axis.imethod_9())
+			if(axis.IsMajorUnitAuto() && !axis.IsMinorUnitAuto())
 			{
                 // Label count comes from the user-set minor unit: the span measured in
                 // MinorUnitScale divided by MinorUnit.
-                int scaleCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MinorUnitScale, max, min,axis.IpPthpHCw().vmethod_0())/axis.MinorUnit));
+                int scaleCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MinorUnitScale, max, min,axis.GetChart().vmethod_0())/axis.MinorUnit));
 				if(!axis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				{
 					maxCount = scaleCount;
@@ -238,21 +238,21 @@ namespace ChartAreaLayout
 				{
 					if(isVerticalText && !isLastAxis )
 					{
-						if(axis.method_10().Rotation == 0)
+						if(axis.GetLabelStyle().Rotation == 0)
 						{
-							axis.method_10().Rotation = 45;
+							axis.GetLabelStyle().Rotation = 45;
 							//height is calculated again after changing the rotation of text.
-							height =(float)(sz.Height/System.Math.Sin(System.Math.Abs(axis.method_10().Rotation)*System.Math.PI/180));
+							height =(float)(sz.Height/System.Math.Sin(System.Math.Abs(axis.GetLabelStyle().Rotation)*System.Math.PI/180));
 							continue;
 						}
-						else if(axis.method_10().Rotation == 45)
+						else if(axis.GetLabelStyle().Rotation == 45)
 						{
-							axis.method_10().Rotation = 90;
+							axis.GetLabelStyle().Rotation = 90;
 							height = sz.Height;
 						}
 					}
 					//If text rotated vertically then its height is increased.
-					if (isVerticalText && !isLastAxis && axis.method_10().Rotation > 0)
+					if (isVerticalText && !isLastAxis && axis.GetLabelStyle().Rotation > 0)
 						height = height *2;
 
 					int scaleCount1 = (int)(width / (height + overlap));
@@ -422,7 +422,7 @@ namespace ChartAreaLayout
 			}
 
 			//only minor unit auto
-			if(!axis.imethod_7() && axis.imethod_9())
+			if(!axis.IsMajorUnitAuto() && axis.IsMinorUnitAuto())
 			{
 				//The default scale
 				axis.MinorUnit = (int)(axis.MajorUnit/2) == 0 ? 1 : (int)(axis.MajorUnit/2);
@@ -432,7 +432,7 @@ namespace ChartAreaLayout
 				if(!isVerticalText || isLastAxis)
 					return;
 								
-                int majorCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MajorUnitScale, max, min,axis.IpPthpHCw().vmethod_0())/axis.MajorUnit));
+                int majorCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MajorUnitScale, max, min,axis.GetChart().vmethod_0())/axis.MajorUnit));
 				if(!axis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				{
 					maxCount = majorCount;
@@ -446,16 +446,16 @@ namespace ChartAreaLayout
 				// with a retest, then 90 and stop.
 				while(maxCount * (height + overlap) > width)
 				{
-					if(axis.method_10().Rotation == 0)
+					if(axis.GetLabelStyle().Rotation == 0)
 					{
-						axis.method_10().Rotation = 45;
+						axis.GetLabelStyle().Rotation = 45;
 						//height is calculated again after changing the rotation of text.
-						height =(float)(sz.Height/ System.Math.Sin(System.Math.Abs(axis.method_10().Rotation)*System.Math.PI/180));
+						height =(float)(sz.Height/ System.Math.Sin(System.Math.Abs(axis.GetLabelStyle().Rotation)*System.Math.PI/180));
 					}
 					//If text rotated 45 degree then make it rotated 90 degree .
-					else if(axis.method_10().Rotation == 45  )
+					else if(axis.GetLabelStyle().Rotation == 45  )
 					{
-						axis.method_10().Rotation  = 90;
+						axis.GetLabelStyle().Rotation  = 90;
 						return;
 					}
 					else
@@ -468,7 +468,7 @@ namespace ChartAreaLayout
 			//both major unit and minor unit are user-defined.
 			if(isVerticalText && !isLastAxis)
 			{
-				int majorCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MajorUnitScale, max, min,axis.IpPthpHCw().vmethod_0())/axis.MajorUnit));
+				int majorCount = MathHelper.T9psCURnb((float)(AxisRenderer.CountUnits(axis.MajorUnitScale, max, min,axis.GetChart().vmethod_0())/axis.MajorUnit));
 				if(!axis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				{
 					maxCount = majorCount;
@@ -480,16 +480,16 @@ namespace ChartAreaLayout
 
 				while(maxCount * (height + overlap) > width)
 				{
-					if(axis.method_10().Rotation == 0)
+					if(axis.GetLabelStyle().Rotation == 0)
 					{
-						axis.method_10().Rotation = 45;
+						axis.GetLabelStyle().Rotation = 45;
 						//height is calculated again after changing the rotation of text.
-						height =(float)(sz.Height/System.Math.Sin(System.Math.Abs(axis.method_10().Rotation)*System.Math.PI/180));
+						height =(float)(sz.Height/System.Math.Sin(System.Math.Abs(axis.GetLabelStyle().Rotation)*System.Math.PI/180));
 					}
 					//If text rotated 45 degree then make it rotated 90 degree .
-					else if(axis.method_10().Rotation == 45  )
+					else if(axis.GetLabelStyle().Rotation == 45  )
 					{
-						axis.method_10().Rotation  = 90;
+						axis.GetLabelStyle().Rotation  = 90;
 						return;
 					}
 					else
@@ -522,7 +522,7 @@ namespace ChartAreaLayout
             {
             double originalMax = maxValue;
             double originalMin = minValue;
-            axis.IpPthpHCw();
+            axis.GetChart();
             // An all-zero range falls back to a 1..10 axis so ticks can be produced.
             if (((maxValue == minValue) && (maxValue == 0.0)))
             {
@@ -531,8 +531,8 @@ namespace ChartAreaLayout
                 originalMax = 10.0;
                 axis.MinValue = 1.0;
             }
-            bool isMaxAuto = axis.imethod_5();
-            bool isMinAuto = axis.imethod_3();
+            bool isMaxAuto = axis.IsMaxAuto();
+            bool isMinAuto = axis.IsMinAuto();
             double majorUnit = 0.0;
             int nMag = 1;
             bool isHundredPercent;
@@ -540,11 +540,11 @@ namespace ChartAreaLayout
             // drops to 1.
             if (isHundredPercent = chart.method_31())
             {
-                if ((maxValue == 100.0) && axis.imethod_5())
+                if ((maxValue == 100.0) && axis.IsMaxAuto())
                 {
                     axis.MaxValue = 100.0;
                 }
-                if ((minValue >= 1.0) && axis.imethod_3())
+                if ((minValue >= 1.0) && axis.IsMinAuto())
                 {
                     axis.MinValue = 1.0;
                 }
@@ -563,12 +563,12 @@ namespace ChartAreaLayout
 			int axisTotalCount = MeasureLabelSpan2(axes,axis,isCatAxis,chart,rect);
 
 			int maxCount = 0;
-            if (axis.IpPthpHCw().Cf9ZKVHor())
+            if (axis.GetChart().Cf9ZKVHor())
 			{
 				if(isCatAxis)
-                    maxCount = (int) axis.IpPthpHCw().method_13().cxm();
+                    maxCount = (int) axis.GetChart().method_13().cxm();
 				else
-                    maxCount = (int) axis.IpPthpHCw().method_13().cxn();
+                    maxCount = (int) axis.GetChart().method_13().cxn();
 			}
 			else
 			{
@@ -582,7 +582,7 @@ namespace ChartAreaLayout
 			//While the labels need more room than the axis offers,
 			//increase the major unit and calculate the scales again.
 
-			while(axis.imethod_7())
+			while(axis.IsMajorUnitAuto())
 			{
 				// Widens the major unit one step at a time until labels fit; stops at three or
 				// fewer ticks or when no length is known.
@@ -603,11 +603,11 @@ namespace ChartAreaLayout
 			// min.
 			if(scales.Count>=2)
 			{
-				axis.MaxValue = axis.Cf9ZKVHor((double)scales[0]);
-				axis.MinValue = axis.Cf9ZKVHor((double)scales[scales.Count-1]);
-				if(axis.imethod_7())
-                    axis.MajorUnit = axis.Cf9ZKVHor(majorUnit);
-				if(axis.imethod_9())
+				axis.MaxValue = axis.FromLogValue((double)scales[0]);
+				axis.MinValue = axis.FromLogValue((double)scales[scales.Count-1]);
+				if(axis.IsMajorUnitAuto())
+                    axis.MajorUnit = axis.FromLogValue(majorUnit);
+				if(axis.IsMinorUnitAuto())
                     axis.MinorUnit = axis.MajorUnit;
 			}
 			}
@@ -623,13 +623,13 @@ namespace ChartAreaLayout
 			if(FeatureFlags.iew(10212))
 			{
  			majorUnit = 1;
-			if(axis.imethod_7())
+			if(axis.IsMajorUnitAuto())
 			{
                 double v1 = FloorValue(min);
                 double v2 = CeilingValue(max);
                 minValue = v1;
                 maxValue = v2;
-                if (axis.imethod_5() && axis.imethod_3())
+                if (axis.IsMaxAuto() && axis.IsMinAuto())
                 {
                     // nMag chooses how FillTickValues builds ticks: 1 counts down from max, 2
                     // counts up from min, 3 counts both ways from zero.
@@ -637,24 +637,24 @@ namespace ChartAreaLayout
                     // When all data is non-negative an auto min is set to 0.
                     if ((v1 >= 0.0) && (v2 >= 0.0))
                     {
-                        axis.MinValue = axis.Cf9ZKVHor(0.0);
+                        axis.MinValue = axis.FromLogValue(0.0);
                         nMag = 2;
                         minValue = 0.0;
                     }
                     else
                     {
-                        axis.MinValue = axis.Cf9ZKVHor(v1);
+                        axis.MinValue = axis.FromLogValue(v1);
                         nMag = 2;
                         minValue = v1;
                     }
                 }
-                else if (!axis.imethod_5() && axis.imethod_3())
+                else if (!axis.IsMaxAuto() && axis.IsMinAuto())
                 {
                     nMag = 1;
                     maxValue = axis.ToLogValue(axis.MaxValue);
                     max = maxValue;
                 }
-                else if (axis.imethod_5() && !axis.imethod_3())
+                else if (axis.IsMaxAuto() && !axis.IsMinAuto())
                 {
                     nMag = 2;
                     minValue = axis.ToLogValue(axis.MinValue);
@@ -678,29 +678,29 @@ namespace ChartAreaLayout
 
                 minValue = v1;
                 maxValue = v2;
-                if (axis.imethod_5() && axis.imethod_3())
+                if (axis.IsMaxAuto() && axis.IsMinAuto())
                 {
                     nMag = 3;
                     if ((v1 >= 0.0) && (v2 >= 0.0))
                     {
-                        axis.MinValue = axis.Cf9ZKVHor(0.0);
+                        axis.MinValue = axis.FromLogValue(0.0);
                         nMag = 2;
                         minValue = 0.0;
                     }
                     else
                     {
-                        axis.MinValue = axis.Cf9ZKVHor(v1);
+                        axis.MinValue = axis.FromLogValue(v1);
                         nMag = 2;
                         minValue = v1;
                     }
                 }
-                else if (!axis.imethod_5() && axis.imethod_3())
+                else if (!axis.IsMaxAuto() && axis.IsMinAuto())
                 {
                     nMag = 1;
                     maxValue = axis.ToLogValue(axis.MaxValue);
                     max = maxValue;
                 }
-                else if (axis.imethod_5() && !axis.imethod_3())
+                else if (axis.IsMaxAuto() && !axis.IsMinAuto())
                 {
                     nMag = 2;
                     minValue = axis.ToLogValue(axis.MinValue);
@@ -731,8 +731,8 @@ namespace ChartAreaLayout
                 for (double topChanged = dMax; topChanged >= dMin || MathHelper.ldu6532wl(dMin, topChanged) < majorUnit; topChanged -= majorUnit)
 				{
 
-                    if (!axis.imethod_3() && topChanged < axis.method_14())
-                        scales.Add(axis.method_14());
+                    if (!axis.IsMinAuto() && topChanged < axis.GetMinValue())
+                        scales.Add(axis.GetMinValue());
                     else
                         scales.Add(topChanged);
 				}
@@ -744,8 +744,8 @@ namespace ChartAreaLayout
                 // from high to low like the other modes.
                 for (double topChanged = dMin; topChanged <= dMax || topChanged < dMax + majorUnit; topChanged += majorUnit)
 				{
-					if (!axis.imethod_5() && topChanged > axis.method_13())
-                        scales.Add(axis.method_13());
+					if (!axis.IsMaxAuto() && topChanged > axis.GetMaxValue())
+                        scales.Add(axis.GetMaxValue());
                     else
                         scales.Add(topChanged);
 				}
@@ -757,8 +757,8 @@ namespace ChartAreaLayout
 			// negatives are appended so the list stays descending.
 			for(double mag =0.0;  mag <= dMax || MathHelper.ldu6532wl(mag, dMax) < majorUnit; mag +=majorUnit)
 			{
-				if (!axis.imethod_5() && mag > axis.method_13())
-                    scales.Add(axis.method_13());
+				if (!axis.IsMaxAuto() && mag > axis.GetMaxValue())
+                    scales.Add(axis.GetMaxValue());
                 else
                     scales.Add(mag);
 			}
@@ -766,8 +766,8 @@ namespace ChartAreaLayout
 			
 			for(double mag = 0.0 - majorUnit;  mag >= dMin || MathHelper.ldu6532wl(dMin, mag) < majorUnit; mag -=majorUnit)
 			{
-				if (!axis.imethod_3() && mag < axis.method_14())
-                    scales.Add(axis.method_14());
+				if (!axis.IsMinAuto() && mag < axis.GetMinValue())
+                    scales.Add(axis.GetMinValue());
                 else
                     scales.Add(mag);
 			}
@@ -781,8 +781,8 @@ namespace ChartAreaLayout
             if(axis.TickLabelPosition == TickLabelPosition.None)
 				return 0;
 
-             ChartArea chartArea = axis.IpPthpHCw();
-             LabelStyle labelStyle = axis.method_10();
+             ChartArea chartArea = axis.GetChart();
+             LabelStyle labelStyle = axis.GetLabelStyle();
              DataPoint fmtLink = chart.method_9().dSJN7OMu2(0);
 			string numFormat = fmtLink != null ? fmtLink.vmethod_6() : null;
 			bool isPercent = fmtLink != null && fmtLink.vmethod_7();
@@ -803,7 +803,7 @@ namespace ChartAreaLayout
             for(int j=0 ;j <axis.Values.Count; j ++)
             {
 			
-				double labelValue = axis.Cf9ZKVHor((double)axis.Values[j]) ;
+				double labelValue = axis.FromLogValue((double)axis.Values[j]) ;
 				if(chart.method_31())
 				{
 					// 100% charts keep values on a 0..100 scale; dividing by 100 gives the
@@ -828,7 +828,7 @@ namespace ChartAreaLayout
 				}
 				
 				Size  sz = TextMeasurer.MeasureRotatedFromSize(
-                    axis.IpPthpHCw().imethod_0(),
+                    axis.GetChart().imethod_0(),
                     s,
 					labelStyle.Rotation ,
 					labelStyle.Font,
@@ -947,25 +947,25 @@ namespace ChartAreaLayout
 				secondaryAxis.CategoryType = primaryAxis.CategoryType;
 				// Each auto flag is copied first; the value is copied only when the primary axis
 				// holds a fixed value.
-				secondaryAxis.imethod_1(primaryAxis.imethod_0());
-				if(!primaryAxis.imethod_0())
+				secondaryAxis.SetAutoScale(primaryAxis.GetAutoScale());
+				if(!primaryAxis.GetAutoScale())
 					secondaryAxis.BaseUnitScale = primaryAxis.BaseUnitScale;
 
 				secondaryAxis.MajorUnitScale = primaryAxis.MajorUnitScale;
 				secondaryAxis.MinorUnitScale = primaryAxis.MinorUnitScale;
 				secondaryAxis.IsPlotOrderReversed = primaryAxis.IsPlotOrderReversed;
-				secondaryAxis.imethod_8(primaryAxis.imethod_7());
-				if(!primaryAxis.imethod_7())
+				secondaryAxis.SetMajorUnitAuto(primaryAxis.IsMajorUnitAuto());
+				if(!primaryAxis.IsMajorUnitAuto())
 					secondaryAxis.MajorUnit = primaryAxis.MajorUnit;
 
-				secondaryAxis.imethod_10(primaryAxis.imethod_9());
-				if(!primaryAxis.imethod_9())
+				secondaryAxis.SetMinorUnitAuto(primaryAxis.IsMinorUnitAuto());
+				if(!primaryAxis.IsMinorUnitAuto())
 					secondaryAxis.MinorUnit = primaryAxis.MinorUnit;
-				secondaryAxis.imethod_6(primaryAxis.imethod_5());
-				if(!primaryAxis.imethod_5())
+				secondaryAxis.SetMaxAuto(primaryAxis.IsMaxAuto());
+				if(!primaryAxis.IsMaxAuto())
 					secondaryAxis.MaxValue = primaryAxis.MaxValue;
-				secondaryAxis.imethod_4(primaryAxis.imethod_3());
-				if(!primaryAxis.imethod_3())
+				secondaryAxis.SetMinAuto(primaryAxis.IsMinAuto());
+				if(!primaryAxis.IsMinAuto())
 					secondaryAxis.MinValue = primaryAxis.MinValue;
 
 			}

@@ -16,7 +16,7 @@ namespace ChartAreaLayout
         private static void ComputeTickValues(ChartAxisModel.Axis2 axis, int mode, double interval, double lower, double upper, ArrayList ticks, double dataMax, double dataMin, bool extendUpper, bool extendLower, bool trimEdges)
         {
             if (Resources2.FeatureFlags.iew(10176)) return;
-            v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
+            v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
             ticks.Clear();
             if (mode == 1)
             {
@@ -212,7 +212,7 @@ namespace ChartAreaLayout
             if (Resources2.FeatureFlags.iew(10180))
             {
                 labels.Clear();
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
                 int pointCount = GetMaxPointCount(seriesList.method_15());
                 if (IsBlankChartType(chartType) && !axis.HasMixedSeries)
                 {
@@ -271,7 +271,7 @@ namespace ChartAreaLayout
                     // Rounded up so that the numbering loop and MaxValue below run to a whole
                     // point index.
                     scatterMax = Math.Ceiling(scatterMax);
-                    if (axis.vmethod_1() == Resources2.FeatureFlags.IUuZohKNx(253814))
+                    if (axis.GetNumberFormat() == Resources2.FeatureFlags.IUuZohKNx(253814))
                     {
                         ApplyAxisScale(context, axis, scatterMax, scatterMin, hasScatterRange, labels, ChartEnums.ChartType2.Scatter, bounds, true, scatterSeries.cwx(0));
                         return;
@@ -290,7 +290,7 @@ namespace ChartAreaLayout
                 ArrayList items;
                 // The axis kind picks which category list of the area is used. The same selection
                 // appears in UpdateCategoryType, CanUseCategoryAxis and PopulateDateAxis.
-                if (((int)axis.method_4()) == 0)
+                if (((int)axis.GetPosition()) == 0)
                 {
                     items = area.method_7().method_0();
                 }
@@ -413,10 +413,10 @@ namespace ChartAreaLayout
         {
             if (Resources2.FeatureFlags.iew(10184))
             {
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
                 ArrayList items;
                 ArrayList[] groups;
-                if (((int)axis.method_4()) == 0)
+                if (((int)axis.GetPosition()) == 0)
                 {
                     items = area.method_7().method_0();
                     groups = area.method_7().method_4();
@@ -482,8 +482,8 @@ namespace ChartAreaLayout
                 {
                     return false;
                 }
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
-                if (((int)axis.method_4()) == 0)
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
+                if (((int)axis.GetPosition()) == 0)
                 {
                     items = area.method_7().method_0();
                     groups = area.method_7().method_4();
@@ -590,10 +590,10 @@ namespace ChartAreaLayout
         {
             if (Resources2.FeatureFlags.iew(10196))
             {
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
                 ArrayList ticks = axis.Values;
                 ArrayList items;
-                if (((int)axis.method_4()) == 0)
+                if (((int)axis.GetPosition()) == 0)
                 {
                     items = area.method_7().method_0();
                 }
@@ -628,7 +628,7 @@ namespace ChartAreaLayout
                         }
                         else
                         {
-                            int tick = ToTickIndex(value.imethod_0(), axis.IpPthpHCw().vmethod_0());
+                            int tick = ToTickIndex(value.imethod_0(), axis.GetChart().vmethod_0());
                             if (tick >= 0)
                             {
                                 values.Add(tick);
@@ -678,7 +678,7 @@ namespace ChartAreaLayout
                         if (point != null)
                         {
                             Trees.DataPoint category = (Trees.DataPoint)items[pointIndex];
-                            int tick = ToTickIndex(category.imethod_0(), axis.IpPthpHCw().vmethod_0());
+                            int tick = ToTickIndex(category.imethod_0(), axis.GetChart().vmethod_0());
                             point.XValue = tick;
                         }
                     }
@@ -686,17 +686,17 @@ namespace ChartAreaLayout
                 ArrayList sorted = new ArrayList();
                 sorted.AddRange(values);
                 sorted.Sort();
-                if (axis.imethod_5())
+                if (axis.IsMaxAuto())
                 {
                     // Reads sorted[0] and the last entry with no count check, so values must hold
                     // at least one tick here.
                     axis.MaxValue = AxisRenderer.AlignToUnit(axis.BaseUnitScale, (int)sorted[sorted.Count - 1], area.vmethod_0());
                 }
-                if (axis.imethod_3())
+                if (axis.IsMinAuto())
                 {
                     axis.MinValue = AxisRenderer.AlignToUnit(axis.BaseUnitScale, (int)sorted[0], area.vmethod_0());
                 }
-                if (axis.imethod_0())
+                if (axis.GetAutoScale())
                 {
                     DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnitScale = GetDateUnitScale(sorted, area.vmethod_0());
                     axis.BaseUnitScale = baseUnitScale;

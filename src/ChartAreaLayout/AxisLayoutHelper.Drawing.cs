@@ -395,23 +395,23 @@ namespace ChartAreaLayout
 					chartArea.imethod_0().imethod_57(textRenderingHint);
 				}
 			}
-			if (chartArea.method_1().method_11().WpWulqm0v())
+			if (chartArea.method_1().GetTitle().WpWulqm0v())
 			{
-				chartArea.method_1().method_11().cwu();
+				chartArea.method_1().GetTitle().cwu();
 			}
-			if (chartArea.method_9().method_11().WpWulqm0v())
+			if (chartArea.method_9().GetTitle().WpWulqm0v())
 			{
-				chartArea.method_9().method_11().cwu();
+				chartArea.method_9().GetTitle().cwu();
 			}
 			// Secondary axis titles are drawn only when secondary series exist; ValidateSeriesAxes
 			// clears those titles in that case as well.
-			if (chartArea.method_2().method_11().WpWulqm0v() && secondarySeriesList.Count > 0)
+			if (chartArea.method_2().GetTitle().WpWulqm0v() && secondarySeriesList.Count > 0)
 			{
-				chartArea.method_2().method_11().cwu();
+				chartArea.method_2().GetTitle().cwu();
 			}
-			if (chartArea.method_10().method_11().WpWulqm0v() && secondarySeriesList.Count > 0)
+			if (chartArea.method_10().GetTitle().WpWulqm0v() && secondarySeriesList.Count > 0)
 			{
-				chartArea.method_10().method_11().cwu();
+				chartArea.method_10().GetTitle().cwu();
 			}
 			if (chartArea.IsDataTableShown)
 			{
@@ -516,9 +516,9 @@ namespace ChartAreaLayout
 			else
 			{
 				chartArea.method_2().IsVisible = false;
-				chartArea.method_2().method_11().Text = "";
+				chartArea.method_2().GetTitle().Text = "";
 				chartArea.method_10().IsVisible = false;
-				chartArea.method_10().method_11().Text = "";
+				chartArea.method_10().GetTitle().Text = "";
 			}
 			// Mixed types are allowed only once across the two groups; a second differing type on
 			// the secondary group fails validation.

@@ -6,66 +6,66 @@ namespace ChartAreaLayout
     {
         private static void PlaceLabelBeside( ChartAxisModel.Axis2 a, Rectangle b, bool c )
         {
-            Size s = new Size( a.method_11( ).method_0( ).cxb.Size.Width, a.method_11( ).method_0( ).cxb.Size.Height );
-            v9nHdikWTV42FAhiJbO.ChartModel ii = a.IpPthpHCw( );
+            Size s = new Size( a.GetTitle( ).method_0( ).cxb.Size.Width, a.GetTitle( ).method_0( ).cxb.Size.Height );
+            v9nHdikWTV42FAhiJbO.ChartModel ii = a.GetChart( );
             // For Left and Right axes the meaning of the flag is inverted, so the same flag value
             // means the same placement on either orientation.
-            if ( ( a.method_4( ) == AxisDirection.AxisDirection.Left || a.method_4( ) == AxisDirection.AxisDirection.Right ) )
+            if ( ( a.GetPosition( ) == AxisDirection.AxisDirection.Left || a.GetPosition( ) == AxisDirection.AxisDirection.Right ) )
                 c = !c;
             if ( c )
                 if ( a.IsPrimary )
-                    if ( b.X < s.Width + FirstValue && a.method_11( ).method_0( ).imethod_0( ) )
-                        a.method_11( ).method_0( ).cxb.X = b.X - s.Width;
+                    if ( b.X < s.Width + FirstValue && a.GetTitle( ).method_0( ).imethod_0( ) )
+                        a.GetTitle( ).method_0( ).cxb.X = b.X - s.Width;
                     else
-                        a.method_11( ).method_0( ).cxb.X = b.X - s.Width;
+                        a.GetTitle( ).method_0( ).cxb.X = b.X - s.Width;
                 else
-                if ( ii.cwj( ).Right - b.Right < s.Width + FirstValue && a.method_11( ).method_0( ).imethod_0( ) )
-                    a.method_11( ).method_0( ).cxb.X = ii.cwj( ).Right - s.Width - FirstValue;
+                if ( ii.cwj( ).Right - b.Right < s.Width + FirstValue && a.GetTitle( ).method_0( ).imethod_0( ) )
+                    a.GetTitle( ).method_0( ).cxb.X = ii.cwj( ).Right - s.Width - FirstValue;
                 else
-                    a.method_11( ).method_0( ).cxb.X = b.Right;
+                    a.GetTitle( ).method_0( ).cxb.X = b.Right;
             else
                 if ( a.IsPrimary )
-                if ( ii.cwj( ).Bottom - b.Bottom < s.Height + FirstValue && a.method_11( ).method_0( ).CanMoveVertically( ) )
-                    a.method_11( ).method_0( ).cxb.Y = ii.cwj( ).Bottom - s.Height - FirstValue;
+                if ( ii.cwj( ).Bottom - b.Bottom < s.Height + FirstValue && a.GetTitle( ).method_0( ).CanMoveVertically( ) )
+                    a.GetTitle( ).method_0( ).cxb.Y = ii.cwj( ).Bottom - s.Height - FirstValue;
                 else
-                    a.method_11( ).method_0( ).cxb.Y = b.Bottom;
-            else if ( b.Y < s.Height + FirstValue && a.method_11( ).method_0( ).CanMoveVertically( ) )
-                a.method_11( ).method_0( ).cxb.Y = s.Height + FirstValue;
+                    a.GetTitle( ).method_0( ).cxb.Y = b.Bottom;
+            else if ( b.Y < s.Height + FirstValue && a.GetTitle( ).method_0( ).CanMoveVertically( ) )
+                a.GetTitle( ).method_0( ).cxb.Y = s.Height + FirstValue;
             else
-                a.method_11( ).method_0( ).cxb.Y = b.Y - s.Height;
+                a.GetTitle( ).method_0( ).cxb.Y = b.Y - s.Height;
             // The title is kept inside the chart area, with negative positions moved to 0.
-            if ( a.method_11( ).method_0( ).cxb.X < 0 )
-                a.method_11( ).method_0( ).cxb.X = 0;
-            else if ( a.method_11( ).method_0( ).cxb.Right > ii.Width )
-                a.method_11( ).method_0( ).cxb.X = ii.Width - a.method_11( ).method_0( ).cxb.Width;
-            if ( a.method_11( ).method_0( ).cxb.Y < 0 )
-                a.method_11( ).method_0( ).cxb.Y = 0;
-            else if ( a.method_11( ).method_0( ).cxb.Bottom > ii.Height )
-                a.method_11( ).method_0( ).cxb.Y = ii.Height - a.method_11( ).method_0( ).cxb.Height;
+            if ( a.GetTitle( ).method_0( ).cxb.X < 0 )
+                a.GetTitle( ).method_0( ).cxb.X = 0;
+            else if ( a.GetTitle( ).method_0( ).cxb.Right > ii.Width )
+                a.GetTitle( ).method_0( ).cxb.X = ii.Width - a.GetTitle( ).method_0( ).cxb.Width;
+            if ( a.GetTitle( ).method_0( ).cxb.Y < 0 )
+                a.GetTitle( ).method_0( ).cxb.Y = 0;
+            else if ( a.GetTitle( ).method_0( ).cxb.Bottom > ii.Height )
+                a.GetTitle( ).method_0( ).cxb.Y = ii.Height - a.GetTitle( ).method_0( ).cxb.Height;
         }
 
         private static void CenterLabelOnRect( ChartAxisModel.Axis2 a, bool b, Rectangle c )
         {
-            v9nHdikWTV42FAhiJbO.ChartModel ii = a.IpPthpHCw( );
-            if ( ( a.method_4( ) == AxisDirection.AxisDirection.Left || a.method_4( ) == AxisDirection.AxisDirection.Right ) )
+            v9nHdikWTV42FAhiJbO.ChartModel ii = a.GetChart( );
+            if ( ( a.GetPosition( ) == AxisDirection.AxisDirection.Left || a.GetPosition( ) == AxisDirection.AxisDirection.Right ) )
                 b = !b;
             if ( b )
             {
                 // The title is centred on the rectangle but never starts above its top when the
                 // title is larger.
-                a.method_11( ).method_0( ).cxb.Y
-                    = c.Y + ( c.Height - a.method_11( ).method_0( ).cxb.Height ) / 2;
-                if ( a.method_11( ).method_0( ).cxb.Y < c.Y )
-                    a.method_11( ).method_0( ).cxb.Y = c.Y;
+                a.GetTitle( ).method_0( ).cxb.Y
+                    = c.Y + ( c.Height - a.GetTitle( ).method_0( ).cxb.Height ) / 2;
+                if ( a.GetTitle( ).method_0( ).cxb.Y < c.Y )
+                    a.GetTitle( ).method_0( ).cxb.Y = c.Y;
             }
             else
             {
                 // The title is centred horizontally, with its left edge not before the rectangle's
                 // left edge.
-                a.method_11( ).method_0( ).cxb.X
-                    = c.X + ( c.Width - a.method_11( ).method_0( ).cxb.Width ) / 2;
-                if ( a.method_11( ).method_0( ).cxb.X < c.X )
-                    a.method_11( ).method_0( ).cxb.X = c.X;
+                a.GetTitle( ).method_0( ).cxb.X
+                    = c.X + ( c.Width - a.GetTitle( ).method_0( ).cxb.Width ) / 2;
+                if ( a.GetTitle( ).method_0( ).cxb.X < c.X )
+                    a.GetTitle( ).method_0( ).cxb.X = c.X;
             }
         }
 
@@ -81,27 +81,27 @@ namespace ChartAreaLayout
         {
             // Each alignment maps to a dock, and the docks depend on the axis orientation given by
             // IsPrimary.
-            if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Low )
+            if ( a.GetLabelAlignment( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Low )
                 if ( a.IsPrimary )
-                    a.method_2( AxisLabelDocking.LabelDock.Left );
+                    a.SetLabelDock( AxisLabelDocking.LabelDock.Left );
                 else
-                    a.method_2( AxisLabelDocking.LabelDock.Bottom );
-            if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.High )
+                    a.SetLabelDock( AxisLabelDocking.LabelDock.Bottom );
+            if ( a.GetLabelAlignment( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.High )
                 if ( a.IsPrimary )
-                    a.method_2( AxisLabelDocking.LabelDock.Left );
+                    a.SetLabelDock( AxisLabelDocking.LabelDock.Left );
                 else
-                    a.method_2( AxisLabelDocking.LabelDock.Bottom );
-            if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Auto )
+                    a.SetLabelDock( AxisLabelDocking.LabelDock.Bottom );
+            if ( a.GetLabelAlignment( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Auto )
                 if ( a.IsPrimary )
-                    a.method_2( AxisLabelDocking.LabelDock.Right );
+                    a.SetLabelDock( AxisLabelDocking.LabelDock.Right );
                 else
-                    a.method_2( AxisLabelDocking.LabelDock.Top );
-            if ( a.method_0( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Center )
+                    a.SetLabelDock( AxisLabelDocking.LabelDock.Top );
+            if ( a.GetLabelAlignment( ) == wYDGNHtLZ68J0CYqhSk.LabelAlignment.Center )
             {
                 if ( a.IsPrimary )
-                    a.method_2( AxisLabelDocking.LabelDock.Right );
+                    a.SetLabelDock( AxisLabelDocking.LabelDock.Right );
                 else
-                    a.method_2( AxisLabelDocking.LabelDock.Top );
+                    a.SetLabelDock( AxisLabelDocking.LabelDock.Top );
             }
         }
 
@@ -136,9 +136,9 @@ namespace ChartAreaLayout
                 h = i;
             if ( h < j )
                 h = j;
-            // The clamped value is written back, mapped back through Cf9ZKVHor on log axes, so
+            // The clamped value is written back, mapped back through FromLogValue on log axes, so
             // later drawing sees the same crossing that was positioned here.
-            a.CrossAt = a.IsLogarithmic ? a.Cf9ZKVHor( h ) : h;
+            a.CrossAt = a.IsLogarithmic ? a.FromLogValue( h ) : h;
             if ( !g )
                 f = ( float ) ( b + ( i - h ) / ( i - j ) * c );
             else
@@ -167,7 +167,7 @@ namespace ChartAreaLayout
                 i = true;
             else
                 i = false;
-            v9nHdikWTV42FAhiJbO.ChartModel ii = a.IpPthpHCw( );
+            v9nHdikWTV42FAhiJbO.ChartModel ii = a.GetChart( );
             if ( a.CategoryType != AxisKind.AxisCategoryType.TimeScale )
             {
                 // The category count is the largest point count across the series. One extra slot
@@ -203,7 +203,7 @@ namespace ChartAreaLayout
                         m = n;
                     if ( m < o )
                         m = o;
-                    a.CrossAt = a.IsLogarithmic ? a.Cf9ZKVHor( m ) : m;
+                    a.CrossAt = a.IsLogarithmic ? a.FromLogValue( m ) : m;
                     if ( i )
                         h = ( float ) ( b + ( n - m ) / ( n - o ) * c );
                     else
@@ -230,7 +230,7 @@ namespace ChartAreaLayout
                 {
                     // l is the length of the axis range as returned by CountUnits. Zero is raised
                     // to 1 so the later division cannot divide by zero.
-                    l = Charting.Axes.AxisRenderer.CountUnits( bb, j, k, a.IpPthpHCw( ).vmethod_0( ) );
+                    l = Charting.Axes.AxisRenderer.CountUnits( bb, j, k, a.GetChart( ).vmethod_0( ) );
                     if ( l == 0 )
                         l = 1;
                 }
@@ -239,7 +239,7 @@ namespace ChartAreaLayout
                     // Between categories or with a data table, the maximum is first extended by
                     // one base unit before the span is measured.
                     j = Charting.Axes.AxisRenderer.AddUnits( bb, bb, 1, j, ii.vmethod_0( ) );
-                    l = Charting.Axes.AxisRenderer.CountUnits( bb, j, k, a.IpPthpHCw( ).vmethod_0( ) );
+                    l = Charting.Axes.AxisRenderer.CountUnits( bb, j, k, a.GetChart( ).vmethod_0( ) );
                 }
                 // CrossAt is converted into the axis's time units through AlignToUnit before
                 // clamping to MinValue..MaxValue.
@@ -254,10 +254,10 @@ namespace ChartAreaLayout
                 a.CrossAt = m;
                 if ( i )
                     h = b + c -
-                        ( float ) Charting.Axes.AxisRenderer.CountUnits( bb, m, k, a.IpPthpHCw( ).vmethod_0( ) ) / l * c;
+                        ( float ) Charting.Axes.AxisRenderer.CountUnits( bb, m, k, a.GetChart( ).vmethod_0( ) ) / l * c;
                 else
                     h = b +
-                        ( float ) Charting.Axes.AxisRenderer.CountUnits( bb, m, k, a.IpPthpHCw( ).vmethod_0( ) ) / l * c;
+                        ( float ) Charting.Axes.AxisRenderer.CountUnits( bb, m, k, a.GetChart( ).vmethod_0( ) ) / l * c;
             }
             return h;
         }
@@ -293,8 +293,8 @@ namespace ChartAreaLayout
                             a.LabelSide = 1;
                     else
                     if ( b.CrossType == pb.AxisCrossType.AutoZero )
-                        if ( b.method_4( ) == AxisDirection.AxisDirection.Bottom
-                            || b.method_4( ) == AxisDirection.AxisDirection.Top
+                        if ( b.GetPosition( ) == AxisDirection.AxisDirection.Bottom
+                            || b.GetPosition( ) == AxisDirection.AxisDirection.Top
                             )
                             if ( zs == ChartEnums.ChartType2.Bubble
                                 || zs == ChartEnums.ChartType2.Scatter
@@ -302,8 +302,8 @@ namespace ChartAreaLayout
                             else
                                 b.CrossAt = b.MinValue;
                         else
-                        if ( b.method_4( ) == AxisDirection.AxisDirection.Left
-                            || b.method_4( ) == AxisDirection.AxisDirection.Right )
+                        if ( b.GetPosition( ) == AxisDirection.AxisDirection.Left
+                            || b.GetPosition( ) == AxisDirection.AxisDirection.Right )
                             b.CrossAt = 0;
                     // For a custom crossing that lands on the first category or at or below the
                     // minimum value, labels move to the low side (the high side when reversed), so
@@ -312,9 +312,9 @@ namespace ChartAreaLayout
                     {
                         if ( b.CategoryType != AxisKind.AxisCategoryType.TimeScale
                             &&
-                            ( b.method_4( ) == AxisDirection.AxisDirection.Bottom
+                            ( b.GetPosition( ) == AxisDirection.AxisDirection.Bottom
                             ||
-                            b.method_4( ) == AxisDirection.AxisDirection.Top )
+                            b.GetPosition( ) == AxisDirection.AxisDirection.Top )
                             &&
                             zs != ChartEnums.ChartType2.Bubble
                             &&
@@ -695,7 +695,7 @@ namespace ChartAreaLayout
         internal static void ShiftRectByAxisValue( ChartAxisModel.Axis2 a, ref Rectangle b, bool c, Size e, int g )
         {
             Size f = xAIXRTZk6IV0bff4Ks5.PathBounds.fc5uTjiGq( e );
-            v9nHdikWTV42FAhiJbO.ChartModel ii = a.IpPthpHCw( );
+            v9nHdikWTV42FAhiJbO.ChartModel ii = a.GetChart( );
             f.Width += g;
             f.Height += g;
             float k = b.Height;

@@ -69,16 +69,12 @@ namespace ChartAxisModel
         internal ChartModel GetChart() { return chart; }
         internal ChartModel GetChartArea() { return chart; }
         internal ChartModel GetChartModel() { return chart; }
-        internal ChartModel IpPthpHCw() { return chart; }
-        internal ChartModel lrNZ70LIH() { return chart; }
 
         /// <summary>
         /// Where the axis lies; the other names read the same position.
         /// </summary>
         internal Direction GetPosition() { return position; }
         internal Direction GetDirection() { return position; }
-        internal Direction method_3() { return position; }
-        internal Direction method_4() { return position; }
 
         /// <summary>
         /// Takes the position from the slot that the axis fills in its chart.
@@ -97,9 +93,8 @@ namespace ChartAxisModel
         /// <summary>
         /// Whether the axis lies left or right of the plot, so that it runs vertically.
         /// </summary>
-        internal bool method_2() { return position == Direction.Left || position == Direction.Right; }
-        internal void method_2(LabelDock dock) { labelDock = dock; }
-        internal void method_5(LabelDock dock) { labelDock = dock; }
+        internal bool IsVertical() { return position == Direction.Left || position == Direction.Right; }
+        internal void SetLabelDock(LabelDock dock) { labelDock = dock; }
 
         internal bool IsPrimary { get { return position == Direction.Bottom || position == Direction.Left || position == Direction.Depth; } }
         internal bool IsOnPrimarySide { get { return IsPrimary; } }
@@ -136,7 +131,6 @@ namespace ChartAxisModel
         internal double GetLowerLimit() { return minValue; }
         internal double GetScaleMinimum() { return minValue; }
         internal double GetMinimumAdjusted() { return minValue; }
-        internal double method_14() { return minValue; }
         internal double AutoMinimum { get { return minValue; } }
         internal double PolarMinimum { get { return minValue; } }
         internal double RadarMinValue { get { return minValue; } }
@@ -145,7 +139,6 @@ namespace ChartAxisModel
         internal double GetUpperLimit() { return maxValue; }
         internal double GetScaleMaximum() { return maxValue; }
         internal double GetMaximumAdjusted() { return maxValue; }
-        internal double method_13() { return maxValue; }
         internal double AutoMaximum { get { return maxValue; } }
         internal double PolarMaximum { get { return maxValue; } }
         internal double RadarMaxValue { get { return maxValue; } }
@@ -163,7 +156,6 @@ namespace ChartAxisModel
         internal double RadarMinorUnit { get { return minorUnit; } }
         internal double GetCrossing() { return crossAt; }
         internal double GetCrossValue() { return crossAt; }
-        internal double method_15() { return crossAt; }
 
         /// <summary>
         /// Where the other axis crosses this one; at the maximum it stands on the far side.
@@ -172,17 +164,7 @@ namespace ChartAxisModel
         internal bool IsMirrored { get { return CrossesAtMaximum; } }
         internal bool IsOnOppositeSide { get { return CrossesAtMaximum; } }
 
-        // Which parts of the scale are automatic. The imethod pairs read and set them.
-        internal bool imethod_0() { return baseUnitAuto; }
-        internal void imethod_1(bool value) { baseUnitAuto = value; }
-        internal bool imethod_3() { return minAuto; }
-        internal void imethod_4(bool value) { minAuto = value; }
-        internal bool imethod_5() { return maxAuto; }
-        internal void imethod_6(bool value) { maxAuto = value; }
-        internal bool imethod_7() { return majorUnitAuto; }
-        internal void imethod_8(bool value) { majorUnitAuto = value; }
-        internal bool imethod_9() { return minorUnitAuto; }
-        internal void imethod_10(bool value) { minorUnitAuto = value; }
+        // Which parts of the scale are automatic.
         internal bool IsMinValueAuto() { return minAuto; }
         internal bool IsMinimumAuto() { return minAuto; }
         internal bool IsAutoMin() { return minAuto; }
@@ -208,7 +190,6 @@ namespace ChartAxisModel
         internal void SetAutoScale(bool value) { baseUnitAuto = value; }
         internal void SetAutoMinMax(bool value) { minAuto = value; maxAuto = value; }
         internal bool IsAutoTickLabelSpacing() { return tickLabelSpacingAuto; }
-        internal bool vmethod_0() { return tickLabelSpacingAuto; }
         internal void SetAutoTickLabelSpacing(bool value) { tickLabelSpacingAuto = value; }
 
         /// <summary>
@@ -245,15 +226,12 @@ namespace ChartAxisModel
         /// Whether the axis takes its categories from the series of both axis groups.
         /// </summary>
         internal bool IsShared { get { return UsesAllSeries; } set { UsesAllSeries = value; } }
-        internal bool O9qgjv49Q { get { return UsesAllSeries; } set { UsesAllSeries = value; } }
 
         /// <summary>
         /// The two ends of the axis line, as laid out.
         /// </summary>
         internal void SetStartPoint(System.Drawing.PointF point) { startPoint = point; }
         internal void SetEndPoint(System.Drawing.PointF point) { endPoint = point; }
-        internal void method_22(System.Drawing.PointF point) { startPoint = point; }
-        internal void method_23(System.Drawing.PointF point) { endPoint = point; }
         internal bool HasCustomLabels() { return !IsValueAxis() && values.Count > 0; }
 
         // The scale kept before a relayout, to be put back afterwards.
@@ -277,14 +255,11 @@ namespace ChartAxisModel
         /// </summary>
         internal double FromLogValue(double value) { return Math.Pow(logBase, value); }
         internal double ToLinearValue(double value) { return FromLogValue(value); }
-        internal double Cf9ZKVHor(double value) { return FromLogValue(value); }
 
         /// <summary>
         /// A value as it lies on the scale: its logarithm on a logarithmic axis.
         /// </summary>
         internal double ToAxisValue(double value) { return IsLogarithmic ? ToLogValue(value) : value; }
-        internal double WpWulqm0v(double value) { return ToAxisValue(value); }
-        internal double ZksNttDJC(double value) { return ToAxisValue(value); }
 
         /// <summary>
         /// Completes the scale: a major unit that splits the range into about five nice steps
@@ -366,7 +341,7 @@ namespace ChartAxisModel
             labelWidth = width;
             labelHeight = height;
         }
-        internal void imethod_2(bool value) { labelsCalculated = value; }
+        internal void SetLabelsCalculated(bool value) { labelsCalculated = value; }
 
         // The size of the widest and the tallest label, under the names of each copy.
         internal float LabelWidth { get { return labelWidth; } set { labelWidth = value; } }
@@ -397,24 +372,16 @@ namespace ChartAxisModel
         internal int TickLabelSide { get { return labelSide; } set { labelSide = value; } }
 
         internal LabelAlignment GetLabelAlignment() { return labelAlignment; }
-        internal LabelAlignment method_0() { return labelAlignment; }
         internal LabelAlignment GetBackdrop() { return labelAlignment; }
         internal LabelAlignment GetTextOptions() { return labelAlignment; }
         internal void SetLabelAlignment(LabelAlignment value) { labelAlignment = value; }
-        internal void method_1(LabelAlignment value) { labelAlignment = value; }
 
         // The tick marks.
         internal int GetMajorTickLength() { return majorTickLength; }
         internal int GetTickMarkLength() { return majorTickLength; }
-        internal int method_18() { return majorTickLength; }
-        internal int method_19() { return majorTickLength; }
         internal void SetMajorTickLength(int value) { majorTickLength = value; }
-        internal void method_19(int value) { majorTickLength = value; }
         internal int GetMinorTickLength() { return minorTickLength; }
-        internal int method_20() { return minorTickLength; }
-        internal int method_21() { return minorTickLength; }
         internal void SetMinorTickLength(int value) { minorTickLength = value; }
-        internal void method_21(int value) { minorTickLength = value; }
 
         /// <summary>
         /// The space between the tick marks and the labels.
@@ -434,11 +401,8 @@ namespace ChartAxisModel
         internal BarFormat GetAxisLine() { return lineFormat; }
         internal BarFormat GetTickFormat() { return lineFormat; }
         internal BarFormat GetMajorTickFormat() { return lineFormat; }
-        internal BarFormat method_5() { return lineFormat; }
-        internal BarFormat method_6() { return lineFormat; }
         internal BarFormat GetLine() { return lineFormat; }
         internal BarFormat GetLinePainter() { return lineFormat; }
-        internal BarFormat method_7() { return lineFormat; }
 
         // The gridlines.
         internal BarFormat GetMajorGridlines() { return majorGridlines; }
@@ -446,7 +410,6 @@ namespace ChartAxisModel
         internal BarFormat GetMinorGridlines() { return minorGridlines; }
         internal BarFormat GetMinorGridLines() { return minorGridlines; }
         internal BarFormat GetGridLines() { return majorGridlines; }
-        internal BarFormat method_8() { return majorGridlines; }
         internal BarFormat GetMajorFormat() { return majorGridlines; }
         internal BarFormat GetMinorFormat() { return minorGridlines; }
 
@@ -456,23 +419,19 @@ namespace ChartAxisModel
         internal LabelStyle GetTickLabelFormat() { return labelStyle; }
         internal LabelStyle GetTickLabels() { return labelStyle; }
         internal LabelStyle TickLabels { get { return labelStyle; } }
-        internal LabelStyle method_9() { return labelStyle; }
-        internal LabelStyle method_10() { return labelStyle; }
 
         /// <summary>
         /// The number format of the tick labels.
         /// </summary>
-        internal string vmethod_1() { return labelStyle == null ? null : labelStyle.GetNumberFormat(); }
+        internal string GetNumberFormat() { return labelStyle == null ? null : labelStyle.GetNumberFormat(); }
 
         // The title and the display unit label.
         internal ChartTextLabels.ChartLabel GetTitle() { return title; }
-        internal ChartTextLabels.ChartLabel method_11() { return title; }
         internal LabelLayout GetDisplayUnitLabel() { return displayUnitLayout; }
         internal LabelLayout GetDisplayUnitLayout() { return displayUnitLayout; }
         internal LabelLayout GetLabelLayout() { return displayUnitLayout; }
         internal LabelLayout GetDisplayUnit() { return displayUnitLayout; }
         internal LabelLayout GetDisplayUnits() { return displayUnitLayout; }
-        internal LabelLayout method_12() { return displayUnitLayout; }
         internal LabelLayout GetUnitLabel() { return displayUnitLayout; }
     }
 }

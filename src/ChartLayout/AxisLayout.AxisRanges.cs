@@ -37,7 +37,7 @@ namespace ChartLayout
 			if (enabled)
 			{
 				ArrayList scaleValues = axis.Labels;
-				bool isValueAxis = axis.method_3() == AxisDirection.AxisDirection.Vertical || axis.method_3() == AxisDirection.AxisDirection.SecondaryVertical;
+				bool isValueAxis = axis.GetPosition() == AxisDirection.AxisDirection.Vertical || axis.GetPosition() == AxisDirection.AxisDirection.SecondaryVertical;
 				IList list = seriesCollection.RypOQ0yQ8();
 				for (int i = 0; i < list.Count; i++)
 				{
@@ -271,26 +271,26 @@ namespace ChartLayout
 						bool notRotated = !isRotated;
 						if (notRotated)
 						{
-							bool isVertical = axis.method_2();
+							bool isVertical = axis.IsVertical();
 							if (isVertical)
 							{
-								axis.method_1(LabelAlignment.Right);
+								axis.SetLabelAlignment(LabelAlignment.Right);
 							}
 							else
 							{
-								axis.method_1(LabelAlignment.Top);
+								axis.SetLabelAlignment(LabelAlignment.Top);
 							}
 						}
 						else
 						{
-							bool isVertical = axis.method_2();
+							bool isVertical = axis.IsVertical();
 							if (isVertical)
 							{
-								axis.method_1(LabelAlignment.Top);
+								axis.SetLabelAlignment(LabelAlignment.Top);
 							}
 							else
 							{
-								axis.method_1(LabelAlignment.Right);
+								axis.SetLabelAlignment(LabelAlignment.Right);
 							}
 						}
 					}
@@ -302,26 +302,26 @@ namespace ChartLayout
 							bool notRotated = !isRotated;
 							if (notRotated)
 							{
-								bool isVertical = axis.method_2();
+								bool isVertical = axis.IsVertical();
 								if (isVertical)
 								{
-									axis.method_1(LabelAlignment.Right);
+									axis.SetLabelAlignment(LabelAlignment.Right);
 								}
 								else
 								{
-									axis.method_1(LabelAlignment.Top);
+									axis.SetLabelAlignment(LabelAlignment.Top);
 								}
 							}
 							else
 							{
-								bool isVertical = axis.method_2();
+								bool isVertical = axis.IsVertical();
 								if (isVertical)
 								{
-									axis.method_1(LabelAlignment.Top);
+									axis.SetLabelAlignment(LabelAlignment.Top);
 								}
 								else
 								{
-									axis.method_1(LabelAlignment.Right);
+									axis.SetLabelAlignment(LabelAlignment.Right);
 								}
 							}
 						}
@@ -330,26 +330,26 @@ namespace ChartLayout
 							bool notRotated = !isRotated;
 							if (notRotated)
 							{
-								bool isVertical = axis.method_2();
+								bool isVertical = axis.IsVertical();
 								if (isVertical)
 								{
-									axis.method_1(LabelAlignment.Left);
+									axis.SetLabelAlignment(LabelAlignment.Left);
 								}
 								else
 								{
-									axis.method_1(LabelAlignment.Bottom);
+									axis.SetLabelAlignment(LabelAlignment.Bottom);
 								}
 							}
 							else
 							{
-								bool isVertical = axis.method_2();
+								bool isVertical = axis.IsVertical();
 								if (isVertical)
 								{
-									axis.method_1(LabelAlignment.Bottom);
+									axis.SetLabelAlignment(LabelAlignment.Bottom);
 								}
 								else
 								{
-									axis.method_1(LabelAlignment.Left);
+									axis.SetLabelAlignment(LabelAlignment.Left);
 								}
 							}
 						}
@@ -359,20 +359,20 @@ namespace ChartLayout
 					bool labelsHigh = axis.TickLabelPosition == Enums.TickLabelPosition.High;
 					if (labelsHigh)
 					{
-						LabelAlignment alignment = axis.method_0();
+						LabelAlignment alignment = axis.GetLabelAlignment();
 						switch (alignment)
 						{
 						case LabelAlignment.Left:
-							axis.method_1(LabelAlignment.Right);
+							axis.SetLabelAlignment(LabelAlignment.Right);
 							return;
 						case LabelAlignment.Bottom:
-							axis.method_1(LabelAlignment.Top);
+							axis.SetLabelAlignment(LabelAlignment.Top);
 							return;
 						case LabelAlignment.Top:
-							axis.method_1(LabelAlignment.Bottom);
+							axis.SetLabelAlignment(LabelAlignment.Bottom);
 							return;
 						case LabelAlignment.Right:
-							axis.method_1(LabelAlignment.Left);
+							axis.SetLabelAlignment(LabelAlignment.Left);
 							return;
 						default:
 							return;
@@ -400,56 +400,56 @@ namespace ChartLayout
 			bool disabled = FeatureFlags.iew(8396);
 			if (!disabled)
 			{
-				bool isBottom = axis.method_0() == LabelAlignment.Bottom;
+				bool isBottom = axis.GetLabelAlignment() == LabelAlignment.Bottom;
 				if (isBottom)
 				{
 					bool alternate = axis.IsInverted;
 					if (alternate)
 					{
-						axis.method_5(LabelDock.Top);
+						axis.SetLabelDock(LabelDock.Top);
 					}
 					else
 					{
-						axis.method_5(LabelDock.Bottom);
+						axis.SetLabelDock(LabelDock.Bottom);
 					}
 				}
-				bool isTop = axis.method_0() == LabelAlignment.Top;
+				bool isTop = axis.GetLabelAlignment() == LabelAlignment.Top;
 				if (isTop)
 				{
 					bool alternate = axis.IsInverted;
 					if (alternate)
 					{
-						axis.method_5(LabelDock.Top);
+						axis.SetLabelDock(LabelDock.Top);
 					}
 					else
 					{
-						axis.method_5(LabelDock.Bottom);
+						axis.SetLabelDock(LabelDock.Bottom);
 					}
 				}
-				bool isLeft = axis.method_0() == LabelAlignment.Left;
+				bool isLeft = axis.GetLabelAlignment() == LabelAlignment.Left;
 				if (isLeft)
 				{
 					bool alternate = axis.IsInverted;
 					if (alternate)
 					{
-						axis.method_5(LabelDock.Right);
+						axis.SetLabelDock(LabelDock.Right);
 					}
 					else
 					{
-						axis.method_5(LabelDock.Left);
+						axis.SetLabelDock(LabelDock.Left);
 					}
 				}
-				bool isRight = axis.method_0() == LabelAlignment.Right;
+				bool isRight = axis.GetLabelAlignment() == LabelAlignment.Right;
 				if (isRight)
 				{
 					bool alternate = axis.IsInverted;
 					if (alternate)
 					{
-						axis.method_5(LabelDock.Right);
+						axis.SetLabelDock(LabelDock.Right);
 					}
 					else
 					{
-						axis.method_5(LabelDock.Left);
+						axis.SetLabelDock(LabelDock.Left);
 					}
 				}
 			}
@@ -661,7 +661,7 @@ namespace ChartLayout
 		/// <summary>
 		/// Combines the range of each type group. Leading groups that report no values are skipped,
 		/// so the first group that does report values seeds the range. Afterwards, an axis limit
-		/// not handled by imethod_3 or imethod_5 replaces the computed value, passed through
+		/// not handled by IsMinAuto or IsMaxAuto replaces the computed value, passed through
 		/// EsGO2c6q5 on log axes.
 		/// </summary>
 		internal static bool GetValueRange(IList seriesList, out double minimum, out double maximum, Axis2 axis)
@@ -707,12 +707,12 @@ namespace ChartLayout
 					}
 				}
 			}
-			bool autoMinimum = !axis.imethod_3();
+			bool autoMinimum = !axis.IsMinAuto();
 			if (autoMinimum)
 			{
 				minimum = ((!axis.IsLogarithmic) ? axis.MinValue : AxisMath.EsGO2c6q5(axis.MinValue));
 			}
-			bool autoMaximum = !axis.imethod_5();
+			bool autoMaximum = !axis.IsMaxAuto();
 			if (autoMaximum)
 			{
 				maximum = ((!axis.IsLogarithmic) ? axis.MaxValue : AxisMath.EsGO2c6q5(axis.MaxValue));

@@ -145,15 +145,15 @@ namespace ChartLayout
                                 chart.method_1().CategoryType = AxisKind.AxisCategoryType.CategoryScale;
                                 chart.method_1().GetTitle().Text = "";
                                 chart.method_9().GetTitle().Text = "";
-                                chart.method_1().method_7().Formatting = FormattingMode.None;
-                                chart.method_1().method_8().Formatting = FormattingMode.None;
+                                chart.method_1().GetLineFormat().Formatting = FormattingMode.None;
+                                chart.method_1().GetMajorGridlines().Formatting = FormattingMode.None;
                                 continue;
                             }
                             chart.method_2().CategoryType = AxisKind.AxisCategoryType.CategoryScale;
                             chart.method_2().GetTitle().Text = "";
                             chart.method_10().GetTitle().Text = "";
-                            chart.method_2().method_7().Formatting = FormattingMode.None;
-                            chart.method_2().method_8().Formatting = FormattingMode.None;
+                            chart.method_2().GetLineFormat().Formatting = FormattingMode.None;
+                            chart.method_2().GetMajorGridlines().Formatting = FormattingMode.None;
                             continue;
                         case ChartType2.Doughnut:
                         case ChartType2.Pie:
@@ -173,10 +173,10 @@ namespace ChartLayout
                         chart.method_1().GetTitle().Text = "";
                         chart.method_9().IsVisible = false;
                         chart.method_9().GetTitle().Text = "";
-                        chart.method_1().method_7().Formatting = FormattingMode.None;
-                        chart.method_1().method_8().Formatting = FormattingMode.None;
-                        chart.method_9().method_7().Formatting = FormattingMode.None;
-                        chart.method_9().method_8().Formatting = FormattingMode.None;
+                        chart.method_1().GetLineFormat().Formatting = FormattingMode.None;
+                        chart.method_1().GetMajorGridlines().Formatting = FormattingMode.None;
+                        chart.method_9().GetLineFormat().Formatting = FormattingMode.None;
+                        chart.method_9().GetMajorGridlines().Formatting = FormattingMode.None;
                     }
                     else
                     {
@@ -184,16 +184,16 @@ namespace ChartLayout
                         chart.method_2().GetTitle().Text = "";
                         chart.method_10().IsVisible = false;
                         chart.method_10().GetTitle().Text = "";
-                        chart.method_2().method_7().Formatting = FormattingMode.None;
-                        chart.method_2().method_8().Formatting = FormattingMode.None;
-                        chart.method_10().method_7().Formatting = FormattingMode.None;
-                        chart.method_10().method_8().Formatting = FormattingMode.None;
+                        chart.method_2().GetLineFormat().Formatting = FormattingMode.None;
+                        chart.method_2().GetMajorGridlines().Formatting = FormattingMode.None;
+                        chart.method_10().GetLineFormat().Formatting = FormattingMode.None;
+                        chart.method_10().GetMajorGridlines().Formatting = FormattingMode.None;
                     }
                 }
-                // When method_1 has O9qgjv49Q set, the rule is worked out once over all series.
+                // When method_1 has IsShared set, the rule is worked out once over all series.
                 // The result for HasMixedSeries and AxisBetweenCategories is then copied onto method_2 so
                 // both axes match. Otherwise each group is judged only on its own series.
-                if (chart.method_1().O9qgjv49Q)
+                if (chart.method_1().IsShared)
                 {
                     ApplyAxisCategoryRule(allSeries, chart.method_1());
                     chart.method_2().HasMixedSeries = chart.method_1().HasMixedSeries;
@@ -596,23 +596,23 @@ namespace ChartLayout
 
 		private static void ApplyAxisFontScaling(Axis2 axis)
 		{
-			LabelStyle labelStyle = axis.method_9();
+			LabelStyle labelStyle = axis.GetLabelStyle();
 			// The font size is truncated to an int and then mapped in steps of 3 points. Sizes 1
 			// to 3 give 1, 4 to 6 give 2, and 10 gives (9 / 3) + 1 = 4.
-			axis.method_19(((int)labelStyle.Font.Size - 1) / 3 + 1);
-			// method_21 is set to 70% of method_18, rounded half up. For example, 4 gives
+			axis.SetMajorTickLength(((int)labelStyle.Font.Size - 1) / 3 + 1);
+			// The minor tick length is set to 70% of the major one, rounded half up. For example, 4 gives
 			// (int)(2.8 + 0.5) = 3.
-			axis.method_21((int)(axis.method_18() * 0.7f + 0.5f));
-			// The derived value is kept strictly below method_18 where possible. For example,
-			// method_18 of 1 rounds to 1, drops to 0 here, and is then raised back to 1 below.
-			if (axis.method_20() == axis.method_18())
+			axis.SetMinorTickLength((int)(axis.GetMajorTickLength() * 0.7f + 0.5f));
+			// The derived value is kept strictly below the major tick length where possible. For example,
+			// a major tick length of 1 rounds to 1, drops to 0 here, and is then raised back to 1 below.
+			if (axis.GetMinorTickLength() == axis.GetMajorTickLength())
 			{
-				axis.method_21(axis.method_18() - 1);
+				axis.SetMinorTickLength(axis.GetMajorTickLength() - 1);
 			}
 			// The derived value never goes below 1.
-			if (axis.method_20() < 1)
+			if (axis.GetMinorTickLength() < 1)
 			{
-				axis.method_21(1);
+				axis.SetMinorTickLength(1);
 			}
 		}
 
@@ -652,17 +652,17 @@ namespace ChartLayout
 		/// </summary>
 		private static void RotateAxisLabels(Axis2 axis, bool rotate)
 		{
-			axis.lrNZ70LIH();
+			axis.GetChart();
 			// On Left and Right axes the request is inverted, so rotate = true means "do not
 			// rotate" there. Rotation is set to 90 only when the label's bcJYru7wp is set. The
 			// rotation is never cleared here.
-			if (axis.method_3() == AxisDirection.AxisDirection.Left || axis.method_3() == AxisDirection.AxisDirection.Right)
+			if (axis.GetPosition() == AxisDirection.AxisDirection.Left || axis.GetPosition() == AxisDirection.AxisDirection.Right)
 			{
 				rotate = !rotate;
 			}
-			if (rotate && axis.method_10().bcJYru7wp)
+			if (rotate && axis.GetLabelStyle().bcJYru7wp)
 			{
-				axis.method_10().Rotation = 90;
+				axis.GetLabelStyle().Rotation = 90;
 			}
 		}
 
@@ -672,14 +672,14 @@ namespace ChartLayout
 		/// </summary>
 		internal static void RotateSecondaryAxisLabels(Axis2 axis, bool rotate)
 		{
-			axis.lrNZ70LIH();
-			if (axis.method_3() == AxisDirection.AxisDirection.Left || axis.method_3() == AxisDirection.AxisDirection.Right)
+			axis.GetChart();
+			if (axis.GetPosition() == AxisDirection.AxisDirection.Left || axis.GetPosition() == AxisDirection.AxisDirection.Right)
 			{
 				rotate = !rotate;
 			}
-			if (rotate && axis.method_11().IsAutoRotated)
+			if (rotate && axis.GetTitle().IsAutoRotated)
 			{
-				axis.method_11().Rotation = 90;
+				axis.GetTitle().Rotation = 90;
 			}
 		}
 	}

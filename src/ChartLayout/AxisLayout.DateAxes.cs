@@ -29,12 +29,12 @@ namespace ChartLayout
 			// choice is never overridden here.
 			if (( axis.CategoryType != 0 ))
 			return;
-			ChartModel model = axis.lrNZ70LIH() ;
+			ChartModel model = axis.GetChart() ;
 			ArrayList points = new ArrayList () ;
 			ArrayList [] groups ;
 			// Selects either the first or the second category list and its matching groups; both
 			// branches have to read the same pair so that points and groups agree.
-			if (( axis.method_3 () == 0 ))
+			if (( axis.GetPosition () == 0 ))
 			{
 				points = model.method_7 () .method_0 () ;
 				groups = model.method_7 () .method_4 () ;
@@ -113,10 +113,10 @@ namespace ChartLayout
 			return false;
 			else
 			return true;
-			ChartModel model = axis.lrNZ70LIH() ;
+			ChartModel model = axis.GetChart() ;
 			ArrayList points = new ArrayList () ;
 			ArrayList [] groups ;
-			if (( axis.method_3 () == 0 ))
+			if (( axis.GetPosition () == 0 ))
 			{
 				points = model.method_7 () .method_0 () ;
 				groups = model.method_7 () .method_4 () ;
@@ -215,17 +215,17 @@ namespace ChartLayout
 		
 		/// <summary>
 		/// Turns the category values into axis positions, writes those positions into every series
-		/// point as its X value, sets min, max and base unit where imethod_5, imethod_3 and
-		/// imethod_0 allow it, picks major and minor units, and then rebuilds the tick list.
+		/// point as its X value, sets min, max and base unit where IsMaxAuto, IsMinAuto and
+		/// GetAutoScale allow it, picks major and minor units, and then rebuilds the tick list.
 		/// </summary>
 		private static void LayoutAxisTicks(Drawing2.RenderContext renderContext , Axis2 axis , Rectangle bounds , ChartEnums.ChartType2 chartType , ChartSeriesList seriesCollection , bool vertical)
 		{
 			if ((Resources2.FeatureFlags.iew(8500)))
 			{
-				ChartModel model = axis.lrNZ70LIH() ;
+				ChartModel model = axis.GetChart() ;
 				ArrayList ticks = axis.Labels ;
 				ArrayList categories = new ArrayList () ;
-				if (( axis.method_3 () == 0 ))
+				if (( axis.GetPosition () == 0 ))
 				categories = model.method_7 () .method_0 () ;
 				else
 				categories = model.method_7 () .method_2 () ;
@@ -248,7 +248,7 @@ namespace ChartLayout
 					for (int snapshotIndex = 0 ; snapshotIndex < snapshot.Count ;snapshotIndex ++ )
 					{
 						DataPoint point = (DataPoint) snapshot[ snapshotIndex ] ;
-						int position = ToAxisIndex(point.imethod_0(),axis.lrNZ70LIH().vmethod_0()) ;
+						int position = ToAxisIndex(point.imethod_0(),axis.GetChart().vmethod_0()) ;
 						// ToAxisIndex returns -10000 for values it cannot convert, so any negative
 						// result counts as unconvertible.
 						if (( position >= 0 ))
@@ -302,7 +302,7 @@ namespace ChartLayout
 							DataPoint category = (DataPoint) categories[ pointIndex ] ;
 							// The position is recomputed from the category, so a skipped category
 							// that could not be converted gives -10000 as its series X value.
-							int position = ToAxisIndex(category.imethod_0(),axis.lrNZ70LIH().vmethod_0()) ;
+							int position = ToAxisIndex(category.imethod_0(),axis.GetChart().vmethod_0()) ;
 							seriesPoint.XValue = position;
 						}
 					}
@@ -312,14 +312,14 @@ namespace ChartLayout
 				// The min and max below are read from the ends of the sorted list, which throws if
 				// no index was collected.
 				sorted.Sort();
-				if (( axis.imethod_5() ))
+				if (( axis.IsMaxAuto() ))
 				axis.MaxValue = AxisRendering.AxisLabelRenderer.ToUnitValue(axis.BaseUnitScale,(int)sorted[sorted.Count - 1],model.vmethod_0());
-				if (( axis.imethod_3() ))
+				if (( axis.IsMinAuto() ))
 				axis.MinValue = AxisRendering.AxisLabelRenderer.ToUnitValue(axis.BaseUnitScale,(int)sorted[0],model.vmethod_0());
 				TimeUnit2 baseUnit ;
 				// The base unit is detected before the units are applied because
 				// ApplyMajorMinorUnits reads BaseUnitScale.
-				if (( axis.imethod_0() ))
+				if (( axis.GetAutoScale() ))
 				{
 					baseUnit = DetectBaseUnitScale(sorted,model.vmethod_0()) ;
 					axis.BaseUnitScale = baseUnit;
@@ -406,12 +406,12 @@ namespace ChartLayout
 		{
 			if ((Resources2.FeatureFlags.iew(8508)))
 			return ;
-			ChartModel model = axis.lrNZ70LIH() ;
+			ChartModel model = axis.GetChart() ;
 			float gap = 0 ;
 			string maxLabel = AxisRendering.AxisLabelRenderer.FormatAxisValue(axis,axis.MaxValue);
 			SizeF area = new SizeF(bounds.Width,bounds.Height);
-			bool autoRotate = axis.method_9().vmethod_1();
-			Size labelSize = TextMeasurement.TextMeasurer.MeasureRotatedFit(model.imethod_0(),maxLabel,0,axis.method_9().Font,area,Drawing4.TextAlignment.Center,Drawing4.TextAlignment.Center);
+			bool autoRotate = axis.GetLabelStyle().vmethod_1();
+			Size labelSize = TextMeasurement.TextMeasurer.MeasureRotatedFit(model.imethod_0(),maxLabel,0,axis.GetLabelStyle().Font,area,Drawing4.TextAlignment.Center,Drawing4.TextAlignment.Center);
 			float available,labelExtent ;
 			if (( vertical ))
 			{
@@ -428,12 +428,12 @@ namespace ChartLayout
 				available = bounds.Width ;
 				if (( autoRotate))
 				labelExtent = labelSize.Width;
-				else if (( axis.method_9().Rotation == 0 ))
+				else if (( axis.GetLabelStyle().Rotation == 0 ))
 				labelExtent = labelSize.Width;
-				else if (( axis.method_9().Rotation==90 || axis .method_9().Rotation==-90 ))
+				else if (( axis.GetLabelStyle().Rotation==90 || axis .GetLabelStyle().Rotation==-90 ))
 				labelExtent = labelSize.Height;
 				else
-				labelExtent = (float)(labelSize.Height/Math.Sin(Math.Abs(axis .method_9().Rotation) * Math.PI / 180));
+				labelExtent = (float)(labelSize.Height/Math.Sin(Math.Abs(axis .GetLabelStyle().Rotation) * Math.PI / 180));
 			}
 			int maxValue = (int)axis.MaxValue;
 			int minValue = (int)axis.MinValue;
@@ -443,20 +443,20 @@ namespace ChartLayout
 			// never fewer than one.
 			if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 			{
-				labelCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit,maxValue,minValue,axis.lrNZ70LIH().vmethod_0());
+				labelCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit,maxValue,minValue,axis.GetChart().vmethod_0());
 				if (( labelCount == 0 ))
 				labelCount = 1;
 			}
 			else
-			labelCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit,maxValue,minValue,axis.lrNZ70LIH().vmethod_0()) + 1;
-			if (( axis.imethod_7() && axis.imethod_9() ))
+			labelCount = AxisRendering.AxisLabelRenderer.CountUnits(baseUnit,maxValue,minValue,axis.GetChart().vmethod_0()) + 1;
+			if (( axis.IsMajorUnitAuto() && axis.IsMinorUnitAuto() ))
 			{
 				// Rotation is only tried here when it is still 0; one pass moves it to 45, so this
 				// loop runs at most once.
-				while (( labelCount * (labelExtent + gap) >= available ) && autoRotate && !usesSequence && axis.method_9().Rotation == 0)
+				while (( labelCount * (labelExtent + gap) >= available ) && autoRotate && !usesSequence && axis.GetLabelStyle().Rotation == 0)
 				{
-					axis.method_9().Rotation =45;
-					labelExtent = (float)(labelSize.Height/Math.Sin(Math.Abs(axis .method_9().Rotation) * Math.PI / 180));
+					axis.GetLabelStyle().Rotation =45;
+					labelExtent = (float)(labelSize.Height/Math.Sin(Math.Abs(axis .GetLabelStyle().Rotation) * Math.PI / 180));
 				}
 				if (( labelCount * (labelExtent + gap) < available ))
 				{
@@ -468,12 +468,12 @@ namespace ChartLayout
 				}
 				// If the labels still do not fit at 45 degrees, they go to 90, and at any rotation
 				// the extent is then doubled so that labels are spaced further apart.
-				if (( autoRotate && !usesSequence && axis.method_9().Rotation==45 ))
+				if (( autoRotate && !usesSequence && axis.GetLabelStyle().Rotation==45 ))
 				{
-					axis.method_9().Rotation = 90;
+					axis.GetLabelStyle().Rotation = 90;
 					labelExtent = labelSize.Height;
 				}
-				if (( autoRotate && !usesSequence && axis.method_9().Rotation > 0 ))
+				if (( autoRotate && !usesSequence && axis.GetLabelStyle().Rotation > 0 ))
 				labelExtent *= 2;
 				int perFit = (int)(available / (labelExtent + gap));
 				if (( perFit == 0 ))
@@ -577,11 +577,11 @@ namespace ChartLayout
 				axis.MinorUnitScale = TimeUnit2.Years;
 				return;
 			}
-			if (( axis.imethod_7() && !axis.imethod_9() ))
+			if (( axis.IsMajorUnitAuto() && !axis.IsMinorUnitAuto() ))
 			{
 				// The label count is taken from the fixed minor unit: the span measured in
 				// minor-unit scale, divided by MinorUnit.
-				int unitCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MinorUnitScale,maxValue,minValue,axis.lrNZ70LIH().vmethod_0()) / axis.MinorUnit));
+				int unitCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MinorUnitScale,maxValue,minValue,axis.GetChart().vmethod_0()) / axis.MinorUnit));
 				int step ;
 				if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 				{
@@ -591,10 +591,10 @@ namespace ChartLayout
 				}
 				else
 				labelCount = unitCount + 1;
-				while (( labelCount * (labelExtent + gap) >= available ) && autoRotate && !usesSequence && axis.method_9().Rotation == 0)
+				while (( labelCount * (labelExtent + gap) >= available ) && autoRotate && !usesSequence && axis.GetLabelStyle().Rotation == 0)
 				{
-					axis.method_9().Rotation =45;
-					labelExtent = (float)(labelSize.Height/Math.Sin(Math.Abs(axis .method_9().Rotation) * Math.PI / 180));
+					axis.GetLabelStyle().Rotation =45;
+					labelExtent = (float)(labelSize.Height/Math.Sin(Math.Abs(axis .GetLabelStyle().Rotation) * Math.PI / 180));
 				}
 				if (( labelCount * (labelExtent + gap) < available ))
 				{
@@ -602,12 +602,12 @@ namespace ChartLayout
 					axis.MajorUnit = axis.MinorUnit;
 					return;
 				}
-				if (( autoRotate && !usesSequence && axis.method_9().Rotation==45 ))
+				if (( autoRotate && !usesSequence && axis.GetLabelStyle().Rotation==45 ))
 				{
-					axis.method_9().Rotation = 90;
+					axis.GetLabelStyle().Rotation = 90;
 					labelExtent = labelSize.Height;
 				}
-				if (( autoRotate && !usesSequence && axis.method_9().Rotation > 0 ))
+				if (( autoRotate && !usesSequence && axis.GetLabelStyle().Rotation > 0 ))
 				labelExtent *= 2;
 				int perFit = (int)(available / (labelExtent + gap));
 				if (( perFit == 0 ))
@@ -764,7 +764,7 @@ namespace ChartLayout
 					return;
 				}
 			}
-			else if (( !axis.imethod_7() && axis.imethod_9() ))
+			else if (( !axis.IsMajorUnitAuto() && axis.IsMinorUnitAuto() ))
 			{
 				// Only the major unit is fixed here. The minor unit becomes half of it, but at
 				// least 1, in the same scale.
@@ -774,7 +774,7 @@ namespace ChartLayout
 				axis.MinorUnitScale = axis.MajorUnitScale;
 				if (( !autoRotate || usesSequence))
 				return;
-				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.lrNZ70LIH().vmethod_0()) / axis.MajorUnit));
+				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.GetChart().vmethod_0()) / axis.MajorUnit));
 				if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 				{
 					labelCount = majorCount;
@@ -787,15 +787,15 @@ namespace ChartLayout
 				// other angle ends the loop without changing it.
 				while (( labelCount * (labelExtent + gap) > available ))
 				{
-					if (( axis.method_9().Rotation == 0 ))
+					if (( axis.GetLabelStyle().Rotation == 0 ))
 					{
-						axis.method_9().Rotation =45;
-						labelExtent = (float)(labelSize.Height/Math.Sin(Math.Abs(axis .method_9().Rotation) * Math.PI / 180));
+						axis.GetLabelStyle().Rotation =45;
+						labelExtent = (float)(labelSize.Height/Math.Sin(Math.Abs(axis .GetLabelStyle().Rotation) * Math.PI / 180));
 						continue ;
 					}
-					else if (( axis.method_9().Rotation==45 ))
+					else if (( axis.GetLabelStyle().Rotation==45 ))
 					{
-						axis.method_9().Rotation = 90;
+						axis.GetLabelStyle().Rotation = 90;
 						return;
 					}
 					break ;
@@ -803,7 +803,7 @@ namespace ChartLayout
 			}
 			else if (( autoRotate && !usesSequence ))
 			{
-				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.lrNZ70LIH().vmethod_0()) / axis.MajorUnit));
+				int majorCount = fd.AxisMath.bU66OPhsW((float)(AxisRendering.AxisLabelRenderer.CountUnits(axis.MajorUnitScale,maxValue,minValue,axis.GetChart().vmethod_0()) / axis.MajorUnit));
 				if (( !axis.AxisBetweenCategories && !model.IsDataTableShown ))
 				{
 					labelCount = majorCount;
@@ -814,15 +814,15 @@ namespace ChartLayout
 				labelCount = majorCount + 1;
 				while (( labelCount * (labelExtent + gap) > available ))
 				{
-					if (( axis.method_9().Rotation == 0 ))
+					if (( axis.GetLabelStyle().Rotation == 0 ))
 					{
-						axis.method_9().Rotation =45;
-						labelExtent = (float)(labelSize.Height/Math.Sin(Math.Abs(axis .method_9().Rotation) * Math.PI / 180));
+						axis.GetLabelStyle().Rotation =45;
+						labelExtent = (float)(labelSize.Height/Math.Sin(Math.Abs(axis .GetLabelStyle().Rotation) * Math.PI / 180));
 						continue ;
 					}
-					else if (( axis.method_9().Rotation==45 ))
+					else if (( axis.GetLabelStyle().Rotation==45 ))
 					{
-						axis.method_9().Rotation = 90;
+						axis.GetLabelStyle().Rotation = 90;
 						return;
 					}
 					break ;

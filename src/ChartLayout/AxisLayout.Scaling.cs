@@ -106,11 +106,11 @@ namespace ChartLayout
 			}
 			// An explicit bound overrides the data. On a logarithmic axis the bound passes through
 			// AxisMath first, so it matches the data values.
-			if (!scalex.imethod_3())
+			if (!scalex.IsMinAuto())
 			{
 				minv = (scalex.IsLogarithmic ? AxisMath.EsGO2c6q5(scalex.MinValue) : scalex.MinValue);
 			}
-			if (!scalex.imethod_5())
+			if (!scalex.IsMaxAuto())
 			{
 				maxv = (scalex.IsLogarithmic ? AxisMath.EsGO2c6q5(scalex.MaxValue) : scalex.MaxValue);
 			}
@@ -207,8 +207,8 @@ namespace ChartLayout
 			{
 				dataMin = dataMax / logBase;
 			}
-			double max = axis.imethod_5() ? Math.Pow(logBase, Math.Ceiling(Math.Round(axis.ToLogValue(dataMax), 10))) : axis.MaxValue;
-			double min = axis.imethod_3() ? Math.Pow(logBase, Math.Floor(Math.Round(axis.ToLogValue(dataMin), 10))) : axis.MinValue;
+			double max = axis.IsMaxAuto() ? Math.Pow(logBase, Math.Ceiling(Math.Round(axis.ToLogValue(dataMax), 10))) : axis.MaxValue;
+			double min = axis.IsMinAuto() ? Math.Pow(logBase, Math.Floor(Math.Round(axis.ToLogValue(dataMin), 10))) : axis.MinValue;
 			if (min <= 0.0)
 			{
 				min = max / logBase;
@@ -217,7 +217,7 @@ namespace ChartLayout
 			{
 				max = min * logBase;
 			}
-			double major = axis.imethod_7() || axis.MajorUnit <= 1.0 ? logBase : axis.MajorUnit;
+			double major = axis.IsMajorUnitAuto() || axis.MajorUnit <= 1.0 ? logBase : axis.MajorUnit;
 			ticks.Clear();
 			for (double value = max; value >= min * (1.0 - 1e-9); value /= major)
 			{
@@ -225,11 +225,11 @@ namespace ChartLayout
 			}
 			axis.MaxValue = max;
 			axis.MinValue = min;
-			if (axis.imethod_7())
+			if (axis.IsMajorUnitAuto())
 			{
 				axis.MajorUnit = major;
 			}
-			if (axis.imethod_9())
+			if (axis.IsMinorUnitAuto())
 			{
 				axis.MinorUnit = major;
 			}
@@ -265,11 +265,11 @@ namespace ChartLayout
 					axisx_maxv = maxv;
 				}
 			}
-			if (!scaley.imethod_3())
+			if (!scaley.IsMinAuto())
 			{
 				axisx_minv = (scaley.IsLogarithmic ? AxisMath.EsGO2c6q5(scaley.MinValue) : scaley.MinValue);
 			}
-			if (!scaley.imethod_5())
+			if (!scaley.IsMaxAuto())
 			{
 				axisx_maxv = (scaley.IsLogarithmic ? AxisMath.EsGO2c6q5(scaley.MaxValue) : scaley.MaxValue);
 			}
@@ -377,14 +377,14 @@ namespace ChartLayout
 			}
 			double rangeMin = oldmin;
 			double rangeMax = oldmax;
-			ChartModel chartArea = axis.lrNZ70LIH();
+			ChartModel chartArea = axis.GetChart();
 			bool isDate = IsDateAxisType(chartype);
 			// An all-zero range gets a default scale from 0 to 1.2, or from 0 to 1 for value, date
 			// and surface types, for the case the condition tests, or when notification is off.
 			if (oldmin == oldmax && oldmin == 0.0)
 			{
 				double defaultMax = 1.2;
-				if (IsValueAxisType(chartype) || isDate || axis.lrNZ70LIH().BNfuvV6Za() || IsSurfaceLikeType(chartype) || !notification)
+				if (IsValueAxisType(chartype) || isDate || axis.GetChart().BNfuvV6Za() || IsSurfaceLikeType(chartype) || !notification)
 				{
 					defaultMax = 1.0;
 				}
@@ -400,28 +400,28 @@ namespace ChartLayout
 			}
 			else if (oldmin <= oldmax)
 			{
-				if (!axis.imethod_5() && axis.imethod_3())
+				if (!axis.IsMaxAuto() && axis.IsMinAuto())
 				{
 					axis.MinValue = oldmin - 1.0;
 					oldmax = axis.MinValue;
 				}
-				else if (axis.imethod_5() && !axis.imethod_3())
+				else if (axis.IsMaxAuto() && !axis.IsMinAuto())
 				{
 					axis.MaxValue = oldmax + 1.0;
 					oldmin = axis.MaxValue;
 				}
 			}
-			bool autoMax = axis.imethod_5();
-			bool autoMin = axis.imethod_3();
+			bool autoMax = axis.IsMaxAuto();
+			bool autoMin = axis.IsMinAuto();
 			double interval = 0.0;
 			int cross = 1;
 			if (isDate)
 			{
-				if (oldmin == 100.0 && axis.imethod_5())
+				if (oldmin == 100.0 && axis.IsMaxAuto())
 				{
 					axis.MaxValue = 100.0;
 				}
-				if (oldmax == -100.0 && axis.imethod_3())
+				if (oldmax == -100.0 && axis.IsMinAuto())
 				{
 					axis.MinValue = -100.0;
 				}
@@ -429,11 +429,11 @@ namespace ChartLayout
 			double maxBefore = 0.0;
 			double minBefore = 0.0;
 			CalculateAxisScale(ref maxBefore, ref minBefore, ref oldmax, ref oldmin, ref interval, ref cross, axis, horizontal, rangeMin, rangeMax, autoMax, autoMin, isDate);
-			if (!axis.imethod_9())
+			if (!axis.IsMinorUnitAuto())
 			{
 				// A fixed major unit smaller than the fixed minor unit is rejected with an
 				// exception.
-				if (!axis.imethod_7() && axis.MajorUnit < axis.MinorUnit)
+				if (!axis.IsMajorUnitAuto() && axis.MajorUnit < axis.MinorUnit)
 				{
 					throw new ArgumentException(FeatureFlags.IUuZohKNx(249074));
 				}
@@ -446,9 +446,9 @@ namespace ChartLayout
 			GenerateTickMarks(axis, cross, interval, minBefore, maxBefore, visibleseries, rangeMin, rangeMax, autoMax, autoMin, isDate);
 			int labelLength = MeasureLabelsLength(graph, axis, horizontal, series, rect);
 			int available = 0;
-			if (axis.lrNZ70LIH().BNfuvV6Za())
+			if (axis.GetChart().BNfuvV6Za())
 			{
-				available = (horizontal ? ((int)axis.lrNZ70LIH().method_13().bcJYru7wp()) : ((int)axis.lrNZ70LIH().method_13().QGRegBhs7()));
+				available = (horizontal ? ((int)axis.GetChart().method_13().bcJYru7wp()) : ((int)axis.GetChart().method_13().QGRegBhs7()));
 			}
 			else
 			{
@@ -469,7 +469,7 @@ namespace ChartLayout
 			// Each pass rounds the spacing to a nice step and multiplies it by ten, then rebuilds
 			// and re-measures the labels. The loop stops once the labels fit, when the tick list
 			// has no more than minTickCount entries, or when no space is known (available is 0).
-			while (axis.imethod_7() && visibleseries.Count > minTickCount && labelLength > available && available != 0)
+			while (axis.IsMajorUnitAuto() && visibleseries.Count > minTickCount && labelLength > available && available != 0)
 			{
 				CalculateNiceBounds(interval, out interval, out var _);
 				interval *= 10.0;
@@ -482,11 +482,11 @@ namespace ChartLayout
 				// entry the minimum.
 				axis.MaxValue = (double)visibleseries[0];
 				axis.MinValue = (double)visibleseries[visibleseries.Count - 1];
-				if (axis.imethod_7())
+				if (axis.IsMajorUnitAuto())
 				{
 					axis.MajorUnit = interval;
 				}
-				if (axis.imethod_9())
+				if (axis.IsMinorUnitAuto())
 				{
 					// The automatic minor unit is a fifth of the major unit; a major unit of 10
 					// gives minor ticks every 2.
@@ -503,7 +503,7 @@ namespace ChartLayout
 			}
 			double roundedMax = AxisMath.cpz(max, AxisMath.pquHpwaGB(max));
 			double roundedMin = AxisMath.cpz(min, AxisMath.pquHpwaGB(min));
-			if (axis.imethod_7())
+			if (axis.IsMajorUnitAuto())
 			{
 				CalculateNiceBounds(min, out var minStep, out var minMargin);
 				CalculateNiceBounds(max, out var maxStep, out var maxMargin);
@@ -531,7 +531,7 @@ namespace ChartLayout
 						// With min 100, max 110 and interval 2: (300 - 110) / 4 = 47.5, floored to
 						// 47, times 2 gives 94.
 						double start = AxisMath.cpz(Math.Floor((3.0 * min - max) / (2.0 * interval)) * interval, digits);
-						if (axis.imethod_3() && axis.imethod_5())
+						if (axis.IsMinAuto() && axis.IsMaxAuto())
 						{
 							axis.MinValue = start;
 							minbefore = start;
@@ -539,7 +539,7 @@ namespace ChartLayout
 					}
 					else
 					{
-						if (axis.imethod_3() && axis.imethod_5())
+						if (axis.IsMinAuto() && axis.IsMaxAuto())
 						{
 							axis.MinValue = 0.0;
 						}
@@ -565,7 +565,7 @@ namespace ChartLayout
 						{
 							end = AxisMath.cpz(end, digits);
 						}
-						if (axis.imethod_5() && axis.imethod_3())
+						if (axis.IsMaxAuto() && axis.IsMinAuto())
 						{
 							axis.MaxValue = end;
 							maxbefore = end;
@@ -573,7 +573,7 @@ namespace ChartLayout
 					}
 					else
 					{
-						if (axis.imethod_5() && axis.imethod_3())
+						if (axis.IsMaxAuto() && axis.IsMinAuto())
 						{
 							axis.MaxValue = 0.0;
 						}
@@ -593,7 +593,7 @@ namespace ChartLayout
 				// The cross code tells GenerateTickMarks how to walk. 3 means build from zero in
 				// both directions, 2 means walk upward from the lower bound, and 1 means walk
 				// downward from the upper bound.
-				if (axis.imethod_5() && axis.imethod_3())
+				if (axis.IsMaxAuto() && axis.IsMinAuto())
 				{
 					cross = 3;
 					if (min == 0.0 || (max == min && max > 0.0))
@@ -609,13 +609,13 @@ namespace ChartLayout
 						maxbefore = 0.0;
 					}
 				}
-				else if (!axis.imethod_5() && axis.imethod_3())
+				else if (!axis.IsMaxAuto() && axis.IsMinAuto())
 				{
 					cross = 1;
 					maxbefore = axis.MaxValue;
 					max = axis.MaxValue;
 				}
-				else if (axis.imethod_5() && !axis.imethod_3())
+				else if (axis.IsMaxAuto() && !axis.IsMinAuto())
 				{
 					cross = 2;
 					minbefore = axis.MinValue;
@@ -635,7 +635,7 @@ namespace ChartLayout
 				// When the flag passed in as notification is set and the chart type is not
 				// bar-like, the major unit is left as computed here and AdjustMajorUnit is
 				// skipped.
-				if (notification && !IsBarLikeType(axis.lrNZ70LIH().Type))
+				if (notification && !IsBarLikeType(axis.GetChart().Type))
 				{
 					return;
 				}
@@ -661,7 +661,7 @@ namespace ChartLayout
 						{
 							niceStart = AxisMath.cpz(niceStart, digits);
 						}
-						if (axis.imethod_3() && axis.imethod_5())
+						if (axis.IsMinAuto() && axis.IsMaxAuto())
 						{
 							digits = AxisMath.pquHpwaGB(interval);
 							double start;
@@ -679,7 +679,7 @@ namespace ChartLayout
 					}
 					else
 					{
-						if (axis.imethod_3() && axis.imethod_5())
+						if (axis.IsMinAuto() && axis.IsMaxAuto())
 						{
 							axis.MinValue = 0.0;
 							min = axis.MinValue;
@@ -702,7 +702,7 @@ namespace ChartLayout
 						{
 							niceEnd = AxisMath.cpz(niceEnd, digits);
 						}
-						if (axis.imethod_5() && axis.imethod_3())
+						if (axis.IsMaxAuto() && axis.IsMinAuto())
 						{
 							digits = AxisMath.pquHpwaGB(interval);
 							double end;
@@ -717,7 +717,7 @@ namespace ChartLayout
 					}
 					else
 					{
-						if (axis.imethod_5() && axis.imethod_3())
+						if (axis.IsMaxAuto() && axis.IsMinAuto())
 						{
 							axis.MaxValue = 0.0;
 							max = axis.MaxValue;
@@ -725,7 +725,7 @@ namespace ChartLayout
 						maxbefore = 0.0;
 					}
 				}
-				if (axis.imethod_5() && axis.imethod_3())
+				if (axis.IsMaxAuto() && axis.IsMinAuto())
 				{
 					cross = 3;
 					if (min == 0.0)
@@ -741,13 +741,13 @@ namespace ChartLayout
 						maxbefore = 0.0;
 					}
 				}
-				else if (!axis.imethod_5() && axis.imethod_3())
+				else if (!axis.IsMaxAuto() && axis.IsMinAuto())
 				{
 					cross = 1;
 					maxbefore = axis.MaxValue;
 					max = axis.MaxValue;
 				}
-				else if (axis.imethod_5() && !axis.imethod_3())
+				else if (axis.IsMaxAuto() && !axis.IsMinAuto())
 				{
 					cross = 2;
 					minbefore = axis.MinValue;
@@ -783,9 +783,9 @@ namespace ChartLayout
 			{
 				return;
 			}
-			ChartModel chartArea = axis.lrNZ70LIH();
-			bool barLike = IsBarLikeType(chartArea.Type) && axis.method_2();
-			bool categoryLike = IsCategoryLikeAxis(axis.lrNZ70LIH());
+			ChartModel chartArea = axis.GetChart();
+			bool barLike = IsBarLikeType(chartArea.Type) && axis.IsVertical();
+			bool categoryLike = IsCategoryLikeAxis(axis.GetChart());
 			char decimalSeparator = Convert.ToChar(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 			tickarr.Clear();
 			if (cross == 1)
@@ -797,7 +797,7 @@ namespace ChartLayout
 				while (value >= sum || AxisMath.A34pYBo7e(sum, value) < tick || (sum == tick && value > 0.0) || sum == value)
 				{
 					value = AxisMath.cpz(value, digits);
-					if (!axis.imethod_3() && value < axis.MinValue)
+					if (!axis.IsMinAuto() && value < axis.MinValue)
 					{
 						tickarr.Add(axis.MinValue);
 					}
@@ -841,7 +841,7 @@ namespace ChartLayout
 				while (value <= min || value < min + tick || (value == tick && min > 0.0) || value == min)
 				{
 					value = AxisMath.cpz(value, digits);
-					if (!axis.imethod_5() && value > axis.MaxValue)
+					if (!axis.IsMaxAuto() && value > axis.MaxValue)
 					{
 						tickarr.Add(axis.MaxValue);
 					}
@@ -886,7 +886,7 @@ namespace ChartLayout
 				while (value <= min || AxisMath.A34pYBo7e(value, min) < tick || (value == tick && min > 0.0) || value == min)
 				{
 					value = AxisMath.cpz(value, digits);
-					if (!axis.imethod_5() && value > axis.MaxValue)
+					if (!axis.IsMaxAuto() && value > axis.MaxValue)
 					{
 						tickarr.Add(axis.MaxValue);
 					}
@@ -922,7 +922,7 @@ namespace ChartLayout
 				while (value >= sum || AxisMath.A34pYBo7e(sum, value) < tick || (sum == tick && value > 0.0) || sum == value)
 				{
 					value = AxisMath.cpz(value, digits);
-					if (!axis.imethod_3() && value < axis.MinValue)
+					if (!axis.IsMinAuto() && value < axis.MinValue)
 					{
 						tickarr.Add(axis.MinValue);
 					}
@@ -981,7 +981,7 @@ namespace ChartLayout
 				return 0;
 			}
 			ChartType2 type = series.method_22();
-			LabelStyle labelStyle = axis.method_9();
+			LabelStyle labelStyle = axis.GetLabelStyle();
 			DataPoint firstPoint = series.method_10().crj(0);
 			string text = firstPoint != null ? firstPoint.vmethod_6() : null;
 			bool seriesfxLocaleDecimal = firstPoint != null && firstPoint.vmethod_7();
@@ -1004,8 +1004,8 @@ namespace ChartLayout
 				string label = "";
 				// The value is scaled by ten to the power of the axis unit setting, so the label
 				// shows the displayed magnitude.
-				value *= Math.Pow(10.0, (int)axis.method_11().vmethod_0());
-				label = (linked ? LabelFormatter.ctr(axis.lrNZ70LIH().vmethod_2(), value, text, seriesfxLocaleDecimal) : AxisLabelRenderer.FormatAxisValue(axis, value));
+				value *= Math.Pow(10.0, (int)axis.GetTitle().vmethod_0());
+				label = (linked ? LabelFormatter.ctr(axis.GetChart().vmethod_2(), value, text, seriesfxLocaleDecimal) : AxisLabelRenderer.FormatAxisValue(axis, value));
 				if (label.Length > longest.Length)
 				{
 					longest = label;
@@ -1013,7 +1013,7 @@ namespace ChartLayout
 				i++;
 			}
 			Size size = new Size(rect.Width, rect.Height);
-			Size measured = ((labelStyle.Rotation == 0) ? TextMeasurer.MeasureRotatedFromSize(axis.lrNZ70LIH().imethod_0(), longest, labelStyle.Rotation, labelStyle.Font, size, TextAlignment.Auto, TextAlignment.Auto) : TextMeasurer.MeasureRotatedFromSize(axis.lrNZ70LIH().imethod_0(), longest, labelStyle.Rotation, labelStyle.Font, size, TextAlignment.Auto, TextAlignment.Auto));
+			Size measured = ((labelStyle.Rotation == 0) ? TextMeasurer.MeasureRotatedFromSize(axis.GetChart().imethod_0(), longest, labelStyle.Rotation, labelStyle.Font, size, TextAlignment.Auto, TextAlignment.Auto) : TextMeasurer.MeasureRotatedFromSize(axis.GetChart().imethod_0(), longest, labelStyle.Rotation, labelStyle.Font, size, TextAlignment.Auto, TextAlignment.Auto));
 			float total = 0f;
 			// Only the longest label is measured and then multiplied by the number of gaps. For
 			// example, 6 labels of 40 pixels give 40 × 5 = 200.

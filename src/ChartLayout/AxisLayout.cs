@@ -59,12 +59,12 @@ namespace ChartLayout {
 				}
 
 				// When imethod_3 is hidden and OVkNTmW3AN holds, both method_1 and method_2 get
-				// O9qgjv49Q. Later, method_2 then copies its whole scale from method_1 instead of
+				// IsShared. Later, method_2 then copies its whole scale from method_1 instead of
 				// being populated from the secondary series.
 				if(!oChart.imethod_3().IsVisible && OVkNTmW3AN(oChart))
 				{
-					oChart.method_2().O9qgjv49Q = true;
-					oChart.method_1().O9qgjv49Q = true;
+					oChart.method_2().IsShared = true;
+					oChart.method_1().IsShared = true;
 				}
 				// Fill data point numbers of primarySeries and SecondSeries'   ValueaxisCrossAt collection.
 				ConfigureAxesForSeries(oChart, primarySeries, secondSeries);
@@ -84,7 +84,7 @@ namespace ChartLayout {
 				oChart.method_7().method_1(cO3NaFBbSP(oChart.method_7().imethod_0()));
 				oChart.method_7().method_3(cO3NaFBbSP(oChart.method_7().imethod_1()));
 				// Synchronize value axes' Max,Min,Majorunit, Minorunit
-				if (oChart.method_2().O9qgjv49Q) {
+				if (oChart.method_2().IsShared) {
 					cpm(oChart.imethod_3(), oChart.CategoryAxis);
                     QKJNeaDIwD(oChart);
 				}
@@ -352,7 +352,7 @@ namespace ChartLayout {
 				int secondMaxLevels = GetMaxPointCount(secondSeries.method_15());
 				bool isBanded = false;
 				double deltaMax, deltaMin;
-				// A compatible pair is given one shared range. O9qgjv49Q and Z5H6T42xH keep that
+				// A compatible pair is given one shared range. IsShared and Z5H6T42xH keep that
 				// range, hBxiK3GQh marks the shared mode, and cnm records the axis that is shown.
 				if(IsCompatibleAxisPair(oChart,primarySeries.method_15(),secondSeries.method_15()))
 				{	
@@ -372,10 +372,10 @@ namespace ChartLayout {
 				// UpdateAxisScaling.
 				double MaxValue = deltaMax;
 				double MinValue = deltaMin;
-				bool IsLogarithmAxis = oChart.method_9().imethod_7();
-				bool IsReversed = oChart.method_9().imethod_9();
-				bool NeedAdjustLast = oChart.method_9().imethod_5();
-				bool NeedAdjustFirst = oChart.method_9().imethod_3();
+				bool IsLogarithmAxis = oChart.method_9().IsMajorUnitAuto();
+				bool IsReversed = oChart.method_9().IsMinorUnitAuto();
+				bool NeedAdjustLast = oChart.method_9().IsMaxAuto();
+				bool NeedAdjustFirst = oChart.method_9().IsMinAuto();
 
 				ChartAxisModel.Axis2 tgtDirObject;
 				
@@ -421,14 +421,14 @@ namespace ChartLayout {
 				}
 			
 				// Local veriable for retriving the axis's value style from current series list.. 
-				bool bIsReversed = oChart.method_1().imethod_7();
-				bool bIsBandedToZero = oChart.method_1().imethod_9();
-				bool bNeedAdjustLast = oChart.method_1().imethod_5();
-				bool bNeedAdjustFirst = oChart.method_1().imethod_3();
+				bool bIsReversed = oChart.method_1().IsMajorUnitAuto();
+				bool bIsBandedToZero = oChart.method_1().IsMinorUnitAuto();
+				bool bNeedAdjustLast = oChart.method_1().IsMaxAuto();
+				bool bNeedAdjustFirst = oChart.method_1().IsMinAuto();
 
 				// Retrieving primary value axis's maximal and minimal value in specail occasion
 				// i.e. origin point, markers on top, data table, two value axes...
-				if (oChart.method_1().O9qgjv49Q)
+				if (oChart.method_1().IsShared)
 					PopulateCategoryAxis(oModel,oChart.method_1(),oChart.method_1().Labels, oR, basicPS.method_22(), cs, bValueAxisL);
 				else
 					PopulateCategoryAxis(oModel,oChart.method_1(),oChart.method_1().Labels, oR, basicPS.method_22(), primarySeries, bValueAxisL);
@@ -451,7 +451,7 @@ namespace ChartLayout {
 						oTotalSz1 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
 					}
 
-					Size intVSpace = LabelPainter.MeasureCellSize( oChart, oChart.method_9().method_12() , oTotalSz1 ,oPlotRect);
+					Size intVSpace = LabelPainter.MeasureCellSize( oChart, oChart.method_9().GetDisplayUnitLabel() , oTotalSz1 ,oPlotRect);
 					ReserveLabelSpace(oChart, oModel, oChart.method_9(), oMaxLabelSz, intVSpace, ref oR ,bValueAxisL);
 				}
 				
@@ -473,8 +473,8 @@ namespace ChartLayout {
 					// The three parts are added and rounded half up. For example, 12.3 + 2 + 1.4 +
 					// 0.5 = 16.2 becomes 16.
 					int nTickLabelHeight =
-						(int)(oChart.method_1().method_9().method_1() +
-						(double)oChart.method_1().method_18() + (double)oChart.method_1().method_20() + 0.5);
+						(int)(oChart.method_1().GetLabelStyle().method_1() +
+						(double)oChart.method_1().GetMajorTickLength() + (double)oChart.method_1().GetMinorTickLength() + 0.5);
 
 					// Each extra level adds one more line of that height. For example, with 3
 					// entries, 16 becomes 16 + 48 = 64.
@@ -497,7 +497,7 @@ namespace ChartLayout {
 						{
 							oTotalSz1 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
 						}
-						Size szCategoryLabel =  LabelPainter.MeasureCellSize( oChart, oChart.method_1().method_12() , oTotalSz1 ,oPlotRect);
+						Size szCategoryLabel =  LabelPainter.MeasureCellSize( oChart, oChart.method_1().GetDisplayUnitLabel() , oTotalSz1 ,oPlotRect);
 						nTickLabelHeight +=szCategoryLabel.Height; 
 					}
 					if(!isTooSmall)
@@ -516,7 +516,7 @@ namespace ChartLayout {
 					// ExpandAxisRange runs after each secondary axis is populated, so it works on
 					// the scale that was just computed.
 					ExpandAxisRange(oChart.method_10(), secondSeries);
-					if (oChart.method_1().O9qgjv49Q)
+					if (oChart.method_1().IsShared)
 					{
 						// When the synchronized flag is set, the secondary axis takes the primary
 						// scale wholesale, including its item list, and is not populated from the
@@ -546,7 +546,7 @@ namespace ChartLayout {
 							oTotalSz2 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
 						}
 
-						Size oSize1 = LabelPainter.MeasureCellSize( oChart, oChart.method_10().method_12() , oTotalSz2 ,oPlotRect);
+						Size oSize1 = LabelPainter.MeasureCellSize( oChart, oChart.method_10().GetDisplayUnitLabel() , oTotalSz2 ,oPlotRect);
 						if(bValueAxisL==bValueAxisR)
 						{
 							// A LabelSide that equals the value on the same-orientation primary
@@ -567,8 +567,8 @@ namespace ChartLayout {
 						ResolveTickLabelMode(oChart.method_2(),oChart.method_10(),secondSeries,oChart);
 						Size vStep1 = AxisLabelRenderer.MeasureLabels(oModel, oChart.method_2(), oR, secondMaxLevels,bValueAxisR,basicSS);
 						int nTickLabelHeight1 =
-							(int)(oChart.method_2().method_9().method_1() +
-							(double)oChart.method_2().method_18() + (double)oChart.method_2().method_20() + 0.5);
+							(int)(oChart.method_2().GetLabelStyle().method_1() +
+							(double)oChart.method_2().GetMajorTickLength() + (double)oChart.method_2().GetMinorTickLength() + 0.5);
 
 						if (basicSS.method_22() == ChartType2.Bar || basicSS.method_22() == ChartType2.BarStacked)
 						{
@@ -583,7 +583,7 @@ namespace ChartLayout {
 								oTotalSz3 = new SizeF(oR.Width * 0.9f ,  oR.Height * 0.2f);
 							}
 
-							Size size1 = LabelPainter.MeasureCellSize( oChart, oChart.method_1().method_12() , oTotalSz3 ,oPlotRect);
+							Size size1 = LabelPainter.MeasureCellSize( oChart, oChart.method_1().GetDisplayUnitLabel() , oTotalSz3 ,oPlotRect);
 							nTickLabelHeight1 +=size1.Height ;
 						}
 
@@ -812,10 +812,10 @@ namespace ChartLayout {
 						// start from altered state.
 						oChart.method_9().Labels.Clear();
 
-						oChart.method_9().imethod_8(IsLogarithmAxis);
-						oChart.method_9().imethod_10(IsReversed);
-						oChart.method_9().imethod_6(NeedAdjustLast);
-						oChart.method_9().imethod_4(NeedAdjustFirst);
+						oChart.method_9().SetMajorUnitAuto(IsLogarithmAxis);
+						oChart.method_9().SetMinorUnitAuto(IsReversed);
+						oChart.method_9().SetMaxAuto(NeedAdjustLast);
+						oChart.method_9().SetMinAuto(NeedAdjustFirst);
 
 						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
 						
@@ -842,10 +842,10 @@ namespace ChartLayout {
 					// first population.
 					if (bIsReversed && oChart.method_1().Labels.Count > 3 && categoryLabelLength >categoryAxisWidth && categoryAxisWidth!=0) {
 						oChart.method_1().Labels.Clear();
-						oChart.method_1().imethod_8(bIsReversed);
-						oChart.method_1().imethod_10(bIsBandedToZero);
-						oChart.method_1().imethod_6(bNeedAdjustLast);
-						oChart.method_1().imethod_4(bNeedAdjustFirst);
+						oChart.method_1().SetMajorUnitAuto(bIsReversed);
+						oChart.method_1().SetMinorUnitAuto(bIsBandedToZero);
+						oChart.method_1().SetMaxAuto(bNeedAdjustLast);
+						oChart.method_1().SetMinAuto(bNeedAdjustFirst);
 
 						PopulateCategoryAxis(oModel, oChart.method_1(), oChart.method_1().Labels, oR, basicPS.method_22(), primarySeries,bValueAxisL);
 					}
@@ -897,12 +897,12 @@ namespace ChartLayout {
 					PointF axesVerticalPointsLeftBottomSeconday= new PointF(secondValueAxisLeft,oR.Bottom);
 					// If origin point, then adjust the row coordination.
 					if (oChart.method_1().IsPlotOrderReversed) {
-						oChart.method_1().method_22(axesVerticalPointsLeftTopSeconday);
-						oChart.method_1().method_23(axesVerticalPointsLeftBottomSeconday);
+						oChart.method_1().SetStartPoint(axesVerticalPointsLeftTopSeconday);
+						oChart.method_1().SetEndPoint(axesVerticalPointsLeftBottomSeconday);
 					}
 					else {
-						oChart.method_1().method_22(axesVerticalPointsLeftBottomSeconday);
-						oChart.method_1().method_23(axesVerticalPointsLeftTopSeconday);
+						oChart.method_1().SetStartPoint(axesVerticalPointsLeftBottomSeconday);
+						oChart.method_1().SetEndPoint(axesVerticalPointsLeftTopSeconday);
 					}
 				}
 				else
@@ -913,13 +913,13 @@ namespace ChartLayout {
 					// If origin point, then adjust the row coordination.
 					if (!oChart.method_1().IsPlotOrderReversed)
 					{
-						oChart.method_1().method_22(oStandP1);
-						oChart.method_1().method_23(oStandP2);
+						oChart.method_1().SetStartPoint(oStandP1);
+						oChart.method_1().SetEndPoint(oStandP2);
 					}
 					else
 					{
-						oChart.method_1().method_22(oStandP2);
-						oChart.method_1().method_23(oStandP1);
+						oChart.method_1().SetStartPoint(oStandP2);
+						oChart.method_1().SetEndPoint(oStandP1);
 					}
 				}
 				
@@ -929,12 +929,12 @@ namespace ChartLayout {
 					// from method_9, rather than a position of its own.
 					PointF axesVerticalPointRightBottomSeconday= new PointF(secondValueAxisLeft,oR.Bottom);
 					if (oChart.method_2().IsPlotOrderReversed) {
-						oChart.method_2().method_22(axesVerticalPointRightTopSeconday);
-						oChart.method_2().method_23(axesVerticalPointRightBottomSeconday);
+						oChart.method_2().SetStartPoint(axesVerticalPointRightTopSeconday);
+						oChart.method_2().SetEndPoint(axesVerticalPointRightBottomSeconday);
 					}
 					else {
-						oChart.method_2().method_22(axesVerticalPointRightBottomSeconday);
-						oChart.method_2().method_23(axesVerticalPointRightTopSeconday);
+						oChart.method_2().SetStartPoint(axesVerticalPointRightBottomSeconday);
+						oChart.method_2().SetEndPoint(axesVerticalPointRightTopSeconday);
 					}
 					
 				}
@@ -944,13 +944,13 @@ namespace ChartLayout {
 					PointF oStandP4 = new PointF(oR.Right, firstValueAxisTop);
 					if (!oChart.method_2().IsPlotOrderReversed)
 					{
-						oChart.method_2().method_22(oStandP3);
-						oChart.method_2().method_23(oStandP4);
+						oChart.method_2().SetStartPoint(oStandP3);
+						oChart.method_2().SetEndPoint(oStandP4);
 					}
 					else
 					{
-						oChart.method_2().method_22(oStandP4);
-						oChart.method_2().method_23(oStandP3);
+						oChart.method_2().SetStartPoint(oStandP4);
+						oChart.method_2().SetEndPoint(oStandP3);
 					}
 				}
 
@@ -960,13 +960,13 @@ namespace ChartLayout {
 					PointF oEndP2=new PointF(oR.Right,firstCategoryAxisTop);
 					if (!oChart.method_9().IsPlotOrderReversed)
 					{
-						oChart.method_9().method_22(oStandP2);
-						oChart.method_9().method_23(oEndP2);
+						oChart.method_9().SetStartPoint(oStandP2);
+						oChart.method_9().SetEndPoint(oEndP2);
 					}
 					else
 					{
-						oChart.method_9().method_22(oEndP2);
-						oChart.method_9().method_23(oStandP2);
+						oChart.method_9().SetStartPoint(oEndP2);
+						oChart.method_9().SetEndPoint(oStandP2);
 					}
 				}
 				else
@@ -975,13 +975,13 @@ namespace ChartLayout {
 					PointF oEndP2 = new PointF(firstCategoryAxisRight, oR.Bottom);
 					if (oChart.method_9().IsPlotOrderReversed)
 					{
-						oChart.method_9().method_22(oStandP2);
-						oChart.method_9().method_23(oEndP2);
+						oChart.method_9().SetStartPoint(oStandP2);
+						oChart.method_9().SetEndPoint(oEndP2);
 					}
 					else
 					{
-						oChart.method_9().method_22(oEndP2);
-						oChart.method_9().method_23(oStandP2);
+						oChart.method_9().SetStartPoint(oEndP2);
+						oChart.method_9().SetEndPoint(oStandP2);
 					}
 				}
 				if (bValueAxisR)
@@ -990,13 +990,13 @@ namespace ChartLayout {
 					PointF oEndP2 = new PointF(oR.Right, firstCategoryAxisTop);
 					if (!oChart.method_10().IsPlotOrderReversed)
 					{
-						oChart.method_10().method_22(oStandP2);
-						oChart.method_10().method_23(oEndP2);
+						oChart.method_10().SetStartPoint(oStandP2);
+						oChart.method_10().SetEndPoint(oEndP2);
 					}
 					else
 					{
-						oChart.method_10().method_22(oEndP2);
-						oChart.method_10().method_23(oStandP2);
+						oChart.method_10().SetStartPoint(oEndP2);
+						oChart.method_10().SetEndPoint(oStandP2);
 					}
 				}
 				else
@@ -1005,13 +1005,13 @@ namespace ChartLayout {
 					PointF oEndP2 = new PointF(firstCategoryAxisRight, oR.Bottom);
 					if (oChart.method_10().IsPlotOrderReversed)
 					{
-						oChart.method_10().method_22(oStandP2);
-						oChart.method_10().method_23(oEndP2);
+						oChart.method_10().SetStartPoint(oStandP2);
+						oChart.method_10().SetEndPoint(oEndP2);
 					}
 					else
 					{
-						oChart.method_10().method_22(oEndP2);
-						oChart.method_10().method_23(oStandP2);
+						oChart.method_10().SetStartPoint(oEndP2);
+						oChart.method_10().SetEndPoint(oStandP2);
 					}
 				}
 

@@ -302,7 +302,7 @@ namespace ChartLayout
 			Rectangle axisRect = new Rectangle(plotRect.X, plotRect.Y, plotRect.Width, plotRect.Height);
 			int categoryCount = chart.GetSeries().GetCategoryCount();
 			Size seriesLabelSize = AxisLabelRenderer.MeasureAxisLabels(context, chart.GetSeriesAxis(), plotRect, seriesCollection.Count, false, seriesCollection.GetAt(0));
-			int seriesTickLength = (int)(chart.GetSeriesAxis().GetTickLabelStyle().method_1() + chart.GetSeriesAxis().method_19() + chart.GetSeriesAxis().method_21() + 0.5);
+			int seriesTickLength = (int)(chart.GetSeriesAxis().GetTickLabelStyle().method_1() + chart.GetSeriesAxis().GetMajorTickLength() + chart.GetSeriesAxis().GetMinorTickLength() + 0.5);
 			if (!AxisMath.IsEmptyArea(plotRect) && chart.GetSeriesAxis().TickLabelPosition != Enums.TickLabelPosition.None && chart.GetSeriesAxis().IsVisible)
 			{
 				if (hasSeriesAxis)
@@ -411,7 +411,7 @@ namespace ChartLayout
 				}
 			}
 			Size categoryLabelSize = AxisLabelRenderer.MeasureAxisLabels(context, chart.GetCategoryAxis(), plotRect, categoryCount, isAxisChart, seriesCollection.GetAt(0));
-			int categoryTickLength = (int)(chart.GetCategoryAxis().GetTickLabelStyle().method_1() + chart.GetCategoryAxis().method_19() + chart.GetCategoryAxis().method_21() + 0.5);
+			int categoryTickLength = (int)(chart.GetCategoryAxis().GetTickLabelStyle().method_1() + chart.GetCategoryAxis().GetMajorTickLength() + chart.GetCategoryAxis().GetMinorTickLength() + 0.5);
 			if (chart.GetSeries().GetCategoryLevels() != null)
 			{
 				categoryTickLength += categoryTickLength * chart.GetSeries().GetCategoryLevels().Length;

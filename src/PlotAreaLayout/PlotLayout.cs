@@ -77,7 +77,7 @@ namespace PlotAreaLayout
 					// depth-label and depth-title passes then skip it.
 					if (!hasDepthAxis)
 					{
-						chart.method_11().method_11().Text = "";
+						chart.method_11().GetTitle().Text = "";
 						chart.method_11().IsVisible = false;
 					}
 					// Starts from the chart rectangle inset by OuterMargin on every side. Example:
@@ -119,11 +119,11 @@ namespace PlotAreaLayout
 					// A copy of the bounds before the axis titles reserve space. PlaceAxisTitle
 					// measures left-side room against this copy.
 					System.Drawing.Rectangle outerBounds = new System.Drawing.Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height);
-					if (chart.method_1().method_11().WpWulqm0v() && chart.method_1().IsVisible)
+					if (chart.method_1().GetTitle().WpWulqm0v() && chart.method_1().IsVisible)
 					{
 						PlaceAxisTitle(context, chart.method_1(), outerBounds, ref bounds, isHorizontal);
 					}
-					if (chart.method_9().method_11().WpWulqm0v() && chart.method_9().IsVisible)
+					if (chart.method_9().GetTitle().WpWulqm0v() && chart.method_9().IsVisible)
 					{
 						PlaceAxisTitle(context, chart.method_9(), outerBounds, ref bounds, isHorizontal);
 					}
@@ -163,10 +163,10 @@ namespace PlotAreaLayout
 					bool rangeFound = ChartAreaLayout.AxisLayoutHelper.CalculateAxisRange(seriesCollection.method_15(), out maxValue, out minValue, chart.method_9());
 					// These auto flags are read before ApplyAxisScale so they can be restored if
 					// the scale has to be recomputed below.
-					bool autoFlagA = chart.method_9().imethod_7();
-					bool autoFlagB = chart.method_9().imethod_9();
-					bool autoFlagC = chart.method_9().imethod_5();
-					bool autoFlagD = chart.method_9().imethod_3();
+					bool autoFlagA = chart.method_9().IsMajorUnitAuto();
+					bool autoFlagB = chart.method_9().IsMinorUnitAuto();
+					bool autoFlagC = chart.method_9().IsMaxAuto();
+					bool autoFlagD = chart.method_9().IsMinAuto();
 					ChartAreaLayout.AxisLayoutHelper.ApplyAxisScale(context, chart.method_9(), minValue, maxValue, rangeFound, chart.method_9().Values, chart.Type, bounds, isHorizontal, seriesCollection.cwx(0));
 					ChartAreaLayout.AxisLayoutHelper.PopulateAxisLabels(context, chart.method_1(), chart.method_1().Values, bounds, chart.Type, seriesCollection, isHorizontal);
 					if (hasDepthAxis)
@@ -185,7 +185,7 @@ namespace PlotAreaLayout
 						Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, isHorizontal);
 					}
 					Charting.Axes.AxisRenderer.PrepareAxisLabels(chart);
-					if (hasDepthAxis && chart.method_11().method_11().WpWulqm0v() && chart.method_11().IsVisible)
+					if (hasDepthAxis && chart.method_11().GetTitle().WpWulqm0v() && chart.method_11().IsVisible)
 					{
 						PlaceDepthAxisTitle(context, chart.method_11(), ref bounds);
 					}
@@ -257,13 +257,13 @@ namespace PlotAreaLayout
 					System.Drawing.Size depthLabelSize = Charting.Axes.AxisRenderer.MeasureTickLabels(context, chart.method_11(), chart.method_11().Values, bounds);
 					// The axis offset is stored on a scale of 4000 and converted to pixels of the
 					// area height. Example: Offset 100 on a 400-pixel area gives 10 pixels.
-					int depthLabelOffset = chart.method_11().method_10().Offset * chart.cwj().Height / 4000;
+					int depthLabelOffset = chart.method_11().GetLabelStyle().Offset * chart.cwj().Height / 4000;
 					if (!Utilities.MathHelper.Bu1BrvLAh(bounds) && chart.method_11().TickLabelPosition != Enums.TickLabelPosition.none && chart.method_11().IsVisible)
 					{
 						System.Drawing.Size depthTitleSize = new System.Drawing.Size(0, 0);
 						if (chart.method_11().IsVisible)
 						{
-							depthTitleSize = chart.method_11().method_11().method_0().cxb.Size;
+							depthTitleSize = chart.method_11().GetTitle().method_0().cxb.Size;
 						}
 						if (!isHorizontal)
 						{
@@ -402,7 +402,7 @@ namespace PlotAreaLayout
 								int spaceLeft = (int)(anchor.X - (float)bounds.X);
 								if (!titleHandled)
 								{
-									spaceLeft -= chart.method_9().method_11().method_0().cxb.Size.Width;
+									spaceLeft -= chart.method_9().GetTitle().method_0().cxb.Size.Width;
 								}
 								int labelWidth = valueLabelSize.Width;
 								if (chart.IsDataTableShown)
@@ -510,7 +510,7 @@ namespace PlotAreaLayout
 					System.Drawing.Size categoryLabelSize = Charting.Axes.AxisRenderer.MeasureAxisLabels(context, chart.method_1(), bounds, bounds, pointCount, isHorizontal, seriesCollection.cwx(0));
 					// Adding 0.5 before the cast rounds the summed offsets to the nearest pixel,
 					// provided they are non-negative.
-					int categoryLabelOffset = (int)(chart.method_1().method_10().method_1() + chart.method_1().method_19() + chart.method_1().method_21() + 0.5);
+					int categoryLabelOffset = (int)(chart.method_1().GetLabelStyle().method_1() + chart.method_1().GetMajorTickLength() + chart.method_1().GetMinorTickLength() + 0.5);
 					if (chart.method_7().method_4() != null)
 					{
 						// The offset is multiplied by one plus the array length, giving one offset
@@ -520,9 +520,9 @@ namespace PlotAreaLayout
 					if (!Utilities.MathHelper.Bu1BrvLAh(bounds) && chart.method_1().TickLabelPosition != Enums.TickLabelPosition.none && chart.method_1().IsVisible)
 					{
 						System.Drawing.Size categoryTitleSize = new System.Drawing.Size(0, 0);
-						if (chart.method_1().method_11().WpWulqm0v())
+						if (chart.method_1().GetTitle().WpWulqm0v())
 						{
-							categoryTitleSize = chart.method_1().method_11().method_0().cxb.Size;
+							categoryTitleSize = chart.method_1().GetTitle().method_0().cxb.Size;
 						}
 						if (!isHorizontal)
 						{
@@ -701,10 +701,10 @@ namespace PlotAreaLayout
 						if (autoFlagA && chart.method_9().Values.Count > 3 && labelSpan > axisLength && axisLength != 0)
 						{
 							chart.method_9().Values.Clear();
-							chart.method_9().imethod_8(autoFlagA);
-							chart.method_9().imethod_10(autoFlagB);
-							chart.method_9().imethod_6(autoFlagC);
-							chart.method_9().imethod_4(autoFlagD);
+							chart.method_9().SetMajorUnitAuto(autoFlagA);
+							chart.method_9().SetMinorUnitAuto(autoFlagB);
+							chart.method_9().SetMaxAuto(autoFlagC);
+							chart.method_9().SetMinAuto(autoFlagD);
 							ChartAreaLayout.AxisLayoutHelper.ApplyAxisScale(context, chart.method_9(), minValue, maxValue, rangeFound, chart.method_9().Values, chart.method_7().cwx(0).method_22(), bounds, isHorizontal, chart.method_7().cwx(0));
 						}
 					}
@@ -718,15 +718,15 @@ namespace PlotAreaLayout
 						bounds = new System.Drawing.Rectangle(chart.method_8().cxb.X, chart.method_8().cxb.Y, chart.method_8().cxb.Width, chart.method_8().cxb.Height);
 						chart.method_8().cxb = new System.Drawing.Rectangle(innerBounds.X, innerBounds.Y, innerBounds.Width, innerBounds.Height);
 					}
-					if (chart.method_1().method_11().WpWulqm0v() && chart.method_1().IsVisible)
+					if (chart.method_1().GetTitle().WpWulqm0v() && chart.method_1().IsVisible)
 					{
 						PositionAxisTitle(chart.method_1(), bounds, isHorizontal, valueLabelSize, categoryLabelSize, categoryLabelOffset);
 					}
-					if (chart.method_9().method_11().WpWulqm0v() && chart.method_9().IsVisible)
+					if (chart.method_9().GetTitle().WpWulqm0v() && chart.method_9().IsVisible)
 					{
 						PositionAxisTitle(chart.method_9(), bounds, isHorizontal, valueLabelSize, categoryLabelSize, categoryLabelOffset);
 					}
-					if (chart.method_11().method_11().WpWulqm0v() && chart.method_11().IsVisible)
+					if (chart.method_11().GetTitle().WpWulqm0v() && chart.method_11().IsVisible)
 					{
 						System.Drawing.Size labelExtent = depthLabelSize;
 						if (chart.method_11().TickLabelPosition != Enums.TickLabelPosition.none)
@@ -738,7 +738,7 @@ namespace PlotAreaLayout
 						{
 							if (chart.Elevation >= 0)
 							{
-								chart.method_11().method_11().method_0().cxb.X = (int)((edgePoints[0].X + edgePoints[1].X) / 2f - (float)(chart.method_11().method_11().method_0().cxb.Width / 2));
+								chart.method_11().GetTitle().method_0().cxb.X = (int)((edgePoints[0].X + edgePoints[1].X) / 2f - (float)(chart.method_11().GetTitle().method_0().cxb.Width / 2));
 							}
 						}
 						else
@@ -747,15 +747,15 @@ namespace PlotAreaLayout
 							{
 							case 3:
 							case 7:
-								chart.method_11().method_11().method_0().cxb.X = (int)(System.Math.Abs(edgePoints[0].X + edgePoints[1].X) / 2f - (float)chart.method_11().method_11().method_0().cxb.Width - (float)GetRotatedExtent(chart, labelExtent));
+								chart.method_11().GetTitle().method_0().cxb.X = (int)(System.Math.Abs(edgePoints[0].X + edgePoints[1].X) / 2f - (float)chart.method_11().GetTitle().method_0().cxb.Width - (float)GetRotatedExtent(chart, labelExtent));
 								break;
 							case 0:
 							case 4:
 							case 8:
-								chart.method_11().method_11().method_0().cxb.X = (int)(System.Math.Abs(edgePoints[0].X + edgePoints[1].X) / 2f + (float)GetRotatedExtent(chart, labelExtent));
+								chart.method_11().GetTitle().method_0().cxb.X = (int)(System.Math.Abs(edgePoints[0].X + edgePoints[1].X) / 2f + (float)GetRotatedExtent(chart, labelExtent));
 								break;
 							}
-							chart.method_11().method_11().method_0().cxb.Y = (int)(System.Math.Abs(edgePoints[0].Y + edgePoints[1].Y) / 2f);
+							chart.method_11().GetTitle().method_0().cxb.Y = (int)(System.Math.Abs(edgePoints[0].Y + edgePoints[1].Y) / 2f);
 						}
 					}
 					// For a tilted non-horizontal chart in the side octants, the table is pinned
@@ -928,15 +928,15 @@ namespace PlotAreaLayout
 				{
 					chart.imethod_0().imethod_57(previousHint);
 				}
-				if (chart.method_9().method_11().WpWulqm0v() && chart.method_9().IsVisible)
+				if (chart.method_9().GetTitle().WpWulqm0v() && chart.method_9().IsVisible)
 				{
 					DrawAxisTitle(chart, context, chart.method_9());
 				}
-				if (chart.method_1().method_11().WpWulqm0v() && chart.method_1().IsVisible)
+				if (chart.method_1().GetTitle().WpWulqm0v() && chart.method_1().IsVisible)
 				{
 					DrawAxisTitle(chart, context, chart.method_1());
 				}
-				if (chart.method_11().method_11().WpWulqm0v() && chart.method_11().IsVisible)
+				if (chart.method_11().GetTitle().WpWulqm0v() && chart.method_11().IsVisible)
 				{
 					DrawAxisTitle(chart, context, chart.method_11());
 				}
@@ -992,13 +992,13 @@ namespace PlotAreaLayout
 						}
 						chart.IsDataTableShown = false;
 						chart.method_1().IsVisible = false;
-						chart.method_1().method_11().Text = "";
+						chart.method_1().GetTitle().Text = "";
 						chart.method_9().IsVisible = false;
-						chart.method_9().method_11().Text = "";
-						chart.method_1().method_7().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
-						chart.method_1().method_8().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
-						chart.method_9().method_7().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
-						chart.method_9().method_8().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
+						chart.method_9().GetTitle().Text = "";
+						chart.method_1().GetLineFormat().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
+						chart.method_1().GetMajorGridlines().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
+						chart.method_9().GetLineFormat().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
+						chart.method_9().GetMajorGridlines().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
 					}
 					if (chart.Elevation < 1)
 					{
@@ -1457,7 +1457,7 @@ namespace PlotAreaLayout
 		{
 			if (!chart.method_8().bUlamrWO2())
 			{
-				axis.method_11().cwu();
+				axis.GetTitle().cwu();
 			}
 		}
 
@@ -1505,18 +1505,18 @@ namespace PlotAreaLayout
 			// title position below depends on the unflipped value.
 			bool wasHorizontal = isHorizontal;
 			System.Drawing.Size titleSize = System.Drawing.Size.Empty;
-			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.IpPthpHCw();
+			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.GetChart();
 			// A maximum-direction axis is perpendicular to the category axis, so its title
 			// orientation is the inverse.
-			if (axis.method_4() == AxisDirection.AxisDirection.maximum)
+			if (axis.GetPosition() == AxisDirection.AxisDirection.maximum)
 			{
 				isHorizontal = !isHorizontal;
 			}
 			if (isHorizontal)
 			{
 				System.Drawing.SizeF titleArea = new System.Drawing.SizeF((float)bounds.Width * 0.8f, (float)bounds.Height * 0.8f);
-				titleSize = axis.method_11().Cf9ZKVHor(titleArea);
-				axis.method_11().method_0().cxb.Size = titleSize;
+				titleSize = axis.GetTitle().Cf9ZKVHor(titleArea);
+				axis.GetTitle().method_0().cxb.Size = titleSize;
 				System.Drawing.PointF anchor = GetAnchorPoint(chart);
 				if (anchor.X < chart.method_13().method_2())
 				{
@@ -1532,8 +1532,8 @@ namespace PlotAreaLayout
 					int spaceRight = (int)((float)bounds.Right - anchor.X);
 					if (spaceRight < titleSize.Width)
 					{
-						axis.method_11().method_0().cxb.X = bounds.Right - titleSize.Width;
-						axis.method_11().method_0().cxb.Y = bounds.Y + (bounds.Height - titleSize.Height) / 2;
+						axis.GetTitle().method_0().cxb.X = bounds.Right - titleSize.Width;
+						axis.GetTitle().method_0().cxb.Y = bounds.Y + (bounds.Height - titleSize.Height) / 2;
 						bounds.Width -= titleSize.Width;
 					}
 				}
@@ -1546,11 +1546,11 @@ namespace PlotAreaLayout
 			if (chart.Elevation == 0)
 			{
 				System.Drawing.SizeF titleArea = new System.Drawing.SizeF((float)bounds.Width * 0.8f, (float)bounds.Height * 0.7f);
-				titleSize = axis.method_11().Cf9ZKVHor(titleArea);
-				axis.method_11().method_0().cxb.Size = titleSize;
+				titleSize = axis.GetTitle().Cf9ZKVHor(titleArea);
+				axis.GetTitle().method_0().cxb.Size = titleSize;
 				// The Y position is set before the plot shrinks, so the title stays at the current
 				// bottom edge.
-				axis.method_11().method_0().cxb.Y = bounds.Bottom - titleSize.Height - InnerPadding;
+				axis.GetTitle().method_0().cxb.Y = bounds.Bottom - titleSize.Height - InnerPadding;
 				int spaceBelow = bounds.Bottom - (int)corners[0].Y;
 				if (spaceBelow < titleSize.Height + InnerPadding)
 				{
@@ -1562,18 +1562,18 @@ namespace PlotAreaLayout
 				if (corners[0].Y == corners[1].Y)
 				{
 					System.Drawing.SizeF titleArea = new System.Drawing.SizeF((float)bounds.Width * 0.8f, (float)bounds.Height * 0.7f);
-					titleSize = axis.method_11().Cf9ZKVHor(titleArea);
-					axis.method_11().method_0().cxb.Size = titleSize;
+					titleSize = axis.GetTitle().Cf9ZKVHor(titleArea);
+					axis.GetTitle().method_0().cxb.Size = titleSize;
 					int spaceBelow = 0;
 					if (wasHorizontal)
 					{
-						axis.method_11().method_0().cxb.Y = bounds.Bottom - titleSize.Height - InnerPadding;
+						axis.GetTitle().method_0().cxb.Y = bounds.Bottom - titleSize.Height - InnerPadding;
 					}
 					else
 					{
 						// When the orientation was flipped, the title is placed against the bottom
 						// of the outer bounds with four paddings of space.
-						axis.method_11().method_0().cxb.Y = outerBounds.Bottom - titleSize.Height - InnerPadding * 4;
+						axis.GetTitle().method_0().cxb.Y = outerBounds.Bottom - titleSize.Height - InnerPadding * 4;
 					}
 					spaceBelow = bounds.Bottom - (int)corners[0].Y;
 					if (spaceBelow < titleSize.Height + InnerPadding)
@@ -1586,8 +1586,8 @@ namespace PlotAreaLayout
 					// A skewed edge allows the title only 30% of the bounds in each direction,
 					// because it sits beside the slanted edge.
 					System.Drawing.SizeF titleArea = new System.Drawing.SizeF((float)bounds.Width * 0.3f, (float)bounds.Height * 0.3f);
-					titleSize = axis.method_11().Cf9ZKVHor(titleArea);
-					axis.method_11().method_0().cxb.Size = titleSize;
+					titleSize = axis.GetTitle().Cf9ZKVHor(titleArea);
+					axis.GetTitle().method_0().cxb.Size = titleSize;
 					switch (chart.Rotation / 45)
 					{
 					case 1:
@@ -1636,14 +1636,14 @@ namespace PlotAreaLayout
 				return;
 			}
 			System.Drawing.Size titleSize = System.Drawing.Size.Empty;
-			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.IpPthpHCw();
+			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.GetChart();
 			System.Drawing.PointF[] edgePoints = GetEdgePoints(chart);
 			if (chart.Elevation == 0)
 			{
 				System.Drawing.SizeF titleArea = new System.Drawing.SizeF((float)bounds.Width * 0.8f, (float)bounds.Height * 0.7f);
-				titleSize = axis.method_11().Cf9ZKVHor(titleArea);
-				axis.method_11().method_0().cxb.Size = titleSize;
-				axis.method_11().method_0().cxb.Y = bounds.Bottom - titleSize.Height - InnerPadding;
+				titleSize = axis.GetTitle().Cf9ZKVHor(titleArea);
+				axis.GetTitle().method_0().cxb.Size = titleSize;
+				axis.GetTitle().method_0().cxb.Y = bounds.Bottom - titleSize.Height - InnerPadding;
 				if (!chart.method_8().imethod_3() && chart.IsInnerMode)
 				{
 					int spaceBelow = bounds.Bottom - (int)edgePoints[0].Y;
@@ -1671,10 +1671,10 @@ namespace PlotAreaLayout
 				if (edgePoints[0].Y == edgePoints[1].Y)
 				{
 					System.Drawing.SizeF titleArea = new System.Drawing.SizeF((float)bounds.Width * 0.8f, (float)bounds.Height * 0.7f);
-					titleSize = axis.method_11().Cf9ZKVHor(titleArea);
-					axis.method_11().method_0().cxb.Size = titleSize;
+					titleSize = axis.GetTitle().Cf9ZKVHor(titleArea);
+					axis.GetTitle().method_0().cxb.Size = titleSize;
 					int spaceBelow = 0;
-					axis.method_11().method_0().cxb.Y = bounds.Bottom - titleSize.Height - InnerPadding;
+					axis.GetTitle().method_0().cxb.Y = bounds.Bottom - titleSize.Height - InnerPadding;
 					if (!chart.method_8().imethod_3() && chart.IsInnerMode)
 					{
 						spaceBelow = bounds.Bottom - (int)edgePoints[0].Y;
@@ -1695,8 +1695,8 @@ namespace PlotAreaLayout
 				else
 				{
 					System.Drawing.SizeF titleArea = new System.Drawing.SizeF((float)bounds.Width * 0.3f, (float)bounds.Height * 0.3f);
-					titleSize = axis.method_11().Cf9ZKVHor(titleArea);
-					axis.method_11().method_0().cxb.Size = titleSize;
+					titleSize = axis.GetTitle().Cf9ZKVHor(titleArea);
+					axis.GetTitle().method_0().cxb.Size = titleSize;
 					switch (chart.Rotation / 45)
 					{
 					case 3:
@@ -1760,7 +1760,7 @@ namespace PlotAreaLayout
 			}
 			else
 			{
-				axis.method_11().Text = "";
+				axis.GetTitle().Text = "";
 			}
 		}
 
@@ -1776,8 +1776,8 @@ namespace PlotAreaLayout
 			}
 			bool horizontalTitle = isHorizontal;
 			System.Drawing.Size labelSize = System.Drawing.Size.Empty;
-			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.IpPthpHCw();
-			if (axis.method_4() == AxisDirection.AxisDirection.maximum)
+			v9nHdikWTV42FAhiJbO.ChartModel chart = axis.GetChart();
+			if (axis.GetPosition() == AxisDirection.AxisDirection.maximum)
 			{
 				labelSize = valueLabelSize;
 				horizontalTitle = !isHorizontal;
@@ -1792,20 +1792,20 @@ namespace PlotAreaLayout
 			}
 			if (horizontalTitle)
 			{
-				System.Drawing.Size titleSize = axis.method_11().method_0().cxb.Size;
+				System.Drawing.Size titleSize = axis.GetTitle().method_0().cxb.Size;
 				System.Drawing.PointF anchor = GetAnchorPoint(chart);
 				if (anchor.X < chart.method_13().method_2())
 				{
-					axis.method_11().method_0().cxb.X = ((axis.TickLabelPosition == Enums.TickLabelPosition.none) ? ((int)((float)anchor.X - (float)titleSize.Width)) : ((int)(anchor.X - (float)labelSize.Width - (float)titleSize.Width)));
-					axis.method_11().method_0().cxb.Y = (int)(anchor.Y - chart.method_13().cxn() / 2f - (float)(titleSize.Height / 2));
+					axis.GetTitle().method_0().cxb.X = ((axis.TickLabelPosition == Enums.TickLabelPosition.none) ? ((int)((float)anchor.X - (float)titleSize.Width)) : ((int)(anchor.X - (float)labelSize.Width - (float)titleSize.Width)));
+					axis.GetTitle().method_0().cxb.Y = (int)(anchor.Y - chart.method_13().cxn() / 2f - (float)(titleSize.Height / 2));
 				}
 				else
 				{
 					int spaceRight = (int)((float)bounds.Right - anchor.X);
 					if (spaceRight >= titleSize.Width)
 					{
-						axis.method_11().method_0().cxb.X = ((axis.TickLabelPosition == Enums.TickLabelPosition.none) ? ((int)anchor.X) : ((int)(anchor.X + (float)labelSize.Width)));
-						axis.method_11().method_0().cxb.Y = (int)(anchor.Y - chart.method_13().cxn() / 2f - (float)(titleSize.Height / 2));
+						axis.GetTitle().method_0().cxb.X = ((axis.TickLabelPosition == Enums.TickLabelPosition.none) ? ((int)anchor.X) : ((int)(anchor.X + (float)labelSize.Width)));
+						axis.GetTitle().method_0().cxb.Y = (int)(anchor.Y - chart.method_13().cxn() / 2f - (float)(titleSize.Height / 2));
 					}
 				}
 				return;
@@ -1815,7 +1815,7 @@ namespace PlotAreaLayout
 			{
 				if (chart.Elevation >= 0)
 				{
-					axis.method_11().method_0().cxb.X = (int)((corners[0].X + corners[1].X) / 2f - (float)(axis.method_11().method_0().cxb.Width / 2));
+					axis.GetTitle().method_0().cxb.X = (int)((corners[0].X + corners[1].X) / 2f - (float)(axis.GetTitle().method_0().cxb.Width / 2));
 					return;
 				}
 			}
@@ -1825,13 +1825,13 @@ namespace PlotAreaLayout
 				// All others put it to the right.
 				if ((chart.Rotation >= 45 && chart.Rotation < 90) || (chart.Rotation >= 225 && chart.Rotation < 270))
 				{
-					axis.method_11().method_0().cxb.X = (int)(System.Math.Abs(corners[0].X + corners[1].X) / 2f - (float)axis.method_11().method_0().cxb.Width - (float)GetRotatedExtent(chart, labelSize));
+					axis.GetTitle().method_0().cxb.X = (int)(System.Math.Abs(corners[0].X + corners[1].X) / 2f - (float)axis.GetTitle().method_0().cxb.Width - (float)GetRotatedExtent(chart, labelSize));
 				}
 				else
 				{
-					axis.method_11().method_0().cxb.X = (int)(System.Math.Abs(corners[0].X + corners[1].X) / 2f + (float)GetRotatedExtent(chart, labelSize));
+					axis.GetTitle().method_0().cxb.X = (int)(System.Math.Abs(corners[0].X + corners[1].X) / 2f + (float)GetRotatedExtent(chart, labelSize));
 				}
-				axis.method_11().method_0().cxb.Y = (int)(System.Math.Abs(corners[0].Y + corners[1].Y) / 2f);
+				axis.GetTitle().method_0().cxb.Y = (int)(System.Math.Abs(corners[0].Y + corners[1].Y) / 2f);
 			}
 		}
 

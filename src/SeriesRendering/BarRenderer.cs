@@ -523,7 +523,7 @@ namespace SeriesRendering
             if (FeatureFlags.iew(8948))
             {
                 ChartSeriesList seriesCollection;
-                seriesCollection = axis.lrNZ70LIH().method_7();
+                seriesCollection = axis.GetChart().method_7();
                 DataLabel label;
                 label = seriesCollection.ZksNttDJC(seriesIndex).method_10().crj(pointIndex).method_6();
                 SizeF size;

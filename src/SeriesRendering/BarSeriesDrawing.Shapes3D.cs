@@ -159,7 +159,7 @@ namespace SeriesRendering
                         // categories.
                         if (item != null && !item.imethod_0())
                         {
-                            double value = valueAxis.ZksNttDJC(item.YValue);
+                            double value = valueAxis.ToAxisValue(item.YValue);
                             // yDepth is the distance from maxVal down to the value, scaled to the
                             // plot height. For example, maxVal 100, value 25, axis 0..100 and
                             // height 200 give 75 / 100 * 200 = 150.
@@ -237,7 +237,7 @@ namespace SeriesRendering
                         DataPoint item = serieItems.crj(pointIndex);
                         if (item != null && !item.imethod_0())
                         {
-                            double value = valueAxis.ZksNttDJC(item.YValue);
+                            double value = valueAxis.ToAxisValue(item.YValue);
                             float yDepth = (float)(maxVal - value) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * myFocus.method_13().QGRegBhs7();
                             if (valueAxis.IsPlotOrderReversed)
                                 yDepth = -yDepth;
@@ -278,7 +278,7 @@ namespace SeriesRendering
             object[] current;
             int currentPos;
 
-            model = axis.lrNZ70LIH();
+            model = axis.GetChart();
 
             // The sort key is fields 2 and 3 summed and rounded half-up. For example, 10.3 + 4.4 =
             // 14.7, which becomes 15. Items that round to the same key are treated as overlapping.

@@ -437,7 +437,7 @@ namespace SeriesRendering
                     {
                         // The line is drawn only after ClampToBounds accepts it. Both ends share
                         // pixelX, from the last series seen.
-                        if (gotSecond && LineChartRenderer.ClampToBounds(valueScaling.method_18(), rect, ref pixelX, ref value1, ref pixelX, ref value2))
+                        if (gotSecond && LineChartRenderer.ClampToBounds(valueScaling.GetMajorTickLength(), rect, ref pixelX, ref value1, ref pixelX, ref value2))
                             PenRenderer.DrawLine(dlChart, pixelX, value1, pixelX, value2, upDownStyle);
                     }
                 }
@@ -555,7 +555,7 @@ namespace SeriesRendering
                     // entry.
                     if (pt != null && !pt.imethod_0() && !pt.method_10())
                     {
-                        double cur = pointScaling.ZksNttDJC(pt.YValue);
+                        double cur = pointScaling.ToAxisValue(pt.YValue);
                         // Bar length in pixels from baseX to the axis-transformed value. Values
                         // below baseX give positive lengths. The sign flips for a reversed value
                         // axis.
@@ -642,7 +642,7 @@ namespace SeriesRendering
                     DataPoint pt = pts.crj(ptIndex);
                     if (pt != null && !pt.imethod_0() && !pt.method_10())
                     {
-                        double cur = pointScaling.ZksNttDJC(pt.YValue);
+                        double cur = pointScaling.ToAxisValue(pt.YValue);
                         float itemPt = (float)(baseX - cur) / (float)(pointScaling.MaxValue - pointScaling.MinValue) * chart.method_13().QGRegBhs7();
 
                         if (pointScaling.IsPlotOrderReversed)

@@ -292,7 +292,7 @@ namespace SeriesRendering
                     {
                         // The high-low line needs at least two points. ClampToBounds may trim the
                         // ends to the plot area, or report that nothing is left to draw.
-                        if (highLowFirst && LineChartRenderer.ClampToBounds(mgr.method_18(), rc, ref firstx, ref heightlast, ref firstx, ref heightfirst))
+                        if (highLowFirst && LineChartRenderer.ClampToBounds(mgr.GetMajorTickLength(), rc, ref firstx, ref heightlast, ref firstx, ref heightfirst))
                             PenRenderer.DrawLine(graphics, firstx, heightlast, firstx, heightfirst, lineSeriesLinesPen);
                     }
                 }

@@ -225,7 +225,7 @@ namespace SeriesRendering {
                     if (hasFirst) {
                         // The line is drawn only if it stays inside the plot once clipped by
                         // ClampToBounds.
-                        if (hasSecond && LineChartRenderer.ClampToBounds(valueAxis.method_18(), bounds, ref lineX, ref maxY, ref lineX, ref minY)) Charting.Pens.PenRenderer.DrawLine(context, lineX, maxY, lineX, minY, highLowLineFormat);
+                        if (hasSecond && LineChartRenderer.ClampToBounds(valueAxis.GetMajorTickLength(), bounds, ref lineX, ref maxY, ref lineX, ref minY)) Charting.Pens.PenRenderer.DrawLine(context, lineX, maxY, lineX, minY, highLowLineFormat);
                     }
                 }
                 if (series.HasUpDownBars) {

@@ -709,7 +709,7 @@ namespace SeriesRendering
                 // clipping leaves part of it inside the plot.
                 if (series.vmethod_0() && hasBottom && hasTop)
                 {
-                    if (LineChartRenderer.ClampToBounds(valueAxis.method_18(), bounds, ref x, ref bottom, ref x, ref top))
+                    if (LineChartRenderer.ClampToBounds(valueAxis.GetMajorTickLength(), bounds, ref x, ref bottom, ref x, ref top))
                     {
                         Charting.Pens.PenRenderer.DrawLine(context, x, bottom, x, top, highLowLineFormat);
                     }

@@ -286,9 +286,9 @@ namespace fd
             if (ChartLayout.AxisLayout.IsNonAxisChartType(seriesGroup.GetAt(0).method_22()) && !axis.HasMixedSeries)
             {
                 ChartLayout.AxisLayout.ComputeSeriesRange(seriesGroup.GetSeriesList(), out min, out max, axis);
-                if (axis.imethod_3())
+                if (axis.IsMinAuto())
                     axis.MinValue = min;
-                if (axis.imethod_5())
+                if (axis.IsMaxAuto())
                     axis.MaxValue = max;
                 axis.CalculateScale();
                 return;
@@ -296,13 +296,13 @@ namespace fd
             int count = ChartLayout.AxisLayout.GetMaxPointCount(seriesGroup.GetSeriesList());
             if (categories != null && categories.Count > count)
                 count = categories.Count;
-            if (axis.imethod_3())
+            if (axis.IsMinAuto())
                 axis.MinValue = 1;
-            if (axis.imethod_5())
+            if (axis.IsMaxAuto())
                 axis.MaxValue = count;
-            if (axis.imethod_7())
+            if (axis.IsMajorUnitAuto())
                 axis.MajorUnit = 1;
-            if (axis.imethod_9())
+            if (axis.IsMinorUnitAuto())
                 axis.MinorUnit = axis.MajorUnit / 2;
         }
 

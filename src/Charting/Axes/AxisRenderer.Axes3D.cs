@@ -43,10 +43,10 @@ namespace Charting.Axes
             {
                 return new Size(0, 0);
             }
-            LabelStyle tickLabels = b.method_10();
+            LabelStyle tickLabels = b.GetLabelStyle();
             int num = 250;
             SizeF sizeF = new SizeF(0f, 0f);
-            b.IpPthpHCw();
+            b.GetChart();
             int count = c.Count;
             // This is integer division that happens before the multiply. For example, a width of
             // 500 with 3 labels gives 166, and a spacing of 2 then makes 332. The remainder is
@@ -78,8 +78,8 @@ namespace Charting.Axes
                 // arithmetic.
                 if (i == 0)
                 {
-                    Size size2 = TextMeasurer.clOuVUoK8(b.IpPthpHCw().imethod_0(), FeatureFlags.IUuZohKNx(254572), tickLabels.Rotation, tickLabels.Font, e.Size, TextAlignment.Center, TextAlignment.Center);
-                    b.method_10().method_2(size2.Width * b.method_10().Offset / num);
+                    Size size2 = TextMeasurer.clOuVUoK8(b.GetChart().imethod_0(), FeatureFlags.IUuZohKNx(254572), tickLabels.Rotation, tickLabels.Font, e.Size, TextAlignment.Center, TextAlignment.Center);
+                    b.GetLabelStyle().method_2(size2.Width * b.GetLabelStyle().Offset / num);
                 }
                 i++;
             }
@@ -96,17 +96,17 @@ namespace Charting.Axes
         {
             string value = FeatureFlags.IUuZohKNx(254518);
             ArrayList arrayList = b.Values;
-            if (b.IpPthpHCw().method_8().bUlamrWO2())
+            if (b.GetChart().method_8().bUlamrWO2())
             {
                 return;
             }
-            ChartArea chartArea = b.IpPthpHCw();
+            ChartArea chartArea = b.GetChart();
             ChartType2 type = chartArea.Type;
             AxisMetrics metrics = chartArea.method_13();
             PointF pointF = PlotLayout.GetAnchorPoint(chartArea);
             // The axis line runs upward from the anchor point by the plot height given by cxn.
-            b.method_5().T9psCURnb(pointF.X, pointF.Y, pointF.X, pointF.Y - metrics.cxn());
-            LabelStyle labelStyle = b.method_10();
+            b.GetLineFormat().T9psCURnb(pointF.X, pointF.Y, pointF.X, pointF.Y - metrics.cxn());
+            LabelStyle labelStyle = b.GetLabelStyle();
             // The first point of the first series is read here. A missing series or point leaves
             // the name empty and the link flag false.
             Series2 series = chartArea.method_7().cwx(0);
@@ -127,12 +127,12 @@ namespace Charting.Axes
             {
                 horizontalAlignment = TextAlignment.Right;
                 num = pointF.X;
-                num += (float)b.method_19();
+                num += (float)b.GetMajorTickLength();
             }
             else
             {
                 num = pointF.X - (float)b.LabelWidth;
-                num -= (float)b.method_19();
+                num -= (float)b.GetMajorTickLength();
             }
             // On a logarithmic axis, the limits and the major unit are passed through ToLogValue before
             // they are compared and scaled.
@@ -142,7 +142,7 @@ namespace Charting.Axes
             for (int i = 0; i < b.Values.Count; i++)
             {
                 double num6 = (double)b.Values[i];
-                double num7 = b.IsLogarithmic ? b.Cf9ZKVHor(num6) : num6;
+                double num7 = b.IsLogarithmic ? b.FromLogValue(num6) : num6;
                 // A value is treated as a major tick only when its distance from a neighbour
                 // equals the transformed major unit exactly. From the third value on it is
                 // compared with the previous value. For the first two values it is compared with
@@ -174,7 +174,7 @@ namespace Charting.Axes
                         string text = value;
                         // On a linear axis, the label value is multiplied by ten to the power
                         // returned by method_12's vmethod_0. Log values are not scaled.
-                        num7 = (b.IsLogarithmic ? num7 : (num7 * Math.Pow(10.0, (double)(int)b.method_12().vmethod_0())));
+                        num7 = (b.IsLogarithmic ? num7 : (num7 * Math.Pow(10.0, (double)(int)b.GetDisplayUnitLabel().vmethod_0())));
                         Color color = labelStyle.FontColor;
                         // A label linked to the source uses the format of the first data point.
                         // Otherwise the axis's own format is used. Either way, the colour can be
@@ -207,9 +207,9 @@ namespace Charting.Axes
         /// </summary>
         private static void DrawMajorTicks(RenderContext a, Axis2 b, float c, float e)
         {
-            if (b.MajorTickMark != TickMarkType2.None && b.method_5().ZHq0kgJmR())
+            if (b.MajorTickMark != TickMarkType2.None && b.GetLineFormat().ZHq0kgJmR())
             {
-                ChartArea chartArea = b.IpPthpHCw();
+                ChartArea chartArea = b.GetChart();
                 chartArea.method_13();
                 bool flag = false;
                 bool flag2 = false;
@@ -238,11 +238,11 @@ namespace Charting.Axes
                 }
                 if (flag)
                 {
-                    b.method_5().T9psCURnb(c, e, c + (float)b.method_19(), e);
+                    b.GetLineFormat().T9psCURnb(c, e, c + (float)b.GetMajorTickLength(), e);
                 }
                 if (flag2)
                 {
-                    b.method_5().T9psCURnb(c - (float)b.method_19(), e, c, e);
+                    b.GetLineFormat().T9psCURnb(c - (float)b.GetMajorTickLength(), e, c, e);
                 }
             }
         }
@@ -254,9 +254,9 @@ namespace Charting.Axes
         /// </summary>
         private static void DrawMinorTicks(RenderContext a, Axis2 b, float c, float e, float g)
         {
-            if (b.MinorTickMark != TickMarkType2.None && b.method_5().ZHq0kgJmR())
+            if (b.MinorTickMark != TickMarkType2.None && b.GetLineFormat().ZHq0kgJmR())
             {
-                ChartArea chartArea = b.IpPthpHCw();
+                ChartArea chartArea = b.GetChart();
                 chartArea.method_13();
                 bool flag = false;
                 bool flag2 = false;
@@ -304,11 +304,11 @@ namespace Charting.Axes
                 {
                     if (flag)
                     {
-                        b.method_5().T9psCURnb(c, num3, c + (float)b.method_21(), num3);
+                        b.GetLineFormat().T9psCURnb(c, num3, c + (float)b.GetMinorTickLength(), num3);
                     }
                     if (flag2)
                     {
-                        b.method_5().T9psCURnb(c - (float)b.method_21(), num3, c, num3);
+                        b.GetLineFormat().T9psCURnb(c - (float)b.GetMinorTickLength(), num3, c, num3);
                     }
                     num3 += num;
                 }
@@ -324,7 +324,7 @@ namespace Charting.Axes
         internal static void DrawCategoryAxis(RenderContext a, Axis2 b, int c, Rectangle e, bool g)
         {
             string text = FeatureFlags.IUuZohKNx(254516);
-            if (b.IpPthpHCw().method_8().bUlamrWO2())
+            if (b.GetChart().method_8().bUlamrWO2())
             {
                 return;
             }
@@ -333,13 +333,13 @@ namespace Charting.Axes
                 AxisRenderer.DrawAxisLabels(a, b);
                 return;
             }
-            ChartArea chartArea = b.IpPthpHCw();
+            ChartArea chartArea = b.GetChart();
             chartArea.method_13();
             PointF[] array = PlotLayout.GetCornerPoints(chartArea);
             Axis2 valueAxis = chartArea.method_9();
-            double num = valueAxis.method_13();
-            double num2 = valueAxis.method_14();
-            double num3 = valueAxis.method_15();
+            double num = valueAxis.GetMaxValue();
+            double num2 = valueAxis.GetMinValue();
+            double num3 = valueAxis.GetCrossValue();
             bool flag = false;
             // This records whether the value axis crosses at its minimum. The elevation-below-zero
             // label paths use it to skip labels.
@@ -361,12 +361,12 @@ namespace Charting.Axes
             int num4 = (int)(num3 / (num - num2) * (double)chartArea.method_13().cxn());
             if (num4 != 0)
             {
-                b.method_5().T9psCURnb(array[0].X, array[0].Y - (float)num4, array[1].X, array[1].Y - (float)num4);
+                b.GetLineFormat().T9psCURnb(array[0].X, array[0].Y - (float)num4, array[1].X, array[1].Y - (float)num4);
             }
             // The baseline at the bottom edge is also drawn unless the elevation is negative.
             if (chartArea.Elevation >= 0)
             {
-                b.method_5().T9psCURnb(array[0].X, array[0].Y, array[1].X, array[1].Y);
+                b.GetLineFormat().T9psCURnb(array[0].X, array[0].Y, array[1].X, array[1].Y);
             }
             // High labels are positioned at the shifted crossing line. This modifies the corner
             // array that later steps use.
@@ -376,14 +376,14 @@ namespace Charting.Axes
                 array[1].Y -= (float)num4;
             }
             chartArea.method_7();
-            LabelStyle labelStyle = b.method_10();
+            LabelStyle labelStyle = b.GetLabelStyle();
             ArrayList arrayList = chartArea.method_7().method_0();
-            float num5 = (float)b.method_10().method_1();
+            float num5 = (float)b.GetLabelStyle().method_1();
             if (b.TickLabelPosition != TickLabelPosition.None)
             {
                 // The label gap grows by the major and minor tick lengths so that labels clear the
                 // marks.
-                num5 += (float)(b.method_19() + b.method_21());
+                num5 += (float)(b.GetMajorTickLength() + b.GetMinorTickLength());
             }
             // When the axis falls between categories, or a data table is shown, each category gets
             // a full slot. Otherwise the points sit on the slot edges, giving c - 1 intervals.
@@ -575,7 +575,7 @@ namespace Charting.Axes
                     // other cases are drawn in the box, using its measured height.
                     if (labelStyle.Rotation != 0 && labelStyle.Rotation != 90 && labelStyle.Rotation != -90 && flag4 != false)
                     {
-                        AxisRenderer.DrawRotatedLabel(a, text2, empty, new SizeF(b.LabelWidth, b.LabelHeight), labelStyle.Rotation, labelStyle.Font, fontColor, b.method_0());
+                        AxisRenderer.DrawRotatedLabel(a, text2, empty, new SizeF(b.LabelWidth, b.LabelHeight), labelStyle.Rotation, labelStyle.Font, fontColor, b.GetLabelAlignment());
                     }
                     else
                     {
@@ -600,7 +600,7 @@ namespace Charting.Axes
                 IList list = array2[0];
                 CategoryItem categoryItem = (CategoryItem)list[0];
                 string text3 = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), categoryItem.imethod_0(), categoryItem.imethod_3(), categoryItem.imethod_1());
-                TextMeasurer.daw(b.IpPthpHCw().imethod_0(), text3, 0, labelStyle.Font, new SizeF((float)e.Width, (float)e.Height), TextAlignment.Center, TextAlignment.Center);
+                TextMeasurer.daw(b.GetChart().imethod_0(), text3, 0, labelStyle.Font, new SizeF((float)e.Width, (float)e.Height), TextAlignment.Center, TextAlignment.Center);
                 float num12;
                 if (!b.IsPlotOrderReversed)
                 {

@@ -15,13 +15,13 @@ namespace Charting.Axes
         internal static void DrawValueLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis)
         {
             if (Resources2.FeatureFlags.iew(10564)) return;
-            if (axis.IpPthpHCw().method_8().bUlamrWO2()) return;
-            v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
+            if (axis.GetChart().method_8().bUlamrWO2()) return;
+            v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
             ChartEnums.ChartType2 chartType = area.Type;
             area.method_13();
             System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
-            axis.method_5().G9n8NNPJQ(corners[0], corners[1]);
-            Styling5.LabelStyle labelStyle = axis.method_10();
+            axis.GetLineFormat().G9n8NNPJQ(corners[0], corners[1]);
+            Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
             // The first point of the first series supplies the linked number format. A missing
             // series or point leaves the format empty and the link flag false.
             K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = area.method_7().cwx(0);
@@ -31,7 +31,7 @@ namespace Charting.Axes
             bool useLinkedFormat = false;
             if (labelStyle.LinkedSource && firstPoint != null) useLinkedFormat = true;
             float labelTop = 0;
-            labelTop = corners[0].Y + axis.method_19();
+            labelTop = corners[0].Y + axis.GetMajorTickLength();
             ArrayList values = axis.Values;
             int index = 0;
             // On a logarithmic axis the bounds and the major unit are converted through ToLogValue, so
@@ -45,7 +45,7 @@ namespace Charting.Axes
                 double value = (double)axis.Values[index];
                 // Positions use the raw list value. The text uses the value converted back through
                 // Cf9ZKVHor on a logarithmic axis.
-                double labelValue = axis.IsLogarithmic ? axis.Cf9ZKVHor(value) : value;
+                double labelValue = axis.IsLogarithmic ? axis.FromLogValue(value) : value;
                 // This test is index - 1 > 0, so indexes 0 and 1 both compare with the next value
                 // rather than the previous one. A value whose gap to its neighbour is not exactly
                 // one major unit gets no label.
@@ -91,7 +91,7 @@ namespace Charting.Axes
                     string labelText = "";
                     // The power-of-ten scaling from method_12 applies only to linear axes.
                     // Logarithmic label values are left unscaled.
-                    labelValue = axis.IsLogarithmic ? labelValue : labelValue * Math.Pow(10, (int)axis.method_12().vmethod_0());
+                    labelValue = axis.IsLogarithmic ? labelValue : labelValue * Math.Pow(10, (int)axis.GetDisplayUnitLabel().vmethod_0());
                     Color labelColor = labelStyle.FontColor;
                     if (useLinkedFormat)
                     {
@@ -131,10 +131,10 @@ namespace Charting.Axes
         {
             if (Resources2.FeatureFlags.iew(10568))
             {
-                var area = axis.IpPthpHCw();
+                var area = axis.GetChart();
                 area.method_13();
                 if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None
-                || !axis.method_5().ZHq0kgJmR()) return;
+                || !axis.GetLineFormat().ZHq0kgJmR()) return;
                 System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
                 bool drawInside = false;
                 bool drawOutside = false;
@@ -177,12 +177,12 @@ namespace Charting.Axes
                 || Math.Round(tickX) == Math.Round(start.X) || Math.Round(tickX) == Math.Round(end.X))
                 {
                     if (drawInside)
-                        axis.method_5().T9psCURnb(tickX,
-                            tickY - axis.method_19(), tickX, tickY);
+                        axis.GetLineFormat().T9psCURnb(tickX,
+                            tickY - axis.GetMajorTickLength(), tickX, tickY);
                     if (drawOutside)
-                        axis.method_5().T9psCURnb(tickX,
+                        axis.GetLineFormat().T9psCURnb(tickX,
                             tickY, tickX,
-                            tickY + axis.method_19());
+                            tickY + axis.GetMajorTickLength());
                     tickX += valueStep * (float)axis.MajorUnit;
                 }
                 // The flags are reset before reading the minor style. Otherwise the major settings
@@ -213,11 +213,11 @@ namespace Charting.Axes
                 || Math.Round(tickX) == Math.Round(end.X))
                 {
                     if (drawInside)
-                        axis.method_5().T9psCURnb(tickX,
-                            tickY - axis.method_21(), tickX, tickY);
+                        axis.GetLineFormat().T9psCURnb(tickX,
+                            tickY - axis.GetMinorTickLength(), tickX, tickY);
                     if (drawOutside)
-                        axis.method_5().T9psCURnb(tickX,
-                            tickY, tickX, tickY + axis.method_21());
+                        axis.GetLineFormat().T9psCURnb(tickX,
+                            tickY, tickX, tickY + axis.GetMinorTickLength());
                     tickX += valueStep * (float)axis.MinorUnit;
                 }
             }
@@ -231,9 +231,9 @@ namespace Charting.Axes
         {
             if (Resources2.FeatureFlags.iew(10572))
             {
-                if (axis.IpPthpHCw().method_8().bUlamrWO2()) return;
+                if (axis.GetChart().method_8().bUlamrWO2()) return;
                 if (axis.CategoryType == AxisKind.AxisCategoryType.TimeScale) { DrawScaleLabels(context, axis); return; }
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
                 area.method_13();
                 System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
                 PlotAreaLayout.PlotLayout.GetAnchorPoint(area);
@@ -247,11 +247,11 @@ namespace Charting.Axes
                     crossDistance = area.method_9().CrossAt - area.method_9().MinValue;
                 int crossOffset = (int)(crossDistance / (area.method_9().MaxValue - area.method_9().MinValue) * area.method_13().cxm());
                 if (crossOffset != 0)
-                    axis.method_5().T9psCURnb(corners[0].X + crossOffset, corners[0].Y, corners[0].X + crossOffset, corners[0].Y - area.method_13().cxn());
+                    axis.GetLineFormat().T9psCURnb(corners[0].X + crossOffset, corners[0].Y, corners[0].X + crossOffset, corners[0].Y - area.method_13().cxn());
                 // The line at the left edge of the plot is drawn only when the elevation is not
                 // negative.
                 if (area.Elevation >= 0)
-                    axis.method_5().T9psCURnb(corners[0].X, corners[0].Y, corners[0].X,
+                    axis.GetLineFormat().T9psCURnb(corners[0].X, corners[0].Y, corners[0].X,
                         corners[0].Y -
                 area.method_13().cxn());
                 // Labels shown next to the axis follow the crossing line. Other positions stay at
@@ -259,19 +259,19 @@ namespace Charting.Axes
                 if (axis.TickLabelPosition == Enums.TickLabelPosition.NextToAxis)
                     corners[0].X += crossOffset;
                 float labelLeft = 0;
-                float labelGap = axis.method_10().method_1();
+                float labelGap = axis.GetLabelStyle().method_1();
                 // When labels are shown, the gap also leaves room for the major and minor tick
                 // lengths.
                 if (axis.TickLabelPosition != Enums.TickLabelPosition.None)
-                    labelGap += axis.method_19() + axis.method_21();
+                    labelGap += axis.GetMajorTickLength() + axis.GetMinorTickLength();
                 Drawing4.TextAlignment horizontalAlignment = Drawing4.TextAlignment.Right;
                 labelLeft = (
                 corners[0].X - axis.LabelWidth - labelGap);
                 // Each category gets an equal share of the plot height. A categoryCount of zero
                 // gives an infinite height here.
                 float categoryHeight = area.method_13().cxn() / categoryCount;
-                Styling5.LabelStyle labelStyle = axis.method_10();
-                ArrayList categories = axis.IpPthpHCw().method_7().method_0();
+                Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
+                ArrayList categories = axis.GetChart().method_7().method_0();
                 bool useLinkedFormat = false;
                 if (labelStyle.LinkedSource && categories.Count > 0)
                     useLinkedFormat = true;
@@ -335,7 +335,7 @@ namespace Charting.Axes
                     Trees.DataPoint firstItem = (Trees.DataPoint)firstLevel[0];
                     string firstText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstItem.imethod_0(), firstItem.imethod_3(), firstItem.imethod_1());
                     // The result of this measurement is not used here.
-                    TextMeasurement.TextMeasurer.daw(axis.IpPthpHCw().imethod_0(),
+                    TextMeasurement.TextMeasurer.daw(axis.GetChart().imethod_0(),
                         firstText, 0, labelStyle.Font,
                         new SizeF(bounds.Width, bounds.Height),
                         Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
@@ -370,7 +370,7 @@ namespace Charting.Axes
         {
             if (Resources2.FeatureFlags.iew(10576))
             {
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
                 Charting.AreaBounds.AxisMetrics metrics = area.method_13();
                 System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
                 PlotAreaLayout.PlotLayout.GetAnchorPoint(area);
@@ -381,22 +381,22 @@ namespace Charting.Axes
                     crossDistance = area.method_9().CrossAt - area.method_9().MinValue;
                 int crossOffset = (int)(crossDistance / (area.method_9().MaxValue - area.method_9().MinValue) * area.method_13().cxm());
                 if (crossOffset != 0)
-                    axis.method_5().T9psCURnb(corners[0].X + crossOffset, corners[0].Y, corners[0].X + crossOffset, corners[0].Y - area.method_13().cxn());
+                    axis.GetLineFormat().T9psCURnb(corners[0].X + crossOffset, corners[0].Y, corners[0].X + crossOffset, corners[0].Y - area.method_13().cxn());
                 if (area.Elevation >= 0)
-                    axis.method_5().T9psCURnb(corners[0].X, corners[0].Y, corners[0].X,
+                    axis.GetLineFormat().T9psCURnb(corners[0].X, corners[0].Y, corners[0].X,
                         corners[0].Y -
                 area.method_13().cxn());
                 if (axis.TickLabelPosition == Enums.TickLabelPosition.NextToAxis)
                     corners[0].X += crossOffset;
                 ArrayList values = axis.Values;
                 float labelLeft = 0;
-                float labelGap = axis.method_10().method_1();
+                float labelGap = axis.GetLabelStyle().method_1();
                 float halfLabelHeight = axis.LabelHeight / 2f;
                 Drawing4.TextAlignment horizontalAlignment = Drawing4.TextAlignment.Right;
                 labelLeft = corners[0].X - axis.LabelWidth - labelGap;
-                Styling5.LabelStyle labelStyle = axis.method_10();
+                Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
 
-                ArrayList categories = axis.IpPthpHCw().method_7().method_0();
+                ArrayList categories = axis.GetChart().method_7().method_0();
                 bool useLinkedFormat = false;
                 if (labelStyle.LinkedSource && categories.Count > 0)
                     useLinkedFormat = true;
@@ -408,7 +408,7 @@ namespace Charting.Axes
                 DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit = axis.BaseUnitScale;
                 int unitCount = CountUnits(baseUnit, maxValue,
                     minValue,
-                axis.IpPthpHCw().vmethod_0());
+                axis.GetChart().vmethod_0());
                 // One is added so that both the minimum and the maximum get a slot. For example, a
                 // span of 6 units gives 7 slots.
                 unitCount += 1;
@@ -430,7 +430,7 @@ namespace Charting.Axes
                     // data leave empty slots.
                     unitOffset = CountUnits(baseUnit, value,
                         minValue,
-                    axis.IpPthpHCw().vmethod_0());
+                    axis.GetChart().vmethod_0());
                     offset = unitHeight * unitOffset;
                     offset += unitHeight / 2f;
                     if (axis.IsPlotOrderReversed)
@@ -490,10 +490,10 @@ namespace Charting.Axes
         {
             if (Resources2.FeatureFlags.iew(10580))
             {
-                v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
+                v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
                 Charting.AreaBounds.AxisMetrics metrics = area.method_13();
                 if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None
-    || !axis.method_5().ZHq0kgJmR()) return;
+    || !axis.GetLineFormat().ZHq0kgJmR()) return;
                 System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
                 while (true)
                 {
@@ -554,10 +554,10 @@ namespace Charting.Axes
                     || (Math.Round(tickY) == Math.Round(start.Y)) || Math.Round(tickY) == Math.Round(end.Y))
                     {
                         if (majorInside)
-                            axis.method_5().T9psCURnb(tickX, tickY,
-                                tickX + axis.method_19(), tickY);
+                            axis.GetLineFormat().T9psCURnb(tickX, tickY,
+                                tickX + axis.GetMajorTickLength(), tickY);
                         if (majorOutside)
-                            axis.method_5().T9psCURnb(tickX - axis.method_19(), tickY,
+                            axis.GetLineFormat().T9psCURnb(tickX - axis.GetMajorTickLength(), tickY,
                                 tickX, tickY);
                         // The minor tick sits half of one tick step back from the current major
                         // tick. On the first pass it falls outside the range and is skipped.
@@ -568,10 +568,10 @@ namespace Charting.Axes
                             || Math.Round(minorY) == Math.Round(end.Y))
                         {
                             if (minorInside)
-                                axis.method_5().T9psCURnb(tickX, minorY,
-                                    tickX + axis.method_19(), minorY);
+                                axis.GetLineFormat().T9psCURnb(tickX, minorY,
+                                    tickX + axis.GetMajorTickLength(), minorY);
                             if (minorOutside)
-                                axis.method_5().T9psCURnb(tickX - axis.method_19(), minorY,
+                                axis.GetLineFormat().T9psCURnb(tickX - axis.GetMajorTickLength(), minorY,
                                     tickX, minorY);
                         }
                         tickY += axis.TickMarkSpacing * categoryStep;
@@ -588,12 +588,12 @@ namespace Charting.Axes
                         Math.Round(lastMinorY) == Math.Round(end.Y))
                         {
                             if (minorInside)
-                                axis.method_5().T9psCURnb(tickX,
+                                axis.GetLineFormat().T9psCURnb(tickX,
                                     lastMinorY,
-                                    tickX + axis.method_19(),
+                                    tickX + axis.GetMajorTickLength(),
                                     lastMinorY);
                             if (minorOutside)
-                                axis.method_5().T9psCURnb(tickX - axis.method_19(),
+                                axis.GetLineFormat().T9psCURnb(tickX - axis.GetMajorTickLength(),
                                     lastMinorY,
                                     tickX,
                                     lastMinorY);
@@ -620,11 +620,11 @@ namespace Charting.Axes
             ChartAxisModel.Axis2 axis)
         {
             if (Resources2.FeatureFlags.iew(10584)) return;
-            v9nHdikWTV42FAhiJbO.ChartModel area = axis.IpPthpHCw();
+            v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
             Charting.AreaBounds.AxisMetrics metrics = area.method_13();
             if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None)
                 return;
-            if (!(axis.method_5().ZHq0kgJmR())) return;
+            if (!(axis.GetLineFormat().ZHq0kgJmR())) return;
             System.Drawing.PointF[] corners =
             PlotAreaLayout.PlotLayout.GetCornerPoints(area);
             while (true)
@@ -663,9 +663,9 @@ namespace Charting.Axes
                 double unitCount = 0;
                 // Only a time-scale axis with a zero method_4 value is divided into base-unit
                 // slots. Any other axis divides its height by the raw value range.
-                if ((int)axis.method_4() == 0
+                if ((int)axis.GetPosition() == 0
                     && axis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
-                    unitCount = CountUnits(baseUnit, (int)axis.MaxValue, (int)axis.MinValue, axis.IpPthpHCw().vmethod_0()) + 1;
+                    unitCount = CountUnits(baseUnit, (int)axis.MaxValue, (int)axis.MinValue, axis.GetChart().vmethod_0()) + 1;
                 else
                     unitCount = axis.MaxValue - axis.MinValue;
                 float unitStep = (float)((end.Y - start.Y) / unitCount);
@@ -677,17 +677,17 @@ namespace Charting.Axes
                 || (Math.Round(tickY) == Math.Round(start.Y)) || Math.Round(tickY) == Math.Round(end.Y))
                 {
                     if (majorInside)
-                        axis.method_5().T9psCURnb(tickX, tickY,
-                            tickX + axis.method_19(), tickY);
+                        axis.GetLineFormat().T9psCURnb(tickX, tickY,
+                            tickX + axis.GetMajorTickLength(), tickY);
                     if (majorOutside)
-                        axis.method_5().T9psCURnb(tickX - axis.method_19(), tickY,
+                        axis.GetLineFormat().T9psCURnb(tickX - axis.GetMajorTickLength(), tickY,
                             tickX, tickY);
                     // Each step moves by one major interval converted into base-unit slots,
                     // measured from the axis minimum. If that count is zero, the loop does not
                     // advance.
                     tickY +=
                     unitStep * CountUnits(baseUnit, AddUnits(
-                        axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, (int)axis.MinValue, axis.IpPthpHCw().vmethod_0()), (int)axis.MinValue, axis.IpPthpHCw().vmethod_0());
+                        axis.BaseUnitScale, axis.MajorUnitScale, (int)axis.MajorUnit, (int)axis.MinValue, axis.GetChart().vmethod_0()), (int)axis.MinValue, axis.GetChart().vmethod_0());
                 }
 
                 bool minorInside = false;
@@ -717,16 +717,16 @@ namespace Charting.Axes
                 || Math.Round(tickY) == Math.Round(end.Y))
                 {
                     if (minorInside)
-                        axis.method_5().T9psCURnb(tickX, tickY,
-                            tickX + axis.method_21(), tickY);
+                        axis.GetLineFormat().T9psCURnb(tickX, tickY,
+                            tickX + axis.GetMinorTickLength(), tickY);
                     if (minorOutside)
-                        axis.method_5().T9psCURnb(tickX - axis.method_21(), tickY,
+                        axis.GetLineFormat().T9psCURnb(tickX - axis.GetMinorTickLength(), tickY,
                             tickX, tickY);
                     // Minor ticks step the same way, using the minor unit and the minor unit
                     // scale.
                     tickY +=
                     unitStep * CountUnits(baseUnit, AddUnits(
-                        axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, (int)axis.MinValue, axis.IpPthpHCw().vmethod_0()), (int)axis.MinValue, axis.IpPthpHCw().vmethod_0());
+                        axis.BaseUnitScale, axis.MinorUnitScale, (int)axis.MinorUnit, (int)axis.MinValue, axis.GetChart().vmethod_0()), (int)axis.MinValue, axis.GetChart().vmethod_0());
                 }
                 if (crossOffset <= 0) return;
                 corners[0].X =

@@ -44,7 +44,7 @@ namespace Charting.Axes
             {
                 isTimeScale = true;
                 // A time-scale axis always labels every value, so the spacing is forced to 1.
-                axis.imethod_2(false);
+                axis.SetLabelsCalculated(false);
                 axis.TickLabelSpacing = 1;
             }
             // The values are cloned so that the log conversion below does not rewrite the axis's
@@ -54,15 +54,15 @@ namespace Charting.Axes
             {
                 for (int p = 0; p < values.Count; p++)
                 {
-                    values[p] = axis.Cf9ZKVHor(Convert.ToDouble(values[p]));
+                    values[p] = axis.FromLogValue(Convert.ToDouble(values[p]));
                 }
             }
-            ChartArea chartArea = axis.IpPthpHCw();
+            ChartArea chartArea = axis.GetChart();
             bool areaFlag = chartArea.Cf9ZKVHor();
             bool autoFit = false;
             ArrayList categoryItems;
             ArrayList[] multiLevelLabels;
-            if (axis.method_4() == AxisDirection.AxisDirection.Bottom)
+            if (axis.GetPosition() == AxisDirection.AxisDirection.Bottom)
             {
                 categoryItems = chartArea.method_7().method_0();
                 multiLevelLabels = chartArea.method_7().method_4();
@@ -76,7 +76,7 @@ namespace Charting.Axes
             }
             bool hasMultiLevel = multiLevelLabels != null && multiLevelLabels.Length > 0;
             int minSpacing = GetLeastLabelSpacing(axis);
-            LabelStyle labelStyle = axis.method_10();
+            LabelStyle labelStyle = axis.GetLabelStyle();
             int offsetScale = 300;
             string numberFormat = series.method_9()[0].imethod_10();
             bool linkedToSource = series.method_9()[0].imethod_12();
@@ -190,7 +190,7 @@ namespace Charting.Axes
                             // over 10 slots at spacing 2 gives 60 px per label.
                             labelBox.Height = (float)plotRect.Height / slotCount * axis.TickLabelSpacing;
                             labelBox.Width = plotRect.Width * sizeRatio;
-                            if (axis.vmethod_0())
+                            if (axis.IsAutoTickLabelSpacing())
                             {
                                 // Spacing grows until the sample text fits along the axis. For a
                                 // 90-degree label the text width runs along the axis, so the width
@@ -225,7 +225,7 @@ namespace Charting.Axes
                                 labelBox.Width = (float)plotRect.Width / slotCount * axis.TickLabelSpacing;
                             }
                             labelBox.Height = plotRect.Height * sizeRatio;
-                            if (axis.vmethod_0())
+                            if (axis.IsAutoTickLabelSpacing())
                             {
                                 if (Math.Abs(labelStyle.Rotation) == 0)
                                 {
@@ -370,7 +370,7 @@ namespace Charting.Axes
                         // change it again.
                         if (index == 0 && pass <= 0)
                         {
-                            axis.method_10().method_2(sampleSize.Width * axis.method_10().Offset / offsetScale);
+                            axis.GetLabelStyle().method_2(sampleSize.Width * axis.GetLabelStyle().Offset / offsetScale);
                         }
                         string label;
                         if (pass <= 0)
@@ -388,7 +388,7 @@ namespace Charting.Axes
                                 {
                                     // Scatter and bubble values are scaled by 10 raised to the
                                     // axis's method_12 exponent before formatting.
-                                    label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.method_12().vmethod_0()), numberFormat, linkedToSource);
+                                    label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().vmethod_0()), numberFormat, linkedToSource);
                                 }
                             }
                             else
@@ -544,7 +544,7 @@ namespace Charting.Axes
                         sizeRatio = sizeRatio * 4f / 5f;
                         continue;
                     }
-                    if (!axis.vmethod_0() || spacingReduced)
+                    if (!axis.IsAutoTickLabelSpacing() || spacingReduced)
                     {
                         break;
                     }
@@ -621,7 +621,7 @@ namespace Charting.Axes
                         {
                             labelBox.Height = (float)plotRect.Height / slotCount * axis.TickLabelSpacing;
                             labelBox.Width = plotRect.Width * sizeRatio;
-                            if (axis.vmethod_0())
+                            if (axis.IsAutoTickLabelSpacing())
                             {
                                 if (Math.Abs(labelStyle.Rotation) == 0 && axis.TickLabelSpacing < slotCount)
                                 {
@@ -668,7 +668,7 @@ namespace Charting.Axes
                             {
                                 labelBox.Height = 0f;
                             }
-                            if (axis.vmethod_0())
+                            if (axis.IsAutoTickLabelSpacing())
                             {
                                 if (Math.Abs(labelStyle.Rotation) == 0)
                                 {
@@ -708,7 +708,7 @@ namespace Charting.Axes
                     {
                         if (index == 0 && pass <= 0)
                         {
-                            axis.method_10().method_2(MathHelper.DuNYBLqfi(sampleSize.Width * axis.method_10().Offset / offsetScale));
+                            axis.GetLabelStyle().method_2(MathHelper.DuNYBLqfi(sampleSize.Width * axis.GetLabelStyle().Offset / offsetScale));
                         }
                         string label;
                         if (labelTexts[index] == null)
@@ -720,7 +720,7 @@ namespace Charting.Axes
                                 itemLinked = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).imethod_1() : false);
                                 if (series.method_36())
                                 {
-                                    label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.method_12().vmethod_0()), numberFormat, linkedToSource);
+                                    label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().vmethod_0()), numberFormat, linkedToSource);
                                 }
                                 else
                                 {
@@ -785,7 +785,7 @@ namespace Charting.Axes
                         sizeRatio = sizeRatio * 4f / 5f;
                         continue;
                     }
-                    if (!axis.vmethod_0() || spacingReduced)
+                    if (!axis.IsAutoTickLabelSpacing() || spacingReduced)
                     {
                         break;
                     }
@@ -920,7 +920,7 @@ namespace Charting.Axes
                         sampleSize = TextMeasurer.dax(context, FeatureFlags.IUuZohKNx(254450), labelStyle.Font);
                         // In this branch the offset is four times the sample-based amount used in
                         // the other branches.
-                        axis.method_10().method_2(sampleSize.Width * axis.method_10().Offset / offsetScale * 4);
+                        axis.GetLabelStyle().method_2(sampleSize.Width * axis.GetLabelStyle().Offset / offsetScale * 4);
                     }
                     string label = string.Empty;
                     if (useSourceFormat)
@@ -933,7 +933,7 @@ namespace Charting.Axes
                         }
                         else
                         {
-                            label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.method_12().vmethod_0()), numberFormat, linkedToSource);
+                            label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().vmethod_0()), numberFormat, linkedToSource);
                         }
                     }
                     else
@@ -962,7 +962,7 @@ namespace Charting.Axes
                     // with a slot of 40, index 0 and an extent of 70, start is 20 and the overhang
                     // is 50. Top and Right alignment lean the other way, so they test for a
                     // negative rotation.
-                    switch (axis.method_0())
+                    switch (axis.GetLabelAlignment())
                     {
                         case LabelAlignment.Bottom:
                         {

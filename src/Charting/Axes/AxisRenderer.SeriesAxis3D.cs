@@ -13,17 +13,17 @@ namespace Charting.Axes
 		{
 			if (Resources2.FeatureFlags.iew(10588))
 			{
-				if (axis.IpPthpHCw().method_8().bUlamrWO2())
+				if (axis.GetChart().method_8().bUlamrWO2())
 				{
 					return;
 				}
-				v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.IpPthpHCw();
+				v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChart();
 				chartArea.method_13();
 				PointF[] points = PlotAreaLayout.PlotLayout.GetEdgePoints(chartArea);
 				ChartAxisModel.Axis2 valueAxis = chartArea.method_9();
-				double maxValue = valueAxis.method_13();
-				double minValue = valueAxis.method_14();
-				double crossValue = valueAxis.method_15();
+				double maxValue = valueAxis.GetMaxValue();
+				double minValue = valueAxis.GetMinValue();
+				double crossValue = valueAxis.GetCrossValue();
 				bool crossesAtMin = false;
 				if (valueAxis.MinValue == valueAxis.CrossAt)
 				{
@@ -44,11 +44,11 @@ namespace Charting.Axes
 				{
 					// An axis line is drawn at the shifted crossing position only when it differs
 					// from the edge.
-					axis.method_5().T9psCURnb(points[0].X, points[0].Y - (float)crossOffset, points[1].X, points[1].Y - (float)crossOffset);
+					axis.GetLineFormat().T9psCURnb(points[0].X, points[0].Y - (float)crossOffset, points[1].X, points[1].Y - (float)crossOffset);
 				}
 				if (chartArea.Elevation >= 0)
 				{
-					axis.method_5().T9psCURnb(points[0].X, points[0].Y, points[1].X, points[1].Y);
+					axis.GetLineFormat().T9psCURnb(points[0].X, points[0].Y, points[1].X, points[1].Y);
 				}
 				// Only this label position moves the labels up with the crossing line; otherwise
 				// they stay on the edge.
@@ -58,9 +58,9 @@ namespace Charting.Axes
 					points[1].Y -= (float)crossOffset;
 				}
 				chartArea.method_7();
-				Styling5.LabelStyle labelStyle = axis.method_10();
+				Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
 				chartArea.method_7().method_0();
-				float labelOffset = axis.method_10().method_1();
+				float labelOffset = axis.GetLabelStyle().method_1();
 				// Slope of the edge in radians; a vertical edge is taken as pi/2 to avoid dividing
 				// by zero.
 				double angle = (points[1].X == points[0].X) ? 1.5707963267948966 : Math.Atan((double)Math.Abs((points[0].Y - points[1].Y) / (points[1].X - points[0].X)));

@@ -72,7 +72,7 @@ namespace Charting.DataTables
 			    ChartAxisModel.Axis2 axis = area.method_1();
 			    System.Collections.ArrayList categories = area.method_7().method_0();
 			    System.Collections.ArrayList[] categoryLevels = area.method_7().method_4();
-			    Styling5.LabelStyle labelStyle = axis.method_10();
+			    Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
 			    if (labelStyle.LinkedSource && categories.Count > 0)
 			    {
 				    useFormatter = true;
@@ -137,7 +137,7 @@ namespace Charting.DataTables
 				    System.Collections.IList firstLevel = categoryLevels[0];
 				    Trees.DataPoint firstCategory = (Trees.DataPoint)firstLevel[0];
 				    string firstLabel = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstCategory.imethod_0(), firstCategory.imethod_3(), firstCategory.imethod_1());
-				    TextMeasurement.TextMeasurer.clOuVUoK8(levelAxis.IpPthpHCw().imethod_0(), firstLabel, 0, font, new System.Drawing.Size(width, table.method_3()), Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+				    TextMeasurement.TextMeasurer.clOuVUoK8(levelAxis.GetChart().imethod_0(), firstLabel, 0, font, new System.Drawing.Size(width, table.method_3()), Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
 				    float baseline = (float)top;
 				    bool downward = false;
 				    float levelTop = (float)seriesBounds.Top;
@@ -264,11 +264,11 @@ namespace Charting.DataTables
 					    float textTop = (downward ? levelY : (levelY - (float)itemSize.Height));
 					    System.Drawing.RectangleF textBounds = new System.Drawing.RectangleF(textLeft, textTop, (float)itemSize.Width, (float)itemSize.Height);
 					    Charting.Axes.AxisRenderer.DrawLabel(context, System.Drawing.Rectangle.Round(textBounds), text, rotation, table.Font, table.FontColor, Drawing4.TextAlignment.Center, alignment);
-					    if (axis.IpPthpHCw().ChartDataTable.imethod_1())
+					    if (axis.GetChart().ChartDataTable.imethod_1())
 					    {
 						    table.method_0().T9psCURnb(position, baseline, position, levelY);
 					    }
-					    if (axis.IpPthpHCw().ChartDataTable.imethod_1())
+					    if (axis.GetChart().ChartDataTable.imethod_1())
 					    {
 						    float dividerEnd = levelY;
 						    // The divider extends one level step past the current level, in the
@@ -286,7 +286,7 @@ namespace Charting.DataTables
 					    }
 				    }
 				    // This closes the level with a divider after its last item.
-				    if (axis.IpPthpHCw().ChartDataTable.imethod_1())
+				    if (axis.GetChart().ChartDataTable.imethod_1())
 				    {
 					    table.method_0().T9psCURnb(position, baseline, position, levelY);
 				    }
@@ -344,7 +344,7 @@ namespace Charting.DataTables
 			    {
 				    position -= spanWidth;
 			    }
-			    axis.IpPthpHCw().method_4().method_0().T9psCURnb(position, top, position, bottom);
+			    axis.GetChart().method_4().method_0().T9psCURnb(position, top, position, bottom);
 		    }
 	    }
 	    internal static System.Drawing.Size MeasureSeriesHeaderSize(Drawing2.RenderContext context, ChartDataTableHost table)

@@ -143,7 +143,7 @@ namespace Charting.Rendering
                         IList ilist = dataArrays[0];
                         DataPoint iterm = (DataPoint)ilist[0];
                         string iresult = LabelFormatter.ctr(model.vmethod_2(), iterm.imethod_0(), iterm.imethod_3(), iterm.imethod_1());
-                        TextMeasurer.MeasureRotatedFromSize(config.lrNZ70LIH().imethod_0(), iresult, 0, textFondForDrawing, new Size(width, area.method_9()), Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                        TextMeasurer.MeasureRotatedFromSize(config.GetChart().imethod_0(), iresult, 0, textFondForDrawing, new Size(width, area.method_9()), Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
                         
                         float yCoordinate = y;
                         bool addPadding = false;
@@ -414,9 +414,9 @@ namespace Charting.Rendering
                     AxisLabelRenderer.DrawLabel(graphics, Rectangle.Round(labelRect), valueLabel, curColumnIndex, area.Font, area.FontColor, Drawing4.TextAlignment.Center, alignment);
                     
                     //draw column separation lines
-                    if (config.lrNZ70LIH().ChartDataTable.imethod_1())
+                    if (config.GetChart().ChartDataTable.imethod_1())
                         PenRenderer.DrawLine(graphics, xStart, lineTop, xStart, yStart, area.method_0());
-                    if (config.lrNZ70LIH().ChartDataTable.imethod_1())
+                    if (config.GetChart().ChartDataTable.imethod_1())
                     {
                         float coldStart = yStart;
                         // Sub-column lines run one row beyond the current one, in the same
@@ -433,7 +433,7 @@ namespace Charting.Rendering
                     else xStart -= onceWidth;
                 }
                 //draw the closing separation line
-                if (config.lrNZ70LIH().ChartDataTable.imethod_1())
+                if (config.GetChart().ChartDataTable.imethod_1())
                     PenRenderer.DrawLine(graphics, xStart, lineTop, xStart, yStart, area.method_0());
                 
                 // Each row steps by its own measured height plus padding, matching the padding
@@ -479,7 +479,7 @@ namespace Charting.Rendering
                 // the first span, not xStart.
                 if (!config.IsPlotOrderReversed) xPosition += columnWidth;
                 else xPosition -= columnWidth;
-                PenRenderer.DrawLine(graphics, xPosition, yTop, xPosition, yBottom, config.lrNZ70LIH().method_4().method_0());
+                PenRenderer.DrawLine(graphics, xPosition, yTop, xPosition, yBottom, config.GetChart().method_4().method_0());
             }
         }
         
