@@ -127,7 +127,7 @@ namespace ShapeDrawing
                 case AutoShapeType.Chord: g = new Shapes.Arc.ChordShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.Cloud: g = new Shapes.Cloud.CloudShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.BlockArc: new BlockArcs.BlockArcShape(c, x, y, s).DrawShape(); return true;
-                case AutoShapeType.CircularArrow: new j.CircularArrowShape(c, x, y, s).Draw(); return true;
+                case AutoShapeType.CircularArrow: new CircularArrows.CircularArrowShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.CurvedUpArrow: new App.CurvedUpArrows.CurvedUpArrowShape(c, x, y, s).PaintSeries(); return true;
                 case AutoShapeType.CurvedDownArrow: new CurvedDownArrows.CurvedDownArrowShape(c, x, y, s).Render(); return true;
                 case AutoShapeType.CloudCallout: new Overlay.GaugePainter(c, x, y, s).Paint(); return true;

@@ -123,7 +123,7 @@ namespace Drawing.Callouts
 		}
 	}
 }
-namespace j
+namespace CircularArrows
 {
 	/// <summary>
 	/// This is a preset shape with three adjustments, mapped to guide ids 327, 328 and 329. All

@@ -3,12 +3,12 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 
-namespace Rendering4 {
+namespace AdjustableCircularArrows {
     /// <summary>
     /// Renders one preset adjustable shape. The adjustment, guide, connection, handle and path
     /// tables are all rebuilt on every Paint call, so no state is kept between calls.
     /// </summary>
-    internal class ChartRenderer : EngineCore.ShapeBase {
+    internal class CircularArrowShape : EngineCore.ShapeBase {
         /// <summary>
         /// Order of work: check the feature gate, pick the adjustment values, build the tables,
         /// turn them into GDI+ paths sized to the element's rectangle, fill then stroke each path,

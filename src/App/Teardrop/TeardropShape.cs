@@ -17,8 +17,8 @@ using HA81KQuAQb7OpkrAXVK;
 using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
 using Resources2;
 
-namespace App.Rendering2 {
-    internal class ShapeRenderer : ShapeBase {
+namespace App.Teardrop {
+    internal class TeardropShape : ShapeBase {
         internal override void Draw() {
             // The flag check comes before any drawing state is touched, so an early return here
             // leaves the canvas smoothing mode unchanged.
