@@ -5,7 +5,7 @@ using ColorParsing;
 using DateFormatting;
 using NumberFormatting.Pattern;
 using NumberFormatting.Symbols;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 
 internal class DateFormatter : PatternFormatter
 {

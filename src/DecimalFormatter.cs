@@ -6,7 +6,7 @@ using ValueParsing;
 using nt;
 using NumberFormatting.Pattern;
 using NumberFormatting.Symbols;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 using NumberFormatSections;
 
 internal class DecimalFormatter : ValueParserBase

@@ -6,7 +6,7 @@ using NumberSectionFormatting;
 using nt;
 using NumberFormatting.Pattern;
 using NumberFormatting.Symbols;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 
 internal class ScientificFormatter : FormatterBase
 {

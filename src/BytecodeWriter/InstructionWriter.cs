@@ -20,7 +20,7 @@ using Packaging;
 using Serialization;
 using SheetOptions;
 using Kvt7D05LfOiETBonIxH;
-using nqjBlVr2XhGFshXktfr;
+using BinaryPartWriting;
 using ExtensionDataKeys;
 
 namespace BytecodeWriter

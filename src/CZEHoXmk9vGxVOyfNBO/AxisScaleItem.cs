@@ -1,5 +1,5 @@
 using System.Drawing;
-using HmnKxutuVL1DtPKga1t;
+using LegendEntrySources;
 using K4Ld4pbvwoO4Bpf2Sna;
 using MPnCuUb9pKHOBvoWqOJ;
 using v9nHdikWTV42FAhiJbO;

@@ -48,7 +48,7 @@ namespace CellAreas
                 {
                     CellArea area = (CellArea)base.InnerList[i];
                     bool blExist = false;
-                    area = bh.RangeShifter.cnsZcMBPg(area, startRow, totalRows, ref blExist);
+                    area = RangeShifting.RangeShifter.cnsZcMBPg(area, startRow, totalRows, ref blExist);
                     if (blExist)
                     {
                         base.InnerList.RemoveAt(i);
@@ -73,7 +73,7 @@ namespace CellAreas
                 {
                     CellArea area = (CellArea)base.InnerList[i];
                     bool blExist = false;
-                    area = bh.RangeShifter.jKcuwmi8H(area, startColumn, totalColumns, ref blExist);
+                    area = RangeShifting.RangeShifter.jKcuwmi8H(area, startColumn, totalColumns, ref blExist);
                     if (blExist)
                     {
                         base.InnerList.RemoveAt(i);
@@ -176,7 +176,7 @@ namespace CellAreas
                 for (p = 0; p < base.InnerList.Count; p++)
                 {
                     CellArea existing = (CellArea)base.InnerList[p];
-                    object result = bh.RangeShifter.TqnLV8mgd(mergeArea, existing);
+                    object result = RangeShifting.RangeShifter.TqnLV8mgd(mergeArea, existing);
 
                     // A non-null result means the two areas intersect.
                     if (result != null)
@@ -289,7 +289,7 @@ namespace CellAreas
                     for (int i = 0; i < base.InnerList.Count; i++)
                     {
                         CellArea area = (CellArea)base.InnerList[i];
-                        object o = bh.RangeShifter.TqnLV8mgd(cellArea, area);
+                        object o = RangeShifting.RangeShifter.TqnLV8mgd(cellArea, area);
 
                         if (o != null)
                         {

@@ -7,7 +7,7 @@ namespace CellNameValidation
     {
         internal static bool Yy9PYmQ49(string text)
         {
-            return bu.CellNameChecker.IsCellName(text);
+            return CellNameChecking.CellNameChecker.IsCellName(text);
         }
     }
 }

@@ -8,7 +8,7 @@ using CellModel;
 using Clipping;
 using GlyphIndexLists;
 using Connectors;
-using Diagnostics3;
+using CellPaintTracking;
 using InCellDrawings;
 using Elements;
 using PageElementDrawing;

@@ -135,7 +135,7 @@ namespace CellValueRecords
 					return;
 				}
 				default:
-					if (value is uahfRvn25aZJ3OLHCRH.Cell2)
+					if (value is RichTextStrings.Cell2)
 					{
 						this.bzz[6] = 0;
 						this.bzz[12] = byte.MaxValue;

@@ -351,7 +351,7 @@ namespace ChartAreaLayout
         {
             ChartAxisModel.Axis2 crossingAxis = Charting.Axes.AxisRenderer.GetCrossingAxis(axis);
             if (crossingAxis == null) return;
-            bool crossesAtMaximum = crossingAxis.CrossType == pb.AxisCrossType.Maximum;
+            bool crossesAtMaximum = crossingAxis.CrossType == AxisCrossTypes.AxisCrossType.Maximum;
             if (crossesAtMaximum != crossingAxis.IsPlotOrderReversed)
             {
                 if (!isRotated)
@@ -420,7 +420,7 @@ namespace ChartAreaLayout
                 K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i];
                 CZEHoXmk9vGxVOyfNBO.AxisScaleItem item = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, chartArea.ChartDataTable, i);
                 item.SetText(series.Name);
-                item.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Series);
+                item.SetSource(LegendEntrySources.LegendEntrySource.Series);
                 item.Bind(series);
                 collection.Add(item);
             }
@@ -451,7 +451,7 @@ namespace ChartAreaLayout
                 {
                     CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, index);
                     entry.SetText(series.Name);
-                    entry.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Series);
+                    entry.SetSource(LegendEntrySources.LegendEntrySource.Series);
                     entry.Bind(series);
                     entries.Add(entry);
                 }
@@ -459,7 +459,7 @@ namespace ChartAreaLayout
                 {
                     CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry2 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, index);
                     entry2.SetText(series.Name);
-                    entry2.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Series);
+                    entry2.SetSource(LegendEntrySources.LegendEntrySource.Series);
                     entry2.Bind(series);
                     entry2.Font = item.Font;
                     entry2.FontColor = item.FontColor;
@@ -483,7 +483,7 @@ namespace ChartAreaLayout
                     {
                         CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry3 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key);
                         entry3.SetText(customItem.Name);
-                        entry3.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Custom);
+                        entry3.SetSource(LegendEntrySources.LegendEntrySource.Custom);
                         entry3.Bind(customItem.GetOwner().GetTemplate());
                         entry3.SetCustomItem(customItem);
                         InsertLegendEntrySorted(entry3, entries, startIndex);
@@ -492,7 +492,7 @@ namespace ChartAreaLayout
                     {
                         CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry4 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key);
                         entry4.SetText(customItem.Name);
-                        entry4.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Custom);
+                        entry4.SetSource(LegendEntrySources.LegendEntrySource.Custom);
                         entry4.Bind(customItem.GetOwner().GetTemplate());
                         entry4.SetCustomItem(customItem);
                         entry4.Font = existing.Font;
@@ -514,7 +514,7 @@ namespace ChartAreaLayout
                     {
                         CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry5 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key2);
                         entry5.SetText(customItem2.Name);
-                        entry5.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Custom);
+                        entry5.SetSource(LegendEntrySources.LegendEntrySource.Custom);
                         entry5.Bind(customItem2.GetOwner().GetTemplate());
                         entry5.SetCustomItem(customItem2);
                         InsertLegendEntrySorted(entry5, entries, startIndex2);
@@ -523,7 +523,7 @@ namespace ChartAreaLayout
                     {
                         CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry6 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key2);
                         entry6.SetText(customItem2.Name);
-                        entry6.SetSource(HmnKxutuVL1DtPKga1t.LegendEntrySource.Custom);
+                        entry6.SetSource(LegendEntrySources.LegendEntrySource.Custom);
                         entry6.Bind(customItem2.GetOwner().GetTemplate());
                         entry6.SetCustomItem(customItem2);
                         entry6.Font = existing2.Font;

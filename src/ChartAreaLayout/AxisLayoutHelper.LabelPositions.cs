@@ -130,7 +130,7 @@ namespace ChartAreaLayout
             double j = a.IsLogarithmic ? a.ToLogValue( a.MinValue ) : a.MinValue;
             // A Maximum crossing always pins to the top of the range. Any other crossing value is
             // clamped into Min..Max first.
-            if ( a.CrossType == pb.AxisCrossType.Maximum )
+            if ( a.CrossType == AxisCrossTypes.AxisCrossType.Maximum )
                 h = i;
             if ( h > i )
                 h = i;
@@ -183,7 +183,7 @@ namespace ChartAreaLayout
                 if ( k <= 1 )
                     k = 2;
                 double m = a.CrossAt;
-                if ( a.CrossType == pb.AxisCrossType.Maximum )
+                if ( a.CrossType == AxisCrossTypes.AxisCrossType.Maximum )
                     m = k;
                 if ( m > k )
                     m = k;
@@ -197,7 +197,7 @@ namespace ChartAreaLayout
                     m = a.IsLogarithmic ? a.ToLogValue( a.CrossAt ) : a.CrossAt;
                     double n = a.IsLogarithmic ? a.ToLogValue( a.MaxValue ) : a.MaxValue;
                     double o = a.IsLogarithmic ? a.ToLogValue( a.MinValue ) : a.MinValue;
-                    if ( a.CrossType == pb.AxisCrossType.Maximum )
+                    if ( a.CrossType == AxisCrossTypes.AxisCrossType.Maximum )
                         m = n;
                     if ( m > n )
                         m = n;
@@ -244,7 +244,7 @@ namespace ChartAreaLayout
                 // CrossAt is converted into the axis's time units through AlignToUnit before
                 // clamping to MinValue..MaxValue.
                 int m = Charting.Axes.AxisRenderer.AlignToUnit( bb, ( int ) a.CrossAt, ii.vmethod_0( ) );
-                if ( a.CrossType == pb.AxisCrossType.Maximum )
+                if ( a.CrossType == AxisCrossTypes.AxisCrossType.Maximum )
                     m = j;
                 if ( m > j )
                     m = j;
@@ -286,13 +286,13 @@ namespace ChartAreaLayout
                     // Next to the axis becomes a fixed side when the crossing axis crosses at its
                     // maximum. AutoZero instead rewrites CrossAt to 0, or to the minimum for
                     // category bottom/top axes outside bubble and scatter charts.
-                    if ( b.CrossType == pb.AxisCrossType.Maximum )
+                    if ( b.CrossType == AxisCrossTypes.AxisCrossType.Maximum )
                         if ( !b.IsPlotOrderReversed )
                             a.LabelSide = 2;
                         else
                             a.LabelSide = 1;
                     else
-                    if ( b.CrossType == pb.AxisCrossType.AutoZero )
+                    if ( b.CrossType == AxisCrossTypes.AxisCrossType.AutoZero )
                         if ( b.GetPosition( ) == AxisDirection.AxisDirection.Bottom
                             || b.GetPosition( ) == AxisDirection.AxisDirection.Top
                             )
@@ -308,7 +308,7 @@ namespace ChartAreaLayout
                     // For a custom crossing that lands on the first category or at or below the
                     // minimum value, labels move to the low side (the high side when reversed), so
                     // they stay outside the plot.
-                    if ( b.CrossType == pb.AxisCrossType.Custom )
+                    if ( b.CrossType == AxisCrossTypes.AxisCrossType.Custom )
                     {
                         if ( b.CategoryType != AxisKind.AxisCategoryType.TimeScale
                             &&
@@ -330,7 +330,7 @@ namespace ChartAreaLayout
                             if ( k <= 1 )
                                 k = 2;
                             double m = b.CrossAt;
-                            if ( b.CrossType == pb.AxisCrossType.Maximum )
+                            if ( b.CrossType == AxisCrossTypes.AxisCrossType.Maximum )
                                 m = k;
                             // The clamping repeats that of GetCategoryCrossPosition, so both agree
                             // on whether the crossing sits at category 1.
@@ -707,7 +707,7 @@ namespace ChartAreaLayout
             double l = a.IsLogarithmic ? a.ToLogValue( a.CrossAt ) : a.CrossAt;
             double m = a.IsLogarithmic ? a.ToLogValue( a.MaxValue ) : a.MaxValue;
             double n = a.IsLogarithmic ? a.ToLogValue( a.MinValue ) : a.MinValue;
-            if ( a.CrossType == pb.AxisCrossType.Maximum )
+            if ( a.CrossType == AxisCrossTypes.AxisCrossType.Maximum )
                 l = m;
             if ( l > m )
                 l = m;

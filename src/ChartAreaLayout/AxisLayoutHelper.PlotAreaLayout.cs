@@ -20,7 +20,7 @@ using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesLists;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using YKdWQntT39IrhIASq5X;
-using pb;
+using AxisCrossTypes;
 
 namespace ChartAreaLayout
 {

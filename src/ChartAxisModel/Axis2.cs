@@ -5,7 +5,7 @@ using DbcmktbrhIBcFpLOrn7;
 using AxisLabelDocking;
 using Enums;
 using HZJSnQboMpL81rGt5gq;
-using pb;
+using AxisCrossTypes;
 using Styling5;
 using TextRendering;
 using TickMarkStyle;

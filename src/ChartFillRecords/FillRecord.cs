@@ -1,7 +1,7 @@
 using System.Drawing;
 using Aspose.Cells.Charts;
 using Aspose.Cells.Drawing;
-using qB7G4VlWKatfG4m6Lp3;
+using ShapePropertyValueKinds;
 using Shapes.Properties;
 
 namespace ChartFillRecords

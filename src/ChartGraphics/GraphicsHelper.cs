@@ -7,7 +7,7 @@ using Drawing2;
 using AngleConversion;
 using System.Text.RegularExpressions;
 using System.Collections;
-using M3ygm0NnEbJBvmbhCyB;
+using LabelTextDirections;
 
 namespace ChartGraphics
 {

@@ -19,8 +19,8 @@ using wYDGNHtLZ68J0CYqhSk;
 using AxisLabelDocking;
 using fd;
 using h2eo5tmWlVmFCbb9tcC;
-using pb;
-using HmnKxutuVL1DtPKga1t;
+using AxisCrossTypes;
+using LegendEntrySources;
 
 namespace ChartLayout
 {

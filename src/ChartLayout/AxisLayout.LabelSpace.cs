@@ -7,7 +7,7 @@ using DbcmktbrhIBcFpLOrn7;
 using K4Ld4pbvwoO4Bpf2Sna;
 using v9nHdikWTV42FAhiJbO;
 using fd;
-using pb;
+using AxisCrossTypes;
 
 namespace ChartLayout {
     internal partial class AxisLayout {

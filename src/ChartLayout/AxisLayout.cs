@@ -6,7 +6,7 @@ using GEAs0xkz3cwaYb2JOEg;
 using K4Ld4pbvwoO4Bpf2Sna;
 using YKdWQntT39IrhIASq5X;
 using ChartEnums;
-using pb;
+using AxisCrossTypes;
 using AxisKind;
 using TickMarkStyle;
 using fd;

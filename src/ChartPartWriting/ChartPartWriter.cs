@@ -29,11 +29,11 @@ namespace ChartPartWriting
         private const int ValueAxisId = 10002;
         private const int SeriesAxisId = 10003;
 
-        private SFZ6HleusYorHEYwLVI.ChartEntry entry;
+        private SheetPartCharts.ChartEntry entry;
         private Chart chart;
         private XmlTextWriter writer;
 
-        internal ChartPartWriter(SFZ6HleusYorHEYwLVI.ChartEntry chart)
+        internal ChartPartWriter(SheetPartCharts.ChartEntry chart)
         {
             this.entry = chart;
             this.chart = chart.d1AuAgt6C;

@@ -14,7 +14,7 @@ namespace ChartRendering
 	using Data2;
 	using Drawing2;
 	using ftUjv9m4R75Hbv4GAqX;
-	using HmnKxutuVL1DtPKga1t;
+	using LegendEntrySources;
 	using kf;
 	using Labels2;
 	using Localization;

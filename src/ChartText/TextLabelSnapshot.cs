@@ -1,6 +1,6 @@
 using RichTextFormatting;
-using lfaixCdvClBR5df8E10;
-using uahfRvn25aZJ3OLHCRH;
+using ExtensionDataSets;
+using RichTextStrings;
 namespace ChartText {
 
 /// <summary>

@@ -90,7 +90,7 @@ namespace ChartXmlReading
                         continue;
                     }
 
-                    axis.VMSBg6Mco(NcEil6GES7y95hXSvry.AxisFlag.None);
+                    axis.VMSBg6Mco(AxisKinds.AxisFlag.None);
                     continue;
                 }
 
@@ -126,7 +126,7 @@ namespace ChartXmlReading
                         continue;
                     }
 
-                    majorGridLines.method_27(je.LineFillKind.None);
+                    majorGridLines.method_27(ChartLineFillKinds.LineFillKind.None);
 
                     continue;
                 }
@@ -142,7 +142,7 @@ namespace ChartXmlReading
                         continue;
                     }
 
-                    minorGridLines.method_27(je.LineFillKind.None);
+                    minorGridLines.method_27(ChartLineFillKinds.LineFillKind.None);
 
                     continue;
                 }
@@ -448,7 +448,7 @@ namespace ChartXmlReading
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(699068) && !reader.IsEmptyElement)
                 {
-                    bl.ChartShapeLink shapeLink = ReadTrendLine(reader);
+                    ChartManualLayouts.ChartShapeLink shapeLink = ReadTrendLine(reader);
 
                     if (shapeLink != null)
                         shapeLink.cZc9pZm9E(chart, label);

@@ -57,9 +57,9 @@ namespace ChartXmlReading
 		/// Builds one text run from its font child and its text child. Other children are skipped.
 		/// </summary>
 		[Attributes.MarkerAttribute(true)]
-		private static fo.TextRun ReadSeriesGroup(XmlTextReader reader)
+		private static ChartRichTextRuns.TextRun ReadSeriesGroup(XmlTextReader reader)
 		{
-			fo.TextRun textRun = new fo.TextRun();
+			ChartRichTextRuns.TextRun textRun = new ChartRichTextRuns.TextRun();
 			reader.Read();
 			while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
 			{
@@ -309,31 +309,31 @@ namespace ChartXmlReading
 		{
 			// Names that match none of the cases fall back to a category axis. This also happens
 			// when the guard check fails.
-			NcEil6GES7y95hXSvry.AxisFlag flag = NcEil6GES7y95hXSvry.AxisFlag.Category;
+			AxisKinds.AxisFlag flag = AxisKinds.AxisFlag.Category;
 			if (!Resources2.FeatureFlags.iew(24700))
 			{
-				flag = NcEil6GES7y95hXSvry.AxisFlag.Category;
+				flag = AxisKinds.AxisFlag.Category;
 				if (axisName == Resources2.FeatureFlags.IUuZohKNx(697846))
 				{
-					flag = NcEil6GES7y95hXSvry.AxisFlag.Category;
+					flag = AxisKinds.AxisFlag.Category;
 				}
 				else
 				{
 					if (axisName == Resources2.FeatureFlags.IUuZohKNx(697860))
 					{
-						flag = NcEil6GES7y95hXSvry.AxisFlag.Value;
+						flag = AxisKinds.AxisFlag.Value;
 					}
 					else
 					{
 						if (axisName == Resources2.FeatureFlags.IUuZohKNx(697874))
 						{
-							flag = NcEil6GES7y95hXSvry.AxisFlag.Category;
+							flag = AxisKinds.AxisFlag.Category;
 						}
 						else
 						{
 							if (axisName == Resources2.FeatureFlags.IUuZohKNx(697890))
 							{
-								flag = NcEil6GES7y95hXSvry.AxisFlag.Series;
+								flag = AxisKinds.AxisFlag.Series;
 							}
 						}
 					}
@@ -475,7 +475,7 @@ namespace ChartXmlReading
 						// end up on its partner's CategoryAxis.
 						CopyCrossSettings(entry, paired);
 						CopyCrossSettings(paired, entry);
-						if (entry.CategoryAxis.vPNGB5Bn4() == NcEil6GES7y95hXSvry.AxisFlag.Series)
+						if (entry.CategoryAxis.vPNGB5Bn4() == AxisKinds.AxisFlag.Series)
 						{
 							chart.bqs(false, entry.CategoryAxis);
 						}
@@ -516,17 +516,17 @@ namespace ChartXmlReading
 						// The group's setting follows the visibility of its first axis. A hidden
 						// first axis came from a later pair in the loop above.
 						chartGroup.gXRkKAY0G(!first.IsVisible);
-						if (first.CategoryAxis.vPNGB5Bn4() != NcEil6GES7y95hXSvry.AxisFlag.Series && IsPercentStacked(chartGroup))
+						if (first.CategoryAxis.vPNGB5Bn4() != AxisKinds.AxisFlag.Series && IsPercentStacked(chartGroup))
 						{
 							// This picks the value axis of the pair. If the first key names a
 							// category axis, the second is used. If neither is a value axis, the
 							// first entry's partner is used.
 							ChartAxisData.ChartAxisSettings target = first;
-							if (first.CategoryAxis.vPNGB5Bn4() == NcEil6GES7y95hXSvry.AxisFlag.Category)
+							if (first.CategoryAxis.vPNGB5Bn4() == AxisKinds.AxisFlag.Category)
 							{
 								target = second;
 							}
-							if (target.CategoryAxis.vPNGB5Bn4() != NcEil6GES7y95hXSvry.AxisFlag.Value)
+							if (target.CategoryAxis.vPNGB5Bn4() != AxisKinds.AxisFlag.Value)
 							{
 								target = FindPairedEntry(first);
 							}

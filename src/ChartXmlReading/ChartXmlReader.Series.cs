@@ -456,7 +456,7 @@ namespace ChartXmlReading
                         ReadShapeProperties2(reader, dataLabels.ShapeProperties);
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(695888))
                     {
-                        bl.ChartShapeLink shapeLink = ReadTrendLine(reader);
+                        ChartManualLayouts.ChartShapeLink shapeLink = ReadTrendLine(reader);
                         if (shapeLink != null)
                             shapeLink.HjAGRvPwN(this.chart, dataLabels);
                     }
@@ -601,11 +601,11 @@ namespace ChartXmlReading
         /// </summary>
         private Aspose.Cells.Charts.Axis YJuC2Poam(string axisType)
         {
-            NcEil6GES7y95hXSvry.AxisFlag kind = NcEil6GES7y95hXSvry.AxisFlag.Category;
+            AxisKinds.AxisFlag kind = AxisKinds.AxisFlag.Category;
             if (axisType == FeatureFlags.GetString(692640))
-                kind = NcEil6GES7y95hXSvry.AxisFlag.Series;
+                kind = AxisKinds.AxisFlag.Series;
             else if (axisType == FeatureFlags.GetString(692584))
-                kind = NcEil6GES7y95hXSvry.AxisFlag.Value;
+                kind = AxisKinds.AxisFlag.Value;
             return new Aspose.Cells.Charts.Axis(kind, true, this.chart);
         }
 

@@ -5,9 +5,9 @@ using System.Xml;
 using Aspose.Cells;
 using Aspose.Cells.Charts;
 using Aspose.Cells.Drawing;
-using bl;
+using ChartManualLayouts;
 using FontStateTracking;
-using fo;
+using ChartRichTextRuns;
 using App.CellFormatting;
 using ShapeXmlImport;
 using Resources2;
@@ -119,7 +119,7 @@ namespace ChartXmlReading
                 else if (reader.LocalName == Resources2.FeatureFlags.GetString(696712) && !reader.IsEmptyElement) ReadShapeProperties2(reader, labels.ShapeProperties);
                 else if (reader.LocalName == Resources2.FeatureFlags.GetString(696724) && series != null)
                 {
-                    bl.ChartShapeLink link = ReadTrendLine(reader);
+                    ChartManualLayouts.ChartShapeLink link = ReadTrendLine(reader);
                     if (link != null) link.ApplyToDataLabels(chart, labels);
                 }
                 else reader.Skip();
@@ -324,7 +324,7 @@ namespace ChartXmlReading
                 else if (reader.LocalName == Resources2.FeatureFlags.GetString(697016)) bodyFormat = ReadRichTextBody(reader);
                 else if (reader.LocalName == Resources2.FeatureFlags.GetString(697028))
                 {
-                    bl.ChartShapeLink link = ReadTrendLine(reader);
+                    ChartManualLayouts.ChartShapeLink link = ReadTrendLine(reader);
                     if (link != null) link.ApplyToTitle(chart, title);
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.GetString(697044) && !reader.IsEmptyElement) ReadShapeProperties2(reader, title.ShapeProperties);
@@ -417,7 +417,7 @@ namespace ChartXmlReading
         }
 
         [Attributes.MarkerAttribute(true)]
-        private bl.ChartShapeLink ReadTrendLine(System.Xml.XmlTextReader reader)
+        private ChartManualLayouts.ChartShapeLink ReadTrendLine(System.Xml.XmlTextReader reader)
         {
             // An empty element has no children to read and yields no link.
             if (reader.IsEmptyElement)
@@ -425,7 +425,7 @@ namespace ChartXmlReading
                 reader.Skip();
                 return null;
             }
-            bl.ChartShapeLink link = null;
+            ChartManualLayouts.ChartShapeLink link = null;
             reader.Read();
             while (reader.NodeType != System.Xml.XmlNodeType.EndElement)
             {
@@ -443,15 +443,15 @@ namespace ChartXmlReading
         }
 
         [Attributes.MarkerAttribute(true)]
-        private bl.ChartShapeLink ReadTrendLineLabel(System.Xml.XmlTextReader reader)
+        private ChartManualLayouts.ChartShapeLink ReadTrendLineLabel(System.Xml.XmlTextReader reader)
         {
-            bl.ChartShapeLink link = null;
+            ChartManualLayouts.ChartShapeLink link = null;
             // With the flag set the link is never created, so this path depends on the flag
             // staying clear.
             if (Resources2.FeatureFlags.IsSet(24676)) link.Value5 = ReadValueAttribute(reader);
             else
             {
-                link = new bl.ChartShapeLink();
+                link = new ChartManualLayouts.ChartShapeLink();
                 reader.Read();
             }
             while (reader.NodeType != System.Xml.XmlNodeType.EndElement)
@@ -565,12 +565,12 @@ namespace ChartXmlReading
                     return;
                 }
                 FontStateTracking.FontState font = null;
-                fo.TextRun firstRun = null;
+                ChartRichTextRuns.TextRun firstRun = null;
                 reader.Read();
                 while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MoveToNextElement(reader)) if (reader.LocalName == Resources2.FeatureFlags.GetString(697364)) ReadAxisElement(reader, format);
                 else if (reader.LocalName == Resources2.FeatureFlags.GetString(697374))
                 {
-                    fo.TextRun run = ReadSeriesGroup(reader);
+                    ChartRichTextRuns.TextRun run = ReadSeriesGroup(reader);
                     // The run list is created on first use, so a paragraph with no runs leaves it
                     // null.
                     if (format.Runs == null) format.Runs = new System.Collections.ArrayList();
@@ -586,7 +586,7 @@ namespace ChartXmlReading
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.GetString(697396))
                 {
-                    fo.TextRun fieldRun = ReadSeriesGroup(reader);
+                    ChartRichTextRuns.TextRun fieldRun = ReadSeriesGroup(reader);
                     if (format.Runs == null) format.Runs = new System.Collections.ArrayList();
                     format.Runs.Add(fieldRun);
                     if (firstRun == null) firstRun = fieldRun;
@@ -607,7 +607,7 @@ namespace ChartXmlReading
                     }
                     // A paragraph with no text runs still adds a run carrying the prefix text and
                     // any font read before a run appeared, so that empty paragraph is kept.
-                    fo.TextRun emptyRun = new fo.TextRun();
+                    ChartRichTextRuns.TextRun emptyRun = new ChartRichTextRuns.TextRun();
                     emptyRun.Text = Resources2.FeatureFlags.GetString(697436);
                     emptyRun.Font = font;
                     if (format.Runs == null) format.Runs = new System.Collections.ArrayList();

@@ -6,7 +6,7 @@ using System.Xml;
 using Aspose.Cells;
 using Aspose.Cells.Charts;
 using App.CellFormatting;
-using bl;
+using ChartManualLayouts;
 using Charting.Formatting;
 using ChartRefreshModes;
 using UmCipL9NiXICDjpC1tn;

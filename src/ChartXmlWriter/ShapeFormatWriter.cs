@@ -18,8 +18,8 @@ namespace ChartXmlWriter
     using PartCompression;
     using System.Runtime.CompilerServices;
     using mc;
-    using ChartEntry = SFZ6HleusYorHEYwLVI.ChartEntry;
-    using LineFillKind = je.LineFillKind;
+    using ChartEntry = SheetPartCharts.ChartEntry;
+    using LineFillKind = ChartLineFillKinds.LineFillKind;
 
     /// <summary>
     /// Writes one chart part's fill, line, effects and 3-D settings as a c:spPr element. For data

@@ -3,7 +3,7 @@ using ColorParsing;
 using CriteriaEvaluation;
 using DateFormatting;
 using NumberSectionFormatting;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 using NumberFormatting.Pattern;
 using TextPatternFormatting;
 using ValueParsing;

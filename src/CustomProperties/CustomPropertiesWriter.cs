@@ -27,7 +27,7 @@ namespace CustomProperties
 			// InvalidCastException partway through the document.
 			for (int i = 0; i < this.packager.OutputParts.Count; i++)
 			{
-				gdKGpTXXkcZ24bfYnHv.CustomProperty2 property = (gdKGpTXXkcZ24bfYnHv.CustomProperty2)this.packager.OutputParts[i];
+				PackageCustomProperties.CustomProperty2 property = (PackageCustomProperties.CustomProperty2)this.packager.OutputParts[i];
 				// The flag chooses between two element layouts, and the name comes from a
 				// different member in each branch.
 				if (property.ept)

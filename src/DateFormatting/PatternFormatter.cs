@@ -4,7 +4,7 @@ using ColorParsing;
 using ValueParsing;
 using NumberFormatting.Symbols;
 using NumberFormatting.Pattern;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 using FormatPatternText;
 using LocaleDateGroups;
 

@@ -209,7 +209,7 @@ namespace DrawingExport
         void WriteChart(Shape shape, XmlTextWriter wr)
         {
             // A chart shape with no matching entry in the lookup is skipped silently.
-            SFZ6HleusYorHEYwLVI.ChartEntry item = FindChartEntry(shape);
+            SheetPartCharts.ChartEntry item = FindChartEntry(shape);
             if (item == null)
                 return;
 
@@ -219,7 +219,7 @@ namespace DrawingExport
             writer.WriteShape(wr);
         }
 
-        SFZ6HleusYorHEYwLVI.ChartEntry FindChartEntry(Shape shape)
+        SheetPartCharts.ChartEntry FindChartEntry(Shape shape)
         {
             // The cast throws if the shape is not a ChartShape; only the Chart drawing type and
             // the chart-sheet path call this method.
@@ -236,7 +236,7 @@ namespace DrawingExport
 
             for (int i = 0; i < cnt; i++)
             {
-                SFZ6HleusYorHEYwLVI.ChartEntry item = (SFZ6HleusYorHEYwLVI.ChartEntry)charts[i];
+                SheetPartCharts.ChartEntry item = (SheetPartCharts.ChartEntry)charts[i];
                 // Matching is by reference, so an equal but distinct chart object does not match.
                 if (item.d1AuAgt6C != null && (object)item.d1AuAgt6C.ChartObject == (object)chartShape)
                     return item;

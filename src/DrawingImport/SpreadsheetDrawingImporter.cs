@@ -976,7 +976,7 @@ namespace DrawingImport
 							string localName = runElement.LocalName;
 							if (localName.Equals(FeatureFlags.IUuZohKNx(422524)))
 							{
-								fo.TextRun textRun = this.ReadFontRun(runElement);
+								ChartRichTextRuns.TextRun textRun = this.ReadFontRun(runElement);
 								stringBuilder.Append(textRun.U9EZTWeIx);
 								int length = textRun.U9EZTWeIx.Length;
 								FontSetting fontSetting = textBody.FontSettingAt(position, length);
@@ -1022,9 +1022,9 @@ namespace DrawingImport
 		/// ignored and the run keeps its default colour.
 		/// </summary>
 		[Attributes.MarkerAttribute(true)]
-		private fo.TextRun ReadFontRun(XmlElement element)
+		private ChartRichTextRuns.TextRun ReadFontRun(XmlElement element)
 		{
-			fo.TextRun textRun = new fo.TextRun();
+			ChartRichTextRuns.TextRun textRun = new ChartRichTextRuns.TextRun();
 			textRun.fvd = new FontStateTracking.FontState();
 			string fontName = EnumConverters.GetAttributeValue(element, FeatureFlags.IUuZohKNx(422646));
 			if (fontName != null)

@@ -113,7 +113,7 @@ namespace Encoding2
             {
                 return true;
             }
-            if (bu.CellNameChecker.IsCellName(name) || IsR1C1Name(name))
+            if (CellNameChecking.CellNameChecker.IsCellName(name) || IsR1C1Name(name))
             {
                 return true;
             }
@@ -165,7 +165,7 @@ namespace Encoding2
 
         internal static bool IsCellName(string text)
         {
-            return bu.CellNameChecker.IsCellName(text);
+            return CellNameChecking.CellNameChecker.IsCellName(text);
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace Encoding2
         /// holds, under the names the sheet reader looks for (a package stream is told by the
         /// format of its content); Unknown when none is there.
         /// </summary>
-        internal static OleFileType CTA6OEGO5(B8VYxonXDH5hM8rfHAn.CompoundFileHolder file)
+        internal static OleFileType CTA6OEGO5(CompoundFiles.CompoundFileHolder file)
         {
             CacheStorage root = file == null ? null : file.method_9();
             if (root == null)

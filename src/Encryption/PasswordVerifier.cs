@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using Aspose.Cells;
-using B8VYxonXDH5hM8rfHAn;
+using CompoundFiles;
 
 namespace Encryption
 {

@@ -252,7 +252,7 @@ namespace ErrorValues
         /// The fill mode text of a geometry path. The texts are hidden strings that no lookup key
         /// of this tree names: like the lookups, this hands back its key, the value's own name.
         /// </summary>
-        internal static string PathFormatToString(M1Rob7dH9BOj7PMpu4v.PathFormat format)
+        internal static string PathFormatToString(PathSegmentKinds.PathFormat format)
         {
             return format.ToString();
         }
@@ -261,16 +261,16 @@ namespace ErrorValues
         /// The path format whose text (PathFormatToString) the markup gives; a line path for any
         /// other text.
         /// </summary>
-        internal static M1Rob7dH9BOj7PMpu4v.PathFormat Parse(string text)
+        internal static PathSegmentKinds.PathFormat Parse(string text)
         {
-            foreach (M1Rob7dH9BOj7PMpu4v.PathFormat format in System.Enum.GetValues(typeof(M1Rob7dH9BOj7PMpu4v.PathFormat)))
+            foreach (PathSegmentKinds.PathFormat format in System.Enum.GetValues(typeof(PathSegmentKinds.PathFormat)))
             {
                 if (PathFormatToString(format) == text)
                 {
                     return format;
                 }
             }
-            return M1Rob7dH9BOj7PMpu4v.PathFormat.msoGeomPathLineTo;
+            return PathSegmentKinds.PathFormat.msoGeomPathLineTo;
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ using FormatParsing;
 using FormatTokens;
 using SheetExport;
 using StyleInfo;
-using wlyx2AGPoDbxgijyP5t;
+using CellRangeKinds;
 namespace ExcelExport
 {
 	/// <summary>

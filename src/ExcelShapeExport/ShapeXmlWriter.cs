@@ -1021,7 +1021,7 @@ namespace ExcelShapeExport
 					if (path.IsAdditionPath)
 						writer.WriteAttributeString(FeatureFlags.GetString(562498), FeatureFlags.GetString(562524));
 
-					if (path.Format != M1Rob7dH9BOj7PMpu4v.PathFormat.msoGeomPathLineTo)
+					if (path.Format != PathSegmentKinds.PathFormat.msoGeomPathLineTo)
 						writer.WriteAttributeString(FeatureFlags.GetString(562530), AlignmentConverter.PathFormatToString(path.Format));
 
 					if (!path.IsClosed)

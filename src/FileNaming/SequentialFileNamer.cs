@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using F8snKEBH7meq6o06NNS;
 using ImageDataHelpers;
-using X2YMPxBApogbTqfVDJe;
+using ImageDataFormats;
 
 namespace FileNaming
 {

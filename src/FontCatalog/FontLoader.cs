@@ -25,7 +25,7 @@ namespace FontCatalog
 		/// </summary>
 		internal static ArrayList ExtraFontFolders; //User's font file names.
 		static string currentFontFile; //Current font file name.
-		internal MHepsa2NjXFaJkhZiAT.FontBinaryReader Reader; //Reader.
+		internal FontFileReading.FontBinaryReader Reader; //Reader.
 		public SortedList Tables; //Table Directory.
 		internal FontHeadTables.FontHeadTable headTable; //head table
 		internal FontHeaders.FontHeaderTable horizontalHeader;//hhea table
@@ -203,7 +203,7 @@ namespace FontCatalog
 			currentFontFile = fileName;
 			using (Stream fs = System.IO.File.OpenRead(fileName))
 			{
-				Reader = new MHepsa2NjXFaJkhZiAT.FontBinaryReader(fs);
+				Reader = new FontFileReading.FontBinaryReader(fs);
 				if (fileName.ToLower().EndsWith("\x002E\x0074\x0074\x0063"))//Font Collection
 				{
 					// The collection header holds a tag, a version and then the count at byte 8;
@@ -293,7 +293,7 @@ namespace FontCatalog
 			}
 			using (Stream fs = System.IO.File.OpenRead(font.Language()))
 		    {
-			    Reader = new MHepsa2NjXFaJkhZiAT.FontBinaryReader(fs);
+			    Reader = new FontFileReading.FontBinaryReader(fs);
 			    long offset = 0;
 			    if (font.Language().ToLower().EndsWith("\x002E\x0074\x0074\x0063"))//Font Collection
 			    {
@@ -390,7 +390,7 @@ namespace FontCatalog
 			}
 			using (Stream fs = System.IO.File.OpenRead(font.Language()))
 		    {
-			    Reader = new MHepsa2NjXFaJkhZiAT.FontBinaryReader(fs);
+			    Reader = new FontFileReading.FontBinaryReader(fs);
 			    long offset = 0;
 			    uint fontCount, index;
 			    if (font.Language().ToLower().EndsWith("\x002E\x0074\x0074\x0063"))//Font Collection
@@ -481,7 +481,7 @@ namespace FontCatalog
 			// Data begins right after the 16-byte records. With 9 tables and a 12-byte header that
 			// is 12 + 144 = 156.
 			int dataStart = (int)writer.method_0().Position + entries.Count * 16;
-			foreach (Imaging2.Bitmap2 entry in entries)
+			foreach (FontTableDirectory.Bitmap2 entry in entries)
 			{
 				entry.tYVNibJ6V(writer);
 			}
@@ -496,7 +496,7 @@ namespace FontCatalog
 		{
 			foreach (string tag in tags)
 			{
-				Imaging2.Bitmap2 entry = GetTableEntry(tag);
+				FontTableDirectory.Bitmap2 entry = GetTableEntry(tag);
 				if (entry != null)
 				{
 					entries.Add(entry);
@@ -583,7 +583,7 @@ namespace FontCatalog
 			Reader.MmvQll9oe();
 			for (int index = 0; index < tableCount; index++)
 			{
-				Imaging2.Bitmap2 entry = new Imaging2.Bitmap2(Reader);
+				FontTableDirectory.Bitmap2 entry = new FontTableDirectory.Bitmap2(Reader);
 				Tables.Add(entry.XRPuN07si, entry);
 			}
 		}
@@ -801,7 +801,7 @@ namespace FontCatalog
 
 			// When this table exists, the font is flagged and its data is parsed from the table's
 			// offset.
-			Imaging2.Bitmap2 color = GetTableEntry("\x004D\x0045\x0072\x0067");
+			FontTableDirectory.Bitmap2 color = GetTableEntry("\x004D\x0045\x0072\x0067");
 			if (color != null)
 			{
 				info.SetIsVertical(true);
@@ -824,13 +824,13 @@ namespace FontCatalog
 		{
 			// Throws NullReferenceException when the font has no such table; callers such as
 			// ReadPostTable and ReadOs2Table rely on the table being present.
-			Imaging2.Bitmap2 entry = GetTableEntry(tag);
+			FontTableDirectory.Bitmap2 entry = GetTableEntry(tag);
 			Reader.method_0().Position = entry.bPl801etS;
 		}
 
-		internal Imaging2.Bitmap2 GetTableEntry(string tag)
+		internal FontTableDirectory.Bitmap2 GetTableEntry(string tag)
 		{
-			Imaging2.Bitmap2 entry = (Imaging2.Bitmap2)Tables[tag];
+			FontTableDirectory.Bitmap2 entry = (FontTableDirectory.Bitmap2)Tables[tag];
 			if (entry == null) return null;
 			return entry;
 		}
@@ -868,7 +868,7 @@ namespace FontCatalog
 			int rangeShift = tableCount * 16 - searchRange;
 			writer.nS5gjIxl1((ushort)rangeShift);
 			int dataStart = (int)writer.method_0().Position + tableCount * 16;
-			foreach (Imaging2.Bitmap2 entry in entries)
+			foreach (FontTableDirectory.Bitmap2 entry in entries)
 			{
 				entry.tYVNibJ6V(writer);
 			}
@@ -895,10 +895,10 @@ namespace FontCatalog
 		/// </summary>
 		internal void AddTableData(string tag, MemoryStream data)
 		{
-			Imaging2.Bitmap2 entry = GetTableEntry(tag);
+			FontTableDirectory.Bitmap2 entry = GetTableEntry(tag);
 			entry.bPl801etS = (int)writer.method_0().Position;
 			writer.FqtPNNSXf(data.GetBuffer(), 0, (int)data.Length);
-			entry.nS5gjIxl1 = Imaging2.Bitmap2.PL5ZqQpKO(data.GetBuffer(), 0, (int)data.Length);
+			entry.nS5gjIxl1 = FontTableDirectory.Bitmap2.PL5ZqQpKO(data.GetBuffer(), 0, (int)data.Length);
 			entry.FqtPNNSXf = (int)data.Length;
 			PadOutput();
 		}
@@ -910,7 +910,7 @@ namespace FontCatalog
 		{
 			try
 			{
-				Imaging2.Bitmap2 entry = GetTableEntry(tag);
+				FontTableDirectory.Bitmap2 entry = GetTableEntry(tag);
 				Reader.method_0().Position = entry.bPl801etS;
 				byte[] data = Reader.sT7nMwcPQ(entry.FqtPNNSXf);
 				entry.bPl801etS = (int)writer.method_0().Position;
@@ -934,7 +934,7 @@ namespace FontCatalog
 		/// Skips the 8-byte tag and version of the collection header and returns the member count.
 		/// The stream is left at byte 12, where the offsets begin.
 		/// </summary>
-		internal uint ReadTableCount(MHepsa2NjXFaJkhZiAT.FontBinaryReader reader)
+		internal uint ReadTableCount(FontFileReading.FontBinaryReader reader)
 		{
 			reader.sT7nMwcPQ(8);
 			uint count = reader.nUpZ5jOyg();
@@ -953,7 +953,7 @@ namespace FontCatalog
 			string familyName = "";
 			using (Stream fs = System.IO.File.OpenRead(fileName))
 		    {
-			    Reader = new MHepsa2NjXFaJkhZiAT.FontBinaryReader(fs);
+			    Reader = new FontFileReading.FontBinaryReader(fs);
 			    Hashtable languages = null;
 			    switch (System.IO.Path.GetExtension(fileName).ToLower())
 			    {

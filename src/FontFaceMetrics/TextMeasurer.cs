@@ -54,9 +54,9 @@ namespace FontFaceMetrics
 
 		private ushort codePage;
 
-		private Imaging2.Bitmap2 bitmap;
+		private FontTableDirectory.Bitmap2 bitmap;
 
-		private Imaging2.Bitmap2 canvas;
+		private FontTableDirectory.Bitmap2 canvas;
 
 		private Sheets.FontFace fontFace;
 
@@ -439,17 +439,17 @@ namespace FontFaceMetrics
 			embedded = value;
 		}
 
-		internal void SetBitmap(Imaging2.Bitmap2 value)
+		internal void SetBitmap(FontTableDirectory.Bitmap2 value)
 		{
 			bitmap = value;
 		}
 
-		internal Imaging2.Bitmap2 Canvas()
+		internal FontTableDirectory.Bitmap2 Canvas()
 		{
 			return canvas;
 		}
 
-		internal void SetCanvas(Imaging2.Bitmap2 value)
+		internal void SetCanvas(FontTableDirectory.Bitmap2 value)
 		{
 			canvas = value;
 		}

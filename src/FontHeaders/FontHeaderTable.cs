@@ -24,7 +24,7 @@ internal class FontHeaderTable
 	internal short FifteenthMetric;
 	internal ushort LastMetric;
 
-	internal FontHeaderTable(MHepsa2NjXFaJkhZiAT.FontBinaryReader a)
+	internal FontHeaderTable(FontFileReading.FontBinaryReader a)
 	{
 		Version = a.ReadUInt32();
 		FirstMetric = a.ReadInt16();

@@ -26,7 +26,7 @@ internal class FontMetricsTable
 	/// Reads the table at the reader's position: the version and the glyph count, then, past
 	/// version 0.5 (0x00005000), the thirteen limits of version 1.0.
 	/// </summary>
-	internal FontMetricsTable(MHepsa2NjXFaJkhZiAT.FontBinaryReader a)
+	internal FontMetricsTable(FontFileReading.FontBinaryReader a)
 	{
 		Version = a.nUpZ5jOyg();
 		FirstField = a.MmvQll9oe();

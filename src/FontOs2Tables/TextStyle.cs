@@ -1,4 +1,4 @@
-using MHepsa2NjXFaJkhZiAT;
+using FontFileReading;
 
 namespace FontOs2Tables
 {

@@ -11,7 +11,7 @@ namespace FormatModel
         private System.Drawing.Color color = System.Drawing.Color.Empty;
         private string typeName;
         private bool isDefined;
-        private lfaixCdvClBR5df8E10.ExtensionDataSet extensions = new lfaixCdvClBR5df8E10.ExtensionDataSet();
+        private ExtensionDataSets.ExtensionDataSet extensions = new ExtensionDataSets.ExtensionDataSet();
 
         internal FormatNode()
         {
@@ -46,6 +46,6 @@ namespace FormatModel
 
         internal void SetDefined(bool value) => isDefined = value;
 
-        internal lfaixCdvClBR5df8E10.ExtensionDataSet Extensions => extensions;
+        internal ExtensionDataSets.ExtensionDataSet Extensions => extensions;
     }
 }

@@ -40,7 +40,7 @@ namespace FormatParsing
                         hasDecimalPoint = false;
                         // The first typed element fixes the category; later digits do not override
                         // Date, Time, Currency or Percentage.
-                        if (this.State == wlyx2AGPoDbxgijyP5t.CellRangeKind.RawLength) this.State = wlyx2AGPoDbxgijyP5t.CellRangeKind.DigitalText;
+                        if (this.State == CellRangeKinds.CellRangeKind.RawLength) this.State = CellRangeKinds.CellRangeKind.DigitalText;
                         // Consumes a run of '0', '#' and ',' and stops on '.' or any other
                         // character, so "#,##0.00" yields grouping, one zero and three hashes
                         // here.
@@ -55,9 +55,9 @@ namespace FormatParsing
                         i = end - 1;
                         break;
                     case '.':
-                        if (this.State == wlyx2AGPoDbxgijyP5t.CellRangeKind.RawLength) this.State = wlyx2AGPoDbxgijyP5t.CellRangeKind.DigitalText;
+                        if (this.State == CellRangeKinds.CellRangeKind.RawLength) this.State = CellRangeKinds.CellRangeKind.DigitalText;
                         // Inside a date or time a '.' is plain text, as in "dd.mm.yy".
-                        if (this.State == wlyx2AGPoDbxgijyP5t.CellRangeKind.Date || this.State == wlyx2AGPoDbxgijyP5t.CellRangeKind.Time)
+                        if (this.State == CellRangeKinds.CellRangeKind.Date || this.State == CellRangeKinds.CellRangeKind.Time)
                         {
                             token = new FormatTokens.FormatToken(ex.ActionKind.Str, ".");
                             Tokens.Add(token);
@@ -83,7 +83,7 @@ namespace FormatParsing
                         }
                         break;
                     case '@':
-                        if (this.State == wlyx2AGPoDbxgijyP5t.CellRangeKind.RawLength) this.State = wlyx2AGPoDbxgijyP5t.CellRangeKind.Str;
+                        if (this.State == CellRangeKinds.CellRangeKind.RawLength) this.State = CellRangeKinds.CellRangeKind.Str;
                         token = new FormatTokens.FormatToken(ex.ActionKind.TextValue, null);
                         Tokens.Add(token);
                         break;
@@ -118,7 +118,7 @@ namespace FormatParsing
                         break;
                     case '%':
                         // Percent overrides any category already set, unlike the digit cases.
-                        this.State = wlyx2AGPoDbxgijyP5t.CellRangeKind.Percentage;
+                        this.State = CellRangeKinds.CellRangeKind.Percentage;
                         token = new FormatTokens.FormatToken(ex.ActionKind.Str, "%");
                         Tokens.Add(token);
                         break;
@@ -130,9 +130,9 @@ namespace FormatParsing
                         // minutes when next to ':' or inside a time, otherwise months
                         if ((end < chars.Length && chars[end] == ':') ||
                             (i != 0 && (chars[i - 1] == ':')) ||
-                            this.State == wlyx2AGPoDbxgijyP5t.CellRangeKind.Time)
+                            this.State == CellRangeKinds.CellRangeKind.Time)
                         {
-                            if (this.State == wlyx2AGPoDbxgijyP5t.CellRangeKind.RawLength) this.State = wlyx2AGPoDbxgijyP5t.CellRangeKind.Time;
+                            if (this.State == CellRangeKinds.CellRangeKind.RawLength) this.State = CellRangeKinds.CellRangeKind.Time;
                             token = new FormatTokens.FormatToken(ex.ActionKind.DateMinutes, null);
                             // Two or more letters, as in "mm", add the shared short pair.
                             if (end - i >= 2) token.Arguments.Add(FormatParser.DefaultPair);
@@ -141,7 +141,7 @@ namespace FormatParsing
                         else
                         {
                             // Month always forces the category to Date.
-                            this.State = wlyx2AGPoDbxgijyP5t.CellRangeKind.Date;
+                            this.State = CellRangeKinds.CellRangeKind.Date;
                             token = new FormatTokens.FormatToken(ex.ActionKind.DateMonths, null);
                             // Run lengths map to 1 none, 2 the short pair, 3 short, 5 letter, and
                             // 4 or 6 and up short plus the short pair.
@@ -172,7 +172,7 @@ namespace FormatParsing
                         // Hours only move the category to Time from the initial RawLength state.
                         end = FormatParser.SkipCharsIgnoreCase(chars, 'h', i);
                         token = new FormatTokens.FormatToken(ex.ActionKind.DateHours, null);
-                        if (this.State == wlyx2AGPoDbxgijyP5t.CellRangeKind.RawLength) this.State = wlyx2AGPoDbxgijyP5t.CellRangeKind.Time;
+                        if (this.State == CellRangeKinds.CellRangeKind.RawLength) this.State = CellRangeKinds.CellRangeKind.Time;
                         if (end - i >= 2) token.Arguments.Add(FormatParser.DefaultPair);
                         Tokens.Add(token);
                         i = end - 1;
@@ -181,7 +181,7 @@ namespace FormatParsing
                     case 's':
                         end = FormatParser.SkipCharsIgnoreCase(chars, 's', i);
                         token = new FormatTokens.FormatToken(ex.ActionKind.DateSeconds, null);
-                        if (this.State == wlyx2AGPoDbxgijyP5t.CellRangeKind.RawLength) this.State = wlyx2AGPoDbxgijyP5t.CellRangeKind.Time;
+                        if (this.State == CellRangeKinds.CellRangeKind.RawLength) this.State = CellRangeKinds.CellRangeKind.Time;
                         if (end - i >= 2) token.Arguments.Add(FormatParser.DefaultPair);
                         // i is left on the character after the seconds run so the check below can
                         // read it.
@@ -199,7 +199,7 @@ namespace FormatParsing
                     case 'Y':
                     case 'y':
                         end = FormatParser.SkipCharsIgnoreCase(chars, 'y', i);
-                        this.State = wlyx2AGPoDbxgijyP5t.CellRangeKind.Date;
+                        this.State = CellRangeKinds.CellRangeKind.Date;
                         token = new FormatTokens.FormatToken(ex.ActionKind.DateYears, null);
                         // Only three or more 'y' letters add the pair, so "yy" stays bare while
                         // "yyyy" gets it.
@@ -214,7 +214,7 @@ namespace FormatParsing
                         // The symbol itself is kept as the token text.
                         token = new FormatTokens.FormatToken(ex.ActionKind.Currency, chars[i].ToString());
                         Tokens.Add(token);
-                        this.State = wlyx2AGPoDbxgijyP5t.CellRangeKind.Currency;
+                        this.State = CellRangeKinds.CellRangeKind.Currency;
                         break;
                     // A fill marker produces no token.
                     case '*':
@@ -239,7 +239,7 @@ namespace FormatParsing
                         end = FormatParser.FindNextChar(chars, '/', i);
                         if (end < chars.Length)
                         {
-                            this.State = wlyx2AGPoDbxgijyP5t.CellRangeKind.DigitalText;
+                            this.State = CellRangeKinds.CellRangeKind.DigitalText;
                             token = new FormatTokens.FormatToken(ex.ActionKind.Fraction, null);
                             // For "??/??" the '/' is at index 2, giving integer length 2.
                             token.Arguments.Add(new string[] { "integer length", (end - i).ToString() });
@@ -262,7 +262,7 @@ namespace FormatParsing
                     case 'D':
                     case 'd':
                         end = FormatParser.SkipCharsIgnoreCase(chars, 'd', i);
-                        this.State = wlyx2AGPoDbxgijyP5t.CellRangeKind.Date;
+                        this.State = CellRangeKinds.CellRangeKind.Date;
                         int dayLength = end - i;
                         // Exactly four 'd' letters mean the weekday; every other run length means
                         // the day.
@@ -364,7 +364,7 @@ namespace FormatParsing
         /// RawLength marks that no category has been chosen yet; several cases only change State
         /// from this value.
         /// </summary>
-        internal wlyx2AGPoDbxgijyP5t.CellRangeKind State = wlyx2AGPoDbxgijyP5t.CellRangeKind.RawLength;
+        internal CellRangeKinds.CellRangeKind State = CellRangeKinds.CellRangeKind.RawLength;
         internal ArrayList Options;
         internal ArrayList Tokens;
 

@@ -109,10 +109,10 @@ namespace FormulaAreaTests
                             case 0x0d:
                                 {
                                     size = 9;
-                                    int firstRow = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(formula, position + 1, row, formula[position + 6]);
-                                    int lastRow = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(formula, position + 3, row, formula[position + 8]);
-                                    int firstColumn = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(formula, position + 5, column, formula[position + 6]);
-                                    int lastColumn = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(formula, position + 7, column, formula[position + 8]);
+                                    int firstRow = RangeOffsets.RangeOffsetHelper.GetRow(formula, position + 1, row, formula[position + 6]);
+                                    int lastRow = RangeOffsets.RangeOffsetHelper.GetRow(formula, position + 3, row, formula[position + 8]);
+                                    int firstColumn = RangeOffsets.RangeOffsetHelper.GetColumn(formula, position + 5, column, formula[position + 6]);
+                                    int lastColumn = RangeOffsets.RangeOffsetHelper.GetColumn(formula, position + 7, column, formula[position + 8]);
                                     if (Meets(area, row, column, firstRow, firstColumn, lastRow, lastColumn))
                                     {
                                         return true;
@@ -124,8 +124,8 @@ namespace FormulaAreaTests
                         }
                         if ((code & 0x1f) == 0x0c)
                         {
-                            int referredRow = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(formula, position + 1, row, formula[position + 4]);
-                            int referredColumn = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(formula, position + 3, column, formula[position + 4]);
+                            int referredRow = RangeOffsets.RangeOffsetHelper.GetRow(formula, position + 1, row, formula[position + 4]);
+                            int referredColumn = RangeOffsets.RangeOffsetHelper.GetColumn(formula, position + 3, column, formula[position + 4]);
                             if (Meets(area, row, column, referredRow, referredColumn, referredRow, referredColumn))
                             {
                                 return true;

@@ -45,7 +45,7 @@ namespace FormulaEvaluation {
                         other = null;
                         break;
                 }
-                return NtlHZ97WLfkbXfQuYux.ComparisonOperators.dyu(this.tXQulkerJN, value, other, false);
+                return FormulaComparisons.ComparisonOperators.dyu(this.tXQulkerJN, value, other, false);
             }
             FormulaTokens3.FormulaNode operand = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             switch (operand.YwQuN1qEE()) {
@@ -373,7 +373,7 @@ namespace FormulaEvaluation {
                 return fv.ArrayOperations.xCN87pQJT(this.tXQulkerJN, left, right);
             }
             
-            return NtlHZ97WLfkbXfQuYux.ComparisonOperators.GclPD7U9W(this.tXQulkerJN, left, right);
+            return FormulaComparisons.ComparisonOperators.GclPD7U9W(this.tXQulkerJN, left, right);
         }
 
         /// <summary>
@@ -821,8 +821,8 @@ namespace FormulaEvaluation {
                         && ((cell != null) 
                         && (cell.method_62() == false))))) {
                 string key = (string)((cell.method_4().method_3().Name + (Resources2.FeatureFlags.IUuZohKNx(343392) + cell.Name)));
-                HoSFuwyglAVgA1JGi05.IterationEntry entry;
-                entry = new HoSFuwyglAVgA1JGi05.IterationEntry();
+                IterativeCalculation.IterationEntry entry;
+                entry = new IterativeCalculation.IterationEntry();
                 FormulaTokens3.FormulaNode formula;
                 formula = this.tXQulkerJN.Worksheets.JGt2d1F45().dpu(cell);
                 entry.J4FNNUPQ3 = formula;

@@ -57,7 +57,7 @@ namespace FormulaEvaluation
             if (value is Array)
                 return fv.ArrayOperations.Evaluate(this.tXQulkerJN, value);
             else
-                return NtlHZ97WLfkbXfQuYux.ComparisonOperators.Evaluate(this.tXQulkerJN, value);
+                return FormulaComparisons.ComparisonOperators.Evaluate(this.tXQulkerJN, value);
         }
 
         private object EvaluateFinancialDateFunction(FormulaTokens3.FormulaNode a, Cell b)

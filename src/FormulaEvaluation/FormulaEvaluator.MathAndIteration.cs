@@ -473,7 +473,7 @@ namespace FormulaEvaluation
                 bool converged = true;
                 for (int index = 0; index < dependencyList.Count; index++)
                 {
-                    var entry = (HoSFuwyglAVgA1JGi05.IterationEntry)dependencyList[index];
+                    var entry = (IterativeCalculation.IterationEntry)dependencyList[index];
                     object result = EvaluateFormula2(entry.J4FNNUPQ3, entry.vhRhAF8Q9);
                     object diff = EkZumHkpy6qp6RoBrl3.CriteriaHelper.cvT4rc2Qw(result, entry.RY1umYL8W, "Diff", tXQulkerJN.Settings.Date1904);
 
@@ -497,11 +497,11 @@ namespace FormulaEvaluation
             }
             for (int stateIndex = 0; stateIndex < iterationStates.Count; stateIndex++)
             {
-                ((thVgyYj4TxdOXUurHD8.CacheEntry)iterationStates[stateIndex]).s1fPpbdWP = false;
+                ((RangeValueCaching.CacheEntry)iterationStates[stateIndex]).s1fPpbdWP = false;
             }
             for (int entryIndex = initialCount; entryIndex < dependencyList.Count; entryIndex++)
             {
-                ((HoSFuwyglAVgA1JGi05.IterationEntry)dependencyList[entryIndex]).vhRhAF8Q9.method_63(false);
+                ((IterativeCalculation.IterationEntry)dependencyList[entryIndex]).vhRhAF8Q9.method_63(false);
             }
             // Clearing both collections ends the cycle; the next circular reference found starts a
             // fresh table. The field inIteration is reset last, so nested GetCellValue calls
@@ -534,20 +534,20 @@ namespace FormulaEvaluation
                 case 1:
                     if (tXQulkerJN.Settings.Iteration)
                     {
-                        HoSFuwyglAVgA1JGi05.IterationEntry existing;
-                        HoSFuwyglAVgA1JGi05.IterationEntry entry;
+                        IterativeCalculation.IterationEntry existing;
+                        IterativeCalculation.IterationEntry entry;
                         FormulaTokens3.FormulaNode formulaNode;
                         string key = cell.method_4().method_3().Name + "!" + cell.Name;
                         if (IterationTable()[key] != null)
                         {
-                            existing = (HoSFuwyglAVgA1JGi05.IterationEntry)IterationTable()[key];
+                            existing = (IterativeCalculation.IterationEntry)IterationTable()[key];
                             // The second hit on a registered cell closes the loop, so solving
                             // starts here. Inside an active iteration the last stored value is
                             // returned instead to avoid recursion.
                             if (!inIteration) IterateCircularCells();
                             return existing.RY1umYL8W;
                         }
-                        entry = new HoSFuwyglAVgA1JGi05.IterationEntry();
+                        entry = new IterativeCalculation.IterationEntry();
                         formulaNode = tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(cell);
                         entry.J4FNNUPQ3 = formulaNode;
                         entry.LCDZOkd0D = 1;

@@ -564,7 +564,7 @@ namespace FormulaEvaluation
                 }
             }
 
-            return NtlHZ97WLfkbXfQuYux.ComparisonOperators.TFISCHldr(this.tXQulkerJN, l, r);
+            return FormulaComparisons.ComparisonOperators.TFISCHldr(this.tXQulkerJN, l, r);
         }
 
         /// <summary>
@@ -669,7 +669,7 @@ namespace FormulaEvaluation
             if (l is Array || r is Array)
                 return fv.ArrayOperations.dyr(this.tXQulkerJN, l, r);
 
-            return NtlHZ97WLfkbXfQuYux.ComparisonOperators.BQYpk0n6i(this.tXQulkerJN, l, r);
+            return FormulaComparisons.ComparisonOperators.BQYpk0n6i(this.tXQulkerJN, l, r);
         }
 
         /// <summary>

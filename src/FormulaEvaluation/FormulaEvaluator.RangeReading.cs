@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using References;
 using ErrorValues2;
 using Resources2;
-using thVgyYj4TxdOXUurHD8;
+using RangeValueCaching;
 namespace FormulaEvaluation
 { 
 internal partial class FormulaEvaluator

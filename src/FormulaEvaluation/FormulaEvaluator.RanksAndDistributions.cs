@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Aspose.Cells;
 using FormulaTokens3;
 using ev;
-using NtlHZ97WLfkbXfQuYux;
+using FormulaComparisons;
 using Conversions;
 using YFptXX8ilne5NUotj04;
 using ArrayTransposing;

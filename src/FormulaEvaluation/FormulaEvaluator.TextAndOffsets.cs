@@ -8,7 +8,7 @@ using ErrorValues2;
 using ev;
 using FormulaTokens3;
 using fv;
-using NtlHZ97WLfkbXfQuYux;
+using FormulaComparisons;
 using ReferenceModels;
 using YFptXX8ilne5NUotj04;
 

@@ -243,7 +243,7 @@ namespace FormulaEvaluation
         /// end column is capped at MaxColumn. An end that falls below its start is raised to the
         /// start, so the result always has at least one row and one column.
         /// </summary>
-        internal thVgyYj4TxdOXUurHD8.CacheEntry GetArea(ReferenceModels.RangeReference range, bool register, bool build, bool limitToDataRows, bool convertCells)
+        internal RangeValueCaching.CacheEntry GetArea(ReferenceModels.RangeReference range, bool register, bool build, bool limitToDataRows, bool convertCells)
         {
             // The sheet index is used directly; an index outside the worksheet list throws here.
             int sheetIndex = range.cnsZcMBPg;
@@ -297,13 +297,13 @@ namespace FormulaEvaluation
         }
 
         //converts the given range into a collection of objects
-        internal thVgyYj4TxdOXUurHD8.CacheEntry BuildRangeArray(int sheetIndex, int startRow, int startColumn, int endRow, int endColumn, bool register, bool build, bool convertCells)
+        internal RangeValueCaching.CacheEntry BuildRangeArray(int sheetIndex, int startRow, int startColumn, int endRow, int endColumn, bool register, bool build, bool convertCells)
         {
             // Returns the cached entry for the exact rectangle or a new one. It is null when the
             // rectangle is not cached and register is false. Only the five bounds form the match
             // key; the convert flag does not, so the same rectangle shares one entry in both
             // converted and unconverted form.
-            thVgyYj4TxdOXUurHD8.CacheEntry entry = null;
+            RangeValueCaching.CacheEntry entry = null;
 
             //flag
             bool found = false;
@@ -312,7 +312,7 @@ namespace FormulaEvaluation
             for (int i = 0; i < iterationStates.Count; i++)
             {
                 //next collection
-                entry = (thVgyYj4TxdOXUurHD8.CacheEntry)iterationStates[i];
+                entry = (RangeValueCaching.CacheEntry)iterationStates[i];
 
                 //finds matching the worksheet and range
                 if (entry.yiPNpruUd == sheetIndex
@@ -342,7 +342,7 @@ namespace FormulaEvaluation
                 if (register)
                 {
                     //creates new collection
-                    entry = new thVgyYj4TxdOXUurHD8.CacheEntry();
+                    entry = new RangeValueCaching.CacheEntry();
 
                     //assigns the properties
                     entry.yiPNpruUd = sheetIndex;
@@ -847,7 +847,7 @@ namespace FormulaEvaluation
                     return ErrorValues2.ErrorValue.Value;
 
                 //gets the intersection area
-                object intersection = bh.RangeShifter.TqnLV8mgd(leftRange.sWWc4RHLu, rightRange.sWWc4RHLu);
+                object intersection = RangeShifting.RangeShifter.TqnLV8mgd(leftRange.sWWc4RHLu, rightRange.sWWc4RHLu);
 
                 //check if empty
                 if (intersection == null)

@@ -169,7 +169,7 @@ namespace FormulaManagement
                     FormulaNode node = this.parser.Parse(formulaString, start);
                     byte[] bytes = this.encoder.BuildPayload(node, this.worksheets, cell, cell.Row, cell.Column, arg2, TokenClass.Rel3D, ParseContext.AllFormula, true);
 
-                    QyY521nvs5wt5g9ikO8.FormulaResult fr = new QyY521nvs5wt5g9ikO8.FormulaResult(formulaString, bytes, null);
+                    CellFormulaData.FormulaResult fr = new CellFormulaData.FormulaResult(formulaString, bytes, null);
 
                     // Unless arg3 is set, the array formula part of the result is cleared before
                     // it is stored.
@@ -180,7 +180,7 @@ namespace FormulaManagement
                 {
                     // On failure the cell is reset to a result holding only the text, with no
                     // bytes, before the exception is thrown.
-                    QyY521nvs5wt5g9ikO8.FormulaResult fr = new QyY521nvs5wt5g9ikO8.FormulaResult(formulaString, null, null);
+                    CellFormulaData.FormulaResult fr = new CellFormulaData.FormulaResult(formulaString, null, null);
 
                     cell.ResetFormulaResult(fr);
                     throw new CellsException(ExceptionType.Formula,
@@ -233,7 +233,7 @@ namespace FormulaManagement
 
                 bytes = this.encoder.BuildHeader(1, cell.Row, cell.Column);
 
-                QyY521nvs5wt5g9ikO8.FormulaResult fr = new QyY521nvs5wt5g9ikO8.FormulaResult(formulaString, bytes, null);
+                CellFormulaData.FormulaResult fr = new CellFormulaData.FormulaResult(formulaString, bytes, null);
                 fr.SetArrayFormula(af);
                 cell.SetFormulaResult(fr);
             }
@@ -267,7 +267,7 @@ namespace FormulaManagement
                 byte[] bytes = this.encoder.BuildPayload(node, this.worksheets, cell, cell.Row, cell.Column, 1, TokenClass.Rel3D, ParseContext.AllFormula, true);
                 ArrayFormulas.ArrayFormula af = new ArrayFormulas.ArrayFormula(new CellArea() { StartRow = cell.Row, StartColumn = cell.Column, EndRow = cell.Row + formulaRowCount - 1, EndColumn = cell.Column + formulaColumnCount - 1 }, false, bytes);
                 bytes = this.encoder.BuildHeader(1, cell.Row, cell.Column);
-                QyY521nvs5wt5g9ikO8.FormulaResult fr = new QyY521nvs5wt5g9ikO8.FormulaResult(formulaString, bytes, null);
+                CellFormulaData.FormulaResult fr = new CellFormulaData.FormulaResult(formulaString, bytes, null);
                 fr.SetArrayFormula(af);
                 cell.SetFormulaResult(fr);
             }

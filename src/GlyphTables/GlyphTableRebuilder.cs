@@ -1,8 +1,8 @@
 using System;
 using System.IO;
 using System.Collections;
-using Imaging2;
-using MHepsa2NjXFaJkhZiAT;
+using FontTableDirectory;
+using FontFileReading;
 using CharacterMaps;
 using FontFileWriting;
 using GlyphIndexLists;

@@ -17,7 +17,7 @@ namespace GradientBrushes
 
         private GradientDirections.GradientStyle gradientStyle;
 
-        private AVwbgLHv69fRp41gay7.GradientVariant gradientVariant;
+        private GradientVariants.GradientVariant gradientVariant;
 
         private ColorBlend colorBlend;
 
@@ -71,7 +71,7 @@ namespace GradientBrushes
                         case GradientDirections.GradientStyle.DiagonalUp:
                             switch (this.gradientVariant)
                             {
-                                case AVwbgLHv69fRp41gay7.GradientVariant.StartToEnd:
+                                case GradientVariants.GradientVariant.StartToEnd:
                                     linearGradientBrush = new LinearGradientBrush(bounds, toColor, fromColor, -45f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     // A focus of 1 peaks the bell at the far end, giving an
@@ -79,17 +79,17 @@ namespace GradientBrushes
                                     // peaks in the middle, fading out to both edges.
                                     linearGradientBrush.SetSigmaBellShape(1f, 1f);
                                     break;
-                                case AVwbgLHv69fRp41gay7.GradientVariant.EndToStart:
+                                case GradientVariants.GradientVariant.EndToStart:
                                     linearGradientBrush = new LinearGradientBrush(bounds, fromColor, toColor, -45f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(1f, 1f);
                                     break;
-                                case AVwbgLHv69fRp41gay7.GradientVariant.CenterStartToEnd:
+                                case GradientVariants.GradientVariant.CenterStartToEnd:
                                     linearGradientBrush = new LinearGradientBrush(bounds, toColor, fromColor, -45f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(0.5f, 1f);
                                     break;
-                                case AVwbgLHv69fRp41gay7.GradientVariant.CenterEndToStart:
+                                case GradientVariants.GradientVariant.CenterEndToStart:
                                     linearGradientBrush = new LinearGradientBrush(bounds, fromColor, toColor, -45f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(0.5f, 1f);
@@ -99,22 +99,22 @@ namespace GradientBrushes
                         case GradientDirections.GradientStyle.DiagonalDown:
                             switch (this.gradientVariant)
                             {
-                                case AVwbgLHv69fRp41gay7.GradientVariant.StartToEnd:
+                                case GradientVariants.GradientVariant.StartToEnd:
                                     linearGradientBrush = new LinearGradientBrush(bounds, fromColor, toColor, 45f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(1f, 1f);
                                     break;
-                                case AVwbgLHv69fRp41gay7.GradientVariant.EndToStart:
+                                case GradientVariants.GradientVariant.EndToStart:
                                     linearGradientBrush = new LinearGradientBrush(bounds, toColor, fromColor, 45f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(1f, 1f);
                                     break;
-                                case AVwbgLHv69fRp41gay7.GradientVariant.CenterStartToEnd:
+                                case GradientVariants.GradientVariant.CenterStartToEnd:
                                     linearGradientBrush = new LinearGradientBrush(bounds, fromColor, toColor, 45f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(0.5f, 1f);
                                     break;
-                                case AVwbgLHv69fRp41gay7.GradientVariant.CenterEndToStart:
+                                case GradientVariants.GradientVariant.CenterEndToStart:
                                     linearGradientBrush = new LinearGradientBrush(bounds, toColor, fromColor, 45f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(0.5f, 1f);
@@ -124,22 +124,22 @@ namespace GradientBrushes
                         case GradientDirections.GradientStyle.Vertical:
                             switch (this.gradientVariant)
                             {
-                                case AVwbgLHv69fRp41gay7.GradientVariant.StartToEnd:
+                                case GradientVariants.GradientVariant.StartToEnd:
                                     linearGradientBrush = new LinearGradientBrush(bounds, fromColor, toColor, 90f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(1f, 1f);
                                     break;
-                                case AVwbgLHv69fRp41gay7.GradientVariant.EndToStart:
+                                case GradientVariants.GradientVariant.EndToStart:
                                     linearGradientBrush = new LinearGradientBrush(bounds, toColor, fromColor, 90f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(1f, 1f);
                                     break;
-                                case AVwbgLHv69fRp41gay7.GradientVariant.CenterStartToEnd:
+                                case GradientVariants.GradientVariant.CenterStartToEnd:
                                     linearGradientBrush = new LinearGradientBrush(bounds, fromColor, toColor, 90f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(0.5f, 1f);
                                     break;
-                                case AVwbgLHv69fRp41gay7.GradientVariant.CenterEndToStart:
+                                case GradientVariants.GradientVariant.CenterEndToStart:
                                     linearGradientBrush = new LinearGradientBrush(bounds, toColor, fromColor, 90f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(0.5f, 1f);
@@ -149,22 +149,22 @@ namespace GradientBrushes
                         case GradientDirections.GradientStyle.Horizontal:
                             switch (this.gradientVariant)
                             {
-                                case AVwbgLHv69fRp41gay7.GradientVariant.StartToEnd:
+                                case GradientVariants.GradientVariant.StartToEnd:
                                     linearGradientBrush = new LinearGradientBrush(bounds, fromColor, toColor, 0f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(1f, 1f);
                                     break;
-                                case AVwbgLHv69fRp41gay7.GradientVariant.EndToStart:
+                                case GradientVariants.GradientVariant.EndToStart:
                                     linearGradientBrush = new LinearGradientBrush(bounds, toColor, fromColor, 0f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(1f, 1f);
                                     break;
-                                case AVwbgLHv69fRp41gay7.GradientVariant.CenterStartToEnd:
+                                case GradientVariants.GradientVariant.CenterStartToEnd:
                                     linearGradientBrush = new LinearGradientBrush(bounds, fromColor, toColor, 0f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(0.5f, 1f);
                                     break;
-                                case AVwbgLHv69fRp41gay7.GradientVariant.CenterEndToStart:
+                                case GradientVariants.GradientVariant.CenterEndToStart:
                                     linearGradientBrush = new LinearGradientBrush(bounds, toColor, fromColor, 0f, true);
                                     linearGradientBrush.WrapMode = WrapMode.TileFlipXY;
                                     linearGradientBrush.SetSigmaBellShape(0.5f, 1f);

@@ -17,7 +17,7 @@ namespace ImageConversion
         /// </summary>
         private byte formatCode; //图片类型
         private cs.PictureHeader header;
-        private oK9jS0VNNrKQKq60Z6x.ImageData chunk;
+        private DrawingPictureData.ImageData chunk;
         private int pixelWidth;
         private int pixelHeight;
         private int dpi;
@@ -40,7 +40,7 @@ namespace ImageConversion
             // 96 dpi is the baseline the size calculations compare against.
             dpi = 96;
             header = new cs.PictureHeader();
-            chunk = new oK9jS0VNNrKQKq60Z6x.ImageData(this);
+            chunk = new DrawingPictureData.ImageData(this);
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace ImageConversion
             formatCode = num1;
             header.lnTZfAJch = num1;
             header.U3fuH1T01 = num1;
-            chunk = new oK9jS0VNNrKQKq60Z6x.ImageData(this, data, num);
+            chunk = new DrawingPictureData.ImageData(this, data, num);
             dpi = numArray[3];
             pixelHeight = num3;
             pixelWidth = num2;
@@ -237,36 +237,36 @@ namespace ImageConversion
             {
                 buffer = new byte[(int)stream.Length];
                 stream.Read(buffer, 0, buffer.Length);
-                X2YMPxBApogbTqfVDJe.ImageInfo format = ImageDataHelpers.BitmapHelper.Xh7ZeEmZa(buffer);
+                ImageDataFormats.ImageInfo format = ImageDataHelpers.BitmapHelper.Xh7ZeEmZa(buffer);
                 ImageSizes.ImageSize dimension = ImageDataHelpers.BitmapHelper.n0T8cnVeW(buffer);
 
                 switch (format)
                 {
-                    case X2YMPxBApogbTqfVDJe.ImageInfo.Jpeg://Jpeg
+                    case ImageDataFormats.ImageInfo.Jpeg://Jpeg
                         numArray[0] = 1;
                         break;
-                    case X2YMPxBApogbTqfVDJe.ImageInfo.Png://Png
+                    case ImageDataFormats.ImageInfo.Png://Png
                         numArray[0] = 2;
                         break;
-                    case X2YMPxBApogbTqfVDJe.ImageInfo.Wmf://Wmf
+                    case ImageDataFormats.ImageInfo.Wmf://Wmf
                         numArray[0] = 3;
                         break;
-                    case X2YMPxBApogbTqfVDJe.ImageInfo.Emf://Emf
+                    case ImageDataFormats.ImageInfo.Emf://Emf
                         numArray[0] = 4;
                         break;
-                    case X2YMPxBApogbTqfVDJe.ImageInfo.Bmp://Bmp
+                    case ImageDataFormats.ImageInfo.Bmp://Bmp
                         numArray[0] = 5;
                         break;
-                    case X2YMPxBApogbTqfVDJe.ImageInfo.Icon://Icon
+                    case ImageDataFormats.ImageInfo.Icon://Icon
                         numArray[0] = 6;
                         break;
-                    case X2YMPxBApogbTqfVDJe.ImageInfo.Wmz://Wmz
+                    case ImageDataFormats.ImageInfo.Wmz://Wmz
                         numArray[0] = 254;
                         break;
-                    case X2YMPxBApogbTqfVDJe.ImageInfo.Gif://Gif
+                    case ImageDataFormats.ImageInfo.Gif://Gif
                         numArray[0] = 253;
                         break;
-                    case X2YMPxBApogbTqfVDJe.ImageInfo.Tiff://Tiff
+                    case ImageDataFormats.ImageInfo.Tiff://Tiff
                         numArray[0] = 1;
                         break;
                     default:
@@ -350,7 +350,7 @@ namespace ImageConversion
             header = new cs.PictureHeader();
             header.fzy(source.GetHeader());
             formatCode = source.formatCode;
-            chunk = new oK9jS0VNNrKQKq60Z6x.ImageData(this);
+            chunk = new DrawingPictureData.ImageData(this);
             chunk.Tw6N0I2t9(source.chunk);
             pixelHeight = source.pixelHeight;
             pixelWidth = source.pixelWidth;
@@ -530,9 +530,9 @@ namespace ImageConversion
             //第一步.读取blip头
             header = new cs.PictureHeader();
             
-            chunk = new oK9jS0VNNrKQKq60Z6x.ImageData(this);
+            chunk = new DrawingPictureData.ImageData(this);
             int index = 0;
-            oK9jS0VNNrKQKq60Z6x.ImageData blipdata = chunk;
+            DrawingPictureData.ImageData blipdata = chunk;
 
             // The top 12 bits of the first word are the instance, the low 4 bits the version.
             blipdata.method_5((short) (BitConverter.ToUInt16(record, 0) >> 4));
@@ -675,7 +675,7 @@ namespace ImageConversion
             }
         }
 
-        internal oK9jS0VNNrKQKq60Z6x.ImageData GetChunk()
+        internal DrawingPictureData.ImageData GetChunk()
         {
             return chunk;
         }

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using ImageSizes;
-using X2YMPxBApogbTqfVDJe;
+using ImageDataFormats;
 
 namespace ImageDataHelpers
 {

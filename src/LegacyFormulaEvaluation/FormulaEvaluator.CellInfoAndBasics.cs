@@ -78,8 +78,8 @@ namespace LegacyFormulaEvaluation
                     // The row and column are worked out from the current cell's row and column
                     // together with the flag byte at offset 4, so the same token can give
                     // different results in different cells.
-                    num[0] = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(a.GetData(), 1, row, a.GetData()[4]);
-                    num[1] = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(a.GetData(), 3, column, a.GetData()[4]);
+                    num[0] = RangeOffsets.RangeOffsetHelper.GetRow(a.GetData(), 1, row, a.GetData()[4]);
+                    num[1] = RangeOffsets.RangeOffsetHelper.GetColumn(a.GetData(), 3, column, a.GetData()[4]);
                     num[2] = bookIndex;
                     num[3] = sheetIndex;
                     break;
@@ -90,8 +90,8 @@ namespace LegacyFormulaEvaluation
                     num = new int[4];
                     // Same as the group above, but the column starts at offset 5 and the flag byte
                     // sits at offset 6.
-                    num[0] = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(a.GetData(), 1, row, a.GetData()[6]);
-                    num[1] = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(a.GetData(), 5, column, a.GetData()[6]);
+                    num[0] = RangeOffsets.RangeOffsetHelper.GetRow(a.GetData(), 1, row, a.GetData()[6]);
+                    num[1] = RangeOffsets.RangeOffsetHelper.GetColumn(a.GetData(), 5, column, a.GetData()[6]);
                     num[2] = bookIndex;
                     num[3] = sheetIndex;
                     break;

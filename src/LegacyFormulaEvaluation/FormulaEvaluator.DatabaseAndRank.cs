@@ -666,7 +666,7 @@ namespace LegacyFormulaEvaluation
                 }
                 // Both operands are evaluated before comparing; an operand of any other token kind
                 // compares as null.
-                return NtlHZ97WLfkbXfQuYux.ComparisonOperators.Compare(this.Workbook, left, right, true);
+                return FormulaComparisons.ComparisonOperators.Compare(this.Workbook, left, right, true);
             }
             FormulaTokens3.FormulaNode operandNode = (FormulaTokens3.FormulaNode)node.GetArguments()[0];
             switch (operandNode.GetKind())

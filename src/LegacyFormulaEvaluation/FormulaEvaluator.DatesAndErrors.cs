@@ -141,7 +141,7 @@ namespace LegacyFormulaEvaluation
                             }
                             return ErrorValues2.ErrorValue.Ref;
                         }
-                        if (bu.CellNameChecker.IsCellName(parts[1]))
+                        if (CellNameChecking.CellNameChecker.IsCellName(parts[1]))
                         {
                             int row;
                             int column;
@@ -276,7 +276,7 @@ namespace LegacyFormulaEvaluation
             }
             // With no sheet prefix, plain cells and ranges resolve on the calling cell's own
             // sheet, so cell must not be null here either.
-            if (bu.CellNameChecker.IsCellName(text))
+            if (CellNameChecking.CellNameChecker.IsCellName(text))
             {
                 int row;
                 int column;

@@ -56,7 +56,7 @@ namespace LegacyFormulaEvaluation
                 }
                 // Both sides are evaluated before comparing, so an error on either side still
                 // reaches Compare instead of short-circuiting here.
-                return NtlHZ97WLfkbXfQuYux.ComparisonOperators.Compare(this.Workbook, leftValue, rightValue, false);
+                return FormulaComparisons.ComparisonOperators.Compare(this.Workbook, leftValue, rightValue, false);
             }
             else
             {
@@ -322,7 +322,7 @@ namespace LegacyFormulaEvaluation
             // Two scalars use the scalar subtraction; if either side is an array, the array
             // subtraction is used.
             if (!(leftValue is Array) && !(rightValue is Array))
-                return NtlHZ97WLfkbXfQuYux.ComparisonOperators.Subtract(this.Workbook, leftValue, rightValue);
+                return FormulaComparisons.ComparisonOperators.Subtract(this.Workbook, leftValue, rightValue);
             return fv.ArrayOperations.Subtract(this.Workbook, leftValue, rightValue);
         }
 
@@ -931,18 +931,18 @@ namespace LegacyFormulaEvaluation
                 case 0x6c:
                     {
                         // Rows and columns relative to the formula's own cell.
-                        int row = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(token, 1, cell.Row, token[4]);
-                        int column = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(token, 3, cell.Column, token[4]);
+                        int row = RangeOffsets.RangeOffsetHelper.GetRow(token, 1, cell.Row, token[4]);
+                        int column = RangeOffsets.RangeOffsetHelper.GetColumn(token, 3, cell.Column, token[4]);
                         return ResolveReferenceValue(node, cell.GetCells().GetWorksheet(), cell, row, column);
                     }
                 case 0x2d:
                 case 0x4d:
                 case 0x6d:
                     {
-                        int startRow = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(token, 1, cell.Row, token[6]);
-                        int endRow = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(token, 3, cell.Row, token[8]);
-                        int startColumn = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(token, 5, cell.Column, token[6]);
-                        int endColumn = bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(token, 7, cell.Column, token[8]);
+                        int startRow = RangeOffsets.RangeOffsetHelper.GetRow(token, 1, cell.Row, token[6]);
+                        int endRow = RangeOffsets.RangeOffsetHelper.GetRow(token, 3, cell.Row, token[8]);
+                        int startColumn = RangeOffsets.RangeOffsetHelper.GetColumn(token, 5, cell.Column, token[6]);
+                        int endColumn = RangeOffsets.RangeOffsetHelper.GetColumn(token, 7, cell.Column, token[8]);
                         return ReadRangeValues(node, cell.GetCells().GetWorksheet(), cell, startRow, endRow, startColumn, endColumn, false);
                     }
                 case 0x39:
@@ -1138,7 +1138,7 @@ namespace LegacyFormulaEvaluation
                     {
                         return null;
                     }
-                    area = new int[] { sheetIndex, bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(token, 1, cell.Row, token[4]), bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(token, 3, cell.Column, token[4]), 0, 0 };
+                    area = new int[] { sheetIndex, RangeOffsets.RangeOffsetHelper.GetRow(token, 1, cell.Row, token[4]), RangeOffsets.RangeOffsetHelper.GetColumn(token, 3, cell.Column, token[4]), 0, 0 };
                     area[3] = area[1];
                     area[4] = area[2];
                     break;
@@ -1149,7 +1149,7 @@ namespace LegacyFormulaEvaluation
                     {
                         return null;
                     }
-                    area = new int[] { sheetIndex, bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(token, 1, cell.Row, token[6]), bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(token, 5, cell.Column, token[6]), bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetRow(token, 3, cell.Row, token[8]), bR5or2dwDiti0UX7bMN.RangeOffsetHelper.GetColumn(token, 7, cell.Column, token[8]) };
+                    area = new int[] { sheetIndex, RangeOffsets.RangeOffsetHelper.GetRow(token, 1, cell.Row, token[6]), RangeOffsets.RangeOffsetHelper.GetColumn(token, 5, cell.Column, token[6]), RangeOffsets.RangeOffsetHelper.GetRow(token, 3, cell.Row, token[8]), RangeOffsets.RangeOffsetHelper.GetColumn(token, 7, cell.Column, token[8]) };
                     break;
                 case 0x3a:
                 case 0x5a:

@@ -541,11 +541,11 @@ namespace LegacyFormulaEvaluation
             if (Resources2.FeatureFlags.iew(15500))
             {
                 this.isIterating = true;
-                HoSFuwyglAVgA1JGi05.IterationEntry[] entries = new HoSFuwyglAVgA1JGi05.IterationEntry[this.iterationCells.Count];
+                IterativeCalculation.IterationEntry[] entries = new IterativeCalculation.IterationEntry[this.iterationCells.Count];
                 IEnumerator enumerator = this.iterationCells.Values.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
-                    HoSFuwyglAVgA1JGi05.IterationEntry current = (HoSFuwyglAVgA1JGi05.IterationEntry)enumerator.Current;
+                    IterativeCalculation.IterationEntry current = (IterativeCalculation.IterationEntry)enumerator.Current;
                     // Entries are stored by the order in which they were registered, so each pass
                     // evaluates the cells in discovery order.
                     entries[current.EbH9tV6oj] = current;
@@ -558,7 +558,7 @@ namespace LegacyFormulaEvaluation
                     bool flag = true;
                     for (int index2 = 0; index2 < entries.Length; ++index2)
                     {
-                        HoSFuwyglAVgA1JGi05.IterationEntry entry = entries[index2];
+                        IterativeCalculation.IterationEntry entry = entries[index2];
                         object expressionValue = EvaluateCell(entry.J4FNNUPQ3, entry.vhRhAF8Q9);
                         object obj = EkZumHkpy6qp6RoBrl3.CriteriaHelper.cvT4rc2Qw(expressionValue, entry.RY1umYL8W, Resources2.FeatureFlags.IUuZohKNx(342502), Workbook.Settings.Date1904);
                         // One unequal or non-comparable value in a pass forces another pass.
@@ -600,7 +600,7 @@ namespace LegacyFormulaEvaluation
                         // the same name on different sheets stay distinct.
                         if (this.GetIterationTable()[(object) key] != null)
                         {
-                            HoSFuwyglAVgA1JGi05.IterationEntry existing = (HoSFuwyglAVgA1JGi05.IterationEntry)this.GetIterationTable()[(object)key];
+                            IterativeCalculation.IterationEntry existing = (IterativeCalculation.IterationEntry)this.GetIterationTable()[(object)key];
                             // The first cell that closes the loop triggers the iteration. Calls
                             // made during iteration read the cached value instead, which prevents
                             // endless recursion.
@@ -608,7 +608,7 @@ namespace LegacyFormulaEvaluation
                                 this.CalculateIterativeCells();
                             return existing.RY1umYL8W;
                         }
-                        HoSFuwyglAVgA1JGi05.IterationEntry entry = new HoSFuwyglAVgA1JGi05.IterationEntry();
+                        IterativeCalculation.IterationEntry entry = new IterativeCalculation.IterationEntry();
                         FormulaTokens3.FormulaNode iterationNode = Workbook.Worksheets.JGt2d1F45().ParseCellFormula(a);
                         entry.J4FNNUPQ3 = iterationNode;
                         entry.LCDZOkd0D = (byte) 1;

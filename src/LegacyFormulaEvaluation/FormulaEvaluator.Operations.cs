@@ -424,7 +424,7 @@ namespace LegacyFormulaEvaluation
             if (o is System.Array)
                 return fv.ArrayOperations.Calculate(Workbook, o, o1);
 
-            return NtlHZ97WLfkbXfQuYux.ComparisonOperators.Calculate(Workbook, o, o1);
+            return FormulaComparisons.ComparisonOperators.Calculate(Workbook, o, o1);
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace LegacyFormulaEvaluation
     using ev;
     using fv;
     using FinancialHelpers;
-    using NtlHZ97WLfkbXfQuYux;
+    using FormulaComparisons;
     using ReferenceModels;
     using YFptXX8ilne5NUotj04;
     using FormulaToken = FormulaTokens3.FormulaNode;

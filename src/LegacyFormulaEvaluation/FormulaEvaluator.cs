@@ -92,7 +92,7 @@ namespace LegacyFormulaEvaluation
 			return maxDataRows[sheetIndex];
 		}
 
-		internal thVgyYj4TxdOXUurHD8.CacheEntry GetRangeValues(ReferenceModels.RangeReference range, bool createEntry, bool loadValues, bool useCachedMaxRows)
+		internal RangeValueCaching.CacheEntry GetRangeValues(ReferenceModels.RangeReference range, bool createEntry, bool loadValues, bool useCachedMaxRows)
 		{
 			int sheetIndex = range.cnsZcMBPg;
 			int startRow = range.sWWc4RHLu.StartRow;
@@ -127,13 +127,13 @@ namespace LegacyFormulaEvaluation
 			return GetCacheEntry(sheetIndex, startRow, startColumn, endRow, endColumn, createEntry, loadValues);
 		}
 
-		internal thVgyYj4TxdOXUurHD8.CacheEntry GetCacheEntry(int sheetIndex, int startRow, int startColumn, int endRow, int endColumn, bool createEntry, bool loadValues)
+		internal RangeValueCaching.CacheEntry GetCacheEntry(int sheetIndex, int startRow, int startColumn, int endRow, int endColumn, bool createEntry, bool loadValues)
 		{
-			thVgyYj4TxdOXUurHD8.CacheEntry entry = null;
+			RangeValueCaching.CacheEntry entry = null;
 			bool found = false;
 			for (int i = 0; i < cacheEntries.Count; i++)
 			{
-				entry = (thVgyYj4TxdOXUurHD8.CacheEntry)cacheEntries[i];
+				entry = (RangeValueCaching.CacheEntry)cacheEntries[i];
 				if (entry.yiPNpruUd == sheetIndex && entry.jKcuwmi8H == startColumn && entry.cnsZcMBPg == startRow && entry.sWWc4RHLu == endRow && entry.ean == endColumn)
 				{
 					found = true;
@@ -148,7 +148,7 @@ namespace LegacyFormulaEvaluation
 				entry = null;
 				if (createEntry)
 				{
-					entry = new thVgyYj4TxdOXUurHD8.CacheEntry();
+					entry = new RangeValueCaching.CacheEntry();
 					entry.yiPNpruUd = sheetIndex;
 					entry.cnsZcMBPg = startRow;
 					entry.jKcuwmi8H = startColumn;
@@ -413,7 +413,7 @@ namespace LegacyFormulaEvaluation
 			bool asArray = cell == null || cell.IsInArray;
 			if (left is string)
 			{
-				if (right is string && bu.CellNameChecker.HHJk4T5HY((string)left) && bu.CellNameChecker.HHJk4T5HY((string)right))
+				if (right is string && CellNameChecking.CellNameChecker.HHJk4T5HY((string)left) && CellNameChecking.CellNameChecker.HHJk4T5HY((string)right))
 				{
 					int startRow;
 					int startColumn;
@@ -536,7 +536,7 @@ namespace LegacyFormulaEvaluation
 				{
 					return (ErrorValues2.ErrorValue)8;
 				}
-				object intersection = bh.RangeShifter.TqnLV8mgd(first.sWWc4RHLu, second.sWWc4RHLu);
+				object intersection = RangeShifting.RangeShifter.TqnLV8mgd(first.sWWc4RHLu, second.sWWc4RHLu);
 				// A null intersection means the ranges do not overlap, which yields an error
 				// rather than an empty result.
 				if (intersection == null)

@@ -50,7 +50,7 @@ namespace LegacySheetExport
             byte[] data = cell.method_41();
             if (data == null)
             {
-                QyY521nvs5wt5g9ikO8.FormulaResult result = cell.method_17();
+                CellFormulaData.FormulaResult result = cell.method_17();
                 return result == null ? null : result.WqAouagAc;
             }
             return this.resolver.ewt(-1, -1, data, cell.Row, cell.Column, false);

@@ -1,6 +1,6 @@
 using System.Collections;
 using CZEHoXmk9vGxVOyfNBO;
-using HmnKxutuVL1DtPKga1t;
+using LegendEntrySources;
 
 namespace LegendEntryLists
 {

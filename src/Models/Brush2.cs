@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using MHepsa2NjXFaJkhZiAT;
+using FontFileReading;
 using FontFileWriting;
 
 namespace Models

@@ -46,7 +46,7 @@ namespace ModernSheetExport
             byte[] data = cell.method_41();
             if (data == null)
             {
-                QyY521nvs5wt5g9ikO8.FormulaResult result = cell.method_17();
+                CellFormulaData.FormulaResult result = cell.method_17();
                 return result == null ? null : result.WqAouagAc;
             }
             return this.resolver.LCDZOkd0D(-1, -1, data, cell.Row, cell.Column, false);

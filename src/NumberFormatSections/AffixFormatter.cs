@@ -1,7 +1,7 @@
 using System;
 using NumberFormatting.Pattern;
 using NumberFormatting.Symbols;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 
 namespace NumberFormatSections
 {

@@ -4,7 +4,7 @@ using System.Text;
 using ColorParsing;
 using NumberSectionFormatting;
 using nt;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 using PatternBuilding;
 using Resources2;
 using NumberFormatting.Pattern;

@@ -4,7 +4,7 @@ using ColorParsing;
 using NumberFormatting.Options;
 using NumberFormatting.Pattern;
 using NumberFormatting.Symbols;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 using ValueParsing;
 
 namespace NumberSectionFormatting

@@ -10,14 +10,14 @@ namespace PivotFormatRules
 		/// <summary>
 		/// Adds a rule; its index.
 		/// </summary>
-		internal int dxHNOSgKe(yv4cgrDdebltxaYrWLf.PivotFormatRule rule)
+		internal int dxHNOSgKe(PivotAreaFormats.PivotFormatRule rule)
 		{
 			return InnerList.Add(rule);
 		}
 
-		internal yv4cgrDdebltxaYrWLf.PivotFormatRule GetItem(int index)
+		internal PivotAreaFormats.PivotFormatRule GetItem(int index)
 		{
-			return (yv4cgrDdebltxaYrWLf.PivotFormatRule)InnerList[index];
+			return (PivotAreaFormats.PivotFormatRule)InnerList[index];
 		}
 	}
 }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using Microsoft.Win32;
 using System.Management;
-using App.Styling2;
+using App.PivotCellStyles;
 
 namespace PivotStyling
 {

@@ -3,7 +3,7 @@ using System.Collections;
 
 using Aspose.Cells;
 using Aspose.Cells.Pivot;
-using App.Styling2;
+using App.PivotCellStyles;
 using BorderOptions = PivotCells.BorderOptions;
 using BorderWriter = PivotTableBorders.BorderWriter;
 using FeatureFlags = Resources2.FeatureFlags;

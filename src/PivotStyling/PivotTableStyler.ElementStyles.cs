@@ -963,7 +963,7 @@ namespace PivotStyling
         /// Applies a format rule of the table to the sheet cells that its area covers, the style
         /// that the rule refers to merged into each cell's own style.
         /// </summary>
-        void UCNNbMLEOn(yv4cgrDdebltxaYrWLf.PivotFormatRule rule)
+        void UCNNbMLEOn(PivotAreaFormats.PivotFormatRule rule)
         {
             if (rule == null || rule.bku95D15i < 0)
                 return;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Aspose.Cells;
 using Aspose.Cells.Pivot;
-using App.Styling2;
+using App.PivotCellStyles;
 
 namespace PivotStyling
 {

@@ -526,7 +526,7 @@ namespace PivotStyling
               num4 = this.YhANKmv5QO(numArray[index2] - 1);
               if (!flag || num4 != 0)
               {
-                style = App.Styling2.CellStyleFactory.IndentedLeftStyle(worksheets, num4);
+                style = App.PivotCellStyles.CellStyleFactory.IndentedLeftStyle(worksheets, num4);
                 PivotCells.BorderOptions options = new PivotCells.BorderOptions();
                 PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[index1, num3], style, options, 25, this.cellTags[index1, num3]);
               }
@@ -539,7 +539,7 @@ namespace PivotStyling
             num4 = this.YhANKmv5QO(rowFieldIndex - 1);
             if (!flag || num4 != 0)
             {
-              style = App.Styling2.CellStyleFactory.IndentedLeftStyle(worksheets, num4);
+              style = App.PivotCellStyles.CellStyleFactory.IndentedLeftStyle(worksheets, num4);
               PivotCells.BorderOptions options = new PivotCells.BorderOptions();
               PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[index1, num3], style, options, 25, this.cellTags[index1, num3]);
             }
@@ -549,7 +549,7 @@ namespace PivotStyling
             num3 = 0;
             if (!flag)
             {
-              style = App.Styling2.CellStyleFactory.IndentedLeftStyle(worksheets, 0);
+              style = App.PivotCellStyles.CellStyleFactory.IndentedLeftStyle(worksheets, 0);
               PivotCells.BorderOptions options = new PivotCells.BorderOptions();
               PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[index1, num3], style, options, 29, this.cellTags[index1, num3]);
             }

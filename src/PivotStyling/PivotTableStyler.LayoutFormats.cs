@@ -1,7 +1,7 @@
 using Aspose.Cells.Pivot;
 using Aspose.Cells;
 using Aspose.Cells.Tables;
-using App.Styling2;
+using App.PivotCellStyles;
 namespace PivotStyling {
 	internal partial class PivotTableStyler {
 		private void FormatTotalRows() {

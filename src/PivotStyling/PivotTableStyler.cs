@@ -1,9 +1,9 @@
 using System.Collections;
 using Aspose.Cells;
 using Aspose.Cells.Pivot;
-using cd;
+using PivotAxisLayout;
 using pFg6X65cMbvWRqqddJ7;
-using yv4cgrDdebltxaYrWLf;
+using PivotAreaFormats;
 
 namespace PivotStyling
 {

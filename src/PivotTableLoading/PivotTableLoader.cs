@@ -6,7 +6,7 @@ using Aspose.Cells.Pivot;
 using App.CellFormatting;
 using App.ShapeLinks;
 using AVZTB55ExSpFa9JBJLb;
-using BD6Dkq5A5kY1NpHxFDR;
+using DefinedNameEntries;
 using Descriptors;
 using PivotCacheItems;
 using FormulaCollections;
@@ -29,7 +29,7 @@ namespace PivotTableLoading
 		private SheetImportRegistry.WorksheetRegistry registry;
 		private BinaryStreams.VarIntReader reader;
 		private Pivot.Cache.PivotTableData pivotTable;
-		private Tco33Q5TBsridASiChX.PivotTableCollection2 pivotTables;
+		private PivotCacheCollections.PivotTableCollection2 pivotTables;
 		private Worksheet sheet;
 
 		private int recordType;

@@ -449,7 +449,7 @@ namespace PivotTablePartWriting
             writer.WriteAttributeString("count", EnumConverters.IntToString(count));
             for (int i = 0; i < ruleCollection.Count; i++)
             {
-                yv4cgrDdebltxaYrWLf.PivotFormatRule calculatedItem = ruleCollection.GetItem(i);
+                PivotAreaFormats.PivotFormatRule calculatedItem = ruleCollection.GetItem(i);
                 writer.WriteStartElement("calculatedItem");
                 // Only FormulaKind 0 writes a formula, and that formula is the fixed error text.
                 if (calculatedItem.FormulaKind == 0) writer.WriteAttributeString("formula", "#REF!");

@@ -146,7 +146,7 @@ namespace PivotTableRecords
 
             ReadRecord();
 
-            yv4cgrDdebltxaYrWLf.PivotFormatRule formatRule = new yv4cgrDdebltxaYrWLf.PivotFormatRule(pivotTable.FormatRuleList);
+            PivotAreaFormats.PivotFormatRule formatRule = new PivotAreaFormats.PivotFormatRule(pivotTable.FormatRuleList);
             formatRule.kZdHBbPyg = (byte)(data[0] & 0xf);
 
             BitConverter.ToUInt16(data, 2);
@@ -959,7 +959,7 @@ namespace PivotTableRecords
 
         private void RemoveCacheStream(Pivot.Cache.PivotTableData cache)
         {
-            B8VYxonXDH5hM8rfHAn.CompoundFileHolder holder = sheetReader.RootStorage;
+            CompoundFiles.CompoundFileHolder holder = sheetReader.RootStorage;
 
             CacheStorage storage = holder.method_9().p4VVhnjv7(PQgEpWNGkbkY4GTM1Z9N.FeatureFlags.IUuZohKNx(382790));
             if (storage == null)

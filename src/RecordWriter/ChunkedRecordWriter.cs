@@ -13,11 +13,11 @@ using System.Web;
 using Aspose.Cells;
 using BiffStreams;
 using Spreadsheet.RichText;
-using TpYcYGfvjvRZEyurMVU;
+using SharedStringTables;
 using CellStyleIndexing;
 using SparklineRecords;
 using StringBucketIndexes;
-using uahfRvn25aZJ3OLHCRH;
+using RichTextStrings;
 
 namespace RecordWriter
 {
@@ -87,7 +87,7 @@ namespace RecordWriter
             SetLength((short)a);
         }
 
-        internal void StartBlock(TpYcYGfvjvRZEyurMVU.Worksheet2 a)
+        internal void StartBlock(SharedStringTables.Worksheet2 a)
         {
             this.size = a.GetItemCount();
             this.number = (uint)a.GetTotalCount();
@@ -97,7 +97,7 @@ namespace RecordWriter
             this.uniqueStrings = (uint)Math.Max(this.size / 128 + 1, 8);
         }
 
-        internal void ContinueBlock(TpYcYGfvjvRZEyurMVU.Worksheet2 a, ColumnIndexMap b)
+        internal void ContinueBlock(SharedStringTables.Worksheet2 a, ColumnIndexMap b)
         {
             // With a map, the size field is the base strings plus the appended ones.
             this.size = b.BaseCount + b.AddedStrings.Count;

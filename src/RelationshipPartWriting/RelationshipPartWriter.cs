@@ -44,7 +44,7 @@ namespace RelationshipPartWriting
         {
             writer.WriteStartDocument(true);
             writer.WriteStartElement("Types", ContentTypesNamespace);
-            foreach (gdKGpTXXkcZ24bfYnHv.CustomProperty2 part in packager.OutputParts)
+            foreach (PackageCustomProperties.CustomProperty2 part in packager.OutputParts)
             {
                 if (part.IsDefault)
                 {

@@ -21,7 +21,7 @@ namespace RichTextFormatting
 		internal bool isVisible;
 		private int indent;
 		private Shape shape;
-		internal lfaixCdvClBR5df8E10.ExtensionDataSet bodyProperties;
+		internal ExtensionDataSets.ExtensionDataSet bodyProperties;
 		private int fontSize;
 		private int fontIndex = -1;
 		private bool textLocked = true;
@@ -75,11 +75,11 @@ namespace RichTextFormatting
 			return shape.method_25();
 		}
 
-		internal lfaixCdvClBR5df8E10.ExtensionDataSet GetBodyProperties()
+		internal ExtensionDataSets.ExtensionDataSet GetBodyProperties()
 		{
 			if (bodyProperties == null)
 			{
-				bodyProperties = new lfaixCdvClBR5df8E10.ExtensionDataSet();
+				bodyProperties = new ExtensionDataSets.ExtensionDataSet();
 			}
 			return bodyProperties;
 		}
@@ -603,9 +603,9 @@ namespace RichTextFormatting
 
 		internal void NormalizeRuns() => MergeOverlappingSettings();
 
-		internal lfaixCdvClBR5df8E10.ExtensionDataSet GetBodyPropertySet() => GetBodyProperties();
+		internal ExtensionDataSets.ExtensionDataSet GetBodyPropertySet() => GetBodyProperties();
 
-		internal lfaixCdvClBR5df8E10.ExtensionDataSet ExtensionData => bodyProperties;
+		internal ExtensionDataSets.ExtensionDataSet ExtensionData => bodyProperties;
 
 		internal void NotifyChanging()
 		{

@@ -36,7 +36,7 @@ namespace ShapeModel
         /// <summary>The shapes the drawing writes, in order.</summary>
         internal Aspose.Cells.Drawing.Shape[] tUFRKAFtn;
 
-        /// <summary>The charts the drawing refers to (SFZ6HleusYorHEYwLVI.ChartEntry).</summary>
+        /// <summary>The charts the drawing refers to (SheetPartCharts.ChartEntry).</summary>
         internal ArrayList NkHguJRcY = new ArrayList();
 
         /// <summary>The parts embedded in the drawing.</summary>

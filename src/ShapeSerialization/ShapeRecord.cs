@@ -403,7 +403,7 @@ namespace ShapeSerialization
                             switch ((buffer2[num5 + 1] & 0x1f))
                             {
                                 case 10:
-                                    info.Format = M1Rob7dH9BOj7PMpu4v.PathFormat.NoFill;
+                                    info.Format = PathSegmentKinds.PathFormat.NoFill;
                                     info.UsesDefaultFormat = false;
                                     break;
 
@@ -452,11 +452,11 @@ namespace ShapeSerialization
                         // The bounds must be computed before the maxima are read into the geometry
                         // rectangle properties.
                         pathsInfo.ComputeBounds();
-                        this.OptionTable().SetValue((ushort)320, qB7G4VlWKatfG4m6Lp3.ObjectDataKind.Integer, 0);
-                        this.OptionTable().SetValue((ushort)0x141, qB7G4VlWKatfG4m6Lp3.ObjectDataKind.Integer, 0);
-                        this.OptionTable().SetValue((ushort)0x142, qB7G4VlWKatfG4m6Lp3.ObjectDataKind.Integer, (int) pathsInfo.maxX);
-                        this.OptionTable().SetValue((ushort)0x143, qB7G4VlWKatfG4m6Lp3.ObjectDataKind.Integer, (int) pathsInfo.maxY);
-                        this.OptionTable().SetValue((ushort)0x144, qB7G4VlWKatfG4m6Lp3.ObjectDataKind.Integer, 4);
+                        this.OptionTable().SetValue((ushort)320, ShapePropertyValueKinds.ObjectDataKind.Integer, 0);
+                        this.OptionTable().SetValue((ushort)0x141, ShapePropertyValueKinds.ObjectDataKind.Integer, 0);
+                        this.OptionTable().SetValue((ushort)0x142, ShapePropertyValueKinds.ObjectDataKind.Integer, (int) pathsInfo.maxX);
+                        this.OptionTable().SetValue((ushort)0x143, ShapePropertyValueKinds.ObjectDataKind.Integer, (int) pathsInfo.maxY);
+                        this.OptionTable().SetValue((ushort)0x144, ShapePropertyValueKinds.ObjectDataKind.Integer, 4);
                         ArrayList list2 = new ArrayList();
                         for (int i = 0; i < list.Count; i++)
                         {
@@ -535,7 +535,7 @@ namespace ShapeSerialization
                                     num4 += 8;
                                 }
                             }
-                            this.OptionTable().SetValue(0xc1bd, qB7G4VlWKatfG4m6Lp3.ObjectDataKind.Binary, sourceArray);
+                            this.OptionTable().SetValue(0xc1bd, ShapePropertyValueKinds.ObjectDataKind.Binary, sourceArray);
                         }
                         // The encoded length is in bytes and each segment word takes 2 bytes, so
                         // the count is half of it. The size field is 2.
@@ -578,7 +578,7 @@ namespace ShapeSerialization
                                 // codes 10 and 11.
                                 if (info7.Type == MsoPathType.MsopathMoveTo)
                                 {
-                                    if (info6.Format == M1Rob7dH9BOj7PMpu4v.PathFormat.NoFill)
+                                    if (info6.Format == PathSegmentKinds.PathFormat.NoFill)
                                     {
                                         sourceArray[num4++] = 0;
                                         sourceArray[num4++] = 170;
@@ -591,7 +591,7 @@ namespace ShapeSerialization
                                 }
                             }
                         }
-                        this.OptionTable().SetValue(0xc1be, qB7G4VlWKatfG4m6Lp3.ObjectDataKind.Binary, sourceArray);
+                        this.OptionTable().SetValue(0xc1be, ShapePropertyValueKinds.ObjectDataKind.Binary, sourceArray);
                     }
                 }
                 this.WriteFillProperties();
@@ -605,7 +605,7 @@ namespace ShapeSerialization
         private void ResetFillProperties()
         {
             this.OptionTable().RemoveRange(0x180, 0x1bf);
-            this.OptionTable().SetValue(0x181, qB7G4VlWKatfG4m6Lp3.ObjectDataKind.Integer, 0x8000041);
+            this.OptionTable().SetValue(0x181, ShapePropertyValueKinds.ObjectDataKind.Integer, 0x8000041);
         }
 
         private void WriteFillProperties()
@@ -662,7 +662,7 @@ namespace ShapeSerialization
                         }
                         case FillType.None:
                         {
-                            this.OptionTable().SetValue(0x1bf, qB7G4VlWKatfG4m6Lp3.ObjectDataKind.Integer, 0x100000);
+                            this.OptionTable().SetValue(0x1bf, ShapePropertyValueKinds.ObjectDataKind.Integer, 0x100000);
                             break;
                         }
                         case FillType.Texture:

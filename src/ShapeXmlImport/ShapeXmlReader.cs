@@ -56,7 +56,7 @@ namespace ShapeXmlImport
             Area area = new Area(chart, data);
             Line line = shapeProperties.GlhUeYyxB();
             if (line != null)
-                line.method_27(je.LineFillKind.Automatic);
+                line.method_27(ChartLineFillKinds.LineFillKind.Automatic);
             reader.Read();
             while (reader.NodeType != XmlNodeType.EndElement)
             {
@@ -1064,13 +1064,13 @@ namespace ShapeXmlImport
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489520))
                     {
                         // A no-fill child sets the fill kind to None and has no content to read.
-                        line.method_27(je.LineFillKind.None);
+                        line.method_27(ChartLineFillKinds.LineFillKind.None);
                         reader.Skip();
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489536)
                              && !reader.IsEmptyElement)
                     {
-                        line.method_27(je.LineFillKind.Solid);
+                        line.method_27(ChartLineFillKinds.LineFillKind.Solid);
                         // The line's own list receives the alpha found while the colour is parsed.
                         line.mQsr13mbx = ParseColorNode(reader, line.bsh());
                         line.method_30(true);
@@ -1078,7 +1078,7 @@ namespace ShapeXmlImport
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489558) &&
                              !reader.IsEmptyElement)
                     {
-                        line.method_27(je.LineFillKind.Gradient);
+                        line.method_27(ChartLineFillKinds.LineFillKind.Gradient);
                         ReadGradientFill(reader, line.GradientFill);
                         line.method_30(true);
                     }
@@ -1086,7 +1086,7 @@ namespace ShapeXmlImport
                     {
                         // A preset child always makes the line solid. A preset that is missing or
                         // not recognised maps to LineType.Solid.
-                        line.method_27(je.LineFillKind.Solid);
+                        line.method_27(ChartLineFillKinds.LineFillKind.Solid);
                         String preset = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(489598));
                         if (preset == Resources2.FeatureFlags.IUuZohKNx(489610))
                             line.nK63bnhWp(Aspose.Cells.Drawing.LineType.LightGray);

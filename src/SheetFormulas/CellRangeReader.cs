@@ -47,9 +47,9 @@ namespace SheetFormulas
 				FormulaBytes = Sheet.method_2().JGt2d1F45().HZTuntEqm("=" + text, 0, 0, default(ly.ParseContext), default(ZfovNwwE8gGuCbw9lbi.TokenClass), false, true);
 			}
 		}
-		internal FiOLgDilXM3MfikaZqO.CellSnapshot[] GetValues()
+		internal RangeCellSnapshots.CellSnapshot[] GetValues()
 		{
-			FiOLgDilXM3MfikaZqO.CellSnapshot[] array = null;
+			RangeCellSnapshots.CellSnapshot[] array = null;
 			this.Calculate();
 			Aspose.Cells.Cells cells = Sheet.method_2()[RangeName].Cells;
 			Aspose.Cells.Cell cell;
@@ -57,12 +57,12 @@ namespace SheetFormulas
 			// A one-row range is read across its columns, anything else down the start column.
 			if (StartRow == EndRow)
 			{
-				array = new FiOLgDilXM3MfikaZqO.CellSnapshot[EndColumn - StartColumn + 1];
+				array = new RangeCellSnapshots.CellSnapshot[EndColumn - StartColumn + 1];
 				int index = 0;
 				while (index < array.Length)
 				{
 					cell = cells.CheckCell(StartRow, index + StartColumn);
-					array[index] = new FiOLgDilXM3MfikaZqO.CellSnapshot();
+					array[index] = new RangeCellSnapshots.CellSnapshot();
 					// Empty cells keep a slot marked as null so positions stay aligned with the
 					// range.
 					if (cell == null)
@@ -79,11 +79,11 @@ namespace SheetFormulas
 			}
 			else
 			{
-				array = new FiOLgDilXM3MfikaZqO.CellSnapshot[EndRow - StartRow + 1];
+				array = new RangeCellSnapshots.CellSnapshot[EndRow - StartRow + 1];
 				for (i = 0; i < array.Length; i++)
 				{
 					cell = cells.CheckCell(StartRow + i, StartColumn);
-					array[i] = new FiOLgDilXM3MfikaZqO.CellSnapshot();
+					array[i] = new RangeCellSnapshots.CellSnapshot();
 					if (cell == null)
 					{
 						array[i].FBcZxXji9 = Aspose.Cells.CellValueType.IsNull;

@@ -15,7 +15,7 @@ using XmlHelpers;
 using WorkbookData;
 using CellFormats;
 using Comments;
-using npke3tNumWfGyV9hb6Xr;
+using ExportedRowSections;
 using App.ShapeImport;
 using SheetPartFormats;
 using Items;

@@ -11,7 +11,7 @@ internal class SparklineRenderer : IDisposable
 		/// when none is given) through the context (made on the bitmap when none is given). The
 		/// bars keep 4 pixels above and below them.
 		/// </summary>
-		internal SparklineRenderer(Aspose.Cells.Charts.SparklineGroup group, FiOLgDilXM3MfikaZqO.CellSnapshot[] cells, int height, int width, Bitmap bitmap, Drawing2.RenderContext context)
+		internal SparklineRenderer(Aspose.Cells.Charts.SparklineGroup group, RangeCellSnapshots.CellSnapshot[] cells, int height, int width, Bitmap bitmap, Drawing2.RenderContext context)
 		{
 			this.sparklineGroup = group;
 			this.imageHeight = height;
@@ -30,7 +30,7 @@ internal class SparklineRenderer : IDisposable
 		/// these, so this must run first. sortedValues must already hold at least cells.Length
 		/// slots.
 		/// </summary>
-		private void BuildPoints(FiOLgDilXM3MfikaZqO.CellSnapshot[] cells)
+		private void BuildPoints(RangeCellSnapshots.CellSnapshot[] cells)
 		{
 			// When this flag check reports disabled, nothing is built and points stays as it was.
 			if (Resources2.FeatureFlags.IsDisabled(21380)) return;
@@ -40,7 +40,7 @@ internal class SparklineRenderer : IDisposable
 			// plotWidth 100 and 4 cells give step 25.
 			int step = this.plotWidth / count;
 			
-			FiOLgDilXM3MfikaZqO.CellSnapshot cell = null;
+			RangeCellSnapshots.CellSnapshot cell = null;
 			for (int i = 0; i < count; i++)
 			{
 				cell = cells[i];
@@ -60,7 +60,7 @@ internal class SparklineRenderer : IDisposable
 			SparklineValueReading.SparklineHelper.SortDescending(this.sortedValues);
 			switch (this.axisMode)
 			{
-			case b4LGV94LFmyM2t4Z89b.SparklineAxisMode.Mixed:
+			case SparklineAxisModes.SparklineAxisMode.Mixed:
 				// The full span from maximum to minimum, so heights above and below zero share one
 				// scale.
 				this.valueRange = this.sortedValues[0] - this.sortedValues[this.sortedValues.Length - 1];
@@ -89,7 +89,7 @@ internal class SparklineRenderer : IDisposable
 					return;
 				}
 				return;
-			case b4LGV94LFmyM2t4Z89b.SparklineAxisMode.Positive:
+			case SparklineAxisModes.SparklineAxisMode.Positive:
 			{
 				// The span is truncated to a whole number. It is taken as last minus first of the
 				// descending array.
@@ -114,7 +114,7 @@ internal class SparklineRenderer : IDisposable
 				}
 				return;
 			}
-			case b4LGV94LFmyM2t4Z89b.SparklineAxisMode.Negative:
+			case SparklineAxisModes.SparklineAxisMode.Negative:
 			{
 				// Here Y becomes an offset from the minimum, so every numeric point has Y >= 0.
 				this.valueRange = this.sortedValues[0] - this.sortedValues[count - 1];
@@ -149,7 +149,7 @@ internal class SparklineRenderer : IDisposable
 			this.context.SetSmoothingMode(SmoothingMode.AntiAlias);
 			switch (this.axisMode)
 			{
-			case b4LGV94LFmyM2t4Z89b.SparklineAxisMode.Mixed:
+			case SparklineAxisModes.SparklineAxisMode.Mixed:
 				// Rotating 180 degrees and then mirroring X amounts to a vertical flip. The
 				// translate by -imageHeight moves the drawing back into view, so bars grow upward
 				// from the baseline.
@@ -162,11 +162,11 @@ internal class SparklineRenderer : IDisposable
 				// 14.
 				baseline = Math.Abs((float)this.plotHeight * this.sortedValues[this.sortedValues.Length - 1] / this.valueRange) + 4f;
 				break;
-			case b4LGV94LFmyM2t4Z89b.SparklineAxisMode.Positive:
+			case SparklineAxisModes.SparklineAxisMode.Positive:
 				this.context.TranslateTransform(0f, 0f);
 				baseline = Math.Abs((float)this.plotHeight * this.sortedValues[this.sortedValues.Length - 1] / this.valueRange) + 4f;
 				break;
-			case b4LGV94LFmyM2t4Z89b.SparklineAxisMode.Negative:
+			case SparklineAxisModes.SparklineAxisMode.Negative:
 				this.context.RotateTransform(180f);
 				this.context.TranslateTransform(0f, 0f);
 				this.context.ScaleTransform(-1f, 1f);
@@ -193,7 +193,7 @@ internal class SparklineRenderer : IDisposable
 					float left = startOffset + (gap + barWidth) * (float)index;
 					switch (this.axisMode)
 					{
-					case b4LGV94LFmyM2t4Z89b.SparklineAxisMode.Mixed:
+					case SparklineAxisModes.SparklineAxisMode.Mixed:
 					{
 						// Height is relative to the full value range. Positive bars rise from the
 						// baseline, and negative bars are drawn below it.
@@ -318,7 +318,7 @@ internal class SparklineRenderer : IDisposable
 						}
 						break;
 					}
-					case b4LGV94LFmyM2t4Z89b.SparklineAxisMode.Positive:
+					case SparklineAxisModes.SparklineAxisMode.Positive:
 					{
 						// Adding 1 before Abs means a point at the base offset still gets a bar 1
 						// pixel high.
@@ -360,7 +360,7 @@ internal class SparklineRenderer : IDisposable
 						}
 						break;
 					}
-					case b4LGV94LFmyM2t4Z89b.SparklineAxisMode.Negative:
+					case SparklineAxisModes.SparklineAxisMode.Negative:
 					{
 						float barHeight = Math.Abs((float)this.plotHeight * point.Y / this.valueRange + 1f);
 						if (this.sparklineGroup.ShowMarkers)
@@ -412,7 +412,7 @@ internal class SparklineRenderer : IDisposable
 			}
 			// The axis is drawn only in Mixed mode and after the bars, so it stays visible across
 			// them at the zero baseline.
-			if (this.sparklineGroup.ShowHorizontalAxis && this.axisMode == b4LGV94LFmyM2t4Z89b.SparklineAxisMode.Mixed)
+			if (this.sparklineGroup.ShowHorizontalAxis && this.axisMode == SparklineAxisModes.SparklineAxisMode.Mixed)
 			{
 				Pen pen = new Pen(Color.FromArgb(255, this.sparklineGroup.HorizontalAxisColor.Color), 0.5f);
 				this.context.DrawLine(pen, 0f, baseline, (float)this.plotWidth, baseline);
@@ -460,7 +460,7 @@ internal class SparklineRenderer : IDisposable
 		private ArrayList points;
 		private float[] sortedValues;
 		private bool disposed;
-		private b4LGV94LFmyM2t4Z89b.SparklineAxisMode axisMode;
+		private SparklineAxisModes.SparklineAxisMode axisMode;
 		private float valueRange;
 		private float baseValue;
 	}

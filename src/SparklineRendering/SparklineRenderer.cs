@@ -3,8 +3,8 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Aspose.Cells.Charts;
-using b4LGV94LFmyM2t4Z89b;
-using FiOLgDilXM3MfikaZqO;
+using SparklineAxisModes;
+using RangeCellSnapshots;
 using SparklinePlotPoints;
 using SparklineValueReading;
 

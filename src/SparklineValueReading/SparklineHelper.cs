@@ -1,6 +1,6 @@
 using System;
-using b4LGV94LFmyM2t4Z89b;
-using FiOLgDilXM3MfikaZqO;
+using SparklineAxisModes;
+using RangeCellSnapshots;
 
 namespace SparklineValueReading
 {

@@ -6,9 +6,9 @@ using Aspose.Cells.Charts;
 using Drawing2;
 using Resources2;
 using SparklineValueReading;
-using CellSnapshot = FiOLgDilXM3MfikaZqO.CellSnapshot;
+using CellSnapshot = RangeCellSnapshots.CellSnapshot;
 using PlotPoint = SparklinePlotPoints.PlotPoint;
-using SparklineAxisMode = b4LGV94LFmyM2t4Z89b.SparklineAxisMode;
+using SparklineAxisMode = SparklineAxisModes.SparklineAxisMode;
 
 namespace Sparklines
 {

@@ -11,7 +11,7 @@ namespace SpreadsheetDrawingImport
     using LinkModel;
     using NameModels;
     using pK3WU5A9kR0kfGOK2vU;
-    using qB7G4VlWKatfG4m6Lp3;
+    using ShapePropertyValueKinds;
     using Resources2;
     using RichTextFormatting;
     using rlrns8fltodstKveeX0;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Xml;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
-using npke3tNumWfGyV9hb6Xr;
+using ExportedRowSections;
 using RichTextFormatting;
 using XmlValueConverter = XmlValues.XmlValueConverter;
 using ShapeConverter = DrawingAttributeConversion.ShapeConverter;

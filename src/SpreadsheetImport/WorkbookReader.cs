@@ -1310,7 +1310,7 @@ namespace SpreadsheetImport
 			}
 		}
 
-		internal void J8qItyseZ (B8VYxonXDH5hM8rfHAn.CompoundFileHolder odc)
+		internal void J8qItyseZ (CompoundFiles.CompoundFileHolder odc)
 		{
 			System.IO.MemoryStream reader;
             if ((reader = odc.method_9().Kt9uFefHx(Resources2.FeatureFlags.IUuZohKNx(749776))) == null)

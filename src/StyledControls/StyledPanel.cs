@@ -1,13 +1,13 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using AIa3kIZzfFJDrO4G14N;
-using cn;
+using ArrowheadSizes;
 using PanelBorders;
 using Styling4;
 using O8ckMcKXa8sRVaDJCME;
 using PanelAlignmentModes;
 using LineCompoundTypes;
-using wnkvWDYuk2VrUjPdFSc;
+using ArrowheadLengths;
 
 namespace StyledControls
 {

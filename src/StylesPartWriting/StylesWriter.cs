@@ -7,7 +7,7 @@ using Resources2;
 using WorkbookPackageWriting;
 using ArgbPalette;
 using Packaging;
-using nqjBlVr2XhGFshXktfr;
+using BinaryPartWriting;
 using Kvt7D05LfOiETBonIxH;
 using TableStyleListRecords;
 using LFsLtvcodAUR4UDI5Iv;

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using Adjustments;
 using Aspose.Cells.Drawing;
-using M3ygm0NnEbJBvmbhCyB;
+using LabelTextDirections;
 using ShapeKind;
 
 namespace Styling4

@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 using SheetImportRegistry;
-using Tco33Q5TBsridASiChX;
+using PivotCacheCollections;
 using Pivot.Cache;
 using ez;
 using App.CellFormatting;

@@ -1,7 +1,7 @@
 using System.IO;
 using Aspose.Cells.Tables;
 using Packaging;
-using nqjBlVr2XhGFshXktfr;
+using BinaryPartWriting;
 using TableHeaderWriting;
 using TableColumnWriting;
 using Biff.Records.TableColumnData;

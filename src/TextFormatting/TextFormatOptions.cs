@@ -14,7 +14,7 @@ namespace TextFormatting
 
         private TextLayoutFlags.FormatFlags formatFlags;
 
-        private M3ygm0NnEbJBvmbhCyB.FormatOptions prefixMode;
+        private LabelTextDirections.FormatOptions prefixMode;
 
         [System.Runtime.CompilerServices.SpecialName]
         public StringAlignment GetHorizontalAlignment()
@@ -47,7 +47,7 @@ namespace TextFormatting
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetPrefixMode(M3ygm0NnEbJBvmbhCyB.FormatOptions mode)
+        public void SetPrefixMode(LabelTextDirections.FormatOptions mode)
         {
             this.prefixMode = mode;
         }
@@ -58,7 +58,7 @@ namespace TextFormatting
         /// </summary>
         public TextFormatOptions()
         {
-            this.prefixMode = M3ygm0NnEbJBvmbhCyB.FormatOptions.Hide;
+            this.prefixMode = LabelTextDirections.FormatOptions.Hide;
         }
     }
 }

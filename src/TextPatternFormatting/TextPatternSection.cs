@@ -3,7 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Text;
 using ColorParsing;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 using NumberFormatting.Pattern;
 using ValueParsing;
 using NumberFormatting.Symbols;

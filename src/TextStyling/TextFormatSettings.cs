@@ -2,7 +2,7 @@ namespace TextStyling
 {
     using System;
     using System.Drawing;
-using M3ygm0NnEbJBvmbhCyB;
+using LabelTextDirections;
 using TextLayoutFlags;
 
     /// <summary>

@@ -1,5 +1,5 @@
 using System;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 namespace ValueParsing
 {
 	/// <summary>

@@ -419,7 +419,7 @@ namespace WorkbookLoading
                 }
 
                 XmlTextReader tr = OpenReader(this.archive, path);
-                WorkbookLoading2.WorkbookReader yd = new WorkbookLoading2.WorkbookReader(this.registry, cacheStaticTable);
+                WorkbookPartReading.WorkbookReader yd = new WorkbookPartReading.WorkbookReader(this.registry, cacheStaticTable);
                 yd.ReadWorkbook(tr);
                 tr.Close();
             }
@@ -1046,7 +1046,7 @@ namespace WorkbookLoading
             ArrayList als = this.registry.pendingNames;
             for (int i = 0; i < als.Count; i++)
             {
-                BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry pts = (BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry)als[i];
+                DefinedNameEntries.DefinedNameEntry pts = (DefinedNameEntries.DefinedNameEntry)als[i];
 
                 if (dictRID.ContainsKey(pts.RelationshipId))
                 {

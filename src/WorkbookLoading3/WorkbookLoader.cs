@@ -231,8 +231,8 @@ namespace WorkbookLoading3
             System.Collections.ArrayList array = loadContext.pendingNames;
             for (int i = 0; i < array.Count; i++)
             {
-                BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry worksheet =
-                    (BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry)array[i];
+                DefinedNameEntries.DefinedNameEntry worksheet =
+                    (DefinedNameEntries.DefinedNameEntry)array[i];
 
                 if (shares.ContainsKey(worksheet.RelationshipId) == false)
                     throw new Aspose.Cells.CellsException(
@@ -762,7 +762,7 @@ namespace WorkbookLoading3
             if (type != NameDefineRecord)
                 return;
 
-            TpYcYGfvjvRZEyurMVU.Worksheet2 b =
+            SharedStringTables.Worksheet2 b =
                 workbook.Worksheets.DefinedNameStore;
 
             byte[] buff = ReadRecordBytes(a);
@@ -807,8 +807,8 @@ namespace WorkbookLoading3
                 }
                 else
                 {
-                    uahfRvn25aZJ3OLHCRH.Cell2 c =
-                        new uahfRvn25aZJ3OLHCRH.Cell2(name, 0);
+                    RichTextStrings.Cell2 c =
+                        new RichTextStrings.Cell2(name, 0);
                     b.AddGlobalName(c, i);
                 }
             }

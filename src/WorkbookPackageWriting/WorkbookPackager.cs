@@ -14,15 +14,15 @@ namespace WorkbookPackageWriting {
     using Threading2;
     using XmlHelpers;
     using MediaReferences;
-    using gdKGpTXXkcZ24bfYnHv;
+    using PackageCustomProperties;
     using iUOKeSRXTPUoRrmmZlf;
     using rlrns8fltodstKveeX0;
     using StyleForwarding;
     using StyleSerialization;
     using ez;
     using CellStyleIndexing;
-    using Tco33Q5TBsridASiChX;
-    using BD6Dkq5A5kY1NpHxFDR;
+    using PivotCacheCollections;
+    using DefinedNameEntries;
 
     internal class WorkbookPackager {
         internal Aspose.Cells.Workbook Workbook;

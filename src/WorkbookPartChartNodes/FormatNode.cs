@@ -15,7 +15,7 @@ namespace WorkbookPartChartNodes
 
         private System.Drawing.Color color = System.Drawing.Color.Empty;
 
-        internal lfaixCdvClBR5df8E10.ExtensionDataSet UpLMDRxIX = new lfaixCdvClBR5df8E10.ExtensionDataSet();
+        internal ExtensionDataSets.ExtensionDataSet UpLMDRxIX = new ExtensionDataSets.ExtensionDataSet();
 
         internal FormatNode(string name)
         {

@@ -2,12 +2,12 @@ using System;
 using System.IO;
 using Aspose.Cells;
 using Packaging;
-using nqjBlVr2XhGFshXktfr;
+using BinaryPartWriting;
 using Kvt7D05LfOiETBonIxH;
 using Resources2;
-using TpYcYGfvjvRZEyurMVU;
+using SharedStringTables;
 using SheetHeaderWriting;
-using uahfRvn25aZJ3OLHCRH;
+using RichTextStrings;
 using Biff.Records.SheetName;
 using Spreadsheet.RichText;
 

@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Xml;
 using Aspose.Cells;
 using App.CellFormatting;
-using BD6Dkq5A5kY1NpHxFDR;
+using DefinedNameEntries;
 using LinkModel;
 using Resources2;
 

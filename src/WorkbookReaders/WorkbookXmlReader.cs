@@ -316,7 +316,7 @@ namespace WorkbookReaders
                 reader.MoveToContent();
                 if (reader.NodeType == XmlNodeType.Element && object.ReferenceEquals(reader.NamespaceURI, workbookNamespace) && reader.LocalName == FeatureFlags.GetString(567058))
                 {
-                    BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry entry = new BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry();
+                    DefinedNameEntries.DefinedNameEntry entry = new DefinedNameEntries.DefinedNameEntry();
                     entry.Name = reader.GetAttribute(FeatureFlags.GetString(567082));
                     string relationId = reader.GetAttribute(FeatureFlags.GetString(567100), relationshipNamespace);
                     Hashtable table = registry.GetNameTable();

@@ -15,7 +15,7 @@ namespace WorkbookSanitizer
 		/// </summary>
 		internal bool HasCleanableContent()
 		{
-			B8VYxonXDH5hM8rfHAn.CompoundFileHolder holder = workbook.Worksheets.method_10();
+			CompoundFiles.CompoundFileHolder holder = workbook.Worksheets.method_10();
 			if(holder != null)
 				return holder.method_9().ContainsKey(Resources2.FeatureFlags.IUuZohKNx(556156));
 			if(!workbook.Settings.method_7())
@@ -23,7 +23,7 @@ namespace WorkbookSanitizer
 			if(workbook.Worksheets.method_10() != null)
 				return workbook.Worksheets.method_10().method_9().Kt9uFefHx(Resources2.FeatureFlags.IUuZohKNx(556184)) != null;
 			if(workbook.ati != null)
-			foreach(gdKGpTXXkcZ24bfYnHv.CustomProperty2 property in workbook.ati.CTA6OEGO5)
+			foreach(PackageCustomProperties.CustomProperty2 property in workbook.ati.CTA6OEGO5)
 			{
 				if(property.DjLqU7rJG.Equals(Resources2.FeatureFlags.IUuZohKNx(556212)) || property.DjLqU7rJG.Equals(Resources2.FeatureFlags.IUuZohKNx(556374)))
 					return true;
@@ -39,7 +39,7 @@ namespace WorkbookSanitizer
 			if(Resources2.FeatureFlags.iew(21980))
 			{
 				workbook.Settings.method_8(false);
-				B8VYxonXDH5hM8rfHAn.CompoundFileHolder holder = workbook.Worksheets.method_10();
+				CompoundFiles.CompoundFileHolder holder = workbook.Worksheets.method_10();
 				if(holder != null)
 				{
 					holder.method_9().Remove(Resources2.FeatureFlags.IUuZohKNx(556458));

@@ -13,7 +13,7 @@ using Pairs;
 using SpreadsheetExport;
 using StyleInfo;
 using XmlValues;
-using wlyx2AGPoDbxgijyP5t;
+using CellRangeKinds;
 namespace WorkbookXmlExport
 {
     internal class WorkbookXmlWriter
@@ -123,10 +123,10 @@ namespace WorkbookXmlExport
             int num = shape.method_26().Index + shape.mmCilQjtf() + 1;
             writer.WriteAttributeString("id", "_x0000_s", null, "0" + num);
             MsoFillFormat fillFormat = shape.FillFormat;
-            ac.FillMode fillType = fillFormat.method_4();
+            ShapeFillModes.FillMode fillType = fillFormat.method_4();
             // The fillcolor attribute appears only for solid fills. Other fill modes write no
             // colour.
-            if (fillType == ac.FillMode.Solid)
+            if (fillType == ShapeFillModes.FillMode.Solid)
                 writer.WriteAttributeString("o", "fillcolor", null, fillFormat.method_2());
             writer.WriteAttributeString("o", "gfxdata", null, "9333147");
             writer.WriteAttributeString("o", "spid", null, "sx0");

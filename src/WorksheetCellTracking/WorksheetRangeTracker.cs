@@ -1,9 +1,9 @@
 using System.Collections;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
-using lfaixCdvClBR5df8E10;
+using ExtensionDataSets;
 using App.CellFormatting;
-using bh;
+using RangeShifting;
 using TrackedRanges;
 using Descriptors;
 using ShapeCellLinks;

@@ -12,9 +12,9 @@ namespace WorksheetExport
     using WorkbookPackageWriting;
     using System.Collections;
     using StylesPartExport;
-    using uahfRvn25aZJ3OLHCRH;
+    using RichTextStrings;
     using CellStyleIndexing;
-    using Worksheet2 = TpYcYGfvjvRZEyurMVU.Worksheet2;
+    using Worksheet2 = SharedStringTables.Worksheet2;
 
     internal class WorksheetXmlWriter
     {
@@ -45,7 +45,7 @@ namespace WorksheetExport
                 {
                     writer.WriteAttributeString(FeatureFlags.GetString(0xa562a), EnumConverters.PlaceholderText2);
                 }
-                TpYcYGfvjvRZEyurMVU.Worksheet2 worksheet = this.workbook.Worksheets.aQXNy8MJqB;
+                SharedStringTables.Worksheet2 worksheet = this.workbook.Worksheets.aQXNy8MJqB;
                 ColumnIndexMap lightData = this.packager.LightData;
                 // With light data present, the total and item counts come from it instead of the
                 // worksheet, and the item count includes the extra strings appended after the

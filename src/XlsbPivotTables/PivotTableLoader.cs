@@ -16,7 +16,7 @@ using Resources2;
 using VC475P5WsJFyvL9lgLK;
 using pFg6X65cMbvWRqqddJ7;
 using pHcCcS57XN3wm2GwtQT;
-using yv4cgrDdebltxaYrWLf;
+using PivotAreaFormats;
 using Fqmw8a5l2GcDkN5QdcT;
 
 namespace XlsbPivotTables

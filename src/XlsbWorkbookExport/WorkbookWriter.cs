@@ -12,7 +12,7 @@ using Kvt7D05LfOiETBonIxH;
 using LinkModel;
 using MKsGPfRrExcrM1QaKbd;
 using NameModels;
-using nqjBlVr2XhGFshXktfr;
+using BinaryPartWriting;
 using nw;
 using Packaging;
 using Resources2;

@@ -13,7 +13,7 @@ using gp;
 using DataFieldLinks;
 using pFg6X65cMbvWRqqddJ7;
 using VC475P5WsJFyvL9lgLK;
-using yv4cgrDdebltxaYrWLf;
+using PivotAreaFormats;
 using PivotXmlEnums;
 using SheetXmlImport;
 

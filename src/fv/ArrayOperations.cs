@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using Aspose.Cells;
-using NtlHZ97WLfkbXfQuYux;
+using FormulaComparisons;
 using ErrorValue = ErrorValues2.ErrorValue;
 
 namespace fv

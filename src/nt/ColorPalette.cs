@@ -4,7 +4,7 @@ using System.Globalization;
 using ColorParsing;
 using NumberFormatting.Pattern;
 using NumberFormatting.Symbols;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 using TextPatternFormatting;
 using ValueParsing;
 

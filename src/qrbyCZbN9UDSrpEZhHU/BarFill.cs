@@ -59,7 +59,7 @@ namespace qrbyCZbN9UDSrpEZhHU
         /// <summary>
         /// The picture drawn behind the element's text; without data it draws nothing.
         /// </summary>
-        internal oK9jS0VNNrKQKq60Z6x.ImageData BackgroundImage = new oK9jS0VNNrKQKq60Z6x.ImageData(null);
+        internal DrawingPictureData.ImageData BackgroundImage = new DrawingPictureData.ImageData(null);
 
         internal BarFill(ChartModel chart, object owner, FillKind kind)
         {
@@ -234,7 +234,7 @@ namespace qrbyCZbN9UDSrpEZhHU
 
         internal Color FontColor { get { return font.Color; } set { font.Color = value; } }
 
-        internal oK9jS0VNNrKQKq60Z6x.ImageData GetBackgroundImage() { return BackgroundImage; }
+        internal DrawingPictureData.ImageData GetBackgroundImage() { return BackgroundImage; }
 
         // Sizes the layout hands the frame before it is drawn.
         internal void SetWidth(int value) { boxWidth = value; }

@@ -111,7 +111,7 @@ namespace Annotations.Rendering
 			}
 		}
 
-		private static void ApplyLineCap(System.Drawing.Pen pen, AIa3kIZzfFJDrO4G14N.BorderCorners kind, cn.BadgeInfo width, wnkvWDYuk2VrUjPdFSc.CapLength length, bool atStart, StyledControls.StyledPanel style)
+		private static void ApplyLineCap(System.Drawing.Pen pen, AIa3kIZzfFJDrO4G14N.BorderCorners kind, ArrowheadSizes.BadgeInfo width, ArrowheadLengths.CapLength length, bool atStart, StyledControls.StyledPanel style)
 		{
 			float num = 0f;
 			float num2 = 0f;
@@ -120,7 +120,7 @@ namespace Annotations.Rendering
 			// 5 × 3 = 15 pixels.
 			if (style.Spacing <= 1f)
 			{
-				if (width == cn.BadgeInfo.Small)
+				if (width == ArrowheadSizes.BadgeInfo.Small)
 				{
 					switch (kind)
 					{
@@ -135,7 +135,7 @@ namespace Annotations.Rendering
 						break;
 					}
 				}
-				else if (width == cn.BadgeInfo.Medium)
+				else if (width == ArrowheadSizes.BadgeInfo.Medium)
 				{
 					switch (kind)
 					{
@@ -165,7 +165,7 @@ namespace Annotations.Rendering
 						break;
 					}
 				}
-				if (length == wnkvWDYuk2VrUjPdFSc.CapLength.Short)
+				if (length == ArrowheadLengths.CapLength.Short)
 				{
 					switch (kind)
 					{
@@ -180,7 +180,7 @@ namespace Annotations.Rendering
 						break;
 					}
 				}
-				else if (length == wnkvWDYuk2VrUjPdFSc.CapLength.Medium)
+				else if (length == ArrowheadLengths.CapLength.Medium)
 				{
 					switch (kind)
 					{
@@ -213,11 +213,11 @@ namespace Annotations.Rendering
 			}
 			else
 			{
-				if (width == cn.BadgeInfo.Small)
+				if (width == ArrowheadSizes.BadgeInfo.Small)
 				{
 					num = 3f;
 				}
-				else if (width == cn.BadgeInfo.Medium)
+				else if (width == ArrowheadSizes.BadgeInfo.Medium)
 				{
 					num = 3f;
 				}
@@ -225,11 +225,11 @@ namespace Annotations.Rendering
 				{
 					num = 5f;
 				}
-				if (length == wnkvWDYuk2VrUjPdFSc.CapLength.Short)
+				if (length == ArrowheadLengths.CapLength.Short)
 				{
 					num2 = 3f;
 				}
-				else if (length == wnkvWDYuk2VrUjPdFSc.CapLength.Medium)
+				else if (length == ArrowheadLengths.CapLength.Medium)
 				{
 					num2 = 3f;
 				}
@@ -341,7 +341,7 @@ namespace Annotations.Rendering
 		/// Rich runs on the shape take priority over the plain text argument. Plain text draws only
 		/// when there are no runs and the text is not empty.
 		/// </summary>
-		internal static void DrawLabel(Drawing2.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, M3ygm0NnEbJBvmbhCyB.FormatOptions format, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
+		internal static void DrawLabel(Drawing2.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, LabelTextDirections.FormatOptions format, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
 		{
 			context.imethod_55(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
 			if (shape.method_13().Count > 0)
@@ -358,16 +358,16 @@ namespace Annotations.Rendering
 					break;
 				// Vertical270 maps to -90 and Vertical maps to 90. DrawPlainLabel later negates
 				// this, so Vertical ends up drawn at -90.
-				case M3ygm0NnEbJBvmbhCyB.FormatOptions.Vertical270:
+				case LabelTextDirections.FormatOptions.Vertical270:
 					num = -90;
 					break;
-				case M3ygm0NnEbJBvmbhCyB.FormatOptions.Vertical:
+				case LabelTextDirections.FormatOptions.Vertical:
 					num = 90;
 					break;
-				case M3ygm0NnEbJBvmbhCyB.FormatOptions.Horizontal:
+				case LabelTextDirections.FormatOptions.Horizontal:
 					num = 0;
 					break;
-				case M3ygm0NnEbJBvmbhCyB.FormatOptions.Stacked:
+				case LabelTextDirections.FormatOptions.Stacked:
 					num = 0;
 					break;
 				}
@@ -384,7 +384,7 @@ namespace Annotations.Rendering
 			options.SetVerticalAlignment(ToStringAlignment(shape.BjDQHdov8()));
 			// Vertical rich text is laid out in a box as wide as the unwrapped text, so lines do
 			// not wrap before the box is rotated.
-			if (shape.method_9() == M3ygm0NnEbJBvmbhCyB.FormatOptions.Vertical)
+			if (shape.method_9() == LabelTextDirections.FormatOptions.Vertical)
 			{
 				System.Drawing.SizeF sizeF = ChartGraphics.GraphicsHelper.MeasureText(context, shape.oAG57iiLQ(), shape.mXFs0iuKI(), new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f));
 				bounds = new System.Drawing.RectangleF(bounds.X, bounds.Y, sizeF.Width, bounds.Height);
@@ -392,12 +392,12 @@ namespace Annotations.Rendering
 			WrappedTextLayout.TextFlowLayout layout = new WrappedTextLayout.TextFlowLayout(bounds, options, shape.method_13(), shape.mXFs0iuKI());
 			ShapeKind.LabelAlignment vertical = shape.BjDQHdov8();
 			ShapeKind.LabelAlignment horizontal = shape.a7M0Tro2L();
-			if (shape.method_9() == M3ygm0NnEbJBvmbhCyB.FormatOptions.Vertical || shape.method_9() == M3ygm0NnEbJBvmbhCyB.FormatOptions.Vertical270)
+			if (shape.method_9() == LabelTextDirections.FormatOptions.Vertical || shape.method_9() == LabelTextDirections.FormatOptions.Vertical270)
 			{
 				// Here Vertical turns by -90 and Vertical270 by +90, which is the opposite of what
 				// the plain-label switch produces.
 				float x = -90f;
-				if (shape.method_9() == M3ygm0NnEbJBvmbhCyB.FormatOptions.Vertical270)
+				if (shape.method_9() == LabelTextDirections.FormatOptions.Vertical270)
 				{
 					x = 90f;
 				}
@@ -537,7 +537,7 @@ namespace Annotations.Rendering
 			System.Drawing.StringFormat stringFormat = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic);
 			stringFormat.FormatFlags |= System.Drawing.StringFormatFlags.LineLimit;
 			System.Drawing.SizeF sizeF = MeasureText(context, text, font, new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f));
-			if (shape.method_9() == M3ygm0NnEbJBvmbhCyB.FormatOptions.Stacked)
+			if (shape.method_9() == LabelTextDirections.FormatOptions.Stacked)
 			{
 				// Stacked text is drawn in a 12-pixel column. num2 estimates the stacked height as
 				// if each character were followed by a gap. For example, 4 characters of total
@@ -822,27 +822,27 @@ namespace Annotations.Rendering
 			float startLength = 0f;
 			switch (style.Header)
 			{
-			case wnkvWDYuk2VrUjPdFSc.CapLength.Short:
+			case ArrowheadLengths.CapLength.Short:
 				// Cap length and width scale with line width. For example, a Medium length on a
 				// width-2 line gives 8. An arrow adds 2 × lineWidth more to both.
 				startLength = 3f * lineWidth;
 				break;
-			case wnkvWDYuk2VrUjPdFSc.CapLength.Medium:
+			case ArrowheadLengths.CapLength.Medium:
 				startLength = 4f * lineWidth;
 				break;
-			case wnkvWDYuk2VrUjPdFSc.CapLength.Long:
+			case ArrowheadLengths.CapLength.Long:
 				startLength = 6f * lineWidth;
 				break;
 			}
 			switch (style.Badge)
 			{
-			case cn.BadgeInfo.Small:
+			case ArrowheadSizes.BadgeInfo.Small:
 				startWidth = 5f * lineWidth;
 				break;
-			case cn.BadgeInfo.Medium:
+			case ArrowheadSizes.BadgeInfo.Medium:
 				startWidth = 4f * lineWidth;
 				break;
-			case cn.BadgeInfo.Large:
+			case ArrowheadSizes.BadgeInfo.Large:
 				startWidth = 6f * lineWidth;
 				break;
 			}
@@ -935,25 +935,25 @@ namespace Annotations.Rendering
 			float endLength = 0f;
 			switch (style.Caption)
 			{
-			case wnkvWDYuk2VrUjPdFSc.CapLength.Short:
+			case ArrowheadLengths.CapLength.Short:
 				endLength = 3f * lineWidth;
 				break;
-			case wnkvWDYuk2VrUjPdFSc.CapLength.Medium:
+			case ArrowheadLengths.CapLength.Medium:
 				endLength = 4f * lineWidth;
 				break;
-			case wnkvWDYuk2VrUjPdFSc.CapLength.Long:
+			case ArrowheadLengths.CapLength.Long:
 				endLength = 6f * lineWidth;
 				break;
 			}
 			switch (style.Overlay)
 			{
-			case cn.BadgeInfo.Small:
+			case ArrowheadSizes.BadgeInfo.Small:
 				endWidth = 3f * lineWidth;
 				break;
-			case cn.BadgeInfo.Medium:
+			case ArrowheadSizes.BadgeInfo.Medium:
 				endWidth = 4f * lineWidth;
 				break;
-			case cn.BadgeInfo.Large:
+			case ArrowheadSizes.BadgeInfo.Large:
 				endWidth = 6f * lineWidth;
 				break;
 			}
@@ -1347,11 +1347,11 @@ namespace Annotations.Rendering
 		/// With a Large or unknown width and a pen width of 1 or less, the width table writes
 		/// capLength instead of capWidth. The length table below then overwrites capLength.
 		/// </summary>
-		private static void GetCapSize(AIa3kIZzfFJDrO4G14N.BorderCorners kind, cn.BadgeInfo width, wnkvWDYuk2VrUjPdFSc.CapLength length, StyledControls.StyledPanel style, ref float capWidth, ref float capLength)
+		private static void GetCapSize(AIa3kIZzfFJDrO4G14N.BorderCorners kind, ArrowheadSizes.BadgeInfo width, ArrowheadLengths.CapLength length, StyledControls.StyledPanel style, ref float capWidth, ref float capLength)
 		{
 			if (style.Spacing <= 1f)
 			{
-				if (width == cn.BadgeInfo.Small)
+				if (width == ArrowheadSizes.BadgeInfo.Small)
 				{
 					switch (kind)
 					{
@@ -1366,7 +1366,7 @@ namespace Annotations.Rendering
 						break;
 					}
 				}
-				else if (width == cn.BadgeInfo.Medium)
+				else if (width == ArrowheadSizes.BadgeInfo.Medium)
 				{
 					switch (kind)
 					{
@@ -1396,7 +1396,7 @@ namespace Annotations.Rendering
 						break;
 					}
 				}
-				if (length == wnkvWDYuk2VrUjPdFSc.CapLength.Short)
+				if (length == ArrowheadLengths.CapLength.Short)
 				{
 					switch (kind)
 					{
@@ -1411,7 +1411,7 @@ namespace Annotations.Rendering
 						break;
 					}
 				}
-				else if (length == wnkvWDYuk2VrUjPdFSc.CapLength.Medium)
+				else if (length == ArrowheadLengths.CapLength.Medium)
 				{
 					switch (kind)
 					{
@@ -1445,11 +1445,11 @@ namespace Annotations.Rendering
 				}
 				return;
 			}
-			if (width == cn.BadgeInfo.Small)
+			if (width == ArrowheadSizes.BadgeInfo.Small)
 			{
 				capWidth = 3f;
 			}
-			else if (width == cn.BadgeInfo.Medium)
+			else if (width == ArrowheadSizes.BadgeInfo.Medium)
 			{
 				capWidth = 3f;
 			}
@@ -1457,11 +1457,11 @@ namespace Annotations.Rendering
 			{
 				capWidth = 5f;
 			}
-			if (length == wnkvWDYuk2VrUjPdFSc.CapLength.Short)
+			if (length == ArrowheadLengths.CapLength.Short)
 			{
 				capLength = 3f;
 			}
-			else if (length == wnkvWDYuk2VrUjPdFSc.CapLength.Medium)
+			else if (length == ArrowheadLengths.CapLength.Medium)
 			{
 				capLength = 3f;
 			}

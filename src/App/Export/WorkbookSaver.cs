@@ -20,7 +20,7 @@ namespace App.Export
 		private Aspose.Cells.OoxmlSaveOptions saveOptions;
 		private StylesPartExport.WorkbookXmlWriter workbookWriter;
 		// Writes the parts of a binary package (packager.UsesNewFormat false).
-		private nqjBlVr2XhGFshXktfr.ChunkSerializer serializer = new nqjBlVr2XhGFshXktfr.ChunkSerializer();
+		private BinaryPartWriting.ChunkSerializer serializer = new BinaryPartWriting.ChunkSerializer();
 
 		/// <summary>
 		/// The constructor.
@@ -161,7 +161,7 @@ namespace App.Export
 				System.Collections.ArrayList scannedEntries = workbook.ati.Scanner.m3WWAx0NW;
 				for(int i=0;i<scannedEntries.Count;i++)
 				{
-					BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry entry = (BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry)scannedEntries[i];
+					DefinedNameEntries.DefinedNameEntry entry = (DefinedNameEntries.DefinedNameEntry)scannedEntries[i];
 					string fileName = System.IO.Path.GetFileName(entry.ho7Z6qjDO);
 					string partName = FeatureFlags.IUuZohKNx(677656) + fileName;
 					CopyParts(partName, partName, false);
@@ -226,7 +226,7 @@ namespace App.Export
 					Pivot.Cache.PivotTableData wbKK  = (Pivot.Cache.PivotTableData)ienum.Key;
 					if(wbKK.IsSharedCache == false)
 					{
-						BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry pivotTable = (BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry)ienum.Value;
+						DefinedNameEntries.DefinedNameEntry pivotTable = (DefinedNameEntries.DefinedNameEntry)ienum.Value;
 
 						string constA;
 						string constB;
@@ -686,7 +686,7 @@ namespace App.Export
 					if(pivotTable.CacheData == null)
 						return;
 
-					BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry cacheEntry = (BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry)packager.ExternalLinkMap[pivotTable.CacheData];
+					DefinedNameEntries.DefinedNameEntry cacheEntry = (DefinedNameEntries.DefinedNameEntry)packager.ExternalLinkMap[pivotTable.CacheData];
 
 					System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
 					PivotTablePartWriting.PivotTableWriter auxtable = new PivotTablePartWriting.PivotTableWriter(pivotTable , cacheEntry.aENNXZB04);
@@ -709,7 +709,7 @@ namespace App.Export
 			if(FeatureFlags.iew(24424))return;			
 			for(int i=0;i<dbSTs.Count;i++)
 			{
-				SFZ6HleusYorHEYwLVI.ChartEntry dbST = (SFZ6HleusYorHEYwLVI.ChartEntry)dbSTs[i];
+				SheetPartCharts.ChartEntry dbST = (SheetPartCharts.ChartEntry)dbSTs[i];
 				string constA = FeatureFlags.IUuZohKNx(680246) + App.CellFormatting.EnumConverters.IntToText(dbST.RO9oHE9sy) + FeatureFlags.IUuZohKNx(680280);
 
 				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
@@ -727,7 +727,7 @@ namespace App.Export
 			}
 		}
 
-		private void WriteChartEmbeddings(SFZ6HleusYorHEYwLVI.ChartEntry dbST)
+		private void WriteChartEmbeddings(SheetPartCharts.ChartEntry dbST)
 		{
 			int embPartCnt = dbST.JqM8uL5dA.Count;
 			if(embPartCnt==0)return;
@@ -767,7 +767,7 @@ namespace App.Export
 		/// The chart's number determines the relationships part name, so it must match the number
 		/// used for the chart part in WriteCharts.
 		/// </summary>
-		private void WriteChartRelationships(SFZ6HleusYorHEYwLVI.ChartEntry dbST)
+		private void WriteChartRelationships(SheetPartCharts.ChartEntry dbST)
 		{
 			int slicesCnt = dbST.RO9oHE9sy;
 			string constA = FeatureFlags.IUuZohKNx(680314) + App.CellFormatting.EnumConverters.IntToText(slicesCnt) + FeatureFlags.IUuZohKNx(680360);
@@ -777,7 +777,7 @@ namespace App.Export
 			w1.Flush();
 		}
 
-		private void WriteChartDrawing(SFZ6HleusYorHEYwLVI.ChartEntry dbST)
+		private void WriteChartDrawing(SheetPartCharts.ChartEntry dbST)
 		{
 			if(FeatureFlags.iew(24428)) return;
 			
@@ -1328,7 +1328,7 @@ namespace App.Export
 			string vbaPath = workbook.ati.SourcePath;
 			CopyPart(vbaPath, FeatureFlags.IUuZohKNx(687332));
 			CopyPart(FeatureFlags.IUuZohKNx(687370) + System.IO.Path.GetFileName(vbaPath) + FeatureFlags.IUuZohKNx(687392), FeatureFlags.IUuZohKNx(687406));
-			gdKGpTXXkcZ24bfYnHv.CustomProperty2 signature = workbook.ati.SHJIextc9(FeatureFlags.IUuZohKNx(687466));
+			PackageCustomProperties.CustomProperty2 signature = workbook.ati.SHJIextc9(FeatureFlags.IUuZohKNx(687466));
 			if(signature != null)
 			{
 				string target = signature.S9nuFOOsw;

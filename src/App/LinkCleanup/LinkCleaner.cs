@@ -29,7 +29,7 @@ namespace App.LinkCleanup
 			internal Scanning.LinkScanner Scanner;
 			internal ArrayList ShapeLinks;
 			internal ArrayList LinkEntries;
-			internal lfaixCdvClBR5df8E10.ExtensionDataSet Options;
+			internal ExtensionDataSets.ExtensionDataSet Options;
 			internal bool IsCleaned;
 			#endregion
 		
@@ -125,7 +125,7 @@ namespace App.LinkCleanup
 				FilePaths = new ArrayList();
 				ShapeLinks = new ArrayList();
 				LinkEntries = new ArrayList();
-				Options = new lfaixCdvClBR5df8E10.ExtensionDataSet();
+				Options = new ExtensionDataSets.ExtensionDataSet();
 				Workbook = a;
 				Scanner = new Scanning.LinkScanner(this);
 			}
@@ -336,13 +336,13 @@ namespace App.LinkCleanup
 			/// <summary>
 			/// Returns the first defined name whose key matches exactly, or null when none does.
 			/// </summary>
-			internal gdKGpTXXkcZ24bfYnHv.CustomProperty2 FindDefinedName(string name)
+			internal PackageCustomProperties.CustomProperty2 FindDefinedName(string name)
 			{
 				int m = DefinedNames.Count;
 				
 				for (int i = 0; i < m; i++)
 				{
-					gdKGpTXXkcZ24bfYnHv.CustomProperty2 c = (gdKGpTXXkcZ24bfYnHv.CustomProperty2)DefinedNames[i];
+					PackageCustomProperties.CustomProperty2 c = (PackageCustomProperties.CustomProperty2)DefinedNames[i];
 					if (c.DjLqU7rJG == name)
 					{
 						return c;
@@ -354,7 +354,7 @@ namespace App.LinkCleanup
 
 
 
-			internal gdKGpTXXkcZ24bfYnHv.CustomProperty2 SHJIextc9(string name)
+			internal PackageCustomProperties.CustomProperty2 SHJIextc9(string name)
 			{
 				return FindDefinedName(name);
 			}
@@ -385,7 +385,7 @@ namespace App.LinkCleanup
 				int m = DefinedNames.Count;
 				for (int i = 0; i < m; i++)
 				{
-					gdKGpTXXkcZ24bfYnHv.CustomProperty2 c = (gdKGpTXXkcZ24bfYnHv.CustomProperty2)DefinedNames[i];
+					PackageCustomProperties.CustomProperty2 c = (PackageCustomProperties.CustomProperty2)DefinedNames[i];
 					if (c.DjLqU7rJG == FeatureFlags.IUuZohKNx( 102780 ) || c.DjLqU7rJG == FeatureFlags.IUuZohKNx( 102910 ) )
 						_delList.Add(c);
 				}

@@ -562,7 +562,7 @@ namespace App.ShapeImport
             byte[] data = new byte[(int)entry.bwwNpjE9qV()];
             stream.Read(data, 0, (int)entry.bwwNpjE9qV());
             shape.FillFormat.ImageData = data;
-            shape.FillFormat.method_5(ac.FillMode.Texture);
+            shape.FillFormat.method_5(ShapeFillModes.FillMode.Texture);
             shape.FillFormat.method_3(format.method_2());
         }
 

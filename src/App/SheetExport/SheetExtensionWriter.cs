@@ -5,7 +5,7 @@ using System.Xml;
 using Aspose.Cells.Pivot;
 using Aspose.Cells;
 using AutoFilterConditionWriting;
-using lfaixCdvClBR5df8E10;
+using ExtensionDataSets;
 using ExtensionDataKeys;
 
 namespace App.SheetExport

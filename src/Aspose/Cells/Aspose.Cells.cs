@@ -2393,7 +2393,7 @@ namespace Aspose.Cells
                     Cell cellByIndex = row.GetCellByIndex(j);
                     if (cellByIndex.GetFormulaData() != null)
                     {
-                        I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), true, rowIndex, columnIndex, isVertical, count, -1, -1, cellByIndex.GetFormulaData());
+                        FormulaReferenceShifting.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), true, rowIndex, columnIndex, isVertical, count, -1, -1, cellByIndex.GetFormulaData());
                     }
                 }
             }
@@ -2411,11 +2411,11 @@ namespace Aspose.Cells
                         {
                             // Chart series are shifted from the insertion point; the flag tells
                             // whether the chart sits on the processed sheet.
-                            I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), (object)worksheet == cells.GetWorksheet(), rowIndex, columnIndex, isVertical, count, -1, -1, series.GetValuesData().GetFormulaData());
+                            FormulaReferenceShifting.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), (object)worksheet == cells.GetWorksheet(), rowIndex, columnIndex, isVertical, count, -1, -1, series.GetValuesData().GetFormulaData());
                         }
                         if (series.GetCategoryData() != null && series.GetCategoryData().GetFormulaData() != null)
                         {
-                            I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), (object)worksheet == cells.GetWorksheet(), rowIndex, columnIndex, isVertical, count, -1, -1, series.GetCategoryData().GetFormulaData());
+                            FormulaReferenceShifting.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), (object)worksheet == cells.GetWorksheet(), rowIndex, columnIndex, isVertical, count, -1, -1, series.GetCategoryData().GetFormulaData());
                         }
                     }
                 }
@@ -2428,7 +2428,7 @@ namespace Aspose.Cells
                 if (name.GetFormulaData() != null)
                 {
                     // Names are shifted with the flag set to false.
-                    I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), false, rowIndex, columnIndex, isVertical, count, -1, -1, name.GetFormulaData());
+                    FormulaReferenceShifting.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), false, rowIndex, columnIndex, isVertical, count, -1, -1, name.GetFormulaData());
                 }
             }
         }

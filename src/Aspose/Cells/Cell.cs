@@ -3,7 +3,7 @@ using System.Collections;
 using System.Globalization;
 using ArrayFormulas;
 using CellKinds;
-using QyY521nvs5wt5g9ikO8;
+using CellFormulaData;
 
 namespace Aspose.Cells
 {
@@ -1027,7 +1027,7 @@ namespace Aspose.Cells
             byte[] data = method_41();
             if (data != null)
             {
-                I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.RemapNameReferences(data, -1, data.Length - 1, indexMap, GetWorksheets());
+                FormulaReferenceShifting.FormulaEvaluator.RemapNameReferences(data, -1, data.Length - 1, indexMap, GetWorksheets());
             }
         }
 

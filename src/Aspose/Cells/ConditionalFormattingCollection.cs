@@ -3,8 +3,8 @@ namespace Aspose.Cells
     using System;
     using System.Collections;
     using System.Runtime.InteropServices;
-    using bh;
-    using I8Cj3Y8cUdWqXRpEqEG;
+    using RangeShifting;
+    using FormulaReferenceShifting;
 
     /// <summary>
     /// Represents a Format Condition collection.

@@ -155,7 +155,7 @@ namespace Aspose.Cells
 			area.StartColumn = startColumn;
 			area.EndRow = startRow + totalRows - 1;
 			area.EndColumn = startColumn + totalColumns - 1;
-			bh.RangeShifter.RemoveArea(this.worksheet, area);
+			RangeShifting.RangeShifter.RemoveArea(this.worksheet, area);
 			return this.worksheet.Count == 0;
 		}
 

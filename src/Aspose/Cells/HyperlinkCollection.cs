@@ -260,7 +260,7 @@ namespace Aspose.Cells
 				Hyperlink item = (Hyperlink)this[i]; ;
 				CellArea area = item.Area;
 				bool flag = false;
-				area = bh.RangeShifter.cnsZcMBPg(area, row, count, ref flag);
+				area = RangeShifting.RangeShifter.cnsZcMBPg(area, row, count, ref flag);
 				if (flag)
 					RemoveAt(i--);
 				else
@@ -281,7 +281,7 @@ namespace Aspose.Cells
 				Hyperlink item = this[i];
 				CellArea area = item.Area;
 				bool flag = false;
-				area = bh.RangeShifter.jKcuwmi8H(area, column, count, ref flag);
+				area = RangeShifting.RangeShifter.jKcuwmi8H(area, column, count, ref flag);
 				if (flag)
 					RemoveAt(i--);
 				else
@@ -347,7 +347,7 @@ namespace Aspose.Cells
 			for (int i = 0; i < a.Count; i++)
 			{
 				Hyperlink link = a[i];
-				object area = bh.RangeShifter.TqnLV8mgd(link.Area, b);
+				object area = RangeShifting.RangeShifter.TqnLV8mgd(link.Area, b);
 				if (area != null)
 				{
 					CellArea overLap = (CellArea)area;

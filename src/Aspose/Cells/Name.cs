@@ -439,7 +439,7 @@ namespace Aspose.Cells
 			{
 				return;
 			}
-			I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.ShiftReferences(this.worksheets[sheetIndex], false, startIndex, 0, true, totalCount, -1, -1, this.formulaData);
+			FormulaReferenceShifting.FormulaEvaluator.ShiftReferences(this.worksheets[sheetIndex], false, startIndex, 0, true, totalCount, -1, -1, this.formulaData);
 			this.Refresh(null);
 		}
 
@@ -449,7 +449,7 @@ namespace Aspose.Cells
 			{
 				return;
 			}
-			I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.ShiftReferences(this.worksheets[sheetIndex], false, 0, startIndex, false, totalCount, -1, -1, this.formulaData);
+			FormulaReferenceShifting.FormulaEvaluator.ShiftReferences(this.worksheets[sheetIndex], false, 0, startIndex, false, totalCount, -1, -1, this.formulaData);
 			this.Refresh(null);
 		}
 

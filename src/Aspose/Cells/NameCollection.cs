@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
-using I8Cj3Y8cUdWqXRpEqEG;
+using FormulaReferenceShifting;
 
 namespace Aspose.Cells
 {

@@ -1845,7 +1845,7 @@ namespace Aspose.Cells
 							{
 								ArrayFormulas.ArrayFormula arrayFormula = cell.method_50();
 								byte[] formula = arrayFormula.GetTokens();
-								if (I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.mH9cG23hk(formula, -1, -1, worksheetCollection))
+								if (FormulaReferenceShifting.FormulaEvaluator.mH9cG23hk(formula, -1, -1, worksheetCollection))
 								{
 									CellArea cellArea = arrayFormula.GetRange();
 									if (arrayFormula.IsArray())
@@ -1899,7 +1899,7 @@ namespace Aspose.Cells
 							else
 							{
 								byte[] cellFormulaBytes = cell.method_41();
-								if (I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.mH9cG23hk(cellFormulaBytes, -1, -1, worksheetCollection))
+								if (FormulaReferenceShifting.FormulaEvaluator.mH9cG23hk(cellFormulaBytes, -1, -1, worksheetCollection))
 								{
 									cell.PutValue(cell.Value);
 								}

@@ -225,7 +225,7 @@ namespace Aspose.Cells
         /// </summary>
         private void LoadCompoundFile(string file, System.IO.Stream stream)
         {
-            B8VYxonXDH5hM8rfHAn.CompoundFileHolder compoundFile = new B8VYxonXDH5hM8rfHAn.CompoundFileHolder(stream);
+            CompoundFiles.CompoundFileHolder compoundFile = new CompoundFiles.CompoundFileHolder(stream);
             System.IO.MemoryStream encrypted = compoundFile.GetRoot().GetStream("EncryptedPackage");
             if (encrypted == null)
             {

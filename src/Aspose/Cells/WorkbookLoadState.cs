@@ -42,9 +42,9 @@ namespace Aspose.Cells
         /// <summary>
         /// Workbook-level extension data of the package, kept to be written back.
         /// </summary>
-        internal lfaixCdvClBR5df8E10.ExtensionDataSet Values = new lfaixCdvClBR5df8E10.ExtensionDataSet();
+        internal ExtensionDataSets.ExtensionDataSet Values = new ExtensionDataSets.ExtensionDataSet();
 
-        internal lfaixCdvClBR5df8E10.ExtensionDataSet Store
+        internal ExtensionDataSets.ExtensionDataSet Store
         {
             get { return this.Values; }
         }

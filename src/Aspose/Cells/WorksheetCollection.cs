@@ -23,7 +23,7 @@ namespace Aspose.Cells
 
 		private FormulaManagement.FormulaManager formulaManager;
 
-		private TpYcYGfvjvRZEyurMVU.Worksheet2 sharedStrings;
+		private SharedStringTables.Worksheet2 sharedStrings;
 
 		private Tables.TableStyleCollection tableStyles;
 
@@ -49,7 +49,7 @@ namespace Aspose.Cells
 
 		private XmlMapCollection xmlMaps;
 
-		private Tco33Q5TBsridASiChX.PivotTableCollection2 pivotCaches;
+		private PivotCacheCollections.PivotTableCollection2 pivotCaches;
 
 		private rlrns8fltodstKveeX0.CellCollection links = new rlrns8fltodstKveeX0.CellCollection();
 
@@ -93,7 +93,7 @@ namespace Aspose.Cells
 
 		private Ba8Deppo7hPyOoe9GVx.CompoundRecordData compoundRecordData;
 
-		private B8VYxonXDH5hM8rfHAn.CompoundFileHolder compoundFile;
+		private CompoundFiles.CompoundFileHolder compoundFile;
 
 		private System.IO.Stream vbaProject;
 
@@ -298,13 +298,13 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The workbook's shared strings.
 		/// </summary>
-		internal TpYcYGfvjvRZEyurMVU.Worksheet2 aQXNy8MJqB
+		internal SharedStringTables.Worksheet2 aQXNy8MJqB
 		{
 			get
 			{
 				if (this.sharedStrings == null)
 				{
-					this.sharedStrings = new TpYcYGfvjvRZEyurMVU.Worksheet2();
+					this.sharedStrings = new SharedStringTables.Worksheet2();
 				}
 				return this.sharedStrings;
 			}
@@ -1041,26 +1041,26 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The pivot caches of the workbook.
 		/// </summary>
-		internal Tco33Q5TBsridASiChX.PivotTableCollection2 method_89()
+		internal PivotCacheCollections.PivotTableCollection2 method_89()
 		{
 			if (this.pivotCaches == null)
 			{
-				this.pivotCaches = new Tco33Q5TBsridASiChX.PivotTableCollection2(this);
+				this.pivotCaches = new PivotCacheCollections.PivotTableCollection2(this);
 			}
 			return this.pivotCaches;
 		}
 
-		internal Tco33Q5TBsridASiChX.PivotTableCollection2 GetPivotCaches()
+		internal PivotCacheCollections.PivotTableCollection2 GetPivotCaches()
 		{
 			return method_89();
 		}
 
-		internal Tco33Q5TBsridASiChX.PivotTableCollection2 GetPivotCacheList()
+		internal PivotCacheCollections.PivotTableCollection2 GetPivotCacheList()
 		{
 			return method_89();
 		}
 
-		internal Tco33Q5TBsridASiChX.PivotTableCollection2 GetPivotTableCollection()
+		internal PivotCacheCollections.PivotTableCollection2 GetPivotTableCollection()
 		{
 			return method_89();
 		}
@@ -1068,7 +1068,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The pivot caches, or null while none were made.
 		/// </summary>
-		internal Tco33Q5TBsridASiChX.PivotTableCollection2 DQ4AxeTm1()
+		internal PivotCacheCollections.PivotTableCollection2 DQ4AxeTm1()
 		{
 			return this.pivotCaches;
 		}
@@ -1326,12 +1326,12 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The compound file that a binary workbook is saved into, or null before the first save.
 		/// </summary>
-		internal B8VYxonXDH5hM8rfHAn.CompoundFileHolder method_10()
+		internal CompoundFiles.CompoundFileHolder method_10()
 		{
 			return this.compoundFile;
 		}
 
-		internal void method_11(B8VYxonXDH5hM8rfHAn.CompoundFileHolder holder)
+		internal void method_11(CompoundFiles.CompoundFileHolder holder)
 		{
 			this.compoundFile = holder;
 		}
@@ -1460,7 +1460,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The workbook's shared strings, under the name the binary reader uses.
 		/// </summary>
-		internal TpYcYGfvjvRZEyurMVU.Worksheet2 DefinedNameStore
+		internal SharedStringTables.Worksheet2 DefinedNameStore
 		{
 			get { return aQXNy8MJqB; }
 		}

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using lfaixCdvClBR5df8E10;
+using ExtensionDataSets;
 using CellRecordStorage;
 namespace Biff.CellIndex
 {

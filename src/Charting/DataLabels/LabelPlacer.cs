@@ -1663,14 +1663,14 @@ namespace Charting.DataLabels
 
 		internal static void DrawLegendItemKey(Drawing2.RenderContext context, MPnCuUb9pKHOBvoWqOJ.AxisItemsHost host, RectangleF bounds, CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry)
 		{
-			if (entry.bU66OPhsW() == HmnKxutuVL1DtPKga1t.LegendEntrySource.Trendline)
+			if (entry.bU66OPhsW() == LegendEntrySources.LegendEntrySource.Trendline)
 			{
 				PointF start = new PointF(bounds.X, bounds.Y + bounds.Height / 2f);
 				PointF end = new PointF(bounds.Right, bounds.Y + bounds.Height / 2f);
 				Charting.Pens.PenRenderer.DrawLineBetween(context, start, end, entry.method_2().method_0());
 				return;
 			}
-			if (entry.bU66OPhsW() == HmnKxutuVL1DtPKga1t.LegendEntrySource.Series)
+			if (entry.bU66OPhsW() == LegendEntrySources.LegendEntrySource.Series)
 			{
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = entry.method_0();
 				if (series.method_37())

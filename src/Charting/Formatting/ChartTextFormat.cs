@@ -4,7 +4,7 @@ using System.Text;
 using Aspose.Cells;
 using Aspose.Cells.Charts;
 using App.CellFormatting;
-using fo;
+using ChartRichTextRuns;
 using ExtensionDataKeys;
 using NrP9uiNuzJFROZhXdo0v;
 using tI7KrWAu8oiGkpTAkfD;

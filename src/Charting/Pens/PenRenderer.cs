@@ -239,7 +239,7 @@ namespace Charting.Pens
         /// <summary>
         /// The picture held in the data of a chart element's background image.
         /// </summary>
-        internal static Image LoadImage(oK9jS0VNNrKQKq60Z6x.ImageData image)
+        internal static Image LoadImage(DrawingPictureData.ImageData image)
         {
             return Image.FromStream(new System.IO.MemoryStream(image.method_6()));
         }

@@ -4,7 +4,7 @@ using ColorParsing;
 using DateFormatting;
 using NumberFormatting.Symbols;
 using NumberFormatting.Pattern;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 
 namespace DateFormatting.Literals
 {

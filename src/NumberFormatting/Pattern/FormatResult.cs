@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 
 namespace NumberFormatting.Pattern;
 

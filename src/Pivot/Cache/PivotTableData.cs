@@ -8,7 +8,7 @@ using Aspose.Cells.Tables;
 using App.LinkCleanup;
 using App.ShapeLinks;
 using StreamKeyFormatting;
-using B8VYxonXDH5hM8rfHAn;
+using CompoundFiles;
 using BiffStreams;
 using PivotCacheItems;
 using FormulaCollections;
@@ -16,7 +16,7 @@ using Formulas;
 using ly;
 using pHcCcS57XN3wm2GwtQT;
 using rD3wCTj39QAih32LmTl;
-using Tco33Q5TBsridASiChX;
+using PivotCacheCollections;
 using uYwMDInW00hJ0Z3fQ1g;
 using PivotCacheRecordLists;
 using LinkCleanupPackages;
@@ -590,7 +590,7 @@ namespace Pivot.Cache
 						bool bVertical = false;
                         // The shifted area comes back from the shifter; the range is rebuilt on
                         // it, and its name is not carried over, unlike in AdjustForRowInsert.
-                        CellArea source = bh.RangeShifter.cnsZcMBPg(area, cr, count, ref bVertical);
+                        CellArea source = RangeShifting.RangeShifter.cnsZcMBPg(area, cr, count, ref bVertical);
                         range.Area = new Range(source.StartRow, source.StartColumn, source.EndRow - source.StartRow + 1, source.EndColumn - source.StartColumn + 1, owner.Cells);
 					}
 				}

@@ -4,7 +4,7 @@ using Aspose.Cells;
 using System.Data;
 using Aspose.Cells.Drawing;
 using System;
-using yv4cgrDdebltxaYrWLf;
+using PivotAreaFormats;
 
 namespace Pivot.StateWriters
 {

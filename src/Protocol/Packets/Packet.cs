@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using qB7G4VlWKatfG4m6Lp3;
+using ShapePropertyValueKinds;
 
 namespace Protocol.Packets
 {

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using xIdEXQjA6JMIl8LjGJ2;
-using qB7G4VlWKatfG4m6Lp3;
+using ShapePropertyValueKinds;
 
 namespace Shapes.Properties
 {

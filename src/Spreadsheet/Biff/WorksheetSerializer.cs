@@ -423,7 +423,7 @@ namespace Spreadsheet.Biff
             }
             if (worksheet.YFKNKaNJ5() != null)
             {
-                an.ShapeBlockRecord shapeBlock = new an.ShapeBlockRecord();
+                ShapeBlockRecords.ShapeBlockRecord shapeBlock = new ShapeBlockRecords.ShapeBlockRecord();
                 shapeBlock.hk9Nbaptb((byte[])worksheet.YFKNKaNJ5());
                 shapeBlock.vmethod_0(writer);
             }

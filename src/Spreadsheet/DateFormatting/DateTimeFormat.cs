@@ -9,7 +9,7 @@ using DateFormatting.Elapsed;
 using DateFormatting.Fractions;
 using DateFormatting.Literals;
 using DateFormatting.MonthNames;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 using NumberFormatting.Pattern;
 using TextPatternFormatting;
 using ValueParsing;

@@ -13,14 +13,14 @@ namespace Spreadsheet.Import
     using Streams;
     using SheetImportRegistry;
     using XmlMapSerialization;
-    using B8VYxonXDH5hM8rfHAn;
+    using CompoundFiles;
     using Ba8Deppo7hPyOoe9GVx;
     using gMgxfAniaRlluWxHmYg;
     using oWotTuf4kqinvL8QBa9;
     using rlrns8fltodstKveeX0;
     using StreamKeyFormatting;
     using cs;
-    using oK9jS0VNNrKQKq60Z6x;
+    using DrawingPictureData;
     using FeatureFlags = Resources2.FeatureFlags;
     using NumericText = Encoding2.NumericText;
     using MarkerAttribute = Attributes.MarkerAttribute;

@@ -2,7 +2,7 @@ namespace Spreadsheet.Import
 {
     using System;
     using Aspose.Cells;
-    using B8VYxonXDH5hM8rfHAn;
+    using CompoundFiles;
     using Ba8Deppo7hPyOoe9GVx;
     using NumberFormatRecords;
     using ez;

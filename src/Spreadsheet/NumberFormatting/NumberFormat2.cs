@@ -3,7 +3,7 @@ using System.Text;
 using ATHgjFKwC4gnPZ2qkbw;
 using ColorParsing;
 using NumberSectionFormatting;
-using OujyqDKlbi4Ha40fusp;
+using FormatResultKinds;
 using NumberFormatting.Pattern;
 using rQWsD5KdDZZ9H5vc8T8;
 using TextPatternFormatting;

@@ -1,5 +1,5 @@
 using System.Collections;
-using uahfRvn25aZJ3OLHCRH;
+using RichTextStrings;
 
 namespace Spreadsheet.RichText
 {

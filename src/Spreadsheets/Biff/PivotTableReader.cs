@@ -16,7 +16,7 @@ using Formulas;
 using Resources2;
 using Encoding2;
 using CalculatedItemMembers;
-using B8VYxonXDH5hM8rfHAn;
+using CompoundFiles;
 using PivotCacheItems;
 using pFg6X65cMbvWRqqddJ7;
 using pHcCcS57XN3wm2GwtQT;

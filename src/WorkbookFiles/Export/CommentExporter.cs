@@ -9,10 +9,10 @@ namespace WorkbookFiles.Export
 	{
 		private iUOKeSRXTPUoRrmmZlf.Worksheet2 worksheet;
 		private MemoryStream stream;
-		private nqjBlVr2XhGFshXktfr.ChunkSerializer reader;
+		private BinaryPartWriting.ChunkSerializer reader;
 		private Hashtable _authors;
 
-		internal CommentExporter(nqjBlVr2XhGFshXktfr.ChunkSerializer serializer, iUOKeSRXTPUoRrmmZlf.Worksheet2 sheet)
+		internal CommentExporter(BinaryPartWriting.ChunkSerializer serializer, iUOKeSRXTPUoRrmmZlf.Worksheet2 sheet)
 		{	
 			Runtime3.Bootstrap.Initialize();
 			reader = serializer;
@@ -30,7 +30,7 @@ namespace WorkbookFiles.Export
 		internal void Save(string path, Packaging.PackageArchive archive)
 		{
 			WriteCommentBlock();
-			nqjBlVr2XhGFshXktfr.ChunkSerializer.Z1pUpi1uS(path,stream,archive);
+			BinaryPartWriting.ChunkSerializer.Z1pUpi1uS(path,stream,archive);
 			stream.Close();
 			stream = null;
 		}

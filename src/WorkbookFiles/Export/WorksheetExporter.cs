@@ -17,10 +17,10 @@ namespace WorkbookFiles.Export
 		private iUOKeSRXTPUoRrmmZlf.Worksheet2 part;
 		private Worksheet sheet;
 		private MemoryStream stream;
-		private nqjBlVr2XhGFshXktfr.ChunkSerializer serializer;
+		private BinaryPartWriting.ChunkSerializer serializer;
 		private Hashtable styleIds;
 
-		internal WorksheetExporter(nqjBlVr2XhGFshXktfr.ChunkSerializer serializer, iUOKeSRXTPUoRrmmZlf.Worksheet2 part)
+		internal WorksheetExporter(BinaryPartWriting.ChunkSerializer serializer, iUOKeSRXTPUoRrmmZlf.Worksheet2 part)
 		{
 			this.serializer = serializer;
 			this.part = part;
@@ -37,7 +37,7 @@ namespace WorkbookFiles.Export
 			else
 				WriteWorksheet();
 			Write(new RecordBase(130));
-			nqjBlVr2XhGFshXktfr.ChunkSerializer.Z1pUpi1uS(path, stream, archive);
+			BinaryPartWriting.ChunkSerializer.Z1pUpi1uS(path, stream, archive);
 			stream.Close();
 			stream = null;
 		}

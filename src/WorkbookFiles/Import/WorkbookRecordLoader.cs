@@ -4,7 +4,7 @@ using System.Xml;
 using Aspose.Cells;
 using App.CellFormatting;
 using App.LinkCleanup.Scanning;
-using BD6Dkq5A5kY1NpHxFDR;
+using DefinedNameEntries;
 using BinaryStreams;
 using BytecodeReader;
 using Descriptors;

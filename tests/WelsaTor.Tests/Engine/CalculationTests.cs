@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Aspose.Cells;
-using QyY521nvs5wt5g9ikO8;
+using CellFormulaData;
 using Xunit;
 
 namespace WelsaTor.Tests.Engine

@@ -59,7 +59,7 @@ namespace WelsaTor.Tests.Engine
             root.Add("EncryptedPackage", new MemoryStream(Convert.FromBase64String("fwAAAAAAAADZ7OCdv0dTOupaHC2r2YK52ePryJDXjlUZT30emUWAhnOKLUhxTjd+gc1qggu4"
                 + "Z7tLvXBLG6Bnaw6xfTKvulv/UMb0Xgpru3PNHXvY4PZWDTwwfr4Bef73nFtM+jj0gqwqmmsyNJnfwBZH7E5/4cATgcXCQ/yy3sOKIvek4sUcPw==")));
             MemoryStream file = new MemoryStream();
-            new B8VYxonXDH5hM8rfHAn.CompoundFileHolder(root).Save(file);
+            new CompoundFiles.CompoundFileHolder(root).Save(file);
             byte[] bytes = file.ToArray();
 
             Assert.Throws<CellsException>(() => new Workbook(new MemoryStream(bytes), new LoadOptions { Password = "Secret" }));
@@ -90,7 +90,7 @@ namespace WelsaTor.Tests.Engine
             root.Add("EncryptionInfo", new MemoryStream(info.ToArray()));
             root.Add("EncryptedPackage", new MemoryStream(new byte[24]));
             MemoryStream file = new MemoryStream();
-            new B8VYxonXDH5hM8rfHAn.CompoundFileHolder(root).Save(file);
+            new CompoundFiles.CompoundFileHolder(root).Save(file);
             file.Position = 0;
 
             Assert.Throws<NullReferenceException>(() => new Workbook(file, new LoadOptions { Password = "secret" }));

@@ -145,7 +145,7 @@ private string FindTarget(string a, string b)
 				
 				for(int i=0; i<m; i++)
 				{
-					BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry c = (BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry)PendingLinks[i];
+					DefinedNameEntries.DefinedNameEntry c = (DefinedNameEntries.DefinedNameEntry)PendingLinks[i];
 					bool find = false;
 					
 					int n = a.Count;
@@ -168,7 +168,7 @@ private string FindTarget(string a, string b)
 				
 				for(int i=0; i<p; i++)
 				{
-					BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry c = (BD6Dkq5A5kY1NpHxFDR.DefinedNameEntry)a2[i];
+					DefinedNameEntries.DefinedNameEntry c = (DefinedNameEntries.DefinedNameEntry)a2[i];
 					PendingLinks.Remove(c);
 
 					// Both the link's own name and any target it resolves to are recorded, so
@@ -187,7 +187,7 @@ private string FindTarget(string a, string b)
 				
 				for(int j=0; j<j2; j++)
 				{
-					gdKGpTXXkcZ24bfYnHv.CustomProperty2 c = (gdKGpTXXkcZ24bfYnHv.CustomProperty2)Owner.DefinedNames[j];
+					PackageCustomProperties.CustomProperty2 c = (PackageCustomProperties.CustomProperty2)Owner.DefinedNames[j];
 					// Flagged names are never removed, and only the two given kinds are
 					// candidates.
 					if (c.ept == false && (c.DjLqU7rJG == FeatureFlags.IUuZohKNx( 103752 ) || c.DjLqU7rJG == FeatureFlags.IUuZohKNx( 103924 )) && ContainsAnyName(c.S9nuFOOsw, a3))
@@ -199,7 +199,7 @@ private string FindTarget(string a, string b)
 				// changed while it is scanned.
 				for(int i=0; i<a4.Count; i++)
 				{
-					gdKGpTXXkcZ24bfYnHv.CustomProperty2 c = (gdKGpTXXkcZ24bfYnHv.CustomProperty2)a4[i];
+					PackageCustomProperties.CustomProperty2 c = (PackageCustomProperties.CustomProperty2)a4[i];
 					Owner.DefinedNames.Remove(c);
 				}
 			}
@@ -231,7 +231,7 @@ private string FindTarget(string a, string b)
 				
 				for(int i=0; i<m; i++)
 				{
-					gdKGpTXXkcZ24bfYnHv.CustomProperty2 c = (gdKGpTXXkcZ24bfYnHv.CustomProperty2)Owner.DefinedNames[i];
+					PackageCustomProperties.CustomProperty2 c = (PackageCustomProperties.CustomProperty2)Owner.DefinedNames[i];
 					if (c.ept == false && c.DjLqU7rJG == FeatureFlags.IUuZohKNx( 104090 ) )
 					{
 						bool find = false;
@@ -254,7 +254,7 @@ private string FindTarget(string a, string b)
 				int p = a2.Count;
 				for(int i=0; i<p; i++)
 				{
-					gdKGpTXXkcZ24bfYnHv.CustomProperty2 c = (gdKGpTXXkcZ24bfYnHv.CustomProperty2)a2[i];
+					PackageCustomProperties.CustomProperty2 c = (PackageCustomProperties.CustomProperty2)a2[i];
 					Owner.DefinedNames.Remove(c);
 				}
 			}

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 using Aspose.Cells.Drawing;
-using NcEil6GES7y95hXSvry;
+using AxisKinds;
 
 namespace Aspose.Cells.Charts
 {

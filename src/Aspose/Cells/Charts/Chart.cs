@@ -1,7 +1,7 @@
 using System.Collections;
 using Aspose.Cells.Drawing;
 using System.Runtime.InteropServices;
-using NcEil6GES7y95hXSvry;
+using AxisKinds;
 
 namespace Aspose.Cells.Charts
 {
@@ -1107,7 +1107,7 @@ namespace Aspose.Cells.Charts
             if (!axis.IsAutoMinorUnit())
                 result.MinorUnit = axis.MinorUnit;
             result.CrossAt = axis.CrossAt;
-            result.CrossType = ByName(axis.CrossType, pb.AxisCrossType.Automatic);
+            result.CrossType = ByName(axis.CrossType, AxisCrossTypes.AxisCrossType.Automatic);
             result.MajorTickMark = ByName(axis.MajorTickMark, TickMarkStyle.TickMarkType2.Outside);
             result.MinorTickMark = ByName(axis.MinorTickMark, TickMarkStyle.TickMarkType2.None);
             result.TickLabelPosition = ByName(axis.TickLabelPosition, Enums.TickLabelPosition.NextToAxis);

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Collections.Generic;
 using Aspose.Cells.Drawing;
 using Aspose.Cells.Charts;
-using FormulaEvaluator = I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator;
+using FormulaEvaluator = FormulaReferenceShifting.FormulaEvaluator;
 
 
 namespace Aspose.Cells.Charts

@@ -181,12 +181,12 @@ namespace Aspose.Cells.Charts
                 switch (value)
                 {
                     case ChartMarkerType.None:
-                        Border.method_27(je.LineFillKind.None);
+                        Border.method_27(ChartLineFillKinds.LineFillKind.None);
                         Area.Formatting = FormattingType.None;
                         return;
 
                     case ChartMarkerType.Automatic:
-                        Border.method_27(je.LineFillKind.Automatic);
+                        Border.method_27(ChartLineFillKinds.LineFillKind.Automatic);
                         Area.Formatting = FormattingType.Automatic;
                         return;
                 }
@@ -236,7 +236,7 @@ namespace Aspose.Cells.Charts
         internal void SetBorderColor(Color value)
         {
             Border.Color = value;
-            Border.method_27(je.LineFillKind.Custom);
+            Border.method_27(ChartLineFillKinds.LineFillKind.Custom);
             Invalidate();
 
             UpdateAutomaticMarkerStyle();
@@ -252,17 +252,17 @@ namespace Aspose.Cells.Charts
             if (_border != null)
                 switch (_border.method_26())
                 {
-                    case je.LineFillKind.Automatic:
+                    case ChartLineFillKinds.LineFillKind.Automatic:
                         return FormattingType.Automatic;
 
-                    case je.LineFillKind.Custom:
+                    case ChartLineFillKinds.LineFillKind.Custom:
                         // A Custom fill is reported as Automatic when its colour is automatic.
                         if (!_border.mQsr13mbx.IsAutomatic())
                             return FormattingType.Custom;
                         else
                             return FormattingType.Automatic;
 
-                    case je.LineFillKind.None:
+                    case ChartLineFillKinds.LineFillKind.None:
                         return FormattingType.None;
                 }
             return FormattingType.Automatic;
@@ -278,16 +278,16 @@ namespace Aspose.Cells.Charts
                 // Every value other than Automatic and None, including Custom, becomes a custom
                 // line fill.
                 default:
-                    Border.method_27(je.LineFillKind.Custom);
+                    Border.method_27(ChartLineFillKinds.LineFillKind.Custom);
                     break;
 
                 case FormattingType.Automatic:
-                    Border.method_27(je.LineFillKind.Automatic);
+                    Border.method_27(ChartLineFillKinds.LineFillKind.Automatic);
                     Border.mQsr13mbx.SetInvertedFlag(true);
                     break;
 
                 case FormattingType.None:
-                    Border.method_27(je.LineFillKind.None);
+                    Border.method_27(ChartLineFillKinds.LineFillKind.None);
                     break;
             }
             Invalidate();

@@ -328,7 +328,7 @@ namespace Aspose.Cells.Charts
 		/// <summary>
 		/// Returns null when no data range has been set.
 		/// </summary>
-		internal FiOLgDilXM3MfikaZqO.CellSnapshot[] GetRangeAreas()
+		internal RangeCellSnapshots.CellSnapshot[] GetRangeAreas()
 		{
 			if (ru != null)
 				return ru.GetValues();
@@ -440,7 +440,7 @@ namespace Aspose.Cells.Charts
 
 				if (ru.FormulaBytes!=null)
 				{
-					I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.UpdateRowReferences(cells.GetWorksheet(), isInsertDelete, index, count, oldRow, newRow, -1, -1, ru.FormulaBytes);
+					FormulaReferenceShifting.FormulaEvaluator.UpdateRowReferences(cells.GetWorksheet(), isInsertDelete, index, count, oldRow, newRow, -1, -1, ru.FormulaBytes);
 				}
 			}
 
@@ -479,7 +479,7 @@ namespace Aspose.Cells.Charts
 
 				if (ru.FormulaBytes!=null)
 				{
-					I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.UpdateColumnReferences(cells.GetWorksheet(), isInsertDelete, index, count, oldCol, newCol, -1, -1, ru.FormulaBytes);
+					FormulaReferenceShifting.FormulaEvaluator.UpdateColumnReferences(cells.GetWorksheet(), isInsertDelete, index, count, oldCol, newCol, -1, -1, ru.FormulaBytes);
 				}
 			}
 

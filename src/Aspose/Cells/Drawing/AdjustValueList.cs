@@ -7,7 +7,7 @@ namespace Aspose.Cells.Drawing
 	/// The adjustment values of a shape's geometry: its Items are the adjustments
 	/// (ShapeAdjustment) in the order they were stored.
 	/// </summary>
-	internal class AdjustValueList : App.Collections2.ItemCollection
+	internal class AdjustValueList : App.ItemLists.ItemCollection
 	{
 		internal ArrayList Q7kNNBZsV
 		{

@@ -15,7 +15,7 @@ namespace Aspose.Cells.Drawing
     {
         // Fields
         internal bool fill;
-        internal M1Rob7dH9BOj7PMpu4v.PathFormat Format;
+        internal PathSegmentKinds.PathFormat Format;
         internal bool IsClosed;
         internal long MaxY;
         internal long MaxX;
@@ -37,7 +37,7 @@ namespace Aspose.Cells.Drawing
             // Each segment counts 2. An escape-format path adds 2 more, and an open path adds 2
             // more. Example: 3 segments, open, line-to format gives 3*2 + 2 = 8.
             int num = 2 * this.PathSegementList.Count;
-            if (this.Format == M1Rob7dH9BOj7PMpu4v.PathFormat.msoGeomPathEscape)
+            if (this.Format == PathSegmentKinds.PathFormat.msoGeomPathEscape)
             {
                 num += 2;
             }
@@ -50,7 +50,7 @@ namespace Aspose.Cells.Drawing
 
         public GeomPathInfo()
         {
-            this.Format = M1Rob7dH9BOj7PMpu4v.PathFormat.msoGeomPathLineTo;
+            this.Format = PathSegmentKinds.PathFormat.msoGeomPathLineTo;
             this.IsClosed = true;
             this.segmentList = new ArrayList();
         }
@@ -67,17 +67,17 @@ namespace Aspose.Cells.Drawing
         {
             get
             {
-                return this.Format == M1Rob7dH9BOj7PMpu4v.PathFormat.NoFill;
+                return this.Format == PathSegmentKinds.PathFormat.NoFill;
             }
             set
             {
                 if (value)
                 {
-                    this.Format = M1Rob7dH9BOj7PMpu4v.PathFormat.NoFill;
+                    this.Format = PathSegmentKinds.PathFormat.NoFill;
                 }
-                else if (this.Format == M1Rob7dH9BOj7PMpu4v.PathFormat.NoFill)
+                else if (this.Format == PathSegmentKinds.PathFormat.NoFill)
                 {
-                    this.Format = M1Rob7dH9BOj7PMpu4v.PathFormat.msoGeomPathLineTo;
+                    this.Format = PathSegmentKinds.PathFormat.msoGeomPathLineTo;
                 }
             }
         }
@@ -329,10 +329,10 @@ namespace ShapeStyling
         }
 
         [SpecialName]
-        public ac.FillMode GetFillMode()
+        public ShapeFillModes.FillMode GetFillMode()
         {
             int num = this.GetOptions().GetIntValue(512, 0);
-            return (ac.FillMode)num;
+            return (ShapeFillModes.FillMode)num;
         }
 
         [SpecialName]

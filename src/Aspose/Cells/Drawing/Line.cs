@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Runtime.InteropServices;
 using App.Collections;
-using je;
+using ChartLineFillKinds;
 
 namespace Aspose.Cells.Drawing
 {

@@ -4,7 +4,7 @@ using DrawingEnums;
 namespace Aspose.Cells.Drawing
 {
 	using Aspose.Cells;
-	using qB7G4VlWKatfG4m6Lp3;
+	using ShapePropertyValueKinds;
 
 	/// <summary>
 	/// Represents the line shape.

@@ -18,7 +18,7 @@ namespace Aspose.Cells.Drawing
 
         // The kind of fill and the name of its picture part when they were given, rather than
         // taken from the picture.
-        private ac.FillMode? fillMode;
+        private ShapeFillModes.FillMode? fillMode;
 
         private string pictureName;
 
@@ -43,7 +43,7 @@ namespace Aspose.Cells.Drawing
             pictureName = name;
         }
 
-        internal void method_5(ac.FillMode mode)
+        internal void method_5(ShapeFillModes.FillMode mode)
         {
             fillMode = mode;
         }
@@ -66,13 +66,13 @@ namespace Aspose.Cells.Drawing
         /// <summary>
         /// A fill with a picture is a texture, any other a solid fill.
         /// </summary>
-        internal ac.FillMode method_4()
+        internal ShapeFillModes.FillMode method_4()
         {
             if (fillMode.HasValue)
             {
                 return fillMode.Value;
             }
-            return imageData != null ? ac.FillMode.Texture : ac.FillMode.Solid;
+            return imageData != null ? ShapeFillModes.FillMode.Texture : ShapeFillModes.FillMode.Solid;
         }
 
         /// <summary>

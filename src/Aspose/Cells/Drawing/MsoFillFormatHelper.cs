@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
-using qB7G4VlWKatfG4m6Lp3;
+using ShapePropertyValueKinds;
 using Shapes.Properties;
 
 namespace Aspose.Cells.Drawing

@@ -1,5 +1,5 @@
 using System.Drawing;
-using qB7G4VlWKatfG4m6Lp3;
+using ShapePropertyValueKinds;
 using Shapes.Properties;
 
 namespace Aspose.Cells.Drawing

@@ -96,7 +96,7 @@ namespace Aspose.Cells.Drawing
 
 		private ShapeImportState.ShapeState importState;
 
-		private lfaixCdvClBR5df8E10.ExtensionDataSet extensionData;
+		private ExtensionDataSets.ExtensionDataSet extensionData;
 
 		private Hashtable changedFields;
 
@@ -1560,7 +1560,7 @@ namespace Aspose.Cells.Drawing
 			set { this.importState = value; }
 		}
 
-		internal lfaixCdvClBR5df8E10.ExtensionDataSet ExtensionData
+		internal ExtensionDataSets.ExtensionDataSet ExtensionData
 		{
 			get { return this.extensionData; }
 			set { this.extensionData = value; }

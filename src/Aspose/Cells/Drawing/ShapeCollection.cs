@@ -527,7 +527,7 @@ namespace Aspose.Cells.Drawing
 				byte[] data = shape.method_58();
 				if (data != null)
 				{
-					I8Cj3Y8cUdWqXRpEqEG.FormulaEvaluator.RemapNameReferences(data, -1, data.Length - 1, indexMap, this.worksheets);
+					FormulaReferenceShifting.FormulaEvaluator.RemapNameReferences(data, -1, data.Length - 1, indexMap, this.worksheets);
 				}
 			}
 		}

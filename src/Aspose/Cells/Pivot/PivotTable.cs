@@ -9,7 +9,7 @@ using Pivot.StateWriters;
 using Pivot.TableWriters;
 using PivotFieldRecordSettings;
 using PivotCacheRecordLists;
-using yv4cgrDdebltxaYrWLf;
+using PivotAreaFormats;
 
 namespace Aspose.Cells.Pivot
 {

@@ -194,7 +194,7 @@ namespace Spreadsheet.Comments.Reader
 						{
 							// Plain text outside any run becomes a run with no properties, which
 							// is later given the default font.
-							fo.TextRun run = new fo.TextRun();
+							ChartRichTextRuns.TextRun run = new ChartRichTextRuns.TextRun();
 							run.Text = App.CellFormatting.EnumConverters.DecodeName(a.ReadElementString());
 							arrayList.Add(run);
 							continue;
@@ -212,7 +212,7 @@ namespace Spreadsheet.Comments.Reader
 				int num = 0;
 				for (int i = 0; i < arrayList.Count; i++)
 				{
-					fo.TextRun portion = (fo.TextRun)arrayList[i];
+					ChartRichTextRuns.TextRun portion = (ChartRichTextRuns.TextRun)arrayList[i];
 					// Runs without text add no font setting and do not move the offset, so the
 					// offsets stay in step with the appended text.
 					if (portion.Text != null)
@@ -237,16 +237,16 @@ namespace Spreadsheet.Comments.Reader
 			}
 		}
 
-		private fo.TextRun ReadTextRun(XmlTextReader a)
+		private ChartRichTextRuns.TextRun ReadTextRun(XmlTextReader a)
 		{
-			fo.TextRun run = null;
+			ChartRichTextRuns.TextRun run = null;
 			if (!Resources2.FeatureFlags.IsEnabled(24792))
 			{
 				if (a.IsEmptyElement)
 				{
 					throw new CellsException(ExceptionType.InvalidData, Resources2.FeatureFlags.GetString(701488));
 				}
-				run = new fo.TextRun();
+				run = new ChartRichTextRuns.TextRun();
 				a.Read();
 			}
 			// When a run element is read, run is null until it is created above, so the property

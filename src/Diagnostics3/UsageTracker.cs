@@ -1,9 +1,0 @@
-namespace Diagnostics3
-{
-	/// <summary>
-	/// Made, and dropped at once, when the cell painter draws a cell's borders.
-	/// </summary>
-	internal class UsageTracker
-	{
-	}
-}

@@ -1,0 +1,17 @@
+namespace LabelTextDirections
+{
+	/// <summary>
+	/// The direction and rotation that a label's text is drawn in.
+	/// </summary>
+	internal enum FormatOptions
+	{
+		Default,
+		Horizontal,
+		Vertical,
+		Vertical270,
+		Stacked,
+		Rotate90,
+		Rotate270,
+		Hide
+	}
+}

@@ -1,0 +1,10 @@
+namespace LineStartCaps
+{
+    /// <summary>
+    /// The cap at the start of a line.
+    /// </summary>
+    internal enum LineCap2
+    {
+        Flat
+    }
+}

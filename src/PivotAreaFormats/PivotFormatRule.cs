@@ -1,0 +1,62 @@
+using Aspose.Cells;
+using pFg6X65cMbvWRqqddJ7;
+
+namespace PivotAreaFormats
+{
+	/// <summary>
+	/// A format of a pivot table's area: the area it applies to and its style.
+	/// </summary>
+	internal class PivotFormatRule
+	{
+		private PivotFormatRules.PivotFormatRuleCollection rules;
+		private Style style;
+
+		/// <summary>
+		/// The area that the format applies to.
+		/// </summary>
+		internal CellFormatOptions bie = new CellFormatOptions();
+
+		/// <summary>
+		/// The kind of the format: 0 blanks the area, 1 formats it.
+		/// </summary>
+		internal byte kZdHBbPyg = 1;
+
+		/// <summary>
+		/// The index of the differential format that holds the style; -1 when there is none.
+		/// </summary>
+		internal int bku95D15i = -1;
+
+		internal PivotFormatRule(PivotFormatRules.PivotFormatRuleCollection rules)
+		{
+			this.rules = rules;
+		}
+
+		internal CellFormatOptions Area
+		{
+			get { return this.bie; }
+		}
+
+		internal byte Options
+		{
+			get { return this.kZdHBbPyg; }
+		}
+
+		internal byte FormulaKind
+		{
+			get { return this.kZdHBbPyg; }
+		}
+
+		internal int DataCacheIndex
+		{
+			get { return this.bku95D15i; }
+		}
+
+		/// <summary>
+		/// Sets the style that the format applies.
+		/// </summary>
+		internal void dxHNOSgKe(Style style)
+		{
+			this.style = style;
+		}
+	}
+}
