@@ -12,8 +12,8 @@ namespace AxisRecords
         internal AxisRecord()
             : base()
         {
-            this.method_2(0x1020);
-            this.method_0(8);
+            this.SetRecordId(0x1020);
+            this.SetRecordLength(8);
             this.bzz = new byte[8];
             bzz[0] = 0x01;
             bzz[2] = 0x01;

@@ -5,7 +5,7 @@ namespace AxisUnitRecords
         internal AxisUnitRecord()
             : base()
         {
-            this.method_2(0x854);
+            this.SetRecordId(0x854);
         }
 
         /// <summary>
@@ -13,7 +13,7 @@ namespace AxisUnitRecords
         /// </summary>
         internal void WriteUnitRecord(int type)
         {
-            method_0(12);
+            SetRecordLength(12);
             bzz = new byte[12];
             bzz[0] = 0x54;
             bzz[1] = 0x08;

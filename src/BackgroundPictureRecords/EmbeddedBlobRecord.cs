@@ -14,7 +14,7 @@ namespace BackgroundPictureRecords
 		internal EmbeddedBlobRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0xE9);
+			SetRecordId(0xE9);
 		}
 
 		/// <summary>
@@ -57,7 +57,7 @@ namespace BackgroundPictureRecords
 
 		internal override void WriteTo(BiffStreams.RecordWriter2 writer)
 		{
-			ContinueRecords.ContinueRecord.WriteSplit(writer, method_1(), bzz);
+			ContinueRecords.ContinueRecord.WriteSplit(writer, GetRecordId(), bzz);
 		}
 	}
 }

@@ -9,8 +9,8 @@ namespace Biff
         {
             //nitialize method
             Runtime3.Bootstrap.Initialize();
-            this.method_2(125);
-            this.method_0(12);
+            this.SetRecordId(125);
+            this.SetRecordLength(12);
         }
 
         /// <summary>
@@ -18,7 +18,7 @@ namespace Biff
         /// </summary>
         internal void WriteColumnInfo(Aspose.Cells.Column column, int columnIndex, int widthPadding, int firstColumn, int lastColumn)
         {
-            bzz = new byte[t8kuVhJqd()];
+            bzz = new byte[GetRecordLength()];
 
             //010A.1. First column number
             System.Array.Copy(System.BitConverter.GetBytes(firstColumn), 0, this.bzz, 0, 2);

@@ -13,7 +13,7 @@ namespace BiffRecordBase
         /// <summary>
         /// The file format that the record is written for.
         /// </summary>
-        internal Aspose.Cells.FileFormatType bzy;
+        internal Aspose.Cells.FileFormatType TargetFormat;
 
         private short recordType;
 
@@ -39,78 +39,78 @@ namespace BiffRecordBase
 
         internal Aspose.Cells.FileFormatType FileFormat
         {
-            get { return bzy; }
-            set { bzy = value; }
+            get { return TargetFormat; }
+            set { TargetFormat = value; }
         }
 
-        internal void method_0(short a)
+        internal void SetRecordLength(short a)
         {
             this.length = a;
         }
 
-        internal short t8kuVhJqd()
+        internal short GetRecordLength()
         {
             return this.length;
         }
 
-        internal void method_2(int a)
+        internal void SetRecordId(int a)
         {
             this.recordType = (short) a;
         }
 
-        internal short method_1()
+        internal short GetRecordId()
         {
             return this.recordType;
         }
 
-        internal byte[] yUs9FpJg8()
+        internal byte[] GetData()
         {
             return this.bzz;
         }
 
         internal void SetLength(short a)
         {
-            method_0(a);
+            SetRecordLength(a);
         }
 
         internal void SetSize(short a)
         {
-            method_0(a);
+            SetRecordLength(a);
         }
 
         internal short GetLength()
         {
-            return t8kuVhJqd();
+            return GetRecordLength();
         }
 
         internal short GetSize()
         {
-            return t8kuVhJqd();
+            return GetRecordLength();
         }
 
         internal void SetRecordType(int a)
         {
-            method_2(a);
+            SetRecordId(a);
         }
 
         internal void SetType(int a)
         {
-            method_2(a);
+            SetRecordId(a);
         }
 
         internal void Init(int a)
         {
-            method_2(a);
+            SetRecordId(a);
         }
 
         internal short GetRecordType()
         {
-            return method_1();
+            return GetRecordId();
         }
 
         internal short getRecordCode()
         {
-            return method_1();
+            return GetRecordId();
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace BiffRecordBase
                 writer.WriteAllBytes(this.bzz);
         }
 
-        internal virtual void vmethod_0(BiffStreams.RecordWriter2 writer)
+        internal virtual void Write(BiffStreams.RecordWriter2 writer)
         {
             WriteTo(writer);
         }

@@ -78,7 +78,7 @@ namespace BiffSheetWriting
 					}
 					RowRecords.RowRecord rowRecord = new RowRecords.RowRecord();
 					rowRecord.WriteRow(row, Math.Max(first, 0), last + 1);
-					rowRecord.vmethod_0(writer);
+					rowRecord.Write(writer);
 					firstRow = firstRow == -1 ? row.Index : firstRow;
 					lastRow = row.Index;
 				}
@@ -128,7 +128,7 @@ namespace BiffSheetWriting
 				object result = value is ErrorValues2.ErrorValue ? ErrorValues.AlignmentConverter.YaH9VX74N((ErrorValues2.ErrorValue)value) : value;
 				CellValueRecords.CellValueRecord formula = new CellValueRecords.CellValueRecord(tokens);
 				formula.WriteValue((ushort)cell.Row, (byte)cell.Column, style, result, cell.method_45(), 0, date1904);
-				formula.vmethod_0(writer);
+				formula.Write(writer);
 				ArrayFormulas.ArrayFormula header = cell.method_50();
 				BiffRecordBase.BiffRecord headerRecord = null;
 				if (header != null && header.IsArray())
@@ -145,7 +145,7 @@ namespace BiffSheetWriting
 				}
 				if (headerRecord != null && headerRecord.Data != null)
 				{
-					headerRecord.vmethod_0(writer);
+					headerRecord.Write(writer);
 				}
 				// A text result (kind 0 with the 0xFFFF mark) is followed by its STRING record.
 				if (formula.Data[6] == 0 && formula.Data[12] == 0xFF && formula.Data[13] == 0xFF)

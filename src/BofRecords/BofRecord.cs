@@ -25,8 +25,8 @@ namespace BofRecords
 			{
 				return;
 			}
-			base.method_2(0x809);
-			base.method_0(0x10);
+			base.SetRecordId(0x809);
+			base.SetRecordLength(0x10);
 			this.bzz = new byte[0x10];
 			this.bzz[1] = 6;
 			if (format == FileFormatType.Default)

@@ -6,7 +6,7 @@ namespace CellRangeRecords
 		internal CellRangeRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			this.method_2(1212);
+			this.SetRecordId(1212);
 		}
 
 		internal void WriteRange(ArrayFormulas.ArrayFormula formula)
@@ -14,8 +14,8 @@ namespace CellRangeRecords
 			if (Resources2.FeatureFlags.iew(6528))
 			{
 				byte[] formulaBytes = formula.GetTokens();
-				this.method_0((short)(formulaBytes.Length + 8));
-				this.bzz = new byte[this.t8kuVhJqd()];
+				this.SetRecordLength((short)(formulaBytes.Length + 8));
+				this.bzz = new byte[this.GetRecordLength()];
 				Aspose.Cells.CellArea area = formula.GetRange();
 				Array.Copy(BitConverter.GetBytes((ushort)area.StartRow), 0, this.bzz, 0, 2);
 				Array.Copy(BitConverter.GetBytes((ushort)area.EndRow), 0, this.bzz, 2, 2);

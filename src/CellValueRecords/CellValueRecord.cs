@@ -11,11 +11,11 @@ namespace CellValueRecords
 		internal CellValueRecord(byte[] formulaBytes)
 		{
 			Runtime3.Bootstrap.Initialize();
-			this.method_2(6);
-			this.method_0((short)(20 + formulaBytes.Length));
+			this.SetRecordId(6);
+			this.SetRecordLength((short)(20 + formulaBytes.Length));
 			// The body size comes from the length just set, so it is 20 header bytes plus the
 			// formula bytes.
-			this.bzz = new byte[this.t8kuVhJqd()];
+			this.bzz = new byte[this.GetRecordLength()];
 			this.bzz[19] = byte.MaxValue;
 			Array.Copy(formulaBytes, 0, this.bzz, 20, formulaBytes.Length);
 		}

@@ -11,8 +11,8 @@ namespace ChartAxisRecords
         /// </summary>
         internal ChartAxisRecord(bool isFirst, int index)
         {
-            base.method_2(0x1043);
-            base.method_0(4);
+            base.SetRecordId(0x1043);
+            base.SetRecordLength(4);
             this.bzz = new byte[4];
             if (isFirst)
             {

@@ -9,8 +9,8 @@ namespace ChartBinary
 		internal ChartTypeRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			base.method_2(4102);
-			base.method_0(8);
+			base.SetRecordId(4102);
+			base.SetRecordLength(8);
 			this.bzz = new byte[8];
 		}
 

@@ -12,8 +12,8 @@ namespace ChartIndexRecords
         /// </summary>
         internal ChartIndexRecord()
         {
-            base.method_2(0x104a);
-            base.method_0(2);
+            base.SetRecordId(0x104a);
+            base.SetRecordLength(2);
             this.bzz = new byte[2];
         }
 

@@ -8,8 +8,8 @@ namespace ChartPlacementRecords
     {
         internal PlacementRecord()
         {
-            this.method_2(4192);
-            this.method_0((short) 10);
+            this.SetRecordId(4192);
+            this.SetRecordLength((short) 10);
             this.bzz = new byte[10];
         }
 

@@ -9,8 +9,8 @@ namespace ChartPointRecords
 		internal PointIndexRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			base.method_2(4107);
-			base.method_0(2);
+			base.SetRecordId(4107);
+			base.SetRecordLength(2);
 			this.bzz = new byte[2];
 		}
 

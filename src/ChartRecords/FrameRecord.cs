@@ -10,9 +10,9 @@ namespace ChartRecords
         // Methods
         internal FrameRecord()
         {
-            this.method_2(0x87c);
-            this.method_0(20);
-            this.bzz = new byte[Convert.ToInt32(this.t8kuVhJqd())];
+            this.SetRecordId(0x87c);
+            this.SetRecordLength(20);
+            this.bzz = new byte[Convert.ToInt32(this.GetRecordLength())];
         }
 
         internal void SetPosition(int a, uint b)

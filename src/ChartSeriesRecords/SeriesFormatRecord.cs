@@ -15,8 +15,8 @@ namespace ChartSeriesRecords
         /// </summary>
         internal SeriesFormatRecord(FileFormatType fileFormat)
         {
-            base.method_2(0x1003);
-            base.method_0(0x0c);
+            base.SetRecordId(0x1003);
+            base.SetRecordLength(0x0c);
             this.bzz = new byte[12];
             this.bzz[0] = 1;
             this.bzz[2] = 1;

@@ -33,7 +33,7 @@ namespace ChartSubstreamWriting
         /// </summary>
         internal void pCbTgZQpt(Chart chart)
         {
-            new BofRecords.BofRecord(SheetType.Chart, worksheets.method_23()).vmethod_0(writer);
+            new BofRecords.BofRecord(SheetType.Chart, worksheets.method_23()).Write(writer);
             WriteRecord(0x1001, new byte[2]);
             byte[] position = new byte[16];
             Aspose.Cells.Drawing.ChartShape shape = chart.ChartObject;
@@ -65,17 +65,17 @@ namespace ChartSubstreamWriting
             {
                 format.EnableMarker();
             }
-            format.vmethod_0(writer);
+            format.Write(writer);
             writer.WriteInt32(4147);
             WriteGroupType(type, group);
             App.Charts.PlotArea.PlotAreaRecord link = new App.Charts.PlotArea.PlotAreaRecord();
             link.SetPlotAreaFlags();
-            link.vmethod_0(writer);
+            link.Write(writer);
             if (Is3D(type))
             {
                 App.Charts.View3D.View3DRecord view = new App.Charts.View3D.View3DRecord();
                 view.ApplyChart(chart);
-                view.vmethod_0(writer);
+                view.Write(writer);
             }
             if (chart.ShowLegend)
             {
@@ -83,10 +83,10 @@ namespace ChartSubstreamWriting
             }
             for (int i = 0; group.HasUpDownBars() && i < 2; i++)
             {
-                new App.Charts.GapWidth.GapWidthRecord(group.GetGapWidth()).vmethod_0(writer);
+                new App.Charts.GapWidth.GapWidthRecord(group.GetGapWidth()).Write(writer);
                 writer.WriteInt32(4147);
-                new LineRecord(worksheets.method_23(), worksheets.method_24()).vmethod_0(writer);
-                new App.Charts.Formatting.PatternFillFormatter(worksheets.method_23(), worksheets.method_24()).vmethod_0(writer);
+                new LineRecord(worksheets.method_23(), worksheets.method_24()).Write(writer);
+                new App.Charts.Formatting.PatternFillFormatter(worksheets.method_23(), worksheets.method_24()).Write(writer);
                 writer.WriteInt32(4148);
             }
             if (group.HasDropLines())
@@ -138,10 +138,10 @@ namespace ChartSubstreamWriting
         /// </summary>
         private void WriteWithLine(BiffRecordBase.BiffRecord record, Aspose.Cells.Drawing.Line line, bool showAxis)
         {
-            record.vmethod_0(writer);
+            record.Write(writer);
             LineRecord format = new LineRecord(worksheets.method_23(), worksheets.method_24());
             format.SetAxisLine(line, showAxis);
-            format.vmethod_0(writer);
+            format.Write(writer);
         }
 
         /// <summary>
@@ -153,13 +153,13 @@ namespace ChartSubstreamWriting
             {
                 AxisUnitRecords.AxisUnitRecord record = new AxisUnitRecords.AxisUnitRecord();
                 record.WriteUnitRecord(kind);
-                record.vmethod_0(writer);
+                record.Write(writer);
             }
             else
             {
                 App.Charts.Markers.ChartIndexRecord record = new App.Charts.Markers.ChartIndexRecord();
                 record.SetSeriesIndex(kind);
-                record.vmethod_0(writer);
+                record.Write(writer);
             }
         }
 
@@ -181,7 +181,7 @@ namespace ChartSubstreamWriting
             }
             App.Charts.Ranges.SeriesRangeRecord list = new App.Charts.Ranges.SeriesRangeRecord();
             list.SetRange(fonts[0], fonts[1]);
-            list.vmethod_0(writer);
+            list.Write(writer);
             WriteObjectBoundary(17, true);
             App.Charts.Writers.ChartRecordWriter wrapper = new App.Charts.Writers.ChartRecordWriter();
             for (int i = 0; i < 2; i++)
@@ -191,11 +191,11 @@ namespace ChartSubstreamWriting
                     continue;
                 }
                 wrapper.WriteFont(axes[i].DisplayUnitLabel.Font, worksheets.method_23());
-                wrapper.vmethod_0(writer);
+                wrapper.Write(writer);
                 if (axes[i].DisplayUnitLabel.GetLinkedPlacement() != null)
                 {
                     wrapper.WritePlacement(axes[i].DisplayUnitLabel.GetLinkedPlacement());
-                    wrapper.vmethod_0(writer);
+                    wrapper.Write(writer);
                 }
             }
             WriteObjectBoundary(17, false);
@@ -208,28 +208,28 @@ namespace ChartSubstreamWriting
         /// </summary>
         private void WriteAxis(byte kind, Axis axis)
         {
-            new AxisRecord(kind).vmethod_0(writer);
+            new AxisRecord(kind).Write(writer);
             writer.WriteInt32(4147);
             if (kind == 0)
             {
                 AxisRecords.AxisRecord range = new AxisRecords.AxisRecord();
                 range.WriteAxisOptions(axis);
-                range.vmethod_0(writer);
+                range.Write(writer);
                 WriteDateRange(axis);
                 App.Charts.Series.SeriesFlagsRecord labels = new App.Charts.Series.SeriesFlagsRecord();
                 labels.SetValueAndFlag(axis.TickLabels.Offset, !axis.HasMultiLevelLabels);
-                labels.vmethod_0(writer);
+                labels.Write(writer);
             }
             else
             {
                 ValueRangeRecord range = new ValueRangeRecord();
                 range.SetAxis(axis);
-                range.vmethod_0(writer);
+                range.Write(writer);
                 WriteDisplayUnits(axis);
             }
             TickRecord tick = new TickRecord(worksheets.method_23());
             tick.SetAxis(axis);
-            tick.vmethod_0(writer);
+            tick.Write(writer);
             WriteWithLine(new AxisLineFormatRecord(0), axis.AxisLine, axis.IsVisible);
             if (axis.MajorGridLines.IsVisible)
             {
@@ -289,25 +289,25 @@ namespace ChartSubstreamWriting
             DisplayUnitLabel label = axis.DisplayUnitLabel;
             DisplayUnitRecords.DisplayUnitRecord units = new DisplayUnitRecords.DisplayUnitRecord();
             units.WriteDisplayUnitOptions(!label.method_17(), axis.DisplayUnit);
-            units.vmethod_0(writer);
+            units.Write(writer);
             WriteObjectBoundary(16, true);
             App.Charts.Writers.ChartRecordWriter wrapper = new App.Charts.Writers.ChartRecordWriter();
             wrapper.WriteAxisDisplayUnitLabel(axis, label, worksheets.method_23());
-            wrapper.vmethod_0(writer);
+            wrapper.Write(writer);
             wrapper.WriteHeaderSize();
-            wrapper.vmethod_0(writer);
+            wrapper.Write(writer);
             wrapper.WriteDisplayUnit(label);
-            wrapper.vmethod_0(writer);
+            wrapper.Write(writer);
             if (wrapper.WriteFontIndex(label.GetFontOrNull(), label.GetFontIndex()))
             {
-                wrapper.vmethod_0(writer);
+                wrapper.Write(writer);
             }
             wrapper.WriteRaw(null);
-            wrapper.vmethod_0(writer);
+            wrapper.Write(writer);
             wrapper.WriteBlank();
-            wrapper.vmethod_0(writer);
+            wrapper.Write(writer);
             wrapper.WriteHeaderDefault();
-            wrapper.vmethod_0(writer);
+            wrapper.Write(writer);
             WriteObjectBoundary(16, false);
         }
 
@@ -323,13 +323,13 @@ namespace ChartSubstreamWriting
             {
                 App.Charts.LineTypes.LineTypeRecord record = new App.Charts.LineTypes.LineTypeRecord();
                 record.SetLineType(type);
-                record.vmethod_0(writer);
+                record.Write(writer);
             }
             else if (ChartCollection.IsAreaType(type))
             {
                 App.Charts.AreaTypes.AreaTypeRecord record = new App.Charts.AreaTypes.AreaTypeRecord();
                 record.SetAreaType(type);
-                record.vmethod_0(writer);
+                record.Write(writer);
             }
             else if (type == ChartType.PiePie || type == ChartType.PieBar)
             {
@@ -359,23 +359,23 @@ namespace ChartSubstreamWriting
             }
             else if (type == ChartType.RadarFilled)
             {
-                new App.Charts.Flags.ChartFlagsRecord(group).vmethod_0(writer);
+                new App.Charts.Flags.ChartFlagsRecord(group).Write(writer);
             }
             else if (ChartCollection.IsRadarType(type))
             {
-                new App.Charts.GroupFlags.GroupFlagsRecord(group).vmethod_0(writer);
+                new App.Charts.GroupFlags.GroupFlagsRecord(group).Write(writer);
             }
             else if (ChartCollection.IsSurfaceType(type))
             {
                 App.Charts.Surfaces.SurfaceTypeRecord record = new App.Charts.Surfaces.SurfaceTypeRecord();
                 record.SetSurfaceType(type, group);
-                record.vmethod_0(writer);
+                record.Write(writer);
             }
             else
             {
                 App.Charts.BarTypes.BarTypeRecord record = new App.Charts.BarTypes.BarTypeRecord(worksheets.method_23(), stacked ? 100 : 0, 150);
                 record.SetBarType(type, group.method_22());
-                record.vmethod_0(writer);
+                record.Write(writer);
             }
         }
 
@@ -388,11 +388,11 @@ namespace ChartSubstreamWriting
             LegendRecords.LegendRecord record = new LegendRecords.LegendRecord();
             record.WriteLegend(legend);
             record.SetPosition(new byte[] { 0, 1, 4, 3, 2 }[(int)legend.Position]);
-            record.vmethod_0(writer);
+            record.Write(writer);
             writer.WriteInt32(4147);
             DataLabelFlagsRecord position = new DataLabelFlagsRecord(true);
             position.SetLegend(legend);
-            position.vmethod_0(writer);
+            position.Write(writer);
             writer.WriteInt32(4148);
         }
     }

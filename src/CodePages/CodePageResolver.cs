@@ -12,8 +12,8 @@ namespace CodePages
         /// </summary>
         internal CodePageResolver(Aspose.Cells.CountryCode languageCode, Aspose.Cells.CountryCode region)
         {
-            method_2(0x8C);
-            method_0(4);
+            SetRecordId(0x8C);
+            SetRecordLength(4);
             ushort local = 1;
             if (languageCode == Aspose.Cells.CountryCode.Default || region == Aspose.Cells.CountryCode.Default)
             {

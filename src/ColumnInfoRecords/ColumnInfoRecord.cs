@@ -16,9 +16,9 @@ namespace ColumnInfoRecords
 		internal ColumnInfoRecord()
 		{
 			Bootstrap.Initialize();
-			method_2(256);
-			method_0(20);
-			base.bzz = new byte[t8kuVhJqd()];
+			SetRecordId(256);
+			SetRecordLength(20);
+			base.bzz = new byte[GetRecordLength()];
 		}
 
 		internal void vlANoysA9(ColumnData a)

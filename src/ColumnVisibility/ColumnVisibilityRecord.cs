@@ -6,8 +6,8 @@ namespace ColumnVisibility
 		{
             //nitialize method
             Runtime3.Bootstrap.Initialize();
-            method_2(171);
-            method_0(34);
+            SetRecordId(171);
+            SetRecordLength(34);
             bzz = new byte[34];
             // Byte 0 holds 32, the number of mask bytes that follow.
             bzz[0] = 32;

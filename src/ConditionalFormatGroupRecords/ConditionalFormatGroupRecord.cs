@@ -13,7 +13,7 @@ namespace ConditionalFormatGroupRecords
 		internal ConditionalFormatGroupRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x1B0);
+			SetRecordId(0x1B0);
 		}
 
 		internal void b1dN3ndks(Aspose.Cells.FormatConditionCollection conditions, int ruleCount, int index)
@@ -21,7 +21,7 @@ namespace ConditionalFormatGroupRecords
 			ArrayList areas = conditions.RmDlWmivR;
 			int length = 14 + 8 * areas.Count;
 			bzz = new byte[length];
-			method_0((short)length);
+			SetRecordLength((short)length);
 			Array.Copy(BitConverter.GetBytes((ushort)ruleCount), 0, bzz, 0, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)((index << 1) | (conditions.D8sYSHdHZ ? 1 : 0))), 0, bzz, 2, 2);
 			WriteAreas(areas, bzz, 4, 12);

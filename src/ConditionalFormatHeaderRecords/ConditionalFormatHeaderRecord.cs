@@ -14,7 +14,7 @@ namespace ConditionalFormatHeaderRecords
 		internal ConditionalFormatHeaderRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x879);
+			SetRecordId(0x879);
 		}
 
 		internal void b1dN3ndks(Aspose.Cells.FormatConditionCollection conditions, int ruleCount, int index)
@@ -22,7 +22,7 @@ namespace ConditionalFormatHeaderRecords
 			ArrayList areas = conditions.RmDlWmivR;
 			int length = 26 + 8 * areas.Count;
 			bzz = new byte[length];
-			method_0((short)length);
+			SetRecordLength((short)length);
 			Array.Copy(BitConverter.GetBytes((ushort)0x879), 0, bzz, 0, 2);
 			bzz[2] = 1;
 			Array.Copy(BitConverter.GetBytes((ushort)ruleCount), 0, bzz, 12, 2);

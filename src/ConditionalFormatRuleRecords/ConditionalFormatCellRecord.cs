@@ -14,7 +14,7 @@ namespace ConditionalFormatRuleRecords
 		internal ConditionalFormatCellRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x87B);
+			SetRecordId(0x87B);
 		}
 
 		internal void dZdN7yU7F(ConditionalFormatEntries.ConditionalFormatEntry entry)
@@ -23,7 +23,7 @@ namespace ConditionalFormatRuleRecords
 			bool hasFormat = entry.Extension != null || entry.Styles != null;
 			int length = 26 + (hasFormat ? entry.GetStyleLength() : 0) + 17;
 			bzz = new byte[length];
-			method_0((short)length);
+			SetRecordLength((short)length);
 			Array.Copy(BitConverter.GetBytes((ushort)0x87B), 0, bzz, 0, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)entry.AiHoroWuP), 0, bzz, 16, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)entry.GetRuleIndex()), 0, bzz, 18, 2);
@@ -47,7 +47,7 @@ namespace ConditionalFormatRuleRecords
 		internal void v3kZoDqdT(int groupIndex)
 		{
 			bzz = new byte[18];
-			method_0(18);
+			SetRecordLength(18);
 			Array.Copy(BitConverter.GetBytes((ushort)0x87B), 0, bzz, 0, 2);
 			bzz[12] = 1;
 			Array.Copy(BitConverter.GetBytes((ushort)groupIndex), 0, bzz, 16, 2);

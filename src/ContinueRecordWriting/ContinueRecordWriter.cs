@@ -30,7 +30,7 @@ namespace ContinueRecordWriting
 		internal ContinueRecordWriter(WorksheetCollection a, int b)
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(235);
+			SetRecordId(235);
 			worksheets = a;
 			// Blocks are capped at 8224 minus the caller's header, so data plus header stays
 			// within 8224 bytes. With a 14-byte header the cap is 8210.
@@ -56,16 +56,16 @@ namespace ContinueRecordWriting
 				position = 0;
 				if (i + 8 > maxBlockSize)
 				{
-					method_0(maxBlockSize);
+					SetRecordLength(maxBlockSize);
 					blocks = new ArrayList();
-					remaining -= t8kuVhJqd();
+					remaining -= GetRecordLength();
 				}
 				else
 				{
-					method_0((short)(i + 8));
+					SetRecordLength((short)(i + 8));
 					remaining = 0;
 				}
-				bzz = new byte[(int) t8kuVhJqd()];
+				bzz = new byte[(int) GetRecordLength()];
 				currentBlock = bzz;
 				currentBlock[position] = 15;
 				currentBlock[position + 2] = (byte)(0 & 255);
@@ -267,8 +267,8 @@ namespace ContinueRecordWriting
 		{
 			if (Resources2.FeatureFlags.iew(6016))
 				return;
-			int i = (BlockEnds == null) ? t8kuVhJqd() : (int) BlockEnds[0];
-			a.WriteInt16(method_1());
+			int i = (BlockEnds == null) ? GetRecordLength() : (int) BlockEnds[0];
+			a.WriteInt16(GetRecordId());
 			a.WriteInt16((short) i);
 			a.WriteBytes(bzz, i);
 			if (blocks != null)

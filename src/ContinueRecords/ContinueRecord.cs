@@ -2,7 +2,7 @@ namespace ContinueRecords {
     internal class ContinueRecord : BiffRecordBase.BiffRecord {
         internal ContinueRecord() {
             Runtime3.Bootstrap.Initialize();
-            method_2(60);
+            SetRecordId(60);
         }
         internal void WriteString(string text, BiffStreams.RecordWriter2 writer) {
             if (Resources2.FeatureFlags.iew(17500)) {
@@ -27,28 +27,28 @@ namespace ContinueRecords {
                 // Each chunk starts with one flag byte, so data of 8224 bytes or more spills over.
                 while (remaining + 1 > 8224) {
                     if (compressed) {
-                        method_0(8224);
-                        bzz = new byte[(int)t8kuVhJqd()];
+                        SetRecordLength(8224);
+                        bzz = new byte[(int)GetRecordLength()];
                         bzz[0] = 0;
                     } else {
                         // Leaves 8222 data bytes, an even count, so no character splits across
                         // chunks.
-                        method_0(8223);
-                        bzz = new byte[(int)t8kuVhJqd()];
+                        SetRecordLength(8223);
+                        bzz = new byte[(int)GetRecordLength()];
                         bzz[0] = 1;
                     }
-                    System.Array.Copy((System.Array)data, offset, (System.Array)bzz, 1, t8kuVhJqd() - 1);
-                    offset += t8kuVhJqd() - 1;
+                    System.Array.Copy((System.Array)data, offset, (System.Array)bzz, 1, GetRecordLength() - 1);
+                    offset += GetRecordLength() - 1;
                     // Full chunks are written here; the final chunk is only filled.
-                    vmethod_0(writer);
+                    Write(writer);
                     remaining = data.Length - offset;
                 }
                 // Example: 10000 compressed bytes give one 8223-byte chunk, then 1777+1. Empty
                 // text gives a flag-only chunk.
-                method_0((short)(remaining + 1));
-                bzz = new byte[(int)t8kuVhJqd()];
+                SetRecordLength((short)(remaining + 1));
+                bzz = new byte[(int)GetRecordLength()];
                 bzz[0] = (byte)(compressed ? 0 : 1);
-                System.Array.Copy((System.Array)data, offset, (System.Array)bzz, 1, t8kuVhJqd() - 1);
+                System.Array.Copy((System.Array)data, offset, (System.Array)bzz, 1, GetRecordLength() - 1);
             }
         }
         internal void vlANoysA9(string text, BiffStreams.RecordWriter2 writer) {
@@ -62,7 +62,7 @@ namespace ContinueRecords {
         /// </summary>
         internal void SetData(byte[] data) {
             bzz = data;
-            method_0((short)data.Length);
+            SetRecordLength((short)data.Length);
         }
         internal void gk1NnpXI7(byte[] data) {
             SetData(data);
@@ -100,8 +100,8 @@ namespace ContinueRecords {
         internal void WriteRecords(System.Collections.ArrayList a) {
             if (Resources2.FeatureFlags.iew(17504)) {
                 // Eight bytes per run; bytes 4 to 7 of each entry stay zero.
-                method_0((short)(a.Count * 8));
-                bzz = new byte[(int)t8kuVhJqd()];
+                SetRecordLength((short)(a.Count * 8));
+                bzz = new byte[(int)GetRecordLength()];
                 int position = 0;
                 foreach (Geometry.FormatRun run in a) {
                     System.Array.Copy((System.Array)System.BitConverter.GetBytes((ushort)run.X), 0, (System.Array)bzz, position, 2);

@@ -9,8 +9,8 @@ namespace DataLabelRecords
     {
         internal DataLabelFlagsRecord()
         {
-            base.method_2(0x100c);
-            base.method_0(2);
+            base.SetRecordId(0x100c);
+            base.SetRecordLength(2);
             this.bzz = new byte[2];
         }
 

@@ -8,12 +8,12 @@ namespace DataLabelSeparatorRecords
     {
         internal DataLabelSeparatorRecord()
         {
-            base.method_2(0x86b);
+            base.SetRecordId(0x86b);
         }
 
         /// <summary>
         /// The record length is set from the separator type before the buffer is allocated with
-        /// t8kuVhJqd. That order must be kept.
+        /// GetRecordLength. That order must be kept.
         /// </summary>
         internal void WriteSeparator(DataLabels labels)
         {
@@ -22,23 +22,23 @@ namespace DataLabelSeparatorRecords
                 switch (labels.Separator)
                 {
                     case DataLablesSeparatorType.Auto:
-                        base.method_0(0x10);
+                        base.SetRecordLength(0x10);
                         break;
 
                     case DataLablesSeparatorType.Comma:
                     case DataLablesSeparatorType.Semicolon:
                     case DataLablesSeparatorType.Period:
-                        base.method_0(0x15);
+                        base.SetRecordLength(0x15);
                         break;
 
                     case DataLablesSeparatorType.Space:
                     case DataLablesSeparatorType.NewLine:
-                        base.method_0(0x13);
+                        base.SetRecordLength(0x13);
                         break;
                 }
                 // An unmatched separator never sets the length, so the buffer takes whatever
-                // t8kuVhJqd returns.
-                this.bzz = new byte[t8kuVhJqd()];
+                // GetRecordLength returns.
+                this.bzz = new byte[GetRecordLength()];
                 // Bytes 0 and 1 repeat the record id 0x86b in little-endian order.
                 this.bzz[0] = 0x6b;
                 this.bzz[1] = 8;

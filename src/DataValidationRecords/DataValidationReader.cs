@@ -18,7 +18,7 @@ namespace DataValidationRecords
 		{
 			Runtime3.Bootstrap.Initialize();
 			this.sheet = sheet;
-			method_2(0x1BE);
+			SetRecordId(0x1BE);
 		}
 
 		/// <summary>
@@ -50,7 +50,7 @@ namespace DataValidationRecords
 				+ 4 + (formula1 == null ? 0 : formula1.Length) + 4 + (formula2 == null ? 0 : formula2.Length)
 				+ 2 + 8 * areas.Count;
 			bzz = new byte[length];
-			method_0((short)length);
+			SetRecordLength((short)length);
 			Array.Copy(BitConverter.GetBytes(GetFlags(validation, formula1)), 0, bzz, 0, 4);
 			int offset = 4;
 			PutMessage(validation.InputTitle, ref offset);

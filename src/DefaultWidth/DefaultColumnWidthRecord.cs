@@ -24,10 +24,10 @@ namespace DefaultWidth
             //The default value.
             if (width == 0) width = 8;
             //Set the id.
-            method_2(85);
+            SetRecordId(85);
 
             //Set the size of this record.
-            method_0(2);
+            SetRecordLength(2);
 
             //Write the value.
             bzz = System.BitConverter.GetBytes(width);

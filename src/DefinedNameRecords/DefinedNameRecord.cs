@@ -17,7 +17,7 @@ namespace DefinedNameRecords
 		internal DefinedNameRecord()
 		{
 			Bootstrap.Initialize();
-			method_2(2050);
+			SetRecordId(2050);
 		}
 
 		/// <summary>
@@ -29,7 +29,7 @@ namespace DefinedNameRecords
 		/// </summary>
 		internal DefinedNameRecord(Aspose.Cells.Name name)
 		{
-			method_2(0x18);
+			SetRecordId(0x18);
 			bool builtIn = name.IsBuiltIn();
 			string text = builtIn ? null : name.Text;
 			byte[] formula = name.GetFormulaData();
@@ -41,7 +41,7 @@ namespace DefinedNameRecords
 			{
 				length += TextSize(item);
 			}
-			method_0((short)length);
+			SetRecordLength((short)length);
 			bzz = new byte[length];
 			Array.Copy(BitConverter.GetBytes((ushort)name.GetOptionFlags()), 0, bzz, 0, 2);
 			bzz[2] = name.GetKeyboardShortcut();
@@ -139,8 +139,8 @@ namespace DefinedNameRecords
 				string name = a.Name;
 				// 20 fixed bytes plus the encoded name: 2 marker bytes, the header from offset 2
 				// to 16, the length, and the 2 state bytes at the end.
-				method_0((short)(20 + NumericText.xTttZGEnk(name)));
-				base.bzz = new byte[t8kuVhJqd()];
+				SetRecordLength((short)(20 + NumericText.xTttZGEnk(name)));
+				base.bzz = new byte[GetRecordLength()];
 				base.bzz[0] = 2;
 				base.bzz[1] = 8;
 				// The header is expected to be at most 14 bytes so that it ends before the length

@@ -5,7 +5,7 @@ namespace DisplayUnitRecords
         internal DisplayUnitRecord()
             : base()
         {
-            this.method_2(0x857);
+            this.SetRecordId(0x857);
         }
 
         /// <summary>
@@ -14,7 +14,7 @@ namespace DisplayUnitRecords
         /// </summary>
         internal void WriteDisplayUnitOptions(bool hasPosition, Aspose.Cells.Charts.DisplayUnitType units)
         {
-            method_0(16);
+            SetRecordLength(16);
             bzz = new byte[16];
             bzz[0] = 0x57;
             bzz[1] = 0x08;

@@ -11,7 +11,7 @@ namespace DrawingRecords
 		internal BinaryDataRecord()
 		{
 			Bootstrap.Initialize();
-			method_2(144);
+			SetRecordId(144);
 		}
 
 		/// <summary>
@@ -20,7 +20,7 @@ namespace DrawingRecords
 		internal void SetData(byte[] value)
 		{
 			this.data = value;
-			method_0((short)(value == null ? 0 : value.Length + 4));
+			SetRecordLength((short)(value == null ? 0 : value.Length + 4));
 		}
 
 		internal override void WriteTo(RecordWriter2 writer)

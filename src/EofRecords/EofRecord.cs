@@ -8,8 +8,8 @@ namespace EofRecords
 		internal EofRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(10);
-			method_0(0);
+			SetRecordId(10);
+			SetRecordLength(0);
 		}
 	}
 }

@@ -10,8 +10,8 @@ namespace ErrorBarRecords
     {
         public ErrorBarRecord()
         {
-            base.method_2(0x105b);
-            base.method_0(14);
+            base.SetRecordId(0x105b);
+            base.SetRecordLength(14);
             this.bzz = new byte[14];
         }
 

@@ -13,8 +13,8 @@ namespace ExtendedFormats
     {
         internal XfRecord()
         {
-            base.method_2(0xe0);
-            base.method_0(20);
+            base.SetRecordId(0xe0);
+            base.SetRecordLength(20);
             this.bzz = new byte[20];
             this.ResetDefaults();
         }

@@ -10,9 +10,9 @@ namespace ExternSheetRecords
 
 		internal ExternSheetRecord(FileFormatType  outputXlsType):base()
 		{
-			bzy			= outputXlsType;
-			method_2(0x0017);
-			method_0(0x0002);
+			TargetFormat			= outputXlsType;
+			SetRecordId(0x0017);
+			SetRecordLength(0x0002);
 			Entries = new ArrayList();
 		}
 
@@ -21,21 +21,21 @@ namespace ExternSheetRecords
 			if(Resources2.FeatureFlags.iew(0x185C)) return;
 			// Each entry is a 16-bit value and the count field takes 2 more bytes; the count
 			// written is Entries.Count / 3, one per three values.
-			method_0((short)(2+Entries.Count*2));
+			SetRecordLength((short)(2+Entries.Count*2));
 			// When the list is too large for one record, the first record holds 0x1008 values, and
 			// the rest go out in 0x3C records of up to 0x100E values each, the last one sized to
 			// what remains.
 			if(Entries.Count<0x100B)
 			{
-				stream.WriteInt16(method_1());
-				stream.WriteInt16(t8kuVhJqd());
+				stream.WriteInt16(GetRecordId());
+				stream.WriteInt16(GetRecordLength());
 				stream.WriteUInt16((ushort)(Entries.Count/3));
 				for(int i=0;i<Entries.Count;i++)
 					stream.WriteUInt16((ushort)Entries[i]);
 			}
 			else
 			{
-				stream.WriteInt16(method_1());
+				stream.WriteInt16(GetRecordId());
 				stream.WriteInt16((short)0x2012);
 				stream.WriteUInt16((ushort)(Entries.Count/3));
 				int i;

@@ -11,8 +11,8 @@ namespace FileFormatHeaders
 		internal FileFormatHeader(FileFormatType a)
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(449);
-			method_0((short)8);
+			SetRecordId(449);
+			SetRecordLength((short)8);
 			bzz = new byte[8];
 			bzz[0] = 193;
 			bzz[1] = 1;

@@ -12,7 +12,7 @@ namespace FilterItemRecords
 	{
 		internal FilterItemRecord()
 		{
-			method_2(2175);
+			SetRecordId(2175);
 		}
 
 		/// <summary>
@@ -21,7 +21,7 @@ namespace FilterItemRecords
 		/// </summary>
 		private int WriteHeader(FilterColumn a, int itemLength)
 		{
-			method_0((short)(12 + itemLength));
+			SetRecordLength((short)(12 + itemLength));
 			bzz = new byte[12 + itemLength];
 			Array.Copy(BitConverter.GetBytes((ushort)2175), 0, bzz, 0, 2);
 			bzz[2] = 1;

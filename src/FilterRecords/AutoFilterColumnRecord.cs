@@ -9,8 +9,8 @@ namespace FilterRecords
 
         internal AutoFilterColumnRecord()
         {
-            base.method_2(158);
-            base.method_0(3 * 4 + 12);
+            base.SetRecordId(158);
+            base.SetRecordLength(3 * 4 + 12);
         }
 
         internal override void WriteTo(BiffStreams.RecordWriter2 writer)
@@ -62,7 +62,7 @@ namespace FilterRecords
                     BuildFromCustomFilter(new CustomFilterRecords.CustomFilterRecord(column));
                     return;
             }
-            bzz = new byte[t8kuVhJqd()];
+            bzz = new byte[GetRecordLength()];
             bzz[0] = (byte)column.FieldIndex;
             bzz[2] = 0x01;
             bzz[5] = 0x02;
@@ -110,13 +110,13 @@ namespace FilterRecords
                                 firstCode = 0x0f;
                                 break;
                             default:
-                                method_0((short)(t8kuVhJqd() + 2 * firstText.Length + 1));
+                                SetRecordLength((short)(GetRecordLength() + 2 * firstText.Length + 1));
                                 break;
                         }
                     }
                     else
                     {
-                        method_0((short)(t8kuVhJqd() + 2 * firstText.Length + 1));
+                        SetRecordLength((short)(GetRecordLength() + 2 * firstText.Length + 1));
                     }
                 }
                 if (filter.HunBwjrnI != FilterOperatorType.None && filter.iwBLUhE3S != null && filter.iwBLUhE3S is string)
@@ -148,17 +148,17 @@ namespace FilterRecords
                                 secondCode = 0x0f;
                                 break;
                             default:
-                                method_0((short)(t8kuVhJqd() + 2 * secondText.Length + 1));
+                                SetRecordLength((short)(GetRecordLength() + 2 * secondText.Length + 1));
                                 break;
                         }
                     }
                     else
                     {
-                        method_0((short)(t8kuVhJqd() + 2 * secondText.Length + 1));
+                        SetRecordLength((short)(GetRecordLength() + 2 * secondText.Length + 1));
                     }
                 }
             }
-            bzz = new byte[t8kuVhJqd()];
+            bzz = new byte[GetRecordLength()];
             bzz[0] = (byte)filter.eht;
             Array.Copy(BitConverter.GetBytes(filter.Fi973KKdM), 0, bzz, 2, 2);
             if (filter.method_5() && filter.VuhPpv3is == null) return;

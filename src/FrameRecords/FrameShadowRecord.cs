@@ -8,8 +8,8 @@ namespace FrameRecords
 		internal FrameShadowRecord(byte a)
 		{
 			Runtime3.Bootstrap.Initialize();
-			base.method_2(4146);
-			base.method_0(4);
+			base.SetRecordId(4146);
+			base.SetRecordLength(4);
 			this.bzz = new byte[4];
 			this.bzz[2] = a;
 		}

@@ -13,7 +13,7 @@ namespace HeaderFooterRecords
 		internal HeaderFooterRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x89C);
+			SetRecordId(0x89C);
 		}
 
 		/// <summary>
@@ -39,7 +39,7 @@ namespace HeaderFooterRecords
 				}
 			}
 			bzz = new byte[length];
-			method_0((short)length);
+			SetRecordLength((short)length);
 			Array.Copy(BitConverter.GetBytes((ushort)0x89C), 0, bzz, 0, 2);
 			int flags = 0;
 			if (pageSetup.IsHFDiffOddEven)

@@ -11,15 +11,15 @@ namespace HorizontalPageBreakRecords
 		internal HorizontalPageBreakRecord(Aspose.Cells.FileFormatType fileFormat)
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(27);
-			bzy = fileFormat;
+			SetRecordId(27);
+			TargetFormat = fileFormat;
 		}
 
 		internal void b1dN3ndks(Aspose.Cells.HorizontalPageBreakCollection breaks)
 		{
 			int count = breaks.Count;
-			method_0((short)(2 + 6 * count));
-			bzz = new byte[t8kuVhJqd()];
+			SetRecordLength((short)(2 + 6 * count));
+			bzz = new byte[GetRecordLength()];
 			Array.Copy(BitConverter.GetBytes((ushort)count), 0, bzz, 0, 2);
 			Aspose.Cells.HorizontalPageBreak[] sorted = new Aspose.Cells.HorizontalPageBreak[count];
 			int[] rows = new int[count];

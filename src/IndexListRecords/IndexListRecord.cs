@@ -16,10 +16,10 @@ namespace IndexListRecords
 		internal IndexListRecord(ArrayList a)
 		{
 			Bootstrap.Initialize();
-			method_2(245);
+			SetRecordId(245);
 			int num = 2 * a.Count;
-			method_0((short)num);
-			base.bzz = new byte[t8kuVhJqd()];
+			SetRecordLength((short)num);
+			base.bzz = new byte[GetRecordLength()];
 			int num2 = 0;
 			for (int i = 0; i < a.Count; i++)
 			{

@@ -15,10 +15,10 @@ namespace LabelRecords
         /// </summary>
         internal DataLabelsRecord(Aspose.Cells.FileFormatType fileFormat)
         {
-            method_2(4133);
-            method_0((short) 32);
+            SetRecordId(4133);
+            SetRecordLength((short) 32);
             bzz = new byte[32];
-            bzy = fileFormat;
+            TargetFormat = fileFormat;
         }
 
         internal void ApplyDataLabelFlags(Aspose.Cells.Charts.DataLabels dataLabels)

@@ -8,7 +8,7 @@ namespace LayoutRecords
         internal ChartLayoutRecord()
             : base()
         {
-            this.method_2(0x852);
+            this.SetRecordId(0x852);
         }
 
         /// <summary>
@@ -20,8 +20,8 @@ namespace LayoutRecords
             {
                 return;
             }
-            method_0(12);
-            bzz = new byte[t8kuVhJqd()];
+            SetRecordLength(12);
+            bzz = new byte[GetRecordLength()];
             bzz[0] = 0x52;
             bzz[1] = 0x08;
             // Each value is cut to 16 bits.

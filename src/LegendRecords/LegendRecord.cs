@@ -12,8 +12,8 @@ namespace LegendRecords
 		/// </summary>
 		internal LegendRecord()
 		{
-			this.method_2(4117);
-			this.method_0(20);
+			this.SetRecordId(4117);
+			this.SetRecordLength(20);
 			this.bzz = new byte[20];
 			this.bzz[17] = 1;
 			this.bzz[18] = 0x1F;

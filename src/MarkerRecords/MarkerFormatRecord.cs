@@ -12,10 +12,10 @@ namespace MarkerRecords
 		internal MarkerFormatRecord(FileFormatType a, ColorPalette b)
 		{
 			Runtime3.Bootstrap.Initialize();
-			base.method_2(4105);
-			this.bzy = a;
+			base.SetRecordId(4105);
+			this.TargetFormat = a;
 			this.palette = b;
-			base.method_0(20);
+			base.SetRecordLength(20);
 			this.bzz = new byte[20];
 			// Defaults: bit 0 of byte 10 is set, bytes 12 and 14 are both 77, and the size at byte
 			// 16 is 60.

@@ -6,7 +6,7 @@ namespace MergedAreaRecords
 		internal MergedAreaRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			this.method_2(545);
+			this.SetRecordId(545);
 		}
 
 		/// <summary>
@@ -21,8 +21,8 @@ namespace MergedAreaRecords
 			}
 			Aspose.Cells.CellArea area = formula.GetRange();
 			byte[] formulaBytes = formula.GetTokens();
-			this.method_0((short)(12 + formulaBytes.Length));
-			this.bzz = new byte[this.t8kuVhJqd()];
+			this.SetRecordLength((short)(12 + formulaBytes.Length));
+			this.bzz = new byte[this.GetRecordLength()];
 			Array.Copy(formulaBytes, 0, this.bzz, 12, formulaBytes.Length);
 			Array.Copy(BitConverter.GetBytes((ushort)area.StartRow), this.bzz, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)area.EndRow), 0, this.bzz, 2, 2);

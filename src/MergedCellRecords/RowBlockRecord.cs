@@ -19,10 +19,10 @@ namespace MergedCellRecords
 		internal RowBlockRecord(CellAreas.CellAreaCollection areas, int start, int end)
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0xE5);
+			SetRecordId(0xE5);
 			int count = end - start;
-			method_0((short)(2 + 8 * count));
-			bzz = new byte[t8kuVhJqd()];
+			SetRecordLength((short)(2 + 8 * count));
+			bzz = new byte[GetRecordLength()];
 			Array.Copy(BitConverter.GetBytes((ushort)count), 0, bzz, 0, 2);
 			for (int i = 0; i < count; i++)
 			{

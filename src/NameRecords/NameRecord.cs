@@ -8,7 +8,7 @@ namespace NameRecords
 
 		internal NameRecord():base()
 		{
-			method_2(0x0894);
+			SetRecordId(0x0894);
 		}
 
 		internal void WriteName(Name dataItem)
@@ -19,12 +19,12 @@ namespace NameRecords
 			string comment = dataItem.Comment;
 
 			// 16 fixed bytes plus 2 option bytes and both encoded strings give the record length.
-			method_0(16);
+			SetRecordLength(16);
 
 			byte[] tb1 = Encoding2.NumericText.Sk0CBA9Q3(alias);
 			byte[] tb2 = Encoding2.NumericText.Sk0CBA9Q3(comment);
-			method_0((short)(t8kuVhJqd() + (short)(2 + tb1.Length + tb2.Length)));
-			bzz = new byte[t8kuVhJqd()];
+			SetRecordLength((short)(GetRecordLength() + (short)(2 + tb1.Length + tb2.Length)));
+			bzz = new byte[GetRecordLength()];
 			bzz[0]=0x94;
 			bzz[1]=0x08;
 

@@ -5,9 +5,9 @@ namespace Networking {
     internal class PortCommand : BiffRecordBase.BiffRecord {
         internal PortCommand(ushort a) {
             Runtime3.Bootstrap.Initialize();
-            method_2(443);
-            method_0(2);
-            bzz = new byte[(int)t8kuVhJqd()];
+            SetRecordId(443);
+            SetRecordLength(2);
+            bzz = new byte[(int)GetRecordLength()];
             // BitConverter uses machine byte order; only the first two bytes are copied.
             System.Array.Copy((System.Array)System.BitConverter.GetBytes(a), 0, (System.Array)bzz, 0, 2);
         }

@@ -19,7 +19,7 @@ namespace NumberFormatRecords
             // -1 means the flags have not been set yet, so Flags() falls back to reading them from
             // the bytes.
             this.flags = -1;
-            base.method_2(0x41e);
+            base.SetRecordId(0x41e);
         }
 
         internal void SetText(string a, ushort b)
@@ -28,13 +28,13 @@ namespace NumberFormatRecords
             this.flags = b;
             // Length is five header bytes plus two bytes per UTF-16 character; "0.00" gives 4*2+5
             // = 13.
-            base.method_0((Int16) ((checked(this.text.Length * 2) + 5)));
-            this.bzz = new byte[Convert.ToInt32(this.t8kuVhJqd())];
+            base.SetRecordLength((Int16) ((checked(this.text.Length * 2) + 5)));
+            this.bzz = new byte[Convert.ToInt32(this.GetRecordLength())];
             Array.Copy(BitConverter.GetBytes(b), this.bzz, 2);
             Array.Copy(BitConverter.GetBytes((ushort) this.text.Length), 0, this.bzz, 2, 2);
             // 1 marks the characters as two-byte UTF-16.
             this.bzz[4] = 1;
-            Array.Copy(Encoding.Unicode.GetBytes(this.text), 0, this.bzz, 5, checked((this.t8kuVhJqd() - 5L)));
+            Array.Copy(Encoding.Unicode.GetBytes(this.text), 0, this.bzz, 5, checked((this.GetRecordLength() - 5L)));
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace NumberFormatRecords
         internal void gk1NnpXI7(byte[] data)
         {
             this.bzz = data;
-            base.method_0((short)data.Length);
+            base.SetRecordLength((short)data.Length);
             this.text = null;
             this.flags = -1;
         }
@@ -191,8 +191,8 @@ namespace NumberFormatRecords
         /// </summary>
         private void ip9ZaRLsu(StringRecord a)
         {
-            base.method_2(a.method_1());
-            base.method_0(a.t8kuVhJqd());
+            base.SetRecordId(a.GetRecordId());
+            base.SetRecordLength(a.GetRecordLength());
             this.bzz = a.bzz == null ? null : (byte[])a.bzz.Clone();
         }
 

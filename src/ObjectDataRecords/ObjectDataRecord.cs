@@ -18,7 +18,7 @@ namespace ObjectDataRecords
 		public ObjectDataRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(2150);
+			SetRecordId(2150);
 			headerSize = 14;
 		}
 
@@ -38,8 +38,8 @@ namespace ObjectDataRecords
 				return;
 			// The first block's length is its recorded end when the data was split, otherwise the
 			// whole first buffer.
-			int i = (continueWriter.BlockEnds == null) ? continueWriter.t8kuVhJqd() : (int) continueWriter.BlockEnds[0];
-			a.WriteInt16(method_1());
+			int i = (continueWriter.BlockEnds == null) ? continueWriter.GetRecordLength() : (int) continueWriter.BlockEnds[0];
+			a.WriteInt16(GetRecordId());
 			a.WriteInt16((short) (i + headerSize));
 			byte[] b = new byte[(int) headerSize];
 			b[0] = 102;
@@ -48,7 +48,7 @@ namespace ObjectDataRecords
 			// in the shape record.
 			b[12] = 2;
 			a.WriteAllBytes(b);
-			a.WriteBytes(continueWriter.yUs9FpJg8(), i);
+			a.WriteBytes(continueWriter.GetData(), i);
 			System.Collections.ArrayList c = continueWriter.GetBlocks();
 			if (c != null)
 			{
@@ -62,7 +62,7 @@ namespace ObjectDataRecords
 						i = (int) continueWriter.BlockEnds[j + 1];
 					else
 						i = d.Length;
-					a.WriteInt16(method_1());
+					a.WriteInt16(GetRecordId());
 					a.WriteInt16((short) (i + headerSize));
 					a.WriteAllBytes(b);
 					a.WriteBytes(d, i);
@@ -78,7 +78,7 @@ namespace ObjectDataRecords
 
 		internal void WriteShapeRecord(RecordWriter2 a)
 		{
-			a.WriteInt16(method_1());
+			a.WriteInt16(GetRecordId());
 			a.WriteInt16((short) (shapeData.tYunJ0sgZ + headerSize));
 			byte[] b = new byte[(int) headerSize];
 			b[0] = 102;

@@ -10,8 +10,8 @@ namespace OutlineSettingsRecords
 		internal OutlineSettingsRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x80);
-			method_0(8);
+			SetRecordId(0x80);
+			SetRecordLength(8);
 			bzz = new byte[8];
 		}
 

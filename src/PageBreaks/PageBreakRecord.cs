@@ -11,16 +11,16 @@ namespace PageBreaks
         {
             //nitialize method
             Runtime3.Bootstrap.Initialize();
-            this.method_2(26);
-            bzy = formatType;
+            this.SetRecordId(26);
+            TargetFormat = formatType;
         }
         internal void WriteBreaks(Aspose.Cells.VerticalPageBreakCollection breaks)
         {
             int Count = breaks.Count;
             // Record size is the count field plus 6 bytes per break; for example, 3 breaks give 2
             // + 18 = 20 bytes.
-            this.method_0((short)(2 + 6 * Count));
-            bzz = new byte[t8kuVhJqd()];
+            this.SetRecordLength((short)(2 + 6 * Count));
+            bzz = new byte[GetRecordLength()];
             //1.2. Count
             Array.Copy(BitConverter.GetBytes((int)Count), 0, bzz, 0, 2);
 

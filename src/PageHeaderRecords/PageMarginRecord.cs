@@ -12,8 +12,8 @@ namespace PageHeaderRecords
 		internal PageMarginRecord(bool isHeader)
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(isHeader ? 0x14 : 0x15);
-			method_0(0);
+			SetRecordId(isHeader ? 0x14 : 0x15);
+			SetRecordLength(0);
 		}
 
 		/// <summary>
@@ -25,7 +25,7 @@ namespace PageHeaderRecords
 			if (string.IsNullOrEmpty(text))
 			{
 				bzz = null;
-				method_0(0);
+				SetRecordLength(0);
 				return;
 			}
 			// The text takes at most 255 characters.
@@ -38,7 +38,7 @@ namespace PageHeaderRecords
 			Array.Copy(BitConverter.GetBytes((ushort)text.Length), 0, bzz, 0, 2);
 			bzz[2] = 1;
 			Array.Copy(chars, 0, bzz, 3, chars.Length);
-			method_0((short)bzz.Length);
+			SetRecordLength((short)bzz.Length);
 		}
 	}
 }

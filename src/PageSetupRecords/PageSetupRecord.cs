@@ -8,7 +8,7 @@ namespace PageSetupRecords
 		internal PageSetupRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0xA1);
+			SetRecordId(0xA1);
 		}
 
 		/// <summary>
@@ -17,7 +17,7 @@ namespace PageSetupRecords
 		internal void gk1NnpXI7(byte[] data)
 		{
 			bzz = data;
-			method_0((short)data.Length);
+			SetRecordLength((short)data.Length);
 		}
 	}
 }

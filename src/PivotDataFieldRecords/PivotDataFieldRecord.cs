@@ -17,7 +17,7 @@ namespace PivotDataFieldRecords
 		internal PivotDataFieldRecord()
 		{
 			Bootstrap.Initialize();
-			method_2(197);
+			SetRecordId(197);
 		}
 
 		internal void vlANoysA9(DataFieldInfo a)
@@ -26,8 +26,8 @@ namespace PivotDataFieldRecords
 			{
 				// 14 bytes are the 12 fixed bytes plus the 2-byte length; the name adds only its
 				// encoded size, and only when wQEwmYBBp is set.
-				method_0((short)(14 + ((a.wQEwmYBBp == null) ? 0 : NumericText.xTttZGEnk(a.bhj()))));
-				base.bzz = new byte[t8kuVhJqd()];
+				SetRecordLength((short)(14 + ((a.wQEwmYBBp == null) ? 0 : NumericText.xTttZGEnk(a.bhj()))));
+				base.bzz = new byte[GetRecordLength()];
 				int num = 0;
 				Array.Copy(BitConverter.GetBytes((short)a.bhh.BaseIndex), 0, base.bzz, 0, 2);
 				Array.Copy(BitConverter.GetBytes((short)a.UH3OGF7Nn), 0, base.bzz, 0 + 2, 2);

@@ -15,7 +15,7 @@ namespace PivotFieldIndexRecords
 		internal PivotFieldIndexRecord()
 		{
 			Bootstrap.Initialize();
-			method_2(180);
+			SetRecordId(180);
 		}
 
 		internal void vlANoysA9(PivotFieldCollection a)
@@ -24,8 +24,8 @@ namespace PivotFieldIndexRecords
 			{
 				// The size comes from Count while the loop walks UGJM5589e, so both must hold the
 				// same number of fields.
-				method_0((short)(a.Count * 2));
-				base.bzz = new byte[t8kuVhJqd()];
+				SetRecordLength((short)(a.Count * 2));
+				base.bzz = new byte[GetRecordLength()];
 				int num = 0;
 				foreach (PivotField item in a.Fields)
 				{

@@ -15,7 +15,7 @@ namespace PivotFieldInfoRecords
 		internal PivotFieldInfoRecord()
 		{
 			Bootstrap.Initialize();
-			method_2(177);
+			SetRecordId(177);
 		}
 
 		/// <summary>
@@ -26,8 +26,8 @@ namespace PivotFieldInfoRecords
 			if (!FeatureFlags.iew(17416))
 			{
 				PivotField field = a.VQ78Bh96p;
-				method_0((short)(10 + NumericText.xTttZGEnk(a.D9FuotH03)));
-				base.bzz = new byte[t8kuVhJqd()];
+				SetRecordLength((short)(10 + NumericText.xTttZGEnk(a.D9FuotH03)));
+				base.bzz = new byte[GetRecordLength()];
 				int num = field.Items?.Count ?? 0;
 				int num2 = 0;
 				short value = a.method_0();

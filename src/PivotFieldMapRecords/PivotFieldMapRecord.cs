@@ -16,15 +16,15 @@ namespace PivotFieldMapRecords
 		internal PivotFieldMapRecord()
 		{
 			Bootstrap.Initialize();
-			method_2(182);
+			SetRecordId(182);
 		}
 
 		internal void vlANoysA9(PivotFieldCollection a)
 		{
 			if (FeatureFlags.iew(17428))
 			{
-				method_0((short)(6 * a.Count));
-				base.bzz = new byte[t8kuVhJqd()];
+				SetRecordLength((short)(6 * a.Count));
+				base.bzz = new byte[GetRecordLength()];
 				int num = 0;
 				// Entries are numbered upward from FirstDropDownId, one per field.
 				int num2 = a.FirstDropDownId;

@@ -15,8 +15,8 @@ namespace PlotOptionsRecords
         /// </summary>
         internal PlotOptionsRecord(Aspose.Cells.Charts.Chart chart)
         {
-            method_2(4164);
-            method_0((short) 4);
+            SetRecordId(4164);
+            SetRecordLength((short) 4);
             bzz = new byte[4];
             WritePlotOptions(chart);
         }

@@ -12,8 +12,8 @@ namespace PlotRecords
         internal FrameRecord()
             : base()
         {
-            this.method_2(0x1027); //ID
-            this.method_0(6);//Length
+            this.SetRecordId(0x1027); //ID
+            this.SetRecordLength(6);//Length
             this.bzz = new byte[6];
         }
         internal void SetFirstByte(byte alignRef)

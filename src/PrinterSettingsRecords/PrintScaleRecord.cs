@@ -10,7 +10,7 @@ namespace PrinterSettingsRecords
 		internal PrintScaleRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x4D);
+			SetRecordId(0x4D);
 		}
 
 		internal void eTONKwuqd(Aspose.Cells.PageSetup pageSetup)
@@ -34,7 +34,7 @@ namespace PrinterSettingsRecords
 			{
 				return;
 			}
-			ContinueRecords.ContinueRecord.WriteSplit(writer, method_1(), bzz);
+			ContinueRecords.ContinueRecord.WriteSplit(writer, GetRecordId(), bzz);
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace ProtectedRangeRecords
 		internal ProtectedRangeRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x868);
+			SetRecordId(0x868);
 		}
 
 		internal void hk9Nbaptb(Aspose.Cells.ProtectedRange range)
@@ -26,7 +26,7 @@ namespace ProtectedRangeRecords
 				length += descriptor.Length;
 			}
 			bzz = new byte[length];
-			method_0((short)length);
+			SetRecordLength((short)length);
 			Array.Copy(BitConverter.GetBytes((ushort)0x868), 0, bzz, 0, 2);
 			bzz[12] = 2;
 			Array.Copy(BitConverter.GetBytes((ushort)areas.Count), 0, bzz, 19, 2);

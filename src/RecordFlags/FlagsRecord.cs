@@ -11,8 +11,8 @@ namespace RecordFlags
 		internal FlagsRecord(bool a, bool b, bool c)
 		{
 			Runtime3.Bootstrap.Initialize();
-			base.method_2(4189);
-			base.method_0(2);
+			base.SetRecordId(4189);
+			base.SetRecordLength(2);
 			this.bzz = new byte[2];
 			if (a)
 			{

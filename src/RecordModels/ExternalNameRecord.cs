@@ -10,7 +10,7 @@ namespace RecordModels
 	{
 		internal ExternalNameRecord()
 		{
-			method_2(0x23);
+			SetRecordId(0x23);
 		}
 		internal void Write(NameModels.Cell2 name)
 		{
@@ -20,10 +20,10 @@ namespace RecordModels
 			else
 				nameBytes = NumericText.Sk0CBA9Q3(name.ouu8e7pcq());
 			// 8 fixed bytes come before the name; the bytes from method_12 follow it.
-			method_0((short)(0x8+nameBytes.Length));
+			SetRecordLength((short)(0x8+nameBytes.Length));
 			if(name.method_12()!=null)
-				method_0((short)(t8kuVhJqd()+(short)name.method_12().Length));
-			bzz = new byte[t8kuVhJqd()];
+				SetRecordLength((short)(GetRecordLength()+(short)name.method_12().Length));
+			bzz = new byte[GetRecordLength()];
 			Array.Copy(BitConverter.GetBytes(name.method_10()),0,bzz,0,2);
 			Array.Copy(BitConverter.GetBytes(name.method_1()),0,bzz,0x2,0x4);
 			if(name.method_14())

@@ -14,7 +14,7 @@ namespace RecordWriters
 		ArrayList continueRecords;
 		internal LinkRecordWriter()
 		{
-			method_2(0x1AE);
+			SetRecordId(0x1AE);
 		}
 		internal void WriteRecord(LinkTarget target,int index)
 		{
@@ -41,7 +41,7 @@ namespace RecordWriters
 		internal void WriteSelfReferenceRecord(ushort count)
 		{
 			// Self-reference body: sheet count, then bytes 1 and 4.
-			method_0(0x4);
+			SetRecordLength(0x4);
 			bzz = new byte[0x4];
 			bzz[0x0] = System.BitConverter.GetBytes(count)[0];
 			bzz[0x1] = System.BitConverter.GetBytes(count)[1];
@@ -50,7 +50,7 @@ namespace RecordWriters
 		}
 		internal void WriteAddInRecord()
 		{
-			method_0(0x4);
+			SetRecordLength(0x4);
 			bzz = new byte[0x4];
 			// Add-in body: count 1 followed by bytes 1 and 0x3A; byte 1 stays zero.
 			bzz[0x0] = 0x1;
@@ -60,8 +60,8 @@ namespace RecordWriters
 		internal void WriteSheetRecord(String text)
 		{	
 			byte[] textBytes = NumericText.Sk0CBA9Q3(text);
-			method_0((short)(0x5+textBytes.Length));
-			bzz = new byte[t8kuVhJqd()];
+			SetRecordLength((short)(0x5+textBytes.Length));
+			bzz = new byte[GetRecordLength()];
 			Array.Copy(System.BitConverter.GetBytes(text.Length), 0, bzz, 0x2, 0x2);
 			// Flag 0 means one byte per char and 1 means wider chars, inferred from encoded length
 			// against char count.
@@ -71,7 +71,7 @@ namespace RecordWriters
 		internal void WriteSupBookRecord(String path,String[] sheets)
 		{
 			byte[] pathBytes = NumericText.Sk0CBA9Q3(path);
-			method_0((short)(5+pathBytes.Length));
+			SetRecordLength((short)(5+pathBytes.Length));
 			// Throws when sheets is null; external links must carry a sheet array, even an empty
 			// one.
 			byte[][] sheetBytes = new byte[sheets.Length][];
@@ -86,14 +86,14 @@ namespace RecordWriters
 					int size = 3+((sheetBytes[i]==null)?0:sheetBytes[i].Length);
 					// 8224 is the byte limit per record body; the first sheet that would exceed
 					// it, and every later one, go into continuation records.
-					if(t8kuVhJqd() + size > 8224)
+					if(GetRecordLength() + size > 8224)
 						splitAt = i;
 					else
-						method_0((short)(t8kuVhJqd() + (short)size));
+						SetRecordLength((short)(GetRecordLength() + (short)size));
 				}
 			}
 			
-			bzz = new byte[t8kuVhJqd()];
+			bzz = new byte[GetRecordLength()];
 			Array.Copy(BitConverter.GetBytes((ushort)sheets.Length),0,bzz,0,2);
 			Array.Copy(BitConverter.GetBytes((ushort)path.Length),0,bzz,0x2,0x2);
 			bzz[0x4] = (byte)((path.Length == pathBytes.Length)?0:1);
@@ -181,8 +181,8 @@ namespace RecordWriters
 			byte[] data = null;
 			// Header is the 2-byte record type then the 2-byte body length, ahead of the body.
 			data = new byte[bzz.Length+4];
-			Array.Copy(BitConverter.GetBytes(method_1()),0,data,0,2);
-			Array.Copy(BitConverter.GetBytes(t8kuVhJqd()),0,data,0x2,2);
+			Array.Copy(BitConverter.GetBytes(GetRecordId()),0,data,0,2);
+			Array.Copy(BitConverter.GetBytes(GetRecordLength()),0,data,0x2,2);
 			Array.Copy(bzz,0,data,0x4,bzz.Length);
 			writer.WriteAllBytes(data);
 			
@@ -192,7 +192,7 @@ namespace RecordWriters
 				for(int i = 0;i<continueRecords.Count;i++)
 				{
 					ContinueRecord record = (ContinueRecord)continueRecords[i];
-					record.vmethod_0(writer);
+					record.Write(writer);
 				}
 			}
 		}

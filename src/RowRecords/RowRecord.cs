@@ -9,9 +9,9 @@ namespace RowRecords
 		internal RowRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			this.method_2(520);
-			this.method_0(16);
-			this.bzz = new byte[this.t8kuVhJqd()];
+			this.SetRecordId(520);
+			this.SetRecordLength(16);
+			this.bzz = new byte[this.GetRecordLength()];
 		}
 
 		internal void WriteRow(Aspose.Cells.Row row, int firstColumn, int lastColumn)

@@ -8,8 +8,8 @@ namespace Selection
 		{
 			//nitialize method
 			Runtime3.Bootstrap.Initialize();
-			method_2(549);
-			method_0(4);
+			SetRecordId(549);
+			SetRecordLength(4);
 			// Byte 2 starts at 255 until WriteEntry overwrites bytes 2 and 3.
 			byte[] data = new byte[4];
 			data[2] = 255;

@@ -12,18 +12,18 @@ namespace SeriesRecords
         internal SeriesTextRecords()
             : base()
         {
-            this.method_2(0x1051);
+            this.SetRecordId(0x1051);
         }
         internal void WriteByteRecord(int alignment)
         {
-            this.method_0(8);
+            this.SetRecordLength(8);
             this.bzz = new byte[8];
             this.bzz[0] = (byte)alignment;
             this.bzz[1] = 0x01;
         }
         internal void WriteEmptyRecord()
         {
-            this.method_0(8);
+            this.SetRecordLength(8);
             this.bzz = new byte[8];
             this.bzz[1] = 0x01;
         }
@@ -31,7 +31,7 @@ namespace SeriesRecords
         {
             if (data == null)
             {
-                this.method_0(8);
+                this.SetRecordLength(8);
                 this.bzz = new byte[8];
                 this.bzz[1] = 0x01;
             }
@@ -39,8 +39,8 @@ namespace SeriesRecords
             {
                 // The length counts a six byte header before the payload, so a 7 byte formula
                 // gives a 13 byte record.
-                this.method_0((short)(data.Length + 6));
-                this.bzz = new byte[this.t8kuVhJqd()];
+                this.SetRecordLength((short)(data.Length + 6));
+                this.bzz = new byte[this.GetRecordLength()];
                 this.bzz[1] = 0x02;
                 System.Array.Copy((System.Array)data, 0, (System.Array)this.bzz, 6, data.Length);
             }
@@ -53,16 +53,16 @@ namespace SeriesRecords
             }
             // Sets six bytes as a base, then adds the payload length, or two bytes when there is
             // no payload.
-            method_0(6);
+            SetRecordLength(6);
             if (data != null && data.Length != 0)
             {
-                this.method_0((short)(t8kuVhJqd() + data.Length));
+                this.SetRecordLength((short)(GetRecordLength() + data.Length));
             }
             else
             {
-                this.method_0((short)(t8kuVhJqd() + 2));
+                this.SetRecordLength((short)(GetRecordLength() + 2));
             }
-            bzz = new byte[t8kuVhJqd()];
+            bzz = new byte[GetRecordLength()];
             bzz[1] = 0x01;
             // A number format is only written when it is not linked to the source or percentage is
             // shown.
@@ -107,10 +107,10 @@ namespace SeriesRecords
                     if (builtInName is string)
                     {
                         #region built-in name is string
-                        method_0(8);
+                        SetRecordLength(8);
                         bzz = new byte[8];
                         bzz[1] = 0x01;
-                        this.vmethod_0(rq);
+                        this.Write(rq);
                         WriteSeriesText(sheets.method_23(), (string)builtInName, rq);
                         #endregion built-in name is string
                     }
@@ -120,11 +120,11 @@ namespace SeriesRecords
                         {
                             #region builtIn name is byte[]
                             byte[] names = (byte[])builtInName;
-                            method_0((short)(6 + names.Length));
-                            bzz = new byte[t8kuVhJqd()];
+                            SetRecordLength((short)(6 + names.Length));
+                            bzz = new byte[GetRecordLength()];
                             bzz[1] = 0x02;
                             System.Array.Copy((System.Array)names, 0, (System.Array)bzz, 6, names.Length);
-                            this.vmethod_0(rq);
+                            this.Write(rq);
                             int pos = 2;
                             // Reads the sheet reference at byte 3 of the name bytes, then the row
                             // at byte 5 and the column at byte 7, to pull the cell text for the
@@ -156,10 +156,10 @@ namespace SeriesRecords
                 }
                 else
                 {
-                    method_0(8);
+                    SetRecordLength(8);
                     bzz = new byte[8];
                     bzz[1] = 0x01;
-                    this.vmethod_0(rq);
+                    this.Write(rq);
                 }
                 #endregion get built-in name
             }
@@ -265,7 +265,7 @@ namespace SeriesRecords
         private void WriteSeriesText(Aspose.Cells.FileFormatType fmt2, string str, BiffStreams.RecordWriter2 rq)
         {
             ChartNameRecords.NameRecord srf = new ChartNameRecords.NameRecord(fmt2, str);
-            srf.vmethod_0(rq);
+            srf.Write(rq);
         }
     }
 }

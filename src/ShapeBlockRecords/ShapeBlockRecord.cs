@@ -18,8 +18,8 @@ namespace ShapeBlockRecords
 		/// </summary>
 		internal void hk9Nbaptb(byte[] data)
 		{
-			method_2(BitConverter.ToUInt16(data, 0));
-			method_0((short)data.Length);
+			SetRecordId(BitConverter.ToUInt16(data, 0));
+			SetRecordLength((short)data.Length);
 			bzz = data;
 		}
 	}

@@ -10,7 +10,7 @@ namespace SharedStringRecords
 		int remainingSize;
 		internal SharedStringTable():base()
 		{
-			base.method_2(0x005A);
+			base.SetRecordId(0x005A);
 		}
 
 		/// <summary>
@@ -61,7 +61,7 @@ namespace SharedStringRecords
 		/// </summary>
 		private BiffRecordBase.BiffRecord AddContinueRecord(BiffRecordBase.BiffRecord record, ref int index)
 		{
-			record.method_0((short) index);
+			record.SetRecordLength((short) index);
 			remainingSize -= index;
 			index = 0;
 			ContinueRecords.ContinueRecord continueRecord = new ContinueRecords.ContinueRecord();
@@ -106,7 +106,7 @@ namespace SharedStringRecords
 						if(index + 4 > b.Length)
 						{
 							record = AddContinueRecord( record, ref index );
-							b = record.yUs9FpJg8( );
+							b = record.GetData( );
 						}
 
 						string str = idRecord.GclPD7U9W.ToString();
@@ -151,7 +151,7 @@ namespace SharedStringRecords
 							  // Adds back one byte for the extra option byte the next piece needs.
 							  remainingSize++;
 							  record = AddContinueRecord( record, ref index );
-							  b = record.yUs9FpJg8();
+							  b = record.GetData();
 							  index = 0;
 							  tRemainLen = b.Length - index;
 							  strRemainLen = tb.Length - tIndex + 1;
@@ -169,7 +169,7 @@ namespace SharedStringRecords
 						if(index + 9 > b.Length)
 						{
 							record = AddContinueRecord( record, ref index );
-							b = record.yUs9FpJg8();
+							b = record.GetData();
 						}
 					}
 
@@ -220,7 +220,7 @@ namespace SharedStringRecords
 			}
 			else
 			{
-				method_0((short)remainingSize);
+				SetRecordLength((short)remainingSize);
 				bzz = new byte[remainingSize];
 				int index = 4;
 				bzz[0]=(byte) cellRecord.GetColumn();
@@ -358,8 +358,8 @@ namespace SharedStringRecords
 		/// </summary>
 		internal override void WriteTo(BiffStreams.RecordWriter2  stream)
 		{
-			stream.WriteInt16(method_1());
-			stream.WriteInt16(t8kuVhJqd());
+			stream.WriteInt16(GetRecordId());
+			stream.WriteInt16(GetRecordLength());
 			stream.WriteAllBytes(bzz);
 			if(continueRecords!=null)
 			for(int i=0;i<continueRecords.Count;i++)

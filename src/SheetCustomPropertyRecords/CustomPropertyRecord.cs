@@ -13,7 +13,7 @@ namespace SheetCustomPropertyRecords
 		internal CustomPropertyRecord(Aspose.Cells.Properties.CustomProperty property)
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x418);
+			SetRecordId(0x418);
 			string name = property.Name == null ? "" : property.Name;
 			if (name.Length > 255)
 			{
@@ -34,7 +34,7 @@ namespace SheetCustomPropertyRecords
 		/// </summary>
 		internal void eTONKwuqd(BiffStreams.RecordWriter2 writer)
 		{
-			ContinueRecords.ContinueRecord.WriteSplit(writer, method_1(), bzz);
+			ContinueRecords.ContinueRecord.WriteSplit(writer, GetRecordId(), bzz);
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace SortKeyRecords
 		internal SortKeyRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x87F);
+			SetRecordId(0x87F);
 		}
 
 		internal void dZdN7yU7F(Sorting.SortCriterion criterion, CellArea area)
@@ -39,7 +39,7 @@ namespace SortKeyRecords
 			}
 			length += 4;
 			bzz = new byte[length];
-			method_0((short)length);
+			SetRecordLength((short)length);
 			Array.Copy(BitConverter.GetBytes((ushort)0x87F), 0, bzz, 0, 2);
 			bzz[2] = 1;
 			PutArea(4, area);

@@ -14,13 +14,13 @@ namespace SortStateRecords
 		internal SortStateRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x895);
+			SetRecordId(0x895);
 		}
 
 		internal void dZdN7yU7F(DataSorter sorter, CellArea area)
 		{
 			bzz = new byte[30];
-			method_0(30);
+			SetRecordLength(30);
 			Array.Copy(BitConverter.GetBytes((ushort)0x895), 0, bzz, 0, 2);
 			int flags = 2 << 3;
 			if (sorter.SortLeftToRight)

@@ -15,7 +15,7 @@ namespace SparklineRecords
 
         internal RowIndexBuilder()
         {
-            base.method_2(0xff);
+            base.SetRecordId(0xff);
             this.entrySize = 8;
         }
 
@@ -45,7 +45,7 @@ namespace SparklineRecords
                     Array.Copy(BitConverter.GetBytes(endCell.FBcZxXji9), 0, bzz, data_start_index + 4, 2);
                     data_start_index += 8;
                 }
-                package.WriteInt16(method_1());
+                package.WriteInt16(GetRecordId());
                 package.WriteUInt16((ushort)moduAreaSize);
                 package.WriteBytes(bzz, bzz.Length);
             }
@@ -64,7 +64,7 @@ namespace SparklineRecords
                     }
                     else if (i % packageCellNum == 0)
                     {
-                        package.WriteInt16(method_1());
+                        package.WriteInt16(GetRecordId());
                         package.WriteUInt16((ushort)bzz.Length);
                         package.WriteBytes(bzz, bzz.Length);
                         // The last chunk is sized exactly: 100 remaining entries give 2 + 800 =
@@ -91,7 +91,7 @@ namespace SparklineRecords
                 // reaches.
                 if (data_start_index != 2)
                 {
-                    package.WriteInt16(method_1());
+                    package.WriteInt16(GetRecordId());
                     package.WriteUInt16((ushort)bzz.Length);
                     package.WriteBytes(bzz, bzz.Length);
                 }

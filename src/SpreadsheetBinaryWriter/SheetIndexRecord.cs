@@ -16,7 +16,7 @@ namespace SpreadsheetBinaryWriter
 		internal SheetIndexRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(215);
+			SetRecordId(215);
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
@@ -37,9 +37,9 @@ namespace SpreadsheetBinaryWriter
 			if (offsets.Count > 0)
 			{
 				// The stated length is two bytes per offset.
-				method_0((short)(2 * offsets.Count));
-				writer.WriteInt16(method_1());
-				writer.WriteInt16(t8kuVhJqd());
+				SetRecordLength((short)(2 * offsets.Count));
+				writer.WriteInt16(GetRecordId());
+				writer.WriteInt16(GetRecordLength());
 				int count = offsets.Count;
 				for (int i = 0; i < count; i++)
 				{
@@ -58,7 +58,7 @@ namespace SpreadsheetBinaryWriter
 				return;
 			}
 			// With no offsets the record still gets a fixed four-byte body of zero.
-			writer.WriteInt16(method_1());
+			writer.WriteInt16(GetRecordId());
 			writer.WriteInt16FromInt(4);
 			writer.WriteInt32(0);
 		}

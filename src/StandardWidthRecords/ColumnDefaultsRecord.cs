@@ -12,8 +12,8 @@ namespace StandardWidthRecords
 		internal ColumnDefaultsRecord(double width, double padding)
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x99);
-			method_0(2);
+			SetRecordId(0x99);
+			SetRecordLength(2);
 			double value = width < 1.0 ? width * (256 + padding) : width * 256 + padding;
 			if (value < 0)
 			{

@@ -26,7 +26,7 @@ namespace StyleRecords
 		{
 			Bootstrap.Initialize();
 			options = 32774;
-			method_2(244);
+			SetRecordId(244);
 			style = a;
 			if (a != null)
 			{
@@ -89,8 +89,8 @@ namespace StyleRecords
 			}
 			// The length must be set before the buffer is allocated, because t8kuVhJqd sizes the
 			// array from it.
-			method_0((short)num);
-			base.bzz = new byte[t8kuVhJqd()];
+			SetRecordLength((short)num);
+			base.bzz = new byte[GetRecordLength()];
 			WriteData();
 		}
 

@@ -12,8 +12,8 @@ namespace TabColorRecords
 		internal TabColorRecord(int colorIndex, App.Styling.CellColor color)
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x862);
-			method_0(40);
+			SetRecordId(0x862);
+			SetRecordLength(40);
 			bzz = new byte[40];
 			Array.Copy(BitConverter.GetBytes((ushort)0x862), 0, bzz, 0, 2);
 			Array.Copy(BitConverter.GetBytes(40), 0, bzz, 12, 4);

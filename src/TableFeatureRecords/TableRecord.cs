@@ -17,7 +17,7 @@ namespace TableFeatureRecords
 		internal TableRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x872);
+			SetRecordId(0x872);
 		}
 
 		internal void I6OuiW0yj(int index, ListObject table)
@@ -175,7 +175,7 @@ namespace TableFeatureRecords
 		internal void nCWgOF89p(BiffStreams.RecordWriter2 writer)
 		{
 			int count = Math.Min(8224, bzz.Length);
-			writer.WriteInt16(method_1());
+			writer.WriteInt16(GetRecordId());
 			writer.WriteInt16FromInt(count);
 			writer.WriteBytesSegment(bzz, 0, count);
 			int offset = count;

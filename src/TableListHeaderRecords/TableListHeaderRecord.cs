@@ -12,8 +12,8 @@ namespace TableListHeaderRecords
 		internal TableListHeaderRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x871);
-			method_0(29);
+			SetRecordId(0x871);
+			SetRecordLength(29);
 			bzz = new byte[29];
 			Array.Copy(BitConverter.GetBytes((ushort)0x871), 0, bzz, 0, 2);
 			bzz[12] = 5;

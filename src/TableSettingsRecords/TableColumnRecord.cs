@@ -15,13 +15,13 @@ namespace TableSettingsRecords
 		internal TableColumnRecord()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x877);
+			SetRecordId(0x877);
 		}
 
 		private void Start(int length, int kind, ListObject table)
 		{
 			bzz = new byte[length];
-			method_0((short)length);
+			SetRecordLength((short)length);
 			Array.Copy(BitConverter.GetBytes((ushort)0x877), 0, bzz, 0, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)kind), 0, bzz, 12, 2);
 			Array.Copy(BitConverter.GetBytes(table.GetId()), 0, bzz, 14, 4);

@@ -9,8 +9,8 @@ namespace TrendlineRecords
     {
         internal TrendlineRecord()
         {
-            base.method_2(0x104b);
-            base.method_0(0x1c);
+            base.SetRecordId(0x104b);
+            base.SetRecordLength(0x1c);
             this.bzz = new byte[0x1c];
         }
 

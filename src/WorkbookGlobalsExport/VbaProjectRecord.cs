@@ -30,7 +30,7 @@ namespace WorkbookGlobalsExport
 
         internal void yUs9FpJg8(BiffStreams.RecordWriter2 writer)
         {
-            vmethod_0(writer);
+            Write(writer);
         }
     }
 }

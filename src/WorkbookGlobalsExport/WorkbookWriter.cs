@@ -84,7 +84,7 @@ namespace WorkbookGlobalsExport
 				return;
 			}
 			BofRecord bof = new BofRecord(this.sheets.method_23());
-			bof.vmethod_0(writer);
+			bof.Write(writer);
 			// The write-protect marker is written this early, straight after BOF; the fuller
 			// write-protect record comes later, after the encryption header.
 			if (this.workbook.Settings.IsWriteProtected)
@@ -99,7 +99,7 @@ namespace WorkbookGlobalsExport
 			{
 				EncryptionHeaderRecord encryption = new EncryptionHeaderRecord();
 				encryption.WriteCryptoInfo(this.sheets.method_28());
-				encryption.vmethod_0(writer);
+				encryption.Write(writer);
 			}
 			else if ((this.workbook.Settings.Password != null) && (this.workbook.Settings.Password != ""))
 			{
@@ -109,21 +109,21 @@ namespace WorkbookGlobalsExport
 				{
 					EncryptionHeaderRecord passwordRecord = new EncryptionHeaderRecord();
 					passwordRecord.WriteStringHashes(this.workbook.Settings.Password);
-					passwordRecord.vmethod_0(writer);
+					passwordRecord.Write(writer);
 				}
 				else
 				{
 					CompoundRecordData compound = CompoundRecordData.FfMNBpVy3(this.workbook.Settings.Password, this.workbook.method_12(), this.workbook.method_14());
 					EncryptionHeaderRecord compoundRecord = new EncryptionHeaderRecord();
 					compoundRecord.WriteCompoundRecord(compound);
-					compoundRecord.vmethod_0(writer);
+					compoundRecord.Write(writer);
 					this.sheets.method_31(compound);
 				}
 			}
 			if (this.workbook.Settings.IsWriteProtected)
 			{
 				WriteProtectRecord writeProtect = new WriteProtectRecord(this.workbook);
-				writeProtect.vmethod_0(writer);
+				writeProtect.Write(writer);
 			}
 			if (((this.sheets.method_50() != null) && (this.sheets.method_50().method_1() != null)) && (this.sheets.method_50().method_1().Count != 0))
 			{
@@ -152,7 +152,7 @@ namespace WorkbookGlobalsExport
 			{
 				BiffStringRecords.StringRecord stringRecord = new BiffStringRecords.StringRecord();
 				stringRecord.WriteString(this.sheets.xlHPHYKXX());
-				stringRecord.vmethod_0(writer);
+				stringRecord.Write(writer);
 			}
 			// Each sheet costs 2 bytes of payload, so with 0x1010 sheets the length is 0x2020;
 			// this record is skipped at 0x1011 sheets or more.
@@ -170,7 +170,7 @@ namespace WorkbookGlobalsExport
 			if (this.sheets.OleSize != null)
 			{
 				OleSizeRecord oleSize = new OleSizeRecord((CellArea) this.sheets.OleSize);
-				oleSize.vmethod_0(writer);
+				oleSize.Write(writer);
 			}
 			if (this.sheets.SkwNIx4SPh())
 			{
@@ -228,12 +228,12 @@ namespace WorkbookGlobalsExport
 				}
 				// The record is written on every pass, including passes where no extra records
 				// were built.
-				fontRecord.vmethod_0(writer);
+				fontRecord.Write(writer);
 			}
 			for (int m = 0; m < this.sheets.method_55().Count; m++)
 			{
 				NumberFormatRecords.StringRecord record = (NumberFormatRecords.StringRecord) this.sheets.method_55()[m];
-				record.vmethod_0(writer);
+				record.Write(writer);
 			}
 			XfRecord xf = new XfRecord();
 			Hashtable styleFills = new Hashtable();
@@ -246,13 +246,13 @@ namespace WorkbookGlobalsExport
 				{
 					Style stl = this.sheets.method_58().Bq1GIAFQ1(n);
 					this.WriteXf(stl, n, xf, crc, fontFills, styleFills);
-					xf.vmethod_0(writer);
+					xf.Write(writer);
 				}
 				for (int extraIndex = 0; extraIndex < this.options.wE7ZXFBjF.hdnDBoE8i.Count; extraIndex++)
 				{
 					Style extraStyle = (Style) this.options.wE7ZXFBjF.hdnDBoE8i[extraIndex];
 					this.WriteXf(extraStyle, extraIndex + this.options.wE7ZXFBjF.t83I9rUfj, xf, crc, fontFills, styleFills);
-					xf.vmethod_0(writer);
+					xf.Write(writer);
 				}
 			}
 			else
@@ -261,7 +261,7 @@ namespace WorkbookGlobalsExport
 				{
 					Style style = this.sheets.method_58().Bq1GIAFQ1(styleIndex);
 					this.WriteXf(style, styleIndex, xf, crc, fontFills, styleFills);
-					xf.vmethod_0(writer);
+					xf.Write(writer);
 				}
 			}
 			// The frame header carries the style count and the CRC of every XF written above, so
@@ -270,7 +270,7 @@ namespace WorkbookGlobalsExport
 			{
 				FrameRecord frame = new FrameRecord();
 				frame.SetPosition(this.sheets.method_58().Count, crc.Value());
-				frame.vmethod_0(writer);
+				frame.Write(writer);
 				// This loops over the style count even on the option path, so extra-style entries
 				// at or above that count are never written here.
 				for (int fillIndex = 0; fillIndex < this.sheets.method_58().Count; fillIndex++)
@@ -280,7 +280,7 @@ namespace WorkbookGlobalsExport
 					{
 						FillRecordWriter fill = new FillRecordWriter();
 						fill.WriteFill(fillIndex, fillRecords);
-						fill.vmethod_0(writer);
+						fill.Write(writer);
 					}
 				}
 			}
@@ -352,13 +352,13 @@ namespace WorkbookGlobalsExport
 					{
 						styleName.WriteName((ushort) nameIndex, namedStyle.Name);
 					}
-					styleName.vmethod_0(writer);
+					styleName.Write(writer);
 				}
 			}
 			this.WriteTableStyles(writer);
 			PaletteRecordWriter palette = new PaletteRecordWriter();
 			palette.WritePalette(this.sheets.method_24());
-			palette.vmethod_0(writer);
+			palette.Write(writer);
 			if (this.sheets.gkT8AhiWT() != null)
 			{
 				ArrayList list3 = this.sheets.gkT8AhiWT();
@@ -427,7 +427,7 @@ namespace WorkbookGlobalsExport
 				sheetRecord.WriteTo(writer);
 			}
 			CodePageResolver codePage = new CodePageResolver(this.workbook.Settings.LanguageCode, this.workbook.Settings.Region);
-			codePage.vmethod_0(writer);
+			codePage.Write(writer);
 			// This value never changes from -1 and is passed on as it is.
 			int linkIndex = -1;
 			if ((this.sheets.method_39() != null) && (this.sheets.method_39().Count != 0))
@@ -442,7 +442,7 @@ namespace WorkbookGlobalsExport
 					{
 						ExternalNameRecord externalName = new ExternalNameRecord();
 						externalName.Write((Cell2) link.Names()[externalIndex]);
-						externalName.vmethod_0(writer);
+						externalName.Write(writer);
 					}
 					if (link.GetSlots() != null)
 					{
@@ -463,7 +463,7 @@ namespace WorkbookGlobalsExport
 			this.WriteExternSheet(writer, linkIndex);
 			this.WriteNames(writer, linkIndex);
 			FileFormatHeader header = new FileFormatHeader(FileFormatType.Default);
-			header.vmethod_0(writer);
+			header.Write(writer);
 			if ((this.sheets.A2WMgQj9u() != null) && (this.sheets.A2WMgQj9u().method_0().Count != 0))
 			{
 				ObjectDataRecord objectData = new ObjectDataRecord();
@@ -499,9 +499,9 @@ namespace WorkbookGlobalsExport
 			}
 			// CompatibilityRecord and EOF must come last, since EOF closes the globals substream.
 			CompatibilityRecord compatibility = new CompatibilityRecord(0, this.sheets.Psq059UOA().Settings.CheckComptiliblity);
-			compatibility.vmethod_0(writer);
+			compatibility.Write(writer);
 			EofRecord eof = new EofRecord();
-			eof.vmethod_0(writer);
+			eof.Write(writer);
 		}
 
 		private void WriteNamedStyles(RecordWriter2 writer)
@@ -520,7 +520,7 @@ namespace WorkbookGlobalsExport
 					Style style = namedStyles.kx6YrT4mv(i);
 					NamedStyleRecord record = new NamedStyleRecord();
 					record.gk1NnpXI7(style, false, this.workbook);
-					record.vmethod_0(writer);
+					record.Write(writer);
 				}
 			}
 		}
@@ -534,7 +534,7 @@ namespace WorkbookGlobalsExport
 				if (count != 0)
 				{
 					TableStylesRecord tableStyles = new TableStylesRecord(styles);
-					tableStyles.vmethod_0(writer);
+					tableStyles.Write(writer);
 					for (int i = 0; i < count; i++)
 					{
 						TableStyle style = styles[i];
@@ -547,13 +547,13 @@ namespace WorkbookGlobalsExport
 		private void WriteTableStyle(TableStyle tableStyle, RecordWriter2 writer)
 		{
 			TableStyleRecord styleRecord = new TableStyleRecord(tableStyle);
-			styleRecord.vmethod_0(writer);
+			styleRecord.Write(writer);
 			int count = tableStyle.TableStyleElements.Count;
 			for (int i = 0; i < count; i++)
 			{
 				TableStyleElement tableStyleElement = tableStyle.TableStyleElements[i];
 				TableStyleElementRecord elementRecord = new TableStyleElementRecord(tableStyleElement);
-				elementRecord.vmethod_0(writer);
+				elementRecord.Write(writer);
 			}
 		}
 
@@ -571,7 +571,7 @@ namespace WorkbookGlobalsExport
 				this.sheets.ava(this.sheets.ActiveSheetIndex - 10);
 			}
 			BookViewRecord bookView = new BookViewRecord(this.sheets);
-			bookView.vmethod_0(writer);
+			bookView.Write(writer);
 			// Each record below is written as id, length 2, then a two-byte value.
 			writer.WriteInt16FromInt(0x40);
 			writer.WriteInt16FromInt(2);
@@ -659,12 +659,12 @@ namespace WorkbookGlobalsExport
 			{
 				Name name = names[i];
 				DefinedNameRecord definedName = new DefinedNameRecord(name);
-				definedName.vmethod_0(writer);
+				definedName.Write(writer);
 				if ((name.Comment != null) && (name.Comment != ""))
 				{
 					NameRecord comment = new NameRecord();
 					comment.WriteName(name);
-					comment.vmethod_0(writer);
+					comment.Write(writer);
 				}
 			}
 		}
@@ -686,7 +686,7 @@ namespace WorkbookGlobalsExport
 			xf.ResetDefaults();
 			xf.SetParentIndex((ushort) style.Font.method_21());
 			StyleRecordList records = xf.BuildStyleRecords(style, index);
-			crc.Update(xf.yUs9FpJg8());
+			crc.Update(xf.GetData());
 			StyleRecordList fontRecords = (StyleRecordList) fontFills[style.Font.method_21()];
 			if (fontRecords != null)
 			{

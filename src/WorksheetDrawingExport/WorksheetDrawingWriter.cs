@@ -387,7 +387,7 @@ namespace WorksheetDrawingExport
 
 			ArrayList arrayList = textObject.WriteTextObject(shape, text, num2, num);
 
-			textObject.vmethod_0(writer);
+			textObject.Write(writer);
 
 			// With no text, only the object and text-object records are written, with no
 			// continuation records. Both a null and an empty string give a length of 0.
@@ -399,9 +399,9 @@ namespace WorksheetDrawingExport
 			// The first continuation carries the characters and the second carries the formatting
 			// runs that WriteTextObject returned. They must follow in this order.
 			continueRecord.vlANoysA9(text.GetBodyText(), writer);
-			continueRecord.vmethod_0(writer);
+			continueRecord.Write(writer);
 			continueRecord.wHdZDarrJ(arrayList);
-			continueRecord.vmethod_0(writer);
+			continueRecord.Write(writer);
 		}
 	}
 }

@@ -493,7 +493,7 @@ namespace pHcCcS57XN3wm2GwtQT
 			Array.Copy(BitConverter.GetBytes((ushort)name.Length), 0, data, 14, 2);
 			TextCodec.ByteStringDecoder.kHk9ugXXT(data, 16, name);
 			WriteRecord(output, 0xC7, data);
-			new Networking.PortCommand(this.SqlType).vmethod_0(output);
+			new Networking.PortCommand(this.SqlType).Write(output);
 			for (int i = 0; i < count; i++)
 				WriteItem(output, items[i] as CacheItem);
 		}

@@ -8,7 +8,7 @@ namespace Biff.LabelRecords
 		internal CommentRecord() : base()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x1c); //Note Record
+			SetRecordId(0x1c); //Note Record
 		}
 
 		internal void hk9Nbaptb(ushort row, byte column, ushort objectId, bool isVisible, string author)
@@ -24,9 +24,9 @@ namespace Biff.LabelRecords
 
 				// The length is 12 plus the UTF-16 author bytes, at two bytes per character. An
 				// author of 5 characters gives 12 + 10 = 22.
-				method_0((short)(12 + authorBytes.Length));
+				SetRecordLength((short)(12 + authorBytes.Length));
 
-				bzz = new byte[t8kuVhJqd()];
+				bzz = new byte[GetRecordLength()];
 
 				System.Array.Copy(System.BitConverter.GetBytes(row), 0, bzz, 0, 2);
 				bzz[2] = column;

@@ -10,7 +10,7 @@ namespace Biff.PageLayoutRecords
         internal PageLayoutViewRecord() : base()
         {
             Runtime3.Bootstrap.Initialize();
-            method_2(0x88b);
+            SetRecordId(0x88b);
         }
 
 
@@ -24,9 +24,9 @@ namespace Biff.PageLayoutRecords
             // When iew(7152) is true, no length and no body are set.
             if (Resources2.FeatureFlags.iew(7152)) return;
 
-            method_0((short)16);
+            SetRecordLength((short)16);
 
-            bzz = new byte[t8kuVhJqd()];
+            bzz = new byte[GetRecordLength()];
             bzz[0] = 0x8b;
             bzz[1] = 0x08;
 

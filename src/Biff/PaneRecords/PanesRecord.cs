@@ -9,7 +9,7 @@ namespace Biff.PaneRecords
 		internal PanesRecord() : base()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x41); //Pane Record
+			SetRecordId(0x41); //Pane Record
 		}
 
 		/// <summary>
@@ -30,7 +30,7 @@ namespace Biff.PaneRecords
 		{
 			if(Resources2.FeatureFlags.iew(7156)) return;
 
-			method_0((short)10); 
+			SetRecordLength((short)10); 
 
 			bzz = new byte[10];
 
@@ -47,7 +47,7 @@ namespace Biff.PaneRecords
 		{
 			if(Resources2.FeatureFlags.iew(7160))
 			{
-				method_0((short)10); 
+				SetRecordLength((short)10); 
 
 				bzz = new byte[10];
 

@@ -10,7 +10,7 @@ namespace Biff.SelectionRecords
 		internal AnchorRecord()  : base()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x1d); //Selection Record
+			SetRecordId(0x1d); //Selection Record
 		}
 
 		internal void hk9Nbaptb(Biff.Selections.AnchorEntry entry)
@@ -23,8 +23,8 @@ namespace Biff.SelectionRecords
             if(Resources2.FeatureFlags.iew(7172))
             {
                 // The length is a 9-byte header plus 6 bytes per area. Two areas give 9 + 12 = 21.
-                method_0((short)(9 + 6 * entry.GetAreas().Count)); 
-                bzz = new byte[t8kuVhJqd()];
+                SetRecordLength((short)(9 + 6 * entry.GetAreas().Count)); 
+                bzz = new byte[GetRecordLength()];
 
                 // Header layout: the pane byte, then row, column, active-area index and area
                 // count, each as a two-byte value.

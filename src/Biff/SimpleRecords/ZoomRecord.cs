@@ -8,8 +8,8 @@ namespace Biff.SimpleRecords
         internal ZoomRecord(int zoom) : base()
         {
             Runtime3.Bootstrap.Initialize();
-            method_2(0xa0);//Zoom Record.
-            method_0((short)0x04);
+            SetRecordId(0xa0);//Zoom Record.
+            SetRecordLength((short)0x04);
 
             bzz = new byte[4];
         

@@ -10,9 +10,9 @@ namespace Biff.ValidationRecords
         {
             //VALIDATION Records
             Runtime3.Bootstrap.Initialize();
-            method_2(0x1b2);//DVAL Record.
+            SetRecordId(0x1b2);//DVAL Record.
 
-            method_0((short)18);
+            SetRecordLength((short)18);
 
             bzz = new byte[18];
 

@@ -9,9 +9,9 @@ namespace Biff.WindowRecords
 		internal SheetViewRecord(FileFormatType fileFormat) : base()
 		{
 			Runtime3.Bootstrap.Initialize();
-			method_2(0x23e); //WINDOW2_RECORD
-			bzy = fileFormat;
-			method_0((short)0x12); 
+			SetRecordId(0x23e); //WINDOW2_RECORD
+			TargetFormat = fileFormat;
+			SetRecordLength((short)0x12); 
 			bzz = new byte[0x12];
 		}
 

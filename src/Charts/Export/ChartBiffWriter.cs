@@ -36,7 +36,7 @@ namespace Charts.Export
 			}
 			App.Charts.Formatting.PatternFillFormatter formatter = new App.Charts.Formatting.PatternFillFormatter(this.fileFormat, this.worksheets.method_24());
 			formatter.SetTargetArea(area);
-			formatter.vmethod_0(this.writer);
+			formatter.Write(this.writer);
 			this.WriteFill(formatter);
 		}
 
@@ -56,7 +56,7 @@ namespace Charts.Export
 				FillFormat fillFormat = formatter.GetTargetArea().FillFormat;
 				fillRecord = new ChartFillRecords.FillRecord();
 				fillRecord.IK9Nc2m9p(fillFormat);
-				fillRecord.vmethod_0(this.writer);
+				fillRecord.Write(this.writer);
 				PicFormatOption picFormatOption = null;
 				if (fillFormat.SetType == FormatSetType.IsTextureSet)
 				{
@@ -67,7 +67,7 @@ namespace Charts.Export
 				if (picFormatOption != null)
 				{
 					this.writer.WriteInt32(4147);
-					new TextureFillRecords.TextureFillRecord(picFormatOption).vmethod_0(this.writer);
+					new TextureFillRecords.TextureFillRecord(picFormatOption).Write(this.writer);
 					this.writer.WriteInt32(4148);
 				}
 			}
@@ -75,7 +75,7 @@ namespace Charts.Export
 			{
 				fillRecord = new ChartFillRecords.FillRecord();
 				fillRecord.fak(formatter.GetTargetArea());
-				fillRecord.vmethod_0(this.writer);
+				fillRecord.Write(this.writer);
 			}
 			return fillRecord;
 		}
@@ -102,16 +102,16 @@ namespace Charts.Export
 				// written, followed by the run record itself.
 				if (runIndex == -1)
 				{
-					new FontIndexRecord(fontIndex).vmethod_0(this.writer);
-					valueIndexRecord.vmethod_0(this.writer);
+					new FontIndexRecord(fontIndex).Write(this.writer);
+					valueIndexRecord.Write(this.writer);
 					return;
 				}
-				new FontIndexRecord(runIndex).vmethod_0(this.writer);
+				new FontIndexRecord(runIndex).Write(this.writer);
 				return;
 			}
 			else
 			{
-				new FontIndexRecord(fontIndex).vmethod_0(this.writer);
+				new FontIndexRecord(fontIndex).Write(this.writer);
 				return;
 			}
 		}
@@ -153,7 +153,7 @@ namespace Charts.Export
 			// The record is given the stream position before it is written, and the chart keeps
 			// the record.
 			plotOptionsRecord.ReservedLong = this.writer.GetPosition();
-			plotOptionsRecord.vmethod_0(this.writer);
+			plotOptionsRecord.Write(this.writer);
 			this.chart.method_59(plotOptionsRecord);
 			return arrayList;
 		}
@@ -221,7 +221,7 @@ namespace Charts.Export
 		{
 			ChartSeriesRecords.SeriesFormatRecord seriesFormatRecord = new ChartSeriesRecords.SeriesFormatRecord(FileFormatType.Default);
 			seriesFormatRecord.ApplyErrorBar(errorBar);
-			seriesFormatRecord.vmethod_0(this.writer);
+			seriesFormatRecord.Write(this.writer);
 			this.writer.WriteInt32(4147);
 			for (int recordIndex = 0; recordIndex < 4; recordIndex++)
 			{
@@ -235,32 +235,32 @@ namespace Charts.Export
 				else
 				{
 					seriesTextRecords.WriteByteRecord(recordIndex);
-					seriesTextRecords.vmethod_0(this.writer);
+					seriesTextRecords.Write(this.writer);
 				}
 			}
 			ChartBinary.ChartTypeRecord chartTypeRecord = new ChartBinary.ChartTypeRecord();
 			chartTypeRecord.WriteSingle(entryIndex);
-			chartTypeRecord.vmethod_0(this.writer);
+			chartTypeRecord.Write(this.writer);
 			this.writer.WriteInt32(4147);
-			new App.Charts.Bar3DShapes.Bar3DShapeRecord().vmethod_0(this.writer);
+			new App.Charts.Bar3DShapes.Bar3DShapeRecord().Write(this.writer);
 			LineRecord lineRecord = new LineRecord(FileFormatType.Default, palette);
 			if (!errorBar.IsAuto)
 			{
 				lineRecord.SetAxisLine(errorBar, false);
 			}
-			lineRecord.vmethod_0(this.writer);
+			lineRecord.Write(this.writer);
 			App.Charts.Formatting.PatternFillFormatter formatter = new App.Charts.Formatting.PatternFillFormatter(FileFormatType.Default, palette);
-			formatter.vmethod_0(this.writer);
-			new ChartPointRecords.PointIndexRecord().vmethod_0(this.writer);
-			new MarkerRecords.MarkerFormatRecord(FileFormatType.Default, palette).vmethod_0(this.writer);
+			formatter.Write(this.writer);
+			new ChartPointRecords.PointIndexRecord().Write(this.writer);
+			new MarkerRecords.MarkerFormatRecord(FileFormatType.Default, palette).Write(this.writer);
 			this.writer.WriteInt32(4148);
 			ChartIndexRecords.ChartIndexRecord chartIndexRecord = new ChartIndexRecords.ChartIndexRecord();
 			// The stored index is one-based: the series at index 0 is written as 1.
 			chartIndexRecord.SetIndex((ushort)(seriesIndex + 1));
-			chartIndexRecord.vmethod_0(this.writer);
+			chartIndexRecord.Write(this.writer);
 			ErrorBarRecords.ErrorBarRecord errorBarRecord = new ErrorBarRecords.ErrorBarRecord();
 			errorBarRecord.WriteErrorBar(errorBar);
-			errorBarRecord.vmethod_0(this.writer);
+			errorBarRecord.Write(this.writer);
 			this.writer.WriteInt32(4148);
 		}
 
@@ -290,7 +290,7 @@ namespace Charts.Export
 		{
 			ChartSeriesRecords.SeriesFormatRecord seriesFormatRecord = new ChartSeriesRecords.SeriesFormatRecord(this.fileFormat);
 			seriesFormatRecord.ApplySeries(series, series.Type);
-			seriesFormatRecord.vmethod_0(this.writer);
+			seriesFormatRecord.Write(this.writer);
 		}
 
 		/// <summary>
@@ -356,7 +356,7 @@ namespace Charts.Export
 			{
 				bar3DShapeRecord.SetBarShape(series.Bar3DShapeType);
 			}
-			bar3DShapeRecord.vmethod_0(this.writer);
+			bar3DShapeRecord.Write(this.writer);
 			// flag2 forces line, fill and marker records to be written from the defaults when the
 			// series has no explicit value of its own.
 			bool flag = series.bte() != null && !series.method_7().cikcxqV7v();
@@ -382,7 +382,7 @@ namespace Charts.Export
 				{
 					lineRecord.SetLine(line, seriesIndex);
 				}
-				lineRecord.vmethod_0(this.writer);
+				lineRecord.Write(this.writer);
 			}
 			Area area = series.WS8uWVERy();
 			if (area == null)
@@ -400,7 +400,7 @@ namespace Charts.Export
 				{
 					formatter.SetTargetArea(area);
 				}
-				formatter.vmethod_0(this.writer);
+				formatter.Write(this.writer);
 			}
 			// A fill record follows only for an explicit or default area. A flag-only formatter
 			// with no area gets none.
@@ -412,11 +412,11 @@ namespace Charts.Export
 			{
 				ChartPointRecords.PointIndexRecord pointIndexRecord = new ChartPointRecords.PointIndexRecord();
 				pointIndexRecord.WriteIndex(series.method_28().bum());
-				pointIndexRecord.vmethod_0(this.writer);
+				pointIndexRecord.Write(this.writer);
 			}
 			if (series.Smooth || series.Has3DEffect || series.Shadow)
 			{
-				new RecordFlags.FlagsRecord(series.Smooth, series.Shadow, series.Has3DEffect).vmethod_0(this.writer);
+				new RecordFlags.FlagsRecord(series.Smooth, series.Shadow, series.Has3DEffect).Write(this.writer);
 			}
 			Marker marker = series.LrNM03UYB();
 			if (marker == null)
@@ -433,13 +433,13 @@ namespace Charts.Export
 				{
 					markerFormatRecord.WriteMarker(marker, seriesIndex);
 				}
-				markerFormatRecord.vmethod_0(this.writer);
+				markerFormatRecord.Write(this.writer);
 			}
 			if (series.tw5tRgp93() != null && series.tw5tRgp93().method_64())
 			{
 				DataLabelRecords.DataLabelFlagsRecord dataLabelFlagsRecord = new DataLabelRecords.DataLabelFlagsRecord();
 				dataLabelFlagsRecord.WriteFlags(series.tw5tRgp93(), this.worksheets.method_23());
-				dataLabelFlagsRecord.vmethod_0(this.writer);
+				dataLabelFlagsRecord.Write(this.writer);
 			}
 			// flag3 records whether the outer layout block was opened. Its closing group marker
 			// must be written after the legend entries, just before the final 4148.
@@ -449,16 +449,16 @@ namespace Charts.Export
 				flag3 = true;
 				LayoutRecords.ChartLayoutRecord outerLayout = new LayoutRecords.ChartLayoutRecord();
 				outerLayout.WriteLayoutRectangle(12, 0, seriesIndex, 0);
-				outerLayout.vmethod_0(this.writer);
+				outerLayout.Write(this.writer);
 				LayoutRecords.ChartLayoutRecord innerLayout = new LayoutRecords.ChartLayoutRecord();
 				innerLayout.WriteLayoutRectangle(14, seriesIndex, 0xFFFF, 0);
-				innerLayout.vmethod_0(this.writer);
+				innerLayout.Write(this.writer);
 				ChartTextFontRecords.TextFontRecord textFontRecord = new ChartTextFontRecords.TextFontRecord();
 				textFontRecord.ll6NBAw98(0, series.bte().h1esUiFCb);
-				textFontRecord.vmethod_0(this.writer);
+				textFontRecord.Write(this.writer);
 				GroupMarkerRecord groupMarkerRecord = new GroupMarkerRecord();
 				groupMarkerRecord.SetObject(14, 0, 0, 0);
-				groupMarkerRecord.vmethod_0(this.writer);
+				groupMarkerRecord.Write(this.writer);
 			}
 			// This closes the series' inner block. The point formats and legend records that
 			// follow are still inside the outer block opened in WriteSeries.
@@ -497,14 +497,14 @@ namespace Charts.Export
 			{
 				GroupMarkerRecord groupMarkerRecord2 = new GroupMarkerRecord();
 				groupMarkerRecord2.SetObject(12, 0, 0, 0);
-				groupMarkerRecord2.vmethod_0(this.writer);
+				groupMarkerRecord2.Write(this.writer);
 			}
 			this.writer.WriteInt32(4148);
 		}
 
 		private void WriteLegendEntry(LegendEntry legendEntry, int entryIndex)
 		{
-			new ChartAxisRecords.ChartAxisRecord(legendEntry.IsDeleted, entryIndex).vmethod_0(this.writer);
+			new ChartAxisRecords.ChartAxisRecord(legendEntry.IsDeleted, entryIndex).Write(this.writer);
 			if (legendEntry.IsDeleted)
 			{
 				return;
@@ -513,13 +513,13 @@ namespace Charts.Export
 			LabelRecords.DataLabelsRecord dataLabelsRecord = new LabelRecords.DataLabelsRecord(this.worksheets.method_23());
 			dataLabelsRecord.WriteFontColor(legendEntry.Font);
 			dataLabelsRecord.ApplyBackgroundMode(legendEntry.BackgroundMode);
-			dataLabelsRecord.vmethod_0(this.writer);
+			dataLabelsRecord.Write(this.writer);
 			this.writer.WriteInt32(4147);
-			new DataLabelFlagsRecord(false).vmethod_0(this.writer);
+			new DataLabelFlagsRecord(false).Write(this.writer);
 			this.WriteFontIndex(legendEntry.l6hNKvHmf(), legendEntry.method_1(), 0, null);
 			SeriesRecords.SeriesTextRecords seriesTextRecords = new SeriesRecords.SeriesTextRecords();
 			seriesTextRecords.WriteEmptyRecord();
-			seriesTextRecords.vmethod_0(this.writer);
+			seriesTextRecords.Write(this.writer);
 			this.writer.WriteInt32(4148);
 			this.writer.WriteInt32(4148);
 		}
@@ -539,25 +539,25 @@ namespace Charts.Export
 					this.writer.WriteInt32(4147);
 					App.Charts.Bar3DShapes.Bar3DShapeRecord bar3DShapeRecord = new App.Charts.Bar3DShapes.Bar3DShapeRecord();
 					bar3DShapeRecord.SetShapeForType(series.aR4Cf6hUn());
-					bar3DShapeRecord.vmethod_0(this.writer);
+					bar3DShapeRecord.Write(this.writer);
 					LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
 					lineRecord.SetAxisLine(chartPoint.Border, false);
-					lineRecord.vmethod_0(this.writer);
+					lineRecord.Write(this.writer);
 					this.WriteArea(chartPoint.Area);
 					ChartPointRecords.PointIndexRecord pointIndexRecord = new ChartPointRecords.PointIndexRecord();
 					if (chartPoint.aUx2ePxH8() != null)
 					{
 						pointIndexRecord.WriteIndex(chartPoint.aUx2ePxH8());
 					}
-					pointIndexRecord.vmethod_0(this.writer);
+					pointIndexRecord.Write(this.writer);
 					MarkerRecords.MarkerFormatRecord markerFormatRecord = new MarkerRecords.MarkerFormatRecord(this.worksheets.method_23(), this.worksheets.method_24());
 					markerFormatRecord.WriteMarker(chartPoint.Marker, seriesIndex);
-					markerFormatRecord.vmethod_0(this.writer);
+					markerFormatRecord.Write(this.writer);
 					if (chartPoint.ITr9XCOyT() != null && chartPoint.ITr9XCOyT().method_64())
 					{
 						DataLabelRecords.DataLabelFlagsRecord dataLabelFlagsRecord = new DataLabelRecords.DataLabelFlagsRecord();
 						dataLabelFlagsRecord.WriteFlags(chartPoint.ITr9XCOyT(), this.worksheets.method_23());
-						dataLabelFlagsRecord.vmethod_0(this.writer);
+						dataLabelFlagsRecord.Write(this.writer);
 					}
 					this.writer.WriteInt32(4148);
 				}
@@ -607,40 +607,40 @@ namespace Charts.Export
 				Series series = trendline.method_31();
 				ChartSeriesRecords.SeriesFormatRecord seriesFormatRecord = new ChartSeriesRecords.SeriesFormatRecord(FileFormatType.Default);
 				seriesFormatRecord.ApplyTrendline(trendline);
-				seriesFormatRecord.vmethod_0(this.writer);
+				seriesFormatRecord.Write(this.writer);
 				this.writer.WriteInt32(4147);
 				for (int recordIndex = 0; recordIndex < 4; recordIndex++)
 				{
 					SeriesRecords.SeriesTextRecords seriesTextRecords = new SeriesRecords.SeriesTextRecords();
 					seriesTextRecords.WriteByteRecord(recordIndex);
-					seriesTextRecords.vmethod_0(this.writer);
+					seriesTextRecords.Write(this.writer);
 					// A custom name follows slot 0 directly, before the remaining byte records.
 					if (recordIndex == 0 && !trendline.IsNameAuto)
 					{
-						new ChartNameRecords.NameRecord(FileFormatType.Default, trendline.Name).vmethod_0(this.writer);
+						new ChartNameRecords.NameRecord(FileFormatType.Default, trendline.Name).Write(this.writer);
 					}
 				}
 				ChartBinary.ChartTypeRecord chartTypeRecord = new ChartBinary.ChartTypeRecord();
 				chartTypeRecord.WriteRange(entryIndex, entry.RowCount);
-				chartTypeRecord.vmethod_0(this.writer);
+				chartTypeRecord.Write(this.writer);
 				this.writer.WriteInt32(4147);
-				new App.Charts.Bar3DShapes.Bar3DShapeRecord().vmethod_0(this.writer);
+				new App.Charts.Bar3DShapes.Bar3DShapeRecord().Write(this.writer);
 				LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
 				if (!trendline.IsAuto)
 				{
 					lineRecord.SetAxisLine(trendline, false);
 				}
-				lineRecord.vmethod_0(this.writer);
-				new App.Charts.Formatting.PatternFillFormatter(this.worksheets.method_23(), this.worksheets.method_24()).vmethod_0(this.writer);
-				new ChartPointRecords.PointIndexRecord().vmethod_0(this.writer);
-				new MarkerRecords.MarkerFormatRecord(this.worksheets.method_23(), this.worksheets.method_24()).vmethod_0(this.writer);
+				lineRecord.Write(this.writer);
+				new App.Charts.Formatting.PatternFillFormatter(this.worksheets.method_23(), this.worksheets.method_24()).Write(this.writer);
+				new ChartPointRecords.PointIndexRecord().Write(this.writer);
+				new MarkerRecords.MarkerFormatRecord(this.worksheets.method_23(), this.worksheets.method_24()).Write(this.writer);
 				this.writer.WriteInt32(4148);
 				ChartIndexRecords.ChartIndexRecord chartIndexRecord = new ChartIndexRecords.ChartIndexRecord();
 				chartIndexRecord.SetIndex((ushort)(entry.Index + 1));
-				chartIndexRecord.vmethod_0(this.writer);
+				chartIndexRecord.Write(this.writer);
 				TrendlineRecords.TrendlineRecord trendlineRecord = new TrendlineRecords.TrendlineRecord();
 				trendlineRecord.WriteTrendline(trendline);
-				trendlineRecord.vmethod_0(this.writer);
+				trendlineRecord.Write(this.writer);
 				if (this.chart.LrNM03UYB() != null && this.chart.LrNM03UYB().axgZmM4Bx() != null && this.chart.Legend.LegendEntries.Count != 0)
 				{
 					LegendEntryCollection legendEntries = this.chart.Legend.LegendEntries;
@@ -685,11 +685,11 @@ namespace Charts.Export
 		{
 			LabelRecords.DataLabelsRecord dataLabelsRecord = new LabelRecords.DataLabelsRecord(this.worksheets.method_23());
 			dataLabelsRecord.ApplyDataLabelFlags(dataLabels);
-			dataLabelsRecord.vmethod_0(this.writer);
+			dataLabelsRecord.Write(this.writer);
 			this.writer.WriteInt32(4147);
 			DataLabelFlagsRecord dataLabelFlagsRecord = new DataLabelFlagsRecord(false);
 			dataLabelFlagsRecord.SetFrame(dataLabels);
-			dataLabelFlagsRecord.vmethod_0(this.writer);
+			dataLabelFlagsRecord.Write(this.writer);
 			// Text runs are passed on only when there are runs and non-empty text. Otherwise the
 			// plain font index is written.
 			if (dataLabels.method_39() != null && dataLabels.method_39().Count > 0 && dataLabels.VnQNNmMZI() != null && dataLabels.VnQNNmMZI().Length > 0)
@@ -702,11 +702,11 @@ namespace Charts.Export
 			}
 			SeriesRecords.SeriesTextRecords seriesTextRecords = new SeriesRecords.SeriesTextRecords();
 			seriesTextRecords.WriteDataLabelRecord(dataLabels, this.worksheets, this.worksheets.method_23(), dataLabels.niHEUkpOf);
-			seriesTextRecords.vmethod_0(this.writer);
+			seriesTextRecords.Write(this.writer);
 			// An empty or null text string writes no name record.
 			if (!dataLabels.method_61() && dataLabels.VnQNNmMZI() != null && dataLabels.VnQNNmMZI() != "")
 			{
-				new ChartNameRecords.NameRecord(this.worksheets.method_23(), dataLabels.VnQNNmMZI()).vmethod_0(this.writer);
+				new ChartNameRecords.NameRecord(this.worksheets.method_23(), dataLabels.VnQNNmMZI()).Write(this.writer);
 			}
 			if (!dataLabels.UoQhKRVb4() && dataLabels.method_43())
 			{
@@ -714,20 +714,20 @@ namespace Charts.Export
 			}
 			PlotRecords.FrameRecord frameRecord = new PlotRecords.FrameRecord();
 			frameRecord.WriteCoordinates(4, seriesIndex, pointIndex);
-			frameRecord.vmethod_0(this.writer);
+			frameRecord.Write(this.writer);
 			bool flag = dataLabels.method_63();
 			bool flag2 = dataLabels.t9fI369Eu != null;
 			if (flag || flag2)
 			{
 				LayoutRecords.ChartLayoutRecord layoutRecord = new LayoutRecords.ChartLayoutRecord();
 				layoutRecord.WriteLayoutRectangle(2, 5, pointIndex, seriesIndex);
-				layoutRecord.vmethod_0(this.writer);
+				layoutRecord.Write(this.writer);
 			}
 			if (flag)
 			{
 				DataLabelSeparatorRecords.DataLabelSeparatorRecord separatorRecord = new DataLabelSeparatorRecords.DataLabelSeparatorRecord();
 				separatorRecord.WriteSeparator(dataLabels);
-				separatorRecord.vmethod_0(this.writer);
+				separatorRecord.Write(this.writer);
 			}
 			if (flag2)
 			{
@@ -757,7 +757,7 @@ namespace Charts.Export
 			{
 				GroupMarkerRecord groupMarkerRecord = new GroupMarkerRecord();
 				groupMarkerRecord.SetObject(2, 0, 0, 0);
-				groupMarkerRecord.vmethod_0(this.writer);
+				groupMarkerRecord.Write(this.writer);
 			}
 			this.writer.WriteInt32(4148);
 		}
@@ -767,11 +767,11 @@ namespace Charts.Export
 			// The argument is 3 or 2 depending on the frame flag.
 			FrameRecords.FrameShadowRecord frameShadowRecord = new FrameRecords.FrameShadowRecord((byte)(chartFrame.OcVin2ErS() ? 3 : 2));
 			frameShadowRecord.WriteShadow(chartFrame);
-			frameShadowRecord.vmethod_0(this.writer);
+			frameShadowRecord.Write(this.writer);
 			this.writer.WriteInt32(4147);
 			LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
 			lineRecord.SetAxisLine(chartFrame.Border, false);
-			lineRecord.vmethod_0(this.writer);
+			lineRecord.Write(this.writer);
 			this.WriteArea(chartFrame.Area);
 			this.writer.WriteInt32(4148);
 		}

@@ -9,7 +9,7 @@ namespace Excel.Filters
 
         internal FilterColumnRecord()
         {
-            method_2(2174);
+            SetRecordId(2174);
         }
 
         internal override void WriteTo(BiffStreams.RecordWriter2 a)
@@ -29,8 +29,8 @@ namespace Excel.Filters
             // call throws before the new array is set.
             childRecords = null;
             MultipleFilterCollection multipleFilterCollection = (MultipleFilterCollection)a.Filter;
-            method_0(60);
-            bzz = new byte[(int)t8kuVhJqd()];
+            SetRecordLength(60);
+            bzz = new byte[(int)GetRecordLength()];
             int index1 = WriteArea(a);
             bzz[index1] = (byte)a.FieldIndex;
             int startIndex = index1 + 2;

@@ -19,7 +19,7 @@ namespace Excel.ShapeRecords
 		internal ShapeRecordWriter()
 		{
 			Bootstrap.Initialize();
-			base.method_2(93);
+			base.SetRecordId(93);
 		}
 
 		/// <summary>
@@ -36,8 +36,8 @@ namespace Excel.ShapeRecords
 			// and never rebuilt here.
 			if (this.bzz == null)
 			{
-				base.method_0(70);
-				this.bzz = new byte[(int)base.t8kuVhJqd()];
+				base.SetRecordLength(70);
+				this.bzz = new byte[(int)base.GetRecordLength()];
 				int offset = this.WriteObjectHeader(shape);
 				// These two bytes fall inside the header that WriteObjectHeader just wrote, so
 				// they overwrite its type and id fields for this record.
@@ -190,7 +190,7 @@ namespace Excel.ShapeRecords
 				}
 				// The base size is 26 bytes: a 22-byte header plus a 4-byte ending. Each branch
 				// below adds its own bytes to this before it allocates the buffer.
-				base.method_0(26);
+				base.SetRecordLength(26);
 				drawingType = shape.MsoDrawingType;
 				switch (drawingType)
 				{
@@ -218,10 +218,10 @@ namespace Excel.ShapeRecords
 				if (rawData != null)
 				{
 					// Every size must be added before the buffer is allocated, because the buffer
-					// is sized from t8kuVhJqd() exactly once.
-					base.method_0((short)(base.t8kuVhJqd() + (short)rawData.Length));
+					// is sized from GetRecordLength() exactly once.
+					base.SetRecordLength((short)(base.GetRecordLength() + (short)rawData.Length));
 				}
-				this.bzz = new byte[(int)base.t8kuVhJqd()];
+				this.bzz = new byte[(int)base.GetRecordLength()];
 				int offset = this.WriteObjectHeader(shape);
 				if (rawData != null)
 				{
@@ -254,15 +254,15 @@ namespace Excel.ShapeRecords
 			}
 			// 22 bytes is the header alone. Every extra block is added on top, and the blocks are
 			// copied in list order.
-			base.method_0(22);
+			base.SetRecordLength(22);
 			if (shape.method_28().R7EKYcb4F != null && shape.method_28().R7EKYcb4F.Count != 0)
 			{
 				foreach (byte[] extra in shape.method_28().R7EKYcb4F)
 				{
-					base.method_0((short)(base.t8kuVhJqd() + (short)extra.Length));
+					base.SetRecordLength((short)(base.GetRecordLength() + (short)extra.Length));
 				}
 			}
-			this.bzz = new byte[(int)base.t8kuVhJqd()];
+			this.bzz = new byte[(int)base.GetRecordLength()];
 			int offset = this.WriteObjectHeader(shape);
 			if (shape.method_28().R7EKYcb4F != null && shape.method_28().R7EKYcb4F.Count != 0)
 			{
@@ -276,8 +276,8 @@ namespace Excel.ShapeRecords
 
 		internal void WriteGroupBox(GroupBox groupBox)
 		{
-			base.method_0((short)(base.t8kuVhJqd() + 10));
-			this.bzz = new byte[(int)base.t8kuVhJqd()];
+			base.SetRecordLength((short)(base.GetRecordLength() + 10));
+			this.bzz = new byte[(int)base.GetRecordLength()];
 			int offset = this.WriteObjectHeader(groupBox);
 			// This is a 4-byte subrecord header (type, then a 2-byte length) followed by 6 body
 			// bytes, 10 bytes in all, matching the +10 above.
@@ -293,8 +293,8 @@ namespace Excel.ShapeRecords
 
 		internal void WriteGroup(GroupShape groupShape)
 		{
-			base.method_0((short)(base.t8kuVhJqd() + 6));
-			this.bzz = new byte[(int)base.t8kuVhJqd()];
+			base.SetRecordLength((short)(base.GetRecordLength() + 6));
+			this.bzz = new byte[(int)base.GetRecordLength()];
 			int offset = this.WriteObjectHeader(groupShape);
 			// Type and length take 4 bytes and the body takes 2, matching the +6 above.
 			this.bzz[offset] = 6;
@@ -306,22 +306,22 @@ namespace Excel.ShapeRecords
 		{
 			if (FeatureFlags.iew(25816))
 			{
-				base.method_0(72);
+				base.SetRecordLength(72);
 				byte[] linkedCell = radioButton.method_58();
 				if (linkedCell != null)
 				{
 					// A linked cell costs 11 bytes of framing plus the formula bytes, which is
 					// what WriteCheckLinkFormula returns.
-					base.method_0((short)(base.t8kuVhJqd() + (short)(11 + linkedCell.Length)));
+					base.SetRecordLength((short)(base.GetRecordLength() + (short)(11 + linkedCell.Length)));
 				}
 				if (radioButton.method_28().R7EKYcb4F != null && radioButton.method_28().R7EKYcb4F.Count > 0)
 				{
 					foreach (byte[] extra in radioButton.method_28().R7EKYcb4F)
 					{
-						base.method_0((short)(base.t8kuVhJqd() + (short)extra.Length));
+						base.SetRecordLength((short)(base.GetRecordLength() + (short)extra.Length));
 					}
 				}
-				this.bzz = new byte[(int)base.t8kuVhJqd()];
+				this.bzz = new byte[(int)base.GetRecordLength()];
 				int offset = this.WriteObjectHeader(radioButton);
 				this.bzz[offset] = 10;
 				this.bzz[offset + 2] = 12;
@@ -402,21 +402,21 @@ namespace Excel.ShapeRecords
 				return;
 			}
 			// The fixed part is 54 bytes. Each optional link and extra block adds its own length.
-			base.method_0((short)(base.t8kuVhJqd() + 54));
+			base.SetRecordLength((short)(base.GetRecordLength() + 54));
 			CheckValueType checkValueType = checkBox.dkg();
 			byte[] linkedCell = checkBox.method_58();
 			if (linkedCell != null)
 			{
-				base.method_0((short)(base.t8kuVhJqd() + (short)(11 + linkedCell.Length)));
+				base.SetRecordLength((short)(base.GetRecordLength() + (short)(11 + linkedCell.Length)));
 			}
 			if (checkBox.method_28().R7EKYcb4F != null && checkBox.method_28().R7EKYcb4F.Count > 0)
 			{
 				foreach (byte[] extra in checkBox.method_28().R7EKYcb4F)
 				{
-					base.method_0((short)(base.t8kuVhJqd() + (short)extra.Length));
+					base.SetRecordLength((short)(base.GetRecordLength() + (short)extra.Length));
 				}
 			}
-			this.bzz = new byte[(int)base.t8kuVhJqd()];
+			this.bzz = new byte[(int)base.GetRecordLength()];
 			int offset = this.WriteObjectHeader(checkBox);
 			this.bzz[offset] = 10;
 			this.bzz[offset + 2] = 12;
@@ -480,18 +480,18 @@ namespace Excel.ShapeRecords
 		{
 			if (FeatureFlags.iew(25824))
 			{
-				base.method_0(70);
+				base.SetRecordLength(70);
 				if (comboBox.method_28().R7EKYcb4F != null && comboBox.method_28().R7EKYcb4F.Count > 0)
 				{
 					foreach (byte[] extra in comboBox.method_28().R7EKYcb4F)
 					{
-						base.method_0((short)(base.t8kuVhJqd() + (short)extra.Length));
+						base.SetRecordLength((short)(base.GetRecordLength() + (short)extra.Length));
 					}
 				}
 				byte[] linkedCell = comboBox.method_58();
 				if (linkedCell != null)
 				{
-					base.method_0((short)(base.t8kuVhJqd() + (short)(11 + linkedCell.Length)));
+					base.SetRecordLength((short)(base.GetRecordLength() + (short)(11 + linkedCell.Length)));
 				}
 				int itemCount = 0;
 				byte[] inputRange = comboBox.method_70();
@@ -500,7 +500,7 @@ namespace Excel.ShapeRecords
 					itemCount = comboBox.method_72();
 					// The range block needs 7 bytes beyond the range bytes, the same as the length
 					// that WriteListData writes.
-					base.method_0((short)(base.t8kuVhJqd() + (short)(7 + inputRange.Length)));
+					base.SetRecordLength((short)(base.GetRecordLength() + (short)(7 + inputRange.Length)));
 				}
 				short itemSize = 0;
 				if (comboBox.ooVKiv6k6 != null)
@@ -513,14 +513,14 @@ namespace Excel.ShapeRecords
 						// Items are counted into this record only while the body stays at or under
 						// 8224 bytes. The rest are written later into continuation records by
 						// WriteListData.
-						if (base.t8kuVhJqd() + itemSize > 8224)
+						if (base.GetRecordLength() + itemSize > 8224)
 						{
 							break;
 						}
-						base.method_0((short)(base.t8kuVhJqd() + itemSize));
+						base.SetRecordLength((short)(base.GetRecordLength() + itemSize));
 					}
 				}
-				this.bzz = new byte[(int)base.t8kuVhJqd()];
+				this.bzz = new byte[(int)base.GetRecordLength()];
 				int offset = this.WriteObjectHeader(comboBox);
 				offset += this.WriteDropDownScrollData(offset, 0, 8);
 				if (comboBox.method_28().R7EKYcb4F != null && comboBox.method_28().R7EKYcb4F.Count > 0)
@@ -565,33 +565,33 @@ namespace Excel.ShapeRecords
 			{
 				return;
 			}
-			base.method_0(60);
+			base.SetRecordLength(60);
 			if (listBox.method_28().R7EKYcb4F != null && listBox.method_28().R7EKYcb4F.Count > 0)
 			{
 				foreach (byte[] extra in listBox.method_28().R7EKYcb4F)
 				{
-					base.method_0((short)(base.t8kuVhJqd() + (short)extra.Length));
+					base.SetRecordLength((short)(base.GetRecordLength() + (short)extra.Length));
 				}
 			}
 			byte[] linkedCell = listBox.method_58();
 			if (linkedCell != null)
 			{
-				base.method_0((short)(base.t8kuVhJqd() + (short)(11 + linkedCell.Length)));
+				base.SetRecordLength((short)(base.GetRecordLength() + (short)(11 + linkedCell.Length)));
 			}
 			int itemCount = 0;
 			byte[] inputRange = listBox.method_69();
 			if (inputRange != null)
 			{
 				itemCount = listBox.ItemCount;
-				base.method_0((short)(base.t8kuVhJqd() + (short)(7 + inputRange.Length)));
+				base.SetRecordLength((short)(base.GetRecordLength() + (short)(7 + inputRange.Length)));
 				if (listBox.SelectionType != SelectionType.Single)
 				{
 					// A list that is not single-select reserves one byte per item for the
 					// selection marks that WriteListData sets.
-					base.method_0((short)(base.t8kuVhJqd() + (short)itemCount));
+					base.SetRecordLength((short)(base.GetRecordLength() + (short)itemCount));
 				}
 			}
-			this.bzz = new byte[(int)base.t8kuVhJqd()];
+			this.bzz = new byte[(int)base.GetRecordLength()];
 			int offset = this.WriteObjectHeader(listBox);
 			// The body of the scroll block is current, min, max, step and page. It is the same
 			// 24-byte layout that spinners use.
@@ -610,7 +610,7 @@ namespace Excel.ShapeRecords
 			if (FeatureFlags.iew(25832))
 			{
 				// The 24 bytes cover the scroll block. A link formula adds 11 + its length.
-				base.method_0((short)(base.t8kuVhJqd() + 24));
+				base.SetRecordLength((short)(base.GetRecordLength() + 24));
 				byte[] linkedCell = null;
 				if (shape.MsoDrawingType == MsoDrawingType.ScrollBar)
 				{
@@ -622,9 +622,9 @@ namespace Excel.ShapeRecords
 				}
 				if (linkedCell != null)
 				{
-					base.method_0((short)(base.t8kuVhJqd() + (short)(11 + linkedCell.Length)));
+					base.SetRecordLength((short)(base.GetRecordLength() + (short)(11 + linkedCell.Length)));
 				}
-				this.bzz = new byte[(int)base.t8kuVhJqd()];
+				this.bzz = new byte[(int)base.GetRecordLength()];
 				int offset = this.WriteObjectHeader(shape);
 				if (shape.MsoDrawingType == MsoDrawingType.ScrollBar)
 				{
@@ -833,11 +833,11 @@ namespace Excel.ShapeRecords
 					// Once the main record is full, every remaining item goes into 8228-byte
 					// continuation buffers: a 4-byte header (type 60 and length) and up to 8224
 					// bytes of body.
-					if (offset >= (int)base.t8kuVhJqd())
+					if (offset >= (int)base.GetRecordLength())
 					{
 						// The list subrecord length is rewritten to cover only the bytes up to the
 						// end of the main record.
-						int length = (int)base.t8kuVhJqd() - (start + 4) - 1;
+						int length = (int)base.GetRecordLength() - (start + 4) - 1;
 						Array.Copy(BitConverter.GetBytes(length), 0, this.bzz, start + 2, 2);
 						this.continueRecords = new ArrayList();
 						byte[] record = new byte[8228];
@@ -916,7 +916,7 @@ namespace Excel.ShapeRecords
 			{
 				return;
 			}
-			base.method_0(26);
+			base.SetRecordLength(26);
 			int dataLength = 0;
 			byte[] progIdBytes = null;
 			bool padded = false;
@@ -993,10 +993,10 @@ namespace Excel.ShapeRecords
 			}
 			// The 12 bytes are the two 6-byte subrecords below, and the 4 bytes are the header of
 			// the data subrecord.
-			base.method_0((short)(base.t8kuVhJqd() + (short)(12 + dataLength + 4)));
+			base.SetRecordLength((short)(base.GetRecordLength() + (short)(12 + dataLength + 4)));
 			int extraLength = this.GetExtraDataLength(oleObject);
-			base.method_0((short)(base.t8kuVhJqd() + (short)extraLength));
-			this.bzz = new byte[(int)base.t8kuVhJqd()];
+			base.SetRecordLength((short)(base.GetRecordLength() + (short)extraLength));
+			this.bzz = new byte[(int)base.GetRecordLength()];
 			int offset = this.WriteObjectHeader(oleObject);
 			this.bzz[offset] = 7;
 			this.bzz[offset + 2] = 2;
@@ -1115,8 +1115,8 @@ namespace Excel.ShapeRecords
 			}
 			// The output is a 4-byte header (record type, then body size) followed by the body.
 			byte[] record = new byte[this.bzz.Length + 4];
-			Array.Copy(BitConverter.GetBytes(this.method_1()), 0, record, 0, 2);
-			Array.Copy(BitConverter.GetBytes(this.t8kuVhJqd()), 0, record, 2, 2);
+			Array.Copy(BitConverter.GetBytes(this.GetRecordId()), 0, record, 0, 2);
+			Array.Copy(BitConverter.GetBytes(this.GetRecordLength()), 0, record, 2, 2);
 			Array.Copy(this.bzz, 0, record, 4, this.bzz.Length);
 			writer.WriteAllBytes(record);
 			if (this.continueRecords != null)

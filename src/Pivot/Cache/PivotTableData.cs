@@ -1359,7 +1359,7 @@ namespace Pivot.Cache
             }
 			
             PivotCacheHeaderRecords.PivotCacheHeaderRecord qd = new PivotCacheHeaderRecords.PivotCacheHeaderRecord(this);
-            qd.vmethod_0(output);
+            qd.Write(output);
 			
             PivotCacheExtraHeaderRecords.PivotCacheExtraHeaderRecord def = new PivotCacheExtraHeaderRecords.PivotCacheExtraHeaderRecord(this);
             def.vmethod_0(output);
@@ -1385,7 +1385,7 @@ namespace Pivot.Cache
 						}
 					}
 					CalculatedItemAreaRecords.CalculatedItemAreaRecord gj = new CalculatedItemAreaRecords.CalculatedItemAreaRecord(at.Pipeline);
-					gj.vmethod_0(output);
+					gj.Write(output);
 					if (at.Pipeline.Ej88A6iq5 != null)
 					{
 						for (int i = 0; i < at.Pipeline.Ej88A6iq5.Count; i++)
@@ -1395,7 +1395,7 @@ namespace Pivot.Cache
 							csh.vmethod_0(output);
 							// One record holds all of the item's indexes, as the reader takes them.
 							if (item.FV3KOagYu.Count > 0)
-								new IndexListRecords.IndexListRecord(item.FV3KOagYu).vmethod_0(output);
+								new IndexListRecords.IndexListRecord(item.FV3KOagYu).Write(output);
 						}
 					}
 					CalculatedItemFormulaEndRecords.CalculatedItemFormulaEndRecord ac = new CalculatedItemFormulaEndRecords.CalculatedItemFormulaEndRecord(at);

@@ -126,9 +126,9 @@ namespace Shapes.Properties
 					HyperlinkWriters.HyperlinkRecordWriter writer = new HyperlinkWriters.HyperlinkRecordWriter(hyperlink.Area, "", hyperlink.Address, hyperlink);
 					// The first 8 bytes of the written record are skipped, and the entry is
 					// converted in place to Binary, so sizing changes the bag.
-					int length = writer.t8kuVhJqd() - 8;
+					int length = writer.GetRecordLength() - 8;
 					byte[] data = new byte[length];
-					Array.Copy(writer.yUs9FpJg8(), 8, data, 0, length);
+					Array.Copy(writer.GetData(), 8, data, 0, length);
 					entry.SetPayload(data);
 					entry.SetHandler(ObjectDataKind.Binary);
 					size += length;

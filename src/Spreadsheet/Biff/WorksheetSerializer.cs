@@ -26,7 +26,7 @@ namespace Spreadsheet.Biff
             {
                 BofRecords.BofRecord bof = new BofRecords.BofRecord(
                     worksheet.Type, worksheets.method_23());
-                bof.vmethod_0(writer);
+                bof.Write(writer);
                 // The position right after the begin-of-sheet record anchors later back-patching:
                 // the index record's fields are rewritten at fixed offsets from it (+8, +16, +20),
                 // so nothing may be written between the begin record and the index record.
@@ -57,7 +57,7 @@ namespace Spreadsheet.Biff
                 // discarded.
                 if (workbook.SaveOptions.ClearData) cells.Clear();
                 EofRecords.EofRecord eof = new EofRecords.EofRecord();
-                eof.vmethod_0(writer);
+                eof.Write(writer);
             }
         }
         /// <summary>
@@ -132,7 +132,7 @@ namespace Spreadsheet.Biff
                     outline.pCbTgZQpt((byte)(sheetCells.method_29() + 1));
                 }
 
-                outline.vmethod_0(writer);
+                outline.Write(writer);
             }
             WriteSelection(writer);
             // This 32-bit word is record type 129 with length 2 packed little-endian (0x00020081);
@@ -150,10 +150,10 @@ namespace Spreadsheet.Biff
             WriteVerticalPageBreaks(writer);
             PageHeaderRecords.PageMarginRecord headerMargin = new PageHeaderRecords.PageMarginRecord(true);
             headerMargin.eTONKwuqd(pageSetup.GetHeader(0) + pageSetup.GetHeader(1) + pageSetup.GetHeader(2));
-            headerMargin.vmethod_0(writer);
+            headerMargin.Write(writer);
             PageHeaderRecords.PageMarginRecord footerMargin = new PageHeaderRecords.PageMarginRecord(false);
             footerMargin.eTONKwuqd(pageSetup.GetFooter(0) + pageSetup.GetFooter(1) + pageSetup.GetFooter(2));
-            footerMargin.vmethod_0(writer);
+            footerMargin.Write(writer);
             writer.WriteInt16FromInt(131);
             writer.WriteInt16FromInt(2);
             if (pageSetup.CenterHorizontally) writer.WriteInt16FromInt(1);
@@ -192,13 +192,13 @@ namespace Spreadsheet.Biff
             {
                 HeaderFooterRecords.HeaderFooterRecord headerFooter = new HeaderFooterRecords.HeaderFooterRecord();
                 headerFooter.eTONKwuqd(pageSetup.method_4());
-                headerFooter.vmethod_0(writer);
+                headerFooter.Write(writer);
             }
             PageSetupRecords.PageSetupRecord setupRecord = new PageSetupRecords.PageSetupRecord();
             setupRecord.gk1NnpXI7(pageSetup.JlqeQaHPU());
-            setupRecord.vmethod_0(writer);
+            setupRecord.Write(writer);
             PrinterSettingsRecords.PrintScaleRecord scaleRecord = new PrinterSettingsRecords.PrintScaleRecord();
-            scaleRecord.eTONKwuqd(pageSetup); scaleRecord.vmethod_0(writer);
+            scaleRecord.eTONKwuqd(pageSetup); scaleRecord.Write(writer);
             object extraData = worksheet.ajn();
             // Extra data is either a list of pre-encoded byte blocks written as is, or a single
             // byte array wrapped in its own record; any other type is skipped.
@@ -210,7 +210,7 @@ namespace Spreadsheet.Biff
                 {
                     BackgroundPictureRecords.EmbeddedBlobRecord blobRecord = new BackgroundPictureRecords.EmbeddedBlobRecord();
                     blobRecord.diEZUyIOd((byte[])extraData);
-                    blobRecord.vmethod_0(writer);
+                    blobRecord.Write(writer);
                 }
             // Custom properties are written only when both OMrgASfB2 is non-null and at least one
             // property exists; each record writes itself through the writer.
@@ -263,7 +263,7 @@ namespace Spreadsheet.Biff
             WriteAutoFilter(writer);
             if (worksheet.method_32() != null)
             {
-                worksheet.method_32().vmethod_0(writer);
+                worksheet.method_32().Write(writer);
             }
         }
         /// <summary>
@@ -297,7 +297,7 @@ namespace Spreadsheet.Biff
                         commentRecord.hk9Nbaptb(
                             (ushort)comment.Row, (byte)comment.Column, comment.CommentShape.method_23(),
                             comment.IsVisible, comment.Author);
-                        commentRecord.vmethod_0(writer);
+                        commentRecord.Write(writer);
                     }
             }
             if (worksheet.Dl2ahC4dX != null && worksheet.Dl2ahC4dX.Count != 0)
@@ -309,7 +309,7 @@ namespace Spreadsheet.Biff
             global::Biff.WindowRecords.SheetViewRecord sheetView = new global::Biff.WindowRecords.SheetViewRecord(
                 FileFormatType.Default);
             sheetView.I6OuiW0yj(worksheet);
-            sheetView.vmethod_0(writer);
+            sheetView.Write(writer);
 
             // The zoom record is written only when the zoom differs from 100, so 100 is never
             // stored explicitly.
@@ -317,13 +317,13 @@ namespace Spreadsheet.Biff
             {
                 global::Biff.SimpleRecords.ZoomRecord zoomRecord = new global::Biff.SimpleRecords.ZoomRecord(
                     worksheet.Zoom);
-                zoomRecord.vmethod_0(writer);
+                zoomRecord.Write(writer);
             }
             if (worksheet.ViewType == ViewType.PageLayoutView)
             {
                 global::Biff.PageLayoutRecords.PageLayoutViewRecord layoutView = new global::Biff.PageLayoutRecords.PageLayoutViewRecord();
                 layoutView.hk9Nbaptb(worksheet);
-                layoutView.vmethod_0(writer);
+                layoutView.Write(writer);
             }
 
             if (worksheet.GetPanes() != null)
@@ -333,7 +333,7 @@ namespace Spreadsheet.Biff
                 // pane data.
                 if (worksheet.method_13()) panesRecord.hk9Nbaptb(worksheet.GetPanes());
                 else panesRecord.KajZ6me8u(worksheet.GetPanes());
-                panesRecord.vmethod_0(writer);
+                panesRecord.Write(writer);
             }
 
             global::Biff.SelectionLists.AnchorEntryList anchors = worksheet.method_34();
@@ -342,7 +342,7 @@ namespace Spreadsheet.Biff
                 foreach (global::Biff.Selections.AnchorEntry anchor in anchors)
                 {
                     global::Biff.SelectionRecords.AnchorRecord anchorRecord = new global::Biff.SelectionRecords.AnchorRecord();
-                    anchorRecord.hk9Nbaptb(anchor); anchorRecord.vmethod_0(writer);
+                    anchorRecord.hk9Nbaptb(anchor); anchorRecord.Write(writer);
                 }
             }
             WriteColumnVisibility(writer);
@@ -364,13 +364,13 @@ namespace Spreadsheet.Biff
                 global::Biff.ValidationRecords.DataValidationListRecord validationList = new global::Biff.ValidationRecords.DataValidationListRecord();
                 if (validationList.hk9Nbaptb(worksheet.Validations))
                 {
-                    validationList.vmethod_0(writer);
+                    validationList.Write(writer);
                     for (int i = 0; i < worksheet.Validations.Count; i++)
                     {
                         Aspose.Cells.Validation validation = worksheet.Validations[i];
                         DataValidationRecords.DataValidationReader validationRecord = new DataValidationRecords.DataValidationReader(
                             worksheet);
-                        if (validationRecord.hk9Nbaptb(validation)) validationRecord.vmethod_0(writer);
+                        if (validationRecord.hk9Nbaptb(validation)) validationRecord.Write(writer);
                     }
                 }
             }
@@ -386,7 +386,7 @@ namespace Spreadsheet.Biff
             {
                 BiffStringRecords.StringRecord stringRecord = new BiffStringRecords.StringRecord();
                 stringRecord.WriteString(worksheet.IxhH1MT2o());
-                stringRecord.vmethod_0(writer);
+                stringRecord.Write(writer);
             }
             if (worksheet.method_50() != null)
             {
@@ -399,7 +399,7 @@ namespace Spreadsheet.Biff
                 if (tables.Count > 0)
                 {
                     TableListHeaderRecords.TableListHeaderRecord tableHeader = new TableListHeaderRecords.TableListHeaderRecord();
-                    tableHeader.vmethod_0(writer);
+                    tableHeader.Write(writer);
                     // Each table is written as its table record followed by three column records
                     // filled from the same table in three different ways; this order is kept for
                     // every table.
@@ -411,13 +411,13 @@ namespace Spreadsheet.Biff
                         tableRecord.nCWgOF89p(writer);
                         TableSettingsRecords.TableColumnRecord columnRecord = new TableSettingsRecords.TableColumnRecord();
                         columnRecord.KajZ6me8u(table);
-                        columnRecord.vmethod_0(writer);
+                        columnRecord.Write(writer);
                         columnRecord = new TableSettingsRecords.TableColumnRecord();
                         columnRecord.RinRDDIue(table);
-                        columnRecord.vmethod_0(writer);
+                        columnRecord.Write(writer);
                         columnRecord = new TableSettingsRecords.TableColumnRecord();
                         columnRecord.I6OuiW0yj(table);
-                        columnRecord.vmethod_0(writer);
+                        columnRecord.Write(writer);
                     }
                 }
             }
@@ -425,7 +425,7 @@ namespace Spreadsheet.Biff
             {
                 ShapeBlockRecords.ShapeBlockRecord shapeBlock = new ShapeBlockRecords.ShapeBlockRecord();
                 shapeBlock.hk9Nbaptb((byte[])worksheet.YFKNKaNJ5());
-                shapeBlock.vmethod_0(writer);
+                shapeBlock.Write(writer);
             }
             if (worksheet.ajh != null && worksheet.ajh.Count > 0)
             {
@@ -433,7 +433,7 @@ namespace Spreadsheet.Biff
                 {
                     ExtraPropertyRecords.ExtraPropertyRecord extraRecord = new ExtraPropertyRecords.ExtraPropertyRecord();
                     extraRecord.hk9Nbaptb((byte[])worksheet.ajh[i]);
-                    extraRecord.vmethod_0(writer);
+                    extraRecord.Write(writer);
                 }
             }
             if (worksheet.AllowEditRanges != null)
@@ -444,7 +444,7 @@ namespace Spreadsheet.Biff
                     ProtectedRange range = ranges[i];
                     ProtectedRangeRecords.ProtectedRangeRecord rangeRecord = new ProtectedRangeRecords.ProtectedRangeRecord();
                     rangeRecord.hk9Nbaptb(range);
-                    rangeRecord.vmethod_0(writer);
+                    rangeRecord.Write(writer);
                 }
             }
             if (!worksheet.Fb6NJxSMhk.IsAutomatic())
@@ -455,7 +455,7 @@ namespace Spreadsheet.Biff
                 if (colorId != 64 || worksheet.Fb6NJxSMhk.Kind() == ColorType.Theme)
                 {
                     TabColorRecords.TabColorRecord tabColor = new TabColorRecords.TabColorRecord(colorId, worksheet.Fb6NJxSMhk);
-                    tabColor.vmethod_0(writer);
+                    tabColor.Write(writer);
                 }
             }
         }
@@ -470,7 +470,7 @@ namespace Spreadsheet.Biff
                 HorizontalPageBreakRecords.HorizontalPageBreakRecord breakRecord = new HorizontalPageBreakRecords.HorizontalPageBreakRecord(
                     FileFormatType.Default);
                 breakRecord.b1dN3ndks(breaks);
-                breakRecord.vmethod_0(writer);
+                breakRecord.Write(writer);
             }
         }
         private void WriteVerticalPageBreaks(BiffStreams.RecordWriter2 writer)
@@ -481,7 +481,7 @@ namespace Spreadsheet.Biff
                 PageBreaks.PageBreakRecord breakRecord = new PageBreaks.PageBreakRecord(
                     FileFormatType.Default);
                 breakRecord.WriteBreaks(breaks);
-                breakRecord.vmethod_0(writer);
+                breakRecord.Write(writer);
             }
 
         }
@@ -497,18 +497,18 @@ namespace Spreadsheet.Biff
             writer.WriteUInt32((uint)position);
             writer.SeekTo(position);
             DefaultWidth.DefaultColumnWidthRecord widthRecord = new DefaultWidth.DefaultColumnWidthRecord((ushort)cells.Columns.xUZakjyDH());
-            widthRecord.vmethod_0(writer);
+            widthRecord.Write(writer);
         }
         private void WriteColumnInfos(BiffStreams.RecordWriter2 writer)
         {
             ArrayList columnInfos = cells.Columns.QYx7GRaat();
-            foreach (global::Biff.ColumnInfoRecord columnInfo in columnInfos) columnInfo.vmethod_0(writer);
+            foreach (global::Biff.ColumnInfoRecord columnInfo in columnInfos) columnInfo.Write(writer);
         }
         private void WriteSelection(BiffStreams.RecordWriter2 writer)
         {
             Selection.SelectionRecord selection = new Selection.SelectionRecord();
             if (cells.method_0() >= 0) selection.WriteEntry(cells.method_23(), (ushort)cells.method_0());
-            selection.vmethod_0(writer);
+            selection.Write(writer);
         }
         /// <summary>
         /// Reserves the index record: 16 bytes of fixed fields plus 4 bytes per block. For example,
@@ -558,11 +558,11 @@ namespace Spreadsheet.Biff
                 Column column = columns.GetColumnByIndex(i);
                 visibility.UnhideColumn((byte)column.Index);
             }
-            visibility.vmethod_0(writer);
+            visibility.Write(writer);
             if (cells.method_9())
             {
                 StandardWidthRecords.ColumnDefaultsRecord defaults = new StandardWidthRecords.ColumnDefaultsRecord(cells.Columns.xUZakjyDH(), worksheets.method_71());
-                defaults.vmethod_0(writer);
+                defaults.Write(writer);
             }
         }
         /// <summary>
@@ -577,7 +577,7 @@ namespace Spreadsheet.Biff
                 if (cells.method_18().Count <= 1024)
                 {
                     MergedCellRecords.RowBlockRecord rowBlock = new MergedCellRecords.RowBlockRecord(cells.method_18());
-                    rowBlock.vmethod_0(writer);
+                    rowBlock.Write(writer);
                 }
                 else
                 {
@@ -586,7 +586,7 @@ namespace Spreadsheet.Biff
                     while (start < cells.method_18().Count)
                     {
                         MergedCellRecords.RowBlockRecord rowBlock = new MergedCellRecords.RowBlockRecord(cells.method_18(), start, end);
-                        rowBlock.vmethod_0(writer);
+                        rowBlock.Write(writer);
                         start = end;
                         if (end + 1024 < cells.method_18().Count) end += 1024;
                         else end = cells.method_18().Count;
@@ -656,13 +656,13 @@ namespace Spreadsheet.Biff
                     {
                         ConditionalFormatHeaderRecords.ConditionalFormatHeaderRecord header = new ConditionalFormatHeaderRecords.ConditionalFormatHeaderRecord();
                         header.b1dN3ndks(conditions, conditions.Count, k);
-                        header.vmethod_0(writer);
+                        header.Write(writer);
                         for (int p = 0; p < conditionCount; p++)
                         {
                             ConditionalFormatRecords.ConditionalFormatWriter formatWriter =
                                 new ConditionalFormatRecords.ConditionalFormatWriter();
                             formatWriter.WriteRule((ConditionalFormatEntries.ConditionalFormatEntry)entries[first + p]);
-                            formatWriter.vmethod_0(writer);
+                            formatWriter.Write(writer);
                         }
                         for (int p = entries.Count - 1; p >= first; p--) entries.RemoveAt(p);
                     }
@@ -671,7 +671,7 @@ namespace Spreadsheet.Biff
                         ConditionalFormatGroupRecords.ConditionalFormatGroupRecord group =
                             new ConditionalFormatGroupRecords.ConditionalFormatGroupRecord();
                         group.b1dN3ndks(conditions, ruleCount, k);
-                        group.vmethod_0(writer);
+                        group.Write(writer);
                         bool allHandled = true;
                         for (int p = 0; p < conditionCount; p++)
                         {
@@ -680,7 +680,7 @@ namespace Spreadsheet.Biff
                             {
                                 ExpressionRuleRecords.CellValueRuleWriter ruleWriter = new ExpressionRuleRecords.CellValueRuleWriter();
                                 ruleWriter.WriteRule(entry);
-                                ruleWriter.vmethod_0(writer);
+                                ruleWriter.Write(writer);
                                 if (allHandled && entry.method_1()) allHandled = false;
                             }
                             else allHandled = false;
@@ -702,15 +702,15 @@ namespace Spreadsheet.Biff
                     if (entry.method_0())
                     {
                         cellRecord.dZdN7yU7F(entry);
-                        cellRecord.vmethod_0(writer);
+                        cellRecord.Write(writer);
                     }
                     else
                     {
                         cellRecord.v3kZoDqdT(entry.AiHoroWuP);
-                        cellRecord.vmethod_0(writer);
+                        cellRecord.Write(writer);
                         ConditionalFormatRecords.ConditionalFormatWriter formatWriter = new ConditionalFormatRecords.ConditionalFormatWriter();
                         formatWriter.WriteRule(entry);
-                        formatWriter.vmethod_0(writer);
+                        formatWriter.Write(writer);
                     }
                 }
             }
@@ -734,13 +734,13 @@ namespace Spreadsheet.Biff
                     {
                         HyperlinkWriters.HyperlinkRecordWriter linkWriter =
                             new HyperlinkWriters.HyperlinkRecordWriter(link.Area, link.TextToDisplay, link.Address, link);
-                        if (offset < buffer.Length) if (offset + 4 + linkWriter.yUs9FpJg8().Length < buffer.Length)
+                        if (offset < buffer.Length) if (offset + 4 + linkWriter.GetData().Length < buffer.Length)
                             {
                                 buffer[offset] = 184;
                                 buffer[offset + 1] = 1;
-                                Array.Copy(BitConverter.GetBytes(linkWriter.t8kuVhJqd()), 0, buffer, offset + 2, 2);
-                                Array.Copy(linkWriter.yUs9FpJg8(), 0, buffer, offset + 4, linkWriter.t8kuVhJqd());
-                                offset += 4 + linkWriter.t8kuVhJqd();
+                                Array.Copy(BitConverter.GetBytes(linkWriter.GetRecordLength()), 0, buffer, offset + 2, 2);
+                                Array.Copy(linkWriter.GetData(), 0, buffer, offset + 4, linkWriter.GetRecordLength());
+                                offset += 4 + linkWriter.GetRecordLength();
                             }
                             else
                             {
@@ -749,23 +749,23 @@ namespace Spreadsheet.Biff
                                 offset = 0;
                                 buffer[0] = 184;
                                 buffer[0 + 1] = 1;
-                                Array.Copy(BitConverter.GetBytes(linkWriter.t8kuVhJqd()), 0, buffer, 0 + 2, 2);
-                                Array.Copy(linkWriter.yUs9FpJg8(), 0, buffer, 0 + 4, linkWriter.t8kuVhJqd());
-                                offset = 0 + (4 + linkWriter.t8kuVhJqd());
+                                Array.Copy(BitConverter.GetBytes(linkWriter.GetRecordLength()), 0, buffer, 0 + 2, 2);
+                                Array.Copy(linkWriter.GetData(), 0, buffer, 0 + 4, linkWriter.GetRecordLength());
+                                offset = 0 + (4 + linkWriter.GetRecordLength());
                             }
                         if (link.ScreenTip != null && link.ScreenTip != "")
                         {
                             HyperlinkTooltipRecords.RangeTextWriter tipWriter = new HyperlinkTooltipRecords.RangeTextWriter();
                             tipWriter.WriteTextRecord(link.Area, link.ScreenTip);
-                            if (offset + 4 + tipWriter.yUs9FpJg8().Length < buffer.Length)
+                            if (offset + 4 + tipWriter.GetData().Length < buffer.Length)
                             {
                                 // The tip record type is 0x0800; only the high byte is set, which
                                 // relies on the low byte still being zero. That holds because the
                                 // buffer was freshly allocated and offset only ever moves forward.
                                 buffer[offset + 1] = 8;
-                                Array.Copy(BitConverter.GetBytes(tipWriter.t8kuVhJqd()), 0, buffer, offset + 2, 2);
-                                Array.Copy(tipWriter.yUs9FpJg8(), 0, buffer, offset + 4, tipWriter.t8kuVhJqd());
-                                offset += 4 + tipWriter.t8kuVhJqd();
+                                Array.Copy(BitConverter.GetBytes(tipWriter.GetRecordLength()), 0, buffer, offset + 2, 2);
+                                Array.Copy(tipWriter.GetData(), 0, buffer, offset + 4, tipWriter.GetRecordLength());
+                                offset += 4 + tipWriter.GetRecordLength();
                             }
                             else
                             {
@@ -773,9 +773,9 @@ namespace Spreadsheet.Biff
                                 buffer = new byte[10000];
                                 offset = 0;
                                 buffer[0 + 1] = 8;
-                                Array.Copy(BitConverter.GetBytes(tipWriter.t8kuVhJqd()), 0, buffer, 0 + 2, 2);
-                                Array.Copy(tipWriter.yUs9FpJg8(), 0, buffer, 0 + 4, tipWriter.t8kuVhJqd());
-                                offset = 0 + (4 + tipWriter.t8kuVhJqd());
+                                Array.Copy(BitConverter.GetBytes(tipWriter.GetRecordLength()), 0, buffer, 0 + 2, 2);
+                                Array.Copy(tipWriter.GetData(), 0, buffer, 0 + 4, tipWriter.GetRecordLength());
+                                offset = 0 + (4 + tipWriter.GetRecordLength());
                             }
                         }
                     }
@@ -821,7 +821,7 @@ namespace Spreadsheet.Biff
                     CellArea sortArea = sorter.P888x8yUw();
                     SortStateRecords.SortStateRecord sortState = new SortStateRecords.SortStateRecord();
                     sortState.dZdN7yU7F(sorter, sortArea);
-                    sortState.vmethod_0(writer);
+                    sortState.Write(writer);
 
                     foreach (Sorting.SortCriterion criterion in sorter.method_0())
                     {
@@ -846,7 +846,7 @@ namespace Spreadsheet.Biff
                             keyArea.EndColumn = criterion.wTLON7r00();
                         }
                         sortKey.dZdN7yU7F(criterion, keyArea);
-                        sortKey.vmethod_0(writer);
+                        sortKey.Write(writer);
                     }
                 }
             }

@@ -7,8 +7,8 @@ namespace App.Charts.AreaTypes
   {
     internal AreaTypeRecord() : base()
     {
-      this.method_2(4122);
-      this.method_0((short) 2);
+      this.SetRecordId(4122);
+      this.SetRecordLength((short) 2);
       this.bzz = new byte[2];
     }
 

@@ -7,8 +7,8 @@ namespace App.Charts.Bar3DShapes
   {
     internal Bar3DShapeRecord() : base()
     {
-      this.method_2(4191);
-      this.method_0((short) 2);
+      this.SetRecordId(4191);
+      this.SetRecordLength((short) 2);
       this.bzz = new byte[2];
     }
 

@@ -9,9 +9,9 @@ namespace App.Charts.BarTypes
   {
     internal BarTypeRecord(Aspose.Cells.FileFormatType a, int b, int c) : base()
     {
-      this.method_2(4119);
-      this.bzy = a;
-      this.method_0((short) 6);
+      this.SetRecordId(4119);
+      this.TargetFormat = a;
+      this.SetRecordLength((short) 6);
       this.bzz = new byte[6];
       // The first value is stored negated, e.g. 50 becomes -50 (0xFFCE).
       System.Array.Copy((Array) BitConverter.GetBytes((short) -b), 0, (Array) this.bzz, 0, 2);

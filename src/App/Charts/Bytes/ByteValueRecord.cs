@@ -7,8 +7,8 @@ namespace App.Charts.Bytes
   {
     internal ByteValueRecord(byte a) : base()
     {
-      this.method_2(4124);
-      this.method_0((short) 2);
+      this.SetRecordId(4124);
+      this.SetRecordLength((short) 2);
       this.bzz = new byte[2];
       // Stores one byte; the second byte stays zero.
       this.bzz[0] = a;

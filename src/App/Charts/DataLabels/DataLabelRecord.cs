@@ -9,8 +9,8 @@ namespace App.Charts.DataLabels
   {
     internal DataLabelRecord() : base()
     {
-      this.method_2(4116);
-      this.method_0((short) 20);
+      this.SetRecordId(4116);
+      this.SetRecordLength((short) 20);
       this.bzz = new byte[20];
     }
 

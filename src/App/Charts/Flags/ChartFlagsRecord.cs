@@ -8,8 +8,8 @@ namespace App.Charts.Flags
   {
     internal ChartFlagsRecord(Model.ChartGroup a) : base()
     {
-      this.method_2(4160);
-      this.method_0((short) 4);
+      this.SetRecordId(4160);
+      this.SetRecordLength((short) 4);
       this.bzz = new byte[4];
       // Byte 0 combines two group flags as bits 1 and 2; byte 2 is always 18.
       if (a.GnjNVmKKFW())

@@ -20,10 +20,10 @@ namespace App.Charts.Formatting
 		/// </summary>
 		internal PatternFillFormatter(FileFormatType fileFormat, ColorPalette palette)
 		{
-			method_2(4106);
-			method_0((short) 16);
+			SetRecordId(4106);
+			SetRecordLength((short) 16);
 			bzz = new byte[16];
-			bzy = fileFormat;
+			TargetFormat = fileFormat;
 			this.palette = palette;
 			bzz[0] = byte.MaxValue;
 			bzz[1] = byte.MaxValue;

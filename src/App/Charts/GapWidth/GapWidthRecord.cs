@@ -9,8 +9,8 @@ namespace App.Charts.GapWidth
   {
     public GapWidthRecord(int a) : base()
     {
-      this.method_2(4157);
-      this.method_0((short) 2);
+      this.SetRecordId(4157);
+      this.SetRecordLength((short) 2);
       this.bzz = new byte[2];
       // Only the low 16 bits of the width are stored.
       System.Array.Copy((Array) BitConverter.GetBytes((ushort) a), 0, (Array) this.bzz, 0, 2);

@@ -7,8 +7,8 @@ namespace App.Charts.GroupFlags
   {
     internal GroupFlagsRecord(Model.ChartGroup a) : base()
     {
-      this.method_2(4158);
-      this.method_0((short) 4);
+      this.SetRecordId(4158);
+      this.SetRecordLength((short) 4);
       this.bzz = new byte[4];
       // Same layout as the chart flags record, under record id 4158.
       if (a.GnjNVmKKFW())

@@ -7,8 +7,8 @@ namespace App.Charts.LineTypes
   {
     internal LineTypeRecord() : base()
     {
-      this.method_2(4120);
-      this.method_0((short) 2);
+      this.SetRecordId(4120);
+      this.SetRecordLength((short) 2);
       this.bzz = new byte[2];
     }
 

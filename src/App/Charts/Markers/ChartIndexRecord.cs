@@ -7,14 +7,14 @@ namespace App.Charts.Markers
   {
     internal ChartIndexRecord() : base()
     {
-      this.method_2(2133);
+      this.SetRecordId(2133);
     }
 
     internal void SetSeriesIndex(int a)
     {
       // Record id 2133 (0x0855) is repeated in bytes 0-1; only the low byte of the index is
       // stored, so values above 255 wrap.
-      this.method_0(12);
+      this.SetRecordLength(12);
       this.bzz = new byte[12];
       this.bzz[0] = (byte) 85;
       this.bzz[1] = (byte) 8;

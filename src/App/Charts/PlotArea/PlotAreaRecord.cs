@@ -7,12 +7,12 @@ namespace App.Charts.PlotArea
   {
     internal PlotAreaRecord() : base()
     {
-      this.method_2(4130);
+      this.SetRecordId(4130);
     }
 
     internal void SetPlotAreaFlags()
     {
-      this.method_0((short) 10);
+      this.SetRecordLength((short) 10);
       this.bzz = new byte[10];
       // Only byte 8 is set, to 15; the rest stays zero.
       this.bzz[8] = (byte) 15;

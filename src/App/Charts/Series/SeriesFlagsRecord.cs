@@ -9,8 +9,8 @@ namespace App.Charts.Series
   {
     internal SeriesFlagsRecord() : base()
     {
-      this.method_2(2134);
-      this.method_0(12);
+      this.SetRecordId(2134);
+      this.SetRecordLength(12);
       this.bzz = new byte[12];
     }
 

@@ -7,8 +7,8 @@ namespace App.Charts.Surfaces
   {
     internal SurfaceTypeRecord() : base()
     {
-      this.method_2(4159);
-      this.method_0((short) 2);
+      this.SetRecordId(4159);
+      this.SetRecordLength((short) 2);
       this.bzz = new byte[2];
       // Defaults to 1; only the wireframe types clear it.
       this.bzz[0] = (byte) 1;

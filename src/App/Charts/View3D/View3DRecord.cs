@@ -9,8 +9,8 @@ namespace App.Charts.View3D
   {
     internal View3DRecord() : base()
     {
-      this.method_2(4154);
-      this.method_0((short) 14);
+      this.SetRecordId(4154);
+      this.SetRecordLength((short) 14);
       this.bzz = new byte[14];
       // Defaults: rotation 20, elevation 15, perspective 30, height 100%, depth 100%, gap depth
       // 150.

@@ -10,7 +10,7 @@ namespace App.Charts.Writers
   {
     internal ChartRecordWriter() : base()
     {
-      this.method_2(2129);
+      this.SetRecordId(2129);
     }
 
     internal void WriteFont(Aspose.Cells.Font a, Aspose.Cells.FileFormatType b)
@@ -39,7 +39,7 @@ namespace App.Charts.Writers
     /// </summary>
     internal void WriteHeaderSize()
     {
-      this.method_0(12);
+      this.SetRecordLength(12);
       this.bzz = new byte[12]{(byte) 81, (byte) 8, (byte) 0, (byte) 0, (byte) 51, (byte) 16, (byte) 0, (byte) 0, (byte) 0, (byte) 0, (byte) 0, (byte) 0};
     }
 
@@ -110,13 +110,13 @@ namespace App.Charts.Writers
       BiffStreams.RecordWriter2 c)
     {
       // Nothing is written for a missing area or automatic fill, so the follow-up call through
-      // vmethod_0 also runs only when a fill record was wrapped.
+      // Write also runs only when a fill record was wrapped.
       if (a == null || !a.method_0() || a.Formatting == Aspose.Cells.Charts.FormattingType.Automatic)
         return;
       ChartFillRecords.FillRecord o = new ChartFillRecords.FillRecord();
       o.IK9Nc2m9p(a.FillFormat);
       this.WrapRecord((BiffRecordBase.BiffRecord) o);
-      this.vmethod_0(c);
+      this.Write(c);
     }
 
     internal void WriteBlank()
@@ -131,27 +131,27 @@ namespace App.Charts.Writers
     /// </summary>
     internal void WriteHeaderDefault()
     {
-      this.method_0(12);
+      this.SetRecordLength(12);
       this.bzz = new byte[12]{(byte) 81, (byte) 8, (byte) 0, (byte) 0, (byte) 52, (byte) 16, (byte) 0, (byte) 0, (byte) 0, (byte) 0, (byte) 0, (byte) 0};
     }
 
     private void WrapRecord(BiffRecordBase.BiffRecord a)
     {
-      if ((int) a.t8kuVhJqd() < 4)
-        this.method_0((short) 12);
+      if ((int) a.GetRecordLength() < 4)
+        this.SetRecordLength((short) 12);
       else
-        this.method_0((short) (8 + (int) a.t8kuVhJqd()));
-      this.bzz = new byte[(int) this.t8kuVhJqd()];
+        this.SetRecordLength((short) (8 + (int) a.GetRecordLength()));
+      this.bzz = new byte[(int) this.GetRecordLength()];
       // Bytes 0 and 1 hold the wrapper's own record id 2129 (0x0851) in little-endian, matching
       // the id set in the constructor.
       this.bzz[0] = (byte) 81;
       this.bzz[1] = (byte) 8;
       // Bytes 4-5 carry the inner record id and bytes 6-7 its payload length, both as the low two
       // bytes of the values.
-      System.Array.Copy((Array) BitConverter.GetBytes(a.method_1()), 0, (Array) this.bzz, 4, 2);
-      System.Array.Copy((Array) BitConverter.GetBytes(a.t8kuVhJqd()), 0, (Array) this.bzz, 6, 2);
+      System.Array.Copy((Array) BitConverter.GetBytes(a.GetRecordId()), 0, (Array) this.bzz, 4, 2);
+      System.Array.Copy((Array) BitConverter.GetBytes(a.GetRecordLength()), 0, (Array) this.bzz, 6, 2);
       // The inner payload starts at offset 8; bytes 2-3 stay zero.
-      System.Array.Copy((Array) a.yUs9FpJg8(), 0, (Array) this.bzz, 8, (int) a.t8kuVhJqd());
+      System.Array.Copy((Array) a.GetData(), 0, (Array) this.bzz, 8, (int) a.GetRecordLength());
     }
   }
 }

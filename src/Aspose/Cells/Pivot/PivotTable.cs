@@ -912,15 +912,15 @@ namespace Aspose.Cells.Pivot
 					writer.WriteAllBytes(record);
 				return;
 			}
-			new PivotTableRecord(this.View).vmethod_0(writer);
+			new PivotTableRecord(this.View).Write(writer);
 			foreach (PivotField field in this.baseFields)
 			{
 				PivotFieldInfoRecords.PivotFieldInfoRecord fieldRecord = new PivotFieldInfoRecords.PivotFieldInfoRecord();
 				fieldRecord.vlANoysA9(field.RecordData);
-				fieldRecord.vmethod_0(writer);
+				fieldRecord.Write(writer);
 				ColumnInfoRecords.ColumnInfoRecord viewRecord = new ColumnInfoRecords.ColumnInfoRecord();
 				viewRecord.vlANoysA9(field.ViewSettings);
-				viewRecord.vmethod_0(writer);
+				viewRecord.Write(writer);
 			}
 			WriteFieldIndexes(writer, this.rowFields);
 			WriteFieldIndexes(writer, this.columnFields);
@@ -928,23 +928,23 @@ namespace Aspose.Cells.Pivot
 			{
 				PivotFieldMapRecords.PivotFieldMapRecord pageRecord = new PivotFieldMapRecords.PivotFieldMapRecord();
 				pageRecord.vlANoysA9(this.pageFields);
-				pageRecord.vmethod_0(writer);
+				pageRecord.Write(writer);
 			}
 			foreach (PivotField field in this.dataFields)
 			{
 				PivotDataFieldRecords.PivotDataFieldRecord dataRecord = new PivotDataFieldRecords.PivotDataFieldRecord();
 				dataRecord.vlANoysA9(field.DataFieldSettings);
-				dataRecord.vmethod_0(writer);
+				dataRecord.Write(writer);
 			}
 			foreach (ArrayList lines in new ArrayList[] { this.RowItems, this.ColumnItems })
 			{
 				PivotCacheRecord lineRecord = new PivotCacheRecord();
 				lineRecord.WriteRows(lines);
-				lineRecord.vmethod_0(writer);
+				lineRecord.Write(writer);
 			}
-			new PivotFieldRecord(this.FieldSettings).vmethod_0(writer);
+			new PivotFieldRecord(this.FieldSettings).Write(writer);
 			for (int i = 0; i < this.FormatRuleList.Count; i++)
-				new PivotStateRecord(this.FormatRuleList.GetItem(i)).vmethod_0(writer);
+				new PivotStateRecord(this.FormatRuleList.GetItem(i)).Write(writer);
 		}
 
 		private static void WriteFieldIndexes(BiffStreams.RecordWriter2 writer, PivotFieldCollection fields)
@@ -953,7 +953,7 @@ namespace Aspose.Cells.Pivot
 				return;
 			PivotFieldIndexRecords.PivotFieldIndexRecord record = new PivotFieldIndexRecords.PivotFieldIndexRecord();
 			record.vlANoysA9(fields);
-			record.vmethod_0(writer);
+			record.Write(writer);
 		}
 
 		#endregion
