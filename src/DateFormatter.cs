@@ -30,18 +30,18 @@ internal class DateFormatter : PatternFormatter
 
 	private string ConvertPattern(string format, bool processWhole)
 	{
-		char[] array = format.ToCharArray();
-		StringBuilder stringBuilder = new StringBuilder(array.Length);
+		char[] chars = format.ToCharArray();
+		StringBuilder stringBuilder = new StringBuilder(chars.Length);
 		if (processWhole)
 		{
-			this.ProcessPattern(array, 0, array.Length, stringBuilder);
+			this.ProcessPattern(chars, 0, chars.Length, stringBuilder);
 		}
 		else
 		{
 			int i = 0;
-			while (i < array.Length)
+			while (i < chars.Length)
 			{
-				i = this.ParseQuoted(array, i, array.Length, stringBuilder);
+				i = this.ParseQuoted(chars, i, chars.Length, stringBuilder);
 			}
 		}
 		return stringBuilder.ToString();

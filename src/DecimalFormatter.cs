@@ -408,20 +408,20 @@ internal class DecimalFormatter : ValueParserBase
 		{
 			value *= Math.Pow(10.0, (double)(width - integerDigits - 2));
 		}
-		StringBuilder stringBuilder2 = new StringBuilder(width);
-		stringBuilder2.Append((long)(value + 0.5));
+		StringBuilder digits = new StringBuilder(width);
+		digits.Append((long)(value + 0.5));
 		// A carry in rounding adds an integer digit, as in 9.99 becoming 10.0, so the separator
 		// moves one place right.
-		if (stringBuilder2.Length > ((width >= integerDigits + 2) ? (width - 1) : width))
+		if (digits.Length > ((width >= integerDigits + 2) ? (width - 1) : width))
 		{
 			integerDigits++;
 		}
-		this.TrimTrailingZeros(stringBuilder2, integerDigits);
-		if (stringBuilder2.Length > integerDigits + 1)
+		this.TrimTrailingZeros(digits, integerDigits);
+		if (digits.Length > integerDigits + 1)
 		{
-			stringBuilder2.Insert(integerDigits + 1, this.decimalSeparator);
+			digits.Insert(integerDigits + 1, this.decimalSeparator);
 		}
-		return stringBuilder2.ToString();
+		return digits.ToString();
 	}
 
 	/// <summary>
@@ -429,12 +429,12 @@ internal class DecimalFormatter : ValueParserBase
 	/// </summary>
 	private void TrimTrailingZeros(StringBuilder builder, int minimumIndex)
 	{
-		int num = builder.Length - 1;
-		while (num > minimumIndex && builder[num] == '0')
+		int last = builder.Length - 1;
+		while (last > minimumIndex && builder[last] == '0')
 		{
-			num--;
+			last--;
 		}
-		builder.Length = num + 1;
+		builder.Length = last + 1;
 	}
 
 	private void AppendLeadingZeros(StringBuilder builder, int count)

@@ -26,74 +26,74 @@ internal class ValueRangeRecord : BiffRecordBase.BiffRecord
 			{
 				if (!axis.IsAutoMin())
 				{
-					double value;
+					double minimum;
 					if (axis.MinValue is double)
 					{
-						value = (double)axis.MinValue;
+						minimum = (double)axis.MinValue;
 					}
 					else
 					{
-						value = ((DateTime)axis.MinValue).ToOADate();
+						minimum = ((DateTime)axis.MinValue).ToOADate();
 					}
 					// On a log axis the bounds are stored as powers of ten rounded outward, so a
 					// minimum of 50 becomes floor(1.699) = 1.
 					if (axis.IsLogarithmic)
 					{
-						value = Math.Log10(value);
-						value = RoundDown(value);
+						minimum = Math.Log10(minimum);
+						minimum = RoundDown(minimum);
 					}
-					Array.Copy(BitConverter.GetBytes(value), base.Data, 8);
+					Array.Copy(BitConverter.GetBytes(minimum), base.Data, 8);
 					base.Data[40] &= 254;
 				}
 				if (!axis.IsAutoMax())
 				{
-					double value2;
+					double maximum;
 					if (axis.MaxValue is double)
 					{
-						value2 = (double)axis.MaxValue;
+						maximum = (double)axis.MaxValue;
 					}
 					else
 					{
-						value2 = ((DateTime)axis.MaxValue).ToOADate();
+						maximum = ((DateTime)axis.MaxValue).ToOADate();
 					}
 					if (axis.IsLogarithmic)
 					{
-						value2 = Math.Log10(value2);
-						value2 = this.RoundUp(value2);
+						maximum = Math.Log10(maximum);
+						maximum = this.RoundUp(maximum);
 					}
-					Array.Copy(BitConverter.GetBytes(value2), 0, base.Data, 8, 8);
+					Array.Copy(BitConverter.GetBytes(maximum), 0, base.Data, 8, 8);
 					base.Data[40] &= 253;
 				}
 				if (!axis.IsAutoMajorUnit())
 				{
-					double value3 = axis.MajorUnit;
+					double majorUnit = axis.MajorUnit;
 					if (axis.IsLogarithmic)
 					{
-						value3 = Math.Log10(value3);
+						majorUnit = Math.Log10(majorUnit);
 					}
-					Array.Copy(BitConverter.GetBytes(value3), 0, base.Data, 16, 8);
+					Array.Copy(BitConverter.GetBytes(majorUnit), 0, base.Data, 16, 8);
 					base.Data[40] &= 251;
 				}
 				if (!axis.IsAutoMinorUnit())
 				{
-					double value4 = axis.MinorUnit;
+					double minorUnit = axis.MinorUnit;
 					if (axis.IsLogarithmic)
 					{
-						value4 = Math.Log10(value4);
+						minorUnit = Math.Log10(minorUnit);
 					}
-					Array.Copy(BitConverter.GetBytes(value4), 0, base.Data, 24, 8);
+					Array.Copy(BitConverter.GetBytes(minorUnit), 0, base.Data, 24, 8);
 					base.Data[40] &= 247;
 				}
 				// A custom crossing point clears bit 16, and crossing at maximum sets bit 128
 				// instead.
 				if (axis.CrossType == Aspose.Cells.Charts.CrossType.Custom)
 				{
-					double value5 = axis.CrossAt;
+					double crossAt = axis.CrossAt;
 					if (axis.IsLogarithmic)
 					{
-						value5 = Math.Log10(value5);
+						crossAt = Math.Log10(crossAt);
 					}
-					Array.Copy(BitConverter.GetBytes(value5), 0, base.Data, 32, 8);
+					Array.Copy(BitConverter.GetBytes(crossAt), 0, base.Data, 32, 8);
 					base.Data[40] &= 239;
 				}
 				else if (axis.CrossType == Aspose.Cells.Charts.CrossType.Maximum)

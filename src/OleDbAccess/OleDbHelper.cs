@@ -105,37 +105,37 @@ namespace OleDbAccess
 
         public int ExecuteScalarInt(string sql)
         {
-            int num = 0;
+            int result = 0;
             OleDbCommand oleDbCommand = new OleDbCommand(sql, this.Connection);
             try
             {
                 // The cast succeeds only for a boxed Int32. A null result, DBNull or any other
                 // numeric type falls to the catch, so a failure returns 0, which looks the same as
                 // a real zero.
-                num = (int) oleDbCommand.ExecuteScalar();
+                result = (int) oleDbCommand.ExecuteScalar();
             }
             catch (Exception exception)
             {
                 Console.WriteLine(exception.Message);
             }
-            return num;
+            return result;
         }
 
         public string ExecuteScalarString(string sql)
         {
-            string str = "";
+            string result = "";
             OleDbCommand oleDbCommand = new OleDbCommand(sql, this.Connection);
             try
             {
                 // No row gives null and throws, so it returns "0". DBNull becomes "" instead.
-                str = oleDbCommand.ExecuteScalar().ToString();
+                result = oleDbCommand.ExecuteScalar().ToString();
             }
             catch (Exception exception)
             {
                 System.Diagnostics.Debug.WriteLine(exception.Message);
-                str = "0";
+                result = "0";
             }
-            return str;
+            return result;
         }
     }
 }

@@ -29,9 +29,9 @@ namespace WelsaTor
             get
             {
                 // 512 is CS_NOCLOSE, which removes Close from the window's system menu.
-                int num = 512;
+                int noCloseStyle = 512;
                 CreateParams createParams = base.CreateParams;
-                createParams.ClassStyle |= num;
+                createParams.ClassStyle |= noCloseStyle;
                 return createParams;
             }
         }
