@@ -12,7 +12,7 @@ using ChartModels;
 using ChartSeriesData;
 using Charting.Pens;
 using Drawing2;
-using Drawing4;
+using TextAlignments;
 using Enums;
 using LabelFormatting;
 using LabelStyles;

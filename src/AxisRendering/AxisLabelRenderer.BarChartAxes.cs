@@ -11,7 +11,7 @@ using ChartEnums;
 using ChartAxisModel;
 using DbcmktbrhIBcFpLOrn7;
 using Drawing2;
-using Drawing4;
+using TextAlignments;
 using DataPointLabelLists;
 using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;

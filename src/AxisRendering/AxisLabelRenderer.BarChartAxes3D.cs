@@ -402,8 +402,8 @@ namespace AxisRendering
 				System.Drawing.RectangleF rect = new System.Drawing.RectangleF(x - axis.LabelWidth / 2f, y, axis.LabelWidth, axis.LabelHeight);
 				DrawLabel(context,
 					System.Drawing.Rectangle.Round(rect), value, f.Rotation, f.Font, color,
-					Drawing4.TextAlignment.xlCenter,
-					Drawing4.TextAlignment.xlTop);
+					TextAlignments.TextAlignment.xlCenter,
+					TextAlignments.TextAlignment.xlTop);
 			}
 		}
 		DrawHorizontalTicks(context, axis);
@@ -550,7 +550,7 @@ namespace AxisRendering
 		//绘制刻度值
 		float x = 0;
 		float y1 = axis.GetLabelStyle().GetSpacing();
-		Drawing4.TextAlignment hAlign = Drawing4.TextAlignment.xlRight;
+		TextAlignments.TextAlignment hAlign = TextAlignments.TextAlignment.xlRight;
 		x = points[0].X - axis.CategoryLabelWidth - y1;
 		// Each category gets an equal share of the plot height. Labels are centred in their slot
 		// by the half-slot offset below.
@@ -614,7 +614,7 @@ namespace AxisRendering
 						System.Drawing.RectangleF rect = new System.Drawing.RectangleF(x, y, axis.CategoryLabelWidth, axis.CategoryLabelHeight);
 						DrawLabel(context,
 							System.Drawing.Rectangle.Round(rect), value, f.Rotation, f.Font, color, hAlign,
-							Drawing4.TextAlignment.xlCenter);
+							TextAlignments.TextAlignment.xlCenter);
 					}
 				}
 			}
@@ -632,7 +632,7 @@ namespace AxisRendering
 				System.Collections.IList listTemp = ArrSeriesCategory[0];
 				Trees.DataPoint firstCategory = (Trees.DataPoint)listTemp[0];
 				string strCategory = ChartLabelFormatting.LabelFormatter.FormatValue(axis.GetChart().GetWorkbook(), firstCategory.GetValue(), firstCategory.GetNumberFormat(), firstCategory.IsFormatLinked());
-				TextMeasurement.TextMeasurer.MeasureRotatedText(axis.GetChart().GetRenderContext(), strCategory, 0, f.Font, new System.Drawing.SizeF(bounds.Width, bounds.Height), Drawing4.TextAlignment.xlCenter, Drawing4.TextAlignment.xlCenter);
+				TextMeasurement.TextMeasurer.MeasureRotatedText(axis.GetChart().GetRenderContext(), strCategory, 0, f.Font, new System.Drawing.SizeF(bounds.Width, bounds.Height), TextAlignments.TextAlignment.xlCenter, TextAlignments.TextAlignment.xlCenter);
 
 				float startY = 0;
 				if (!axis.IsPlotOrderReversed)
@@ -687,7 +687,7 @@ namespace AxisRendering
 		float x = 0;
 		float y1 = axis.GetLabelStyle().GetSpacing();
 		float halfEachItemHeight = axis.LabelHeight / 2f;
-		Drawing4.TextAlignment hAlign = Drawing4.TextAlignment.xlRight;
+		TextAlignments.TextAlignment hAlign = TextAlignments.TextAlignment.xlRight;
 		x = points[0].X - axis.LabelWidth - y1;
 
 		Styling5.LabelStyle f = axis.GetLabelStyle();
@@ -749,7 +749,7 @@ namespace AxisRendering
 						} System.Drawing.RectangleF rect = new System.Drawing.RectangleF(x, y - halfEachItemHeight, axis.LabelWidth, axis.LabelHeight);
 						DrawLabel(context,
 							System.Drawing.Rectangle.Round(rect), value, f.Rotation, f.Font, color, hAlign,
-							Drawing4.TextAlignment.xlCenter);
+							TextAlignments.TextAlignment.xlCenter);
 					}
 				}
 			}

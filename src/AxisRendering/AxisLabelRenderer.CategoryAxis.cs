@@ -24,7 +24,7 @@ using iDI2HjbWb5DBcCcqVVQ;
 using Charting.Pens;
 using ChartAxisModel;
 using Drawing2;
-using Drawing4;
+using TextAlignments;
 using Styling5;
 using DataPoint = Trees.DataPoint;
 

@@ -91,8 +91,8 @@ namespace AxisRendering {
                 float width = (float)(value[1].X - value[0].X) / (float)slotCount;
                 float height = (float)(value[1].Y - value[0].Y) / (float)slotCount;
                 System.Collections.ArrayList category = axisInfo.Category;
-                Drawing4.TextAlignment tickLabelStaggerOffset = Drawing4.TextAlignment.Center;
-                Drawing4.TextAlignment categoryLabelStaggerOffset = Drawing4.TextAlignment.Center;
+                TextAlignments.TextAlignment tickLabelStaggerOffset = TextAlignments.TextAlignment.Center;
+                TextAlignments.TextAlignment categoryLabelStaggerOffset = TextAlignments.TextAlignment.Center;
                 for (int i = 0; i < category.Count; i++) {
                     // With reversed order, slot position i still counts from value[0], but the
                     // category is taken from the far end of the list.
@@ -127,8 +127,8 @@ namespace AxisRendering {
                         System.Drawing.RectangleF rect = System.Drawing.RectangleF.Empty;
                         // Alignments are reset for each label so one label's side never carries
                         // over to the next.
-                        tickLabelStaggerOffset = Drawing4.TextAlignment.Center;
-                        categoryLabelStaggerOffset = Drawing4.TextAlignment.Center;
+                        tickLabelStaggerOffset = TextAlignments.TextAlignment.Center;
+                        categoryLabelStaggerOffset = TextAlignments.TextAlignment.Center;
                         if (chart.Elevation >= 0) {
                             if (value[0].Y == value[1].Y) {
                                 // The label is centred on the slot's middle. For example, a slot
@@ -136,7 +136,7 @@ namespace AxisRendering {
                                 // - 15 = x0 + 85.
                                 rect.X = value[0].X + (float)i * width + width / 2f - axisInfo.LabelWidth / 2f;
                                 rect.Y = value[0].Y + emSize;
-                                categoryLabelStaggerOffset = Drawing4.TextAlignment.Top;
+                                categoryLabelStaggerOffset = TextAlignments.TextAlignment.Top;
                                 if (!betweenCategories) {
                                     // Without between-categories layout, the label is moved back
                                     // half a slot so it centres on the tick rather than on the
@@ -151,7 +151,7 @@ namespace AxisRendering {
                                     rect.X = value[0].X + (float)i * width + width / 2f - axisInfo.LabelWidth / 2f;
                                     rect.Y = value[0].Y + (float)i * height + height / 2f;
                                     rect.Y += emSize;
-                                    categoryLabelStaggerOffset = Drawing4.TextAlignment.Top;
+                                    categoryLabelStaggerOffset = TextAlignments.TextAlignment.Top;
                                     rect.Width = axisInfo.LabelWidth;
                                     rect.Height = axisInfo.LabelHeight;
                                 }
@@ -168,19 +168,19 @@ namespace AxisRendering {
                                     // Left when it lies right.
                                     if ((double)width > 0.0 && (double)height > 0.0) {
                                         rect.X = value[0].X + (float)i * width + width / 2f - labelOffset - axisInfo.LabelWidth;
-                                        tickLabelStaggerOffset = Drawing4.TextAlignment.Right;
+                                        tickLabelStaggerOffset = TextAlignments.TextAlignment.Right;
                                     }
                                     else if ((double)width < 0.0 && (double)height > 0.0) {
                                         rect.X = value[0].X + (float)i * width + width / 2f + labelOffset;
-                                        tickLabelStaggerOffset = Drawing4.TextAlignment.Left;
+                                        tickLabelStaggerOffset = TextAlignments.TextAlignment.Left;
                                     }
                                     else if ((double)width < 0.0 && (double)height < 0.0) {
                                         rect.X = value[0].X + (float)i * width + width / 2f - labelOffset - axisInfo.LabelWidth;
-                                        tickLabelStaggerOffset = Drawing4.TextAlignment.Right;
+                                        tickLabelStaggerOffset = TextAlignments.TextAlignment.Right;
                                     }
                                     else {
                                         rect.X = value[0].X + (float)i * width + width / 2f + labelOffset;
-                                        tickLabelStaggerOffset = Drawing4.TextAlignment.Left;
+                                        tickLabelStaggerOffset = TextAlignments.TextAlignment.Left;
                                     }
                                     rect.Y = value[0].Y + (float)i * height + height / 2f - axisInfo.LabelHeight / 2f;
                                     rect.Width = axisInfo.LabelWidth;
@@ -208,7 +208,7 @@ namespace AxisRendering {
                                     rect.Y = value[0].Y + (float)i * height + height / 2f;
                                     rect.Y -= emSize;
                                     rect.Y -= axisInfo.LabelHeight;
-                                    categoryLabelStaggerOffset = Drawing4.TextAlignment.Bottom;
+                                    categoryLabelStaggerOffset = TextAlignments.TextAlignment.Bottom;
                                     rect.Width = axisInfo.LabelWidth;
                                     rect.Height = axisInfo.LabelHeight;
                                 }
@@ -219,19 +219,19 @@ namespace AxisRendering {
                                     // of the axis.
                                     if ((double)width > 0.0 && (double)height < 0.0) {
                                         rect.X = value[0].X + (float)i * width + width / 2f - labelOffset - axisInfo.LabelWidth;
-                                        tickLabelStaggerOffset = Drawing4.TextAlignment.Right;
+                                        tickLabelStaggerOffset = TextAlignments.TextAlignment.Right;
                                     }
                                     else if ((double)width < 0.0 && (double)height < 0.0) {
                                         rect.X = value[0].X + (float)i * width + width / 2f + labelOffset;
-                                        tickLabelStaggerOffset = Drawing4.TextAlignment.Left;
+                                        tickLabelStaggerOffset = TextAlignments.TextAlignment.Left;
                                     }
                                     else if ((double)width < 0.0 && (double)height > 0.0) {
                                         rect.X = value[0].X + (float)i * width + width / 2f - labelOffset - axisInfo.LabelWidth;
-                                        tickLabelStaggerOffset = Drawing4.TextAlignment.Right;
+                                        tickLabelStaggerOffset = TextAlignments.TextAlignment.Right;
                                     }
                                     else {
                                         rect.X = value[0].X + (float)i * width + width / 2f + labelOffset;
-                                        tickLabelStaggerOffset = Drawing4.TextAlignment.Left;
+                                        tickLabelStaggerOffset = TextAlignments.TextAlignment.Left;
                                     }
                                     rect.Y = value[0].Y + (float)i * height + height / 2f - axisInfo.LabelHeight / 2f;
                                     rect.Width = axisInfo.LabelWidth;

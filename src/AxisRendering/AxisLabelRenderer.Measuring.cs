@@ -441,7 +441,7 @@ namespace AxisRendering
 							// cache after that.
 							if (sourceLinked)
 							{
-								textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, labelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+								textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, labelArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 							}
 							else if (pass <= 0)
 							{
@@ -853,7 +853,7 @@ namespace AxisRendering
 							{
 								text = FormatAxisValue(axis, values[labelIndex]);
 							}
-							System.Drawing.Size textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, labelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+							System.Drawing.Size textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, labelArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 							if (textSize.Width > maxWidth)
 							{
 								maxWidth = textSize.Width;
@@ -1183,7 +1183,7 @@ namespace AxisRendering
 							{
 								text = textCache[labelIndex];
 							}
-							System.Drawing.Size textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, labelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+							System.Drawing.Size textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, style.Rotation, style.Font, labelArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 							if (textSize.Width > maxWidth)
 							{
 								maxWidth = textSize.Width;

@@ -286,7 +286,7 @@ namespace AxisRendering {
                             // Each label in this pass widens the room by one pixel, so it grows
                             // with the label index.
                             if (hasMultiLevel && labelStyle.Rotation == 0 && !isVertical) available.Width += 1;
-                            textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, labelStyle.Rotation, labelStyle.Font, available, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                            textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, labelStyle.Rotation, labelStyle.Font, available, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                             if (textSize.Width > maxWidth) maxWidth = textSize.Width;
                             if (textSize.Height > maxHeight) maxHeight = textSize.Height;
                             // The first and last labels hang half their extent past the axis ends.
@@ -437,7 +437,7 @@ namespace AxisRendering {
                                 }
                                 Size textSize = new Size(0, 0);
                                 if (hasMultiLevel && labelStyle.Rotation == 0 && !isVertical) available.Width += 1;
-                                textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, labelStyle.Rotation, labelStyle.Font, available, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                                textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, labelStyle.Rotation, labelStyle.Font, available, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                                 if (textSize.Width > maxWidth) maxWidth = textSize.Width;
                                 if (textSize.Height > maxHeight) maxHeight = textSize.Height;
                                 if (index == 0) if (isVertical) startOverhang = textSize.Height / 2; else startOverhang = textSize.Width / 2;
@@ -535,7 +535,7 @@ namespace AxisRendering {
                                         text = LabelFormatter.FormatValue(axis.GetChart().GetFormatSettings(), labelValues[index], numberFormat, formatLinked);
                                     }
                             }
-                            Size textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, labelStyle.Rotation, labelStyle.Font, available, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                            Size textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, labelStyle.Rotation, labelStyle.Font, available, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                             if (textSize.Width > maxWidth) maxWidth = textSize.Width;
                             if (textSize.Height > maxHeight) maxHeight = textSize.Height;
                             // The overhang test uses the largest extent measured so far, not only

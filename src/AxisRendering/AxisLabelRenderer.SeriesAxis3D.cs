@@ -351,8 +351,8 @@ namespace AxisRendering
             // but the loop below then never runs.
             float stepX = (points[1].X - points[0].X) / axis.Categories.Count;
             float stepY = (points[1].Y - points[0].Y) / axis.Categories.Count;
-            Drawing4.TextAlignment horizontalAlignment = Drawing4.TextAlignment.Center;
-            Drawing4.TextAlignment verticalAlignment = Drawing4.TextAlignment.Center;
+            TextAlignments.TextAlignment horizontalAlignment = TextAlignments.TextAlignment.Center;
+            TextAlignments.TextAlignment verticalAlignment = TextAlignments.TextAlignment.Center;
             for (int i = 0; i < axis.Categories.Count; i++)
             {
                 // Reversed order draws the categories last-first but keeps the slot i, so the
@@ -370,8 +370,8 @@ namespace AxisRendering
                     RectangleF labelBounds = RectangleF.Empty;
                     // Alignment is reset for each label because a branch below may change only one
                     // of the two values.
-                    horizontalAlignment = Drawing4.TextAlignment.Center;
-                    verticalAlignment = Drawing4.TextAlignment.Center;
+                    horizontalAlignment = TextAlignments.TextAlignment.Center;
+                    verticalAlignment = TextAlignments.TextAlignment.Center;
                     if (model.Elevation >= 0)
                     {
                         if (points[0].Y == points[1].Y)
@@ -380,7 +380,7 @@ namespace AxisRendering
                             // below a horizontal edge.
                             labelBounds.X = points[0].X + i * stepX + stepX / 2f - axis.LabelWidth / 2f;
                             labelBounds.Y = points[0].Y + margin;
-                            verticalAlignment = Drawing4.TextAlignment.Top;
+                            verticalAlignment = TextAlignments.TextAlignment.Top;
                             labelBounds.Width = axis.LabelWidth;
                             labelBounds.Height = axis.LabelHeight;
                         }
@@ -389,7 +389,7 @@ namespace AxisRendering
                             labelBounds.X = points[0].X + i * stepX + stepX / 2f - axis.LabelWidth / 2f;
                             labelBounds.Y = points[0].Y + i * stepY + stepY / 2f;
                             labelBounds.Y += margin;
-                            verticalAlignment = Drawing4.TextAlignment.Top;
+                            verticalAlignment = TextAlignments.TextAlignment.Top;
                             labelBounds.Width = axis.LabelWidth;
                             labelBounds.Height = axis.LabelHeight;
                         }
@@ -406,22 +406,22 @@ namespace AxisRendering
                             if (stepX > 0f && stepY > 0f)
                             {
                                 labelBounds.X = points[0].X + i * stepX + stepX / 2f - labelOffset - axis.LabelWidth;
-                                horizontalAlignment = Drawing4.TextAlignment.Right;
+                                horizontalAlignment = TextAlignments.TextAlignment.Right;
                             }
                             else if (stepX < 0f && stepY > 0f)
                             {
                                 labelBounds.X = points[0].X + i * stepX + stepX / 2f + labelOffset;
-                                horizontalAlignment = Drawing4.TextAlignment.Left;
+                                horizontalAlignment = TextAlignments.TextAlignment.Left;
                             }
                             else if (stepX < 0f && stepY < 0f)
                             {
                                 labelBounds.X = points[0].X + i * stepX + stepX / 2f - labelOffset - axis.LabelWidth;
-                                horizontalAlignment = Drawing4.TextAlignment.Right;
+                                horizontalAlignment = TextAlignments.TextAlignment.Right;
                             }
                             else
                             {
                                 labelBounds.X = points[0].X + i * stepX + stepX / 2f + labelOffset;
-                                horizontalAlignment = Drawing4.TextAlignment.Left;
+                                horizontalAlignment = TextAlignments.TextAlignment.Left;
                             }
                             labelBounds.Y = points[0].Y + i * stepY + stepY / 2f - axis.LabelHeight / 2f;
                             labelBounds.Width = axis.LabelWidth;
@@ -443,7 +443,7 @@ namespace AxisRendering
                             labelBounds.Y = points[0].Y + i * stepY + stepY / 2f;
                             labelBounds.Y -= margin;
                             labelBounds.Y -= axis.LabelHeight;
-                            verticalAlignment = Drawing4.TextAlignment.Bottom;
+                            verticalAlignment = TextAlignments.TextAlignment.Bottom;
                             labelBounds.Width = axis.LabelWidth;
                             labelBounds.Height = axis.LabelHeight;
                         }
@@ -453,24 +453,24 @@ namespace AxisRendering
                             if (stepX > 0f && stepY < 0f)
                             {
                                 labelBounds.X = points[0].X + i * stepX + stepX / 2f - labelOffset - axis.LabelWidth;
-                                horizontalAlignment = Drawing4.TextAlignment.Right;
+                                horizontalAlignment = TextAlignments.TextAlignment.Right;
                             }
                             else if (stepX < 0f && stepY < 0f)
                             {
                                 // Like the sibling branches, this one adds the half-step
                                 // centring.
                                 labelBounds.X = points[0].X + i * stepX + stepX / 2f + labelOffset;
-                                horizontalAlignment = Drawing4.TextAlignment.Left;
+                                horizontalAlignment = TextAlignments.TextAlignment.Left;
                             }
                             else if (stepX < 0f && stepY > 0f)
                             {
                                 labelBounds.X = points[0].X + i * stepX + stepX / 2f - axis.LabelWidth - labelOffset;
-                                horizontalAlignment = Drawing4.TextAlignment.Right;
+                                horizontalAlignment = TextAlignments.TextAlignment.Right;
                             }
                             else
                             {
                                 labelBounds.X = points[0].X + i * stepX + stepX / 2f + labelOffset;
-                                horizontalAlignment = Drawing4.TextAlignment.Left;
+                                horizontalAlignment = TextAlignments.TextAlignment.Left;
                             }
                             labelBounds.Y = points[0].Y + i * stepY + stepY / 2f - axis.LabelHeight / 2f;
                             labelBounds.Width = axis.LabelWidth;

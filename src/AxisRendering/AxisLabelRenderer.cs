@@ -15,7 +15,7 @@ using Utilities;
 using ChartEnums;
 using ChartLayout;
 using Drawing2;
-using Drawing4;
+using TextAlignments;
 using TextRendering;
 using ChartAxisModel;
 using K4Ld4pbvwoO4Bpf2Sna;

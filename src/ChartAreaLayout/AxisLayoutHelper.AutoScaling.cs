@@ -7,7 +7,7 @@ using ChartAxisModel;
 using Data2;
 using DbcmktbrhIBcFpLOrn7;
 using Drawing2;
-using Drawing4;
+using TextAlignments;
 using Enums;
 using ChartLabelFormatting;
 using ftUjv9m4R75Hbv4GAqX;

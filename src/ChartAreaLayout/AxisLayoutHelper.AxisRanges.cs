@@ -44,7 +44,7 @@ namespace ChartAreaLayout
                                 string text = axis.TickValues[i].ToString();
                                 Font font = axis.GetTickLabelFormat().Font;
                                 int rotation = axis.GetTickLabelFormat().Rotation;
-                                Size size = TextMeasurement.TextMeasurer.MeasureRotatedText(chartArea.GetRenderContext(), text, rotation, font, labelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                                Size size = TextMeasurement.TextMeasurer.MeasureRotatedText(chartArea.GetRenderContext(), text, rotation, font, labelArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                                 // The largest label width and the largest label height are tracked
                                 // separately, so both may come from different ticks, and from
                                 // either axis.
@@ -65,7 +65,7 @@ namespace ChartAreaLayout
                                 string text2 = axis2.TickValues[i].ToString();
                                 Font font2 = axis2.GetTickLabelFormat().Font;
                                 int rotation2 = axis2.GetTickLabelFormat().Rotation;
-                                Size size2 = TextMeasurement.TextMeasurer.MeasureRotatedText(chartArea.GetRenderContext(), text2, rotation2, font2, labelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                                Size size2 = TextMeasurement.TextMeasurer.MeasureRotatedText(chartArea.GetRenderContext(), text2, rotation2, font2, labelArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                                 if (size2.Width > labelSize.Width) labelSize.Width = size2.Width;
                                 if (size2.Height > labelSize.Height) labelSize.Height = size2.Height;
                             }

@@ -260,11 +260,11 @@ namespace ChartAreaLayout
 			System.Drawing.Size size = default(System.Drawing.Size);
 			if (labelStyle.Rotation == 0)
 			{
-				size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(), longest, labelStyle.Rotation, labelStyle.Font, maximumSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+				size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(), longest, labelStyle.Rotation, labelStyle.Font, maximumSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 			}
 			else
 			{
-				size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(), longest, labelStyle.Rotation, labelStyle.Font, maximumSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+				size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(), longest, labelStyle.Rotation, labelStyle.Font, maximumSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 			}
 			float span = 0f;
 			int gapCount = axis.TickValues.Count - 1;

@@ -6,7 +6,7 @@ using ChartGeometry;
 using ChartAxisModel;
 using ChartSeriesLists;
 using Drawing2;
-using Drawing4;
+using TextAlignments;
 using K4Ld4pbvwoO4Bpf2Sna;
 using LV8lDomdu4DItvU4RNZ;
 using NumberFormatting.Pattern;

@@ -411,7 +411,7 @@ namespace ChartLayout
 			string maxLabel = AxisRendering.AxisLabelRenderer.FormatAxisValue(axis,axis.MaxValue);
 			SizeF area = new SizeF(bounds.Width,bounds.Height);
 			bool autoRotate = axis.GetLabelStyle().vmethod_1();
-			Size labelSize = TextMeasurement.TextMeasurer.MeasureRotatedFit(model.imethod_0(),maxLabel,0,axis.GetLabelStyle().Font,area,Drawing4.TextAlignment.Center,Drawing4.TextAlignment.Center);
+			Size labelSize = TextMeasurement.TextMeasurer.MeasureRotatedFit(model.imethod_0(),maxLabel,0,axis.GetLabelStyle().Font,area,TextAlignments.TextAlignment.Center,TextAlignments.TextAlignment.Center);
 			float available,labelExtent ;
 			if (( vertical ))
 			{

@@ -645,7 +645,7 @@ namespace ChartLayout {
                                     string text = chart.GetCategoryAxis().Labels[index].ToString();
                                     System.Drawing.Font font = chart.GetCategoryAxis().GetTickLabels().Font;
                                     int rotation = chart.GetCategoryAxis().GetTickLabels().Rotation;
-                                    System.Drawing.Size textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(chart.GetRenderContext(), text, rotation, font, labelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                                    System.Drawing.Size textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(chart.GetRenderContext(), text, rotation, font, labelArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                                     if (textSize.Width > maxLabelWidth) {
                                         maxLabelWidth = textSize.Width;
                                     }
@@ -666,7 +666,7 @@ namespace ChartLayout {
                                     string text = chart.GetValueAxis().Labels[index].ToString();
                                     System.Drawing.Font font = chart.GetValueAxis().GetTickLabels().Font;
                                     int rotation = chart.GetValueAxis().GetTickLabels().Rotation;
-                                    System.Drawing.Size textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(chart.GetRenderContext(), text, rotation, font, labelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                                    System.Drawing.Size textSize = TextMeasurement.TextMeasurer.MeasureRotatedText(chart.GetRenderContext(), text, rotation, font, labelArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                                     if (textSize.Width > maxLabelWidth) {
                                         maxLabelWidth = textSize.Width;
                                     }

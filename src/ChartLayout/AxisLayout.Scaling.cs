@@ -12,7 +12,7 @@ using fd;
 using DH3u51mvNO4S3eGYqJK;
 using K4Ld4pbvwoO4Bpf2Sna;
 using TextMeasurement;
-using Drawing4;
+using TextAlignments;
 using v9nHdikWTV42FAhiJbO;
 using vT5jT1t9UMywOL1OxnX;
 using YK30tDkiKuk6xm1ypoE;

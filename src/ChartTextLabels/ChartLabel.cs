@@ -1,5 +1,5 @@
 using System.Drawing;
-using Drawing4;
+using TextAlignments;
 using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
 

@@ -3,7 +3,7 @@ using System.Drawing;
 using Aspose.Cells.Charts;
 using DataPointFormatting;
 using ChartLabelRunLists;
-using Drawing4;
+using TextAlignments;
 using LV8lDomdu4DItvU4RNZ;
 using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Drawing4;
+using TextAlignments;
 using System.Drawing;
 using System.Text.RegularExpressions;
 

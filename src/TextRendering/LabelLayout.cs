@@ -1,4 +1,4 @@
-using Drawing4;
+using TextAlignments;
 using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
 using CellLabelDisplayModes;

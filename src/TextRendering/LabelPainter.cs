@@ -1,5 +1,5 @@
 using System;
-using Drawing4;
+using TextAlignments;
 using System.Drawing;
 using Brushes;
 using System.Drawing.Text;

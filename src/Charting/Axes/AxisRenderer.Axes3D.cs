@@ -8,7 +8,7 @@ using PlotAreaLayout;
 using ChartAxisModel;
 using Data2;
 using Drawing2;
-using Drawing4;
+using TextAlignments;
 using ekbfOXvzMe2XskcwbaC;
 using Enums;
 using ChartLabelFormatting;

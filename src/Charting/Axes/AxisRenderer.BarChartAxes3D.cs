@@ -114,8 +114,8 @@ namespace Charting.Axes
                         labelStyle.Rotation,
                         labelStyle.Font,
                         labelColor,
-                        Drawing4.TextAlignment.Center,
-                        Drawing4.TextAlignment.Top);
+                        TextAlignments.TextAlignment.Center,
+                        TextAlignments.TextAlignment.Top);
                 }
             }
             // Tick marks are drawn after all labels, so the same ticks are drawn whether or not
@@ -264,7 +264,7 @@ namespace Charting.Axes
                 // lengths.
                 if (axis.TickLabelPosition != Enums.TickLabelPosition.None)
                     labelGap += axis.GetMajorTickLength() + axis.GetMinorTickLength();
-                Drawing4.TextAlignment horizontalAlignment = Drawing4.TextAlignment.Right;
+                TextAlignments.TextAlignment horizontalAlignment = TextAlignments.TextAlignment.Right;
                 labelLeft = (
                 corners[0].X - axis.LabelWidth - labelGap);
                 // Each category gets an equal share of the plot height. A categoryCount of zero
@@ -318,7 +318,7 @@ namespace Charting.Axes
                         DrawLabel(
                             context, Rectangle.Round(labelBounds),
                             labelText, labelStyle.Rotation, labelStyle.Font, labelColor, horizontalAlignment,
-                            Drawing4.TextAlignment.Center);
+                            TextAlignments.TextAlignment.Center);
                     }
                 }
 
@@ -338,7 +338,7 @@ namespace Charting.Axes
                     TextMeasurement.TextMeasurer.daw(axis.GetChart().imethod_0(),
                         firstText, 0, labelStyle.Font,
                         new SizeF(bounds.Width, bounds.Height),
-                        Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                        TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 
                     float levelTop = 0;
                     if (!axis.IsPlotOrderReversed)
@@ -392,7 +392,7 @@ namespace Charting.Axes
                 float labelLeft = 0;
                 float labelGap = axis.GetLabelStyle().method_1();
                 float halfLabelHeight = axis.LabelHeight / 2f;
-                Drawing4.TextAlignment horizontalAlignment = Drawing4.TextAlignment.Right;
+                TextAlignments.TextAlignment horizontalAlignment = TextAlignments.TextAlignment.Right;
                 labelLeft = corners[0].X - axis.LabelWidth - labelGap;
                 Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
 
@@ -469,7 +469,7 @@ namespace Charting.Axes
                         labelStyle.Font,
                         labelColor,
                         horizontalAlignment,
-                        Drawing4.TextAlignment.Center
+                        TextAlignments.TextAlignment.Center
                     );
                     }
                 }

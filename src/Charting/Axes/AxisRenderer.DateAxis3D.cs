@@ -5,7 +5,7 @@ using PlotAreaLayout;
 using ChartAxisModel;
 using Data2;
 using Drawing2;
-using Drawing4;
+using TextAlignments;
 using Enums;
 using ChartLabelFormatting;
 using Labels2;

@@ -10,7 +10,7 @@ using System.Drawing;
 using ee;
 using Utilities;
 using kf;
-using Drawing4;
+using TextAlignments;
 using ChartAreaLayout;
 using SeriesModel;
 using Data2;

@@ -90,7 +90,7 @@ namespace Charting.Axes
 				Font font =  labelStyle.Font;
 				int rotation = labelStyle.Rotation; 
 					
-				Size size = TextMeasurement.TextMeasurer.MeasureLabel(axis.GetChartArea().GetGraphics(),text,rotation,font, textSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+				Size size = TextMeasurement.TextMeasurer.MeasureLabel(axis.GetChartArea().GetGraphics(),text,rotation,font, textSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 					
 				
 				double offsetX = (radius + labelOffset) * System.Math.Cos(angle);
@@ -125,7 +125,7 @@ namespace Charting.Axes
 
 				Rectangle labelRect = new Rectangle((int)offsetX, (int)offsetY, (int)size.Width, (int)size.Height);
 				
-				DrawRotatedText(context,labelRect,text,rotation,font,color,Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+				DrawRotatedText(context,labelRect,text,rotation,font,color,TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 				
 			}
 		}
@@ -208,7 +208,7 @@ namespace Charting.Axes
 					}
 					Font font =  axis.GetLabelStyle().Font;
 					int rotation = axis.GetLabelStyle().Rotation; 
-					Size size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(),text,rotation,font, bounds.Size, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+					Size size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(),text,rotation,font, bounds.Size, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 					// The label's right edge is placed 1.1% of the chart area width to the left of
 					// the spoke.
 					double left = (labelX - size.Width - axis.GetChartArea().Width*0.011);
@@ -216,7 +216,7 @@ namespace Charting.Axes
 					//
 					Rectangle labelRect = new Rectangle((int)left, (int)top, size.Width, size.Height);
 				
-					DrawRotatedText(context,labelRect,text,rotation,font,color,Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+					DrawRotatedText(context,labelRect,text,rotation,font,color,TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 					angle = System.Math.PI / 2;
 				}//end for
 			}//end if
@@ -449,7 +449,7 @@ namespace Charting.Axes
 						color = ChartLabelFormatting.LabelFormatter.GetValueColor(value , labelStyle.GetNumberFormat(), color);
 					}
 					//
-					Size size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(),text,labelStyle.Rotation,labelStyle.Font, axis.GetChartArea().GetPlotArea().Bounds.Size,Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+					Size size = TextMeasurement.TextMeasurer.MeasureText(axis.GetChartArea().GetGraphics(),text,labelStyle.Rotation,labelStyle.Font, axis.GetChartArea().GetPlotArea().Bounds.Size,TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 					if (size.Width > maxWidth)
 						maxWidth = size.Width;
 					if (size.Height > maxHeight)
@@ -486,10 +486,10 @@ namespace Charting.Axes
 		internal static string FormatTickLabel(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.FormatAxisValue(axis, value); }
 		internal static string FormatValue(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.FormatAxisValue(axis, value); }
 
-		internal static void DrawRotatedText(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, Drawing4.TextAlignment horizontal, Drawing4.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
-		internal static void DrawFittedLabel(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, Drawing4.TextAlignment horizontal, Drawing4.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
-		internal static void DrawLabel(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, Drawing4.TextAlignment horizontal, Drawing4.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
-		internal static void DrawText(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, Drawing4.TextAlignment horizontal, Drawing4.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
+		internal static void DrawRotatedText(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignments.TextAlignment horizontal, TextAlignments.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
+		internal static void DrawFittedLabel(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignments.TextAlignment horizontal, TextAlignments.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
+		internal static void DrawLabel(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignments.TextAlignment horizontal, TextAlignments.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
+		internal static void DrawText(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignments.TextAlignment horizontal, TextAlignments.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
 		internal static void DrawRotatedLabel(Drawing2.RenderContext context, string text, PointF anchor, SizeF size, int rotation, Font font, Color color, wYDGNHtLZ68J0CYqhSk.LabelAlignment alignment) { AxisRendering.AxisLabelRenderer.DrawRotatedLabel(context, text, anchor, size, rotation, font, color, alignment); }
 
 		internal static ChartAxisModel.Axis2 GetCrossingAxis(ChartAxisModel.Axis2 axis) { return AxisRendering.AxisLabelRenderer.GetCrossAxis(axis); }
@@ -500,7 +500,7 @@ namespace Charting.Axes
 		internal static void PrepareAxisLabels(v9nHdikWTV42FAhiJbO.ChartModel chart) { AxisRendering.AxisLabelRenderer.PrepareAxisLabels(chart); }
 		internal static Size MeasureLabelOverhang(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return MeasureTickLabels(context, axis, series, vertical); }
 		internal static Size MeasureLevelLabels(Drawing2.RenderContext context, IList items, int rotation, Styling5.LabelStyle style, SizeF cellSize) { return AxisRendering.AxisLabelRenderer.MeasureLevelLabels(context, items, rotation, style, cellSize); }
-		internal static void DrawSeriesCategoryLabels(Drawing2.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, Styling5.LabelStyle style, Drawing4.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
+		internal static void DrawSeriesCategoryLabels(Drawing2.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, Styling5.LabelStyle style, TextAlignments.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
 		internal static void DrawCategoryAxisLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, Rectangle plotArea, int categoryCount) { AxisRendering.AxisLabelRenderer.DrawCategoryAxisLabels(context, axis, opposite, axisPosition, plotArea, categoryCount); }
 		internal static void DrawMinorTickMarks(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, int start, int end, Rectangle plotArea) { AxisRendering.AxisLabelRenderer.DrawMinorTickMarks(context, axis, opposite, axisPosition, (float)start, (float)end, plotArea); }
 	}

@@ -149,7 +149,7 @@ namespace Charting.Axes
 							bounds.Width = axis.LabelWidth;
 							bounds.Height = axis.LabelHeight;
 						}
-						AxisRenderer.DrawLabel(context, Rectangle.Round(bounds), label, labelStyle.Rotation, labelStyle.Font, labelStyle.FontColor, Drawing4.TextAlignment.cEi, Drawing4.TextAlignment.cEi);
+						AxisRenderer.DrawLabel(context, Rectangle.Round(bounds), label, labelStyle.Rotation, labelStyle.Font, labelStyle.FontColor, TextAlignments.TextAlignment.cEi, TextAlignments.TextAlignment.cEi);
 					}
 				}
 				AxisRenderer.DrawTickMarks(context, axis, crossOffset, axis.Values.Count);

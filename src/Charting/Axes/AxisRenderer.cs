@@ -10,7 +10,7 @@ namespace Charting.Axes
     using Drawing2;
     using ChartAxisModel;
     using AxisKind;
-    using Drawing4;
+    using TextAlignments;
     using Data2;
     using Styling5;
     using Labels2;

@@ -899,7 +899,7 @@ namespace Charting.DataLabels
 					{
 						Trees.DataPoint category = (Trees.DataPoint)categories[i];
 						string text = LabelPlacer.FormatCategoryLabel(model, category, model.vmethod_0());
-						size = xAIXRTZk6IV0bff4Ks5.PathBounds.IeaKUGa4a(TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, 0, host.method_0().Font, limit, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center));
+						size = xAIXRTZk6IV0bff4Ks5.PathBounds.IeaKUGa4a(TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, 0, host.method_0().Font, limit, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center));
 					}
 					else
 					{
@@ -919,7 +919,7 @@ namespace Charting.DataLabels
 			{
 				for (int j = 1; j <= points.Count; j++)
 				{
-					SizeF size = xAIXRTZk6IV0bff4Ks5.PathBounds.IeaKUGa4a(TextMeasurement.TextMeasurer.MeasureRotatedText(context, j.ToString(), 0, host.method_0().Font, limit, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center));
+					SizeF size = xAIXRTZk6IV0bff4Ks5.PathBounds.IeaKUGa4a(TextMeasurement.TextMeasurer.MeasureRotatedText(context, j.ToString(), 0, host.method_0().Font, limit, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center));
 					if (result.Width < size.Width)
 					{
 						result.Width = size.Width;

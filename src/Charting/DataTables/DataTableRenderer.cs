@@ -137,7 +137,7 @@ namespace Charting.DataTables
 				    System.Collections.IList firstLevel = categoryLevels[0];
 				    Trees.DataPoint firstCategory = (Trees.DataPoint)firstLevel[0];
 				    string firstLabel = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstCategory.imethod_0(), firstCategory.imethod_3(), firstCategory.imethod_1());
-				    TextMeasurement.TextMeasurer.clOuVUoK8(levelAxis.GetChart().imethod_0(), firstLabel, 0, font, new System.Drawing.Size(width, table.method_3()), Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+				    TextMeasurement.TextMeasurer.clOuVUoK8(levelAxis.GetChart().imethod_0(), firstLabel, 0, font, new System.Drawing.Size(width, table.method_3()), TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 				    float baseline = (float)top;
 				    bool downward = false;
 				    float levelTop = (float)seriesBounds.Top;
@@ -152,7 +152,7 @@ namespace Charting.DataTables
 				    {
 					    levelStart = (float)tableBounds.Right;
 				    }
-				    DrawCategoryLevels(context, categoryLevels, levelStart, levelTop, levelOffset, downward, levelAxis, columnWidth, table, Drawing4.TextAlignment.Center, baseline, tableBounds, false);
+				    DrawCategoryLevels(context, categoryLevels, levelStart, levelTop, levelOffset, downward, levelAxis, columnWidth, table, TextAlignments.TextAlignment.Center, baseline, tableBounds, false);
 			    }
 			    for (int seriesIndex = 0; seriesIndex < legendEntries.Count; seriesIndex++)
 			    {
@@ -224,7 +224,7 @@ namespace Charting.DataTables
 			    return;
 		    }
 	    }
-	    private static void DrawCategoryLevels(Drawing2.RenderContext context, System.Collections.ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, ChartDataTableHost table, Drawing4.TextAlignment alignment, float baseline, System.Drawing.Rectangle bounds, bool reserved)
+	    private static void DrawCategoryLevels(Drawing2.RenderContext context, System.Collections.ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, ChartDataTableHost table, TextAlignments.TextAlignment alignment, float baseline, System.Drawing.Rectangle bounds, bool reserved)
 	    {
 		    // Unlike the other methods, this body runs only when its flag is set.
 		    if (Resources2.FeatureFlags.iew(11016))
@@ -263,7 +263,7 @@ namespace Charting.DataTables
 					    // level moves further up.
 					    float textTop = (downward ? levelY : (levelY - (float)itemSize.Height));
 					    System.Drawing.RectangleF textBounds = new System.Drawing.RectangleF(textLeft, textTop, (float)itemSize.Width, (float)itemSize.Height);
-					    Charting.Axes.AxisRenderer.DrawLabel(context, System.Drawing.Rectangle.Round(textBounds), text, rotation, table.Font, table.FontColor, Drawing4.TextAlignment.Center, alignment);
+					    Charting.Axes.AxisRenderer.DrawLabel(context, System.Drawing.Rectangle.Round(textBounds), text, rotation, table.Font, table.FontColor, TextAlignments.TextAlignment.Center, alignment);
 					    if (axis.GetChart().ChartDataTable.imethod_1())
 					    {
 						    table.method_0().T9psCURnb(position, baseline, position, levelY);
@@ -316,7 +316,7 @@ namespace Charting.DataTables
 		    {
 			    Trees.DataPoint item = (Trees.DataPoint)items[index];
 			    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
-			    System.Drawing.Size size = TextMeasurement.TextMeasurer.daw(context, text, rotation, table.Font, cellSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+			    System.Drawing.Size size = TextMeasurement.TextMeasurer.daw(context, text, rotation, table.Font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 			    if (size.Width > maxWidth)
 			    {
 				    maxWidth = size.Width;
@@ -442,7 +442,7 @@ namespace Charting.DataTables
 				    {
 					    Trees.DataPoint category = (Trees.DataPoint)categories[index];
 					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.imethod_0(), category.imethod_3(), category.imethod_1());
-					    System.Drawing.Size size = TextMeasurement.TextMeasurer.daw(context, text, 0, font, cellSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+					    System.Drawing.Size size = TextMeasurement.TextMeasurer.daw(context, text, 0, font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 					    if (size.Width > maxSize.Width)
 					    {
 						    maxSize.Width = size.Width;
@@ -457,7 +457,7 @@ namespace Charting.DataTables
 			    {
 				    // With no categories, a sample string sets the row height, so the category row
 				    // never measures as zero.
-				    maxSize = TextMeasurement.TextMeasurer.daw(context, Resources2.FeatureFlags.IUuZohKNx(255054), 0, font, cellSize, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+				    maxSize = TextMeasurement.TextMeasurer.daw(context, Resources2.FeatureFlags.IUuZohKNx(255054), 0, font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 			    }
 			    height += maxSize.Height;
 			    // The stored height covers only the offset and the category row. Level rows are

@@ -9,7 +9,7 @@ using Charting.DataLabels;
 using Charting.Pens;
 using DH3u51mvNO4S3eGYqJK;
 using Drawing2;
-using Drawing4;
+using TextAlignments;
 using fd;
 using GEAs0xkz3cwaYb2JOEg;
 using HZJSnQboMpL81rGt5gq;

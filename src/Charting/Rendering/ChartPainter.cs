@@ -143,7 +143,7 @@ namespace Charting.Rendering
                         IList ilist = dataArrays[0];
                         DataPoint iterm = (DataPoint)ilist[0];
                         string iresult = LabelFormatter.ctr(model.vmethod_2(), iterm.imethod_0(), iterm.imethod_3(), iterm.imethod_1());
-                        TextMeasurer.MeasureRotatedFromSize(config.GetChart().imethod_0(), iresult, 0, textFondForDrawing, new Size(width, area.method_9()), Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                        TextMeasurer.MeasureRotatedFromSize(config.GetChart().imethod_0(), iresult, 0, textFondForDrawing, new Size(width, area.method_9()), TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                         
                         float yCoordinate = y;
                         bool addPadding = false;
@@ -154,7 +154,7 @@ namespace Charting.Rendering
                         if(!isPlotOrderReversed)
                             xStartPoint=chartRect.Left;
                         else xStartPoint=chartRect.Right;
-                        DrawValueRows(graphics, dataArrays, xStartPoint, yStartPoint, padding, addPadding, config, rectWidth, area, Drawing4.TextAlignment.Center, yCoordinate, chartRect, false);
+                        DrawValueRows(graphics, dataArrays, xStartPoint, yStartPoint, padding, addPadding, config, rectWidth, area, TextAlignments.TextAlignment.Center, yCoordinate, chartRect, false);
                     }
                     
                     float tableTop = tableRect.Top;
@@ -241,14 +241,14 @@ namespace Charting.Rendering
                 {
                     DataPoint curDataClass = (DataPoint)dataClassesArray[curValueLabelIndex];
                     string valueLabelContent = LabelFormatter.ctr(area.lrNZ70LIH().vmethod_2(), curDataClass.imethod_0(), curDataClass.imethod_3(), curDataClass.imethod_1());
-                    Size tempSize = TextMeasurer.MeasureRotatedText(graphics, valueLabelContent, 0, font, dataLabelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                    Size tempSize = TextMeasurer.MeasureRotatedText(graphics, valueLabelContent, 0, font, dataLabelArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                     if (tempSize.Width > maxDatatLabelSize.Width) maxDatatLabelSize.Width = tempSize.Width;
                     if (tempSize.Height > maxDatatLabelSize.Height) maxDatatLabelSize.Height = tempSize.Height;
                 }
             }
             else
             {
-                maxDatatLabelSize = TextMeasurer.MeasureRotatedText(graphics, "NO DATA", 0, font, dataLabelArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                maxDatatLabelSize = TextMeasurer.MeasureRotatedText(graphics, "NO DATA", 0, font, dataLabelArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
             }
             // Caps the value label height at two lines of the font: with a 13-pixel "Test" height,
             // a 40-pixel label is cut to 26.
@@ -376,7 +376,7 @@ namespace Charting.Rendering
         /// <param name="lineTop">the top y of the column separation lines</param>
         /// <param name="plotRect">the bar graph plot rectangle</param>
         /// <param name="reserved">not used</param>
-        private static void DrawValueRows(Drawing2.RenderContext graphics, ArrayList[] dataArrays, float xStartP, float yStartP, float padding, bool addPadding, Axis2 config, double widthUnit, ChartArea area, Drawing4.TextAlignment alignment, float lineTop, Rectangle plotRect, bool reserved)
+        private static void DrawValueRows(Drawing2.RenderContext graphics, ArrayList[] dataArrays, float xStartP, float yStartP, float padding, bool addPadding, Axis2 config, double widthUnit, ChartArea area, TextAlignments.TextAlignment alignment, float lineTop, Rectangle plotRect, bool reserved)
         {
             ChartModel chartSettings=area.lrNZ70LIH();
             int curColumnIndex = 0;
@@ -411,7 +411,7 @@ namespace Charting.Rendering
                     // When padding is not added, rows go upward, so the label sits above yStart.
                     float yCoordinate = addPadding ? yStart : yStart - cellSize.Height;
                     RectangleF labelRect = new RectangleF(xCoordinate, yCoordinate, cellSize.Width, cellSize.Height);
-                    AxisLabelRenderer.DrawLabel(graphics, Rectangle.Round(labelRect), valueLabel, curColumnIndex, area.Font, area.FontColor, Drawing4.TextAlignment.Center, alignment);
+                    AxisLabelRenderer.DrawLabel(graphics, Rectangle.Round(labelRect), valueLabel, curColumnIndex, area.Font, area.FontColor, TextAlignments.TextAlignment.Center, alignment);
                     
                     //draw column separation lines
                     if (config.GetChart().ChartDataTable.imethod_1())
@@ -457,7 +457,7 @@ namespace Charting.Rendering
             {
                 DataPoint point = (DataPoint)points[index];
                 string label = LabelFormatter.ctr(area.lrNZ70LIH().vmethod_2(), point.imethod_0(), point.imethod_3(), point.imethod_1());
-                Size size = TextMeasurer.MeasureRotatedText(graphics, label, rotation, area.Font, cellArea, Drawing4.TextAlignment.Center, Drawing4.TextAlignment.Center);
+                Size size = TextMeasurer.MeasureRotatedText(graphics, label, rotation, area.Font, cellArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                 if (size.Width > maxWidth) maxWidth = size.Width;
                 if (size.Height > maxHeight) maxHeight = size.Height;
             }

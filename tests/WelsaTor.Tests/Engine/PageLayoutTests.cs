@@ -191,11 +191,11 @@ namespace WelsaTor.Tests.Engine
                 Assert.True(longText.Width > 2 * shortText.Width);
                 Assert.Equal(shortText.Height, longText.Height);
 
-                Size wrapped = TextMeasurement.TextMeasurer.MeasureText(context, "abc abc abc", 0, font, new SizeF(shortText.Width + 10, 500), Drawing4.TextAlignment.Left, Drawing4.TextAlignment.Top);
+                Size wrapped = TextMeasurement.TextMeasurer.MeasureText(context, "abc abc abc", 0, font, new SizeF(shortText.Width + 10, 500), TextAlignments.TextAlignment.Left, TextAlignments.TextAlignment.Top);
                 Assert.True(wrapped.Height >= 3 * shortText.Height - 3);
                 Assert.True(wrapped.Width < longText.Width);
 
-                Size turned = TextMeasurement.TextMeasurer.MeasureText(context, "abc abc abc", 90, font, new SizeF(500, 500), Drawing4.TextAlignment.Left, Drawing4.TextAlignment.Top);
+                Size turned = TextMeasurement.TextMeasurer.MeasureText(context, "abc abc abc", 90, font, new SizeF(500, 500), TextAlignments.TextAlignment.Left, TextAlignments.TextAlignment.Top);
                 Assert.Equal(new Size(longText.Height, longText.Width), turned);
             }
         }

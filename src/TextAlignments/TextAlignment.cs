@@ -1,4 +1,4 @@
-namespace Drawing4
+namespace TextAlignments
 {
     /// <summary>
     /// How a label is aligned in the rectangle that it is drawn into.
