@@ -173,13 +173,13 @@ namespace AreaSeriesDrawing
             {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().method_0(), chart.vmethod_0());
+                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().method_2(), chart.vmethod_0());
+                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetSecondaryCategories(), chart.vmethod_0());
             }
             double minValue = valueAxis.MinValue;
             double maxValue = valueAxis.MaxValue;
@@ -274,23 +274,23 @@ namespace AreaSeriesDrawing
                 slotCount = pointCount;
             double slotWidth = (double)plotArea.Width / slotCount;
             ArrayList layers = new ArrayList();
-            IList stackSeries = allSeries.bcJYru7wp(group, chartTypes);
+            IList stackSeries = allSeries.GetSeriesOfTypes(group, chartTypes);
             ArrayList drawnSeries = new ArrayList();
-            int stackPosition = allSeries.K4BpBC76g(series, group, chartTypes);
+            int stackPosition = allSeries.IndexOfSeriesOfType(series, group, chartTypes);
             ChartSeries previousSeries = null;
             // Only the series directly below this one is rebuilt, because its top edge is the
             // lower edge of this layer's fill.
             if (stackPosition > 0)
-                previousSeries = allSeries.e8NFqSGrC(stackPosition - 1, group, chartTypes);
+                previousSeries = allSeries.GetNthSeries(stackPosition - 1, group, chartTypes);
             if (previousSeries != null)
                 drawnSeries.Add(previousSeries);
             drawnSeries.Add(series);
             for (int layerIndex = 0; layerIndex < drawnSeries.Count; layerIndex++)
             {
                 ChartSeries layerSeries = (ChartSeries)drawnSeries[layerIndex];
-                int stackIndex = allSeries.K4BpBC76g(layerSeries, group, chartTypes);
+                int stackIndex = allSeries.IndexOfSeriesOfType(layerSeries, group, chartTypes);
                 ArrayList layerPoints = new ArrayList();
-                DataPointCollection dataPoints = allSeries.ZksNttDJC(layerSeries.bcJYru7wp()).method_10();
+                DataPointCollection dataPoints = allSeries.GetSeries(layerSeries.bcJYru7wp()).method_10();
                 for (int pointIndex = 0; pointIndex < categoryCount; pointIndex++)
                 {
                     DataPoint point = dataPoints.crj(pointIndex);
@@ -355,7 +355,7 @@ namespace AreaSeriesDrawing
             ArrayList labels = new ArrayList();
             ChartType2[] chartTypes = new ChartType2[] { ChartType2.AreaStacked };
             ChartSeriesList allSeries = chart.method_7();
-            ChartSeries firstSeries = chart.method_7().PkqACBruo(group, ChartType2.AreaStacked);
+            ChartSeries firstSeries = chart.method_7().FindSeries(group, ChartType2.AreaStacked);
             if (firstSeries == null)
                 return labels;
             Axis2 categoryAxis, valueAxis;
@@ -364,13 +364,13 @@ namespace AreaSeriesDrawing
             {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().method_0(), chart.vmethod_0());
+                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().method_2(), chart.vmethod_0());
+                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetSecondaryCategories(), chart.vmethod_0());
             }
             float zeroLine = GetZeroLine(valueAxis, plotArea);
             bool hasDropLines = firstSeries.HasDropLines;
@@ -380,24 +380,24 @@ namespace AreaSeriesDrawing
             int minDate = (int)categoryAxis.MinValue;
             double slotWidth = (double)plotArea.Width / GetDateSlotCount(chart, categoryAxis);
             ArrayList layers = new ArrayList();
-            IList stackSeries = allSeries.bcJYru7wp(group, chartTypes);
+            IList stackSeries = allSeries.GetSeriesOfTypes(group, chartTypes);
             ArrayList drawnSeries = new ArrayList();
-            int stackPosition = allSeries.K4BpBC76g(series, group, chartTypes);
+            int stackPosition = allSeries.IndexOfSeriesOfType(series, group, chartTypes);
             ChartSeries previousSeries = null;
             if (stackPosition > 0)
-                previousSeries = allSeries.e8NFqSGrC(stackPosition - 1, group, chartTypes);
+                previousSeries = allSeries.GetNthSeries(stackPosition - 1, group, chartTypes);
             if (previousSeries != null)
                 drawnSeries.Add(previousSeries);
             drawnSeries.Add(series);
             for (int layerIndex = 0; layerIndex < drawnSeries.Count; layerIndex++)
             {
                 ChartSeries layerSeries = (ChartSeries)drawnSeries[layerIndex];
-                int stackIndex = allSeries.K4BpBC76g(layerSeries, group, chartTypes);
+                int stackIndex = allSeries.IndexOfSeriesOfType(layerSeries, group, chartTypes);
                 int seriesIndex = layerSeries.bcJYru7wp();
                 ArrayList layerPoints = new ArrayList();
                 for (int pointIndex = 0; pointIndex < pointCount; pointIndex++)
                 {
-                    DataPoint point = allSeries.ZksNttDJC(seriesIndex).method_10().crj(pointIndex);
+                    DataPoint point = allSeries.GetSeries(seriesIndex).method_10().crj(pointIndex);
                     float x = GetDateX(chart, categoryAxis, baseUnit, minDate, slotWidth, dates[pointIndex], plotArea);
                     if (point != null && !point.imethod_0())
                     {
@@ -479,21 +479,21 @@ namespace AreaSeriesDrawing
                 slotCount = pointCount;
             double slotWidth = (double)plotArea.Width / slotCount;
             ArrayList layers = new ArrayList();
-            IList stackSeries = allSeries.bcJYru7wp(group, chartTypes);
+            IList stackSeries = allSeries.GetSeriesOfTypes(group, chartTypes);
             ArrayList drawnSeries = new ArrayList();
-            int stackPosition = allSeries.K4BpBC76g(series, group, chartTypes);
+            int stackPosition = allSeries.IndexOfSeriesOfType(series, group, chartTypes);
             ChartSeries previousSeries = null;
             if (stackPosition > 0)
-                previousSeries = allSeries.e8NFqSGrC(stackPosition - 1, group, chartTypes);
+                previousSeries = allSeries.GetNthSeries(stackPosition - 1, group, chartTypes);
             if (previousSeries != null)
                 drawnSeries.Add(previousSeries);
             drawnSeries.Add(series);
             for (int layerIndex = 0; layerIndex < drawnSeries.Count; layerIndex++)
             {
                 ChartSeries layerSeries = (ChartSeries)drawnSeries[layerIndex];
-                int stackIndex = allSeries.K4BpBC76g(layerSeries, group, chartTypes);
+                int stackIndex = allSeries.IndexOfSeriesOfType(layerSeries, group, chartTypes);
                 ArrayList layerPoints = new ArrayList();
-                DataPointCollection dataPoints = allSeries.ZksNttDJC(layerSeries.bcJYru7wp()).method_10();
+                DataPointCollection dataPoints = allSeries.GetSeries(layerSeries.bcJYru7wp()).method_10();
                 for (int pointIndex = 0; pointIndex < categoryCount; pointIndex++)
                 {
                     DataPoint point = dataPoints.crj(pointIndex);
@@ -570,7 +570,7 @@ namespace AreaSeriesDrawing
             ArrayList labels = new ArrayList();
             ChartType2[] chartTypes = new ChartType2[] { ChartType2.Area100PercentStacked };
             ChartSeriesList allSeries = chart.method_7();
-            ChartSeries firstSeries = chart.method_7().PkqACBruo(group, ChartType2.Area100PercentStacked);
+            ChartSeries firstSeries = chart.method_7().FindSeries(group, ChartType2.Area100PercentStacked);
             if (firstSeries == null)
                 return labels;
             Axis2 categoryAxis, valueAxis;
@@ -579,13 +579,13 @@ namespace AreaSeriesDrawing
             {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().method_0(), chart.vmethod_0());
+                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().method_2(), chart.vmethod_0());
+                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetSecondaryCategories(), chart.vmethod_0());
             }
             float zeroLine = GetZeroLine(valueAxis, plotArea);
             bool hasDropLines = firstSeries.HasDropLines;
@@ -595,24 +595,24 @@ namespace AreaSeriesDrawing
             int minDate = (int)categoryAxis.MinValue;
             double slotWidth = (double)plotArea.Width / GetDateSlotCount(chart, categoryAxis);
             ArrayList layers = new ArrayList();
-            IList stackSeries = allSeries.bcJYru7wp(group, chartTypes);
+            IList stackSeries = allSeries.GetSeriesOfTypes(group, chartTypes);
             ArrayList drawnSeries = new ArrayList();
-            int stackPosition = allSeries.K4BpBC76g(series, group, chartTypes);
+            int stackPosition = allSeries.IndexOfSeriesOfType(series, group, chartTypes);
             ChartSeries previousSeries = null;
             if (stackPosition > 0)
-                previousSeries = allSeries.e8NFqSGrC(stackPosition - 1, group, chartTypes);
+                previousSeries = allSeries.GetNthSeries(stackPosition - 1, group, chartTypes);
             if (previousSeries != null)
                 drawnSeries.Add(previousSeries);
             drawnSeries.Add(series);
             for (int layerIndex = 0; layerIndex < drawnSeries.Count; layerIndex++)
             {
                 ChartSeries layerSeries = (ChartSeries)drawnSeries[layerIndex];
-                int stackIndex = allSeries.K4BpBC76g(layerSeries, group, chartTypes);
+                int stackIndex = allSeries.IndexOfSeriesOfType(layerSeries, group, chartTypes);
                 int seriesIndex = layerSeries.bcJYru7wp();
                 ArrayList layerPoints = new ArrayList();
                 for (int pointIndex = 0; pointIndex < pointCount; pointIndex++)
                 {
-                    DataPoint point = allSeries.ZksNttDJC(seriesIndex).method_10().crj(pointIndex);
+                    DataPoint point = allSeries.GetSeries(seriesIndex).method_10().crj(pointIndex);
                     float x = GetDateX(chart, categoryAxis, baseUnit, minDate, slotWidth, dates[pointIndex], plotArea);
                     if (point != null && !point.imethod_0())
                     {
@@ -1074,7 +1074,7 @@ namespace AreaSeriesDrawing
             // example, 100 px at depth 100% and gap 50% gives about 66.7 px.
             float bandWidth = slotWidth * depthRatio / (1f + gapDepth);
             ArrayList bands = new ArrayList();
-            IList seriesList = allSeries.RypOQ0yQ8();
+            IList seriesList = allSeries.GetSortedSeries();
             // Rotation in 0..90 or 180..270 draws series from the last one back, and 90..180 or
             // 270..360 from the first one. A rotation outside 0..360 draws nothing.
             bool frontToBack = chart.Rotation >= 0 && chart.Rotation < 90 || chart.Rotation >= 180 && chart.Rotation < 270;
@@ -1134,8 +1134,8 @@ namespace AreaSeriesDrawing
             float slotWidth = chart.method_13().bcJYru7wp() / GetDateSlotCount(chart, categoryAxis);
             float bandWidth = slotWidth * depthRatio / (1f + gapDepth);
             ArrayList bands = new ArrayList();
-            IList seriesList = allSeries.RypOQ0yQ8();
-            ArrayList dates = AxisLayout.UAhNpg9ZbL(chart.method_7().method_0(), chart.vmethod_0());
+            IList seriesList = allSeries.GetSortedSeries();
+            ArrayList dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             int dateCount = dates.Count;
             bool frontToBack = chart.Rotation >= 0 && chart.Rotation < 90 || chart.Rotation >= 180 && chart.Rotation < 270;
             bool backToFront = chart.Rotation >= 90 && chart.Rotation < 180 || chart.Rotation >= 270 && chart.Rotation < 360;
@@ -1277,7 +1277,7 @@ namespace AreaSeriesDrawing
                 baseLayer.Add(ComputeBandPoints(chart, position, bandWidth, baseline, context));
             }
             layers.Add(baseLayer);
-            IList seriesList = allSeries.RypOQ0yQ8();
+            IList seriesList = allSeries.GetSortedSeries();
             DataPoint[] lastPoints = new DataPoint[seriesList.Count];
             ArrayList previousLayer = null;
             for (int stackIndex = 0; stackIndex < seriesList.Count; stackIndex++)
@@ -1368,7 +1368,7 @@ namespace AreaSeriesDrawing
             bool betweenCategories = categoryAxis.AxisBetweenCategories || chart.IsDataTableShown;
             float slotWidth = chart.method_13().bcJYru7wp() / GetDateSlotCount(chart, categoryAxis);
             float bandWidth = slotWidth * depthRatio / (1f + gapDepth);
-            ArrayList dates = AxisLayout.UAhNpg9ZbL(chart.method_7().method_0(), chart.vmethod_0());
+            ArrayList dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             int dateCount = dates.Count;
             ArrayList layers = new ArrayList();
             ArrayList baseLayer = new ArrayList();
@@ -1380,7 +1380,7 @@ namespace AreaSeriesDrawing
                 baseLayer.Add(ComputeBandPoints(chart, position, bandWidth, baseline, context));
             }
             layers.Add(baseLayer);
-            IList seriesList = allSeries.RypOQ0yQ8();
+            IList seriesList = allSeries.GetSortedSeries();
             DataPoint[] lastPoints = new DataPoint[seriesList.Count];
             ArrayList previousLayer = null;
             for (int stackIndex = 0; stackIndex < seriesList.Count; stackIndex++)

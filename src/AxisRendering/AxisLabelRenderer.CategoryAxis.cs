@@ -200,13 +200,13 @@ internal partial struct AxisLabelRenderer
 			ArrayList[] levels = null;
 			if ((int)axis.GetPosition() == 0)
 			{
-				points = model.method_7().method_0();
-				levels = model.method_7().method_4();
+				points = model.method_7().GetPrimaryCategories();
+				levels = model.method_7().GetPrimaryCategoryLevels();
 			}
 			else
 			{
-				points = model.method_7().method_2();
-				levels = model.method_7().method_7();
+				points = model.method_7().GetSecondaryCategories();
+				levels = model.method_7().GetSecondaryCategoryLevels();
 			}
 			// Labels take their format from the data points when the style is linked to the
 			// source, or when multi-level data exists. Both cases require at least one point.
@@ -607,15 +607,15 @@ internal partial struct AxisLabelRenderer
 			ArrayList[] levels = null;
 			if ((int)axis.GetPosition() == 0)
 			{
-				points = model.method_7().method_0();
-				levels = model.method_7().method_4();
-				useSourceFormat = model.method_7().cnw;
+				points = model.method_7().GetPrimaryCategories();
+				levels = model.method_7().GetPrimaryCategoryLevels();
+				useSourceFormat = model.method_7().HasPrimary;
 			}
 			else
 			{
-				points = model.method_7().method_2();
-				levels = model.method_7().method_7();
-				useSourceFormat = model.method_7().jmlaEpkxh;
+				points = model.method_7().GetSecondaryCategories();
+				levels = model.method_7().GetSecondaryCategoryLevels();
+				useSourceFormat = model.method_7().HasSecondary;
 			}
 			bool hasLinkedLabels = false;
 			if (style.LinkedSource && points.Count > 0)

@@ -46,15 +46,15 @@ namespace AxisRendering
 				// model are used. Everything below reads only these three.
 				if ((int)axis.GetPosition() == 0)
 				{
-					points = model.method_7().method_0();
-					levels = model.method_7().method_4();
-					sourceLinked = model.method_7().cnw;
+					points = model.method_7().GetPrimaryCategories();
+					levels = model.method_7().GetPrimaryCategoryLevels();
+					sourceLinked = model.method_7().HasPrimary;
 				}
 				else
 				{
-					points = model.method_7().method_2();
-					levels = model.method_7().method_7();
-					sourceLinked = model.method_7().jmlaEpkxh;
+					points = model.method_7().GetSecondaryCategories();
+					levels = model.method_7().GetSecondaryCategoryLevels();
+					sourceLinked = model.method_7().HasSecondary;
 				}
 				bool hasMultiLevel = false;
 				// Multi-level measuring needs levels, at least one point, and a nonzero axis

@@ -76,7 +76,7 @@ namespace BarSeriesRendering
                 // GapWidth 150 give 30. Half of it is added to x below.
                 float barWidth = heightDelta * chartArea.GapWidth / 100.0f;
 
-                IList list = seriesCol.LjCM253OP();
+                IList list = seriesCol.GetDataSeries();
                 for (int i = 0; i < categoryCount; i++)
                 {
                     int iPosition = i;
@@ -250,7 +250,7 @@ namespace BarSeriesRendering
 
             float barWidth = heightDelta * chartArea.GapWidth / 100.0f;
 
-            ArrayList aryTick = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().method_0(), chartArea.vmethod_0());
+            ArrayList aryTick = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetPrimaryCategories(), chartArea.vmethod_0());
 
             int tickCount1 = aryTick.Count;
 
@@ -275,7 +275,7 @@ namespace BarSeriesRendering
 
                 ArrayList tmpValues = new ArrayList();
 
-                IList list = seriesCol.LjCM253OP();
+                IList list = seriesCol.GetDataSeries();
                 for (int iseries = 0; iseries < list.Count; iseries++)
                 {
                     Series2 series = (Series2)list[iseries];
@@ -428,7 +428,7 @@ namespace BarSeriesRendering
             //计算出其单元的厚度
             float heightDelta = len * width / (1.0f + gap);
 
-            IList list = seriesCol.LjCM253OP();
+            IList list = seriesCol.GetDataSeries();
 
             //当为横平放置时，分类的x坐标即为固定坐标，顺时针方向时需将iColumn序号反序
             if ((chartArea.Rotation >= 0 && chartArea.Rotation < 90) || (chartArea.Rotation >= 180 && chartArea.Rotation < 270))
@@ -638,9 +638,9 @@ namespace BarSeriesRendering
             //计算出其单元的厚度
             float heightDelta = len * width / (1.0f + gap);
 
-            IList list = seriesCol.LjCM253OP();
+            IList list = seriesCol.GetDataSeries();
 
-            ArrayList tickList = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().method_0(), chartArea.vmethod_0());
+            ArrayList tickList = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetPrimaryCategories(), chartArea.vmethod_0());
 
             int tickCount1 = tickList.Count;
 
@@ -875,7 +875,7 @@ namespace BarSeriesRendering
 
             ArrayList aryTick = new ArrayList();
 
-            IList list = seriesCol.LjCM253OP();
+            IList list = seriesCol.GetDataSeries();
 
             //为横平放置或垂直放置且是顺时针摆放时需要反序
             if ((chartArea.Rotation >= 0 && chartArea.Rotation < 90) || (chartArea.Rotation >= 180 && chartArea.Rotation < 270))

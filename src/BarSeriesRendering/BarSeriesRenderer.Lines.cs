@@ -315,7 +315,7 @@ namespace BarSeriesRendering
 
 			System.Collections.ArrayList bars = new System.Collections.ArrayList();
 			System.Collections.ArrayList arrLst = new System.Collections.ArrayList();
-			System.Collections.IList panes = curve.YinAMaqjP( gap, types );
+			System.Collections.IList panes = curve.GetSeriesOfTypes( gap, types );
 
 			for( int j = 0; j < panes.Count; j++ )
 			{
@@ -326,7 +326,7 @@ namespace BarSeriesRendering
 				if( ( curveList.method_30() && !barPane.Equals( pane ) ) || ( pane.HasUpDownBars == false && pane.vmethod_0() == false && !barPane.Equals( pane ) ) )
 					continue;
 
-				curve.Y8toxSSOx( barPane, gap, types );
+				curve.IndexOfSeriesOfType( barPane, gap, types );
 
 				int classTypeIndex = barPane.cyd();
 
@@ -616,13 +616,13 @@ namespace BarSeriesRendering
 			{
 				xAxis = curveList.method_1();
 				yAxis = curveList.method_9();
-				list = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList( curveList.method_7().method_0(), curveList.vmethod_0() );
+				list = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList( curveList.method_7().GetPrimaryCategories(), curveList.vmethod_0() );
 			}
 			else
 			{
 				xAxis = curveList.method_2();
 				yAxis = curveList.method_10();
-				list = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList( curveList.method_7().method_2(), curveList.vmethod_0() );
+				list = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList( curveList.method_7().GetSecondaryCategories(), curveList.vmethod_0() );
 			}
 
 			double yMax = yAxis.IsLogarithmic ? yAxis.ToLogValue( yAxis.MaxValue ) : yAxis.MaxValue;
@@ -669,7 +669,7 @@ namespace BarSeriesRendering
 			else
 			{
 				if( pane.vmethod_0() || pane.HasUpDownBars )
-					panes = curve.YinAMaqjP( gap, types );
+					panes = curve.GetSeriesOfTypes( gap, types );
 				else
 					panes.Add( pane );
 			}
@@ -678,7 +678,7 @@ namespace BarSeriesRendering
 			{
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries barPane = ( K4Ld4pbvwoO4Bpf2Sna.ChartSeries )panes[j];
 
-				curve.Y8toxSSOx( barPane, gap, types );
+				curve.IndexOfSeriesOfType( barPane, gap, types );
 
 				int classTypeIndex = barPane.cyd();
 
@@ -918,7 +918,7 @@ namespace BarSeriesRendering
 			if( Resources2.FeatureFlags.iew( 10640 ) )
 			{
 				ChartSeriesLists.ChartSeriesList curveList = axis.GetChart().method_7();
-				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = curveList.cwx( classIndex );
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = curveList.GetSeries( classIndex );
 				bc.DataPoint dataPoint = series.method_9().dSJN7OMu2( ptIndex );
 				SElAWSmHMIH2hm4BCbi.DataLabel label = dataPoint.method_6();
 				SizeF e = ChartLabelFormatting.LabelFormatter.dcz( g, axis, curveList, classIndex, ptIndex, size );
@@ -940,7 +940,7 @@ namespace BarSeriesRendering
 				LV8lDomdu4DItvU4RNZ.LabelPosition position = label.vmethod_0();
 
 				if( position == LV8lDomdu4DItvU4RNZ.LabelPosition.Auto )
-					position = ChartLabelFormatting.LabelFormatter.P6PdboCmM( curveList.cwx( classIndex ).Type );
+					position = ChartLabelFormatting.LabelFormatter.P6PdboCmM( curveList.GetSeries( classIndex ).Type );
 
 				switch( position )
 				{

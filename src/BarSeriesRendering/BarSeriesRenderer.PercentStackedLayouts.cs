@@ -37,15 +37,15 @@ namespace BarSeriesRendering
             {
                 categoryAxis = chartArea.method_1();
                 valueAxis = chartArea.method_9();
-                clusterCount = seriesCollection.MitKjlX3v(AxisGroup.Primary, chartType);
-                categoryValues = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().method_0(), chartArea.vmethod_0());
+                clusterCount = seriesCollection.CountSeries(AxisGroup.Primary, chartType);
+                categoryValues = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetPrimaryCategories(), chartArea.vmethod_0());
             }
             else
             {
                 categoryAxis = chartArea.method_2();
                 valueAxis = chartArea.method_10();
-                clusterCount = seriesCollection.MitKjlX3v(AxisGroup.Secondary, chartType);
-                categoryValues = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().method_2(), chartArea.vmethod_0());
+                clusterCount = seriesCollection.CountSeries(AxisGroup.Secondary, chartType);
+                categoryValues = ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetSecondaryCategories(), chartArea.vmethod_0());
             }
             // baseY is the pixel row of value zero. With MinValue 0 and MaxValue 100 on a
             // 200-pixel-high area it lands at rect.Y + 200, the bottom edge, so every percent bar
@@ -114,8 +114,8 @@ namespace BarSeriesRendering
                 {
                     barX = (rect.X + categoryPosition) + (gapSize / 2f) + 1f;
                 }
-                IList stackedSeries = seriesCollection.YinAMaqjP(axisGroup, new ChartEnums.ChartType2[] { chartType });
-                int seriesPosition = seriesCollection.Y8toxSSOx(b, axisGroup, new ChartEnums.ChartType2[] { chartType });
+                IList stackedSeries = seriesCollection.GetSeriesOfTypes(axisGroup, new ChartEnums.ChartType2[] { chartType });
+                int seriesPosition = seriesCollection.IndexOfSeriesOfType(b, axisGroup, new ChartEnums.ChartType2[] { chartType });
                 // A series that is not in the stacked set has no place in the cluster, so no
                 // further categories are laid out for it.
                 if (seriesPosition == -1)
@@ -415,7 +415,7 @@ namespace BarSeriesRendering
             double categoryWidth = ((double)rect.Width) / ((double)categorySpan);
             ArrayList seriesLines = new ArrayList();
             ArrayList visiblePoints = new ArrayList();
-            IList stackedSeries = seriesCollection.YinAMaqjP(axisGroup, chartTypes);
+            IList stackedSeries = seriesCollection.GetSeriesOfTypes(axisGroup, chartTypes);
             for (int j = 0; j < stackedSeries.Count; j++)
             {
                 K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[j];
@@ -434,7 +434,7 @@ namespace BarSeriesRendering
                         continue;
                     }
                 }
-                int seriesPosition = seriesCollection.Y8toxSSOx(series, axisGroup, chartTypes);
+                int seriesPosition = seriesCollection.IndexOfSeriesOfType(series, axisGroup, chartTypes);
                 int seriesIndex = series.cyd();
                 ArrayList linePoints = new ArrayList();
                 DataPointCollection points = series.method_9();

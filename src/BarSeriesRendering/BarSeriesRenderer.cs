@@ -51,13 +51,13 @@ namespace BarSeriesRendering
 			{
 				categoryAxis = chartArea.method_1();
 				valueAxis = chartArea.method_9();
-				seriesCount = seriesCollection.IPP8PDRuM(AxisGroup.Primary);
+				seriesCount = seriesCollection.CountVisibleSeries(AxisGroup.Primary);
 			}
 			else
 			{
 				categoryAxis = chartArea.method_2();
 				valueAxis = chartArea.method_10();
-				seriesCount = seriesCollection.IPP8PDRuM(AxisGroup.Secondary);
+				seriesCount = seriesCollection.CountVisibleSeries(AxisGroup.Secondary);
 			}
 			if (categoryAxis.CategoryType == AxisCategoryType.TimeScale)
 			{
@@ -73,7 +73,7 @@ namespace BarSeriesRendering
 			// of the group can override both, with values given as percentages.
 			float gapWidth = 1.5f;
 			Series2 groupSeries;
-			if ((groupSeries = chartArea.method_7().IpPthpHCw(axisGroup)) != null)
+			if ((groupSeries = chartArea.method_7().FindFirstVisibleSeries(axisGroup)) != null)
 			{
 				overlap = groupSeries.Overlap / 100f;
 				gapWidth = groupSeries.GapWidth / 100f;
@@ -98,7 +98,7 @@ namespace BarSeriesRendering
 				categorySlots = categoryTotal;
 			}
 			double categoryWidth = (double)plotArea.Width / (double)categorySlots;
-			int seriesPosition = seriesCollection.Y8toxSSOx(series, axisGroup, new ChartType2[]
+			int seriesPosition = seriesCollection.IndexOfSeriesOfType(series, axisGroup, new ChartType2[]
 			{
 				ChartType2.Column
 			});
@@ -319,7 +319,7 @@ namespace BarSeriesRendering
 			AxisGroup axisGroup = series.method_20();
 			float overlap = 0f;
 			float gapWidth = 1.5f;
-			Series2 groupSeries = chartArea.method_7().IpPthpHCw(axisGroup);
+			Series2 groupSeries = chartArea.method_7().FindFirstVisibleSeries(axisGroup);
 			if (groupSeries != null)
 			{
 				overlap = groupSeries.Overlap / 100f;
@@ -333,15 +333,15 @@ namespace BarSeriesRendering
 			{
 				categoryAxis = chartArea.method_1();
 				valueAxis = chartArea.method_9();
-				seriesCount = seriesCollection.IPP8PDRuM(AxisGroup.Primary);
-				categoryValues = AxisLayoutHelper.ConvertToIntList(chartArea.method_7().method_0(), chartArea.vmethod_0());
+				seriesCount = seriesCollection.CountVisibleSeries(AxisGroup.Primary);
+				categoryValues = AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetPrimaryCategories(), chartArea.vmethod_0());
 			}
 			else
 			{
 				categoryAxis = chartArea.method_2();
 				valueAxis = chartArea.method_10();
-				seriesCount = seriesCollection.IPP8PDRuM(AxisGroup.Secondary);
-				categoryValues = AxisLayoutHelper.ConvertToIntList(chartArea.method_7().method_2(), chartArea.vmethod_0());
+				seriesCount = seriesCollection.CountVisibleSeries(AxisGroup.Secondary);
+				categoryValues = AxisLayoutHelper.ConvertToIntList(chartArea.method_7().GetSecondaryCategories(), chartArea.vmethod_0());
 			}
 			double max = (!valueAxis.IsLogarithmic) ? valueAxis.MaxValue : valueAxis.ToLogValue(valueAxis.MaxValue);
 			double min = (!valueAxis.IsLogarithmic) ? valueAxis.MinValue : valueAxis.ToLogValue(valueAxis.MinValue);
@@ -395,7 +395,7 @@ namespace BarSeriesRendering
 				{
 					barX = plotArea.X + categoryX + gap / 2f + 1f;
 				}
-				int seriesPosition = seriesCollection.Y8toxSSOx(series, axisGroup, new ChartType2[]
+				int seriesPosition = seriesCollection.IndexOfSeriesOfType(series, axisGroup, new ChartType2[]
 				{
 					ChartType2.Column
 				});
@@ -607,8 +607,8 @@ namespace BarSeriesRendering
 		private static void PositionDataLabel(RenderContext context, Axis2 axis, int seriesIndex, int pointIndex, RectangleF barRect, bool isAboveBaseline, int maxWidth)
 		{
 			ChartSeriesList seriesCollection = axis.GetChart().method_7();
-			seriesCollection.cwx(seriesIndex);
-			LabelOptions labelOptions = seriesCollection.cwx(seriesIndex).method_9().dSJN7OMu2(pointIndex).method_6();
+			seriesCollection.GetSeries(seriesIndex);
+			LabelOptions labelOptions = seriesCollection.GetSeries(seriesIndex).method_9().dSJN7OMu2(pointIndex).method_6();
 			SizeF sizeF = LabelFormatter.dcz(context, axis, seriesCollection, seriesIndex, pointIndex, maxWidth);
 			float x = barRect.X + barRect.Width / 2f - sizeF.Width / 2f;
 			float y = 0f;
@@ -616,7 +616,7 @@ namespace BarSeriesRendering
 			if (position == LabelPosition.Automatic)
 			{
 				// Automatic position resolves to the default position for the series type.
-				position = LabelFormatter.P6PdboCmM(seriesCollection.cwx(seriesIndex).Type);
+				position = LabelFormatter.P6PdboCmM(seriesCollection.GetSeries(seriesIndex).Type);
 			}
 			switch (position)
 			{
@@ -668,7 +668,7 @@ namespace BarSeriesRendering
 				break;
 			}
 			}
-			if (seriesCollection.cwx(seriesIndex).VdRu2fX6h(new ChartType2[]
+			if (seriesCollection.GetSeries(seriesIndex).VdRu2fX6h(new ChartType2[]
 			{
 				ChartType2.Column
 			}))

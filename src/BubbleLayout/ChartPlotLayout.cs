@@ -261,7 +261,7 @@ namespace BubbleLayout
             double maxValue = 0;
             for (int j = 0; j < seriesCollection.Count; j++)
             {
-                Series2 series = seriesCollection.cwx(j);
+                Series2 series = seriesCollection.GetSeries(j);
                 bool showNegativeBubbles = series.ShowNegativeBubbles;
                 if (series.Type != ChartType2.Bubble && series.Type != ChartType2.Bubble3D)
                     continue;
@@ -311,7 +311,7 @@ namespace BubbleLayout
              bool EnableEndAutoForOne, bool EnableEndAutoMinorForOne, bool ShowMaxTickMarksForOne, bool ShowMinTickMarksForOne)
         {
 
-            ChartArea chartArea = serie.cwx(0).G9n8NNPJQ();
+            ChartArea chartArea = serie.GetSeries(0).G9n8NNPJQ();
             Axis2 xAsix1; //所需轴
             Axis2 yAsix1;
 
@@ -436,7 +436,7 @@ namespace BubbleLayout
                     }
                     // Labels must be measured again after any change so that the layout uses the
                     // new range.
-                    AxisRenderer.MeasureTickLabels(chart, yAsix1, serie.cwx(0), false);
+                    AxisRenderer.MeasureTickLabels(chart, yAsix1, serie.GetSeries(0), false);
                 }
             }
             if (xAsix1.IsLogarithmic == false)
@@ -546,7 +546,7 @@ namespace BubbleLayout
                         if (EnableEndAutoMinor == true)
                             xAsix1.MinorUnit = xScaleMajorUnit / 5; //0.2为默认次要单位与主要单位的比例
                     }
-                    AxisRenderer.MeasureAxisLabels(chart, xAsix1, area, area, YDesidedMajorLines, false, serie.cwx(0));
+                    AxisRenderer.MeasureAxisLabels(chart, xAsix1, area, area, YDesidedMajorLines, false, serie.GetSeries(0));
                 }
             }
         }
@@ -588,7 +588,7 @@ namespace BubbleLayout
             bool flag1 = false;
             for (int j = 0; j < chart.Count; j++)
             {
-                DataPointCollection pointCollection = chart.cwx(j).method_9();
+                DataPointCollection pointCollection = chart.GetSeries(j).method_9();
                 for (int k = 0; k < XDesidedMajorLines; k++)
                 {
                     if (pointCollection.dSJN7OMu2(k) != null && pointCollection.dSJN7OMu2(k).imethod_2() == false)

@@ -213,14 +213,14 @@ namespace ChartAreaLayout
             {
                 labels.Clear();
                 v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
-                int pointCount = GetMaxPointCount(seriesList.method_15());
+                int pointCount = GetMaxPointCount(seriesList.GetDataSeries());
                 if (IsBlankChartType(chartType) && !axis.HasMixedSeries)
                 {
                     double minimum;
                     double maximum;
                     // For a Bubble chart whose combined range is 0..0, the major unit is forced to
                     // 1 so that the scale computed later has a non-zero step.
-                    GetStackedRange(seriesList.method_15(), out minimum, out maximum, axis);
+                    GetStackedRange(seriesList.GetDataSeries(), out minimum, out maximum, axis);
                     if (chartType == ChartEnums.ChartType2.Bubble && minimum == 0.0 && maximum == 0.0)
                     {
                         axis.MajorUnit = 1.0;
@@ -229,12 +229,12 @@ namespace ChartAreaLayout
                     // that later placement has positions to use.
                     for (int index = 0; index < seriesList.Count; index++)
                     {
-                        K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.cwx(index);
+                        K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.GetSeries(index);
                         double seriesMin;
                         double seriesMax;
                         ChartSeriesLists.ChartSeriesList single = new ChartSeriesLists.ChartSeriesList(area);
-                        single.Cf9ZKVHor(series);
-                        GetStackedRange(single.method_15(), out seriesMin, out seriesMax, axis);
+                        single.Add(series);
+                        GetStackedRange(single.GetDataSeries(), out seriesMin, out seriesMax, axis);
                         if (seriesMin == 0.0 && seriesMax == 0.0)
                         {
                             DH3u51mvNO4S3eGYqJK.DataPointCollection points = series.method_9();
@@ -246,8 +246,8 @@ namespace ChartAreaLayout
                     }
                     // The range is computed again after the renumbering, so the scale uses the
                     // updated X values.
-                    bool hasRange = GetStackedRange(seriesList.method_15(), out minimum, out maximum, axis);
-                    ApplyAxisScale(context, axis, maximum, minimum, hasRange, labels, chartType, bounds, true, seriesList.cwx(0));
+                    bool hasRange = GetStackedRange(seriesList.GetDataSeries(), out minimum, out maximum, axis);
+                    ApplyAxisScale(context, axis, maximum, minimum, hasRange, labels, chartType, bounds, true, seriesList.GetSeries(0));
                     return;
                 }
                 ChartSeriesLists.ChartSeriesList scatterSeries = new ChartSeriesLists.ChartSeriesList(area);
@@ -259,21 +259,21 @@ namespace ChartAreaLayout
                     {
                         if (series.method_22() == ChartEnums.ChartType2.Scatter)
                         {
-                            scatterSeries.Cf9ZKVHor(series);
+                            scatterSeries.Add(series);
                         }
                         else
                         {
-                            otherSeries.Cf9ZKVHor(series);
+                            otherSeries.Add(series);
                         }
                     }
                     double scatterMin;
-                    bool hasScatterRange = GetStackedRange(scatterSeries.method_15(), out scatterMin, out scatterMax, axis);
+                    bool hasScatterRange = GetStackedRange(scatterSeries.GetDataSeries(), out scatterMin, out scatterMax, axis);
                     // Rounded up so that the numbering loop and MaxValue below run to a whole
                     // point index.
                     scatterMax = Math.Ceiling(scatterMax);
                     if (axis.GetNumberFormat() == Resources2.FeatureFlags.IUuZohKNx(253814))
                     {
-                        ApplyAxisScale(context, axis, scatterMax, scatterMin, hasScatterRange, labels, ChartEnums.ChartType2.Scatter, bounds, true, scatterSeries.cwx(0));
+                        ApplyAxisScale(context, axis, scatterMax, scatterMin, hasScatterRange, labels, ChartEnums.ChartType2.Scatter, bounds, true, scatterSeries.GetSeries(0));
                         return;
                     }
                 }
@@ -292,11 +292,11 @@ namespace ChartAreaLayout
                 // appears in UpdateCategoryType, CanUseCategoryAxis and PopulateDateAxis.
                 if (((int)axis.GetPosition()) == 0)
                 {
-                    items = area.method_7().method_0();
+                    items = area.method_7().GetPrimaryCategories();
                 }
                 else
                 {
-                    items = area.method_7().method_2();
+                    items = area.method_7().GetSecondaryCategories();
                 }
                 if (items.Count > 0)
                 {
@@ -326,7 +326,7 @@ namespace ChartAreaLayout
                     }
                     for (int seriesIndex = 0; seriesIndex < otherSeries.Count; seriesIndex++)
                     {
-                        K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = otherSeries.cwx(seriesIndex);
+                        K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = otherSeries.GetSeries(seriesIndex);
                         for (int pointIndex = 0; pointIndex < series.method_9().Count; pointIndex++)
                         {
                             series.method_9().dSJN7OMu2(pointIndex).XValue = pointIndex + 1;
@@ -365,7 +365,7 @@ namespace ChartAreaLayout
                     }
                     for (int seriesIndex = 0; seriesIndex < otherSeries.Count; seriesIndex++)
                     {
-                        K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = otherSeries.cwx(seriesIndex);
+                        K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = otherSeries.GetSeries(seriesIndex);
                         for (int pointIndex = 0; pointIndex < series.method_9().Count; pointIndex++)
                         {
                             series.method_9().dSJN7OMu2(pointIndex).XValue = pointIndex + 1;
@@ -418,13 +418,13 @@ namespace ChartAreaLayout
                 ArrayList[] groups;
                 if (((int)axis.GetPosition()) == 0)
                 {
-                    items = area.method_7().method_0();
-                    groups = area.method_7().method_4();
+                    items = area.method_7().GetPrimaryCategories();
+                    groups = area.method_7().GetPrimaryCategoryLevels();
                 }
                 else
                 {
-                    items = area.method_7().method_2();
-                    groups = area.method_7().method_7();
+                    items = area.method_7().GetSecondaryCategories();
+                    groups = area.method_7().GetSecondaryCategoryLevels();
                 }
                 // Grouped (multi-level) categories leave the category type as it is.
                 if (groups != null)
@@ -485,13 +485,13 @@ namespace ChartAreaLayout
                 v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
                 if (((int)axis.GetPosition()) == 0)
                 {
-                    items = area.method_7().method_0();
-                    groups = area.method_7().method_4();
+                    items = area.method_7().GetPrimaryCategories();
+                    groups = area.method_7().GetPrimaryCategoryLevels();
                 }
                 else
                 {
-                    items = area.method_7().method_2();
-                    groups = area.method_7().method_7();
+                    items = area.method_7().GetSecondaryCategories();
+                    groups = area.method_7().GetSecondaryCategoryLevels();
                 }
             }
             if (groups != null)
@@ -595,13 +595,13 @@ namespace ChartAreaLayout
                 ArrayList items;
                 if (((int)axis.GetPosition()) == 0)
                 {
-                    items = area.method_7().method_0();
+                    items = area.method_7().GetPrimaryCategories();
                 }
                 else
                 {
-                    items = area.method_7().method_2();
+                    items = area.method_7().GetSecondaryCategories();
                 }
-                int pointCount = GetMaxPointCount(seriesList.method_15());
+                int pointCount = GetMaxPointCount(seriesList.GetDataSeries());
                 bool useIndex = false;
                 if (items.Count == 0)
                 {
@@ -669,7 +669,7 @@ namespace ChartAreaLayout
                 }
                 for (int seriesIndex = 0; seriesIndex < seriesList.Count; seriesIndex++)
                 {
-                    K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.cwx(seriesIndex);
+                    K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.GetSeries(seriesIndex);
                     // Runs to the item count rather than the series length. A series with fewer
                     // points returns null for the missing positions, and those are skipped.
                     for (int pointIndex = 0; pointIndex < items.Count; pointIndex++)

@@ -25,7 +25,7 @@ namespace ChartAreaLayout
 			ChartSeriesLists.ChartSeriesList allSeries = chartArea.method_7();
 			// Nothing is drawn when there are no series or no series has points, which also keeps
 			// primarySeriesList.cwx(0) below from running on an empty chart.
-			if (chartArea.method_7().Count == 0 || GetMaxPointCount(chartArea.method_7().method_15()) == 0)
+			if (chartArea.method_7().Count == 0 || GetMaxPointCount(chartArea.method_7().GetDataSeries()) == 0)
 			{
 				return;
 			}
@@ -35,16 +35,16 @@ namespace ChartAreaLayout
 			{
 				if (item.method_20() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 				{
-					primarySeriesList.Cf9ZKVHor(item);
+					primarySeriesList.Add(item);
 				}
 				else
 				{
-					secondarySeriesList.Cf9ZKVHor(item);
+					secondarySeriesList.Add(item);
 				}
 			}
 			// The first series of each axis group decides chart type, cross position and grid
 			// style for that whole group.
-			K4Ld4pbvwoO4Bpf2Sna.ChartSeries primarySeries = primarySeriesList.cwx(0);
+			K4Ld4pbvwoO4Bpf2Sna.ChartSeries primarySeries = primarySeriesList.GetSeries(0);
 			// With no secondary series, a placeholder Column series stands in, so the secondary
 			// checks below always have a non-null series to read a chart type from.
 			K4Ld4pbvwoO4Bpf2Sna.ChartSeries secondarySeries = new K4Ld4pbvwoO4Bpf2Sna.ChartSeries(chartArea, null, ChartEnums.ChartType2.Column);
@@ -57,8 +57,8 @@ namespace ChartAreaLayout
 			// stay paired.
 			bool bIsCrossStacked = IsSupportedPointType(primarySeries.method_22());
 			bool bIsCrossStacked2 = IsSupportedPointType(secondarySeries.method_22());
-			int positiveChartType = GetMaxPointCount(primarySeriesList.method_15());
-			int negativeChartType = GetMaxPointCount(secondarySeriesList.method_15());
+			int positiveChartType = GetMaxPointCount(primarySeriesList.GetDataSeries());
+			int negativeChartType = GetMaxPointCount(secondarySeriesList.GetDataSeries());
 			// This flag is read before NcLUQ2fDH runs on the same object, so it reflects the state
 			// before that call; when set, the series layout loop below is skipped entirely.
 			bool skipSeriesLayout = chartArea.method_8().bUlamrWO2();
@@ -119,7 +119,7 @@ namespace ChartAreaLayout
 			float valueScaleX = 0f;
 			float valueScaleY = 0f;
 			double valueCrossAt = 0.0;
-			System.Collections.IList seriesList = allSeries.LjCM253OP();
+			System.Collections.IList seriesList = allSeries.GetDataSeries();
 			System.Collections.ArrayList columnLayouts = new System.Collections.ArrayList();
 			System.Collections.ArrayList pointLayouts = new System.Collections.ArrayList();
 			System.Collections.ArrayList barLayouts = new System.Collections.ArrayList();
@@ -450,7 +450,7 @@ namespace ChartAreaLayout
 						{
 							if (chartArea.method_7()[m].Points != null && series.method_9() != null && chartArea.method_7()[m].Points.Count > series.method_9().Count)
 							{
-								series = chartArea.method_7().cwx(m);
+								series = chartArea.method_7().GetSeries(m);
 							}
 						}
 					}
@@ -482,11 +482,11 @@ namespace ChartAreaLayout
 			{
 				if (item.method_20() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 				{
-					primarySeriesList.Cf9ZKVHor(item);
+					primarySeriesList.Add(item);
 				}
 				else
 				{
-					secondarySeriesList.Cf9ZKVHor(item);
+					secondarySeriesList.Add(item);
 				}
 			}
 			// A chart with no primary series is rejected before any normalisation runs.
@@ -495,23 +495,23 @@ namespace ChartAreaLayout
 				return Resources2.FeatureFlags.IUuZohKNx(253070);
 			}
 			NormalizePointTypes(allSeries);
-			K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstPrimary = primarySeriesList.cwx(0);
+			K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstPrimary = primarySeriesList.GetSeries(0);
 			// Each primary series whose type differs from the first primary is moved to the
 			// secondary group, so the primary group holds a single chart type. For example,
 			// Column, Line, Column becomes Column, Column on primary and Line on secondary.
 			for (int i = 1; i < primarySeriesList.Count; i++)
 			{
-				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = primarySeriesList.cwx(i);
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = primarySeriesList.GetSeries(i);
 				if (series.method_22() != firstPrimary.method_22())
 				{
 					series.method_21(YKdWQntT39IrhIASq5X.AxisGroup.Secondary);
-					secondarySeriesList.Cf9ZKVHor(series);
+					secondarySeriesList.Add(series);
 				}
 			}
 			K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSecondary = new K4Ld4pbvwoO4Bpf2Sna.ChartSeries(chartArea, null, ChartEnums.ChartType2.Column);
 			if (secondarySeriesList.Count > 0)
 			{
-				firstSecondary = secondarySeriesList.cwx(0);
+				firstSecondary = secondarySeriesList.GetSeries(0);
 			}
 			else
 			{
@@ -524,7 +524,7 @@ namespace ChartAreaLayout
 			// the secondary group fails validation.
 			for (int j = 1; j < secondarySeriesList.Count; j++)
 			{
-				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = secondarySeriesList.cwx(j);
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = secondarySeriesList.GetSeries(j);
 				if (series.method_22() != firstSecondary.method_22())
 				{
 					return Resources2.FeatureFlags.IUuZohKNx(253256);

@@ -172,7 +172,7 @@ namespace ChartAreaLayout
             {
                 // The category count is the largest point count across the series. One extra slot
                 // is added when the axis sits between categories or a data table is shown.
-                int j = GetMaxPointCount( g.method_15( ) );
+                int j = GetMaxPointCount( g.GetDataSeries( ) );
                 int k = j;
                 if ( a.AxisBetweenCategories || ii.IsDataTableShown )
                     k++;
@@ -192,7 +192,7 @@ namespace ChartAreaLayout
                     m = l;
                 // When the first series reports method_36 as true, the crossing is treated as a
                 // numeric value in Min..Max rather than as a category index.
-                if ( g.cwx( 0 ).method_36( ) )
+                if ( g.GetSeries( 0 ).method_36( ) )
                 {
                     m = a.IsLogarithmic ? a.ToLogValue( a.CrossAt ) : a.CrossAt;
                     double n = a.IsLogarithmic ? a.ToLogValue( a.MaxValue ) : a.MaxValue;
@@ -265,7 +265,7 @@ namespace ChartAreaLayout
         private static void ApplyTickLabelPosition( ChartAxisModel.Axis2 a, ChartAxisModel.Axis2 b, ChartSeriesLists.ChartSeriesList c, v9nHdikWTV42FAhiJbO.ChartModel e )
         {
             // Reads the first series, so a caller must supply at least one series.
-            ChartEnums.ChartType2 zs = c.cwx( 0 ).method_22( );
+            ChartEnums.ChartType2 zs = c.GetSeries( 0 ).method_22( );
 
             switch ( a.TickLabelPosition )
             {
@@ -321,7 +321,7 @@ namespace ChartAreaLayout
                             zs != ChartEnums.ChartType2.Scatter
                             )
                         {
-                            int j = GetMaxPointCount( c.method_15( ) );
+                            int j = GetMaxPointCount( c.GetDataSeries( ) );
                             int k = j;
                             v9nHdikWTV42FAhiJbO.ChartModel ii = e;
                             if ( b.AxisBetweenCategories || ii.IsDataTableShown )

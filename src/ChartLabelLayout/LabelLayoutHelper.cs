@@ -109,7 +109,7 @@ namespace ChartLabelLayout
 		internal static void RenderPieSeries(RenderContext context, ChartArea area)
 		{
 			// Only the first series in the area is drawn.
-			Series2 series = (Series2)area.method_7().LjCM253OP()[0];
+			Series2 series = (Series2)area.method_7().GetDataSeries()[0];
 			DataPointCollection points = series.method_9();
 			Color[] colors = new Color[points.Count];
 			Color[] variedColors = area.method_16().method_0().fVuKor3XA(area.imethod_7(), points.Count);
@@ -177,7 +177,7 @@ namespace ChartLabelLayout
 		{
 			ChartArea area = series.G9n8NNPJQ();
 			DataPoint point = series.method_9().dSJN7OMu2(index);
-			ArrayList categories = area.method_7().method_0();
+			ArrayList categories = area.method_7().GetPrimaryCategories();
 			Axis2 axis = area.method_1();
 			LabelOptions options = point.method_6();
 			bool linked = options.vmethod_1();

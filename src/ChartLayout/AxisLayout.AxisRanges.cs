@@ -38,7 +38,7 @@ namespace ChartLayout
 			{
 				ArrayList scaleValues = axis.Labels;
 				bool isValueAxis = axis.GetPosition() == AxisDirection.AxisDirection.Vertical || axis.GetPosition() == AxisDirection.AxisDirection.SecondaryVertical;
-				IList list = seriesCollection.RypOQ0yQ8();
+				IList list = seriesCollection.GetSortedSeries();
 				for (int i = 0; i < list.Count; i++)
 				{
 					ChartSeries series = (ChartSeries)list[i];
@@ -461,7 +461,7 @@ namespace ChartLayout
 		/// </summary>
 		internal static void CreateLegendEntries(ChartModel chart)
 		{
-			ArrayList seriesList = chart.method_7().RypOQ0yQ8();
+			ArrayList seriesList = chart.method_7().GetSortedSeries();
 			ChartItemList legendEntries = chart.method_4().iKA8JYyb5();
 			for (int i = 0; i < seriesList.Count; i++)
 			{
@@ -484,7 +484,7 @@ namespace ChartLayout
 			bool enabled = FeatureFlags.iew(8400);
 			if (enabled)
 			{
-				ArrayList seriesList = chart.method_7().RypOQ0yQ8();
+				ArrayList seriesList = chart.method_7().GetSortedSeries();
 				AxisItemsHost axisItems = chart.method_6();
 				ChartItemList existingItems = axisItems.method_2();
 				ChartItemList newItems = axisItems.method_1();
@@ -527,7 +527,7 @@ namespace ChartLayout
 				bool usePrimaryValues = firstOnPrimaryAxis;
 				if (usePrimaryValues)
 				{
-					ArrayList extraValues = chart.method_7().cnx();
+					ArrayList extraValues = chart.method_7().GetPrimaryLegendItems();
 					// Trendline entries are ordered from the last series item onward, so they stay
 					// after the series and sorted among themselves.
 					int insertIndex = (newItems.Count > 0) ? (newItems.Count - 1) : 0;
@@ -566,7 +566,7 @@ namespace ChartLayout
 				}
 				else
 				{
-					ArrayList secondaryValues = chart.method_7().lRN2f9QMn();
+					ArrayList secondaryValues = chart.method_7().GetSecondaryLegendItems();
 					int secondaryInsertIndex = (newItems.Count > 0) ? (newItems.Count - 1) : 0;
 					for (int k = 0; k < secondaryValues.Count; k++)
 					{

@@ -254,7 +254,7 @@ namespace ChartLayout
             ChartSeriesList chartSeriesCollection = chart.method_7();
             for (int i = 0; i < chartSeriesCollection.Count; i++)
             {
-                ChartSeries chartSeries = chartSeriesCollection.ZksNttDJC(i);
+                ChartSeries chartSeries = chartSeriesCollection.GetSeries(i);
                 int colorIndex = chartSeries.vmethod_5();
                 ChartType2 type = chartSeries.Type;
                 bool hasMarkers = chartSeries.method_27();

@@ -36,13 +36,13 @@ namespace ChartLayout
 			// branches have to read the same pair so that points and groups agree.
 			if (( axis.GetPosition () == 0 ))
 			{
-				points = model.method_7 () .method_0 () ;
-				groups = model.method_7 () .method_4 () ;
+				points = model.method_7 () .GetPrimaryCategories () ;
+				groups = model.method_7 () .GetPrimaryCategoryLevels () ;
 			}
 			else
 			{
-				points = model.method_7 () .method_2 () ;
-				groups = model.method_7 () .method_7 () ;
+				points = model.method_7 () .GetSecondaryCategories () ;
+				groups = model.method_7 () .GetSecondaryCategoryLevels () ;
 			}
 			// Grouped (multi-level) categories cannot be laid out as dates, so any non-null groups
 			// array leaves the axis unchanged.
@@ -118,13 +118,13 @@ namespace ChartLayout
 			ArrayList [] groups ;
 			if (( axis.GetPosition () == 0 ))
 			{
-				points = model.method_7 () .method_0 () ;
-				groups = model.method_7 () .method_4 () ;
+				points = model.method_7 () .GetPrimaryCategories () ;
+				groups = model.method_7 () .GetPrimaryCategoryLevels () ;
 			}
 			else
 			{
-				points = model.method_7 () .method_2 () ;
-				groups = model.method_7 () .method_7 () ;
+				points = model.method_7 () .GetSecondaryCategories () ;
+				groups = model.method_7 () .GetSecondaryCategoryLevels () ;
 			}
 			if (( groups != null ))
 			return false;
@@ -226,10 +226,10 @@ namespace ChartLayout
 				ArrayList ticks = axis.Labels ;
 				ArrayList categories = new ArrayList () ;
 				if (( axis.GetPosition () == 0 ))
-				categories = model.method_7 () .method_0 () ;
+				categories = model.method_7 () .GetPrimaryCategories () ;
 				else
-				categories = model.method_7 () .method_2 () ;
-				int maxPoints = GetMaxPointCount(seriesCollection.method_15());
+				categories = model.method_7 () .GetSecondaryCategories () ;
+				int maxPoints = GetMaxPointCount(seriesCollection.GetDataSeries());
 				bool useSequence = false ;
 				if (( categories.Count == 0 ))
 				useSequence = true ;
@@ -293,7 +293,7 @@ namespace ChartLayout
 				}
 				for (int seriesIndex = 0 ; seriesIndex < seriesCollection.Count ;seriesIndex ++ )
 				{
-					ChartSeries series = seriesCollection.ZksNttDJC(seriesIndex) ;
+					ChartSeries series = seriesCollection.GetSeries(seriesIndex) ;
 					for (int pointIndex = 0 ; pointIndex < categories.Count ;pointIndex ++ )
 					{
 						bc.DataPoint seriesPoint = series.method_10() . crj (pointIndex) ;

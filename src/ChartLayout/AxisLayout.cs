@@ -33,7 +33,7 @@ namespace ChartLayout {
 				ChartSeriesList cs = oChart.method_7();
 				// With no series, or no series that has any points, layout stops here, so
 				// KK3cWAFQ8 is not set and no axis or plot rectangle is touched.
-				if (oChart.method_7().Count == 0 || GetMaxPointCount(oChart.method_7().method_15()) == 0) {
+				if (oChart.method_7().Count == 0 || GetMaxPointCount(oChart.method_7().GetDataSeries()) == 0) {
 					return;
 				}
 
@@ -53,9 +53,9 @@ namespace ChartLayout {
 				// group value is treated as secondary.
 				foreach (ChartSeries t in cs) {
 					if (t.method_21() == AxisGroup.Primary)
-						primarySeries.lrNZ70LIH(t);
+						primarySeries.Add(t);
 					else
-						secondSeries.lrNZ70LIH(t);
+						secondSeries.Add(t);
 				}
 
 				// When imethod_3 is hidden and OVkNTmW3AN holds, both method_1 and method_2 get
@@ -73,16 +73,16 @@ namespace ChartLayout {
 				// the final sizes.
 				ScaleAxisFonts(oChart);
 
-				if(oChart.NSeries.imethod_0().Count >0)
-					oChart.method_7().cnw = true;
-				if(oChart.NSeries.imethod_1().Count >0)
-					oChart.method_7().jmlaEpkxh = true;
+				if(oChart.NSeries.GetPrimarySeries().Count >0)
+					oChart.method_7().HasPrimary = true;
+				if(oChart.NSeries.GetSecondarySeries().Count >0)
+					oChart.method_7().HasSecondary = true;
 				// Each setter receives a value derived from its own axis group's series list,
 				// imethod_0 for the primary group and imethod_1 for the secondary group.
-				oChart.method_7().method_5(kd5NbEjKfM(oChart.method_7().imethod_0()));
-				oChart.method_7().method_8(kd5NbEjKfM(oChart.method_7().imethod_1()));
-				oChart.method_7().method_1(cO3NaFBbSP(oChart.method_7().imethod_0()));
-				oChart.method_7().method_3(cO3NaFBbSP(oChart.method_7().imethod_1()));
+				oChart.method_7().SetPrimaryCategories(kd5NbEjKfM(oChart.method_7().GetPrimarySeries()));
+				oChart.method_7().SetSecondaryCategories(kd5NbEjKfM(oChart.method_7().GetSecondarySeries()));
+				oChart.method_7().SetPrimaryNames(cO3NaFBbSP(oChart.method_7().GetPrimarySeries()));
+				oChart.method_7().SetSecondaryNames(cO3NaFBbSP(oChart.method_7().GetSecondarySeries()));
 				// Synchronize value axes' Max,Min,Majorunit, Minorunit
 				if (oChart.method_2().IsShared) {
 					cpm(oChart.imethod_3(), oChart.CategoryAxis);
@@ -90,12 +90,12 @@ namespace ChartLayout {
 				}
 
 				// Calculate two value axies' scaling
-				AxisMath.fh9ZDJdd9(oChart.method_1(), oChart.method_7().method_0(), primarySeries);
-				AxisMath.fh9ZDJdd9(oChart.method_2(), oChart.method_7().method_2(), secondSeries);
+				AxisMath.fh9ZDJdd9(oChart.method_1(), oChart.method_7().GetPrimaryCategories(), primarySeries);
+				AxisMath.fh9ZDJdd9(oChart.method_2(), oChart.method_7().GetSecondaryCategories(), secondSeries);
 
 				// Usually primary series is plot against ValueAxisLeft,
 				// Secondary series against ValueAxisRight.
-				ChartSeries basicPS = primarySeries.ZksNttDJC(0);
+				ChartSeries basicPS = primarySeries.GetSeries(0);
 				// Sometimes it is opposite.
 				ChartSeries basicSS = new ChartSeries(oChart, null, ChartType2.Column);
 				if (secondSeries.Count > 0)
@@ -151,7 +151,7 @@ namespace ChartLayout {
 							for (int i = 1; i < oChart.method_7().Count; i++) {
 								if (oChart.method_7()[i].Points != null && aSeries.method_10() != null
 							 && oChart.method_7()[i].Points.Count > aSeries.method_10().Count)
-									aSeries = oChart.method_7().ZksNttDJC(i);
+									aSeries = oChart.method_7().GetSeries(i);
 							}
 						}
 						Charting.DataLabels.LabelPlacer.PositionLegendArea(oModel, oChart.method_6(), aSeries, ref oPlotRect);
@@ -348,16 +348,16 @@ namespace ChartLayout {
 					}
 
 				}
-				int primaryMaxLevels = GetMaxPointCount(primarySeries.method_15());
-				int secondMaxLevels = GetMaxPointCount(secondSeries.method_15());
+				int primaryMaxLevels = GetMaxPointCount(primarySeries.GetDataSeries());
+				int secondMaxLevels = GetMaxPointCount(secondSeries.GetDataSeries());
 				bool isBanded = false;
 				double deltaMax, deltaMin;
 				// A compatible pair is given one shared range. IsShared and Z5H6T42xH keep that
 				// range, hBxiK3GQh marks the shared mode, and cnm records the axis that is shown.
-				if(IsCompatibleAxisPair(oChart,primarySeries.method_15(),secondSeries.method_15()))
+				if(IsCompatibleAxisPair(oChart,primarySeries.GetDataSeries(),secondSeries.GetDataSeries()))
 				{	
 					ChartAxisModel.Axis2 directionBarBandedObject = GetVisibleAxis(oChart);
-					isBanded = oCdYdESLP(primarySeries.method_15(),secondSeries.method_15(),out deltaMax,out deltaMin,directionBarBandedObject);
+					isBanded = oCdYdESLP(primarySeries.GetDataSeries(),secondSeries.GetDataSeries(),out deltaMax,out deltaMin,directionBarBandedObject);
 					oChart.O9qgjv49Q = deltaMax;
 					oChart.Z5H6T42xH = deltaMin;
 
@@ -365,7 +365,7 @@ namespace ChartLayout {
 					oChart.cnm = directionBarBandedObject;
 				}
  				else // normal series
-					isBanded = GetValueRange(primarySeries.method_15() , out deltaMax , out deltaMin , oChart.method_9() );
+					isBanded = GetValueRange(primarySeries.GetDataSeries() , out deltaMax , out deltaMin , oChart.method_9() );
   			
 				// These values and flags are captured before any LayoutAxis call changes them.
 				// They are restored at the later logarithmic relayout and reused for
@@ -385,11 +385,11 @@ namespace ChartLayout {
 					{
 						// Only the axis recorded in cnm is laid out from the shared range. The
 						// other axis receives its settings through CopyScaleSettings afterwards.
-						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
+						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.GetSeries(0));
 					}
 					else
 					{
-						LayoutAxis(oModel,oChart.method_10(),deltaMin,deltaMax,isBanded,oChart.method_10().Labels,basicSS.method_22(),oR,bValueAxisR,secondSeries.ZksNttDJC(0));
+						LayoutAxis(oModel,oChart.method_10(),deltaMin,deltaMax,isBanded,oChart.method_10().Labels,basicSS.method_22(),oR,bValueAxisR,secondSeries.GetSeries(0));
 					}
 					// When both basic series satisfy method_36, each value axis is laid out again
 					// from its own series' range, and its scale is backed up. This overrides the
@@ -399,11 +399,11 @@ namespace ChartLayout {
 						// do 2nd pass calculation of minimal and maximal instead as the qsuare treatment will ignore negative values
 						double m3,m2;
 						bool isBanded2;
-						isBanded2 = GetValueRange(primarySeries.method_15() , out m3 , out m2 , oChart.method_9() );
-						LayoutAxis(oModel,oChart.method_9(),m2,m3,isBanded2,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
+						isBanded2 = GetValueRange(primarySeries.GetDataSeries() , out m3 , out m2 , oChart.method_9() );
+						LayoutAxis(oModel,oChart.method_9(),m2,m3,isBanded2,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.GetSeries(0));
 
-						isBanded2 =GetValueRange(secondSeries.method_15() , out m3 , out m2 , oChart.method_10() );
-						LayoutAxis(oModel,oChart.method_10(),m2,m3,isBanded2,oChart.method_10().Labels,basicSS.method_22(),oR,bValueAxisR,secondSeries.ZksNttDJC(0));
+						isBanded2 =GetValueRange(secondSeries.GetDataSeries() , out m3 , out m2 , oChart.method_10() );
+						LayoutAxis(oModel,oChart.method_10(),m2,m3,isBanded2,oChart.method_10().Labels,basicSS.method_22(),oR,bValueAxisR,secondSeries.GetSeries(0));
   						BackupScaleValues(oChart.method_9());
 						BackupScaleValues(oChart.method_10());
 					}
@@ -417,7 +417,7 @@ namespace ChartLayout {
 				{
 					// Pie and doughnut primaries get no value-axis layout in the non-shared case.
 					if( basicPS.method_22() != ChartType2.Pie && basicPS.method_22() != ChartType2.Doughnut)
-						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
+						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.GetSeries(0));
 				}
 			
 				// Local veriable for retriving the axis's value style from current series list.. 
@@ -478,8 +478,8 @@ namespace ChartLayout {
 
 					// Each extra level adds one more line of that height. For example, with 3
 					// entries, 16 becomes 16 + 48 = 64.
-					if(oChart.method_7().method_4()!=null)
-						nTickLabelHeight += nTickLabelHeight * oChart.method_7().method_4().Length;
+					if(oChart.method_7().GetPrimaryCategoryLevels()!=null)
+						nTickLabelHeight += nTickLabelHeight * oChart.method_7().GetPrimaryCategoryLevels().Length;
 
 					
 					// For bar primaries, the category label cell height is added on top, measured
@@ -510,8 +510,8 @@ namespace ChartLayout {
 					if (!oChart.hBxiK3GQh)
 					{
 						double secondMax, secondMin;
-						bool secondBanded = GetValueRange(secondSeries.method_15(), out secondMax, out secondMin, oChart.method_10());
-						LayoutAxis(oModel,oChart.method_10(),secondMin,secondMax,secondBanded,oChart.method_10().Labels,basicSS.method_22(),oR,bValueAxisR,secondSeries.ZksNttDJC(0));
+						bool secondBanded = GetValueRange(secondSeries.GetDataSeries(), out secondMax, out secondMin, oChart.method_10());
+						LayoutAxis(oModel,oChart.method_10(),secondMin,secondMax,secondBanded,oChart.method_10().Labels,basicSS.method_22(),oR,bValueAxisR,secondSeries.GetSeries(0));
 					}
 					// ExpandAxisRange runs after each secondary axis is populated, so it works on
 					// the scale that was just computed.
@@ -817,7 +817,7 @@ namespace ChartLayout {
 						oChart.method_9().SetMaxAuto(NeedAdjustLast);
 						oChart.method_9().SetMinAuto(NeedAdjustFirst);
 
-						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.ZksNttDJC(0));
+						LayoutAxis(oModel,oChart.method_9(),deltaMin,deltaMax,isBanded,oChart.method_9().Labels,basicPS.method_22(),oR,bValueAxisL,primarySeries.GetSeries(0));
 						
 						// Labels are measured again only when the relayout raised the maximum.
 						if (oChart.method_9().MaxValue > MaxValue1)
@@ -855,7 +855,7 @@ namespace ChartLayout {
 				if (!AxisMath.RE3eQZVhk(oR)) {
 					if (bValueAxisL) {// Vertical
 						if (IsLogarithmAxis)
-							UpdateAxisScaling(oChart.method_9(), MinValue, MaxValue, oChart.Type, oR.Width, bValueAxisL, cs.ZksNttDJC(0), NeedAdjustLast, NeedAdjustFirst, IsLogarithmAxis);
+							UpdateAxisScaling(oChart.method_9(), MinValue, MaxValue, oChart.Type, oR.Width, bValueAxisL, cs.GetSeries(0), NeedAdjustLast, NeedAdjustFirst, IsLogarithmAxis);
 					}
 				}
 

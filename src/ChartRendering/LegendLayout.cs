@@ -97,7 +97,7 @@ namespace ChartRendering
 			SizeF size = new SizeF(0, 0);
 			for(int index = 0; index < seriesList.Count; index++)
 			{
-				Series2 series = seriesList.cwx(index);
+				Series2 series = seriesList.GetSeries(index);
 				SizeF size2 = context.uwfNp7CO0fZ(series.Name, element.method_0().Font);
 				if(size.Width < size2.Width)
 					size.Width = size2.Width;
@@ -116,7 +116,7 @@ namespace ChartRendering
 			bool found  = false;
 			for(int index = 0; index < seriesList.Count; index++)
 			{
-				Series2 series = seriesList.cwx(index);
+				Series2 series = seriesList.GetSeries(index);
 				if(series.method_5().ZHq0kgJmR() && series.method_26())
 				{
 					found  = true;
@@ -253,7 +253,7 @@ namespace ChartRendering
 		{
 			if(area.method_7().Count != 1)
 				return false;
-			Series2 series = area.method_7().cwx(0);
+			Series2 series = area.method_7().GetSeries(0);
 			ChartType2[] supportedTypes = { 
 												   ChartType2.Column
 												  ,ChartType2.Column100PercentStacked
@@ -403,9 +403,9 @@ namespace ChartRendering
 
 			ArrayList categories;
 			if(series.method_20() == AxisGroup.Primary)
-				categories = area.method_7().method_0();
+				categories = area.method_7().GetPrimaryCategories();
 			else
-				categories = area.method_7().method_2();
+				categories = area.method_7().GetSecondaryCategories();
 				
 			for(int number = 1; number <= points.Count; number++)
 			{
@@ -518,9 +518,9 @@ namespace ChartRendering
 			ChartArea area = element.method_0().cxf();
 			ArrayList categories;
 			if(series.method_20() == AxisGroup.Primary)
-				categories = area.method_7().method_0();
+				categories = area.method_7().GetPrimaryCategories();
 			else
-				categories = area.method_7().method_2();
+				categories = area.method_7().GetSecondaryCategories();
 				
 			// The measured text must match what DrawAxisLabels draws. When there are fewer
 			// categories than points, every entry is measured as the error text, even though
@@ -603,9 +603,9 @@ namespace ChartRendering
 			SizeF totalSize = new SizeF(0, 0);
 			ArrayList categories;
 			if(series.method_20() == AxisGroup.Primary)
-				categories = area.method_7().method_0();
+				categories = area.method_7().GetPrimaryCategories();
 			else
-				categories = area.method_7().method_2();
+				categories = area.method_7().GetSecondaryCategories();
 				
 			if(categories.Count > 0)
 			{

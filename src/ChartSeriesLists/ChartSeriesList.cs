@@ -158,16 +158,12 @@ namespace ChartSeriesLists {
         private bool hasSecondary;
 
         internal void Add(ChartSeries series) { AddSeries(series); }
-        internal void Cf9ZKVHor(ChartSeries series) { AddSeries(series); }
-        internal void lrNZ70LIH(ChartSeries series) { AddSeries(series); }
 
         // The series by position.
         internal ChartSeries GetAt(int index) { return GetSeriesAt(index); }
         internal ChartSeries GetByIndex(int index) { return GetSeriesAt(index); }
         internal ChartSeries GetItem(int index) { return GetSeriesAt(index); }
         internal ChartSeries GetSeries(int index) { return GetSeriesAt(index); }
-        internal ChartSeries cwx(int index) { return GetSeriesAt(index); }
-        internal ChartSeries ZksNttDJC(int index) { return GetSeriesAt(index); }
         internal bool IsEmpty() { return Count == 0; }
         internal int BNfuvV6Za() { return Count; }
 
@@ -181,18 +177,14 @@ namespace ChartSeriesLists {
         /// </summary>
         internal int GetMaxPointCount() { return Count == 0 ? 0 : MaxPointCount(); }
         internal int GetCategoryCount() { return GetMaxPointCount(); }
-        internal int WpWulqm0v() { return GetMaxPointCount(); }
         internal int IsHomogeneous() { return GetMaxPointCount(); }
 
         // The series as lists.
         internal IList GetDataSeries() { return InnerList; }
         internal IList GetPointLists() { return InnerList; }
-        internal IList method_15() { return InnerList; }
         internal ArrayList GetSeriesList() { return InnerList; }
-        internal IList LjCM253OP() { return InnerList; }
         internal ArrayList Get_SampleData() { return InnerList; }
         internal IList GetOrderedList() { return GetSortedSeries(); }
-        internal ArrayList RypOQ0yQ8() { return GetSortedSeries(); }
 
         internal ArrayList GetVisibleSeries()
         {
@@ -204,28 +196,26 @@ namespace ChartSeriesLists {
         /// <summary>
         /// The series plotted on the primary axes, and those on the secondary axes.
         /// </summary>
-        internal IList imethod_0()
+        internal IList GetPrimarySeries()
         {
             ArrayList list = new ArrayList();
             foreach (ChartSeries series in this) if (!series.PlotOnSecondAxis) list.Add(series);
             return list;
         }
-        internal IList imethod_1()
+        internal IList GetSecondarySeries()
         {
             ArrayList list = new ArrayList();
             foreach (ChartSeries series in this) if (series.PlotOnSecondAxis) list.Add(series);
             return list;
         }
-        internal IList GetPrimary() { return imethod_0(); }
-        internal IList GetPrimarySeries() { return imethod_0(); }
-        internal IList GetSecondary() { return imethod_1(); }
-        internal IList GetSecondarySeries() { return imethod_1(); }
-        internal IList GetDataValues() { return imethod_1(); }
+        internal IList GetPrimary() { return GetPrimarySeries(); }
+        internal IList GetSecondary() { return GetSecondarySeries(); }
+        internal IList GetDataValues() { return GetSecondarySeries(); }
 
         /// <summary>
         /// Whether any series is drawn as a line.
         /// </summary>
-        internal bool method_23()
+        internal bool HasLineSeries()
         {
             foreach (ChartSeries series in this) if (series.IsLineType()) return true;
             return false;
@@ -236,48 +226,27 @@ namespace ChartSeriesLists {
         internal IList GetSeriesByAxisGroup(AxisGroup axisGroup, ChartType2[] types) { return GetSeriesByAxisAndTypes(axisGroup, types); }
         internal IList GetSeriesOfType(AxisGroup axisGroup, ChartType2[] types) { return GetSeriesByAxisAndTypes(axisGroup, types); }
         internal IList GetSeriesOfTypes(AxisGroup axisGroup, ChartType2[] types) { return GetSeriesByAxisAndTypes(axisGroup, types); }
-        internal IList bcJYru7wp(AxisGroup axisGroup, ChartType2[] types) { return GetSeriesByAxisAndTypes(axisGroup, types); }
-        internal IList YinAMaqjP(AxisGroup axisGroup, ChartType2[] types) { return GetSeriesByAxisAndTypes(axisGroup, types); }
-        internal ChartSeries e8NFqSGrC(int index, AxisGroup axisGroup, ChartType2[] types) { return GetNthSeries(index, axisGroup, types); }
         internal int IndexOfSeriesOfType(ChartSeries series, AxisGroup axisGroup, ChartType2[] types) { return IndexOfSeries(series, axisGroup, types); }
-        internal int K4BpBC76g(ChartSeries series, AxisGroup axisGroup, ChartType2[] types) { return IndexOfSeries(series, axisGroup, types); }
-        internal int Y8toxSSOx(ChartSeries series, AxisGroup axisGroup, ChartType2[] types) { return IndexOfSeries(series, axisGroup, types); }
-        internal int IPP8PDRuM(AxisGroup axisGroup) { return CountVisibleSeries(axisGroup); }
-        internal int d459woTNm(AxisGroup axisGroup) { return CountVisibleSeries(axisGroup); }
-        internal ChartSeries IpPthpHCw(AxisGroup axisGroup) { return FindFirstVisibleSeries(axisGroup); }
-        internal ChartSeries iKA8JYyb5(AxisGroup axisGroup) { return FindFirstVisibleSeries(axisGroup); }
-        internal ChartSeries PkqACBruo(AxisGroup axisGroup, ChartType2 type) { return FindSeries(axisGroup, type); }
-        internal int FDNLu3M7d(AxisGroup axisGroup, ChartType2 type) { return CountSeries(axisGroup, type); }
-        internal int MitKjlX3v(AxisGroup axisGroup, ChartType2 type) { return CountSeries(axisGroup, type); }
 
         // The trendlines of the series of each axis group, as the legend lists them.
         internal ArrayList GetPrimaryLegendItems() { return GetPrimaryAxisValues(); }
-        internal ArrayList cnx() { return GetPrimaryAxisValues(); }
         internal ArrayList GetSecondaryLegendItems() { return GetSecondaryAxisValues(); }
-        internal ArrayList lRN2f9QMn() { return GetSecondaryAxisValues(); }
 
         // Whether the axis groups have series.
-        internal bool cnw { get { return hasPrimary; } set { hasPrimary = value; } }
-        internal bool kfMFVIqpo { get { return hasPrimary; } set { hasPrimary = value; } }
         internal bool HasPrimary { get { return hasPrimary; } set { hasPrimary = value; } }
         internal bool HasCategoryValues { get { return hasPrimary; } set { hasPrimary = value; } }
         internal bool PrimaryCategoriesLinked { get { return hasPrimary; } }
         internal bool IsLoaded { get { return hasPrimary; } }
         internal bool HasLinkedCategories { get { return hasPrimary; } }
-        internal bool jmlaEpkxh { get { return hasSecondary; } set { hasSecondary = value; } }
-        internal bool l9Na3A8rL { get { return hasSecondary; } set { hasSecondary = value; } }
         internal bool HasSecondary { get { return hasSecondary; } set { hasSecondary = value; } }
         internal bool HasDataValues { get { return hasSecondary; } set { hasSecondary = value; } }
         internal bool SecondaryCategoriesLinked { get { return hasSecondary; } }
 
         // The category points of each axis group.
-        internal void method_5(ArrayList categories) { primaryCategories = categories ?? new ArrayList(); }
-        internal void SetPrimaryCategories(ArrayList categories) { method_5(categories); }
-        internal void SetCategoryMaximum(ArrayList categories) { method_5(categories); }
-        internal void method_8(ArrayList categories) { secondaryCategories = categories ?? new ArrayList(); }
-        internal void SetSecondaryCategories(ArrayList categories) { method_8(categories); }
-        internal void SetDataMaximum(ArrayList categories) { method_8(categories); }
-        internal ArrayList method_0() { return primaryCategories; }
+        internal void SetPrimaryCategories(ArrayList categories) { primaryCategories = categories ?? new ArrayList(); }
+        internal void SetCategoryMaximum(ArrayList categories) { SetPrimaryCategories(categories); }
+        internal void SetSecondaryCategories(ArrayList categories) { secondaryCategories = categories ?? new ArrayList(); }
+        internal void SetDataMaximum(ArrayList categories) { SetSecondaryCategories(categories); }
         internal ArrayList GetPrimaryCategories() { return primaryCategories; }
         internal ArrayList GetPrimaryCategoryData() { return primaryCategories; }
         internal ArrayList GetPrimarySources() { return primaryCategories; }
@@ -287,7 +256,6 @@ namespace ChartSeriesLists {
         internal ArrayList GetSeriesItems() { return primaryCategories; }
         internal ArrayList GetPoints() { return primaryCategories; }
         internal ArrayList GetItems() { return primaryCategories; }
-        internal ArrayList method_2() { return secondaryCategories; }
         internal ArrayList GetSecondaryCategories() { return secondaryCategories; }
         internal ArrayList GetSecondaryCategoryData() { return secondaryCategories; }
         internal ArrayList GetSecondaryCategoryValues() { return secondaryCategories; }
@@ -308,18 +276,14 @@ namespace ChartSeriesLists {
         }
 
         // The levels above the categories on a multi-level category axis; null with one level.
-        internal void method_1(ArrayList[] levels) { primaryLevels = levels; }
-        internal void SetPrimaryNames(ArrayList[] levels) { method_1(levels); }
-        internal void SetCategoryMinimum(ArrayList[] levels) { method_1(levels); }
-        internal void method_3(ArrayList[] levels) { secondaryLevels = levels; }
-        internal void SetSecondaryNames(ArrayList[] levels) { method_3(levels); }
-        internal void SetDataMinimum(ArrayList[] levels) { method_3(levels); }
-        internal ArrayList[] method_4() { return primaryLevels; }
+        internal void SetPrimaryNames(ArrayList[] levels) { primaryLevels = levels; }
+        internal void SetCategoryMinimum(ArrayList[] levels) { SetPrimaryNames(levels); }
+        internal void SetSecondaryNames(ArrayList[] levels) { secondaryLevels = levels; }
+        internal void SetDataMinimum(ArrayList[] levels) { SetSecondaryNames(levels); }
         internal ArrayList[] GetPrimaryCategoryLevels() { return primaryLevels; }
         internal ArrayList[] GetCategoryLevels() { return primaryLevels; }
         internal ArrayList[] GetSeriesCategoryTitles() { return primaryLevels; }
         internal ArrayList[] GetPointGroups() { return primaryLevels; }
-        internal ArrayList[] method_7() { return secondaryLevels; }
         internal ArrayList[] GetSecondaryCategoryLevels() { return secondaryLevels; }
         internal ArrayList[] GetSeriesCategories() { return secondaryLevels; }
 

@@ -20,22 +20,22 @@ namespace PlotAreaLayout
 			{
 				Drawing2.RenderContext context = chart.imethod_0();
 				ChartSeriesLists.ChartSeriesList seriesCollection = chart.method_7();
-				if (chart.method_7().Count != 0 && ChartAreaLayout.AxisLayoutHelper.GetMaxPointCount(chart.method_7().method_15()) != 0)
+				if (chart.method_7().Count != 0 && ChartAreaLayout.AxisLayoutHelper.GetMaxPointCount(chart.method_7().GetDataSeries()) != 0)
 				{
-					if (chart.NSeries.imethod_0().Count > 0)
+					if (chart.NSeries.GetPrimarySeries().Count > 0)
 					{
-						chart.method_7().kfMFVIqpo = true;
+						chart.method_7().HasPrimary = true;
 					}
-					if (chart.NSeries.imethod_1().Count > 0)
+					if (chart.NSeries.GetSecondarySeries().Count > 0)
 					{
-						chart.method_7().l9Na3A8rL = true;
+						chart.method_7().HasSecondary = true;
 					}
 					// The series-set flags and values are derived from the series lists before
 					// validation, so ValidateSeriesAxes sees the final state.
-					chart.method_7().method_5(ChartAreaLayout.AxisLayoutHelper.pIINbTYEcv(chart.method_7().imethod_0()));
-					chart.method_7().method_8(ChartAreaLayout.AxisLayoutHelper.pIINbTYEcv(chart.method_7().imethod_1()));
-					chart.method_7().method_1(ChartAreaLayout.AxisLayoutHelper.fVnNOC0S6M(chart.method_7().imethod_0()));
-					chart.method_7().method_3(ChartAreaLayout.AxisLayoutHelper.fVnNOC0S6M(chart.method_7().imethod_1()));
+					chart.method_7().SetPrimaryCategories(ChartAreaLayout.AxisLayoutHelper.pIINbTYEcv(chart.method_7().GetPrimarySeries()));
+					chart.method_7().SetSecondaryCategories(ChartAreaLayout.AxisLayoutHelper.pIINbTYEcv(chart.method_7().GetSecondarySeries()));
+					chart.method_7().SetPrimaryNames(ChartAreaLayout.AxisLayoutHelper.fVnNOC0S6M(chart.method_7().GetPrimarySeries()));
+					chart.method_7().SetSecondaryNames(ChartAreaLayout.AxisLayoutHelper.fVnNOC0S6M(chart.method_7().GetSecondarySeries()));
 					// An empty string means the series and axes are consistent. Any other text is
 					// a message that aborts the layout with an ArgumentException.
 					string error = ChartAreaLayout.AxisLayoutHelper.ValidateSeriesAxes(chart);
@@ -48,10 +48,10 @@ namespace PlotAreaLayout
 					ApplyPieDefaults(chart);
 					ChartAreaLayout.AxisLayoutHelper.ScaleAxisTextSizes(chart);
 					ApplyGapWidth(chart);
-					fd.AxisMath.wddLJiAJv(chart.method_1(), chart.method_9(), chart.method_7(), chart.method_7().cwx(0));
+					fd.AxisMath.wddLJiAJv(chart.method_1(), chart.method_9(), chart.method_7(), chart.method_7().GetSeries(0));
 					bool isHorizontal = ChartAreaLayout.AxisLayoutHelper.IsSupportedPointType(chart.Type);
 					bool hasDepthAxis = Chart3DRendering.Chart3DLayout.IsDepthScaledType(chart);
-					K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().LjCM253OP()[0];
+					K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().GetDataSeries()[0];
 					// For horizontal types, elevation and rotation are clamped to 0..44. This
 					// keeps the octant at 0 for the rest of the layout.
 					if (isHorizontal)
@@ -111,7 +111,7 @@ namespace PlotAreaLayout
 						}
 						else
 						{
-							K4Ld4pbvwoO4Bpf2Sna.ChartSeries legendSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().LjCM253OP()[0];
+							K4Ld4pbvwoO4Bpf2Sna.ChartSeries legendSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().GetDataSeries()[0];
 							ChartRendering.LegendLayout.PositionLabelArea(context, chart.method_6(), legendSeries, ref bounds);
 						}
 					}
@@ -160,14 +160,14 @@ namespace PlotAreaLayout
 					chart.method_8().cxb = new System.Drawing.Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height);
 					double maxValue;
 					double minValue;
-					bool rangeFound = ChartAreaLayout.AxisLayoutHelper.CalculateAxisRange(seriesCollection.method_15(), out maxValue, out minValue, chart.method_9());
+					bool rangeFound = ChartAreaLayout.AxisLayoutHelper.CalculateAxisRange(seriesCollection.GetDataSeries(), out maxValue, out minValue, chart.method_9());
 					// These auto flags are read before ApplyAxisScale so they can be restored if
 					// the scale has to be recomputed below.
 					bool autoFlagA = chart.method_9().IsMajorUnitAuto();
 					bool autoFlagB = chart.method_9().IsMinorUnitAuto();
 					bool autoFlagC = chart.method_9().IsMaxAuto();
 					bool autoFlagD = chart.method_9().IsMinAuto();
-					ChartAreaLayout.AxisLayoutHelper.ApplyAxisScale(context, chart.method_9(), minValue, maxValue, rangeFound, chart.method_9().Values, chart.Type, bounds, isHorizontal, seriesCollection.cwx(0));
+					ChartAreaLayout.AxisLayoutHelper.ApplyAxisScale(context, chart.method_9(), minValue, maxValue, rangeFound, chart.method_9().Values, chart.Type, bounds, isHorizontal, seriesCollection.GetSeries(0));
 					ChartAreaLayout.AxisLayoutHelper.PopulateAxisLabels(context, chart.method_1(), chart.method_1().Values, bounds, chart.Type, seriesCollection, isHorizontal);
 					if (hasDepthAxis)
 					{
@@ -253,7 +253,7 @@ namespace PlotAreaLayout
 							Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, isHorizontal);
 						}
 					}
-					int pointCount = chart.method_7().WpWulqm0v();
+					int pointCount = chart.method_7().GetMaxPointCount();
 					System.Drawing.Size depthLabelSize = Charting.Axes.AxisRenderer.MeasureTickLabels(context, chart.method_11(), chart.method_11().Values, bounds);
 					// The axis offset is stored on a scale of 4000 and converted to pixels of the
 					// area height. Example: Offset 100 on a 400-pixel area gives 10 pixels.
@@ -388,7 +388,7 @@ namespace PlotAreaLayout
 							Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, false);
 						}
 					}
-					System.Drawing.Size valueLabelSize = Charting.Axes.AxisRenderer.MeasureTickLabels(context, chart.method_9(), seriesCollection.cwx(0), isHorizontal);
+					System.Drawing.Size valueLabelSize = Charting.Axes.AxisRenderer.MeasureTickLabels(context, chart.method_9(), seriesCollection.GetSeries(0), isHorizontal);
 					if (!Utilities.MathHelper.Bu1BrvLAh(bounds) && chart.method_9().TickLabelPosition != Enums.TickLabelPosition.none && chart.method_9().IsVisible)
 					{
 						if (!isHorizontal)
@@ -507,15 +507,15 @@ namespace PlotAreaLayout
 							Chart3DRendering.Chart3DLayout.LayoutSeries(chart, bounds, isHorizontal);
 						}
 					}
-					System.Drawing.Size categoryLabelSize = Charting.Axes.AxisRenderer.MeasureAxisLabels(context, chart.method_1(), bounds, bounds, pointCount, isHorizontal, seriesCollection.cwx(0));
+					System.Drawing.Size categoryLabelSize = Charting.Axes.AxisRenderer.MeasureAxisLabels(context, chart.method_1(), bounds, bounds, pointCount, isHorizontal, seriesCollection.GetSeries(0));
 					// Adding 0.5 before the cast rounds the summed offsets to the nearest pixel,
 					// provided they are non-negative.
 					int categoryLabelOffset = (int)(chart.method_1().GetLabelStyle().method_1() + chart.method_1().GetMajorTickLength() + chart.method_1().GetMinorTickLength() + 0.5);
-					if (chart.method_7().method_4() != null)
+					if (chart.method_7().GetPrimaryCategoryLevels() != null)
 					{
 						// The offset is multiplied by one plus the array length, giving one offset
 						// per extra label level. Example: offset 12 with 2 extra levels gives 36.
-						categoryLabelOffset += categoryLabelOffset * chart.method_7().method_4().Length;
+						categoryLabelOffset += categoryLabelOffset * chart.method_7().GetPrimaryCategoryLevels().Length;
 					}
 					if (!Utilities.MathHelper.Bu1BrvLAh(bounds) && chart.method_1().TickLabelPosition != Enums.TickLabelPosition.none && chart.method_1().IsVisible)
 					{
@@ -684,7 +684,7 @@ namespace PlotAreaLayout
 					}
 					if (chart.method_9().IsVisible)
 					{
-						int labelSpan = ChartAreaLayout.AxisLayoutHelper.MeasureLabelSpan(context, chart.method_9(), isHorizontal, seriesCollection.cwx(0), bounds);
+						int labelSpan = ChartAreaLayout.AxisLayoutHelper.MeasureLabelSpan(context, chart.method_9(), isHorizontal, seriesCollection.GetSeries(0), bounds);
 						int axisLength = 0;
 						if (isHorizontal)
 						{
@@ -705,7 +705,7 @@ namespace PlotAreaLayout
 							chart.method_9().SetMinorUnitAuto(autoFlagB);
 							chart.method_9().SetMaxAuto(autoFlagC);
 							chart.method_9().SetMinAuto(autoFlagD);
-							ChartAreaLayout.AxisLayoutHelper.ApplyAxisScale(context, chart.method_9(), minValue, maxValue, rangeFound, chart.method_9().Values, chart.method_7().cwx(0).method_22(), bounds, isHorizontal, chart.method_7().cwx(0));
+							ChartAreaLayout.AxisLayoutHelper.ApplyAxisScale(context, chart.method_9(), minValue, maxValue, rangeFound, chart.method_9().Values, chart.method_7().GetSeries(0).method_22(), bounds, isHorizontal, chart.method_7().GetSeries(0));
 						}
 					}
 					// In inner mode the plot rectangle must keep the inner size while the outer
@@ -812,11 +812,11 @@ namespace PlotAreaLayout
 			// the legend can be undone afterwards.
 			System.Drawing.Text.TextRenderingHint previousHint = chart.imethod_0().imethod_56();
 			chart.method_7();
-			if (chart.method_7().Count != 0 && ChartAreaLayout.AxisLayoutHelper.GetMaxPointCount(chart.method_7().method_15()) != 0)
+			if (chart.method_7().Count != 0 && ChartAreaLayout.AxisLayoutHelper.GetMaxPointCount(chart.method_7().GetDataSeries()) != 0)
 			{
 				bool isHorizontal = ChartAreaLayout.AxisLayoutHelper.IsSupportedPointType(chart.Type);
 				bool hideSeries = chart.method_8().bUlamrWO2();
-				int pointCount = chart.method_7().WpWulqm0v();
+				int pointCount = chart.method_7().GetMaxPointCount();
 				float horizontalCross = ChartAreaLayout.AxisLayoutHelper.GetValueCrossPosition(chart.method_9(), (int)chart.method_13().VdRu2fX6h(), (int)chart.method_13().cxm(), isHorizontal);
 				double crossAt = chart.method_9().CrossAt;
 				float verticalCross = ChartAreaLayout.AxisLayoutHelper.GetValueCrossPosition(chart.method_9(), (int)(chart.method_13().DuNYBLqfi() - chart.method_13().cxn()), (int)chart.method_13().cxn(), isHorizontal);
@@ -825,7 +825,7 @@ namespace PlotAreaLayout
 				chart.method_8().NcLUQ2fDH();
 				System.Drawing.Rectangle plotRectangle = chart.method_8().cxa;
 				Chart3DRendering.Chart3DLayout.DrawSeriesFaces(context, chart, isHorizontal);
-				K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().LjCM253OP()[0];
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().GetDataSeries()[0];
 				// When the plot rectangle reports hidden series, the axes and decorations are
 				// still drawn.
 				if (!hideSeries)
@@ -1845,7 +1845,7 @@ namespace PlotAreaLayout
 			{
 				ChartAxisModel.Axis2 depthAxis = chart.method_11();
 				System.Collections.ArrayList labels = chart.method_11().Values;
-				System.Collections.IList seriesList = chart.method_7().LjCM253OP();
+				System.Collections.IList seriesList = chart.method_7().GetDataSeries();
 				for (int i = 0; i < seriesList.Count; i++)
 				{
 					K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i];

@@ -54,13 +54,13 @@ namespace SeriesRendering
             {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                groupSeriesCount = seriesCollection.d459woTNm(AxisGroup.PrimaryOrAuto);
+                groupSeriesCount = seriesCollection.CountVisibleSeries(AxisGroup.PrimaryOrAuto);
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                groupSeriesCount = seriesCollection.d459woTNm(AxisGroup.Secondary);
+                groupSeriesCount = seriesCollection.CountVisibleSeries(AxisGroup.Secondary);
             }
             // Date axes place bars by date value rather than by point index, so the time-based
             // layout takes over.
@@ -76,7 +76,7 @@ namespace SeriesRendering
             overlap = 0f;
             gapWidth = 1.5f;
             ChartSeries groupSeries;
-            groupSeries = chart.method_7().iKA8JYyb5(axisGroup);
+            groupSeries = chart.method_7().FindFirstVisibleSeries(axisGroup);
             if (groupSeries != null)
             {
                 overlap = groupSeries.Overlap / 100f;
@@ -101,7 +101,7 @@ namespace SeriesRendering
             int barIndex;
             // Position of this series among the bar series of its axis group, not counting stock
             // volume series. This sets its offset inside each category.
-            barIndex = seriesCollection.K4BpBC76g(series, axisGroup, new ChartType2[] { ChartType2.Stock_Volume });
+            barIndex = seriesCollection.IndexOfSeriesOfType(series, axisGroup, new ChartType2[] { ChartType2.Stock_Volume });
             // -1 means the series is not one of the group's bars, so it gets no layouts.
             if (barIndex == -1) return layouts;
             int seriesIndex;
@@ -261,7 +261,7 @@ namespace SeriesRendering
             float overlap, gapWidth;
             overlap = 0f; gapWidth = 1.5f;
             ChartSeries groupSeries;
-            groupSeries = chart.method_7().iKA8JYyb5(axisGroup);
+            groupSeries = chart.method_7().FindFirstVisibleSeries(axisGroup);
             if (groupSeries != null)
             {
                 overlap = groupSeries.Overlap / 100f;
@@ -275,15 +275,15 @@ namespace SeriesRendering
             {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                groupSeriesCount = seriesCollection.d459woTNm(AxisGroup.PrimaryOrAuto);
-                categoryValues = AxisLayout.UAhNpg9ZbL(chart.method_7().method_0(), series.d459woTNm().vmethod_0());
+                groupSeriesCount = seriesCollection.CountVisibleSeries(AxisGroup.PrimaryOrAuto);
+                categoryValues = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), series.d459woTNm().vmethod_0());
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                groupSeriesCount = seriesCollection.d459woTNm(AxisGroup.Secondary);
-                categoryValues = AxisLayout.UAhNpg9ZbL(chart.method_7().method_2(), series.d459woTNm().vmethod_0());
+                groupSeriesCount = seriesCollection.CountVisibleSeries(AxisGroup.Secondary);
+                categoryValues = AxisLayout.UAhNpg9ZbL(chart.method_7().GetSecondaryCategories(), series.d459woTNm().vmethod_0());
             }
             double maxValue, minValue;
             maxValue = valueAxis.IsLogarithmic ? AxisMath.EsGO2c6q5(valueAxis.MaxValue) : valueAxis.MaxValue;
@@ -334,7 +334,7 @@ namespace SeriesRendering
                 if (categoryAxis.IsPlotOrderReversed) barX = plotArea.X + plotArea.Width - slotX - gapSpace / 2 - barWidth - 1;
                 else barX = plotArea.X + slotX + gapSpace / 2 + 1;
                 int barIndex;
-                barIndex = seriesCollection.K4BpBC76g(series, axisGroup, new ChartType2[] { ChartType2.Stock_Volume });
+                barIndex = seriesCollection.IndexOfSeriesOfType(series, axisGroup, new ChartType2[] { ChartType2.Stock_Volume });
                 // Returns the layouts built so far, which for a non-bar series is an empty list.
                 if (barIndex == -1) return layouts;
                 int seriesIndex;
@@ -525,7 +525,7 @@ namespace SeriesRendering
                 ChartSeriesList seriesCollection;
                 seriesCollection = axis.GetChart().method_7();
                 DataLabel label;
-                label = seriesCollection.ZksNttDJC(seriesIndex).method_10().crj(pointIndex).method_6();
+                label = seriesCollection.GetSeries(seriesIndex).method_10().crj(pointIndex).method_6();
                 SizeF size;
                 size = LabelFormatter.XQrNkJRlr(context, axis, seriesCollection, seriesIndex, pointIndex, maxLabelWidth);
                 float left;
@@ -585,7 +585,7 @@ namespace SeriesRendering
 
                 }
                 // For stock volume bars the label is pushed back inside the bar's vertical extent.
-                if (seriesCollection.ZksNttDJC(seriesIndex).BNfuvV6Za(new ChartType2[] { ChartType2.Stock_Volume }))
+                if (seriesCollection.GetSeries(seriesIndex).BNfuvV6Za(new ChartType2[] { ChartType2.Stock_Volume }))
                 {
                     if (above)
                     {

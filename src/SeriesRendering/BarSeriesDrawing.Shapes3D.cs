@@ -99,8 +99,8 @@ namespace SeriesRendering
 
             points = new ArrayList();//保存某系列在某类别上的一组点
 
-            seriesItems = seriesCollection.RypOQ0yQ8();
-            categories = AxisLayout.UAhNpg9ZbL(myFocus.method_7().method_0(), myFocus.vmethod_0());
+            seriesItems = seriesCollection.GetSortedSeries();
+            categories = AxisLayout.UAhNpg9ZbL(myFocus.method_7().GetPrimaryCategories(), myFocus.vmethod_0());
             categoryCount = categories.Count;
 
             #region    绘制柱体
@@ -580,7 +580,7 @@ namespace SeriesRendering
 
                 // Each entry indexes the series collection and its point collection directly. The
                 // rank and index must therefore match what LayoutBars stored.
-                label = seriesCollection.ZksNttDJC(serieIndex).method_10().crj(categoryIndex).method_6();
+                label = seriesCollection.GetSeries(serieIndex).method_10().crj(categoryIndex).method_6();
 
                 size = LabelFormatter.XQrNkJRlr(g, myFocus.method_1(), seriesCollection, serieIndex, categoryIndex, (int)myFocus.method_13().bcJYru7wp());
 
@@ -1109,7 +1109,7 @@ namespace SeriesRendering
             negativeMax = 0;
             for (int i = 0; i < collection.Count; i++)
             {
-                DataPoint point = collection.ZksNttDJC(i).method_10().crj(pointIndex);
+                DataPoint point = collection.GetSeries(i).method_10().crj(pointIndex);
                 if (point == null || point.imethod_0())
                     continue;
                 if (point.YValue > 0)

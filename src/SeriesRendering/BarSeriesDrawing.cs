@@ -49,14 +49,14 @@ namespace SeriesRendering
                 //主坐标轴
                 categoryScaling = model.method_1();
                 valueScaling = model.method_9();
-                categories = AxisLayout.UAhNpg9ZbL(model.method_7().method_0(), chart.d459woTNm().vmethod_0());
+                categories = AxisLayout.UAhNpg9ZbL(model.method_7().GetPrimaryCategories(), chart.d459woTNm().vmethod_0());
             }
             else
             {
                 //次坐标轴
                 categoryScaling = model.method_2();
                 valueScaling = model.method_10();
-                categories = AxisLayout.UAhNpg9ZbL(model.method_7().method_2(), chart.d459woTNm().vmethod_0());
+                categories = AxisLayout.UAhNpg9ZbL(model.method_7().GetSecondaryCategories(), chart.d459woTNm().vmethod_0());
             }
 
             float baseY = 0;                //数值轴0值的Y坐标
@@ -103,7 +103,7 @@ namespace SeriesRendering
 
             ArrayList valueLabelPts = new ArrayList(); //记录当前系列的所有点，方便绘制数据点标记
 
-            IList groupSeries = seriesColl.bcJYru7wp(axisGroup, types);
+            IList groupSeries = seriesColl.GetSeriesOfTypes(axisGroup, types);
 
             for (int seq = 0; seq < groupSeries.Count; seq++)
             {
@@ -117,7 +117,7 @@ namespace SeriesRendering
 
                 // foldIndex is this series' position among the group's line series. Only series
                 // before it are added into its stacked total.
-                int foldIndex = seriesColl.K4BpBC76g(oneSeries, axisGroup, types);
+                int foldIndex = seriesColl.IndexOfSeriesOfType(oneSeries, axisGroup, types);
                 int groupIndex = oneSeries.bcJYru7wp();//第几组
                 System.Drawing.Pen slicedPen = null;
                 ArrayList slicedPts = new ArrayList();
@@ -528,7 +528,7 @@ namespace SeriesRendering
 
                 float guideX = canvasWidth * index + intraCategorySpacing / 2;  //一个绘图区域左侧到图形左侧的距离
 
-                IList chartCol = chartGroups.RypOQ0yQ8();
+                IList chartCol = chartGroups.GetSortedSeries();
                 for (int ii = 0; ii < chartCol.Count; ii++)
                 {
                     int itemIndex = ii;
@@ -598,7 +598,7 @@ namespace SeriesRendering
             float sliceProportion = chart.method_13().lrNZ70LIH();
             float intraCategorySpacing = sliceWidth * chart.GapWidth / 100f;
 
-            ArrayList categorieValues = AxisLayout.UAhNpg9ZbL(chart.method_7().method_0(), chart.vmethod_0());
+            ArrayList categorieValues = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             int cateCount = categorieValues.Count;
 
             for (int ii = 0; ii < cateCount; ii++)
@@ -618,7 +618,7 @@ namespace SeriesRendering
                 float guideY = pt_Temp;                             //图形相对位置
                 guideY = chart.method_13().BNfuvV6Za() + intraCategorySpacing / 2 + guideY;
 
-                IList chartCol = chartGroups.RypOQ0yQ8();
+                IList chartCol = chartGroups.GetSortedSeries();
                 // Unlike the non-date path, the accumulator restarts for every category.
                 double per1 = 1; //正负百分比累计、百分比累计时使用。
 
@@ -667,7 +667,7 @@ namespace SeriesRendering
             Axis2 depScaling = chart.method_9();
             Axis2 indepScaling = chart.method_1();
 
-            ArrayList chartGroupsCol = chartGroups.RypOQ0yQ8();
+            ArrayList chartGroupsCol = chartGroups.GetSortedSeries();
 
             // firstDisplayedIndex 1 stacks from the axis minimum, 2 from the maximum, and any
             // other value from 0.
@@ -825,7 +825,7 @@ namespace SeriesRendering
             float rateY = chart.method_13().lrNZ70LIH();
             float spacing = sliceProportion * chart.GapWidth / 100f;
 
-            ArrayList categorieValues = AxisLayout.UAhNpg9ZbL(chart.method_7().method_0(), chart.vmethod_0());
+            ArrayList categorieValues = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             int cateCount = categorieValues.Count;
 
             for (int ii = 0; ii < cateCount; ii++)
@@ -845,7 +845,7 @@ namespace SeriesRendering
 
                 ArrayList forDropLines = new ArrayList();
 
-                IList groupCol = chartGroups.RypOQ0yQ8();
+                IList groupCol = chartGroups.GetSortedSeries();
 
                 for (int jj = 0; jj < groupCol.Count; jj++)
                 {

@@ -15,11 +15,11 @@ namespace SeriesRendering {
             if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary) {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                categories = ChartLayout.AxisLayout.UAhNpg9ZbL(chart.method_7().method_0(), series.d459woTNm().vmethod_0());
+                categories = ChartLayout.AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), series.d459woTNm().vmethod_0());
             } else {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                categories = ChartLayout.AxisLayout.UAhNpg9ZbL(chart.method_7().method_2(), series.d459woTNm().vmethod_0());
+                categories = ChartLayout.AxisLayout.UAhNpg9ZbL(chart.method_7().GetSecondaryCategories(), series.d459woTNm().vmethod_0());
             }
             float baseY = 0f;
             // Pixel row of value zero: MaxValue/(Max-Min) of the height from the top, or from the
@@ -47,7 +47,7 @@ namespace SeriesRendering {
             float majorWidth = 0f;
             System.Collections.ArrayList seriesPoints = new System.Collections.ArrayList();
             System.Collections.ArrayList ownPoints = new System.Collections.ArrayList();
-            System.Collections.IList stackedSeries = allSeries.bcJYru7wp(axisGroup, lineTypes);
+            System.Collections.IList stackedSeries = allSeries.GetSeriesOfTypes(axisGroup, lineTypes);
             for (int seriesIndex = 0; seriesIndex < stackedSeries.Count; seriesIndex++) {
                 K4Ld4pbvwoO4Bpf2Sna.ChartSeries current = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[seriesIndex];
                 // When the chart flag from method_30 is set, or when the series has neither
@@ -59,7 +59,7 @@ namespace SeriesRendering {
                 }
                 // Index within the stacked line series of this axis group; only series before it
                 // add to the stack.
-                int stackIndex = allSeries.K4BpBC76g(current, axisGroup, lineTypes);
+                int stackIndex = allSeries.IndexOfSeriesOfType(current, axisGroup, lineTypes);
                 int currentIndex = current.bcJYru7wp();
                 System.Drawing.Pen pen = null;
                 System.Collections.ArrayList points = new System.Collections.ArrayList();
@@ -270,11 +270,11 @@ namespace SeriesRendering {
             if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary) {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                stackCount = allSeries.FDNLu3M7d(YKdWQntT39IrhIASq5X.AxisGroup.Primary, chartType);
+                stackCount = allSeries.CountSeries(YKdWQntT39IrhIASq5X.AxisGroup.Primary, chartType);
             } else {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                stackCount = allSeries.FDNLu3M7d(YKdWQntT39IrhIASq5X.AxisGroup.Secondary, chartType);
+                stackCount = allSeries.CountSeries(YKdWQntT39IrhIASq5X.AxisGroup.Secondary, chartType);
             }
             // Time-scale category axes are drawn by a separate routine.
             if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale) return LayoutBars(context, series, bounds);
@@ -294,8 +294,8 @@ namespace SeriesRendering {
             } else intervals = count;
             double categoryWidth = (double)bounds.Width / (double)intervals;
             float offset = 0f;
-            System.Collections.IList stackedSeries = allSeries.bcJYru7wp(axisGroup, new ChartEnums.ChartType2[]{chartType});
-            int stackIndex = allSeries.K4BpBC76g(series, axisGroup, new ChartEnums.ChartType2[]{chartType});
+            System.Collections.IList stackedSeries = allSeries.GetSeriesOfTypes(axisGroup, new ChartEnums.ChartType2[]{chartType});
+            int stackIndex = allSeries.IndexOfSeriesOfType(series, axisGroup, new ChartEnums.ChartType2[]{chartType});
             // A series not found among the 100%-stacked columns of its group draws nothing.
             if (stackIndex == -1) return labels;
             int seriesIndex = series.bcJYru7wp();

@@ -25,15 +25,15 @@ namespace SeriesRendering
             {
                 categoryAxis = model.method_1();
                 valueAxis = model.method_9();
-                seriesCount = seriesCollection.FDNLu3M7d(YKdWQntT39IrhIASq5X.AxisGroup.Primary, barType);
-                categories = ChartLayout.AxisLayout.UAhNpg9ZbL(model.method_7().method_0(), series.d459woTNm().vmethod_0());
+                seriesCount = seriesCollection.CountSeries(YKdWQntT39IrhIASq5X.AxisGroup.Primary, barType);
+                categories = ChartLayout.AxisLayout.UAhNpg9ZbL(model.method_7().GetPrimaryCategories(), series.d459woTNm().vmethod_0());
             }
             else
             {
                 categoryAxis = model.method_2();
                 valueAxis = model.method_10();
-                seriesCount = seriesCollection.FDNLu3M7d(YKdWQntT39IrhIASq5X.AxisGroup.Secondary, barType);
-                categories = ChartLayout.AxisLayout.UAhNpg9ZbL(model.method_7().method_2(), series.d459woTNm().vmethod_0());
+                seriesCount = seriesCollection.CountSeries(YKdWQntT39IrhIASq5X.AxisGroup.Secondary, barType);
+                categories = ChartLayout.AxisLayout.UAhNpg9ZbL(model.method_7().GetSecondaryCategories(), series.d459woTNm().vmethod_0());
             }
 
             float baseline = 0;
@@ -116,9 +116,9 @@ namespace SeriesRendering
                     left = bounds.X + offset + gap / 2 + 1;
                 }
 
-                System.Collections.IList stackedSeries = seriesCollection.bcJYru7wp(axisGroup, new ChartEnums.ChartType2[] { barType });
+                System.Collections.IList stackedSeries = seriesCollection.GetSeriesOfTypes(axisGroup, new ChartEnums.ChartType2[] { barType });
 
-                int stackIndex = seriesCollection.K4BpBC76g(series, axisGroup, new ChartEnums.ChartType2[] { barType });
+                int stackIndex = seriesCollection.IndexOfSeriesOfType(series, axisGroup, new ChartEnums.ChartType2[] { barType });
                 // A series not found among the stacked bars on this axis group returns what has
                 // been laid out so far. Nothing further is drawn for it.
                 if (stackIndex == -1)
@@ -421,7 +421,7 @@ namespace SeriesRendering
             double slotWidth = (double)bounds.Width / (double)slotCount;
             System.Collections.ArrayList allSeriesPoints = new System.Collections.ArrayList();
             System.Collections.ArrayList ownPoints = new System.Collections.ArrayList();
-            System.Collections.IList stackedSeries = seriesCollection.bcJYru7wp(axisGroup, lineTypes);
+            System.Collections.IList stackedSeries = seriesCollection.GetSeriesOfTypes(axisGroup, lineTypes);
 
             for (int seriesIndex = 0; seriesIndex < stackedSeries.Count; seriesIndex++)
             {
@@ -434,7 +434,7 @@ namespace SeriesRendering
                     continue;
                 }
 
-                int stackIndex = seriesCollection.K4BpBC76g(current, axisGroup, lineTypes);
+                int stackIndex = seriesCollection.IndexOfSeriesOfType(current, axisGroup, lineTypes);
                 int colorIndex = current.bcJYru7wp();
                 Pen pen = null;
                 System.Collections.ArrayList points = new System.Collections.ArrayList();

@@ -109,7 +109,7 @@ namespace Charting.Axes
             LabelStyle labelStyle = b.GetLabelStyle();
             // The first point of the first series is read here. A missing series or point leaves
             // the name empty and the link flag false.
-            Series2 series = chartArea.method_7().cwx(0);
+            Series2 series = chartArea.method_7().GetSeries(0);
             DataPoint dataPoint = series?.method_9().dSJN7OMu2(0);
             string name = dataPoint?.vmethod_6();
             bool linked = dataPoint != null && dataPoint.vmethod_7();
@@ -377,7 +377,7 @@ namespace Charting.Axes
             }
             chartArea.method_7();
             LabelStyle labelStyle = b.GetLabelStyle();
-            ArrayList arrayList = chartArea.method_7().method_0();
+            ArrayList arrayList = chartArea.method_7().GetPrimaryCategories();
             float num5 = (float)b.GetLabelStyle().method_1();
             if (b.TickLabelPosition != TickLabelPosition.None)
             {
@@ -588,7 +588,7 @@ namespace Charting.Axes
             }
             // Tick marks are drawn after every label, with the crossing offset applied.
             AxisRenderer.DrawTickMarks(a, b, num4, c);
-            ArrayList[] array2 = chartArea.method_7().method_4();
+            ArrayList[] array2 = chartArea.method_7().GetPrimaryCategoryLevels();
             _ = chartArea.method_9().IsPlotOrderReversed;
             float y = array[0].Y;
             TextAlignment alignment = TextAlignment.Top;

@@ -24,7 +24,7 @@ namespace Charting.Axes
             Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
             // The first point of the first series supplies the linked number format. A missing
             // series or point leaves the format empty and the link flag false.
-            K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = area.method_7().cwx(0);
+            K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = area.method_7().GetSeries(0);
             bc.DataPoint firstPoint = firstSeries?.method_9().dSJN7OMu2(0);
             string numberFormat = firstPoint?.vmethod_6();
             bool sourceLinked = firstPoint != null && firstPoint.vmethod_7();
@@ -271,7 +271,7 @@ namespace Charting.Axes
                 // gives an infinite height here.
                 float categoryHeight = area.method_13().cxn() / categoryCount;
                 Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
-                ArrayList categories = axis.GetChart().method_7().method_0();
+                ArrayList categories = axis.GetChart().method_7().GetPrimaryCategories();
                 bool useLinkedFormat = false;
                 if (labelStyle.LinkedSource && categories.Count > 0)
                     useLinkedFormat = true;
@@ -327,7 +327,7 @@ namespace Charting.Axes
                 DrawCategoryTickMarks(context, axis,
                     crossOffset, categoryCount);
                 int levelIndex = 0;
-                System.Collections.ArrayList[] categoryLevels = area.method_7().method_4();
+                System.Collections.ArrayList[] categoryLevels = area.method_7().GetPrimaryCategoryLevels();
                 if (categoryLevels != null && categoryLevels.Length > 0 && categories.Count > 0 && axis.TickLabelPosition != Enums.TickLabelPosition.None)
                 {
                     System.Collections.IList firstLevel = categoryLevels[levelIndex];
@@ -396,7 +396,7 @@ namespace Charting.Axes
                 labelLeft = corners[0].X - axis.LabelWidth - labelGap;
                 Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
 
-                ArrayList categories = axis.GetChart().method_7().method_0();
+                ArrayList categories = axis.GetChart().method_7().GetPrimaryCategories();
                 bool useLinkedFormat = false;
                 if (labelStyle.LinkedSource && categories.Count > 0)
                     useLinkedFormat = true;

@@ -64,15 +64,15 @@ namespace Charting.Axes
             ArrayList[] multiLevelLabels;
             if (axis.GetPosition() == AxisDirection.AxisDirection.Bottom)
             {
-                categoryItems = chartArea.method_7().method_0();
-                multiLevelLabels = chartArea.method_7().method_4();
-                autoFit = chartArea.method_7().kfMFVIqpo;
+                categoryItems = chartArea.method_7().GetPrimaryCategories();
+                multiLevelLabels = chartArea.method_7().GetPrimaryCategoryLevels();
+                autoFit = chartArea.method_7().HasPrimary;
             }
             else
             {
-                categoryItems = chartArea.method_7().method_2();
-                multiLevelLabels = chartArea.method_7().method_7();
-                autoFit = chartArea.method_7().l9Na3A8rL;
+                categoryItems = chartArea.method_7().GetSecondaryCategories();
+                multiLevelLabels = chartArea.method_7().GetSecondaryCategoryLevels();
+                autoFit = chartArea.method_7().HasSecondary;
             }
             bool hasMultiLevel = multiLevelLabels != null && multiLevelLabels.Length > 0;
             int minSpacing = GetLeastLabelSpacing(axis);

@@ -13,7 +13,7 @@ namespace Charting.DataLabels
 			SizeF result = new SizeF(0f, 0f);
 			for (int i = 0; i < seriesList.Count; i++)
 			{
-				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.ZksNttDJC(i);
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.GetSeries(i);
 				SizeF nameSize = context.uwfNp7CO0fZ(series.Name, host.method_0().Font);
 				if (result.Width < nameSize.Width)
 				{
@@ -29,14 +29,14 @@ namespace Charting.DataLabels
 
 		private static bool HasLineSeries(ChartSeriesLists.ChartSeriesList seriesList)
 		{
-			if (seriesList.method_23())
+			if (seriesList.HasLineSeries())
 			{
 				return true;
 			}
 			bool result = false;
 			for (int i = 0; i < seriesList.Count; i++)
 			{
-				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.ZksNttDJC(i);
+				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.GetSeries(i);
 				// A series counts as a line only if its pen draws (BNfuvV6Za), its type does not
 				// use a box key and method_37 is false.
 				if (series.method_6().BNfuvV6Za() && !LabelPlacer.UsesBoxKey(series.Type) && !series.method_37())
@@ -415,7 +415,7 @@ namespace Charting.DataLabels
 			{
 				return false;
 			}
-			K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = model.method_7().ZksNttDJC(0);
+			K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = model.method_7().GetSeries(0);
 			ChartEnums.ChartType2[] supportedTypes = new ChartEnums.ChartType2[]
 			{
 				ChartEnums.ChartType2.Column,
@@ -586,11 +586,11 @@ namespace Charting.DataLabels
 			ArrayList categories;
 			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 			{
-				categories = model.method_7().method_0();
+				categories = model.method_7().GetPrimaryCategories();
 			}
 			else
 			{
-				categories = model.method_7().method_2();
+				categories = model.method_7().GetSecondaryCategories();
 			}
 			// i is 1-based because the plain number i is used as the fallback label. Points
 			// rejected by host.lrNZ70LIH are skipped without taking a grid cell, but they still
@@ -746,11 +746,11 @@ namespace Charting.DataLabels
 			ArrayList categories;
 			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 			{
-				categories = model.method_7().method_0();
+				categories = model.method_7().GetPrimaryCategories();
 			}
 			else
 			{
-				categories = model.method_7().method_2();
+				categories = model.method_7().GetSecondaryCategories();
 			}
 			for (int i = 1; i <= points.Count; i++)
 			{
@@ -882,11 +882,11 @@ namespace Charting.DataLabels
 			ArrayList categories;
 			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 			{
-				categories = model.method_7().method_0();
+				categories = model.method_7().GetPrimaryCategories();
 			}
 			else
 			{
-				categories = model.method_7().method_2();
+				categories = model.method_7().GetSecondaryCategories();
 			}
 			if (categories.Count > 0)
 			{
@@ -961,11 +961,11 @@ namespace Charting.DataLabels
 			ArrayList categories;
 			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 			{
-				categories = model.method_7().method_0();
+				categories = model.method_7().GetPrimaryCategories();
 			}
 			else
 			{
-				categories = model.method_7().method_2();
+				categories = model.method_7().GetSecondaryCategories();
 			}
 			if (categories.Count > 0)
 			{
@@ -1182,11 +1182,11 @@ namespace Charting.DataLabels
 			ArrayList categories;
 			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 			{
-				categories = model.method_7().method_0();
+				categories = model.method_7().GetPrimaryCategories();
 			}
 			else
 			{
-				categories = model.method_7().method_2();
+				categories = model.method_7().GetSecondaryCategories();
 			}
 			if (categories.Count > 0)
 			{
@@ -1241,11 +1241,11 @@ namespace Charting.DataLabels
 			ArrayList categories;
 			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
 			{
-				categories = model.method_7().method_0();
+				categories = model.method_7().GetPrimaryCategories();
 			}
 			else
 			{
-				categories = model.method_7().method_2();
+				categories = model.method_7().GetSecondaryCategories();
 			}
 			if (categories.Count > 0)
 			{

@@ -64,14 +64,14 @@ namespace Charting.DataTables
 					    rowIndex++;
 				    }
 			    }
-			    int categoryCount = area.method_7().WpWulqm0v();
+			    int categoryCount = area.method_7().GetMaxPointCount();
 			    System.Drawing.Font font = table.Font;
 			    System.Drawing.Brush brush = new System.Drawing.SolidBrush(table.FontColor);
 			    float columnWidth = (float)width / (float)categoryCount;
 			    bool useFormatter = false;
 			    ChartAxisModel.Axis2 axis = area.method_1();
-			    System.Collections.ArrayList categories = area.method_7().method_0();
-			    System.Collections.ArrayList[] categoryLevels = area.method_7().method_4();
+			    System.Collections.ArrayList categories = area.method_7().GetPrimaryCategories();
+			    System.Collections.ArrayList[] categoryLevels = area.method_7().GetPrimaryCategoryLevels();
 			    Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
 			    if (labelStyle.LinkedSource && categories.Count > 0)
 			    {
@@ -104,7 +104,7 @@ namespace Charting.DataTables
 				    bool isLinked;
 				    // When there are fewer categories than columns, the label stays empty and the
 				    // cell is still drawn.
-				    if (categoryIndex <= area.method_7().method_0().Count - 1)
+				    if (categoryIndex <= area.method_7().GetPrimaryCategories().Count - 1)
 				    {
 					    category = (Trees.DataPoint)categories[categoryIndex];
 					    if (!useFormatter)
@@ -130,7 +130,7 @@ namespace Charting.DataTables
 				    format.Alignment = System.Drawing.StringAlignment.Center;
 				    context.xfhN7Rgmt6U(label, font, brush, labelBounds, format);
 			    }
-			    if (categoryLevels != null && categoryLevels.Length > 0 && area.method_7().method_0().Count > 0)
+			    if (categoryLevels != null && categoryLevels.Length > 0 && area.method_7().GetPrimaryCategories().Count > 0)
 			    {
 				    ChartAxisModel.Axis2 levelAxis = area.method_1();
 				    float levelOffset = (float)labelOffset;
@@ -405,7 +405,7 @@ namespace Charting.DataTables
 		    System.Drawing.SizeF maxSize = new System.Drawing.SizeF(0f, 0f);
 		    for (int index = 0; index < seriesList.Count; index++)
 		    {
-			    K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.cwx(index);
+			    K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.GetSeries(index);
 			    System.Drawing.SizeF size = context.uwfNp7CO0fZ(series.Name, table.Font);
 			    if (maxSize.Width < size.Width)
 			    {
@@ -431,8 +431,8 @@ namespace Charting.DataTables
 			    height = 0 + labelOffset;
 			    System.Drawing.Font font = table.Font;
 			    v9nHdikWTV42FAhiJbO.ChartModel chartArea = table.dSJN7OMu2();
-			    System.Collections.ArrayList categories = chartArea.method_7().method_0();
-			    System.Collections.ArrayList[] categoryLevels = chartArea.method_7().method_4();
+			    System.Collections.ArrayList categories = chartArea.method_7().GetPrimaryCategories();
+			    System.Collections.ArrayList[] categoryLevels = chartArea.method_7().GetPrimaryCategoryLevels();
 			    float columnWidth = (float)bounds.Width / (float)categories.Count;
 			    System.Drawing.SizeF cellSize = new System.Drawing.SizeF(columnWidth, (float)bounds.Height / 2f);
 			    System.Drawing.Size maxSize = new System.Drawing.Size(0, 0);

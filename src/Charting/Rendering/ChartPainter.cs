@@ -125,7 +125,7 @@ namespace Charting.Rendering
                             seriesNamesIndex=seriesCount-sc-1;
                         // Columns beyond the available category names are left blank instead of
                         // indexing past the list.
-                        string labelText = seriesNamesIndex>model.method_7().method_0().Count-1?"":((DataPoint)model.method_7().method_0()[seriesNamesIndex]).imethod_0().ToString();
+                        string labelText = seriesNamesIndex>model.method_7().GetPrimaryCategories().Count-1?"":((DataPoint)model.method_7().GetPrimaryCategories()[seriesNamesIndex]).imethod_0().ToString();
                         RectangleF labelRect=new RectangleF(x+sc*rectWidth, y + area.GetPadding(), rectWidth, area.method_11() - area.GetPadding());
                         StringFormat sf=new StringFormat(StringFormat.GenericTypographic);
                         sf.LineAlignment=StringAlignment.Near;
@@ -133,10 +133,10 @@ namespace Charting.Rendering
                         graphics.xfhN7Rgmt6U(labelText,textFondForDrawing,textBrushForDrawing,labelRect,sf);
                     }
                     //draw data values
-                    ArrayList[] dataArrays = model.method_7().method_4();
+                    ArrayList[] dataArrays = model.method_7().GetPrimaryCategoryLevels();
                     // Value rows are drawn only when there is at least one row and at least one
                     // category, since the first point of the first row is read below.
-                    if (dataArrays != null && dataArrays.Length > 0 && model.method_7().method_0().Count > 0)
+                    if (dataArrays != null && dataArrays.Length > 0 && model.method_7().GetPrimaryCategories().Count > 0)
                     {
                         Axis2 config = model.method_1();
                         float padding = area.GetPadding();
@@ -228,8 +228,8 @@ namespace Charting.Rendering
             Font font = area.Font;
             
             ChartModel iterm = area.lrNZ70LIH();
-            ArrayList dataClassesArray = iterm.method_7().method_0();
-            ArrayList[] dataArrays= iterm.method_7().method_4();
+            ArrayList dataClassesArray = iterm.method_7().GetPrimaryCategories();
+            ArrayList[] dataArrays= iterm.method_7().GetPrimaryCategoryLevels();
             // Dividing by a zero category count gives Infinity in float, not an exception; the
             // empty case is handled below by measuring a placeholder label.
             float dataLabelWidth = ((float)availableRect.Width) / dataClassesArray.Count;
