@@ -59,17 +59,17 @@ internal class DateFormatter : PatternFormatter
 			if (date.CompareTo(DateFormatter.MaxRoundableDate) > 0)
 			{
 				result = base.FormatDateTime(context, date, serial, roundToSecond);
-				if (result.method_5() == FormatKind.None)
-					result.F7L91kNqe(context.method_2());
+				if (result.GetKind() == FormatKind.None)
+					result.SetSymbol(context.method_2());
 				return result;
 			}
 			// Adding half a second makes truncating output round to the nearest second.
 			date = date.AddMilliseconds(500.0);
 		}
 		FormatResult formatted = base.FormatDateTime(context, date, serial, roundToSecond);
-		if (formatted.method_5() != FormatKind.None)
+		if (formatted.GetKind() != FormatKind.None)
 			return formatted;
-		formatted.lRiZSsanM(FormatKind.Date, date.ToString(this.pattern, this.culture));
+		formatted.SetLiteral(FormatKind.Date, date.ToString(this.pattern, this.culture));
 		return formatted;
 	}
 

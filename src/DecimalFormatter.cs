@@ -58,7 +58,7 @@ internal class DecimalFormatter : ValueParserBase
 		if (Resources2.FeatureFlags.iew(4508))
 			return result;
 		result = base.Evaluate(context, typeCode, value);
-		if (result.method_5() != FormatKind.None)
+		if (result.GetKind() != FormatKind.None)
 			return result;
 		switch (typeCode)
 		{
@@ -103,24 +103,24 @@ internal class DecimalFormatter : ValueParserBase
 		{
 			if (negative && (this.negativeRejected || this.negativeInvalid))
 			{
-				result.F7L91kNqe(context.method_2());
+				result.SetSymbol(context.method_2());
 				return;
 			}
 			if (this.prefixFormatter != null)
 			{
 				prefix = this.prefixFormatter.Evaluate(context, TypeCode.Double, value);
-				if (prefix.method_4())
+				if (prefix.IsSingleChar())
 				{
-					result.F7L91kNqe(context.method_2());
+					result.SetSymbol(context.method_2());
 					return;
 				}
 			}
 			if (this.suffixFormatter != null)
 			{
 				suffix = this.suffixFormatter.Evaluate(context, TypeCode.Double, value);
-				if (suffix.method_4())
+				if (suffix.IsSingleChar())
 				{
-					result.F7L91kNqe(context.method_2());
+					result.SetSymbol(context.method_2());
 					return;
 				}
 			}
@@ -153,7 +153,7 @@ internal class DecimalFormatter : ValueParserBase
 		}
 		if (width < 1)
 		{
-			result.F7L91kNqe(context.method_2());
+			result.SetSymbol(context.method_2());
 			return;
 		}
 		string text = null;
@@ -166,7 +166,7 @@ internal class DecimalFormatter : ValueParserBase
 			text = this.BuildDigits(context, value, width);
 			if (text == null)
 			{
-				result.F7L91kNqe(context.method_2());
+				result.SetSymbol(context.method_2());
 				return;
 			}
 		}
@@ -175,7 +175,7 @@ internal class DecimalFormatter : ValueParserBase
 		{
 			// The buffer is sized as sign plus prefix plus digits plus suffix. A null affix char
 			// array adds nothing to the size.
-			char[] combined = new char[(negative ? 1 : 0) + ((prefix == null || prefix.nbPpaqeJy() == null) ? 0 : prefix.nbPpaqeJy().Length) + chars.Length + ((suffix == null || suffix.nbPpaqeJy() == null) ? 0 : suffix.nbPpaqeJy().Length)];
+			char[] combined = new char[(negative ? 1 : 0) + ((prefix == null || prefix.GetLiteralChars() == null) ? 0 : prefix.GetLiteralChars().Length) + chars.Length + ((suffix == null || suffix.GetLiteralChars() == null) ? 0 : suffix.GetLiteralChars().Length)];
 			int position = 0;
 			if (negative)
 			{
@@ -187,7 +187,7 @@ internal class DecimalFormatter : ValueParserBase
 				// Runs are merged at the current position before it advances, so each affix's runs
 				// line up with where its characters land.
 				this.MergeRuns(result, prefix, position);
-				char[] prefixChars = prefix.nbPpaqeJy();
+				char[] prefixChars = prefix.GetLiteralChars();
 				if (prefixChars != null)
 				{
 					Array.Copy(prefixChars, 0, combined, position, prefixChars.Length);
@@ -199,7 +199,7 @@ internal class DecimalFormatter : ValueParserBase
 			if (suffix != null)
 			{
 				this.MergeRuns(result, suffix, position);
-				char[] suffixChars = suffix.nbPpaqeJy();
+				char[] suffixChars = suffix.GetLiteralChars();
 				if (suffixChars != null)
 				{
 					Array.Copy(suffixChars, 0, combined, position, suffixChars.Length);
@@ -215,7 +215,7 @@ internal class DecimalFormatter : ValueParserBase
 			Array.Copy(chars, 0, signed, 1, chars.Length);
 			chars = signed;
 		}
-		result.UtCu8LIJ4(FormatKind.Number, chars);
+		result.SetLiteral(FormatKind.Number, chars);
 	}
 
 	/// <summary>

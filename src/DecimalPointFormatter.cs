@@ -13,7 +13,7 @@ internal class DecimalPointFormatter : NumberFormatterBase
 	{
 		if (value == 0.0)
 			return 0.0;
-		return DecimalRounding.Rounding.NHyZhewxM(value, FormatSettings.method_2());
+		return DecimalRounding.Rounding.NHyZhewxM(value, FormatSettings.GetIntegerDigits());
 	}
 
 	/// <summary>
@@ -38,18 +38,18 @@ internal class DecimalPointFormatter : NumberFormatterBase
 	{
 		// The decimal place is reset before parsing, so a count left over from an earlier pattern
 		// can't leak into this one.
-		FormatSettings.method_5(-1);
+		FormatSettings.SetDecimalPlaces(-1);
 		while (start < end)
 		{
-			start = this.lRiZSsanM(chars, start, end, builder);
+			start = this.ParseToken(chars, start, end, builder);
 		}
 		// With no decimal found, the whole built length is marked. Otherwise the mark covers the
 		// decimal count plus one.
-		if (FormatSettings.method_4() < 0)
+		if (FormatSettings.GetDecimalPlaces() < 0)
 		{
 			builder.lRiZSsanM(true, builder.TargetBuilder().Length);
 			return;
 		}
-		builder.lRiZSsanM(false, FormatSettings.method_4() + 1);
+		builder.lRiZSsanM(false, FormatSettings.GetDecimalPlaces() + 1);
 	}
 }

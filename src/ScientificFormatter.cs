@@ -30,7 +30,7 @@ internal class ScientificFormatter : FormatterBase
 			this.pattern = stringBuilder.ToString();
 			if (this.exponentPosition > 1)
 			{
-				if (FormatSettings.method_4() > -1)
+				if (FormatSettings.GetDecimalPlaces() > -1)
 				{
 					this.compactPattern = Resources2.FeatureFlags.IUuZohKNx(163898) + this.pattern.Substring(this.pattern.IndexOf('.'));
 					return;
@@ -84,7 +84,7 @@ internal class ScientificFormatter : FormatterBase
 	{
 		if (value == 0.0)
 			return 0.0;
-		return DecimalRounding.Rounding.NHyZhewxM(value, FormatSettings.method_2());
+		return DecimalRounding.Rounding.NHyZhewxM(value, FormatSettings.GetIntegerDigits());
 	}
 
 	internal override void FormatValue(FormatContext context, double value, FormatResult result)
@@ -109,7 +109,7 @@ internal class ScientificFormatter : FormatterBase
 
 			// When a decimal place is required but the culture output has none, the separator is
 			// placed before the 'E', or added at the end.
-			if (FormatSettings.method_4() > -1 && text.IndexOf(this.decimalSeparator) < 0)
+			if (FormatSettings.GetDecimalPlaces() > -1 && text.IndexOf(this.decimalSeparator) < 0)
 			{
 				if (this.exponentPosition > -1)
 				{
@@ -121,7 +121,7 @@ internal class ScientificFormatter : FormatterBase
 					text += this.decimalSeparator;
 				}
 			}
-			result.lRiZSsanM(FormatKind.Number, text);
+			result.SetLiteral(FormatKind.Number, text);
 		}
 	}
 

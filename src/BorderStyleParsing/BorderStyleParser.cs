@@ -14,7 +14,7 @@ namespace BorderStyleParsing
 		/// ".5pt dashed" or "thick double": the style names the kind of line and the width picks
 		/// between its thin, medium and thick forms.
 		/// </summary>
-		internal static CellBorderType b1dN3ndks(string text)
+		internal static CellBorderType ParseBorderLine(string text)
 		{
 			if (text == null)
 				return CellBorderType.None;

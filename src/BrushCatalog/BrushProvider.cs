@@ -70,10 +70,6 @@ namespace BrushCatalog
             this.textureBrush = (TextureBrush)this.textureFill.CreateBrush(image, path);
         }
 
-        internal Brush dlb(RectangleF bounds) => GetBrush(bounds);
-
-        internal Brush uBGuFdUsT(GraphicsPath path, Pen pen, bool invert, float size) => GetOutlineBrush(path, pen, invert, size);
-
         /// <summary>
         /// Modes without a dedicated brush fall back to a new white SolidBrush. The caller owns
         /// that brush, but not the shared brushes.

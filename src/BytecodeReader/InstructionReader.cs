@@ -79,11 +79,6 @@ namespace BytecodeReader
             } while (true);
         }
 
-        internal void HLDNLNaZ6(VarIntReader input, Hashtable referenceTable)
-        {
-            Read(input, referenceTable);
-        }
-
         /// <summary>
         /// A name begins with its text record, and the name is added to the target before its
         /// detail records are read, so it is kept even if they are absent.

@@ -60,7 +60,7 @@ namespace CellReferenceParsing
                 {
                     // The first sheet must exist; otherwise the formula is rejected and the node
                     // text is added to the message.
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(392446) + node.method_3());
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(392446) + node.GetText());
                 }
                 name = lastSheet;
                 name = this.UnquoteSheetName(name).ToUpper();
@@ -621,7 +621,7 @@ namespace CellReferenceParsing
                 {
                     throw new CellsException(ExceptionType.Formula, FormulaErrorMessage);
                 }
-                node.method_10(new byte[4]);
+                node.SetRawData(new byte[4]);
                 if (tokenClass == TokenClass.Array)
                 {
                     node.method_9()[0] = 0x62;
@@ -636,7 +636,7 @@ namespace CellReferenceParsing
             }
             else
             {
-                node.method_10(new byte[4]);
+                node.SetRawData(new byte[4]);
                 // When there are no arguments, a different 4-byte header is written with only its
                 // first two bytes set.
                 node.method_9()[0] = 0x19;
@@ -651,7 +651,7 @@ namespace CellReferenceParsing
         /// </summary>
         private TokenClass[] WriteFunctionCall(FormulaTokens3.FormulaNode node, ushort functionIndex, TokenClass tokenClass, ParseContext context)
         {
-            node.method_10(new byte[4]);
+            node.SetRawData(new byte[4]);
             switch (tokenClass)
             {
                 case TokenClass.Reference:
@@ -682,7 +682,7 @@ namespace CellReferenceParsing
         /// </summary>
         private TokenClass[] WriteNameReference(FormulaTokens3.FormulaNode node, ushort functionIndex, TokenClass tokenClass, ParseContext context)
         {
-            node.method_10(new byte[3]);
+            node.SetRawData(new byte[3]);
             // In shared formulas the reference form is always used, whatever the requested class.
             if (this.IsShared())
             {
@@ -703,7 +703,7 @@ namespace CellReferenceParsing
                     case TokenClass.Value:
                         // A value request is promoted to the array form only when the function's
                         // class is Array and method_5 of the node is non-null.
-                        if ((Conversions.ValueConverter.ff5qSW6v3(functionIndex, context) == TokenClass.Array) && (node.method_5() != null))
+                        if ((Conversions.ValueConverter.ff5qSW6v3(functionIndex, context) == TokenClass.Array) && (node.GetParent() != null))
                         {
                             node.method_9()[0] = 0x61;
                         }
@@ -807,8 +807,8 @@ namespace CellReferenceParsing
             }
             // Switching the node's kind before storing the bytes marks it as carrying a name token
             // rather than a function token.
-            node.kxPUoDvSH(TokenKind.const_5);
-            node.method_10(dst);
+            node.SetState(TokenKind.const_5);
+            node.SetRawData(dst);
         }
 
         /// <summary>
@@ -820,7 +820,7 @@ namespace CellReferenceParsing
         private TokenClass[] WriteNamedFunction(FormulaTokens3.FormulaNode node, TokenClass tokenClass, ParseContext context)
         {
             ResultClasses.BuiltInFunctionInfo info;
-            string functionName = node.method_3();
+            string functionName = node.GetText();
             // Removes a leading prefix before the lookup. The prefix is tested with one resource
             // string and cut by the length of another, so the two must stay the same length.
             if (functionName.StartsWith(Resources2.FeatureFlags.IUuZohKNx(392596)))
@@ -840,18 +840,18 @@ namespace CellReferenceParsing
             }
             if (info == null)
             {
-                node.kxPUoDvSH(TokenKind.const_5);
-                node.method_10(this.EncodeSheetNameReference(node, node.X5uhmyYvv, tokenClass));
+                node.SetState(TokenKind.const_5);
+                node.SetRawData(this.EncodeSheetNameReference(node, node.TypedName, tokenClass));
                 return ResultClasses.BuiltInFunctionInfo.uhlvpC0ok;
             }
             if (info.EYiP5KyOP == 0xff)
             {
-                node.kxPUoDvSH(TokenKind.const_5);
-                this.WriteExternalNameToken(node, node.X5uhmyYvv, tokenClass);
+                node.SetState(TokenKind.const_5);
+                this.WriteExternalNameToken(node, node.TypedName, tokenClass);
             }
             else if (info.JIhYoaMJN != info.iTRpWyws2)
             {
-                node.method_10(new byte[4]);
+                node.SetRawData(new byte[4]);
                 switch (tokenClass)
                 {
                     case TokenClass.Reference:
@@ -876,7 +876,7 @@ namespace CellReferenceParsing
             }
             else
             {
-                node.method_10(new byte[3]);
+                node.SetRawData(new byte[3]);
                 if (this.IsShared())
                 {
                     node.method_9()[0] = 0x21;
@@ -890,7 +890,7 @@ namespace CellReferenceParsing
                             break;
 
                         case TokenClass.Value:
-                            if ((info.P6Dj1TbrM == TokenClass.Array) && (node.method_5() != null))
+                            if ((info.P6Dj1TbrM == TokenClass.Array) && (node.GetParent() != null))
                             {
                                 node.method_9()[0] = 0x61;
                             }
@@ -957,9 +957,9 @@ namespace CellReferenceParsing
                 }
                 // A node of kind const_3 is promoted to const_5 before the lookup, so the lookup
                 // below treats it as a name.
-                if (node.YwQuN1qEE() == TokenKind.const_3)
+                if (node.GetState() == TokenKind.const_3)
                 {
-                    node.kxPUoDvSH(TokenKind.const_5);
+                    node.SetState(TokenKind.const_5);
                 }
                 int indexSheet = -1;
                 // Without a current cell the lookup uses sheet index -1, so no sheet-level scope
@@ -968,7 +968,7 @@ namespace CellReferenceParsing
                 {
                     indexSheet = this.CurrentCell.method_4().method_3().Index;
                 }
-                int[] numArray = this.worksheets.Names.f60nenXeL(indexSheet, name, node.YwQuN1qEE() == TokenKind.const_5, true);
+                int[] numArray = this.worksheets.Names.f60nenXeL(indexSheet, name, node.GetState() == TokenKind.const_5, true);
                 int externIndex = numArray[0];
                 int index = numArray[1];
                 byte[] dst;
@@ -1028,7 +1028,7 @@ namespace CellReferenceParsing
         /// </summary>
         private byte[] EncodeSheetNameReference(FormulaTokens3.FormulaNode node, string name, TokenClass tokenClass)
         {
-            node.kxPUoDvSH(TokenKind.const_5);
+            node.SetState(TokenKind.const_5);
             this.worksheets.method_36();
             try
             {
@@ -1074,7 +1074,7 @@ namespace CellReferenceParsing
                         case TokenClass.Value:
                             // The node was set to const_5 at the top of this method, so a value
                             // request here always gets the reference form.
-                            if (node.YwQuN1qEE() == TokenKind.const_5)
+                            if (node.GetState() == TokenKind.const_5)
                             {
                                 dst[0] = 0x23;
                             }

@@ -11,12 +11,12 @@ namespace CellReferenceParsing
     {
 		private void EncodeConstant(FormulaTokens3.FormulaNode node)
         {
-			string formula = node.method_3();
+			string formula = node.GetText();
 			
 			// A null or empty operand becomes 9 zero bytes.
 			if (formula == null || formula.Length == 0)
 			{
-				node.method_10(new byte[9]);
+				node.SetRawData(new byte[9]);
 				return;
 			}
 
@@ -27,12 +27,12 @@ namespace CellReferenceParsing
 				formula = formula.Substring(1, formula.Length - 2);
 				if (formula.Length==0)
 				{
-					node.method_10(new byte[4]);
+					node.SetRawData(new byte[4]);
 					node.method_9()[0] = 0x02;
 				}
 				else
 				{
-					node.method_10(new byte[4+formula.Length*2]);
+					node.SetRawData(new byte[4+formula.Length*2]);
 					node.method_9()[0] = 0x02;
 					Array.Copy(BitConverter.GetBytes(formula.Length), 0, node.method_9(), 1, 2);
 					node.method_9()[3] = 0x01;
@@ -43,7 +43,7 @@ namespace CellReferenceParsing
 			{
 				// Byte 1 holds the error code that matches the error text. If the text matches
 				// none of the listed cases, it stays 0.
-				node.method_10(new byte[9]);
+				node.SetRawData(new byte[9]);
 				node.method_9()[0] = 0x10;
 				switch(formula)
 				{
@@ -74,24 +74,24 @@ namespace CellReferenceParsing
 			{
                 // Parsing uses the invariant culture, so '.' is always the decimal point.
                 double data = double.Parse(formula, CultureInfo.InvariantCulture);
-				node.method_10(new byte[9]);
+				node.SetRawData(new byte[9]);
 				node.method_9()[0] = 0x1;
 				Array.Copy(BitConverter.GetBytes(data), 0, node.method_9(), 1, 8);
 			}
 			else if(formula.ToUpper().Equals("#TRUE"))
 			{
-				node.method_10(new byte[9]);
+				node.SetRawData(new byte[9]);
 				node.method_9()[0] = 0x4;
 				node.method_9()[1] = 0x1;
 			}
 			else if(formula.ToUpper().Equals("#FALSE"))
 			{
-				node.method_10(new byte[9]);
+				node.SetRawData(new byte[9]);
 				node.method_9()[0] = 0x4;
 			}
 			else
 			{
-				node.method_10(new byte[4+formula.Length*2]);
+				node.SetRawData(new byte[4+formula.Length*2]);
 				node.method_9()[0] = 0x02;
 				Array.Copy(BitConverter.GetBytes(formula.Length), 0, node.method_9(), 1, 2);
 				node.method_9()[3] = 0x1;
@@ -102,51 +102,51 @@ namespace CellReferenceParsing
 		private void EncodeOperand(FormulaTokens3.FormulaNode node, TokenClass tokenClass)
 		{
 			// This reads index 0, so method_3 must not be empty here.
-			if(node.method_3()[0] == '\"' && node.method_3()[node.method_3().Length-1] == '\"')
+			if(node.GetText()[0] == '\"' && node.GetText()[node.GetText().Length-1] == '\"')
 			{
 				// A quoted literal may hold at most 255 characters, because its length is stored
 				// in a single byte.
-				if (node.method_3().Length - 2 > 255) throw new CellsException(ExceptionType.Formula, FormulaErrorMessage);
-				if (node.method_3() =="\"\"")
+				if (node.GetText().Length - 2 > 255) throw new CellsException(ExceptionType.Formula, FormulaErrorMessage);
+				if (node.GetText() =="\"\"")
 				{
-					node.method_10(new byte[3]);
+					node.SetRawData(new byte[3]);
 					node.method_9()[0] = 0x17;
 					return;
 				}
-				node.method_4(node.method_3().Substring(1, node.method_3().Length - 2));
+				node.SetText(node.GetText().Substring(1, node.GetText().Length - 2));
                 // A doubled quote inside the literal is collapsed to one quote after the outer
                 // quotes are removed.
-                node.method_4(node.method_3().Replace("\"\"", "\""));
-				byte[] abyte = Encoding2.NumericText.Sk0CBA9Q3(node.method_3()); 
+                node.SetText(node.GetText().Replace("\"\"", "\""));
+				byte[] abyte = Encoding2.NumericText.Sk0CBA9Q3(node.GetText()); 
 				// If the single-byte encoding yields one byte per character, it is stored as is.
 				// Otherwise the text is stored as UTF-16 with flag byte 2 set to 1.
-				if(abyte.Length == node.method_3().Length) node.method_10(new byte[abyte.Length+3]);
+				if(abyte.Length == node.GetText().Length) node.SetRawData(new byte[abyte.Length+3]);
 				else 
 				{
-					abyte = Encoding.Unicode.GetBytes(node.method_3());
-					node.method_10(new byte[abyte.Length+3]);
+					abyte = Encoding.Unicode.GetBytes(node.GetText());
+					node.SetRawData(new byte[abyte.Length+3]);
 					node.method_9()[2] = 0x1;//true为unicode false ansi.
 				}
 				// The length byte counts characters, not bytes.
-				node.method_9()[1] = (byte)(node.method_3().Length);
+				node.method_9()[1] = (byte)(node.GetText().Length);
 				Array.Copy(abyte, 0, node.method_9(), 3, abyte.Length);
 				node.method_9()[0] = 0x17;//解析之后是0x17，这是字符串类型，所以特别标出
 			}
-			else if(Encoding2.NumericText.mJSUNv6uL(node.method_3()))
+			else if(Encoding2.NumericText.mJSUNv6uL(node.GetText()))
 			{   
-                double val = double.Parse(node.method_3(), CultureInfo.InvariantCulture);
+                double val = double.Parse(node.GetText(), CultureInfo.InvariantCulture);
 				// A whole number from 0 to 65535 is stored in the 3-byte integer token 0x1e.
 				// Anything else, such as 70000 or 1.5, goes into the 9-byte double token 0x1F.
 				if (val >= 0 && val <= 65535 && ((val - (int)val) <= double.Epsilon))
 				{
 					ushort us = (ushort)(val);
-					node.method_10(new byte[3]);
+					node.SetRawData(new byte[3]);
 					node.method_9()[0] = 0x1e;
 					Array.Copy(BitConverter.GetBytes(us), 0, node.method_9(), 1, 2);
 				}
 				else
 				{
-					node.method_10(new byte[9]);
+					node.SetRawData(new byte[9]);
 					node.method_9()[0] = 0x1F;
 					Array.Copy(BitConverter.GetBytes(val), 0, node.method_9(), 1, 8);
 				}
@@ -155,12 +155,12 @@ namespace CellReferenceParsing
 			{
 				// Text without a comma is a single operand. Text with a comma is split into a list
 				// of areas.
-				if(node.method_3().IndexOf(',') == -1)
+				if(node.GetText().IndexOf(',') == -1)
 				{
-					if(IsExternalWorkbookPath(node.method_3()))
+					if(IsExternalWorkbookPath(node.GetText()))
 					{
-						int[] coordinates = rlrns8fltodstKveeX0.CellCollection.wittDOkBV(worksheets, node.method_3());
-						node.method_10(new byte[7]);
+						int[] coordinates = rlrns8fltodstKveeX0.CellCollection.wittDOkBV(worksheets, node.GetText());
+						node.SetRawData(new byte[7]);
 						switch(tokenClass)
 						{
 							case TokenClass.VALUE:
@@ -176,24 +176,24 @@ namespace CellReferenceParsing
 						Array.Copy(BitConverter.GetBytes((ushort)coordinates[0]), 0, node.method_9(), 1, 2);
 						Array.Copy(BitConverter.GetBytes((ushort)coordinates[1]), 0, node.method_9(), 3, 2);
 					}
-					else if(worksheets.method_2() == null && IsStructuredReference(node.method_3()))
+					else if(worksheets.method_2() == null && IsStructuredReference(node.GetText()))
 					{
 						bool bDefined;
-						node.method_10(ReferenceEncoder.AreaTokenEncoder.VHtuSwddH(worksheets, CurrentCell == null ? -1: CurrentCell.method_4().method_3().Index, RelativeRowBase, RelativeColumnBase, node.method_3(), tokenClass, out bDefined));
+						node.SetRawData(ReferenceEncoder.AreaTokenEncoder.VHtuSwddH(worksheets, CurrentCell == null ? -1: CurrentCell.method_4().method_3().Index, RelativeRowBase, RelativeColumnBase, node.GetText(), tokenClass, out bDefined));
 						if (bDefined) this.IsParenthesized(true);
 					}
-					else if(!HasSheetSeparator(node.method_3()))
+					else if(!HasSheetSeparator(node.GetText()))
 					{
-						node.method_10(EncodeRangeOperand(node, tokenClass));
+						node.SetRawData(EncodeRangeOperand(node, tokenClass));
 					}
 					else
 					{
-						node.method_10(EncodeReference(node, node.method_3(), tokenClass));
+						node.SetRawData(EncodeReference(node, node.GetText(), tokenClass));
 					}
 				}
 				else
 				{
-					string[] strs = Conversions.ValueConverter.Nbo9ntjrn(node.method_3());
+					string[] strs = Conversions.ValueConverter.Nbo9ntjrn(node.GetText());
 					if(strs != null && strs.Length != 1)
 					{
 						ArrayList areas = new ArrayList();
@@ -202,12 +202,12 @@ namespace CellReferenceParsing
 						int length=2;
 						for(int n=0;n<strs.Length;n++)
 						{
-							node.method_4(strs[n]);
-							node.method_10(null);
-							if(!HasSheetSeparator(node.method_3()))
-								node.method_10(EncodeRangeOperand(node, tokenClass));
+							node.SetText(strs[n]);
+							node.SetRawData(null);
+							if(!HasSheetSeparator(node.GetText()))
+								node.SetRawData(EncodeRangeOperand(node, tokenClass));
 							else 
-								node.method_10(EncodeReference(node, node.method_3(), tokenClass));
+								node.SetRawData(EncodeReference(node, node.GetText(), tokenClass));
 							if(node.method_9() != null)
 							{
 								areas.Add(node.method_9());
@@ -215,7 +215,7 @@ namespace CellReferenceParsing
 							}
 						}
 					
-						node.method_10(new byte[length]);
+						node.SetRawData(new byte[length]);
 						node.method_9()[0] = 0x29;
 						Array.Copy(BitConverter.GetBytes((ushort)(length-3)), 0, node.method_9(), 1, 2);
 						int count=3;
@@ -235,10 +235,10 @@ namespace CellReferenceParsing
 					}
 					else
 					{
-						if(IsExternalWorkbookPath(node.method_3()))
+						if(IsExternalWorkbookPath(node.GetText()))
 						{
-							int[] coordinates = rlrns8fltodstKveeX0.CellCollection.wittDOkBV(worksheets, node.method_3());
-							node.method_10(new byte[7]);
+							int[] coordinates = rlrns8fltodstKveeX0.CellCollection.wittDOkBV(worksheets, node.GetText());
+							node.SetRawData(new byte[7]);
 							switch(tokenClass)
 							{
 								case TokenClass.VALUE:
@@ -254,19 +254,19 @@ namespace CellReferenceParsing
 							Array.Copy(BitConverter.GetBytes((ushort)coordinates[0]), 0, node.method_9(), 1, 2);
 							Array.Copy(BitConverter.GetBytes((ushort)coordinates[1]), 0, node.method_9(), 3, 2);
 						}
-						else if(worksheets.method_2() == null && IsStructuredReference(node.method_3()))
+						else if(worksheets.method_2() == null && IsStructuredReference(node.GetText()))
 						{
 							bool bDefined;
-                            node.method_10(ReferenceEncoder.AreaTokenEncoder.VHtuSwddH(worksheets, CurrentCell == null ? -1 : CurrentCell.method_4().method_3().Index, RelativeRowBase, RelativeColumnBase, node.method_3(), tokenClass, out bDefined));
+                            node.SetRawData(ReferenceEncoder.AreaTokenEncoder.VHtuSwddH(worksheets, CurrentCell == null ? -1 : CurrentCell.method_4().method_3().Index, RelativeRowBase, RelativeColumnBase, node.GetText(), tokenClass, out bDefined));
 							if (bDefined) this.IsParenthesized(true);
 						}
-						else if(!HasSheetSeparator(node.method_3()))
+						else if(!HasSheetSeparator(node.GetText()))
 						{
-							node.method_10(EncodeRangeOperand(node, tokenClass));
+							node.SetRawData(EncodeRangeOperand(node, tokenClass));
 						}
 						else
 						{
-							node.method_10(EncodeReference(node, node.method_3(), tokenClass));
+							node.SetRawData(EncodeReference(node, node.GetText(), tokenClass));
 						}
 					}
 				}
@@ -390,7 +390,7 @@ namespace CellReferenceParsing
 						Array.Copy(BitConverter.GetBytes((ushort)extSheetIndex1), 0, tstr, 1, 2);
 						return tstr;
 					}
-					return BuildCellReferenceBytes(worksheets, supBookIndex, extSheetIndex1, tabIndex, formulaNoRef, node.YwQuN1qEE(), tokenClass);
+					return BuildCellReferenceBytes(worksheets, supBookIndex, extSheetIndex1, tabIndex, formulaNoRef, node.GetState(), tokenClass);
 				}
 
 				byte[] astr = new byte[7];
@@ -443,23 +443,23 @@ namespace CellReferenceParsing
 
 		private byte[] EncodeRangeOperand(FormulaTokens3.FormulaNode node, TokenClass tokenClass)
 		{
-			int idx = node.method_3().IndexOf(':');
-			if(idx == -1) return EncodeReference(node, node.method_3(), tokenClass);
+			int idx = node.GetText().IndexOf(':');
+			if(idx == -1) return EncodeReference(node, node.GetText(), tokenClass);
 
-			int idx1 = node.method_3().LastIndexOf(':');
+			int idx1 = node.GetText().LastIndexOf(':');
 			// If a backslash follows the first colon, the last colon is used as the split point
 			// instead.
-			if(idx != node.method_3().Length-1 && node.method_3()[idx+1] == '\\') idx = idx1;
+			if(idx != node.GetText().Length-1 && node.GetText()[idx+1] == '\\') idx = idx1;
 
 			int idx2;
-			idx2 = node.method_3().LastIndexOf('!');
+			idx2 = node.GetText().LastIndexOf('!');
 		
 			// With only one colon, the text is a plain range. The part before the colon decides
 			// whether the range is sheet-qualified.
 			if(idx == idx1)
 			{
-				string s1 = node.method_3().Substring(0, idx);
-				string s2 = node.method_3().Substring(idx+1).TrimEnd(new char[]{});
+				string s1 = node.GetText().Substring(0, idx);
+				string s2 = node.GetText().Substring(idx+1).TrimEnd(new char[]{});
 				if(s1 != null && s2 != null)
 				{
 					idx2 = s1.LastIndexOf('!');
@@ -476,7 +476,7 @@ namespace CellReferenceParsing
             // by the 0x11 range byte.
             if (idx2 == -1)
             {
-                string[] strs = node.method_3().Split(new char[] { ':' });
+                string[] strs = node.GetText().Split(new char[] { ':' });
                 ArrayList areas = new ArrayList();
                 int length = 0;
                 for (int n = 0; n < strs.Length; n += 2)
@@ -513,10 +513,10 @@ namespace CellReferenceParsing
             {
                 // When a sheet appears on both sides, the text is cut into sheet1, cells1, sheet2
                 // and cells2 using the first colon, the last '!' and the last colon.
-                string refName1 = node.method_3().Substring(0, idx);
-                string cells1 = node.method_3().Substring(idx + 1, idx2 - idx - 1);
-                string refName2 = node.method_3().Substring(idx2 + 1, idx1 - idx2 - 1);
-                string cells2 = node.method_3().Substring(idx1 + 1);
+                string refName1 = node.GetText().Substring(0, idx);
+                string cells1 = node.GetText().Substring(idx + 1, idx2 - idx - 1);
+                string refName2 = node.GetText().Substring(idx2 + 1, idx1 - idx2 - 1);
+                string cells2 = node.GetText().Substring(idx1 + 1);
                 return EncodeAreaReference(node, refName1, cells1, refName2, cells2, tokenClass);
             }	
 		}
@@ -639,13 +639,13 @@ namespace CellReferenceParsing
 					// In the fallback, the token class is forced to VALUE unless it is ARRAY.
 					if(tokenClass != TokenClass.ARRAY)  tokenClass = TokenClass.VALUE;
 					
-					node.method_4(formula1);
-					node.method_10(null);
-					byte[] abyte2 = EncodeReference(node, node.method_3(), tokenClass);
+					node.SetText(formula1);
+					node.SetRawData(null);
+					byte[] abyte2 = EncodeReference(node, node.GetText(), tokenClass);
 
-					node.method_4(formula2);
-					node.method_10(null);
-					byte[] abyte3 = EncodeReference(node, node.method_3(), tokenClass);
+					node.SetText(formula2);
+					node.SetRawData(null);
+					byte[] abyte3 = EncodeReference(node, node.GetText(), tokenClass);
 
 					abyte = new byte[abyte2.Length + abyte3.Length + 1];
 					Array.Copy(abyte2, 0, abyte, 0, abyte2.Length); 

@@ -23,11 +23,6 @@ namespace CellReferenceParsing
 			this.pendingChunks = new ArrayList();
 		}
 
-		internal void vlANoysA9(Aspose.Cells.Cell cell, int row, int column, int options)
-		{
-			this.Prepare(cell, row, column, options);
-		}
-
 		public Aspose.Cells.Cell Cell
 		{
 			set
@@ -145,7 +140,7 @@ namespace CellReferenceParsing
 					}
 				}
 			}
-			if (node.YwQuN1qEE() != ev.TokenKind.Operand && node.method_7() != null && node.method_7().Count > 0)
+			if (node.GetState() != ev.TokenKind.Operand && node.method_7() != null && node.method_7().Count > 0)
 			{
 				for (int i = 0; i < node.method_7().Count; i++)
 				{
@@ -203,10 +198,10 @@ namespace CellReferenceParsing
 			
 			int size = childrenSize + node.method_9().Length;
 			
-			ev.TokenKind kind = node.YwQuN1qEE();
+			ev.TokenKind kind = node.GetState();
 			if (kind == ev.TokenKind.Function)
 			{
-				if (node.method_3() == Resources2.FeatureFlags.IUuZohKNx(388280))
+				if (node.GetText() == Resources2.FeatureFlags.IUuZohKNx(388280))
 				{
 					// This function gets 4 extra bytes per argument, which is room for the jump
 					// tokens WriteNode emits between arguments.
@@ -227,7 +222,7 @@ namespace CellReferenceParsing
 		internal int WriteNode(FormulaNode node, byte[] buffer, int offset)
 		{
 			
-			switch (node.YwQuN1qEE())
+			switch (node.GetState())
 			{
 			case ev.TokenKind.ExternalFunction:
 			{
@@ -295,7 +290,7 @@ namespace CellReferenceParsing
 			{
 				if (node.method_7() != null && node.method_7().Count > 0)
 				{
-					string name = node.method_3();
+					string name = node.GetText();
 					if (name != null && name == Resources2.FeatureFlags.IUuZohKNx(388288))
 					{
 						int jumpStart = 0;

@@ -196,7 +196,7 @@ namespace CellRendering
                 // second gradient color becomes white.
                 if (Cell.method_7().y6e7Z7su6.method_2())
                     background = Color.White;
-                ArrayList gradientParts = GradientBuilder.ll6NBAw98(
+                ArrayList gradientParts = GradientBuilder.Build(
                     foreground, background,
                     bounds, Cell.method_7().method_51(),
                     Cell.method_7().method_53());
@@ -1363,9 +1363,9 @@ namespace CellRendering
                 && Cell.method_15() == TextAlignmentType.Right
                 && (Cell.method_19() == CellValueType.IsDateTime
                     || Cell.method_19() == CellValueType.IsNumeric))
-                TextFormatter.Oe4NUScXh(TextSegments);
+                TextFormatter.DropLineBreaks(TextSegments);
             else
-                TextFormatter.fxu(TextSegments);
+                TextFormatter.SplitLineBreaks(TextSegments);
             if (IsMonochrome)
             {
                 foreach (TextRun run in TextSegments)

@@ -39,17 +39,15 @@ namespace CellStyles
             return this.Count - 1;
         }
 
-        internal int TD2NIffpX(Style style) => Add(style);
-
         internal Style GetStyle(int index) => this[index];
 
         internal Style GetItem(int index) => this[index];
 
         internal Style Get(int index) => this[index];
 
-        internal Style Bq1GIAFQ1(int index) => this[index];
+        internal Style StyleAt(int index) => this[index];
 
-        internal Style kx6YrT4mv(int index) => this[index];
+        internal Style GetStyleAt(int index) => this[index];
 
         /// <summary>
         /// Puts a style at a fixed slot, growing the list with empty slots when it is shorter.
@@ -76,10 +74,6 @@ namespace CellStyles
             }
             return Add(style);
         }
-
-        internal int jHfhUkxGp(Style style) => RegisterStyle(style);
-
-        internal int vncZuHcAG(Style style, int parentIndex) => FindOrAddStyle(style, parentIndex);
 
         internal int FindOrAddStyle(Style style, int parentIndex)
         {
@@ -324,13 +318,6 @@ namespace CellStyles
         /// </summary>
         internal int Register(Style style) => AddUniqueStyle(style);
 
-        internal int Oe4NUScXh(Style style) => AddUniqueStyle(style);
-
-        /// <summary>
-        /// Adds a differential format and returns its index.
-        /// </summary>
-        internal int ip9ZaRLsu(Style style) => Add(style);
-
         internal int EnsureStyleIndex(Style style)
         {
             int index = 0;
@@ -474,7 +461,7 @@ namespace CellStyles
             {
                 Style item = (Style)this.InnerList[index];
                 if (item.O2WNIQFKr() != null && item.O2WNIQFKr() != "")
-                    this.worksheets.auu().Oe4NUScXh(item);
+                    this.worksheets.auu().AddUniqueStyle(item);
             }
         }
     }

@@ -30,7 +30,7 @@ namespace CellTextResolvers
 		/// <summary>
 		/// Marks the start of a workbook save: texts resolved from now on are written to the file.
 		/// </summary>
-		internal void dqk()
+		internal void BeginSave()
 		{
 			this.saving = true;
 		}
@@ -38,7 +38,7 @@ namespace CellTextResolvers
 		/// <summary>
 		/// Marks the end of a workbook save.
 		/// </summary>
-		internal void cUrZR86PD()
+		internal void EndSave()
 		{
 			this.saving = false;
 		}

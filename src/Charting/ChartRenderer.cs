@@ -281,7 +281,7 @@ namespace Charting
                     Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPaths[i]);
                     GraphicsCanvas.akw(brush, graphicsPaths[i]);
                 }
-                if (!ShapeContext.asq().method_0())
+                if (!ShapeContext.asq().HasNoLine())
                 {
                     GraphicsCanvas.imethod_18(pen, graphicsPaths[i]);
                 }

@@ -167,7 +167,7 @@ namespace Charts {
                     GraphicsCanvas.akw(shapeBrush, gpShapeList[index]);
                 }
 
-                if (!ShapeContext.asq().method_0 ()) GraphicsCanvas.imethod_18(line_pen, gpShapeList[index]);
+                if (!ShapeContext.asq().HasNoLine ()) GraphicsCanvas.imethod_18(line_pen, gpShapeList[index]);
             }
 
             // Runs after all paths are drawn and while anti-aliasing is still on.

@@ -70,8 +70,8 @@ namespace ConditionalFormatting
                     // of choosing a section.
                     if (DateConversion.g5yuDPmeE((string)value))
                     {
-                        resultBuilder.O2ONKxWjY();
-                        resultBuilder.lRiZSsanM(FormatKind.Text, value.ToString());
+                        resultBuilder.Reset();
+                        resultBuilder.SetLiteral(FormatKind.Text, value.ToString());
                         return resultBuilder;
                     }
                     break;
@@ -175,8 +175,8 @@ namespace ConditionalFormatting
         {
             // The shared result is reset before use, so a previously returned result must not be
             // kept across calls.
-            resultBuilder.O2ONKxWjY();
-            resultBuilder.lRiZSsanM(FormatKind.Text, "");
+            resultBuilder.Reset();
+            resultBuilder.SetLiteral(FormatKind.Text, "");
             return resultBuilder;
         }
 

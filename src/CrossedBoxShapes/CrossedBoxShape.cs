@@ -38,7 +38,7 @@ namespace CrossedBoxShapes
             {
                 oKdpnQj6d.dI7NpZHaHfF(brush, rectangleF3);
             }
-            if (!YbMIONyB5.asq().method_0())
+            if (!YbMIONyB5.asq().HasNoLine())
             {
                 oKdpnQj6d.imethod_10(pen, num, num2, width, height);
                 // The diagonals run between points on the ellipse inscribed in the bounds, at

@@ -268,7 +268,7 @@ namespace CurvedDownArrows
                     }
                     // The outline is stroked only when the line style check returns false, and the
                     // one pen is shared by every path.
-                    if (!ShapeContext.asq().method_0())
+                    if (!ShapeContext.asq().HasNoLine())
                         GraphicsCanvas.imethod_18(pen, graphicsPaths[i]);
                 }
                 // The base step runs after all paths are drawn and while anti-aliasing is still

@@ -64,7 +64,7 @@ namespace DateFormatting
 					FormatResult retVal = base.Evaluate(value, cellType, originalValue);
 					// A result that base formatting already produced is returned as it is, and the
 					// date formatting is skipped.
-					if (retVal.method_5() != FormatKind.None)
+					if (retVal.GetKind() != FormatKind.None)
 						return retVal;
 					AppendValue(originalValue, cellType, retVal);
 					return retVal;
@@ -82,13 +82,13 @@ namespace DateFormatting
 		internal virtual FormatResult FormatDateTime(FormatContext value, DateTime date, double dateDouble, bool isNumber)
 		{
 			FormatResult retVal = base.Evaluate(value, TypeCode.DateTime, date);
-			if (retVal.method_5() != FormatKind.None)
+			if (retVal.GetKind() != FormatKind.None)
 				return retVal;
 			// A negative serial has no calendar date, so parts that clamp negatives replace the
 			// output instead of formatting a date.
 			if (dateDouble < 0 && ClampsNegativeDates())
 			{
-				retVal.F7L91kNqe(value.method_2());
+				retVal.SetSymbol(value.method_2());
 				return retVal;
 			}
 
@@ -115,7 +115,7 @@ namespace DateFormatting
 			if (dValue > 2958465.999994)
 			{
 				FormatResult retVal = base.Evaluate(value, TypeCode.Double, dValue);
-				retVal.F7L91kNqe(value.method_2());
+				retVal.SetSymbol(value.method_2());
 				return retVal;
 			}
 			else

@@ -150,7 +150,7 @@ namespace DefinedNameRecords
 				int num = 18;
 				if (name.Length > 0)
 				{
-					num += ByteStringDecoder.kHk9ugXXT(base.bzz, num, name);
+					num += ByteStringDecoder.WriteFlaggedChars(base.bzz, num, name);
 				}
 				Array.Copy(BitConverter.GetBytes(a.state), 0, base.bzz, num, 2);
 			}

@@ -14,15 +14,11 @@ namespace Dependencies
             Label = label;
             Dependencies = dependencies;
         }
+
         /// <summary>
         /// A cycle among nodes recurses without end, since Dependencies is cleared only after the
         /// loop.
         /// </summary>
-        internal string RCON39ndS(Hashtable nodes)
-        {
-            return Resolve(nodes);
-        }
-
         internal string Resolve(Hashtable nodes)
         {
            

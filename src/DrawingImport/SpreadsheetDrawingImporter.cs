@@ -1054,7 +1054,7 @@ namespace DrawingImport
 					{
 						int index = EnumConverters.ParseInvariantInt(color);
 						CellColor paletteColor = new CellColor(false);
-						paletteColor.SetColor(Aspose.Cells.ColorType.RGB, this.registry.SHJIextc9.Worksheets.method_24().FpboYcOCF(index).ToArgb());
+						paletteColor.SetColor(Aspose.Cells.ColorType.RGB, this.registry.SHJIextc9.Worksheets.method_24().GetColorByCode(index).ToArgb());
 						textRun.fvd.SetColor(paletteColor);
 					}
 				}
@@ -1842,7 +1842,7 @@ namespace DrawingImport
 				if (openIndex != -1 && closeIndex != -1 && worksheets != null)
 				{
 					int index = EnumConverters.ParseInvariantInt(value.Substring(openIndex + 1, closeIndex - openIndex - 1));
-					result = worksheets.method_24().FpboYcOCF(index);
+					result = worksheets.method_24().GetColorByCode(index);
 				}
 				else if (value[0] == '#')
 				{

@@ -313,7 +313,7 @@ namespace ExcelExport
 				this.StyleKinds = new CellRangeKind[a.Count];
 				for (int j = 0; j < a.Count; j++)
 				{
-					Style style = a.Bq1GIAFQ1(j);
+					Style style = a.StyleAt(j);
 					this.StyleEntries.Add(new StyleEntry(style, j));
 					object obj = hashtable[style.FSFdALGeS()];
 					// A style whose format index has no built entry defaults to Text.

@@ -24,9 +24,5 @@ namespace FontStateTracking
 			return (changed & (1 << (int)change)) != 0;
 		}
 
-		internal bool fuy(FontChange change)
-		{
-			return IsChanged(change);
-		}
 	}
 }

@@ -34,7 +34,7 @@ internal partial class FormulaSerializer
     {
         if (FeatureFlags.iew(17748))
         {
-            String value = a.method_3();
+            String value = a.GetText();
             if (value[0] == '"' && value[value.Length - 1] == '"')
             {
                 try
@@ -48,7 +48,7 @@ internal partial class FormulaSerializer
                     {
                         // An empty literal is a three-byte token whose length field stays zero
                         // from the new array.
-                        a.method_10(new byte[3]);
+                        a.SetRawData(new byte[3]);
                         a.method_9()[0] = 0x17;
                         return;
                     }
@@ -62,7 +62,7 @@ internal partial class FormulaSerializer
                     }
                     byte[] bytes = Encoding.Unicode.GetBytes(value);
 
-                    a.method_10(new byte[3 + (len * 2)]);
+                    a.SetRawData(new byte[3 + (len * 2)]);
                     a.method_9()[0] = 0x17;
                     // The length goes into two bytes as the low half of the int in BitConverter's
                     // byte order. The 255 limit above keeps it within that field.
@@ -89,23 +89,23 @@ internal partial class FormulaSerializer
                 if (db >= 0 && db <= ushort.MaxValue && db - (ushort)db <= double.Epsilon)
                 {
                     ushort us = (ushort)db;
-                    a.method_10(new byte[3]);
+                    a.SetRawData(new byte[3]);
                     a.method_9()[0] = 0x1E;
                     System.Array.Copy(System.BitConverter.GetBytes(us), 0, a.method_9(), 1, 2);
                     return;
                 }
                 else
                 {
-                    a.method_10(new byte[9]);
+                    a.SetRawData(new byte[9]);
                     a.method_9()[0] = 0x1F;
                     System.Array.Copy(System.BitConverter.GetBytes(db), 0, a.method_9(), 1, 8);
                     return;
                 }
             }
-            else if (AhlcxD4mm(a.method_3()))
+            else if (IsExternalApplicationReference(a.GetText()))
             {
-                int[] indices = CellCollection.wittDOkBV(this.worksheets, a.method_3());
-                a.method_10(new byte[7]);
+                int[] indices = CellCollection.wittDOkBV(this.worksheets, a.GetText());
+                a.SetRawData(new byte[7]);
 
                 // No case handles other token classes, so for them the first byte stays zero.
                 switch (b)
@@ -126,13 +126,13 @@ internal partial class FormulaSerializer
 
                 return;
             }
-            else if (this.worksheets.method_2() == null && eil(a.method_3()))
+            else if (this.worksheets.method_2() == null && IsStructuredReference(a.GetText()))
             {
                 bool setOption;
                 
                 // A null cell passes -1 as the sheet index.
-                a.method_10(AreaTokenEncoder.VHtuSwddH(this.worksheets,
-                        cell == null ? -1 : cell.method_4().method_3().Index, this.baseRow, this.baseColumn, a.method_3(), b,
+                a.SetRawData(AreaTokenEncoder.VHtuSwddH(this.worksheets,
+                        cell == null ? -1 : cell.method_4().method_3().Index, this.baseRow, this.baseColumn, a.GetText(), b,
                         out setOption));
                 // The encoder can ask for the option through the out flag; it is set only after
                 // the bytes are stored.
@@ -141,13 +141,13 @@ internal partial class FormulaSerializer
 
                 return;
             }
-            else if (!YkqnpOSKB(a.method_3()))
+            else if (!IsSingleReference(a.GetText()))
             {
-                a.method_10(this.EncodeReferenceChain(a, b));
+                a.SetRawData(this.EncodeReferenceChain(a, b));
                 return;
             }
 
-            a.method_10(this.EncodeReference(a, a.method_3(), b));
+            a.SetRawData(this.EncodeReference(a, a.GetText(), b));
         }
     }
     
@@ -174,9 +174,9 @@ internal partial class FormulaSerializer
             else if (idx == -1)
             {
                 // Text that does not parse as a cell is passed to IeemfD8pa.
-                if (!KUgfDYoSq(cellRef, out r, out c1, false, ref rowAbsolute, ref columnAbsolute, ref wholeRows, ref wholeColumns))
+                if (!ParseReferenceEnd(cellRef, out r, out c1, false, ref rowAbsolute, ref columnAbsolute, ref wholeRows, ref wholeColumns))
                 {
-                    return IeemfD8pa(a, cellRef, c);
+                    return EncodeDefinedName(a, cellRef, c);
                 }
                 byte[] bts2 = new byte[7];
                 ByteReader.Fi973KKdM(bts2, 1, r, this.baseRow, rowAbsolute, this.HasOptionA());
@@ -239,8 +239,8 @@ internal partial class FormulaSerializer
 
                 // An unknown sheet name goes to IeemfD8pa.
                 if (ind == -1)//Invalid sheet name...
-                    return IeemfD8pa(a, cellRef, c);
-                if (!KUgfDYoSq(cellRef2, out r, out c1, false, ref rowAbsolute, ref columnAbsolute, ref wholeRows, ref wholeColumns))
+                    return EncodeDefinedName(a, cellRef, c);
+                if (!ParseReferenceEnd(cellRef2, out r, out c1, false, ref rowAbsolute, ref columnAbsolute, ref wholeRows, ref wholeColumns))
                 {
                     if (cellRef2 == FeatureFlags.IUuZohKNx(397304))
                     {
@@ -266,7 +266,7 @@ internal partial class FormulaSerializer
                     {
                         // Any other text after the sheet prefix goes to UaDEQCRSl with the lookup
                         // results.
-                        return this.UaDEQCRSl(this.worksheets, xti, ind, sh, cellRef2, a.YwQuN1qEE(), c);
+                        return this.EncodeExternalName(this.worksheets, xti, ind, sh, cellRef2, a.GetState(), c);
                     }
                 }
                 else
@@ -303,28 +303,28 @@ internal partial class FormulaSerializer
         catch (System.Exception)
         {
             // Any exception while encoding gives IeemfD8pa's result, not a throw.
-            return IeemfD8pa(a, cellRef, c);
+            return EncodeDefinedName(a, cellRef, c);
         }
     }
 
     private byte[] EncodeReferenceChain(FormulaNode a, TokenClass b)
     {
-        int idx1 = a.method_3().IndexOf(':');
+        int idx1 = a.GetText().IndexOf(':');
         if (idx1 == -1)//No range for this reference...
-            return this.EncodeReference(a, a.method_3(), b);
+            return this.EncodeReference(a, a.GetText(), b);
 
-        int idx2 = a.method_3().LastIndexOf(':');
+        int idx2 = a.GetText().LastIndexOf(':');
         // When the character after the first ':' is a backslash, the split moves to the last ':'.
-        if (idx1 != a.method_3().Length - 1 && a.method_3()[idx1 + 1] == '\\')
+        if (idx1 != a.GetText().Length - 1 && a.GetText()[idx1 + 1] == '\\')
             idx1 = idx2;
 
-        int idx3 = a.method_3().LastIndexOf('!');
+        int idx3 = a.GetText().LastIndexOf('!');
         // With a single split point, the text is divided there. A '!' in the left part makes it a
         // sheet-qualified area.
         if (idx1 == idx2)//One ':' is found.
         {
-            string sect0 = a.method_3().Substring(0, idx1);
-            string sect1 = a.method_3().Substring(idx1 + 1).TrimEnd();
+            string sect0 = a.GetText().Substring(0, idx1);
+            string sect1 = a.GetText().Substring(idx1 + 1).TrimEnd();
             if (sect0 != null && sect1 != null)
             {
                 idx3 = sect0.LastIndexOf('!');
@@ -344,7 +344,7 @@ internal partial class FormulaSerializer
         {
             // With no sheet prefix, the parts are taken two at a time as areas. A leftover last
             // part is encoded as a single reference.
-            string[] parts = a.method_3().Split(':');
+            string[] parts = a.GetText().Split(':');
             ArrayList al = new ArrayList();
             int size = 0;
 
@@ -386,11 +386,11 @@ internal partial class FormulaSerializer
         else
         {
             //Range info in sheet...
-            string sheetName = a.method_3().Substring(0, idx3);
+            string sheetName = a.GetText().Substring(0, idx3);
             // cell1 is the text between the last '!' and the last ':', and cell2 is everything
             // after that ':'.
-            string cell1 = a.method_3().Substring(idx3 + 1, idx2 - idx3 - 1);
-            string cell2 = a.method_3().Substring(idx2 + 1);
+            string cell1 = a.GetText().Substring(idx3 + 1, idx2 - idx3 - 1);
+            string cell2 = a.GetText().Substring(idx2 + 1);
 
             return EncodeExternalArea(a, sheetName, cell1, cell2, b);
         }
@@ -411,8 +411,8 @@ internal partial class FormulaSerializer
         try
         {
             
-            forward1 = KUgfDYoSq(s1, out r1, out cr1, true, ref rowAbsolute1, ref columnAbsolute1, ref wholeRows1, ref wholeColumns1);
-            forward2 = KUgfDYoSq(s2, out r2, out cr2, true, ref rowAbsolute2, ref columnAbsolute2, ref wholeRows2, ref wholeColumns2);
+            forward1 = ParseReferenceEnd(s1, out r1, out cr1, true, ref rowAbsolute1, ref columnAbsolute1, ref wholeRows1, ref wholeColumns1);
+            forward2 = ParseReferenceEnd(s2, out r2, out cr2, true, ref rowAbsolute2, ref columnAbsolute2, ref wholeRows2, ref wholeColumns2);
             // If either end fails to parse, or the ends disagree on whole-row or whole-column
             // form, both ends are encoded as single references joined by 0x11. The class becomes
             // VALUE unless it is ARRAY. This rewrites the node's text and clears its bytes.
@@ -421,12 +421,12 @@ internal partial class FormulaSerializer
                 if (b != TokenClass.ARRAY)
                     b = TokenClass.VALUE;
                     
-                a.method_4(s1);
-                a.method_10(null);
-                byte[] b1 = EncodeReference(a, a.method_3(), b);
-                a.method_4(s2);
-                a.method_10(null);
-                byte[] b2 = EncodeReference(a, a.method_3(), b);
+                a.SetText(s1);
+                a.SetRawData(null);
+                byte[] b1 = EncodeReference(a, a.GetText(), b);
+                a.SetText(s2);
+                a.SetRawData(null);
+                byte[] b2 = EncodeReference(a, a.GetText(), b);
                 bts = new byte[b1.Length + b2.Length + 1];
                 System.Array.Copy(b1, 0, bts, 0, b1.Length);
                 System.Array.Copy(b2, 0, bts, b1.Length, b2.Length);
@@ -558,19 +558,19 @@ internal partial class FormulaSerializer
             try
             {
                 
-                forward1 = KUgfDYoSq(cell1, out r1, out cr1, true, ref rowAbsolute1, ref columnAbsolute1, ref wholeRows1, ref wholeColumns1);
-                forward2 = KUgfDYoSq(cell2, out r2, out cr2, true, ref rowAbsolute2, ref columnAbsolute2, ref wholeRows2, ref wholeColumns2);
+                forward1 = ParseReferenceEnd(cell1, out r1, out cr1, true, ref rowAbsolute1, ref columnAbsolute1, ref wholeRows1, ref wholeColumns1);
+                forward2 = ParseReferenceEnd(cell2, out r2, out cr2, true, ref rowAbsolute2, ref columnAbsolute2, ref wholeRows2, ref wholeColumns2);
                 if (!(forward1 && forward2 && wholeRows1 == wholeRows2 && wholeColumns1 == wholeColumns2))
                 {
                     if (b != TokenClass.ARRAY)
                         b = TokenClass.VALUE;
 
-                    a.method_4(cell1);
-                    a.method_10(null);
-                    byte[] btb1 = EncodeReference(a, a.method_3(), b);
-                    a.method_4(cell2);
-                    a.method_10(null);
-                    byte[] btb2 = EncodeReference(a, a.method_3(), b);
+                    a.SetText(cell1);
+                    a.SetRawData(null);
+                    byte[] btb1 = EncodeReference(a, a.GetText(), b);
+                    a.SetText(cell2);
+                    a.SetRawData(null);
+                    byte[] btb2 = EncodeReference(a, a.GetText(), b);
                     bts = new byte[btb1.Length + btb2.Length + 1];
                     System.Array.Copy(btb1, 0, bts, 0, btb1.Length);
                     System.Array.Copy(btb2, 0, bts, btb1.Length, btb2.Length);
@@ -706,19 +706,19 @@ internal partial class FormulaSerializer
             try
             {
 
-                forward1 = KUgfDYoSq(book, out r1, out cr1, true, ref rowAbsolute1, ref columnAbsolute1, ref wholeRows1, ref wholeColumns1);
-                forward2 = KUgfDYoSq(s, out r2, out cr2, true, ref rowAbsolute2, ref columnAbsolute2, ref wholeRows2, ref wholeColumns2);
+                forward1 = ParseReferenceEnd(book, out r1, out cr1, true, ref rowAbsolute1, ref columnAbsolute1, ref wholeRows1, ref wholeColumns1);
+                forward2 = ParseReferenceEnd(s, out r2, out cr2, true, ref rowAbsolute2, ref columnAbsolute2, ref wholeRows2, ref wholeColumns2);
                 if (!(forward1 && forward2 && wholeRows1 == wholeRows2 && wholeColumns1 == wholeColumns2))
                 {
                     if (b != TokenClass.ARRAY)
                         b = TokenClass.VALUE;
 
-                    a.method_4(book);
-                    a.method_10(null);
-                    byte[] btb1 = EncodeReference(a, a.method_3(), b);
-                    a.method_4(s);
-                    a.method_10(null);
-                    byte[] btb2 = EncodeReference(a, a.method_3(), b);
+                    a.SetText(book);
+                    a.SetRawData(null);
+                    byte[] btb1 = EncodeReference(a, a.GetText(), b);
+                    a.SetText(s);
+                    a.SetRawData(null);
+                    byte[] btb2 = EncodeReference(a, a.GetText(), b);
                     bts = new byte[btb1.Length + btb2.Length + 1];
                     System.Array.Copy(btb1, 0, bts, 0, btb1.Length);
                     System.Array.Copy(btb2, 0, bts, btb1.Length, btb2.Length);
@@ -808,7 +808,7 @@ internal partial class FormulaSerializer
                 if (a.method_7().Count > 255)
                     throw new CellsException(ExceptionType.Formula, CachedText);
 
-                a.method_10(new byte[4]);
+                a.SetRawData(new byte[4]);
                 if (targetType == TokenClass.ARRAY)
                     a.method_9()[0] = 0x62;
                 else
@@ -820,7 +820,7 @@ internal partial class FormulaSerializer
         }
         else//fixed args...
         {
-            a.method_10(new byte[4]);
+            a.SetRawData(new byte[4]);
             a.method_9()[0] = 0x19;
             a.method_9()[1] = 0x10;
         }
@@ -830,7 +830,7 @@ internal partial class FormulaSerializer
     {
         if (!FeatureFlags.iew(17760))
         {
-            a.method_10(new byte[4]);
+            a.SetRawData(new byte[4]);
             switch (targetType)
             {
                 case TokenClass.VALUE:
@@ -862,14 +862,14 @@ internal partial class FormulaSerializer
         // depending on whether method_5 is set.
         if (FeatureFlags.iew(17764))
         {
-            if (a.method_5() != null)
+            if (a.GetParent() != null)
                 a.method_9()[0] = 0x61;
             else
                 a.method_9()[0] = 0x41;
         }
         else
         {
-            a.method_10(new byte[3]);
+            a.SetRawData(new byte[3]);
             // With option A, every target class gets the VALUE-form code 0x21.
             if (this.HasOptionA())
             {
@@ -888,7 +888,7 @@ internal partial class FormulaSerializer
                     case TokenClass.REFERENCE:
                         // A REFERENCE target takes the array form only when the index reports
                         // ARRAY and method_5 is set.
-                        if (ValueConverter.ff5qSW6v3(inx, forward) == TokenClass.ARRAY && a.method_5() != null)
+                        if (ValueConverter.ff5qSW6v3(inx, forward) == TokenClass.ARRAY && a.GetParent() != null)
                             a.method_9()[0] = 0x61;
                         else
                             a.method_9()[0] = 0x41;

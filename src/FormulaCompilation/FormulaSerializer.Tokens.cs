@@ -23,15 +23,15 @@ namespace FormulaCompilation
 		private ZfovNwwE8gGuCbw9lbi.TokenClass[] BuildTokens(FormulaTokens3.FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, ly.ParseContext context)
 		{
 			string FormulaString;
-			FormulaString = node.method_3();
+			FormulaString = node.GetText();
 
 			if (FormulaString == null)
 			{
-				node.method_10(ParseErrors.ecb);
+				node.SetRawData(ParseErrors.ecb);
 				return BuiltInFunctionInfo.uhlvpC0ok;
 			}
 
-			switch (node.YwQuN1qEE())
+			switch (node.GetState())
 			{
 				case ev.TokenKind.CustomFunction:
 					int ctokens = node.method_7() == null ? 0 : node.method_7().Count;
@@ -42,7 +42,7 @@ namespace FormulaCompilation
 						throw new CellsException(ExceptionType.Formula, CachedText);
 					}
 
-					node.method_10(new byte[4]);
+					node.SetRawData(new byte[4]);
 					// The three codes differ only in bits 5 and 6: 0x22, 0x42 and 0x62. For any
 					// other token class, byte 0 is left at 0.
 					switch (tokenClass)
@@ -81,7 +81,7 @@ namespace FormulaCompilation
 						// A null first argument still produces a 15-byte token and an 8-byte
 						// trailing chunk of zeros. Zero rows and zero columns keep the token
 						// stream and pendingChunks in step.
-						node.method_10(new byte[15]);
+						node.SetRawData(new byte[15]);
 						node.method_9()[0] = 96;
 						// extraLength must grow by exactly the length of the chunk added to
 						// pendingChunks. The trailing data size is tracked separately from the
@@ -96,7 +96,7 @@ namespace FormulaCompilation
 					if (firstArgument is FormulaTokens3.FormulaNode[][])
 					{
 						FormulaTokens3.FormulaNode[][] rows = (FormulaTokens3.FormulaNode[][])firstArgument;
-						node.method_10(new byte[15]);
+						node.SetRawData(new byte[15]);
 
 						// Only the Value class gets 64. Reference, Array and any other class get
 						// 96.
@@ -192,49 +192,49 @@ namespace FormulaCompilation
 								// Cases 0 to 8 produce value tokens and return soP3LMELq. Cases 9
 								// and 10 return uhlvpC0ok. Case 11 passes the caller's class
 								// through unchanged.
-								node.method_10(new byte[] { 23, 0, 0 });
+								node.SetRawData(new byte[] { 23, 0, 0 });
 								return BuiltInFunctionInfo.soP3LMELq;
 
 							case 2:
-								node.method_10(new byte[] { 28, 0 });
+								node.SetRawData(new byte[] { 28, 0 });
 								return BuiltInFunctionInfo.soP3LMELq;
 
 							case 3:
-								node.method_10(new byte[] { 28, 7 });
+								node.SetRawData(new byte[] { 28, 7 });
 								return BuiltInFunctionInfo.soP3LMELq;
 
 							case 4:
-								node.method_10(new byte[] { 28, 15 });
+								node.SetRawData(new byte[] { 28, 15 });
 								return BuiltInFunctionInfo.soP3LMELq;
 
 							case 5:
-								node.method_10(new byte[] { 28, 23 });
+								node.SetRawData(new byte[] { 28, 23 });
 								return BuiltInFunctionInfo.soP3LMELq;
 
 							case 6:
-								node.method_10(new byte[] { 28, 29 });
+								node.SetRawData(new byte[] { 28, 29 });
 								return BuiltInFunctionInfo.soP3LMELq;
 
 							case 7:
-								node.method_10(new byte[] { 28, 36 });
+								node.SetRawData(new byte[] { 28, 36 });
 								return BuiltInFunctionInfo.soP3LMELq;
 
 							case 8:
-								node.method_10(new byte[] { 28, 42 });
+								node.SetRawData(new byte[] { 28, 42 });
 								return BuiltInFunctionInfo.soP3LMELq;
 
 							case 9:
-								node.method_10(new byte[] { 29, 0 });
+								node.SetRawData(new byte[] { 29, 0 });
 								return BuiltInFunctionInfo.uhlvpC0ok;
 
 							case 10:
-								node.method_10(new byte[] { 29, 1 });
+								node.SetRawData(new byte[] { 29, 1 });
 								return BuiltInFunctionInfo.uhlvpC0ok;
 
 							case 11:
 								// A one-byte token that takes the caller's class for its operand,
 								// rather than one of the shared class arrays.
-								node.method_10(new byte[1] { 21 });
+								node.SetRawData(new byte[1] { 21 });
 								return new ZfovNwwE8gGuCbw9lbi.TokenClass[1] { tokenClass };
 						}
 					}
@@ -529,68 +529,68 @@ namespace FormulaCompilation
 					// token. Some of them (7 and 9 to 16) do no argument check at all.
 					case 0:
 						this.RequireArgumentCount(node, 2, 2);
-						node.method_10(ParseErrors.BIjIZYHjf);
+						node.SetRawData(ParseErrors.BIjIZYHjf);
 						return BuiltInFunctionInfo.uhlvpC0ok;
 					case 1:
 						this.RequireArgumentCount(node, 1, 2);
 						// Exactly one of these two lines runs, because the check above allows only
 						// 1 or 2 arguments. The chosen byte array depends on the count.
-						if (node.method_7().Count == 1) node.method_10(ParseErrors.yiPNpruUd);
-						if (node.method_7().Count == 2) node.method_10(ParseErrors.RplDdZxkL);
+						if (node.method_7().Count == 1) node.SetRawData(ParseErrors.yiPNpruUd);
+						if (node.method_7().Count == 2) node.SetRawData(ParseErrors.RplDdZxkL);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 2:
 						this.RequireArgumentCount(node, 1, 2);
-						if (node.method_7().Count == 1) node.method_10(ParseErrors.cnsZcMBPg);
-						if (node.method_7().Count == 2) node.method_10(ParseErrors.TqnLV8mgd);
+						if (node.method_7().Count == 1) node.SetRawData(ParseErrors.cnsZcMBPg);
+						if (node.method_7().Count == 2) node.SetRawData(ParseErrors.TqnLV8mgd);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 3:
 						this.RequireArgumentCount(node, 2, 2);
-						node.method_10(ParseErrors.s1fPpbdWP);
+						node.SetRawData(ParseErrors.s1fPpbdWP);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 4:
 						this.RequireArgumentCount(node, 2, 2);
-						node.method_10(ParseErrors.ecc);
+						node.SetRawData(ParseErrors.ecc);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 5:
 						this.RequireArgumentCount(node, 2, 2);
-						node.method_10(ParseErrors.kiiAC0Sph);
+						node.SetRawData(ParseErrors.kiiAC0Sph);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 6:
 						this.RequireArgumentCount(node, 2, 2);
-						node.method_10(ParseErrors.ouvpceFSG);
+						node.SetRawData(ParseErrors.ouvpceFSG);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 7:
-						node.method_10(ParseErrors.ecd);
+						node.SetRawData(ParseErrors.ecd);
 						return BuiltInFunctionInfo.uhlvpC0ok;
 					case 8:
 						this.RequireArgumentCount(node, 2, 2);
-						node.method_10(ParseErrors.yRW7yXp8E);
+						node.SetRawData(ParseErrors.yRW7yXp8E);
 						return BuiltInFunctionInfo.uhlvpC0ok;
 					case 9:
-						node.method_10(ParseErrors.jKcuwmi8H);
+						node.SetRawData(ParseErrors.jKcuwmi8H);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 10:
-						node.method_10(ParseErrors.sWWc4RHLu);
+						node.SetRawData(ParseErrors.sWWc4RHLu);
 						// Like operand case 11, this returns the caller's own class rather than a
 						// shared array.
 						return new ZfovNwwE8gGuCbw9lbi.TokenClass[] { tokenClass };
 					case 11:
-						node.method_10(ParseErrors.jZlBgfoLE);
+						node.SetRawData(ParseErrors.jZlBgfoLE);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 12:
-						node.method_10(ParseErrors.fnSycucEF);
+						node.SetRawData(ParseErrors.fnSycucEF);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 13:
-						node.method_10(ParseErrors.LhGR9RDWT);
+						node.SetRawData(ParseErrors.LhGR9RDWT);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 14:
-						node.method_10(ParseErrors.j6MTLMWvB);
+						node.SetRawData(ParseErrors.j6MTLMWvB);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 15:
-						node.method_10(ParseErrors.nHuMPmw9M);
+						node.SetRawData(ParseErrors.nHuMPmw9M);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 16:
-						node.method_10(ParseErrors.nNBtVlBlx);
+						node.SetRawData(ParseErrors.nNBtVlBlx);
 						return BuiltInFunctionInfo.soP3LMELq;
 					case 17:
 						this.RequireArgumentCount(node, 1, 1);
@@ -1360,9 +1360,9 @@ namespace FormulaCompilation
 
 			// A name not in the table is sent to the general function encoder if the node is a
 			// function. Anything else is encoded as a plain operand with value classes.
-			if (node.YwQuN1qEE() == ev.TokenKind.Function || node.YwQuN1qEE() == ev.TokenKind.CustomFunction)
+			if (node.GetState() == ev.TokenKind.Function || node.GetState() == ev.TokenKind.CustomFunction)
 			{
-				return this.yBWCiO5NZ(node, tokenClass, context);
+				return this.EncodeOtherFunctionCall(node, tokenClass, context);
 			}
 
 			this.EncodeOperand(node, tokenClass);
@@ -1401,25 +1401,16 @@ namespace FormulaCompilation
 		private static void AddDefaultArgument(FormulaTokens3.FormulaNode node, string text)
 		{
 			FormulaTokens3.FormulaNode argument = new FormulaTokens3.FormulaNode();
-			argument.method_4(text);
-			argument.kxPUoDvSH(ev.TokenKind.Operand);
-			node.ll6NBAw98(argument);
-		}
-
-		/// <summary>
-		/// Sets the cell and position that relative references are written against, with the
-		/// option flags, before a formula is serialized.
-		/// </summary>
-		internal void vlANoysA9(Aspose.Cells.Cell cell, int row, int column, int options)
-		{
-			this.PrepareForCell(cell, row, column, options);
+			argument.SetText(text);
+			argument.SetState(ev.TokenKind.Operand);
+			node.AddChild(argument);
 		}
 
 		/// <summary>
 		/// True when the text is not quoted and holds '|', the form of a reference into an
 		/// external application.
 		/// </summary>
-		private static bool AhlcxD4mm(string text)
+		private static bool IsExternalApplicationReference(string text)
 		{
 			return text.Length > 0 && text[0] != '\'' && text.IndexOf('|') != -1;
 		}
@@ -1427,7 +1418,7 @@ namespace FormulaCompilation
 		/// <summary>
 		/// True when the text is a structured reference, held in brackets.
 		/// </summary>
-		private static bool eil(string text)
+		private static bool IsStructuredReference(string text)
 		{
 			return text.Length > 0 && text[0] == '[' && text[text.Length - 1] == ']';
 		}
@@ -1436,7 +1427,7 @@ namespace FormulaCompilation
 		/// Scans from the end: a '!' before any ':' means the text is one reference with a sheet
 		/// part; a ':' first means a chain of references. Text with neither counts as one.
 		/// </summary>
-		private static bool YkqnpOSKB(string text)
+		private static bool IsSingleReference(string text)
 		{
 			for (int i = text.Length - 1; i >= 0; i--)
 			{
@@ -1458,7 +1449,7 @@ namespace FormulaCompilation
 		/// and column come back 0-based; a '$' before the row sets rowAbsolute and one before the
 		/// column sets columnAbsolute.
 		/// </summary>
-		internal static bool KUgfDYoSq(string text, out int row, out int column, bool allowPart, ref bool rowAbsolute, ref bool columnAbsolute, ref bool wholeRows, ref bool wholeColumns)
+		internal static bool ParseReferenceEnd(string text, out int row, out int column, bool allowPart, ref bool rowAbsolute, ref bool columnAbsolute, ref bool wholeRows, ref bool wholeColumns)
 		{
 			row = 0;
 			column = 0;
@@ -1542,7 +1533,7 @@ namespace FormulaCompilation
 		/// Encodes a name that is not found in another workbook's sheets as an external name of
 		/// that link, as the reference helper does.
 		/// </summary>
-		private byte[] UaDEQCRSl(Aspose.Cells.WorksheetCollection sheets, int linkIndex, int externIndex, int sheetIndex, string name, ev.TokenKind kind, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass)
+		private byte[] EncodeExternalName(Aspose.Cells.WorksheetCollection sheets, int linkIndex, int externIndex, int sheetIndex, string name, ev.TokenKind kind, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass)
 		{
 			return CellReferenceParsing.CellReferenceHelper.BuildCellReferenceBytes(sheets, linkIndex, externIndex, sheetIndex, name, kind, tokenClass);
 		}
@@ -1552,7 +1543,7 @@ namespace FormulaCompilation
 		/// or a name of the workbook, written as a 7-byte external form when it is reached
 		/// through a link and as a 5-byte local form otherwise. The indexes are stored 1-based.
 		/// </summary>
-		private byte[] IeemfD8pa(FormulaTokens3.FormulaNode node, string name, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass)
+		private byte[] EncodeDefinedName(FormulaTokens3.FormulaNode node, string name, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass)
 		{
 			try
 			{
@@ -1581,12 +1572,12 @@ namespace FormulaCompilation
 						return field;
 					}
 				}
-				if (node.YwQuN1qEE() == ev.TokenKind.const_3)
+				if (node.GetState() == ev.TokenKind.const_3)
 				{
-					node.kxPUoDvSH(ev.TokenKind.const_5);
+					node.SetState(ev.TokenKind.const_5);
 				}
 				int sheetIndex = this.cell == null ? -1 : this.cell.method_4().method_3().Index;
-				int[] found = this.worksheets.Names.f60nenXeL(sheetIndex, name, node.YwQuN1qEE() == ev.TokenKind.const_5, true);
+				int[] found = this.worksheets.Names.f60nenXeL(sheetIndex, name, node.GetState() == ev.TokenKind.const_5, true);
 				byte[] token;
 				if (found[0] != -1)
 				{
@@ -1634,19 +1625,19 @@ namespace FormulaCompilation
 		/// registered built-in becomes a function token (with its argument count when that
 		/// varies), and any other name is written as a call of the defined name of that name.
 		/// </summary>
-		private ZfovNwwE8gGuCbw9lbi.TokenClass[] yBWCiO5NZ(FormulaTokens3.FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, ly.ParseContext context)
+		private ZfovNwwE8gGuCbw9lbi.TokenClass[] EncodeOtherFunctionCall(FormulaTokens3.FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, ly.ParseContext context)
 		{
-			string functionName = node.method_3();
+			string functionName = node.GetText();
 			BuiltInFunctionInfo info = BuiltInFunctionInfo.a5GSiQIxO(functionName, context);
 			if (info == null || info.EYiP5KyOP == 0xff)
 			{
-				node.kxPUoDvSH(ev.TokenKind.const_5);
-				node.method_10(this.IeemfD8pa(node, node.X5uhmyYvv ?? functionName, tokenClass));
+				node.SetState(ev.TokenKind.const_5);
+				node.SetRawData(this.EncodeDefinedName(node, node.TypedName ?? functionName, tokenClass));
 				return BuiltInFunctionInfo.uhlvpC0ok;
 			}
 			if (info.JIhYoaMJN != info.iTRpWyws2)
 			{
-				node.method_10(new byte[4]);
+				node.SetRawData(new byte[4]);
 				node.method_9()[0] = (byte)(0x02 | ClassBits(tokenClass));
 				if (node.method_7() != null)
 				{
@@ -1656,9 +1647,9 @@ namespace FormulaCompilation
 			}
 			else
 			{
-				node.method_10(new byte[3]);
+				node.SetRawData(new byte[3]);
 				ZfovNwwE8gGuCbw9lbi.TokenClass resultClass = tokenClass;
-				if (tokenClass == ZfovNwwE8gGuCbw9lbi.TokenClass.Value && info.P6Dj1TbrM == ZfovNwwE8gGuCbw9lbi.TokenClass.Array && node.method_5() != null)
+				if (tokenClass == ZfovNwwE8gGuCbw9lbi.TokenClass.Value && info.P6Dj1TbrM == ZfovNwwE8gGuCbw9lbi.TokenClass.Array && node.GetParent() != null)
 				{
 					resultClass = ZfovNwwE8gGuCbw9lbi.TokenClass.Array;
 				}

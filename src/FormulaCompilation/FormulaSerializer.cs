@@ -43,6 +43,10 @@ namespace FormulaCompilation
 			this.cell = cell;
 		}
 
+		/// <summary>
+		/// Sets the cell and position that relative references are written against, with the
+		/// option flags, before a formula is serialized.
+		/// </summary>
 		internal void PrepareForCell(Aspose.Cells.Cell cell, int row, int column, int options)
 		{
 			this.cell = cell;

@@ -17,7 +17,7 @@ namespace FormulaEvaluation {
             if (((int)(node.method_9()[0]) == 4)) {
                 FormulaTokens3.FormulaNode leftNode = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
                 FormulaTokens3.FormulaNode rightNode = ((FormulaTokens3.FormulaNode)(node.method_7()[1]));
-                switch (leftNode.YwQuN1qEE()) {
+                switch (leftNode.GetState()) {
                     case ev.TokenKind.Reference:
                         value = EvaluateReference(leftNode, cell);
                         break;
@@ -31,7 +31,7 @@ namespace FormulaEvaluation {
                         value = null;
                         break;
                 }
-                switch (rightNode.YwQuN1qEE()) {
+                switch (rightNode.GetState()) {
                     case ev.TokenKind.Reference:
                         other = EvaluateReference(rightNode, cell);
                         break;
@@ -48,7 +48,7 @@ namespace FormulaEvaluation {
                 return FormulaComparisons.ComparisonOperators.dyu(this.tXQulkerJN, value, other, false);
             }
             FormulaTokens3.FormulaNode operand = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
-            switch (operand.YwQuN1qEE()) {
+            switch (operand.GetState()) {
                 case ev.TokenKind.Operator:
                     value = this.DispatchFunction(operand, cell);
                     if ((value == null)) {
@@ -239,7 +239,7 @@ namespace FormulaEvaluation {
             object left = default(object), right = default(object);
             FormulaTokens3.FormulaNode leftNode = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             FormulaTokens3.FormulaNode rightNode = ((FormulaTokens3.FormulaNode)(node.method_7()[1]));
-            switch (leftNode.YwQuN1qEE()) {
+            switch (leftNode.GetState()) {
                 case ev.TokenKind.Reference:
                     left = EvaluateReference(leftNode, cell);
                     break;
@@ -253,7 +253,7 @@ namespace FormulaEvaluation {
                     left = null;
                     break;
             }
-            switch (rightNode.YwQuN1qEE()) {
+            switch (rightNode.GetState()) {
                 case ev.TokenKind.Reference:
                     right = EvaluateReference(rightNode, cell);
                     break;
@@ -319,7 +319,7 @@ namespace FormulaEvaluation {
             object left = default(object), right = default(object);
             FormulaTokens3.FormulaNode leftNode = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             FormulaTokens3.FormulaNode rightNode = ((FormulaTokens3.FormulaNode)(node.method_7()[1]));
-            switch (leftNode.YwQuN1qEE()) {
+            switch (leftNode.GetState()) {
                 case ev.TokenKind.Reference:
                     left = EvaluateReference(leftNode, cell);
                     break;
@@ -343,7 +343,7 @@ namespace FormulaEvaluation {
                     return left;
                 }
             }
-            switch (rightNode.YwQuN1qEE()) {
+            switch (rightNode.GetState()) {
                 case ev.TokenKind.Reference:
                     right = EvaluateReference(rightNode, cell);
                     break;
@@ -646,7 +646,7 @@ namespace FormulaEvaluation {
             Cell target = default;
             object value = default;
             int kind = -(1);
-            string functionName = (((node != null) && (node.method_5() != null)) ? ((string)(node.method_5().method_3())) : null);
+            string functionName = (((node != null) && (node.GetParent() != null)) ? ((string)(node.GetParent().GetText())) : null);
             if ((functionName != null)) {
                 // The name table is built once, on first use, and then kept in a shared cache.
                 // Names that are not found get kind -1 and take the default path.
@@ -677,7 +677,7 @@ namespace FormulaEvaluation {
                 case 0:
                     // When this node is the second argument of its function, a one-cell reference
                     // is returned instead of the value.
-                    if (((node.method_5().method_7()[1]) == ((object)(node)))) {
+                    if (((node.GetParent().method_7()[1]) == ((object)(node)))) {
                         ReferenceModels.RangeReference cellReference;
                         cellReference = new ReferenceModels.RangeReference();
                         cellReference.sWWc4RHLu.StartRow = (row);
@@ -719,7 +719,7 @@ namespace FormulaEvaluation {
                     
                     // One function name in this group counts any non-empty cell as 1. The others
                     // count only numeric values.
-                    if ((((string)(node.method_5().method_3())) == Resources2.FeatureFlags.IUuZohKNx(343366))) {
+                    if ((((string)(node.GetParent().GetText())) == Resources2.FeatureFlags.IUuZohKNx(343366))) {
                         return 1.0;
                     }
                     
@@ -731,9 +731,9 @@ namespace FormulaEvaluation {
                 case 7:
                     // When the node is not the first argument and the grandparent function
                     // matches, a full reference with a sheet is returned.
-                    if (((((node.method_5().method_5() != null) 
-                                    && ((node.method_5().method_7()[0]) != ((object)(node)))) 
-                                    && ((string)(node.method_5().method_5().method_3())) == Resources2.FeatureFlags.IUuZohKNx(343382)))) {
+                    if (((((node.GetParent().GetParent() != null) 
+                                    && ((node.GetParent().method_7()[0]) != ((object)(node)))) 
+                                    && ((string)(node.GetParent().GetParent().GetText())) == Resources2.FeatureFlags.IUuZohKNx(343382)))) {
                         ReferenceModels.RangeReference valueReference;
                         valueReference = new ReferenceModels.RangeReference();
                         valueReference.sWWc4RHLu.StartRow = row;
@@ -783,7 +783,7 @@ namespace FormulaEvaluation {
                     areaReference.jKcuwmi8H = sheet;
                     return (object)(areaReference);
                 case 12:
-                    if (((node.method_5().method_7()[1]) == ((object)(node)))) {
+                    if (((node.GetParent().method_7()[1]) == ((object)(node)))) {
                         ReferenceModels.RangeReference argumentReference;
                         argumentReference = new ReferenceModels.RangeReference();
                         argumentReference.sWWc4RHLu.StartRow = row;
@@ -824,7 +824,7 @@ namespace FormulaEvaluation {
                 IterativeCalculation.IterationEntry entry;
                 entry = new IterativeCalculation.IterationEntry();
                 FormulaTokens3.FormulaNode formula;
-                formula = this.tXQulkerJN.Worksheets.JGt2d1F45().dpu(cell);
+                formula = this.tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(cell);
                 entry.J4FNNUPQ3 = formula;
                 entry.LCDZOkd0D = 1;
                 entry.RY1umYL8W = cell.Value;

@@ -35,7 +35,7 @@ namespace FormulaEvaluation
 	            }
 	            // R1C1 text is rewritten relative to the calling cell, so cell must not be null
 	            // here.
-	            text = FormulaHost.FormulaConverter.beZo9ceJm(text, cell.Row, cell.Column);
+	            text = FormulaHost.FormulaConverter.ConvertR1C1(text, cell.Row, cell.Column);
 	        }
 	        if (text.IndexOf(Resources2.FeatureFlags.IUuZohKNx(353128)) != -1)
 	        {
@@ -80,10 +80,10 @@ namespace FormulaEvaluation
 	                        bool lastIsWholeColumn = false;
 	                        int firstRow;
 	                        int firstColumn;
-	                        bool firstParsed = FormulaCompilation.FormulaSerializer.KUgfDYoSq(areaParts[0], out firstRow, out firstColumn, true, ref firstFlagA, ref firstFlagB, ref firstIsWholeRow, ref firstIsWholeColumn);
+	                        bool firstParsed = FormulaCompilation.FormulaSerializer.ParseReferenceEnd(areaParts[0], out firstRow, out firstColumn, true, ref firstFlagA, ref firstFlagB, ref firstIsWholeRow, ref firstIsWholeColumn);
 	                        int lastRow;
 	                        int lastColumn;
-	                        bool lastParsed = FormulaCompilation.FormulaSerializer.KUgfDYoSq(areaParts[1], out lastRow, out lastColumn, true, ref lastFlagA, ref lastFlagB, ref lastIsWholeRow, ref lastIsWholeColumn);
+	                        bool lastParsed = FormulaCompilation.FormulaSerializer.ParseReferenceEnd(areaParts[1], out lastRow, out lastColumn, true, ref lastFlagA, ref lastFlagB, ref lastIsWholeRow, ref lastIsWholeColumn);
 	                        if (firstParsed)
 	                        {
 	                            if (lastParsed)
@@ -125,9 +125,9 @@ namespace FormulaEvaluation
 	                        int row = 0;
 	                        int column = 0;
 	                        CellsHelper.CellNameToIndex(parts[1].Replace(Resources2.FeatureFlags.IUuZohKNx(353140), ""), out row, out column);
-	                        if (node.method_5() != null)
+	                        if (node.GetParent() != null)
 	                        {
-	                            string functionName = node.method_5().method_3();
+	                            string functionName = node.GetParent().GetText();
 	                            if (functionName != null)
 	                            {
 	                                if (functionName == Resources2.FeatureFlags.IUuZohKNx(353146) || functionName == Resources2.FeatureFlags.IUuZohKNx(353152))
@@ -188,9 +188,9 @@ namespace FormulaEvaluation
 	                                // current one.
 	                                int bookIndex = this.tXQulkerJN.Worksheets.method_32().xV6LThgfg(externIndex);
 	                                int targetSheetIndex = this.tXQulkerJN.Worksheets.method_32().cbd(externIndex);
-	                                if (node.method_5() != null)
+	                                if (node.GetParent() != null)
 	                                {
-	                                    string functionName = node.method_5().method_3();
+	                                    string functionName = node.GetParent().GetText();
 	                                    if (functionName != null)
 	                                    {
 	                                        if (functionName == Resources2.FeatureFlags.IUuZohKNx(353224))
@@ -255,9 +255,9 @@ namespace FormulaEvaluation
 	            int cellRow;
 	            int cellColumn;
 	            CellsHelper.CellNameToIndex(text.Replace(Resources2.FeatureFlags.IUuZohKNx(353286), ""), out cellRow, out cellColumn);
-	            if (node.method_5() != null)
+	            if (node.GetParent() != null)
 	            {
-	                string functionName = node.method_5().method_3();
+	                string functionName = node.GetParent().GetText();
 	                if (functionName != null)
 	                {
 	                    if (functionName == Resources2.FeatureFlags.IUuZohKNx(353292))
@@ -300,9 +300,9 @@ namespace FormulaEvaluation
 	                        cnsZcMBPg = range.Worksheet.Index
 	                    };
 	                }
-	                if (node.method_5() != null && node.method_5().method_3() != null)
+	                if (node.GetParent() != null && node.GetParent().GetText() != null)
 	                {
-	                    string functionName = node.method_5().method_3();
+	                    string functionName = node.GetParent().GetText();
 	                    if (functionName != null)
 	                    {
 	                        // The name-to-kind table is built once and kept in a shared static
@@ -337,7 +337,7 @@ namespace FormulaEvaluation
 	                            // Only the first cell is used when this range is not the second
 	                            // argument of the enclosing function; as the second argument, the
 	                            // whole range is kept.
-	                            useFirstCell = node.method_5().method_7()[1] != (object)node;
+	                            useFirstCell = node.GetParent().method_7()[1] != (object)node;
 	                            break;
 	                        case 4:
 	                        case 5:
@@ -349,7 +349,7 @@ namespace FormulaEvaluation
 	                        case 6:
 	                            // As the first argument the range stays a reference; in any other
 	                            // position only its first cell's value is used.
-	                            if (node.method_5().method_7()[0] == (object)node)
+	                            if (node.GetParent().method_7()[0] == (object)node)
 	                            {
 	                                return new ReferenceModels.RangeReference
 	                                {

@@ -27,7 +27,7 @@ namespace FormulaEvaluation
             double[] args = new double[node.method_7().Count];
             for (int index = 0; index < node.method_7().Count; index++)
             {
-                var value = eaz((FormulaNode) node.method_7()[index], cell);
+                var value = EvaluateToNumber((FormulaNode) node.method_7()[index], cell);
                 // The first error value met is returned unchanged, and the arguments after it are
                 // not evaluated.
                 if (value is ErrorValue)
@@ -39,7 +39,7 @@ namespace FormulaEvaluation
             }
 
             string functionName;
-            if ((functionName = node.method_3()) == null)
+            if ((functionName = node.GetText()) == null)
             {
                 return null;
             }

@@ -608,7 +608,7 @@ namespace FormulaEvaluation
             double[] numArray = new double[arrayList.Count];
             for (int index = 0; index < arrayList.Count; ++index)
                 numArray[index] = (double) arrayList[index];
-            string methodName = node.method_3();
+            string methodName = node.GetText();
             if (methodName != null)
             {
                 // This is a lazily built, shared name-to-index map. It is filled on first use
@@ -748,7 +748,7 @@ namespace FormulaEvaluation
             double k = 2;
             if (node.method_7().Count > 5)
             {
-                object kValue = this.eaz((FormulaTokens3.FormulaNode) node.method_7()[5], cell);
+                object kValue = this.EvaluateToNumber((FormulaTokens3.FormulaNode) node.method_7()[5], cell);
                 if (kValue is ErrorValues2.ErrorValue)
                     return kValue;
                 k = (double)kValue;

@@ -307,7 +307,7 @@ namespace FormulaEvaluation
 
             // Records whether the second argument is empty before evaluation, because a true
             // element then yields a fixed designator string rather than a value.
-            bool am = ((FormulaNode)node.method_7()[1]).method_0();
+            bool am = ((FormulaNode)node.method_7()[1]).IsMissingArgument();
             
 
 
@@ -411,7 +411,7 @@ namespace FormulaEvaluation
                 FormulaNode arg2 = (FormulaNode)node.method_7()[1];
                 // An empty row argument counts as row 0, meaning the whole column, unlike the
                 // default of 1 used when the argument is absent.
-                if (arg2.method_0())
+                if (arg2.IsMissingArgument())
                     rows = 0d;
                 else
                 {
@@ -425,7 +425,7 @@ namespace FormulaEvaluation
             if (node.method_7().Count > 2)
             {
                 FormulaNode arg3 = (FormulaNode)node.method_7()[2];
-                if (!arg3.method_0())
+                if (!arg3.IsMissingArgument())
                 {
                     cols = EvaluateFormula2(arg3, currentCell);
                     cols = ValueConverter.UakMmRXli(cols, tXQulkerJN.Settings.Date1904);
@@ -472,13 +472,13 @@ namespace FormulaEvaluation
                         }
                         else
                         {
-                            if (node.method_5() != null)
+                            if (node.GetParent() != null)
                             {
 
                                 // When the enclosing function is SUM, the narrowed range itself is
                                 // returned so SUM can total it, instead of evaluating the cells
                                 // here.
-                                switch (node.method_5().method_3())
+                                switch (node.GetParent().GetText())
                                 {
                                     case "SUM":
                                         area.StartColumn = c1;
@@ -512,10 +512,10 @@ namespace FormulaEvaluation
                         }
                         else
                         {
-                            if (node.method_5() != null)
+                            if (node.GetParent() != null)
                             {
 
-                                switch (node.method_5().method_3())
+                                switch (node.GetParent().GetText())
                                 {
                                     case "SUM":
                                         area.StartRow = r;
@@ -549,12 +549,12 @@ namespace FormulaEvaluation
                         {
                             int r = area.StartRow + row;
                             int cl = area.StartColumn + col;
-                            if (node.method_5() != null)
+                            if (node.GetParent() != null)
                             {
-                                string functionName = node.method_5().method_3();
+                                string functionName = node.GetParent().GetText();
                                 // A WRAPPER parent is looked through to the function it wraps.
                                 if (functionName == "WRAPPER")
-                                    functionName = node.method_5().method_5().method_3();
+                                    functionName = node.GetParent().GetParent().GetText();
 
                                 switch (functionName)
                                 {

@@ -420,9 +420,9 @@ namespace FormulaEvaluation
                         current.method_61(1);
 
                         FormulaTokens3.FormulaNode parsed = tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(current);
-                        // With wA0ussFIBG set and ShouldRecalc true, evaluation is skipped and the
+                        // With KeepStoredValues set and ShouldRecalc true, evaluation is skipped and the
                         // cell is just marked done, keeping its stored value.
-                        if (wA0ussFIBG && tXQulkerJN.Worksheets.JGt2d1F45().ShouldRecalc) parsed = null;
+                        if (KeepStoredValues && tXQulkerJN.Worksheets.JGt2d1F45().ShouldRecalc) parsed = null;
 
                         if (parsed != null)
                         {
@@ -529,7 +529,7 @@ namespace FormulaEvaluation
 
                 // Re-entering a cell that is mid-evaluation. With iteration on, the cell is
                 // registered once under "Sheet!A1" and its current value is used as the first
-                // guess. Without iteration it is marked done and yields #REF!, or, when wA0ussFIBG
+                // guess. Without iteration it is marked done and yields #REF!, or, when KeepStoredValues
                 // is set, its existing value.
                 case 1:
                     if (tXQulkerJN.Settings.Iteration)
@@ -567,7 +567,7 @@ namespace FormulaEvaluation
                     else
                     {
                         cell.method_61(2);
-                        if (wA0ussFIBG)
+                        if (KeepStoredValues)
                         {
                             cell.method_63(true);
                             return cell.Value;
@@ -599,7 +599,7 @@ namespace FormulaEvaluation
             // detected as circular instead of recursing forever.
             cell.method_61(1);
             FormulaTokens3.FormulaNode parsed = tXQulkerJN.Worksheets.JGt2d1F45().ParseCellFormula(cell);
-            if (wA0ussFIBG && tXQulkerJN.Worksheets.JGt2d1F45().ShouldRecalc)
+            if (KeepStoredValues && tXQulkerJN.Worksheets.JGt2d1F45().ShouldRecalc)
             {
                 parsed = null;
             }

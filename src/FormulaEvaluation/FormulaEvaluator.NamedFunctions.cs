@@ -66,7 +66,7 @@ namespace FormulaEvaluation
 
                     values[index] = 0.0;
 
-                    string name = node.method_3();
+                    string name = node.GetText();
 
                     if (name != null)
 
@@ -110,7 +110,7 @@ namespace FormulaEvaluation
 
             }
 
-            string functionName = node.method_3();
+            string functionName = node.GetText();
 
             if (functionName != null)
 
@@ -179,7 +179,7 @@ namespace FormulaEvaluation
 
                 texts[index] = (string)items[index];
 
-            string name = node.method_3();
+            string name = node.GetText();
 
             if (name != null)
 
@@ -270,7 +270,7 @@ namespace FormulaEvaluation
 
             int functionIndex;
 
-            if ((text = node.method_3()) != null)
+            if ((text = node.GetText()) != null)
 
             {
 

@@ -495,7 +495,7 @@ namespace FormulaEvaluation
 
             // Only reference, function and formula nodes are evaluated; any other node kind leaves
             // the operand null, which is then handled as a blank.
-            switch (ex.YwQuN1qEE())
+            switch (ex.GetState())
             {
             case ev.TokenKind.Reference:
                 {
@@ -516,7 +516,7 @@ namespace FormulaEvaluation
 
             object r = null;
 
-            switch (ey.YwQuN1qEE())
+            switch (ey.GetState())
             {
             case ev.TokenKind.Reference:
                 {
@@ -578,7 +578,7 @@ namespace FormulaEvaluation
 
             object l = null;
 
-            switch (ex.YwQuN1qEE())
+            switch (ex.GetState())
             {
             case ev.TokenKind.Reference:
                 {
@@ -599,7 +599,7 @@ namespace FormulaEvaluation
 
             object r = null;
 
-            switch (ey.YwQuN1qEE())
+            switch (ey.GetState())
             {
             case ev.TokenKind.Reference:
                 {

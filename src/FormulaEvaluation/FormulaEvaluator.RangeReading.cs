@@ -50,7 +50,7 @@ return values;
 /// </summary>
 internal object EvaluateFallback(FormulaNode node, Worksheet sheet, Cell cell, int startRow, int endRow, int startColumn, int endColumn)
 {
-if (node.method_5() != null && cell != null && !cell.IsInArray && (node.method_5().method_3() == FeatureFlags.IUuZohKNx(343398) && startRow != endRow))
+if (node.GetParent() != null && cell != null && !cell.IsInArray && (node.GetParent().GetText() == FeatureFlags.IUuZohKNx(343398) && startRow != endRow))
 {
 if (startColumn != endColumn) return ErrorValue.Value;
 if (cell.Row >= startRow && cell.Row <= endRow) return ResolveCellValue(node, sheet, cell, cell.Row, startColumn);
@@ -110,9 +110,9 @@ endColumn = temp;
 // Only outside a calculation context is the range registered with the workbook before evaluation.
 if (calcContext == default(CalcContext))
 sheet.Workbook.UVA1GdrQy.Track(cell, sheet, startColumn, startRow, endColumn, endRow);
-if (node.method_5() == null)
+if (node.GetParent() == null)
 return EvaluateFallback(node, sheet, cell, startRow, endRow, startColumn, endColumn);
-string functionName = node.method_5().method_3();
+string functionName = node.GetParent().GetText();
 if (functionName == null)
 return EvaluateFallback(node, sheet, cell, startRow, endRow, startColumn, endColumn);
 // The name-to-index table is built once and shared through a static field; the indexes must match
@@ -186,9 +186,9 @@ case 3:
 return ErrorValue.Value;
 case 4:
 if (!arrayMode && (cell == null || !cell.IsInArray)) {
-if (node.method_5().method_9()[0] == 34) {
-FormulaNode parent = node.method_5().method_5();
-if (parent != null && parent.method_3() == FeatureFlags.IUuZohKNx(344184)) {
+if (node.GetParent().method_9()[0] == 34) {
+FormulaNode parent = node.GetParent().GetParent();
+if (parent != null && parent.GetText() == FeatureFlags.IUuZohKNx(344184)) {
 if (parent.method_7()[1] != node) {
 // The end row is clamped to the value the cells collection reports for 0, so whole-column
 // references do not extend past it.
@@ -266,7 +266,7 @@ return false;
 case 7:
 // Only the first argument of the owning function is passed on as a reference; in any other
 // position the range is evaluated as values.
-if (node.method_5().method_7()[0] == node) {
+if (node.GetParent().method_7()[0] == node) {
 RangeReference reference = default(RangeReference);
 reference.sWWc4RHLu.StartRow = startRow;
 reference.sWWc4RHLu.EndRow = endRow;
@@ -279,7 +279,7 @@ return EvaluateFallback(node, sheet, cell, startRow, endRow, startColumn, endCol
 case 8:
 case 9:
 case 10:
-if (node.method_5().method_7()[1] == node) {
+if (node.GetParent().method_7()[1] == node) {
 RangeReference reference = default(RangeReference);
 reference.sWWc4RHLu.StartRow = startRow;
 reference.sWWc4RHLu.EndRow = endRow;
@@ -291,7 +291,7 @@ return reference;
 return EvaluateFallback(node, sheet, cell, startRow, endRow, startColumn, endColumn);
 case 11:
 // The argument count is checked first so a call with two arguments does not index past the list.
-if (node.method_5().method_7().Count > 2 && node.method_5().method_7()[2] == node) {
+if (node.GetParent().method_7().Count > 2 && node.GetParent().method_7()[2] == node) {
 RangeReference reference = default(RangeReference);
 reference.sWWc4RHLu.StartRow = startRow;
 reference.sWWc4RHLu.EndRow = originalEndRow;
@@ -314,7 +314,7 @@ return sheetsReference;
 case 13:
 case 14:
 case 15:
-if (node.method_5().method_7()[1] != node) {
+if (node.GetParent().method_7()[1] != node) {
 endRow = sheet.Cells.i8WM6N85F(0) < endRow ? sheet.Cells.i8WM6N85F(0) : endRow;
 RangeReference reference = default(RangeReference);
 reference.sWWc4RHLu.StartRow = startRow;
@@ -353,7 +353,7 @@ case 23:
 // Row count is inclusive: rows 0 to 9 give 10.
 return (double)(endRow - startRow + 1);
 case 24:
-if (node.method_5().method_7()[0] != node) {
+if (node.GetParent().method_7()[0] != node) {
 RangeReference reference = default(RangeReference);
 reference.sWWc4RHLu.StartRow = startRow;
 reference.sWWc4RHLu.StartColumn = startColumn;
@@ -409,7 +409,7 @@ sheetReference.cnsZcMBPg = sheet.Index;
 sheetReference.jKcuwmi8H = sheet;
 return sheetReference;
 case 46:
-if (node.method_5().method_7()[1] == node) {
+if (node.GetParent().method_7()[1] == node) {
 RangeReference reference = default(RangeReference);
 reference.sWWc4RHLu.StartRow = startRow;
 reference.sWWc4RHLu.EndRow = endRow;

@@ -194,7 +194,7 @@ namespace FormulaEvaluation
                             // For this function the raw cell value is kept without numeric
                             // conversion. A second matching value ends the evaluation at once with
                             // #NUM!.
-                            if (formula.method_3() == FeatureFlags.IUuZohKNx(342692))
+                            if (formula.GetText() == FeatureFlags.IUuZohKNx(342692))
                             {
                                 al.Add(linedatacell);
                                 if (al.Count > 1)
@@ -212,7 +212,7 @@ namespace FormulaEvaluation
             string C1;
             // The name-to-case table is built on first use and then shared through
             // Caches.LookupCache for later calls.
-            if ((C1 = formula.method_3()) != null)
+            if ((C1 = formula.GetText()) != null)
             {
                 if (Caches.LookupCache.byCKRPhqXB == null)
                 {
@@ -267,7 +267,7 @@ namespace FormulaEvaluation
                 dArr[i] = (double)al[i];
 
             string C2;
-            if ((C2 = formula.method_3()) != null)
+            if ((C2 = formula.GetText()) != null)
             {
                 if (Caches.LookupCache.dbaKm490pC == null)
                 {
@@ -319,7 +319,7 @@ namespace FormulaEvaluation
         {
             // The first argument is evaluated as a single value. The second is widened to an array
             // of doubles, with the flag set to true here, unlike the distribution functions below.
-            object arg1 = eaz(formula.method_7()[0] as FormulaNode, cell);
+            object arg1 = EvaluateToNumber(formula.method_7()[0] as FormulaNode, cell);
             if (arg1 is ErrorValue) return arg1;
 
             FormulaNode cGH82 = formula.method_7()[1] as FormulaNode;
@@ -351,7 +351,7 @@ namespace FormulaEvaluation
             if (ret1 is ErrorValue) return ret1;
             args = (object[])ret1;
             string c1;
-            if ((c1 = formula.method_3()) != null)
+            if ((c1 = formula.GetText()) != null)
             {
                 // Only two function names are handled here, and any other name returns null.
                 if (!(c1 == FeatureFlags.IUuZohKNx(342966)))
@@ -383,7 +383,7 @@ namespace FormulaEvaluation
                 args[i] = (double[])Obj;
             }
             string c1;
-            if ((c1 = formula.method_3()) != null)
+            if ((c1 = formula.GetText()) != null)
             {
                 if (Caches.LookupCache.MvRKq3wlol == null)
                 {
@@ -413,20 +413,20 @@ namespace FormulaEvaluation
                             case 1:
                                 // Arguments 1 and 2 are evaluated again through eaz as scalars.
                                 // The array forms built above are ignored for them.
-                                obj2 = eaz((FormulaNode)formula.method_7()[1], cell);
+                                obj2 = EvaluateToNumber((FormulaNode)formula.method_7()[1], cell);
                                 if (obj2 is ErrorValue) return obj2;
-                                obj3 = eaz((FormulaNode)formula.method_7()[2], cell);
+                                obj3 = EvaluateToNumber((FormulaNode)formula.method_7()[2], cell);
                                 if (obj3 is ErrorValue) return obj3;
                                 return fl.StatisticsFunctions.pFINj7W7LD((double[])args[0], (double)obj2, (double)obj3);
 
                             case 2:
-                                object obj21 = eaz((FormulaNode)formula.method_7()[1], cell);
+                                object obj21 = EvaluateToNumber((FormulaNode)formula.method_7()[1], cell);
                                 if (obj21 is ErrorValue) return obj21;
                                 // The third argument is optional. With it, the three-argument
                                 // overload is used, and without it the two-argument one.
                                 if (formula.method_7().Count >= 3)
                                 {
-                                    object obj22 = eaz((FormulaNode)formula.method_7()[2], cell);
+                                    object obj22 = EvaluateToNumber((FormulaNode)formula.method_7()[2], cell);
                                     if (obj22 is ErrorValue) return obj22;
                                     return StatisticsLibrary.StatisticsFunctions.eyq((double[])args[0], (double)obj21, (double)obj22);
                                 }
@@ -453,16 +453,16 @@ namespace FormulaEvaluation
                                 return ConversionFunctions.HHJk4T5HY((double[])args[0], (double[])args[1]);
 
                             case 7:
-                                object obj23 = eaz((FormulaNode)formula.method_7()[1], cell);
+                                object obj23 = EvaluateToNumber((FormulaNode)formula.method_7()[1], cell);
                                 if (obj23 is ErrorValue) return obj23;
                                 return StatisticsLibrary.StatisticsFunctions.eyj((double[])args[0], (double)obj23);
 
                             case 8:
-                                object obj24 = eaz((FormulaNode)formula.method_7()[1], cell);
+                                object obj24 = EvaluateToNumber((FormulaNode)formula.method_7()[1], cell);
                                 if (obj24 is ErrorValue) return obj24;
                                 if (formula.method_7().Count >= 3)
                                 {
-                                    object obj25 = eaz((FormulaNode)formula.method_7()[2], cell);
+                                    object obj25 = EvaluateToNumber((FormulaNode)formula.method_7()[2], cell);
                                     if (obj25 is ErrorValue) return obj25;
                                     return StatisticsLibrary.StatisticsFunctions.d9rN8PAph6((double[])args[0], (double)obj24, (double)obj25);
                                 }
@@ -546,7 +546,7 @@ namespace FormulaEvaluation
                 FormulaNode cgh1 = formula.method_7()[0] as FormulaNode;
                 FormulaNode cgh2 = formula.method_7()[1] as FormulaNode;
 
-                switch (cgh1.YwQuN1qEE())
+                switch (cgh1.GetState())
                 {
                     case TokenKind.Reference:
                         ret1 = EvaluateReference(cgh1, cell);
@@ -562,7 +562,7 @@ namespace FormulaEvaluation
                         break;
                 }
 
-                switch (cgh2.YwQuN1qEE())
+                switch (cgh2.GetState())
                 {
                     case TokenKind.Reference:
                         ret2 = EvaluateReference(cgh2, cell);
@@ -599,7 +599,7 @@ namespace FormulaEvaluation
                 // converted to a value, and any other token kind falls through to null.
                 FormulaNode cgh = formula.method_7()[0] as FormulaNode;
 
-                switch (cgh.YwQuN1qEE())
+                switch (cgh.GetState())
                 {
                     case TokenKind.Reference:
                         ret1 = EvaluateReference(cgh, cell);

@@ -582,7 +582,7 @@ namespace FormulaEvaluation
                 }
                 else if (formulaNode.method_9() != null)
                 {
-                    TokenKind tokenKind = formulaNode.YwQuN1qEE();
+                    TokenKind tokenKind = formulaNode.GetState();
                     if (tokenKind == TokenKind.Operator)
                     {
                         byte b2 = formulaNode.method_9()[0];
@@ -651,7 +651,7 @@ namespace FormulaEvaluation
         private object EvaluateCriteriaFunction2(FormulaNode a, Cell b)
         {
             int num = 0;
-            string qualifiedFunctionName = a.method_3();
+            string qualifiedFunctionName = a.GetText();
             if (qualifiedFunctionName != null)
             {
                 // The function name selects the aggregation mode passed to the array-criteria
@@ -772,7 +772,7 @@ namespace FormulaEvaluation
                 values[0] = array7[1];
             }
             string a2;
-            if ((a2 = a.method_3()) != null)
+            if ((a2 = a.GetText()) != null)
             {
                 if (a2 == FeatureFlags.IUuZohKNx(354156))
                 {

@@ -240,7 +240,7 @@ namespace FormulaEvaluation
 
 				// Clears the node's status text before evaluating the offsets so a message from an
 				// earlier evaluation does not carry over; every exit path below sets a fresh one.
-				node.method_4("");
+				node.SetText("");
 				argument = (FormulaNode)node.method_7()[1];
 
 				object rowValue = EvaluateFormula2(argument, cell);
@@ -263,7 +263,7 @@ namespace FormulaEvaluation
 					{
 						if (rowValue is ErrorValue)
 						{
-							node.method_4("引用类型转换错误");
+							node.SetText("引用类型转换错误");
 							return rowValue;
 						}
 
@@ -298,15 +298,15 @@ namespace FormulaEvaluation
 										}
 										catch
 										{
-											node.method_4("位移行参数无效");
+											node.SetText("位移行参数无效");
 											return ErrorValue.Value;
 										}
 									}
-									node.method_4("位移行参数无效");
+									node.SetText("位移行参数无效");
 									return ErrorValue.Value;
 								}
 							default:
-								node.method_4("引用类型转换错误");
+								node.SetText("引用类型转换错误");
 								return ErrorValue.Value;
 						}
 					}
@@ -318,7 +318,7 @@ namespace FormulaEvaluation
 					{
 						if (columnValue is ErrorValue)
 						{
-							node.method_4("位移列参数无效");
+							node.SetText("位移列参数无效");
 							return columnValue;
 						}
 
@@ -346,15 +346,15 @@ namespace FormulaEvaluation
 										}
 										catch
 										{
-											node.method_4("位移列参数无效");
+											node.SetText("位移列参数无效");
 											return ErrorValue.Value;
 										}
 									}
-									node.method_4("位移列参数无效");
+									node.SetText("位移列参数无效");
 									return ErrorValue.Value;
 								}
 							default:
-								node.method_4("位移列参数无效");
+								node.SetText("位移列参数无效");
 								return ErrorValue.Value;
 						}
 					}
@@ -371,7 +371,7 @@ namespace FormulaEvaluation
 						FormulaNode heightArgument = (FormulaNode)node.method_7()[3];
 						// A height argument that is present but skipped leaves the height
 						// unchanged.
-						if (!heightArgument.method_0())
+						if (!heightArgument.IsMissingArgument())
 						{
 							object heightValue = EvaluateFormula2(heightArgument, cell);
 
@@ -383,7 +383,7 @@ namespace FormulaEvaluation
 
 								if (height == 0)
 								{
-									node.method_4("返回区域有效行列数不能为0");
+									node.SetText("返回区域有效行列数不能为0");
 									return ErrorValue.Reference;
 								}
 
@@ -411,7 +411,7 @@ namespace FormulaEvaluation
 							}
 							else
 							{
-								node.method_4("返回区域有效行列参数无效");
+								node.SetText("返回区域有效行列参数无效");
 								return heightValue;
 							}
 						}
@@ -419,7 +419,7 @@ namespace FormulaEvaluation
 					if (node.method_7().Count > 4)
 					{
 						FormulaNode widthArgument = (FormulaNode)node.method_7()[4];
-						if (!widthArgument.method_0())
+						if (!widthArgument.IsMissingArgument())
 						{
 							object widthValue = EvaluateFormula2(widthArgument, cell);
 
@@ -431,7 +431,7 @@ namespace FormulaEvaluation
 
 								if (width == 0)
 								{
-									node.method_4("返回区域有效行列数不能为0");
+									node.SetText("返回区域有效行列数不能为0");
 									return ErrorValue.Reference;
 								}
 								if (width > 0)
@@ -455,7 +455,7 @@ namespace FormulaEvaluation
 							}
 							else
 							{
-								node.method_4("返回区域有效行列参数无效");
+								node.SetText("返回区域有效行列参数无效");
 								return widthValue;
 							}
 						}
@@ -487,13 +487,13 @@ namespace FormulaEvaluation
 						// functions, the third argument of IF, an operator token coded 17, or a
 						// top-level evaluation with no cell. The area is handed back unresolved
 						// for them.
-						if ((node.method_5() != null && node.method_5().YwQuN1qEE() == TokenKind.Function &&
-							(node.method_5().method_3() == "SUM" || node.method_5().method_3() == "MAX" ||
-							node.method_5().method_3() == "MIN" || node.method_5().method_3() == "COUNT" ||
-							node.method_5().method_3() == "AVERAGE" || node.method_5().method_3() == "IF" &&
-							node.method_5().method_7().Count == 3 && node.method_5().method_7()[2] == (object)node)) || 
-							(node.method_5() != null && node.method_5().YwQuN1qEE() != TokenKind.Function && node.method_5().method_9() != null && node.method_5().method_9()[0] == 17) || 
-							(node.method_5() == null && cell == null))
+						if ((node.GetParent() != null && node.GetParent().GetState() == TokenKind.Function &&
+							(node.GetParent().GetText() == "SUM" || node.GetParent().GetText() == "MAX" ||
+							node.GetParent().GetText() == "MIN" || node.GetParent().GetText() == "COUNT" ||
+							node.GetParent().GetText() == "AVERAGE" || node.GetParent().GetText() == "IF" &&
+							node.GetParent().method_7().Count == 3 && node.GetParent().method_7()[2] == (object)node)) || 
+							(node.GetParent() != null && node.GetParent().GetState() != TokenKind.Function && node.GetParent().method_9() != null && node.GetParent().method_9()[0] == 17) || 
+							(node.GetParent() == null && cell == null))
 						{
 							reference.sWWc4RHLu = area;
 							return reference;
@@ -504,35 +504,35 @@ namespace FormulaEvaluation
 						// resolves to a two-dimensional array.
 						if (area.StartRow == area.EndRow && area.StartColumn == area.EndColumn)
 						{
-							if (node.method_5() != null && node.method_5().method_9() != null && node.method_5().method_9().Length > 0 && node.method_5().method_9()[0] == 17)
+							if (node.GetParent() != null && node.GetParent().method_9() != null && node.GetParent().method_9().Length > 0 && node.GetParent().method_9()[0] == 17)
 							{
-								node.method_4("引用区域被当成数值引用");
+								node.SetText("引用区域被当成数值引用");
 								reference.sWWc4RHLu = area;
 								return reference;
 							}
 							else
 							{
 								result = ResolveCellValue(node, this.tXQulkerJN.Worksheets[reference.cnsZcMBPg], cell, area.StartRow, area.StartColumn);
-								node.method_4("引用单元格");
+								node.SetText("引用单元格");
 								return result;
 							}
 						}
 						else
 						{
 							result = EvaluateFallback(node, this.tXQulkerJN.Worksheets[reference.cnsZcMBPg], cell, area.StartRow, area.EndRow, area.StartColumn, area.EndColumn);
-							node.method_4("引用区域返回二维数组");
+							node.SetText("引用区域返回二维数组");
 							return result;
 						}
 					}
 					else
 					{
-						node.method_4("表达式表示的引用区域无效");
+						node.SetText("表达式表示的引用区域无效");
 						return ErrorValue.Reference;
 					}
 				}
 				else
 				{
-					node.method_4("位移引用参数类型错误");
+					node.SetText("位移引用参数类型错误");
 					return null;
 				}
 			}

@@ -56,7 +56,7 @@ namespace FormulaEvaluation
         /// The option handed in beside the custom function: when set, a cell keeps its stored
         /// value instead of being recalculated or turned into a circular-reference error.
         /// </summary>
-        internal bool wA0ussFIBG
+        internal bool KeepStoredValues
         {
             get { return customFunctionOption; }
         }
@@ -585,7 +585,7 @@ namespace FormulaEvaluation
             object value;
 
             //checks the type of the node to process
-            switch (node.YwQuN1qEE())
+            switch (node.GetState())
             {
                 //if operand
                 case ev.TokenKind.CellValue:
@@ -706,7 +706,7 @@ namespace FormulaEvaluation
 
             //top level expression
             //check the type
-            switch (expression.YwQuN1qEE())
+            switch (expression.GetState())
             {
                 //if it is an operator
                 case ev.TokenKind.Formula:
@@ -855,7 +855,7 @@ namespace FormulaEvaluation
                     return ErrorValues2.ErrorValue.Null;
 
                 //checks the context for integrity
-                if (node.method_5() != null && node.method_3() == Resources2.FeatureFlags.IUuZohKNx(342616))
+                if (node.GetParent() != null && node.GetText() == Resources2.FeatureFlags.IUuZohKNx(342616))
                     //returns a constant as integrity check don't include actual values (just references), that must not be considered in this step
                     //subsequent steps determines this
                     return 1d;
@@ -990,7 +990,7 @@ namespace FormulaEvaluation
                 : leftRange.sWWc4RHLu.EndColumn;
 
             //checks for integrity checks
-            if (node.method_5() != null && node.method_3() == Resources2.FeatureFlags.IUuZohKNx(342630))
+            if (node.GetParent() != null && node.GetText() == Resources2.FeatureFlags.IUuZohKNx(342630))
             {
                 //verifies the integrity
                 if (endColumn < startColumn || endRow < startRow)
@@ -1034,7 +1034,7 @@ namespace FormulaEvaluation
             object left;
 
             //check the type
-            switch (first.YwQuN1qEE())
+            switch (first.GetState())
             {
                 //if this is an operator
                 case ev.TokenKind.Formula:
@@ -1059,7 +1059,7 @@ namespace FormulaEvaluation
             object right;
 
             //check the type
-            switch (second.YwQuN1qEE())
+            switch (second.GetState())
             {
                 //if this is an operator
                 case ev.TokenKind.Formula:
@@ -1202,7 +1202,7 @@ namespace FormulaEvaluation
         /// The number an argument node stands for: its value converted as ValueConverter.ToNumber
         /// converts (an array by its first item, a blank as 0), or the error value.
         /// </summary>
-        internal object eaz(FormulaTokens3.FormulaNode node, Cell cell)
+        internal object EvaluateToNumber(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object value = EvaluateFormula2(node, cell);
             return Conversions.ValueConverter.ToNumber(value, this.tXQulkerJN.Settings.Date1904);
@@ -1210,7 +1210,7 @@ namespace FormulaEvaluation
 
         internal object EvaluateNumber(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            return eaz(node, cell);
+            return EvaluateToNumber(node, cell);
         }
 
         /// <summary>

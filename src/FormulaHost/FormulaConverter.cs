@@ -10,7 +10,7 @@ namespace FormulaHost
         /// <summary>
         /// Splits a header or footer into its left, centre and right sections.
         /// </summary>
-        internal static string[] dql(string text)
+        internal static string[] SplitHeaderFooter(string text)
         {
             string[] sections = new string[3];
             Aspose.Cells.PageSetup.yOPDtlRah(text, sections);
@@ -18,11 +18,6 @@ namespace FormulaHost
         }
 
         internal static string ConvertR1C1ToA1(string text, int row, int column)
-        {
-            return ConvertR1C1(text, row, column);
-        }
-
-        internal static string beZo9ceJm(string text, int row, int column)
         {
             return ConvertR1C1(text, row, column);
         }

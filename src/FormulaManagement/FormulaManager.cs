@@ -298,11 +298,6 @@ namespace FormulaManagement
             return ParseDefinedName(name, referCell);
         }
 
-        internal FormulaNode dpu(Cell referCell)
-        {
-            return ParseCellFormula(referCell);
-        }
-
         internal FormulaNode ParseCellFormula(Cell referCell)
         {
             if (referCell.FormulaData == null)

@@ -35,8 +35,8 @@ namespace FormulaParsing {
                 switch (data[offset]) {
                     case 0x03:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531522));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531522));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x03;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -48,8 +48,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x04:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531528));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531528));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x04;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -61,8 +61,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x05:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531534));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531534));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x05;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -74,8 +74,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x06:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531540));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531540));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x06;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -84,8 +84,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x07:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531546));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531546));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x07;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -94,8 +94,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x08:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531552));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531552));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x08;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -104,10 +104,10 @@ namespace FormulaParsing {
                         continue;
                     case 0x09:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531558));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531558));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x09;
-                        node.kxPUoDvSH(ev.TokenKind.GreaterThan);
+                        node.SetState(ev.TokenKind.GreaterThan);
                         ApplyBinaryOperator(node, stack);
                         offset++;
                         if (offset >= data.Length) return node;
@@ -115,8 +115,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x0A:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531564));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531564));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x0A;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -125,8 +125,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x0B:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531572));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531572));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x0B;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -135,8 +135,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x0C:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531578));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531578));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x0C;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -145,8 +145,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x0D:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531586));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531586));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x0D;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -155,8 +155,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x0E:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531592));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531592));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x0E;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -165,8 +165,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x0F:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531600));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531600));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x0F;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -175,8 +175,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x10:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531606));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531606));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x10;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -185,8 +185,8 @@ namespace FormulaParsing {
                         continue;
                     case 0x11:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531612));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531612));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x11;
                         ApplyBinaryOperator(node, stack);
                         offset++;
@@ -200,13 +200,13 @@ namespace FormulaParsing {
                     case 0x13:
                         if (stack.Count < 1) return null;
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531618));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531618));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x13;
-                        node.kxPUoDvSH(ev.TokenKind.GreaterThan);
+                        node.SetState(ev.TokenKind.GreaterThan);
                         FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
-                        operand.method_6(node);
-                        node.method_8(new System.Collections.ArrayList());
+                        operand.SetParent(node);
+                        node.SetChildren(new System.Collections.ArrayList());
                         node.method_7().Add(operand);
                         stack[stack.Count - 1] = node;
                         offset++;
@@ -215,13 +215,13 @@ namespace FormulaParsing {
                     case 0x14:
                         if (stack.Count < 1) return null;
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531624));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531624));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x14;
-                        node.kxPUoDvSH(ev.TokenKind.GreaterThan);
+                        node.SetState(ev.TokenKind.GreaterThan);
                         operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
-                        operand.method_6(node);
-                        node.method_8(new System.Collections.ArrayList());
+                        operand.SetParent(node);
+                        node.SetChildren(new System.Collections.ArrayList());
                         node.method_7().Add(operand);
                         stack[stack.Count - 1] = node;
                         offset++;
@@ -232,13 +232,13 @@ namespace FormulaParsing {
                             return null;
                         }
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531630));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531630));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x15;
-                        node.kxPUoDvSH(ev.TokenKind.GreaterThan);
+                        node.SetState(ev.TokenKind.GreaterThan);
                         operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
-                        operand.method_6(node);
-                        node.method_8(new System.Collections.ArrayList());
+                        operand.SetParent(node);
+                        node.SetChildren(new System.Collections.ArrayList());
                         node.method_7().Add(operand);
                         stack[stack.Count - 1] = node;
                         offset++;
@@ -246,9 +246,9 @@ namespace FormulaParsing {
                         else return node;
                     case 0x16:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[1]);
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x16;
-                        node.kxPUoDvSH(ev.TokenKind.Equal);
+                        node.SetState(ev.TokenKind.Equal);
                         offset++;
                         if (offset >= data.Length) return node;
                         stack.Add(node);
@@ -256,7 +256,7 @@ namespace FormulaParsing {
                     case 0x17:
                         node = new FormulaTokens3.FormulaNode(worksheets);
                         int size = System.BitConverter.ToUInt16(data, offset + 1) * 2 + 3;
-                        node.method_10(new byte[size]);
+                        node.SetRawData(new byte[size]);
                         System.Array.Copy(data, offset, node.method_9(), 0, size);
                         offset += size;
                         if (offset >= data.Length) return node;
@@ -265,7 +265,7 @@ namespace FormulaParsing {
                     case 0x18:
                         if (data[offset + 1] == 0x19) {
                             node = new FormulaTokens3.FormulaNode(worksheets);
-                            node.method_10(new byte[14]);
+                            node.SetRawData(new byte[14]);
                             System.Array.Copy(data, offset, node.method_9(), 0, 14);
                             if (offset >= data.Length) return node;
                             stack.Add(node);
@@ -274,7 +274,7 @@ namespace FormulaParsing {
                         }
                         if (data[offset + 1] == 0x1D) {
                             node = new FormulaTokens3.FormulaNode(worksheets);
-                            node.method_10(new byte[6]);
+                            node.SetRawData(new byte[6]);
                             System.Array.Copy(data, offset, node.method_9(), 0, 6);
                             if (offset >= data.Length) return node;
                             stack.Add(node);
@@ -294,16 +294,16 @@ namespace FormulaParsing {
                             else return node;
                         }
                         if (offset >= data.Length) {
-                            if (node.method_3() == Resources2.FeatureFlags.IUuZohKNx(531652))
+                            if (node.GetText() == Resources2.FeatureFlags.IUuZohKNx(531652))
                                 return (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
                             return node;
                         }
-                        if (node.method_3() == Resources2.FeatureFlags.IUuZohKNx(531638)) continue;
+                        if (node.GetText() == Resources2.FeatureFlags.IUuZohKNx(531638)) continue;
                         stack.Add(node);
                         continue;
                     case 0x1C:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[2]);
+                        node.SetRawData(new byte[2]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 2);
                         offset += 2;
                         if (offset >= data.Length) return node;
@@ -311,7 +311,7 @@ namespace FormulaParsing {
                         continue;
                     case 0x1D:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[2]);
+                        node.SetRawData(new byte[2]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 2);
                         offset += 2;
                         if (offset >= data.Length) return node;
@@ -319,7 +319,7 @@ namespace FormulaParsing {
                         continue;
                     case 0x1E:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[3]);
+                        node.SetRawData(new byte[3]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 3);
                         offset += 3;
                         if (offset >= data.Length) return node;
@@ -327,7 +327,7 @@ namespace FormulaParsing {
                         continue;
                     case 0x1F:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[9]);
+                        node.SetRawData(new byte[9]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 9);
                         offset += 9;
                         if (offset >= data.Length) return node;
@@ -337,8 +337,8 @@ namespace FormulaParsing {
                     case 0x40:
                     case 0x60:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531644));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531644));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x60;
                         ReadArrayConstant(node, data, offset, ref arrayOffset);
                         offset += 15;
@@ -349,7 +349,7 @@ namespace FormulaParsing {
                     case 0x41:
                     case 0x61:
                         node = ReadFixedFunction(data, offset, stack, cell);
-                        node.method_10(new byte[3]);
+                        node.SetRawData(new byte[3]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 3);
                         node.method_9()[0] = 0x21;
                         offset += 3;
@@ -359,7 +359,7 @@ namespace FormulaParsing {
                     case 0x42:
                     case 0x62:
                         node = ReadVariableFunction(data, offset, stack, cell);
-                        node.method_10(new byte[4]);
+                        node.SetRawData(new byte[4]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 4);
                         node.method_9()[0] = 0x22;
                         offset += 4;
@@ -369,7 +369,7 @@ namespace FormulaParsing {
                     case 0x43:
                     case 0x63:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[5]);
+                        node.SetRawData(new byte[5]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 5);
                         offset += 5;
                         if (offset >= data.Length) return node;
@@ -399,7 +399,7 @@ namespace FormulaParsing {
                     case 0x4A:
                     case 0x6A:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[7]);
+                        node.SetRawData(new byte[7]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 7);
                         offset += 7;
                         stack.Add(node);
@@ -408,7 +408,7 @@ namespace FormulaParsing {
                     case 0x4B:
                     case 0x6B:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[13]);
+                        node.SetRawData(new byte[13]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 13);
                         offset += 13;
                         stack.Add(node);
@@ -420,7 +420,7 @@ namespace FormulaParsing {
                     case 0x64:
                     case 0x6C:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[7]);
+                        node.SetRawData(new byte[7]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 7);
                         offset += 7;
                         if (offset >= data.Length) return node;
@@ -433,7 +433,7 @@ namespace FormulaParsing {
                     case 0x65:
                     case 0x6D:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[13]);
+                        node.SetRawData(new byte[13]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 13);
                         offset += 13;
                         if (offset >= data.Length) return node;
@@ -443,7 +443,7 @@ namespace FormulaParsing {
                     case 0x59:
                     case 0x79:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[7]);
+                        node.SetRawData(new byte[7]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 7);
                         offset += 7;
                         if (offset >= data.Length) return node;
@@ -453,7 +453,7 @@ namespace FormulaParsing {
                     case 0x5A:
                     case 0x7A:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[9]);
+                        node.SetRawData(new byte[9]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 9);
                         offset += 9;
                         if (offset >= data.Length) return node;
@@ -463,7 +463,7 @@ namespace FormulaParsing {
                     case 0x5B:
                     case 0x7B:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[15]);
+                        node.SetRawData(new byte[15]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 15);
                         offset += 15;
                         if (offset >= data.Length) return node;
@@ -473,7 +473,7 @@ namespace FormulaParsing {
                     case 0x5C:
                     case 0x7C:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[9]);
+                        node.SetRawData(new byte[9]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 9);
                         offset += 9;
                         if (offset >= data.Length) return node;
@@ -483,7 +483,7 @@ namespace FormulaParsing {
                     case 0x5D:
                     case 0x7D:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[15]);
+                        node.SetRawData(new byte[15]);
                         System.Array.Copy(data, offset, node.method_9(), 0, 15);
                         offset += 15;
                         if (offset >= data.Length) return node;
@@ -524,19 +524,19 @@ namespace FormulaParsing {
                 case 0x10:
                     if (stack != null && stack.Count != 0) {
                         FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
-                        operand.method_6(node);
+                        operand.SetParent(node);
                         System.Collections.ArrayList children = new System.Collections.ArrayList();
                         children.Add(operand);
-                        node.method_8(children);
+                        node.SetChildren(children);
                         stack.RemoveAt(stack.Count - 1);
-                        node.kxPUoDvSH(ev.TokenKind.ChopString);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(531680));
+                        node.SetState(ev.TokenKind.ChopString);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(531680));
                         offset = offset + 4;
                         return node;
                     }
                     return null;
                 case 0x40:
-                    node.method_4(Resources2.FeatureFlags.IUuZohKNx(531674));
+                    node.SetText(Resources2.FeatureFlags.IUuZohKNx(531674));
                     offset = offset + 4;
                     return node;
                 default:
@@ -544,13 +544,13 @@ namespace FormulaParsing {
                     return null;
             }
             FormulaTokens3.FormulaNode selector = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
-            selector.method_6(node);
+            selector.SetParent(node);
             System.Collections.ArrayList items = new System.Collections.ArrayList();
             items.Add(selector);
-            node.method_8(items);
+            node.SetChildren(items);
             stack.RemoveAt(stack.Count - 1);
-            node.kxPUoDvSH(ev.TokenKind.ChopString);
-            node.method_4(Resources2.FeatureFlags.IUuZohKNx(531658));
+            node.SetState(ev.TokenKind.ChopString);
+            node.SetText(Resources2.FeatureFlags.IUuZohKNx(531658));
             int count = System.BitConverter.ToUInt16(data, offset + 2);
             int[] jumps = new int[count + 1];
             for (int index = 0; index < count; index++) {
@@ -565,7 +565,7 @@ namespace FormulaParsing {
                 System.Array.Copy(data, offset + 4 + start, part, 0, partLength);
                 FormulaTokens3.FormulaNode branch = ReadTokens(cell, part, 0);
                 node.method_7().Add(branch);
-                branch.method_6(node);
+                branch.SetParent(node);
             }
             int tail = System.BitConverter.ToUInt16(data, offset + 4 + 2 * count);
             offset = offset + (tail + 8);
@@ -574,17 +574,17 @@ namespace FormulaParsing {
         private FormulaTokens3.FormulaNode CreateExternalFunction(string name, int argCount, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
             if (Resources2.FeatureFlags.iew(21112)) return null;
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
-            node.kxPUoDvSH(ev.TokenKind.ChopString);
-            node.method_4(name);
+            node.SetState(ev.TokenKind.ChopString);
+            node.SetText(name);
             System.Collections.ArrayList children = new System.Collections.ArrayList();
             int remaining = argCount - 1;
             while (remaining > 0) {
                 FormulaTokens3.FormulaNode child = (FormulaTokens3.FormulaNode)stack[stack.Count - remaining];
-                child.method_6(node);
+                child.SetParent(node);
                 children.Add(child);
                 remaining--;
             }
-            node.method_8(children);
+            node.SetChildren(children);
             for (int index = 0; index < argCount; index++) stack.RemoveAt(stack.Count - 1);
             stack.Add(node);
             return node;
@@ -592,17 +592,17 @@ namespace FormulaParsing {
         private FormulaTokens3.FormulaNode CreateFunction(string name, int argCount, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
             if (Resources2.FeatureFlags.iew(21116)) return null;
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
-            node.kxPUoDvSH(ev.TokenKind.ChopString);
-            node.method_4(name);
+            node.SetState(ev.TokenKind.ChopString);
+            node.SetText(name);
             System.Collections.ArrayList children = new System.Collections.ArrayList();
             int remaining = argCount;
             while (remaining > 0) {
                 FormulaTokens3.FormulaNode child = (FormulaTokens3.FormulaNode)stack[stack.Count - remaining];
-                child.method_6(node);
+                child.SetParent(node);
                 children.Add(child);
                 remaining--;
             }
-            node.method_8(children);
+            node.SetChildren(children);
             for (int index = 0; index < argCount; index++) stack.RemoveAt(stack.Count - 1);
             stack.Add(node);
             return node;
@@ -975,17 +975,17 @@ namespace FormulaParsing {
         }
         private void ApplyBinaryOperator(FormulaTokens3.FormulaNode op, System.Collections.ArrayList stack) {
             if (Resources2.FeatureFlags.iew(21128)) return;
-            op.kxPUoDvSH(ev.TokenKind.GreaterThan);
+            op.SetState(ev.TokenKind.GreaterThan);
             System.Collections.ArrayList operands = new System.Collections.ArrayList();
             FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 2];
-            operand.method_6(op);
+            operand.SetParent(op);
             operands.Add(operand);
             operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
-            operand.method_6(op);
+            operand.SetParent(op);
             operands.Add(operand);
             stack.RemoveAt(stack.Count - 1);
             stack.RemoveAt(stack.Count - 1);
-            op.method_8(operands);
+            op.SetChildren(operands);
         }
         private void ReadArrayConstant(FormulaTokens3.FormulaNode node, byte[] data, int offset, ref int arrayOffset) {
             if (Resources2.FeatureFlags.iew(21132)) return;
@@ -993,7 +993,7 @@ namespace FormulaParsing {
             int rows = System.BitConverter.ToInt32(data, arrayOffset + 4);
             if (rows < 0 || columns < 0 || (long)rows * System.Math.Max(columns, 1) > (long)data.Length - (arrayOffset + 8))
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Invalid array constant size.");
-            node.method_8(new System.Collections.ArrayList());
+            node.SetChildren(new System.Collections.ArrayList());
             object[][] values = new object[rows][];
             node.method_7().Add(values);
             arrayOffset = arrayOffset + 8;

@@ -1217,7 +1217,7 @@ namespace FormulaTokenRewriting
                             // four-byte row and the two-byte column. It decides, per axis, whether
                             // that axis is relative and so gets shifted.
                             byte flags = tokens[position + 6];
-                            if (X64T1oBD1(flags))
+                            if (HasRowFlag(flags))
                             {
                                 // The new row is worked out from the stored row, the base row and
                                 // the flags before it is written back in place over the same four
@@ -1225,7 +1225,7 @@ namespace FormulaTokenRewriting
                                 int newRow = Codecs.ByteReader.eig(tokens, position + 1, row, flags);
                                 Codecs.ByteReader.Fi973KKdM(tokens, position + 1, newRow, row, false, false);
                             }
-                            if (AnbrnQ7lX(flags))
+                            if (HasColumnFlag(flags))
                             {
                                 int newColumn = Codecs.ByteReader.iwBLUhE3S(tokens, position + 5, column, flags);
                                 Codecs.ByteReader.HI99OwnSa(tokens, position + 5, newColumn, column, false, false);
@@ -1241,12 +1241,12 @@ namespace FormulaTokenRewriting
                             // column at offsets 1, 5, 9 and 11. The first corner's flags are at
                             // offset 10 and the second corner's at 12.
                             flags = tokens[position + 10];
-                            if (X64T1oBD1(flags))
+                            if (HasRowFlag(flags))
                             {
                                 int newRow = Codecs.ByteReader.eig(tokens, position + 1, row, flags);
                                 Codecs.ByteReader.Fi973KKdM(tokens, position + 1, newRow, row, false, false);
                             }
-                            if (AnbrnQ7lX(flags))
+                            if (HasColumnFlag(flags))
                             {
                                 int newColumn = Codecs.ByteReader.iwBLUhE3S(tokens, position + 9, column, flags);
                                 Codecs.ByteReader.HI99OwnSa(tokens, position + 9, newColumn, column, false, false);
@@ -1254,12 +1254,12 @@ namespace FormulaTokenRewriting
                             // The second corner is handled on its own with its own flags, so each
                             // end of an area can be relative or absolute independently.
                             flags = tokens[position + 12];
-                            if (X64T1oBD1(flags))
+                            if (HasRowFlag(flags))
                             {
                                 int newRow = Codecs.ByteReader.eig(tokens, position + 5, row, flags);
                                 Codecs.ByteReader.Fi973KKdM(tokens, position + 5, newRow, row, false, false);
                             }
-                            if (AnbrnQ7lX(flags))
+                            if (HasColumnFlag(flags))
                             {
                                 int newColumn = Codecs.ByteReader.iwBLUhE3S(tokens, position + 11, column, flags);
                                 Codecs.ByteReader.HI99OwnSa(tokens, position + 11, newColumn, column, false, false);

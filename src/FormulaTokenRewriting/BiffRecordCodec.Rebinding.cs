@@ -274,7 +274,7 @@ namespace FormulaTokenRewriting
 							// tests them to decide whether the row moves, and AnbrnQ7lX tests them
 							// to decide whether the column moves.
 							flag=(byte)(array[begin+6]&0xC0);
-							if(((rowOffset!=0)&&X64T1oBD1(flag)))
+							if(((rowOffset!=0)&&HasRowFlag(flag)))
 							{
 								int row=BitConverter.ToInt32(array,begin+1);
 								row+=rowOffset;
@@ -297,7 +297,7 @@ namespace FormulaTokenRewriting
 									Codecs.ByteReader.Fi973KKdM(array,begin+1,row,0,false,false);
 								}
 							}
-							if(((columnOffset!=0)&&AnbrnQ7lX(flag)))
+							if(((columnOffset!=0)&&HasColumnFlag(flag)))
 							{
 								int column=((int)Codecs.ByteReader.wHdZDarrJ(array,begin+5))+columnOffset;
 								if(column<0)
@@ -327,7 +327,7 @@ namespace FormulaTokenRewriting
 								// A two-corner area keeps its first row at +1 and second row at
 								// +5. Their flag bytes are at +10 and +12.
 								flag=array[begin+10];
-								if(X64T1oBD1(flag))
+								if(HasRowFlag(flag))
 								{
 									int row=BitConverter.ToInt32(array,begin+1);
 									row+=rowOffset;
@@ -342,7 +342,7 @@ namespace FormulaTokenRewriting
 									Codecs.ByteReader.Fi973KKdM(array,begin+1,row,0,false,false);
 								}
 								flag=array[begin+12];
-								if(X64T1oBD1(flag))
+								if(HasRowFlag(flag))
 								{
 									int row=BitConverter.ToInt32(array,begin+5);
 									row+=rowOffset;
@@ -362,7 +362,7 @@ namespace FormulaTokenRewriting
 								// The first column's flags are masked to 0xC0 and then ORed back
 								// into +0xA after the write. The second column's flags at +0xC
 								// are handled the same way.
-								if(AnbrnQ7lX(flag=(byte)(array[begin+0xA]&0xC0)))
+								if(HasColumnFlag(flag=(byte)(array[begin+0xA]&0xC0)))
 								{
 									int column=Codecs.ByteReader.wHdZDarrJ(array,begin+0x9)+columnOffset;
 									if(column>0x3FFF)
@@ -376,7 +376,7 @@ namespace FormulaTokenRewriting
 									Codecs.ByteReader.HunBwjrnI(array,begin+9,column,0,false,false);
 									array[begin+0xA] |= flag;
 								}
-								if(AnbrnQ7lX(flag=(byte)(array[begin+0xC]&0xC0)))
+								if(HasColumnFlag(flag=(byte)(array[begin+0xC]&0xC0)))
 								{
 									int column=Codecs.ByteReader.wHdZDarrJ(array,begin+0xB)+columnOffset;
 									if(column>0x3FFF)
@@ -435,7 +435,7 @@ namespace FormulaTokenRewriting
 								// sheet index. The row is at +3, the column at +7 and the flags at
 								// +8.
 								flag=(byte)((byte)(array[begin+8]&(byte)0xC0));
-								if(X64T1oBD1(flag))
+								if(HasRowFlag(flag))
 								{
 									int row=BitConverter.ToInt32(array,begin+3);
 									row+=rowOffset;
@@ -453,7 +453,7 @@ namespace FormulaTokenRewriting
 							if(columnOffset!=0)
 							{
 								flag=(byte)((byte)(array[begin+8]&(byte)0xC0));
-								if(AnbrnQ7lX(flag))
+								if(HasColumnFlag(flag))
 								{
 									int column=Codecs.ByteReader.wHdZDarrJ(array,begin+7);
 									column+=columnOffset;
@@ -477,7 +477,7 @@ namespace FormulaTokenRewriting
 							if(rowOffset!=0)
 							{
 								flag=(byte)((byte)(array[begin+12]&(byte)0xC0));
-								if(X64T1oBD1(flag))
+								if(HasRowFlag(flag))
 								{
 									int row=BitConverter.ToInt32(array,begin+3);
 									row+=rowOffset;
@@ -496,7 +496,7 @@ namespace FormulaTokenRewriting
 									Codecs.ByteReader.Fi973KKdM(array,begin+3,row,0,false,false);
 								}
 								flag=(byte)((byte)(array[begin+14]&(byte)0xC0));
-								if(X64T1oBD1(flag))
+								if(HasRowFlag(flag))
 								{
 									int row=BitConverter.ToInt32(array,begin+7);
 									row+=rowOffset;
@@ -518,7 +518,7 @@ namespace FormulaTokenRewriting
 							if(columnOffset!=0)
 							{
 								flag=(byte)((byte)(array[begin+12]&(byte)0xC0));
-								if(AnbrnQ7lX(flag))
+								if(HasColumnFlag(flag))
 								{
 									int column=Codecs.ByteReader.wHdZDarrJ(array,begin+11);
 									column+=columnOffset;
@@ -540,7 +540,7 @@ namespace FormulaTokenRewriting
 									array[begin+12] |= flag;
 								}
 								flag=(byte)(array[begin+0xE]&(byte)0xC0);
-								if(AnbrnQ7lX(flag))
+								if(HasColumnFlag(flag))
 								{
 									int column=Codecs.ByteReader.wHdZDarrJ(array,begin+13);
 									column+=columnOffset;

@@ -896,16 +896,6 @@ namespace FormulaTokenRewriting {
             return (flags & 0x40) != 0;
         }
 
-        internal static bool X64T1oBD1(byte flags)
-        {
-            return HasRowFlag(flags);
-        }
-
-        internal static bool AnbrnQ7lX(byte flags)
-        {
-            return HasColumnFlag(flags);
-        }
-
         /// <summary>
         /// Moves an index for rows or columns inserted (positive delta) or removed (negative
         /// delta) at startIndex. Returns true when the index is removed, or pushed past max.

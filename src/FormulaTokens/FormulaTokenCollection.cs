@@ -47,7 +47,7 @@ namespace FormulaTokens
             // After a flush the last token is the folded literal; with no text the existing last
             // token is used. An empty list with no text throws.
             operand = (FormulaNode)this.InnerList[base.Count - 1];
-            if (operand.YwQuN1qEE() == TokenKind.BinaryOperator)
+            if (operand.GetState() == TokenKind.BinaryOperator)
             {
                 throw new CellsException(ExceptionType.Formula, FeatureFlags.IUuZohKNx(358312));
             }
@@ -56,10 +56,10 @@ namespace FormulaTokens
             // that node replaces it at the end of the list.
             this.InnerList.RemoveAt(base.Count - 1);
             operatorNode = new FormulaNode();
-            operatorNode.kxPUoDvSH(TokenKind.UnaryOperator);
-            operatorNode.method_4(FeatureFlags.IUuZohKNx(358348));
-            operatorNode.method_10(ParseErrors.jKcuwmi8H);
-            operatorNode.ll6NBAw98(operand);
+            operatorNode.SetState(TokenKind.UnaryOperator);
+            operatorNode.SetText(FeatureFlags.IUuZohKNx(358348));
+            operatorNode.SetRawData(ParseErrors.jKcuwmi8H);
+            operatorNode.AddChild(operand);
             InnerList.Add(operatorNode);
             return true;
         }
@@ -67,53 +67,53 @@ namespace FormulaTokens
         internal void AddFunctionName(StringBuilder pendingText, string name, bool isVolatile)
         {
             FormulaNode node = new FormulaNode();
-            node.kxPUoDvSH(TokenKind.BinaryOperator);
-            node.method_4(name);
+            node.SetState(TokenKind.BinaryOperator);
+            node.SetText(name);
             // Level 3 marks the node as pending, the same mark AddOperandToken and the fold loops
             // test for.
-            node.dDFRnmUkW = 3;
+            node.OperatorLevel = 3;
             if (pendingText.Length > 0)
             {
                 FlushPendingText(pendingText);
             }
             if (base.Count <= 0)
             {
-                node.kxPUoDvSH(TokenKind.UnaryOperator);
+                node.SetState(TokenKind.UnaryOperator);
                 if (isVolatile)
                 {
-                    node.method_10(ParseErrors.yiPNpruUd);
+                    node.SetRawData(ParseErrors.yiPNpruUd);
                 }
                 else
                 {
-                    node.method_10(ParseErrors.cnsZcMBPg);
+                    node.SetRawData(ParseErrors.cnsZcMBPg);
                 }
             }
             else
             {
                 FormulaNode last = (FormulaNode)InnerList[base.Count - 1];
-                TokenKind lastKind = last.YwQuN1qEE();
+                TokenKind lastKind = last.GetState();
                 // A sign after a binary operator or after a pending unary operator is a unary
                 // operator; otherwise it stays a binary operator, with the volatile flag choosing
                 // its data.
-                if (lastKind == TokenKind.BinaryOperator || (lastKind == TokenKind.UnaryOperator && last.dDFRnmUkW == 3))
+                if (lastKind == TokenKind.BinaryOperator || (lastKind == TokenKind.UnaryOperator && last.OperatorLevel == 3))
                 {
-                    node.kxPUoDvSH(TokenKind.UnaryOperator);
+                    node.SetState(TokenKind.UnaryOperator);
                     if (isVolatile)
                     {
-                        node.method_10(ParseErrors.yiPNpruUd);
+                        node.SetRawData(ParseErrors.yiPNpruUd);
                     }
                     else
                     {
-                        node.method_10(ParseErrors.cnsZcMBPg);
+                        node.SetRawData(ParseErrors.cnsZcMBPg);
                     }
                 }
                 else if (isVolatile)
                 {
-                    node.method_10(ParseErrors.RplDdZxkL);
+                    node.SetRawData(ParseErrors.RplDdZxkL);
                 }
                 else
                 {
-                    node.method_10(ParseErrors.TqnLV8mgd);
+                    node.SetRawData(ParseErrors.TqnLV8mgd);
                 }
             }
 
@@ -137,14 +137,14 @@ namespace FormulaTokens
 
             {
                 FormulaNode last = (FormulaNode)InnerList[base.Count - 1];
-                switch (last.YwQuN1qEE())
+                switch (last.GetState())
                 {
                     case TokenKind.BinaryOperator:
                         throw new CellsException(ExceptionType.Formula, FeatureFlags.IUuZohKNx(358426));
                     case TokenKind.UnaryOperator:
                         // An operand straight after a pending unary operator with no text to flush
                         // is rejected.
-                        if (last.dDFRnmUkW == 3)
+                        if (last.OperatorLevel == 3)
                         {
                             throw new CellsException(ExceptionType.Formula, FeatureFlags.IUuZohKNx(358390));
                         }
@@ -154,10 +154,10 @@ namespace FormulaTokens
             }
 
             FormulaNode node = new FormulaNode();
-            node.method_4(text);
-            node.method_10(data);
-            node.kxPUoDvSH(TokenKind.BinaryOperator);
-            node.dDFRnmUkW = level;
+            node.SetText(text);
+            node.SetRawData(data);
+            node.SetState(TokenKind.BinaryOperator);
+            node.OperatorLevel = level;
             InnerList.Add(node);
             return true;
         }
@@ -175,16 +175,16 @@ namespace FormulaTokens
                     if (current >= 0)
                     {
                         FormulaNode previous = (FormulaNode)InnerList[current];
-                        if (previous.YwQuN1qEE() == TokenKind.UnaryOperator)
+                        if (previous.GetState() == TokenKind.UnaryOperator)
                         {
-                            if (previous.dDFRnmUkW != 3)
+                            if (previous.OperatorLevel != 3)
                             {
                                 break;
                             }
 
-                            previous.ll6NBAw98(token);
+                            previous.AddChild(token);
                             token = previous;
-                            previous.dDFRnmUkW = 0;
+                            previous.OperatorLevel = 0;
                             RemoveAt(current);
                             index += -1;
                             continue;
@@ -203,10 +203,10 @@ namespace FormulaTokens
         internal void FlushPendingText(StringBuilder pendingText)
         {
             FormulaNode node = new FormulaNode();
-            node.method_4(pendingText.ToString());
+            node.SetText(pendingText.ToString());
             // The builder is emptied here so callers never flush the same text twice.
             pendingText.Remove(0, pendingText.Length);
-            node.kxPUoDvSH(TokenKind.Literal);
+            node.SetState(TokenKind.Literal);
             if (base.Count > 0)
             {
                 bool first = true;
@@ -215,7 +215,7 @@ namespace FormulaTokens
                 for (int index = base.Count - 1; index >= 0; index--)
                 {
                     FormulaNode previous = (FormulaNode)InnerList[index];
-                    if (previous.YwQuN1qEE() != TokenKind.UnaryOperator || previous.dDFRnmUkW != 3)
+                    if (previous.GetState() != TokenKind.UnaryOperator || previous.OperatorLevel != 3)
                     {
                         break;
                     }
@@ -225,27 +225,27 @@ namespace FormulaTokens
                         // Only the innermost pending operator may merge with a numeric literal; it
                         // then becomes one literal whose text is a prefix plus the number, and its
                         // data is cleared.
-                        if (previous.method_3() == FeatureFlags.IUuZohKNx(358462) && NumericText.mJSUNv6uL(node.method_3()))
+                        if (previous.GetText() == FeatureFlags.IUuZohKNx(358462) && NumericText.mJSUNv6uL(node.GetText()))
                         {
-                            previous.kxPUoDvSH(TokenKind.Literal);
-                            previous.method_4(FeatureFlags.IUuZohKNx(358468) + node.method_3());
-                            previous.method_10(null);
+                            previous.SetState(TokenKind.Literal);
+                            previous.SetText(FeatureFlags.IUuZohKNx(358468) + node.GetText());
+                            previous.SetRawData(null);
                         }
                         else
                         {
-                            previous.ll6NBAw98(node);
+                            previous.AddChild(node);
                         }
 
                         first = false;
                     }
                     else
                     {
-                        previous.ll6NBAw98(node);
+                        previous.AddChild(node);
                     }
 
                     // Resetting dDFRnmUkW to 0 marks the operator as no longer pending, so later
                     // passes stop at it.
-                    previous.dDFRnmUkW = 0;
+                    previous.OperatorLevel = 0;
                     node = previous;
                     // Removing at index keeps the list ending in the folded node, because every
                     // pending operator above it has already been removed.

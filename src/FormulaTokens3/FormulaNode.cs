@@ -123,7 +123,7 @@ namespace FormulaTokens3
 		/// <summary>
 		/// The operator level the parser stores on a token; 3 marks a pending unary operator.
 		/// </summary>
-		internal int dDFRnmUkW;
+		internal int OperatorLevel;
 
 		/// <summary>
 		/// The function name as typed, before it was upper-cased into the node's text.
@@ -132,11 +132,11 @@ namespace FormulaTokens3
 
 		internal int Precedence
 		{
-			get { return this.dDFRnmUkW; }
-			set { this.dDFRnmUkW = value; }
+			get { return this.OperatorLevel; }
+			set { this.OperatorLevel = value; }
 		}
 
-		internal string X5uhmyYvv
+		internal string TypedName
 		{
 			get { return this.OriginalName; }
 		}
@@ -144,33 +144,9 @@ namespace FormulaTokens3
 		/// <summary>
 		/// True when the node is the missing-argument token.
 		/// </summary>
-		internal bool method_0()
+		internal bool IsMissingArgument()
 		{
 			return this.HasMarker();
-		}
-
-		/// <summary>
-		/// The node's text: a function or operator name, an operand's source text, or the message
-		/// an evaluator left on it.
-		/// </summary>
-		internal string method_3()
-		{
-			return this.Label;
-		}
-
-		internal void method_4(string value)
-		{
-			this.Label = value;
-		}
-
-		internal FormulaNode method_5()
-		{
-			return this.parent;
-		}
-
-		internal void method_6(FormulaNode value)
-		{
-			this.parent = value;
 		}
 
 		internal ArrayList method_7()
@@ -178,34 +154,9 @@ namespace FormulaTokens3
 			return this.children;
 		}
 
-		internal void method_8(ArrayList value)
-		{
-			this.children = value;
-		}
-
 		internal byte[] method_9()
 		{
 			return this.rawData;
-		}
-
-		internal void method_10(byte[] value)
-		{
-			this.rawData = value;
-		}
-
-		internal ev.TokenKind YwQuN1qEE()
-		{
-			return this.state;
-		}
-
-		internal void kxPUoDvSH(ev.TokenKind value)
-		{
-			this.state = value;
-		}
-
-		internal void ll6NBAw98(FormulaNode child)
-		{
-			this.AddChild(child);
 		}
 
 		internal void AddArgument(FormulaNode child)
@@ -233,6 +184,10 @@ namespace FormulaTokens3
 			return this.Label;
 		}
 
+		/// <summary>
+		/// The node's text: a function or operator name, an operand's source text, or the message
+		/// an evaluator left on it.
+		/// </summary>
 		internal string GetText()
 		{
 			return this.Label;

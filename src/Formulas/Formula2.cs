@@ -59,7 +59,7 @@ namespace Formulas
             PivotTableData a2 = Workbook;
             PivotCacheField a3 = (PivotCacheField)a2.Fields[GetSheetIndex()];
             PivotItemCollection2 a4 = ReferenceGroups;
-            ItemRef a5 = a4.hB7ZClJjS(a);
+            ItemRef a5 = a4.ItemAt(a);
             // Only the first member of the reference group is used to pick the cache item shown.
             CacheItem a6 = (CacheItem)a3.mJSUNv6uL[a5.method_1().hB7ZClJjS(0).hB7ZClJjS];
             object v1 = a6.aENNXZB04;
@@ -125,7 +125,7 @@ namespace Formulas
                 }
                 for (int v5 = 0; v5 < a3.Count; v5++)
                 {
-                    ItemRef v6 = a3.hB7ZClJjS(v5);
+                    ItemRef v6 = a3.ItemAt(v5);
                     for (int v7 = 0; v7 < v6.method_1().Count; v7++)
                     {
                         GroupMember v8 = v6.method_1().hB7ZClJjS(v7);
@@ -144,7 +144,7 @@ namespace Formulas
                 if (v2 == -1)
                 {
                     v2 = a3.Count;
-                    a3.H3hNwpAwH(new ItemRef(GetSheetIndex(), a6));
+                    a3.Add(new ItemRef(GetSheetIndex(), a6));
                 }
                 return v2;
             }

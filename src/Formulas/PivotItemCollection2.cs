@@ -16,15 +16,10 @@ namespace Formulas
             return this.InnerList.Add(item);
         }
 
-        internal int H3hNwpAwH(ItemRef item)
-        {
-            return this.Add(item);
-        }
-
         /// <summary>
         /// The reference at index.
         /// </summary>
-        internal ItemRef hB7ZClJjS(int index)
+        internal ItemRef ItemAt(int index)
         {
             return (ItemRef)this.InnerList[index];
         }

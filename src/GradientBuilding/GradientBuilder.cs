@@ -66,11 +66,6 @@ namespace GradientBuilding
 			return parts;
 		}
 
-		internal static ArrayList ll6NBAw98(Color color1, Color color2, RectangleF bounds, GradientStyleType style, int variant)
-		{
-			return Build(color1, color2, bounds, style, variant);
-		}
-
 		private static Brush CreateRadialBrush(Color color1, Color color2, RectangleF bounds, GradientStyleType style, int variant)
 		{
 			GraphicsPath path = new GraphicsPath();

@@ -28,7 +28,7 @@ namespace Gradients
         /// Always appends, even when an entry of the same kind exists, so duplicates can
         /// accumulate.
         /// </summary>
-        internal ColorModifierItem o3VUhY3YB(int a)
+        internal ColorModifierItem ItemAt(int a)
         {
             return this[a];
         }

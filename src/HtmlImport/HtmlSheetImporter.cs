@@ -234,8 +234,8 @@ namespace HtmlImport
 		{
 			bool flag = false;
 			StyleDeclarationParser parser = new StyleDeclarationParser();
-			parser.method_9(declaration);
-			ArrayList arrayList = parser.tqNhtmtTE();
+			parser.ParseDeclarations(declaration);
+			ArrayList arrayList = parser.GetPairs();
 			foreach (NameValuePair pair in arrayList)
 			{
 				string text = pair.Name;
@@ -340,7 +340,7 @@ namespace HtmlImport
 				int num = 15;
 				if (this.namedStyleIds != null && this.namedStyleIds.ContainsKey((string) obj))
 					num = (int)this.namedStyleIds[(string) obj];
-				this.cellStyle = this.GetWorksheets().method_58().Bq1GIAFQ1(num);
+				this.cellStyle = this.GetWorksheets().method_58().StyleAt(num);
 			}
 			cell.yUZy9PeLK(this.cellStyle);
 			this.MergeSpannedCells();
@@ -382,7 +382,7 @@ namespace HtmlImport
 			}
 			else if (this.namedStyleIds != null && this.namedStyleIds.ContainsKey(Resources2.FeatureFlags.IUuZohKNx(127714)))
 				num = (int)this.namedStyleIds[Resources2.FeatureFlags.IUuZohKNx(127722)];
-			this.cellStyle = this.GetWorksheets().method_58().Bq1GIAFQ1(num);
+			this.cellStyle = this.GetWorksheets().method_58().StyleAt(num);
 			if (this.cellStyle == null)
 				this.cellStyle = new Style();
 
@@ -463,7 +463,7 @@ namespace HtmlImport
 				if (this.namedStyleIds.ContainsKey(text))
 				{
 					num = (int)this.namedStyleIds[text];
-					this.defaultStyle = this.GetWorksheets().method_58().Bq1GIAFQ1(num);
+					this.defaultStyle = this.GetWorksheets().method_58().StyleAt(num);
 				}
 			}
 		}
@@ -473,8 +473,8 @@ namespace HtmlImport
 			if (baseStyle != null)
 				style.Copy(baseStyle);
 			StyleDeclarationParser parser = new StyleDeclarationParser();
-			parser.method_9(declaration);
-			ArrayList arrayList = parser.tqNhtmtTE();
+			parser.ParseDeclarations(declaration);
+			ArrayList arrayList = parser.GetPairs();
 			string cellColor = null;
 			string fallbackColor = null;
 			string backgroundPattern = null;
@@ -531,12 +531,12 @@ namespace HtmlImport
 								string text5 = array[1];
 								string text6 = array[2];
 								border.Color = ColorConverter.dycngAB8d(text6);
-								Aspose.Cells.CellBorderType lineStyle = BorderStyleParser.b1dN3ndks(text4 + "_" + text5);
+								Aspose.Cells.CellBorderType lineStyle = BorderStyleParser.ParseBorderLine(text4 + "_" + text5);
 								border.LineStyle = lineStyle;
 							}
 							else if(array.Length == 2)
 							{
-								Aspose.Cells.CellBorderType lineStyle = BorderStyleParser.b1dN3ndks(pair.Value);
+								Aspose.Cells.CellBorderType lineStyle = BorderStyleParser.ParseBorderLine(pair.Value);
 								border.LineStyle = lineStyle;
 							}
 							else
@@ -564,7 +564,7 @@ namespace HtmlImport
 									text4 = array[2];
 									text5 = array[0];
 									border.Color = ColorConverter.dycngAB8d(text5);
-									lineStyle = BorderStyleParser.b1dN3ndks(text3 + "_" + text4);
+									lineStyle = BorderStyleParser.ParseBorderLine(text3 + "_" + text4);
 									border.LineStyle = lineStyle;
 								}
 								else
@@ -573,13 +573,13 @@ namespace HtmlImport
 									string text7 = array[1];
 									string text8 = array[2];
 									border.Color = ColorConverter.dycngAB8d(text8);
-									lineStyle = BorderStyleParser.b1dN3ndks(text6 + "_" + text7);
+									lineStyle = BorderStyleParser.ParseBorderLine(text6 + "_" + text7);
 									border.LineStyle = lineStyle;
 								}
 							}
 							else if(array.Length == 2)
 							{
-								Aspose.Cells.CellBorderType lineStyle2 = BorderStyleParser.b1dN3ndks(pair.Value);
+								Aspose.Cells.CellBorderType lineStyle2 = BorderStyleParser.ParseBorderLine(pair.Value);
 								border.LineStyle = lineStyle2;
 							}
 							else
@@ -613,7 +613,7 @@ namespace HtmlImport
 							{
 								continue;
 							}
-							Aspose.Cells.CellBorderType lineStyle3 = BorderStyleParser.b1dN3ndks(array2[0] + "_" + array2[1]);
+							Aspose.Cells.CellBorderType lineStyle3 = BorderStyleParser.ParseBorderLine(array2[0] + "_" + array2[1]);
 							style.Borders[BorderType.BottomBorder].LineStyle = lineStyle3;
 							style.Borders[BorderType.TopBorder].LineStyle = lineStyle3;
 							style.Borders[BorderType.LeftBorder].LineStyle = lineStyle3;
@@ -703,12 +703,12 @@ namespace HtmlImport
 								string text15 = array3[1];
 								string text16 = array3[2];
 								border2.Color = ColorConverter.dycngAB8d(text16);
-								lineStyle4 = BorderStyleParser.b1dN3ndks(text14 + "_" + text15);
+								lineStyle4 = BorderStyleParser.ParseBorderLine(text14 + "_" + text15);
 								border2.LineStyle = lineStyle4;
 							}
 							else if(array3.Length == 2)
 							{
-								Aspose.Cells.CellBorderType lineStyle5 = BorderStyleParser.b1dN3ndks(pair.Value);
+								Aspose.Cells.CellBorderType lineStyle5 = BorderStyleParser.ParseBorderLine(pair.Value);
 								border2.LineStyle = lineStyle5;
 							}
 							else
@@ -737,12 +737,12 @@ namespace HtmlImport
 								string text19 = array4[1];
 								string text20 = array4[2];
 								border4.Color = ColorConverter.dycngAB8d(text20);
-								lineStyle6 = BorderStyleParser.b1dN3ndks(text18 + "_" + text19);
+								lineStyle6 = BorderStyleParser.ParseBorderLine(text18 + "_" + text19);
 								border4.LineStyle = lineStyle6;
 							}
 							else if(array4.Length == 2)
 							{
-								Aspose.Cells.CellBorderType lineStyle7 = BorderStyleParser.b1dN3ndks(pair.Value);
+								Aspose.Cells.CellBorderType lineStyle7 = BorderStyleParser.ParseBorderLine(pair.Value);
 								border4.LineStyle = lineStyle7;
 							}
 							else
@@ -768,7 +768,7 @@ namespace HtmlImport
 				}
 			}
 			if (horizontalBorder != null && verticalBorder != null)
-				style.Borders[BorderType.BottomBorder].LineStyle = BorderStyleParser.b1dN3ndks(verticalBorder + "_" + horizontalBorder);
+				style.Borders[BorderType.BottomBorder].LineStyle = BorderStyleParser.ParseBorderLine(verticalBorder + "_" + horizontalBorder);
 			if (cellColor != null || fallbackColor != null)
 				if (backgroundPattern == null)
 				{
@@ -1197,8 +1197,8 @@ namespace HtmlImport
 				style.Copy(cell.GetStyle());
 
 			StyleDeclarationParser parser = new StyleDeclarationParser();
-			parser.method_9((string)obj);
-			ArrayList arrayList = parser.tqNhtmtTE();
+			parser.ParseDeclarations((string)obj);
+			ArrayList arrayList = parser.GetPairs();
 			foreach (NameValuePair pair in arrayList)
 			{
 				string text = pair.Name;
@@ -1231,8 +1231,8 @@ namespace HtmlImport
 				style.Copy(cell.GetStyle());
 
 			StyleDeclarationParser parser = new StyleDeclarationParser();
-			parser.method_9((string)obj);
-			ArrayList arrayList = parser.tqNhtmtTE();
+			parser.ParseDeclarations((string)obj);
+			ArrayList arrayList = parser.GetPairs();
 			foreach (NameValuePair pair in arrayList)
 			{
 				string text;
@@ -1282,8 +1282,8 @@ namespace HtmlImport
 			if (this.cellStyle != null)
 				this.runStyle.Copy(this.cellStyle);
 			StyleDeclarationParser parser = new StyleDeclarationParser();
-			parser.method_9((string)obj);
-			ArrayList arrayList = parser.tqNhtmtTE();
+			parser.ParseDeclarations((string)obj);
+			ArrayList arrayList = parser.GetPairs();
 			foreach (NameValuePair pair in arrayList)
 			{
 				string text;
@@ -1492,7 +1492,7 @@ namespace HtmlImport
 			//纯文本内容
 			if (capturePlainText)
 			{
-				plainTextSink.e67qKlbUO(text);
+				plainTextSink.Append(text);
 				return;
 			}
 			//添加标题
@@ -1719,7 +1719,7 @@ namespace HtmlImport
 				string text = (string) keywords[Resources2.FeatureFlags.IUuZohKNx(130166)];
 				if (this.namedStyleIds[text] == null)
 					return;
-				Style style = this.worksheets.method_58().Bq1GIAFQ1((int)this.namedStyleIds[text]);
+				Style style = this.worksheets.method_58().StyleAt((int)this.namedStyleIds[text]);
 				Aspose.Cells.Font font = style.Font;
 				if (this.pendingStrikeout)
 				{

@@ -713,11 +713,11 @@ namespace LegacyFormulaEvaluation
         /// </summary>
         private bool HasNamedParent(FormulaTokens3.FormulaNode node)
         {
-            FormulaTokens3.FormulaNode aC = node.method_5();
+            FormulaTokens3.FormulaNode aC = node.GetParent();
             bool flag1 = false;
             while (aC != null)
             {
-                string str3 = aC.method_3();
+                string str3 = aC.GetText();
                 if (str3 != null && str3 == Resources2.FeatureFlags.IUuZohKNx(338746))
                 {
                     flag1 = true;
@@ -726,7 +726,7 @@ namespace LegacyFormulaEvaluation
                 {
                     break;
                 }
-                aC = aC.method_5();
+                aC = aC.GetParent();
             }
             return flag1;
         }
@@ -783,7 +783,7 @@ namespace LegacyFormulaEvaluation
                 {
                     return 1d;
                 }
-                if (node.method_3() == Resources2.FeatureFlags.IUuZohKNx(338914))
+                if (node.GetText() == Resources2.FeatureFlags.IUuZohKNx(338914))
                 {
                     return (double)(cell.Row + 1);
                 }

@@ -84,10 +84,10 @@ namespace LegacyFormulaEvaluation {
                 lastColumn = tmp;
             }
 
-            if (nf.method_5() == null)
+            if (nf.GetParent() == null)
                 return ReadCellGrid(nf, wsCurrent, currentCell, firstRow, lastRow, firstColumn, lastColumn);
 
-            string functionName = nf.method_5().method_3();
+            string functionName = nf.GetParent().GetText();
             if (functionName == null)
                 return ReadCellGrid(nf, wsCurrent, currentCell, firstRow, lastRow, firstColumn, lastColumn);
 
@@ -132,7 +132,7 @@ namespace LegacyFormulaEvaluation {
                                 for (int j = firstColumn; j <= lastColumn; j++) {
                                     Aspose.Cells.Cell c2 = r.GetCellOrNull(j);
                                     if (c2 != null) {
-                                        object obj = PPMuesYRDi(c2);
+                                        object obj = CalculateCell(c2);
                                         double d;
 
                                         if (obj == null)
@@ -152,7 +152,7 @@ namespace LegacyFormulaEvaluation {
                                                     // cnt and isFirst change only when the function name
                                                     // matches these strings. For other functions,
                                                     // isFirst stays true throughout this branch.
-                                                    if (nf.method_5().method_3() == Resources2.FeatureFlags.IUuZohKNx(328288)) {
+                                                    if (nf.GetParent().GetText() == Resources2.FeatureFlags.IUuZohKNx(328288)) {
                                                         cnt++;
                                                         isFirst = false;
                                                     }
@@ -161,7 +161,7 @@ namespace LegacyFormulaEvaluation {
                                             case TypeCode.DateTime: {
                                                     d = CellsHelper.GetDoubleFromDateTime((DateTime)obj, Workbook.Settings.Date1904);
                                                     sum = sum + d;
-                                                    if (nf.method_5().method_3() == Resources2.FeatureFlags.IUuZohKNx(328306)) {
+                                                    if (nf.GetParent().GetText() == Resources2.FeatureFlags.IUuZohKNx(328306)) {
                                                         cnt++;
                                                         isFirst = false;
                                                     }
@@ -177,7 +177,7 @@ namespace LegacyFormulaEvaluation {
                         // For the matching function, a range with no counted cells gives null
                         // instead of 0. Otherwise recursionDepth is set to one less than the
                         // count; for example, three numeric cells give 2.
-                        if (nf.method_5().method_3() == Resources2.FeatureFlags.IUuZohKNx(328324)) {
+                        if (nf.GetParent().GetText() == Resources2.FeatureFlags.IUuZohKNx(328324)) {
                             if (isFirst)
                                 return null;
 
@@ -209,12 +209,12 @@ namespace LegacyFormulaEvaluation {
                                 for (int j = firstColumn; j <= lastColumn; j++) {
                                     Aspose.Cells.Cell c = r.GetCellOrNull(j);
                                     if (c != null) {
-                                        object obj = PPMuesYRDi(c);
+                                        object obj = CalculateCell(c);
                                         if (obj != null) {
                                             // For the matching name, only numeric cells are
                                             // counted. Any other function counts every cell with a
                                             // non-null value, whatever its type.
-                                            if (nf.method_5().method_3() == Resources2.FeatureFlags.IUuZohKNx(328342)) {
+                                            if (nf.GetParent().GetText() == Resources2.FeatureFlags.IUuZohKNx(328342)) {
                                                 if (Type.GetTypeCode(obj.GetType()) == TypeCode.Double)
                                                     counted++;
                                             } else {
@@ -234,7 +234,7 @@ namespace LegacyFormulaEvaluation {
                         if (!isInArray) {
                             // Outside array context, a function text starting with 'B' gets
                             // Missing, and any other text gets the cell grid.
-                            if (nf.method_5().method_9()[0] != 'B')
+                            if (nf.GetParent().method_9()[0] != 'B')
                                 return ReadCellGrid(nf, wsCurrent, currentCell, firstRow, lastRow, firstColumn, lastColumn);
 
                             return ErrorValues2.ErrorValue.Missing;
@@ -257,7 +257,7 @@ namespace LegacyFormulaEvaluation {
                             // A missing cell counts as 0.0, so blank cells take part in this
                             // minimum or maximum. The trailing loop below skips them instead.
                             if (c != null) {
-                                obj = PPMuesYRDi(c);
+                                obj = CalculateCell(c);
 
                                 // THYQ5jx2G must yield a double or an ErrorValue here, because the
                                 // casts below assume a double.
@@ -274,7 +274,7 @@ namespace LegacyFormulaEvaluation {
                             } else {
                                 // For the matching name, the largest value is kept; for any other
                                 // name in this case, the smallest.
-                                if (nf.method_5().method_3() == Resources2.FeatureFlags.IUuZohKNx(328370)) {
+                                if (nf.GetParent().GetText() == Resources2.FeatureFlags.IUuZohKNx(328370)) {
                                     if ((double)obj > sum)
                                         sum = (double)obj;
                                 } else {
@@ -298,7 +298,7 @@ namespace LegacyFormulaEvaluation {
                             Cell c = wsCurrent.Cells.CheckCell(i, j);
 
                             if (c != null) {
-                                object obj = PPMuesYRDi(c);
+                                object obj = CalculateCell(c);
 
                                 if (obj != null) {
                                     //if it's a double, then 0 means FALSE, all other means TRUE
@@ -336,7 +336,7 @@ namespace LegacyFormulaEvaluation {
                             Cell c = wsCurrent.Cells.CheckCell(i, j);
 
                             if (c != null) {
-                                object obj = PPMuesYRDi(c);
+                                object obj = CalculateCell(c);
 
                                 if (obj != null) {
                                     //if it's a double, then 0 means FALSE, all other means TRUE
@@ -369,7 +369,7 @@ namespace LegacyFormulaEvaluation {
                 case 327794:
                     // Reference identity decides whether this token is the first argument. Only
                     // then is the range handed on as a reference, not as values.
-                    if (nf.method_5().method_7()[0] == (object)nf) {
+                    if (nf.GetParent().method_7()[0] == (object)nf) {
                         ReferenceModels.RangeReference td = default(ReferenceModels.RangeReference);
                         td.sWWc4RHLu.StartRow = firstRow;
                         td.sWWc4RHLu.EndRow = lastRow;
@@ -382,7 +382,7 @@ namespace LegacyFormulaEvaluation {
                 case 327808:
                 case 327826:
                 case 327844:
-                    if (nf.method_5().method_7()[1] == (object)nf) {
+                    if (nf.GetParent().method_7()[1] == (object)nf) {
                         ReferenceModels.RangeReference td = default(ReferenceModels.RangeReference);
                         td.sWWc4RHLu.StartRow = firstRow;
                         td.sWWc4RHLu.EndRow = lastRow;
@@ -395,7 +395,7 @@ namespace LegacyFormulaEvaluation {
                 case 327858:
                     // Guards against calls with only two arguments, where index 2 would be out of
                     // range.
-                    if (nf.method_5().method_7().Count > 2 && nf.method_5().method_7()[2] == (object)nf) {
+                    if (nf.GetParent().method_7().Count > 2 && nf.GetParent().method_7()[2] == (object)nf) {
                         ReferenceModels.RangeReference td = default(ReferenceModels.RangeReference);
                         td.sWWc4RHLu.StartRow = firstRow;
                         // The end corner comes from preLastRow and preLastColumn, so it is not
@@ -421,7 +421,7 @@ namespace LegacyFormulaEvaluation {
                 case 327890:
                 case 327904:
                 case 327922:
-                    if (nf.method_5().method_7()[1] != (object)nf) {
+                    if (nf.GetParent().method_7()[1] != (object)nf) {
                         // When this token is not the second argument, the end row is clamped to
                         // i8WM6N85F(0) so that whole-column references stay bounded.
                         lastRow = wsCurrent.Cells.i8WM6N85F(0) < lastRow
@@ -469,7 +469,7 @@ namespace LegacyFormulaEvaluation {
                     return (double)(lastRow - firstRow + 1);
                 case 328062:
                     // The reference is returned only when this token is not the first argument.
-                    if (nf.method_5().method_7()[0] != (object)nf) {
+                    if (nf.GetParent().method_7()[0] != (object)nf) {
                         ReferenceModels.RangeReference td = default(ReferenceModels.RangeReference);
                         td.sWWc4RHLu.StartRow = firstRow;
                         td.sWWc4RHLu.StartColumn = firstColumn;
@@ -507,7 +507,7 @@ namespace LegacyFormulaEvaluation {
                         return tm;
                     }
                 case 328260:
-                    if (nf.method_5().method_7()[1] == (object)nf) {
+                    if (nf.GetParent().method_7()[1] == (object)nf) {
                         ReferenceModels.RangeReference bh = default(ReferenceModels.RangeReference);
                         bh.sWWc4RHLu.StartRow = firstRow;
                         bh.sWWc4RHLu.EndRow = lastRow;
@@ -539,7 +539,7 @@ namespace LegacyFormulaEvaluation {
 
                     if (c != null) {
 
-                        object obj = PPMuesYRDi(c);
+                        object obj = CalculateCell(c);
 
                         if (obj == null)
                             continue;
@@ -551,7 +551,7 @@ namespace LegacyFormulaEvaluation {
                             obj = Conversions.ValueConverter.UakMmRXli(obj, Workbook.Settings.Date1904);
 
                         if (obj is double) {
-                            if (nf.method_5().method_3() == Resources2.FeatureFlags.IUuZohKNx(328382)) {
+                            if (nf.GetParent().GetText() == Resources2.FeatureFlags.IUuZohKNx(328382)) {
                                 if (isFirst) {
                                     sum = (double)obj;
                                     isFirst = false;

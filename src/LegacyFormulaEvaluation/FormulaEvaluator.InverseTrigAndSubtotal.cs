@@ -174,7 +174,7 @@ namespace LegacyFormulaEvaluation
                                     if (rangeCell != null)
                                         if (!rangeCell.IsFormula || !rangeCell.Formula.StartsWith(Resources2.FeatureFlags.IUuZohKNx(339868)))
                                         {
-                                            object cellValue = PPMuesYRDi(rangeCell);
+                                            object cellValue = CalculateCell(rangeCell);
                                             if (cellValue != null)
                                             {
                                                 // The first error value in a range aborts the whole
@@ -426,7 +426,7 @@ namespace LegacyFormulaEvaluation
             double[] numbers = new double[values.Count];
             for (int index = 0; index < values.Count; index++)
                 numbers[index] = (double) values[index];
-            string name = token.method_3();
+            string name = token.GetText();
             if (name != null)
             {
                 // The name-to-index table is built lazily once and then shared through the cache
@@ -513,7 +513,7 @@ namespace LegacyFormulaEvaluation
             double factor = 2;
             if (token.method_7().Count > 5)
             {
-                object factorValue = IXB26kHKo((FormulaTokens3.FormulaNode) token.method_7()[5], cell);
+                object factorValue = EvaluateScalar((FormulaTokens3.FormulaNode) token.method_7()[5], cell);
                 if (factorValue is ErrorValues2.ErrorValue)
                     return factorValue;
                 factor = (double) factorValue;

@@ -278,7 +278,7 @@ namespace LegacyFormulaEvaluation
 				int col = r.sWWc4RHLu.StartColumn + c;
 				Cell cell = Workbook.Worksheets[r.cnsZcMBPg].Cells.aju(row, col, false);
 
-				return PPMuesYRDi(cell);
+				return CalculateCell(cell);
 			}
 			
 			if (b == 0 && c == 0) return a;
@@ -300,7 +300,7 @@ namespace LegacyFormulaEvaluation
 				
 				// Records whether the true argument was left empty, so that a true element can
 				// yield the designator string instead of an evaluated value.
-				bool omitted = ((FormulaTokens3.FormulaNode)a.method_7()[1]).method_0();
+				bool omitted = ((FormulaTokens3.FormulaNode)a.method_7()[1]).IsMissingArgument();
 
 				if (condObj is object[][])
 				{
@@ -376,7 +376,7 @@ namespace LegacyFormulaEvaluation
 				if (a.method_7().Count > 1)
 				{
 					FormulaTokens3.FormulaNode nameNode = (FormulaTokens3.FormulaNode)a.method_7()[1];
-					if (!nameNode.method_0())
+					if (!nameNode.IsMissingArgument())
 					{
 						row = EvaluateCell(nameNode, b);
 						row = Conversions.ValueConverter.UakMmRXli(row, Workbook.Settings.Date1904);
@@ -388,7 +388,7 @@ namespace LegacyFormulaEvaluation
 				if (a.method_7().Count > 2)
 				{
 					FormulaTokens3.FormulaNode nameNode = (FormulaTokens3.FormulaNode)a.method_7()[2];
-					if (!nameNode.method_0())
+					if (!nameNode.IsMissingArgument())
 					{
 						col = EvaluateCell(nameNode, b);
 						col = Conversions.ValueConverter.UakMmRXli(col, Workbook.Settings.Date1904);
@@ -491,13 +491,13 @@ namespace LegacyFormulaEvaluation
 							{
 								Cell acell = ownerCells.CheckCell(area.StartRow, startCol);
 								if (acell != null)
-									return PPMuesYRDi(acell);
+									return CalculateCell(acell);
 								return null;
 							}
 							else
-								if (a.method_5() != null)
+								if (a.GetParent() != null)
 							{
-								string fname = a.method_5().method_3();
+								string fname = a.GetParent().GetText();
 								// Under GETPIVOTDATA the narrowed range itself is returned instead
 								// of its values.
 								if (fname != null && fname == "GETPIVOTDATA")
@@ -520,13 +520,13 @@ namespace LegacyFormulaEvaluation
 							{
 								Cell acell = ownerCells.CheckCell(rowIndex, area.StartColumn);
 								if (acell != null)
-									return PPMuesYRDi(acell);
+									return CalculateCell(acell);
 								return null;
 							}
 							else
-								if (a.method_5() != null)
+								if (a.GetParent() != null)
 							{
-								string fname = a.method_5().method_3();
+								string fname = a.GetParent().GetText();
 								if (fname != null && fname == "GETPIVOTDATA")
 								{
 									area.StartRow = rowIndex;
@@ -558,12 +558,12 @@ namespace LegacyFormulaEvaluation
 								int rowIndex = area.StartRow + offsetRow;
 								int colIndex = area.StartColumn + offsetCol;
 							
-								if (a.method_5() != null)
+								if (a.GetParent() != null)
 								{
-									string fname = a.method_5().method_3();
+									string fname = a.GetParent().GetText();
 									// For INDIRECT, the decision uses the name of its inner
 									// function.
-									if (fname == "INDIRECT") fname = a.method_5().method_5().method_3();
+									if (fname == "INDIRECT") fname = a.GetParent().GetParent().GetText();
 									if (fname != null && (fname == "OFFSET" || fname == "GETPIVOTDATA"))
 									{
 										area.StartRow = area.EndRow = rowIndex;
@@ -575,7 +575,7 @@ namespace LegacyFormulaEvaluation
 
 								Cell cell = ownerCells.CheckCell(rowIndex, colIndex);
 								if (cell != null)
-									return PPMuesYRDi(cell);
+									return CalculateCell(cell);
 								return null;
 							}
 							else return ErrorValues2.ErrorValue.Ref;

@@ -692,7 +692,7 @@ namespace LegacyFormulaEvaluation
             if (Resources2.FeatureFlags.iew(15508))
                 return;
             bool flag = true;
-            this.tXQulkerJN += Workbook.Settings.CalcStackSize;
+            this.RecursionBudget += Workbook.Settings.CalcStackSize;
             while (this.pendingCells.Count > 0)
             {
                 if (flag)
@@ -728,10 +728,10 @@ namespace LegacyFormulaEvaluation
                 catch (CalculationInterruption.CalculationStoppedException)
                 {
                     flag = true;
-                    this.tXQulkerJN += Workbook.Settings.CalcStackSize;
+                    this.RecursionBudget += Workbook.Settings.CalcStackSize;
                 }
             }
-			this.tXQulkerJN = Workbook.Settings.CalcStackSize;
+			this.RecursionBudget = Workbook.Settings.CalcStackSize;
 		}
     }
 }

@@ -22,7 +22,7 @@ namespace LegacyFormulaEvaluation
 					// A missing argument counts as zero, except in the two positions checked
 					// below, which default to 1000.
 					array[i] = 0.0;
-					string name = a.method_3();
+					string name = a.GetText();
 					if (name == Resources2.FeatureFlags.IUuZohKNx(340092))
 					{
 						if (i == 4)
@@ -50,7 +50,7 @@ namespace LegacyFormulaEvaluation
 				}
 				array[i] = (double)obj2;
 			}
-			string functionName = a.method_3();
+			string functionName = a.GetText();
 			if (functionName == Resources2.FeatureFlags.IUuZohKNx(340130))
 			{
 				// Arguments 0 to 2 are read as date serials, honouring the workbook's 1904 date
@@ -93,7 +93,7 @@ namespace LegacyFormulaEvaluation
 			{
 				array[i] = (string)arrayList[i];
 			}
-			string functionName = a.method_3();
+			string functionName = a.GetText();
 			if (functionName == Resources2.FeatureFlags.IUuZohKNx(340168))
 			{
 				return dn.TextFunctions.JIhYoaMJN(array);
@@ -149,7 +149,7 @@ namespace LegacyFormulaEvaluation
 					array[num] = obj.ToString();
 				}
 			}
-			string functionName = a.method_3();
+			string functionName = a.GetText();
 			if (functionName == null)
 			{
 				return null;

@@ -29,7 +29,7 @@ namespace LegacyFormulaEvaluation
 				// The name table is built lazily on first use and then shared through a static
 				// field, so later calls only do the lookup. It is not built while the node has no
 				// name, because a null name never reaches the lookup below.
-				if ((functionName = node.method_3()) != null && LookupCache.afqKyVRf03 == null)
+				if ((functionName = node.GetText()) != null && LookupCache.afqKyVRf03 == null)
 				{
 					// The capacity of 352 matches the number of entries. Each name maps to an
 					// index from 0 to 351, and the switch below relies on those exact numbers, so
@@ -1587,11 +1587,11 @@ namespace LegacyFormulaEvaluation
 					case 69:
 						return EvaluateFunction2(node, cell);
 					case 70:
-						return CfQGTJlbl(node, cell, 2);
+						return EvaluateArrayFunction(node, cell, 2);
 					case 71:
 						return EvaluateFunction2(node, cell);
 					case 72:
-						return ww7kasjZR(node, cell, true);
+						return EvaluateDatabaseFunction(node, cell, true);
 					case 73:
 					case 74:
 					case 75:
@@ -1603,7 +1603,7 @@ namespace LegacyFormulaEvaluation
 					case 81:
 					case 82:
 					case 83:
-						return ww7kasjZR(node, cell, false);
+						return EvaluateDatabaseFunction(node, cell, false);
 					case 84:
 						return ToDateSerial(node, cell);
 					case 85:
@@ -1622,7 +1622,7 @@ namespace LegacyFormulaEvaluation
 					case 92:
 						return DistributionStatistic(node, cell, true, true, true, false);
 					case 93:
-						return dzj(node, cell);
+						return EvaluateFourArgumentFunction(node, cell);
 					case 94:
 						return EvaluateFunction2(node, cell);
 					case 95:
@@ -1636,11 +1636,11 @@ namespace LegacyFormulaEvaluation
 					case 100:
 						// The node's own function name is passed on, so one routine can serve this
 						// entry. Cases 337 to 339 pass a fixed name from the string table instead.
-						return wuY6f7wvZ(node, cell, node.method_3());
+						return wuY6f7wvZ(node, cell, node.GetText());
 					case 101:
 						return EvaluateFunction2(node, cell);
 					case 102:
-						return fnSycucEF(node, cell);
+						return EvaluateDateOffset(node, cell);
 					case 103:
 					case 104:
 						return EvaluateFunction2(node, cell);
@@ -1683,7 +1683,7 @@ namespace LegacyFormulaEvaluation
 					case 123:
 						return EvaluatePaymentSchedule(node, cell);
 					case 124:
-						return dzi(node, cell);
+						return EvaluateRankFunction(node, cell);
 					case 125:
 						return EvaluateAnnuity(node, cell);
 					case 126:
@@ -1744,7 +1744,7 @@ namespace LegacyFormulaEvaluation
 					case 160:
 						return EvaluateDate(node, cell);
 					case 161:
-						return CfQGTJlbl(node, cell, 2);
+						return EvaluateArrayFunction(node, cell, 2);
 					case 162:
 						return EvaluateFunction2(node, cell);
 					case 163:
@@ -1752,7 +1752,7 @@ namespace LegacyFormulaEvaluation
 					case 164:
 						return EvaluateInternalRate(node, cell);
 					case 165:
-						return Ak3NSjorFI(node, cell);
+						return IsErrorExceptNA(node, cell);
 					case 166:
 					case 167:
 						return RunFunctionByName(node, cell);
@@ -1831,7 +1831,7 @@ namespace LegacyFormulaEvaluation
 					case 205:
 						return MatrixOperation(node, cell, 1);
 					case 206:
-						return CfQGTJlbl(node, cell, 1);
+						return EvaluateArrayFunction(node, cell, 1);
 					case 207:
 						return MatrixOperation(node, cell, 2);
 					case 208:
@@ -1896,7 +1896,7 @@ namespace LegacyFormulaEvaluation
 					case 239:
 						return ComputeSumOfProducts(node, cell);
 					case 240:
-						return CfQGTJlbl(node, cell, 1);
+						return EvaluateArrayFunction(node, cell, 1);
 					case 241:
 						return CompareValues(node, cell);
 					case 242:
@@ -1986,7 +1986,7 @@ namespace LegacyFormulaEvaluation
 					case 281:
 						return EvaluateRatio(node, cell);
 					case 282:
-						return CfQGTJlbl(node, cell, 2);
+						return EvaluateArrayFunction(node, cell, 2);
 					case 283:
 						return KthLargestOrSmallest(node, cell, true);
 					case 284:
@@ -2004,7 +2004,7 @@ namespace LegacyFormulaEvaluation
 					case 290:
 						return DistributionStatistic(node, cell, false, false, true, false);
 					case 291:
-						return CfQGTJlbl(node, cell, 2);
+						return EvaluateArrayFunction(node, cell, 2);
 					case 292:
 						return SubstituteText(node, cell);
 					case 293:
@@ -2023,7 +2023,7 @@ namespace LegacyFormulaEvaluation
 					case 300:
 					case 301:
 					case 302:
-						return CfQGTJlbl(node, cell, 2);
+						return EvaluateArrayFunction(node, cell, 2);
 					case 303:
 						return EvaluateDepreciation(node, cell);
 					case 304:
@@ -2051,7 +2051,7 @@ namespace LegacyFormulaEvaluation
 					case 316:
 						return EvaluateTrim(node, cell);
 					case 317:
-						return CfQGTJlbl(node, cell, 1);
+						return EvaluateArrayFunction(node, cell, 1);
 					case 318:
 						return EvaluateTrend(node, cell);
 					// Answered directly with a constant, without looking at the arguments.
@@ -2122,7 +2122,7 @@ namespace LegacyFormulaEvaluation
 					case 350:
 						return EvaluateFunction2(node, cell);
 					case 351:
-						return CfQGTJlbl(node, cell, 1);
+						return EvaluateArrayFunction(node, cell, 1);
 					}
 				}
 				// Names not in the table can only be resolved by a user-supplied handler. Without
@@ -2151,7 +2151,7 @@ namespace LegacyFormulaEvaluation
 				context.Add(referredAreaCollection);
 				// The handler gets the node's original function name, which may be null if the
 				// name lookup was skipped.
-				result = customFunction.CalculateCustomFunction(node.method_3(), arguments, context);
+				result = customFunction.CalculateCustomFunction(node.GetText(), arguments, context);
 			}
 			// Only a result from the custom handler, or the null left by the flag path, reaches
 			// this point. A null result is returned as it is.

@@ -590,7 +590,7 @@ namespace LegacyFormulaEvaluation
 					// of kind Value and for the listed leading token codes, and left on otherwise.
 					bool convertText = true;
 					if (argument.method_9() != null) {
-						ev.TokenKind kind = argument.YwQuN1qEE();
+						ev.TokenKind kind = argument.GetState();
 						if (kind == ev.TokenKind.Value) {
 							convertText = false;
 						} else {
@@ -624,7 +624,7 @@ namespace LegacyFormulaEvaluation
 			// A name that is not listed keeps kind 0.
 			int functionKind = 0;
 			string functionName;
-			switch ((functionName = node.method_3())) {
+			switch ((functionName = node.GetText())) {
 				case "COUNTIF":
 					functionKind = 0;
 					break;
@@ -639,7 +639,7 @@ namespace LegacyFormulaEvaluation
 			// The per-entry criteria path is used only when the cell is part of an array formula
 			// or VHtuSwddH reports true for the node.
 			bool arrayMode = cell != null && cell.IsInArray;
-			if (!arrayMode && node.method_5() != null) {
+			if (!arrayMode && node.GetParent() != null) {
 				arrayMode = References.CircularityChecker.VHtuSwddH(node);
 			}
 			FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode)node.method_7()[0];
@@ -738,7 +738,7 @@ namespace LegacyFormulaEvaluation
 				}
 			}
 			string aggregateName;
-			switch ((aggregateName = node.method_3())) {
+			switch ((aggregateName = node.GetText())) {
 				case "COUNTIF":
 					return SwitchFunction.SwitchEvaluator.a5GSiQIxO(node, this, Workbook.Worksheets, cell, valueRange, ranges, operators, operands, 0);
 				case "COUNTIFS":

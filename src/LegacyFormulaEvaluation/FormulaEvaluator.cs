@@ -31,7 +31,7 @@ namespace LegacyFormulaEvaluation
 		/// <summary>
 		/// The recursion budget that CalculatePending raises by CalcStackSize after each overflow.
 		/// </summary>
-		internal int tXQulkerJN
+		internal int RecursionBudget
 		{
 			get { return calcStackSize; }
 			set { calcStackSize = value; }
@@ -255,7 +255,7 @@ namespace LegacyFormulaEvaluation
 					}
 				}
 			}
-			switch (node.YwQuN1qEE())
+			switch (node.GetState())
 			{
 			case ev.TokenKind.EXPRESSION:
 				result = EvaluateExpression(node, cell);
@@ -337,7 +337,7 @@ namespace LegacyFormulaEvaluation
 		{
 			FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)node.method_7()[0];
 			object value;
-			switch (operand.YwQuN1qEE())
+			switch (operand.GetState())
 			{
 			default:
 				value = null;
@@ -489,7 +489,7 @@ namespace LegacyFormulaEvaluation
 				}
 				// For this particular parent function only the existence of the range matters, so
 				// 1 is returned instead of reading cells.
-				if (node.method_5() != null && node.method_3() == Resources2.FeatureFlags.IUuZohKNx(326682))
+				if (node.GetParent() != null && node.GetText() == Resources2.FeatureFlags.IUuZohKNx(326682))
 				{
 					if (endColumn >= startColumn && endRow >= startRow)
 					{
@@ -543,7 +543,7 @@ namespace LegacyFormulaEvaluation
 				{
 					return (ErrorValues2.ErrorValue)4;
 				}
-				if (node.method_5() != null && node.method_3() == Resources2.FeatureFlags.IUuZohKNx(326696))
+				if (node.GetParent() != null && node.GetText() == Resources2.FeatureFlags.IUuZohKNx(326696))
 				{
 					return 1.0;
 				}
@@ -558,7 +558,7 @@ namespace LegacyFormulaEvaluation
 			FormulaTokens3.FormulaNode leftNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
 			FormulaTokens3.FormulaNode rightNode = (FormulaTokens3.FormulaNode)node.method_7()[1];
 			object left;
-			switch (leftNode.YwQuN1qEE())
+			switch (leftNode.GetState())
 			{
 			default:
 				left = null;
@@ -574,7 +574,7 @@ namespace LegacyFormulaEvaluation
 				break;
 			}
 			object right;
-			switch (rightNode.YwQuN1qEE())
+			switch (rightNode.GetState())
 			{
 			default:
 				right = null;
@@ -674,11 +674,6 @@ namespace LegacyFormulaEvaluation
 			return CalculateCell(cell);
 		}
 
-		internal object PPMuesYRDi(Cell cell)
-		{
-			return CalculateCell(cell);
-		}
-
 		/// <summary>
 		/// The number an argument node stands for: its value converted as ValueConverter.ToNumber
 		/// converts (an array by its first item, a blank as 0), or the error value. The first
@@ -691,11 +686,6 @@ namespace LegacyFormulaEvaluation
 		}
 
 		internal object get_Double(FormulaTokens3.FormulaNode node, Cell cell)
-		{
-			return EvaluateScalar(node, cell);
-		}
-
-		internal object IXB26kHKo(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			return EvaluateScalar(node, cell);
 		}
@@ -713,38 +703,5 @@ namespace LegacyFormulaEvaluation
 			return EvaluateComparison(node, cell);
 		}
 
-		/// <summary>
-		/// The handlers that the function table reaches under obfuscated names, in the branches
-		/// where the first evaluator's table calls the matching readable handler.
-		/// </summary>
-		private object CfQGTJlbl(FormulaTokens3.FormulaNode node, Cell cell, int argumentCount)
-		{
-			return EvaluateArrayFunction(node, cell, argumentCount);
-		}
-
-		private object ww7kasjZR(FormulaTokens3.FormulaNode node, Cell cell, bool countNonEmpty)
-		{
-			return EvaluateDatabaseFunction(node, cell, countNonEmpty);
-		}
-
-		private object fnSycucEF(FormulaTokens3.FormulaNode node, Cell cell)
-		{
-			return EvaluateDateOffset(node, cell);
-		}
-
-		private object dzj(FormulaTokens3.FormulaNode node, Cell cell)
-		{
-			return EvaluateFourArgumentFunction(node, cell);
-		}
-
-		private object dzi(FormulaTokens3.FormulaNode node, Cell cell)
-		{
-			return EvaluateRankFunction(node, cell);
-		}
-
-		private object Ak3NSjorFI(FormulaTokens3.FormulaNode node, Cell cell)
-		{
-			return IsErrorExceptNA(node, cell);
-		}
 	}
 }

@@ -199,7 +199,7 @@ namespace LookupFunctions
 							value = values[middle][fixedIndex];
 							if (value is Aspose.Cells.Cell)
 							{
-								value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+								value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 								values[middle][fixedIndex] = value;
 							}
 						}
@@ -209,7 +209,7 @@ namespace LookupFunctions
 						value = values[fixedIndex][middle];
 						if (value is Aspose.Cells.Cell)
 						{
-							value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+							value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 							values[fixedIndex][middle] = value;
 						}
 					}
@@ -241,7 +241,7 @@ namespace LookupFunctions
 									value = values[next][fixedIndex];
 									if (value is Aspose.Cells.Cell)
 									{
-										value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+										value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 										values[next][fixedIndex] = value;
 									}
 								}
@@ -251,7 +251,7 @@ namespace LookupFunctions
 								value = values[fixedIndex][next];
 								if (value is Aspose.Cells.Cell)
 								{
-									value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+									value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 									values[fixedIndex][next] = value;
 								}
 							}
@@ -301,7 +301,7 @@ namespace LookupFunctions
 							value = values[middle][fixedIndex];
 							if (value is Aspose.Cells.Cell)
 							{
-								value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+								value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 								values[middle][fixedIndex] = value;
 							}
 						}
@@ -311,7 +311,7 @@ namespace LookupFunctions
 						value = values[fixedIndex][middle];
 						if (value is Aspose.Cells.Cell)
 						{
-							value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+							value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 							values[fixedIndex][middle] = value;
 						}
 					}
@@ -339,7 +339,7 @@ namespace LookupFunctions
 									value = values[next][fixedIndex];
 									if (value is Aspose.Cells.Cell)
 									{
-										value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+										value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 										values[next][fixedIndex] = value;
 									}
 								}
@@ -349,7 +349,7 @@ namespace LookupFunctions
 								value = values[fixedIndex][next];
 								if (value is Aspose.Cells.Cell)
 								{
-									value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+									value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 									values[fixedIndex][next] = value;
 								}
 							}
@@ -398,7 +398,7 @@ namespace LookupFunctions
 						// later probes reuse the value.
 						if (value is Aspose.Cells.Cell)
 						{
-							value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+							value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 							values[index][fixedIndex] = value;
 						}
 					}
@@ -408,7 +408,7 @@ namespace LookupFunctions
 					value = values[fixedIndex][index];
 					if (value is Aspose.Cells.Cell)
 					{
-						value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+						value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 						values[fixedIndex][index] = value;
 					}
 				}
@@ -444,7 +444,7 @@ namespace LookupFunctions
 						value = values[index][fixedIndex];
 						if (value is Aspose.Cells.Cell)
 						{
-							value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+							value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 							values[index][fixedIndex] = value;
 						}
 					}
@@ -454,7 +454,7 @@ namespace LookupFunctions
 					value = values[fixedIndex][index];
 					if (value is Aspose.Cells.Cell)
 					{
-						value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+						value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 						values[fixedIndex][index] = value;
 					}
 				}
@@ -482,7 +482,7 @@ namespace LookupFunctions
 									value = values[index][fixedIndex];
 									if (value is Aspose.Cells.Cell)
 									{
-										value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+										value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 										values[index][fixedIndex] = value;
 									}
 								}
@@ -492,7 +492,7 @@ namespace LookupFunctions
 								value = values[fixedIndex][index];
 								if (value is Aspose.Cells.Cell)
 								{
-									value = evaluator.PPMuesYRDi((Aspose.Cells.Cell)value);
+									value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 									values[fixedIndex][index] = value;
 								}
 							}

@@ -52,7 +52,7 @@ namespace MarkerRecords
 				// defaults are kept.
 				if (!O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(a.QeWO0WSMG()))
 				{
-					int k = this.palette.lRiZSsanM(a.QeWO0WSMG());
+					int k = this.palette.FindColorIndex(a.QeWO0WSMG());
 					this.SetForeColor(a.QeWO0WSMG(), k);
 				}
 				break;
@@ -68,7 +68,7 @@ namespace MarkerRecords
 			case FormattingType.Custom:
 				if (!O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(a.bts()))
 				{
-					int k = this.palette.lRiZSsanM(a.bts());
+					int k = this.palette.FindColorIndex(a.bts());
 					this.SetBackColor(a.bts(), k);
 				}
 				break;

@@ -82,7 +82,7 @@ namespace NativeTextResolution
 			if (token == null)
 			{
 				// Attribute nodes (a one-argument sum, a choice) read like functions.
-				builder.Append(node.method_3());
+				builder.Append(node.GetText());
 				if (children != null)
 				{
 					this.AppendArguments(builder, children, row, column, offsetForm);
@@ -107,17 +107,17 @@ namespace NativeTextResolution
 				case 0x10:
 				case 0x11:
 					this.AppendNode(builder, (FormulaNode)children[0], row, column, offsetForm);
-					builder.Append(node.method_3());
+					builder.Append(node.GetText());
 					this.AppendNode(builder, (FormulaNode)children[1], row, column, offsetForm);
 					return;
 				case 0x12:
 				case 0x13:
-					builder.Append(node.method_3());
+					builder.Append(node.GetText());
 					this.AppendNode(builder, (FormulaNode)children[0], row, column, offsetForm);
 					return;
 				case 0x14:
 					this.AppendNode(builder, (FormulaNode)children[0], row, column, offsetForm);
-					builder.Append(node.method_3());
+					builder.Append(node.GetText());
 					return;
 				case 0x15:
 					builder.Append('(');
@@ -155,7 +155,7 @@ namespace NativeTextResolution
 					return;
 				case 0x21:
 				case 0x22:
-					builder.Append(node.method_3());
+					builder.Append(node.GetText());
 					this.AppendArguments(builder, children, row, column, offsetForm);
 					return;
 			}

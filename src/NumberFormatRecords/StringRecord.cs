@@ -166,7 +166,7 @@ namespace NumberFormatRecords
         /// <summary>
         /// Takes the body of a read record; the text and flags are decoded from it when asked.
         /// </summary>
-        internal void gk1NnpXI7(byte[] data)
+        internal void SetRecordData(byte[] data)
         {
             this.bzz = data;
             base.SetRecordLength((short)data.Length);
@@ -189,7 +189,7 @@ namespace NumberFormatRecords
         /// <summary>
         /// Copies the record's type, length and a copy of its data.
         /// </summary>
-        private void ip9ZaRLsu(StringRecord a)
+        private void CopyRecordFrom(StringRecord a)
         {
             base.SetRecordId(a.GetRecordId());
             base.SetRecordLength(a.GetRecordLength());
@@ -202,7 +202,7 @@ namespace NumberFormatRecords
         /// </summary>
         internal void CopyFrom(StringRecord a)
         {
-            this.ip9ZaRLsu(a);
+            this.CopyRecordFrom(a);
             this.text = a.text;
             this.flags = a.flags;
         }

@@ -42,7 +42,7 @@ namespace NumberFormatters {
     /// </summary>
     internal override void FormatValue(FormatContext value, double number, FormatResult field) {
       fractionFormat.FormatValue(value, number, field);
-      Render(field.nbPpaqeJy(), value, field);
+      Render(field.GetLiteralChars(), value, field);
     }
 
     /// <summary>
@@ -65,7 +65,7 @@ namespace NumberFormatters {
       char roundWarningChar = '\0';
       int roundWarningIndicesSize = 0;
       int[] roundWarningIndicesTemp = null;
-      if (extraLength > 0) roundWarningIndicesTemp = new int[FormatSettings.method_6() ? extraLength + 1 + (extraLength + zeroLength - 1) / 3 : extraLength];
+      if (extraLength > 0) roundWarningIndicesTemp = new int[FormatSettings.UsesGrouping() ? extraLength + 1 + (extraLength + zeroLength - 1) / 3 : extraLength];
       char[] temp = null;
       int tempIndex = 0;
       int groupDone = 0;
@@ -96,7 +96,7 @@ namespace NumberFormatters {
               if (temp == null) {
                 // When grouping is on, the buffer is widened by one group separator per three
                 // padded characters plus one spare, e.g. 5 pads give 5+1+1 extra slots.
-                temp = new char[value.Length + (FormatSettings.method_6() ? extraLength + zeroLength + 1 + (extraLength + zeroLength - 1) / 3 : extraLength + zeroLength)];
+                temp = new char[value.Length + (FormatSettings.UsesGrouping() ? extraLength + zeroLength + 1 + (extraLength + zeroLength - 1) / 3 : extraLength + zeroLength)];
                 Array.Copy(value, 0, temp, 0, start);
                 tempIndex = start;
                 tempOffsets = new int[roundOffsets.Length];
@@ -108,7 +108,7 @@ namespace NumberFormatters {
               groupDone = start;
               int groupSepCount = 0;
               int groupSepCleaned = 0;
-              if (FormatSettings.method_6()) {
+              if (FormatSettings.UsesGrouping()) {
                 // Counts existing digits before the first group separator, so new separators
                 // continue the three-digit rhythm of the digits already present.
                 int check = groupDone + groupSepCleaned;
@@ -138,7 +138,7 @@ namespace NumberFormatters {
                 // A separator is inserted whenever the distance to the existing digits is a
                 // multiple of three; under an optional placeholder it becomes a marker so it is
                 // dropped with it.
-                if (FormatSettings.method_6() && groupSepCount > 0 && (groupDoneTemp - j + groupSepCleaned) % 3 == 0) {
+                if (FormatSettings.UsesGrouping() && groupSepCount > 0 && (groupDoneTemp - j + groupSepCleaned) % 3 == 0) {
                   if (infos[j] < 0) {
                     temp[tempIndex] = roundWarningChar;
                     roundWarningIndicesTemp[roundWarningIndicesSize] = tempIndex;
@@ -204,7 +204,7 @@ namespace NumberFormatters {
       // literal length added.
       if (lengthBonus > 0 || removedBonus != null) {
         temp = new char[value.Length + lengthBonus];
-        if (removedBonus != null) field.aKHPNC8Pi(removedBonus);
+        if (removedBonus != null) field.SetDigits(removedBonus);
         int formatPositionIndex = 0;
         tempIndex = 0;
         groupDone = 0;
@@ -234,7 +234,7 @@ namespace NumberFormatters {
                 Array.Copy(value, groupDone, temp, tempIndex, length);
               }
               FormatResult fieldFormat = formats[i][j].Evaluate(number, TypeCode.Double, 0.0);
-              char[] sign = fieldFormat.nbPpaqeJy();
+              char[] sign = fieldFormat.GetLiteralChars();
               if (sign != null) {
                 tempIndex -= sign.Length;
                 Array.Copy(sign, 0, temp, tempIndex, sign.Length);
@@ -248,12 +248,12 @@ namespace NumberFormatters {
                   }
                 }
               }
-              length = fieldFormat.method_9();
+              length = fieldFormat.GetDigitCount();
               if (length > 0) {
                 for (int k = length - 1; k > -1; k--) {
                   // Field positions are recorded in descending order to match the right-to-left
                   // fill.
-                  field.FpboYcOCF(formatPositionIndex, tempIndex + fieldFormat.VptbiFQ2O(k));
+                  field.SetShiftCount(formatPositionIndex, tempIndex + fieldFormat.GetShiftCount(k));
                   formatPositionIndex--;
                 }
               }
@@ -276,14 +276,14 @@ namespace NumberFormatters {
                 groupDone += length;
               }
               FormatResult fieldFormat = formats[i][j].Evaluate(number, TypeCode.Double, 0.0);
-              length = fieldFormat.method_9();
+              length = fieldFormat.GetDigitCount();
               if (length > 0) {
                 for (int k = 0; k < length; k++) {
-                  field.FpboYcOCF(formatPositionIndex, tempIndex + fieldFormat.VptbiFQ2O(k));
+                  field.SetShiftCount(formatPositionIndex, tempIndex + fieldFormat.GetShiftCount(k));
                   formatPositionIndex++;
                 }
               }
-              char[] sign = fieldFormat.nbPpaqeJy();
+              char[] sign = fieldFormat.GetLiteralChars();
               if (sign != null) {
                 Array.Copy(sign, 0, temp, tempIndex, sign.Length);
                 tempIndex += sign.Length;
@@ -309,7 +309,7 @@ namespace NumberFormatters {
         temp = new char[value.Length - roundWarningIndicesSize];
         if (removedBonus != null) {
           int[] newRemovedBonus = new int[roundWarningIndicesSize + removedBonus.Length];
-          field.aKHPNC8Pi(newRemovedBonus);
+          field.SetDigits(newRemovedBonus);
           int removedBonusIndex = 0;
           int roundWarningIndex = 0;
           groupDone = 0;
@@ -319,9 +319,9 @@ namespace NumberFormatters {
             // Existing field entries are merged with the new marker entries in position order.
             while (roundWarningIndex < removedBonus.Length) {
               newRemovedBonus[removedBonusIndex] = removedBonus[roundWarningIndex];
-              int newPositionIndex = field.VptbiFQ2O(removedBonusIndex);
+              int newPositionIndex = field.GetShiftCount(removedBonusIndex);
               if (newPositionIndex > roundWarningIndicesTemp[warningIndicesIndex]) break;
-              field.FpboYcOCF(removedBonusIndex, newPositionIndex - warningIndicesIndex);
+              field.SetShiftCount(removedBonusIndex, newPositionIndex - warningIndicesIndex);
               removedBonusIndex++;
               roundWarningIndex++;
             }
@@ -329,14 +329,14 @@ namespace NumberFormatters {
             Array.Copy(value, groupDone, temp, tempIndex, length);
             tempIndex += length;
             groupDone += length + 1;
-            newRemovedBonus[removedBonusIndex] = FormatResult.bnm(false, roundWarningIndicesTemp[warningIndicesIndex] - warningIndicesIndex, number.method_3());
+            newRemovedBonus[removedBonusIndex] = FormatResult.MakeFlag(false, roundWarningIndicesTemp[warningIndicesIndex] - warningIndicesIndex, number.method_3());
             removedBonusIndex++;
             warningIndicesIndex++;
           }
 
           while (roundWarningIndex < removedBonus.Length) {
             newRemovedBonus[removedBonusIndex] = removedBonus[roundWarningIndex];
-            field.FpboYcOCF(removedBonusIndex, field.VptbiFQ2O(removedBonusIndex) - roundWarningIndicesSize);
+            field.SetShiftCount(removedBonusIndex, field.GetShiftCount(removedBonusIndex) - roundWarningIndicesSize);
             removedBonusIndex++;
             roundWarningIndex++;
           }
@@ -344,7 +344,7 @@ namespace NumberFormatters {
           Array.Copy(value, groupDone, temp, tempIndex, length);
         } else {
           int[] newRemovedBonus = new int[roundWarningIndicesSize];
-          field.aKHPNC8Pi(newRemovedBonus);
+          field.SetDigits(newRemovedBonus);
           groupDone = 0;
           tempIndex = 0;
           for (int i = 0; i < roundWarningIndicesSize; i++) {
@@ -353,14 +353,14 @@ namespace NumberFormatters {
             tempIndex += length;
             groupDone += length + 1;
 
-            newRemovedBonus[i] = FormatResult.bnm(false, roundWarningIndicesTemp[i] - i, number.method_3());
+            newRemovedBonus[i] = FormatResult.MakeFlag(false, roundWarningIndicesTemp[i] - i, number.method_3());
           }
           length = value.Length - groupDone;
           Array.Copy(value, groupDone, temp, tempIndex, length);
         }
         value = temp;
       }
-      field.UtCu8LIJ4(FormatKind.Number, value);
+      field.SetLiteral(FormatKind.Number, value);
     }
 
     protected override void ParseCharacters(char[] format, int start, int length) {
@@ -447,10 +447,10 @@ namespace NumberFormatters {
       case '.':
         // A negative decimal position means no point has been seen yet; only the first '.' splits
         // the integer and fraction sections.
-        if (FormatSettings.method_4() < 0) {
+        if (FormatSettings.GetDecimalPlaces() < 0) {
           // Sets the decimal point position.
           data.CloseSection(true, data.TargetBuilder().Length);
-          FormatSettings.method_5(data.TargetBuilder().Length);
+          FormatSettings.SetDecimalPlaces(data.TargetBuilder().Length);
 
           // Make the dot part of the suffix number.
           data.TargetBuilder().Append('.');
@@ -462,7 +462,7 @@ namespace NumberFormatters {
         break;
       case ',':
         // Formats the group character to be part of the number. 
-        if (FormatSettings.method_4() < 0) {
+        if (FormatSettings.GetDecimalPlaces() < 0) {
           data.TargetBuilder().Append(',');
         } else {
           data.SourceBuilder().Append(',');
@@ -481,8 +481,6 @@ namespace NumberFormatters {
 
       return ++start;
     }
-
-    protected int lRiZSsanM(char[] text, int start, int length, PatternBuilder data) {return ParseToken(text, start, length, data);}
 
     protected void ApplySymbols(ColorPalette language) {
       decimalChar = language.method_4().DecimalSeparator();

@@ -41,7 +41,7 @@ namespace NumberSectionFormatting
 		public override FormatResult Evaluate(FormatContext context, TypeCode typeCode, object value)
 		{
 			FormatResult result = base.Evaluate(context, typeCode, value);
-			if (result.method_5() != FormatKind.None)
+			if (result.GetKind() != FormatKind.None)
 			{
 				return result;
 			}

@@ -41,14 +41,6 @@ namespace Palette
 		}
 
 		/// <summary>
-		/// The colour at the index; automatic and unknown indexes give Color.Empty.
-		/// </summary>
-		internal Color FpboYcOCF(int index)
-		{
-			return GetColorByCode(index);
-		}
-
-		/// <summary>
 		/// Whether the palette holds the colour.
 		/// </summary>
 		internal bool G6F8KCUDs(Color c)
@@ -63,11 +55,6 @@ namespace Palette
 		internal void SetColor(int rgb, int index)
 		{
 			Add(ToColor(rgb), index);
-		}
-
-		internal void UtCu8LIJ4(int rgb, int index)
-		{
-			SetColor(rgb, index);
 		}
 
 		/// <summary>
@@ -121,11 +108,6 @@ namespace Palette
 		}
 
 		internal int IndexOf(Color c)
-		{
-			return FindColorIndex(c);
-		}
-
-		internal int lRiZSsanM(Color c)
 		{
 			return FindColorIndex(c);
 		}

@@ -33,7 +33,7 @@ namespace PivotCacheHeaderRecords
 			Array.Copy(BitConverter.GetBytes((ushort)this.cache.FieldCount), 0, data, 12, 2);
 			data[16] = (byte)this.cache.SourceType;
 			Array.Copy(BitConverter.GetBytes((ushort)title.Length), 0, data, 18, 2);
-			TextCodec.ByteStringDecoder.kHk9ugXXT(data, 20, title);
+			TextCodec.ByteStringDecoder.WriteFlaggedChars(data, 20, title);
 			output.WriteUInt16(0xC6);
 			output.WriteUInt16((ushort)data.Length);
 			output.WriteAllBytes(data);

@@ -47,7 +47,7 @@ namespace PivotDataFieldRecords
 					string text = a.bhj();
 					Array.Copy(BitConverter.GetBytes((short)text.Length), 0, base.bzz, num, 2);
 					num += 2;
-					num += ByteStringDecoder.kHk9ugXXT(base.bzz, num, text);
+					num += ByteStringDecoder.WriteFlaggedChars(base.bzz, num, text);
 				}
 			}
 		}

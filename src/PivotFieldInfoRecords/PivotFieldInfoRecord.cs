@@ -54,7 +54,7 @@ namespace PivotFieldInfoRecords
 				{
 					Array.Copy(BitConverter.GetBytes((short)a.D9FuotH03.Length), 0, base.bzz, num2, 2);
 					num2 += 2;
-					num2 += ByteStringDecoder.kHk9ugXXT(base.bzz, num2, a.D9FuotH03);
+					num2 += ByteStringDecoder.WriteFlaggedChars(base.bzz, num2, a.D9FuotH03);
 				}
 			}
 		}

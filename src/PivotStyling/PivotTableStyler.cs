@@ -213,7 +213,7 @@ namespace PivotStyling
 		{
 			PivotFormatRule rule = new PivotFormatRule(pivotTable.FormatRuleList);
 			pivotTable.FormatRuleList.dxHNOSgKe(rule);
-			rule.bku95D15i = pivotTable.Parent.ParentSheet.method_2().method_56().ip9ZaRLsu(A_0);
+			rule.bku95D15i = pivotTable.Parent.ParentSheet.method_2().method_56().Add(A_0);
 			CellFormatOptions options = (rule.bie = new CellFormatOptions());
 			options.method_1(false);
 			options.method_3(false);

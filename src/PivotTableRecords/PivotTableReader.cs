@@ -411,7 +411,7 @@ namespace PivotTableRecords
                 int colorIndex = System.BitConverter.ToInt32(a, index + 80);
                 if (colorIndex != -1)
                 {
-                    style.Font.Color = worksheets.method_24().FpboYcOCF(colorIndex);
+                    style.Font.Color = worksheets.method_24().GetColorByCode(colorIndex);
                 }
 
                 index += 118;
@@ -501,13 +501,13 @@ namespace PivotTableRecords
                 {
                     style.Borders[BorderType.LeftBorder].LineStyle = (CellBorderType)((int)row0 & 0x0F);
                     f = (int)row1 & 0x7F;
-                    style.Borders[BorderType.LeftBorder].Color = worksheets.method_24().FpboYcOCF(f);
+                    style.Borders[BorderType.LeftBorder].Color = worksheets.method_24().GetColorByCode(f);
                 }
                 if ((dataFlags & 0x00000800) == 0)
                 {
                     style.Borders[BorderType.RightBorder].LineStyle = (CellBorderType)(((int)row0 & 0xF0) >> 4);
                     f = ((int)row1 & 0x3FFF) >> 7;
-                    style.Borders[BorderType.RightBorder].Color = worksheets.method_24().FpboYcOCF(f);
+                    style.Borders[BorderType.RightBorder].Color = worksheets.method_24().GetColorByCode(f);
                 }
 
                 isFillDiagonalForDown = (row1 & 0x00004000) != 0x00;
@@ -519,13 +519,13 @@ namespace PivotTableRecords
                 {
                     style.Borders[BorderType.TopBorder].LineStyle = (CellBorderType)(((int)row0 & 0x0F00) >> 8);
                     f = (int)row1 & 0x7F;
-                    style.Borders[BorderType.TopBorder].Color = worksheets.method_24().FpboYcOCF(f);
+                    style.Borders[BorderType.TopBorder].Color = worksheets.method_24().GetColorByCode(f);
                 }
                 if ((dataFlags & 0x00002000) == 0)
                 {
                     style.Borders[BorderType.BottomBorder].LineStyle = (CellBorderType)(((int)row0 & 0xF000) >> 12);
                     f = ((int)row1 & 0x3FFF) >> 7;
-                    style.Borders[BorderType.BottomBorder].Color = worksheets.method_24().FpboYcOCF(f);
+                    style.Borders[BorderType.BottomBorder].Color = worksheets.method_24().GetColorByCode(f);
                 }
                 if ((dataFlags & 0x00004000) == 0)
                 {
@@ -533,7 +533,7 @@ namespace PivotTableRecords
                     {
                         style.Borders[BorderType.DiagonalDown].LineStyle = (CellBorderType)((row1 & 0x01E00000) >> 21);
                         f = ((int)row1 & 0x01FC000) >> 14;
-                        style.Borders[BorderType.DiagonalDown].Color = worksheets.method_24().FpboYcOCF(f);
+                        style.Borders[BorderType.DiagonalDown].Color = worksheets.method_24().GetColorByCode(f);
                     }
                 }
                 if ((dataFlags & 0x00008000) == 0)
@@ -542,7 +542,7 @@ namespace PivotTableRecords
                     {
                         style.Borders[BorderType.DiagonalUp].LineStyle = (CellBorderType)((row1 & 0x01E00000) >> 21);
                         f = ((int)row1 & 0x01FC000) >> 14;
-                        style.Borders[BorderType.DiagonalUp].Color = worksheets.method_24().FpboYcOCF(f);
+                        style.Borders[BorderType.DiagonalUp].Color = worksheets.method_24().GetColorByCode(f);
                     }
                 }
 
@@ -564,14 +564,14 @@ namespace PivotTableRecords
                 {
                     pcolor = ((int)a[index + 2] & 0x7F);
 
-                    style.ForegroundColor = worksheets.method_24().FpboYcOCF(pcolor);
+                    style.ForegroundColor = worksheets.method_24().GetColorByCode(pcolor);
                 }
 
                 if ((dataFlags & 0x00040000) == 0)
                 {
                     pcolor = (System.BitConverter.ToUInt16(a, index + 2) & 0x3FFF) >> 7;
 
-                    style.BackgroundColor = worksheets.method_24().FpboYcOCF(pcolor);
+                    style.BackgroundColor = worksheets.method_24().GetColorByCode(pcolor);
                 }
                 index += 4;
             }

@@ -12,7 +12,7 @@ namespace PlainTextSinks
 		/// <summary>
 		/// Adds a piece of captured text after the ones before it.
 		/// </summary>
-		internal void e67qKlbUO(string value)
+		internal void Append(string value)
 		{
 			text.Append(value);
 		}

@@ -82,7 +82,7 @@ namespace RectangleOutlines
 			for (int i = 0; i < count; i++)
 			{
 				// This check is repeated for every path; when it is true nothing is stroked.
-				if (!this.ShapeContext.asq().method_0())
+				if (!this.ShapeContext.asq().HasNoLine())
 				{
 					this.GraphicsCanvas.imethod_18(pen, paths[i]);
 				}

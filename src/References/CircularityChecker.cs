@@ -30,8 +30,8 @@ namespace References
                 {
                     return false;
                 }
-                FormulaTokens3.FormulaNode parent = node.method_5();
-                return parent != null && parent.YwQuN1qEE() == ev.TokenKind.Operator;
+                FormulaTokens3.FormulaNode parent = node.GetParent();
+                return parent != null && parent.GetState() == ev.TokenKind.Operator;
             }
             return (data[0] & ClassMask) == ValueClass;
         }
@@ -47,7 +47,7 @@ namespace References
         /// </summary>
         internal static bool VHtuSwddH(FormulaTokens3.FormulaNode node)
         {
-            for (FormulaTokens3.FormulaNode current = node; current != null; current = current.method_5())
+            for (FormulaTokens3.FormulaNode current = node; current != null; current = current.GetParent())
             {
                 byte[] data = current.method_9();
                 if (data != null && data.Length > 0 && data[0] >= 0x20 && (data[0] & ClassMask) == ArrayClass)

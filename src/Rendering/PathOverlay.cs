@@ -112,7 +112,7 @@ namespace Rendering
 				for (int i = 0; i < count; i++)
 				{
 					// Each path is stroked only when the outline style's check returns false.
-					if (!this.ShapeContext.asq().method_0())
+					if (!this.ShapeContext.asq().HasNoLine())
 					{
 						this.GraphicsCanvas.imethod_18(pen, paths[i]);
 					}

@@ -15,7 +15,7 @@ namespace Rounding {
     protected override void ParseInto(char[] format, int start, int length, PatternBuilder data) {
       // Resetting the decimal position to -1 makes the first '.' in the pattern start the
       // fraction.
-      FormatSettings.method_5(-1);
+      FormatSettings.SetDecimalPlaces(-1);
       while (start < length) {
         start = ParseToken(format, start, length, data);
       }

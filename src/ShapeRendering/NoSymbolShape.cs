@@ -176,7 +176,7 @@ namespace ShapeRendering
 					Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), array[i]);
 					GraphicsCanvas.akw(brush, array[i]);
 				}
-				if (!ShapeContext.asq().method_0())
+				if (!ShapeContext.asq().HasNoLine())
 				{
 					GraphicsCanvas.imethod_18(pen, array[i]);
 				}

@@ -920,8 +920,8 @@ namespace SheetHtmlExport
                                     if (runIndex == 0 && span.caknsuUSr != null)
                                         span.caknsuUSr.GikXRCuE1();
                                     int fontIndex = -1;
-                                    if (run.dkI98XJLd != null && workbookExporter.GetLayout().fot.ContainsKey(run.dkI98XJLd.method_21()))
-                                        fontIndex = (int)workbookExporter.GetLayout().fot[run.dkI98XJLd.method_21()];
+                                    if (run.dkI98XJLd != null && workbookExporter.GetLayout().FontIndexes.ContainsKey(run.dkI98XJLd.method_21()))
+                                        fontIndex = (int)workbookExporter.GetLayout().FontIndexes[run.dkI98XJLd.method_21()];
                                     if (!clipOverflow)
                                     {
                                         string runMarkup = BuildRunMarkup(run.dkI98XJLd, fontIndex, run.fTCF23FIH);

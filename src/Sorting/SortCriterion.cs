@@ -76,7 +76,7 @@ namespace Sorting
 		/// <summary>
 		/// The row or column that the key sorts by: the column index.
 		/// </summary>
-		internal int wTLON7r00()
+		internal int GetKeyIndex()
 		{
 			return this.columnIndex;
 		}

@@ -729,7 +729,7 @@ namespace SpreadsheetDrawingImport
                             int num6 = BitConverter.ToUInt16(buffer, 0x12);
                             if (buffer[0x14] == 0)
                             {
-                                a.ProgID = ByteStringDecoder.Zy30rkaYB(buffer, offset + 3, num6);
+                                a.ProgID = ByteStringDecoder.ReadCompressedChars(buffer, offset + 3, num6);
                             }
                             else
                             {
@@ -750,7 +750,7 @@ namespace SpreadsheetDrawingImport
                             int num8 = BitConverter.ToUInt16(buffer, 0x12);
                             if (buffer[0x14] == 0)
                             {
-                                a.ProgID = ByteStringDecoder.Zy30rkaYB(buffer, offset + 3, num8);
+                                a.ProgID = ByteStringDecoder.ReadCompressedChars(buffer, offset + 3, num8);
                             }
                             else
                             {
@@ -1692,7 +1692,7 @@ namespace SpreadsheetDrawingImport
                     this.LoadNextRecord();
                     if (this.recordData[0] == 0)
                     {
-                        text = text + ByteStringDecoder.Zy30rkaYB(this.recordData, 1, this.recordLength - 1);
+                        text = text + ByteStringDecoder.ReadCompressedChars(this.recordData, 1, this.recordLength - 1);
                         num -= this.recordLength - 1;
                     }
                     else

@@ -174,7 +174,7 @@ namespace SpreadsheetExport
 
             // The style_type element is written only when at least one of the four section flags
             // is set.
-            if (entry.IsMerged || entry.IsShrinkToFit || entry.IsWrapped || entry.jB3BubbhY)
+            if (entry.IsMerged || entry.IsShrinkToFit || entry.IsWrapped || entry.HasFill)
                 WriteStyleType(entry, entry.CellStyle);
 
             // A null FontInfo omits the font_type element for this style.
@@ -365,7 +365,7 @@ namespace SpreadsheetExport
                     writer.WriteAttributeString("style", "align_fill_row", null, "true");
             }
 
-            if (entry.jB3BubbhY)
+            if (entry.HasFill)
             {
                 Color foreground = style.ForegroundColor;
                 if (style.Pattern != BackgroundType.None && !foreground.IsEmpty)

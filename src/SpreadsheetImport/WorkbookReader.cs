@@ -56,7 +56,7 @@ namespace SpreadsheetImport
 				{
 					ReadRecord (rdr);
 					NumberFormatRecords.StringRecord format = new NumberFormatRecords.StringRecord ();
-					format.gk1NnpXI7 (recordData);
+					format.SetRecordData (recordData);
 					worksheets.method_55 ().Add (format);
 					ushort formatIndex = BitConverter.ToUInt16 (recordData, 0);
 					if (formatIndex > worksheets.method_41 ())
@@ -98,7 +98,7 @@ namespace SpreadsheetImport
 		{
             Aspose.Cells.Style style = new Aspose.Cells.Style(worksheets);
 			style.dvoIq65sW (value); 
-			worksheets.method_58 ().TD2NIffpX (style);
+			worksheets.method_58 ().Add (style);
 		}
 
 		private void AddSheet(Streams.MemoryReader rdr)
@@ -596,8 +596,8 @@ namespace SpreadsheetImport
 			}
 			if (styleName != null && styleName != "")
 			{
-				Aspose.Cells.Style style = worksheets.method_58 ().Bq1GIAFQ1 (xfIndex);
-				worksheets.auu ().Oe4NUScXh (style);
+				Aspose.Cells.Style style = worksheets.method_58 ().StyleAt (xfIndex);
+				worksheets.auu ().AddUniqueStyle (style);
 				style.BnoZQKGn4 (styleName);
 			}
 		}
@@ -808,7 +808,7 @@ namespace SpreadsheetImport
 							case 0x0207:
 								ReadRecord (rdr);
 								if (recordData [2] == 0)
-									s = TextCodec.ByteStringDecoder.Zy30rkaYB (recordData, 3, recordData.Length - 3); 
+									s = TextCodec.ByteStringDecoder.ReadCompressedChars (recordData, 3, recordData.Length - 3); 
 								else
 									s = Encoding.Unicode.GetString (recordData, 3, recordData.Length - 3); 
 								cell.UgoRGQLOL (s); 
@@ -1356,7 +1356,7 @@ namespace SpreadsheetImport
 			for (int i = 0; i < cf; i++)
 			{
 				int pos = BitConverter.ToInt32 (recordData, 4 * i + 2); 
-				worksheets.method_24().UtCu8LIJ4 (pos, i + 8); 
+				worksheets.method_24().SetColor (pos, i + 8); 
 			}
 		}
 	}

@@ -17,7 +17,7 @@ namespace StyleDeclarationParsing
 		/// before: names in lower case, names and values trimmed; a ';' inside quotes or
 		/// brackets does not end a declaration, and one without ':' is skipped.
 		/// </summary>
-		internal void method_9(string declarations)
+		internal void ParseDeclarations(string declarations)
 		{
 			pairs.Clear();
 			if (declarations == null)
@@ -63,7 +63,7 @@ namespace StyleDeclarationParsing
 		/// <summary>
 		/// The pairs read last, in their order in the text.
 		/// </summary>
-		internal ArrayList tqNhtmtTE()
+		internal ArrayList GetPairs()
 		{
 			return pairs.Items;
 		}

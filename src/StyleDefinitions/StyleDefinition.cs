@@ -20,12 +20,12 @@ namespace StyleDefinitions
 
         internal bool IsRightToLeft => isRightToLeft;
 
-        internal void Sx1NiSOKU(string value) => name = value;
+        internal void SetName(string value) => name = value;
 
-        internal void method_1(string value) => masterPageName = value;
+        internal void SetMasterPageName(string value) => masterPageName = value;
 
-        internal void method_3(bool value) => isVisible = value;
+        internal void SetVisible(bool value) => isVisible = value;
 
-        internal void method_4(bool value) => isRightToLeft = value;
+        internal void SetRightToLeft(bool value) => isRightToLeft = value;
     }
 }

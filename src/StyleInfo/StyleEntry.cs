@@ -29,7 +29,7 @@ namespace StyleInfo
 		/// <summary>
 		/// Whether the style's fill is written: it has a pattern.
 		/// </summary>
-		internal bool jB3BubbhY;
+		internal bool HasFill;
 
 		/// <summary>
 		/// The export details of a style of the workbook, named by its index in the style list.
@@ -42,7 +42,7 @@ namespace StyleInfo
 			this.FontInfo = new FontStyleInfo(style.Font);
 			this.IsWrapped = style.IsTextWrapped;
 			this.IsShrinkToFit = style.ShrinkToFit;
-			this.jB3BubbhY = style.Pattern != BackgroundType.None;
+			this.HasFill = style.Pattern != BackgroundType.None;
 		}
 
 

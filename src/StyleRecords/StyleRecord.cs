@@ -111,7 +111,7 @@ namespace StyleRecords
 				if (text != null && text.Length > 0)
 				{
 					num += 2;
-					int num2 = ByteStringDecoder.doa(base.bzz, ref num, text);
+					int num2 = ByteStringDecoder.WriteCountedString(base.bzz, ref num, text);
 					// The format block length (string bytes plus 2) is written back to offset 6,
 					// because it is only known once the string has been encoded.
 					Array.Copy(BitConverter.GetBytes((short)(num2 + 2)), 0, base.bzz, 6, 2);
@@ -132,7 +132,7 @@ namespace StyleRecords
 				}
 				if (style.IsModified(StyleModifyFlag.FontName))
 				{
-					base.bzz[num] = (byte)ByteStringDecoder.kHk9ugXXT(base.bzz, num + 1, style.Font.Name);
+					base.bzz[num] = (byte)ByteStringDecoder.WriteFlaggedChars(base.bzz, num + 1, style.Font.Name);
 				}
 				if (style.IsModified(StyleModifyFlag.FontSize))
 				{

@@ -221,23 +221,13 @@ namespace StyleSerialization
 		// named styles, the formats of the cells and the names of the named styles.
 		internal ArrayList Fills => this.fontEntries;
 
-		internal ArrayList Lr9P7AFoZ => this.fontEntries;
-
 		internal ArrayList Borders => this.borderEntries;
-
-		internal ArrayList qZ8jHMjmm => this.borderEntries;
 
 		internal ArrayList CellStyleXfs => this.styleRecords;
 
-		internal ArrayList MSokeddPr => this.styleRecords;
-
 		internal ArrayList CellXfs => this.extendedFormats;
 
-		internal ArrayList beZo9ceJm => this.extendedFormats;
-
 		internal ArrayList DefinedNames => this.nameRecords;
-
-		internal ArrayList mhUfT1PBv => this.nameRecords;
 
 		public StyleSheet()
 		{

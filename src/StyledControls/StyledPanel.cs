@@ -172,26 +172,26 @@ namespace StyledControls
 		/// <summary>
 		/// True when no line is drawn (IsActive).
 		/// </summary>
-		internal bool method_0() { return this.IsActive; }
+		internal bool HasNoLine() { return this.IsActive; }
 
 		/// <summary>
 		/// The line width (Spacing).
 		/// </summary>
-		internal float ETYxGmr6T() { return this.Spacing; }
+		internal float GetLineWidth() { return this.Spacing; }
 
 		/// <summary>
 		/// The head at the start of the line (Icon).
 		/// </summary>
-		internal BorderCorners method_2() { return this.Icon; }
+		internal BorderCorners GetStartHead() { return this.Icon; }
 
-		internal void method_3(BorderCorners value) { this.Icon = value; }
+		internal void SetStartHead(BorderCorners value) { this.Icon = value; }
 
 		/// <summary>
 		/// The head at the end of the line (Footer).
 		/// </summary>
-		internal BorderCorners method_8() { return this.Footer; }
+		internal BorderCorners GetEndHead() { return this.Footer; }
 
-		internal void method_9(BorderCorners value) { this.Footer = value; }
+		internal void SetEndHead(BorderCorners value) { this.Footer = value; }
 
 		private ShapeStyle shape;
 

@@ -102,7 +102,7 @@ namespace StylesPartWriting
 				// and blue.
 				for (int i = 0; i < 64; i++)
 				{
-					System.Drawing.Color c = workbook.Worksheets.method_24().FpboYcOCF(i);
+					System.Drawing.Color c = workbook.Worksheets.method_24().GetColorByCode(i);
 					ArgbColor argb = new ArgbColor(c.A, c.R, c.G, c.B);
 
 					argb.O2WNIQFKr(stream);
@@ -221,7 +221,7 @@ namespace StylesPartWriting
 		{
 			if (FeatureFlags.iew(18840))
 			{
-				ArrayList fills = list.Lr9P7AFoZ;
+				ArrayList fills = list.Fills;
 				if (fills.Count == 0)
 					return;
 				RecordBase b = new RecordBase(603, fills.Count);
@@ -244,7 +244,7 @@ namespace StylesPartWriting
 		{
 			if (FeatureFlags.iew(18844))
 			{
-				ArrayList arrayList = list.qZ8jHMjmm;
+				ArrayList arrayList = list.Borders;
 				if (arrayList.Count == 0)
 					return;
 
@@ -268,7 +268,7 @@ namespace StylesPartWriting
 		/// </summary>
 		private void WriteCellStyleFormats(StyleSheet list)
 		{
-			ArrayList arrayList = list.MSokeddPr;
+			ArrayList arrayList = list.CellStyleXfs;
 			if (arrayList.Count == 0)
 				return;
 
@@ -291,7 +291,7 @@ namespace StylesPartWriting
 		
 		private void WriteCellFormats(StyleSheet list)
 		{
-			ArrayList arrayList = list.beZo9ceJm;
+			ArrayList arrayList = list.CellXfs;
 			if (arrayList.Count == 0)
 				return;
 
@@ -312,7 +312,7 @@ namespace StylesPartWriting
 		
 		private void WriteCellStyles(StyleSheet list)
 		{
-			ArrayList arrayList = list.mhUfT1PBv;
+			ArrayList arrayList = list.DefinedNames;
 			if (arrayList.Count == 0)
 				return;
 
@@ -351,7 +351,7 @@ namespace StylesPartWriting
 				{
 					// A new StyleRecord per style; the false argument is passed the same for every
 					// entry.
-					Style pStyle = styles.kx6YrT4mv(i); StyleRecord t = new StyleRecord();
+					Style pStyle = styles.GetStyleAt(i); StyleRecord t = new StyleRecord();
 					t.WriteStyle(pStyle, false, workbook);
 					t.O2WNIQFKr(stream);
 				}

@@ -35,15 +35,10 @@ namespace TextCodec
             return bytes;
         }
 
-        internal static byte[] yqgup9FAT(string text)
-        {
-            return Encode(text);
-        }
-
         /// <summary>
         /// Reads count one-byte characters.
         /// </summary>
-        internal static string Zy30rkaYB(byte[] data, int offset, int count)
+        internal static string ReadCompressedChars(byte[] data, int offset, int count)
         {
             char[] chars = new char[count];
             for (int i = 0; i < count; i++)
@@ -54,10 +49,10 @@ namespace TextCodec
         /// <summary>
         /// Reads charCount characters, one byte or two bytes each.
         /// </summary>
-        internal static string tIpNrcHcq(byte[] data, int offset, bool isCompressed, int charCount)
+        internal static string ReadChars(byte[] data, int offset, bool isCompressed, int charCount)
         {
             if (isCompressed)
-                return Zy30rkaYB(data, offset, charCount);
+                return ReadCompressedChars(data, offset, charCount);
             return Encoding.Unicode.GetString(data, offset, charCount * 2);
         }
 
@@ -68,14 +63,14 @@ namespace TextCodec
         internal static object Decode(byte[] data, int offset)
         {
             int count = BitConverter.ToUInt16(data, offset);
-            return tIpNrcHcq(data, offset + 3, data[offset + 2] == 0, count);
+            return ReadChars(data, offset + 3, data[offset + 2] == 0, count);
         }
 
         /// <summary>
         /// Writes a flag byte (0 for one byte a character, 1 for two) and the characters, and
         /// returns the bytes written.
         /// </summary>
-        internal static int kHk9ugXXT(byte[] data, int offset, string text)
+        internal static int WriteFlaggedChars(byte[] data, int offset, string text)
         {
             byte[] bytes = Encode(text);
             data[offset] = (byte)(bytes.Length == text.Length ? 0 : 1);
@@ -85,17 +80,17 @@ namespace TextCodec
 
         internal static int WriteString(byte[] data, int offset, string text)
         {
-            return kHk9ugXXT(data, offset, text);
+            return WriteFlaggedChars(data, offset, text);
         }
 
         /// <summary>
         /// Writes a two-byte character count, then the flag byte and the characters as
-        /// kHk9ugXXT does; moves the offset past them and returns the bytes written.
+        /// WriteFlaggedChars does; moves the offset past them and returns the bytes written.
         /// </summary>
-        internal static int doa(byte[] data, ref int offset, string text)
+        internal static int WriteCountedString(byte[] data, ref int offset, string text)
         {
             Array.Copy(BitConverter.GetBytes((ushort)text.Length), 0, data, offset, 2);
-            int size = 2 + kHk9ugXXT(data, offset + 2, text);
+            int size = 2 + WriteFlaggedChars(data, offset + 2, text);
             offset += size;
             return size;
         }
@@ -104,13 +99,13 @@ namespace TextCodec
         /// Writes the character count in countSize bytes, the flag byte and the characters, a
         /// terminating zero character and padSize - 1 zero bytes; returns the bytes written.
         /// </summary>
-        internal static int D74KjDKc7(byte[] data, int offset, string text, int countSize, int padSize)
+        internal static int WritePaddedString(byte[] data, int offset, string text, int countSize, int padSize)
         {
             int start = offset;
             byte[] count = BitConverter.GetBytes(text.Length);
             Array.Copy(count, 0, data, offset, countSize);
             offset += countSize;
-            int written = kHk9ugXXT(data, offset, text);
+            int written = WriteFlaggedChars(data, offset, text);
             offset += written;
             // The terminator is one character wide: one byte when compressed, else two.
             offset += (written - 1 == text.Length ? 1 : 2) + padSize - 1;

@@ -102,7 +102,7 @@ namespace TextPatternFormatting
                             // The offset is taken before the marker's character is consumed, so it
                             // points at where the fill goes in the current segment's text.
                             fillOffsetList.Add(text.Length);
-                            fillCodeList.Add(FormatResult.bnm(chars[index] == '*', text.Length, chars[index + 1]));
+                            fillCodeList.Add(FormatResult.MakeFlag(chars[index] == '*', text.Length, chars[index + 1]));
                             // Skips the character the marker applies to; it is not added to the
                             // literal text.
                             index++;
@@ -165,7 +165,7 @@ namespace TextPatternFormatting
             FormatResult result = base.Evaluate(context, typeCode, value);
             // The base may already have produced a result; only a pending result is formatted
             // here.
-            if (result.method_5() != FormatKind.None)
+            if (result.GetKind() != FormatKind.None)
                 return result;
             switch (typeCode)
             {
@@ -218,7 +218,7 @@ namespace TextPatternFormatting
                 return;
             }
             if (fillCodes != null)
-                result.aKHPNC8Pi(fillCodes);
+                result.SetDigits(fillCodes);
             char[] valueChars = value.ToCharArray();
             // Buffer size is the literal total plus one copy of the value per placeholder; e.g.
             // segments "a","b","c" (total 3) with value "xy" gives 3 + 2*2 = 7.
@@ -234,24 +234,24 @@ namespace TextPatternFormatting
                 writePosition += valueChars.Length;
                 AppendSegment(buffer, m, result);
             }
-            result.UtCu8LIJ4(FormatKind.Text, buffer);
+            result.SetLiteral(FormatKind.Text, buffer);
         }
 
         private void SetPlainText(FormatResult result, string text)
         {
             // Plain text drops any fill codes and colour left on the result.
-            result.aKHPNC8Pi(null);
-            result.bhKL1xJ08(Color.Empty);
-            result.lRiZSsanM(FormatKind.Text, text);
+            result.SetDigits(null);
+            result.SetColor(Color.Empty);
+            result.SetLiteral(FormatKind.Text, text);
         }
 
         private void WriteLiteral(FormatResult result, bool negative)
         {
             if (fillCodes != null)
             {
-                result.aKHPNC8Pi(fillCodes);
+                result.SetDigits(fillCodes);
                 for (int c = 0; c < fillCodes.Length; c++)
-                    result.FpboYcOCF(c, negative ? 1 + fillOffsets[c] : fillOffsets[c]);
+                    result.SetShiftCount(c, negative ? 1 + fillOffsets[c] : fillOffsets[c]);
             }
             char[] literal;
             if (negative)
@@ -269,7 +269,7 @@ namespace TextPatternFormatting
                 literal = new char[0];
             else
                 literal = segments[0];
-            result.UtCu8LIJ4(FormatKind.Text, literal);
+            result.SetLiteral(FormatKind.Text, literal);
         }
 
         private void AppendSegment(char[] buffer, int segmentIndex, FormatResult result)
@@ -279,7 +279,7 @@ namespace TextPatternFormatting
                 // Fill markers are stored in segment order, so the shared index advances through
                 // every marker of this segment and stops at the first belonging to a later one.
                 for (; fillIndex < fillSegmentIndexes.Length && fillSegmentIndexes[fillIndex] == segmentIndex; fillIndex++)
-                    result.FpboYcOCF(fillIndex, writePosition + fillOffsets[fillIndex]);
+                    result.SetShiftCount(fillIndex, writePosition + fillOffsets[fillIndex]);
             }
             char[] segment = segments[segmentIndex];
             if (segment != null)

@@ -13,7 +13,7 @@ namespace TextRunFormatting
 		/// Splits every run at its line feeds into text runs with line-break runs between them,
 		/// drops carriage returns, and leaves runs without text out.
 		/// </summary>
-		internal static void fxu(ArrayList runs)
+		internal static void SplitLineBreaks(ArrayList runs)
 		{
 			ArrayList result = new ArrayList();
 			foreach (TextRun run in runs)
@@ -47,7 +47,7 @@ namespace TextRunFormatting
 		/// Prepares the runs of a right-aligned number or date: it is drawn on one line, so line
 		/// feeds and carriage returns are dropped instead of breaking the line.
 		/// </summary>
-		internal static void Oe4NUScXh(ArrayList runs)
+		internal static void DropLineBreaks(ArrayList runs)
 		{
 			ArrayList result = new ArrayList();
 			foreach (TextRun run in runs)

@@ -33,13 +33,13 @@ namespace Transport
                 // set before serializing or the previous cell's context would be used.
                 FormulaCompilation.FormulaSerializer currentSerializer = serializer;
                 currentSerializer.SetTargetCell(cell);
-                currentSerializer.vlANoysA9(cell, row, column, sheetIndex);
+                currentSerializer.PrepareForCell(cell, row, column, sheetIndex);
                 return currentSerializer.SerializeFormula(node, token, context, option);
             }
             // Same order as the modern branch: bind the cell and position first, then encode.
             CellReferenceParsing.CellReferenceHelper helper = referenceHelper;
             helper.Cell = cell;
-            helper.vlANoysA9(cell, row, column, sheetIndex);
+            helper.Prepare(cell, row, column, sheetIndex);
             return helper.Encode(node, token, context, option);
         }
         internal byte[] BuildHeader(byte kind, int index, int count)

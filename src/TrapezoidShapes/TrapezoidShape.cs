@@ -89,11 +89,11 @@ namespace TrapezoidShapes
 		internal override void ComputeTextBounds()
 		{
 			RectangleF rect = ShapeContext.method_8();
-			if (!ShapeContext.asq().method_0())
+			if (!ShapeContext.asq().HasNoLine())
 			{
 				// Shrinking by half the line width on each side keeps the text inside the stroked
 				// edge.
-				rect.Inflate(-(ShapeContext.asq().ETYxGmr6T() / 2f), -(ShapeContext.asq().ETYxGmr6T() / 2f));
+				rect.Inflate(-(ShapeContext.asq().GetLineWidth() / 2f), -(ShapeContext.asq().GetLineWidth() / 2f));
 			}
 			RectangleF bounds = ShapeContext.method_8();
 			// The trim is a quarter of the width plus the font-based amount. For a width of 200

@@ -34,7 +34,7 @@ namespace ValueParsing
 		{
 			// The result object is reused across calls, so it is reset first; keep a previous
 			// result only after copying it.
-			resultBuilder.O2ONKxWjY();
+			resultBuilder.Reset();
 			switch (t)
 			{
 				case TypeCode.String:
@@ -44,7 +44,7 @@ namespace ValueParsing
 					// Other strings fall through and get the section colour like any other type.
 					if (DateSerialConversion.DateConversion.g5yuDPmeE(text))
 					{
-						resultBuilder.lRiZSsanM(FormatKind.RpIcbHKvXc6uoDOvxRl, text.ToString());
+						resultBuilder.SetLiteral(FormatKind.RpIcbHKvXc6uoDOvxRl, text.ToString());
 						return resultBuilder;
 					}
 					break;
@@ -53,7 +53,7 @@ namespace ValueParsing
 			// The colour is applied only when one was set; FormatColorParser starts with
 			// Color.Empty.
 			if (!O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(formatReader.GetColor()))
-				resultBuilder.bhKL1xJ08(formatReader.GetColor());
+				resultBuilder.SetColor(formatReader.GetColor());
 			return resultBuilder;
 		}
 		protected void AppendValue(object val, TypeCode t, NumberFormatting.Pattern.FormatResult pair)
@@ -64,11 +64,11 @@ namespace ValueParsing
 				{
 					// Booleans take their display text from resource strings rather than
 					// bool.ToString().
-					pair.lRiZSsanM(FormatKind.RpIcbHKvXc6uoDOvxRl, (bool)val ? Resources2.FeatureFlags.IUuZohKNx(162080) : Resources2.FeatureFlags.IUuZohKNx(162066));
+					pair.SetLiteral(FormatKind.RpIcbHKvXc6uoDOvxRl, (bool)val ? Resources2.FeatureFlags.IUuZohKNx(162080) : Resources2.FeatureFlags.IUuZohKNx(162066));
 					return;
 				}
 			}
-			pair.lRiZSsanM(FormatKind.RpIcbHKvXc6uoDOvxRl, val.ToString());
+			pair.SetLiteral(FormatKind.RpIcbHKvXc6uoDOvxRl, val.ToString());
 		}
 		protected DateTime ToDateTime(double val)
 		{
@@ -88,17 +88,17 @@ namespace ValueParsing
 		/// </summary>
 		protected void MergeRuns(NumberFormatting.Pattern.FormatResult dest, NumberFormatting.Pattern.FormatResult source, int n)
 		{
-			int num = source.method_9();
+			int num = source.GetDigitCount();
 			if (num > 0)
 			{
-				int num2 = dest.method_9();
+				int num2 = dest.GetDigitCount();
 				int[] array = new int[num2 + num];
 				if (num2 > 0)
-					Array.Copy(dest.method_8(), array, num2);
-				dest.aKHPNC8Pi(array);
-				Array.Copy(source.method_8(), 0, array, num2, num);
+					Array.Copy(dest.GetDigits(), array, num2);
+				dest.SetDigits(array);
+				Array.Copy(source.GetDigits(), 0, array, num2, num);
 				for (int i = 0; i < num; i++)
-					dest.FpboYcOCF(num2 + i, n + source.VptbiFQ2O(i));
+					dest.SetShiftCount(num2 + i, n + source.GetShiftCount(i));
 			}
 		}
 		/// <summary>

@@ -74,7 +74,7 @@ namespace WorkbookData
             {
                 return null;
             }
-            return node.RCON39ndS(this.Items);
+            return node.Resolve(this.Items);
         }
 
         internal void AddEntry(string a, string b, ArrayList dependencies)

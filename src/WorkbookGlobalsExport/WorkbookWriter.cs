@@ -244,7 +244,7 @@ namespace WorkbookGlobalsExport
 			{
 				for (int n = 0; n < this.options.wE7ZXFBjF.t83I9rUfj; n++)
 				{
-					Style stl = this.sheets.method_58().Bq1GIAFQ1(n);
+					Style stl = this.sheets.method_58().StyleAt(n);
 					this.WriteXf(stl, n, xf, crc, fontFills, styleFills);
 					xf.Write(writer);
 				}
@@ -259,7 +259,7 @@ namespace WorkbookGlobalsExport
 			{
 				for (int styleIndex = 0; styleIndex < this.sheets.method_58().Count; styleIndex++)
 				{
-					Style style = this.sheets.method_58().Bq1GIAFQ1(styleIndex);
+					Style style = this.sheets.method_58().StyleAt(styleIndex);
 					this.WriteXf(style, styleIndex, xf, crc, fontFills, styleFills);
 					xf.Write(writer);
 				}
@@ -288,7 +288,7 @@ namespace WorkbookGlobalsExport
 			this.WriteNamedStyles(writer);
 			for (int nameIndex = 0; nameIndex < this.sheets.method_58().Count; nameIndex++)
 			{
-				Style namedStyle = this.sheets.method_58().Bq1GIAFQ1(nameIndex);
+				Style namedStyle = this.sheets.method_58().StyleAt(nameIndex);
 				if ((namedStyle.Name != null) && (namedStyle.Name != ""))
 				{
 					StringRecordWriter styleName = new StringRecordWriter();
@@ -517,7 +517,7 @@ namespace WorkbookGlobalsExport
 				}
 				for (int i = 0; i < namedStyles.Count; i++)
 				{
-					Style style = namedStyles.kx6YrT4mv(i);
+					Style style = namedStyles.GetStyleAt(i);
 					NamedStyleRecord record = new NamedStyleRecord();
 					record.gk1NnpXI7(style, false, this.workbook);
 					record.Write(writer);

@@ -136,7 +136,7 @@ namespace WorksheetExtrasReading
 			for (int part = 0; part < 6; part++)
 			{
 				string text = RecordWriter2.eekRPfKlg(data, ref offset);
-				string[] sections = string.IsNullOrEmpty(text) ? new string[0] : FormulaHost.FormulaConverter.dql(text);
+				string[] sections = string.IsNullOrEmpty(text) ? new string[0] : FormulaHost.FormulaConverter.SplitHeaderFooter(text);
 				for (int i = 0; i < sections.Length; i++)
 				{
 					if (sections[i] == null)

@@ -198,34 +198,34 @@ namespace WorksheetRecordImport {
                 string c = RecordWriter2.eekRPfKlg(data, ref b);
                 string[] parts = null;
                 if (c != null && c != "") {
-                    parts = FormulaHost.FormulaConverter.dql(c);
+                    parts = FormulaHost.FormulaConverter.SplitHeaderFooter(c);
                     // Null section entries are skipped so a section absent from the text leaves
                     // the existing value in place.
                     for (int i = 0; i < parts.Length; i++) if (parts[i] != null) pageSetup.SetHeader(i, parts[i]);
                 }
                 c = RecordWriter2.eekRPfKlg(data, ref b);
                 if (c != null && c != "") {
-                    parts = FormulaHost.FormulaConverter.dql(c);
+                    parts = FormulaHost.FormulaConverter.SplitHeaderFooter(c);
                     for (int i = 0; i < parts.Length; i++) if (parts[i] != null) pageSetup.SetFooter(i, parts[i]);
                 }
                 c = RecordWriter2.eekRPfKlg(data, ref b);
                 if (c != null && c != "") {
-                    parts = FormulaHost.FormulaConverter.dql(c);
+                    parts = FormulaHost.FormulaConverter.SplitHeaderFooter(c);
                     for (int i = 0; i < parts.Length; i++) if (parts[i] != null) pageSetup.SetEvenHeader(i, parts[i]);
                 }
                 c = RecordWriter2.eekRPfKlg(data, ref b);
                 if (c != null && c != "") {
-                    parts = FormulaHost.FormulaConverter.dql(c);
+                    parts = FormulaHost.FormulaConverter.SplitHeaderFooter(c);
                     for (int i = 0; i < parts.Length; i++) if (parts[i] != null) pageSetup.SetEvenFooter(i, parts[i]);
                 }
                 c = RecordWriter2.eekRPfKlg(data, ref b);
                 if (c != null && c != "") {
-                    parts = FormulaHost.FormulaConverter.dql(c);
+                    parts = FormulaHost.FormulaConverter.SplitHeaderFooter(c);
                     for (int i = 0; i < parts.Length; i++) if (parts[i] != null) pageSetup.SetFirstPageHeader(i, parts[i]);
                 }
                 c = RecordWriter2.eekRPfKlg(data, ref b);
                 if (c != null && c != "") {
-                    parts = FormulaHost.FormulaConverter.dql(c);
+                    parts = FormulaHost.FormulaConverter.SplitHeaderFooter(c);
                     for (int i = 0; i < parts.Length; i++) if (parts[i] != null) pageSetup.SetFirstPageFooter(i, parts[i]);
                 }
             }

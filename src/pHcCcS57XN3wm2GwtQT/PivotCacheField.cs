@@ -491,7 +491,7 @@ namespace pHcCcS57XN3wm2GwtQT
 			Array.Copy(BitConverter.GetBytes((ushort)(this.mJSUNv6uL == null ? 0 : this.mJSUNv6uL.Count)), 0, data, 6, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)count), 0, data, 12, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)name.Length), 0, data, 14, 2);
-			TextCodec.ByteStringDecoder.kHk9ugXXT(data, 16, name);
+			TextCodec.ByteStringDecoder.WriteFlaggedChars(data, 16, name);
 			WriteRecord(output, 0xC7, data);
 			new Networking.PortCommand(this.SqlType).Write(output);
 			for (int i = 0; i < count; i++)
@@ -531,7 +531,7 @@ namespace pHcCcS57XN3wm2GwtQT
 				string text = value.ToString();
 				byte[] data = new byte[3 + TextCodec.ByteStringDecoder.Encode(text).Length];
 				Array.Copy(BitConverter.GetBytes((ushort)text.Length), 0, data, 0, 2);
-				TextCodec.ByteStringDecoder.kHk9ugXXT(data, 2, text);
+				TextCodec.ByteStringDecoder.WriteFlaggedChars(data, 2, text);
 				WriteRecord(output, 0xCD, data);
 			}
 		}
@@ -549,7 +549,7 @@ namespace pHcCcS57XN3wm2GwtQT
 		/// </summary>
 		internal static int FV3KOagYu(byte[] data, int offset, string name)
 		{
-			int size = TextCodec.ByteStringDecoder.kHk9ugXXT(data, offset + 6, name);
+			int size = TextCodec.ByteStringDecoder.WriteFlaggedChars(data, offset + 6, name);
 			Array.Copy(BitConverter.GetBytes((ushort)0xCD), 0, data, offset, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)(2 + size)), 0, data, offset + 2, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)name.Length), 0, data, offset + 4, 2);

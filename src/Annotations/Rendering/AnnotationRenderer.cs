@@ -1619,7 +1619,7 @@ namespace Annotations.Rendering
 			System.Drawing.Brush result = null;
 			if (style.HasStyleHost)
 			{
-				result = style.StyleHost.dlb(bounds);
+				result = style.StyleHost.GetBrush(bounds);
 			}
 			else
 			{
@@ -1637,7 +1637,7 @@ namespace Annotations.Rendering
 			System.Drawing.Brush result = null;
 			if (style.HasStyleHost)
 			{
-				result = style.StyleHost.dlb(bounds);
+				result = style.StyleHost.GetBrush(bounds);
 			}
 			else
 			{
@@ -1655,7 +1655,7 @@ namespace Annotations.Rendering
 			System.Drawing.Brush result = null;
 			if (style.HasStyleHost)
 			{
-				result = style.StyleHost.uBGuFdUsT(path, null, false, 1f);
+				result = style.StyleHost.GetOutlineBrush(path, null, false, 1f);
 			}
 			else
 			{

@@ -86,7 +86,7 @@ namespace App.AlignmentModel
                 // checked instead.
                 if (!(hasAlignment = style.method_21()) && style.method_12() > 0 && style.method_12() < style.method_5().method_58().Count)
                 {
-                    Aspose.Cells.Style namedStyle = style.method_5().method_58().Bq1GIAFQ1(style.method_12());
+                    Aspose.Cells.Style namedStyle = style.method_5().method_58().StyleAt(style.method_12());
                     hasAlignment = namedStyle.method_21();
                 }
                 if (!hasAlignment)

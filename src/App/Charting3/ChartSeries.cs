@@ -261,7 +261,7 @@ namespace App.Charting3
                         Brush fill = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), parts[i]);
                         GraphicsCanvas.akw(fill, parts[i]);
                     }
-                    if (!ShapeContext.asq().method_0())
+                    if (!ShapeContext.asq().HasNoLine())
                     {
                         GraphicsCanvas.imethod_18(pen, parts[i]);
                     }

@@ -58,7 +58,7 @@ namespace App.Export
 		{	
 			if(FeatureFlags.iew(24376))
 			{			
-				workbook.Worksheets.method_4().dqk();
+				workbook.Worksheets.method_4().BeginSave();
 				Prepare();
 				try
 				{
@@ -88,7 +88,7 @@ namespace App.Export
 					// Finishes the archive only after every part has been written. Parts added
 					// after this call would not reach the output.
 					archive.qj1L5l5M9();
-					workbook.Worksheets.method_4().cUrZR86PD();
+					workbook.Worksheets.method_4().EndSave();
 					workbook.Nhq49s99k(outputStream);
 				}
 				finally

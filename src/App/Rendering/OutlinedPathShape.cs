@@ -197,7 +197,7 @@ new long[] {-27273042329610, -27273042329607, -27273042329642, -27273042329658, 
                         GraphicsCanvas.akw(brush, graphicsPathTemps[i]);
                     }
 
-                    if (!ShapeContext.asq().method_0())
+                    if (!ShapeContext.asq().HasNoLine())
                     {
                         GraphicsCanvas.imethod_18(b, graphicsPathTemps[i]);
                     }

@@ -199,7 +199,7 @@ using PivotXmlEnums;
 
 				if (Sheet != null && Area != null)
 				{
-					offset += ByteStringDecoder.D74KjDKc7(data, offset, Sheet.Name, 2, 2);
+					offset += ByteStringDecoder.WritePaddedString(data, offset, Sheet.Name, 2, 2);
 				}
 				else
 				{
@@ -207,7 +207,7 @@ using PivotXmlEnums;
 					strsheetName = LinkTarget.NormalizePath(strsheetName, default(PathModels.PathStyle));
 					// Drops the first character of the normalized reference before it is written.
 					strsheetName = strsheetName.Substring(1);
-					offset += ByteStringDecoder.D74KjDKc7(data, offset, strsheetName, 2, 2);
+					offset += ByteStringDecoder.WritePaddedString(data, offset, strsheetName, 2, 2);
 				}
 				// The length field leaves out the 4-byte header.
 				Array.Copy(BitConverter.GetBytes((short)(offset-readSize-4)), 0, data, readSize+2, 2);
@@ -245,7 +245,7 @@ using PivotXmlEnums;
 				}
 				if (Sheet != null)
 				{
-					offset += ByteStringDecoder.D74KjDKc7(data, offset, Sheet.Name, 2, 2);
+					offset += ByteStringDecoder.WritePaddedString(data, offset, Sheet.Name, 2, 2);
 				}
 				else
 				{

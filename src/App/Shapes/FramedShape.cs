@@ -235,7 +235,7 @@ namespace App.Shapes
                 }
             // The outline is stroked independently of the fill, so a shape can carry only an
             // outline, only a fill, or both.
-            if (!ShapeContext.asq().method_0())
+            if (!ShapeContext.asq().HasNoLine())
                 if (inset == 0)
                     this.GraphicsCanvas.akt(outlinePen, (int)left, (int)top, (int)width, (int)height);
                 else

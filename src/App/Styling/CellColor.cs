@@ -106,7 +106,7 @@ namespace App.Styling
                     color = System.Drawing.Color.FromArgb(GetRgbValue() | unchecked((int)0xFF000000));
                     break;
                 case 3:
-                    color = palette.FpboYcOCF(GetRgbValue());
+                    color = palette.GetColorByCode(GetRgbValue());
                     break;
                 default:
                     return System.Drawing.Color.Empty;
@@ -441,7 +441,7 @@ namespace App.Styling
             switch (lumModOffs.Count)
             {
                 case 1:
-                    v = lumModOffs.o3VUhY3YB(0);
+                    v = lumModOffs.ItemAt(0);
                     if (v.hkkNedql1 == ColorModifierKind.LumMod)
                         return (v.dyc - DesignatorStrings.e67qKlbUO) / (double)DesignatorStrings.e67qKlbUO;
                     return 0;
@@ -451,7 +451,7 @@ namespace App.Styling
                     int i;
                     for (i = 0; i < lumModOffs.Count; i++)
                     {
-                        v = lumModOffs.o3VUhY3YB(i);
+                        v = lumModOffs.ItemAt(i);
                         switch (v.hkkNedql1)
                         {
                             case ColorModifierKind.LumMod: first = v;
@@ -477,7 +477,7 @@ namespace App.Styling
             ColorTransformCollection lumModOffs = EnsureTints();
             for (int i = 0; i < lumModOffs.Count; i++)
             {
-                var v = lumModOffs.o3VUhY3YB(i);
+                var v = lumModOffs.ItemAt(i);
                 switch (v.hkkNedql1)
                 {
                     case ColorModifierKind.Luminance:

@@ -282,12 +282,12 @@ namespace Charting.Formatting
 
                 ApplyChartFormat(title.bso(), scaled);
                 // Only fills in values the format has not explicitly changed.
-                if (scaled && !Format.Changes.fuy(FontChange.Size))
+                if (scaled && !Format.Changes.IsChanged(FontChange.Size))
                 {
                     Format.SetSizeTwips(360);
                 }
 
-                if (!Format.Changes.fuy(FontChange.Bold))
+                if (!Format.Changes.IsChanged(FontChange.Bold))
                 {
                     Format.SetBold(true);
                 }

@@ -52,7 +52,7 @@ namespace DateFormatting.DayPeriod
 		protected override void AppendBody(FormatContext value, DateTime date, double dateDouble, StringBuilder builder)
 		{
 			FormatResult formatValue = _weekDayFormat.FormatDateTime(value, date, dateDouble, false);
-			char[] v = formatValue.nbPpaqeJy();
+			char[] v = formatValue.GetLiteralChars();
 
 			// An empty weekday result writes nothing, not even a placeholder.
 			if (v != null && v.Length >= 1)

@@ -49,13 +49,13 @@ namespace DateFormatting.Literals
 			// Passes false for isNumber; a result that base formatting already produced wins, and
 			// AppendTo is skipped.
 			FormatResult retVal = base.FormatDateTime(value, date, dateDbl, false);
-			if (retVal.method_5() != FormatKind.None) return retVal;
+			if (retVal.GetKind() != FormatKind.None) return retVal;
 
 			StringBuilder builder = new StringBuilder();
 
 			// Format
 			AppendTo (value, date, dateDbl, builder);
-			retVal.lRiZSsanM(FormatKind.Date, builder.ToString());
+			retVal.SetLiteral(FormatKind.Date, builder.ToString());
 
 			return retVal;
 		}

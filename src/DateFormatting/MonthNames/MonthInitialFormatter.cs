@@ -42,7 +42,7 @@ namespace DateFormatting.MonthNames
 		protected override void AppendBody(FormatContext value, DateTime date, double dateDouble, StringBuilder builder)
 		{
 			FormatResult formatValue = _monthFormat.FormatDateTime(value, date, dateDouble, false);
-			char[] v = formatValue.nbPpaqeJy();
+			char[] v = formatValue.GetLiteralChars();
 			// The built-in English initials below are used only when the month format gives no
 			// characters.
 			if ( v != null && v.Length > 0 )

@@ -30,17 +30,17 @@ namespace Diagrams.Bars
 				brush = AnnotationRenderer.CreatePathBrush(style.a1GBaZsKn(), graphicsPath);
 				canvas.rtLNpCCOeaZ(brush, style.method_8());
 			}
-			if (!style.asq().method_0())
+			if (!style.asq().HasNoLine())
 			{
 				// The corner settings are saved and cleared so the border is drawn without them,
 				// then put back afterwards. Moving the restore step would leave the style changed.
-				BorderCorners corners = style.asq().method_2();
-				BorderCorners otherCorners = style.asq().method_8();
-				style.asq().method_3(BorderCorners.None);
-				style.asq().method_9(BorderCorners.None);
+				BorderCorners corners = style.asq().GetStartHead();
+				BorderCorners otherCorners = style.asq().GetEndHead();
+				style.asq().SetStartHead(BorderCorners.None);
+				style.asq().SetEndHead(BorderCorners.None);
 				Pen pen = AnnotationRenderer.CreatePen(style.asq());
 				// Borders of 1 or less use a different origin from thicker borders.
-				if (style.asq().ETYxGmr6T() <= 1f)
+				if (style.asq().GetLineWidth() <= 1f)
 				{
 					canvas.oOLN7wjFDi1(pen, style.method_25().X, style.method_25().Y, style.dy0Y2mxba(), style.YQa6e5CwG());
 				}
@@ -48,8 +48,8 @@ namespace Diagrams.Bars
 				{
 					canvas.oOLN7wjFDi1(pen, style.nZ84vDisj(), style.Dctj6rNZp(), style.dy0Y2mxba(), style.YQa6e5CwG());
 				}
-				style.asq().method_3(corners);
-				style.asq().method_9(otherCorners);
+				style.asq().SetStartHead(corners);
+				style.asq().SetEndHead(otherCorners);
 			}
 		}
 
@@ -62,11 +62,11 @@ namespace Diagrams.Bars
 				this.GraphicsCanvas.SYaNp2Vk9jc();
 			}
 			RectangleF rectangleF = this.ShapeContext.method_8();
-			if (!this.ShapeContext.asq().method_0())
+			if (!this.ShapeContext.asq().HasNoLine())
 			{
 				// Shrinks the rectangle by half the border width on each side so the text stays
 				// clear of the stroke. For example, a 4px border takes 2px off each edge.
-				rectangleF.Inflate((0f - this.ShapeContext.asq().ETYxGmr6T()) / 2f, (0f - this.ShapeContext.asq().ETYxGmr6T()) / 2f);
+				rectangleF.Inflate((0f - this.ShapeContext.asq().GetLineWidth()) / 2f, (0f - this.ShapeContext.asq().GetLineWidth()) / 2f);
 			}
 			float num = AnnotationRenderer.GetFontQuarterSize(this.ShapeContext.mXFs0iuKI());
 			switch (this.ShapeContext.a7M0Tro2L())

@@ -30,16 +30,16 @@ namespace Diagrams.Labels
 				brush = AnnotationRenderer.CreatePathBrush(style.a1GBaZsKn(), graphicsPath);
 				canvas.rtLNpCCOeaZ(brush, style.method_8());
 			}
-			if (!style.asq().method_0())
+			if (!style.asq().HasNoLine())
 			{
 				// Corner settings are cleared while the border is drawn and restored afterwards,
 				// so the style is left as it was found.
-				BorderCorners corners = style.asq().method_2();
-				BorderCorners otherCorners = style.asq().method_8();
-				style.asq().method_3(BorderCorners.None);
-				style.asq().method_9(BorderCorners.None);
+				BorderCorners corners = style.asq().GetStartHead();
+				BorderCorners otherCorners = style.asq().GetEndHead();
+				style.asq().SetStartHead(BorderCorners.None);
+				style.asq().SetEndHead(BorderCorners.None);
 				Pen pen = AnnotationRenderer.CreatePen(style.asq());
-				if (style.asq().ETYxGmr6T() <= 1f)
+				if (style.asq().GetLineWidth() <= 1f)
 				{
 					canvas.oOLN7wjFDi1(pen, style.method_25().X, style.method_25().Y, style.dy0Y2mxba(), style.YQa6e5CwG());
 				}
@@ -47,8 +47,8 @@ namespace Diagrams.Labels
 				{
 					canvas.oOLN7wjFDi1(pen, style.nZ84vDisj(), style.Dctj6rNZp(), style.dy0Y2mxba(), style.YQa6e5CwG());
 				}
-				style.asq().method_3(corners);
-				style.asq().method_9(otherCorners);
+				style.asq().SetStartHead(corners);
+				style.asq().SetEndHead(otherCorners);
 			}
 		}
 
@@ -56,10 +56,10 @@ namespace Diagrams.Labels
 		{
 			this.DrawBackground(this.GraphicsCanvas, this.ShapeContext);
 			RectangleF rectangleF = this.ShapeContext.method_8();
-			if (!this.ShapeContext.asq().method_0())
+			if (!this.ShapeContext.asq().HasNoLine())
 			{
 				// Shrinks the text area by half the border width on every side.
-				rectangleF.Inflate((0f - this.ShapeContext.asq().ETYxGmr6T()) / 2f, (0f - this.ShapeContext.asq().ETYxGmr6T()) / 2f);
+				rectangleF.Inflate((0f - this.ShapeContext.asq().GetLineWidth()) / 2f, (0f - this.ShapeContext.asq().GetLineWidth()) / 2f);
 			}
 			// Unlike bars, the height is fixed before the quarter-font adjustment, and only the
 			// left and top padding are applied.

@@ -982,7 +982,7 @@ namespace Excel.ShapeRecords
 			}
 			if (!isLink)
 			{
-				progIdBytes = ByteStringDecoder.yqgup9FAT(oleObject.ProgID);
+				progIdBytes = ByteStringDecoder.Encode(oleObject.ProgID);
 				dataLength = 21 + progIdBytes.Length;
 				// An odd length is padded up to even. The pad byte stays zero, and the write below
 				// skips it.

@@ -12,8 +12,6 @@ namespace ExcelExport.FontIndex
         internal ArrayList Fonts;
         internal Hashtable FontIndexes;
 
-        internal Hashtable fot => this.FontIndexes;
-
         internal UniqueFontList()
         {
             Runtime3.Bootstrap.Initialize();

@@ -102,7 +102,7 @@ namespace ExcelExport.Styles
             StyleCollection styles = this.exporter.Workbook.Worksheets.method_58();
             for (int index = 0; index < styles.Count; index++)
             {
-                Style style = styles.Bq1GIAFQ1(index);
+                Style style = styles.StyleAt(index);
                 this.WriteCellStyle(writer, style, index);
             }
         }

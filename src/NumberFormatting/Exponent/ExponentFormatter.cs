@@ -138,7 +138,7 @@ namespace NumberFormatting.Exponent;
 				char current = pat[start];
 				if (current != 'E' && current != 'e')
 				{
-					start = lRiZSsanM(pat, start, limit, parts);
+					start = ParseToken(pat, start, limit, parts);
 					continue;
 				}
 				if (FormatSettings.GetGroupSize() < 0)
@@ -190,7 +190,7 @@ namespace NumberFormatting.Exponent;
 							}
 							else
 							{
-								start = lRiZSsanM(pat, start, limit, parts);
+								start = ParseToken(pat, start, limit, parts);
 								continue;
 							}
 							break;
@@ -201,7 +201,7 @@ namespace NumberFormatting.Exponent;
 							}
 							else
 							{
-								start = lRiZSsanM(pat, start, limit, parts);
+								start = ParseToken(pat, start, limit, parts);
 								continue;
 							}
 							break;
@@ -221,7 +221,7 @@ namespace NumberFormatting.Exponent;
 							}
 							continue;
 						default:
-							start = lRiZSsanM(pat, start, limit, parts);
+							start = ParseToken(pat, start, limit, parts);
 							continue;
 						}
 						start++;

@@ -100,16 +100,10 @@ namespace NumberFormatting.Options;
 			SetFlag(2, value);
 		}
 
-		internal int method_2() => GetIntegerDigits();
-
-		internal int method_4() => GetDecimalPlaces();
-
-		internal void method_5(int value) => SetDecimalPlaces(value);
-
 		/// <summary>
 		/// Whether digits are grouped.
 		/// </summary>
-		internal bool method_6() => GetFlagBit4();
+		internal bool UsesGrouping() => GetFlagBit4();
 
 		private bool HasFlag(int what)
 		{

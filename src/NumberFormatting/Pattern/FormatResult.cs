@@ -51,6 +51,9 @@ namespace NumberFormatting.Pattern;
 			literal = EmptyChars;
 		}
 
+		/// <summary>
+		/// Makes this the fallback result that fills the cell with the symbol.
+		/// </summary>
 		internal void SetSymbol(char tLit)
 		{
 			singleChar = true;
@@ -233,37 +236,6 @@ namespace NumberFormatting.Pattern;
 		}
 
 		// The names that the formatters call.
-
-		internal void O2ONKxWjY() => Reset();
-
-		internal void lRiZSsanM(FormatKind tType, string tRawText) => SetLiteral(tType, tRawText);
-
-		internal void UtCu8LIJ4(FormatKind tType, char[] tRawText) => SetLiteral(tType, tRawText);
-
-		/// <summary>
-		/// Makes this the fallback result that fills the cell with the symbol.
-		/// </summary>
-		internal void F7L91kNqe(char tLit) => SetSymbol(tLit);
-
-		internal void bhKL1xJ08(Color value) => SetColor(value);
-
-		internal void aKHPNC8Pi(int[] value) => SetDigits(value);
-
-		internal void FpboYcOCF(int i, int position) => SetShiftCount(i, position);
-
-		internal static int bnm(bool init, int position, char ch) => MakeFlag(init, position, ch);
-
-		internal bool method_4() => IsSingleChar();
-
-		internal FormatKind method_5() => GetKind();
-
-		internal char[] nbPpaqeJy() => GetLiteralChars();
-
-		internal int[] method_8() => GetDigits();
-
-		internal int method_9() => GetDigitCount();
-
-		internal int VptbiFQ2O(int i) => GetShiftCount(i);
 
 		internal string npy67PUEs(int minSpaces, bool spaceAsDigit) => Format(minSpaces, spaceAsDigit);
 

@@ -1373,7 +1373,7 @@ namespace Pivot.Cache
 					{
 						for (int i = 0; i < at.ReferenceGroups.Count; i++)
 						{
-							ItemRef klw = at.ReferenceGroups.hB7ZClJjS(i);
+							ItemRef klw = at.ReferenceGroups.ItemAt(i);
 							CalculatedItemFieldRecords.CalculatedItemFieldRecord p = new CalculatedItemFieldRecords.CalculatedItemFieldRecord(klw);
 							p.vmethod_0(output);
 							for (int j = 0; j < klw.method_1().Count; j++)

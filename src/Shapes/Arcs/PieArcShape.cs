@@ -131,7 +131,7 @@ namespace Shapes.Arcs
                     GraphicsCanvas.akw(brush2, graphicsPath);
                 }
 
-                if (!ShapeContext.asq().method_0()) {
+                if (!ShapeContext.asq().HasNoLine()) {
                     var graphicsPath2 = new GraphicsPath();
                     // The outline repeats the fill's angle conversion so that it traces the same
                     // arc as the wedge. Edits to one block must be mirrored in the other.

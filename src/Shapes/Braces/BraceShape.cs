@@ -77,7 +77,7 @@ namespace Shapes.Braces
                         graphicsPath2.CloseFigure();
                         GraphicsCanvas.akw(brush, graphicsPath2);
                     }
-                    if (!ShapeContext.asq().method_0())
+                    if (!ShapeContext.asq().HasNoLine())
                     {
                         // Each arc has the same bounding box and angles as the matching fill arc,
                         // so the outline sits on the filled area.
@@ -105,7 +105,7 @@ namespace Shapes.Braces
                         graphicsPath3.CloseFigure();
                         GraphicsCanvas.akw(brush, graphicsPath3);
                     }
-                    if (!ShapeContext.asq().method_0())
+                    if (!ShapeContext.asq().HasNoLine())
                     {
                         GraphicsCanvas.imethod_5(pen, x - width / 2f, y, width, 2f * num2, 270f, 90f);
                         GraphicsCanvas.imethod_5(pen, x + width / 2f, y + num3 - 2f * num2, width, 2f * num2, 180f, -90f);

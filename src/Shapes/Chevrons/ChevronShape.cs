@@ -62,7 +62,7 @@ namespace Shapes.Chevrons
             RectangleF rectangleF = ShapeContext.method_8();
             // The label box is shrunk by half the pen width on each side, so text does not overlap
             // the stroke.
-            if (!ShapeContext.asq().method_0()) rectangleF.Inflate(-(ShapeContext.asq().ETYxGmr6T() / 2f), -(ShapeContext.asq().ETYxGmr6T() / 2f));
+            if (!ShapeContext.asq().HasNoLine()) rectangleF.Inflate(-(ShapeContext.asq().GetLineWidth() / 2f), -(ShapeContext.asq().GetLineWidth() / 2f));
             float num = AnnotationRenderer.GetFontQuarterSize(ShapeContext.mXFs0iuKI());
             // Some alignments get a quarter-font-size margin on one side, either by moving X or by
             // reducing Width.

@@ -152,7 +152,7 @@ namespace Shapes.CornerTab
                     GraphicsCanvas.l3wNpcTAgPN(brush, fold);
                 }
 
-                if (!ShapeContext.asq().method_0())
+                if (!ShapeContext.asq().HasNoLine())
                 {
                     GraphicsCanvas.imethod_20(pen, outline);
                     GraphicsCanvas.imethod_20(pen, fold);

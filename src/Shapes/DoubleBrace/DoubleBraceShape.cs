@@ -80,7 +80,7 @@ namespace Shapes.DoubleBrace
                 GraphicsCanvas.akw(brush, fillPath);
             }
 
-            if (!ShapeContext.asq().method_0())
+            if (!ShapeContext.asq().HasNoLine())
             {
                 outlinePath = new System.Drawing.Drawing2D.GraphicsPath();
                 outlinePath.StartFigure();

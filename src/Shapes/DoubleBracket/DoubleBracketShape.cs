@@ -89,7 +89,7 @@ namespace Shapes.DoubleBracket
                     GraphicsCanvas.akw(brush, fillPath);
                 }
 
-                if (!ShapeContext.asq().method_0())
+                if (!ShapeContext.asq().HasNoLine())
                 {
                     System.Drawing.Drawing2D.GraphicsPath outlinePath = new System.Drawing.Drawing2D.GraphicsPath();
                     System.Drawing.PointF[] outlinePoints = new System.Drawing.PointF[4];

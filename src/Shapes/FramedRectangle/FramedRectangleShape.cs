@@ -127,7 +127,7 @@ namespace Shapes.FramedRectangle
                 #region 边线颜色绘制
                 // The outline is drawn in a separate pass after the fill so the border lies on top
                 // of the background.
-                if (!ShapeContext.asq().method_0())
+                if (!ShapeContext.asq().HasNoLine())
                 {
                     if (carEndCornerRadius == 0)
                         GraphicsCanvas.akt(border, (Int32)left, (Int32)top, (Int32)width, (Int32)height);

@@ -69,7 +69,7 @@ namespace Shapes.Frames
                 GraphicsCanvas.l3wNpcTAgPN(brush, array5);
             }
 
-            if (!ShapeContext.asq().method_0())
+            if (!ShapeContext.asq().HasNoLine())
             {
                 GraphicsCanvas.imethod_20(pen, array);
                 GraphicsCanvas.imethod_20(pen, array2);

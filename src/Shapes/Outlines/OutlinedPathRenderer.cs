@@ -40,7 +40,7 @@ namespace Shapes.Outlines
                     Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), path[i]);
                     GraphicsCanvas.akw(brush, path[i]);
                 }
-                if (!ShapeContext.asq().method_0()) GraphicsCanvas.imethod_18(pen, path[i]);
+                if (!ShapeContext.asq().HasNoLine()) GraphicsCanvas.imethod_18(pen, path[i]);
             }
             base.DrawLabel();
             GraphicsCanvas.imethod_55(smoothingMode);

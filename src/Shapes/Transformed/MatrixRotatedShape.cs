@@ -144,7 +144,7 @@ namespace Shapes.Transformed
                     GraphicsCanvas.akw(brush, sp[1]);
                 }
 
-                if (!ShapeContext.asq().method_0()) {
+                if (!ShapeContext.asq().HasNoLine()) {
                     GraphicsCanvas.imethod_18(pen, sp[1]);
                 }
 

@@ -833,8 +833,8 @@ namespace Spreadsheet.Biff
                         // criterion gives.
                         if (sorter.SortLeftToRight)
                         {
-                            keyArea.StartRow = criterion.wTLON7r00();
-                            keyArea.EndRow = criterion.wTLON7r00();
+                            keyArea.StartRow = criterion.GetKeyIndex();
+                            keyArea.EndRow = criterion.GetKeyIndex();
                             keyArea.StartColumn = sortArea.StartColumn;
                             keyArea.EndColumn = sortArea.EndColumn;
                         }
@@ -842,8 +842,8 @@ namespace Spreadsheet.Biff
                         {
                             keyArea.StartRow = sortArea.StartRow;
                             keyArea.EndRow = sortArea.EndRow;
-                            keyArea.StartColumn = criterion.wTLON7r00();
-                            keyArea.EndColumn = criterion.wTLON7r00();
+                            keyArea.StartColumn = criterion.GetKeyIndex();
+                            keyArea.EndColumn = criterion.GetKeyIndex();
                         }
                         sortKey.dZdN7yU7F(criterion, keyArea);
                         sortKey.Write(writer);

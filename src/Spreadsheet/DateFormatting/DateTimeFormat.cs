@@ -51,9 +51,9 @@ namespace Spreadsheet.DateFormatting {
                 if ((value.CompareTo(this.roundingLimit) > 0)) {
                     FormatResult clamped;
                     clamped = base.FormatDateTime(context, value, number, round);
-                    if ((clamped.method_5() 
+                    if ((clamped.GetKind() 
                                 == FormatKind.None)) {
-                        clamped.F7L91kNqe(context.method_2());
+                        clamped.SetSymbol(context.method_2());
                     }
                     return clamped;
                 }
@@ -63,7 +63,7 @@ namespace Spreadsheet.DateFormatting {
             // The base result wins unless it is Unresolved. Only then are the sections
             // concatenated.
             result = base.FormatDateTime(context, value, number, false);
-            if ((result.method_5() 
+            if ((result.GetKind() 
                         != FormatKind.None)) {
                 return result;
             }
@@ -75,17 +75,17 @@ namespace Spreadsheet.DateFormatting {
                     // Text sections don't depend on the date, so they are evaluated with 0.
                     FormatResult text = ((TextPatternSection)((object)(this.sections[i]))).Evaluate(context, TypeCode.Double, 0d);
                     MergeRuns(result, text, builder.Length);
-                    if ((text.nbPpaqeJy() != null)) {
-                        builder.Append(text.nbPpaqeJy());
+                    if ((text.GetLiteralChars() != null)) {
+                        builder.Append(text.GetLiteralChars());
                     }
                     continue;
                 }
                 FormatResult part = ((PatternFormatter)((object)(this.sections[i]))).FormatDateTime(context, value, number, false);
-                if ((part.nbPpaqeJy() != null)) {
-                    builder.Append(part.nbPpaqeJy());
+                if ((part.GetLiteralChars() != null)) {
+                    builder.Append(part.GetLiteralChars());
                 }
             }
-            result.lRiZSsanM(FormatKind.DateTime, builder.ToString());
+            result.SetLiteral(FormatKind.DateTime, builder.ToString());
             return result;
         }
         

@@ -36,8 +36,8 @@ namespace Spreadsheet.Formulas {
                     case 0x3:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527064));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527064));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x3;
 
                         BindBinaryOperands(node, stack);
@@ -56,8 +56,8 @@ namespace Spreadsheet.Formulas {
                     case 0x4:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527070));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527070));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x4;
 
                         BindBinaryOperands(node, stack);
@@ -76,8 +76,8 @@ namespace Spreadsheet.Formulas {
                     case 0x5:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527076));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527076));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x5;
 
                         BindBinaryOperands(node, stack);
@@ -96,8 +96,8 @@ namespace Spreadsheet.Formulas {
                     case 0x6:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527082));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527082));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x6;
 
                         BindBinaryOperands(node, stack);
@@ -112,8 +112,8 @@ namespace Spreadsheet.Formulas {
                     case 0x7:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527088));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527088));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x7;
 
                         BindBinaryOperands(node, stack);
@@ -128,8 +128,8 @@ namespace Spreadsheet.Formulas {
                     case 0x8:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527094));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527094));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x8;
 
                         BindBinaryOperands(node, stack);
@@ -144,11 +144,11 @@ namespace Spreadsheet.Formulas {
                     case 0x9:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527100));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527100));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x9;
 
-                        node.kxPUoDvSH(ev.TokenKind.CELL);
+                        node.SetState(ev.TokenKind.CELL);
                         BindBinaryOperands(node, stack);
 
                         offset++;
@@ -162,8 +162,8 @@ namespace Spreadsheet.Formulas {
                     case 0xa:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527106));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527106));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0xa;
 
                         BindBinaryOperands(node, stack);
@@ -178,8 +178,8 @@ namespace Spreadsheet.Formulas {
                     case 0xb:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527114));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527114));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0xb;
 
                         BindBinaryOperands(node, stack);
@@ -194,8 +194,8 @@ namespace Spreadsheet.Formulas {
                     case 0xc:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527120));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527120));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0xc;
 
                         BindBinaryOperands(node, stack);
@@ -210,8 +210,8 @@ namespace Spreadsheet.Formulas {
                     case 0xd:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527128));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527128));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0xd;
 
                         BindBinaryOperands(node, stack);
@@ -226,8 +226,8 @@ namespace Spreadsheet.Formulas {
                     case 0xe:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527134));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527134));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0xe;
 
                         BindBinaryOperands(node, stack);
@@ -242,8 +242,8 @@ namespace Spreadsheet.Formulas {
                     case 0xf:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527142));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527142));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0xf;
 
                         BindBinaryOperands(node, stack);
@@ -258,8 +258,8 @@ namespace Spreadsheet.Formulas {
                     case 0x10:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527148));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527148));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x10;
 
                         BindBinaryOperands(node, stack);
@@ -274,8 +274,8 @@ namespace Spreadsheet.Formulas {
                     case 0x11:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527154));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527154));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x11;
 
                         BindBinaryOperands(node, stack);
@@ -300,16 +300,16 @@ namespace Spreadsheet.Formulas {
                         }
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527160));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527160));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x13;
 
-                        node.kxPUoDvSH(ev.TokenKind.CELL);
+                        node.SetState(ev.TokenKind.CELL);
 
                         FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
 
-                        operand.method_6(node);
-                        node.method_8(new System.Collections.ArrayList());
+                        operand.SetParent(node);
+                        node.SetChildren(new System.Collections.ArrayList());
                         node.method_7().Add(operand);
                         stack[stack.Count - 1] = node;
 
@@ -325,16 +325,16 @@ namespace Spreadsheet.Formulas {
                         }
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527166));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527166));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x14;
 
-                        node.kxPUoDvSH(ev.TokenKind.CELL);
+                        node.SetState(ev.TokenKind.CELL);
 
                         operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
 
-                        operand.method_6(node);
-                        node.method_8(new System.Collections.ArrayList());
+                        operand.SetParent(node);
+                        node.SetChildren(new System.Collections.ArrayList());
                         node.method_7().Add(operand);
                         stack[stack.Count - 1] = node;
 
@@ -352,16 +352,16 @@ namespace Spreadsheet.Formulas {
                         }
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527172));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527172));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x15;
 
-                        node.kxPUoDvSH(ev.TokenKind.CELL);
+                        node.SetState(ev.TokenKind.CELL);
 
                         operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
 
-                        operand.method_6(node);
-                        node.method_8(new System.Collections.ArrayList());
+                        operand.SetParent(node);
+                        node.SetChildren(new System.Collections.ArrayList());
                         node.method_7().Add(operand);
                         stack[stack.Count - 1] = node;
 
@@ -374,10 +374,10 @@ namespace Spreadsheet.Formulas {
                     case 0x16:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_10(new byte[1]);
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x16;
 
-                        node.kxPUoDvSH(ev.TokenKind.VALUE);
+                        node.SetState(ev.TokenKind.VALUE);
                         offset++;
                         if(offset >= data.Length) {
                             return node;
@@ -395,7 +395,7 @@ namespace Spreadsheet.Formulas {
                             size = data[offset + 1] * 2 + 3;
                         }
 
-                        node.method_10(new byte[size]);
+                        node.SetRawData(new byte[size]);
                         System.Array.Copy(data, offset, node.method_9(), 0, size);
 
                         offset += size;
@@ -408,7 +408,7 @@ namespace Spreadsheet.Formulas {
                     case 0x18:
                         if(data[offset + 1] == 0x19) {
                             node = new FormulaTokens3.FormulaNode(worksheets);
-                            node.method_10(new byte[14]);
+                            node.SetRawData(new byte[14]);
 
                             System.Array.Copy(data, offset, node.method_9(), 0, 14);
                             if(offset >= data.Length) {
@@ -419,7 +419,7 @@ namespace Spreadsheet.Formulas {
                             offset += 14;
                         } else if(data[offset + 1] == 0x1d) {
                             node = new FormulaTokens3.FormulaNode(worksheets);
-                            node.method_10(new byte[6]);
+                            node.SetRawData(new byte[6]);
 
                             System.Array.Copy(data, offset, node.method_9(), 0, 6);
                             if(offset >= data.Length) {
@@ -430,7 +430,7 @@ namespace Spreadsheet.Formulas {
                             offset += 6;
                         } else if(data[offset + 1] == 0x07) {
                             node = new FormulaTokens3.FormulaNode(worksheets);
-                            node.method_10(new byte[6]);
+                            node.SetRawData(new byte[6]);
 
                             System.Array.Copy(data, offset, node.method_9(), 0, 6);
                             if(offset >= data.Length) {
@@ -455,13 +455,13 @@ namespace Spreadsheet.Formulas {
                                 continue;
                             }
                             if(offset >= data.Length) {
-                                if(node.method_3() == Resources2.FeatureFlags.IUuZohKNx(527194)) {
+                                if(node.GetText() == Resources2.FeatureFlags.IUuZohKNx(527194)) {
                                     return (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
                                 }
                                 return node;
 
                             } else {
-                                if(node.method_3() == Resources2.FeatureFlags.IUuZohKNx(527180)) {
+                                if(node.GetText() == Resources2.FeatureFlags.IUuZohKNx(527180)) {
                                     continue;
                                 }
 
@@ -471,7 +471,7 @@ namespace Spreadsheet.Formulas {
                         break;
                     case 0x1c:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[2]);
+                        node.SetRawData(new byte[2]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 2);
                         offset += 2;
@@ -484,7 +484,7 @@ namespace Spreadsheet.Formulas {
                         break;
                     case 0x1d:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[2]);
+                        node.SetRawData(new byte[2]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 2);
                         offset += 2;
@@ -497,7 +497,7 @@ namespace Spreadsheet.Formulas {
                         break;
                     case 0x1e:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[3]);
+                        node.SetRawData(new byte[3]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 3);
                         offset += 3;
@@ -510,7 +510,7 @@ namespace Spreadsheet.Formulas {
                         break;
                     case 0x1f:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[9]);
+                        node.SetRawData(new byte[9]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 9);
                         offset += 9;
@@ -525,8 +525,8 @@ namespace Spreadsheet.Formulas {
                     case 0x60:
                         node = new FormulaTokens3.FormulaNode(worksheets);
 
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527186));
-                        node.method_10(new byte[1]);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527186));
+                        node.SetRawData(new byte[1]);
                         node.method_9()[0] = 0x60;
 
                         ParseArray(node, data, offset, ref arrayOffset);
@@ -542,7 +542,7 @@ namespace Spreadsheet.Formulas {
                     case 0x61:
                         node = ParseFunction(data, offset, stack, cell);
 
-                        node.method_10(new byte[3]);
+                        node.SetRawData(new byte[3]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 3);
                         node.method_9()[0] = 0x21;
@@ -557,7 +557,7 @@ namespace Spreadsheet.Formulas {
                     case 0x62:
                         node = ParseFunctionVar(data, offset, stack, cell);
 
-                        node.method_10(new byte[4]);
+                        node.SetRawData(new byte[4]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 4);
                         node.method_9()[0] = 0x22;
@@ -572,7 +572,7 @@ namespace Spreadsheet.Formulas {
                     case 0x43:
                     case 0x63:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[5]);
+                        node.SetRawData(new byte[5]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 5);
                         offset += 5;
@@ -606,7 +606,7 @@ namespace Spreadsheet.Formulas {
                     case 0x4a:
                     case 0x6a:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[5]);
+                        node.SetRawData(new byte[5]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 5);
                         offset += 5;
@@ -617,7 +617,7 @@ namespace Spreadsheet.Formulas {
                     case 0x4b:
                     case 0x6b:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[9]);
+                        node.SetRawData(new byte[9]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 9);
                         offset += 9;
@@ -631,7 +631,7 @@ namespace Spreadsheet.Formulas {
                     case 0x64:
                     case 0x6c:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[5]);
+                        node.SetRawData(new byte[5]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 5);
                         offset += 5;
@@ -648,7 +648,7 @@ namespace Spreadsheet.Formulas {
                     case 0x65:
                     case 0x6d:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[9]);
+                        node.SetRawData(new byte[9]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 9);
                         offset += 9;
@@ -662,7 +662,7 @@ namespace Spreadsheet.Formulas {
                     case 0x59:
                     case 0x79:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[7]);
+                        node.SetRawData(new byte[7]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 7);
                         offset += 7;
@@ -676,7 +676,7 @@ namespace Spreadsheet.Formulas {
                     case 0x5a:
                     case 0x7a:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[7]);
+                        node.SetRawData(new byte[7]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 7);
                         offset += 7;
@@ -690,7 +690,7 @@ namespace Spreadsheet.Formulas {
                     case 0x5b:
                     case 0x7b:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[11]);
+                        node.SetRawData(new byte[11]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 11);
                         offset += 11;
@@ -704,7 +704,7 @@ namespace Spreadsheet.Formulas {
                     case 0x5c:
                     case 0x7c:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[7]);
+                        node.SetRawData(new byte[7]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 7);
                         offset += 7;
@@ -718,7 +718,7 @@ namespace Spreadsheet.Formulas {
                     case 0x5d:
                     case 0x7d:
                         node = new FormulaTokens3.FormulaNode(worksheets);
-                        node.method_10(new byte[11]);
+                        node.SetRawData(new byte[11]);
 
                         System.Array.Copy(data, offset, node.method_9(), 0, 11);
                         offset += 11;
@@ -771,15 +771,15 @@ namespace Spreadsheet.Formulas {
 
                     FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
 
-                    operand.method_6(node);
+                    operand.SetParent(node);
                     System.Collections.ArrayList children = new System.Collections.ArrayList();
                     children.Add(operand);
 
-                    node.method_8(children);
+                    node.SetChildren(children);
                     stack.RemoveAt(stack.Count - 1);
 
-                    node.kxPUoDvSH(ev.TokenKind.FUNCTION);
-                    node.method_4(Resources2.FeatureFlags.IUuZohKNx(527200));
+                    node.SetState(ev.TokenKind.FUNCTION);
+                    node.SetText(Resources2.FeatureFlags.IUuZohKNx(527200));
 
                     for(int i = 0; i < count; i++) {
                         int start = jumps[i];
@@ -800,29 +800,29 @@ namespace Spreadsheet.Formulas {
                         }
 
                         node.method_7().Add(child);
-                        child.method_6(node);
+                        child.SetParent(node);
                     }
 
                     ushort totalSize = System.BitConverter.ToUInt16(data, offset + 4 + 2 * count);
                     offset = offset + (totalSize + 0x8);
                     return node;
                 case 0x40:
-                    node.method_4(Resources2.FeatureFlags.IUuZohKNx(527216));
+                    node.SetText(Resources2.FeatureFlags.IUuZohKNx(527216));
                     offset = offset + 0x4;
                     return node;
                 case 0x10:
                     if(stack != null && stack.Count > 0) {
                         FormulaTokens3.FormulaNode summand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
 
-                        summand.method_6(node);
+                        summand.SetParent(node);
                         System.Collections.ArrayList sumChildren = new System.Collections.ArrayList();
                         sumChildren.Add(summand);
 
-                        node.method_8(sumChildren);
+                        node.SetChildren(sumChildren);
                         stack.RemoveAt(stack.Count - 1);
 
-                        node.kxPUoDvSH(ev.TokenKind.FUNCTION);
-                        node.method_4(Resources2.FeatureFlags.IUuZohKNx(527222));
+                        node.SetState(ev.TokenKind.FUNCTION);
+                        node.SetText(Resources2.FeatureFlags.IUuZohKNx(527222));
                         offset = offset + 0x4;
                         return node;
                     }
@@ -845,16 +845,16 @@ namespace Spreadsheet.Formulas {
             System.Collections.ArrayList stack,
             Aspose.Cells.Cell cell) {
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
-            node.kxPUoDvSH(ev.TokenKind.FUNCTION);
-            node.method_4(name);
+            node.SetState(ev.TokenKind.FUNCTION);
+            node.SetText(name);
             System.Collections.ArrayList children = new System.Collections.ArrayList();
             for(int i = count - 1; i > 0; i--) {
                 FormulaTokens3.FormulaNode child = (FormulaTokens3.FormulaNode)stack[stack.Count - i];
-                child.method_6(node);
+                child.SetParent(node);
                 children.Add(child);
             }
 
-            node.method_8(children);
+            node.SetChildren(children);
             for(int i = 0; i < count; i++)
                 stack.RemoveAt(stack.Count - 1);
             stack.Add(node);
@@ -866,16 +866,16 @@ namespace Spreadsheet.Formulas {
             System.Collections.ArrayList stack,
             Aspose.Cells.Cell cell) {
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
-            node.kxPUoDvSH(ev.TokenKind.FUNCTION);
-            node.method_4(name);
+            node.SetState(ev.TokenKind.FUNCTION);
+            node.SetText(name);
             System.Collections.ArrayList children = new System.Collections.ArrayList();
             for(int i = count; i > 0; i--) {
                 FormulaTokens3.FormulaNode child = (FormulaTokens3.FormulaNode)stack[stack.Count - i];
-                child.method_6(node);
+                child.SetParent(node);
                 children.Add(child);
             }
 
-            node.method_8(children);
+            node.SetChildren(children);
             for(int i = 0; i < count; i++)
                 stack.RemoveAt(stack.Count - 1);
             stack.Add(node);
@@ -1258,23 +1258,23 @@ namespace Spreadsheet.Formulas {
         }
 
         private void BindBinaryOperands(FormulaTokens3.FormulaNode node, System.Collections.ArrayList stack) {
-            node.kxPUoDvSH(ev.TokenKind.CELL);
+            node.SetState(ev.TokenKind.CELL);
             System.Collections.ArrayList children = new System.Collections.ArrayList();
             FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 2];
-            operand.method_6(node);
+            operand.SetParent(node);
             children.Add(operand);
             operand = (FormulaTokens3.FormulaNode)stack[stack.Count - 1];
-            operand.method_6(node);
+            operand.SetParent(node);
             children.Add(operand);
             stack.RemoveAt(stack.Count - 1);
             stack.RemoveAt(stack.Count - 1);
-            node.method_8(children);
+            node.SetChildren(children);
         }
 
         private void ParseArray(FormulaTokens3.FormulaNode node, byte[] data, int offset, ref int position) {
             int columns = data[position] + 1;
             int rows = System.BitConverter.ToUInt16(data, position + 1) + 1;
-            node.method_8(new System.Collections.ArrayList());
+            node.SetChildren(new System.Collections.ArrayList());
             object[][] values = new object[rows][];
             node.method_7().Add(values);
             position = position + 3;

@@ -144,7 +144,7 @@ namespace Spreadsheet.Import
                 bool hasRichText = (recordData[2] & 8) != 0;
                 offset = 3 + (hasRichText ? 2 : 0) + (hasExtendedData ? 4 : 0);
                 charCount = (recordLength - offset) / (isCompressed ? 1 : 2);
-                text = ByteStringDecoder.tIpNrcHcq(recordData, offset, isCompressed, charCount);
+                text = ByteStringDecoder.ReadChars(recordData, offset, isCompressed, charCount);
                 remaining -= charCount;
             }
             while (resumed || remaining > 0)
@@ -165,7 +165,7 @@ namespace Spreadsheet.Import
                 isCompressed = (recordData[0] & 1) == 0;
                 offset = 1;
                 charCount = (recordLength - 1) / (isCompressed ? 1 : 2);
-                text = text + ByteStringDecoder.tIpNrcHcq(recordData, offset, isCompressed, charCount);
+                text = text + ByteStringDecoder.ReadChars(recordData, offset, isCompressed, charCount);
                 remaining -= charCount;
             }
             return text;
@@ -589,7 +589,7 @@ namespace Spreadsheet.Import
                 string str;
                 if (length > 0)
                 {
-                    str = (recordData[8] == 0) ? ByteStringDecoder.Zy30rkaYB(recordData, 9, length) : Encoding.Unicode.GetString(recordData, 9, length * 2);
+                    str = (recordData[8] == 0) ? ByteStringDecoder.ReadCompressedChars(recordData, 9, length) : Encoding.Unicode.GetString(recordData, 9, length * 2);
                 }
                 else
                 {

@@ -439,7 +439,7 @@ namespace Spreadsheet.Import
 			if(recordData[2]==0)
 			{
 				//Ansi
-				currentSheet.DeZcfebE7(TextCodec.ByteStringDecoder.Zy30rkaYB(recordData, 3, recordData.Length-3));
+				currentSheet.DeZcfebE7(TextCodec.ByteStringDecoder.ReadCompressedChars(recordData, 3, recordData.Length-3));
 			}
 			else
 			{

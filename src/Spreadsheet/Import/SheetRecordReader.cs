@@ -145,7 +145,7 @@ namespace Spreadsheet.Import
             {
                 this.ReadRecordData(reader);
                 StringRecord record = new StringRecord();
-                record.gk1NnpXI7(this.recordData);
+                record.SetRecordData(this.recordData);
                 this.worksheets.method_55().Add(record);
                 ushort index = BitConverter.ToUInt16(this.recordData, 0);
                 if (index > this.worksheets.method_41())
@@ -276,7 +276,7 @@ namespace Spreadsheet.Import
                             if (this.recordData[2] == 0)
                             {
                                 this.worksheets.mMPl8pnSq(
-                                TextCodec.ByteStringDecoder.Zy30rkaYB(
+                                TextCodec.ByteStringDecoder.ReadCompressedChars(
                                     this.recordData,
                                     3,
                                     this.recordData.Length - 3));

@@ -531,7 +531,7 @@ namespace Spreadsheet.NumberFormatting {
                 // Numerators that would round past 32767 are not formatted as a fraction. The
                 // result takes the context's alternative value instead.
                 if ((numerator >= 32767.5)) {
-                    result.F7L91kNqe(context.method_2());
+                    result.SetSymbol(context.method_2());
                     return;
                 }
                 if ((this.integerFormatter != null)) {
@@ -593,8 +593,8 @@ namespace Spreadsheet.NumberFormatting {
                 }
                 part = this.integerFormatter.Evaluate(context, TypeCode.Double, ((object)(whole)));
                 MergeRuns(result, part, builder.Length);
-                if ((part.nbPpaqeJy() != null)) {
-                    builder.Append(part.nbPpaqeJy());
+                if ((part.GetLiteralChars() != null)) {
+                    builder.Append(part.GetLiteralChars());
                 }
                 // The sign is emitted once before the whole part, so the numerator is then
                 // formatted unsigned.
@@ -603,19 +603,19 @@ namespace Spreadsheet.NumberFormatting {
             part = this.numeratorFormatter.Evaluate(context, TypeCode.Double, 
                     ((object)(((negative == true) ? -numerator : numerator))));
             MergeRuns(result, part, builder.Length);
-            if ((part.nbPpaqeJy() != null)) {
-                builder.Append(part.nbPpaqeJy());
+            if ((part.GetLiteralChars() != null)) {
+                builder.Append(part.GetLiteralChars());
             }
             builder.Append('/');
             if ((this.denominatorFormatter != null)) {
                 part = this.denominatorFormatter.Evaluate(context, TypeCode.Int32, 
                         ((object)(denominator)));
                 MergeRuns(result, part, builder.Length);
-                if ((part.nbPpaqeJy() != null)) {
-                    builder.Append(part.nbPpaqeJy());
+                if ((part.GetLiteralChars() != null)) {
+                    builder.Append(part.GetLiteralChars());
                 }
             }
-            result.UtCu8LIJ4(FormatKind.Number, builder.ToString().ToCharArray());
+            result.SetLiteral(FormatKind.Number, builder.ToString().ToCharArray());
         }
         
         private void FormatWholeNumber(FormatContext context, double value, 
@@ -623,10 +623,10 @@ namespace Spreadsheet.NumberFormatting {
             FormatResult part = this.wholeFormatter.Evaluate(context, TypeCode.Double, 
                     ((object)(value)));
             MergeRuns(result, part, builder.Length);
-            if ((part.nbPpaqeJy() != null)) {
-                builder.Append(part.nbPpaqeJy());
+            if ((part.GetLiteralChars() != null)) {
+                builder.Append(part.GetLiteralChars());
             }
-            result.UtCu8LIJ4(FormatKind.Number, builder.ToString().ToCharArray());
+            result.SetLiteral(FormatKind.Number, builder.ToString().ToCharArray());
         }
         
         /// <summary>

@@ -689,8 +689,8 @@ namespace Spreadsheet.Xml
         {
             if (FeatureFlags.iew(23792)) return;
             StyleDefinition table = new StyleDefinition();
-            table.Sx1NiSOKU(styleName);
-            table.method_1(masterPageName);
+            table.SetName(styleName);
+            table.SetMasterPageName(masterPageName);
 
             // Tables.Add throws on a duplicate style name in the usual hashtable semantics, as do
             // the other family registrations below, except graphics.
@@ -718,11 +718,11 @@ namespace Spreadsheet.Xml
 
                             if (sAttrName == FeatureFlags.IUuZohKNx(635140))
                             {
-                                table.method_3(reader.Value == FeatureFlags.IUuZohKNx(635186));
+                                table.SetVisible(reader.Value == FeatureFlags.IUuZohKNx(635186));
                             }
                             else if (sAttrName == FeatureFlags.IUuZohKNx(635158))
                             {
-                                table.method_4(ShapeConverter.ESlZ3cOQn(reader.Value));
+                                table.SetRightToLeft(ShapeConverter.ESlZ3cOQn(reader.Value));
                             }
                         }
                     }
@@ -778,7 +778,7 @@ namespace Spreadsheet.Xml
 
                     if (styleXf < _worksheets.method_58().Count)
                     {
-                        Style referStyle = _worksheets.method_58().Bq1GIAFQ1(styleXf);
+                        Style referStyle = _worksheets.method_58().StyleAt(styleXf);
 
                         style.Copy(referStyle);
 
@@ -863,18 +863,18 @@ namespace Spreadsheet.Xml
                     {
                         if (style.Name != null)
                         {
-                            worksheetsNumber = _worksheets.method_58().jHfhUkxGp(style);
+                            worksheetsNumber = _worksheets.method_58().RegisterStyle(style);
                         }
                         else
                         {
-                            _worksheets.method_58().TD2NIffpX(style);
+                            _worksheets.method_58().Add(style);
 
                             worksheetsNumber = _worksheets.method_58().Count - 1;
                         }
                     }
                     else
                     {
-                        worksheetsNumber = _worksheets.method_58().vncZuHcAG(style, styleXf);
+                        worksheetsNumber = _worksheets.method_58().FindOrAddStyle(style, styleXf);
                     }
                 }
 

@@ -253,7 +253,7 @@ namespace WorkbookFiles.Import
 						string pureUrl = Resources2.FeatureFlags.IUuZohKNx(412434) + tReference.Path;
 						header = new LinkTarget(CellType.LinkKind.External);
 						InstructionReader tInstructions = new InstructionReader(loader, header);
-						tInstructions.HLDNLNaZ6(WorkbookLoader.ReadEntryBytes(fileManager ,pureUrl), txmlInfo);
+						tInstructions.Read(WorkbookLoader.ReadEntryBytes(fileManager ,pureUrl), txmlInfo);
 						tEntry.ip9ZaRLsu(header);
 						continue;
 					case 354:

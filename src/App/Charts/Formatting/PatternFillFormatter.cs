@@ -69,7 +69,7 @@ namespace App.Charts.Formatting
 			}
 			if (!noFormatting && !O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(color))
 			{
-				int foreIndex = palette.lRiZSsanM(color);
+				int foreIndex = palette.FindColorIndex(color);
 				if (foreIndex != -1)
 				{
 					bzz[0] = color.R;
@@ -116,7 +116,7 @@ namespace App.Charts.Formatting
 			}
 			if (!noFormatting && !O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(backColor))
 			{
-				int backIndex = palette.lRiZSsanM(backColor);
+				int backIndex = palette.FindColorIndex(backColor);
 				if (backIndex != -1)
 				{
 					bzz[4] = backColor.R;

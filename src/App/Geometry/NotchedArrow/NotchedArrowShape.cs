@@ -121,7 +121,7 @@ namespace App.Geometry.NotchedArrow
                 GraphicsCanvas.rtLNpCCOeaZ(brush, RF_mark2);
                 GraphicsCanvas.akw(brush, rwp_pic);
             }
-            if (!ShapeContext.asq().method_0())
+            if (!ShapeContext.asq().HasNoLine())
             {
                 GraphicsCanvas.oOLN7wjFDi1(pen, selectMinX, selectMinY + bornFirst, mark1_Width, mark1_Height);
                 GraphicsCanvas.oOLN7wjFDi1(pen, selectMinX + 0.06444F * length, selectMinY + bornFirst, mark2_Width, mark2_Height);

@@ -42,7 +42,7 @@ namespace App.Shapes.Can
                 outline.CloseFigure();
                 GraphicsCanvas.akw(fillBrush, outline);
             }
-            if (!ShapeContext.asq().method_0())
+            if (!ShapeContext.asq().HasNoLine())
             {
                 // The full top ellipse is stroked so that its back rim is visible. Only the front
                 // half of the bottom ellipse is drawn.

@@ -45,7 +45,7 @@ namespace App.Shapes.DoubleRoundRect
                 outline.CloseFigure();
                 GraphicsCanvas.akw(fillBrush, outline);
             }
-            if (!ShapeContext.asq().method_0())
+            if (!ShapeContext.asq().HasNoLine())
             {
                 // The right cap is stroked as a full ellipse, so its inner half shows as a visible
                 // curve against the body.

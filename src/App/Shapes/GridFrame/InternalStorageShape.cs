@@ -29,7 +29,7 @@ namespace App.Shapes.GridFrame
             // skipped.
             if (!ShapeContext.a1GBaZsKn().method_0())
                 GraphicsCanvas.rtLNpCCOeaZ(fillBrush, bounds);
-            if (!ShapeContext.asq().method_0())
+            if (!ShapeContext.asq().HasNoLine())
             {
                 GraphicsCanvas.oOLN7wjFDi1(pen, left, top, width, height);
                 // The inner rule lines sit one eighth in from the left and top edges. For a 160 x

@@ -604,7 +604,7 @@ namespace TextEffects
                     float num6 = 0f;
                     // The shadow offset, converted through the context, widens the shadow extent
                     // only when the conversion succeeds.
-                    if (ShadowCalculations.ShadowMath.ekxZcBKje(context, this.offset.X, this.offset.Y, ref num5, ref num6))
+                    if (ShadowCalculations.ShadowMath.GetShadowExtent(context, this.offset.X, this.offset.Y, ref num5, ref num6))
                     {
                         num3 += num5;
                         num4 += num6;
@@ -742,7 +742,7 @@ namespace LeftBrackets
                         // of it.
                         GraphicsCanvas.akw(brush, pathArray[1]);
                     }
-                    if (!ShapeContext.asq().method_0())
+                    if (!ShapeContext.asq().HasNoLine())
                     {
                         GraphicsCanvas.imethod_18(pen, pathArray[1]);
                     }
