@@ -35,7 +35,7 @@ namespace ExternalCacheLoading
 		{
 			if (reader == null || cache.RecordCache == null)
 				return;
-			cache.RecordCache.aENNXZB04();
+			cache.RecordCache.Reset();
 			ArrayList records = cache.RecordCache.Records;
 			int record = -1;
 			int field = 0;

@@ -13,21 +13,21 @@ namespace PivotCells
 		/// <summary>
 		/// The left edge of the cell is the left edge of the area.
 		/// </summary>
-		internal bool D9FuotH03;
+		internal bool LeftEdge;
 
 		/// <summary>
 		/// The right edge of the cell is the right edge of the area.
 		/// </summary>
-		internal bool VQ78Bh96p;
+		internal bool RightEdge;
 
 		/// <summary>
 		/// The top edge of the cell is the top edge of the area.
 		/// </summary>
-		internal bool eOUN0yWc8;
+		internal bool TopEdge;
 
 		/// <summary>
 		/// The bottom edge of the cell is the bottom edge of the area.
 		/// </summary>
-		internal bool fARZG4afK;
+		internal bool BottomEdge;
 	}
 }

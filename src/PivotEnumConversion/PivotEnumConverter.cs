@@ -10,7 +10,7 @@ namespace PivotEnumConversion
 		/// <summary>
 		/// The auto format of a stored auto format code.
 		/// </summary>
-		internal static PivotTableAutoFormatType eOUN0yWc8(ushort code)
+		internal static PivotTableAutoFormatType ToAutoFormatType(ushort code)
 		{
 			return App.CellFormatting.EnumConverters.CodeToAutoFormatType(code);
 		}

@@ -18,7 +18,7 @@ namespace PivotStyling
 		/// shown in other cells, both counts add those totals up. A function that divides by the
 		/// number of values gives the #DIV/0! error text when there are too few of them.
 		/// </summary>
-		internal static object eOUN0yWc8(ConsolidationFunction function, int count, ArrayList values, bool isSourceData)
+		internal static object Calculate(ConsolidationFunction function, int count, ArrayList values, bool isSourceData)
 		{
 			int n = values == null ? 0 : values.Count;
 			double sum = 0;
@@ -83,7 +83,7 @@ namespace PivotStyling
 		}
 
 		/// <summary>
-		/// Collects a source value for eOUN0yWc8: an empty value is left out, any other is counted,
+		/// Collects a source value for Calculate: an empty value is left out, any other is counted,
 		/// and numbers and dates are added to the values.
 		/// </summary>
 		internal static void AddValue(object value, ArrayList values, ref int count)

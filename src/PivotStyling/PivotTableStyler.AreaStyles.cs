@@ -46,7 +46,7 @@ namespace PivotStyling
 					{
 						// The label's tail after the prefix is a '+'-separated list of level
 						// numbers. spNums[0] is the outermost level.
-						int[] spNums = this.qNiNkmoLGq(spName.Substring(Resources2.FeatureFlags.IUuZohKNx(379238).Length).Split(new char[] { '+' }));
+						int[] spNums = this.ParseLevels(spName.Substring(Resources2.FeatureFlags.IUuZohKNx(379238).Length).Split(new char[] { '+' }));
 						if (spNums[0] == 1)
 						{
 							PivotCells.BorderOptions options = new PivotCells.BorderOptions();
@@ -95,9 +95,9 @@ namespace PivotStyling
 			Aspose.Cells.Style style18 = CellStyleFactory.CenteredStyle(worksheets);
 			this.ApplyColumnDataBorders(style18);
 			Aspose.Cells.Style style19 = CellStyleFactory.CreateBoldTopLeftRightStyle(worksheets);
-			this.e8wNrJH3RL(style19);
+			this.ApplyGrandTotalRows(style19);
 			Aspose.Cells.Style style20 = CellStyleFactory.CreateConditionalRotatedStyle(worksheets);
-			this.egq(style20);
+			this.ApplyGrandTotalColumns(style20);
 			Aspose.Cells.Style style21 = CellStyleFactory.CreateBoldRotatedStyle(worksheets);
 			this.ApplyColumnSubtotals(style21, false);
             // Same as >= 2 above. A single column field has no inner levels to separate.
@@ -112,7 +112,7 @@ namespace PivotStyling
                     {
                         if (str.StartsWith(Resources2.FeatureFlags.IUuZohKNx(379270)))
                         {
-                            int[] levels = this.qNiNkmoLGq(str.Substring(Resources2.FeatureFlags.IUuZohKNx(379302).Length).Split(new char[] { '+' }));
+                            int[] levels = this.ParseLevels(str.Substring(Resources2.FeatureFlags.IUuZohKNx(379302).Length).Split(new char[] { '+' }));
                             // A level below the deepest field gets a rule from that level's row
                             // down to the table end. The deepest level is the last header row, so
                             // it only styles that one cell, with the option flag set.
@@ -123,7 +123,7 @@ namespace PivotStyling
 							else
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-								options.D9FuotH03 = true;
+								options.LeftEdge = true;
 								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[levels[0], column], style22, options, BorderFlags, this.cellTags[levels[0], column]);
 							}
                         }
@@ -193,9 +193,9 @@ namespace PivotStyling
 			Aspose.Cells.Style style15 = CellStyleFactory.CenteredStyle(worksheets);
 			this.ApplyColumnDataBorders(style15);
 			Aspose.Cells.Style style16 = CellStyleFactory.CreateSubtotalStyle(worksheets);
-			this.e8wNrJH3RL(style16);
+			this.ApplyGrandTotalRows(style16);
 			Aspose.Cells.Style style17 = CellStyleFactory.CreateCenteredBorderedStyle(worksheets);
-			this.egq(style17);
+			this.ApplyGrandTotalColumns(style17);
 
 			if (this.pivotTable.ColumnFields.Count > 1)
 			{
@@ -213,7 +213,7 @@ namespace PivotStyling
 					{
 						if (str.StartsWith(Resources2.FeatureFlags.IUuZohKNx(379368)))
 						{
-							int[] levels = this.qNiNkmoLGq(str.Substring(Resources2.FeatureFlags.IUuZohKNx(379400).Length).Split(new char[] { '+' }));
+							int[] levels = this.ParseLevels(str.Substring(Resources2.FeatureFlags.IUuZohKNx(379400).Length).Split(new char[] { '+' }));
 
 							// Each condition reads levels only at indexes guarded by fieldCount, and
 							// levels[2] also by the list's length; otherwise this relies on the labels
@@ -228,14 +228,14 @@ namespace PivotStyling
 							if (fieldCount >= 3 && levels[1] == 2)
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-								options.D9FuotH03 = true;
+								options.LeftEdge = true;
 								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[2, column], style19, options, BorderFlags, this.cellTags[2, column]);
 							}
 
 							if (fieldCount >= 4 && ((levels.Length >= 3 && levels[2] == 3) || levels[1] == 3))
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-								options.D9FuotH03 = true;
+								options.LeftEdge = true;
 								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[3, column], style20, options, BorderFlags, this.cellTags[3, column]);
 							}
 
@@ -244,7 +244,7 @@ namespace PivotStyling
 							if (fieldCount >= 3 && levels[0] == 2)
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-								options.D9FuotH03 = true;
+								options.LeftEdge = true;
 								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[2, column], style19, options, BorderFlags, this.cellTags[2, column]);
 								this.ApplyCellStyle(style19, dataRow, column, true);
 							}
@@ -252,7 +252,7 @@ namespace PivotStyling
 							if (fieldCount >= 4 && levels[0] == 3)
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-								options.D9FuotH03 = true;
+								options.LeftEdge = true;
 								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[3, column], style20, options, BorderFlags, this.cellTags[3, column]);
 								this.ApplyCellStyle(style20, dataRow, column, true);
 							}
@@ -316,10 +316,10 @@ namespace PivotStyling
 				}
 
 				Aspose.Cells.Style style14 = CellStyleFactory.CreateThreeSidedStyle(collection);
-				this.e8wNrJH3RL(style14);
+				this.ApplyGrandTotalRows(style14);
 
 				Aspose.Cells.Style style15 = CellStyleFactory.CreateCellBoxStyle(collection);
-				this.egq(style15);
+				this.ApplyGrandTotalColumns(style15);
 
 				Aspose.Cells.Style style16 = CellStyleFactory.TopBorderStyle(collection);
 				this.ApplyColumnHeaderBorders(style16);
@@ -349,7 +349,7 @@ namespace PivotStyling
 
 					if (str != null && str.StartsWith(Resources2.FeatureFlags.IUuZohKNx(379466)))
 					{
-						int[] levels = this.qNiNkmoLGq(str.Substring(Resources2.FeatureFlags.IUuZohKNx(379498).Length).Split(new char[] { '+' }));
+						int[] levels = this.ParseLevels(str.Substring(Resources2.FeatureFlags.IUuZohKNx(379498).Length).Split(new char[] { '+' }));
 						if (levels[0] == 1)
 							this.ApplyCellStyle(style, 1, column, true);
 					}
@@ -360,10 +360,10 @@ namespace PivotStyling
 		private void ApplyGrandTotalBorder(Aspose.Cells.Style style)
 		{
 			PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-			options.eOUN0yWc8 = true;
-			options.fARZG4afK = true;
-			options.D9FuotH03 = true;
-			options.VQ78Bh96p = true;
+			options.TopEdge = true;
+			options.BottomEdge = true;
+			options.LeftEdge = true;
+			options.RightEdge = true;
             // Uses header row 0 of the last column. That requires columnCount to be at least 1.
             PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[0, this.columnCount - 1], style, options, BorderFlags, this.cellTags[0, this.columnCount - 1]);
 		}
@@ -383,7 +383,7 @@ namespace PivotStyling
 
 					if (str != null && str.StartsWith(Resources2.FeatureFlags.IUuZohKNx(379530)))
 					{
-						int[] levels = this.qNiNkmoLGq(str.Substring(Resources2.FeatureFlags.IUuZohKNx(379556).Length).Split(new char[] { '+' }));
+						int[] levels = this.ParseLevels(str.Substring(Resources2.FeatureFlags.IUuZohKNx(379556).Length).Split(new char[] { '+' }));
 
 						// Only labels whose last level equals the row-field count are styled, that
 						// is, the innermost level.
@@ -412,14 +412,14 @@ namespace PivotStyling
 
 					if (str != null && str.StartsWith(Resources2.FeatureFlags.IUuZohKNx(379582)))
 					{
-						int[] levels = this.qNiNkmoLGq(str.Substring(Resources2.FeatureFlags.IUuZohKNx(379608).Length).Split(new char[] { '+' }));
+						int[] levels = this.ParseLevels(str.Substring(Resources2.FeatureFlags.IUuZohKNx(379608).Length).Split(new char[] { '+' }));
 
 						if (levels[0] == 1)
 						{
 							for (int column = 0; column < this.columnCount; column++)
 							{
 								PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-								options.eOUN0yWc8 = true;
+								options.TopEdge = true;
 								PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[row, column], style, options, BorderFlags, this.cellTags[row, column]);
 							}
 						}
@@ -507,7 +507,7 @@ namespace PivotStyling
 			{
 				PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 
-				options.D9FuotH03 = true;
+				options.LeftEdge = true;
 				PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[row, column], style, options, PivotTableStyler.BorderFlags, this.cellTags[row, column]);
 			}
 		}

@@ -68,10 +68,10 @@ namespace PivotStyling
 			ApplyRowGrandTotals2(grandTotalStyle);
 
 			Aspose.Cells.Style topBottomStyle = CellStyleFactory.CreateBoldTopBottomBorderStyle(allSheets);
-			e8wNrJH3RL(topBottomStyle);
+			ApplyGrandTotalRows(topBottomStyle);
 
 			Aspose.Cells.Style leftBorderStyle = CellStyleFactory.CreateLeftBorderPlainStyle(allSheets);
-			egq(leftBorderStyle);
+			ApplyGrandTotalColumns(leftBorderStyle);
 
 			Aspose.Cells.Style columnSubtotalStyle = CellStyleFactory.CreateBoldLeftBorderStyle(allSheets);
 			ApplyColumnSubtotals(columnSubtotalStyle, false);
@@ -109,7 +109,7 @@ namespace PivotStyling
 
 						// The label suffix is a '+'-joined list of field indexes; indexes[0] == 1
 						// marks the start of a top-level column group.
-						int[] indexes = qNiNkmoLGq(indexText.Split(separator));
+						int[] indexes = ParseLevels(indexText.Split(separator));
 
 						if (indexes[0] == 1)
 						{
@@ -146,7 +146,7 @@ namespace PivotStyling
 												'+'
 											};
 
-											indexes = qNiNkmoLGq(indexText.Split(innerSeparator));
+											indexes = ParseLevels(indexText.Split(innerSeparator));
 
 											if (indexes[0] == 1)
 											{
@@ -238,7 +238,7 @@ namespace PivotStyling
 						'+'
 					};
 
-					int[] indexes = qNiNkmoLGq(indexText.Split(separator));
+					int[] indexes = ParseLevels(indexText.Split(separator));
 
 					if (indexes[0] == 1)
 					{
@@ -248,7 +248,7 @@ namespace PivotStyling
 						{
 							BorderOptions options = new BorderOptions();
 
-							options.eOUN0yWc8 = true;
+							options.TopEdge = true;
 							BorderWriter.LurKb2KQL(pivotTable.CellStyles[row, column], topBorderStyle, options, BorderFlags, cellTags[row, column]);
 						}
 					}
@@ -264,9 +264,9 @@ namespace PivotStyling
 							// Sets per-column edge options from the column's position between the
 							// first data column and the last column, so outer edges can differ
 							// from inner ones.
-							ls4NmDAlsT(options, column, pivotTable.DataFirstColumn - pivotTable.FirstColumn, columnCount - 1);
+							MarkColumnEdges(options, column, pivotTable.DataFirstColumn - pivotTable.FirstColumn, columnCount - 1);
 
-							options.fARZG4afK = true;
+							options.BottomEdge = true;
 
 							BorderWriter.LurKb2KQL(pivotTable.CellStyles[row, column], leftBottomStyle, options, 0, cellTags[row, column]);
 						}
@@ -293,7 +293,7 @@ namespace PivotStyling
 							'+'
 						};
 
-						int[] indexes = qNiNkmoLGq(indexText.Split(separator));
+						int[] indexes = ParseLevels(indexText.Split(separator));
 
 						// The Length check keeps indexes[1] from being read when the list holds a
 						// single index.
@@ -320,7 +320,7 @@ namespace PivotStyling
 											'+'
 										};
 
-										indexes = qNiNkmoLGq(indexText.Split(innerSeparator));
+										indexes = ParseLevels(indexText.Split(innerSeparator));
 
 										if (indexes[0] == 2 || (indexes.Length >= 2 && indexes[1] == 2))
 										{
@@ -343,7 +343,7 @@ namespace PivotStyling
 							{
 								BorderOptions options = new BorderOptions();
 
-								options.D9FuotH03 = true;
+								options.LeftEdge = true;
 								// Header border goes to row 2 with the tag read from the same row,
 								// as for the data rows below.
 								BorderWriter.LurKb2KQL(pivotTable.CellStyles[2, groupColumn], groupBorderStyle, options, BorderFlags, cellTags[2, groupColumn]);
@@ -391,7 +391,7 @@ namespace PivotStyling
 							'+'
 						};
 
-						int[] indexes = qNiNkmoLGq(indexText.Split(separator));
+						int[] indexes = ParseLevels(indexText.Split(separator));
 
 						bool drawEdge = false;
 
@@ -416,7 +416,7 @@ namespace PivotStyling
 								Aspose.Cells.Style leftEdgeStyle = CellStyleFactory.CreateLeftEdgeStyle(allSheets);
 								BorderOptions options = new BorderOptions();
 
-								options.D9FuotH03 = true;
+								options.LeftEdge = true;
 								// The index is used directly as a column number, so an index of 0
 								// or one past the column count would fall outside the cell grid.
 								BorderWriter.LurKb2KQL(pivotTable.CellStyles[row, indexes[index] - 1], leftEdgeStyle, options, BorderFlags, cellTags[row, indexes[index] - 1]);
@@ -471,10 +471,10 @@ namespace PivotStyling
 				ApplyRowGrandTotals(grandTotalStyle);
 
 				Aspose.Cells.Style yellowFillStyle = CellStyleFactory.CreateYellowFillBorderStyle(allSheets);
-				e8wNrJH3RL(yellowFillStyle);
+				ApplyGrandTotalRows(yellowFillStyle);
 
 				Aspose.Cells.Style topBorderStyle = CellStyleFactory.CreateTopBorderStyle(allSheets);
-				egq(topBorderStyle);
+				ApplyGrandTotalColumns(topBorderStyle);
 
 				Aspose.Cells.Style columnSubtotalStyle = CellStyleFactory.CreateBoldStyle3(allSheets);
 				ApplyColumnSubtotals(columnSubtotalStyle, false);
@@ -498,7 +498,7 @@ namespace PivotStyling
 
 						if (label != null && label.StartsWith(FeatureFlags.IUuZohKNx(378152)))
 						{
-							int[] indexes = qNiNkmoLGq(label.Substring(FeatureFlags.IUuZohKNx(378184).Length).Split(new char[]
+							int[] indexes = ParseLevels(label.Substring(FeatureFlags.IUuZohKNx(378184).Length).Split(new char[]
 							{
 								'+'
 							}));
@@ -532,7 +532,7 @@ namespace PivotStyling
 										}
 										if (label.StartsWith(FeatureFlags.IUuZohKNx(378250)))
 										{
-											indexes = qNiNkmoLGq(label.Substring(FeatureFlags.IUuZohKNx(378282).Length).Split(new char[]
+											indexes = ParseLevels(label.Substring(FeatureFlags.IUuZohKNx(378282).Length).Split(new char[]
 											{
 												'+'
 											}));
@@ -621,7 +621,7 @@ namespace PivotStyling
 
 					if (rowLabel != null && rowLabel.StartsWith(FeatureFlags.IUuZohKNx(378388)))
 					{
-						int[] indexes = qNiNkmoLGq(rowLabel.Substring(FeatureFlags.IUuZohKNx(378414).Length).Split(new char[]
+						int[] indexes = ParseLevels(rowLabel.Substring(FeatureFlags.IUuZohKNx(378414).Length).Split(new char[]
 						{
 							'+'
 						}));
@@ -635,7 +635,7 @@ namespace PivotStyling
 							{
 								BorderOptions options = new BorderOptions();
 
-								options.eOUN0yWc8 = true;
+								options.TopEdge = true;
 								BorderWriter.LurKb2KQL(pivotTable.CellStyles[row, column], leftBorderStyle, options, BorderFlags, cellTags[row, column]);
 							}
 						}

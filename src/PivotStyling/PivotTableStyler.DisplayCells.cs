@@ -739,10 +739,10 @@ namespace PivotStyling
 					{
 						fieldPosition = this.pivotTable.BaseFields[(int)lastFieldIndex].Position;
 					}
-					// The column offset for a row item comes from je0NngXSl4 and its field
+					// The column offset for a row item comes from GetRowFieldColumn and its field
 					// position, not from the position itself. The column branch below uses
 					// position + 1 instead.
-					int columnOffset = this.je0NngXSl4(fieldPosition);
+					int columnOffset = this.GetRowFieldColumn(fieldPosition);
 					ArrayList columnOffsets = new ArrayList();
 					// Three layouts follow. Only the first fills a run of columns from the item's
 					// column to DataFirstColumn - FirstColumn. The other two keep a single offset, unless

@@ -46,9 +46,9 @@ namespace PivotStyling
                     for (int j = 1;  j <= lastHeaderRow;  j++)
                     {
                         BorderOptions aStyleFlag = new BorderOptions();
-                        this.hcbNeRm71H(aStyleFlag, j, 1, lastHeaderRow);
-                        aStyleFlag.D9FuotH03 = true;
-                        aStyleFlag.VQ78Bh96p = true;
+                        this.MarkRowEdges(aStyleFlag, j, 1, lastHeaderRow);
+                        aStyleFlag.LeftEdge = true;
+                        aStyleFlag.RightEdge = true;
                         BorderWriter.LurKb2KQL(pivotTable.CellStyles[j, i], style, aStyleFlag, BorderFlags, cellTags[j, i]);
                     }
                 }
@@ -72,9 +72,9 @@ namespace PivotStyling
                     for (int j = 0;  j <= lastHeaderColumn;  j++)
                     {
                         BorderOptions aStyleFlag = new BorderOptions();
-                        this.ls4NmDAlsT(aStyleFlag, j, 0, lastHeaderColumn);
-                        aStyleFlag.eOUN0yWc8 = true;
-                        aStyleFlag.fARZG4afK = true;
+                        this.MarkColumnEdges(aStyleFlag, j, 0, lastHeaderColumn);
+                        aStyleFlag.TopEdge = true;
+                        aStyleFlag.BottomEdge = true;
                         BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 19, cellTags[i, j]);
                     }
                 }
@@ -97,9 +97,9 @@ namespace PivotStyling
                     for (int j = 0;  j <= lastHeaderColumn;  j++)
                     {
                         BorderOptions aStyleFlag = new BorderOptions();
-                        this.ls4NmDAlsT(aStyleFlag, j, 0, lastHeaderColumn);
-                        aStyleFlag.eOUN0yWc8 = true;
-                        aStyleFlag.fARZG4afK = true;
+                        this.MarkColumnEdges(aStyleFlag, j, 0, lastHeaderColumn);
+                        aStyleFlag.TopEdge = true;
+                        aStyleFlag.BottomEdge = true;
                         BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 19, cellTags[i, j]);
                     }
                 }
@@ -118,9 +118,9 @@ namespace PivotStyling
                 for (int i = firstDataColumn;  i < this.columnCount;  i++)
                 {
                     BorderOptions aStyleFlag = new BorderOptions();
-                    this.ls4NmDAlsT(aStyleFlag, i, firstDataColumn, this.columnCount - 1);
-                    aStyleFlag.eOUN0yWc8 = true;
-                    aStyleFlag.fARZG4afK = true;
+                    this.MarkColumnEdges(aStyleFlag, i, firstDataColumn, this.columnCount - 1);
+                    aStyleFlag.TopEdge = true;
+                    aStyleFlag.BottomEdge = true;
                     BorderWriter.LurKb2KQL(pivotTable.CellStyles[headerRow, i], style, aStyleFlag, 22, cellTags[headerRow, i]);
                 }
             }
@@ -136,9 +136,9 @@ namespace PivotStyling
                 for (int i = 0;  i <= lastHeaderColumn;  i++)
                 {
                     BorderOptions aStyleFlag = new BorderOptions();
-                    this.ls4NmDAlsT(aStyleFlag, i, 0, lastHeaderColumn);
-                    aStyleFlag.eOUN0yWc8 = true;
-                    aStyleFlag.fARZG4afK = true;
+                    this.MarkColumnEdges(aStyleFlag, i, 0, lastHeaderColumn);
+                    aStyleFlag.TopEdge = true;
+                    aStyleFlag.BottomEdge = true;
                     BorderWriter.LurKb2KQL(pivotTable.CellStyles[labelRow, i], style, aStyleFlag, 22, cellTags[labelRow, i]);
                 }
             }
@@ -175,17 +175,17 @@ namespace PivotStyling
                     var label = (string)rowLabels[i - firstDataRow];
                     if (label != null && label.StartsWith(Resources2.FeatureFlags.IUuZohKNx(0x5cbd4)))
                     {
-                        // The split pieces are handed to qNiNkmoLGq; only a non-null, non-empty
+                        // The split pieces are handed to ParseLevels; only a non-null, non-empty
                         // result whose first entry is 1 gets styled. The substring drops as many
                         // leading characters as the string read for key 0x5cbee is long.
-                        var positions = qNiNkmoLGq(label.Substring(Resources2.FeatureFlags.IUuZohKNx(0x5cbee).Length).Split(new char[] { '+' }));
+                        var positions = ParseLevels(label.Substring(Resources2.FeatureFlags.IUuZohKNx(0x5cbee).Length).Split(new char[] { '+' }));
                         if (positions != null && positions.Length != 0 && positions[0] == 1)
                         {
                             BorderOptions aStyleFlag = new BorderOptions();
-                            aStyleFlag.fARZG4afK = true;
-                            aStyleFlag.D9FuotH03 = true;
-                            aStyleFlag.VQ78Bh96p = true;
-                            aStyleFlag.eOUN0yWc8 = true;
+                            aStyleFlag.BottomEdge = true;
+                            aStyleFlag.LeftEdge = true;
+                            aStyleFlag.RightEdge = true;
+                            aStyleFlag.TopEdge = true;
                             var firstColumn = 0;
                             var lastColumn = 0;
                             // lastColumn stays 0, so only column 0 is painted unless the label
@@ -241,8 +241,8 @@ namespace PivotStyling
                     for (var j = 0; j < 2; j++)
                     {
                         var aStyleFlag = new BorderOptions();
-                        hcbNeRm71H(aStyleFlag, i, 0, pivotTable.PageFields.Count - 1);
-                        ls4NmDAlsT(aStyleFlag, j, 0, 1);
+                        MarkRowEdges(aStyleFlag, i, 0, pivotTable.PageFields.Count - 1);
+                        MarkColumnEdges(aStyleFlag, j, 0, 1);
                         BorderWriter.LurKb2KQL(pivotTable.PageFieldStyles[i, j], style, aStyleFlag, 0, cellValueMap[i, j]);
                     }
                 }
@@ -252,8 +252,8 @@ namespace PivotStyling
                 for (var j = 0;  j < this.columnCount;  j++)
                 {
                     BorderOptions aStyleFlag = new BorderOptions();
-                    this.hcbNeRm71H(aStyleFlag, i, 0, this.rowCount2 - 1);
-                    this.ls4NmDAlsT(aStyleFlag, j, 0, this.columnCount - 1);
+                    this.MarkRowEdges(aStyleFlag, i, 0, this.rowCount2 - 1);
+                    this.MarkColumnEdges(aStyleFlag, j, 0, this.columnCount - 1);
                     BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 0, cellTags[i, j]);
                 }
             }
@@ -268,9 +268,9 @@ namespace PivotStyling
                 for (var i = 0; i < pivotTable.PageFields.Count; i++)
                 {
                     var aStyleFlag = new BorderOptions();
-                    aStyleFlag.D9FuotH03 = true;
-                    aStyleFlag.VQ78Bh96p = true;
-                    hcbNeRm71H(aStyleFlag, i, 0, pivotTable.PageFields.Count - 1);
+                    aStyleFlag.LeftEdge = true;
+                    aStyleFlag.RightEdge = true;
+                    MarkRowEdges(aStyleFlag, i, 0, pivotTable.PageFields.Count - 1);
                     // Column 0 of each page field row is the name cell; ApplyPageFieldValueStyle
                     // paints column 1.
                     BorderWriter.LurKb2KQL(pivotTable.PageFieldStyles[i, 0], style, aStyleFlag, 1, cellValueMap[i, 0]);
@@ -286,9 +286,9 @@ namespace PivotStyling
                 for (var i = 0; i < pivotTable.PageFields.Count; i++)
                 {
                     var aStyleFlag = new BorderOptions();
-                    aStyleFlag.D9FuotH03 = true;
-                    aStyleFlag.VQ78Bh96p = true;
-                    hcbNeRm71H(aStyleFlag, i, 0, pivotTable.PageFields.Count - 1);
+                    aStyleFlag.LeftEdge = true;
+                    aStyleFlag.RightEdge = true;
+                    MarkRowEdges(aStyleFlag, i, 0, pivotTable.PageFields.Count - 1);
                     BorderWriter.LurKb2KQL(pivotTable.PageFieldStyles[i, 1], style, aStyleFlag, 2, cellValueMap[i, 1]);
                 }
             }
@@ -315,10 +315,10 @@ namespace PivotStyling
                         // One options object serves every row in this column. The per-row call at
                         // 272 runs on the same instance, so anything it does not overwrite carries
                         // over from the row before.
-                        this.ls4NmDAlsT(aStyleFlag, firstIndex, 0, firstRowStripSize - 1);
+                        this.MarkColumnEdges(aStyleFlag, firstIndex, 0, firstRowStripSize - 1);
                         for (int j = firstDataRow;  j < this.rowCount2;  j++)
                         {
-                            this.hcbNeRm71H(aStyleFlag, j, firstDataRow, this.rowCount2 - 1);
+                            this.MarkRowEdges(aStyleFlag, j, firstDataRow, this.rowCount2 - 1);
                             BorderWriter.LurKb2KQL(pivotTable.CellStyles[j, i], styleFirstRow, aStyleFlag, 3, cellTags[j, i]);
                         }
                     }
@@ -328,10 +328,10 @@ namespace PivotStyling
                     if (secondIndex >= 0 && secondIndex < secondRowStripSize && styleSecondRow != null)
                     {
                         var aStyleFlag = new BorderOptions();
-                        this.ls4NmDAlsT(aStyleFlag, secondIndex, 0, secondRowStripSize - 1);
+                        this.MarkColumnEdges(aStyleFlag, secondIndex, 0, secondRowStripSize - 1);
                         for (int k = firstDataRow;  k < this.rowCount2;  k++)
                         {
-                            this.hcbNeRm71H(aStyleFlag, k, firstDataRow, this.rowCount2 - 1);
+                            this.MarkRowEdges(aStyleFlag, k, firstDataRow, this.rowCount2 - 1);
                             BorderWriter.LurKb2KQL(pivotTable.CellStyles[k, i], styleSecondRow, aStyleFlag, 4, cellTags[k, i]);
                         }
                     }
@@ -357,10 +357,10 @@ namespace PivotStyling
                         var aStyleFlag = new BorderOptions();
                         // The options object is shared across all columns of this row, and the
                         // per-column call at 307 updates it in place.
-                        this.hcbNeRm71H(aStyleFlag, firstIndex, 0, firstColumnStripSize - 1);
+                        this.MarkRowEdges(aStyleFlag, firstIndex, 0, firstColumnStripSize - 1);
                         for (int j = firstColumn;  j < this.columnCount;  j++)
                         {
-                            this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
+                            this.MarkColumnEdges(aStyleFlag, j, firstColumn, this.columnCount - 1);
                             BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], styleFirstColumn, aStyleFlag, 5, cellTags[i, j]);
                         }
                     }
@@ -368,10 +368,10 @@ namespace PivotStyling
                     if (secondIndex >= 0 && secondIndex < secondColumnStripSize && styleSecondColumn != null)
                     {
                         var aStyleFlag = new BorderOptions();
-                        this.hcbNeRm71H(aStyleFlag, secondIndex, 0, secondColumnStripSize - 1);
+                        this.MarkRowEdges(aStyleFlag, secondIndex, 0, secondColumnStripSize - 1);
                         for (int k = firstColumn;  k < this.columnCount;  k++)
                         {
-                            this.ls4NmDAlsT(aStyleFlag, k, firstColumn, this.columnCount - 1);
+                            this.MarkColumnEdges(aStyleFlag, k, firstColumn, this.columnCount - 1);
                             BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, k], styleSecondColumn, aStyleFlag, 6, cellTags[i, k]);
                         }
                     }
@@ -393,8 +393,8 @@ namespace PivotStyling
                     for (int j = 0;  j <= lastHeaderColumn;  j++)
                     {
                         var aStyleFlag = new BorderOptions();
-                        this.hcbNeRm71H(aStyleFlag, i, 0, this.rowCount2 - 1);
-                        this.ls4NmDAlsT(aStyleFlag, j, 0, lastHeaderColumn);
+                        this.MarkRowEdges(aStyleFlag, i, 0, this.rowCount2 - 1);
+                        this.MarkColumnEdges(aStyleFlag, j, 0, lastHeaderColumn);
                         BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 8, cellTags[i, j]);
                     }
                 }
@@ -413,8 +413,8 @@ namespace PivotStyling
                     for (int j = 0;  j < this.columnCount;  j++)
                     {
                         var aStyleFlag = new BorderOptions();
-                        hcbNeRm71H(aStyleFlag, i, 0, lastHeaderRow);
-                        ls4NmDAlsT(aStyleFlag, j, 0, this.columnCount - 1);
+                        MarkRowEdges(aStyleFlag, i, 0, lastHeaderRow);
+                        MarkColumnEdges(aStyleFlag, j, 0, this.columnCount - 1);
                         BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 9, cellTags[i, j]);
                     }
                 }
@@ -434,8 +434,8 @@ namespace PivotStyling
                     for (int j = 0;  j <= lastCornerColumn;  j++)
                     {
                         var aStyleFlag = new BorderOptions();
-                        hcbNeRm71H(aStyleFlag, i, 0, lastCornerRow);
-                        ls4NmDAlsT(aStyleFlag, j, 0, lastCornerColumn);
+                        MarkRowEdges(aStyleFlag, i, 0, lastCornerRow);
+                        MarkColumnEdges(aStyleFlag, j, 0, lastCornerColumn);
                         BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 11, cellTags[i, j]);
                     }
                 }
@@ -470,9 +470,9 @@ namespace PivotStyling
                             for (int j = level;  j < this.rowCount2;  j++)
                             {
                                 var aStyleFlag = new BorderOptions();
-                                this.hcbNeRm71H(aStyleFlag, j, level, this.rowCount2 - 1);
-                                aStyleFlag.D9FuotH03 = true;
-                                aStyleFlag.VQ78Bh96p = true;
+                                this.MarkRowEdges(aStyleFlag, j, level, this.rowCount2 - 1);
+                                aStyleFlag.LeftEdge = true;
+                                aStyleFlag.RightEdge = true;
                                 BorderWriter.LurKb2KQL(pivotTable.CellStyles[j, i], style, aStyleFlag, elementType, cellTags[j, i]);
                             }
                         }
@@ -550,9 +550,9 @@ namespace PivotStyling
                         for (int j = 0;  j < this.columnCount;  j++)
                         {
                             var aStyleFlag = new BorderOptions();
-                            this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
-                            aStyleFlag.eOUN0yWc8 = true;
-                            aStyleFlag.fARZG4afK = true;
+                            this.MarkColumnEdges(aStyleFlag, j, firstColumn, this.columnCount - 1);
+                            aStyleFlag.TopEdge = true;
+                            aStyleFlag.BottomEdge = true;
                             BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, 18, cellTags[i, j]);
                         }
                     }
@@ -580,16 +580,16 @@ namespace PivotStyling
                         int elementType = (int)picked[1];
                         if (style != null)
                         {
-                            // The first painted column comes from je0NngXSl4 at level - 1. The
+                            // The first painted column comes from GetRowFieldColumn at level - 1. The
                             // span then runs to the last table column, while ApplyRowSubtotalRange
                             // stops at the last header column.
-                            int firstColumn = je0NngXSl4(level - 1);
+                            int firstColumn = GetRowFieldColumn(level - 1);
                             for (int j = firstColumn;  j < this.columnCount;  j++)
                             {
                                 var aStyleFlag = new BorderOptions();
-                                this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
-                                aStyleFlag.eOUN0yWc8 = true;
-                                aStyleFlag.fARZG4afK = true;
+                                this.MarkColumnEdges(aStyleFlag, j, firstColumn, this.columnCount - 1);
+                                aStyleFlag.TopEdge = true;
+                                aStyleFlag.BottomEdge = true;
                                 BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, elementType, cellTags[i, j]);
                             }
                         }
@@ -617,16 +617,16 @@ namespace PivotStyling
                         int elementType = (int)picked[1];
                         if (style != null)
                         {
-                            int firstColumn = je0NngXSl4(level - 1);
+                            int firstColumn = GetRowFieldColumn(level - 1);
                             // Painting stays within the header columns, so the data cells of the
                             // subtotal row are untouched.
                             int lastHeaderColumn = pivotTable.DataFirstColumn - 1 - pivotTable.FirstColumn;
                             for (int j = firstColumn;  j <= lastHeaderColumn;  j++)
                             {
                                 var aStyleFlag = new BorderOptions();
-                                this.ls4NmDAlsT(aStyleFlag, j, firstColumn, lastHeaderColumn);
-                                aStyleFlag.eOUN0yWc8 = true;
-                                aStyleFlag.fARZG4afK = true;
+                                this.MarkColumnEdges(aStyleFlag, j, firstColumn, lastHeaderColumn);
+                                aStyleFlag.TopEdge = true;
+                                aStyleFlag.BottomEdge = true;
                                 BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, elementType, cellTags[i, j]);
                             }
                         }
@@ -660,13 +660,13 @@ namespace PivotStyling
                             int elementType = (int)picked[1];
                             if (style != null)
                             {
-                                int firstColumn = je0NngXSl4(level - 1);
+                                int firstColumn = GetRowFieldColumn(level - 1);
                                 for (int j = firstColumn;  j < this.columnCount;  j++)
                                 {
                                     var aStyleFlag = new BorderOptions();
-                                    this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
-                                    aStyleFlag.eOUN0yWc8 = true;
-                                    aStyleFlag.fARZG4afK = true;
+                                    this.MarkColumnEdges(aStyleFlag, j, firstColumn, this.columnCount - 1);
+                                    aStyleFlag.TopEdge = true;
+                                    aStyleFlag.BottomEdge = true;
                                     BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, elementType, cellTags[i, j]);
                                 }
                             }
@@ -738,7 +738,7 @@ namespace PivotStyling
         /// Parses the '+'-separated level numbers of a label. Pieces that are not numbers are left
         /// out; null when no piece is a number.
         /// </summary>
-        int[] qNiNkmoLGq(string[] pieces)
+        int[] ParseLevels(string[] pieces)
         {
             if (pieces == null)
                 return null;
@@ -758,20 +758,20 @@ namespace PivotStyling
         /// Marks the top edge of a cell on the first row of an area and the bottom edge of one on
         /// its last row; both are cleared on the rows between.
         /// </summary>
-        void hcbNeRm71H(BorderOptions options, int row, int firstRow, int lastRow)
+        void MarkRowEdges(BorderOptions options, int row, int firstRow, int lastRow)
         {
-            options.eOUN0yWc8 = row == firstRow;
-            options.fARZG4afK = row == lastRow;
+            options.TopEdge = row == firstRow;
+            options.BottomEdge = row == lastRow;
         }
 
         /// <summary>
         /// Marks the left edge of a cell in the first column of an area and the right edge of one
         /// in its last column; both are cleared on the columns between.
         /// </summary>
-        void ls4NmDAlsT(BorderOptions options, int column, int firstColumn, int lastColumn)
+        void MarkColumnEdges(BorderOptions options, int column, int firstColumn, int lastColumn)
         {
-            options.D9FuotH03 = column == firstColumn;
-            options.VQ78Bh96p = column == lastColumn;
+            options.LeftEdge = column == firstColumn;
+            options.RightEdge = column == lastColumn;
         }
 
         /// <summary>
@@ -779,7 +779,7 @@ namespace PivotStyling
         /// before it takes a column of its own, except one shown in outline and compact form,
         /// whose child labels share its column.
         /// </summary>
-        int je0NngXSl4(int fieldIndex)
+        int GetRowFieldColumn(int fieldIndex)
         {
             int column = 0;
             for (int i = 0; i < fieldIndex && i < pivotTable.RowFields.Count; i++)
@@ -795,7 +795,7 @@ namespace PivotStyling
         /// The indent of a row field's labels in its column: the number of row fields right
         /// before it that are shown in outline and compact form and so share the column.
         /// </summary>
-        int YhANKmv5QO(int fieldIndex)
+        int GetRowFieldIndent(int fieldIndex)
         {
             int indent = 0;
             for (int i = fieldIndex - 1; i >= 0 && i < pivotTable.RowFields.Count; i--)
@@ -813,7 +813,7 @@ namespace PivotStyling
         /// subtotal at the top of its groups, so the row's data cells stay empty and its band
         /// stops at the row labels.
         /// </summary>
-        bool aMMNUbivG1(int fieldIndex)
+        bool HasEmptyHeadingRow(int fieldIndex)
         {
             if (fieldIndex < 0 || fieldIndex >= pivotTable.RowFields.Count)
                 return true;
@@ -827,7 +827,7 @@ namespace PivotStyling
         /// FirstRowSubheading, SecondRowSubheading and ThirdRowSubheading; deeper fields alternate
         /// between the second and third. A negative position yields { null, 0 }.
         /// </summary>
-        object[] FOeNciqgR0(int fieldIndex, Style[] styles)
+        object[] PickRowSubheadingStyle(int fieldIndex, Style[] styles)
         {
             Style style = null;
             int elementType = 0;
@@ -881,7 +881,7 @@ namespace PivotStyling
         /// Styles the grand total rows across every column of the table as the GrandTotalRow
         /// element.
         /// </summary>
-        void e8wNrJH3RL(Style style)
+        void ApplyGrandTotalRows(Style style)
         {
             int firstRow = this.rowCount2 - GrandTotalRowCount();
             if (style == null || firstRow >= this.rowCount2 || firstRow < pivotTable.DataFirstRow - pivotTable.FirstRow)
@@ -891,8 +891,8 @@ namespace PivotStyling
                 for (int j = 0; j < this.columnCount; j++)
                 {
                     BorderOptions aStyleFlag = new BorderOptions();
-                    this.hcbNeRm71H(aStyleFlag, i, firstRow, this.rowCount2 - 1);
-                    this.ls4NmDAlsT(aStyleFlag, j, 0, this.columnCount - 1);
+                    this.MarkRowEdges(aStyleFlag, i, firstRow, this.rowCount2 - 1);
+                    this.MarkColumnEdges(aStyleFlag, j, 0, this.columnCount - 1);
                     BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, (int)TableStyleElementType.GrandTotalRow, cellTags[i, j]);
                 }
             }
@@ -902,7 +902,7 @@ namespace PivotStyling
         /// Styles the grand total columns down every row of the table as the GrandTotalColumn
         /// element.
         /// </summary>
-        void egq(Style style)
+        void ApplyGrandTotalColumns(Style style)
         {
             int firstColumn = this.columnCount - GrandTotalColumnCount();
             if (style == null || firstColumn >= this.columnCount || firstColumn < pivotTable.DataFirstColumn - pivotTable.FirstColumn)
@@ -912,8 +912,8 @@ namespace PivotStyling
                 for (int j = firstColumn; j < this.columnCount; j++)
                 {
                     BorderOptions aStyleFlag = new BorderOptions();
-                    this.hcbNeRm71H(aStyleFlag, i, 0, this.rowCount2 - 1);
-                    this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
+                    this.MarkRowEdges(aStyleFlag, i, 0, this.rowCount2 - 1);
+                    this.MarkColumnEdges(aStyleFlag, j, firstColumn, this.columnCount - 1);
                     BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, (int)TableStyleElementType.GrandTotalColumn, cellTags[i, j]);
                 }
             }
@@ -923,7 +923,7 @@ namespace PivotStyling
         /// Styles the header cells of the grand total columns, the last cells of the header rows,
         /// as the LastHeaderCell element.
         /// </summary>
-        void LGcNqsutiT(Style style)
+        void ApplyLastHeaderCells(Style style)
         {
             int firstColumn = this.columnCount - GrandTotalColumnCount();
             int lastHeaderRow = pivotTable.DataFirstRow - 1 - pivotTable.FirstRow;
@@ -934,8 +934,8 @@ namespace PivotStyling
                 for (int j = firstColumn; j < this.columnCount; j++)
                 {
                     BorderOptions aStyleFlag = new BorderOptions();
-                    this.hcbNeRm71H(aStyleFlag, i, 0, lastHeaderRow);
-                    this.ls4NmDAlsT(aStyleFlag, j, firstColumn, this.columnCount - 1);
+                    this.MarkRowEdges(aStyleFlag, i, 0, lastHeaderRow);
+                    this.MarkColumnEdges(aStyleFlag, j, firstColumn, this.columnCount - 1);
                     BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], style, aStyleFlag, (int)TableStyleElementType.LastHeaderCell, cellTags[i, j]);
                 }
             }
@@ -947,7 +947,7 @@ namespace PivotStyling
         /// levels, three row subheading levels, the grand total columns and the grand total rows.
         /// A null style leaves its element as it is.
         /// </summary>
-        void oq5Nj5S5sQ(Style firstSubtotalRow, Style secondSubtotalRow, Style thirdSubtotalRow,
+        void ApplyLevelElements(Style firstSubtotalRow, Style secondSubtotalRow, Style thirdSubtotalRow,
             Style firstColumnSubheading, Style secondColumnSubheading, Style thirdColumnSubheading,
             Style firstRowSubheading, Style secondRowSubheading, Style thirdRowSubheading,
             Style grandTotalColumn, Style grandTotalRow)
@@ -955,15 +955,15 @@ namespace PivotStyling
             ApplyRowSubtotalStripes(firstSubtotalRow, secondSubtotalRow, thirdSubtotalRow);
             ApplyColumnHeaderStyles(firstColumnSubheading, secondColumnSubheading, thirdColumnSubheading);
             ApplyRowHeaderStyles(firstRowSubheading, secondRowSubheading, thirdRowSubheading);
-            egq(grandTotalColumn);
-            e8wNrJH3RL(grandTotalRow);
+            ApplyGrandTotalColumns(grandTotalColumn);
+            ApplyGrandTotalRows(grandTotalRow);
         }
 
         /// <summary>
         /// Applies a format rule of the table to the sheet cells that its area covers, the style
         /// that the rule refers to merged into each cell's own style.
         /// </summary>
-        void UCNNbMLEOn(PivotAreaFormats.PivotFormatRule rule)
+        void ApplyFormatRule(PivotAreaFormats.PivotFormatRule rule)
         {
             if (rule == null || rule.bku95D15i < 0)
                 return;
@@ -980,10 +980,10 @@ namespace PivotStyling
                 Cell cell = cells[position[0], position[1]];
                 Style cellStyle = cell.GetStyle();
                 BorderOptions aStyleFlag = new BorderOptions();
-                aStyleFlag.D9FuotH03 = true;
-                aStyleFlag.VQ78Bh96p = true;
-                aStyleFlag.eOUN0yWc8 = true;
-                aStyleFlag.fARZG4afK = true;
+                aStyleFlag.LeftEdge = true;
+                aStyleFlag.RightEdge = true;
+                aStyleFlag.TopEdge = true;
+                aStyleFlag.BottomEdge = true;
                 BorderWriter.LurKb2KQL(cellStyle, style, aStyleFlag, (int)TableStyleElementType.WholeTable, null);
                 cell.SetStyle(cellStyle);
             }

@@ -69,7 +69,7 @@ namespace PivotStyling
 					// shifts.
 					if (ttl.StartsWith(Resources2.FeatureFlags.IUuZohKNx(378440)))
 					{
-						var pti = qNiNkmoLGq(ttl.Substring(Resources2.FeatureFlags.IUuZohKNx(378472).Length).Split('+'));
+						var pti = ParseLevels(ttl.Substring(Resources2.FeatureFlags.IUuZohKNx(378472).Length).Split('+'));
 
 						if (pti[0] == 1)
 							flag = true;
@@ -113,7 +113,7 @@ namespace PivotStyling
 					PivotCells.BorderOptions options = new PivotCells.BorderOptions();
 					// Setting this option changes how BorderWriter merges the border into the
 					// cell; the other passes leave it at its default.
-					options.fARZG4afK = true;
+					options.BottomEdge = true;
 					PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[num6, i], s5, options, 22, this.cellTags[num6, i]);
 				}
 			}
@@ -151,7 +151,7 @@ namespace PivotStyling
 					if (rttl != null)
 					if (rttl.StartsWith(Resources2.FeatureFlags.IUuZohKNx(378574)))
 					{
-						var pti = qNiNkmoLGq(rttl.Substring(Resources2.FeatureFlags.IUuZohKNx(378606).Length).Split('+'));
+						var pti = ParseLevels(rttl.Substring(Resources2.FeatureFlags.IUuZohKNx(378606).Length).Split('+'));
 
 						if (pti[0] == 1)
 							ApplyCellStyle(s12, 1, num2, true);
@@ -163,10 +163,10 @@ namespace PivotStyling
 			}
 
 			s1 = CellStyleFactory.CreateTopBottomBorderStyle3(sheets);
-			egq(s1);
+			ApplyGrandTotalColumns(s1);
 
 			s1 = CellStyleFactory.CreateBoldThreeSideBorderStyle(sheets);
-			e8wNrJH3RL(s1);
+			ApplyGrandTotalRows(s1);
 		}
 
 
@@ -244,10 +244,10 @@ namespace PivotStyling
 			ApplyRowGrandTotalRow(s1);
 
 			s1 = CellStyleFactory.BoldDarkRedBorderStyle(sheets);
-			e8wNrJH3RL(s1);
+			ApplyGrandTotalRows(s1);
 
 			s1 = CellStyleFactory.DarkRedTopBottomStyle(sheets);
-			egq(s1);
+			ApplyGrandTotalColumns(s1);
 
 			// With two or more column fields, matching header cells on row 1 get a dark red top
 			// border, and the second exact label match gets the plain top border instead.
@@ -263,7 +263,7 @@ namespace PivotStyling
 					{
 						if (ttl.StartsWith(Resources2.FeatureFlags.IUuZohKNx(378638)))
 						{
-							var pti = qNiNkmoLGq(ttl.Substring(Resources2.FeatureFlags.IUuZohKNx(378670).Length).Split('+'));
+							var pti = ParseLevels(ttl.Substring(Resources2.FeatureFlags.IUuZohKNx(378670).Length).Split('+'));
 
 							if (pti[0] == 1)
 								ApplyCellStyle(s12, 1, i, true);
@@ -342,13 +342,13 @@ namespace PivotStyling
 			ApplyColumnDataBorders(s3);
 
 			s3 = CellStyleFactory.BoldAllBorderStyle(sheets);
-			e8wNrJH3RL(s3);
+			ApplyGrandTotalRows(s3);
 
 			s3 = CellStyleFactory.DualBorderStyle(sheets);
 			ApplyRowSubtotals(s3, false);
 
 			s3 = CellStyleFactory.CenteredBorderStyle(sheets);
-			egq(s3);
+			ApplyGrandTotalColumns(s3);
 
 			s3 = CellStyleFactory.CenteredBoldStyle(sheets);
 			ApplyColumnSubtotals(s3, false);
@@ -369,7 +369,7 @@ namespace PivotStyling
 					if (ttl != null)
 					if (ttl.StartsWith(Resources2.FeatureFlags.IUuZohKNx(378842)))
 					{
-						var pti = qNiNkmoLGq(ttl.Substring(Resources2.FeatureFlags.IUuZohKNx(378874).Length).Split('+'));
+						var pti = ParseLevels(ttl.Substring(Resources2.FeatureFlags.IUuZohKNx(378874).Length).Split('+'));
 
 						if (pti[0] == 1)
 							ApplyCellStyle(s3, 1, i, true);
@@ -401,7 +401,7 @@ namespace PivotStyling
 				if (sFlds != null)
 				if (sFlds.StartsWith(Resources2.FeatureFlags.IUuZohKNx(378940)))
 				{
-					var pti = qNiNkmoLGq(sFlds.Substring(Resources2.FeatureFlags.IUuZohKNx(378966).Length).Split('+'));
+					var pti = ParseLevels(sFlds.Substring(Resources2.FeatureFlags.IUuZohKNx(378966).Length).Split('+'));
 
 					if (pti[0] == 1)
 						 if (this.pivotTable.RowFields.Count > 1)
@@ -410,7 +410,7 @@ namespace PivotStyling
                                 Style s11 = CellStyleFactory.BlackTopEdgeStyle(sheets);
                                 var j = this.pivotTable.DataFirstColumn - 1 - pivotTable.FirstColumn;
                                 PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                                options.D9FuotH03 = true;
+                                options.LeftEdge = true;
                                 PivotTableBorders.BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], s11, options, BorderFlags, cellTags[i, j]);
                             }
 				}
@@ -444,7 +444,7 @@ namespace PivotStyling
                                 if (dx2 != 1)
                                 {
                                     PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                                    options.D9FuotH03 = true;
+                                    options.LeftEdge = true;
                                     PivotTableBorders.BorderWriter.LurKb2KQL(pivotTable.CellStyles[i, j], s12, options, PivotTableStyler.BorderFlags, cellTags[i, j]);
                                 }
                             }
@@ -513,13 +513,13 @@ namespace PivotStyling
             ApplyColumnDataBorders(s2);
 
             s2 = CellStyleFactory.CreateSizedRedBorderStyle(sheets);
-            e8wNrJH3RL(s2);
+            ApplyGrandTotalRows(s2);
 
             s2 = CellStyleFactory.CreateTopBottomRedLeftStyle(sheets);
-            egq(s2);
+            ApplyGrandTotalColumns(s2);
 
             s2 = CellStyleFactory.CreateBoldRotatedRedStyle(sheets);
-            LGcNqsutiT(s2);
+            ApplyLastHeaderCells(s2);
 
             if (showTotalsOnTop)
             {
@@ -548,7 +548,7 @@ namespace PivotStyling
                         if (ttl != null)
                         if (ttl.StartsWith(Resources2.FeatureFlags.IUuZohKNx(379108)))
                         {
-                        var pti = qNiNkmoLGq(ttl.Substring(Resources2.FeatureFlags.IUuZohKNx(379140).Length).Split('+'));
+                        var pti = ParseLevels(ttl.Substring(Resources2.FeatureFlags.IUuZohKNx(379140).Length).Split('+'));
 
                         if (pti[0] == 1)
                                 ApplyCellStyle(s1, 1, i, true);
@@ -557,7 +557,7 @@ namespace PivotStyling
                             if (pti[1]==2)
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                            options.D9FuotH03 = true;
+                            options.LeftEdge = true;
                                 PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[2, i], s6, options, BorderFlags, this.cellTags[2, i]);
                         }
 
@@ -565,7 +565,7 @@ namespace PivotStyling
                             if ((pti.Length >= 3 && pti[2] == 3) || pti[1] == 3)
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                            options.D9FuotH03 = true;
+                            options.LeftEdge = true;
                                 PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[3, i], s8, options, BorderFlags, this.cellTags[3, i]);
                         }
 
@@ -576,7 +576,7 @@ namespace PivotStyling
                             if (pti[0] == 2)
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                            options.D9FuotH03 = true;
+                            options.LeftEdge = true;
                             PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[2, i], s6, options, BorderFlags, this.cellTags[2, i]);
                             ApplyCellStyle(s6, c, i, true);
                         }
@@ -585,7 +585,7 @@ namespace PivotStyling
                             if (pti[0] == 3)
                         {
                             PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                            options.D9FuotH03 = true;
+                            options.LeftEdge = true;
                             PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[3, i], s8, options, BorderFlags, this.cellTags[3, i]);
                             ApplyCellStyle(s8, c, i, true);
                         }

@@ -90,9 +90,9 @@ namespace PivotStyling
               for (int firstRow = startRow; firstRow <= endRow; ++firstRow)
               {
                 PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                this.hcbNeRm71H(options, firstRow, startRow, endRow);
-                options.D9FuotH03 = true;
-                options.VQ78Bh96p = true;
+                this.MarkRowEdges(options, firstRow, startRow, endRow);
+                options.LeftEdge = true;
+                options.RightEdge = true;
                 PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[firstRow, i], style, options, num2, this.cellTags[firstRow, i]);
               }
             }
@@ -176,9 +176,9 @@ namespace PivotStyling
                   }
                 }
                 PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                this.ls4NmDAlsT(options, index, startColumn, endColumn);
-                options.eOUN0yWc8 = true;
-                options.fARZG4afK = true;
+                this.MarkColumnEdges(options, index, startColumn, endColumn);
+                options.TopEdge = true;
+                options.BottomEdge = true;
                 PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[firstRow, index], style1, options, num3, this.cellTags[firstRow, index]);
               }
               else
@@ -265,7 +265,7 @@ namespace PivotStyling
         {
           Aspose.Cells.Style style = (Aspose.Cells.Style) null;
           int num5 = 0;
-          object[] objArray = this.FOeNciqgR0(i, new Aspose.Cells.Style[3]
+          object[] objArray = this.PickRowSubheadingStyle(i, new Aspose.Cells.Style[3]
           {
             a,
             b,
@@ -336,7 +336,7 @@ namespace PivotStyling
                       // A label can name several field levels joined by '+'. The run ends here if
                       // any of those levels is at or above the current field, so the border closes
                       // before that row.
-                      int[] rowFieldIndex = this.qNiNkmoLGq(str2.Substring(Resources2.FeatureFlags.IUuZohKNx(380564).Length).Split('+'));
+                      int[] rowFieldIndex = this.ParseLevels(str2.Substring(Resources2.FeatureFlags.IUuZohKNx(380564).Length).Split('+'));
                       if (rowFieldIndex != null)
                       {
                         for (int index1 = 0; index1 < rowFieldIndex.Length; ++index1)
@@ -353,9 +353,9 @@ namespace PivotStyling
                   }
                 }
                 PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-                this.hcbNeRm71H(options, index, num7, num8);
-                options.D9FuotH03 = true;
-                options.VQ78Bh96p = true;
+                this.MarkRowEdges(options, index, num7, num8);
+                options.LeftEdge = true;
+                options.RightEdge = true;
                 PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[index, num3], style, options, num5, this.cellTags[index, num3]);
               }
               else
@@ -379,7 +379,7 @@ namespace PivotStyling
         string str = (string) this.rowLabels[(object) (index2 - num1)];
         if (str != null && str.StartsWith(Resources2.FeatureFlags.IUuZohKNx(380590)))
         {
-          int[] numArray = this.qNiNkmoLGq(str.Substring(Resources2.FeatureFlags.IUuZohKNx(380616).Length).Split('+'));
+          int[] numArray = this.ParseLevels(str.Substring(Resources2.FeatureFlags.IUuZohKNx(380616).Length).Split('+'));
           if (numArray != null && (numArray.Length != 1 || numArray[numArray.Length - 1] != this.pivotTable.RowFields.Count))
           {
             for (int index = 0; index < numArray.Length; ++index)
@@ -389,7 +389,7 @@ namespace PivotStyling
               {
                 Aspose.Cells.Style style = (Aspose.Cells.Style) null;
                 int num5 = 0;
-                object[] objArray = this.FOeNciqgR0(numArray[index] - 1, new Aspose.Cells.Style[3]
+                object[] objArray = this.PickRowSubheadingStyle(numArray[index] - 1, new Aspose.Cells.Style[3]
                 {
                   a,
                   b,
@@ -402,31 +402,31 @@ namespace PivotStyling
                 }
                 if (style != null)
                 {
-                  int num6 = this.je0NngXSl4(numArray[index] - 1);
+                  int num6 = this.GetRowFieldColumn(numArray[index] - 1);
                   // Every field except the last one named in the label has only its own cell
                   // bordered on all four sides. The last named field's band runs across to the end
-                  // of the row, or to the end of the row-label area when aMMNUbivG1 reports it for
+                  // of the row, or to the end of the row-label area when HasEmptyHeadingRow reports it for
                   // this field.
                   if (index != numArray.Length - 1)
                   {
                     PivotCells.BorderOptions options1 = new PivotCells.BorderOptions();
-                    options1.eOUN0yWc8 = true;
-                    options1.fARZG4afK = true;
-                    options1.D9FuotH03 = true;
-                    options1.VQ78Bh96p = true;
+                    options1.TopEdge = true;
+                    options1.BottomEdge = true;
+                    options1.LeftEdge = true;
+                    options1.RightEdge = true;
                     PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[index2, num6], style, options1, num5, this.cellTags[index2, num6]);
                   }
                   else if (numArray[index] != this.pivotTable.RowFields.Count)
                   {
                     int num7 = this.columnCount - 1;
-                    if (this.aMMNUbivG1(numArray[index] - 1))
+                    if (this.HasEmptyHeadingRow(numArray[index] - 1))
                       num7 = this.pivotTable.DataFirstColumn - 1 - this.pivotTable.FirstColumn;
                     for (int column = num6; column <= num7; ++column)
                     {
                       PivotCells.BorderOptions options2 = new PivotCells.BorderOptions();
-                      this.ls4NmDAlsT(options2, column, num6, num7);
-                      options2.eOUN0yWc8 = true;
-                      options2.fARZG4afK = true;
+                      this.MarkColumnEdges(options2, column, num6, num7);
+                      options2.TopEdge = true;
+                      options2.BottomEdge = true;
                       PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[index2, column], style, options2, num5, this.cellTags[index2, column]);
                     }
                   }
@@ -471,7 +471,7 @@ namespace PivotStyling
               }
               else if (str.StartsWith(Resources2.FeatureFlags.IUuZohKNx(380722)))
               {
-                int[] numArray = this.qNiNkmoLGq(str.Substring(Resources2.FeatureFlags.IUuZohKNx(380748).Length).Split('+'));
+                int[] numArray = this.ParseLevels(str.Substring(Resources2.FeatureFlags.IUuZohKNx(380748).Length).Split('+'));
                 if (numArray != null)
                 {
                   for (int index = 0; index < numArray.Length; ++index)
@@ -490,7 +490,7 @@ namespace PivotStyling
         if (flag)
         {
           PivotCells.BorderOptions options = new PivotCells.BorderOptions();
-          options.fARZG4afK = true;
+          options.BottomEdge = true;
           for (int column = num1; column <= num2; ++column)
             PivotTableBorders.BorderWriter.LurKb2KQL(this.pivotTable.CellStyles[i, column], a, options, PivotTableStyler.BorderFlags, this.cellTags[i, column]);
         }
@@ -517,13 +517,13 @@ namespace PivotStyling
         {
           if (str1.StartsWith(Resources2.FeatureFlags.IUuZohKNx(380774)))
           {
-            int[] numArray = this.qNiNkmoLGq(str1.Substring(Resources2.FeatureFlags.IUuZohKNx(380800).Length).Split('+'));
+            int[] numArray = this.ParseLevels(str1.Substring(Resources2.FeatureFlags.IUuZohKNx(380800).Length).Split('+'));
             // The numArray result is used without a null check here, unlike the header methods; a
             // label with no '+' parts that parse would throw.
             for (int index2 = 0; index2 < numArray.Length; ++index2)
             {
-              num3 = this.je0NngXSl4(numArray[index2] - 1);
-              num4 = this.YhANKmv5QO(numArray[index2] - 1);
+              num3 = this.GetRowFieldColumn(numArray[index2] - 1);
+              num4 = this.GetRowFieldIndent(numArray[index2] - 1);
               if (!flag || num4 != 0)
               {
                 style = App.PivotCellStyles.CellStyleFactory.IndentedLeftStyle(worksheets, num4);
@@ -535,8 +535,8 @@ namespace PivotStyling
           else if (str1.StartsWith(Resources2.FeatureFlags.IUuZohKNx(380826)))
           {
             int rowFieldIndex = int.Parse(str1.Substring(Resources2.FeatureFlags.IUuZohKNx(380852).Length));
-            num3 = this.je0NngXSl4(rowFieldIndex - 1);
-            num4 = this.YhANKmv5QO(rowFieldIndex - 1);
+            num3 = this.GetRowFieldColumn(rowFieldIndex - 1);
+            num4 = this.GetRowFieldIndent(rowFieldIndex - 1);
             if (!flag || num4 != 0)
             {
               style = App.PivotCellStyles.CellStyleFactory.IndentedLeftStyle(worksheets, num4);
@@ -573,7 +573,7 @@ namespace PivotStyling
           {
             if (str1.StartsWith(Resources2.FeatureFlags.IUuZohKNx(380908)))
             {
-              int[] numArray = this.qNiNkmoLGq(str1.Substring(Resources2.FeatureFlags.IUuZohKNx(380934).Length).Split('+'));
+              int[] numArray = this.ParseLevels(str1.Substring(Resources2.FeatureFlags.IUuZohKNx(380934).Length).Split('+'));
               for (int index1 = 0; index1 < numArray.Length; ++index1)
               {
                 PivotField rowField = this.pivotTable.RowFields[numArray[index1] - 1];
@@ -581,7 +581,7 @@ namespace PivotStyling
                 // copied format.
                 if (!rowField.HasNoNumberFormat())
                 {
-                  num3 = this.je0NngXSl4(numArray[index1] - 1);
+                  num3 = this.GetRowFieldColumn(numArray[index1] - 1);
                   this.pivotTable.CellStyles[index, num3].Custom = rowField.NumberFormat;
                   this.pivotTable.CellStyles[index, num3].atv(rowField.Number);
                 }
@@ -593,7 +593,7 @@ namespace PivotStyling
               PivotField rowField = this.pivotTable.RowFields[num4 - 1];
               if (!rowField.HasNoNumberFormat())
               {
-                num3 = this.je0NngXSl4(num4 - 1);
+                num3 = this.GetRowFieldColumn(num4 - 1);
                 this.pivotTable.CellStyles[index, num3].Custom = rowField.NumberFormat;
                 this.pivotTable.CellStyles[index, num3].atv(rowField.Number);
               }
@@ -617,7 +617,7 @@ namespace PivotStyling
           {
             if (str2.StartsWith(Resources2.FeatureFlags.IUuZohKNx(381042)))
             {
-              int[] dataFieldIndex = this.qNiNkmoLGq(str2.Substring(Resources2.FeatureFlags.IUuZohKNx(381074).Length).Split('+'));
+              int[] dataFieldIndex = this.ParseLevels(str2.Substring(Resources2.FeatureFlags.IUuZohKNx(381074).Length).Split('+'));
               for (int index = 0; index < dataFieldIndex.Length; ++index)
               {
                 PivotField colField = this.pivotTable.ColumnFields[dataFieldIndex[index] - 1];

@@ -46,7 +46,7 @@ namespace PivotStyling {
 				Style v_FourthColumnStripe = CellStyleFactory.lD88uxw0OG(v_Sheets);
 				// Null slots leave those elements without a style from this call. Only the
 				// positions of the arguments tie each style to its element.
-				oq5Nj5S5sQ(v_FirstSubTotalColumnStripe, null, null,
+				ApplyLevelElements(v_FirstSubTotalColumnStripe, null, null,
 					v_SecondSubTotalColumnStripe, null,
 					v_ThirdSubTotalColumnStripe, v_FirstColumnStripe,
 					null, v_SecondColumnStripe, v_ThirdColumnStripe,
@@ -54,7 +54,7 @@ namespace PivotStyling {
 
 				//Format 5
 				Style v_FirstColumnBorder = CellStyleFactory.Luj8chYX49(v_Sheets);
-				e8wNrJH3RL(v_FirstColumnBorder);
+				ApplyGrandTotalRows(v_FirstColumnBorder);
 			}
 		}
 
@@ -85,7 +85,7 @@ namespace PivotStyling {
 				Style v_SecondRowStripe = CellStyleFactory.j2e8RmNgWs(v_Sheets);
 				// The first row style fills both of the first two slots, and null slots are
 				// skipped.
-				oq5Nj5S5sQ(v_FirstRowStripe, v_FirstRowStripe, null,
+				ApplyLevelElements(v_FirstRowStripe, v_FirstRowStripe, null,
 					v_LastRowStripe, v_FirstSubTotalRowStripe,
 					null, v_SecondSubTotalRowStripe,
 					v_ThirdSubTotalRowStripe, null, v_SecondRowStripe,
@@ -93,7 +93,7 @@ namespace PivotStyling {
 
 				//Format 4
 				Style v_FirstColumnBorder = CellStyleFactory.AwC8yLWQDq(v_Sheets);
-				e8wNrJH3RL(v_FirstColumnBorder);
+				ApplyGrandTotalRows(v_FirstColumnBorder);
 			}
 		}
 
@@ -135,7 +135,7 @@ namespace PivotStyling {
 			Style v_SecondRowLineStripeBlank = CellStyleFactory.bHs8edJaZH(v_Sheets);
 			// The first row-line stripe is passed twice. Each blank variant follows its own stripe
 			// style.
-			oq5Nj5S5sQ(v_FirstRowStripe, null,
+			ApplyLevelElements(v_FirstRowStripe, null,
 				v_LastRowStripe, v_FirstSubTotalRowStripe,
 				v_SecondSubTotalRowStripe, v_ThirdSubTotalRowStripe,
 				v_FirstRowLineStripe, v_FirstRowLineStripe, v_FirstRowLineStripeBlank,
@@ -143,7 +143,7 @@ namespace PivotStyling {
 
 			//Format 5
 			Style v_FirstColumnBorder = CellStyleFactory.j6U8iLnCGR(v_Sheets);
-			e8wNrJH3RL(v_FirstColumnBorder);
+			ApplyGrandTotalRows(v_FirstColumnBorder);
 		}
 
 		private void FormatPivotLayout() {
@@ -259,7 +259,7 @@ namespace PivotStyling {
 
 			//Format 17
 			Style v_DataWithPercentageSubTotal = CellStyleFactory.ShadedBordersStyle(v_Sheets);
-			egq(v_DataWithPercentageSubTotal);
+			ApplyGrandTotalColumns(v_DataWithPercentageSubTotal);
 
 			//Format 18
 			Style v_DataFieldEmptyCell = CellStyleFactory.TripleBorderStyle(v_Sheets);
@@ -267,7 +267,7 @@ namespace PivotStyling {
 
 			//Format 19
 			Style v_DataFieldHeaderBorder = CellStyleFactory.ConditionalBoldSideStyle(v_Sheets);
-			e8wNrJH3RL(v_DataFieldHeaderBorder);
+			ApplyGrandTotalRows(v_DataFieldHeaderBorder);
 		}
 
 		private void FormatCompactLayout() {
@@ -346,7 +346,7 @@ namespace PivotStyling {
 
 			//Format 12
 			Style v_DataWithPercentageSubTotal = CellStyleFactory.CreateBorderedTextStyle(v_Sheets);
-			egq(v_DataWithPercentageSubTotal);
+			ApplyGrandTotalColumns(v_DataWithPercentageSubTotal);
 
 			//Format 13
 			if (v_RowCompact) {
@@ -366,7 +366,7 @@ namespace PivotStyling {
 
 			//Format 16
 			Style v_PageFieldHeader = CellStyleFactory.CreateConditionalFillStyle(v_Sheets);
-			e8wNrJH3RL(v_PageFieldHeader);
+			ApplyGrandTotalRows(v_PageFieldHeader);
 		}
 	}
 }

@@ -685,7 +685,7 @@ namespace PivotStyling
 				{
 					return;
 				}
-				source = egy(source, rowSpan, H0LZVjELon == PivotFieldType.Row, pivotTable.RowFields);
+				source = GetLineRecords(source, rowSpan, H0LZVjELon == PivotFieldType.Row, pivotTable.RowFields);
 			}
 			if (columnOutputRecords != null && columnOutputRecords.Count != 0)
 			{
@@ -705,7 +705,7 @@ namespace PivotStyling
 								if (previous.method_2() && previous.fARZG4afK == 0)
 								{
 									Cell cell = cells.CheckCell(row, column + j);
-									if (cell != null && !cell.Fb6NJxSMhk() && !SubtotalCollector.eOUN0yWc8(arrayList, cell, ref count))
+									if (cell != null && !cell.Fb6NJxSMhk() && !SubtotalCollector.AddCellValue(arrayList, cell, ref count))
 									{
 										text = cell.StringValue;
 										break;
@@ -721,7 +721,7 @@ namespace PivotStyling
 								if (!previous2.method_2())
 								{
 									Cell cell2 = cells.CheckCell(row, column + k);
-									if (cell2 != null && !cell2.Fb6NJxSMhk() && !SubtotalCollector.eOUN0yWc8(arrayList, cell2, ref count))
+									if (cell2 != null && !cell2.Fb6NJxSMhk() && !SubtotalCollector.AddCellValue(arrayList, cell2, ref count))
 									{
 										text = cell2.StringValue;
 										break;
@@ -735,7 +735,7 @@ namespace PivotStyling
 						}
 						else
 						{
-							cells.aju(row, column + i, false).PutValue(AggregateCalculator.eOUN0yWc8(GetDataFieldFor(rowSpan, span).Function, count, arrayList, false));
+							cells.aju(row, column + i, false).PutValue(AggregateCalculator.Calculate(GetDataFieldFor(rowSpan, span).Function, count, arrayList, false));
 						}
 					}
 					else if (span.method_2())
@@ -767,7 +767,7 @@ namespace PivotStyling
 									if (flag)
 									{
 										Cell cell3 = cells.CheckCell(row, column + l);
-										if (cell3 != null && !cell3.Fb6NJxSMhk() && !SubtotalCollector.eOUN0yWc8(arrayList2, cell3, ref count2))
+										if (cell3 != null && !cell3.Fb6NJxSMhk() && !SubtotalCollector.AddCellValue(arrayList2, cell3, ref count2))
 										{
 											text2 = cell3.StringValue;
 											break;
@@ -797,7 +797,7 @@ namespace PivotStyling
 								if (flag)
 								{
 									Cell cell4 = cells.CheckCell(row, column + m);
-									if (cell4 != null && !cell4.Fb6NJxSMhk() && !SubtotalCollector.eOUN0yWc8(arrayList2, cell4, ref count2))
+									if (cell4 != null && !cell4.Fb6NJxSMhk() && !SubtotalCollector.AddCellValue(arrayList2, cell4, ref count2))
 									{
 										text2 = cell4.StringValue;
 										break;
@@ -811,25 +811,25 @@ namespace PivotStyling
 						}
 						else
 						{
-							cells.aju(row, column + i, false).PutValue(AggregateCalculator.eOUN0yWc8(GetDataFieldFor(rowSpan, span).Function, count2, arrayList2, false));
+							cells.aju(row, column + i, false).PutValue(AggregateCalculator.Calculate(GetDataFieldFor(rowSpan, span).Function, count2, arrayList2, false));
 						}
 					}
 					else if (HasCollapsedChildren(span, pivotTable.ColumnFields))
 					{
-						ArrayList arrayList3 = egx(source, span, H0LZVjELon == PivotFieldType.Column, pivotTable.ColumnFields);
-						cells.aju(row, column + i, false).PutValue(eha(arrayList3, true, rowSpan, span));
+						ArrayList arrayList3 = GetCollapsedLineRecords(source, span, H0LZVjELon == PivotFieldType.Column, pivotTable.ColumnFields);
+						cells.aju(row, column + i, false).PutValue(AggregateDataField(arrayList3, true, rowSpan, span));
 					}
 					else
 					{
-						ArrayList arrayList4 = egy(source, span, H0LZVjELon == PivotFieldType.Column, pivotTable.ColumnFields);
-						object obj = iFqZUb3Y0G(null, null, arrayList4, true, GetDataFieldFor(rowSpan, span), 0, null);
+						ArrayList arrayList4 = GetLineRecords(source, span, H0LZVjELon == PivotFieldType.Column, pivotTable.ColumnFields);
+						object obj = AggregateValues(null, null, arrayList4, true, GetDataFieldFor(rowSpan, span), 0, null);
 						obj = ReplaceErrorValue(obj);
 						cells.aju(row, column + i, false).PutValue(obj);
 					}
 				}
 				return;
 			}
-			object obj2 = iFqZUb3Y0G(null, null, source, true, GetDataFieldFor(rowSpan, null), 0, null);
+			object obj2 = AggregateValues(null, null, source, true, GetDataFieldFor(rowSpan, null), 0, null);
 			obj2 = ReplaceErrorValue(obj2);
 			cells.aju(row, column, false).PutValue(obj2);
 		}
@@ -860,7 +860,7 @@ namespace PivotStyling
 					// items.
 					if (!rowSpan.method_2() && rowSpan.method_0() < pivotTable.RowFields.Count && pivotTable.RowFields[rowSpan.method_0()].ShowSubtotalAtTop)
 					{
-						source = egy(BaseItemIndexes, rowSpan, H0LZVjELon == PivotFieldType.Row, pivotTable.RowFields);
+						source = GetLineRecords(BaseItemIndexes, rowSpan, H0LZVjELon == PivotFieldType.Row, pivotTable.RowFields);
 					}
 					else
 					{
@@ -878,13 +878,13 @@ namespace PivotStyling
 					{
 						if (source == null)
 						{
-							list = egy(BaseItemIndexes, span, H0LZVjELon == PivotFieldType.Column, pivotTable.ColumnFields);
+							list = GetLineRecords(BaseItemIndexes, span, H0LZVjELon == PivotFieldType.Column, pivotTable.ColumnFields);
 						}
 						else
 						{
-							list = egy(source, span, H0LZVjELon == PivotFieldType.Column, pivotTable.ColumnFields);
+							list = GetLineRecords(source, span, H0LZVjELon == PivotFieldType.Column, pivotTable.ColumnFields);
 						}
-						object obj = iFqZUb3Y0G(null, null, list, true, pivotField, i, span);
+						object obj = AggregateValues(null, null, list, true, pivotField, i, span);
 						obj = ReplaceErrorValue(obj);
 						cells.aju(row, column + i, false).PutValue(obj);
 					}
@@ -894,7 +894,7 @@ namespace PivotStyling
 			pivotField = GetDataFieldFor(rowSpan, null);
 			if (pivotField != null)
 			{
-				object obj2 = iFqZUb3Y0G(null, null, source, true, pivotField, 0, null);
+				object obj2 = AggregateValues(null, null, source, true, pivotField, 0, null);
 				obj2 = ReplaceErrorValue(obj2);
 				cells.aju(row, column, false).PutValue(obj2);
 			}
@@ -941,16 +941,16 @@ namespace PivotStyling
 		/// pseudo-field, when it lies on this axis, names a data field and no item, and is not
 		/// matched. A grand total line takes every record, a blank line none.
 		/// </summary>
-		private ArrayList egy(ArrayList source, ItemSpan span, bool dataOnAxis, PivotFieldCollection fields)
+		private ArrayList GetLineRecords(ArrayList source, ItemSpan span, bool dataOnAxis, PivotFieldCollection fields)
 		{
 			return FilterRecords(source, span, dataOnAxis, fields, span == null ? 0 : span.tf89uauSx);
 		}
 
 		/// <summary>
-		/// Like egy, for a line whose path holds a collapsed item: the records are matched only
+		/// Like GetLineRecords, for a line whose path holds a collapsed item: the records are matched only
 		/// down to that item, so the line totals every record under it.
 		/// </summary>
-		private ArrayList egx(ArrayList source, ItemSpan span, bool dataOnAxis, PivotFieldCollection fields)
+		private ArrayList GetCollapsedLineRecords(ArrayList source, ItemSpan span, bool dataOnAxis, PivotFieldCollection fields)
 		{
 			int depth = span == null ? 0 : span.tf89uauSx;
 			for (int i = span == null ? 0 : span.fARZG4afK; i < depth; i++)
@@ -1004,9 +1004,9 @@ namespace PivotStyling
 		/// The aggregate of a data field over source records, its error value replaced as the
 		/// table shows errors.
 		/// </summary>
-		private object eha(ArrayList records, bool isSourceData, ItemSpan rowSpan, ItemSpan columnSpan)
+		private object AggregateDataField(ArrayList records, bool isSourceData, ItemSpan rowSpan, ItemSpan columnSpan)
 		{
-			object value = iFqZUb3Y0G(rowSpan, columnSpan, records, isSourceData, GetDataFieldFor(rowSpan, columnSpan), 0, columnSpan);
+			object value = AggregateValues(rowSpan, columnSpan, records, isSourceData, GetDataFieldFor(rowSpan, columnSpan), 0, columnSpan);
 			return ReplaceErrorValue(value);
 		}
 
@@ -1016,7 +1016,7 @@ namespace PivotStyling
 		/// own; otherwise it is the data field's. Empty values are not counted; numbers and dates
 		/// are totalled. The value does not depend on the column index of the line.
 		/// </summary>
-		private object iFqZUb3Y0G(ItemSpan rowSpan, ItemSpan columnSpan, ArrayList records, bool isSourceData, PivotField dataField, int columnIndex, ItemSpan span)
+		private object AggregateValues(ItemSpan rowSpan, ItemSpan columnSpan, ArrayList records, bool isSourceData, PivotField dataField, int columnIndex, ItemSpan span)
 		{
 			if (dataField == null)
 				return null;
@@ -1041,7 +1041,7 @@ namespace PivotStyling
 			{
 				AggregateCalculator.AddValue(cache.GetRecordValue((int)records[r], dataField.SourceFieldIndex), values, ref count);
 			}
-			return AggregateCalculator.eOUN0yWc8(function, count, values, isSourceData);
+			return AggregateCalculator.Calculate(function, count, values, isSourceData);
 		}
 
 		/// <summary>
@@ -1104,7 +1104,7 @@ namespace PivotStyling
 			int count = 0;
 			for (int r = 0; calculatedRecords != null && r < calculatedRecords.Count; r++)
 				AggregateCalculator.AddValue(cache.GetRecordValue((int)calculatedRecords[r], index), values, ref count);
-			return AggregateCalculator.eOUN0yWc8(ConsolidationFunction.Sum, count, values, true);
+			return AggregateCalculator.Calculate(ConsolidationFunction.Sum, count, values, true);
 		}
 	}
 }

@@ -218,7 +218,7 @@ namespace PivotStyling
 			options.method_1(false);
 			options.method_3(false);
 			options.method_13(3);
-			UCNNbMLEOn(rule);
+			ApplyFormatRule(rule);
 		}
 	}
 }

@@ -55,10 +55,10 @@ namespace PivotTableBorders
 			}
 			if (style.GetBordersIfSet() == null)
 				return;
-			bool left = options != null && options.D9FuotH03;
-			bool right = options != null && options.VQ78Bh96p;
-			bool top = options != null && options.eOUN0yWc8;
-			bool bottom = options != null && options.fARZG4afK;
+			bool left = options != null && options.LeftEdge;
+			bool right = options != null && options.RightEdge;
+			bool top = options != null && options.TopEdge;
+			bool bottom = options != null && options.BottomEdge;
 			ApplySide(cellStyle, style, left ? BorderType.LeftBorder : BorderType.Vertical, BorderType.LeftBorder, StyleModifyFlag.LeftBorder, elementType, tag);
 			ApplySide(cellStyle, style, right ? BorderType.RightBorder : BorderType.Vertical, BorderType.RightBorder, StyleModifyFlag.RightBorder, elementType, tag);
 			ApplySide(cellStyle, style, top ? BorderType.TopBorder : BorderType.Horizontal, BorderType.TopBorder, StyleModifyFlag.TopBorder, elementType, tag);
@@ -107,7 +107,7 @@ namespace PivotTableBorders
 				Style merged = new Style(style == null ? null : style.method_5());
 				merged.Copy(style);
 				PivotCells.BorderOptions edges = new PivotCells.BorderOptions();
-				edges.D9FuotH03 = edges.VQ78Bh96p = edges.eOUN0yWc8 = edges.fARZG4afK = true;
+				edges.LeftEdge = edges.RightEdge = edges.TopEdge = edges.BottomEdge = true;
 				for (int i = matched.Count - 1; i >= 0; i--)
 					LurKb2KQL(merged, (Style)matched[i], edges, 0, null);
 				result.BnoZQKGn4 = merged;

@@ -740,7 +740,7 @@ namespace PivotTableRecords
             PivotQuerySettings.PivotQueryInfo info = pivotTable.QueryInfo;
 
             info.xvcFlNUeU = System.BitConverter.ToInt32(data, 8);
-            info.VQ78Bh96p(PivotEnumConversion.PivotEnumConverter.eOUN0yWc8(System.BitConverter.ToUInt16(data, 12)));
+            info.VQ78Bh96p(PivotEnumConversion.PivotEnumConverter.ToAutoFormatType(System.BitConverter.ToUInt16(data, 12)));
 
             var nameLength = System.BitConverter.ToInt16(data, 14);
 

@@ -44,7 +44,7 @@ namespace TableDataImport
             {
                 // Runs before any XML is read, so the cache is touched even when the stream turns
                 // out to be empty or invalid.
-                this.pivotData.RecordCache.aENNXZB04();
+                this.pivotData.RecordCache.Reset();
             }
             ReadRootElement(reader);
             // An empty root has no end tag, so reading on would run past it.
@@ -98,9 +98,9 @@ namespace TableDataImport
                         reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311296));
                         // Rows or values beyond the cache's bounds are skipped silently rather
                         // than growing the arrays; the same guard repeats in each branch.
-                        if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.TViknTksF.Count && columnIndex < ((object[])pivotData.RecordCache.TViknTksF[rowIndex]).Length)
+                        if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.RecordRows.Count && columnIndex < ((object[])pivotData.RecordCache.RecordRows[rowIndex]).Length)
                         {
-                            ((object[])pivotData.RecordCache.TViknTksF[rowIndex])[columnIndex] = EnumConverters.ParseInvariantInt(reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311302)));
+                            ((object[])pivotData.RecordCache.RecordRows[rowIndex])[columnIndex] = EnumConverters.ParseInvariantInt(reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311302)));
                             columnIndex++;
                         }
                         reader.Skip();
@@ -108,9 +108,9 @@ namespace TableDataImport
                     }
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(311308) && reader.NodeType == XmlNodeType.Element)
                     {
-                        if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.TViknTksF.Count && columnIndex < ((object[])pivotData.RecordCache.TViknTksF[rowIndex]).Length)
+                        if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.RecordRows.Count && columnIndex < ((object[])pivotData.RecordCache.RecordRows[rowIndex]).Length)
                         {
-                            ((object[])pivotData.RecordCache.TViknTksF[rowIndex])[columnIndex] = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311314));
+                            ((object[])pivotData.RecordCache.RecordRows[rowIndex])[columnIndex] = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311314));
                             columnIndex++;
                         }
                         reader.Skip();
@@ -118,19 +118,19 @@ namespace TableDataImport
                     }
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(311320) && reader.NodeType == XmlNodeType.Element)
                     {
-                        if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.TViknTksF.Count && columnIndex < ((object[])pivotData.RecordCache.TViknTksF[rowIndex]).Length)
+                        if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.RecordRows.Count && columnIndex < ((object[])pivotData.RecordCache.RecordRows[rowIndex]).Length)
                         {
                             string attribute = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311326));
                             // Text that fails the numeric check is stored as integer zero, and the
                             // column still advances so later values keep their positions.
                             if (Encoding2.NumericText.mJSUNv6uL(attribute))
                             {
-                                ((object[])pivotData.RecordCache.TViknTksF[rowIndex])[columnIndex] = EnumConverters.ParseDoubleText(attribute);
+                                ((object[])pivotData.RecordCache.RecordRows[rowIndex])[columnIndex] = EnumConverters.ParseDoubleText(attribute);
                                 columnIndex++;
                             }
                             else
                             {
-                                ((object[])pivotData.RecordCache.TViknTksF[rowIndex])[columnIndex] = 0;
+                                ((object[])pivotData.RecordCache.RecordRows[rowIndex])[columnIndex] = 0;
                                 columnIndex++;
                             }
                         }
@@ -139,9 +139,9 @@ namespace TableDataImport
                     }
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(311332) && reader.NodeType == XmlNodeType.Element)
                     {
-                        if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.TViknTksF.Count && columnIndex < ((object[])pivotData.RecordCache.TViknTksF[rowIndex]).Length)
+                        if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.RecordRows.Count && columnIndex < ((object[])pivotData.RecordCache.RecordRows[rowIndex]).Length)
                         {
-                            ((object[])pivotData.RecordCache.TViknTksF[rowIndex])[columnIndex] = Convert.ToDateTime(reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311338)));
+                            ((object[])pivotData.RecordCache.RecordRows[rowIndex])[columnIndex] = Convert.ToDateTime(reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311338)));
                             columnIndex++;
                         }
                         reader.Skip();
@@ -149,9 +149,9 @@ namespace TableDataImport
                     }
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(311344) && reader.NodeType == XmlNodeType.Element)
                     {
-                        if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.TViknTksF.Count && columnIndex < ((object[])pivotData.RecordCache.TViknTksF[rowIndex]).Length)
+                        if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.RecordRows.Count && columnIndex < ((object[])pivotData.RecordCache.RecordRows[rowIndex]).Length)
                         {
-                            ((object[])pivotData.RecordCache.TViknTksF[rowIndex])[columnIndex] = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311350)) == Resources2.FeatureFlags.IUuZohKNx(311356);
+                            ((object[])pivotData.RecordCache.RecordRows[rowIndex])[columnIndex] = reader.GetAttribute(Resources2.FeatureFlags.IUuZohKNx(311350)) == Resources2.FeatureFlags.IUuZohKNx(311356);
                             columnIndex++;
                         }
                         reader.Skip();
@@ -159,9 +159,9 @@ namespace TableDataImport
                     }
                     if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(311362) && reader.NodeType == XmlNodeType.Element)
                     {
-                        if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.TViknTksF.Count && columnIndex < ((object[])pivotData.RecordCache.TViknTksF[rowIndex]).Length)
+                        if (pivotData.RecordCache != null && rowIndex < pivotData.RecordCache.RecordRows.Count && columnIndex < ((object[])pivotData.RecordCache.RecordRows[rowIndex]).Length)
                         {
-                            ((object[])pivotData.RecordCache.TViknTksF[rowIndex])[columnIndex] = null;
+                            ((object[])pivotData.RecordCache.RecordRows[rowIndex])[columnIndex] = null;
                             columnIndex++;
                         }
                         reader.Skip();

@@ -21,12 +21,12 @@ namespace Pivot.Cache
 		/// <summary>
 		/// The rows, one object array each.
 		/// </summary>
-		internal ArrayList TViknTksF;
+		internal ArrayList RecordRows;
 
 		/// <summary>
 		/// For each field, whether its rows hold item indexes.
 		/// </summary>
-		internal bool[] Ej88A6iq5;
+		internal bool[] IndexedFieldFlags;
 
 		private bool[] wideIndexFields;
 
@@ -45,17 +45,17 @@ namespace Pivot.Cache
 
 		internal ArrayList Rows
 		{
-			get { return this.TViknTksF; }
+			get { return this.RecordRows; }
 		}
 
 		internal ArrayList Records
 		{
-			get { return this.TViknTksF; }
+			get { return this.RecordRows; }
 		}
 
 		internal bool[] IndexedFields
 		{
-			get { return this.Ej88A6iq5; }
+			get { return this.IndexedFieldFlags; }
 		}
 
 		/// <summary>
@@ -72,10 +72,10 @@ namespace Pivot.Cache
 		/// </summary>
 		internal void Allocate()
 		{
-			this.TViknTksF = new ArrayList(this.recordCount);
+			this.RecordRows = new ArrayList(this.recordCount);
 			for (int i = 0; i < this.recordCount; i++)
-				this.TViknTksF.Add(new object[this.fieldCount]);
-			this.Ej88A6iq5 = new bool[this.fieldCount];
+				this.RecordRows.Add(new object[this.fieldCount]);
+			this.IndexedFieldFlags = new bool[this.fieldCount];
 			this.wideIndexFields = new bool[this.fieldCount];
 			ArrayList fields = this.cache.Fields;
 			for (int i = 0; i < this.fieldCount && fields != null && i < fields.Count; i++)
@@ -83,12 +83,12 @@ namespace Pivot.Cache
 				PivotCacheField field = fields[i] as PivotCacheField;
 				if (field == null)
 					continue;
-				this.Ej88A6iq5[i] = field.HasItems();
+				this.IndexedFieldFlags[i] = field.HasItems();
 				this.wideIndexFields[i] = field.mJSUNv6uL != null && field.mJSUNv6uL.Count > 255;
 			}
 		}
 
-		internal void aENNXZB04()
+		internal void Reset()
 		{
 			Allocate();
 		}
@@ -101,7 +101,7 @@ namespace Pivot.Cache
 			int length = 0;
 			for (int i = 0; i < this.fieldCount; i++)
 			{
-				if (this.Ej88A6iq5[i])
+				if (this.IndexedFieldFlags[i])
 					length += this.wideIndexFields[i] ? 2 : 1;
 			}
 			return length;
@@ -111,16 +111,16 @@ namespace Pivot.Cache
 		/// Writes the rows to a binary cache stream: for each row its index record, then a value
 		/// record for each field that is not indexed.
 		/// </summary>
-		internal void M5VupUCZG(BiffStreams.RecordWriter2 output)
+		internal void WriteRecords(BiffStreams.RecordWriter2 output)
 		{
 			int length = GetIndexRecordLength();
-			foreach (object[] row in this.TViknTksF)
+			foreach (object[] row in this.RecordRows)
 			{
 				byte[] data = new byte[length];
 				int offset = 0;
 				for (int i = 0; i < this.fieldCount; i++)
 				{
-					if (!this.Ej88A6iq5[i])
+					if (!this.IndexedFieldFlags[i])
 						continue;
 					int index = i < row.Length && row[i] is int ? (int)row[i] : 0;
 					if (this.wideIndexFields[i])
@@ -136,7 +136,7 @@ namespace Pivot.Cache
 				output.WriteAllBytes(data);
 				for (int i = 0; i < this.fieldCount; i++)
 				{
-					if (this.Ej88A6iq5[i])
+					if (this.IndexedFieldFlags[i])
 						continue;
 					CacheItem value = new CacheItem();
 					value.Value = i < row.Length ? row[i] : null;

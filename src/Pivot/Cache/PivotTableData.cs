@@ -734,7 +734,7 @@ namespace Pivot.Cache
                 Hashtable tempIdxs = new Hashtable();
                 ArrayList tempItems = new ArrayList();
                 int itemNum = 0;
-                RecordCache.Ej88A6iq5[i] = true;
+                RecordCache.IndexedFieldFlags[i] = true;
 				for (int j = 1; j <= iRow; j++)
 				{
 					// Missing cells, empty cells and unknown value types all map to one shared
@@ -750,7 +750,7 @@ namespace Pivot.Cache
 							tempItems.Add(nullItem);
 							field.method_30(true);
 						}
-						((object[])(RecordCache.TViknTksF[j - 1]))[i] = nullIdx;
+						((object[])(RecordCache.RecordRows[j - 1]))[i] = nullIdx;
 						continue;
 					}
 					//如果为空引用或者为空
@@ -764,7 +764,7 @@ namespace Pivot.Cache
 							tempItems.Add(nullItem);
 							field.method_30(true);
 						}
-						((object[])(RecordCache.TViknTksF[j - 1]))[i] = nullIdx;
+						((object[])(RecordCache.RecordRows[j - 1]))[i] = nullIdx;
 						continue;
 					}
 					object objVal = NormalizeValue(cell.Value, field, out ignoreCase);
@@ -779,7 +779,7 @@ namespace Pivot.Cache
 							nullIdx = itemNum++;
 							field.method_30(true);
 						}
-						((object[])(RecordCache.TViknTksF[j - 1]))[i] = nullIdx;
+						((object[])(RecordCache.RecordRows[j - 1]))[i] = nullIdx;
 						continue;
 					}
 					// Strings are matched without regard to case, so "abc" and "ABC" share one
@@ -787,7 +787,7 @@ namespace Pivot.Cache
 					object idx2 = (ignoreCase) ? tempIdxs[((System.String)objVal).ToUpper()] : tempIdxs[objVal];
 					if (idx2 == null)
 					{
-						((object[])(RecordCache.TViknTksF[j - 1]))[i] = itemNum;
+						((object[])(RecordCache.RecordRows[j - 1]))[i] = itemNum;
 						if (ignoreCase)
 							tempIdxs.Add(((System.String)objVal).ToUpper(), itemNum++);
 						else
@@ -798,7 +798,7 @@ namespace Pivot.Cache
 					}
 					else
 					{
-						((object[])(RecordCache.TViknTksF[j - 1]))[i] = (int)idx2;
+						((object[])(RecordCache.RecordRows[j - 1]))[i] = (int)idx2;
 					}
 				}
 				//如果存在空格
@@ -808,7 +808,7 @@ namespace Pivot.Cache
 					nullItem.aENNXZB04 = null;
 					tempItems.Add(nullItem);
 					field.method_30(true);
-					((object[])(RecordCache.TViknTksF[iRow]))[i] = tempItems.Count - 1;
+					((object[])(RecordCache.RecordRows[iRow]))[i] = tempItems.Count - 1;
 				}
 				if (OldFields != null && i < OldFields.Count)
 					tempItems.AddRange(GetMarkedItems((PivotCacheField)OldFields[i]));
@@ -1153,7 +1153,7 @@ namespace Pivot.Cache
                     {
                         // Record layout: data item index, row/column item index, raw cell value,
                         // then the page field item indexes.
-                        object[] ar = (object[])RecordCache.TViknTksF[recNum];
+                        object[] ar = (object[])RecordCache.RecordRows[recNum];
                         ar[0] = item;
                         ar[1] = rowColIdx[ii];
                         cell = cells.CheckCell(j + rowFirst, colFirst + ii + 1);
@@ -1413,7 +1413,7 @@ namespace Pivot.Cache
             }
             //写记录
             if (RecordCache != null)
-                RecordCache.M5VupUCZG(output);
+                RecordCache.WriteRecords(output);
 			
             // Ends the stream with a fixed closing int, written after the fields and the records.
             output.WriteInt32(0x0A);

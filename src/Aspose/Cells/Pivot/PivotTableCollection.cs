@@ -87,7 +87,7 @@ namespace Aspose.Cells.Pivot
             }
             if (!found)
                 return ErrorValues2.ErrorValue.Ref;
-            return PivotStyling.AggregateCalculator.eOUN0yWc8(dataField.Function, count, values, true);
+            return PivotStyling.AggregateCalculator.Calculate(dataField.Function, count, values, true);
         }
 
         private static bool IsNamed(PivotField field, string name)
