@@ -34,39 +34,39 @@ namespace LightCellsSaving
 
         public Aspose.Cells.Row NextRow()
         {
-            int num = provider.NextRow();
+            int rowIndex = provider.NextRow();
             // A negative index or one beyond maxRow ends the stream with null.
-            if (num < 0 || num > maxRow)
+            if (rowIndex < 0 || rowIndex > maxRow)
             {
                 return null;
             }
             // The provider must hand out strictly increasing row indexes. An equal or lower index
             // throws, because rowEnumerator only moves forward and cannot go back to an earlier
             // row.
-            if (num <= lastRow)
+            if (rowIndex <= lastRow)
             {
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.InvalidData, "Invalid file format - Rows are not sorted.");
             }
-            lastRow = num;
+            lastRow = rowIndex;
             Aspose.Cells.Row row = null;
             if (nextRow != null)
             {
-                if (num == nextRow.Index)
+                if (rowIndex == nextRow.Index)
                 {
                     row = nextRow;
                 }
-                else if (num > nextRow.Index)
+                else if (rowIndex > nextRow.Index)
                 {
-                    // Skips stored rows below num. If it passes num without an exact match,
+                    // Skips stored rows below rowIndex. If it passes rowIndex without an exact match,
                     // nextRow keeps that later row for a future call and row stays null.
                     while (rowEnumerator.MoveNext())
                     {
                         nextRow = (Aspose.Cells.Row)rowEnumerator.Current;
-                        if (nextRow.Index > num)
+                        if (nextRow.Index > rowIndex)
                         {
                             break;
                         }
-                        if (nextRow.Index == num)
+                        if (nextRow.Index == rowIndex)
                         {
                             row = nextRow;
                             break;
@@ -104,7 +104,7 @@ namespace LightCellsSaving
             if (row == null)
             {
                 emptyRow.Reset();
-                emptyRow.SetIndex(num);
+                emptyRow.SetIndex(rowIndex);
                 row = emptyRow;
                 cellEnumerator = null;
                 nextCell = null;
@@ -115,31 +115,31 @@ namespace LightCellsSaving
             lastColumn = -1;
             rowStyleIndex = -1;
             cellState.Row = row;
-            cellState.SetRow((ushort)num);
+            cellState.SetRow((ushort)rowIndex);
             provider.StartRow(row);
             return row;
         }
 
         public Aspose.Cells.Cell NextCell()
         {
-            int num = provider.NextCell();
-            if (num >= 0 && num <= maxColumn)
+            int columnIndex = provider.NextCell();
+            if (columnIndex >= 0 && columnIndex <= maxColumn)
             {
                 // Columns must rise strictly within a row, for the same forward-only reason as
                 // rows.
-                if (num <= lastColumn)
+                if (columnIndex <= lastColumn)
                 {
                     throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.InvalidData, "Invalid file format - Cells are not sorted.");
                 }
-                lastColumn = num;
+                lastColumn = columnIndex;
                 Aspose.Cells.Cell cell = null;
                 if (nextCellColumn > -1)
                 {
-                    if (num == nextCellColumn)
+                    if (columnIndex == nextCellColumn)
                     {
                         cell = nextCell;
                     }
-                    else if (num > nextCellColumn)
+                    else if (columnIndex > nextCellColumn)
                     {
                         // Same forward scan as for rows. On overshoot, nextCell stays buffered for
                         // a later column.
@@ -147,11 +147,11 @@ namespace LightCellsSaving
                         {
                             nextCell = (Aspose.Cells.Cell)cellEnumerator.Current;
                             nextCellColumn = nextCell.Column;
-                            if (nextCellColumn > num)
+                            if (nextCellColumn > columnIndex)
                             {
                                 break;
                             }
-                            if (nextCellColumn == num)
+                            if (nextCellColumn == columnIndex)
                             {
                                 cell = nextCell;
                                 break;
@@ -177,7 +177,7 @@ namespace LightCellsSaving
                 if (cell == null)
                 {
                     cell = cellState;
-                    cellState.SetColumn(num);
+                    cellState.SetColumn(columnIndex);
                     cellState.IsGatherString = provider.IsGatherString();
                     // Computed once per row and reused for every later cell without stored data. A
                     // StyledRow's index is used as it stands; other rows go through styleIndexMap.
