@@ -3,7 +3,7 @@ using System.Drawing;
 using System;
 using EngineCore;
 using Styling4;
-using Drawing2;
+using RenderTargets;
 using Runtime3;
 
 /// <summary>

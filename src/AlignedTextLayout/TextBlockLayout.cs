@@ -1,4 +1,4 @@
-using Drawing2;
+using RenderTargets;
 using TextElements;
 using TextStyling;
 using System;

@@ -14,7 +14,7 @@ using ChartLayout;
 using Charting.Pens;
 using DbcmktbrhIBcFpLOrn7;
 using DH3u51mvNO4S3eGYqJK;
-using Drawing2;
+using RenderTargets;
 using fd;
 using GEAs0xkz3cwaYb2JOEg;
 using HZJSnQboMpL81rGt5gq;

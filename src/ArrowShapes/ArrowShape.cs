@@ -26,7 +26,7 @@ namespace ArrowShapes
 		private static readonly GeometryGuide[] Guides;
 		private int[] adjustValues;
 		private static readonly PointPair[] TextRectangles;
-		internal ArrowShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		internal ArrowShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
 		{
 			// Three points, each an x and a y: the pointer's start, its bend and its end.
 			this.adjustValues = new int[]

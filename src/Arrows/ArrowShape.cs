@@ -11,7 +11,7 @@ namespace Arrows {
         private static readonly Point[] connectionPoints;
         private static readonly App.Geometry.Guides.GeometryGuide[] guides;
         private int[] adjustValues;
-        internal ArrowShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) {
+        internal ArrowShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) {
             // Starting adjustments, replaced on every DrawShape call by the values read from the
             // context.
             adjustValues = new int[] {

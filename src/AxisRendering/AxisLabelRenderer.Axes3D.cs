@@ -11,7 +11,7 @@ using ChartMath;
 using ChartModels;
 using ChartSeriesData;
 using Charting.Pens;
-using Drawing2;
+using RenderTargets;
 using TextAlignments;
 using Enums;
 using LabelFormatting;

@@ -10,7 +10,7 @@ using TextRendering;
 using ChartEnums;
 using ChartAxisModel;
 using DbcmktbrhIBcFpLOrn7;
-using Drawing2;
+using RenderTargets;
 using TextAlignments;
 using DataPointLabelLists;
 using K4Ld4pbvwoO4Bpf2Sna;

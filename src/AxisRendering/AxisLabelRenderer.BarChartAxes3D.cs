@@ -5,7 +5,7 @@ namespace AxisRendering
 {
 	internal partial struct AxisLabelRenderer
 	{
-	private static void DrawTickMarks(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, int depth)
+	private static void DrawTickMarks(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, int depth)
 	{
 		// Each drawing step can be switched off on its own by its feature flag.
 		if (Resources2.FeatureFlags.IsDisabled(8888)) return;
@@ -315,7 +315,7 @@ namespace AxisRendering
 		}
 	}
 
-	internal static void DrawValueAxisLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis)
+	internal static void DrawValueAxisLabels(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis)
 	{
 		if (Resources2.FeatureFlags.IsDisabled(8892)) return;
 		if (axis.GetChart().GetSettings().HidesAxisLabels())
@@ -409,7 +409,7 @@ namespace AxisRendering
 		DrawHorizontalTicks(context, axis);
 	}
 
-	private static void DrawHorizontalTicks(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis)
+	private static void DrawHorizontalTicks(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis)
 	{
 		if (Resources2.FeatureFlags.IsDisabled(8896)) return;
 		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
@@ -499,7 +499,7 @@ namespace AxisRendering
 		}
 	}
 
-	internal static void DrawCategoryLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, int tickCount, System.Drawing.Rectangle bounds)
+	internal static void DrawCategoryLabels(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, int tickCount, System.Drawing.Rectangle bounds)
 	{
 		if (Resources2.FeatureFlags.IsDisabled(8900)) return;
 		if (axis.GetChart().GetSettings().HidesAxisLabels())
@@ -652,7 +652,7 @@ namespace AxisRendering
 		}
 	}
 
-	private static void DrawVerticalCategoryLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis)
+	private static void DrawVerticalCategoryLabels(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis)
 	{
 		if (Resources2.FeatureFlags.IsDisabled(8904)) return;
 		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();

@@ -23,7 +23,7 @@ using kiJHktbcnkl9NIYsyeG;
 using iDI2HjbWb5DBcCcqVVQ;
 using Charting.Pens;
 using ChartAxisModel;
-using Drawing2;
+using RenderTargets;
 using TextAlignments;
 using Styling5;
 using DataPoint = Trees.DataPoint;

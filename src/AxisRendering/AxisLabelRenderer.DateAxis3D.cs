@@ -9,7 +9,7 @@ using ChartLabelFormatting;
 
 namespace AxisRendering {
     internal partial struct AxisLabelRenderer {
-        private static void DrawAxisLabels2(Drawing2.RenderContext graphics, Axis2 axisInfo) {
+        private static void DrawAxisLabels2(RenderTargets.RenderContext graphics, Axis2 axisInfo) {
             if (Resources2.FeatureFlags.IsEnabled(8880)) {
                 ChartModel chart = axisInfo.GetChart();
                 chart.GetPlotArea();
@@ -257,7 +257,7 @@ namespace AxisRendering {
         /// Draws major and minor tick marks along the category or depth axis, first at the wall
         /// edge and then, if scaleOffset is positive, again at the crossing line.
         /// </summary>
-        private static void DrawTickMarks(Drawing2.RenderContext graphics, Axis2 axisInfo, int scaleOffset, int tickCount) {
+        private static void DrawTickMarks(RenderTargets.RenderContext graphics, Axis2 axisInfo, int scaleOffset, int tickCount) {
             if (Resources2.FeatureFlags.IsEnabled(8884)) {
                 ChartModel chart = axisInfo.GetChart();
                 chart.GetPlotArea();

@@ -15,7 +15,7 @@ namespace AxisRendering
 		/// hidden axis, an axis with no tick labels, or bounds rejected by the check below returns
 		/// an empty size and changes nothing.
 		/// </summary>
-		internal static System.Drawing.Size MeasureLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, System.Drawing.Rectangle bounds, int categoryCount, bool isVertical, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+		internal static System.Drawing.Size MeasureLabels(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, System.Drawing.Rectangle bounds, int categoryCount, bool isVertical, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			if (axis.IsVisible && axis.TickLabelPosition != Enums.TickLabelPosition.None && !fd.AxisMath.RE3eQZVhk(bounds))
 			{

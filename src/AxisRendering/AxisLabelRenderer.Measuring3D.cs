@@ -14,7 +14,7 @@ using ChartLabelFormatting;
 namespace AxisRendering {
     internal partial struct AxisLabelRenderer {
         internal static Size MeasureAxisLabels(
-            Drawing2.RenderContext context,
+            RenderTargets.RenderContext context,
             Axis2 axis,
             Rectangle bounds,
             int categoryCount,
@@ -778,7 +778,7 @@ namespace AxisRendering {
         /// axis's own label list, not the clone.
         /// </summary>
         private static float GetMaxLabelWidth(
-            Drawing2.RenderContext context,
+            RenderTargets.RenderContext context,
             Axis2 axis,
             ChartSeries series) {
             ChartModel chart = axis.GetChart();

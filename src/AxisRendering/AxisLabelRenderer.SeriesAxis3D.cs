@@ -18,7 +18,7 @@ namespace AxisRendering
         /// once at the wall corner and, when offset is positive, a second time shifted right by
         /// offset.
         /// </summary>
-        private static void DrawTickMarks2(Drawing2.RenderContext context, Axis2 axis, int offset, int divisions)
+        private static void DrawTickMarks2(RenderTargets.RenderContext context, Axis2 axis, int offset, int divisions)
         {
             if (Resources2.FeatureFlags.IsSet(8908))
             {
@@ -151,7 +151,7 @@ namespace AxisRendering
         /// Draws ticks on a scaled axis, where spacing comes from the major and minor units
         /// measured in base units and not from a fixed count.
         /// </summary>
-        private static void DrawScaledTickMarks(Drawing2.RenderContext context, int offset, Axis2 axis)
+        private static void DrawScaledTickMarks(RenderTargets.RenderContext context, int offset, Axis2 axis)
         {
             if (!Resources2.FeatureFlags.IsSet(8912))
             {
@@ -271,7 +271,7 @@ namespace AxisRendering
         /// Draws the category axis line, a second copy where the value axis crosses, the labels for
         /// each category, and then the ticks.
         /// </summary>
-        internal static void DrawAxisLabels(Drawing2.RenderContext context, Axis2 axis)
+        internal static void DrawAxisLabels(RenderTargets.RenderContext context, Axis2 axis)
         {
             if (Resources2.FeatureFlags.IsSet(8916))
             {

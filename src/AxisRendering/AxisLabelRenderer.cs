@@ -14,7 +14,7 @@ using Charting.Styles;
 using Utilities;
 using ChartEnums;
 using ChartLayout;
-using Drawing2;
+using RenderTargets;
 using TextAlignments;
 using TextRendering;
 using ChartAxisModel;

@@ -6,7 +6,7 @@ namespace BannerFrameShapes
 
 	internal class FrameShape : EngineCore.ShapeBase
 	{
-        internal FrameShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style) {
+        internal FrameShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style) {
             Runtime3.Bootstrap.Initialize();
         }
         /// <summary>

@@ -12,7 +12,7 @@ namespace BarSeriesRendering
         /// series on the same axis group are also walked when up/down bars or series lines need
         /// their points, but only this series is drawn, gets drop lines, markers and label entries.
         /// </summary>
-        private static ArrayList DrawLineSeries(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotRect, float dropLineEnd)
+        private static ArrayList DrawLineSeries(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotRect, float dropLineEnd)
         {
             var chartArea = series.GetChartArea();
             var Types = new ChartEnums.ChartType2[] { ChartEnums.ChartType2.LineStacked100, ChartEnums.ChartType2.LineStacked100WithDataMarkers };
@@ -357,7 +357,7 @@ namespace BarSeriesRendering
         /// Draws clustered bars, where each category slot holds one band per visible series, side
         /// by side. Date category axes go to DrawDateBars instead.
         /// </summary>
-        internal static void DrawClusteredBars(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float baseLine, double crossesAt, int categoryCount)
+        internal static void DrawClusteredBars(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float baseLine, double crossesAt, int categoryCount)
         {
             var seriesCollection = chartArea.GetSeriesCollection();
             // This is the number of series, not categories; it is passed to GetBandWidth as the
@@ -432,7 +432,7 @@ namespace BarSeriesRendering
         /// <summary>
         /// Draws the bar.
         /// </summary>
-        private static void DrawDateBars(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float baseLine, double crossesAt)
+        private static void DrawDateBars(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float baseLine, double crossesAt)
         {
             var seriesCollection = chartArea.GetSeriesCollection();
             var CateogryCount = seriesCollection.Count;
@@ -498,7 +498,7 @@ namespace BarSeriesRendering
         /// <summary>
         /// Draws stacked bars.
         /// </summary>
-        internal static void DrawStackedBars(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, double crossesAt, int categoryCount)
+        internal static void DrawStackedBars(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, double crossesAt, int categoryCount)
         {
             var seriesCollection = chartArea.GetSeriesCollection();
             var y_axis = chartArea.GetValueAxis();
@@ -602,7 +602,7 @@ namespace BarSeriesRendering
         /// Stacked bars on a date category axis. zeroLine and baseValue come from DrawStackedBars;
         /// seriesSign has the same meaning as the count checked there.
         /// </summary>
-        private static void DrawStackedDateBars(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float zeroLine, double crossesAt, int seriesSign, double baseValue)
+        private static void DrawStackedDateBars(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float zeroLine, double crossesAt, int seriesSign, double baseValue)
         {
             var seriesCollection = chartArea.GetSeriesCollection();
             var y_axis = chartArea.GetValueAxis();

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using Drawing2;
+using RenderTargets;
 using Data2;
 using ChartAxisModel;
 using ruhKUAvXuIhl8SdWKAH;

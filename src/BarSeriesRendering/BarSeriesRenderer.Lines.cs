@@ -15,7 +15,7 @@ namespace BarSeriesRendering
 		/// tension from runs that stay on one side. Fewer than three points are drawn as one curve
 		/// at tension 0.5.
 		/// </summary>
-		private static void DrawSmoothedCurve( Drawing2.RenderContext g, K4Ld4pbvwoO4Bpf2Sna.ChartSeries pane, System.Collections.ArrayList arrPoint, Rectangle cliprect )
+		private static void DrawSmoothedCurve( RenderTargets.RenderContext g, K4Ld4pbvwoO4Bpf2Sna.ChartSeries pane, System.Collections.ArrayList arrPoint, Rectangle cliprect )
 		{
 			if( Resources2.FeatureFlags.iew( 10628 ) )
 				return;
@@ -165,7 +165,7 @@ namespace BarSeriesRendering
 		/// returned for the width and the height of the points' bounding box. For example, with t =
 		/// 6 the tension is multiplied by 10^(4-6), so 0.3 becomes 0.003.
 		/// </summary>
-		private static void DrawScaledLine( Drawing2.RenderContext g, Pen LinePen, PointF[] ps, float len )
+		private static void DrawScaledLine( RenderTargets.RenderContext g, Pen LinePen, PointF[] ps, float len )
 		{
 			if( Resources2.FeatureFlags.iew( 10632 ) )
 				return;
@@ -244,7 +244,7 @@ namespace BarSeriesRendering
 			return false;
 		}
 
-		internal static System.Collections.ArrayList LayoutLineSeries( Drawing2.RenderContext g, K4Ld4pbvwoO4Bpf2Sna.ChartSeries pane, Rectangle rect, float baseVal, double lowVal, int numBars )
+		internal static System.Collections.ArrayList LayoutLineSeries( RenderTargets.RenderContext g, K4Ld4pbvwoO4Bpf2Sna.ChartSeries pane, Rectangle rect, float baseVal, double lowVal, int numBars )
 		{
 			if( Resources2.FeatureFlags.iew( 10636 ) )
 				return null;
@@ -569,7 +569,7 @@ namespace BarSeriesRendering
 		//
 		// draw points' value
 		//
-		internal static void PositionDataLabels( Drawing2.RenderContext g, v9nHdikWTV42FAhiJbO.ChartModel rect, System.Collections.ArrayList arrPoint )
+		internal static void PositionDataLabels( RenderTargets.RenderContext g, v9nHdikWTV42FAhiJbO.ChartModel rect, System.Collections.ArrayList arrPoint )
 		{
 			if( Resources2.FeatureFlags.iew( 10644 ) )
 				return;
@@ -595,7 +595,7 @@ namespace BarSeriesRendering
 		/// Time-scale version of the layout. X positions come from each point's date value, counted
 		/// in base time units from the axis minimum, rather than from the point's index.
 		/// </summary>
-		private static System.Collections.ArrayList LayoutValueSeries( Drawing2.RenderContext g, K4Ld4pbvwoO4Bpf2Sna.ChartSeries pane, Rectangle rect, float baseVal, double lowVal )
+		private static System.Collections.ArrayList LayoutValueSeries( RenderTargets.RenderContext g, K4Ld4pbvwoO4Bpf2Sna.ChartSeries pane, Rectangle rect, float baseVal, double lowVal )
 		{
 			if( Resources2.FeatureFlags.iew( 10648 ) )
 				return null;
@@ -912,7 +912,7 @@ namespace BarSeriesRendering
 			return arrPts;
 		}
 
-		internal static void PositionDataLabel( Drawing2.RenderContext g, ChartAxisModel.Axis2 axis, int classIndex, int ptIndex, PointF pixPt, int size )
+		internal static void PositionDataLabel( RenderTargets.RenderContext g, ChartAxisModel.Axis2 axis, int classIndex, int ptIndex, PointF pixPt, int size )
 		{
 			// The label is only positioned when this check returns true.
 			if( Resources2.FeatureFlags.iew( 10640 ) )

@@ -21,7 +21,7 @@ namespace BarSeriesRendering
         /// drawn bar: series index, category index, unclipped bar rectangle, category axis, and
         /// whether the bar sits above the baseline.
         /// </summary>
-        private static ArrayList CalculateLabelLayouts(Drawing2.RenderContext a, K4Ld4pbvwoO4Bpf2Sna.ChartSeries b, Rectangle rect)
+        private static ArrayList CalculateLabelLayouts(RenderTargets.RenderContext a, K4Ld4pbvwoO4Bpf2Sna.ChartSeries b, Rectangle rect)
         {
             v9nHdikWTV42FAhiJbO.ChartModel chartArea = b.G9n8NNPJQ();
             AxisGroup axisGroup = b.method_20();
@@ -352,7 +352,7 @@ namespace BarSeriesRendering
         /// Drop lines, high-low lines and up/down bars are placed here. A time-scale category axis
         /// is handed over to DrawLineSeries entirely.
         /// </summary>
-        internal static ArrayList CalculateBarLayouts(Drawing2.RenderContext a, K4Ld4pbvwoO4Bpf2Sna.ChartSeries b, Rectangle rect, float imageLayerYValue, int pointCount)
+        internal static ArrayList CalculateBarLayouts(RenderTargets.RenderContext a, K4Ld4pbvwoO4Bpf2Sna.ChartSeries b, Rectangle rect, float imageLayerYValue, int pointCount)
         {
             v9nHdikWTV42FAhiJbO.ChartModel chartArea = b.G9n8NNPJQ();
             ChartEnums.ChartType2[] chartTypes = new ChartEnums.ChartType2[] { ChartEnums.ChartType2.Line100PercentStacked, ChartEnums.ChartType2.Line100PercentStackedWithDataMarkers };

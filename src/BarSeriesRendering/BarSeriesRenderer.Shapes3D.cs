@@ -14,7 +14,7 @@ namespace BarSeriesRendering
 		/// first, then the visible side faces and the end cap are filled over them. The pen created
 		/// here is disposed at the end.
 		/// </summary>
-		internal static void DrawPrism(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, DataPoint dataPoint, PointF[] points, float depth)
+		internal static void DrawPrism(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, DataPoint dataPoint, PointF[] points, float depth)
 		{
 			// When this flag is on, nothing is drawn.
 			bool skip = Resources2.FeatureFlags.IsEnabled(10792);
@@ -477,7 +477,7 @@ namespace BarSeriesRendering
 		/// turn and mirrored: key i and key 360-i share a height. Back points are the front ones
 		/// scaled by backScale instead of frontScale and moved down by depth.
 		/// </summary>
-		private static void DrawCylinder(Drawing2.RenderContext context, DataPoint dataPoint, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float top, float height, float radius, float position, float depth, float backScale, float frontScale)
+		private static void DrawCylinder(RenderTargets.RenderContext context, DataPoint dataPoint, v9nHdikWTV42FAhiJbO.ChartModel chartArea, float top, float height, float radius, float position, float depth, float backScale, float frontScale)
 		{
 			bool skip = Resources2.FeatureFlags.IsEnabled(10796);
 			if (skip) return;
@@ -581,7 +581,7 @@ namespace BarSeriesRendering
 		/// frontPoints and backPoints must hold every key 0..360, as DrawCylinder builds them, or
 		/// the casts and array copy fail.
 		/// </summary>
-		private static void DrawPieSurface(Drawing2.RenderContext context, DataPoint dataPoint, Hashtable frontPoints, Hashtable backPoints, float depth)
+		private static void DrawPieSurface(RenderTargets.RenderContext context, DataPoint dataPoint, Hashtable frontPoints, Hashtable backPoints, float depth)
 		{
 			bool enabled = Resources2.FeatureFlags.IsEnabled(10800);
 			if (enabled)
@@ -858,7 +858,7 @@ namespace BarSeriesRendering
 		/// example, startKey 300 and endKey 60 become 300..420, giving 121 points read as 300..359
 		/// then 0..60. Every wrapped key must exist in points.
 		/// </summary>
-		internal static void DrawArcCurve(Drawing2.RenderContext context, DataPoint dataPoint, int endKey, int startKey, Hashtable points)
+		internal static void DrawArcCurve(RenderTargets.RenderContext context, DataPoint dataPoint, int endKey, int startKey, Hashtable points)
 		{
 			bool enabled = Resources2.FeatureFlags.IsEnabled(10808);
 			if (enabled)

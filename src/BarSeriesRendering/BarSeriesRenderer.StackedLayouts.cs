@@ -16,7 +16,7 @@ using ChartUpDownBars;
 using Charting.Axes;
 using ChartAxisModel;
 using Data2;
-using Drawing2;
+using RenderTargets;
 using SeriesModel;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesLists;

@@ -7,7 +7,7 @@ using ChartAreaLayout;
 using Data2;
 using DataPointFormatting;
 using DbcmktbrhIBcFpLOrn7;
-using Drawing2;
+using RenderTargets;
 using ChartLabelFormatting;
 using h2eo5tmWlVmFCbb9tcC;
 using kf;

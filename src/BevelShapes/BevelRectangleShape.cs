@@ -9,7 +9,7 @@ namespace BevelShapes
 	/// </summary>
 	internal class BevelRectangleShape : EngineCore.ShapeBase
 	{
-		internal BevelRectangleShape(Drawing2.RenderContext canvas, float left, float top, Styling4.ShapeStyle style) : base(canvas, left, top, style)
+		internal BevelRectangleShape(RenderTargets.RenderContext canvas, float left, float top, Styling4.ShapeStyle style) : base(canvas, left, top, style)
 		{
 		}
 

@@ -54,7 +54,7 @@ namespace BitmapExport
 						// Null options make the metafile renderer use defaults. Setting
 						// BufferInMemory below makes it write straight into metafileStream and
 						// skip its own two-pass rescale.
-						global::Drawing2.RenderContext renderer = global::PageExporterFactories.ExporterFactory.ZksNttDJC(global::PageExporterFactories.ExporterFactory.lrNZ70LIH, bitmap.Width, bitmap.Height, global::System.Drawing.Imaging.ImageFormat.Emf, metafileOptions, metafileStream, renderCallback);
+						global::RenderTargets.RenderContext renderer = global::PageExporterFactories.ExporterFactory.ZksNttDJC(global::PageExporterFactories.ExporterFactory.lrNZ70LIH, bitmap.Width, bitmap.Height, global::System.Drawing.Imaging.ImageFormat.Emf, metafileOptions, metafileStream, renderCallback);
 						((global::MetafileExport.MetafileRenderer)(object)renderer).BufferInMemory = true;
 						renderer.imethod_2();
 						SaveImage(bitmap, outputStream);
@@ -88,7 +88,7 @@ namespace BitmapExport
 				{
 					metafileStream = new global::System.IO.MemoryStream();
 					Aspose.Cells.Rendering.ImageOrPrintOptions metafileOptions = null;
-					global::Drawing2.RenderContext renderer = global::PageExporterFactories.ExporterFactory.ZksNttDJC(global::PageExporterFactories.ExporterFactory.lrNZ70LIH, bitmap.Width, bitmap.Height, global::System.Drawing.Imaging.ImageFormat.Emf, metafileOptions, metafileStream, renderCallback);
+					global::RenderTargets.RenderContext renderer = global::PageExporterFactories.ExporterFactory.ZksNttDJC(global::PageExporterFactories.ExporterFactory.lrNZ70LIH, bitmap.Width, bitmap.Height, global::System.Drawing.Imaging.ImageFormat.Emf, metafileOptions, metafileStream, renderCallback);
 					((global::MetafileExport.MetafileRenderer)(object)renderer).BufferInMemory = true;
 					renderer.imethod_2();
 					return ScaleToDpi(bitmap);

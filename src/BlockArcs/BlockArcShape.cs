@@ -15,7 +15,7 @@ namespace BlockArcs {
         /// adjustments.
         /// </summary>
         private int[] adjustValues;
-        internal BlockArcShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) {
+        internal BlockArcShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) {
             adjustValues = new int[] {
                 11796480,
                 5400

@@ -19,7 +19,7 @@ namespace BlockArrowShapes
 	{
 		private float depth;
 
-		internal BlockArrowRenderer(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+		internal BlockArrowRenderer(RenderTargets.RenderContext a, float b, float c, ShapeStyle e)
 			: base(a, b, c, e)
 		{
 		}

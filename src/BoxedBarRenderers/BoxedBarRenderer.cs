@@ -14,7 +14,7 @@ namespace BoxedBarRenderers {
         private float offsetX;
         private float offsetY;
 
-        internal BoxedBarRenderer(Drawing2.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
+        internal BoxedBarRenderer(RenderTargets.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
         }
 
         internal override void DrawContent() {

@@ -7,7 +7,7 @@ namespace Brushes
 {
     internal struct BrushFactory
     {
-        public static void FillBackground(Drawing2.RenderContext context, RectangleF bounds, FillStyle fill)
+        public static void FillBackground(RenderTargets.RenderContext context, RectangleF bounds, FillStyle fill)
         {
             // A Formatting value of 0 means no fill, and the background is left untouched.
             if (fill.Formatting != 0)

@@ -10,7 +10,7 @@ namespace BubbleCharts
         /// the category axis. The clip is changed for drawing and the saved graphics state is
         /// restored at the end.
         /// </summary>
-        internal static System.Collections.ArrayList CollectSeriesPoints(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseY, double baseValue, int pointCount)
+        internal static System.Collections.ArrayList CollectSeriesPoints(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseY, double baseValue, int pointCount)
         {
             System.Drawing.Drawing2D.GraphicsState state = context.SaveState();
             context.ResetClip();
@@ -182,7 +182,7 @@ namespace BubbleCharts
         /// when negative bubbles are hidden. Otherwise it draws the bubble and reports its diameter
         /// in pixels.
         /// </summary>
-        private static bool DrawBubble(Drawing2.RenderContext context, System.Drawing.PointF center, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bc.DataPoint point, double maxBubbleSize, int maxRadius, ref float bubbleWidth)
+        private static bool DrawBubble(RenderTargets.RenderContext context, System.Drawing.PointF center, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bc.DataPoint point, double maxBubbleSize, int maxRadius, ref float bubbleWidth)
         {
             double size = point.GetBubbleSize();
             if (size == 0.0)
@@ -292,7 +292,7 @@ namespace BubbleCharts
             return minSide / 8f;
         }
 
-        internal static void AutoScaleAxes(Drawing2.RenderContext context, ChartSeriesLists.ChartSeriesList seriesCollection, System.Drawing.Rectangle plotArea, int pointCount, bool autoCategoryMajor, bool autoCategoryMinor, bool autoCategoryMax, bool autoCategoryMin, bool autoValueMajor, bool autoValueMinor, bool autoValueMax, bool autoValueMin)
+        internal static void AutoScaleAxes(RenderTargets.RenderContext context, ChartSeriesLists.ChartSeriesList seriesCollection, System.Drawing.Rectangle plotArea, int pointCount, bool autoCategoryMajor, bool autoCategoryMinor, bool autoCategoryMax, bool autoCategoryMin, bool autoValueMajor, bool autoValueMinor, bool autoValueMax, bool autoValueMin)
         {
             // When this flag is set, no automatic rescaling is done and both axes are left
             // unchanged.

@@ -6,7 +6,7 @@ using ChartEnums;
 using Charting.Axes;
 using ChartAxisModel;
 using Data2;
-using Drawing2;
+using RenderTargets;
 using SeriesModel;
 using Utilities;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;

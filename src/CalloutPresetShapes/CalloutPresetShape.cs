@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using Drawing2;
+using RenderTargets;
 using Styling4;
 using App.Geometry;
 using App.Geometry.Guides;

@@ -26,7 +26,7 @@ namespace CalloutShapes
 		private static readonly GeometryGuide[] Guides;
 		private int[] adjustValues;
 		private static readonly PointPair[] TextRectangles;
-		internal CalloutShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		internal CalloutShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
 		{
 			// Four values: the pointer line's two ends, each an x and a y, in 21600 units.
 			this.adjustValues = new int[]

@@ -6,7 +6,7 @@ using Charting.Axes;
 using ChartAxisModel;
 using Data2;
 using DbcmktbrhIBcFpLOrn7;
-using Drawing2;
+using RenderTargets;
 using TextAlignments;
 using Enums;
 using ChartLabelFormatting;

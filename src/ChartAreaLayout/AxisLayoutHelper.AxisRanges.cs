@@ -13,7 +13,7 @@ namespace ChartAreaLayout
         /// composite pies it also stores the primary plot size, secondary plot size and gap on
         /// chartArea. Other chart types return with the area unchanged.
         /// </summary>
-        private static void LayoutPlotArea(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series1, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series2, ref Rectangle actualPlotArea)
+        private static void LayoutPlotArea(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel chartArea, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series1, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series2, ref Rectangle actualPlotArea)
         {
             if (!series1.IsCompositePie() && !series2.IsCompositePie())
             {

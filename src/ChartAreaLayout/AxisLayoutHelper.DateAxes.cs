@@ -207,7 +207,7 @@ namespace ChartAreaLayout
         /// Blank chart types, scatter-only axes and date categories each go to their own path and
         /// return early. Otherwise the axis is fixed to the range 1..N with a major unit of 1.
         /// </summary>
-        internal static void PopulateAxisLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, ArrayList labels, Rectangle bounds, ChartEnums.ChartType2 chartType, ChartSeriesLists.ChartSeriesList seriesList, bool autoFit)
+        internal static void PopulateAxisLabels(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, ArrayList labels, Rectangle bounds, ChartEnums.ChartType2 chartType, ChartSeriesLists.ChartSeriesList seriesList, bool autoFit)
         {
             if (Resources2.FeatureFlags.iew(10180))
             {
@@ -586,7 +586,7 @@ namespace ChartAreaLayout
         /// Turns the categories into day-based tick indexes, sets the axis range and base unit from
         /// the sorted indexes, then lays out major ticks from min to max.
         /// </summary>
-        private static void PopulateDateAxis(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, Rectangle bounds, ChartEnums.ChartType2 chartType, ChartSeriesLists.ChartSeriesList seriesList, bool autoFit)
+        private static void PopulateDateAxis(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, Rectangle bounds, ChartEnums.ChartType2 chartType, ChartSeriesLists.ChartSeriesList seriesList, bool autoFit)
         {
             if (Resources2.FeatureFlags.iew(10196))
             {

@@ -21,7 +21,7 @@ namespace ChartAreaLayout
 			// switch to AntiAlias and must restore exactly this value afterwards.
 			System.Drawing.Text.TextRenderingHint textRenderingHint = chartArea.imethod_0().imethod_56();
 			Charting.Trendlines.TrendlineRenderer.ComputeTrendlines(chartArea);
-			Drawing2.RenderContext context = chartArea.imethod_0();
+			RenderTargets.RenderContext context = chartArea.imethod_0();
 			ChartSeriesLists.ChartSeriesList allSeries = chartArea.method_7();
 			// Nothing is drawn when there are no series or no series has points, which also keeps
 			// primarySeriesList.cwx(0) below from running on an empty chart.

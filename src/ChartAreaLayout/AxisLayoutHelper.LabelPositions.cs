@@ -368,7 +368,7 @@ namespace ChartAreaLayout
         }
 
         private static void ReserveAxisSpace( v9nHdikWTV42FAhiJbO.ChartModel a
-            , Drawing2.RenderContext b
+            , RenderTargets.RenderContext b
             , ChartAxisModel.Axis2 c
             , Size e
             , Size g
@@ -539,7 +539,7 @@ namespace ChartAreaLayout
         }
 
         private static void ReserveAxisSpaceWithGap( v9nHdikWTV42FAhiJbO.ChartModel a
-            , Drawing2.RenderContext b
+            , RenderTargets.RenderContext b
             , ChartAxisModel.Axis2 c
             , Size e
             , int g

@@ -209,7 +209,7 @@ namespace ChartAreaLayout
 		/// 40-pixel-wide label give 40 * 4 = 160 on a horizontal axis. It returns 0 when labels are
 		/// hidden.
 		/// </summary>
-		internal static int MeasureLabelSpan(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, bool horizontal, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds)
+		internal static int MeasureLabelSpan(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, bool horizontal, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds)
 		{
 			if (axis.TickLabelPosition == Enums.TickLabelPosition.None)
 			{

@@ -9,7 +9,7 @@ using Charting.Axes;
 using Charting.DataTables;
 using ChartAxisModel;
 using Data2;
-using Drawing2;
+using RenderTargets;
 using Enums;
 using Resources2;
 using SeriesCollections;

@@ -604,7 +604,7 @@ namespace ChartAreaLayout
 			}
 			return result;
 		}
-		internal static void ApplyAxisScale(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, double max, double min, bool allowHeadroom, System.Collections.ArrayList ticks, ChartEnums.ChartType2 chartType, System.Drawing.Rectangle bounds, bool isHorizontal, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+		internal static void ApplyAxisScale(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, double max, double min, bool allowHeadroom, System.Collections.ArrayList ticks, ChartEnums.ChartType2 chartType, System.Drawing.Rectangle bounds, bool isHorizontal, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			// The same scaling as the layout's own copy of it.
 			ChartLayout.AxisLayout.LayoutAxis(context, axis, max, min, allowHeadroom, ticks, chartType, bounds, isHorizontal, series);

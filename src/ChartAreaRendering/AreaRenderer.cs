@@ -1,7 +1,7 @@
 using System.Drawing;
 using Brushes;
 using ChartGeometry;
-using Drawing2;
+using RenderTargets;
 using qrbyCZbN9UDSrpEZhHU;
 
 namespace ChartAreaRendering

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using TextStyling;
 using AlignedTextLayout;
-using Drawing2;
+using RenderTargets;
 using AngleConversion;
 using System.Text.RegularExpressions;
 using System.Collections;
@@ -225,7 +225,7 @@ namespace ChartGraphics
         /// <summary>
         /// 绘制文本
         /// </summary>
-        internal static void DrawLabel(Drawing2.RenderContext context, Styling4.ShapeStyle style, System.Drawing.RectangleF bounds, string text, FormatOptions direction, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment hAlign, ShapeKind.LabelAlignment vAlign)
+        internal static void DrawLabel(RenderTargets.RenderContext context, Styling4.ShapeStyle style, System.Drawing.RectangleF bounds, string text, FormatOptions direction, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment hAlign, ShapeKind.LabelAlignment vAlign)
         {
             if (style.GetTextRuns().Count > 0)
             {
@@ -269,7 +269,7 @@ namespace ChartGraphics
         /// multiplied onto the context to rotate the block about the centre of the bounds and shift
         /// it for each alignment pair.
         /// </summary>
-        private static void DrawRichText(Drawing2.RenderContext context, Styling4.ShapeStyle style, System.Drawing.RectangleF bounds)
+        private static void DrawRichText(RenderTargets.RenderContext context, Styling4.ShapeStyle style, System.Drawing.RectangleF bounds)
         {
             TextStyling.TextFormatSettings settings = new TextStyling.TextFormatSettings();
             settings.Trimming = style.GetTrimming();
@@ -427,7 +427,7 @@ namespace ChartGraphics
             layout.Draw(context);
         }
 
-        private static void DrawPlainText(Drawing2.RenderContext context, Styling4.ShapeStyle style, System.Drawing.RectangleF bounds, string text, int angle, System.Drawing.Font font, System.Drawing.Color fontColor, ShapeKind.LabelAlignment hAlign, ShapeKind.LabelAlignment vAlign)
+        private static void DrawPlainText(RenderTargets.RenderContext context, Styling4.ShapeStyle style, System.Drawing.RectangleF bounds, string text, int angle, System.Drawing.Font font, System.Drawing.Color fontColor, ShapeKind.LabelAlignment hAlign, ShapeKind.LabelAlignment vAlign)
         {
             // GenericTypographic drops GDI+'s default padding, so text lands at the edges of the
             // rectangle. Changing the format moves every label by a few pixels.
@@ -597,7 +597,7 @@ namespace ChartGraphics
         /// The width is refined by rasterising the text and trimming blank pixel columns on the
         /// right, because GDI+ measurements include side bearings and trailing space.
         /// </summary>
-        public static System.Drawing.SizeF MeasureText(Drawing2.RenderContext context, string text, System.Drawing.Font font, System.Drawing.SizeF layoutSize)
+        public static System.Drawing.SizeF MeasureText(RenderTargets.RenderContext context, string text, System.Drawing.Font font, System.Drawing.SizeF layoutSize)
         {
             // The line height is rounded up to whole pixels. It is used below as the yardstick for
             // telling one line from several.

@@ -5,7 +5,7 @@ using ChartEnums;
 using ChartGeometry;
 using ChartAxisModel;
 using ChartSeriesLists;
-using Drawing2;
+using RenderTargets;
 using TextAlignments;
 using K4Ld4pbvwoO4Bpf2Sna;
 using LV8lDomdu4DItvU4RNZ;

@@ -4,7 +4,7 @@ using System.Drawing;
 using ChartAxisModel;
 using ChartEnums;
 using Data2;
-using Drawing2;
+using RenderTargets;
 using ChartLabelFormatting;
 using kf;
 using Labels2;

@@ -218,7 +218,7 @@ namespace ChartLayout
 		/// point as its X value, sets min, max and base unit where IsMaxAuto, IsMinAuto and
 		/// GetAutoScale allow it, picks major and minor units, and then rebuilds the tick list.
 		/// </summary>
-		private static void LayoutAxisTicks(Drawing2.RenderContext renderContext , Axis2 axis , Rectangle bounds , ChartEnums.ChartType2 chartType , ChartSeriesList seriesCollection , bool vertical)
+		private static void LayoutAxisTicks(RenderTargets.RenderContext renderContext , Axis2 axis , Rectangle bounds , ChartEnums.ChartType2 chartType , ChartSeriesList seriesCollection , bool vertical)
 		{
 			if ((Resources2.FeatureFlags.iew(8500)))
 			{
@@ -402,7 +402,7 @@ namespace ChartLayout
 		/// widest label. The four branches cover both units automatic, only the major unit
 		/// automatic, only the minor unit automatic, and neither.
 		/// </summary>
-		private static void ApplyMajorMinorUnits(Drawing2.RenderContext renderContext , Axis2 axis , Rectangle bounds , ChartEnums.ChartType2 chartType , bool vertical , bool usesSequence)
+		private static void ApplyMajorMinorUnits(RenderTargets.RenderContext renderContext , Axis2 axis , Rectangle bounds , ChartEnums.ChartType2 chartType , bool vertical , bool usesSequence)
 		{
 			if ((Resources2.FeatureFlags.iew(8508)))
 			return ;

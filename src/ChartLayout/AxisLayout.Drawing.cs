@@ -13,7 +13,7 @@ using TrendlineRendering;
 using RadarCharts;
 using TextRendering;
 using ChartSeriesLists;
-using Drawing2;
+using RenderTargets;
 using K4Ld4pbvwoO4Bpf2Sna;
 using SElAWSmHMIH2hm4BCbi;
 using v9nHdikWTV42FAhiJbO;

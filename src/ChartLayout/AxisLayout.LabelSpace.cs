@@ -413,7 +413,7 @@ namespace ChartLayout {
         /// Side 3 takes no room, except for a 5 px bottom margin when a data table is shown. The
         /// rectangle is clamped at the end, so large labels cannot leave a negative size.
         /// </summary>
-        private static void ReserveLabelSpace(ChartModel chart, Drawing2.RenderContext context, Axis2 axis, System.Drawing.Size labelSize, System.Drawing.Size titleSize, ref System.Drawing.Rectangle plotArea, bool horizontal) {
+        private static void ReserveLabelSpace(ChartModel chart, RenderTargets.RenderContext context, Axis2 axis, System.Drawing.Size labelSize, System.Drawing.Size titleSize, ref System.Drawing.Rectangle plotArea, bool horizontal) {
             if (horizontal) {
                 switch (axis.LabelSide) {
                     case 0:
@@ -473,7 +473,7 @@ namespace ChartLayout {
         /// Category axis counterpart of ReserveLabelSpace. Here the tick length is reserved
         /// together with the label size.
         /// </summary>
-        private static void ReserveCategoryLabelSpace(ChartModel chart, Drawing2.RenderContext context, Axis2 axis, System.Drawing.Size labelSize, int tickLength, ref System.Drawing.Rectangle plotArea, bool vertical) {
+        private static void ReserveCategoryLabelSpace(ChartModel chart, RenderTargets.RenderContext context, Axis2 axis, System.Drawing.Size labelSize, int tickLength, ref System.Drawing.Rectangle plotArea, bool vertical) {
             if (vertical) {
                 switch (axis.LabelSide) {
                     case 0:
@@ -616,7 +616,7 @@ namespace ChartLayout {
         /// Sizes the plot area for radar charts, and for pie charts with a secondary pie or bar.
         /// For any other non-pie combination, plotArea is returned unchanged.
         /// </summary>
-        private static void LayoutPlotArea(Drawing2.RenderContext context, ChartModel chart, ChartSeries firstSeries, ChartSeries secondSeries, ref System.Drawing.Rectangle plotArea) {
+        private static void LayoutPlotArea(RenderTargets.RenderContext context, ChartModel chart, ChartSeries firstSeries, ChartSeries secondSeries, ref System.Drawing.Rectangle plotArea) {
             ChartEnums.ChartType2 firstType = firstSeries.Type;
             ChartEnums.ChartType2 secondType = secondSeries.Type;
             if (!firstSeries.IsPieLike() && !secondSeries.IsPieLike()) {

@@ -830,7 +830,7 @@ namespace ChartLayout
         /// Fills labels and sets 1-based category bounds for the axis. Scatter and bubble charts
         /// without mixed series get a value axis instead.
         /// </summary>
-        internal static void PopulateCategoryAxis(Drawing2.RenderContext context, Axis2 axis, ArrayList labels, Rectangle plotArea, ChartType2 chartType, ChartSeriesList seriesCollection, bool drawAxis)
+        internal static void PopulateCategoryAxis(RenderTargets.RenderContext context, Axis2 axis, ArrayList labels, Rectangle plotArea, ChartType2 chartType, ChartSeriesList seriesCollection, bool drawAxis)
         {
             labels.Clear();
 

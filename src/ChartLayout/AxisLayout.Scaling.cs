@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Collections;
 using System.Globalization;
 using ChartLayout;
-using Drawing2;
+using RenderTargets;
 using mnuX5qtiU3hsUsdCJG8;
 using ChartEnums;
 using AxisRendering;

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using v9nHdikWTV42FAhiJbO;
-using Drawing2;
+using RenderTargets;
 using GEAs0xkz3cwaYb2JOEg;
 using K4Ld4pbvwoO4Bpf2Sna;
 using YKdWQntT39IrhIASq5X;

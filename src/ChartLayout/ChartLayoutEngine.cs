@@ -48,7 +48,7 @@ namespace ChartLayout
 			{
 				return;
 			}
-			Drawing2.RenderContext context = chart.GetRenderContext();
+			RenderTargets.RenderContext context = chart.GetRenderContext();
 			chart.GetRenderContext().GetTextRenderingHint();
 			ChartSeriesList seriesCollection = chart.GetSeries();
 			// Nothing is laid out when there are no series or no points. RenderChart repeats this
@@ -591,7 +591,7 @@ namespace ChartLayout
 				return;
 			}
 			LayoutChart(chart);
-			Drawing2.RenderContext context = chart.GetRenderContext();
+			RenderTargets.RenderContext context = chart.GetRenderContext();
 			TextRenderingHint textRenderingHint = chart.GetRenderContext().GetTextRenderingHint();
 			ChartSeriesList seriesCollection = chart.GetSeries();
 			if (chart.GetSeries().Count == 0 || AxisLayout.GetMaxPointCount(chart.GetSeries().GetDataSeries()) == 0)
@@ -1263,7 +1263,7 @@ namespace ChartLayout
 		/// <summary>
 		/// Axis titles are not drawn into a collapsed plot area.
 		/// </summary>
-		private static void DrawAxisTitle(ChartModel chart, Drawing2.RenderContext context, Axis2 axis)
+		private static void DrawAxisTitle(ChartModel chart, RenderTargets.RenderContext context, Axis2 axis)
 		{
 			if (axis.GetChart().GetFrame().IsCollapsed())
 			{
@@ -1306,7 +1306,7 @@ namespace ChartLayout
 		/// position is set by PositionAxisTitle. A vertical axis flips isAxisChart, so it picks the
 		/// side-placement branch in the opposite case. originalAxisChart keeps the caller's value.
 		/// </summary>
-		private static void LayoutAxisTitle(Drawing2.RenderContext context, Axis2 axis, Rectangle initialRect, ref Rectangle plotRect, bool isAxisChart)
+		private static void LayoutAxisTitle(RenderTargets.RenderContext context, Axis2 axis, Rectangle initialRect, ref Rectangle plotRect, bool isAxisChart)
 		{
 			if (Resources2.FeatureFlags.IsSet(8564))
 			{
@@ -1446,7 +1446,7 @@ namespace ChartLayout
 		/// feature flag is set, and on a slanted edge it uses sectors 3 and 7 for the left side and
 		/// 0, 4 and 8 for the right side.
 		/// </summary>
-		private static void LayoutSeriesAxisTitle(Drawing2.RenderContext context, Axis2 axis, ref Rectangle plotRect)
+		private static void LayoutSeriesAxisTitle(RenderTargets.RenderContext context, Axis2 axis, ref Rectangle plotRect)
 		{
 			if (!Resources2.FeatureFlags.IsSet(8568))
 			{

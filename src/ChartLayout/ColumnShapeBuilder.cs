@@ -4,7 +4,7 @@ using System.Drawing;
 using ChartEnums;
 using ChartAxisModel;
 using ChartSeriesLists;
-using Drawing2;
+using RenderTargets;
 using ChartLabelFormatting;
 using K4Ld4pbvwoO4Bpf2Sna;
 using LV8lDomdu4DItvU4RNZ;

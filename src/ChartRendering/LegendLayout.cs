@@ -12,7 +12,7 @@ namespace ChartRendering
 	using ChartEnums;
 	using ChartAreaLayout;
 	using Data2;
-	using Drawing2;
+	using RenderTargets;
 	using ftUjv9m4R75Hbv4GAqX;
 	using LegendEntrySources;
 	using kf;

@@ -20,7 +20,7 @@ namespace Charting
 {
 	internal class ChartRenderer : ShapeBase
 	{
-        internal ChartRenderer(Drawing2.RenderContext a, float b, float c, ShapeStyle e) : base(a, b, c, e)
+        internal ChartRenderer(RenderTargets.RenderContext a, float b, float c, ShapeStyle e) : base(a, b, c, e)
         {
             Runtime3.Bootstrap.Initialize();
         }

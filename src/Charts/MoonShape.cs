@@ -5,7 +5,7 @@ namespace Charts {
     /// Curved shape built from guide formulas. Preset type 4 draws it mirrored left to right.
     /// </summary>
     internal class MoonShape : EngineCore.ShapeBase {
-        internal MoonShape(Drawing2.RenderContext pageBorder, float pageWidth, float pageHeight, Styling4.ShapeStyle renderPara)
+        internal MoonShape(RenderTargets.RenderContext pageBorder, float pageWidth, float pageHeight, Styling4.ShapeStyle renderPara)
             : base(pageBorder, pageWidth, pageHeight, renderPara) {
             Runtime3.Bootstrap.Initialize();
 

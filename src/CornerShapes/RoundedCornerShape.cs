@@ -3,7 +3,7 @@ using Styling4;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Drawing2;
+using RenderTargets;
 
 namespace CornerShapes {
 	internal class RoundedCornerShape : ShapeBase {

@@ -6,7 +6,7 @@ namespace Cubes {
     /// adjustment.
     /// </summary>
     internal class CubeShape : EngineCore.ShapeBase {
-        internal CubeShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) {
+        internal CubeShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) {
         }
         internal override void DrawShape() {
             Surface.BeginShape();

@@ -6,7 +6,7 @@ namespace CurvedDownArrows
 {
     internal class CurvedDownArrowShape : EngineCore.ShapeBase
     {
-        internal CurvedDownArrowShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
+        internal CurvedDownArrowShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
         {
         }
 

@@ -9,7 +9,7 @@ namespace CutCornerShapes {
     /// which corner is lowered.
     /// </summary>
     internal class CutCornerShape : ShapeBase {
-        internal CutCornerShape(Drawing2.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
+        internal CutCornerShape(RenderTargets.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
         }
 
         internal override GraphicsPath BuildOutline(RectangleF bounds) {

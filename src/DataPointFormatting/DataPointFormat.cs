@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using ChartAreaFormats;
 using Data2;
-using Drawing2;
+using RenderTargets;
 using HynZdlbwNsoBlAkkYP1;
 using J1QU7QbkEFMckQuvbXe;
 using kf;

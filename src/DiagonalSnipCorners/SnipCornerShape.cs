@@ -10,7 +10,7 @@ namespace DiagonalSnipCorners
     /// </summary>
     class SnipCornerShape : EngineCore.ShapeBase
     {
-        internal SnipCornerShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal SnipCornerShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
         }
 

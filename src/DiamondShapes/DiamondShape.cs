@@ -10,7 +10,7 @@ namespace DiamondShapes
 	/// </summary>
 	internal class DiamondShape : ShapeBase
 	{
-		internal DiamondShape(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+		internal DiamondShape(RenderTargets.RenderContext a, float b, float c, ShapeStyle e)
 			: base(a, b, c, e)
 		{
 		}

@@ -10,7 +10,7 @@ namespace DividedRectangles {
     /// Rectangle with two vertical dividers, each an eighth of the width in from its side.
     /// </summary>
     internal class DividedRectangleRenderer : ShapeBase {
-        internal DividedRectangleRenderer(Drawing2.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
+        internal DividedRectangleRenderer(RenderTargets.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
         }
 
         internal override void DrawContent() {

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using Drawing2;
+using RenderTargets;
 using EngineCore;
 using Styling4;
 using System.Windows.Forms;

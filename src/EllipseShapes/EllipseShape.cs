@@ -9,7 +9,7 @@ namespace EllipseShapes {
     /// Filled ellipse with a horizontal and a vertical line through its centre.
     /// </summary>
     internal class EllipseShape : ShapeBase {
-        internal EllipseShape(Drawing2.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
+        internal EllipseShape(RenderTargets.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
         }
 
         internal override void DrawContent() {

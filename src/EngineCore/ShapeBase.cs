@@ -37,7 +37,7 @@ namespace EngineCore
             internal const int TopRightDiagonalAlternate = FlipMode.Horizontal;
         }
 
-        private Drawing2.RenderContext canvas;
+        private RenderTargets.RenderContext canvas;
 
         private Styling4.ShapeStyle style;
 
@@ -51,7 +51,7 @@ namespace EngineCore
         {
         }
 
-        internal ShapeBase(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style)
+        internal ShapeBase(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style)
         {
             this.canvas = context;
             this.left = left;
@@ -60,15 +60,15 @@ namespace EngineCore
         }
 
         /// <summary>The drawing target the shape draws into.</summary>
-        internal Drawing2.RenderContext Canvas { get { return this.canvas; } }
+        internal RenderTargets.RenderContext Canvas { get { return this.canvas; } }
 
-        internal Drawing2.RenderContext aly { get { return this.canvas; } }
+        internal RenderTargets.RenderContext aly { get { return this.canvas; } }
 
-        internal Drawing2.RenderContext GraphicsCanvas { get { return this.canvas; } }
+        internal RenderTargets.RenderContext GraphicsCanvas { get { return this.canvas; } }
 
-        internal Drawing2.RenderContext oKdpnQj6d { get { return this.canvas; } }
+        internal RenderTargets.RenderContext oKdpnQj6d { get { return this.canvas; } }
 
-        internal Drawing2.RenderContext Surface { get { return this.canvas; } }
+        internal RenderTargets.RenderContext Surface { get { return this.canvas; } }
 
         /// <summary>The formatting the shape is drawn with: bounds, fill, line, text, adjustments.</summary>
         internal Styling4.ShapeStyle ShapeContext { get { return this.style; } }

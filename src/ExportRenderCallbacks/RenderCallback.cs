@@ -5,9 +5,9 @@ namespace ExportRenderCallbacks
     /// </summary>
     internal interface RenderCallback
     {
-        Drawing2.RenderContext GetContext();
+        RenderTargets.RenderContext GetContext();
 
-        void SetContext(Drawing2.RenderContext value);
+        void SetContext(RenderTargets.RenderContext value);
 
         void RenderByType();
     }

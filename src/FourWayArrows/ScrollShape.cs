@@ -13,7 +13,7 @@ namespace FourWayArrows
     /// </summary>
     class ScrollShape : ShapeBase
     {
-        internal ScrollShape(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+        internal ScrollShape(RenderTargets.RenderContext a, float b, float c, ShapeStyle e)
             : base(a, b, c, e)
         {
         }

@@ -8,7 +8,7 @@ namespace FrameShapes
 {
     internal class UTurnArrowShape : ShapeBase
     {
-        internal UTurnArrowShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+        internal UTurnArrowShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
         {
         }
 

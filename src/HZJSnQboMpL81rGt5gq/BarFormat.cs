@@ -103,7 +103,7 @@ namespace HZJSnQboMpL81rGt5gq
         /// Draws the collected segments on the context, clipped to the plot area, and forgets
         /// them.
         /// </summary>
-        internal void DrawCollectedLines(Drawing2.RenderContext context, Rectangle plotArea)
+        internal void DrawCollectedLines(RenderTargets.RenderContext context, Rectangle plotArea)
         {
             if (segments == null || segments.Count == 0)
                 return;

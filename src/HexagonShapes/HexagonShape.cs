@@ -11,7 +11,7 @@ namespace HexagonShapes
 	/// </summary>
 	internal class HexagonShape : EngineCore.ShapeBase
 	{
-		internal HexagonShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context,x,y,style)
+		internal HexagonShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context,x,y,style)
 		{
 		}
 

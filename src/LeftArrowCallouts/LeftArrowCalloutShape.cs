@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 
 using EngineCore;
 using Styling4;
-using Drawing2;
+using RenderTargets;
 using Adjustments;
 
 namespace LeftArrowCallouts

@@ -11,7 +11,7 @@ namespace LeftRightArrowCallouts
     /// </summary>
     internal class LeftRightArrowCalloutShape : EngineCore.ShapeBase
     {
-        internal LeftRightArrowCalloutShape(Drawing2.RenderContext bitmap, float left, float top, Styling4.ShapeStyle cn)
+        internal LeftRightArrowCalloutShape(RenderTargets.RenderContext bitmap, float left, float top, Styling4.ShapeStyle cn)
             : base(bitmap, left, top, cn)
         {
         }

@@ -11,7 +11,7 @@ namespace LeftRightArrows
     /// </summary>
     internal class LeftRightArrowShape : EngineCore.ShapeBase
     {
-        internal LeftRightArrowShape(Drawing2.RenderContext bitmap, float left, float top, Styling4.ShapeStyle cn)
+        internal LeftRightArrowShape(RenderTargets.RenderContext bitmap, float left, float top, Styling4.ShapeStyle cn)
             : base(bitmap, left, top, cn)
         {
         }

@@ -11,7 +11,7 @@ namespace LeftRightUpArrows
     /// </summary>
     internal class LeftRightUpArrowShape : EngineCore.ShapeBase
     {
-        internal LeftRightUpArrowShape(Drawing2.RenderContext bitmap, float left, float top, Styling4.ShapeStyle cn)
+        internal LeftRightUpArrowShape(RenderTargets.RenderContext bitmap, float left, float top, Styling4.ShapeStyle cn)
             : base(bitmap, left, top, cn)
         {
         }

@@ -11,7 +11,7 @@ namespace LeftUpArrows
     /// </summary>
     internal class LeftUpArrowShape : EngineCore.ShapeBase
     {
-        internal LeftUpArrowShape(Drawing2.RenderContext bitmap, float left, float top, Styling4.ShapeStyle cn)
+        internal LeftUpArrowShape(RenderTargets.RenderContext bitmap, float left, float top, Styling4.ShapeStyle cn)
             : base(bitmap, left, top, cn)
         {
         }

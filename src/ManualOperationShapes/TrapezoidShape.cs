@@ -8,7 +8,7 @@ namespace ManualOperationShapes {
     /// Four-point trapezoid whose narrow side is inset by a fifth of the width at each end.
     /// </summary>
     internal class TrapezoidShape : ShapeBase {
-        internal TrapezoidShape(Drawing2.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
+        internal TrapezoidShape(RenderTargets.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
         }
 
         internal override GraphicsPath BuildOutline(RectangleF bounds) {

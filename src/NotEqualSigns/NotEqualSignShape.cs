@@ -12,7 +12,7 @@ namespace NotEqualSigns
     /// </summary>
     internal class NotEqualSignShape : EngineCore.ShapeBase
     {
-        internal NotEqualSignShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal NotEqualSignShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
         }
 

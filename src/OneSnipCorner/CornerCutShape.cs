@@ -7,7 +7,7 @@ namespace OneSnipCorner {
     /// Outline shape with one cut corner; the preset type (1 to 4) picks which corner is cut.
     /// </summary>
     internal class CornerCutShape : EngineCore.ShapeBase {
-        internal CornerCutShape(Drawing2.RenderContext pageBorder, float pageWidth, float pageHeight, Styling4.ShapeStyle renderPara)
+        internal CornerCutShape(RenderTargets.RenderContext pageBorder, float pageWidth, float pageHeight, Styling4.ShapeStyle renderPara)
             : base(pageBorder, pageWidth, pageHeight, renderPara) {
             Runtime3.Bootstrap.Initialize();
         }

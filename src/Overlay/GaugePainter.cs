@@ -23,7 +23,7 @@ namespace Overlay
 	/// </summary>
 	internal class GaugePainter : ShapeBase
 	{
-		internal GaugePainter(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
+		internal GaugePainter(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
 		{
 		}
 

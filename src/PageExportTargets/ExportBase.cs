@@ -5,7 +5,7 @@ namespace PageExportTargets
     /// <summary>
     /// A drawing target that records a page and writes it out: a bitmap or a metafile.
     /// </summary>
-    internal abstract class ExportBase : Drawing2.RenderContext
+    internal abstract class ExportBase : RenderTargets.RenderContext
     {
         protected ExportBase()
         {

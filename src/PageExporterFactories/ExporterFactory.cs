@@ -19,7 +19,7 @@ namespace PageExporterFactories
         /// A metafile recorder for EMF and WMF, else a bitmap exporter, for a page of the given
         /// size (in the given unit, at the options' resolution).
         /// </summary>
-        internal static Drawing2.RenderContext ZksNttDJC(GraphicsUnit unit, int width, int height, ImageFormat format, ImageOrPrintOptions options, Stream stream, ExportRenderCallbacks.RenderCallback callback)
+        internal static RenderTargets.RenderContext ZksNttDJC(GraphicsUnit unit, int width, int height, ImageFormat format, ImageOrPrintOptions options, Stream stream, ExportRenderCallbacks.RenderCallback callback)
         {
             int pixelWidth = ToPixels(width, unit, options == null ? 96 : options.HorizontalResolution);
             int pixelHeight = ToPixels(height, unit, options == null ? 96 : options.VerticalResolution);

@@ -8,7 +8,7 @@ namespace PentagonShapes {
     /// Pentagon made from a rectangle with one side turned into a point at its middle.
     /// </summary>
     internal class PentagonShape : ShapeBase {
-        internal PentagonShape(Drawing2.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
+        internal PentagonShape(RenderTargets.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
         }
 
         internal override GraphicsPath BuildOutline(RectangleF bounds) {

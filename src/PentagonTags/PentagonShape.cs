@@ -3,7 +3,7 @@ namespace PentagonTags {
     /// Pentagon tag: a rectangle with a triangular tip on one side.
     /// </summary>
     internal class PentagonShape : EngineCore.ShapeBase {
-        internal PentagonShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style) { }
+        internal PentagonShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style) { }
         internal override System.Drawing.Drawing2D.GraphicsPath GetGeometryPath(System.Drawing.RectangleF bounds) {
             float left, top, width, height, tipLength;
             System.Drawing.Drawing2D.GraphicsPath path;

@@ -15,7 +15,7 @@ using DataPointCollection = DH3u51mvNO4S3eGYqJK.DataPointCollection;
 using LabelPosition = LV8lDomdu4DItvU4RNZ.LabelPosition;
 using PathBounds = xAIXRTZk6IV0bff4Ks5.PathBounds;
 using PieLabelItem = PieLabelItems.PieLabelItem;
-using RenderContext = Drawing2.RenderContext;
+using RenderContext = RenderTargets.RenderContext;
 using SliceStyle = PieSliceStyles.SliceStyle;
 
 namespace PieChartLabeling

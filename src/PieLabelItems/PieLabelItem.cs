@@ -191,7 +191,7 @@ namespace PieLabelItems
         /// <summary>
         /// Draws the bottom face.
         /// </summary>
-        internal void LjCM253OP(Drawing2.RenderContext g)
+        internal void LjCM253OP(RenderTargets.RenderContext g)
         {
             if (sweepAngle <= 0f || depth <= 0f)
             {
@@ -209,7 +209,7 @@ namespace PieLabelItems
         /// Draws the sides that face the viewer: the cut faces at the start and end angles and the
         /// part of the rim that lies in the lower half (0..180 degrees).
         /// </summary>
-        internal void cvp(Drawing2.RenderContext g)
+        internal void cvp(RenderTargets.RenderContext g)
         {
             if (sweepAngle <= 0f || depth <= 0f)
             {
@@ -250,7 +250,7 @@ namespace PieLabelItems
         /// <summary>
         /// Draws the top face.
         /// </summary>
-        internal void YinAMaqjP(Drawing2.RenderContext g)
+        internal void YinAMaqjP(RenderTargets.RenderContext g)
         {
             if (sweepAngle <= 0f)
             {
@@ -325,7 +325,7 @@ namespace PieLabelItems
             return new PointF((float)(x + a + r * cos), (float)(y + b + r * sin + down));
         }
 
-        private void DrawCutFace(Drawing2.RenderContext g, float angle)
+        private void DrawCutFace(RenderTargets.RenderContext g, float angle)
         {
             PointF centreTop = new PointF(x + width / 2f, y + height / 2f);
             PointF centreBottom = new PointF(centreTop.X, centreTop.Y + depth);

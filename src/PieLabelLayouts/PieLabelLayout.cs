@@ -119,7 +119,7 @@ namespace PieLabelLayouts
 
 
 		// Creates pie data points.
-		internal static void LayoutPieLabels(Drawing2.RenderContext a, ChartModel b)
+		internal static void LayoutPieLabels(RenderTargets.RenderContext a, ChartModel b)
 		{
 			// First get points from sample data
 			ChartSeries c = (ChartSeries)b.GetDataArea().Get_SampleData()[0];
@@ -332,7 +332,7 @@ namespace PieLabelLayouts
 
 
 		// This adjusts size of data points area to leave some space for data points label.
-		internal static Rectangle GetLabelRectangle(Drawing2.RenderContext a, ChartSeries b, Rectangle c,
+		internal static Rectangle GetLabelRectangle(RenderTargets.RenderContext a, ChartSeries b, Rectangle c,
 			double[] e, Color[] g, string[] i)
 		{			
 			// Chart
@@ -393,7 +393,7 @@ namespace PieLabelLayouts
 
 
 		// Makes data points labels.
-		private static System.Collections.ArrayList CreateLabelBounds(Drawing2.RenderContext a,
+		private static System.Collections.ArrayList CreateLabelBounds(RenderTargets.RenderContext a,
 			PieLayoutEngine b)
 		{
 			// Get chart

@@ -8,7 +8,7 @@ using Charting.Pens;
 using ChartEnums;
 using ChartAxisModel;
 using DbcmktbrhIBcFpLOrn7;
-using Drawing2;
+using RenderTargets;
 using v9nHdikWTV42FAhiJbO;
 using fd;
 using AxisKind;

@@ -18,7 +18,7 @@ namespace PlotAreaLayout
 		{
 			if (Resources2.FeatureFlags.iew(9980))
 			{
-				Drawing2.RenderContext context = chart.imethod_0();
+				RenderTargets.RenderContext context = chart.imethod_0();
 				ChartSeriesLists.ChartSeriesList seriesCollection = chart.method_7();
 				if (chart.method_7().Count != 0 && ChartAreaLayout.AxisLayoutHelper.GetMaxPointCount(chart.method_7().GetDataSeries()) != 0)
 				{
@@ -807,7 +807,7 @@ namespace PlotAreaLayout
 				return;
 			}
 			ArrangeChart(chart);
-			Drawing2.RenderContext context = chart.imethod_0();
+			RenderTargets.RenderContext context = chart.imethod_0();
 			// The caller's text hint is saved so that the antialiasing switched on for axes and
 			// the legend can be undone afterwards.
 			System.Drawing.Text.TextRenderingHint previousHint = chart.imethod_0().imethod_56();
@@ -1453,7 +1453,7 @@ namespace PlotAreaLayout
 			return result;
 		}
 
-		private static void DrawAxisTitle(v9nHdikWTV42FAhiJbO.ChartModel chart, Drawing2.RenderContext context, ChartAxisModel.Axis2 axis)
+		private static void DrawAxisTitle(v9nHdikWTV42FAhiJbO.ChartModel chart, RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis)
 		{
 			if (!chart.method_8().bUlamrWO2())
 			{
@@ -1495,7 +1495,7 @@ namespace PlotAreaLayout
 			return extent + shift;
 		}
 
-		private static void PlaceAxisTitle(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, System.Drawing.Rectangle outerBounds, ref System.Drawing.Rectangle bounds, bool isHorizontal)
+		private static void PlaceAxisTitle(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, System.Drawing.Rectangle outerBounds, ref System.Drawing.Rectangle bounds, bool isHorizontal)
 		{
 			if (Resources2.FeatureFlags.iew(10004))
 			{
@@ -1625,7 +1625,7 @@ namespace PlotAreaLayout
 		/// Places the depth-axis title. It respects inner mode the same way ArrangeChart does. At
 		/// negative elevation the title text is cleared instead of placed.
 		/// </summary>
-		private static void PlaceDepthAxisTitle(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, ref System.Drawing.Rectangle bounds)
+		private static void PlaceDepthAxisTitle(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, ref System.Drawing.Rectangle bounds)
 		{
 			if (Resources2.FeatureFlags.iew(10008))
 			{

@@ -13,7 +13,7 @@ namespace PlusArrowShapes
     /// </summary>
     internal class PlusArrowShape : ShapeBase
     {
-        internal PlusArrowShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+        internal PlusArrowShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
         {
         }
         internal override GraphicsPath CreatePath(RectangleF bounds)

@@ -58,7 +58,7 @@ namespace PresetShapes
 
         private int[] adjustValues;
 
-        internal PresetShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
+        internal PresetShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
         {
             // Defaults for the eight adjust handles, in the order of guide ids 327 to 334; Paint
             // falls back to the same numbers when no adjustment overrides them.

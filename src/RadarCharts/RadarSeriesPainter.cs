@@ -8,7 +8,7 @@ namespace RadarCharts
     using Charting.DataLabels;
     using Charting.Pens;
     using DH3u51mvNO4S3eGYqJK;
-    using Drawing2;
+    using RenderTargets;
     using fd;
     using K4Ld4pbvwoO4Bpf2Sna;
     using System;

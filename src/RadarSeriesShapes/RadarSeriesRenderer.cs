@@ -8,7 +8,7 @@ namespace RadarSeriesShapes
     /// </summary>
     internal struct RadarSeriesRenderer
     {
-        internal static System.Collections.ArrayList ComputeLabelPositions(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, int pointCount)
+        internal static System.Collections.ArrayList ComputeLabelPositions(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, int pointCount)
         {
             ChartAxisModel.Axis2 labelAxis, valueAxis;
             System.Collections.ArrayList labels;
@@ -112,7 +112,7 @@ namespace RadarSeriesShapes
 
             return labels;
         }
-        internal static void RenderLabels(Drawing2.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel area, System.Collections.ArrayList labels)
+        internal static void RenderLabels(RenderTargets.RenderContext context, v9nHdikWTV42FAhiJbO.ChartModel area, System.Collections.ArrayList labels)
         {
             for (int index = 0; index < labels.Count; index++)
             {
@@ -127,7 +127,7 @@ namespace RadarSeriesShapes
                 BarSeriesRendering.BarSeriesRenderer.PositionDataLabel(context, axis, seriesIndex, pointIndex, position, radius);
             }
         }
-        private static void FillRadarPolygon(Drawing2.RenderContext context, System.Collections.IList points, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+        private static void FillRadarPolygon(RenderTargets.RenderContext context, System.Collections.IList points, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
         {
             System.Drawing.PointF[] vertices = new System.Drawing.PointF[points.Count];
             int index;

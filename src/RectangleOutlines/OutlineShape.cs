@@ -14,7 +14,7 @@ namespace RectangleOutlines
 	/// </summary>
 	internal class OutlineShape : EngineCore.ShapeBase
 	{
-		internal OutlineShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
+		internal OutlineShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
 		{
 		}
 

@@ -3,7 +3,7 @@ namespace Rendering
 {
 	internal class PathOverlay : EngineCore.ShapeBase
 	{
-		internal PathOverlay(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
+		internal PathOverlay(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
 		{
 		}
 		internal override void Render()

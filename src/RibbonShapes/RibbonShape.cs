@@ -4,7 +4,7 @@ namespace RibbonShapes {
     /// arrow head on the far edge; the flip value chooses which way it points.
     /// </summary>
     internal class RibbonShape : EngineCore.ShapeBase {
-        internal RibbonShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style) { }
+        internal RibbonShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style) { }
         internal override System.Drawing.Drawing2D.GraphicsPath GetGeometryPath(System.Drawing.RectangleF bounds) {
             float left, top, width, height, shaftWidth, headLength;
             {

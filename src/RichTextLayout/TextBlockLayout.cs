@@ -1,5 +1,5 @@
 using ChartLabelRunLists;
-using Drawing2;
+using RenderTargets;
 using ChartTextFormats;
 using TextRunKinds;
 using ChartLabelTextRuns;

@@ -13,7 +13,7 @@ namespace RightArrowCallouts
     /// </summary>
     internal class RightArrowCalloutShape : ShapeBase
     {
-        internal RightArrowCalloutShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+        internal RightArrowCalloutShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
         {
         }
         internal override GraphicsPath CreatePath(RectangleF bounds)

@@ -9,7 +9,7 @@ namespace RingShapes
 {
 	internal class RingShape : ShapeBase
 	{
-		internal RingShape(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+		internal RingShape(RenderTargets.RenderContext a, float b, float c, ShapeStyle e)
 			: base(a, b, c, e)
 		{
 		}

@@ -11,7 +11,7 @@ namespace SameSideSnipCorners
     /// </summary>
     internal class CornerCutShape : ShapeBase
     {
-        internal CornerCutShape(Drawing2.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
+        internal CornerCutShape(RenderTargets.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style)
         {
         }
 

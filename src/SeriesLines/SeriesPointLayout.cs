@@ -5,7 +5,7 @@ using bc;
 using Charting.Pens;
 using SeriesRendering;
 using DH3u51mvNO4S3eGYqJK;
-using Drawing2;
+using RenderTargets;
 using fd;
 using K4Ld4pbvwoO4Bpf2Sna;
 using SElAWSmHMIH2hm4BCbi;

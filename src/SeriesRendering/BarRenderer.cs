@@ -28,7 +28,7 @@ using YKdWQntT39IrhIASq5X;
 using ChartEnums;
 using ChartAxisModel;
 using ChartSeriesLists;
-using Drawing2;
+using RenderTargets;
 using AxisKind;
 using ChartLabelFormatting;
 using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;

@@ -8,7 +8,7 @@ using bc;
 using ChartLayout;
 using DbcmktbrhIBcFpLOrn7;
 using DH3u51mvNO4S3eGYqJK;
-using Drawing2;
+using RenderTargets;
 using fd;
 using GEAs0xkz3cwaYb2JOEg;
 using K4Ld4pbvwoO4Bpf2Sna;

@@ -9,7 +9,7 @@ using ChartAxisModel;
 using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
 using DbcmktbrhIBcFpLOrn7;
-using Drawing2;
+using RenderTargets;
 using HZJSnQboMpL81rGt5gq;
 using K4Ld4pbvwoO4Bpf2Sna;
 using WKCxrum0p8MQpZJmkXJ;

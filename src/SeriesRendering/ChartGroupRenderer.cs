@@ -4,7 +4,7 @@ using System.Drawing;
 using AxisLabelRenderer = AxisRendering.AxisLabelRenderer;
 using AxisLayout = ChartLayout.AxisLayout;
 using PenRenderer = Charting.Pens.PenRenderer;
-using RenderContext = Drawing2.RenderContext;
+using RenderContext = RenderTargets.RenderContext;
 using ChartType2 = ChartEnums.ChartType2;
 using AxisCategoryType = AxisKind.AxisCategoryType;
 using ChartSeries = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;

@@ -3,7 +3,7 @@ using ChartEnums;
 using ChartAxisModel;
 using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
-using Drawing2;
+using RenderTargets;
 using HZJSnQboMpL81rGt5gq;
 using K4Ld4pbvwoO4Bpf2Sna;
 using LV8lDomdu4DItvU4RNZ;

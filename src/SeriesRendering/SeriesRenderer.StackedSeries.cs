@@ -1,6 +1,6 @@
 namespace SeriesRendering {
     internal partial struct SeriesRenderer {
-        internal static System.Collections.ArrayList RenderLineSeries(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, float dropLineEnd) {
+        internal static System.Collections.ArrayList RenderLineSeries(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, float dropLineEnd) {
             System.Collections.ArrayList labels = new System.Collections.ArrayList();
             v9nHdikWTV42FAhiJbO.ChartModel chart = series.d459woTNm();
             ChartEnums.ChartType2[] lineTypes = new ChartEnums.ChartType2[2];
@@ -260,7 +260,7 @@ namespace SeriesRendering {
             return labels;
         }
 
-        internal static System.Collections.ArrayList RenderColumnSeries(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, int categoryCount) {
+        internal static System.Collections.ArrayList RenderColumnSeries(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, int categoryCount) {
             v9nHdikWTV42FAhiJbO.ChartModel chart = series.d459woTNm();
             YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
             ChartEnums.ChartType2 chartType = ChartEnums.ChartType2.Column100PercentStacked;

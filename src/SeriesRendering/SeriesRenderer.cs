@@ -8,7 +8,7 @@ namespace SeriesRendering
     internal partial struct SeriesRenderer
     #region Methods
     {
-        internal static System.Collections.ArrayList LayoutBars(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds)
+        internal static System.Collections.ArrayList LayoutBars(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds)
         {
             v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();
             YKdWQntT39IrhIASq5X.AxisGroup axisGroup = series.method_21();
@@ -351,7 +351,7 @@ namespace SeriesRendering
         }
         #endregion Methods
 
-        internal static System.Collections.ArrayList LayoutLines(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, float floor, int pointCount)
+        internal static System.Collections.ArrayList LayoutLines(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle bounds, float floor, int pointCount)
         {
             System.Collections.ArrayList result = new System.Collections.ArrayList();
             v9nHdikWTV42FAhiJbO.ChartModel model = series.d459woTNm();

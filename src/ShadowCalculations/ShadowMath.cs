@@ -11,7 +11,7 @@ namespace ShadowCalculations
         /// The extent the shadow's offset adds to the text's; false when there is no context to
         /// draw on.
         /// </summary>
-        internal static bool GetShadowExtent(Drawing2.RenderContext context, int offsetX, int offsetY, ref float width, ref float height)
+        internal static bool GetShadowExtent(RenderTargets.RenderContext context, int offsetX, int offsetY, ref float width, ref float height)
         {
             if (context == null)
             {

@@ -19,7 +19,7 @@ namespace ShapeDrawing
         /// the shape's preset. A line is drawn centred on the outline, so the outline is drawn in
         /// by half the line's width: the line of every side stays in the box.
         /// </summary>
-        internal static bool Draw(Drawing2.RenderContext c, Shape shape, RectangleF box)
+        internal static bool Draw(RenderTargets.RenderContext c, Shape shape, RectangleF box)
         {
             ShapeStyle s = new ShapeStyle(shape, box);
             if (!s.GetLine().IsNone())

@@ -507,7 +507,7 @@ namespace ShapeDrawing
             return null;
         }
 
-        internal void Draw(Drawing2.RenderContext context, Styling4.ShapeStyle style, RectangleF bounds)
+        internal void Draw(RenderTargets.RenderContext context, Styling4.ShapeStyle style, RectangleF bounds)
         {
             context.imethod_55(SmoothingMode.HighQuality);
             // Shared pen for the Flat line mode, using the shape's own colour and width.
@@ -588,12 +588,12 @@ namespace ShapeDrawing
             }
         }
 
-        internal void Render(Drawing2.RenderContext context, Styling4.ShapeStyle style, RectangleF bounds)
+        internal void Render(RenderTargets.RenderContext context, Styling4.ShapeStyle style, RectangleF bounds)
         {
             this.Draw(context, style, bounds);
         }
 
-        internal void pgyvkqntG(Drawing2.RenderContext context, Styling4.ShapeStyle style, RectangleF bounds)
+        internal void pgyvkqntG(RenderTargets.RenderContext context, Styling4.ShapeStyle style, RectangleF bounds)
         {
             this.Draw(context, style, bounds);
         }

@@ -11,7 +11,7 @@ namespace ShapeGeometry
 	/// </summary>
 	internal class RectangularCalloutShape : EngineCore.ShapeBase
 	{
-		internal RectangularCalloutShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style)
+		internal RectangularCalloutShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style)
 			: base(context, x, y, style)
 		{
 		}

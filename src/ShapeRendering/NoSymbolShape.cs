@@ -18,7 +18,7 @@ namespace ShapeRendering
 	/// </summary>
 	internal class NoSymbolShape : EngineCore.ShapeBase
 	{
-		internal NoSymbolShape(Drawing2.RenderContext canvas, float left, float top, Styling4.ShapeStyle style) : base(canvas, left, top, style)
+		internal NoSymbolShape(RenderTargets.RenderContext canvas, float left, float top, Styling4.ShapeStyle style) : base(canvas, left, top, style)
 		{
 		}
 

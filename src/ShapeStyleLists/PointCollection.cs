@@ -1,7 +1,7 @@
 using System.Collections;
 using Styling4;
 using SeriesPointSources;
-using Drawing2;
+using RenderTargets;
 
 namespace ShapeStyleLists
 {

@@ -7,7 +7,7 @@ namespace Shapes
     /// </summary>
     internal class SunburstShape : global::EngineCore.ShapeBase
     {
-        internal SunburstShape(Drawing2.RenderContext a, float b, float c, global::Styling4.ShapeStyle e) : base(a, b, c, e)
+        internal SunburstShape(RenderTargets.RenderContext a, float b, float c, global::Styling4.ShapeStyle e) : base(a, b, c, e)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -11,7 +11,7 @@ internal class SparklineRenderer : IDisposable
 		/// when none is given) through the context (made on the bitmap when none is given). The
 		/// bars keep 4 pixels above and below them.
 		/// </summary>
-		internal SparklineRenderer(Aspose.Cells.Charts.SparklineGroup group, RangeCellSnapshots.CellSnapshot[] cells, int height, int width, Bitmap bitmap, Drawing2.RenderContext context)
+		internal SparklineRenderer(Aspose.Cells.Charts.SparklineGroup group, RangeCellSnapshots.CellSnapshot[] cells, int height, int width, Bitmap bitmap, RenderTargets.RenderContext context)
 		{
 			this.sparklineGroup = group;
 			this.imageHeight = height;
@@ -19,7 +19,7 @@ internal class SparklineRenderer : IDisposable
 			this.plotHeight = height - 8;
 			this.plotWidth = width;
 			this.bitmap = bitmap == null && context == null ? new Bitmap(Math.Max(1, width), Math.Max(1, height)) : bitmap;
-			this.context = context != null ? context : new Drawing2.RenderContext(Graphics.FromImage(this.bitmap));
+			this.context = context != null ? context : new RenderTargets.RenderContext(Graphics.FromImage(this.bitmap));
 			this.points = new ArrayList();
 			this.sortedValues = new float[cells.Length];
 			this.BuildPoints(cells);
@@ -452,7 +452,7 @@ internal class SparklineRenderer : IDisposable
 
 		private Aspose.Cells.Charts.SparklineGroup sparklineGroup;
 		private Bitmap bitmap;
-		private Drawing2.RenderContext context;
+		private RenderTargets.RenderContext context;
 		private int top;
 		private int plotHeight;
 		private int imageHeight;

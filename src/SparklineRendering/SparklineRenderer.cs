@@ -21,7 +21,7 @@ namespace SparklineRendering
 
 		private Bitmap bitmap;
 
-		private Drawing2.RenderContext context;
+		private RenderTargets.RenderContext context;
 
 		private SparklineAxisMode axisMode;
 
@@ -53,7 +53,7 @@ namespace SparklineRendering
 		/// take 70% of the width and the gaps 30%, the run centred as the column sparkline's; the
 		/// bars keep 4 pixels above and below them.
 		/// </summary>
-		internal SparklineRenderer(SparklineGroup group, CellSnapshot[] cells, int height, int width, Bitmap bitmap, Drawing2.RenderContext context)
+		internal SparklineRenderer(SparklineGroup group, CellSnapshot[] cells, int height, int width, Bitmap bitmap, RenderTargets.RenderContext context)
 		{
 			sparklineGroup = group;
 			this.height = height;
@@ -65,7 +65,7 @@ namespace SparklineRendering
 			barSpacing = (float)(width * 0.3 / count);
 			startX = (float)((width * 0.3 - width * 0.3 / count * (count - 1)) / 2.0);
 			this.bitmap = bitmap == null && context == null ? new Bitmap(Math.Max(1, width), Math.Max(1, height)) : bitmap;
-			this.context = context != null ? context : new Drawing2.RenderContext(Graphics.FromImage(this.bitmap));
+			this.context = context != null ? context : new RenderTargets.RenderContext(Graphics.FromImage(this.bitmap));
 			points = new ArrayList();
 			values = new float[count];
 			LoadPoints(cells);

@@ -15,7 +15,7 @@ namespace SparklineTasks
         private int rowOffset;
         private int columnOffset;
         private System.IO.Stream outputStream;
-        private Drawing2.RenderContext context;
+        private RenderTargets.RenderContext context;
 
         internal SparklineRenderTask(string imgFile, Aspose.Cells.Rendering.ImageOrPrintOptions opts, Aspose.Cells.Charts.SparklineGroup group, Aspose.Cells.Charts.Sparkline spLine, int rowOff, int colOff)
         {
@@ -53,13 +53,13 @@ namespace SparklineTasks
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public Drawing2.RenderContext GetContext()
+        public RenderTargets.RenderContext GetContext()
         {
             return this.context;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public void SetContext(Drawing2.RenderContext value)
+        public void SetContext(RenderTargets.RenderContext value)
         {
             this.context = value;
         }

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Aspose.Cells.Charts;
-using Drawing2;
+using RenderTargets;
 using Resources2;
 using SparklineValueReading;
 using CellSnapshot = RangeCellSnapshots.CellSnapshot;

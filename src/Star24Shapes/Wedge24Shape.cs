@@ -13,7 +13,7 @@ namespace Star24Shapes
 		/// the last built outline.
 		/// </summary>
 		private float innerRadius = 0;
-        internal Wedge24Shape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
+        internal Wedge24Shape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
 		{
             Runtime3.Bootstrap.Initialize();
 		}

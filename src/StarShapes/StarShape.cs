@@ -26,7 +26,7 @@ namespace StarShapes
 		private static readonly GeometryGuide[] Guides;
 		private int[] adjustValues;
 		private static readonly PointPair[] TextRectangles;
-		internal StarShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		internal StarShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
 		{
 			// Two pointer ends, each an x and a y, in 21600 units. A negative x puts the pointer
 			// left of the frame.

@@ -403,7 +403,7 @@ namespace Styling4
         /// Draws the style as a plain box on the context: its bounds turned by its rotation,
         /// filled and outlined, then its text. With textOnly only the text is drawn.
         /// </summary>
-        internal void Draw(Drawing2.RenderContext context, bool textOnly)
+        internal void Draw(RenderTargets.RenderContext context, bool textOnly)
         {
             RectangleF bounds = this.GetBounds();
             if (!textOnly)
@@ -429,7 +429,7 @@ namespace Styling4
             ChartGraphics.GraphicsHelper.DrawLabel(context, this, this.GetTextBounds(), this.text, this.textDirection, this.GetFont(), this.textColor, this.horizontalAlignment, this.verticalAlignment);
         }
 
-        internal void vmethod_0(Drawing2.RenderContext context, bool textOnly)
+        internal void vmethod_0(RenderTargets.RenderContext context, bool textOnly)
         {
             this.Draw(context, textOnly);
         }

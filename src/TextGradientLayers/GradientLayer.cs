@@ -8,7 +8,7 @@ namespace TextGradientLayers
     /// </summary>
     internal class GradientLayer : TextEffectLayers.TextLayer
     {
-        protected override void Paint(Drawing2.RenderContext context, GraphicsPath path)
+        protected override void Paint(RenderTargets.RenderContext context, GraphicsPath path)
         {
             using (Brush fill = this.CreateBrush(path.GetBounds()))
             {

@@ -10,7 +10,7 @@ namespace TextMeasurement
 	internal struct TextMeasurer
 	{
 		
-		public static Size MeasureRotatedText(Drawing2.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal,
+		public static Size MeasureRotatedText(RenderTargets.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal,
 		                               TextAlignment vertical)
 		{
 			Size areaSize;
@@ -50,49 +50,49 @@ namespace TextMeasurement
 		}
 		
 		// The other names the chart code measures rotated text in a box under.
-		internal static Size MeasureLabel(Drawing2.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal, TextAlignment vertical)
+		internal static Size MeasureLabel(RenderTargets.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal, TextAlignment vertical)
 		{
 			return MeasureRotatedText(context, text, angle, font, maxSize, horizontal, vertical);
 		}
 
-		internal static Size MeasureText(Drawing2.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal, TextAlignment vertical)
+		internal static Size MeasureText(RenderTargets.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal, TextAlignment vertical)
 		{
 			return MeasureRotatedText(context, text, angle, font, maxSize, horizontal, vertical);
 		}
 
-		internal static Size daw(Drawing2.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal, TextAlignment vertical)
+		internal static Size daw(RenderTargets.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal, TextAlignment vertical)
 		{
 			return MeasureRotatedText(context, text, angle, font, maxSize, horizontal, vertical);
 		}
 
-		internal static Size clOuVUoK8(Drawing2.RenderContext context, string text, int angle, Font font, Size maxSize, TextAlignment horizontal, TextAlignment vertical)
+		internal static Size clOuVUoK8(RenderTargets.RenderContext context, string text, int angle, Font font, Size maxSize, TextAlignment horizontal, TextAlignment vertical)
 		{
 			return MeasureRotatedFromSize(context, text, angle, font, maxSize, horizontal, vertical);
 		}
 
 		// One line of text, in whole pixels.
-		internal static Size MeasureText(Drawing2.RenderContext context, string text, Font font)
+		internal static Size MeasureText(RenderTargets.RenderContext context, string text, Font font)
 		{
 			return MeasureSingleLine(context, text, font);
 		}
 
-		internal static Size dax(Drawing2.RenderContext context, string text, Font font)
+		internal static Size dax(RenderTargets.RenderContext context, string text, Font font)
 		{
 			return MeasureSingleLine(context, text, font);
 		}
 
 		// Unwrapped typographic text, in whole pixels.
-		internal static SizeF MeasureString(Drawing2.RenderContext context, string text, Font font)
+		internal static SizeF MeasureString(RenderTargets.RenderContext context, string text, Font font)
 		{
 			return MeasureUnwrappedText(context, text, font);
 		}
 
-		internal static SizeF PI6oCkywn(Drawing2.RenderContext context, string text, Font font)
+		internal static SizeF PI6oCkywn(RenderTargets.RenderContext context, string text, Font font)
 		{
 			return MeasureUnwrappedText(context, text, font);
 		}
 
-		static Size MeasureInArea(Drawing2.RenderContext context, string text, Font font, SizeF area, TextAlignment horizontal,
+		static Size MeasureInArea(RenderTargets.RenderContext context, string text, Font font, SizeF area, TextAlignment horizontal,
 		                   TextAlignment vertical)
 		{
 			StringFormat format = new StringFormat();
@@ -142,7 +142,7 @@ namespace TextMeasurement
 			return new Size(fd.AxisMath.CeilToInt(width), fd.AxisMath.CeilToInt(height));
 		}
 		
-		internal static Size MeasureSingleLine(Drawing2.RenderContext context, string text, Font font)
+		internal static Size MeasureSingleLine(RenderTargets.RenderContext context, string text, Font font)
 		{
 			SizeF size = context.MeasureText(text, font);
 			int width = fd.AxisMath.CeilToInt(size.Width);
@@ -150,7 +150,7 @@ namespace TextMeasurement
 			return new Size(width, height);
 		}
 		
-		public static Size MeasureRotatedFit(Drawing2.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal,
+		public static Size MeasureRotatedFit(RenderTargets.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal,
 		                           TextAlignment vertical)
 		{
 			SizeF measured = default(SizeF);
@@ -176,7 +176,7 @@ namespace TextMeasurement
 			return FitRotatedSize(measured, maxSize, Math.Abs(angle));
 		}
 		
-		static Size MeasureTypographic(Drawing2.RenderContext context, string text, Font font, SizeF area, TextAlignment horizontal,
+		static Size MeasureTypographic(RenderTargets.RenderContext context, string text, Font font, SizeF area, TextAlignment horizontal,
 		                   TextAlignment vertical)
 		{
 			StringFormat format = new StringFormat(
@@ -191,7 +191,7 @@ namespace TextMeasurement
 		}
 
 		
-		public static SizeF MeasureUnwrappedText(Drawing2.RenderContext context, string text, Font font)
+		public static SizeF MeasureUnwrappedText(RenderTargets.RenderContext context, string text, Font font)
 		{
 			StringFormat format = new StringFormat(
 				StringFormat.GenericTypographic);
@@ -202,7 +202,7 @@ namespace TextMeasurement
 		}
 		
 		/// 获取字符的宽高，取上限
-		public static SizeF MeasureWrappedText(Drawing2.RenderContext context, string text, Font font, SizeF area)
+		public static SizeF MeasureWrappedText(RenderTargets.RenderContext context, string text, Font font, SizeF area)
 		{
 			int lineHeight = 0;
 			if (Resources2.FeatureFlags.IsEnabled(9216))
@@ -353,7 +353,7 @@ namespace TextMeasurement
 		}
 		
 		/// 获取字符串中最长行的宽度
-		public static float MeasureLongestLine(Drawing2.RenderContext context, string text, Font font)
+		public static float MeasureLongestLine(RenderTargets.RenderContext context, string text, Font font)
 		{
 			Regex lineSplitter = new Regex(Resources2.FeatureFlags.GetString(250556));
 			var lines = lineSplitter.Split(text);
@@ -368,7 +368,7 @@ namespace TextMeasurement
 		}
 		
 		/// 获取字符的去掉边框后的大小
-		public static SizeF MeasureOverhang(Drawing2.RenderContext context, string text, Font font)
+		public static SizeF MeasureOverhang(RenderTargets.RenderContext context, string text, Font font)
 		{
 			var unlimited = new Size(int.MaxValue, int.MaxValue);
 			var lineSize = MeasureSingleLine(context, text, font);
@@ -379,7 +379,7 @@ namespace TextMeasurement
 		}
 		
 		// 以文本框大小为边界时，字符实际大小
-		public static Size MeasureRotatedFromSize(Drawing2.RenderContext context, string text, int angle, Font font, Size maxSize, TextAlignment horizontal,
+		public static Size MeasureRotatedFromSize(RenderTargets.RenderContext context, string text, int angle, Font font, Size maxSize, TextAlignment horizontal,
 		                             TextAlignment vertical)
 		{
 			SizeF area = new SizeF(maxSize.Width, maxSize.Height);
@@ -387,21 +387,21 @@ namespace TextMeasurement
 		}
 		
 		
-		public static Size MeasureRotatedFitFromSize(Drawing2.RenderContext context, string text, int angle, Font font, Size maxSize, TextAlignment horizontal,
+		public static Size MeasureRotatedFitFromSize(RenderTargets.RenderContext context, string text, int angle, Font font, Size maxSize, TextAlignment horizontal,
 		                           TextAlignment vertical)
 		{
 			SizeF area = new SizeF(maxSize.Width, maxSize.Height);
 			return MeasureRotatedFit(context, text, angle, font, area, horizontal, vertical);
 		}
 		
-		public static Size MeasureHorizontalFromSize(Drawing2.RenderContext context, string text, Font font, Size maxSize, TextAlignment horizontal,
+		public static Size MeasureHorizontalFromSize(RenderTargets.RenderContext context, string text, Font font, Size maxSize, TextAlignment horizontal,
 		                           TextAlignment vertical)
 		{
 			SizeF area = new SizeF(maxSize.Width, maxSize.Height);
 			return MeasureTypographic(context, text, font, area, horizontal, vertical);
 		}
 		
-		public static SizeF MeasureWrappedFromSize(Drawing2.RenderContext context, string text, Font font, Size maxSize)
+		public static SizeF MeasureWrappedFromSize(RenderTargets.RenderContext context, string text, Font font, Size maxSize)
 		{
 			SizeF area = new SizeF(maxSize.Width, maxSize.Height);
 			return MeasureWrappedText(context, text, font, area);
@@ -411,7 +411,7 @@ namespace TextMeasurement
 		/// The width of the text: of its longest line where it is split at its line breaks, else of
 		/// the whole text on one line.
 		/// </summary>
-		internal static float MTKHTMhNi(Drawing2.RenderContext context, string text, Font font, bool byLines)
+		internal static float MTKHTMhNi(RenderTargets.RenderContext context, string text, Font font, bool byLines)
 		{
 			if (byLines)
 			{
@@ -421,7 +421,7 @@ namespace TextMeasurement
 		}
 		
 		
-		public static void DrawWrappedText(Drawing2.RenderContext context, string text, Font font, Color color, float x, float y,
+		public static void DrawWrappedText(RenderTargets.RenderContext context, string text, Font font, Color color, float x, float y,
 		                                          float width, float height)
 		{
 			if (Resources2.FeatureFlags.IsEnabled(9220))

@@ -8,7 +8,7 @@ namespace TextOutlineLayers
     /// </summary>
     internal class BrushLayer : TextEffectLayers.TextLayer
     {
-        protected override void Paint(Drawing2.RenderContext context, GraphicsPath path)
+        protected override void Paint(RenderTargets.RenderContext context, GraphicsPath path)
         {
             using (Brush stroke = this.CreateBrush(path.GetBounds()))
             using (Pen pen = new Pen(stroke, 1f))

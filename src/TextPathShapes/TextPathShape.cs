@@ -26,7 +26,7 @@ namespace TextPathShapes
 		private static readonly GeometryGuide[] Guides;
 		private int[] adjustValues;
 		private static readonly PointPair[] TextRectangles;
-		internal TextPathShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		internal TextPathShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
 		{
 			// Starting pointer positions; Render keeps them unless the shape carries adjustments.
 			this.adjustValues = new int[]

@@ -6,7 +6,7 @@ using System.Drawing.Text;
 using Charting.Pens;
 using xAIXRTZk6IV0bff4Ks5;
 using Resources2;
-using Drawing2;
+using RenderTargets;
 using TextMeasurement;
 using ChartTextLabels;
 using qrbyCZbN9UDSrpEZhHU;

@@ -33,7 +33,7 @@ namespace TextShadowLayers
         }
 
         // Wide faint strokes first, narrower and stronger ones over them, then the shadow itself.
-        protected override void Paint(Drawing2.RenderContext context, GraphicsPath path)
+        protected override void Paint(RenderTargets.RenderContext context, GraphicsPath path)
         {
             for (int step = this.radius; step > 0; step--)
             {

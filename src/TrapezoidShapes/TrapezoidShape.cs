@@ -11,7 +11,7 @@ namespace TrapezoidShapes
 	/// </summary>
 	internal class TrapezoidShape : EngineCore.ShapeBase
 	{
-		internal TrapezoidShape(Drawing2.RenderContext canvas, float left, float top, Styling4.ShapeStyle style) : base(canvas, left, top, style)
+		internal TrapezoidShape(RenderTargets.RenderContext canvas, float left, float top, Styling4.ShapeStyle style) : base(canvas, left, top, style)
 		{
 		}
 

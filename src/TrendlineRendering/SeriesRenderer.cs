@@ -81,7 +81,7 @@ namespace TrendlineRendering
 			}
 		}
 		// Trendline drawing
-		internal static void DrawSeries(Drawing2.RenderContext context,
+		internal static void DrawSeries(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
 				float originPixel, double originValue)
 		{
@@ -120,7 +120,7 @@ namespace TrendlineRendering
 			}
 		}
 
-		private static void DrawLinearTrendline(Drawing2.RenderContext context,
+		private static void DrawLinearTrendline(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
 				float originPixel, double originValue, vT5jT1t9UMywOL1OxnX.ErrorBarValue trendline)
 		{
@@ -232,7 +232,7 @@ namespace TrendlineRendering
 			trendline.XSdBpr4EZ = new PointF((float)x2, (float)y2);
 		}
 
-		private static void DrawCurveTrendline(Drawing2.RenderContext context,
+		private static void DrawCurveTrendline(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
 				float originPixel, double originValue, vT5jT1t9UMywOL1OxnX.ErrorBarValue trendline)
 		{
@@ -335,7 +335,7 @@ namespace TrendlineRendering
 				trendline.XSdBpr4EZ = (PointF)points[points.Count - 1];
 		}
 
-		private static void DrawMovingAverageTrendline(Drawing2.RenderContext context,
+		private static void DrawMovingAverageTrendline(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
 				float originPixel, double originValue, vT5jT1t9UMywOL1OxnX.ErrorBarValue trendline)
 		{
@@ -430,7 +430,7 @@ namespace TrendlineRendering
 		}
 
 		// Trendline drawing for rotated charts
-		internal static void DrawRotatedSeries(Drawing2.RenderContext context,
+		internal static void DrawRotatedSeries(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
 				float originPixel, double originValue)
 		{
@@ -465,7 +465,7 @@ namespace TrendlineRendering
 			}
 		}
 
-		private static void DrawRotatedLinearTrendline(Drawing2.RenderContext context,
+		private static void DrawRotatedLinearTrendline(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
 				float originPixel, double originValue, vT5jT1t9UMywOL1OxnX.ErrorBarValue trendline)
 		{
@@ -567,7 +567,7 @@ namespace TrendlineRendering
 			trendline.XSdBpr4EZ = new PointF((float)x2, (float)y2);
 		}
 
-		private static void DrawRotatedCurveTrendline(Drawing2.RenderContext context,
+		private static void DrawRotatedCurveTrendline(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
 				float originPixel, double originValue, vT5jT1t9UMywOL1OxnX.ErrorBarValue trendline)
 		{
@@ -656,7 +656,7 @@ namespace TrendlineRendering
 				trendline.XSdBpr4EZ = (PointF)points[points.Count - 1];
 		}
 
-		private static void DrawRotatedMovingAverageTrendline(Drawing2.RenderContext context,
+		private static void DrawRotatedMovingAverageTrendline(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, Rectangle plotArea,
 				float originPixel, double originValue, vT5jT1t9UMywOL1OxnX.ErrorBarValue trendline)
 		{
@@ -807,7 +807,7 @@ namespace TrendlineRendering
 			return result;
 		}
 
-		internal static void DrawPolyline(Drawing2.RenderContext context,
+		internal static void DrawPolyline(RenderTargets.RenderContext context,
 				IList points, vT5jT1t9UMywOL1OxnX.ErrorBarValue trendline, bool isCurve)
 		{
 			PointF[] pointArray = new PointF[points.Count];
@@ -1056,7 +1056,7 @@ namespace TrendlineRendering
 			return coefficients;
 		}
 		// Trendline label drawing
-		internal static void DrawDataLabels(Drawing2.RenderContext context,
+		internal static void DrawDataLabels(RenderTargets.RenderContext context,
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			// For bar-type series the label goes 10 pixels below the end point, centred
@@ -1747,7 +1747,7 @@ namespace TrendlineRendering
 			}
 		}
 
-		private static void DrawTextBlock(Drawing2.RenderContext context,
+		private static void DrawTextBlock(RenderTargets.RenderContext context,
 				RectangleF bounds, SElAWSmHMIH2hm4BCbi.DataLabel label)
 		{
 			ChartTextFormats.TextFormat format =

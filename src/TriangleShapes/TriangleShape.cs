@@ -9,7 +9,7 @@ namespace TriangleShapes {
     /// same shape.
     /// </summary>
     internal class TriangleShape : ShapeBase {
-        internal TriangleShape(Drawing2.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
+        internal TriangleShape(RenderTargets.RenderContext context, float x, float y, ShapeStyle style) : base(context, x, y, style) {
         }
 
         internal override GraphicsPath BuildOutline(RectangleF bounds) {

@@ -16,7 +16,7 @@ namespace UpDownArrowCallouts
     /// </summary>
     class UpDownArrowCalloutShape : ShapeBase
     {
-        internal UpDownArrowCalloutShape(Drawing2.RenderContext context, float offsetX, float offsetY,
+        internal UpDownArrowCalloutShape(RenderTargets.RenderContext context, float offsetX, float offsetY,
             ShapeStyle style)
             : base(context, offsetX, offsetY, style)
         {

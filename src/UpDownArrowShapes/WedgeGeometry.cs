@@ -10,7 +10,7 @@ namespace UpDownArrowShapes
 {
     internal class WedgeGeometry : ShapeBase
     {
-        internal WedgeGeometry(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+        internal WedgeGeometry(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
         {
         }
 

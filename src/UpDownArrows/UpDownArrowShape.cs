@@ -16,7 +16,7 @@ namespace UpDownArrows
     /// </summary>
     class UpDownArrowShape : ShapeBase
     {
-        internal UpDownArrowShape(Drawing2.RenderContext context, float offsetX, float offsetY,
+        internal UpDownArrowShape(RenderTargets.RenderContext context, float offsetX, float offsetY,
             ShapeStyle style)
             : base(context, offsetX, offsetY, style)
         {

@@ -7,7 +7,7 @@ namespace VerticalArrowCallouts {
     /// </summary>
     internal class UpArrowCalloutShape : EngineCore.ShapeBase {
         
-        internal UpArrowCalloutShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : 
+        internal UpArrowCalloutShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : 
                 base(context, x, y, style) {
             Runtime3.Bootstrap.Initialize();
         }

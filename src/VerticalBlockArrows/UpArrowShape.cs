@@ -7,7 +7,7 @@ namespace VerticalBlockArrows {
     /// </summary>
     internal class UpArrowShape : EngineCore.ShapeBase {
         
-        internal UpArrowShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : 
+        internal UpArrowShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : 
                 base(context, x, y, style) {
             Runtime3.Bootstrap.Initialize();
         }

@@ -5,7 +5,7 @@ namespace Wedge16Shapes {
 	using System.Drawing.Drawing2D;
 
 	internal class Wedge16Shape : EngineCore.ShapeBase {
-        internal Wedge16Shape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style) {
+        internal Wedge16Shape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style) {
             Runtime3.Bootstrap.Initialize();
         }
         internal override GraphicsPath CreatePath(RectangleF bounds) {

@@ -5,7 +5,7 @@ namespace Wedge32Shapes {
 	using System.Drawing.Drawing2D;
 
 	internal class Wedge32Shape : EngineCore.ShapeBase {
-        internal Wedge32Shape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style) {
+        internal Wedge32Shape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style) {
             Runtime3.Bootstrap.Initialize();
         }
         internal override GraphicsPath CreatePath(RectangleF bounds) {

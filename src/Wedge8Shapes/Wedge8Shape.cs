@@ -13,7 +13,7 @@ namespace Wedge8Shapes
 		/// radius the outline used.
 		/// </summary>
 		private float innerRadius = 0;
-        internal Wedge8Shape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
+        internal Wedge8Shape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
 		{
             Runtime3.Bootstrap.Initialize();
         }

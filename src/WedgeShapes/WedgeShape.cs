@@ -26,7 +26,7 @@ namespace WedgeShapes
 		private static readonly GeometryGuide[] Guides;
 		private int[] adjustValues;
 		private static readonly PointPair[] TextRectangles;
-		internal WedgeShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+		internal WedgeShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
 		{
 			// Four points, each an x and a y. The default places the accent bar and pointer to the
 			// right of the frame, past 21600.

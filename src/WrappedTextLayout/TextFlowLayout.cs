@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Drawing2;
+using RenderTargets;
 using TextFormatting;
 using System.Drawing;
 using System.Text.RegularExpressions;

@@ -4,7 +4,7 @@ using ChartEnums;
 using ChartAxisModel;
 using ChartSeriesLists;
 using ChartGeometry;
-using Drawing2;
+using RenderTargets;
 using MPnCuUb9pKHOBvoWqOJ;
 using qrbyCZbN9UDSrpEZhHU;
 

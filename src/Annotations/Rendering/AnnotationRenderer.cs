@@ -341,7 +341,7 @@ namespace Annotations.Rendering
 		/// Rich runs on the shape take priority over the plain text argument. Plain text draws only
 		/// when there are no runs and the text is not empty.
 		/// </summary>
-		internal static void DrawLabel(Drawing2.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, LabelTextDirections.FormatOptions format, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
+		internal static void DrawLabel(RenderTargets.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, LabelTextDirections.FormatOptions format, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
 		{
 			context.imethod_55(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
 			if (shape.method_13().Count > 0)
@@ -375,7 +375,7 @@ namespace Annotations.Rendering
 			}
 		}
 
-		private static void DrawRichLabel(Drawing2.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds)
+		private static void DrawRichLabel(RenderTargets.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds)
 		{
 			TextFormatting.TextFormatOptions options = new TextFormatting.TextFormatOptions();
 			options.SetFormatFlags(shape.AI0FwSONp());
@@ -530,7 +530,7 @@ namespace Annotations.Rendering
 			layout.Draw(context);
 		}
 
-		private static void DrawPlainLabel(Drawing2.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, int angle, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
+		private static void DrawPlainLabel(RenderTargets.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, int angle, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
 		{
 			// GenericTypographic removes GDI+ padding. LineLimit stops a partly visible last line
 			// from being drawn.
@@ -681,7 +681,7 @@ namespace Annotations.Rendering
 			return (int)Math.Ceiling(value);
 		}
 
-		public static System.Drawing.SizeF MeasureText(Drawing2.RenderContext context, string text, System.Drawing.Font font, System.Drawing.SizeF layoutSize)
+		public static System.Drawing.SizeF MeasureText(RenderTargets.RenderContext context, string text, System.Drawing.Font font, System.Drawing.SizeF layoutSize)
 		{
 			int num = CeilingInt(context.imethod_0().imethod_2(font));
 			if (text == null || text.Length == 0)

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Collections;
 using ChartAxisModel;
 using Data2;
-using Drawing2;
+using RenderTargets;
 using kf;
 using ll;
 using QPnO57SgJ41YUuLso4j;

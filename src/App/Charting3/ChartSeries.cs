@@ -9,7 +9,7 @@ namespace App.Charting3
     /// </summary>
     internal class ChartSeries : EngineCore.ShapeBase
     {
-        internal ChartSeries(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
+        internal ChartSeries(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
         {
         }
 

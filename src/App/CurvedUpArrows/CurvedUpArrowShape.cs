@@ -1,7 +1,7 @@
 using System;
 using Resources2;
 using System.Drawing;
-using Drawing2;
+using RenderTargets;
 using Styling4;
 using EngineCore;
 using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;

@@ -9,7 +9,7 @@ namespace App.Rendering
 {
     class OutlinedPathShape : EngineCore.ShapeBase
     {
-        internal OutlinedPathShape(Drawing2.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
+        internal OutlinedPathShape(RenderTargets.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
         {
             Runtime3.Bootstrap.Initialize();
         }

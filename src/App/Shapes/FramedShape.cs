@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 
-using Drawing2;
+using RenderTargets;
 using EngineCore;
 using App.Shapes.Polygon;
 using Styling4;

@@ -7,7 +7,7 @@ using ChartAreaLayout;
 using PlotAreaLayout;
 using ChartAxisModel;
 using Data2;
-using Drawing2;
+using RenderTargets;
 using TextAlignments;
 using ekbfOXvzMe2XskcwbaC;
 using Enums;

@@ -12,7 +12,7 @@ namespace Charting.Axes
         /// tick marks. The labels are placed from the axis value list, scaled linearly between the
         /// minimum and maximum.
         /// </summary>
-        internal static void DrawValueLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis)
+        internal static void DrawValueLabels(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis)
         {
             if (Resources2.FeatureFlags.iew(10564)) return;
             if (axis.GetChart().method_8().bUlamrWO2()) return;
@@ -127,7 +127,7 @@ namespace Charting.Axes
         /// Draws major and then minor tick marks along the horizontal value axis. Inside ticks rise
         /// above the edge and outside ticks drop below it. Cross draws both.
         /// </summary>
-        private static void DrawValueTickMarks(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis)
+        private static void DrawValueTickMarks(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis)
         {
             if (Resources2.FeatureFlags.iew(10568))
             {
@@ -227,7 +227,7 @@ namespace Charting.Axes
         /// Draws labels for a vertical category axis with evenly spaced categories. A time-scale
         /// axis is handed to DrawScaleLabels instead.
         /// </summary>
-        internal static void DrawCategoryLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, int categoryCount, Rectangle bounds)
+        internal static void DrawCategoryLabels(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, int categoryCount, Rectangle bounds)
         {
             if (Resources2.FeatureFlags.iew(10572))
             {
@@ -365,7 +365,7 @@ namespace Charting.Axes
         /// lies from the axis minimum, not by its index in the list.
         /// </summary>
         private static void DrawScaleLabels(
-            Drawing2.RenderContext context,
+            RenderTargets.RenderContext context,
             ChartAxisModel.Axis2 axis)
         {
             if (Resources2.FeatureFlags.iew(10576))
@@ -483,7 +483,7 @@ namespace Charting.Axes
         /// loop runs a second time at the crossing line when the crossing offset is positive.
         /// </summary>
         private static void DrawCategoryTickMarks(
-            Drawing2.RenderContext context,
+            RenderTargets.RenderContext context,
             ChartAxisModel.Axis2 axis,
             int crossOffset,
             int categoryCount)
@@ -615,7 +615,7 @@ namespace Charting.Axes
         /// repeats once at the crossing line when the offset is positive.
         /// </summary>
         private static void DrawScaleTickMarks(
-            Drawing2.RenderContext context,
+            RenderTargets.RenderContext context,
             int crossOffset,
             ChartAxisModel.Axis2 axis)
         {

@@ -4,7 +4,7 @@ using System.Drawing;
 using PlotAreaLayout;
 using ChartAxisModel;
 using Data2;
-using Drawing2;
+using RenderTargets;
 using TextAlignments;
 using Enums;
 using ChartLabelFormatting;

@@ -1,4 +1,4 @@
-using Drawing2;
+using RenderTargets;
 using ChartEnums;
 using ChartAxisModel;
 using Styling5;

@@ -17,7 +17,7 @@ namespace Charting.Axes
 		/// clockwise. It returns without drawing for empty bounds, a hidden axis, or a tick label
 		/// position of None.
 		/// </summary>
-		internal static void DrawRadialLabels(Drawing2.RenderContext context,ChartSeriesLists.ChartSeriesList seriesCollection,ChartAxisModel.Axis2 axis,Rectangle bounds) 
+		internal static void DrawRadialLabels(RenderTargets.RenderContext context,ChartSeriesLists.ChartSeriesList seriesCollection,ChartAxisModel.Axis2 axis,Rectangle bounds) 
 		{
 			// Draw the radar axis labels
 			if(Utilities.MathHelper.IsEmpty(bounds)) return;
@@ -130,7 +130,7 @@ namespace Charting.Axes
 			}
 		}
 		//###########################################################################
-		internal static void DrawRadialTicks(Drawing2.RenderContext context,ChartSeriesLists.ChartSeriesList seriesCollection,ChartAxisModel.Axis2 axis,Rectangle bounds) 
+		internal static void DrawRadialTicks(RenderTargets.RenderContext context,ChartSeriesLists.ChartSeriesList seriesCollection,ChartAxisModel.Axis2 axis,Rectangle bounds) 
 		{
 			// Draws a spoke from each category's rim point to the centre, then the value labels up
 			// the top spoke, then major and minor ticks on every spoke.
@@ -388,7 +388,7 @@ namespace Charting.Axes
 
 		//######################################################################################
 		// Only for Radar charts
-		internal static Size MeasureTickLabels(Drawing2.RenderContext context,ChartAxisModel.Axis2 axis,K4Ld4pbvwoO4Bpf2Sna.ChartSeries series,bool vertical) 
+		internal static Size MeasureTickLabels(RenderTargets.RenderContext context,ChartAxisModel.Axis2 axis,K4Ld4pbvwoO4Bpf2Sna.ChartSeries series,bool vertical) 
 		{
 			// Measures the largest value label for radar layout and stores it on the axis. When
 			// the axis, its labels or the plot area are hidden, it returns 0 by 0 and leaves
@@ -486,11 +486,11 @@ namespace Charting.Axes
 		internal static string FormatTickLabel(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.FormatAxisValue(axis, value); }
 		internal static string FormatValue(ChartAxisModel.Axis2 axis, object value) { return AxisRendering.AxisLabelRenderer.FormatAxisValue(axis, value); }
 
-		internal static void DrawRotatedText(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignments.TextAlignment horizontal, TextAlignments.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
-		internal static void DrawFittedLabel(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignments.TextAlignment horizontal, TextAlignments.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
-		internal static void DrawLabel(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignments.TextAlignment horizontal, TextAlignments.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
-		internal static void DrawText(Drawing2.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignments.TextAlignment horizontal, TextAlignments.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
-		internal static void DrawRotatedLabel(Drawing2.RenderContext context, string text, PointF anchor, SizeF size, int rotation, Font font, Color color, wYDGNHtLZ68J0CYqhSk.LabelAlignment alignment) { AxisRendering.AxisLabelRenderer.DrawRotatedLabel(context, text, anchor, size, rotation, font, color, alignment); }
+		internal static void DrawRotatedText(RenderTargets.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignments.TextAlignment horizontal, TextAlignments.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
+		internal static void DrawFittedLabel(RenderTargets.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignments.TextAlignment horizontal, TextAlignments.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
+		internal static void DrawLabel(RenderTargets.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignments.TextAlignment horizontal, TextAlignments.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
+		internal static void DrawText(RenderTargets.RenderContext context, Rectangle bounds, string text, int rotation, Font font, Color color, TextAlignments.TextAlignment horizontal, TextAlignments.TextAlignment vertical) { AxisRendering.AxisLabelRenderer.DrawLabel(context, bounds, text, rotation, font, color, horizontal, vertical); }
+		internal static void DrawRotatedLabel(RenderTargets.RenderContext context, string text, PointF anchor, SizeF size, int rotation, Font font, Color color, wYDGNHtLZ68J0CYqhSk.LabelAlignment alignment) { AxisRendering.AxisLabelRenderer.DrawRotatedLabel(context, text, anchor, size, rotation, font, color, alignment); }
 
 		internal static ChartAxisModel.Axis2 GetCrossingAxis(ChartAxisModel.Axis2 axis) { return AxisRendering.AxisLabelRenderer.GetCrossAxis(axis); }
 		internal static int GetLeastLabelSpacing(ChartAxisModel.Axis2 axis) { return AxisRendering.AxisLabelRenderer.GetLeastLabelSpacing(axis); }
@@ -498,11 +498,11 @@ namespace Charting.Axes
 		internal static bool HasCenteredOverhang(ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasCenteredOverhang(axis, series); }
 		internal static bool HasEdgeOverhang(ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasEdgeOverhang(axis, series); }
 		internal static void PrepareAxisLabels(v9nHdikWTV42FAhiJbO.ChartModel chart) { AxisRendering.AxisLabelRenderer.PrepareAxisLabels(chart); }
-		internal static Size MeasureLabelOverhang(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return MeasureTickLabels(context, axis, series, vertical); }
-		internal static Size MeasureLevelLabels(Drawing2.RenderContext context, IList items, int rotation, Styling5.LabelStyle style, SizeF cellSize) { return AxisRendering.AxisLabelRenderer.MeasureLevelLabels(context, items, rotation, style, cellSize); }
-		internal static void DrawSeriesCategoryLabels(Drawing2.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, Styling5.LabelStyle style, TextAlignments.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
-		internal static void DrawCategoryAxisLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, Rectangle plotArea, int categoryCount) { AxisRendering.AxisLabelRenderer.DrawCategoryAxisLabels(context, axis, opposite, axisPosition, plotArea, categoryCount); }
-		internal static void DrawMinorTickMarks(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, int start, int end, Rectangle plotArea) { AxisRendering.AxisLabelRenderer.DrawMinorTickMarks(context, axis, opposite, axisPosition, (float)start, (float)end, plotArea); }
+		internal static Size MeasureLabelOverhang(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return MeasureTickLabels(context, axis, series, vertical); }
+		internal static Size MeasureLevelLabels(RenderTargets.RenderContext context, IList items, int rotation, Styling5.LabelStyle style, SizeF cellSize) { return AxisRendering.AxisLabelRenderer.MeasureLevelLabels(context, items, rotation, style, cellSize); }
+		internal static void DrawSeriesCategoryLabels(RenderTargets.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, Styling5.LabelStyle style, TextAlignments.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
+		internal static void DrawCategoryAxisLabels(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, Rectangle plotArea, int categoryCount) { AxisRendering.AxisLabelRenderer.DrawCategoryAxisLabels(context, axis, opposite, axisPosition, plotArea, categoryCount); }
+		internal static void DrawMinorTickMarks(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, int start, int end, Rectangle plotArea) { AxisRendering.AxisLabelRenderer.DrawMinorTickMarks(context, axis, opposite, axisPosition, (float)start, (float)end, plotArea); }
 	}
 
 

@@ -6,7 +6,7 @@ using wYDGNHtLZ68J0CYqhSk;
 using ChartEnums;
 using ChartAxisModel;
 using Data2;
-using Drawing2;
+using RenderTargets;
 using TextAlignments;
 using Enums;
 using ChartLabelFormatting;

@@ -9,7 +9,7 @@ namespace Charting.Axes
 		/// Draws one category label per item in Values along the axis edge between points[0] and
 		/// points[1], then the tick marks; does nothing unless feature 10588 is on.
 		/// </summary>
-		internal static void DrawTickLabels(Drawing2.RenderContext context, ChartAxisModel.Axis2 axis)
+		internal static void DrawTickLabels(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis)
 		{
 			if (Resources2.FeatureFlags.iew(10588))
 			{

@@ -7,7 +7,7 @@ namespace Charting.Axes
     using System.Collections;
     using System.Drawing;
 
-    using Drawing2;
+    using RenderTargets;
     using ChartAxisModel;
     using AxisKind;
     using TextAlignments;

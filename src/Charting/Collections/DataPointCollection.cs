@@ -36,7 +36,7 @@ namespace Charting.Collections {
         }
 
         public void DrawAll
-            (Drawing2.RenderContext context) {
+            (RenderTargets.RenderContext context) {
             // Shapes draw in the order they were added. Adding or removing shapes during drawing
             // makes the enumerator throw InvalidOperationException.
             foreach (ShapeStyle shape in this.InnerList) {

@@ -6,7 +6,7 @@ namespace Charting.DataTables
 {
     internal struct DataTableRenderer
     {
-	    internal static void DrawDataTable(Drawing2.RenderContext context, ChartDataTableHost table, int left, int top, int width, bool legendFlag)
+	    internal static void DrawDataTable(RenderTargets.RenderContext context, ChartDataTableHost table, int left, int top, int width, bool legendFlag)
 	    {
 		    // When this flag is set, nothing is drawn at all.
 		    if (Resources2.FeatureFlags.iew(11012))
@@ -224,7 +224,7 @@ namespace Charting.DataTables
 			    return;
 		    }
 	    }
-	    private static void DrawCategoryLevels(Drawing2.RenderContext context, System.Collections.ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, ChartDataTableHost table, TextAlignments.TextAlignment alignment, float baseline, System.Drawing.Rectangle bounds, bool reserved)
+	    private static void DrawCategoryLevels(RenderTargets.RenderContext context, System.Collections.ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, ChartDataTableHost table, TextAlignments.TextAlignment alignment, float baseline, System.Drawing.Rectangle bounds, bool reserved)
 	    {
 		    // Unlike the other methods, this body runs only when its flag is set.
 		    if (Resources2.FeatureFlags.iew(11016))
@@ -301,7 +301,7 @@ namespace Charting.DataTables
 			    }
 		    }
 	    }
-	    internal static System.Drawing.Size MeasureSeriesRow(Drawing2.RenderContext context, System.Collections.IList items, int rotation, ChartDataTableHost table, System.Drawing.SizeF cellSize)
+	    internal static System.Drawing.Size MeasureSeriesRow(RenderTargets.RenderContext context, System.Collections.IList items, int rotation, ChartDataTableHost table, System.Drawing.SizeF cellSize)
 	    {
 		    if (Resources2.FeatureFlags.iew(11020))
 		    {
@@ -328,7 +328,7 @@ namespace Charting.DataTables
 		    }
 		    return new System.Drawing.Size(maxWidth, maxHeight);
 	    }
-	    private static void DrawCategoryDividers(Drawing2.RenderContext context, DataPointList children, float start, float top, float bottom, bool downward, ChartAxisModel.Axis2 axis, double columnWidth)
+	    private static void DrawCategoryDividers(RenderTargets.RenderContext context, DataPointList children, float start, float top, float bottom, bool downward, ChartAxisModel.Axis2 axis, double columnWidth)
 	    {
 		    float position = start;
 		    for (int index = 0; index < children.Count; index++)
@@ -347,7 +347,7 @@ namespace Charting.DataTables
 			    axis.GetChart().method_4().method_0().T9psCURnb(position, top, position, bottom);
 		    }
 	    }
-	    internal static System.Drawing.Size MeasureSeriesHeaderSize(Drawing2.RenderContext context, ChartDataTableHost table)
+	    internal static System.Drawing.Size MeasureSeriesHeaderSize(RenderTargets.RenderContext context, ChartDataTableHost table)
 	    {
 		    int width = 0;
 		    System.Drawing.SizeF nameSize = new System.Drawing.SizeF(0f, 0f);
@@ -399,7 +399,7 @@ namespace Charting.DataTables
 		    // gives 66.
 		    return new System.Drawing.Size(width, rowHeight * table.dSJN7OMu2().NSeries.Count);
 	    }
-	    private static System.Drawing.SizeF MeasureMaxSeriesNameSize(Drawing2.RenderContext context, ChartDataTableHost table)
+	    private static System.Drawing.SizeF MeasureMaxSeriesNameSize(RenderTargets.RenderContext context, ChartDataTableHost table)
 	    {
 		    ChartSeriesList seriesList = table.dSJN7OMu2().method_7();
 		    System.Drawing.SizeF maxSize = new System.Drawing.SizeF(0f, 0f);
@@ -418,7 +418,7 @@ namespace Charting.DataTables
 		    }
 		    return maxSize;
 	    }
-	    internal static int MeasureDataTableHeight(Drawing2.RenderContext context, ChartDataTableHost table, System.Drawing.Rectangle bounds)
+	    internal static int MeasureDataTableHeight(RenderTargets.RenderContext context, ChartDataTableHost table, System.Drawing.Rectangle bounds)
 	    {
 		    if (!Resources2.FeatureFlags.iew(11028))
 		    {

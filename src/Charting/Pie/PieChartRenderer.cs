@@ -8,7 +8,7 @@ using ChartEnums;
 using Charting.DataLabels;
 using Charting.Pens;
 using DH3u51mvNO4S3eGYqJK;
-using Drawing2;
+using RenderTargets;
 using TextAlignments;
 using fd;
 using GEAs0xkz3cwaYb2JOEg;

@@ -40,7 +40,7 @@ namespace Charting.Rendering
         /// <param name="graphics">Device graphics</param>
         /// <param name="area">Chart area object</param>
         /// <param name="option">Option passed on when collecting the data tables</param>
-        internal static void PaintDataTable(Drawing2.RenderContext graphics, ChartArea area, bool option) {
+        internal static void PaintDataTable(RenderTargets.RenderContext graphics, ChartArea area, bool option) {
             if (area.lrNZ70LIH().IsDataTableShown && !area.lrNZ70LIH().method_8().fh7Pb4I6t())
             {
                 ChartModel model = area.lrNZ70LIH();
@@ -221,7 +221,7 @@ namespace Charting.Rendering
         /// <summary>
         /// Calculates the height of the data table
         /// </summary>
-        internal static int MeasureDataTableHeight(Drawing2.RenderContext graphics, ChartArea area, Rectangle availableRect)
+        internal static int MeasureDataTableHeight(RenderTargets.RenderContext graphics, ChartArea area, Rectangle availableRect)
         {
             Size maxSize = TextMeasurer.MeasureSingleLine(graphics, "Test", area.Font);
             int totalHeight = 0;
@@ -283,7 +283,7 @@ namespace Charting.Rendering
         /// <param name="area">the chart area to draw</param>
         /// <param name="dtsRect">Data Table Series label's rectangle area</param>
         /// <param name="style">the data series style</param>
-        internal static void DrawLegendKey(Drawing2.RenderContext graphics, ChartArea area, RectangleF dtsRect, ChartSeries style)
+        internal static void DrawLegendKey(RenderTargets.RenderContext graphics, ChartArea area, RectangleF dtsRect, ChartSeries style)
         {
             float width, height, x, y, radius;
             // Area and stacked area series get a filled square key; other series get either a line
@@ -376,7 +376,7 @@ namespace Charting.Rendering
         /// <param name="lineTop">the top y of the column separation lines</param>
         /// <param name="plotRect">the bar graph plot rectangle</param>
         /// <param name="reserved">not used</param>
-        private static void DrawValueRows(Drawing2.RenderContext graphics, ArrayList[] dataArrays, float xStartP, float yStartP, float padding, bool addPadding, Axis2 config, double widthUnit, ChartArea area, TextAlignments.TextAlignment alignment, float lineTop, Rectangle plotRect, bool reserved)
+        private static void DrawValueRows(RenderTargets.RenderContext graphics, ArrayList[] dataArrays, float xStartP, float yStartP, float padding, bool addPadding, Axis2 config, double widthUnit, ChartArea area, TextAlignments.TextAlignment alignment, float lineTop, Rectangle plotRect, bool reserved)
         {
             ChartModel chartSettings=area.lrNZ70LIH();
             int curColumnIndex = 0;
@@ -447,7 +447,7 @@ namespace Charting.Rendering
         /// <summary>
         /// Measures the largest value label of one row of data values
         /// </summary>
-        internal static Size MeasureValueRow(Drawing2.RenderContext graphics, IList points, int rotation, ChartArea area, SizeF cellArea)
+        internal static Size MeasureValueRow(RenderTargets.RenderContext graphics, IList points, int rotation, ChartArea area, SizeF cellArea)
         {
             int maxWidth = 0;
             int maxHeight = 0;
@@ -467,7 +467,7 @@ namespace Charting.Rendering
         /// <summary>
         /// Draws the separation lines between the sub columns of a value cell
         /// </summary>
-        private static void DrawSubColumnLines(Drawing2.RenderContext graphics, DataPointList points, float xStart, float yTop, float yBottom, bool addPadding, Axis2 config, double widthUnit)
+        private static void DrawSubColumnLines(RenderTargets.RenderContext graphics, DataPointList points, float xStart, float yTop, float yBottom, bool addPadding, Axis2 config, double widthUnit)
         {
             float xPosition = xStart;
             for (int index = 0; index < points.Count; index++)
@@ -486,7 +486,7 @@ namespace Charting.Rendering
         /// <summary>
         /// Measures the series name labels of the data tables and stores each label size
         /// </summary>
-        internal static Size MeasureDataTable(Drawing2.RenderContext graphics, ChartArea area, Rectangle availableRect)
+        internal static Size MeasureDataTable(RenderTargets.RenderContext graphics, ChartArea area, Rectangle availableRect)
         {
             // Returns an empty size without touching any stored label sizes when the table is
             // hidden.

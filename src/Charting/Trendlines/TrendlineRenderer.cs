@@ -83,7 +83,7 @@ namespace Charting.Trendlines
 		/// Draws the trendlines of a series on a plot whose category axis runs horizontally. The
 		/// baseline is the pixel row where the value equals origin.
 		/// </summary>
-		internal static void DrawHorizontalTrendlines(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin)
+		internal static void DrawHorizontalTrendlines(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin)
 		{
 			if (Utilities.MathHelper.IsEmptyRectangle(plotArea))
 				return;
@@ -123,7 +123,7 @@ namespace Charting.Trendlines
 		/// A linear trendline is straight in data space, so only its two end points are mapped and
 		/// joined. The end point is stored for label placement, which reads EndPoint after drawing.
 		/// </summary>
-		private static void DrawLinearHorizontal(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
+		private static void DrawLinearHorizontal(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
 		{
 			if (!trendline.GetLine().IsVisible())
 				return;
@@ -219,7 +219,7 @@ namespace Charting.Trendlines
 		/// Draws a curved trendline by sampling it at about one point per horizontal pixel and
 		/// passing the samples through a spline.
 		/// </summary>
-		private static void DrawCurveHorizontal(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
+		private static void DrawCurveHorizontal(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
 		{
 			if (!trendline.GetLine().IsVisible())
 				return;
@@ -307,7 +307,7 @@ namespace Charting.Trendlines
 		/// Draws a moving average from the raw data points, not from fitted coefficients. EndPoint
 		/// is not updated here.
 		/// </summary>
-		private static void DrawMovingAverageHorizontal(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
+		private static void DrawMovingAverageHorizontal(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
 		{
 			if (!trendline.GetLine().IsVisible())
 				return;
@@ -398,7 +398,7 @@ namespace Charting.Trendlines
 		/// Vertical counterpart of DrawHorizontalTrendlines. The category axis runs bottom-to-top
 		/// and values grow to the right of the baseline.
 		/// </summary>
-		internal static void DrawVerticalTrendlines(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin)
+		internal static void DrawVerticalTrendlines(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin)
 		{
 			if (Utilities.MathHelper.IsEmptyRectangle(plotArea))
 				return;
@@ -432,7 +432,7 @@ namespace Charting.Trendlines
 			}
 		}
 		
-		private static void DrawLinearVertical(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
+		private static void DrawLinearVertical(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
 		{
 			if (!trendline.GetLine().IsVisible())
 				return;
@@ -521,7 +521,7 @@ namespace Charting.Trendlines
 		/// Samples at about one point per vertical pixel. Unlike the horizontal version, the range
 		/// is not clamped to the axis bounds.
 		/// </summary>
-		private static void DrawCurveVertical(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
+		private static void DrawCurveVertical(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
 		{
 			if (!trendline.GetLine().IsVisible())
 				return;
@@ -605,7 +605,7 @@ namespace Charting.Trendlines
 		/// <summary>
 		/// Vertical counterpart of DrawMovingAverageHorizontal. EndPoint is not updated here.
 		/// </summary>
-		private static void DrawMovingAverageVertical(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
+		private static void DrawMovingAverageVertical(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, System.Drawing.Rectangle plotArea, float baseline, double origin, CustomLegendItem trendline)
 		{
 			if (!trendline.GetLine().IsVisible())
 				return;
@@ -761,7 +761,7 @@ namespace Charting.Trendlines
 		/// Needs at least two points. Smooth mode uses a GDI+ cardinal spline; otherwise the points
 		/// are joined by straight lines in an open figure.
 		/// </summary>
-		internal static void DrawCurveThroughPoints(Drawing2.RenderContext context, System.Collections.IList points, CustomLegendItem trendline, bool smooth)
+		internal static void DrawCurveThroughPoints(RenderTargets.RenderContext context, System.Collections.IList points, CustomLegendItem trendline, bool smooth)
 		{
 			System.Drawing.PointF[] pointArray = new System.Drawing.PointF[points.Count];
 			
@@ -1052,7 +1052,7 @@ namespace Charting.Trendlines
 		/// Builds and draws the equation and R-squared labels at each trendline's EndPoint. This
 		/// must run after the draw methods, which set EndPoint.
 		/// </summary>
-		internal static void DrawTrendlineLabels(Drawing2.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
+		internal static void DrawTrendlineLabels(RenderTargets.RenderContext context, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
 		{
 			bool isBarChart = false;
 			
@@ -1540,7 +1540,7 @@ namespace Charting.Trendlines
 			}
 		}
 		
-		private static void DrawRichLabel(Drawing2.RenderContext context, System.Drawing.RectangleF bounds, LabelOptions label)
+		private static void DrawRichLabel(RenderTargets.RenderContext context, System.Drawing.RectangleF bounds, LabelOptions label)
 		{
 			TextFormat format = new TextFormat();
 			

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using AIa3kIZzfFJDrO4G14N;
 using Annotations.Rendering;
-using Drawing2;
+using RenderTargets;
 using EngineCore;
 using Styling4;
 using ShapeKind;

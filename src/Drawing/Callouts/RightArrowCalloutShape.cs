@@ -17,7 +17,7 @@ namespace Drawing.Callouts
 		private static readonly App.Geometry.Guides.GeometryGuide[] Guides;
 		private int[] adjustValues;
 		private static readonly App.Geometry.Points.PointPair[] TextRects;
-		internal RightArrowCalloutShape(Drawing2.RenderContext context, float width, float height, Styling4.ShapeStyle style) : base(context, width, height, style)
+		internal RightArrowCalloutShape(RenderTargets.RenderContext context, float width, float height, Styling4.ShapeStyle style) : base(context, width, height, style)
 		{
 			// The default single adjustment is 1800, in the same 21600-unit space as the geometry.
 			this.adjustValues = new int[]
@@ -137,7 +137,7 @@ namespace CircularArrows
 		private static readonly App.Geometry.Guides.GeometryGuide[] Guides;
 		private int[] adjustValues;
 		private static readonly App.Geometry.Points.PointPair[] TextRects;
-		internal CircularArrowShape(Drawing2.RenderContext context, float width, float height, Styling4.ShapeStyle style) : base(context, width, height, style)
+		internal CircularArrowShape(RenderTargets.RenderContext context, float width, float height, Styling4.ShapeStyle style) : base(context, width, height, style)
 		{
 			// These are the default three adjustments in slot order 327, 328, 329. The same
 			// numbers are repeated as fallbacks in Draw, so changing one here means changing them

@@ -6,7 +6,7 @@ namespace Drawing.DownArrows
     /// </summary>
     internal class DownArrowShape : EngineCore.ShapeBase
     {
-        internal DownArrowShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) { }
+        internal DownArrowShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) { }
         internal override System.Drawing.Drawing2D.GraphicsPath BuildPath(System.Drawing.RectangleF rect)
         {
             // Adjustment values use a 21600 grid. Id 327 sets the head's start from the top and

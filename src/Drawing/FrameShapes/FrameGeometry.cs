@@ -7,7 +7,7 @@ namespace Drawing.FrameShapes
     /// </summary>
     internal class FrameGeometry : EngineCore.ShapeBase
     {
-        internal FrameGeometry(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) { }
+        internal FrameGeometry(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style) { }
         /// <summary>
         /// The rect argument is not used; size comes from the render context bounds and position
         /// from OffsetX and OffsetY.

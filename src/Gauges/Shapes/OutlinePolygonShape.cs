@@ -1,4 +1,4 @@
-using Drawing2;
+using RenderTargets;
 using Styling4;
 using Adjustments;
 using EngineCore;

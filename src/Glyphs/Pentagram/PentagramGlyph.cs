@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using AngleConversion;
-using Drawing2;
+using RenderTargets;
 using EngineCore;
 using Styling4;
 

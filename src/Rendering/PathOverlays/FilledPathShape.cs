@@ -10,7 +10,7 @@ namespace Rendering.PathOverlays
     /// shape's bounds.
     /// </summary>
     internal class  FilledPathShape: EngineCore.ShapeBase {
-        internal  FilledPathShape(Drawing2.RenderContext context, float f0, float f1, Styling4.ShapeStyle pk): base(context, f0, f1, pk)                  {                             }
+        internal  FilledPathShape(RenderTargets.RenderContext context, float f0, float f1, Styling4.ShapeStyle pk): base(context, f0, f1, pk)                  {                             }
 
         /// <summary>
         /// Returns null when the shape has no subpaths. Each slot in the returned array holds its

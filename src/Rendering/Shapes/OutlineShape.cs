@@ -12,7 +12,7 @@ namespace Rendering.Shapes {
     /// only the stroke is drawn, never a fill.
     /// </summary>
     internal class  OutlineShape: EngineCore.ShapeBase {
-        internal  OutlineShape(Drawing2.RenderContext context, float f0, float f1, Styling4.ShapeStyle pk): base(context, f0, f1, pk)           {                             }
+        internal  OutlineShape(RenderTargets.RenderContext context, float f0, float f1, Styling4.ShapeStyle pk): base(context, f0, f1, pk)           {                             }
         internal override void Draw()
         {
             // When this flag is set nothing is drawn and the smoothing mode is left untouched.

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using Adjustments;
 using ChartGraphics;
-using Drawing2;
+using RenderTargets;
 using EngineCore;
 using ShapeKind;
 using Styling4;

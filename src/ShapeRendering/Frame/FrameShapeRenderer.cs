@@ -6,7 +6,7 @@ namespace ShapeRendering.Frame
     using Styling4;
     using ChartGraphics;
     using ShapeDrawing;
-    using Drawing2;
+    using RenderTargets;
     using Adjustments;
     using App.Geometry;
     using App.Geometry.Guides;

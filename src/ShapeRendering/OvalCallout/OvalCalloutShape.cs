@@ -7,7 +7,7 @@ namespace ShapeRendering.OvalCallout
     using Styling4;
     using ShapeDrawing;
     using ChartGraphics;
-    using Drawing2;
+    using RenderTargets;
     using Adjustments;
     using App.Geometry;
     using App.Geometry.Guides;

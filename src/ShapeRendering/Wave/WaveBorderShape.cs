@@ -3,7 +3,7 @@ namespace ShapeRendering.Wave
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using Styling4;
-    using Drawing2;
+    using RenderTargets;
 
     /// <summary>
     /// Builds a bent-arrow outline inside the given bounds, with every proportion derived from the

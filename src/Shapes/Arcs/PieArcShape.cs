@@ -10,7 +10,7 @@ namespace Shapes.Arcs
     /// </summary>
     internal class PieArcShape : EngineCore.ShapeBase
     {
-        internal PieArcShape(Drawing2.RenderContext context, float offsetX,
+        internal PieArcShape(RenderTargets.RenderContext context, float offsetX,
                                      float offsetY,
                                      Styling4.ShapeStyle
                                          style) : base(context, offsetX, offsetY, style) => Runtime3.Bootstrap.Initialize();

@@ -11,7 +11,7 @@ namespace Shapes.Arrows
     internal class ArrowShape : ShapeBase
     {
         // 构造函数
-        internal ArrowShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+        internal ArrowShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
         {
         }
 

@@ -3,7 +3,7 @@ namespace Shapes.Badge
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
-    using Drawing2;
+    using RenderTargets;
     using Shapes.Sparkle;
     using Angles;
     using EngineCore;

@@ -10,7 +10,7 @@ namespace Shapes.Badges
     /// </summary>
     internal class HeptagonShape : ShapeBase
     {
-        internal HeptagonShape(Drawing2.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
+        internal HeptagonShape(RenderTargets.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
         {
         }
 

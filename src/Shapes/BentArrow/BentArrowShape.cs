@@ -2,7 +2,7 @@ namespace Shapes.BentArrow
 {
 	internal class BentArrowShape : EngineCore.ShapeBase
 	{
-		internal BentArrowShape(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle style) : base(renderContext, offsetX, offsetY, style)
+		internal BentArrowShape(RenderTargets.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle style) : base(renderContext, offsetX, offsetY, style)
 		{
 		}
 

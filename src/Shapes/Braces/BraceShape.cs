@@ -12,7 +12,7 @@ namespace Shapes.Braces
     /// </summary>
     internal class BraceShape : ShapeBase
     {
-        internal BraceShape(Drawing2.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
+        internal BraceShape(RenderTargets.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
         {
         }
 

@@ -18,7 +18,7 @@ namespace Shapes.Chevrons
         /// </summary>
         private float inset;
 
-        internal ChevronShape(Drawing2.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
+        internal ChevronShape(RenderTargets.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
         {
         }
 

@@ -1,4 +1,4 @@
-using Drawing2;
+using RenderTargets;
 using EngineCore;
 using Styling4;
 using System;

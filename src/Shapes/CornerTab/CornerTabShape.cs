@@ -12,7 +12,7 @@ namespace Shapes.CornerTab
     internal class CornerTabShape : EngineCore.ShapeBase
     {
         
-        internal CornerTabShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
+        internal CornerTabShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

@@ -12,7 +12,7 @@ namespace Shapes.Corners
     /// </summary>
     internal class CornerBracketShape : ShapeBase
     {
-        internal CornerBracketShape(Drawing2.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
+        internal CornerBracketShape(RenderTargets.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
         {
         }
 

@@ -26,7 +26,7 @@ namespace Shapes.Decagons
 
 		private int[] adjustValues;
 
-		internal DecagonShape(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+		internal DecagonShape(RenderTargets.RenderContext a, float b, float c, ShapeStyle e)
 			: base(a, b, c, e)
 		{
 			adjustValues = new int[2];

@@ -8,7 +8,7 @@ namespace Shapes.Diamond
     internal class DiamondShape : EngineCore.ShapeBase
     {
         
-        internal DiamondShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
+        internal DiamondShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

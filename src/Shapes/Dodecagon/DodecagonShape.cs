@@ -9,7 +9,7 @@ namespace Shapes.Dodecagon
     internal class DodecagonShape : EngineCore.ShapeBase
     {
         
-        internal DodecagonShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
+        internal DodecagonShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

@@ -10,7 +10,7 @@ namespace Shapes.Donut
     internal class DonutShape : EngineCore.ShapeBase
     {
         
-        internal DonutShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
+        internal DonutShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

@@ -11,7 +11,7 @@ namespace Shapes.DoubleBrace
     internal class DoubleBraceShape : EngineCore.ShapeBase
     {
         
-        internal DoubleBraceShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
+        internal DoubleBraceShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

@@ -10,7 +10,7 @@ namespace Shapes.DoubleBracket
     internal class DoubleBracketShape : EngineCore.ShapeBase
     {
         
-        internal DoubleBracketShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
+        internal DoubleBracketShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

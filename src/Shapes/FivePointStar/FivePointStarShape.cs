@@ -3,7 +3,7 @@ namespace Shapes.FivePointStar
     using System;
     using System.Drawing;
     using System.Drawing.Drawing2D;
-    using Drawing2;
+    using RenderTargets;
     using Angles;
     using EngineCore;
     using Styling4;

@@ -1,6 +1,6 @@
 namespace Shapes.FlowchartCard
 {
-    using Drawing2;
+    using RenderTargets;
     using EngineCore;
     using Styling4;
     using System.Drawing;

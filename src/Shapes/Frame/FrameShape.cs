@@ -12,7 +12,7 @@ namespace Shapes.Frame
     internal class FrameShape : EngineCore.ShapeBase
     {
         
-        internal FrameShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
+        internal FrameShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : 
                 base(context, left, top, style)
         {
         }

@@ -10,7 +10,7 @@ namespace Shapes.Frames
     /// </summary>
     internal class BevelFrameShape : EngineCore.ShapeBase
     {
-        internal BevelFrameShape(Drawing2.RenderContext context, float offsetX, float offsetY,
+        internal BevelFrameShape(RenderTargets.RenderContext context, float offsetX, float offsetY,
                     Styling4.ShapeStyle
                         style) : base(context, offsetX, offsetY, style) => Runtime3.Bootstrap.Initialize();
 

@@ -27,7 +27,7 @@ namespace Shapes.Heptagons
 
 		private int[] adjustValues;
 
-		internal HeptagonShape(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+		internal HeptagonShape(RenderTargets.RenderContext a, float b, float c, ShapeStyle e)
 			: base(a, b, c, e)
 		{
 			adjustValues = new int[1];

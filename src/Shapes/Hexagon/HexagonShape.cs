@@ -2,7 +2,7 @@ namespace Shapes.Hexagon
 {
 	internal class HexagonShape : EngineCore.ShapeBase
 	{
-		internal HexagonShape(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle style) : base(renderContext, offsetX, offsetY, style)
+		internal HexagonShape(RenderTargets.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle style) : base(renderContext, offsetX, offsetY, style)
 		{
 		}
 

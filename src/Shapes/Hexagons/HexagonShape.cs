@@ -27,7 +27,7 @@ namespace Shapes.Hexagons
 
 		private static readonly System.Drawing.Point[] gluePoints;
 
-		internal HexagonShape(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+		internal HexagonShape(RenderTargets.RenderContext a, float b, float c, ShapeStyle e)
 			: base(a, b, c, e)
 		{
 			// Defaults used when the shape has no adjustment list.

@@ -10,7 +10,7 @@ namespace Shapes.HomePlate
     internal class PentagonShape : ShapeBase
     {
         // 构造函数
-        internal PentagonShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+        internal PentagonShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
         {
         }
 

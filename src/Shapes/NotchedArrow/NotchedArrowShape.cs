@@ -2,7 +2,7 @@ namespace Shapes.NotchedArrow
 {
 	internal class NotchedArrowShape : EngineCore.ShapeBase
 	{
-		internal NotchedArrowShape(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle style) : base(renderContext, offsetX, offsetY, style)
+		internal NotchedArrowShape(RenderTargets.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle style) : base(renderContext, offsetX, offsetY, style)
 		{
 		}
 

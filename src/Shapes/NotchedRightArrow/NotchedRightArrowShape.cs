@@ -10,7 +10,7 @@ namespace Shapes.NotchedRightArrow
     internal class NotchedRightArrowShape : ShapeBase
     {
         // 构造函数
-        internal NotchedRightArrowShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style)
+        internal NotchedRightArrowShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style)
             : base(context, left, top, style)
         {
         }

@@ -12,7 +12,7 @@ namespace Shapes.Outlines
     /// </summary>
     internal class OutlinedPathRenderer : ShapeBase
     {
-        internal OutlinedPathRenderer(Drawing2.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
+        internal OutlinedPathRenderer(RenderTargets.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
         {
         }
 

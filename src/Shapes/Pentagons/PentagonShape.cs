@@ -27,7 +27,7 @@ namespace Shapes.Pentagons
 
 		private int[] adjustValues;
 
-		internal PentagonShape(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+		internal PentagonShape(RenderTargets.RenderContext a, float b, float c, ShapeStyle e)
 			: base(a, b, c, e)
 		{
 			// Used when the shape carries no adjustments, so Render has values to pass even then.

@@ -10,7 +10,7 @@ namespace Shapes.Plus
     internal class PlusShape : ShapeBase
     {
         // 构造函数
-        internal PlusShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+        internal PlusShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
         {
         }
 

@@ -10,7 +10,7 @@ namespace Shapes.QuadArrowCallout
     internal class QuadArrowCalloutShape : ShapeBase
     {
         // 构造函数
-        internal QuadArrowCalloutShape(Drawing2.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
+        internal QuadArrowCalloutShape(RenderTargets.RenderContext context, float left, float top, ShapeStyle style) : base(context, left, top, style)
         {
         }
 

@@ -20,7 +20,7 @@ namespace Shapes.Quads
 
 		private static readonly System.Drawing.Point[] gluePoints;
 
-		internal QuadShape(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+		internal QuadShape(RenderTargets.RenderContext a, float b, float c, ShapeStyle e)
 			: base(a, b, c, e)
 		{
 		}

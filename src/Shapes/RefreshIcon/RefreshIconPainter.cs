@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using AngleConversion;
 using ChartGraphics;
-using Drawing2;
+using RenderTargets;
 using EngineCore;
 using Styling4;
 

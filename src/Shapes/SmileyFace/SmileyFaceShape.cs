@@ -11,7 +11,7 @@ namespace Shapes.SmileyFace
 		/// Only passes the canvas, position and style through to the base shape. All drawing
 		/// happens in Render.
 		/// </summary>
-		internal SmileyFaceShape(Drawing2.RenderContext drawCtrl, float left, float top, Styling4.ShapeStyle arrow)
+		internal SmileyFaceShape(RenderTargets.RenderContext drawCtrl, float left, float top, Styling4.ShapeStyle arrow)
 		  : base(drawCtrl, left, top, arrow)
 		{
 

@@ -2,7 +2,7 @@ namespace Shapes.Sparkle
 {
     using System.Drawing;
     using System.Drawing.Drawing2D;
-    using Drawing2;
+    using RenderTargets;
     using EngineCore;
     using Styling4;
 

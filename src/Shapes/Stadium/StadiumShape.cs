@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Drawing2;
+using RenderTargets;
 using EngineCore;
 using Styling4;
 

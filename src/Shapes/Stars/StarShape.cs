@@ -10,7 +10,7 @@ namespace Shapes.Stars
     /// </summary>
     internal class StarShape : ShapeBase
     {
-        internal StarShape(Drawing2.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
+        internal StarShape(RenderTargets.RenderContext a, float b, float c, Styling4.ShapeStyle e) : base(a, b, c, e)
         {
         }
 

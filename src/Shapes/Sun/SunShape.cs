@@ -22,7 +22,7 @@ namespace Shapes.Sun
 		private int[] adjustValues;
 		private static readonly App.Geometry.Points.PointPair[] textRects;
 
-		internal SunShape(Drawing2.RenderContext drawCtrl, float left, float top, Styling4.ShapeStyle arrow)
+		internal SunShape(RenderTargets.RenderContext drawCtrl, float left, float top, Styling4.ShapeStyle arrow)
 		: base(drawCtrl, left, top, arrow)
 		{
 			// The default adjustment is 5400, a quarter of the 21600 coordinate space used below.
@@ -236,7 +236,7 @@ namespace Shapes.InsetTrapezoid
 	// 梯形
 	internal class TrapezoidShape : EngineCore.ShapeBase
 	{
-		internal TrapezoidShape(Drawing2.RenderContext drawCtrl, float left, float top, Styling4.ShapeStyle arrow)
+		internal TrapezoidShape(RenderTargets.RenderContext drawCtrl, float left, float top, Styling4.ShapeStyle arrow)
 		  : base(drawCtrl, left, top, arrow)
 		{
 
@@ -302,7 +302,7 @@ namespace Shapes.Triangle
 	// 三角形
 	internal class TriangleShape : EngineCore.ShapeBase
 	{
-		internal TriangleShape(Drawing2.RenderContext drawCtrl, float left, float top, Styling4.ShapeStyle arrow)
+		internal TriangleShape(RenderTargets.RenderContext drawCtrl, float left, float top, Styling4.ShapeStyle arrow)
 			: base(drawCtrl, left, top, arrow)
 		{
 

@@ -10,7 +10,7 @@ namespace Shapes.Transformed
     /// </summary>
     internal class MatrixRotatedShape : EngineCore.ShapeBase
     {
-        internal MatrixRotatedShape(Drawing2.RenderContext context, float offsetX,
+        internal MatrixRotatedShape(RenderTargets.RenderContext context, float offsetX,
                                      float offsetY,
                                      Styling4.ShapeStyle
                                          style) : base(context, offsetX, offsetY, style)

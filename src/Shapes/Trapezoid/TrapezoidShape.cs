@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Drawing2;
+using RenderTargets;
 using Styling4;
 using EngineCore;
 using Adjustments;

@@ -20,7 +20,7 @@ namespace Shapes.Triangles
 
 		private static readonly System.Drawing.Point[] gluePoints;
 
-		internal TriangleShape(Drawing2.RenderContext a, float b, float c, ShapeStyle e)
+		internal TriangleShape(RenderTargets.RenderContext a, float b, float c, ShapeStyle e)
 			: base(a, b, c, e)
 		{
 		}

@@ -15,7 +15,7 @@ namespace Symbols.Four
     /// </summary>
     class FourStrokeSymbol : ShapeBase
     {
-        internal FourStrokeSymbol(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal FourStrokeSymbol(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
         }
 

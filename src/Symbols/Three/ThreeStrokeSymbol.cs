@@ -13,7 +13,7 @@ namespace Symbols.Three
     /// </summary>
     class ThreeStrokeSymbol : ShapeBase
     {
-        internal ThreeStrokeSymbol(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal ThreeStrokeSymbol(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
         }
 

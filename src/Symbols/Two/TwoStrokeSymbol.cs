@@ -14,7 +14,7 @@ namespace Symbols.Two
     /// </summary>
     class TwoStrokeSymbol : ShapeBase
     {
-        internal TwoStrokeSymbol(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal TwoStrokeSymbol(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
         }
 

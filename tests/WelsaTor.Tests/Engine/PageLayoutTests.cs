@@ -185,7 +185,7 @@ namespace WelsaTor.Tests.Engine
             using (Graphics graphics = Graphics.FromImage(bitmap))
             using (System.Drawing.Font font = new System.Drawing.Font(FontFamily.GenericSansSerif, 11f))
             {
-                Drawing2.RenderContext context = new Drawing2.RenderContext(graphics);
+                RenderTargets.RenderContext context = new RenderTargets.RenderContext(graphics);
                 Size shortText = TextMeasurement.TextMeasurer.MeasureText(context, "abc", font);
                 Size longText = TextMeasurement.TextMeasurer.MeasureText(context, "abc abc abc", font);
                 Assert.True(longText.Width > 2 * shortText.Width);

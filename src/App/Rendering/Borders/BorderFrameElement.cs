@@ -3,7 +3,7 @@ using System.Drawing.Drawing2D;
 
 namespace App.Rendering.Borders
 {
-    using Drawing2;
+    using RenderTargets;
     using EngineCore;
     using ChartGraphics;
     using Adjustments;

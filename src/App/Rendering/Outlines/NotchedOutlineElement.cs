@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 
 namespace App.Rendering.Outlines
 {
-    using Drawing2;
+    using RenderTargets;
     using EngineCore;
     using Adjustments;
 

@@ -3,7 +3,7 @@ using System.Drawing;
 using System;
 
 using EngineCore;
-using Drawing2;
+using RenderTargets;
 using Resources2;
 using Styling4;
 using Runtime3;

@@ -1,6 +1,6 @@
 using al;
 using ChartGraphics;
-using Drawing2;
+using RenderTargets;
 using EngineCore;
 using ShapeKind;
 using Styling4;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System;
 using System.Drawing.Drawing2D;
 using EngineCore;
-using Drawing2;
+using RenderTargets;
 using Styling4;
 using Adjustments;
 using App.Geometry;

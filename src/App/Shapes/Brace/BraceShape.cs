@@ -11,7 +11,7 @@ namespace App.Shapes.Brace
 	/// </summary>
 	internal class BraceShape : EngineCore.ShapeBase
 	{
-		internal BraceShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base (context,x,y,style)
+		internal BraceShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base (context,x,y,style)
 		{
 		}
 

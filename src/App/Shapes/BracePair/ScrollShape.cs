@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System;
 using EngineCore;
-using Drawing2;
+using RenderTargets;
 using Styling4;
 using Adjustments;
 using App.Geometry;

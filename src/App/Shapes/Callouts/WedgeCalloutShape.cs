@@ -6,7 +6,7 @@ namespace App.Shapes.Callouts
     /// </summary>
     internal class WedgeCalloutShape : EngineCore.ShapeBase
     {
-        internal WedgeCalloutShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style)
+        internal WedgeCalloutShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style)
             : base(context, left, top, style)
         {
         }

@@ -6,7 +6,7 @@ namespace App.Shapes.Capsule
     /// </summary>
     internal class CapsuleShape : EngineCore.ShapeBase
     {
-        internal CapsuleShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal CapsuleShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -5,7 +5,7 @@ namespace App.Shapes.Curved
     /// </summary>
     internal class CurvedCornerShape : EngineCore.ShapeBase
     {
-        internal CurvedCornerShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal CurvedCornerShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -5,7 +5,7 @@ namespace App.Shapes.Diamond
     /// </summary>
     internal class DiamondShape : EngineCore.ShapeBase
     {
-        internal DiamondShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal DiamondShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -23,7 +23,7 @@ namespace App.Shapes.FixedGeometry
 
 		private static readonly App.Geometry.Points.PointPair[] textRectangles;
 
-		internal FixedGeometryShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context,x,y,style)
+		internal FixedGeometryShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context,x,y,style)
 		{
 			this.adjustValues = new int[]{2700};
 		}

@@ -3,7 +3,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using EngineCore;
-using Drawing2;
+using RenderTargets;
 using Styling4;
 using Adjustments;
 

@@ -3,7 +3,7 @@ using Adjustments;
 using App.Geometry;
 using App.Geometry.Guides;
 using App.Geometry.Points;
-using Drawing2;
+using RenderTargets;
 using ShapeDrawing;
 using EngineCore;
 using Styling4;

@@ -3,7 +3,7 @@ using ChartGraphics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using EngineCore;
-using Drawing2;
+using RenderTargets;
 using Styling4;
 using App.Geometry;
 using App.Geometry.Points;

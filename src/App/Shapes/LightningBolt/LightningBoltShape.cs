@@ -8,7 +8,7 @@ namespace App.Shapes.LightningBolt
 	/// </summary>
 	internal class LightningBoltShape : EngineCore.ShapeBase
 	{
-		internal LightningBoltShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base (context, x, y, style)
+		internal LightningBoltShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base (context, x, y, style)
 		{
 		}
 

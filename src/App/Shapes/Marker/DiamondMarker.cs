@@ -6,7 +6,7 @@ namespace App.Shapes.Marker
     /// </summary>
     internal class DiamondMarker : EngineCore.ShapeBase
     {
-        internal DiamondMarker(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal DiamondMarker(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -25,7 +25,7 @@ namespace App.Shapes.Moon
 
 		private static readonly ConnectionSiteDirections.Annotation[] connectionDirections;
 
-		internal MoonShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context,x,y,style)
+		internal MoonShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context,x,y,style)
 		{
 			this.adjustValues = new int[]{10800};
 		}

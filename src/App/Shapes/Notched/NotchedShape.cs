@@ -6,7 +6,7 @@ namespace App.Shapes.Notched
     /// </summary>
     internal class NotchedShape : EngineCore.ShapeBase
     {
-        internal NotchedShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal NotchedShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

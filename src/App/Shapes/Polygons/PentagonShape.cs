@@ -5,7 +5,7 @@ namespace App.Shapes.Polygons
     /// </summary>
     internal class PentagonShape : EngineCore.ShapeBase
     {
-        internal PentagonShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style)
+        internal PentagonShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style)
             : base(context, left, top, style)
         {
         }

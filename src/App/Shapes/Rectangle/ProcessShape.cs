@@ -5,7 +5,7 @@ namespace App.Shapes.Rectangle
     /// </summary>
     internal class ProcessShape : EngineCore.ShapeBase
     {
-        internal ProcessShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal ProcessShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -5,7 +5,7 @@ namespace App.Shapes.Rounded
     /// </summary>
     internal class RoundedRectShape : EngineCore.ShapeBase
     {
-        internal RoundedRectShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style)
+        internal RoundedRectShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style)
             : base(context, left, top, style)
         {
         }

@@ -5,7 +5,7 @@ namespace App.Shapes.Ruled
     /// </summary>
     internal class RuledBoxShape : EngineCore.ShapeBase
     {
-        internal RuledBoxShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal RuledBoxShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -5,7 +5,7 @@ namespace App.Shapes.Scroll
     /// </summary>
     internal class ScrollShape : EngineCore.ShapeBase
     {
-        internal ScrollShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal ScrollShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

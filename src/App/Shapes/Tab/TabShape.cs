@@ -6,7 +6,7 @@ namespace App.Shapes.Tab
     /// </summary>
     internal class TabShape : EngineCore.ShapeBase
     {
-        internal TabShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal TabShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

@@ -9,7 +9,7 @@ namespace App.Shapes.Tagged
         private float tagOffsetX;
         private float tagOffsetY;
 
-        internal TaggedLabelShape(Drawing2.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
+        internal TaggedLabelShape(RenderTargets.RenderContext context, float left, float top, Styling4.ShapeStyle style) : base(context, left, top, style)
         {
             Runtime3.Bootstrap.Initialize();
         }

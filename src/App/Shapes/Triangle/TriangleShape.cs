@@ -3,7 +3,7 @@ using System.Drawing;
 using System;
 
 using Resources2;
-using Drawing2;
+using RenderTargets;
 using Styling4;
 using EngineCore;
 using Runtime3;

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using EngineCore;
 using Styling4;
-using Drawing2;
+using RenderTargets;
 namespace App.Shapes.WaveDocument
 {
     class WaveDocumentShape : ShapeBase

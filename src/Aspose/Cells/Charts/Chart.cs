@@ -789,7 +789,7 @@ namespace Aspose.Cells.Charts
         {
             v9nHdikWTV42FAhiJbO.ChartModel model = new v9nHdikWTV42FAhiJbO.ChartModel();
             model.chart = this;
-            model.renderContext = new Drawing2.RenderContext(graphics);
+            model.renderContext = new RenderTargets.RenderContext(graphics);
             WorksheetCollection worksheets = this.method_14();
             model.date1904 = worksheets != null && worksheets.GetWorkbook() != null && worksheets.GetWorkbook().Settings.Date1904;
             // Number formats take their [ColorN] colours from the workbook's palette.

@@ -552,7 +552,7 @@ namespace TextEffects
             this.blurRadius = radius;
         }
 
-        public bool DrawText(Drawing2.RenderContext context, FontFamily fontFamily, FontStyle fontStyle, int fontSize, string text, Point location, StringFormat format)
+        public bool DrawText(RenderTargets.RenderContext context, FontFamily fontFamily, FontStyle fontStyle, int fontSize, string text, Point location, StringFormat format)
         {
             if (FeatureFlags.iew(12340))
             {
@@ -580,7 +580,7 @@ namespace TextEffects
             return false;
         }
 
-        public bool MeasureText(Drawing2.RenderContext context, FontFamily fontFamily, FontStyle fontStyle, int fontSize, string text, Point location, StringFormat format, ref float width, ref float height)
+        public bool MeasureText(RenderTargets.RenderContext context, FontFamily fontFamily, FontStyle fontStyle, int fontSize, string text, Point location, StringFormat format, ref float width, ref float height)
         {
             float num = 0f;
             float num2 = 0f;
@@ -657,7 +657,7 @@ namespace LeftBrackets
     internal class LeftBracketShape : EngineCore.ShapeBase
     {
         // Methods
-        internal LeftBracketShape(Drawing2.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base( context, x, y, style)
+        internal LeftBracketShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base( context, x, y, style)
         {
             switch (ShapeContext.PresetType)
             {

@@ -1443,7 +1443,7 @@ namespace Aspose.Cells.Drawing
 					return bitmap;
 				}
 				g.ScaleTransform(dpiX / 96f, dpiY / 96f);
-				if (ShapeDrawing.PresetShapeDrawer.Draw(new Drawing2.RenderContext(g), this, new System.Drawing.RectangleF(0f, 0f, this.Width, this.Height)))
+				if (ShapeDrawing.PresetShapeDrawer.Draw(new RenderTargets.RenderContext(g), this, new System.Drawing.RectangleF(0f, 0f, this.Width, this.Height)))
 				{
 					return bitmap;
 				}

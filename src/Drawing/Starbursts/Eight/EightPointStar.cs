@@ -9,7 +9,7 @@ namespace Drawing.Starbursts.Eight
 	/// </summary>
 	internal class EightPointStar : EngineCore.ShapeBase
 	{
-		internal EightPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		internal EightPointStar(RenderTargets.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
 		{
 		}
 

@@ -9,7 +9,7 @@ namespace Drawing.Starbursts.Seven
 	/// </summary>
 	internal class SevenPointStar : EngineCore.ShapeBase
 	{
-		internal SevenPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		internal SevenPointStar(RenderTargets.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
 		{
 		}
 

@@ -9,7 +9,7 @@ namespace Drawing.Starbursts.Sixteen
 	/// </summary>
 	internal class SixteenPointStar : EngineCore.ShapeBase
 	{
-		internal SixteenPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		internal SixteenPointStar(RenderTargets.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
 		{
 		}
 

@@ -9,7 +9,7 @@ namespace Drawing.Starbursts.Ten
 	/// </summary>
 	internal class TenPointStar : EngineCore.ShapeBase
 	{
-		internal TenPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		internal TenPointStar(RenderTargets.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
 		{
 		}
 

@@ -9,7 +9,7 @@ namespace Drawing.Starbursts.Twelve
 	/// </summary>
 	internal class TwelvePointStar : EngineCore.ShapeBase
 	{
-		internal TwelvePointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		internal TwelvePointStar(RenderTargets.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
 		{
 		}
 

@@ -9,7 +9,7 @@ namespace Drawing.Starbursts.TwentyFour
 	/// </summary>
 	internal class TwentyFourPointStar : EngineCore.ShapeBase
 	{
-		internal TwentyFourPointStar(Drawing2.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
+		internal TwentyFourPointStar(RenderTargets.RenderContext renderContext, float offsetX, float offsetY, Styling4.ShapeStyle shapeStyle) : base(renderContext, offsetX, offsetY, shapeStyle)
 		{
 		}
 

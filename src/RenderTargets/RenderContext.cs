@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 
-namespace Drawing2
+namespace RenderTargets
 {
     /// <summary>
     /// The drawing target that shapes and chart parts are built with and draw into.

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Drawing2
+namespace RenderTargets
 {
     /// <summary>
     /// Point helpers for the chart renderers.
