@@ -13,7 +13,7 @@ internal class FillContext
 
     internal Color FillColor = Color.Empty;
 
-    internal GradientFills.GradientFill2 Gradient;
+    internal GradientFills.GradientDefinition Gradient;
 
     /// <summary>
     /// True when nothing is filled; the drawing code asks this under each of these names.
@@ -32,7 +32,7 @@ internal class FillContext
 
     internal bool IsGradient() { return this.Gradient != null; }
 
-    internal GradientFills.GradientFill2 GetGradient() { return this.Gradient; }
+    internal GradientFills.GradientDefinition GetGradient() { return this.Gradient; }
 
     internal Color GetColor() { return this.FillColor; }
 

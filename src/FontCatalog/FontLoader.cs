@@ -110,10 +110,10 @@ namespace FontCatalog
 		/// </summary>
 		internal static FontFaceMetrics.TextMeasurer LookupFont(string familyName, FontStyle style, bool synthetic)
 		{
-			FontFaces.FontFamily2 family;
+			FontFaces.FontFaceFamily family;
 			lock (fontFamilies)
 			{
-				family = (FontFaces.FontFamily2)fontFamilies[familyName];
+				family = (FontFaces.FontFaceFamily)fontFamilies[familyName];
 				if (family == null)
 				{
 					family = FindFontFamily(familyName);
@@ -539,10 +539,10 @@ namespace FontCatalog
 		/// exactly. Only ttf, ttc and OTF files are tried, and faces that fail to load are skipped
 		/// silently, so the family can end up empty. The font files are scanned first, once.
 		/// </summary>
-		internal static FontFaces.FontFamily2 FindFontFamily(string familyName)
+		internal static FontFaces.FontFaceFamily FindFontFamily(string familyName)
 		{
 			new FontLoader(false);
-			FontFaces.FontFamily2 family = new FontFaces.FontFamily2(familyName);
+			FontFaces.FontFaceFamily family = new FontFaces.FontFaceFamily(familyName);
 			foreach (string key in fontFiles.Keys)
 			{
 				// A key without ',' makes IndexOf return -1 and Substring throw, which aborts the

@@ -21,7 +21,7 @@ namespace Formulas
         internal string Name;
         private string rawText;
         internal byte[] CompiledFormula;
-        internal PivotItemCollection2 ReferenceGroups;
+        internal CalculatedItemReferences ReferenceGroups;
         internal int DependencyIndex;
         internal CellFormatOptions Pipeline;
 
@@ -58,7 +58,7 @@ namespace Formulas
         {
             PivotTableData a2 = Workbook;
             PivotCacheField a3 = (PivotCacheField)a2.Fields[GetSheetIndex()];
-            PivotItemCollection2 a4 = ReferenceGroups;
+            CalculatedItemReferences a4 = ReferenceGroups;
             ItemRef a5 = a4.ItemAt(a);
             // Only the first member of the reference group is used to pick the cache item shown.
             CacheItem a6 = (CacheItem)a3.mJSUNv6uL[a5.method_1().hB7ZClJjS(0).hB7ZClJjS];
@@ -107,7 +107,7 @@ namespace Formulas
             // An empty name fails here on the first character, since only null is checked.
             if (b != null && b[0] == '\'') b = b.Substring(1, b.Length - 2);
             PivotTableData a2 = Workbook;
-            PivotItemCollection2 a3 = ReferenceGroups;
+            CalculatedItemReferences a3 = ReferenceGroups;
             int v2 = -1;
             PivotCacheField a4 = (PivotCacheField)a2.Fields[GetSheetIndex()];
             if (a4 == null) return v2;
@@ -186,7 +186,7 @@ namespace Formulas
             DependencyIndex = -1;
             Workbook = a;
             Pipeline = new CellFormatOptions();
-            ReferenceGroups = new PivotItemCollection2();
+            ReferenceGroups = new CalculatedItemReferences();
             PivotFieldItem v1 = new PivotFieldItem();
             (Pipeline.Ej88A6iq5).Add(v1);
             // The sheet index is still zero here, so this always stores 0x400.

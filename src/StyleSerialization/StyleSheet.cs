@@ -76,7 +76,7 @@ namespace StyleSerialization
 		{
 			if (Resources2.FeatureFlags.IsEnabled(13852))
 			{
-				App.StyleModel.StyleInfo2 info = new App.StyleModel.StyleInfo2();
+				App.StyleModel.XfEntry info = new App.StyleModel.XfEntry();
 				info.Style = style;
 				info.IsCellStyle = style.IsCellStyle();
 				// Number indexes 0 and -1 both leave the flag unset, but FontIndex still receives

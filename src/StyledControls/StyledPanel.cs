@@ -29,7 +29,7 @@ namespace StyledControls
 				// Active when set explicitly, or implicitly when the fore colour counts as empty and
 				// there is no border. The default fore colour is black, so a new instance is active
 				// only once that colour is cleared or IsActive is set.
-				return (ColorUtil.IsEmptyColor(this.foreColor) && this.Border == BorderStyle2.None) || this.isActive;
+				return (ColorUtil.IsEmptyColor(this.foreColor) && this.Border == PanelBorderStyle.None) || this.isActive;
 			}
 			set
 			{
@@ -77,7 +77,7 @@ namespace StyledControls
 		/// Border has no setter here, so it stays at the enum's default value unless assigned
 		/// inside this class.
 		/// </summary>
-		public BorderStyle2 Border
+		public PanelBorderStyle Border
 		{
 			get
 			{
@@ -212,7 +212,7 @@ namespace StyledControls
 		/// </summary>
 		private Color backColor = Color.White;
 
-		private BorderStyle2 border;
+		private PanelBorderStyle border;
 
 		private float spacing;
 

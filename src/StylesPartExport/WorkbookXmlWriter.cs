@@ -659,7 +659,7 @@ namespace StylesPartExport
             textWriter.WriteStartElement(FeatureFlags.GetString(662804));
             textWriter.WriteAttributeString(FeatureFlags.GetString(662832), EnumConverters.IntToString(xlsStyles.Count));
 
-            foreach (StyleInfo2 style in xlsStyles)
+            foreach (XfEntry style in xlsStyles)
             {
                 WriteStyle(textWriter, style);
             }
@@ -675,7 +675,7 @@ namespace StylesPartExport
             textWriter.WriteStartElement(FeatureFlags.GetString(662846));
             textWriter.WriteAttributeString(FeatureFlags.GetString(662864), EnumConverters.IntToString(xlsStyles.Count));
 
-            foreach (StyleInfo2 style in xlsStyles)
+            foreach (XfEntry style in xlsStyles)
             {
                 WriteStyle(textWriter, style);
             }
@@ -791,7 +791,7 @@ namespace StylesPartExport
         }
 
         [Marker(true)]
-        private void WriteStyle(XmlTextWriter textWriter, StyleInfo2 styleTypes)
+        private void WriteStyle(XmlTextWriter textWriter, XfEntry styleTypes)
         {
             if (FeatureFlags.IsEnabled(24180))
             {

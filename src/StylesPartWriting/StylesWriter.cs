@@ -279,7 +279,7 @@ namespace StylesPartWriting
 			// 626/627 and 617/618.
 			for (int i = 0; i < arrayList.Count; i++)
 			{
-				StyleInfo2 d = (StyleInfo2) arrayList[i];
+				XfEntry d = (XfEntry) arrayList[i];
 				StyleWriter e = new StyleWriter();
 				e.WriteStyle(d);
 				e.O2WNIQFKr(stream);
@@ -300,7 +300,7 @@ namespace StylesPartWriting
 
 			for (int i = 0; i < arrayList.Count; i++)
 			{
-				StyleInfo2 d = (StyleInfo2) arrayList[i];
+				XfEntry d = (XfEntry) arrayList[i];
 				StyleWriter e = new StyleWriter();
 				e.WriteStyle(d);
 				e.O2WNIQFKr(stream);

@@ -269,7 +269,7 @@ namespace nt
 			}
 			if (fraction)
 			{
-				return new Spreadsheet.NumberFormatting.NumberFormat2(parser, section);
+				return new Spreadsheet.NumberFormatting.FractionFormat(parser, section);
 			}
 			if (exponent)
 			{

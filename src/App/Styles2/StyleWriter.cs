@@ -15,7 +15,7 @@ namespace App.Styles2
             dvoIq65sW = 47;
         }
 
-        internal void WriteStyle(App.StyleModel.StyleInfo2 info)
+        internal void WriteStyle(App.StyleModel.XfEntry info)
         {
             if (Resources2.FeatureFlags.iew(18248))
             {

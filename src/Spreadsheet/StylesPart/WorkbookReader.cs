@@ -353,7 +353,7 @@ namespace Spreadsheet.StylesPart
 				// up with no name.
 				if (nameData.SheetIndex < count2)
 				{
-					StyleInfo2 styleInfo = (StyleInfo2)cellStyleFormats[nameData.SheetIndex];
+					XfEntry styleInfo = (XfEntry)cellStyleFormats[nameData.SheetIndex];
 					styleInfo.DefinedName = nameData;
 				}
 			}
@@ -362,7 +362,7 @@ namespace Spreadsheet.StylesPart
 			Hashtable hashtable = new Hashtable(count2);
 			for (int j = 0; j < count2; j++)
 			{
-				StyleInfo2 info = (StyleInfo2)cellStyleFormats[j];
+				XfEntry info = (XfEntry)cellStyleFormats[j];
 				Style style = new Style(worksheets);
 				ApplyStyleInfo(info, style, false);
 				style.SetIsCellFormat(false);
@@ -442,7 +442,7 @@ namespace Spreadsheet.StylesPart
 			int num = -1;
 			for (int l = 0; l < cellFormats.Count; l++)
 			{
-				StyleInfo2 cellInfo = (StyleInfo2)cellFormats[l];
+				XfEntry cellInfo = (XfEntry)cellFormats[l];
 				int num2 = 0;
 				// A parent reference of 0 keeps parent 0 without a lookup. A positive reference
 				// must be a key in the hashtable, or the unboxing cast fails.
@@ -469,7 +469,7 @@ namespace Spreadsheet.StylesPart
 					registry.sheetCache.Add(l, num3);
 					// Marks cell formats whose content equals the first cell format. This is
 					// recorded only once the first format has taken slot 15 (num != -1).
-					if (num != -1 && cellInfo.IsSameAs((StyleInfo2)cellFormats[num]))
+					if (num != -1 && cellInfo.IsSameAs((XfEntry)cellFormats[num]))
 					{
 						registry.lookupTable.Add(l, true);
 					}
@@ -477,7 +477,7 @@ namespace Spreadsheet.StylesPart
 			}
 		}
 
-		private Style ApplyStyleInfo(StyleInfo2 a, Style b, bool c)
+		private Style ApplyStyleInfo(XfEntry a, Style b, bool c)
 		{
 			if (a.IndentLevel != -1)
 			{
@@ -536,7 +536,7 @@ namespace Spreadsheet.StylesPart
 			return b;
 		}
 		
-		private void ApplyFill(StyleInfo2 a, Style b)
+		private void ApplyFill(XfEntry a, Style b)
 		{
 			if (a.FillIndex == -1)
 			{
@@ -560,7 +560,7 @@ namespace Spreadsheet.StylesPart
 			}
 		}
 		
-		private void ApplyBorder(StyleInfo2 a, Style b)
+		private void ApplyBorder(XfEntry a, Style b)
 		{
 			if (a.BorderIndex == -1)
 			{
@@ -830,7 +830,7 @@ namespace Spreadsheet.StylesPart
 				a.MoveToContent();
 				if (a.NodeType == XmlNodeType.Element && a.LocalName == "xf")
 				{
-					StyleInfo2 info = ReadFormatEntry(a, false);
+					XfEntry info = ReadFormatEntry(a, false);
 					info.IsCellStyle = false;
 					cellFormats.Add(info);
 				}
@@ -858,7 +858,7 @@ namespace Spreadsheet.StylesPart
 				a.MoveToContent();
 				if (a.NodeType == XmlNodeType.Element && a.LocalName == "xf")
 				{
-					StyleInfo2 info = ReadFormatEntry(a, true);
+					XfEntry info = ReadFormatEntry(a, true);
 					info.IsCellStyle = false;
 					cellStyleFormats.Add(info);
 				}
@@ -870,9 +870,9 @@ namespace Spreadsheet.StylesPart
 			a.ReadEndElement();
 		}
 		
-		private StyleInfo2 ReadFormatEntry(XmlTextReader a, bool b)
+		private XfEntry ReadFormatEntry(XmlTextReader a, bool b)
 		{
-			StyleInfo2 info = new StyleInfo2();
+			XfEntry info = new XfEntry();
 			// Style formats start with every apply flag set, so attributes in the file can only
 			// clear them. Cell formats start with them cleared.
 			if (b)

@@ -636,7 +636,7 @@ namespace Spreadsheets.Biff
 						itemRef =new ItemRef();
 
 						if(formula.ReferenceGroups==null)
-							formula.ReferenceGroups=new PivotItemCollection2();
+							formula.ReferenceGroups=new CalculatedItemReferences();
 
 						formula.ReferenceGroups.Add(itemRef);
 

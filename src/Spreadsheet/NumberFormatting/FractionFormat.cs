@@ -16,7 +16,7 @@ namespace Spreadsheet.NumberFormatting {
     /// Fraction number format, built as an optional whole-number part, a numerator, a slash and a
     /// denominator. Each part has its own sub-formatter.
     /// </summary>
-    internal class NumberFormat2 : FormatterBase {
+    internal class FractionFormat : FormatterBase {
         
         private FormatterBase integerFormatter;
         
@@ -28,7 +28,7 @@ namespace Spreadsheet.NumberFormatting {
         
         private int fixedDenominator;
         
-        internal NumberFormat2(FormatColorParser parser, string format) : 
+        internal FractionFormat(FormatColorParser parser, string format) : 
                 base(parser, format) {
             Runtime3.Bootstrap.Initialize();
         }

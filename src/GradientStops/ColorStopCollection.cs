@@ -8,7 +8,7 @@ namespace GradientStops
     /// Holds the gradient stops in the order they were added; CreateColorBlend sorts them by
     /// position. Positions are on a 0 to 100 scale.
     /// </summary>
-    internal class GradientStopCollection2 : CollectionBase
+    internal class ColorStopCollection : CollectionBase
     {
         public ColorStop this[int index]
         {

@@ -12,13 +12,13 @@ using ew;
 
 namespace GradientFills
 {
-    internal class GradientFill2
+    internal class GradientDefinition
     {
         private GradientShadeTypes.GradientShadeType shadeStyle = GradientShadeTypes.GradientShadeType.Linear;
 
         private float angle = 0f;
 
-        private GradientStopCollection2 stops = new GradientStopCollection2();
+        private ColorStopCollection stops = new ColorStopCollection();
 
         private GradientPathType pathType = GradientPathType.Center;
 
@@ -30,7 +30,7 @@ namespace GradientFills
 
         public void SetAngle(float value) => this.angle = value;
 
-        public GradientStopCollection2 Stops() => this.stops;
+        public ColorStopCollection Stops() => this.stops;
 
         public GradientPathType PathType() => this.pathType;
 

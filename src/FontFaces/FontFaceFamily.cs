@@ -4,12 +4,12 @@ using System.Collections;
 
 namespace FontFaces
 {
-internal class FontFamily2
+internal class FontFaceFamily
 {
 	private readonly string familyName;
 	private readonly Hashtable faces;
 
-	internal FontFamily2(string a)
+	internal FontFaceFamily(string a)
 	{
 		Runtime3.Bootstrap.Initialize();
 		familyName = a;

@@ -1,6 +1,6 @@
 namespace App.StyleModel
 {
-    internal class StyleInfo2
+    internal class XfEntry
     {
         internal int FormatIndex;
 
@@ -44,7 +44,7 @@ namespace App.StyleModel
         /// Compares index fields and the optional alignment and protection. Two nulls match; a null
         /// against a non-null does not. Other fields are not compared.
         /// </summary>
-        internal bool IsSameAs(StyleInfo2 other)
+        internal bool IsSameAs(XfEntry other)
         {
             // When this flag is set, every comparison returns false, even a style compared with
             // itself.

@@ -3,7 +3,7 @@ namespace PanelBorders
 	/// <summary>
 	/// The border of a panel.
 	/// </summary>
-	internal enum BorderStyle2
+	internal enum PanelBorderStyle
 	{
 		None
 	}

@@ -6,7 +6,7 @@ namespace Formulas
     /// <summary>
     /// The item references of a calculated pivot item.
     /// </summary>
-    internal class PivotItemCollection2 : CollectionBase
+    internal class CalculatedItemReferences : CollectionBase
     {
         /// <summary>
         /// Appends a reference and returns its index.
