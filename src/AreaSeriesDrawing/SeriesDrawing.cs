@@ -173,13 +173,13 @@ namespace AreaSeriesDrawing
             {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetSecondaryCategories(), chart.vmethod_0());
+                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), chart.vmethod_0());
             }
             double minValue = valueAxis.MinValue;
             double maxValue = valueAxis.MaxValue;
@@ -364,13 +364,13 @@ namespace AreaSeriesDrawing
             {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetSecondaryCategories(), chart.vmethod_0());
+                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), chart.vmethod_0());
             }
             float zeroLine = GetZeroLine(valueAxis, plotArea);
             bool hasDropLines = firstSeries.HasDropLines;
@@ -579,13 +579,13 @@ namespace AreaSeriesDrawing
             {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetSecondaryCategories(), chart.vmethod_0());
+                dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), chart.vmethod_0());
             }
             float zeroLine = GetZeroLine(valueAxis, plotArea);
             bool hasDropLines = firstSeries.HasDropLines;
@@ -1135,7 +1135,7 @@ namespace AreaSeriesDrawing
             float bandWidth = slotWidth * depthRatio / (1f + gapDepth);
             ArrayList bands = new ArrayList();
             IList seriesList = allSeries.GetSortedSeries();
-            ArrayList dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+            ArrayList dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             int dateCount = dates.Count;
             bool frontToBack = chart.Rotation >= 0 && chart.Rotation < 90 || chart.Rotation >= 180 && chart.Rotation < 270;
             bool backToFront = chart.Rotation >= 90 && chart.Rotation < 180 || chart.Rotation >= 270 && chart.Rotation < 360;
@@ -1368,7 +1368,7 @@ namespace AreaSeriesDrawing
             bool betweenCategories = categoryAxis.AxisBetweenCategories || chart.IsDataTableShown;
             float slotWidth = chart.method_13().bcJYru7wp() / GetDateSlotCount(chart, categoryAxis);
             float bandWidth = slotWidth * depthRatio / (1f + gapDepth);
-            ArrayList dates = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+            ArrayList dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             int dateCount = dates.Count;
             ArrayList layers = new ArrayList();
             ArrayList baseLayer = new ArrayList();

@@ -573,9 +573,9 @@ namespace ChartAreaLayout {
 
         /// <summary>
         /// Only bar types (2-D and 3-D, whose categories run up the vertical axis) count as
-        /// supported point types. Every other type returns false.
+        /// horizontal bar types. Every other type returns false.
         /// </summary>
-        internal static bool IsSupportedPointType(ChartEnums.ChartType2 chartType) {
+        internal static bool IsHorizontalBarType(ChartEnums.ChartType2 chartType) {
             switch (chartType) {
                 case ChartEnums.ChartType2.Bar:
                 case ChartEnums.ChartType2.StackedBar:

@@ -52,11 +52,11 @@ namespace ChartAreaLayout
 			{
 				secondarySeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)secondarySeriesList[0];
 			}
-			// The result of IsSupportedPointType selects which axis is treated as the value axis,
+			// The result of IsHorizontalBarType selects which axis is treated as the value axis,
 			// and it is passed to every position and axis call for that group, so the two must
 			// stay paired.
-			bool bIsCrossStacked = IsSupportedPointType(primarySeries.method_22());
-			bool bIsCrossStacked2 = IsSupportedPointType(secondarySeries.method_22());
+			bool bIsCrossStacked = IsHorizontalBarType(primarySeries.method_22());
+			bool bIsCrossStacked2 = IsHorizontalBarType(secondarySeries.method_22());
 			int positiveChartType = GetMaxPointCount(primarySeriesList.GetDataSeries());
 			int negativeChartType = GetMaxPointCount(secondarySeriesList.GetDataSeries());
 			// This flag is read before NcLUQ2fDH runs on the same object, so it reflects the state

@@ -117,8 +117,8 @@ namespace ChartAreaLayout
 			fd.AxisMath.wddLJiAJv(chart.GetSecondaryCategoryAxis(), chart.GetSecondaryValueAxis(), secondarySeries, secondSeries);
 			// The rotated flags decide, for each group, whether the category axis runs vertically.
 			// Every later choice of width versus height and X versus Y depends on them.
-			bool isPrimaryRotated = IsSupportedPointType(firstSeries.GetChartType());
-			bool isSecondaryRotated = IsSupportedPointType(secondSeries.GetChartType());
+			bool isPrimaryRotated = IsHorizontalBarType(firstSeries.GetChartType());
+			bool isSecondaryRotated = IsHorizontalBarType(secondSeries.GetChartType());
 			SetAxisOrientation(chart, isPrimaryRotated, isSecondaryRotated);
 			bool varyColors = LegendLayout.IsVariableColorSeries(chart);
 			chart.GetLegend().VaryColors = varyColors;

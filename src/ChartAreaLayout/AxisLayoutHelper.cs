@@ -22,16 +22,14 @@ namespace ChartAreaLayout {
         }
 
         /// <summary>
-        /// The categories of a group of series (see AxisLayout.kd5NbEjKfM).
+        /// The categories of a group of series (see AxisLayout.BuildCategories).
         /// </summary>
-        internal static ArrayList ComputeDataMaximum(IList seriesList) { return AxisLayout.kd5NbEjKfM(seriesList); }
-        internal static ArrayList pIINbTYEcv(IList seriesList) { return ComputeDataMaximum(seriesList); }
+        internal static ArrayList ComputeDataMaximum(IList seriesList) { return AxisLayout.BuildCategories(seriesList); }
 
         /// <summary>
-        /// The levels of category names above the categories (see AxisLayout.cO3NaFBbSP).
+        /// The levels of category names above the categories (see AxisLayout.BuildCategoryLevels).
         /// </summary>
-        internal static ArrayList[] ComputeDataMinimum(IList seriesList) { return AxisLayout.cO3NaFBbSP(seriesList); }
-        internal static ArrayList[] fVnNOC0S6M(IList seriesList) { return ComputeDataMinimum(seriesList); }
+        internal static ArrayList[] ComputeDataMinimum(IList seriesList) { return AxisLayout.BuildCategoryLevels(seriesList); }
 
         /// <summary>
         /// Whether tick values a whole step beyond the data are trimmed for this chart (100%

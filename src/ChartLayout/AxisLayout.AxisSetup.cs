@@ -620,7 +620,7 @@ namespace ChartLayout
 		/// Returns true only for the horizontal bar family, including the 3D, conical, cylindrical
 		/// and pyramid bar types. Every other chart type returns false.
 		/// </summary>
-		internal static bool IsAxisChartType(ChartType2 chartType)
+		internal static bool IsHorizontalBarType(ChartType2 chartType)
 		{
 			switch (chartType)
 			{

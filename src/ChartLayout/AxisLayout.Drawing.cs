@@ -86,8 +86,8 @@ namespace ChartLayout
                 {
                     secondaryFirst = (ChartSeries)secondarySeries[0];
                 }
-                bool primaryIsAxisType = IsAxisChartType(primaryFirst.GetChartType());
-                bool secondaryIsAxisType = IsAxisChartType(secondaryFirst.GetChartType());
+                bool primaryIsAxisType = IsHorizontalBarType(primaryFirst.GetChartType());
+                bool secondaryIsAxisType = IsHorizontalBarType(secondaryFirst.GetChartType());
                 int primaryPointCount = GetMaxPointCount(primarySeries.GetPointLists());
                 int secondaryPointCount = GetMaxPointCount(secondarySeries.GetPointLists());
                 // This is read before the plot area is refitted below. A plot area that starts out

@@ -20,23 +20,23 @@ namespace ChartLayout {
             if (vertical) {
                 if (axis.IsPrimary) {
                     axis.GetTitle().GetLabel().position.X = bounds.X;
-                    bounds.X += size.Width + SecondSetting;
-                    bounds.Width -= size.Width + SecondSetting;
+                    bounds.X += size.Width + TitleGap;
+                    bounds.Width -= size.Width + TitleGap;
                 }
                 else {
                     axis.GetTitle().GetLabel().position.X = bounds.Right - size.Width;
-                    bounds.Width -= size.Width + SecondSetting;
+                    bounds.Width -= size.Width + TitleGap;
                 }
             }
             else {
                 if (axis.IsPrimary) {
                     axis.GetTitle().GetLabel().position.Y = bounds.Bottom - size.Height;
-                    bounds.Height -= size.Height + SecondSetting;
+                    bounds.Height -= size.Height + TitleGap;
                 }
                 else {
                     axis.GetTitle().GetLabel().position.Y = bounds.Y;
-                    bounds.Y += size.Height + SecondSetting;
-                    bounds.Height -= size.Height + SecondSetting;
+                    bounds.Y += size.Height + TitleGap;
+                    bounds.Height -= size.Height + TitleGap;
                 }
             }
             axis.GetTitle().GetLabel().position.Size = size;
@@ -50,11 +50,11 @@ namespace ChartLayout {
             if (vertical) {
                 if (axis.IsPrimary) {
                     if (!axis.GetTitle().GetLabel().CanMoveHorizontally()) {
-                        axis.GetTitle().GetLabel().position.X = bounds.X - size.Width - FirstSetting;
+                        axis.GetTitle().GetLabel().position.X = bounds.X - size.Width - ChartMargin;
                         return;
                     }
                     else {
-                        if (bounds.X >= size.Width + FirstSetting) {
+                        if (bounds.X >= size.Width + ChartMargin) {
                             axis.GetTitle().GetLabel().position.X = bounds.X - size.Width;
                             return;
                         }
@@ -65,8 +65,8 @@ namespace ChartLayout {
                     }
                 }
                 else {
-                    if (chart.Width - bounds.Right < size.Width + FirstSetting && axis.GetTitle().GetLabel().CanMoveHorizontally()) {
-                        axis.GetTitle().GetLabel().position.X = chart.Width - size.Width - FirstSetting;
+                    if (chart.Width - bounds.Right < size.Width + ChartMargin && axis.GetTitle().GetLabel().CanMoveHorizontally()) {
+                        axis.GetTitle().GetLabel().position.X = chart.Width - size.Width - ChartMargin;
                         return;
                     }
                     else {
@@ -77,8 +77,8 @@ namespace ChartLayout {
             }
             else {
                 if (axis.IsPrimary) {
-                    if (chart.Height - bounds.Bottom < size.Height + FirstSetting && axis.GetTitle().GetLabel().CanMoveVertically()) {
-                        axis.GetTitle().GetLabel().position.Y = chart.Height - size.Height - FirstSetting;
+                    if (chart.Height - bounds.Bottom < size.Height + ChartMargin && axis.GetTitle().GetLabel().CanMoveVertically()) {
+                        axis.GetTitle().GetLabel().position.Y = chart.Height - size.Height - ChartMargin;
                         return;
                     }
                     else {
@@ -87,8 +87,8 @@ namespace ChartLayout {
                     }
                 }
                 else {
-                    if (bounds.Y < size.Height + FirstSetting && axis.GetTitle().GetLabel().CanMoveVertically()) {
-                        axis.GetTitle().GetLabel().position.Y = FirstSetting;
+                    if (bounds.Y < size.Height + ChartMargin && axis.GetTitle().GetLabel().CanMoveVertically()) {
+                        axis.GetTitle().GetLabel().position.Y = ChartMargin;
                         return;
                     }
                     else {
@@ -519,7 +519,7 @@ namespace ChartLayout {
                     case 2:
                         if (chart.IsDataTableShown && axis.CategoryType == AxisKind.AxisCategoryType.TimeScale) {
                             plotArea.Y += labelSize.Height + tickLength;
-                            plotArea.Height -= labelSize.Height + tickLength + SecondSetting;
+                            plotArea.Height -= labelSize.Height + tickLength + TitleGap;
                         }
                         else {
                             plotArea.Y += labelSize.Height + tickLength;
@@ -528,7 +528,7 @@ namespace ChartLayout {
                         break;
                     case 3:
                         if (chart.IsDataTableShown && axis.CategoryType == AxisKind.AxisCategoryType.TimeScale) {
-                            plotArea.Height -= SecondSetting;
+                            plotArea.Height -= TitleGap;
                         }
                         else {
                             ShrinkRectToValueRange(AxisRendering.AxisLabelRenderer.GetCrossingAxis(axis), ref plotArea, vertical, labelSize, tickLength);

@@ -6,27 +6,19 @@ namespace ChartLayout
     /// </summary>
     internal partial class AxisLayout
     {
-        public static int FirstSetting;
+        public static int ChartMargin;
 
-        public static int SecondSetting;
+        public static int TitleGap;
 
-        public static int ThirdSetting;
+        public static int PlotPadding;
 
         public static int FourthSetting;
 
         static AxisLayout()
         {
-            FirstSetting = 10;
-            SecondSetting = 8;
-            ThirdSetting = 3;
-        }
-
-        /// <summary>
-        /// The margin between the chart's edge and what it lays out.
-        /// </summary>
-        internal static int cos
-        {
-            get { return FirstSetting; }
+            ChartMargin = 10;
+            TitleGap = 8;
+            PlotPadding = 3;
         }
     }
 }

@@ -58,10 +58,10 @@ namespace ChartLayout {
 						secondSeries.Add(t);
 				}
 
-				// When imethod_3 is hidden and OVkNTmW3AN holds, both method_1 and method_2 get
+				// When imethod_3 is hidden and HasSecondaryAxisSeries holds, both method_1 and method_2 get
 				// IsShared. Later, method_2 then copies its whole scale from method_1 instead of
 				// being populated from the secondary series.
-				if(!oChart.imethod_3().IsVisible && OVkNTmW3AN(oChart))
+				if(!oChart.imethod_3().IsVisible && HasSecondaryAxisSeries(oChart))
 				{
 					oChart.method_2().IsShared = true;
 					oChart.method_1().IsShared = true;
@@ -79,14 +79,14 @@ namespace ChartLayout {
 					oChart.method_7().HasSecondary = true;
 				// Each setter receives a value derived from its own axis group's series list,
 				// imethod_0 for the primary group and imethod_1 for the secondary group.
-				oChart.method_7().SetPrimaryCategories(kd5NbEjKfM(oChart.method_7().GetPrimarySeries()));
-				oChart.method_7().SetSecondaryCategories(kd5NbEjKfM(oChart.method_7().GetSecondarySeries()));
-				oChart.method_7().SetPrimaryNames(cO3NaFBbSP(oChart.method_7().GetPrimarySeries()));
-				oChart.method_7().SetSecondaryNames(cO3NaFBbSP(oChart.method_7().GetSecondarySeries()));
+				oChart.method_7().SetPrimaryCategories(BuildCategories(oChart.method_7().GetPrimarySeries()));
+				oChart.method_7().SetSecondaryCategories(BuildCategories(oChart.method_7().GetSecondarySeries()));
+				oChart.method_7().SetPrimaryNames(BuildCategoryLevels(oChart.method_7().GetPrimarySeries()));
+				oChart.method_7().SetSecondaryNames(BuildCategoryLevels(oChart.method_7().GetSecondarySeries()));
 				// Synchronize value axes' Max,Min,Majorunit, Minorunit
 				if (oChart.method_2().IsShared) {
-					cpm(oChart.imethod_3(), oChart.CategoryAxis);
-                    QKJNeaDIwD(oChart);
+					CopyAutoScaleSettings(oChart.imethod_3(), oChart.CategoryAxis);
+                    SyncValueAxes(oChart);
 				}
 
 				// Calculate two value axies' scaling
@@ -105,10 +105,10 @@ namespace ChartLayout {
 				AxisMath.wddLJiAJv(oChart.method_2(), oChart.method_10(), secondSeries, basicSS);
 
 				// Judge whether is plotted against CategoryAxis.
-				bool bValueAxisL = IsAxisChartType(basicPS.method_22());
+				bool bValueAxisL = IsHorizontalBarType(basicPS.method_22());
 				// bValueAxisL and bValueAxisR choose, for each axis group, which sides get label
 				// space and how the end points are laid out below.
-				bool bValueAxisR = IsAxisChartType(basicSS.method_22());
+				bool bValueAxisR = IsHorizontalBarType(basicSS.method_22());
 				ApplyAxisOrientation(oChart, bValueAxisL, bValueAxisR);
 				
 				bool bInvertCategories = Charting.DataLabels.LabelPlacer.ShouldShowSeriesLabels(oChart);
@@ -117,7 +117,7 @@ namespace ChartLayout {
 				ApplyPointColors(oChart);
 				// The working rectangle is inset by cos on every side. For example, a 400x300
 				// chart with cos = 10 gives a 380x280 rectangle starting at (10,10).
-				Rectangle oPlotRect = new Rectangle(cos, cos, oChart.Width - cos * 2, oChart.Height - cos * 2);
+				Rectangle oPlotRect = new Rectangle(ChartMargin, ChartMargin, oChart.Width - ChartMargin * 2, oChart.Height - ChartMargin * 2);
 
 				if (oChart.method_12().ZksNttDJC()) {
 					// The title may use at most 80% of the width and 50% of the height. Longer
@@ -127,12 +127,12 @@ namespace ChartLayout {
 					// The title is centered across the full chart width. For example, (400 - 100)
 					// / 2 = 150.
 					oChart.method_12().method_0().m0byxV08j.X = (oChart.Width - oTextSize.Width) / 2;
-					oChart.method_12().method_0().m0byxV08j.Y = cos;
+					oChart.method_12().method_0().m0byxV08j.Y = ChartMargin;
 					oChart.method_12().method_0().m0byxV08j.Size = oTextSize;
 					// The space below the title is taken from the top of the plot rectangle,
-					// together with a SecondSetting gap.
-					oPlotRect.Y += oTextSize.Height + SecondSetting;
-					oPlotRect.Height -= oTextSize.Height + SecondSetting;
+					// together with a TitleGap gap.
+					oPlotRect.Y += oTextSize.Height + TitleGap;
+					oPlotRect.Height -= oTextSize.Height + TitleGap;
 				}
 
 				
@@ -264,15 +264,15 @@ namespace ChartLayout {
 					oPlotRect.Y = oChart.method_8().PkqACBruo();
 					oPlotRect.Width = oChart.method_8().BNfuvV6Za();
 					oPlotRect.Height = oChart.method_8().iKA8JYyb5();
-					// The rectangle is moved in by ThirdSetting and then clipped so that a
-					// ThirdSetting margin stays inside the chart on the right and bottom.
-					oPlotRect.X = oPlotRect.X + ThirdSetting;
-					oPlotRect.Y = oPlotRect.Y + ThirdSetting;
+					// The rectangle is moved in by PlotPadding and then clipped so that a
+					// PlotPadding margin stays inside the chart on the right and bottom.
+					oPlotRect.X = oPlotRect.X + PlotPadding;
+					oPlotRect.Y = oPlotRect.Y + PlotPadding;
 
-					if (oPlotRect.Right + ThirdSetting > oChart.Width)
-						oPlotRect.Width = oChart.Width - ThirdSetting - oPlotRect.X;
-					if (oPlotRect.Bottom + ThirdSetting > oChart.Height)
-						oPlotRect.Height = oChart.Height - ThirdSetting - oPlotRect.Y;
+					if (oPlotRect.Right + PlotPadding > oChart.Width)
+						oPlotRect.Width = oChart.Width - PlotPadding - oPlotRect.X;
+					if (oPlotRect.Bottom + PlotPadding > oChart.Height)
+						oPlotRect.Height = oChart.Height - PlotPadding - oPlotRect.Y;
 
 					if (oChart.method_1().GetTitle().ZksNttDJC())
 						PositionLabelAtAxis(oChart.method_1(), oPlotRect, bValueAxisL);
@@ -285,9 +285,9 @@ namespace ChartLayout {
 				}
 				else {
 					// In the computed case, the stored rectangle is the computed one grown back
-					// out by ThirdSetting at its origin.
-					oChart.method_28(new Rectangle(oPlotRect.X - ThirdSetting,
-						oPlotRect.Y - ThirdSetting,
+					// out by PlotPadding at its origin.
+					oChart.method_28(new Rectangle(oPlotRect.X - PlotPadding,
+						oPlotRect.Y - PlotPadding,
 						AxisMath.cpy(oPlotRect.Width),
 						AxisMath.cpy(oPlotRect.Height)));
 				}
@@ -337,14 +337,14 @@ namespace ChartLayout {
 					oR.Width -= datatablevTitleSz.Width;
 					oR.Height -= totalDTTitleHeight;
 					// For date-like or calendar-unit charts, the table's row strip is anchored at
-					// the current bottom of oR, and a further SecondSetting is reserved beneath
+					// the current bottom of oR, and a further TitleGap is reserved beneath
 					// it.
 					if(valueAxisTooWide)
 					{
 						oChart.method_4().lRN2f9QMn.X = oR.X;
 						oChart.method_4().lRN2f9QMn.Y = oR.Bottom;
 						oChart.method_4().lRN2f9QMn.Width = oR.Width;
-						oR.Height  -= SecondSetting;	
+						oR.Height  -= TitleGap;	
 					}
 
 				}
@@ -357,7 +357,7 @@ namespace ChartLayout {
 				if(IsCompatibleAxisPair(oChart,primarySeries.GetDataSeries(),secondSeries.GetDataSeries()))
 				{	
 					ChartAxisModel.Axis2 directionBarBandedObject = GetVisibleAxis(oChart);
-					isBanded = oCdYdESLP(primarySeries.GetDataSeries(),secondSeries.GetDataSeries(),out deltaMax,out deltaMin,directionBarBandedObject);
+					isBanded = GetSharedValueRange(primarySeries.GetDataSeries(),secondSeries.GetDataSeries(),out deltaMax,out deltaMin,directionBarBandedObject);
 					oChart.O9qgjv49Q = deltaMax;
 					oChart.Z5H6T42xH = deltaMin;
 
@@ -1030,7 +1030,7 @@ namespace ChartLayout {
 		/// the X value of the first series that has one at that index, else the index counted
 		/// from 1. A node is marked numeric (a number or a date) or empty as its value is.
 		/// </summary>
-		internal static System.Collections.ArrayList kd5NbEjKfM(System.Collections.IList seriesList)
+		internal static System.Collections.ArrayList BuildCategories(System.Collections.IList seriesList)
 		{
 			System.Collections.ArrayList categories = new System.Collections.ArrayList();
 			if (seriesList == null)
@@ -1077,7 +1077,7 @@ namespace ChartLayout {
 
 		internal static System.Collections.ArrayList BuildCategoryNames(System.Collections.IList seriesList)
 		{
-			return kd5NbEjKfM(seriesList);
+			return BuildCategories(seriesList);
 		}
 
 		/// <summary>
@@ -1085,20 +1085,20 @@ namespace ChartLayout {
 		/// first. The series' points carry one category value each, so there is no level above
 		/// them and the result is null (one level).
 		/// </summary>
-		internal static System.Collections.ArrayList[] cO3NaFBbSP(System.Collections.IList seriesList)
+		internal static System.Collections.ArrayList[] BuildCategoryLevels(System.Collections.IList seriesList)
 		{
 			return null;
 		}
 
 		internal static System.Collections.ArrayList[] BuildSeriesNames(System.Collections.IList seriesList)
 		{
-			return cO3NaFBbSP(seriesList);
+			return BuildCategoryLevels(seriesList);
 		}
 
 		/// <summary>
 		/// The categories as whole numbers (dates as serial days in the given date system).
 		/// </summary>
-		internal static System.Collections.ArrayList UAhNpg9ZbL(System.Collections.ArrayList categories, bool date1904)
+		internal static System.Collections.ArrayList ToCategoryNumbers(System.Collections.ArrayList categories, bool date1904)
 		{
 			return ChartAreaLayout.AxisLayoutHelper.ConvertToIntList(categories ?? new System.Collections.ArrayList(), date1904);
 		}
@@ -1107,25 +1107,25 @@ namespace ChartLayout {
 		/// The range that both series groups share on the shown value axis (see
 		/// ComputeCombinedRange), its maximum first.
 		/// </summary>
-		internal static bool oCdYdESLP(System.Collections.IList primary, System.Collections.IList secondary, out double max, out double min, ChartAxisModel.Axis2 axis)
+		internal static bool GetSharedValueRange(System.Collections.IList primary, System.Collections.IList secondary, out double max, out double min, ChartAxisModel.Axis2 axis)
 		{
 			return ComputeCombinedRange(new System.Collections.ArrayList(primary), new System.Collections.ArrayList(secondary), out min, out max, axis);
 		}
 
 		internal static System.Collections.ArrayList CollectXValues(System.Collections.ArrayList categories, bool date1904)
 		{
-			return UAhNpg9ZbL(categories, date1904);
+			return ToCategoryNumbers(categories, date1904);
 		}
 
 		internal static System.Collections.ArrayList GetCategoryValues(System.Collections.ArrayList categories, bool date1904)
 		{
-			return UAhNpg9ZbL(categories, date1904);
+			return ToCategoryNumbers(categories, date1904);
 		}
 	
 		/// <summary>
 		/// Whether a series is plotted on the secondary axes (and none is a stock series).
 		/// </summary>
-		internal static bool OVkNTmW3AN(ChartModel chart)
+		internal static bool HasSecondaryAxisSeries(ChartModel chart)
 		{
 			return ChartAreaLayout.AxisLayoutHelper.IsSecondAxisOnly(chart);
 		}
@@ -1133,7 +1133,7 @@ namespace ChartLayout {
 		/// <summary>
 		/// Gives a hidden secondary axis the primary axis' automatic settings and fixed values.
 		/// </summary>
-		internal static void cpm(ChartAxisModel.Axis2 secondaryAxis, ChartAxisModel.Axis2 primaryAxis)
+		internal static void CopyAutoScaleSettings(ChartAxisModel.Axis2 secondaryAxis, ChartAxisModel.Axis2 primaryAxis)
 		{
 			ChartAreaLayout.AxisLayoutHelper.CopyAxisSettings(secondaryAxis, primaryAxis);
 		}
@@ -1141,7 +1141,7 @@ namespace ChartLayout {
 		/// <summary>
 		/// Synchronises the value axes' maximum, minimum and units.
 		/// </summary>
-		internal static void QKJNeaDIwD(ChartModel chart)
+		internal static void SyncValueAxes(ChartModel chart)
 		{
 			ChartAreaLayout.AxisLayoutHelper.SyncSecondaryAxes(chart);
 		}

@@ -31,8 +31,8 @@ namespace ChartLayout
 
 		static ChartLayoutEngine()
 		{
-			outerMargin = AxisLayout.FirstSetting;
-			titleSpacing = AxisLayout.SecondSetting;
+			outerMargin = AxisLayout.ChartMargin;
+			titleSpacing = AxisLayout.TitleGap;
 			innerPadding = 2;
 		}
 
@@ -82,7 +82,7 @@ namespace ChartLayout
 			AxisLayout.ScaleAxisFonts(chart);
 			ApplyBarGapWidth(chart);
 			AxisMath.ApplyAxisDefaults(chart.GetCategoryAxis(), chart.GetValueAxis(), chart.GetSeries(), chart.GetSeries().GetAt(0));
-			bool isAxisChart = AxisLayout.IsAxisChartType(chart.Type);
+			bool isAxisChart = AxisLayout.IsHorizontalBarType(chart.Type);
 			bool hasSeriesAxis = ChartRenderer.IsCategoryBasedType(chart);
 			// Axis-type charts only allow elevation and rotation in 0..44. This keeps every
 			// quadrant computation below in sector 0 for them.
@@ -112,7 +112,7 @@ namespace ChartLayout
 				chart.GetSeriesAxis().GetTitle().Text = "";
 				chart.GetSeriesAxis().IsVisible = false;
 			}
-			int spacing = AxisLayout.SecondSetting;
+			int spacing = AxisLayout.TitleGap;
 			// The starting plot rectangle is the chart minus outerMargin on every side. Only a
 			// negative height is clamped; width can still go negative on a very narrow chart.
 			Rectangle plotRect = new Rectangle(outerMargin, outerMargin, chart.Width - outerMargin * 2, chart.Height - outerMargin * 2);
@@ -189,7 +189,7 @@ namespace ChartLayout
 				if (chart.Type == ChartEnums.ChartType2.Pie3D || chart.Type == ChartEnums.ChartType2.ExplodedPie3D)
 				{
 					PieLabelLayout.FitBoundsToElevation(ref plotRect, chart, 0);
-					int inset = AxisLayout.ThirdSetting;
+					int inset = AxisLayout.PlotPadding;
 					// The outer bounds extend inset pixels up and left and are scaled down by 2 *
 					// inset over the chart size. With inset 10, chart width 500 and plot width
 					// 400: 400 * (1 - 20 / 500) = 384.
@@ -199,7 +199,7 @@ namespace ChartLayout
 			}
 			else
 			{
-				int inset = AxisLayout.ThirdSetting;
+				int inset = AxisLayout.PlotPadding;
 				chart.SetOuterBounds(new Rectangle(plotRect.X - inset, plotRect.Y - inset, AxisMath.Round(plotRect.Width * (1f - 2f * inset / chart.Width)), AxisMath.Round(plotRect.Height * (1f - 2f * inset / chart.Height))));
 			}
 			chart.SetPlotRectangle(new RectangleF((float)plotRect.X, (float)plotRect.Y, (float)plotRect.Width, (float)plotRect.Height));
@@ -598,7 +598,7 @@ namespace ChartLayout
 			{
 				return;
 			}
-			bool isAxisChart = AxisLayout.IsAxisChartType(chart.Type);
+			bool isAxisChart = AxisLayout.IsHorizontalBarType(chart.Type);
 			chart.GetFrame().CalculateInnerRectangle();
 			int categoryCount = chart.GetSeries().GetCategoryCount();
 			// The axis positions are computed from the projection produced by the layout pass.

@@ -32,10 +32,10 @@ namespace PlotAreaLayout
 					}
 					// The series-set flags and values are derived from the series lists before
 					// validation, so ValidateSeriesAxes sees the final state.
-					chart.method_7().SetPrimaryCategories(ChartAreaLayout.AxisLayoutHelper.pIINbTYEcv(chart.method_7().GetPrimarySeries()));
-					chart.method_7().SetSecondaryCategories(ChartAreaLayout.AxisLayoutHelper.pIINbTYEcv(chart.method_7().GetSecondarySeries()));
-					chart.method_7().SetPrimaryNames(ChartAreaLayout.AxisLayoutHelper.fVnNOC0S6M(chart.method_7().GetPrimarySeries()));
-					chart.method_7().SetSecondaryNames(ChartAreaLayout.AxisLayoutHelper.fVnNOC0S6M(chart.method_7().GetSecondarySeries()));
+					chart.method_7().SetPrimaryCategories(ChartAreaLayout.AxisLayoutHelper.ComputeDataMaximum(chart.method_7().GetPrimarySeries()));
+					chart.method_7().SetSecondaryCategories(ChartAreaLayout.AxisLayoutHelper.ComputeDataMaximum(chart.method_7().GetSecondarySeries()));
+					chart.method_7().SetPrimaryNames(ChartAreaLayout.AxisLayoutHelper.ComputeDataMinimum(chart.method_7().GetPrimarySeries()));
+					chart.method_7().SetSecondaryNames(ChartAreaLayout.AxisLayoutHelper.ComputeDataMinimum(chart.method_7().GetSecondarySeries()));
 					// An empty string means the series and axes are consistent. Any other text is
 					// a message that aborts the layout with an ArgumentException.
 					string error = ChartAreaLayout.AxisLayoutHelper.ValidateSeriesAxes(chart);
@@ -49,7 +49,7 @@ namespace PlotAreaLayout
 					ChartAreaLayout.AxisLayoutHelper.ScaleAxisTextSizes(chart);
 					ApplyGapWidth(chart);
 					fd.AxisMath.wddLJiAJv(chart.method_1(), chart.method_9(), chart.method_7(), chart.method_7().GetSeries(0));
-					bool isHorizontal = ChartAreaLayout.AxisLayoutHelper.IsSupportedPointType(chart.Type);
+					bool isHorizontal = ChartAreaLayout.AxisLayoutHelper.IsHorizontalBarType(chart.Type);
 					bool hasDepthAxis = Chart3DRendering.Chart3DLayout.IsDepthScaledType(chart);
 					K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)chart.method_7().GetDataSeries()[0];
 					// For horizontal types, elevation and rotation are clamped to 0..44. This
@@ -814,7 +814,7 @@ namespace PlotAreaLayout
 			chart.method_7();
 			if (chart.method_7().Count != 0 && ChartAreaLayout.AxisLayoutHelper.GetMaxPointCount(chart.method_7().GetDataSeries()) != 0)
 			{
-				bool isHorizontal = ChartAreaLayout.AxisLayoutHelper.IsSupportedPointType(chart.Type);
+				bool isHorizontal = ChartAreaLayout.AxisLayoutHelper.IsHorizontalBarType(chart.Type);
 				bool hideSeries = chart.method_8().bUlamrWO2();
 				int pointCount = chart.method_7().GetMaxPointCount();
 				float horizontalCross = ChartAreaLayout.AxisLayoutHelper.GetValueCrossPosition(chart.method_9(), (int)chart.method_13().VdRu2fX6h(), (int)chart.method_13().cxm(), isHorizontal);

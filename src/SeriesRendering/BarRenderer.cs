@@ -276,14 +276,14 @@ namespace SeriesRendering
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
                 groupSeriesCount = seriesCollection.CountVisibleSeries(AxisGroup.PrimaryOrAuto);
-                categoryValues = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), series.d459woTNm().vmethod_0());
+                categoryValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), series.d459woTNm().vmethod_0());
             }
             else
             {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
                 groupSeriesCount = seriesCollection.CountVisibleSeries(AxisGroup.Secondary);
-                categoryValues = AxisLayout.UAhNpg9ZbL(chart.method_7().GetSecondaryCategories(), series.d459woTNm().vmethod_0());
+                categoryValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), series.d459woTNm().vmethod_0());
             }
             double maxValue, minValue;
             maxValue = valueAxis.IsLogarithmic ? AxisMath.EsGO2c6q5(valueAxis.MaxValue) : valueAxis.MaxValue;

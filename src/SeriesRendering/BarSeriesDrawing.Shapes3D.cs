@@ -100,7 +100,7 @@ namespace SeriesRendering
             points = new ArrayList();//保存某系列在某类别上的一组点
 
             seriesItems = seriesCollection.GetSortedSeries();
-            categories = AxisLayout.UAhNpg9ZbL(myFocus.method_7().GetPrimaryCategories(), myFocus.vmethod_0());
+            categories = AxisLayout.ToCategoryNumbers(myFocus.method_7().GetPrimaryCategories(), myFocus.vmethod_0());
             categoryCount = categories.Count;
 
             #region    绘制柱体

@@ -49,14 +49,14 @@ namespace SeriesRendering
                 //主坐标轴
                 categoryScaling = model.method_1();
                 valueScaling = model.method_9();
-                categories = AxisLayout.UAhNpg9ZbL(model.method_7().GetPrimaryCategories(), chart.d459woTNm().vmethod_0());
+                categories = AxisLayout.ToCategoryNumbers(model.method_7().GetPrimaryCategories(), chart.d459woTNm().vmethod_0());
             }
             else
             {
                 //次坐标轴
                 categoryScaling = model.method_2();
                 valueScaling = model.method_10();
-                categories = AxisLayout.UAhNpg9ZbL(model.method_7().GetSecondaryCategories(), chart.d459woTNm().vmethod_0());
+                categories = AxisLayout.ToCategoryNumbers(model.method_7().GetSecondaryCategories(), chart.d459woTNm().vmethod_0());
             }
 
             float baseY = 0;                //数值轴0值的Y坐标
@@ -598,7 +598,7 @@ namespace SeriesRendering
             float sliceProportion = chart.method_13().lrNZ70LIH();
             float intraCategorySpacing = sliceWidth * chart.GapWidth / 100f;
 
-            ArrayList categorieValues = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+            ArrayList categorieValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             int cateCount = categorieValues.Count;
 
             for (int ii = 0; ii < cateCount; ii++)
@@ -825,7 +825,7 @@ namespace SeriesRendering
             float rateY = chart.method_13().lrNZ70LIH();
             float spacing = sliceProportion * chart.GapWidth / 100f;
 
-            ArrayList categorieValues = AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
+            ArrayList categorieValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             int cateCount = categorieValues.Count;
 
             for (int ii = 0; ii < cateCount; ii++)

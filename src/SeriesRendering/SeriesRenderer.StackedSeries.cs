@@ -15,11 +15,11 @@ namespace SeriesRendering {
             if (axisGroup == YKdWQntT39IrhIASq5X.AxisGroup.Primary) {
                 categoryAxis = chart.method_1();
                 valueAxis = chart.method_9();
-                categories = ChartLayout.AxisLayout.UAhNpg9ZbL(chart.method_7().GetPrimaryCategories(), series.d459woTNm().vmethod_0());
+                categories = ChartLayout.AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), series.d459woTNm().vmethod_0());
             } else {
                 categoryAxis = chart.method_2();
                 valueAxis = chart.method_10();
-                categories = ChartLayout.AxisLayout.UAhNpg9ZbL(chart.method_7().GetSecondaryCategories(), series.d459woTNm().vmethod_0());
+                categories = ChartLayout.AxisLayout.ToCategoryNumbers(chart.method_7().GetSecondaryCategories(), series.d459woTNm().vmethod_0());
             }
             float baseY = 0f;
             // Pixel row of value zero: MaxValue/(Max-Min) of the height from the top, or from the

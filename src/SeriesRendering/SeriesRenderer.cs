@@ -26,14 +26,14 @@ namespace SeriesRendering
                 categoryAxis = model.method_1();
                 valueAxis = model.method_9();
                 seriesCount = seriesCollection.CountSeries(YKdWQntT39IrhIASq5X.AxisGroup.Primary, barType);
-                categories = ChartLayout.AxisLayout.UAhNpg9ZbL(model.method_7().GetPrimaryCategories(), series.d459woTNm().vmethod_0());
+                categories = ChartLayout.AxisLayout.ToCategoryNumbers(model.method_7().GetPrimaryCategories(), series.d459woTNm().vmethod_0());
             }
             else
             {
                 categoryAxis = model.method_2();
                 valueAxis = model.method_10();
                 seriesCount = seriesCollection.CountSeries(YKdWQntT39IrhIASq5X.AxisGroup.Secondary, barType);
-                categories = ChartLayout.AxisLayout.UAhNpg9ZbL(model.method_7().GetSecondaryCategories(), series.d459woTNm().vmethod_0());
+                categories = ChartLayout.AxisLayout.ToCategoryNumbers(model.method_7().GetSecondaryCategories(), series.d459woTNm().vmethod_0());
             }
 
             float baseline = 0;

@@ -1019,7 +1019,7 @@ namespace Charting.DataLabels
 			// custom legends use the row/grid sizing below.
 			if (host.vmethod_0() != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top && host.vmethod_0() != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom && (host.vmethod_0() != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Custom || host.vmethod_1()))
 			{
-				int maxHeight = host.iKA8JYyb5().ChartArea.Height - 2 * ChartLayout.AxisLayout.cos;
+				int maxHeight = host.iKA8JYyb5().ChartArea.Height - 2 * ChartLayout.AxisLayout.ChartMargin;
 				int maxWidth = host.iKA8JYyb5().Width / 3;
 				SizeF limit = new SizeF((float)maxWidth, (float)maxHeight);
 				SizeF keySize = LabelPlacer.MeasureLabelArea(context, host);
@@ -1038,11 +1038,11 @@ namespace Charting.DataLabels
 				}
 				return new Size(width, height);
 			}
-			SizeF rowLimit = new SizeF((float)(host.iKA8JYyb5().Width - 2 * ChartLayout.AxisLayout.cos), (float)(host.iKA8JYyb5().ChartArea.Height / 2 - ChartLayout.AxisLayout.cos));
+			SizeF rowLimit = new SizeF((float)(host.iKA8JYyb5().Width - 2 * ChartLayout.AxisLayout.ChartMargin), (float)(host.iKA8JYyb5().ChartArea.Height / 2 - ChartLayout.AxisLayout.ChartMargin));
 			SizeF entryKeySize = LabelPlacer.MeasureLabelArea(context, host);
 			SizeF entryLabelSize = LabelPlacer.MeasureLabelBlock(context, host, series, rowLimit);
 			int cellWidth = (int)(entryKeySize.Width + entryLabelSize.Width) + 1;
-			int availableWidth = host.iKA8JYyb5().ChartArea.Width - 2 * ChartLayout.AxisLayout.cos - LabelPlacer.LabelPadding;
+			int availableWidth = host.iKA8JYyb5().ChartArea.Width - 2 * ChartLayout.AxisLayout.ChartMargin - LabelPlacer.LabelPadding;
 			// Integer columns are at least 1, so the division on rows below is defined.
 			int columns = availableWidth / cellWidth;
 			if (columns == 0)
@@ -1062,7 +1062,7 @@ namespace Charting.DataLabels
 			{
 				resultWidth = LabelPlacer.LabelPadding + columns * cellWidth;
 				resultHeight = fd.AxisMath.bU66OPhsW((float)count / (float)columns) * (int)rowSize.Height + 2 * LabelPlacer.LabelPadding;
-				int halfHeight = host.iKA8JYyb5().ChartArea.Height / 2 - ChartLayout.AxisLayout.cos;
+				int halfHeight = host.iKA8JYyb5().ChartArea.Height / 2 - ChartLayout.AxisLayout.ChartMargin;
 				if (resultHeight > halfHeight)
 				{
 					int fittedHeight = 0;
@@ -1103,9 +1103,9 @@ namespace Charting.DataLabels
 				}
 			}
 			// Final clamp to the chart area minus the margin on both sides.
-			if (resultHeight > host.iKA8JYyb5().ChartArea.Height - 2 * ChartLayout.AxisLayout.cos)
+			if (resultHeight > host.iKA8JYyb5().ChartArea.Height - 2 * ChartLayout.AxisLayout.ChartMargin)
 			{
-				resultHeight = host.iKA8JYyb5().ChartArea.Height - 2 * ChartLayout.AxisLayout.cos;
+				resultHeight = host.iKA8JYyb5().ChartArea.Height - 2 * ChartLayout.AxisLayout.ChartMargin;
 			}
 			return new Size(resultWidth, resultHeight);
 		}
@@ -1117,8 +1117,8 @@ namespace Charting.DataLabels
 			Size size = LabelPlacer.ComputeLabelAreaSize(context, host, series);
 			int height = host.iKA8JYyb5().Height;
 			int width = host.iKA8JYyb5().Width;
-			int margin = ChartLayout.AxisLayout.cos;
-			int gap = ChartLayout.AxisLayout.SecondSetting;
+			int margin = ChartLayout.AxisLayout.ChartMargin;
+			int gap = ChartLayout.AxisLayout.TitleGap;
 			// The size is set before the switch and again after it, so m0byxV08j keeps this size
 			// even if an alignment case changes it.
 			host.method_0().m0byxV08j.Size = size;
@@ -1302,8 +1302,8 @@ namespace Charting.DataLabels
 			Size size = LabelPlacer.ComputeLabelSize(context, host);
 			int height = host.method_0().K5OqEEE5K().Height;
 			int width = host.method_0().K5OqEEE5K().Width;
-			int margin = ChartLayout.AxisLayout.cos;
-			int gap = ChartLayout.AxisLayout.SecondSetting;
+			int margin = ChartLayout.AxisLayout.ChartMargin;
+			int gap = ChartLayout.AxisLayout.TitleGap;
 			switch (host.vmethod_0())
 			{
 			case wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top:
@@ -1380,7 +1380,7 @@ namespace Charting.DataLabels
 			if (host.vmethod_0() != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Top && host.vmethod_0() != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Bottom && (host.vmethod_0() != wYDGNHtLZ68J0CYqhSk.LabelAlignment.Custom || host.vmethod_1()))
 			{
 				host.method_6(true);
-				int maxHeight = host.method_0().K5OqEEE5K().ChartArea.Height - 2 * ChartLayout.AxisLayout.cos;
+				int maxHeight = host.method_0().K5OqEEE5K().ChartArea.Height - 2 * ChartLayout.AxisLayout.ChartMargin;
 				int maxWidth = host.method_0().K5OqEEE5K().Width / 3;
 				SizeF limit = new SizeF((float)maxWidth, (float)maxHeight);
 				SizeF rowLabelSize = LabelPlacer.MeasureRowLabels(context, host, limit);
@@ -1397,7 +1397,7 @@ namespace Charting.DataLabels
 				}
 				return new Size(width, height);
 			}
-			SizeF rowLimit = new SizeF((float)(host.method_0().K5OqEEE5K().Width - 2 * ChartLayout.AxisLayout.cos), (float)(host.method_0().K5OqEEE5K().ChartArea.Height / 2 - ChartLayout.AxisLayout.cos));
+			SizeF rowLimit = new SizeF((float)(host.method_0().K5OqEEE5K().Width - 2 * ChartLayout.AxisLayout.ChartMargin), (float)(host.method_0().K5OqEEE5K().ChartArea.Height / 2 - ChartLayout.AxisLayout.ChartMargin));
 			SizeF entrySize = LabelPlacer.MeasureRowLabels(context, host, rowLimit);
 			int entryWidth = fd.AxisMath.bU66OPhsW(keySize.Width + entrySize.Width);
 			int availableWidth = fd.AxisMath.cpy(rowLimit.Width) - padding;
@@ -1426,7 +1426,7 @@ namespace Charting.DataLabels
 				}
 				resultWidth = padding + columns * entryWidth + spacing;
 				resultHeight = fd.AxisMath.bU66OPhsW((float)itemCount / (float)columns) * (fd.AxisMath.bU66OPhsW(entrySize.Height) + spacing) + 2 * padding;
-				int halfHeight = host.method_0().K5OqEEE5K().ChartArea.Height / 2 - ChartLayout.AxisLayout.cos;
+				int halfHeight = host.method_0().K5OqEEE5K().ChartArea.Height / 2 - ChartLayout.AxisLayout.ChartMargin;
 				if (resultHeight > halfHeight)
 				{
 					int fittedHeight = 0;
@@ -1462,9 +1462,9 @@ namespace Charting.DataLabels
 					}
 				}
 			}
-			if (resultHeight > host.method_0().K5OqEEE5K().ChartArea.Height - 2 * ChartLayout.AxisLayout.cos)
+			if (resultHeight > host.method_0().K5OqEEE5K().ChartArea.Height - 2 * ChartLayout.AxisLayout.ChartMargin)
 			{
-				resultHeight = host.method_0().K5OqEEE5K().ChartArea.Height - 2 * ChartLayout.AxisLayout.cos;
+				resultHeight = host.method_0().K5OqEEE5K().ChartArea.Height - 2 * ChartLayout.AxisLayout.ChartMargin;
 			}
 			return new Size(resultWidth, resultHeight);
 		}
