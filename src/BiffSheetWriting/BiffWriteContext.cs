@@ -209,14 +209,14 @@ namespace BiffSheetWriting
 		/// The shared string of a cell's text, with its runs (first character and font index in
 		/// the file's font list, which has no font 4) when the text is rich.
 		/// </summary>
-		private static RichTextStrings.Cell2 MakeString(WorksheetCollection worksheets, Cell cell, string text)
+		private static RichTextStrings.RichString MakeString(WorksheetCollection worksheets, Cell cell, string text)
 		{
 			if (!cell.IsRichText())
 			{
-				return new RichTextStrings.Cell2(text, -1);
+				return new RichTextStrings.RichString(text, -1);
 			}
 			ArrayList runs = new ArrayList(cell.aja());
-			RichTextStrings.Cell2.RunListNormalizer.cnsZcMBPg(runs, text.Length, cell.Vnl79y1wj().Font, false);
+			RichTextStrings.RichString.RunListNormalizer.cnsZcMBPg(runs, text.Length, cell.Vnl79y1wj().Font, false);
 			byte[] data = new byte[runs.Count * 4];
 			for (int i = 0; i < runs.Count; i++)
 			{

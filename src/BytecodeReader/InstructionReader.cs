@@ -86,7 +86,7 @@ namespace BytecodeReader
         private void ReadName()
         {
             buffer = loader.ReadRecordBytes(reader);
-            Cell2 cell = new Cell2(target);
+            LinkedExternalName cell = new LinkedExternalName(target);
 
             cell.SetName(RecordWriter2.ReadString(buffer, 0));
             target.Names().Add(cell);

@@ -77,7 +77,7 @@ namespace BytecodeWriter
             if (arrayList.Count == 0) return;
             for (int i = 0; i < arrayList.Count; i++)
             {
-                Cell2 cell = (Cell2)arrayList[i];
+                LinkedExternalName cell = (LinkedExternalName)arrayList[i];
                 TextRecord textRecord = new TextRecord(cell);
                 textRecord.WriteTo(stream);
                 // Raw data is optional here, which matches the reader leaving it unset for short

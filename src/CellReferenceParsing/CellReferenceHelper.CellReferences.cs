@@ -59,7 +59,7 @@ namespace CellReferenceParsing
                     // last matching position wins.
                     for (int t = 0; t < sbook.Names().Count; t++)
                     {
-                        NameModels.Cell2 ext = (NameModels.Cell2)sbook.Names()[t];
+                        NameModels.LinkedExternalName ext = (NameModels.LinkedExternalName)sbook.Names()[t];
                         if (ext.GetName().ToUpper() == strSheetName)
                             i = t;
                     }
@@ -68,7 +68,7 @@ namespace CellReferenceParsing
                 // position is used, so repeated calls with the same name reuse one entry.
                 if (i == -1)
                 {
-                    NameModels.Cell2 ext = new NameModels.Cell2(sbook);
+                    NameModels.LinkedExternalName ext = new NameModels.LinkedExternalName(sbook);
                     ext.SetName(strSheetName);
                     i = sbook.Names().Add(ext);
                 }

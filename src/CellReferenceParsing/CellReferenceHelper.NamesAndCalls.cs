@@ -751,7 +751,7 @@ namespace CellReferenceParsing
                 // the name index 1.
                 target = new LinkTarget();
                 target.oKcRbrS0w(CellType.LinkKind.const_2);
-                NameModels.Cell2 newName = new NameModels.Cell2(target);
+                NameModels.LinkedExternalName newName = new NameModels.LinkedExternalName(target);
                 newName.yUs9FpJg8(name, false);
                 target.Names().Add(newName);
                 nameIndex = 1;
@@ -767,7 +767,7 @@ namespace CellReferenceParsing
                 externIndex = this.worksheets.method_32().dcmVWy9gs(linkIndex, 0xfffe, 0xfffe);
                 for (int i = 0; i < target.Names().Count; i++)
                 {
-                    NameModels.Cell2 existingName = (NameModels.Cell2) target.Names()[i];
+                    NameModels.LinkedExternalName existingName = (NameModels.LinkedExternalName) target.Names()[i];
                     // Name matching is case-insensitive. The first match wins, and its 1-based
                     // position becomes the index.
                     if (existingName.ouu8e7pcq().ToUpper() != name.ToUpper())
@@ -780,7 +780,7 @@ namespace CellReferenceParsing
                 }
                 if (!nameFound)
                 {
-                    NameModels.Cell2 addedName = new NameModels.Cell2(target);
+                    NameModels.LinkedExternalName addedName = new NameModels.LinkedExternalName(target);
                     addedName.yUs9FpJg8(name, false);
                     target.Names().Add(addedName);
                     // An appended name is the last one in the list, so its 1-based index equals

@@ -94,7 +94,7 @@ namespace CellRendering
         /// RotatedLayer only while it is true. FlushBorders clears it.
         /// </summary>
         private bool hasBorders;
-        private ImageList2 pendingImages;
+        private GlyphIndexList pendingImages;
         private static string[] drawingKeys;
 
         public CellPainter(SheetImageRenderer renderer)
@@ -1420,7 +1420,7 @@ namespace CellRendering
             // The pending list is created once and kept across layer resets; FlushPictures
             // replaces it.
             if (pendingImages == null)
-                pendingImages = new ImageList2();
+                pendingImages = new GlyphIndexList();
         }
 
         public void AddPicture(DiagramElement element)
@@ -1469,7 +1469,7 @@ namespace CellRendering
                 PictureLayer.SNpN66QNT(context);
             }
             Output.SNpN66QNT(PictureLayer);
-            pendingImages = new ImageList2();
+            pendingImages = new GlyphIndexList();
         }
 
         internal void DrawCellDrawings()

@@ -135,7 +135,7 @@ namespace CellValueRecords
 					return;
 				}
 				default:
-					if (value is RichTextStrings.Cell2)
+					if (value is RichTextStrings.RichString)
 					{
 						this.bzz[6] = 0;
 						this.bzz[12] = byte.MaxValue;

@@ -31,7 +31,7 @@ snapshot.Text = title.Text;
 // Runs are normalized against the text length only when both exist, so Items stays null for plain
 // or empty labels.
 if (title.GetTextRuns() != null && title.Text != null) {
-Cell2.RunListNormalizer.cnsZcMBPg(title.GetTextRuns(), title.Text.Length, title.Font, true);
+RichString.RunListNormalizer.cnsZcMBPg(title.GetTextRuns(), title.Text.Length, title.Font, true);
 snapshot.Items = title.GetTextRuns();
 }
 snapshot.Workbook = workbook;
@@ -51,7 +51,7 @@ snapshot.Font = labels.Font;
 }
 snapshot.Text = labels.GetText();
 if (labels.GetTextRuns() != null && labels.GetText() != null) {
-Cell2.RunListNormalizer.cnsZcMBPg(labels.GetTextRuns(), labels.GetText().Length, labels.Font, true);
+RichString.RunListNormalizer.cnsZcMBPg(labels.GetTextRuns(), labels.GetText().Length, labels.Font, true);
 snapshot.Items = labels.GetTextRuns();
 }
 snapshot.Workbook = workbook;

@@ -917,7 +917,7 @@ namespace ChartXmlWriter
                 value = line.GetProperties().Get(AlphaChannel.CapType);
                 if (value != null)
                 {
-                    LineColorValue cap = (LineColorValue) value;
+                    PartCompressionKind cap = (PartCompressionKind) value;
                     writer.WriteAttributeString("cap", EnumConverters.FormatValueKind(cap));
                 }
                 value = line.GetProperties().Get(AlphaChannel.CompoundType);

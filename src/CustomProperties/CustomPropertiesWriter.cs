@@ -23,11 +23,11 @@ namespace CustomProperties
 			writer.WriteStartDocument(true);
 			writer.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(471686));
 			writer.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(471700), null, Resources2.FeatureFlags.IUuZohKNx(471714));
-			// Every output part is cast to CustomProperty2, so a part of any other type throws
+			// Every output part is cast to PackageCustomProperty, so a part of any other type throws
 			// InvalidCastException partway through the document.
 			for (int i = 0; i < this.packager.OutputParts.Count; i++)
 			{
-				PackageCustomProperties.CustomProperty2 property = (PackageCustomProperties.CustomProperty2)this.packager.OutputParts[i];
+				PackageCustomProperties.PackageCustomProperty property = (PackageCustomProperties.PackageCustomProperty)this.packager.OutputParts[i];
 				// The flag chooses between two element layouts, and the name comes from a
 				// different member in each branch.
 				if (property.ept)

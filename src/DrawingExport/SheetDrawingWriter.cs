@@ -20,7 +20,7 @@ namespace DrawingExport
 
         Aspose.Cells.Charts.Chart chart = null;
 
-        iUOKeSRXTPUoRrmmZlf.Worksheet2 worksheet = null;
+        iUOKeSRXTPUoRrmmZlf.PackageSheetPart worksheet = null;
         ShapeModel.ChartLookup lookup = null;
         XmlDocument document = null;
 

@@ -151,7 +151,7 @@ namespace DrawingFormulaSupport
 				Name name = worksheets.Names[nameIndex];
 				return Resources2.FeatureFlags.IUuZohKNx(556516) + name.Text;
 			}
-			NameModels.Cell2 externalName = (NameModels.Cell2)worksheets.method_39().Gi0KQbSth(bookIndex).Names()[nameIndex];
+			NameModels.LinkedExternalName externalName = (NameModels.LinkedExternalName)worksheets.method_39().Gi0KQbSth(bookIndex).Names()[nameIndex];
 			// Book indexes below the current book are shown one higher in the returned text; for
 			// example, index 0 appears as 1.
 			if(bookIndex < worksheets.method_36())

@@ -80,7 +80,7 @@ namespace Export
         /// Both branches use a fresh ValueFormatter; only the flag differs, true for the legacy
         /// format and false for the modern one.
         /// </summary>
-        internal string FormatRequest(NameModels.Cell2 cell)
+        internal string FormatRequest(NameModels.LinkedExternalName cell)
         {
             ExportValueFormatting.ValueFormatter formatter;
             if (workbook.method_24())

@@ -32,7 +32,7 @@ namespace ExternalNameReading
                 string text = source.ReadChars(length, (flags & 1) != 0);
                 byte[] runs = runCount > 0 ? source.ReadBytes(runCount * 4) : null;
                 source.Skip(extraLength);
-                RichTextStrings.Cell2 item = runs != null ? new Spreadsheet.RichText.CellRichText(text, runs, i) : new RichTextStrings.Cell2(text, i);
+                RichTextStrings.RichString item = runs != null ? new Spreadsheet.RichText.CellRichText(text, runs, i) : new RichTextStrings.RichString(text, i);
                 worksheets.aQXNy8MJqB.Add(item);
             }
         }

@@ -79,7 +79,7 @@ namespace FontCatalog
 		/// </summary>
 		static readonly int[] SearchSelectors = new int[]{0, 0, 1, 1, 2, 2, 2, 2, 3, 3, 3, 3, 3, 3
 			, 3, 3, 4, 4, 4, 4, 4};
-		GlyphIndexLists.ImageList2 usedGlyphs;
+		GlyphIndexLists.GlyphIndexList usedGlyphs;
 		internal static ez.PackageArchive FallbackFont;
 
 		/// <summary>
@@ -276,8 +276,8 @@ namespace FontCatalog
 		/// directory is rebuilt. glyphs is only used when includeExtras is set.
 		/// </summary>
 		[Attributes.MarkerAttribute(true)]
-		internal void SaveFont(FontFaceMetrics.TextMeasurer font, GlyphIndexLists.ImageList2 glyphs
-			 , GlyphIndexLists.ImageList2 toGid, Stream output, bool includeExtras, bool copyWhole)
+		internal void SaveFont(FontFaceMetrics.TextMeasurer font, GlyphIndexLists.GlyphIndexList glyphs
+			 , GlyphIndexLists.GlyphIndexList toGid, Stream output, bool includeExtras, bool copyWhole)
 		{
 			if (font == null)
 			{
@@ -373,7 +373,7 @@ namespace FontCatalog
 		/// A reduced write that always emits only the fixed required table set, with no optional
 		/// tables and no post or glyph rewrite. includeExtras and copyWhole are not read.
 		/// </summary>
-		internal void SaveFontSubset(FontFaceMetrics.TextMeasurer font, GlyphIndexLists.ImageList2 oldGlyphs
+		internal void SaveFontSubset(FontFaceMetrics.TextMeasurer font, GlyphIndexLists.GlyphIndexList oldGlyphs
 			, Stream output, bool includeExtras, bool copyWhole)
 		{
 			if (font == null)
@@ -481,7 +481,7 @@ namespace FontCatalog
 			// Data begins right after the 16-byte records. With 9 tables and a 12-byte header that
 			// is 12 + 144 = 156.
 			int dataStart = (int)writer.method_0().Position + entries.Count * 16;
-			foreach (FontTableDirectory.Bitmap2 entry in entries)
+			foreach (FontTableDirectory.FontTableEntry entry in entries)
 			{
 				entry.tYVNibJ6V(writer);
 			}
@@ -496,7 +496,7 @@ namespace FontCatalog
 		{
 			foreach (string tag in tags)
 			{
-				FontTableDirectory.Bitmap2 entry = GetTableEntry(tag);
+				FontTableDirectory.FontTableEntry entry = GetTableEntry(tag);
 				if (entry != null)
 				{
 					entries.Add(entry);
@@ -583,7 +583,7 @@ namespace FontCatalog
 			Reader.MmvQll9oe();
 			for (int index = 0; index < tableCount; index++)
 			{
-				FontTableDirectory.Bitmap2 entry = new FontTableDirectory.Bitmap2(Reader);
+				FontTableDirectory.FontTableEntry entry = new FontTableDirectory.FontTableEntry(Reader);
 				Tables.Add(entry.XRPuN07si, entry);
 			}
 		}
@@ -801,7 +801,7 @@ namespace FontCatalog
 
 			// When this table exists, the font is flagged and its data is parsed from the table's
 			// offset.
-			FontTableDirectory.Bitmap2 color = GetTableEntry("\x004D\x0045\x0072\x0067");
+			FontTableDirectory.FontTableEntry color = GetTableEntry("\x004D\x0045\x0072\x0067");
 			if (color != null)
 			{
 				info.SetIsVertical(true);
@@ -824,13 +824,13 @@ namespace FontCatalog
 		{
 			// Throws NullReferenceException when the font has no such table; callers such as
 			// ReadPostTable and ReadOs2Table rely on the table being present.
-			FontTableDirectory.Bitmap2 entry = GetTableEntry(tag);
+			FontTableDirectory.FontTableEntry entry = GetTableEntry(tag);
 			Reader.method_0().Position = entry.bPl801etS;
 		}
 
-		internal FontTableDirectory.Bitmap2 GetTableEntry(string tag)
+		internal FontTableDirectory.FontTableEntry GetTableEntry(string tag)
 		{
-			FontTableDirectory.Bitmap2 entry = (FontTableDirectory.Bitmap2)Tables[tag];
+			FontTableDirectory.FontTableEntry entry = (FontTableDirectory.FontTableEntry)Tables[tag];
 			if (entry == null) return null;
 			return entry;
 		}
@@ -868,7 +868,7 @@ namespace FontCatalog
 			int rangeShift = tableCount * 16 - searchRange;
 			writer.nS5gjIxl1((ushort)rangeShift);
 			int dataStart = (int)writer.method_0().Position + tableCount * 16;
-			foreach (FontTableDirectory.Bitmap2 entry in entries)
+			foreach (FontTableDirectory.FontTableEntry entry in entries)
 			{
 				entry.tYVNibJ6V(writer);
 			}
@@ -895,10 +895,10 @@ namespace FontCatalog
 		/// </summary>
 		internal void AddTableData(string tag, MemoryStream data)
 		{
-			FontTableDirectory.Bitmap2 entry = GetTableEntry(tag);
+			FontTableDirectory.FontTableEntry entry = GetTableEntry(tag);
 			entry.bPl801etS = (int)writer.method_0().Position;
 			writer.FqtPNNSXf(data.GetBuffer(), 0, (int)data.Length);
-			entry.nS5gjIxl1 = FontTableDirectory.Bitmap2.PL5ZqQpKO(data.GetBuffer(), 0, (int)data.Length);
+			entry.nS5gjIxl1 = FontTableDirectory.FontTableEntry.PL5ZqQpKO(data.GetBuffer(), 0, (int)data.Length);
 			entry.FqtPNNSXf = (int)data.Length;
 			PadOutput();
 		}
@@ -910,7 +910,7 @@ namespace FontCatalog
 		{
 			try
 			{
-				FontTableDirectory.Bitmap2 entry = GetTableEntry(tag);
+				FontTableDirectory.FontTableEntry entry = GetTableEntry(tag);
 				Reader.method_0().Position = entry.bPl801etS;
 				byte[] data = Reader.sT7nMwcPQ(entry.FqtPNNSXf);
 				entry.bPl801etS = (int)writer.method_0().Position;
@@ -1283,7 +1283,7 @@ namespace FontCatalog
 		/// </param>
 		internal FontLoader(bool rescan)
 		{
-		    usedGlyphs = new GlyphIndexLists.ImageList2();
+		    usedGlyphs = new GlyphIndexLists.GlyphIndexList();
 		    lock (fontFiles)
 		    {
 			    int systemDirectoryLength = 0;

@@ -54,9 +54,9 @@ namespace FontFaceMetrics
 
 		private ushort codePage;
 
-		private FontTableDirectory.Bitmap2 bitmap;
+		private FontTableDirectory.FontTableEntry bitmap;
 
-		private FontTableDirectory.Bitmap2 canvas;
+		private FontTableDirectory.FontTableEntry canvas;
 
 		private Sheets.FontFace fontFace;
 
@@ -439,17 +439,17 @@ namespace FontFaceMetrics
 			embedded = value;
 		}
 
-		internal void SetBitmap(FontTableDirectory.Bitmap2 value)
+		internal void SetBitmap(FontTableDirectory.FontTableEntry value)
 		{
 			bitmap = value;
 		}
 
-		internal FontTableDirectory.Bitmap2 Canvas()
+		internal FontTableDirectory.FontTableEntry Canvas()
 		{
 			return canvas;
 		}
 
-		internal void SetCanvas(FontTableDirectory.Bitmap2 value)
+		internal void SetCanvas(FontTableDirectory.FontTableEntry value)
 		{
 			canvas = value;
 		}

@@ -933,7 +933,7 @@ namespace FormulaParsing {
                                 rlrns8fltodstKveeX0.CellCollection links = worksheets.method_39();
                                 if (links != null && links.Count != 0) {
                                     LinkModel.LinkTarget link = links.Gi0KQbSth(linkIndex);
-                                    NameModels.Cell2 externalName = (NameModels.Cell2)link.Names()[nameIndex - 1];
+                                    NameModels.LinkedExternalName externalName = (NameModels.LinkedExternalName)link.Names()[nameIndex - 1];
                                     return CreateExternalFunction(externalName.ouu8e7pcq().ToUpper(), argCount, stack, cell);
                                 }
                                 return null;

@@ -80,7 +80,7 @@ namespace FormulaTokenRewriting
 					{
 						int nameIndex = BitConverter.ToUInt16(formula, position + 3) - 1;
 						LinkModel.LinkTarget linkTarget = worksheets.method_39().Gi0KQbSth(bookIndex);
-						NameModels.Cell2 externalName = (NameModels.Cell2)linkTarget.Names()[nameIndex];
+						NameModels.LinkedExternalName externalName = (NameModels.LinkedExternalName)linkTarget.Names()[nameIndex];
 						CollectReferredAreas(externalName.method_5(), -1, -1, baseRow, baseColumn, worksheets, cells, areas, true, linkTarget.GetFullPath(), sheetName);
 						position += 7;
 						continue;

@@ -72,7 +72,7 @@ namespace GlyphMergeTables
 		/// Renumbers the glyphs by the map of old to new glyph indexes; glyphs that the map leaves
 		/// out are dropped.
 		/// </summary>
-		internal void tYVNibJ6V(GlyphIndexLists.ImageList2 toGid)
+		internal void tYVNibJ6V(GlyphIndexLists.GlyphIndexList toGid)
 		{
 			for (int i = 0; i < classDefinitions.Count; i++)
 			{

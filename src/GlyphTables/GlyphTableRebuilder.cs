@@ -14,7 +14,7 @@ internal partial class GlyphTableRebuilder
 	private FontBinaryReader reader;
 	private bool shortOffsets;
 	private TextBlock glyphSource;
-	internal ImageList2 glyphIndexMap;
+	internal GlyphIndexList glyphIndexMap;
 	private int[] offsets;
 	private ArrayList newOffsets;
 	private MemoryStream offsetsStream;
@@ -46,7 +46,7 @@ internal partial class GlyphTableRebuilder
 		glyphSource = c;
 	}
 
-	internal int Rebuild(Bitmap2 a, Bitmap2 b, ImageList2 c)
+	internal int Rebuild(FontTableEntry a, FontTableEntry b, GlyphIndexList c)
 	{
 		ReadOffsets(a);
 		CopyGlyphs(b, c);
@@ -54,7 +54,7 @@ internal partial class GlyphTableRebuilder
 		return newOffsets.Count - 1;
 	}
 
-	private void ReadOffsets(Bitmap2 a)
+	private void ReadOffsets(FontTableEntry a)
 	{
 		if (Resources2.FeatureFlags.IsSet(23124)) return;
 		reader.GetStream().Position = (long)a.Offset;
@@ -91,10 +91,10 @@ internal partial class GlyphTableRebuilder
 		a.Flush();
 	}
 
-	private void CopyGlyphs(Bitmap2 a, ImageList2 b)
+	private void CopyGlyphs(FontTableEntry a, GlyphIndexList b)
 	{
 		if (Resources2.FeatureFlags.IsSet(23132)) return;
-		glyphIndexMap = new ImageList2();
+		glyphIndexMap = new GlyphIndexList();
 		int c, e, g;
 		for (c = 0; c < b.Count(); c++)
 		{

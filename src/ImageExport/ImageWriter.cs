@@ -42,7 +42,7 @@ namespace ImageExport
 				int num = packager.SheetParts.Count;
 				for (int i = 0; i < num; i++)
 				{
-					Worksheet2 sheet = (Worksheet2)packager.SheetParts[i];
+					PackageSheetPart sheet = (PackageSheetPart)packager.SheetParts[i];
 					// Sheets without this name have no background image and are skipped.
 					if (sheet.JNZvDiE1T != null)
 					{

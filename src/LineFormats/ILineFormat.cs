@@ -26,7 +26,7 @@ namespace LineFormats
         void SetLineColor(LineColors.LineColor value);
 
         [System.Runtime.CompilerServices.SpecialName]
-        void SetLineStartCap(LineStartCaps.LineCap2 value);
+        void SetLineStartCap(LineStartCaps.LineStartCap value);
 
         [System.Runtime.CompilerServices.SpecialName]
         void SetLineEndCap(LineEndCaps.LineJoin value);
@@ -38,7 +38,7 @@ namespace LineFormats
         void SetLineJoinColor(LineColors.LineColor value);
 
         [System.Runtime.CompilerServices.SpecialName]
-        void SetLineJoinStyle(LineStartCaps.LineCap2 value);
+        void SetLineJoinStyle(LineStartCaps.LineStartCap value);
 
         [System.Runtime.CompilerServices.SpecialName]
         void SetLineJoinCap(LineEndCaps.LineJoin value);

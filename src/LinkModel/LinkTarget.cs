@@ -51,7 +51,7 @@ namespace LinkModel
 			// Lookup ignores case, so "Total" and "TOTAL" resolve to the same entry.
 			for(i=0;i<Names().Count;i++)
 			{
-				NameModels.Cell2 entry = (NameModels.Cell2)Names()[i];
+				NameModels.LinkedExternalName entry = (NameModels.LinkedExternalName)Names()[i];
 				if(entry.ouu8e7pcq().ToUpper() == name.ToUpper())
 				{
 					// Returned index is 1-based: the first entry yields 1, and -1 is never
@@ -62,7 +62,7 @@ namespace LinkModel
 			}
 			if (found == false)
 			{
-				NameModels.Cell2 added = new NameModels.Cell2(this);
+				NameModels.LinkedExternalName added = new NameModels.LinkedExternalName(this);
 				Names().Add(added);
 				// A new entry's index is the count after adding, e.g. 3 when two entries already
 				// existed.
@@ -195,9 +195,9 @@ namespace LinkModel
 			{
 				for(int i=0;i<source.names.Count;i++)
 				{
-					NameModels.Cell2 original = (NameModels.Cell2)source.names[i];
+					NameModels.LinkedExternalName original = (NameModels.LinkedExternalName)source.names[i];
 					// Each copied name is built with this target as its owner, not the source's.
-					NameModels.Cell2 copy = new NameModels.Cell2(this);
+					NameModels.LinkedExternalName copy = new NameModels.LinkedExternalName(this);
 					copy.gk1NnpXI7(original);
 					names.Add(copy);
 				}

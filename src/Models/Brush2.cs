@@ -153,7 +153,7 @@ namespace Models
 		/// Keeps only the given characters: each key is a character code, each value the glyph
 		/// index that it maps to in the reduced font.
 		/// </summary>
-		internal void LXTuCnwwu(GlyphIndexLists.ImageList2 glyphs)
+		internal void LXTuCnwwu(GlyphIndexLists.GlyphIndexList glyphs)
 		{
 			glyphIds = new SortedDictionary<int, int>();
 			for (int i = 0; i < glyphs.Count(); i++)

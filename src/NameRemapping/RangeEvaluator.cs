@@ -107,7 +107,7 @@ namespace NameRemapping
             {
                 return ErrorValues2.ErrorValue.Ref;
             }
-            NameModels.Cell2 name = (NameModels.Cell2)link.Names()[nameIndex];
+            NameModels.LinkedExternalName name = (NameModels.LinkedExternalName)link.Names()[nameIndex];
             byte[] data = name.method_5();
             if (data != null)
             {

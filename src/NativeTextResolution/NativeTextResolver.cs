@@ -377,7 +377,7 @@ namespace NativeTextResolution
 				AppendSheetName(builder, "[" + link.FilePath() + "]");
 				builder.Append('!');
 			}
-			builder.Append(((NameModels.Cell2)link.Names()[nameIndex]).ouu8e7pcq());
+			builder.Append(((NameModels.LinkedExternalName)link.Names()[nameIndex]).ouu8e7pcq());
 		}
 
 		/// <summary>

@@ -7,13 +7,13 @@ namespace PackagePatch
 {
     internal class XmlPartUpdater
     {
-        iUOKeSRXTPUoRrmmZlf.Worksheet2 worksheet;
+        iUOKeSRXTPUoRrmmZlf.PackageSheetPart worksheet;
 
         XmlDocument xmldoc;
 
         string displayName;
 
-        internal XmlPartUpdater(iUOKeSRXTPUoRrmmZlf.Worksheet2 sheet, string dname)
+        internal XmlPartUpdater(iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet, string dname)
         {
             worksheet = sheet;
             this.displayName = dname;

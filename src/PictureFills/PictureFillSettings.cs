@@ -17,7 +17,7 @@ namespace PictureFills
         private double offsetY;
         private double opacity;
         private double fillPercent;
-        private PictureOutlineCaps.LineCap2 lineCap;
+        private PictureOutlineCaps.PictureOutlineCap lineCap;
         private PictureFillModes.FillStyle fillStyle;
         private Texturing.ScaleMode scaleMode;//图片填充类型
         private double rotation;
@@ -32,7 +32,7 @@ namespace PictureFills
         {
             this.resolution = 0;
             this.useTiling = false;
-            this.lineCap = PictureOutlineCaps.LineCap2.Default;
+            this.lineCap = PictureOutlineCaps.PictureOutlineCap.Default;
             this.fillStyle = PictureFillModes.FillStyle.None;
             this.scaleMode = Texturing.ScaleMode.Stretch;
             this.scale = 1;
@@ -61,7 +61,7 @@ namespace PictureFills
         {
             this.fillPercent = Clamp(value, 0, 100);
         }
-        public void SetLineCap(PictureOutlineCaps.LineCap2 value)
+        public void SetLineCap(PictureOutlineCaps.PictureOutlineCap value)
         {
             this.lineCap = value;
         }

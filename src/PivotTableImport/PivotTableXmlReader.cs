@@ -42,7 +42,7 @@ namespace PivotTableImport
         /// Protected Member Variables
         /// </summary>
         private string m_FileName;
-        private PivotTableCollection2 m_Tables;
+        private PivotCacheCollection m_Tables;
         private PivotTableData m_PivotTable;
         private Worksheet m_WorkSheet;
         private Workbook m_Workbook;

@@ -29,7 +29,7 @@ namespace PivotTableLoading
 		private SheetImportRegistry.WorksheetRegistry registry;
 		private BinaryStreams.VarIntReader reader;
 		private Pivot.Cache.PivotTableData pivotTable;
-		private PivotCacheCollections.PivotTableCollection2 pivotTables;
+		private PivotCacheCollections.PivotCacheCollection pivotTables;
 		private Worksheet sheet;
 
 		private int recordType;

@@ -12,7 +12,7 @@ namespace RecordModels
 		{
 			SetRecordId(0x23);
 		}
-		internal void Write(NameModels.Cell2 name)
+		internal void Write(NameModels.LinkedExternalName name)
 		{
 			byte[] nameBytes = null;
 			if(name.method_14())

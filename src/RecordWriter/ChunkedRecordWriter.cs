@@ -48,7 +48,7 @@ namespace RecordWriter
         /// built from it plus recordpos.
         /// </summary>
         private long nextRecordStart;
-        private Cell2[] strings;
+        private RichString[] strings;
         private Regex ascii;
         private ColumnIndexMap map;
         private bool firstrecord;
@@ -87,7 +87,7 @@ namespace RecordWriter
             SetLength((short)a);
         }
 
-        internal void StartBlock(SharedStringTables.Worksheet2 a)
+        internal void StartBlock(SharedStringTables.SharedStringList a)
         {
             this.size = a.GetItemCount();
             this.number = (uint)a.GetTotalCount();
@@ -97,7 +97,7 @@ namespace RecordWriter
             this.uniqueStrings = (uint)Math.Max(this.size / 128 + 1, 8);
         }
 
-        internal void ContinueBlock(SharedStringTables.Worksheet2 a, ColumnIndexMap b)
+        internal void ContinueBlock(SharedStringTables.SharedStringList a, ColumnIndexMap b)
         {
             // With a map, the size field is the base strings plus the appended ones.
             this.size = b.BaseCount + b.AddedStrings.Count;
@@ -169,7 +169,7 @@ namespace RecordWriter
             int num = this.map == null ? this.size : this.map.BaseCount;
             for (int i = 0; i < num; i++)
             {
-                Cell2 s = this.strings[i];
+                RichString s = this.strings[i];
                 // The entry is taken before the string is written, so it points at that string's
                 // first byte. The current record, not the next one, is used even if the string
                 // later spills over.

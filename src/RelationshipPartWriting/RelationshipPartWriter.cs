@@ -44,7 +44,7 @@ namespace RelationshipPartWriting
         {
             writer.WriteStartDocument(true);
             writer.WriteStartElement("Types", ContentTypesNamespace);
-            foreach (PackageCustomProperties.CustomProperty2 part in packager.OutputParts)
+            foreach (PackageCustomProperties.PackageCustomProperty part in packager.OutputParts)
             {
                 if (part.IsDefault)
                 {

@@ -16,7 +16,7 @@ namespace SheetExport
 		/// <summary>
 		/// Default section for rows
 		/// </summary>
-		internal ExportedRowSections.ProtectionSettings DefaultRowSection;
+		internal ExportedRowSections.ExportedRowSection DefaultRowSection;
 
 		/// <summary>
 		/// used to get column styles
@@ -26,7 +26,7 @@ namespace SheetExport
 		/// <summary>
 		/// Used for rows at horizontal page breaks
 		/// </summary>
-		internal ExportedRowSections.ProtectionSettings HorizontalBreakSection;
+		internal ExportedRowSections.ExportedRowSection HorizontalBreakSection;
 		internal ColumnWidths.ColumnWidth VerticalBreakSection;
 		internal ArrayList HorizontalBreakRows;
 		internal ArrayList VerticalBreakColumns;
@@ -65,7 +65,7 @@ namespace SheetExport
 			this.CellGrid = sheet.Cells;
 			this.RowSectionKeys = new Hashtable();
 			this.ColumnSectionKeys = new Hashtable();
-			this.DefaultRowSection = new ExportedRowSections.ProtectionSettings(CellGrid, exporter.ExtraItems.Count + 1);
+			this.DefaultRowSection = new ExportedRowSections.ExportedRowSection(CellGrid, exporter.ExtraItems.Count + 1);
 			exporter.ExtraItems.Add(this.DefaultRowSection);
 			this.DefaultColumnSection = new ColumnWidths.ColumnWidth(CellGrid, exporter.DeferredItems.Count + 1);
 			exporter.DeferredItems.Add(this.DefaultColumnSection);
@@ -135,7 +135,7 @@ namespace SheetExport
 			if(this.Sheet.HorizontalPageBreaks != null && this.Sheet.HorizontalPageBreaks.Count > 0) 
 			{
 				// add a Style for the row
-				HorizontalBreakSection = new ExportedRowSections.ProtectionSettings(CellGrid, exporter.ExtraItems.Count + 1);
+				HorizontalBreakSection = new ExportedRowSections.ExportedRowSection(CellGrid, exporter.ExtraItems.Count + 1);
 				HorizontalBreakSection.method_3(ColumnWidthUnits.ColumnFormat.DoubleLine);
 				exporter.ExtraItems.Add(HorizontalBreakSection);
 
@@ -199,7 +199,7 @@ namespace SheetExport
 					// across all sheets using this exporter.
 					for(;i<Context.ExtraItems.Count;i++)
 					{
-						ExportedRowSections.ProtectionSettings temp = (ExportedRowSections.ProtectionSettings)Context.ExtraItems[i];
+						ExportedRowSections.ExportedRowSection temp = (ExportedRowSections.ExportedRowSection)Context.ExtraItems[i];
 						if(temp.mg2NIwdZ3(rv, r))
 						{
 							RowSectionKeys.Add(rv.ujShAeSoZ, temp.fsb());
@@ -212,7 +212,7 @@ namespace SheetExport
 					if(!bShared)
 					{
 						// create a new rowRecord
-						ExportedRowSections.ProtectionSettings temp1 = new ExportedRowSections.ProtectionSettings(rv, r);
+						ExportedRowSections.ExportedRowSection temp1 = new ExportedRowSections.ExportedRowSection(rv, r);
 						Context.ExtraItems.Add(temp1);
 						// The section name is the prefix plus the list count after the add, so the
 						// first new row section ends in 1 and names follow list order.

@@ -6,9 +6,9 @@ namespace SheetExtensionPartWriting
     /// </summary>
     internal class SheetExtensionPartWriter
     {
-        private iUOKeSRXTPUoRrmmZlf.Worksheet2 sheet;
+        private iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet;
 
-        internal SheetExtensionPartWriter(iUOKeSRXTPUoRrmmZlf.Worksheet2 sheet)
+        internal SheetExtensionPartWriter(iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet)
         {
             this.sheet = sheet;
         }

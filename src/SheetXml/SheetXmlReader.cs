@@ -329,7 +329,7 @@ namespace SheetXml
 			bool autoHeight = true;
 			if (styleName != null && styleName != "")
 			{
-				ProtectionSettings rowStyle = (ProtectionSettings) store.Styles[styleName];
+				ExportedRowSection rowStyle = (ExportedRowSection) store.Styles[styleName];
 				if ((rowStyle != null))
 				{
 					height = rowStyle.GetRowHeight();

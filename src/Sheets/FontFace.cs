@@ -21,7 +21,7 @@ namespace Sheets
 		/// the record size, then one record per pixel size (pixel size, largest width, one width
 		/// per glyph). A missing entry leaves the table empty.
 		/// </summary>
-		internal FontFace(FontFileReading.FontBinaryReader reader, FontTableDirectory.Bitmap2 entry, int glyphCount)
+		internal FontFace(FontFileReading.FontBinaryReader reader, FontTableDirectory.FontTableEntry entry, int glyphCount)
 		{
 			if (entry == null)
 			{

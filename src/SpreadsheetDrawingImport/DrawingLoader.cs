@@ -715,7 +715,7 @@ namespace SpreadsheetDrawingImport
                                         a.dvoIq65sW(path, true, false);
                                         a.method_90(linkIndex);
                                     }
-                                    Cell2 cell = (Cell2) target.Names()[nameIndex - 1];
+                                    LinkedExternalName cell = (LinkedExternalName) target.Names()[nameIndex - 1];
                                     a.method_98(cell.method_3());
                                 }
                                 return;

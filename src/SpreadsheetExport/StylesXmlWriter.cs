@@ -64,7 +64,7 @@ namespace SpreadsheetExport
 
         void WriteProtectionSettings()
         {
-            foreach (ProtectionSettings settings in exporter.ExtraItems)
+            foreach (ExportedRowSection settings in exporter.ExtraItems)
                 WriteProtection(settings);
         }
 
@@ -129,7 +129,7 @@ namespace SpreadsheetExport
         }
 
         [Attributes.Marker(true)]
-        void WriteProtection(ProtectionSettings settings)
+        void WriteProtection(ExportedRowSection settings)
         {
             writer.WriteStartElement("definedname");
             writer.WriteAttributeString("style", "text", null, settings.fsb());

@@ -242,7 +242,7 @@ namespace SpreadsheetImport
 					Aspose.Cells.Cells cls = worksheets[i].Cells;
 					cls.wS0Ku9AWC (defaultCharNum); 
 				}
-				WorkbookStateHost.ImportState2.qWOZlsBCN ();
+				WorkbookStateHost.WorkbookImportState.qWOZlsBCN ();
 			}
 		}
 		
@@ -366,7 +366,7 @@ namespace SpreadsheetImport
 				while ((recordType = rdr.ReadUInt16 (lengthBuffer)) == 0x0023)
 				{
 					ReadRecord (rdr);
-					NameModels.Cell2 externalName = new NameModels.Cell2 (link);
+					NameModels.LinkedExternalName externalName = new NameModels.LinkedExternalName (link);
 					externalName.method_11 (BitConverter.ToUInt16 (recordData, 0));
 					externalName.method_2 (BitConverter.ToInt32 (recordData, 2));
 					int offset = 8;

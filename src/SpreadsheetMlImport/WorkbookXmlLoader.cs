@@ -143,7 +143,7 @@ namespace SpreadsheetMlImport
 				return;
 			}
 			reader.Read();
-			WorkbookStateHost.ImportState2.Reset();
+			WorkbookStateHost.WorkbookImportState.Reset();
 			while (reader.NodeType != XmlNodeType.EndElement)
 			{
 				reader.MoveToContent();

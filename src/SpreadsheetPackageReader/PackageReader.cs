@@ -187,7 +187,7 @@ namespace SpreadsheetPackageReader
         }
         void AddContentType(bool a,string b,string c,String e)
         {
-            PackageCustomProperties.CustomProperty2 g=new PackageCustomProperties.CustomProperty2();
+            PackageCustomProperties.PackageCustomProperty g=new PackageCustomProperties.PackageCustomProperty();
             g.ept=a; g.S9nuFOOsw=b; g.epu=e; g.DjLqU7rJG=c;
             entries.Add(g);
         }

@@ -60,7 +60,7 @@ namespace SpreadsheetReading
 				a.Skip();
 				return;
 			}
-			WorkbookStateHost.ImportState2.qWOZlsBCN();
+			WorkbookStateHost.WorkbookImportState.qWOZlsBCN();
 			int sheetPosition = 0;
 			a.Read();
 			while (a.NodeType != XmlNodeType.EndElement)

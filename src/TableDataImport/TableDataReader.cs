@@ -16,7 +16,7 @@ namespace TableDataImport
     internal class TableDataReader
     {
         private string dataName;
-        private PivotTableCollection2 pivotTables;
+        private PivotCacheCollection pivotTables;
         private PivotTableData pivotData;
         private Workbook workbook;
         private string namespaceUri;

@@ -2,9 +2,9 @@ namespace TableExport
 {
     internal class TableXmlWriter
     {
-        private iUOKeSRXTPUoRrmmZlf.Worksheet2 worksheet;
+        private iUOKeSRXTPUoRrmmZlf.PackageSheetPart worksheet;
         private Aspose.Cells.Tables.ListObject table;
-        internal TableXmlWriter(iUOKeSRXTPUoRrmmZlf.Worksheet2 sheet, Aspose.Cells.Tables.ListObject listObject)
+        internal TableXmlWriter(iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet, Aspose.Cells.Tables.ListObject listObject)
         {
             // Runtime initialization runs before the table and sheet are stored.
             Runtime3.Bootstrap.Initialize();

@@ -359,7 +359,7 @@ namespace TextImport
                 // reader that was already partly read is rewound. This only works on seekable
                 // streams.
                 reader.BaseStream.Seek(0L, SeekOrigin.Begin);
-                WorkbookStateHost.ImportState2.Reset();
+                WorkbookStateHost.WorkbookImportState.Reset();
                 this.CheckDefaultStyle(firstRow, firstColumn);
                 Row row = null;
                 int column = 0;
@@ -483,7 +483,7 @@ namespace TextImport
             {
                 string separator = this.options.SeparatorString;
                 reader.BaseStream.Seek(0L, SeekOrigin.Begin);
-                WorkbookStateHost.ImportState2.Reset();
+                WorkbookStateHost.WorkbookImportState.Reset();
                 this.CheckDefaultStyle(firstRow, firstColumn);
                 Row row = null;
                 int column = 0;

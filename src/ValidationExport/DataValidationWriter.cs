@@ -215,7 +215,7 @@ namespace ValidationExport
             xtw.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(665476));
             for (int j = 0; j < al.Count; j++)
             {
-                NameModels.Cell2 sf = (NameModels.Cell2)al[j];
+                NameModels.LinkedExternalName sf = (NameModels.LinkedExternalName)al[j];
                 xtw.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(665504));
                 
                 xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(665530), sf.ouu8e7pcq());
@@ -264,7 +264,7 @@ namespace ValidationExport
             xtw.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(665800));
             for (int j = 0; j < al.Count; j++)
             {
-                NameModels.Cell2 sf = (NameModels.Cell2)al[j];
+                NameModels.LinkedExternalName sf = (NameModels.LinkedExternalName)al[j];
                 xtw.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(665820));
                 xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(665838), sf.ouu8e7pcq());
                 // Each flag that is set adds a fixed attribute. A cleared flag adds nothing.
@@ -304,7 +304,7 @@ namespace ValidationExport
             xtw.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(666104));
             for (int j = 0; j < al.Count; j++)
             {
-                NameModels.Cell2 sf = (NameModels.Cell2)al[j];
+                NameModels.LinkedExternalName sf = (NameModels.LinkedExternalName)al[j];
                 xtw.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(666124));
                 xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(666142), sf.ouu8e7pcq());
 

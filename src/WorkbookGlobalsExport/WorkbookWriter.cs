@@ -441,7 +441,7 @@ namespace WorkbookGlobalsExport
 					for (int externalIndex = 0; externalIndex < link.Names().Count; externalIndex++)
 					{
 						ExternalNameRecord externalName = new ExternalNameRecord();
-						externalName.Write((Cell2) link.Names()[externalIndex]);
+						externalName.Write((LinkedExternalName) link.Names()[externalIndex]);
 						externalName.Write(writer);
 					}
 					if (link.GetSlots() != null)

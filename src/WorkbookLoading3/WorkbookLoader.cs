@@ -762,7 +762,7 @@ namespace WorkbookLoading3
             if (type != NameDefineRecord)
                 return;
 
-            SharedStringTables.Worksheet2 b =
+            SharedStringTables.SharedStringList b =
                 workbook.Worksheets.DefinedNameStore;
 
             byte[] buff = ReadRecordBytes(a);
@@ -807,8 +807,8 @@ namespace WorkbookLoading3
                 }
                 else
                 {
-                    RichTextStrings.Cell2 c =
-                        new RichTextStrings.Cell2(name, 0);
+                    RichTextStrings.RichString c =
+                        new RichTextStrings.RichString(name, 0);
                     b.AddGlobalName(c, i);
                 }
             }

@@ -189,7 +189,7 @@ namespace WorkbookPackageWriting {
                 if (worksheet.Type == SheetType.Worksheet) {
                     // Each part's relation id depends on PropertyEntries.Count at the time of the
                     // call. Calling AddRelation in a different order renumbers every later id.
-                    Worksheet2 part = new Worksheet2(this, worksheet, sheetIndex, worksheetNumber);
+                    PackageSheetPart part = new PackageSheetPart(this, worksheet, sheetIndex, worksheetNumber);
                     SheetParts.Add(part);
                     string target = FeatureFlags.GetString(142342) + EnumConverters.ToText(worksheetNumber) + FileSuffix;
                     part.RelationId = AddRelation(FeatureFlags.GetString(142378), target);
@@ -198,7 +198,7 @@ namespace WorkbookPackageWriting {
                 }
                 else if (worksheet.Type == SheetType.Chart) {
                     if (EnumConverters.AreAllSeriesSupported(worksheet.Charts[0]) || worksheet.BackgroundData != null) {
-                        Worksheet2 part = new Worksheet2(this, worksheet, sheetIndex, chartNumber);
+                        PackageSheetPart part = new PackageSheetPart(this, worksheet, sheetIndex, chartNumber);
                         SheetParts.Add(part);
                         string target = FeatureFlags.GetString(142536) + chartNumber + FileSuffix;
                         part.RelationId = AddRelation(FeatureFlags.GetString(142574), target);
@@ -299,7 +299,7 @@ namespace WorkbookPackageWriting {
 
         private void PrepareSheetParts() {
             for (int i = 0; i < SheetParts.Count; i++) {
-                Worksheet2 part = (Worksheet2)SheetParts[i];
+                PackageSheetPart part = (PackageSheetPart)SheetParts[i];
                 part.Prepare();
             }
         }
@@ -417,7 +417,7 @@ namespace WorkbookPackageWriting {
         /// </summary>
         private void InitPivotCaches() {
             int first = 1;
-            PivotTableCollection2 caches = Workbook.Worksheets.GetPivotCaches();
+            PivotCacheCollection caches = Workbook.Worksheets.GetPivotCaches();
             int count = caches.Count;
             if (count == 0) return;
             ExternalLinkMap = new Hashtable(count);
@@ -444,7 +444,7 @@ namespace WorkbookPackageWriting {
         /// </summary>
         private void AddExtensionPart(string extension, string contentType) {
             if (HasExtension(extension)) return;
-            CustomProperty2 part = new CustomProperty2();
+            PackageCustomProperty part = new PackageCustomProperty();
             part.IsDefault = true;
             part.Extension = extension;
             part.ContentType = contentType;
@@ -457,7 +457,7 @@ namespace WorkbookPackageWriting {
         /// </summary>
         private bool HasExtension(string extension) {
             for (int i = 0; i < OutputParts.Count; i++) {
-                CustomProperty2 part = (CustomProperty2)OutputParts[i];
+                PackageCustomProperty part = (PackageCustomProperty)OutputParts[i];
                 if (part.Extension == extension) {
                     return true;
                 }
@@ -470,7 +470,7 @@ namespace WorkbookPackageWriting {
         /// only once.
         /// </summary>
         internal void AddDefaultPart(string partName, string contentType) {
-            CustomProperty2 part = new CustomProperty2();
+            PackageCustomProperty part = new PackageCustomProperty();
             part.IsDefault = false;
             part.PartName = partName;
             part.ContentType = contentType;
@@ -561,7 +561,7 @@ namespace WorkbookPackageWriting {
             AddDefaultPart(FeatureFlags.GetString(146598), FeatureFlags.GetString(146636));
             bool vmlAdded = false;
             for (int i = 0; i < SheetParts.Count; i++) {
-                Worksheet2 part = (Worksheet2)SheetParts[i];
+                PackageSheetPart part = (PackageSheetPart)SheetParts[i];
                 if (part.Sheet.Type == SheetType.Worksheet) {
                     string partName = FeatureFlags.GetString(146778) + EnumConverters.ToText(part.Number) + FeatureFlags.GetString(146822);
                     AddDefaultPart(partName, FeatureFlags.GetString(146834));
@@ -631,7 +631,7 @@ namespace WorkbookPackageWriting {
         private void AddMediaParts() {
             int count = SheetParts.Count;
             for (int i = 0; i < count; i++) {
-                Worksheet2 part = (Worksheet2)SheetParts[i];
+                PackageSheetPart part = (PackageSheetPart)SheetParts[i];
                 int mediaCount = part.Media.Count;
                 for (int j = 0; j < mediaCount; j++) {
                     MediaReference media = (MediaReference)part.Media[j];
@@ -742,7 +742,7 @@ namespace WorkbookPackageWriting {
             AddDefaultPart(FeatureFlags.GetString(152974), FeatureFlags.GetString(153012));
             bool vmlAdded = false;
             for (int i = 0; i < SheetParts.Count; i++) {
-                Worksheet2 part = (Worksheet2)SheetParts[i];
+                PackageSheetPart part = (PackageSheetPart)SheetParts[i];
                 if (part.Sheet.Type == SheetType.Worksheet) {
                     string partName = FeatureFlags.GetString(153154) + EnumConverters.ToText(part.Number) + FeatureFlags.GetString(153198);
                     AddDefaultPart(partName, FeatureFlags.GetString(153210));
@@ -784,7 +784,7 @@ namespace WorkbookPackageWriting {
             if (Workbook.ati == null) return false;
             ArrayList parts = Workbook.ati.CTA6OEGO5;
             for (int i = 0; i < parts.Count; i++) {
-                CustomProperty2 part = (CustomProperty2)parts[i];
+                PackageCustomProperty part = (PackageCustomProperty)parts[i];
                 if (part.ContentType != FeatureFlags.GetString(154444) && part.Extension != null && part.Extension.ToLower() == FeatureFlags.GetString(154598)) {
                     return true;
                 }
@@ -801,7 +801,7 @@ namespace WorkbookPackageWriting {
             if (Workbook.ati == null) return;
             ArrayList parts = Workbook.ati.CTA6OEGO5;
             for (int i = 0; i < parts.Count; i++) {
-                CustomProperty2 part = (CustomProperty2)parts[i];
+                PackageCustomProperty part = (PackageCustomProperty)parts[i];
                 if (!part.IsDefault || !HasExtension(part.Extension)) {
                     if (!Workbook.Settings.IsMacroFormat()) {
                         string contentType = part.ContentType;

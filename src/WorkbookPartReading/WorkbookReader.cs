@@ -142,7 +142,7 @@ namespace WorkbookPartReading
 				else if (reader.LocalName == Resources2.FeatureFlags.GetString(568800))
 				{
 					NameModels.
-						Cell2 item = ReadLinkItem(reader, target);
+						LinkedExternalName item = ReadLinkItem(reader, target);
 					if (item != null)
 					{
 						items.Add(item);
@@ -168,7 +168,7 @@ namespace WorkbookPartReading
 									GetString(568874))
 								{
 									NameModels.
-										Cell2 choiceItem = ReadLinkItem(reader, target);
+										LinkedExternalName choiceItem = ReadLinkItem(reader, target);
 									if (choiceItem != null)
 									{
 										items.Add(choiceItem);
@@ -270,7 +270,7 @@ namespace WorkbookPartReading
 				else if (reader.LocalName == Resources2.FeatureFlags.GetString(568972))
 				{
 					NameModels.
-						Cell2 item = ReadLinkItem(reader, target);
+						LinkedExternalName item = ReadLinkItem(reader, target);
 					if (item != null)
 					{
 						items.Add(item);
@@ -287,11 +287,11 @@ namespace WorkbookPartReading
 
 		[Attributes.MarkerAttribute(true)]
 		private NameModels.
-			Cell2 ReadLinkItem(XmlTextReader reader, LinkModel.LinkTarget
+			LinkedExternalName ReadLinkItem(XmlTextReader reader, LinkModel.LinkTarget
 			 target)
 		{
 			NameModels.
-				Cell2 item = null;
+				LinkedExternalName item = null;
 			if (Resources2.FeatureFlags.IsEnabled(22276))
 			{
 				return item;
@@ -302,7 +302,7 @@ namespace WorkbookPartReading
 			if (reader.HasAttributes)
 			{
 				item = new NameModels.
-					Cell2(target);
+					LinkedExternalName(target);
 				// Bit 16 is set on every link item, before any of its attributes are read.
 				item.SetOptions((ushort)(item.GetOptions() | 16));
 				while (reader.MoveToNextAttribute())
@@ -635,8 +635,8 @@ namespace WorkbookPartReading
 				else if (reader.LocalName == Resources2.FeatureFlags.GetString(569316))
 				{
 					NameModels.
-						Cell2 name = new NameModels.
-						Cell2(target);
+						LinkedExternalName name = new NameModels.
+						LinkedExternalName(target);
 					name.SetName(reader.GetAttribute(Resources2.FeatureFlags.GetString
 						(569342)));
 					string refersTo = reader.GetAttribute(Resources2.FeatureFlags

@@ -48,7 +48,7 @@ namespace WorkbookPartWriting
 		{
 			// When this flag is set nothing is written and the saved part is empty.
 			if (FeatureFlags.iew(18824)) return;
-			Worksheet2 sheet = workbook.Worksheets.aQXNy8MJqB;
+			SharedStringList sheet = workbook.Worksheets.aQXNy8MJqB;
 			SheetHeaderWriter header = new SheetHeaderWriter();
 			header.QSnNf1Eyw(sheet.method_2(), 0);
 			header.O2WNIQFKr(stream);
@@ -61,7 +61,7 @@ namespace WorkbookPartWriting
 			// written each pass.
 			for (g = 0; g < count; g++)
 			{
-				Cell2 cell = sheet.Daovo36q9[g];
+				RichString cell = sheet.Daovo36q9[g];
 				if (cell.method_1())
 					nameRecord.BuildSheetNames((CellRichText)(object)cell, workbook);
 				else

@@ -435,7 +435,7 @@ namespace WorkbookReaders
                 reader.Skip();
                 return;
             }
-            ImportState2.Reset();
+            WorkbookImportState.Reset();
             int index = 0;
             reader.Read();
             while (reader.NodeType != XmlNodeType.EndElement)

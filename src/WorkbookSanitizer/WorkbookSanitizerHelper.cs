@@ -23,7 +23,7 @@ namespace WorkbookSanitizer
 			if(workbook.Worksheets.method_10() != null)
 				return workbook.Worksheets.method_10().method_9().Kt9uFefHx(Resources2.FeatureFlags.IUuZohKNx(556184)) != null;
 			if(workbook.ati != null)
-			foreach(PackageCustomProperties.CustomProperty2 property in workbook.ati.CTA6OEGO5)
+			foreach(PackageCustomProperties.PackageCustomProperty property in workbook.ati.CTA6OEGO5)
 			{
 				if(property.DjLqU7rJG.Equals(Resources2.FeatureFlags.IUuZohKNx(556212)) || property.DjLqU7rJG.Equals(Resources2.FeatureFlags.IUuZohKNx(556374)))
 					return true;

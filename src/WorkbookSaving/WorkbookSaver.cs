@@ -138,7 +138,7 @@ namespace WorkbookSaving
 				}
 				if (worksheets.DQ4AxeTm1() != null)
 				{
-					PivotTableCollection2 pivotTables = worksheets.DQ4AxeTm1();
+					PivotCacheCollection pivotTables = worksheets.DQ4AxeTm1();
 					if (pivotTables.Count > 0)
 					{
 						CacheStorage pivotStorage = worksheets.method_10().method_9()
@@ -469,7 +469,7 @@ namespace WorkbookSaving
 			}
 			if (worksheets.DQ4AxeTm1() != null)
 			{
-				PivotTableCollection2 pivotTables = worksheets.DQ4AxeTm1();
+				PivotCacheCollection pivotTables = worksheets.DQ4AxeTm1();
 				if (pivotTables.Count > 0)
 				{
 					CacheStorage pivotStorage = worksheets.method_10().method_9().p4VVhnjv7(IUuZohKNx(220994));

@@ -14,7 +14,7 @@ namespace WorksheetExport
     using StylesPartExport;
     using RichTextStrings;
     using CellStyleIndexing;
-    using Worksheet2 = SharedStringTables.Worksheet2;
+    using SharedStringList = SharedStringTables.SharedStringList;
 
     internal class WorksheetXmlWriter
     {
@@ -45,7 +45,7 @@ namespace WorksheetExport
                 {
                     writer.WriteAttributeString(FeatureFlags.GetString(0xa562a), EnumConverters.PlaceholderText2);
                 }
-                SharedStringTables.Worksheet2 worksheet = this.workbook.Worksheets.aQXNy8MJqB;
+                SharedStringTables.SharedStringList worksheet = this.workbook.Worksheets.aQXNy8MJqB;
                 ColumnIndexMap lightData = this.packager.LightData;
                 // With light data present, the total and item counts come from it instead of the
                 // worksheet, and the item count includes the extra strings appended after the
@@ -57,7 +57,7 @@ namespace WorksheetExport
                 int num = (lightData == null) ? worksheet.GetItemCount() : lightData.ItemCount;
                 for (int i = 0; i < num; i++)
                 {
-                    Cell2 cell = worksheet.Items[i];
+                    RichString cell = worksheet.Items[i];
                     writer.WriteStartElement(FeatureFlags.GetString(0xa5660));
                     // A null entry still gets its own element holding a text node, so every later
                     // item keeps its position in the table.
@@ -94,7 +94,7 @@ namespace WorksheetExport
             }
         }
 
-        private void WritePlainCell(System.Xml.XmlTextWriter writer, Cell2 cell)
+        private void WritePlainCell(System.Xml.XmlTextWriter writer, RichString cell)
         {
             this.WriteText(writer, cell.Text);
         }

@@ -11,7 +11,7 @@ namespace XlsbWorkbookExport
         /// <summary>
         /// The record of a name of a link target: the name, as the reader takes it back.
         /// </summary>
-        internal CommentWriter(NameModels.Cell2 name)
+        internal CommentWriter(NameModels.LinkedExternalName name)
         {
             RecordType = 361;
             string text = name.GetName() ?? "";

@@ -114,7 +114,7 @@ namespace XlsbWorkbookExport
 
             for (int i = 0; i < size; i++)
             {
-                iUOKeSRXTPUoRrmmZlf.Worksheet2 sound = (iUOKeSRXTPUoRrmmZlf.Worksheet2)packager.SheetParts[i];
+                iUOKeSRXTPUoRrmmZlf.PackageSheetPart sound = (iUOKeSRXTPUoRrmmZlf.PackageSheetPart)packager.SheetParts[i];
 
                 SheetWriter soundstag = new SheetWriter();
                 soundstag.QSnNf1Eyw(sound);
@@ -210,7 +210,7 @@ namespace XlsbWorkbookExport
         {
             for (int i = 0; i < a.Count; i++)
             {
-                Cell2 ch = (Cell2)a[i];
+                LinkedExternalName ch = (LinkedExternalName)a[i];
                 CommentWriter chap = new CommentWriter(ch);
                 chap.O2WNIQFKr(stream);
             }

@@ -71,7 +71,7 @@ namespace rlrns8fltodstKveeX0
             int nameIndex = -1;
             for (int i = 0; i < book.Names().Count; i++)
             {
-                if (string.Compare(((NameModels.Cell2)book.Names()[i]).GetName(), item, true) == 0)
+                if (string.Compare(((NameModels.LinkedExternalName)book.Names()[i]).GetName(), item, true) == 0)
                 {
                     nameIndex = i;
                     break;
@@ -79,7 +79,7 @@ namespace rlrns8fltodstKveeX0
             }
             if (nameIndex == -1)
             {
-                NameModels.Cell2 name = new NameModels.Cell2(book);
+                NameModels.LinkedExternalName name = new NameModels.LinkedExternalName(book);
                 name.SetName(item);
                 nameIndex = book.Names().Add(name);
             }

@@ -79,36 +79,36 @@ namespace App.CellFormatting
 		/// A null or unlisted name reaches Unknown, since a switch on a null string matches no case
 		/// and does not throw.
 		/// </summary>
-		internal static LineColorValue ParseValueKind(string a)
+		internal static PartCompressionKind ParseValueKind(string a)
 		{
 			string b = a;
 			string path;
 			switch (path = b)
 			{
 			case "none":
-				return LineColorValue.Gzip;
+				return PartCompressionKind.Gzip;
 			case "deflate":
-				return LineColorValue.Deflate;
+				return PartCompressionKind.Deflate;
 			case "gzip":
-				return LineColorValue.None;
+				return PartCompressionKind.None;
 			}
-			return LineColorValue.Unknown;
+			return PartCompressionKind.Unknown;
 		}
 
 		/// <summary>
 		/// Values without a case of their own are written as "none".
 		/// </summary>
-		internal static string FormatValueKind(LineColorValue a)
+		internal static string FormatValueKind(PartCompressionKind a)
 		{
 			switch (a)
 			{
 			default:
 				return "none";
-			case LineColorValue.None:
+			case PartCompressionKind.None:
 				return "none";
-			case LineColorValue.Deflate:
+			case PartCompressionKind.Deflate:
 				return "deflate";
-			case LineColorValue.Gzip:
+			case PartCompressionKind.Gzip:
 				return "gzip";
 			}
 		}

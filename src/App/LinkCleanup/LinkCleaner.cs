@@ -43,7 +43,7 @@ namespace App.LinkCleanup
 			}
 
 			/// <summary>
-			/// The defined names kept from the package (CustomProperty2 items).
+			/// The defined names kept from the package (PackageCustomProperty items).
 			/// </summary>
 			internal ArrayList CTA6OEGO5
 			{
@@ -336,13 +336,13 @@ namespace App.LinkCleanup
 			/// <summary>
 			/// Returns the first defined name whose key matches exactly, or null when none does.
 			/// </summary>
-			internal PackageCustomProperties.CustomProperty2 FindDefinedName(string name)
+			internal PackageCustomProperties.PackageCustomProperty FindDefinedName(string name)
 			{
 				int m = DefinedNames.Count;
 				
 				for (int i = 0; i < m; i++)
 				{
-					PackageCustomProperties.CustomProperty2 c = (PackageCustomProperties.CustomProperty2)DefinedNames[i];
+					PackageCustomProperties.PackageCustomProperty c = (PackageCustomProperties.PackageCustomProperty)DefinedNames[i];
 					if (c.DjLqU7rJG == name)
 					{
 						return c;
@@ -354,7 +354,7 @@ namespace App.LinkCleanup
 
 
 
-			internal PackageCustomProperties.CustomProperty2 SHJIextc9(string name)
+			internal PackageCustomProperties.PackageCustomProperty SHJIextc9(string name)
 			{
 				return FindDefinedName(name);
 			}
@@ -385,7 +385,7 @@ namespace App.LinkCleanup
 				int m = DefinedNames.Count;
 				for (int i = 0; i < m; i++)
 				{
-					PackageCustomProperties.CustomProperty2 c = (PackageCustomProperties.CustomProperty2)DefinedNames[i];
+					PackageCustomProperties.PackageCustomProperty c = (PackageCustomProperties.PackageCustomProperty)DefinedNames[i];
 					if (c.DjLqU7rJG == FeatureFlags.IUuZohKNx( 102780 ) || c.DjLqU7rJG == FeatureFlags.IUuZohKNx( 102910 ) )
 						_delList.Add(c);
 				}

@@ -18,11 +18,11 @@ namespace App.SheetExport
     {
         Workbook workbook;
         Worksheet worksheet;
-        iUOKeSRXTPUoRrmmZlf.Worksheet2 worksheetWriter;
+        iUOKeSRXTPUoRrmmZlf.PackageSheetPart worksheetWriter;
 
         #region Constructor
 
-        internal SheetExtensionWriter(iUOKeSRXTPUoRrmmZlf.Worksheet2 wooksheetWriter)
+        internal SheetExtensionWriter(iUOKeSRXTPUoRrmmZlf.PackageSheetPart wooksheetWriter)
         {
             Runtime3.Bootstrap.Initialize();
             worksheetWriter = wooksheetWriter;

@@ -132,7 +132,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The workbook's shared strings, which cells that store a string index read from.
         /// </summary>
-        internal SharedStringTables.Worksheet2 method_2()
+        internal SharedStringTables.SharedStringList method_2()
         {
             return method_19().aQXNy8MJqB;
         }

@@ -627,14 +627,14 @@ namespace Aspose.Cells
 			    {
 				    for (int index = 0; index < link.Names().Count; ++index)
 				    {
-					    NameModels.Cell2 entry = (NameModels.Cell2) link.Names()[index];
+					    NameModels.LinkedExternalName entry = (NameModels.LinkedExternalName) link.Names()[index];
 					    if (entry.GetName().ToUpper() == upper)
 						    nameIndex = index;
 				    }
 			    }
 			    if (nameIndex == -1)
 			    {
-				    NameModels.Cell2 entry = new NameModels.Cell2(link);
+				    NameModels.LinkedExternalName entry = new NameModels.LinkedExternalName(link);
 				    entry.SetName(reference);
 				    nameIndex = link.Names().Add((object) entry);
 			    }

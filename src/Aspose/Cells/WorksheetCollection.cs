@@ -23,7 +23,7 @@ namespace Aspose.Cells
 
 		private FormulaManagement.FormulaManager formulaManager;
 
-		private SharedStringTables.Worksheet2 sharedStrings;
+		private SharedStringTables.SharedStringList sharedStrings;
 
 		private Tables.TableStyleCollection tableStyles;
 
@@ -49,7 +49,7 @@ namespace Aspose.Cells
 
 		private XmlMapCollection xmlMaps;
 
-		private PivotCacheCollections.PivotTableCollection2 pivotCaches;
+		private PivotCacheCollections.PivotCacheCollection pivotCaches;
 
 		private rlrns8fltodstKveeX0.CellCollection links = new rlrns8fltodstKveeX0.CellCollection();
 
@@ -298,13 +298,13 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The workbook's shared strings.
 		/// </summary>
-		internal SharedStringTables.Worksheet2 aQXNy8MJqB
+		internal SharedStringTables.SharedStringList aQXNy8MJqB
 		{
 			get
 			{
 				if (this.sharedStrings == null)
 				{
-					this.sharedStrings = new SharedStringTables.Worksheet2();
+					this.sharedStrings = new SharedStringTables.SharedStringList();
 				}
 				return this.sharedStrings;
 			}
@@ -1041,26 +1041,26 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The pivot caches of the workbook.
 		/// </summary>
-		internal PivotCacheCollections.PivotTableCollection2 method_89()
+		internal PivotCacheCollections.PivotCacheCollection method_89()
 		{
 			if (this.pivotCaches == null)
 			{
-				this.pivotCaches = new PivotCacheCollections.PivotTableCollection2(this);
+				this.pivotCaches = new PivotCacheCollections.PivotCacheCollection(this);
 			}
 			return this.pivotCaches;
 		}
 
-		internal PivotCacheCollections.PivotTableCollection2 GetPivotCaches()
+		internal PivotCacheCollections.PivotCacheCollection GetPivotCaches()
 		{
 			return method_89();
 		}
 
-		internal PivotCacheCollections.PivotTableCollection2 GetPivotCacheList()
+		internal PivotCacheCollections.PivotCacheCollection GetPivotCacheList()
 		{
 			return method_89();
 		}
 
-		internal PivotCacheCollections.PivotTableCollection2 GetPivotTableCollection()
+		internal PivotCacheCollections.PivotCacheCollection GetPivotTableCollection()
 		{
 			return method_89();
 		}
@@ -1068,7 +1068,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The pivot caches, or null while none were made.
 		/// </summary>
-		internal PivotCacheCollections.PivotTableCollection2 DQ4AxeTm1()
+		internal PivotCacheCollections.PivotCacheCollection DQ4AxeTm1()
 		{
 			return this.pivotCaches;
 		}
@@ -1460,7 +1460,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The workbook's shared strings, under the name the binary reader uses.
 		/// </summary>
-		internal SharedStringTables.Worksheet2 DefinedNameStore
+		internal SharedStringTables.SharedStringList DefinedNameStore
 		{
 			get { return aQXNy8MJqB; }
 		}

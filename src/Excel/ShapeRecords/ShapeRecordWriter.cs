@@ -956,7 +956,7 @@ namespace Excel.ShapeRecords
 					// object falls back to the embedded ProgID form.
 					for (int i = 0; i < linkTarget.Names().Count; i++)
 					{
-						if (((Cell2)linkTarget.Names()[i]).method_3() == oleObject.method_97())
+						if (((LinkedExternalName)linkTarget.Names()[i]).method_3() == oleObject.method_97())
 						{
 							nameIndex = i + 1;
 							break;

@@ -30,7 +30,7 @@ namespace Pivot.Cache
     /// <remarks>You cannot directly manually instance this class!</remarks>
     internal class PivotTableData
     {
-        internal PivotTableCollection2 Workbook;
+        internal PivotCacheCollection Workbook;
 
         /// <summary>
         /// the source type of pivot cache.
@@ -238,7 +238,7 @@ namespace Pivot.Cache
 		/// <param name="sharedCollection">pivot cache sharedcollection</param>
 		/// <param name="source">source index</param>
 		/// <param name="sheet">sheet in using</param>
-        internal PivotTableData(PivotTableCollection2 sharedCollection, int source, Worksheet sheet)
+        internal PivotTableData(PivotCacheCollection sharedCollection, int source, Worksheet sheet)
 		{
 			Title = Resources2.FeatureFlags.IUuZohKNx(100394);
 			Description = Resources2.FeatureFlags.IUuZohKNx(100410);
@@ -256,7 +256,7 @@ namespace Pivot.Cache
 		/// 构造函数
 		/// </summary>
 		/// <param name="sharedCollection">源PivotCacheSharedCollectionImpl</param>
-		internal PivotTableData(PivotTableCollection2 sharedCollection)
+		internal PivotTableData(PivotCacheCollection sharedCollection)
 		{
 			Title = Resources2.FeatureFlags.IUuZohKNx(100416);
 			Description = Resources2.FeatureFlags.IUuZohKNx(100432);

@@ -1211,7 +1211,7 @@ namespace Spreadsheet.Formulas {
 
                         if(links != null && links.Count > 0) {
                             LinkModel.LinkTarget link = links.Gi0KQbSth(linkIndex);
-                            NameModels.Cell2 entry = (NameModels.Cell2)link.Names()[nameIndex - 1];
+                            NameModels.LinkedExternalName entry = (NameModels.LinkedExternalName)link.Names()[nameIndex - 1];
 
                             return BuildExternalFunction(entry.ouu8e7pcq().ToUpper(), count, stack, cell);
                         } else

@@ -178,7 +178,7 @@ namespace Spreadsheet.Import
 				}
 
 				ReadRecordData(reader);
-				NameModels.Cell2 externalName = new NameModels.Cell2(target);
+				NameModels.LinkedExternalName externalName = new NameModels.LinkedExternalName(target);
 				externalName.SetOptions(BitConverter.ToUInt16(recordData, 0));
 				externalName.SetSheetIndex(BitConverter.ToInt32(recordData, 2));
 				int position = 8;

@@ -218,7 +218,7 @@ namespace Spreadsheet.Import
                                 Cells sheetCells = this.worksheets[index].Cells;
                                 sheetCells.Columns.k1TnMVgxq(columnWidth);
                             }
-                            WorkbookStateHost.ImportState2.qWOZlsBCN();
+                            WorkbookStateHost.WorkbookImportState.qWOZlsBCN();
                             return;
                         }
                         case 0xEB:

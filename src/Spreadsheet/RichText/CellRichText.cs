@@ -6,7 +6,7 @@ namespace Spreadsheet.RichText
     /// <summary>
     /// Represents formatting runs within a string.
     /// </summary>
-    internal class CellRichText : Cell2
+    internal class CellRichText : RichString
     {
         // Start index and font index pairs
         private byte[] runData;

@@ -15,7 +15,7 @@ using XmlReaderHelper = doq6lCpuugKmkdMK7uy.XmlReaderHelper;
 using ShapeConverter = DrawingAttributeConversion.ShapeConverter;
 using CellFormat = DrawingFillFormats.CellFormat;
 using StyleDefinition = StyleDefinitions.StyleDefinition;
-using ProtectionSettings = ExportedRowSections.ProtectionSettings;
+using ExportedRowSection = ExportedRowSections.ExportedRowSection;
 using ColumnFormat = ColumnWidthUnits.ColumnFormat;
 using DifferentialFormat = DrawingTextStyles.DifferentialFormat;
 using ShapeStyle = DrawingShapeStyles.ShapeStyle;
@@ -944,7 +944,7 @@ namespace Spreadsheet.Xml
         {
             if (FeatureFlags.iew(23804))
             {
-                ProtectionSettings row = new ProtectionSettings();
+                ExportedRowSection row = new ExportedRowSection();
 
                 parent.Styles.Add(styleName, row);
 

@@ -7,12 +7,12 @@ namespace WorkbookFiles.Export
 {
 	internal class CommentExporter
 	{
-		private iUOKeSRXTPUoRrmmZlf.Worksheet2 worksheet;
+		private iUOKeSRXTPUoRrmmZlf.PackageSheetPart worksheet;
 		private MemoryStream stream;
 		private BinaryPartWriting.ChunkSerializer reader;
 		private Hashtable _authors;
 
-		internal CommentExporter(BinaryPartWriting.ChunkSerializer serializer, iUOKeSRXTPUoRrmmZlf.Worksheet2 sheet)
+		internal CommentExporter(BinaryPartWriting.ChunkSerializer serializer, iUOKeSRXTPUoRrmmZlf.PackageSheetPart sheet)
 		{	
 			Runtime3.Bootstrap.Initialize();
 			reader = serializer;

@@ -14,13 +14,13 @@ namespace WorkbookFiles.Export
 	/// </summary>
 	internal class WorksheetExporter
 	{
-		private iUOKeSRXTPUoRrmmZlf.Worksheet2 part;
+		private iUOKeSRXTPUoRrmmZlf.PackageSheetPart part;
 		private Worksheet sheet;
 		private MemoryStream stream;
 		private BinaryPartWriting.ChunkSerializer serializer;
 		private Hashtable styleIds;
 
-		internal WorksheetExporter(BinaryPartWriting.ChunkSerializer serializer, iUOKeSRXTPUoRrmmZlf.Worksheet2 part)
+		internal WorksheetExporter(BinaryPartWriting.ChunkSerializer serializer, iUOKeSRXTPUoRrmmZlf.PackageSheetPart part)
 		{
 			this.serializer = serializer;
 			this.part = part;

@@ -221,7 +221,7 @@ namespace WorkbookFiles.Import
 					case 361:
 						byteVal = loader.ReadRecordBytes(reader);
 						string hyHeaderKey = RecordWriter2.AIqQOnRO8(byteVal,0);
-						Cell2 hyperlink = new Cell2(header);
+						LinkedExternalName hyperlink = new LinkedExternalName(header);
 						hyperlink.Ai2ymiREm(hyHeaderKey);
 						header.Names().Add(hyperlink);
 						continue;
@@ -348,7 +348,7 @@ namespace WorkbookFiles.Import
 			if(Resources2.FeatureFlags.iew(18388))
 			{
 				reader.Skip(1);
-				WorkbookStateHost.ImportState2.qWOZlsBCN();
+				WorkbookStateHost.WorkbookImportState.qWOZlsBCN();
 				
 				Sheets.Clear();
 				int xlScenIndex = 0;

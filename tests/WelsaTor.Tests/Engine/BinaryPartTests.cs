@@ -164,7 +164,7 @@ namespace WelsaTor.Tests.Engine
         static WorkbookFiles.Export.WorksheetExporter SheetPart(Workbook book, int index = 0)
         {
             var packager = new WorkbookPackageWriting.WorkbookPackager(book, null, false, FileFormatType.Xlsb);
-            return new WorkbookFiles.Export.WorksheetExporter(null, (iUOKeSRXTPUoRrmmZlf.Worksheet2)packager.SheetParts[index]);
+            return new WorkbookFiles.Export.WorksheetExporter(null, (iUOKeSRXTPUoRrmmZlf.PackageSheetPart)packager.SheetParts[index]);
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace WelsaTor.Tests.Engine
             note.Author = "Ann";
             note.GetTextShape().SetText("Check this");
             var packager = new WorkbookPackageWriting.WorkbookPackager(source, null, false, FileFormatType.Xlsb);
-            byte[] part = WritePart(archive => new WorkbookFiles.Export.CommentExporter(null, new iUOKeSRXTPUoRrmmZlf.Worksheet2(packager, sheet, 0, 1)).Save("xl/comments1.bin", archive));
+            byte[] part = WritePart(archive => new WorkbookFiles.Export.CommentExporter(null, new iUOKeSRXTPUoRrmmZlf.PackageSheetPart(packager, sheet, 0, 1)).Save("xl/comments1.bin", archive));
 
             Worksheet target = new Workbook().Worksheets[0];
             new ThreadedCommentReading.ThreadedCommentReader(null).Read(new UmCipL9NiXICDjpC1tn.SheetContext(null, target), new BinaryStreams.VarIntReader(part));

@@ -187,7 +187,7 @@ private string FindTarget(string a, string b)
 				
 				for(int j=0; j<j2; j++)
 				{
-					PackageCustomProperties.CustomProperty2 c = (PackageCustomProperties.CustomProperty2)Owner.DefinedNames[j];
+					PackageCustomProperties.PackageCustomProperty c = (PackageCustomProperties.PackageCustomProperty)Owner.DefinedNames[j];
 					// Flagged names are never removed, and only the two given kinds are
 					// candidates.
 					if (c.ept == false && (c.DjLqU7rJG == FeatureFlags.IUuZohKNx( 103752 ) || c.DjLqU7rJG == FeatureFlags.IUuZohKNx( 103924 )) && ContainsAnyName(c.S9nuFOOsw, a3))
@@ -199,7 +199,7 @@ private string FindTarget(string a, string b)
 				// changed while it is scanned.
 				for(int i=0; i<a4.Count; i++)
 				{
-					PackageCustomProperties.CustomProperty2 c = (PackageCustomProperties.CustomProperty2)a4[i];
+					PackageCustomProperties.PackageCustomProperty c = (PackageCustomProperties.PackageCustomProperty)a4[i];
 					Owner.DefinedNames.Remove(c);
 				}
 			}
@@ -231,7 +231,7 @@ private string FindTarget(string a, string b)
 				
 				for(int i=0; i<m; i++)
 				{
-					PackageCustomProperties.CustomProperty2 c = (PackageCustomProperties.CustomProperty2)Owner.DefinedNames[i];
+					PackageCustomProperties.PackageCustomProperty c = (PackageCustomProperties.PackageCustomProperty)Owner.DefinedNames[i];
 					if (c.ept == false && c.DjLqU7rJG == FeatureFlags.IUuZohKNx( 104090 ) )
 					{
 						bool find = false;
@@ -254,7 +254,7 @@ private string FindTarget(string a, string b)
 				int p = a2.Count;
 				for(int i=0; i<p; i++)
 				{
-					PackageCustomProperties.CustomProperty2 c = (PackageCustomProperties.CustomProperty2)a2[i];
+					PackageCustomProperties.PackageCustomProperty c = (PackageCustomProperties.PackageCustomProperty)a2[i];
 					Owner.DefinedNames.Remove(c);
 				}
 			}

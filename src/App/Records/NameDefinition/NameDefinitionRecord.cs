@@ -15,7 +15,7 @@ namespace App.Records.NameDefinition
         /// in two bytes, then its sheet index (or storage id) in four. The layout is the same for
         /// every kind of link target.
         /// </summary>
-        internal NameDefinitionRecord(LinkTarget target, Cell2 name)
+        internal NameDefinitionRecord(LinkTarget target, LinkedExternalName name)
         {
             RecordType = 586;
             byte[] data = new byte[6];

@@ -6,7 +6,7 @@ namespace App.Records.RawData
 {
     internal class RawDataRecord : RecordBase
     {
-        internal RawDataRecord(Cell2 cell)
+        internal RawDataRecord(LinkedExternalName cell)
         {
             Runtime3.Bootstrap.Initialize();
             dvoIq65sW = 585;

@@ -6,7 +6,7 @@ namespace App.Records.Text
 {
     internal class TextRecord : RecordBase
     {
-        internal TextRecord(Cell2 cell)
+        internal TextRecord(LinkedExternalName cell)
         {
             Runtime3.Bootstrap.Initialize();
             dvoIq65sW = 577;

@@ -197,7 +197,7 @@ namespace Aspose.Cells.Drawing
             return value == null ? MsoLineDashStyle.Solid : (MsoLineDashStyle) value;
         }
 
-        internal void method_6(PartCompression.LineColorValue a)
+        internal void method_6(PartCompression.PartCompressionKind a)
         {
             this.properties.Set(AlphaChannel.CapType, a);
         }

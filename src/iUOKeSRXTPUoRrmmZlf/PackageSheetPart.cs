@@ -7,7 +7,7 @@ namespace iUOKeSRXTPUoRrmmZlf
     /// <summary>
     /// One sheet part of a workbook package being written.
     /// </summary>
-    internal class Worksheet2
+    internal class PackageSheetPart
     {
         private WorkbookPackageWriting.WorkbookPackager packager;
         private Worksheet worksheet;
@@ -41,7 +41,7 @@ namespace iUOKeSRXTPUoRrmmZlf
         internal ShapeModel.ChartLookup Cl5XTMXnW;
         internal SheetPartExtensions.SheetExtensionData QGTaUJ6Zy;
 
-        internal Worksheet2(WorkbookPackageWriting.WorkbookPackager packager, Worksheet worksheet, int sheetIndex, int partNumber)
+        internal PackageSheetPart(WorkbookPackageWriting.WorkbookPackager packager, Worksheet worksheet, int sheetIndex, int partNumber)
         {
             this.packager = packager;
             this.worksheet = worksheet;

@@ -3,7 +3,7 @@ namespace PackageCustomProperties
 	/// <summary>
 	/// A custom property or named part of a workbook package.
 	/// </summary>
-	internal class CustomProperty2
+	internal class PackageCustomProperty
 	{
 		// One content type entry of the package: a default entry (ept) gives the content type
 		// of an extension (epu), an override gives that of one part (S9nuFOOsw); DjLqU7rJG is
@@ -16,7 +16,7 @@ namespace PackageCustomProperties
 
 		internal string DjLqU7rJG;
 
-		internal CustomProperty2()
+		internal PackageCustomProperty()
 		{
 		}
 

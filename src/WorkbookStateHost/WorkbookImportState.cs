@@ -3,7 +3,7 @@ namespace WorkbookStateHost
 	/// <summary>
 	/// The state shared by the loaders while one workbook is imported.
 	/// </summary>
-	internal static class ImportState2
+	internal static class WorkbookImportState
 	{
 		/// <summary>
 		/// Marks the start of the sheets of a new import. The loaders of this tree keep no state

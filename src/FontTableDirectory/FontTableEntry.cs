@@ -6,7 +6,7 @@ namespace FontTableDirectory
 	/// <summary>
 	/// An entry of a font file's table directory: its tag, checksum, offset and length.
 	/// </summary>
-	internal class Bitmap2
+	internal class FontTableEntry
 	{
 		/// <summary>
 		/// The four-letter tag of the table.
@@ -28,7 +28,7 @@ namespace FontTableDirectory
 		/// </summary>
 		internal int FqtPNNSXf;
 
-		internal Bitmap2(FontBinaryReader reader)
+		internal FontTableEntry(FontBinaryReader reader)
 		{
 			byte[] tag = reader.sT7nMwcPQ(4);
 			XRPuN07si = System.Text.Encoding.ASCII.GetString(tag);

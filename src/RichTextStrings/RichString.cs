@@ -5,7 +5,7 @@ namespace RichTextStrings
 	/// <summary>
 	/// A string value of a cell or name, with its rich-text runs.
 	/// </summary>
-	internal class Cell2
+	internal class RichString
 	{
 		/// <summary>
 		/// The text.
@@ -17,11 +17,11 @@ namespace RichTextStrings
 		/// </summary>
 		internal int ccw;
 
-		internal Cell2()
+		internal RichString()
 		{
 		}
 
-		internal Cell2(string text, int index)
+		internal RichString(string text, int index)
 		{
 			this.mICNcajAJ = text;
 			this.ccw = index;

@@ -6,7 +6,7 @@ namespace ExportedRowSections
     /// <summary>
     /// A row section of an exported sheet.
     /// </summary>
-    internal class ProtectionSettings
+    internal class ExportedRowSection
     {
         // The row height (in inches when a sheet is exported, in points when one is read), the
         // section's name, its break kind and whether the height follows the content.
@@ -18,20 +18,20 @@ namespace ExportedRowSections
 
         private bool autoHeight = true;
 
-        internal ProtectionSettings()
+        internal ExportedRowSection()
         {
         }
 
         /// <summary>
         /// A section of the sheet's standard row height, named from the given number.
         /// </summary>
-        internal ProtectionSettings(Cells cells, int index)
+        internal ExportedRowSection(Cells cells, int index)
         {
             this.height = cells.StandardHeight / 72.0;
             this.name = Resources2.FeatureFlags.IUuZohKNx(625058) + index;
         }
 
-        internal ProtectionSettings(Row row, double height)
+        internal ExportedRowSection(Row row, double height)
         {
             this.height = height;
         }

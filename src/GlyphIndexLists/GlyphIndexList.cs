@@ -5,14 +5,14 @@ namespace GlyphIndexLists
 	/// <summary>
 	/// A list of glyph indexes.
 	/// </summary>
-	internal class ImageList2
+	internal class GlyphIndexList
 	{
 		/// <summary>
 		/// The entries, sorted by their int key.
 		/// </summary>
 		private SortedList items;
 
-		internal ImageList2()
+		internal GlyphIndexList()
 		{
 			items = new SortedList();
 		}

@@ -3,7 +3,7 @@ namespace LineStartCaps
     /// <summary>
     /// The cap at the start of a line.
     /// </summary>
-    internal enum LineCap2
+    internal enum LineStartCap
     {
         Flat
     }

@@ -3,7 +3,7 @@ namespace PartCompression
 	/// <summary>
 	/// The compression of a part's data.
 	/// </summary>
-	internal enum LineColorValue
+	internal enum PartCompressionKind
 	{
 		None,
 		Gzip,

@@ -3,7 +3,7 @@ namespace NameModels
 	/// <summary>
 	/// A name defined in an external or add-in workbook that a link points to.
 	/// </summary>
-	internal class Cell2
+	internal class LinkedExternalName
 	{
 		private LinkModel.LinkTarget link;
 
@@ -23,7 +23,7 @@ namespace NameModels
 
 		private string refersTo;
 
-		internal Cell2(LinkModel.LinkTarget link)
+		internal LinkedExternalName(LinkModel.LinkTarget link)
 		{
 			this.link = link;
 		}
@@ -206,7 +206,7 @@ namespace NameModels
 		/// <summary>
 		/// Takes every setting of the given name; the link stays this name's own.
 		/// </summary>
-		internal void gk1NnpXI7(Cell2 source)
+		internal void gk1NnpXI7(LinkedExternalName source)
 		{
 			options = source.options;
 			index = source.index;

@@ -7,7 +7,7 @@ namespace PivotCacheCollections
 	/// <summary>
 	/// The pivot caches of a workbook.
 	/// </summary>
-	internal class PivotTableCollection2 : CollectionBase
+	internal class PivotCacheCollection : CollectionBase
 	{
 		/// <summary>
 		/// The worksheets of the workbook that owns the caches.
@@ -24,7 +24,7 @@ namespace PivotCacheCollections
 		/// </summary>
 		internal int CTA6OEGO5;
 
-		internal PivotTableCollection2(WorksheetCollection worksheets)
+		internal PivotCacheCollection(WorksheetCollection worksheets)
 		{
 			this.TCkpZArQK = worksheets;
 		}

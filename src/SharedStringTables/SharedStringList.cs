@@ -7,13 +7,13 @@ using RichTextStrings;
 namespace SharedStringTables
 {
 	/// <summary>
-	/// The shared string table of a workbook: its strings (Cell2, CellRichText for a string with
+	/// The shared string table of a workbook: its strings (RichString, CellRichText for a string with
 	/// runs) by index, as the readers find them and as the writers ask for them. A plain text is
 	/// found again by its text; the number of cells that take a string is counted.
 	/// </summary>
-	internal class Worksheet2
+	internal class SharedStringList
 	{
-		private List<Cell2> items = new List<Cell2>();
+		private List<RichString> items = new List<RichString>();
 
 		private Hashtable plainIndexes = new Hashtable();
 
@@ -22,7 +22,7 @@ namespace SharedStringTables
 		/// <summary>
 		/// Appends a string; its index.
 		/// </summary>
-		internal int Add(Cell2 item)
+		internal int Add(RichString item)
 		{
 			int index = this.items.Count;
 			Put(item, index);
@@ -32,7 +32,7 @@ namespace SharedStringTables
 		/// <summary>
 		/// Puts a string at its index (the places before it that no string took stay empty).
 		/// </summary>
-		private void Put(Cell2 item, int index)
+		private void Put(RichString item, int index)
 		{
 			while (this.items.Count <= index)
 			{
@@ -58,7 +58,7 @@ namespace SharedStringTables
 			Put(new CellRichText(text, runs, index), index);
 		}
 
-		internal void AddGlobalName(Cell2 item, int index)
+		internal void AddGlobalName(RichString item, int index)
 		{
 			Put(item, index);
 		}
@@ -69,7 +69,7 @@ namespace SharedStringTables
 		/// </summary>
 		internal void t8kuVhJqd(Cell cell, int index)
 		{
-			Cell2 item = index >= 0 && index < this.items.Count ? this.items[index] : null;
+			RichString item = index >= 0 && index < this.items.Count ? this.items[index] : null;
 			this.referenceCount++;
 			if (item == null)
 			{
@@ -106,7 +106,7 @@ namespace SharedStringTables
 			{
 				return (int)found;
 			}
-			return Add(new Cell2(text, -1));
+			return Add(new RichString(text, -1));
 		}
 
 		/// <summary>
@@ -123,17 +123,17 @@ namespace SharedStringTables
 		/// <summary>
 		/// The strings by index.
 		/// </summary>
-		internal List<Cell2> Items
+		internal List<RichString> Items
 		{
 			get { return this.items; }
 		}
 
-		internal List<Cell2> Daovo36q9
+		internal List<RichString> Daovo36q9
 		{
 			get { return this.items; }
 		}
 
-		internal Cell2[] StringTable
+		internal RichString[] StringTable
 		{
 			get { return this.items.ToArray(); }
 		}
