@@ -101,20 +101,20 @@ namespace WelsaTor
 		}
 
 		/// <summary>
-		/// Splits a "a$b$c" value: flag 0 gives "a", 1 gives "b", 2 gives "c", and any other flag
-		/// gives "". A value without '$' throws in flag 0.
+		/// Splits a "a$b$c" value: part 0 gives "a", 1 gives "b", 2 gives "c", and any other part
+		/// gives "". A value without '$' throws in part 0.
 		/// </summary>
-		private string SplitStr(string namestr, int flag)
+		private string SplitStr(string namestr, int part)
 		{
-			if (flag == 0)
+			if (part == 0)
 			{
 				namestr = namestr.Substring(0, namestr.IndexOf('$'));
 			}
-			else if (flag == 1)
+			else if (part == 1)
 			{
 				namestr = namestr.Substring(namestr.IndexOf('$') + 1, namestr.LastIndexOf('$') - namestr.IndexOf('$') - 1);
 			}
-			else if (flag == 2)
+			else if (part == 2)
 			{
 				namestr = namestr.Substring(namestr.LastIndexOf('$') + 1, namestr.Length - namestr.LastIndexOf('$') - 1);
 			}
@@ -125,11 +125,11 @@ namespace WelsaTor
 			return namestr;
 		}
 
-		private string SplitCell(string namestr, int flag)
+		private string SplitCell(string namestr, int part)
 		{
 			try
 			{
-				return SplitStr(namestr, flag);
+				return SplitStr(namestr, part);
 			}
 			catch
 			{
@@ -214,7 +214,7 @@ namespace WelsaTor
 		/// <summary>
 		/// Runs on a worker thread; it reads gridData without copying it and reaches dataGrid only through Invoke.
 		/// </summary>
-		private void SaveData(object obj)
+		private void SaveData(object path)
 		{
 			Thread.Sleep(200);
 			string text = "";
@@ -226,7 +226,7 @@ namespace WelsaTor
 				// 4 by column.
 				text += string.Format(App.base64_decode(App.FmtStr3), (string)Invoke((Func<string>)(() => dataGrid.Columns[i].HeaderText)));
 			}
-			StreamWriter streamWriter = new StreamWriter(obj.ToString(), append: false, Encoding.GetEncoding(App.base64_decode(App.GB2UTF)));
+			StreamWriter streamWriter = new StreamWriter(path.ToString(), append: false, Encoding.GetEncoding(App.base64_decode(App.GB2UTF)));
 			streamWriter.WriteLine(text);
 			for (int j = 0; j < count; j++)
 			{
