@@ -140,11 +140,11 @@ internal class DecimalFormatter : ValueParserBase
 				affixText = new StringBuilder();
 				if (prefix != null)
 				{
-					affixText.Append(prefix.npy67PUEs(0, false));
+					affixText.Append(prefix.Format(0, false));
 				}
 				if (suffix != null)
 				{
-					affixText.Append(suffix.npy67PUEs(0, false));
+					affixText.Append(suffix.Format(0, false));
 				}
 			}
 			// The width handed out depends on the affix text and the sign, so both have to be

@@ -61,7 +61,7 @@ namespace CellStyleRecords
             switch (b.Kind())
             {
                 case ColorType.RGB:
-                    return !a.method_24().G6F8KCUDs(b.ToDrawingColor(a.Psq059UOA()));
+                    return !a.method_24().ContainsColor(b.ToDrawingColor(a.Psq059UOA()));
             }
             return false;
         }

@@ -1082,7 +1082,7 @@ namespace LegacyFormulaEvaluation
         /// goes to arguments; argumentValues gets a Range for an argument that refers to cells of
         /// this workbook and the value for any other; areas gets the cells each reference covers.
         /// </summary>
-        private void I5nUdWTag(FormulaTokens3.FormulaNode node, Cell cell, System.Collections.ArrayList arguments, System.Collections.ArrayList argumentValues, ReferredAreaCollection areas)
+        private void EvaluateCustomFunctionArguments(FormulaTokens3.FormulaNode node, Cell cell, System.Collections.ArrayList arguments, System.Collections.ArrayList argumentValues, ReferredAreaCollection areas)
         {
             System.Collections.ArrayList children = node.GetChildren();
             if (children == null)

@@ -2146,7 +2146,7 @@ namespace LegacyFormulaEvaluation
 				ReferredAreaCollection referredAreaCollection = new ReferredAreaCollection();
 				// This fills the three collections in one pass. It must run before argumentValues
 				// and referredAreaCollection are added, so the handler sees them populated.
-				I5nUdWTag(node, cell, arguments, argumentValues, referredAreaCollection);
+				EvaluateCustomFunctionArguments(node, cell, arguments, argumentValues, referredAreaCollection);
 				context.Add(argumentValues);
 				context.Add(referredAreaCollection);
 				// The handler gets the node's original function name, which may be null if the

@@ -41,14 +41,6 @@ namespace Palette
 		}
 
 		/// <summary>
-		/// Whether the palette holds the colour.
-		/// </summary>
-		internal bool G6F8KCUDs(Color c)
-		{
-			return ContainsColor(c);
-		}
-
-		/// <summary>
 		/// Sets the entry at the index from a packed colour as the palette record holds it (red in
 		/// the low byte).
 		/// </summary>
@@ -336,6 +328,9 @@ namespace Palette
 			return m_cached;
 		}
 
+		/// <summary>
+		/// Whether the palette holds the colour.
+		/// </summary>
 		internal bool ContainsColor (Color c)
 		{
 			int rgb = c.R | (c.G << 8) | (c.B << 16);

@@ -202,7 +202,7 @@ namespace TextPatternFormatting
             }
             // With a '@', numbers are first formatted by the palette's general formatter and that
             // text is used; when only the literal is wanted the text is empty.
-            SetPlainText(result, literalOnly ? "" : formatReader.GetPalette().method_12().Evaluate(context, TypeCode.Double, value).CgOUxwmnh());
+            SetPlainText(result, literalOnly ? "" : formatReader.GetPalette().method_12().Evaluate(context, TypeCode.Double, value).GetLiteralString());
         }
 
         private void FormatText(FormatContext context, string value, FormatResult result, bool literalOnly)

@@ -237,10 +237,6 @@ namespace NumberFormatting.Pattern;
 
 		// The names that the formatters call.
 
-		internal string npy67PUEs(int minSpaces, bool spaceAsDigit) => Format(minSpaces, spaceAsDigit);
-
-		internal string CgOUxwmnh() => GetLiteralString();
-
 		internal string ToText(int minSpaces, bool spaceAsDigit) => Format(minSpaces, spaceAsDigit);
 
 		public FormatResult()
