@@ -1,5 +1,5 @@
 using System.Drawing;
-using O8ckMcKXa8sRVaDJCME;
+using ColorChannelTests;
 
 /// <summary>
 /// Line format record (type 4103): RGB at 0 to 2, pattern at 4, weight at 6 and 7 (0xFFFF for

@@ -1,5 +1,5 @@
 using System;
-using O8ckMcKXa8sRVaDJCME;
+using ColorChannelTests;
 
 /// <summary>
 /// Tick record (type 4126) with 30 bytes: bytes 0 and 1 hold the major and minor marks, byte 2 the

@@ -10,7 +10,7 @@ namespace ArrayTransposing
         /// </summary>
         internal static object[][] Transpose(object[][] values)
         {
-            return X9R871yvWmyy979uL0Y.MathFunctions.Transpose(values);
+            return MatrixFunctions.MathFunctions.Transpose(values);
         }
 
         internal static object[][] NHQN7FY6S(object[][] values)

@@ -162,7 +162,7 @@ namespace BarSeriesRendering
                     // The error bar settings come from the drawn series and are applied only while
                     // that series is the one being walked.
                     var structEachSeriesLines = series.GetErrorBar();
-                    if (structEachSeriesLines != null && structEachSeriesLines.DisplayType != h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.None && seriesChartType.Equals(series))
+                    if (structEachSeriesLines != null && structEachSeriesLines.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.None && seriesChartType.Equals(series))
                     {
                         var perSeriesLine = new PointF((float)xValueOfPoint, yScaleLineCoordinate);
                         var SeriesLineValue = 0.0;

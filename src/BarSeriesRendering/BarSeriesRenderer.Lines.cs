@@ -368,8 +368,8 @@ namespace BarSeriesRendering
 					double yPx = ( ( yAxis.IsLogarithmic ? yAxis.ToLogValue( yVal ) : yVal ) - lowVal ) / ( yMax - yMin ) * rect.Height;
 
 					//标注符号
-					WKCxrum0p8MQpZJmkXJ.ErrorBar2 stickPen = pane.method_3();
-					if( stickPen != null && barPane.Equals( pane ) && stickPen.DisplayType != h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.Monomial )
+					SeriesErrorBars.ErrorBar2 stickPen = pane.method_3();
+					if( stickPen != null && barPane.Equals( pane ) && stickPen.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.Monomial )
 					{
 						PointF point = new PointF( ( float )xHigh, baseVal );
 						double m_dMinusValue = 0;
@@ -725,8 +725,8 @@ namespace BarSeriesRendering
 					float yPx = ( float )( ( yAxis.IsLogarithmic ? yAxis.ToLogValue( yVal ) : yVal ) - lowVal ) / ( float )( yMax - yMin ) * rect.Height;
 
 					//标注符号
-					WKCxrum0p8MQpZJmkXJ.ErrorBar2 stickPen = pane.method_3();
-					if( stickPen != null && barPane.Equals( pane ) && stickPen.DisplayType != h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.Monomial )
+					SeriesErrorBars.ErrorBar2 stickPen = pane.method_3();
+					if( stickPen != null && barPane.Equals( pane ) && stickPen.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.Monomial )
 					{
 						PointF point = new PointF( xHigh, baseVal );
 						double m_dMinusValue = 0;
@@ -920,7 +920,7 @@ namespace BarSeriesRendering
 				ChartSeriesLists.ChartSeriesList curveList = axis.GetChart().method_7();
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = curveList.GetSeries( classIndex );
 				bc.DataPoint dataPoint = series.method_9().dSJN7OMu2( ptIndex );
-				SElAWSmHMIH2hm4BCbi.DataLabel label = dataPoint.method_6();
+				DataLabelSettings.DataLabel label = dataPoint.method_6();
 				SizeF e = ChartLabelFormatting.LabelFormatter.dcz( g, axis, curveList, classIndex, ptIndex, size );
 
 				float x = 0, y = 0;
@@ -937,39 +937,39 @@ namespace BarSeriesRendering
 						radius += ( int )( dataPoint.method_5().MarkerSize / 2f );
 				}
 
-				LV8lDomdu4DItvU4RNZ.LabelPosition position = label.vmethod_0();
+				DataLabelPositions.LabelPosition position = label.vmethod_0();
 
-				if( position == LV8lDomdu4DItvU4RNZ.LabelPosition.Auto )
+				if( position == DataLabelPositions.LabelPosition.Auto )
 					position = ChartLabelFormatting.LabelFormatter.P6PdboCmM( curveList.GetSeries( classIndex ).Type );
 
 				switch( position )
 				{
-				case LV8lDomdu4DItvU4RNZ.LabelPosition.Center:
+				case DataLabelPositions.LabelPosition.Center:
 					x = pixPt.X - e.Width / 2f;
 					y = pixPt.Y - e.Height / 2f;
 					break;
 				// Any position without its own case is placed to the right of the point.
 				default:
-				case LV8lDomdu4DItvU4RNZ.LabelPosition.Right: // default to right
+				case DataLabelPositions.LabelPosition.Right: // default to right
 					x = pixPt.X + radius;
 					y = pixPt.Y - e.Height / 2f;
 
 					if( label.IsLegendKeyShown )
 						x += ChartLabelFormatting.LabelFormatter.gZhhvvR2Z;
 					break;
-				case LV8lDomdu4DItvU4RNZ.LabelPosition.Above:
+				case DataLabelPositions.LabelPosition.Above:
 					x = pixPt.X - e.Width / 2f;
 					y = pixPt.Y - e.Height - radius;
 
 					y -= ChartLabelFormatting.LabelFormatter.gZhhvvR2Z;
 					break;
-				case LV8lDomdu4DItvU4RNZ.LabelPosition.Below:
+				case DataLabelPositions.LabelPosition.Below:
 					x = pixPt.X - e.Width / 2f;
 					y = pixPt.Y + radius;
 
 					y += ChartLabelFormatting.LabelFormatter.gZhhvvR2Z;
 					break;
-				case LV8lDomdu4DItvU4RNZ.LabelPosition.Left:
+				case DataLabelPositions.LabelPosition.Left:
 					x = pixPt.X - e.Width - radius;
 					y = pixPt.Y - e.Height / 2f;
 

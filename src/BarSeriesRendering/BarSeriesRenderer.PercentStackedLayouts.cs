@@ -6,10 +6,10 @@ using DH3u51mvNO4S3eGYqJK;
 using DbcmktbrhIBcFpLOrn7;
 using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
 using UpDownBarFormat = qrbyCZbN9UDSrpEZhHU.BarFill;
-using WKCxrum0p8MQpZJmkXJ;
+using SeriesErrorBars;
 using YKdWQntT39IrhIASq5X;
 using bc;
-using h2eo5tmWlVmFCbb9tcC;
+using ErrorBarEnds;
 
 namespace BarSeriesRendering
 {

@@ -25,10 +25,10 @@ using DbcmktbrhIBcFpLOrn7;
 using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using UpDownBarFormat = qrbyCZbN9UDSrpEZhHU.BarFill;
-using WKCxrum0p8MQpZJmkXJ;
+using SeriesErrorBars;
 using YKdWQntT39IrhIASq5X;
 using bc;
-using h2eo5tmWlVmFCbb9tcC;
+using ErrorBarEnds;
 
 namespace BarSeriesRendering
 {

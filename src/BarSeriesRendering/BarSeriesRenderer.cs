@@ -9,10 +9,10 @@ using DataPointFormatting;
 using DbcmktbrhIBcFpLOrn7;
 using RenderTargets;
 using ChartLabelFormatting;
-using h2eo5tmWlVmFCbb9tcC;
+using ErrorBarEnds;
 using kf;
 using ll;
-using LV8lDomdu4DItvU4RNZ;
+using DataLabelPositions;
 using Nx71aGSltEd1B4rlT69;
 using QPnO57SgJ41YUuLso4j;
 using ruhKUAvXuIhl8SdWKAH;
@@ -29,10 +29,10 @@ using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
 using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
-using LabelOptions = SElAWSmHMIH2hm4BCbi.DataLabel;
+using LabelOptions = DataLabelSettings.DataLabel;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using UpDownBarFormat = qrbyCZbN9UDSrpEZhHU.BarFill;
-using WKCxrum0p8MQpZJmkXJ;
+using SeriesErrorBars;
 using bc;
 
 namespace BarSeriesRendering

@@ -52,7 +52,7 @@ namespace BezierPaths
 		{
 			if (point != null && point.method_3().method_2())
 			{
-				brush = Brushes.BrushFactory.CreateFadedBrush(point.method_3(), xAIXRTZk6IV0bff4Ks5.PathBounds.E1lZEIVSc(path), 0.5f);
+				brush = Brushes.BrushFactory.CreateFadedBrush(point.method_3(), PathBoundsHelpers.PathBounds.E1lZEIVSc(path), 0.5f);
 			}
 			if (point != null && point.method_3().Formatting != 0)
 			{

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using O8ckMcKXa8sRVaDJCME;
+using ColorChannelTests;
 using FillStyle = DataPointFormatting.DataPointFormat;
 
 namespace Brushes

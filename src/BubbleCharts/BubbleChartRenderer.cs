@@ -70,7 +70,7 @@ namespace BubbleCharts
                                 // The offset is measured in pixels from baseY, so baseY must be
                                 // the pixel position of baseValue.
                                 double yOffset = (yValue - baseValue) / (valueMax - valueMin) * (double)plotArea.Height;
-                                WKCxrum0p8MQpZJmkXJ.ErrorBar2 xErrorBar = series.GetXErrorBar();
+                                SeriesErrorBars.ErrorBar2 xErrorBar = series.GetXErrorBar();
                                 System.Drawing.PointF location = new System.Drawing.PointF((float)x, baseY);
                                 double minusAmount = 0.0;
                                 double plusAmount = 0.0;
@@ -111,7 +111,7 @@ namespace BubbleCharts
                                     }
                                     xErrorBar.SetPosition(location, minusSize, plusSize);
                                 }
-                                WKCxrum0p8MQpZJmkXJ.ErrorBar2 yErrorBar = series.GetYErrorBar();
+                                SeriesErrorBars.ErrorBar2 yErrorBar = series.GetYErrorBar();
                                 minusAmount = 0.0;
                                 plusAmount = 0.0;
                                 // Both sizes are reset so that values from the X error bar cannot

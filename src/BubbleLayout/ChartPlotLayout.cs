@@ -14,7 +14,7 @@ using Charting.BubbleSizing;
 using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-using WKCxrum0p8MQpZJmkXJ;
+using SeriesErrorBars;
 using YKdWQntT39IrhIASq5X;
 using bc;
 namespace BubbleLayout

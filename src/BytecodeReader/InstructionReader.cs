@@ -11,7 +11,7 @@ using NameModels;
 using PathModels;
 using SheetOptions;
 using TextCodec;
-using WorkbookLoading3;
+using BinaryWorkbookLoading;
 using Fqmw8a5l2GcDkN5QdcT;
 using ExtensionDataKeys;
 

@@ -1,6 +1,6 @@
 using System;
 using BiffStreams;
-using pFg6X65cMbvWRqqddJ7;
+using PivotAreaReferences;
 
 namespace CalculatedItemAreaRecords
 {

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Caching;
 using System.Web.SessionState;
-using vJRccS7c4jfT36PaMSI;
+using CellValueTypes;
 namespace CellRecordStorage
 {
 	/// <summary>

@@ -219,8 +219,8 @@ namespace ChartAreaLayout
                 ChartEnums.ChartType2 type = series.GetResolvedType();
                 // A vertical axis takes the Y error bars and Y values; otherwise the X bars and X
                 // values are used.
-                WKCxrum0p8MQpZJmkXJ.ErrorBar2 errorBar = isVertical ? series.GetYErrorBar() : series.GetXErrorBar();
-                if (errorBar == null || errorBar.DisplayType == h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.None)
+                SeriesErrorBars.ErrorBar2 errorBar = isVertical ? series.GetYErrorBar() : series.GetXErrorBar();
+                if (errorBar == null || errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.None)
                     continue;
                 for (int p = 0; p < series.GetPoints().Count; p++)
                 {
@@ -295,7 +295,7 @@ namespace ChartAreaLayout
                         plus = plus * 100d / total;
                         minus = minus * 100d / total;
                     }
-                    if (plus > 0d && plus + value >= axis.MaxValue && (errorBar.DisplayType == h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.Both || errorBar.DisplayType == h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.Plus))
+                    if (plus > 0d && plus + value >= axis.MaxValue && (errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Both || errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Plus))
                     {
                         // Adds whole major units past the current maximum until the bar end plus
                         // one unit is covered. The last tick inserted becomes the new maximum.
@@ -307,13 +307,13 @@ namespace ChartAreaLayout
                     }
                     // A negative minus amount flips that bar upward, so it is checked against the
                     // maximum.
-                    if (minus < 0d && -minus + value >= axis.MaxValue && (errorBar.DisplayType == h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.Both || errorBar.DisplayType == h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.Minus))
+                    if (minus < 0d && -minus + value >= axis.MaxValue && (errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Both || errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Minus))
                     {
                         for (double tick = axis.MaxValue + axis.MajorUnit; tick <= -minus + value + axis.MajorUnit; tick += axis.MajorUnit)
                             tickValues.Insert(0, tick);
                         axis.MaxValue = (double)tickValues[0];
                     }
-                    if (minus > 0d && value - minus <= axis.MinValue && (errorBar.DisplayType == h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.Both || errorBar.DisplayType == h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.Minus))
+                    if (minus > 0d && value - minus <= axis.MinValue && (errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Both || errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Minus))
                     {
                         // Mirrors the maximum case downward. The last tick appended becomes the
                         // new minimum.
@@ -321,7 +321,7 @@ namespace ChartAreaLayout
                             tickValues.Add(tick);
                         axis.MinValue = (double)tickValues[tickValues.Count - 1];
                     }
-                    if (plus < 0d && value + plus <= axis.MinValue && (errorBar.DisplayType == h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.Both || errorBar.DisplayType == h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.Plus))
+                    if (plus < 0d && value + plus <= axis.MinValue && (errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Both || errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Plus))
                     {
                         for (double tick = axis.MinValue - axis.MajorUnit; tick >= value + plus - axis.MajorUnit; tick -= axis.MajorUnit)
                             tickValues.Add(tick);
@@ -418,7 +418,7 @@ namespace ChartAreaLayout
             for (int i = 0; i < seriesList.Count; i++)
             {
                 K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)seriesList[i];
-                CZEHoXmk9vGxVOyfNBO.AxisScaleItem item = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, chartArea.ChartDataTable, i);
+                LegendEntryItems.AxisScaleItem item = new LegendEntryItems.AxisScaleItem(chartArea, chartArea.ChartDataTable, i);
                 item.SetText(series.Name);
                 item.SetSource(LegendEntrySources.LegendEntrySource.Series);
                 item.Bind(series);
@@ -446,10 +446,10 @@ namespace ChartAreaLayout
                 // are listed.
                 if (i == 0 && series.PlotOnSecondAxis) usePrimaryItems = false;
                 int index = series.GetIndex();
-                CZEHoXmk9vGxVOyfNBO.AxisScaleItem item = previousEntries.FindByIndex(index);
+                LegendEntryItems.AxisScaleItem item = previousEntries.FindByIndex(index);
                 if (item == null)
                 {
-                    CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, index);
+                    LegendEntryItems.AxisScaleItem entry = new LegendEntryItems.AxisScaleItem(chartArea, legend, index);
                     entry.SetText(series.Name);
                     entry.SetSource(LegendEntrySources.LegendEntrySource.Series);
                     entry.Bind(series);
@@ -457,7 +457,7 @@ namespace ChartAreaLayout
                 }
                 else if (!item.IsDeleted)
                 {
-                    CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry2 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, index);
+                    LegendEntryItems.AxisScaleItem entry2 = new LegendEntryItems.AxisScaleItem(chartArea, legend, index);
                     entry2.SetText(series.Name);
                     entry2.SetSource(LegendEntrySources.LegendEntrySource.Series);
                     entry2.Bind(series);
@@ -478,10 +478,10 @@ namespace ChartAreaLayout
                     // Custom item keys start after the series count, so they sort after every
                     // series entry.
                     int key = seriesList.Count + customItem.GetIndex();
-                    CZEHoXmk9vGxVOyfNBO.AxisScaleItem existing = previousEntries.FindByIndex(key);
+                    LegendEntryItems.AxisScaleItem existing = previousEntries.FindByIndex(key);
                     if (existing == null)
                     {
-                        CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry3 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key);
+                        LegendEntryItems.AxisScaleItem entry3 = new LegendEntryItems.AxisScaleItem(chartArea, legend, key);
                         entry3.SetText(customItem.Name);
                         entry3.SetSource(LegendEntrySources.LegendEntrySource.Custom);
                         entry3.Bind(customItem.GetOwner().GetTemplate());
@@ -490,7 +490,7 @@ namespace ChartAreaLayout
                     }
                     else if (!existing.IsDeleted)
                     {
-                        CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry4 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key);
+                        LegendEntryItems.AxisScaleItem entry4 = new LegendEntryItems.AxisScaleItem(chartArea, legend, key);
                         entry4.SetText(customItem.Name);
                         entry4.SetSource(LegendEntrySources.LegendEntrySource.Custom);
                         entry4.Bind(customItem.GetOwner().GetTemplate());
@@ -509,10 +509,10 @@ namespace ChartAreaLayout
                 {
                     vT5jT1t9UMywOL1OxnX.ErrorBarValue customItem2 = (vT5jT1t9UMywOL1OxnX.ErrorBarValue)secondaryItems[i];
                     int key2 = seriesList.Count + customItem2.GetIndex();
-                    CZEHoXmk9vGxVOyfNBO.AxisScaleItem existing2 = previousEntries.FindByIndex(key2);
+                    LegendEntryItems.AxisScaleItem existing2 = previousEntries.FindByIndex(key2);
                     if (existing2 == null)
                     {
-                        CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry5 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key2);
+                        LegendEntryItems.AxisScaleItem entry5 = new LegendEntryItems.AxisScaleItem(chartArea, legend, key2);
                         entry5.SetText(customItem2.Name);
                         entry5.SetSource(LegendEntrySources.LegendEntrySource.Custom);
                         entry5.Bind(customItem2.GetOwner().GetTemplate());
@@ -521,7 +521,7 @@ namespace ChartAreaLayout
                     }
                     else if (!existing2.IsDeleted)
                     {
-                        CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry6 = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(chartArea, legend, key2);
+                        LegendEntryItems.AxisScaleItem entry6 = new LegendEntryItems.AxisScaleItem(chartArea, legend, key2);
                         entry6.SetText(customItem2.Name);
                         entry6.SetSource(LegendEntrySources.LegendEntrySource.Custom);
                         entry6.Bind(customItem2.GetOwner().GetTemplate());
@@ -539,7 +539,7 @@ namespace ChartAreaLayout
         /// Inserts the entry before the first entry, from index onward, whose index is greater,
         /// which keeps ascending order. If there is none, the entry is appended.
         /// </summary>
-        private static void InsertLegendEntrySorted(CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry, LegendEntryLists.ChartItemList entries, int index)
+        private static void InsertLegendEntrySorted(LegendEntryItems.AxisScaleItem entry, LegendEntryLists.ChartItemList entries, int index)
         {
             if (entries.Count == 0)
             {

@@ -11,7 +11,7 @@ using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
 using bc;
 using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
 using YKdWQntT39IrhIASq5X;
-using h2eo5tmWlVmFCbb9tcC;
+using ErrorBarEnds;
 namespace ChartAreaLayout {
     internal partial struct AxisLayoutHelper {		
         /// <summary>

@@ -694,7 +694,7 @@ namespace ChartAreaLayout
 
         internal static void ShiftRectByAxisValue( ChartAxisModel.Axis2 a, ref Rectangle b, bool c, Size e, int g )
         {
-            Size f = xAIXRTZk6IV0bff4Ks5.PathBounds.fc5uTjiGq( e );
+            Size f = PathBoundsHelpers.PathBounds.fc5uTjiGq( e );
             v9nHdikWTV42FAhiJbO.ChartModel ii = a.GetChart( );
             f.Width += g;
             f.Height += g;
@@ -723,7 +723,7 @@ namespace ChartAreaLayout
                 // cross point in pixels. The second pass starts again from the saved bounds b1 and
                 // uses the rescaled o, so the reservation is never applied twice to b.
                 int l1 = 2;
-                Rectangle b1 = xAIXRTZk6IV0bff4Ks5.PathBounds.
+                Rectangle b1 = PathBoundsHelpers.PathBounds.
                     oUZ8CgvZ2( b );
                 for ( ; l1 > 0; l1-- )
                 {
@@ -760,7 +760,7 @@ namespace ChartAreaLayout
             else
             {
                 int l1 = 2;
-                Rectangle b1 = xAIXRTZk6IV0bff4Ks5.PathBounds.
+                Rectangle b1 = PathBoundsHelpers.PathBounds.
                     oUZ8CgvZ2( b );
                 for ( ; l1 > 0; l1-- )
                 {

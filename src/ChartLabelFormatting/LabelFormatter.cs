@@ -8,9 +8,9 @@ using ChartSeriesLists;
 using RenderTargets;
 using TextAlignments;
 using K4Ld4pbvwoO4Bpf2Sna;
-using LV8lDomdu4DItvU4RNZ;
+using DataLabelPositions;
 using NumberFormatting.Pattern;
-using SElAWSmHMIH2hm4BCbi;
+using DataLabelSettings;
 
 namespace ChartLabelFormatting
 {

@@ -13,7 +13,7 @@ using bc;
 using v9nHdikWTV42FAhiJbO;
 using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
 using YKdWQntT39IrhIASq5X;
-using h2eo5tmWlVmFCbb9tcC;
+using ErrorBarEnds;
 using ap;
 
 namespace ChartLayout

@@ -15,7 +15,7 @@ using TextRendering;
 using ChartSeriesLists;
 using RenderTargets;
 using K4Ld4pbvwoO4Bpf2Sna;
-using SElAWSmHMIH2hm4BCbi;
+using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;
 using vT5jT1t9UMywOL1OxnX;
 using SeriesRenderer = TrendlineRendering.SeriesRenderer;

@@ -16,7 +16,7 @@ using v9nHdikWTV42FAhiJbO;
 using K4Ld4pbvwoO4Bpf2Sna;
 using ChartSeriesLists;
 using ChartAxisModel;
-using SElAWSmHMIH2hm4BCbi;
+using DataLabelSettings;
 using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
 
 namespace ChartLayout

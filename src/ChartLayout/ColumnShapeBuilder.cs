@@ -7,8 +7,8 @@ using ChartSeriesLists;
 using RenderTargets;
 using ChartLabelFormatting;
 using K4Ld4pbvwoO4Bpf2Sna;
-using LV8lDomdu4DItvU4RNZ;
-using SElAWSmHMIH2hm4BCbi;
+using DataLabelPositions;
+using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;
 using YKdWQntT39IrhIASq5X;
 

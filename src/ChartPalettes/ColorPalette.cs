@@ -1,4 +1,4 @@
-using O8ckMcKXa8sRVaDJCME;
+using ColorChannelTests;
 
 namespace ChartPalettes
 {

@@ -37,7 +37,7 @@ namespace ChartRendering
 	using ChartSeriesLists;
 	using DH3u51mvNO4S3eGYqJK;
 	using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
-	using LegendEntry2 = CZEHoXmk9vGxVOyfNBO.AxisScaleItem;
+	using LegendEntry2 = LegendEntryItems.AxisScaleItem;
 	using LegendEntryCollection2 = LegendEntryLists.ChartItemList;
 	using Options;
 	using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;

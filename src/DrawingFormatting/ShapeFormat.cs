@@ -304,33 +304,33 @@ namespace CellValues
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal vJRccS7c4jfT36PaMSI.CellValueType2 GetCategory()
+        internal CellValueTypes.CellValueType2 GetCategory()
         {
             if (this.value == null)
             {
-                return vJRccS7c4jfT36PaMSI.CellValueType2.Empty;
+                return CellValueTypes.CellValueType2.Empty;
             }
             if (this.value is ErrorValues2.ErrorValue)
             {
-                return vJRccS7c4jfT36PaMSI.CellValueType2.Error;
+                return CellValueTypes.CellValueType2.Error;
             }
             switch (Type.GetTypeCode(this.value.GetType()))
             {
                 // Only Double maps to Number; an Int32 value falls through to Text.
                 case TypeCode.Double:
-                    return vJRccS7c4jfT36PaMSI.CellValueType2.Number;
+                    return CellValueTypes.CellValueType2.Number;
 
                 case TypeCode.String:
                     if (AlignmentConverter.cbs((string) this.value))
                     {
-                        return vJRccS7c4jfT36PaMSI.CellValueType2.Error;
+                        return CellValueTypes.CellValueType2.Error;
                     }
-                    return vJRccS7c4jfT36PaMSI.CellValueType2.Text;
+                    return CellValueTypes.CellValueType2.Text;
 
                 case TypeCode.Boolean:
-                    return vJRccS7c4jfT36PaMSI.CellValueType2.Logical;
+                    return CellValueTypes.CellValueType2.Logical;
             }
-            return vJRccS7c4jfT36PaMSI.CellValueType2.Text;
+            return CellValueTypes.CellValueType2.Text;
         }
 
         internal CellData(int a, object b)

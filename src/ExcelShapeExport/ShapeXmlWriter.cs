@@ -32,7 +32,7 @@ using ShapeStyling;
 using TextWriting;
 using Units;
 using StreamKeyFormatting;
-using O8ckMcKXa8sRVaDJCME;
+using ColorChannelTests;
 using mx;
 using MessageKind = Results.MessageKind;
 

@@ -141,7 +141,7 @@ namespace ExtendedFormats
             }
             else
             {
-                if (!O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(a.BackgroundColor) && (a.Pattern != 0))
+                if (!ColorChannelTests.ColorUtil.O2ONKxWjY(a.BackgroundColor) && (a.Pattern != 0))
                 {
                     int backgroundIndex = this.GetBackgroundColorIndex(a, out flag);
                     if (!flag)

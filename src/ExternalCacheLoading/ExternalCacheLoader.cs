@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using Pivot.Cache;
-using pHcCcS57XN3wm2GwtQT;
+using PivotCacheFields;
 
 namespace ExternalCacheLoading
 {
@@ -16,7 +16,7 @@ namespace ExternalCacheLoading
 		/// The part's bytes are handed to TD2NIffpX; of the loader's context only the cache that
 		/// the records fill is kept.
 		/// </summary>
-		internal ExternalCacheLoader(WorkbookLoading3.WorkbookLoader loader, SheetImportRegistry.WorksheetRegistry registry, PivotTableData cache, string path, ez.PackageArchive archive)
+		internal ExternalCacheLoader(BinaryWorkbookLoading.WorkbookLoader loader, SheetImportRegistry.WorksheetRegistry registry, PivotTableData cache, string path, ez.PackageArchive archive)
 		{
 			this.cache = cache;
 		}

@@ -100,7 +100,7 @@ namespace FormatParsing
                             token = new FormatTokens.FormatToken(ex.ActionKind.DateHours, null);
                             Tokens.Add(token);
                         }
-                        else if (bracketContent[0] != '$' && hv.CellInfoFunctions.tqNhtmtTE(bracketContent.ToLower()))
+                        else if (bracketContent[0] != '$' && CellInformationFunctions.CellInfoFunctions.tqNhtmtTE(bracketContent.ToLower()))
                         {
                             // Color.FromName does not throw on unknown names; only a non-empty
                             // result produces a colour token.

@@ -318,21 +318,21 @@ namespace FormulaEvaluation
 				switch (attributeKind)
 				{
 					case 0:
-						return hv.CellInfoFunctions.Fu65JIND1(targetCell);
+						return CellInformationFunctions.CellInfoFunctions.Fu65JIND1(targetCell);
 					case 1:
-						return hv.CellInfoFunctions.fINXvb3YM(targetCell);
+						return CellInformationFunctions.CellInfoFunctions.fINXvb3YM(targetCell);
 					case 2:
-						return hv.CellInfoFunctions.chs(targetCell);
+						return CellInformationFunctions.CellInfoFunctions.chs(targetCell);
 					case 3:
-						return hv.CellInfoFunctions.V3OLWoaNJ(targetCell);
+						return CellInformationFunctions.CellInfoFunctions.V3OLWoaNJ(targetCell);
 					case 4:
-						return hv.CellInfoFunctions.xotK4omxE(targetCell);
+						return CellInformationFunctions.CellInfoFunctions.xotK4omxE(targetCell);
 					case 5:
-						return hv.CellInfoFunctions.yAiO0tg15(targetCell);
+						return CellInformationFunctions.CellInfoFunctions.yAiO0tg15(targetCell);
 					case 6:
-						return hv.CellInfoFunctions.InE8c332i(targetCell);
+						return CellInformationFunctions.CellInfoFunctions.InE8c332i(targetCell);
 					case 7:
-						return hv.CellInfoFunctions.U0kurcsD3(targetCell);
+						return CellInformationFunctions.CellInfoFunctions.U0kurcsD3(targetCell);
 				}
 			}
 

@@ -8,7 +8,7 @@ using Encoding2;
 using ErrorValues2;
 using FormulaTokens3;
 using Resources2;
-using X9R871yvWmyy979uL0Y;
+using MatrixFunctions;
 using YFptXX8ilne5NUotj04;
 
 namespace FormulaEvaluation

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using Aspose.Cells;
 using ErrorValues2;
-using X9R871yvWmyy979uL0Y;
+using MatrixFunctions;
 using Conversions;
 using ev;
 using FormulaTokens3;

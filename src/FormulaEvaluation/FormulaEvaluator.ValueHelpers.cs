@@ -528,7 +528,7 @@ namespace FormulaEvaluation
             if (arg == null)
                 return null;
 
-            return Conversions.ValueConverter.aqERall6L(X9R871yvWmyy979uL0Y.MathFunctions.B4XsxxYjg(arg));
+            return Conversions.ValueConverter.aqERall6L(MatrixFunctions.MathFunctions.B4XsxxYjg(arg));
         }
 
         /// <summary>        
@@ -633,7 +633,7 @@ namespace FormulaEvaluation
                         return ErrorValues2.ErrorValue.Div0;   
 
                     //返回计算结果。
-                    return X9R871yvWmyy979uL0Y.MathFunctions.lW5d2E2CU(xValues, probValues);
+                    return MatrixFunctions.MathFunctions.lW5d2E2CU(xValues, probValues);
                 }               
 
                 return ErrorValues2.ErrorValue.NA;  //lowerLimit不是数组。
@@ -680,7 +680,7 @@ namespace FormulaEvaluation
             if (arg.Length != chosenItem.Length)
                 return ErrorValues2.ErrorValue.NA;
 
-            return X9R871yvWmyy979uL0Y.MathFunctions.F2JBLHdN5(arg, chosenItem);
+            return MatrixFunctions.MathFunctions.F2JBLHdN5(arg, chosenItem);
         }
 
         /// <summary>

@@ -5,10 +5,10 @@ namespace Formulas
     using FormulaCollections;
     using ly;
     using PivotCacheItems;
-    using pHcCcS57XN3wm2GwtQT;
+    using PivotCacheFields;
     using rD3wCTj39QAih32LmTl;
     using obtiu13Lw8tKPhy60xV;
-    using pFg6X65cMbvWRqqddJ7;
+    using PivotAreaReferences;
     using Pivot.Cache;
     using ZfovNwwE8gGuCbw9lbi;
     using VC475P5WsJFyvL9lgLK;

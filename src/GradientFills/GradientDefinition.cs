@@ -7,7 +7,7 @@ using GradientStops;
 using GradientFills;
 using GradientStopOrdering;
 using DxnOoWZoLxadwUI87CH;
-using xAIXRTZk6IV0bff4Ks5;
+using PathBoundsHelpers;
 using ew;
 
 namespace GradientFills

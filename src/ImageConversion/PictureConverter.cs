@@ -665,7 +665,7 @@ namespace ImageConversion
                 try
                 {
                     // Size detection failures are ignored, leaving width and height as they were.
-                    int[] arr = xAIXRTZk6IV0bff4Ks5.PathBounds.arr(GetFormatCode() == 0xFE, chunk.method_6(), resolution);
+                    int[] arr = PathBoundsHelpers.PathBounds.arr(GetFormatCode() == 0xFE, chunk.method_6(), resolution);
                     SetPixelWidth(arr[0]);
                     SetPixelHeight(arr[1]);
                 }

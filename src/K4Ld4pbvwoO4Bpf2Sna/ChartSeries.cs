@@ -11,10 +11,10 @@ using HZJSnQboMpL81rGt5gq;
 using DataPointMarkers;
 using ChartSeriesItems;
 using qrbyCZbN9UDSrpEZhHU;
-using SElAWSmHMIH2hm4BCbi;
+using DataLabelSettings;
 using TFlg6Db2eDxWlggS4Hu;
 using v9nHdikWTV42FAhiJbO;
-using WKCxrum0p8MQpZJmkXJ;
+using SeriesErrorBars;
 using YKdWQntT39IrhIASq5X;
 
 namespace K4Ld4pbvwoO4Bpf2Sna
@@ -496,15 +496,15 @@ namespace K4Ld4pbvwoO4Bpf2Sna
         /// The place a data label left automatic takes: best fit on pies, right of the point on
         /// lines, scatter and bubbles, in the middle of stacked bars, outside the end of other bars.
         /// </summary>
-        internal static LV8lDomdu4DItvU4RNZ.LabelPosition GetDefaultLabelPosition(ChartType2 chartType)
+        internal static DataLabelPositions.LabelPosition GetDefaultLabelPosition(ChartType2 chartType)
         {
             if (In(chartType, PieTypes))
-                return LV8lDomdu4DItvU4RNZ.LabelPosition.BestFit;
+                return DataLabelPositions.LabelPosition.BestFit;
             if (In(chartType, LineTypes) || In(chartType, ScatterTypes) || In(chartType, BubbleTypes))
-                return LV8lDomdu4DItvU4RNZ.LabelPosition.Right;
+                return DataLabelPositions.LabelPosition.Right;
             if (In(chartType, StackedTypes) || In(chartType, PercentStackedTypes))
-                return LV8lDomdu4DItvU4RNZ.LabelPosition.Center;
-            return LV8lDomdu4DItvU4RNZ.LabelPosition.OutsideEnd;
+                return DataLabelPositions.LabelPosition.Center;
+            return DataLabelPositions.LabelPosition.OutsideEnd;
         }
 
         internal bool IsPieLike() { return In(type, PieTypes); }

@@ -178,7 +178,7 @@ namespace LabelRecords
             if (
             Resources2.FeatureFlags.iew(21680) && 
             font != null && 
-            !O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(font.Color) && 
+            !ColorChannelTests.ColorUtil.O2ONKxWjY(font.Color) && 
             font.kwgCjrq0Q() >= 0 && 
             font.kwgCjrq0Q() != 0x7FFF && 
             font.kwgCjrq0Q() != 0x7FF7)

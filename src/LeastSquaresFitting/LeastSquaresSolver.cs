@@ -1,5 +1,5 @@
 using System;
-using X9R871yvWmyy979uL0Y;
+using MatrixFunctions;
 
 namespace LeastSquaresFitting
 {

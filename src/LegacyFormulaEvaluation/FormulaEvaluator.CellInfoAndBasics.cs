@@ -377,21 +377,21 @@ namespace LegacyFormulaEvaluation
                 switch (num8)
                 {
                     case 0:
-                        return hv.CellInfoFunctions.GetInfo0(cell);
+                        return CellInformationFunctions.CellInfoFunctions.GetInfo0(cell);
                     case 1:
-                        return hv.CellInfoFunctions.GetInfo1(cell);
+                        return CellInformationFunctions.CellInfoFunctions.GetInfo1(cell);
                     case 2:
-                        return hv.CellInfoFunctions.GetInfo2(cell);
+                        return CellInformationFunctions.CellInfoFunctions.GetInfo2(cell);
                     case 3:
-                        return hv.CellInfoFunctions.GetInfo3(cell);
+                        return CellInformationFunctions.CellInfoFunctions.GetInfo3(cell);
                     case 4:
-                        return hv.CellInfoFunctions.GetInfo4(cell);
+                        return CellInformationFunctions.CellInfoFunctions.GetInfo4(cell);
                     case 5:
-                        return hv.CellInfoFunctions.GetInfo5(cell);
+                        return CellInformationFunctions.CellInfoFunctions.GetInfo5(cell);
                     case 6:
-                        return hv.CellInfoFunctions.GetInfo6(cell);
+                        return CellInformationFunctions.CellInfoFunctions.GetInfo6(cell);
                     case 7:
-                        return hv.CellInfoFunctions.GetInfo7(cell);
+                        return CellInformationFunctions.CellInfoFunctions.GetInfo7(cell);
                 }
             }
             return ErrorValues2.ErrorValue.Value;

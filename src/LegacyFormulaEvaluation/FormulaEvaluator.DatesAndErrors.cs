@@ -703,11 +703,11 @@ namespace LegacyFormulaEvaluation
             object value = EvaluateCell((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             if (value is ErrorValues2.ErrorValue)
             {
-                return hv.CellInfoFunctions.IsErrorValue((ErrorValues2.ErrorValue)value);
+                return CellInformationFunctions.CellInfoFunctions.IsErrorValue((ErrorValues2.ErrorValue)value);
             }
             if (value is object[][])
             {
-                return hv.CellInfoFunctions.IsErrorArray((object[][])value);
+                return CellInformationFunctions.CellInfoFunctions.IsErrorArray((object[][])value);
             }
             return false;
         }

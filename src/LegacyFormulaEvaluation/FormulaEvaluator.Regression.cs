@@ -200,7 +200,7 @@ namespace LegacyFormulaEvaluation
 				return ErrorValues2.ErrorValue.NotAvailable;
 			}
 			object obj;
-			obj = X9R871yvWmyy979uL0Y.MathFunctions.Correlation(array, array2);
+			obj = MatrixFunctions.MathFunctions.Correlation(array, array2);
 			if (obj is ErrorValues2.ErrorValue)
 			{
 				return obj;
@@ -475,7 +475,7 @@ namespace LegacyFormulaEvaluation
 				double[][] array4;
 				array4 = Conversions.ValueConverter.ToNumberMatrix(EvaluateCell(argument, cell), Workbook.Settings.Date1904);
 				object[][] array5;
-				array5 = X9R871yvWmyy979uL0Y.MathFunctions.LinearEstimate(array3, array4);
+				array5 = MatrixFunctions.MathFunctions.LinearEstimate(array3, array4);
 				object[][] array6;
 				array6 = new object[7][];
 				int num3;
@@ -582,7 +582,7 @@ namespace LegacyFormulaEvaluation
 					// each observation is a row.
 					if (array.Length == 1 && array[0].Length == array2.Length)
 					{
-						array = X9R871yvWmyy979uL0Y.MathFunctions.Transpose(array);
+						array = MatrixFunctions.MathFunctions.Transpose(array);
 					}
 				}
 				else
@@ -596,7 +596,7 @@ namespace LegacyFormulaEvaluation
 					}
 				}
 				object[][] array5;
-				array5 = X9R871yvWmyy979uL0Y.MathFunctions.LinearEstimate(array2, array);
+				array5 = MatrixFunctions.MathFunctions.LinearEstimate(array2, array);
 				for (int m = 0; m < array5[0].Length; m++)
 				{
 					// Only the first row, the coefficients and constant, goes back through Exp;
@@ -829,9 +829,9 @@ namespace LegacyFormulaEvaluation
 							{
 								return ErrorValues2.ErrorValue.Value;
 							}
-							return Conversions.ValueConverter.ToObjectMatrix(X9R871yvWmyy979uL0Y.MathFunctions.Multiply(array3, array2));
+							return Conversions.ValueConverter.ToObjectMatrix(MatrixFunctions.MathFunctions.Multiply(array3, array2));
 						}
-						return Conversions.ValueConverter.ToObjectMatrix(X9R871yvWmyy979uL0Y.MathFunctions.Inverse(array3));
+						return Conversions.ValueConverter.ToObjectMatrix(MatrixFunctions.MathFunctions.Inverse(array3));
 					}
 					if (array3 == null)
 					{
@@ -842,7 +842,7 @@ namespace LegacyFormulaEvaluation
 					{
 						return ErrorValues2.ErrorValue.Value;
 					}
-					return X9R871yvWmyy979uL0Y.MathFunctions.Determinant(array3);
+					return MatrixFunctions.MathFunctions.Determinant(array3);
 				}
 				return StatisticsLibrary.StatisticsFunctions.EvaluatePair(array3, array2);
 			}
@@ -927,7 +927,7 @@ namespace LegacyFormulaEvaluation
 						{
 							return ErrorValues2.ErrorValue.Ref;
 						}
-						array = X9R871yvWmyy979uL0Y.MathFunctions.Transpose(array);
+						array = MatrixFunctions.MathFunctions.Transpose(array);
 					}
 				}
 				else
@@ -940,7 +940,7 @@ namespace LegacyFormulaEvaluation
 					}
 				}
 				object[][] array5;
-				array5 = X9R871yvWmyy979uL0Y.MathFunctions.LinearEstimate(array4, array);
+				array5 = MatrixFunctions.MathFunctions.LinearEstimate(array4, array);
 				// Outside an array formula and without the statistics flag, only the coefficient
 				// row is returned, reshaped into a single column.
 				if (cell != null && !cell.IsInArray && !flag)
@@ -983,9 +983,9 @@ namespace LegacyFormulaEvaluation
 			{
 				if (obj is double[][])
 				{
-					return X9R871yvWmyy979uL0Y.MathFunctions.Transpose((double[][])obj);
+					return MatrixFunctions.MathFunctions.Transpose((double[][])obj);
 				}
-				return X9R871yvWmyy979uL0Y.MathFunctions.Transpose((object[][])obj);
+				return MatrixFunctions.MathFunctions.Transpose((object[][])obj);
 			}
 			return obj;
 		}

@@ -72,7 +72,7 @@ namespace LegacyFormulaEvaluation
 					// go through EbH9tV6oj first, because only the first row is read as x values
 					// below.
 					if (knownXs.Length == values.Length && knownXs[0].Length == 1) {
-						knownXs = X9R871yvWmyy979uL0Y.MathFunctions.EbH9tV6oj(knownXs);
+						knownXs = MatrixFunctions.MathFunctions.EbH9tV6oj(knownXs);
 					}
 					xValues = knownXs[0];
 					if (xValues == null || xValues.Length == 0) {
@@ -101,7 +101,7 @@ namespace LegacyFormulaEvaluation
 				if (xValues.Length != values.Length) {
 					return ErrorValues2.ErrorValue.Reference;
 				}
-				double[] coefficients = X9R871yvWmyy979uL0Y.MathFunctions.LCDZOkd0D(values, xValues, useConstant);
+				double[] coefficients = MatrixFunctions.MathFunctions.LCDZOkd0D(values, xValues, useConstant);
 				rows = newXs;
 				// Without new_x, the result has the same shape as known_x.
 				if (rows == null) {
@@ -192,7 +192,7 @@ namespace LegacyFormulaEvaluation
 				double[] xValues;
 				if (knownXs != null && knownXs.Length > 0) {
 					if (knownXs.Length == values.Length && knownXs[0].Length == 1) {
-						knownXs = X9R871yvWmyy979uL0Y.MathFunctions.EbH9tV6oj(knownXs);
+						knownXs = MatrixFunctions.MathFunctions.EbH9tV6oj(knownXs);
 					}
 					xValues = knownXs[0];
 					if (xValues == null || xValues.Length == 0) {
@@ -226,7 +226,7 @@ namespace LegacyFormulaEvaluation
 					logIndex += 1;
 				}
 
-				double[] coefficients = X9R871yvWmyy979uL0Y.MathFunctions.LCDZOkd0D(values, xValues, useConstant);
+				double[] coefficients = MatrixFunctions.MathFunctions.LCDZOkd0D(values, xValues, useConstant);
 				double[][] targets = newXs;
 				if (targets == null) {
 					targets = knownXs;
@@ -376,7 +376,7 @@ namespace LegacyFormulaEvaluation
 				matrixIndex += 1;
 			}
 
-			return X9R871yvWmyy979uL0Y.MathFunctions.PeYA3e5J8(matrices);
+			return MatrixFunctions.MathFunctions.PeYA3e5J8(matrices);
 		}
 
 		private object EvaluateCorrelation(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)

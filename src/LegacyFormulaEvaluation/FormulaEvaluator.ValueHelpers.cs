@@ -13,7 +13,7 @@ namespace LegacyFormulaEvaluation {
 	using fv;
 	using fl;
 	using YearFractions;
-	using X9R871yvWmyy979uL0Y;
+	using MatrixFunctions;
 	using FinancialHelpers;
 	using InformationFunctions;
 	using YFptXX8ilne5NUotj04;

@@ -1,5 +1,5 @@
 using System.Collections;
-using CZEHoXmk9vGxVOyfNBO;
+using LegendEntryItems;
 using LegendEntrySources;
 
 namespace LegendEntryLists

@@ -1,5 +1,5 @@
 using System.Drawing;
-using CZEHoXmk9vGxVOyfNBO;
+using LegendEntryItems;
 using DataPointFormatting;
 using LegendEntryLists;
 using K4Ld4pbvwoO4Bpf2Sna;

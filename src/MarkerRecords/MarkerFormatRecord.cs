@@ -50,7 +50,7 @@ namespace MarkerRecords
 			case FormattingType.Custom:
 				// Custom colours are written only when the colour check fails, otherwise the
 				// defaults are kept.
-				if (!O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(a.QeWO0WSMG()))
+				if (!ColorChannelTests.ColorUtil.O2ONKxWjY(a.QeWO0WSMG()))
 				{
 					int k = this.palette.FindColorIndex(a.QeWO0WSMG());
 					this.SetForeColor(a.QeWO0WSMG(), k);
@@ -66,7 +66,7 @@ namespace MarkerRecords
 				this.bzz[10] |= 16;
 				break;
 			case FormattingType.Custom:
-				if (!O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(a.bts()))
+				if (!ColorChannelTests.ColorUtil.O2ONKxWjY(a.bts()))
 				{
 					int k = this.palette.FindColorIndex(a.bts());
 					this.SetBackColor(a.bts(), k);

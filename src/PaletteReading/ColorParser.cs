@@ -17,9 +17,9 @@ namespace PaletteReading
 		private const int PaletteEnd = 474;
 		private const int StyleSheetEnd = 279;
 
-		private WorkbookLoading3.WorkbookLoader loader;
+		private BinaryWorkbookLoading.WorkbookLoader loader;
 
-		internal ColorParser(WorkbookLoading3.WorkbookLoader loader)
+		internal ColorParser(BinaryWorkbookLoading.WorkbookLoader loader)
 		{
 			this.loader = loader;
 		}

@@ -121,7 +121,7 @@ namespace PictureFills
             // path's top-left corner.
             if (this.useTiling)
             {
-                RectangleF rectangleF = xAIXRTZk6IV0bff4Ks5.PathBounds.E1lZEIVSc(path);
+                RectangleF rectangleF = PathBoundsHelpers.PathBounds.E1lZEIVSc(path);
                 TextureBrush textureBrush = new TextureBrush(image, WrapMode.Tile);
                 Matrix matrix = new Matrix();
                 // Without this translation the tile grid would start at the canvas origin rather
@@ -135,7 +135,7 @@ namespace PictureFills
             {
                 if (this.scaleMode == Texturing.ScaleMode.Stretch)
                 {
-                    RectangleF rectangleF = xAIXRTZk6IV0bff4Ks5.PathBounds.E1lZEIVSc(path);
+                    RectangleF rectangleF = PathBoundsHelpers.PathBounds.E1lZEIVSc(path);
                     // The path bounds are truncated to whole pixels; a bounds box less than one
                     // pixel wide or tall yields a zero size, which Bitmap rejects.
                     Bitmap bitmap = new Bitmap((int)rectangleF.Width, (int)rectangleF.Height);
@@ -152,7 +152,7 @@ namespace PictureFills
                 }
                 else if (this.scaleMode == Texturing.ScaleMode.FitWidth || this.scale <= 0)
                 {
-                    RectangleF rectangleF = xAIXRTZk6IV0bff4Ks5.PathBounds.E1lZEIVSc(path);
+                    RectangleF rectangleF = PathBoundsHelpers.PathBounds.E1lZEIVSc(path);
                     // Width matches the bounds and height follows the image's aspect ratio, e.g. a
                     // 200x100 image in 400-wide bounds gives a 400x200 tile.
                     Bitmap bitmap = new Bitmap((int)rectangleF.Width, (int)(image.Height * rectangleF.Width / image.Width));
@@ -175,7 +175,7 @@ namespace PictureFills
                 }
                 else
                 {
-                    RectangleF rectangleF = xAIXRTZk6IV0bff4Ks5.PathBounds.E1lZEIVSc(path);
+                    RectangleF rectangleF = PathBoundsHelpers.PathBounds.E1lZEIVSc(path);
                     // As in FitWidth, but the tile height is also divided by scale, so a scale of
                     // 2 halves it.
                     Bitmap bitmap = new Bitmap((int)rectangleF.Width, (int)(image.Height * rectangleF.Width / image.Width / scale));

@@ -1,5 +1,5 @@
 using Aspose.Cells;
-using pFg6X65cMbvWRqqddJ7;
+using PivotAreaReferences;
 
 namespace PivotAreaFormats
 {

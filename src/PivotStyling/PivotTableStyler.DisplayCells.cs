@@ -12,7 +12,7 @@ namespace PivotStyling
 		/// method_12 picks the area, and the method_4 and method_6 flags pick grand totals. Entries
 		/// are not de-duplicated, so overlapping branches can add the same cell twice.
 		/// </summary>
-		private ArrayList CollectDisplayCells(pFg6X65cMbvWRqqddJ7.CellFormatOptions options)
+		private ArrayList CollectDisplayCells(PivotAreaReferences.CellFormatOptions options)
 		{
 			ArrayList cells = new ArrayList();
 			if (options.method_12() == 6)
@@ -245,7 +245,7 @@ namespace PivotStyling
 			}
 			return cells;
 		}
-		private void AddGrandTotalCells(ArrayList references, ArrayList cells, pFg6X65cMbvWRqqddJ7.CellFormatOptions options, bool columnGrand, bool rowGrand)
+		private void AddGrandTotalCells(ArrayList references, ArrayList cells, PivotAreaReferences.CellFormatOptions options, bool columnGrand, bool rowGrand)
 		{
 			if (columnGrand && rowGrand)
 			{
@@ -457,7 +457,7 @@ namespace PivotStyling
 				}
 			}
 		}
-		private void AddGrandTotalLabelCells(ArrayList references, ArrayList cells, pFg6X65cMbvWRqqddJ7.CellFormatOptions options, bool columnGrand)
+		private void AddGrandTotalLabelCells(ArrayList references, ArrayList cells, PivotAreaReferences.CellFormatOptions options, bool columnGrand)
 		{
 			if (columnGrand && this.pivotTable.ColumnGrand)
 			{
@@ -662,7 +662,7 @@ namespace PivotStyling
 				}
 			}
 		}
-		private void AddSubtotalCells(ArrayList references, ArrayList cells, pFg6X65cMbvWRqqddJ7.CellFormatOptions options)
+		private void AddSubtotalCells(ArrayList references, ArrayList cells, PivotAreaReferences.CellFormatOptions options)
 		{
 			ArrayList rowItems = new ArrayList();
 			ArrayList columnItems = new ArrayList();

@@ -1034,7 +1034,7 @@ namespace PivotStyling
 			ArrayList values = new ArrayList();
 			int count = 0;
 			Pivot.Cache.PivotTableData cache = pivotTable.CacheData;
-			pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField = cache != null && dataField.SourceFieldIndex >= 0 && dataField.SourceFieldIndex < cache.Fields.Count ? cache.Fields[dataField.SourceFieldIndex] as pHcCcS57XN3wm2GwtQT.PivotCacheField : null;
+			PivotCacheFields.PivotCacheField cacheField = cache != null && dataField.SourceFieldIndex >= 0 && dataField.SourceFieldIndex < cache.Fields.Count ? cache.Fields[dataField.SourceFieldIndex] as PivotCacheFields.PivotCacheField : null;
 			if (cacheField != null && cacheField.kOm1K1CHu != null)
 				return EvaluateCalculatedField(cacheField, records);
 			for (int r = 0; records != null && cache != null && r < records.Count; r++)
@@ -1048,7 +1048,7 @@ namespace PivotStyling
 		/// The calculated cache field whose formula is being evaluated, and the source records of
 		/// the cell that it is evaluated for; GetValue reads them.
 		/// </summary>
-		private pHcCcS57XN3wm2GwtQT.PivotCacheField calculatedField;
+		private PivotCacheFields.PivotCacheField calculatedField;
 		private ArrayList calculatedRecords;
 		private CalculationRouting.EngineRouter calculator;
 
@@ -1057,11 +1057,11 @@ namespace PivotStyling
 		/// this styler registered on the worksheets, so that each field reference of the formula
 		/// (GetValue) gives the sum of the field over the records.
 		/// </summary>
-		private object EvaluateCalculatedField(pHcCcS57XN3wm2GwtQT.PivotCacheField field, ArrayList records)
+		private object EvaluateCalculatedField(PivotCacheFields.PivotCacheField field, ArrayList records)
 		{
 			Workbook workbook = pivotTable.Parent.ParentSheet.Workbook;
 			WorksheetCollection worksheets = workbook.Worksheets;
-			pHcCcS57XN3wm2GwtQT.PivotCacheField outerField = calculatedField;
+			PivotCacheFields.PivotCacheField outerField = calculatedField;
 			ArrayList outerRecords = calculatedRecords;
 			object outerStyler = worksheets.GetPivotStyler();
 			calculatedField = field;
@@ -1090,12 +1090,12 @@ namespace PivotStyling
 		/// </summary>
 		internal object GetValue(int position)
 		{
-			pHcCcS57XN3wm2GwtQT.PivotCacheField field = calculatedField;
+			PivotCacheFields.PivotCacheField field = calculatedField;
 			Pivot.Cache.PivotTableData cache = pivotTable.CacheData;
 			if (field == null || cache == null || field.KYbv85kHv == null || position < 0 || position >= field.KYbv85kHv.Count)
 				return ErrorValues2.ErrorValue.Ref;
 			int index = ((Pivot.Cache.ItemRef)field.KYbv85kHv[position]).eer;
-			pHcCcS57XN3wm2GwtQT.PivotCacheField referenced = index < cache.Fields.Count ? cache.Fields[index] as pHcCcS57XN3wm2GwtQT.PivotCacheField : null;
+			PivotCacheFields.PivotCacheField referenced = index < cache.Fields.Count ? cache.Fields[index] as PivotCacheFields.PivotCacheField : null;
 			if (referenced == null)
 				return ErrorValues2.ErrorValue.Ref;
 			if (referenced.kOm1K1CHu != null && referenced != field)

@@ -2,7 +2,7 @@ using System.Collections;
 using Aspose.Cells;
 using Aspose.Cells.Pivot;
 using PivotAxisLayout;
-using pFg6X65cMbvWRqqddJ7;
+using PivotAreaReferences;
 using PivotAreaFormats;
 
 namespace PivotStyling

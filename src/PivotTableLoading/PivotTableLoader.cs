@@ -12,8 +12,8 @@ using PivotCacheItems;
 using FormulaCollections;
 using Formulas;
 using Fqmw8a5l2GcDkN5QdcT;
-using pFg6X65cMbvWRqqddJ7;
-using pHcCcS57XN3wm2GwtQT;
+using PivotAreaReferences;
+using PivotCacheFields;
 using Pivot.Cache;
 using ExternalCacheLoading;
 using VC475P5WsJFyvL9lgLK;
@@ -23,7 +23,7 @@ namespace PivotTableLoading
 	internal class PivotTableLoader
 	{
 		#region Fields
-		private WorkbookLoading3.WorkbookLoader loader;
+		private BinaryWorkbookLoading.WorkbookLoader loader;
 		private Workbook workbook;
 		private ez.PackageArchive archive;
 		private SheetImportRegistry.WorksheetRegistry registry;
@@ -41,7 +41,7 @@ namespace PivotTableLoading
 		private string sourceFormula;
 		private string cacheRelationId;
 		#endregion
-		internal PivotTableLoader(WorkbookLoading3.WorkbookLoader workbookLoader, 
+		internal PivotTableLoader(BinaryWorkbookLoading.WorkbookLoader workbookLoader, 
 			SheetImportRegistry.WorksheetRegistry worksheetRegistry, string name, string id,
 			ez.PackageArchive packageArchive, string formula)
 		{
@@ -1182,7 +1182,7 @@ namespace PivotTableLoading
 				// The cache part is read by file name under a fixed prefix, and the rest of
 				// reference.Path is ignored.
 				string shotname = Resources2.FeatureFlags.IUuZohKNx(93642)+ Path.GetFileName( reference.Path);
-				cacheLoader.TD2NIffpX( WorkbookLoading3.WorkbookLoader.ReadEntryBytes(archive , shotname));
+				cacheLoader.TD2NIffpX( BinaryWorkbookLoading.WorkbookLoader.ReadEntryBytes(archive , shotname));
 			}
 		}
 

@@ -269,7 +269,7 @@ namespace PivotTablePartWriting
         }
 
         [Attributes.MarkerAttribute(true)]
-        private void WritePivotArea(XmlTextWriter writer, pFg6X65cMbvWRqqddJ7.CellFormatOptions area)
+        private void WritePivotArea(XmlTextWriter writer, PivotAreaReferences.CellFormatOptions area)
         {
             writer.WriteStartElement("pivotArea");
             if (area.IsNormalType()) writer.WriteAttributeString("type", "normal"); else writer.WriteAttributeString("type", "none");
@@ -431,7 +431,7 @@ namespace PivotTablePartWriting
                 writer.WriteAttributeString("count", EnumConverters.IntToString(areaCount));
                 for (int j = 0; j < areaCount; j++)
                 {
-                    pFg6X65cMbvWRqqddJ7.CellFormatOptions area = (pFg6X65cMbvWRqqddJ7.CellFormatOptions)pivotFormatCondition.PivotAreas[j];
+                    PivotAreaReferences.CellFormatOptions area = (PivotAreaReferences.CellFormatOptions)pivotFormatCondition.PivotAreas[j];
                     WritePivotArea(writer, area);
                 }
                 writer.WriteEndElement();
@@ -455,7 +455,7 @@ namespace PivotTablePartWriting
                 if (calculatedItem.FormulaKind == 0) writer.WriteAttributeString("formula", "#REF!");
                 // A DataCacheIndex of -1 leaves out the attribute.
                 if (calculatedItem.DataCacheIndex != -1) writer.WriteAttributeString("dataCacheIndex", EnumConverters.IntToString(calculatedItem.DataCacheIndex));
-                pFg6X65cMbvWRqqddJ7.CellFormatOptions pivotArea = calculatedItem.Area;
+                PivotAreaReferences.CellFormatOptions pivotArea = calculatedItem.Area;
                 writer.WriteStartElement("pivotArea");
                 if (pivotArea.IsNormalType()) writer.WriteAttributeString("type", "normal"); else writer.WriteAttributeString("type", "none");
                 writer.WriteAttributeString("dataOnly", EnumConverters.ByteToString(pivotArea.DataOnlyValue));

@@ -6,7 +6,7 @@ namespace PivotTableRecords
     using System.Text;
     using Aspose.Cells;
     using Aspose.Cells.Pivot;
-    using pFg6X65cMbvWRqqddJ7;
+    using PivotAreaReferences;
 
     internal class PivotTableReader
     {
@@ -1316,7 +1316,7 @@ namespace PivotTableRecords
             {
                 if (pf.SourceFieldIndex < pivotTable.CacheData.Fields.Count)
                 {
-                    pf.SourceCacheField = (pHcCcS57XN3wm2GwtQT.PivotCacheField)pivotTable.CacheData.Fields[pivotTable.BaseFields.Count];
+                    pf.SourceCacheField = (PivotCacheFields.PivotCacheField)pivotTable.CacheData.Fields[pivotTable.BaseFields.Count];
                 }
             }
 

@@ -12,7 +12,7 @@ using RenderTargets;
 using v9nHdikWTV42FAhiJbO;
 using fd;
 using AxisKind;
-using xAIXRTZk6IV0bff4Ks5;
+using PathBoundsHelpers;
 
 namespace PlotArea3D
 {

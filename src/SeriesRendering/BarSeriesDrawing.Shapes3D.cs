@@ -13,7 +13,7 @@ using fd;
 using GEAs0xkz3cwaYb2JOEg;
 using K4Ld4pbvwoO4Bpf2Sna;
 using mnuX5qtiU3hsUsdCJG8;
-using SElAWSmHMIH2hm4BCbi;
+using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;
 using YK30tDkiKuk6xm1ypoE;
 using ChartAxisModel;

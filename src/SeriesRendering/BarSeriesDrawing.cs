@@ -12,14 +12,14 @@ using DbcmktbrhIBcFpLOrn7;
 using RenderTargets;
 using HZJSnQboMpL81rGt5gq;
 using K4Ld4pbvwoO4Bpf2Sna;
-using WKCxrum0p8MQpZJmkXJ;
+using SeriesErrorBars;
 using YKdWQntT39IrhIASq5X;
 using bc;
 using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
 using fd;
 using AxisKind;
-using h2eo5tmWlVmFCbb9tcC;
+using ErrorBarEnds;
 
 namespace SeriesRendering
 {

@@ -15,11 +15,11 @@ using Axis2 = ChartAxisModel.Axis2;
 using TimeUnit2 = DbcmktbrhIBcFpLOrn7.TimeUnit2;
 using BarFormat = HZJSnQboMpL81rGt5gq.BarFormat;
 using BarFill = qrbyCZbN9UDSrpEZhHU.BarFill;
-using ErrorBar2 = WKCxrum0p8MQpZJmkXJ.ErrorBar2;
+using ErrorBar2 = SeriesErrorBars.ErrorBar2;
 using DataPoint = bc.DataPoint;
 using AxisMath = fd.AxisMath;
 using DataPointCollection = DH3u51mvNO4S3eGYqJK.DataPointCollection;
-using ErrorBarDisplayType2 = h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2;
+using ErrorBarDisplayType2 = ErrorBarEnds.ErrorBarDisplayType2;
 
 namespace SeriesRendering
 {

@@ -6,9 +6,9 @@ using DH3u51mvNO4S3eGYqJK;
 using RenderTargets;
 using HZJSnQboMpL81rGt5gq;
 using K4Ld4pbvwoO4Bpf2Sna;
-using LV8lDomdu4DItvU4RNZ;
-using SElAWSmHMIH2hm4BCbi;
-using WKCxrum0p8MQpZJmkXJ;
+using DataLabelPositions;
+using DataLabelSettings;
+using SeriesErrorBars;
 using YKdWQntT39IrhIASq5X;
 using bc;
 using qrbyCZbN9UDSrpEZhHU;
@@ -16,7 +16,7 @@ using v9nHdikWTV42FAhiJbO;
 using fd;
 using AxisKind;
 using ChartLabelFormatting;
-using h2eo5tmWlVmFCbb9tcC;
+using ErrorBarEnds;
 using ap;
 
 namespace SeriesRendering {

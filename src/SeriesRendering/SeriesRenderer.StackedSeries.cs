@@ -114,8 +114,8 @@ namespace SeriesRendering {
                     // Only the size of the stack is scaled here; its sign picks the direction from
                     // the zero row further down.
                     float pointY = (float)System.Math.Abs(stackedValue) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
-                    WKCxrum0p8MQpZJmkXJ.ErrorBar2 errorBar = series.method_4();
-                    if (errorBar != null && errorBar.DisplayType != h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.None) {
+                    SeriesErrorBars.ErrorBar2 errorBar = series.method_4();
+                    if (errorBar != null && errorBar.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.None) {
                         System.Drawing.PointF errorPoint = new System.Drawing.PointF(pointX, baseY);
                         double minusValue = 0d;
                         double plusValue = 0d;
@@ -352,8 +352,8 @@ namespace SeriesRendering {
                     float top = (float)System.Math.Abs(stackedValue) * 100f / (float)total / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
                     bool isEmpty = false;
                     if (height == 0f) isEmpty = true;
-                    WKCxrum0p8MQpZJmkXJ.ErrorBar2 errorBar = series.method_4();
-                    if (errorBar != null && errorBar.DisplayType != h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.None) {
+                    SeriesErrorBars.ErrorBar2 errorBar = series.method_4();
+                    if (errorBar != null && errorBar.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.None) {
                         System.Drawing.PointF errorPoint = new System.Drawing.PointF(left + barWidth / 2f, baseY);
                         double minusValue = 0d;
                         double plusValue = 0d;

@@ -179,8 +179,8 @@ namespace SeriesRendering
                     // the whole stack, not a Y coordinate.
                     float barTop = (float)Math.Abs(stackedValue) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
                     bool isEmptyBar = valueHeight == 0;
-                    WKCxrum0p8MQpZJmkXJ.ErrorBar2 errorBar = series.method_4();
-                    if (errorBar != null && errorBar.DisplayType != h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.None)
+                    SeriesErrorBars.ErrorBar2 errorBar = series.method_4();
+                    if (errorBar != null && errorBar.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.None)
                     {
                         PointF anchor = new PointF(left + barWidth / 2, baseline);
 
@@ -511,8 +511,8 @@ namespace SeriesRendering
                     }
 
                     float y = (float)Math.Abs(stackedValue) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
-                    WKCxrum0p8MQpZJmkXJ.ErrorBar2 errorBar = series.method_4();
-                    if (errorBar != null && errorBar.DisplayType != h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.None)
+                    SeriesErrorBars.ErrorBar2 errorBar = series.method_4();
+                    if (errorBar != null && errorBar.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.None)
                     {
                         PointF anchor = new PointF((float)x, baseline);
                         double minusAmount = 0;

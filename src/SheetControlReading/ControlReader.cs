@@ -5,9 +5,9 @@ namespace SheetControlReading
 	/// </summary>
 	internal class ControlReader
 	{
-		private WorkbookLoading3.WorkbookLoader loader;
+		private BinaryWorkbookLoading.WorkbookLoader loader;
 
-		internal ControlReader(WorkbookLoading3.WorkbookLoader loader)
+		internal ControlReader(BinaryWorkbookLoading.WorkbookLoader loader)
 		{
 			this.loader = loader;
 		}

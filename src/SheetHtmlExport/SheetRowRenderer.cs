@@ -174,9 +174,9 @@ namespace SheetHtmlExport
                 return;
             FillSpansTo(cell.Column - 1);
             int count = spans.Count;
-            uAUBjXNZ7gMMANIiLpxm.CellSpan last = null;
+            HtmlCellSpans.CellSpan last = null;
             if (count > 0)
-                last = (uAUBjXNZ7gMMANIiLpxm.CellSpan)spans[count - 1];
+                last = (HtmlCellSpans.CellSpan)spans[count - 1];
             App.Caching.Reporting.CellCacheRecord record = new App.Caching.Reporting.CellCacheRecord(cell);
             FillCellInfo(record);
             // Neither a covered merge cell nor a merge start may be absorbed into the previous
@@ -209,10 +209,10 @@ namespace SheetHtmlExport
             {
                 int firstColumn = 0;
                 int count = spans.Count;
-                uAUBjXNZ7gMMANIiLpxm.CellSpan last = null;
+                HtmlCellSpans.CellSpan last = null;
                 if (count > 0)
                 {
-                    last = (uAUBjXNZ7gMMANIiLpxm.CellSpan)spans[count - 1];
+                    last = (HtmlCellSpans.CellSpan)spans[count - 1];
                     // The next free column is the span's start plus its width. A span starting at
                     // 3 that is 2 columns wide continues at 5.
                     firstColumn = last.gj6yyUVID + last.uRqK2mFgP;
@@ -242,7 +242,7 @@ namespace SheetHtmlExport
         /// Decides whether the span's text may spill into the columns to its right. aGJX1gXEW
         /// allows extension, and ETxAcrDgl is the last column the text reaches.
         /// </summary>
-        void UpdateOverflow(uAUBjXNZ7gMMANIiLpxm.CellSpan span)
+        void UpdateOverflow(HtmlCellSpans.CellSpan span)
         {
             if (Resources2.FeatureFlags.iew(23412))
                 return;
@@ -316,16 +316,16 @@ namespace SheetHtmlExport
         /// Creates a span from a record and appends it to the list before computing its overflow
         /// and merged borders, since both read fields set here.
         /// </summary>
-        uAUBjXNZ7gMMANIiLpxm.CellSpan AddSpan(App.Caching.Reporting.CellCacheRecord record)
+        HtmlCellSpans.CellSpan AddSpan(App.Caching.Reporting.CellCacheRecord record)
         {
-            uAUBjXNZ7gMMANIiLpxm.CellSpan span;
+            HtmlCellSpans.CellSpan span;
             if (Resources2.FeatureFlags.iew(23416))
             {
                 span = null;
             }
             else
             {
-                span = new uAUBjXNZ7gMMANIiLpxm.CellSpan(this);
+                span = new HtmlCellSpans.CellSpan(this);
                 spans.Add(span);
                 span.fpy = record.Cell;
                 span.gj6yyUVID = record.Sx1NiSOKU;
@@ -349,7 +349,7 @@ namespace SheetHtmlExport
         /// A merged cell takes its right and bottom borders from the bottom-right cell of the
         /// merged area, because that is where those edges are drawn.
         /// </summary>
-        void ApplyMergedBorders(uAUBjXNZ7gMMANIiLpxm.CellSpan span)
+        void ApplyMergedBorders(HtmlCellSpans.CellSpan span)
         {
             if (Resources2.FeatureFlags.iew(23420))
                 return;
@@ -421,7 +421,7 @@ namespace SheetHtmlExport
         /// The order of these checks matters: the cheap structural tests run first, then the
         /// hidden-state test, and only then the border compatibility checker.
         /// </summary>
-        bool CanExtendSpan(uAUBjXNZ7gMMANIiLpxm.CellSpan span, App.Caching.Reporting.CellCacheRecord record)
+        bool CanExtendSpan(HtmlCellSpans.CellSpan span, App.Caching.Reporting.CellCacheRecord record)
         {
             Aspose.Cells.Column spanColumn = null;
             Aspose.Cells.Column nextColumn = null;
@@ -485,7 +485,7 @@ namespace SheetHtmlExport
             }
             while (index < spans.Count)
             {
-                uAUBjXNZ7gMMANIiLpxm.CellSpan span = (uAUBjXNZ7gMMANIiLpxm.CellSpan)spans[index];
+                HtmlCellSpans.CellSpan span = (HtmlCellSpans.CellSpan)spans[index];
                 string markup = BuildSpanMarkup(span);
                 list.Add(markup);
                 index += 1;
@@ -493,7 +493,7 @@ namespace SheetHtmlExport
             return list;
         }
 
-        string BuildSpanMarkup(uAUBjXNZ7gMMANIiLpxm.CellSpan span)
+        string BuildSpanMarkup(HtmlCellSpans.CellSpan span)
         {
             if (span.fqb != null && span.fqb.Count != 0)
                 return BuildSpanWithShapes(span);
@@ -505,7 +505,7 @@ namespace SheetHtmlExport
         /// Wraps the cell markup in a container carrying the shapes. The shapes are written last to
         /// first, reversing their anchor order.
         /// </summary>
-        string BuildSpanWithShapes(uAUBjXNZ7gMMANIiLpxm.CellSpan span)
+        string BuildSpanWithShapes(HtmlCellSpans.CellSpan span)
         {
             string cellMarkup = null;
             System.Text.StringBuilder builder = null;
@@ -542,7 +542,7 @@ namespace SheetHtmlExport
             return builder.ToString();
         }
 
-        string BuildShapeMarkup(Drawing.Anchors.ShapeAnchor anchor, uAUBjXNZ7gMMANIiLpxm.CellSpan span)
+        string BuildShapeMarkup(Drawing.Anchors.ShapeAnchor anchor, HtmlCellSpans.CellSpan span)
         {
             System.Text.StringBuilder builder = null;
             Aspose.Cells.Drawing.Shape shape = null;
@@ -697,7 +697,7 @@ namespace SheetHtmlExport
         /// Writes the span's table cell attributes. colspan and rowspan appear only for values
         /// above 1, and the outline level is omitted for 15 and -1.
         /// </summary>
-        void AppendCellAttributes(System.Text.StringBuilder builder, uAUBjXNZ7gMMANIiLpxm.CellSpan span, bool includeOutline)
+        void AppendCellAttributes(System.Text.StringBuilder builder, HtmlCellSpans.CellSpan span, bool includeOutline)
         {
             if (Resources2.FeatureFlags.iew(23444))
                 return;
@@ -727,7 +727,7 @@ namespace SheetHtmlExport
         /// attribute opening, so a separator goes before the next entry. When nothing was added,
         /// the result becomes the empty string.
         /// </summary>
-        string BuildStyleAttribute(uAUBjXNZ7gMMANIiLpxm.CellSpan span)
+        string BuildStyleAttribute(HtmlCellSpans.CellSpan span)
         {
             System.Text.StringBuilder builder = null;
             bool bordersWritten = true;
@@ -804,7 +804,7 @@ namespace SheetHtmlExport
             return result;
         }
 
-        void AppendInlineStyle(uAUBjXNZ7gMMANIiLpxm.CellSpan span, System.Text.StringBuilder builder)
+        void AppendInlineStyle(HtmlCellSpans.CellSpan span, System.Text.StringBuilder builder)
         {
             if (Resources2.FeatureFlags.iew(23452))
             {
@@ -876,7 +876,7 @@ namespace SheetHtmlExport
         /// Returns null when a zero-width column is set to be removed, so such a span produces no
         /// cell.
         /// </summary>
-        string BuildCellMarkup(uAUBjXNZ7gMMANIiLpxm.CellSpan span)
+        string BuildCellMarkup(HtmlCellSpans.CellSpan span)
         {
             if (span.fpy == null)
                 return BuildEmptyCellMarkup(span);
@@ -1106,7 +1106,7 @@ namespace SheetHtmlExport
         /// Picks a color for numeric cells. Built-in formats 6, 8, 38 and 40 turn red below zero,
         /// and custom formats delegate the choice to their format string.
         /// </summary>
-        string BuildNumberColorStart(uAUBjXNZ7gMMANIiLpxm.CellSpan span)
+        string BuildNumberColorStart(HtmlCellSpans.CellSpan span)
         {
             System.Drawing.Color color;
             if (Resources2.FeatureFlags.iew(23464))
@@ -1230,7 +1230,7 @@ namespace SheetHtmlExport
             return markup;
         }
 
-        string BuildEmptyCellMarkup(uAUBjXNZ7gMMANIiLpxm.CellSpan span)
+        string BuildEmptyCellMarkup(HtmlCellSpans.CellSpan span)
         {
             System.Text.StringBuilder builder = null;
             if (Resources2.FeatureFlags.iew(23476))

@@ -4,7 +4,7 @@ using AIa3kIZzfFJDrO4G14N;
 using ArrowheadSizes;
 using PanelBorders;
 using Styling4;
-using O8ckMcKXa8sRVaDJCME;
+using ColorChannelTests;
 using PanelAlignmentModes;
 using LineCompoundTypes;
 using ArrowheadLengths;

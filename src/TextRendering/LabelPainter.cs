@@ -4,7 +4,7 @@ using System.Drawing;
 using Brushes;
 using System.Drawing.Text;
 using Charting.Pens;
-using xAIXRTZk6IV0bff4Ks5;
+using PathBoundsHelpers;
 using Resources2;
 using RenderTargets;
 using TextMeasurement;

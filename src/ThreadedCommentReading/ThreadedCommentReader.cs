@@ -9,9 +9,9 @@ namespace ThreadedCommentReading
 	/// </summary>
 	internal class ThreadedCommentReader
 	{
-		private WorkbookLoading3.WorkbookLoader loader;
+		private BinaryWorkbookLoading.WorkbookLoader loader;
 
-		internal ThreadedCommentReader(WorkbookLoading3.WorkbookLoader loader)
+		internal ThreadedCommentReader(BinaryWorkbookLoading.WorkbookLoader loader)
 		{
 			this.loader = loader;
 		}

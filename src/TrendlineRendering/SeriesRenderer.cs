@@ -1316,7 +1316,7 @@ namespace TrendlineRendering
 
 					if (equationText != "" || rSquaredText != "")
 					{
-						SElAWSmHMIH2hm4BCbi.DataLabel label =
+						DataLabelSettings.DataLabel label =
 							trendline.method_3();
 						// Superscripts use 70 % of the label font size.
 						Font smallFont =
@@ -1436,9 +1436,9 @@ namespace TrendlineRendering
 
 						// Preparing label rectangle
 						RectangleF textBounds =
-							xAIXRTZk6IV0bff4Ks5.PathBounds
+							PathBoundsHelpers.PathBounds
 							.Www0w87Rt(
-								xAIXRTZk6IV0bff4Ks5.PathBounds
+								PathBoundsHelpers.PathBounds
 								.oUZ8CgvZ2(
 									label.method_0()
 									.vFeUCb7BW));
@@ -1446,7 +1446,7 @@ namespace TrendlineRendering
 							(ref textBounds, trendline.cse());
 
 						RectangleF frame =
-							xAIXRTZk6IV0bff4Ks5.PathBounds
+							PathBoundsHelpers.PathBounds
 							.WcFrBPw4j(textBounds);
 						// The frame gets 2 pixels of horizontal and 4 pixels of vertical padding
 						// around the text.
@@ -1605,7 +1605,7 @@ namespace TrendlineRendering
 					// fitted size.
 					if (trendline.method_3().IsRichText())
 					{
-						SElAWSmHMIH2hm4BCbi.DataLabel label =
+						DataLabelSettings.DataLabel label =
 							trendline.method_3();
 						Size labelSize = new Size(
 							label.method_0().Width,
@@ -1648,7 +1648,7 @@ namespace TrendlineRendering
 						// An empty custom text draws nothing, not even the frame.
 						if (text != "")
 						{
-							SElAWSmHMIH2hm4BCbi.DataLabel label =
+							DataLabelSettings.DataLabel label =
 								trendline.method_3();
 							SizeF maxSize =
 								new SizeF(
@@ -1748,7 +1748,7 @@ namespace TrendlineRendering
 		}
 
 		private static void DrawTextBlock(RenderTargets.RenderContext context,
-				RectangleF bounds, SElAWSmHMIH2hm4BCbi.DataLabel label)
+				RectangleF bounds, DataLabelSettings.DataLabel label)
 		{
 			ChartTextFormats.TextFormat format =
 				new ChartTextFormats.TextFormat();

@@ -52,7 +52,7 @@ namespace ValueParsing
 			}
 			// The colour is applied only when one was set; FormatColorParser starts with
 			// Color.Empty.
-			if (!O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(formatReader.GetColor()))
+			if (!ColorChannelTests.ColorUtil.O2ONKxWjY(formatReader.GetColor()))
 				resultBuilder.SetColor(formatReader.GetColor());
 			return resultBuilder;
 		}

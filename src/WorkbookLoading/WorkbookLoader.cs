@@ -226,7 +226,7 @@ namespace WorkbookLoading
                             // Assumes BaseFields has at least as many entries as the cache has
                             // fields; a shorter list would throw.
                             for (int k = 0; k < pt.CacheDefinition.Fields.Count; k++)
-                                pt.BaseFields[k].CacheField = (pHcCcS57XN3wm2GwtQT.PivotCacheField)pt.CacheDefinition.Fields[k];
+                                pt.BaseFields[k].CacheField = (PivotCacheFields.PivotCacheField)pt.CacheDefinition.Fields[k];
 
                             this.UpdatePivotFormatConditions(pt);
                         }

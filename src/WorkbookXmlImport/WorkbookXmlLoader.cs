@@ -11,7 +11,7 @@ using Runtime3;
 using SheetImportRegistry;
 using XmlHelpers;
 using ExtensionDataKeys;
-using O8ckMcKXa8sRVaDJCME;
+using ColorChannelTests;
 
 namespace WorkbookXmlImport
 {

@@ -8,9 +8,9 @@ namespace WorksheetExtrasReading
 	/// </summary>
 	internal class WorksheetExtrasReader
 	{
-		private WorkbookLoading3.WorkbookLoader loader;
+		private BinaryWorkbookLoading.WorkbookLoader loader;
 
-		internal WorksheetExtrasReader(WorkbookLoading3.WorkbookLoader loader)
+		internal WorksheetExtrasReader(BinaryWorkbookLoading.WorkbookLoader loader)
 		{
 			this.loader = loader;
 		}

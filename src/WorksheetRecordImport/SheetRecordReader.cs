@@ -7,7 +7,7 @@ namespace WorksheetRecordImport {
     using Fqmw8a5l2GcDkN5QdcT;
     using UmCipL9NiXICDjpC1tn;
     using SheetImportRegistry;
-    using WorkbookLoading3;
+    using BinaryWorkbookLoading;
 
     internal class SheetRecordReader
     {

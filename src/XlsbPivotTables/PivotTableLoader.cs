@@ -8,14 +8,14 @@ using gp;
 
 using AVZTB55ExSpFa9JBJLb;
 using DataFieldLinks;
-using WorkbookLoading3;
+using BinaryWorkbookLoading;
 using SheetImportRegistry;
 using BinaryStreams;
 using UmCipL9NiXICDjpC1tn;
 using Resources2;
 using VC475P5WsJFyvL9lgLK;
-using pFg6X65cMbvWRqqddJ7;
-using pHcCcS57XN3wm2GwtQT;
+using PivotAreaReferences;
+using PivotCacheFields;
 using PivotAreaFormats;
 using Fqmw8a5l2GcDkN5QdcT;
 

@@ -11,7 +11,7 @@ using SheetImportRegistry;
 using UmCipL9NiXICDjpC1tn;
 using gp;
 using DataFieldLinks;
-using pFg6X65cMbvWRqqddJ7;
+using PivotAreaReferences;
 using VC475P5WsJFyvL9lgLK;
 using PivotAreaFormats;
 using PivotXmlEnums;

@@ -4,7 +4,7 @@ using DataPointFormatting;
 using DH3u51mvNO4S3eGYqJK;
 using HZJSnQboMpL81rGt5gq;
 using DataPointMarkers;
-using SElAWSmHMIH2hm4BCbi;
+using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;
 
 namespace bc

@@ -4,7 +4,7 @@ using FieldEntryCollections;
 using HZJSnQboMpL81rGt5gq;
 using K4Ld4pbvwoO4Bpf2Sna;
 using lUsRjatx78nxX6sO100;
-using SElAWSmHMIH2hm4BCbi;
+using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;
 
 namespace vT5jT1t9UMywOL1OxnX

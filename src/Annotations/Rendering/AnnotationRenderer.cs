@@ -2240,7 +2240,7 @@ namespace Annotations.Rendering
 			float height = shape.method_8().Height;
 			System.Drawing.RectangleF r = new System.Drawing.RectangleF(x, y, width, height);
 			System.Drawing.Drawing2D.GraphicsPath[] array = builder.BuildPaths(r.X, r.Y, r.Width, r.Height);
-			return xAIXRTZk6IV0bff4Ks5.PathBounds.E1lZEIVSc(array[0]);
+			return PathBoundsHelpers.PathBounds.E1lZEIVSc(array[0]);
 		}
 
 		internal static System.Drawing.RectangleF GetInflatedOutlineBounds(Styling4.ShapeStyle shape)
@@ -2306,7 +2306,7 @@ namespace Annotations.Rendering
 			float height = shape.method_8().Height;
 			System.Drawing.RectangleF r = new System.Drawing.RectangleF(x, y, width, height);
 			System.Drawing.Drawing2D.GraphicsPath[] array = builder.BuildPaths(r.X, r.Y, r.Width, r.Height);
-			System.Drawing.RectangleF rectangleF = xAIXRTZk6IV0bff4Ks5.PathBounds.E1lZEIVSc(array[0]);
+			System.Drawing.RectangleF rectangleF = PathBoundsHelpers.PathBounds.E1lZEIVSc(array[0]);
 			rectangleF.Inflate(shape.asq().Spacing, shape.asq().Spacing);
 			// The returned rectangle is inflated by the full pen width on each side, twice what
 			// the callout and label bounds use.

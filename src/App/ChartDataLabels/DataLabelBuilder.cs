@@ -13,9 +13,9 @@ using x4PtKOS7ijc4hMnWGo7;
 using YKdWQntT39IrhIASq5X;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using DH3u51mvNO4S3eGYqJK;
-using LabelOptions = SElAWSmHMIH2hm4BCbi.DataLabel;
+using LabelOptions = DataLabelSettings.DataLabel;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-using WKCxrum0p8MQpZJmkXJ;
+using SeriesErrorBars;
 using bc;
 
 namespace App.ChartDataLabels

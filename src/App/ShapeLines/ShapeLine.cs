@@ -1,6 +1,6 @@
 using al;
 using juaHqThrOlbUJ9P1bON;
-using O8ckMcKXa8sRVaDJCME;
+using ColorChannelTests;
 using QpYsVyh3PcZA29rDGYB;
 using t60AFlhWUIJ222IP9Ia;
 using TZLNPdhXWHe81qkg5Z2;

@@ -195,7 +195,7 @@ namespace Aspose.Cells
             {
                 this.loadState = new WorkbookLoadState(source);
                 this.fileFormat = FileFormatType.Xlsb;
-                new WorkbookLoading3.WorkbookLoader(this).Load();
+                new BinaryWorkbookLoading.WorkbookLoader(this).Load();
             }
             else if (archive.IndexOf("content.xml", true) != -1 && archive.IndexOf("xl/workbook.xml", true) == -1)
             {

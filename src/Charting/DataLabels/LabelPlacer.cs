@@ -899,7 +899,7 @@ namespace Charting.DataLabels
 					{
 						Trees.DataPoint category = (Trees.DataPoint)categories[i];
 						string text = LabelPlacer.FormatCategoryLabel(model, category, model.vmethod_0());
-						size = xAIXRTZk6IV0bff4Ks5.PathBounds.IeaKUGa4a(TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, 0, host.method_0().Font, limit, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center));
+						size = PathBoundsHelpers.PathBounds.IeaKUGa4a(TextMeasurement.TextMeasurer.MeasureRotatedText(context, text, 0, host.method_0().Font, limit, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center));
 					}
 					else
 					{
@@ -919,7 +919,7 @@ namespace Charting.DataLabels
 			{
 				for (int j = 1; j <= points.Count; j++)
 				{
-					SizeF size = xAIXRTZk6IV0bff4Ks5.PathBounds.IeaKUGa4a(TextMeasurement.TextMeasurer.MeasureRotatedText(context, j.ToString(), 0, host.method_0().Font, limit, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center));
+					SizeF size = PathBoundsHelpers.PathBounds.IeaKUGa4a(TextMeasurement.TextMeasurer.MeasureRotatedText(context, j.ToString(), 0, host.method_0().Font, limit, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center));
 					if (result.Width < size.Width)
 					{
 						result.Width = size.Width;
@@ -1508,7 +1508,7 @@ namespace Charting.DataLabels
 			int spacing = host.method_9();
 			for (int i = 0; i < items.Count; i++)
 			{
-				CZEHoXmk9vGxVOyfNBO.AxisScaleItem item = items.wddLJiAJv(i);
+				LegendEntryItems.AxisScaleItem item = items.wddLJiAJv(i);
 				if (!item.IsDeleted)
 				{
 					SizeF size = TextMeasurement.TextMeasurer.MeasureWrappedText(context, item.Mo2NBLa3m(), host.method_0().Font, limit);
@@ -1616,7 +1616,7 @@ namespace Charting.DataLabels
 			StringFormat stringFormat = new StringFormat(StringFormat.GenericTypographic);
 			for (int i = 0; i < entries.Count; i++)
 			{
-				CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry = (CZEHoXmk9vGxVOyfNBO.AxisScaleItem)entries[i];
+				LegendEntryItems.AxisScaleItem entry = (LegendEntryItems.AxisScaleItem)entries[i];
 				if (y > (float)host.method_0().vFeUCb7BW.Bottom)
 				{
 					break;
@@ -1661,7 +1661,7 @@ namespace Charting.DataLabels
 			context.UuCNp3DMWBh(state);
 		}
 
-		internal static void DrawLegendItemKey(RenderTargets.RenderContext context, MPnCuUb9pKHOBvoWqOJ.AxisItemsHost host, RectangleF bounds, CZEHoXmk9vGxVOyfNBO.AxisScaleItem entry)
+		internal static void DrawLegendItemKey(RenderTargets.RenderContext context, MPnCuUb9pKHOBvoWqOJ.AxisItemsHost host, RectangleF bounds, LegendEntryItems.AxisScaleItem entry)
 		{
 			if (entry.bU66OPhsW() == LegendEntrySources.LegendEntrySource.Trendline)
 			{

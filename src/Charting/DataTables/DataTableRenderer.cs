@@ -1,6 +1,6 @@
 using ChartSeriesLists;
 using DataPointLabelLists;
-using LegendEntry2 = CZEHoXmk9vGxVOyfNBO.AxisScaleItem;
+using LegendEntry2 = LegendEntryItems.AxisScaleItem;
 using bc;
 namespace Charting.DataTables
 {

@@ -17,7 +17,7 @@ namespace Charting.Rendering
     using Charting.Pens;
     using TextMeasurement;
     using ap;
-    using CZEHoXmk9vGxVOyfNBO;
+    using LegendEntryItems;
     using fd;
     using fDPgJkmLGEEJkdOmjIV;
     using LegendEntryLists;

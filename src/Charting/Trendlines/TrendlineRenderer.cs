@@ -1,7 +1,7 @@
 using ChartSeriesLists;
 using CustomLegendItem = vT5jT1t9UMywOL1OxnX.ErrorBarValue;
 using DH3u51mvNO4S3eGYqJK;
-using LabelOptions = SElAWSmHMIH2hm4BCbi.DataLabel;
+using LabelOptions = DataLabelSettings.DataLabel;
 using YKdWQntT39IrhIASq5X;
 using bc;
 using ChartTextFormats;

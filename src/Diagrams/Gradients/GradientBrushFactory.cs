@@ -7,7 +7,7 @@ using Diagrams.Collections;
 using fsh3ANukZHTkT3OY9lD;
 using kz;
 using pc;
-using xAIXRTZk6IV0bff4Ks5;
+using PathBoundsHelpers;
 
 namespace Diagrams.Gradients
 {

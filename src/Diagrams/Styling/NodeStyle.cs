@@ -1,7 +1,7 @@
 using System.Drawing;
 using BrushCatalog;
 using Styling4;
-using O8ckMcKXa8sRVaDJCME;
+using ColorChannelTests;
 
 namespace Diagrams.Styling
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using PivotCacheItems;
-using pHcCcS57XN3wm2GwtQT;
+using PivotCacheFields;
 
 namespace Pivot.Cache
 {

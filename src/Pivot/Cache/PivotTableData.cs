@@ -14,7 +14,7 @@ using PivotCacheItems;
 using FormulaCollections;
 using Formulas;
 using ly;
-using pHcCcS57XN3wm2GwtQT;
+using PivotCacheFields;
 using rD3wCTj39QAih32LmTl;
 using PivotCacheCollections;
 using uYwMDInW00hJ0Z3fQ1g;

@@ -447,7 +447,7 @@ namespace Shapes.Properties
 			}
 			if (entry.GetHandler() == ObjectDataKind.Color)
 			{
-				return O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY((Color)entry.GetPayload());
+				return ColorChannelTests.ColorUtil.O2ONKxWjY((Color)entry.GetPayload());
 			}
 			int value = (int)entry.GetPayload();
 			switch ((value >> 24) & 0xFF)
@@ -525,7 +525,7 @@ namespace Shapes.Properties
 						Color color = (Color)entry.GetPayload();
 						// An automatic colour writes a marker byte instead of RGB, and property
 						// 448 also gets index 64.
-						if (O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(color))
+						if (ColorChannelTests.ColorUtil.O2ONKxWjY(color))
 						{
 							ushort propertyId = entry.GetFlags();
 							if (propertyId == 448)

@@ -696,7 +696,7 @@ namespace Spreadsheet.Import
                                 {
                                     try
                                     {
-                                        int[] bounds = xAIXRTZk6IV0bff4Ks5.PathBounds.arr(picture.GetFormatCode() == 254, image.GetBytes(), this.worksheets.GetHorizontalDpi());
+                                        int[] bounds = PathBoundsHelpers.PathBounds.arr(picture.GetFormatCode() == 254, image.GetBytes(), this.worksheets.GetHorizontalDpi());
                                         picture.SetPixelWidth(bounds[0]);
                                         picture.SetPixelHeight(bounds[1]);
                                     }

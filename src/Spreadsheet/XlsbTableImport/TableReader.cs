@@ -5,7 +5,7 @@ namespace Spreadsheet.XlsbTableImport
     internal class TableReader
     {
         private Aspose.Cells.Workbook workbook;
-        private WorkbookLoading3.WorkbookLoader loader;
+        private BinaryWorkbookLoading.WorkbookLoader loader;
         private BinaryStreams.VarIntReader reader;
         private Aspose.Cells.Worksheet worksheet;
         private UmCipL9NiXICDjpC1tn.SheetContext sheetContext;
@@ -16,7 +16,7 @@ namespace Spreadsheet.XlsbTableImport
         private Aspose.Cells.Cells cells;
         private Aspose.Cells.Tables.ListObject table;
 
-        internal TableReader(WorkbookLoading3.WorkbookLoader loader)
+        internal TableReader(BinaryWorkbookLoading.WorkbookLoader loader)
         {
             this.loader = loader;
             workbook = loader.workbook;

@@ -13,7 +13,7 @@ using LinkModel;
 using NameModels;
 using UmCipL9NiXICDjpC1tn;
 using SheetImportRegistry;
-using WorkbookLoading3;
+using BinaryWorkbookLoading;
 using WorksheetCellTracking;
 using NameModels;
 namespace WorkbookFiles.Import

@@ -232,7 +232,7 @@ namespace WelsaTor.Tests.Engine
             byte[] part = WritePart(archive => new WorkbookPartWriting.WorkbookWriter(null, book).Save("xl/sharedStrings.bin", archive));
 
             Workbook target = new Workbook();
-            var loader = (WorkbookLoading3.WorkbookLoader)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(WorkbookLoading3.WorkbookLoader));
+            var loader = (BinaryWorkbookLoading.WorkbookLoader)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BinaryWorkbookLoading.WorkbookLoader));
             loader.workbook = target;
             loader.ReadRecordTable(new BinaryStreams.VarIntReader(part));
             Assert.Equal(new[] { "apple", "pear" }, target.Worksheets.aQXNy8MJqB.Items.Select(item => item.mICNcajAJ));

@@ -10,7 +10,7 @@ using Formulas;
 using PivotCacheItems;
 using Pivot.Cache;
 using Xunit;
-using CacheField = pHcCcS57XN3wm2GwtQT.PivotCacheField;
+using CacheField = PivotCacheFields.PivotCacheField;
 
 namespace WelsaTor.Tests.Engine
 {
@@ -150,7 +150,7 @@ namespace WelsaTor.Tests.Engine
         {
             var workbook = new Workbook();
             var cache = Table(workbook.Worksheets[0], "A1:A3").CacheDefinition;
-            var formula = new Formula2(cache) { Pipeline = new pFg6X65cMbvWRqqddJ7.CellFormatOptions() };
+            var formula = new Formula2(cache) { Pipeline = new PivotAreaReferences.CellFormatOptions() };
             var item = new VC475P5WsJFyvL9lgLK.PivotFieldItem();
             item.FV3KOagYu.Add(1);
             item.FV3KOagYu.Add(3);

@@ -63,11 +63,11 @@ namespace App.Charts.Formatting
 			Color backColor = targetArea.BackgroundColor;
 			// When only the fore colour passes this test but the back colour does not, white is
 			// used as the fore colour.
-			if (O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(color) && !O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(backColor))
+			if (ColorChannelTests.ColorUtil.O2ONKxWjY(color) && !ColorChannelTests.ColorUtil.O2ONKxWjY(backColor))
 			{
 				color = Color.White;
 			}
-			if (!noFormatting && !O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(color))
+			if (!noFormatting && !ColorChannelTests.ColorUtil.O2ONKxWjY(color))
 			{
 				int foreIndex = palette.FindColorIndex(color);
 				if (foreIndex != -1)
@@ -114,7 +114,7 @@ namespace App.Charts.Formatting
 				bzz[2] = byte.MaxValue;
 				bzz[12] = 78;
 			}
-			if (!noFormatting && !O8ckMcKXa8sRVaDJCME.ColorUtil.O2ONKxWjY(backColor))
+			if (!noFormatting && !ColorChannelTests.ColorUtil.O2ONKxWjY(backColor))
 			{
 				int backIndex = palette.FindColorIndex(backColor);
 				if (backIndex != -1)

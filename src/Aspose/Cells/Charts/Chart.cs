@@ -834,7 +834,7 @@ namespace Aspose.Cells.Charts
                 {
                     foreach (LegendEntry entry in legendEntries)
                     {
-                        CZEHoXmk9vGxVOyfNBO.AxisScaleItem item = new CZEHoXmk9vGxVOyfNBO.AxisScaleItem(model, model.legend, entry.GetSeriesIndex());
+                        LegendEntryItems.AxisScaleItem item = new LegendEntryItems.AxisScaleItem(model, model.legend, entry.GetSeriesIndex());
                         item.IsDeleted = entry.IsDeleted;
                         model.legend.GetPreviousEntries().Add(item);
                     }
@@ -1302,7 +1302,7 @@ namespace Aspose.Cells.Charts
         /// Data labels: the parts shown, separator, number format, place, turn, text set by hand,
         /// and the frame with its font.
         /// </summary>
-        private static void CopyLabels(SElAWSmHMIH2hm4BCbi.DataLabel target, DataLabels labels, ChartFrame fontSource)
+        private static void CopyLabels(DataLabelSettings.DataLabel target, DataLabels labels, ChartFrame fontSource)
         {
             CopyFrame(target.method_0(), labels, fontSource);
             if (labels == null)
@@ -1315,7 +1315,7 @@ namespace Aspose.Cells.Charts
             target.Separator = labels.Separator;
             target.numberFormat = labels.NumberFormat ?? "";
             target.numberFormatLinked = labels.NumberFormatLinked;
-            target.position = labels.c1GYCJC3V ? LV8lDomdu4DItvU4RNZ.LabelPosition.Automatic : ByName(labels.Position, LV8lDomdu4DItvU4RNZ.LabelPosition.Automatic);
+            target.position = labels.c1GYCJC3V ? DataLabelPositions.LabelPosition.Automatic : ByName(labels.Position, DataLabelPositions.LabelPosition.Automatic);
             target.Rotation = labels.RotationAngle;
             if (!string.IsNullOrEmpty(labels.Text))
                 target.Text = labels.Text;
@@ -1326,12 +1326,12 @@ namespace Aspose.Cells.Charts
         /// Standard deviation and standard error bars have no kind among the renderers' and stay
         /// undrawn.
         /// </summary>
-        private static void CopyErrorBar(WKCxrum0p8MQpZJmkXJ.ErrorBar2 target, ErrorBar errorBar)
+        private static void CopyErrorBar(SeriesErrorBars.ErrorBar2 target, ErrorBar errorBar)
         {
             if (errorBar == null || errorBar.Type == ErrorBarType.StDev || errorBar.Type == ErrorBarType.StError)
                 return;
             target.Type = ByName(errorBar.Type, ErrorBarType2.ErrorBarType2.FixedValue);
-            target.DisplayType = ByName(errorBar.DisplayType, h2eo5tmWlVmFCbb9tcC.ErrorBarDisplayType2.None);
+            target.DisplayType = ByName(errorBar.DisplayType, ErrorBarEnds.ErrorBarDisplayType2.None);
             target.Amount = errorBar.Amount;
             if (errorBar.Type == ErrorBarType.Custom)
             {

@@ -1,6 +1,6 @@
 using gp;
-using pFg6X65cMbvWRqqddJ7;
-using pHcCcS57XN3wm2GwtQT;
+using PivotAreaReferences;
+using PivotCacheFields;
 using DataFieldLinks;
 using PivotViewFieldData;
 using PivotFieldRecordData;

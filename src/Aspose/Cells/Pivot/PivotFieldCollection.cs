@@ -92,7 +92,7 @@ namespace Aspose.Cells.Pivot
 		/// Adds a field for a cache field: the new field shows the cache field, at the index the
 		/// cache field takes among the fields.
 		/// </summary>
-		internal PivotField AddCacheField(pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField)
+		internal PivotField AddCacheField(PivotCacheFields.PivotCacheField cacheField)
 		{
 			PivotField field = new PivotField(this);
 			field.Table = this.table;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
-using pHcCcS57XN3wm2GwtQT;
+using PivotCacheFields;
 
 namespace Aspose.Cells.Pivot
 {

@@ -862,7 +862,7 @@ namespace Aspose.Cells.Pivot
 			{
 				for (int i = 0; i < cache.Fields.Count; i++)
 				{
-					pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField = (pHcCcS57XN3wm2GwtQT.PivotCacheField)cache.Fields[i];
+					PivotCacheFields.PivotCacheField cacheField = (PivotCacheFields.PivotCacheField)cache.Fields[i];
 					PivotField field = i < this.baseFields.Count ? this.baseFields[i] : this.baseFields.AddCacheField(cacheField);
 					RefreshItems(field, cacheField);
 				}
@@ -871,7 +871,7 @@ namespace Aspose.Cells.Pivot
 			this.IsInitialized = true;
 		}
 
-		private static void RefreshItems(PivotField field, pHcCcS57XN3wm2GwtQT.PivotCacheField cacheField)
+		private static void RefreshItems(PivotField field, PivotCacheFields.PivotCacheField cacheField)
 		{
 			// The hidden values are read through the field's old cache field, before it is replaced.
 			ArrayList hidden = new ArrayList();

@@ -4,11 +4,11 @@ using Aspose.Cells.Charts;
 using DataPointFormatting;
 using ChartLabelRunLists;
 using TextAlignments;
-using LV8lDomdu4DItvU4RNZ;
+using DataLabelPositions;
 using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
 
-namespace SElAWSmHMIH2hm4BCbi
+namespace DataLabelSettings
 {
     /// <summary>
     /// The data label settings of a series or of one point.

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-namespace xAIXRTZk6IV0bff4Ks5
+namespace PathBoundsHelpers
 {
     /// <summary>
     /// Bounds of graphics paths.

@@ -1,4 +1,4 @@
-namespace LV8lDomdu4DItvU4RNZ
+namespace DataLabelPositions
 {
     /// <summary>
     /// Where a data label sits against its point.

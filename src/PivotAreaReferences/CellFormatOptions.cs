@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace pFg6X65cMbvWRqqddJ7
+namespace PivotAreaReferences
 {
 	/// <summary>
 	/// The area of a pivot table that a format, a condition or a calculated item refers to.

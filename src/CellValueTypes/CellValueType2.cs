@@ -1,4 +1,4 @@
-namespace vJRccS7c4jfT36PaMSI
+namespace CellValueTypes
 {
     /// <summary>
     /// The kinds of value a cell holds.

@@ -5,7 +5,7 @@ using MPnCuUb9pKHOBvoWqOJ;
 using v9nHdikWTV42FAhiJbO;
 using vT5jT1t9UMywOL1OxnX;
 
-namespace CZEHoXmk9vGxVOyfNBO
+namespace LegendEntryItems
 {
     /// <summary>
     /// One entry of the legend or of the data table.

@@ -1,6 +1,6 @@
 using System;
 
-namespace uVK6kDCXSMtw1FTNuYe
+namespace PathGuideStates
 {
 	/// <summary>
 	/// The state of one guide value of a shape path: the bounds it stands for, and whether it has

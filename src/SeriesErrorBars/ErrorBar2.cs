@@ -1,11 +1,11 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using h2eo5tmWlVmFCbb9tcC;
+using ErrorBarEnds;
 using HZJSnQboMpL81rGt5gq;
 using v9nHdikWTV42FAhiJbO;
 
-namespace WKCxrum0p8MQpZJmkXJ
+namespace SeriesErrorBars
 {
     /// <summary>
     /// The error bars of a series.

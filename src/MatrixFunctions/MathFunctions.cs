@@ -1,7 +1,7 @@
 using System;
 using ErrorValue = ErrorValues2.ErrorValue;
 
-namespace X9R871yvWmyy979uL0Y
+namespace MatrixFunctions
 {
     /// <summary>
     /// Matrix and regression helpers of the formula functions.

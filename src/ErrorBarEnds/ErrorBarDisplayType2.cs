@@ -1,4 +1,4 @@
-namespace h2eo5tmWlVmFCbb9tcC
+namespace ErrorBarEnds
 {
     /// <summary>
     /// Which ends of an error bar are drawn.

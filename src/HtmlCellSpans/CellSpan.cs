@@ -1,7 +1,7 @@
 using System.Collections;
 using Aspose.Cells;
 
-namespace uAUBjXNZ7gMMANIiLpxm
+namespace HtmlCellSpans
 {
 	/// <summary>
 	/// A run of columns of one HTML row that is written as one table cell.

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace O8ckMcKXa8sRVaDJCME
+namespace ColorChannelTests
 {
 	/// <summary>
 	/// Tests and parts of colours: empty or default colours and their channels.

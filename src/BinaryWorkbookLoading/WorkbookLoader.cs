@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Xml;
-namespace WorkbookLoading3
+namespace BinaryWorkbookLoading
 {
     class WorkbookLoader
     {
@@ -174,7 +174,7 @@ namespace WorkbookLoading3
                         if (upTable.CacheDefinition != null && upTable.CacheDefinition.CacheFields != null)
                         {
                             for (int z = 0; z < upTable.CacheDefinition.CacheFields.Count; z++)
-                                upTable.BaseFields[z].CacheField = (pHcCcS57XN3wm2GwtQT.
+                                upTable.BaseFields[z].CacheField = (PivotCacheFields.
                                     PivotCacheField)upTable.CacheDefinition.CacheFields[z];
 
                             //format all the fields which have formula

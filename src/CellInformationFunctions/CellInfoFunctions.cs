@@ -1,7 +1,7 @@
 using System.Drawing;
 using ErrorValue = ErrorValues2.ErrorValue;
 
-namespace hv
+namespace CellInformationFunctions
 {
     /// <summary>
     /// Answers the information functions about cells and tests error values.

@@ -4,7 +4,7 @@ using Aspose.Cells.Pivot;
 using PivotCacheItems;
 using Pivot.Cache;
 
-namespace pHcCcS57XN3wm2GwtQT
+namespace PivotCacheFields
 {
 	/// <summary>
 	/// A field of a pivot cache: its name, shared items, grouping or formula.
