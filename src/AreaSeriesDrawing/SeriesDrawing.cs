@@ -1069,7 +1069,7 @@ namespace AreaSeriesDrawing
             }
             // Slot width divides the 3D plot width as in the 2D case: n-1 gaps on tick marks, n
             // slots between categories.
-            float slotWidth = chart.method_13().bcJYru7wp() / slotCount;
+            float slotWidth = chart.method_13().GetBoxWidth() / slotCount;
             // Band depth is the slot width times the depth ratio, shrunk by the gap depth. For
             // example, 100 px at depth 100% and gap 50% gives about 66.7 px.
             float bandWidth = slotWidth * depthRatio / (1f + gapDepth);
@@ -1099,7 +1099,7 @@ namespace AreaSeriesDrawing
                 for (int step = 0; step < categoryCount; step++)
                 {
                     int slot = reverse ? categoryCount - 1 - step : step;
-                    float position = chart.method_13().BNfuvV6Za() + slotWidth * slot;
+                    float position = chart.method_13().GetBoxLeft() + slotWidth * slot;
                     if (betweenCategories)
                         position += slotWidth / 2f;
                     int dataIndex = categoryAxis.IsPlotOrderReversed ? categoryCount - 1 - slot : slot;
@@ -1131,7 +1131,7 @@ namespace AreaSeriesDrawing
             TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
             int minDate = (int)categoryAxis.MinValue;
             bool betweenCategories = categoryAxis.AxisBetweenCategories || chart.IsDataTableShown;
-            float slotWidth = chart.method_13().bcJYru7wp() / GetDateSlotCount(chart, categoryAxis);
+            float slotWidth = chart.method_13().GetBoxWidth() / GetDateSlotCount(chart, categoryAxis);
             float bandWidth = slotWidth * depthRatio / (1f + gapDepth);
             ArrayList bands = new ArrayList();
             IList seriesList = allSeries.GetSortedSeries();
@@ -1156,7 +1156,7 @@ namespace AreaSeriesDrawing
                 for (int step = 0; step < dateCount; step++)
                 {
                     int slot = reverse ? dateCount - 1 - step : step;
-                    float position = chart.method_13().BNfuvV6Za() + (float)(slotWidth * GetDateOffset(chart, baseUnit, minDate, dates[slot]));
+                    float position = chart.method_13().GetBoxLeft() + (float)(slotWidth * GetDateOffset(chart, baseUnit, minDate, dates[slot]));
                     if (betweenCategories)
                         position += slotWidth / 2f;
                     int dataIndex = categoryAxis.IsPlotOrderReversed ? dateCount - 1 - slot : slot;
@@ -1196,8 +1196,8 @@ namespace AreaSeriesDrawing
                 labels.Add(new object[] { seriesIndex, dataIndex, GetLabelAnchor(chart, bottom, top) });
             else if (dataIndex == 0)
             {
-                float center = chart.method_13().bcJYru7wp() / 2f;
-                center = chart.method_13().BNfuvV6Za() + center;
+                float center = chart.method_13().GetBoxWidth() / 2f;
+                center = chart.method_13().GetBoxLeft() + center;
                 double middleValue;
                 if (pointCount % 2 == 0)
                     middleValue = (dataPoints.crj(pointCount / 2).YValue + dataPoints.crj(pointCount / 2 - 1).YValue) / 2d;
@@ -1218,7 +1218,7 @@ namespace AreaSeriesDrawing
         /// </summary>
         private static float GetBarHeight(ChartModel chart, Axis2 valueAxis, double baseValue, double value)
         {
-            float height = (float)(baseValue - value) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().QGRegBhs7();
+            float height = (float)(baseValue - value) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().GetBoxHeight();
             if (valueAxis.IsPlotOrderReversed)
                 height = -height;
             return height;
@@ -1265,13 +1265,13 @@ namespace AreaSeriesDrawing
                 if (slotCount == 0)
                     slotCount = 1;
             }
-            float slotWidth = chart.method_13().bcJYru7wp() / slotCount;
+            float slotWidth = chart.method_13().GetBoxWidth() / slotCount;
             float bandWidth = slotWidth * depthRatio / (1f + gapDepth);
             ArrayList layers = new ArrayList();
             ArrayList baseLayer = new ArrayList();
             for (int slot = 0; slot < categoryCount; slot++)
             {
-                float position = chart.method_13().BNfuvV6Za() + slotWidth * slot;
+                float position = chart.method_13().GetBoxLeft() + slotWidth * slot;
                 if (betweenCategories)
                     position += slotWidth / 2f;
                 baseLayer.Add(ComputeBandPoints(chart, position, bandWidth, baseline, context));
@@ -1290,7 +1290,7 @@ namespace AreaSeriesDrawing
                     previousLayer = baseLayer;
                 for (int slot = 0; slot < categoryCount; slot++)
                 {
-                    float position = chart.method_13().BNfuvV6Za() + slotWidth * slot;
+                    float position = chart.method_13().GetBoxLeft() + slotWidth * slot;
                     if (betweenCategories)
                         position += slotWidth / 2f;
                     int dataIndex = categoryAxis.IsPlotOrderReversed ? categoryCount - 1 - slot : slot;
@@ -1321,7 +1321,7 @@ namespace AreaSeriesDrawing
                     }
                     float height;
                     if (!percent)
-                        height = (float)stacked / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().QGRegBhs7();
+                        height = (float)stacked / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().GetBoxHeight();
                     else
                     {
                         // A category whose total is zero gets no band in percent mode, which
@@ -1331,7 +1331,7 @@ namespace AreaSeriesDrawing
                             continue;
                         // For example, stacked 30 of total 40 on a range of 0..100 and a plot 200
                         // px high gives 75 percent, which is 150 px.
-                        height = (float)stacked * 100f / (float)total / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().QGRegBhs7();
+                        height = (float)stacked * 100f / (float)total / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().GetBoxHeight();
                     }
                     if (valueAxis.IsPlotOrderReversed)
                         height = -height;
@@ -1366,7 +1366,7 @@ namespace AreaSeriesDrawing
             TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
             int minDate = (int)categoryAxis.MinValue;
             bool betweenCategories = categoryAxis.AxisBetweenCategories || chart.IsDataTableShown;
-            float slotWidth = chart.method_13().bcJYru7wp() / GetDateSlotCount(chart, categoryAxis);
+            float slotWidth = chart.method_13().GetBoxWidth() / GetDateSlotCount(chart, categoryAxis);
             float bandWidth = slotWidth * depthRatio / (1f + gapDepth);
             ArrayList dates = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
             int dateCount = dates.Count;
@@ -1374,7 +1374,7 @@ namespace AreaSeriesDrawing
             ArrayList baseLayer = new ArrayList();
             for (int slot = 0; slot < dateCount; slot++)
             {
-                float position = chart.method_13().BNfuvV6Za() + (float)(slotWidth * GetDateOffset(chart, baseUnit, minDate, dates[slot]));
+                float position = chart.method_13().GetBoxLeft() + (float)(slotWidth * GetDateOffset(chart, baseUnit, minDate, dates[slot]));
                 if (betweenCategories)
                     position += slotWidth / 2f;
                 baseLayer.Add(ComputeBandPoints(chart, position, bandWidth, baseline, context));
@@ -1393,7 +1393,7 @@ namespace AreaSeriesDrawing
                     previousLayer = baseLayer;
                 for (int slot = 0; slot < dateCount; slot++)
                 {
-                    float position = chart.method_13().BNfuvV6Za() + (float)(slotWidth * GetDateOffset(chart, baseUnit, minDate, dates[slot]));
+                    float position = chart.method_13().GetBoxLeft() + (float)(slotWidth * GetDateOffset(chart, baseUnit, minDate, dates[slot]));
                     if (betweenCategories)
                         position += slotWidth / 2f;
                     int dataIndex = categoryAxis.IsPlotOrderReversed ? dateCount - 1 - slot : slot;
@@ -1422,12 +1422,12 @@ namespace AreaSeriesDrawing
                     }
                     float height;
                     if (!percent)
-                        height = (float)stacked / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().QGRegBhs7();
+                        height = (float)stacked / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().GetBoxHeight();
                     else
                     {
                         if (total == 0d)
                             continue;
-                        height = (float)stacked * 100f / (float)total / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().QGRegBhs7();
+                        height = (float)stacked * 100f / (float)total / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().GetBoxHeight();
                     }
                     if (valueAxis.IsPlotOrderReversed)
                         height = -height;
@@ -1455,8 +1455,8 @@ namespace AreaSeriesDrawing
         private static float Get3DZeroLine(ChartModel chart, Axis2 valueAxis)
         {
             if (!valueAxis.IsPlotOrderReversed)
-                return (float)(chart.method_13().PkqACBruo() - chart.method_13().QGRegBhs7()) + (float)valueAxis.MaxValue / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().QGRegBhs7();
-            return (float)chart.method_13().PkqACBruo() - (float)valueAxis.MaxValue / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().QGRegBhs7();
+                return (float)(chart.method_13().GetBoxBottom() - chart.method_13().GetBoxHeight()) + (float)valueAxis.MaxValue / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().GetBoxHeight();
+            return (float)chart.method_13().GetBoxBottom() - (float)valueAxis.MaxValue / (float)(valueAxis.MaxValue - valueAxis.MinValue) * chart.method_13().GetBoxHeight();
         }
 
         /// <summary>
@@ -1645,7 +1645,7 @@ namespace AreaSeriesDrawing
         private static PointF[] ComputeBandPoints(ChartModel chart, float position, float bandWidth, float y, RenderContext context)
         {
             PointF[] points = new PointF[2];
-            float center = chart.method_13().method_2();
+            float center = chart.method_13().GetBoxCenterX();
             float offset;
             if (position <= center)
             {

@@ -49,9 +49,9 @@ namespace BarSeriesRendering
 
                 //在正负值分布时，设置Y轴对应的基线位置
                 if (chartArea.method_9().IsPlotOrderReversed)
-                    y = chartArea.method_13().DuNYBLqfi() - (float)Math.Abs(yAxis.MaxValue / (float)(yAxis.MaxValue - yAxis.MinValue)) * chartArea.method_13().cxn();
+                    y = chartArea.method_13().GetBoxBottom() - (float)Math.Abs(yAxis.MaxValue / (float)(yAxis.MaxValue - yAxis.MinValue)) * chartArea.method_13().GetBoxHeight();
                 else
-                    y = chartArea.method_13().DuNYBLqfi() - chartArea.method_13().cxn() + (float)Math.Abs(yAxis.MaxValue / (float)(yAxis.MaxValue - yAxis.MinValue)) * chartArea.method_13().cxn();
+                    y = chartArea.method_13().GetBoxBottom() - chartArea.method_13().GetBoxHeight() + (float)Math.Abs(yAxis.MaxValue / (float)(yAxis.MaxValue - yAxis.MinValue)) * chartArea.method_13().GetBoxHeight();
 
                 //判断是否是数值轴
                 if (xAxis.CategoryType == AxisCategoryType.TimeScale)
@@ -66,11 +66,11 @@ namespace BarSeriesRendering
 
                 // Width of one category slot. Example: a width of 600 over 12 categories gives 50
                 // per slot.
-                float len = chartArea.method_13().cxm() / categoryCount;
+                float len = chartArea.method_13().GetBoxWidth() / categoryCount;
 
-                float heightDelta = chartArea.method_13().dSJN7OMu2(false, categoryCount, 1);
+                float heightDelta = chartArea.method_13().ComputeBoxBarWidth(false, categoryCount, 1);
 
-                float maxHeight = chartArea.method_13().LonZKh2CN();
+                float maxHeight = chartArea.method_13().GetBoxMargin();
 
                 // Bar thickness is GapWidth percent of heightDelta. Example: heightDelta 20 and
                 // GapWidth 150 give 30. Half of it is added to x below.
@@ -86,7 +86,7 @@ namespace BarSeriesRendering
                     if (chartArea.Rotation > 180)
                         iPosition = categoryCount - 1 - i;
 
-                    float x = chartArea.method_13().VdRu2fX6h() + len * iPosition + barWidth / 2.0f;
+                    float x = chartArea.method_13().GetBoxLeft() + len * iPosition + barWidth / 2.0f;
 
                     ArrayList tmpValues = new ArrayList();
                     for (int iseries = 0; iseries < list.Count; iseries++)
@@ -127,8 +127,8 @@ namespace BarSeriesRendering
                             }
 
                             //计算出此点处的起始值Y
-                            float yStartPointer = (float)ySrc * 100.0f / (float)sum / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
-                            float yEndPointer = (float)yAxisY * 100.0f / (float)sum / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
+                            float yStartPointer = (float)ySrc * 100.0f / (float)sum / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().GetBoxHeight();
+                            float yEndPointer = (float)yAxisY * 100.0f / (float)sum / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().GetBoxHeight();
 
                             float yBar;
                             if (yAxis.IsPlotOrderReversed)
@@ -146,14 +146,14 @@ namespace BarSeriesRendering
                             float yEndPointer1 = yBar + yStartPointer;
 
                             //判断边界值
-                            if (yBar > chartArea.method_13().DuNYBLqfi())
-                                yBar = chartArea.method_13().DuNYBLqfi();
-                            if (yBar < chartArea.method_13().DuNYBLqfi() - chartArea.method_13().cxn())
-                                yBar = chartArea.method_13().DuNYBLqfi() - chartArea.method_13().cxn();
-                            if (yEndPointer1 > chartArea.method_13().DuNYBLqfi())
-                                yEndPointer1 = chartArea.method_13().DuNYBLqfi();
-                            if (yEndPointer1 < chartArea.method_13().DuNYBLqfi() - chartArea.method_13().cxn())
-                                yEndPointer1 = chartArea.method_13().DuNYBLqfi() - chartArea.method_13().cxn();
+                            if (yBar > chartArea.method_13().GetBoxBottom())
+                                yBar = chartArea.method_13().GetBoxBottom();
+                            if (yBar < chartArea.method_13().GetBoxBottom() - chartArea.method_13().GetBoxHeight())
+                                yBar = chartArea.method_13().GetBoxBottom() - chartArea.method_13().GetBoxHeight();
+                            if (yEndPointer1 > chartArea.method_13().GetBoxBottom())
+                                yEndPointer1 = chartArea.method_13().GetBoxBottom();
+                            if (yEndPointer1 < chartArea.method_13().GetBoxBottom() - chartArea.method_13().GetBoxHeight())
+                                yEndPointer1 = chartArea.method_13().GetBoxBottom() - chartArea.method_13().GetBoxHeight();
 
                             // The length is recomputed from the clamped ends. Keeping the
                             // unclamped length here would push the far end back out of the band.
@@ -242,11 +242,11 @@ namespace BarSeriesRendering
             //获取刻度单位为bUnit的情况下刻度值的总个数
             int tickCount = (AxisRenderer.CountUnits(scale, scaledMax, scaledMin, chartArea.vmethod_0()) + 1);
 
-            float len = chartArea.method_13().cxm() / tickCount;
+            float len = chartArea.method_13().GetBoxWidth() / tickCount;
 
-            float heightDelta = chartArea.method_13().dSJN7OMu2(false, tickCount, 1);
+            float heightDelta = chartArea.method_13().ComputeBoxBarWidth(false, tickCount, 1);
 
-            float maxHeight = chartArea.method_13().LonZKh2CN();
+            float maxHeight = chartArea.method_13().GetBoxMargin();
 
             float barWidth = heightDelta * chartArea.GapWidth / 100.0f;
 
@@ -271,7 +271,7 @@ namespace BarSeriesRendering
                 // between dates therefore leave empty slots.
                 float x1 = (float)(len * iscale);
 
-                float x = chartArea.method_13().VdRu2fX6h() + barWidth / 2.0f + x1;
+                float x = chartArea.method_13().GetBoxLeft() + barWidth / 2.0f + x1;
 
                 ArrayList tmpValues = new ArrayList();
 
@@ -308,8 +308,8 @@ namespace BarSeriesRendering
                         }
 
                         //计算出此点处的起始值Y
-                        float yStartPointer = (float)ySrc * 100.0f / (float)sum / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
-                        float yEndPointer = (float)yAxisY * 100.0f / (float)sum / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
+                        float yStartPointer = (float)ySrc * 100.0f / (float)sum / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().GetBoxHeight();
+                        float yEndPointer = (float)yAxisY * 100.0f / (float)sum / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().GetBoxHeight();
 
                         float yBar;
                         if (yAxis.IsPlotOrderReversed)
@@ -322,15 +322,15 @@ namespace BarSeriesRendering
 
                         float yEndPointer1 = yBar + yStartPointer;
                         //判断边界值
-                        if (yBar > chartArea.method_13().DuNYBLqfi())
-                            yBar = chartArea.method_13().DuNYBLqfi();
-                        if (yBar < chartArea.method_13().DuNYBLqfi() - chartArea.method_13().cxn())
-                            yBar = chartArea.method_13().DuNYBLqfi() - chartArea.method_13().cxn();
+                        if (yBar > chartArea.method_13().GetBoxBottom())
+                            yBar = chartArea.method_13().GetBoxBottom();
+                        if (yBar < chartArea.method_13().GetBoxBottom() - chartArea.method_13().GetBoxHeight())
+                            yBar = chartArea.method_13().GetBoxBottom() - chartArea.method_13().GetBoxHeight();
 
-                        if (yEndPointer1 > chartArea.method_13().DuNYBLqfi())
-                            yEndPointer1 = chartArea.method_13().DuNYBLqfi();
-                        if (yEndPointer1 < chartArea.method_13().DuNYBLqfi() - chartArea.method_13().cxn())
-                            yEndPointer1 = chartArea.method_13().DuNYBLqfi() - chartArea.method_13().cxn();
+                        if (yEndPointer1 > chartArea.method_13().GetBoxBottom())
+                            yEndPointer1 = chartArea.method_13().GetBoxBottom();
+                        if (yEndPointer1 < chartArea.method_13().GetBoxBottom() - chartArea.method_13().GetBoxHeight())
+                            yEndPointer1 = chartArea.method_13().GetBoxBottom() - chartArea.method_13().GetBoxHeight();
 
                         yStartPointer = yEndPointer1 - yBar;
 
@@ -417,7 +417,7 @@ namespace BarSeriesRendering
             //获取每一个分类的大小
             ArrayList points = new ArrayList();
 
-            float len = chartArea.method_13().cxm() / categoryCount;
+            float len = chartArea.method_13().GetBoxWidth() / categoryCount;
 
             //计算出其高度
             float height = len / (1.0f + gapWidth);
@@ -463,7 +463,7 @@ namespace BarSeriesRendering
                         float x = (float)(len * iPosition + spaceLen / 2);
 
                         //加上偏移
-                        x = chartArea.method_13().VdRu2fX6h() + x;
+                        x = chartArea.method_13().GetBoxLeft() + x;
 
                         int iDataPosition = iPosition;
                         if (xAxis.IsPlotOrderReversed)
@@ -475,7 +475,7 @@ namespace BarSeriesRendering
                         {
                             double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
-                            float widthDelta = (float)Utilities.MathHelper.ldu6532wl(max, len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
+                            float widthDelta = (float)Utilities.MathHelper.ldu6532wl(max, len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().GetBoxHeight();
 
                             // A reversed value axis grows bars the other way, so the signed length
                             // flips.
@@ -547,7 +547,7 @@ namespace BarSeriesRendering
 
                         //第i个分类开始绘制圆柱
                         float x = (float)(len * iPosition + spaceLen / 2);
-                        x = chartArea.method_13().VdRu2fX6h() + x;
+                        x = chartArea.method_13().GetBoxLeft() + x;
 
                         //列排列方式的集合
                         DataPointCollection vals = series.method_9();
@@ -563,7 +563,7 @@ namespace BarSeriesRendering
                         {
                             double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
-                            float widthDelta = (float)Utilities.MathHelper.ldu6532wl(max, len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
+                            float widthDelta = (float)Utilities.MathHelper.ldu6532wl(max, len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().GetBoxHeight();
 
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
@@ -627,7 +627,7 @@ namespace BarSeriesRendering
             //获取以bUnit为刻度单位的情况下刻度标的总个数
             int tickCount = (AxisRenderer.CountUnits(scale, maxScale, minScale, chartArea.vmethod_0()) + 1);
 
-            float len = chartArea.method_13().cxm() / tickCount;
+            float len = chartArea.method_13().GetBoxWidth() / tickCount;
 
             //计算出其高度
             float height = len / (1.0f + gapWidth);
@@ -682,7 +682,7 @@ namespace BarSeriesRendering
                         //第i个分类开始绘制圆柱
                         float x1 = (float)(len * iscale);
 
-                        float x = chartArea.method_13().VdRu2fX6h() + x1 + spaceLen / 2;
+                        float x = chartArea.method_13().GetBoxLeft() + x1 + spaceLen / 2;
 
                         int iDataPosition = iPosition;
                         if (xAxis.IsPlotOrderReversed)
@@ -694,7 +694,7 @@ namespace BarSeriesRendering
                         {
                             double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
-                            float widthDelta = (float)Utilities.MathHelper.ldu6532wl(max, len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
+                            float widthDelta = (float)Utilities.MathHelper.ldu6532wl(max, len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().GetBoxHeight();
 
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
@@ -745,7 +745,7 @@ namespace BarSeriesRendering
                     int iscale = AxisRenderer.CountUnits(scale, value, (int)xAxis.MinValue, chartArea.vmethod_0());
                     //第i个分类开始绘制圆柱
                     float x1 = (float)(len * iscale);
-                    float x = chartArea.method_13().VdRu2fX6h() + x1 + spaceLen / 2;
+                    float x = chartArea.method_13().GetBoxLeft() + x1 + spaceLen / 2;
 
                     for (int iColumnP = 0; iColumnP < list.Count; iColumnP++)
                     {
@@ -775,7 +775,7 @@ namespace BarSeriesRendering
                         {
                             double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
-                            float widthDelta = (float)Utilities.MathHelper.ldu6532wl(max, len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().cxn();
+                            float widthDelta = (float)Utilities.MathHelper.ldu6532wl(max, len1) / (float)(yAxis.MaxValue - yAxis.MinValue) * chartArea.method_13().GetBoxHeight();
 
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
@@ -868,7 +868,7 @@ namespace BarSeriesRendering
             }
 
             // Slot width. Example: a width of 400 with 4 intervals gives 100.
-            float len = chartArea.method_13().cxm() / tickCount;
+            float len = chartArea.method_13().GetBoxWidth() / tickCount;
 
             //计算出其单元的厚度
             float heightDelta = len * width / (1.0f + gap);
@@ -906,7 +906,7 @@ namespace BarSeriesRendering
                         float x = (float)(len * iPosition);
 
                         //加上偏移
-                        x = chartArea.method_13().VdRu2fX6h() + x;
+                        x = chartArea.method_13().GetBoxLeft() + x;
 
                         // The half-slot shift centres the point in its slot when points sit
                         // between the ticks.
@@ -929,7 +929,7 @@ namespace BarSeriesRendering
                         {
                             double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
-                            float widthDelta = (float)(max - len1) / (float)(oScale - tScale) * chartArea.method_13().cxn();
+                            float widthDelta = (float)(max - len1) / (float)(oScale - tScale) * chartArea.method_13().GetBoxHeight();
 
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;
@@ -1004,7 +1004,7 @@ namespace BarSeriesRendering
                         float x = (float)(len * iPosition);
 
                         //加上偏移
-                        x = chartArea.method_13().VdRu2fX6h() + x;
+                        x = chartArea.method_13().GetBoxLeft() + x;
 
                         if (bBetweenCategories)
                             x += len / 2;
@@ -1025,7 +1025,7 @@ namespace BarSeriesRendering
                         {
                             double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
-                            float widthDelta = (float)(max - len1) / (float)(oScale - tScale) * chartArea.method_13().cxn();
+                            float widthDelta = (float)(max - len1) / (float)(oScale - tScale) * chartArea.method_13().GetBoxHeight();
 
                             if (yAxis.IsPlotOrderReversed)
                                 widthDelta = -widthDelta;

@@ -566,9 +566,9 @@ namespace ChartAreaLayout
             if (axis.GetChart().Cf9ZKVHor())
 			{
 				if(isCatAxis)
-                    maxCount = (int) axis.GetChart().method_13().cxm();
+                    maxCount = (int) axis.GetChart().method_13().GetBoxWidth();
 				else
-                    maxCount = (int) axis.GetChart().method_13().cxn();
+                    maxCount = (int) axis.GetChart().method_13().GetBoxHeight();
 			}
 			else
 			{

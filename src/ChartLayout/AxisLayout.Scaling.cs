@@ -448,7 +448,7 @@ namespace ChartLayout
 			int available = 0;
 			if (axis.GetChart().BNfuvV6Za())
 			{
-				available = (horizontal ? ((int)axis.GetChart().method_13().bcJYru7wp()) : ((int)axis.GetChart().method_13().QGRegBhs7()));
+				available = (horizontal ? ((int)axis.GetChart().method_13().GetBoxWidth()) : ((int)axis.GetChart().method_13().GetBoxHeight()));
 			}
 			else
 			{

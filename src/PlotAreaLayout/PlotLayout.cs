@@ -394,7 +394,7 @@ namespace PlotAreaLayout
 						if (!isHorizontal)
 						{
 							System.Drawing.PointF anchor = GetAnchorPoint(chart);
-							if (anchor.X < chart.method_13().method_2())
+							if (anchor.X < chart.method_13().GetBoxCenterX())
 							{
 								// When the anchor is left of centre, the value labels hang to the
 								// left. The title width reserved earlier is subtracted from the
@@ -465,7 +465,7 @@ namespace PlotAreaLayout
 							}
 							else
 							{
-								if (anchor.Y - chart.method_13().cxn() - (float)bounds.Y < (float)(valueLabelSize.Height / 2))
+								if (anchor.Y - chart.method_13().GetBoxHeight() - (float)bounds.Y < (float)(valueLabelSize.Height / 2))
 								{
 									if (!chart.method_8().imethod_3() && chart.IsInnerMode)
 									{
@@ -688,11 +688,11 @@ namespace PlotAreaLayout
 						int axisLength = 0;
 						if (isHorizontal)
 						{
-							axisLength = Utilities.MathHelper.T9psCURnb(chart.method_13().cxm());
+							axisLength = Utilities.MathHelper.T9psCURnb(chart.method_13().GetBoxWidth());
 						}
 						else
 						{
-							axisLength = Utilities.MathHelper.T9psCURnb(chart.method_13().cxn());
+							axisLength = Utilities.MathHelper.T9psCURnb(chart.method_13().GetBoxHeight());
 						}
 						// Runs only when the value-axis labels overflow the axis length and there
 						// are more than three of them. The auto flags captured before the first
@@ -817,11 +817,11 @@ namespace PlotAreaLayout
 				bool isHorizontal = ChartAreaLayout.AxisLayoutHelper.IsHorizontalBarType(chart.Type);
 				bool hideSeries = chart.method_8().bUlamrWO2();
 				int pointCount = chart.method_7().GetMaxPointCount();
-				float horizontalCross = ChartAreaLayout.AxisLayoutHelper.GetValueCrossPosition(chart.method_9(), (int)chart.method_13().VdRu2fX6h(), (int)chart.method_13().cxm(), isHorizontal);
+				float horizontalCross = ChartAreaLayout.AxisLayoutHelper.GetValueCrossPosition(chart.method_9(), (int)chart.method_13().GetBoxLeft(), (int)chart.method_13().GetBoxWidth(), isHorizontal);
 				double crossAt = chart.method_9().CrossAt;
-				float verticalCross = ChartAreaLayout.AxisLayoutHelper.GetValueCrossPosition(chart.method_9(), (int)(chart.method_13().DuNYBLqfi() - chart.method_13().cxn()), (int)chart.method_13().cxn(), isHorizontal);
-				ChartAreaLayout.AxisLayoutHelper.GetCategoryCrossPosition(chart.method_1(), (int)(chart.method_13().DuNYBLqfi() - chart.method_13().cxn()), (int)chart.method_13().cxn(), isHorizontal, chart.method_7());
-				ChartAreaLayout.AxisLayoutHelper.GetCategoryCrossPosition(chart.method_1(), (int)chart.method_13().VdRu2fX6h(), (int)chart.method_13().cxm(), isHorizontal, chart.method_7());
+				float verticalCross = ChartAreaLayout.AxisLayoutHelper.GetValueCrossPosition(chart.method_9(), (int)(chart.method_13().GetBoxBottom() - chart.method_13().GetBoxHeight()), (int)chart.method_13().GetBoxHeight(), isHorizontal);
+				ChartAreaLayout.AxisLayoutHelper.GetCategoryCrossPosition(chart.method_1(), (int)(chart.method_13().GetBoxBottom() - chart.method_13().GetBoxHeight()), (int)chart.method_13().GetBoxHeight(), isHorizontal, chart.method_7());
+				ChartAreaLayout.AxisLayoutHelper.GetCategoryCrossPosition(chart.method_1(), (int)chart.method_13().GetBoxLeft(), (int)chart.method_13().GetBoxWidth(), isHorizontal, chart.method_7());
 				chart.method_8().NcLUQ2fDH();
 				System.Drawing.Rectangle plotRectangle = chart.method_8().cxa;
 				Chart3DRendering.Chart3DLayout.DrawSeriesFaces(context, chart, isHorizontal);
@@ -1024,7 +1024,7 @@ namespace PlotAreaLayout
 			{
 				return null;
 			}
-			System.Drawing.PointF center = new System.Drawing.PointF(chart.method_13().method_2(), chart.method_13().DuNYBLqfi());
+			System.Drawing.PointF center = new System.Drawing.PointF(chart.method_13().GetBoxCenterX(), chart.method_13().GetBoxBottom());
 			// The rotation is folded to 0..45 degrees within each quarter turn, because the skew
 			// is symmetric about 45. Example: Rotation 60 gives 60 % 90 = 60, folded to 30, so
 			// shiftX = depthLength * sin 30 = depthLength / 2.
@@ -1045,12 +1045,12 @@ namespace PlotAreaLayout
 			case 4:
 			case 7:
 			case 8:
-				frontLength = chart.method_13().cxm();
-				depthLength = chart.method_13().iJdgTTEQn();
+				frontLength = chart.method_13().GetBoxWidth();
+				depthLength = chart.method_13().GetBoxDepth();
 				break;
 			default:
-				frontLength = chart.method_13().iJdgTTEQn();
-				depthLength = chart.method_13().cxm();
+				frontLength = chart.method_13().GetBoxDepth();
+				depthLength = chart.method_13().GetBoxWidth();
 				break;
 			}
 			float shiftX = depthLength * (float)System.Math.Sin((double)angle * 3.141592653589793 / 180.0);
@@ -1188,7 +1188,7 @@ namespace PlotAreaLayout
 			{
 				return null;
 			}
-			System.Drawing.PointF center = new System.Drawing.PointF(chart.method_13().method_2(), chart.method_13().DuNYBLqfi());
+			System.Drawing.PointF center = new System.Drawing.PointF(chart.method_13().GetBoxCenterX(), chart.method_13().GetBoxBottom());
 			int angle = chart.Rotation % 90;
 			if (angle >= 45)
 			{
@@ -1204,12 +1204,12 @@ namespace PlotAreaLayout
 			case 4:
 			case 7:
 			case 8:
-				frontLength = chart.method_13().cxm();
-				depthLength = chart.method_13().iJdgTTEQn();
+				frontLength = chart.method_13().GetBoxWidth();
+				depthLength = chart.method_13().GetBoxDepth();
 				break;
 			default:
-				frontLength = chart.method_13().iJdgTTEQn();
-				depthLength = chart.method_13().cxm();
+				frontLength = chart.method_13().GetBoxDepth();
+				depthLength = chart.method_13().GetBoxWidth();
 				break;
 			}
 			float shiftX = depthLength * (float)System.Math.Sin((double)angle * 3.141592653589793 / 180.0);
@@ -1330,7 +1330,7 @@ namespace PlotAreaLayout
 			{
 				return default(System.Drawing.PointF);
 			}
-			System.Drawing.PointF center = new System.Drawing.PointF(chart.method_13().method_2(), chart.method_13().DuNYBLqfi());
+			System.Drawing.PointF center = new System.Drawing.PointF(chart.method_13().GetBoxCenterX(), chart.method_13().GetBoxBottom());
 			int angle = chart.Rotation % 90;
 			if (angle >= 45)
 			{
@@ -1346,12 +1346,12 @@ namespace PlotAreaLayout
 			case 4:
 			case 7:
 			case 8:
-				frontLength = chart.method_13().cxm();
-				depthLength = chart.method_13().iJdgTTEQn();
+				frontLength = chart.method_13().GetBoxWidth();
+				depthLength = chart.method_13().GetBoxDepth();
 				break;
 			default:
-				frontLength = chart.method_13().iJdgTTEQn();
-				depthLength = chart.method_13().cxm();
+				frontLength = chart.method_13().GetBoxDepth();
+				depthLength = chart.method_13().GetBoxWidth();
 				break;
 			}
 			float shiftX = depthLength * (float)System.Math.Sin((double)angle * 3.141592653589793 / 180.0);
@@ -1518,7 +1518,7 @@ namespace PlotAreaLayout
 				titleSize = axis.GetTitle().Cf9ZKVHor(titleArea);
 				axis.GetTitle().method_0().cxb.Size = titleSize;
 				System.Drawing.PointF anchor = GetAnchorPoint(chart);
-				if (anchor.X < chart.method_13().method_2())
+				if (anchor.X < chart.method_13().GetBoxCenterX())
 				{
 					int spaceLeft = (int)(anchor.X - (float)outerBounds.X);
 					if (spaceLeft < titleSize.Width)
@@ -1794,10 +1794,10 @@ namespace PlotAreaLayout
 			{
 				System.Drawing.Size titleSize = axis.GetTitle().method_0().cxb.Size;
 				System.Drawing.PointF anchor = GetAnchorPoint(chart);
-				if (anchor.X < chart.method_13().method_2())
+				if (anchor.X < chart.method_13().GetBoxCenterX())
 				{
 					axis.GetTitle().method_0().cxb.X = ((axis.TickLabelPosition == Enums.TickLabelPosition.none) ? ((int)((float)anchor.X - (float)titleSize.Width)) : ((int)(anchor.X - (float)labelSize.Width - (float)titleSize.Width)));
-					axis.GetTitle().method_0().cxb.Y = (int)(anchor.Y - chart.method_13().cxn() / 2f - (float)(titleSize.Height / 2));
+					axis.GetTitle().method_0().cxb.Y = (int)(anchor.Y - chart.method_13().GetBoxHeight() / 2f - (float)(titleSize.Height / 2));
 				}
 				else
 				{
@@ -1805,7 +1805,7 @@ namespace PlotAreaLayout
 					if (spaceRight >= titleSize.Width)
 					{
 						axis.GetTitle().method_0().cxb.X = ((axis.TickLabelPosition == Enums.TickLabelPosition.none) ? ((int)anchor.X) : ((int)(anchor.X + (float)labelSize.Width)));
-						axis.GetTitle().method_0().cxb.Y = (int)(anchor.Y - chart.method_13().cxn() / 2f - (float)(titleSize.Height / 2));
+						axis.GetTitle().method_0().cxb.Y = (int)(anchor.Y - chart.method_13().GetBoxHeight() / 2f - (float)(titleSize.Height / 2));
 					}
 				}
 				return;

@@ -199,11 +199,11 @@ namespace PrintLayout
 					if(!shape.method_33() && shape.MsoDrawingType != MsoDrawingType.Comment)
 					{
 						ShapeInfo info = new ShapeInfo(shape, index, null);
-						if(info.NppsJLRwp() == MsoDrawingType.Picture)
+						if(info.GetDrawingType() == MsoDrawingType.Picture)
 							hasPicture = true;
-						if(info.NppsJLRwp() == MsoDrawingType.Group)
+						if(info.GetDrawingType() == MsoDrawingType.Group)
 						{
-							AddGroupChildren(info, (GroupShape)shape, 0f, 0f, info.iwBLUhE3S(), info.eix());
+							AddGroupChildren(info, (GroupShape)shape, 0f, 0f, info.GetWidth(), info.GetHeight());
 							list.Add(info);
 						}
 						if(!shape.method_33())
@@ -226,13 +226,13 @@ namespace PrintLayout
 				{
 					// Child positions are in units of 1/4000 of the group's size. A value of 2000
 					// on a 100pt wide group gives 50pt.
-					info.HI99OwnSa(left + child.method_27().method_7().dgq() * width / 4000f);
-					info.wHdZDarrJ(top + child.method_27().method_7().IHJmLMjxG() * height / 4000f);
-					info.VuhPpv3is(child.method_27().method_7().WvZlu4b6J() * width / 4000f);
-					info.J3BpjnZi1(child.method_27().method_7().UQhWbgT8q() * height / 4000f);
-					parent.KUgfDYoSq.Add(info);
+					info.SetLeft(left + child.method_27().method_7().dgq() * width / 4000f);
+					info.SetTop(top + child.method_27().method_7().IHJmLMjxG() * height / 4000f);
+					info.SetWidth(child.method_27().method_7().WvZlu4b6J() * width / 4000f);
+					info.SetHeight(child.method_27().method_7().UQhWbgT8q() * height / 4000f);
+					parent.Items.Add(info);
 					if(child.MsoDrawingType == MsoDrawingType.Group)
-						AddGroupChildren(info, (GroupShape)child, info.Fi973KKdM(), info.vlANoysA9(), info.iwBLUhE3S(), info.eix());
+						AddGroupChildren(info, (GroupShape)child, info.GetLeft(), info.GetTop(), info.GetWidth(), info.GetHeight());
 				}
 			}
 		}
@@ -495,16 +495,16 @@ namespace PrintLayout
 				for(int index = 0; index < shapes.Count; index++)
 				{
 					ShapeInfo info = (ShapeInfo)shapes[index];
-					if(!info.method_4().IsHidden && info.method_4().IsPrintable && !info.method_4().method_33())
+					if(!info.GetShape().IsHidden && info.GetShape().IsPrintable && !info.GetShape().method_33())
 					{
-						shapeRow = info.method_1();
+						shapeRow = info.GetLowerRow();
 						// For the whole sheet, a printable shape reaching lower than the content
 						// extends the last row. Inside a range, a shape is counted only if it
 						// overlaps that range, and the result is capped at endRow.
 						if(shapeRow > lastRow)
 							if(wholeSheet)
 								lastRow = shapeRow;
-							else if(info.method_0() <= endRow && info.method_1() >= startRow && info.method_2() <= endColumn && info.method_3() >= startColumn)
+							else if(info.GetUpperRow() <= endRow && info.GetLowerRow() >= startRow && info.GetLeftColumn() <= endColumn && info.GetRightColumn() >= startColumn)
 							{
 								if(shapeRow >= endRow)
 								{
@@ -539,7 +539,7 @@ namespace PrintLayout
 				for(int index = 0; index < this.shapes.Count; index++)
 				{
 					ShapeInfo info = (ShapeInfo)this.shapes[index];
-					if(info.method_0() <= endRow && info.method_1() >= startRow && info.method_2() <= endColumn && info.method_3() >= startColumn)
+					if(info.GetUpperRow() <= endRow && info.GetLowerRow() >= startRow && info.GetLeftColumn() <= endColumn && info.GetRightColumn() >= startColumn)
 					{
 						return true;
 					}
@@ -683,7 +683,7 @@ namespace PrintLayout
 				int shapeColumn = 0;
 				for(int index = 0; index < shapeList.Count; index++)
 				{
-					Shape shape = ((ShapeInfo)shapeList[index]).method_4();
+					Shape shape = ((ShapeInfo)shapeList[index]).GetShape();
 					if(!shape.IsHidden && shape.IsPrintable && !shape.method_33())
 					{
 						// Printable visible shapes extend the last column to their lower-right

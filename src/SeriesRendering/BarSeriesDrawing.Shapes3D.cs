@@ -91,7 +91,7 @@ namespace SeriesRendering
 
             // categoryWidth is the share of the plot extent given to one category slot. Every bar
             // position below is a multiple of it.
-            categoryWidth = myFocus.method_13().bcJYru7wp() / categorySlots;
+            categoryWidth = myFocus.method_13().GetBoxWidth() / categorySlots;
             // Bar thickness is the category slot scaled by DepthPercent and shrunk by GapDepth.
             // For example, a 60-pixel slot with DepthPercent 100 and GapDepth 150 gives 60 * 1 /
             // 2.5 = 24.
@@ -141,7 +141,7 @@ namespace SeriesRendering
                         // by categoryWidth places the bar along the category axis.
                         int tickIndex = AxisLabelRenderer.CountUnits(baseUnit, categoryValue, (int)categoryAxis.MinValue, myFocus.vmethod_0());
                         float tickOffset = categoryWidth * tickIndex;
-                        float yTick = myFocus.method_13().BNfuvV6Za() + tickOffset;
+                        float yTick = myFocus.method_13().GetBoxLeft() + tickOffset;
                         // Between-category placement moves the bar to the middle of its slot
                         // rather than onto the tick.
                         if (betweenCategories)
@@ -163,7 +163,7 @@ namespace SeriesRendering
                             // yDepth is the distance from maxVal down to the value, scaled to the
                             // plot height. For example, maxVal 100, value 25, axis 0..100 and
                             // height 200 give 75 / 100 * 200 = 150.
-                            float yDepth = (float)(maxVal - value) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * myFocus.method_13().QGRegBhs7();
+                            float yDepth = (float)(maxVal - value) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * myFocus.method_13().GetBoxHeight();
                             // A reversed value axis flips the direction the bar grows.
                             if (valueAxis.IsPlotOrderReversed)
                                 yDepth = -yDepth;
@@ -226,7 +226,7 @@ namespace SeriesRendering
                         categoryValue = AxisLabelRenderer.ToUnitValue(baseUnit, categoryValue, myFocus.vmethod_0());
                         int tickIndex = AxisLabelRenderer.CountUnits(baseUnit, categoryValue, (int)categoryAxis.MinValue, myFocus.vmethod_0());
                         float tickOffset = categoryWidth * tickIndex;
-                        float yTick = myFocus.method_13().BNfuvV6Za() + tickOffset;
+                        float yTick = myFocus.method_13().GetBoxLeft() + tickOffset;
                         if (betweenCategories)
                             yTick += categoryWidth / 2;
 
@@ -238,7 +238,7 @@ namespace SeriesRendering
                         if (item != null && !item.imethod_0())
                         {
                             double value = valueAxis.ToAxisValue(item.YValue);
-                            float yDepth = (float)(maxVal - value) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * myFocus.method_13().QGRegBhs7();
+                            float yDepth = (float)(maxVal - value) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * myFocus.method_13().GetBoxHeight();
                             if (valueAxis.IsPlotOrderReversed)
                                 yDepth = -yDepth;
 
@@ -430,7 +430,7 @@ namespace SeriesRendering
             }
 
             float maxExtend, width;
-            maxExtend = myFocus.method_13().method_2();
+            maxExtend = myFocus.method_13().GetBoxCenterX();
 
             yTick += offset;
 
@@ -516,7 +516,7 @@ namespace SeriesRendering
                     break;
             }
 
-            maxExtend = myFocus.method_13().method_2();
+            maxExtend = myFocus.method_13().GetBoxCenterX();
 
             yTick += offset;
 
@@ -582,7 +582,7 @@ namespace SeriesRendering
                 // rank and index must therefore match what LayoutBars stored.
                 label = seriesCollection.GetSeries(serieIndex).method_10().crj(categoryIndex).method_6();
 
-                size = LabelFormatter.XQrNkJRlr(g, myFocus.method_1(), seriesCollection, serieIndex, categoryIndex, (int)myFocus.method_13().bcJYru7wp());
+                size = LabelFormatter.XQrNkJRlr(g, myFocus.method_1(), seriesCollection, serieIndex, categoryIndex, (int)myFocus.method_13().GetBoxWidth());
 
                 // The label rectangle is centred on the anchor point.
                 left = anchor.X - size.Width / 2;
@@ -826,8 +826,8 @@ namespace SeriesRendering
             float frontSide, skewX, skewY;
             PointF[] corners;
 
-            center = new PointF(myFocus.method_13().BNfuvV6Za()
-                + myFocus.method_13().bcJYru7wp() / 2, yPos);
+            center = new PointF(myFocus.method_13().GetBoxLeft()
+                + myFocus.method_13().GetBoxWidth() / 2, yPos);
 
             int angle, octant;
             // The rotation is folded into 0–45 within each quarter. For example, 100 becomes 10
@@ -981,7 +981,7 @@ namespace SeriesRendering
         /// </summary>
         private static void i3wzaCRb4(RenderContext g, DataPoint item, ChartModel myFocus, float left, float barWidth, float margin, float baseY, float length, float startRatio, float endRatio)
         {
-            float depth = Math.Max(0f, myFocus.method_13().SIltLFZdM() - 2f * margin);
+            float depth = Math.Max(0f, myFocus.method_13().GetBoxDepth() - 2f * margin);
             DrawShape(g, item, myFocus, left, barWidth, baseY + length, baseY, margin, depth, startRatio, endRatio, true);
         }
 
@@ -991,7 +991,7 @@ namespace SeriesRendering
         /// </summary>
         private static void cto(RenderContext g, DataPoint item, ChartModel myFocus, float left, float barWidth, float margin, float baseY, float length, float startRatio, float endRatio)
         {
-            float depth = Math.Max(0f, myFocus.method_13().SIltLFZdM() - 2f * margin);
+            float depth = Math.Max(0f, myFocus.method_13().GetBoxDepth() - 2f * margin);
             DrawShape(g, item, myFocus, left, barWidth, baseY + length, baseY, margin, depth, startRatio, endRatio, false);
         }
 
@@ -1003,7 +1003,7 @@ namespace SeriesRendering
         /// </summary>
         private static void ctl(RenderContext g, DataPoint item, ChartModel myFocus, float baseY, float length, float left, float barWidth, float seriesDepth, int rankMarker, int rankSer, float ratio)
         {
-            float row = myFocus.method_13().SIltLFZdM() / Math.Max(1, rankSer);
+            float row = myFocus.method_13().GetBoxDepth() / Math.Max(1, rankSer);
             float setBack = row * (rankMarker - 1) + Math.Max(0f, row - seriesDepth) / 2f;
             DrawShape(g, item, myFocus, left, barWidth, baseY + length, baseY, setBack, Math.Min(seriesDepth, row), ratio, 1f, false);
         }
@@ -1014,7 +1014,7 @@ namespace SeriesRendering
         /// </summary>
         private static void LQdgtMHob(RenderContext g, DataPoint item, ChartModel myFocus, float baseY, float length, float left, float barWidth, float seriesDepth, int rankMarker, int rankSer, float ratio)
         {
-            float row = myFocus.method_13().SIltLFZdM() / Math.Max(1, rankSer);
+            float row = myFocus.method_13().GetBoxDepth() / Math.Max(1, rankSer);
             float setBack = row * (rankMarker - 1) + Math.Max(0f, row - seriesDepth) / 2f;
             DrawShape(g, item, myFocus, left, barWidth, baseY + length, baseY, setBack, Math.Min(seriesDepth, row), ratio, 1f, true);
         }
@@ -1227,10 +1227,10 @@ namespace SeriesRendering
 
             points = new PointF[2];
 
-            maxExtend = myFocus.method_13().method_2();
+            maxExtend = myFocus.method_13().GetBoxCenterX();
             // Each series gets an equal share of the depth extent. For example, 4 series over 200
             // gives 50 each.
-            zLengthPerSeries = myFocus.method_13().SIltLFZdM() / seriesCount;//每个系列在Z轴上占的长度
+            zLengthPerSeries = myFocus.method_13().GetBoxDepth() / seriesCount;//每个系列在Z轴上占的长度
             // Series are split around the middle of the depth axis. With 4 series the middle is 2,
             // so ranks 1–2 go to one side and ranks 3–4 to the other.
             midLinePos = seriesCount / 2f;

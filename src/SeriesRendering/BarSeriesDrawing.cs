@@ -505,11 +505,11 @@ namespace SeriesRendering
             System.Collections.ArrayList slicedPts = new ArrayList();
 
             //一组绘图区，一组中准备画几个图形
-            float canvasWidth = chart.method_13().bcJYru7wp() / series;
+            float canvasWidth = chart.method_13().GetBoxWidth() / series;
             //图形宽度
-            float sliceWidth = chart.method_13().ZksNttDJC(false, series, chartGroupsCount);
+            float sliceWidth = chart.method_13().ComputeBoxBarWidth(false, series, chartGroupsCount);
             //在一个绘图区域中占几份空间
-            float sliceProportion = chart.method_13().lrNZ70LIH();
+            float sliceProportion = chart.method_13().GetBoxMargin();
             //一组绘图区中图形的间距
             float intraCategorySpacing = sliceWidth * chart.GapWidth / 100f;
 
@@ -542,7 +542,7 @@ namespace SeriesRendering
                     // visiting order.
                     float intraCategoryY = itemIndex * sliceWidth;      //图形相对位置
                     float x = guideX + intraCategoryY;
-                    x = chart.method_13().BNfuvV6Za() + x;
+                    x = chart.method_13().GetBoxLeft() + x;
 
                     DataPointCollection pts = oneChart.method_10();
                     int ptIndex = index;
@@ -559,7 +559,7 @@ namespace SeriesRendering
                         // Bar length in pixels from baseX to the axis-transformed value. Values
                         // below baseX give positive lengths. The sign flips for a reversed value
                         // axis.
-                        float itemPt = (float)(baseX - cur) / (float)(pointScaling.MaxValue - pointScaling.MinValue) * chart.method_13().QGRegBhs7();
+                        float itemPt = (float)(baseX - cur) / (float)(pointScaling.MaxValue - pointScaling.MinValue) * chart.method_13().GetBoxHeight();
 
                         if (pointScaling.IsPlotOrderReversed)
                             itemPt = -itemPt;
@@ -592,10 +592,10 @@ namespace SeriesRendering
 
             // Slot count covers min to max inclusive. From unit 0 to unit 11 that is 12 slots.
             int series = AxisLabelRenderer.CountUnits(baseScale, maxValue, minValue, chart.vmethod_0()) + 1;
-            float canvasWidth = chart.method_13().bcJYru7wp() / series;
+            float canvasWidth = chart.method_13().GetBoxWidth() / series;
 
-            float sliceWidth = chart.method_13().ZksNttDJC(false, series, chartGroupsCount);
-            float sliceProportion = chart.method_13().lrNZ70LIH();
+            float sliceWidth = chart.method_13().ComputeBoxBarWidth(false, series, chartGroupsCount);
+            float sliceProportion = chart.method_13().GetBoxMargin();
             float intraCategorySpacing = sliceWidth * chart.GapWidth / 100f;
 
             ArrayList categorieValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
@@ -616,7 +616,7 @@ namespace SeriesRendering
                 float pt_Temp = (float)(canvasWidth * interVal);
 
                 float guideY = pt_Temp;                             //图形相对位置
-                guideY = chart.method_13().BNfuvV6Za() + intraCategorySpacing / 2 + guideY;
+                guideY = chart.method_13().GetBoxLeft() + intraCategorySpacing / 2 + guideY;
 
                 IList chartCol = chartGroups.GetSortedSeries();
                 // Unlike the non-date path, the accumulator restarts for every category.
@@ -643,7 +643,7 @@ namespace SeriesRendering
                     if (pt != null && !pt.imethod_0() && !pt.method_10())
                     {
                         double cur = pointScaling.ToAxisValue(pt.YValue);
-                        float itemPt = (float)(baseX - cur) / (float)(pointScaling.MaxValue - pointScaling.MinValue) * chart.method_13().QGRegBhs7();
+                        float itemPt = (float)(baseX - cur) / (float)(pointScaling.MaxValue - pointScaling.MinValue) * chart.method_13().GetBoxHeight();
 
                         if (pointScaling.IsPlotOrderReversed)
                             itemPt = -itemPt;
@@ -684,9 +684,9 @@ namespace SeriesRendering
             // Y of the stacking base, measured up from PkqACBruo by the base's share of the range
             // times QGRegBhs7. A reversed axis measures from the maximum.
             if (chart.method_9().IsPlotOrderReversed)
-                baseY = chart.method_13().PkqACBruo() - (float)Math.Abs((double)(depScaling.MaxValue - baseValue) / (float)(depScaling.MaxValue - depScaling.MinValue)) * chart.method_13().QGRegBhs7();
+                baseY = chart.method_13().GetBoxBottom() - (float)Math.Abs((double)(depScaling.MaxValue - baseValue) / (float)(depScaling.MaxValue - depScaling.MinValue)) * chart.method_13().GetBoxHeight();
             else
-                baseY = chart.method_13().PkqACBruo() - (float)Math.Abs((double)(depScaling.MinValue - baseValue) / (float)(depScaling.MaxValue - depScaling.MinValue)) * chart.method_13().QGRegBhs7();
+                baseY = chart.method_13().GetBoxBottom() - (float)Math.Abs((double)(depScaling.MinValue - baseValue) / (float)(depScaling.MaxValue - depScaling.MinValue)) * chart.method_13().GetBoxHeight();
 
             if (indepScaling.CategoryType == AxisCategoryType.TimeScale)
             {
@@ -697,10 +697,10 @@ namespace SeriesRendering
             System.Collections.ArrayList slicedPts = new ArrayList();
 
             //一组绘图区，一组中准备画几个图形
-            float canvasWidth = chart.method_13().bcJYru7wp() / series;
+            float canvasWidth = chart.method_13().GetBoxWidth() / series;
             //图形宽度
-            float sliceProportion = chart.method_13().ZksNttDJC(false, series, 1);
-            float rateY = chart.method_13().lrNZ70LIH();
+            float sliceProportion = chart.method_13().ComputeBoxBarWidth(false, series, 1);
+            float rateY = chart.method_13().GetBoxMargin();
 
             float intraCategorySpacing = sliceProportion * chart.GapWidth / 100f;
 
@@ -711,7 +711,7 @@ namespace SeriesRendering
                 if (chart.Rotation > 180)
                     //从右到左的绘图顺序
                     index = series - 1 - jj;
-                float guideX = chart.method_13().BNfuvV6Za() + canvasWidth * index + intraCategorySpacing / 2;  //一个绘图区域左侧到图形左侧的距离
+                float guideX = chart.method_13().GetBoxLeft() + canvasWidth * index + intraCategorySpacing / 2;  //一个绘图区域左侧到图形左侧的距离
                 ArrayList forDropLines = new ArrayList();
                 for (int ii = 0; ii < chartGroupsCol.Count; ii++)
                 {
@@ -739,11 +739,11 @@ namespace SeriesRendering
                                 cur = cur - baseValue;
                             else if (firstDisplayedIndex == 2 && ii == 0)
                                 cur = cur - baseValue;
-                            float ptY = (float)cur / (float)(depScaling.MaxValue - depScaling.MinValue) * chart.method_13().QGRegBhs7();
+                            float ptY = (float)cur / (float)(depScaling.MaxValue - depScaling.MinValue) * chart.method_13().GetBoxHeight();
                             // nextPtY is the top of the stack up to this segment. itemY moves from
                             // the base by the stack below this segment, and ptY is the segment's
                             // own height.
-                            float nextPtY = (float)(_value - baseValue) / (float)(depScaling.MaxValue - depScaling.MinValue) * chart.method_13().QGRegBhs7();
+                            float nextPtY = (float)(_value - baseValue) / (float)(depScaling.MaxValue - depScaling.MinValue) * chart.method_13().GetBoxHeight();
                             float itemY;
                             if (depScaling.IsPlotOrderReversed)
                                 itemY = (baseY + (nextPtY - ptY));
@@ -758,14 +758,14 @@ namespace SeriesRendering
                             // Both segment ends are clamped into the span from PkqACBruo -
                             // QGRegBhs7 to PkqACBruo. ptY is then recomputed so segments past the
                             // axis range are cut, not moved.
-                            if (itemY > chart.method_13().PkqACBruo())
-                                itemY = chart.method_13().PkqACBruo();
-                            if (itemY < (chart.method_13().PkqACBruo() - chart.method_13().QGRegBhs7()))
-                                itemY = chart.method_13().PkqACBruo() - chart.method_13().QGRegBhs7();
-                            if (temp_itemY > chart.method_13().PkqACBruo())
-                                temp_itemY = chart.method_13().PkqACBruo();
-                            if (temp_itemY < (chart.method_13().PkqACBruo() - chart.method_13().QGRegBhs7()))
-                                temp_itemY = chart.method_13().PkqACBruo() - chart.method_13().QGRegBhs7();
+                            if (itemY > chart.method_13().GetBoxBottom())
+                                itemY = chart.method_13().GetBoxBottom();
+                            if (itemY < (chart.method_13().GetBoxBottom() - chart.method_13().GetBoxHeight()))
+                                itemY = chart.method_13().GetBoxBottom() - chart.method_13().GetBoxHeight();
+                            if (temp_itemY > chart.method_13().GetBoxBottom())
+                                temp_itemY = chart.method_13().GetBoxBottom();
+                            if (temp_itemY < (chart.method_13().GetBoxBottom() - chart.method_13().GetBoxHeight()))
+                                temp_itemY = chart.method_13().GetBoxBottom() - chart.method_13().GetBoxHeight();
                             ptY = temp_itemY - itemY;
 
                             // Entry layout: point, left X, top Y, height, stack value.
@@ -819,10 +819,10 @@ namespace SeriesRendering
 
             // Slot count from the date axis: unit distance plus one, inclusive of both ends.
             int interval = AxisLabelRenderer.CountUnits(baseScale, maxValue, minValue, chart.vmethod_0()) + 1;
-            float canvasWidth = chart.method_13().bcJYru7wp() / interval;
+            float canvasWidth = chart.method_13().GetBoxWidth() / interval;
 
-            float sliceProportion = chart.method_13().ZksNttDJC(false, interval, 1);
-            float rateY = chart.method_13().lrNZ70LIH();
+            float sliceProportion = chart.method_13().ComputeBoxBarWidth(false, interval, 1);
+            float rateY = chart.method_13().GetBoxMargin();
             float spacing = sliceProportion * chart.GapWidth / 100f;
 
             ArrayList categorieValues = AxisLayout.ToCategoryNumbers(chart.method_7().GetPrimaryCategories(), chart.vmethod_0());
@@ -841,7 +841,7 @@ namespace SeriesRendering
                 float pt_Temp = (float)(canvasWidth * interVal);
 
                 //一个绘图区域左侧到图形左侧的距离
-                float guideX = chart.method_13().BNfuvV6Za() + spacing / 2 + pt_Temp;
+                float guideX = chart.method_13().GetBoxLeft() + spacing / 2 + pt_Temp;
 
                 ArrayList forDropLines = new ArrayList();
 
@@ -871,8 +871,8 @@ namespace SeriesRendering
                                 cur = cur - baseValue;
                             else if (firstDisplayedIndex == 2 && jj == 0)
                                 cur = cur - baseValue;
-                            float ptY = (float)cur / (float)(categoryScaling.MaxValue - categoryScaling.MinValue) * chart.method_13().QGRegBhs7();
-                            float nextPtY = (float)(_value - baseValue) / (float)(categoryScaling.MaxValue - categoryScaling.MinValue) * chart.method_13().QGRegBhs7();
+                            float ptY = (float)cur / (float)(categoryScaling.MaxValue - categoryScaling.MinValue) * chart.method_13().GetBoxHeight();
+                            float nextPtY = (float)(_value - baseValue) / (float)(categoryScaling.MaxValue - categoryScaling.MinValue) * chart.method_13().GetBoxHeight();
                             float itemY;
                             if (categoryScaling.IsPlotOrderReversed)
                                 itemY = (zeroHeight + (nextPtY - ptY));
@@ -882,14 +882,14 @@ namespace SeriesRendering
                                 ptY = -ptY;
                             }
                             float temp_itemY = itemY + ptY;
-                            if (itemY > chart.method_13().PkqACBruo())
-                                itemY = chart.method_13().PkqACBruo();
-                            if (itemY < (chart.method_13().PkqACBruo() - chart.method_13().QGRegBhs7()))
-                                itemY = chart.method_13().PkqACBruo() - chart.method_13().QGRegBhs7();
-                            if (temp_itemY > chart.method_13().PkqACBruo())
-                                temp_itemY = chart.method_13().PkqACBruo();
-                            if (temp_itemY < (chart.method_13().PkqACBruo() - chart.method_13().QGRegBhs7()))
-                                temp_itemY = chart.method_13().PkqACBruo() - chart.method_13().QGRegBhs7();
+                            if (itemY > chart.method_13().GetBoxBottom())
+                                itemY = chart.method_13().GetBoxBottom();
+                            if (itemY < (chart.method_13().GetBoxBottom() - chart.method_13().GetBoxHeight()))
+                                itemY = chart.method_13().GetBoxBottom() - chart.method_13().GetBoxHeight();
+                            if (temp_itemY > chart.method_13().GetBoxBottom())
+                                temp_itemY = chart.method_13().GetBoxBottom();
+                            if (temp_itemY < (chart.method_13().GetBoxBottom() - chart.method_13().GetBoxHeight()))
+                                temp_itemY = chart.method_13().GetBoxBottom() - chart.method_13().GetBoxHeight();
                             ptY = temp_itemY - itemY;
 
                             object[] forTest = new object[5] { pt, guideX, itemY, ptY, _value };

@@ -336,7 +336,7 @@ namespace SheetImageExport
             RectangleF page = this.entry.L1efJIcMA;
             foreach (SparklineLayout.ShapeInfo info in shapes)
             {
-                Shape shape = info.method_4();
+                Shape shape = info.GetShape();
                 byte[] data = shape is Picture ? ((Picture)shape).Data : ShapeImage(shape);
                 if (data == null || !shape.IsPrintable)
                 {

@@ -25,44 +25,16 @@ namespace SparklineLayout
 		    this.Items = new System.Collections.ArrayList();
 	    }
 
-	    internal Aspose.Cells.Drawing.MsoDrawingType NppsJLRwp() => GetDrawingType();
-
-	    internal double Fi973KKdM() => GetLeft();
-
-	    internal double vlANoysA9() => GetTop();
-
-	    internal double iwBLUhE3S() => GetWidth();
-
-	    internal double eix() => GetHeight();
-
-	    internal void HI99OwnSa(double a) => SetLeft(a);
-
-	    internal void wHdZDarrJ(double a) => SetTop(a);
-
-	    internal void VuhPpv3is(double a) => SetWidth(a);
-
-	    internal void J3BpjnZi1(double a) => SetHeight(a);
-
-	    /// <summary>
-	    /// The placements of a group's shapes.
-	    /// </summary>
-	    internal System.Collections.ArrayList KUgfDYoSq
-	    {
-		    get { return this.Items; }
-	    }
-
-	    internal Aspose.Cells.Drawing.Shape method_4() => GetShape();
-
 	    /// <summary>
 	    /// The rows and columns the shape covers: upper row, lower row, left column, right column.
 	    /// </summary>
-	    internal int method_0() => this.shape.UpperLeftRow;
+	    internal int GetUpperRow() => this.shape.UpperLeftRow;
 
-	    internal int method_1() => this.shape.LowerRightRow;
+	    internal int GetLowerRow() => this.shape.LowerRightRow;
 
-	    internal int method_2() => this.shape.UpperLeftColumn;
+	    internal int GetLeftColumn() => this.shape.UpperLeftColumn;
 
-	    internal int method_3() => this.shape.LowerRightColumn;
+	    internal int GetRightColumn() => this.shape.LowerRightColumn;
 
 	    public double GetLeft()
 	    {

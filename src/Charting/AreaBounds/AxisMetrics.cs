@@ -129,24 +129,17 @@ namespace Charting.AreaBounds {
         private ChartGeometry.AxisExtent Box {
             get { return chartArea.GetPlotArea(); }
         }
-        internal float VdRu2fX6h() { return Box.GetLeft(); }
-        internal float BNfuvV6Za() { return Box.GetLeft(); }
-        internal float cxm() { return Box.GetWidth(); }
-        internal float bcJYru7wp() { return Box.GetWidth(); }
-        internal float cxn() { return Box.GetHeight(); }
-        internal float QGRegBhs7() { return Box.GetHeight(); }
-        internal float iJdgTTEQn() { return Box.GetDepth(); }
-        internal float SIltLFZdM() { return Box.GetDepth(); }
+        internal float GetBoxLeft() { return Box.GetLeft(); }
+        internal float GetBoxWidth() { return Box.GetWidth(); }
+        internal float GetBoxHeight() { return Box.GetHeight(); }
+        internal float GetBoxDepth() { return Box.GetDepth(); }
         /// <summary>
         /// The bottom edge of the box (Y is stored as the bottom).
         /// </summary>
-        internal float DuNYBLqfi() { return Box.GetBottom(); }
-        internal float PkqACBruo() { return Box.GetBottom(); }
-        internal float method_2() { return Box.GetCenterX(); }
-        internal float ZksNttDJC(bool horizontal, int categoryCount, int seriesCount) { return Box.ComputeBarWidth(horizontal, categoryCount, seriesCount); }
-        internal float dSJN7OMu2(bool horizontal, int categoryCount, int seriesCount) { return Box.ComputeBarWidth(horizontal, categoryCount, seriesCount); }
-        internal float lrNZ70LIH() { return Box.GetMargin(); }
-        internal float LonZKh2CN() { return Box.GetMargin(); }
+        internal float GetBoxBottom() { return Box.GetBottom(); }
+        internal float GetBoxCenterX() { return Box.GetCenterX(); }
+        internal float ComputeBoxBarWidth(bool horizontal, int categoryCount, int seriesCount) { return Box.ComputeBarWidth(horizontal, categoryCount, seriesCount); }
+        internal float GetBoxMargin() { return Box.GetMargin(); }
         internal float GetCenterX() {
             // Example: left 40, width 600 gives 340.
             return GetLeft() + GetWidth() / 2;

@@ -105,7 +105,7 @@ namespace Charting.Axes
             AxisMetrics metrics = chartArea.method_13();
             PointF pointF = PlotLayout.GetAnchorPoint(chartArea);
             // The axis line runs upward from the anchor point by the plot height given by cxn.
-            b.GetLineFormat().T9psCURnb(pointF.X, pointF.Y, pointF.X, pointF.Y - metrics.cxn());
+            b.GetLineFormat().T9psCURnb(pointF.X, pointF.Y, pointF.X, pointF.Y - metrics.GetBoxHeight());
             LabelStyle labelStyle = b.GetLabelStyle();
             // The first point of the first series is read here. A missing series or point leaves
             // the name empty and the link flag false.
@@ -123,7 +123,7 @@ namespace Charting.Axes
             // When the anchor lies to the right of method_2, labels are right-aligned and start
             // past the axis by the method_19 distance. Otherwise they end that same distance to
             // the left of the axis, and their box is as wide as the widest measured label.
-            if (pointF.X > chartArea.method_13().method_2())
+            if (pointF.X > chartArea.method_13().GetBoxCenterX())
             {
                 horizontalAlignment = TextAlignment.Right;
                 num = pointF.X;
@@ -153,14 +153,14 @@ namespace Charting.Axes
                     // Linear interpolation from the raw value. For example, with min 0, max 100,
                     // value 25 and height 200, the offset is 50. The offset is measured up from
                     // the anchor, or down from the top when the plot order is reversed.
-                    float num8 = (float)((num6 - num4) / (num3 - num4) * (double)chartArea.method_13().cxn());
+                    float num8 = (float)((num6 - num4) / (num3 - num4) * (double)chartArea.method_13().GetBoxHeight());
                     if (!b.IsPlotOrderReversed)
                     {
                         num8 = pointF.Y - num8;
                     }
                     else
                     {
-                        num8 = pointF.Y - metrics.cxn() + num8;
+                        num8 = pointF.Y - metrics.GetBoxHeight() + num8;
                     }
                     if (b.TickLabelPosition != TickLabelPosition.None)
                     {
@@ -197,7 +197,7 @@ namespace Charting.Axes
                     AxisRenderer.DrawMajorTicks(a, b, pointF.X, num8);
                 }
             }
-            AxisRenderer.DrawMinorTicks(a, b, pointF.X, pointF.Y - metrics.cxn(), pointF.Y);
+            AxisRenderer.DrawMinorTicks(a, b, pointF.X, pointF.Y - metrics.GetBoxHeight(), pointF.Y);
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace Charting.Axes
                         break;
                     case TickMarkType2.Inside:
                         flag = true;
-                        if (c > chartArea.method_13().method_2())
+                        if (c > chartArea.method_13().GetBoxCenterX())
                         {
                             flag = false;
                             flag2 = true;
@@ -229,7 +229,7 @@ namespace Charting.Axes
                         break;
                     case TickMarkType2.Outside:
                         flag2 = true;
-                        if (c > chartArea.method_13().method_2())
+                        if (c > chartArea.method_13().GetBoxCenterX())
                         {
                             flag2 = false;
                             flag = true;
@@ -268,7 +268,7 @@ namespace Charting.Axes
                         break;
                     case TickMarkType2.Inside:
                         flag = true;
-                        if (c > chartArea.method_13().method_2())
+                        if (c > chartArea.method_13().GetBoxCenterX())
                         {
                             flag = false;
                             flag2 = true;
@@ -276,7 +276,7 @@ namespace Charting.Axes
                         break;
                     case TickMarkType2.Outside:
                         flag2 = true;
-                        if (c > chartArea.method_13().method_2())
+                        if (c > chartArea.method_13().GetBoxCenterX())
                         {
                             flag2 = false;
                             flag = true;
@@ -358,7 +358,7 @@ namespace Charting.Axes
             {
                 num3 -= num2;
             }
-            int num4 = (int)(num3 / (num - num2) * (double)chartArea.method_13().cxn());
+            int num4 = (int)(num3 / (num - num2) * (double)chartArea.method_13().GetBoxHeight());
             if (num4 != 0)
             {
                 b.GetLineFormat().T9psCURnb(array[0].X, array[0].Y - (float)num4, array[1].X, array[1].Y - (float)num4);

@@ -72,7 +72,7 @@ namespace Charting.Axes
                 float labelCenter = (
                 float)((value - minValue)
                 / (maxValue - minValue)
-                * area.method_13().cxm());
+                * area.method_13().GetBoxWidth());
                 // When the plot order is reversed, distances are measured back from the right
                 // corner rather than forward from the left one.
                 if (!axis.IsPlotOrderReversed)
@@ -245,15 +245,15 @@ namespace Charting.Axes
                     crossDistance = area.method_9().MaxValue - area.method_9().CrossAt;
                 else
                     crossDistance = area.method_9().CrossAt - area.method_9().MinValue;
-                int crossOffset = (int)(crossDistance / (area.method_9().MaxValue - area.method_9().MinValue) * area.method_13().cxm());
+                int crossOffset = (int)(crossDistance / (area.method_9().MaxValue - area.method_9().MinValue) * area.method_13().GetBoxWidth());
                 if (crossOffset != 0)
-                    axis.GetLineFormat().T9psCURnb(corners[0].X + crossOffset, corners[0].Y, corners[0].X + crossOffset, corners[0].Y - area.method_13().cxn());
+                    axis.GetLineFormat().T9psCURnb(corners[0].X + crossOffset, corners[0].Y, corners[0].X + crossOffset, corners[0].Y - area.method_13().GetBoxHeight());
                 // The line at the left edge of the plot is drawn only when the elevation is not
                 // negative.
                 if (area.Elevation >= 0)
                     axis.GetLineFormat().T9psCURnb(corners[0].X, corners[0].Y, corners[0].X,
                         corners[0].Y -
-                area.method_13().cxn());
+                area.method_13().GetBoxHeight());
                 // Labels shown next to the axis follow the crossing line. Other positions stay at
                 // the plot edge.
                 if (axis.TickLabelPosition == Enums.TickLabelPosition.NextToAxis)
@@ -269,7 +269,7 @@ namespace Charting.Axes
                 corners[0].X - axis.LabelWidth - labelGap);
                 // Each category gets an equal share of the plot height. A categoryCount of zero
                 // gives an infinite height here.
-                float categoryHeight = area.method_13().cxn() / categoryCount;
+                float categoryHeight = area.method_13().GetBoxHeight() / categoryCount;
                 Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
                 ArrayList categories = axis.GetChart().method_7().GetPrimaryCategories();
                 bool useLinkedFormat = false;
@@ -289,7 +289,7 @@ namespace Charting.Axes
                     // categories, the slots are 100 pixels and the centres sit at 50, 150 and 250.
                     offset = index * categoryHeight;
                     offset += categoryHeight / 2f;
-                    if (axis.IsPlotOrderReversed) labelTop = (float)(corners[0].Y - area.method_13().cxn() + offset) - axis.LabelHeight / 2f; else labelTop = (float)(corners[0].Y - offset) - axis.LabelHeight / 2f;
+                    if (axis.IsPlotOrderReversed) labelTop = (float)(corners[0].Y - area.method_13().GetBoxHeight() + offset) - axis.LabelHeight / 2f; else labelTop = (float)(corners[0].Y - offset) - axis.LabelHeight / 2f;
                     // Only every TickLabelSpacing-th category is labelled. The index bound keeps
                     // the lookup inside the value list when categoryCount is larger than the list.
                     if (axis.TickLabelPosition != Enums.TickLabelPosition.None && index % axis.TickLabelSpacing == 0 && index < axis.Values.Count)
@@ -344,7 +344,7 @@ namespace Charting.Axes
                     if (!axis.IsPlotOrderReversed)
                         levelTop = corners[0].Y;
                     else
-                        levelTop = corners[0].Y - area.method_13().cxn();
+                        levelTop = corners[0].Y - area.method_13().GetBoxHeight();
                     // The multi-level labels start further left, by one gap per level plus one
                     // more.
                     labelLeft =
@@ -379,13 +379,13 @@ namespace Charting.Axes
                     crossDistance = area.method_9().MaxValue - area.method_9().CrossAt;
                 else
                     crossDistance = area.method_9().CrossAt - area.method_9().MinValue;
-                int crossOffset = (int)(crossDistance / (area.method_9().MaxValue - area.method_9().MinValue) * area.method_13().cxm());
+                int crossOffset = (int)(crossDistance / (area.method_9().MaxValue - area.method_9().MinValue) * area.method_13().GetBoxWidth());
                 if (crossOffset != 0)
-                    axis.GetLineFormat().T9psCURnb(corners[0].X + crossOffset, corners[0].Y, corners[0].X + crossOffset, corners[0].Y - area.method_13().cxn());
+                    axis.GetLineFormat().T9psCURnb(corners[0].X + crossOffset, corners[0].Y, corners[0].X + crossOffset, corners[0].Y - area.method_13().GetBoxHeight());
                 if (area.Elevation >= 0)
                     axis.GetLineFormat().T9psCURnb(corners[0].X, corners[0].Y, corners[0].X,
                         corners[0].Y -
-                area.method_13().cxn());
+                area.method_13().GetBoxHeight());
                 if (axis.TickLabelPosition == Enums.TickLabelPosition.NextToAxis)
                     corners[0].X += crossOffset;
                 ArrayList values = axis.Values;
@@ -412,7 +412,7 @@ namespace Charting.Axes
                 // One is added so that both the minimum and the maximum get a slot. For example, a
                 // span of 6 units gives 7 slots.
                 unitCount += 1;
-                float unitHeight = metrics.cxn() / unitCount;
+                float unitHeight = metrics.GetBoxHeight() / unitCount;
                 int index = 0;
                 int value = 0;
                 int unitOffset = 0;
@@ -434,7 +434,7 @@ namespace Charting.Axes
                     offset = unitHeight * unitOffset;
                     offset += unitHeight / 2f;
                     if (axis.IsPlotOrderReversed)
-                        labelTop = corners[0].Y - area.method_13().cxn() + offset;
+                        labelTop = corners[0].Y - area.method_13().GetBoxHeight() + offset;
                     else
                         labelTop = corners[0].Y - offset;
                     if (axis.TickLabelPosition != Enums.TickLabelPosition.None && index % axis.TickLabelSpacing == 0 && index < axis.Values.Count)
@@ -531,7 +531,7 @@ namespace Charting.Axes
                     if (axis.IsPlotOrderReversed)
                     {
                         start = new PointF(corners[0].X,
-                            corners[0].Y - metrics.cxn());
+                            corners[0].Y - metrics.GetBoxHeight());
                         end = new PointF(corners[0].X,
                             corners[0].Y);
                     }
@@ -540,7 +540,7 @@ namespace Charting.Axes
                         start = new PointF(corners[0].X,
                             corners[0].Y);
                         end = new PointF(corners[0].X,
-                            corners[0].Y - metrics.cxn());
+                            corners[0].Y - metrics.GetBoxHeight());
                     }
                     // The step is negative when walking up the screen, because Y decreases upward.
                     // The range tests below accept either sign.
@@ -648,7 +648,7 @@ namespace Charting.Axes
                 if (axis.IsPlotOrderReversed)
                 {
                     start = new PointF(corners[0].X,
-                        corners[0].Y - metrics.cxn());
+                        corners[0].Y - metrics.GetBoxHeight());
                     end = new PointF(corners[0].X,
                         corners[0].Y);
                 }
@@ -657,7 +657,7 @@ namespace Charting.Axes
                     start = new PointF(corners[0].X,
                         corners[0].Y);
                     end = new PointF(corners[0].X,
-                        corners[0].Y - metrics.cxn());
+                        corners[0].Y - metrics.GetBoxHeight());
                 }
                 DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit = axis.BaseUnitScale;
                 double unitCount = 0;

@@ -39,7 +39,7 @@ namespace Charting.Axes
 				}
 				// Pixel distance of the crossing point from the axis edge, e.g. range 0..100
 				// crossing at 25 over a length of 200 gives 50; a zero range divides by zero.
-				int crossOffset = (int)(crossValue / (maxValue - minValue) * (double)chartArea.method_13().cxn());
+				int crossOffset = (int)(crossValue / (maxValue - minValue) * (double)chartArea.method_13().GetBoxHeight());
 				if (crossOffset != 0)
 				{
 					// An axis line is drawn at the shifted crossing position only when it differs
