@@ -43,7 +43,7 @@ namespace AlignedTextLayout
 			renderContext=context;
 			// Line height comes from measuring a fixed string in the base font, scaled vertically;
 			// empty lines and wrapped Ascii pieces advance by this amount.
-			lineHeight=renderContext.uwfNp7CO0fZ(FeatureFlags.IUuZohKNx(258488),baseFont).Height*scaleY;
+			lineHeight=renderContext.MeasureString(FeatureFlags.IUuZohKNx(258488),baseFont).Height*scaleY;
 			if(labelList!=null && labelList.Count>0)
 			{
 				// Splitting must come first because every alignment step reads the sizes and
@@ -138,7 +138,7 @@ namespace AlignedTextLayout
 						//(LineSpacing-ascend-descent)
 						q.Bounds.X-=(lineSpacing-ascent-descent);
 						StringFormat sf = new StringFormat(StringFormat.GenericTypographic);
-						renderContext.aku(
+						renderContext.DrawString(
 							q.Text,
 							q.Font, 
 							new SolidBrush(q.Color), 
@@ -771,6 +771,6 @@ namespace AlignedTextLayout
 		/// <summary>
 		/// The height is rounded up to a whole number, so metrics based on it match the pixel grid.
 		/// </summary>
-		private float GetFontHeight(Font font) => GraphicsHelper.CeilToInt(renderContext.imethod_0().imethod_2(font));
+		private float GetFontHeight(Font font) => GraphicsHelper.CeilToInt(renderContext.GetMeasurer().imethod_2(font));
 	}
 }

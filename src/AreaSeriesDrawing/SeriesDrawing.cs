@@ -840,9 +840,9 @@ namespace AreaSeriesDrawing
             // Clipping starts 1 px below the top and is 2 px wider than the plot, so the 1 px
             // nudge of the last point stays visible.
             Rectangle clip = new Rectangle(plotArea.X, plotArea.Y + 1, plotArea.Width + 2, plotArea.Height);
-            GraphicsState state = context.dGBNptFJebT();
-            context.imethod_50();
-            context.aky(clip);
+            GraphicsState state = context.SaveState();
+            context.GetClipBounds();
+            context.SetClip(clip);
             if (!series.method_39())
             {
                 for (int index = 0; index < points.Count; index++)
@@ -900,8 +900,8 @@ namespace AreaSeriesDrawing
                     RectangleF bounds = GetPointsBounds(outline);
                     using (Brush brush = BrushFactory.CreateFillBrush(series.GetArea(), bounds))
                     {
-                        context.l3wNpcTAgPN(brush, outline);
-                        context.imethod_20(PenRenderer.mgg3sitiH(series.method_6()), outline);
+                        context.FillPolygon(brush, outline);
+                        context.DrawPolygon(PenRenderer.mgg3sitiH(series.method_6()), outline);
                     }
                     PointF first = outline[0];
                     // The fill outline leaves the left edge implicit, so a vertical line from the
@@ -922,7 +922,7 @@ namespace AreaSeriesDrawing
                 }
             }
             series.vmethod_4();
-            context.UuCNp3DMWBh(state);
+            context.RestoreState(state);
         }
 
         private static bool ContainsIndex(int index, ArrayList indices)
@@ -940,9 +940,9 @@ namespace AreaSeriesDrawing
         private static void FillStackedAreas(RenderContext context, IList seriesList, IList layers, float baseline, bool hasDropLines, BarFormat dropLineFormat, ArrayList labels, Axis2 categoryAxis, Rectangle plotArea)
         {
             var clip = new Rectangle(plotArea.X, plotArea.Y + 1, plotArea.Width, plotArea.Height + 1);
-            var state = context.dGBNptFJebT();
-            context.imethod_50();
-            context.aky(clip);
+            var state = context.SaveState();
+            context.GetClipBounds();
+            context.SetClip(clip);
             // The loop starts at the last layer, so only the series being drawn is filled. Earlier
             // layers serve only as its lower boundary.
             for (var layerIndex = layers.Count - 1; layerIndex < layers.Count; layerIndex++)
@@ -1016,9 +1016,9 @@ namespace AreaSeriesDrawing
                     RectangleF bounds = GetPointsBounds(outline);
                     using (Brush brush = BrushFactory.CreateFillBrush(layerSeries.GetArea(), bounds))
                     {
-                        context.l3wNpcTAgPN(brush, outline);
+                        context.FillPolygon(brush, outline);
                     }
-                    context.imethod_20(PenRenderer.mgg3sitiH(layerSeries.method_6()), outline);
+                    context.DrawPolygon(PenRenderer.mgg3sitiH(layerSeries.method_6()), outline);
                 }
             }
             if (hasDropLines)
@@ -1035,7 +1035,7 @@ namespace AreaSeriesDrawing
                     }
                 }
             }
-            context.UuCNp3DMWBh(state);
+            context.RestoreState(state);
         }
 
         /// <summary>
@@ -1592,9 +1592,9 @@ namespace AreaSeriesDrawing
             path.AddPolygon(points);
             using (Brush brush = BrushFactory.CreateFadedBrush(fill, PathBounds.E1lZEIVSc(path), shade))
             {
-                context.akw(brush, path);
+                context.FillPath(brush, path);
             }
-            context.imethod_18(pen, path);
+            context.DrawPath(pen, path);
         }
 
         /// <summary>
@@ -1631,9 +1631,9 @@ namespace AreaSeriesDrawing
                 path.AddPolygon(outline);
                 using (Brush brush = BrushFactory.CreateFillBrush(fill, PathBounds.E1lZEIVSc(path)))
                 {
-                    context.akw(brush, path);
+                    context.FillPath(brush, path);
                 }
-                context.imethod_18(pen, path);
+                context.DrawPath(pen, path);
             }
         }
 
@@ -1760,9 +1760,9 @@ namespace AreaSeriesDrawing
                     path.AddPolygon(outline);
                     using (Brush brush = BrushFactory.CreateFillBrush(fill, PathBounds.E1lZEIVSc(path)))
                     {
-                        context.akw(brush, path);
+                        context.FillPath(brush, path);
                     }
-                    context.imethod_18(pen, path);
+                    context.DrawPath(pen, path);
                 }
             }
         }

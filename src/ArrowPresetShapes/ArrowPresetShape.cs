@@ -238,8 +238,8 @@ namespace ArrowPresetShapes
 			RectangleF layoutRectangle = new RectangleF((float)left, (float)top, (float)width, (float)height);
 			// Canvas state is prepared and anti-aliasing turned on before drawing, so curved edges
 			// are smoothed.
-			Canvas.imethod_54();
-			Canvas.imethod_55(SmoothingMode.AntiAlias);
+			Canvas.GetSmoothingMode();
+			Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			int adjust1 = 0;
 			int adjust2 = 0;
 			int adjust3 = 0;

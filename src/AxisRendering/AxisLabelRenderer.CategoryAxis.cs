@@ -916,11 +916,11 @@ internal partial struct AxisLabelRenderer
 				{
 					box = context.MeasureString(text, font);
 				}
-				System.Drawing.Drawing2D.GraphicsState state = context.dGBNptFJebT();
+				System.Drawing.Drawing2D.GraphicsState state = context.SaveState();
 				context.TranslateTransform(bounds.X + bounds.Width / 2f, bounds.Y + bounds.Height / 2f);
 				context.RotateTransform(-rotation);
 				context.DrawString(text, font, brush, new RectangleF(-box.Width / 2f, -box.Height / 2f, box.Width, box.Height), format);
-				context.UuCNp3DMWBh(state);
+				context.RestoreState(state);
 			}
 		}
 
@@ -945,13 +945,13 @@ internal partial struct AxisLabelRenderer
 			format.Alignment = endsAtAnchor ? StringAlignment.Far : StringAlignment.Near;
 			using (Brush brush = new SolidBrush(color))
 			{
-				System.Drawing.Drawing2D.GraphicsState state = context.dGBNptFJebT();
+				System.Drawing.Drawing2D.GraphicsState state = context.SaveState();
 				context.TranslateTransform(anchor.X, anchor.Y);
 				context.RotateTransform(-rotation);
 				RectangleF layout = endsAtAnchor ? new RectangleF(-box.Width, -box.Height / 2f, box.Width, box.Height)
 					: new RectangleF(0f, -box.Height / 2f, box.Width, box.Height);
 				context.DrawString(text, font, brush, layout, format);
-				context.UuCNp3DMWBh(state);
+				context.RestoreState(state);
 			}
 		}
 

@@ -36,20 +36,20 @@ namespace BannerFrameShapes
 			// Filling is skipped when the fill style's method_0() is true. Stroking is gated on
 			// its own below, so either can happen without the other.
 			if (!RenderContext.alj().IsUnfilled()) {
-				Canvas.akw(mainBrush, mainPath);
-				Canvas.akw(bandBrush, bandPath);
+				Canvas.FillPath(mainBrush, mainPath);
+				Canvas.FillPath(bandBrush, bandPath);
 				// The curl is filled before the fold. Swapping these changes which part paints
 				// over where they overlap.
-				Canvas.akw(curlBrush, curlPath);
-				Canvas.akw(foldBrush, foldPath);
-				Canvas.akw(endBrush, endPath);
+				Canvas.FillPath(curlBrush, curlPath);
+				Canvas.FillPath(foldBrush, foldPath);
+				Canvas.FillPath(endBrush, endPath);
 			}
 			if (!RenderContext.VyWqTodJk().method_0()) {
-				Canvas.imethod_18(pen, mainPath);
-				Canvas.imethod_18(pen, bandPath);
-				Canvas.imethod_18(pen, foldPath);
-				Canvas.imethod_18(pen, curlPath);
-				Canvas.imethod_18(pen, endPath);
+				Canvas.DrawPath(pen, mainPath);
+				Canvas.DrawPath(pen, bandPath);
+				Canvas.DrawPath(pen, foldPath);
+				Canvas.DrawPath(pen, curlPath);
+				Canvas.DrawPath(pen, endPath);
 			}
 			// Runs the base rendering only after both passes, so whatever it draws sits above the
 			// banner.

@@ -34,7 +34,7 @@ namespace BarSeriesRendering
 				float len1 = .5f;
 
 				if( arrPoint.Count < 3 )
-					g.imethod_7( LinePen, ToPointArray( arrPoint ), len1 );
+					g.DrawCurve( LinePen, ToPointArray( arrPoint ), len1 );
 				else
 				{
 					ArrayList mypoints = new ArrayList();
@@ -108,7 +108,7 @@ namespace BarSeriesRendering
 									// The part up to and including the point before h keeps
 									// tension 0.5. The remainder, which repeats that point, gets
 									// the scaled tension, so the two pieces join without a gap.
-									g.imethod_7( LinePen, CopyPointRange( mypoints, 0, tt ), len1 );
+									g.DrawCurve( LinePen, CopyPointRange( mypoints, 0, tt ), len1 );
 
 									//draw key point
 									DrawScaledLine( g, LinePen, CopyPointRange( mypoints, tt, mypoints.Count - 1 ), len );
@@ -147,7 +147,7 @@ namespace BarSeriesRendering
 						if( wasIn )
 							DrawScaledLine( g, LinePen, ToPointArray( mypoints ), len );
 						else
-							g.imethod_7( LinePen, ToPointArray( mypoints ), len1 );
+							g.DrawCurve( LinePen, ToPointArray( mypoints ), len1 );
 					}
 				}
 
@@ -207,7 +207,7 @@ namespace BarSeriesRendering
 			if( t > 4 )
 				len *= ( float )Math.Pow( 10, 4 - t );
 
-			g.imethod_7( LinePen, ps, len );
+			g.DrawCurve( LinePen, ps, len );
 		}
 
 		/// <summary>

@@ -697,11 +697,11 @@ namespace BarSeriesRendering
 		{
 			// The graphics state and smoothing mode are saved here and restored at the end,
 			// because the plot-area clip and high-quality smoothing apply only to this drawing.
-			GraphicsState gstate = context.dGBNptFJebT();
-			SmoothingMode smoothingMode = context.imethod_54();
-			context.imethod_55(SmoothingMode.HighQuality);
-			RectangleF clipBounds = context.imethod_50();
-			context.aky(plotArea);
+			GraphicsState gstate = context.SaveState();
+			SmoothingMode smoothingMode = context.GetSmoothingMode();
+			context.SetSmoothingMode(SmoothingMode.HighQuality);
+			RectangleF clipBounds = context.GetClipBounds();
+			context.SetClip(plotArea);
 			for (int i = 0; i < points.Count; i++)
 			{
 				if (points[i] != null)
@@ -836,8 +836,8 @@ namespace BarSeriesRendering
 					BarSeriesRenderer.DrawSmoothedPath(context, points3, previous);
 				}
 			}
-			context.imethod_55(smoothingMode);
-			context.UuCNp3DMWBh(gstate);
+			context.SetSmoothingMode(smoothingMode);
+			context.RestoreState(gstate);
 		}
 
 		private static double CalculateAngle(PointF first, PointF vertex, PointF last)
@@ -906,7 +906,7 @@ namespace BarSeriesRendering
 			PointF[] pointArray = BarSeriesRenderer.ToPointArray(points);
 			graphicsPath.AddLines(pointArray);
 			Pen pen = dataPoint.method_4().cyj(graphicsPath);
-			context.imethod_18(pen, graphicsPath);
+			context.DrawPath(pen, graphicsPath);
 			pen.Dispose();
 		}
 

@@ -56,11 +56,11 @@ namespace BezierPaths
 			}
 			if (point != null && point.method_3().Formatting != 0)
 			{
-				context.akw(brush, path);
+				context.FillPath(brush, path);
 			}
 			if (point != null && point.method_4().BNfuvV6Za())
 			{
-				context.imethod_18(pen, path);
+				context.DrawPath(pen, path);
 			}
 		}
 		static BezierShape()

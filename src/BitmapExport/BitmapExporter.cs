@@ -56,7 +56,7 @@ namespace BitmapExport
 						// skip its own two-pass rescale.
 						global::RenderTargets.RenderContext renderer = global::PageExporterFactories.ExporterFactory.ZksNttDJC(global::PageExporterFactories.ExporterFactory.lrNZ70LIH, bitmap.Width, bitmap.Height, global::System.Drawing.Imaging.ImageFormat.Emf, metafileOptions, metafileStream, renderCallback);
 						((global::MetafileExport.MetafileRenderer)(object)renderer).BufferInMemory = true;
-						renderer.imethod_2();
+						renderer.RunDrawing();
 						SaveImage(bitmap, outputStream);
 					}
 					else
@@ -90,7 +90,7 @@ namespace BitmapExport
 					Aspose.Cells.Rendering.ImageOrPrintOptions metafileOptions = null;
 					global::RenderTargets.RenderContext renderer = global::PageExporterFactories.ExporterFactory.ZksNttDJC(global::PageExporterFactories.ExporterFactory.lrNZ70LIH, bitmap.Width, bitmap.Height, global::System.Drawing.Imaging.ImageFormat.Emf, metafileOptions, metafileStream, renderCallback);
 					((global::MetafileExport.MetafileRenderer)(object)renderer).BufferInMemory = true;
-					renderer.imethod_2();
+					renderer.RunDrawing();
 					return ScaleToDpi(bitmap);
 				}
 				renderCallback.RenderByType();
@@ -104,10 +104,10 @@ namespace BitmapExport
 
 		public override void ReleaseGraphics()
 		{
-			if (dso != null)
+			if (graphics != null)
 			{
-				dso.Dispose();
-				dso = null;
+				graphics.Dispose();
+				graphics = null;
 			}
 		}
 
@@ -217,8 +217,8 @@ namespace BitmapExport
 				global::System.Drawing.Image image = global::System.Drawing.Image.FromStream(stream);
 				// Example: a 1000 px metafile with dso at 96 dpi and 150 requested gives 1000 ×
 				// 150 / 96 + 0.5, which is 1562 after truncation.
-				int width = (int)(image.Width * imageOrPrintOptions.HorizontalResolution / dso.DpiX + 0.5f);
-				int height = (int)(image.Height * imageOrPrintOptions.VerticalResolution / dso.DpiY + 0.5f);
+				int width = (int)(image.Width * imageOrPrintOptions.HorizontalResolution / graphics.DpiX + 0.5f);
+				int height = (int)(image.Height * imageOrPrintOptions.VerticalResolution / graphics.DpiY + 0.5f);
 				global::System.Drawing.Bitmap scaled = new global::System.Drawing.Bitmap(width, height, global::System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 				// The bitmap is tagged with the requested resolution so saved files report it.
 				scaled.SetResolution((float)imageOrPrintOptions.HorizontalResolution, (float)imageOrPrintOptions.VerticalResolution);

@@ -35,8 +35,8 @@ namespace BlockArrowShapes
 			var rect = new RectangleF(left, top, x, x2);
 			// The current smoothing mode is saved here and restored at the end so that the
 			// anti-aliasing set below does not carry over to later shapes.
-			var smoothingMode = aly.imethod_54();
-			aly.imethod_55(SmoothingMode.AntiAlias);
+			var smoothingMode = aly.GetSmoothingMode();
+			aly.SetSmoothingMode(SmoothingMode.AntiAlias);
 			var p = GraphicsHelper.CreateDashedPen(ama.VyWqTodJk());
 			var array = new PointF[7];
 			if (ama.X0wN7CuYMH.Q7kNNBZsV.Count > 0)
@@ -58,7 +58,7 @@ namespace BlockArrowShapes
 				// place.
 				if (depth == 0f)
 				{
-					aly.rtLNpCCOeaZ(new SolidBrush(Color.White), rect);
+					aly.FillRectangle(new SolidBrush(Color.White), rect);
 				}
 				else
 				{
@@ -87,7 +87,7 @@ namespace BlockArrowShapes
 						// faces differently from the face that uses the plain brush, and this
 						// gives the depth effect.
 						var brush3 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath2, 1f, 20f);
-						aly.akw(brush3, graphicsPath2);
+						aly.FillPath(brush3, graphicsPath2);
 						var graphicsPath3 = new GraphicsPath();
 						graphicsPath3.AddLine(array[0], array[3]);
 						graphicsPath3.AddLine(array[3], array[5]);
@@ -95,7 +95,7 @@ namespace BlockArrowShapes
 						graphicsPath3.AddLine(array[6], array[0]);
 						graphicsPath3.CloseFigure();
 						var brush4 = GraphicsHelper.CreatePathBrush(ama.alj(), graphicsPath3);
-						aly.akw(brush4, graphicsPath3);
+						aly.FillPath(brush4, graphicsPath3);
 						var graphicsPath4 = new GraphicsPath();
 						graphicsPath4.AddLine(array[3], array[2]);
 						graphicsPath4.AddLine(array[2], array[4]);
@@ -103,7 +103,7 @@ namespace BlockArrowShapes
 						graphicsPath4.AddLine(array[5], array[3]);
 						graphicsPath4.CloseFigure();
 						var brush5 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath4, 0.8f, 0f);
-						aly.akw(brush5, graphicsPath4);
+						aly.FillPath(brush5, graphicsPath4);
 						break;
 					}
 					case 2:
@@ -124,7 +124,7 @@ namespace BlockArrowShapes
 						graphicsPath5.AddLine(array[3], array[0]);
 						graphicsPath5.CloseFigure();
 						var brush6 = GraphicsHelper.CreatePathBrush(ama.alj(), graphicsPath5);
-						aly.akw(brush6, graphicsPath5);
+						aly.FillPath(brush6, graphicsPath5);
 						var graphicsPath6 = new GraphicsPath();
 						graphicsPath6.AddLine(array[3], array[2]);
 						graphicsPath6.AddLine(array[2], array[4]);
@@ -132,7 +132,7 @@ namespace BlockArrowShapes
 						graphicsPath6.AddLine(array[5], array[3]);
 						graphicsPath6.CloseFigure();
 						var brush7 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath6, 0.8f, 0f);
-						aly.akw(brush7, graphicsPath6);
+						aly.FillPath(brush7, graphicsPath6);
 						var graphicsPath7 = new GraphicsPath();
 						graphicsPath7.AddLine(array[0], array[3]);
 						graphicsPath7.AddLine(array[3], array[5]);
@@ -140,7 +140,7 @@ namespace BlockArrowShapes
 						graphicsPath7.AddLine(array[6], array[0]);
 						graphicsPath7.CloseFigure();
 						var brush8 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath7, 1f, 20f);
-						aly.akw(brush8, graphicsPath7);
+						aly.FillPath(brush8, graphicsPath7);
 						break;
 					}
 					case 3:
@@ -161,7 +161,7 @@ namespace BlockArrowShapes
 						graphicsPath8.AddLine(array[4], array[1]);
 						graphicsPath8.CloseFigure();
 						var brush9 = GraphicsHelper.CreatePathBrush(ama.alj(), graphicsPath8);
-						aly.akw(brush9, graphicsPath8);
+						aly.FillPath(brush9, graphicsPath8);
 						var graphicsPath9 = new GraphicsPath();
 						graphicsPath9.AddLine(array[1], array[4]);
 						graphicsPath9.AddLine(array[4], array[5]);
@@ -169,7 +169,7 @@ namespace BlockArrowShapes
 						graphicsPath9.AddLine(array[0], array[1]);
 						graphicsPath9.CloseFigure();
 						var brush10 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath9, 0.8f, 0f);
-						aly.akw(brush10, graphicsPath9);
+						aly.FillPath(brush10, graphicsPath9);
 						var graphicsPath10 = new GraphicsPath();
 						graphicsPath10.AddLine(array[4], array[5]);
 						graphicsPath10.AddLine(array[5], array[6]);
@@ -177,7 +177,7 @@ namespace BlockArrowShapes
 						graphicsPath10.AddLine(array[3], array[4]);
 						graphicsPath10.CloseFigure();
 						var brush11 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath10, 1f, 20f);
-						aly.akw(brush11, graphicsPath10);
+						aly.FillPath(brush11, graphicsPath10);
 						break;
 					}
 					case 4:
@@ -198,7 +198,7 @@ namespace BlockArrowShapes
 						graphicsPath.AddLine(array[3], array[0]);
 						graphicsPath.CloseFigure();
 						var brush = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath, 1f, 20f);
-						aly.akw(brush, graphicsPath);
+						aly.FillPath(brush, graphicsPath);
 						var graphicsPath11 = new GraphicsPath();
 						graphicsPath11.AddLine(array[3], array[0]);
 						graphicsPath11.AddLine(array[0], array[6]);
@@ -206,7 +206,7 @@ namespace BlockArrowShapes
 						graphicsPath11.AddLine(array[5], array[3]);
 						graphicsPath11.CloseFigure();
 						var brush2 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath11, 0.8f, 0f);
-						aly.akw(brush2, graphicsPath11);
+						aly.FillPath(brush2, graphicsPath11);
 						var graphicsPath12 = new GraphicsPath();
 						graphicsPath12.AddLine(array[3], array[2]);
 						graphicsPath12.AddLine(array[2], array[4]);
@@ -214,7 +214,7 @@ namespace BlockArrowShapes
 						graphicsPath12.AddLine(array[5], array[3]);
 						graphicsPath12.CloseFigure();
 						var brush12 = GraphicsHelper.CreatePathBrush(ama.alj(), graphicsPath12);
-						aly.akw(brush12, graphicsPath12);
+						aly.FillPath(brush12, graphicsPath12);
 						break;
 					}
 					}
@@ -259,7 +259,7 @@ namespace BlockArrowShapes
 						graphicsPath15.AddLine(array[4], array[5]);
 						graphicsPath15.AddLine(array[5], array[3]);
 						graphicsPath15.CloseFigure();
-						aly.imethod_18(p, graphicsPath15);
+						aly.DrawPath(p, graphicsPath15);
 						break;
 					}
 					case 2:
@@ -285,7 +285,7 @@ namespace BlockArrowShapes
 						graphicsPath13.AddLine(array[5], array[6]);
 						graphicsPath13.AddLine(array[6], array[0]);
 						graphicsPath13.CloseFigure();
-						aly.imethod_18(p, graphicsPath13);
+						aly.DrawPath(p, graphicsPath13);
 						break;
 					}
 					case 3:
@@ -311,7 +311,7 @@ namespace BlockArrowShapes
 						graphicsPath14.AddLine(array[6], array[3]);
 						graphicsPath14.AddLine(array[3], array[4]);
 						graphicsPath14.CloseFigure();
-						aly.imethod_18(p, graphicsPath14);
+						aly.DrawPath(p, graphicsPath14);
 						break;
 					}
 					case 4:
@@ -339,7 +339,7 @@ namespace BlockArrowShapes
 						graphicsPath16.AddLine(array[4], array[5]);
 						graphicsPath16.AddLine(array[5], array[3]);
 						graphicsPath16.CloseFigure();
-						aly.imethod_18(p, graphicsPath16);
+						aly.DrawPath(p, graphicsPath16);
 						break;
 					}
 					}
@@ -348,7 +348,7 @@ namespace BlockArrowShapes
 			// The label is drawn after the depth has been computed above, because DrawLabel
 			// depends on it.
 			DrawLabel();
-			aly.imethod_55(smoothingMode);
+			aly.SetSmoothingMode(smoothingMode);
 		}
 
 		/// <summary>
@@ -358,7 +358,7 @@ namespace BlockArrowShapes
 		internal override void DrawLabel()
 		{
 			// This is called before any label layout. What it does is not visible in this code.
-			aly.SYaNp2Vk9jc();
+			aly.ResetTransform();
 			var bounds = ama.method_7();
 			bounds.Width -= depth;
 			if (!ama.VyWqTodJk().method_0())

@@ -22,8 +22,8 @@ namespace BoxedBarRenderers {
             // they are about 14.8 and 9.2.
             offsetX = 0.074f * RenderContext.method_7().Width;
             offsetY = 0.092f * RenderContext.method_7().Height;
-            SmoothingMode previousMode = Canvas.imethod_54();
-            Canvas.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode previousMode = Canvas.GetSmoothingMode();
+            Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             // Front sheet starts two vertical offsets down and is two offsets narrower and
             // shorter, leaving room for the sheets behind.
             RectangleF front = new RectangleF(pDnoXbw3Z, uqfc7CLWq + 2f * offsetY, RenderContext.method_7().Width - 2f * offsetX, RenderContext.method_7().Height - 2f * offsetY);
@@ -34,20 +34,20 @@ namespace BoxedBarRenderers {
             // Fill is done for all three sheets before any outline, so no fill paints over an
             // outline already drawn.
             if (!RenderContext.alj().IsUnfilled()) {
-                Canvas.akw(brush, CreateWavePath(front));
-                Canvas.akw(brush, CreateMiddleLayer());
-                Canvas.akw(brush, CreateBackLayer());
+                Canvas.FillPath(brush, CreateWavePath(front));
+                Canvas.FillPath(brush, CreateMiddleLayer());
+                Canvas.FillPath(brush, CreateBackLayer());
             }
 
             if (!RenderContext.VyWqTodJk().method_0()) {
-                Canvas.imethod_18(pen, CreateWavePath(front));
-                Canvas.imethod_18(pen, CreateMiddleLayer());
-                Canvas.imethod_18(pen, CreateBackLayer());
+                Canvas.DrawPath(pen, CreateWavePath(front));
+                Canvas.DrawPath(pen, CreateMiddleLayer());
+                Canvas.DrawPath(pen, CreateBackLayer());
             }
 
             DrawLabel();
             // Smoothing mode is restored last so the label is drawn anti-aliased as well.
-            Canvas.imethod_55(previousMode);
+            Canvas.SetSmoothingMode(previousMode);
         }
 
         private static GraphicsPath CreateWavePath(RectangleF area) {
@@ -98,7 +98,7 @@ namespace BoxedBarRenderers {
         }
 
         internal override void DrawLabel() {
-            Canvas.SYaNp2Vk9jc();
+            Canvas.ResetTransform();
             RectangleF area = RenderContext.method_7();
             // Shrinks by half the pen width on every side so text does not overlap the outline
             // stroke.

@@ -33,9 +33,9 @@ namespace BubbleLayout
         {
             // The graphics state captured here is restored just before returning, so whatever the
             // next two calls change stays local to this series.
-            GraphicsState state = chart.dGBNptFJebT();
-            chart.imethod_50();
-            chart.aky(area);
+            GraphicsState state = chart.SaveState();
+            chart.GetClipBounds();
+            chart.SetClip(area);
             ChartArea chartArea = serie.G9n8NNPJQ();
             AxisGroup axisGroup = serie.method_20();
             Axis2 xAxis;
@@ -191,7 +191,7 @@ namespace BubbleLayout
                     positions.Add(info);
                 }
             }
-            chart.UuCNp3DMWBh(state);
+            chart.RestoreState(state);
 
             return positions;
         }
@@ -242,7 +242,7 @@ namespace BubbleLayout
                     p.method_3().fVuKor3XA(path);
                 else
                 {
-                    chart.dI7NpZHaHfF(new SolidBrush(Color.White), rectangle);
+                    chart.FillEllipse(new SolidBrush(Color.White), rectangle);
                 }
             }
             p.method_4().xL6MwJ0e0(path);

@@ -44,8 +44,8 @@ namespace CalloutShapes
 			int width = (int)this.RenderContext.DEq1unbZr();
 			int height = (int)this.RenderContext.EQMQ03lHS();
 			RectangleF rect = new RectangleF((float)x, (float)y, (float)width, (float)height);
-			this.Canvas.imethod_54();
-			this.Canvas.imethod_55(SmoothingMode.AntiAlias);
+			this.Canvas.GetSmoothingMode();
+			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			ArrayList adjustments = this.RenderContext.ShapeAdjustments.Q7kNNBZsV;
 			int adjust1 = -8280;
 			int adjust2 = 24300;

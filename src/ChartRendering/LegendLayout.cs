@@ -98,7 +98,7 @@ namespace ChartRendering
 			for(int index = 0; index < seriesList.Count; index++)
 			{
 				Series2 series = seriesList.GetSeries(index);
-				SizeF size2 = context.uwfNp7CO0fZ(series.Name, element.method_0().Font);
+				SizeF size2 = context.MeasureString(series.Name, element.method_0().Font);
 				if(size.Width < size2.Width)
 					size.Width = size2.Width;
 				
@@ -432,8 +432,8 @@ namespace ChartRendering
 					cellHeight -= y + symbolSize.Height - (element.method_0().cxa.Y + element.method_0().cxa.Height);
 					
 				RectangleF textBounds = new RectangleF(x + symbolSize.Width, y, cellWidth, cellHeight);
-				SizeF measured = context.uwfNp7CO0fZ(text, element.method_0().Font);
-				context.LF4N7aPvS0o(text, element.method_0().Font, new SolidBrush(element.method_0().FontColor), textBounds);
+				SizeF measured = context.MeasureString(text, element.method_0().Font);
+				context.DrawString(text, element.method_0().Font, new SolidBrush(element.method_0().FontColor), textBounds);
 				if(totalWidth <= areaWidth - EdgeMargin)
 				{
 					x += symbolSize.Width + measured.Width;
@@ -531,9 +531,9 @@ namespace ChartRendering
 				{
 					SizeF size2;
 					if(categories.Count >= points.Count)
-						size2 = context.uwfNp7CO0fZ(FormatCategoryPath(area, (CategoryItem)categories[index], area.vmethod_0()), element.method_0().Font);
+						size2 = context.MeasureString(FormatCategoryPath(area, (CategoryItem)categories[index], area.vmethod_0()), element.method_0().Font);
 					else
-						size2 = context.uwfNp7CO0fZ("#VALUE!", element.method_0().Font);
+						size2 = context.MeasureString("#VALUE!", element.method_0().Font);
 
 					if(size.Width < size2.Width)
 						size.Width = size2.Width;
@@ -546,7 +546,7 @@ namespace ChartRendering
 			{
 				for(int index = 1; index <= points.Count; index++)
 				{
-					SizeF size2 = context.uwfNp7CO0fZ("" + index, element.method_0().Font);
+					SizeF size2 = context.MeasureString("" + index, element.method_0().Font);
 					if(size.Width < size2.Width)
 						size.Width = size2.Width;
 						
@@ -613,9 +613,9 @@ namespace ChartRendering
 				{
 					SizeF size2;
 					if(categories.Count >= points.Count)
-						size2 = context.uwfNp7CO0fZ(FormatCategoryPath(area, (CategoryItem)categories[index], area.vmethod_0()), element.method_0().Font);
+						size2 = context.MeasureString(FormatCategoryPath(area, (CategoryItem)categories[index], area.vmethod_0()), element.method_0().Font);
 					else
-						size2 = context.uwfNp7CO0fZ("#VALUE!", element.method_0().Font);
+						size2 = context.MeasureString("#VALUE!", element.method_0().Font);
 					
 					totalSize.Width += size2.Width;
 					if(totalSize.Height < size2.Height)
@@ -626,7 +626,7 @@ namespace ChartRendering
 			{
 				for(int index = 1; index <= points.Count; index++)
 				{
-					SizeF size2 = context.uwfNp7CO0fZ("" + index, element.method_0().Font);
+					SizeF size2 = context.MeasureString("" + index, element.method_0().Font);
 					totalSize.Width += size2.Width;
 					if(totalSize.Height < size2.Height)
 						totalSize.Height = size2.Height;
@@ -1136,9 +1136,9 @@ namespace ChartRendering
 			y += (float)gapY/2;
 			// Drawing is clipped to the legend area; the saved graphics state is restored at the
 			// end so the clip does not leak into later drawing.
-			GraphicsState state =  context.dGBNptFJebT();
-			context.imethod_50();
-			context.aky(element.method_0().cxa);
+			GraphicsState state =  context.SaveState();
+			context.GetClipBounds();
+			context.SetClip(element.method_0().cxa);
 			StringFormat stringFormat = new StringFormat(StringFormat.GenericTypographic);
 			for(int index = 0; index < entries.Count; index++)
 			{
@@ -1155,7 +1155,7 @@ namespace ChartRendering
 				PointF textOrigin = new PointF(x + symbolSize.Width + spacing, y);
 				if(singleRow)
 				{
-					context.uGZNpNwgU4w(text, entry.Font, new SolidBrush(entry.FontColor), textOrigin.X, textOrigin.Y, stringFormat);
+					context.DrawStringWithFormat(text, entry.Font, new SolidBrush(entry.FontColor), textOrigin.X, textOrigin.Y, stringFormat);
 					//设置绘制区域
 					Size drawSize = element.method_0().cxa.Size;
 					//保证至少能容纳一行文字
@@ -1171,7 +1171,7 @@ namespace ChartRendering
 					float limitWidth = MathHelper.T9psCURnb(textLimit.Width);
 					float limitHeight = MathHelper.T9psCURnb(textLimit.Height);
 					RectangleF textBounds = new RectangleF(textOrigin.X, textOrigin.Y, limitWidth, limitHeight);
-					context.xfhN7Rgmt6U(text, entry.Font, new SolidBrush(entry.FontColor), textBounds, stringFormat);
+					context.DrawString(text, entry.Font, new SolidBrush(entry.FontColor), textBounds, stringFormat);
 					x += itemWidth;
 					x += (float)gapX;
 					//一排满了则换行
@@ -1187,7 +1187,7 @@ namespace ChartRendering
 			}
 
 			//恢复绘图状态
-			context.UuCNp3DMWBh(state);
+			context.RestoreState(state);
 		}
 
 		internal static void DrawLegendItemMarker(RenderContext context,  ChartElement element, RectangleF bounds, LegendEntry2 entry)

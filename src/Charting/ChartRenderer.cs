@@ -258,8 +258,8 @@ namespace Charting
             RectangleF rectangleF = new RectangleF(x, y, ShapeContext.method_8().Width, ShapeContext.method_8().Height);
             // The caller's smoothing mode is saved here so it can be restored at the end, because
             // this method sets AntiAlias on a shared surface.
-            SmoothingMode smoothingMode = GraphicsCanvas.imethod_54();
-            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode smoothingMode = GraphicsCanvas.GetSmoothingMode();
+            GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             // The pen is created once and reused for every path in the loop.
             Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
             GraphicsPath[] graphicsPaths = builder.BuildPaths(rectangleF.X, rectangleF.Y, rectangleF.Width, rectangleF.Height);
@@ -279,17 +279,17 @@ namespace Charting
                     // The brush is built per path because a gradient fill depends on that path's
                     // bounds.
                     Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPaths[i]);
-                    GraphicsCanvas.akw(brush, graphicsPaths[i]);
+                    GraphicsCanvas.FillPath(brush, graphicsPaths[i]);
                 }
                 if (!ShapeContext.asq().HasNoLine())
                 {
-                    GraphicsCanvas.imethod_18(pen, graphicsPaths[i]);
+                    GraphicsCanvas.DrawPath(pen, graphicsPaths[i]);
                 }
             }
             // The base call runs while AntiAlias is still active, before the caller's mode is
             // restored.
             base.vmethod_4();
-            GraphicsCanvas.imethod_55(smoothingMode);
+            GraphicsCanvas.SetSmoothingMode(smoothingMode);
         }
     }
 }

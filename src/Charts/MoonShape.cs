@@ -18,7 +18,7 @@ namespace Charts {
                     // The matrix (-1, 0, 0, 1, w, 0) maps x to w - x and leaves y alone. With w =
                     // 100, x = 30 lands at 70. It is set on the canvas here in the constructor, so
                     // it applies to everything drawn later through this canvas.
-                    GraphicsCanvas.imethod_58(new System.Drawing.Drawing2D.Matrix(-1, 0, 0, 1, ShapeContext.method_25().Width, 0));
+                    GraphicsCanvas.MultiplyTransform(new System.Drawing.Drawing2D.Matrix(-1, 0, 0, 1, ShapeContext.method_25().Width, 0));
                     break;
             }
         }
@@ -145,8 +145,8 @@ namespace Charts {
 
             // The current smoothing mode is saved so it can be put back after drawing with
             // anti-aliasing.
-            System.Drawing.Drawing2D.SmoothingMode oldSmooth = GraphicsCanvas.imethod_54();
-            GraphicsCanvas.imethod_55(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
+            System.Drawing.Drawing2D.SmoothingMode oldSmooth = GraphicsCanvas.GetSmoothingMode();
+            GraphicsCanvas.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
 
             // One pen is created and reused for every path.
             System.Drawing.Pen line_pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
@@ -164,17 +164,17 @@ namespace Charts {
                 if (!ShapeContext.a1GBaZsKn().method_0 ()) {
                     System.Drawing.Brush shapeBrush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(
                         ShapeContext.a1GBaZsKn(), gpShapeList[index]);
-                    GraphicsCanvas.akw(shapeBrush, gpShapeList[index]);
+                    GraphicsCanvas.FillPath(shapeBrush, gpShapeList[index]);
                 }
 
-                if (!ShapeContext.asq().HasNoLine ()) GraphicsCanvas.imethod_18(line_pen, gpShapeList[index]);
+                if (!ShapeContext.asq().HasNoLine ()) GraphicsCanvas.DrawPath(line_pen, gpShapeList[index]);
             }
 
             // Runs after all paths are drawn and while anti-aliasing is still on.
             base.vmethod_4();
 
             // Puts back the smoothing mode saved before drawing.
-            GraphicsCanvas.imethod_55(oldSmooth);
+            GraphicsCanvas.SetSmoothingMode(oldSmooth);
         }
     }
 }

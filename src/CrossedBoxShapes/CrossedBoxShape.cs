@@ -19,8 +19,8 @@ namespace CrossedBoxShapes
         {
             // The current smoothing mode is saved so it can be restored once the outline has been
             // drawn; anti-aliasing is only in force for this shape.
-            SmoothingMode smoothingMode = oKdpnQj6d.imethod_54();
-            oKdpnQj6d.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode smoothingMode = oKdpnQj6d.GetSmoothingMode();
+            oKdpnQj6d.SetSmoothingMode(SmoothingMode.AntiAlias);
             float num = klwStIMVB;
             float num2 = w37oD15CC;
             RectangleF rectangleF = YbMIONyB5.method_8();
@@ -36,22 +36,22 @@ namespace CrossedBoxShapes
             // from method_0, so a shape can be outline-only or fill-only.
             if (!YbMIONyB5.a1GBaZsKn().method_0())
             {
-                oKdpnQj6d.dI7NpZHaHfF(brush, rectangleF3);
+                oKdpnQj6d.FillEllipse(brush, rectangleF3);
             }
             if (!YbMIONyB5.asq().HasNoLine())
             {
-                oKdpnQj6d.imethod_10(pen, num, num2, width, height);
+                oKdpnQj6d.DrawEllipse(pen, num, num2, width, height);
                 // The diagonals run between points on the ellipse inscribed in the bounds, at
                 // 45/225 and 135/315 degrees. Y is subtracted because screen Y grows downward. For
                 // a 100x100 box at (0,0), the first line runs from about (85.4,14.6) to
                 // (14.6,85.4).
-                oKdpnQj6d.imethod_16(pen, num + width / 2f + (float)((double)(width / 2f) * Math.Cos(AngleMath.DegreesToRadians(45.0))), num2 + height / 2f - (float)((double)(height / 2f) * Math.Sin(AngleMath.DegreesToRadians(45.0))), num + width / 2f + (float)((double)(width / 2f) * Math.Cos(AngleMath.DegreesToRadians(225.0))), num2 + height / 2f - (float)((double)(height / 2f) * Math.Sin(AngleMath.DegreesToRadians(225.0))));
-                oKdpnQj6d.imethod_16(pen, num + width / 2f + (float)((double)(width / 2f) * Math.Cos(AngleMath.DegreesToRadians(135.0))), num2 + height / 2f - (float)((double)(height / 2f) * Math.Sin(AngleMath.DegreesToRadians(135.0))), num + width / 2f + (float)((double)(width / 2f) * Math.Cos(AngleMath.DegreesToRadians(315.0))), num2 + height / 2f - (float)((double)(height / 2f) * Math.Sin(AngleMath.DegreesToRadians(315.0))));
+                oKdpnQj6d.DrawLine(pen, num + width / 2f + (float)((double)(width / 2f) * Math.Cos(AngleMath.DegreesToRadians(45.0))), num2 + height / 2f - (float)((double)(height / 2f) * Math.Sin(AngleMath.DegreesToRadians(45.0))), num + width / 2f + (float)((double)(width / 2f) * Math.Cos(AngleMath.DegreesToRadians(225.0))), num2 + height / 2f - (float)((double)(height / 2f) * Math.Sin(AngleMath.DegreesToRadians(225.0))));
+                oKdpnQj6d.DrawLine(pen, num + width / 2f + (float)((double)(width / 2f) * Math.Cos(AngleMath.DegreesToRadians(135.0))), num2 + height / 2f - (float)((double)(height / 2f) * Math.Sin(AngleMath.DegreesToRadians(135.0))), num + width / 2f + (float)((double)(width / 2f) * Math.Cos(AngleMath.DegreesToRadians(315.0))), num2 + height / 2f - (float)((double)(height / 2f) * Math.Sin(AngleMath.DegreesToRadians(315.0))));
             }
             // The base call comes before the smoothing mode is restored, so it still draws with
             // anti-aliasing.
             base.vmethod_4();
-            oKdpnQj6d.imethod_55(smoothingMode);
+            oKdpnQj6d.SetSmoothingMode(smoothingMode);
         }
     }
 }

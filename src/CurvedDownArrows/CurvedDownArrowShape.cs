@@ -244,8 +244,8 @@ namespace CurvedDownArrows
                 RectangleF bounds = new RectangleF(klwStIMVB, w37oD15CC, ShapeContext.method_8().Width, ShapeContext.method_8().Height);
                 // The current smoothing mode is saved so it can be put back after drawing; other
                 // shapes drawn on the same canvas would otherwise inherit anti-aliasing.
-                SmoothingMode previousSmoothing = GraphicsCanvas.imethod_54();
-                GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+                SmoothingMode previousSmoothing = GraphicsCanvas.GetSmoothingMode();
+                GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
                 // The pen is created before the path count is checked, so it exists even when
                 // nothing ends up stroked.
                 Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
@@ -264,17 +264,17 @@ namespace CurvedDownArrows
                     if (!ShapeContext.a1GBaZsKn().method_0())
                     {
                         Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPaths[i]);
-                        GraphicsCanvas.akw(brush, graphicsPaths[i]);
+                        GraphicsCanvas.FillPath(brush, graphicsPaths[i]);
                     }
                     // The outline is stroked only when the line style check returns false, and the
                     // one pen is shared by every path.
                     if (!ShapeContext.asq().HasNoLine())
-                        GraphicsCanvas.imethod_18(pen, graphicsPaths[i]);
+                        GraphicsCanvas.DrawPath(pen, graphicsPaths[i]);
                 }
                 // The base step runs after all paths are drawn and while anti-aliasing is still
                 // on; the saved smoothing mode is put back only after it.
                 base.vmethod_4();
-                GraphicsCanvas.imethod_55(previousSmoothing);
+                GraphicsCanvas.SetSmoothingMode(previousSmoothing);
             }
         }
     }

@@ -620,7 +620,7 @@ namespace DataPointFormatting
                     {
                         Brush brush = CreateBrushForPath(shape, brightness);
                         RenderContext renderContext = chartArea.imethod_0();
-                        renderContext.akw(brush, path);
+                        renderContext.FillPath(brush, path);
                         // The brush is handed back through ReleaseBrush because custom fill
                         // brushes belong to fillFormat, while solid brushes are disposed here.
                         ReleaseBrush(brush);

@@ -16,8 +16,8 @@ namespace DivideSigns
 
         internal override void Draw()
         {
-            SmoothingMode smoothingMode = oKdpnQj6d.imethod_54();
-            oKdpnQj6d.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode smoothingMode = oKdpnQj6d.GetSmoothingMode();
+            oKdpnQj6d.SetSmoothingMode(SmoothingMode.AntiAlias);
             float num = 0f;
             float num2 = 0f;
             float num3 = 0f;
@@ -61,18 +61,18 @@ namespace DivideSigns
             graphicsPath.AddRectangle(rectangleF);
             Brush brush = AnnotationRenderer.CreatePathBrush(YbMIONyB5.a1GBaZsKn(), graphicsPath);
             Pen pen = AnnotationRenderer.CreatePen(YbMIONyB5.asq());
-            oKdpnQj6d.rtLNpCCOeaZ(brush, rectangleF);
-            oKdpnQj6d.oOLN7wjFDi1(pen, klwStIMVB + 0.135f * YbMIONyB5.method_8().Width, w37oD15CC + (YbMIONyB5.method_8().Height - num6) / 2f, 0.73f * YbMIONyB5.method_8().Width, num6);
+            oKdpnQj6d.FillRectangle(brush, rectangleF);
+            oKdpnQj6d.DrawRectangle(pen, klwStIMVB + 0.135f * YbMIONyB5.method_8().Width, w37oD15CC + (YbMIONyB5.method_8().Height - num6) / 2f, 0.73f * YbMIONyB5.method_8().Width, num6);
             // The group of top dot, gap, bar, gap and bottom dot has a total height of num6 +
             // 2*num5 + 2*num7. The top dot starts where that group, centred in the height, begins.
-            oKdpnQj6d.akv(brush, klwStIMVB + YbMIONyB5.method_8().Width / 2f - num8, w37oD15CC + (YbMIONyB5.method_8().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
-            oKdpnQj6d.imethod_10(pen, klwStIMVB + YbMIONyB5.method_8().Width / 2f - num8, w37oD15CC + (YbMIONyB5.method_8().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
+            oKdpnQj6d.FillEllipse(brush, klwStIMVB + YbMIONyB5.method_8().Width / 2f - num8, w37oD15CC + (YbMIONyB5.method_8().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
+            oKdpnQj6d.DrawEllipse(pen, klwStIMVB + YbMIONyB5.method_8().Width / 2f - num8, w37oD15CC + (YbMIONyB5.method_8().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
             // The bottom dot mirrors the top one: it sits the same margin above the bottom edge,
             // less its own diameter.
-            oKdpnQj6d.akv(brush, klwStIMVB + YbMIONyB5.method_8().Width / 2f - num8, w37oD15CC + YbMIONyB5.method_8().Height - num5 - (YbMIONyB5.method_8().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
-            oKdpnQj6d.imethod_10(pen, klwStIMVB + YbMIONyB5.method_8().Width / 2f - num8, w37oD15CC + YbMIONyB5.method_8().Height - num5 - (YbMIONyB5.method_8().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
+            oKdpnQj6d.FillEllipse(brush, klwStIMVB + YbMIONyB5.method_8().Width / 2f - num8, w37oD15CC + YbMIONyB5.method_8().Height - num5 - (YbMIONyB5.method_8().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
+            oKdpnQj6d.DrawEllipse(pen, klwStIMVB + YbMIONyB5.method_8().Width / 2f - num8, w37oD15CC + YbMIONyB5.method_8().Height - num5 - (YbMIONyB5.method_8().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
             base.vmethod_4();
-            oKdpnQj6d.imethod_55(smoothingMode);
+            oKdpnQj6d.SetSmoothingMode(smoothingMode);
         }
     }
 }

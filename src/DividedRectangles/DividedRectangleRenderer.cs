@@ -23,26 +23,26 @@ namespace DividedRectangles {
             RectangleF heightSource = RenderContext.method_7();
             float height = heightSource.Height;
             RectangleF area = new RectangleF(x, y, width, height);
-            SmoothingMode previousMode = Canvas.imethod_54();
-            Canvas.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode previousMode = Canvas.GetSmoothingMode();
+            Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             GraphicsPath path = new GraphicsPath();
             path.AddRectangle(area);
             Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
             Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
-            if (!RenderContext.alj().IsUnfilled()) Canvas.rtLNpCCOeaZ(brush, area);
+            if (!RenderContext.alj().IsUnfilled()) Canvas.FillRectangle(brush, area);
             if (!RenderContext.VyWqTodJk().method_0()) {
-                Canvas.oOLN7wjFDi1(pen, x, y, width, height);
+                Canvas.DrawRectangle(pen, x, y, width, height);
                 // For width 80 the dividers fall at x+10 and x+70.
-                Canvas.imethod_16(pen, x + width / 8f, y, x + width / 8f, y + height);
-                Canvas.imethod_16(pen, x + 7f * width / 8f, y, x + 7f * width / 8f, y + height);
+                Canvas.DrawLine(pen, x + width / 8f, y, x + width / 8f, y + height);
+                Canvas.DrawLine(pen, x + 7f * width / 8f, y, x + 7f * width / 8f, y + height);
             }
 
             DrawLabel();
-            Canvas.imethod_55(previousMode);
+            Canvas.SetSmoothingMode(previousMode);
         }
 
         internal override void DrawLabel() {
-            Canvas.SYaNp2Vk9jc();
+            Canvas.ResetTransform();
             // Label area is three quarters of the width, then moved right by one eighth below, so
             // it sits between the dividers.
             RectangleF area = new RectangleF(RenderContext.method_7().X, RenderContext.method_7().Y, RenderContext.method_7().Width * 3f / 4f, RenderContext.method_7().Height);

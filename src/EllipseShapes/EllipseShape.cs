@@ -13,8 +13,8 @@ namespace EllipseShapes {
         }
 
         internal override void DrawContent() {
-            SmoothingMode previousMode = Canvas.imethod_54();
-            Canvas.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode previousMode = Canvas.GetSmoothingMode();
+            Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
             // Uses its own position fields here, not the ones the other shapes use.
             RectangleF area = new RectangleF(lLOKJbYph, uRJIcrL75, RenderContext.DEq1unbZr(), RenderContext.EQMQ03lHS());
@@ -24,7 +24,7 @@ namespace EllipseShapes {
                 Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
                 // Fill brush is built from an ellipse path, yet the fill call is passed the
                 // bounding rectangle.
-                Canvas.dI7NpZHaHfF(brush, area);
+                Canvas.FillEllipse(brush, area);
             }
 
             if (!RenderContext.VyWqTodJk().method_0()) {
@@ -37,14 +37,14 @@ namespace EllipseShapes {
                 points[1] = new PointF(centerX, area.Y);
                 points[2] = new PointF(area.Right, centerY);
                 points[3] = new PointF(centerX, area.Bottom);
-                Canvas.imethod_9(pen, area);
-                Canvas.imethod_15(pen, points[0], points[2]);
-                Canvas.imethod_15(pen, points[1], points[3]);
+                Canvas.DrawEllipse(pen, area);
+                Canvas.DrawLine(pen, points[0], points[2]);
+                Canvas.DrawLine(pen, points[1], points[3]);
             }
 
             // Base label drawing is used, so the label takes no account of the cross.
             base.DrawLabel();
-            Canvas.imethod_55(previousMode);
+            Canvas.SetSmoothingMode(previousMode);
         }
     }
 }

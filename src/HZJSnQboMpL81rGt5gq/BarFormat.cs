@@ -109,11 +109,11 @@ namespace HZJSnQboMpL81rGt5gq
                 return;
             if (IsVisible())
             {
-                Region previous = context.dso.Clip;
-                context.dso.SetClip(plotArea, CombineMode.Intersect);
+                Region previous = context.graphics.Clip;
+                context.graphics.SetClip(plotArea, CombineMode.Intersect);
                 foreach (RectangleF segment in segments)
                     PenRenderer.DrawLine(context, segment.X, segment.Y, segment.Right, segment.Bottom, this);
-                context.dso.Clip = previous;
+                context.graphics.Clip = previous;
             }
             segments.Clear();
         }

@@ -66,11 +66,11 @@ namespace MetafileExport
 					}
 					else
 						metafile = new global::System.Drawing.Imaging.Metafile(outputStream, hdc, new global::System.Drawing.RectangleF(0f, 0f, width, height), global::System.Drawing.Imaging.MetafileFrameUnit.Pixel, MetafileType);
-					dso = global::System.Drawing.Graphics.FromImage(metafile);
+					graphics = global::System.Drawing.Graphics.FromImage(metafile);
 					// The measurer wraps dso, so text is measured against the metafile's own
 					// graphics.
-					imethod_1(new global::GdiTextMeasure.TextMeasurer(dso));
-					dso.FillRectangle(new global::System.Drawing.SolidBrush(global::System.Drawing.Color.Empty), 0, 0, width, height);
+					SetMeasurer(new global::GdiTextMeasure.TextMeasurer(graphics));
+					graphics.FillRectangle(new global::System.Drawing.SolidBrush(global::System.Drawing.Color.Empty), 0, 0, width, height);
 					renderCallback.RenderByType();
 				}
 				finally
@@ -209,10 +209,10 @@ namespace MetafileExport
 
 		public override void ReleaseGraphics()
 		{
-			if (dso != null)
+			if (graphics != null)
 			{
-				dso.Dispose();
-				dso = null;
+				graphics.Dispose();
+				graphics = null;
 			}
 		}
 

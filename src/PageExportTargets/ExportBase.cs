@@ -46,10 +46,10 @@ namespace PageExportTargets
         /// </summary>
         public virtual void ReleaseGraphics()
         {
-            if (this.dso != null)
+            if (this.graphics != null)
             {
-                this.dso.Dispose();
-                this.dso = null;
+                this.graphics.Dispose();
+                this.graphics = null;
             }
         }
     }

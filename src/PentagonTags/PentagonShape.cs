@@ -54,7 +54,7 @@ namespace PentagonTags {
             return path;
         }
         internal override void Paint() {
-            aly.SYaNp2Vk9jc();
+            aly.ResetTransform();
             System.Drawing.RectangleF rectTextBoundings = ama.method_7();
             // When method_0 returns false, the text box shrinks by half the value from uqfc7CLWq
             // on every side, so text stays inside that edge.

@@ -559,7 +559,7 @@ namespace PieChartLabeling
 							pathLine.AddLine(point_C,identifiedPoint);
 							pathLine.AddLine(identifiedPoint,point);
 				
-							g.imethod_18(pen,pathLine);
+							g.DrawPath(pen,pathLine);
 							pathLine.Dispose();
 
 						}
@@ -578,7 +578,7 @@ namespace PieChartLabeling
 							pathLine.AddLine(point_C,identifiedPoint);
 							pathLine.AddLine(identifiedPoint,point);
 				
-							g.imethod_18(pen,pathLine);
+							g.DrawPath(pen,pathLine);
 							pathLine.Dispose();
 
 						}
@@ -596,7 +596,7 @@ namespace PieChartLabeling
 								pathLine.AddLine(point_D,identifiedPoint);
 								pathLine.AddLine(identifiedPoint,point);
 					
-								g.imethod_18(pen,pathLine);
+								g.DrawPath(pen,pathLine);
 								pathLine.Dispose();
 							}
 
@@ -616,7 +616,7 @@ namespace PieChartLabeling
 							pathLine.AddLine(point_D,identifiedPoint);
 							pathLine.AddLine(identifiedPoint,point);
 				
-							g.imethod_18(pen,pathLine);
+							g.DrawPath(pen,pathLine);
 							pathLine.Dispose();
 						}
 
@@ -635,7 +635,7 @@ namespace PieChartLabeling
 							pathLine.AddLine(point_A,identifiedPoint);
 							pathLine.AddLine(identifiedPoint,point);
 						
-							g.imethod_18(pen,pathLine);
+							g.DrawPath(pen,pathLine);
 							pathLine.Dispose();
 
 						}
@@ -654,7 +654,7 @@ namespace PieChartLabeling
 								pathLine.AddLine(point_D,identifiedPoint);
 								pathLine.AddLine(identifiedPoint,point);
 					
-								g.imethod_18(pen,pathLine);
+								g.DrawPath(pen,pathLine);
 								pathLine.Dispose();
 
 							}
@@ -676,7 +676,7 @@ namespace PieChartLabeling
 							pathLine.AddLine(point_A,identifiedPoint);
 							pathLine.AddLine(identifiedPoint,point);
 						
-							g.imethod_18(pen,pathLine);
+							g.DrawPath(pen,pathLine);
 							pathLine.Dispose();
 
 						}
@@ -697,7 +697,7 @@ namespace PieChartLabeling
 							pathLine.AddLine(point_A,identifiedPoint);
 							pathLine.AddLine(identifiedPoint,point);
 						
-							g.imethod_18(pen,pathLine);
+							g.DrawPath(pen,pathLine);
 							pathLine.Dispose();
 
 						}
@@ -716,7 +716,7 @@ namespace PieChartLabeling
 								pathLine.AddLine(point_B,identifiedPoint);
 								pathLine.AddLine(identifiedPoint,point);
 						
-								g.imethod_18(pen,pathLine);
+								g.DrawPath(pen,pathLine);
 								pathLine.Dispose();	
 
 							}
@@ -737,7 +737,7 @@ namespace PieChartLabeling
 							pathLine.AddLine(point_B,identifiedPoint);
 							pathLine.AddLine(identifiedPoint,point);
 						
-							g.imethod_18(pen,pathLine);
+							g.DrawPath(pen,pathLine);
 							pathLine.Dispose();
 
 						}
@@ -757,7 +757,7 @@ namespace PieChartLabeling
 							pathLine.AddLine(point_C,identifiedPoint);
 							pathLine.AddLine(identifiedPoint,point);
 						
-							g.imethod_18(pen,pathLine);
+							g.DrawPath(pen,pathLine);
 							pathLine.Dispose();
 
 						}
@@ -775,7 +775,7 @@ namespace PieChartLabeling
 								pathLine.AddLine(point_B,identifiedPoint);
 								pathLine.AddLine(identifiedPoint,point);
 						
-								g.imethod_18(pen,pathLine);
+								g.DrawPath(pen,pathLine);
 								pathLine.Dispose();
 
 							}
@@ -798,7 +798,7 @@ namespace PieChartLabeling
 				{
 					r.Intersect(tmp);
 
-					if (!graphics.imethod_0().imethod_1(r))
+					if (!graphics.GetMeasurer().imethod_1(r))
 						return false;
 				}
 
@@ -809,7 +809,7 @@ namespace PieChartLabeling
 				{
 					r.Intersect(tmp2);
 
-					if (!graphics.imethod_0().imethod_1(r))
+					if (!graphics.GetMeasurer().imethod_1(r))
 						return false;
 				}
 			}

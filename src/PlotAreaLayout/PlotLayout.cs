@@ -810,7 +810,7 @@ namespace PlotAreaLayout
 			RenderTargets.RenderContext context = chart.imethod_0();
 			// The caller's text hint is saved so that the antialiasing switched on for axes and
 			// the legend can be undone afterwards.
-			System.Drawing.Text.TextRenderingHint previousHint = chart.imethod_0().imethod_56();
+			System.Drawing.Text.TextRenderingHint previousHint = chart.imethod_0().GetTextRenderingHint();
 			chart.method_7();
 			if (chart.method_7().Count != 0 && ChartAreaLayout.AxisLayoutHelper.GetMaxPointCount(chart.method_7().GetDataSeries()) != 0)
 			{
@@ -896,7 +896,7 @@ namespace PlotAreaLayout
 				// on.
 				if (chart.method_3().method_1().method_2() && chart.method_8().method_1().method_2())
 				{
-					chart.imethod_0().imethod_57(System.Drawing.Text.TextRenderingHint.AntiAlias);
+					chart.imethod_0().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
 				}
 				if (chart.method_9().IsVisible)
 				{
@@ -926,7 +926,7 @@ namespace PlotAreaLayout
 				}
 				if (chart.method_3().method_1().method_2() && chart.method_8().method_1().method_2())
 				{
-					chart.imethod_0().imethod_57(previousHint);
+					chart.imethod_0().SetTextRenderingHint(previousHint);
 				}
 				if (chart.method_9().GetTitle().WpWulqm0v() && chart.method_9().IsVisible)
 				{
@@ -952,7 +952,7 @@ namespace PlotAreaLayout
 				{
 					if (chart.method_3().method_1().method_2() && chart.method_6().method_0().method_1().method_2())
 					{
-						chart.imethod_0().imethod_57(System.Drawing.Text.TextRenderingHint.AntiAlias);
+						chart.imethod_0().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
 					}
 					if (chart.Type != ChartEnums.ChartType2.pie3D && chart.Type != ChartEnums.ChartType2.pie && !chart.method_6().fVuKor3XA)
 					{
@@ -964,7 +964,7 @@ namespace PlotAreaLayout
 					}
 					if (chart.method_3().method_1().method_2() && chart.method_6().method_0().method_1().method_2())
 					{
-						chart.imethod_0().imethod_57(previousHint);
+						chart.imethod_0().SetTextRenderingHint(previousHint);
 					}
 				}
 				return;

@@ -82,8 +82,8 @@ namespace PresetShapes
             int width = (int)RenderContext.DEq1unbZr();
             int height = (int)RenderContext.EQMQ03lHS();
             RectangleF bounds = new RectangleF((float)left, (float)top, (float)width, (float)height);
-            Canvas.imethod_54();
-            Canvas.imethod_55(SmoothingMode.AntiAlias);
+            Canvas.GetSmoothingMode();
+            Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             ArrayList items = RenderContext.ShapeAdjustments.Q7kNNBZsV;
             int adjust1 = 23400;
             int adjust2 = 24400;

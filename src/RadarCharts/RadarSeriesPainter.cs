@@ -155,11 +155,11 @@ namespace RadarCharts
             RectangleF rect = SeriesDrawing.GetPointsBounds(polygon);
             using (Brush brush = BrushFactory.CreateFillBrush(series.GetArea(), rect))
             {
-                context.l3wNpcTAgPN(brush, polygon);
+                context.FillPolygon(brush, polygon);
             }
             using (Pen pen = PenRenderer.mgg3sitiH(series.method_6()))
             {
-                context.imethod_20(pen, polygon);
+                context.DrawPolygon(pen, polygon);
             }
         }
     }

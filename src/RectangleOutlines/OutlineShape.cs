@@ -64,8 +64,8 @@ namespace RectangleOutlines
 			RectangleF bounds = new RectangleF(left, top, width, height);
 			// The current smoothing mode is saved so it can be restored after anti-aliased
 			// drawing.
-			SmoothingMode smoothingMode = this.GraphicsCanvas.imethod_54();
-			this.GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+			SmoothingMode smoothingMode = this.GraphicsCanvas.GetSmoothingMode();
+			this.GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			GraphicsPath graphicsPath = new GraphicsPath();
 			graphicsPath.AddRectangle(bounds);
 			// This call's result is discarded; the outline pass only strokes.
@@ -84,11 +84,11 @@ namespace RectangleOutlines
 				// This check is repeated for every path; when it is true nothing is stroked.
 				if (!this.ShapeContext.asq().HasNoLine())
 				{
-					this.GraphicsCanvas.imethod_18(pen, paths[i]);
+					this.GraphicsCanvas.DrawPath(pen, paths[i]);
 				}
 			}
 			base.vmethod_4();
-			this.GraphicsCanvas.imethod_55(smoothingMode);
+			this.GraphicsCanvas.SetSmoothingMode(smoothingMode);
 		}
 	}
 }

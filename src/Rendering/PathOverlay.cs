@@ -98,8 +98,8 @@ namespace Rendering
 			System.Drawing.RectangleF rectangleF2 = new System.Drawing.RectangleF(x, y, width, height);
 			// The previous smoothing mode is saved so it can be restored after stroking. It is
 			// restored only when at least one path was built.
-			System.Drawing.Drawing2D.SmoothingMode smoothingMode = this.GraphicsCanvas.imethod_54();
-			this.GraphicsCanvas.imethod_55(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
+			System.Drawing.Drawing2D.SmoothingMode smoothingMode = this.GraphicsCanvas.GetSmoothingMode();
+			this.GraphicsCanvas.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
 			System.Drawing.Drawing2D.GraphicsPath clipPath = new System.Drawing.Drawing2D.GraphicsPath();
 			clipPath.AddRectangle(rectangleF2);
 			Annotations.Rendering.AnnotationRenderer.CreatePathBrush(this.ShapeContext.a1GBaZsKn(), clipPath);
@@ -114,11 +114,11 @@ namespace Rendering
 					// Each path is stroked only when the outline style's check returns false.
 					if (!this.ShapeContext.asq().HasNoLine())
 					{
-						this.GraphicsCanvas.imethod_18(pen, paths[i]);
+						this.GraphicsCanvas.DrawPath(pen, paths[i]);
 					}
 				}
 				base.vmethod_4();
-				this.GraphicsCanvas.imethod_55(smoothingMode);
+				this.GraphicsCanvas.SetSmoothingMode(smoothingMode);
 			}
 		}
 	}

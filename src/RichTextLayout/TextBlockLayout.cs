@@ -73,7 +73,7 @@ namespace RichTextLayout
 			this.g = context;
 			// This height is the line advance for blank lines and forced breaks, taken from the
 			// default font and scaled by scaleY.
-			lineHeight = this.g.uwfNp7CO0fZ("ÌÁg!", defaultFont).Height * scaleY;
+			lineHeight = this.g.MeasureString("ÌÁg!", defaultFont).Height * scaleY;
 			if (richTextItems != null && richTextItems.Count > 0)
 			{
 				SplitRuns(richTextItems);
@@ -216,7 +216,7 @@ namespace RichTextLayout
 				// run again.
 				item.crv.X -= num3 - num - num2;
 				StringFormat format = new StringFormat(StringFormat.GenericTypographic);
-				g.aku(item.Text, item.Font, new SolidBrush(item.FontColor), item.crv.Location, format);
+				g.DrawString(item.Text, item.Font, new SolidBrush(item.FontColor), item.crv.Location, format);
 			}
 		}
 
@@ -377,7 +377,7 @@ namespace RichTextLayout
 		{
 			// This is one line's height in whole pixels. Below 1.5 times this value a result
 			// counts as a single line, and an empty text returns it as its height.
-			int num = (int)Math.Ceiling(g.imethod_0().imethod_2(font));
+			int num = (int)Math.Ceiling(g.GetMeasurer().imethod_2(font));
 			if (text != null && text.Length != 0)
 			{
 				// The regex matches non-word characters other than whitespace, such as punctuation
@@ -386,7 +386,7 @@ namespace RichTextLayout
 				Regex regex = new Regex("[\\W_-[\\x20_\\x09-\\x0D\\x85\\xA0\\x1680\\x2000-\\x200A\\x2028\\x2029\\x202F\\x205F\\x3000]]");
 				if (regex.IsMatch(text) || regex.IsMatch(text.Substring(text.Length - 1)))
 				{
-					SizeF sizeF = g.EstNpI8dEPI(text, font, new PointF(0f, 0f), new StringFormat(StringFormatFlags.MeasureTrailingSpaces));
+					SizeF sizeF = g.MeasureString(text, font, new PointF(0f, 0f), new StringFormat(StringFormatFlags.MeasureTrailingSpaces));
 					if (sizeF.Height > (float)num * 1.5f)
 					{
 						return sizeF;
@@ -407,13 +407,13 @@ namespace RichTextLayout
 				// width is then fixed up by scanning rendered pixels.
 				StringFormat format = new StringFormat(StringFormat.GenericTypographic);
 				format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;
-				SizeF sizeF5 = g.lVONpvC9PX2(text, font, size, format);
+				SizeF sizeF5 = g.MeasureString(text, font, size, format);
 				int num3 = 0;
 				if (sizeF5.Height < (float)num * 1.5f)
 				{
 					text += " ";
 					size.Width += num;
-					sizeF5 = g.lVONpvC9PX2(text, font, size, format);
+					sizeF5 = g.MeasureString(text, font, size, format);
 					num3 = 1;
 				}
 				int num4 = (int)Math.Ceiling(sizeF5.Height);
@@ -470,7 +470,7 @@ namespace RichTextLayout
 							}
 						}
 						text += " ";
-						SizeF sizeF6 = g.lVONpvC9PX2(text, font, size, format);
+						SizeF sizeF6 = g.MeasureString(text, font, size, format);
 						int num9 = (int)(sizeF5.Width * 0.1);
 						if (num9 < 10)
 						{
@@ -1001,7 +1001,7 @@ namespace RichTextLayout
 		{
 			// This is the same whole-pixel line height that MeasureTextCore uses, and the same
 			// height is reused for every font metric ratio.
-			return (float)(int)Math.Ceiling(g.imethod_0().imethod_2(font));
+			return (float)(int)Math.Ceiling(g.GetMeasurer().imethod_2(font));
 		}
 	}
 }

@@ -448,7 +448,7 @@ namespace SeriesRendering
                         // The fill is raised by half a pixel to line up with the outline drawn
                         // afterwards.
                         rect.Y -= 0.5f;
-                        context.rtLNpCCOeaZ(brush, rect);
+                        context.FillRectangle(brush, rect);
                     }
                 }
                 // Shrinks the outline rectangle by half the pen width so the stroke stays within
@@ -474,7 +474,7 @@ namespace SeriesRendering
                             // drawn, the bottom edge, offset down and to the right.
                             shadowPath.AddLine(rect.Right + 1, rect.Y + 2, rect.Right + 1, rect.Bottom + 1);
                             if (!atBaseline) shadowPath.AddLine(rect.X + offsetX, rect.Bottom + offsetY, rect.Right + offsetY, rect.Bottom + offsetY);
-                            context.imethod_18(shadowPen, shadowPath);
+                            context.DrawPath(shadowPen, shadowPath);
                         }
                     }
             }
@@ -487,7 +487,7 @@ namespace SeriesRendering
                 {
                     using (Brush brush = BrushFactory.CreateFillBrush(fill.GetFill(), rect))
                     {
-                        context.rtLNpCCOeaZ(brush, rect);
+                        context.FillRectangle(brush, rect);
                     }
                 }
                 if (fill.method_2().BNfuvV6Za())
@@ -607,10 +607,10 @@ namespace SeriesRendering
                 GraphicsState state;
                 // The graphics state is saved before clipping and restored at the end, so the clip
                 // does not leak to later drawing.
-                state = context.dGBNptFJebT();
+                state = context.SaveState();
                 RectangleF bounds;
-                bounds = context.imethod_50();
-                context.aky(clip);
+                bounds = context.GetClipBounds();
+                context.SetClip(clip);
                 bool stacked;
                 stacked = false;
                 if (series.Type == ChartType2.Line_MarkersStacked100Percent
@@ -752,7 +752,7 @@ namespace SeriesRendering
                         LineChartRenderer.DrawPolyline(context, line, lastPoint);
                     }
                 }
-                context.UuCNp3DMWBh(state);
+                context.RestoreState(state);
             }
         }
     }

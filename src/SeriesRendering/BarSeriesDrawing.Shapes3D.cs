@@ -1088,7 +1088,7 @@ namespace SeriesRendering
                     {
                         g.DrawPath(pen, side);
                         if (cap.Width > 0f && cap.Height > 0f)
-                            g.imethod_9(pen, cap);
+                            g.DrawEllipse(pen, cap);
                     }
                 }
             }
@@ -1181,7 +1181,7 @@ namespace SeriesRendering
                 {
                     using (Pen pen = Charting.Pens.PenRenderer.CreatePen(item.GetBorder()))
                     {
-                        g.imethod_20(pen, band);
+                        g.DrawPolygon(pen, band);
                     }
                 }
             }

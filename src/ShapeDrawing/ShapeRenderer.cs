@@ -509,7 +509,7 @@ namespace ShapeDrawing
 
         internal void Draw(RenderTargets.RenderContext context, Styling4.ShapeStyle style, RectangleF bounds)
         {
-            context.imethod_55(SmoothingMode.HighQuality);
+            context.SetSmoothingMode(SmoothingMode.HighQuality);
             // Shared pen for the Flat line mode, using the shape's own colour and width.
             Pen flatPen = new Pen(this.lineColor, this.lineWidth);
             flatPen.StartCap = (LineCap.Flat);
@@ -571,7 +571,7 @@ namespace ShapeDrawing
                     PendingShapePaints.PendingPaint paint = (PendingShapePaints.PendingPaint)enumerator.Current;
                     if (paint.HOjZ89f5M != null)
                     {
-                        context.akw(paint.HOjZ89f5M, paint.Q7kNNBZsV);
+                        context.FillPath(paint.HOjZ89f5M, paint.Q7kNNBZsV);
                     }
                 }
                 for (IEnumerator enumerator = arrayList.GetEnumerator(); enumerator.MoveNext(); )
@@ -579,7 +579,7 @@ namespace ShapeDrawing
                     PendingShapePaints.PendingPaint paint = (PendingShapePaints.PendingPaint)enumerator.Current;
                     if (paint.O4yu1SM8y != null)
                     {
-                        context.imethod_18(paint.O4yu1SM8y, paint.Q7kNNBZsV);
+                        context.DrawPath(paint.O4yu1SM8y, paint.Q7kNNBZsV);
                     }
                 }
             }

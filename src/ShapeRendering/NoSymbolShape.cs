@@ -152,8 +152,8 @@ namespace ShapeRendering
 			RectangleF bounds = new RectangleF(left, top, width, height);
 			// The current smoothing mode is saved so that it can be put back once drawing is
 			// finished.
-			SmoothingMode smoothingMode = GraphicsCanvas.imethod_54();
-			GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+			SmoothingMode smoothingMode = GraphicsCanvas.GetSmoothingMode();
+			GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			// The pen is created once and shared by every path in the loop.
 			Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
 			GraphicsPath[] array = pathBuilder.BuildPaths(bounds.X, bounds.Y, bounds.Width, bounds.Height);
@@ -174,17 +174,17 @@ namespace ShapeRendering
 					// A separate brush is built for each path so that its fill is computed against
 					// that path.
 					Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), array[i]);
-					GraphicsCanvas.akw(brush, array[i]);
+					GraphicsCanvas.FillPath(brush, array[i]);
 				}
 				if (!ShapeContext.asq().HasNoLine())
 				{
-					GraphicsCanvas.imethod_18(pen, array[i]);
+					GraphicsCanvas.DrawPath(pen, array[i]);
 				}
 			}
 			// The label is laid out after all the paths are drawn, so it is painted on top of
 			// them.
 			base.ComputeTextBounds();
-			GraphicsCanvas.imethod_55(smoothingMode);
+			GraphicsCanvas.SetSmoothingMode(smoothingMode);
 		}
 	}
 }

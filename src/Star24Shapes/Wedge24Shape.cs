@@ -55,7 +55,7 @@ namespace Star24Shapes
         internal override void Render()
 		{
             if (Resources2.FeatureFlags.iew(12248)) return;
-			Canvas.SYaNp2Vk9jc();
+			Canvas.ResetTransform();
 			var labelBounds = RenderContext.method_7();
 			// The label box shrinks by the inner radius and below moves by half of it, keeping it
 			// centred in the star.

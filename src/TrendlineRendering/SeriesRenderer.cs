@@ -823,9 +823,9 @@ namespace TrendlineRendering
 				using (Pen pen = Charting.Pens.PenRenderer.mgg3sitiH(trendline.method_0()))
 				{
 					if (isCurve)
-						context.imethod_6(pen, pointArray);
+						context.DrawCurve(pen, pointArray);
 					else
-						context.imethod_17(pen, pointArray);
+						context.DrawLines(pen, pointArray);
 				}
 			}
 		}
@@ -1475,7 +1475,7 @@ namespace TrendlineRendering
 						{
 							if (equationParts.Count == 1)
 							{
-								context.lUVN7UTVRny(
+								context.DrawString(
 									equationText, label.method_0()
 							.Font,
 									new SolidBrush(
@@ -1492,7 +1492,7 @@ namespace TrendlineRendering
 								position.Y += equationRaise;
 								string firstPart =
 									(string)equationParts[0];
-								context.lUVN7UTVRny(
+								context.DrawString(
 									firstPart,
 									label.method_0()
 								.Font,
@@ -1510,7 +1510,7 @@ namespace TrendlineRendering
 								position.Y -= equationRaise;
 								string secondPart =
 									(string)equationParts[1];
-								context.lUVN7UTVRny(
+								context.DrawString(
 									secondPart, smallFont,
 									new SolidBrush(
 										label.method_0()
@@ -1527,7 +1527,7 @@ namespace TrendlineRendering
 									position.Y += equationRaise;
 									string thirdPart =
 										(string)equationParts[2];
-									context.lUVN7UTVRny(
+									context.DrawString(
 										thirdPart,
 										label.method_0()
 									.Font,
@@ -1551,7 +1551,7 @@ namespace TrendlineRendering
 								(string)rSquaredParts[0];
 
 							// Writing R Squared label
-							context.lUVN7UTVRny(
+							context.DrawString(
 								prefix,
 								label.method_0()
 								.Font,
@@ -1568,7 +1568,7 @@ namespace TrendlineRendering
 							position.X += prefixSize.Width;
 							position.Y -= rSquaredRaise;
 							string exponent = (string)rSquaredParts[1];
-							context.lUVN7UTVRny(
+							context.DrawString(
 								exponent, smallFont,
 								new SolidBrush(label
 										.method_0()
@@ -1584,7 +1584,7 @@ namespace TrendlineRendering
 								position.Y += rSquaredRaise;
 								string valuePart =
 									(string)rSquaredParts[2];
-								context.lUVN7UTVRny(valuePart,
+								context.DrawString(valuePart,
 									label.method_0()
 								.Font,
 									new SolidBrush(label

@@ -61,7 +61,7 @@ namespace Wedge8Shapes
 		{
             if (Resources2.FeatureFlags.iew(12236))
             {
-                Canvas.SYaNp2Vk9jc();
+                Canvas.ResetTransform();
                 var labelBounds = RenderContext.method_7();
                 // The label area shrinks by the inner radius here and moves by half of it below,
                 // which keeps it centred over the inner part of the star.

@@ -196,7 +196,7 @@ namespace qrbyCZbN9UDSrpEZhHU
             }
             if (chart != null && chart.GetRenderContext() != null)
             {
-                return chart.GetRenderContext().uwfNp7CO0fZ("X", textFont).Height;
+                return chart.GetRenderContext().MeasureString("X", textFont).Height;
             }
             return textFont.GetHeight();
         }

@@ -343,7 +343,7 @@ namespace Annotations.Rendering
 		/// </summary>
 		internal static void DrawLabel(RenderTargets.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, LabelTextDirections.FormatOptions format, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
 		{
-			context.imethod_55(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
+			context.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
 			if (shape.method_13().Count > 0)
 			{
 				DrawRichLabel(context, shape, bounds);
@@ -525,7 +525,7 @@ namespace Annotations.Rendering
 				}
 				// The transform is applied to the context before drawing and is never reset here,
 				// so the caller's graphics state keeps it.
-				context.imethod_58(matrix);
+				context.MultiplyTransform(matrix);
 			}
 			layout.Draw(context);
 		}
@@ -626,13 +626,13 @@ namespace Annotations.Rendering
 			{
 				// Translate to the centre, rotate, draw, then restore. The draw rectangle swaps
 				// width and height so the text fills the rotated box.
-				context.k4TNp4JveKJ(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f);
-				context.akx(-angle);
+				context.TranslateTransform(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f);
+				context.RotateTransform(-angle);
 				// After a 90-degree turn the box's width and height trade places. The box is
 				// centred on the new origin.
 				bounds = new System.Drawing.RectangleF((0f - bounds.Height) / 2f, (0f - bounds.Width) / 2f, bounds.Height, bounds.Width);
-				context.xfhN7Rgmt6U(text, font, new System.Drawing.SolidBrush(color), bounds, stringFormat);
-				context.SYaNp2Vk9jc();
+				context.DrawString(text, font, new System.Drawing.SolidBrush(color), bounds, stringFormat);
+				context.ResetTransform();
 				break;
 			}
 			default:
@@ -641,16 +641,16 @@ namespace Annotations.Rendering
 				// Assigning FormatFlags replaces all earlier flags, including those from
 				// GenericTypographic and LineLimit.
 				stringFormat.FormatFlags = System.Drawing.StringFormatFlags.NoWrap;
-				System.Drawing.SizeF sizeF2 = context.rHENpF7mgiU(text, font, (int)num5, stringFormat);
-				context.k4TNp4JveKJ(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f);
-				context.akx(-angle);
+				System.Drawing.SizeF sizeF2 = context.MeasureString(text, font, (int)num5, stringFormat);
+				context.TranslateTransform(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f);
+				context.RotateTransform(-angle);
 				System.Drawing.RectangleF rect = new System.Drawing.RectangleF((0f - sizeF2.Width) / 2f, (0f - sizeF2.Height) / 2f, sizeF2.Width, sizeF2.Height);
-				context.xfhN7Rgmt6U(text, font, new System.Drawing.SolidBrush(color), rect, stringFormat);
-				context.SYaNp2Vk9jc();
+				context.DrawString(text, font, new System.Drawing.SolidBrush(color), rect, stringFormat);
+				context.ResetTransform();
 				break;
 			}
 			case 0:
-				context.xfhN7Rgmt6U(text, font, new System.Drawing.SolidBrush(color), bounds, stringFormat);
+				context.DrawString(text, font, new System.Drawing.SolidBrush(color), bounds, stringFormat);
 				break;
 			}
 		}
@@ -683,7 +683,7 @@ namespace Annotations.Rendering
 
 		public static System.Drawing.SizeF MeasureText(RenderTargets.RenderContext context, string text, System.Drawing.Font font, System.Drawing.SizeF layoutSize)
 		{
-			int num = CeilingInt(context.imethod_0().imethod_2(font));
+			int num = CeilingInt(context.GetMeasurer().imethod_2(font));
 			if (text == null || text.Length == 0)
 			{
 				return new System.Drawing.SizeF(0f, num);
@@ -693,7 +693,7 @@ namespace Annotations.Rendering
 			// first already did, so the first test alone decides which branch runs.
 			if (regex.IsMatch(text) || regex.IsMatch(text.Substring(text.Length - 1)))
 			{
-				System.Drawing.SizeF sizeF2 = context.EstNpI8dEPI(text, font, new System.Drawing.PointF(0f, 0f), new System.Drawing.StringFormat(System.Drawing.StringFormatFlags.MeasureTrailingSpaces));
+				System.Drawing.SizeF sizeF2 = context.MeasureString(text, font, new System.Drawing.PointF(0f, 0f), new System.Drawing.StringFormat(System.Drawing.StringFormatFlags.MeasureTrailingSpaces));
 				// When the string measures taller than one and a half line heights, it spans
 				// several lines, and the raw measurement is returned unchanged.
 				if (sizeF2.Height > (float)num * 1.5f)
@@ -708,8 +708,8 @@ namespace Annotations.Rendering
 				System.Drawing.SizeF hugeSize = new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f);
 				System.Drawing.StringFormat measureFormat = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic);
 				measureFormat.FormatFlags |= System.Drawing.StringFormatFlags.MeasureTrailingSpaces;
-				System.Drawing.SizeF sizeF3 = context.lVONpvC9PX2(str, font, hugeSize, measureFormat);
-				System.Drawing.SizeF sizeF4 = context.lVONpvC9PX2(padded, font, hugeSize, measureFormat);
+				System.Drawing.SizeF sizeF3 = context.MeasureString(str, font, hugeSize, measureFormat);
+				System.Drawing.SizeF sizeF4 = context.MeasureString(padded, font, hugeSize, measureFormat);
 				// If the subtraction is zero or negative, a fifth of the line height is used as a
 				// fallback width. With a line height of 15, that gives 3.
 				float num7 = ((sizeF4.Width - 2f * sizeF3.Width > 0f) ? (sizeF4.Width - 2f * sizeF3.Width) : ((float)num / 5f));
@@ -717,7 +717,7 @@ namespace Annotations.Rendering
 			}
 			System.Drawing.StringFormat stringFormat = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic);
 			stringFormat.FormatFlags |= System.Drawing.StringFormatFlags.MeasureTrailingSpaces;
-			System.Drawing.SizeF sizeF = context.lVONpvC9PX2(text, font, layoutSize, stringFormat);
+			System.Drawing.SizeF sizeF = context.MeasureString(text, font, layoutSize, stringFormat);
 			bool flag = false;
 			// For single-line text a space is appended and the layout width is widened by one line
 			// height. The bitmap scan below then looks only at the middle row for the last inked
@@ -726,7 +726,7 @@ namespace Annotations.Rendering
 			{
 				text += " ";
 				layoutSize.Width += num;
-				sizeF = context.lVONpvC9PX2(text, font, layoutSize, stringFormat);
+				sizeF = context.MeasureString(text, font, layoutSize, stringFormat);
 				flag = true;
 			}
 			int num2 = CeilingInt(sizeF.Height);

@@ -239,8 +239,8 @@ namespace App.Charting3
             RectangleF rect = new RectangleF(x, y, width, area2.Height);
             // The current smoothing mode is saved here so it can be put back once the parts are
             // drawn. Antialiasing is switched on only for the duration of this shape's drawing.
-            System.Drawing.Drawing2D.SmoothingMode smoothingMode = GraphicsCanvas.imethod_54();
-            GraphicsCanvas.imethod_55(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
+            System.Drawing.Drawing2D.SmoothingMode smoothingMode = GraphicsCanvas.GetSmoothingMode();
+            GraphicsCanvas.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
             // The pen is created once, before the loop, and shared by every part's outline. The
             // same style object is later asked whether the outline is empty.
             Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
@@ -259,17 +259,17 @@ namespace App.Charting3
                         // A new brush is created for every part, using that part's own path, so a
                         // brush built for one part is never reused on another.
                         Brush fill = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), parts[i]);
-                        GraphicsCanvas.akw(fill, parts[i]);
+                        GraphicsCanvas.FillPath(fill, parts[i]);
                     }
                     if (!ShapeContext.asq().HasNoLine())
                     {
-                        GraphicsCanvas.imethod_18(pen, parts[i]);
+                        GraphicsCanvas.DrawPath(pen, parts[i]);
                     }
                 }
                 // The base class step and the smoothing-mode restore run only after at least one
                 // part has been drawn. When BuildPaths returns no parts, neither of them runs.
                 base.vmethod_4();
-                GraphicsCanvas.imethod_55(smoothingMode);
+                GraphicsCanvas.SetSmoothingMode(smoothingMode);
             }
         }
     }

@@ -168,8 +168,8 @@ new long[] {-27273042329610, -27273042329607, -27273042329642, -27273042329658, 
                 // The current smoothing mode is read before anti-aliasing is switched on, so that
                 // line 167 can put it back once all paths are drawn. Anything else drawn on this
                 // canvas afterwards depends on that restore.
-                SmoothingMode previousMode = GraphicsCanvas.imethod_54();
-                GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+                SmoothingMode previousMode = GraphicsCanvas.GetSmoothingMode();
+                GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 
                 Pen b = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
                 // BuildPaths evaluates the rule table against the target rectangle and returns one
@@ -194,18 +194,18 @@ new long[] {-27273042329610, -27273042329607, -27273042329642, -27273042329658, 
                         // brush can be fitted to the path's own shape. Sharing one brush across
                         // the loop would lose that.
                         Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPathTemps[i]);
-                        GraphicsCanvas.akw(brush, graphicsPathTemps[i]);
+                        GraphicsCanvas.FillPath(brush, graphicsPathTemps[i]);
                     }
 
                     if (!ShapeContext.asq().HasNoLine())
                     {
-                        GraphicsCanvas.imethod_18(b, graphicsPathTemps[i]);
+                        GraphicsCanvas.DrawPath(b, graphicsPathTemps[i]);
                     }
                 }
                 // The base step runs after all paths are drawn and before the smoothing mode is
                 // restored.
                 base.vmethod_4();
-                GraphicsCanvas.imethod_55(previousMode);
+                GraphicsCanvas.SetSmoothingMode(previousMode);
             }
         }
     }

@@ -45,8 +45,8 @@ namespace App.Shapes
             // Keep the current smoothing mode so it can be restored once drawing is done. Any
             // early return placed after the next line would leave antialiasing switched on for
             // later drawing.
-            SmoothingMode previousSmoothing = this.GraphicsCanvas.imethod_54();
-            this.GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode previousSmoothing = this.GraphicsCanvas.GetSmoothingMode();
+            this.GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             Brush fillBrush = AnnotationRenderer.CreateSolidOrStyleBrush(ShapeContext.a1GBaZsKn(), bounds);
             Pen outlinePen = AnnotationRenderer.CreatePen(ShapeContext.asq());
             GraphicsPath path = new GraphicsPath();
@@ -67,7 +67,7 @@ namespace App.Shapes
             // brush instead of building the paths.
             if (!ShapeContext.a1GBaZsKn().method_0())
                 if (inset == 0)
-                    this.GraphicsCanvas.rtLNpCCOeaZ(fillBrush, bounds);
+                    this.GraphicsCanvas.FillRectangle(fillBrush, bounds);
                 else
                 {
                     // Each case sets all seven points itself, and those points are reused by the
@@ -101,7 +101,7 @@ namespace App.Shapes
                             characters.CloseFigure();
                             // The order of faces matters only where they overlap at a shared edge.
                             // The face filled later wins that edge.
-                            GraphicsCanvas.akw(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds, 1f, 20f), characters);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds, 1f, 20f), characters);
 
                             GraphicsPath characters2 = new GraphicsPath();
                             RectangleF characterBounds2 = new RectangleF(left, top + inset, width, height - inset);
@@ -110,7 +110,7 @@ namespace App.Shapes
                             characters2.AddLine(points[5], points[6]);
                             characters2.AddLine(points[6], points[0]);
                             characters2.CloseFigure();
-                            GraphicsCanvas.akw(fillBrush, characters2);
+                            GraphicsCanvas.FillPath(fillBrush, characters2);
 
                             GraphicsPath characters3 = new GraphicsPath();
                             RectangleF characterBounds3 = new RectangleF(left + width - inset, top, inset, height);
@@ -120,7 +120,7 @@ namespace App.Shapes
                             characters3.AddLine(points[4], points[5]);
                             characters3.AddLine(points[5], points[3]);
                             characters3.CloseFigure();
-                            GraphicsCanvas.akw(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds3, 0.8f, 0), characters3);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds3, 0.8f, 0), characters3);
                             break;
                         // Mirror layout with the cut at the bottom-left. Here the plain fill goes
                         // on the top-left face, and the light and dark tones move to the lower and
@@ -140,7 +140,7 @@ namespace App.Shapes
                             characters4.AddLine(points[2], points[3]);
                             characters4.AddLine(points[3], points[0]);
                             characters4.CloseFigure();
-                            GraphicsCanvas.akw(fillBrush, characters4);
+                            GraphicsCanvas.FillPath(fillBrush, characters4);
                             GraphicsPath characters5 = new GraphicsPath();
                             RectangleF characterBounds5 = new RectangleF(left, top + inset, width, height - inset);
                             characters5.AddLine(points[3], points[2]);
@@ -148,7 +148,7 @@ namespace App.Shapes
                             characters5.AddLine(points[4], points[5]);
                             characters5.AddLine(points[5], points[3]);
                             characters5.CloseFigure();
-                            GraphicsCanvas.akw(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds5, 0.8f, 0), characters5);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds5, 0.8f, 0), characters5);
                             GraphicsPath characters6 = new GraphicsPath();
                             RectangleF characterBounds6 = new RectangleF(left + width - inset, top, inset, height);
                             characters6.AddLine(points[0], points[3]);
@@ -156,7 +156,7 @@ namespace App.Shapes
                             characters6.AddLine(points[5], points[6]);
                             characters6.AddLine(points[6], points[0]);
                             characters6.CloseFigure();
-                            GraphicsCanvas.akw(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds6, 1f, 20f), characters6);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds6, 1f, 20f), characters6);
                             break;
                         // Cut at the top-left and bottom-right, with the face corners meeting at
                         // points[1] and points[4]. characterBounds8 and characterBounds9 reuse the
@@ -177,7 +177,7 @@ namespace App.Shapes
                             characters7.AddLine(points[3], points[4]);
                             characters7.AddLine(points[4], points[1]);
                             characters7.CloseFigure();
-                            GraphicsCanvas.akw(fillBrush, characters7);
+                            GraphicsCanvas.FillPath(fillBrush, characters7);
                             GraphicsPath characters8 = new GraphicsPath();
                             RectangleF characterBounds8 = new RectangleF(left, top, width, inset);
                             characters8.AddLine(points[1], points[4]);
@@ -185,7 +185,7 @@ namespace App.Shapes
                             characters8.AddLine(points[5], points[0]);
                             characters8.AddLine(points[0], points[1]);
                             characters8.CloseFigure();
-                            GraphicsCanvas.akw(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds8, 0.8f, 0), characters8);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds8, 0.8f, 0), characters8);
                             GraphicsPath characters9 = new GraphicsPath();
                             RectangleF characterBounds9 = new RectangleF(left, top, width, inset);
                             characters9.AddLine(points[4], points[5]);
@@ -193,7 +193,7 @@ namespace App.Shapes
                             characters9.AddLine(points[6], points[3]);
                             characters9.AddLine(points[3], points[4]);
                             characters9.CloseFigure();
-                            GraphicsCanvas.akw(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds9, 1f, 20f), characters9);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds9, 1f, 20f), characters9);
                             break;
                         // Cut at the top-right and bottom-left, with points[3] as the inner
                         // corner. The light tone goes on top, the dark tone on the left, and the
@@ -213,7 +213,7 @@ namespace App.Shapes
                             characters10.AddLine(points[2], points[3]);
                             characters10.AddLine(points[3], points[0]);
                             characters10.CloseFigure();
-                            GraphicsCanvas.akw(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds10, 1f, 20f), characters10);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds10, 1f, 20f), characters10);
                             GraphicsPath characters11 = new GraphicsPath();
                             RectangleF characterBounds11 = new RectangleF(left, top, width, inset);
                             characters11.AddLine(points[3], points[0]);
@@ -221,7 +221,7 @@ namespace App.Shapes
                             characters11.AddLine(points[6], points[5]);
                             characters11.AddLine(points[5], points[3]);
                             characters11.CloseFigure();
-                            GraphicsCanvas.akw(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds11, 0.8f, 0), characters11);
+                            GraphicsCanvas.FillPath(AnnotationRenderer.CreateFillBrush(ShapeContext.a1GBaZsKn(), characterBounds11, 0.8f, 0), characters11);
                             GraphicsPath characters12 = new GraphicsPath();
                             RectangleF characterBounds12 = new RectangleF(left, top, width, inset);
                             characters12.AddLine(points[3], points[2]);
@@ -229,7 +229,7 @@ namespace App.Shapes
                             characters12.AddLine(points[4], points[5]);
                             characters12.AddLine(points[5], points[3]);
                             characters12.CloseFigure();
-                            GraphicsCanvas.akw(fillBrush, characters12);
+                            GraphicsCanvas.FillPath(fillBrush, characters12);
                             break;
                     }
                 }
@@ -265,7 +265,7 @@ namespace App.Shapes
                             missile6.AddLine(points[4], points[5]);
                             missile6.AddLine(points[5], points[3]);
                             missile6.CloseFigure();
-                            this.GraphicsCanvas.imethod_18(outlinePen, missile6);
+                            this.GraphicsCanvas.DrawPath(outlinePen, missile6);
                             break;
                         case 2:
                             GraphicsPath missile7 = new GraphicsPath();
@@ -286,7 +286,7 @@ namespace App.Shapes
                             missile7.AddLine(points[5], points[6]);
                             missile7.AddLine(points[6], points[0]);
                             missile7.CloseFigure();
-                            this.GraphicsCanvas.imethod_18(outlinePen, missile7);
+                            this.GraphicsCanvas.DrawPath(outlinePen, missile7);
                             break;
                         case 3:
                             GraphicsPath missile8 = new GraphicsPath();
@@ -310,7 +310,7 @@ namespace App.Shapes
                             missile8.AddLine(points[6], points[3]);
                             missile8.AddLine(points[3], points[4]);
                             missile8.CloseFigure();
-                            this.GraphicsCanvas.imethod_18(outlinePen, missile8);
+                            this.GraphicsCanvas.DrawPath(outlinePen, missile8);
                             break;
                         case 4:
                             GraphicsPath missile9 = new GraphicsPath();
@@ -334,14 +334,14 @@ namespace App.Shapes
                             missile9.AddLine(points[4], points[5]);
                             missile9.AddLine(points[5], points[3]);
                             missile9.CloseFigure();
-                            this.GraphicsCanvas.imethod_18(outlinePen, missile9);
+                            this.GraphicsCanvas.DrawPath(outlinePen, missile9);
                             break;
                     }
                 }
             // Runs the base drawing step while antialiasing is still on, before the smoothing mode
             // is restored.
             base.vmethod_4();
-            this.GraphicsCanvas.imethod_55(previousSmoothing);
+            this.GraphicsCanvas.SetSmoothingMode(previousSmoothing);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Charting.DataLabels
 			for (int i = 0; i < seriesList.Count; i++)
 			{
 				K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.GetSeries(i);
-				SizeF nameSize = context.uwfNp7CO0fZ(series.Name, host.method_0().Font);
+				SizeF nameSize = context.MeasureString(series.Name, host.method_0().Font);
 				if (result.Width < nameSize.Width)
 				{
 					result.Width = nameSize.Width;
@@ -191,7 +191,7 @@ namespace Charting.DataLabels
 				{
 					// Converts the stored marker size to points (size * 72 / dpi) to compare it
 					// with the key height. Example: size 10 at 96 dpi gives (int)7.5 = 7.
-					int sizeInPoints = (int)((float)series.Marker.MarkerSize * 72f / context.imethod_51());
+					int sizeInPoints = (int)((float)series.Marker.MarkerSize * 72f / context.GetDpiX());
 					// The stored marker size is kept when the point size fits within MarkerScale
 					// of the key height. Example: a key height of 20 allows up to 8.
 					if ((double)sizeInPoints <= (double)bounds.Height * LabelPlacer.MarkerScale)
@@ -211,7 +211,7 @@ namespace Charting.DataLabels
 						markerSize = bounds.Height * LabelPlacer.MarkerScale * (1f + ratio);
 						// Converts back from points to device units and rounds half up. Example:
 						// 16 points at 96 dpi gives (int)(21.33 + 0.5) = 21.
-						markerSize = (float)((int)(markerSize * context.imethod_51() / 72f + 0.5));
+						markerSize = (float)((int)(markerSize * context.GetDpiX() / 72f + 0.5));
 					}
 				}
 				// The computed size is only passed to DrawMarker and is not stored on the series.
@@ -285,8 +285,8 @@ namespace Charting.DataLabels
 								new PointF(x + size / 2f, y),
 								new PointF(x, y + size / 2f)
 							};
-							context.l3wNpcTAgPN(brush, points);
-							context.imethod_20(pen, points);
+							context.FillPolygon(brush, points);
+							context.DrawPolygon(pen, points);
 							break;
 						}
 						case ap.MarkerStyle.Square:
@@ -296,8 +296,8 @@ namespace Charting.DataLabels
 							float height = size;
 							x -= width / 2f;
 							y -= height / 2f;
-							context.uSPNpmBXpKj(brush, x, y, width, height);
-							context.oOLN7wjFDi1(pen, x, y, width, height);
+							context.FillRectangle(brush, x, y, width, height);
+							context.DrawRectangle(pen, x, y, width, height);
 							break;
 						}
 						case ap.MarkerStyle.Triangle:
@@ -309,8 +309,8 @@ namespace Charting.DataLabels
 								new PointF(x, y - size / 2f),
 								new PointF(x + size / 2f, y + size / 2f)
 							};
-							context.l3wNpcTAgPN(brush, points);
-							context.imethod_20(pen, points);
+							context.FillPolygon(brush, points);
+							context.DrawPolygon(pen, points);
 							break;
 						}
 						case ap.MarkerStyle.X:
@@ -319,9 +319,9 @@ namespace Charting.DataLabels
 							float height = size;
 							x -= width / 2f;
 							y -= height / 2f;
-							context.uSPNpmBXpKj(brush, x, y, width, height);
-							context.imethod_16(pen, x + 2f, y + 2f, x + size - 2f, y + size - 2f);
-							context.imethod_16(pen, x + 2f, y + size - 2f, x + size - 2f, y + 2f);
+							context.FillRectangle(brush, x, y, width, height);
+							context.DrawLine(pen, x + 2f, y + 2f, x + size - 2f, y + size - 2f);
+							context.DrawLine(pen, x + 2f, y + size - 2f, x + size - 2f, y + 2f);
 							break;
 						}
 						case ap.MarkerStyle.Star:
@@ -331,10 +331,10 @@ namespace Charting.DataLabels
 							float height = size;
 							x -= width / 2f;
 							y -= height / 2f;
-							context.uSPNpmBXpKj(brush, x, y, width, height);
-							context.imethod_16(pen, x, y, x + width, y + height);
-							context.imethod_16(pen, x, y + height, x + width, y);
-							context.imethod_16(pen, x + width / 2f, y, x + width / 2f, y + height);
+							context.FillRectangle(brush, x, y, width, height);
+							context.DrawLine(pen, x, y, x + width, y + height);
+							context.DrawLine(pen, x, y + height, x + width, y);
+							context.DrawLine(pen, x + width / 2f, y, x + width / 2f, y + height);
 							break;
 						}
 						case ap.MarkerStyle.Circle:
@@ -360,8 +360,8 @@ namespace Charting.DataLabels
 								float height = size;
 								x -= width / 2f;
 								y -= height / 2f;
-								context.akv(brush, x, y, width, height);
-								context.imethod_10(pen, x, y, width, height);
+								context.FillEllipse(brush, x, y, width, height);
+								context.DrawEllipse(pen, x, y, width, height);
 							}
 							break;
 						case ap.MarkerStyle.Plus:
@@ -371,9 +371,9 @@ namespace Charting.DataLabels
 							float height = size;
 							x -= width / 2f;
 							y -= height / 2f;
-							context.uSPNpmBXpKj(brush, x, y, width, height);
-							context.imethod_16(pen, x, y + height / 2f, x + width, y + height / 2f);
-							context.imethod_16(pen, x + width / 2f, y, x + width / 2f, y + height);
+							context.FillRectangle(brush, x, y, width, height);
+							context.DrawLine(pen, x, y + height / 2f, x + width, y + height / 2f);
+							context.DrawLine(pen, x + width / 2f, y, x + width / 2f, y + height);
 							break;
 						}
 						case ap.MarkerStyle.ShortDash:
@@ -385,7 +385,7 @@ namespace Charting.DataLabels
 							float height = (float)((int)(size / 5f) / 2 * 2);
 							height = ((height < 2f) ? 2f : height);
 							y -= height / 2f;
-							context.uSPNpmBXpKj(lineBrush, x, y, width, height);
+							context.FillRectangle(lineBrush, x, y, width, height);
 							break;
 						}
 						case ap.MarkerStyle.Dash:
@@ -397,7 +397,7 @@ namespace Charting.DataLabels
 							height = ((height < 2f) ? 2f : height);
 							x -= width / 2f;
 							y -= height / 2f;
-							context.uSPNpmBXpKj(lineBrush, x, y, width, height);
+							context.FillRectangle(lineBrush, x, y, width, height);
 							break;
 						}
 						default:
@@ -574,14 +574,14 @@ namespace Charting.DataLabels
 			y += spacingY / 2f;
 			// The graphics state is saved before clipping to the legend bounds and restored at the
 			// end. Later drawing is not clipped to the legend.
-			GraphicsState state = context.dGBNptFJebT();
-			context.imethod_50();
-			context.aky(host.method_0().vFeUCb7BW);
+			GraphicsState state = context.SaveState();
+			context.GetClipBounds();
+			context.SetClip(host.method_0().vFeUCb7BW);
 			// Generic typographic format drops GDI+'s extra glyph padding. This keeps the measured
 			// sizes and the drawn text aligned.
 			StringFormat stringFormat = new StringFormat(StringFormat.GenericTypographic);
 			float textOffset = (float)LabelPlacer.LabelPadding;
-			SizeF lineSize = context.rHENpF7mgiU(Resources2.FeatureFlags.IUuZohKNx(250908), host.method_0().Font, int.MaxValue, stringFormat);
+			SizeF lineSize = context.MeasureString(Resources2.FeatureFlags.IUuZohKNx(250908), host.method_0().Font, int.MaxValue, stringFormat);
 			float lineHeight = lineSize.Height;
 			ArrayList categories;
 			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
@@ -626,14 +626,14 @@ namespace Charting.DataLabels
 						cellTextHeight -= y + keySize.Height - (float)(host.method_0().vFeUCb7BW.Y + host.method_0().vFeUCb7BW.Height);
 					}
 					RectangleF layoutRectangle = new RectangleF(x + keySize.Width, y, cellTextWidth, cellTextHeight);
-					SizeF textSize = context.dQGNppblejO(text, host.method_0().Font, new SizeF((float)textWidth, maxHeight));
-					SizeF fittedSize = context.lVONpvC9PX2(text, host.method_0().Font, new SizeF(cellTextWidth - textOffset * 2f, maxHeight), stringFormat);
+					SizeF textSize = context.MeasureString(text, host.method_0().Font, new SizeF((float)textWidth, maxHeight));
+					SizeF fittedSize = context.MeasureString(text, host.method_0().Font, new SizeF(cellTextWidth - textOffset * 2f, maxHeight), stringFormat);
 					float centerY = layoutRectangle.Y + keySize.Height / 2f;
 					// Centers one line of text on the key's middle. The extra half pixel here and
 					// the added height below keep glyph bottoms from being clipped.
 					RectangleF textBounds = new RectangleF(layoutRectangle.X + textOffset, centerY - lineHeight / 2f - 0.5f, fittedSize.Width, fittedSize.Height);
 					textBounds.Height += 1f;
-					context.xfhN7Rgmt6U(text, host.method_0().Font, new SolidBrush(host.method_0().FontColor), textBounds, stringFormat);
+					context.DrawString(text, host.method_0().Font, new SolidBrush(host.method_0().FontColor), textBounds, stringFormat);
 					if (rowWidth <= width - LabelPlacer.LabelPadding)
 					{
 						x += keySize.Width + textSize.Width;
@@ -654,7 +654,7 @@ namespace Charting.DataLabels
 					}
 				}
 			}
-			context.UuCNp3DMWBh(state);
+			context.RestoreState(state);
 		}
 
 		internal static void DrawHorizontalLabels(RenderTargets.RenderContext context, MPnCuUb9pKHOBvoWqOJ.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)
@@ -739,9 +739,9 @@ namespace Charting.DataLabels
 			{
 				y += spacingY / 2f;
 			}
-			GraphicsState state = context.dGBNptFJebT();
-			context.imethod_50();
-			context.aky(host.method_0().vFeUCb7BW);
+			GraphicsState state = context.SaveState();
+			context.GetClipBounds();
+			context.SetClip(host.method_0().vFeUCb7BW);
 			StringFormat stringFormat = new StringFormat(StringFormat.GenericTypographic);
 			ArrayList categories;
 			if (series.method_21() == YKdWQntT39IrhIASq5X.AxisGroup.Primary)
@@ -774,7 +774,7 @@ namespace Charting.DataLabels
 					PointF location = new PointF(x + keySize.Width + (float)spacing, y);
 					if (singleRow)
 					{
-						context.uGZNpNwgU4w(text, host.method_0().Font, new SolidBrush(host.method_0().FontColor), location.X, location.Y, stringFormat);
+						context.DrawStringWithFormat(text, host.method_0().Font, new SolidBrush(host.method_0().FontColor), location.X, location.Y, stringFormat);
 						SizeF textSize = TextMeasurement.TextMeasurer.MeasureWrappedFromSize(context, text, host.method_0().Font, host.method_0().vFeUCb7BW.Size);
 						x += keySize.Width + textSize.Width + (float)(2 * spacing);
 						x += spacingX;
@@ -787,7 +787,7 @@ namespace Charting.DataLabels
 						float layoutWidth = fd.AxisMath.bU66OPhsW(textLimit.Width);
 						float layoutHeight = fd.AxisMath.bU66OPhsW(textLimit.Height);
 						RectangleF layoutRectangle = new RectangleF(location.X, location.Y, layoutWidth, layoutHeight);
-						context.xfhN7Rgmt6U(text, host.method_0().Font, new SolidBrush(host.method_0().FontColor), layoutRectangle, stringFormat);
+						context.DrawString(text, host.method_0().Font, new SolidBrush(host.method_0().FontColor), layoutRectangle, stringFormat);
 						x += (float)cellWidth;
 						x += spacingX;
 						if (i % columns == 0)
@@ -799,7 +799,7 @@ namespace Charting.DataLabels
 					}
 				}
 			}
-			context.UuCNp3DMWBh(state);
+			context.RestoreState(state);
 		}
 
 		internal static void DrawPointLegendKey(RenderTargets.RenderContext context, RectangleF bounds, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, int pointIndex)
@@ -819,11 +819,11 @@ namespace Charting.DataLabels
 				RectangleF box = new RectangleF(bounds.X, bounds.Y + (bounds.Height - boxSize) / 2f, boxSize, boxSize);
 				using (Brush brush = Brushes.BrushFactory.CreateFillBrush(point.method_3(), box))
 				{
-					context.dI7NpZHaHfF(brush, box);
+					context.FillEllipse(brush, box);
 				}
 				using (Pen pen = Charting.Pens.PenRenderer.mgg3sitiH(point.method_4()))
 				{
-					context.imethod_9(pen, box);
+					context.DrawEllipse(pen, box);
 				}
 				return;
 			}
@@ -854,7 +854,7 @@ namespace Charting.DataLabels
 				{
 					// Same point conversion as in DrawLegendKey. The result is only passed to
 					// DrawMarker and is not stored on the series.
-					int sizeInPoints = (int)((float)series.Marker.MarkerSize * 72f / context.imethod_51());
+					int sizeInPoints = (int)((float)series.Marker.MarkerSize * 72f / context.GetDpiX());
 					if ((double)sizeInPoints <= (double)bounds.Height * LabelPlacer.MarkerScale)
 					{
 						markerSize = (float)series.method_8().MarkerSize;
@@ -867,7 +867,7 @@ namespace Charting.DataLabels
 							ratio = 1f;
 						}
 						markerSize = bounds.Height * LabelPlacer.MarkerScale * (1f + ratio);
-						markerSize = (float)((int)(markerSize * context.imethod_51() / 72f + 0.5));
+						markerSize = (float)((int)(markerSize * context.GetDpiX() / 72f + 0.5));
 					}
 				}
 				LabelPlacer.DrawMarker(context, centerX, centerY, point.method_5(), markerSize, true);
@@ -903,7 +903,7 @@ namespace Charting.DataLabels
 					}
 					else
 					{
-						size = context.uwfNp7CO0fZ(Resources2.FeatureFlags.IUuZohKNx(250934), host.method_0().Font);
+						size = context.MeasureString(Resources2.FeatureFlags.IUuZohKNx(250934), host.method_0().Font);
 					}
 					if (result.Width < size.Width)
 					{
@@ -978,11 +978,11 @@ namespace Charting.DataLabels
 					{
 						Trees.DataPoint category = (Trees.DataPoint)categories[i];
 						string text = LabelPlacer.FormatCategoryLabel(model, category, model.vmethod_0());
-						size = context.uwfNp7CO0fZ(text, host.method_0().Font);
+						size = context.MeasureString(text, host.method_0().Font);
 					}
 					else
 					{
-						size = context.uwfNp7CO0fZ(Resources2.FeatureFlags.IUuZohKNx(250940), host.method_0().Font);
+						size = context.MeasureString(Resources2.FeatureFlags.IUuZohKNx(250940), host.method_0().Font);
 					}
 					result.Width += size.Width;
 					if (result.Height < size.Height)
@@ -995,7 +995,7 @@ namespace Charting.DataLabels
 			{
 				for (int j = 1; j <= points.Count; j++)
 				{
-					SizeF size = context.uwfNp7CO0fZ(j.ToString(), host.method_0().Font);
+					SizeF size = context.MeasureString(j.ToString(), host.method_0().Font);
 					result.Width += size.Width;
 					if (result.Height < size.Height)
 					{
@@ -1610,9 +1610,9 @@ namespace Charting.DataLabels
 			// Math.Abs is a guard only. The minimum gaps applied above already keep spacingY from
 			// going negative unless they are themselves negative.
 			y += (float)Math.Abs(spacingY) / 2f;
-			GraphicsState state = context.dGBNptFJebT();
-			context.imethod_50();
-			context.aky(host.method_0().vFeUCb7BW);
+			GraphicsState state = context.SaveState();
+			context.GetClipBounds();
+			context.SetClip(host.method_0().vFeUCb7BW);
 			StringFormat stringFormat = new StringFormat(StringFormat.GenericTypographic);
 			for (int i = 0; i < entries.Count; i++)
 			{
@@ -1627,7 +1627,7 @@ namespace Charting.DataLabels
 				PointF location = new PointF(x + keySize.Width + (float)spacing, y);
 				if (singleRow)
 				{
-					context.uGZNpNwgU4w(text, host.method_0().Font, new SolidBrush(host.method_0().FontColor), location.X, location.Y, stringFormat);
+					context.DrawStringWithFormat(text, host.method_0().Font, new SolidBrush(host.method_0().FontColor), location.X, location.Y, stringFormat);
 					Size areaSize = host.method_0().vFeUCb7BW.Size;
 					// The measuring area is raised to at least one line height plus one. A
 					// too-short legend would otherwise measure a label as zero or clipped width
@@ -1645,7 +1645,7 @@ namespace Charting.DataLabels
 					float layoutWidth = fd.AxisMath.bU66OPhsW(textLimit.Width);
 					float layoutHeight = fd.AxisMath.bU66OPhsW(textLimit.Height);
 					RectangleF layoutRectangle = new RectangleF(location.X, location.Y, layoutWidth, layoutHeight);
-					context.xfhN7Rgmt6U(text, host.method_0().Font, new SolidBrush(host.method_0().FontColor), layoutRectangle, stringFormat);
+					context.DrawString(text, host.method_0().Font, new SolidBrush(host.method_0().FontColor), layoutRectangle, stringFormat);
 					x += (float)cellWidth;
 					x += spacingX;
 					// Uses the 0-based index of the entry list, so every entry in the list takes a
@@ -1658,7 +1658,7 @@ namespace Charting.DataLabels
 					}
 				}
 			}
-			context.UuCNp3DMWBh(state);
+			context.RestoreState(state);
 		}
 
 		internal static void DrawLegendItemKey(RenderTargets.RenderContext context, MPnCuUb9pKHOBvoWqOJ.AxisItemsHost host, RectangleF bounds, LegendEntryItems.AxisScaleItem entry)
@@ -1679,11 +1679,11 @@ namespace Charting.DataLabels
 					RectangleF box = new RectangleF(bounds.X, bounds.Y + (bounds.Height - boxSize) / 2f, boxSize, boxSize);
 					using (Brush brush = Brushes.BrushFactory.CreateFillBrush(series.GetArea(), box))
 					{
-						context.dI7NpZHaHfF(brush, box);
+						context.FillEllipse(brush, box);
 					}
 					using (Pen pen = Charting.Pens.PenRenderer.mgg3sitiH(series.method_6()))
 					{
-						context.imethod_9(pen, box);
+						context.DrawEllipse(pen, box);
 					}
 					return;
 				}
@@ -1708,7 +1708,7 @@ namespace Charting.DataLabels
 					{
 						// Same sizing rule as the other key painters. The marker size on the
 						// series is left unchanged here.
-						int sizeInPoints = (int)((float)series.Marker.MarkerSize * 72f / context.imethod_51());
+						int sizeInPoints = (int)((float)series.Marker.MarkerSize * 72f / context.GetDpiX());
 						if ((double)sizeInPoints <= (double)bounds.Height * LabelPlacer.MarkerScale)
 						{
 							markerSize = (float)series.method_8().MarkerSize;
@@ -1721,7 +1721,7 @@ namespace Charting.DataLabels
 								ratio = 1f;
 							}
 							markerSize = bounds.Height * LabelPlacer.MarkerScale * (1f + ratio);
-							markerSize = (float)((int)(markerSize * context.imethod_51() / 72f + 0.5));
+							markerSize = (float)((int)(markerSize * context.GetDpiX() / 72f + 0.5));
 						}
 					}
 					LabelPlacer.DrawMarker(context, centerX, centerY, series.method_8(), markerSize, true);

@@ -24,10 +24,10 @@ namespace Charting.DataTables
 			    // The current hint is saved here so the end of the method can restore it. The same
 			    // condition guards both the switch to AntiAlias and the restore, so they stay
 			    // paired.
-			    System.Drawing.Text.TextRenderingHint previousHint = area.imethod_0().imethod_56();
+			    System.Drawing.Text.TextRenderingHint previousHint = area.imethod_0().GetTextRenderingHint();
 			    if (area.method_3().method_1().method_2())
 			    {
-				    area.imethod_0().imethod_57(System.Drawing.Text.TextRenderingHint.AntiAlias);
+				    area.imethod_0().SetTextRenderingHint(System.Drawing.Text.TextRenderingHint.AntiAlias);
 			    }
 			    bool reversed = area.method_1().IsPlotOrderReversed;
 			    System.Drawing.Size headerSize = table.method_1();
@@ -128,7 +128,7 @@ namespace Charting.DataTables
 				    System.Drawing.StringFormat format = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic);
 				    format.LineAlignment = System.Drawing.StringAlignment.Near;
 				    format.Alignment = System.Drawing.StringAlignment.Center;
-				    context.xfhN7Rgmt6U(label, font, brush, labelBounds, format);
+				    context.DrawString(label, font, brush, labelBounds, format);
 			    }
 			    if (categoryLevels != null && categoryLevels.Length > 0 && area.method_7().GetPrimaryCategories().Count > 0)
 			    {
@@ -170,7 +170,7 @@ namespace Charting.DataTables
 				    string text = series.Name;
 				    System.Drawing.SizeF textSize = TextMeasurement.TextMeasurer.PI6oCkywn(context, text, font);
 				    System.Drawing.PointF textOrigin = new System.Drawing.PointF((float)left - (float)headerSize.Width + nameOffset, rowTop + rowHeight / 2f - textSize.Height / 2f);
-				    context.lUVN7UTVRny(text, font, brush, textOrigin);
+				    context.DrawString(text, font, brush, textOrigin);
 				    for (int pointColumn = 0; pointColumn < categoryCount; pointColumn++)
 				    {
 					    // No divider is drawn after the last column, because the outline's right
@@ -204,7 +204,7 @@ namespace Charting.DataTables
 							    text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, pointFormat, pointLinked);
 							    textSize = TextMeasurement.TextMeasurer.PI6oCkywn(context, text, font);
 							    textOrigin = new System.Drawing.PointF((float)left + (float)pointColumn * columnWidth + columnWidth / 2f - textSize.Width / 2f, rowTop + rowHeight / 2f - textSize.Height / 2f);
-							    context.aku(text, font, brush, textOrigin, new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic));
+							    context.DrawString(text, font, brush, textOrigin, new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic));
 						    }
 					    }
 				    }
@@ -219,7 +219,7 @@ namespace Charting.DataTables
 			    // it.
 			    if (area.method_3().method_1().method_2())
 			    {
-				    area.imethod_0().imethod_57(previousHint);
+				    area.imethod_0().SetTextRenderingHint(previousHint);
 			    }
 			    return;
 		    }
@@ -382,7 +382,7 @@ namespace Charting.DataTables
 		    {
 			    // Without series names, a sample string gives the row height, so rows still match
 			    // the font.
-			    System.Drawing.SizeF sampleSize = context.uwfNp7CO0fZ(Resources2.FeatureFlags.IUuZohKNx(255042), table.Font);
+			    System.Drawing.SizeF sampleSize = context.MeasureString(Resources2.FeatureFlags.IUuZohKNx(255042), table.Font);
 			    rowHeight = (int)(sampleSize.Height + 0.5) + 1 + ChartRendering.LegendLayout.EdgeMargin;
 		    }
 		    // The width is clamped first to the area width, then to method_3's width less
@@ -406,7 +406,7 @@ namespace Charting.DataTables
 		    for (int index = 0; index < seriesList.Count; index++)
 		    {
 			    K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesList.GetSeries(index);
-			    System.Drawing.SizeF size = context.uwfNp7CO0fZ(series.Name, table.Font);
+			    System.Drawing.SizeF size = context.MeasureString(series.Name, table.Font);
 			    if (maxSize.Width < size.Width)
 			    {
 				    maxSize.Width = size.Width;

@@ -47,9 +47,9 @@ namespace Charting.Rendering
                 // The current text rendering hint is saved so it can be put back at the end; the
                 // restore uses the same condition as the change, so the hint is only restored when
                 // it was altered.
-                TextRenderingHint originalHint = model.imethod_0().imethod_56();
+                TextRenderingHint originalHint = model.imethod_0().GetTextRenderingHint();
                 if(model.method_3().method_1().method_3())
-                    model.imethod_0().imethod_57(TextRenderingHint.AntiAlias);
+                    model.imethod_0().SetTextRenderingHint(TextRenderingHint.AntiAlias);
                 //deicide if plot order reversed
                 bool isPlotOrderReversed=model.method_1().IsPlotOrderReversed;
                 
@@ -130,7 +130,7 @@ namespace Charting.Rendering
                         StringFormat sf=new StringFormat(StringFormat.GenericTypographic);
                         sf.LineAlignment=StringAlignment.Near;
                         sf.Alignment=StringAlignment.Center;
-                        graphics.xfhN7Rgmt6U(labelText,textFondForDrawing,textBrushForDrawing,labelRect,sf);
+                        graphics.DrawString(labelText,textFondForDrawing,textBrushForDrawing,labelRect,sf);
                     }
                     //draw data values
                     ArrayList[] dataArrays = model.method_7().GetPrimaryCategoryLevels();
@@ -179,7 +179,7 @@ namespace Charting.Rendering
                         string txt = style.Name;
                         RectangleF txtRect = new RectangleF(startPoint.X, startPoint.Y, labelWidth, labelHeight);
                         StringFormat s = new StringFormat(StringFormat.GenericTypographic);
-                        graphics.xfhN7Rgmt6U(txt,textFondForDrawing,textBrushForDrawing,txtRect,s);
+                        graphics.DrawString(txt,textFondForDrawing,textBrushForDrawing,txtRect,s);
                         
                         //draw the data
                         for(int seriesIndex=0;seriesIndex< style.method_10().Count;seriesIndex++)
@@ -208,13 +208,13 @@ namespace Charting.Rendering
                             RectangleF rect = new RectangleF(x+seriesIndex*rectWidth, tableTop + area.GetPadding(), rectWidth, style.Bt9B4TrlI.Height-2*area.GetPadding());
                             StringFormat sf=new StringFormat(StringFormat.GenericTypographic);
                             sf.Alignment=StringAlignment.Center;sf.LineAlignment=StringAlignment.Near;
-                            graphics.xfhN7Rgmt6U(txt,textFondForDrawing,textBrushForDrawing,rect,sf);
+                            graphics.DrawString(txt,textFondForDrawing,textBrushForDrawing,rect,sf);
                         }
                         //update next data table's drawing top coordinate
                         tableTop += style.Bt9B4TrlI.Height;
                     }
                 }
-                if (model.method_3().method_1().method_3()) model.imethod_0().imethod_57(originalHint);
+                if (model.method_3().method_1().method_3()) model.imethod_0().SetTextRenderingHint(originalHint);
             }
         }
         
@@ -310,7 +310,7 @@ namespace Charting.Rendering
                     {
                         // The marker size is converted using 72 divided by the device resolution;
                         // at 96 dpi a size of 8 becomes 6.
-                        int defaultSize = (int)(style.Marker.MarkerSize * 72 / graphics.imethod_51());
+                        int defaultSize = (int)(style.Marker.MarkerSize * 72 / graphics.GetDpiX());
                         if (defaultSize <= dtsRect.Height * LabelPlacer.MarkerScale) radius= style.method_8().MarkerSize;
                         else
                         {
@@ -321,7 +321,7 @@ namespace Charting.Rendering
                             if (overScale > 1) overScale = 1;
                             radius = dtsRect.Height * LabelPlacer.MarkerScale * (1 + overScale);
                             // Converts the scaled radius back to device units and rounds half up.
-                            radius = (int)(radius * graphics.imethod_51() / 72 + .5);
+                            radius = (int)(radius * graphics.GetDpiX() / 72 + .5);
                         }
                     }
                     LabelPlacer.DrawMarker(graphics, x, y, style.method_8(), radius, true);
@@ -350,12 +350,12 @@ namespace Charting.Rendering
                 RectangleF tempRect = new RectangleF(x, y, width, height);
                 using (Brush sb=BrushFactory.CreateFillBrush(style.GetArea(), tempRect))
                 {
-                    graphics.dI7NpZHaHfF(sb, tempRect);
+                    graphics.FillEllipse(sb, tempRect);
                 }
                 
                 using(Pen p=PenRenderer.mgg3sitiH(style.method_6()))
                 {
-                    graphics.imethod_9(p, tempRect);
+                    graphics.DrawEllipse(p, tempRect);
                 }
             }
         }

@@ -28,7 +28,7 @@ namespace Diagrams.Bars
 				GraphicsPath graphicsPath = new GraphicsPath();
 				graphicsPath.AddRectangle(style.method_8());
 				brush = AnnotationRenderer.CreatePathBrush(style.a1GBaZsKn(), graphicsPath);
-				canvas.rtLNpCCOeaZ(brush, style.method_8());
+				canvas.FillRectangle(brush, style.method_8());
 			}
 			if (!style.asq().HasNoLine())
 			{
@@ -42,11 +42,11 @@ namespace Diagrams.Bars
 				// Borders of 1 or less use a different origin from thicker borders.
 				if (style.asq().GetLineWidth() <= 1f)
 				{
-					canvas.oOLN7wjFDi1(pen, style.method_25().X, style.method_25().Y, style.dy0Y2mxba(), style.YQa6e5CwG());
+					canvas.DrawRectangle(pen, style.method_25().X, style.method_25().Y, style.dy0Y2mxba(), style.YQa6e5CwG());
 				}
 				else
 				{
-					canvas.oOLN7wjFDi1(pen, style.nZ84vDisj(), style.Dctj6rNZp(), style.dy0Y2mxba(), style.YQa6e5CwG());
+					canvas.DrawRectangle(pen, style.nZ84vDisj(), style.Dctj6rNZp(), style.dy0Y2mxba(), style.YQa6e5CwG());
 				}
 				style.asq().SetStartHead(corners);
 				style.asq().SetEndHead(otherCorners);
@@ -59,7 +59,7 @@ namespace Diagrams.Bars
 			// Runs between the background and the label, and only when this value is 1.
 			if (this.ShapeContext.method_11() == 1)
 			{
-				this.GraphicsCanvas.SYaNp2Vk9jc();
+				this.GraphicsCanvas.ResetTransform();
 			}
 			RectangleF rectangleF = this.ShapeContext.method_8();
 			if (!this.ShapeContext.asq().HasNoLine())

@@ -28,7 +28,7 @@ namespace Diagrams.Labels
 				GraphicsPath graphicsPath = new GraphicsPath();
 				graphicsPath.AddRectangle(style.method_8());
 				brush = AnnotationRenderer.CreatePathBrush(style.a1GBaZsKn(), graphicsPath);
-				canvas.rtLNpCCOeaZ(brush, style.method_8());
+				canvas.FillRectangle(brush, style.method_8());
 			}
 			if (!style.asq().HasNoLine())
 			{
@@ -41,11 +41,11 @@ namespace Diagrams.Labels
 				Pen pen = AnnotationRenderer.CreatePen(style.asq());
 				if (style.asq().GetLineWidth() <= 1f)
 				{
-					canvas.oOLN7wjFDi1(pen, style.method_25().X, style.method_25().Y, style.dy0Y2mxba(), style.YQa6e5CwG());
+					canvas.DrawRectangle(pen, style.method_25().X, style.method_25().Y, style.dy0Y2mxba(), style.YQa6e5CwG());
 				}
 				else
 				{
-					canvas.oOLN7wjFDi1(pen, style.nZ84vDisj(), style.Dctj6rNZp(), style.dy0Y2mxba(), style.YQa6e5CwG());
+					canvas.DrawRectangle(pen, style.nZ84vDisj(), style.Dctj6rNZp(), style.dy0Y2mxba(), style.YQa6e5CwG());
 				}
 				style.asq().SetStartHead(corners);
 				style.asq().SetEndHead(otherCorners);

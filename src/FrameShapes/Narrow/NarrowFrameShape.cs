@@ -35,8 +35,8 @@ namespace FrameShapes.Narrow {
             int width = (int)RenderContext.DEq1unbZr();
             int height = (int)RenderContext.EQMQ03lHS();
             RectangleF bounds = new RectangleF((float)left, (float)top, (float)width, (float)height);
-            Canvas.imethod_54();
-            Canvas.imethod_55(SmoothingMode.AntiAlias);
+            Canvas.GetSmoothingMode();
+            Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             System.Collections.ArrayList adjustments = RenderContext.ShapeAdjustments.Q7kNNBZsV;
             int adjust1 = -1800;
             int adjust2 = 24300;

@@ -76,7 +76,7 @@ namespace ShapeGeometry.Arrows
 
         internal override void DrawText()
         {
-            Canvas.SYaNp2Vk9jc();
+            Canvas.ResetTransform();
             RectangleF textBounds = RenderContext.method_7();
             // When method_0 is false, the text area shrinks by half of uqfc7CLWq on every side, so
             // text clears the stroke.

@@ -54,8 +54,8 @@ namespace ShapeGeometry.Presets
             int height = (int)RenderContext.EQMQ03lHS();
             RectangleF rect = new RectangleF(left, top, width, height);
 
-            Canvas.imethod_54();
-            Canvas.imethod_55(SmoothingMode.AntiAlias);
+            Canvas.GetSmoothingMode();
+            Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 
             int adj1 = 0;
             int adj2 = 0;

@@ -39,8 +39,8 @@ namespace ShapeRendering.Frame
             int width = (int)RenderContext.DEq1unbZr();
             int height = (int)RenderContext.EQMQ03lHS();
             RectangleF bounds = new RectangleF(left, top, width, height);
-            Canvas.imethod_54();
-            Canvas.imethod_55(SmoothingMode.AntiAlias);
+            Canvas.GetSmoothingMode();
+            Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             // Unlike the arrow, the adjustments here are matched by id and in any order. Each of
             // ids 327 to 330 sets its slot, a later duplicate of the same id overwrites an earlier
             // one, and unknown ids are ignored.

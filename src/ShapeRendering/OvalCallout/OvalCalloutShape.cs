@@ -38,8 +38,8 @@ namespace ShapeRendering.OvalCallout
             int width = (int)RenderContext.DEq1unbZr();
             int height = (int)RenderContext.EQMQ03lHS();
             RectangleF bounds = new RectangleF(left, top, width, height);
-            Canvas.imethod_54();
-            Canvas.imethod_55(SmoothingMode.AntiAlias);
+            Canvas.GetSmoothingMode();
+            Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             int adjustX = 0;
             int adjustY = 0;
             // Adjustment ids 327 and 328 set the two values. With one entry, the missing value
@@ -105,13 +105,13 @@ namespace ShapeRendering.OvalCallout
             // are zero, so the callout path is always taken.
             if (adjustX > 0 && adjustY > 0 && tailX <= bounds.Width && tailY <= bounds.Height)
             {
-                if (!RenderContext.VyWqTodJk().method_0()) Canvas.imethod_9(pen, bounds);
+                if (!RenderContext.VyWqTodJk().method_0()) Canvas.DrawEllipse(pen, bounds);
                 if (!RenderContext.alj().IsUnfilled())
                 {
                     GraphicsPath path = new GraphicsPath();
                     path.AddRectangle(bounds);
                     Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
-                    Canvas.dI7NpZHaHfF(brush, bounds);
+                    Canvas.FillEllipse(brush, bounds);
                 }
 
                 DrawLabel();
@@ -137,7 +137,7 @@ namespace ShapeRendering.OvalCallout
             // nothing.
             if (Resources2.FeatureFlags.iew(11928))
             {
-                Canvas.SYaNp2Vk9jc();
+                Canvas.ResetTransform();
                 // The text box is moved right and down by a quarter of the shape's size, while
                 // keeping its full size.
                 RectangleF textBounds = new RectangleF(RenderContext.method_7().X + RenderContext.method_7().Width / 4, RenderContext.method_7().Y + RenderContext.method_7().Height / 4, RenderContext.method_7().Width, RenderContext.method_7().Height);

@@ -18,8 +18,8 @@ namespace Shapes.Arcs
         internal override void Draw()
         {
             if (Resources2.FeatureFlags.iew(12356)) {
-                var smoothingMode = GraphicsCanvas.imethod_54();
-                GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+                var smoothingMode = GraphicsCanvas.GetSmoothingMode();
+                GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
                 var rectangle = new RectangleF(klwStIMVB, w37oD15CC, ShapeContext.method_8().Width, ShapeContext.method_8().Height);
                 var pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
                 var num  = 0f;
@@ -128,7 +128,7 @@ namespace Shapes.Arcs
                     }
 
                     var brush2 = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPath);
-                    GraphicsCanvas.akw(brush2, graphicsPath);
+                    GraphicsCanvas.FillPath(brush2, graphicsPath);
                 }
 
                 if (!ShapeContext.asq().HasNoLine()) {
@@ -209,12 +209,12 @@ namespace Shapes.Arcs
                             break;
                     }
 
-                    GraphicsCanvas.imethod_18(pen, graphicsPath2);
+                    GraphicsCanvas.DrawPath(pen, graphicsPath2);
                 }
 
                 // The smoothing mode is restored before the base call, which is the reverse of the
                 // order used in the other shapes.
-                GraphicsCanvas.imethod_55(smoothingMode);
+                GraphicsCanvas.SetSmoothingMode(smoothingMode);
                 base.vmethod_4();
             }
         }

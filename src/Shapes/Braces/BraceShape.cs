@@ -24,8 +24,8 @@ namespace Shapes.Braces
             float width = rectangleF.Width;
             rectangleF = ShapeContext.method_8();
             float height = rectangleF.Height;
-            SmoothingMode smoothingMode = GraphicsCanvas.imethod_54();
-            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode smoothingMode = GraphicsCanvas.GetSmoothingMode();
+            GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             RectangleF rectangleF2 = new RectangleF(asg, SaQKMDvWu, width, height);
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddRectangle(rectangleF2);
@@ -75,18 +75,18 @@ namespace Shapes.Braces
                         graphicsPath2.AddLine(x + width / 2f, y + num3 + num2, x + width / 2f, y + height - num2);
                         graphicsPath2.AddArc(x + width / 2f, y + height - 2f * num2, width, 2f * num2, 180f, -90f);
                         graphicsPath2.CloseFigure();
-                        GraphicsCanvas.akw(brush, graphicsPath2);
+                        GraphicsCanvas.FillPath(brush, graphicsPath2);
                     }
                     if (!ShapeContext.asq().HasNoLine())
                     {
                         // Each arc has the same bounding box and angles as the matching fill arc,
                         // so the outline sits on the filled area.
-                        GraphicsCanvas.imethod_5(pen, x + width / 2f, y, width, 2f * num2, 270f, -90f);
-                        GraphicsCanvas.imethod_5(pen, x - width / 2f, y + num3 - 2f * num2, width, 2f * num2, 0f, 90f);
-                        GraphicsCanvas.imethod_5(pen, x - width / 2f, y + num3, width, 2f * num2, 270f, 90f);
-                        GraphicsCanvas.imethod_5(pen, x + width / 2f, y + height - 2f * num2, width, 2f * num2, 180f, -90f);
-                        GraphicsCanvas.imethod_16(pen, x + width / 2f, y + num2, x + width / 2f, y + num3 - num2);
-                        GraphicsCanvas.imethod_16(pen, x + width / 2f, y + num3 + num2, x + width / 2f, y + height - num2);
+                        GraphicsCanvas.DrawArc(pen, x + width / 2f, y, width, 2f * num2, 270f, -90f);
+                        GraphicsCanvas.DrawArc(pen, x - width / 2f, y + num3 - 2f * num2, width, 2f * num2, 0f, 90f);
+                        GraphicsCanvas.DrawArc(pen, x - width / 2f, y + num3, width, 2f * num2, 270f, 90f);
+                        GraphicsCanvas.DrawArc(pen, x + width / 2f, y + height - 2f * num2, width, 2f * num2, 180f, -90f);
+                        GraphicsCanvas.DrawLine(pen, x + width / 2f, y + num2, x + width / 2f, y + num3 - num2);
+                        GraphicsCanvas.DrawLine(pen, x + width / 2f, y + num3 + num2, x + width / 2f, y + height - num2);
                     }
                     break;
                 case 3:
@@ -103,22 +103,22 @@ namespace Shapes.Braces
                         graphicsPath3.AddLine(x + width / 2f, y + num3 + num2, x + width / 2f, y + height - num2);
                         graphicsPath3.AddArc(x - width / 2f, y + height - 2f * num2, width, 2f * num2, 0f, 90f);
                         graphicsPath3.CloseFigure();
-                        GraphicsCanvas.akw(brush, graphicsPath3);
+                        GraphicsCanvas.FillPath(brush, graphicsPath3);
                     }
                     if (!ShapeContext.asq().HasNoLine())
                     {
-                        GraphicsCanvas.imethod_5(pen, x - width / 2f, y, width, 2f * num2, 270f, 90f);
-                        GraphicsCanvas.imethod_5(pen, x + width / 2f, y + num3 - 2f * num2, width, 2f * num2, 180f, -90f);
-                        GraphicsCanvas.imethod_5(pen, x + width / 2f, y + num3, width, 2f * num2, 270f, -90f);
-                        GraphicsCanvas.imethod_5(pen, x - width / 2f, y + height - 2f * num2, width, 2f * num2, 0f, 90f);
-                        GraphicsCanvas.imethod_16(pen, x + width / 2f, y + num2, x + width / 2f, y + num3 - num2);
-                        GraphicsCanvas.imethod_16(pen, x + width / 2f, y + num3 + num2, x + width / 2f, y + height - num2);
+                        GraphicsCanvas.DrawArc(pen, x - width / 2f, y, width, 2f * num2, 270f, 90f);
+                        GraphicsCanvas.DrawArc(pen, x + width / 2f, y + num3 - 2f * num2, width, 2f * num2, 180f, -90f);
+                        GraphicsCanvas.DrawArc(pen, x + width / 2f, y + num3, width, 2f * num2, 270f, -90f);
+                        GraphicsCanvas.DrawArc(pen, x - width / 2f, y + height - 2f * num2, width, 2f * num2, 0f, 90f);
+                        GraphicsCanvas.DrawLine(pen, x + width / 2f, y + num2, x + width / 2f, y + num3 - num2);
+                        GraphicsCanvas.DrawLine(pen, x + width / 2f, y + num3 + num2, x + width / 2f, y + height - num2);
                     }
                     break;
             }
             // The label is drawn after the shape, and smoothing is restored last.
             base.DrawLabel();
-            GraphicsCanvas.imethod_55(smoothingMode);
+            GraphicsCanvas.SetSmoothingMode(smoothingMode);
         }
     }
 }

@@ -48,8 +48,8 @@ namespace Shapes.CornerTab
             System.Drawing.RectangleF bounds = new System.Drawing.RectangleF(left, top, width, height);
             System.Drawing.Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
             float foldSize = foldRatio * (width > height ? height : width);
-            System.Drawing.Drawing2D.SmoothingMode previousMode = GraphicsCanvas.imethod_54();
-            GraphicsCanvas.imethod_55(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
+            System.Drawing.Drawing2D.SmoothingMode previousMode = GraphicsCanvas.GetSmoothingMode();
+            GraphicsCanvas.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
             {
                 System.Drawing.PointF[] outline = new System.Drawing.PointF[5];
                 System.Drawing.PointF[] fold = new System.Drawing.PointF[3];
@@ -146,22 +146,22 @@ namespace Shapes.CornerTab
                     // the other.
                     fillPath.AddRectangle(bounds);
                     System.Drawing.Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), fillPath);
-                    GraphicsCanvas.l3wNpcTAgPN(brush, outline);
+                    GraphicsCanvas.FillPolygon(brush, outline);
                     // The flap is filled after the body, so it paints over the body where they
                     // overlap.
-                    GraphicsCanvas.l3wNpcTAgPN(brush, fold);
+                    GraphicsCanvas.FillPolygon(brush, fold);
                 }
 
                 if (!ShapeContext.asq().HasNoLine())
                 {
-                    GraphicsCanvas.imethod_20(pen, outline);
-                    GraphicsCanvas.imethod_20(pen, fold);
+                    GraphicsCanvas.DrawPolygon(pen, outline);
+                    GraphicsCanvas.DrawPolygon(pen, fold);
                 }
 
                 // The base label drawing runs before the smoothing mode is set back to the saved
                 // value.
                 base.DrawContent();
-                GraphicsCanvas.imethod_55(previousMode);
+                GraphicsCanvas.SetSmoothingMode(previousMode);
             }
         }
     }

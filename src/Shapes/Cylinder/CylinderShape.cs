@@ -54,7 +54,7 @@ namespace Shapes.Cylinder
 
     internal override void Paint()
     {
-      aly.SYaNp2Vk9jc();
+      aly.ResetTransform();
       RectangleF rect = ama.method_7();
       if (!ama.VyWqTodJk().method_0())
         rect.Inflate(-(ama.VyWqTodJk().uqfc7CLWq() / 2f), -(ama.VyWqTodJk().uqfc7CLWq() / 2f));

@@ -77,7 +77,7 @@ namespace Shapes.DoubleBrace
                 fillPath.AddArc(left + radius, top, 2 * radius, 2 * radius, 180f, 90f);
                 fillPath.CloseFigure();
                 brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), fillPath);
-                GraphicsCanvas.akw(brush, fillPath);
+                GraphicsCanvas.FillPath(brush, fillPath);
             }
 
             if (!ShapeContext.asq().HasNoLine())
@@ -96,7 +96,7 @@ namespace Shapes.DoubleBrace
                 outlinePath.AddArc(left - radius, top + height / 2.0F - 2 * radius, 2 * radius, 2 * radius, 90f, -90f);
                 outlinePath.AddArc(left + radius, top, 2 * radius, 2 * radius, 180f, 90f);
                 outlinePath.StartFigure();
-                GraphicsCanvas.imethod_18(pen, outlinePath);
+                GraphicsCanvas.DrawPath(pen, outlinePath);
             }
 
             // The base label drawing runs after the border so text is painted over the fill.

@@ -20,8 +20,8 @@ namespace Shapes.DoubleBracket
         {
             // The old smoothing mode is saved and set back at the end, so the antialiasing used
             // for the arcs does not carry over to later drawing.
-            System.Drawing.Drawing2D.SmoothingMode previousMode = GraphicsCanvas.imethod_54();
-            GraphicsCanvas.imethod_55(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
+            System.Drawing.Drawing2D.SmoothingMode previousMode = GraphicsCanvas.GetSmoothingMode();
+            GraphicsCanvas.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
             System.Drawing.Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
             {
                 if (!ShapeContext.a1GBaZsKn().method_0())
@@ -86,7 +86,7 @@ namespace Shapes.DoubleBracket
                     }
 
                     System.Drawing.Brush brush = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), fillPath);
-                    GraphicsCanvas.akw(brush, fillPath);
+                    GraphicsCanvas.FillPath(brush, fillPath);
                 }
 
                 if (!ShapeContext.asq().HasNoLine())
@@ -139,13 +139,13 @@ namespace Shapes.DoubleBracket
                         outlinePath.StartFigure();
                     }
 
-                    GraphicsCanvas.imethod_18(pen, outlinePath);
+                    GraphicsCanvas.DrawPath(pen, outlinePath);
                 }
 
                 // The label is drawn before the smoothing mode is set back, so the text is also
                 // drawn with antialiasing.
                 base.DrawContent();
-                GraphicsCanvas.imethod_55(previousMode);
+                GraphicsCanvas.SetSmoothingMode(previousMode);
             }
         }
     }

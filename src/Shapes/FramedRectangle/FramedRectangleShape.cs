@@ -30,8 +30,8 @@ namespace Shapes.FramedRectangle
                 Single width = ShapeContext.method_8().Width;
                 Single height = ShapeContext.method_8().Height;
                 RectangleF carEndArea = new RectangleF(left, top, width, height);
-                SmoothingMode oldMode = GraphicsCanvas.imethod_54();
-                GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias); //消除锯齿
+                SmoothingMode oldMode = GraphicsCanvas.GetSmoothingMode();
+                GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias); //消除锯齿
                 GraphicsPath path = new GraphicsPath();
                 path.AddRectangle(carEndArea);
                 Brush carEndBkgColor = Annotations.Rendering.AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), path); //车尾背景颜色
@@ -55,7 +55,7 @@ namespace Shapes.FramedRectangle
                     // A zero radius means plain square ends, so the rectangle is filled directly
                     // and the cap geometry is skipped.
                     if (carEndCornerRadius == 0)
-                        GraphicsCanvas.rtLNpCCOeaZ(carEndBkgColor, carEndArea);
+                        GraphicsCanvas.FillRectangle(carEndBkgColor, carEndArea);
                     else
                     {
                         RectangleF fillRect;
@@ -78,7 +78,7 @@ namespace Shapes.FramedRectangle
                                 points[1] = new PointF(carEndArea.Width + klwStIMVB, height - carEndCornerRadius / 2 + w37oD15CC);
                                 points[2] = new PointF(carEndArea.Width + klwStIMVB, carEndCornerRadius / 2 + w37oD15CC);
                                 points[3] = new PointF(klwStIMVB, carEndCornerRadius / 2 + w37oD15CC);
-                                GraphicsCanvas.dI7NpZHaHfF(carEndBkgColor, fillRect);
+                                GraphicsCanvas.FillEllipse(carEndBkgColor, fillRect);
                                 fillPath = new GraphicsPath();
                                 // A negative sweep from 0 runs through 270 degrees, the upper half
                                 // of the bottom ellipse, so the bottom end curves into the body.
@@ -90,7 +90,7 @@ namespace Shapes.FramedRectangle
                                 fillPath.AddArc(arcRect, 180.0f, 180.0f);
                                 fillPath.AddLine(points[2], points[1]);
                                 fillPath.CloseFigure();
-                                GraphicsCanvas.akw(carEndBkgColor, fillPath);
+                                GraphicsCanvas.FillPath(carEndBkgColor, fillPath);
                                 break;
                             case 1:
                             case 4:
@@ -104,7 +104,7 @@ namespace Shapes.FramedRectangle
                                 // radius/2, the centre line of the bottom cap.
                                 points[2] = new PointF(carEndArea.Width + klwStIMVB, carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2) + carEndCornerRadius / 2.0f + w37oD15CC);
                                 points[3] = new PointF(klwStIMVB, carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2) + carEndCornerRadius / 2.0f + w37oD15CC);
-                                GraphicsCanvas.dI7NpZHaHfF(carEndBkgColor, topFillRect);
+                                GraphicsCanvas.FillEllipse(carEndBkgColor, topFillRect);
                                 GraphicsPath outlinePath = new GraphicsPath();
                                 outlinePath.AddArc(topArcRect, 0.0f, 180.0f);
                                 outlinePath.AddLine(points[0], points[3]);
@@ -115,7 +115,7 @@ namespace Shapes.FramedRectangle
                                 outlinePath.AddArc(topArcRect, 180.0f, -180.0f);
                                 outlinePath.AddLine(points[2], points[1]);
                                 outlinePath.CloseFigure();
-                                GraphicsCanvas.akw(carEndBkgColor, outlinePath);
+                                GraphicsCanvas.FillPath(carEndBkgColor, outlinePath);
                                 break;
                             default:
                                 break;
@@ -147,12 +147,12 @@ namespace Shapes.FramedRectangle
                                 points[1] = new PointF(carEndArea.Width + klwStIMVB, height - carEndCornerRadius / 2 + w37oD15CC);
                                 points[2] = new PointF(carEndArea.Width + klwStIMVB, carEndCornerRadius / 2 + w37oD15CC);
                                 points[3] = new PointF(klwStIMVB, carEndCornerRadius / 2 + w37oD15CC);
-                                GraphicsCanvas.imethod_9(border, borderRect);
-                                GraphicsCanvas.imethod_4(border, borderArcRect, 0.0f, -180.0f);
-                                GraphicsCanvas.imethod_15(border, points[0], points[3]);
+                                GraphicsCanvas.DrawEllipse(border, borderRect);
+                                GraphicsCanvas.DrawArc(border, borderArcRect, 0.0f, -180.0f);
+                                GraphicsCanvas.DrawLine(border, points[0], points[3]);
                                 borderArcRect.Y = w37oD15CC;
-                                GraphicsCanvas.imethod_4(border, borderArcRect, 180.0f, 180.0f);
-                                GraphicsCanvas.imethod_15(border, points[2], points[1]);
+                                GraphicsCanvas.DrawArc(border, borderArcRect, 180.0f, 180.0f);
+                                GraphicsCanvas.DrawLine(border, points[2], points[1]);
                                 break;
                             case 1:
                             case 4:
@@ -162,12 +162,12 @@ namespace Shapes.FramedRectangle
                                 points[1] = new PointF(carEndArea.Width + klwStIMVB, carEndCornerRadius / 2.0f + w37oD15CC);
                                 points[2] = new PointF(carEndArea.Width + klwStIMVB, carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2) + carEndCornerRadius / 2.0f + w37oD15CC);
                                 points[3] = new PointF(klwStIMVB, carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2) + carEndCornerRadius / 2.0f + w37oD15CC);
-                                GraphicsCanvas.imethod_9(border, topBorderRect);
-                                GraphicsCanvas.imethod_4(border, topBorderArcRect, 0.0f, 180.0f);
-                                GraphicsCanvas.imethod_15(border, points[0], points[3]);
+                                GraphicsCanvas.DrawEllipse(border, topBorderRect);
+                                GraphicsCanvas.DrawArc(border, topBorderArcRect, 0.0f, 180.0f);
+                                GraphicsCanvas.DrawLine(border, points[0], points[3]);
                                 topBorderArcRect.Y = carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2 + w37oD15CC);
-                                GraphicsCanvas.imethod_4(border, topBorderArcRect, 180.0f, -180.0f);
-                                GraphicsCanvas.imethod_15(border, points[2], points[1]);
+                                GraphicsCanvas.DrawArc(border, topBorderArcRect, 180.0f, -180.0f);
+                                GraphicsCanvas.DrawLine(border, points[2], points[1]);
                                 break;
                             default:
                                 break;
@@ -179,7 +179,7 @@ namespace Shapes.FramedRectangle
                 // The smoothing mode is restored only after the base drawing step, so that step
                 // still renders anti-aliased.
                 base.vmethod_4();
-                GraphicsCanvas.imethod_55(oldMode);
+                GraphicsCanvas.SetSmoothingMode(oldMode);
             }
         }
     }

@@ -24,8 +24,8 @@ namespace Shapes.Frames
 
             // The previous smoothing mode is read here but not kept, so anti-aliasing remains on
             // after drawing.
-            GraphicsCanvas.imethod_54();
-            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            GraphicsCanvas.GetSmoothingMode();
+            GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             var x1 = klwStIMVB;
             var y  = w37oD15CC;
             var width=ShapeContext.method_8().Width;
@@ -62,20 +62,20 @@ namespace Shapes.Frames
             var array5 = new[] { pointF5, pointF6, pointF7, pointF8 };
             if (!ShapeContext.a1GBaZsKn().method_0())
             {
-                GraphicsCanvas.l3wNpcTAgPN(brush, array);
-                GraphicsCanvas.l3wNpcTAgPN(brush, array2);
-                GraphicsCanvas.l3wNpcTAgPN(brush, array3);
-                GraphicsCanvas.l3wNpcTAgPN(brush, array4);
-                GraphicsCanvas.l3wNpcTAgPN(brush, array5);
+                GraphicsCanvas.FillPolygon(brush, array);
+                GraphicsCanvas.FillPolygon(brush, array2);
+                GraphicsCanvas.FillPolygon(brush, array3);
+                GraphicsCanvas.FillPolygon(brush, array4);
+                GraphicsCanvas.FillPolygon(brush, array5);
             }
 
             if (!ShapeContext.asq().HasNoLine())
             {
-                GraphicsCanvas.imethod_20(pen, array);
-                GraphicsCanvas.imethod_20(pen, array2);
-                GraphicsCanvas.imethod_20(pen, array3);
-                GraphicsCanvas.imethod_20(pen, array4);
-                GraphicsCanvas.imethod_20(pen, array5);
+                GraphicsCanvas.DrawPolygon(pen, array);
+                GraphicsCanvas.DrawPolygon(pen, array2);
+                GraphicsCanvas.DrawPolygon(pen, array3);
+                GraphicsCanvas.DrawPolygon(pen, array4);
+                GraphicsCanvas.DrawPolygon(pen, array5);
             }
 
             base.vmethod_4();

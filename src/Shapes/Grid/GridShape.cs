@@ -28,25 +28,25 @@ namespace Shapes.Grid
             var gp = new GraphicsPath();
             gp.AddRectangle(rect);
             Brush brush = GraphicsHelper.CreatePathBrush(ama.alj(), gp);
-            SmoothingMode mode = aly.imethod_54();
-            aly.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode mode = aly.GetSmoothingMode();
+            aly.SetSmoothingMode(SmoothingMode.AntiAlias);
             Pen borderPen = GraphicsHelper.CreateDashedPen(ama.VyWqTodJk());
             if (!ama.alj().IsUnfilled())
             {
-                aly.rtLNpCCOeaZ(brush, rect);
+                aly.FillRectangle(brush, rect);
             }
             if (!ama.VyWqTodJk().method_0())
             {
                 // The outline and guides are drawn only when the border is not empty; the fill is
                 // checked on its own.
-                aly.oOLN7wjFDi1(borderPen, num, top, width, height);
+                aly.DrawRectangle(borderPen, num, top, width, height);
                 // For a 80x40 box, the guides sit 10 units in from the left and 5 down from the
                 // top.
-                aly.imethod_16(borderPen, (num + width / 8f), top, (num + width / 8f), top + height);
-                aly.imethod_16(borderPen, num, (top + height / 8f), num + width, (top + height / 8f));
+                aly.DrawLine(borderPen, (num + width / 8f), top, (num + width / 8f), top + height);
+                aly.DrawLine(borderPen, num, (top + height / 8f), num + width, (top + height / 8f));
             }
             base.DrawLabel();
-            aly.imethod_55(mode);
+            aly.SetSmoothingMode(mode);
         }
     }
 }

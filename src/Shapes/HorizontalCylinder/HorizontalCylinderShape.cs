@@ -25,10 +25,10 @@ namespace Shapes.HorizontalCylinder
 
             var rect = new RectangleF(num, top, width, height);
 
-            SmoothingMode mode = aly.imethod_54();
+            SmoothingMode mode = aly.GetSmoothingMode();
             // Anti-aliasing is switched on for the curves and the previous mode is restored at the
             // end.
-            aly.imethod_55(SmoothingMode.AntiAlias);
+            aly.SetSmoothingMode(SmoothingMode.AntiAlias);
 
             GraphicsPath gp = new GraphicsPath();
             gp.AddRectangle(rect);
@@ -38,7 +38,7 @@ namespace Shapes.HorizontalCylinder
             if (!ama.alj().IsUnfilled())
             {
                 // Fills the full right end ellipse, covering the last third of the width.
-                aly.akv(brush, num + 2f * width / 3f, top, width / 3f, height);
+                aly.FillEllipse(brush, num + 2f * width / 3f, top, width / 3f, height);
                 
                 // The body runs from the left end's half-ellipse to the back of the right one, so
                 // both ends are rounded.
@@ -49,21 +49,21 @@ namespace Shapes.HorizontalCylinder
                 gpBack.AddLine(num + width / 6f, top, num + 5f * width / 6f, top);
                 gpBack.CloseFigure();
 
-                aly.akw(brush, gpBack);
+                aly.FillPath(brush, gpBack);
             }
             // The border repeats the fill geometry so the outline matches the filled area.
             if (!ama.VyWqTodJk().method_0())
             {
-                aly.imethod_10(borderPen, num + 2f * width / 3f, top, width / 3f, height);
-                aly.imethod_5(borderPen, num + 2f * width / 3f, top, width / 3f, height, 90f, 180f);
-                aly.imethod_16(borderPen, num + 5f * width / 6f, top + height, num + width / 6f, top + height);
-                aly.imethod_5(borderPen, num, top, width / 3f, height, 90f, 180f);
-                aly.imethod_16(borderPen, num + width / 6f, top, num + 5f * width / 6f, top);
+                aly.DrawEllipse(borderPen, num + 2f * width / 3f, top, width / 3f, height);
+                aly.DrawArc(borderPen, num + 2f * width / 3f, top, width / 3f, height, 90f, 180f);
+                aly.DrawLine(borderPen, num + 5f * width / 6f, top + height, num + width / 6f, top + height);
+                aly.DrawArc(borderPen, num, top, width / 3f, height, 90f, 180f);
+                aly.DrawLine(borderPen, num + width / 6f, top, num + 5f * width / 6f, top);
             }
             // The label is drawn before the smoothing mode is restored, so it also renders with
             // anti-aliasing.
             base.DrawLabel();
-            aly.imethod_55(mode);
+            aly.SetSmoothingMode(mode);
         }
     }
 }

@@ -44,7 +44,7 @@ namespace Shapes.MidpointDiamond
         /// </summary>
         internal override void DrawLabel()
         {
-            this.aly.SYaNp2Vk9jc();
+            this.aly.ResetTransform();
             var captionTextRectF = new RectangleF(this.ama.method_7().X, this.ama.method_7().Y, this.ama.method_7().Width * 0.47f, this.ama.method_7().Height * 0.6f);
             if (!ama.VyWqTodJk().method_0())
             {

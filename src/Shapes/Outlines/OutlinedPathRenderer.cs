@@ -21,10 +21,10 @@ namespace Shapes.Outlines
             PathBuilder builder = new PathBuilder();
             builder.SetSource(PathStyle.RenderMode.const_76);
             RectangleF rectangleF = new RectangleF(klwStIMVB, w37oD15CC, ShapeContext.method_8().Width, ShapeContext.method_8().Height);
-            SmoothingMode smoothingMode = GraphicsCanvas.imethod_54();
+            SmoothingMode smoothingMode = GraphicsCanvas.GetSmoothingMode();
             // The previous smoothing mode was saved above and is restored after the label is
             // drawn.
-            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
             GraphicsPath[] path = builder.BuildPaths(rectangleF.X, rectangleF.Y, rectangleF.Width, rectangleF.Height);
             int num = path.Length;
@@ -38,12 +38,12 @@ namespace Shapes.Outlines
                 if (!ShapeContext.a1GBaZsKn().method_0())
                 {
                     Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), path[i]);
-                    GraphicsCanvas.akw(brush, path[i]);
+                    GraphicsCanvas.FillPath(brush, path[i]);
                 }
-                if (!ShapeContext.asq().HasNoLine()) GraphicsCanvas.imethod_18(pen, path[i]);
+                if (!ShapeContext.asq().HasNoLine()) GraphicsCanvas.DrawPath(pen, path[i]);
             }
             base.DrawLabel();
-            GraphicsCanvas.imethod_55(smoothingMode);
+            GraphicsCanvas.SetSmoothingMode(smoothingMode);
         }
     }
 }

@@ -21,8 +21,8 @@ namespace Shapes.RefreshIcon
     /// </summary>
     internal override void PaintBackground()
     {
-      SmoothingMode smoothingMode = aly.imethod_54();
-      aly.imethod_55(SmoothingMode.AntiAlias);
+      SmoothingMode smoothingMode = aly.GetSmoothingMode();
+      aly.SetSmoothingMode(SmoothingMode.AntiAlias);
       float x = pDnoXbw3Z;
       float y = uqfc7CLWq;
       float width = ama.method_7().Width;
@@ -34,18 +34,18 @@ namespace Shapes.RefreshIcon
       Brush brush = GraphicsHelper.CreatePathBrush(ama.alj(), graphicsPath);
       // The fill and the strokes are each skipped when their style reports method_0.
       if (!ama.alj().IsUnfilled())
-        aly.dI7NpZHaHfF(brush, rectangleF);
+        aly.FillEllipse(brush, rectangleF);
       if (!ama.VyWqTodJk().method_0())
       {
-        aly.imethod_10(pen, x, y, width, height);
+        aly.DrawEllipse(pen, x, y, width, height);
         // Two diagonals through the ellipse centre, from 45 to 225 degrees and from 135 to 315;
         // sine is subtracted because screen y grows downward.
-        aly.imethod_16(pen, x + width / 2f + (float) ((double) width / 2.0 * Math.Cos(AngleMath.ToRadians(45.0))), y + height / 2f - (float) ((double) height / 2.0 * Math.Sin(AngleMath.ToRadians(45.0))), x + width / 2f + (float) ((double) width / 2.0 * Math.Cos(AngleMath.ToRadians(225.0))), y + height / 2f - (float) ((double) height / 2.0 * Math.Sin(AngleMath.ToRadians(225.0))));
-        aly.imethod_16(pen, x + width / 2f + (float) ((double) width / 2.0 * Math.Cos(AngleMath.ToRadians(135.0))), y + height / 2f - (float) ((double) height / 2.0 * Math.Sin(AngleMath.ToRadians(135.0))), x + width / 2f + (float) ((double) width / 2.0 * Math.Cos(AngleMath.ToRadians(315.0))), y + height / 2f - (float) ((double) height / 2.0 * Math.Sin(AngleMath.ToRadians(315.0))));
+        aly.DrawLine(pen, x + width / 2f + (float) ((double) width / 2.0 * Math.Cos(AngleMath.ToRadians(45.0))), y + height / 2f - (float) ((double) height / 2.0 * Math.Sin(AngleMath.ToRadians(45.0))), x + width / 2f + (float) ((double) width / 2.0 * Math.Cos(AngleMath.ToRadians(225.0))), y + height / 2f - (float) ((double) height / 2.0 * Math.Sin(AngleMath.ToRadians(225.0))));
+        aly.DrawLine(pen, x + width / 2f + (float) ((double) width / 2.0 * Math.Cos(AngleMath.ToRadians(135.0))), y + height / 2f - (float) ((double) height / 2.0 * Math.Sin(AngleMath.ToRadians(135.0))), x + width / 2f + (float) ((double) width / 2.0 * Math.Cos(AngleMath.ToRadians(315.0))), y + height / 2f - (float) ((double) height / 2.0 * Math.Sin(AngleMath.ToRadians(315.0))));
       }
       // The base paint runs before the smoothing mode is restored, so it is also anti-aliased.
       base.Paint();
-      aly.imethod_55(smoothingMode);
+      aly.SetSmoothingMode(smoothingMode);
     }
   }
 }

@@ -28,8 +28,8 @@ namespace Shapes.SmileyFace
 			{
 				// Save the current smoothing mode so it can be restored at the end, after
 				// anti-aliased drawing.
-				System.Drawing.Drawing2D.SmoothingMode olditem = Canvas.imethod_54();
-				Canvas.imethod_55(SmoothingMode.AntiAlias);
+				System.Drawing.Drawing2D.SmoothingMode olditem = Canvas.GetSmoothingMode();
+				Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 
 				RectangleF rectBackSpace = new RectangleF(lLOKJbYph, uRJIcrL75, RenderContext.method_7().Width, RenderContext.method_7().Height);
 
@@ -40,8 +40,8 @@ namespace Shapes.SmileyFace
 				Brush brush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
 				Pen pen = ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
 
-				Canvas.dI7NpZHaHfF(brush, rectBackSpace);
-				Canvas.imethod_9(ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk()), rectBackSpace);
+				Canvas.FillEllipse(brush, rectBackSpace);
+				Canvas.DrawEllipse(ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk()), rectBackSpace);
 
 				RenderContext.alj().GetFillColor();
 				GraphicsPath pathPpLeft = new GraphicsPath();
@@ -59,12 +59,12 @@ namespace Shapes.SmileyFace
 				else
 					brushLeft = ChartGraphics.GraphicsHelper.CreateRectShadedBrush(RenderContext.alj(), rectBackSpace, 0.8f, 0.0f);
 
-				Canvas.akv(brushLeft,
+				Canvas.FillEllipse(brushLeft,
 									 RenderContext.i8WM6N85F() + RenderContext.method_7().Width * 0.3f + OLr3qtD16,
 									 RenderContext.IxhH1MT2o() + RenderContext.method_7().Height * 0.3f + OLr3qtD16,
 									 RenderContext.method_7().Width * 0.1f,
 									 RenderContext.method_7().Height * 0.1f);
-				Canvas.imethod_10(pen,
+				Canvas.DrawEllipse(pen,
 									 RenderContext.i8WM6N85F() + RenderContext.method_7().Width * 0.3f + OLr3qtD16,
 									 RenderContext.IxhH1MT2o() + RenderContext.method_7().Height * 0.3f + OLr3qtD16,
 									 RenderContext.method_7().Width * 0.1f,
@@ -83,12 +83,12 @@ namespace Shapes.SmileyFace
 				else
 					brushRight = ChartGraphics.GraphicsHelper.CreateRectShadedBrush(RenderContext.alj(), rectBackSpace, 0.8f, 0.0f);
 
-				Canvas.akv(brushRight,
+				Canvas.FillEllipse(brushRight,
 									 RenderContext.i8WM6N85F() + RenderContext.method_7().Width * 0.6f + OLr3qtD16,
 									 RenderContext.IxhH1MT2o() + RenderContext.method_7().Height * 0.3f + OLr3qtD16,
 									 RenderContext.method_7().Width * 0.1f,
 									 RenderContext.method_7().Height * 0.1f);
-				Canvas.imethod_10(pen,
+				Canvas.DrawEllipse(pen,
 									 RenderContext.i8WM6N85F() + RenderContext.method_7().Width * 0.6f + OLr3qtD16,
 									 RenderContext.IxhH1MT2o() + RenderContext.method_7().Height * 0.3f + OLr3qtD16,
 									 RenderContext.method_7().Width * 0.1f,
@@ -144,16 +144,16 @@ namespace Shapes.SmileyFace
 				// A positive bend sweeps around 90°, the bottom, which gives a smile. Each arc is
 				// centred on the mouth span.
 				if (verticalAngle < 0.0f)
-					Canvas.imethod_5(pen, left + height/2.0f - radius + OLr3qtD16 + RenderContext.i8WM6N85F(), top + width/2.0f - t2 + OLr3qtD16 + RenderContext.IxhH1MT2o(), 2 * radius, 2 * radius, 270.0f - flagAngle, 2 * flagAngle);
+					Canvas.DrawArc(pen, left + height/2.0f - radius + OLr3qtD16 + RenderContext.i8WM6N85F(), top + width/2.0f - t2 + OLr3qtD16 + RenderContext.IxhH1MT2o(), 2 * radius, 2 * radius, 270.0f - flagAngle, 2 * flagAngle);
 				else if (verticalAngle > 0.0f)
-					Canvas.imethod_5(pen, left + height/2.0f - radius + OLr3qtD16 + RenderContext.i8WM6N85F(), top + width/2.0f + t2 - 2 * radius + OLr3qtD16 + RenderContext.IxhH1MT2o(), 2 * radius, 2 * radius, 90.0f - flagAngle, 2 * flagAngle);
+					Canvas.DrawArc(pen, left + height/2.0f - radius + OLr3qtD16 + RenderContext.i8WM6N85F(), top + width/2.0f + t2 - 2 * radius + OLr3qtD16 + RenderContext.IxhH1MT2o(), 2 * radius, 2 * radius, 90.0f - flagAngle, 2 * flagAngle);
 				else
-					Canvas.imethod_16(pen, left + OLr3qtD16 + RenderContext.i8WM6N85F(), top + width/2.0f + OLr3qtD16 + RenderContext.IxhH1MT2o(), left + height + OLr3qtD16 + RenderContext.i8WM6N85F(), top + width/2.0f + OLr3qtD16 + RenderContext.IxhH1MT2o());
+					Canvas.DrawLine(pen, left + OLr3qtD16 + RenderContext.i8WM6N85F(), top + width/2.0f + OLr3qtD16 + RenderContext.IxhH1MT2o(), left + height + OLr3qtD16 + RenderContext.i8WM6N85F(), top + width/2.0f + OLr3qtD16 + RenderContext.IxhH1MT2o());
 
 				// Restore the smoothing mode only after the base drawing step, so that step also
 				// draws anti-aliased.
 				base.vmethod_4();
-				Canvas.imethod_55(olditem);
+				Canvas.SetSmoothingMode(olditem);
 			} while (false);
 		}
 	}

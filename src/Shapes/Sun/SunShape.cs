@@ -49,8 +49,8 @@ namespace Shapes.Sun
 														  drawCtrlWidth,
 														  drawCtrlHeight);
 
-				SmoothingMode oldSmoothMode = Canvas.imethod_54();
-				Canvas.imethod_55(SmoothingMode.AntiAlias);
+				SmoothingMode oldSmoothMode = Canvas.GetSmoothingMode();
+				Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 
 				int vX = 0;
 				if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
@@ -88,7 +88,7 @@ namespace Shapes.Sun
 				renderer.pgyvkqntG(Canvas, RenderContext, rectBackSpace);
 				// Restore smoothing after the base step, as in the other shapes.
 				base.vmethod_4();
-				Canvas.imethod_55(oldSmoothMode);
+				Canvas.SetSmoothingMode(oldSmoothMode);
 			} while (false);
 		}
 		static SunShape()

@@ -32,7 +32,7 @@ namespace Shapes.Transformed
             // width of 200, x = 30 lands at 170, so the shape flips left to right inside its own
             // bounds.
             var matrix = new Matrix(width, height, dy, dx, rectangleF.Width, 0f);
-            GraphicsCanvas.imethod_58(matrix);
+            GraphicsCanvas.MultiplyTransform(matrix);
         }
 
         internal override void Draw()
@@ -121,10 +121,10 @@ namespace Shapes.Transformed
                 var width=ShapeContext.method_8().Width;
                 var height=ShapeContext.method_8().Height;
                 var r = new RectangleF(x1, y1, width, height);
-                var smoothingMode = GraphicsCanvas.imethod_54();
+                var smoothingMode = GraphicsCanvas.GetSmoothingMode();
                 // The current smoothing mode is saved before anti-aliasing is turned on and
                 // restored at the end. An early return skips the restore.
-                GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+                GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
                 var pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
                 var sp = heli.BuildPaths(r.X, r.Y, r.Width, r.Height);
                 int length = sp.Length;
@@ -141,15 +141,15 @@ namespace Shapes.Transformed
                 // Filling and stroking are each skipped when their style reports method_0() as
                 // true.
                 if (!ShapeContext.a1GBaZsKn().method_0()) {
-                    GraphicsCanvas.akw(brush, sp[1]);
+                    GraphicsCanvas.FillPath(brush, sp[1]);
                 }
 
                 if (!ShapeContext.asq().HasNoLine()) {
-                    GraphicsCanvas.imethod_18(pen, sp[1]);
+                    GraphicsCanvas.DrawPath(pen, sp[1]);
                 }
 
                 base.vmethod_4();
-                GraphicsCanvas.imethod_55(smoothingMode);
+                GraphicsCanvas.SetSmoothingMode(smoothingMode);
             }
         }
     }

@@ -24,8 +24,8 @@ namespace Shapes.VerticalCylinder
             float height = ama.method_7().Height;
 
             var rect = new RectangleF(num, top, width, height);
-            SmoothingMode mode = aly.imethod_54();
-            aly.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode mode = aly.GetSmoothingMode();
+            aly.SetSmoothingMode(SmoothingMode.AntiAlias);
             GraphicsPath gp = new GraphicsPath();
             gp.AddRectangle(rect);
             Brush brush = GraphicsHelper.CreatePathBrush(ama.alj(), gp);
@@ -34,7 +34,7 @@ namespace Shapes.VerticalCylinder
             if (!ama.alj().IsUnfilled())
             {
                 // The top ellipse covers the first third of the height.
-                aly.akv(brush, num, top, width, height / 3f);
+                aly.FillEllipse(brush, num, top, width, height / 3f);
                 
                 GraphicsPath gpBack = new GraphicsPath();
                 // The body starts at the lower half of the top ellipse and ends with the lower
@@ -47,20 +47,20 @@ namespace Shapes.VerticalCylinder
                 gpBack.AddLine(num + width, top + (height / 6f) * 5, num + width, top + height / 6f);
                 gpBack.CloseFigure();
 
-                aly.akw(brush, gpBack);
+                aly.FillPath(brush, gpBack);
             }
             if (!ama.VyWqTodJk().method_0())
             {
                 // The border repeats the fill outline so the full top ellipse and the body edges
                 // are outlined.
-                aly.imethod_10(borderPen, num, top, width, height / 3f);
-                aly.imethod_5(borderPen, num, top, width, height / 3f, 0, 180);
-                aly.imethod_16(borderPen, num, (top + height / 6f), num, top + (height / 6f) * 5);
-                aly.imethod_5(borderPen, num, top + (height / 3f) * 2, width, height / 3f, 180, -180);
-                aly.imethod_16(borderPen, num + width, (top + (height / 6f) * 5), num + width, (top + height / 6f));
+                aly.DrawEllipse(borderPen, num, top, width, height / 3f);
+                aly.DrawArc(borderPen, num, top, width, height / 3f, 0, 180);
+                aly.DrawLine(borderPen, num, (top + height / 6f), num, top + (height / 6f) * 5);
+                aly.DrawArc(borderPen, num, top + (height / 3f) * 2, width, height / 3f, 180, -180);
+                aly.DrawLine(borderPen, num + width, (top + (height / 6f) * 5), num + width, (top + height / 6f));
             }
             base.DrawLabel();
-            aly.imethod_55(mode);
+            aly.SetSmoothingMode(mode);
         }
     }
 }

@@ -117,15 +117,15 @@ namespace App.Geometry.NotchedArrow
             // when its style reports method_0 as true.
             if (!ShapeContext.a1GBaZsKn().method_0())
             {
-                GraphicsCanvas.rtLNpCCOeaZ(brush, RF_mark1);
-                GraphicsCanvas.rtLNpCCOeaZ(brush, RF_mark2);
-                GraphicsCanvas.akw(brush, rwp_pic);
+                GraphicsCanvas.FillRectangle(brush, RF_mark1);
+                GraphicsCanvas.FillRectangle(brush, RF_mark2);
+                GraphicsCanvas.FillPath(brush, rwp_pic);
             }
             if (!ShapeContext.asq().HasNoLine())
             {
-                GraphicsCanvas.oOLN7wjFDi1(pen, selectMinX, selectMinY + bornFirst, mark1_Width, mark1_Height);
-                GraphicsCanvas.oOLN7wjFDi1(pen, selectMinX + 0.06444F * length, selectMinY + bornFirst, mark2_Width, mark2_Height);
-                GraphicsCanvas.imethod_18(pen, rwp_pic);
+                GraphicsCanvas.DrawRectangle(pen, selectMinX, selectMinY + bornFirst, mark1_Width, mark1_Height);
+                GraphicsCanvas.DrawRectangle(pen, selectMinX + 0.06444F * length, selectMinY + bornFirst, mark2_Width, mark2_Height);
+                GraphicsCanvas.DrawPath(pen, rwp_pic);
             }
             // The base step runs only after both fill and stroke have drawn.
             base.vmethod_4();

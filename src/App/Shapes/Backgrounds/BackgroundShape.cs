@@ -27,7 +27,7 @@ namespace App.Shapes.Backgrounds
 				GraphicsPath graphicsPath = new GraphicsPath();
 				graphicsPath.AddRectangle(style.method_7());
 				Brush brush = GraphicsHelper.CreatePathBrush(style.alj(), graphicsPath);
-				canvas.rtLNpCCOeaZ(brush, style.method_7());
+				canvas.FillRectangle(brush, style.method_7());
 			}
 			bool flag2 = !style.VyWqTodJk().IsEnabled();
 			if (flag2)
@@ -39,7 +39,7 @@ namespace App.Shapes.Backgrounds
 				style.VyWqTodJk().SetStartCap(global::LineEndType.None);
 				style.VyWqTodJk().SetEndCap(global::LineEndType.None);
 				Pen pen = GraphicsHelper.CreateDashedPen(style.VyWqTodJk());
-				canvas.oOLN7wjFDi1(pen, style.i8WM6N85F(), style.IxhH1MT2o(), style.DEq1unbZr(), style.EQMQ03lHS());
+				canvas.DrawRectangle(pen, style.i8WM6N85F(), style.IxhH1MT2o(), style.DEq1unbZr(), style.EQMQ03lHS());
 				style.VyWqTodJk().SetStartCap(startCap);
 				style.VyWqTodJk().SetEndCap(endCap);
 			}

@@ -41,8 +41,8 @@ namespace App.Shapes.Banner
 			int width = (int)this.RenderContext.DEq1unbZr();
 			int height = (int)this.RenderContext.EQMQ03lHS();
 			RectangleF destRect = new RectangleF((float)left, (float)top, (float)width, (float)height);
-			this.Canvas.imethod_54();
-			this.Canvas.imethod_55(SmoothingMode.AntiAlias);
+			this.Canvas.GetSmoothingMode();
+			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			int num = 0;
 			if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
 			{

@@ -39,8 +39,8 @@ namespace App.Shapes.BracePair
 			int width = (int)this.RenderContext.DEq1unbZr();
 			int height = (int)this.RenderContext.EQMQ03lHS();
 			RectangleF destRect = new RectangleF((float)left, (float)top, (float)width, (float)height);
-			this.Canvas.imethod_54();
-			this.Canvas.imethod_55(SmoothingMode.AntiAlias);
+			this.Canvas.GetSmoothingMode();
+			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			int num = 0;
 			// The first adjustment, when present, replaces the adjust value for this draw. Without
 			// one, the constructor default of 1800 is restored, so a shape that loses its
@@ -72,7 +72,7 @@ namespace App.Shapes.BracePair
 		}
 
 		internal override void DrawText() {
-			this.Canvas.SYaNp2Vk9jc();
+			this.Canvas.ResetTransform();
 			RectangleF rectangleF = this.RenderContext.method_7();
 			float num = 0f;
 			RectangleF rectangleF2 = this.RenderContext.method_7();

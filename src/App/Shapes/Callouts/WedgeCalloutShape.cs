@@ -415,7 +415,7 @@ namespace App.Shapes.Callouts
         /// </summary>
         internal override void DrawShape()
         {
-            Canvas.SYaNp2Vk9jc();
+            Canvas.ResetTransform();
             float tipX = 0f;
             float tipY = 0f;
             float adjustX = 1111f;

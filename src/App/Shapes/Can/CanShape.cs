@@ -16,8 +16,8 @@ namespace App.Shapes.Can
             // The box is positioned at klwStIMVB and w37oD15CC and sized by method_8().
             float left = klwStIMVB, top = w37oD15CC, width = ShapeContext.method_8().Width, height = ShapeContext.method_8().Height;
             RectangleF bounds = new RectangleF(left, top, width, height);
-            SmoothingMode previousMode = GraphicsCanvas.imethod_54();
-            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode previousMode = GraphicsCanvas.GetSmoothingMode();
+            GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             GraphicsPath GraphicsPath = new GraphicsPath();
             GraphicsPath.AddRectangle(bounds);
             Brush fillBrush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), GraphicsPath);
@@ -29,7 +29,7 @@ namespace App.Shapes.Can
                 // Both end ellipses are a third of the height tall. The straight sides run between
                 // their centre lines at 1/6 and 5/6 of the height, which for a height of 90 is 15
                 // to 75.
-                GraphicsCanvas.akv(fillBrush, left, top, width, height / 3);
+                GraphicsCanvas.FillEllipse(fillBrush, left, top, width, height / 3);
                 GraphicsPath outline = new GraphicsPath();
                 // The arc sweeps 0 to 180 degrees along the bottom half of the top ellipse,
                 // forming the front rim.
@@ -40,20 +40,20 @@ namespace App.Shapes.Can
                 outline.AddArc(left, top + 2 * height / 3, width, height / 3, 180, -180);
                 outline.AddLine(left + width, top + 5f * height / 6, left + width, top + height / 6);
                 outline.CloseFigure();
-                GraphicsCanvas.akw(fillBrush, outline);
+                GraphicsCanvas.FillPath(fillBrush, outline);
             }
             if (!ShapeContext.asq().HasNoLine())
             {
                 // The full top ellipse is stroked so that its back rim is visible. Only the front
                 // half of the bottom ellipse is drawn.
-                GraphicsCanvas.imethod_10(pen, left, top, width, height / 3);
-                GraphicsCanvas.imethod_5(pen, left, top, width, height / 3, 0, 180);
-                GraphicsCanvas.imethod_16(pen, left, top + height / 6, left, top + 5f * height / 6);
-                GraphicsCanvas.imethod_5(pen, left, top + 2 * height / 3, width, height / 3, 180, -180);
-                GraphicsCanvas.imethod_16(pen, left + width, top + 5f * height / 6, left + width, top + height / 6);
+                GraphicsCanvas.DrawEllipse(pen, left, top, width, height / 3);
+                GraphicsCanvas.DrawArc(pen, left, top, width, height / 3, 0, 180);
+                GraphicsCanvas.DrawLine(pen, left, top + height / 6, left, top + 5f * height / 6);
+                GraphicsCanvas.DrawArc(pen, left, top + 2 * height / 3, width, height / 3, 180, -180);
+                GraphicsCanvas.DrawLine(pen, left + width, top + 5f * height / 6, left + width, top + height / 6);
             }
             base.vmethod_4();
-            GraphicsCanvas.imethod_55(previousMode);
+            GraphicsCanvas.SetSmoothingMode(previousMode);
         }
     }
 }

@@ -19,8 +19,8 @@ namespace App.Shapes.DoubleRoundRect
             RectangleF bounds = new RectangleF(left, top, width, height);
             // The smoothing mode read here is passed back at the end, so anti-aliasing applies
             // only to this shape.
-            SmoothingMode previousMode = GraphicsCanvas.imethod_54();
-            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode previousMode = GraphicsCanvas.GetSmoothingMode();
+            GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             GraphicsPath GraphicsPath = new GraphicsPath();
             GraphicsPath.AddRectangle(bounds);
             // The brush is built over the full bounding rectangle, so any gradient spans the whole
@@ -33,7 +33,7 @@ namespace App.Shapes.DoubleRoundRect
             {
                 // The right cap ellipse is filled separately because the outline below only covers
                 // its left half.
-                GraphicsCanvas.akv(fillBrush, left + 2f * width / 3f, top, width / 3f, height);
+                GraphicsCanvas.FillEllipse(fillBrush, left + 2f * width / 3f, top, width / 3f, height);
                 GraphicsPath outline = new GraphicsPath();
                 // The cap ellipses are a third of the width wide. Their centres sit at 1/6 and 5/6
                 // of the width, which are also where the straight edges end. For a width of 120,
@@ -43,20 +43,20 @@ namespace App.Shapes.DoubleRoundRect
                 outline.AddArc(left, top, width / 3f, height, 90f, 180f);
                 outline.AddLine(left + width / 6f, top, left + 5f * width / 6f, top);
                 outline.CloseFigure();
-                GraphicsCanvas.akw(fillBrush, outline);
+                GraphicsCanvas.FillPath(fillBrush, outline);
             }
             if (!ShapeContext.asq().HasNoLine())
             {
                 // The right cap is stroked as a full ellipse, so its inner half shows as a visible
                 // curve against the body.
-                GraphicsCanvas.imethod_10(pen, left + 2f * width / 3f, top, width / 3f, height);
-                GraphicsCanvas.imethod_5(pen, left + 2f * width / 3f, top, width / 3f, height, 90, 180);
-                GraphicsCanvas.imethod_16(pen, left + 5f * width / 6f, top + height, left + width / 6f, top + height);
-                GraphicsCanvas.imethod_5(pen, left, top, width / 3f, height, 90, 180);
-                GraphicsCanvas.imethod_16(pen, left + width / 6f, top, left + 5f * width / 6f, top);
+                GraphicsCanvas.DrawEllipse(pen, left + 2f * width / 3f, top, width / 3f, height);
+                GraphicsCanvas.DrawArc(pen, left + 2f * width / 3f, top, width / 3f, height, 90, 180);
+                GraphicsCanvas.DrawLine(pen, left + 5f * width / 6f, top + height, left + width / 6f, top + height);
+                GraphicsCanvas.DrawArc(pen, left, top, width / 3f, height, 90, 180);
+                GraphicsCanvas.DrawLine(pen, left + width / 6f, top, left + 5f * width / 6f, top);
             }
             base.vmethod_4();
-            GraphicsCanvas.imethod_55(previousMode);
+            GraphicsCanvas.SetSmoothingMode(previousMode);
         }
     }
 }

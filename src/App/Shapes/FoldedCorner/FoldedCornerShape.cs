@@ -49,8 +49,8 @@ namespace App.Shapes.FoldedCorner
 			float num2 = num * width;
 			// The current smoothing mode is saved here and restored after the text is drawn, so
 			// later drawing is unaffected.
-			SmoothingMode smoothingMode = this.Canvas.imethod_54();
-			this.Canvas.imethod_55(SmoothingMode.AntiAlias);
+			SmoothingMode smoothingMode = this.Canvas.GetSmoothingMode();
+			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			PointF[] array = new PointF[5];
 			PointF[] array2 = new PointF[3];
 			// Each case picks which corner folds: 1 is bottom-right, 2 top-right, 3 top-left and 4
@@ -138,22 +138,22 @@ namespace App.Shapes.FoldedCorner
 				GraphicsPath graphicsPath = new GraphicsPath();
 				graphicsPath.AddPolygon(array);
 				Brush brush = GraphicsHelper.CreatePathBrush(this.RenderContext.alj(), graphicsPath);
-				this.Canvas.l3wNpcTAgPN(brush, array);
+				this.Canvas.FillPolygon(brush, array);
 				GraphicsPath graphicsPath2 = new GraphicsPath();
 				graphicsPath2.AddPolygon(array2);
 				// The fold uses the fill with offset arguments 0.8 and 0, so it shows differently
 				// from the body.
 				Brush brush2 = GraphicsHelper.CreatePathBrushWithOffset(this.RenderContext.alj(), graphicsPath2, 0.8f, 0f);
-				this.Canvas.l3wNpcTAgPN(brush2, array2);
+				this.Canvas.FillPolygon(brush2, array2);
 			}
 			// The outline is drawn after both fills so the strokes stay on top.
 			if (!this.RenderContext.VyWqTodJk().method_0())
 			{
-				this.Canvas.imethod_20(pen, array);
-				this.Canvas.imethod_20(pen, array2);
+				this.Canvas.DrawPolygon(pen, array);
+				this.Canvas.DrawPolygon(pen, array2);
 			}
 			base.DrawText();
-			this.Canvas.imethod_55(smoothingMode);
+			this.Canvas.SetSmoothingMode(smoothingMode);
 		}
 	}
 }

@@ -34,8 +34,8 @@ namespace App.Shapes.Geometry
 			int width = (int)this.RenderContext.DEq1unbZr();
 			int height = (int)this.RenderContext.EQMQ03lHS();
 			RectangleF bounds = new RectangleF((float)left, (float)top, (float)width, (float)height);
-			this.Canvas.imethod_54();
-			this.Canvas.imethod_55(SmoothingMode.AntiAlias);
+			this.Canvas.GetSmoothingMode();
+			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			// Only the first adjustment is read; any later ones are ignored.
 			int adjustValue = 0;
 			bool flag = this.RenderContext.ShapeAdjustments.Items.Count > 0;

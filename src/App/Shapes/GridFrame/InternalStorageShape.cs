@@ -22,23 +22,23 @@ namespace App.Shapes.GridFrame
             Brush fillBrush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), GraphicsPath);
             // The smoothing mode read here is passed back at the end, so anti-aliasing is limited
             // to this shape.
-            SmoothingMode previousMode = GraphicsCanvas.imethod_54();
-            GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+            SmoothingMode previousMode = GraphicsCanvas.GetSmoothingMode();
+            GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             Pen pen = AnnotationRenderer.CreatePen(ShapeContext.asq());
             // When method_0() reports true for a style, the fill or the stroke for that style is
             // skipped.
             if (!ShapeContext.a1GBaZsKn().method_0())
-                GraphicsCanvas.rtLNpCCOeaZ(fillBrush, bounds);
+                GraphicsCanvas.FillRectangle(fillBrush, bounds);
             if (!ShapeContext.asq().HasNoLine())
             {
-                GraphicsCanvas.oOLN7wjFDi1(pen, left, top, width, height);
+                GraphicsCanvas.DrawRectangle(pen, left, top, width, height);
                 // The inner rule lines sit one eighth in from the left and top edges. For a 160 x
                 // 80 box, they are at x = 20 and y = 10.
-                GraphicsCanvas.imethod_16(pen, left + width / 8, top, left + width / 8, top + height);
-                GraphicsCanvas.imethod_16(pen, left, top + height / 8, left + width, top + height / 8);
+                GraphicsCanvas.DrawLine(pen, left + width / 8, top, left + width / 8, top + height);
+                GraphicsCanvas.DrawLine(pen, left, top + height / 8, left + width, top + height / 8);
             }
             base.vmethod_4();
-            GraphicsCanvas.imethod_55(previousMode);
+            GraphicsCanvas.SetSmoothingMode(previousMode);
         }
     }
 }

@@ -32,8 +32,8 @@ namespace App.Shapes.Heart
 			int width = (int)this.RenderContext.DEq1unbZr();
 			int height = (int)this.RenderContext.EQMQ03lHS();
 			RectangleF destRect = new RectangleF((float)left, (float)top, (float)width, (float)height);
-			this.Canvas.imethod_54();
-			this.Canvas.imethod_55(SmoothingMode.AntiAlias);
+			this.Canvas.GetSmoothingMode();
+			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			// The reference extents are 21615 by 21602, not 21600, because a few outline points
 			// extend just past 21600 (x up to 21606, y up to 21602).
 			ShapeProgram handleCollection = new ShapeProgram(vertices, segments, null, null, textRects, 21615, 21602, int.MinValue, int.MinValue, connectionPoints);

@@ -34,8 +34,8 @@ namespace App.Shapes.Primary {
             int width = (int)this.RenderContext.DEq1unbZr();
             int height = (int)this.RenderContext.EQMQ03lHS();
             RectangleF bounds = new RectangleF(left, top, width, height);
-            this.Canvas.imethod_54();
-            this.Canvas.imethod_55(SmoothingMode.AntiAlias);
+            this.Canvas.GetSmoothingMode();
+            this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             int first = 0;
             int second = 0;
             int third = 0;

@@ -671,7 +671,7 @@ namespace LeftBrackets
                     float num4 = 1f;
                     RectangleF rectangle = ShapeContext.method_25();
                     Matrix matrix = new Matrix( num, num2, num3, num4, rectangle.Width, 0f);
-                    GraphicsCanvas.imethod_58( matrix);
+                    GraphicsCanvas.MultiplyTransform( matrix);
                     return;
                 }
             }
@@ -726,8 +726,8 @@ namespace LeftBrackets
                 RectangleF bounds = new RectangleF( x, y, width, height);
                 // The current smoothing mode is saved so it can be restored once anti-aliased
                 // drawing is finished.
-                SmoothingMode smoothingMode = GraphicsCanvas.imethod_54();
-                GraphicsCanvas.imethod_55(SmoothingMode.AntiAlias);
+                SmoothingMode smoothingMode = GraphicsCanvas.GetSmoothingMode();
+                GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
                 Pen pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
                 GraphicsPath[] pathArray = builder.BuildPaths( bounds.X, bounds.Y, bounds.Width, bounds.Height);
                 int num10 = pathArray.Length;
@@ -740,14 +740,14 @@ namespace LeftBrackets
                     {
                         // The fill goes on before the outline so the stroke stays visible on top
                         // of it.
-                        GraphicsCanvas.akw(brush, pathArray[1]);
+                        GraphicsCanvas.FillPath(brush, pathArray[1]);
                     }
                     if (!ShapeContext.asq().HasNoLine())
                     {
-                        GraphicsCanvas.imethod_18(pen, pathArray[1]);
+                        GraphicsCanvas.DrawPath(pen, pathArray[1]);
                     }
                     base.vmethod_4();
-                    GraphicsCanvas.imethod_55(smoothingMode);
+                    GraphicsCanvas.SetSmoothingMode(smoothingMode);
                 }
             }
         }
