@@ -50,7 +50,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Check whether the corresponding cell matches the filter condition.
         /// </summary>
-        internal bool Matches(Cell cell)
+        internal bool Matches(cell cell)
         {
             return true;
         }

@@ -411,7 +411,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The formula data changed (references moved): the text is made again from it.
 		/// </summary>
-		internal void Refresh(Cell cell)
+		internal void Refresh(cell cell)
 		{
 			if (this.formulaData != null)
 			{

@@ -32,7 +32,7 @@ namespace WelsaTor.Tests.Engine
         private static List<string> Names(System.Collections.IEnumerable cells)
         {
             List<string> names = new List<string>();
-            foreach (Cell cell in cells)
+            foreach (cell cell in cells)
             {
                 names.Add(cell.StringValue);
             }

@@ -20,7 +20,7 @@ internal class CellCacheRecord
 
 	internal Hyperlink Hyperlink;
 
-	internal Cell Cell;
+	internal cell Cell;
 
 	internal int OutlineLevel = -1;
 
@@ -52,7 +52,7 @@ internal class CellCacheRecord
 		set { Items = value; }
 	}
 
-	internal CellCacheRecord(Cell cell)
+	internal CellCacheRecord(cell cell)
 	{
 		if (cell != null)
 		{

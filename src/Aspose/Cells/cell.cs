@@ -18,7 +18,7 @@ namespace Aspose.Cells
     /// formulaValue. kZNNKrbBJS is the index of the cell's style in the workbook's style list, -1
     /// when the cell has none of its own (it then shows as the default style 15).
     /// </remarks>
-    public class Cell
+    public class cell
     {
         internal Row row;
 
@@ -42,7 +42,7 @@ namespace Aspose.Cells
 
         private ArrayList dependents;
 
-        internal Cell(Row row, int column)
+        internal cell(Row row, int column)
         {
             this.row = row;
             this.column = column;
@@ -748,7 +748,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Takes the text and the runs of the source cell.
         /// </summary>
-        internal void m6ish7aBB(Cell source, object unused)
+        internal void m6ish7aBB(cell source, object unused)
         {
             SetRichText(source.dDYNLjtaIJ as string, source.runs == null ? null : (ArrayList)source.runs.Clone());
         }
@@ -945,7 +945,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The top-left cell of the array or shared formula that this cell's formula refers to.
         /// </summary>
-        internal Cell aiw()
+        internal cell aiw()
         {
             byte[] data = method_41();
             if (data == null)
@@ -965,7 +965,7 @@ namespace Aspose.Cells
 
         internal ArrayFormula GetSharedFormula()
         {
-            Cell header = aiw();
+            cell header = aiw();
             if (header == null || header.arrayFormula == null || header.arrayFormula.IsArray())
             {
                 return null;
@@ -986,7 +986,7 @@ namespace Aspose.Cells
                 {
                     return true;
                 }
-                Cell header = aiw();
+                cell header = aiw();
                 return header != null && header.IsArrayHeader;
             }
         }
@@ -1010,7 +1010,7 @@ namespace Aspose.Cells
             {
                 return;
             }
-            Cell header = aiw();
+            cell header = aiw();
             byte[] data = (byte[])shared.GetTokens().Clone();
             FormulaTokenRewriting.BiffRecordCodec.ShiftRelativeReferences(this.Row, this.Row - header.Row, 0, this.column, this.column - header.column, 0, data, -1, -1);
             FormulaResult formula = new FormulaResult(method_17().WqAouagAc, data, null);
@@ -1080,7 +1080,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Records a formula cell that refers to this cell.
         /// </summary>
-        internal void AddDependent(Cell cell)
+        internal void AddDependent(cell cell)
         {
             if (this.dependents == null)
             {
@@ -1116,7 +1116,7 @@ namespace Aspose.Cells
             {
                 for (int j = area.StartColumn; j <= area.EndColumn; j++)
                 {
-                    Cell cell = cells.CheckCell(i, j);
+                    cell cell = cells.CheckCell(i, j);
                     if (cell != null && cell != this)
                     {
                         children.Add(cell);
@@ -1132,7 +1132,7 @@ namespace Aspose.Cells
         /// Takes the content of source: its value or formula (moved by the distance between the
         /// two cells), its rich text and its array or shared formula. The style is taken apart.
         /// </summary>
-        private void CopyContent(Cell source, bool copyFormula)
+        private void CopyContent(cell source, bool copyFormula)
         {
             if (source.IsFormula && copyFormula)
             {
@@ -1167,7 +1167,7 @@ namespace Aspose.Cells
         /// Takes the style of source: by index within one workbook, as a copied style across
         /// workbooks.
         /// </summary>
-        private void CopyStyle(Cell source)
+        private void CopyStyle(cell source)
         {
             if (source.GetWorksheets() == GetWorksheets())
             {
@@ -1179,28 +1179,28 @@ namespace Aspose.Cells
             }
         }
 
-        public void Copy(Cell cell)
+        public void Copy(cell cell)
         {
             CopyContent(cell, true);
             CopyStyle(cell);
         }
 
-        internal void MxaoiY6NW(Cell source)
+        internal void MxaoiY6NW(cell source)
         {
             Copy(source);
         }
 
-        internal void BpN0ZYODf(Cell source)
+        internal void BpN0ZYODf(cell source)
         {
             Copy(source);
         }
 
-        internal void DEq1unbZr(Cell source)
+        internal void DEq1unbZr(cell source)
         {
             Copy(source);
         }
 
-        internal void aiy(Cell source, CopyOptions options)
+        internal void aiy(cell source, CopyOptions options)
         {
             CopyContent(source, options == null || options.CopyFormula);
             CopyStyle(source);
