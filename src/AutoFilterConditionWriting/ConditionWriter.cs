@@ -200,7 +200,7 @@ namespace AutoFilterConditionWriting
         // A cell: its reference and style, then its formula and its value, with the kind of the
         // value. Text goes inline, so the cell needs no shared string; the reader reads formula
         // results that are text and errors alike as text, under the first of its two kinds.
-        private void WriteCell(XmlTextWriter writer, cell cell)
+        private void WriteCell(XmlTextWriter writer, Cell cell)
         {
             CellValueType type = cell.Type;
             string formula = cell.IsFormula ? cell.Formula : null;

@@ -87,7 +87,7 @@ namespace BiffSheetWriting
 					offsets.Add((uint)writer.GetPosition());
 					for (int i = 0; i < row.GetCellCount(); i++)
 					{
-						cell cell = row.GetCellByIndex(i);
+						Cell cell = row.GetCellByIndex(i);
 						if (cell.Column <= 255 && WriteCell(writer, worksheet.Workbook.Worksheets, cell, date1904))
 						{
 							firstColumn = (firstColumn == -1 || cell.Column < firstColumn) ? cell.Column : firstColumn;
@@ -118,7 +118,7 @@ namespace BiffSheetWriting
 		/// string result, or a number, string, boolean, error or formatted blank); false for a
 		/// cell with neither value nor style of its own, which is left out.
 		/// </summary>
-		private static bool WriteCell(BiffStreams.RecordWriter2 writer, WorksheetCollection worksheets, cell cell, bool date1904)
+		private static bool WriteCell(BiffStreams.RecordWriter2 writer, WorksheetCollection worksheets, Cell cell, bool date1904)
 		{
 			ushort style = (ushort)cell.method_35();
 			object value = cell.aiz();
@@ -209,7 +209,7 @@ namespace BiffSheetWriting
 		/// The shared string of a cell's text, with its runs (first character and font index in
 		/// the file's font list, which has no font 4) when the text is rich.
 		/// </summary>
-		private static RichTextStrings.RichString MakeString(WorksheetCollection worksheets, cell cell, string text)
+		private static RichTextStrings.RichString MakeString(WorksheetCollection worksheets, Cell cell, string text)
 		{
 			if (!cell.IsRichText())
 			{

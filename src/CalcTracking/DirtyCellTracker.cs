@@ -32,7 +32,7 @@ namespace CalcTracking
 			if(list.Count >0)
 			{
 				
-				foreach(cell c in list)
+				foreach(Cell c in list)
 				{
 					c.ResetHandleFlag() ; 
 
@@ -44,7 +44,7 @@ namespace CalcTracking
 			this.currentPosition = 0 ;
 		}
 
-		public void MarkDirty(cell cell) 
+		public void MarkDirty(Cell cell) 
 		{
 			// Key packs sheet index from bit 34, row from bit 14 and column in the low bits. A
 			// column of 16384 or more, or a row of 2^20 or more, runs into the next field.
@@ -58,19 +58,19 @@ namespace CalcTracking
 			cell.SetHandleFlag(0) ;
 		}
 
-		public void AddPending(cell cell)
+		public void AddPending(Cell cell)
 		{
 			this.PendingCells[cell] =0  ;
 		}
 
-		public cell NextDirtyCell()
+		public Cell NextDirtyCell()
 		{
 			if(indexTable.Count == 0 )  return null;
 
 			if(this.currentPosition == list.Count) return null;
 			else 
 			{
-				cell c = (cell) list[currentPosition] ; 
+				Cell c = (Cell) list[currentPosition] ; 
 				this.currentPosition ++ ; 
 				
 				return c; 
@@ -95,7 +95,7 @@ namespace CalcTracking
 					System.Collections.IEnumerator ier = PendingCells.Keys.GetEnumerator() ; 
 					while(ier.MoveNext())
 					{
-						cell cell = (cell) ier.Current  ; 
+						Cell cell = (Cell) ier.Current  ; 
 						cell.SetHandleFlag(0) ;
 						MarkDirty(cell) ; 
 					}								  
@@ -105,13 +105,13 @@ namespace CalcTracking
 				// visited, until no new dependents appear.
 				for(int i=0;i<indexTable.Count;i++)
 				{
-					cell cell0 =  (cell) list[i] ; 
+					Cell cell0 =  (Cell) list[i] ; 
 					System.Collections.IEnumerator et = cell0.GetLeafs() ; 
 					if(et != null)
 					{
 						while(et.MoveNext())
 						{
-							cell cell =(cell) et.Current ;							 
+							Cell cell =(Cell) et.Current ;							 
 							
 							MarkDirty(cell) ;									
 						}
@@ -119,7 +119,7 @@ namespace CalcTracking
 					ArrayList av2 = cell0.GetChildren() ; 
 					if(av2.Count >0) 
 					{
-						foreach(cell c in av2) this.MarkDirty(c);
+						foreach(Cell c in av2) this.MarkDirty(c);
 					}
 
 				}

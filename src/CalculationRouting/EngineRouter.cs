@@ -64,7 +64,7 @@ namespace CalculationRouting
             }
         }
 
-        internal object EvaluateFunction(FormulaTokens3.FormulaNode a, Aspose.Cells.cell b)
+        internal object EvaluateFunction(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
         {
             if (workbook.UsesNewEngine())
             {
@@ -73,7 +73,7 @@ namespace CalculationRouting
             return legacyEvaluator.EvaluateCell(a, b);
         }
 
-        internal object EvaluateCell(Aspose.Cells.cell a)
+        internal object EvaluateCell(Aspose.Cells.Cell a)
         {
             if (workbook.UsesNewEngine())
             {
@@ -96,7 +96,7 @@ namespace CalculationRouting
         /// <summary>
         /// Marks the cell's formula as volatile: it reads state outside its arguments.
         /// </summary>
-        internal void AddVolatileCell(Aspose.Cells.cell a)
+        internal void AddVolatileCell(Aspose.Cells.Cell a)
         {
             volatileCells[a] = a;
         }

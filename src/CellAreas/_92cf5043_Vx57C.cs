@@ -208,7 +208,7 @@ namespace CellAreas
                 int ri, ci;
                 // The top-left cell is fetched before the scan so it can be compared against each
                 // cell found.
-                cell startCell = cells.aju(startRow, startColumn, false);
+                Cell startCell = cells.aju(startRow, startColumn, false);
                 for (ri = mergeArea.StartRow; ri <= mergeArea.EndRow; ri++)
                 {
                     Row row = cells.Rows.akb(ri, true, false);
@@ -216,7 +216,7 @@ namespace CellAreas
                     {
                         for (ci = mergeArea.StartColumn; ci <= mergeArea.EndColumn; ci++)
                         {
-                            cell cell = row.GetCellOrNull(ci);
+                            Cell cell = row.GetCellOrNull(ci);
                             if (cell != null && cell.method_20() != CellKinds.CellErrorCode.Blank)
                             {
                                 if (!first)
@@ -330,7 +330,7 @@ namespace CellAreas
                     }
                     for (int y = cellArea.StartColumn; y <= cellArea.EndColumn; y++)
                     {
-                        cell cell = row.GetCellOrNull(y);
+                        Cell cell = row.GetCellOrNull(y);
                         if ((cell != null) && (cell.method_20() != CellKinds.CellErrorCode.Blank))
                         {
                             if (!valDuplicated)
@@ -339,7 +339,7 @@ namespace CellAreas
                                 {
                                     // Looked up fresh inside the branch; the top-left cell is
                                     // fetched only when a value has to be moved into it.
-                                    cell cell2 = sheetCells.aju(cellArea.StartRow, cellArea.StartColumn, false);
+                                    Cell cell2 = sheetCells.aju(cellArea.StartRow, cellArea.StartColumn, false);
 
                                     switch (cell.method_20())
                                     {

@@ -65,7 +65,7 @@ namespace CellIteration
 							this.cellIndex = 0;
 							while (this.cellIndex < this.rowCells.Count)
 							{
-								cell cell = (cell)this.rowCells[this.cellIndex];
+								Cell cell = (Cell)this.rowCells[this.cellIndex];
 								if (cell.Column >= this.area.StartColumn)
 								{
 									if (cell.Column <= this.area.EndColumn)
@@ -91,7 +91,7 @@ namespace CellIteration
 			bool rowDone;
 			if (this.cellIndex < this.rowCells.Count)
 			{
-				cell cell2 = (cell)this.rowCells[this.cellIndex];
+				Cell cell2 = (Cell)this.rowCells[this.cellIndex];
 				rowDone = (cell2.Column > this.area.EndColumn);
 			}
 			else
@@ -116,7 +116,7 @@ namespace CellIteration
 							this.cellIndex = 0;
 							while (this.cellIndex < this.rowCells.Count)
 							{
-								cell cell3 = (cell)this.rowCells[this.cellIndex];
+								Cell cell3 = (Cell)this.rowCells[this.cellIndex];
 								if (cell3.Column >= this.area.StartColumn)
 								{
 									if (cell3.Column <= this.area.EndColumn)
@@ -147,7 +147,7 @@ namespace CellIteration
 				}
 				if (this.cellIndex != -1 && this.rowIndex != -1 && this.cellIndex >= 0 && this.cellIndex < this.rowCells.Count)
 				{
-					return (cell)this.rowCells[this.cellIndex];
+					return (Cell)this.rowCells[this.cellIndex];
 				}
 				return null;
 			}

@@ -8,7 +8,7 @@ namespace CellModel
 	/// </summary>
 	internal class MergedCell
 	{
-		private cell cell;
+		private Cell cell;
 
 		private Style style;
 
@@ -37,7 +37,7 @@ namespace CellModel
 		/// The cell at (firstRow, firstColumn) spanning rowCount rows and columnCount columns,
 		/// drawn with the style.
 		/// </summary>
-		internal MergedCell(cell cell, Style style, int firstRow, int firstColumn, int rowCount, int columnCount)
+		internal MergedCell(Cell cell, Style style, int firstRow, int firstColumn, int rowCount, int columnCount)
 		{
 			this.cell = cell;
 			this.style = style;
@@ -51,7 +51,7 @@ namespace CellModel
 		/// <summary>
 		/// The anchor cell.
 		/// </summary>
-		internal cell f3QvjQdxJ()
+		internal Cell f3QvjQdxJ()
 		{
 			return cell;
 		}

@@ -13,7 +13,7 @@ namespace CellReferenceParsing
 			this.pendingChunks = new ArrayList();
 		}
 
-		internal void Prepare(Aspose.Cells.cell cell, int start, int end, int options)
+		internal void Prepare(Aspose.Cells.Cell cell, int start, int end, int options)
 		{
 			this.CurrentCell = cell;
 			this.RelativeRowBase = start;
@@ -23,7 +23,7 @@ namespace CellReferenceParsing
 			this.pendingChunks = new ArrayList();
 		}
 
-		public Aspose.Cells.cell Cell
+		public Aspose.Cells.Cell Cell
 		{
 			set
 			{
@@ -392,7 +392,7 @@ namespace CellReferenceParsing
 			private int pendingLength;
 			private ArrayList pendingChunks;
 
-			private Aspose.Cells.cell CurrentCell;
+			private Aspose.Cells.Cell CurrentCell;
 			private int RelativeRowBase;
 			private int RelativeColumnBase;
 

@@ -7,7 +7,7 @@ namespace CellStates
 	/// One object stands for every cell without stored data: the cursor moves it to each such
 	/// cell in turn by setting its row and column.
 	/// </remarks>
-	internal class CellState : Aspose.Cells.cell
+	internal class CellState : Aspose.Cells.Cell
 	{
 		private ushort rowIndex;
 

@@ -12,10 +12,10 @@ namespace ColorScaleRendering
 	{
 		internal Aspose.Cells.ColorScale Scale;
 		internal EngineRouter Calculator;
-		internal Aspose.Cells.cell TargetCell;
+		internal Aspose.Cells.Cell TargetCell;
 		internal Aspose.Cells.CellArea Area;
 
-		public ColorScaleRenderer(Aspose.Cells.ColorScale scale, EngineRouter calculator, Aspose.Cells.cell cell, Aspose.Cells.CellArea area)
+		public ColorScaleRenderer(Aspose.Cells.ColorScale scale, EngineRouter calculator, Aspose.Cells.Cell cell, Aspose.Cells.CellArea area)
 		{
 			Scale = scale;
 			Calculator = calculator;

@@ -19,12 +19,12 @@ namespace ConditionalAggregates
     /// </remarks>
     internal static class ConditionalFunctions
     {
-        internal static object B4XsxxYjg(FormulaEvaluation.FormulaEvaluator evaluator, WorksheetCollection worksheets, cell cell, object valueRange, object[] ranges, string[] operators, object[] operands, int kind, bool sameShape)
+        internal static object B4XsxxYjg(FormulaEvaluation.FormulaEvaluator evaluator, WorksheetCollection worksheets, Cell cell, object valueRange, object[] ranges, string[] operators, object[] operands, int kind, bool sameShape)
         {
             return Aggregate(evaluator.GetCellValue, worksheets, valueRange, ranges, operators, operands, kind, sameShape);
         }
 
-        internal static object Evaluate(FormulaEvaluation.FormulaEvaluator evaluator, WorksheetCollection worksheets, cell cell, object valueRange, object[] ranges, string[] operators, object[] operands, int kind, bool sameShape)
+        internal static object Evaluate(FormulaEvaluation.FormulaEvaluator evaluator, WorksheetCollection worksheets, Cell cell, object valueRange, object[] ranges, string[] operators, object[] operands, int kind, bool sameShape)
         {
             return B4XsxxYjg(evaluator, worksheets, cell, valueRange, ranges, operators, operands, kind, sameShape);
         }
@@ -33,12 +33,12 @@ namespace ConditionalAggregates
         /// One aggregate for each criterion of an array of criteria (one criteria range): an
         /// array of the same rows, a row without criteria giving 0.
         /// </summary>
-        internal static object lW5d2E2CU(FormulaEvaluation.FormulaEvaluator evaluator, WorksheetCollection worksheets, cell cell, object valueRange, object[] ranges, string[][] operators, object[][] operands, int kind)
+        internal static object lW5d2E2CU(FormulaEvaluation.FormulaEvaluator evaluator, WorksheetCollection worksheets, Cell cell, object valueRange, object[] ranges, string[][] operators, object[][] operands, int kind)
         {
             return AggregateEach(evaluator.GetCellValue, worksheets, valueRange, ranges, operators, operands, kind);
         }
 
-        internal static object AggregateEach(Converter<cell, object> resolve, WorksheetCollection worksheets, object valueRange, object[] ranges, string[][] operators, object[][] operands, int kind)
+        internal static object AggregateEach(Converter<Cell, object> resolve, WorksheetCollection worksheets, object valueRange, object[] ranges, string[][] operators, object[][] operands, int kind)
         {
             object[][] results = new object[operators.Length][];
             for (int i = 0; i < operators.Length; i++)
@@ -57,7 +57,7 @@ namespace ConditionalAggregates
             return results;
         }
 
-        internal static object Aggregate(Converter<cell, object> resolve, WorksheetCollection worksheets, object valueRange, object[] ranges, string[] operators, object[] operands, int kind, bool sameShape)
+        internal static object Aggregate(Converter<Cell, object> resolve, WorksheetCollection worksheets, object valueRange, object[] ranges, string[] operators, object[] operands, int kind, bool sameShape)
         {
             if (valueRange is ErrorValue)
             {
@@ -172,7 +172,7 @@ namespace ConditionalAggregates
         /// The item of a range at a position; a formula cell is calculated first, and a position
         /// outside the range is blank.
         /// </summary>
-        private static object Item(object range, int row, int column, Converter<cell, object> resolve)
+        private static object Item(object range, int row, int column, Converter<Cell, object> resolve)
         {
             object item;
             object[][] rows = range as object[][];
@@ -184,9 +184,9 @@ namespace ConditionalAggregates
             {
                 item = row < rows.Length && rows[row] != null && column < rows[row].Length ? rows[row][column] : null;
             }
-            if (item is cell)
+            if (item is Cell)
             {
-                item = resolve((cell)item);
+                item = resolve((Cell)item);
             }
             return item;
         }

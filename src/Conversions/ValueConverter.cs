@@ -271,12 +271,12 @@ namespace Conversions
         /// booleans and numeric text only where typed directly. The first error value found is
         /// returned; otherwise null.
         /// </summary>
-        internal static object WwPhGm61T(ArrayList list, object value, cell cell, bool date1904)
+        internal static object WwPhGm61T(ArrayList list, object value, Cell cell, bool date1904)
         {
             return gDZcE7ada(list, value, cell, true, true, true, false, date1904, false);
         }
 
-        internal static object CollectNumbers(ArrayList list, object value, cell cell, bool date1904)
+        internal static object CollectNumbers(ArrayList list, object value, Cell cell, bool date1904)
         {
             return WwPhGm61T(list, value, cell, date1904);
         }
@@ -289,7 +289,7 @@ namespace Conversions
         /// number) and skipped otherwise. The first error value found is returned; otherwise
         /// null. The values come evaluated, so the calling cell is not read.
         /// </summary>
-        internal static object gDZcE7ada(ArrayList list, object value, cell cell, bool skipText, bool skipBooleans, bool convertText, bool skipNumbers, bool date1904, bool keepBlanks)
+        internal static object gDZcE7ada(ArrayList list, object value, Cell cell, bool skipText, bool skipBooleans, bool convertText, bool skipNumbers, bool date1904, bool keepBlanks)
         {
             if (value == null)
             {
@@ -410,7 +410,7 @@ namespace Conversions
         /// counts as 0 when countBlank is set and is left out otherwise. The first error value
         /// found is returned instead.
         /// </summary>
-        internal static object HlQx7oHXf(object value, cell cell, bool date1904, bool countBlank)
+        internal static object HlQx7oHXf(object value, Cell cell, bool date1904, bool countBlank)
         {
             ArrayList list = new ArrayList();
             if (value is Array)
@@ -433,12 +433,12 @@ namespace Conversions
             return (double[])list.ToArray(typeof(double));
         }
 
-        internal static object ToDoubleArray(object value, cell cell, bool date1904, bool countBlank)
+        internal static object ToDoubleArray(object value, Cell cell, bool date1904, bool countBlank)
         {
             return HlQx7oHXf(value, cell, date1904, countBlank);
         }
 
-        internal static object ToNumberArray(object value, cell cell, bool date1904, bool countBlank)
+        internal static object ToNumberArray(object value, Cell cell, bool date1904, bool countBlank)
         {
             return HlQx7oHXf(value, cell, date1904, countBlank);
         }

@@ -16,10 +16,10 @@ namespace DataBarRendering
 	{
 		internal Aspose.Cells.DataBar Bar;
 		internal EngineRouter Calculator;
-		internal Aspose.Cells.cell TargetCell;
+		internal Aspose.Cells.Cell TargetCell;
 		internal Aspose.Cells.CellArea Area;
 
-		public DataBarRenderer(Aspose.Cells.DataBar bar, EngineRouter calculator, Aspose.Cells.cell cell, Aspose.Cells.CellArea area)
+		public DataBarRenderer(Aspose.Cells.DataBar bar, EngineRouter calculator, Aspose.Cells.Cell cell, Aspose.Cells.CellArea area)
 		{
 			Bar = bar;
 			Calculator = calculator;

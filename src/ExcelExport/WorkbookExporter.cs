@@ -63,7 +63,7 @@ namespace ExcelExport
 		}
 
 
-		public string ResolveCellText(cell target)
+		public string ResolveCellText(Cell target)
 		{
 			int row = 0;
 			int column = 0;
@@ -83,7 +83,7 @@ namespace ExcelExport
 				}
 				this.Workbook.Worksheets.JGt2d1F45().ReadFormulaInfo(array, out row, out column);
 			}
-			cell cell = target.method_4()[row, column];
+			Cell cell = target.method_4()[row, column];
 			if (cell.method_50() != null)
 			{
 				return this.textResolver.ResolveTextAt(-1, -1, cell.method_50().GetTokens(), target.Row, target.Column, !cell.method_50().IsArray());

@@ -15,7 +15,7 @@ namespace ExcelLookup
             this.workbook = workbook;
         }
 
-        internal object Evaluate(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        internal object Evaluate(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             // A missing lookup value is treated as the number 0, an error is passed straight back,
             // and a date is turned into its serial number so it compares against numeric cells.
@@ -262,9 +262,9 @@ namespace ExcelLookup
                             && (values[index][lineIndex] != null)))
                 {
                     item = values[index][lineIndex];
-                    if ((item is Aspose.Cells.cell))
+                    if ((item is Aspose.Cells.Cell))
                     {
-                        item = evaluator.GetCellValue(((Aspose.Cells.cell)(item)));
+                        item = evaluator.GetCellValue(((Aspose.Cells.Cell)(item)));
                         values[index][lineIndex] = item;
                     }
                 }
@@ -275,9 +275,9 @@ namespace ExcelLookup
                             && (values[lineIndex][index] != null)))
                 {
                     item = values[lineIndex][index];
-                    if ((item is Aspose.Cells.cell))
+                    if ((item is Aspose.Cells.Cell))
                     {
-                        item = evaluator.GetCellValue(((Aspose.Cells.cell)(item)));
+                        item = evaluator.GetCellValue(((Aspose.Cells.Cell)(item)));
                         values[lineIndex][index] = item;
                     }
                 }

@@ -43,7 +43,7 @@ namespace Export
             legacyExporter = new LegacySheetExport.LegacyExporter(sheets);
             modernExporter = new ModernSheetExport.ModernExporter(sheets);
         }
-        internal string GetCellText(Aspose.Cells.cell cell)
+        internal string GetCellText(Aspose.Cells.Cell cell)
         {
             if (workbook.method_24())
             {

@@ -163,7 +163,7 @@ namespace ExportedSheetWriting
         {
             for (int column = 0; column <= maxColumn; column++)
             {
-                cell cell = this.builder.CellGrid.CheckCell(row, column);
+                Cell cell = this.builder.CellGrid.CheckCell(row, column);
                 Spreadsheet.Ranges.CellAreaBounds region = this.builder.FindMergedRegion(row, column);
                 bool covered = region != null && (region.StartRow != row || region.StartColumn != column);
                 writer.WriteStartElement(FeatureFlags.GetString(covered ? 627548 : 627524));
@@ -197,7 +197,7 @@ namespace ExportedSheetWriting
             }
         }
 
-        private System.DateTime GetDate(cell cell)
+        private System.DateTime GetDate(Cell cell)
         {
             object value = cell.Value;
             return value is System.DateTime ? (System.DateTime)value : System.DateTime.FromOADate(cell.DoubleValue);
@@ -228,7 +228,7 @@ namespace ExportedSheetWriting
         /// Writes the cell's value type and value (its formula text too) and gives its text, which
         /// the caller writes as a paragraph.
         /// </summary>
-        private string WriteValue(XmlTextWriter writer, cell cell)
+        private string WriteValue(XmlTextWriter writer, Cell cell)
         {
             if (cell.IsFormula)
             {

@@ -26,7 +26,7 @@ namespace FormulaCompilation
 
 		private ArrayList pendingChunks;
 
-		private Aspose.Cells.cell cell;
+		private Aspose.Cells.Cell cell;
 
 		private int baseRow;
 
@@ -38,7 +38,7 @@ namespace FormulaCompilation
 
 		private bool pendingPrefix;
 
-		public void SetTargetCell(Aspose.Cells.cell cell)
+		public void SetTargetCell(Aspose.Cells.Cell cell)
 		{
 			this.cell = cell;
 		}
@@ -47,7 +47,7 @@ namespace FormulaCompilation
 		/// Sets the cell and position that relative references are written against, with the
 		/// option flags, before a formula is serialized.
 		/// </summary>
-		internal void PrepareForCell(Aspose.Cells.cell cell, int row, int column, int options)
+		internal void PrepareForCell(Aspose.Cells.Cell cell, int row, int column, int options)
 		{
 			this.cell = cell;
 			this.baseRow = row;

@@ -69,7 +69,7 @@ namespace FormulaEvaluation
         /// value from the custom function is then normalised into the shapes the rest of the
         /// evaluator expects.
         /// </summary>
-        private object EvaluateFormula(FormulaNode a, cell b)
+        private object EvaluateFormula(FormulaNode a, Cell b)
         {
             // Stays null so that the disabled-feature return below yields null rather than an
             // error value.
@@ -822,7 +822,7 @@ namespace FormulaEvaluation
         /// goes to arguments; argumentValues gets a Range for an argument that refers to cells of
         /// this workbook and the value for any other; areas gets the cells each reference covers.
         /// </summary>
-        private void CollectArguments(FormulaNode node, cell cell, System.Collections.ArrayList arguments, System.Collections.ArrayList argumentValues, ReferredAreaCollection areas)
+        private void CollectArguments(FormulaNode node, Cell cell, System.Collections.ArrayList arguments, System.Collections.ArrayList argumentValues, ReferredAreaCollection areas)
         {
             System.Collections.ArrayList children = node.GetChildren();
             if (children == null)
@@ -850,7 +850,7 @@ namespace FormulaEvaluation
         /// The sheet, first row, first column, last row and last column of a reference token of
         /// this workbook; null for any other node.
         /// </summary>
-        private int[] GetArgumentArea(FormulaNode node, cell cell)
+        private int[] GetArgumentArea(FormulaNode node, Cell cell)
         {
             byte[] token = node.GetToken();
             if (token == null || token.Length == 0)
@@ -945,37 +945,37 @@ namespace FormulaEvaluation
         // of a function the evaluator cannot evaluate (as EvaluateFormula does for an unknown
         // name).
 
-        private object EvaluateTypeCheck(FormulaNode a, cell b)
+        private object EvaluateTypeCheck(FormulaNode a, Cell b)
         {
             return ErrorValue.Name;
         }
 
-        private object EvaluateFormattedText(FormulaNode a, cell b)
+        private object EvaluateFormattedText(FormulaNode a, Cell b)
         {
             return ErrorValue.Name;
         }
 
-        private object EvaluateWeekValue(FormulaNode a, cell b)
+        private object EvaluateWeekValue(FormulaNode a, Cell b)
         {
             return ErrorValue.Name;
         }
 
-        private object EvaluateByFunctionName(FormulaNode a, cell b, string name)
+        private object EvaluateByFunctionName(FormulaNode a, Cell b, string name)
         {
             return ErrorValue.Name;
         }
 
-        private object EvaluateDatePart(FormulaNode a, cell b)
+        private object EvaluateDatePart(FormulaNode a, Cell b)
         {
             return ErrorValue.Name;
         }
 
-        private object EvaluateYieldValue(FormulaNode a, cell b)
+        private object EvaluateYieldValue(FormulaNode a, Cell b)
         {
             return ErrorValue.Name;
         }
 
-        private object EvaluateSampleTest(FormulaNode a, cell b)
+        private object EvaluateSampleTest(FormulaNode a, Cell b)
         {
             return ErrorValue.Name;
         }

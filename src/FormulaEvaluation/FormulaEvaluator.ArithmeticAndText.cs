@@ -10,7 +10,7 @@ namespace FormulaEvaluation {
         /// unchanged, and dates become serial numbers under the workbook's 1904 setting before
         /// negation.
         /// </summary>
-        private object EvaluateSignedOperand(FormulaTokens3.FormulaNode node, cell cell) {
+        private object EvaluateSignedOperand(FormulaTokens3.FormulaNode node, Cell cell) {
             object value = default(object), other = default(object);
             // The value 4 in the first token slot marks a two-operand form. Both children are
             // evaluated and handed to the comparison helper, with no negation.
@@ -235,7 +235,7 @@ namespace FormulaEvaluation {
         /// This multiplies two operands. If either side is an array, array arithmetic is used.
         /// Empty on the right gives 0, and empty on the left counts as 0.
         /// </summary>
-        private object EvaluateProduct(FormulaTokens3.FormulaNode node, cell cell) {
+        private object EvaluateProduct(FormulaTokens3.FormulaNode node, Cell cell) {
             object left = default(object), right = default(object);
             FormulaTokens3.FormulaNode leftNode = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             FormulaTokens3.FormulaNode rightNode = ((FormulaTokens3.FormulaNode)(node.method_7()[1]));
@@ -315,7 +315,7 @@ namespace FormulaEvaluation {
         /// In this binary operation an empty left counts as 0, while an empty right gives the
         /// DivideByZero error.
         /// </summary>
-        private object EvaluateBinaryArithmetic(FormulaTokens3.FormulaNode node, cell cell) {
+        private object EvaluateBinaryArithmetic(FormulaTokens3.FormulaNode node, Cell cell) {
             object left = default(object), right = default(object);
             FormulaTokens3.FormulaNode leftNode = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             FormulaTokens3.FormulaNode rightNode = ((FormulaTokens3.FormulaNode)(node.method_7()[1]));
@@ -380,7 +380,7 @@ namespace FormulaEvaluation {
         /// This builds a time of day from hour, minute and second, giving a fraction of a day. The
         /// first argument error stops the evaluation.
         /// </summary>
-        private object EvaluateTime(FormulaTokens3.FormulaNode node, cell cell) {
+        private object EvaluateTime(FormulaTokens3.FormulaNode node, Cell cell) {
             object[] parts = new object[3];
             for (int index = 0; (index < 3); index = (index + 1)) {
                 FormulaTokens3.FormulaNode argument = ((FormulaTokens3.FormulaNode)(node.method_7()[index]));
@@ -446,7 +446,7 @@ namespace FormulaEvaluation {
         /// the decimal text, while zero or negative digits use floor or ceiling with a power of
         /// ten.
         /// </summary>
-        private object EvaluateTruncate(FormulaTokens3.FormulaNode node, cell cell) {
+        private object EvaluateTruncate(FormulaTokens3.FormulaNode node, Cell cell) {
             int digits = 0;
             FormulaTokens3.FormulaNode numberNode = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             object number = this.EvaluateFormula2(numberNode, cell);
@@ -539,7 +539,7 @@ namespace FormulaEvaluation {
         /// This converts to upper or lower case using ToString under the current culture. Empty
         /// becomes an empty string and errors pass through.
         /// </summary>
-        private object EvaluateCase(FormulaTokens3.FormulaNode node, cell cell, bool upper) {
+        private object EvaluateCase(FormulaTokens3.FormulaNode node, Cell cell, bool upper) {
             FormulaTokens3.FormulaNode argument = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             object value = this.EvaluateFormula2(argument, cell);
             if ((value == null)) {
@@ -556,7 +556,7 @@ namespace FormulaEvaluation {
             return value.ToString().ToLower();
         }
 
-        private object EvaluateTrim(FormulaTokens3.FormulaNode node, cell cell) {
+        private object EvaluateTrim(FormulaTokens3.FormulaNode node, Cell cell) {
             FormulaTokens3.FormulaNode argument = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             object value = this.EvaluateFormula2(argument, cell);
             if ((value == null)) {
@@ -605,7 +605,7 @@ namespace FormulaEvaluation {
         /// This converts a value to a number. Empty becomes 0, booleans give the Value error, and
         /// non-text values come back unchanged.
         /// </summary>
-        private object EvaluateValue(FormulaTokens3.FormulaNode node, cell cell) {
+        private object EvaluateValue(FormulaTokens3.FormulaNode node, Cell cell) {
             FormulaTokens3.FormulaNode argument = ((FormulaTokens3.FormulaNode)(node.method_7()[0]));
             object value = this.EvaluateFormula2(argument, cell);
             if ((value == null)) {
@@ -642,8 +642,8 @@ namespace FormulaEvaluation {
         /// This resolves a single cell that a function argument refers to. The enclosing function's
         /// name decides whether a reference, a constant, or the cell's value is returned.
         /// </summary>
-        private object ResolveCellValue(FormulaTokens3.FormulaNode node, Worksheet sheet, cell cell, int row, int column) {
-            cell target = default;
+        private object ResolveCellValue(FormulaTokens3.FormulaNode node, Worksheet sheet, Cell cell, int row, int column) {
+            Cell target = default;
             object value = default;
             int kind = -(1);
             string functionName = (((node != null) && (node.GetParent() != null)) ? ((string)(node.GetParent().GetText())) : null);
@@ -844,7 +844,7 @@ namespace FormulaEvaluation {
         /// This reads a rectangular block into a jagged array of doubles, indexed from the start
         /// row and column. Dates become serials.
         /// </summary>
-        private object ReadNumericRange(FormulaTokens3.FormulaNode node, Worksheet sheet, cell cell, int startRow, int endRow, int startColumn, int endColumn) {
+        private object ReadNumericRange(FormulaTokens3.FormulaNode node, Worksheet sheet, Cell cell, int startRow, int endRow, int startColumn, int endColumn) {
             double[][] values = new double[((endRow - startRow)
                         + 1)][];
             for (int index = 0; (index 
@@ -861,7 +861,7 @@ namespace FormulaEvaluation {
                 }
                 
                 for (int columnIndex = startColumn; (columnIndex <= endColumn); columnIndex = (columnIndex + 1)) {
-                    cell source = row.GetCellOrNull(columnIndex);
+                    Cell source = row.GetCellOrNull(columnIndex);
                     if ((source == null)) {
                         return ErrorValues2.ErrorValue.Value;
                     }

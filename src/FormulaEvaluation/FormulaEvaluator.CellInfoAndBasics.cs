@@ -12,7 +12,7 @@ namespace FormulaEvaluation
 		/// first token byte is not handled or a defined name has no range. Defaults come from the
 		/// formula cell; with no cell, sheet, row and column all start at 0.
 		/// </summary>
-		private int[] ResolveReference(FormulaTokens3.FormulaNode node, cell cell)
+		private int[] ResolveReference(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			int[] position = null;
 			int sheetIndex = 0;
@@ -131,7 +131,7 @@ namespace FormulaEvaluation
 		/// CELL(info_type[, reference]). A non-text info type gives #VALUE!; an unknown one gives
 		/// empty text.
 		/// </summary>
-		private object EvaluateCellInfo(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateCellInfo(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			int argumentCount = node.method_7().Count;
 			if (cell != null)
@@ -271,7 +271,7 @@ namespace FormulaEvaluation
 					return "";
 			}
 
-			cell targetCell = null;
+			Cell targetCell = null;
 			if (argumentCount == 1)
 			{
 				targetCell = cell;
@@ -344,7 +344,7 @@ namespace FormulaEvaluation
 		/// CHAR. Only codes 1 to 255 are accepted, and anything outside gives #VALUE!. Casts
 		/// truncate, so 65.9 gives the same character as 65.
 		/// </summary>
-		private object EvaluateChar(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateChar(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			FormulaTokens3.FormulaNode argumentNode = (FormulaTokens3.FormulaNode)node.method_7() [0];
 			object value = EvaluateFormula2(argumentNode, cell);
@@ -423,7 +423,7 @@ namespace FormulaEvaluation
 		/// and only that argument is evaluated. The index is truncated, so CHOOSE(2.7,"a","b","c")
 		/// gives "b".
 		/// </summary>
-		private object EvaluateChoose(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateChoose(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			if ((node.method_7() == null) || (node.method_7().Count < 2) || (node.method_7().Count > 255))
 			{
@@ -461,7 +461,7 @@ namespace FormulaEvaluation
 			return ErrorValues2.ErrorValue.Value;
 		}
 
-		private object EvaluateCeiling(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateCeiling(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			if (node.method_7().Count != 2)
 			{
@@ -522,7 +522,7 @@ namespace FormulaEvaluation
 		/// AND takes 1 to 255 arguments. If no argument yields a countable value, the result is
 		/// #VALUE!.
 		/// </summary>
-		private object EvaluateAnd2(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateAnd2(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			if ((node.method_7().Count == 0) || (node.method_7().Count > 255))
 			{
@@ -687,7 +687,7 @@ namespace FormulaEvaluation
 		/// AVERAGE. The first error value found is returned. If nothing is counted, the result is
 		/// #DIV/0!.
 		/// </summary>
-		private object EvaluateAverage(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateAverage(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			if (node.method_7().Count == 0)
 			{
@@ -789,7 +789,7 @@ namespace FormulaEvaluation
 		/// Cosine of a value in radians. A converted result that is not a double, such as an error,
 		/// is returned unchanged.
 		/// </summary>
-		private object EvaluateCos(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateCos(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			if (node.method_7().Count != 1)
 			{
@@ -809,7 +809,7 @@ namespace FormulaEvaluation
 		/// <summary>
 		/// Sine of a value in radians. A non-double conversion result is returned unchanged.
 		/// </summary>
-		private object EvaluateSin(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateSin(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			if (node.method_7().Count != 1)
 			{

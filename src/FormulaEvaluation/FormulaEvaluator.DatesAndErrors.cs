@@ -11,7 +11,7 @@ namespace FormulaEvaluation
 {
 	internal partial class FormulaEvaluator
 	{
-		private object ResolveReference(FormulaTokens3.FormulaNode node, cell cell, bool isA1Style)
+		private object ResolveReference(FormulaTokens3.FormulaNode node, Cell cell, bool isA1Style)
 		{
 	        bool inArray = cell != null && cell.IsInArray;
 	        FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode)node.method_7()[0];
@@ -392,7 +392,7 @@ namespace FormulaEvaluation
 	            {
 	                // The first cell's value is read from that cell's own worksheet, so a range on
 	                // another sheet still resolves.
-	                cell firstCell = range[0, 0];
+	                Cell firstCell = range[0, 0];
 	                return this.ResolveCellValue(null, firstCell.method_4().method_3(), cell, firstCell.Row, firstCell.Column);
 	            }
 	            // Evaluates the whole range; last row and column are inclusive, so a range at row
@@ -402,14 +402,14 @@ namespace FormulaEvaluation
 	        return ErrorValues2.ErrorValue.const_6;
 		}
 
-		private object EvaluateAsDate(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateAsDate(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode)node.method_7()[0];
 			object value = this.EvaluateFormula2(argument, cell);
 			return Conversions.ValueConverter.jJCyEr2BQ(value, this.tXQulkerJN.Settings.Date1904);
 		}
 
-		private object EvaluatePaymentForPeriod(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluatePaymentForPeriod(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			// The argument count decides which optional trailing arguments are read. Missing
 			// future value and payment type default to 0.
@@ -478,7 +478,7 @@ namespace FormulaEvaluation
 		/// then solves for a rate from a guess of 0.1. The guess is used only when the optional
 		/// argument evaluates to a double.
 		/// </summary>
-		private object EvaluateNumericArrayStatistic(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateNumericArrayStatistic(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode)node.method_7()[0];
 	        object value = this.EvaluateFormula2(argument, cell);
@@ -600,7 +600,7 @@ namespace FormulaEvaluation
 	        return ErrorValues2.ErrorValue.const_8;
 		}
 
-		private object ConvertToBooleanMatrix(FormulaTokens3.FormulaNode node, cell cell)
+		private object ConvertToBooleanMatrix(FormulaTokens3.FormulaNode node, Cell cell)
 		{
             FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode)node.method_7()[0];
 	        object value = this.EvaluateFormula2(argument, cell);
@@ -717,7 +717,7 @@ namespace FormulaEvaluation
 	        return result;
 		}
 
-		private object EvaluateIfErrorAlternative(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateIfErrorAlternative(FormulaTokens3.FormulaNode node, Cell cell)
 		{
             FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode)node.method_7()[0];
 	        object value = this.EvaluateFormula2(argument, cell);

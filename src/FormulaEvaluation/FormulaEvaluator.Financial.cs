@@ -17,11 +17,11 @@ namespace FormulaEvaluation
         /// c. A one- or two-level array becomes a jagged array of rows; a scalar result is
         /// converted on its own.
         /// </summary>
-        private object EvaluateArrayArgument(FormulaNode node, cell b, int c)
+        private object EvaluateArrayArgument(FormulaNode a, Cell b, int c)
         {
-            if (node.method_7() != null && node.method_7().Count == 1)
+            if (a.method_7() != null && a.method_7().Count == 1)
             {
-                FormulaNode argument = (FormulaNode)node.method_7()[0];
+                FormulaNode argument = (FormulaNode)a.method_7()[0];
                 object value = EvaluateFormula2(argument, b);
                 if (value != null && value is Array)
                 {
@@ -62,22 +62,22 @@ namespace FormulaEvaluation
             throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350636) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350678) + b.Name);
         }
 
-        private object EvaluateFixed(FormulaNode node, cell b)
+        private object EvaluateFixed(FormulaNode a, Cell b)
         {
             int decimals;
             double factor, rounded;
-            if (node.method_7() != null && node.method_7().Count >= 1 && node.method_7().Count <= 3)
+            if (a.method_7() != null && a.method_7().Count >= 1 && a.method_7().Count <= 3)
             {
-                FormulaNode c1 = (FormulaNode)node.method_7()[0];
+                FormulaNode c1 = (FormulaNode)a.method_7()[0];
                 object number = EvaluateFormula2(c1, b);
                 number = Conversions.ValueConverter.UakMmRXli(number, tXQulkerJN.Settings.Date1904);
                 if (number is ErrorValue)
                     return number;
 
                 object argValue;
-                if (node.method_7().Count > 1)
+                if (a.method_7().Count > 1)
                 {
-                    c1 = (FormulaNode)node.method_7()[1];
+                    c1 = (FormulaNode)a.method_7()[1];
                     argValue = EvaluateFormula2(c1, b);
                     if (argValue != null)
                     {
@@ -122,9 +122,9 @@ namespace FormulaEvaluation
 
                 bool noCommas = false;
 
-                if (node.method_7().Count == 3)
+                if (a.method_7().Count == 3)
                 {
-                    c1 = (FormulaNode)node.method_7()[2];
+                    c1 = (FormulaNode)a.method_7()[2];
                     argValue = EvaluateFormula2(c1, b);
                     // A null third argument makes the whole result null, even though the number
                     // has already been rounded.
@@ -162,14 +162,14 @@ namespace FormulaEvaluation
             throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350706) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350748) + b.Name);
         }
 
-        private object EvaluateMod(FormulaNode node, cell b)
+        private object EvaluateMod(FormulaNode a, Cell b)
         {
             FormulaNode c1;
             object number, significance;
-            if (node.method_7().Count != 2)
+            if (a.method_7().Count != 2)
                 throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350754) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350796) + b.Name);
 
-            c1 = (FormulaNode)node.method_7()[0];
+            c1 = (FormulaNode)a.method_7()[0];
             number = EvaluateFormula2(c1, b);
             // An empty first argument yields 0 rather than an error, again without evaluating the
             // second argument.
@@ -186,7 +186,7 @@ namespace FormulaEvaluation
             {
                 return number;
             }
-            c1 = (FormulaNode)node.method_7()[1];
+            c1 = (FormulaNode)a.method_7()[1];
             significance = EvaluateFormula2(c1, b);
             // An empty significance is reported as division by zero, the same as an explicit 0.
             if (significance == null)
@@ -211,36 +211,36 @@ namespace FormulaEvaluation
             return System.Math.Truncate(numberValue / significanceValue) * significanceValue;
         }
 
-        private object EvaluatePmt(FormulaNode node, cell b)
+        private object EvaluatePmt(FormulaNode a, Cell b)
         {
             int count;
             double futureValue = 0.0, rate, periods, presentValue;
-            count = node.method_7().Count;
+            count = a.method_7().Count;
             // The count is read before the null check, so a null argument list throws
             // NullReferenceException instead of reaching the formula error below.
-            if (node.method_7() != null && count >= 2 && count <= 5)
+            if (a.method_7() != null && count >= 2 && count <= 5)
             {
                 // The arguments are evaluated in order, and the first one that does not convert to
                 // a double is returned as is. That way an error value from an argument propagates
                 // as the function result.
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     rate = (double)obj1;
-                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
                     if (obj2 is double)
                     {
                         periods = (double)obj2;
                         // When three or more arguments are given, the third is required to be
                         // numeric; only the fourth and fifth are optional, defaulting to 0.
                         presentValue = 0.0;
-                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[2], b), tXQulkerJN.Settings.Date1904);
+                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[2], b), tXQulkerJN.Settings.Date1904);
                         if (obj3 is double)
                         {
                             presentValue = (double)obj3;
                             if (count > 3)
                             {
-                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[3], b), tXQulkerJN.Settings.Date1904);
+                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[3], b), tXQulkerJN.Settings.Date1904);
                                 if (obj4 is double)
                                     futureValue = (double)obj4;
                                 else
@@ -249,7 +249,7 @@ namespace FormulaEvaluation
                             double type = 0.0;
                             if (count > 4)
                             {
-                                object obj5 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[4], b), tXQulkerJN.Settings.Date1904);
+                                object obj5 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[4], b), tXQulkerJN.Settings.Date1904);
                                 if (obj5 is double)
                                 {
                                     type = (double)obj5;
@@ -272,25 +272,25 @@ namespace FormulaEvaluation
             throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350802) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350844) + b.Name);
         }
 
-        private object EvaluatePresentValue(FormulaNode node, cell b)
+        private object EvaluatePresentValue(FormulaNode a, Cell b)
         {
             int count;
             double first, second;
-            count = node.method_7().Count;
+            count = a.method_7().Count;
             // Accepts three or four arguments; the same read-before-null-check order applies to
             // the count.
-            if (node.method_7() != null && count >= 3 && count <= 4)
+            if (a.method_7() != null && count >= 3 && count <= 4)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
-                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
                     if (obj2 is double)
                     {
                         second = (double)obj2;
                         double third = 0.0;
-                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[2], b), tXQulkerJN.Settings.Date1904);
+                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[2], b), tXQulkerJN.Settings.Date1904);
                         if (obj3 is double)
                         {
                             third = (double)obj3;
@@ -299,7 +299,7 @@ namespace FormulaEvaluation
                             // any non-zero value.
                             if (count > 3)
                             {
-                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[3], b), tXQulkerJN.Settings.Date1904);
+                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[3], b), tXQulkerJN.Settings.Date1904);
                                 if (obj4 is double)
                                     flag = ((double)obj4 != 0.0);
                                 else
@@ -316,21 +316,21 @@ namespace FormulaEvaluation
             throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350850) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350892) + b.Name);
         }
 
-        private object EvaluateDiscount(FormulaNode node, cell b)
+        private object EvaluateDiscount(FormulaNode a, Cell b)
         {
             double first;
-            if (node.method_7() != null && node.method_7().Count == 3)
+            if (a.method_7() != null && a.method_7().Count == 3)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
-                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
                     if (obj2 is double)
                     {
                         double second = (double)obj2;
                         double third = 0.0;
-                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[2], b), tXQulkerJN.Settings.Date1904);
+                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[2], b), tXQulkerJN.Settings.Date1904);
                         if (obj3 is double)
                         {
                             third = (double)obj3;
@@ -345,16 +345,16 @@ namespace FormulaEvaluation
             throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350898) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350940) + b.Name);
         }
 
-        private object EvaluateDayCountValue(FormulaNode node, cell b)
+        private object EvaluateDayCountValue(FormulaNode a, Cell b)
         {
             int count;
             double[] values;
             int i;
 
-            if (node.method_7() == null)
+            if (a.method_7() == null)
                 throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350946) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350988) + b.Name);
 
-            count = node.method_7().Count;
+            count = a.method_7().Count;
             if (count != 4)
                 throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350994) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351036) + b.Name);
 
@@ -363,7 +363,7 @@ namespace FormulaEvaluation
             values = new double[count];
             for (i = 0; i < count; i++)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[i], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[i], b), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     values[i] = (double)obj1;
@@ -375,16 +375,16 @@ namespace FormulaEvaluation
 
         }
 
-        private object EvaluateFlaggedPair(FormulaNode node, cell b)
+        private object EvaluateFlaggedPair(FormulaNode a, Cell b)
         {
             int count;
             double[] values;
             int i;
 
-            if (node.method_7() == null)
+            if (a.method_7() == null)
                 throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351042) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351084) + b.Name);
 
-            count = node.method_7().Count;
+            count = a.method_7().Count;
             if (count != 3)
                 throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351090) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351132) + b.Name);
 
@@ -393,7 +393,7 @@ namespace FormulaEvaluation
             values = new double[count];
             for (i = 0; i < count; i++)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[i], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[i], b), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     values[i] = (double)obj1;
@@ -405,23 +405,23 @@ namespace FormulaEvaluation
 
         }
 
-        private object EvaluateLoanSchedule(FormulaNode node, cell b)
+        private object EvaluateLoanSchedule(FormulaNode a, Cell b)
         {
             int count;
             double first, second;
-            count = node.method_7().Count;
-            if (node.method_7() != null && count >= 3 && count <= 5)
+            count = a.method_7().Count;
+            if (a.method_7() != null && count >= 3 && count <= 5)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
-                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
                     if (obj2 is double)
                     {
                         second = (double)obj2;
                         double third = 0.0;
-                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[2], b), tXQulkerJN.Settings.Date1904);
+                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[2], b), tXQulkerJN.Settings.Date1904);
                         if (obj3 is double)
                         {
                             third = (double)obj3;
@@ -429,7 +429,7 @@ namespace FormulaEvaluation
                             double fourth = 0.0;
                             if (count > 3)
                             {
-                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[3], b), tXQulkerJN.Settings.Date1904);
+                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[3], b), tXQulkerJN.Settings.Date1904);
                                 if (obj4 is double)
                                     fourth = (double)obj4;
                                 else
@@ -438,7 +438,7 @@ namespace FormulaEvaluation
                             double fifth = 1.0;
                             if (count > 4)
                             {
-                                object obj5 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[4], b), tXQulkerJN.Settings.Date1904);
+                                object obj5 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[4], b), tXQulkerJN.Settings.Date1904);
                                 if (obj5 is double)
                                     fifth = (double)obj5;
                                 else
@@ -455,23 +455,23 @@ namespace FormulaEvaluation
             throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351138) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351180) + b.Name);
         }
 
-        private object EvaluateAmortization(FormulaNode node, cell b)
+        private object EvaluateAmortization(FormulaNode a, Cell b)
         {
             int count;
             double first, second;
-            count = node.method_7().Count;
-            if (node.method_7() != null && count >= 3 && count <= 5)
+            count = a.method_7().Count;
+            if (a.method_7() != null && count >= 3 && count <= 5)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
-                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
                     if (obj2 is double)
                     {
                         second = (double)obj2;
                         double third = 0.0;
-                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[2], b), tXQulkerJN.Settings.Date1904);
+                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[2], b), tXQulkerJN.Settings.Date1904);
                         if (obj3 is double)
                         {
                             third = (double)obj3;
@@ -480,7 +480,7 @@ namespace FormulaEvaluation
                             double fourth = 0.0;
                             if (count > 3)
                             {
-                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[3], b), tXQulkerJN.Settings.Date1904);
+                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[3], b), tXQulkerJN.Settings.Date1904);
                                 if (obj4 is double)
                                     fourth = (double)obj4;
                                 else
@@ -489,7 +489,7 @@ namespace FormulaEvaluation
                             double fifth = 1.0;
                             if (count > 4)
                             {
-                                object obj5 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[4], b), tXQulkerJN.Settings.Date1904);
+                                object obj5 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[4], b), tXQulkerJN.Settings.Date1904);
                                 if (obj5 is double)
                                     fifth = (double)obj5;
                                 else
@@ -506,23 +506,23 @@ namespace FormulaEvaluation
             throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351186) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351228) + b.Name);
         }
 
-        private object EvaluateDepreciation2(FormulaNode node, cell b)
+        private object EvaluateDepreciation2(FormulaNode a, Cell b)
         {
             int count;
             double first;
             double second = 0.0;
             object secondValue = null;
-            count = node.method_7().Count;
+            count = a.method_7().Count;
             // Exactly three numeric arguments are required, and the third is truncated to int
             // before the call.
-            if (node.method_7() != null && count == 3)
+            if (a.method_7() != null && count == 3)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
                     second = 0.0;
-                    secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                    secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
                 }
                 else
                     return obj1;
@@ -530,7 +530,7 @@ namespace FormulaEvaluation
                 {
                     second = (double)secondValue;
                     double third = 0.0;
-                    object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[2], b), tXQulkerJN.Settings.Date1904);
+                    object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[2], b), tXQulkerJN.Settings.Date1904);
                     if (obj3 is double)
                     {
                         third = (double)obj3;
@@ -543,25 +543,25 @@ namespace FormulaEvaluation
             throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351234) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351276) + b.Name);
         }
 
-        private object EvaluateTwoValues(FormulaNode node, cell b)
+        private object EvaluateTwoValues(FormulaNode a, Cell b)
         {
             int count;
             double first;
             double second = 0.0;
             object secondValue = null;
-            count = node.method_7().Count;
+            count = a.method_7().Count;
             // Requires exactly two arguments. The first non-numeric one is returned unchanged, so
             // an error value passes through.
-            if (node.method_7() != null && count == 2)
+            if (a.method_7() != null && count == 2)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
                 }
                 else
                     return obj1;
-                secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
                 if (secondValue is double)
                 {
                     second = (double)secondValue;
@@ -573,23 +573,23 @@ namespace FormulaEvaluation
             throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351282) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351324) + b.Name);
         }
 
-        private object EvaluateCombinations(FormulaNode node, cell b)
+        private object EvaluateCombinations(FormulaNode a, Cell b)
         {
             double first;
             double second = 0.0;
             object secondValue = null;
             // Exactly two arguments are required; both are passed as doubles, and any rounding to
             // whole numbers is left to the callee.
-            if (node.method_7() != null && node.method_7().Count == 2)
+            if (a.method_7() != null && a.method_7().Count == 2)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
                 }
                 else
                     return obj1;
-                secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
                 if (secondValue is double)
                 {
                     second = (double)secondValue;
@@ -601,23 +601,23 @@ namespace FormulaEvaluation
             throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351330) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351372) + b.Name);
         }
 
-        private object EvaluatePermutations(FormulaNode node, cell b)
+        private object EvaluatePermutations(FormulaNode a, Cell b)
         {
             double first;
             double second = 0.0;
             object secondValue = null;
             // Exactly two arguments are required, with the same error pass-through as for
             // combinations.
-            if (node.method_7() != null && node.method_7().Count == 2)
+            if (a.method_7() != null && a.method_7().Count == 2)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
                 }
                 else
                     return obj1;
-                secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
                 if (secondValue is double)
                 {
                     second = (double)secondValue;

@@ -20,7 +20,7 @@ namespace FormulaEvaluation
         /// Returns null when the node has no name, when the name is not in the table, or when the
         /// index has no case.
         /// </summary>
-        private object EvaluateFunction(FormulaNode node, cell cell)
+        private object EvaluateFunction(FormulaNode node, Cell cell)
         {
             // Every argument must evaluate to a double. A non-error value of another type makes
             // the cast below throw rather than return an error value.

@@ -14,7 +14,7 @@ namespace FormulaEvaluation
         /// <param name="node">The function node.</param>
         /// <param name="cell">The owner cell.</param>
         /// <returns>The result object.</returns>
-        private object EvaluateAcos(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateAcos(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7().Count != 1)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355322) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355364) + cell.Name);
@@ -43,7 +43,7 @@ namespace FormulaEvaluation
         /// <param name="node">Function node.</param>
         /// <param name="cell">The owner cell.</param>
         /// <returns>The result object.</returns>
-        private object EvaluateAsin(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateAsin(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7().Count != 1)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355370) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355412) + cell.Name);
@@ -71,7 +71,7 @@ namespace FormulaEvaluation
         /// <param name="node">Function node.</param>
         /// <param name="cell">The owner cell.</param>
         /// <returns>The result object.</returns>
-        private object EvaluateSinh(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateSinh(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7().Count != 1)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355418) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355460) + cell.Name);
@@ -95,7 +95,7 @@ namespace FormulaEvaluation
         /// <param name="node">Function node.</param>
         /// <param name="cell">The owner cell.</param>
         /// <returns>The result object.</returns>
-        private object EvaluateCosh(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateCosh(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7().Count != 1)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355466) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355508) + cell.Name);
@@ -119,7 +119,7 @@ namespace FormulaEvaluation
         /// <param name="cell">The owner cell.</param>
         /// <param name="isLarge">If this is a large function.</param>
         /// <returns>The result object.</returns>
-        private object EvaluateIndex(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell, bool isLarge)
+        private object EvaluateIndex(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell, bool isLarge)
         {
             if (node.method_7() == null || node.method_7().Count != 2)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355514) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355556) + cell.Name);
@@ -238,7 +238,7 @@ namespace FormulaEvaluation
         /// <param name="node">Function node.</param>
         /// <param name="cell">The owner cell.</param>
         /// <returns>The result object.</returns>
-        private object EvaluateSubtotal(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateSubtotal(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             FormulaTokens3.FormulaNode functionArgument = (FormulaTokens3.FormulaNode) node.method_7()[0];
             object value = EvaluateFormula2(functionArgument, cell);
@@ -416,7 +416,7 @@ namespace FormulaEvaluation
                         int currentColumn = startColumn;
                         while (currentColumn <= endColumn)
                         {
-                            Aspose.Cells.cell checkCell = cells.CheckCell(currentRow, currentColumn);
+                            Aspose.Cells.Cell checkCell = cells.CheckCell(currentRow, currentColumn);
                             // Cells whose formula starts with the prefix string are excluded, so
                             // nested subtotal-style results are not counted twice. Cells with no
                             // formula, or with any other formula, are read normally.
@@ -508,7 +508,7 @@ namespace FormulaEvaluation
         /// <param name="node">The function node.</param>
         /// <param name="cell">The owner cell.</param>
         /// <returns>SUBSTITUTE result.</returns>
-        private object EvaluateSubstitute(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateSubstitute(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             FormulaTokens3.FormulaNode arg = (FormulaTokens3.FormulaNode) node.method_7()[0];
 
@@ -593,7 +593,7 @@ namespace FormulaEvaluation
         /// <param name="exclusive">Need Exclusive.</param>
         /// <param name="isPercentRank">Is Percentrank.</param>
         /// <returns>Percentile value.</returns>
-        private object EvaluateNamedStatistic(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell, bool sortExpressions, bool needK, bool exclusive, bool isPercentRank)
+        private object EvaluateNamedStatistic(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell, bool sortExpressions, bool needK, bool exclusive, bool isPercentRank)
         {
             ArrayList arrayList = new ArrayList();
             for (int index = 0; index < node.method_7().Count; ++index)
@@ -724,7 +724,7 @@ namespace FormulaEvaluation
         /// <param name="node">The function node.</param>
         /// <param name="cell">The owner cell.</param>
         /// <returns>The result object.</returns>
-        private object EvaluateFivePointFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateFivePointFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             double[] values = new double[5];
             for (int index = 0; index < 5; index++)
@@ -772,7 +772,7 @@ namespace FormulaEvaluation
         /// <param name="node">The function node.</param>
         /// <param name="cell">The owner cell.</param>
         /// <returns>The result object.</returns>
-        private object EvaluateFourPointFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateFourPointFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             double[] numArray = new double[node.method_7().Count];
             for (int index = 0; index < node.method_7().Count; ++index)
@@ -809,7 +809,7 @@ namespace FormulaEvaluation
         /// <param name="node">The function node.</param>
         /// <param name="cell">The owner cell.</param>
         /// <returns>The result object.</returns>
-        private object EvaluateNumberTextFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateNumberTextFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             double[] f = new double[2];
             for (int index = 0; index < 2; index++)

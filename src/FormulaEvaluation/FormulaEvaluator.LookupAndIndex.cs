@@ -19,7 +19,7 @@ namespace FormulaEvaluation
         /// Needs at least two arguments. The second must come down to one non-empty value, and a
         /// single-element array is unwrapped from its one row.
         /// </summary>
-        private object EvaluateLookup(FormulaNode node, cell currentCell, bool extended)
+        private object EvaluateLookup(FormulaNode node, Cell currentCell, bool extended)
         {
             if (node.method_7() == null || node.method_7().Count < 2)
                 throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.method_4().method_3().Name + "', Cell: " + currentCell.Name);
@@ -71,7 +71,7 @@ namespace FormulaEvaluation
         /// Works on 0-based positions. Extended mode passes startPos+1 so the helper gets a 1-based
         /// start.
         /// </summary>
-        private object EvaluateReplace(FormulaNode node, cell currentCell, bool extended)
+        private object EvaluateReplace(FormulaNode node, Cell currentCell, bool extended)
         {
  //REPLACE(old_text,start_num,num_chars,new_text)
 
@@ -125,7 +125,7 @@ namespace FormulaEvaluation
         /// Gives the second argument when it is present and not null; otherwise the first. An error
         /// in either is returned.
         /// </summary>
-        private object EvaluateFirstText(FormulaNode node, cell currentCell)
+        private object EvaluateFirstText(FormulaNode node, Cell currentCell)
         {
             string result;
             object valObj = EvaluateFormula2((FormulaNode)node.method_7()[0], currentCell);
@@ -154,7 +154,7 @@ namespace FormulaEvaluation
         /// With two arguments a separate search path runs. With three, the last row or column whose
         /// key compares at or below the value gives the match, scanning from the end.
         /// </summary>
-        private object EvaluateLookupMatch(FormulaNode node, cell currentCell)
+        private object EvaluateLookupMatch(FormulaNode node, Cell currentCell)
         {
             if (node.method_7() == null || node.method_7().Count < 2)
                 throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.method_4().method_3().Name + "', Cell: " + currentCell.Name); 
@@ -282,7 +282,7 @@ namespace FormulaEvaluation
                 int col = ar.sWWc4RHLu.StartColumn + columnIndex;
                 // The range offset is not bounded by the range's end, so it can read past the
                 // area.
-                cell tCe = this.tXQulkerJN.Worksheets[ar.cnsZcMBPg].Cells.aju(row, col, false);
+                Cell tCe = this.tXQulkerJN.Worksheets[ar.cnsZcMBPg].Cells.aju(row, col, false);
                 return GetCellValue(tCe);
             }
 
@@ -296,7 +296,7 @@ namespace FormulaEvaluation
         /// Evaluates IF with two or three arguments; an array condition gives an element-wise
         /// result array, a scalar condition evaluates only the chosen branch.
         /// </summary>
-        private object EvaluateArrayIf(FormulaNode node, cell currentCell)
+        private object EvaluateArrayIf(FormulaNode node, Cell currentCell)
         { 
             if (node.method_7() == null || !(node.method_7().Count == 2 || node.method_7().Count == 3))
                 throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.method_4().method_3().Name + "', Cell: " + currentCell.Name);
@@ -397,7 +397,7 @@ namespace FormulaEvaluation
         /// INDEX over a range or an array, with two to four arguments. Row and column numbers are
         /// 1-based, and 0 selects the whole column or row.
         /// </summary>
-        private object EvaluateIndex(FormulaNode node, cell currentCell)
+        private object EvaluateIndex(FormulaNode node, Cell currentCell)
         {
             if (node.method_7() == null || node.method_7().Count < 2 || node.method_7().Count > 4)
                 throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.method_4().method_3().Name + "', Cell: " + currentCell.Name);
@@ -465,7 +465,7 @@ namespace FormulaEvaluation
                         // column's cell, not the whole row.
                         if (area.StartRow == area.EndRow)
                         {
-                            cell cell = cells.CheckCell(area.StartRow, c1);
+                            Cell cell = cells.CheckCell(area.StartRow, c1);
                             if (cell != null)
                                 return GetCellValue(cell);
                             return null;
@@ -505,7 +505,7 @@ namespace FormulaEvaluation
             
                         if (area.StartColumn == area.EndColumn)
                         {
-                            cell cell = cells.CheckCell(r, area.StartColumn);
+                            Cell cell = cells.CheckCell(r, area.StartColumn);
                             if (cell != null)
                                 return GetCellValue(cell);
                             return null;
@@ -570,7 +570,7 @@ namespace FormulaEvaluation
                                         break;
                                 }
                             }
-                            cell cell = cells.CheckCell(r, cl);
+                            Cell cell = cells.CheckCell(r, cl);
                             if (cell != null)
                                 return GetCellValue(cell);
                             return null;
@@ -676,7 +676,7 @@ namespace FormulaEvaluation
 		/// One argument resolves the reference in mode true. A second argument of a whole number
 		/// gives false, a fraction gives true, and a bool gives its own value.
 		/// </summary>
-		private object EvaluateByType(FormulaNode node, cell currentCell)
+		private object EvaluateByType(FormulaNode node, Cell currentCell)
         {
             if (node.method_7().Count == 1)
                 return ResolveReference(node, currentCell, true);

@@ -6,7 +6,7 @@ namespace FormulaEvaluation
 {
     internal partial class FormulaEvaluator
     {
-        private object CalcTan(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcTan(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             // Any argument count other than exactly one throws; it does not produce a cell error.
             if (node.method_7().Count != 1)
@@ -21,7 +21,7 @@ namespace FormulaEvaluation
             return value;
         }
 
-        private object CalcTanh(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcTanh(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7().Count != 1)
             {
@@ -33,7 +33,7 @@ namespace FormulaEvaluation
             return value;
         }
 
-        private object CalcAsinh(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcAsinh(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             FormulaTokens3.FormulaNode argNode;
             object value;
@@ -51,7 +51,7 @@ namespace FormulaEvaluation
             return value;
         }
 
-        private object CalcAcosh(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcAcosh(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             object value;
             FormulaTokens3.FormulaNode argNode;
@@ -72,7 +72,7 @@ namespace FormulaEvaluation
             return value;
         }
 
-        private object CalcAtanh(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcAtanh(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             object value;
             FormulaTokens3.FormulaNode argNode;
@@ -99,7 +99,7 @@ namespace FormulaEvaluation
             return value;
         }
 
-        private object CalcAtan(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcAtan(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7().Count != 1)
             {
@@ -115,7 +115,7 @@ namespace FormulaEvaluation
             return value;
         }
 
-        private object CalcAtan2(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcAtan2(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7() == null || node.method_7().Count != 2)
             {
@@ -141,7 +141,7 @@ namespace FormulaEvaluation
             return Math.Atan2((double)y, (double)x);
         }
 
-        private object CalcSqrt(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcSqrt(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             FormulaTokens3.FormulaNode argNode;
             object value;
@@ -159,7 +159,7 @@ namespace FormulaEvaluation
             return value;
         }
 
-        private object CalcExp(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcExp(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             FormulaTokens3.FormulaNode argNode;
             object value;
@@ -178,7 +178,7 @@ namespace FormulaEvaluation
             return number;
         }
 
-        private object CalcLn(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcLn(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             FormulaTokens3.FormulaNode argNode;
             object value;
@@ -195,7 +195,7 @@ namespace FormulaEvaluation
             return Math.Log(number);
         }
 
-        private object CalcLog10(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcLog10(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             FormulaTokens3.FormulaNode argNode;
             object value;
@@ -211,7 +211,7 @@ namespace FormulaEvaluation
             return Math.Log10((double)value);
         }
 
-        private object CalcSign(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcSign(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             object value;
             FormulaTokens3.FormulaNode argNode;
@@ -232,7 +232,7 @@ namespace FormulaEvaluation
             return 0.0;
         }
 
-        private object CalcAbs(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcAbs(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             object value;
             FormulaTokens3.FormulaNode argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
@@ -257,7 +257,7 @@ namespace FormulaEvaluation
             }
         }
 
-        private object CalcAddress(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object CalcAddress(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             int row = 0, column = 0;
             FormulaTokens3.FormulaNode rowNode;
@@ -392,7 +392,7 @@ namespace FormulaEvaluation
         /// Evaluates formula cells of the array range belonging to source, row by row, until target
         /// has been computed. Cells outside the same array (the hkkNedql1 check) are skipped.
         /// </summary>
-        internal void RecalcDependents(Aspose.Cells.cell source, Aspose.Cells.cell target)
+        internal void RecalcDependents(Aspose.Cells.Cell source, Aspose.Cells.Cell target)
         {
             Aspose.Cells.CellArea area = source.method_50().GetRange();
             for (int rowIndex = area.StartRow; rowIndex <= area.EndRow; rowIndex++)
@@ -404,7 +404,7 @@ namespace FormulaEvaluation
                 }
                 for (int columnIndex = area.StartColumn; columnIndex <= area.EndColumn; columnIndex++)
                 {
-                    Aspose.Cells.cell current = row.GetCellOrNull(columnIndex);
+                    Aspose.Cells.Cell current = row.GetCellOrNull(columnIndex);
                     if (current == null || !current.IsFormula)
                     {
                         continue;
@@ -516,7 +516,7 @@ namespace FormulaEvaluation
         /// in progress (reaching it again means a circular reference), and any other value means
         /// already computed, so the cached value is returned.
         /// </summary>
-        internal object GetCellValue(Aspose.Cells.cell cell)
+        internal object GetCellValue(Aspose.Cells.Cell cell)
         {
             if (!cell.IsFormula)
             {

@@ -9,7 +9,7 @@ namespace FormulaEvaluation
 
     {
 
-        private object EvaluateTextFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateTextFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 
         {
 
@@ -46,7 +46,7 @@ namespace FormulaEvaluation
         /// Evaluates every argument to a double, then dispatches on the function name; returns null
         /// when the name matches neither branch.
         /// </summary>
-        private object EvaluateDateFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateDateFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 
         {
 
@@ -139,7 +139,7 @@ namespace FormulaEvaluation
         /// Evaluates at most count arguments, stopping early when the node has fewer, and passes
         /// the collected values as strings to the named text join.
         /// </summary>
-        private object EvaluateStringArray(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell, int count)
+        private object EvaluateStringArray(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell, int count)
 
         {
 
@@ -204,7 +204,7 @@ namespace FormulaEvaluation
         /// Returns the first argument only when it is already text or an error; numbers, booleans
         /// and empty values all give an empty string.
         /// </summary>
-        private object EvaluateFirstAsText(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateFirstAsText(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 
         {
 
@@ -232,7 +232,7 @@ namespace FormulaEvaluation
         /// Evaluates the first count arguments as text, then looks the function name up in a shared
         /// table of 18 entries and calls the matching text function.
         /// </summary>
-        private object DispatchNamedFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell, int count)
+        private object DispatchNamedFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell, int count)
 
         {
 

@@ -456,7 +456,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// Shifts a start date by the second argument, after converting both arguments to numbers.
         /// </summary>
-        private object EvaluateEdate(FormulaTokens3.FormulaNode a, Aspose.Cells.cell b)
+        private object EvaluateEdate(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
         {
             // This default is always replaced on the success path, because a non-double first
             // argument returns before it is used.
@@ -486,7 +486,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// Compares two operands; blanks are settled here before the operator helpers run.
         /// </summary>
-        private object EvaluateComparison2(FormulaTokens3.FormulaNode a, Aspose.Cells.cell b)
+        private object EvaluateComparison2(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
         {
             FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)a.method_7()[0];
             FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)a.method_7()[1];
@@ -571,7 +571,7 @@ namespace FormulaEvaluation
         /// Joins two operands as text; blanks become empty strings, and dates are written as their
         /// serial numbers rather than as formatted dates.
         /// </summary>
-        private object EvaluateConcatenation(FormulaTokens3.FormulaNode a, Aspose.Cells.cell b)
+        private object EvaluateConcatenation(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
         {
             FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)a.method_7()[0];
             FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)a.method_7()[1];
@@ -651,7 +651,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// Adds two operands, with blanks counted as zero.
         /// </summary>
-        private object EvaluateAddition(FormulaTokens3.FormulaNode a, Aspose.Cells.cell b)
+        private object EvaluateAddition(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
         {
             FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)a.method_7()[0];
             FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)a.method_7()[1];
@@ -675,7 +675,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// Straight-line depreciation: (cost - salvage) / life, e.g. (1000 - 100) / 9 = 100.
         /// </summary>
-        private object EvaluateDifferenceRatio(FormulaTokens3.FormulaNode a, Aspose.Cells.cell b)
+        private object EvaluateDifferenceRatio(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
         {
             FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)a.method_7()[0];
             FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)a.method_7()[1];
@@ -710,7 +710,7 @@ namespace FormulaEvaluation
         /// (life * (life + 1)). For cost 1000, salvage 100, life 5, period 1: 900 * 5 * 2 / 30 =
         /// 300.
         /// </summary>
-        private object EvaluateWeightedSeries(FormulaTokens3.FormulaNode a, Aspose.Cells.cell b)
+        private object EvaluateWeightedSeries(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
         {
             FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)a.method_7()[0];
             FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)a.method_7()[1];
@@ -749,7 +749,7 @@ namespace FormulaEvaluation
         /// Takes three numeric arguments and a fourth argument converted to an array of doubles,
         /// then passes them all to the finance helper.
         /// </summary>
-        private object EvaluateCashFlow(FormulaTokens3.FormulaNode a, Aspose.Cells.cell b)
+        private object EvaluateCashFlow(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
         {
             object o0 = this.EvaluateNumber((FormulaTokens3.FormulaNode)a.method_7()[0], b);
             if (o0 is ErrorValues2.ErrorValue) return o0;

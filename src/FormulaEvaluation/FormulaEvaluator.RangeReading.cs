@@ -13,7 +13,7 @@ namespace FormulaEvaluation
 { 
 internal partial class FormulaEvaluator
 {
-private object ReadRangeValues(FormulaNode node, Worksheet sheet, cell cell, int startRow, int endRow, int startColumn, int endColumn, bool ignoreErrors)
+private object ReadRangeValues(FormulaNode node, Worksheet sheet, Cell cell, int startRow, int endRow, int startColumn, int endColumn, bool ignoreErrors)
 {
 // Result is a jagged array shaped exactly like the range, one row array per sheet row; a 3-row by
 // 2-column range gives 3 arrays of 2 doubles each.
@@ -28,7 +28,7 @@ if (rowData != null)
 {
 for (int column = startColumn; column <= endColumn; column++)
 {
-cell current = rowData.GetCellOrNull(column);
+Cell current = rowData.GetCellOrNull(column);
 if (current != null)
 {
 object value = GetCellValue(current);
@@ -48,7 +48,7 @@ return values;
 /// an array formula, collapses to the cell on the formula's own row; any other shape or a row
 /// outside the range gives a #VALUE! error.
 /// </summary>
-internal object EvaluateFallback(FormulaNode node, Worksheet sheet, cell cell, int startRow, int endRow, int startColumn, int endColumn)
+internal object EvaluateFallback(FormulaNode node, Worksheet sheet, Cell cell, int startRow, int endRow, int startColumn, int endColumn)
 {
 if (node.GetParent() != null && cell != null && !cell.IsInArray && (node.GetParent().GetText() == FeatureFlags.IUuZohKNx(343398) && startRow != endRow))
 {
@@ -61,7 +61,7 @@ CacheEntry entry = BuildRangeArray(sheet.Index, startRow, startColumn, endRow, e
 if (entry != null) return entry.RplDdZxkL;
 return null;
 }
-private object Evaluate(FormulaNode node, Worksheet sheet, cell cell, int startRow, int endRow, int startColumn, int endColumn, bool arrayMode)
+private object Evaluate(FormulaNode node, Worksheet sheet, Cell cell, int startRow, int endRow, int startColumn, int endColumn, bool arrayMode)
 {
 return EvaluateCore(node, sheet, cell, startRow, endRow, startColumn, endColumn, arrayMode, false);
 }
@@ -69,7 +69,7 @@ return EvaluateCore(node, sheet, cell, startRow, endRow, startColumn, endColumn,
 /// Dispatches on the name of the function that owns this range argument, returning a number, a
 /// boolean, an array, a range reference or an error depending on what that function expects.
 /// </summary>
-private object EvaluateCore(FormulaNode node, Worksheet sheet, cell cell, int startRow, int endRow, int startColumn, int endColumn, bool arrayMode, bool strictMode)
+private object EvaluateCore(FormulaNode node, Worksheet sheet, Cell cell, int startRow, int endRow, int startColumn, int endColumn, bool arrayMode, bool strictMode)
 {
 bool intersect = false;
 // An array-formula cell forces array mode, and array mode skips the single-cell intersection
@@ -208,7 +208,7 @@ return EvaluateFallback(node, sheet, cell, startRow, endRow, startColumn, endCol
 case 5:
 for (int row = startRow; row <= endRow; row++) {
 for (int column = startColumn; column <= endColumn; column++) {
-cell current = sheet.Cells.CheckCell(row, column);
+Cell current = sheet.Cells.CheckCell(row, column);
 if (current != null) {
 object value = GetCellValue(current);
 if (value != null) {
@@ -236,7 +236,7 @@ return null;
 case 6:
 for (int row = startRow; row <= endRow; row++) {
 for (int column = startColumn; column <= endColumn; column++) {
-cell current = sheet.Cells.CheckCell(row, column);
+Cell current = sheet.Cells.CheckCell(row, column);
 if (current != null) {
 object value = GetCellValue(current);
 if (value != null) {
@@ -424,7 +424,7 @@ default:
 return EvaluateFallback(node, sheet, cell, startRow, endRow, startColumn, endColumn);
 }
 }
-internal void CopyFormulaTo(Aspose.Cells.cell source, Aspose.Cells.cell target)
+internal void CopyFormulaTo(Aspose.Cells.Cell source, Aspose.Cells.Cell target)
 {
 // Copying is skipped while a calculation context is active.
 if (calcContext != default(CalcContext))

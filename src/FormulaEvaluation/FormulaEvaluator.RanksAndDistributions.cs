@@ -17,7 +17,7 @@ namespace FormulaEvaluation
 {
     partial class FormulaEvaluator
     {
-        private object LookupValue(FormulaNode formula, cell cell, bool repreatDatas)
+        private object LookupValue(FormulaNode formula, Cell cell, bool repreatDatas)
         {
             //将第一个参数全部拿过来，然后第二个参数位置，第三个参数进行对应
             object range1 = EvaluateFormula2(formula.method_7()[0] as FormulaNode, cell);
@@ -315,7 +315,7 @@ namespace FormulaEvaluation
             }
             return null;
         }
-        private object EvaluatePercentRank(FormulaNode formula, cell cell)
+        private object EvaluatePercentRank(FormulaNode formula, Cell cell)
         {
             // The first argument is evaluated as a single value. The second is widened to an array
             // of doubles, with the flag set to true here, unlike the distribution functions below.
@@ -333,7 +333,7 @@ namespace FormulaEvaluation
             return fl.StatisticsFunctions.HKQN4NbA59((double)arg1, d2);
         }
 
-        private object EvaluateTwoArrayStatistic(FormulaNode formula, cell cell, int maxCount)
+        private object EvaluateTwoArrayStatistic(FormulaNode formula, Cell cell, int maxCount)
         {
             object[] args = new object[maxCount];
             for (int i = 0; i < maxCount; i++)
@@ -368,7 +368,7 @@ namespace FormulaEvaluation
             return null;
         }
 
-        private object EvaluateDistributionFunction(FormulaNode formula, cell cell, int maxCount)
+        private object EvaluateDistributionFunction(FormulaNode formula, Cell cell, int maxCount)
         {
             object[] args = new object[maxCount];
             for (int i = 0; i < maxCount; i++)
@@ -475,7 +475,7 @@ namespace FormulaEvaluation
             return null;
         }
 
-        private object EvaluateDepreciation(FormulaNode formula, cell cell)
+        private object EvaluateDepreciation(FormulaNode formula, Cell cell)
         {
             object obj21, obj22, obj23, obj24;
             FormulaNode cGH82 = formula.method_7()[0] as FormulaNode;
@@ -534,7 +534,7 @@ namespace FormulaEvaluation
         }
 
 
-        private object EvaluateComparison(FormulaNode formula, cell cell)
+        private object EvaluateComparison(FormulaNode formula, Cell cell)
         {
             object ret1;
             object ret2;

@@ -25,7 +25,7 @@ namespace FormulaEvaluation
         /// byte, so the token must be long enough for the layout its case expects. Unknown codes
         /// fall through to default and yield null.
         /// </summary>
-        private object EvaluateReference(FormulaNode node, cell cell)
+        private object EvaluateReference(FormulaNode node, Cell cell)
         {
             byte[] token = node.GetToken();
             switch (token[0])
@@ -502,13 +502,13 @@ namespace FormulaEvaluation
             }
         }
 
-        private object EvaluateUnaryValue(FormulaNode node, cell cell)
+        private object EvaluateUnaryValue(FormulaNode node, Cell cell)
         {
             object value = EvaluateFormula2((FormulaNode)node.GetChildren()[0], cell);
             return ValueFunctionHelper.Apply(value);
         }
 
-        private object EvaluateCharCode(FormulaNode node, cell cell)
+        private object EvaluateCharCode(FormulaNode node, Cell cell)
         {
             object value = EvaluateFormula2((FormulaNode)node.GetChildren()[0], cell);
             // A null argument gives #VALUE!, and an error argument propagates unchanged.
@@ -524,13 +524,13 @@ namespace FormulaEvaluation
             return (double)text[0];
         }
 
-        private object EvaluateAlternateUnaryValue(FormulaNode node, cell cell)
+        private object EvaluateAlternateUnaryValue(FormulaNode node, Cell cell)
         {
             object value = EvaluateFormula2((FormulaNode)node.GetChildren()[0], cell);
             return AlternateValueFunctions.Apply(value);
         }
 
-        private object EvaluatePivotTableData(FormulaNode node, cell cell)
+        private object EvaluatePivotTableData(FormulaNode node, Cell cell)
         {
             object dataField = EvaluateFormula2((FormulaNode)node.GetChildren()[0], cell);
             // The data-field argument is evaluated first. The second argument must evaluate to a

@@ -15,7 +15,7 @@ namespace FormulaEvaluation
 {
 	internal partial class FormulaEvaluator
 	{
-		private object ProductOfValues(FormulaNode node, cell cell)
+		private object ProductOfValues(FormulaNode node, Cell cell)
 		{
 			double product = 1;
 			bool empty = true;
@@ -167,7 +167,7 @@ namespace FormulaEvaluation
 			return product;
 		}
 
-		private object SumOfSquaredDifferences(FormulaNode node, cell cell)
+		private object SumOfSquaredDifferences(FormulaNode node, Cell cell)
 		{
 			FormulaNode argument = (FormulaNode)node.GetArguments()[0];
 			double[] firstValues = ToDoubleVector(argument, cell);
@@ -213,14 +213,14 @@ namespace FormulaEvaluation
 			return result;
 		}
 
-		private object CompareOperands(FormulaNode node, cell cell)
+		private object CompareOperands(FormulaNode node, Cell cell)
 		{
 			object left = EvaluateFormula2((FormulaNode)node.GetArguments()[0], cell);
 			object right = EvaluateFormula2((FormulaNode)node.GetArguments()[1], cell);
 			return FinancialFunctions.Compare(left, right, tXQulkerJN.Settings);
 		}
 
-		private object RankValue(FormulaNode node, cell cell)
+		private object RankValue(FormulaNode node, Cell cell)
 		{
 			// Only two or three arguments are accepted. Any other count throws instead of
 			// returning an error value.
@@ -321,7 +321,7 @@ namespace FormulaEvaluation
 			throw new CellsException(ExceptionType.Formula, FeatureFlags.DecodeString(353750) + cell.GetCells().GetWorksheet().Name + FeatureFlags.DecodeString(353792) + cell.Name);
 		}
 
-		private object ComputeDistribution(FormulaNode node, cell cell)
+		private object ComputeDistribution(FormulaNode node, Cell cell)
 		{
 			int count = node.GetArguments().Count;
 			// Accepts three to six arguments: periods, payment, present value, then optional
@@ -431,7 +431,7 @@ namespace FormulaEvaluation
 			throw new CellsException(ExceptionType.Formula, FeatureFlags.DecodeString(353798) + cell.GetCells().GetWorksheet().Name + FeatureFlags.DecodeString(353840) + cell.Name);
 		}
 
-		private object BuildRegressionTable(FormulaNode node, cell cell)
+		private object BuildRegressionTable(FormulaNode node, Cell cell)
 		{
 			FormulaNode argument = (FormulaNode)node.GetArguments()[1];
 			object knownValues = EvaluateFormula2(argument, cell);
@@ -503,7 +503,7 @@ namespace FormulaEvaluation
 			return null;
 		}
 
-		private object ExponentialGrowthFit(FormulaNode node, cell cell)
+		private object ExponentialGrowthFit(FormulaNode node, Cell cell)
 		{
 			double[][] predictors = null;
 			FormulaNode argument = (FormulaNode)node.GetArguments()[0];
@@ -580,7 +580,7 @@ namespace FormulaEvaluation
 			return null;
 		}
 
-		private object LinearRegressionFit(FormulaNode node, cell cell)
+		private object LinearRegressionFit(FormulaNode node, Cell cell)
 		{
 			object value = EvaluateFormula2((FormulaNode)node.GetArguments()[0], cell);
 			if (value == null)
@@ -625,7 +625,7 @@ namespace FormulaEvaluation
 			return StatisticsLibrary.StatisticsFunctions.Fit(firstValues, secondValues, number);
 		}
 
-		private object ComputeByMode(FormulaNode node, cell cell)
+		private object ComputeByMode(FormulaNode node, Cell cell)
 		{
 			object value = EvaluateFormula2((FormulaNode)node.GetArguments()[0], cell);
 			if (value == null)
@@ -683,7 +683,7 @@ namespace FormulaEvaluation
 			}
 		}
 
-		private object DispatchMatrixFunction(FormulaNode node, cell cell, int argumentCount)
+		private object DispatchMatrixFunction(FormulaNode node, Cell cell, int argumentCount)
 		{
 			object[] values = new object[argumentCount];
 			for (int i = 0; i < argumentCount; i++)
@@ -746,7 +746,7 @@ namespace FormulaEvaluation
 			return null;
 		}
 
-		private object ForecastTable(FormulaNode node, cell cell)
+		private object ForecastTable(FormulaNode node, Cell cell)
 		{
 			double[][] predictors = null;
 			FormulaNode argument = (FormulaNode)node.GetArguments()[0];
@@ -852,7 +852,7 @@ namespace FormulaEvaluation
 			return null;
 		}
 
-		private object NormalizeArrayValue(FormulaNode node, cell cell)
+		private object NormalizeArrayValue(FormulaNode node, Cell cell)
 		{
 			FormulaNode argument = (FormulaNode)node.GetArguments()[0];
 			object value = EvaluateFormula2(argument, cell);

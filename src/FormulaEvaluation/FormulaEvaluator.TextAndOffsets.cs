@@ -16,7 +16,7 @@ namespace FormulaEvaluation
 {
 	internal partial class FormulaEvaluator
 	{
-		private object EvaluateNumericThree(FormulaNode node, cell cell)
+		private object EvaluateNumericThree(FormulaNode node, Cell cell)
 		{
 			double first, second;
 			object third;
@@ -50,7 +50,7 @@ namespace FormulaEvaluation
 			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
 		}
 
-		private object EvaluateNumericThreeChecked(FormulaNode node, cell cell)
+		private object EvaluateNumericThreeChecked(FormulaNode node, Cell cell)
 		{
 			double first, second;
 			object third;
@@ -79,7 +79,7 @@ namespace FormulaEvaluation
 			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
 		}
 
-		private object EvaluateLookupComparison(FormulaNode node, cell cell, int mode)
+		private object EvaluateLookupComparison(FormulaNode node, Cell cell, int mode)
 		{
 			object left = null, right = null;
 
@@ -114,7 +114,7 @@ namespace FormulaEvaluation
 			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
 		}
 
-		private object EvaluateProper(FormulaNode node, cell cell)
+		private object EvaluateProper(FormulaNode node, Cell cell)
 		{
 			if (node.method_7() != null)
 			{
@@ -180,7 +180,7 @@ namespace FormulaEvaluation
 			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
 		}
 
-		private object EvaluateRepeat(FormulaNode node, cell cell)
+		private object EvaluateRepeat(FormulaNode node, Cell cell)
 		{
 			if (node.method_7() != null && node.method_7().Count == 2)
 			{
@@ -228,7 +228,7 @@ namespace FormulaEvaluation
 			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
 		}
 
-		private object EvaluateOffset(FormulaNode node, cell cell)
+		private object EvaluateOffset(FormulaNode node, Cell cell)
 		{
 			if (node.method_7() != null && node.method_7().Count >= 3 && node.method_7().Count <= 5)
 			{
@@ -540,7 +540,7 @@ namespace FormulaEvaluation
 			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
 		}
 
-		private object EvaluateAnd(FormulaNode node, cell cell)
+		private object EvaluateAnd(FormulaNode node, Cell cell)
 		{
 			if (node.method_7() != null && node.method_7().Count > 0 && node.method_7().Count <= 255)
 			{
@@ -657,7 +657,7 @@ namespace FormulaEvaluation
 			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
 		}
 
-		private object EvaluateMax(FormulaNode node, cell cell)
+		private object EvaluateMax(FormulaNode node, Cell cell)
 		{
 			if (node.method_7() != null && node.method_7().Count > 0 && node.method_7().Count <= 255)
 			{

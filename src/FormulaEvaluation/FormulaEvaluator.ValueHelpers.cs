@@ -9,7 +9,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 判断参数是否为数组或错误值（#N/A等除外）
         /// </summary>
-        private object HasErrorResult(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object HasErrorResult(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量必须是1。
             FormulaTokens3.FormulaNode argData = (FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0];
@@ -41,7 +41,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 计算ISNA
         /// </summary>
-        private object IsNaError(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object IsNaError(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量必须是1。
             FormulaTokens3.FormulaNode argData = (FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0];
@@ -55,7 +55,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 计算ISNUMBER
         /// </summary>
-        private object IsNumericResult(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object IsNumericResult(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量必须是1。
             FormulaTokens3.FormulaNode argData = (FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0];
@@ -80,7 +80,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 返回参数中的操作数个数或参数值
         /// </summary>
-        private object CountOrValue(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object CountOrValue(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量必须是1。
             FormulaTokens3.FormulaNode argData = (FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0];
@@ -98,7 +98,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 按函数名分派计算
         /// </summary>
-        private object DispatchByName(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object DispatchByName(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量必须是1。
             FormulaTokens3.FormulaNode argData = (FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0];
@@ -138,7 +138,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 计算ISREF
         /// </summary>
-        private object IsReferenceResult(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object IsReferenceResult(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量必须是1。
             FormulaTokens3.FormulaNode argData = (FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0];
@@ -227,7 +227,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 计算ISBLANK
         /// </summary>
-        private object IsEmptyArg(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object IsEmptyArg(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量必须是1。
             FormulaTokens3.FormulaNode argData = (FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0];
@@ -239,7 +239,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 计算DATEVALUE
         /// </summary>
-        private object ToDateSerial(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object ToDateSerial(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量必须是1。
             FormulaTokens3.FormulaNode argData = (FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0];
@@ -281,7 +281,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 计算TIMEVALUE
         /// </summary>
-        private object ToTimeFraction(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object ToTimeFraction(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量必须是1。
             FormulaTokens3.FormulaNode argData = (FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0];
@@ -321,7 +321,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 以两个数值和一个字符串参数计算
         /// </summary>
-        private object FormatNumberText(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object FormatNumberText(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量必须是3。
             object argObj = EvaluateFormula2((FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0], callCell);
@@ -350,7 +350,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 计算TIME
         /// </summary>
-        private object CombineArrays(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object CombineArrays(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量是3。
             object[] args = new object[3];
@@ -376,7 +376,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 计算DAYS360
         /// </summary>
-        private object ComputeRateWithFlag(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object ComputeRateWithFlag(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量为2或3个。
             object argObj;
@@ -417,7 +417,7 @@ namespace FormulaEvaluation
         /// <summary>        
         /// 计算FIXED
         /// </summary>
-        private object RoundToDigits(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object RoundToDigits(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             int digits = 2;     //缺省保留两位小数。
             double value;
@@ -483,7 +483,7 @@ namespace FormulaEvaluation
         /// <summary>        
         /// 将参数转换为二维数值数组
         /// </summary>
-        private double[][] ToJaggedDoubles(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private double[][] ToJaggedDoubles(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             object arg = EvaluateFormula2(funcData, callCell);
             // Null and non-array results both yield null, so callers cannot tell an empty argument
@@ -503,7 +503,7 @@ namespace FormulaEvaluation
         /// <summary>        
         /// 将参数转换为数值数组
         /// </summary>
-        private double[] ToDoubleVector(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private double[] ToDoubleVector(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             object arg = EvaluateFormula2(funcData, callCell);
             if (arg == null)
@@ -520,7 +520,7 @@ namespace FormulaEvaluation
         /// <summary>        
         /// 计算矩阵函数
         /// </summary>
-        private object ToMatrixResult(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object ToMatrixResult(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             //参数个数确保等于1
             FormulaTokens3.FormulaNode argData = (FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0];
@@ -534,7 +534,7 @@ namespace FormulaEvaluation
         /// <summary>        
         /// 计算统计函数
         /// </summary>
-        private object AggregateStatistic(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object AggregateStatistic(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {            
             ArrayList values = new ArrayList();
 
@@ -597,7 +597,7 @@ namespace FormulaEvaluation
         /// <summary>        
         /// 计算两组数值的配对统计
         /// </summary>
-        private object EvaluatePairedArrays(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object EvaluatePairedArrays(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {            
             // 参数数量必须大于等于两个。
             FormulaTokens3.FormulaNode argData0 = (FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0];
@@ -660,7 +660,7 @@ namespace FormulaEvaluation
         /// <summary>       
         /// 计算两组数值数组的运算
         /// </summary>
-        private object VectorPairOperation(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object VectorPairOperation(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             // 参数数量必须是两个。
             FormulaTokens3.FormulaNode argData0 = (FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0];
@@ -686,7 +686,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 在区域中比较查找值
         /// </summary>
-        private object CompareValues(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object CompareValues(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             object obj = EvaluateFormula2((FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[0], callCell);
             object range = EvaluateFormula2((FormulaTokens3.FormulaNode)funcData.FunctionOperandsData[1], callCell);
@@ -697,7 +697,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// 计算IPMT
         /// </summary>
-        private object ComputeDistribution2(FormulaTokens3.FormulaNode funcData, cell callCell)
+        private object ComputeDistribution2(FormulaTokens3.FormulaNode funcData, Cell callCell)
         {
             int count = funcData.FunctionOperandsData.Count;
             object obj;

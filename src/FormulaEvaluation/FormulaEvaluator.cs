@@ -197,7 +197,7 @@ namespace FormulaEvaluation
             Row row = null;
 
             //current cell
-            cell cell;
+            Cell cell;
 
             //loops all rows
             for (; i >= 0; i--)
@@ -406,10 +406,10 @@ namespace FormulaEvaluation
                         object item = rowValues[t];
 
                         //checks if the object is a cell
-                        if (item != null && item is cell)
+                        if (item != null && item is Cell)
                         {
                             //converts the cell into an immutable cell
-                            rowValues[t] = GetCellValue((cell)item);
+                            rowValues[t] = GetCellValue((Cell)item);
                         }
                     }
                 }
@@ -456,7 +456,7 @@ namespace FormulaEvaluation
                 int rowPosition = sheet.Cells.Rows.akc(startRow, endRow);
 
                 //cell
-                cell cell = null;
+                Cell cell = null;
 
                 //checks if the index is valid, otherwise given range is empty
                 //loops through the rows untill the row is less than end index
@@ -521,7 +521,7 @@ namespace FormulaEvaluation
         }
 
         //evaluates the given node, resolving cells that belong to an array formula first
-        internal object EvaluateFormula2(FormulaTokens3.FormulaNode node, cell cell)
+        internal object EvaluateFormula2(FormulaTokens3.FormulaNode node, Cell cell)
         {
             //local declarations
             object result = null;
@@ -542,7 +542,7 @@ namespace FormulaEvaluation
                 if (row != cell.Row || column != cell.Column)
                 {
                     //gets precedent cell
-                    cell anchor = cell.method_4().aju(row, column, false);
+                    Cell anchor = cell.method_4().aju(row, column, false);
 
                     //check cell type
                     switch (anchor.method_60())
@@ -616,7 +616,7 @@ namespace FormulaEvaluation
         }
 
         //processes the operator
-        private object DispatchFunction(FormulaTokens3.FormulaNode node, cell cell)
+        private object DispatchFunction(FormulaTokens3.FormulaNode node, Cell cell)
         {
             //gets the operator code
             byte operatorCode = node.method_9()[0];
@@ -693,10 +693,10 @@ namespace FormulaEvaluation
         }
 
         //evaluates the single operand
-        private object EvaluateUnary(FormulaTokens3.FormulaNode node, cell cell) { return EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[0], cell); }
+        private object EvaluateUnary(FormulaTokens3.FormulaNode node, Cell cell) { return EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[0], cell); }
         
         //applies the percent operation
-        private object EvaluatePercent(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluatePercent(FormulaTokens3.FormulaNode node, Cell cell)
         {
             //holds core
             object operand = null;
@@ -750,7 +750,7 @@ namespace FormulaEvaluation
         }
 
         //applies the union operator
-        private object EvaluateArrayConstant(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateArrayConstant(FormulaTokens3.FormulaNode node, Cell cell)
         {
             //holds 1st
             FormulaTokens3.FormulaNode first = (FormulaTokens3.FormulaNode)node.method_7()[0];
@@ -804,7 +804,7 @@ namespace FormulaEvaluation
         }
 
         //intersects two ranges
-        private object EvaluateIntersection(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateIntersection(FormulaTokens3.FormulaNode node, Cell cell)
         {
             ReferenceModels.RangeReference leftRange;
             //holds 1st
@@ -872,7 +872,7 @@ namespace FormulaEvaluation
         }
 
         //applies the range operation
-        private object EvaluateRange(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateRange(FormulaTokens3.FormulaNode node, Cell cell)
         {
             bool isArrayContext = false;
             ReferenceModels.RangeReference leftRange;
@@ -1022,7 +1022,7 @@ namespace FormulaEvaluation
         }
 
         //applies the comparison operators
-        private object EvaluateRelational(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateRelational(FormulaTokens3.FormulaNode node, Cell cell)
         {
             //holds 1st
             FormulaTokens3.FormulaNode first = (FormulaTokens3.FormulaNode)node.method_7()[0];
@@ -1202,13 +1202,13 @@ namespace FormulaEvaluation
         /// The number an argument node stands for: its value converted as ValueConverter.ToNumber
         /// converts (an array by its first item, a blank as 0), or the error value.
         /// </summary>
-        internal object EvaluateToNumber(FormulaTokens3.FormulaNode node, cell cell)
+        internal object EvaluateToNumber(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object value = EvaluateFormula2(node, cell);
             return Conversions.ValueConverter.ToNumber(value, this.tXQulkerJN.Settings.Date1904);
         }
 
-        internal object EvaluateNumber(FormulaTokens3.FormulaNode node, cell cell)
+        internal object EvaluateNumber(FormulaTokens3.FormulaNode node, Cell cell)
         {
             return EvaluateToNumber(node, cell);
         }
@@ -1218,17 +1218,17 @@ namespace FormulaEvaluation
         /// branch of the second evaluator's table calls the matching handler (its absolute value,
         /// character code and period payment), which these hold here.
         /// </summary>
-        private object EvaluateUnaryNumber(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateUnaryNumber(FormulaTokens3.FormulaNode node, Cell cell)
         {
             return CalcAbs(node, cell);
         }
 
-        private object EvaluateTextCode(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateTextCode(FormulaTokens3.FormulaNode node, Cell cell)
         {
             return EvaluateCharCode(node, cell);
         }
 
-        private object EvaluateSeriesIntercept(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateSeriesIntercept(FormulaTokens3.FormulaNode node, Cell cell)
         {
             return EvaluatePaymentForPeriod(node, cell);
         }
@@ -1238,7 +1238,7 @@ namespace FormulaEvaluation
         /// handler at the same table position (EvaluateDateShift) does: the serial is read in the
         /// workbook's date system and a fractional count is truncated toward zero.
         /// </summary>
-        private object EvaluateCalendarFunction(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateCalendarFunction(FormulaTokens3.FormulaNode node, Cell cell)
         {
             if (node.method_7() == null || node.method_7().Count < 1 || node.method_7().Count > 2)
             {

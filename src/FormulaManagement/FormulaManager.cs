@@ -89,7 +89,7 @@ namespace FormulaManagement
         /// Only a formula whose parsed root is a String node is accepted; its text is returned
         /// through literal2.
         /// </summary>
-        internal byte[] CompileFormulaForCell(string formulaString, out string literal2, cell cell)
+        internal byte[] CompileFormulaForCell(string formulaString, out string literal2, Cell cell)
         {
             FormulaNode node = null;
             literal2 = null;
@@ -158,7 +158,7 @@ namespace FormulaManagement
         /// <summary>
         /// Does nothing unless flag 13644 is set; the leading '=' is optional here.
         /// </summary>
-        internal void SetFormulaValue(cell cell, string formulaString, byte arg2, bool arg3)
+        internal void SetFormulaValue(Cell cell, string formulaString, byte arg2, bool arg3)
         {
             if (FeatureFlags.IsSet(13644))
             {
@@ -193,7 +193,7 @@ namespace FormulaManagement
             }
         }
 
-        internal byte[] GetFormulaResult(cell cell, string formulaString, byte formulaType)
+        internal byte[] GetFormulaResult(Cell cell, string formulaString, byte formulaType)
         {
             if (formulaString[0] != '=')
                 throw new CellsException(ExceptionType.Formula, FeatureFlags.GetString(273172) + cell.Formula + FeatureFlags.GetString(273210));
@@ -215,7 +215,7 @@ namespace FormulaManagement
         /// The area anchors at the cell. Example: cell at row 2, column 3 with 4 rows and 2 columns
         /// spans rows 2..5 and columns 3..4. Counts below 1 give an end before the start.
         /// </summary>
-        internal void SetArrayFormula(cell cell, string formulaString, int formulaRowCount, int formulaColumnCount)
+        internal void SetArrayFormula(Cell cell, string formulaString, int formulaRowCount, int formulaColumnCount)
         {
             if (FeatureFlags.IsSet(13648))
             {
@@ -254,7 +254,7 @@ namespace FormulaManagement
         /// Unlike array formulas, the shared body is encoded relative to the anchor cell's row and
         /// column, and the area is flagged false.
         /// </summary>
-        internal void SetSharedFormula(cell cell, string formulaString, int formulaRowCount, int formulaColumnCount)
+        internal void SetSharedFormula(Cell cell, string formulaString, int formulaRowCount, int formulaColumnCount)
         {
             if (FeatureFlags.IsSet(13652)) return;
             if (formulaString[0] != '=')
@@ -283,7 +283,7 @@ namespace FormulaManagement
         /// Stored formula bytes take priority; otherwise RefersTo is parsed and encoded, and the
         /// encoded bytes are discarded, leaving only the node.
         /// </summary>
-        internal FormulaNode ParseDefinedName(Name name, cell referCell)
+        internal FormulaNode ParseDefinedName(Name name, Cell referCell)
         {
             if (name.FormulaData != null)
                 return ParseWithEvaluator(referCell, name.FormulaData, -1);
@@ -293,12 +293,12 @@ namespace FormulaManagement
             return node;
         }
 
-        internal FormulaNode Parse(Name name, cell referCell)
+        internal FormulaNode Parse(Name name, Cell referCell)
         {
             return ParseDefinedName(name, referCell);
         }
 
-        internal FormulaNode ParseCellFormula(cell referCell)
+        internal FormulaNode ParseCellFormula(Cell referCell)
         {
             if (referCell.FormulaData == null)
                 throw new CellsException(ExceptionType.Formula,
@@ -311,7 +311,7 @@ namespace FormulaManagement
         /// Extended-grid workbooks use the token reader, others the token parser; ShouldRecalc
         /// reads a flag from the same choice.
         /// </summary>
-        internal FormulaNode ParseWithEvaluator(cell referCell, byte[] bytes, int position)
+        internal FormulaNode ParseWithEvaluator(Cell referCell, byte[] bytes, int position)
         {
             if (this.worksheets.GetSettings().IsExtendedGrid)
             {
@@ -380,14 +380,14 @@ namespace FormulaManagement
         /// value repeats in every cell, and an array of rows is clipped to the area with #N/A
         /// padding any short row or missing rows.
         /// </summary>
-        internal static void FillRangeValues(object value, cell cell)
+        internal static void FillRangeValues(object value, Cell cell)
         {
             if (FeatureFlags.IsSet(13656))
             {
                 CellArea area = cell.ArrayFormulaInfo.GetArea();
                 Cells cells = cell.ParentCells;
 
-                cell c;
+                Cell c;
                 if (value == null)
                 {
                     for (int i = area.StartRow; i <= area.EndRow; i++)

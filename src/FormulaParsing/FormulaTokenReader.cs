@@ -11,7 +11,7 @@ namespace FormulaParsing {
             this.worksheets = worksheets;
         }
         internal bool hasAddInNames;
-        internal FormulaTokens3.FormulaNode ReadTokens(Aspose.Cells.cell cell, byte[] data, int offset) {
+        internal FormulaTokens3.FormulaNode ReadTokens(Aspose.Cells.Cell cell, byte[] data, int offset) {
             if (Resources2.FeatureFlags.iew(21104)) return null;
             hasAddInNames = false;
             int length = 0, end = 0, arrayOffset = 0;
@@ -492,7 +492,7 @@ namespace FormulaParsing {
                     case 0x01:
                         int row = System.BitConverter.ToInt32(data, offset + 1);
                         int column = Codecs.ByteReader.wHdZDarrJ(data, offset + 5);
-                        Aspose.Cells.cell sourceCell = cell;
+                        Aspose.Cells.Cell sourceCell = cell;
                         if (cell.Row == row && cell.Column == column) {
                             sourceCell = cell;
                         } else {
@@ -505,7 +505,7 @@ namespace FormulaParsing {
             }
             return node;
         }
-        private FormulaTokens3.FormulaNode ReadAttribute(byte[] data, ref int offset, System.Collections.ArrayList stack, Aspose.Cells.cell cell) {
+        private FormulaTokens3.FormulaNode ReadAttribute(byte[] data, ref int offset, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
             if (Resources2.FeatureFlags.iew(21108)) return null;
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
             byte attribute = data[offset + 1];
@@ -571,7 +571,7 @@ namespace FormulaParsing {
             offset = offset + (tail + 8);
             return node;
         }
-        private FormulaTokens3.FormulaNode CreateExternalFunction(string name, int argCount, System.Collections.ArrayList stack, Aspose.Cells.cell cell) {
+        private FormulaTokens3.FormulaNode CreateExternalFunction(string name, int argCount, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
             if (Resources2.FeatureFlags.iew(21112)) return null;
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
             node.SetState(ev.TokenKind.ChopString);
@@ -589,7 +589,7 @@ namespace FormulaParsing {
             stack.Add(node);
             return node;
         }
-        private FormulaTokens3.FormulaNode CreateFunction(string name, int argCount, System.Collections.ArrayList stack, Aspose.Cells.cell cell) {
+        private FormulaTokens3.FormulaNode CreateFunction(string name, int argCount, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
             if (Resources2.FeatureFlags.iew(21116)) return null;
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
             node.SetState(ev.TokenKind.ChopString);
@@ -607,7 +607,7 @@ namespace FormulaParsing {
             stack.Add(node);
             return node;
         }
-        private FormulaTokens3.FormulaNode ReadFixedFunction(byte[] data, int offset, System.Collections.ArrayList stack, Aspose.Cells.cell cell) {
+        private FormulaTokens3.FormulaNode ReadFixedFunction(byte[] data, int offset, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
             ushort functionId = 0;
             if (!Resources2.FeatureFlags.iew(21120)) {
                 new FormulaTokens3.FormulaNode(worksheets);
@@ -811,7 +811,7 @@ namespace FormulaParsing {
             if (info != null) return CreateFunction(info.fx3HAF3jb, info.iTRpWyws2, stack, cell);
             throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(533028) + functionId.ToString());
         }
-        private FormulaTokens3.FormulaNode ReadVariableFunction(byte[] data, int offset, System.Collections.ArrayList stack, Aspose.Cells.cell cell) {
+        private FormulaTokens3.FormulaNode ReadVariableFunction(byte[] data, int offset, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
             byte argCount = 0;
             ushort functionId = 0;
             if (!Resources2.FeatureFlags.iew(21124)) {

@@ -33,7 +33,7 @@ namespace FormulaTokenRewriting
 					{
 						firstRow = BitConverter.ToInt32(formula, position + 1);
 						firstColumn = Codecs.ByteReader.wHdZDarrJ(formula, position + 5);
-						cell cell = cells.CheckCell(firstRow, firstColumn);
+						Cell cell = cells.CheckCell(firstRow, firstColumn);
 						if (cell != null)
 						{
 							ArrayFormulas.ArrayFormula arrayFormula = cell.method_50();
@@ -343,7 +343,7 @@ namespace FormulaTokenRewriting
 					{
 						firstRow = BitConverter.ToInt32(formula, position + 1);
 						firstColumn = Codecs.ByteReader.wHdZDarrJ(formula, position + 5);
-						cell cell = cells.CheckCell(firstRow, firstColumn);
+						Cell cell = cells.CheckCell(firstRow, firstColumn);
 						if (cell != null)
 						{
 							ArrayFormulas.ArrayFormula arrayFormula = cell.method_50();

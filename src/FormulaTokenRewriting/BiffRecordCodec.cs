@@ -216,7 +216,7 @@ namespace FormulaTokenRewriting
 
             int r = 0, c_min = 0, c_max = 0, arg = 0, arg1 = 0;
             Cells cells = null;
-            cell cell = null;
+            Cell cell = null;
 
             // Walks the formula tokens one by one. Each case must advance pos by that token's
             // exact size, or every later token is misread.
@@ -1081,7 +1081,7 @@ namespace FormulaTokenRewriting
         /// <summary>
         /// 根据公式数据登记所引用的单元格
         /// </summary>
-        internal static void ApplyNameReferences(byte[] buf, int pos, int len, cell cell)
+        internal static void ApplyNameReferences(byte[] buf, int pos, int len, Cell cell)
         {
 			// This method does work only when the flag is set. Otherwise it returns without
 			// registering anything, the reverse of the other methods here.
@@ -1095,7 +1095,7 @@ namespace FormulaTokenRewriting
 				}
 
 				int name_index = 0;
-				cell tcell = null;
+				Cell tcell = null;
 				var cells = cell.GetCells();
 				WorksheetCollection worksheets = cells.GetWorksheets();
 

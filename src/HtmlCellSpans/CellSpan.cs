@@ -13,7 +13,7 @@ namespace HtmlCellSpans
 		/// <summary>
 		/// The cell that the span starts with; null for columns without a cell.
 		/// </summary>
-		internal cell fpy;
+		internal Cell fpy;
 
 		/// <summary>
 		/// The first column of the span.

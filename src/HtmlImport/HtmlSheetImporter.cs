@@ -329,7 +329,7 @@ namespace HtmlImport
 				this.rowSpan = 0;
 
 			//获取当前单元格
-			cell cell = this.GetCurrentCell();
+			Cell cell = this.GetCurrentCell();
 			if (cell == null)
 				return;
 
@@ -387,7 +387,7 @@ namespace HtmlImport
 				this.cellStyle = new Style();
 
 			//获取当前单元格
-			cell cell = this.GetCurrentCell();
+			Cell cell = this.GetCurrentCell();
 			if (cell == null)
 				return;
 
@@ -467,7 +467,7 @@ namespace HtmlImport
 				}
 			}
 		}
-		private Style ApplyCellStyleDeclaration(string declaration, Style baseStyle, cell cell)
+		private Style ApplyCellStyleDeclaration(string declaration, Style baseStyle, Cell cell)
 		{
 			Style style = new Style(this.worksheets);
 			if (baseStyle != null)
@@ -806,7 +806,7 @@ namespace HtmlImport
 		/// 获得当前单元格.
 		/// </summary>
 		/// <returns></returns>
-		public cell GetCurrentCell()
+		public Cell GetCurrentCell()
 		{
 			//为空则获取工作表的指针
 			if (this.currentCells == null)
@@ -1187,7 +1187,7 @@ namespace HtmlImport
 			object obj = keywords[Resources2.FeatureFlags.IUuZohKNx(129368)];
 			if (obj == null)
 				return;
-			cell cell = this.GetCurrentCell();
+			Cell cell = this.GetCurrentCell();
 			if (cell == null)
 				return;
 
@@ -1221,7 +1221,7 @@ namespace HtmlImport
 			object obj = keywords[Resources2.FeatureFlags.IUuZohKNx(129410)];
 			if (obj == null)
 				return;
-			cell cell = this.GetCurrentCell();
+			Cell cell = this.GetCurrentCell();
 			if (cell == null)
 				return;
 
@@ -1570,7 +1570,7 @@ namespace HtmlImport
 		public void CommitCellValue()
 		{
 			//获取当前单元格
-			cell cell = this.GetCurrentCell();
+			Cell cell = this.GetCurrentCell();
 			if (cell != null && cell.Value == null && !(this.pendingText == ""))
 			{
 				if (this.pendingText.ToLower().Equals("true"))
@@ -1683,7 +1683,7 @@ namespace HtmlImport
 		{
 			if (this.pendingText == "")
 				return;
-			cell cell = this.GetCurrentCell();
+			Cell cell = this.GetCurrentCell();
 			if (cell == null)
 				return;
 			string text = null;
@@ -1794,28 +1794,28 @@ namespace HtmlImport
 		}
 		public void ApplySuperscript()
 		{
-			cell cell = this.GetCurrentCell();
+			Cell cell = this.GetCurrentCell();
 			Style style = cell.GetStyle();
 			style.Font.IsSuperscript = true;
 			cell.yUZy9PeLK(style);
 		}
 		public void ApplySubscript()
 		{
-			cell cell = this.GetCurrentCell();
+			Cell cell = this.GetCurrentCell();
 			Style style = cell.GetStyle();
 			style.Font.IsSubscript = true;
 			cell.yUZy9PeLK(style);
 		}
 		public void ApplyUnderline()
 		{
-			cell cell = this.GetCurrentCell();
+			Cell cell = this.GetCurrentCell();
 			Style style = cell.GetStyle();
 			style.Font.Underline = FontUnderlineType.Single;
 			cell.yUZy9PeLK(style);
 		}
 		public void ApplyBold()
 		{
-			cell cell = this.GetCurrentCell();
+			Cell cell = this.GetCurrentCell();
 			if (cell == null)
 				return;
 			Style style = cell.GetStyle();
@@ -1824,7 +1824,7 @@ namespace HtmlImport
 		}
 		public void ApplyStrikeout()
 		{
-			cell cell = this.GetCurrentCell();
+			Cell cell = this.GetCurrentCell();
 			Style style = cell.GetStyle();
 			style.Font.IsStrikeout = true;
 			cell.yUZy9PeLK(style);
@@ -1877,7 +1877,7 @@ namespace HtmlImport
 			}
 		}
 
-		private void ApplyCellOptions(object styleKey, cell cell)
+		private void ApplyCellOptions(object styleKey, Cell cell)
 		{
 
 		}
@@ -1942,7 +1942,7 @@ namespace HtmlImport
 		/// <param name="formula">the formula.</param>
 		/// <param name="cell">The cell.</param>
 		/// <param name="keywords"></param>
-		private void ApplyFormula(object formula, cell cell, Hashtable keywords)
+		private void ApplyFormula(object formula, Cell cell, Hashtable keywords)
 		{
 			if (formula != null)
 			{
@@ -1964,7 +1964,7 @@ namespace HtmlImport
 			else
 				this.hasFormula = cell.IsFormula;
 		}
-		private void ApplyArrayFormula(string range, string formula, cell cell)
+		private void ApplyArrayFormula(string range, string formula, Cell cell)
 		{
 			string[] array = range.Split(new char[]
 			{
@@ -1985,7 +1985,7 @@ namespace HtmlImport
 				return false;
 			return true;
 		}
-		private void ApplyValueType(object valueType, cell cell)
+		private void ApplyValueType(object valueType, Cell cell)
 		{
 			if (valueType == null)
 			{
@@ -2066,7 +2066,7 @@ namespace HtmlImport
 
 		public void ApplyRichTextRuns()
 		{
-			cell cell = this.GetCurrentCell();
+			Cell cell = this.GetCurrentCell();
 			if (cell.Type != CellValueType.IsString)
 				return;
 			for (int i = 0; i < this.textRuns.Count; i++)

@@ -149,7 +149,7 @@ namespace HtmlSheetTables {
             int lastColumn = -1;
             int maxColumn = worksheet.Cells.MaxColumn;
             for (int i = 0; i <= maxColumn; i ++) {
-                cell cell = worksheet.Cells[a.Index, i];
+                Cell cell = worksheet.Cells[a.Index, i];
                 if (lastColumn != cell.Column) {
                     renderer.AddCell(cell);
                     lastColumn = cell.Column;

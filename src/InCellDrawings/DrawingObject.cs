@@ -26,7 +26,7 @@ namespace InCellDrawings
 			return ShowsValue();
 		}
 
-		internal static object ll6NBAw98(cell cell, ConditionalFormattingValue cfvo, CellArea area, EngineRouter calculator)
+		internal static object ll6NBAw98(Cell cell, ConditionalFormattingValue cfvo, CellArea area, EngineRouter calculator)
 		{
 			return EvaluateCfvo(cell, cfvo, area, calculator);
 		}
@@ -36,7 +36,7 @@ namespace InCellDrawings
 		/// lowest or highest value, a percent of the way between them, a percentile of them, or
 		/// the number (or numeric formula text) that it holds. Returned boxed as a double.
 		/// </summary>
-		internal static object EvaluateCfvo(cell cell, ConditionalFormattingValue cfvo, CellArea area, EngineRouter calculator)
+		internal static object EvaluateCfvo(Cell cell, ConditionalFormattingValue cfvo, CellArea area, EngineRouter calculator)
 		{
 			switch (cfvo.Type)
 			{
@@ -57,7 +57,7 @@ namespace InCellDrawings
 			{
 				for (int c = area.StartColumn; c <= area.EndColumn; c++)
 				{
-					cell other = cells.CheckCell(r, c);
+					Cell other = cells.CheckCell(r, c);
 					if (other != null && other.Type == CellValueType.IsNumeric)
 						values.Add(other.DoubleValue);
 				}

@@ -52,7 +52,7 @@ namespace Items
 		/// Splits the text of a rich string into its runs, one TextRun with its text and font for
 		/// each font setting of the string.
 		/// </summary>
-		internal static ArrayList Split(Spreadsheet.RichText.CellRichText value, Aspose.Cells.cell cell, Aspose.Cells.Workbook workbook)
+		internal static ArrayList Split(Spreadsheet.RichText.CellRichText value, Aspose.Cells.Cell cell, Aspose.Cells.Workbook workbook)
 		{
 			ArrayList result = new ArrayList();
 			string text = value.Text ?? "";

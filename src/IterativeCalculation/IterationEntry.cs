@@ -13,7 +13,7 @@ namespace IterativeCalculation
         /// <summary>
         /// The cell.
         /// </summary>
-        internal Aspose.Cells.cell vhRhAF8Q9;
+        internal Aspose.Cells.Cell vhRhAF8Q9;
 
         /// <summary>
         /// The value of the last pass, compared with the next pass to detect convergence.

@@ -14,7 +14,7 @@ namespace LegacyFormulaEvaluation
         /// error itself. rows[0] is indexed without a length check, so an empty data range is not
         /// handled here. countNonEmpty enables counting of non-null matched values.
         /// </summary>
-        private object EvaluateDatabaseFunction(FormulaTokens3.FormulaNode node, cell cell, bool countNonEmpty)
+        private object EvaluateDatabaseFunction(FormulaTokens3.FormulaNode node, Cell cell, bool countNonEmpty)
         {
             object database = this.EvaluateCell((FormulaTokens3.FormulaNode)node.GetArguments()[0], cell);
             if (database is ErrorValues2.ErrorValue)
@@ -368,7 +368,7 @@ namespace LegacyFormulaEvaluation
         /// Ranks a scalar within the numeric values of the second argument. Errors from either
         /// argument are returned unchanged.
         /// </summary>
-        private object EvaluateRankFunction(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateRankFunction(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object number = this.EvaluateScalar((FormulaTokens3.FormulaNode)node.GetArguments()[0], cell);
             if (number is ErrorValues2.ErrorValue)
@@ -393,7 +393,7 @@ namespace LegacyFormulaEvaluation
         /// numeric arrays up front, and the first error ends evaluation. Scalar extras are then
         /// read from the argument list by position.
         /// </summary>
-        private object EvaluateArrayFunction(FormulaTokens3.FormulaNode node, cell cell, int argumentCount)
+        private object EvaluateArrayFunction(FormulaTokens3.FormulaNode node, Cell cell, int argumentCount)
         {
             object[] arrays = new object[argumentCount];
             for (int i = 0; i < argumentCount; i++)
@@ -531,7 +531,7 @@ namespace LegacyFormulaEvaluation
         /// arguments count as 0. A null third argument, or a third argument of zero after
         /// conversion, gives #DIV/0!, so the third argument is the divisor.
         /// </summary>
-        private object EvaluateFourArgumentFunction(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateFourArgumentFunction(FormulaTokens3.FormulaNode node, Cell cell)
         {
             FormulaTokens3.FormulaNode firstNode = (FormulaTokens3.FormulaNode)node.GetArguments()[0];
             FormulaTokens3.FormulaNode secondNode = (FormulaTokens3.FormulaNode)node.GetArguments()[1];
@@ -614,7 +614,7 @@ namespace LegacyFormulaEvaluation
         /// Flag value 3 marks a two-operand comparison; any other node takes its single operand,
         /// which is converted to a number when it is a plain operand.
         /// </summary>
-        private object EvaluateComparison(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateComparison(FormulaTokens3.FormulaNode node, Cell cell)
         {
             if (node.GetFlags()[0] == 3)
             {

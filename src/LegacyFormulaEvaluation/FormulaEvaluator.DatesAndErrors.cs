@@ -11,7 +11,7 @@ namespace LegacyFormulaEvaluation
         /// value, a range reference or a position number. Any non-text result, unknown sheet,
         /// unparsable bound or unknown name yields the Ref error.
         /// </summary>
-        private object ResolveReference(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell, bool a1Style)
+        private object ResolveReference(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell, bool a1Style)
         {
             bool inArray = cell != null && cell.IsInArray;
             // The argument is evaluated first so an error it produces is passed through unchanged
@@ -477,7 +477,7 @@ namespace LegacyFormulaEvaluation
                 {
                     // In single-value mode only the cell at offset (0,0) of the named range is
                     // read.
-                    Aspose.Cells.cell firstCell = namedRange[0, 0];
+                    Aspose.Cells.Cell firstCell = namedRange[0, 0];
                     return this.ResolveReferenceValue(null, firstCell.GetCells().GetWorksheet(), cell, firstCell.Row, firstCell.Column);
                 }
                 // The end row and column are inclusive. A range starting at row 3 with 4 rows ends
@@ -487,7 +487,7 @@ namespace LegacyFormulaEvaluation
             return ErrorValues2.ErrorValue.Ref;
         }
 
-        private object EvaluateDate(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateDate(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             object value = EvaluateCell((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             // The conversion honours the workbook's 1904 date system, so the same serial number
@@ -500,7 +500,7 @@ namespace LegacyFormulaEvaluation
         /// value, optional future value and optional type. The first argument that fails numeric
         /// conversion is returned as-is.
         /// </summary>
-        private object EvaluateFinancialFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateFinancialFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             int argumentCount = node.GetChildren().Count;
             object value = Conversions.ValueConverter.ToNumber(EvaluateCell((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell), this.Workbook.Settings.Date1904);
@@ -569,7 +569,7 @@ namespace LegacyFormulaEvaluation
         /// apart from the rest, and the optional second argument is used as the accuracy, with a
         /// default of 0.1.
         /// </summary>
-        private object EvaluateInternalRate(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateInternalRate(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             object value = EvaluateCell((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             // Input comes as an array of rows. A column range has several one-item rows, while a
@@ -698,7 +698,7 @@ namespace LegacyFormulaEvaluation
         /// Returns whether the value is an error. An array result is checked element by element,
         /// and any other value gives false.
         /// </summary>
-        private object EvaluateIsError(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateIsError(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             object value = EvaluateCell((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             if (value is ErrorValues2.ErrorValue)
@@ -717,7 +717,7 @@ namespace LegacyFormulaEvaluation
         /// kind, like any non-error value, is returned unchanged, and the fallback is not
         /// evaluated.
         /// </summary>
-        private object EvaluateIfErrorFallback(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateIfErrorFallback(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             object value = EvaluateCell((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             if (value is ErrorValues2.ErrorValue)

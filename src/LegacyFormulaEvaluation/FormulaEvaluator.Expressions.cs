@@ -13,7 +13,7 @@ namespace LegacyFormulaEvaluation
         /// Evaluates a unary or binary operator node. Operator code 4 is handled as a two-operand
         /// comparison; every other code is treated as unary negation of the first child.
         /// </summary>
-        private object EvaluateOperator(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateOperator(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object result;
             // Only the first operator code is inspected, so a node carrying several codes is
@@ -197,7 +197,7 @@ namespace LegacyFormulaEvaluation
         /// Evaluates a multiplication. Blanks count as zero, arrays are passed to the element-wise
         /// multiply, and scalars are converted to numbers before multiplying.
         /// </summary>
-        private object EvaluateMultiplication(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateMultiplication(FormulaTokens3.FormulaNode node, Cell cell)
         {
             FormulaTokens3.FormulaNode left = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
             FormulaTokens3.FormulaNode right = (FormulaTokens3.FormulaNode)node.GetChildren()[1];
@@ -267,7 +267,7 @@ namespace LegacyFormulaEvaluation
         /// Evaluates a subtraction. A blank left side counts as zero, but a blank right side gives
         /// #NULL!, so the two sides are treated differently.
         /// </summary>
-        private object EvaluateSubtraction(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateSubtraction(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object leftValue;
             FormulaTokens3.FormulaNode left = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
@@ -330,7 +330,7 @@ namespace LegacyFormulaEvaluation
         /// Builds a time serial from hour, minute and second arguments and returns a fraction of a
         /// day.
         /// </summary>
-        private object EvaluateTime(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateTime(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object[] parts = new object[3];
             for(int index=0; index<3; index++)
@@ -391,7 +391,7 @@ namespace LegacyFormulaEvaluation
         /// Truncates a number toward zero to the given number of decimal digits; the digit count
         /// defaults to 0 when omitted.
         /// </summary>
-        private object EvaluateTruncate(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateTruncate(FormulaTokens3.FormulaNode node, Cell cell)
         {
             int digits = 0;
             FormulaTokens3.FormulaNode numberNode = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
@@ -467,7 +467,7 @@ namespace LegacyFormulaEvaluation
         /// Converts the text of a value to upper or lower case using the current culture. Non-text
         /// values are cased through their ToString form.
         /// </summary>
-        private object EvaluateChangeCase(FormulaTokens3.FormulaNode node, cell cell, bool toUpper)
+        private object EvaluateChangeCase(FormulaTokens3.FormulaNode node, Cell cell, bool toUpper)
         {
             FormulaTokens3.FormulaNode textNode = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
             object value = EvaluateCell(textNode, cell);
@@ -484,7 +484,7 @@ namespace LegacyFormulaEvaluation
         /// Trims text. Arrays are trimmed cell by cell in place and returned as text; the array
         /// path uses plain String.Trim, while scalars use TextFunctions.Trim.
         /// </summary>
-        private object EvaluateTrim(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateTrim(FormulaTokens3.FormulaNode node, Cell cell)
         {
             FormulaTokens3.FormulaNode textNode = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
             object value = EvaluateCell(textNode, cell);
@@ -521,7 +521,7 @@ namespace LegacyFormulaEvaluation
         /// Converts text to a number. A blank gives 0, a boolean gives #VALUE!, and numbers and
         /// other non-text values pass through unchanged.
         /// </summary>
-        private object EvaluateValue(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateValue(FormulaTokens3.FormulaNode node, Cell cell)
         {
             FormulaTokens3.FormulaNode textNode = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
             object value = EvaluateCell(textNode, cell);
@@ -555,7 +555,7 @@ namespace LegacyFormulaEvaluation
         /// the function that directly encloses the reference node. Source values are copied into
         /// the target cell before it is read.
         /// </summary>
-        private object ResolveReferenceValue(FormulaTokens3.FormulaNode node, Worksheet sheet, cell sourceCell, int row, int column)
+        private object ResolveReferenceValue(FormulaTokens3.FormulaNode node, Worksheet sheet, Cell sourceCell, int row, int column)
         {
             if (node != null && node.GetParent() != null)
             {
@@ -605,7 +605,7 @@ namespace LegacyFormulaEvaluation
                                     return reference;
                                 }
                                 {
-                                    cell target = sheet.Cells.GetOrCreateCell(row, column, false);
+                                    Cell target = sheet.Cells.GetOrCreateCell(row, column, false);
                                     CopyCellValue(sourceCell, target);
                                     // Blank cells give null here, whereas the HYPERLINK entry
                                     // below returns whatever GetCellValue gives for them.
@@ -620,7 +620,7 @@ namespace LegacyFormulaEvaluation
                                 return 1.0;
                             case 4:
                                 {
-                                    cell target = sheet.Cells.GetOrCreateCell(row, column, false);
+                                    Cell target = sheet.Cells.GetOrCreateCell(row, column, false);
                                     CopyCellValue(sourceCell, target);
                                     object value = GetCellValue(target);
                                     return value;
@@ -628,7 +628,7 @@ namespace LegacyFormulaEvaluation
                             case 5:
                             case 6:
                                 {
-                                    cell target = sheet.Cells.GetOrCreateCell(row, column, false);
+                                    Cell target = sheet.Cells.GetOrCreateCell(row, column, false);
                                     CopyCellValue(sourceCell, target);
                                     object value = GetCellValue(target);
                                     // These entries return flags: 0 for blank, 1 for a number or
@@ -643,7 +643,7 @@ namespace LegacyFormulaEvaluation
                                 {
                                     // CheckCell does not create a missing cell, so a reference to
                                     // an absent cell gives null here.
-                                    cell target = sheet.Cells.CheckCell(row, column);
+                                    Cell target = sheet.Cells.CheckCell(row, column);
                                     if (target == null) return null;
                                     CopyCellValue(sourceCell, target);
                                     object value = GetCellValue(target);
@@ -678,7 +678,7 @@ namespace LegacyFormulaEvaluation
                                 }
                             case 10:
                                 {
-                                    cell target = sheet.Cells.GetOrCreateCell(row, column, false);
+                                    Cell target = sheet.Cells.GetOrCreateCell(row, column, false);
                                     CopyCellValue(sourceCell, target);
                                     CellKinds.CellErrorCode kind = target.GetCellKind();
                                     if (kind == CellKinds.CellErrorCode.空白) return null;
@@ -714,7 +714,7 @@ namespace LegacyFormulaEvaluation
                                     return reference;
                                 }
                                 {
-                                    cell target = sheet.Cells.GetOrCreateCell(row, column, false);
+                                    Cell target = sheet.Cells.GetOrCreateCell(row, column, false);
                                     CopyCellValue(sourceCell, target);
                                     if (target.GetCellKind() == CellKinds.CellErrorCode.空白) return null;
                                     object value = GetCellValue(target);
@@ -722,7 +722,7 @@ namespace LegacyFormulaEvaluation
                                 }
                             default:
                                 {
-                                    cell target = sheet.Cells.GetOrCreateCell(row, column, false);
+                                    Cell target = sheet.Cells.GetOrCreateCell(row, column, false);
                                     CopyCellValue(sourceCell, target);
                                     if (target.GetCellKind() == CellKinds.CellErrorCode.空白) return null;
                                     object value = GetCellValue(target);
@@ -733,7 +733,7 @@ namespace LegacyFormulaEvaluation
                 }
                 // A parent name that is not in the table falls back to reading the cell directly,
                 // with blanks giving null.
-                cell referencedCell = sheet.Cells.GetOrCreateCell(row, column, false);
+                Cell referencedCell = sheet.Cells.GetOrCreateCell(row, column, false);
                 CopyCellValue(sourceCell, referencedCell);
                 if (referencedCell.GetCellKind() == CellKinds.CellErrorCode.空白) return null;
                 object referencedValue = GetCellValue(referencedCell);
@@ -744,7 +744,7 @@ namespace LegacyFormulaEvaluation
             {
                 // When the node has no parent, the cell is read directly and blanks are not turned
                 // into null.
-                cell plainCell = sheet.Cells.GetOrCreateCell(row, column, false);
+                Cell plainCell = sheet.Cells.GetOrCreateCell(row, column, false);
                 CopyCellValue(sourceCell, plainCell);
                 object plainValue = GetCellValue(plainCell);
                 return plainValue;
@@ -755,7 +755,7 @@ namespace LegacyFormulaEvaluation
         /// startColumn..endColumn inclusive. Instead of an array it returns a single error, either
         /// the first error found or #VALUE!.
         /// </summary>
-        private object BuildNumericArray(FormulaTokens3.FormulaNode node, Worksheet sheet, cell sourceCell, int startRow, int endRow, int startColumn, int endColumn, bool ignoreErrors, bool blankAsZero)
+        private object BuildNumericArray(FormulaTokens3.FormulaNode node, Worksheet sheet, Cell sourceCell, int startRow, int endRow, int startColumn, int endColumn, bool ignoreErrors, bool blankAsZero)
         {
             double[][] values = new double[endRow - startRow + 1][];
             for (int index = 0; index <= endRow - startRow; index++)
@@ -769,7 +769,7 @@ namespace LegacyFormulaEvaluation
                 {
                     for (int columnIndex = startColumn; columnIndex <= endColumn; ++columnIndex)
                     {
-                        cell cell = row.GetCellOrNull(columnIndex);
+                        Cell cell = row.GetCellOrNull(columnIndex);
                         if (cell == null)
                         {
                             if (blankAsZero == true)
@@ -828,7 +828,7 @@ namespace LegacyFormulaEvaluation
         /// ranges through ReadRangeValues, so the enclosing function decides the shape of the
         /// result. Unknown codes give null.
         /// </summary>
-        private object EvaluateOperand(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateOperand(FormulaTokens3.FormulaNode node, Cell cell)
         {
             byte[] token = node.GetData();
             switch (token[0])
@@ -1001,7 +1001,7 @@ namespace LegacyFormulaEvaluation
             return null;
         }
 
-        private object EvaluateExpression(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateExpression(FormulaTokens3.FormulaNode node, Cell cell)
         {
             return EvaluateOperand(node, cell);
         }
@@ -1011,7 +1011,7 @@ namespace LegacyFormulaEvaluation
         /// its formula. A one-cell area gives that cell's value; an area of another book is read
         /// from its link. A name that refers to nothing gives the undefined value.
         /// </summary>
-        private object EvaluateDefinedName(FormulaTokens3.FormulaNode node, cell cell, int index, ErrorValues2.ErrorValue undefined)
+        private object EvaluateDefinedName(FormulaTokens3.FormulaNode node, Cell cell, int index, ErrorValues2.ErrorValue undefined)
         {
             WorksheetCollection sheets = this.Workbook.Worksheets;
             if (index < 0 || index >= sheets.Names.Count)
@@ -1082,7 +1082,7 @@ namespace LegacyFormulaEvaluation
         /// goes to arguments; argumentValues gets a Range for an argument that refers to cells of
         /// this workbook and the value for any other; areas gets the cells each reference covers.
         /// </summary>
-        private void EvaluateCustomFunctionArguments(FormulaTokens3.FormulaNode node, cell cell, System.Collections.ArrayList arguments, System.Collections.ArrayList argumentValues, ReferredAreaCollection areas)
+        private void EvaluateCustomFunctionArguments(FormulaTokens3.FormulaNode node, Cell cell, System.Collections.ArrayList arguments, System.Collections.ArrayList argumentValues, ReferredAreaCollection areas)
         {
             System.Collections.ArrayList children = node.GetChildren();
             if (children == null)
@@ -1110,7 +1110,7 @@ namespace LegacyFormulaEvaluation
         /// The sheet, first row, first column, last row and last column of a reference token of
         /// this workbook; null for any other node.
         /// </summary>
-        private int[] GetArgumentArea(FormulaTokens3.FormulaNode node, cell cell)
+        private int[] GetArgumentArea(FormulaTokens3.FormulaNode node, Cell cell)
         {
             byte[] token = node.GetData();
             if (token == null || token.Length == 0)

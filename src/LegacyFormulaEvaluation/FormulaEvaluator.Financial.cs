@@ -16,7 +16,7 @@ namespace LegacyFormulaEvaluation
         /// Shifts a date serial by a number of units, 1 by default. The serial is read in the
         /// workbook's 1900 or 1904 date system.
         /// </summary>
-        private object EvaluateDateShift(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateDateShift(FormulaTokens3.FormulaNode node, Cell cell)
         {
             if (node.GetArguments() == null || node.GetArguments().Count < 1 || node.GetArguments().Count > 2)
             {
@@ -44,7 +44,7 @@ namespace LegacyFormulaEvaluation
         /// Converts every element of a one- or two-level array result, using mode to pick the
         /// conversion. It needs exactly one argument.
         /// </summary>
-        private object EvaluateArrayValues(FormulaTokens3.FormulaNode node, cell cell, int mode)
+        private object EvaluateArrayValues(FormulaTokens3.FormulaNode node, Cell cell, int mode)
         {
             if (node.GetArguments() == null || node.GetArguments().Count != 1)
             {
@@ -94,7 +94,7 @@ namespace LegacyFormulaEvaluation
         /// Formats a number as text rounded to a fixed number of decimals, 2 by default. It takes 1
         /// to 3 arguments. A blank second argument also falls back to 2 decimals.
         /// </summary>
-        private object EvaluateFixed(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateFixed(FormulaTokens3.FormulaNode node, Cell cell)
         {
             if (node.GetArguments() == null || node.GetArguments().Count < 1 || node.GetArguments().Count > 3)
             {
@@ -169,7 +169,7 @@ namespace LegacyFormulaEvaluation
         /// Rounds the first argument down toward zero to a multiple of the second. Exactly two
         /// arguments are required, and a wrong count throws instead of returning an error value.
         /// </summary>
-        private object EvaluateMod(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateMod(FormulaTokens3.FormulaNode node, Cell cell)
         {
             if (node.GetArguments().Count != 2)
             {
@@ -213,7 +213,7 @@ namespace LegacyFormulaEvaluation
         /// Every argument is coerced to a number, and the first non-double result, usually an error
         /// value, is returned immediately. Arguments after it are not evaluated.
         /// </summary>
-        private object EvaluatePaymentSchedule(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluatePaymentSchedule(FormulaTokens3.FormulaNode node, Cell cell)
         {
             // Count is read before the null check, so a null argument list throws
             // NullReferenceException, not the formula error. The same ordering appears in the
@@ -275,7 +275,7 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Takes 3 or 4 numeric arguments. The optional fourth argument is reduced to a boolean.
         /// </summary>
-        private object EvaluateAnnuity(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateAnnuity(FormulaTokens3.FormulaNode node, Cell cell)
         {
             var count = node.GetArguments().Count;
             if (node.GetArguments() == null || count < 3 || count > 4)
@@ -313,7 +313,7 @@ namespace LegacyFormulaEvaluation
             return obj2;
         }
 
-        private object EvaluateThreeArgumentSeries(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateThreeArgumentSeries(FormulaTokens3.FormulaNode node, Cell cell)
         {
             if (node.GetArguments() == null || node.GetArguments().Count != 3)
             {
@@ -345,7 +345,7 @@ namespace LegacyFormulaEvaluation
         /// Needs exactly four numeric arguments. A null list and a wrong count throw different
         /// messages.
         /// </summary>
-        private object EvaluateFourArgumentSeries(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateFourArgumentSeries(FormulaTokens3.FormulaNode node, Cell cell)
         {
             if (node.GetArguments() == null)
             {
@@ -371,7 +371,7 @@ namespace LegacyFormulaEvaluation
             return FinancialFunctions.FourArgumentSeries((int)numArray[0], (int)numArray[1], numArray[2], numArray[3] != 0.0);
         }
 
-        private object EvaluateTwoValueTest(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateTwoValueTest(FormulaTokens3.FormulaNode node, Cell cell)
         {
             if (node.GetArguments() == null)
             {
@@ -399,7 +399,7 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Takes 3 to 5 numeric arguments. The rate defaults to 0 and due defaults to 1.
         /// </summary>
-        private object EvaluateRateSeries(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateRateSeries(FormulaTokens3.FormulaNode node, Cell cell)
         {
             var count = node.GetArguments().Count;
             if (node.GetArguments() == null || count < 3 || count > 5)
@@ -448,7 +448,7 @@ namespace LegacyFormulaEvaluation
             return FinancialFunctions.RateSeries(nper, pmt, fv, rate, due);
         }
 
-        private object EvaluateNetPresentValue(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateNetPresentValue(FormulaTokens3.FormulaNode node, Cell cell)
         {
             var count = node.GetArguments().Count;
             if (node.GetArguments() == null || count < 3 || count > 5)
@@ -496,7 +496,7 @@ namespace LegacyFormulaEvaluation
             return FinancialFunctions.NetPresentValue(nper, pmt, fv, rate, due);
         }
 
-        private object EvaluateCompoundGrowth(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateCompoundGrowth(FormulaTokens3.FormulaNode node, Cell cell)
         {
             var count = node.GetArguments().Count;
             if (node.GetArguments() == null || count != 3)
@@ -527,7 +527,7 @@ namespace LegacyFormulaEvaluation
             return obj1;
         }
 
-        private object EvaluatePowerPair(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluatePowerPair(FormulaTokens3.FormulaNode node, Cell cell)
         {
             var count = node.GetArguments().Count;
             if (node.GetArguments() == null || count != 2)
@@ -551,7 +551,7 @@ namespace LegacyFormulaEvaluation
             return obj2;
         }
 
-        private object EvaluateCombinationPair(FormulaTokens3.FormulaNode node, cell cell)
+        private object EvaluateCombinationPair(FormulaTokens3.FormulaNode node, Cell cell)
         {
             if (node.GetArguments() == null || node.GetArguments().Count != 2)
             {

@@ -10,7 +10,7 @@ namespace LegacyFormulaEvaluation
         /// an even total argument count, the last argument is left out of the pairs. Example: 6
         /// arguments give (6-1)/2 = 2 pairs, at 1,2 and 3,4, and argument 5 is not read here.
         /// </summary>
-        private object EvaluateSwitch(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateSwitch(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             // An error in the selector returns at once, before any pair is evaluated.
             object obj3 = EvaluateCell((FormulaTokens3.FormulaNode) node.method_7()[0], cell);
@@ -49,7 +49,7 @@ namespace LegacyFormulaEvaluation
                 this, Workbook.Worksheets, cell, obj3, objArray, strArray, objArray2, 1);
         }
 
-        private object EvaluateNot(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateNot(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7() == null || node.method_7().Count != 1)
             {
@@ -93,7 +93,7 @@ namespace LegacyFormulaEvaluation
             }
         }
 
-        private object EvaluateThreeArgFinancial(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateThreeArgFinancial(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             // Each argument is converted to a number. Anything that is not a double comes back
             // unchanged as the result, errors included.
@@ -128,7 +128,7 @@ namespace LegacyFormulaEvaluation
             return FinancialDateHelpers.FinancialFunctions.eyu(num, num2, num3);
         }
 
-        private object EvaluateIntegerWithFlag(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateIntegerWithFlag(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             // First argument must be >= 0 and second > 0. The first is truncated to int when
             // passed on, so 2.9 becomes 2.
@@ -170,7 +170,7 @@ namespace LegacyFormulaEvaluation
             return FinancialHelpers.FinancialFunctions.VHtuSwddH((int)num, num2, flag1);
         }
 
-        private object EvaluateFourArgFinancial(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateFourArgFinancial(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], cell), Workbook.Settings.Date1904);
             if (!(obj3 is double))
@@ -213,7 +213,7 @@ namespace LegacyFormulaEvaluation
             return FinancialDateHelpers.FinancialFunctions.VHtuSwddH(num, num3, num4, flag1);
         }
 
-        private object EvaluateSingleNumericFinancial(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateSingleNumericFinancial(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], cell), Workbook.Settings.Date1904);
             if (obj3 is double)
@@ -224,7 +224,7 @@ namespace LegacyFormulaEvaluation
             return obj3;
         }
 
-        private object EvaluateNumericUnaryFinancial(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateNumericUnaryFinancial(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], cell), Workbook.Settings.Date1904);
             if (obj3 is double)
@@ -235,7 +235,7 @@ namespace LegacyFormulaEvaluation
             return obj3;
         }
 
-        private object EvaluateNetPresentValue2(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateNetPresentValue2(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             double num3 = 0d;
             object obj3 = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], cell);
@@ -363,7 +363,7 @@ namespace LegacyFormulaEvaluation
             return num3;
         }
 
-        private object EvaluateFivePointStatistic(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateFivePointStatistic(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             // Exactly five slots; blanks and non-numeric, non-text values leave 0 in their slot. A
             // sixth argument would overflow the array.
@@ -393,7 +393,7 @@ namespace LegacyFormulaEvaluation
             return fl.StatisticsFunctions.SLCF2IS1C(numArray[0], numArray[1], numArray[2], numArray[3], numArray[4]);
         }
 
-        private object EvaluateFivePointRatio(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateFivePointRatio(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             double[] numArray = new double[5];
             for (int index = 0; index < node.method_7().Count; index++)
@@ -426,7 +426,7 @@ namespace LegacyFormulaEvaluation
             return fl.StatisticsFunctions.SqcNNbn7Nc(numArray[0], numArray[1], numArray[2], numArray[3], numArray[4]);
         }
 
-        private object EvaluateFivePointSum(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateFivePointSum(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             double[] numArray = new double[5];
             for (int index = 0; index < node.method_7().Count; index++)
@@ -454,7 +454,7 @@ namespace LegacyFormulaEvaluation
             return fl.StatisticsFunctions.hA1Nu2jrj4(numArray[0], numArray[1], numArray[2], numArray[3], numArray[4]);
         }
 
-        private object EvaluateCountNumericValues(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateCountNumericValues(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             // Throws instead of returning an error value when there are no arguments or more than
             // 30. Nested formulas must be kept within that argument limit.
@@ -551,7 +551,7 @@ namespace LegacyFormulaEvaluation
             return num2;
         }
 
-        private object EvaluateCountAllValues(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateCountAllValues(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             // Same argument rule as the numeric count: no arguments or more than 30 throws a
             // formula exception.
@@ -633,7 +633,7 @@ namespace LegacyFormulaEvaluation
             return num2;
         }
 
-        private object EvaluateIsBlank(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateIsBlank(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             // Blank means null or an empty string; any other scalar gives 0, and errors give 0
             // too. The result is 1 or 0 as a double, not a boolean.
@@ -661,7 +661,7 @@ namespace LegacyFormulaEvaluation
             return 1d;
         }
 
-        private object EvaluateConcatenate2(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateConcatenate2(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             double doubleFromDateTime;
             StringBuilder builder = new StringBuilder();
@@ -731,7 +731,7 @@ namespace LegacyFormulaEvaluation
             return flag1;
         }
 
-        private object EvaluateArrayLength(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateArrayLength(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7() == null || node.method_7().Count != 1)
             {
@@ -773,7 +773,7 @@ namespace LegacyFormulaEvaluation
             return ErrorValues2.ErrorValue.Value;
         }
 
-        private object EvaluateRowOrColumn(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+        private object EvaluateRowOrColumn(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             // With no argument, the host cell's position is used, 1-based. The resource name picks
             // row, otherwise column. Without a cell the result is 1.

@@ -26,7 +26,7 @@ namespace LegacyFormulaEvaluation {
         /// <param name="lastColumn">Last Column index</param>
         /// <param name="isRange">Is range</param>
         /// <param name="isConcurrent">Concurrent Calc</param>
-        private object EvaluateFunction(FormulaTokens3.FormulaNode nf, Aspose.Cells.Worksheet wsCurrent, Aspose.Cells.cell currentCell, int firstRow,
+        private object EvaluateFunction(FormulaTokens3.FormulaNode nf, Aspose.Cells.Worksheet wsCurrent, Aspose.Cells.Cell currentCell, int firstRow,
             int lastRow, int firstColumn, int lastColumn, bool isRange, bool isConcurrent) {
             // An array formula or an explicit range skips the circularity check below, so
             // ignoreErr stays false in that case.
@@ -130,7 +130,7 @@ namespace LegacyFormulaEvaluation {
 
 
                                 for (int j = firstColumn; j <= lastColumn; j++) {
-                                    Aspose.Cells.cell c2 = r.GetCellOrNull(j);
+                                    Aspose.Cells.Cell c2 = r.GetCellOrNull(j);
                                     if (c2 != null) {
                                         object obj = CalculateCell(c2);
                                         double d;
@@ -207,7 +207,7 @@ namespace LegacyFormulaEvaluation {
                             r = wsCurrent.Cells.Rows.pgyvkqntG(i);
                             if (r != null) {
                                 for (int j = firstColumn; j <= lastColumn; j++) {
-                                    Aspose.Cells.cell c = r.GetCellOrNull(j);
+                                    Aspose.Cells.Cell c = r.GetCellOrNull(j);
                                     if (c != null) {
                                         object obj = CalculateCell(c);
                                         if (obj != null) {
@@ -251,7 +251,7 @@ namespace LegacyFormulaEvaluation {
                             break;
 
                         for (int j = firstColumn; j <= lastColumn; j++) {
-                            cell c = wsCurrent.Cells.CheckCell(i, j);
+                            Cell c = wsCurrent.Cells.CheckCell(i, j);
                             object obj;
 
                             // A missing cell counts as 0.0, so blank cells take part in this
@@ -295,7 +295,7 @@ namespace LegacyFormulaEvaluation {
                 case 327776:
                     for (int i = firstRow; i <= lastRow; i++) {
                         for (int j = firstColumn; j <= lastColumn; j++) {
-                            cell c = wsCurrent.Cells.CheckCell(i, j);
+                            Cell c = wsCurrent.Cells.CheckCell(i, j);
 
                             if (c != null) {
                                 object obj = CalculateCell(c);
@@ -333,7 +333,7 @@ namespace LegacyFormulaEvaluation {
                 case 327786:
                     for (int i = firstRow; i <= lastRow; i++) {
                         for (int j = firstColumn; j <= lastColumn; j++) {
-                            cell c = wsCurrent.Cells.CheckCell(i, j);
+                            Cell c = wsCurrent.Cells.CheckCell(i, j);
 
                             if (c != null) {
                                 object obj = CalculateCell(c);
@@ -535,7 +535,7 @@ namespace LegacyFormulaEvaluation {
                     break;
 
                 for (int j = firstColumn; j <= lastColumn; j++) {
-                    cell c = wsCurrent.Cells.CheckCell((ushort)i, j);
+                    Cell c = wsCurrent.Cells.CheckCell((ushort)i, j);
 
                     if (c != null) {
 
@@ -585,7 +585,7 @@ namespace LegacyFormulaEvaluation {
         /// <summary>
         /// Copying is done only in the default host and is a no-op in every other context.
         /// </summary>
-        internal void CopyCellValue(Aspose.Cells.cell c1, Aspose.Cells.cell c2) {
+        internal void CopyCellValue(Aspose.Cells.Cell c1, Aspose.Cells.Cell c2) {
             if (Host != Calculation.CalcContext.Default) {
                 return;
             }
@@ -596,7 +596,7 @@ namespace LegacyFormulaEvaluation {
         /// Resolves a defined name that holds a single cell address, adjusting it relative to the
         /// formula's base cell when the name is relative.
         /// </summary>
-        private object ResolveNamedReference(Aspose.Cells.Name nameObj, FormulaTokens3.FormulaNode nameToken, Aspose.Cells.cell currentcell, int ri) {
+        private object ResolveNamedReference(Aspose.Cells.Name nameObj, FormulaTokens3.FormulaNode nameToken, Aspose.Cells.Cell currentcell, int ri) {
             int row, column;
             string text;
             // When method_23 fails, any name reference gives #REF!.

@@ -6,7 +6,7 @@ namespace LegacyFormulaEvaluation
 {
     internal partial class FormulaEvaluator
     {
-        private object ArcCosine(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell)
+        private object ArcCosine(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             if (token.method_7().Count != 1)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339628) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339670) + cell.Name);
@@ -24,7 +24,7 @@ namespace LegacyFormulaEvaluation
             return System.Math.Acos(number);
         }
 
-        private object ArcSine(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell)
+        private object ArcSine(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             if (token.method_7().Count != 1)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339676) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339718) + cell.Name);
@@ -40,7 +40,7 @@ namespace LegacyFormulaEvaluation
             return ErrorValues2.ErrorValue.Num;
         }
 
-        private object HyperbolicSine(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell)
+        private object HyperbolicSine(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             if (token.method_7().Count != 1)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339724) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339766) + cell.Name);
@@ -51,7 +51,7 @@ namespace LegacyFormulaEvaluation
             return value;
         }
 
-        private object HyperbolicCosine(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell)
+        private object HyperbolicCosine(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             if (token.method_7().Count != 1)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339772) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339814) + cell.Name);
@@ -62,7 +62,7 @@ namespace LegacyFormulaEvaluation
             return value;
         }
 
-        private object KthLargestOrSmallest(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell, bool smallest)
+        private object KthLargestOrSmallest(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell, bool smallest)
         {
             if (token.method_7() == null || token.method_7().Count != 2)
                 throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339820) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339862) + cell.Name);
@@ -118,7 +118,7 @@ namespace LegacyFormulaEvaluation
             return ErrorValues2.ErrorValue.Num;
         }
 
-        private object SubtotalAggregate(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell)
+        private object SubtotalAggregate(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             FormulaTokens3.FormulaNode functionToken = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object functionValue = EvaluateCell(functionToken, cell);
@@ -162,7 +162,7 @@ namespace LegacyFormulaEvaluation
                 if (worksheet != null)
                 {
                     Aspose.Cells.Cells cells = worksheet.Cells;
-                    Aspose.Cells.cell rangeCell = null;
+                    Aspose.Cells.Cell rangeCell = null;
                     for (int row = startRow; row <= endRow; row++)
                     {
                         Aspose.Cells.Row currentRow = cells.Rows.pgyvkqntG(row);
@@ -357,7 +357,7 @@ namespace LegacyFormulaEvaluation
             }
         }
 
-        private object SubstituteText(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell)
+        private object SubstituteText(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object value = EvaluateCell(argument, cell);
@@ -411,7 +411,7 @@ namespace LegacyFormulaEvaluation
             return text.Substring(0, position - oldText.Length) + newText + text.Substring(position);
         }
 
-        private object DistributionStatistic(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell, bool firstOption, bool secondOption, bool thirdOption, bool fourthOption)
+        private object DistributionStatistic(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell, bool firstOption, bool secondOption, bool thirdOption, bool fourthOption)
         {
             ArrayList values = new ArrayList();
             for (int index = 0; index < token.method_7().Count; index++)
@@ -489,7 +489,7 @@ namespace LegacyFormulaEvaluation
             return null;
         }
 
-        private object ExtendedFinancialCalc(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell)
+        private object ExtendedFinancialCalc(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             // The first five arguments are always read, so the token must carry at least five.
             // Empty arguments count as 0.
@@ -531,7 +531,7 @@ namespace LegacyFormulaEvaluation
             return fl.StatisticsFunctions.Ie7NhUC6sF(values[0], values[1], values[2], values[3], values[4], factor, noSwitch);
         }
 
-        private object SchedulePaymentCalc(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell)
+        private object SchedulePaymentCalc(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             double[] values = new double[token.method_7().Count];
             for (int index = 0; index < token.method_7().Count; index++)
@@ -558,7 +558,7 @@ namespace LegacyFormulaEvaluation
             return fl.StatisticsFunctions.nAgNPiE6Q2(values[0], values[1], values[2], values[3], ((values.Length > 4) ? values[4] : 12));
         }
 
-        private object ConvertToBase(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell)
+        private object ConvertToBase(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             double[] values = new double[2];
             for (int index = 0; index < 2; index++)
@@ -592,7 +592,7 @@ namespace LegacyFormulaEvaluation
             return dn.TextFunctions.RjTNJ67H4(values[0], values[1], option);
         }
 
-        private object FormatNumber(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell)
+        private object FormatNumber(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             object value = EvaluateCell((FormulaTokens3.FormulaNode) token.method_7()[0], cell);
             value = Conversions.ValueConverter.BQYpk0n6i(Workbook, value, false);

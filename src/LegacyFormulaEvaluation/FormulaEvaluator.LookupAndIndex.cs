@@ -17,7 +17,7 @@ namespace LegacyFormulaEvaluation
 		/// the start. Both texts are upper-cased before the search, and c is passed through to the
 		/// search helpers unchanged.
 		/// </summary>
-		private object EvaluateLookup(FormulaTokens3.FormulaNode a, cell b, bool c)
+		private object EvaluateLookup(FormulaTokens3.FormulaNode a, Cell b, bool c)
 		{
 			
 			// Fewer than two arguments is a malformed formula, so it throws instead of returning
@@ -76,7 +76,7 @@ namespace LegacyFormulaEvaluation
 		/// Replaces count characters starting at a zero-based position with new text. It needs
 		/// exactly four arguments, otherwise it throws.
 		/// </summary>
-		private object EvaluateReplace(FormulaTokens3.FormulaNode a, cell b, bool c)
+		private object EvaluateReplace(FormulaTokens3.FormulaNode a, Cell b, bool c)
 		{
 			if (a.method_7() != null && a.method_7().Count == 4)
 			{
@@ -124,7 +124,7 @@ namespace LegacyFormulaEvaluation
 		/// first text, and an error in either argument is returned as is. Arguments beyond the
 		/// second are never read.
 		/// </summary>
-		private object EvaluateConcatenate(FormulaTokens3.FormulaNode a, cell b)
+		private object EvaluateConcatenate(FormulaTokens3.FormulaNode a, Cell b)
 		{
 			string result = null;
 
@@ -159,7 +159,7 @@ namespace LegacyFormulaEvaluation
 		/// element that passes the criteria check with a non-negative result wins. The element at
 		/// the same position in argument 2 is then returned.
 		/// </summary>
-		private object EvaluateLookupValue(FormulaTokens3.FormulaNode a, cell b)
+		private object EvaluateLookupValue(FormulaTokens3.FormulaNode a, Cell b)
 		{
 			if (a.method_7() != null && a.method_7().Count >= 2)
 			{
@@ -276,7 +276,7 @@ namespace LegacyFormulaEvaluation
 				ReferenceModels.RangeReference r = (ReferenceModels.RangeReference)a;
 				int row = r.sWWc4RHLu.StartRow + b;
 				int col = r.sWWc4RHLu.StartColumn + c;
-				cell cell = Workbook.Worksheets[r.cnsZcMBPg].Cells.aju(row, col, false);
+				Cell cell = Workbook.Worksheets[r.cnsZcMBPg].Cells.aju(row, col, false);
 
 				return CalculateCell(cell);
 			}
@@ -290,7 +290,7 @@ namespace LegacyFormulaEvaluation
 		/// IF that works element by element when the condition is a jagged array. With two
 		/// arguments, a false element becomes false.
 		/// </summary>
-		private object EvaluateArrayIf(FormulaTokens3.FormulaNode a, cell b)
+		private object EvaluateArrayIf(FormulaTokens3.FormulaNode a, Cell b)
 		{
 			if (a.method_7() != null && (a.method_7().Count == 2 || a.method_7().Count == 3))
 			{
@@ -366,7 +366,7 @@ namespace LegacyFormulaEvaluation
 		/// INDEX over a jagged array or a range. A missing or empty row or column argument defaults
 		/// to 1. A row or column of 0 selects the whole column or row.
 		/// </summary>
-		private object EvaluateIndex(FormulaTokens3.FormulaNode a, cell b)
+		private object EvaluateIndex(FormulaTokens3.FormulaNode a, Cell b)
 		{
 			if (a.method_7() != null && (a.method_7().Count >= 2 && a.method_7().Count <= 4))
 			{
@@ -489,7 +489,7 @@ namespace LegacyFormulaEvaluation
 
 							if (area.StartRow == area.EndRow) // a row
 							{
-								cell acell = ownerCells.CheckCell(area.StartRow, startCol);
+								Cell acell = ownerCells.CheckCell(area.StartRow, startCol);
 								if (acell != null)
 									return CalculateCell(acell);
 								return null;
@@ -518,7 +518,7 @@ namespace LegacyFormulaEvaluation
 							if (rowIndex > area.EndRow) return ErrorValues2.ErrorValue.Ref;
 							if (area.StartColumn == area.EndColumn) // a column
 							{
-								cell acell = ownerCells.CheckCell(rowIndex, area.StartColumn);
+								Cell acell = ownerCells.CheckCell(rowIndex, area.StartColumn);
 								if (acell != null)
 									return CalculateCell(acell);
 								return null;
@@ -573,7 +573,7 @@ namespace LegacyFormulaEvaluation
 									}
 								}
 
-								cell cell = ownerCells.CheckCell(rowIndex, colIndex);
+								Cell cell = ownerCells.CheckCell(rowIndex, colIndex);
 								if (cell != null)
 									return CalculateCell(cell);
 								return null;
@@ -602,7 +602,7 @@ namespace LegacyFormulaEvaluation
 		/// the flag: a whole number gives false, any other number gives true, and a bool is used as
 		/// is. Any other type gives #REF!, and more than two arguments throws.
 		/// </summary>
-		private object EvaluateNumericFlag(FormulaTokens3.FormulaNode a, cell b)
+		private object EvaluateNumericFlag(FormulaTokens3.FormulaNode a, Cell b)
 		{
 			if (a.method_7().Count == 1) return ResolveReference(a, b, true);
 

@@ -13,12 +13,12 @@ namespace LegacyFormulaEvaluation
         /// Takes exactly one argument; any other count raises a formula exception naming the sheet
         /// and cell. Non-numeric results, such as error values, pass through unchanged.
         /// </summary>
-        private object Tan(FormulaTokens3.FormulaNode node, cell b)
+        private object Tan(FormulaTokens3.FormulaNode a, Cell b)
         {
-            if (node.method_7().Count != 1)
+            if (a.method_7().Count != 1)
                 throw new CellsException(
                     ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341896) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(341938) + b.Name);
-            FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
             object e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
             if (e is double)
 				return Math.Tan((double) e);
@@ -29,12 +29,12 @@ namespace LegacyFormulaEvaluation
         /// Takes exactly one argument. Only a double is transformed; anything else, including error
         /// values, is returned as is.
         /// </summary>
-        private object Tanh(FormulaTokens3.FormulaNode node, cell b)
+        private object Tanh(FormulaTokens3.FormulaNode a, Cell b)
         {
-            if (node.method_7().Count != 1)
+            if (a.method_7().Count != 1)
                 throw new CellsException(
                     ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341944) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(341986) + b.Name);
-            FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
             object e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
             if (e is double)
             {
@@ -47,14 +47,14 @@ namespace LegacyFormulaEvaluation
         /// Computes asinh as ln(g + sqrt(g² + 1)), which is defined for every real g. For example,
         /// g = 0 gives ln(1) = 0.
         /// </summary>
-        private object Asinh(FormulaTokens3.FormulaNode node, cell b)
+        private object Asinh(FormulaTokens3.FormulaNode a, Cell b)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15452))
             {
-                if (node.method_7().Count != 1)
+                if (a.method_7().Count != 1)
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341992) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342034) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
                 e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
             }
             // If the flag check skips evaluation, e stays null, so this test fails and null is
@@ -70,14 +70,14 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Computes acosh as ln(g + sqrt(g² − 1)). For example, g = 1 gives ln(1) = 0.
         /// </summary>
-        private object Acosh(FormulaTokens3.FormulaNode node, cell b)
+        private object Acosh(FormulaTokens3.FormulaNode a, Cell b)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15456))
             {
-                if (node.method_7().Count != 1)
+                if (a.method_7().Count != 1)
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342040) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342082) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
                 e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
                 if (!(e is double))
                     return e;
@@ -94,14 +94,14 @@ namespace LegacyFormulaEvaluation
         /// Computes atanh as ln((1 + g) / (1 − g)) / 2. For example, g = 0.5 gives ln(3) / 2 ≈
         /// 0.5493.
         /// </summary>
-        private object Atanh(FormulaTokens3.FormulaNode node, cell b)
+        private object Atanh(FormulaTokens3.FormulaNode a, Cell b)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15460))
             {
-                if (node.method_7().Count != 1)
+                if (a.method_7().Count != 1)
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342088) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342130) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
                 e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
                 if (!(e is double))
                     return e;
@@ -114,11 +114,11 @@ namespace LegacyFormulaEvaluation
             return ErrorValues2.ErrorValue.Num;
         }
 
-        private object Atan(FormulaTokens3.FormulaNode node, cell b)
+        private object Atan(FormulaTokens3.FormulaNode a, Cell b)
         {
-            if (node.method_7().Count != 1)
+            if (a.method_7().Count != 1)
                 throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342136) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342178) + b.Name);
-            FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode) node.method_7()[0];
+            FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode) a.method_7()[0];
             object e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
             if (e is double)
             {
@@ -133,22 +133,22 @@ namespace LegacyFormulaEvaluation
         /// second argument (g) is passed first. For example, ATAN2(1, 1) gives Math.Atan2(1, 1) =
         /// π/4.
         /// </summary>
-        private object Atan2(FormulaTokens3.FormulaNode node, cell b)
+        private object Atan2(FormulaTokens3.FormulaNode a, Cell b)
         {
             FormulaTokens3.FormulaNode c = null;
             object e = null;
             if (!Resources2.FeatureFlags.iew(15464))
             {
-                if (node.method_7() == null || node.method_7().Count != 2)
+                if (a.method_7() == null || a.method_7().Count != 2)
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342184) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342226) + b.Name);
-                c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                c = (FormulaTokens3.FormulaNode)a.method_7()[0];
                 // An error in the first argument is returned before the second is evaluated, so
                 // the second argument's side effects are skipped.
                 e = EvaluateCell(c, b);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
                 if (e is ErrorValues2.ErrorValue)
                     return e;
-                c = (FormulaTokens3.FormulaNode)node.method_7()[1];
+                c = (FormulaTokens3.FormulaNode)a.method_7()[1];
             }
             object g = EvaluateCell(c, b);
             g = Conversions.ValueConverter.UakMmRXli(g, Workbook.Settings.Date1904);
@@ -164,14 +164,14 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Negative inputs yield #NUM! rather than the NaN that Math.Sqrt would produce.
         /// </summary>
-        private object Sqrt(FormulaTokens3.FormulaNode node, cell b)
+        private object Sqrt(FormulaTokens3.FormulaNode a, Cell b)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15468))
             {
-                if (node.method_7().Count != 1)
+                if (a.method_7().Count != 1)
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342232) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342274) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
                 e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
             }
             if (e is double)
@@ -183,14 +183,14 @@ namespace LegacyFormulaEvaluation
             return e;
         }
 
-        private object Exp(FormulaTokens3.FormulaNode node, cell b)
+        private object Exp(FormulaTokens3.FormulaNode a, Cell b)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15472))
             {
-                if (node.method_7().Count != 1)
+                if (a.method_7().Count != 1)
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342280) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342322) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
                 e = EvaluateCell(c, b);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
             }
@@ -204,14 +204,14 @@ namespace LegacyFormulaEvaluation
             return d;
         }
 
-        private object Ln(FormulaTokens3.FormulaNode node, cell b)
+        private object Ln(FormulaTokens3.FormulaNode a, Cell b)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15476))
             {
-                if (node.method_7().Count != 1)
+                if (a.method_7().Count != 1)
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342328) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342370) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
                 e = EvaluateCell(c, b);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
             }
@@ -225,14 +225,14 @@ namespace LegacyFormulaEvaluation
             return Math.Log(d);
         }
 
-        private object Log10(FormulaTokens3.FormulaNode node, cell b)
+        private object Log10(FormulaTokens3.FormulaNode a, Cell b)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15480))
             {
-                if (node.method_7().Count != 1)
+                if (a.method_7().Count != 1)
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342376) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342418) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
                 e = EvaluateCell(c, b);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
             }
@@ -248,14 +248,14 @@ namespace LegacyFormulaEvaluation
         /// The result is always the double −1, 0 or 1, never an integer, so callers can treat it
         /// like any other number.
         /// </summary>
-        private object Sign(FormulaTokens3.FormulaNode node, cell b)
+        private object Sign(FormulaTokens3.FormulaNode a, Cell b)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15484))
             {
-                if (node.method_7().Count != 1)
+                if (a.method_7().Count != 1)
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342424) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342466) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
                 e = EvaluateCell(c, b);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
                 if (!(e is ErrorValues2.ErrorValue))
@@ -276,12 +276,12 @@ namespace LegacyFormulaEvaluation
         /// booleans become 1 or 0. Dates are turned into their serial number under the workbook's
         /// 1900/1904 setting before the absolute value is taken.
         /// </summary>
-        private object Abs(FormulaTokens3.FormulaNode node, cell b)
+        private object Abs(FormulaTokens3.FormulaNode a, Cell b)
         {
             object obj = null;
             if (!Resources2.FeatureFlags.iew(15488))
             {
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
                 obj = EvaluateCell(c, b);
                 if (obj == null)
                     return 0.0;
@@ -316,7 +316,7 @@ namespace LegacyFormulaEvaluation
         /// and an optional sheet name. The row and column are 1-based on input. Values below 1 give
         /// #VALUE!.
         /// </summary>
-        private object BuildAddress(FormulaTokens3.FormulaNode node, cell b)
+        private object BuildAddress(FormulaTokens3.FormulaNode a, Cell b)
         {
             int num1 = 0;
             int num2 = 0;
@@ -324,7 +324,7 @@ namespace LegacyFormulaEvaluation
             bool flag2 = false;
             if (!Resources2.FeatureFlags.iew(15492))
             {
-                FormulaTokens3.FormulaNode referenceExpression1 = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                FormulaTokens3.FormulaNode referenceExpression1 = (FormulaTokens3.FormulaNode)a.method_7()[0];
                 object obj1 = EvaluateCell(referenceExpression1, b);
                 object obj2 = Conversions.ValueConverter.UakMmRXli(obj1, Workbook.Settings.Date1904);
                 if (obj2 is ErrorValues2.ErrorValue)
@@ -332,7 +332,7 @@ namespace LegacyFormulaEvaluation
                 num1 = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(obj2);
                 if (num1 < 1)
                     return ErrorValues2.ErrorValue.Value;
-                FormulaTokens3.FormulaNode referenceExpression2 = (FormulaTokens3.FormulaNode)node.method_7()[1];
+                FormulaTokens3.FormulaNode referenceExpression2 = (FormulaTokens3.FormulaNode)a.method_7()[1];
                 object expressionValue1 = EvaluateCell(referenceExpression2, b);
                 object object1 = Conversions.ValueConverter.UakMmRXli(expressionValue1, Workbook.Settings.Date1904);
                 if (object1 is ErrorValues2.ErrorValue)
@@ -349,9 +349,9 @@ namespace LegacyFormulaEvaluation
                 // both relative.
                 flag1 = true;
                 flag2 = true;
-                if (node.method_7().Count > 2)
+                if (a.method_7().Count > 2)
                 {
-                    FormulaTokens3.FormulaNode referenceExpression3 = (FormulaTokens3.FormulaNode)node.method_7()[2];
+                    FormulaTokens3.FormulaNode referenceExpression3 = (FormulaTokens3.FormulaNode)a.method_7()[2];
                     object o = EvaluateCell(referenceExpression3, b);
                     // An argument written as an empty placeholder (token 22) evaluates to null and
                     // is treated as mode 1. A null from any other token leaves the default
@@ -390,15 +390,15 @@ namespace LegacyFormulaEvaluation
             // The fourth argument is evaluated so that its errors and side effects occur, but its
             // value does not change the result.
             bool flag3 = true;
-            if (node.method_7().Count > 3)
+            if (a.method_7().Count > 3)
             {
-                FormulaTokens3.FormulaNode referenceExpression4 = (FormulaTokens3.FormulaNode)node.method_7()[3];
+                FormulaTokens3.FormulaNode referenceExpression4 = (FormulaTokens3.FormulaNode)a.method_7()[3];
                 EvaluateCell(referenceExpression4, b);
             }
             string str1 = (string) null;
-            if (node.method_7().Count > 4)
+            if (a.method_7().Count > 4)
             {
-                object expressionValue2 = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[4], b);
+                object expressionValue2 = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[4], b);
                 if (expressionValue2 != null)
                 {
                     object obj3 = Conversions.ValueConverter.d1n5m9ip3(expressionValue2);
@@ -444,7 +444,7 @@ namespace LegacyFormulaEvaluation
         /// cell b is reached. The area state is set to 1 while the walk runs. It is set to 0 if b
         /// is reached, and to 2 if the whole area is walked without reaching b.
         /// </summary>
-        internal void RecalculateChain(cell a, cell b)
+        internal void RecalculateChain(Cell a, Cell b)
         {
             if (Resources2.FeatureFlags.iew(15496))
                 return;
@@ -464,7 +464,7 @@ namespace LegacyFormulaEvaluation
                         int endColumn = area.EndColumn;
                         while (endColumn >= area.StartColumn)
                         {
-                            cell cellOrNull = row.GetCellOrNull(endColumn);
+                            Cell cellOrNull = row.GetCellOrNull(endColumn);
                             if (cellOrNull != null && cellOrNull.IsFormula && fv.ArrayOperations.hkkNedql1(cellOrNull.method_41(), a.method_41()))
                             {
                                 // A cell that is not in state 0 is already in progress or done.
@@ -504,7 +504,7 @@ namespace LegacyFormulaEvaluation
                     {
                         for (int startColumn = area.StartColumn; startColumn <= area.EndColumn; startColumn++)
                         {
-                            cell cellOrNull = row.GetCellOrNull(startColumn);
+                            Cell cellOrNull = row.GetCellOrNull(startColumn);
                             if (cellOrNull != null && cellOrNull.IsFormula && fv.ArrayOperations.hkkNedql1(cellOrNull.method_41(), a.method_41()))
                             {
                                 if (cellOrNull.method_60() != (byte) 0)
@@ -583,7 +583,7 @@ namespace LegacyFormulaEvaluation
         /// progress, and 2 means done. Cells that are not formulas, or that are in any other state,
         /// return their stored value.
         /// </summary>
-        internal object CalculateCell(cell a)
+        internal object CalculateCell(Cell a)
         {
             object obj = null;
             if (!Resources2.FeatureFlags.iew(15504))
@@ -632,7 +632,7 @@ namespace LegacyFormulaEvaluation
                 // the chain state is 0.
                 if (a.method_41() != null && Workbook.Worksheets.JGt2d1F45().HasFormulaFlag(1, a.method_41()))
                 {
-                    cell head = a.aiw();
+                    Cell head = a.aiw();
                     if (head != null && head.method_60() == 0 && head.method_50() != null && !head.method_50().IsArray() && head.method_50().GetChainState() == 0)
                         RecalculateChain(head, a);
                 }
@@ -702,7 +702,7 @@ namespace LegacyFormulaEvaluation
                     // they would then be seen as circular.
                     for (int i = 0; i < this.pendingCells.Count; i++)
                     {
-                        cell cell = (cell)this.pendingCells[i];
+                        Cell cell = (Cell)this.pendingCells[i];
                         if (cell.method_60() == 2)
                         {
                             // The index is stepped back so the element that moved into this slot
@@ -721,7 +721,7 @@ namespace LegacyFormulaEvaluation
 					// The cell is removed before it is calculated, so a failure does not cause it
 					// to be retried endlessly. Cells pushed deeper in the list are still retried
 					// on the next loop.
-					cell cell = (cell)this.pendingCells[this.pendingCells.Count - 1];
+					Cell cell = (Cell)this.pendingCells[this.pendingCells.Count - 1];
                     this.pendingCells.RemoveAt(this.pendingCells.Count - 1);
                     this.CalculateCell(cell);
                 }

@@ -12,7 +12,7 @@ namespace LegacyFormulaEvaluation
 {
 	internal partial class FormulaEvaluator
 	{
-		private object Min(FormulaNode a, cell b)
+		private object Min(FormulaNode a, Cell b)
 		{
 			if (a.GetArguments() == null || a.GetArguments().Count == 0 || a.GetArguments().Count > 30)
 			{
@@ -161,7 +161,7 @@ namespace LegacyFormulaEvaluation
 			return num;
 		}
 
-		private object Max(FormulaNode a, cell b)
+		private object Max(FormulaNode a, Cell b)
 		{
 			if (a.GetArguments() == null || a.GetArguments().Count == 0 || a.GetArguments().Count > 30)
 			{
@@ -239,7 +239,7 @@ namespace LegacyFormulaEvaluation
 			return num;
 		}
 
-		private object MinOfRange(FormulaNode a, cell b)
+		private object MinOfRange(FormulaNode a, Cell b)
 		{
 			if (a.GetArguments() == null || a.GetArguments().Count == 0 || a.GetArguments().Count > 30)
 			{
@@ -314,7 +314,7 @@ namespace LegacyFormulaEvaluation
 			return num;
 		}
 
-		private object Mod(FormulaNode a, cell b)
+		private object Mod(FormulaNode a, Cell b)
 		{
 			object obj;
 			object obj2;
@@ -379,7 +379,7 @@ namespace LegacyFormulaEvaluation
 			return num3;
 		}
 
-		private object MRound(FormulaNode a, cell b)
+		private object MRound(FormulaNode a, Cell b)
 		{
 			object obj;
 			object obj2;
@@ -427,7 +427,7 @@ namespace LegacyFormulaEvaluation
 			return 0.0;
 		}
 
-		private object EvaluateWithHelper(FormulaNode a, cell b)
+		private object EvaluateWithHelper(FormulaNode a, Cell b)
 		{
 			MatchFunction matchFunction = new MatchFunction(this, this.Workbook);
 			return matchFunction.EvaluateMatch(a, b);
@@ -438,7 +438,7 @@ namespace LegacyFormulaEvaluation
 		/// characters. An array argument produces an array of lengths of the same shape, with 0 for
 		/// empty entries.
 		/// </summary>
-		private object TextLengths(FormulaNode a, cell b, bool c)
+		private object TextLengths(FormulaNode a, Cell b, bool c)
 		{
 			if (a.GetArguments() != null)
 			{
@@ -503,7 +503,7 @@ namespace LegacyFormulaEvaluation
 			throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (b.GetCells().GetWorksheet().Name + ("!" + b.Name))));
 		}
 
-		private object Left(FormulaNode a, cell b, bool c)
+		private object Left(FormulaNode a, Cell b, bool c)
 		{
 			if (a.GetArguments() == null || (a.GetArguments().Count != 1 && a.GetArguments().Count != 2))
 			{
@@ -565,7 +565,7 @@ namespace LegacyFormulaEvaluation
 			return text2.Substring(0, num);
 		}
 
-		private object Right(FormulaNode a, cell b, bool c)
+		private object Right(FormulaNode a, Cell b, bool c)
 		{
 			if (a.GetArguments() == null || (a.GetArguments().Count != 1 && a.GetArguments().Count != 2))
 			{
@@ -626,7 +626,7 @@ namespace LegacyFormulaEvaluation
 			return text2.Substring(text2.Length - num, num);
 		}
 
-		private object Mid(FormulaNode a, cell b, bool c)
+		private object Mid(FormulaNode a, Cell b, bool c)
 		{
 			if (a.GetArguments() == null || a.GetArguments().Count != 3)
 			{
@@ -745,7 +745,7 @@ namespace LegacyFormulaEvaluation
 			return value2;
 		}
 
-		private object FindOrSearch(FormulaNode a, cell b, bool c)
+		private object FindOrSearch(FormulaNode a, Cell b, bool c)
 		{
 			if (a.GetArguments() != null && a.GetArguments().Count >= 2)
 			{

@@ -11,7 +11,7 @@ namespace LegacyFormulaEvaluation
 		/// routine. Any error value met while gathering arguments is returned at once, so later
 		/// arguments are not evaluated.
 		/// </summary>
-		private object EvaluateNumericFunction(FormulaTokens3.FormulaNode a, cell b)
+		private object EvaluateNumericFunction(FormulaTokens3.FormulaNode a, Cell b)
 		{
 			double[] array = new double[a.method_7().Count];
 			for (int i = 0; i < a.method_7().Count; i++)
@@ -70,7 +70,7 @@ namespace LegacyFormulaEvaluation
 		/// Gathers at most c arguments, skipping nulls, so the joined list holds only the values
 		/// that are present. An error in any argument is returned before the join runs.
 		/// </summary>
-		private object EvaluateListFunction(FormulaTokens3.FormulaNode a, cell b, int c)
+		private object EvaluateListFunction(FormulaTokens3.FormulaNode a, Cell b, int c)
 		{
 			ArrayList arrayList = new ArrayList();
 			for (int num = 0; num < c && num < a.method_7().Count; num++)
@@ -109,7 +109,7 @@ namespace LegacyFormulaEvaluation
 		/// Returns the first argument only when it is a string or an error. Null and every other
 		/// type give an empty string.
 		/// </summary>
-		private object EvaluateTextArgument(FormulaTokens3.FormulaNode a, cell b)
+		private object EvaluateTextArgument(FormulaTokens3.FormulaNode a, Cell b)
 		{
 			object obj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[0], b);
 			if (obj != null)
@@ -130,7 +130,7 @@ namespace LegacyFormulaEvaluation
 		/// The first c arguments are stringified up front, with null becoming an empty string. The
 		/// node must therefore hold at least c arguments, or indexing fails.
 		/// </summary>
-		private object EvaluateTextFunction(FormulaTokens3.FormulaNode a, cell b, int c)
+		private object EvaluateTextFunction(FormulaTokens3.FormulaNode a, Cell b, int c)
 		{
 			string[] array = new string[c];
 			for (int num = 0; num < c; num++)

@@ -15,7 +15,7 @@ namespace LegacyFormulaEvaluation
 	{
 		private static readonly Random sharedRandomGenerator = new Random();
 
-		private object EvaluateFunction(FormulaNode node, cell cell)
+		private object EvaluateFunction(FormulaNode node, Cell cell)
 		{
 			object result = null;
 			// When this flag check is true, the whole dispatch is skipped, so result stays null
@@ -2207,37 +2207,37 @@ namespace LegacyFormulaEvaluation
 		// hidden names: which function each is rests on a hidden name, so each gives the value of
 		// a function the evaluator cannot evaluate (as EvaluateFunction does for an unknown name).
 
-		private object dzm(FormulaNode node, cell cell)
+		private object dzm(FormulaNode node, Cell cell)
 		{
 			return ErrorValues2.ErrorValue.Name;
 		}
 
-		private object kfsmEr0s5(FormulaNode node, cell cell)
+		private object kfsmEr0s5(FormulaNode node, Cell cell)
 		{
 			return ErrorValues2.ErrorValue.Name;
 		}
 
-		private object BryjXAn0l(FormulaNode node, cell cell)
+		private object BryjXAn0l(FormulaNode node, Cell cell)
 		{
 			return ErrorValues2.ErrorValue.Name;
 		}
 
-		private object wuY6f7wvZ(FormulaNode node, cell cell, string name)
+		private object wuY6f7wvZ(FormulaNode node, Cell cell, string name)
 		{
 			return ErrorValues2.ErrorValue.Name;
 		}
 
-		private object gsdWU3tHS(FormulaNode node, cell cell)
+		private object gsdWU3tHS(FormulaNode node, Cell cell)
 		{
 			return ErrorValues2.ErrorValue.Name;
 		}
 
-		private object A9p5LLO1V(FormulaNode node, cell cell)
+		private object A9p5LLO1V(FormulaNode node, Cell cell)
 		{
 			return ErrorValues2.ErrorValue.Name;
 		}
 
-		private object CNwb64xFk(FormulaNode node, cell cell)
+		private object CNwb64xFk(FormulaNode node, Cell cell)
 		{
 			return ErrorValues2.ErrorValue.Name;
 		}

@@ -265,7 +265,7 @@ namespace LegacyFormulaEvaluation
         /// number, as an offset. Either conversion's non-double result, such as an error, is
         /// returned as is.
         /// </summary>
-        private object EvaluateDateOffset(FormulaNode node, cell currentCell)
+        private object EvaluateDateOffset(FormulaNode node, Cell currentCell)
         {
             DateTime b;
 
@@ -297,7 +297,7 @@ namespace LegacyFormulaEvaluation
         /// Joins two operands as text. A blank side becomes "". An error from text conversion is
         /// returned, checking the left side first.
         /// </summary>
-        private object EvaluateConcatenation(FormulaNode node, cell currentCell)
+        private object EvaluateConcatenation(FormulaNode node, Cell currentCell)
         {
             FormulaNode node1 = (FormulaNode)node.get_ChildNodes()[0];
             FormulaNode node2 = (FormulaNode)node.get_ChildNodes()[1];
@@ -403,7 +403,7 @@ namespace LegacyFormulaEvaluation
         /// Applies a binary arithmetic operator. Blanks count as 0, and errors are checked after
         /// that substitution, left side first.
         /// </summary>
-        private object EvaluateOperation(FormulaNode node, cell currentCell)
+        private object EvaluateOperation(FormulaNode node, Cell currentCell)
         {
             FormulaNode node1 = (FormulaNode)node.get_ChildNodes()[0];
             FormulaNode node2 = (FormulaNode)node.get_ChildNodes()[1];
@@ -431,7 +431,7 @@ namespace LegacyFormulaEvaluation
         /// Returns (first - second) / third. A blank first or second operand counts as 0, while a
         /// blank or zero third operand gives a divide-by-zero error. For example, (10 - 4) / 3 = 2.
         /// </summary>
-        private object EvaluateRatio(FormulaNode node, cell currentCell)
+        private object EvaluateRatio(FormulaNode node, Cell currentCell)
         {
             FormulaNode node1 = (FormulaNode)node.get_ChildNodes()[0];
             FormulaNode node2 = (FormulaNode)node.get_ChildNodes()[1];
@@ -477,7 +477,7 @@ namespace LegacyFormulaEvaluation
         /// Computes (first - second) * (third - fourth + 1) * 2 / (third * (third + 1)). For
         /// example, with 1000, 100, 5 and 1 this is 900 * 5 * 2 / 30 = 300.
         /// </summary>
-        private object EvaluateDepreciation(FormulaNode node, cell currentCell)
+        private object EvaluateDepreciation(FormulaNode node, Cell currentCell)
         {
             FormulaNode node1 = (FormulaNode)node.get_ChildNodes()[0];
             FormulaNode node2 = (FormulaNode)node.get_ChildNodes()[1];
@@ -534,7 +534,7 @@ namespace LegacyFormulaEvaluation
         /// ConversionFunctions.Calculate. The first failing conversion's error is returned, and
         /// later children are not evaluated.
         /// </summary>
-        private object EvaluateMatrixFunction(FormulaNode node, cell currentCell)
+        private object EvaluateMatrixFunction(FormulaNode node, Cell currentCell)
         {
             object o = get_Double((FormulaNode)node.get_ChildNodes()[0], currentCell);
             if (o is ErrorValues2.ErrorValue) return o;

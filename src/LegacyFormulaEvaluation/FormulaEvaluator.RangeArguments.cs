@@ -10,7 +10,7 @@ namespace LegacyFormulaEvaluation {
         /// never evaluated. Returns null when the token has no name or the name is not in the
         /// table, which lets the caller treat the function as one this method does not handle.
         /// </summary>
-        private object EvaluateFunction2(FormulaTokens3.FormulaNode token, Aspose.Cells.cell cell) {
+        private object EvaluateFunction2(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell) {
             double[] values = new double[token.GetArguments().Count];
             for (int index = 0; index < token.GetArguments().Count; index++) {
                 object value = EvaluateToken((FormulaTokens3.FormulaNode)token.GetArguments()[index], cell);

@@ -10,7 +10,7 @@ namespace LegacyFormulaEvaluation
 {
     internal partial class FormulaEvaluator
     {
-        private object ReadNumericRange(FormulaToken token, Worksheet sheet, cell cell, int startRow, int endRow, int startColumn, int endColumn)
+        private object ReadNumericRange(FormulaToken token, Worksheet sheet, Cell cell, int startRow, int endRow, int startColumn, int endColumn)
         {
             // The grid is jagged, sized (endRow-startRow+1) by (endColumn-startColumn+1). For
             // example, rows 2..4 and columns 1..2 give 3 arrays of 2.
@@ -27,7 +27,7 @@ namespace LegacyFormulaEvaluation
 
                 for (int column = startColumn; column <= endColumn; column++)
                 {
-                    cell current = row.GetCellOrNull(column);
+                    Cell current = row.GetCellOrNull(column);
                     if (current == null)
                     {
                         values[rowIndex - startRow][column - startColumn] = 0d;
@@ -69,7 +69,7 @@ namespace LegacyFormulaEvaluation
         /// Unlike ReadNumericRange, errors and dates are not special: anything not a double reads
         /// as 0.
         /// </summary>
-        private object ReadDoubleMatrix(FormulaToken token, Worksheet sheet, cell cell, int startRow, int endRow, int startColumn, int endColumn)
+        private object ReadDoubleMatrix(FormulaToken token, Worksheet sheet, Cell cell, int startRow, int endRow, int startColumn, int endColumn)
         {
             double[][] values = new double[endRow - startRow + 1][];
             for (int index = 0; index <= endRow - startRow; index++)
@@ -83,7 +83,7 @@ namespace LegacyFormulaEvaluation
 
                 for (int column = startColumn; column <= endColumn; column++)
                 {
-                    cell current = row.GetCellOrNull(column);
+                    Cell current = row.GetCellOrNull(column);
                     if (current == null)
                         continue;
 
@@ -98,7 +98,7 @@ namespace LegacyFormulaEvaluation
             return values;
         }
 
-        internal object ReadCellGrid(FormulaToken token, Worksheet sheet, cell cell, int startRow, int endRow, int startColumn, int endColumn)
+        internal object ReadCellGrid(FormulaToken token, Worksheet sheet, Cell cell, int startRow, int endRow, int startColumn, int endColumn)
         {
             // Implicit intersection applies only outside array formulas, where the whole grid is
             // wanted.
@@ -141,7 +141,7 @@ namespace LegacyFormulaEvaluation
 
                 for (int column = startColumn; column <= endColumn; column++)
                 {
-                    cell current = row.GetCellOrNull(column);
+                    Cell current = row.GetCellOrNull(column);
                     if (current != null)
                     {
                         object value = GetCellValue(current);
@@ -158,7 +158,7 @@ namespace LegacyFormulaEvaluation
         /// and children 2 onward are field/item arguments. A null anywhere gives #VALUE!, and an
         /// error among the fields is returned as is.
         /// </summary>
-        private object CreatePivotTable(FormulaToken token, cell cell)
+        private object CreatePivotTable(FormulaToken token, Cell cell)
         {
             object dataField = EvaluateCell((FormulaToken)token.GetChildren()[0], cell);
             if (dataField == null)
@@ -187,7 +187,7 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Always evaluates with the final flag false.
         /// </summary>
-        private object ReadRangeValues(FormulaToken token, Worksheet sheet, cell cell, int startRow, int endRow, int startColumn, int endColumn, bool isArray)
+        private object ReadRangeValues(FormulaToken token, Worksheet sheet, Cell cell, int startRow, int endRow, int startColumn, int endColumn, bool isArray)
             => EvaluateFunction(token, sheet, cell, startRow, endRow, startColumn, endColumn, isArray, false);
     }
 }

@@ -11,7 +11,7 @@ namespace LegacyFormulaEvaluation
 		/// Multiplies every numeric argument, returning the first error value met, and 0 as soon as
 		/// any factor is zero so later arguments are never evaluated.
 		/// </summary>
-		private object Product(FormulaNode node, cell cell)
+		private object Product(FormulaNode node, Cell cell)
 		{
 			double num;
 			num = 1.0;
@@ -175,7 +175,7 @@ namespace LegacyFormulaEvaluation
 		/// <summary>
 		/// Squared correlation of two equal-length series: a correlation of 0.5 gives 0.25.
 		/// </summary>
-		private object SumSquaredDifferences(FormulaNode node, cell cell)
+		private object SumSquaredDifferences(FormulaNode node, Cell cell)
 		{
 			FormulaNode argument;
 			FormulaNode argument2;
@@ -208,7 +208,7 @@ namespace LegacyFormulaEvaluation
 			return (double)obj * (double)obj;
 		}
 
-		private object CompareValues2(FormulaNode node, cell cell)
+		private object CompareValues2(FormulaNode node, Cell cell)
 		{
 			object obj;
 			obj = EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
@@ -221,7 +221,7 @@ namespace LegacyFormulaEvaluation
 		/// Rank of a number inside a reference; a third argument of 0 ranks descending, any other
 		/// number ascending, and without it the order is descending.
 		/// </summary>
-		private object Rank(FormulaNode node, cell cell)
+		private object Rank(FormulaNode node, Cell cell)
 		{
 			if (node.GetArguments() != null)
 			{
@@ -326,7 +326,7 @@ namespace LegacyFormulaEvaluation
 		/// calculation, argument 4 becomes a 0/1 flag and argument 5 is a factor that defaults to
 		/// 0.1.
 		/// </summary>
-		private object Depreciation(FormulaNode node, cell cell)
+		private object Depreciation(FormulaNode node, Cell cell)
 		{
 			int num;
 			// The count is read before the null check below, so a null argument list would already
@@ -440,7 +440,7 @@ namespace LegacyFormulaEvaluation
 		/// Builds a seven-row labelled table from a linear fit of argument 1 (the y values,
 		/// flattened row by row) against the matrix from argument 0.
 		/// </summary>
-		private object LinearRegressionTable(FormulaNode node, cell cell)
+		private object LinearRegressionTable(FormulaNode node, Cell cell)
 		{
 			FormulaNode argument;
 			argument = (FormulaNode)node.GetArguments()[1];
@@ -528,7 +528,7 @@ namespace LegacyFormulaEvaluation
 		/// Exponential-curve fit done as a linear fit on the logarithms of the y values, with the
 		/// coefficients turned back with Math.Exp.
 		/// </summary>
-		private object LogarithmicRegression(FormulaNode node, cell cell)
+		private object LogarithmicRegression(FormulaNode node, Cell cell)
 		{
 			double[][] array;
 			double[] array2;
@@ -619,7 +619,7 @@ namespace LegacyFormulaEvaluation
 			return null;
 		}
 
-		private object Forecast(FormulaNode node, cell cell)
+		private object Forecast(FormulaNode node, Cell cell)
 		{
 			object obj;
 			obj = EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
@@ -674,7 +674,7 @@ namespace LegacyFormulaEvaluation
 			return StatisticsLibrary.StatisticsFunctions.Forecast(array, array2, num);
 		}
 
-		private object CoerceNumber(FormulaNode node, cell cell)
+		private object CoerceNumber(FormulaNode node, Cell cell)
 		{
 			object obj;
 			obj = EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
@@ -685,7 +685,7 @@ namespace LegacyFormulaEvaluation
 		/// Returns the UTF-16 code of the first character of the value's text, so "A" gives 65;
 		/// empty text or null gives #VALUE!.
 		/// </summary>
-		private object CharacterCode(FormulaNode node, cell cell)
+		private object CharacterCode(FormulaNode node, Cell cell)
 		{
 			object obj;
 			obj = EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
@@ -706,7 +706,7 @@ namespace LegacyFormulaEvaluation
 			return (double)text[0];
 		}
 
-		private object CoerceValue(FormulaNode node, cell cell)
+		private object CoerceValue(FormulaNode node, Cell cell)
 		{
 			object obj;
 			obj = EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
@@ -717,7 +717,7 @@ namespace LegacyFormulaEvaluation
 		/// Two-sample test where argument 2 must truncate to 1 or 2 and argument 3 to 1, 2 or 3;
 		/// any other value gives #NUM!.
 		/// </summary>
-		private object TwoSampleTest(FormulaNode node, cell cell)
+		private object TwoSampleTest(FormulaNode node, Cell cell)
 		{
 			object obj;
 			double[] array;
@@ -783,7 +783,7 @@ namespace LegacyFormulaEvaluation
 		/// Matrix functions chosen by the node's name; count is how many arguments are converted to
 		/// numeric matrices, and the first conversion error is returned.
 		/// </summary>
-		private object MatrixOperation(FormulaNode node, cell cell, int count)
+		private object MatrixOperation(FormulaNode node, Cell cell, int count)
 		{
 			object[] array;
 			double[][] array3;
@@ -853,7 +853,7 @@ namespace LegacyFormulaEvaluation
 		/// Linear trend fit of argument 0 against optional x values in argument 1; argument 3, when
 		/// a boolean, asks for the full statistics table.
 		/// </summary>
-		private object TrendProjection(FormulaNode node, cell cell)
+		private object TrendProjection(FormulaNode node, Cell cell)
 		{
 			double[][] array;
 			array = null;
@@ -971,7 +971,7 @@ namespace LegacyFormulaEvaluation
 			return null;
 		}
 
-		private object TransposeArray(FormulaNode node, cell cell)
+		private object TransposeArray(FormulaNode node, Cell cell)
 		{
 			FormulaNode argument;
 			argument = (FormulaNode)node.GetArguments()[0];

@@ -4,7 +4,7 @@ namespace LegacyFormulaEvaluation
 {
 	internal partial class FormulaEvaluator
 	{
-		private object EvaluateTrend(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		private object EvaluateTrend(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			object current = node.method_7()[0];
 			FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode)current;
@@ -128,7 +128,7 @@ namespace LegacyFormulaEvaluation
 			return null;
 		}
 
-		private object EvaluateGrowth(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		private object EvaluateGrowth(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			object current = node.method_7()[0];
 			FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode)current;
@@ -267,7 +267,7 @@ namespace LegacyFormulaEvaluation
 		/// it is not an array. With several arguments, each becomes a numeric matrix, and all
 		/// matrices must have the same row count.
 		/// </summary>
-		private object CollectNumericMatrix(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		private object CollectNumericMatrix(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			double[][][] matrices = new double[node.method_7().Count][][];
 			int argumentIndex = 0;
@@ -379,7 +379,7 @@ namespace LegacyFormulaEvaluation
 			return MatrixFunctions.MathFunctions.PeYA3e5J8(matrices);
 		}
 
-		private object EvaluateCorrelation(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		private object EvaluateCorrelation(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			object first = node.method_7()[0];
 			FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode)first;
@@ -398,7 +398,7 @@ namespace LegacyFormulaEvaluation
 			return Conversions.ValueConverter.aqERall6L(StatisticsLibrary.StatisticsFunctions.kS9AGlaHK(firstValues, secondValues, out failed));
 		}
 
-		private object EvaluateGeometricMean(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		private object EvaluateGeometricMean(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			double product = 1;
 			int count = 0;
@@ -460,7 +460,7 @@ namespace LegacyFormulaEvaluation
 			return System.Math.Pow(product, 1d / count);
 		}
 
-		private object EvaluateForecast(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		private object EvaluateForecast(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			object targetValue = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], cell);
 			object target = Conversions.ValueConverter.UakMmRXli(targetValue, Workbook.Settings.Date1904);
@@ -479,7 +479,7 @@ namespace LegacyFormulaEvaluation
 			return StatisticsLibrary.StatisticsFunctions.Lh5iRBIxQ((double)target, (double[])series[0], (double[])series[1]);
 		}
 
-		private object EvaluateSampleStdDev(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		private object EvaluateSampleStdDev(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			double result = 0;
 			double sumOfSquares = 0;
@@ -528,7 +528,7 @@ namespace LegacyFormulaEvaluation
 			return result;
 		}
 
-		private object EvaluatePopulationStdDev(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		private object EvaluatePopulationStdDev(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			double result = 0;
 			double sumOfSquares = 0;
@@ -574,7 +574,7 @@ namespace LegacyFormulaEvaluation
 			return result;
 		}
 
-		private object EvaluateSum(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		private object EvaluateSum(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			double sum = 0;
 			int argumentIndex = 0;
@@ -619,7 +619,7 @@ namespace LegacyFormulaEvaluation
 			return sum;
 		}
 
-		private object EvaluateConditionalAggregate(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		private object EvaluateConditionalAggregate(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			// A name that is not listed keeps kind 0.
 			int functionKind = 0;
@@ -750,7 +750,7 @@ namespace LegacyFormulaEvaluation
 			return null;
 		}
 
-		private object EvaluateCountIfs(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		private object EvaluateCountIfs(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			object valueRange = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], cell);
 			if (valueRange is ErrorValues2.ErrorValue) {
@@ -782,7 +782,7 @@ namespace LegacyFormulaEvaluation
 			return SwitchFunction.SwitchEvaluator.a5GSiQIxO(node, this, Workbook.Worksheets, cell, valueRange, ranges, operators, operands, 0);
 		}
 
-		private object EvaluateAverageIfs(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		private object EvaluateAverageIfs(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			int offset = 0;
 			// Pairs start at argument 0, so the first range serves as both the value range and the

@@ -17,7 +17,7 @@ namespace LegacyFormulaEvaluation
 
     internal partial class FormulaEvaluator
     {
-        private object EvaluateTwoNumbers(FormulaToken token, cell cell)
+        private object EvaluateTwoNumbers(FormulaToken token, Cell cell)
         {
             if ((token.GetArguments() == null) || (token.GetArguments().Count != 2))
             {
@@ -40,7 +40,7 @@ namespace LegacyFormulaEvaluation
             return secondValue;
         }
 
-        private object EvaluateThreeNumbers(FormulaToken token, cell cell)
+        private object EvaluateThreeNumbers(FormulaToken token, Cell cell)
         {
             if ((token.GetArguments() == null) || (token.GetArguments().Count != 3))
             {
@@ -69,7 +69,7 @@ namespace LegacyFormulaEvaluation
             return secondValue;
         }
 
-        private object EvaluateThreeNumbersAlternate(FormulaToken token, cell cell)
+        private object EvaluateThreeNumbersAlternate(FormulaToken token, Cell cell)
         {
             if ((token.GetArguments() == null) || (token.GetArguments().Count != 3))
             {
@@ -96,7 +96,7 @@ namespace LegacyFormulaEvaluation
             return secondValue;
         }
 
-        private object EvaluateComparison(FormulaToken token, cell cell, int comparison)
+        private object EvaluateComparison(FormulaToken token, Cell cell, int comparison)
         {
             if ((token.GetArguments() == null) || (token.GetArguments().Count != 2))
             {
@@ -128,7 +128,7 @@ namespace LegacyFormulaEvaluation
             return null;
         }
 
-        private object EvaluateProper(FormulaToken token, cell cell)
+        private object EvaluateProper(FormulaToken token, Cell cell)
         {
             if ((token.GetArguments() == null) || (token.GetArguments().Count != 1))
             {
@@ -184,7 +184,7 @@ namespace LegacyFormulaEvaluation
             return builder.ToString();
         }
 
-        private object EvaluateRepeat(FormulaToken token, cell cell)
+        private object EvaluateRepeat(FormulaToken token, Cell cell)
         {
             if ((token.GetArguments() == null) || (token.GetArguments().Count != 2))
             {
@@ -235,7 +235,7 @@ namespace LegacyFormulaEvaluation
             return builder.ToString();
         }
 
-        private object EvaluateOffset(FormulaToken token, cell cell)
+        private object EvaluateOffset(FormulaToken token, Cell cell)
         {
             if ((token.GetArguments() != null) && ((token.GetArguments().Count >= 3) && (token.GetArguments().Count <= 5)))
             {
@@ -510,7 +510,7 @@ namespace LegacyFormulaEvaluation
             throw new CellsException(ExceptionType.Formula, FeatureFlags.GetString(336218) + cell.GetCells().GetWorksheet().Name + FeatureFlags.GetString(336260) + cell.Name);
         }
 
-        private object EvaluateAnd2(FormulaToken token, cell cell)
+        private object EvaluateAnd2(FormulaToken token, Cell cell)
         {
             // One to thirty arguments are accepted. Any other count throws a formula error naming
             // the cell.
@@ -607,7 +607,7 @@ namespace LegacyFormulaEvaluation
             return ErrorValue.Value;
         }
 
-        private object EvaluateMax(FormulaToken token, cell cell)
+        private object EvaluateMax(FormulaToken token, Cell cell)
         {
             if (((token.GetArguments() == null) || (token.GetArguments().Count == 0)) || (token.GetArguments().Count > 30))
             {

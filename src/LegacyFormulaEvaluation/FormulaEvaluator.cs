@@ -178,7 +178,7 @@ namespace LegacyFormulaEvaluation
 				// Starts at the first stored row at or after startRow, or -1 when none fall in the
 				// range, leaving every row but the first null.
 				int rowPosition = rows.akc(startRow, endRow);
-				cell cell = null;
+				Cell cell = null;
 				if (rowPosition != -1)
 				{
 					while (rowPosition < rows.Count)
@@ -216,7 +216,7 @@ namespace LegacyFormulaEvaluation
 			return entry;
 		}
 
-		internal object EvaluateCell(FormulaTokens3.FormulaNode node, cell cell)
+		internal object EvaluateCell(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			object result = null;
 			// A non-anchor member of an array formula has no formula of its own: its value comes
@@ -231,7 +231,7 @@ namespace LegacyFormulaEvaluation
 				byte anchorColumn = arrayMemberForm[5];
 				if (anchorRow != cell.Row || anchorColumn != cell.Column)
 				{
-					cell anchorCell = cell.method_4().aju(anchorRow, anchorColumn, false);
+					Cell anchorCell = cell.method_4().aju(anchorRow, anchorColumn, false);
 					switch (anchorCell.method_60())
 					{
 					case 0:
@@ -271,7 +271,7 @@ namespace LegacyFormulaEvaluation
 			return result;
 		}
 
-		private object EvaluateOperator2(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateOperator2(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			byte b = node.method_9()[0];
 			switch (b)
@@ -333,7 +333,7 @@ namespace LegacyFormulaEvaluation
 			return null;
 		}
 
-		private object EvaluateTimeFraction(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateTimeFraction(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			FormulaTokens3.FormulaNode operand = (FormulaTokens3.FormulaNode)node.method_7()[0];
 			object value;
@@ -366,7 +366,7 @@ namespace LegacyFormulaEvaluation
 			return (double)value / 100.0;
 		}
 
-		private object EvaluateArrayConcat(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateArrayConcat(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			FormulaTokens3.FormulaNode leftNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
 			FormulaTokens3.FormulaNode rightNode = (FormulaTokens3.FormulaNode)node.method_7()[1];
@@ -394,7 +394,7 @@ namespace LegacyFormulaEvaluation
 			return result;
 		}
 
-		private object EvaluateRangeUnion(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateRangeUnion(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			FormulaTokens3.FormulaNode leftNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
 			FormulaTokens3.FormulaNode rightNode = (FormulaTokens3.FormulaNode)node.method_7()[1];
@@ -514,7 +514,7 @@ namespace LegacyFormulaEvaluation
 			return null;
 		}
 
-		private object EvaluateRangeIntersection(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateRangeIntersection(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			FormulaTokens3.FormulaNode leftNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
 			FormulaTokens3.FormulaNode rightNode = (FormulaTokens3.FormulaNode)node.method_7()[1];
@@ -553,7 +553,7 @@ namespace LegacyFormulaEvaluation
 			return null;
 		}
 
-		private object EvaluateArrayOperation(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateArrayOperation(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			FormulaTokens3.FormulaNode leftNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
 			FormulaTokens3.FormulaNode rightNode = (FormulaTokens3.FormulaNode)node.method_7()[1];
@@ -669,7 +669,7 @@ namespace LegacyFormulaEvaluation
 		/// <summary>
 		/// The value of a cell, calculated first when it holds a formula (CalculateCell).
 		/// </summary>
-		internal object GetCellValue(cell cell)
+		internal object GetCellValue(Cell cell)
 		{
 			return CalculateCell(cell);
 		}
@@ -679,18 +679,18 @@ namespace LegacyFormulaEvaluation
 		/// converts (an array by its first item, a blank as 0), or the error value. The first
 		/// evaluator's handlers in the same branches call eaz for this.
 		/// </summary>
-		internal object EvaluateScalar(FormulaTokens3.FormulaNode node, cell cell)
+		internal object EvaluateScalar(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			object value = EvaluateCell(node, cell);
 			return Conversions.ValueConverter.ToNumber(value, Workbook.Settings.Date1904);
 		}
 
-		internal object get_Double(FormulaTokens3.FormulaNode node, cell cell)
+		internal object get_Double(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			return EvaluateScalar(node, cell);
 		}
 
-		internal object EvaluateToken(FormulaTokens3.FormulaNode node, cell cell)
+		internal object EvaluateToken(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			return EvaluateScalar(node, cell);
 		}
@@ -698,7 +698,7 @@ namespace LegacyFormulaEvaluation
 		/// <summary>
 		/// The handler of the addition tokens (3 and their unary form 18).
 		/// </summary>
-		private object EvaluateAddition(FormulaTokens3.FormulaNode node, cell cell)
+		private object EvaluateAddition(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			return EvaluateComparison(node, cell);
 		}

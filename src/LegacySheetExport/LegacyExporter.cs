@@ -45,7 +45,7 @@ namespace LegacySheetExport
         /// <summary>
         /// The formula text of the cell: the text it keeps when it holds no formula bytes.
         /// </summary>
-        internal string HHJk4T5HY(cell cell)
+        internal string HHJk4T5HY(Cell cell)
         {
             byte[] data = cell.method_41();
             if (data == null)

@@ -20,7 +20,7 @@ namespace LightCellsSaving
 
         private Aspose.Cells.Row nextRow;
 
-        private Aspose.Cells.cell nextCell;
+        private Aspose.Cells.Cell nextCell;
 
         private int nextCellColumn;
 
@@ -88,7 +88,7 @@ namespace LightCellsSaving
                     cellEnumerator = row.GetEnumerator();
                     if (cellEnumerator.MoveNext())
                     {
-                        nextCell = (Aspose.Cells.cell)cellEnumerator.Current;
+                        nextCell = (Aspose.Cells.Cell)cellEnumerator.Current;
                         nextCellColumn = nextCell.Column;
                     }
                     else
@@ -120,7 +120,7 @@ namespace LightCellsSaving
             return row;
         }
 
-        public Aspose.Cells.cell NextCell()
+        public Aspose.Cells.Cell NextCell()
         {
             int columnIndex = provider.NextCell();
             if (columnIndex >= 0 && columnIndex <= maxColumn)
@@ -132,7 +132,7 @@ namespace LightCellsSaving
                     throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.InvalidData, "Invalid file format - Cells are not sorted.");
                 }
                 lastColumn = columnIndex;
-                Aspose.Cells.cell cell = null;
+                Aspose.Cells.Cell cell = null;
                 if (nextCellColumn > -1)
                 {
                     if (columnIndex == nextCellColumn)
@@ -145,7 +145,7 @@ namespace LightCellsSaving
                         // a later column.
                         while (cellEnumerator.MoveNext())
                         {
-                            nextCell = (Aspose.Cells.cell)cellEnumerator.Current;
+                            nextCell = (Aspose.Cells.Cell)cellEnumerator.Current;
                             nextCellColumn = nextCell.Column;
                             if (nextCellColumn > columnIndex)
                             {
@@ -162,7 +162,7 @@ namespace LightCellsSaving
                     {
                         if (cellEnumerator.MoveNext())
                         {
-                            nextCell = (Aspose.Cells.cell)cellEnumerator.Current;
+                            nextCell = (Aspose.Cells.Cell)cellEnumerator.Current;
                             nextCellColumn = nextCell.Column;
                         }
                         else

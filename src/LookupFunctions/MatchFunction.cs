@@ -16,7 +16,7 @@ namespace LookupFunctions
 			this.evaluator = evaluator;
 			this.workbook = workbook;
 		}
-		internal object EvaluateMatch(FormulaTokens3.FormulaNode node, Aspose.Cells.cell cell)
+		internal object EvaluateMatch(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			object lookupValue = evaluator.EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], cell);
 			// A blank lookup value is matched as the number zero.
@@ -197,9 +197,9 @@ namespace LookupFunctions
 						if (values[middle] != null && values[middle][fixedIndex] != null)
 						{
 							value = values[middle][fixedIndex];
-							if (value is Aspose.Cells.cell)
+							if (value is Aspose.Cells.Cell)
 							{
-								value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+								value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 								values[middle][fixedIndex] = value;
 							}
 						}
@@ -207,9 +207,9 @@ namespace LookupFunctions
 					else if (values[fixedIndex] != null && values[fixedIndex][middle] != null)
 					{
 						value = values[fixedIndex][middle];
-						if (value is Aspose.Cells.cell)
+						if (value is Aspose.Cells.Cell)
 						{
-							value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+							value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 							values[fixedIndex][middle] = value;
 						}
 					}
@@ -239,9 +239,9 @@ namespace LookupFunctions
 								if (values[next] != null && values[next][fixedIndex] != null)
 								{
 									value = values[next][fixedIndex];
-									if (value is Aspose.Cells.cell)
+									if (value is Aspose.Cells.Cell)
 									{
-										value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+										value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 										values[next][fixedIndex] = value;
 									}
 								}
@@ -249,9 +249,9 @@ namespace LookupFunctions
 							else if (values[fixedIndex] != null && values[fixedIndex][next] != null)
 							{
 								value = values[fixedIndex][next];
-								if (value is Aspose.Cells.cell)
+								if (value is Aspose.Cells.Cell)
 								{
-									value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+									value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 									values[fixedIndex][next] = value;
 								}
 							}
@@ -299,9 +299,9 @@ namespace LookupFunctions
 						if (values[middle] != null && values[middle][fixedIndex] != null)
 						{
 							value = values[middle][fixedIndex];
-							if (value is Aspose.Cells.cell)
+							if (value is Aspose.Cells.Cell)
 							{
-								value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+								value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 								values[middle][fixedIndex] = value;
 							}
 						}
@@ -309,9 +309,9 @@ namespace LookupFunctions
 					else if (values[fixedIndex] != null && values[fixedIndex][middle] != null)
 					{
 						value = values[fixedIndex][middle];
-						if (value is Aspose.Cells.cell)
+						if (value is Aspose.Cells.Cell)
 						{
-							value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+							value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 							values[fixedIndex][middle] = value;
 						}
 					}
@@ -337,9 +337,9 @@ namespace LookupFunctions
 								if (values[next] != null && values[next][fixedIndex] != null)
 								{
 									value = values[next][fixedIndex];
-									if (value is Aspose.Cells.cell)
+									if (value is Aspose.Cells.Cell)
 									{
-										value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+										value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 										values[next][fixedIndex] = value;
 									}
 								}
@@ -347,9 +347,9 @@ namespace LookupFunctions
 							else if (values[fixedIndex] != null && values[fixedIndex][next] != null)
 							{
 								value = values[fixedIndex][next];
-								if (value is Aspose.Cells.cell)
+								if (value is Aspose.Cells.Cell)
 								{
-									value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+									value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 									values[fixedIndex][next] = value;
 								}
 							}
@@ -396,9 +396,9 @@ namespace LookupFunctions
 						value = values[index][fixedIndex];
 						// Cell objects are resolved to values on first use and written back, so
 						// later probes reuse the value.
-						if (value is Aspose.Cells.cell)
+						if (value is Aspose.Cells.Cell)
 						{
-							value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+							value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 							values[index][fixedIndex] = value;
 						}
 					}
@@ -406,9 +406,9 @@ namespace LookupFunctions
 				else if (values[fixedIndex] != null && values[fixedIndex][index] != null)
 				{
 					value = values[fixedIndex][index];
-					if (value is Aspose.Cells.cell)
+					if (value is Aspose.Cells.Cell)
 					{
-						value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+						value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 						values[fixedIndex][index] = value;
 					}
 				}
@@ -442,9 +442,9 @@ namespace LookupFunctions
 					if (values[index] != null && values[index][fixedIndex] != null)
 					{
 						value = values[index][fixedIndex];
-						if (value is Aspose.Cells.cell)
+						if (value is Aspose.Cells.Cell)
 						{
-							value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+							value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 							values[index][fixedIndex] = value;
 						}
 					}
@@ -452,9 +452,9 @@ namespace LookupFunctions
 				else if (values[fixedIndex] != null && values[fixedIndex][index] != null)
 				{
 					value = values[fixedIndex][index];
-					if (value is Aspose.Cells.cell)
+					if (value is Aspose.Cells.Cell)
 					{
-						value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+						value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 						values[fixedIndex][index] = value;
 					}
 				}
@@ -480,9 +480,9 @@ namespace LookupFunctions
 								if (values[index] != null && values[index][fixedIndex] != null)
 								{
 									value = values[index][fixedIndex];
-									if (value is Aspose.Cells.cell)
+									if (value is Aspose.Cells.Cell)
 									{
-										value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+										value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 										values[index][fixedIndex] = value;
 									}
 								}
@@ -490,9 +490,9 @@ namespace LookupFunctions
 							else if (values[fixedIndex] != null && values[fixedIndex][index] != null)
 							{
 								value = values[fixedIndex][index];
-								if (value is Aspose.Cells.cell)
+								if (value is Aspose.Cells.Cell)
 								{
-									value = evaluator.CalculateCell((Aspose.Cells.cell)value);
+									value = evaluator.CalculateCell((Aspose.Cells.Cell)value);
 									values[fixedIndex][index] = value;
 								}
 							}

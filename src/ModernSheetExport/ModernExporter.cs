@@ -41,7 +41,7 @@ namespace ModernSheetExport
         /// <summary>
         /// The formula text of the cell: the text it keeps when it holds no formula bytes.
         /// </summary>
-        internal string Yy9PYmQ49(cell cell)
+        internal string Yy9PYmQ49(Cell cell)
         {
             byte[] data = cell.method_41();
             if (data == null)

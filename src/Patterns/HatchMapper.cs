@@ -329,7 +329,7 @@ namespace Patterns
 			Style defaultStyle = worksheet.Workbook.DefaultStyle;
 			for (int index = 0; index < cells.Count; index++)
 			{
-				cell cell = cells.pgyvkqntG(index);
+				Cell cell = cells.pgyvkqntG(index);
 				if (cell.Type != CellValueType.IsNull || HRSbkOl8i(cell.Vnl79y1wj(), defaultStyle))
 				{
 					first = cell.Row;
@@ -359,7 +359,7 @@ namespace Patterns
 			Style defaultStyle = worksheet.Workbook.DefaultStyle;
 			for (int index = 0; index < cells.Count; index++)
 			{
-				cell cell = cells.pgyvkqntG(index);
+				Cell cell = cells.pgyvkqntG(index);
 				if ((first < 0 || cell.Column < first)
 					&& (cell.Type != CellValueType.IsNull || HRSbkOl8i(cell.Vnl79y1wj(), defaultStyle)))
 				{

@@ -977,7 +977,7 @@ namespace PivotStyling
                 int[] position = (int[])positions[i];
                 if (position[0] < 0 || position[1] < 0)
                     continue;
-                cell cell = cells[position[0], position[1]];
+                Cell cell = cells[position[0], position[1]];
                 Style cellStyle = cell.GetStyle();
                 BorderOptions aStyleFlag = new BorderOptions();
                 aStyleFlag.LeftEdge = true;

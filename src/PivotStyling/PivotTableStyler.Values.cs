@@ -474,7 +474,7 @@ namespace PivotStyling
 							// number.
 							if (field > 0 && pivotTable.RowFields[field - 1].ShowInOutlineForm && pivotTable.RowFields[field - 1].ShowCompact)
 							{
-								cell cell = cells.aju(row + i, column + field - 1, false);
+								Cell cell = cells.aju(row + i, column + field - 1, false);
 								cell.PutValue(obj);
 								if (obj is DateTime)
 								{
@@ -704,7 +704,7 @@ namespace PivotStyling
 								ItemSpan previous = (ItemSpan)columnOutputRecords[j];
 								if (previous.method_2() && previous.fARZG4afK == 0)
 								{
-									cell cell = cells.CheckCell(row, column + j);
+									Cell cell = cells.CheckCell(row, column + j);
 									if (cell != null && !cell.Fb6NJxSMhk() && !SubtotalCollector.AddCellValue(arrayList, cell, ref count))
 									{
 										text = cell.StringValue;
@@ -720,7 +720,7 @@ namespace PivotStyling
 								ItemSpan previous2 = (ItemSpan)columnOutputRecords[k];
 								if (!previous2.method_2())
 								{
-									cell cell2 = cells.CheckCell(row, column + k);
+									Cell cell2 = cells.CheckCell(row, column + k);
 									if (cell2 != null && !cell2.Fb6NJxSMhk() && !SubtotalCollector.AddCellValue(arrayList, cell2, ref count))
 									{
 										text = cell2.StringValue;
@@ -766,7 +766,7 @@ namespace PivotStyling
 									}
 									if (flag)
 									{
-										cell cell3 = cells.CheckCell(row, column + l);
+										Cell cell3 = cells.CheckCell(row, column + l);
 										if (cell3 != null && !cell3.Fb6NJxSMhk() && !SubtotalCollector.AddCellValue(arrayList2, cell3, ref count2))
 										{
 											text2 = cell3.StringValue;
@@ -796,7 +796,7 @@ namespace PivotStyling
 								}
 								if (flag)
 								{
-									cell cell4 = cells.CheckCell(row, column + m);
+									Cell cell4 = cells.CheckCell(row, column + m);
 									if (cell4 != null && !cell4.Fb6NJxSMhk() && !SubtotalCollector.AddCellValue(arrayList2, cell4, ref count2))
 									{
 										text2 = cell4.StringValue;

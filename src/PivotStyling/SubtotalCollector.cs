@@ -13,7 +13,7 @@ namespace PivotStyling
 		/// and counted, a boolean only counted. A cell with text or an error cannot be totalled;
 		/// it is left out and false is returned, so that the subtotal shows its text instead.
 		/// </summary>
-		internal static bool AddCellValue(ArrayList values, cell cell, ref int count)
+		internal static bool AddCellValue(ArrayList values, Cell cell, ref int count)
 		{
 			switch (cell.Type)
 			{

@@ -76,7 +76,7 @@ namespace PivotTableBorders
 		/// and the cell's style; when merge is set, a copy of it with the matching conditions'
 		/// settings laid over it, a condition of higher priority winning where two set the same.
 		/// </summary>
-		internal static ConditionalFormatResults.ConditionalFormatResult dqj(Worksheet worksheet, cell cell, Style style, bool merge)
+		internal static ConditionalFormatResults.ConditionalFormatResult dqj(Worksheet worksheet, Cell cell, Style style, bool merge)
 		{
 			ConditionalFormatResults.ConditionalFormatResult result = new ConditionalFormatResults.ConditionalFormatResult();
 			result.BnoZQKGn4 = style;
@@ -127,7 +127,7 @@ namespace PivotTableBorders
 			return false;
 		}
 
-		private static bool Matches(FormatCondition condition, cell cell)
+		private static bool Matches(FormatCondition condition, Cell cell)
 		{
 			object value = cell.Value;
 			string text = value == null ? "" : cell.StringValue;

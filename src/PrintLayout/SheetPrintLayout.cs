@@ -327,7 +327,7 @@ namespace PrintLayout
 					Row row = this.cells.Rows.GetRowByIndex(rowIndex);
 					for(int cellIndex = 0; cellIndex < row.method_0(); cellIndex++)
 					{
-						cell cell = row.GetCellByIndex(cellIndex);
+						Cell cell = row.GetCellByIndex(cellIndex);
 						if(cell.IsFormula)
 							cell.method_61(Aspose.Cells.FormulaType.NoneArray);
 					}
@@ -390,7 +390,7 @@ namespace PrintLayout
 		/// <summary>
 		/// Determines whether the specified cell is empty or not. Used to compare with the empty cell in the given region to determine whether the current region can be printed.
 		/// </summary>
-		static bool IsCellPrintable(cell cell, Style style)
+		static bool IsCellPrintable(Cell cell, Style style)
 		{
 			// A cell with no value still prints when its style differs from the given default
 			// style, for example because of borders or fill.
@@ -430,7 +430,7 @@ namespace PrintLayout
 				{
 					for(int cellIndex = 0; cellIndex < row.method_0(); cellIndex++)
 					{
-						cell cell = row.GetCellByIndex(cellIndex);
+						Cell cell = row.GetCellByIndex(cellIndex);
 						if(cell.Column >= startColumn)
 						{
 							if(cell.Column > endColumn)
@@ -545,11 +545,11 @@ namespace PrintLayout
 					}
 				}
 			}
-			cell rightCell = null;
-			cell leftCell = null;
+			Cell rightCell = null;
+			Cell leftCell = null;
 			for(int index = sheetCells.Count - 1; index >= 0; index--)
 			{
-				cell cell = sheetCells.pgyvkqntG(index);
+				Cell cell = sheetCells.pgyvkqntG(index);
 				if(cell.Row < startRow)
 					break;
 				if(cell.Row > endRow)
@@ -626,7 +626,7 @@ namespace PrintLayout
 			// zero width or height are ignored.
 			for(int index = cells.Count - 1 ; index>=0 ; index--)
 			{
-				cell cell = cells.pgyvkqntG(index);
+				Cell cell = cells.pgyvkqntG(index);
 				if(lastRow == cell.Row) 
 					continue;
 				if(cells.GetColumnWidthPixel(cell.Column) == 0 || cells.GetRowHeight(cell.Row) == 0)
@@ -751,7 +751,7 @@ namespace PrintLayout
 							for(int column = range.wHdZDarrJ; column <= range.Fi973KKdM; column++)
 								if(cells.GetColumnWidthPixel(column) > 0)
 								{
-									cell cell = cells.CheckCell(row, column);
+									Cell cell = cells.CheckCell(row, column);
 									if(cell != null)
 										if(cell.StringValue != null && cell.StringValue.Length > 0)
 											return true;
@@ -768,7 +768,7 @@ namespace PrintLayout
 						if(cells.GetRowHeightPixel(row) > 0)
 							for(int column = range.wHdZDarrJ; column <= range.Fi973KKdM; column++)
 							{
-								cell cell = cells.CheckCell(row, column);
+								Cell cell = cells.CheckCell(row, column);
 								if(cell != null)
 									if(cell.StringValue != null && cell.StringValue.Length > 0)
 										return true;

@@ -63,7 +63,7 @@ namespace References
         /// the formula's row in a one-column range, on its column in a one-row range, the only
         /// cell of a one-cell range; null when there is none.
         /// </summary>
-        internal static int[] eys(Aspose.Cells.cell cell, int startRow, int startColumn, int endRow, int endColumn)
+        internal static int[] eys(Aspose.Cells.Cell cell, int startRow, int startColumn, int endRow, int endColumn)
         {
             if (startRow == endRow && startColumn == endColumn)
             {

@@ -102,7 +102,7 @@ namespace RowCellEnumeration
 				// null instead of throwing.
 				if(m_CellIndex >= 0 && m_CellIndex < m_RowCollection.Count &&
 					m_RowIndex >= 0 && m_RowIndex < m_CellsArrayList.Count) 
-					return (cell)m_CellsArrayList[m_RowIndex];
+					return (Cell)m_CellsArrayList[m_RowIndex];
 
 				return null;
 			}

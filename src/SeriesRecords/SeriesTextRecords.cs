@@ -139,7 +139,7 @@ namespace SeriesRecords
                                 Aspose.Cells.Cells cells = ws.Cells;
                                 int row = (int)(ushort)System.BitConverter.ToUInt16(names, pos + 3);
                                 byte col = (byte)names[pos + 5];
-                                Aspose.Cells.cell cell = cells.aju((int)row, (int)col, false);
+                                Aspose.Cells.Cell cell = cells.aju((int)row, (int)col, false);
                                 string strName = cell.StringValue;
                                 WriteSeriesText(sheets.method_23(), strName, rq);
                             }

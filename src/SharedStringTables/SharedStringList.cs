@@ -67,7 +67,7 @@ namespace SharedStringTables
 		/// Gives the cell the string at index (with its runs); an index the table does not hold
 		/// gives an empty text.
 		/// </summary>
-		internal void t8kuVhJqd(cell cell, int index)
+		internal void t8kuVhJqd(Cell cell, int index)
 		{
 			RichString item = index >= 0 && index < this.items.Count ? this.items[index] : null;
 			this.referenceCount++;
@@ -91,7 +91,7 @@ namespace SharedStringTables
 		/// The index of the cell's text in the table, which it joins when missing (a text with
 		/// runs always joins as a new string); the cell counts as one more use.
 		/// </summary>
-		internal int GetIndex(cell cell)
+		internal int GetIndex(Cell cell)
 		{
 			string text = cell.StringValue;
 			this.referenceCount++;

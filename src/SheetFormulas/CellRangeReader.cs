@@ -52,7 +52,7 @@ namespace SheetFormulas
 			RangeCellSnapshots.CellSnapshot[] array = null;
 			this.Calculate();
 			Aspose.Cells.Cells cells = Sheet.method_2()[RangeName].Cells;
-			Aspose.Cells.cell cell;
+			Aspose.Cells.Cell cell;
 			int i;
 			// A one-row range is read across its columns, anything else down the start column.
 			if (StartRow == EndRow)

@@ -168,7 +168,7 @@ namespace SheetHtmlExport
         /// Adds one stored cell to the span list. Columns skipped since the last span are filled
         /// first, so the spans stay in column order with no gaps.
         /// </summary>
-        internal void AddCell(Aspose.Cells.cell cell)
+        internal void AddCell(Aspose.Cells.Cell cell)
         {
             if (Resources2.FeatureFlags.iew(23404))
                 return;
@@ -251,7 +251,7 @@ namespace SheetHtmlExport
                 span.aGJX1gXEW = false;
                 return;
             }
-            Aspose.Cells.cell cell = span.fpy;
+            Aspose.Cells.Cell cell = span.fpy;
             if (cell != null)
             {
                 if (cell.Type != Aspose.Cells.CellValueType.IsNull)
@@ -359,7 +359,7 @@ namespace SheetHtmlExport
             // and Priority 2, the last row is 6.
             int lastColumn = span.gj6yyUVID + span.uRqK2mFgP - 1;
             int lastRow = GetRowIndex() + span.fpz - 1;
-            Aspose.Cells.cell cell = worksheet.Cells.CheckCell(lastRow, lastColumn);
+            Aspose.Cells.Cell cell = worksheet.Cells.CheckCell(lastRow, lastColumn);
             if (cell == null)
                 return;
             Aspose.Cells.Style style = cell.Vnl79y1wj();
@@ -886,7 +886,7 @@ namespace SheetHtmlExport
             string style = BuildStyleAttribute(span);
             AppendCellAttributes(builder, span, true);
             string content = "";
-            Aspose.Cells.cell cell = span.fpy;
+            Aspose.Cells.Cell cell = span.fpy;
             if (cell.I4YtpGmGj() != null && cell.Type != Aspose.Cells.CellValueType.IsNull)
             {
                 string[] parts = ms.EnumConverter.rwOfJ5R9f(cell);

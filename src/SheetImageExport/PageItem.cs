@@ -164,7 +164,7 @@ namespace SheetImageExport
                     {
                         continue;
                     }
-                    cell cell = cells.CheckCell(row, column);
+                    Cell cell = cells.CheckCell(row, column);
                     if (cell != null)
                     {
                         this.PaintCell(painter, cell, row, column, x, y, width, height);
@@ -181,7 +181,7 @@ namespace SheetImageExport
             return output;
         }
 
-        private void PaintCell(CellRendering.CellPainter painter, cell cell, int row, int column, float x, float y, float width, float height)
+        private void PaintCell(CellRendering.CellPainter painter, Cell cell, int row, int column, float x, float y, float width, float height)
         {
             Style style = cell.GetStyle();
             CellModel.MergedCell merged = new CellModel.MergedCell(cell, style, row, column, 1, 1);
@@ -225,7 +225,7 @@ namespace SheetImageExport
         /// under the keys that the cell painter reads them by: a colour scale's fill, a data bar
         /// and an icon. Where two rules give one kind of drawing, the first one listed is drawn.
         /// </summary>
-        private void AddCellDrawings(CellModel.MergedCell merged, cell cell, int row, int column)
+        private void AddCellDrawings(CellModel.MergedCell merged, Cell cell, int row, int column)
         {
             ConditionalFormattingCollection formats = this.sheet.ConditionalFormattings;
             for (int i = 0; i < formats.Count; i++)
@@ -303,7 +303,7 @@ namespace SheetImageExport
         /// Records the place of a cell that a link or a bookmark leads to: "page_x_y" in points
         /// from the paper's top left corner.
         /// </summary>
-        private void RecordDestination(cell cell, float x, float y)
+        private void RecordDestination(Cell cell, float x, float y)
         {
             int pageIndex = this.PageIndex;
             if (this.CellDestinations != null && this.HyperlinkCells != null && this.HyperlinkCells.ContainsValue(cell))

@@ -669,7 +669,7 @@ namespace SheetImageExport
                             link_SheetName[1] = link_SheetName[1].Replace("$", "");
                             int row, column;
                             Aspose.Cells.CellsHelper.CellNameToIndex(link_SheetName[1], out row, out column);
-                            Aspose.Cells.cell cell = sheet.Cells.GetCell(row, column, false);
+                            Aspose.Cells.Cell cell = sheet.Cells.GetCell(row, column, false);
                             // Only the first resolution of a given Hyperlink object is kept.
                             if (m_hStringLink_Cell[link] == null)
                                 m_hStringLink_Cell.Add(link, cell);
@@ -690,7 +690,7 @@ namespace SheetImageExport
                 {
                     Aspose.Cells.Range range = ranges[0];
                     sheetIndex = range.Worksheet.Index;
-                    Aspose.Cells.cell cell = workbook.Worksheets[sheetIndex].Cells.GetCell(range.FirstRow, range.FirstColumn, false);
+                    Aspose.Cells.Cell cell = workbook.Worksheets[sheetIndex].Cells.GetCell(range.FirstRow, range.FirstColumn, false);
                     if (m_hStringLink_Cell[link] == null)
                         m_hStringLink_Cell.Add(link, cell);
                 }
@@ -838,7 +838,7 @@ namespace SheetImageExport
                 PdfRenderer pdfRenderer = (PdfRenderer)renderer;
                 foreach (object key in m_hLinkKey_Cell.Keys)
                 {
-                    cell cell = (cell)m_hLinkKey_Cell[key];
+                    Cell cell = (Cell)m_hLinkKey_Cell[key];
                     string destination = (string)m_hCell_Destination[cell];
                     if (destination != null && destination.Length > 0)
                     {

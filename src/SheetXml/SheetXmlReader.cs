@@ -406,7 +406,7 @@ namespace SheetXml
 				}
 				reader.MoveToElement();
 			}
-			Aspose.Cells.cell cell = null;
+			Aspose.Cells.Cell cell = null;
 			if (valueType == null && formula == null)
 			{
 				if (!covered)
@@ -455,7 +455,7 @@ namespace SheetXml
 							{
 								if (cellStyles[c] != - 1)
 								{
-									Aspose.Cells.cell newCell = cells.GetOrCreateCell(((int) rowIndex + r), ((int) columnIndex + c), false);
+									Aspose.Cells.Cell newCell = cells.GetOrCreateCell(((int) rowIndex + r), ((int) columnIndex + c), false);
 									newCell.SetStyleIndex(styleIndex);
 									if (c == 0 && r == 0)
 										cell = newCell;
@@ -631,7 +631,7 @@ namespace SheetXml
 					cell.PutValue("");
 			if ((cell != null && columnRepeat > 1 && !merged))
 			{
-				Aspose.Cells.cell source = cell;
+				Aspose.Cells.Cell source = cell;
 				for (int n = 1; n < columnRepeat; n ++)
 				{
 					cell = cells.Rows.GetOrCreateCell(rowIndex, columnIndex + n, false, false, false);
@@ -889,7 +889,7 @@ namespace SheetXml
 			builder.Append(parts[1]);
 		}
 
-		private void ApplyTextRuns(Aspose.Cells.cell cell, System.Collections.ArrayList runs)
+		private void ApplyTextRuns(Aspose.Cells.Cell cell, System.Collections.ArrayList runs)
 		{
 			if (runs.Count == 1)
 			{
@@ -916,7 +916,7 @@ namespace SheetXml
 		}
 
 		[MarkerAttribute(true)]
-		internal void ReadRichText(Aspose.Cells.cell cell, System.Collections.ArrayList runs, int totalRows, int totalColumns)
+		internal void ReadRichText(Aspose.Cells.Cell cell, System.Collections.ArrayList runs, int totalRows, int totalColumns)
 		{
 			if (reader.IsEmptyElement)
 			{
@@ -970,7 +970,7 @@ namespace SheetXml
 		}
 
 		[MarkerAttribute(true)]
-		internal void ReadRichTextRun(System.Collections.ArrayList runs, Aspose.Cells.Font font, Aspose.Cells.cell cell, int totalRows, int totalColumns)
+		internal void ReadRichTextRun(System.Collections.ArrayList runs, Aspose.Cells.Font font, Aspose.Cells.Cell cell, int totalRows, int totalColumns)
 		{
 			TextRun run = new TextRun();
 			if (reader.HasAttributes)
@@ -1029,7 +1029,7 @@ namespace SheetXml
 		}
 
 		[MarkerAttribute(true)]
-		internal void ReadHyperlink(Aspose.Cells.cell cell, Aspose.Cells.Font font, int totalRows, int totalColumns)
+		internal void ReadHyperlink(Aspose.Cells.Cell cell, Aspose.Cells.Font font, int totalRows, int totalColumns)
 		{
 			string target = null;
 			if (reader.HasAttributes)

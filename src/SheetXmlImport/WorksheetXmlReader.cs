@@ -502,7 +502,7 @@ namespace SheetXmlImport
                     throw new CellsException(ExceptionType.InvalidData, Resources2.FeatureFlags.IUuZohKNx(573384));
             }
 
-            cell cell = row.MxaoiY6NW(m_Worksheet.Cells.Rows, column, false, false, false, 0);
+            Cell cell = row.MxaoiY6NW(m_Worksheet.Cells.Rows, column, false, false, false, 0);
             lastColumn = column;
 
             if (styleIndex != -1)
@@ -613,7 +613,7 @@ namespace SheetXmlImport
         /// <summary>
         /// Sets the value of a cell according to its type.
         /// </summary>
-        private void SetCellValue(cell cell, string value, string cellType)
+        private void SetCellValue(Cell cell, string value, string cellType)
         {
             // A null type stores nothing.
             if (cellType == null)

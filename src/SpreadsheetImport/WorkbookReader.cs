@@ -708,7 +708,7 @@ namespace SpreadsheetImport
 				ushort r = BitConverter.ToUInt16 (recordData, 0);
 				ushort c = BitConverter.ToUInt16 (recordData, 2);
 				ushort xf = BitConverter.ToUInt16 (recordData, 4);
-				Aspose.Cells.cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
+				Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
 				cell.method_37 (xf);
 				object v = null;
 				if (recordData[12] == 0xff && recordData[13] == 0xff)
@@ -789,7 +789,7 @@ namespace SpreadsheetImport
 				ushort r = BitConverter.ToUInt16 (recordData, 0);
 				ushort c = BitConverter.ToUInt16 (recordData, 2);
 				ushort xf = BitConverter.ToUInt16 (recordData, 4);
-                Aspose.Cells.cell cell = cells.Rows.EQMQ03lHS(r, c, false, false, false);
+                Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS(r, c, false, false, false);
                 cell.method_37(xf);
 				cell.pgyvkqntG (recordData, fileFormat);
 				recordType = rdr.ReadUInt16 (lengthBuffer); 
@@ -855,7 +855,7 @@ namespace SpreadsheetImport
 
 		}
 
-		private void ReadArrayFormula (Aspose.Cells.cell cell, Streams.MemoryReader rdr)
+		private void ReadArrayFormula (Aspose.Cells.Cell cell, Streams.MemoryReader rdr)
 		{
 			if (Resources2.FeatureFlags.iew (25936)) 
 			{
@@ -872,7 +872,7 @@ namespace SpreadsheetImport
 			}
 		}
 
-		private void ReadSharedFormula (Aspose.Cells.cell cell, Streams.MemoryReader rdr)
+		private void ReadSharedFormula (Aspose.Cells.Cell cell, Streams.MemoryReader rdr)
 		{
 			if (Resources2.FeatureFlags.iew (25940)) return;
 			ReadRecord (rdr);
@@ -897,7 +897,7 @@ namespace SpreadsheetImport
 			byte ft = (byte) recordData[7];
 			if (ft == 0)
 			{
-				Aspose.Cells.cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
+				Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
 				cell.method_37 (xfindex); 
 				bool b;
 				if (bv == 0) b = false;
@@ -906,7 +906,7 @@ namespace SpreadsheetImport
 			}
 			else 
 			{
-                Aspose.Cells.cell cell = cells.Rows.EQMQ03lHS(r, c, false, false, false);
+                Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS(r, c, false, false, false);
                 cell.method_37(xfindex);
 				cell.UgoRGQLOL (ErrorValues.AlignmentConverter.FHxKqbhMF (bv));
 			}
@@ -918,7 +918,7 @@ namespace SpreadsheetImport
 			ushort r = BitConverter.ToUInt16 (recordData, 0);
 			byte c = (byte) recordData[2];
 			ushort xfindex = BitConverter.ToUInt16 (recordData, 4);
-			Aspose.Cells.cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
+			Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
 			cell.method_37 (xfindex); 
 		}
 
@@ -935,7 +935,7 @@ namespace SpreadsheetImport
 				for (int i = 0; i < (recordData.Length / 2) - 3; i++)
 				{
 					ushort xfindex = BitConverter.ToUInt16 (recordData, 4 + 2 * i); 
-					Aspose.Cells.cell cell = cells.Rows.EQMQ03lHS (r, (int)c + i, false, false, false); 
+					Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, (int)c + i, false, false, false); 
 					cell.method_37 (xfindex);
 				}
 			}
@@ -948,7 +948,7 @@ namespace SpreadsheetImport
 			byte c = (byte) recordData[2];
 			ushort xfindex = BitConverter.ToUInt16 (recordData, 4);
 			double d = BitConverter.ToDouble (recordData, 6); 
-			Aspose.Cells.cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
+			Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
 			cell.method_37 (xfindex); 
 			cell.PutValue (d); 
 		}
@@ -975,7 +975,7 @@ namespace SpreadsheetImport
 				}
 				if ((num & 0x1) != 0)
 					d /= 100; 
-				Aspose.Cells.cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
+				Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
 				cell.method_37 (xfindex); 
 				cell.PutValue (d);
 			}
@@ -1004,7 +1004,7 @@ namespace SpreadsheetImport
 				}
 				if ((nd & 0x1) != 0)
 					d /= 100; 
-				Aspose.Cells.cell cell = cells.Rows.EQMQ03lHS (r, c + i, false, false, false);	
+				Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c + i, false, false, false);	
 				cell.method_37 (xfindex); 
 				cell.lCG8vbAyI (d); 
 			}
@@ -1017,7 +1017,7 @@ namespace SpreadsheetImport
 			byte c = (byte) recordData[2];
 			ushort xfindex = BitConverter.ToUInt16 (recordData, 4);
 			int isf = BitConverter.ToInt32 (recordData, 6); 
-			Aspose.Cells.cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
+			Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
 			cell.method_37 (xfindex); 
 			cells.method_2().t8kuVhJqd (cell, isf); 
 		}

@@ -1612,7 +1612,7 @@ namespace SpreadsheetMlImport
 									screenTip = reader.Value;
 								}
 							}
-							Aspose.Cells.cell cell = sheet.Cells.GetOrCreateCell(rowIndex + state.SecondIndex, cellIndex + state.FirstIndex, false);
+							Aspose.Cells.Cell cell = sheet.Cells.GetOrCreateCell(rowIndex + state.SecondIndex, cellIndex + state.FirstIndex, false);
 							if (formula != null)
 							{
 								string converted = FormulaHost.FormulaConverter.ConvertR1C1(formula, cell.Row, cell.Column);
@@ -3350,7 +3350,7 @@ namespace SpreadsheetMlImport
 			return color;
 		}
 
-		private void SetRichText(Aspose.Cells.cell cell, ArrayList runs, WorksheetCollection worksheets)
+		private void SetRichText(Aspose.Cells.Cell cell, ArrayList runs, WorksheetCollection worksheets)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 			ArrayList arrayList = new ArrayList();

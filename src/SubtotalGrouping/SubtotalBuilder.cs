@@ -131,7 +131,7 @@ namespace SubtotalGrouping
 					}
 					for (int j = 0; j < totalList.Length; j++)
 					{
-						cell cellOrNull = row.GetCellOrNull(totalList[j]);
+						Cell cellOrNull = row.GetCellOrNull(totalList[j]);
 						if ((cellOrNull != null) && (cellOrNull.IsFormula && cellOrNull.Formula.StartsWith(Resources2.FeatureFlags.IUuZohKNx(574160))))
 						{
 							Cells target = this.cells;
@@ -210,7 +210,7 @@ namespace SubtotalGrouping
 			int num = -1;
 			for (int i = this.area.StartColumn; i <= this.area.EndColumn; i++)
 			{
-				cell cellOrNull = row.GetCellOrNull(i);
+				Cell cellOrNull = row.GetCellOrNull(i);
 				if ((cellOrNull != null) && !cellOrNull.Fb6NJxSMhk())
 				{
 					if (!cellOrNull.IsFormula)
@@ -230,7 +230,7 @@ namespace SubtotalGrouping
 		{
 			for (int i = this.area.StartColumn; i <= this.area.EndColumn; i++)
 			{
-				cell cellOrNull = row.GetCellOrNull(i);
+				Cell cellOrNull = row.GetCellOrNull(i);
 				if ((cellOrNull != null) && (cellOrNull.IsFormula && cellOrNull.Formula.StartsWith(Resources2.FeatureFlags.IUuZohKNx(574208))))
 				{
 					return true;
@@ -248,7 +248,7 @@ namespace SubtotalGrouping
 			}
 			for (int i = this.area.StartColumn; i <= this.area.EndColumn; i++)
 			{
-				cell cellOrNull = row.GetCellOrNull(i);
+				Cell cellOrNull = row.GetCellOrNull(i);
 				if ((cellOrNull != null) && (cellOrNull.IsFormula && cellOrNull.Formula.StartsWith(Resources2.FeatureFlags.IUuZohKNx(574232))))
 				{
 					return true;
@@ -289,7 +289,7 @@ namespace SubtotalGrouping
 			bool resetFormat = UsesGeneralFormat(this.function);
 			int functionNumber = FillPatternNames.PatternNames.qZ8jHMjmm(this.function);
 			string formulaPrefix = Resources2.FeatureFlags.IUuZohKNx(574256) + functionNumber + Resources2.FeatureFlags.IUuZohKNx(574280);
-			cell cell = null;
+			Cell cell = null;
 			Style style = new Style(this.cells.method_19());
 			style.Font.IsBold = true;
 			style.IsTextWrapped = true;
@@ -312,7 +312,7 @@ namespace SubtotalGrouping
 				string value = "";
 				if (!isSubtotal)
 				{
-					cell groupCell = row.GetCellOrNull(this.groupColumn);
+					Cell groupCell = row.GetCellOrNull(this.groupColumn);
 					if ((groupCell != null) && (groupCell.Type != CellValueType.IsNull))
 					{
 						value = groupCell.StringValue;
@@ -359,7 +359,7 @@ namespace SubtotalGrouping
 						builder.Append(this.columnNames[i]);
 						builder.Append(this.currentRow);
 						builder.Append(')');
-						cell totalCell = this.cells.aju(this.currentRow, this.totalColumns[i], false);
+						Cell totalCell = this.cells.aju(this.currentRow, this.totalColumns[i], false);
 						totalCell.Formula = builder.ToString();
 						this.ResetNumberFormat(resetFormat, totalCell);
 					}
@@ -394,7 +394,7 @@ namespace SubtotalGrouping
 					savedValues = new int[this.totalColumns.Length];
 					for (int j = 0; j < this.totalColumns.Length; j++)
 					{
-						cell previous = this.cells.GetCell(this.currentRow - 1, this.totalColumns[j]);
+						Cell previous = this.cells.GetCell(this.currentRow - 1, this.totalColumns[j]);
 						savedValues[j] = previous.kZNNKrbBJS;
 					}
 					subtotalCount = 1;
@@ -446,7 +446,7 @@ namespace SubtotalGrouping
 					builder2.Append(this.columnNames[k]);
 					builder2.Append(this.currentRow);
 					builder2.Append(')');
-					cell totalCell = this.cells.aju(this.currentRow, this.totalColumns[k], false);
+					Cell totalCell = this.cells.aju(this.currentRow, this.totalColumns[k], false);
 					totalCell.Formula = builder2.ToString();
 					this.ResetNumberFormat(resetFormat, totalCell);
 				}
@@ -467,7 +467,7 @@ namespace SubtotalGrouping
 				// ended on them.
 				builder3.Append((this.currentRow - (subtotalCount / 2)) - 1);
 				builder3.Append(')');
-				cell grandCell = this.cells.aju(this.currentRow, this.totalColumns[m], false);
+				Cell grandCell = this.cells.aju(this.currentRow, this.totalColumns[m], false);
 				grandCell.Formula = builder3.ToString();
 				this.ResetNumberFormat(resetFormat, grandCell);
 				if (savedValues != null)
@@ -495,7 +495,7 @@ namespace SubtotalGrouping
 			int groupEnd = -1;
 			int functionNumber = FillPatternNames.PatternNames.qZ8jHMjmm(this.function);
 			string formulaPrefix = Resources2.FeatureFlags.IUuZohKNx(574298) + functionNumber + Resources2.FeatureFlags.IUuZohKNx(574322);
-			cell cell = null;
+			Cell cell = null;
 			Style style = new Style(this.cells.method_19());
 			style.Font.IsBold = true;
 			style.IsTextWrapped = true;
@@ -504,7 +504,7 @@ namespace SubtotalGrouping
 			// scanned where they were.
 			for (this.currentRow = this.area.EndRow; this.currentRow >= this.area.StartRow; this.currentRow--)
 			{
-				cell groupCell = this.cells.Rows.EQMQ03lHS(this.currentRow, this.groupColumn, true, false, false);
+				Cell groupCell = this.cells.Rows.EQMQ03lHS(this.currentRow, this.groupColumn, true, false, false);
 				if ((groupCell == null) || (groupCell.Type == CellValueType.IsNull))
 				{
 					continue;
@@ -651,7 +651,7 @@ namespace SubtotalGrouping
 		/// <summary>
 		/// Clears both the built-in and the custom number format so the cell shows as General.
 		/// </summary>
-		private void ResetNumberFormat(bool reset, cell cell)
+		private void ResetNumberFormat(bool reset, Cell cell)
 		{
 			if (reset)
 			{

@@ -12,7 +12,7 @@ namespace SwitchFunction
     /// </remarks>
     internal static class SwitchEvaluator
     {
-        internal static object a5GSiQIxO(FormulaTokens3.FormulaNode node, LegacyFormulaEvaluation.FormulaEvaluator evaluator, WorksheetCollection worksheets, cell cell, object valueRange, object[] ranges, string[] operators, object[] operands, int kind)
+        internal static object a5GSiQIxO(FormulaTokens3.FormulaNode node, LegacyFormulaEvaluation.FormulaEvaluator evaluator, WorksheetCollection worksheets, Cell cell, object valueRange, object[] ranges, string[] operators, object[] operands, int kind)
         {
             return ConditionalAggregates.ConditionalFunctions.Aggregate(evaluator.GetCellValue, worksheets, valueRange, ranges, operators, operands, kind, false);
         }
@@ -20,7 +20,7 @@ namespace SwitchFunction
         /// <summary>
         /// One aggregate for each criterion of an array of criteria.
         /// </summary>
-        internal static object I9w8lyaWr(LegacyFormulaEvaluation.FormulaEvaluator evaluator, WorksheetCollection worksheets, cell cell, object valueRange, object[] ranges, string[][] operators, object[][] operands, int kind)
+        internal static object I9w8lyaWr(LegacyFormulaEvaluation.FormulaEvaluator evaluator, WorksheetCollection worksheets, Cell cell, object valueRange, object[] ranges, string[][] operators, object[][] operands, int kind)
         {
             return ConditionalAggregates.ConditionalFunctions.AggregateEach(evaluator.GetCellValue, worksheets, valueRange, ranges, operators, operands, kind);
         }

@@ -134,7 +134,7 @@ namespace TextImport
             }
             if (buffer.Length != 0)
             {
-                cell cell = row.GetOrCreateCell(column);
+                Cell cell = row.GetOrCreateCell(column);
                 string str = buffer.ToString();
                 // Strings of 30 characters or more are never parsed or cached and are stored
                 // through PutValue as they are.
@@ -150,16 +150,16 @@ namespace TextImport
                         // instead of re-applying the format.
                         if (this.defaultStyleOnly)
                         {
-                            cell.PutValue(((cell) cached).Value);
-                            cell.SetStyleData(((cell) cached).GetStyleData());
+                            cell.PutValue(((Cell) cached).Value);
+                            cell.SetStyleData(((Cell) cached).GetStyleData());
                         }
-                        else if (cached is cell)
+                        else if (cached is Cell)
                         {
-                            cell.PutValue(((cell) cached).Value);
+                            cell.PutValue(((Cell) cached).Value);
                         }
                         else
                         {
-                            cell cachedCell = (cell) ((object[]) cached)[0];
+                            Cell cachedCell = (Cell) ((object[]) cached)[0];
                             cell.PutValue(cachedCell.Value);
                             string formatPattern = (string) ((object[]) cached)[1];
                             this.ApplyCustomFormat(cell, formatPattern);
@@ -211,7 +211,7 @@ namespace TextImport
             }
         }
 
-        private void SetCellValue(cell cell, object value, CellValueType valueType)
+        private void SetCellValue(Cell cell, object value, CellValueType valueType)
         {
             if (Resources2.FeatureFlags.IsSet(0x57c8))
             {
@@ -270,7 +270,7 @@ namespace TextImport
             }
         }
 
-        private void ApplyCustomFormat(cell cell, string pattern)
+        private void ApplyCustomFormat(Cell cell, string pattern)
         {
             // The cell's own style is copied, changed and written back, so other style properties
             // are kept.
@@ -304,7 +304,7 @@ namespace TextImport
                             }
                             if ((row.GetCellCount() >= 1) && (row.LastCell.Column >= firstColumn))
                             {
-                                foreach (cell cell in row.GetCells())
+                                foreach (Cell cell in row.GetCells())
                                 {
                                     if (((cell.Column >= firstColumn) && (cell.StyleIndex != -1)) && (cell.StyleIndex != 15))
                                     {

@@ -15,7 +15,7 @@ namespace Tracking
             trackedCells.Clear();
         }
 
-        public void Untrack(Aspose.Cells.cell a)
+        public void Untrack(Aspose.Cells.Cell a)
         {
             trackedCells.Remove(a);
         }
@@ -24,7 +24,7 @@ namespace Tracking
         /// Returns 1 when the same sheet and bounds are already tracked for this cell, and 0 after
         /// adding a new region. A null cell returns 0 and records nothing.
         /// </summary>
-        public int Track(Aspose.Cells.cell a, Aspose.Cells.Worksheet b, int c, int e, int g, int i)
+        public int Track(Aspose.Cells.Cell a, Aspose.Cells.Worksheet b, int c, int e, int g, int i)
         {
             if (a == null)
             {

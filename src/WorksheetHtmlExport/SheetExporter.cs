@@ -444,7 +444,7 @@ namespace WorksheetHtmlExport
 				// scan then breaks.
 				for (int j = rowByIndex.method_0() - 1; j >= 0; j--)
 				{
-					cell cellByIndex = rowByIndex.GetCellByIndex(j);
+					Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 					Style style = cellByIndex.Vnl79y1wj();
 					if (cellByIndex.Type != CellValueType.IsNull)
 					{

@@ -261,7 +261,7 @@ namespace ms
 		/// "e" error), the text it shows, and its raw value for numbers, booleans and errors
 		/// (null for text). Null for an empty cell.
 		/// </summary>
-		internal static string[] rwOfJ5R9f(cell cell)
+		internal static string[] rwOfJ5R9f(Cell cell)
 		{
 			string shown = cell.StringValue;
 			switch (cell.Type)

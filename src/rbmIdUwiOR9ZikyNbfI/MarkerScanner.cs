@@ -31,7 +31,7 @@ namespace rbmIdUwiOR9ZikyNbfI
 					Row row = rows.GetRowByIndex(r);
 					for (int c = 0; c < row.GetCellCount(); c++)
 					{
-						cell cell = row.GetCellByIndex(c);
+						Cell cell = row.GetCellByIndex(c);
 						if (cell.GetValueKind() != CellKinds.CellErrorCode.Text)
 						{
 							continue;

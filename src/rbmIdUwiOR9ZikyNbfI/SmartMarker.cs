@@ -31,7 +31,7 @@ namespace rbmIdUwiOR9ZikyNbfI
 		/// <summary>
 		/// The template cell that holds the marker.
 		/// </summary>
-		internal cell Cell { get; set; }
+		internal Cell Cell { get; set; }
 
 		internal RgSRMQw0KD4hY5YUgDS.MarkerKind Kind { get; set; }
 

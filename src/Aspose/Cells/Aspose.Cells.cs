@@ -766,7 +766,7 @@ namespace Aspose.Cells
                 row.CopySettings(subtotalRow);
                 for (int j = 0; j < subtotalRow.GetCellCount(); j++)
                 {
-                    cell sourceCell = subtotalRow.GetCellByIndex(j);
+                    Cell sourceCell = subtotalRow.GetCellByIndex(j);
                     row.GetOrCreateCell(sourceCell.Column).SetStyleIndex(sourceCell.GetStyleIndex());
                 }
             }
@@ -785,7 +785,7 @@ namespace Aspose.Cells
                         for (int k = 0; k < list.Count; k++)
                         {
                             rbmIdUwiOR9ZikyNbfI.SmartMarker subtotal = (rbmIdUwiOR9ZikyNbfI.SmartMarker)list[k];
-                            cell cell = cells.GetOrCreateCell(rowIndex, subtotal.Cell.Column, false);
+                            Cell cell = cells.GetOrCreateCell(rowIndex, subtotal.Cell.Column, false);
                             if (subtotal.SubtotalFormula != null)
                             {
                                 // The subtotal covers the group's rows from its start row down to
@@ -817,7 +817,7 @@ namespace Aspose.Cells
                         rbmIdUwiOR9ZikyNbfI.SmartMarker rowMarker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)rowMarkers[l];
                         if (rowMarker.FooterText != null)
                         {
-                            cell footerCell = cells.GetOrCreateCell(rowIndex, rowMarker.Cell.Column, false);
+                            Cell footerCell = cells.GetOrCreateCell(rowIndex, rowMarker.Cell.Column, false);
                             footerCell.SetStyleIndex(rowMarker.SubtotalStyleIndex);
                             if (rowMarker.FooterIsFormula)
                             {
@@ -830,7 +830,7 @@ namespace Aspose.Cells
                         }
                         else if (rowMarker.SubtotalStyleIndex != -1)
                         {
-                            cell styledCell = cells.GetOrCreateCell(rowIndex, rowMarker.Cell.Column, false);
+                            Cell styledCell = cells.GetOrCreateCell(rowIndex, rowMarker.Cell.Column, false);
                             styledCell.SetStyleIndex(rowMarker.SubtotalStyleIndex);
                         }
                     }
@@ -916,7 +916,7 @@ namespace Aspose.Cells
                 }
             }
             // The marker text left in the cell is cleared once the picture sits on top of it.
-            cell cell = cells.CheckCell(row, column);
+            Cell cell = cells.CheckCell(row, column);
             if (cell != null)
             {
                 cell.PutValue((string)null);
@@ -1026,7 +1026,7 @@ namespace Aspose.Cells
         // 参数:
         //   cell:
         //     The smart marker cell.
-        internal void ParseMarker(cell cell, rbmIdUwiOR9ZikyNbfI.SmartMarker marker, System.Collections.ArrayList rowMarkers, bool isPreserved)
+        internal void ParseMarker(Cell cell, rbmIdUwiOR9ZikyNbfI.SmartMarker marker, System.Collections.ArrayList rowMarkers, bool isPreserved)
         {
             if (Resources2.FeatureFlags.IsEnabled(8196))
             {
@@ -1445,7 +1445,7 @@ namespace Aspose.Cells
                 // footer marker cell. A match is cleared so it is not written out as text.
                 if (marker.SubtotalFunction <= 0)
                 {
-                    cell cell = cells.CheckCell(rowIndex + 1, marker.Cell.Column);
+                    Cell cell = cells.CheckCell(rowIndex + 1, marker.Cell.Column);
                     if (cell != null && cell.Type == CellValueType.IsString)
                     {
                         string text = cell.StringValue;
@@ -1780,7 +1780,7 @@ namespace Aspose.Cells
                             // only its own column down by the difference.
                             if (shiftCount > maxInsert)
                             {
-                                cell cell = marker.Cell;
+                                Cell cell = marker.Cell;
 
                                 CellArea insertCellArea = default(CellArea);
                                 insertCellArea.StartRow = cell.Row + 1;
@@ -1920,7 +1920,7 @@ namespace Aspose.Cells
         //
         // 摘要:
         //     Checks whether the cell lies in one of the given areas.
-        private bool IsInAreas(cell cell, System.Collections.ArrayList areas)
+        private bool IsInAreas(Cell cell, System.Collections.ArrayList areas)
         {
             for (int i = 0; i < areas.Count; i++)
             {
@@ -1957,7 +1957,7 @@ namespace Aspose.Cells
                 int j;
                 for (j = rowByIndex.GetCellCount() - 1; j >= 0; j--)
                 {
-                    cell cellByIndex = rowByIndex.GetCellByIndex(j);
+                    Cell cellByIndex = rowByIndex.GetCellByIndex(j);
                     if (cellByIndex.GetValueKind() == CellKinds.CellErrorCode.Text && (excludedAreas == null || !IsInAreas(cellByIndex, excludedAreas)) && cellByIndex.StringValue.ToLower().StartsWith(Resources2.FeatureFlags.GetString(248402)))
                     {
                         break;
@@ -1970,7 +1970,7 @@ namespace Aspose.Cells
                 int column = rowByIndex.GetCellCount() - 1;
                 while (column >= 0)
                 {
-                    cell cell = rowByIndex.GetCellByIndex(column);
+                    Cell cell = rowByIndex.GetCellByIndex(column);
                     if (cell.GetValueKind() == CellKinds.CellErrorCode.Text && (excludedAreas == null || !IsInAreas(cell, excludedAreas)))
                     {
                         string stringValue = cell.StringValue;
@@ -2139,7 +2139,7 @@ namespace Aspose.Cells
                                 int shiftCount = marker.GetShiftCount();
                                 if (shiftCount > maxRow)
                                 {
-                                    cell cell = marker.Cell;
+                                    Cell cell = marker.Cell;
 
                                     CellArea insertCellArea = default(CellArea);
                                     insertCellArea.StartRow = cell.Row;
@@ -2197,12 +2197,12 @@ namespace Aspose.Cells
                 }
                 else if (marker.IsHtml)
                 {
-                    cell cell = cells.GetOrCreateCell(row, column, false);
+                    Cell cell = cells.GetOrCreateCell(row, column, false);
                     cell.HtmlString = value == null ? null : value.ToString();
                 }
                 else
                 {
-                    cell cell = cells.GetOrCreateCell(row, column, false);
+                    Cell cell = cells.GetOrCreateCell(row, column, false);
                     if (value != null && marker.MemberPath != null)
                     {
                         // A dotted marker path is followed into the record value to reach the
@@ -2231,7 +2231,7 @@ namespace Aspose.Cells
         {
             string sourceName = marker.SourceName;
             // The position comes from the marker, not from the row and column arguments.
-            cell cell = cells.GetOrCreateCell(marker.CurrentRow, marker.CurrentColumn, false);
+            Cell cell = cells.GetOrCreateCell(marker.CurrentRow, marker.CurrentColumn, false);
             cell.Formula = oFUW5BwzyGYOBoPko0b.DataHelper.BuildFormula(sourceName, marker.CurrentRow, marker.CurrentColumn);
             if (marker.CopyStyle)
             {
@@ -2327,7 +2327,7 @@ namespace Aspose.Cells
         //
         //   count:
         //     The number of columns.
-        private void InsertColumnsForMarker(Cells cells, rbmIdUwiOR9ZikyNbfI.SmartMarker marker, cell cell, int count)
+        private void InsertColumnsForMarker(Cells cells, rbmIdUwiOR9ZikyNbfI.SmartMarker marker, Cell cell, int count)
         {
             if (Resources2.FeatureFlags.IsEnabled(8228))
             {
@@ -2390,7 +2390,7 @@ namespace Aspose.Cells
                 Row row = cells.Rows.GetRowByIndex(i);
                 for (int j = 0; j < row.GetCellCount(); j++)
                 {
-                    cell cellByIndex = row.GetCellByIndex(j);
+                    Cell cellByIndex = row.GetCellByIndex(j);
                     if (cellByIndex.GetFormulaData() != null)
                     {
                         FormulaReferenceShifting.FormulaEvaluator.ShiftReferences(cells.GetWorksheet(), true, rowIndex, columnIndex, isVertical, count, -1, -1, cellByIndex.GetFormulaData());

@@ -328,7 +328,7 @@ namespace Aspose.Cells
 			}
 		}
 
-		private bool Matches(FilterColumn column, cell cell, int row, int lastRow)
+		private bool Matches(FilterColumn column, Cell cell, int row, int lastRow)
 		{
 			switch (column.FilterType)
 			{
@@ -420,7 +420,7 @@ namespace Aspose.Cells
 		/// Whether the cell's number is among the top (or bottom) items of the column's numbers:
 		/// the rows of the number values that the count keeps.
 		/// </summary>
-		private bool MatchesTop10(Top10Filter filter, int fieldIndex, cell cell, int lastRow)
+		private bool MatchesTop10(Top10Filter filter, int fieldIndex, Cell cell, int lastRow)
 		{
 			double number;
 			if (cell == null || !IsNumber(cell.Value, out number))
@@ -431,7 +431,7 @@ namespace Aspose.Cells
 			ArrayList numbers = new ArrayList();
 			for (int row = this.area.StartRow + 1; row <= lastRow; row++)
 			{
-				cell other = this.worksheet.Cells.CheckCell(row, this.area.StartColumn + fieldIndex);
+				Cell other = this.worksheet.Cells.CheckCell(row, this.area.StartColumn + fieldIndex);
 				double value;
 				if (other != null && IsNumber(other.Value, out value))
 				{

@@ -139,7 +139,7 @@ namespace Aspose.Cells
 
         // ----- cells -----
 
-        public cell this[int row, int column]
+        public Cell this[int row, int column]
         {
             get { return this.rows.GetCell(row, column, false, true, true); }
         }
@@ -155,7 +155,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The cell at a position counted over all rows in order.
         /// </summary>
-        internal cell pgyvkqntG(int position)
+        internal Cell pgyvkqntG(int position)
         {
             return this.rows.GetCellByPosition(position);
         }
@@ -163,7 +163,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The cell at row and column, or null when it does not exist.
         /// </summary>
-        public cell CheckCell(int row, int column)
+        public Cell CheckCell(int row, int column)
         {
             return this.rows.GetCell(row, column, true, false, false);
         }
@@ -177,22 +177,22 @@ namespace Aspose.Cells
         /// The cell at row and column, created when missing; a new cell takes the row or column
         /// style when applyStyle is true.
         /// </summary>
-        internal cell aju(int row, int column, bool applyStyle)
+        internal Cell aju(int row, int column, bool applyStyle)
         {
             return this.rows.GetCell(row, column, false, applyStyle, true);
         }
 
-        internal cell CreateCell(int row, int column, bool applyStyle)
+        internal Cell CreateCell(int row, int column, bool applyStyle)
         {
             return aju(row, column, applyStyle);
         }
 
-        internal cell GetOrCreateCell(int row, int column, bool applyStyle)
+        internal Cell GetOrCreateCell(int row, int column, bool applyStyle)
         {
             return aju(row, column, applyStyle);
         }
 
-        internal cell GetCell(int row, int column)
+        internal Cell GetCell(int row, int column)
         {
             return this[row, column];
         }
@@ -201,7 +201,7 @@ namespace Aspose.Cells
         /// The cell at row and column; with existingOnly a missing cell gives null, else it is
         /// created as the indexer does.
         /// </summary>
-        internal cell GetCell(int row, int column, bool existingOnly)
+        internal Cell GetCell(int row, int column, bool existingOnly)
         {
             return existingOnly ? CheckCell(row, column) : this[row, column];
         }
@@ -211,7 +211,7 @@ namespace Aspose.Cells
         /// </summary>
         internal int gU2i2WrH6(int row, int column)
         {
-            cell cell = CheckCell(row, column);
+            Cell cell = CheckCell(row, column);
             return cell == null ? -1 : cell.method_36();
         }
 
@@ -221,7 +221,7 @@ namespace Aspose.Cells
         /// </summary>
         public Style GetCellStyle(int row, int column)
         {
-            cell cell = CheckCell(row, column);
+            Cell cell = CheckCell(row, column);
             if (cell != null)
             {
                 return cell.Vnl79y1wj();
@@ -278,7 +278,7 @@ namespace Aspose.Cells
                 }
                 for (int j = 0; j < row.method_0(); j++)
                 {
-                    cell cell = row.GetCellByIndex(j);
+                    Cell cell = row.GetCellByIndex(j);
                     if (cell.Column >= startColumn && cell.Column <= endColumn)
                     {
                         cell.air();

@@ -87,7 +87,7 @@ namespace Aspose.Cells
 				styles[i] = new int[across];
 				for (int j = 0; j < across; j++)
 				{
-					cell cell = byColumns ? cells.CheckCell(area.StartRow + j, first + i) : cells.CheckCell(first + i, area.StartColumn + j);
+					Cell cell = byColumns ? cells.CheckCell(area.StartRow + j, first + i) : cells.CheckCell(first + i, area.StartColumn + j);
 					values[i][j] = cell == null ? null : cell.Value;
 					styles[i][j] = cell == null ? -1 : cell.method_36();
 				}
@@ -132,7 +132,7 @@ namespace Aspose.Cells
 					{
 						continue;
 					}
-					cell cell = cells[row, column];
+					Cell cell = cells[row, column];
 					cell.PutValue(values[source][j]);
 					cell.method_37(styles[source][j]);
 				}

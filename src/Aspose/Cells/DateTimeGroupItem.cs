@@ -83,7 +83,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Whether the cell holds a date that falls into the group.
 		/// </summary>
-		internal bool FBQZ7myd9(cell cell)
+		internal bool FBQZ7myd9(Cell cell)
 		{
 			if (cell == null || cell.Type != CellValueType.IsDateTime)
 			{

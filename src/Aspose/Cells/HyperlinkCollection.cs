@@ -199,7 +199,7 @@ namespace Aspose.Cells
 				{
 					for (int j = area.StartColumn; j <= area.EndColumn; j++)
 					{
-						cell cell = row.GetCellOrNull(j);
+						Cell cell = row.GetCellOrNull(j);
 						if (cell != null)
 							cell.yUZy9PeLK(null);
 					}
@@ -217,7 +217,7 @@ namespace Aspose.Cells
 			CellArea area;
 			RowCollection rows;
 			Row row;
-			cell cell;
+			Cell cell;
 			for (int index = 0; index < this.Count; index++)
 			{
 				link = (Hyperlink)InnerList[index];

@@ -50,7 +50,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Check whether the corresponding cell matches the filter condition.
         /// </summary>
-        internal bool Matches(cell cell)
+        internal bool Matches(Cell cell)
         {
             return true;
         }

@@ -30,6 +30,6 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Called with the cell that NextCell chose, for the provider to fill.
 		/// </summary>
-		void StartCell(cell cell);
+		void StartCell(Cell cell);
 	}
 }

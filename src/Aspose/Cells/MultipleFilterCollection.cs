@@ -155,7 +155,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Check whether the corresponding cell's value matches one of the items.
 		/// </summary>
-		internal bool MatchesCell(cell cell)
+		internal bool MatchesCell(Cell cell)
 		{
             // A null or IsNull cell matches only when MatchBlank is set, and never reaches the
             // item comparison.

@@ -411,7 +411,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The formula data changed (references moved): the text is made again from it.
 		/// </summary>
-		internal void Refresh(cell cell)
+		internal void Refresh(Cell cell)
 		{
 			if (this.formulaData != null)
 			{

@@ -158,7 +158,7 @@ namespace Aspose.Cells
           Row rowByIndex = cells.Rows.GetRowByIndex(index2);
           for (int index3 = 0; index3 < rowByIndex.GetCellCount(); ++index3)
           {
-            cell cellByIndex = rowByIndex.GetCellByIndex(index3);
+            Cell cellByIndex = rowByIndex.GetCellByIndex(index3);
             if (cellByIndex.IsFormula)
             {
               if (cellByIndex.GetSharedFormula() != null)
@@ -314,7 +314,7 @@ namespace Aspose.Cells
       if (!Resources2.FeatureFlags.IsEnabled(2988))
       {
         flagArray = new bool[this.Count];
-        cell cell = (cell) null;
+        Cell cell = (Cell) null;
         for (int index1 = 0; index1 < this.worksheets.Count; ++index1)
         {
           Cells cells = this.worksheets[index1].Cells;
@@ -484,7 +484,7 @@ namespace Aspose.Cells
           Row rowByIndex = cells.Rows.GetRowByIndex(index2);
           for (int index3 = 0; index3 < rowByIndex.GetCellCount(); ++index3)
           {
-            cell cellByIndex = rowByIndex.GetCellByIndex(index3);
+            Cell cellByIndex = rowByIndex.GetCellByIndex(index3);
             if (cellByIndex.IsFormula)
               cellByIndex.RemapNames(indexMap);
           }

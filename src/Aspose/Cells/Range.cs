@@ -50,7 +50,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The cell at rowOffset and columnOffset from the range's first cell, made when missing.
 		/// </summary>
-		public cell this[int rowOffset, int columnOffset]
+		public Cell this[int rowOffset, int columnOffset]
 		{
 			get { return this.cells[this.firstRow + rowOffset, this.firstColumn + columnOffset]; }
 		}

@@ -67,7 +67,7 @@ namespace Aspose.Cells
 				throw new CellsException(ExceptionType.Limitation, Resources2.FeatureFlags.IUuZohKNx(220156));
 			}
 			SetStyleIndex(this.rows.cells.method_19().QYFFgACZW(style));
-			foreach (cell cell in this.cells)
+			foreach (Cell cell in this.cells)
 			{
 				cell.SetStyle(style);
 			}
@@ -113,9 +113,9 @@ namespace Aspose.Cells
 			return this.cells.Count;
 		}
 
-		public cell GetCellByIndex(int index)
+		public Cell GetCellByIndex(int index)
 		{
-			return (cell)this.cells[index];
+			return (Cell)this.cells[index];
 		}
 
 		internal IEnumerable GetCells()
@@ -128,9 +128,9 @@ namespace Aspose.Cells
 			return this.cells.GetEnumerator();
 		}
 
-		public cell LastCell
+		public Cell LastCell
 		{
-			get { return this.cells.Count == 0 ? null : (cell)this.cells[this.cells.Count - 1]; }
+			get { return this.cells.Count == 0 ? null : (Cell)this.cells[this.cells.Count - 1]; }
 		}
 
 		/// <summary>
@@ -142,14 +142,14 @@ namespace Aspose.Cells
 			int low = 0;
 			int high = this.cells.Count - 1;
 			// Cells are mostly added in column order, so the last one is tried first.
-			if (high >= 0 && ((cell)this.cells[high]).column < column)
+			if (high >= 0 && ((Cell)this.cells[high]).column < column)
 			{
 				return ~(high + 1);
 			}
 			while (low <= high)
 			{
 				int middle = (low + high) / 2;
-				int difference = column - ((cell)this.cells[middle]).column;
+				int difference = column - ((Cell)this.cells[middle]).column;
 				if (difference == 0)
 				{
 					return middle;
@@ -175,24 +175,24 @@ namespace Aspose.Cells
 			return index < 0 ? -1 : index;
 		}
 
-		public cell GetCellOrNull(int column)
+		public Cell GetCellOrNull(int column)
 		{
 			int index = Search(column);
-			return index < 0 ? null : (cell)this.cells[index];
+			return index < 0 ? null : (Cell)this.cells[index];
 		}
 
 		/// <summary>
 		/// The cell in the given column, added when missing. The caller counts a new cell in the
 		/// RowCollection.
 		/// </summary>
-		internal cell aim(int column)
+		internal Cell aim(int column)
 		{
 			int index = Search(column);
 			if (index >= 0)
 			{
-				return (cell)this.cells[index];
+				return (Cell)this.cells[index];
 			}
-			cell cell = new cell(this, column);
+			Cell cell = new Cell(this, column);
 			this.cells.Insert(~index, cell);
 			return cell;
 		}
@@ -203,19 +203,19 @@ namespace Aspose.Cells
 		/// position cache of rows is moved when adjustCache is true (rowPosition is this row's
 		/// index in rows) or cleared otherwise.
 		/// </summary>
-		internal cell MxaoiY6NW(RowCollection rows, int column, bool existingOnly, bool applyStyle, bool adjustCache, int rowPosition)
+		internal Cell MxaoiY6NW(RowCollection rows, int column, bool existingOnly, bool applyStyle, bool adjustCache, int rowPosition)
 		{
 			int index = Search(column);
 			if (index >= 0)
 			{
-				return (cell)this.cells[index];
+				return (Cell)this.cells[index];
 			}
 			if (existingOnly)
 			{
 				return null;
 			}
 			index = ~index;
-			cell cell = new cell(this, column);
+			Cell cell = new Cell(this, column);
 			this.cells.Insert(index, cell);
 			rows.cellCount++;
 			if (adjustCache && rows.IsCacheValid())
@@ -241,17 +241,17 @@ namespace Aspose.Cells
 			return cell;
 		}
 
-		internal cell A9AL3P4xs(int column, bool existingOnly, bool applyStyle)
+		internal Cell A9AL3P4xs(int column, bool existingOnly, bool applyStyle)
 		{
 			return MxaoiY6NW(this.rows, column, existingOnly, applyStyle, false, -1);
 		}
 
-		internal cell DEq1unbZr(int column)
+		internal Cell DEq1unbZr(int column)
 		{
 			return MxaoiY6NW(this.rows, column, false, false, false, -1);
 		}
 
-		public cell GetOrCreateCell(int column)
+		public Cell GetOrCreateCell(int column)
 		{
 			return DEq1unbZr(column);
 		}
@@ -288,7 +288,7 @@ namespace Aspose.Cells
 				first = ~first;
 			}
 			int last = first;
-			while (last < this.cells.Count && ((cell)this.cells[last]).column <= endColumn)
+			while (last < this.cells.Count && ((Cell)this.cells[last]).column <= endColumn)
 			{
 				last++;
 			}

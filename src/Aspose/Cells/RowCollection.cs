@@ -148,12 +148,12 @@ namespace Aspose.Cells
 			return GetRowByIndex(index);
 		}
 
-		internal cell EQMQ03lHS(int rowIndex, int column, bool existingOnly, bool applyStyle, bool adjustCache)
+		internal Cell EQMQ03lHS(int rowIndex, int column, bool existingOnly, bool applyStyle, bool adjustCache)
 		{
 			return GetCell(rowIndex, column, existingOnly, applyStyle, adjustCache);
 		}
 
-		internal cell GetOrCreateCell(int rowIndex, int column, bool existingOnly, bool applyStyle, bool adjustCache)
+		internal Cell GetOrCreateCell(int rowIndex, int column, bool existingOnly, bool applyStyle, bool adjustCache)
 		{
 			return GetCell(rowIndex, column, existingOnly, applyStyle, adjustCache);
 		}
@@ -347,7 +347,7 @@ namespace Aspose.Cells
 		/// Linear scan from the first row, used when the cache cannot help. It always sets the
 		/// cache to the found cell, and sets cachedPosition even when nothing is found.
 		/// </summary>
-		internal cell FindCellByPosition(int position)
+		internal Cell FindCellByPosition(int position)
 		{
 			if (Resources2.FeatureFlags.iew(908))
 			{
@@ -433,7 +433,7 @@ namespace Aspose.Cells
 					int last = -1;
 					for (int i = 0; i < row.method_0(); i++)
 					{
-						cell cellByIndex = row.GetCellByIndex(i);
+						Cell cellByIndex = row.GetCellByIndex(i);
 						if (cellByIndex.Column > endColumn)
 						{
 							break;
@@ -488,7 +488,7 @@ namespace Aspose.Cells
 		/// The row style wins over the column style; a column entry with no style of its own leaves
 		/// the cell unchanged.
 		/// </summary>
-		internal void ApplyDefaultStyle(cell cell, Row row)
+		internal void ApplyDefaultStyle(Cell cell, Row row)
 		{
 			if (row.method_27())
 			{
@@ -515,14 +515,14 @@ namespace Aspose.Cells
 		/// new cell in a new row raises cellCount here; cells in rows that already exist are
 		/// handled by the row itself.
 		/// </summary>
-		internal cell GetCell(int rowIndex, int column, bool existingOnly, bool applyStyle, bool adjustCache)
+		internal Cell GetCell(int rowIndex, int column, bool existingOnly, bool applyStyle, bool adjustCache)
 		{
 			if (Resources2.FeatureFlags.iew(916))
 			{
 				return null;
 			}
 			Cells owner = this.cells;
-			cell cell = null;
+			Cell cell = null;
 			// With no cells at all, the cache cannot be valid, so it is not touched.
 			if (this.cellCount == 0)
 			{
@@ -654,7 +654,7 @@ namespace Aspose.Cells
 		/// Walks from the cached position rather than from the start, so reading cells in order
 		/// costs about one step each. Position 0 and an invalid cache fall back to a full scan.
 		/// </summary>
-		internal cell GetCellByPosition(int position)
+		internal Cell GetCellByPosition(int position)
 		{
 			if (!Resources2.FeatureFlags.iew(924))
 			{
@@ -919,7 +919,7 @@ namespace Aspose.Cells
 					Row rowByIndex = GetRowByIndex(i);
 					for (int j = 0; j < rowByIndex.method_0(); j++)
 					{
-						cell cellByIndex = rowByIndex.GetCellByIndex(j);
+						Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 						if (cellByIndex.method_45())
 						{
 							cellByIndex.ajb();
@@ -934,7 +934,7 @@ namespace Aspose.Cells
 							long key = ((long)arrayColumn) << 32 | (long)((ulong)arrayRow);
 							if (checkedArrays[key] == null)
 							{
-								cell cell = cells[arrayRow, arrayColumn];
+								Cell cell = cells[arrayRow, arrayColumn];
 								CellArea arrayArea = cell.method_50().GetRange();
 								// Rows may be added above an array's first row or below its last,
 								// but not inside it.
@@ -971,7 +971,7 @@ namespace Aspose.Cells
 					}
 					for (int j = 0; j < rowByIndex2.method_0(); j++)
 					{
-						cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
+						Cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
 						cellByIndex2.EQMQ03lHS(rowIndex, count, cells.method_3(), true);
 					}
 				}
@@ -1016,7 +1016,7 @@ namespace Aspose.Cells
 			{
 				for (int i = 0; i < row.method_0(); i++)
 				{
-					cell cellByIndex = row.GetCellByIndex(i);
+					Cell cellByIndex = row.GetCellByIndex(i);
 					styles.Add(cellByIndex.Column, cellByIndex.method_35());
 				}
 			}
@@ -1052,7 +1052,7 @@ namespace Aspose.Cells
 				Row rowByIndex = GetRowByIndex(i);
 				for (int j = 0; j < rowByIndex.method_0(); j++)
 				{
-					cell cellByIndex = rowByIndex.GetCellByIndex(j);
+					Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 					if (cellByIndex.Column >= column && cellByIndex.Column <= lastColumn)
 					{
 						rowByIndex.ail(j--);
@@ -1079,7 +1079,7 @@ namespace Aspose.Cells
 					Row rowByIndex = GetRowByIndex(i);
 					for (int j = 0; j < rowByIndex.method_0(); j++)
 					{
-						cell cellByIndex = rowByIndex.GetCellByIndex(j);
+						Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 						if (cellByIndex.method_20() == CellKinds.CellErrorCode.Value4)
 						{
 							cellByIndex.ajb();
@@ -1109,7 +1109,7 @@ namespace Aspose.Cells
 					}
 					for (int j = 0; j < rowByIndex2.method_0(); j++)
 					{
-						cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
+						Cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
 						cellByIndex2.EQMQ03lHS(rowIndex, -count, this.cells.method_3(), true);
 					}
 				}
@@ -1132,7 +1132,7 @@ namespace Aspose.Cells
 			{
 				for (int i = 0; i < row.method_0(); i++)
 				{
-					cell cellByIndex = row.GetCellByIndex(i);
+					Cell cellByIndex = row.GetCellByIndex(i);
 					if (cellByIndex.method_45())
 					{
 						cellByIndex.ajb();
@@ -1155,9 +1155,9 @@ namespace Aspose.Cells
 			{
 				Row newRow = AppendNewRow(row.ujShAeSoZ, row.OMrgASfB2().Count);
 				newRow.IxhH1MT2o(row, options);
-				foreach (cell cell in row.OMrgASfB2())
+				foreach (Cell cell in row.OMrgASfB2())
 				{
-					cell newCell = newRow.aim(cell.Column);
+					Cell newCell = newRow.aim(cell.Column);
 					newCell.aiy(cell, options);
 				}
 			}
@@ -1207,8 +1207,8 @@ namespace Aspose.Cells
 							row.DeZcfebE7(rowByIndex);
 							for (int k = 0; k < rowByIndex.method_0(); k++)
 							{
-								cell cellByIndex = rowByIndex.GetCellByIndex(k);
-								cell cell = row.A9AL3P4xs(cellByIndex.Column, false, true);
+								Cell cellByIndex = rowByIndex.GetCellByIndex(k);
+								Cell cell = row.A9AL3P4xs(cellByIndex.Column, false, true);
 								cell.MxaoiY6NW(cellByIndex);
 							}
 						}
@@ -1237,8 +1237,8 @@ namespace Aspose.Cells
 						row2.DeZcfebE7(rowByIndex3);
 						for (int k = 0; k < rowByIndex3.method_0(); k++)
 						{
-							cell cellByIndex2 = rowByIndex3.GetCellByIndex(k);
-							cell cell2 = row2.A9AL3P4xs(cellByIndex2.Column, false, true);
+							Cell cellByIndex2 = rowByIndex3.GetCellByIndex(k);
+							Cell cell2 = row2.A9AL3P4xs(cellByIndex2.Column, false, true);
 							cell2.MxaoiY6NW(cellByIndex2);
 						}
 					}
@@ -1271,7 +1271,7 @@ namespace Aspose.Cells
 					row = GetRowByIndex(i);
 					for (int j = 0; j < row.method_0(); j++)
 					{
-						cell cell = (cell)row.OMrgASfB2()[j];
+						Cell cell = (Cell)row.OMrgASfB2()[j];
 						if (cell.Column >= destinationColumn)
 						{
 							if (cell.Column >= destinationColumn + count)
@@ -1289,15 +1289,15 @@ namespace Aspose.Cells
 					{
 						for (int j = 0; j < count; j++)
 						{
-							cell cellOrNull = row.GetCellOrNull(sourceColumn + j);
+							Cell cellOrNull = row.GetCellOrNull(sourceColumn + j);
 							if (cellOrNull != null)
 							{
-								cell cell2 = GetCell(cellOrNull.Row, destinationColumn + j, false, false, true);
+								Cell cell2 = GetCell(cellOrNull.Row, destinationColumn + j, false, false, true);
 								cell2.DEq1unbZr(cellOrNull);
 							}
 							else if (row.method_27())
 							{
-								cell cell3 = GetCell(row.ujShAeSoZ, destinationColumn + j, false, false, true);
+								Cell cell3 = GetCell(row.ujShAeSoZ, destinationColumn + j, false, false, true);
 								// Style indexes are shared only within one workbook; across
 								// workbooks the full Style object is copied.
 								if (this.cells.method_19() == source.cells.method_19())
@@ -1315,14 +1315,14 @@ namespace Aspose.Cells
 					{
 						for (int j = 0; j < row.method_0(); j++)
 						{
-							cell cell4 = (cell)row.OMrgASfB2()[j];
+							Cell cell4 = (Cell)row.OMrgASfB2()[j];
 							if (cell4.Column >= sourceColumn)
 							{
 								if (cell4.Column >= sourceColumn + count)
 								{
 									break;
 								}
-								cell cell5 = GetCell(cell4.Row, destinationColumn + cell4.Column - sourceColumn, false, false, true);
+								Cell cell5 = GetCell(cell4.Row, destinationColumn + cell4.Column - sourceColumn, false, false, true);
 								cell5.DEq1unbZr(cell4);
 							}
 						}
@@ -1347,7 +1347,7 @@ namespace Aspose.Cells
 				Row rowByIndex = GetRowByIndex(i);
 				for (int j = 0; j < rowByIndex.method_0(); j++)
 				{
-					cell cellByIndex = rowByIndex.GetCellByIndex(j);
+					Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 					if (cellByIndex.IsFormula)
 					{
 						cellByIndex.ajb();
@@ -1367,7 +1367,7 @@ namespace Aspose.Cells
 				Row rowByIndex2 = GetRowByIndex(i);
 				for (int j = 0; j < rowByIndex2.method_0(); j++)
 				{
-					cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
+					Cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
 					cellByIndex2.xQwj6YpWX(column, count, cells.method_3(), true);
 				}
 			}
@@ -1410,7 +1410,7 @@ namespace Aspose.Cells
 						{
 							for (int k = 0; k < row.method_0(); k++)
 							{
-								cell cellByIndex = row.GetCellByIndex(k);
+								Cell cellByIndex = row.GetCellByIndex(k);
 								cellByIndex.r8KrOFpty(area, count, sheet, true);
 							}
 						}
@@ -1427,7 +1427,7 @@ namespace Aspose.Cells
 							{
 								for (int k = area.StartColumn; k <= area.EndColumn; k++)
 								{
-									cell cell = targetRow.A9AL3P4xs(k, false, true);
+									Cell cell = targetRow.A9AL3P4xs(k, false, true);
 									cell.method_37(15);
 									cell.air();
 								}
@@ -1441,7 +1441,7 @@ namespace Aspose.Cells
 							{
 								for (int k = 0; k < row.method_0(); k++)
 								{
-									cell cellByIndex2 = row.GetCellByIndex(k);
+									Cell cellByIndex2 = row.GetCellByIndex(k);
 									if (cellByIndex2.Column >= area.StartColumn && cellByIndex2.Column <= area.EndColumn)
 									{
 										if (first == -1)
@@ -1450,7 +1450,7 @@ namespace Aspose.Cells
 										}
 										last = k;
 										cellByIndex2.r8KrOFpty(area, count, sheet, true);
-										cell cell2 = targetRow.DEq1unbZr(cellByIndex2.Column);
+										Cell cell2 = targetRow.DEq1unbZr(cellByIndex2.Column);
 										cell2.BpN0ZYODf(cellByIndex2);
 									}
 									else
@@ -1467,8 +1467,8 @@ namespace Aspose.Cells
 							{
 								for (int k = area.StartColumn; k <= area.EndColumn; k++)
 								{
-									cell cellOrNull = row.GetCellOrNull(k);
-									cell cell3 = targetRow.DEq1unbZr(k);
+									Cell cellOrNull = row.GetCellOrNull(k);
+									Cell cell3 = targetRow.DEq1unbZr(k);
 									if (cellOrNull == null)
 									{
 										cell3.method_37((!row.method_27()) ? 15 : row.method_10());
@@ -1482,7 +1482,7 @@ namespace Aspose.Cells
 								row.YFKNKaNJ5(area.StartColumn, area.EndColumn);
 								for (int k = 0; k < row.method_0(); k++)
 								{
-									cell cellByIndex3 = row.GetCellByIndex(k);
+									Cell cellByIndex3 = row.GetCellByIndex(k);
 									cellByIndex3.r8KrOFpty(area, count, sheet, true);
 								}
 							}
@@ -1530,7 +1530,7 @@ namespace Aspose.Cells
 					Row rowByIndex = GetRowByIndex(index);
 					for (int i = 0; i < rowByIndex.method_0(); i++)
 					{
-						cell cellByIndex = rowByIndex.GetCellByIndex(i);
+						Cell cellByIndex = rowByIndex.GetCellByIndex(i);
 						if (cellByIndex.IsArrayHeader)
 						{
 							CellArea arrayArea = cellByIndex.method_50().GetRange();
@@ -1552,7 +1552,7 @@ namespace Aspose.Cells
 					Row rowByIndex2 = GetRowByIndex(index);
 					for (int i = 0; i < rowByIndex2.method_0(); i++)
 					{
-						cell cellByIndex2 = rowByIndex2.GetCellByIndex(i);
+						Cell cellByIndex2 = rowByIndex2.GetCellByIndex(i);
 						cellByIndex2.i8WM6N85F(area, count, sheet, true);
 					}
 					index++;
@@ -1579,7 +1579,7 @@ namespace Aspose.Cells
 				Row rowByIndex = GetRowByIndex(i);
 				for (int j = 0; j < rowByIndex.method_0(); j++)
 				{
-					cell cellByIndex = rowByIndex.GetCellByIndex(j);
+					Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 					if (cellByIndex.method_20() == CellKinds.CellErrorCode.Value4)
 					{
 						cellByIndex.ajb();
@@ -1658,7 +1658,7 @@ namespace Aspose.Cells
 					int last = -1;
 					for (int j = 0; j < rowByIndex2.method_0(); j++)
 					{
-						cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
+						Cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
 						if (cellByIndex2.ais(cellArea, shift, cells.method_3(), true))
 						{
 							if (first == -1)
@@ -1736,7 +1736,7 @@ namespace Aspose.Cells
 					int result = 0;
 					for (int j = 0; j < rowByIndex6.method_0(); j++)
 					{
-						cell cellByIndex5 = rowByIndex6.GetCellByIndex(j);
+						Cell cellByIndex5 = rowByIndex6.GetCellByIndex(j);
 						// Returns 1 for a cell that moves into the target row and 2 for a cell
 						// that is only dropped; in both cases the source cell is removed below.
 						result = cellByIndex5.y60TykDLH(cellArea, shift, cells.method_3(), true);
@@ -1757,7 +1757,7 @@ namespace Aspose.Cells
 									rowPosition++;
 								}
 							}
-							cell cell4 = targetRow.A9AL3P4xs(cellByIndex5.Column, false, true);
+							Cell cell4 = targetRow.A9AL3P4xs(cellByIndex5.Column, false, true);
 							cell4.method_37(cellByIndex5.method_36());
 							cell4.dDYNLjtaIJ = cellByIndex5.dDYNLjtaIJ;
 						}
@@ -1789,7 +1789,7 @@ namespace Aspose.Cells
 		{
 			for (int i = area.StartColumn; i <= area.EndColumn; i++)
 			{
-				cell cell = GetCell(rowIndex, i, false, true, true);
+				Cell cell = GetCell(rowIndex, i, false, true, true);
 				if (cell.method_36() == -1)
 				{
 					if (sourceRow == null)
@@ -1808,7 +1808,7 @@ namespace Aspose.Cells
 		{
 			for (int i = area.StartRow; i <= area.EndRow; i++)
 			{
-				cell cell = GetCell(i, column, false, true, true);
+				Cell cell = GetCell(i, column, false, true, true);
 				if (cell.method_36() == -1)
 				{
 					if (sourceColumn == null)
@@ -1832,7 +1832,7 @@ namespace Aspose.Cells
 			if (Resources2.FeatureFlags.iew(976))
 			{
 				WorksheetCollection worksheetCollection = cells.method_19();
-				cell cell = null;
+				Cell cell = null;
 				for (int i = 0; i < Count; i++)
 				{
 					Row rowByIndex = GetRowByIndex(i);
@@ -1921,7 +1921,7 @@ namespace Aspose.Cells
 				return;
 			}
 			Row row = null;
-			cell cell = null;
+			Cell cell = null;
 			bool foundRowInLimit = false;
 			bool hasCellInLimit = false;
 			ResetCache();
@@ -1985,7 +1985,7 @@ namespace Aspose.Cells
 				// data.
 				for (int j = rowByIndex.OMrgASfB2().Count - 1; j >= 0; j--)
 				{
-					cell cell = (cell)rowByIndex.OMrgASfB2()[j];
+					Cell cell = (Cell)rowByIndex.OMrgASfB2()[j];
 					if (cell.method_20() != CellKinds.CellErrorCode.Value7)
 					{
 						return rowByIndex.ujShAeSoZ;
@@ -2002,7 +2002,7 @@ namespace Aspose.Cells
 				Row rowByIndex = GetRowByIndex(i);
 				for (int j = rowByIndex.OMrgASfB2().Count - 1; j >= 0; j--)
 				{
-					cell cell = (cell)rowByIndex.OMrgASfB2()[j];
+					Cell cell = (Cell)rowByIndex.OMrgASfB2()[j];
 					if (cell.method_20() != CellKinds.CellErrorCode.Value7)
 					{
 						return rowByIndex.ujShAeSoZ;
@@ -2038,7 +2038,7 @@ namespace Aspose.Cells
 				ArrayList rowCells = rowByIndex.OMrgASfB2();
 				for (int j = rowCells.Count - 1; j >= 0; j--)
 				{
-					cell cell = (cell)rowCells[j];
+					Cell cell = (Cell)rowCells[j];
 					// Cells are sorted by column, so a row whose last cells are left of the
 					// current maximum cannot raise it.
 					if (cell.Column < maxColumn)
@@ -2067,7 +2067,7 @@ namespace Aspose.Cells
 				Row rowByIndex = GetRowByIndex(i);
 				for (int j = 0; j < rowByIndex.OMrgASfB2().Count; j++)
 				{
-					cell cell = (cell)rowByIndex.OMrgASfB2()[j];
+					Cell cell = (Cell)rowByIndex.OMrgASfB2()[j];
 					if (cell.method_20() != CellKinds.CellErrorCode.Value7)
 					{
 						if (cell.Column < minColumn)

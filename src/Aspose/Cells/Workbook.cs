@@ -836,7 +836,7 @@ namespace Aspose.Cells
                     Row row = rows.GetRowByIndex(r);
                     for (int c = 0; c < row.method_0(); c++)
                     {
-                        cell cell = row.GetCellByIndex(c);
+                        Cell cell = row.GetCellByIndex(c);
                         if (cell.IsFormula)
                         {
                             dirtyCells.MarkDirty(cell);
@@ -844,7 +844,7 @@ namespace Aspose.Cells
                     }
                 }
             }
-            for (cell cell = dirtyCells.NextDirtyCell(); cell != null; cell = dirtyCells.NextDirtyCell())
+            for (Cell cell = dirtyCells.NextDirtyCell(); cell != null; cell = dirtyCells.NextDirtyCell())
             {
                 engine.EvaluateCell(cell);
             }

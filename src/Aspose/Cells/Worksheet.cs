@@ -1277,7 +1277,7 @@ namespace Aspose.Cells
 			RowCollection rows = this.cells.Rows;
 			for (int i = 0; i < rows.Count; i++)
 			{
-				cell cell = rows.GetRowByIndex(i).GetCellOrNull(column);
+				Cell cell = rows.GetRowByIndex(i).GetCellOrNull(column);
 				if (cell == null)
 				{
 					continue;

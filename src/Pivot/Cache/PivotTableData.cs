@@ -703,7 +703,7 @@ namespace Pivot.Cache
                 RecordCache = new PivotDataStorageProvider(this, iRow + 1, SourceColumnCount );
             else
                 RecordCache = new PivotDataStorageProvider(this, RecordCount, SourceColumnCount);
-			cell cell = null;
+			Cell cell = null;
 			int nullIdx = -1;
 			bool ignoreCase = false;
             Hashtable ItemUsed = new Hashtable();
@@ -1035,7 +1035,7 @@ namespace Pivot.Cache
             int methodNum = 0;
             int recNum = 0;
             //取出二维表名和数据
-            cell cell = null;
+            Cell cell = null;
             int item = 0;
             int nullIndex = -1;
             int tempNull = -1;

@@ -7,7 +7,7 @@ namespace Spreadsheet.Formulas {
             worksheets = sheets;
         }
 
-        internal FormulaTokens3.FormulaNode ParseTokens(Aspose.Cells.cell cell, byte[] data, int offset) {
+        internal FormulaTokens3.FormulaNode ParseTokens(Aspose.Cells.Cell cell, byte[] data, int offset) {
             usesExternalName = false;
             int end = 0;
             int arrayOffset = 0;
@@ -733,7 +733,7 @@ namespace Spreadsheet.Formulas {
                     case 0x01:
                         ushort row = System.BitConverter.ToUInt16(data, offset + 1);
                         byte col = data[offset + 3];
-                        Aspose.Cells.cell sourceCell = cell;
+                        Aspose.Cells.Cell sourceCell = cell;
                         if(cell.Row == row && cell.Column == col)
                             sourceCell = cell;
                         else
@@ -748,7 +748,7 @@ namespace Spreadsheet.Formulas {
             return node;
         }
 
-        private FormulaTokens3.FormulaNode ParseAttribute(byte[] data, ref int offset, System.Collections.ArrayList stack, Aspose.Cells.cell cell) {
+        private FormulaTokens3.FormulaNode ParseAttribute(byte[] data, ref int offset, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
             byte kind = data[offset + 1];
             switch(kind) {
@@ -843,7 +843,7 @@ namespace Spreadsheet.Formulas {
         private FormulaTokens3.FormulaNode BuildExternalFunction(string name,
             int count,
             System.Collections.ArrayList stack,
-            Aspose.Cells.cell cell) {
+            Aspose.Cells.Cell cell) {
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
             node.SetState(ev.TokenKind.FUNCTION);
             node.SetText(name);
@@ -864,7 +864,7 @@ namespace Spreadsheet.Formulas {
         private FormulaTokens3.FormulaNode BuildFunction(string name,
             int count,
             System.Collections.ArrayList stack,
-            Aspose.Cells.cell cell) {
+            Aspose.Cells.Cell cell) {
             FormulaTokens3.FormulaNode node = new FormulaTokens3.FormulaNode(worksheets);
             node.SetState(ev.TokenKind.FUNCTION);
             node.SetText(name);
@@ -882,7 +882,7 @@ namespace Spreadsheet.Formulas {
             return node;
         }
 
-        private FormulaTokens3.FormulaNode ParseFunction(byte[] data, int offset, System.Collections.ArrayList stack, Aspose.Cells.cell cell) {
+        private FormulaTokens3.FormulaNode ParseFunction(byte[] data, int offset, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
             ushort id = System.BitConverter.ToUInt16(data, offset + 1);
             switch(id) {
                 case 0x30:
@@ -1086,7 +1086,7 @@ namespace Spreadsheet.Formulas {
             }
         }
 
-        private FormulaTokens3.FormulaNode ParseFunctionVar(byte[] data, int offset, System.Collections.ArrayList stack, Aspose.Cells.cell cell) {
+        private FormulaTokens3.FormulaNode ParseFunctionVar(byte[] data, int offset, System.Collections.ArrayList stack, Aspose.Cells.Cell cell) {
             byte count = data[offset + 1];
             if(count != 0)
                 if(stack == null || stack.Count < count)

@@ -53,7 +53,7 @@ namespace Spreadsheet.Import
                 ushort row = BitConverter.ToUInt16(recordData, 0);
                 ushort column = BitConverter.ToUInt16(recordData, 2);
                 ushort formatIndex = BitConverter.ToUInt16(recordData, 4);
-                cell cell = GetCell(row, column);
+                Cell cell = GetCell(row, column);
                 cell.method_37(formatIndex);
                 cell.pgyvkqntG(recordData, fileFormat);
                 recordId = reader.ReadUInt16(headerBuffer);
@@ -171,7 +171,7 @@ namespace Spreadsheet.Import
             return text;
         }
 
-        private void ReadArrayFormula(cell cell, MemoryReader reader)
+        private void ReadArrayFormula(Cell cell, MemoryReader reader)
         {
             if (FeatureFlags.iew(16668)) { return; }
 
@@ -187,7 +187,7 @@ namespace Spreadsheet.Import
             cell.method_17().method_8(true);
         }
 
-        private void ReadConditionalFormat(cell cell, MemoryReader reader)
+        private void ReadConditionalFormat(Cell cell, MemoryReader reader)
         {
             if (FeatureFlags.iew(16672)) { return; }
 
@@ -219,7 +219,7 @@ namespace Spreadsheet.Import
             }
             cell.method_53(format);
         }
-        private void ReadSharedFormula(cell cell, MemoryReader reader)
+        private void ReadSharedFormula(Cell cell, MemoryReader reader)
         {
             if (FeatureFlags.iew(16676))
             {
@@ -244,7 +244,7 @@ namespace Spreadsheet.Import
             ushort formatIndex = BitConverter.ToUInt16(recordData, 4);
             byte value = recordData[6];
             byte isError = recordData[7];
-            cell cell = GetCell(row, column);
+            Cell cell = GetCell(row, column);
             cell.method_37(formatIndex);
             if (isError == 0)
             {
@@ -262,7 +262,7 @@ namespace Spreadsheet.Import
             ushort row = BitConverter.ToUInt16(recordData, 0);
             byte column = recordData[2];
             ushort formatIndex = BitConverter.ToUInt16(recordData, 4);
-            cell cell = GetCell(row, column);
+            Cell cell = GetCell(row, column);
             cell.method_37(formatIndex);
         }
         private void ReadCountrySettings(MemoryReader reader)
@@ -453,7 +453,7 @@ namespace Spreadsheet.Import
                     {
                         continue;
                     }
-                    cell cell = GetCell(row, firstColumn + i);
+                    Cell cell = GetCell(row, firstColumn + i);
                     cell.method_37(formatIndex);
                 }
             }
@@ -595,7 +595,7 @@ namespace Spreadsheet.Import
                 {
                     str = "";
                 }
-                cell cell = GetCell(row, column);
+                Cell cell = GetCell(row, column);
                 cell.method_37(formatIndex);
                 cell.PutValue(str);
             }
@@ -607,7 +607,7 @@ namespace Spreadsheet.Import
             byte column = recordData[2];
             ushort formatIndex = BitConverter.ToUInt16(recordData, 4);
             double d = BitConverter.ToDouble(recordData, 6);
-            cell cell = GetCell(row, column);
+            Cell cell = GetCell(row, column);
             cell.method_37(formatIndex);
             cell.lCG8vbAyI(d);
         }
@@ -634,7 +634,7 @@ namespace Spreadsheet.Import
                 {
                     num2 /= 100.0;
                 }
-                cell cell = GetCell(row, column);
+                Cell cell = GetCell(row, column);
                 cell.method_37(formatIndex);
                 cell.lCG8vbAyI(num2);
             }
@@ -666,7 +666,7 @@ namespace Spreadsheet.Import
                     {
                         num4 /= 100.0;
                     }
-                    cell cell = GetCell(row, firstColumn + i);
+                    Cell cell = GetCell(row, firstColumn + i);
                     cell.method_37(formatIndex);
                     cell.lCG8vbAyI(num4);
                 }
@@ -679,7 +679,7 @@ namespace Spreadsheet.Import
             byte column = recordData[2];
             ushort formatIndex = BitConverter.ToUInt16(recordData, 4);
             int noteIndex = BitConverter.ToInt32(recordData, 6);
-            cell cell = GetCell(row, column);
+            Cell cell = GetCell(row, column);
             cell.method_37(formatIndex);
             cells.method_2().t8kuVhJqd(cell, noteIndex);
         }

@@ -63,7 +63,7 @@ namespace Spreadsheet.Import
             this.currentRow = this.rows.akb(rowIndex, false, false);
         }
 
-        private cell GetCell(int rowIndex, int columnIndex)
+        private Cell GetCell(int rowIndex, int columnIndex)
         {
             if (this.currentRow == null)
             {

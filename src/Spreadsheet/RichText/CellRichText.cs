@@ -57,7 +57,7 @@ namespace Spreadsheet.RichText
             return this.runData != null;
         }
 
-        internal void ApplyStyle(Aspose.Cells.cell cell, Aspose.Cells.Style style, Aspose.Cells.StyleFlag flag)
+        internal void ApplyStyle(Aspose.Cells.Cell cell, Aspose.Cells.Style style, Aspose.Cells.StyleFlag flag)
         {
             if (Resources2.FeatureFlags.iew(13804))
             {
@@ -106,12 +106,12 @@ namespace Spreadsheet.RichText
             }
         }
 
-        internal void CopyRunsFrom(CellRichText source, Aspose.Cells.cell cell)
+        internal void CopyRunsFrom(CellRichText source, Aspose.Cells.Cell cell)
         {
             BuildRuns(source.runData, cell);
         }
 
-        internal void BuildRuns(byte[] data, Aspose.Cells.cell cell)
+        internal void BuildRuns(byte[] data, Aspose.Cells.Cell cell)
         {
             if (Resources2.FeatureFlags.iew(13808))
             {
@@ -174,7 +174,7 @@ namespace Spreadsheet.RichText
             }
         }
 
-        internal void ConvertDataToRuns(Aspose.Cells.cell cell)
+        internal void ConvertDataToRuns(Aspose.Cells.Cell cell)
         {
             BuildRuns(this.runData, cell);
             // The bytes are dropped after parsing, so HasRunData is false afterwards and
@@ -182,7 +182,7 @@ namespace Spreadsheet.RichText
             this.runData = null;
         }
 
-        internal void CloneFrom(Aspose.Cells.cell sourceCell, CellRichText source, Aspose.Cells.cell targetCell)
+        internal void CloneFrom(Aspose.Cells.Cell sourceCell, CellRichText source, Aspose.Cells.Cell targetCell)
         {
             if (Resources2.FeatureFlags.iew(13812))
             {
@@ -209,7 +209,7 @@ namespace Spreadsheet.RichText
         }
 
         // Convert to an array list of FontSetting elements
-        internal ArrayList GetFontSettings(Aspose.Cells.WorksheetCollection worksheets, Aspose.Cells.cell cell)
+        internal ArrayList GetFontSettings(Aspose.Cells.WorksheetCollection worksheets, Aspose.Cells.Cell cell)
         {
             if (!Resources2.FeatureFlags.iew(13816))
             {

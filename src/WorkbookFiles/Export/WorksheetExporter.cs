@@ -165,7 +165,7 @@ namespace WorkbookFiles.Export
 				int previous = -2;
 				for (int i = 0; i < count; i++)
 				{
-					cell cell = row.GetCellByIndex(i);
+					Cell cell = row.GetCellByIndex(i);
 					WriteCell(cell, cell.Column != previous + 1);
 					previous = cell.Column;
 				}
@@ -173,7 +173,7 @@ namespace WorkbookFiles.Export
 			Write(new RecordBase(146));
 		}
 
-		private void WriteCell(cell cell, bool withColumn)
+		private void WriteCell(Cell cell, bool withColumn)
 		{
 			if (cell.IsFormula)
 			{

@@ -152,7 +152,7 @@ namespace WelsaTor.Tests.Engine
             Assert.Equal(new[] { 129, 651, 139, 141, 142, 140, 669, 479, 480, 130 }, chartRecords.ConvertAll(r => r.Key));
             Assert.Equal(new byte[] { 0, 0, 1, 0, 0, 0, 1, 0, 0, 0 }, chartRecords[6].Value);
 
-            foreach (Action<cell> put in new Action<cell>[] { c => c.PutValue(42), c => c.PutValue("abc"), c => c.GetStyle(), c => c.SetFormulaResult(new CellFormulaData.FormulaResult(null, new byte[] { 3, 0, 0x1E, 1, 0 }, null)) })
+            foreach (Action<Cell> put in new Action<Cell>[] { c => c.PutValue(42), c => c.PutValue("abc"), c => c.GetStyle(), c => c.SetFormulaResult(new CellFormulaData.FormulaResult(null, new byte[] { 3, 0, 0x1E, 1, 0 }, null)) })
             {
                 Workbook cellBook = new Workbook();
                 put(cellBook.Worksheets[0].Cells[0, 0]);
@@ -224,7 +224,7 @@ namespace WelsaTor.Tests.Engine
             Cells cells = book.Worksheets[0].Cells;
             foreach (string text in new[] { "apple", "pear", "apple" })
             {
-                cell cell = cells[cells.MaxDataRow + 1, 0];
+                Cell cell = cells[cells.MaxDataRow + 1, 0];
                 cell.PutValue(text);
                 cell.method_21();
             }

@@ -43,13 +43,13 @@ namespace WelsaTor.Tests.Engine
         }
 
         // A1 = 2, A2 = 3, B1 = "abc"; A3 takes the tokens with a wrong cached value.
-        private static cell Sheet(Workbook workbook, byte[] tokens)
+        private static Cell Sheet(Workbook workbook, byte[] tokens)
         {
             Cells cells = workbook.Worksheets[0].Cells;
             cells[0, 0].PutValue(2);
             cells[1, 0].PutValue(3);
             cells[0, 1].PutValue("abc");
-            cell formula = cells[2, 0];
+            Cell formula = cells[2, 0];
             formula.SetFormulaResult(new FormulaResult(null, tokens, null));
             formula.SetFormulaResult((object)99.0, 0);
             return formula;
@@ -66,7 +66,7 @@ namespace WelsaTor.Tests.Engine
                 workbook.FileFormat = FileFormatType.Default;
             }
             // A3 = A1*A2+1, B3 = (A1+1)*A2
-            cell formula = Sheet(workbook, Tokens(package, Ref(package, 0, 0), Ref(package, 1, 0), Multiply, One, Add));
+            Cell formula = Sheet(workbook, Tokens(package, Ref(package, 0, 0), Ref(package, 1, 0), Multiply, One, Add));
             Cells cells = workbook.Worksheets[0].Cells;
             cells[2, 1].SetFormulaResult(new FormulaResult(null, Tokens(package, Ref(package, 0, 0), One, Add, Parentheses, Ref(package, 1, 0), Multiply), null));
             Assert.True(formula.IsFormula);
@@ -95,7 +95,7 @@ namespace WelsaTor.Tests.Engine
             foreach (byte[] tokens in new[] { Tokens(true, area, sum), Tokens(true, Ref(true, 0, 1), len) })
             {
                 Workbook workbook = new Workbook();
-                cell formula = Sheet(workbook, tokens);
+                Cell formula = Sheet(workbook, tokens);
                 workbook.CalculateFormula();
                 Assert.Equal(CellValueType.IsError, formula.Type);
                 Assert.Equal("#NAME?", formula.Value);
@@ -111,7 +111,7 @@ namespace WelsaTor.Tests.Engine
         public void AfterAColumnIsInsertedTheFormulaReadsItsMovedCells()
         {
             Workbook workbook = new Workbook();
-            cell formula = Sheet(workbook, Tokens(true, Ref(true, 0, 0), Ref(true, 1, 0), Multiply, One, Add));
+            Cell formula = Sheet(workbook, Tokens(true, Ref(true, 0, 0), Ref(true, 1, 0), Multiply, One, Add));
             Cells cells = workbook.Worksheets[0].Cells;
             cells.InsertRows(0, 1);
             cells.DeleteRow(1);
@@ -136,7 +136,7 @@ namespace WelsaTor.Tests.Engine
             byte[] emptyText = { 0x17, 0, 0 };
             byte[] equal = { 0x0B };
             byte[] notEqual = { 0x0E };
-            cell formula = Sheet(workbook, Tokens(false, emptyText, Ref(false, 0, 2), equal));
+            Cell formula = Sheet(workbook, Tokens(false, emptyText, Ref(false, 0, 2), equal));
             Cells cells = workbook.Worksheets[0].Cells;
             cells[2, 1].SetFormulaResult(new FormulaResult(null, Tokens(false, emptyText, Ref(false, 0, 2), notEqual), null));
             cells[2, 2].SetFormulaResult(new FormulaResult(null, Tokens(false, Ref(false, 0, 2), emptyText, equal), null));
@@ -157,8 +157,8 @@ namespace WelsaTor.Tests.Engine
         {
             byte[] empty = { 0x17, 0, 0 };
             Workbook workbook = new Workbook();
-            cell formula = Sheet(workbook, Tokens(true, Ref(true, 0, 2), empty, new byte[] { 0x09 }));
-            cell unequal = workbook.Worksheets[0].Cells[2, 1];
+            Cell formula = Sheet(workbook, Tokens(true, Ref(true, 0, 2), empty, new byte[] { 0x09 }));
+            Cell unequal = workbook.Worksheets[0].Cells[2, 1];
             unequal.SetFormulaResult(new FormulaResult(null, Tokens(true, empty, Ref(true, 0, 2), new byte[] { 0x0E }), null));
             workbook.CalculateFormula();
             Assert.Equal(false, formula.Value);

@@ -32,7 +32,7 @@ namespace WelsaTor.Tests.Engine
         private static List<string> Names(System.Collections.IEnumerable cells)
         {
             List<string> names = new List<string>();
-            foreach (cell cell in cells)
+            foreach (Cell cell in cells)
             {
                 names.Add(cell.StringValue);
             }

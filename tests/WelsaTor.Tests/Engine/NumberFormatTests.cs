@@ -15,7 +15,7 @@ namespace WelsaTor.Tests.Engine
     {
         static string Show(Cells cells, int row, object value, int number, string custom)
         {
-            cell cell = cells[row, 0];
+            Cell cell = cells[row, 0];
             if (value is DateTime) cell.PutValue((DateTime)value); else if (value is double) cell.PutValue((double)value); else cell.PutValue((string)value);
             Style style = cell.GetStyle();
             if (custom != null) style.Custom = custom; else style.Number = number;

@@ -26,7 +26,7 @@ namespace WelsaTor.Tests.Engine
         static Workbook Hatched()
         {
             Workbook workbook = new Workbook();
-            cell cell = workbook.Worksheets[0].Cells[1, 1];
+            Cell cell = workbook.Worksheets[0].Cells[1, 1];
             Style style = cell.GetStyle();
             style.Pattern = BackgroundType.DiagonalCrosshatch;
             style.ForegroundColor = Color.Black;

@@ -20,7 +20,7 @@ internal class CellCacheRecord
 
 	internal Hyperlink Hyperlink;
 
-	internal cell Cell;
+	internal Cell Cell;
 
 	internal int OutlineLevel = -1;
 
@@ -52,7 +52,7 @@ internal class CellCacheRecord
 		set { Items = value; }
 	}
 
-	internal CellCacheRecord(cell cell)
+	internal CellCacheRecord(Cell cell)
 	{
 		if (cell != null)
 		{

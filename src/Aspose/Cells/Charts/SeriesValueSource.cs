@@ -242,7 +242,7 @@ namespace Aspose.Cells.Charts
             {
                 for (int c = this.firstColumn; c <= this.lastColumn; c++)
                 {
-                    cell cell = cells.CheckCell(r, c);
+                    Cell cell = cells.CheckCell(r, c);
                     object value = cell == null ? null : cell.Value;
                     if (value == null)
                     {

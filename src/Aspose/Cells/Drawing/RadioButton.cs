@@ -235,7 +235,7 @@ namespace Aspose.Cells.Drawing
 							{
 								// Only the top-left cell of the linked area is written. The third
 								// button in a group writes 3, and unchecking writes 0.
-								cell cell = this.GetWorksheet().Cells.GetCell(cellArea.StartRow, cellArea.StartColumn, false);
+								Cell cell = this.GetWorksheet().Cells.GetCell(cellArea.StartRow, cellArea.StartColumn, false);
 
 								if (value == true)
 									cell.PutValue(count + 1);

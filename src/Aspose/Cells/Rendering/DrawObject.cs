@@ -13,7 +13,7 @@ namespace Aspose.Cells.Rendering
         /// <summary>
         /// Cell to be drawn. If it is not null, then <see cref="F:Aspose.Cells.Rendering.DrawObject.image" /> is null.
         /// </summary>
-        private cell cell;
+        private Cell cell;
 
         /// <summary>
         /// Image to be drawn.
@@ -43,7 +43,7 @@ namespace Aspose.Cells.Rendering
         /// <summary>
         /// Cell to be drawn. If null, the Image is used for drawings.
         /// </summary>
-        public cell Cell
+        public Cell Cell
         {
             get
             {
@@ -113,7 +113,7 @@ namespace Aspose.Cells.Rendering
         /// <param name="currentPage">Current page.</param>
         /// <param name="totalPage">Count of pages.</param>
         /// <param name="sheetIndex">Index of the sheet.</param>
-        internal DrawObject(cell cell, int currentPage, int totalPage, int sheetIndex)
+        internal DrawObject(Cell cell, int currentPage, int totalPage, int sheetIndex)
         {
             // The cell constructor never assigns image, so Image stays null and Type is Cell;
             // callers should branch on Type rather than on which reference is non-null.

@@ -32,7 +32,7 @@ namespace Aspose.Cells.Rendering
 			}
 		}
 
-		public Aspose.Cells.cell Destination
+		public Aspose.Cells.Cell Destination
 		{
 			get
 			{
@@ -122,7 +122,7 @@ namespace Aspose.Cells.Rendering
 
 		private string text;
 
-		private Aspose.Cells.cell destination;
+		private Aspose.Cells.Cell destination;
 
 		private ArrayList subEntry;
 

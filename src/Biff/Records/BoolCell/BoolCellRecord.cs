@@ -18,7 +18,7 @@ namespace Biff.Records.BoolCell
         /// Boolean cell: type 4 (column, style, value) or type 15 without the column. The value
         /// byte follows the style id.
         /// </summary>
-        internal void BuildBoolCellData(bool withColumn, cell cell, System.Collections.Hashtable styleIds)
+        internal void BuildBoolCellData(bool withColumn, Cell cell, System.Collections.Hashtable styleIds)
         {
             if (Resources2.FeatureFlags.iew(18200))
             {

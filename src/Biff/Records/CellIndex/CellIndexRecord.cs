@@ -15,7 +15,7 @@ namespace Biff.Records.CellIndex
         /// Writes a blank-cell record: type 1 with a 4-byte column ahead of the style id, or type
         /// 12 without it.
         /// </summary>
-        internal void BuildCellIndex(bool withColumn, cell cell, System.Collections.Hashtable styleIds)
+        internal void BuildCellIndex(bool withColumn, Cell cell, System.Collections.Hashtable styleIds)
         {
             int offset = 0;
             if (withColumn)

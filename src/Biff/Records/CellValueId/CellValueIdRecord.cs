@@ -15,7 +15,7 @@ namespace Biff.Records.CellValueId
         /// Record type 7, or 18 without the column: style id, then a 4-byte value id taken from the
         /// cell.
         /// </summary>
-        internal void BuildCellValueIdData(bool withColumn, cell cell, System.Collections.Hashtable styleIds)
+        internal void BuildCellValueIdData(bool withColumn, Cell cell, System.Collections.Hashtable styleIds)
         {
             if (Resources2.FeatureFlags.iew(18216))
                 return;

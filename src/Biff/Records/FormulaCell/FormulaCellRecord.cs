@@ -16,7 +16,7 @@ namespace Biff.Records.FormulaCell
         /// Formula cell. The record type and size depend on the cached result type: bool 10, error
         /// 11, number 9, string 8.
         /// </summary>
-        internal void BuildFormulaCellData(cell cell, System.Collections.Hashtable styleIds)
+        internal void BuildFormulaCellData(Cell cell, System.Collections.Hashtable styleIds)
         {
             if (Resources2.FeatureFlags.iew(18208))
                 return;

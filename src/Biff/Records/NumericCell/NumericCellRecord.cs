@@ -15,7 +15,7 @@ namespace Biff.Records.NumericCell
         /// Uses the compact 4-byte encoding when the encoder returns one (types 2 and 13).
         /// Otherwise it writes the full 8-byte double (types 5 and 16).
         /// </summary>
-        internal void BuildNumericCellData(bool withColumn, cell cell, System.Collections.Hashtable styleIds)
+        internal void BuildNumericCellData(bool withColumn, Cell cell, System.Collections.Hashtable styleIds)
         {
             if (Resources2.FeatureFlags.iew(18212))
                 return;

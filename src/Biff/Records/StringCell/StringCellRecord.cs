@@ -16,7 +16,7 @@ namespace Biff.Records.StringCell
         /// Record type 3 for an error-valued cell: column, style id, then a 1-byte error code at
         /// offset 8.
         /// </summary>
-        internal void BuildStringCellData(cell cell, System.Collections.Hashtable styleIds)
+        internal void BuildStringCellData(Cell cell, System.Collections.Hashtable styleIds)
         {
             if (!Resources2.FeatureFlags.iew(18204))
                 return;

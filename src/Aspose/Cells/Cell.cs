@@ -18,7 +18,7 @@ namespace Aspose.Cells
     /// formulaValue. kZNNKrbBJS is the index of the cell's style in the workbook's style list, -1
     /// when the cell has none of its own (it then shows as the default style 15).
     /// </remarks>
-    public class cell
+    public class Cell
     {
         internal Row row;
 
@@ -42,7 +42,7 @@ namespace Aspose.Cells
 
         private ArrayList dependents;
 
-        internal cell(Row row, int column)
+        internal Cell(Row row, int column)
         {
             this.row = row;
             this.column = column;
@@ -748,7 +748,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Takes the text and the runs of the source cell.
         /// </summary>
-        internal void m6ish7aBB(cell source, object unused)
+        internal void m6ish7aBB(Cell source, object unused)
         {
             SetRichText(source.dDYNLjtaIJ as string, source.runs == null ? null : (ArrayList)source.runs.Clone());
         }
@@ -945,7 +945,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The top-left cell of the array or shared formula that this cell's formula refers to.
         /// </summary>
-        internal cell aiw()
+        internal Cell aiw()
         {
             byte[] data = method_41();
             if (data == null)
@@ -965,7 +965,7 @@ namespace Aspose.Cells
 
         internal ArrayFormula GetSharedFormula()
         {
-            cell header = aiw();
+            Cell header = aiw();
             if (header == null || header.arrayFormula == null || header.arrayFormula.IsArray())
             {
                 return null;
@@ -986,7 +986,7 @@ namespace Aspose.Cells
                 {
                     return true;
                 }
-                cell header = aiw();
+                Cell header = aiw();
                 return header != null && header.IsArrayHeader;
             }
         }
@@ -1010,7 +1010,7 @@ namespace Aspose.Cells
             {
                 return;
             }
-            cell header = aiw();
+            Cell header = aiw();
             byte[] data = (byte[])shared.GetTokens().Clone();
             FormulaTokenRewriting.BiffRecordCodec.ShiftRelativeReferences(this.Row, this.Row - header.Row, 0, this.column, this.column - header.column, 0, data, -1, -1);
             FormulaResult formula = new FormulaResult(method_17().WqAouagAc, data, null);
@@ -1080,7 +1080,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Records a formula cell that refers to this cell.
         /// </summary>
-        internal void AddDependent(cell cell)
+        internal void AddDependent(Cell cell)
         {
             if (this.dependents == null)
             {
@@ -1116,7 +1116,7 @@ namespace Aspose.Cells
             {
                 for (int j = area.StartColumn; j <= area.EndColumn; j++)
                 {
-                    cell cell = cells.CheckCell(i, j);
+                    Cell cell = cells.CheckCell(i, j);
                     if (cell != null && cell != this)
                     {
                         children.Add(cell);
@@ -1132,7 +1132,7 @@ namespace Aspose.Cells
         /// Takes the content of source: its value or formula (moved by the distance between the
         /// two cells), its rich text and its array or shared formula. The style is taken apart.
         /// </summary>
-        private void CopyContent(cell source, bool copyFormula)
+        private void CopyContent(Cell source, bool copyFormula)
         {
             if (source.IsFormula && copyFormula)
             {
@@ -1167,7 +1167,7 @@ namespace Aspose.Cells
         /// Takes the style of source: by index within one workbook, as a copied style across
         /// workbooks.
         /// </summary>
-        private void CopyStyle(cell source)
+        private void CopyStyle(Cell source)
         {
             if (source.GetWorksheets() == GetWorksheets())
             {
@@ -1179,28 +1179,28 @@ namespace Aspose.Cells
             }
         }
 
-        public void Copy(cell cell)
+        public void Copy(Cell cell)
         {
             CopyContent(cell, true);
             CopyStyle(cell);
         }
 
-        internal void MxaoiY6NW(cell source)
+        internal void MxaoiY6NW(Cell source)
         {
             Copy(source);
         }
 
-        internal void BpN0ZYODf(cell source)
+        internal void BpN0ZYODf(Cell source)
         {
             Copy(source);
         }
 
-        internal void DEq1unbZr(cell source)
+        internal void DEq1unbZr(Cell source)
         {
             Copy(source);
         }
 
-        internal void aiy(cell source, CopyOptions options)
+        internal void aiy(Cell source, CopyOptions options)
         {
             CopyContent(source, options == null || options.CopyFormula);
             CopyStyle(source);
