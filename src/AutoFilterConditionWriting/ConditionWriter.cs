@@ -168,7 +168,7 @@ namespace AutoFilterConditionWriting
                 }
                 if (!row.IsHeightMatched)
                 {
-                    writer.WriteAttributeString(Key(573172), ToText(row.gZv2cEvkH()));
+                    writer.WriteAttributeString(Key(573172), ToText(row.GetHeightInPoints()));
                     writer.WriteAttributeString(Key(573180), Key(573208));
                 }
                 if (row.IsHidden)
@@ -587,7 +587,7 @@ namespace AutoFilterConditionWriting
         /// </summary>
         internal static void WriteSortState(XmlTextWriter writer, DataSorter sorter)
         {
-            CellArea area = sorter.P888x8yUw();
+            CellArea area = sorter.GetSortedArea();
             writer.WriteStartElement(Resources2.FeatureFlags.GetString(554314));
             writer.WriteAttributeString("ref", ToReference(area));
             if (sorter.SortLeftToRight)

@@ -235,7 +235,7 @@ namespace CellAreas
                                                 break;
                                             case CellKinds.CellErrorCode.String:
                                                 if (cell.IsRichText())
-                                                    startCell.m6ish7aBB(cell, null);
+                                                    startCell.CopyTextAndRuns(cell, null);
                                                 else
                                                     startCell.PutValue(cell.StringValue);
                                                 break;
@@ -351,7 +351,7 @@ namespace CellAreas
                                             break;
                                         case CellKinds.CellErrorCode.String:
                                             if (cell.IsRichText())
-                                                cell2.m6ish7aBB(cell, null);
+                                                cell2.CopyTextAndRuns(cell, null);
                                             else
                                                 cell2.PutValue(cell.StringValue);
                                             break;
@@ -541,7 +541,7 @@ namespace CellAreas
             for (int i = 0; i < source.Count; i++)
             {
                 CellArea cellArea = source.GetCellArea(i);
-                CellArea area = CellArea.YFKNKaNJ5(cellArea);
+                CellArea area = CellArea.Copy(cellArea);
                 base.InnerList.Add(area);
             }
         }

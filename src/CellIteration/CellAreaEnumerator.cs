@@ -42,7 +42,7 @@ namespace CellIteration
 			{
 				return false;
 			}
-			if (this.rows.JvvIPeqlh == 0)
+			if (this.rows.CellCount == 0)
 			{
 				this.finished = true;
 				return false;

@@ -199,7 +199,7 @@ namespace CellRendering
                 ArrayList gradientParts = GradientBuilder.Build(
                     foreground, background,
                     bounds, Cell.method_7().method_51(),
-                    Cell.method_7().method_53());
+                    Cell.method_7().GetGradientVariant());
                 GraphicsContext context = new GraphicsContext();
                 // A rotated cell that has borders is sheared into RotatedLayer with its borders
                 // instead of being clipped to the upright cell rectangle. The early return skips
@@ -456,7 +456,7 @@ namespace CellRendering
                     // cell carry over.
                     borders = new BorderCollection(new Style(Sheet.method_19()));
                     if (cellStyle != null)
-                        borders.sbXuhuErV(cellStyle.Borders);
+                        borders.CopyFrom(cellStyle.Borders);
                     if (Cell.method_7() != null && Cell.method_7().Borders != null)
                         if (Cell.method_27() == 1 && Cell.method_25() == 1 || Cell.G0OoOmE8v())
                         {

@@ -88,7 +88,7 @@ namespace CellStyleRecords
             if (a.IsGradient)
             {
                 GradientFill fill = new GradientFill(null, null);
-                fill.lYOSYE11G(GradientColorType.TwoColors, a.A0x4La2RC, 0.0, a.y6e7Z7su6, a.method_51(), a.method_53());
+                fill.lYOSYE11G(GradientColorType.TwoColors, a.A0x4La2RC, 0.0, a.y6e7Z7su6, a.method_51(), a.GetGradientVariant());
                 this.AddValue(oGGR2Isngn52t2ed0QN.FillKind.GradientFill, fill);
             }
             else if (a.IsModified(StyleModifyFlag.CellShading))

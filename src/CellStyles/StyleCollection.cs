@@ -246,7 +246,7 @@ namespace CellStyles
             for (index = namedIndex + 1; index < this.InnerList.Count; ++index)
             {
                 Style item = (Style)this.InnerList[index];
-                if (item != null && item.method_12() == namedIndex && item.wbQwkaYB0(style, savedValue))
+                if (item != null && item.method_12() == namedIndex && item.FormatsLike(style, savedValue))
                 {
                     style.method_11(false);
                     return index;

@@ -23,7 +23,7 @@ namespace ConditionalFormatGroupRecords
 			bzz = new byte[length];
 			SetRecordLength((short)length);
 			Array.Copy(BitConverter.GetBytes((ushort)ruleCount), 0, bzz, 0, 2);
-			Array.Copy(BitConverter.GetBytes((ushort)((index << 1) | (conditions.D8sYSHdHZ ? 1 : 0))), 0, bzz, 2, 2);
+			Array.Copy(BitConverter.GetBytes((ushort)((index << 1) | (conditions.NeedsRecalculation ? 1 : 0))), 0, bzz, 2, 2);
 			WriteAreas(areas, bzz, 4, 12);
 		}
 

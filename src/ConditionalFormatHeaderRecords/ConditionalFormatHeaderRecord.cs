@@ -26,7 +26,7 @@ namespace ConditionalFormatHeaderRecords
 			Array.Copy(BitConverter.GetBytes((ushort)0x879), 0, bzz, 0, 2);
 			bzz[2] = 1;
 			Array.Copy(BitConverter.GetBytes((ushort)ruleCount), 0, bzz, 12, 2);
-			Array.Copy(BitConverter.GetBytes((ushort)((index << 1) | (conditions.D8sYSHdHZ ? 1 : 0))), 0, bzz, 14, 2);
+			Array.Copy(BitConverter.GetBytes((ushort)((index << 1) | (conditions.NeedsRecalculation ? 1 : 0))), 0, bzz, 14, 2);
 			ConditionalFormatGroupRecords.ConditionalFormatGroupRecord.WriteAreas(areas, bzz, 16, 24);
 			Array.Copy(bzz, 16, bzz, 4, 8);
 		}

@@ -501,7 +501,7 @@ namespace Encoding2
             }
             else
             {
-                font.DR9dQ04Ws(style.Font);
+                font.TakeSetValues(style.Font);
             }
         }
 

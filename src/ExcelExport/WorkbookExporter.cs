@@ -315,7 +315,7 @@ namespace ExcelExport
 				{
 					Style style = a.StyleAt(j);
 					this.StyleEntries.Add(new StyleEntry(style, j));
-					object obj = hashtable[style.FSFdALGeS()];
+					object obj = hashtable[style.GetFormatIndex()];
 					// A style whose format index has no built entry defaults to Text.
 					if (obj == null)
 					{

@@ -81,7 +81,7 @@ namespace ExportedSheetWriting
 
         private bool IsColumnHidden(int column)
         {
-            Column item = this.builder.CellGrid.Columns.HjA9e9mKQ(column);
+            Column item = this.builder.CellGrid.Columns.FindColumn(column);
             return item != null && item.IsHidden;
         }
 

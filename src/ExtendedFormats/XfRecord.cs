@@ -136,7 +136,7 @@ namespace ExtendedFormats
                 this.bzz[0x12] = (byte) (this.bzz[0x12] & 0x80);
                 this.bzz[0x12] = (byte) (this.bzz[0x12] | ((byte) patternIndex));
                 GradientFill fill = new GradientFill(null, null);
-                fill.lYOSYE11G(GradientColorType.TwoColors, a.A0x4La2RC, 0.0, a.y6e7Z7su6, a.method_51(), a.method_53());
+                fill.lYOSYE11G(GradientColorType.TwoColors, a.A0x4La2RC, 0.0, a.y6e7Z7su6, a.method_51(), a.GetGradientVariant());
                 records.AddValue(oGGR2Isngn52t2ed0QN.FillKind.GradientFill, fill);
             }
             else
@@ -181,7 +181,7 @@ namespace ExtendedFormats
                     this.bzz[0x12] = (byte) (this.bzz[0x12] | ((byte) foregroundIndex));
                 }
             }
-            if (a.method_49())
+            if (a.GetPivotButton())
             {
                 this.bzz[0x13] = (byte) (this.bzz[0x13] | 0x40);
             }
@@ -200,9 +200,9 @@ namespace ExtendedFormats
                     this.bzz[8] = (byte) (this.bzz[8] | 0x80);
                 }
             }
-            if (a.FSFdALGeS() != -1)
+            if (a.GetFormatIndex() != -1)
             {
-                Array.Copy(BitConverter.GetBytes((ushort) a.FSFdALGeS()), 0, this.bzz, 2, 2);
+                Array.Copy(BitConverter.GetBytes((ushort) a.GetFormatIndex()), 0, this.bzz, 2, 2);
             }
             if (a.IsTextWrapped)
             {
@@ -225,7 +225,7 @@ namespace ExtendedFormats
             {
                 this.bzz[4] = (byte) (this.bzz[4] | 2);
             }
-            if (a.method_47())
+            if (a.GetQuotePrefix())
             {
                 this.bzz[4] = (byte) (this.bzz[4] | 8);
             }

@@ -25,7 +25,7 @@ namespace FilterItemRecords
 			bzz = new byte[12 + itemLength];
 			Array.Copy(BitConverter.GetBytes((ushort)2175), 0, bzz, 0, 2);
 			bzz[2] = 1;
-			CellArea cellArea = a.method_4().nswuDYCLt().method_7();
+			CellArea cellArea = a.method_4().GetAutoFilter().method_7();
 			Array.Copy(BitConverter.GetBytes(cellArea.StartRow), 0, bzz, 4, 2);
 			Array.Copy(BitConverter.GetBytes(cellArea.EndRow), 0, bzz, 6, 2);
 			Array.Copy(BitConverter.GetBytes(cellArea.StartColumn), 0, bzz, 8, 2);

@@ -109,7 +109,7 @@ endColumn = temp;
 }
 // Only outside a calculation context is the range registered with the workbook before evaluation.
 if (calcContext == default(CalcContext))
-sheet.Workbook.UVA1GdrQy.Track(cell, sheet, startColumn, startRow, endColumn, endRow);
+sheet.Workbook.FormulaReadRanges.Track(cell, sheet, startColumn, startRow, endColumn, endRow);
 if (node.GetParent() == null)
 return EvaluateFallback(node, sheet, cell, startRow, endRow, startColumn, endColumn);
 string functionName = node.GetParent().GetText();

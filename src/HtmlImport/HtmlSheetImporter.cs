@@ -1159,7 +1159,7 @@ namespace HtmlImport
 			}
 			if (this.IsRemoteUri(source))
 			{
-				Stream asposeStream2 = ImageStreamLoader.J5vjLvsxO(source);
+				Stream asposeStream2 = ImageStreamLoader.OpenWebImage(source);
 				if (asposeStream2 != null)
 					this.currentWorksheet.Pictures.Add(this.currentRow, this.currentColumn, asposeStream2);
 			}

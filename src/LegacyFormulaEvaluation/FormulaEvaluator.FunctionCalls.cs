@@ -67,7 +67,7 @@ namespace LegacyFormulaEvaluation {
             // This runs before normalisation, so Track receives the raw, possibly reversed,
             // bounds in column-row order.
             if (Host == Calculation.CalcContext.Default)
-                wsCurrent.Workbook.UVA1GdrQy.Track(currentCell, wsCurrent, firstColumn, firstRow, lastColumn, lastRow);
+                wsCurrent.Workbook.FormulaReadRanges.Track(currentCell, wsCurrent, firstColumn, firstRow, lastColumn, lastRow);
             int tmp;
             // Every loop below walks upward from first to last. With reversed bounds the loops
             // would not run, so the range is put in ascending order here. For example, rows 7..3
@@ -619,7 +619,7 @@ namespace LegacyFormulaEvaluation {
             if ((i32 >= Workbook.Worksheets.Count) || (i32 < 0))
                 return ErrorValues2.ErrorValue.Reference;
 
-            if (currentcell.method_46()) {
+            if (currentcell.IsSharedFormulaReference()) {
                 byte[] ptg = currentcell.method_41();
                 // Bytes 3-4 of the token hold the base row as a little-endian UInt16, and byte 5
                 // holds the base column.

@@ -87,7 +87,7 @@ internal class NumberParser : ICustomParser
       // number.
       if (index + currencyLength >= chars.Length)
         return (object) null;
-      this.result.TxQCuAyss(new string(chars, index, currencyLength));
+      this.result.SetCurrencySymbol(new string(chars, index, currencyLength));
       this.builder.Append(chars, index, currencyLength);
       index += currencyLength;
     }
@@ -117,7 +117,7 @@ internal class NumberParser : ICustomParser
         end -= trailingCurrencyLength;
         if (end <= index)
           return (object) null;
-        this.result.TxQCuAyss(new string(chars, end, trailingCurrencyLength));
+        this.result.SetCurrencySymbol(new string(chars, end, trailingCurrencyLength));
         continue;
       }
       int percentLength = this.scanner.MatchPercentSymbol(chars, end - 1, true);
@@ -129,7 +129,7 @@ internal class NumberParser : ICustomParser
       end -= percentLength;
       if (end <= index)
         return (object) null;
-      this.result.F7L91kNqe(new string(chars, end, percentLength));
+      this.result.SetPercentText(new string(chars, end, percentLength));
     }
     if (index >= end)
       return (object) null;

@@ -30,7 +30,7 @@ namespace PivotTableBorders
 			}
 			Font font = style.GetFontIfSet();
 			if (font != null && font.IsModified(StyleModifyFlag.Font))
-				cellStyle.Font.DR9dQ04Ws(font);
+				cellStyle.Font.TakeSetValues(font);
 			if (style.IsModified(StyleModifyFlag.HorizontalAlignment))
 				cellStyle.HorizontalAlignment = style.HorizontalAlignment;
 			if (style.IsModified(StyleModifyFlag.VerticalAlignment))
@@ -80,7 +80,7 @@ namespace PivotTableBorders
 		{
 			ConditionalFormatResults.ConditionalFormatResult result = new ConditionalFormatResults.ConditionalFormatResult();
 			result.BnoZQKGn4 = style;
-			ConditionalFormattingCollection formattings = worksheet == null ? null : worksheet.EdIN8QKwkl;
+			ConditionalFormattingCollection formattings = worksheet == null ? null : worksheet.ConditionalFormatsOrNull;
 			if (formattings == null || cell == null)
 				return result;
 			ArrayList matched = new ArrayList();

@@ -320,7 +320,7 @@ namespace PrintLayout
 			titleLastRow = -1;
 			PageSetup pageSetup = worksheet.PageSetup;
 			Patterns.HatchMapper.ywtY5CmD8(pageSetup, out paperWidth, out paperHeight);
-			if(worksheet.EdIN8QKwkl != null)
+			if(worksheet.ConditionalFormatsOrNull != null)
 			{
 				for(int rowIndex = 0; rowIndex < this.cells.Rows.Count; rowIndex++)
 				{
@@ -583,7 +583,7 @@ namespace PrintLayout
 					style = leftCell.Vnl79y1wj();
 					if(!style.IsTextWrapped)
 					{
-						double textWidth = Patterns.HatchMapper.P86vuKo8i(leftCell.t1gDEuILm(0, false), style.Font, 1, style.RotationAngle);
+						double textWidth = Patterns.HatchMapper.P86vuKo8i(leftCell.GetShownText(0, false), style.Font, 1, style.RotationAngle);
 						int spaceWidth = 0;
 						for(int column = leftCell.Column; column < startColumn; column++)
 							spaceWidth += cells.GetColumnWidthPixel(column);
@@ -601,7 +601,7 @@ namespace PrintLayout
 					style = rightCell.Vnl79y1wj();
 					if(cell.Type == CellValueType.IsString && !style.IsTextWrapped)
 					{
-						double textWidth = Patterns.HatchMapper.P86vuKo8i(rightCell.t1gDEuILm(0, false), style.Font, 1, style.RotationAngle);
+						double textWidth = Patterns.HatchMapper.P86vuKo8i(rightCell.GetShownText(0, false), style.Font, 1, style.RotationAngle);
 						int spaceWidth = 0;
 						for(int column = rightCell.Column; column > endColumn; column--)
 							spaceWidth += cells.GetColumnWidthPixel(column);
@@ -654,7 +654,7 @@ namespace PrintLayout
 						&& !style.ShrinkToFit
 						&& (style.HorizontalAlignment == TextAlignmentType.Left || style.HorizontalAlignment == TextAlignmentType.General))
 					{
-						String text = cell.t1gDEuILm(0, false);
+						String text = cell.GetShownText(0, false);
 						Aspose.Cells.Font font = defaultStyle.Font;
 						if(style != null && style.GikXRCuE1() != null)
 							font = style.GikXRCuE1();

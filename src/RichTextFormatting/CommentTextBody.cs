@@ -120,7 +120,7 @@ namespace RichTextFormatting
 				foreach (FontSetting item in source.fontSettings)
 				{
 					FontSetting copy = GetOrAddFontSetting(item.StartIndex, item.Length);
-					copy.tqNhtmtTE(item);
+					copy.CopyFrom(item);
 				}
 			}
 		}
@@ -360,7 +360,7 @@ namespace RichTextFormatting
 							}
 							Font mergedFont = new Font(first.cgw, null, true);
 							mergedFont.dgVM5OxhD(first.Font);
-							mergedFont.DR9dQ04Ws(second.Font);
+							mergedFont.TakeSetValues(second.Font);
 							Font tailFont = second.Font;
 							// When first outlasts second, the ends swap, so the tail keeps first's
 							// font. Example: first [0,10), second [4,6) gives tail [6,10) in
@@ -399,7 +399,7 @@ namespace RichTextFormatting
 						Font originalFirstFont = first.Font;
 						Font combinedFont = new Font(first.cgw, null, true);
 						combinedFont.dgVM5OxhD(first.Font);
-						combinedFont.DR9dQ04Ws(second.Font);
+						combinedFont.TakeSetValues(second.Font);
 						first.U0kurcsD3(combinedFont);
 						if (overlapEnd > rangeEnd)
 						{

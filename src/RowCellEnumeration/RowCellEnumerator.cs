@@ -27,7 +27,7 @@ namespace RowCellEnumeration
 		public bool MoveNext()
 		{
 			// A zero count here ends enumeration before any row is touched.
-			if(m_RowCollection.JvvIPeqlh == 0)
+			if(m_RowCollection.CellCount == 0)
 				return false;
 
 			// On the first call, m_CellIndex holds the row position and m_RowIndex holds the cell

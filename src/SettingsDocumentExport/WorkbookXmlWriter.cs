@@ -78,7 +78,7 @@ namespace SettingsDocumentExport
 				// An empty tab colour writes a fixed setting. Otherwise the value is masked with &
 				// 16777215 to keep only the low 24 bits, dropping alpha. For example, an ARGB of
 				// 0xFF336699 becomes 0x336699, or 3368601.
-				if (activeSheet.method_42().IsEmpty) WriteSetting(Resources2.FeatureFlags.GetString(640810), Resources2.FeatureFlags.GetString(640832), Resources2.FeatureFlags.GetString(640844)); else WriteSetting(Resources2.FeatureFlags.GetString(640864), Resources2.FeatureFlags.GetString(640886), XmlValues.XmlValueConverter.FormatInt32(activeSheet.method_42().ToArgb() & 16777215));
+				if (activeSheet.GetGridlineColor().IsEmpty) WriteSetting(Resources2.FeatureFlags.GetString(640810), Resources2.FeatureFlags.GetString(640832), Resources2.FeatureFlags.GetString(640844)); else WriteSetting(Resources2.FeatureFlags.GetString(640864), Resources2.FeatureFlags.GetString(640886), XmlValues.XmlValueConverter.FormatInt32(activeSheet.GetGridlineColor().ToArgb() & 16777215));
 				WriteSetting(Resources2.FeatureFlags.GetString(640898), Resources2.FeatureFlags.GetString(640926), (workbook.Settings.ShowTabs) ? Resources2.FeatureFlags.GetString(640958) : Resources2.FeatureFlags.GetString(640944));
 				WriteSetting(Resources2.FeatureFlags.GetString(640970), Resources2.FeatureFlags.GetString(641022), XmlValues.XmlValueConverter.FormatInt32(workbook.Settings.SheetTabBarWidth));
 				// In page break preview, both zoom settings receive the sheet's Zoom value.

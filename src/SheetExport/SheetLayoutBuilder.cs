@@ -187,7 +187,7 @@ namespace SheetExport
 			{
 				// Row heights are divided by 72 so they are in the same unit as the column widths,
 				// which come from GetColumnWidthInch; 144 gives 2.0.
-				double r = rv.gZv2cEvkH() / 72.0;
+				double r = rv.GetHeightInPoints() / 72.0;
 				// First check for any equivalent styles						
 				if(!DefaultRowSection.mg2NIwdZ3(rv, r))
 				{

@@ -383,7 +383,7 @@ namespace SheetHtmlExport
         /// </summary>
         void ApplyConditionalFormat(App.Caching.Reporting.CellCacheRecord record)
         {
-            if (record.Cell != null && worksheet.EdIN8QKwkl != null && worksheet.EdIN8QKwkl.Count != 0)
+            if (record.Cell != null && worksheet.ConditionalFormatsOrNull != null && worksheet.ConditionalFormatsOrNull.Count != 0)
             {
                 ConditionalFormatResults.ConditionalFormatResult result = PivotTableBorders.BorderWriter.dqj(worksheet, record.Cell, record.Style, true);
                 record.Style = result.BnoZQKGn4;
@@ -406,7 +406,7 @@ namespace SheetHtmlExport
                 if (column != null && column.method_5() != -1)
                 {
                     record.OutlineLevel = column.method_5();
-                    record.Style = column.Wh2PkpLpg();
+                    record.Style = column.GetShownStyle();
                 }
                 if (row != null && row.method_10() != -1)
                 {

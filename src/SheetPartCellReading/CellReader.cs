@@ -22,7 +22,7 @@ namespace SheetPartCellReading
 		internal void K5S1S1ghD(System.Xml.XmlTextReader reader)
 		{
 			Aspose.Cells.Worksheet sheet = this.store.Workbook.Worksheets[this.store.Workbook.Worksheets.Add()];
-			double width = sheet.Cells.Columns.xUZakjyDH();
+			double width = sheet.Cells.Columns.GetStandardWidthInCharacters();
 			this.store.Rows.Add(new SheetPartFormats.CellFormat(sheet, width));
 			reader.Skip();
 		}

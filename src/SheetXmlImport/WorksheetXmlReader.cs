@@ -519,7 +519,7 @@ namespace SheetXmlImport
             if (reader.IsEmptyElement)
             {
                 // An empty cell element clears whatever value the cell already holds.
-                if (cell.method_46()) cell.air();
+                if (cell.IsSharedFormulaReference()) cell.air();
                 reader.Skip();
                 return lastColumn;
             }
@@ -560,7 +560,7 @@ namespace SheetXmlImport
                             else if (formulaType == Resources2.FeatureFlags.IUuZohKNx(573508))
                             {
                                 CellArea cellArea = EnumConverters.ParseCellArea(area);
-                                byte[] data = cell.kKSpHW9D7(Resources2.FeatureFlags.IUuZohKNx(573524) + text, cellArea);
+                                byte[] data = cell.MakeSharedFormula(Resources2.FeatureFlags.IUuZohKNx(573524) + text, cellArea);
                                 if (sharedId != null)
                                     m_HT_SF_Set[sharedId] = data;
                             }
@@ -571,7 +571,7 @@ namespace SheetXmlImport
                             // ignored, so the master must come first in the file.
                             object shared = m_HT_SF_Set[sharedId];
                             if (shared != null)
-                                cell.P2me7nGfV((byte[])shared);
+                                cell.SetSharedFormulaReference((byte[])shared);
                         }
                     }
                     else
@@ -582,7 +582,7 @@ namespace SheetXmlImport
                 }
                 else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(573546))
                 {
-                    if (clearValue && cell.method_46()) cell.air();
+                    if (clearValue && cell.IsSharedFormulaReference()) cell.air();
                     string value = reader.ReadElementString();
                     // An empty value element leaves the cell blank rather than setting an empty
                     // value.

@@ -1231,7 +1231,7 @@ namespace SpreadsheetImport
 					return; 
 				}
 				Aspose.Cells.Column col = cells.Columns[j]; 
-				col.YAf8P3gRd (recordData);
+				col.LoadColumnRecord (recordData);
 				if (col.method_3() > cells.method_27())
 					cells.method_28 (col.method_3()); 
 			}

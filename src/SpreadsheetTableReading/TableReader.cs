@@ -423,7 +423,7 @@ namespace SpreadsheetTableReading
                                             {
                                                 if (a.LocalName == FeatureFlags.IUuZohKNx(554740))
                                                 {
-                                                    b.hNOHi8Cr3 = EnumConverters.ParseInvariantInt(a.Value);
+                                                    b.FieldId = EnumConverters.ParseInvariantInt(a.Value);
                                                 }
                                             }
                                             else
@@ -524,10 +524,10 @@ namespace SpreadsheetTableReading
                             {
                                 // Each occurrence replaces the column's earlier XML properties, so
                                 // the last one wins.
-                                listColumn.vyntPeNgH = new XmlColumnProperty();
-                                listColumn.vyntPeNgH.fcc = EnumConverters.ParseInvariantInt(a.GetAttribute(FeatureFlags.IUuZohKNx(554850)));
-                                listColumn.vyntPeNgH.hPNZtWh3q = a.GetAttribute(FeatureFlags.IUuZohKNx(554864));
-                                listColumn.vyntPeNgH.wAEumC8rb = a.GetAttribute(FeatureFlags.IUuZohKNx(554878));
+                                listColumn.XmlMapSettings = new XmlColumnProperty();
+                                listColumn.XmlMapSettings.fcc = EnumConverters.ParseInvariantInt(a.GetAttribute(FeatureFlags.IUuZohKNx(554850)));
+                                listColumn.XmlMapSettings.hPNZtWh3q = a.GetAttribute(FeatureFlags.IUuZohKNx(554864));
+                                listColumn.XmlMapSettings.wAEumC8rb = a.GetAttribute(FeatureFlags.IUuZohKNx(554878));
                                 // Attributes are read through GetAttribute without moving, so Skip
                                 // can then step over the element.
                                 a.Skip();

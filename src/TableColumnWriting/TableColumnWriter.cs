@@ -26,7 +26,7 @@ namespace TableColumnWriting
 			{
 				function++;
 			}
-			Array.Copy(BitConverter.GetBytes(listColumn.hNOHi8Cr3), 0, data, 0, 4);
+			Array.Copy(BitConverter.GetBytes(listColumn.FieldId), 0, data, 0, 4);
 			Array.Copy(BitConverter.GetBytes(function), 0, data, 4, 4);
 			for (int i = 0; i < 3; i++)
 			{

@@ -48,7 +48,7 @@ namespace TableFeatureRecords
 			int nextField = columns.Count + 1;
 			for (int i = 0; i < columns.Count; i++)
 			{
-				nextField = Math.Max(nextField, columns[i].hNOHi8Cr3 + 1);
+				nextField = Math.Max(nextField, columns[i].FieldId + 1);
 			}
 			Array.Copy(BitConverter.GetBytes(nextField), 0, bzz, 51, 4);
 			Array.Copy(BitConverter.GetBytes(64), 0, bzz, 55, 4);
@@ -115,7 +115,7 @@ namespace TableFeatureRecords
 
 		private int PutColumn(ListObject table, ListColumn column, int index, int offset)
 		{
-			int fieldId = column.hNOHi8Cr3 > 0 ? column.hNOHi8Cr3 : index + 1;
+			int fieldId = column.FieldId > 0 ? column.FieldId : index + 1;
 			Array.Copy(BitConverter.GetBytes(fieldId), 0, bzz, offset, 4);
 			Array.Copy(BitConverter.GetBytes(column.mLd9dZQfH), 0, bzz, offset + 4, 4);
 			Array.Copy(BitConverter.GetBytes(column.wxtiSYFTW), 0, bzz, offset + 8, 4);

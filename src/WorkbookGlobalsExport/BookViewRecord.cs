@@ -35,7 +35,7 @@ namespace WorkbookGlobalsExport
                 flags |= 32;
             Data[8] = (byte)flags;
             Array.Copy(BitConverter.GetBytes((ushort)sheets.ActiveSheetIndex), 0, Data, 10, 2);
-            Array.Copy(BitConverter.GetBytes((ushort)sheets.iwQBCF8XC()), 0, Data, 12, 2);
+            Array.Copy(BitConverter.GetBytes((ushort)sheets.GetFirstVisibleTab()), 0, Data, 12, 2);
             Array.Copy(BitConverter.GetBytes((ushort)1), 0, Data, 14, 2);
             Array.Copy(BitConverter.GetBytes((ushort)settings.SheetTabBarWidth), 0, Data, 16, 2);
             SetLength((short)Data.Length);

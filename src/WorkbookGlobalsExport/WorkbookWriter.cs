@@ -138,7 +138,7 @@ namespace WorkbookGlobalsExport
 			byte[] sourceArray = new byte[] { 0x42, 0, 2, 0, 0xb0, 4 };
 			Array.Copy(BitConverter.GetBytes(this.workbook.Settings.QYx7GRaat), 0, sourceArray, 4, 2);
 			writer.WriteAllBytes(sourceArray);
-			if (this.sheets.vyVgQ19cd())
+			if (this.sheets.HasVbaProject())
 			{
 				// As a single Int32 this is an empty record with id 0xD3; 0x1BD is written the
 				// same way, and only inside this branch.
@@ -172,13 +172,13 @@ namespace WorkbookGlobalsExport
 				OleSizeRecord oleSize = new OleSizeRecord((CellArea) this.sheets.OleSize);
 				oleSize.Write(writer);
 			}
-			if (this.sheets.SkwNIx4SPh())
+			if (this.sheets.HasProtection())
 			{
 				// Three two-byte flag records follow (ids 0x19, 0x12 and 0x13), each with length 2
 				// and then its value.
 				writer.WriteInt16FromInt(0x19);
 				writer.WriteInt16FromInt(2);
-				if (this.sheets.method_77())
+				if (this.sheets.GetWindowProtected())
 				{
 					writer.WriteInt16FromInt(1);
 				}
@@ -188,7 +188,7 @@ namespace WorkbookGlobalsExport
 				}
 				writer.WriteInt16FromInt(0x12);
 				writer.WriteInt16FromInt(2);
-				if (this.sheets.method_79())
+				if (this.sheets.GetStructureProtected())
 				{
 					writer.WriteInt16FromInt(1);
 				}
@@ -197,7 +197,7 @@ namespace WorkbookGlobalsExport
 					writer.WriteInt16FromInt(0);
 				}
 				writer.WriteInt16FromInt(0x13);
-				if (this.sheets.method_81() == 0)
+				if (this.sheets.GetPasswordHash() == 0)
 				{
 					writer.WriteInt16FromInt(2);
 					writer.WriteInt16FromInt(0);
@@ -205,7 +205,7 @@ namespace WorkbookGlobalsExport
 				else
 				{
 					writer.WriteInt16FromInt(2);
-					writer.WriteUInt16(this.sheets.method_81());
+					writer.WriteUInt16(this.sheets.GetPasswordHash());
 				}
 			}
 			if (this.sheets.method_50() != null)
@@ -464,10 +464,10 @@ namespace WorkbookGlobalsExport
 			this.WriteNames(writer, linkIndex);
 			FileFormatHeader header = new FileFormatHeader(FileFormatType.Default);
 			header.Write(writer);
-			if ((this.sheets.A2WMgQj9u() != null) && (this.sheets.A2WMgQj9u().method_0().Count != 0))
+			if ((this.sheets.GetDrawingGroup() != null) && (this.sheets.GetDrawingGroup().method_0().Count != 0))
 			{
 				ObjectDataRecord objectData = new ObjectDataRecord();
-				objectData.WriteRecords(this.sheets, this.sheets.A2WMgQj9u());
+				objectData.WriteRecords(this.sheets, this.sheets.GetDrawingGroup());
 				objectData.WriteBody(writer);
 			}
 			if (this.sheets.L3Oh22Ldi() != null)
@@ -566,7 +566,7 @@ namespace WorkbookGlobalsExport
 			WorkbookSettings settings = this.workbook.Settings;
 			// Keeps the active sheet within 10 tabs of the first visible tab by moving that first
 			// tab forward.
-			if ((this.sheets.ActiveSheetIndex - this.sheets.iwQBCF8XC()) > 10)
+			if ((this.sheets.ActiveSheetIndex - this.sheets.GetFirstVisibleTab()) > 10)
 			{
 				this.sheets.ava(this.sheets.ActiveSheetIndex - 10);
 			}

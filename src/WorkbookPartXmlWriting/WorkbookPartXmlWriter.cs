@@ -130,20 +130,20 @@ namespace WorkbookPartXmlWriting
         private void WriteProtection(XmlTextWriter writer)
         {
             WorksheetCollection worksheets = workbook.Worksheets;
-            if (worksheets.method_81() == 0 && !worksheets.method_79() && !worksheets.method_77())
+            if (worksheets.GetPasswordHash() == 0 && !worksheets.GetStructureProtected() && !worksheets.GetWindowProtected())
             {
                 return;
             }
             writer.WriteStartElement(FeatureFlags.GetString(565994));
-            if (worksheets.method_81() != 0)
+            if (worksheets.GetPasswordHash() != 0)
             {
-                writer.WriteAttributeString(FeatureFlags.GetString(566546), worksheets.method_81().ToString("X4", CultureInfo.InvariantCulture));
+                writer.WriteAttributeString(FeatureFlags.GetString(566546), worksheets.GetPasswordHash().ToString("X4", CultureInfo.InvariantCulture));
             }
-            if (worksheets.method_79())
+            if (worksheets.GetStructureProtected())
             {
                 writer.WriteAttributeString(FeatureFlags.GetString(566582), FeatureFlags.GetString(566612));
             }
-            if (worksheets.method_77())
+            if (worksheets.GetWindowProtected())
             {
                 writer.WriteAttributeString(FeatureFlags.GetString(566618), FeatureFlags.GetString(566644));
             }
@@ -193,7 +193,7 @@ namespace WorkbookPartXmlWriting
                 writer.WriteAttributeString(FeatureFlags.GetString(567650), FeatureFlags.GetString(567680));
             }
             writer.WriteAttributeString(FeatureFlags.GetString(567778), EnumConverters.FormatInt(settings.SheetTabBarWidth));
-            int firstTab = GetPartPosition(workbook.Worksheets.iwQBCF8XC());
+            int firstTab = GetPartPosition(workbook.Worksheets.GetFirstVisibleTab());
             if (firstTab > 0)
             {
                 writer.WriteAttributeString(FeatureFlags.GetString(567530), EnumConverters.FormatInt(firstTab));

@@ -137,7 +137,7 @@ namespace WorkbookReaders
                         reader.MoveToElement();
                         // An entry is recorded only when the first two attributes are present. The
                         // third may be null.
-                        if (first != null && second != null) registry.Workbook.Worksheets.method_92().LCDZOkd0D(first, second, third);
+                        if (first != null && second != null) registry.Workbook.Worksheets.GetSmartTagTypes().LCDZOkd0D(first, second, third);
                     }
                     // Each child element is skipped after use, matched or not, so the loop always
                     // moves forward.
@@ -182,9 +182,9 @@ namespace WorkbookReaders
                     string name = reader.LocalName;
                     // The value is parsed as bare hexadecimal digits. A "0x" prefix is rejected,
                     // and anything above FFFF throws OverflowException.
-                    if (name == FeatureFlags.GetString(566546)) worksheets.method_82(ushort.Parse(reader.Value, NumberStyles.HexNumber, CultureInfo.InvariantCulture));
-                    else if (name == FeatureFlags.GetString(566582) && reader.Value == FeatureFlags.GetString(566612)) worksheets.method_80(true);
-                    else if (name == FeatureFlags.GetString(566618) && reader.Value == FeatureFlags.GetString(566644)) worksheets.method_78(true);
+                    if (name == FeatureFlags.GetString(566546)) worksheets.SetPasswordHash(ushort.Parse(reader.Value, NumberStyles.HexNumber, CultureInfo.InvariantCulture));
+                    else if (name == FeatureFlags.GetString(566582) && reader.Value == FeatureFlags.GetString(566612)) worksheets.SetStructureProtected(true);
+                    else if (name == FeatureFlags.GetString(566618) && reader.Value == FeatureFlags.GetString(566644)) worksheets.SetWindowProtected(true);
                 }
                 reader.MoveToElement();
             }

@@ -179,7 +179,7 @@ namespace WorkbookSaving
 					EncryptionInfo encryptionInfo = new EncryptionInfo(workbook.Settings.Password);
 					EncryptWithPassword(stream, worksheets.method_10(), encryptionInfo);
 				}
-				if (worksheets.NXTtMRqxW() != null || worksheets.avb() != null)
+				if (worksheets.GetBuiltInPropertiesOrNull() != null || worksheets.avb() != null)
 				{
 					PropertySetWriter propertyWriter = new PropertySetWriter();
 					propertyWriter.Write(worksheets.BuiltInDocumentProperties, worksheets.CustomDocumentProperties, worksheets.method_10().method_9());
@@ -462,7 +462,7 @@ namespace WorkbookSaving
 				return;
 			}
 			worksheets.method_10().method_9().Remove(IUuZohKNx(220874));
-			if (worksheets.NXTtMRqxW() != null)
+			if (worksheets.GetBuiltInPropertiesOrNull() != null)
 			{
 				worksheets.method_10().method_9().Remove(IUuZohKNx(220894));
 				worksheets.method_10().method_9().Remove(IUuZohKNx(220936));
@@ -522,7 +522,7 @@ namespace WorkbookSaving
 			}
 			else
 			{
-				worksheets.aRmjhBV2D(null);
+				worksheets.RemoveDrawingGroup(null);
 			}
 		}
 

@@ -157,7 +157,7 @@ namespace WorksheetDrawingExport
 				{
 					AutoFilter autoFilter = (AutoFilter)comboBox.method_69();
 
-					ushort filterRow = autoFilter.LjTpEsRhh();
+					ushort filterRow = autoFilter.GetDropDownRow();
 
 					int startCol = autoFilter.method_7().StartColumn;
 

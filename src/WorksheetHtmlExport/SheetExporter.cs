@@ -537,7 +537,7 @@ namespace WorksheetHtmlExport
 			CacheEntry entry = new CacheEntry();
 			entry.ColumnIndex = column.Index;
 			entry.Lifetime = column.method_5();
-			entry.Style = column.Wh2PkpLpg();
+			entry.Style = column.GetShownStyle();
 			entry.Priority = this.GetColumnWidth(column.Index);
 			// Hidden columns, and columns where the other flag is set, are locked with zero width.
 			if (column.IsHidden || column.method_14())

@@ -27,7 +27,7 @@ namespace XlsbWorkbookExport
             Array.Copy(BitConverter.GetBytes(settings.GetWindowWidth()), 0, data, 8, 4);
             Array.Copy(BitConverter.GetBytes(settings.GetWindowHeight()), 0, data, 12, 4);
             Array.Copy(BitConverter.GetBytes(settings.SheetTabBarWidth), 0, data, 16, 4);
-            Array.Copy(BitConverter.GetBytes(sheets.iwQBCF8XC()), 0, data, 20, 4);
+            Array.Copy(BitConverter.GetBytes(sheets.GetFirstVisibleTab()), 0, data, 20, 4);
             Array.Copy(BitConverter.GetBytes(sheets.ActiveSheetIndex), 0, data, 24, 4);
             int flags = 0;
             if (settings.IsHidden)

@@ -129,8 +129,8 @@ namespace XlsbWorkbookExport
         {
             // The worksheet collection record is written only when one of these two checks holds;
             // otherwise nothing goes out for it.
-            if (!workbook.Worksheets.method_79()
-                && !workbook.Worksheets.method_77()) return;
+            if (!workbook.Worksheets.GetStructureProtected()
+                && !workbook.Worksheets.GetWindowProtected()) return;
 
             WorksheetCollectionRecord wi = new WorksheetCollectionRecord(workbook.Worksheets);
             wi.O2WNIQFKr(stream);

@@ -198,7 +198,7 @@ namespace ms
 		/// </summary>
 		internal static bool IsStyleChanged(Style style, Style defaultStyle)
 		{
-			return !style.wbQwkaYB0(defaultStyle, 0xFC);
+			return !style.FormatsLike(defaultStyle, 0xFC);
 		}
 
 		#endregion

@@ -645,15 +645,15 @@ namespace App.Export
 
 				// A table relationships part is written only when the table has relationships. Its
 				// name is built from the file name after the last separator.
-				if(lstObj.yrlsTyGD3!=null && lstObj.yrlsTyGD3.Count > 0)
+				if(lstObj.PartRelationships!=null && lstObj.PartRelationships.Count > 0)
 				{
 					System.Collections.ArrayList rels = new System.Collections.ArrayList();
-					System.Collections.IEnumerator keys = lstObj.yrlsTyGD3.Keys.GetEnumerator();
+					System.Collections.IEnumerator keys = lstObj.PartRelationships.Keys.GetEnumerator();
 					string key;
 					while(keys.MoveNext())
 					{
 						key = (string)keys.Current;							
-						rels.Add(lstObj.yrlsTyGD3[key]);
+						rels.Add(lstObj.PartRelationships[key]);
 					}
 					int index = partName.LastIndexOf(FeatureFlags.IUuZohKNx(679772));
 					partName = FeatureFlags.IUuZohKNx(679778) + partName.Substring(index+1) + FeatureFlags.IUuZohKNx(679814);

@@ -128,7 +128,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The row of the drop-downs.
 		/// </summary>
-		internal ushort LjTpEsRhh()
+		internal ushort GetDropDownRow()
 		{
 			return (ushort)this.area.StartRow;
 		}

@@ -139,7 +139,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Copies the borders and the layout of another collection.
 		/// </summary>
-		internal void sbXuhuErV(BorderCollection source)
+		internal void CopyFrom(BorderCollection source)
 		{
 			if (source == null)
 			{

@@ -437,7 +437,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The text the cell shows: the string value, in the style's number format.
         /// </summary>
-        internal string t1gDEuILm(int width, bool forPrint)
+        internal string GetShownText(int width, bool forPrint)
         {
             return StringValue;
         }
@@ -693,7 +693,7 @@ namespace Aspose.Cells
         /// Whether the cell's formula is an array or shared formula reference (its tokens start
         /// with the reference to the top-left cell of the area).
         /// </summary>
-        internal bool method_46()
+        internal bool IsSharedFormulaReference()
         {
             byte[] data = method_41();
             return data != null && GetWorksheets().JGt2d1F45().HasFormulaFlag(1, data);
@@ -748,7 +748,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Takes the text and the runs of the source cell.
         /// </summary>
-        internal void m6ish7aBB(Cell source, object unused)
+        internal void CopyTextAndRuns(Cell source, object unused)
         {
             SetRichText(source.dDYNLjtaIJ as string, source.runs == null ? null : (ArrayList)source.runs.Clone());
         }
@@ -869,7 +869,7 @@ namespace Aspose.Cells
         /// Makes the cell the top-left cell of a shared formula over area and gives back the
         /// tokens that the other cells of the area take as their formula.
         /// </summary>
-        internal byte[] kKSpHW9D7(string formula, CellArea area)
+        internal byte[] MakeSharedFormula(string formula, CellArea area)
         {
             GetWorksheets().JGt2d1F45().SetSharedFormula(this, formula, area.EndRow - area.StartRow + 1, area.EndColumn - area.StartColumn + 1);
             return method_41();
@@ -878,7 +878,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Gives the cell the tokens of a reference to a shared formula's top-left cell.
         /// </summary>
-        internal void P2me7nGfV(byte[] data)
+        internal void SetSharedFormulaReference(byte[] data)
         {
             SetFormulaResult(new FormulaResult(null, data, null));
         }
@@ -922,7 +922,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The data-table record that follows a formula of a what-if table.
         /// </summary>
-        internal void method_53(DataTables.DataTableRecord record)
+        internal void SetDataTableRecord(DataTables.DataTableRecord record)
         {
             this.tableRecord = record;
         }
@@ -1268,7 +1268,7 @@ namespace Aspose.Cells
         /// Columns were inserted (count above 0) or deleted at column: the cell moves with them
         /// when it lies at or after it, and so do its references.
         /// </summary>
-        internal void xQwj6YpWX(int column, int count, Worksheet sheet, bool shiftReferences)
+        internal void ShiftColumns(int column, int count, Worksheet sheet, bool shiftReferences)
         {
             if (this.column >= column)
             {

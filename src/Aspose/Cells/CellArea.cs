@@ -18,7 +18,7 @@ namespace Aspose.Cells
 		/// A copy of the area; the struct is copied by value, so changes to the copy leave the
 		/// source as it is.
 		/// </summary>
-		internal static CellArea YFKNKaNJ5(CellArea area)
+		internal static CellArea Copy(CellArea area)
 		{
 			CellArea copy = default(CellArea);
 			copy.StartRow = area.StartRow;

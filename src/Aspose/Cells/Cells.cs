@@ -637,7 +637,7 @@ namespace Aspose.Cells
             {
                 return this.defaultRowHeight / 20.0;
             }
-            return existing.IsHidden ? 0 : existing.gZv2cEvkH();
+            return existing.IsHidden ? 0 : existing.GetHeightInPoints();
         }
 
         public double GetRowHeightInch(int row)
@@ -700,7 +700,7 @@ namespace Aspose.Cells
             int position = this.columns.qj1L5l5M9(column);
             if (position == -1)
             {
-                return this.columns.xUZakjyDH();
+                return this.columns.GetStandardWidthInCharacters();
             }
             Column entry = this.columns.GetColumnByIndex(position);
             return entry.IsHidden ? 0 : entry.Width;
@@ -754,7 +754,7 @@ namespace Aspose.Cells
         /// </summary>
         internal int StandardWidthPixels
         {
-            get { return CharactersToPixels(this.columns.xUZakjyDH()); }
+            get { return CharactersToPixels(this.columns.GetStandardWidthInCharacters()); }
         }
 
         /// <summary>
@@ -762,7 +762,7 @@ namespace Aspose.Cells
         /// </summary>
         internal double StandardWidthInch
         {
-            get { return CharactersToPixels(this.columns.xUZakjyDH()) / 96.0; }
+            get { return CharactersToPixels(this.columns.GetStandardWidthInCharacters()) / 96.0; }
         }
 
         public void SetStandardWidth(double width)

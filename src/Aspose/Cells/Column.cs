@@ -132,7 +132,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The style of the workbook's list that the column shows.
 		/// </summary>
-		internal Style Wh2PkpLpg()
+		internal Style GetShownStyle()
 		{
 			CellStyles.StyleCollection styles = this.columns.cells.method_19().GetStyles();
 			int index = this.styleIndex == -1 ? 15 : this.styleIndex;
@@ -143,7 +143,7 @@ namespace Aspose.Cells
 		/// Whether both columns show the same style: both without one of their own, or both with
 		/// the same index.
 		/// </summary>
-		internal bool HjA9e9mKQ(Column other)
+		internal bool HasSameStyle(Column other)
 		{
 			if (other == null)
 			{
@@ -156,7 +156,7 @@ namespace Aspose.Cells
 		/// Reads the column record of a binary file: width in 1/256 characters at 4, style at 6,
 		/// options at 8 (0x01 hidden, 0x04 best fit, bits 8-10 outline level, 0x1000 collapsed).
 		/// </summary>
-		internal void YAf8P3gRd(byte[] recordData)
+		internal void LoadColumnRecord(byte[] recordData)
 		{
 			this.width = System.BitConverter.ToUInt16(recordData, 4) / 256.0;
 			this.styleIndex = System.BitConverter.ToUInt16(recordData, 6);

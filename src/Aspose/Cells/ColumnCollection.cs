@@ -104,7 +104,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The column of the given index, or null when it has no settings of its own.
 		/// </summary>
-		internal Column HjA9e9mKQ(int column)
+		internal Column FindColumn(int column)
 		{
 			int position = qj1L5l5M9(column);
 			return position == -1 ? null : (Column)InnerList[position];
@@ -141,7 +141,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The standard column width in characters.
 		/// </summary>
-		internal double xUZakjyDH()
+		internal double GetStandardWidthInCharacters()
 		{
 			return this.standardWidth;
 		}

@@ -54,7 +54,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The range that was last sorted.
 		/// </summary>
-		internal CellArea P888x8yUw()
+		internal CellArea GetSortedArea()
 		{
 			return this.sortArea;
 		}

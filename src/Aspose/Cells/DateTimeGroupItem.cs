@@ -96,7 +96,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Whether the value is a date (or a serial date number) that falls into the group.
 		/// </summary>
-		internal bool nswuDYCLt(object value)
+		internal bool FallsInGroup(object value)
 		{
 			if (value is DateTime)
 			{

@@ -18,7 +18,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The autofilter that the columns belong to.
 		/// </summary>
-		internal AutoFilter nswuDYCLt()
+		internal AutoFilter GetAutoFilter()
 		{
 			return this.autoFilter;
 		}

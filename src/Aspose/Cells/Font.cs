@@ -383,7 +383,7 @@ namespace Aspose.Cells
         /// <summary>
         /// Takes over the settings that are set on another font and leaves the others.
         /// </summary>
-        internal void DR9dQ04Ws(Font font)
+        internal void TakeSetValues(Font font)
         {
             if (font.IsModified(StyleModifyFlag.FontName)) { name = font.name; scheme = font.scheme; }
             if (font.IsModified(StyleModifyFlag.FontSize)) size = font.size;

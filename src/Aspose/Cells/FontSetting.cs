@@ -64,7 +64,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Takes the font settings of another run.
 		/// </summary>
-		internal void tqNhtmtTE(FontSetting source)
+		internal void CopyFrom(FontSetting source)
 		{
 			if (source.font != null)
 				Font.CopyFrom(source.font);

@@ -35,7 +35,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The binary record's flag that the rules need a recalculation when opened.
 		/// </summary>
-		internal bool D8sYSHdHZ;
+		internal bool NeedsRecalculation;
 
 		internal FormatConditionCollection(ConditionalFormattingCollection formattings)
 		{
@@ -166,7 +166,7 @@ namespace Aspose.Cells
 		/// </summary>
 		internal void CalcTemplateValues(byte[] data, ushort length)
 		{
-			this.D8sYSHdHZ = (data[2] & 1) != 0;
+			this.NeedsRecalculation = (data[2] & 1) != 0;
 			int count = System.BitConverter.ToUInt16(data, 12);
 			int offset = 14;
 			for (int i = 0; i < count && offset + 8 <= length; i++)
@@ -244,7 +244,7 @@ namespace Aspose.Cells
 		internal void Copy(FormatConditionCollection source, CopyOptions options)
 		{
 			this.styleFlag = source.styleFlag;
-			this.D8sYSHdHZ = source.D8sYSHdHZ;
+			this.NeedsRecalculation = source.NeedsRecalculation;
 			this.worksheet.Clear();
 			this.worksheet.AddRange(source.worksheet);
 			this.conditions.Clear();

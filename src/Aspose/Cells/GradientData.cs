@@ -45,7 +45,7 @@ namespace Aspose.Cells
             first.CopyFrom(style.A0x4La2RC);
             CellColor second = new CellColor(false);
             second.CopyFrom(style.y6e7Z7su6);
-            int variant = style.method_53();
+            int variant = style.GetGradientVariant();
             if (variant == 2 || variant == 4)
             {
                 CellColor swap = first;

@@ -95,16 +95,16 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Takes everything, the area included, from another link.
 		/// </summary>
-		internal void fS2jFfB3l(Hyperlink source)
+		internal void CopyAll(Hyperlink source)
 		{
 			area = source.area;
-			MEi8hB753(source);
+			CopyTarget(source);
 		}
 
 		/// <summary>
 		/// Takes the address, texts and kind of another link; the area stays.
 		/// </summary>
-		internal void MEi8hB753(Hyperlink source)
+		internal void CopyTarget(Hyperlink source)
 		{
 			address = source.address;
 			textToDisplay = source.textToDisplay;

@@ -248,7 +248,7 @@ namespace Aspose.Cells
 			{
 				Hyperlink link = (Hyperlink)coll.InnerList[i];
 				Hyperlink link1 = new Hyperlink();
-				link1.fS2jFfB3l(link);
+				link1.CopyAll(link);
 				InnerList.Add(link1);
 			}
 		}
@@ -388,7 +388,7 @@ namespace Aspose.Cells
 					area1.StartColumn = destColumn + offset;
 					area1.EndColumn = area1.StartColumn + end - start;
 					Hyperlink link1 = new Hyperlink(this, area1);
-					link1.MEi8hB753(link);
+					link1.CopyTarget(link);
 					AddItem(link1);
 				}
 

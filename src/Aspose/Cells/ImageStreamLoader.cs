@@ -50,7 +50,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The bytes of a picture at a web address, in a stream; null when it cannot be fetched.
         /// </summary>
-        internal static Stream J5vjLvsxO(string address)
+        internal static Stream OpenWebImage(string address)
         {
             try
             {

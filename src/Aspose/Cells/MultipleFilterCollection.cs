@@ -202,7 +202,7 @@ namespace Aspose.Cells
 
 				if(obj is DateTimeGroupItem)
 				{
-					if(((DateTimeGroupItem ) obj).nswuDYCLt(value))
+					if(((DateTimeGroupItem ) obj).FallsInGroup(value))
 						return true;
 					else continue;
 				}

@@ -645,7 +645,7 @@ namespace Aspose.Cells
 		/// The page setup record of an .xls sheet, built from these settings in the layout that
 		/// LoadSetupRecord reads.
 		/// </summary>
-		internal byte[] JlqeQaHPU()
+		internal byte[] BuildSetupRecord()
 		{
 			byte[] data = new byte[34];
 			int options = 0;
@@ -716,7 +716,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The pictures of the header and footer, or null when there are none.
 		/// </summary>
-		internal Drawing.ShapeCollection fBNXQZxI0()
+		internal Drawing.ShapeCollection GetHeaderFooterPictures()
 		{
 			return headerFooterShapes;
 		}

@@ -96,7 +96,7 @@ namespace Aspose.Cells
         /// <summary>
         /// A movable split: x and y in twips, then the first row and column of the other panes.
         /// </summary>
-        internal void xQcmiNRFb(int x, int y, int firstRow, int firstColumn)
+        internal void SetSplitPanes(int x, int y, int firstRow, int firstColumn)
         {
             this.splitX = x;
             this.splitY = y;
@@ -108,9 +108,9 @@ namespace Aspose.Cells
         /// Frozen panes: x columns and y rows stay, then the first row and column of the other
         /// panes.
         /// </summary>
-        internal void jNwKMESxe(int x, int y, int firstRow, int firstColumn)
+        internal void SetFrozenPanes(int x, int y, int firstRow, int firstColumn)
         {
-            this.xQcmiNRFb(x, y, firstRow, firstColumn);
+            this.SetSplitPanes(x, y, firstRow, firstColumn);
         }
 
         // ----- first visible row and column -----

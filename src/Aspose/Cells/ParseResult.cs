@@ -53,14 +53,14 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The currency symbol found in the text, null when there was none.
 		/// </summary>
-		internal void TxQCuAyss(string value) => currencySymbol = value;
+		internal void SetCurrencySymbol(string value) => currencySymbol = value;
 
 		internal string method_5() => currencySymbol;
 
 		/// <summary>
 		/// The percent sign as the text wrote it, null when there was none.
 		/// </summary>
-		internal void F7L91kNqe(string value) => percentText = value;
+		internal void SetPercentText(string value) => percentText = value;
 
 		internal string method_7() => percentText;
 	}

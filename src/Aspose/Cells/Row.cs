@@ -280,7 +280,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Removes the cells of the columns startColumn to endColumn.
 		/// </summary>
-		internal void YFKNKaNJ5(int startColumn, int endColumn)
+		internal void RemoveCells(int startColumn, int endColumn)
 		{
 			int first = Search(startColumn);
 			if (first < 0)
@@ -338,7 +338,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The height in points.
 		/// </summary>
-		internal double gZv2cEvkH()
+		internal double GetHeightInPoints()
 		{
 			return this.height / 20.0;
 		}

@@ -161,7 +161,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The number of cells in all rows.
 		/// </summary>
-		internal int JvvIPeqlh
+		internal int CellCount
 		{
 			get { return this.cellCount; }
 		}
@@ -1059,7 +1059,7 @@ namespace Aspose.Cells
 					}
 					else
 					{
-						cellByIndex.xQwj6YpWX(column, -count, this.cells.method_3(), true);
+						cellByIndex.ShiftColumns(column, -count, this.cells.method_3(), true);
 					}
 				}
 			}
@@ -1181,8 +1181,8 @@ namespace Aspose.Cells
 						Column columnByIndex = sourceCells.Columns.GetColumnByIndex(i);
 						if (columnByIndex.method_10())
 						{
-							Column column = this.cells.Columns.HjA9e9mKQ(columnByIndex.Index);
-							if (!columnByIndex.HjA9e9mKQ(column))
+							Column column = this.cells.Columns.FindColumn(columnByIndex.Index);
+							if (!columnByIndex.HasSameStyle(column))
 							{
 								for (int j = 0; j < count; j++)
 								{
@@ -1368,7 +1368,7 @@ namespace Aspose.Cells
 				for (int j = 0; j < rowByIndex2.method_0(); j++)
 				{
 					Cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
-					cellByIndex2.xQwj6YpWX(column, count, cells.method_3(), true);
+					cellByIndex2.ShiftColumns(column, count, cells.method_3(), true);
 				}
 			}
 		}
@@ -1479,7 +1479,7 @@ namespace Aspose.Cells
 										cell3.BpN0ZYODf(cellOrNull);
 									}
 								}
-								row.YFKNKaNJ5(area.StartColumn, area.EndColumn);
+								row.RemoveCells(area.StartColumn, area.EndColumn);
 								for (int k = 0; k < row.method_0(); k++)
 								{
 									Cell cellByIndex3 = row.GetCellByIndex(k);
@@ -1517,7 +1517,7 @@ namespace Aspose.Cells
 							{
 								column = columns.GetColumnByIndex(index);
 							}
-							if (!columnByIndex.HjA9e9mKQ(column))
+							if (!columnByIndex.HasSameStyle(column))
 							{
 								FillColumnStyle(area, columnByIndex, columnByIndex.Index);
 							}
@@ -1617,7 +1617,7 @@ namespace Aspose.Cells
 								if (targetPosition != -1)
 								{
 									Column column = columns.GetColumnByIndex(targetPosition);
-									if (!columnByIndex.HjA9e9mKQ(column))
+									if (!columnByIndex.HasSameStyle(column))
 									{
 										FillColumnStyle(cellArea, columnByIndex, columnByIndex.Index);
 									}

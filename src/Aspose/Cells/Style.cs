@@ -94,13 +94,13 @@ namespace Aspose.Cells
 		/// The index of the style's number format in the workbook: the built-in number, or the id
 		/// that a custom format was read or registered under; -1 when a custom format has none yet.
 		/// </summary>
-		internal int FSFdALGeS() => formatIndex;
+		internal int GetFormatIndex() => formatIndex;
 
-		internal int GetNumberFormatIndex() => FSFdALGeS();
+		internal int GetNumberFormatIndex() => GetFormatIndex();
 
-		internal int GetNumberFormatId() => FSFdALGeS();
+		internal int GetNumberFormatId() => GetFormatIndex();
 
-		internal int GetNumberIndex() => FSFdALGeS();
+		internal int GetNumberIndex() => GetFormatIndex();
 
 		/// <summary>
 		/// Sets the format index that a record gives; indexes of the built-in range also become the
@@ -233,14 +233,14 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Whether text typed in the cell keeps its leading apostrophe.
 		/// </summary>
-		internal bool method_47() => quotePrefix;
+		internal bool GetQuotePrefix() => quotePrefix;
 
 		internal bool IsQuotePrefix() => quotePrefix;
 
 		/// <summary>
 		/// Whether the cell shows a pivot table drop-down button.
 		/// </summary>
-		internal bool method_49() => pivotButton;
+		internal bool GetPivotButton() => pivotButton;
 
 		internal void SetPivotButton(bool value) => pivotButton = value;
 
@@ -335,7 +335,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The variant of the gradient's shading style.
 		/// </summary>
-		internal int method_53() => gradientVariant;
+		internal int GetGradientVariant() => gradientVariant;
 
 		public void SetTwoColorGradient(Color color1, Color color2, GradientStyleType gradientStyleType, int variant)
 		{
@@ -784,7 +784,7 @@ namespace Aspose.Cells
 		/// Whether this style formats like another in the attribute groups of the given applied
 		/// byte; groups that neither applies are taken from the parent and not compared.
 		/// </summary>
-		internal bool wbQwkaYB0(Style style, byte applied) => style != null && SameGroups(style, applied);
+		internal bool FormatsLike(Style style, byte applied) => style != null && SameGroups(style, applied);
 
 		private bool SameGroups(Style s, int groups)
 		{

@@ -432,7 +432,7 @@ namespace Aspose.Cells
         /// </summary>
         public bool HasMacro
         {
-            get { return this.worksheets.vyVgQ19cd(); }
+            get { return this.worksheets.HasVbaProject(); }
         }
 
         public Properties.ContentTypePropertyCollection ContentTypeProperties
@@ -805,7 +805,7 @@ namespace Aspose.Cells
         /// <summary>
         /// The ranges that each formula cell read while it was calculated.
         /// </summary>
-        internal Tracking.RangeTracker UVA1GdrQy
+        internal Tracking.RangeTracker FormulaReadRanges
         {
             get
             {

@@ -445,7 +445,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The conditional formats, or null while the sheet has none.
 		/// </summary>
-		internal ConditionalFormattingCollection EdIN8QKwkl
+		internal ConditionalFormattingCollection ConditionalFormatsOrNull
 		{
 			get { return this.conditionalFormattings; }
 		}
@@ -754,7 +754,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The palette index of the gridline colour, or -1 for the automatic colour.
 		/// </summary>
-		internal int method_44()
+		internal int GetGridlineColorIndex()
 		{
 			return this.gridlineColorIndex;
 		}
@@ -767,12 +767,12 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The gridline colour (empty for the automatic colour).
 		/// </summary>
-		internal System.Drawing.Color method_42()
+		internal System.Drawing.Color GetGridlineColor()
 		{
 			return this.gridlineColor;
 		}
 
-		internal void method_43(System.Drawing.Color color)
+		internal void SetGridlineColor(System.Drawing.Color color)
 		{
 			this.gridlineColor = color;
 		}
@@ -1261,7 +1261,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The shape block of the sheet, or null.
 		/// </summary>
-		internal object YFKNKaNJ5()
+		internal object GetShapeBlock()
 		{
 			return this.shapeBlock;
 		}

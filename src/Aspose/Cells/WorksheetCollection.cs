@@ -218,7 +218,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The first sheet tab that the window shows.
 		/// </summary>
-		internal int iwQBCF8XC()
+		internal int GetFirstVisibleTab()
 		{
 			return this.firstVisibleTab;
 		}
@@ -436,7 +436,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The first selected sheet tab of the workbook window.
 		/// </summary>
-		internal void wbQwkaYB0(int index)
+		internal void SetFirstSelectedTab(int index)
 		{
 			this.firstSelectedTab = index;
 		}
@@ -537,7 +537,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Makes style the workbook's default cell style.
 		/// </summary>
-		internal void tHUNZNEpx6(Style style)
+		internal void SetDefaultStyle(Style style)
 		{
 			int index = GetGlobalStyleIndex();
 			Style current = GetStyleAt(index);
@@ -741,7 +741,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The smart tag types the workbook declares (kept with the smart tag settings).
 		/// </summary>
-		internal Markup.SmartTagOptions method_92()
+		internal Markup.SmartTagOptions GetSmartTagTypes()
 		{
 			return this.workbook.Settings.method_9();
 		}
@@ -1008,7 +1008,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The built-in properties, or null while none were read or set.
 		/// </summary>
-		internal Properties.BuiltInDocumentPropertyCollection NXTtMRqxW()
+		internal Properties.BuiltInDocumentPropertyCollection GetBuiltInPropertiesOrNull()
 		{
 			return this.builtInProperties;
 		}
@@ -1108,12 +1108,12 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The hash of the password that protects the workbook's structure (0 for none).
 		/// </summary>
-		internal ushort method_81()
+		internal ushort GetPasswordHash()
 		{
 			return this.passwordHash;
 		}
 
-		internal void method_82(ushort hash)
+		internal void SetPasswordHash(ushort hash)
 		{
 			this.passwordHash = hash;
 		}
@@ -1121,12 +1121,12 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Whether the structure (the sheets) of the workbook is protected.
 		/// </summary>
-		internal bool method_79()
+		internal bool GetStructureProtected()
 		{
 			return this.isStructureProtected;
 		}
 
-		internal void method_80(bool value)
+		internal void SetStructureProtected(bool value)
 		{
 			this.isStructureProtected = value;
 		}
@@ -1134,12 +1134,12 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Whether the windows of the workbook are protected.
 		/// </summary>
-		internal bool method_77()
+		internal bool GetWindowProtected()
 		{
 			return this.isWindowProtected;
 		}
 
-		internal void method_78(bool value)
+		internal void SetWindowProtected(bool value)
 		{
 			this.isWindowProtected = value;
 		}
@@ -1147,7 +1147,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Whether the workbook is protected at all, so that its protection records are written.
 		/// </summary>
-		internal bool SkwNIx4SPh()
+		internal bool HasProtection()
 		{
 			return this.isStructureProtected || this.isWindowProtected || this.passwordHash != 0;
 		}
@@ -1155,7 +1155,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Whether the workbook holds a VBA project.
 		/// </summary>
-		internal bool vyVgQ19cd()
+		internal bool HasVbaProject()
 		{
 			return this.hasMacros;
 		}
@@ -1382,7 +1382,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// Drops the drawing group.
 		/// </summary>
-		internal void aRmjhBV2D(Biff.BiffVersionInfo info)
+		internal void RemoveDrawingGroup(Biff.BiffVersionInfo info)
 		{
 			this.drawingGroup = info;
 		}
@@ -1390,7 +1390,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The drawing group of the extended records, made when needed.
 		/// </summary>
-		internal Biff.BiffVersionInfo method_87()
+		internal Biff.BiffVersionInfo GetOrCreateDrawingGroup()
 		{
 			if (this.extendedDrawingGroup == null)
 			{
@@ -1402,7 +1402,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The drawing group of the extended records, or null.
 		/// </summary>
-		internal Biff.BiffVersionInfo A2WMgQj9u()
+		internal Biff.BiffVersionInfo GetDrawingGroup()
 		{
 			return this.extendedDrawingGroup;
 		}

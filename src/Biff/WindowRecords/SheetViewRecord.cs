@@ -51,7 +51,7 @@ namespace Biff.WindowRecords
 				SetFirstVisibleRow(sheet.FirstVisibleRow);
 				SetFirstVisibleColumn(sheet.FirstVisibleColumn);
 
-				int colorIndex = sheet.method_44();
+				int colorIndex = sheet.GetGridlineColorIndex();
 
 				// A result of -1 writes 0x40 in place of a color index.
 				if(colorIndex == -1)

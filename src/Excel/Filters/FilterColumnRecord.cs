@@ -99,7 +99,7 @@ namespace Excel.Filters
             bzz[0] = (byte)126;
             bzz[1] = (byte)8;
             bzz[2] = (byte)1;
-            CellArea cellArea = a.method_4().nswuDYCLt().method_7();
+            CellArea cellArea = a.method_4().GetAutoFilter().method_7();
             // Each bound is cut to its two low bytes, so rows or columns above 65535 wrap around.
             Array.Copy((Array)BitConverter.GetBytes(cellArea.StartRow), 0, (Array)bzz, 4, 2);
             Array.Copy((Array)BitConverter.GetBytes(cellArea.EndRow), 0, (Array)bzz, 6, 2);

@@ -67,7 +67,7 @@ namespace Shapes.Properties
 				case ObjectDataKind.Hyperlink:
 				{
 					Aspose.Cells.Hyperlink hyperlink = new Aspose.Cells.Hyperlink();
-					hyperlink.fS2jFfB3l((Aspose.Cells.Hyperlink)payload);
+					hyperlink.CopyAll((Aspose.Cells.Hyperlink)payload);
 					payload = hyperlink;
 					break;
 				}

@@ -195,7 +195,7 @@ namespace Spreadsheet.Biff
                 headerFooter.Write(writer);
             }
             PageSetupRecords.PageSetupRecord setupRecord = new PageSetupRecords.PageSetupRecord();
-            setupRecord.gk1NnpXI7(pageSetup.JlqeQaHPU());
+            setupRecord.gk1NnpXI7(pageSetup.BuildSetupRecord());
             setupRecord.Write(writer);
             PrinterSettingsRecords.PrintScaleRecord scaleRecord = new PrinterSettingsRecords.PrintScaleRecord();
             scaleRecord.eTONKwuqd(pageSetup); scaleRecord.Write(writer);
@@ -280,10 +280,10 @@ namespace Spreadsheet.Biff
                     worksheets, worksheet, worksheet.r8KrOFpty(), writer);
                 drawingWriter.WriteShapes();
             }
-            if (worksheet.Cells.qBuFoPck9().fBNXQZxI0() != null && worksheet.Cells.qBuFoPck9().fBNXQZxI0().Count != 0)
+            if (worksheet.Cells.qBuFoPck9().GetHeaderFooterPictures() != null && worksheet.Cells.qBuFoPck9().GetHeaderFooterPictures().Count != 0)
             {
                 ObjectDataRecords.ObjectDataRecord objectData = new ObjectDataRecords.ObjectDataRecord();
-                objectData.InitializeShapes(cells.qBuFoPck9().fBNXQZxI0());
+                objectData.InitializeShapes(cells.qBuFoPck9().GetHeaderFooterPictures());
                 objectData.WriteShapeRecord(writer);
             }
             CommentCollection comments = worksheet.Comments;
@@ -421,10 +421,10 @@ namespace Spreadsheet.Biff
                     }
                 }
             }
-            if (worksheet.YFKNKaNJ5() != null)
+            if (worksheet.GetShapeBlock() != null)
             {
                 ShapeBlockRecords.ShapeBlockRecord shapeBlock = new ShapeBlockRecords.ShapeBlockRecord();
-                shapeBlock.hk9Nbaptb((byte[])worksheet.YFKNKaNJ5());
+                shapeBlock.hk9Nbaptb((byte[])worksheet.GetShapeBlock());
                 shapeBlock.Write(writer);
             }
             if (worksheet.ajh != null && worksheet.ajh.Count > 0)
@@ -496,7 +496,7 @@ namespace Spreadsheet.Biff
             writer.SeekTo(bofPosition + 16);
             writer.WriteUInt32((uint)position);
             writer.SeekTo(position);
-            DefaultWidth.DefaultColumnWidthRecord widthRecord = new DefaultWidth.DefaultColumnWidthRecord((ushort)cells.Columns.xUZakjyDH());
+            DefaultWidth.DefaultColumnWidthRecord widthRecord = new DefaultWidth.DefaultColumnWidthRecord((ushort)cells.Columns.GetStandardWidthInCharacters());
             widthRecord.Write(writer);
         }
         private void WriteColumnInfos(BiffStreams.RecordWriter2 writer)
@@ -561,7 +561,7 @@ namespace Spreadsheet.Biff
             visibility.Write(writer);
             if (cells.method_9())
             {
-                StandardWidthRecords.ColumnDefaultsRecord defaults = new StandardWidthRecords.ColumnDefaultsRecord(cells.Columns.xUZakjyDH(), worksheets.method_71());
+                StandardWidthRecords.ColumnDefaultsRecord defaults = new StandardWidthRecords.ColumnDefaultsRecord(cells.Columns.GetStandardWidthInCharacters(), worksheets.method_71());
                 defaults.Write(writer);
             }
         }
@@ -604,8 +604,8 @@ namespace Spreadsheet.Biff
         {
             if (Resources2.FeatureFlags.iew(6728))
             {
-                if (worksheet.EdIN8QKwkl == null) return;
-                ConditionalFormattingCollection formattings = worksheet.EdIN8QKwkl;
+                if (worksheet.ConditionalFormatsOrNull == null) return;
+                ConditionalFormattingCollection formattings = worksheet.ConditionalFormatsOrNull;
                 int count = formattings.Count;
                 if (count < 1) return;
                 int maxRanges = 1026;
@@ -818,7 +818,7 @@ namespace Spreadsheet.Biff
                 DataSorter sorter = worksheet.AutoFilter.bhv;
                 if (sorter != null && sorter.method_0().Count > 0)
                 {
-                    CellArea sortArea = sorter.P888x8yUw();
+                    CellArea sortArea = sorter.GetSortedArea();
                     SortStateRecords.SortStateRecord sortState = new SortStateRecords.SortStateRecord();
                     sortState.dZdN7yU7F(sorter, sortArea);
                     sortState.Write(writer);

@@ -217,7 +217,7 @@ namespace Spreadsheet.Import
                 format.RowInputRow = BitConverter.ToUInt16(recordData, 8);
                 format.RowInputColumn = BitConverter.ToUInt16(recordData, 10);
             }
-            cell.method_53(format);
+            cell.SetDataTableRecord(format);
         }
         private void ReadSharedFormula(Cell cell, MemoryReader reader)
         {
@@ -551,7 +551,7 @@ namespace Spreadsheet.Import
                 ushort lastColumn = BitConverter.ToUInt16(recordData, 2);
                 if (lastColumn >= 0x100)
                 {
-                    cells.Columns.method_0().YAf8P3gRd(recordData);
+                    cells.Columns.method_0().LoadColumnRecord(recordData);
                     cells.Columns.method_0().RCON39ndS(firstColumn);
                     for (int j = firstColumn; j <= 0xff; j++)
                     {
@@ -567,7 +567,7 @@ namespace Spreadsheet.Import
                             return;
                         }
                         Column column = cells.Columns[i];
-                        column.YAf8P3gRd(recordData);
+                        column.LoadColumnRecord(recordData);
                         if (column.method_3() > cells.method_27())
                         {
                             cells.method_28(column.method_3());

@@ -613,7 +613,7 @@ namespace Spreadsheet.Import
 			int offset = 12;
 
 			int count = System.BitConverter.ToUInt16(recordData, 12);
-			fcond.D8sYSHdHZ = ((recordData[14] & 0x1) != 0);
+			fcond.NeedsRecalculation = ((recordData[14] & 0x1) != 0);
 
 			int sqref = (System.BitConverter.ToUInt16(recordData, 12 + 2) >> 1);
 

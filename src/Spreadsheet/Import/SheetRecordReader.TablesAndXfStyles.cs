@@ -82,7 +82,7 @@ namespace Spreadsheet.Import
                listObject.method_16(BitConverter.ToUInt32(recordData, offset + 28));
                if ((listObject.method_15() & 2u) != 0u)
                {
-                  listObject.Q10yfVT0l().Range = listObject.n9bntX9sO();
+                  listObject.Q10yfVT0l().Range = listObject.GetAreaReference();
                }
                listObject.method_29(BitConverter.ToInt32(recordData, offset + 32));
                listObject.method_30(BitConverter.ToInt32(recordData, offset + 36));
@@ -107,7 +107,7 @@ namespace Spreadsheet.Import
                   ListColumn column = new ListColumn(listObject.ListColumns);
                   listObject.ListColumns.dwq(column);
                   column.H37xZ17uX(columnIndex);
-                  column.hNOHi8Cr3 = BitConverter.ToInt32(recordData, offset);
+                  column.FieldId = BitConverter.ToInt32(recordData, offset);
                   column.mLd9dZQfH = BitConverter.ToInt32(recordData, offset + 4);
                   column.wxtiSYFTW = BitConverter.ToInt32(recordData, offset + 8);
                   column.qsO84013m((TotalsCalculation)recordData[offset + 12]);

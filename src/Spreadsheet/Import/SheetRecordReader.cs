@@ -334,7 +334,7 @@ namespace Spreadsheet.Import
                         break;
 
                         case 0x866:
-                            ReadBiffRecords(reader, this.worksheets.method_87());
+                            ReadBiffRecords(reader, this.worksheets.GetOrCreateDrawingGroup());
                         break;
 
                         case 0x896:
@@ -369,12 +369,12 @@ namespace Spreadsheet.Import
                         }
                         case 0x12:
                             this.ReadRecordData(reader);
-                            this.worksheets.method_80((this.recordLength != 0) && (this.recordData[0] == 1));
+                            this.worksheets.SetStructureProtected((this.recordLength != 0) && (this.recordData[0] == 1));
                         break;
 
                         case 0x13:
                             this.ReadRecordData(reader);
-                            this.worksheets.method_82(BitConverter.ToUInt16(this.recordData, 0));
+                            this.worksheets.SetPasswordHash(BitConverter.ToUInt16(this.recordData, 0));
                         break;
 
                         case 0x17:
@@ -387,7 +387,7 @@ namespace Spreadsheet.Import
 
                         case 0x19:
                             this.ReadRecordData(reader);
-                            this.worksheets.method_78(this.recordData[0] == 1);
+                            this.worksheets.SetWindowProtected(this.recordData[0] == 1);
                         break;
 
                         case 0x2F:

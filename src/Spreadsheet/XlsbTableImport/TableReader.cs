@@ -138,7 +138,7 @@ namespace Spreadsheet.XlsbTableImport
             string columnName = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.eekRPfKlg(recordData, ref offset);
             Aspose.Cells.Tables.ListColumn column = new Aspose.Cells.Tables.ListColumn(table.ListColumns, columnName, index);
             table.ListColumns.Add(column);
-            column.hNOHi8Cr3 = BitConverter.ToInt32(recordData, 0);
+            column.FieldId = BitConverter.ToInt32(recordData, 0);
             Aspose.Cells.Tables.TotalsCalculation calculation = AVZTB55ExSpFa9JBJLb.EnumConverter.p4aFNtmkW(BitConverter.ToInt32(recordData, 4));
             column.qsO84013m(calculation);
             column.NuKp7841G[0] = BitConverter.ToInt32(recordData, 8);

@@ -852,7 +852,7 @@ namespace Spreadsheet.Xml
                 // an entry, and the name is then recorded with index 0.
                 if (styleName.ToLower() == FeatureFlags.IUuZohKNx(635340))
                 {
-                    _worksheets.tHUNZNEpx6(style);
+                    _worksheets.SetDefaultStyle(style);
                 }
                 else
                 {

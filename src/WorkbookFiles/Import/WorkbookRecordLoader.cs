@@ -93,11 +93,11 @@ namespace WorkbookFiles.Import
 		{
 			byteVal = loader.ReadRecordBytes(reader);
 			WorksheetCollection mWorksheets = Book.Worksheets;
-			mWorksheets.method_82(BitConverter.ToUInt16(byteVal,0));
+			mWorksheets.SetPasswordHash(BitConverter.ToUInt16(byteVal,0));
 			bool b1904 = ((byteVal[4] & 0x0001) == 0) ? false : true;
 			bool bSaveExternalLinkVL = ((byteVal[4] & 0x0002) == 0) ? false : true;
-			mWorksheets.method_80(b1904);
-			mWorksheets.method_78(bSaveExternalLinkVL);
+			mWorksheets.SetStructureProtected(b1904);
+			mWorksheets.SetWindowProtected(bSaveExternalLinkVL);
 		}
 		
 		private void LoadDefinedName()
@@ -329,7 +329,7 @@ namespace WorkbookFiles.Import
 						Sheets.Psq059UOA().Settings.method_19(BitConverter.ToInt32(byteVal,12));
 						Sheets.Psq059UOA().Settings.SheetTabBarWidth = BitConverter.ToInt32(byteVal,16);
 						Sheets.ava(BitConverter.ToInt32(byteVal,20));
-						Sheets.wbQwkaYB0(BitConverter.ToInt32(byteVal,24));
+						Sheets.SetFirstSelectedTab(BitConverter.ToInt32(byteVal,24));
 						//Option flags
 						Sheets.Psq059UOA().Settings.IsHidden = ((byteVal[28] & 1) == 0) ? false : true;
 						Sheets.Psq059UOA().Settings.IsMinimized = ((byteVal[28] & 4) == 0) ? false : true;

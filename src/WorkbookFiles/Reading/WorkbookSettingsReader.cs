@@ -303,13 +303,13 @@ namespace WorkbookFiles.Reading
             if (splitModeX == 0)
             {
                 if (isSplit)
-                    panes.xQcmiNRFb(splitPositionX * 15, 0, topRow, 0);
+                    panes.SetSplitPanes(splitPositionX * 15, 0, topRow, 0);
                 else
                 {
                     // Frozen-pane count includes the split column, for example split column 5 with
                     // left column 2 gives 4.
                     int count = splitPositionX - leftColumn + 1;
-                    panes.jNwKMESxe(splitPositionX, 0, count, 0);
+                    panes.SetFrozenPanes(splitPositionX, 0, count, 0);
                 }
                 panes.AOL92bmbO();
 
@@ -328,11 +328,11 @@ namespace WorkbookFiles.Reading
             else if (splitModeY == 0)
             {
                 if (isSplit)
-                    panes.xQcmiNRFb(0, splitPositionY * 15, 0, bottomPosition);
+                    panes.SetSplitPanes(0, splitPositionY * 15, 0, bottomPosition);
                 else
                 {
                     int count = splitPositionY - rightPosition + 1;
-                    panes.jNwKMESxe(0, splitPositionY, 0, count);
+                    panes.SetFrozenPanes(0, splitPositionY, 0, count);
                 }
                 panes.AOL92bmbO();
 
@@ -349,14 +349,14 @@ namespace WorkbookFiles.Reading
             else
             {
                 if (isSplit)
-                    panes.xQcmiNRFb(splitPositionX * 15, splitPositionY * 15, topRow, bottomPosition);
+                    panes.SetSplitPanes(splitPositionX * 15, splitPositionY * 15, topRow, bottomPosition);
                 else
                 {
                     // Unlike the single-direction cases, the two-direction freeze counts omit the
                     // +1.
                     int columns = splitPositionX - leftColumn;
                     int rows = splitPositionY - rightPosition;
-                    panes.jNwKMESxe(splitPositionX, splitPositionY, columns, rows);
+                    panes.SetFrozenPanes(splitPositionX, splitPositionY, columns, rows);
                 }
                 panes.AOL92bmbO();
 
@@ -451,7 +451,7 @@ namespace WorkbookFiles.Reading
                     return;
                 Color color = Color.FromArgb(argb);
                 for (int i = 0; i < omwb.Worksheets.Count; i++)
-                    omwb.Worksheets[i].method_43(color);
+                    omwb.Worksheets[i].SetGridlineColor(color);
             }
             else if (itemName == FeatureFlags.GetString(633022))
             {

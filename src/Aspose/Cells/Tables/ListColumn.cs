@@ -21,7 +21,7 @@ namespace Aspose.Cells.Tables
 		private Style insertRowStyle;
 
 		// The field id of the column.
-		internal int hNOHi8Cr3;
+		internal int FieldId;
 
 		// The data type and the XML data type of the column's field, as stored.
 		internal int mLd9dZQfH;
@@ -38,7 +38,7 @@ namespace Aspose.Cells.Tables
 		internal byte[] B4rsHC2m0;
 
 		// The XML map settings of the column.
-		internal XmlColumnProperty vyntPeNgH;
+		internal XmlColumnProperty XmlMapSettings;
 
 		internal ListColumn(ListColumnCollection listColumns)
 		{
@@ -123,7 +123,7 @@ namespace Aspose.Cells.Tables
 
 		internal int[] DxfIds => NuKp7841G;
 
-		public XmlColumnProperty XmlColumnProperties => vyntPeNgH;
+		public XmlColumnProperty XmlColumnProperties => XmlMapSettings;
 
 		internal string GetCalculatedFormula()
 		{
@@ -187,14 +187,14 @@ namespace Aspose.Cells.Tables
 			calculatedFormula = source.calculatedFormula;
 			totalsRowFormula = source.totalsRowFormula;
 			isArrayFormula = source.isArrayFormula;
-			hNOHi8Cr3 = source.hNOHi8Cr3;
+			FieldId = source.FieldId;
 			mLd9dZQfH = source.mLd9dZQfH;
 			wxtiSYFTW = source.wxtiSYFTW;
 			MRake5G1l = source.MRake5G1l;
 			NuKp7841G = (int[])source.NuKp7841G.Clone();
 			KEHb4f35h = source.KEHb4f35h == null ? null : (byte[])source.KEHb4f35h.Clone();
 			B4rsHC2m0 = source.B4rsHC2m0 == null ? null : (byte[])source.B4rsHC2m0.Clone();
-			vyntPeNgH = source.vyntPeNgH;
+			XmlMapSettings = source.XmlMapSettings;
 		}
 	}
 }

@@ -56,7 +56,7 @@ namespace Aspose.Cells.Tables
 		internal DataSorter Wxh5FfbfQ;
 
 		// The relationships of the table part, by id.
-		internal Hashtable yrlsTyGD3;
+		internal Hashtable PartRelationships;
 
 		internal ListObject(ListObjectCollection listObjects)
 		{
@@ -388,7 +388,7 @@ namespace Aspose.Cells.Tables
 		/// <summary>
 		/// The reference of the table's cells, such as A1:C5.
 		/// </summary>
-		internal string n9bntX9sO()
+		internal string GetAreaReference()
 		{
 			CellArea area = default(CellArea);
 			area.StartRow = startRow;
@@ -402,8 +402,8 @@ namespace Aspose.Cells.Tables
 
 		internal Hashtable Relationships
 		{
-			get { return yrlsTyGD3; }
-			set { yrlsTyGD3 = value; }
+			get { return PartRelationships; }
+			set { PartRelationships = value; }
 		}
 
 		internal Style GetHeaderRowStyle()

@@ -14,10 +14,10 @@ namespace Biff.Records.WorksheetCollection
         {
             base.dvoIq65sW = 534;
             aRHKwoGEL = new byte[6];
-            Array.Copy(BitConverter.GetBytes(worksheets.method_81()), 0, aRHKwoGEL, 0, 2);
-            if (worksheets.method_79())
+            Array.Copy(BitConverter.GetBytes(worksheets.GetPasswordHash()), 0, aRHKwoGEL, 0, 2);
+            if (worksheets.GetStructureProtected())
                 aRHKwoGEL[4] |= 0x1;
-            if (worksheets.method_77())
+            if (worksheets.GetWindowProtected())
                 aRHKwoGEL[4] |= 0x2;
         }
     }
