@@ -901,7 +901,7 @@ namespace AreaSeriesDrawing
                     using (Brush brush = BrushFactory.CreateFillBrush(series.GetArea(), bounds))
                     {
                         context.FillPolygon(brush, outline);
-                        context.DrawPolygon(PenRenderer.mgg3sitiH(series.method_6()), outline);
+                        context.DrawPolygon(PenRenderer.CreatePen(series.method_6()), outline);
                     }
                     PointF first = outline[0];
                     // The fill outline leaves the left edge implicit, so a vertical line from the
@@ -1018,7 +1018,7 @@ namespace AreaSeriesDrawing
                     {
                         context.FillPolygon(brush, outline);
                     }
-                    context.DrawPolygon(PenRenderer.mgg3sitiH(layerSeries.method_6()), outline);
+                    context.DrawPolygon(PenRenderer.CreatePen(layerSeries.method_6()), outline);
                 }
             }
             if (hasDropLines)
@@ -1558,7 +1558,7 @@ namespace AreaSeriesDrawing
         private static void DrawRibbonSegment(RenderContext context, ChartModel chart, DataPoint point, PointF[] corners)
         {
             FillStyle fill = point.method_3();
-            using (Pen pen = PenRenderer.mgg3sitiH(point.method_4()))
+            using (Pen pen = PenRenderer.CreatePen(point.method_4()))
             {
                 // A larger summed y means a face lower on screen. Elevation decides which of the
                 // two horizontal faces is painted first and ends up covered.
@@ -1604,7 +1604,7 @@ namespace AreaSeriesDrawing
         private static void DrawRibbonFaces(RenderContext context, ChartModel chart, DataPoint point, PointF[] lowerFront, PointF[] lowerBack, PointF[] upperFront, PointF[] upperBack)
         {
             FillStyle fill = point.method_3();
-            using (Pen pen = PenRenderer.mgg3sitiH(point.method_4()))
+            using (Pen pen = PenRenderer.CreatePen(point.method_4()))
             {
                 PointF[] lower, upper;
                 if (chart.Rotation > 90 && chart.Rotation <= 270)
@@ -1679,7 +1679,7 @@ namespace AreaSeriesDrawing
                 int topIndex = layers.Count - 1;
                 DataPoint topPoint = lastPoints[topIndex - 1];
                 FillStyle fill = topPoint.method_3();
-                using (Pen pen = PenRenderer.mgg3sitiH(topPoint.method_4()))
+                using (Pen pen = PenRenderer.CreatePen(topPoint.method_4()))
                 {
                     PointF[] crossing;
                     bool crosses = TryGetCrossing(topLayer, baseLayer, slot, out crossing);
@@ -1717,7 +1717,7 @@ namespace AreaSeriesDrawing
             {
                 DataPoint point = lastPoints[layerIndex - 1];
                 FillStyle fill = point.method_3();
-                using (Pen pen = PenRenderer.mgg3sitiH(point.method_4()))
+                using (Pen pen = PenRenderer.CreatePen(point.method_4()))
                 {
                     IList lower = (IList)layers[layerIndex - 1];
                     IList upper = (IList)layers[layerIndex];
@@ -1741,7 +1741,7 @@ namespace AreaSeriesDrawing
             {
                 DataPoint point = lastPoints[layerIndex - 1];
                 FillStyle fill = point.method_3();
-                using (Pen pen = PenRenderer.mgg3sitiH(point.method_4()))
+                using (Pen pen = PenRenderer.CreatePen(point.method_4()))
                 {
                     IList lower = (IList)layers[layerIndex - 1];
                     IList upper = (IList)layers[layerIndex];

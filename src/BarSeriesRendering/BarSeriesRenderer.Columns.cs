@@ -940,7 +940,7 @@ namespace BarSeriesRendering
                             if (chartArea.Rotation >= 90 && chartArea.Rotation < 270)
                                 metaIdx = 1;
 
-                            // Pair [DataPoint, points returned by ComputeSegmentPoints] that vXhb4OvAr reads
+                            // Pair [DataPoint, points returned by ComputeSegmentPoints] that DrawLineRibbons reads
                             // when drawing the area.
                             object[] pointLoc = new object[2];
                             pointLoc[0] = sVal;
@@ -961,7 +961,7 @@ namespace BarSeriesRendering
 
                     // The area is drawn once per series, from all its collected points, and then
                     // the list is emptied for the next series.
-                    SeriesRendering.BarSeriesDrawing.vXhb4OvAr(context, chartArea, aryTick);
+                    SeriesRendering.BarSeriesDrawing.DrawLineRibbons(context, chartArea, aryTick);
                     aryTick.Clear();
 
                     // Labels are recorded per series after its area is drawn, then the list is
@@ -1052,7 +1052,7 @@ namespace BarSeriesRendering
                     }
 
                     // The area is drawn once per series from the collected points.
-                    SeriesRendering.BarSeriesDrawing.vXhb4OvAr(context, chartArea, aryTick);
+                    SeriesRendering.BarSeriesDrawing.DrawLineRibbons(context, chartArea, aryTick);
                     aryTick.Clear();
 
                     // Labels for the series are recorded after its area is drawn.

@@ -15,7 +15,7 @@ namespace ChartGroups
         /// <summary>
         /// The chart that the groups belong to.
         /// </summary>
-        internal Aspose.Cells.Charts.Chart ubjKdYGxn()
+        internal Aspose.Cells.Charts.Chart GetChart()
         {
             return chart;
         }

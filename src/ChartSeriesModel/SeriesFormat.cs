@@ -460,7 +460,7 @@ namespace ChartSeriesModel
 			}
 			if (this.owner is ChartGroup)
 			{
-				return ((ChartGroup)this.owner).method_0().ubjKdYGxn();
+				return ((ChartGroup)this.owner).method_0().GetChart();
 			}
 			return null;
 		}

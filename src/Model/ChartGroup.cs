@@ -82,7 +82,7 @@ namespace Model
 
         private Chart GetChart()
         {
-            return this.groups == null ? null : this.groups.ubjKdYGxn();
+            return this.groups == null ? null : this.groups.GetChart();
         }
 
         internal ChartType method_11()

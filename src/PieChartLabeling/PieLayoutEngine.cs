@@ -537,7 +537,7 @@ namespace PieChartLabeling
 			// vertical side. If neither is clear, no line is drawn.
 			int id = GetRegionIndex(point,rectangle);
 
-			using (System.Drawing.Pen pen = PenRenderer.mgg3sitiH(pStyle))
+			using (System.Drawing.Pen pen = PenRenderer.CreatePen(pStyle))
 			{
 
     

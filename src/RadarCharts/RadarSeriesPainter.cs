@@ -73,7 +73,7 @@ namespace RadarCharts
                     {
                         pen.Dispose();
                     }
-                    pen = PenRenderer.mgg3sitiH(point.method_4());
+                    pen = PenRenderer.CreatePen(point.method_4());
                     // Distance is scaled from the axis minimum to the maximum over the radius,
                     // e.g. min 0, max 200, value 50 and radius 100 give 25. Equal min and max
                     // divide by zero.
@@ -113,7 +113,7 @@ namespace RadarCharts
             {
                 if (pen == null)
                 {
-                    pen = PenRenderer.mgg3sitiH(series.method_6());
+                    pen = PenRenderer.CreatePen(series.method_6());
                 }
                 BarRenderer.DrawSeriesLine(context, series, linePoints, pen, bounds);
             }
@@ -157,7 +157,7 @@ namespace RadarCharts
             {
                 context.FillPolygon(brush, polygon);
             }
-            using (Pen pen = PenRenderer.mgg3sitiH(series.method_6()))
+            using (Pen pen = PenRenderer.CreatePen(series.method_6()))
             {
                 context.DrawPolygon(pen, polygon);
             }

@@ -597,7 +597,7 @@ if(sctYit	==0)
 			}
 			// The area is filled per series, from the collected vertices, before its labels are
 			// placed. Both lists are cleared so that the next series starts empty.
-			vXhb4OvAr(context,chart, lineNodes);
+			DrawLineRibbons(context,chart, lineNodes);
 			lineNodes.Clear();
 			PositionDataLabels(context,chart, lstLine);
 			lstLine.Clear();
@@ -657,7 +657,7 @@ if(sctYit	==0)
 					lstLine.Add(ptl);
 				}
 			}
-			vXhb4OvAr(context,chart, lineNodes);
+			DrawLineRibbons(context,chart, lineNodes);
 			lineNodes.Clear();
 			PositionDataLabels(context,chart, lstLine);
 			lstLine.Clear();

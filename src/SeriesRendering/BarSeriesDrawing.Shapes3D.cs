@@ -193,7 +193,7 @@ namespace SeriesRendering
                     // Shapes and labels are flushed after each series, so both lists only ever
                     // hold one series at a time. Clearing them is required, or the next series
                     // would redraw these points.
-                    vXhb4OvAr(g, myFocus, points);
+                    DrawLineRibbons(g, myFocus, points);
                     points.Clear();
 
                     PositionDataLabels(g, myFocus, labels);
@@ -256,7 +256,7 @@ namespace SeriesRendering
                         }
                     }
 
-                    vXhb4OvAr(g, myFocus, points);
+                    DrawLineRibbons(g, myFocus, points);
                     points.Clear();
 
                     PositionDataLabels(g, myFocus, labels);
@@ -620,14 +620,14 @@ namespace SeriesRendering
             switch (mySer.BarShape)
             {
                 case BarShapeKind.Cylinder:
-                    i3wzaCRb4(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, (float)startRatio, (float)endRatio);
+                    DrawClusteredRoundColumn(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, (float)startRatio, (float)endRatio);
                     break;
                 case BarShapeKind.Cone:
                     if (mySer.method_30() || mySer.method_32())
                     {
                         double positiveMax, negativeMax;
 
-                        NKvrGvNs8(mySer.FDNLu3M7d(), myItem.cri(), out positiveMax, out negativeMax);
+                        GetPercentStackExtremes(mySer.FDNLu3M7d(), myItem.cri(), out positiveMax, out negativeMax);
 
                         // A zero value reuses the previous point's ratio, so an empty segment does
                         // not change the taper.
@@ -658,14 +658,14 @@ namespace SeriesRendering
                     // drawn by the caller.
                     lastRatio = startRatio;
 
-                    i3wzaCRb4(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, (float)startRatio, (float)endRatio);
+                    DrawClusteredRoundColumn(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, (float)startRatio, (float)endRatio);
                     break;
                 case BarShapeKind.Pyramid:
                     if (mySer.method_30())
                     {
                         double positiveMax, negativeMax;
 
-                        ctn(mySer.FDNLu3M7d(), myItem.cri(), out positiveMax, out negativeMax);
+                        GetStackExtremes(mySer.FDNLu3M7d(), myItem.cri(), out positiveMax, out negativeMax);
 
                         if (myItem.YValue == 0)
                         {
@@ -687,7 +687,7 @@ namespace SeriesRendering
                     {
                         double positiveMax, negativeMax;
 
-                        NKvrGvNs8(mySer.FDNLu3M7d(), myItem.cri(), out positiveMax, out negativeMax);
+                        GetPercentStackExtremes(mySer.FDNLu3M7d(), myItem.cri(), out positiveMax, out negativeMax);
 
                         if (myItem.YValue == 0)
                         {
@@ -709,20 +709,20 @@ namespace SeriesRendering
                     {
                         // An unstacked pyramid takes its start ratio from the point itself and
                         // always ends at 1.
-                        startRatio = (float)vh8RPd6Sg(myItem);
+                        startRatio = (float)GetTopWidthRatio(myItem);
                         endRatio = 1;
                     }
 
                     lastRatio = startRatio;
 
-                    i3wzaCRb4(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, (float)startRatio, (float)endRatio);
+                    DrawClusteredRoundColumn(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, (float)startRatio, (float)endRatio);
                     break;
                 case BarShapeKind.Rectangle:
                     {
                         // A rectangle keeps both ratios at 1, and lastRatio is still updated so
                         // following zero values inherit 1.
                         lastRatio = startRatio;
-                        cto(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, (float)startRatio, (float)endRatio);
+                        DrawClusteredBoxColumn(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, (float)startRatio, (float)endRatio);
                     }
                     break;
                 case BarShapeKind.CylinderEx:
@@ -730,7 +730,7 @@ namespace SeriesRendering
                     {
                         double positiveMax, negativeMax;
 
-                        NKvrGvNs8(mySer.FDNLu3M7d(), myItem.cri(), out positiveMax, out negativeMax);
+                        GetPercentStackExtremes(mySer.FDNLu3M7d(), myItem.cri(), out positiveMax, out negativeMax);
 
                         if (myItem.YValue == 0)
                         {
@@ -753,13 +753,13 @@ namespace SeriesRendering
 
                     lastRatio = startRatio;
 
-                    cto(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, (float)startRatio, (float)endRatio);
+                    DrawClusteredBoxColumn(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, (float)startRatio, (float)endRatio);
                     break;
                 case BarShapeKind.PyramidEx:
                     if (mySer.method_30())
                     {
                         double positiveMax, negativeMax;
-                        ctn(mySer.FDNLu3M7d(), myItem.cri(), out positiveMax, out negativeMax);
+                        GetStackExtremes(mySer.FDNLu3M7d(), myItem.cri(), out positiveMax, out negativeMax);
 
                         if (myItem.YValue == 0)
                         {
@@ -781,7 +781,7 @@ namespace SeriesRendering
                     {
                         double positiveMax, negativeMax;
 
-                        NKvrGvNs8(mySer.FDNLu3M7d(), myItem.cri(), out positiveMax, out negativeMax);
+                        GetPercentStackExtremes(mySer.FDNLu3M7d(), myItem.cri(), out positiveMax, out negativeMax);
 
                         if (myItem.YValue == 0)
                         {
@@ -801,13 +801,13 @@ namespace SeriesRendering
                     }
                     else
                     {
-                        startRatio = (float)vh8RPd6Sg(myItem);
+                        startRatio = (float)GetTopWidthRatio(myItem);
                         endRatio = 1;
                     }
 
                     lastRatio = startRatio;
 
-                    cto(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, (float)startRatio, (float)endRatio);
+                    DrawClusteredBoxColumn(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, (float)startRatio, (float)endRatio);
                     break;
                 default:
                     break;
@@ -979,7 +979,7 @@ namespace SeriesRendering
         /// plot box, baseY the pixel of its base and length its signed length (negative upwards);
         /// startRatio and endRatio scale its cross-section at the value end and at the base.
         /// </summary>
-        private static void i3wzaCRb4(RenderContext g, DataPoint item, ChartModel myFocus, float left, float barWidth, float margin, float baseY, float length, float startRatio, float endRatio)
+        private static void DrawClusteredRoundColumn(RenderContext g, DataPoint item, ChartModel myFocus, float left, float barWidth, float margin, float baseY, float length, float startRatio, float endRatio)
         {
             float depth = Math.Max(0f, myFocus.method_13().GetBoxDepth() - 2f * margin);
             DrawShape(g, item, myFocus, left, barWidth, baseY + length, baseY, margin, depth, startRatio, endRatio, true);
@@ -987,9 +987,9 @@ namespace SeriesRendering
 
         /// <summary>
         /// The box (or pyramid, where the ratios narrow it) of a 3-D column chart whose series sit
-        /// side by side; the parameters are those of i3wzaCRb4.
+        /// side by side; the parameters are those of DrawClusteredRoundColumn.
         /// </summary>
-        private static void cto(RenderContext g, DataPoint item, ChartModel myFocus, float left, float barWidth, float margin, float baseY, float length, float startRatio, float endRatio)
+        private static void DrawClusteredBoxColumn(RenderContext g, DataPoint item, ChartModel myFocus, float left, float barWidth, float margin, float baseY, float length, float startRatio, float endRatio)
         {
             float depth = Math.Max(0f, myFocus.method_13().GetBoxDepth() - 2f * margin);
             DrawShape(g, item, myFocus, left, barWidth, baseY + length, baseY, margin, depth, startRatio, endRatio, false);
@@ -997,11 +997,11 @@ namespace SeriesRendering
 
         /// <summary>
         /// The box (ratio 1) or pyramid (ratio 0) of a 3-D column chart whose series stand one
-        /// behind another: baseY and length as for i3wzaCRb4, left and barWidth the bar's left
+        /// behind another: baseY and length as for DrawClusteredRoundColumn, left and barWidth the bar's left
         /// edge and width, seriesDepth the depth of its bar in the row of series rankMarker of
         /// rankSer (counted from 1, front first).
         /// </summary>
-        private static void ctl(RenderContext g, DataPoint item, ChartModel myFocus, float baseY, float length, float left, float barWidth, float seriesDepth, int rankMarker, int rankSer, float ratio)
+        private static void DrawDepthBoxColumn(RenderContext g, DataPoint item, ChartModel myFocus, float baseY, float length, float left, float barWidth, float seriesDepth, int rankMarker, int rankSer, float ratio)
         {
             float row = myFocus.method_13().GetBoxDepth() / Math.Max(1, rankSer);
             float setBack = row * (rankMarker - 1) + Math.Max(0f, row - seriesDepth) / 2f;
@@ -1010,9 +1010,9 @@ namespace SeriesRendering
 
         /// <summary>
         /// The cylinder (ratio 1) or cone (ratio 0) of a 3-D column chart whose series stand one
-        /// behind another; the parameters are those of ctl.
+        /// behind another; the parameters are those of DrawDepthBoxColumn.
         /// </summary>
-        private static void LQdgtMHob(RenderContext g, DataPoint item, ChartModel myFocus, float baseY, float length, float left, float barWidth, float seriesDepth, int rankMarker, int rankSer, float ratio)
+        private static void DrawDepthRoundColumn(RenderContext g, DataPoint item, ChartModel myFocus, float baseY, float length, float left, float barWidth, float seriesDepth, int rankMarker, int rankSer, float ratio)
         {
             float row = myFocus.method_13().GetBoxDepth() / Math.Max(1, rankSer);
             float setBack = row * (rankMarker - 1) + Math.Max(0f, row - seriesDepth) / 2f;
@@ -1103,7 +1103,7 @@ namespace SeriesRendering
         /// The stack extremes at a category of a stacked chart: the sum of the positive values and
         /// the sum of the negative values of every series in the collection at that point.
         /// </summary>
-        private static void ctn(ChartSeriesList collection, int pointIndex, out double positiveMax, out double negativeMax)
+        private static void GetStackExtremes(ChartSeriesList collection, int pointIndex, out double positiveMax, out double negativeMax)
         {
             positiveMax = 0;
             negativeMax = 0;
@@ -1123,9 +1123,9 @@ namespace SeriesRendering
         /// The stack extremes at a category of a 100% stacked chart: the positive and negative
         /// sums as percentages of the sum of the absolute values.
         /// </summary>
-        private static void NKvrGvNs8(ChartSeriesList collection, int pointIndex, out double positiveMax, out double negativeMax)
+        private static void GetPercentStackExtremes(ChartSeriesList collection, int pointIndex, out double positiveMax, out double negativeMax)
         {
-            ctn(collection, pointIndex, out positiveMax, out negativeMax);
+            GetStackExtremes(collection, pointIndex, out positiveMax, out negativeMax);
             double total = positiveMax - negativeMax;
             if (total == 0)
                 return;
@@ -1137,7 +1137,7 @@ namespace SeriesRendering
         /// The width ratio at the top of an unstacked shape that narrows to the value axis' end:
         /// the share of the axis left above the value (1 where the axis end is 0).
         /// </summary>
-        private static double vh8RPd6Sg(DataPoint item)
+        private static double GetTopWidthRatio(DataPoint item)
         {
             ChartSeries series = item.method_1().method_0();
             ChartModel chart = series.GetModel();
@@ -1153,7 +1153,7 @@ namespace SeriesRendering
         /// ComputeSegmentPoints] is joined to the next by a band filled with the point's fill and
         /// outlined with its line; a null entry breaks the line.
         /// </summary>
-        internal static void vXhb4OvAr(RenderContext g, ChartModel myFocus, ArrayList points)
+        internal static void DrawLineRibbons(RenderContext g, ChartModel myFocus, ArrayList points)
         {
             for (int k = 1; k < points.Count; k++)
             {
@@ -1314,16 +1314,16 @@ namespace SeriesRendering
             switch (mySer.BarShape)
             {
                 case BarShapeKind.Cylinder:
-                    LQdgtMHob(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, rankMarker, rankSer, 1f);
+                    DrawDepthRoundColumn(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, rankMarker, rankSer, 1f);
                     return;
                 case BarShapeKind.Cone:
-                    LQdgtMHob(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, rankMarker, rankSer, 0f);
+                    DrawDepthRoundColumn(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, rankMarker, rankSer, 0f);
                     return;
                 case BarShapeKind.Rectangle:
-                    ctl(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, rankMarker, rankSer, 1f);
+                    DrawDepthBoxColumn(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, rankMarker, rankSer, 1f);
                     return;
                 case BarShapeKind.CylinderEx:
-                    ctl(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, rankMarker, rankSer, 0f);
+                    DrawDepthBoxColumn(g, myItem, myFocus, midExtend, lineEnd, midLine, yDepth, yTick, rankMarker, rankSer, 0f);
                     return;
                 default:
                     return;

@@ -143,7 +143,7 @@ namespace SeriesRendering
                     // Each point creates its own pen, so the previous one is disposed first. Only
                     // the pen of the last non-null point is left for drawing the series line.
                     if (slicedPen != null) slicedPen.Dispose();
-                    slicedPen = PenRenderer.mgg3sitiH(pt.method_4());
+                    slicedPen = PenRenderer.CreatePen(pt.method_4());
 
                     // Category values are stored as objects and parsed back to int. A non-numeric
                     // entry throws here.
@@ -348,7 +348,7 @@ namespace SeriesRendering
                     // If every point was null, no pen was created, so the series-level format is
                     // used for the line.
                     if (slicedPen == null)
-                        slicedPen = PenRenderer.mgg3sitiH(oneSeries.method_6());
+                        slicedPen = PenRenderer.CreatePen(oneSeries.method_6());
 
                     //画线
                     BarRenderer.DrawSeriesLine(dlChart, oneSeries, slicedPts, slicedPen, rect);

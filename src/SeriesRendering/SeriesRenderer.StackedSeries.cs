@@ -75,7 +75,7 @@ namespace SeriesRendering {
                     // The pen follows the last non-null point's format; the previous one is
                     // disposed before it is replaced.
                     if (pen != null) pen.Dispose();
-                    pen = Charting.Pens.PenRenderer.mgg3sitiH(point.method_4());
+                    pen = Charting.Pens.PenRenderer.CreatePen(point.method_4());
                     // Category labels are expected to hold integers; a label that does not parse
                     // throws.
                     int category = int.Parse(categories[pointIndex].ToString());
@@ -173,7 +173,7 @@ namespace SeriesRendering {
                 if (current.Equals((object)series)) {
                     // If every point was null no pen was made, so the series format is used for
                     // the line.
-                    if (pen == null) pen = Charting.Pens.PenRenderer.mgg3sitiH(current.method_6());
+                    if (pen == null) pen = Charting.Pens.PenRenderer.CreatePen(current.method_6());
                     BarRenderer.DrawSeriesLine(context, current, points, pen, bounds);
                 }
                 if (pen != null) pen.Dispose();

@@ -461,7 +461,7 @@ namespace SeriesRendering
                     {
                         pen.Dispose();
                     }
-                    pen = Charting.Pens.PenRenderer.mgg3sitiH(point.method_4());
+                    pen = Charting.Pens.PenRenderer.CreatePen(point.method_4());
 
                     // On tick marks, the first point sits one pixel inside the left edge. Between
                     // tick marks, it moves half a slot to the centre.
@@ -627,7 +627,7 @@ namespace SeriesRendering
                     // With no non-null point, the pen falls back to the series' own format.
                     if (pen == null)
                     {
-                        pen = Charting.Pens.PenRenderer.mgg3sitiH(current.method_6());
+                        pen = Charting.Pens.PenRenderer.CreatePen(current.method_6());
                     }
                     BarRenderer.DrawSeriesLine(context, current, points, pen, bounds);
                 }

@@ -820,7 +820,7 @@ namespace TrendlineRendering
 			if (pointArray.Length > 1)
 			{
 				// The pen is created for this call only and disposed after drawing.
-				using (Pen pen = Charting.Pens.PenRenderer.mgg3sitiH(trendline.method_0()))
+				using (Pen pen = Charting.Pens.PenRenderer.CreatePen(trendline.method_0()))
 				{
 					if (isCurve)
 						context.DrawCurve(pen, pointArray);

@@ -821,7 +821,7 @@ namespace Charting.DataLabels
 				{
 					context.FillEllipse(brush, box);
 				}
-				using (Pen pen = Charting.Pens.PenRenderer.mgg3sitiH(point.method_4()))
+				using (Pen pen = Charting.Pens.PenRenderer.CreatePen(point.method_4()))
 				{
 					context.DrawEllipse(pen, box);
 				}
@@ -1681,7 +1681,7 @@ namespace Charting.DataLabels
 					{
 						context.FillEllipse(brush, box);
 					}
-					using (Pen pen = Charting.Pens.PenRenderer.mgg3sitiH(series.method_6()))
+					using (Pen pen = Charting.Pens.PenRenderer.CreatePen(series.method_6()))
 					{
 						context.DrawEllipse(pen, box);
 					}

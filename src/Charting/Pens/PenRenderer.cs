@@ -234,8 +234,6 @@ namespace Charting.Pens
             return result;
         }
 
-        internal static Pen mgg3sitiH(BarFormat format) { return CreatePen(format); }
-
         /// <summary>
         /// The picture held in the data of a chart element's background image.
         /// </summary>

@@ -353,7 +353,7 @@ namespace Charting.Rendering
                     graphics.FillEllipse(sb, tempRect);
                 }
                 
-                using(Pen p=PenRenderer.mgg3sitiH(style.method_6()))
+                using(Pen p=PenRenderer.CreatePen(style.method_6()))
                 {
                     graphics.DrawEllipse(p, tempRect);
                 }

@@ -344,7 +344,7 @@ namespace Aspose.Cells.Charts
             else if (_owner is Series)
                 return ((Series)_owner).OcVin2ErS().tw5tRgp93();
             else if (_owner is Model.ChartGroup)
-                return ((Model.ChartGroup)_owner).method_0().ubjKdYGxn();
+                return ((Model.ChartGroup)_owner).method_0().GetChart();
 
             return null;
 
