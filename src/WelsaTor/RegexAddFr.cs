@@ -241,12 +241,12 @@ namespace WelsaTor
 
 
             // A new store is opened on each save, so it reflects the file as it is at that moment.
-            XmlSettingsStore ReConn = new XmlSettingsStore(Session2.Current2.RegexStorePath);
+            XmlSettingsStore store = new XmlSettingsStore(Session2.Current2.RegexStorePath);
 
 
             // The tree is updated only after the store reports success, so a failed write leaves
             // the tree unchanged.
-            if (ReConn.AddEntry(nameTextBox.Text, patternTextBox.Text, true, noteTextBox.Text))
+            if (store.AddEntry(nameTextBox.Text, patternTextBox.Text, true, noteTextBox.Text))
             {
                 (Owner as ConfigFr).InsertNode(nameTextBox.Text, patternTextBox.Text, true, noteTextBox.Text);
                 System.Windows.Forms.MessageBox.Show(Runtime2.StringLookup.Get(8018), Runtime2.StringLookup.Get(8032), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
