@@ -533,7 +533,7 @@ namespace CellAreas
         }
 
         /// <summary>
-        /// Appends a copy of each source area made by YFKNKaNJ5, leaving areas already present in
+        /// Appends a copy of each source area made by CellArea.Copy, leaving areas already present in
         /// place.
         /// </summary>
         internal void CloneAreas(CellAreaCollection source)

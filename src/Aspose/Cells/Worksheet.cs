@@ -7,7 +7,7 @@ namespace Aspose.Cells
 	/// A sheet belongs to one WorksheetCollection; its index is its place there. The collections
 	/// of its objects (shapes, charts, comments, hyperlinks, tables, ...) are made the first time
 	/// they are asked for; the members that give null while nothing was made (r8KrOFpty for
-	/// shapes, EdIN8QKwkl for conditional formats, wS0Ku9AWC for tables) tell writers whether a
+	/// shapes, ConditionalFormatsOrNull for conditional formats, wS0Ku9AWC for tables) tell writers whether a
 	/// part has to be written.
 	/// </remarks>
 	[System.Runtime.InteropServices.ComVisible(true)]
