@@ -24,11 +24,6 @@ namespace Adjustments
             return this.id;
         }
 
-        internal int method_0()
-        {
-            return this.id;
-        }
-
         internal int GetIndex()
         {
             return this.id;
@@ -41,11 +36,6 @@ namespace Adjustments
         internal int GetPropertyId() { return this.id; }
 
         internal int GetValue()
-        {
-            return this.value;
-        }
-
-        internal int Q7kNNBZsV()
         {
             return this.value;
         }

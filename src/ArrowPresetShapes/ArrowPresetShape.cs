@@ -245,9 +245,9 @@ namespace ArrowPresetShapes
 			int adjust3 = 0;
 			// With no adjustments, adjustValues keeps its current contents: the constructor
 			// defaults, or whatever values the previous render stored.
-			if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+			if (RenderContext.ShapeAdjustments.Values.Count > 0)
 			{
-				switch (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count)
+				switch (RenderContext.ShapeAdjustments.Values.Count)
 				{
 				// More than three entries are not parsed. All three values fall back to their
 				// defaults.
@@ -259,52 +259,52 @@ namespace ArrowPresetShapes
 				// A single entry is placed by its id: 327 goes to the first slot, 328 to the
 				// second, and any other id to the third. The remaining slots take their defaults.
 				case 1:
-					if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327)
+					if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327)
 					{
-						adjust1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+						adjust1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
 						adjust2 = 5400;
 						adjust3 = 18900;
 					}
-					else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328)
+					else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328)
 					{
 						adjust1 = 5400;
-						adjust2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+						adjust2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
 						adjust3 = 18900;
 					}
 					else
 					{
 						adjust1 = 5400;
 						adjust2 = 5400;
-						adjust3 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+						adjust3 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
 					}
 					break;
 				// Two entries are recognised only in these ordered id pairs. Any other pair leaves
 				// all three values at zero.
 				case 2:
-					if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328)
+					if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 328)
 					{
-						adjust1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
-						adjust2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV());
+						adjust1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
+						adjust2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue());
 						adjust3 = 18900;
 					}
-					else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+					else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329)
 					{
-						adjust1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+						adjust1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
 						adjust2 = 5400;
-						adjust3 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV());
+						adjust3 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue());
 					}
-					else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+					else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329)
 					{
 						adjust1 = 5400;
-						adjust2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
-						adjust3 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV());
+						adjust2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
+						adjust3 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue());
 					}
 					break;
 				// Exactly three entries are taken by position, and their ids are not checked.
 				case 3:
-					adjust1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
-					adjust2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV());
-					adjust3 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV());
+					adjust1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
+					adjust2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue());
+					adjust3 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue());
 					break;
 				}
 				// The parsed values are stored on the instance, so they persist into later renders
@@ -318,8 +318,8 @@ namespace ArrowPresetShapes
 			{
 				RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.EllipseRibbon, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().GetFillColor(), customShapeInfo);
-			renderer.wS0Ku9AWC(RenderContext.ali());
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.EllipseRibbon, left, top, width, height, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(), RenderContext.alj().GetFillColor(), customShapeInfo);
+			renderer.SetTransform(RenderContext.ali());
 			renderer.pgyvkqntG(Canvas, RenderContext, layoutRectangle);
 			// The base step runs only after the shape has been drawn.
 			base.vmethod_4();

@@ -48,7 +48,7 @@ namespace ArrowShapes
 			RectangleF rect = new RectangleF((float)x, (float)y, (float)width, (float)height);
 			this.Canvas.GetSmoothingMode();
 			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-			ArrayList adjustments = this.RenderContext.ShapeAdjustments.Q7kNNBZsV;
+			ArrayList adjustments = this.RenderContext.ShapeAdjustments.Values;
 			// Defaults must match the constructor's. Otherwise a shape with adjustments would pick
 			// up different defaults from one with none.
 			int adjust1 = -10080;
@@ -57,36 +57,36 @@ namespace ArrowShapes
 			int adjust4 = 4050;
 			int adjust5 = -1800;
 			int adjust6 = 4050;
-			if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+			if (this.RenderContext.ShapeAdjustments.Values.Count > 0)
 			{
 				foreach (object current in adjustments)
 				{
 					ShapeAdjustment adjustment = (ShapeAdjustment)current;
-					if (adjustment.method_0() == 327)
+					if (adjustment.GetId() == 327)
 					{
-						adjust1 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust1 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 328)
+					if (adjustment.GetId() == 328)
 					{
-						adjust2 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust2 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 329)
+					if (adjustment.GetId() == 329)
 					{
-						adjust3 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust3 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 330)
+					if (adjustment.GetId() == 330)
 					{
-						adjust4 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust4 = Convert.ToInt32(adjustment.GetValue());
 					}
 					// Ids 331 and 332 give the third point. The map goes in order: 327 to slot
 					// one, up to 332 to slot six.
-					if (adjustment.method_0() == 331)
+					if (adjustment.GetId() == 331)
 					{
-						adjust5 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust5 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 332)
+					if (adjustment.GetId() == 332)
 					{
-						adjust6 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust6 = Convert.ToInt32(adjustment.GetValue());
 					}
 				}
 				// Replaces the values for this and later calls until the next rebuild. An id left
@@ -107,8 +107,8 @@ namespace ArrowShapes
 			{
 				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout2, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), program);
-			renderer.wS0Ku9AWC(this.RenderContext.ali());
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout2, x, y, width, height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), program);
+			renderer.SetTransform(this.RenderContext.ali());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.vmethod_4();
 		}

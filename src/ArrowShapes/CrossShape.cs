@@ -37,14 +37,14 @@ namespace ArrowShapes
 			// codes 327 to 330 decide which inset each stored value replaces. Entries must appear
 			// in ascending code order, because the pairs and triples are matched position by
 			// position.
-			switch (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count)
+			switch (RenderContext.ShapeAdjustments.Values.Count)
 			{
 			case 1:
-				if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327)
+				if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327)
 				{
 					// Code 327 sets sideInset. Its default, 0.25462964 of the width, equals
 					// 5500/21600, so the default sits on the same 21600 scale as the others.
-					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
+					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
 					// Default head inset is 5200/21600 of the height. With a height of 216, that
 					// gives 52.
 					headInset = bounds.Height * 5200f / 21600f;
@@ -55,18 +55,18 @@ namespace ArrowShapes
 					// gives 81.93.
 					barInset = bounds.Height * 8193f / 21600f;
 				}
-				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328)
+				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328)
 				{
 					sideInset = bounds.Width * 0.25462964f;
-					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
+					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
 					headDepth = bounds.Width * 2630f / 21600f;
 					barInset = bounds.Height * 8193f / 21600f;
 				}
-				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 329)
+				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 329)
 				{
 					sideInset = bounds.Width * 0.25462964f;
 					headInset = bounds.Height * 5200f / 21600f;
-					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
+					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
 					barInset = bounds.Height * 8193f / 21600f;
 				}
 				else
@@ -74,81 +74,81 @@ namespace ArrowShapes
 					sideInset = bounds.Width * 0.25462964f;
 					headInset = bounds.Height * 5200f / 21600f;
 					headDepth = bounds.Width * 2630f / 21600f;
-					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
+					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
 				}
 				break;
 			case 2:
-				if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328)
+				if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 328)
 				{
-					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
-					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
 					headDepth = bounds.Width * 2630f / 21600f;
 					barInset = bounds.Height * 8193f / 21600f;
 				}
-				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329)
 				{
-					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
+					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
 					headInset = bounds.Height * 5200f / 21600f;
-					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
 					barInset = bounds.Height * 8193f / 21600f;
 				}
-				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 330)
+				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 330)
 				{
-					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
+					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
 					headInset = bounds.Height * 5200f / 21600f;
 					headDepth = bounds.Width * 2630f / 21600f;
-					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
 				}
-				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329)
 				{
 					sideInset = bounds.Width * 0.25462964f;
-					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
-					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
+					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
 					barInset = bounds.Height * 8193f / 21600f;
 				}
-				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 330)
+				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 330)
 				{
 					sideInset = bounds.Width * 0.25462964f;
-					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
+					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
 					headDepth = bounds.Width * 2630f / 21600f;
-					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
 				}
-				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 330)
+				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 330)
 				{
 					sideInset = bounds.Width * 0.25462964f;
 					headInset = bounds.Height * 5200f / 21600f;
-					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
-					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
+					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
 				}
 				break;
 			case 3:
-				if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).method_0() == 329)
+				if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetId() == 329)
 				{
-					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
-					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
-					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600f;
+					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
+					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
 					barInset = bounds.Height * 8193f / 21600f;
 				}
-				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).method_0() == 330)
+				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetId() == 330)
 				{
-					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
+					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
 					headInset = bounds.Height * 5200f / 21600f;
-					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
-					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600f;
+					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
+					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
 				}
-				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).method_0() == 330)
+				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetId() == 330)
 				{
 					sideInset = bounds.Width * 0.25462964f;
-					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
-					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
-					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600f;
+					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
+					headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
+					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
 				}
-				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).method_0() == 330)
+				else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetId() == 330)
 				{
-					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
-					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+					sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+					headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
 					headDepth = bounds.Width * 2630f / 21600f;
-					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600f;
+					barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
 				}
 				break;
 			// No adjustments, or more than four, use all four defaults.
@@ -161,10 +161,10 @@ namespace ArrowShapes
 			// With four adjustments the values are taken purely by position, and method_0 is not
 			// checked.
 			case 4:
-				sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
-				headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
-				headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600f;
-				barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[3]).Q7kNNBZsV()) / 21600f;
+				sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+				headInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
+				headDepth = bounds.Width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
+				barInset = bounds.Height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[3]).GetValue()) / 21600f;
 				break;
 			}
 			// Each thickness is the side minus an inset on both sides. For a 216 by 216 box with

@@ -26,14 +26,14 @@ namespace BandShapes
 			float edgeX = 1f;
 			PointF[] points = new PointF[10];
 			GraphicsPath path = new GraphicsPath();
-			switch (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count)
+			switch (RenderContext.ShapeAdjustments.Values.Count)
 			{
 			case 1:
 				// With one adjustment, code 327 sets the head position. Any other code is read as
 				// the band thickness.
-				if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327)
+				if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327)
 				{
-					edgeX = bounds.Width - Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f * bounds.Width;
+					edgeX = bounds.Width - Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f * bounds.Width;
 					bandHeight = bounds.Height - 2f * (bounds.Height * 0.2336574f);
 				}
 				else
@@ -42,14 +42,14 @@ namespace BandShapes
 					// 5047 out of 21600. For a 216 by 216 box that gives edgeX = 161.36 and
 					// bandHeight = 216 - 2*50.47 = 115.06.
 					edgeX = bounds.Width * 0.74703705f;
-					bandHeight = bounds.Height - 2f * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f * bounds.Height);
+					bandHeight = bounds.Height - 2f * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f * bounds.Height);
 				}
 				break;
 			// With two adjustments the order is fixed: head position first, then band thickness.
 			// The codes are not checked here.
 			case 2:
-				edgeX = bounds.Width - Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f * bounds.Width;
-				bandHeight = bounds.Height - 2f * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f * bounds.Height);
+				edgeX = bounds.Width - Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f * bounds.Width;
+				bandHeight = bounds.Height - 2f * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f * bounds.Height);
 				break;
 			default:
 				bandHeight = bounds.Height - 2f * (bounds.Height * 0.2336574f);

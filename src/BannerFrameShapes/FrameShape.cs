@@ -44,7 +44,7 @@ namespace BannerFrameShapes
 				Canvas.FillPath(foldBrush, foldPath);
 				Canvas.FillPath(endBrush, endPath);
 			}
-			if (!RenderContext.VyWqTodJk().method_0()) {
+			if (!RenderContext.VyWqTodJk().IsNone()) {
 				Canvas.DrawPath(pen, mainPath);
 				Canvas.DrawPath(pen, bandPath);
 				Canvas.DrawPath(pen, foldPath);
@@ -70,7 +70,7 @@ namespace BannerFrameShapes
 				var size = 0f;
 				// The curl size uses a 0–21600 scale against the shorter side. For example,
 				// adjustment 2700 with a 400 x 200 box gives 2700 * 200 / 21600 = 25.
-				if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0) size = Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) * (RenderContext.DEq1unbZr() > RenderContext.EQMQ03lHS() ? RenderContext.EQMQ03lHS() : RenderContext.DEq1unbZr()) / 21600;
+				if (RenderContext.ShapeAdjustments.Values.Count > 0) size = Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Values[0]).GetValue()) * (RenderContext.DEq1unbZr() > RenderContext.EQMQ03lHS() ? RenderContext.EQMQ03lHS() : RenderContext.DEq1unbZr()) / 21600;
 				else size = Convert.ToSingle(2761) * (RenderContext.DEq1unbZr() > RenderContext.EQMQ03lHS() ? RenderContext.EQMQ03lHS() : RenderContext.DEq1unbZr()) / 21600;
 				curl = size;
 				// Each case draws the same five parts mirrored or flipped. Cases 3 and 4 put the

@@ -39,12 +39,12 @@ namespace BlockArrowShapes
 			aly.SetSmoothingMode(SmoothingMode.AntiAlias);
 			var p = GraphicsHelper.CreateDashedPen(ama.VyWqTodJk());
 			var array = new PointF[7];
-			if (ama.X0wN7CuYMH.Q7kNNBZsV.Count > 0)
+			if (ama.X0wN7CuYMH.Values.Count > 0)
 			{
 				// The first adjustment value is scaled against 21600, so the bevel is a fraction
 				// of the height. For example, a value of 5400 on a height of 100 gives a depth of
 				// 25.
-				depth = rect.Height * Convert.ToSingle(((ShapeAdjustment)ama.X0wN7CuYMH.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
+				depth = rect.Height * Convert.ToSingle(((ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f;
 			}
 			else
 			{
@@ -221,7 +221,7 @@ namespace BlockArrowShapes
 				}
 			}
 			// The outline is drawn after all fills so that the face shading does not cover it.
-			if (!ama.VyWqTodJk().method_0())
+			if (!ama.VyWqTodJk().IsNone())
 			{
 				if (depth == 0f)
 				{
@@ -361,11 +361,11 @@ namespace BlockArrowShapes
 			aly.ResetTransform();
 			var bounds = ama.method_7();
 			bounds.Width -= depth;
-			if (!ama.VyWqTodJk().method_0())
+			if (!ama.VyWqTodJk().IsNone())
 			{
 				// Half the pen width is trimmed from each side so the text stays inside the
 				// stroke. For example, a 4-unit pen trims 2 units on each edge.
-				bounds.Inflate(-(ama.VyWqTodJk().uqfc7CLWq() / 2f), -(ama.VyWqTodJk().uqfc7CLWq() / 2f));
+				bounds.Inflate(-(ama.VyWqTodJk().GetWidth() / 2f), -(ama.VyWqTodJk().GetWidth() / 2f));
 			}
 			// The text is kept a quarter of the font size away from whichever side it is aligned
 			// to.

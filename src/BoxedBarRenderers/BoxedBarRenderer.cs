@@ -39,7 +39,7 @@ namespace BoxedBarRenderers {
                 Canvas.FillPath(brush, CreateBackLayer());
             }
 
-            if (!RenderContext.VyWqTodJk().method_0()) {
+            if (!RenderContext.VyWqTodJk().IsNone()) {
                 Canvas.DrawPath(pen, CreateWavePath(front));
                 Canvas.DrawPath(pen, CreateMiddleLayer());
                 Canvas.DrawPath(pen, CreateBackLayer());
@@ -102,7 +102,7 @@ namespace BoxedBarRenderers {
             RectangleF area = RenderContext.method_7();
             // Shrinks by half the pen width on every side so text does not overlap the outline
             // stroke.
-            if (!RenderContext.VyWqTodJk().method_0()) area.Inflate(-(RenderContext.VyWqTodJk().uqfc7CLWq() / 2f), -(RenderContext.VyWqTodJk().uqfc7CLWq() / 2f));
+            if (!RenderContext.VyWqTodJk().IsNone()) area.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2f), -(RenderContext.VyWqTodJk().GetWidth() / 2f));
             float indent = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
             switch (RenderContext.HyDCShUaW()) {
 

@@ -38,21 +38,21 @@ namespace CalloutFrameShapes {
             RectangleF bounds = new RectangleF((float)left, (float)top, (float)width, (float)height);
             Canvas.GetSmoothingMode();
             Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-            System.Collections.ArrayList adjustments = RenderContext.ShapeAdjustments.Q7kNNBZsV;
+            System.Collections.ArrayList adjustments = RenderContext.ShapeAdjustments.Values;
             int adjust1 = -8280;
             int adjust2 = 24300;
             int adjust3 = -1800;
             int adjust4 = 4050;
             // With an empty adjustment list adjustValues is left as it was, which is the
             // constructor defaults or whatever an earlier Draw stored.
-            if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0) {
+            if (RenderContext.ShapeAdjustments.Values.Count > 0) {
                 foreach (ShapeAdjustment adjustment in adjustments) {
                     // Ids 327 to 330 map to the four handles in order. A duplicate id means the
                     // last match in the list wins, and an id outside that range is ignored.
-                    if (adjustment.method_0() == 327) adjust1 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 328) adjust2 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 329) adjust3 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 330) adjust4 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                    if (adjustment.GetId() == 327) adjust1 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 328) adjust2 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 329) adjust3 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 330) adjust4 = Convert.ToInt32(adjustment.GetValue());
                 }
                 // Replaced as a whole array, so handles missing from this call go back to the
                 // defaults rather than keeping earlier values.
@@ -62,8 +62,8 @@ namespace CalloutFrameShapes {
             // connection sites.
             ShapeProgram program = new ShapeProgram(vertices, segmentInfo, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionSites);
             if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
-            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)41, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().GetFillColor(), program);
-            renderer.wS0Ku9AWC(RenderContext.ali());
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)41, left, top, width, height, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(), RenderContext.alj().GetFillColor(), program);
+            renderer.SetTransform(RenderContext.ali());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             base.vmethod_4();
         }

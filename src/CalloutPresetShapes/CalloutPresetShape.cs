@@ -99,7 +99,7 @@ namespace CalloutPresetShapes
 			int width = (int)RenderContext.DEq1unbZr();
 			int height = (int)RenderContext.EQMQ03lHS();
 			RectangleF layoutRectangle = new RectangleF((float)left, (float)top, (float)width, (float)height);
-			ArrayList adjustments = RenderContext.ShapeAdjustments.Q7kNNBZsV;
+			ArrayList adjustments = RenderContext.ShapeAdjustments.Values;
 			int adjust1 = 0;
 			int adjust2 = 0;
 			int adjust3 = 0;
@@ -112,19 +112,19 @@ namespace CalloutPresetShapes
 				// entry wins, and any id that never appears leaves its slot at zero.
 				foreach (ShapeAdjustment item in adjustments)
 				{
-					if (item.method_0() == 327)
+					if (item.GetId() == 327)
 					{
 						// Convert.ToInt32 throws if the value cannot be converted or is outside
 						// the Int32 range.
-						adjust1 = Convert.ToInt32(item.Q7kNNBZsV());
+						adjust1 = Convert.ToInt32(item.GetValue());
 					}
-					if (item.method_0() == 328)
+					if (item.GetId() == 328)
 					{
-						adjust2 = Convert.ToInt32(item.Q7kNNBZsV());
+						adjust2 = Convert.ToInt32(item.GetValue());
 					}
-					if (item.method_0() == 329)
+					if (item.GetId() == 329)
 					{
-						adjust3 = Convert.ToInt32(item.Q7kNNBZsV());
+						adjust3 = Convert.ToInt32(item.GetValue());
 					}
 				}
 				adjustValues = new int[3] {
@@ -136,12 +136,12 @@ namespace CalloutPresetShapes
 			// The instance's adjustment array is combined with the shared static tables. No text
 			// rectangles are passed for this shape.
 			ShapeProgram customShapeInfo = new ShapeProgram(vertices, segmentInfo, guides, adjustValues, null, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.CurvedConnector5, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().GetFillColor(), customShapeInfo);
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.CurvedConnector5, left, top, width, height, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(), RenderContext.alj().GetFillColor(), customShapeInfo);
 			// Style settings must be applied to the renderer before pgyvkqntG draws onto the
 			// canvas.
-			renderer.wS0Ku9AWC(RenderContext.ali());
-			renderer.method_14(RenderContext.method_20());
-			renderer.method_13(RenderContext.method_18());
+			renderer.SetTransform(RenderContext.ali());
+			renderer.SetFlipHorizontal(RenderContext.method_20());
+			renderer.SetFlipVertical(RenderContext.method_18());
 			renderer.pgyvkqntG(Canvas, RenderContext, layoutRectangle);
 		}
 	}

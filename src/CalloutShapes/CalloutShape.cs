@@ -46,35 +46,35 @@ namespace CalloutShapes
 			RectangleF rect = new RectangleF((float)x, (float)y, (float)width, (float)height);
 			this.Canvas.GetSmoothingMode();
 			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-			ArrayList adjustments = this.RenderContext.ShapeAdjustments.Q7kNNBZsV;
+			ArrayList adjustments = this.RenderContext.ShapeAdjustments.Values;
 			int adjust1 = -8280;
 			int adjust2 = 24300;
 			int adjust3 = -1800;
 			int adjust4 = 4050;
 			// The adjust values are rebuilt only when adjustments are present. Slots with no
 			// matching id go back to their defaults, not to the values from the last call.
-			if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+			if (this.RenderContext.ShapeAdjustments.Values.Count > 0)
 			{
 				foreach (object current in adjustments)
 				{
 					ShapeAdjustment adjustment = (ShapeAdjustment)current;
 					// Ids 327 to 330 map in order to the four slots, and a later duplicate
 					// overwrites an earlier one.
-					if (adjustment.method_0() == 327)
+					if (adjustment.GetId() == 327)
 					{
-						adjust1 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust1 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 328)
+					if (adjustment.GetId() == 328)
 					{
-						adjust2 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust2 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 329)
+					if (adjustment.GetId() == 329)
 					{
-						adjust3 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust3 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 330)
+					if (adjustment.GetId() == 330)
 					{
-						adjust4 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust4 = Convert.ToInt32(adjustment.GetValue());
 					}
 				}
 				this.adjustValues = new int[]
@@ -91,8 +91,8 @@ namespace CalloutShapes
 			{
 				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout1, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), program);
-			renderer.wS0Ku9AWC(this.RenderContext.ali());
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout1, x, y, width, height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), program);
+			renderer.SetTransform(this.RenderContext.ali());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.vmethod_4();
 		}

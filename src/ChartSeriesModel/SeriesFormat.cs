@@ -28,7 +28,7 @@ namespace ChartSeriesModel
 				if (a.area != null)
 				{
 					this.EnsureArea();
-					this.area.NApn4iE1W(a.area);
+					this.area.CopyFrom(a.area);
 				}
 				if (a.line != null)
 				{
@@ -68,7 +68,7 @@ namespace ChartSeriesModel
 						Area parentArea = chart3DType.method_3().PeekArea();
 						if (parentArea != null)
 						{
-							this.area.NApn4iE1W(parentArea);
+							this.area.CopyFrom(parentArea);
 						}
 					}
 				}

@@ -30,7 +30,7 @@ namespace DividedRectangles {
             Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
             Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
             if (!RenderContext.alj().IsUnfilled()) Canvas.FillRectangle(brush, area);
-            if (!RenderContext.VyWqTodJk().method_0()) {
+            if (!RenderContext.VyWqTodJk().IsNone()) {
                 Canvas.DrawRectangle(pen, x, y, width, height);
                 // For width 80 the dividers fall at x+10 and x+70.
                 Canvas.DrawLine(pen, x + width / 8f, y, x + width / 8f, y + height);
@@ -47,7 +47,7 @@ namespace DividedRectangles {
             // it sits between the dividers.
             RectangleF area = new RectangleF(RenderContext.method_7().X, RenderContext.method_7().Y, RenderContext.method_7().Width * 3f / 4f, RenderContext.method_7().Height);
             // Pen half-width is removed on each side so text stays clear of the stroke.
-            if (!RenderContext.VyWqTodJk().method_0()) area.Inflate(-(RenderContext.VyWqTodJk().uqfc7CLWq() / 2f), -(RenderContext.VyWqTodJk().uqfc7CLWq() / 2f));
+            if (!RenderContext.VyWqTodJk().IsNone()) area.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2f), -(RenderContext.VyWqTodJk().GetWidth() / 2f));
             float indent = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
             switch (RenderContext.HyDCShUaW()) {
 

@@ -105,7 +105,7 @@ namespace DrawingExport
                         case MsoDrawingType.Picture:
                             // A picture that still holds its raw XML is copied through as is; only
                             // pictures without it are rebuilt from the model.
-                            if (shape.kdQeZYtbA != null && shape.kdQeZYtbA.SourceXml != null)
+                            if (shape.ImportState != null && shape.ImportState.SourceXml != null)
                             {
                                 WriteBlobShape(shape, a);
                             }
@@ -133,8 +133,8 @@ namespace DrawingExport
         /// </summary>
         void WriteBlobShape(Shape shape, XmlTextWriter wr)
         {
-            if (shape.kdQeZYtbA != null && shape.kdQeZYtbA.SourceXml != null)
-                wr.WriteRaw(shape.kdQeZYtbA.SourceXml);
+            if (shape.ImportState != null && shape.ImportState.SourceXml != null)
+                wr.WriteRaw(shape.ImportState.SourceXml);
         }
 
         /// <summary>

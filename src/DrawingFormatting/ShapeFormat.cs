@@ -369,8 +369,6 @@ namespace CellValues
         /// <summary>
         /// The value as stored: value.
         /// </summary>
-        internal object GclPD7U9W => this.value;
-
         internal object Value => this.value;
     }
 }

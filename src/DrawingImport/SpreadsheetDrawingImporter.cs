@@ -212,11 +212,11 @@ namespace DrawingImport
 						{
 							this.sheetContext.VK9oDwATV.Zc4633BiD.IeemfD8pa.Add(value);
 						}
-						shape.kdQeZYtbA.fco = value;
+						shape.ImportState.fco = value;
 					}
 					else if (localName.Equals(FeatureFlags.IUuZohKNx(421234)))
 					{
-						shape.kdQeZYtbA.hPNZtWh3q = value;
+						shape.ImportState.hPNZtWh3q = value;
 					}
 					else if (localName.Equals(FeatureFlags.IUuZohKNx(421246)))
 					{
@@ -272,13 +272,13 @@ namespace DrawingImport
 					}
 				}
 				// The second id takes precedence; the name is used only when that id is absent.
-				if (shape.kdQeZYtbA.hPNZtWh3q != null)
+				if (shape.ImportState.hPNZtWh3q != null)
 				{
-					this.sheetContext.VK9oDwATV.Zc4633BiD.ehd.Add(shape.kdQeZYtbA.hPNZtWh3q);
+					this.sheetContext.VK9oDwATV.Zc4633BiD.ehd.Add(shape.ImportState.hPNZtWh3q);
 				}
-				else if (shape.kdQeZYtbA.fco != null)
+				else if (shape.ImportState.fco != null)
 				{
-					this.sheetContext.VK9oDwATV.Zc4633BiD.ehd.Add(shape.kdQeZYtbA.fco);
+					this.sheetContext.VK9oDwATV.Zc4633BiD.ehd.Add(shape.ImportState.fco);
 				}
 				// When the markup gives no explicit fill or stroke flag, check boxes and radio
 				// buttons default to a visible fill and line, and OLE objects default to no line.
@@ -422,7 +422,7 @@ namespace DrawingImport
 			// readers write into it.
 			if (shape != null)
 			{
-				shape.kdQeZYtbA = new ShapeImportState.ShapeState();
+				shape.ImportState = new ShapeImportState.ShapeState();
 			}
 			return shape;
 		}
@@ -669,7 +669,7 @@ namespace DrawingImport
 						{
 							try
 							{
-								shape.kdQeZYtbA.wAEumC8rb = EnumConverters.ParseInvariantInt(pair[1]);
+								shape.ImportState.wAEumC8rb = EnumConverters.ParseInvariantInt(pair[1]);
 							}
 							catch
 							{
@@ -1002,10 +1002,10 @@ namespace DrawingImport
 					if (margins.Length == 4)
 					{
 						MsoTextFrame textFrame = shape.TextFrame;
-						textFrame.LeftMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[0], FeatureFlags.IUuZohKNx(422550), shape.method_25().method_75());
-						textFrame.TopMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[1], FeatureFlags.IUuZohKNx(422558), shape.method_25().method_75());
-						textFrame.RightMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[2], FeatureFlags.IUuZohKNx(422566), shape.method_25().method_75());
-						textFrame.BottomMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[3], FeatureFlags.IUuZohKNx(422574), shape.method_25().method_75());
+						textFrame.LeftMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[0], FeatureFlags.IUuZohKNx(422550), shape.GetParentSheet().method_75());
+						textFrame.TopMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[1], FeatureFlags.IUuZohKNx(422558), shape.GetParentSheet().method_75());
+						textFrame.RightMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[2], FeatureFlags.IUuZohKNx(422566), shape.GetParentSheet().method_75());
+						textFrame.BottomMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[3], FeatureFlags.IUuZohKNx(422574), shape.GetParentSheet().method_75());
 						textFrame.IsAutoMargin = false;
 					}
 				}

@@ -104,7 +104,7 @@ namespace DrawingRecordWriting
         {
             this.data = new byte[index + 90];
             int offset = this.CopyHeader(index);
-            ShapeStyles.ShapeProperties properties = comboBox.method_27().method_9();
+            ShapeStyles.ShapeProperties properties = comboBox.GetAnchorData().GetFlipState();
             WriteHeader(this.data, offset, 15, 0, 0xF004, 82);
             offset += 8;
             WriteHeader(this.data, offset, 2, properties.GetShapeType(), 0xF00A, 8);
@@ -155,13 +155,13 @@ namespace DrawingRecordWriting
         {
             foreach (Shape shape in shapes)
             {
-                shape.method_27().blq();
+                shape.GetAnchorData().blq();
             }
             int index = this.FdBVBjarm(shapes, null);
             int size = index;
             foreach (Shape shape in shapes)
             {
-                if (!shape.method_33())
+                if (!shape.IsInGroup())
                 {
                     size += shape.IsGroup ? 8 + GroupContentSize((GroupShape)shape) : this.GetContainerLength(shape);
                 }
@@ -170,7 +170,7 @@ namespace DrawingRecordWriting
             int offset = this.CopyHeader(index);
             foreach (Shape shape in shapes)
             {
-                if (!shape.method_33())
+                if (!shape.IsInGroup())
                 {
                     offset = this.WriteTree(shape, offset);
                 }
@@ -233,14 +233,14 @@ namespace DrawingRecordWriting
 
         private int WriteContainer(Shape shape, int offset)
         {
-            GroupChildAnchors.ChildAnchor groupFrame = shape.IsGroup ? ((GroupShape)shape).method_69() : null;
-            offset = shape.method_27().WriteRecords(this.data, offset, groupFrame);
+            GroupChildAnchors.ChildAnchor groupFrame = shape.IsGroup ? ((GroupShape)shape).GetGroupTransform() : null;
+            offset = shape.GetAnchorData().WriteRecords(this.data, offset, groupFrame);
             if (shape.IsChildShape())
             {
                 return offset;
             }
-            PlacementOptions anchor = shape.method_27().method_7();
-            if (shape.method_33())
+            PlacementOptions anchor = shape.GetAnchorData().GetChildPlacement();
+            if (shape.IsInGroup())
             {
                 // In a group: left, top, right and bottom in the group's frame.
                 WriteHeader(this.data, offset, 0, 0, 0xF00F, 16);

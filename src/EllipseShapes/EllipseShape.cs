@@ -27,7 +27,7 @@ namespace EllipseShapes {
                 Canvas.FillEllipse(brush, area);
             }
 
-            if (!RenderContext.VyWqTodJk().method_0()) {
+            if (!RenderContext.VyWqTodJk().IsNone()) {
                 float centerX = area.X + area.Width / 2f;
                 float centerY = area.Y + area.Height / 2f;
                 PointF[] points = new PointF[4];

@@ -34,7 +34,7 @@ namespace FourWayArrows
             PointF[] array = new PointF[32];
             // The adjustment count selects which values override the defaults. Any count other
             // than 1 to 4, including 0, falls through to the default proportions.
-            switch (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count)
+            switch (RenderContext.ShapeAdjustments.Values.Count)
             {
                 // A single adjustment replaces one pair, chosen by its method_0() value. The final
                 // else treats any other value as the fourth pair.
@@ -42,10 +42,10 @@ namespace FourWayArrows
                     // Adjustment values are divided by 21600, so 21600 stands for the full width
                     // or height. For example, a value of 5400 on a 216-wide rectangle gives s =
                     // 54.
-                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327)
+                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327)
                     {
-                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
-                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
+                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
+                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
                         t = a.Height * 8048.0f / 21600.0f;
                         q = a.Width * 8048.0f / 21600.0f;
                         c1 = a.Height * 2716.0f / 21600.0f;
@@ -53,25 +53,25 @@ namespace FourWayArrows
                         hypotenuse = a.Height * 9468.0f / 21600.0f;
                         i = a.Width * 9468.0f / 21600.0f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328)
                     {
                         l = a.Height * (5368.0f / 21600.0f);
                         s = a.Width * 5368.0f / 21600.0f;
-                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
-                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
+                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
+                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
                         c1 = a.Height * 2716.0f / 21600.0f;
                         m = a.Width * 2716.0f / 21600.0f;
                         hypotenuse = a.Height * 9468.0f / 21600.0f;
                         i = a.Width * 9468.0f / 21600.0f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 329)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 329)
                     {
                         l = a.Height * (5368.0f / 21600.0f);
                         s = a.Width * 5368.0f / 21600.0f;
                         t = a.Height * 8048.0f / 21600.0f;
                         q = a.Width * 8048.0f / 21600.0f;
-                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
-                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
+                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
+                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
                         hypotenuse = a.Height * 9468.0f / 21600.0f;
                         i = a.Width * 9468.0f / 21600.0f;
                     }
@@ -83,140 +83,140 @@ namespace FourWayArrows
                         q = a.Width * 8048.0f / 21600.0f;
                         c1 = a.Height * 2716.0f / 21600.0f;
                         m = a.Width * 2716.0f / 21600.0f;
-                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
-                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
+                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
+                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
                     }
                     break;
                 // Two adjustments must appear in ascending method_0() order, and each branch
                 // handles one ordered pair. If the pair matches none of the branches, all eight
                 // values stay at 0f.
                 case 2:
-                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328)
+                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 328)
                     {
-                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
-                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
-                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
+                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
+                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
+                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
                         c1 = a.Height * 2716.0f / 21600.0f;
                         m = a.Width * 2716.0f / 21600.0f;
                         hypotenuse = a.Height * 9468.0f / 21600.0f;
                         i = a.Width * 9468.0f / 21600.0f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329)
                     {
-                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
-                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
+                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
+                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
                         t = a.Height * 8048.0f / 21600.0f;
                         q = a.Width * 8048.0f / 21600.0f;
-                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
+                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
                         hypotenuse = a.Height * 9468.0f / 21600.0f;
                         i = a.Width * 9468.0f / 21600.0f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 330)
                     {
-                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
-                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
+                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
+                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
                         t = a.Height * 8048.0f / 21600.0f;
                         q = a.Width * 8048.0f / 21600.0f;
                         c1 = a.Height * 2716.0f / 21600.0f;
                         m = a.Width * 2716.0f / 21600.0f;
-                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
+                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329)
                     {
                         l = a.Height * (5368.0f / 21600.0f);
                         s = a.Width * 5368.0f / 21600.0f;
-                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
-                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
-                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
+                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
+                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
+                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
                         hypotenuse = a.Height * 9468.0f / 21600.0f;
                         i = a.Width * 9468.0f / 21600.0f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 330)
                     {
                         l = a.Height * (5368.0f / 21600.0f);
                         s = a.Width * 5368.0f / 21600.0f;
-                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
-                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
+                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
+                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
                         c1 = a.Height * 2716.0f / 21600.0f;
                         m = a.Width * 2716.0f / 21600.0f;
-                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
+                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 330)
                     {
                         l = a.Height * (5368.0f / 21600.0f);
                         s = a.Width * 5368.0f / 21600.0f;
                         t = a.Height * 8048.0f / 21600.0f;
                         q = a.Width * 8048.0f / 21600.0f;
-                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
-                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
-                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
+                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
+                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
+                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
                     }
                     break;
                 // Three adjustments follow the same rule: an ordered triple that matches no branch
                 // leaves every value at 0f.
                 case 3:
-                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).method_0() == 329)
+                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetId() == 329)
                     {
-                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
-                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
-                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600.0f;
-                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600.0f;
+                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
+                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
+                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600.0f;
+                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600.0f;
                         hypotenuse = a.Height * 9468.0f / 21600.0f;
                         i = a.Width * 9468.0f / 21600.0f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetId() == 330)
                     {
-                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
-                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
+                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
+                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
                         t = a.Height * 8048.0f / 21600.0f;
                         q = a.Width * 8048.0f / 21600.0f;
-                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600.0f;
-                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600.0f;
+                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600.0f;
+                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600.0f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetId() == 330)
                     {
                         l = a.Height * (5368.0f / 21600.0f);
                         s = a.Width * 5368.0f / 21600.0f;
-                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
-                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f;
-                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600.0f;
-                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600.0f;
+                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
+                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f;
+                        c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600.0f;
+                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600.0f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetId() == 330)
                     {
-                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
-                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
-                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
+                        l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
+                        s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
+                        t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                        q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
                         c1 = a.Height * 2716.0f / 21600.0f;
                         m = a.Width * 2716.0f / 21600.0f;
-                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600.0f;
-                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600.0f;
+                        hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600.0f;
+                        i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600.0f;
                     }
                     break;
                 // With four adjustments, position alone decides the mapping. Index 0 feeds l/s, 1
                 // feeds t/q, 2 feeds c1/m and 3 feeds hypotenuse/i, and method_0() is not checked.
                 case 4:
-                    l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
-                    s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600.0f);
-                    t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                    q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600.0f;
-                    c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600.0f;
-                    m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600.0f;
-                    hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[3]).Q7kNNBZsV()) / 21600.0f;
-                    i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[3]).Q7kNNBZsV()) / 21600.0f;
+                    l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
+                    s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
+                    t = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                    q = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600.0f;
+                    c1 = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600.0f;
+                    m = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600.0f;
+                    hypotenuse = a.Height * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[3]).GetValue()) / 21600.0f;
+                    i = a.Width * (float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[3]).GetValue()) / 21600.0f;
                     break;
                 // Default proportions: 5368, 8048, 2716 and 9468 out of 21600. On a 216x216
                 // rectangle these give s = l = 53.68, q = t = 80.48, m = c1 = 27.16 and i =

@@ -47,131 +47,131 @@ namespace LeftArrowCallouts
             // Adjustment values are in 1/21600 units of the side they scale. Ids 327 to 330 map to
             // fixed slots: 327 to boxSize, 328 to headOffset, 329 to headBase and 330 to
             // shaftOffset. A slot with no matching adjustment keeps its preset.
-            switch (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count)
+            switch (RenderContext.ShapeAdjustments.Values.Count)
             {
                 // With one adjustment, its id decides which slot it overrides. An id outside 327
                 // to 330 leaves all four values at 0.
                 case 1:
-                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327)
+                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327)
                     {
                         // The value counts in from the far edge. For example, width 216 and value
                         // 5400 give 216 - 216 * 0.25 = 162.
-                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
+                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
                         // Presets are fractions of 21600. For example, 5233/21600 is about 0.242
                         // of the height, so a height of 100 gives about 24.2.
                         headOffset = height * 5233f / 21600f;
                         headBase = width * 18106f / 21600f;
                         shaftOffset = height * 7905f / 21600f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328)
                     {
                         // The preset box is 14294/21600, about 0.662 of the width.
                         boxSize = width * 14294f / 21600f;
-                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
+                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
                         headBase = width * 18106f / 21600f;
                         shaftOffset = height * 7905f / 21600f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 329)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 329)
                     {
                         boxSize = width * 14294f / 21600f;
                         headOffset = height * 5233f / 21600f;
                         // Like boxSize, headBase counts in from the far edge. A value of 0 gives
                         // the full width.
-                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
+                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
                         shaftOffset = height * 7905f / 21600f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 330)
                     {
                         boxSize = width * 14294f / 21600f;
                         headOffset = height * 5233f / 21600f;
                         headBase = width * 18106f / 21600f;
-                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
+                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
                     }
                     break;
                 // Two adjustments must appear in ascending id order. Any other pair, including a
                 // duplicate or reversed ids, matches no branch and leaves all four values at 0.
                 case 2:
-                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328)
+                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 328)
                     {
-                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
-                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
                         headBase = width * 18106f / 21600f;
                         shaftOffset = height * 7905f / 21600f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329)
                     {
-                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
+                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
                         headOffset = height * 5233f / 21600f;
-                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
                         shaftOffset = height * 7905f / 21600f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 330)
                     {
-                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
+                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
                         headOffset = height * 5233f / 21600f;
                         headBase = width * 18106f / 21600f;
-                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329)
                     {
                         boxSize = width * 14294f / 21600f;
-                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
-                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
+                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
                         shaftOffset = height * 7905f / 21600f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 330)
                     {
                         boxSize = width * 14294f / 21600f;
-                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
+                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
                         headBase = width * 18106f / 21600f;
-                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 330)
                     {
                         boxSize = width * 14294f / 21600f;
                         headOffset = height * 5233f / 21600f;
-                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
-                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
+                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
                     }
                     break;
                 // Three adjustments must also be in ascending id order, or all four values stay 0.
                 case 3:
-                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).method_0() == 329)
+                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetId() == 329)
                     {
-                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
-                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
-                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600f;
+                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
+                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
                         shaftOffset = height * 7905f / 21600f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetId() == 330)
                     {
-                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
-                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
                         headBase = width * 18106f / 21600f;
-                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600f;
+                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetId() == 330)
                     {
-                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
+                        boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
                         headOffset = height * 5233f / 21600f;
-                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
-                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600f;
+                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
+                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).method_0() == 330)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetId() == 330)
                     {
                         boxSize = width * 14294f / 21600f;
-                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
-                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
-                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600f;
+                        headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
+                        headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
+                        shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
                     }
                     break;
                 // With four adjustments, ids are not checked. The position alone decides the slot,
                 // so the list must be ordered 327, 328, 329, 330.
                 case 4:
-                    boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
-                    headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
-                    headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600f;
-                    shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[3]).Q7kNNBZsV()) / 21600f;
+                    boxSize = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+                    headOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
+                    headBase = width - width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
+                    shaftOffset = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[3]).GetValue()) / 21600f;
                     break;
                 // Zero adjustments, or more than four, use all presets.
                 default:

@@ -14,10 +14,10 @@ namespace PentagonTags {
                 height = bounds.Height;
                 tipLength = 0f;
             }
-            if (ama.X0wN7CuYMH.Q7kNNBZsV.Count > 0) {
+            if (ama.X0wN7CuYMH.Values.Count > 0) {
                 // The adjustment is the x of the tip's base out of 21600, so tipLength is the part
                 // of the width after it. The default 0.73583335 leaves 26.42 of a width of 100.
-                tipLength = width - width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
+                tipLength = width - width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f);
             }
             else {
                 tipLength = width - width * 0.73583335f;
@@ -58,8 +58,8 @@ namespace PentagonTags {
             System.Drawing.RectangleF rectTextBoundings = ama.method_7();
             // When method_0 returns false, the text box shrinks by half the value from uqfc7CLWq
             // on every side, so text stays inside that edge.
-            if (!(ama.VyWqTodJk().method_0())) {
-                rectTextBoundings.Inflate(-(ama.VyWqTodJk().uqfc7CLWq() / 2f), -(ama.VyWqTodJk().uqfc7CLWq() / 2f));
+            if (!(ama.VyWqTodJk().IsNone())) {
+                rectTextBoundings.Inflate(-(ama.VyWqTodJk().GetWidth() / 2f), -(ama.VyWqTodJk().GetWidth() / 2f));
             }
             float padding = 0f;
             float left = ChartGraphics.GraphicsHelper.GetQuarterFontSize(ama.gU2i2WrH6());

@@ -29,15 +29,15 @@ internal override GraphicsPath CreatePath(RectangleF bounds)
 		GraphicsPath graphicsPath = new GraphicsPath();
 		// Adjustments are in 1/21600 of the side. The first value sets the head length from the
 		// far end. The second sets the gap above and below the shaft.
-		switch (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count)
+		switch (RenderContext.ShapeAdjustments.Values.Count)
 		{
 		case 1:
 			// With one adjustment, id 327 sets the body length. Any other id is taken as the shaft
 			// gap.
-			if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327)
+			if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327)
 			{
 				// For example, width 200 and value 5400 give bodyLength 200 - 50 = 150.
-				bodyLength = bounds.Width - Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f * bounds.Width;
+				bodyLength = bounds.Width - Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f * bounds.Width;
 				// Preset gap is about 0.234 of the height on each side. For example, height 100
 				// gives a shaft of about 53.3.
 				shaftHeight = bounds.Height - 2f * (bounds.Height * 0.2336574f);
@@ -47,14 +47,14 @@ internal override GraphicsPath CreatePath(RectangleF bounds)
 				// Preset body is about 0.747 of the width. For example, width 200 gives about
 				// 149.4.
 				bodyLength = bounds.Width * 0.74703705f;
-				shaftHeight = bounds.Height - 2f * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f * bounds.Height);
+				shaftHeight = bounds.Height - 2f * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f * bounds.Height);
 			}
 			break;
 		// Ids are not checked here. Order alone decides which value sets the length and which sets
 		// the gap.
 		case 2:
-			bodyLength = bounds.Width - Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f * bounds.Width;
-			shaftHeight = bounds.Height - 2f * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f * bounds.Height);
+			bodyLength = bounds.Width - Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f * bounds.Width;
+			shaftHeight = bounds.Height - 2f * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f * bounds.Height);
 			break;
 		default:
 			shaftHeight = bounds.Height - 2f * (bounds.Height * 0.2336574f);

@@ -84,7 +84,7 @@ namespace PresetShapes
             RectangleF bounds = new RectangleF((float)left, (float)top, (float)width, (float)height);
             Canvas.GetSmoothingMode();
             Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-            ArrayList items = RenderContext.ShapeAdjustments.Q7kNNBZsV;
+            ArrayList items = RenderContext.ShapeAdjustments.Values;
             int adjust1 = 23400;
             int adjust2 = 24400;
             int adjust3 = 25200;
@@ -95,43 +95,43 @@ namespace PresetShapes
             int adjust8 = 4050;
             // With no stored adjustments the array is left as it was, so the constructor defaults
             // apply.
-            if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+            if (RenderContext.ShapeAdjustments.Values.Count > 0)
             {
                 // Each adjustment is matched by id; an id outside 327 to 334 is ignored, and if an
                 // id repeats, the last one in the list wins.
                 foreach (Adjustments.ShapeAdjustment adjustment in items)
                 {
-                    if (adjustment.method_0() == 327)
+                    if (adjustment.GetId() == 327)
                     {
-                        adjust1 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                        adjust1 = Convert.ToInt32(adjustment.GetValue());
                     }
-                    if (adjustment.method_0() == 328)
+                    if (adjustment.GetId() == 328)
                     {
-                        adjust2 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                        adjust2 = Convert.ToInt32(adjustment.GetValue());
                     }
-                    if (adjustment.method_0() == 329)
+                    if (adjustment.GetId() == 329)
                     {
-                        adjust3 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                        adjust3 = Convert.ToInt32(adjustment.GetValue());
                     }
-                    if (adjustment.method_0() == 330)
+                    if (adjustment.GetId() == 330)
                     {
-                        adjust4 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                        adjust4 = Convert.ToInt32(adjustment.GetValue());
                     }
-                    if (adjustment.method_0() == 331)
+                    if (adjustment.GetId() == 331)
                     {
-                        adjust5 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                        adjust5 = Convert.ToInt32(adjustment.GetValue());
                     }
-                    if (adjustment.method_0() == 332)
+                    if (adjustment.GetId() == 332)
                     {
-                        adjust6 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                        adjust6 = Convert.ToInt32(adjustment.GetValue());
                     }
-                    if (adjustment.method_0() == 333)
+                    if (adjustment.GetId() == 333)
                     {
-                        adjust7 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                        adjust7 = Convert.ToInt32(adjustment.GetValue());
                     }
-                    if (adjustment.method_0() == 334)
+                    if (adjustment.GetId() == 334)
                     {
-                        adjust8 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                        adjust8 = Convert.ToInt32(adjustment.GetValue());
                     }
                 }
                 // The array is rebuilt on every paint, so a handle missing from the list returns
@@ -158,9 +158,9 @@ namespace PresetShapes
             {
                 RenderContext.alj().SetFillColor(Color.White);
             }
-            ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout3, left, top, width, height, RenderContext.VyWqTodJk().alw(),
-            RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().GetFillColor(), program);
-            renderer.wS0Ku9AWC(RenderContext.ali());
+            ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout3, left, top, width, height, RenderContext.VyWqTodJk().GetColor(),
+            RenderContext.VyWqTodJk().GetWidth(), RenderContext.alj().GetFillColor(), program);
+            renderer.SetTransform(RenderContext.ali());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             // Called last so that it runs after the shape has been drawn.
             base.vmethod_4();

@@ -196,7 +196,7 @@ namespace PrintLayout
 					// Comment shapes and shapes failing the first check are left out. A group is
 					// added once with its children attached, and may be added again by the check
 					// below.
-					if(!shape.method_33() && shape.MsoDrawingType != MsoDrawingType.Comment)
+					if(!shape.IsInGroup() && shape.MsoDrawingType != MsoDrawingType.Comment)
 					{
 						ShapeInfo info = new ShapeInfo(shape, index, null);
 						if(info.GetDrawingType() == MsoDrawingType.Picture)
@@ -206,7 +206,7 @@ namespace PrintLayout
 							AddGroupChildren(info, (GroupShape)shape, 0f, 0f, info.GetWidth(), info.GetHeight());
 							list.Add(info);
 						}
-						if(!shape.method_33())
+						if(!shape.IsInGroup())
 							list.Add(info);
 					}
 				}
@@ -226,10 +226,10 @@ namespace PrintLayout
 				{
 					// Child positions are in units of 1/4000 of the group's size. A value of 2000
 					// on a 100pt wide group gives 50pt.
-					info.SetLeft(left + child.method_27().method_7().dgq() * width / 4000f);
-					info.SetTop(top + child.method_27().method_7().IHJmLMjxG() * height / 4000f);
-					info.SetWidth(child.method_27().method_7().WvZlu4b6J() * width / 4000f);
-					info.SetHeight(child.method_27().method_7().UQhWbgT8q() * height / 4000f);
+					info.SetLeft(left + child.GetAnchorData().GetChildPlacement().dgq() * width / 4000f);
+					info.SetTop(top + child.GetAnchorData().GetChildPlacement().IHJmLMjxG() * height / 4000f);
+					info.SetWidth(child.GetAnchorData().GetChildPlacement().WvZlu4b6J() * width / 4000f);
+					info.SetHeight(child.GetAnchorData().GetChildPlacement().UQhWbgT8q() * height / 4000f);
 					parent.Items.Add(info);
 					if(child.MsoDrawingType == MsoDrawingType.Group)
 						AddGroupChildren(info, (GroupShape)child, info.GetLeft(), info.GetTop(), info.GetWidth(), info.GetHeight());
@@ -495,7 +495,7 @@ namespace PrintLayout
 				for(int index = 0; index < shapes.Count; index++)
 				{
 					ShapeInfo info = (ShapeInfo)shapes[index];
-					if(!info.GetShape().IsHidden && info.GetShape().IsPrintable && !info.GetShape().method_33())
+					if(!info.GetShape().IsHidden && info.GetShape().IsPrintable && !info.GetShape().IsInGroup())
 					{
 						shapeRow = info.GetLowerRow();
 						// For the whole sheet, a printable shape reaching lower than the content
@@ -684,7 +684,7 @@ namespace PrintLayout
 				for(int index = 0; index < shapeList.Count; index++)
 				{
 					Shape shape = ((ShapeInfo)shapeList[index]).GetShape();
-					if(!shape.IsHidden && shape.IsPrintable && !shape.method_33())
+					if(!shape.IsHidden && shape.IsPrintable && !shape.IsInGroup())
 					{
 						// Printable visible shapes extend the last column to their lower-right
 						// column.
@@ -777,7 +777,7 @@ namespace PrintLayout
 				if(shapeCollection != null && shapeCollection.Count > 0)
 				{
 					foreach(Shape shape in shapeCollection)
-						if(!shape.IsHidden && shape.IsPrintable && !shape.method_33())
+						if(!shape.IsHidden && shape.IsPrintable && !shape.IsInGroup())
 						{
 							// Rectangles are in column and row units. Widths are end minus start
 							// plus one, so both end cells are included.

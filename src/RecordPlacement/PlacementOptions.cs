@@ -122,7 +122,7 @@ namespace RecordPlacement
 		{
 			// Reads the lock state from the owner shape, not from the isLocked field, so the two
 			// can differ.
-			return shapeRecord.OwnerShape().method_33();
+			return shapeRecord.OwnerShape().IsInGroup();
 		}
 
 		[SpecialName]

@@ -72,7 +72,7 @@ namespace RichTextFormatting
 
 		private WorksheetCollection GetWorksheets()
 		{
-			return shape.method_25();
+			return shape.GetParentSheet();
 		}
 
 		internal ExtensionDataSets.ExtensionDataSet GetBodyProperties()

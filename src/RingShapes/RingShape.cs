@@ -27,9 +27,9 @@ namespace RingShapes
 			float num;
 			// The first adjustment is the ring thickness as a fraction of the size, scaled by
 			// 21600. The default is 0.25.
-			if (ama.X0wN7CuYMH.Q7kNNBZsV.Count > 0)
+			if (ama.X0wN7CuYMH.Values.Count > 0)
 			{
-				num = Convert.ToSingle(((ShapeAdjustment)ama.X0wN7CuYMH.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
+				num = Convert.ToSingle(((ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f;
 			}
 			else
 			{

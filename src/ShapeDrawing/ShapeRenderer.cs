@@ -607,8 +607,6 @@ namespace ShapeDrawing
             this.Rotation = degrees;
         }
 
-        internal void wS0Ku9AWC(float degrees) { this.Rotation = degrees; }
-
         internal void SetStyle(float degrees) { this.Rotation = degrees; }
 
         internal void SetEffects(float degrees) { this.Rotation = degrees; }
@@ -624,10 +622,6 @@ namespace ShapeDrawing
         {
             this.FlipHorizontal = value;
         }
-
-        internal void method_13(bool value) { this.FlipVertical = value; }
-
-        internal void method_14(bool value) { this.FlipHorizontal = value; }
 
         public ShapeTypes.ShapeKind ShapeType
         {

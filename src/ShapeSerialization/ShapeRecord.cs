@@ -171,19 +171,13 @@ namespace ShapeSerialization
 
         // The drawing code reaches the parts of the record under these names too.
 
-        internal Shapes.Properties.PropertyBag method_2() { return this.OptionTable(); }
-
         internal Shapes.Properties.PropertyBag GetProperties() { return this.OptionTable(); }
 
         internal Shapes.Properties.PropertyBag method_5() { return this.ChildOptionTable(); }
 
         internal void T6luatGVD() { this.ClearChildOptionTable(); }
 
-        internal RecordPlacement.PlacementOptions method_7() { return this.ClientData(); }
-
         internal RecordPlacement.PlacementOptions GetChildPlacement() { return this.ClientData(); }
-
-        internal ShapeStyles.ShapeProperties method_9() { return this.ShapeProperties(); }
 
         internal ShapeStyles.ShapeProperties GetContainer() { return this.ShapeProperties(); }
 

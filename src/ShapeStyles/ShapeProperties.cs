@@ -127,16 +127,6 @@ namespace ShapeStyles
 			positionX = value;
 		}
 
-		internal int method_2()
-		{
-			return positionX;
-		}
-
-		internal void method_3(int value)
-		{
-			positionX = value;
-		}
-
 		/// <summary>
 		/// The shape type written in the record header (kept as layerOrder).
 		/// </summary>

@@ -122,7 +122,7 @@ namespace ShapeXmlImport
             {
                 Area target = shapeProperties.kxOHUMc9P();
                 if (target != null)
-                    target.NApn4iE1W(area);
+                    target.CopyFrom(area);
             }
             // Runs once the end tag has been consumed, whether or not the area was copied.
             shapeProperties.JqM8uL5dA();
@@ -1072,7 +1072,7 @@ namespace ShapeXmlImport
                     {
                         line.method_27(ChartLineFillKinds.LineFillKind.Solid);
                         // The line's own list receives the alpha found while the colour is parsed.
-                        line.mQsr13mbx = ParseColorNode(reader, line.bsh());
+                        line.mQsr13mbx = ParseColorNode(reader, line.GetProperties());
                         line.method_30(true);
                     }
                     else if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489558) &&

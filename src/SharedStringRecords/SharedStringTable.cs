@@ -39,7 +39,7 @@ namespace SharedStringRecords
 					{
 						num -= 9; //Because FODs is fixed 9 bytes in length
 
-						string s = idRecord.GclPD7U9W.ToString();
+						string s = idRecord.Value.ToString();
 						// Narrow text costs one byte per character, otherwise two.
 						if(Encoding2.NumericText.YdSEMLmI4(s))
 							num += 4 + s.Length;
@@ -109,7 +109,7 @@ namespace SharedStringRecords
 							b = record.GetData( );
 						}
 
-						string str = idRecord.GclPD7U9W.ToString();
+						string str = idRecord.Value.ToString();
 						byte[] tb = Encoding2.NumericText.Sk0CBA9Q3(str);
 
 						b[index] = (byte)2;
@@ -173,7 +173,7 @@ namespace SharedStringRecords
 						}
 					}
 
-					if(idRecord.GclPD7U9W == null)
+					if(idRecord.Value == null)
 					{
 						index += 9;
 					}
@@ -192,12 +192,12 @@ namespace SharedStringRecords
 
 							default:
 
-								if(!(idRecord.GclPD7U9W is ErrorValues2.ErrorValue))
+								if(!(idRecord.Value is ErrorValues2.ErrorValue))
 								{
 									continue;
 								}
 								b[index]=0x10;
-								WriteErrorValue((ErrorValues2.ErrorValue)idRecord.GclPD7U9W,b,index);
+								WriteErrorValue((ErrorValues2.ErrorValue)idRecord.Value,b,index);
 								index += 9;
 								continue;
 
@@ -239,7 +239,7 @@ namespace SharedStringRecords
 						index += (idRecord.kind - idbits - 1) * 9;
 					idbits = idRecord.kind;
 
-					if(idRecord.GclPD7U9W == null)
+					if(idRecord.Value == null)
 					{
 						index += 9;
 					}
@@ -258,7 +258,7 @@ namespace SharedStringRecords
 							continue;
 
 						default :
-							string colorStr = idRecord.GclPD7U9W.ToString(); 
+							string colorStr = idRecord.Value.ToString(); 
 
 							bool convert = false;
 							ErrorValues2.ErrorValue color = ErrorValues.AlignmentConverter.nJoW9lfLY(colorStr,out convert);

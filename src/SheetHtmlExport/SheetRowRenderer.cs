@@ -274,12 +274,12 @@ namespace SheetHtmlExport
                             for (int index = 0; index < runs.Count; ++index)
                             {
                                 Items.TextRun run = (Items.TextRun)runs[index];
-                                run.Go4brKGQV = textMeasurer.AMUZ69TPn(run.dkI98XJLd, run.fTCF23FIH);
+                                run.Go4brKGQV = textMeasurer.MeasureRun(run.dkI98XJLd, run.fTCF23FIH);
                                 textWidth += run.Go4brKGQV;
                             }
                         }
                         else
-                            textWidth = textMeasurer.Sx1NiSOKU(span.caknsuUSr, text);
+                            textWidth = textMeasurer.MeasureText(span.caknsuUSr, text);
                         int columnsWidth = 0;
                         for (int column = span.gj6yyUVID; column <= sheetExporter.LastColumnIndex(); column++)
                         {
@@ -929,7 +929,7 @@ namespace SheetHtmlExport
                                     }
                                     else
                                     {
-                                        run.Go4brKGQV = textMeasurer.AMUZ69TPn(run.dkI98XJLd, run.fTCF23FIH);
+                                        run.Go4brKGQV = textMeasurer.MeasureRun(run.dkI98XJLd, run.fTCF23FIH);
                                         // Only the first run that crosses the available width is
                                         // split. The split point comes from the number of
                                         // characters that fit within the remaining width.
@@ -967,7 +967,7 @@ namespace SheetHtmlExport
                                     content = ms.EnumConverter.foc(content, saveOptions.ParseHtmlTagInCell);
                                 else
                                 {
-                                    int textWidth = textMeasurer.Sx1NiSOKU(span.caknsuUSr, content);
+                                    int textWidth = textMeasurer.MeasureText(span.caknsuUSr, content);
                                     if (textWidth > availableWidth)
                                     {
                                         int fitting = textMeasurer.CountFittingCharsForStyle(span.caknsuUSr, content, availableWidth);
@@ -1005,7 +1005,7 @@ namespace SheetHtmlExport
                             // Numbers that do not fit are shown as a row of '#' characters
                             // covering the width plus one. The fill is skipped only when the
                             // visible prefix still parses to a value at least the integer value.
-                            int textWidth = textMeasurer.Sx1NiSOKU(span.caknsuUSr, content) + 3;
+                            int textWidth = textMeasurer.MeasureText(span.caknsuUSr, content) + 3;
                             if (textWidth > availableWidth)
                             {
                                 bool fillHashes = true;
@@ -1027,7 +1027,7 @@ namespace SheetHtmlExport
                                 }
                                 if (fillHashes)
                                 {
-                                    int hashWidth = textMeasurer.Sx1NiSOKU(span.caknsuUSr, Resources2.FeatureFlags.IUuZohKNx(619274));
+                                    int hashWidth = textMeasurer.MeasureText(span.caknsuUSr, Resources2.FeatureFlags.IUuZohKNx(619274));
                                     // With an available width of 60 and a hash width of 7, 60/7+1
                                     // gives 9 characters.
                                     int hashCount = availableWidth / hashWidth + 1;

@@ -18,8 +18,8 @@ namespace SparklineLayout
 		    this.name = name;
 		    this.row = shape.UpperLeftRow;
 		    this.column = shape.UpperLeftColumn;
-		    this.left = shape.method_38() * 0.75;
-		    this.top = shape.method_36() * 0.75;
+		    this.left = shape.GetLeft() * 0.75;
+		    this.top = shape.GetTop() * 0.75;
 		    this.width = shape.WidthInch * 72;
 		    this.height = shape.HeightInch * 72;
 		    this.Items = new System.Collections.ArrayList();

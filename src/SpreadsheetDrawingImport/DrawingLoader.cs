@@ -258,7 +258,7 @@ namespace SpreadsheetDrawingImport
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
                     if ((this.filterRange != null) && (this.hasFilterRange && (this.groupStack.Count == 0)))
                     {
-                        PlacementOptions placement = shape.method_27().method_7();
+                        PlacementOptions placement = shape.GetAnchorData().GetChildPlacement();
                         if (((placement.GetColumnIndex() == this.filterRange.CTA6OEGO5().StartRow) && (placement.GetRowIndex() == (this.filterRange.CTA6OEGO5().StartRow + 1))) && ((((placement.GetHeight() - placement.GetWidth()) >= 1) && (placement.GetHeight() <= (this.filterRange.CTA6OEGO5().EndColumn + 1))) && (placement.GetWidth() >= this.filterRange.CTA6OEGO5().StartColumn)))
                         {
                             return null;
@@ -438,48 +438,48 @@ namespace SpreadsheetDrawingImport
                     bool grown = false;
                     double scaleX = 1.0;
                     double scaleY = 1.0;
-                    if (!group.method_33() && ((group.Width != 0) && (group.Height != 0)))
+                    if (!group.IsInGroup() && ((group.Width != 0) && (group.Height != 0)))
                     {
-                        int extentX = group.method_69().xKsuHnYSH + group.method_69().dyi;
-                        int extentY = group.method_69().xCN87pQJT + group.method_69().cGkdhH6P9;
+                        int extentX = group.GetGroupTransform().xKsuHnYSH + group.GetGroupTransform().dyi;
+                        int extentY = group.GetGroupTransform().xCN87pQJT + group.GetGroupTransform().cGkdhH6P9;
                         for (int j = 0; j < children.Count; j++)
                         {
                             Shape child = (Shape) children[j];
-                            int childExtentX = child.method_27().method_7().GetBottom() + child.method_27().method_7().GetLeft();
+                            int childExtentX = child.GetAnchorData().GetChildPlacement().GetBottom() + child.GetAnchorData().GetChildPlacement().GetLeft();
                             if (childExtentX > extentX)
                             {
                                 extentX = childExtentX;
                             }
-                            int childExtentY = child.method_27().method_7().GetRight() + child.method_27().method_7().GetTop();
+                            int childExtentY = child.GetAnchorData().GetChildPlacement().GetRight() + child.GetAnchorData().GetChildPlacement().GetTop();
                             if (childExtentY > extentY)
                             {
                                 extentY = childExtentY;
                             }
                         }
-                        grown = (extentX > ((group.method_69().xKsuHnYSH + group.method_69().dyi) + 10)) || (extentY > ((group.method_69().xCN87pQJT + group.method_69().cGkdhH6P9) + 10));
+                        grown = (extentX > ((group.GetGroupTransform().xKsuHnYSH + group.GetGroupTransform().dyi) + 10)) || (extentY > ((group.GetGroupTransform().xCN87pQJT + group.GetGroupTransform().cGkdhH6P9) + 10));
                         if (grown)
                         {
-                            double newWidth = extentX - group.method_69().dyi;
-                            scaleX = newWidth / group.method_69().xKsuHnYSH;
-                            double newHeight = extentY - group.method_69().cGkdhH6P9;
-                            scaleY = newHeight / group.method_69().xCN87pQJT;
-                            group.method_69().xKsuHnYSH = extentX - group.method_69().dyi;
-                            group.method_69().xCN87pQJT = extentY - group.method_69().cGkdhH6P9;
+                            double newWidth = extentX - group.GetGroupTransform().dyi;
+                            scaleX = newWidth / group.GetGroupTransform().xKsuHnYSH;
+                            double newHeight = extentY - group.GetGroupTransform().cGkdhH6P9;
+                            scaleY = newHeight / group.GetGroupTransform().xCN87pQJT;
+                            group.GetGroupTransform().xKsuHnYSH = extentX - group.GetGroupTransform().dyi;
+                            group.GetGroupTransform().xCN87pQJT = extentY - group.GetGroupTransform().cGkdhH6P9;
                         }
                     }
                     for (int k = 0; k < children.Count; k++)
                     {
                         Shape child = (Shape) children[k];
-                        child.method_27().method_7().SetLeft((int) ((((child.method_27().method_7().GetLeft() - group.method_69().dyi) / ((double) group.method_69().xKsuHnYSH)) * 4000.0) + 0.5));
-                        if (child.method_27().method_7().GetLeft() < 0)
+                        child.GetAnchorData().GetChildPlacement().SetLeft((int) ((((child.GetAnchorData().GetChildPlacement().GetLeft() - group.GetGroupTransform().dyi) / ((double) group.GetGroupTransform().xKsuHnYSH)) * 4000.0) + 0.5));
+                        if (child.GetAnchorData().GetChildPlacement().GetLeft() < 0)
                         {
-                            child.method_27().method_7().SetLeft(0);
+                            child.GetAnchorData().GetChildPlacement().SetLeft(0);
                         }
-                        child.method_27().method_7().SetTop((int) ((((child.method_27().method_7().GetTop() - group.method_69().cGkdhH6P9) / ((double) group.method_69().xCN87pQJT)) * 4000.0) + 0.5));
-                        child.method_27().method_7().SetBottom((int) (((child.method_27().method_7().GetBottom() / ((double) group.method_69().xKsuHnYSH)) * 4000.0) + 0.5));
-                        child.method_27().method_7().SetRight((int) (((child.method_27().method_7().GetRight() / ((double) group.method_69().xCN87pQJT)) * 4000.0) + 0.5));
+                        child.GetAnchorData().GetChildPlacement().SetTop((int) ((((child.GetAnchorData().GetChildPlacement().GetTop() - group.GetGroupTransform().cGkdhH6P9) / ((double) group.GetGroupTransform().xCN87pQJT)) * 4000.0) + 0.5));
+                        child.GetAnchorData().GetChildPlacement().SetBottom((int) (((child.GetAnchorData().GetChildPlacement().GetBottom() / ((double) group.GetGroupTransform().xKsuHnYSH)) * 4000.0) + 0.5));
+                        child.GetAnchorData().GetChildPlacement().SetRight((int) (((child.GetAnchorData().GetChildPlacement().GetRight() / ((double) group.GetGroupTransform().xCN87pQJT)) * 4000.0) + 0.5));
                     }
-                    if (grown && !group.method_33())
+                    if (grown && !group.IsInGroup())
                     {
                         group.Width = (int) (group.Width * scaleX);
                         group.Height = (int) (group.Height * scaleY);
@@ -929,7 +929,7 @@ namespace SpreadsheetDrawingImport
 
         internal void ApplyComboBoxData(ComboBox a)
         {
-            if (a.method_27().method_7().GetIsLocked())
+            if (a.GetAnchorData().GetChildPlacement().GetIsLocked())
             {
                 return;
             }
@@ -1026,7 +1026,7 @@ namespace SpreadsheetDrawingImport
 
         internal void ApplyListBoxData(ListBox a)
         {
-            if (a.method_27().method_7().GetIsLocked())
+            if (a.GetAnchorData().GetChildPlacement().GetIsLocked())
             {
                 return;
             }
@@ -1132,9 +1132,9 @@ namespace SpreadsheetDrawingImport
         private void ReadObjectHeader(Shape a, byte[] b)
         {
             a.method_24(BitConverter.ToUInt16(b, 6));
-            if (a.method_23() > a.aRmjhBV2D().method_8())
+            if (a.method_23() > a.GetShapeCollection().method_8())
             {
-                a.aRmjhBV2D().method_9(a.method_23());
+                a.GetShapeCollection().method_9(a.method_23());
             }
             a.method_28().cZc9pZm9E((b[8] & 1) != 0);
             a.method_28().E6aBQZX9U((b[8] & 0x10) != 0);
@@ -1150,8 +1150,8 @@ namespace SpreadsheetDrawingImport
         private Shape ReadShapeContainer(out int remainder, Shape shape, byte[] data, int offset, byte[] objRecord)
         {
             this.ReadObjectHeader(shape, objRecord);
-            shape.method_27().method_2().Clear();
-            shape.method_27().T6luatGVD();
+            shape.GetAnchorData().GetProperties().Clear();
+            shape.GetAnchorData().T6luatGVD();
             GroupShape group = null;
             int recordSize = 0;
             int remaining = 0;
@@ -1200,19 +1200,19 @@ namespace SpreadsheetDrawingImport
                         offset += 8;
                         recordSize = 0x10;
                         group = (GroupShape) this.groupStack[this.groupStack.Count - 1];
-                        group.method_69().dyi = BitConverter.ToInt32(data, offset);
-                        group.method_69().cGkdhH6P9 = BitConverter.ToInt32(data, offset + 4);
-                        group.method_69().xKsuHnYSH = BitConverter.ToInt32(data, offset + 8) - group.method_69().dyi;
-                        group.method_69().xCN87pQJT = BitConverter.ToInt32(data, offset + 12) - group.method_69().cGkdhH6P9;
+                        group.GetGroupTransform().dyi = BitConverter.ToInt32(data, offset);
+                        group.GetGroupTransform().cGkdhH6P9 = BitConverter.ToInt32(data, offset + 4);
+                        group.GetGroupTransform().xKsuHnYSH = BitConverter.ToInt32(data, offset + 8) - group.GetGroupTransform().dyi;
+                        group.GetGroupTransform().xCN87pQJT = BitConverter.ToInt32(data, offset + 12) - group.GetGroupTransform().cGkdhH6P9;
                         offset += 0x10;
                         break;
 
                     case 0xf00a:
                         recordSize = 8;
-                        shape.method_27().method_9().method_1((short) (BitConverter.ToUInt16(data, offset) >> 4));
+                        shape.GetAnchorData().GetFlipState().method_1((short) (BitConverter.ToUInt16(data, offset) >> 4));
                         offset += 8;
-                        shape.method_27().method_9().method_3(BitConverter.ToInt32(data, offset));
-                        shape.method_27().method_9().method_5(BitConverter.ToInt32(data, offset + 4));
+                        shape.GetAnchorData().GetFlipState().SetId(BitConverter.ToInt32(data, offset));
+                        shape.GetAnchorData().GetFlipState().method_5(BitConverter.ToInt32(data, offset + 4));
                         offset += 8;
                         break;
 
@@ -1245,11 +1245,11 @@ namespace SpreadsheetDrawingImport
                                     {
                                         rotation += 360.0;
                                     }
-                                    shape.method_27().method_2().SetFloatValue(propertyId, (float) rotation);
+                                    shape.GetAnchorData().GetProperties().SetFloatValue(propertyId, (float) rotation);
                                 }
                                 else
                                 {
-                                    shape.method_27().method_2().SetValue(propertyId, ObjectDataKind.Integer, propertyValue);
+                                    shape.GetAnchorData().GetProperties().SetValue(propertyId, ObjectDataKind.Integer, propertyValue);
                                 }
                             }
                             else
@@ -1274,7 +1274,7 @@ namespace SpreadsheetDrawingImport
                                     EnsureInRange(data, complexOffset, propertyValue);
                                     byte[] arrayData = new byte[propertyValue];
                                     Array.Copy(data, complexOffset, arrayData, 0, propertyValue);
-                                    shape.method_27().method_2().SetValue(propertyId, ObjectDataKind.Array, arrayData);
+                                    shape.GetAnchorData().GetProperties().SetValue(propertyId, ObjectDataKind.Array, arrayData);
                                     complexOffset += propertyValue;
                                 }
                                 else
@@ -1282,7 +1282,7 @@ namespace SpreadsheetDrawingImport
                                     EnsureInRange(data, complexOffset, propertyValue);
                                     byte[] complexData = new byte[propertyValue];
                                     Array.Copy(data, complexOffset, complexData, 0, propertyValue);
-                                    shape.method_27().method_2().SetValue(propertyId, ObjectDataKind.Binary, complexData);
+                                    shape.GetAnchorData().GetProperties().SetValue(propertyId, ObjectDataKind.Binary, complexData);
                                     complexOffset += propertyValue;
                                 }
                             }
@@ -1305,13 +1305,13 @@ namespace SpreadsheetDrawingImport
                             group = (GroupShape) this.groupStack[this.groupStack.Count - 1];
                         }
                         int x = BitConverter.ToInt32(data, offset);
-                        shape.method_27().method_7().SetLeft(x);
+                        shape.GetAnchorData().GetChildPlacement().SetLeft(x);
                         int y = BitConverter.ToInt32(data, offset + 4);
-                        shape.method_27().method_7().SetTop(y);
+                        shape.GetAnchorData().GetChildPlacement().SetTop(y);
                         x = BitConverter.ToInt32(data, offset + 8) - x;
-                        shape.method_27().method_7().SetBottom(x);
+                        shape.GetAnchorData().GetChildPlacement().SetBottom(x);
                         y = BitConverter.ToInt32(data, offset + 12) - y;
-                        shape.method_27().method_7().SetRight(y);
+                        shape.GetAnchorData().GetChildPlacement().SetRight(y);
                         offset += 0x10;
                         break;
                     }
@@ -1320,53 +1320,53 @@ namespace SpreadsheetDrawingImport
                         offset += 10;
                         if (this.IsOwnerChart())
                         {
-                            shape.method_27().method_7().SetLeft(BitConverter.ToInt32(data, offset));
-                            shape.method_27().method_7().SetTop(BitConverter.ToInt32(data, offset + 4));
-                            shape.method_27().method_7().SetBottom(BitConverter.ToInt32(data, offset + 8));
-                            shape.method_27().method_7().SetRight(BitConverter.ToInt32(data, offset + 12));
+                            shape.GetAnchorData().GetChildPlacement().SetLeft(BitConverter.ToInt32(data, offset));
+                            shape.GetAnchorData().GetChildPlacement().SetTop(BitConverter.ToInt32(data, offset + 4));
+                            shape.GetAnchorData().GetChildPlacement().SetBottom(BitConverter.ToInt32(data, offset + 8));
+                            shape.GetAnchorData().GetChildPlacement().SetRight(BitConverter.ToInt32(data, offset + 12));
                         }
                         else
                         {
-                            shape.method_27().method_7().SetWidth(BitConverter.ToUInt16(data, offset));
-                            shape.method_27().method_7().SetLeft(BitConverter.ToUInt16(data, offset + 2));
-                            if (shape.method_27().method_7().GetLeft() > PlacementOptions.DefaultWidth)
+                            shape.GetAnchorData().GetChildPlacement().SetWidth(BitConverter.ToUInt16(data, offset));
+                            shape.GetAnchorData().GetChildPlacement().SetLeft(BitConverter.ToUInt16(data, offset + 2));
+                            if (shape.GetAnchorData().GetChildPlacement().GetLeft() > PlacementOptions.DefaultWidth)
                             {
-                                shape.method_27().method_7().SetLeft((int)PlacementOptions.DefaultWidth);
+                                shape.GetAnchorData().GetChildPlacement().SetLeft((int)PlacementOptions.DefaultWidth);
                             }
-                            shape.method_27().method_7().SetColumnIndex(BitConverter.ToUInt16(data, offset + 4));
-                            shape.method_27().method_7().SetTop(BitConverter.ToUInt16(data, offset + 6));
-                            shape.method_27().method_7().SetHeight(BitConverter.ToUInt16(data, offset + 8));
-                            shape.method_27().method_7().SetBottom(BitConverter.ToUInt16(data, offset + 10));
-                            if (shape.method_27().method_7().GetBottom() > PlacementOptions.DefaultWidth)
+                            shape.GetAnchorData().GetChildPlacement().SetColumnIndex(BitConverter.ToUInt16(data, offset + 4));
+                            shape.GetAnchorData().GetChildPlacement().SetTop(BitConverter.ToUInt16(data, offset + 6));
+                            shape.GetAnchorData().GetChildPlacement().SetHeight(BitConverter.ToUInt16(data, offset + 8));
+                            shape.GetAnchorData().GetChildPlacement().SetBottom(BitConverter.ToUInt16(data, offset + 10));
+                            if (shape.GetAnchorData().GetChildPlacement().GetBottom() > PlacementOptions.DefaultWidth)
                             {
-                                shape.method_27().method_7().SetBottom((int)PlacementOptions.DefaultWidth);
+                                shape.GetAnchorData().GetChildPlacement().SetBottom((int)PlacementOptions.DefaultWidth);
                             }
-                            shape.method_27().method_7().SetRowIndex(BitConverter.ToUInt16(data, offset + 12));
-                            shape.method_27().method_7().SetRight(BitConverter.ToUInt16(data, offset + 14));
-                            if (shape.method_27().method_7().GetRight() > PlacementOptions.DefaultHeight)
+                            shape.GetAnchorData().GetChildPlacement().SetRowIndex(BitConverter.ToUInt16(data, offset + 12));
+                            shape.GetAnchorData().GetChildPlacement().SetRight(BitConverter.ToUInt16(data, offset + 14));
+                            if (shape.GetAnchorData().GetChildPlacement().GetRight() > PlacementOptions.DefaultHeight)
                             {
-                                shape.method_27().method_7().SetRight((int)PlacementOptions.DefaultHeight);
+                                shape.GetAnchorData().GetChildPlacement().SetRight((int)PlacementOptions.DefaultHeight);
                             }
                         }
-                        shape.method_27().method_7().SetPlacement(PlacementType.MoveAndSize);
+                        shape.GetAnchorData().GetChildPlacement().SetPlacement(PlacementType.MoveAndSize);
                         offset += 0x10;
                         switch (data[offset - 0x12])
                         {
                             case 1:
-                                shape.method_27().method_7().Placement = PlacementType.MoveAndSize;
-                                shape.method_27().method_7().SetIsLocked(true);
+                                shape.GetAnchorData().GetChildPlacement().Placement = PlacementType.MoveAndSize;
+                                shape.GetAnchorData().GetChildPlacement().SetIsLocked(true);
                                 break;
 
                             case 2:
-                                shape.method_27().method_7().Placement = PlacementType.Move;
+                                shape.GetAnchorData().GetChildPlacement().Placement = PlacementType.Move;
                                 break;
 
                             case 3:
-                                shape.method_27().method_7().Placement = PlacementType.FreeFloating;
+                                shape.GetAnchorData().GetChildPlacement().Placement = PlacementType.FreeFloating;
                                 break;
 
                             default:
-                                shape.method_27().method_7().Placement = PlacementType.MoveAndSize;
+                                shape.GetAnchorData().GetChildPlacement().Placement = PlacementType.MoveAndSize;
                                 break;
                         }
                         break;
@@ -1414,7 +1414,7 @@ namespace SpreadsheetDrawingImport
                                     EnsureInRange(data, complexOffset, propertyValue);
                                     byte[] arrayData = new byte[propertyValue];
                                     Array.Copy(data, complexOffset, arrayData, 0, propertyValue);
-                                    target.method_27().method_5().SetValue(propertyId, ObjectDataKind.Array, arrayData);
+                                    target.GetAnchorData().method_5().SetValue(propertyId, ObjectDataKind.Array, arrayData);
                                     complexOffset += propertyValue;
                                 }
                                 else
@@ -1422,13 +1422,13 @@ namespace SpreadsheetDrawingImport
                                     EnsureInRange(data, complexOffset, propertyValue);
                                     byte[] complexData = new byte[propertyValue];
                                     Array.Copy(data, complexOffset, complexData, 0, propertyValue);
-                                    target.method_27().method_5().SetValue(propertyId, ObjectDataKind.Binary, complexData);
+                                    target.GetAnchorData().method_5().SetValue(propertyId, ObjectDataKind.Binary, complexData);
                                     complexOffset += propertyValue;
                                 }
                             }
                             else
                             {
-                                target.method_27().method_5().SetValue(propertyId, ObjectDataKind.Integer, propertyValue);
+                                target.GetAnchorData().method_5().SetValue(propertyId, ObjectDataKind.Integer, propertyValue);
                             }
                             offset += 6;
                         }
@@ -1441,7 +1441,7 @@ namespace SpreadsheetDrawingImport
                         EnsureInRange(data, offset, recordSize + 8);
                         byte[] destinationArray = new byte[recordSize + 8];
                         Array.Copy(data, offset, destinationArray, 0, destinationArray.Length);
-                        shape.method_27().method_1().Add(destinationArray);
+                        shape.GetAnchorData().method_1().Add(destinationArray);
                         offset += 8 + recordSize;
                         break;
                     }
@@ -1461,7 +1461,7 @@ namespace SpreadsheetDrawingImport
                 }
                 trackRemaining = true;
             }
-            if (!hasGroupData && ((shape.MsoDrawingType == MsoDrawingType.Group) && shape.method_27().method_2().Contains(0x4104)))
+            if (!hasGroupData && ((shape.MsoDrawingType == MsoDrawingType.Group) && shape.GetAnchorData().GetProperties().Contains(0x4104)))
             {
                 Shape picture = new Picture(this.shapes);
                 int read = 0;
@@ -1563,7 +1563,7 @@ namespace SpreadsheetDrawingImport
                             EnsureInRange(buffer, complexOffset, propertyValue);
                             byte[] arrayData = new byte[propertyValue];
                             Array.Copy(buffer, complexOffset, arrayData, 0, propertyValue);
-                            a.method_27().method_5().SetValue(propertyId, ObjectDataKind.Array, arrayData);
+                            a.GetAnchorData().method_5().SetValue(propertyId, ObjectDataKind.Array, arrayData);
                             complexOffset += propertyValue;
                         }
                         else
@@ -1571,13 +1571,13 @@ namespace SpreadsheetDrawingImport
                             EnsureInRange(buffer, complexOffset, propertyValue);
                             byte[] complexData = new byte[propertyValue];
                             Array.Copy(buffer, complexOffset, complexData, 0, propertyValue);
-                            a.method_27().method_5().SetValue(propertyId, ObjectDataKind.Binary, complexData);
+                            a.GetAnchorData().method_5().SetValue(propertyId, ObjectDataKind.Binary, complexData);
                             complexOffset += propertyValue;
                         }
                     }
                     else
                     {
-                        a.method_27().method_5().SetValue(propertyId, ObjectDataKind.Integer, propertyValue);
+                        a.GetAnchorData().method_5().SetValue(propertyId, ObjectDataKind.Integer, propertyValue);
                     }
                     offset += 6;
                 }

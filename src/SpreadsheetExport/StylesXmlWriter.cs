@@ -213,7 +213,7 @@ namespace SpreadsheetExport
                     WriteShapeProperties(snapshot);
                     // Text alignment for a shape is taken from its comment text body, with a new
                     // Style built from the shape's method_25 result.
-                    WriteTextAlignment(snapshot.Shape.method_63().GetTextVerticalAlignment(), new Style(snapshot.Shape.method_25()));
+                    WriteTextAlignment(snapshot.Shape.method_63().GetTextVerticalAlignment(), new Style(snapshot.Shape.GetParentSheet()));
                     writer.WriteEndElement();
                 }
             }
@@ -257,7 +257,7 @@ namespace SpreadsheetExport
             {
                 writer.WriteAttributeString("style", "isline", null, "true");
                 // Line weight is truncated to an int before unit conversion.
-                writer.WriteAttributeString("style", "lineweight", null, XmlValueConverter.PointsToText(shape.method_25().method_75(), (int)line.Weight));
+                writer.WriteAttributeString("style", "lineweight", null, XmlValueConverter.PointsToText(shape.GetParentSheet().method_75(), (int)line.Weight));
                 writer.WriteAttributeString("style", "linecolor", null, XmlValueConverter.ColorToHex(line.ForeColor));
                 writer.WriteAttributeString("style", "linestyle", null, XmlValueConverter.DashStyleToText(line.method_2()));
 
@@ -268,10 +268,10 @@ namespace SpreadsheetExport
             // fixed to Clip on both axes.
             if(!textFrame.IsAutoMargin)
             {
-                writer.WriteAttributeString("style", "InnerLeftMargin", null, XmlValueConverter.PointsToText(shape.method_25().method_75(), textFrame.method_5()));
-                writer.WriteAttributeString("style", "InnerRightMargin", null, XmlValueConverter.PointsToText(shape.method_25().method_75(), textFrame.method_7()));
-                writer.WriteAttributeString("style", "InnerTopMargin", null, XmlValueConverter.PointsToText(shape.method_25().method_75(), textFrame.method_1()));
-                writer.WriteAttributeString("style", "InnerBottomMargin", null, XmlValueConverter.PointsToText(shape.method_25().method_75(), textFrame.method_3()));
+                writer.WriteAttributeString("style", "InnerLeftMargin", null, XmlValueConverter.PointsToText(shape.GetParentSheet().method_75(), textFrame.method_5()));
+                writer.WriteAttributeString("style", "InnerRightMargin", null, XmlValueConverter.PointsToText(shape.GetParentSheet().method_75(), textFrame.method_7()));
+                writer.WriteAttributeString("style", "InnerTopMargin", null, XmlValueConverter.PointsToText(shape.GetParentSheet().method_75(), textFrame.method_1()));
+                writer.WriteAttributeString("style", "InnerBottomMargin", null, XmlValueConverter.PointsToText(shape.GetParentSheet().method_75(), textFrame.method_3()));
                 writer.WriteAttributeString("style", "TextHorzOverflow", null, "Clip");
                 writer.WriteAttributeString("style", "TextVertOverflow", null, "Clip");
 

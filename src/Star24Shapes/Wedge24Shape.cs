@@ -30,7 +30,7 @@ namespace Star24Shapes
 				height = bounds.Height;
 				// Adjustment scale is 0–10800. For example, height 120 and adjustment 5400 give 60
 				// * 0.5 = 30 for the inner radius.
-				if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0) this.innerRadius = height /2* (1 - Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 10800);
+				if (RenderContext.ShapeAdjustments.Values.Count > 0) this.innerRadius = height /2* (1 - Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 10800);
 				else this.innerRadius = height /2* Convert.ToSingle(0.7708333);
 				// The gap between the ellipses is 60 - 30 = 30 in that example, which leaves
 				// innerHeight 60.
@@ -61,7 +61,7 @@ namespace Star24Shapes
 			// centred in the star.
 			labelBounds.Width -= innerRadius;
 			labelBounds.Height -= innerRadius;
-			if (!RenderContext.VyWqTodJk().method_0()) labelBounds.Inflate(-(RenderContext.VyWqTodJk().uqfc7CLWq() / 2), -(RenderContext.VyWqTodJk().uqfc7CLWq() / 2));
+			if (!RenderContext.VyWqTodJk().IsNone()) labelBounds.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2), -(RenderContext.VyWqTodJk().GetWidth() / 2));
 			var indent = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
 			switch (RenderContext.HyDCShUaW()) {
 				case ShapeKind.LabelAlignment.smethod_7:

@@ -60,11 +60,6 @@ namespace TextMeasurement
 			return MeasureRotatedText(context, text, angle, font, maxSize, horizontal, vertical);
 		}
 
-		internal static Size daw(RenderTargets.RenderContext context, string text, int angle, Font font, SizeF maxSize, TextAlignment horizontal, TextAlignment vertical)
-		{
-			return MeasureRotatedText(context, text, angle, font, maxSize, horizontal, vertical);
-		}
-
 		internal static Size clOuVUoK8(RenderTargets.RenderContext context, string text, int angle, Font font, Size maxSize, TextAlignment horizontal, TextAlignment vertical)
 		{
 			return MeasureRotatedFromSize(context, text, angle, font, maxSize, horizontal, vertical);
@@ -76,18 +71,8 @@ namespace TextMeasurement
 			return MeasureSingleLine(context, text, font);
 		}
 
-		internal static Size dax(RenderTargets.RenderContext context, string text, Font font)
-		{
-			return MeasureSingleLine(context, text, font);
-		}
-
 		// Unwrapped typographic text, in whole pixels.
 		internal static SizeF MeasureString(RenderTargets.RenderContext context, string text, Font font)
-		{
-			return MeasureUnwrappedText(context, text, font);
-		}
-
-		internal static SizeF PI6oCkywn(RenderTargets.RenderContext context, string text, Font font)
 		{
 			return MeasureUnwrappedText(context, text, font);
 		}

@@ -56,8 +56,6 @@ namespace TextRendering
 
         internal bool IsVisible() { return Visible; }
 
-        internal int vmethod_0() { return UnitExponent; }
-
         internal int GetDisplayUnitPower() { return UnitExponent; }
 
         internal int GetExponent() { return UnitExponent; }

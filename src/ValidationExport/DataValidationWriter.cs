@@ -149,7 +149,7 @@ namespace ValidationExport
 
         private void GetCellTypeAndValue(CellValues.CellData rf, out string cellType, out string value)
         {
-            object o = rf.GclPD7U9W;
+            object o = rf.Value;
             // Date-time values share the numeric path and are cast to double, so o must already
             // hold a double for both kinds. Booleans map to one of two fixed strings, and errors
             // use the error-value converter.

@@ -459,7 +459,7 @@ namespace VmlPartExport
                 WriteCheckBox(controlElement, shape);
             // The linked-cell element is written when method_58 returns a value, but its text is
             // taken from LinkedCell.
-            if (shape.method_58() != null)
+            if (shape.GetLinkedCellName() != null)
             {
                 // Buttons and group boxes use FmlaGroup as the name of the linked-cell element;
                 // all other controls use CF.
@@ -922,10 +922,10 @@ namespace VmlPartExport
         private string GetShapeName(Shape shape)
         {
             string name = null;
-            if (shape.kdQeZYtbA != null)
-                name = shape.kdQeZYtbA.fco;
+            if (shape.ImportState != null)
+                name = shape.ImportState.fco;
             // A non-empty value from this lookup replaces the name taken from kdQeZYtbA.
-            string title = shape.method_27().method_2().I90x9N7eg(50048);
+            string title = shape.GetAnchorData().GetProperties().I90x9N7eg(50048);
             if (title != null && title != "")
                 name = title;
             // OLE objects never fall back to shape.Name. XmlConvert.EncodeName returns null for a
@@ -942,8 +942,8 @@ namespace VmlPartExport
         /// </summary>
         private string GetShapeId(Shape shape)
         {
-            if (shape.kdQeZYtbA != null)
-                return System.Xml.XmlConvert.EncodeName(shape.kdQeZYtbA.hPNZtWh3q);
+            if (shape.ImportState != null)
+                return System.Xml.XmlConvert.EncodeName(shape.ImportState.hPNZtWh3q);
             return null;
         }
 
@@ -1046,9 +1046,9 @@ namespace VmlPartExport
             {
                 AddAttribute(mainElement, "Printed", "True");
                 AddAttribute(mainElement, "Color", GetLineColor(shape));
-                if (shape.kdQeZYtbA != null &&
-                    shape.kdQeZYtbA.Fields != null &&
-                    shape.kdQeZYtbA.Fields.HasField(ShapeFields.FieldFlags.LineWeight))
+                if (shape.ImportState != null &&
+                    shape.ImportState.Fields != null &&
+                    shape.ImportState.Fields.HasField(ShapeFields.FieldFlags.LineWeight))
                     AddAttribute(mainElement, "Weight", shape.LineFormat.Weight + "");
             }
 
@@ -1156,9 +1156,9 @@ namespace VmlPartExport
             {
                 AddAttribute(mainElement, "Selected", "True");
                 AddAttribute(mainElement, "Color", GetLineColor(shape));
-                if (shape.kdQeZYtbA != null &&
-                    shape.kdQeZYtbA.Fields != null &&
-                    shape.kdQeZYtbA.Fields.HasField(ShapeFields.FieldFlags.LineWeight))
+                if (shape.ImportState != null &&
+                    shape.ImportState.Fields != null &&
+                    shape.ImportState.Fields.HasField(ShapeFields.FieldFlags.LineWeight))
                     AddAttribute(mainElement, "Weight", shape.LineFormat.Weight + "");
             }
             AddQualifiedAttribute(mainElement, FeatureFlags.IUuZohKNx(436870), FeatureFlags.IUuZohKNx(436876), officeNamespace, FeatureFlags.IUuZohKNx(436898));
@@ -1253,8 +1253,8 @@ namespace VmlPartExport
                 // width and height. Adding 0.5 before the int cast rounds to the nearest pixel.
                 // For example, LeftInShape 1000 on a 400 px wide chart gives 1000 * 400 / 4000 =
                 // 100 px, which is then added to the chart's own left position.
-                int left = (int)(chartObject.method_38() + shape.LeftInShape * chartObject.Width / 4000d + 0.5d);
-                int top = (int)(chartObject.method_36() + shape.TopInShape * chartObject.Height / 4000d + 0.5d);
+                int left = (int)(chartObject.GetLeft() + shape.LeftInShape * chartObject.Width / 4000d + 0.5d);
+                int top = (int)(chartObject.GetTop() + shape.TopInShape * chartObject.Height / 4000d + 0.5d);
                 // For example, WidthInShape 2000 on a 400 px wide chart gives 200 px.
                 int width = (int)(shape.WidthInShape * chartObject.Width / 4000d + 0.5d);
                 int height = (int)(shape.HeightInShape * chartObject.Height / 4000d + 0.5d);
@@ -1339,8 +1339,8 @@ namespace VmlPartExport
                 Cells cells = shape.method_26().Cells;
 
                 // These are the same conversions as in GetAnchor.
-                int left = (int)(chartObject.method_38() + shape.LeftInShape * chartObject.Width / 4000d + 0.5d);
-                int top = (int)(chartObject.method_36() + shape.TopInShape * chartObject.Height / 4000d + 0.5d);
+                int left = (int)(chartObject.GetLeft() + shape.LeftInShape * chartObject.Width / 4000d + 0.5d);
+                int top = (int)(chartObject.GetTop() + shape.TopInShape * chartObject.Height / 4000d + 0.5d);
                 int width = (int)(shape.WidthInShape * chartObject.Width / 4000d + 0.5d);
                 int height = (int)(shape.HeightInShape * chartObject.Height / 4000d + 0.5d);
                 // Shapes inside a chart report their position in chart units. They are converted
@@ -1351,8 +1351,8 @@ namespace VmlPartExport
                 thisid = "gapY=0, gapX=0, gapCx=" + left + ", gapCy=" + top + ", gapw=" + EnumConverters.IntToText(width) + ", gaph=" + EnumConverters.IntToText(height) + ", fposx=0, fposy=0, fvalx=0, fvaly=0, fedit=" + NextShapeIndex(shape) + ", fpositioned=0";
             }
             else
-                thisid = "gapY=0, gapX=0, gapCx=" + shape.method_38() +
-                    ", gapCy=" + shape.method_36() + ", gapw=" + EnumConverters.IntToText(shape.Width) +
+                thisid = "gapY=0, gapX=0, gapCx=" + shape.GetLeft() +
+                    ", gapCy=" + shape.GetTop() + ", gapw=" + EnumConverters.IntToText(shape.Width) +
                     ", gaph=" + EnumConverters.IntToText(shape.Height) + ", fposx=0, fposy=0, fvalx=0, fvaly=0, fedit=" + NextShapeIndex(shape) + ", fpositioned=0";
             // Notes record whether they are visible in flockText: 0 when visible, 65536 when
             // hidden. Other shapes add frecalcalign=1 only when they are hidden.
@@ -1380,14 +1380,14 @@ namespace VmlPartExport
         /// </summary>
         private int NextShapeIndex(Shape shape)
         {
-            if (shape.kdQeZYtbA != null &&
-                shape.kdQeZYtbA.wAEumC8rb != -1)
+            if (shape.ImportState != null &&
+                shape.ImportState.wAEumC8rb != -1)
             {
                 // The counter only ever moves forward, so indexes handed out later are always
                 // greater than any stored index already seen.
-                if (nextShapeIndex <= shape.kdQeZYtbA.wAEumC8rb)
-                    nextShapeIndex = shape.kdQeZYtbA.wAEumC8rb + 1;
-                return shape.kdQeZYtbA.wAEumC8rb;
+                if (nextShapeIndex <= shape.ImportState.wAEumC8rb)
+                    nextShapeIndex = shape.ImportState.wAEumC8rb + 1;
+                return shape.ImportState.wAEumC8rb;
             }
             // A shape without a stored index takes the current counter value, and the counter is
             // advanced by one.
@@ -1775,9 +1775,9 @@ namespace VmlPartExport
             {
                 Shape shape = (Shape)enumerator.Current;
                 // Shapes without stored data never match.
-                if (shape.kdQeZYtbA != null &&
-                    shape.kdQeZYtbA.fco == name &&
-                    shape.kdQeZYtbA.hPNZtWh3q == type)
+                if (shape.ImportState != null &&
+                    shape.ImportState.fco == name &&
+                    shape.ImportState.hPNZtWh3q == type)
                 {
                     return shape;
                 }

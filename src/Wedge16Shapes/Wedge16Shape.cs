@@ -19,7 +19,7 @@ namespace Wedge16Shapes {
 				var radius = 0f;
 				// The adjustment is on a 0–10800 scale and gives the inner radius as a share of
 				// half the height. Without an adjustment the fixed default factor is used.
-				if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0) radius = height /2* (1 - Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 10800);
+				if (RenderContext.ShapeAdjustments.Values.Count > 0) radius = height /2* (1 - Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 10800);
 				else radius = height /2* Convert.ToSingle(0.7708333);
 				var margin = bounds.Height /2- radius;
 				innerHeight = height- 2 * margin;

@@ -19,7 +19,7 @@ namespace Wedge32Shapes {
 				var radius = 0f;
 				// Adjustment scale is 0–10800. When there is no adjustment, the fixed factor of
 				// half the height is used.
-				if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0) radius = height /2* (1 - Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 10800);
+				if (RenderContext.ShapeAdjustments.Values.Count > 0) radius = height /2* (1 - Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 10800);
 				else radius = height /2* Convert.ToSingle(0.7708333);
 				var margin = bounds.Height /2- radius;
 				innerHeight = height- 2 * margin;

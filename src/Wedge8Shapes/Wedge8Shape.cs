@@ -31,7 +31,7 @@ namespace Wedge8Shapes
 				// The first adjustment is on a 0–10800 scale, where a larger value pulls the
 				// valleys further in. For example, height 100 and adjustment 2700 give 50 * (1 -
 				// 0.25) = 37.5.
-				if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0) this.innerRadius = height /2* (1 - Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 10800);
+				if (RenderContext.ShapeAdjustments.Values.Count > 0) this.innerRadius = height /2* (1 - Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 10800);
 				else this.innerRadius = height /2* Convert.ToSingle(0.7364815);
 				// Margin is the gap between the outer and inner ellipses. With the numbers above
 				// it is 50 - 37.5 = 12.5, so innerHeight is 75. The inner width keeps the bounds'
@@ -69,7 +69,7 @@ namespace Wedge8Shapes
                 labelBounds.Height -= innerRadius;
                 // VyWqTodJk() is the object FrameShape builds its outline pen from. Unless
                 // method_0() is true, half of uqfc7CLWq() is taken off each side.
-                if (!RenderContext.VyWqTodJk().method_0()) labelBounds.Inflate(-(RenderContext.VyWqTodJk().uqfc7CLWq() / 2), -(RenderContext.VyWqTodJk().uqfc7CLWq() / 2));
+                if (!RenderContext.VyWqTodJk().IsNone()) labelBounds.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2), -(RenderContext.VyWqTodJk().GetWidth() / 2));
                 var indent = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
                 switch (RenderContext.HyDCShUaW()) {
                     case ShapeKind.LabelAlignment.smethod_7:

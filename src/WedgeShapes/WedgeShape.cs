@@ -51,7 +51,7 @@ namespace WedgeShapes
 			RectangleF rect = new RectangleF((float)x, (float)y, (float)width, (float)height);
 			this.Canvas.GetSmoothingMode();
 			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-			ArrayList adjustments = this.RenderContext.ShapeAdjustments.Q7kNNBZsV;
+			ArrayList adjustments = this.RenderContext.ShapeAdjustments.Values;
 			// Must match the constructor. Whenever adjustments are present, these values replace
 			// the saved ones.
 			int adjust1 = 23400;
@@ -64,44 +64,44 @@ namespace WedgeShapes
 			int adjust8 = 4050;
 			// A shape with no adjustments keeps the values it already has, so an earlier rebuild
 			// is kept.
-			if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+			if (this.RenderContext.ShapeAdjustments.Values.Count > 0)
 			{
 				foreach (object current in adjustments)
 				{
 					ShapeAdjustment adjustment = (ShapeAdjustment)current;
-					if (adjustment.method_0() == 327)
+					if (adjustment.GetId() == 327)
 					{
-						adjust1 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust1 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 328)
+					if (adjustment.GetId() == 328)
 					{
-						adjust2 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust2 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 329)
+					if (adjustment.GetId() == 329)
 					{
-						adjust3 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust3 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 330)
+					if (adjustment.GetId() == 330)
 					{
-						adjust4 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust4 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 331)
+					if (adjustment.GetId() == 331)
 					{
-						adjust5 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust5 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 332)
+					if (adjustment.GetId() == 332)
 					{
-						adjust6 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust6 = Convert.ToInt32(adjustment.GetValue());
 					}
 					// Ids 333 and 334 set the fourth point. All eight guides are used only here;
 					// the other callouts use fewer.
-					if (adjustment.method_0() == 333)
+					if (adjustment.GetId() == 333)
 					{
-						adjust7 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust7 = Convert.ToInt32(adjustment.GetValue());
 					}
-					if (adjustment.method_0() == 334)
+					if (adjustment.GetId() == 334)
 					{
-						adjust8 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+						adjust8 = Convert.ToInt32(adjustment.GetValue());
 					}
 				}
 				this.adjustValues = new int[]
@@ -122,8 +122,8 @@ namespace WedgeShapes
 			{
 				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout3, x, y, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), program);
-			renderer.wS0Ku9AWC(this.RenderContext.ali());
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout3, x, y, width, height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), program);
+			renderer.SetTransform(this.RenderContext.ali());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.vmethod_4();
 		}

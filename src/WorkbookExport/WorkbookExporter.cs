@@ -251,7 +251,7 @@ namespace WorkbookExport
 								case (Aspose.Cells.Drawing.MsoDrawingType.OleObject):
 			                        // オブジェクトの場合
 			                        Aspose.Cells.Drawing.OleObject oObj = (Aspose.Cells.Drawing.OleObject)shape;
-			                        string oPath = Resources2.FeatureFlags.IUuZohKNx(185848) + StreamKeyFormatting.KeyFormatter.t41Oj7SwQ( oObj.method_97() );
+			                        string oPath = Resources2.FeatureFlags.IUuZohKNx(185848) + StreamKeyFormatting.KeyFormatter.t41Oj7SwQ( oObj.GetObjectId() );
 			                        
 			                        // When the data opens as an OLE storage its streams are
 			                        // written individually; otherwise, or when ObjectData is null,

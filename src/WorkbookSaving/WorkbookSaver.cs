@@ -222,7 +222,7 @@ namespace WorkbookSaving
 							OleObject oleObject = worksheet.OleObjects[k];
 							if (!oleObject.method_69())
 							{
-								string key = IUuZohKNx(220746) + KeyFormatter.t41Oj7SwQ(oleObject.method_97());
+								string key = IUuZohKNx(220746) + KeyFormatter.t41Oj7SwQ(oleObject.GetObjectId());
 								if (oleObject.method_79())
 								{
 									CacheStorage objectStorage = new CacheStorage(oleObject.method_99());
@@ -259,7 +259,7 @@ namespace WorkbookSaving
 										}
 										if (oleObject.FileType != OleFileType.Unknown && oleObject.method_99() == Guid.Empty)
 										{
-											oleObject.method_100(NumericText.f60nenXeL(oleObject.FileType));
+											oleObject.SetClassId(NumericText.f60nenXeL(oleObject.FileType));
 										}
 										embeddedStorage.method_2(oleObject.method_99());
 									}
@@ -511,7 +511,7 @@ namespace WorkbookSaving
 						OleObject oleObject = (OleObject)shapes[j];
 						if (!oleObject.method_69())
 						{
-							worksheets.method_10().method_9().Remove(IUuZohKNx(221018) + KeyFormatter.t41Oj7SwQ(oleObject.method_97()));
+							worksheets.method_10().method_9().Remove(IUuZohKNx(221018) + KeyFormatter.t41Oj7SwQ(oleObject.GetObjectId()));
 						}
 					}
 				}

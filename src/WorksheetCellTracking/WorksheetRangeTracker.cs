@@ -226,14 +226,14 @@ namespace WorksheetCellTracking
         {
             if (Resources2.FeatureFlags.iew(17440))
             {
-                if (shape.kdQeZYtbA == null) return;
+                if (shape.ImportState == null) return;
                 // -1 marks an index that could not be read from the shape.
                 var firstIndex = -1;
                 var secondIndex = -1;
-                if (!(shape.kdQeZYtbA.fco == null))
-                    firstIndex = EnumConverters.TrailingNumber(shape.kdQeZYtbA.fco);
-                if (!(shape.kdQeZYtbA.hPNZtWh3q == null))
-                    secondIndex = EnumConverters.TrailingNumber(shape.kdQeZYtbA.hPNZtWh3q);
+                if (!(shape.ImportState.fco == null))
+                    firstIndex = EnumConverters.TrailingNumber(shape.ImportState.fco);
+                if (!(shape.ImportState.hPNZtWh3q == null))
+                    secondIndex = EnumConverters.TrailingNumber(shape.ImportState.hPNZtWh3q);
 
                 // With neither index found there is nothing to match, so the list is left
                 // unchanged.

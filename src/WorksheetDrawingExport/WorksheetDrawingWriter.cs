@@ -58,13 +58,13 @@ namespace WorksheetDrawingExport
 			if (FeatureFlags.iew(7088))
 			{
 				foreach (Shape current in shapes)
-					current.method_27().blq();
+					current.GetAnchorData().blq();
 
 				bool first = true;
 
 				foreach (Shape shape in shapes)
 				{
-					if (shape.method_33())
+					if (shape.IsInGroup())
 						continue;
 
 					if (shape.IsGroup)
@@ -194,11 +194,11 @@ namespace WorksheetDrawingExport
 							}
 						}
 
-						ShapeStyles.ShapeProperties properties = comboBox.method_27().method_9();
+						ShapeStyles.ShapeProperties properties = comboBox.GetAnchorData().GetFlipState();
 
 						// The counter is bumped before each extra object record, because one
 						// control shape expands into several records.
-						properties.method_3(properties.method_2() + 1);
+						properties.SetId(properties.GetShapeId() + 1);
 
 						obj.ZkDqKkGUO(comboBox, index, filterRow, startCol, endCol);
 						obj.R5I7ckirP(writer);
@@ -256,9 +256,9 @@ namespace WorksheetDrawingExport
 						// fields and FirstRow 10, the rows are 6, 7 and 8.
 						uiCol = (ushort)(pivotTable.FirstRow - 1 - (pfc.Count - j));
 
-						ShapeStyles.ShapeProperties properties = comboBox.method_27().method_9();
+						ShapeStyles.ShapeProperties properties = comboBox.GetAnchorData().GetFlipState();
 
-						properties.method_3(properties.method_2() + 1);
+						properties.SetId(properties.GetShapeId() + 1);
 
 						obj.ZkDqKkGUO(comboBox, index, uiCol, ucCol, (byte)(ucCol + 1));
 
@@ -327,7 +327,7 @@ namespace WorksheetDrawingExport
 						WriteShapeText(shape, ((ArcShape)shape).method_63());
 						break;
 					case MsoDrawingType.Chart:
-						chartWriter.pCbTgZQpt(((ChartShape)shape).method_69());
+						chartWriter.pCbTgZQpt(((ChartShape)shape).GetChart());
 						break;
 
 					case MsoDrawingType.TextBox:

@@ -97,7 +97,7 @@ namespace WorksheetHtmlExport
 				for (int i = 0; i < shapeCollection.Count; i++)
 				{
 					Shape shape = shapeCollection[i];
-					if (!shape.method_33())
+					if (!shape.IsInGroup())
 					{
 						string text2 = null;
 						if (exportObjectListener != null)
@@ -125,7 +125,7 @@ namespace WorksheetHtmlExport
 							}
 							case MsoDrawingType.Chart:
 							{
-								Chart chart = ((ChartShape)shape).method_69();
+								Chart chart = ((ChartShape)shape).GetChart();
 								Bitmap bitmap;
 								try
 								{

@@ -287,7 +287,7 @@ namespace App.ShapeImport
                     {
                         // The stored value must be a string in Guid format, otherwise the Guid
                         // constructor throws and the catch below skips the element.
-                        if (oleInfo[FeatureFlags.IUuZohKNx(558128)] != null) oleObject.method_100(new Guid((string)oleInfo[FeatureFlags.IUuZohKNx(558146)]));
+                        if (oleInfo[FeatureFlags.IUuZohKNx(558128)] != null) oleObject.SetClassId(new Guid((string)oleInfo[FeatureFlags.IUuZohKNx(558146)]));
                         oleObject.ObjectData = (byte[])oleInfo[FeatureFlags.IUuZohKNx(558164)];
                         oleObject.ProgID = FeatureFlags.IUuZohKNx(558186);
                         // Clearing the table here lets the next embedded element add its keys

@@ -65,20 +65,14 @@ namespace App.ShapeLines
 
 		internal bool IsNoFill() { return this.IsEnabled(); }
 
-		internal bool method_0() { return this.IsEnabled(); }
-
 		/// <summary>
 		/// The line colour (kept as the fill colour of the pen).
 		/// </summary>
 		internal Color GetColor() { return this.fillColor; }
 
-		internal Color alw() { return this.fillColor; }
-
 		internal float GetWidth() { return this.lineWidth; }
 
 		internal float GetThickness() { return this.lineWidth; }
-
-		internal float uqfc7CLWq() { return this.lineWidth; }
 
 		internal Color GetStrokeColor() { return this.fillColor; }
 

@@ -207,7 +207,7 @@ namespace Aspose.Cells
 				// Removal goes through the sheet's shapes, which is expected to take the note out
 				// of this list as well.
 				if (comment.Row == row && comment.Column == column)
-					worksheet.Shapes.FVBaa1JFk(comment.CommentShape);
+					worksheet.Shapes.Remove(comment.CommentShape);
 			
 			}
 		}
@@ -224,7 +224,7 @@ namespace Aspose.Cells
 			{
 				Comment comment = this[i];
 				if (comment.Row == row && comment.Column == column)
-					worksheet.Shapes.FVBaa1JFk(comment.CommentShape);
+					worksheet.Shapes.Remove(comment.CommentShape);
 			}
 
 		}
@@ -261,7 +261,7 @@ namespace Aspose.Cells
 							c1.Column >= destination.CTA6OEGO5().StartColumn &&
 							c1.Column <= destination.CTA6OEGO5().EndColumn)
 					{
-						this.GetWorksheet().Shapes.FVBaa1JFk(c1.CommentShape);
+						this.GetWorksheet().Shapes.Remove(c1.CommentShape);
 
 						// Steps back on the assumption that removing the shape also drops the note
 						// from this list, so the next note moves into slot i.
@@ -312,7 +312,7 @@ namespace Aspose.Cells
 					Comment c1 = (Comment)InnerList[i];
 					if (c1.Column >= destColumn && c1.Column <= endColumn)
 					{
-						worksheet.Shapes.FVBaa1JFk(c1.CommentShape);
+						worksheet.Shapes.Remove(c1.CommentShape);
 
 						i--;
 					}
@@ -356,7 +356,7 @@ namespace Aspose.Cells
 					if (rowOffset < 0 && comment.Row >= startRow && comment.Row < startRow - rowOffset)
 					{
 						RemoveAt(i);
-						this.worksheet.Shapes.FVBaa1JFk(comment.CommentShape);
+						this.worksheet.Shapes.Remove(comment.CommentShape);
 						i--;
 						continue;
 					}
@@ -378,11 +378,11 @@ namespace Aspose.Cells
 
 						if (rowOffset < 0)
 						{
-							comment.CommentShape.method_27().method_7().SetTop(comment.CommentShape.method_27().method_7().GetTop() - length);
+							comment.CommentShape.GetAnchorData().GetChildPlacement().SetTop(comment.CommentShape.GetAnchorData().GetChildPlacement().GetTop() - length);
 						}
 						else
 						{
-							comment.CommentShape.method_27().method_7().SetTop(comment.CommentShape.method_27().method_7().GetTop() + length);
+							comment.CommentShape.GetAnchorData().GetChildPlacement().SetTop(comment.CommentShape.GetAnchorData().GetChildPlacement().GetTop() + length);
 						}
 					}
 				}
@@ -408,7 +408,7 @@ namespace Aspose.Cells
 					if (columnOffset < 0 && startColumn - columnOffset > comment.Column)
 					{
 						RemoveAt(i);
-						this.worksheet.Shapes.FVBaa1JFk(comment.CommentShape);
+						this.worksheet.Shapes.Remove(comment.CommentShape);
 						i--;
 					}
 
@@ -426,11 +426,11 @@ namespace Aspose.Cells
 
 						if (columnOffset < 0)
 						{
-							comment.CommentShape.method_27().method_7().SetLeft(comment.CommentShape.method_27().method_7().GetLeft() - length);
+							comment.CommentShape.GetAnchorData().GetChildPlacement().SetLeft(comment.CommentShape.GetAnchorData().GetChildPlacement().GetLeft() - length);
 						}
 						else
 						{
-							comment.CommentShape.method_27().method_7().SetLeft(comment.CommentShape.method_27().method_7().GetLeft() + length);
+							comment.CommentShape.GetAnchorData().GetChildPlacement().SetLeft(comment.CommentShape.GetAnchorData().GetChildPlacement().GetLeft() + length);
 						}
 
 					}
@@ -482,7 +482,7 @@ namespace Aspose.Cells
 					// shift columns.
 					if (col <= area.EndColumn)
 					{
-						worksheet.Shapes.FVBaa1JFk(comment.CommentShape);
+						worksheet.Shapes.Remove(comment.CommentShape);
 
 
 						i--;
@@ -517,7 +517,7 @@ namespace Aspose.Cells
 					// Notes in the cleared rows are deleted, and notes below move up.
 					if (row <= area.EndRow)
 					{
-						worksheet.Shapes.FVBaa1JFk(comment.CommentShape);
+						worksheet.Shapes.Remove(comment.CommentShape);
 
 
 						i--;
@@ -553,7 +553,7 @@ namespace Aspose.Cells
 							// The width of the inserted columns moves the shape's left edge along
 							// with the note.
 							int length = comment.CommentShape.GetColumnDeltaPixels(area.StartColumn, 0, area.StartColumn + shift, 0);
-							comment.CommentShape.method_27().method_7().SetLeft(comment.CommentShape.method_27().method_7().GetLeft() + length);
+							comment.CommentShape.GetAnchorData().GetChildPlacement().SetLeft(comment.CommentShape.GetAnchorData().GetChildPlacement().GetLeft() + length);
 						}
 					}
 				}
@@ -577,7 +577,7 @@ namespace Aspose.Cells
 						// Uses the height of the inserted rows, measured from area.StartRow.
 						int length = comment.CommentShape.GetRowDeltaPixels(area.StartRow, 0, area.StartRow + shift, 0);
 
-						comment.CommentShape.method_27().method_7().SetTop(comment.CommentShape.method_27().method_7().GetTop() + length);
+						comment.CommentShape.GetAnchorData().GetChildPlacement().SetTop(comment.CommentShape.GetAnchorData().GetChildPlacement().GetTop() + length);
 					}
 				}
 			}

@@ -63,7 +63,7 @@ namespace Charting.Axes
                 // The string assigned on the previous line is replaced immediately, so only the
                 // formatted tick value gets measured.
                 text = AxisRenderer.FormatAxisValue(b, b.Values[i]);
-                Size size = TextMeasurer.daw(a, text, tickLabels.Rotation, tickLabels.Font, sizeF, TextAlignment.Center, TextAlignment.Center);
+                Size size = TextMeasurer.MeasureText(a, text, tickLabels.Rotation, tickLabels.Font, sizeF, TextAlignment.Center, TextAlignment.Center);
                 if (size.Width > num2)
                 {
                     num2 = size.Width;
@@ -174,7 +174,7 @@ namespace Charting.Axes
                         string text = value;
                         // On a linear axis, the label value is multiplied by ten to the power
                         // returned by method_12's vmethod_0. Log values are not scaled.
-                        num7 = (b.IsLogarithmic ? num7 : (num7 * Math.Pow(10.0, (double)(int)b.GetDisplayUnitLabel().vmethod_0())));
+                        num7 = (b.IsLogarithmic ? num7 : (num7 * Math.Pow(10.0, (double)(int)b.GetDisplayUnitLabel().GetUnitExponent())));
                         Color color = labelStyle.FontColor;
                         // A label linked to the source uses the format of the first data point.
                         // Otherwise the axis's own format is used. Either way, the colour can be
@@ -579,7 +579,7 @@ namespace Charting.Axes
                     }
                     else
                     {
-                        Size size2 = TextMeasurer.daw(a, text2, labelStyle.Rotation, labelStyle.Font, rectangleF.Size, TextAlignment.Center, TextAlignment.Center);
+                        Size size2 = TextMeasurer.MeasureText(a, text2, labelStyle.Rotation, labelStyle.Font, rectangleF.Size, TextAlignment.Center, TextAlignment.Center);
                         TextMeasurer.MeasureWrappedText(a, text2, labelStyle.Font, new SizeF(rectangleF.Height, rectangleF.Width));
                         rectangleF.Height = (float)size2.Height;
                         AxisRenderer.DrawLabel(a, Rectangle.Round(rectangleF), text2, labelStyle.Rotation, labelStyle.Font, fontColor, TextAlignment.Center, TextAlignment.Center);
@@ -600,7 +600,7 @@ namespace Charting.Axes
                 IList list = array2[0];
                 CategoryItem categoryItem = (CategoryItem)list[0];
                 string text3 = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), categoryItem.imethod_0(), categoryItem.imethod_3(), categoryItem.imethod_1());
-                TextMeasurer.daw(b.GetChart().imethod_0(), text3, 0, labelStyle.Font, new SizeF((float)e.Width, (float)e.Height), TextAlignment.Center, TextAlignment.Center);
+                TextMeasurer.MeasureText(b.GetChart().imethod_0(), text3, 0, labelStyle.Font, new SizeF((float)e.Width, (float)e.Height), TextAlignment.Center, TextAlignment.Center);
                 float num12;
                 if (!b.IsPlotOrderReversed)
                 {

@@ -91,7 +91,7 @@ namespace Charting.Axes
                     string labelText = "";
                     // The power-of-ten scaling from method_12 applies only to linear axes.
                     // Logarithmic label values are left unscaled.
-                    labelValue = axis.IsLogarithmic ? labelValue : labelValue * Math.Pow(10, (int)axis.GetDisplayUnitLabel().vmethod_0());
+                    labelValue = axis.IsLogarithmic ? labelValue : labelValue * Math.Pow(10, (int)axis.GetDisplayUnitLabel().GetUnitExponent());
                     Color labelColor = labelStyle.FontColor;
                     if (useLinkedFormat)
                     {
@@ -335,7 +335,7 @@ namespace Charting.Axes
                     Trees.DataPoint firstItem = (Trees.DataPoint)firstLevel[0];
                     string firstText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstItem.imethod_0(), firstItem.imethod_3(), firstItem.imethod_1());
                     // The result of this measurement is not used here.
-                    TextMeasurement.TextMeasurer.daw(axis.GetChart().imethod_0(),
+                    TextMeasurement.TextMeasurer.MeasureText(axis.GetChart().imethod_0(),
                         firstText, 0, labelStyle.Font,
                         new SizeF(bounds.Width, bounds.Height),
                         TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);

@@ -164,7 +164,7 @@ namespace Charting.Axes
                 int lastHeight = 0;
                 float lastExtent = 0f;
                 bool spacingReduced = false;
-                Size sampleSize = TextMeasurer.dax(context, FeatureFlags.IUuZohKNx(254432), labelStyle.Font);
+                Size sampleSize = TextMeasurer.MeasureText(context, FeatureFlags.IUuZohKNx(254432), labelStyle.Font);
                 int pass = 0;
                 // These caches are filled on pass 0 and reused on later passes, because only the
                 // box changes between passes and the text does not. With auto-fit on, the size is
@@ -388,7 +388,7 @@ namespace Charting.Axes
                                 {
                                     // Scatter and bubble values are scaled by 10 raised to the
                                     // axis's method_12 exponent before formatting.
-                                    label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().vmethod_0()), numberFormat, linkedToSource);
+                                    label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().GetUnitExponent()), numberFormat, linkedToSource);
                                 }
                             }
                             else
@@ -406,7 +406,7 @@ namespace Charting.Axes
                         if (pass <= 0)
                         {
                             lineWidth = TextMeasurer.MTKHTMhNi(context, label, labelStyle.Font, !areaFlag);
-                            SizeF textSize = TextMeasurer.PI6oCkywn(context, label, labelStyle.Font);
+                            SizeF textSize = TextMeasurer.MeasureString(context, label, labelStyle.Font);
                             textWidth = textSize.Width;
                             textWidths[index, 0] = lineWidth;
                             textWidths[index, 1] = textWidth;
@@ -427,11 +427,11 @@ namespace Charting.Axes
                         Size labelSize = new Size(0, 0);
                         if (autoFit)
                         {
-                            labelSize = TextMeasurer.daw(context, label, labelStyle.Rotation, labelStyle.Font, labelBox, TextAlignment.Center, TextAlignment.Center);
+                            labelSize = TextMeasurer.MeasureText(context, label, labelStyle.Rotation, labelStyle.Font, labelBox, TextAlignment.Center, TextAlignment.Center);
                         }
                         else if (pass <= 0)
                         {
-                            labelSize = TextMeasurer.dax(context, label, labelStyle.Font);
+                            labelSize = TextMeasurer.MeasureText(context, label, labelStyle.Font);
                             labelSizes[index] = labelSize;
                         }
                         else
@@ -606,7 +606,7 @@ namespace Charting.Axes
                 {
                     spacingReduced = true;
                 }
-                Size sampleSize = TextMeasurer.dax(context, FeatureFlags.IUuZohKNx(254456), labelStyle.Font);
+                Size sampleSize = TextMeasurer.MeasureText(context, FeatureFlags.IUuZohKNx(254456), labelStyle.Font);
                 int pass = 0;
                 string[] labelTexts = new string[values.Count];
                 while (true)
@@ -720,7 +720,7 @@ namespace Charting.Axes
                                 itemLinked = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).imethod_1() : false);
                                 if (series.method_36())
                                 {
-                                    label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().vmethod_0()), numberFormat, linkedToSource);
+                                    label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().GetUnitExponent()), numberFormat, linkedToSource);
                                 }
                                 else
                                 {
@@ -737,7 +737,7 @@ namespace Charting.Axes
                         {
                             label = labelTexts[index];
                         }
-                        Size labelSize = TextMeasurer.daw(context, label, labelStyle.Rotation, labelStyle.Font, labelBox, TextAlignment.Center, TextAlignment.Center);
+                        Size labelSize = TextMeasurer.MeasureText(context, label, labelStyle.Rotation, labelStyle.Font, labelBox, TextAlignment.Center, TextAlignment.Center);
                         if (labelSize.Width > maxWidth)
                         {
                             maxWidth = labelSize.Width;
@@ -917,7 +917,7 @@ namespace Charting.Axes
                     }
                     if (index == 0)
                     {
-                        sampleSize = TextMeasurer.dax(context, FeatureFlags.IUuZohKNx(254450), labelStyle.Font);
+                        sampleSize = TextMeasurer.MeasureText(context, FeatureFlags.IUuZohKNx(254450), labelStyle.Font);
                         // In this branch the offset is four times the sample-based amount used in
                         // the other branches.
                         axis.GetLabelStyle().method_2(sampleSize.Width * axis.GetLabelStyle().Offset / offsetScale * 4);
@@ -933,14 +933,14 @@ namespace Charting.Axes
                         }
                         else
                         {
-                            label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().vmethod_0()), numberFormat, linkedToSource);
+                            label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().GetUnitExponent()), numberFormat, linkedToSource);
                         }
                     }
                     else
                     {
                         label = FormatAxisValue(axis, values[index]);
                     }
-                    Size labelSize = TextMeasurer.daw(context, label, labelStyle.Rotation, labelStyle.Font, labelBox, TextAlignment.Center, TextAlignment.Center);
+                    Size labelSize = TextMeasurer.MeasureText(context, label, labelStyle.Rotation, labelStyle.Font, labelBox, TextAlignment.Center, TextAlignment.Center);
                     if (labelSize.Width > maxWidth)
                     {
                         maxWidth = labelSize.Width;

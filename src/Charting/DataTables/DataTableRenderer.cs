@@ -15,7 +15,7 @@ namespace Charting.DataTables
 		    }
 		    if (table.dSJN7OMu2().IsDataTableShown && !table.dSJN7OMu2().method_8().bUlamrWO2())
 		    {
-			    System.Drawing.Size sampleSize = TextMeasurement.TextMeasurer.dax(context, Resources2.FeatureFlags.IUuZohKNx(255024), table.Font);
+			    System.Drawing.Size sampleSize = TextMeasurement.TextMeasurer.MeasureText(context, Resources2.FeatureFlags.IUuZohKNx(255024), table.Font);
 			    // The offset scales with the measured sample width, using integer math. For
 			    // example, a width of 30 and a tick-label Offset of 100 give 30 * 100 / 300 = 10
 			    // pixels.
@@ -168,7 +168,7 @@ namespace Charting.DataTables
 					    nameOffset = markerSize.Width + (float)ChartRendering.LegendLayout.EdgeMargin;
 				    }
 				    string text = series.Name;
-				    System.Drawing.SizeF textSize = TextMeasurement.TextMeasurer.PI6oCkywn(context, text, font);
+				    System.Drawing.SizeF textSize = TextMeasurement.TextMeasurer.MeasureString(context, text, font);
 				    System.Drawing.PointF textOrigin = new System.Drawing.PointF((float)left - (float)headerSize.Width + nameOffset, rowTop + rowHeight / 2f - textSize.Height / 2f);
 				    context.DrawString(text, font, brush, textOrigin);
 				    for (int pointColumn = 0; pointColumn < categoryCount; pointColumn++)
@@ -202,7 +202,7 @@ namespace Charting.DataTables
 							    string pointFormat = point.vmethod_6();
 							    bool pointLinked = point.vmethod_7();
 							    text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, pointFormat, pointLinked);
-							    textSize = TextMeasurement.TextMeasurer.PI6oCkywn(context, text, font);
+							    textSize = TextMeasurement.TextMeasurer.MeasureString(context, text, font);
 							    textOrigin = new System.Drawing.PointF((float)left + (float)pointColumn * columnWidth + columnWidth / 2f - textSize.Width / 2f, rowTop + rowHeight / 2f - textSize.Height / 2f);
 							    context.DrawString(text, font, brush, textOrigin, new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic));
 						    }
@@ -316,7 +316,7 @@ namespace Charting.DataTables
 		    {
 			    Trees.DataPoint item = (Trees.DataPoint)items[index];
 			    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
-			    System.Drawing.Size size = TextMeasurement.TextMeasurer.daw(context, text, rotation, table.Font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
+			    System.Drawing.Size size = TextMeasurement.TextMeasurer.MeasureText(context, text, rotation, table.Font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 			    if (size.Width > maxWidth)
 			    {
 				    maxWidth = size.Width;
@@ -423,7 +423,7 @@ namespace Charting.DataTables
 		    if (!Resources2.FeatureFlags.iew(11028))
 		    {
 			    v9nHdikWTV42FAhiJbO.ChartModel area = table.dSJN7OMu2();
-			    System.Drawing.Size sampleSize = TextMeasurement.TextMeasurer.dax(context, Resources2.FeatureFlags.IUuZohKNx(255048), table.Font);
+			    System.Drawing.Size sampleSize = TextMeasurement.TextMeasurer.MeasureText(context, Resources2.FeatureFlags.IUuZohKNx(255048), table.Font);
 			    // This must use the same formula as DrawDataTable, or the reserved height would
 			    // not match the drawn offset.
 			    int labelOffset = sampleSize.Width * table.dSJN7OMu2().method_1().TickLabels.Offset / 300;
@@ -442,7 +442,7 @@ namespace Charting.DataTables
 				    {
 					    Trees.DataPoint category = (Trees.DataPoint)categories[index];
 					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.imethod_0(), category.imethod_3(), category.imethod_1());
-					    System.Drawing.Size size = TextMeasurement.TextMeasurer.daw(context, text, 0, font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
+					    System.Drawing.Size size = TextMeasurement.TextMeasurer.MeasureText(context, text, 0, font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 					    if (size.Width > maxSize.Width)
 					    {
 						    maxSize.Width = size.Width;
@@ -457,7 +457,7 @@ namespace Charting.DataTables
 			    {
 				    // With no categories, a sample string sets the row height, so the category row
 				    // never measures as zero.
-				    maxSize = TextMeasurement.TextMeasurer.daw(context, Resources2.FeatureFlags.IUuZohKNx(255054), 0, font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
+				    maxSize = TextMeasurement.TextMeasurer.MeasureText(context, Resources2.FeatureFlags.IUuZohKNx(255054), 0, font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 			    }
 			    height += maxSize.Height;
 			    // The stored height covers only the offset and the category row. Level rows are

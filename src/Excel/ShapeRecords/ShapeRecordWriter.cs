@@ -160,7 +160,7 @@ namespace Excel.ShapeRecords
 					case MsoDrawingType.ComboBox:
 						// A combo box with the method_0 condition set skips the control layout and
 						// is written as the header plus its raw extra blocks.
-						if (!shape.method_27().method_7().method_0())
+						if (!shape.GetAnchorData().GetChildPlacement().method_0())
 						{
 							this.WriteComboBox((ComboBox)shape);
 							return;
@@ -307,7 +307,7 @@ namespace Excel.ShapeRecords
 			if (FeatureFlags.iew(25816))
 			{
 				base.SetRecordLength(72);
-				byte[] linkedCell = radioButton.method_58();
+				byte[] linkedCell = radioButton.GetLinkedCellName();
 				if (linkedCell != null)
 				{
 					// A linked cell costs 11 bytes of framing plus the formula bytes, which is
@@ -404,7 +404,7 @@ namespace Excel.ShapeRecords
 			// The fixed part is 54 bytes. Each optional link and extra block adds its own length.
 			base.SetRecordLength((short)(base.GetRecordLength() + 54));
 			CheckValueType checkValueType = checkBox.dkg();
-			byte[] linkedCell = checkBox.method_58();
+			byte[] linkedCell = checkBox.GetLinkedCellName();
 			if (linkedCell != null)
 			{
 				base.SetRecordLength((short)(base.GetRecordLength() + (short)(11 + linkedCell.Length)));
@@ -488,7 +488,7 @@ namespace Excel.ShapeRecords
 						base.SetRecordLength((short)(base.GetRecordLength() + (short)extra.Length));
 					}
 				}
-				byte[] linkedCell = comboBox.method_58();
+				byte[] linkedCell = comboBox.GetLinkedCellName();
 				if (linkedCell != null)
 				{
 					base.SetRecordLength((short)(base.GetRecordLength() + (short)(11 + linkedCell.Length)));
@@ -573,7 +573,7 @@ namespace Excel.ShapeRecords
 					base.SetRecordLength((short)(base.GetRecordLength() + (short)extra.Length));
 				}
 			}
-			byte[] linkedCell = listBox.method_58();
+			byte[] linkedCell = listBox.GetLinkedCellName();
 			if (linkedCell != null)
 			{
 				base.SetRecordLength((short)(base.GetRecordLength() + (short)(11 + linkedCell.Length)));
@@ -614,11 +614,11 @@ namespace Excel.ShapeRecords
 				byte[] linkedCell = null;
 				if (shape.MsoDrawingType == MsoDrawingType.ScrollBar)
 				{
-					linkedCell = ((ScrollBar)shape).method_58();
+					linkedCell = ((ScrollBar)shape).GetLinkedCellName();
 				}
 				else
 				{
-					linkedCell = ((Spinner)shape).method_58();
+					linkedCell = ((Spinner)shape).GetLinkedCellName();
 				}
 				if (linkedCell != null)
 				{
@@ -950,13 +950,13 @@ namespace Excel.ShapeRecords
 				int linkIndex = oleObject.method_89();
 				if (linkIndex != -1)
 				{
-					LinkTarget linkTarget = oleObject.method_25().method_39().Gi0KQbSth(linkIndex);
+					LinkTarget linkTarget = oleObject.GetParentSheet().method_39().Gi0KQbSth(linkIndex);
 					int nameIndex = -1;
 					// The name index is 1-based. If the link index is -1 or no name matches, the
 					// object falls back to the embedded ProgID form.
 					for (int i = 0; i < linkTarget.Names().Count; i++)
 					{
-						if (((LinkedExternalName)linkTarget.Names()[i]).method_3() == oleObject.method_97())
+						if (((LinkedExternalName)linkTarget.Names()[i]).method_3() == oleObject.GetObjectId())
 						{
 							nameIndex = i + 1;
 							break;
@@ -1047,7 +1047,7 @@ namespace Excel.ShapeRecords
 				{
 					offset++;
 				}
-				Array.Copy(BitConverter.GetBytes(oleObject.method_97()), 0, this.bzz, offset, 4);
+				Array.Copy(BitConverter.GetBytes(oleObject.GetObjectId()), 0, this.bzz, offset, 4);
 				offset += 4;
 			}
 			if (extraLength != 0)

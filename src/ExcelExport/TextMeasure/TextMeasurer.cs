@@ -70,11 +70,7 @@ namespace ExcelExport.TextMeasure
             return pixels;
         }
 
-        internal int Sx1NiSOKU(Style style, string text) => this.MeasureWidthForStyle(style, text);
-
         internal int MeasureText(Style style, string text) => this.MeasureWidthForStyle(style, text);
-
-        internal int AMUZ69TPn(Aspose.Cells.Font font, string text) => this.MeasureWidth(font, text);
 
         internal int MeasureRun(Aspose.Cells.Font font, string text) => this.MeasureWidth(font, text);
 

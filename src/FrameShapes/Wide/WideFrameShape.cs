@@ -37,7 +37,7 @@ namespace FrameShapes.Wide {
             RectangleF bounds = new RectangleF((float)left, (float)top, (float)width, (float)height);
             Canvas.GetSmoothingMode();
             Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-            System.Collections.ArrayList adjustments = RenderContext.ShapeAdjustments.Q7kNNBZsV;
+            System.Collections.ArrayList adjustments = RenderContext.ShapeAdjustments.Values;
             int adjust1 = 23400;
             int adjust2 = 24400;
             int adjust3 = 25200;
@@ -48,16 +48,16 @@ namespace FrameShapes.Wide {
             int adjust8 = 4050;
             // With an empty list the earlier adjustValues are kept. If an id is repeated, its last
             // entry wins.
-            if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0) {
+            if (RenderContext.ShapeAdjustments.Values.Count > 0) {
                 foreach (ShapeAdjustment adjustment in adjustments) {
-                    if (adjustment.method_0() == 327) adjust1 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 328) adjust2 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 329) adjust3 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 330) adjust4 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 331) adjust5 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 332) adjust6 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 333) adjust7 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 334) adjust8 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                    if (adjustment.GetId() == 327) adjust1 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 328) adjust2 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 329) adjust3 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 330) adjust4 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 331) adjust5 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 332) adjust6 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 333) adjust7 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 334) adjust8 = Convert.ToInt32(adjustment.GetValue());
                 }
                 // Always eight slots, matching the eight guides, so an id missing from the list
                 // goes back to its default.
@@ -65,8 +65,8 @@ namespace FrameShapes.Wide {
             }
             ShapeProgram program = new ShapeProgram(vertices, segmentInfo, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionSites);
             if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
-            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)43, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().GetFillColor(), program);
-            renderer.wS0Ku9AWC(RenderContext.ali());
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)43, left, top, width, height, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(), RenderContext.alj().GetFillColor(), program);
+            renderer.SetTransform(RenderContext.ali());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             base.vmethod_4();
         }

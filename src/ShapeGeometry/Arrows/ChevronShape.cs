@@ -27,11 +27,11 @@ namespace ShapeGeometry.Arrows
             float width = a.Width;
             float height = a.Height;
             float inset = 0f;
-            if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+            if (RenderContext.ShapeAdjustments.Values.Count > 0)
             {
                 // inset = width * (1 - value / 21600). With the default fraction 0.7344 and width
                 // 100, inset is 26.56.
-                inset = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
+                inset = width - width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
             }
             else
             {
@@ -80,9 +80,9 @@ namespace ShapeGeometry.Arrows
             RectangleF textBounds = RenderContext.method_7();
             // When method_0 is false, the text area shrinks by half of uqfc7CLWq on every side, so
             // text clears the stroke.
-            if (!RenderContext.VyWqTodJk().method_0())
+            if (!RenderContext.VyWqTodJk().IsNone())
             {
-                textBounds.Inflate((float)(-((double)RenderContext.VyWqTodJk().uqfc7CLWq() / 2.0)), (float)(-((double)RenderContext.VyWqTodJk().uqfc7CLWq() / 2.0)));
+                textBounds.Inflate((float)(-((double)RenderContext.VyWqTodJk().GetWidth() / 2.0)), (float)(-((double)RenderContext.VyWqTodJk().GetWidth() / 2.0)));
             }
             RectangleF bounds = RenderContext.method_7();
             // For example, a width of 90 gives a spacing of 10. The spacing plus a quarter of the

@@ -34,21 +34,21 @@ namespace ShapeGeometry.BentUpArrows
             float adjust1 = 0f;
             float adjust2 = 0f;
             float adjust3 = 0f;
-            if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count == 3)
+            if (RenderContext.ShapeAdjustments.Values.Count == 3)
             {
-                adjust1 = width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
-                adjust2 = width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
-                adjust3 = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV()) / 21600f;
+                adjust1 = width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+                adjust2 = width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
+                adjust3 = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
             }
-            else if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count == 2)
+            else if (RenderContext.ShapeAdjustments.Values.Count == 2)
             {
                 adjust1 = width * 0.41351852f;
-                adjust2 = width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
-                adjust3 = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV()) / 21600f;
+                adjust2 = width * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
+                adjust3 = height * Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
             }
-            else if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count == 1)
+            else if (RenderContext.ShapeAdjustments.Values.Count == 1)
             {
-                adjust1 = width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f);
+                adjust1 = width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
                 adjust2 = width * 0.8565278f;
                 adjust3 = height * 0.33185184f;
             }

@@ -61,9 +61,9 @@ namespace ShapeGeometry.Presets
             int adj2 = 0;
             // With no adjustments, adjustValues keeps its constructor defaults (15100, 2900). Any
             // non-empty list replaces both values.
-            if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+            if (RenderContext.ShapeAdjustments.Values.Count > 0)
             {
-                switch (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count)
+                switch (RenderContext.ShapeAdjustments.Values.Count)
                 {
                 // Three or more entries ignore the list entirely and use fixed values. The second
                 // value here is 2100, not the constructor's 2900.
@@ -74,36 +74,36 @@ namespace ShapeGeometry.Presets
                 // A single entry sets only the value its id names; the other takes its fallback.
                 // An entry with any other id leaves both values at 0.
                 case 1:
-                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327)
+                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327)
                     {
-                        adj1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                        adj1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
                         adj2 = 2100;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328)
                     {
                         adj1 = 15100;
-                        adj2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                        adj2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
                     }
                     break;
                 // Pairs are matched by id order only. A pair in any other order, or with other
                 // ids, leaves both values at 0.
                 case 2:
-                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328)
+                    if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 328)
                     {
-                        adj1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
-                        adj2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV());
+                        adj1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
+                        adj2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue());
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329)
                     {
-                        adj1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                        adj1 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
                         adj2 = 2100;
                     }
-                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+                    else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 && ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329)
                     {
                         adj1 = 15100;
                         // With ids 328 then 329, the second value comes from the first entry, and
                         // the 329 entry is not read.
-                        adj2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                        adj2 = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
                     }
                     break;
                 }
@@ -122,14 +122,14 @@ namespace ShapeGeometry.Presets
 
             ShapeRenderer gk12Custom = new ShapeRenderer(
                 (ShapeTypes.ShapeKind)91, left, top, width, height,
-                RenderContext.VyWqTodJk().alw(),
-                RenderContext.VyWqTodJk().uqfc7CLWq(),
+                RenderContext.VyWqTodJk().GetColor(),
+                RenderContext.VyWqTodJk().GetWidth(),
                 RenderContext.alj().GetFillColor(),
                 gk12Path);
 
             // The renderer is configured before it draws into rect. Text is drawn afterwards so it
             // sits above the shape.
-            gk12Custom.wS0Ku9AWC(RenderContext.ali());
+            gk12Custom.SetTransform(RenderContext.ali());
             gk12Custom.pgyvkqntG(Canvas, RenderContext, rect);
 
             base.DrawText();

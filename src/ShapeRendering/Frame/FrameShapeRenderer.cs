@@ -44,20 +44,20 @@ namespace ShapeRendering.Frame
             // Unlike the arrow, the adjustments here are matched by id and in any order. Each of
             // ids 327 to 330 sets its slot, a later duplicate of the same id overwrites an earlier
             // one, and unknown ids are ignored.
-            ArrayList adjustments = RenderContext.ShapeAdjustments.Q7kNNBZsV;
+            ArrayList adjustments = RenderContext.ShapeAdjustments.Values;
             int adjust1 = -1800;
             int adjust2 = 24300;
             int adjust3 = -1800;
             int adjust4 = 4050;
 
-            if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+            if (RenderContext.ShapeAdjustments.Values.Count > 0)
             {
                 foreach (ShapeAdjustment adjustment in adjustments)
                 {
-                    if (adjustment.method_0() == 327) adjust1 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 328) adjust2 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 329) adjust3 = Convert.ToInt32(adjustment.Q7kNNBZsV());
-                    if (adjustment.method_0() == 330) adjust4 = Convert.ToInt32(adjustment.Q7kNNBZsV());
+                    if (adjustment.GetId() == 327) adjust1 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 328) adjust2 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 329) adjust3 = Convert.ToInt32(adjustment.GetValue());
+                    if (adjustment.GetId() == 330) adjust4 = Convert.ToInt32(adjustment.GetValue());
                 }
 
                 // The stored values are replaced only when adjustments exist, and any slot missing
@@ -67,9 +67,9 @@ namespace ShapeRendering.Frame
 
             ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionSites);
             if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
-            ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout90, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(),
+            ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout90, left, top, width, height, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(),
                 RenderContext.alj().GetFillColor(), program);
-            renderer.wS0Ku9AWC(RenderContext.ali());
+            renderer.SetTransform(RenderContext.ali());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             // The base label drawing is called here, since this class does not override DrawLabel.
             base.DrawLabel();

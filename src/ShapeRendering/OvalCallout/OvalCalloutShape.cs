@@ -46,44 +46,44 @@ namespace ShapeRendering.OvalCallout
             // takes its default. With two entries, only the id pairings tested below are
             // recognised. Any other count, and any unrecognised id or pairing, leaves adjustX and
             // adjustY at zero or at the defaults as the branch assigns them.
-            if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+            if (RenderContext.ShapeAdjustments.Values.Count > 0)
             {
-                switch (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count)
+                switch (RenderContext.ShapeAdjustments.Values.Count)
                 {
                     default:
                         adjustX = 1350;
                         adjustY = 25920;
                         break;
                     case 1:
-                        if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327)
+                        if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327)
                         {
-                            adjustX = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                            adjustX = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
                             adjustY = 25920;
                         }
-                        else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328)
+                        else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328)
                         {
                             adjustX = 1350;
-                            adjustY = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                            adjustY = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
                         }
                         break;
                     case 2:
-                        if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 &&
-                            ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328)
+                        if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 &&
+                            ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 328)
                         {
-                            adjustX = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
-                            adjustY = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV());
+                            adjustX = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
+                            adjustY = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetValue());
                         }
-                        else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 &&
-                            ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+                        else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 &&
+                            ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329)
                         {
-                            adjustX = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                            adjustX = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
                             adjustY = 25920;
                         }
-                        else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 &&
-                            ((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329)
+                        else if (((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 &&
+                            ((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[1]).GetId() == 329)
                         {
                             adjustX = 1350;
-                            adjustY = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                            adjustY = Convert.ToInt32(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
                         }
                         break;
                 }
@@ -105,7 +105,7 @@ namespace ShapeRendering.OvalCallout
             // are zero, so the callout path is always taken.
             if (adjustX > 0 && adjustY > 0 && tailX <= bounds.Width && tailY <= bounds.Height)
             {
-                if (!RenderContext.VyWqTodJk().method_0()) Canvas.DrawEllipse(pen, bounds);
+                if (!RenderContext.VyWqTodJk().IsNone()) Canvas.DrawEllipse(pen, bounds);
                 if (!RenderContext.alj().IsUnfilled())
                 {
                     GraphicsPath path = new GraphicsPath();
@@ -124,9 +124,9 @@ namespace ShapeRendering.OvalCallout
             if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
             // The geometry tables, the adjustments and the 21600 coordinate space are interpreted
             // by ShapeRenderer as a wedge-ellipse callout.
-            ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.WedgeEllipseCallout, left, top, width, height, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(),
+            ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.WedgeEllipseCallout, left, top, width, height, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(),
                 RenderContext.alj().GetFillColor(), program);
-            renderer.wS0Ku9AWC(RenderContext.ali());
+            renderer.SetTransform(RenderContext.ali());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             DrawLabel();
         }
@@ -143,7 +143,7 @@ namespace ShapeRendering.OvalCallout
                 RectangleF textBounds = new RectangleF(RenderContext.method_7().X + RenderContext.method_7().Width / 4, RenderContext.method_7().Y + RenderContext.method_7().Height / 4, RenderContext.method_7().Width, RenderContext.method_7().Height);
                 // Shrinking by half the pen width on each side keeps the text off the stroked
                 // outline, but only when the outline is drawn.
-                if (!RenderContext.VyWqTodJk().method_0()) textBounds.Inflate(-(RenderContext.VyWqTodJk().uqfc7CLWq() / 2f), -(RenderContext.VyWqTodJk().uqfc7CLWq() / 2f));
+                if (!RenderContext.VyWqTodJk().IsNone()) textBounds.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2f), -(RenderContext.VyWqTodJk().GetWidth() / 2f));
                 float indent = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
                 // Left alignments are shifted right by the indent. Right alignments are narrowed
                 // by it, so their right edge moves inward. Other alignments are left unchanged.

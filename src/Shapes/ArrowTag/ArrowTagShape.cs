@@ -58,8 +58,8 @@ namespace Shapes.ArrowTag
     {
       aly.ResetTransform();
       RectangleF rect = ama.method_7();
-      if (!ama.VyWqTodJk().method_0())
-        rect.Inflate(-(ama.VyWqTodJk().uqfc7CLWq() / 2f), -(ama.VyWqTodJk().uqfc7CLWq() / 2f));
+      if (!ama.VyWqTodJk().IsNone())
+        rect.Inflate(-(ama.VyWqTodJk().GetWidth() / 2f), -(ama.VyWqTodJk().GetWidth() / 2f));
       float num = GraphicsHelper.GetQuarterFontSize(ama.gU2i2WrH6());
       switch (ama.HyDCShUaW())
       {

@@ -18,7 +18,7 @@ namespace Shapes.Drawing
 
 		internal PropertyBag GetPropertyBag()
 		{
-			return shape.method_27().OptionTable();
+			return shape.GetAnchorData().OptionTable();
 		}
 
 		internal double GetLineWidth()

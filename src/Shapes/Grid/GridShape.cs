@@ -35,7 +35,7 @@ namespace Shapes.Grid
             {
                 aly.FillRectangle(brush, rect);
             }
-            if (!ama.VyWqTodJk().method_0())
+            if (!ama.VyWqTodJk().IsNone())
             {
                 // The outline and guides are drawn only when the border is not empty; the fill is
                 // checked on its own.

@@ -41,12 +41,12 @@ namespace Shapes.Heptagons
 			int cy = (int)ama.EQMQ03lHS();
 			RectangleF rectangle = new RectangleF(x, y, cx, cy);
 			int adjust1 = 0;
-			ArrayList adjustments = ama.X0wN7CuYMH.Q7kNNBZsV;
+			ArrayList adjustments = ama.X0wN7CuYMH.Values;
 			if (adjustments.Count > 0)
 			{
 				// Only the first adjustment is checked. If it is not id 327, the value stays 0
 				// even if 327 appears later in the list.
-				adjust1 = (((ShapeAdjustment)adjustments[0]).method_0() != 327) ? 0 : Convert.ToInt32(((ShapeAdjustment)adjustments[0]).Q7kNNBZsV());
+				adjust1 = (((ShapeAdjustment)adjustments[0]).GetId() != 327) ? 0 : Convert.ToInt32(((ShapeAdjustment)adjustments[0]).GetValue());
 			}
 			adjustValues = new int[1] { adjust1 };
 			ShapeTypes.ShapeKind kind = ShapeTypes.ShapeKind.CurvedConnector3;
@@ -54,14 +54,14 @@ namespace Shapes.Heptagons
 			int top = y;
 			int width = cx;
 			int height = cy;
-			var fill = ama.VyWqTodJk().alw();
-			var line = ama.VyWqTodJk().uqfc7CLWq();
+			var fill = ama.VyWqTodJk().GetColor();
+			var line = ama.VyWqTodJk().GetWidth();
 			var mode = ama.alj().GetFillColor();
 			ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, null, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
 			ShapeRenderer renderer = new ShapeRenderer(kind, left, top, width, height, fill, line, mode, program);
-			renderer.wS0Ku9AWC(ama.ali());
-			renderer.method_14(ama.method_20());
-			renderer.method_13(ama.method_18());
+			renderer.SetTransform(ama.ali());
+			renderer.SetFlipHorizontal(ama.method_20());
+			renderer.SetFlipVertical(ama.method_18());
 			renderer.pgyvkqntG(aly, ama, rectangle);
 		}
 

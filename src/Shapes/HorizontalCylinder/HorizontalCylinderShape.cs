@@ -52,7 +52,7 @@ namespace Shapes.HorizontalCylinder
                 aly.FillPath(brush, gpBack);
             }
             // The border repeats the fill geometry so the outline matches the filled area.
-            if (!ama.VyWqTodJk().method_0())
+            if (!ama.VyWqTodJk().IsNone())
             {
                 aly.DrawEllipse(borderPen, num + 2f * width / 3f, top, width / 3f, height);
                 aly.DrawArc(borderPen, num + 2f * width / 3f, top, width / 3f, height, 90f, 180f);

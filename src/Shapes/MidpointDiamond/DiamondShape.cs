@@ -46,11 +46,11 @@ namespace Shapes.MidpointDiamond
         {
             this.aly.ResetTransform();
             var captionTextRectF = new RectangleF(this.ama.method_7().X, this.ama.method_7().Y, this.ama.method_7().Width * 0.47f, this.ama.method_7().Height * 0.6f);
-            if (!ama.VyWqTodJk().method_0())
+            if (!ama.VyWqTodJk().IsNone())
             {
                 // Shrinks the box by half the border width on each side so text does not overlap a
                 // visible border.
-                captionTextRectF.Inflate(-(ama.VyWqTodJk().uqfc7CLWq() / 2f), -(ama.VyWqTodJk().uqfc7CLWq() / 2f));
+                captionTextRectF.Inflate(-(ama.VyWqTodJk().GetWidth() / 2f), -(ama.VyWqTodJk().GetWidth() / 2f));
             }
             float halfLength = GraphicsHelper.GetQuarterFontSize(ama.gU2i2WrH6());
             // Nudges the caption by a quarter of the font size depending on the label alignment.

@@ -41,7 +41,7 @@ namespace Shapes.Pentagons
 			int cx = (int)ama.DEq1unbZr();
 			int cy = (int)ama.EQMQ03lHS();
 			RectangleF rectangle = new RectangleF(x, y, cx, cy);
-			ArrayList adjustments = ama.X0wN7CuYMH.Q7kNNBZsV;
+			ArrayList adjustments = ama.X0wN7CuYMH.Values;
 			int adjust1 = 10800;
 			int adjust2 = 10800;
 			// Ids 327 and 328 fill the first and second values. Any other id is ignored. If an id
@@ -51,15 +51,15 @@ namespace Shapes.Pentagons
 			{
 				foreach (ShapeAdjustment item in adjustments)
 				{
-					if (item.method_0() == 327)
+					if (item.GetId() == 327)
 					{
 						// Convert.ToInt32 throws on a value that can't be converted or is outside
 						// the int range.
-						adjust1 = Convert.ToInt32(item.Q7kNNBZsV());
+						adjust1 = Convert.ToInt32(item.GetValue());
 					}
-					if (item.method_0() == 328)
+					if (item.GetId() == 328)
 					{
-						adjust2 = Convert.ToInt32(item.Q7kNNBZsV());
+						adjust2 = Convert.ToInt32(item.GetValue());
 					}
 				}
 				adjustValues = new int[2] { adjust1, adjust2 };
@@ -69,14 +69,14 @@ namespace Shapes.Pentagons
 			int top = y;
 			int width = cx;
 			int height = cy;
-			var fill = ama.VyWqTodJk().alw();
-			var line = ama.VyWqTodJk().uqfc7CLWq();
+			var fill = ama.VyWqTodJk().GetColor();
+			var line = ama.VyWqTodJk().GetWidth();
 			var mode = ama.alj().GetFillColor();
 			ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, null, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
 			ShapeRenderer renderer = new ShapeRenderer(kind, left, top, width, height, fill, line, mode, program);
-			renderer.wS0Ku9AWC(ama.ali());
-			renderer.method_14(ama.method_20());
-			renderer.method_13(ama.method_18());
+			renderer.SetTransform(ama.ali());
+			renderer.SetFlipHorizontal(ama.method_20());
+			renderer.SetFlipVertical(ama.method_18());
 			renderer.pgyvkqntG(aly, ama, rectangle);
 		}
 

@@ -40,14 +40,14 @@ namespace Shapes.Quads
 			int top = y;
 			int width = cx;
 			int height = cy;
-			var fill = ama.VyWqTodJk().alw();
-			var line = ama.VyWqTodJk().uqfc7CLWq();
+			var fill = ama.VyWqTodJk().GetColor();
+			var line = ama.VyWqTodJk().GetWidth();
 			var mode = ama.alj().GetFillColor();
 			ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
 			ShapeRenderer renderer = new ShapeRenderer(kind, left, top, width, height, fill, line, mode, program);
-			renderer.wS0Ku9AWC(ama.ali());
-			renderer.method_14(ama.method_20());
-			renderer.method_13(ama.method_18());
+			renderer.SetTransform(ama.ali());
+			renderer.SetFlipHorizontal(ama.method_20());
+			renderer.SetFlipVertical(ama.method_18());
 			renderer.pgyvkqntG(aly, ama, rectangle);
 		}
 

@@ -35,7 +35,7 @@ namespace Shapes.RefreshIcon
       // The fill and the strokes are each skipped when their style reports method_0.
       if (!ama.alj().IsUnfilled())
         aly.FillEllipse(brush, rectangleF);
-      if (!ama.VyWqTodJk().method_0())
+      if (!ama.VyWqTodJk().IsNone())
       {
         aly.DrawEllipse(pen, x, y, width, height);
         // Two diagonals through the ellipse centre, from 45 to 225 degrees and from 135 to 315;

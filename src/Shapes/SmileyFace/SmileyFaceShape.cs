@@ -111,9 +111,9 @@ namespace Shapes.SmileyFace
 				float testPX = 0.0f;
 				// With no adjustment, the default bend is half the band, so a 10 band gives 5 and
 				// a slight smile.
-				if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+				if (RenderContext.ShapeAdjustments.Values.Count > 0)
 				{
-					testPX = Convert.ToSingle(((Adjustments.ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+					testPX = Convert.ToSingle(((Adjustments.ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
 					// The raw value 16473 gives a straight mouth. Each 1888 above or below it
 					// moves the bend by one band, up or down. For example, 18361 gives +10 on a 10
 					// band, and 14585 gives -10.

@@ -53,11 +53,11 @@ namespace Shapes.Sun
 				Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 
 				int vX = 0;
-				if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+				if (RenderContext.ShapeAdjustments.Values.Count > 0)
 				{
 					// Convert.ToInt32 rounds fractional adjustments to the nearest integer, with
 					// halves going to even, instead of truncating.
-					vX = Convert.ToInt32(((Adjustments.ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+					vX = Convert.ToInt32(((Adjustments.ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue());
 					adjustValues = new int[] { vX };
 				}
 				else
@@ -81,9 +81,9 @@ namespace Shapes.Sun
 				// renderer reads it via method_2().
 				if (RenderContext.alj().IsColorless())
 					RenderContext.alj().SetFillColor(Color.White);
-				ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.Sun, drawCtrlX, drawCtrlY, drawCtrlWidth, drawCtrlHeight, RenderContext.VyWqTodJk().alw(), RenderContext.VyWqTodJk().uqfc7CLWq(), RenderContext.alj().GetFillColor(), shapeStar);
+				ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.Sun, drawCtrlX, drawCtrlY, drawCtrlWidth, drawCtrlHeight, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(), RenderContext.alj().GetFillColor(), shapeStar);
 				// Applies RenderContext.ali() before drawing, so it must precede pgyvkqntG.
-				renderer.wS0Ku9AWC(RenderContext.ali());
+				renderer.SetTransform(RenderContext.ali());
 
 				renderer.pgyvkqntG(Canvas, RenderContext, rectBackSpace);
 				// Restore smoothing after the base step, as in the other shapes.
@@ -258,8 +258,8 @@ namespace Shapes.InsetTrapezoid
 				float height = _region.Height;
 				// The inset is width × adjustment / 21600. An adjustment of 5400 on a width of 200
 				// gives 50. Above 10800 the insets overlap and the sides cross.
-				if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
-					percent = _region.Width * (Convert.ToSingle(((Adjustments.ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) /21600);
+				if (RenderContext.ShapeAdjustments.Values.Count > 0)
+					percent = _region.Width * (Convert.ToSingle(((Adjustments.ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) /21600);
 				else
 					percent = _region.Width * 0.2549537f;
 
@@ -321,8 +321,8 @@ namespace Shapes.Triangle
 				PointF[] pts = new PointF[3];
 				float vX = 0.0f;
 				// vX is width × adjustment / 21600. Without an adjustment the apex is centred.
-				if (RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
-					vX = _region.Width*Convert.ToSingle(((Adjustments.ShapeAdjustment)RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV())/21600;
+				if (RenderContext.ShapeAdjustments.Values.Count > 0)
+					vX = _region.Width*Convert.ToSingle(((Adjustments.ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue())/21600;
 				else
 					vX = _region.Width/2;
 

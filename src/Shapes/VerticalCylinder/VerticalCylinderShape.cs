@@ -49,7 +49,7 @@ namespace Shapes.VerticalCylinder
 
                 aly.FillPath(brush, gpBack);
             }
-            if (!ama.VyWqTodJk().method_0())
+            if (!ama.VyWqTodJk().IsNone())
             {
                 // The border repeats the fill outline so the full top ellipse and the body edges
                 // are outlined.

@@ -16,7 +16,7 @@ namespace App.Records.BoolValue
         {
             aRHKwoGEL = new byte[5];
             Array.Copy(BitConverter.GetBytes(cell.kind), 0, aRHKwoGEL, 0, 4);
-            bool flag = (bool)cell.GclPD7U9W;
+            bool flag = (bool)cell.Value;
             aRHKwoGEL[4] = (flag ? ((byte)1) : ((byte)0));
         }
     }

@@ -17,7 +17,7 @@ namespace App.Records.EnumValue
         {
             aRHKwoGEL = new byte[5];
             Array.Copy(BitConverter.GetBytes(cell.kind), 0, aRHKwoGEL, 0, 4);
-            byte number = MapEnumToCode((ErrorValue)cell.GclPD7U9W);
+            byte number = MapEnumToCode((ErrorValue)cell.Value);
             aRHKwoGEL[4] = number;
         }
 

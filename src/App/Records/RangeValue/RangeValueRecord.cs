@@ -16,7 +16,7 @@ namespace App.Records.RangeValue
         {
             aRHKwoGEL = new byte[12];
             Array.Copy(BitConverter.GetBytes(cell.kind), 0, aRHKwoGEL, 0, 4);
-            Array.Copy(BitConverter.GetBytes((double)cell.GclPD7U9W), 0, aRHKwoGEL, 4, 8);
+            Array.Copy(BitConverter.GetBytes((double)cell.Value), 0, aRHKwoGEL, 4, 8);
         }
     }
 }

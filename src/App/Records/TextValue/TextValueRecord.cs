@@ -15,7 +15,7 @@ namespace App.Records.TextValue
 
         internal void SerializeText(CellData cell)
         {
-            string text = (string)cell.GclPD7U9W;
+            string text = (string)cell.Value;
             aRHKwoGEL = new byte[8 + text.Length * 2];
             Array.Copy(BitConverter.GetBytes(cell.kind), 0, aRHKwoGEL, 0, 4);
             int startIndex = 4;

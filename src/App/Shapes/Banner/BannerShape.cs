@@ -44,9 +44,9 @@ namespace App.Shapes.Banner
 			this.Canvas.GetSmoothingMode();
 			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			int num = 0;
-			if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+			if (this.RenderContext.ShapeAdjustments.Values.Count > 0)
 			{
-				num = Convert.ToInt32(((ShapeAdjustment)this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+				num = Convert.ToInt32(((ShapeAdjustment)this.RenderContext.ShapeAdjustments.Values[0]).GetValue());
 				this.adjustValues = new int[1] {num};
 			}
 			else
@@ -62,8 +62,8 @@ namespace App.Shapes.Banner
 			{
 				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.BracketPair, left, top, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), handleCollection);
-			geometryMapPathProvider.wS0Ku9AWC(this.RenderContext.ali());
+			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.BracketPair, left, top, width, height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), handleCollection);
+			geometryMapPathProvider.SetTransform(this.RenderContext.ali());
 			geometryMapPathProvider.pgyvkqntG(this.Canvas, this.RenderContext, destRect);
 			base.DrawText();
 		}

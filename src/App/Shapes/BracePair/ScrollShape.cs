@@ -45,9 +45,9 @@ namespace App.Shapes.BracePair
 			// The first adjustment, when present, replaces the adjust value for this draw. Without
 			// one, the constructor default of 1800 is restored, so a shape that loses its
 			// adjustment does not keep the previous value.
-			if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+			if (this.RenderContext.ShapeAdjustments.Values.Count > 0)
 			{
-				num = Convert.ToInt32(((ShapeAdjustment)this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+				num = Convert.ToInt32(((ShapeAdjustment)this.RenderContext.ShapeAdjustments.Values[0]).GetValue());
 				this.adjustValues = new int[1] {num};
 			}
 			else
@@ -65,8 +65,8 @@ namespace App.Shapes.BracePair
 			{
 				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.BracePair, left, top, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), handleCollection);
-			geometryMapPathProvider.wS0Ku9AWC(this.RenderContext.ali());
+			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.BracePair, left, top, width, height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), handleCollection);
+			geometryMapPathProvider.SetTransform(this.RenderContext.ali());
 			geometryMapPathProvider.pgyvkqntG(this.Canvas, this.RenderContext, destRect);
 			this.DrawText();
 		}
@@ -79,8 +79,8 @@ namespace App.Shapes.BracePair
 			float width = rectangleF2.Width;
 			RectangleF rectangleF3 = this.RenderContext.method_7();
 			float height = rectangleF3.Height;
-			if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0) {
-				num = Convert.ToSingle(((ShapeAdjustment)this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+			if (this.RenderContext.ShapeAdjustments.Values.Count > 0) {
+				num = Convert.ToSingle(((ShapeAdjustment)this.RenderContext.ShapeAdjustments.Values[0]).GetValue());
 			}
 			else {
 				// This fallback is 1736, not the 1800 that Draw uses. The text inset and the drawn
@@ -95,8 +95,8 @@ namespace App.Shapes.BracePair
 			// The inset applies only when this outline check is false. The horizontal inset is
 			// half of num2 plus 16 times the outline width, and the vertical inset is half of 16
 			// times the outline width.
-			if (!this.RenderContext.VyWqTodJk().method_0()) {
-				rectangleF.Inflate(-((num2 + (float)this.RenderContext.VyWqTodJk().uqfc7CLWq() * 16f) / 2f), -((float)this.RenderContext.VyWqTodJk().uqfc7CLWq() * 16f / 2f));
+			if (!this.RenderContext.VyWqTodJk().IsNone()) {
+				rectangleF.Inflate(-((num2 + (float)this.RenderContext.VyWqTodJk().GetWidth() * 16f) / 2f), -((float)this.RenderContext.VyWqTodJk().GetWidth() * 16f / 2f));
 			}
 			var diff = GraphicsHelper.GetQuarterFontSize(this.RenderContext.gU2i2WrH6());
 			// A quarter of the font size pushes bottom-left and bottom-right labels right. It

@@ -28,20 +28,20 @@ namespace App.Shapes.Callouts
             // 26041/21600 of the height, so below the bottom edge.
             float adjustX = 1111f;
             float adjustY = 26041f;
-            System.Collections.ArrayList adjustments = RenderContext.ShapeAdjustments.Q7kNNBZsV;
+            System.Collections.ArrayList adjustments = RenderContext.ShapeAdjustments.Values;
             if (adjustments.Count > 0)
             {
                 foreach (Adjustments.ShapeAdjustment adjustment in adjustments)
                 {
                     // Only adjustment ids 327 and 328 are read; others are ignored, and an id that
                     // appears twice leaves the last value in place.
-                    if (adjustment.method_0() == 327)
+                    if (adjustment.GetId() == 327)
                     {
-                        adjustX = System.Convert.ToSingle(adjustment.Q7kNNBZsV());
+                        adjustX = System.Convert.ToSingle(adjustment.GetValue());
                     }
-                    if (adjustment.method_0() == 328)
+                    if (adjustment.GetId() == 328)
                     {
-                        adjustY = System.Convert.ToSingle(adjustment.Q7kNNBZsV());
+                        adjustY = System.Convert.ToSingle(adjustment.GetValue());
                     }
                 }
                 // Abs keeps the tip offsets non-negative; the sign survives only in adjustX and
@@ -420,19 +420,19 @@ namespace App.Shapes.Callouts
             float tipY = 0f;
             float adjustX = 1111f;
             float adjustY = 26041f;
-            System.Collections.ArrayList adjustments = RenderContext.ShapeAdjustments.Q7kNNBZsV;
+            System.Collections.ArrayList adjustments = RenderContext.ShapeAdjustments.Values;
             bool hasAdjustments = adjustments.Count > 0;
             if (hasAdjustments)
             {
                 foreach (Adjustments.ShapeAdjustment adjustment in adjustments)
                 {
-                    if (adjustment.method_0() == 327)
+                    if (adjustment.GetId() == 327)
                     {
-                        adjustX = System.Convert.ToSingle(adjustment.Q7kNNBZsV());
+                        adjustX = System.Convert.ToSingle(adjustment.GetValue());
                     }
-                    if (adjustment.method_0() == 328)
+                    if (adjustment.GetId() == 328)
                     {
-                        adjustY = System.Convert.ToSingle(adjustment.Q7kNNBZsV());
+                        adjustY = System.Convert.ToSingle(adjustment.GetValue());
                     }
                 }
                 tipX = System.Math.Abs(RenderContext.DEq1unbZr() * (adjustX / 21600f));
@@ -597,10 +597,10 @@ namespace App.Shapes.Callouts
             System.Drawing.RectangleF labelRect = textBounds;
             // When an outline is drawn, the label shrinks by half the line width on every side so
             // text stays clear of the stroke.
-            bool hasOutline = !RenderContext.VyWqTodJk().method_0();
+            bool hasOutline = !RenderContext.VyWqTodJk().IsNone();
             if (hasOutline)
             {
-                labelRect.Inflate(-(RenderContext.VyWqTodJk().uqfc7CLWq() / 2f), -(RenderContext.VyWqTodJk().uqfc7CLWq() / 2f));
+                labelRect.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2f), -(RenderContext.VyWqTodJk().GetWidth() / 2f));
             }
             // A quarter of the font size is kept as padding on the aligned side: left alignments
             // move X in, right alignments reduce Width.

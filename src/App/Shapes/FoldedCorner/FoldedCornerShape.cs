@@ -31,13 +31,13 @@ namespace App.Shapes.FoldedCorner
 			RectangleF rectangleF2 = this.RenderContext.method_7();
 			float height = rectangleF2.Height;
 			float num = 0f;
-			if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0)
+			if (this.RenderContext.ShapeAdjustments.Values.Count > 0)
 			{
 				// The adjustment on the 21600 scale is converted to the fold fraction, where a
 				// larger adjustment gives a smaller fold. For example, an adjustment of 18000
 				// gives 1 - 18000/21600, about 0.167. Without an adjustment the fold fraction
 				// defaults to 0.17.
-				num = 1f - Convert.ToSingle(((ShapeAdjustment)this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV()) / 21600f;
+				num = 1f - Convert.ToSingle(((ShapeAdjustment)this.RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
 			}
 			else
 			{
@@ -147,7 +147,7 @@ namespace App.Shapes.FoldedCorner
 				this.Canvas.FillPolygon(brush2, array2);
 			}
 			// The outline is drawn after both fills so the strokes stay on top.
-			if (!this.RenderContext.VyWqTodJk().method_0())
+			if (!this.RenderContext.VyWqTodJk().IsNone())
 			{
 				this.Canvas.DrawPolygon(pen, array);
 				this.Canvas.DrawPolygon(pen, array2);

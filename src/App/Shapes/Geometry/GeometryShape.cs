@@ -41,7 +41,7 @@ namespace App.Shapes.Geometry
 			bool flag = this.RenderContext.ShapeAdjustments.Items.Count > 0;
 			if (flag)
 			{
-				adjustValue = Convert.ToInt32(((ShapeAdjustment)this.RenderContext.ShapeAdjustments.Items[0]).Q7kNNBZsV());
+				adjustValue = Convert.ToInt32(((ShapeAdjustment)this.RenderContext.ShapeAdjustments.Items[0]).GetValue());
 				this.adjustValues = new int[]
 				{
 					adjustValue
@@ -66,7 +66,7 @@ namespace App.Shapes.Geometry
 				this.RenderContext.alj().SetFillColor(Color.White);
 			}
 			ShapeRenderer shapeRenderer = new ShapeRenderer(ShapeTypes.ShapeKind.leftBracket, left, top, width, height, this.RenderContext.VyWqTodJk().GetFillColor(), this.RenderContext.VyWqTodJk().GetLineWidth(), this.RenderContext.alj().GetFillColor(), shapeProgram);
-			shapeRenderer.wS0Ku9AWC(this.RenderContext.ali());
+			shapeRenderer.SetTransform(this.RenderContext.ali());
 			shapeRenderer.pgyvkqntG(this.Canvas, this.RenderContext, bounds);
 		}
 

@@ -41,8 +41,8 @@ namespace App.Shapes.Heart
 			{
 				this.RenderContext.alj().SetFillColor(Color.White);
 			}
-			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.Heart, left, top, width, height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), handleCollection);
-			geometryMapPathProvider.wS0Ku9AWC(this.RenderContext.ali());
+			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.Heart, left, top, width, height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), handleCollection);
+			geometryMapPathProvider.SetTransform(this.RenderContext.ali());
 			geometryMapPathProvider.pgyvkqntG(this.Canvas, this.RenderContext, destRect);
 		}
 

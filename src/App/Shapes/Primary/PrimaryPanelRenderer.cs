@@ -41,7 +41,7 @@ namespace App.Shapes.Primary {
             int third = 0;
             // Adjustments are matched by their id: 327 feeds the first value, 328 the second, 329
             // the third, and any value left unset takes its default.
-            ArrayList adjustments = this.RenderContext.ShapeAdjustments.Q7kNNBZsV;
+            ArrayList adjustments = this.RenderContext.ShapeAdjustments.Values;
             if (adjustments.Count > 0) {
                 switch (adjustments.Count) {
                   // Four or more adjustments are ignored as a set and all three defaults are used.
@@ -51,43 +51,43 @@ namespace App.Shapes.Primary {
                     third = 14400;
                     break;
                   case 1:
-                    if (((ShapeAdjustment) adjustments[0]).method_0() == 327) {
-                      first = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).Q7kNNBZsV());
+                    if (((ShapeAdjustment) adjustments[0]).GetId() == 327) {
+                      first = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).GetValue());
                       second = 19400;
                       third = 14400;
-                    } else if (((ShapeAdjustment) adjustments[0]).method_0() == 328) {
+                    } else if (((ShapeAdjustment) adjustments[0]).GetId() == 328) {
                       first = 13000;
-                      second = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).Q7kNNBZsV());
+                      second = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).GetValue());
                       third = 14400;
                     } else {
                       first = 13000;
                       second = 19400;
-                      third = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).Q7kNNBZsV());
+                      third = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).GetValue());
                     }
                     break;
                   // Only the ordered pairs 327/328, 327/329 and 328/329 are recognised; any other
                   // pair leaves all three values at zero, not at their defaults.
                   case 2:
-                    if (((ShapeAdjustment) adjustments[0]).method_0() == 327 && ((ShapeAdjustment) adjustments[1]).method_0() == 328) {
-                      first = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).Q7kNNBZsV());
-                      second = Convert.ToInt32(((ShapeAdjustment) adjustments[1]).Q7kNNBZsV());
+                    if (((ShapeAdjustment) adjustments[0]).GetId() == 327 && ((ShapeAdjustment) adjustments[1]).GetId() == 328) {
+                      first = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).GetValue());
+                      second = Convert.ToInt32(((ShapeAdjustment) adjustments[1]).GetValue());
                       third = 14400;
-                    } else if (((ShapeAdjustment) adjustments[0]).method_0() == 327 && ((ShapeAdjustment) adjustments[1]).method_0() == 329) {
-                      first = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).Q7kNNBZsV());
+                    } else if (((ShapeAdjustment) adjustments[0]).GetId() == 327 && ((ShapeAdjustment) adjustments[1]).GetId() == 329) {
+                      first = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).GetValue());
                       second = 19400;
-                      third = Convert.ToInt32(((ShapeAdjustment) adjustments[1]).Q7kNNBZsV());
-                    } else if (((ShapeAdjustment) adjustments[0]).method_0() == 328 && ((ShapeAdjustment) adjustments[1]).method_0() == 329) {
+                      third = Convert.ToInt32(((ShapeAdjustment) adjustments[1]).GetValue());
+                    } else if (((ShapeAdjustment) adjustments[0]).GetId() == 328 && ((ShapeAdjustment) adjustments[1]).GetId() == 329) {
                       first = 13000;
-                      second = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).Q7kNNBZsV());
-                      third = Convert.ToInt32(((ShapeAdjustment) adjustments[1]).Q7kNNBZsV());
+                      second = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).GetValue());
+                      third = Convert.ToInt32(((ShapeAdjustment) adjustments[1]).GetValue());
                     }
                     break;
                   // With three adjustments the ids are not checked, so the values are taken purely
                   // by position.
                   case 3:
-                    first = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).Q7kNNBZsV());
-                    second = Convert.ToInt32(((ShapeAdjustment) adjustments[1]).Q7kNNBZsV());
-                    third = Convert.ToInt32(((ShapeAdjustment) adjustments[2]).Q7kNNBZsV());
+                    first = Convert.ToInt32(((ShapeAdjustment) adjustments[0]).GetValue());
+                    second = Convert.ToInt32(((ShapeAdjustment) adjustments[1]).GetValue());
+                    third = Convert.ToInt32(((ShapeAdjustment) adjustments[2]).GetValue());
                     break;
                 }
                 // The array is rebuilt on every Draw, so values read on an earlier call never
@@ -105,10 +105,10 @@ namespace App.Shapes.Primary {
             if (this.RenderContext.alj().IsColorless())
                 this.RenderContext.alj().SetFillColor(Color.White);
             // Shape kind 105 selects this arrow for the shared renderer.
-            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind) 105, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), program);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind) 105, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), program);
             // This must run before pgyvkqntG, which does the drawing against the canvas and
             // bounds.
-            renderer.wS0Ku9AWC(this.RenderContext.ali());
+            renderer.SetTransform(this.RenderContext.ali());
             renderer.pgyvkqntG(this.Canvas, this.RenderContext, bounds);
             // Called only after the renderer has drawn, so it sees the finished shape.
             this.vmethod_4();

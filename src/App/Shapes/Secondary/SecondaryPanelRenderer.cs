@@ -39,8 +39,8 @@ namespace App.Shapes.Secondary {
             int second = 0;
             int third = 0;
             // With no adjustments the constructor defaults stay in place.
-            if (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count > 0) {
-                switch (this.RenderContext.ShapeAdjustments.Q7kNNBZsV.Count) {
+            if (this.RenderContext.ShapeAdjustments.Values.Count > 0) {
+                switch (this.RenderContext.ShapeAdjustments.Values.Count) {
                   // Four or more adjustments fall back to all three defaults.
                   default:
                     first = 13000;
@@ -48,43 +48,43 @@ namespace App.Shapes.Secondary {
                     third = 7200;
                     break;
                   case 1:
-                    if (((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327) {
-                      first = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                    if (((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[0]).GetId() == 327) {
+                      first = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[0]).GetValue());
                       second = 19400;
                       third = 7200;
-                    } else if (((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328) {
+                    } else if (((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[0]).GetId() == 328) {
                       first = 13000;
-                      second = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                      second = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[0]).GetValue());
                       third = 7200;
                     } else {
                       first = 13000;
                       second = 19400;
-                      third = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                      third = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[0]).GetValue());
                     }
                     break;
                   // Only the ordered pairs 327/328, 327/329 and 328/329 are recognised; other
                   // pairs leave all three values at zero rather than the defaults.
                   case 2:
-                    if (((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 328) {
-                      first = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
-                      second = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV());
+                    if (((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[1]).GetId() == 328) {
+                      first = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[0]).GetValue());
+                      second = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[1]).GetValue());
                       third = 7200;
-                    } else if (((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 327 && ((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329) {
-                      first = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
+                    } else if (((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[0]).GetId() == 327 && ((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[1]).GetId() == 329) {
+                      first = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[0]).GetValue());
                       second = 19400;
-                      third = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV());
-                    } else if (((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).method_0() == 328 && ((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).method_0() == 329) {
+                      third = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[1]).GetValue());
+                    } else if (((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[0]).GetId() == 328 && ((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[1]).GetId() == 329) {
                       first = 13000;
-                      second = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
-                      third = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV());
+                      second = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[0]).GetValue());
+                      third = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[1]).GetValue());
                     }
                     break;
                   // With three adjustments the ids are not checked and values are read by
                   // position.
                   case 3:
-                    first = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[0]).Q7kNNBZsV());
-                    second = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[1]).Q7kNNBZsV());
-                    third = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Q7kNNBZsV[2]).Q7kNNBZsV());
+                    first = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[0]).GetValue());
+                    second = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[1]).GetValue());
+                    third = Convert.ToInt32(((ShapeAdjustment) this.RenderContext.ShapeAdjustments.Values[2]).GetValue());
                     break;
                 }
                 // Rebuilt each Draw, so no value from a previous call survives once adjustments
@@ -101,9 +101,9 @@ namespace App.Shapes.Secondary {
             if (this.RenderContext.alj().IsColorless())
                 this.RenderContext.alj().SetFillColor(Color.White);
             // Shape kind 103 selects the left-pointing arrow.
-            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)103, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().alw(), this.RenderContext.VyWqTodJk().uqfc7CLWq(), this.RenderContext.alj().GetFillColor(), program);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)103, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), program);
             // Must precede pgyvkqntG, which performs the drawing.
-            renderer.wS0Ku9AWC(this.RenderContext.ali());
+            renderer.SetTransform(this.RenderContext.ali());
             renderer.pgyvkqntG(this.Canvas, this.RenderContext, bounds);
             // Runs after drawing so it sees the rendered result.
             this.vmethod_4();

@@ -74,7 +74,7 @@ namespace Aspose.Cells.Charts
             if (marker._area != null)
             {
                 _area = new Area(_seriesFormat.GetChart(), this);
-                _area.NApn4iE1W(marker._area);
+                _area.CopyFrom(marker._area);
             }
 
             if (marker._shapeProperties == null)
@@ -250,7 +250,7 @@ namespace Aspose.Cells.Charts
             // Reads the field so no border is created; a marker without a border reports
             // Automatic.
             if (_border != null)
-                switch (_border.method_26())
+                switch (_border.GetFillType())
                 {
                     case ChartLineFillKinds.LineFillKind.Automatic:
                         return FormattingType.Automatic;

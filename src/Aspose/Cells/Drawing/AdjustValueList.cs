@@ -9,11 +9,6 @@ namespace Aspose.Cells.Drawing
 	/// </summary>
 	internal class AdjustValueList : App.ItemLists.ItemCollection
 	{
-		internal ArrayList Q7kNNBZsV
-		{
-			get { return this.Items; }
-		}
-
 		internal ArrayList Values
 		{
 			get { return this.Items; }

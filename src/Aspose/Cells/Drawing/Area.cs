@@ -110,11 +110,6 @@ namespace Aspose.Cells.Drawing
             return this.chart;
         }
 
-        internal void NApn4iE1W(Area a)
-        {
-            this.CopyAreaFrom(a);
-        }
-
         internal void CopyFrom(Area a)
         {
             this.CopyAreaFrom(a);

@@ -27,11 +27,6 @@ namespace Aspose.Cells.Drawing
 			return chart;
 		}
 
-		internal Chart method_69()
-		{
-			return chart;
-		}
-
 		/// <summary>
 		/// The chart object, which is this shape: the chart's callers reach its placement and
 		/// bounds through it.

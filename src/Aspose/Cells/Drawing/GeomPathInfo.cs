@@ -182,14 +182,14 @@ namespace Aspose.Cells.Drawing
             // it back.
             this.isValid = true;
             this.shape = shape;
-            Packet item = this.shape.method_27().method_2().GetEntry(323);
+            Packet item = this.shape.GetAnchorData().GetProperties().GetEntry(323);
             if (item != null)
             {
                 // Entry 323 fills maxY and entry 322 fills maxX. If an entry is missing, that
                 // bound stays 0.
                 this.maxY = (int)item.GetPayload();
             }
-            Packet item2 = this.shape.method_27().method_2().GetEntry(322);
+            Packet item2 = this.shape.GetAnchorData().GetProperties().GetEntry(322);
             if (item2 != null)
             {
                 this.maxX = (int)item2.GetPayload();
@@ -211,7 +211,7 @@ namespace Aspose.Cells.Drawing
                 // becomes empty rather than null, so callers can always iterate it.
                 if (this.paths == null)
                 {
-                    this.paths = this.shape.method_27().blp();
+                    this.paths = this.shape.GetAnchorData().blp();
                     if (this.paths != null)
                     {
                         this.ApplyBoundsToPaths();
@@ -325,7 +325,7 @@ namespace ShapeStyling
         [SpecialName]
         internal PropertyBag GetOptions()
         {
-            return this.shape.method_27().method_2();
+            return this.shape.GetAnchorData().GetProperties();
         }
 
         [SpecialName]

@@ -21,19 +21,14 @@ namespace Aspose.Cells.Drawing
 		{
 		}
 
-		/// <summary>
-		/// The frame of the children's coordinates.
-		/// </summary>
-		internal GroupChildAnchors.ChildAnchor method_69()
-		{
-			return this.childAnchor;
-		}
-
 		internal GroupChildAnchors.ChildAnchor GetChildAnchor()
 		{
 			return this.childAnchor;
 		}
 
+		/// <summary>
+		/// The frame of the children's coordinates.
+		/// </summary>
 		internal GroupChildAnchors.ChildAnchor GetGroupTransform()
 		{
 			return this.childAnchor;

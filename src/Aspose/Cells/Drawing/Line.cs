@@ -135,16 +135,6 @@ namespace Aspose.Cells.Drawing
             return this.properties;
         }
 
-        internal KeyValueList bsh()
-        {
-            return this.properties;
-        }
-
-        internal LineFillKind method_26()
-        {
-            return this.fillKind;
-        }
-
         internal LineFillKind GetFillType()
         {
             return this.fillKind;

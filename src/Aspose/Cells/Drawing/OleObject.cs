@@ -46,11 +46,6 @@ namespace Aspose.Cells.Drawing
 			return objectId;
 		}
 
-		internal int method_97()
-		{
-			return objectId;
-		}
-
 		internal void method_98(int value)
 		{
 			objectId = value;
@@ -59,11 +54,6 @@ namespace Aspose.Cells.Drawing
 		internal Guid method_99()
 		{
 			return classId;
-		}
-
-		internal void method_100(Guid value)
-		{
-			classId = value;
 		}
 
 		internal void SetClassId(Guid value)

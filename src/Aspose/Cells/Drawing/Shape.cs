@@ -397,6 +397,9 @@ namespace Aspose.Cells.Drawing
 
 		#region Owners
 
+		/// <summary>
+		/// The collection that keeps the highest object id of its shapes.
+		/// </summary>
 		internal ShapeCollection GetShapeCollection()
 		{
 			return this.m_shapeCollection;
@@ -407,22 +410,9 @@ namespace Aspose.Cells.Drawing
 			return this.m_shapeCollection;
 		}
 
-		/// <summary>
-		/// The collection that keeps the highest object id of its shapes.
-		/// </summary>
-		internal ShapeCollection aRmjhBV2D()
-		{
-			return this.m_shapeCollection;
-		}
-
 		internal WorksheetCollection GetWorksheets()
 		{
 			return this.shapes == null ? null : this.shapes.GetWorksheets();
-		}
-
-		internal WorksheetCollection method_25()
-		{
-			return this.GetWorksheets();
 		}
 
 		internal WorksheetCollection GetParentSheet()
@@ -481,11 +471,6 @@ namespace Aspose.Cells.Drawing
 			return this.m_shapeCollection != null && this.m_shapeCollection.method_35() is PageSetup;
 		}
 
-		internal bool method_33()
-		{
-			return this.parentGroup != null;
-		}
-
 		/// <summary>
 		/// The group box whose bounds hold the shape, or null.
 		/// </summary>
@@ -510,14 +495,6 @@ namespace Aspose.Cells.Drawing
 
 		#region Records
 
-		/// <summary>
-		/// The drawing records of the shape.
-		/// </summary>
-		internal ShapeRecord method_27()
-		{
-			return this.record;
-		}
-
 		internal ShapeRecord GetShapeRecord()
 		{
 			return this.record;
@@ -528,6 +505,9 @@ namespace Aspose.Cells.Drawing
 			return this.record;
 		}
 
+		/// <summary>
+		/// The drawing records of the shape.
+		/// </summary>
 		internal ShapeRecord GetAnchorData()
 		{
 			return this.record;
@@ -919,10 +899,6 @@ namespace Aspose.Cells.Drawing
 		internal int GetLeft() { return this.GetLeftPixels(); }
 
 		internal int GetTop() { return this.GetTopPixels(); }
-
-		internal int method_38() { return this.GetLeftPixels(); }
-
-		internal int method_36() { return this.GetTopPixels(); }
 
 		/// <summary>
 		/// The left edge in pixels from the left of the upper left column.
@@ -1475,14 +1451,6 @@ namespace Aspose.Cells.Drawing
 			return new MsoFillFormatHelper(this.record.OptionTable());
 		}
 
-		/// <summary>
-		/// The formula of the linked cell, as stored.
-		/// </summary>
-		internal byte[] method_58()
-		{
-			return this.m_linkedCell;
-		}
-
 		internal void method_59(byte[] value)
 		{
 			this.m_linkedCell = value;
@@ -1493,6 +1461,9 @@ namespace Aspose.Cells.Drawing
 			return this.m_linkedCell;
 		}
 
+		/// <summary>
+		/// The formula of the linked cell, as stored.
+		/// </summary>
 		internal byte[] GetLinkedCellName()
 		{
 			return this.m_linkedCell;
@@ -1549,12 +1520,6 @@ namespace Aspose.Cells.Drawing
 		/// What the importer kept of the shape's markup.
 		/// </summary>
 		internal ShapeImportState.ShapeState ImportState
-		{
-			get { return this.importState; }
-			set { this.importState = value; }
-		}
-
-		internal ShapeImportState.ShapeState kdQeZYtbA
 		{
 			get { return this.importState; }
 			set { this.importState = value; }

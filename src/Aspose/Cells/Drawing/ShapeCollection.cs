@@ -489,11 +489,6 @@ namespace Aspose.Cells.Drawing
 			this.RemoveShape(shape);
 		}
 
-		internal void FVBaa1JFk(Shape shape)
-		{
-			this.RemoveShape(shape);
-		}
-
 		internal void yOPDtlRah(int index)
 		{
 			this.RemoveShape(this[index]);
@@ -524,7 +519,7 @@ namespace Aspose.Cells.Drawing
 		{
 			foreach (Shape shape in this.InnerList)
 			{
-				byte[] data = shape.method_58();
+				byte[] data = shape.GetLinkedCellName();
 				if (data != null)
 				{
 					FormulaReferenceShifting.FormulaEvaluator.RemapNameReferences(data, -1, data.Length - 1, indexMap, this.worksheets);

@@ -57,11 +57,11 @@ namespace Aspose.Cells.Drawing
 						}
 					}
 					// When the spinner is linked to a cell, that cell receives currentValue.
-					if(base.method_58() != null)
+					if(base.GetLinkedCellName() != null)
 					{
-						byte[] array = base.method_58();
+						byte[] array = base.GetLinkedCellName();
 						bool isValid;
-						CellArea cellArea = CellAreaSupport.Calculator.fMr1vuabN(base.method_25(), array, 0, 0, 0, out isValid);
+						CellArea cellArea = CellAreaSupport.Calculator.fMr1vuabN(base.GetParentSheet(), array, 0, 0, 0, out isValid);
 						if(isValid)
 						{
 							if(value >= 0)
