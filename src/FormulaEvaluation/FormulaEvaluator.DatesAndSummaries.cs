@@ -8,15 +8,15 @@ namespace FormulaEvaluation
     {
         #region 私有方法
 
-        private object EvaluateCriteriaFunction(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateCriteriaFunction(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            object value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[0], b);
+            object value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             if (value is ErrorValues2.ErrorValue) return value;
 
             int begin = 1;
             // Children after the first come in pairs, so an odd trailing child is ignored; for
             // five children, count is (5 - 1) / 2 = 2.
-            int count = (a.GetChildren().Count - 1) / 2;
+            int count = (node.GetChildren().Count - 1) / 2;
 
             object[] argsRows = new object[count];
             string[] argsColumns = new string[count];
@@ -25,9 +25,9 @@ namespace FormulaEvaluation
             for (int i = 0; i < count; i++)
             {
                 // Each pair is a criteria range followed by its criterion.
-                argsRows[i] = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[i * 2 + begin], b);
+                argsRows[i] = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[i * 2 + begin], cell);
 
-                var itemRef = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[i * 2 + begin + 1], b);
+                var itemRef = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[i * 2 + begin + 1], cell);
                 // The criterion is converted to text before the error check, so a conversion error
                 // is returned as is.
                 itemRef = Conversions.ValueConverter.ToText(itemRef);
@@ -40,16 +40,16 @@ namespace FormulaEvaluation
                 sheets[i] = arrRange[1];
             }
 
-            return ConditionalAggregates.ConditionalFunctions.Evaluate(this, tXQulkerJN.Worksheets, b, value, argsRows, argsColumns, sheets, 1, true);
+            return ConditionalAggregates.ConditionalFunctions.Evaluate(this, tXQulkerJN.Worksheets, cell, value, argsRows, argsColumns, sheets, 1, true);
         }
 
-        private object EvaluateArrayOrValue(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateArrayOrValue(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object value;
-            if (a.GetChildren() == null || a.GetChildren().Count != 1)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354270) + b.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354312) + b.Name);
+            if (node.GetChildren() == null || node.GetChildren().Count != 1)
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354270) + cell.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354312) + cell.Name);
 
-            value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[0], b);
+            value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             // An empty argument yields true without reaching the array or comparison logic.
             if (value == null) return true;
 
@@ -60,9 +60,9 @@ namespace FormulaEvaluation
                 return FormulaComparisons.ComparisonOperators.Evaluate(this.tXQulkerJN, value);
         }
 
-        private object EvaluateFinancialDateFunction(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateFinancialDateFunction(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            object value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[0], b);
+            object value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             value = Conversions.ValueConverter.ToNumber(value, tXQulkerJN.Settings.Date1904);
             if (!(value is double)) return value;
 
@@ -72,12 +72,12 @@ namespace FormulaEvaluation
             if (month < 0 || !(month <= 1))
                 return ErrorValues2.ErrorValue.InvalidNumber;
 
-            value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[1], b);
+            value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[1], cell);
             value = Conversions.ValueConverter.ToNumber(value, tXQulkerJN.Settings.Date1904);
             if (!(value is double)) return value;
 
             double date = (double)value;
-            value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[2], b);
+            value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[2], cell);
             value = Conversions.ValueConverter.ToNumber(value, tXQulkerJN.Settings.Date1904);
             if (!(value is double)) return value;
 
@@ -87,9 +87,9 @@ namespace FormulaEvaluation
             return FinancialDateHelpers.FinancialFunctions.Calculate(month, date, day);
         }
 
-        private object EvaluateFinancialIntervalFunction(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateFinancialIntervalFunction(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            object value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[0], b);
+            object value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             value = Conversions.ValueConverter.ToNumber(value, tXQulkerJN.Settings.Date1904);
             if (!(value is double)) return value;
 
@@ -99,7 +99,7 @@ namespace FormulaEvaluation
             if (firstValue < 0) return ErrorValues2.ErrorValue.InvalidNumber;
 
             bool option = true;
-            value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[1], b);
+            value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[1], cell);
             value = Conversions.ValueConverter.ToNumber(value, tXQulkerJN.Settings.Date1904);
             if (!(value is double)) return value;
 
@@ -107,7 +107,7 @@ namespace FormulaEvaluation
             // The second argument must be strictly positive.
             if (secondValue <= 0) return ErrorValues2.ErrorValue.InvalidNumber;
 
-            value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[2], b);
+            value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[2], cell);
             value = Conversions.ValueConverter.ToNumber(value, tXQulkerJN.Settings.Date1904);
 
             if (value is double)
@@ -121,20 +121,20 @@ namespace FormulaEvaluation
             return value;
         }
 
-        private object EvaluateFinancialPeriodFunction(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateFinancialPeriodFunction(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            object value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[0], b);
+            object value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             value = Conversions.ValueConverter.ToNumber(value, tXQulkerJN.Settings.Date1904);
             if (!(value is double)) return value;
 
             double firstValue = (double)value;
-            value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[1], b);
+            value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[1], cell);
             value = Conversions.ValueConverter.ToNumber(value, tXQulkerJN.Settings.Date1904);
 
             if (value is double)
             {
                 double secondValue = (double)value;
-                value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[2], b);
+                value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[2], cell);
                 value = Conversions.ValueConverter.ToNumber(value, tXQulkerJN.Settings.Date1904);
 
                 if (value is double)
@@ -144,7 +144,7 @@ namespace FormulaEvaluation
                     // is evaluated.
                     if (thirdValue < 0) return ErrorValues2.ErrorValue.InvalidNumber;
 
-                    value = EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[3], b);
+                    value = EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[3], cell);
                     value = Conversions.ValueConverter.ToNumber(value, tXQulkerJN.Settings.Date1904);
 
                     if (value is double)
@@ -164,9 +164,9 @@ namespace FormulaEvaluation
                 return value;
         }
 
-        private object EvaluateDateSerialFunction(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateDateSerialFunction(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            object value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[0], b);
+            object value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             value = Conversions.ValueConverter.ToNumber(value, tXQulkerJN.Settings.Date1904);
             if (!(value is double)) return value;
             double days = (double)value;
@@ -174,9 +174,9 @@ namespace FormulaEvaluation
             return FinancialDateHelpers.FinancialFunctions.ComputeSerial(days);
         }
 
-        private object EvaluateNumericDateFunction(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateNumericDateFunction(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            object value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[0], b);
+            object value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             value = Conversions.ValueConverter.ToNumber(value, tXQulkerJN.Settings.Date1904);
             if (!(value is double)) return value;
             double days = (double)value;
@@ -184,10 +184,10 @@ namespace FormulaEvaluation
             return FinancialDateHelpers.FinancialFunctions.ComputeValue(days);
         }
 
-        private object EvaluateNetPresentValue(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateNetPresentValue(FormulaTokens3.FormulaNode node, Cell cell)
         {
             double value = 0;
-            object obj = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.GetChildren()[0], b);
+            object obj = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             obj = Conversions.ValueConverter.ToNumber(obj, tXQulkerJN.Settings.Date1904);
             if (obj is ErrorValues2.ErrorValue) return obj;
             double rate = (double)obj;
@@ -199,10 +199,10 @@ namespace FormulaEvaluation
             // Periods count only values that contribute, so skipped nulls, decimals and DBNull do
             // not use up a discount period.
             int n = 1;
-            for (int i = 1; i < a.GetChildren().Count; i++)
+            for (int i = 1; i < node.GetChildren().Count; i++)
             {
-                var param = (FormulaTokens3.FormulaNode)a.GetChildren()[i];
-                obj = this.EvaluateFormula2(param, b);
+                var param = (FormulaTokens3.FormulaNode)node.GetChildren()[i];
+                obj = this.EvaluateFormula2(param, cell);
 
                 if (obj == null) continue;
                 if (obj is ErrorValues2.ErrorValue) return obj;
@@ -286,17 +286,17 @@ namespace FormulaEvaluation
             return value;
         }
 
-        private object EvaluateFivePointFunction2(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateFivePointFunction2(FormulaTokens3.FormulaNode node, Cell cell)
         {
             // Missing or non-number arguments stay 0, and an index past 4 throws, so at most five
             // arguments are accepted.
             double[] d = new double[5];
 
             object obj;
-            for (int i = 0; i < a.GetChildren().Count; i++)
+            for (int i = 0; i < node.GetChildren().Count; i++)
             {
-                var param = (FormulaTokens3.FormulaNode)a.GetChildren()[i];
-                obj = this.EvaluateFormula2(param, b);
+                var param = (FormulaTokens3.FormulaNode)node.GetChildren()[i];
+                obj = this.EvaluateFormula2(param, cell);
 
                 if (obj == null)
                 {
@@ -323,14 +323,14 @@ namespace FormulaEvaluation
             return fl.StatisticsFunctions.Calculate(d[0], d[1], d[2], d[3], d[4]);
         }
 
-        private object EvaluateGuardedSummary(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateGuardedSummary(FormulaTokens3.FormulaNode node, Cell cell)
         {
             double[] d = new double[5];
 
-            for (var i = 0; i < a.GetChildren().Count; i++)
+            for (var i = 0; i < node.GetChildren().Count; i++)
             {
-                var param = (FormulaTokens3.FormulaNode)a.GetChildren()[i];
-                var obj = this.EvaluateFormula2(param, b);
+                var param = (FormulaTokens3.FormulaNode)node.GetChildren()[i];
+                var obj = this.EvaluateFormula2(param, cell);
 
                 if (obj == null)
                 {
@@ -358,15 +358,15 @@ namespace FormulaEvaluation
             return fl.StatisticsFunctions.Summarize(d[0], d[1], d[2], d[3], d[4]);
         }
 
-        private object EvaluateFivePointAverage(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateFivePointAverage(FormulaTokens3.FormulaNode node, Cell cell)
         {
             double[] d = new double[5];
 
             object obj;
-            for (int i = 0; i < a.GetChildren().Count; i++)
+            for (int i = 0; i < node.GetChildren().Count; i++)
             {
-                var param = (FormulaTokens3.FormulaNode)a.GetChildren()[i];
-                obj = this.EvaluateFormula2(param, b);
+                var param = (FormulaTokens3.FormulaNode)node.GetChildren()[i];
+                obj = this.EvaluateFormula2(param, cell);
 
                 if (obj == null)
                 {
@@ -392,17 +392,17 @@ namespace FormulaEvaluation
         /// <summary>
         /// 统计数据
         /// </summary>
-        private object EvaluateWeightedSum(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateWeightedSum(FormulaTokens3.FormulaNode node, Cell cell)
         {
             double c = 0;
             object d;
-            if (a.GetChildren() == null || a.GetChildren().Count == 0 || a.GetChildren().Count > 255)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354318) + b.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354360) + b.Name);
+            if (node.GetChildren() == null || node.GetChildren().Count == 0 || node.GetChildren().Count > 255)
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354318) + cell.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354360) + cell.Name);
 
-            for (int i = 0; i < a.GetChildren().Count; i++)
+            for (int i = 0; i < node.GetChildren().Count; i++)
             {
-                var param = (FormulaTokens3.FormulaNode)a.GetChildren()[i];
-                d = this.EvaluateFormula2(param, b);
+                var param = (FormulaTokens3.FormulaNode)node.GetChildren()[i];
+                d = this.EvaluateFormula2(param, cell);
 
                 if (d == null)
                 {
@@ -481,16 +481,16 @@ namespace FormulaEvaluation
             return c;
         }
 
-        private object EvaluateWeightedTotal(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateWeightedTotal(FormulaTokens3.FormulaNode node, Cell cell)
         {
             double c = 0;
-            if (a.GetChildren() == null || a.GetChildren().Count == 0 || a.GetChildren().Count > 255)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354366) + b.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354408) + b.Name);
+            if (node.GetChildren() == null || node.GetChildren().Count == 0 || node.GetChildren().Count > 255)
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354366) + cell.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354408) + cell.Name);
 
-            for (int i = 0; i < a.GetChildren().Count; i++)
+            for (int i = 0; i < node.GetChildren().Count; i++)
             {
-                var param = (FormulaTokens3.FormulaNode)a.GetChildren()[i];
-                var obj = this.EvaluateFormula2(param, b);
+                var param = (FormulaTokens3.FormulaNode)node.GetChildren()[i];
+                var obj = this.EvaluateFormula2(param, cell);
 
                 if (obj == null)
                 {
@@ -568,10 +568,10 @@ namespace FormulaEvaluation
         /// <summary>
         /// 空值的个数
         /// </summary>
-        private object EvaluateEmptyTest(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateEmptyTest(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            FormulaTokens3.FormulaNode refParam = (FormulaTokens3.FormulaNode)a.GetChildren()[0];
-            var obj = this.EvaluateFormula2(refParam, b);
+            FormulaTokens3.FormulaNode refParam = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
+            var obj = this.EvaluateFormula2(refParam, cell);
             if (obj != null)
             {
                 if (obj is Array)
@@ -594,14 +594,14 @@ namespace FormulaEvaluation
         /// <summary>
         /// 连接文本
         /// </summary>
-        private object EvaluateConcatenate(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateConcatenate(FormulaTokens3.FormulaNode node, Cell cell)
         {
             StringBuilder sb;
             sb = new StringBuilder();
-            for (int i = 0; i < a.GetChildren().Count; i++)
+            for (int i = 0; i < node.GetChildren().Count; i++)
             {
-                var param = (FormulaTokens3.FormulaNode)a.GetChildren()[i];
-                var obj = this.EvaluateFormula2(param, b);
+                var param = (FormulaTokens3.FormulaNode)node.GetChildren()[i];
+                var obj = this.EvaluateFormula2(param, cell);
 
                 if (obj == null)
                     continue;
@@ -659,12 +659,12 @@ namespace FormulaEvaluation
             return false;
         }
 
-        private object EvaluateCountOrLength(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateCountOrLength(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            if (a.GetChildren() == null || a.GetChildren().Count != 1)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354464) + b.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354506) + b.Name);
+            if (node.GetChildren() == null || node.GetChildren().Count != 1)
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354464) + cell.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354506) + cell.Name);
 
-            FormulaTokens3.FormulaNode param = (FormulaTokens3.FormulaNode)a.GetChildren()[0];
+            FormulaTokens3.FormulaNode param = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
             // A parameter whose token data has more than one byte and starts with 30 or 31 yields
             // 1 without being evaluated.
             if (param.GetTokenData() != null && param.GetTokenData().Length > 1)
@@ -676,7 +676,7 @@ namespace FormulaEvaluation
                 }
             }
 
-            var obj = this.EvaluateFormula2(param, b);
+            var obj = this.EvaluateFormula2(param, cell);
 
             if (obj is ErrorValues2.ErrorValue) return obj;
 
@@ -701,14 +701,14 @@ namespace FormulaEvaluation
             }
         }
 
-        private object EvaluateRowOrColumn(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateRowOrColumn(FormulaTokens3.FormulaNode node, Cell b)
         {
-            if (a.GetChildren() != null && a.GetChildren().Count != 0)
+            if (node.GetChildren() != null && node.GetChildren().Count != 0)
             {
-                if (a.GetChildren().Count > 1)
+                if (node.GetChildren().Count > 1)
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354512) + b.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354554) + b.Name);
 
-                FormulaTokens3.FormulaNode param = (FormulaTokens3.FormulaNode)a.GetChildren()[0];
+                FormulaTokens3.FormulaNode param = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
 
                 if (param.GetTokenData() != null)
                 {
@@ -744,7 +744,7 @@ namespace FormulaEvaluation
                 // With no argument and no cell the result is 1; otherwise the one-based row or
                 // column of the calling cell, so row index 4 gives 5.
                 if (b == null) return 1.0;
-                else if (a.GetName() == Resources2.FeatureFlags.GetString(354608)) return (double)(b.Row + 1);
+                else if (node.GetName() == Resources2.FeatureFlags.GetString(354608)) return (double)(b.Row + 1);
                 else return (double)(b.Column + 1);
             }
         }

@@ -17,11 +17,11 @@ namespace FormulaEvaluation
         /// c. A one- or two-level array becomes a jagged array of rows; a scalar result is
         /// converted on its own.
         /// </summary>
-        private object EvaluateArrayArgument(FormulaNode a, Cell b, int c)
+        private object EvaluateArrayArgument(FormulaNode node, Cell b, int c)
         {
-            if (a.method_7() != null && a.method_7().Count == 1)
+            if (node.method_7() != null && node.method_7().Count == 1)
             {
-                FormulaNode argument = (FormulaNode)a.method_7()[0];
+                FormulaNode argument = (FormulaNode)node.method_7()[0];
                 object value = EvaluateFormula2(argument, b);
                 if (value != null && value is Array)
                 {
@@ -62,23 +62,23 @@ namespace FormulaEvaluation
             throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350636) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350678) + b.Name);
         }
 
-        private object EvaluateFixed(FormulaNode a, Cell b)
+        private object EvaluateFixed(FormulaNode node, Cell cell)
         {
             int decimals;
             double factor, rounded;
-            if (a.method_7() != null && a.method_7().Count >= 1 && a.method_7().Count <= 3)
+            if (node.method_7() != null && node.method_7().Count >= 1 && node.method_7().Count <= 3)
             {
-                FormulaNode c1 = (FormulaNode)a.method_7()[0];
-                object number = EvaluateFormula2(c1, b);
+                FormulaNode c1 = (FormulaNode)node.method_7()[0];
+                object number = EvaluateFormula2(c1, cell);
                 number = Conversions.ValueConverter.UakMmRXli(number, tXQulkerJN.Settings.Date1904);
                 if (number is ErrorValue)
                     return number;
 
                 object argValue;
-                if (a.method_7().Count > 1)
+                if (node.method_7().Count > 1)
                 {
-                    c1 = (FormulaNode)a.method_7()[1];
-                    argValue = EvaluateFormula2(c1, b);
+                    c1 = (FormulaNode)node.method_7()[1];
+                    argValue = EvaluateFormula2(c1, cell);
                     if (argValue != null)
                     {
                         argValue = Conversions.ValueConverter.UakMmRXli(argValue, tXQulkerJN.Settings.Date1904);
@@ -122,10 +122,10 @@ namespace FormulaEvaluation
 
                 bool noCommas = false;
 
-                if (a.method_7().Count == 3)
+                if (node.method_7().Count == 3)
                 {
-                    c1 = (FormulaNode)a.method_7()[2];
-                    argValue = EvaluateFormula2(c1, b);
+                    c1 = (FormulaNode)node.method_7()[2];
+                    argValue = EvaluateFormula2(c1, cell);
                     // A null third argument makes the whole result null, even though the number
                     // has already been rounded.
                     if (argValue == null)
@@ -159,18 +159,18 @@ namespace FormulaEvaluation
                 return rounded.ToString(format.ToString());
 
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350706) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350748) + b.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350706) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350748) + cell.Name);
         }
 
-        private object EvaluateMod(FormulaNode a, Cell b)
+        private object EvaluateMod(FormulaNode node, Cell cell)
         {
             FormulaNode c1;
             object number, significance;
-            if (a.method_7().Count != 2)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350754) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350796) + b.Name);
+            if (node.method_7().Count != 2)
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350754) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350796) + cell.Name);
 
-            c1 = (FormulaNode)a.method_7()[0];
-            number = EvaluateFormula2(c1, b);
+            c1 = (FormulaNode)node.method_7()[0];
+            number = EvaluateFormula2(c1, cell);
             // An empty first argument yields 0 rather than an error, again without evaluating the
             // second argument.
             if (number == null)
@@ -186,8 +186,8 @@ namespace FormulaEvaluation
             {
                 return number;
             }
-            c1 = (FormulaNode)a.method_7()[1];
-            significance = EvaluateFormula2(c1, b);
+            c1 = (FormulaNode)node.method_7()[1];
+            significance = EvaluateFormula2(c1, cell);
             // An empty significance is reported as division by zero, the same as an explicit 0.
             if (significance == null)
             {
@@ -211,36 +211,36 @@ namespace FormulaEvaluation
             return System.Math.Truncate(numberValue / significanceValue) * significanceValue;
         }
 
-        private object EvaluatePmt(FormulaNode a, Cell b)
+        private object EvaluatePmt(FormulaNode node, Cell cell)
         {
             int count;
             double futureValue = 0.0, rate, periods, presentValue;
-            count = a.method_7().Count;
+            count = node.method_7().Count;
             // The count is read before the null check, so a null argument list throws
             // NullReferenceException instead of reaching the formula error below.
-            if (a.method_7() != null && count >= 2 && count <= 5)
+            if (node.method_7() != null && count >= 2 && count <= 5)
             {
                 // The arguments are evaluated in order, and the first one that does not convert to
                 // a double is returned as is. That way an error value from an argument propagates
                 // as the function result.
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], cell), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     rate = (double)obj1;
-                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], cell), tXQulkerJN.Settings.Date1904);
                     if (obj2 is double)
                     {
                         periods = (double)obj2;
                         // When three or more arguments are given, the third is required to be
                         // numeric; only the fourth and fifth are optional, defaulting to 0.
                         presentValue = 0.0;
-                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[2], b), tXQulkerJN.Settings.Date1904);
+                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[2], cell), tXQulkerJN.Settings.Date1904);
                         if (obj3 is double)
                         {
                             presentValue = (double)obj3;
                             if (count > 3)
                             {
-                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[3], b), tXQulkerJN.Settings.Date1904);
+                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[3], cell), tXQulkerJN.Settings.Date1904);
                                 if (obj4 is double)
                                     futureValue = (double)obj4;
                                 else
@@ -249,7 +249,7 @@ namespace FormulaEvaluation
                             double type = 0.0;
                             if (count > 4)
                             {
-                                object obj5 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[4], b), tXQulkerJN.Settings.Date1904);
+                                object obj5 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[4], cell), tXQulkerJN.Settings.Date1904);
                                 if (obj5 is double)
                                 {
                                     type = (double)obj5;
@@ -269,28 +269,28 @@ namespace FormulaEvaluation
                 }
                 return obj1;
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350802) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350844) + b.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350802) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350844) + cell.Name);
         }
 
-        private object EvaluatePresentValue(FormulaNode a, Cell b)
+        private object EvaluatePresentValue(FormulaNode node, Cell cell)
         {
             int count;
             double first, second;
-            count = a.method_7().Count;
+            count = node.method_7().Count;
             // Accepts three or four arguments; the same read-before-null-check order applies to
             // the count.
-            if (a.method_7() != null && count >= 3 && count <= 4)
+            if (node.method_7() != null && count >= 3 && count <= 4)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], cell), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
-                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], cell), tXQulkerJN.Settings.Date1904);
                     if (obj2 is double)
                     {
                         second = (double)obj2;
                         double third = 0.0;
-                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[2], b), tXQulkerJN.Settings.Date1904);
+                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[2], cell), tXQulkerJN.Settings.Date1904);
                         if (obj3 is double)
                         {
                             third = (double)obj3;
@@ -299,7 +299,7 @@ namespace FormulaEvaluation
                             // any non-zero value.
                             if (count > 3)
                             {
-                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[3], b), tXQulkerJN.Settings.Date1904);
+                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[3], cell), tXQulkerJN.Settings.Date1904);
                                 if (obj4 is double)
                                     flag = ((double)obj4 != 0.0);
                                 else
@@ -313,24 +313,24 @@ namespace FormulaEvaluation
                 }
                 return obj1;
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350850) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350892) + b.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350850) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350892) + cell.Name);
         }
 
-        private object EvaluateDiscount(FormulaNode a, Cell b)
+        private object EvaluateDiscount(FormulaNode node, Cell cell)
         {
             double first;
-            if (a.method_7() != null && a.method_7().Count == 3)
+            if (node.method_7() != null && node.method_7().Count == 3)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], cell), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
-                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], cell), tXQulkerJN.Settings.Date1904);
                     if (obj2 is double)
                     {
                         double second = (double)obj2;
                         double third = 0.0;
-                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[2], b), tXQulkerJN.Settings.Date1904);
+                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[2], cell), tXQulkerJN.Settings.Date1904);
                         if (obj3 is double)
                         {
                             third = (double)obj3;
@@ -342,28 +342,28 @@ namespace FormulaEvaluation
                 }
                 return obj1;
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350898) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350940) + b.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350898) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350940) + cell.Name);
         }
 
-        private object EvaluateDayCountValue(FormulaNode a, Cell b)
+        private object EvaluateDayCountValue(FormulaNode node, Cell cell)
         {
             int count;
             double[] values;
             int i;
 
-            if (a.method_7() == null)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350946) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350988) + b.Name);
+            if (node.method_7() == null)
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350946) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350988) + cell.Name);
 
-            count = a.method_7().Count;
+            count = node.method_7().Count;
             if (count != 4)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350994) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351036) + b.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350994) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351036) + cell.Name);
 
             // All four arguments must be numeric. The first two are truncated to int, and the
             // fourth is passed as a flag that is true when non-zero.
             values = new double[count];
             for (i = 0; i < count; i++)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[i], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[i], cell), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     values[i] = (double)obj1;
@@ -375,25 +375,25 @@ namespace FormulaEvaluation
 
         }
 
-        private object EvaluateFlaggedPair(FormulaNode a, Cell b)
+        private object EvaluateFlaggedPair(FormulaNode node, Cell cell)
         {
             int count;
             double[] values;
             int i;
 
-            if (a.method_7() == null)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351042) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351084) + b.Name);
+            if (node.method_7() == null)
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351042) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351084) + cell.Name);
 
-            count = a.method_7().Count;
+            count = node.method_7().Count;
             if (count != 3)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351090) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351132) + b.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351090) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351132) + cell.Name);
 
             // All three arguments must be numeric; the third becomes a flag that is true for any
             // non-zero value.
             values = new double[count];
             for (i = 0; i < count; i++)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[i], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[i], cell), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     values[i] = (double)obj1;
@@ -405,23 +405,23 @@ namespace FormulaEvaluation
 
         }
 
-        private object EvaluateLoanSchedule(FormulaNode a, Cell b)
+        private object EvaluateLoanSchedule(FormulaNode node, Cell cell)
         {
             int count;
             double first, second;
-            count = a.method_7().Count;
-            if (a.method_7() != null && count >= 3 && count <= 5)
+            count = node.method_7().Count;
+            if (node.method_7() != null && count >= 3 && count <= 5)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], cell), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
-                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], cell), tXQulkerJN.Settings.Date1904);
                     if (obj2 is double)
                     {
                         second = (double)obj2;
                         double third = 0.0;
-                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[2], b), tXQulkerJN.Settings.Date1904);
+                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[2], cell), tXQulkerJN.Settings.Date1904);
                         if (obj3 is double)
                         {
                             third = (double)obj3;
@@ -429,7 +429,7 @@ namespace FormulaEvaluation
                             double fourth = 0.0;
                             if (count > 3)
                             {
-                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[3], b), tXQulkerJN.Settings.Date1904);
+                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[3], cell), tXQulkerJN.Settings.Date1904);
                                 if (obj4 is double)
                                     fourth = (double)obj4;
                                 else
@@ -438,7 +438,7 @@ namespace FormulaEvaluation
                             double fifth = 1.0;
                             if (count > 4)
                             {
-                                object obj5 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[4], b), tXQulkerJN.Settings.Date1904);
+                                object obj5 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[4], cell), tXQulkerJN.Settings.Date1904);
                                 if (obj5 is double)
                                     fifth = (double)obj5;
                                 else
@@ -452,26 +452,26 @@ namespace FormulaEvaluation
                 }
                 return obj1;
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351138) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351180) + b.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351138) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351180) + cell.Name);
         }
 
-        private object EvaluateAmortization(FormulaNode a, Cell b)
+        private object EvaluateAmortization(FormulaNode node, Cell cell)
         {
             int count;
             double first, second;
-            count = a.method_7().Count;
-            if (a.method_7() != null && count >= 3 && count <= 5)
+            count = node.method_7().Count;
+            if (node.method_7() != null && count >= 3 && count <= 5)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], cell), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
-                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                    object obj2 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], cell), tXQulkerJN.Settings.Date1904);
                     if (obj2 is double)
                     {
                         second = (double)obj2;
                         double third = 0.0;
-                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[2], b), tXQulkerJN.Settings.Date1904);
+                        object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[2], cell), tXQulkerJN.Settings.Date1904);
                         if (obj3 is double)
                         {
                             third = (double)obj3;
@@ -480,7 +480,7 @@ namespace FormulaEvaluation
                             double fourth = 0.0;
                             if (count > 3)
                             {
-                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[3], b), tXQulkerJN.Settings.Date1904);
+                                object obj4 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[3], cell), tXQulkerJN.Settings.Date1904);
                                 if (obj4 is double)
                                     fourth = (double)obj4;
                                 else
@@ -489,7 +489,7 @@ namespace FormulaEvaluation
                             double fifth = 1.0;
                             if (count > 4)
                             {
-                                object obj5 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[4], b), tXQulkerJN.Settings.Date1904);
+                                object obj5 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[4], cell), tXQulkerJN.Settings.Date1904);
                                 if (obj5 is double)
                                     fifth = (double)obj5;
                                 else
@@ -503,26 +503,26 @@ namespace FormulaEvaluation
                 }
                 return obj1;
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351186) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351228) + b.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351186) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351228) + cell.Name);
         }
 
-        private object EvaluateDepreciation2(FormulaNode a, Cell b)
+        private object EvaluateDepreciation2(FormulaNode node, Cell cell)
         {
             int count;
             double first;
             double second = 0.0;
             object secondValue = null;
-            count = a.method_7().Count;
+            count = node.method_7().Count;
             // Exactly three numeric arguments are required, and the third is truncated to int
             // before the call.
-            if (a.method_7() != null && count == 3)
+            if (node.method_7() != null && count == 3)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], cell), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
                     second = 0.0;
-                    secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                    secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], cell), tXQulkerJN.Settings.Date1904);
                 }
                 else
                     return obj1;
@@ -530,7 +530,7 @@ namespace FormulaEvaluation
                 {
                     second = (double)secondValue;
                     double third = 0.0;
-                    object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[2], b), tXQulkerJN.Settings.Date1904);
+                    object obj3 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[2], cell), tXQulkerJN.Settings.Date1904);
                     if (obj3 is double)
                     {
                         third = (double)obj3;
@@ -540,28 +540,28 @@ namespace FormulaEvaluation
                 }
                 return secondValue;
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351234) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351276) + b.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351234) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351276) + cell.Name);
         }
 
-        private object EvaluateTwoValues(FormulaNode a, Cell b)
+        private object EvaluateTwoValues(FormulaNode node, Cell cell)
         {
             int count;
             double first;
             double second = 0.0;
             object secondValue = null;
-            count = a.method_7().Count;
+            count = node.method_7().Count;
             // Requires exactly two arguments. The first non-numeric one is returned unchanged, so
             // an error value passes through.
-            if (a.method_7() != null && count == 2)
+            if (node.method_7() != null && count == 2)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], cell), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
                 }
                 else
                     return obj1;
-                secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], cell), tXQulkerJN.Settings.Date1904);
                 if (secondValue is double)
                 {
                     second = (double)secondValue;
@@ -570,26 +570,26 @@ namespace FormulaEvaluation
                 return secondValue;
 
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351282) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351324) + b.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351282) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351324) + cell.Name);
         }
 
-        private object EvaluateCombinations(FormulaNode a, Cell b)
+        private object EvaluateCombinations(FormulaNode node, Cell cell)
         {
             double first;
             double second = 0.0;
             object secondValue = null;
             // Exactly two arguments are required; both are passed as doubles, and any rounding to
             // whole numbers is left to the callee.
-            if (a.method_7() != null && a.method_7().Count == 2)
+            if (node.method_7() != null && node.method_7().Count == 2)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], cell), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
                 }
                 else
                     return obj1;
-                secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], cell), tXQulkerJN.Settings.Date1904);
                 if (secondValue is double)
                 {
                     second = (double)secondValue;
@@ -598,26 +598,26 @@ namespace FormulaEvaluation
                 return secondValue;
 
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351330) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351372) + b.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351330) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351372) + cell.Name);
         }
 
-        private object EvaluatePermutations(FormulaNode a, Cell b)
+        private object EvaluatePermutations(FormulaNode node, Cell cell)
         {
             double first;
             double second = 0.0;
             object secondValue = null;
             // Exactly two arguments are required, with the same error pass-through as for
             // combinations.
-            if (a.method_7() != null && a.method_7().Count == 2)
+            if (node.method_7() != null && node.method_7().Count == 2)
             {
-                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[0], b), tXQulkerJN.Settings.Date1904);
+                object obj1 = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[0], cell), tXQulkerJN.Settings.Date1904);
                 if (obj1 is double)
                 {
                     first = (double)obj1;
                 }
                 else
                     return obj1;
-                secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)a.method_7()[1], b), tXQulkerJN.Settings.Date1904);
+                secondValue = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2((FormulaNode)node.method_7()[1], cell), tXQulkerJN.Settings.Date1904);
                 if (secondValue is double)
                 {
                     second = (double)secondValue;
@@ -626,7 +626,7 @@ namespace FormulaEvaluation
                 return secondValue;
 
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351378) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351420) + b.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351378) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351420) + cell.Name);
         }
     }
 }

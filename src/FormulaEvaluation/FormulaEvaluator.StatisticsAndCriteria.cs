@@ -16,10 +16,10 @@ namespace FormulaEvaluation
 {
     internal partial class FormulaEvaluator
     {
-        private object EvaluateTrend(FormulaNode a, Cell b)
+        private object EvaluateTrend(FormulaNode node, Cell cell)
         {
-            FormulaNode formulaNode = (FormulaNode)a.method_7()[0];
-            object obj = this.EvaluateFormula2(formulaNode, b);
+            FormulaNode formulaNode = (FormulaNode)node.method_7()[0];
+            object obj = this.EvaluateFormula2(formulaNode, cell);
             if (obj == null)
             {
                 return null;
@@ -50,10 +50,10 @@ namespace FormulaEvaluation
             // The new x values (argument 2) are read before the known x values (argument 1), so an
             // error in argument 2 is returned first.
             double[][] array2 = null;
-            if (a.method_7().Count > 2)
+            if (node.method_7().Count > 2)
             {
-                formulaNode = (FormulaNode)a.method_7()[2];
-                object obj2 = this.EvaluateFormula2(formulaNode, b);
+                formulaNode = (FormulaNode)node.method_7()[2];
+                object obj2 = this.EvaluateFormula2(formulaNode, cell);
                 if (obj2 is ErrorValue)
                 {
                     return obj2;
@@ -63,10 +63,10 @@ namespace FormulaEvaluation
             // The constant flag defaults to true. A fourth argument that is not a boolean leaves
             // that default in place.
             bool flag = true;
-            if (a.method_7().Count > 3)
+            if (node.method_7().Count > 3)
             {
-                formulaNode = (FormulaNode)a.method_7()[3];
-                object obj3 = this.EvaluateFormula2(formulaNode, b);
+                formulaNode = (FormulaNode)node.method_7()[3];
+                object obj3 = this.EvaluateFormula2(formulaNode, cell);
                 if (obj3 != null)
                 {
                     // The constant flag is taken only from a real boolean; numbers and strings do
@@ -75,10 +75,10 @@ namespace FormulaEvaluation
                 }
             }
             double[][] array5 = null;
-            if (a.method_7().Count > 1)
+            if (node.method_7().Count > 1)
             {
-                formulaNode = (FormulaNode)a.method_7()[1];
-                object obj4 = this.EvaluateFormula2(formulaNode, b);
+                formulaNode = (FormulaNode)node.method_7()[1];
+                object obj4 = this.EvaluateFormula2(formulaNode, cell);
                 if (obj4 is ErrorValue)
                 {
                     return obj4;
@@ -145,10 +145,10 @@ namespace FormulaEvaluation
             return array7;
         }
 
-        private object EvaluateGrowth(FormulaNode a, Cell b)
+        private object EvaluateGrowth(FormulaNode node, Cell cell)
         {
-            FormulaNode formulaNode = (FormulaNode)a.method_7()[0];
-            object obj2 = this.EvaluateFormula2(formulaNode, b);
+            FormulaNode formulaNode = (FormulaNode)node.method_7()[0];
+            object obj2 = this.EvaluateFormula2(formulaNode, cell);
             if (obj2 == null)
             {
                 return null;
@@ -175,20 +175,20 @@ namespace FormulaEvaluation
                 }
             }
             object obj = null;
-            if (a.method_7().Count > 1)
+            if (node.method_7().Count > 1)
             {
-                formulaNode = (FormulaNode)a.method_7()[1];
-                obj = this.EvaluateFormula2(formulaNode, b);
+                formulaNode = (FormulaNode)node.method_7()[1];
+                obj = this.EvaluateFormula2(formulaNode, cell);
                 if (obj is ErrorValue)
                 {
                     return obj;
                 }
             }
             double[][] array2 = null;
-            if (a.method_7().Count > 2)
+            if (node.method_7().Count > 2)
             {
-                formulaNode = (FormulaNode)a.method_7()[2];
-                object obj3 = this.EvaluateFormula2(formulaNode, b);
+                formulaNode = (FormulaNode)node.method_7()[2];
+                object obj3 = this.EvaluateFormula2(formulaNode, cell);
                 if (obj3 is ErrorValue)
                 {
                     return obj3;
@@ -196,10 +196,10 @@ namespace FormulaEvaluation
                 array2 = ValueConverter.VMEKY5qJI(obj3, this.tXQulkerJN.Settings.Date1904);
             }
             bool flag = true;
-            if (a.method_7().Count > 3)
+            if (node.method_7().Count > 3)
             {
-                formulaNode = (FormulaNode)a.method_7()[3];
-                object obj4 = this.EvaluateFormula2(formulaNode, b);
+                formulaNode = (FormulaNode)node.method_7()[3];
+                object obj4 = this.EvaluateFormula2(formulaNode, cell);
                 if (obj4 != null)
                 {
                     flag = (obj4 as bool? ?? flag);
@@ -284,13 +284,13 @@ namespace FormulaEvaluation
             return array7;
         }
 
-        private object StackArrays(FormulaNode a, Cell b)
+        private object StackArrays(FormulaNode node, Cell cell)
         {
-            double[][][] array = new double[a.method_7().Count][][];
-            for (int i = 0; i < a.method_7().Count; i++)
+            double[][][] array = new double[node.method_7().Count][][];
+            for (int i = 0; i < node.method_7().Count; i++)
             {
-                FormulaNode formulaNode = (FormulaNode)a.method_7()[i];
-                object obj = this.EvaluateFormula2(formulaNode, b);
+                FormulaNode formulaNode = (FormulaNode)node.method_7()[i];
+                object obj = this.EvaluateFormula2(formulaNode, cell);
                 if (obj is ErrorValue)
                 {
                     return obj;
@@ -323,16 +323,16 @@ namespace FormulaEvaluation
             return MathFunctions.PeYA3e5J8(array);
         }
 
-        private object EvaluatePairStatistic(FormulaNode a, Cell b)
+        private object EvaluatePairStatistic(FormulaNode node, Cell cell)
         {
-            FormulaNode formulaNode = (FormulaNode)a.method_7()[0];
-            double[] array = ToDoubleVector(formulaNode, b);
+            FormulaNode formulaNode = (FormulaNode)node.method_7()[0];
+            double[] array = ToDoubleVector(formulaNode, cell);
             if (array == null)
             {
                 return null;
             }
-            formulaNode = (FormulaNode)a.method_7()[1];
-            double[] array2 = ToDoubleVector(formulaNode, b);
+            formulaNode = (FormulaNode)node.method_7()[1];
+            double[] array2 = ToDoubleVector(formulaNode, cell);
             if (array2 == null)
             {
                 return null;
@@ -342,18 +342,18 @@ namespace FormulaEvaluation
             return ValueConverter.aqERall6L(num);
         }
 
-        private object EvaluateGeometricMean(FormulaNode a, Cell b)
+        private object EvaluateGeometricMean(FormulaNode node, Cell cell)
         {
             double num = 1.0;
             int num2 = 0;
-            for (int i = 0; i < a.method_7().Count; i++)
+            for (int i = 0; i < node.method_7().Count; i++)
             {
-                FormulaNode formulaNode = (FormulaNode)a.method_7()[i];
-                object obj = this.EvaluateFormula2(formulaNode, b);
+                FormulaNode formulaNode = (FormulaNode)node.method_7()[i];
+                object obj = this.EvaluateFormula2(formulaNode, cell);
                 if (obj is Array)
                 {
                     ArrayList arrayList = new ArrayList();
-                    obj = ValueConverter.gDZcE7ada(arrayList, obj, b, false, false, false, false, this.tXQulkerJN.Settings.Date1904, false);
+                    obj = ValueConverter.gDZcE7ada(arrayList, obj, cell, false, false, false, false, this.tXQulkerJN.Settings.Date1904, false);
                     if (obj is ErrorValue)
                     {
                         return obj;
@@ -410,9 +410,9 @@ namespace FormulaEvaluation
             return Math.Pow(num, 1.0 / (double)num2);
         }
 
-        private object EvaluateDistribution(FormulaNode a, Cell b)
+        private object EvaluateDistribution(FormulaNode node, Cell cell)
         {
-            object obj = this.EvaluateFormula2((FormulaNode)a.method_7()[0], b);
+            object obj = this.EvaluateFormula2((FormulaNode)node.method_7()[0], cell);
             object obj2 = ValueConverter.UakMmRXli(obj, this.tXQulkerJN.Settings.Date1904);
             if (obj2 == null)
             {
@@ -423,8 +423,8 @@ namespace FormulaEvaluation
             {
                 return obj2;
             }
-            object obj3 = this.EvaluateFormula2((FormulaNode)a.method_7()[1], b);
-            object obj4 = this.EvaluateFormula2((FormulaNode)a.method_7()[2], b);
+            object obj3 = this.EvaluateFormula2((FormulaNode)node.method_7()[1], cell);
+            object obj4 = this.EvaluateFormula2((FormulaNode)node.method_7()[2], cell);
             object obj5 = ValueConverter.dyy(obj3, obj4, this.tXQulkerJN.Settings);
             if (obj5 is ErrorValue)
             {
@@ -436,16 +436,16 @@ namespace FormulaEvaluation
             return StatisticsFunctions.Lh5iRBIxQ((double)obj2, (double[])array[0], (double[])array[1]);
         }
 
-        private object EvaluateSampleStdDev(FormulaNode a, Cell b)
+        private object EvaluateSampleStdDev(FormulaNode node, Cell cell)
         {
             double result = 0.0;
             double num = 0.0;
             double num2 = 0.0;
             int num3 = 0;
-            for (int i = 0; i < a.method_7().Count; i++)
+            for (int i = 0; i < node.method_7().Count; i++)
             {
-                FormulaNode formulaNode = (FormulaNode)a.method_7()[i];
-                object obj = this.EvaluateFormula2(formulaNode, b);
+                FormulaNode formulaNode = (FormulaNode)node.method_7()[i];
+                object obj = this.EvaluateFormula2(formulaNode, cell);
                 if (obj is ErrorValue)
                 {
                     return obj;
@@ -494,16 +494,16 @@ namespace FormulaEvaluation
             return result;
         }
 
-        private object EvaluatePopulationStdDev(FormulaNode a, Cell b)
+        private object EvaluatePopulationStdDev(FormulaNode node, Cell cell)
         {
             double result = 0.0;
             double num = 0.0;
             double num2 = 0.0;
             int num3 = 0;
-            for (int i = 0; i < a.method_7().Count; i++)
+            for (int i = 0; i < node.method_7().Count; i++)
             {
-                FormulaNode formulaNode = (FormulaNode)a.method_7()[i];
-                object obj = this.EvaluateFormula2(formulaNode, b);
+                FormulaNode formulaNode = (FormulaNode)node.method_7()[i];
+                object obj = this.EvaluateFormula2(formulaNode, cell);
                 if (obj is ErrorValue)
                 {
                     return obj;
@@ -547,17 +547,17 @@ namespace FormulaEvaluation
             return result;
         }
 
-        private object EvaluateRangeArgument(FormulaNode a, RangeReference b, Cell c)
+        private object EvaluateRangeArgument(FormulaNode node, RangeReference b, Cell cell)
         {
-            return this.EvaluateFallback(a, this.tXQulkerJN.Worksheets[b.cnsZcMBPg], c, b.sWWc4RHLu.StartRow, b.sWWc4RHLu.EndRow, b.sWWc4RHLu.StartColumn, b.sWWc4RHLu.EndColumn);
+            return this.EvaluateFallback(node, this.tXQulkerJN.Worksheets[b.cnsZcMBPg], cell, b.sWWc4RHLu.StartRow, b.sWWc4RHLu.EndRow, b.sWWc4RHLu.StartColumn, b.sWWc4RHLu.EndColumn);
         }
 
-        private object EvaluateSum(FormulaNode a, Cell b)
+        private object EvaluateSum(FormulaNode node, Cell b)
         {
             double num = 0.0;
-            for (int i = 0; i < a.method_7().Count; i++)
+            for (int i = 0; i < node.method_7().Count; i++)
             {
-                FormulaNode formulaNode = (FormulaNode)a.method_7()[i];
+                FormulaNode formulaNode = (FormulaNode)node.method_7()[i];
                 object obj = this.EvaluateFormula2(formulaNode, b);
                 // An argument that evaluates to null is skipped and adds nothing to the sum.
                 if (obj == null)
@@ -577,7 +577,7 @@ namespace FormulaEvaluation
                 {
                     // A range argument is expanded into its cell values through the range's own
                     // sheet and bounds before summing.
-                    obj = this.EvaluateRangeArgument(a, rangeReference, b);
+                    obj = this.EvaluateRangeArgument(node, rangeReference, b);
                     flag = true;
                 }
                 else if (formulaNode.method_9() != null)
@@ -648,10 +648,10 @@ namespace FormulaEvaluation
             return num;
         }
 
-        private object EvaluateCriteriaFunction2(FormulaNode a, Cell b)
+        private object EvaluateCriteriaFunction2(FormulaNode node, Cell cell)
         {
             int num = 0;
-            string qualifiedFunctionName = a.GetText();
+            string qualifiedFunctionName = node.GetText();
             if (qualifiedFunctionName != null)
             {
                 // The function name selects the aggregation mode passed to the array-criteria
@@ -675,24 +675,24 @@ namespace FormulaEvaluation
                     num = 0;
                 }
             }
-            object obj = this.EvaluateFormula2((FormulaNode)a.method_7()[0], b);
+            object obj = this.EvaluateFormula2((FormulaNode)node.method_7()[0], cell);
             if (obj is ErrorValue)
             {
                 return obj;
             }
-            bool formulaInArray = b != null && b.IsInArray;
+            bool formulaInArray = cell != null && cell.IsInArray;
             object[] arrays = new object[]
             {
                 obj
             };
             string[] formulas = new string[1];
             object[] values = new object[1];
-            object obj2 = this.EvaluateFormula2((FormulaNode)a.method_7()[1], b);
+            object obj2 = this.EvaluateFormula2((FormulaNode)node.method_7()[1], cell);
             // With no third argument, the values to aggregate are the criteria range itself.
             object obj3 = obj;
-            if (a.method_7().Count == 3)
+            if (node.method_7().Count == 3)
             {
-                obj3 = this.EvaluateFormula2((FormulaNode)a.method_7()[2], b);
+                obj3 = this.EvaluateFormula2((FormulaNode)node.method_7()[2], cell);
                 if (obj3 is ErrorValue)
                 {
                     return obj3;
@@ -759,7 +759,7 @@ namespace FormulaEvaluation
                             }
                         }
                     }
-                    return ConditionalFunctions.lW5d2E2CU(this, this.tXQulkerJN.Worksheets, b, obj3, arrays, array2, array3, num);
+                    return ConditionalFunctions.lW5d2E2CU(this, this.tXQulkerJN.Worksheets, cell, obj3, arrays, array2, array3, num);
                 }
                 object obj6 = ValueConverter.d1n5m9ip3(obj2);
                 if (obj6 is ErrorValue)
@@ -772,28 +772,28 @@ namespace FormulaEvaluation
                 values[0] = array7[1];
             }
             string a2;
-            if ((a2 = a.GetText()) != null)
+            if ((a2 = node.GetText()) != null)
             {
                 if (a2 == FeatureFlags.IUuZohKNx(354156))
                 {
-                    return ConditionalFunctions.B4XsxxYjg(this, this.tXQulkerJN.Worksheets, b, obj3, arrays, formulas, values, 0, false);
+                    return ConditionalFunctions.B4XsxxYjg(this, this.tXQulkerJN.Worksheets, cell, obj3, arrays, formulas, values, 0, false);
                 }
                 if (a2 == FeatureFlags.IUuZohKNx(354170))
                 {
-                    return ConditionalFunctions.B4XsxxYjg(this, this.tXQulkerJN.Worksheets, b, obj3, arrays, formulas, values, 1, false);
+                    return ConditionalFunctions.B4XsxxYjg(this, this.tXQulkerJN.Worksheets, cell, obj3, arrays, formulas, values, 1, false);
                 }
                 if (a2 == FeatureFlags.IUuZohKNx(354192))
                 {
-                    return ConditionalFunctions.B4XsxxYjg(this, this.tXQulkerJN.Worksheets, b, obj3, arrays, formulas, values, 2, false);
+                    return ConditionalFunctions.B4XsxxYjg(this, this.tXQulkerJN.Worksheets, cell, obj3, arrays, formulas, values, 2, false);
                 }
             }
             // A function name that matches none of the three modes gives null.
             return null;
         }
 
-        private object EvaluateCriteriaPairs(FormulaNode a, Cell b)
+        private object EvaluateCriteriaPairs(FormulaNode node, Cell cell)
         {
-            object obj = this.EvaluateFormula2((FormulaNode)a.method_7()[0], b);
+            object obj = this.EvaluateFormula2((FormulaNode)node.method_7()[0], cell);
             if (obj is ErrorValue)
             {
                 return obj;
@@ -801,14 +801,14 @@ namespace FormulaEvaluation
             int num = 1;
             // Arguments after the first come in (range, criterion) pairs. A trailing unpaired
             // argument is ignored, so 6 arguments give 2 pairs.
-            int num2 = (a.method_7().Count - 1) / 2;
+            int num2 = (node.method_7().Count - 1) / 2;
             object[] arrays = new object[num2];
             string[] formulas = new string[num2];
             object[] values = new object[num2];
             for (int i = 0; i < num2; i++)
             {
-                arrays[i] = this.EvaluateFormula2((FormulaNode)a.method_7()[i * 2 + num], b);
-                object obj2 = this.EvaluateFormula2((FormulaNode)a.method_7()[i * 2 + num + 1], b);
+                arrays[i] = this.EvaluateFormula2((FormulaNode)node.method_7()[i * 2 + num], cell);
+                object obj2 = this.EvaluateFormula2((FormulaNode)node.method_7()[i * 2 + num + 1], cell);
                 // Only null and array criteria go through the text conversion. Other scalars are
                 // kept as they are, with a fixed operator.
                 if (obj2 == null || obj2 is Array)
@@ -832,19 +832,19 @@ namespace FormulaEvaluation
                     values[i] = obj2;
                 }
             }
-            return ConditionalFunctions.B4XsxxYjg(this, this.tXQulkerJN.Worksheets, b, obj, arrays, formulas, values, 0, true);
+            return ConditionalFunctions.B4XsxxYjg(this, this.tXQulkerJN.Worksheets, cell, obj, arrays, formulas, values, 0, true);
         }
 
-        private object EvaluateLookupPair(FormulaNode a, Cell b)
+        private object EvaluateLookupPair(FormulaNode node, Cell b)
         {
             // Exactly two arguments are required; any other count throws a formula exception
             // naming the sheet and cell.
-            if (a.method_7() == null || a.method_7().Count != 2)
+            if (node.method_7() == null || node.method_7().Count != 2)
             {
                 throw new CellsException(ExceptionType.Formula, FeatureFlags.IUuZohKNx(354222) + b.method_4().method_3().Name + FeatureFlags.IUuZohKNx(354264) + b.Name);
             }
-            object obj = this.EvaluateFormula2((FormulaNode)a.method_7()[0], b);
-            object obj2 = this.EvaluateFormula2((FormulaNode)a.method_7()[1], b);
+            object obj = this.EvaluateFormula2((FormulaNode)node.method_7()[0], b);
+            object obj2 = this.EvaluateFormula2((FormulaNode)node.method_7()[1], b);
             if (obj2 == null)
             {
                 // An empty criterion is compared as the number 0.
@@ -870,18 +870,18 @@ namespace FormulaEvaluation
             }, array, array2, 2, false);
         }
 
-        private object EvaluateMultiCriteria(FormulaNode a, Cell b)
+        private object EvaluateMultiCriteria(FormulaNode node, Cell cell)
         {
             int num = 0;
             // Arguments come as (range, criterion) pairs. An odd count drops the last argument.
-            int num2 = a.method_7().Count / 2;
+            int num2 = node.method_7().Count / 2;
             object[] arrays = new object[num2];
             string[] formulas = new string[num2];
             object[] values = new object[num2];
             for (int i = 0; i < num2; i++)
             {
-                arrays[i] = this.EvaluateFormula2((FormulaNode)a.method_7()[i * 2 + num], b);
-                object obj = this.EvaluateFormula2((FormulaNode)a.method_7()[i * 2 + num + 1], b);
+                arrays[i] = this.EvaluateFormula2((FormulaNode)node.method_7()[i * 2 + num], cell);
+                object obj = this.EvaluateFormula2((FormulaNode)node.method_7()[i * 2 + num + 1], cell);
                 // Every criterion is converted to text and parsed, so non-text criteria go through
                 // the same parser.
                 obj = ValueConverter.d1n5m9ip3(obj);
@@ -895,7 +895,7 @@ namespace FormulaEvaluation
                 values[i] = array[1];
             }
             // The first range is also the one whose values are aggregated.
-            return ConditionalFunctions.B4XsxxYjg(this, this.tXQulkerJN.Worksheets, b, arrays[0], arrays, formulas, values, 2, true);
+            return ConditionalFunctions.B4XsxxYjg(this, this.tXQulkerJN.Worksheets, cell, arrays[0], arrays, formulas, values, 2, true);
         }
     }
 }

@@ -12,21 +12,21 @@ namespace FormulaEvaluation
 {
     internal partial class FormulaEvaluator
 	{
-		private object EvaluateMinDirect(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+		private object EvaluateMinDirect(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell b)
 		{
 			// MIN, MAX and MOD-style checks accept between 1 and 255 arguments; anything else is a
 			// formula error rather than a cell error value.
-			if(a.method_7() == null || a.method_7().Count == 0 || a.method_7().Count > 255)
+			if(node.method_7() == null || node.method_7().Count == 0 || node.method_7().Count > 255)
 			{
 				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
 			}
 
 			double d = 0.0;
 			bool bFirst = true;
-			for (int i = 0; i < a.method_7().Count; i++)
+			for (int i = 0; i < node.method_7().Count; i++)
 			{
 				//Get value from SHEET
-				object val = EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[i], b);
+				object val = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[i], b);
 				if(val == null) continue;
 				// The first error value met among the arguments ends the evaluation and becomes
 				// the result, so later arguments are not evaluated.
@@ -70,16 +70,16 @@ namespace FormulaEvaluation
 					case System.TypeCode.String :
 						// Text is ignored unless the argument's first token code is 23, in which
 						// case the whole result is #VALUE!.
-						if(((FormulaTokens3.FormulaNode)a.method_7()[i]).method_9() != null && ((FormulaTokens3.FormulaNode)a.method_7()[i]).method_9()[0] == 23)
+						if(((FormulaTokens3.FormulaNode)node.method_7()[i]).method_9() != null && ((FormulaTokens3.FormulaNode)node.method_7()[i]).method_9()[0] == 23)
 						{
 							return ErrorValues2.ErrorValue.Value;
 						}
 						break;
 
 					case System.TypeCode.Boolean :
-						if(((FormulaTokens3.FormulaNode)a.method_7()[i]).method_9() != null)
+						if(((FormulaTokens3.FormulaNode)node.method_7()[i]).method_9() != null)
 						{
-							switch(((FormulaTokens3.FormulaNode)a.method_7()[i]).method_9()[0])
+							switch(((FormulaTokens3.FormulaNode)node.method_7()[i]).method_9()[0])
 							{
 								case 9 :
 								case 10 :
@@ -121,19 +121,19 @@ namespace FormulaEvaluation
 			return d;
 		}
 
-		private object EvaluateMax2(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+		private object EvaluateMax2(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
-			if(a.method_7() == null || a.method_7().Count == 0|| a.method_7().Count > 255)
+			if(node.method_7() == null || node.method_7().Count == 0|| node.method_7().Count > 255)
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
 			}
 
 			double d = 0.0;
 			bool bFirst = true;
-			for (int i = 0; i < a.method_7().Count; i++)
+			for (int i = 0; i < node.method_7().Count; i++)
 			{
 				//Get value from SHEET
-				object val = EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[i], b);
+				object val = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[i], cell);
 				if(val == null) continue;
 				if(val is ErrorValues2.ErrorValue) return (ErrorValues2.ErrorValue)val;
 				if(val is System.Array)
@@ -169,19 +169,19 @@ namespace FormulaEvaluation
 			return d;
 		}
 
-		private object EvaluateMin(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+		private object EvaluateMin(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
-			if(a.method_7() == null || a.method_7().Count == 0|| a.method_7().Count > 255)
+			if(node.method_7() == null || node.method_7().Count == 0|| node.method_7().Count > 255)
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
 			}
 
 			double d = 0.0;
 			bool bFirst = true;
-			for (int i = 0; i < a.method_7().Count; i++)
+			for (int i = 0; i < node.method_7().Count; i++)
 			{
 				//Get value from SHEET
-				object val = EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[i], b);
+				object val = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[i], cell);
 				if(val == null) continue;
 				if(val is ErrorValues2.ErrorValue) return (ErrorValues2.ErrorValue)val;
 				if(val is System.Array)
@@ -214,16 +214,16 @@ namespace FormulaEvaluation
 			return d;
 		}
 
-		private object EvaluateMod2(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+		private object EvaluateMod2(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			object vFirst = null, vSecond = null;
-			if(a.method_7() != null && a.method_7().Count == 2)
+			if(node.method_7() != null && node.method_7().Count == 2)
 			{
 				//Get value from SHEET
-				FormulaTokens3.FormulaNode ga = (FormulaTokens3.FormulaNode)a.method_7()[0];
-				vFirst = EvaluateFormula2(ga, b);
-				ga = (FormulaTokens3.FormulaNode)a.method_7()[1];
-				vSecond = EvaluateFormula2(ga, b);
+				FormulaTokens3.FormulaNode ga = (FormulaTokens3.FormulaNode)node.method_7()[0];
+				vFirst = EvaluateFormula2(ga, cell);
+				ga = (FormulaTokens3.FormulaNode)node.method_7()[1];
+				vSecond = EvaluateFormula2(ga, cell);
 				// An empty divisor is a zero divisor, so it gives #DIV/0! even when the dividend
 				// is also empty; an empty dividend otherwise gives 0.
 				if(vSecond == null) return ErrorValues2.ErrorValue.Div0;
@@ -233,7 +233,7 @@ namespace FormulaEvaluation
 			}
 			else
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
 			}
 			// A conversion that did not yield a number (for example an error value) is returned as
 			// the result, the dividend's checked first.
@@ -253,23 +253,23 @@ namespace FormulaEvaluation
 			return result;
 		}
 		
-		private object EvaluateMultipleRound(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+		private object EvaluateMultipleRound(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			object vFirst = null, vSecond;
-			if(a.method_7() != null && a.method_7().Count == 2)
+			if(node.method_7() != null && node.method_7().Count == 2)
 			{
 				//Get value from SHEET
-				FormulaTokens3.FormulaNode ga = (FormulaTokens3.FormulaNode)a.method_7()[0];
-				vFirst = EvaluateFormula2(ga, b);
+				FormulaTokens3.FormulaNode ga = (FormulaTokens3.FormulaNode)node.method_7()[0];
+				vFirst = EvaluateFormula2(ga, cell);
 				vFirst = Conversions.ValueConverter.UakMmRXli(vFirst, this.tXQulkerJN.Settings.Date1904);
 				if(vFirst is ErrorValues2.ErrorValue) return vFirst;
-				ga = (FormulaTokens3.FormulaNode)a.method_7()[1];
-				vSecond = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(ga, b), this.tXQulkerJN.Settings.Date1904);
+				ga = (FormulaTokens3.FormulaNode)node.method_7()[1];
+				vSecond = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(ga, cell), this.tXQulkerJN.Settings.Date1904);
 
 			}
 			else
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
 			}
 			if(vSecond is ErrorValues2.ErrorValue) return vSecond;
 			double d1 = (double)vFirst;
@@ -289,23 +289,23 @@ namespace FormulaEvaluation
             return d2*v;
 		}
 
-		private object EvaluateRangeFunction(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+		private object EvaluateRangeFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
 		{
 			ExcelLookup.MatchFunction p = new ExcelLookup.MatchFunction(this, this.tXQulkerJN);
 			
-			return p.Evaluate(a, b);
+			return p.Evaluate(node, cell);
 		}
 
-		private object EvaluateTextLength(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b, bool c)
+		private object EvaluateTextLength(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell, bool c)
 		{
 			object d = null;
-			if(a.method_7() == null || a.method_7().Count != 1)
+			if(node.method_7() == null || node.method_7().Count != 1)
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
 			}
 
 			//Get value from SHEET
-			d = EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[0], b);
+			d = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[0], cell);
 			// An empty argument has length 0.
 			if(d == null) return 0.0;
 			if(d is ErrorValues2.ErrorValue) return d;
@@ -347,18 +347,18 @@ namespace FormulaEvaluation
 				return (double)temp.Length;
 		}
 
-		private object EvaluateLeft(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b, bool d)
+		private object EvaluateLeft(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell, bool d)
 		{
-			if(a.method_7() == null || (a.method_7().Count != 1 && a.method_7().Count != 2))
+			if(node.method_7() == null || (node.method_7().Count != 1 && node.method_7().Count != 2))
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
 			}
 			
-			int vCnt = a.method_7().Count;
+			int vCnt = node.method_7().Count;
 			if(vCnt == 1)
 			{
 				//Get value from SHEET
-				object vFirst = EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[0], b);
+				object vFirst = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[0], cell);
 				vFirst = Conversions.ValueConverter.d1n5m9ip3(vFirst);
 				if(vFirst is ErrorValues2.ErrorValue) return vFirst;
 				string sText = vFirst.ToString();
@@ -374,10 +374,10 @@ namespace FormulaEvaluation
 			else if(vCnt == 2) 
 			{
 				//Get value from SHEET
-				object vFirst = EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[0], b);
+				object vFirst = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[0], cell);
 				vFirst = Conversions.ValueConverter.d1n5m9ip3(vFirst);
 				if(vFirst is ErrorValues2.ErrorValue) return vFirst;
-				object vSecond = EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[1], b);
+				object vSecond = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[1], cell);
 				vSecond = Conversions.ValueConverter.UakMmRXli(vSecond, this.tXQulkerJN.Settings.Date1904);
 				if(vSecond is ErrorValues2.ErrorValue) return vSecond;
 				string text = vFirst.ToString();
@@ -400,18 +400,18 @@ namespace FormulaEvaluation
 			}
 		}
 
-		private object EvaluateRight(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b, bool d)
+		private object EvaluateRight(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell, bool d)
 		{
-			if(a.method_7() == null || (a.method_7().Count != 1 && a.method_7().Count != 2))
+			if(node.method_7() == null || (node.method_7().Count != 1 && node.method_7().Count != 2))
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
 			}
 			
-			int vCnt = a.method_7().Count;
+			int vCnt = node.method_7().Count;
 			if(vCnt == 1)
 			{
 				//Get value from SHEET
-				object vFirst = EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[0], b);
+				object vFirst = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[0], cell);
 				vFirst = Conversions.ValueConverter.d1n5m9ip3(vFirst);
 				if(vFirst is ErrorValues2.ErrorValue) return vFirst;
 				string sText = vFirst.ToString();
@@ -426,13 +426,13 @@ namespace FormulaEvaluation
 			else if(vCnt == 2)
 			{
 				//Get value from SHEET
-				object vFirst = EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[0], b);
+				object vFirst = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[0], cell);
 				vFirst = Conversions.ValueConverter.d1n5m9ip3(vFirst);
 				if(vFirst is ErrorValues2.ErrorValue) return vFirst;
 				// This cast assumes the converter returns a string for the text argument, unlike
 				// EvaluateLeft which calls ToString.
 				string text = (string)vFirst;
-				object vSecond = EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[1], b);
+				object vSecond = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[1], cell);
 				vSecond = Conversions.ValueConverter.UakMmRXli(vSecond, this.tXQulkerJN.Settings.Date1904);
 				if(vSecond is ErrorValues2.ErrorValue) return vSecond;
 
@@ -450,24 +450,24 @@ namespace FormulaEvaluation
 			}
 			else
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
 			}
 		}
 
-		private object EvaluateMid(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b, bool d)
+		private object EvaluateMid(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell b, bool d)
 		{
-			if(a.method_7() == null || a.method_7().Count != 3)
+			if(node.method_7() == null || node.method_7().Count != 3)
 			{
 				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
 			}
 
 			//Get value from SHEET
 			object vV, vS, vL;
-			FormulaTokens3.FormulaNode oO = (FormulaTokens3.FormulaNode)a.method_7()[0];
+			FormulaTokens3.FormulaNode oO = (FormulaTokens3.FormulaNode)node.method_7()[0];
 			vV = EvaluateFormula2(oO, b);
-			oO = (FormulaTokens3.FormulaNode)a.method_7()[1];
+			oO = (FormulaTokens3.FormulaNode)node.method_7()[1];
 			vS = EvaluateFormula2(oO, b);
-			oO = (FormulaTokens3.FormulaNode)a.method_7()[2];
+			oO = (FormulaTokens3.FormulaNode)node.method_7()[2];
 			vL = EvaluateFormula2(oO, b);
 
 			if(vS == null || vL == null) return ErrorValues2.ErrorValue.Value;
@@ -536,17 +536,17 @@ namespace FormulaEvaluation
 				return vS;
 		}
 
-		private object EvaluateFind(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b, bool d)
+		private object EvaluateFind(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell, bool d)
 		{
-			if(a.method_7() == null || a.method_7().Count < 2)
+			if(node.method_7() == null || node.method_7().Count < 2)
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
 			}
 			
 			//Get value from SHEET
 			object vF, vN;
-			FormulaTokens3.FormulaNode oO = (FormulaTokens3.FormulaNode)a.method_7()[0];
-			vF = EvaluateFormula2(oO, b);
+			FormulaTokens3.FormulaNode oO = (FormulaTokens3.FormulaNode)node.method_7()[0];
+			vF = EvaluateFormula2(oO, cell);
 			// An empty search text is found at position 1, matching before the searched text is
 			// even evaluated.
 			if(vF == null) return 1;
@@ -555,8 +555,8 @@ namespace FormulaEvaluation
 			string fText = vF.ToString();
 			if(fText == "") return 1;
 
-			oO = (FormulaTokens3.FormulaNode)a.method_7()[1];
-			vN = EvaluateFormula2(oO, b);
+			oO = (FormulaTokens3.FormulaNode)node.method_7()[1];
+			vN = EvaluateFormula2(oO, cell);
 			if(vN == null) return ErrorValues2.ErrorValue.Value;
 			if(vN is System.Array)
 			{
@@ -573,7 +573,7 @@ namespace FormulaEvaluation
 			string nText = vN.ToString();
 			if(nText == "") return ErrorValues2.ErrorValue.Value;
 
-			if(a.method_7().Count == 2)
+			if(node.method_7().Count == 2)
 			{
 				if(d)
 					return Conversions.ValueConverter.UakMmRXli(TextFunctions.P6Dj1TbrM(fText, nText), false);
@@ -587,9 +587,9 @@ namespace FormulaEvaluation
 			else
 			{
 				// More the 2 operands
-				oO = (FormulaTokens3.FormulaNode)a.method_7()[2];
+				oO = (FormulaTokens3.FormulaNode)node.method_7()[2];
 				object vS2;
-				vS2 = EvaluateFormula2(oO, b);
+				vS2 = EvaluateFormula2(oO, cell);
 				if(vS2 == null) return ErrorValues2.ErrorValue.Value;
 				// The start position appears to be converted to a 0-based index here, since s + 1
 				// is passed to the text function and s indexes nText below.

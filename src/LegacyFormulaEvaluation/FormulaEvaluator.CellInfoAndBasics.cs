@@ -10,10 +10,10 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Resolves a reference token to its row, column, book index and sheet index.
         /// </summary>
-        /// <param name="a">the reference token</param>
+        /// <param name="node">the reference token</param>
         /// <param name="b">current processing cell</param>
         /// <returns>Row, column, book index and sheet index, or null</returns>
-        private int[] ResolveReference(FormulaTokens3.FormulaNode a, Cell b)
+        private int[] ResolveReference(FormulaTokens3.FormulaNode node, Cell b)
         {
             // Null is returned for unlisted token types, so every caller has to check for null
             // before indexing.
@@ -34,7 +34,7 @@ namespace LegacyFormulaEvaluation
                 column = b.Column;
             }
 
-            switch (a.GetData()[0])
+            switch (node.GetData()[0])
             {
                 case 58:
                 case 90:
@@ -42,16 +42,16 @@ namespace LegacyFormulaEvaluation
                     num = new int[4];
                     // Bytes 1 and 2 hold a little-endian 16-bit extern-sheet index; for bytes 0x05
                     // and 0x01 that gives 5 + 1 * 256 = 261.
-                    externIndex = (int)((ushort)(((int)a.GetData()[1] & 255) | ((int)a.GetData()[2] & 255) << 8));
+                    externIndex = (int)((ushort)(((int)node.GetData()[1] & 255) | ((int)node.GetData()[2] & 255) << 8));
                     // For this group, the book and the sheet come from the extern-sheet table, not
                     // from the current cell, so the reference can point at another sheet or book.
                     bookIndex = Workbook.Worksheets.GetExternSheets().GetBookIndex(externIndex);
                     sheetIndex = Workbook.Worksheets.GetExternSheets().GetSheetIndex(externIndex);
                     // The row is an unsigned 16-bit little-endian value, so it is always between 0
                     // and 65535.
-                    num[0] = (int)((ushort)(((int)a.GetData()[3] & 255) | ((int)a.GetData()[4] & 255) << 8));
+                    num[0] = (int)((ushort)(((int)node.GetData()[3] & 255) | ((int)node.GetData()[4] & 255) << 8));
                     // The column is a single byte here, so it is always between 0 and 255.
-                    num[1] = (int)a.GetData()[5];
+                    num[1] = (int)node.GetData()[5];
                     num[2] = bookIndex;
                     num[3] = sheetIndex;
                     break;
@@ -60,13 +60,13 @@ namespace LegacyFormulaEvaluation
                 case 91:
                 case 123:
                     num = new int[4];
-                    externIndex = (int)((ushort)(((int)a.GetData()[1] & 255) | ((int)a.GetData()[2] & 255) << 8));
+                    externIndex = (int)((ushort)(((int)node.GetData()[1] & 255) | ((int)node.GetData()[2] & 255) << 8));
                     bookIndex = Workbook.Worksheets.GetExternSheets().GetBookIndex(externIndex);
                     sheetIndex = Workbook.Worksheets.GetExternSheets().GetSheetIndex(externIndex);
-                    num[0] = (int)((ushort)(((int)a.GetData()[3] & 255) | ((int)a.GetData()[4] & 255) << 8));
+                    num[0] = (int)((ushort)(((int)node.GetData()[3] & 255) | ((int)node.GetData()[4] & 255) << 8));
                     // This group has the same layout as the one above, except that the column byte
                     // sits at offset 7 instead of 5.
-                    num[1] = (int)a.GetData()[7];
+                    num[1] = (int)node.GetData()[7];
                     num[2] = bookIndex;
                     num[3] = sheetIndex;
                     break;
@@ -78,8 +78,8 @@ namespace LegacyFormulaEvaluation
                     // The row and column are worked out from the current cell's row and column
                     // together with the flag byte at offset 4, so the same token can give
                     // different results in different cells.
-                    num[0] = RangeOffsets.RangeOffsetHelper.GetRow(a.GetData(), 1, row, a.GetData()[4]);
-                    num[1] = RangeOffsets.RangeOffsetHelper.GetColumn(a.GetData(), 3, column, a.GetData()[4]);
+                    num[0] = RangeOffsets.RangeOffsetHelper.GetRow(node.GetData(), 1, row, node.GetData()[4]);
+                    num[1] = RangeOffsets.RangeOffsetHelper.GetColumn(node.GetData(), 3, column, node.GetData()[4]);
                     num[2] = bookIndex;
                     num[3] = sheetIndex;
                     break;
@@ -90,8 +90,8 @@ namespace LegacyFormulaEvaluation
                     num = new int[4];
                     // Same as the group above, but the column starts at offset 5 and the flag byte
                     // sits at offset 6.
-                    num[0] = RangeOffsets.RangeOffsetHelper.GetRow(a.GetData(), 1, row, a.GetData()[6]);
-                    num[1] = RangeOffsets.RangeOffsetHelper.GetColumn(a.GetData(), 5, column, a.GetData()[6]);
+                    num[0] = RangeOffsets.RangeOffsetHelper.GetRow(node.GetData(), 1, row, node.GetData()[6]);
+                    num[1] = RangeOffsets.RangeOffsetHelper.GetColumn(node.GetData(), 5, column, node.GetData()[6]);
                     num[2] = bookIndex;
                     num[3] = sheetIndex;
                     break;
@@ -102,7 +102,7 @@ namespace LegacyFormulaEvaluation
                 {
                     // The stored name index is one-based, so 1 is subtracted before indexing
                     // Names.
-                    int num13 = (int)((ushort)(((int)a.GetData()[1] & 255) | ((int)a.GetData()[2] & 255) << 8)) - 1;
+                    int num13 = (int)((ushort)(((int)node.GetData()[1] & 255) | ((int)node.GetData()[2] & 255) << 8)) - 1;
                     Name name = Workbook.Worksheets.Names[num13];
                     Range range = name.GetRange();
                     // A name that does not resolve to a range gives null, and callers treat null
@@ -129,8 +129,8 @@ namespace LegacyFormulaEvaluation
 
                     // Row is an unsigned 16-bit little-endian value from bytes 1 and 2; the book
                     // and sheet stay those of the current cell.
-                    num[0] = (int)((ushort)(((int)a.GetData()[1] & 255) | ((int)a.GetData()[2] & 255) << 8));
-                    num[1] = (int)a.GetData()[3];
+                    num[0] = (int)((ushort)(((int)node.GetData()[1] & 255) | ((int)node.GetData()[2] & 255) << 8));
+                    num[1] = (int)node.GetData()[3];
                     num[2] = bookIndex;
                     num[3] = sheetIndex;
                     break;
@@ -139,10 +139,10 @@ namespace LegacyFormulaEvaluation
                 case 69:
                 case 101:
                     num = new int[4];
-                    num[0] = (int)((ushort)(((int)a.GetData()[1] & 255) | ((int)a.GetData()[2] & 255) << 8));
+                    num[0] = (int)((ushort)(((int)node.GetData()[1] & 255) | ((int)node.GetData()[2] & 255) << 8));
                     // The first row and column sit at offsets 1 and 5, so any end coordinates
                     // stored between them are ignored.
-                    num[1] = (int)a.GetData()[5];
+                    num[1] = (int)node.GetData()[5];
                     num[2] = bookIndex;
                     num[3] = sheetIndex;
                     break;
@@ -156,10 +156,10 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Evaluates the CELL function: returns the requested information about a cell.
         /// </summary>
-        /// <param name="a">the function token</param>
+        /// <param name="node">the function token</param>
         /// <param name="b">current processing cell</param>
         /// <returns>The requested cell information</returns>
-        private object EvaluateCellFunction(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateCellFunction(FormulaTokens3.FormulaNode node, Cell b)
         {
             if (b != null)
             {
@@ -170,7 +170,7 @@ namespace LegacyFormulaEvaluation
 
             // CELL takes one or two arguments; any other count throws instead of returning an
             // error value.
-            int num = a.GetArguments().Count;
+            int num = node.GetArguments().Count;
             switch (num)
             {
                 case 1:
@@ -181,7 +181,7 @@ namespace LegacyFormulaEvaluation
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(338924) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(338966) + b.Name);
             }
 
-            FormulaTokens3.FormulaNode expDes = (FormulaTokens3.FormulaNode)a.GetArguments()[0];
+            FormulaTokens3.FormulaNode expDes = (FormulaTokens3.FormulaNode)node.GetArguments()[0];
             object obj = EvaluateCell(expDes, b);
             if (!(obj is string))
             {
@@ -229,7 +229,7 @@ namespace LegacyFormulaEvaluation
                     {
                         return b.Column + 1;
                     }
-                    int[] array = this.ResolveReference((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
+                    int[] array = this.ResolveReference((FormulaTokens3.FormulaNode)node.GetArguments()[1], b);
                     if (array == null)
                     {
                         // An unresolvable reference gives an empty string.
@@ -244,7 +244,7 @@ namespace LegacyFormulaEvaluation
                     {
                         return b.Row + 1;
                     }
-                    int[] array2 = this.ResolveReference((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
+                    int[] array2 = this.ResolveReference((FormulaTokens3.FormulaNode)node.GetArguments()[1], b);
                     if (array2 == null)
                     {
                         return "";
@@ -271,13 +271,13 @@ namespace LegacyFormulaEvaluation
                     stringBuilder.Append('[');
                     stringBuilder.Append(fileName.Substring(num3 + 1));
                     stringBuilder.Append(']');
-                    if (a.GetArguments().Count == 1)
+                    if (node.GetArguments().Count == 1)
                     {
                         stringBuilder.Append(b.GetCells().GetWorksheet().Name);
                     }
                     else
                     {
-                        object obj2 = EvaluateCell((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
+                        object obj2 = EvaluateCell((FormulaTokens3.FormulaNode)node.GetArguments()[1], b);
                         // If the second argument does not evaluate to a range reference, the
                         // current cell's sheet is used instead.
                         if (obj2 != null && obj2 is ReferenceModels.RangeReference)
@@ -300,7 +300,7 @@ namespace LegacyFormulaEvaluation
                         // column 2 and row 0 give the letters for column 2 followed by 1.
                         return Resources2.FeatureFlags.GetString(339166) + CellsHelper.ColumnIndexToName(b.Column) + Resources2.FeatureFlags.GetString(339172) + (b.Row + 1).ToString();
                     }
-                    int[] array3 = this.ResolveReference((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
+                    int[] array3 = this.ResolveReference((FormulaTokens3.FormulaNode)node.GetArguments()[1], b);
                     if (array3 != null)
                     {
                         int num4 = array3[0];
@@ -328,13 +328,13 @@ namespace LegacyFormulaEvaluation
             // The cell stays null when the reference cannot be resolved or points to another book
             // or to a sheet index that is out of range; the info helpers then receive null.
             Cell cell = null;
-            if (a.GetArguments().Count == 1)
+            if (node.GetArguments().Count == 1)
             {
                 cell = b;
             }
             else
             {
-                int[] array4 = this.ResolveReference((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
+                int[] array4 = this.ResolveReference((FormulaTokens3.FormulaNode)node.GetArguments()[1], b);
                 if (array4 != null)
                 {
                     int num6 = array4[2];
@@ -400,13 +400,13 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Evaluates the CHAR function: returns the character for a code between 1 and 255.
         /// </summary>
-        /// <param name="a">the function token</param>
-        /// <param name="b">current processing cell</param>
+        /// <param name="node">the function token</param>
+        /// <param name="cell">current processing cell</param>
         /// <returns>The character as string, or an error value</returns>
-        private object EvaluateCharFunction(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateCharFunction(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            FormulaTokens3.FormulaNode expDes = (FormulaTokens3.FormulaNode)a.GetArguments()[0];
-            object obj = EvaluateCell(expDes, b);
+            FormulaTokens3.FormulaNode expDes = (FormulaTokens3.FormulaNode)node.GetArguments()[0];
+            object obj = EvaluateCell(expDes, cell);
             // An empty argument is a #VALUE! error, not character 0.
             if (obj == null)
             {
@@ -485,19 +485,19 @@ namespace LegacyFormulaEvaluation
         /// Choose a possible value as current calculated cell value from several optional choices list.
         /// There must be at least 2 or at most 30  parameters for this function.
         /// </summary>
-        /// <param name="a">the function token</param>
-        /// <param name="b">current processing cell</param>
+        /// <param name="node">the function token</param>
+        /// <param name="cell">current processing cell</param>
         /// <returns>The final value chosen from value list</returns>
-        private object EvaluateChoose(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateChoose(FormulaTokens3.FormulaNode node, Cell cell)
         {
             // Between 2 and 30 arguments are required, meaning an index plus 1 to 29 choices; any
             // other count throws.
-            if (a.GetArguments() == null || a.GetArguments().Count < 2 || a.GetArguments().Count > 30)
+            if (node.GetArguments() == null || node.GetArguments().Count < 2 || node.GetArguments().Count > 30)
             {
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339340) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339382) + b.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339340) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339382) + cell.Name);
             }
 
-            object exp = this.EvaluateCell((FormulaTokens3.FormulaNode)a.GetArguments()[0], b);
+            object exp = this.EvaluateCell((FormulaTokens3.FormulaNode)node.GetArguments()[0], cell);
             // An empty index is an error instead of being treated as 0.
             if (exp == null)
             {
@@ -527,26 +527,26 @@ namespace LegacyFormulaEvaluation
 
             // Argument 0 is the index itself, so valid indexes run from 1 to Count - 1. With 4
             // arguments, 3 is the largest.
-            if (num >= a.GetArguments().Count)
+            if (num >= node.GetArguments().Count)
             {
                 return ErrorValues2.ErrorValue.Value;
             }
             // Only the chosen argument is evaluated, so the other choices are never computed.
-            return this.EvaluateCell((FormulaTokens3.FormulaNode)a.GetArguments()[num], b);
+            return this.EvaluateCell((FormulaTokens3.FormulaNode)node.GetArguments()[num], cell);
         }
 
         /// <summary>
         /// Returns the number rounded up to the nearest multiple of significance.
         /// </summary>
-        /// <param name="a">the function token</param>
-        /// <param name="b">current processing cell</param>
+        /// <param name="node">the function token</param>
+        /// <param name="cell">current processing cell</param>
         /// <returns>The final value</returns>
-        private object EvaluateCeiling(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateCeiling(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            if (a.GetArguments().Count != 2)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339388) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339430) + b.Name);
+            if (node.GetArguments().Count != 2)
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339388) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339430) + cell.Name);
 
-            object obj = this.EvaluateCell((FormulaTokens3.FormulaNode)a.GetArguments()[0], b);
+            object obj = this.EvaluateCell((FormulaTokens3.FormulaNode)node.GetArguments()[0], cell);
 
             // An empty number or significance gives 0 instead of an error.
             if (obj == null)
@@ -566,7 +566,7 @@ namespace LegacyFormulaEvaluation
 
             double number = (double)obj;
 
-            object obj2 = this.EvaluateCell((FormulaTokens3.FormulaNode)a.GetArguments()[1], b);
+            object obj2 = this.EvaluateCell((FormulaTokens3.FormulaNode)node.GetArguments()[1], cell);
 
             if (obj2 == null)
             {
@@ -608,15 +608,15 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Evaluates the AND function: returns true only if all logical arguments are true.
         /// </summary>
-        /// <param name="a">the function token</param>
-        /// <param name="b">current processing cell</param>
+        /// <param name="node">the function token</param>
+        /// <param name="cell">current processing cell</param>
         /// <returns>The logical result, or an error value</returns>
-        private object EvaluateAnd(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateAnd(FormulaTokens3.FormulaNode node, Cell cell)
         {
             // AND accepts 1 to 30 arguments; any other count throws.
-            if (a.GetArguments().Count == 0 || a.GetArguments().Count > 30)
+            if (node.GetArguments().Count == 0 || node.GetArguments().Count > 30)
             {
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339436) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339478) + b.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339436) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339478) + cell.Name);
             }
 
             // count tracks how many arguments supplied a logical value. When none did, the result
@@ -624,10 +624,10 @@ namespace LegacyFormulaEvaluation
             int count = 0;
             object a2 = null;
             bool flag = true;
-            for (int num = 0; num < a.GetArguments().Count; num++)
+            for (int num = 0; num < node.GetArguments().Count; num++)
             {
-                FormulaTokens3.FormulaNode token = (FormulaTokens3.FormulaNode)a.GetArguments()[num];
-                a2 = this.EvaluateCell(token, b);
+                FormulaTokens3.FormulaNode token = (FormulaTokens3.FormulaNode)node.GetArguments()[num];
+                a2 = this.EvaluateCell(token, cell);
                 if (a2 == null)
                 {
                     // An empty value from this token type counts as FALSE.
@@ -771,21 +771,21 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Calculate the average value of parameters.
         /// </summary>
-        /// <param name="a">the function token</param>
-        /// <param name="b">current processing cell</param>
+        /// <param name="node">the function token</param>
+        /// <param name="cell">current processing cell</param>
         /// <returns>average value of parameters.</returns>
-        private object EvaluateAverage(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateAverage(FormulaTokens3.FormulaNode node, Cell cell)
         {
             // AVERAGE with no arguments throws.
-            if (a.GetArguments().Count == 0)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339484) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339526) + b.Name);
+            if (node.GetArguments().Count == 0)
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339484) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339526) + cell.Name);
 
             double sum = 0.0;
             int num = 0;
-            for (int num2 = 0; num2 < a.GetArguments().Count; num2++)
+            for (int num2 = 0; num2 < node.GetArguments().Count; num2++)
             {
-                FormulaTokens3.FormulaNode token = (FormulaTokens3.FormulaNode)a.GetArguments()[num2];
-                object left = this.EvaluateCell(token, b);
+                FormulaTokens3.FormulaNode token = (FormulaTokens3.FormulaNode)node.GetArguments()[num2];
+                object left = this.EvaluateCell(token, cell);
                 if (left == null)
                 {
                     continue;
@@ -875,20 +875,20 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Returns the cosine value.
         /// </summary>
-        /// <param name="a">the function token</param>
-        /// <param name="b">current processing cell</param>
+        /// <param name="node">the function token</param>
+        /// <param name="cell">current processing cell</param>
         /// <returns>cosine value.</returns>
-        private object EvaluateCos(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateCos(FormulaTokens3.FormulaNode node, Cell cell)
         {
             // COS and SIN need exactly one argument; any other count throws.
-            if (a.GetArguments().Count != 1)
+            if (node.GetArguments().Count != 1)
             {
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339532) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339574) + b.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339532) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339574) + cell.Name);
             }
-            FormulaTokens3.FormulaNode expDes = (FormulaTokens3.FormulaNode)a.GetArguments()[0];
+            FormulaTokens3.FormulaNode expDes = (FormulaTokens3.FormulaNode)node.GetArguments()[0];
             // The argument is in radians. Anything that does not convert to a double, such as an
             // error value or text, is returned unchanged.
-            object obj = Conversions.ValueConverter.ToNumeric(this.EvaluateCell(expDes, b), this.Workbook.Settings.Date1904);
+            object obj = Conversions.ValueConverter.ToNumeric(this.EvaluateCell(expDes, cell), this.Workbook.Settings.Date1904);
             if (obj is double)
             {
                 return System.Math.Cos((double)obj);
@@ -899,19 +899,19 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Returns the sine value.
         /// </summary>
-        /// <param name="a">the function token</param>
-        /// <param name="b">current processing cell</param>
+        /// <param name="node">the function token</param>
+        /// <param name="cell">current processing cell</param>
         /// <returns>sine value.</returns>
-        private object EvaluateSin(FormulaTokens3.FormulaNode a, Cell b)
+        private object EvaluateSin(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            if (a.GetArguments().Count != 1)
+            if (node.GetArguments().Count != 1)
             {
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339580) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339622) + b.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(339580) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(339622) + cell.Name);
             }
-            FormulaTokens3.FormulaNode expDes = (FormulaTokens3.FormulaNode)a.GetArguments()[0];
+            FormulaTokens3.FormulaNode expDes = (FormulaTokens3.FormulaNode)node.GetArguments()[0];
             // The argument is in radians. A non-numeric result of the conversion is passed through
             // unchanged.
-            object obj = Conversions.ValueConverter.ToNumeric(this.EvaluateCell(expDes, b), this.Workbook.Settings.Date1904);
+            object obj = Conversions.ValueConverter.ToNumeric(this.EvaluateCell(expDes, cell), this.Workbook.Settings.Date1904);
             if (obj is double)
             {
                 return System.Math.Sin((double)obj);

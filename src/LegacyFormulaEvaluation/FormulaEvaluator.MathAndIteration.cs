@@ -13,13 +13,13 @@ namespace LegacyFormulaEvaluation
         /// Takes exactly one argument; any other count raises a formula exception naming the sheet
         /// and cell. Non-numeric results, such as error values, pass through unchanged.
         /// </summary>
-        private object Tan(FormulaTokens3.FormulaNode a, Cell b)
+        private object Tan(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            if (a.method_7().Count != 1)
+            if (node.method_7().Count != 1)
                 throw new CellsException(
-                    ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341896) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(341938) + b.Name);
-            FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
-            object e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
+                    ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341896) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(341938) + cell.Name);
+            FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            object e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
             if (e is double)
 				return Math.Tan((double) e);
             return e;
@@ -29,13 +29,13 @@ namespace LegacyFormulaEvaluation
         /// Takes exactly one argument. Only a double is transformed; anything else, including error
         /// values, is returned as is.
         /// </summary>
-        private object Tanh(FormulaTokens3.FormulaNode a, Cell b)
+        private object Tanh(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            if (a.method_7().Count != 1)
+            if (node.method_7().Count != 1)
                 throw new CellsException(
-                    ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341944) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(341986) + b.Name);
-            FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
-            object e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
+                    ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341944) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(341986) + cell.Name);
+            FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            object e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
             if (e is double)
             {
                 return Math.Tanh((double) e);
@@ -47,15 +47,15 @@ namespace LegacyFormulaEvaluation
         /// Computes asinh as ln(g + sqrt(g² + 1)), which is defined for every real g. For example,
         /// g = 0 gives ln(1) = 0.
         /// </summary>
-        private object Asinh(FormulaTokens3.FormulaNode a, Cell b)
+        private object Asinh(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15452))
             {
-                if (a.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341992) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342034) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
-                e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
+                if (node.method_7().Count != 1)
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341992) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342034) + cell.Name);
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
             }
             // If the flag check skips evaluation, e stays null, so this test fails and null is
             // returned.
@@ -70,15 +70,15 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Computes acosh as ln(g + sqrt(g² − 1)). For example, g = 1 gives ln(1) = 0.
         /// </summary>
-        private object Acosh(FormulaTokens3.FormulaNode a, Cell b)
+        private object Acosh(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15456))
             {
-                if (a.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342040) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342082) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
-                e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
+                if (node.method_7().Count != 1)
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342040) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342082) + cell.Name);
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
                 if (!(e is double))
                     return e;
             }
@@ -94,15 +94,15 @@ namespace LegacyFormulaEvaluation
         /// Computes atanh as ln((1 + g) / (1 − g)) / 2. For example, g = 0.5 gives ln(3) / 2 ≈
         /// 0.5493.
         /// </summary>
-        private object Atanh(FormulaTokens3.FormulaNode a, Cell b)
+        private object Atanh(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15460))
             {
-                if (a.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342088) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342130) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
-                e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
+                if (node.method_7().Count != 1)
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342088) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342130) + cell.Name);
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
                 if (!(e is double))
                     return e;
             }
@@ -114,12 +114,12 @@ namespace LegacyFormulaEvaluation
             return ErrorValues2.ErrorValue.Num;
         }
 
-        private object Atan(FormulaTokens3.FormulaNode a, Cell b)
+        private object Atan(FormulaTokens3.FormulaNode node, Cell cell)
         {
-            if (a.method_7().Count != 1)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342136) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342178) + b.Name);
-            FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode) a.method_7()[0];
-            object e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
+            if (node.method_7().Count != 1)
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342136) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342178) + cell.Name);
+            FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode) node.method_7()[0];
+            object e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
             if (e is double)
             {
                 double g = (double)e;
@@ -133,24 +133,24 @@ namespace LegacyFormulaEvaluation
         /// second argument (g) is passed first. For example, ATAN2(1, 1) gives Math.Atan2(1, 1) =
         /// π/4.
         /// </summary>
-        private object Atan2(FormulaTokens3.FormulaNode a, Cell b)
+        private object Atan2(FormulaTokens3.FormulaNode node, Cell cell)
         {
             FormulaTokens3.FormulaNode c = null;
             object e = null;
             if (!Resources2.FeatureFlags.iew(15464))
             {
-                if (a.method_7() == null || a.method_7().Count != 2)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342184) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342226) + b.Name);
-                c = (FormulaTokens3.FormulaNode)a.method_7()[0];
+                if (node.method_7() == null || node.method_7().Count != 2)
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342184) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342226) + cell.Name);
+                c = (FormulaTokens3.FormulaNode)node.method_7()[0];
                 // An error in the first argument is returned before the second is evaluated, so
                 // the second argument's side effects are skipped.
-                e = EvaluateCell(c, b);
+                e = EvaluateCell(c, cell);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
                 if (e is ErrorValues2.ErrorValue)
                     return e;
-                c = (FormulaTokens3.FormulaNode)a.method_7()[1];
+                c = (FormulaTokens3.FormulaNode)node.method_7()[1];
             }
-            object g = EvaluateCell(c, b);
+            object g = EvaluateCell(c, cell);
             g = Conversions.ValueConverter.UakMmRXli(g, Workbook.Settings.Date1904);
             if (g is ErrorValues2.ErrorValue)
                 return g;
@@ -164,15 +164,15 @@ namespace LegacyFormulaEvaluation
         /// <summary>
         /// Negative inputs yield #NUM! rather than the NaN that Math.Sqrt would produce.
         /// </summary>
-        private object Sqrt(FormulaTokens3.FormulaNode a, Cell b)
+        private object Sqrt(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15468))
             {
-                if (a.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342232) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342274) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
-                e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, b), Workbook.Settings.Date1904);
+                if (node.method_7().Count != 1)
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342232) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342274) + cell.Name);
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
             }
             if (e is double)
             {
@@ -183,14 +183,14 @@ namespace LegacyFormulaEvaluation
             return e;
         }
 
-        private object Exp(FormulaTokens3.FormulaNode a, Cell b)
+        private object Exp(FormulaTokens3.FormulaNode node, Cell b)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15472))
             {
-                if (a.method_7().Count != 1)
+                if (node.method_7().Count != 1)
                     throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342280) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342322) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
                 e = EvaluateCell(c, b);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
             }
@@ -204,15 +204,15 @@ namespace LegacyFormulaEvaluation
             return d;
         }
 
-        private object Ln(FormulaTokens3.FormulaNode a, Cell b)
+        private object Ln(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15476))
             {
-                if (a.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342328) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342370) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
-                e = EvaluateCell(c, b);
+                if (node.method_7().Count != 1)
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342328) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342370) + cell.Name);
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                e = EvaluateCell(c, cell);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
             }
             if (e is ErrorValues2.ErrorValue)
@@ -225,15 +225,15 @@ namespace LegacyFormulaEvaluation
             return Math.Log(d);
         }
 
-        private object Log10(FormulaTokens3.FormulaNode a, Cell b)
+        private object Log10(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15480))
             {
-                if (a.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342376) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342418) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
-                e = EvaluateCell(c, b);
+                if (node.method_7().Count != 1)
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342376) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342418) + cell.Name);
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                e = EvaluateCell(c, cell);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
             }
             if (e is ErrorValues2.ErrorValue)
@@ -248,15 +248,15 @@ namespace LegacyFormulaEvaluation
         /// The result is always the double −1, 0 or 1, never an integer, so callers can treat it
         /// like any other number.
         /// </summary>
-        private object Sign(FormulaTokens3.FormulaNode a, Cell b)
+        private object Sign(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object e = null;
             if (!Resources2.FeatureFlags.iew(15484))
             {
-                if (a.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342424) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342466) + b.Name);
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
-                e = EvaluateCell(c, b);
+                if (node.method_7().Count != 1)
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342424) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342466) + cell.Name);
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                e = EvaluateCell(c, cell);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
                 if (!(e is ErrorValues2.ErrorValue))
                 {
@@ -276,13 +276,13 @@ namespace LegacyFormulaEvaluation
         /// booleans become 1 or 0. Dates are turned into their serial number under the workbook's
         /// 1900/1904 setting before the absolute value is taken.
         /// </summary>
-        private object Abs(FormulaTokens3.FormulaNode a, Cell b)
+        private object Abs(FormulaTokens3.FormulaNode node, Cell cell)
         {
             object obj = null;
             if (!Resources2.FeatureFlags.iew(15488))
             {
-                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)a.method_7()[0];
-                obj = EvaluateCell(c, b);
+                FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
+                obj = EvaluateCell(c, cell);
                 if (obj == null)
                     return 0.0;
                 if (obj is ErrorValues2.ErrorValue)
@@ -316,7 +316,7 @@ namespace LegacyFormulaEvaluation
         /// and an optional sheet name. The row and column are 1-based on input. Values below 1 give
         /// #VALUE!.
         /// </summary>
-        private object BuildAddress(FormulaTokens3.FormulaNode a, Cell b)
+        private object BuildAddress(FormulaTokens3.FormulaNode node, Cell b)
         {
             int num1 = 0;
             int num2 = 0;
@@ -324,7 +324,7 @@ namespace LegacyFormulaEvaluation
             bool flag2 = false;
             if (!Resources2.FeatureFlags.iew(15492))
             {
-                FormulaTokens3.FormulaNode referenceExpression1 = (FormulaTokens3.FormulaNode)a.method_7()[0];
+                FormulaTokens3.FormulaNode referenceExpression1 = (FormulaTokens3.FormulaNode)node.method_7()[0];
                 object obj1 = EvaluateCell(referenceExpression1, b);
                 object obj2 = Conversions.ValueConverter.UakMmRXli(obj1, Workbook.Settings.Date1904);
                 if (obj2 is ErrorValues2.ErrorValue)
@@ -332,7 +332,7 @@ namespace LegacyFormulaEvaluation
                 num1 = (int)YFptXX8ilne5NUotj04.NumberConverter.dqh(obj2);
                 if (num1 < 1)
                     return ErrorValues2.ErrorValue.Value;
-                FormulaTokens3.FormulaNode referenceExpression2 = (FormulaTokens3.FormulaNode)a.method_7()[1];
+                FormulaTokens3.FormulaNode referenceExpression2 = (FormulaTokens3.FormulaNode)node.method_7()[1];
                 object expressionValue1 = EvaluateCell(referenceExpression2, b);
                 object object1 = Conversions.ValueConverter.UakMmRXli(expressionValue1, Workbook.Settings.Date1904);
                 if (object1 is ErrorValues2.ErrorValue)
@@ -349,9 +349,9 @@ namespace LegacyFormulaEvaluation
                 // both relative.
                 flag1 = true;
                 flag2 = true;
-                if (a.method_7().Count > 2)
+                if (node.method_7().Count > 2)
                 {
-                    FormulaTokens3.FormulaNode referenceExpression3 = (FormulaTokens3.FormulaNode)a.method_7()[2];
+                    FormulaTokens3.FormulaNode referenceExpression3 = (FormulaTokens3.FormulaNode)node.method_7()[2];
                     object o = EvaluateCell(referenceExpression3, b);
                     // An argument written as an empty placeholder (token 22) evaluates to null and
                     // is treated as mode 1. A null from any other token leaves the default
@@ -390,15 +390,15 @@ namespace LegacyFormulaEvaluation
             // The fourth argument is evaluated so that its errors and side effects occur, but its
             // value does not change the result.
             bool flag3 = true;
-            if (a.method_7().Count > 3)
+            if (node.method_7().Count > 3)
             {
-                FormulaTokens3.FormulaNode referenceExpression4 = (FormulaTokens3.FormulaNode)a.method_7()[3];
+                FormulaTokens3.FormulaNode referenceExpression4 = (FormulaTokens3.FormulaNode)node.method_7()[3];
                 EvaluateCell(referenceExpression4, b);
             }
             string str1 = (string) null;
-            if (a.method_7().Count > 4)
+            if (node.method_7().Count > 4)
             {
-                object expressionValue2 = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[4], b);
+                object expressionValue2 = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[4], b);
                 if (expressionValue2 != null)
                 {
                     object obj3 = Conversions.ValueConverter.d1n5m9ip3(expressionValue2);

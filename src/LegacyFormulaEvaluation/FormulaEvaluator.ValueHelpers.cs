@@ -21,9 +21,9 @@ namespace LegacyFormulaEvaluation {
 
 	internal partial class FormulaEvaluator {
 
-		private object IsErrorExceptNA(FormulaNode a, Cell b) {
-			FormulaNode argument = (FormulaNode)a.GetArguments()[0];
-			object obj = EvaluateCell(argument, b);
+		private object IsErrorExceptNA(FormulaNode node, Cell cell) {
+			FormulaNode argument = (FormulaNode)node.GetArguments()[0];
+			object obj = EvaluateCell(argument, cell);
 			// An array argument counts as true when any element is an error other than #N/A.
 			// Only the six listed errors give true for scalars, so #N/A gives false.
 			if (obj is Array) {
@@ -59,9 +59,9 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object IsSpecificError(FormulaNode a, Cell b) {
-			FormulaNode argument = (FormulaNode)a.GetArguments()[0];
-			object obj = EvaluateCell(argument, b);
+		private object IsSpecificError(FormulaNode node, Cell cell) {
+			FormulaNode argument = (FormulaNode)node.GetArguments()[0];
+			object obj = EvaluateCell(argument, cell);
 			if (obj is ErrorValue) {
 				return (ErrorValue)obj == ErrorValue.NA;
 			}
@@ -69,9 +69,9 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object IsNumeric(FormulaNode a, Cell b) {
-			FormulaNode argument = (FormulaNode)a.GetArguments()[0];
-			object obj = EvaluateCell(argument, b);
+		private object IsNumeric(FormulaNode node, Cell cell) {
+			FormulaNode argument = (FormulaNode)node.GetArguments()[0];
+			object obj = EvaluateCell(argument, cell);
 			if (obj == null) {
 				return false;
 			}
@@ -91,13 +91,13 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object CountOrValue(FormulaNode a, Cell b) {
-			FormulaNode argument = (FormulaNode)a.GetArguments()[0];
+		private object CountOrValue(FormulaNode node, Cell cell) {
+			FormulaNode argument = (FormulaNode)node.GetArguments()[0];
 			// The result depends on the first token-data byte. One token type is evaluated,
 			// another returns its argument count, and anything else counts as a single value.
 			switch (argument.GetTokenData()[0]) {
 				case 17:
-					return EvaluateCell(argument, b);
+					return EvaluateCell(argument, cell);
 				case 21:
 					return argument.GetArguments().Count;
 				default:
@@ -106,12 +106,12 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object RunFunctionByName(FormulaNode a, Cell b) {
+		private object RunFunctionByName(FormulaNode node, Cell cell) {
 			object refg = null;
 			string text = null;
 			if (!FeatureFlags.IsDisabled(15212)) {
-				refg = EvaluateCell((FormulaNode)a.GetArguments()[0], b);
-				if ((text = a.GetName()) == null) {
+				refg = EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
+				if ((text = node.GetName()) == null) {
 					return null;
 				}
 				// The name-to-index table is built once and stored in the shared LookupCache, so
@@ -188,7 +188,7 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object IsReference(FormulaNode a, Cell b) {
+		private object IsReference(FormulaNode a, Cell cell) {
 			FormulaNode node = null;
 			byte tokenType = 0;
 			object obj;
@@ -197,7 +197,7 @@ namespace LegacyFormulaEvaluation {
 				// A node without token data is judged by its evaluated value and its name only.
 				// The token-type switch below is never reached in that case.
 				if (node.GetTokenData() == null || node.GetTokenData().Length == 0) {
-					obj = EvaluateCell(node, b);
+					obj = EvaluateCell(node, cell);
 					if (obj == null) {
 						return false;
 					}
@@ -266,7 +266,7 @@ namespace LegacyFormulaEvaluation {
 			}
 			// Token types not listed above fall back to evaluation. Only a CellArea result counts
 			// as a reference.
-			obj = EvaluateCell(node, b);
+			obj = EvaluateCell(node, cell);
 			if (obj != null) {
 				if (obj is CellArea) {
 					return true;
@@ -277,9 +277,9 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object IsBlank(FormulaNode a, Cell b) {
-			FormulaNode argument = (FormulaNode)a.GetArguments()[0];
-			object obj = EvaluateCell(argument, b);
+		private object IsBlank(FormulaNode node, Cell cell) {
+			FormulaNode argument = (FormulaNode)node.GetArguments()[0];
+			object obj = EvaluateCell(argument, cell);
 			if (obj == null) {
 				return true;
 			}
@@ -287,9 +287,9 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object ToDateSerial(FormulaNode a, Cell b) {
-			FormulaNode argument = (FormulaNode)a.GetArguments()[0];
-			object obj = EvaluateCell(argument, b);
+		private object ToDateSerial(FormulaNode node, Cell cell) {
+			FormulaNode argument = (FormulaNode)node.GetArguments()[0];
+			object obj = EvaluateCell(argument, cell);
 			// A blank argument yields 0.0 rather than an error.
 			if (obj == null) {
 				return 0.0;
@@ -318,9 +318,9 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object GetTimeFraction(FormulaNode a, Cell b) {
-			FormulaNode argument = (FormulaNode)a.GetArguments()[0];
-			object obj = EvaluateCell(argument, b);
+		private object GetTimeFraction(FormulaNode node, Cell cell) {
+			FormulaNode argument = (FormulaNode)node.GetArguments()[0];
+			object obj = EvaluateCell(argument, cell);
 			if (obj == null) {
 				return 0.0;
 			}
@@ -347,23 +347,23 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object FormatValueWithPattern(FormulaNode a, Cell b) {
+		private object FormatValueWithPattern(FormulaNode node, Cell cell) {
 			object obj;
 			object obj2;
 			if (FeatureFlags.IsDisabled(15220)) {
 				return null;
 			}
-			obj = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[0], b), Workbook.Settings.Date1904);
+			obj = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[0], cell), Workbook.Settings.Date1904);
 			if (!(obj is double)) {
 				return obj;
 			}
 			double num = (double)obj;
-			obj2 = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[1], b), Workbook.Settings.Date1904);
+			obj2 = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[1], cell), Workbook.Settings.Date1904);
 			if (!(obj2 is double)) {
 				return obj2;
 			}
 			double num2 = (double)obj2;
-			object refg = EvaluateCell((FormulaNode)a.GetArguments()[2], b);
+			object refg = EvaluateCell((FormulaNode)node.GetArguments()[2], cell);
 			// A missing or non-text pattern gives #NUM!, not #VALUE!.
 			if (refg == null) {
 				return ErrorValue.Num;
@@ -375,14 +375,14 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object CollectThreeArguments(FormulaNode a, Cell b) {
+		private object CollectThreeArguments(FormulaNode node, Cell cell) {
 			if (FeatureFlags.IsDisabled(15224)) {
 				return null;
 			}
 			var array = new object[3];
 			for (int num = 0; num < 3; num++) {
-				var arg = (FormulaNode)a.GetArguments()[num];
-				array[num] = EvaluateCell(arg, b);
+				var arg = (FormulaNode)node.GetArguments()[num];
+				array[num] = EvaluateCell(arg, cell);
 				// A blank argument counts as 0.0. The first error found is returned at once, so
 				// the remaining arguments are never evaluated.
 				if (array[num] is null) {
@@ -397,30 +397,30 @@ namespace LegacyFormulaEvaluation {
 			}
 			// The array path is taken only inside an array formula, and only when all three
 			// arguments evaluated to jagged arrays. Otherwise the values are treated as scalars.
-			if (b.IsInArray && array[0] is object[][] && array[1] is object[][] && array[2] is object[][]) {
+			if (cell.IsInArray && array[0] is object[][] && array[1] is object[][] && array[2] is object[][]) {
 				return ArrayFunctions.EvaluateArrays(array, Workbook);
 			}
 			return ArrayFunctions.EvaluateValues(array, Workbook);
 		}
 
 
-		private object CalculateYearFraction(FormulaNode a, Cell b) {
+		private object CalculateYearFraction(FormulaNode node, Cell cell) {
 			if (FeatureFlags.IsDisabled(15228)) {
 				return null;
 			}
-			object obj = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[0], b), Workbook.Settings.Date1904);
+			object obj = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[0], cell), Workbook.Settings.Date1904);
 			if (!(obj is double)) {
 				return obj;
 			}
 			double num = (double)obj;
-			object obj2 = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[1], b), Workbook.Settings.Date1904);
+			object obj2 = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[1], cell), Workbook.Settings.Date1904);
 			if (!(obj2 is double)) {
 				return obj2;
 			}
 			double num2 = (double)obj2;
 			var flag = false;
-			if (a.GetArguments().Count > 2) {
-				object obj3 = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[2], b), Workbook.Settings.Date1904);
+			if (node.GetArguments().Count > 2) {
+				object obj3 = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[2], cell), Workbook.Settings.Date1904);
 				if (!(obj3 is double)) {
 					return obj3;
 				}
@@ -434,19 +434,19 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object FormatFixed(FormulaNode a, Cell b) {
+		private object FormatFixed(FormulaNode node, Cell cell) {
 			var flag = false;
 			var num = 2;
 			if (FeatureFlags.IsDisabled(15232)) {
 				return null;
 			}
-			object obj = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[0], b), Workbook.Settings.Date1904);
+			object obj = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[0], cell), Workbook.Settings.Date1904);
 			if (obj is ErrorValue) {
 				return obj;
 			}
 			double num2 = (double)obj;
-			if (a.GetArguments().Count >= 2) {
-				obj = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[1], b), Workbook.Settings.Date1904);
+			if (node.GetArguments().Count >= 2) {
+				obj = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[1], cell), Workbook.Settings.Date1904);
 				if (obj is ErrorValue) {
 					return obj;
 				}
@@ -483,8 +483,8 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private double[][] ToJaggedDoubleArray(FormulaNode a, Cell b) {
-			object obj = EvaluateCell(a, b);
+		private double[][] ToJaggedDoubleArray(FormulaNode node, Cell cell) {
+			object obj = EvaluateCell(node, cell);
 			if (obj == null) {
 				return null;
 			}
@@ -495,12 +495,12 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private double[] ToDoubleArray(FormulaNode a, Cell b) {
-			object obj = EvaluateCell(a, b);
+		private double[] ToDoubleArray(FormulaNode node, Cell cell) {
+			object obj = EvaluateCell(node, cell);
 			if (obj == null) {
 				return null;
 			}
-			obj = ValueConverter.ToNumberArray(obj, b, Workbook.Settings.Date1904, true);
+			obj = ValueConverter.ToNumberArray(obj, cell, Workbook.Settings.Date1904, true);
 			if (obj is double[]) {
 				return (double[])obj;
 			}
@@ -508,9 +508,9 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object ComputeMatrixOperation(FormulaNode a, Cell b) {
+		private object ComputeMatrixOperation(FormulaNode a, Cell cell) {
 			var node = (FormulaNode)a.GetArguments()[0];
-			double[][] arr = ToJaggedDoubleArray(node, b);
+			double[][] arr = ToJaggedDoubleArray(node, cell);
 			if (arr == null) {
 				return null;
 			}
@@ -518,18 +518,18 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object ComputeStatistic(FormulaNode a, Cell b) {
+		private object ComputeStatistic(FormulaNode a, Cell cell) {
 			if (FeatureFlags.IsDisabled(15236)) {
 				return null;
 			}
 			var refg = new ArrayList();
 			for (int num3 = 0; num3 < a.GetArguments().Count; num3++) {
 				var node = (FormulaNode)a.GetArguments()[num3];
-				object obj = EvaluateCell(node, b);
+				object obj = EvaluateCell(node, cell);
 				if (obj != null) {
 					// CollectNumbers appends into refg. The first error it reports ends the whole
 					// call, so arguments after it are never evaluated.
-					obj = ValueConverter.CollectNumbers(refg, obj, b, Workbook.Settings.Date1904);
+					obj = ValueConverter.CollectNumbers(refg, obj, cell, Workbook.Settings.Date1904);
 					if (obj != null && obj is ErrorValue) {
 						return obj;
 					}
@@ -568,17 +568,17 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object ComputeDeviationSum(FormulaNode a, Cell b) {
+		private object ComputeDeviationSum(FormulaNode node, Cell cell) {
 			if (FeatureFlags.IsDisabled(15240)) {
 				return null;
 			}
-			FormulaNode a2 = (FormulaNode)a.GetArguments()[0];
-			object obj = EvaluateCell(a2, b);
+			FormulaNode a2 = (FormulaNode)node.GetArguments()[0];
+			object obj = EvaluateCell(a2, cell);
 			if (obj == null) {
 				return ErrorValue.Value;
 			}
-			FormulaNode a3 = (FormulaNode)a.GetArguments()[1];
-			object obj2 = EvaluateCell(a3, b);
+			FormulaNode a3 = (FormulaNode)node.GetArguments()[1];
+			object obj2 = EvaluateCell(a3, cell);
 			if (obj2 == null) {
 				return ErrorValue.Value;
 			}
@@ -623,15 +623,15 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object ComputeSumOfProducts(FormulaNode a, Cell b) {
-			FormulaNode a2 = (FormulaNode)a.GetArguments()[0];
-			double[] array = ToDoubleArray(a2, b);
+		private object ComputeSumOfProducts(FormulaNode node, Cell cell) {
+			FormulaNode a2 = (FormulaNode)node.GetArguments()[0];
+			double[] array = ToDoubleArray(a2, cell);
 			// A non-array or non-numeric operand gives null rather than an error value.
 			if (array == null) {
 				return null;
 			}
-			FormulaNode a3 = (FormulaNode)a.GetArguments()[1];
-			var arr = ToDoubleArray(a3, b);
+			FormulaNode a3 = (FormulaNode)node.GetArguments()[1];
+			var arr = ToDoubleArray(a3, cell);
 			if (arr == null) {
 				return null;
 			}
@@ -644,29 +644,29 @@ namespace LegacyFormulaEvaluation {
 		}
 
 
-		private object CompareValues(FormulaNode a, Cell b) {
-			object value = EvaluateCell((FormulaNode)a.GetArguments()[0], b);
-			object value2 = EvaluateCell((FormulaNode)a.GetArguments()[1], b);
+		private object CompareValues(FormulaNode node, Cell cell) {
+			object value = EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
+			object value2 = EvaluateCell((FormulaNode)node.GetArguments()[1], cell);
 			return FinancialFunctions.Compare(value, value2, Workbook.Settings);
 		}
 
 
-		private object ComputeInterestPeriod(FormulaNode a, Cell b) {
+		private object ComputeInterestPeriod(FormulaNode node, Cell cell) {
 			if (FeatureFlags.IsDisabled(15244)) {
 				return null;
 			}
-			int count = a.GetArguments().Count;
-			object refg = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[0], b), Workbook.Settings.Date1904);
+			int count = node.GetArguments().Count;
+			object refg = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[0], cell), Workbook.Settings.Date1904);
 			if (!(refg is double)) {
 				return refg;
 			}
 			double num = (double)refg;
-			refg = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[1], b), Workbook.Settings.Date1904);
+			refg = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[1], cell), Workbook.Settings.Date1904);
 			if (!(refg is double)) {
 				return refg;
 			}
 			double num2 = (double)refg;
-			refg = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[2], b), Workbook.Settings.Date1904);
+			refg = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[2], cell), Workbook.Settings.Date1904);
 			if (!(refg is double)) {
 				return refg;
 			}
@@ -676,7 +676,7 @@ namespace LegacyFormulaEvaluation {
 			if (num2 < 1.0 || !(num2 <= num3)) {
 				return ErrorValue.Num;
 			}
-			refg = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[3], b), Workbook.Settings.Date1904);
+			refg = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[3], cell), Workbook.Settings.Date1904);
 			if (!(refg is double)) {
 				return refg;
 			}
@@ -686,13 +686,13 @@ namespace LegacyFormulaEvaluation {
 			// The fifth and sixth arguments are optional and default to 0.0. The sixth is read
 			// only when the fifth is present.
 			if (count > 4) {
-				refg = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[4], b), Workbook.Settings.Date1904);
+				refg = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[4], cell), Workbook.Settings.Date1904);
 				if (!(refg is double)) {
 					return refg;
 				}
 				num5 = (double)refg;
 				if (count > 5) {
-					refg = ValueConverter.ToNumber(EvaluateCell((FormulaNode)a.GetArguments()[5], b), Workbook.Settings.Date1904);
+					refg = ValueConverter.ToNumber(EvaluateCell((FormulaNode)node.GetArguments()[5], cell), Workbook.Settings.Date1904);
 					if (!(refg is double)) {
 						return refg;
 					}
