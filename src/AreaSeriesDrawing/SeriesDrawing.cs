@@ -674,15 +674,15 @@ namespace AreaSeriesDrawing
             plus = 0d;
             switch (errorBar.Type)
             {
-                case ErrorBarType2.ErrorBarType2.Custom:
+                case ErrorBarKinds.ErrorBarType2.Custom:
                     minus = errorBar.MinusValue.Count > index ? errorBar.DJrZOS3qk(errorBar.MinusValue[index]) : 0d;
                     plus = errorBar.PlusValue.Count > index ? errorBar.DJrZOS3qk(errorBar.PlusValue[index]) : 0d;
                     break;
-                case ErrorBarType2.ErrorBarType2.FixedValue:
+                case ErrorBarKinds.ErrorBarType2.FixedValue:
                     minus = errorBar.Amount;
                     plus = minus;
                     break;
-                case ErrorBarType2.ErrorBarType2.Percentage:
+                case ErrorBarKinds.ErrorBarType2.Percentage:
                     minus = errorBar.Amount * Math.Abs(value) / 100d;
                     plus = minus;
                     break;

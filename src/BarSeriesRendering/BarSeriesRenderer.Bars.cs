@@ -172,17 +172,17 @@ namespace BarSeriesRendering
 
                         switch (structEachSeriesLines.Type)
                         {
-                            case ErrorBarType2.ErrorBarType2.Custom:
+                            case ErrorBarKinds.ErrorBarType2.Custom:
                                 // Custom values are per category; when a list is shorter than the
                                 // category count the missing side counts as zero.
                                 SeriesLineValue = structEachSeriesLines.MinusValue.Count > curCategoryIndex ? structEachSeriesLines.ToDouble(structEachSeriesLines.MinusValue[curCategoryIndex]) : 0;
                                 PercentOfSeriesLine = structEachSeriesLines.PlusValue.Count > curCategoryIndex ? structEachSeriesLines.ToDouble(structEachSeriesLines.PlusValue[curCategoryIndex]) : 0;
                                 break;
-                            case ErrorBarType2.ErrorBarType2.FixedValue:
+                            case ErrorBarKinds.ErrorBarType2.FixedValue:
                                 SeriesLineValue = structEachSeriesLines.Amount;
                                 PercentOfSeriesLine = SeriesLineValue;
                                 break;
-                            case ErrorBarType2.ErrorBarType2.Percentage:
+                            case ErrorBarKinds.ErrorBarType2.Percentage:
                                 // A percentage error is taken of this point's own absolute value,
                                 // not the stacked total.
                                 SeriesLineValue = structEachSeriesLines.Amount * Math.Abs(Convert.ToDouble(YValue)) / 100;

@@ -379,19 +379,19 @@ namespace BarSeriesRendering
 
 						switch( stickPen.Type )
 						{
-						case ErrorBarType2.ErrorBarType2.Lognormal:
+						case ErrorBarKinds.ErrorBarType2.Lognormal:
 							// The Lognormal case reads per-point values and uses 0 when a list is
 							// shorter than the point index.
 							m_dMinusValue = ( stickPen.MinusValue.Count > i ? stickPen.dbe( stickPen.MinusValue[i] ) : 0.0 );
 							m_dPlusValue = ( stickPen.PlusValue.Count > i ? stickPen.dbe( stickPen.PlusValue[i] ) : 0.0 );
 							break;
-						case ErrorBarType2.ErrorBarType2.Ordinary:
+						case ErrorBarKinds.ErrorBarType2.Ordinary:
 							m_dMinusValue = stickPen.Amount;
 							m_dPlusValue = m_dMinusValue;
 							break;
 						// Normal error bars use Amount as a percentage of the value. For example,
 						// Amount 10 with y = -50 gives ±5.
-						case ErrorBarType2.ErrorBarType2.Normal:
+						case ErrorBarKinds.ErrorBarType2.Normal:
 							m_dMinusValue = stickPen.Amount * Math.Abs( yVal ) / 100.0;
 							m_dPlusValue = m_dMinusValue;
 							break;
@@ -736,15 +736,15 @@ namespace BarSeriesRendering
 
 						switch( stickPen.Type )
 						{
-						case ErrorBarType2.ErrorBarType2.Lognormal:
+						case ErrorBarKinds.ErrorBarType2.Lognormal:
 							m_dMinusValue = ( stickPen.MinusValue.Count > i ? stickPen.dbe( stickPen.MinusValue[i] ) : 0.0 );
 							m_dPlusValue = ( stickPen.PlusValue.Count > i ? stickPen.dbe( stickPen.PlusValue[i] ) : 0.0 );
 							break;
-						case ErrorBarType2.ErrorBarType2.Ordinary:
+						case ErrorBarKinds.ErrorBarType2.Ordinary:
 							m_dMinusValue = stickPen.Amount;
 							m_dPlusValue = m_dMinusValue;
 							break;
-						case ErrorBarType2.ErrorBarType2.Normal:
+						case ErrorBarKinds.ErrorBarType2.Normal:
 							m_dMinusValue = stickPen.Amount * Math.Abs( yVal ) / 100.0;
 							m_dPlusValue = m_dMinusValue;
 							break;

@@ -214,17 +214,17 @@ namespace BarSeriesRendering
                         float plusLength = 0f;
                         switch (errorBar.Type)
                         {
-                            case ErrorBarType2.ErrorBarType2.Custom:
+                            case ErrorBarKinds.ErrorBarType2.Custom:
                                 minusValue = (errorBar.MinusValue.Count > i) ? errorBar.dbe(errorBar.MinusValue[i]) : 0.0;
                                 plusValue = (errorBar.PlusValue.Count > i) ? errorBar.dbe(errorBar.PlusValue[i]) : 0.0;
                                 break;
 
-                            case ErrorBarType2.ErrorBarType2.FixedValue:
+                            case ErrorBarKinds.ErrorBarType2.FixedValue:
                                 minusValue = errorBar.Amount;
                                 plusValue = minusValue;
                                 break;
 
-                            case ErrorBarType2.ErrorBarType2.Percent:
+                            case ErrorBarKinds.ErrorBarType2.Percent:
                                 minusValue = (errorBar.Amount * Math.Abs(yValue)) / 100.0;
                                 plusValue = minusValue;
                                 break;
@@ -533,17 +533,17 @@ namespace BarSeriesRendering
                         float plusLength = 0f;
                         switch (errorBar.Type)
                         {
-                            case ErrorBarType2.ErrorBarType2.Custom:
+                            case ErrorBarKinds.ErrorBarType2.Custom:
                                 minusValue = (errorBar.MinusValue.Count > i) ? errorBar.dbe(errorBar.MinusValue[i]) : 0.0;
                                 plusValue = (errorBar.PlusValue.Count > i) ? errorBar.dbe(errorBar.PlusValue[i]) : 0.0;
                                 break;
 
-                            case ErrorBarType2.ErrorBarType2.FixedValue:
+                            case ErrorBarKinds.ErrorBarType2.FixedValue:
                                 minusValue = errorBar.Amount;
                                 plusValue = minusValue;
                                 break;
 
-                            case ErrorBarType2.ErrorBarType2.Percent:
+                            case ErrorBarKinds.ErrorBarType2.Percent:
                                 minusValue = (errorBar.Amount * Math.Abs(y)) / 100.0;
                                 plusValue = minusValue;
                                 break;

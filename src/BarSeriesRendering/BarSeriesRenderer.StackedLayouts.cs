@@ -326,17 +326,17 @@ namespace BarSeriesRendering
 						double plus = 0d;
 						switch (errorBar.Type)
 						{
-							case ErrorBarType2.ErrorBarType2.Custom:
+							case ErrorBarKinds.ErrorBarType2.Custom:
 								// Custom lists shorter than the point count give zero for the
 								// missing points, not an exception.
 								minus = errorBar.MinusValue.Count > pointIndex ? errorBar.ResolveValue(errorBar.MinusValue[pointIndex]) : 0d;
 								plus = errorBar.PlusValue.Count > pointIndex ? errorBar.ResolveValue(errorBar.PlusValue[pointIndex]) : 0d;
 								break;
-							case ErrorBarType2.ErrorBarType2.FixedValue:
+							case ErrorBarKinds.ErrorBarType2.FixedValue:
 								minus = errorBar.Amount;
 								plus = minus;
 								break;
-							case ErrorBarType2.ErrorBarType2.Percentage:
+							case ErrorBarKinds.ErrorBarType2.Percentage:
 								minus = errorBar.Amount * Math.Abs(value) / 100d;
 								plus = minus;
 								break;
@@ -593,15 +593,15 @@ namespace BarSeriesRendering
 						double plus = 0d;
 						switch (errorBar.Type)
 						{
-							case ErrorBarType2.ErrorBarType2.Custom:
+							case ErrorBarKinds.ErrorBarType2.Custom:
 								minus = errorBar.MinusValue.Count > pointIndex ? errorBar.ResolveValue(errorBar.MinusValue[pointIndex]) : 0d;
 								plus = errorBar.PlusValue.Count > pointIndex ? errorBar.ResolveValue(errorBar.PlusValue[pointIndex]) : 0d;
 								break;
-							case ErrorBarType2.ErrorBarType2.FixedValue:
+							case ErrorBarKinds.ErrorBarType2.FixedValue:
 								minus = errorBar.Amount;
 								plus = minus;
 								break;
-							case ErrorBarType2.ErrorBarType2.Percentage:
+							case ErrorBarKinds.ErrorBarType2.Percentage:
 								minus = errorBar.Amount * Math.Abs(value) / 100d;
 								plus = minus;
 								break;
@@ -841,15 +841,15 @@ namespace BarSeriesRendering
 						double plus = 0d;
 						switch (errorBar.Type)
 						{
-							case ErrorBarType2.ErrorBarType2.Custom:
+							case ErrorBarKinds.ErrorBarType2.Custom:
 								minus = errorBar.MinusValue.Count > pointIndex ? errorBar.ResolveValue(errorBar.MinusValue[pointIndex]) : 0d;
 								plus = errorBar.PlusValue.Count > pointIndex ? errorBar.ResolveValue(errorBar.PlusValue[pointIndex]) : 0d;
 								break;
-							case ErrorBarType2.ErrorBarType2.FixedValue:
+							case ErrorBarKinds.ErrorBarType2.FixedValue:
 								minus = errorBar.Amount;
 								plus = minus;
 								break;
-							case ErrorBarType2.ErrorBarType2.Percentage:
+							case ErrorBarKinds.ErrorBarType2.Percentage:
 								minus = errorBar.Amount * Math.Abs(value) / 100d;
 								plus = minus;
 								break;

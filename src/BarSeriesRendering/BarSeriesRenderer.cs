@@ -164,17 +164,17 @@ namespace BarSeriesRendering
 						double plusAmount = 0.0;
 						switch (errorBar.Type)
 						{
-						case ErrorBarType2.ErrorBarType2.Custom:
+						case ErrorBarKinds.ErrorBarType2.Custom:
 							// Custom amounts are looked up per point. A point past the end of
 							// either list gets zero on that side.
 							minusAmount = ((errorBar.MinusValue.Count <= i) ? 0.0 : errorBar.dbe(errorBar.MinusValue[i]));
 							plusAmount = ((errorBar.PlusValue.Count <= i) ? 0.0 : errorBar.dbe(errorBar.PlusValue[i]));
 							break;
-						case ErrorBarType2.ErrorBarType2.Fixed:
+						case ErrorBarKinds.ErrorBarType2.Fixed:
 							minusAmount = errorBar.Amount;
 							plusAmount = minusAmount;
 							break;
-						case ErrorBarType2.ErrorBarType2.Percentage:
+						case ErrorBarKinds.ErrorBarType2.Percentage:
 							// Percentage error is taken from the absolute value, so negative bars
 							// get a positive spread.
 							minusAmount = errorBar.Amount * Math.Abs(value) / 100.0;
@@ -435,15 +435,15 @@ namespace BarSeriesRendering
 							float plusLength = 0f;
 							switch (errorBar.Type)
 							{
-							case ErrorBarType2.ErrorBarType2.Custom:
+							case ErrorBarKinds.ErrorBarType2.Custom:
 								minusAmount = ((errorBar.MinusValue.Count <= i) ? 0.0 : errorBar.dbe(errorBar.MinusValue[i]));
 								plusAmount = ((errorBar.PlusValue.Count <= i) ? 0.0 : errorBar.dbe(errorBar.PlusValue[i]));
 								break;
-							case ErrorBarType2.ErrorBarType2.Fixed:
+							case ErrorBarKinds.ErrorBarType2.Fixed:
 								minusAmount = errorBar.Amount;
 								plusAmount = minusAmount;
 								break;
-							case ErrorBarType2.ErrorBarType2.Percentage:
+							case ErrorBarKinds.ErrorBarType2.Percentage:
 								minusAmount = errorBar.Amount * Math.Abs(value) / 100.0;
 								plusAmount = minusAmount;
 								break;

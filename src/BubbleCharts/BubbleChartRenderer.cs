@@ -80,15 +80,15 @@ namespace BubbleCharts
                                 {
                                     switch (xErrorBar.Type)
                                     {
-                                        case ErrorBarType2.ErrorBarType2.FixedValue:
+                                        case ErrorBarKinds.ErrorBarType2.FixedValue:
                                             minusAmount = xErrorBar.Amount;
                                             plusAmount = minusAmount;
                                             break;
-                                        case ErrorBarType2.ErrorBarType2.Percentage:
+                                        case ErrorBarKinds.ErrorBarType2.Percentage:
                                             minusAmount = xErrorBar.Amount * Math.Abs(point.XValue) / 100.0;
                                             plusAmount = minusAmount;
                                             break;
-                                        case ErrorBarType2.ErrorBarType2.Custom:
+                                        case ErrorBarKinds.ErrorBarType2.Custom:
                                             minusAmount = ((xErrorBar.MinusValue.Count > pointIndex) ? xErrorBar.ToDouble(xErrorBar.MinusValue[pointIndex]) : 0.0);
                                             plusAmount = ((xErrorBar.PlusValue.Count > pointIndex) ? xErrorBar.ToDouble(xErrorBar.PlusValue[pointIndex]) : 0.0);
                                             break;
@@ -121,15 +121,15 @@ namespace BubbleCharts
                                 {
                                     switch (yErrorBar.Type)
                                     {
-                                        case ErrorBarType2.ErrorBarType2.FixedValue:
+                                        case ErrorBarKinds.ErrorBarType2.FixedValue:
                                             minusAmount = yErrorBar.Amount;
                                             plusAmount = minusAmount;
                                             break;
-                                        case ErrorBarType2.ErrorBarType2.Percentage:
+                                        case ErrorBarKinds.ErrorBarType2.Percentage:
                                             minusAmount = yErrorBar.Amount * Math.Abs(point.YValue) / 100.0;
                                             plusAmount = minusAmount;
                                             break;
-                                        case ErrorBarType2.ErrorBarType2.Custom:
+                                        case ErrorBarKinds.ErrorBarType2.Custom:
                                             minusAmount = ((yErrorBar.MinusValue.Count > pointIndex) ? yErrorBar.ToDouble(yErrorBar.MinusValue[pointIndex]) : 0.0);
                                             plusAmount = ((yErrorBar.PlusValue.Count > pointIndex) ? yErrorBar.ToDouble(yErrorBar.PlusValue[pointIndex]) : 0.0);
                                             break;

@@ -100,7 +100,7 @@ namespace BubbleLayout
                 {
                     switch (xErrorBar.Type)
                     {
-                        case ErrorBarType2.ErrorBarType2.Pixel:
+                        case ErrorBarKinds.ErrorBarType2.Pixel:
                             // In this mode each point reads its own entry. Points beyond the end
                             // of the minus or plus list get a zero-length arm.
                             double value = xErrorBar.MinusValue.Count > i2 ? xErrorBar.dbe(xErrorBar.MinusValue[i2]) : 0;
@@ -108,11 +108,11 @@ namespace BubbleLayout
                             value = xErrorBar.PlusValue.Count > i2 ? xErrorBar.dbe(xErrorBar.PlusValue[i2]) : 0;
                             plusValue = value;
                             break;
-                        case ErrorBarType2.ErrorBarType2.Fixed:
+                        case ErrorBarKinds.ErrorBarType2.Fixed:
                             minusValue = xErrorBar.Amount;
                             plusValue = minusValue;
                             break;
-                        case ErrorBarType2.ErrorBarType2.Percent:
+                        case ErrorBarKinds.ErrorBarType2.Percent:
                             // Percent bars scale with the magnitude of X, so negative values still
                             // give a positive length.
                             minusValue = xErrorBar.Amount * Math.Abs(p.XValue) / 100;
@@ -142,7 +142,7 @@ namespace BubbleLayout
                 {
                     switch (yErrorBar.Type)
                     {
-                        case ErrorBarType2.ErrorBarType2.Pixel:
+                        case ErrorBarKinds.ErrorBarType2.Pixel:
                             double value = yErrorBar.MinusValue.Count > i2 ?
                                 yErrorBar.dbe(yErrorBar.MinusValue[i2]) : 0;
                             minusValue = value;
@@ -150,11 +150,11 @@ namespace BubbleLayout
                                 yErrorBar.dbe(yErrorBar.PlusValue[i2]) : 0;
                             plusValue = value;
                             break;
-                        case ErrorBarType2.ErrorBarType2.Fixed:
+                        case ErrorBarKinds.ErrorBarType2.Fixed:
                             minusValue = yErrorBar.Amount;
                             plusValue = minusValue;
                             break;
-                        case ErrorBarType2.ErrorBarType2.Percent:
+                        case ErrorBarKinds.ErrorBarType2.Percent:
                             minusValue = yErrorBar.Amount * Math.Abs(p.YValue) / 100;
                             plusValue = minusValue;
                             break;

@@ -230,17 +230,17 @@ namespace ChartAreaLayout
                     double plus = 0d;
                     switch (errorBar.Type)
                     {
-                        case ErrorBarType2.ErrorBarType2.Custom:
+                        case ErrorBarKinds.ErrorBarType2.Custom:
                             // Custom amounts are read per point. A point with no matching entry
                             // gets zero on that side.
                             minus = errorBar.MinusValue.Count > p ? errorBar.ToDouble(errorBar.MinusValue[p]) : 0d;
                             plus = errorBar.PlusValue.Count > p ? errorBar.ToDouble(errorBar.PlusValue[p]) : 0d;
                             break;
-                        case ErrorBarType2.ErrorBarType2.FixedValue:
+                        case ErrorBarKinds.ErrorBarType2.FixedValue:
                             minus = errorBar.Amount;
                             plus = minus;
                             break;
-                        case ErrorBarType2.ErrorBarType2.Percentage:
+                        case ErrorBarKinds.ErrorBarType2.Percentage:
                             // Percentage bars scale with the magnitude of the value, so negative
                             // values still give positive amounts.
                             minus = errorBar.Amount * Math.Abs(value) / 100d;

@@ -67,16 +67,16 @@ namespace ChartLayout
 						double plus = 0.0;
 						switch (errorBar.Type)
 						{
-						case ErrorBarType2.ErrorBarType2.Custom:
+						case ErrorBarKinds.ErrorBarType2.Custom:
 							// Custom bars may have fewer entries than points; missing entries
 							// count as zero so the point adds no extent.
 							minus = ((errorBar.MinusValue.Count > pointIndex) ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0.0);
 							plus = ((errorBar.PlusValue.Count > pointIndex) ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0.0);
 							break;
-						case ErrorBarType2.ErrorBarType2.FixedValue:
+						case ErrorBarKinds.ErrorBarType2.FixedValue:
 							minus = (plus = errorBar.Amount);
 							break;
-						case ErrorBarType2.ErrorBarType2.Percent:
+						case ErrorBarKinds.ErrorBarType2.Percent:
 							// Percent bars scale with the point's magnitude. Example: Amount 10 on
 							// a value of -40 gives 4 on both sides.
 							minus = (plus = errorBar.Amount * Math.Abs(value) / 100.0);

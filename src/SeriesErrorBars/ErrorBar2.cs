@@ -26,11 +26,11 @@ namespace SeriesErrorBars
         internal ErrorBar2(ChartModel chart, bool isXBar) : base(chart)
         {
             this.isXBar = isXBar;
-            Type = ErrorBarType2.ErrorBarType2.FixedValue;
+            Type = ErrorBarKinds.ErrorBarType2.FixedValue;
             DisplayType = ErrorBarDisplayType2.None;
         }
 
-        internal ErrorBarType2.ErrorBarType2 Type { get; set; }
+        internal ErrorBarKinds.ErrorBarType2 Type { get; set; }
 
         internal ErrorBarDisplayType2 DisplayType { get; set; }
 

@@ -121,17 +121,17 @@ namespace SeriesLines
 				{
 					switch (xErrorBar.Type)
 					{
-					case ErrorBarType2.ErrorBarType2.Custom:
+					case ErrorBarKinds.ErrorBarType2.Custom:
 						// A custom bar with fewer values than points gives zero length for the
 						// points past the end.
 						minus = xErrorBar.MinusValue.Count > index ? xErrorBar.GetValue(xErrorBar.MinusValue[index]) : 0d;
 						plus = xErrorBar.PlusValue.Count > index ? xErrorBar.GetValue(xErrorBar.PlusValue[index]) : 0d;
 						break;
-					case ErrorBarType2.ErrorBarType2.FixedValue:
+					case ErrorBarKinds.ErrorBarType2.FixedValue:
 						minus = xErrorBar.Amount;
 						plus = minus;
 						break;
-					case ErrorBarType2.ErrorBarType2.Percentage:
+					case ErrorBarKinds.ErrorBarType2.Percentage:
 						minus = xErrorBar.Amount * Math.Abs(point.XValue) / 100d;
 						plus = minus;
 						break;
@@ -165,15 +165,15 @@ namespace SeriesLines
 				{
 					switch (yErrorBar.Type)
 					{
-					case ErrorBarType2.ErrorBarType2.Custom:
+					case ErrorBarKinds.ErrorBarType2.Custom:
 						minus = yErrorBar.MinusValue.Count > index ? yErrorBar.GetValue(yErrorBar.MinusValue[index]) : 0d;
 						plus = yErrorBar.PlusValue.Count > index ? yErrorBar.GetValue(yErrorBar.PlusValue[index]) : 0d;
 						break;
-					case ErrorBarType2.ErrorBarType2.FixedValue:
+					case ErrorBarKinds.ErrorBarType2.FixedValue:
 						minus = yErrorBar.Amount;
 						plus = minus;
 						break;
-					case ErrorBarType2.ErrorBarType2.Percentage:
+					case ErrorBarKinds.ErrorBarType2.Percentage:
 						minus = yErrorBar.Amount * Math.Abs(point.YValue) / 100d;
 						plus = minus;
 						break;

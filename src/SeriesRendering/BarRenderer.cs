@@ -167,7 +167,7 @@ namespace SeriesRendering
                     double amount;
                     switch (errorBar.Type)
                     {
-                        case ErrorBarType2.ErrorBarType2.Custom:
+                        case ErrorBarKinds.ErrorBarType2.Custom:
                             // With custom amounts, a point beyond the end of the minus or plus
                             // list counts as zero on that side.
                             amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0d;
@@ -175,11 +175,11 @@ namespace SeriesRendering
                             amount = errorBar.PlusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0d;
                             plus = amount;
                             break;
-                        case ErrorBarType2.ErrorBarType2.Fixed:
+                        case ErrorBarKinds.ErrorBarType2.Fixed:
                             minus = errorBar.Amount;
                             plus = minus;
                             break;
-                        case ErrorBarType2.ErrorBarType2.Percentage:
+                        case ErrorBarKinds.ErrorBarType2.Percentage:
                             // The percentage uses the absolute value, so negative bars get
                             // symmetric, non-negative amounts. For example, 10 % of -40 gives 4 on
                             // each side.
@@ -364,17 +364,17 @@ namespace SeriesRendering
                     double amount;
                     switch (errorBar.Type)
                     {
-                        case ErrorBarType2.ErrorBarType2.Custom:
+                        case ErrorBarKinds.ErrorBarType2.Custom:
                             amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0d;
                             minus = amount;
                             amount = errorBar.PlusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0d;
                             plus = amount;
                             break;
-                        case ErrorBarType2.ErrorBarType2.Fixed:
+                        case ErrorBarKinds.ErrorBarType2.Fixed:
                             minus = errorBar.Amount;
                             plus = minus;
                             break;
-                        case ErrorBarType2.ErrorBarType2.Percentage:
+                        case ErrorBarKinds.ErrorBarType2.Percentage:
                             minus = errorBar.Amount * Math.Abs(value) / 100d;
                             plus = minus;
                             break;

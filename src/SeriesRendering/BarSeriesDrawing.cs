@@ -235,7 +235,7 @@ namespace SeriesRendering
                         {
                             switch (errorBar.Type)
                             {
-                                case ErrorBarType2.ErrorBarType2.Custom:
+                                case ErrorBarKinds.ErrorBarType2.Custom:
                                     //"自定义"
                                     minus = errorBar.MinusValue.Count > index ? errorBar.DJrZOS3qk(errorBar.MinusValue[index]) : 0;
                                     if (errorBar.PlusValue.Count <= index)
@@ -247,12 +247,12 @@ namespace SeriesRendering
                                         plus = errorBar.DJrZOS3qk(errorBar.PlusValue[index]);
                                     }
                                     break;
-                                case ErrorBarType2.ErrorBarType2.FixedValue:
+                                case ErrorBarKinds.ErrorBarType2.FixedValue:
                                     //"固定值"
                                     minus = errorBar.Amount;
                                     plus = minus;
                                     break;
-                                case ErrorBarType2.ErrorBarType2.Percentage:
+                                case ErrorBarKinds.ErrorBarType2.Percentage:
                                     //"百分比"
                                     minus = errorBar.Amount * Math.Abs(cur) / 100;
                                     plus = minus;

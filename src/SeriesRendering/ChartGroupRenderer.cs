@@ -160,15 +160,15 @@ namespace SeriesRendering
                         {
                             switch (seriesLabel.Type)
                             {
-                                case ErrorBarType2.ErrorBarType2.Custom:
+                                case ErrorBarKinds.ErrorBarType2.Custom:
                                     minusBarLength = seriesLabel.MinusValue.Count > j ? seriesLabel.GetValue(seriesLabel.MinusValue[j]) : 0;
                                     plusBarLength = seriesLabel.PlusValue.Count > j ? seriesLabel.GetValue(seriesLabel.PlusValue[j]) : 0;
                                     break;
-                                case ErrorBarType2.ErrorBarType2.Constant:
+                                case ErrorBarKinds.ErrorBarType2.Constant:
                                     minusBarLength = seriesLabel.Amount;
                                     plusBarLength = minusBarLength;
                                     break;
-                                case ErrorBarType2.ErrorBarType2.Percentage:
+                                case ErrorBarKinds.ErrorBarType2.Percentage:
                                     minusBarLength = seriesLabel.Amount * Math.Abs(yValue) / 100;
                                     plusBarLength = minusBarLength;
                                     break;
@@ -554,15 +554,15 @@ namespace SeriesRendering
 					{
 						switch( seriesLabel.Type )
 						{
-							case ErrorBarType2.ErrorBarType2.Custom :
+							case ErrorBarKinds.ErrorBarType2.Custom :
 								minusBarLength = seriesLabel.MinusValue.Count > j ? seriesLabel.GetValue(seriesLabel.MinusValue[j]) : 0;
 								plusBarLength = seriesLabel.PlusValue.Count > j ? seriesLabel.GetValue(seriesLabel.PlusValue[j]) : 0;
 								break;
-							case ErrorBarType2.ErrorBarType2.Constant :
+							case ErrorBarKinds.ErrorBarType2.Constant :
 								minusBarLength = seriesLabel.Amount;
 								plusBarLength = minusBarLength;
 								break;
-							case ErrorBarType2.ErrorBarType2.Percentage :
+							case ErrorBarKinds.ErrorBarType2.Percentage :
 								minusBarLength = seriesLabel.Amount * Math.Abs(yValue) / 100;
 								plusBarLength = minusBarLength;
 								break;

@@ -425,15 +425,15 @@ namespace SeriesRendering {
                         float plusLength = 0;
                         if (errorBar != null) {
                             switch (errorBar.Type) {
-                                case ErrorBarType2.ErrorBarType2.Custom:
+                                case ErrorBarKinds.ErrorBarType2.Custom:
                                     minus = errorBar.MinusValue.Count > pointIndex ? errorBar.ToDouble(errorBar.MinusValue[pointIndex]) : 0;
                                     plus = errorBar.PlusValue.Count > pointIndex ? errorBar.ToDouble(errorBar.PlusValue[pointIndex]) : 0;
                                     break;
-                                case ErrorBarType2.ErrorBarType2.FixedValue:
+                                case ErrorBarKinds.ErrorBarType2.FixedValue:
                                     minus = errorBar.Amount;
                                     plus = minus;
                                     break;
-                                case ErrorBarType2.ErrorBarType2.Percentage:
+                                case ErrorBarKinds.ErrorBarType2.Percentage:
                                     minus = errorBar.Amount * System.Math.Abs(value) / 100;
                                     plus = minus;
                                     break;

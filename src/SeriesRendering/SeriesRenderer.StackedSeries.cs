@@ -121,17 +121,17 @@ namespace SeriesRendering {
                         double plusValue = 0d;
                         if (errorBar != null && !point.imethod_0()) {
                             switch (errorBar.Type) {
-                            case ErrorBarType2.ErrorBarType2.Custom:
+                            case ErrorBarKinds.ErrorBarType2.Custom:
                                 double amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0d;
                                 minusValue = amount;
                                 amount = errorBar.PlusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0d;
                                 plusValue = amount;
                                 break;
-                            case ErrorBarType2.ErrorBarType2.FixedValue:
+                            case ErrorBarKinds.ErrorBarType2.FixedValue:
                                 minusValue = errorBar.Amount;
                                 plusValue = minusValue;
                                 break;
-                            case ErrorBarType2.ErrorBarType2.Percentage:
+                            case ErrorBarKinds.ErrorBarType2.Percentage:
                                 minusValue = errorBar.Amount * System.Math.Abs(value) / 100d;
                                 plusValue = minusValue;
                                 break;
@@ -361,17 +361,17 @@ namespace SeriesRendering {
                         float plusLength = 0f;
                         if (errorBar != null) {
                             switch (errorBar.Type) {
-                            case ErrorBarType2.ErrorBarType2.Custom:
+                            case ErrorBarKinds.ErrorBarType2.Custom:
                                 double amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0d;
                                 minusValue = amount;
                                 amount = errorBar.PlusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0d;
                                 plusValue = amount;
                                 break;
-                            case ErrorBarType2.ErrorBarType2.FixedValue:
+                            case ErrorBarKinds.ErrorBarType2.FixedValue:
                                 minusValue = errorBar.Amount;
                                 plusValue = minusValue;
                                 break;
-                            case ErrorBarType2.ErrorBarType2.Percentage:
+                            case ErrorBarKinds.ErrorBarType2.Percentage:
                                 minusValue = errorBar.Amount * System.Math.Abs(value) / 100d;
                                 plusValue = minusValue;
                                 break;

@@ -192,7 +192,7 @@ namespace SeriesRendering
                         {
                             switch (errorBar.Type)
                             {
-                                case ErrorBarType2.ErrorBarType2.Custom:
+                                case ErrorBarKinds.ErrorBarType2.Custom:
                                     // Custom error amounts missing for this index count as 0, so
                                     // short lists leave later points without whiskers.
                                     double amount = errorBar.MinusValue.Count > index ? errorBar.DJrZOS3qk(errorBar.MinusValue[index]) : 0;
@@ -200,11 +200,11 @@ namespace SeriesRendering
                                     amount = errorBar.PlusValue.Count > index ? errorBar.DJrZOS3qk(errorBar.PlusValue[index]) : 0;
                                     plusAmount = amount;
                                     break;
-                                case ErrorBarType2.ErrorBarType2.FixedValue:
+                                case ErrorBarKinds.ErrorBarType2.FixedValue:
                                     minusAmount = errorBar.Amount;
                                     plusAmount = minusAmount;
                                     break;
-                                case ErrorBarType2.ErrorBarType2.Percentage:
+                                case ErrorBarKinds.ErrorBarType2.Percentage:
                                     // Percentage error is taken from this point's own value, not
                                     // from the stacked total.
                                     minusAmount = errorBar.Amount * Math.Abs(value) / 100;
@@ -525,17 +525,17 @@ namespace SeriesRendering
                         {
                             switch (errorBar.Type)
                             {
-                                case ErrorBarType2.ErrorBarType2.Custom:
+                                case ErrorBarKinds.ErrorBarType2.Custom:
                                     double amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0;
                                     minusAmount = amount;
                                     amount = errorBar.PlusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0;
                                     plusAmount = amount;
                                     break;
-                                case ErrorBarType2.ErrorBarType2.FixedValue:
+                                case ErrorBarKinds.ErrorBarType2.FixedValue:
                                     minusAmount = errorBar.Amount;
                                     plusAmount = minusAmount;
                                     break;
-                                case ErrorBarType2.ErrorBarType2.Percentage:
+                                case ErrorBarKinds.ErrorBarType2.Percentage:
                                     minusAmount = errorBar.Amount * Math.Abs(value) / 100;
                                     plusAmount = minusAmount;
                                     break;

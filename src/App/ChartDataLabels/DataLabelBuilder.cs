@@ -158,19 +158,19 @@ namespace App.ChartDataLabels
                 {
                     switch (dropLines.Type)
                     {
-                        case ErrorBarType2.ErrorBarType2.VariableSize:
+                        case ErrorBarKinds.ErrorBarType2.VariableSize:
                             // A variable size bar may hold fewer values than the series has
                             // points. Points past the end of the list get a size of 0.
                             minusSideHeight = (dropLines.MinusValue.Count > i) ? dropLines.GetNormalizeValue(dropLines.MinusValue[i]) : 0;
                             plusSideHeight = (dropLines.PlusValue.Count > i) ? dropLines.GetNormalizeValue(dropLines.PlusValue[i]) : 0;
                             break;
 
-                        case ErrorBarType2.ErrorBarType2.ConstantSize:
+                        case ErrorBarKinds.ErrorBarType2.ConstantSize:
                             minusSideHeight = dropLines.Amount;
                             plusSideHeight = minusSideHeight;
                             break;
 
-                        case ErrorBarType2.ErrorBarType2.Percentage:
+                        case ErrorBarKinds.ErrorBarType2.Percentage:
                             // Percentage bars are sized from the magnitude of the point's own
                             // value, so negative values still give a positive size.
                             minusSideHeight = dropLines.Amount * (Math.Abs(seriesValue.XValue)) / 100;
@@ -208,17 +208,17 @@ namespace App.ChartDataLabels
                 {
                     switch (minorDropLines.Type)
                     {
-                        case ErrorBarType2.ErrorBarType2.VariableSize:
+                        case ErrorBarKinds.ErrorBarType2.VariableSize:
                             minusSideHeight = (minorDropLines.MinusValue.Count > i) ? minorDropLines.GetNormalizeValue(minorDropLines.MinusValue[i]) : 0;
                             plusSideHeight = (minorDropLines.PlusValue.Count > i) ? minorDropLines.GetNormalizeValue(minorDropLines.PlusValue[i]) : 0;
                             break;
 
-                        case ErrorBarType2.ErrorBarType2.ConstantSize:
+                        case ErrorBarKinds.ErrorBarType2.ConstantSize:
                             minusSideHeight = minorDropLines.Amount;
                             plusSideHeight = minusSideHeight;
                             break;
 
-                        case ErrorBarType2.ErrorBarType2.Percentage:
+                        case ErrorBarKinds.ErrorBarType2.Percentage:
                             minusSideHeight = minorDropLines.Amount * (Math.Abs(seriesValue.YValue)) / 100;
                             plusSideHeight = minusSideHeight;
                             break;

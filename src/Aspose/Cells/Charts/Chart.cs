@@ -1330,7 +1330,7 @@ namespace Aspose.Cells.Charts
         {
             if (errorBar == null || errorBar.Type == ErrorBarType.StDev || errorBar.Type == ErrorBarType.StError)
                 return;
-            target.Type = ByName(errorBar.Type, ErrorBarType2.ErrorBarType2.FixedValue);
+            target.Type = ByName(errorBar.Type, ErrorBarKinds.ErrorBarType2.FixedValue);
             target.DisplayType = ByName(errorBar.DisplayType, ErrorBarEnds.ErrorBarDisplayType2.None);
             target.Amount = errorBar.Amount;
             if (errorBar.Type == ErrorBarType.Custom)

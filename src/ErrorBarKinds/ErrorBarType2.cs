@@ -1,4 +1,4 @@
-namespace ErrorBarType2
+namespace ErrorBarKinds
 {
     /// <summary>
     /// How the length of an error bar is given: by a value per point, by one fixed amount, or by a

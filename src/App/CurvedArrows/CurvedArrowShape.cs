@@ -1,15 +1,15 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace App.Charting3
+namespace App.CurvedArrows
 {
     /// <summary>
     /// This shape is drawn entirely from declarative tables: adjustments, guides, placements,
     /// bounds and path programs. Only Paint holds any logic.
     /// </summary>
-    internal class ChartSeries : EngineCore.ShapeBase
+    internal class CurvedArrowShape : EngineCore.ShapeBase
     {
-        internal ChartSeries(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
+        internal CurvedArrowShape(RenderTargets.RenderContext context, float x, float y, Styling4.ShapeStyle style) : base(context, x, y, style)
         {
         }
 
