@@ -45,7 +45,7 @@ namespace Sorting
 				// The style is copied into a new Style rather than shared, so later edits to the
 				// source's style do not reach this rule; a null source style leaves this one
 				// unchanged.
-				this.style = new Style(this.sorter.TeFC93LJU.Worksheets);
+				this.style = new Style(this.sorter.OwnerWorkbook.Worksheets);
 				this.style.Copy(source.style);
 			}
 			this.iconSetType = source.iconSetType;

@@ -84,7 +84,7 @@ namespace SpreadsheetTableReading
                 {
                     if (a.LocalName == FeatureFlags.IUuZohKNx(553766))
                     {
-                        table.JFlQ0hnlC(EnumConverters.ParseInvariantInt(a.Value));
+                        table.SetId(EnumConverters.ParseInvariantInt(a.Value));
                     }
                     else
                     {
@@ -115,7 +115,7 @@ namespace SpreadsheetTableReading
                             {
                                 if (a.LocalName == FeatureFlags.IUuZohKNx(553852))
                                 {
-                                    table.method_49(EnumConverters.ParseInvariantInt(a.Value));
+                                    table.SetHeaderRowCount(EnumConverters.ParseInvariantInt(a.Value));
                                 }
                                 else
                                 {
@@ -362,7 +362,7 @@ namespace SpreadsheetTableReading
         [MarkerAttribute(true)]
         private void ReadTableColumns(XmlTextReader a)
         {
-            table.xQcmiNRFb(new ListColumnCollection(table));
+            table.SetListColumns(new ListColumnCollection(table));
             if (a.IsEmptyElement)
             {
                 a.Skip();
@@ -516,7 +516,7 @@ namespace SpreadsheetTableReading
                             }
                             // The flag is false when the attribute is absent, and otherwise comes
                             // from its truthy value.
-                            listColumn.Y6Y1cDlcL(str, isTotalLabel);
+                            listColumn.SetCalculatedFormula(str, isTotalLabel);
                         }
                         else
                         {
@@ -543,7 +543,7 @@ namespace SpreadsheetTableReading
                                     {
                                         isTotalFunction = EnumConverters.IsTruthyFlag(attribute3);
                                     }
-                                    listColumn.TV8DclYCZ(str2, isTotalFunction);
+                                    listColumn.SetTotalsRowFormula(str2, isTotalFunction);
                                 }
                                 else
                                 {

@@ -117,8 +117,8 @@ namespace TableFeatureRecords
 		{
 			int fieldId = column.FieldId > 0 ? column.FieldId : index + 1;
 			Array.Copy(BitConverter.GetBytes(fieldId), 0, bzz, offset, 4);
-			Array.Copy(BitConverter.GetBytes(column.mLd9dZQfH), 0, bzz, offset + 4, 4);
-			Array.Copy(BitConverter.GetBytes(column.wxtiSYFTW), 0, bzz, offset + 8, 4);
+			Array.Copy(BitConverter.GetBytes(column.DataType), 0, bzz, offset + 4, 4);
+			Array.Copy(BitConverter.GetBytes(column.XmlDataType), 0, bzz, offset + 8, 4);
 			bzz[offset + 12] = (byte)column.TotalsCalculation;
 			Array.Copy(BitConverter.GetBytes(-1), 0, bzz, offset + 20, 4);
 			// Only the blocks written here keep their flags.

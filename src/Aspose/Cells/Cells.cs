@@ -767,7 +767,7 @@ namespace Aspose.Cells
 
         public void SetStandardWidth(double width)
         {
-            this.columns.k1TnMVgxq(width);
+            this.columns.SetStandardWidthInCharacters(width);
         }
 
         internal void wS0Ku9AWC(double width)

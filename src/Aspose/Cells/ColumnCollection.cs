@@ -135,7 +135,7 @@ namespace Aspose.Cells
 
 		internal void SetDefaultWidth(double width)
 		{
-			k1TnMVgxq(width);
+			SetStandardWidthInCharacters(width);
 		}
 
 		/// <summary>
@@ -146,7 +146,7 @@ namespace Aspose.Cells
 			return this.standardWidth;
 		}
 
-		internal void k1TnMVgxq(double width)
+		internal void SetStandardWidthInCharacters(double width)
 		{
 			this.standardWidth = width;
 			this.isStandardWidthSet = true;

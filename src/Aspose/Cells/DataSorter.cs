@@ -26,7 +26,7 @@ namespace Aspose.Cells
 			this.workbook = workbook;
 		}
 
-		internal Workbook TeFC93LJU
+		internal Workbook OwnerWorkbook
 		{
 			get { return this.workbook; }
 		}

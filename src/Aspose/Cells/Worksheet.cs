@@ -1188,7 +1188,7 @@ namespace Aspose.Cells
 			return this.background;
 		}
 
-		internal void method_48(System.Collections.ArrayList records)
+		internal void SetBackgroundRecords(System.Collections.ArrayList records)
 		{
 			this.background = records;
 		}

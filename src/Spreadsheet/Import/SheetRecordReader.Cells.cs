@@ -489,7 +489,7 @@ namespace Spreadsheet.Import
                 {
                     width = ((double)num) / 12.0;
                 }
-                cells.Columns.k1TnMVgxq(width);
+                cells.Columns.SetStandardWidthInCharacters(width);
             }
             recordId = reader.ReadUInt16(headerBuffer);
             if (recordId == 0x200)

@@ -429,7 +429,7 @@ namespace Spreadsheet.Import
 						throw new IOException(Resources2.FeatureFlags.IUuZohKNx(376748));
 				}
 			}
-			currentSheet.method_48(al);
+			currentSheet.SetBackgroundRecords(al);
 			
 		}
 

@@ -78,7 +78,7 @@ namespace Spreadsheet.Import
             }
             else
             {
-               listObject.JFlQ0hnlC(BitConverter.ToInt32(recordData, offset + 4));
+               listObject.SetId(BitConverter.ToInt32(recordData, offset + 4));
                listObject.method_16(BitConverter.ToUInt32(recordData, offset + 28));
                if ((listObject.method_15() & 2u) != 0u)
                {
@@ -106,10 +106,10 @@ namespace Spreadsheet.Import
                {
                   ListColumn column = new ListColumn(listObject.ListColumns);
                   listObject.ListColumns.dwq(column);
-                  column.H37xZ17uX(columnIndex);
+                  column.SetIndex(columnIndex);
                   column.FieldId = BitConverter.ToInt32(recordData, offset);
-                  column.mLd9dZQfH = BitConverter.ToInt32(recordData, offset + 4);
-                  column.wxtiSYFTW = BitConverter.ToInt32(recordData, offset + 8);
+                  column.DataType = BitConverter.ToInt32(recordData, offset + 4);
+                  column.XmlDataType = BitConverter.ToInt32(recordData, offset + 8);
                   column.qsO84013m((TotalsCalculation)recordData[offset + 12]);
                   int firstStyleLength = BitConverter.ToInt32(recordData, offset + 16);
                   Convert.ToInt32(BitConverter.ToInt32(recordData, offset + 20));
@@ -121,7 +121,7 @@ namespace Spreadsheet.Import
                   column.RVdZsGCj1(ReadBiffString(recordData, ref offset));
                   if (!listObject.method_21())
                   {
-                     column.bYtu6etoX(ReadBiffString(recordData, ref offset));
+                     column.SetCaption(ReadBiffString(recordData, ref offset));
                   }
                   if (firstStyleLength > 0)
                   {
@@ -171,7 +171,7 @@ namespace Spreadsheet.Import
                      offset += 4;
                      if ((valueFlags & 16u) != 0u)
                      {
-                        switch (column.mLd9dZQfH)
+                        switch (column.DataType)
                         {
                            case 1:
                            case 11:

@@ -216,7 +216,7 @@ namespace Spreadsheet.Import
                             for (int index = 0; index < this.worksheets.Count; index++)
                             {
                                 Cells sheetCells = this.worksheets[index].Cells;
-                                sheetCells.Columns.k1TnMVgxq(columnWidth);
+                                sheetCells.Columns.SetStandardWidthInCharacters(columnWidth);
                             }
                             WorkbookStateHost.WorkbookImportState.qWOZlsBCN();
                             return;

@@ -74,10 +74,10 @@ namespace Spreadsheet.XlsbTableImport
             int sourceType = BitConverter.ToInt32(recordData, 16);
             table.method_14(AVZTB55ExSpFa9JBJLb.EnumConverter.SF9q1prHW(sourceType));
             int tableId = BitConverter.ToInt32(recordData, 20);
-            table.JFlQ0hnlC(tableId);
+            table.SetId(tableId);
             int headerRowCount = BitConverter.ToInt32(recordData, 24);
             if (headerRowCount != 0)
-                table.method_49(headerRowCount);
+                table.SetHeaderRowCount(headerRowCount);
             byte flags = recordData[32];
             table.method_20((flags & 1) == 0 ? false : true);
             table.method_22((flags & 2) == 0 ? false : true);
@@ -110,7 +110,7 @@ namespace Spreadsheet.XlsbTableImport
             if (Resources2.FeatureFlags.iew(18564))
                 return;
             recordData = loader.ReadRecordBytes(reader);
-            table.xQcmiNRFb(new Aspose.Cells.Tables.ListColumnCollection(table));
+            table.SetListColumns(new Aspose.Cells.Tables.ListColumnCollection(table));
             int index = 0;
             while ((recordType = reader.ReadPackedInt()) != 346)
             {
@@ -146,7 +146,7 @@ namespace Spreadsheet.XlsbTableImport
             column.NuKp7841G[2] = BitConverter.ToInt32(recordData, 16);
             column.method_22(BitConverter.ToInt32(recordData, 20));
             string caption = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.eekRPfKlg(recordData, ref offset);
-            column.bYtu6etoX(caption);
+            column.SetCaption(caption);
             column.RVdZsGCj1(caption);
             string totalsLabel = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.eekRPfKlg(recordData, ref offset);
             column.method_17(totalsLabel);

@@ -72,7 +72,7 @@ namespace WelsaTor.Tests.Engine
             table.I6OuiW0yj(2);
             table.RinRDDIue(5);
             table.AOL92bmbO(3);
-            table.JFlQ0hnlC(7);
+            table.SetId(7);
             table.UFMl8KZNp("Table1");
             table.DisplayName = "Sales";
             table.TableStyleName = "TableStyleMedium2";

@@ -24,8 +24,8 @@ namespace Aspose.Cells.Tables
 		internal int FieldId;
 
 		// The data type and the XML data type of the column's field, as stored.
-		internal int mLd9dZQfH;
-		internal int wxtiSYFTW;
+		internal int DataType;
+		internal int XmlDataType;
 
 		// The stored flags of the column's field.
 		internal uint MRake5G1l;
@@ -65,7 +65,7 @@ namespace Aspose.Cells.Tables
 			name = value;
 		}
 
-		internal void bYtu6etoX(string value)
+		internal void SetCaption(string value)
 		{
 			caption = value;
 		}
@@ -75,7 +75,7 @@ namespace Aspose.Cells.Tables
 			return index;
 		}
 
-		internal void H37xZ17uX(int value)
+		internal void SetIndex(int value)
 		{
 			index = value;
 		}
@@ -141,13 +141,13 @@ namespace Aspose.Cells.Tables
 			return isArrayFormula;
 		}
 
-		internal void Y6Y1cDlcL(string formula, bool isArray)
+		internal void SetCalculatedFormula(string formula, bool isArray)
 		{
 			calculatedFormula = formula;
 			isArrayFormula = isArray;
 		}
 
-		internal void TV8DclYCZ(string formula, bool isArray)
+		internal void SetTotalsRowFormula(string formula, bool isArray)
 		{
 			totalsRowFormula = formula;
 			isArrayFormula = isArrayFormula || isArray;
@@ -188,8 +188,8 @@ namespace Aspose.Cells.Tables
 			totalsRowFormula = source.totalsRowFormula;
 			isArrayFormula = source.isArrayFormula;
 			FieldId = source.FieldId;
-			mLd9dZQfH = source.mLd9dZQfH;
-			wxtiSYFTW = source.wxtiSYFTW;
+			DataType = source.DataType;
+			XmlDataType = source.XmlDataType;
 			MRake5G1l = source.MRake5G1l;
 			NuKp7841G = (int[])source.NuKp7841G.Clone();
 			KEHb4f35h = source.KEHb4f35h == null ? null : (byte[])source.KEHb4f35h.Clone();

@@ -105,7 +105,7 @@ namespace Aspose.Cells.Tables
 
 		public ListColumnCollection ListColumns => listColumns;
 
-		internal void xQcmiNRFb(ListColumnCollection columns)
+		internal void SetListColumns(ListColumnCollection columns)
 		{
 			listColumns = columns;
 		}
@@ -133,7 +133,7 @@ namespace Aspose.Cells.Tables
 			return id;
 		}
 
-		internal void JFlQ0hnlC(int tableId)
+		internal void SetId(int tableId)
 		{
 			id = tableId;
 		}
@@ -311,7 +311,7 @@ namespace Aspose.Cells.Tables
 			return headerRowCount;
 		}
 
-		internal void method_49(int count)
+		internal void SetHeaderRowCount(int count)
 		{
 			headerRowCount = count;
 		}
