@@ -158,7 +158,7 @@ namespace ArrowShapes
 				headDepth = bounds.Width * 2630f / 21600f;
 				barInset = bounds.Height * 8193f / 21600f;
 				break;
-			// With four adjustments the values are taken purely by position, and method_0 is not
+			// With four adjustments the values are taken purely by position, and GetId is not
 			// checked.
 			case 4:
 				sideInset = bounds.Width * (Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600f);

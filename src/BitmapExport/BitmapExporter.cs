@@ -215,7 +215,7 @@ namespace BitmapExport
 			{
 				stream.Seek(0L, global::System.IO.SeekOrigin.Begin);
 				global::System.Drawing.Image image = global::System.Drawing.Image.FromStream(stream);
-				// Example: a 1000 px metafile with dso at 96 dpi and 150 requested gives 1000 ×
+				// Example: a 1000 px metafile with graphics at 96 dpi and 150 requested gives 1000 ×
 				// 150 / 96 + 0.5, which is 1562 after truncation.
 				int width = (int)(image.Width * imageOrPrintOptions.HorizontalResolution / graphics.DpiX + 0.5f);
 				int height = (int)(image.Height * imageOrPrintOptions.VerticalResolution / graphics.DpiY + 0.5f);

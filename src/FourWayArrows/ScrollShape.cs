@@ -207,7 +207,7 @@ namespace FourWayArrows
                     }
                     break;
                 // With four adjustments, position alone decides the mapping. Index 0 feeds l/s, 1
-                // feeds t/q, 2 feeds c1/m and 3 feeds hypotenuse/i, and method_0() is not checked.
+                // feeds t/q, 2 feeds c1/m and 3 feeds hypotenuse/i, and GetId() is not checked.
                 case 4:
                     l = a.Height * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);
                     s = a.Width * ((float)Convert.ToSingle(((ShapeAdjustment)RenderContext.ShapeAdjustments.Values[0]).GetValue()) / 21600.0f);

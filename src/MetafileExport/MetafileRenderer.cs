@@ -67,7 +67,7 @@ namespace MetafileExport
 					else
 						metafile = new global::System.Drawing.Imaging.Metafile(outputStream, hdc, new global::System.Drawing.RectangleF(0f, 0f, width, height), global::System.Drawing.Imaging.MetafileFrameUnit.Pixel, MetafileType);
 					graphics = global::System.Drawing.Graphics.FromImage(metafile);
-					// The measurer wraps dso, so text is measured against the metafile's own
+					// The measurer wraps graphics, so text is measured against the metafile's own
 					// graphics.
 					SetMeasurer(new global::GdiTextMeasure.TextMeasurer(graphics));
 					graphics.FillRectangle(new global::System.Drawing.SolidBrush(global::System.Drawing.Color.Empty), 0, 0, width, height);

@@ -56,7 +56,7 @@ namespace PentagonTags {
         internal override void Paint() {
             aly.ResetTransform();
             System.Drawing.RectangleF rectTextBoundings = ama.method_7();
-            // When method_0 returns false, the text box shrinks by half the value from uqfc7CLWq
+            // When IsNone returns false, the text box shrinks by half the value from GetWidth
             // on every side, so text stays inside that edge.
             if (!(ama.VyWqTodJk().IsNone())) {
                 rectTextBoundings.Inflate(-(ama.VyWqTodJk().GetWidth() / 2f), -(ama.VyWqTodJk().GetWidth() / 2f));

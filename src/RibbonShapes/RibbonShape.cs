@@ -20,7 +20,7 @@ namespace RibbonShapes {
             float headAdjust = 0f;
             float shaftAdjust = 0f;
             // Adjustment values are in a 0..21600 coordinate space, so each is divided by 21600
-            // and scaled by width or height. Each slot is identified by its method_0 code (327,
+            // and scaled by width or height. Each slot is identified by its GetId code (327,
             // 328 or 329); a slot that is missing takes the fixed default fraction instead.
             switch (ama.X0wN7CuYMH.Values.Count) {
                 default:

@@ -68,7 +68,7 @@ namespace Wedge8Shapes
                 labelBounds.Width -= innerRadius;
                 labelBounds.Height -= innerRadius;
                 // VyWqTodJk() is the object FrameShape builds its outline pen from. Unless
-                // method_0() is true, half of uqfc7CLWq() is taken off each side.
+                // IsNone() is true, half of GetWidth() is taken off each side.
                 if (!RenderContext.VyWqTodJk().IsNone()) labelBounds.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2), -(RenderContext.VyWqTodJk().GetWidth() / 2));
                 var indent = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
                 switch (RenderContext.HyDCShUaW()) {

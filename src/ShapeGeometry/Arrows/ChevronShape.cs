@@ -78,7 +78,7 @@ namespace ShapeGeometry.Arrows
         {
             Canvas.ResetTransform();
             RectangleF textBounds = RenderContext.method_7();
-            // When method_0 is false, the text area shrinks by half of uqfc7CLWq on every side, so
+            // When IsNone is false, the text area shrinks by half of GetWidth on every side, so
             // text clears the stroke.
             if (!RenderContext.VyWqTodJk().IsNone())
             {

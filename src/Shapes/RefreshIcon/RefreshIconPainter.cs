@@ -32,7 +32,7 @@ namespace Shapes.RefreshIcon
       GraphicsPath graphicsPath = new GraphicsPath();
       graphicsPath.AddEllipse(rectangleF);
       Brush brush = GraphicsHelper.CreatePathBrush(ama.alj(), graphicsPath);
-      // The fill and the strokes are each skipped when their style reports method_0.
+      // The fill and the strokes are each skipped when their style reports none.
       if (!ama.alj().IsUnfilled())
         aly.FillEllipse(brush, rectangleF);
       if (!ama.VyWqTodJk().IsNone())
