@@ -60,11 +60,11 @@ namespace Checksums
             }
         }
 
-        internal void Update(byte[] a)
+        internal void Update(byte[] data)
         {
-            for (int i = 0; i < a.Length; i++)
+            for (int i = 0; i < data.Length; i++)
             {
-                byte value = a[i];
+                byte value = data[i];
                 // The top byte of the state, XORed with the input byte, picks the table entry; the
                 // result is always between 0 and 255.
                 uint tableIndex = this.crc;
