@@ -290,19 +290,19 @@ namespace DigitalSigning
         /// </summary>
         string CreateBase64String (byte[] bytes)
         {
-            string str = Convert.ToBase64String(bytes);
-            string rt = "";
+            string base64 = Convert.ToBase64String(bytes);
+            string result = "";
             while (true)
             {
-                string newline = str.Substring(0, Math.Min (72, str.Length));
-                rt += Resources2.FeatureFlags.GetString(289348) + newline;
+                string newline = base64.Substring(0, Math.Min (72, base64.Length));
+                result += Resources2.FeatureFlags.GetString(289348) + newline;
                 // When the length is an exact multiple of 72, the loop runs once more with an
                 // empty remainder and appends a separator with no text.
                 if (newline.Length < 72)
                     break;
-                str = str.Substring(72);
+                base64 = base64.Substring(72);
             }
-            return rt;
+            return result;
         }
 
         App.Markup.Element.ElementNode CreateSignatureValue (DigitalSignature sig,  App.Markup.Element.ElementNode dih)
@@ -378,7 +378,7 @@ namespace DigitalSigning
             return new App.Markup.Element.ElementNode(Resources2.FeatureFlags.GetString(290482), s);
 
         }
-        App.Markup.Stamp.TimestampNode CreateSignature(ez.PackageArchive d)
+        App.Markup.Stamp.TimestampNode CreateSignature(ez.PackageArchive package)
         {
             App.Markup.Stamp.TimestampNode signatureXML_document = new App.Markup.Stamp.TimestampNode(Resources2.FeatureFlags.GetString(290506));
             int count = 0;
@@ -389,7 +389,7 @@ namespace DigitalSigning
                 count++;
 
                 App.Templating.XmlPageLoader signatureHeaderNode = new App.Templating.XmlPageLoader(Resources2.FeatureFlags.GetString(290540) + count + Resources2.FeatureFlags.GetString(290580));
-                signatureHeaderNode.AddChild(SignatureObject(d, sig, count));
+                signatureHeaderNode.AddChild(SignatureObject(package, sig, count));
                 signatureXML_document.AddChild(signatureHeaderNode);
             }
 
@@ -405,12 +405,12 @@ namespace DigitalSigning
             {                
                 // A detail entry is added only when the pattern matches with exactly two capture
                 // groups; other parts add nothing to the qualifying properties.
-                Match m = signatureNamePattern.Match(((App.Markup.Core.MarkupNode)sb).Text);
-                if (m.Groups.Count == 3)
+                Match match = signatureNamePattern.Match(((App.Markup.Core.MarkupNode)sb).Text);
+                if (match.Groups.Count == 3)
                 {
                     // Group 0 is the whole match and group 1 is the first capture.
-                    string signatureName = m.Groups[0].Value;
-                    string signerName = Resources2.FeatureFlags.GetString(290760) + m.Groups [1].Value;
+                    string signatureName = match.Groups[0].Value;
+                    string signerName = Resources2.FeatureFlags.GetString(290760) + match.Groups [1].Value;
                     App.Markup.Empty.EmptyElementNode details = new App.Markup.Empty.EmptyElementNode(Resources2.FeatureFlags.GetString(290770));                 
                     details.Attributes.Add(new App.Markup.Pairs.NamePair(Resources2.FeatureFlags.GetString(290798), signerName));
                     details.Attributes.Add(new App.Markup.Pairs.NamePair(Resources2.FeatureFlags.GetString(290806), Resources2.FeatureFlags.GetString(290818)));
@@ -441,61 +441,61 @@ namespace DigitalSigning
                 return;
             // The input package is read in place; its parts are hashed below before any of them
             // are replaced, so the digests describe the unsigned content.
-            ez.PackageArchive lst = ez.PackageArchive.Open (workbook);
-            MemoryStream ms = new MemoryStream ();
-            Packaging.PackageArchive writerr = new Packaging.PackageArchive(ms);
-            writerr.SetCompression(ArchiveCompression.ArchiveSetting.Deflate);
-            writerr.SetEncoding(ArchiveEntryEncoding.EntryEncoding.Default);
+            ez.PackageArchive package = ez.PackageArchive.Open (workbook);
+            MemoryStream buffer = new MemoryStream ();
+            Packaging.PackageArchive writer = new Packaging.PackageArchive(buffer);
+            writer.SetCompression(ArchiveCompression.ArchiveSetting.Deflate);
+            writer.SetEncoding(ArchiveEntryEncoding.EntryEncoding.Default);
             // Signature parts are built first, then the qualifying properties are appended to the
             // same document, and only then is the document written, so every signature part exists
             // before the manifest and content types are written.
-            App.Markup.Stamp.TimestampNode doc = CreateSignature(lst);
+            App.Markup.Stamp.TimestampNode doc = CreateSignature(package);
             AddQualifyingProperties(doc);
-            App.Markup.Rendering.OutputWriter td = new App.Markup.Rendering.OutputWriter(writerr);
-            doc.Write (td);
-            WriteManifest(doc, lst, writerr);
-            WriteContentTypes(doc, lst, writerr);
-            writerr.Flush();
-            writerr.Finish();
+            App.Markup.Rendering.OutputWriter output = new App.Markup.Rendering.OutputWriter(writer);
+            doc.Write (output);
+            WriteManifest(doc, package, writer);
+            WriteContentTypes(doc, package, writer);
+            writer.Flush();
+            writer.Finish();
             // The memory stream must be rewound after Finish so the reopened archive reads from
             // its first byte.
-            ms.Position = 0;
-            ez.PackageArchive list2 = ez.PackageArchive.Open (ms);
+            buffer.Position = 0;
+            ez.PackageArchive rewritten = ez.PackageArchive.Open (buffer);
 
             // Each entry of the freshly written archive replaces any same-named entry in the
             // original package, so rewritten parts such as the content types supersede the
             // originals while all other original parts stay as they were.
-            foreach (Threading2.ArchiveEntry fl in list2) {
-                if (lst.IndexOf(fl.GetName(), false) >= 0) {
-                    lst.BeginUpdate ();
-                    lst.Remove (fl.GetName ());
-                    lst.CommitUpdate ();
+            foreach (Threading2.ArchiveEntry entry in rewritten) {
+                if (package.IndexOf(entry.GetName(), false) >= 0) {
+                    package.BeginUpdate ();
+                    package.Remove (entry.GetName ());
+                    package.CommitUpdate ();
                 }
-                lst.BeginUpdate ();
-                if (!fl.IsDirectory ()) {
-                    ArchiveEntryCopying.ZipEntryAction QF = new ArchiveEntryCopying.ZipEntryAction (fl, list2) ;
-                    lst.Add (QF, fl.GetName ());
+                package.BeginUpdate ();
+                if (!entry.IsDirectory ()) {
+                    ArchiveEntryCopying.ZipEntryAction copyAction = new ArchiveEntryCopying.ZipEntryAction (entry, rewritten) ;
+                    package.Add (copyAction, entry.GetName ());
                 }
-                lst.CommitUpdate ();
+                package.CommitUpdate ();
             }
-            MemoryStream ms2 = new MemoryStream();
-            lst.Save(ms2);
+            MemoryStream result = new MemoryStream();
+            package.Save(result);
             // The stream is rewound and truncated before the new package is copied in; without
             // SetLength(0) a shorter result would leave stale trailing bytes from the original
             // package.
             workbook.Position = 0;
             workbook.SetLength (0);
-            ms2.WriteTo (workbook);
+            result.WriteTo (workbook);
         }
 
-        void WriteManifest (App.Markup.Stamp.TimestampNode bms, ez.PackageArchive lc, Packaging.PackageArchive writer)
+        void WriteManifest (App.Markup.Stamp.TimestampNode doc, ez.PackageArchive package, Packaging.PackageArchive writer)
         {
             // The manifest is written only when flag 13976 is set, which is the opposite sense
             // from the other flag checks in this class.
             if (Resources2.FeatureFlags.IsSet(13976))
             {
                 App.Templating.XmlPageLoader xmlMan = new App.Templating.XmlPageLoader(Resources2.FeatureFlags.GetString(291310));
-                xmlMan.LoadDocument (lc, Resources2.FeatureFlags.GetString(291336));
+                xmlMan.LoadDocument (package, Resources2.FeatureFlags.GetString(291336));
                 App.Markup.Empty.EmptyElementNode manVersion = new App.Markup.Empty.EmptyElementNode(Resources2.FeatureFlags.GetString(291362));
                 manVersion.Attributes.Add(new App.Markup.Pairs.NamePair(Resources2.FeatureFlags.GetString(291390), Resources2.FeatureFlags.GetString(291398)));
                 manVersion.Attributes.Add(new App.Markup.Pairs.NamePair(Resources2.FeatureFlags.GetString(291408), Resources2.FeatureFlags.GetString(291420)));
@@ -503,8 +503,8 @@ namespace DigitalSigning
                        
                 xmlMan.AttachUniquePath(Resources2.FeatureFlags.GetString(291666), manVersion);
                 
-                App.Markup.Rendering.OutputWriter td = new App.Markup.Rendering.OutputWriter(writer);
-                xmlMan.Write (td);
+                App.Markup.Rendering.OutputWriter output = new App.Markup.Rendering.OutputWriter(writer);
+                xmlMan.Write (output);
             }
         }
 
@@ -561,8 +561,8 @@ namespace DigitalSigning
                     }
                 }
             
-            App.Markup.Rendering.OutputWriter td = new App.Markup.Rendering.OutputWriter(writer);
-            node.Write (td);
+            App.Markup.Rendering.OutputWriter output = new App.Markup.Rendering.OutputWriter(writer);
+            node.Write (output);
          
         }
     }
