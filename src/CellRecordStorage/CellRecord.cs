@@ -212,13 +212,6 @@ namespace CellRecordStorage
 			}
 			return arrayList;
 		}
-		/// <summary>
-		/// The cells of the row, in column order (GetCells).
-		/// </summary>
-		internal ArrayList AiHoroWuP()
-		{
-			return this.GetCells();
-		}
 		internal ArrayList GetValues()
 		{
 			return this.GetCells();

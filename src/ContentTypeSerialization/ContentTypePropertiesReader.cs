@@ -29,7 +29,7 @@ namespace ContentTypeSerialization
                         document=a;
                         // Properties are appended straight into the document's own collection, so
                         // parsed items land in the workbook without a copy step.
-                        properties=document.SHJIextc9.ContentTypeProperties;
+                        properties=document.Workbook.ContentTypeProperties;
                 }
 
                 // Reads the content type properties from the reader into the document.

@@ -210,13 +210,13 @@ namespace ContinueRecordWriting
 				currentBlock[position + 3] = 240;
 				Array.Copy(BitConverter.GetBytes(a.cdc()), 0, currentBlock, position + 4, 4);
 				position += 8;
-				Array.Copy(BitConverter.GetBytes(a.method_0().lnTZfAJch), 0, currentBlock, position, 4);
+				Array.Copy(BitConverter.GetBytes(a.method_0().MaxShapeId), 0, currentBlock, position, 4);
 				position += 4;
 				Array.Copy(BitConverter.GetBytes(a.method_1().Count + 1), 0, currentBlock, position, 4);
 				position += 4;
-				Array.Copy(BitConverter.GetBytes(a.method_0().U3fuH1T01), 0, currentBlock, position, 4);
+				Array.Copy(BitConverter.GetBytes(a.method_0().SavedShapeCount), 0, currentBlock, position, 4);
 				position += 4;
-				Array.Copy(BitConverter.GetBytes(a.method_0().FdBVBjarm), 0, currentBlock, position, 4);
+				Array.Copy(BitConverter.GetBytes(a.method_0().SavedDrawingCount), 0, currentBlock, position, 4);
 				position += 4;
 				foreach (DrawingClusterLinks.LinkEntry t in a.method_1())
 				{

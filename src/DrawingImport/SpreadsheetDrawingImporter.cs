@@ -33,7 +33,7 @@ namespace DrawingImport
 			this.registry = context.Xpqj2LBtv;
 			this.relationships = relationships;
 			this.package = package;
-			this.dpi = this.registry.SHJIextc9.Worksheets.method_75();
+			this.dpi = this.registry.Workbook.Worksheets.method_75();
 			this.drawingDocument = SpreadsheetDrawingImporter.LoadXmlDocument(package, partName);
 		}
 
@@ -64,7 +64,7 @@ namespace DrawingImport
 			// through the rewrite pass below and a second attempt.
 			try
 			{
-				xmlDocument = XmlDocumentLoader.DdjZACZMU(text);
+				xmlDocument = XmlDocumentLoader.Load(text);
 			}
 			catch
 			{
@@ -104,7 +104,7 @@ namespace DrawingImport
 				}
 				try
 				{
-					xmlDocument = XmlDocumentLoader.DdjZACZMU(text);
+					xmlDocument = XmlDocumentLoader.Load(text);
 				}
 				catch
 				{
@@ -302,7 +302,7 @@ namespace DrawingImport
 				// leaves the existing fill or line colour unchanged.
 				if (shape.FillFormat.IsVisible && fillColor != null && fillColor.IndexOf(FeatureFlags.IUuZohKNx(421450)) == -1)
 				{
-					Color color = this.ParseColor(fillColor, this.registry.SHJIextc9.Worksheets);
+					Color color = this.ParseColor(fillColor, this.registry.Workbook.Worksheets);
 					if (!color.IsEmpty)
 					{
 						shape.Fill.Type = FillType.Solid;
@@ -313,7 +313,7 @@ namespace DrawingImport
 				{
 					if (strokeColor != null && strokeColor.IndexOf(FeatureFlags.IUuZohKNx(421466)) == -1)
 					{
-						Color color2 = this.ParseColor(strokeColor, this.registry.SHJIextc9.Worksheets);
+						Color color2 = this.ParseColor(strokeColor, this.registry.Workbook.Worksheets);
 						if (!color2.IsEmpty)
 						{
 							shape.LineFormat.ForeColor = color2;
@@ -585,7 +585,7 @@ namespace DrawingImport
 				{
 					oleObject.dvoIq65sW(System.IO.Path.GetFileName(packagePartName), true, true);
 				}
-				this.registry.SHJIextc9.ati.C5vRwEIiY.Add(System.IO.Path.GetFileName(packagePartName));
+				this.registry.Workbook.ati.C5vRwEIiY.Add(System.IO.Path.GetFileName(packagePartName));
 			}
 			if (oleEntry.umU8XMI4o != null)
 			{
@@ -619,7 +619,7 @@ namespace DrawingImport
 			oleEntries.Remove(oleEntry);
 			if (imagePartName != null)
 			{
-				this.registry.SHJIextc9.ati.mJSUNv6uL.Add(System.IO.Path.GetFileName(imagePartName));
+				this.registry.Workbook.ati.mJSUNv6uL.Add(System.IO.Path.GetFileName(imagePartName));
 			}
 			return oleObject;
 		}
@@ -1054,7 +1054,7 @@ namespace DrawingImport
 					{
 						int index = EnumConverters.ParseInvariantInt(color);
 						CellColor paletteColor = new CellColor(false);
-						paletteColor.SetColor(Aspose.Cells.ColorType.RGB, this.registry.SHJIextc9.Worksheets.method_24().GetColorByCode(index).ToArgb());
+						paletteColor.SetColor(Aspose.Cells.ColorType.RGB, this.registry.Workbook.Worksheets.method_24().GetColorByCode(index).ToArgb());
 						textRun.fvd.SetColor(paletteColor);
 					}
 				}

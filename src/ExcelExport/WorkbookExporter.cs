@@ -28,8 +28,6 @@ namespace ExcelExport
 
 		internal ArrayList StyleEntries;
 
-		internal ArrayList InsbQkGEX => this.StyleEntries;
-
 		internal ArrayList SheetHandlers;
 
 		internal CellRangeKind[] StyleKinds;

@@ -70,7 +70,7 @@ namespace HeaderFooterSerialization
 				// When this flag is set, the even-page lists must hold three entries each, like
 				// the odd-page lists. Otherwise the even-page element gets only an attribute and
 				// no sections.
-				if (sheetLayout.r4GmDdaen)
+				if (sheetLayout.DifferentOddEven)
 				{
 					this.WriteSection(Resources2.FeatureFlags.IUuZohKNx(629146), sheetLayout.EvenHeaderCommands[0]);
 					this.WriteSection(Resources2.FeatureFlags.IUuZohKNx(629184), sheetLayout.EvenHeaderCommands[1]);
@@ -109,7 +109,7 @@ namespace HeaderFooterSerialization
 				this.WriteSection(Resources2.FeatureFlags.IUuZohKNx(629578), sheetLayout.FooterCommands[2]);
 				this.writer.WriteEndElement();
 				this.writer.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(629618));
-				if (sheetLayout.r4GmDdaen)
+				if (sheetLayout.DifferentOddEven)
 				{
 					this.WriteSection(Resources2.FeatureFlags.IUuZohKNx(629656), sheetLayout.EvenFooterCommands[0]);
 					this.WriteSection(Resources2.FeatureFlags.IUuZohKNx(629694), sheetLayout.EvenFooterCommands[1]);

@@ -30,13 +30,13 @@ namespace ImageExport
                 if (packager.PictureIds != null && packager.PictureIds.Count > 0)
 				{
 					DrawingCollector collector = new DrawingCollector();
-					collector.LXTuCnwwu(workbook.Worksheets);
+					collector.CollectPictures(workbook.Worksheets);
 					WritePictureEntries(collector, packager.PictureIds, controler);
 				}
 				if (packager.ShapeIds != null && packager.ShapeIds.Count > 0)
 				{
 					DrawingCollector collector2 = new DrawingCollector();
-					collector2.duo(workbook.Worksheets);
+					collector2.CollectShapes(workbook.Worksheets);
 					WritePictureEntries(collector2, packager.ShapeIds, controler);
 				}
 				int num = packager.SheetParts.Count;
@@ -103,17 +103,17 @@ namespace ImageExport
                 int count = charts.Count;
 				for (int i = 0; i < count; i++)
 				{
-					DrawingObject drawing = charts.cZX8gB2sC(i);
+					DrawingObject drawing = charts.GetItem(i);
 					// Drawing i takes its file name from key i + 1, because the table is numbered
 					// from 1. A drawing with no data or no key is skipped, and that number stays
 					// unused.
-					if (drawing.ncvNJrB6V() != null && chartfilename.ContainsKey(i + 1))
+					if (drawing.GetImageData() != null && chartfilename.ContainsKey(i + 1))
 					{
 						string filename = (string)chartfilename[i + 1];
 						string text = FeatureFlags.IUuZohKNx(431758) + filename;
 						ArchiveEntry entry = controler.kuhuTsZSe(text);
 						entry.method_5(DateTime.Now);
-						controler.Write(drawing.ncvNJrB6V(), 0, drawing.ncvNJrB6V().Length);
+						controler.Write(drawing.GetImageData(), 0, drawing.GetImageData().Length);
 						controler.Flush();
 					}
 				}

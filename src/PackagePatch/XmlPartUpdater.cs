@@ -27,7 +27,7 @@ namespace PackagePatch
             ez.PackageArchive dir = worksheet.DH6604WKh.Archive;
             Threading2.ArchiveEntry en = dir.f60nenXeL(displayName);
             Stream ins = dir.CTA6OEGO5(en);
-            xmldoc = XmlHelpers.XmlDocumentLoader.g5yuDPmeE(ins);
+            xmldoc = XmlHelpers.XmlDocumentLoader.Load(ins);
             ins.Close();
             // References must be reset before saving, or the copied part keeps its old names.
             ResetReferences();

@@ -1094,7 +1094,7 @@ namespace PivotStyling
 			Pivot.Cache.PivotTableData cache = pivotTable.CacheData;
 			if (field == null || cache == null || field.KYbv85kHv == null || position < 0 || position >= field.KYbv85kHv.Count)
 				return ErrorValues2.ErrorValue.Ref;
-			int index = ((Pivot.Cache.ItemRef)field.KYbv85kHv[position]).eer;
+			int index = ((Pivot.Cache.ItemRef)field.KYbv85kHv[position]).FieldIndex;
 			PivotCacheFields.PivotCacheField referenced = index < cache.Fields.Count ? cache.Fields[index] as PivotCacheFields.PivotCacheField : null;
 			if (referenced == null)
 				return ErrorValues2.ErrorValue.Ref;

@@ -140,7 +140,7 @@ namespace PivotStyling
 				axisFieldType = pivotTable.DataPseudoField.Axis;
 				axisPosition = pivotTable.DataPseudoField.Position;
 			}
-			if ((pivotTable.CacheData.DTE08SAoc != null) && (pivotTable.CacheData.DTE08SAoc.Count != 0))
+			if ((pivotTable.CacheData.Fields != null) && (pivotTable.CacheData.Fields.Count != 0))
 			{
 				for (int i = 0; i < pivotTable.RowFields.Count; i++)
 				{

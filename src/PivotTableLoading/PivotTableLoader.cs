@@ -48,8 +48,8 @@ namespace PivotTableLoading
 			loader=workbookLoader;
 			registry=worksheetRegistry;
 			entryName=name;
-			pivotTables=worksheetRegistry.SHJIextc9.Worksheets.method_89();
-			workbook = worksheetRegistry.SHJIextc9;
+			pivotTables=worksheetRegistry.Workbook.Worksheets.method_89();
+			workbook = worksheetRegistry.Workbook;
 			cacheId = id ;
 			archive = packageArchive ;
 			sourceFormula = formula;
@@ -214,7 +214,7 @@ namespace PivotTableLoading
 			// A negative range count would fail the array allocation, so it is rejected as invalid
 			// data first.
 			EnsureValidRecord(kk >= 0);
-			pivotTable.MeqwicW1n = new int[kk][];
+			pivotTable.PageItemIndexes = new int[kk][];
 			do
 			{
 				recordType = reader.ReadPackedInt();
@@ -249,12 +249,12 @@ namespace PivotTableLoading
 		private void ReadRange(ArrayList areas, int index)
 		{
 			buffer=loader.ReadRecordBytes(reader);
-			EnsureValidRecord(index >= 0 && index < pivotTable.MeqwicW1n.Length);
-			pivotTable.MeqwicW1n[index] = new int[4];
-			pivotTable.MeqwicW1n[index][0] = BitConverter.ToInt32(buffer, 0);
-			pivotTable.MeqwicW1n[index][1] = BitConverter.ToInt32(buffer, 4);
-			pivotTable.MeqwicW1n[index][2] = BitConverter.ToInt32(buffer, 8);
-			pivotTable.MeqwicW1n[index][3] = BitConverter.ToInt32(buffer, 12);
+			EnsureValidRecord(index >= 0 && index < pivotTable.PageItemIndexes.Length);
+			pivotTable.PageItemIndexes[index] = new int[4];
+			pivotTable.PageItemIndexes[index][0] = BitConverter.ToInt32(buffer, 0);
+			pivotTable.PageItemIndexes[index][1] = BitConverter.ToInt32(buffer, 4);
+			pivotTable.PageItemIndexes[index][2] = BitConverter.ToInt32(buffer, 8);
+			pivotTable.PageItemIndexes[index][3] = BitConverter.ToInt32(buffer, 12);
 			byte b1 = buffer[16];
 			bool isNameSource=((b1 & 1)==1);
 
@@ -411,7 +411,7 @@ namespace PivotTableLoading
 			int count = BitConverter.ToInt32( buffer , 0 );
 			// When jusaUFr7B is set, only one slot is allocated regardless of the declared count,
 			// so a second 211 record fails the index check.
-			if(!pivotTable.jusaUFr7B)
+			if(!pivotTable.AutoPageFields)
 			{
 				EnsureValidRecord(count >= 0);
 				pivotTable.ItemNames = new string[count][];

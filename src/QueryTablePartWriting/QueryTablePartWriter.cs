@@ -30,7 +30,7 @@ namespace QueryTablePartWriting
             XmlDocument document;
             using (Stream stream = archive.OpenEntry(entry))
             {
-                document = XmlHelpers.XmlDocumentLoader.g5yuDPmeE(stream);
+                document = XmlHelpers.XmlDocumentLoader.Load(stream);
             }
             XmlElement root = document.DocumentElement;
             root.SetAttribute("adjustColumnWidth", App.CellFormatting.EnumConverters.FormatInt(queryTable.AdjustColumnWidth ? 1 : 0));

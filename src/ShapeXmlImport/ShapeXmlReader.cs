@@ -32,7 +32,7 @@ namespace ShapeXmlImport
             this.chart = chart;
             this.references = references;
             worksheetRegistry = context.Xpqj2LBtv;
-			workbook = worksheetRegistry.SHJIextc9;
+			workbook = worksheetRegistry.Workbook;
 
         }
         /// <summary>
@@ -45,7 +45,7 @@ namespace ShapeXmlImport
             Runtime3.Bootstrap.Initialize();
             this.references = references;
             worksheetRegistry = context.Xpqj2LBtv;
-			workbook = worksheetRegistry.SHJIextc9;
+			workbook = worksheetRegistry.Workbook;
 
         }
         internal void ReadAreaFormat(XmlTextReader reader, object data)
@@ -745,7 +745,7 @@ namespace ShapeXmlImport
                     // Substring throw ArgumentOutOfRangeException, and nothing here catches it.
                     String entryName = Resources2.FeatureFlags.IUuZohKNx(489162)
                                 + reference.Path.Substring(3);
-                    ez.PackageArchive archive = worksheetRegistry.SHJIextc9.ati.f60nenXeL.Obo86LMKT;
+                    ez.PackageArchive archive = worksheetRegistry.Workbook.ati.f60nenXeL.Obo86LMKT;
                     Threading2.ArchiveEntry archiveEntry =
                         archive.f60nenXeL(entryName);
                     System.IO.Stream stream = archive.CTA6OEGO5(archiveEntry);
@@ -759,7 +759,7 @@ namespace ShapeXmlImport
                     texture.ImageData = data;
                     // The file name without its folder is added to a list on the workbook object,
                     // after the bytes have been read into the texture.
-                    worksheetRegistry.SHJIextc9.ati.mJSUNv6uL.Add(System.IO.Path.GetFileName(reference.Path));
+                    worksheetRegistry.Workbook.ati.mJSUNv6uL.Add(System.IO.Path.GetFileName(reference.Path));
                 }
             }
 

@@ -78,7 +78,7 @@ namespace SharedStringRecords
 		internal void WriteRecord(CellRecordStorage.CellRecord cellRecord)
 		{
 			if(Resources2.FeatureFlags.iew(0x184C)) return;
-			ArrayList dt= cellRecord.AiHoroWuP();
+			ArrayList dt= cellRecord.GetCells();
 
 			remainingSize = CalculateRecordSize(cellRecord,dt);
 

@@ -72,11 +72,6 @@ namespace SheetExport
 		}
 
 		/// <summary>
-		/// Whether even pages have their own header and footer.
-		/// </summary>
-		internal bool r4GmDdaen => DifferentOddEven;
-
-		/// <summary>
 		/// The number that the names of the sheet's page styles carry: its position from 1.
 		/// </summary>
 		internal int ZuGUFGrew => Sheet.Index + 1;

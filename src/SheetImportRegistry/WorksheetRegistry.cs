@@ -44,8 +44,6 @@ namespace SheetImportRegistry
         /// </summary>
         internal Workbook Workbook => this.workbook;
 
-        internal Workbook SHJIextc9 => this.workbook;
-
         internal Workbook InnerWorkbook => this.workbook;
 
         /// <summary>

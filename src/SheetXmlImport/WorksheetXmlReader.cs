@@ -271,7 +271,7 @@ namespace SheetXmlImport
                 {
                     if (isCustomWidth)
                         m_Worksheet.Cells.SetColumnWidthPixel(k, 
-                            (int)(column_width * m_BookLoader.SHJIextc9.Worksheets.method_72()));
+                            (int)(column_width * m_BookLoader.Workbook.Worksheets.method_72()));
                 }
 
                 // Columns with no style attribute get style 15 as their default.
@@ -594,7 +594,7 @@ namespace SheetXmlImport
                     if (cellType == Resources2.FeatureFlags.IUuZohKNx(573560) && m_StyleResolver != null)
                     {
                         int index = m_StyleResolver.fep(reader);
-                        m_BookLoader.SHJIextc9.Worksheets.aQXNy8MJqB.t8kuVhJqd(cell, index);
+                        m_BookLoader.Workbook.Worksheets.aQXNy8MJqB.t8kuVhJqd(cell, index);
                     }
                     else
                     {
@@ -627,7 +627,7 @@ namespace SheetXmlImport
             else if (cellType == Resources2.FeatureFlags.IUuZohKNx(573588))
             {
                 int index = EnumConverters.ParseInvariantInt(value);
-                m_BookLoader.SHJIextc9.Worksheets.aQXNy8MJqB.t8kuVhJqd(cell, index);
+                m_BookLoader.Workbook.Worksheets.aQXNy8MJqB.t8kuVhJqd(cell, index);
             }
             else if (cellType == Resources2.FeatureFlags.IUuZohKNx(573594) || cellType == Resources2.FeatureFlags.IUuZohKNx(573604))
             {

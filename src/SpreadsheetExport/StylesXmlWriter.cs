@@ -78,7 +78,7 @@ namespace SpreadsheetExport
         internal void WriteCellStyles()
         {
             // Only styles with no name are written; named styles are skipped here.
-            foreach (StyleInfo.StyleEntry entry in exporter.InsbQkGEX)
+            foreach (StyleInfo.StyleEntry entry in exporter.StyleEntries)
                 if (entry.CellStyle.Name == null)
                     WriteCellStyleEntry(entry);
         }

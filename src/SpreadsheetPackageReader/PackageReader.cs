@@ -16,7 +16,7 @@ namespace SpreadsheetPackageReader
             registry=a;
             // Entries are added to this shared list, which is owned by the registry, so parsed
             // content types stay visible through it after parsing.
-            entries=registry.SHJIextc9.ati.CTA6OEGO5;
+            entries=registry.Workbook.ati.CTA6OEGO5;
         }
         internal static global::Aspose.Cells.FileFormatType DetectFormat(ez.PackageArchive a)
         {
@@ -165,8 +165,8 @@ namespace SpreadsheetPackageReader
                 {
                     if ((b.ToLower().Equals(Resources2.FeatureFlags.IUuZohKNx(417406).ToLower())) || (b.ToLower().Equals(Resources2.FeatureFlags.IUuZohKNx(417514).ToLower()))) 
                     {
-                        registry.SHJIextc9.ati.m3WWAx0NW=true;
-                        registry.SHJIextc9.DeM0DBMsc=global::Aspose.Cells.FileFormatType.Xlsm;
+                        registry.Workbook.ati.m3WWAx0NW=true;
+                        registry.Workbook.DeM0DBMsc=global::Aspose.Cells.FileFormatType.Xlsm;
                     }
                 }
                 else if (b.ToLower().Equals(Resources2.FeatureFlags.IUuZohKNx(417628)))
@@ -176,11 +176,11 @@ namespace SpreadsheetPackageReader
                         // whitespace, because Trim leaves an empty string.
                         if (name[0]=='/')
                             name=name.Substring(1);
-                        registry.SHJIextc9.ati.ayx=name;
+                        registry.Workbook.ati.ayx=name;
                     }
                 
                 if (b.ToLower().Equals(Resources2.FeatureFlags.IUuZohKNx(417704)))
-                    registry.SHJIextc9.ati.XTfsiZBaA=true;
+                    registry.Workbook.ati.XTfsiZBaA=true;
             }
             else
                 throw new global::Aspose.Cells.CellsException(global::Aspose.Cells.ExceptionType.InvalidData,Resources2.FeatureFlags.IUuZohKNx(417854));

@@ -46,7 +46,7 @@ namespace SpreadsheetReading
 
             }
 
-			registry.SHJIextc9.Worksheets.ActiveSheetIndex = activeSheetIndex;
+			registry.Workbook.Worksheets.ActiveSheetIndex = activeSheetIndex;
         }
 
 		private void ReadSheets(XmlTextReader a)
@@ -54,7 +54,7 @@ namespace SpreadsheetReading
 			if (!Resources2.FeatureFlags.iew(22300)) return;
 			// Existing sheets are removed first, so the workbook ends up holding only the sheets
 			// listed here.
-			registry.SHJIextc9.Worksheets.Clear();
+			registry.Workbook.Worksheets.Clear();
 			if (a.IsEmptyElement)
 			{
 				a.Skip();
@@ -103,7 +103,7 @@ namespace SpreadsheetReading
 						// anything missing stops the import.
 						if (sheetName == null || sheetName.Length == 0 || relationId == null || relationId.Length == 0 || sheetId == null)
 							throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.InvalidData, Resources2.FeatureFlags.IUuZohKNx(569808));
-						Aspose.Cells.Worksheet worksheet = registry.SHJIextc9.Worksheets[registry.SHJIextc9.Worksheets.Add()];
+						Aspose.Cells.Worksheet worksheet = registry.Workbook.Worksheets[registry.Workbook.Worksheets.Add()];
 						worksheet.pgyvkqntG(sheetName);
 						if (sheetState != null)
 						{
@@ -141,7 +141,7 @@ namespace SpreadsheetReading
 				return;
 			}
 			a.Read();
-			Aspose.Cells.WorksheetCollection worksheets = registry.SHJIextc9.Worksheets;
+			Aspose.Cells.WorksheetCollection worksheets = registry.Workbook.Worksheets;
 			while (a.NodeType != XmlNodeType.EndElement)
 			{
 				a.MoveToContent();

@@ -275,7 +275,7 @@ namespace SpreadsheetTableReading
                                     {
                                         // A fresh sorter replaces any earlier one, so only the
                                         // last sort element read takes effect.
-                                        table.Wxh5FfbfQ = new DataSorter(registry.SHJIextc9);
+                                        table.Wxh5FfbfQ = new DataSorter(registry.Workbook);
                                         WorksheetXmlReader.ReadSortState(a, table.Wxh5FfbfQ);
                                     }
                                     else

@@ -27,9 +27,9 @@ namespace TableDataImport
         {
             this.registry = registry;
             this.dataName = dataName;
-            this.pivotTables = registry.SHJIextc9.Worksheets.method_89();
+            this.pivotTables = registry.Workbook.Worksheets.method_89();
             this.pivotData = pivotData;
-            this.workbook = registry.SHJIextc9;
+            this.workbook = registry.Workbook;
             this.archive = archive;
         }
 

@@ -114,7 +114,7 @@ namespace ValidationExport
                         xtw.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(665328), App.CellFormatting.EnumConverters.IntToText(ls.GetRowIndex() + 1));
                         if (ls.HasEntries())
                         {
-                            ArrayList arrRowF = ls.AiHoroWuP();
+                            ArrayList arrRowF = ls.GetCells();
                             int rowFNum = arrRowF.Count;
                             for (int row = 0; row < rowFNum; row++)
                             {

@@ -85,7 +85,7 @@ namespace VmlPartExport
             // Loading also detects which templates already exist, so they are not duplicated.
             if (loadExisting)
             {
-                document = SpreadsheetDrawingImporter.LoadXmlDocument(worksheet.DH6604WKh.dxjWqS6XI, worksheet.B4rsHC2m0.Zc4633BiD.VuhPpv3is);
+                document = SpreadsheetDrawingImporter.LoadXmlDocument(worksheet.DH6604WKh.Archive, worksheet.B4rsHC2m0.Zc4633BiD.VuhPpv3is);
                 if (document != null)
                     RemoveObsoleteShapes();
             }

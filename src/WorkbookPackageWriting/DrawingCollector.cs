@@ -18,8 +18,6 @@ namespace WorkbookPackageWriting
             return (DrawingObject)items[index];
         }
 
-        internal DrawingObject cZX8gB2sC(int index) => GetItem(index);
-
         /// <summary>
         /// Collects the pictures of every sheet, sheet by sheet in their order, with their
         /// image data.
@@ -36,8 +34,6 @@ namespace WorkbookPackageWriting
                 }
             }
         }
-
-        internal void LXTuCnwwu(WorksheetCollection worksheets) => CollectPictures(worksheets);
 
         /// <summary>
         /// Collects the shapes other than pictures whose fill is an image, sheet by sheet, with
@@ -63,7 +59,5 @@ namespace WorkbookPackageWriting
                 }
             }
         }
-
-        internal void duo(WorksheetCollection worksheets) => CollectShapes(worksheets);
     }
 }

@@ -22,8 +22,6 @@ namespace WorkbookPackageWriting
         /// </summary>
         internal byte[] GetImageData() => imageData;
 
-        internal byte[] ncvNJrB6V() => imageData;
-
         /// <summary>
         /// The file extension of the image's kind, from its first bytes.
         /// </summary>

@@ -38,12 +38,10 @@ namespace WorkbookPackageWriting {
         internal bool KeepMacros;
         private int m_NextId;
         private ArrayList m_UsedIds;
-        internal PackageArchive Archive;
-
         /// <summary>
         /// The package the workbook was read from, which parts kept as read are loaded from.
         /// </summary>
-        internal PackageArchive dxjWqS6XI => Archive;
+        internal PackageArchive Archive;
         internal ArrayList ImagePaths;
         internal ArrayList OutputParts;
         internal string FileSuffix;

@@ -49,14 +49,14 @@ namespace WorkbookParts
                     Threading2.ArchiveEntry entry = archive.f60nenXeL(workbook.ati.lZVmjYsW0);
                     System.IO.Stream stream = archive.CTA6OEGO5(entry);
 
-                    document = XmlHelpers.XmlDocumentLoader.g5yuDPmeE(stream);
+                    document = XmlHelpers.XmlDocumentLoader.Load(stream);
 
                     stream.Close();
                 }
                 else
                 {
                     String str = BuildDefaultChart();
-                    document = XmlHelpers.XmlDocumentLoader.DdjZACZMU(str);
+                    document = XmlHelpers.XmlDocumentLoader.Load(str);
                 }
             
 			// In both cases the plot area is always rebuilt from the workbook's format nodes, so

@@ -92,7 +92,7 @@ namespace WorkbookXmlExport
             foreach (FormatParser mapItem in this.exporter.Operations)
                 WriteFormat(mapItem);
             StylesXmlWriter excelToXmlReader = new StylesXmlWriter(this.exporter, writer);
-            foreach (StyleEntry namedRange in this.exporter.InsbQkGEX)
+            foreach (StyleEntry namedRange in this.exporter.StyleEntries)
                 if (namedRange.CellStyle.Name != null)
                     excelToXmlReader.WriteCellStyleEntry(namedRange);
             // Shapes from every worksheet are written into the same schema element, one after

@@ -206,7 +206,7 @@ namespace XlsbPivotTables
             PivotField field = new PivotField(this.pivotTable.BaseFields);
             field.Table = this.pivotTable;
             field.SourceFieldIndex = this.pivotTable.BaseFields.Count;
-            if (this.pivotTable.CacheData != null && this.pivotTable.CacheData.ayj != null && field.SourceFieldIndex < this.pivotTable.CacheData.ayj.Count) field.SourceCacheField = (PivotCacheField)this.pivotTable.CacheData.ayj[this.pivotTable.BaseFields.Count];
+            if (this.pivotTable.CacheData != null && this.pivotTable.CacheData.Fields != null && field.SourceFieldIndex < this.pivotTable.CacheData.Fields.Count) field.SourceCacheField = (PivotCacheField)this.pivotTable.CacheData.Fields[this.pivotTable.BaseFields.Count];
             this.pivotTable.BaseFields.Add(field);
             data = this.loader.ReadRecordBytes(this.reader);
             int n1 = data[0] & 15;

@@ -34,17 +34,7 @@ namespace XmlHelpers
             return Load(xml);
         }
 
-        internal static XmlDocument DdjZACZMU(string xml)
-        {
-            return Load(xml);
-        }
-
         internal static XmlDocument LoadDocument(Stream stream)
-        {
-            return Load(stream);
-        }
-
-        internal static XmlDocument g5yuDPmeE(Stream stream)
         {
             return Load(stream);
         }

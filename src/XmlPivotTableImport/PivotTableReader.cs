@@ -1111,7 +1111,7 @@ namespace XmlPivotTableImport
                             fldItm.Yd9krBOKn = EnumConverters.ParseShort(xtr.Value);
                             // The parsed value is also passed to GikXRCuE1 on the workbook's
                             // worksheets, and the result is kept alongside the raw value.
-                            fldItm.UGJM5589e = this.packet.SHJIextc9.Worksheets.GikXRCuE1(fldItm.Yd9krBOKn);
+                            fldItm.UGJM5589e = this.packet.Workbook.Worksheets.GikXRCuE1(fldItm.Yd9krBOKn);
                             break;
 
                         case "baseItem":
@@ -1384,7 +1384,7 @@ namespace XmlPivotTableImport
                                     // Writes through ViewSettings, which this method does not create,
                                     // so it relies on the PivotField constructor having set it.
                                     pf.ViewSettings.chihnSfSD = EnumConverters.ParseShort(xtr.Value);
-                                    pf.ViewSettings.OqXptaWdg = this.packet.SHJIextc9.Worksheets.GikXRCuE1(pf.ViewSettings.chihnSfSD);
+                                    pf.ViewSettings.OqXptaWdg = this.packet.Workbook.Worksheets.GikXRCuE1(pf.ViewSettings.chihnSfSD);
                                     break;
                                 }
 

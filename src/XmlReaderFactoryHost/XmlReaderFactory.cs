@@ -27,11 +27,6 @@ namespace XmlReaderFactoryHost
             return CreateReader(stream);
         }
 
-        internal static XmlTextReader MKWZeekNU(Stream stream)
-        {
-            return CreateReader(stream);
-        }
-
         internal static XmlTextReader CreateFragmentReader(string xml, XmlNodeType type, XmlParserContext context)
         {
             XmlTextReader reader = new XmlTextReader(xml, type, context);

@@ -77,7 +77,7 @@ namespace App.Spreadsheet {
             Threading2.ArchiveEntry sheetRecord = inputStream.f60nenXeL(Resources2.FeatureFlags.IUuZohKNx(637798));
             System.IO.Stream stream = inputStream.CTA6OEGO5(sheetRecord);
 			
-            reader = XmlReaderFactoryHost.XmlReaderFactory.MKWZeekNU(stream);
+            reader = XmlReaderFactoryHost.XmlReaderFactory.Create(stream);
 
             // The extension list is read in a first pass over the part, before the main elements
             // are handled in the second pass.
@@ -85,7 +85,7 @@ namespace App.Spreadsheet {
 			// ReadExtensionList consumed the stream with its own reader, so the stream is rewound
 			// and a fresh reader is built to walk the same part again from the start.
 			stream.Seek(0, System.IO.SeekOrigin.Begin);
-			reader = XmlReaderFactoryHost.XmlReaderFactory.MKWZeekNU(stream);
+			reader = XmlReaderFactoryHost.XmlReaderFactory.Create(stream);
 
 			if(reader.IsEmptyElement)
 			{

@@ -129,15 +129,11 @@ namespace Biff.Selections
 
         internal void SetActiveRow(int value) => SetRow(value);
 
-        internal void method_6(ushort value) => SetRow(value);
-
         internal int GetFirstValue() => rowIndex;
 
         internal int GetActiveColumn() => columnIndex;
 
         internal void SetActiveColumn(int value) => SetColumn(value);
-
-        internal void method_8(short value) => SetColumn(value);
 
         internal int GetSecondValue() => columnIndex;
 
@@ -146,8 +142,6 @@ namespace Biff.Selections
         internal void SetActiveCellId(int value) => SetActiveAreaIndex(value);
 
         internal void SetActiveCellIndex(int value) => SetActiveAreaIndex(value);
-
-        internal void method_10(ushort value) => SetActiveAreaIndex(value);
 
         internal int GetThirdValue() => activeAreaIndex;
 

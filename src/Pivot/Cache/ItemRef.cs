@@ -38,11 +38,6 @@ namespace Pivot.Cache
 			this.members.Add(member);
 		}
 
-		internal int eer
-		{
-			get { return this.FieldIndex; }
-		}
-
 		/// <summary>
 		/// The items that the reference names.
 		/// </summary>

@@ -162,18 +162,7 @@ namespace Pivot.Cache
             set { AutoPageFields = value; }
         }
 
-        internal bool jusaUFr7B
-        {
-            get { return AutoPageFields; }
-        }
-
         internal int[][] ItemIndexTable
-        {
-            get { return PageItemIndexes; }
-            set { PageItemIndexes = value; }
-        }
-
-        internal int[][] MeqwicW1n
         {
             get { return PageItemIndexes; }
             set { PageItemIndexes = value; }
@@ -190,17 +179,7 @@ namespace Pivot.Cache
             get { return PageItemIndexes; }
         }
 
-        internal ArrayList ayj
-        {
-            get { return Fields; }
-        }
-
         internal ArrayList CacheFields
-        {
-            get { return Fields; }
-        }
-
-        internal ArrayList DTE08SAoc
         {
             get { return Fields; }
         }
@@ -372,7 +351,7 @@ namespace Pivot.Cache
 			for (int i = 0; i < items.Count; i++)
 			{
                 ItemRef idx = (ItemRef)items[i];
-                if (((PivotCacheField)tmp[(int)idx.eer]).lZVmjYsW0.ToUpper().Equals(fieldName))
+                if (((PivotCacheField)tmp[(int)idx.FieldIndex]).lZVmjYsW0.ToUpper().Equals(fieldName))
 				{
 					iretField = i;
 					break;
@@ -608,7 +587,7 @@ namespace Pivot.Cache
 				return "";
             ArrayList tmp_items = CurrentField.KYbv85kHv;
             ItemRef tmp_val = (ItemRef)tmp_items[val];
-            PivotCacheField tmp_realFld = (PivotCacheField)Fields[(int)tmp_val.eer];
+            PivotCacheField tmp_realFld = (PivotCacheField)Fields[(int)tmp_val.FieldIndex];
 			String fieldName = tmp_realFld.lZVmjYsW0;
 			String fieldName2 = "";
 			if (fieldName == null)

@@ -11,12 +11,5 @@ namespace Spreadsheet.Import
         internal int SavedShapeCount;
 
         internal int SavedDrawingCount;
-
-        // The same values under the names the drawing group writer reads them by.
-        internal int lnTZfAJch => MaxShapeId;
-
-        internal int U3fuH1T01 => SavedShapeCount;
-
-        internal int FdBVBjarm => SavedDrawingCount;
     }
 }

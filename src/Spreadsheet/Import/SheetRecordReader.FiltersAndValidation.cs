@@ -470,9 +470,9 @@ namespace Spreadsheet.Import
 			global::Biff.Selections.AnchorEntry data = new global::Biff.Selections.AnchorEntry(recordData[0]);
 
 			data.method_2(recordData[0]);
-			data.method_6(System.BitConverter.ToUInt16(recordData, 1));
-			data.method_8(System.BitConverter.ToInt16(recordData, 3));
-			data.method_10(System.BitConverter.ToUInt16(recordData, 5));
+			data.SetRow(System.BitConverter.ToUInt16(recordData, 1));
+			data.SetColumn(System.BitConverter.ToInt16(recordData, 3));
+			data.SetActiveAreaIndex(System.BitConverter.ToUInt16(recordData, 5));
 
 			for(int i = 9; i + 6 <= recordData.Length; i += 6)
 			{

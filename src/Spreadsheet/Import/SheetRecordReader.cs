@@ -651,7 +651,7 @@ namespace Spreadsheet.Import
                     {
                         Threading2.ArchiveEntry item = archive.f60nenXeL(name);
                         System.IO.Stream stream2 = archive.CTA6OEGO5(item);
-                        System.Xml.XmlDocument document = XmlHelpers.XmlDocumentLoader.g5yuDPmeE(stream2);
+                        System.Xml.XmlDocument document = XmlHelpers.XmlDocumentLoader.Load(stream2);
                         stream2.Close();
                         WorkbookXmlLoader loader = new WorkbookXmlLoader(this.worksheets.Psq059UOA(), name);
                         loader.Load(document);
