@@ -456,12 +456,12 @@ namespace FormulaEvaluation
         /// <summary>
         /// Shifts a start date by the second argument, after converting both arguments to numbers.
         /// </summary>
-        private object EvaluateEdate(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+        private object EvaluateEdate(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             // This default is always replaced on the success path, because a non-double first
             // argument returns before it is used.
             System.DateTime beginDate = new System.DateTime(1900, 1, 1);
-            var o = Conversions.ValueConverter.UakMmRXli(this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[0], b), this.tXQulkerJN.Settings.Date1904);
+            var o = Conversions.ValueConverter.UakMmRXli(this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[0], cell), this.tXQulkerJN.Settings.Date1904);
             // A first argument that does not convert to a double, such as an error value, is
             // returned unchanged.
             if (o is double)
@@ -469,7 +469,7 @@ namespace FormulaEvaluation
             else
                 return o;
 
-            object yearvalue = Conversions.ValueConverter.UakMmRXli(this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[1], b), this.tXQulkerJN.Settings.Date1904);
+            object yearvalue = Conversions.ValueConverter.UakMmRXli(this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[1], cell), this.tXQulkerJN.Settings.Date1904);
 
             if (yearvalue is double)
             {
@@ -486,7 +486,7 @@ namespace FormulaEvaluation
         /// <summary>
         /// Compares two operands; blanks are settled here before the operator helpers run.
         /// </summary>
-        private object EvaluateComparison2(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+        private object EvaluateComparison2(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell cell)
         {
             FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)a.method_7()[0];
             FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)a.method_7()[1];
@@ -499,17 +499,17 @@ namespace FormulaEvaluation
             {
             case ev.TokenKind.Reference:
                 {
-                    l = this.EvaluateReference(ex, b);
+                    l = this.EvaluateReference(ex, cell);
                     break;
                 }
             case ev.TokenKind.Operator:
                 {
-                    l = this.DispatchFunction(ex, b);
+                    l = this.DispatchFunction(ex, cell);
                     break;
                 }
             case ev.TokenKind.Function:
                 {
-                    l = this.EvaluateFormula(ex, b);
+                    l = this.EvaluateFormula(ex, cell);
                     break;
                 }
             }
@@ -520,17 +520,17 @@ namespace FormulaEvaluation
             {
             case ev.TokenKind.Reference:
                 {
-                    r = this.EvaluateReference(ey, b);
+                    r = this.EvaluateReference(ey, cell);
                     break;
                 }
             case ev.TokenKind.Operator:
                 {
-                    r = this.DispatchFunction(ey, b);
+                    r = this.DispatchFunction(ey, cell);
                     break;
                 }
             case ev.TokenKind.Function:
                 {
-                    r = this.EvaluateFormula(ey, b);
+                    r = this.EvaluateFormula(ey, cell);
                     break;
                 }
             }
@@ -549,7 +549,7 @@ namespace FormulaEvaluation
                         if (l is ErrorValues2.ErrorValue) return l;
                     return false;
                 }
-                else if (b.IsInArray)
+                else if (cell.IsInArray)
                 {
                     // Inside an array formula the comparison goes element by element through the
                     // array helper.
@@ -571,10 +571,10 @@ namespace FormulaEvaluation
         /// Joins two operands as text; blanks become empty strings, and dates are written as their
         /// serial numbers rather than as formatted dates.
         /// </summary>
-        private object EvaluateConcatenation(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+        private object EvaluateConcatenation(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
-            FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)a.method_7()[0];
-            FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)a.method_7()[1];
+            FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)node.method_7()[1];
 
             object l = null;
 
@@ -582,17 +582,17 @@ namespace FormulaEvaluation
             {
             case ev.TokenKind.Reference:
                 {
-                    l = this.EvaluateReference(ex, b);
+                    l = this.EvaluateReference(ex, cell);
                     break;
                 }
             case ev.TokenKind.Operator:
                 {
-                    l = this.DispatchFunction(ex, b);
+                    l = this.DispatchFunction(ex, cell);
                     break;
                 }
             case ev.TokenKind.Function:
                 {
-                    l = this.EvaluateFormula(ex, b);
+                    l = this.EvaluateFormula(ex, cell);
                     break;
                 }
             }
@@ -603,17 +603,17 @@ namespace FormulaEvaluation
             {
             case ev.TokenKind.Reference:
                 {
-                    r = this.EvaluateReference(ey, b);
+                    r = this.EvaluateReference(ey, cell);
                     break;
                 }
             case ev.TokenKind.Operator:
                 {
-                    r = this.DispatchFunction(ey, b);
+                    r = this.DispatchFunction(ey, cell);
                     break;
                 }
             case ev.TokenKind.Function:
                 {
-                    r = this.EvaluateFormula(ey, b);
+                    r = this.EvaluateFormula(ey, cell);
                     break;
                 }
             }
@@ -651,13 +651,13 @@ namespace FormulaEvaluation
         /// <summary>
         /// Adds two operands, with blanks counted as zero.
         /// </summary>
-        private object EvaluateAddition(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+        private object EvaluateAddition(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
-            FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)a.method_7()[0];
-            FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)a.method_7()[1];
+            FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)node.method_7()[1];
 
-            object l = this.EvaluateFormula2(ex, b);
-            object r = this.EvaluateFormula2(ey, b);
+            object l = this.EvaluateFormula2(ex, cell);
+            object r = this.EvaluateFormula2(ey, cell);
             // Blanks become zero before the error checks, so a blank is never reported as an
             // error.
             if (l == null) l = (double)0;
@@ -675,15 +675,15 @@ namespace FormulaEvaluation
         /// <summary>
         /// Straight-line depreciation: (cost - salvage) / life, e.g. (1000 - 100) / 9 = 100.
         /// </summary>
-        private object EvaluateDifferenceRatio(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+        private object EvaluateDifferenceRatio(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
-            FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)a.method_7()[0];
-            FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)a.method_7()[1];
-            FormulaTokens3.FormulaNode ez = (FormulaTokens3.FormulaNode)a.method_7()[2];
+            FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)node.method_7()[1];
+            FormulaTokens3.FormulaNode ez = (FormulaTokens3.FormulaNode)node.method_7()[2];
 
-            object l = this.EvaluateFormula2(ex, b);
-            object r = this.EvaluateFormula2(ey, b);
-            object rt = this.EvaluateFormula2(ez, b);
+            object l = this.EvaluateFormula2(ex, cell);
+            object r = this.EvaluateFormula2(ey, cell);
+            object rt = this.EvaluateFormula2(ez, cell);
             if (l == null) l = (double)0;
             if (r == null) r = (double)0;
             // A blank life is reported as division by zero before any conversion, whereas blank
@@ -710,17 +710,17 @@ namespace FormulaEvaluation
         /// (life * (life + 1)). For cost 1000, salvage 100, life 5, period 1: 900 * 5 * 2 / 30 =
         /// 300.
         /// </summary>
-        private object EvaluateWeightedSeries(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+        private object EvaluateWeightedSeries(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
-            FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)a.method_7()[0];
-            FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)a.method_7()[1];
-            FormulaTokens3.FormulaNode ez = (FormulaTokens3.FormulaNode)a.method_7()[2];
-            FormulaTokens3.FormulaNode ez2 = (FormulaTokens3.FormulaNode)a.method_7()[3];
+            FormulaTokens3.FormulaNode ex = (FormulaTokens3.FormulaNode)node.method_7()[0];
+            FormulaTokens3.FormulaNode ey = (FormulaTokens3.FormulaNode)node.method_7()[1];
+            FormulaTokens3.FormulaNode ez = (FormulaTokens3.FormulaNode)node.method_7()[2];
+            FormulaTokens3.FormulaNode ez2 = (FormulaTokens3.FormulaNode)node.method_7()[3];
 
-            object l = this.EvaluateFormula2(ex, b);
-            object r = this.EvaluateFormula2(ey, b);
-            object rt = this.EvaluateFormula2(ez, b);
-            object rp = this.EvaluateFormula2(ez2, b);
+            object l = this.EvaluateFormula2(ex, cell);
+            object r = this.EvaluateFormula2(ey, cell);
+            object rt = this.EvaluateFormula2(ez, cell);
+            object rp = this.EvaluateFormula2(ez2, cell);
             if (l == null) l = (double)0;
             if (r == null) r = (double)0;
             if (rt == null) return ErrorValues2.ErrorValue.DivideByZero;
@@ -749,20 +749,20 @@ namespace FormulaEvaluation
         /// Takes three numeric arguments and a fourth argument converted to an array of doubles,
         /// then passes them all to the finance helper.
         /// </summary>
-        private object EvaluateCashFlow(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+        private object EvaluateCashFlow(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell b)
         {
-            object o0 = this.EvaluateNumber((FormulaTokens3.FormulaNode)a.method_7()[0], b);
+            object o0 = this.EvaluateNumber((FormulaTokens3.FormulaNode)node.method_7()[0], b);
             if (o0 is ErrorValues2.ErrorValue) return o0;
             // EvaluateNumber's result is cast straight to double once errors are ruled out, so it
             // must always return either a double or an error value.
             double d0 = (double)o0;
-            o0 = this.EvaluateNumber((FormulaTokens3.FormulaNode)a.method_7()[1], b);
+            o0 = this.EvaluateNumber((FormulaTokens3.FormulaNode)node.method_7()[1], b);
             if (o0 is ErrorValues2.ErrorValue) return o0;
             double d1 = (double)o0;
-            o0 = this.EvaluateNumber((FormulaTokens3.FormulaNode)a.method_7()[2], b);
+            o0 = this.EvaluateNumber((FormulaTokens3.FormulaNode)node.method_7()[2], b);
             if (o0 is ErrorValues2.ErrorValue) return o0;
             double d2 = (double)o0;
-            object o = this.EvaluateFormula2((FormulaTokens3.FormulaNode)a.method_7()[3], b);
+            object o = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[3], b);
             // The fourth argument is converted as a range with the current cell and date system,
             // and an error stops the calculation before the cast to double[].
             o = Conversions.ValueConverter.HlQx7oHXf(o, b, this.tXQulkerJN.Settings.Date1904, true);

@@ -17,12 +17,12 @@ namespace LegacyFormulaEvaluation
 		/// the start. Both texts are upper-cased before the search, and c is passed through to the
 		/// search helpers unchanged.
 		/// </summary>
-		private object EvaluateLookup(FormulaTokens3.FormulaNode a, Cell b, bool c)
+		private object EvaluateLookup(FormulaTokens3.FormulaNode node, Cell b, bool c)
 		{
 			
 			// Fewer than two arguments is a malformed formula, so it throws instead of returning
 			// an error value.
-			if (a.method_7() == null || a.method_7().Count < 2) 
+			if (node.method_7() == null || node.method_7().Count < 2) 
 			{
 				
 				Aspose.Cells.CellsException ex =
@@ -30,13 +30,13 @@ namespace LegacyFormulaEvaluation
 				throw ex;
 			}
 
-			object fObj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[0], b);
+			object fObj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], b);
 			// An empty searched text yields 1 rather than an error value.
 			if (fObj == null) return 1;
 			if (fObj is ErrorValues2.ErrorValue) return fObj;
 
 			string f = fObj.ToString().ToUpper();
-			object findObj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[1], b);
+			object findObj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[1], b);
 			if (findObj == null) return ErrorValues2.ErrorValue.Value;
 			if (findObj is ErrorValues2.ErrorValue) return findObj;
 
@@ -56,9 +56,9 @@ namespace LegacyFormulaEvaluation
 			if (find == "") return ErrorValues2.ErrorValue.Value;
 
 			object start = null;
-			if (a.method_7().Count > 2) 
+			if (node.method_7().Count > 2) 
 			{
-				start = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[2], b);
+				start = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[2], b);
 				if (start == null) return ErrorValues2.ErrorValue.Value;
 			}
 
@@ -76,29 +76,29 @@ namespace LegacyFormulaEvaluation
 		/// Replaces count characters starting at a zero-based position with new text. It needs
 		/// exactly four arguments, otherwise it throws.
 		/// </summary>
-		private object EvaluateReplace(FormulaTokens3.FormulaNode a, Cell b, bool c)
+		private object EvaluateReplace(FormulaTokens3.FormulaNode node, Cell b, bool c)
 		{
-			if (a.method_7() != null && a.method_7().Count == 4)
+			if (node.method_7() != null && node.method_7().Count == 4)
 			{
-				object tobj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[0], b);
+				object tobj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], b);
 				tobj = Conversions.ValueConverter.d1n5m9ip3(tobj);
 				if (tobj is ErrorValues2.ErrorValue) return tobj;
 				string t = (string)tobj;
 			
-				object postionobj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[1], b);
+				object postionobj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[1], b);
 				if (postionobj == null) return ErrorValues2.ErrorValue.Value;
 				// The position converter is called with true and the count converter with false,
 				// so the two may be converted differently. Any negative result gives #VALUE!.
 				int position = Conversions.ValueConverter.ZxcjsPgt3(Workbook, postionobj, true);
 				if (position < 0) return ErrorValues2.ErrorValue.Value;
 
-				object countobj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[2], b);
+				object countobj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[2], b);
 				
 				if (countobj == null) return ErrorValues2.ErrorValue.Value;
 				int count = Conversions.ValueConverter.ZxcjsPgt3(Workbook, countobj, false);
 				if (count < 0) return ErrorValues2.ErrorValue.Value; 
 
-				object nobj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[3], b);
+				object nobj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[3], b);
 				nobj = Conversions.ValueConverter.d1n5m9ip3(nobj);
 				string n = (string)nobj;
 				// With c set, the helper receives a one-based position. The branches below work on
@@ -124,11 +124,11 @@ namespace LegacyFormulaEvaluation
 		/// first text, and an error in either argument is returned as is. Arguments beyond the
 		/// second are never read.
 		/// </summary>
-		private object EvaluateConcatenate(FormulaTokens3.FormulaNode a, Cell b)
+		private object EvaluateConcatenate(FormulaTokens3.FormulaNode node, Cell cell)
 		{
 			string result = null;
 
-			object strObj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[0], b);
+			object strObj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], cell);
 			// A null first argument returns null without evaluating the second.
 			if (strObj == null) return null;
 			strObj = Conversions.ValueConverter.d1n5m9ip3(strObj);
@@ -138,9 +138,9 @@ namespace LegacyFormulaEvaluation
 
 			result = str;
 
-			if (a.method_7().Count > 1)
+			if (node.method_7().Count > 1)
 			{
-				strObj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[1], b);
+				strObj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[1], cell);
 				if (strObj != null)
 				{
 					strObj = Conversions.ValueConverter.d1n5m9ip3(strObj);
@@ -159,18 +159,18 @@ namespace LegacyFormulaEvaluation
 		/// element that passes the criteria check with a non-negative result wins. The element at
 		/// the same position in argument 2 is then returned.
 		/// </summary>
-		private object EvaluateLookupValue(FormulaTokens3.FormulaNode a, Cell b)
+		private object EvaluateLookupValue(FormulaTokens3.FormulaNode node, Cell b)
 		{
-			if (a.method_7() != null && a.method_7().Count >= 2)
+			if (node.method_7() != null && node.method_7().Count >= 2)
 			{
-				object dateObj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[0], b);
-				object strObj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[1], b);
+				object dateObj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], b);
+				object strObj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[1], b);
 
 				// With exactly two arguments, the call goes straight to the date helper and none
 				// of the checks below apply.
-				if (a.method_7().Count == 2) return DateFunctions.RjTNJ67H4(dateObj, strObj, Workbook.Settings.Date1904);
+				if (node.method_7().Count == 2) return DateFunctions.RjTNJ67H4(dateObj, strObj, Workbook.Settings.Date1904);
 				
-				object countObj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[2], b);
+				object countObj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[2], b);
 
 				if (dateObj == null) return ErrorValues2.ErrorValue.Na;
 				if (countObj is ReferenceModels.RangeReference)
@@ -290,23 +290,23 @@ namespace LegacyFormulaEvaluation
 		/// IF that works element by element when the condition is a jagged array. With two
 		/// arguments, a false element becomes false.
 		/// </summary>
-		private object EvaluateArrayIf(FormulaTokens3.FormulaNode a, Cell b)
+		private object EvaluateArrayIf(FormulaTokens3.FormulaNode node, Cell b)
 		{
-			if (a.method_7() != null && (a.method_7().Count == 2 || a.method_7().Count == 3))
+			if (node.method_7() != null && (node.method_7().Count == 2 || node.method_7().Count == 3))
 			{
-				object condObj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[0], b);
+				object condObj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], b);
 
 				if (condObj is ErrorValues2.ErrorValue) return condObj;
 				
 				// Records whether the true argument was left empty, so that a true element can
 				// yield the designator string instead of an evaluated value.
-				bool omitted = ((FormulaTokens3.FormulaNode)a.method_7()[1]).IsMissingArgument();
+				bool omitted = ((FormulaTokens3.FormulaNode)node.method_7()[1]).IsMissingArgument();
 
 				if (condObj is object[][])
 				{
-					object tobj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[1], b);
+					object tobj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[1], b);
 					object fobj = null;
-					if (a.method_7().Count == 3) fobj = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[2], b);
+					if (node.method_7().Count == 3) fobj = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[2], b);
 
 					// The helper returns the condition, true and false values reshaped together,
 					// and the loops index all three with the condition's [i][j].
@@ -335,7 +335,7 @@ namespace LegacyFormulaEvaluation
 									}
 									else
 									{
-										if (a.method_7().Count == 2) result[i][j] = false;
+										if (node.method_7().Count == 2) result[i][j] = false;
 										else
 											if (falseArr != null && falseArr[i] != null) result[i][j] = falseArr[i][j];
 									}
@@ -351,11 +351,11 @@ namespace LegacyFormulaEvaluation
 				object condObjtemp = Conversions.ValueConverter.Enggn44u5(condObj, Workbook.Settings.Date1904);
 				if (!(condObjtemp is bool)) return condObjtemp;
 				
-				if ((bool)condObjtemp) return EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[1], b);
+				if ((bool)condObjtemp) return EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[1], b);
 
-				if (a.method_7().Count == 2) return false;
+				if (node.method_7().Count == 2) return false;
 				
-				return EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[2], b);
+				return EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[2], b);
 			}
 			Aspose.Cells.CellsException ex =
 				new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Formula error " + b.Worksheet.Name + "worksheet, cell " + b.Name); 
@@ -366,16 +366,16 @@ namespace LegacyFormulaEvaluation
 		/// INDEX over a jagged array or a range. A missing or empty row or column argument defaults
 		/// to 1. A row or column of 0 selects the whole column or row.
 		/// </summary>
-		private object EvaluateIndex(FormulaTokens3.FormulaNode a, Cell b)
+		private object EvaluateIndex(FormulaTokens3.FormulaNode node, Cell b)
 		{
-			if (a.method_7() != null && (a.method_7().Count >= 2 && a.method_7().Count <= 4))
+			if (node.method_7() != null && (node.method_7().Count >= 2 && node.method_7().Count <= 4))
 			{
-				object r = EvaluateCell((FormulaTokens3.FormulaNode)a.method_7()[0], b);
+				object r = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], b);
 
 				object row = 1.0;
-				if (a.method_7().Count > 1)
+				if (node.method_7().Count > 1)
 				{
-					FormulaTokens3.FormulaNode nameNode = (FormulaTokens3.FormulaNode)a.method_7()[1];
+					FormulaTokens3.FormulaNode nameNode = (FormulaTokens3.FormulaNode)node.method_7()[1];
 					if (!nameNode.IsMissingArgument())
 					{
 						row = EvaluateCell(nameNode, b);
@@ -385,9 +385,9 @@ namespace LegacyFormulaEvaluation
 				}
 
 				object col = 1.0;
-				if (a.method_7().Count > 2)
+				if (node.method_7().Count > 2)
 				{
-					FormulaTokens3.FormulaNode nameNode = (FormulaTokens3.FormulaNode)a.method_7()[2];
+					FormulaTokens3.FormulaNode nameNode = (FormulaTokens3.FormulaNode)node.method_7()[2];
 					if (!nameNode.IsMissingArgument())
 					{
 						col = EvaluateCell(nameNode, b);
@@ -495,9 +495,9 @@ namespace LegacyFormulaEvaluation
 								return null;
 							}
 							else
-								if (a.GetParent() != null)
+								if (node.GetParent() != null)
 							{
-								string fname = a.GetParent().GetText();
+								string fname = node.GetParent().GetText();
 								// Under GETPIVOTDATA the narrowed range itself is returned instead
 								// of its values.
 								if (fname != null && fname == "GETPIVOTDATA")
@@ -508,7 +508,7 @@ namespace LegacyFormulaEvaluation
 									return range;
 								}
 							}
-							return EvaluateFunction(a, ownerCells.method_3(), b, area.StartRow, area.EndRow, startCol, endCol, false, true);
+							return EvaluateFunction(node, ownerCells.method_3(), b, area.StartRow, area.EndRow, startCol, endCol, false, true);
 						}
 						else
 							if (offsetCol == 0)
@@ -524,9 +524,9 @@ namespace LegacyFormulaEvaluation
 								return null;
 							}
 							else
-								if (a.GetParent() != null)
+								if (node.GetParent() != null)
 							{
-								string fname = a.GetParent().GetText();
+								string fname = node.GetParent().GetText();
 								if (fname != null && fname == "GETPIVOTDATA")
 								{
 									area.StartRow = rowIndex;
@@ -535,7 +535,7 @@ namespace LegacyFormulaEvaluation
 									return range;
 								}
 							}
-							return ReadRangeValues(a, ownerCells.method_3(), b, rowIndex, rowIndex, area.StartColumn, area.EndColumn, false);
+							return ReadRangeValues(node, ownerCells.method_3(), b, rowIndex, rowIndex, area.StartColumn, area.EndColumn, false);
 						}
 						else
 						{
@@ -558,12 +558,12 @@ namespace LegacyFormulaEvaluation
 								int rowIndex = area.StartRow + offsetRow;
 								int colIndex = area.StartColumn + offsetCol;
 							
-								if (a.GetParent() != null)
+								if (node.GetParent() != null)
 								{
-									string fname = a.GetParent().GetText();
+									string fname = node.GetParent().GetText();
 									// For INDIRECT, the decision uses the name of its inner
 									// function.
-									if (fname == "INDIRECT") fname = a.GetParent().GetParent().GetText();
+									if (fname == "INDIRECT") fname = node.GetParent().GetParent().GetText();
 									if (fname != null && (fname == "OFFSET" || fname == "GETPIVOTDATA"))
 									{
 										area.StartRow = area.EndRow = rowIndex;
@@ -602,14 +602,14 @@ namespace LegacyFormulaEvaluation
 		/// the flag: a whole number gives false, any other number gives true, and a bool is used as
 		/// is. Any other type gives #REF!, and more than two arguments throws.
 		/// </summary>
-		private object EvaluateNumericFlag(FormulaTokens3.FormulaNode a, Cell b)
+		private object EvaluateNumericFlag(FormulaTokens3.FormulaNode node, Cell b)
 		{
-			if (a.method_7().Count == 1) return ResolveReference(a, b, true);
+			if (node.method_7().Count == 1) return ResolveReference(node, b, true);
 
 			object val; 
-			if (a.method_7().Count == 2)
+			if (node.method_7().Count == 2)
 			{
-				FormulaTokens3.FormulaNode testnode = (FormulaTokens3.FormulaNode)a.method_7()[1];
+				FormulaTokens3.FormulaNode testnode = (FormulaTokens3.FormulaNode)node.method_7()[1];
 				
 				val = EvaluateCell(testnode, b);
 			}
@@ -627,10 +627,10 @@ namespace LegacyFormulaEvaluation
 				case TypeCode.Double:
 					double d = (double)val;
 					if (Math.Abs((double)((int)d) - d) < Double.Epsilon)
-						return ResolveReference(a, b, false);
-					return ResolveReference(a, b, true);
+						return ResolveReference(node, b, false);
+					return ResolveReference(node, b, true);
 				case TypeCode.Boolean:
-					return ResolveReference(a, b, (bool)val);
+					return ResolveReference(node, b, (bool)val);
 			}
 			return ErrorValues2.ErrorValue.Ref;
 		}

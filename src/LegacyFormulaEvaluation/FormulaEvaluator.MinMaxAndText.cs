@@ -12,18 +12,18 @@ namespace LegacyFormulaEvaluation
 {
 	internal partial class FormulaEvaluator
 	{
-		private object Min(FormulaNode a, Cell b)
+		private object Min(FormulaNode a, Cell cell)
 		{
 			if (a.GetArguments() == null || a.GetArguments().Count == 0 || a.GetArguments().Count > 30)
 			{
-				throw new CellsException(ExceptionType.Formula, "函数的参数数量错误!单元格：" + b.GetCells().GetWorksheet().Name + "!" + b.Name);
+				throw new CellsException(ExceptionType.Formula, "函数的参数数量错误!单元格：" + cell.GetCells().GetWorksheet().Name + "!" + cell.Name);
 			}
 			double num = 0.0;
 			bool flag = true;
 			for (int i = 0; i < a.GetArguments().Count; i++)
 			{
 				FormulaNode node = (FormulaNode)a.GetArguments()[i];
-				object obj = this.EvaluateCell(node, b);
+				object obj = this.EvaluateCell(node, cell);
 				if (obj == null)
 				{
 					continue;
@@ -161,18 +161,18 @@ namespace LegacyFormulaEvaluation
 			return num;
 		}
 
-		private object Max(FormulaNode a, Cell b)
+		private object Max(FormulaNode a, Cell cell)
 		{
 			if (a.GetArguments() == null || a.GetArguments().Count == 0 || a.GetArguments().Count > 30)
 			{
-				throw new CellsException(ExceptionType.Formula, "函数的参数数量错误!单元格：" + b.GetCells().GetWorksheet().Name + "!" + b.Name);
+				throw new CellsException(ExceptionType.Formula, "函数的参数数量错误!单元格：" + cell.GetCells().GetWorksheet().Name + "!" + cell.Name);
 			}
 			double num = 0.0;
 			bool flag = true;
 			for (int i = 0; i < a.GetArguments().Count; i++)
 			{
 				FormulaNode node = (FormulaNode)a.GetArguments()[i];
-				object obj = this.EvaluateCell(node, b);
+				object obj = this.EvaluateCell(node, cell);
 				if (obj != null)
 				{
 					if (obj is ErrorValue)
@@ -239,18 +239,18 @@ namespace LegacyFormulaEvaluation
 			return num;
 		}
 
-		private object MinOfRange(FormulaNode a, Cell b)
+		private object MinOfRange(FormulaNode a, Cell cell)
 		{
 			if (a.GetArguments() == null || a.GetArguments().Count == 0 || a.GetArguments().Count > 30)
 			{
-				throw new CellsException(ExceptionType.Formula, "函数的参数数量错误!单元格：" + b.GetCells().GetWorksheet().Name + "!" + b.Name);
+				throw new CellsException(ExceptionType.Formula, "函数的参数数量错误!单元格：" + cell.GetCells().GetWorksheet().Name + "!" + cell.Name);
 			}
 			double num = 0.0;
 			bool flag = true;
 			for (int i = 0; i < a.GetArguments().Count; i++)
 			{
 				FormulaNode node = (FormulaNode)a.GetArguments()[i];
-				object obj = this.EvaluateCell(node, b);
+				object obj = this.EvaluateCell(node, cell);
 				if (obj != null)
 				{
 					if (obj is ErrorValue)
@@ -314,16 +314,16 @@ namespace LegacyFormulaEvaluation
 			return num;
 		}
 
-		private object Mod(FormulaNode a, Cell b)
+		private object Mod(FormulaNode node, Cell cell)
 		{
 			object obj;
 			object obj2;
-			if (((a.GetArguments() != null) && (a.GetArguments().Count == 2)))
+			if (((node.GetArguments() != null) && (node.GetArguments().Count == 2)))
 			{
-				FormulaNode a2 = ((FormulaNode)(a.GetArguments()[0]));
-				obj = this.EvaluateCell(a2, b);
-				a2 = ((FormulaNode)(a.GetArguments()[1]));
-				obj2 = this.EvaluateCell(a2, b);
+				FormulaNode a2 = ((FormulaNode)(node.GetArguments()[0]));
+				obj = this.EvaluateCell(a2, cell);
+				a2 = ((FormulaNode)(node.GetArguments()[1]));
+				obj2 = this.EvaluateCell(a2, cell);
 				// An empty divisor is treated as division by zero before an empty dividend is
 				// checked, so MOD(empty, empty) gives the divide-by-zero error and not 0.
 				if ((obj2 == null))
@@ -341,7 +341,7 @@ namespace LegacyFormulaEvaluation
 			}
 			else
 			{
-				throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (b.GetCells().GetWorksheet().Name + ("!" + b.Name))));
+				throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (cell.GetCells().GetWorksheet().Name + ("!" + cell.Name))));
 			}
 			// When conversion does not produce a double, the converted value is passed back
 			// unchanged, which is normally an error value.
@@ -379,27 +379,27 @@ namespace LegacyFormulaEvaluation
 			return num3;
 		}
 
-		private object MRound(FormulaNode a, Cell b)
+		private object MRound(FormulaNode node, Cell cell)
 		{
 			object obj;
 			object obj2;
-			if (((a.GetArguments() != null) && (a.GetArguments().Count == 2)))
+			if (((node.GetArguments() != null) && (node.GetArguments().Count == 2)))
 			{
-				FormulaNode a2 = ((FormulaNode)(a.GetArguments()[0]));
-				obj = this.EvaluateCell(a2, b);
+				FormulaNode a2 = ((FormulaNode)(node.GetArguments()[0]));
+				obj = this.EvaluateCell(a2, cell);
 				obj = ValueConverter.ToNumber(obj, this.Workbook.Settings.Date1904);
 				if ((obj is ErrorValue))
 				{
 					return obj;
 				}
 
-				a2 = ((FormulaNode)(a.GetArguments()[1]));
-				obj2 = this.EvaluateCell(a2, b);
+				a2 = ((FormulaNode)(node.GetArguments()[1]));
+				obj2 = this.EvaluateCell(a2, cell);
 				obj2 = ValueConverter.ToNumber(obj2, this.Workbook.Settings.Date1904);
 			}
 			else
 			{
-				throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (b.GetCells().GetWorksheet().Name + ("!" + b.Name))));
+				throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (cell.GetCells().GetWorksheet().Name + ("!" + cell.Name))));
 			}
 			if ((obj2 is ErrorValue))
 			{
@@ -427,10 +427,10 @@ namespace LegacyFormulaEvaluation
 			return 0.0;
 		}
 
-		private object EvaluateWithHelper(FormulaNode a, Cell b)
+		private object EvaluateWithHelper(FormulaNode node, Cell cell)
 		{
 			MatchFunction matchFunction = new MatchFunction(this, this.Workbook);
-			return matchFunction.EvaluateMatch(a, b);
+			return matchFunction.EvaluateMatch(node, cell);
 		}
 
 		/// <summary>
@@ -438,13 +438,13 @@ namespace LegacyFormulaEvaluation
 		/// characters. An array argument produces an array of lengths of the same shape, with 0 for
 		/// empty entries.
 		/// </summary>
-		private object TextLengths(FormulaNode a, Cell b, bool c)
+		private object TextLengths(FormulaNode node, Cell cell, bool c)
 		{
-			if (a.GetArguments() != null)
+			if (node.GetArguments() != null)
 			{
-				if (a.GetArguments().Count == 1)
+				if (node.GetArguments().Count == 1)
 				{
-					object obj = this.EvaluateCell((FormulaNode)a.GetArguments()[0], b);
+					object obj = this.EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
 					if (obj == null)
 					{
 						return 0.0;
@@ -500,18 +500,18 @@ namespace LegacyFormulaEvaluation
 					return (double)text.Length;
 				}
 			}
-			throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (b.GetCells().GetWorksheet().Name + ("!" + b.Name))));
+			throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (cell.GetCells().GetWorksheet().Name + ("!" + cell.Name))));
 		}
 
-		private object Left(FormulaNode a, Cell b, bool c)
+		private object Left(FormulaNode node, Cell cell, bool c)
 		{
-			if (a.GetArguments() == null || (a.GetArguments().Count != 1 && a.GetArguments().Count != 2))
+			if (node.GetArguments() == null || (node.GetArguments().Count != 1 && node.GetArguments().Count != 2))
 			{
-				throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (b.GetCells().GetWorksheet().Name + ("!" + b.Name))));
+				throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (cell.GetCells().GetWorksheet().Name + ("!" + cell.Name))));
 			}
-			if (a.GetArguments().Count == 1)
+			if (node.GetArguments().Count == 1)
 			{
-				object obj = this.EvaluateCell((FormulaNode)a.GetArguments()[0], b);
+				object obj = this.EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
 				obj = ValueConverter.ToText(obj);
 				if (obj is ErrorValue)
 				{
@@ -531,14 +531,14 @@ namespace LegacyFormulaEvaluation
 
 				return text.Substring(0, 1);
 			}
-			object obj2 = this.EvaluateCell((FormulaNode)a.GetArguments()[0], b);
+			object obj2 = this.EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
 			obj2 = ValueConverter.ToText(obj2);
 			if (obj2 is ErrorValue)
 			{
 				return obj2;
 			}
 
-			object value = this.EvaluateCell((FormulaNode)a.GetArguments()[1], b);
+			object value = this.EvaluateCell((FormulaNode)node.GetArguments()[1], cell);
 			value = ValueConverter.ToNumber(value, this.Workbook.Settings.Date1904);
 			if (value is ErrorValue)
 			{
@@ -565,15 +565,15 @@ namespace LegacyFormulaEvaluation
 			return text2.Substring(0, num);
 		}
 
-		private object Right(FormulaNode a, Cell b, bool c)
+		private object Right(FormulaNode node, Cell cell, bool c)
 		{
-			if (a.GetArguments() == null || (a.GetArguments().Count != 1 && a.GetArguments().Count != 2))
+			if (node.GetArguments() == null || (node.GetArguments().Count != 1 && node.GetArguments().Count != 2))
 			{
-				throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (b.GetCells().GetWorksheet().Name + ("!" + b.Name))));
+				throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (cell.GetCells().GetWorksheet().Name + ("!" + cell.Name))));
 			}
-			if (a.GetArguments().Count == 1)
+			if (node.GetArguments().Count == 1)
 			{
-				object obj = this.EvaluateCell((FormulaNode)a.GetArguments()[0], b);
+				object obj = this.EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
 				obj = ValueConverter.ToText(obj);
 				if (obj is ErrorValue)
 				{
@@ -593,7 +593,7 @@ namespace LegacyFormulaEvaluation
 
 				return text.Substring(text.Length - 1, 1);
 			}
-			object obj2 = this.EvaluateCell((FormulaNode)a.GetArguments()[0], b);
+			object obj2 = this.EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
 			obj2 = ValueConverter.ToText(obj2);
 			if (obj2 is ErrorValue)
 			{
@@ -603,7 +603,7 @@ namespace LegacyFormulaEvaluation
 			// This is a direct cast, unlike Left, which uses ToString; it relies on ToText
 			// returning a string whenever it does not return an error.
 			string text2 = (string)obj2;
-			object value = this.EvaluateCell((FormulaNode)a.GetArguments()[1], b);
+			object value = this.EvaluateCell((FormulaNode)node.GetArguments()[1], cell);
 			value = ValueConverter.ToNumber(value, this.Workbook.Settings.Date1904);
 			if (value is ErrorValue)
 			{
@@ -626,15 +626,15 @@ namespace LegacyFormulaEvaluation
 			return text2.Substring(text2.Length - num, num);
 		}
 
-		private object Mid(FormulaNode a, Cell b, bool c)
+		private object Mid(FormulaNode node, Cell cell, bool c)
 		{
-			if (a.GetArguments() == null || a.GetArguments().Count != 3)
+			if (node.GetArguments() == null || node.GetArguments().Count != 3)
 			{
-				throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (b.GetCells().GetWorksheet().Name + ("!" + b.Name))));
+				throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (cell.GetCells().GetWorksheet().Name + ("!" + cell.Name))));
 			}
-			object value = this.EvaluateCell((FormulaNode)a.GetArguments()[0], b);
-			object value2 = this.EvaluateCell((FormulaNode)a.GetArguments()[1], b);
-			object value3 = this.EvaluateCell((FormulaNode)a.GetArguments()[2], b);
+			object value = this.EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
+			object value2 = this.EvaluateCell((FormulaNode)node.GetArguments()[1], cell);
+			object value3 = this.EvaluateCell((FormulaNode)node.GetArguments()[2], cell);
 			// An empty start or an empty length gives the #VALUE! error before the text argument
 			// is looked at, so MID(empty, empty, 1) gives #VALUE! and not "".
 			if (value2 == null || value3 == null)
@@ -745,11 +745,11 @@ namespace LegacyFormulaEvaluation
 			return value2;
 		}
 
-		private object FindOrSearch(FormulaNode a, Cell b, bool c)
+		private object FindOrSearch(FormulaNode node, Cell cell, bool c)
 		{
-			if (a.GetArguments() != null && a.GetArguments().Count >= 2)
+			if (node.GetArguments() != null && node.GetArguments().Count >= 2)
 			{
-				object obj = this.EvaluateCell((FormulaNode)a.GetArguments()[0], b);
+				object obj = this.EvaluateCell((FormulaNode)node.GetArguments()[0], cell);
 				if (obj == null)
 				{
 					// An empty or blank search text matches at position 1, as in spreadsheet FIND,
@@ -765,7 +765,7 @@ namespace LegacyFormulaEvaluation
 				{
 					return 1;
 				}
-				object obj2 = this.EvaluateCell((FormulaNode)a.GetArguments()[1], b);
+				object obj2 = this.EvaluateCell((FormulaNode)node.GetArguments()[1], cell);
 				if (obj2 == null)
 				{
 					// Searching within an empty value, an empty string, or an array of more than
@@ -799,7 +799,7 @@ namespace LegacyFormulaEvaluation
 				{
 					return ErrorValue.Value;
 				}
-				if (a.GetArguments().Count == 2)
+				if (node.GetArguments().Count == 2)
 				{
 					if (c)
 					{
@@ -817,7 +817,7 @@ namespace LegacyFormulaEvaluation
 				}
 				else
 				{
-					object obj3 = this.EvaluateCell((FormulaNode)a.GetArguments()[2], b);
+					object obj3 = this.EvaluateCell((FormulaNode)node.GetArguments()[2], cell);
 					if (obj3 == null)
 					{
 						return ErrorValue.Value;
@@ -848,7 +848,7 @@ namespace LegacyFormulaEvaluation
 					return (double)num3;
 				}
 			}
-			throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (b.GetCells().GetWorksheet().Name + ("!" + b.Name))));
+			throw new CellsException(ExceptionType.Formula,  ("函数的参数数量错误!单元格：" + (cell.GetCells().GetWorksheet().Name + ("!" + cell.Name))));
 		}
 	}
 }
