@@ -21,7 +21,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using TFlg6Db2eDxWlggS4Hu;
+using ChartFormattingModes;
 using Utilities;
 using x4PtKOS7ijc4hMnWGo7;
 using YKdWQntT39IrhIASq5X;

@@ -201,8 +201,8 @@ namespace BinaryWorkbookLoading
                         for (int j = 0; j < frs.Count; j++)
                         {
                             Formulas.Formula2 ffpss = frs.Get(j);
-                            VC475P5WsJFyvL9lgLK.PivotFieldItem
-                                rule = (VC475P5WsJFyvL9lgLK.PivotFieldItem)
+                            PivotAxisItems.PivotFieldItem
+                                rule = (PivotAxisItems.PivotFieldItem)
                                 ffpss.Pipeline.Items[0];
                             if (rule.GetSourceIndex() == pf.SourceIndex)
                             {

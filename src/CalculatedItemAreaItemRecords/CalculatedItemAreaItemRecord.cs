@@ -1,6 +1,6 @@
 using System;
 using BiffStreams;
-using VC475P5WsJFyvL9lgLK;
+using PivotAxisItems;
 
 namespace CalculatedItemAreaItemRecords
 {

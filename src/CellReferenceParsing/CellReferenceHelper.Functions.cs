@@ -15,7 +15,7 @@ namespace CellReferenceParsing
         private ZfovNwwE8gGuCbw9lbi.TokenClass[] CompileFunction(
             FormulaTokens3.FormulaNode node,
             ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass,
-            ly.ParseContext context
+            FormulaParseContexts.ParseContext context
             )
         {
             // This check runs before any branch, so when the flag is on, every node is rejected,

@@ -4,7 +4,7 @@ namespace CellReferenceParsing
     using ev;
     using Formulas;
     using LinkModel;
-    using ly;
+    using FormulaParseContexts;
     using Pivot.Cache;
     using rlrns8fltodstKveeX0;
     using System;

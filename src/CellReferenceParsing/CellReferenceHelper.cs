@@ -38,7 +38,7 @@ namespace CellReferenceParsing
 			return (this.flags & 1) != 0;
 		}
 
-		internal byte[] Encode(FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, ly.ParseContext context, bool includeLength)
+		internal byte[] Encode(FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, FormulaParseContexts.ParseContext context, bool includeLength)
 		{
 			int size = this.ComputeSize(node, tokenClass, context, false);
 			// The 4-byte header token is written before the tree but is not counted by
@@ -106,7 +106,7 @@ namespace CellReferenceParsing
 			this.flags &= 239;
 		}
 
-		private int ComputeSize(FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, ly.ParseContext context, bool arrayClass)
+		private int ComputeSize(FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, FormulaParseContexts.ParseContext context, bool arrayClass)
 		{
 			
 			int childrenSize = 0;
@@ -169,7 +169,7 @@ namespace CellReferenceParsing
 					bool childArray;
 					if (!arrayClass)
 					{
-						if (context == ly.ParseContext.Undefined)
+						if (context == FormulaParseContexts.ParseContext.Undefined)
 						{
 							childArray = (childClass == ZfovNwwE8gGuCbw9lbi.TokenClass.Array);
 						}
@@ -178,7 +178,7 @@ namespace CellReferenceParsing
 							
 							// Outside array and named contexts, children are never forced to array
 							// class unless an ancestor already was.
-							if (context != ly.ParseContext.Array && context != ly.ParseContext.Named)
+							if (context != FormulaParseContexts.ParseContext.Array && context != FormulaParseContexts.ParseContext.Named)
 							{
 								childArray = false;
 							}

@@ -7,6 +7,6 @@ namespace ChartAreaFormats
     {
         System.Drawing.Color ForegroundColor { get; set; }
 
-        TFlg6Db2eDxWlggS4Hu.FormattingMode Formatting { get; set; }
+        ChartFormattingModes.FormattingMode Formatting { get; set; }
     }
 }

@@ -434,7 +434,7 @@ namespace ChartAreaLayout
         internal static void RebuildLegendEntries(v9nHdikWTV42FAhiJbO.ChartModel chartArea)
         {
             ArrayList seriesList = chartArea.GetSeries().GetSeriesList();
-            MPnCuUb9pKHOBvoWqOJ.AxisItemsHost legend = chartArea.GetLegend();
+            ChartEntryHolders.AxisItemsHost legend = chartArea.GetLegend();
             LegendEntryLists.ChartItemList previousEntries = legend.GetPreviousEntries();
             LegendEntryLists.ChartItemList entries = legend.GetEntries();
             bool usePrimaryItems = true;

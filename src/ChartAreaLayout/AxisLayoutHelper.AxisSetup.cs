@@ -9,7 +9,7 @@ using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
 using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
 using bc;
-using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
+using FormattingMode = ChartFormattingModes.FormattingMode;
 using YKdWQntT39IrhIASq5X;
 using ErrorBarEnds;
 namespace ChartAreaLayout {

@@ -3,7 +3,7 @@ using System.Drawing;
 using v9nHdikWTV42FAhiJbO;
 using HZJSnQboMpL81rGt5gq;
 using ChartRegionBorders;
-using TFlg6Db2eDxWlggS4Hu;
+using ChartFormattingModes;
 using Regions;
 using RcaIZ6bH0BVjUKVvUh5;
 using ChartAreaFormats;

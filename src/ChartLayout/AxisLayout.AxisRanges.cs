@@ -9,7 +9,7 @@ using ChartAxisModel;
 using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
 using K4Ld4pbvwoO4Bpf2Sna;
-using MPnCuUb9pKHOBvoWqOJ;
+using ChartEntryHolders;
 using SeriesErrorBars;
 using bc;
 using LegendEntryLists;

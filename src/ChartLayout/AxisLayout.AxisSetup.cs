@@ -11,7 +11,7 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using Styling5;
 using bc;
 using v9nHdikWTV42FAhiJbO;
-using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
+using FormattingMode = ChartFormattingModes.FormattingMode;
 using YKdWQntT39IrhIASq5X;
 using ErrorBarEnds;
 using ap;

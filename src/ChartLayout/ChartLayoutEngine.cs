@@ -17,7 +17,7 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using ChartSeriesLists;
 using ChartAxisModel;
 using DataLabelSettings;
-using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
+using FormattingMode = ChartFormattingModes.FormattingMode;
 
 namespace ChartLayout
 {

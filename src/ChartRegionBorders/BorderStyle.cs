@@ -7,6 +7,6 @@ namespace ChartRegionBorders
     {
         System.Drawing.Color Color { get; set; }
 
-        TFlg6Db2eDxWlggS4Hu.FormattingMode Formatting { get; set; }
+        ChartFormattingModes.FormattingMode Formatting { get; set; }
     }
 }

@@ -33,7 +33,7 @@ namespace ChartRendering
 	using CategoryItem = Trees.DataPoint;
 	using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 	using ChartDefaults = Charting.DataLabels.LabelPlacer;
-	using ChartElement = MPnCuUb9pKHOBvoWqOJ.AxisItemsHost;
+	using ChartElement = ChartEntryHolders.AxisItemsHost;
 	using ChartSeriesLists;
 	using DH3u51mvNO4S3eGYqJK;
 	using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;

@@ -769,7 +769,7 @@ namespace Conversions
         /// The argument classes of a built-in function, by its index: the same in every parse
         /// context (the caller applies the context).
         /// </summary>
-        internal static TokenClass[] dyz(ushort functionIndex, ly.ParseContext context)
+        internal static TokenClass[] dyz(ushort functionIndex, FormulaParseContexts.ParseContext context)
         {
             ResultClasses.BuiltInFunctionInfo info = ResultClasses.BuiltInFunctionInfo.I9w8lyaWr(functionIndex);
             if (info == null)
@@ -782,7 +782,7 @@ namespace Conversions
         /// <summary>
         /// The class of a built-in function's result, by its index.
         /// </summary>
-        internal static TokenClass ff5qSW6v3(ushort functionIndex, ly.ParseContext context)
+        internal static TokenClass ff5qSW6v3(ushort functionIndex, FormulaParseContexts.ParseContext context)
         {
             ResultClasses.BuiltInFunctionInfo info = ResultClasses.BuiltInFunctionInfo.I9w8lyaWr(functionIndex);
             if (info == null)

@@ -9,7 +9,7 @@ using J1QU7QbkEFMckQuvbXe;
 using kf;
 using Resources2;
 using Runtime3;
-using TFlg6Db2eDxWlggS4Hu;
+using ChartFormattingModes;
 using tTBZwqbxS2qnusNw64p;
 using yFvoVRb7tNETPKdCt7F;
 using bc;

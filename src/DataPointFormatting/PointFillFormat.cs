@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using TFlg6Db2eDxWlggS4Hu;
+using ChartFormattingModes;
 
 namespace DataPointFormatting
 {

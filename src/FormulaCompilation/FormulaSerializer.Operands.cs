@@ -7,7 +7,7 @@ using Aspose.Cells;
 
 using FormulaNode = FormulaTokens3.FormulaNode;
 using TokenClass = ZfovNwwE8gGuCbw9lbi.TokenClass;
-using ParseContext = ly.ParseContext;
+using ParseContext = FormulaParseContexts.ParseContext;
 using ValueConverter = Conversions.ValueConverter;
 using ByteReader = Codecs.ByteReader;
 using FeatureFlags = Resources2.FeatureFlags;

@@ -20,7 +20,7 @@ namespace FormulaCompilation
 		/// append data to pendingChunks and extraLength, so the caller must write those bytes after
 		/// the token stream in the same order.
 		/// </summary>
-		private ZfovNwwE8gGuCbw9lbi.TokenClass[] BuildTokens(FormulaTokens3.FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, ly.ParseContext context)
+		private ZfovNwwE8gGuCbw9lbi.TokenClass[] BuildTokens(FormulaTokens3.FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, FormulaParseContexts.ParseContext context)
 		{
 			string FormulaString;
 			FormulaString = node.GetText();
@@ -1625,7 +1625,7 @@ namespace FormulaCompilation
 		/// registered built-in becomes a function token (with its argument count when that
 		/// varies), and any other name is written as a call of the defined name of that name.
 		/// </summary>
-		private ZfovNwwE8gGuCbw9lbi.TokenClass[] EncodeOtherFunctionCall(FormulaTokens3.FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, ly.ParseContext context)
+		private ZfovNwwE8gGuCbw9lbi.TokenClass[] EncodeOtherFunctionCall(FormulaTokens3.FormulaNode node, ZfovNwwE8gGuCbw9lbi.TokenClass tokenClass, FormulaParseContexts.ParseContext context)
 		{
 			string functionName = node.GetText();
 			BuiltInFunctionInfo info = BuiltInFunctionInfo.a5GSiQIxO(functionName, context);

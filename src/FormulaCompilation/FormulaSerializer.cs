@@ -3,7 +3,7 @@ using Encoding2;
 using ErrorValues;
 using ev;
 using FormulaTokens3;
-using ly;
+using FormulaParseContexts;
 using Resources2;
 using System;
 using System.Collections;

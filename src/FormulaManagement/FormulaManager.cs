@@ -5,7 +5,7 @@ using FormulaTokens3;
 using Resources2;
 using Transport;
 using ZfovNwwE8gGuCbw9lbi;
-using ly;
+using FormulaParseContexts;
 using ev;
 using FormulaVersions;
 using LegacyFormulaBytes;

@@ -3,7 +3,7 @@ namespace Formulas
     using System;
     using Aspose.Cells;
     using FormulaCollections;
-    using ly;
+    using FormulaParseContexts;
     using PivotCacheItems;
     using PivotCacheFields;
     using rD3wCTj39QAih32LmTl;
@@ -11,7 +11,7 @@ namespace Formulas
     using PivotAreaReferences;
     using Pivot.Cache;
     using ZfovNwwE8gGuCbw9lbi;
-    using VC475P5WsJFyvL9lgLK;
+    using PivotAxisItems;
     using CalculatedItemMembers;
 
     internal class Formula2

@@ -3,7 +3,7 @@ using System.Drawing.Drawing2D;
 using ChartAreaLayout;
 using Charting.Pens;
 using ChartRegionBorders;
-using TFlg6Db2eDxWlggS4Hu;
+using ChartFormattingModes;
 using v9nHdikWTV42FAhiJbO;
 
 namespace HZJSnQboMpL81rGt5gq

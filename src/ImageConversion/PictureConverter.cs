@@ -16,7 +16,7 @@ namespace ImageConversion
         /// from the data itself.
         /// </summary>
         private byte formatCode; //图片类型
-        private cs.PictureHeader header;
+        private DrawingPictureHeaders.PictureHeader header;
         private DrawingPictureData.ImageData chunk;
         private int pixelWidth;
         private int pixelHeight;
@@ -39,7 +39,7 @@ namespace ImageConversion
             formatCode = 5;
             // 96 dpi is the baseline the size calculations compare against.
             dpi = 96;
-            header = new cs.PictureHeader();
+            header = new DrawingPictureHeaders.PictureHeader();
             chunk = new DrawingPictureData.ImageData(this);
         }
 
@@ -208,7 +208,7 @@ namespace ImageConversion
             // bytes are written twice per record, so it must be recomputed whenever the data
             // changes.
             byte[] ma = Aspose.Cells.ByteTransform.Decode(data);
-            header = new cs.PictureHeader();
+            header = new DrawingPictureHeaders.PictureHeader();
             header.FdBVBjarm = ma;
             formatCode = num1;
             header.lnTZfAJch = num1;
@@ -347,7 +347,7 @@ namespace ImageConversion
         /// </summary>		
         internal void CopyFrom(PictureConverter source)
         {
-            header = new cs.PictureHeader();
+            header = new DrawingPictureHeaders.PictureHeader();
             header.fzy(source.GetHeader());
             formatCode = source.formatCode;
             chunk = new DrawingPictureData.ImageData(this);
@@ -528,7 +528,7 @@ namespace ImageConversion
         {
             this.dpi = resolution; //设置图片缩放倍数
             //第一步.读取blip头
-            header = new cs.PictureHeader();
+            header = new DrawingPictureHeaders.PictureHeader();
             
             chunk = new DrawingPictureData.ImageData(this);
             int index = 0;
@@ -680,7 +680,7 @@ namespace ImageConversion
             return chunk;
         }
 
-        internal cs.PictureHeader GetHeader()
+        internal DrawingPictureHeaders.PictureHeader GetHeader()
         {
             return header;
         }

@@ -12,7 +12,7 @@ using DataPointMarkers;
 using ChartSeriesItems;
 using qrbyCZbN9UDSrpEZhHU;
 using DataLabelSettings;
-using TFlg6Db2eDxWlggS4Hu;
+using ChartFormattingModes;
 using v9nHdikWTV42FAhiJbO;
 using SeriesErrorBars;
 using YKdWQntT39IrhIASq5X;

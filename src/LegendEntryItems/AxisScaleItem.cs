@@ -1,7 +1,7 @@
 using System.Drawing;
 using LegendEntrySources;
 using K4Ld4pbvwoO4Bpf2Sna;
-using MPnCuUb9pKHOBvoWqOJ;
+using ChartEntryHolders;
 using v9nHdikWTV42FAhiJbO;
 using vT5jT1t9UMywOL1OxnX;
 

@@ -267,7 +267,7 @@ namespace PivotStyling
 				{
 					for (int i = 0; i < rowItems.Count; i++)
 					{
-						VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[i];
+						PivotAxisItems.PivotFieldItem item = (PivotAxisItems.PivotFieldItem)rowItems[i];
 						for (int j = 0; j < item.FV3KOagYu.Count; j++)
 						{
 							dataIndexes.Add((int)item.FV3KOagYu[j]);
@@ -286,7 +286,7 @@ namespace PivotStyling
 				{
 					for (int l = 0; l < columnItems.Count; l++)
 					{
-						VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)columnItems[l];
+						PivotAxisItems.PivotFieldItem item = (PivotAxisItems.PivotFieldItem)columnItems[l];
 						for (int m = 0; m < item.FV3KOagYu.Count; m++)
 						{
 							dataIndexes.Add((int)item.FV3KOagYu[m]);
@@ -356,7 +356,7 @@ namespace PivotStyling
 						ArrayList dataIndexes = new ArrayList();
 						for (int k2 = 0; k2 < rowItems.Count; k2++)
 						{
-							VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[k2];
+							PivotAxisItems.PivotFieldItem item = (PivotAxisItems.PivotFieldItem)rowItems[k2];
 							for (int l2 = 0; l2 < item.FV3KOagYu.Count; l2++)
 							{
 								dataIndexes.Add((int)item.FV3KOagYu[l2]);
@@ -425,7 +425,7 @@ namespace PivotStyling
 						ArrayList dataIndexes = new ArrayList();
 						for (int k3 = 0; k3 < columnItems.Count; k3++)
 						{
-							VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)columnItems[k3];
+							PivotAxisItems.PivotFieldItem item = (PivotAxisItems.PivotFieldItem)columnItems[k3];
 							for (int l3 = 0; l3 < item.FV3KOagYu.Count; l3++)
 							{
 								dataIndexes.Add((int)item.FV3KOagYu[l3]);
@@ -474,7 +474,7 @@ namespace PivotStyling
 					this.DistributeFieldsByAxis(references, rowItems, columnItems, pageItems);
 					for (int i = 0; i < rowItems.Count; i++)
 					{
-						VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[i];
+						PivotAxisItems.PivotFieldItem item = (PivotAxisItems.PivotFieldItem)rowItems[i];
 						for (int j = 0; j < item.FV3KOagYu.Count; j++)
 						{
 							dataIndexes.Add((int)item.FV3KOagYu[j]);
@@ -570,7 +570,7 @@ namespace PivotStyling
 					this.DistributeFieldsByAxis(references, rowItems, columnItems, pageItems);
 					for (int k2 = 0; k2 < columnItems.Count; k2++)
 					{
-						VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)columnItems[k2];
+						PivotAxisItems.PivotFieldItem item = (PivotAxisItems.PivotFieldItem)columnItems[k2];
 						for (int l2 = 0; l2 < item.FV3KOagYu.Count; l2++)
 						{
 							dataIndexes.Add((int)item.FV3KOagYu[l2]);
@@ -707,7 +707,7 @@ namespace PivotStyling
 				{
 					// Each page item maps to its page row through the field's Position. The value
 					// cell sits one column right of FirstColumn.
-					int fieldIndex = ((VC475P5WsJFyvL9lgLK.PivotFieldItem)pageItems[i]).method_1();
+					int fieldIndex = ((PivotAxisItems.PivotFieldItem)pageItems[i]).method_1();
 					int position = this.pivotTable.BaseFields[fieldIndex].Position;
 					cells.Add(new int[]
 					{
@@ -729,7 +729,7 @@ namespace PivotStyling
 					}
 					// A field index of -2 does not index BaseFields, so the position comes from
 					// axisPosition instead of a BaseFields lookup.
-					short lastFieldIndex = (short)((VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[rowItems.Count - 1]).method_1();
+					short lastFieldIndex = (short)((PivotAxisItems.PivotFieldItem)rowItems[rowItems.Count - 1]).method_1();
 					int fieldPosition;
 					if (lastFieldIndex == -2)
 					{
@@ -747,7 +747,7 @@ namespace PivotStyling
 					// Three layouts follow. Only the first fills a run of columns from the item's
 					// column to DataFirstColumn - FirstColumn. The other two keep a single offset, unless
 					// the outline branch expands rows or columns from the options range.
-					if (((VC475P5WsJFyvL9lgLK.PivotFieldItem)rowItems[rowItems.Count - 1]).ho7Z6qjDO() != 1 && !this.pivotTable.RowFields[fieldPosition].IsCompact())
+					if (((PivotAxisItems.PivotFieldItem)rowItems[rowItems.Count - 1]).ho7Z6qjDO() != 1 && !this.pivotTable.RowFields[fieldPosition].IsCompact())
 					{
 						if (options.method_16())
 						{
@@ -847,7 +847,7 @@ namespace PivotStyling
 					{
 						return;
 					}
-					short lastColumnFieldIndex = (short)((VC475P5WsJFyvL9lgLK.PivotFieldItem)columnItems[columnItems.Count - 1]).method_1();
+					short lastColumnFieldIndex = (short)((PivotAxisItems.PivotFieldItem)columnItems[columnItems.Count - 1]).method_1();
 					int columnFieldPosition;
 					if (lastColumnFieldIndex == -2)
 					{
@@ -861,7 +861,7 @@ namespace PivotStyling
 					// relative to FirstRow.
 					int rowOffset = columnFieldPosition + 1;
 					ArrayList rowOffsets = new ArrayList();
-					if (((VC475P5WsJFyvL9lgLK.PivotFieldItem)columnItems[columnItems.Count - 1]).ho7Z6qjDO() != 1)
+					if (((PivotAxisItems.PivotFieldItem)columnItems[columnItems.Count - 1]).ho7Z6qjDO() != 1)
 					{
 						if (options.method_16())
 						{

@@ -3,7 +3,7 @@ using Aspose.Cells.Pivot;
 using System;
 using System.Collections;
 using PivotItemLines;
-using VC475P5WsJFyvL9lgLK;
+using PivotAxisItems;
 namespace PivotStyling
 {
 	internal partial class PivotTableStyler

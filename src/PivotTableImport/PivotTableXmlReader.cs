@@ -25,10 +25,10 @@ using Resources2;
 using TableDataImport;
 using PivotCacheCollections;
 using Tokens;
-using VC475P5WsJFyvL9lgLK;
+using PivotAxisItems;
 using SheetImportRegistry;
 using WorkbookLoading;
-using ly;
+using FormulaParseContexts;
 using ZfovNwwE8gGuCbw9lbi;
 
 namespace PivotTableImport

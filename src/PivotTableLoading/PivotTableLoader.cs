@@ -16,7 +16,7 @@ using PivotAreaReferences;
 using PivotCacheFields;
 using Pivot.Cache;
 using ExternalCacheLoading;
-using VC475P5WsJFyvL9lgLK;
+using PivotAxisItems;
 
 namespace PivotTableLoading
 {

@@ -331,7 +331,7 @@ namespace PivotTablePartWriting
                 writer.WriteAttributeString("count", EnumConverters.IntToString(count));
                 for (int i = 0; i < area.References.Count; i++)
                 {
-                    VC475P5WsJFyvL9lgLK.PivotFieldItem reference = (VC475P5WsJFyvL9lgLK.PivotFieldItem)area.References[i];
+                    PivotAxisItems.PivotFieldItem reference = (PivotAxisItems.PivotFieldItem)area.References[i];
                     writer.WriteStartElement("reference");
                     // The field is narrowed to short and then widened to uint, so a negative field
                     // such as -2 is written as 4294967294.
@@ -500,7 +500,7 @@ namespace PivotTablePartWriting
                     writer.WriteAttributeString("count", EnumConverters.IntToString(referenceCount));
                     for (int l = 0; l < pivotArea.References.Count; l++)
                     {
-                        VC475P5WsJFyvL9lgLK.PivotFieldItem reference = (VC475P5WsJFyvL9lgLK.PivotFieldItem)pivotArea.References[l];
+                        PivotAxisItems.PivotFieldItem reference = (PivotAxisItems.PivotFieldItem)pivotArea.References[l];
                         writer.WriteStartElement("reference");
                         writer.WriteAttributeString("field", EnumConverters.UIntToString((uint)(short)reference.GetField()));
                         if (reference.ByPosition) writer.WriteAttributeString("byPosition", "1");

@@ -189,7 +189,7 @@ namespace PivotTableRecords
 
                 ReadRecord();
 
-                VC475P5WsJFyvL9lgLK.PivotFieldItem cacheItem = new VC475P5WsJFyvL9lgLK.PivotFieldItem();
+                PivotAxisItems.PivotFieldItem cacheItem = new PivotAxisItems.PivotFieldItem();
 
                 options.Ej88A6iq5.Add(cacheItem);
 

@@ -14,7 +14,7 @@ using PivotAreaReferences;
 using PivotCacheFields;
 using Pivot.Cache;
 using Resources2;
-using VC475P5WsJFyvL9lgLK;
+using PivotAxisItems;
 
 namespace PivotTableXml
 {

@@ -995,10 +995,10 @@ namespace PlotAreaLayout
 						chart.method_1().GetTitle().Text = "";
 						chart.method_9().IsVisible = false;
 						chart.method_9().GetTitle().Text = "";
-						chart.method_1().GetLineFormat().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
-						chart.method_1().GetMajorGridlines().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
-						chart.method_9().GetLineFormat().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
-						chart.method_9().GetMajorGridlines().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Number_Label_Values;
+						chart.method_1().GetLineFormat().Formatting = ChartFormattingModes.FormattingMode.Number_Label_Values;
+						chart.method_1().GetMajorGridlines().Formatting = ChartFormattingModes.FormattingMode.Number_Label_Values;
+						chart.method_9().GetLineFormat().Formatting = ChartFormattingModes.FormattingMode.Number_Label_Values;
+						chart.method_9().GetMajorGridlines().Formatting = ChartFormattingModes.FormattingMode.Number_Label_Values;
 					}
 					if (chart.Elevation < 1)
 					{

@@ -82,7 +82,7 @@ namespace ResultClasses
         /// <summary>
         /// The function registered under the name (in any case), or null, in every context.
         /// </summary>
-        internal static BuiltInFunctionInfo a5GSiQIxO(string name, ly.ParseContext context)
+        internal static BuiltInFunctionInfo a5GSiQIxO(string name, FormulaParseContexts.ParseContext context)
         {
             if (name == null)
             {
@@ -97,7 +97,7 @@ namespace ResultClasses
         /// </summary>
         internal static bool RjTNJ67H4(string name)
         {
-            return a5GSiQIxO(name, ly.ParseContext.Cell) != null;
+            return a5GSiQIxO(name, FormulaParseContexts.ParseContext.Cell) != null;
         }
     }
 }

@@ -31,7 +31,7 @@ using ChartSeriesLists;
 using RenderTargets;
 using AxisKind;
 using ChartLabelFormatting;
-using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
+using FormattingMode = ChartFormattingModes.FormattingMode;
 
 namespace SeriesRendering
 {

@@ -1070,7 +1070,7 @@ namespace SeriesRendering
                 side.CloseFigure();
                 RectangleF bounds = side.GetBounds();
                 DataPointFormatting.DataPointFormat fill = item.GetFill();
-                bool filled = fill != null && fill.Formatting != TFlg6Db2eDxWlggS4Hu.FormattingMode.None;
+                bool filled = fill != null && fill.Formatting != ChartFormattingModes.FormattingMode.None;
                 if (filled)
                 {
                     using (Brush brush = Brushes.BrushFactory.CreateFillBrush(fill, bounds))
@@ -1170,7 +1170,7 @@ namespace SeriesRendering
                     Math.Min(Math.Min(band[0].Y, band[1].Y), Math.Min(band[2].Y, band[3].Y)),
                     Math.Max(Math.Max(band[0].X, band[1].X), Math.Max(band[2].X, band[3].X)),
                     Math.Max(Math.Max(band[0].Y, band[1].Y), Math.Max(band[2].Y, band[3].Y)));
-                if (item.GetFill() != null && item.GetFill().Formatting != TFlg6Db2eDxWlggS4Hu.FormattingMode.None)
+                if (item.GetFill() != null && item.GetFill().Formatting != ChartFormattingModes.FormattingMode.None)
                 {
                     using (Brush brush = Brushes.BrushFactory.CreateFillBrush(item.GetFill(), bounds))
                     {

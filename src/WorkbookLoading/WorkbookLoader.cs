@@ -252,7 +252,7 @@ namespace WorkbookLoading
                         Formulas.Formula2 fc = fccs.GetAt(j);
                         // Only the first pipeline item of each formula is taken as its field
                         // reference.
-                        VC475P5WsJFyvL9lgLK.PivotFieldItem fcv = (VC475P5WsJFyvL9lgLK.PivotFieldItem)fc.Pipeline.Items[0];
+                        PivotAxisItems.PivotFieldItem fcv = (PivotAxisItems.PivotFieldItem)fc.Pipeline.Items[0];
                         if (fcv.GetFieldIndex() == pf.CacheIndex)
                         {
                             // Row fields and any axis not listed here keep the flags they already

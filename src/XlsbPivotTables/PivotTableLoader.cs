@@ -13,7 +13,7 @@ using SheetImportRegistry;
 using BinaryStreams;
 using UmCipL9NiXICDjpC1tn;
 using Resources2;
-using VC475P5WsJFyvL9lgLK;
+using PivotAxisItems;
 using PivotAreaReferences;
 using PivotCacheFields;
 using PivotAreaFormats;

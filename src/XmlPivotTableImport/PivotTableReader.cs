@@ -12,7 +12,7 @@ using UmCipL9NiXICDjpC1tn;
 using gp;
 using DataFieldLinks;
 using PivotAreaReferences;
-using VC475P5WsJFyvL9lgLK;
+using PivotAxisItems;
 using PivotAreaFormats;
 using PivotXmlEnums;
 using SheetXmlImport;

@@ -5,7 +5,7 @@ using ChartAxisModel;
 using ChartSeriesLists;
 using ChartGeometry;
 using RenderTargets;
-using MPnCuUb9pKHOBvoWqOJ;
+using ChartEntryHolders;
 using qrbyCZbN9UDSrpEZhHU;
 
 namespace v9nHdikWTV42FAhiJbO

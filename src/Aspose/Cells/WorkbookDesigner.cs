@@ -269,7 +269,7 @@ namespace Aspose.Cells
                 else if (data is System.Collections.ICollection)
                 {
                     System.Collections.ICollection collection = (System.Collections.ICollection)data;
-                    ICellsDataTable value = oFUW5BwzyGYOBoPko0b.DataHelper.CreateTable(collection);
+                    ICellsDataTable value = SmartMarkerDataHelpers.DataHelper.CreateTable(collection);
                     AddDataSource(variable, value);
                 }
                 else
@@ -422,7 +422,7 @@ namespace Aspose.Cells
                 marker.Reset();
                 if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.Formula)
                 {
-                    string value = oFUW5BwzyGYOBoPko0b.DataHelper.BuildFormula(marker.SourceName, marker.Cell.Row, marker.Cell.Column);
+                    string value = SmartMarkerDataHelpers.DataHelper.BuildFormula(marker.SourceName, marker.Cell.Row, marker.Cell.Column);
                     marker.Cell.Formula = value;
                     // Static formulas are written once at the marker cell and take no part in the
                     // record loop.
@@ -590,8 +590,8 @@ namespace Aspose.Cells
                         marker = groupMarkers[l];
                         object previousValue = groupValues[marker.FieldIndex];
                         object currentValue = dataTable[marker.FieldIndex];
-                        bool previousEmpty = oFUW5BwzyGYOBoPko0b.DataHelper.IsEmpty(previousValue);
-                        bool currentEmpty = oFUW5BwzyGYOBoPko0b.DataHelper.IsEmpty(currentValue);
+                        bool previousEmpty = SmartMarkerDataHelpers.DataHelper.IsEmpty(previousValue);
+                        bool currentEmpty = SmartMarkerDataHelpers.DataHelper.IsEmpty(currentValue);
                         // An empty group value neither ends nor starts a group while the previous
                         // value was also empty. The first non-empty value starts the group at the
                         // current row.
@@ -665,7 +665,7 @@ namespace Aspose.Cells
                     marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[f];
                     if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula)
                     {
-                        cells.GetOrCreateCell(rowIndex, marker.Cell.Column, false).Formula = oFUW5BwzyGYOBoPko0b.DataHelper.BuildFormula(marker.SourceName, rowIndex, marker.Cell.Column);
+                        cells.GetOrCreateCell(rowIndex, marker.Cell.Column, false).Formula = SmartMarkerDataHelpers.DataHelper.BuildFormula(marker.SourceName, rowIndex, marker.Cell.Column);
                         continue;
                     }
                     object value = dataTable[marker.FieldIndex];
@@ -790,7 +790,7 @@ namespace Aspose.Cells
                             {
                                 // The subtotal covers the group's rows from its start row down to
                                 // the row above the subtotal.
-                                cell.Formula = oFUW5BwzyGYOBoPko0b.DataHelper.BuildRangeFormula(subtotal.SubtotalFormula, true, startRow, subtotal.Cell.Column, rowIndex - 1, subtotal.Cell.Column);
+                                cell.Formula = SmartMarkerDataHelpers.DataHelper.BuildRangeFormula(subtotal.SubtotalFormula, true, startRow, subtotal.Cell.Column, rowIndex - 1, subtotal.Cell.Column);
                             }
                             else
                             {
@@ -821,7 +821,7 @@ namespace Aspose.Cells
                             footerCell.SetStyleIndex(rowMarker.SubtotalStyleIndex);
                             if (rowMarker.FooterIsFormula)
                             {
-                                footerCell.Formula = oFUW5BwzyGYOBoPko0b.DataHelper.BuildFormula(rowMarker.FooterText, footerCell.Row, footerCell.Column);
+                                footerCell.Formula = SmartMarkerDataHelpers.DataHelper.BuildFormula(rowMarker.FooterText, footerCell.Row, footerCell.Column);
                             }
                             else
                             {
@@ -974,9 +974,9 @@ namespace Aspose.Cells
                         for (int j = 0; j < fields.Length; j++)
                         {
                             string field = fields[j];
-                            string[] parts = oFUW5BwzyGYOBoPko0b.DataHelper.SplitOptions(field);
+                            string[] parts = SmartMarkerDataHelpers.DataHelper.SplitOptions(field);
                             string[] names = parts[0].Split('.');
-                            names[1] = oFUW5BwzyGYOBoPko0b.DataHelper.TrimName(names[1]);
+                            names[1] = SmartMarkerDataHelpers.DataHelper.TrimName(names[1]);
                             marker.SubtotalGroupFields[j] = names[1];
                             if (parts.Length > 1)
                             {
@@ -1276,25 +1276,25 @@ namespace Aspose.Cells
                                 if (sizes[j].StartsWith(Resources2.FeatureFlags.GetString(248246)))
                                 {
                                     marker.HasLeft = true;
-                                    marker.Left = oFUW5BwzyGYOBoPko0b.DataHelper.ParseSize(sizes[j].Substring(Resources2.FeatureFlags.GetString(248260).Length).Trim(), workbook.Worksheets.GetSizeContext());
+                                    marker.Left = SmartMarkerDataHelpers.DataHelper.ParseSize(sizes[j].Substring(Resources2.FeatureFlags.GetString(248260).Length).Trim(), workbook.Worksheets.GetSizeContext());
                                     continue;
                                 }
                                 if (sizes[j].StartsWith(Resources2.FeatureFlags.GetString(248274)))
                                 {
                                     marker.HasTop = true;
-                                    marker.Top = oFUW5BwzyGYOBoPko0b.DataHelper.ParseSize(sizes[j].Substring(Resources2.FeatureFlags.GetString(248286).Length).Trim(), workbook.Worksheets.GetSizeContext());
+                                    marker.Top = SmartMarkerDataHelpers.DataHelper.ParseSize(sizes[j].Substring(Resources2.FeatureFlags.GetString(248286).Length).Trim(), workbook.Worksheets.GetSizeContext());
                                     continue;
                                 }
                                 if (sizes[j].StartsWith(Resources2.FeatureFlags.GetString(248298)))
                                 {
                                     marker.HasWidth = true;
-                                    marker.Width = oFUW5BwzyGYOBoPko0b.DataHelper.ParseSize(sizes[j].Substring(Resources2.FeatureFlags.GetString(248314).Length).Trim(), workbook.Worksheets.GetSizeContext());
+                                    marker.Width = SmartMarkerDataHelpers.DataHelper.ParseSize(sizes[j].Substring(Resources2.FeatureFlags.GetString(248314).Length).Trim(), workbook.Worksheets.GetSizeContext());
                                     continue;
                                 }
                                 if (sizes[j].StartsWith(Resources2.FeatureFlags.GetString(248330)))
                                 {
                                     marker.HasHeight = true;
-                                    marker.Height = oFUW5BwzyGYOBoPko0b.DataHelper.ParseSize(sizes[j].Substring(Resources2.FeatureFlags.GetString(248348).Length).Trim(), workbook.Worksheets.GetSizeContext());
+                                    marker.Height = SmartMarkerDataHelpers.DataHelper.ParseSize(sizes[j].Substring(Resources2.FeatureFlags.GetString(248348).Length).Trim(), workbook.Worksheets.GetSizeContext());
                                 }
                             }
                         }
@@ -1335,7 +1335,7 @@ namespace Aspose.Cells
                                 cell.PutValue((string)null);
                             }
                             string[] names = text.Split('.');
-                            string tableName = oFUW5BwzyGYOBoPko0b.DataHelper.TrimName(names[0]);
+                            string tableName = SmartMarkerDataHelpers.DataHelper.TrimName(names[0]);
                             if (tableName == null || tableName == "")
                             {
                                 break;
@@ -1358,14 +1358,14 @@ namespace Aspose.Cells
                                     object value = cellsDataTable[0];
                                     System.Collections.ArrayList items = new System.Collections.ArrayList();
                                     items.Add(value);
-                                    cellsDataTable = oFUW5BwzyGYOBoPko0b.DataHelper.CreateTable(items);
+                                    cellsDataTable = SmartMarkerDataHelpers.DataHelper.CreateTable(items);
                                     AddDataSource(tableName, cellsDataTable);
                                 }
-                                string fieldName = oFUW5BwzyGYOBoPko0b.DataHelper.TrimName(names[1]);
+                                string fieldName = SmartMarkerDataHelpers.DataHelper.TrimName(names[1]);
                                 int fieldIndex = -1;
                                 if (cellsDataTable != null)
                                 {
-                                    fieldIndex = oFUW5BwzyGYOBoPko0b.DataHelper.FindColumn(cellsDataTable.Columns, fieldName);
+                                    fieldIndex = SmartMarkerDataHelpers.DataHelper.FindColumn(cellsDataTable.Columns, fieldName);
                                 }
                                 if (cellsDataTable != null && fieldIndex != -1)
                                 {
@@ -1383,8 +1383,8 @@ namespace Aspose.Cells
                             {
                                 break;
                             }
-                            string columnName = oFUW5BwzyGYOBoPko0b.DataHelper.TrimName(names[1]);
-                            int columnIndex = oFUW5BwzyGYOBoPko0b.DataHelper.FindColumn(cellsDataTable.Columns, columnName);
+                            string columnName = SmartMarkerDataHelpers.DataHelper.TrimName(names[1]);
+                            int columnIndex = SmartMarkerDataHelpers.DataHelper.FindColumn(cellsDataTable.Columns, columnName);
                             if (columnIndex != -1)
                             {
                                 marker.SourceName = tableName;
@@ -1393,7 +1393,7 @@ namespace Aspose.Cells
                                 marker.MemberPath = new string[names.Length - 2];
                                 for (int l = 2; l < names.Length; l++)
                                 {
-                                    marker.MemberPath[l - 2] = oFUW5BwzyGYOBoPko0b.DataHelper.TrimName(names[l]);
+                                    marker.MemberPath[l - 2] = SmartMarkerDataHelpers.DataHelper.TrimName(names[l]);
                                 }
                                 marker.Kind = RgSRMQw0KD4hY5YUgDS.MarkerKind.Field;
                                 marker.RecordCount = cellsDataTable.Count;
@@ -1584,8 +1584,8 @@ namespace Aspose.Cells
                         }
                         object previousValue = groupValues[marker.FieldIndex];
                         object currentValue = cellsDataTable[marker.FieldIndex];
-                        bool previousEmpty = oFUW5BwzyGYOBoPko0b.DataHelper.IsEmpty(previousValue);
-                        bool currentEmpty = oFUW5BwzyGYOBoPko0b.DataHelper.IsEmpty(currentValue);
+                        bool previousEmpty = SmartMarkerDataHelpers.DataHelper.IsEmpty(previousValue);
+                        bool currentEmpty = SmartMarkerDataHelpers.DataHelper.IsEmpty(currentValue);
                         if (previousEmpty)
                         {
                             if (currentEmpty)
@@ -2232,7 +2232,7 @@ namespace Aspose.Cells
             string sourceName = marker.SourceName;
             // The position comes from the marker, not from the row and column arguments.
             Cell cell = cells.GetOrCreateCell(marker.CurrentRow, marker.CurrentColumn, false);
-            cell.Formula = oFUW5BwzyGYOBoPko0b.DataHelper.BuildFormula(sourceName, marker.CurrentRow, marker.CurrentColumn);
+            cell.Formula = SmartMarkerDataHelpers.DataHelper.BuildFormula(sourceName, marker.CurrentRow, marker.CurrentColumn);
             if (marker.CopyStyle)
             {
                 cell.TemplateStyleIndex = marker.StyleIndex;
@@ -2263,7 +2263,7 @@ namespace Aspose.Cells
                         marker.Reset();
                         if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.Formula)
                         {
-                            string value = oFUW5BwzyGYOBoPko0b.DataHelper.BuildFormula(marker.SourceName, marker.Cell.Row, marker.Cell.Column);
+                            string value = SmartMarkerDataHelpers.DataHelper.BuildFormula(marker.SourceName, marker.Cell.Row, marker.Cell.Column);
                             marker.Cell.Formula = value;
                             arrayList.RemoveAt(i2--);
                         }
@@ -2670,7 +2670,7 @@ namespace Aspose.Cells
                         hashtable.Add(marker.FieldIndex, value);
                         // Group values are keyed by field index. A group starts at the first row
                         // that holds a non-empty value.
-                        if (marker.GroupStartRow == -1 && !oFUW5BwzyGYOBoPko0b.DataHelper.IsEmpty(value))
+                        if (marker.GroupStartRow == -1 && !SmartMarkerDataHelpers.DataHelper.IsEmpty(value))
                         {
                             marker.GroupStartRow = rowIndex;
                         }
@@ -2685,7 +2685,7 @@ namespace Aspose.Cells
                 {
                     object value = dataTable[marker.FieldIndex];
                     hashtable[marker.FieldIndex] = value;
-                    if (marker.GroupStartRow == -1 && !oFUW5BwzyGYOBoPko0b.DataHelper.IsEmpty(value))
+                    if (marker.GroupStartRow == -1 && !SmartMarkerDataHelpers.DataHelper.IsEmpty(value))
                     {
                         marker.GroupStartRow = rowIndex;
                     }

@@ -1,7 +1,7 @@
 using ChartAreaFormats;
 using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
 using FillKind = DataPointFormatting.FillKind;
-using FormattingMode = TFlg6Db2eDxWlggS4Hu.FormattingMode;
+using FormattingMode = ChartFormattingModes.FormattingMode;
 using ChartRegionBorders;
 namespace Charting.AreaBounds {
     /// <summary>

@@ -1,7 +1,7 @@
 using System.Drawing;
 using LegendEntryLists;
 using HZJSnQboMpL81rGt5gq;
-using MPnCuUb9pKHOBvoWqOJ;
+using ChartEntryHolders;
 using v9nHdikWTV42FAhiJbO;
 
 namespace Charting.DataTables

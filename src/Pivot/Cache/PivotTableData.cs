@@ -13,7 +13,7 @@ using BiffStreams;
 using PivotCacheItems;
 using FormulaCollections;
 using Formulas;
-using ly;
+using FormulaParseContexts;
 using PivotCacheFields;
 using rD3wCTj39QAih32LmTl;
 using PivotCacheCollections;
@@ -1369,7 +1369,7 @@ namespace Pivot.Cache
 					{
 						for (int i = 0; i < at.Pipeline.Ej88A6iq5.Count; i++)
 						{
-							VC475P5WsJFyvL9lgLK.PivotFieldItem item = (VC475P5WsJFyvL9lgLK.PivotFieldItem)at.Pipeline.Ej88A6iq5[i];
+							PivotAxisItems.PivotFieldItem item = (PivotAxisItems.PivotFieldItem)at.Pipeline.Ej88A6iq5[i];
 							CalculatedItemAreaItemRecords.CalculatedItemAreaItemRecord csh = new CalculatedItemAreaItemRecords.CalculatedItemAreaItemRecord(item);
 							csh.vmethod_0(output);
 							// One record holds all of the item's indexes, as the reader takes them.

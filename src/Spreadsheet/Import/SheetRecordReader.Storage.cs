@@ -19,7 +19,7 @@ namespace Spreadsheet.Import
     using oWotTuf4kqinvL8QBa9;
     using rlrns8fltodstKveeX0;
     using StreamKeyFormatting;
-    using cs;
+    using DrawingPictureHeaders;
     using DrawingPictureData;
     using FeatureFlags = Resources2.FeatureFlags;
     using NumericText = Encoding2.NumericText;

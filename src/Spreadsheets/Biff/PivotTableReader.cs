@@ -20,7 +20,7 @@ using CompoundFiles;
 using PivotCacheItems;
 using PivotAreaReferences;
 using PivotCacheFields;
-using VC475P5WsJFyvL9lgLK;
+using PivotAxisItems;
 using PivotXmlEnums;
 using StreamKeyFormatting;
 

@@ -151,7 +151,7 @@ namespace WelsaTor.Tests.Engine
             var workbook = new Workbook();
             var cache = Table(workbook.Worksheets[0], "A1:A3").CacheDefinition;
             var formula = new Formula2(cache) { Pipeline = new PivotAreaReferences.CellFormatOptions() };
-            var item = new VC475P5WsJFyvL9lgLK.PivotFieldItem();
+            var item = new PivotAxisItems.PivotFieldItem();
             item.FV3KOagYu.Add(1);
             item.FV3KOagYu.Add(3);
             formula.Pipeline.Ej88A6iq5.Add(item);

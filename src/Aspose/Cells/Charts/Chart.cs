@@ -810,9 +810,9 @@ namespace Aspose.Cells.Charts
 
             model.chartAreaFrame = MakeFrame(model, this.ChartArea, DataPointFormatting.FillKind.ChartArea, null);
             // An automatic chart area is white (the fill painter leaves automatic fills unpainted).
-            if (model.chartAreaFrame.GetFill().Formatting == TFlg6Db2eDxWlggS4Hu.FormattingMode.Automatic)
+            if (model.chartAreaFrame.GetFill().Formatting == ChartFormattingModes.FormattingMode.Automatic)
             {
-                model.chartAreaFrame.GetFill().Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Custom;
+                model.chartAreaFrame.GetFill().Formatting = ChartFormattingModes.FormattingMode.Custom;
                 model.chartAreaFrame.GetFill().ForegroundColor = System.Drawing.Color.White;
             }
             model.plotAreaFrame = MakeFrame(model, this.PlotArea, DataPointFormatting.FillKind.PlotArea, this.ChartArea);
@@ -821,7 +821,7 @@ namespace Aspose.Cells.Charts
             model.floor = MakeFloor(model, this.floor, DataPointFormatting.FillKind.Floor);
 
             model.title = MakeLabel(model, this.title, this.ChartArea, this.GetAutoTitleText());
-            model.legend = new MPnCuUb9pKHOBvoWqOJ.AxisItemsHost(model);
+            model.legend = new ChartEntryHolders.AxisItemsHost(model);
             CopyFrame(model.legend.GetFrame(), null, this.ChartArea);
             if (this.showLegend)
             {
@@ -965,14 +965,14 @@ namespace Aspose.Cells.Charts
             return wYDGNHtLZ68J0CYqhSk.LabelAlignment.Right;
         }
 
-        private static TFlg6Db2eDxWlggS4Hu.FormattingMode ToFormattingMode(FormattingType formatting)
+        private static ChartFormattingModes.FormattingMode ToFormattingMode(FormattingType formatting)
         {
             switch (formatting)
             {
-                case FormattingType.Custom: return TFlg6Db2eDxWlggS4Hu.FormattingMode.Custom;
-                case FormattingType.None: return TFlg6Db2eDxWlggS4Hu.FormattingMode.None;
+                case FormattingType.Custom: return ChartFormattingModes.FormattingMode.Custom;
+                case FormattingType.None: return ChartFormattingModes.FormattingMode.None;
             }
-            return TFlg6Db2eDxWlggS4Hu.FormattingMode.Automatic;
+            return ChartFormattingModes.FormattingMode.Automatic;
         }
 
         /// <summary>
@@ -1000,12 +1000,12 @@ namespace Aspose.Cells.Charts
                 return;
             if (!line.IsVisible)
             {
-                target.Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.None;
+                target.Formatting = ChartFormattingModes.FormattingMode.None;
                 return;
             }
             if (line.IsAuto)
                 return;
-            target.Formatting = TFlg6Db2eDxWlggS4Hu.FormattingMode.Custom;
+            target.Formatting = ChartFormattingModes.FormattingMode.Custom;
             target.Color = line.Color;
             if (line.WeightPt > 0)
                 target.LineStyle.Width = line.WeightPt * 96.0 / 72.0;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Globalization;
 using Aspose.Cells;
 
-namespace oFUW5BwzyGYOBoPko0b
+namespace SmartMarkerDataHelpers
 {
 	/// <summary>
 	/// Helpers for smart markers' data sources and formulas.

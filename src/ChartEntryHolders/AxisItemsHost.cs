@@ -7,7 +7,7 @@ using qrbyCZbN9UDSrpEZhHU;
 using v9nHdikWTV42FAhiJbO;
 using wYDGNHtLZ68J0CYqhSk;
 
-namespace MPnCuUb9pKHOBvoWqOJ
+namespace ChartEntryHolders
 {
     /// <summary>
     /// A chart element that holds entries: the legend, and the data table.

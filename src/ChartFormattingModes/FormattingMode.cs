@@ -1,4 +1,4 @@
-namespace TFlg6Db2eDxWlggS4Hu
+namespace ChartFormattingModes
 {
     /// <summary>
     /// How a chart format is set: automatically, not at all, or by its own settings.

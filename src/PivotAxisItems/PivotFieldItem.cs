@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace VC475P5WsJFyvL9lgLK
+namespace PivotAxisItems
 {
 	/// <summary>
 	/// An item of a pivot axis: the indexes of its field items and its kind.

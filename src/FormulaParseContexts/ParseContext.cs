@@ -1,4 +1,4 @@
-namespace ly
+namespace FormulaParseContexts
 {
     /// <summary>
     /// Where a parsed formula stands: a cell, an array formula, a defined name or elsewhere.

@@ -1,4 +1,4 @@
-namespace cs
+namespace DrawingPictureHeaders
 {
     /// <summary>
     /// The header of a picture stored in a drawing.
