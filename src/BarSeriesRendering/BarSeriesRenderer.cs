@@ -290,7 +290,7 @@ namespace BarSeriesRendering
 		{
 			// The label area is set before the border shrink, so only the border format sees the
 			// reduced rectangle.
-			format.GetFill().DuNYBLqfi(area);
+			format.GetFill().AddRectangleF(area);
 			if (format.method_2().ZHq0kgJmR())
 			{
 				// Half the border width is taken off so the stroke stays inside the area. This is

@@ -239,7 +239,7 @@ namespace BubbleLayout
                 // The raw size is re-read here, so bubbles shown through Math.Abs for negative
                 // values get a white fill instead of the point's fill.
                 if (p.vmethod_8() > 0)
-                    p.method_3().fVuKor3XA(path);
+                    p.method_3().AddPath(path);
                 else
                 {
                     chart.FillEllipse(new SolidBrush(Color.White), rectangle);

@@ -26,13 +26,10 @@ namespace ChartGroups
             return Count - 1;
         }
 
-        internal int ESlZ3cOQn(Model.ChartGroup group) => AddGroup(group);
-
         internal Model.ChartGroup GetGroup(int index)
         {
             return (Model.ChartGroup)InnerList[index];
         }
 
-        internal Model.ChartGroup ITr9XCOyT(int index) => GetGroup(index);
     }
 }

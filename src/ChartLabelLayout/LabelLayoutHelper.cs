@@ -163,8 +163,8 @@ namespace ChartLabelLayout
 			FitPieBounds(ref pieBounds, area);
 			using (PieRenderer renderer = new PieRenderer(pieBounds.X, pieBounds.Y, pieBounds.Width, pieBounds.Height, values, colors, area.method_25(), labels, points))
 			{
-				renderer.dez(series);
-				renderer.UoiZC7Fe9(context);
+				renderer.SetSeries(series);
+				renderer.CalculateLayout(context);
 				renderer.vmethod_0(context);
 			}
 		}

@@ -860,7 +860,7 @@ namespace ChartLayout {
 				}
 
 				if (!AxisMath.RE3eQZVhk(oR) && IsBarLikeType(oChart.Type))
-					BubbleCharts.BubbleChartRenderer.AutoScaleAxes(oModel, cs, oR, cs.BNfuvV6Za(),
+					BubbleCharts.BubbleChartRenderer.AutoScaleAxes(oModel, cs, oR, cs.Count,
 						bIsReversed, bIsBandedToZero, bNeedAdjustLast, bNeedAdjustFirst,
 						IsLogarithmAxis, IsReversed, NeedAdjustLast, NeedAdjustFirst);
 

@@ -175,14 +175,14 @@ namespace ChartRendering
 				RectangleF ellipseBounds = new RectangleF(bounds.X, bounds.Y + (bounds.Height - size)/2, size, size);
 				GraphicsPath path = new GraphicsPath();
 				path.AddEllipse(ellipseBounds);
-				series.GetArea().fVuKor3XA(path);
+				series.GetArea().AddPath(path);
 				line.xL6MwJ0e0(path);
 			}
 			else if( ! series.method_26())
 			{
 				float size = bounds.Width;
 				RectangleF boxBounds = new RectangleF(bounds.X, bounds.Y + (bounds.Height - size)/2, size, size);
-				series.GetArea().DuNYBLqfi(boxBounds);
+				series.GetArea().AddRectangleF(boxBounds);
 				line.fVuKor3XA(boxBounds);
 			}
 			else
@@ -468,7 +468,7 @@ namespace ChartRendering
 				RectangleF ellipseBounds = new RectangleF(bounds.X, bounds.Y + (bounds.Height - size)/2, size, size);
 				GraphicsPath path = new GraphicsPath();
 				path.AddEllipse(ellipseBounds);
-				point.method_3().fVuKor3XA(path);
+				point.method_3().AddPath(path);
 				point.method_4().xL6MwJ0e0(path);
 			}
 			else if( ! series.method_26())
@@ -478,7 +478,7 @@ namespace ChartRendering
 				// centred in the row.
 				float height = bounds.Width;
 				RectangleF boxBounds = new RectangleF(bounds.X, bounds.Y + bounds.Height/2 - height/2, width, height);
-				point.method_3().DuNYBLqfi(boxBounds);
+				point.method_3().AddRectangleF(boxBounds);
 				point.method_4().fVuKor3XA(boxBounds);
 			}
 			else
@@ -1217,7 +1217,7 @@ namespace ChartRendering
 					RectangleF ellipseBounds = new RectangleF(bounds.X, bounds.Y + (bounds.Height - size)/2, size, size);
 					GraphicsPath path = new GraphicsPath();
 					path.AddEllipse(ellipseBounds);
-					series.GetArea().fVuKor3XA(path);
+					series.GetArea().AddPath(path);
 					line.xL6MwJ0e0(path);
 				}
 				else if(series.method_26())
@@ -1244,7 +1244,7 @@ namespace ChartRendering
 					float width = bounds.Width;
 					float height = element.method_10();
 					RectangleF boxBounds = new RectangleF(bounds.X, bounds.Y + bounds.Height/2 - height/2, width, height);
-					series.GetArea().DuNYBLqfi(boxBounds);
+					series.GetArea().AddRectangleF(boxBounds);
 					line.fVuKor3XA(boxBounds);
 				}
 			}

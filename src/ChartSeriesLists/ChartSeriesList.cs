@@ -165,7 +165,6 @@ namespace ChartSeriesLists {
         internal ChartSeries GetItem(int index) { return GetSeriesAt(index); }
         internal ChartSeries GetSeries(int index) { return GetSeriesAt(index); }
         internal bool IsEmpty() { return Count == 0; }
-        internal int BNfuvV6Za() { return Count; }
 
         /// <summary>
         /// The number of colours the series take: one each.

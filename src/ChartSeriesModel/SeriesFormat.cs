@@ -196,11 +196,6 @@ namespace ChartSeriesModel
 			return this.dirty;
 		}
 
-		internal bool cikcxqV7v()
-		{
-			return this.dirty;
-		}
-
 		/// <summary>
 		/// The extension block of the format as the binary file held it (written back inside a
 		/// layout block after the series' records).
@@ -214,7 +209,7 @@ namespace ChartSeriesModel
 		/// <summary>
 		/// The data format record's flag bit as read; written back with the series' data format.
 		/// </summary>
-		internal bool obybRF07v;
+		internal bool DataFormatFlag;
 
 		internal void SetDirty(bool a)
 		{

@@ -185,7 +185,7 @@ namespace ChartSheetBinding
                     break;
                 case 0x1014:
                     this.currentGroup = new Model.ChartGroup(this.chart.method_18());
-                    this.chart.method_18().ESlZ3cOQn(this.currentGroup);
+                    this.chart.method_18().AddGroup(this.currentGroup);
                     this.chartGroups.Add(this.currentGroup);
                     break;
                 case 0x103A:

@@ -6,9 +6,9 @@ namespace ChartTitleFormatting
     /// </summary>
     internal class FrameFormat
     {
-        internal int fca;
-        internal int hPNZtWh3q;
-        internal int wAEumC8rb;
-        internal int HjAGRvPwN;
+        internal int X;
+        internal int Y;
+        internal int Width;
+        internal int Height;
     }
 }

@@ -79,7 +79,7 @@ namespace ChartXmlReading
 
                     for (int i = 0; i < chart.uHesLLx8i.Count; i++)
                     {
-                        Model.ChartGroup chartGroup = chart.uHesLLx8i.ITr9XCOyT(i);
+                        Model.ChartGroup chartGroup = chart.uHesLLx8i.GetGroup(i);
 
                         if (!ChartCollection.IsScatterType(chartGroup.method_11()) && !ChartCollection.IsBubbleType(chartGroup.method_11()))
                             flag = false;
@@ -214,7 +214,7 @@ namespace ChartXmlReading
                         // groups.
                         if (text6 == Resources2.FeatureFlags.IUuZohKNx(698554) && EnumConverters.IsRadarType(chart.Type) && (int)axis.vPNGB5Bn4() == (int)TickLabelAlignmentType.Center && chart.uHesLLx8i.Count > 0)
                         {
-                            chart.uHesLLx8i.ITr9XCOyT(0).C47NI4JBFJ(false);
+                            chart.uHesLLx8i.GetGroup(0).C47NI4JBFJ(false);
                         }
                     }
 

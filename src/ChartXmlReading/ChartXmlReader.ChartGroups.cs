@@ -18,7 +18,7 @@ namespace ChartXmlReading
 			// The group is added to the chart's collection before any child is read, so it is
 			// already registered while series and labels are read into it.
 			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().ESlZ3cOQn(chartGroup);
+			chart.method_18().AddGroup(chartGroup);
 			// Pie-of-pie is the starting type; only the two matching values below change it to
 			// PiePie or PieBar, and any other value keeps the current type.
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.PiePie);
@@ -129,7 +129,7 @@ namespace ChartXmlReading
 				return;
 			}
 			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().ESlZ3cOQn(chartGroup);
+			chart.method_18().AddGroup(chartGroup);
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.Area);
 			// This default grouping is used when the grouping element is absent. It can also be
 			// replaced by null when the element has no value.
@@ -218,7 +218,7 @@ namespace ChartXmlReading
 				return;
 			}
 			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().ESlZ3cOQn(chartGroup);
+			chart.method_18().AddGroup(chartGroup);
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.Pie);
 			reader.Read();
 			ArrayList arrayList = new ArrayList();
@@ -335,7 +335,7 @@ namespace ChartXmlReading
 				return;
 			}
 			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().ESlZ3cOQn(chartGroup);
+			chart.method_18().AddGroup(chartGroup);
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.ScatterConnectedByLinesWithDataMarker);
 			// This default scatter style is used when the style element is absent. The element can
 			// also replace it with null before it is parsed.
@@ -395,7 +395,7 @@ namespace ChartXmlReading
 			if (Resources2.FeatureFlags.iew(24572))
 			{
 				ChartGroup chartGroup = new ChartGroup(chart.method_18());
-				chart.method_18().ESlZ3cOQn(chartGroup);
+				chart.method_18().AddGroup(chartGroup);
 				chartGroup.method_12(Aspose.Cells.Charts.ChartType.Bubble);
 				System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(20);
 				reader.Read();
@@ -500,7 +500,7 @@ namespace ChartXmlReading
 				return;
 			}
 			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().ESlZ3cOQn(chartGroup);
+			chart.method_18().AddGroup(chartGroup);
 			// Pie is only a placeholder. After the loop it is always replaced by Doughnut or
 			// DoughnutExploded.
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.Pie);
@@ -594,7 +594,7 @@ namespace ChartXmlReading
 			if (Resources2.FeatureFlags.iew(24580))
 			{
 				ChartGroup chartGroup = new ChartGroup(chart.method_18());
-				chart.method_18().ESlZ3cOQn(chartGroup);
+				chart.method_18().AddGroup(chartGroup);
 				chartGroup.method_12(Aspose.Cells.Charts.ChartType.Scatter);
 				string scatterStyle = Resources2.FeatureFlags.IUuZohKNx(693580);
 				System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(20);
@@ -667,7 +667,7 @@ namespace ChartXmlReading
 				return;
 			}
 			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().ESlZ3cOQn(chartGroup);
+			chart.method_18().AddGroup(chartGroup);
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.Line);
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(20);
 			reader.Read();
@@ -732,7 +732,7 @@ namespace ChartXmlReading
 				return;
 			}
 			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().ESlZ3cOQn(chartGroup);
+			chart.method_18().AddGroup(chartGroup);
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.Surface3D);
 			// This holds the last wireframe value read. Any value other than the compared one
 			// means wireframe, and an absent element leaves it false.

@@ -671,7 +671,7 @@ namespace ChartXmlReading
         private void ReadBarChart(XmlTextReader reader, bool is3D)
         {
             Model.ChartGroup chartGroup = new Model.ChartGroup(this.chart.method_18());
-            this.chart.method_18().ESlZ3cOQn(chartGroup);
+            this.chart.method_18().AddGroup(chartGroup);
             chartGroup.method_12(is3D ? Aspose.Cells.Charts.ChartType.Column3DClustered : Aspose.Cells.Charts.ChartType.Column);
             reader.Skip();
             this.chart.h3cnPAq0I(chartGroup.method_11());

@@ -140,7 +140,7 @@ namespace DataPointFormatting
         /// <summary>
         /// True while the point follows the series-level InvertIfNegative setting.
         /// </summary>
-        internal bool tLp1UarWy => inheritInvertIfNegative;
+        internal bool InheritsInvertIfNegative => inheritInvertIfNegative;
 
         /// <summary>
         /// The fill that draws the gradient.
@@ -589,11 +589,7 @@ namespace DataPointFormatting
             FillPath(path, 1f);
         }
 
-        internal void DuNYBLqfi(RectangleF rectangle) => AddRectangleF(rectangle);
-
         internal void Fill(RectangleF rectangle) => AddRectangleF(rectangle);
-
-        internal void fVuKor3XA(GraphicsPath path) => AddPath(path);
 
         /// <summary>
         /// Fills the path at full brightness (the 3-D side wall, where the floor and back wall

@@ -305,10 +305,10 @@ namespace LabelRecords
             if (title.method_32() != null)
             {
                 ChartTitleFormatting.FrameFormat rect = title.method_32();
-                System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.fca), 0, (System.Array)this.bzz, 8, 4);
-                System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.hPNZtWh3q), 0, (System.Array)this.bzz, 12, 4);
-                System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.wAEumC8rb), 0, (System.Array)this.bzz, 16, 4);
-                System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.HjAGRvPwN), 0, (System.Array)this.bzz, 20, 4);
+                System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.X), 0, (System.Array)this.bzz, 8, 4);
+                System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.Y), 0, (System.Array)this.bzz, 12, 4);
+                System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.Width), 0, (System.Array)this.bzz, 16, 4);
+                System.Array.Copy((System.Array)System.BitConverter.GetBytes(rect.Height), 0, (System.Array)this.bzz, 20, 4);
             }
             else
             {

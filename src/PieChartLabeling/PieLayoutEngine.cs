@@ -220,17 +220,7 @@ namespace PieChartLabeling
 			LoadFromSeries(series);
 		}
 
-		internal void dez(ChartSeries series)
-		{
-			LoadFromSeries(series);
-		}
-
 		internal void CalculateLayout(RenderContext g)
-		{
-			Arrange(g);
-		}
-
-		internal void UoiZC7Fe9(RenderContext g)
 		{
 			Arrange(g);
 		}

@@ -138,7 +138,7 @@ namespace RadarSeriesShapes
             }
             System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
             path.AddPolygon(vertices);
-            series.GetArea().fVuKor3XA(path);
+            series.GetArea().AddPath(path);
             series.method_5().xL6MwJ0e0(path);
         }
     }

@@ -434,7 +434,7 @@ namespace SeriesRendering
                 // The series-level invert setting applies unless the point has its own fill
                 // setting.
                 invertIfNegative = point.method_1().method_0().GetArea().InvertIfNegative;
-                if (!point.method_3().tLp1UarWy) invertIfNegative = point.method_3().InvertIfNegative;
+                if (!point.method_3().InheritsInvertIfNegative) invertIfNegative = point.method_3().InvertIfNegative;
                 bool inverted;
                 inverted = false;
                 // A bar counts as negative when it extends more than 2 pixels past the baseline in

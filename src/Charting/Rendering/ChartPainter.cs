@@ -99,7 +99,7 @@ namespace Charting.Rendering
                 }
                 
                 //plot series num
-                int seriesCount=model.method_7().BNfuvV6Za();
+                int seriesCount=model.method_7().Count;
                 Font textFondForDrawing = area.Font;
                 using(Brush textBrushForDrawing=new SolidBrush(area.FontColor))
                 {

@@ -349,7 +349,7 @@ namespace Charts.Export
 		/// </summary>
 		internal void WriteSeriesBody(Series series, int seriesIndex, int formatIndex, ChartType chartType)
 		{
-			this.WriteDataFormat(0xFFFF, seriesIndex, formatIndex, series.bte() != null && series.method_7().obybRF07v);
+			this.WriteDataFormat(0xFFFF, seriesIndex, formatIndex, series.bte() != null && series.method_7().DataFormatFlag);
 			this.writer.WriteInt32(4147);
 			App.Charts.Bar3DShapes.Bar3DShapeRecord bar3DShapeRecord = new App.Charts.Bar3DShapes.Bar3DShapeRecord();
 			if (ChartCollection.IsVolumetricType(series.Type))
@@ -359,10 +359,10 @@ namespace Charts.Export
 			bar3DShapeRecord.Write(this.writer);
 			// flag2 forces line, fill and marker records to be written from the defaults when the
 			// series has no explicit value of its own.
-			bool flag = series.bte() != null && !series.method_7().cikcxqV7v();
+			bool flag = series.bte() != null && !series.method_7().IsDirty();
 			bool flag2 = flag;
 			flag2 = (flag2 || !(series.tw5tRgp93() == null));
-			if (series.method_28().method_3() != null && !series.method_28().method_3().cikcxqV7v() && !flag2)
+			if (series.method_28().method_3() != null && !series.method_28().method_3().IsDirty() && !flag2)
 			{
 				flag2 = !(series.LrNM03UYB() == null);
 			}
@@ -535,7 +535,7 @@ namespace Charts.Export
 				{
 					// The series index is passed as the format number here, not the series' own
 					// format index.
-					this.WriteDataFormat(chartPoint.rT3byXA1M, seriesIndex, seriesIndex, chartPoint.method_2().obybRF07v);
+					this.WriteDataFormat(chartPoint.rT3byXA1M, seriesIndex, seriesIndex, chartPoint.method_2().DataFormatFlag);
 					this.writer.WriteInt32(4147);
 					App.Charts.Bar3DShapes.Bar3DShapeRecord bar3DShapeRecord = new App.Charts.Bar3DShapes.Bar3DShapeRecord();
 					bar3DShapeRecord.SetShapeForType(series.aR4Cf6hUn());
