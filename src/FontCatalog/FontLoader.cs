@@ -32,7 +32,7 @@ namespace FontCatalog
 		internal FontMetrics.FontMetricsTable maxProfile; //maxp table
 		Hashtable nameTable; //name table
 		FontOs2Tables.TextStyle os2Table; //os/2
-		CharacterMaps.TextBlock cmapTable; //cmap
+		CharacterMaps.CharacterMap cmapTable; //cmap
 		Models.Brush2 postTable; //post
 		GlyphMergeTables.GlyphMergeTable glyphTable; //Glyf Table
 		FontFileWriting.FontBinaryWriter writer;
@@ -742,7 +742,7 @@ namespace FontCatalog
 					 + "\x0072\x0065\x0020\x0063\x006D\x0061\x0070");
 			}
 			SeekTable("\x0068\x006D\x0074\x0078");
-			cmapTable = new CharacterMaps.TextBlock(Reader, horizontalHeader.LastMetric, maxProfile.FirstField );
+			cmapTable = new CharacterMaps.CharacterMap(Reader, horizontalHeader.LastMetric, maxProfile.FirstField );
 		}
 
 		/// <summary>

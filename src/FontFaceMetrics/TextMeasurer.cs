@@ -62,7 +62,7 @@ namespace FontFaceMetrics
 
 		private bool embedded;
 
-		private CharacterMaps.TextBlock textBlock;
+		private CharacterMaps.CharacterMap textBlock;
 
 		private bool isItalic;
 
@@ -419,7 +419,7 @@ namespace FontFaceMetrics
 			codePage = value;
 		}
 
-		internal void SetTextBlock(CharacterMaps.TextBlock value)
+		internal void SetTextBlock(CharacterMaps.CharacterMap value)
 		{
 			textBlock = value;
 		}

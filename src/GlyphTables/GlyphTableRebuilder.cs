@@ -13,7 +13,7 @@ internal partial class GlyphTableRebuilder
 {
 	private FontBinaryReader reader;
 	private bool shortOffsets;
-	private TextBlock glyphSource;
+	private CharacterMap glyphSource;
 	internal GlyphIndexList glyphIndexMap;
 	private int[] offsets;
 	private ArrayList newOffsets;
@@ -38,7 +38,7 @@ internal partial class GlyphTableRebuilder
 	{
 		return compositeStream;
 	}
-	internal GlyphTableRebuilder(FontBinaryReader a, bool b, TextBlock c)
+	internal GlyphTableRebuilder(FontBinaryReader a, bool b, CharacterMap c)
 	{
 		Runtime3.Bootstrap.Initialize();
 		reader = a;

@@ -131,7 +131,7 @@ namespace Models
 		/// The glyphs of the mapped characters with their metrics. A symbol font maps its
 		/// characters at 0xF000 and up; they are also found under their low codes.
 		/// </summary>
-		internal GlyphMaps.GlyphMap kJAZvga2x(CharacterMaps.TextBlock metrics, string familyName)
+		internal GlyphMaps.GlyphMap kJAZvga2x(CharacterMaps.CharacterMap metrics, string familyName)
 		{
 			GlyphMaps.GlyphMap map = new GlyphMaps.GlyphMap();
 			foreach (KeyValuePair<int, int> pair in glyphIds)

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-namespace Shapes.Arc
+namespace Shapes.Chord
 {
     /// <summary>
     /// Open elliptical arc inside the shape's bounds, from a start angle to an end angle.

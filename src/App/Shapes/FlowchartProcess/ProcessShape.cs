@@ -1,4 +1,4 @@
-namespace App.Shapes.Rectangle
+namespace App.Shapes.FlowchartProcess
 {
     /// <summary>
     /// A plain rectangle covering the full bounds, with no direction handling and no flag check.

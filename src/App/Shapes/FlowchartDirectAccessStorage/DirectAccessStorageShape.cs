@@ -4,7 +4,7 @@ using EngineCore;
 using Styling4;
 using RenderTargets;
 using Annotations.Rendering;
-namespace App.Shapes.DoubleRoundRect
+namespace App.Shapes.FlowchartDirectAccessStorage
 {
     class DirectAccessStorageShape : ShapeBase
     {

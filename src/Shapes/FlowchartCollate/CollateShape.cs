@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing;
 using EngineCore;
 
-namespace Shapes.Rectangles
+namespace Shapes.FlowchartCollate
 {
     /// <summary>
     /// Rectangle shape whose outline is the plain bounding rectangle of the shape.

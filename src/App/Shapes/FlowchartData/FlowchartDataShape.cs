@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using EngineCore;
 using Styling4;
 using RenderTargets;
-namespace App.Shapes.Chevron
+namespace App.Shapes.FlowchartData
 {
     class FlowchartDataShape : ShapeBase
     {

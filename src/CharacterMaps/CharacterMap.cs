@@ -5,7 +5,7 @@ namespace CharacterMaps
 	/// <summary>
 	/// The cmap table of a font file: which glyph each character maps to.
 	/// </summary>
-	internal class TextBlock
+	internal class CharacterMap
 	{
 		private GlyphMetrics.GlyphInfo[] glyphs;
 
@@ -14,7 +14,7 @@ namespace CharacterMaps
 		/// pairs of advance width and left side bearing, then one left side bearing for each
 		/// further glyph, which keeps the last advance width.
 		/// </summary>
-		internal TextBlock(FontBinaryReader reader, ushort metricCount, ushort glyphCount)
+		internal CharacterMap(FontBinaryReader reader, ushort metricCount, ushort glyphCount)
 		{
 			int count = System.Math.Max((int)glyphCount, (int)metricCount);
 			glyphs = new GlyphMetrics.GlyphInfo[count];

@@ -1,4 +1,4 @@
-namespace Shapes.Plain
+namespace Shapes.Hourglass
 {
     using RenderTargets;
     using EngineCore;

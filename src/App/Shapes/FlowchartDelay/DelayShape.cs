@@ -3,7 +3,7 @@ using System.Drawing.Drawing2D;
 using EngineCore;
 using Styling4;
 using RenderTargets;
-namespace App.Shapes.HalfRoundedBracket
+namespace App.Shapes.FlowchartDelay
 {
     class DelayShape : ShapeBase
     {

@@ -3,7 +3,7 @@ using System.Drawing.Drawing2D;
 using EngineCore;
 using Styling4;
 using RenderTargets;
-namespace App.Shapes.Trapezoid
+namespace App.Shapes.FlowchartManualOperation
 {
     class ManualOperationShape : ShapeBase
     {
