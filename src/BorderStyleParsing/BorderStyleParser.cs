@@ -34,7 +34,7 @@ namespace BorderStyleParsing
 				else if (char.IsDigit(token[0]) || token[0] == '.')
 				{
 					// In points: up to .75pt (1px) is thin, below 1.5pt medium.
-					double points = HtmlStyleLengths.x3ETVXGIEPIaod85tck.j6hKt8lTB(token);
+					double points = HtmlStyleLengths.StyleLengthReader.ToFontSize(token);
 					weight = points <= 0.75 ? 1 : points < 1.5 ? 2 : 3;
 				}
 				else if (kind == null && System.Array.IndexOf(Kinds, token) >= 0)

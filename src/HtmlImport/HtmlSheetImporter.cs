@@ -219,7 +219,7 @@ namespace HtmlImport
 			string text = (string) keywords[Resources2.FeatureFlags.IUuZohKNx(127442)];
 			if (text == null)
 				text = this.fallbackWidth;
-			int num = HtmlStyleLengths.x3ETVXGIEPIaod85tck.C5Os8pMZf(text);
+			int num = HtmlStyleLengths.StyleLengthReader.ToPixels(text);
 			string text2 = (string) keywords[Resources2.FeatureFlags.IUuZohKNx(127458)];
 			if (text2 != null)
 				this.ApplyRowHeight(text2, num);
@@ -415,7 +415,7 @@ namespace HtmlImport
 			else if(obj2 != null && obj2.ToString().IndexOf("%") == -1)
 			{
 				//将宽度值转为整数
-				int num2 = HtmlStyleLengths.x3ETVXGIEPIaod85tck.C5Os8pMZf(obj2.ToString());
+				int num2 = HtmlStyleLengths.StyleLengthReader.ToPixels(obj2.ToString());
 				this.currentCells.SetColumnWidthPixel(this.currentColumn, num2);
 			}
 			if (style == null)
@@ -638,12 +638,12 @@ namespace HtmlImport
 						}
 						case "__size":
 						{
-							style.Font.DoubleSize = HtmlStyleLengths.x3ETVXGIEPIaod85tck.j6hKt8lTB(pair.Value);
+							style.Font.DoubleSize = HtmlStyleLengths.StyleLengthReader.ToFontSize(pair.Value);
 							continue;
 						}
 						case "__textFamily":
 						{
-							HtmlStyleLengths.x3ETVXGIEPIaod85tck.MVx6IxqYA(pair.Value, style.Font);
+							HtmlStyleLengths.StyleLengthReader.SetFontName(pair.Value, style.Font);
 							continue;
 						}
 						case "__fontWeight":
@@ -653,7 +653,7 @@ namespace HtmlImport
 								style.Font.IsBold = true;
 								continue;
 							}
-							style.Font.Xpqj2LBtv(HtmlStyleLengths.x3ETVXGIEPIaod85tck.AVLODwHv4(pair.Value));
+							style.Font.Xpqj2LBtv(HtmlStyleLengths.StyleLengthReader.ToFontWeight(pair.Value));
 							continue;
 						}
 						case "__color":
@@ -676,7 +676,7 @@ namespace HtmlImport
 							string text12 = pair.Value;
 							if (text12.IndexOf("%") != -1)
 								continue;
-							int num = HtmlStyleLengths.x3ETVXGIEPIaod85tck.C5Os8pMZf(text12);
+							int num = HtmlStyleLengths.StyleLengthReader.ToPixels(text12);
 							object obj = this.columnWidths[this.currentColumn];
 							if (this.colSpan <= 1)
 							{
@@ -1255,7 +1255,7 @@ namespace HtmlImport
 								}
 							}
 							else
-								HtmlStyleLengths.x3ETVXGIEPIaod85tck.MVx6IxqYA(pair.Value, style.Font);
+								HtmlStyleLengths.StyleLengthReader.SetFontName(pair.Value, style.Font);
 						}
 						else
 						{
@@ -1264,7 +1264,7 @@ namespace HtmlImport
 						}
 					}
 					else
-						style.Font.DoubleSize = HtmlStyleLengths.x3ETVXGIEPIaod85tck.j6hKt8lTB(pair.Value);
+						style.Font.DoubleSize = HtmlStyleLengths.StyleLengthReader.ToFontSize(pair.Value);
 				}
 			}
 			cell.yUZy9PeLK(style);
@@ -1298,7 +1298,7 @@ namespace HtmlImport
 						}
 						case "font-size":
 						{
-							this.runStyle.Font.DoubleSize = HtmlStyleLengths.x3ETVXGIEPIaod85tck.j6hKt8lTB(pair.Value);
+							this.runStyle.Font.DoubleSize = HtmlStyleLengths.StyleLengthReader.ToFontSize(pair.Value);
 							continue;
 						}
 						case "font-weight":
@@ -1312,7 +1312,7 @@ namespace HtmlImport
 						}
 						case "font-family":
 						{
-							HtmlStyleLengths.x3ETVXGIEPIaod85tck.MVx6IxqYA(pair.Value, this.runStyle.Font);
+							HtmlStyleLengths.StyleLengthReader.SetFontName(pair.Value, this.runStyle.Font);
 							continue;
 						}
 						case "vertical-align":
@@ -1377,22 +1377,22 @@ namespace HtmlImport
 							}
 							case "left":
 							{
-								description.Left = HtmlStyleLengths.x3ETVXGIEPIaod85tck.C5Os8pMZf(propertyValue);
+								description.Left = HtmlStyleLengths.StyleLengthReader.ToPixels(propertyValue);
 								continue;
 							}
 							case "z-index":
 							{
-								description.Top = HtmlStyleLengths.x3ETVXGIEPIaod85tck.C5Os8pMZf(propertyValue);
+								description.Top = HtmlStyleLengths.StyleLengthReader.ToPixels(propertyValue);
 								continue;
 							}
 							case "overflow":
 							{
-								description.Width = HtmlStyleLengths.x3ETVXGIEPIaod85tck.C5Os8pMZf(propertyValue);
+								description.Width = HtmlStyleLengths.StyleLengthReader.ToPixels(propertyValue);
 								continue;
 							}
 							case "visibility":
 							{
-								description.Height = HtmlStyleLengths.x3ETVXGIEPIaod85tck.C5Os8pMZf(propertyValue);
+								description.Height = HtmlStyleLengths.StyleLengthReader.ToPixels(propertyValue);
 								continue;
 							}
 						}
@@ -1762,10 +1762,10 @@ namespace HtmlImport
 						switch (text4)
 						{
 							case "font-family":
-								HtmlStyleLengths.x3ETVXGIEPIaod85tck.MVx6IxqYA(propertyValue, style2.Font);
+								HtmlStyleLengths.StyleLengthReader.SetFontName(propertyValue, style2.Font);
 								continue;
 							case "font-size":
-								num = HtmlStyleLengths.x3ETVXGIEPIaod85tck.j6hKt8lTB(propertyValue);
+								num = HtmlStyleLengths.StyleLengthReader.ToFontSize(propertyValue);
 								continue;
 							case "font-weight":
 								if (!(propertyValue.ToLower() == "bold"))

@@ -8,7 +8,7 @@ namespace PivotCacheRecordLists
 	/// </summary>
 	/// <remarks>
 	/// Each record is kept as the bytes that follow its record header as the binary reader gives
-	/// them, and is written back by an6dICj1RSRokhcS9iP.
+	/// them, and is written back by PivotCacheRecordWriter.
 	/// </remarks>
 	internal class RecordList : CollectionBase
 	{

@@ -131,8 +131,8 @@ namespace WorkbookSaving
 					MemoryStream memoryStream = new MemoryStream();
 					XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
 					worksheets.XmlMaps.fTCF23FIH = "";
-					d6W4kwDR4sWufPV7lCk xmlMapWriter = new d6W4kwDR4sWufPV7lCk(worksheets.Psq059UOA());
-					xmlMapWriter.SNpN66QNT(xmlTextWriter);
+					XmlMapsWriter xmlMapWriter = new XmlMapsWriter(worksheets.Psq059UOA());
+					xmlMapWriter.Write(xmlTextWriter);
 					xmlTextWriter.Flush();
 					worksheets.method_10().method_9().mICNcajAJ(IUuZohKNx(220420), memoryStream);
 				}

@@ -38,7 +38,7 @@ namespace XmlReaderFactoryHost
         /// Starts a part of the given name in the package and hands back a writer of UTF-8 XML
         /// into it. The writer is flushed, not closed, so that the package stays open.
         /// </summary>
-        internal static XmlTextWriter C5Os8pMZf(string partName, Packaging.PackageArchive archive)
+        internal static XmlTextWriter CreatePartWriter(string partName, Packaging.PackageArchive archive)
         {
             archive.kuhuTsZSe(partName);
             return new XmlTextWriter(archive, new UTF8Encoding(false));

@@ -108,7 +108,7 @@ namespace App.Export
 			if(packager.Workbook.RibbonXml != null && packager.Workbook.RibbonXml.Length > 0)
 			{
 				string constSrcPartsA = FeatureFlags.IUuZohKNx(677572);
-				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+				System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 				w1.WriteRaw(packager.Workbook.RibbonXml);
 				w1.Flush();
 			}
@@ -265,7 +265,7 @@ namespace App.Export
 
 						PivotTableXml.PivotTableXmlWriter cppDefinition = new PivotTableXml.PivotTableXmlWriter(wbKK);
 
-						System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
+						System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constA,archive);
 						cppDefinition.WriteDocument(w1);
 						w1.Flush();
 
@@ -297,7 +297,7 @@ namespace App.Export
 							// last separator of the definition part's name.
 							int index = constA.LastIndexOf(FeatureFlags.IUuZohKNx(678402));
 							constA = FeatureFlags.IUuZohKNx(678408) + constA.Substring(index+1) + FeatureFlags.IUuZohKNx(678452);
-							w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
+							w1 = XmlReaderFactory.CreatePartWriter(constA,archive);
 							RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, rels);							
 							w1.Flush();
 						}
@@ -315,7 +315,7 @@ namespace App.Export
 						if(wbKK.RecordCache !=null)
 						{
 							XmlExport.ResultSetXmlWriter pivotRecords = new XmlExport.ResultSetXmlWriter(wbKK);
-							w1 = XmlReaderFactory.C5Os8pMZf(constC,archive);
+							w1 = XmlReaderFactory.CreatePartWriter(constC,archive);
 							pivotRecords.WriteXml(w1);
 							w1.Flush();
 						}
@@ -333,7 +333,7 @@ namespace App.Export
 			System.Collections.ArrayList newRels = new System.Collections.ArrayList();
 			Descriptors.ReferenceInfo newRelations = new Descriptors.ReferenceInfo(FeatureFlags.IUuZohKNx(678690), newRelationshipType, newTargetData, newTargetMode);
 			newRels.Add(newRelations);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(newFile,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(newFile,archive);
 			RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, newRels);							
 			w1.Flush();
 		}
@@ -394,7 +394,7 @@ namespace App.Export
 							new BytecodeWriter.InstructionWriter(serializer, link).Write(FeatureFlags.IUuZohKNx(678702) + linkCnt + packager.FileSuffix, archive);
 							continue;
 						}
-						System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(linkName,archive);
+						System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(linkName,archive);
 						ValidationExport.DataValidationWriter linkWriter = new ValidationExport.DataValidationWriter(packager , link);
 						linkWriter.WriteDocument(w1);
 						w1.Flush();
@@ -425,7 +425,7 @@ namespace App.Export
 				System.Xml.XmlTextWriter w1;
 				if(ws.eka.KJ2osZbtb.Count > 0)
 				{
-					w1 = XmlReaderFactory.C5Os8pMZf(worksheetFile,archive);			
+					w1 = XmlReaderFactory.CreatePartWriter(worksheetFile,archive);			
 					RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, ws.eka.KJ2osZbtb);
 					w1.Flush();
 				}
@@ -497,7 +497,7 @@ namespace App.Export
 				string partName = qt.TD2NIffpX;
 				if(partName!=null)
 				{
-					System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(partName,archive);									
+					System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(partName,archive);									
 					QueryTablePartWriting.QueryTablePartWriter queryTableWrapper = new QueryTablePartWriting.QueryTablePartWriter(packager , qt);
 					queryTableWrapper.SNpN66QNT(w1);
 					w1.Flush();
@@ -634,7 +634,7 @@ namespace App.Export
 					new TableRecordWriting.TableWriter(serializer, lstObj).Save(partName, archive);
 				else
 				{
-					w1 = XmlReaderFactory.C5Os8pMZf(partName,archive);
+					w1 = XmlReaderFactory.CreatePartWriter(partName,archive);
 					TableExport.TableXmlWriter listPartWrapper = new TableExport.TableXmlWriter(wsInfo , lstObj);
 					listPartWrapper.WriteXml(w1);
 					w1.Flush();
@@ -658,7 +658,7 @@ namespace App.Export
 					int index = partName.LastIndexOf(FeatureFlags.IUuZohKNx(679772));
 					partName = FeatureFlags.IUuZohKNx(679778) + partName.Substring(index+1) + FeatureFlags.IUuZohKNx(679814);
 
-					w1 = XmlReaderFactory.C5Os8pMZf(partName,archive);	
+					w1 = XmlReaderFactory.CreatePartWriter(partName,archive);	
 					RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, rels);
 					w1.Flush();
 				}
@@ -688,7 +688,7 @@ namespace App.Export
 
 					DefinedNameEntries.DefinedNameEntry cacheEntry = (DefinedNameEntries.DefinedNameEntry)packager.ExternalLinkMap[pivotTable.CacheData];
 
-					System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
+					System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constA,archive);
 					PivotTablePartWriting.PivotTableWriter auxtable = new PivotTablePartWriting.PivotTableWriter(pivotTable , cacheEntry.aENNXZB04);
 					auxtable.WriteXml(w1);
 					w1.Flush();
@@ -712,7 +712,7 @@ namespace App.Export
 				SheetPartCharts.ChartEntry dbST = (SheetPartCharts.ChartEntry)dbSTs[i];
 				string constA = FeatureFlags.IUuZohKNx(680246) + App.CellFormatting.EnumConverters.IntToText(dbST.RO9oHE9sy) + FeatureFlags.IUuZohKNx(680280);
 
-				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
+				System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constA,archive);
 				ChartPartWriting.ChartPartWriter dbSTWrapper= new ChartPartWriting.ChartPartWriter(dbST);
 				dbSTWrapper.mQXZdG9Z6(w1);
 				w1.Flush();
@@ -772,7 +772,7 @@ namespace App.Export
 			int slicesCnt = dbST.RO9oHE9sy;
 			string constA = FeatureFlags.IUuZohKNx(680314) + App.CellFormatting.EnumConverters.IntToText(slicesCnt) + FeatureFlags.IUuZohKNx(680360);
 
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constA,archive);
 			RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, dbST.eql);	
 			w1.Flush();
 		}
@@ -782,7 +782,7 @@ namespace App.Export
 			if(FeatureFlags.iew(24428)) return;
 			
 			string tablePartName = FeatureFlags.IUuZohKNx(680382) + dbST.EQ7PfBuhw.QKNi19bau;
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(tablePartName,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(tablePartName,archive);
 			
 			DrawingExport.SheetDrawingWriter sstWrapper = new DrawingExport.SheetDrawingWriter(dbST.EQ7PfBuhw);
 			sstWrapper.WriteDrawing(w1);
@@ -793,7 +793,7 @@ namespace App.Export
 			{
 				string constD = FeatureFlags.IUuZohKNx(680410) + dbST.EQ7PfBuhw.QKNi19bau + FeatureFlags.IUuZohKNx(680450);
 
-				w1 = XmlReaderFactory.C5Os8pMZf(constD,archive);
+				w1 = XmlReaderFactory.CreatePartWriter(constD,archive);
 				RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, tableCol);
 				w1.Flush();	
 			}
@@ -816,7 +816,7 @@ namespace App.Export
 			if (extC7wrkshs != null && extC7wrkshs.KJ2osZbtb != null && extC7wrkshs.KJ2osZbtb.Count != 0) 
 			{
 				string worksheetExtParts = FeatureFlags.IUuZohKNx(680616) + extC7wrkshs.BXp606pKd;
-				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(worksheetExtParts ,archive);
+				System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(worksheetExtParts ,archive);
 				SheetExtensionPartWriting.SheetExtensionPartWriter cpStWrapper = new SheetExtensionPartWriting.SheetExtensionPartWriter(wsInfo);
 				cpStWrapper.mPsNtW2at(w1);
 				w1.Flush();
@@ -824,7 +824,7 @@ namespace App.Export
 				if(extC7wrkshs.KJ2osZbtb != null && extC7wrkshs.KJ2osZbtb.Count > 0)
 				{
 					string constA = FeatureFlags.IUuZohKNx(680644) + extC7wrkshs.BXp606pKd + FeatureFlags.IUuZohKNx(680684);
-					w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);	
+					w1 = XmlReaderFactory.CreatePartWriter(constA,archive);	
 					RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, extC7wrkshs.KJ2osZbtb);	
 					w1.Flush();
 				}												
@@ -839,7 +839,7 @@ namespace App.Export
 			string constA = FeatureFlags.IUuZohKNx(680698)+ wsInfo.Cl5XTMXnW.QKNi19bau;
 			string constB = FeatureFlags.IUuZohKNx(680726)+ wsInfo.Cl5XTMXnW.QKNi19bau + FeatureFlags.IUuZohKNx(680766);
 
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constA,archive);
 			DrawingExport.SheetDrawingWriter sstWrapper = new DrawingExport.SheetDrawingWriter(wsInfo.Cl5XTMXnW);
 			sstWrapper.WriteDrawing(w1);
 			w1.Flush();
@@ -848,7 +848,7 @@ namespace App.Export
 
 			if(wsInfo.Cl5XTMXnW.xhMb7n5Ai != null && wsInfo.Cl5XTMXnW.xhMb7n5Ai.Count > 0)
 			{
-				w1 = XmlReaderFactory.C5Os8pMZf(constB,archive);
+				w1 = XmlReaderFactory.CreatePartWriter(constB,archive);
 				RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, wsInfo.Cl5XTMXnW.xhMb7n5Ai);	
 				w1.Flush();
 			}
@@ -864,7 +864,7 @@ namespace App.Export
 				new WorkbookFiles.Export.CommentExporter(serializer, wsInfo).Save(constSrcPartsA, archive);
 				return;
 			}
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			CommentExport.CommentsWriter ctrlProp = new CommentExport.CommentsWriter(wsInfo);
 			ctrlProp.WriteComments(w1);
 			w1.Flush();
@@ -879,7 +879,7 @@ namespace App.Export
 				// the part name is chosen by sheet type.
 				if(wsInfo.B4rsHC2m0.Type == Aspose.Cells.SheetType.Chart)constSrcPartsA = FeatureFlags.IUuZohKNx(680866) + App.CellFormatting.EnumConverters.IntToText(wsInfo.ejy) + FeatureFlags.IUuZohKNx(680922);
 			
-				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+				System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 				RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, wsInfo.ejz);
 				w1.Flush();
 			}
@@ -894,7 +894,7 @@ namespace App.Export
 				new WorkbookFiles.Export.WorksheetExporter(serializer, wsInfo).Save(constSrcPartsA + packager.FileSuffix, archive);
 				return;
 			}
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA + FeatureFlags.IUuZohKNx(680988),archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA + FeatureFlags.IUuZohKNx(680988),archive);
 			ChartSheetWriting.ChartSheetWriter cpStWrapper = new ChartSheetWriting.ChartSheetWriter(wsInfo);
 			cpStWrapper.fvl(w1);
 			w1.Flush();
@@ -909,7 +909,7 @@ namespace App.Export
 				new WorkbookFiles.Export.WorksheetExporter(serializer, wsInfo).Save(constSrcPartsA + packager.FileSuffix, archive);
 				return;
 			}
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA + FeatureFlags.IUuZohKNx(681042),archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA + FeatureFlags.IUuZohKNx(681042),archive);
 			AutoFilterConditionWriting.ConditionWriter cpStWrapper = new AutoFilterConditionWriting.ConditionWriter(wsInfo , packager.PartWriter , saveOptions);
 			cpStWrapper.iL8NuH3pfn=workbookWriter;
 			cpStWrapper.est(w1);
@@ -919,7 +919,7 @@ namespace App.Export
 		private void WriteRootRelationships()
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681054);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, packager.PropertyEntries);
 			w1.Flush();
 		}
@@ -927,7 +927,7 @@ namespace App.Export
 		private void WriteWorkbookPart()
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681110);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			WorkbookParts.WorkbookPartWriter cpStWrapper = new WorkbookParts.WorkbookPartWriter(packager);
 			cpStWrapper.WritePart(w1);
 			w1.Flush();
@@ -948,7 +948,7 @@ namespace App.Export
 			if(workbook.axkmQBgmd==null)return;
 
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681264);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			ConnectionsPartWriting.ConnectionsPartWriter cpStWrapper = new ConnectionsPartWriting.ConnectionsPartWriter(packager);
 			cpStWrapper.dxHNOSgKe(w1);
 			w1.Flush();
@@ -962,7 +962,7 @@ namespace App.Export
 				new WorkbookPartWriting.WorkbookWriter(serializer, workbook).Save(System.IO.Path.ChangeExtension(constSrcPartsA, packager.FileSuffix), archive);
 				return;
 			}
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			WorksheetExport.WorksheetXmlWriter cpStWrapper = new WorksheetExport.WorksheetXmlWriter(packager);
 			cpStWrapper.WriteXml(w1);
 			w1.Flush();
@@ -976,7 +976,7 @@ namespace App.Export
 				new StylesPartWriting.StylesWriter(serializer, packager).Save(System.IO.Path.ChangeExtension(constSrcPartsA, packager.FileSuffix), archive);
 				return;
 			}
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			workbookWriter.WriteWorkbook(w1);
 			w1.Flush();
 		}
@@ -989,7 +989,7 @@ namespace App.Export
 				new XlsbWorkbookExport.WorkbookWriter(serializer, packager).WriteEntry(System.IO.Path.ChangeExtension(constSrcPartsA, packager.FileSuffix), archive);
 				return;
 			}
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			WorkbookPartXmlWriting.WorkbookPartXmlWriter cpStWrapper = new WorkbookPartXmlWriting.WorkbookPartXmlWriter(packager);
 			cpStWrapper.fwp(w1);
 			w1.Flush();
@@ -1004,7 +1004,7 @@ namespace App.Export
 		private void WriteDocumentInformation()
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(681412);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			w1.WriteStartDocument(true);
 			w1.WriteStartElement(FeatureFlags.IUuZohKNx(681454));
 			w1.WriteAttributeString(FeatureFlags.IUuZohKNx(681484),null,FeatureFlags.IUuZohKNx(681498));
@@ -1021,7 +1021,7 @@ namespace App.Export
 			if(FeatureFlags.iew(24440))
 			{
 				string constSrcPartsA = FeatureFlags.IUuZohKNx(681788);
-				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+				System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 				w1.WriteStartDocument(true);
 				w1.WriteStartElement(FeatureFlags.IUuZohKNx(681840));
 				w1.WriteAttributeString(FeatureFlags.IUuZohKNx(681876),null,FeatureFlags.IUuZohKNx(681898));
@@ -1092,7 +1092,7 @@ namespace App.Export
 		{
 			if(FeatureFlags.iew(24444))return;
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(683428);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			w1.WriteStartDocument(true);
 			w1.WriteStartElement(FeatureFlags.IUuZohKNx(683480));
 			w1.WriteAttributeString(FeatureFlags.IUuZohKNx(683516),null,FeatureFlags.IUuZohKNx(683538));
@@ -1112,7 +1112,7 @@ namespace App.Export
 		{
 			if(FeatureFlags.iew(24448))return;
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(683968);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			w1.WriteStartDocument(true);
 			w1.WriteStartElement(FeatureFlags.IUuZohKNx(684020));
 			w1.WriteAttributeString(FeatureFlags.IUuZohKNx(684056),null,FeatureFlags.IUuZohKNx(684078));
@@ -1198,7 +1198,7 @@ namespace App.Export
 			if(contentTypeProperties.Count == 0 && !hasPart)return; 
 
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(686174);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			ContentTypeWriting.ContentTypePropertiesWriter cpStWrapper = new ContentTypeWriting.ContentTypePropertiesWriter(packager);
 			cpStWrapper.WriteProperties(w1);
 			w1.Flush();
@@ -1206,7 +1206,7 @@ namespace App.Export
 			WriteDocumentInformation();
 
 			constSrcPartsA = FeatureFlags.IUuZohKNx(686216);
-			w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			WorkbookFiles.Export.CustomProperties.CustomPropertiesWriter cpStWrapper4 = new WorkbookFiles.Export.CustomProperties.CustomPropertiesWriter(packager);
 			cpStWrapper4.WriteCustomProperties(w1);
 			w1.Flush();
@@ -1224,7 +1224,7 @@ namespace App.Export
 			rel.Path = FeatureFlags.IUuZohKNx(686438);
 			rels.Add(rel);
 			string relsName = FeatureFlags.IUuZohKNx(686470);
-			w1 = XmlReaderFactory.C5Os8pMZf(relsName,archive);
+			w1 = XmlReaderFactory.CreatePartWriter(relsName,archive);
 			RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, rels);
 			w1.Flush();
 
@@ -1235,7 +1235,7 @@ namespace App.Export
 			rel.Path = FeatureFlags.IUuZohKNx(686714);
 			rels.Add(rel);
 			relsName = FeatureFlags.IUuZohKNx(686746);
-			w1 = XmlReaderFactory.C5Os8pMZf(relsName,archive);
+			w1 = XmlReaderFactory.CreatePartWriter(relsName,archive);
 			RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, rels);
 			w1.Flush();
 
@@ -1246,7 +1246,7 @@ namespace App.Export
 			rel.Path = FeatureFlags.IUuZohKNx(686990);
 			rels.Add(rel);
 			relsName = FeatureFlags.IUuZohKNx(687022);
-			w1 = XmlReaderFactory.C5Os8pMZf(relsName,archive);
+			w1 = XmlReaderFactory.CreatePartWriter(relsName,archive);
 			RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, rels);
 			w1.Flush();
 		}
@@ -1255,7 +1255,7 @@ namespace App.Export
 		{
 			if(!packager.HasCustomProperties())return;
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(687086);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			global::DocumentProperties.DocumentPropertiesWriter cpStWrapper = new global::DocumentProperties.DocumentPropertiesWriter(packager);
 			cpStWrapper.WriteDocument(w1);
 			w1.Flush();
@@ -1264,7 +1264,7 @@ namespace App.Export
 		private void WriteExtendedProperties()
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(687128);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			ExtendedProperties.ExtendedPropertiesWriter cpStWrapper = new ExtendedProperties.ExtendedPropertiesWriter(packager);
 			cpStWrapper.WriteXml(w1);
 			w1.Flush();
@@ -1273,7 +1273,7 @@ namespace App.Export
 		private void WriteCoreProperties()
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(687164);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			CoreProperties.CorePropertiesWriter cpStWrapper = new CoreProperties.CorePropertiesWriter(packager);
 			cpStWrapper.WriteXml(w1);
 			w1.Flush();
@@ -1282,14 +1282,14 @@ namespace App.Export
 		private void WriteContentTypesPart()
 		{
 			string constSrcPartsA = FeatureFlags.IUuZohKNx(687202);
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
 			RelationshipPartWriting.RelationshipPartWriter.epv(packager, w1);
 			w1.Flush();
 		}
 
 		private void WriteCustomProperties()
 		{
-			System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(FeatureFlags.IUuZohKNx(687228),archive);
+			System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(FeatureFlags.IUuZohKNx(687228),archive);
 			global::CustomProperties.CustomPropertiesWriter cpStWrapper = new global::CustomProperties.CustomPropertiesWriter(packager);
 			cpStWrapper.WriteXml(w1);
 			w1.Flush();
@@ -1301,9 +1301,9 @@ namespace App.Export
 			if(xmlMaps != null && xmlMaps.Count != 0)
 			{
 				string constSrcPartsA = FeatureFlags.IUuZohKNx(687270);
-				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(constSrcPartsA,archive);
-				XmlMapPartWriting.d6W4kwDR4sWufPV7lCk cpStWrapper = new XmlMapPartWriting.d6W4kwDR4sWufPV7lCk(packager);
-				cpStWrapper.SNpN66QNT(w1);
+				System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(constSrcPartsA,archive);
+				XmlMapPartWriting.XmlMapsWriter cpStWrapper = new XmlMapPartWriting.XmlMapsWriter(packager);
+				cpStWrapper.Write(w1);
 				w1.Flush();
 			}
 		}
@@ -1401,7 +1401,7 @@ namespace App.Export
 				System.Collections.ArrayList rels = RelationshipParsing.MappingParser.emv(reader);
 				reader.Close();
 				workbook.ati.RedirectLinks(rels);
-				System.Xml.XmlTextWriter w1 = XmlReaderFactory.C5Os8pMZf(target,archive);
+				System.Xml.XmlTextWriter w1 = XmlReaderFactory.CreatePartWriter(target,archive);
 				RelationshipPartWriting.RelationshipPartWriter.S9nuFOOsw(w1, rels);
 				w1.Flush();
 			}

@@ -1286,10 +1286,10 @@ namespace Pivot.Cache
 			if (Records.Count > 0)
 			{
 				for (int i = 0; i < Records.Count; i++)
-                    PivotCacheRecordWriting.an6dICj1RSRokhcS9iP.H3hNwpAwH(output, Records.Obo86LMKT(i));
+                    PivotCacheRecordWriting.PivotCacheRecordWriter.WriteRecord(output, Records.Obo86LMKT(i));
 			}
 			else
-                PivotCacheRecordWriting.an6dICj1RSRokhcS9iP.Obo86LMKT(output, this);
+                PivotCacheRecordWriting.PivotCacheRecordWriter.WriteEmptyCache(output, this);
 		}
 		/// <summary>
 		/// 创建数组

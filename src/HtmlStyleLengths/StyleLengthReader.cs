@@ -6,7 +6,7 @@ namespace HtmlStyleLengths
 	/// <summary>
 	/// Reads lengths and font settings from the style text of an imported HTML element.
 	/// </summary>
-	internal class x3ETVXGIEPIaod85tck
+	internal class StyleLengthReader
 	{
 		/// <summary>
 		/// Splits a length such as "12.5pt" into its number and its unit in lower case; false
@@ -32,7 +32,7 @@ namespace HtmlStyleLengths
 		/// A length of the style text in whole pixels (96 to the inch); a bare number is taken as
 		/// pixels, text that is no length as 0.
 		/// </summary>
-		internal static int C5Os8pMZf(string text)
+		internal static int ToPixels(string text)
 		{
 			double number;
 			string unit;
@@ -54,7 +54,7 @@ namespace HtmlStyleLengths
 		/// A font size of the style text in points: lengths in any unit and the size keywords;
 		/// 12 (the medium size) for text that is neither.
 		/// </summary>
-		internal static double j6hKt8lTB(string text)
+		internal static double ToFontSize(string text)
 		{
 			double number;
 			string unit;
@@ -86,7 +86,7 @@ namespace HtmlStyleLengths
 		/// <summary>
 		/// Sets the font's name to the first family of a font-family list.
 		/// </summary>
-		internal static void MVx6IxqYA(string families, Aspose.Cells.Font font)
+		internal static void SetFontName(string families, Aspose.Cells.Font font)
 		{
 			if (families == null)
 				return;
@@ -99,7 +99,7 @@ namespace HtmlStyleLengths
 		/// A font weight of the style text: 700 for bold, 400 for normal, a number as given
 		/// (100 to 1000).
 		/// </summary>
-		internal static ushort AVLODwHv4(string text)
+		internal static ushort ToFontWeight(string text)
 		{
 			string value = text == null ? "" : text.Trim().ToLowerInvariant();
 			if (value == "bold" || value == "bolder")

@@ -6,18 +6,18 @@ namespace XmlMapPartWriting
     /// <summary>
     /// Writes the XML maps part.
     /// </summary>
-    internal class d6W4kwDR4sWufPV7lCk
+    internal class XmlMapsWriter
     {
         private const string MainNamespace = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
 
         private Aspose.Cells.Workbook workbook;
 
-        internal d6W4kwDR4sWufPV7lCk(WorkbookPackageWriting.WorkbookPackager packager)
+        internal XmlMapsWriter(WorkbookPackageWriting.WorkbookPackager packager)
         {
             this.workbook = packager.Workbook;
         }
 
-        internal d6W4kwDR4sWufPV7lCk(Aspose.Cells.Workbook workbook)
+        internal XmlMapsWriter(Aspose.Cells.Workbook workbook)
         {
             this.workbook = workbook;
         }
@@ -27,7 +27,7 @@ namespace XmlMapPartWriting
         /// names): the selection namespaces and map options, the schemas as kept, then each map
         /// with its settings and data binding.
         /// </summary>
-        internal void SNpN66QNT(XmlTextWriter writer)
+        internal void Write(XmlTextWriter writer)
         {
             Aspose.Cells.XmlMapCollection maps = workbook.Worksheets.XmlMaps;
             writer.WriteStartDocument(true);

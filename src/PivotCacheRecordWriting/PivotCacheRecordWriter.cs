@@ -11,14 +11,14 @@ namespace PivotCacheRecordWriting
 	/// The records are of the binary format's future record type 0x0864: a four-byte header that
 	/// repeats the type, then the record's own bytes.
 	/// </remarks>
-	internal static class an6dICj1RSRokhcS9iP
+	internal static class PivotCacheRecordWriter
 	{
 		private const ushort RecordType = 0x0864;
 
 		/// <summary>
 		/// Writes one stored record.
 		/// </summary>
-		internal static void H3hNwpAwH(RecordWriter2 output, byte[] data)
+		internal static void WriteRecord(RecordWriter2 output, byte[] data)
 		{
 			output.WriteUInt16(RecordType);
 			output.WriteUInt16((ushort)(4 + data.Length));
@@ -31,17 +31,17 @@ namespace PivotCacheRecordWriting
 		/// Writes the record that a cache with no stored records is given: the cache's id record
 		/// (class 3, kind 0) with the cache's source index, and the record that ends the class.
 		/// </summary>
-		internal static void Obo86LMKT(RecordWriter2 output, PivotTableData cache)
+		internal static void WriteEmptyCache(RecordWriter2 output, PivotTableData cache)
 		{
 			byte[] id = new byte[10];
 			id[0] = 3;
 			id[1] = 0;
 			Array.Copy(BitConverter.GetBytes(cache.SourceIndex), 0, id, 6, 4);
-			H3hNwpAwH(output, id);
+			WriteRecord(output, id);
 			byte[] end = new byte[6];
 			end[0] = 3;
 			end[1] = 0xFF;
-			H3hNwpAwH(output, end);
+			WriteRecord(output, end);
 		}
 	}
 }
