@@ -42,7 +42,7 @@ namespace Styling4
 
         private App.ShapeLines.ShapeLine line;
 
-        private StyledControls.StyledPanel panelLine;
+        private LineFormatting.ShapeLineFormat panelLine;
 
         private AdjustValueList adjustments = new AdjustValueList();
 
@@ -98,12 +98,12 @@ namespace Styling4
                 this.GetLine().SetFillColor(shape.LineFormat.ForeColor);
                 this.GetLine().SetLineWidth(weight);
                 this.asq().ForeColor = shape.LineFormat.ForeColor;
-                this.asq().Spacing = weight;
+                this.asq().Weight = weight;
             }
             else
             {
                 this.GetLine().SetEnabled(true);
-                this.asq().IsActive = true;
+                this.asq().IsLineHidden = true;
             }
             this.rotation = (int)shape.RotationAngle;
             this.variant = shape.IsFlippedHorizontally ? (shape.IsFlippedVertically ? 3 : 4) : (shape.IsFlippedVertically ? 2 : 1);
@@ -277,11 +277,11 @@ namespace Styling4
         /// <summary>
         /// The line as the annotation renderer reads it.
         /// </summary>
-        internal StyledControls.StyledPanel asq()
+        internal LineFormatting.ShapeLineFormat asq()
         {
             if (this.panelLine == null)
             {
-                this.panelLine = new StyledControls.StyledPanel(this);
+                this.panelLine = new LineFormatting.ShapeLineFormat(this);
             }
             return this.panelLine;
         }

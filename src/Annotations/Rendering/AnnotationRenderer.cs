@@ -22,11 +22,11 @@ namespace Annotations.Rendering
 			return ChartGraphics.GraphicsHelper.CreatePathBrush(fill, path);
 		}
 
-		internal static System.Drawing.Pen CreatePen(StyledControls.StyledPanel style)
+		internal static System.Drawing.Pen CreatePen(LineFormatting.ShapeLineFormat style)
 		{
 			// An active style draws with a transparent pen, so callers still get a pen they can
 			// use and dispose.
-			if (style.IsActive)
+			if (style.IsLineHidden)
 			{
 				return new System.Drawing.Pen(System.Drawing.Color.Empty);
 			}
@@ -35,11 +35,11 @@ namespace Annotations.Rendering
 			// Border is zero.
 			if (style.Border != 0)
 			{
-				pen = new System.Drawing.Pen(style.ForeColor, style.Spacing);
+				pen = new System.Drawing.Pen(style.ForeColor, style.Weight);
 			}
 			else
 			{
-				pen = new System.Drawing.Pen(style.ForeColor, style.Spacing);
+				pen = new System.Drawing.Pen(style.ForeColor, style.Weight);
 				switch (style.Alignment)
 				{
 				case PanelAlignmentModes.AlignmentMode.Dash:
@@ -76,7 +76,7 @@ namespace Annotations.Rendering
 			// CompoundArray holds pairs of fractions of the pen width where a stroke starts and
 			// ends. It must be ascending within 0..1 and have an even count. For example,
 			// ThickThin draws bands 0–0.2 and 0.4–1.
-			switch (style.Padding)
+			switch (style.CompoundType)
 			{
 			case LineCompoundTypes.CompoundType.SingleLine:
 				pen.CompoundArray = new float[2] { 0f, 1f };
@@ -97,28 +97,28 @@ namespace Annotations.Rendering
 			return pen;
 		}
 
-		private static void ApplyLineCaps(System.Drawing.Pen pen, StyledControls.StyledPanel style)
+		private static void ApplyLineCaps(System.Drawing.Pen pen, LineFormatting.ShapeLineFormat style)
 		{
 			// Start and end caps are applied separately; a None kind leaves that end of the pen
 			// untouched.
-			if (style.Icon != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (style.BeginArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
 			{
-				ApplyLineCap(pen, style.Icon, style.Badge, style.Header, true, style);
+				ApplyLineCap(pen, style.BeginArrowhead, style.BeginArrowheadWidth, style.BeginArrowheadLength, true, style);
 			}
-			if (style.Footer != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (style.EndArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
 			{
-				ApplyLineCap(pen, style.Footer, style.Overlay, style.Caption, false, style);
+				ApplyLineCap(pen, style.EndArrowhead, style.EndArrowheadWidth, style.EndArrowheadLength, false, style);
 			}
 		}
 
-		private static void ApplyLineCap(System.Drawing.Pen pen, AIa3kIZzfFJDrO4G14N.BorderCorners kind, ArrowheadSizes.BadgeInfo width, ArrowheadLengths.CapLength length, bool atStart, StyledControls.StyledPanel style)
+		private static void ApplyLineCap(System.Drawing.Pen pen, AIa3kIZzfFJDrO4G14N.BorderCorners kind, ArrowheadSizes.BadgeInfo width, ArrowheadLengths.CapLength length, bool atStart, LineFormatting.ShapeLineFormat style)
 		{
 			float num = 0f;
 			float num2 = 0f;
 			// Pens of width one or less get fixed pixel cap sizes per kind. Wider pens get smaller
 			// sizes that GDI+ scales by pen width. For example, a Long cap on a width-3 pen gives
 			// 5 × 3 = 15 pixels.
-			if (style.Spacing <= 1f)
+			if (style.Weight <= 1f)
 			{
 				if (width == ArrowheadSizes.BadgeInfo.Small)
 				{
@@ -806,21 +806,21 @@ namespace Annotations.Rendering
 		{
 			// The four corners of the shape rectangle are always included. Cap extents are added
 			// on top of them.
-			StyledControls.StyledPanel style = shape.asq();
+			LineFormatting.ShapeLineFormat style = shape.asq();
 			System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
 			arrayList.Add(new System.Drawing.PointF(shape.nZ84vDisj(), shape.Dctj6rNZp()));
 			arrayList.Add(new System.Drawing.PointF(shape.nZ84vDisj(), shape.method_8().Bottom));
 			arrayList.Add(new System.Drawing.PointF(shape.method_8().Right, shape.Dctj6rNZp()));
 			arrayList.Add(new System.Drawing.PointF(shape.method_8().Right, shape.method_8().Bottom));
 			// For an active style no caps are drawn, so only the corners matter.
-			if (style.IsActive)
+			if (style.IsLineHidden)
 			{
 				return GetPointsBounds(ToPointArray(arrayList));
 			}
-			float lineWidth = style.Spacing;
+			float lineWidth = style.Weight;
 			float startWidth = 0f;
 			float startLength = 0f;
-			switch (style.Header)
+			switch (style.BeginArrowheadLength)
 			{
 			case ArrowheadLengths.CapLength.Short:
 				// Cap length and width scale with line width. For example, a Medium length on a
@@ -834,7 +834,7 @@ namespace Annotations.Rendering
 				startLength = 6f * lineWidth;
 				break;
 			}
-			switch (style.Badge)
+			switch (style.BeginArrowheadWidth)
 			{
 			case ArrowheadSizes.BadgeInfo.Small:
 				startWidth = 5f * lineWidth;
@@ -846,7 +846,7 @@ namespace Annotations.Rendering
 				startWidth = 6f * lineWidth;
 				break;
 			}
-			if (style.Icon == AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow)
+			if (style.BeginArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow)
 			{
 				startWidth += 2f * lineWidth;
 				startLength += 2f * lineWidth;
@@ -856,7 +856,7 @@ namespace Annotations.Rendering
 			double num5 = Math.Sqrt(Math.Pow(shape.dy0Y2mxba(), 2.0) + Math.Pow(shape.YQa6e5CwG(), 2.0));
 			double num6 = 0.0;
 			double num7 = 0.0;
-			switch (style.Icon)
+			switch (style.BeginArrowhead)
 			{
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
@@ -909,9 +909,9 @@ namespace Annotations.Rendering
 			double capWidth = startWidth;
 			// Without a cap, the line width is laid across the start point itself. With a cap, the
 			// cap width is laid across the point set back along the line.
-			System.Drawing.PointF[] array = ((style.Icon == AIa3kIZzfFJDrO4G14N.BorderCorners.None) ? GetPerpendicularPoints(num10, num11, num10, num11, lineWidth, num12, num13) : GetPerpendicularPoints(num10, num11, num8, num9, capWidth, num12, num13));
+			System.Drawing.PointF[] array = ((style.BeginArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.None) ? GetPerpendicularPoints(num10, num11, num10, num11, lineWidth, num12, num13) : GetPerpendicularPoints(num10, num11, num8, num9, capWidth, num12, num13));
 			arrayList.AddRange(array);
-			if (style.Icon == AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond)
+			if (style.BeginArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond)
 			{
 				// Diamond and oval caps extend half their length beyond the endpoint, so a tip
 				// point is added outside the line.
@@ -922,7 +922,7 @@ namespace Annotations.Rendering
 				double tipY = ((shape.mDFNbSQG19 == 1 || shape.mDFNbSQG19 == 4) ? (shape.Dctj6rNZp() - num7) : (shape.method_8().Bottom + num7));
 				arrayList.Add(new System.Drawing.PointF((float)tipX, (float)tipY));
 			}
-			else if (style.Icon == AIa3kIZzfFJDrO4G14N.BorderCorners.Oval)
+			else if (style.BeginArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Oval)
 			{
 				double num16 = startLength / 2f;
 				num6 = shape.dy0Y2mxba() * num16 / num5;
@@ -933,7 +933,7 @@ namespace Annotations.Rendering
 			}
 			float endWidth = 0f;
 			float endLength = 0f;
-			switch (style.Caption)
+			switch (style.EndArrowheadLength)
 			{
 			case ArrowheadLengths.CapLength.Short:
 				endLength = 3f * lineWidth;
@@ -945,7 +945,7 @@ namespace Annotations.Rendering
 				endLength = 6f * lineWidth;
 				break;
 			}
-			switch (style.Overlay)
+			switch (style.EndArrowheadWidth)
 			{
 			case ArrowheadSizes.BadgeInfo.Small:
 				endWidth = 3f * lineWidth;
@@ -957,7 +957,7 @@ namespace Annotations.Rendering
 				endWidth = 6f * lineWidth;
 				break;
 			}
-			if (style.Footer == AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow)
+			if (style.EndArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow)
 			{
 				endWidth += 2f * lineWidth;
 				endLength += 2f * lineWidth;
@@ -965,7 +965,7 @@ namespace Annotations.Rendering
 			double num17 = Math.Sqrt(Math.Pow(shape.dy0Y2mxba(), 2.0) + Math.Pow(shape.YQa6e5CwG(), 2.0));
 			double num18 = 0.0;
 			double num19 = 0.0;
-			switch (style.Footer)
+			switch (style.EndArrowhead)
 			{
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
@@ -1017,7 +1017,7 @@ namespace Annotations.Rendering
 			}
 			double innerRadius = endWidth;
 			System.Drawing.PointF[] array2;
-			if (style.Footer == AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (style.EndArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.None)
 			{
 				array2 = GetPerpendicularPoints(num22, num23, num22, num23, lineWidth, num24, num25);
 			}
@@ -1026,7 +1026,7 @@ namespace Annotations.Rendering
 				array2 = GetPerpendicularPoints(num22, num23, num20, num21, innerRadius, num24, num25);
 			}
 			arrayList.AddRange(array2);
-			if (style.Footer == AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond)
+			if (style.EndArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond)
 			{
 				double num26 = endLength / 2f;
 				num18 = shape.dy0Y2mxba() * num26 / num17;
@@ -1035,7 +1035,7 @@ namespace Annotations.Rendering
 				num21 = ((shape.mDFNbSQG19 != 3 && shape.mDFNbSQG19 != 2) ? (shape.method_8().Bottom + num19) : (shape.Dctj6rNZp() - num19));
 				arrayList.Add(new System.Drawing.PointF((float)num20, (float)num21));
 			}
-			else if (style.Footer == AIa3kIZzfFJDrO4G14N.BorderCorners.Oval)
+			else if (style.EndArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Oval)
 			{
 				double num27 = endLength / 2f;
 				num18 = shape.dy0Y2mxba() * num27 / num17;
@@ -1063,32 +1063,32 @@ namespace Annotations.Rendering
 			AIa3kIZzfFJDrO4G14N.BorderCorners kind = AIa3kIZzfFJDrO4G14N.BorderCorners.None;
 			// When both ends have caps, the Footer kind decides which branch runs. flag and flag2
 			// record whether each end is capped.
-			if (shape.asq().Icon != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (shape.asq().BeginArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
 			{
-				kind = shape.asq().Icon;
+				kind = shape.asq().BeginArrowhead;
 				flag = true;
 			}
-			if (shape.asq().Footer != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (shape.asq().EndArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
 			{
-				kind = shape.asq().Footer;
+				kind = shape.asq().EndArrowhead;
 				flag2 = true;
 			}
 			switch (kind)
 			{
 			default:
-				if (shape.asq().Spacing <= 1f)
+				if (shape.asq().Weight <= 1f)
 				{
 					// A near-horizontal line (height no more than the pen width) gets a fixed
 					// thickness. A near-vertical line is handled the same way below.
-					if (shape.method_8().Height <= shape.asq().Spacing)
+					if (shape.method_8().Height <= shape.asq().Weight)
 					{
-						float num = 2f * shape.asq().Spacing;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Spacing / 2f + 1f, num);
+						float num = 2f * shape.asq().Weight;
+						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight / 2f + 1f, num);
 						break;
 					}
-					if (shape.method_8().Width <= shape.asq().Spacing)
+					if (shape.method_8().Width <= shape.asq().Weight)
 					{
-						float num2 = 2f * shape.asq().Spacing;
+						float num2 = 2f * shape.asq().Weight;
 						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num2, shape.method_8().Height);
 						break;
 					}
@@ -1096,22 +1096,22 @@ namespace Annotations.Rendering
 					{
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 2f * (4f * shape.asq().Spacing));
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 2f * (4f * shape.asq().Weight));
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 4f * shape.asq().Spacing);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 4f * shape.asq().Weight);
 						}
 					}
 					else if (shape.dy0Y2mxba() < shape.YQa6e5CwG())
 					{
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Spacing), shape.method_8().Height);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Weight), shape.method_8().Height);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 4f * shape.asq().Spacing, shape.method_8().Height);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 4f * shape.asq().Weight, shape.method_8().Height);
 						}
 					}
 					else
@@ -1121,17 +1121,17 @@ namespace Annotations.Rendering
 				}
 				break;
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
-				if (shape.asq().Spacing <= 1f)
+				if (shape.asq().Weight <= 1f)
 				{
-					if (shape.method_8().Height <= shape.asq().Spacing)
+					if (shape.method_8().Height <= shape.asq().Weight)
 					{
-						float num3 = 9f * shape.asq().Spacing;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Spacing / 2f + 1f, num3);
+						float num3 = 9f * shape.asq().Weight;
+						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight / 2f + 1f, num3);
 						break;
 					}
-					if (shape.method_8().Width <= shape.asq().Spacing)
+					if (shape.method_8().Width <= shape.asq().Weight)
 					{
-						float num4 = 9f * shape.asq().Spacing;
+						float num4 = 9f * shape.asq().Weight;
 						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num4, shape.method_8().Height);
 						break;
 					}
@@ -1139,22 +1139,22 @@ namespace Annotations.Rendering
 					{
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 2f * (4f * shape.asq().Spacing));
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 2f * (4f * shape.asq().Weight));
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 4f * shape.asq().Spacing);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 4f * shape.asq().Weight);
 						}
 					}
 					else if (shape.dy0Y2mxba() < shape.YQa6e5CwG())
 					{
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Spacing), shape.method_8().Height);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Weight), shape.method_8().Height);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 4f * shape.asq().Spacing, shape.method_8().Height);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 4f * shape.asq().Weight, shape.method_8().Height);
 						}
 					}
 					else
@@ -1164,27 +1164,27 @@ namespace Annotations.Rendering
 				}
 				break;
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
-				if (shape.asq().Spacing <= 1f)
+				if (shape.asq().Weight <= 1f)
 				{
-					if (shape.method_8().Height <= shape.asq().Spacing)
+					if (shape.method_8().Height <= shape.asq().Weight)
 					{
-						float num5 = 9f * shape.asq().Spacing;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Spacing / 2f + 1f, num5);
+						float num5 = 9f * shape.asq().Weight;
+						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight / 2f + 1f, num5);
 						break;
 					}
-					if (shape.method_8().Width <= shape.asq().Spacing)
+					if (shape.method_8().Width <= shape.asq().Weight)
 					{
-						float num6 = 9f * shape.asq().Spacing;
+						float num6 = 9f * shape.asq().Weight;
 						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num6, shape.method_8().Height);
 						break;
 					}
 					if (shape.dy0Y2mxba() > shape.YQa6e5CwG())
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 2f * (4f * shape.asq().Spacing));
+						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 2f * (4f * shape.asq().Weight));
 					}
 					else if (shape.dy0Y2mxba() < shape.YQa6e5CwG())
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Spacing), shape.method_8().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Weight), shape.method_8().Height);
 					}
 					else
 					{
@@ -1193,93 +1193,93 @@ namespace Annotations.Rendering
 				}
 				break;
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
-				if (shape.asq().Spacing <= 1f)
+				if (shape.asq().Weight <= 1f)
 				{
-					if (shape.method_8().Height <= shape.asq().Spacing)
+					if (shape.method_8().Height <= shape.asq().Weight)
 					{
-						float num7 = 12f * shape.asq().Spacing;
+						float num7 = 12f * shape.asq().Weight;
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Spacing * 5f * 2f, num7);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight * 5f * 2f, num7);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Spacing * 5f, num7);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight * 5f, num7);
 						}
 					}
-					else if (shape.method_8().Width <= shape.asq().Spacing)
+					else if (shape.method_8().Width <= shape.asq().Weight)
 					{
-						float num8 = 12f * shape.asq().Spacing;
+						float num8 = 12f * shape.asq().Weight;
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num8, shape.method_8().Height + 5f * shape.asq().Spacing * 2f);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num8, shape.method_8().Height + 5f * shape.asq().Weight * 2f);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num8, shape.method_8().Height + 5f * shape.asq().Spacing);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num8, shape.method_8().Height + 5f * shape.asq().Weight);
 						}
 					}
 					else
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Spacing), shape.method_8().Height + 2f * (4f * shape.asq().Spacing));
+						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Weight), shape.method_8().Height + 2f * (4f * shape.asq().Weight));
 					}
 				}
 				break;
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
-				if (shape.asq().Spacing <= 1f)
+				if (shape.asq().Weight <= 1f)
 				{
-					if (shape.method_8().Height <= shape.asq().Spacing)
+					if (shape.method_8().Height <= shape.asq().Weight)
 					{
-						float num9 = 12f * shape.asq().Spacing;
+						float num9 = 12f * shape.asq().Weight;
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Spacing * 5f * 2f, num9);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight * 5f * 2f, num9);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Spacing * 5f, num9);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight * 5f, num9);
 						}
 					}
-					else if (shape.method_8().Width <= shape.asq().Spacing)
+					else if (shape.method_8().Width <= shape.asq().Weight)
 					{
-						float num10 = 12f * shape.asq().Spacing;
+						float num10 = 12f * shape.asq().Weight;
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num10, shape.method_8().Height + 5f * shape.asq().Spacing * 2f);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num10, shape.method_8().Height + 5f * shape.asq().Weight * 2f);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num10, shape.method_8().Height + 5f * shape.asq().Spacing);
+							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num10, shape.method_8().Height + 5f * shape.asq().Weight);
 						}
 					}
 					else
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (5f * shape.asq().Spacing), shape.method_8().Height + 2f * (5f * shape.asq().Spacing));
+						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (5f * shape.asq().Weight), shape.method_8().Height + 2f * (5f * shape.asq().Weight));
 					}
 				}
 				break;
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
-				if (shape.asq().Spacing <= 1f)
+				if (shape.asq().Weight <= 1f)
 				{
-					if (shape.method_8().Height <= shape.asq().Spacing)
+					if (shape.method_8().Height <= shape.asq().Weight)
 					{
-						float num11 = 12f * shape.asq().Spacing;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Spacing / 2f + 1f, num11);
+						float num11 = 12f * shape.asq().Weight;
+						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight / 2f + 1f, num11);
 						break;
 					}
-					if (shape.method_8().Width <= shape.asq().Spacing)
+					if (shape.method_8().Width <= shape.asq().Weight)
 					{
-						float num12 = 12f * shape.asq().Spacing;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num12, shape.method_8().Height + shape.asq().Spacing / 2f + 1f);
+						float num12 = 12f * shape.asq().Weight;
+						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num12, shape.method_8().Height + shape.asq().Weight / 2f + 1f);
 						break;
 					}
 					if (shape.dy0Y2mxba() > shape.YQa6e5CwG())
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 10f, shape.method_8().Height + 2f + 2f * (4f * shape.asq().Spacing));
+						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 10f, shape.method_8().Height + 2f + 2f * (4f * shape.asq().Weight));
 					}
 					else if (shape.dy0Y2mxba() < shape.YQa6e5CwG())
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Spacing), shape.method_8().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Weight), shape.method_8().Height);
 					}
 					else
 					{
@@ -1299,7 +1299,7 @@ namespace Annotations.Rendering
 			float num4 = 0f;
 			float num5 = 0f;
 			float num6 = 0f;
-			float num7 = shape.asq().Spacing;
+			float num7 = shape.asq().Weight;
 			if (shape.nuyNV4Cj0o != null)
 			{
 				// The first adjustment value is read in 1/100000 units, centred on 50000, so 50000
@@ -1311,15 +1311,15 @@ namespace Annotations.Rendering
 			{
 				num6 = (shape.dy0Y2mxba() > shape.YQa6e5CwG() ? shape.dy0Y2mxba() : shape.YQa6e5CwG()) * 50000f / 100000f;
 			}
-			if (shape.asq().Icon != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (shape.asq().BeginArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
 			{
 				// Both calls write to num2 (cap width), so the end cap's width replaces the start
 				// cap's. The start cap's length lands in num and the end cap's length in num3.
-				GetCapSize(shape.asq().Icon, shape.asq().Badge, shape.asq().Header, shape.asq(), ref num2, ref num);
+				GetCapSize(shape.asq().BeginArrowhead, shape.asq().BeginArrowheadWidth, shape.asq().BeginArrowheadLength, shape.asq(), ref num2, ref num);
 			}
-			if (shape.asq().Footer != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (shape.asq().EndArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
 			{
-				GetCapSize(shape.asq().Footer, shape.asq().Overlay, shape.asq().Caption, shape.asq(), ref num2, ref num3);
+				GetCapSize(shape.asq().EndArrowhead, shape.asq().EndArrowheadWidth, shape.asq().EndArrowheadLength, shape.asq(), ref num2, ref num3);
 			}
 			if (shape.dy0Y2mxba() > shape.YQa6e5CwG())
 			{
@@ -1347,9 +1347,9 @@ namespace Annotations.Rendering
 		/// With a Large or unknown width and a pen width of 1 or less, the width table writes
 		/// capLength instead of capWidth. The length table below then overwrites capLength.
 		/// </summary>
-		private static void GetCapSize(AIa3kIZzfFJDrO4G14N.BorderCorners kind, ArrowheadSizes.BadgeInfo width, ArrowheadLengths.CapLength length, StyledControls.StyledPanel style, ref float capWidth, ref float capLength)
+		private static void GetCapSize(AIa3kIZzfFJDrO4G14N.BorderCorners kind, ArrowheadSizes.BadgeInfo width, ArrowheadLengths.CapLength length, LineFormatting.ShapeLineFormat style, ref float capWidth, ref float capLength)
 		{
-			if (style.Spacing <= 1f)
+			if (style.Weight <= 1f)
 			{
 				if (width == ArrowheadSizes.BadgeInfo.Small)
 				{
@@ -1507,7 +1507,7 @@ namespace Annotations.Rendering
 				rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height);
 			}
 			// The box is inflated by half the pen width so the stroke is not clipped.
-			rectangleF.Inflate(shape.asq().Spacing / 2f, shape.asq().Spacing / 2f);
+			rectangleF.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return rectangleF;
 		}
 
@@ -1532,7 +1532,7 @@ namespace Annotations.Rendering
 			num7 = Math.Abs(num2) + Math.Abs(num3);
 			num8 = Math.Abs(num) + Math.Abs(num4);
 			result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num7, num8);
-			result.Inflate(shape.asq().Spacing, shape.asq().Spacing);
+			result.Inflate(shape.asq().Weight, shape.asq().Weight);
 			return result;
 		}
 
@@ -1554,9 +1554,9 @@ namespace Annotations.Rendering
 			num7 = Math.Abs(num2) + Math.Abs(num3);
 			num8 = Math.Abs(num) + Math.Abs(num4);
 			result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num7, num8);
-			result.Inflate(shape.asq().Spacing, shape.asq().Spacing);
+			result.Inflate(shape.asq().Weight, shape.asq().Weight);
 			// A capped line gets 4 extra pixels on its shorter axis so the arrowheads fit.
-			if (shape.asq().Icon != AIa3kIZzfFJDrO4G14N.BorderCorners.None || shape.asq().Footer != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
+			if (shape.asq().BeginArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None || shape.asq().EndArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
 			{
 				if (result.Width < result.Height)
 				{
@@ -1588,7 +1588,7 @@ namespace Annotations.Rendering
 			num7 = Math.Abs(num2) + Math.Abs(num3);
 			num8 = Math.Abs(num) + Math.Abs(num4);
 			result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num7, num8);
-			result.Inflate(shape.asq().Spacing, shape.asq().Spacing);
+			result.Inflate(shape.asq().Weight, shape.asq().Weight);
 			return result;
 		}
 
@@ -1714,7 +1714,7 @@ namespace Annotations.Rendering
 				num10 += num14 - shape.YQa6e5CwG();
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num5, shape.YQa6e5CwG() + num10);
-			result.Inflate(shape.asq().Spacing / 2f, shape.asq().Spacing / 2f);
+			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
 
@@ -1773,7 +1773,7 @@ namespace Annotations.Rendering
 				num13 += num18 - shape.YQa6e5CwG();
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num7, shape.YQa6e5CwG() + num13);
-			result.Inflate(shape.asq().Spacing / 2f, shape.asq().Spacing / 2f);
+			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
 
@@ -1844,7 +1844,7 @@ namespace Annotations.Rendering
 				num16 += num22 - shape.YQa6e5CwG();
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num9, shape.YQa6e5CwG() + num16);
-			result.Inflate(shape.asq().Spacing / 2f, shape.asq().Spacing / 2f);
+			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
 
@@ -1894,7 +1894,7 @@ namespace Annotations.Rendering
 				num9 += num13 - shape.YQa6e5CwG();
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num4, shape.YQa6e5CwG() + num9);
-			result.Inflate(shape.asq().Spacing / 2f, shape.asq().Spacing / 2f);
+			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
 
@@ -1953,7 +1953,7 @@ namespace Annotations.Rendering
 				num13 += num18 - shape.YQa6e5CwG();
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num7, shape.YQa6e5CwG() + num13);
-			result.Inflate(shape.asq().Spacing / 2f, shape.asq().Spacing / 2f);
+			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
 
@@ -2024,7 +2024,7 @@ namespace Annotations.Rendering
 				num16 += num22 - shape.YQa6e5CwG();
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num9, shape.YQa6e5CwG() + num16);
-			result.Inflate(shape.asq().Spacing / 2f, shape.asq().Spacing / 2f);
+			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
 
@@ -2065,7 +2065,7 @@ namespace Annotations.Rendering
 				num6 = 0f;
 			}
 			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num5, shape.YQa6e5CwG() + num6);
-			result.Inflate(shape.asq().Spacing / 2f, shape.asq().Spacing / 2f);
+			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
 
@@ -2307,7 +2307,7 @@ namespace Annotations.Rendering
 			System.Drawing.RectangleF r = new System.Drawing.RectangleF(x, y, width, height);
 			System.Drawing.Drawing2D.GraphicsPath[] array = builder.BuildPaths(r.X, r.Y, r.Width, r.Height);
 			System.Drawing.RectangleF rectangleF = PathBoundsHelpers.PathBounds.E1lZEIVSc(array[0]);
-			rectangleF.Inflate(shape.asq().Spacing, shape.asq().Spacing);
+			rectangleF.Inflate(shape.asq().Weight, shape.asq().Weight);
 			// The returned rectangle is inflated by the full pen width on each side, twice what
 			// the callout and label bounds use.
 			return new System.Drawing.RectangleF(rectangleF.X, rectangleF.Y, rectangleF.Width, rectangleF.Height);

@@ -9,43 +9,43 @@ using PanelAlignmentModes;
 using LineCompoundTypes;
 using ArrowheadLengths;
 
-namespace StyledControls
+namespace LineFormatting
 {
 	/// <summary>
 	/// Style holder for one element; every getter and setter only reads or writes its own field,
 	/// with no validation or change notification.
 	/// </summary>
-	internal class StyledPanel
+	internal class ShapeLineFormat
 	{
-		internal StyledPanel(ShapeStyle shape)
+		internal ShapeLineFormat(ShapeStyle shape)
 		{
 			this.shape = shape;
 		}
 
-		public bool IsActive
+		public bool IsLineHidden
 		{
 			get
 			{
 				// Active when set explicitly, or implicitly when the fore colour counts as empty and
 				// there is no border. The default fore colour is black, so a new instance is active
-				// only once that colour is cleared or IsActive is set.
-				return (ColorUtil.IsEmptyColor(this.foreColor) && this.Border == PanelBorderStyle.None) || this.isActive;
+				// only once that colour is cleared or IsLineHidden is set.
+				return (ColorUtil.IsEmptyColor(this.foreColor) && this.Border == PanelBorderStyle.None) || this.isLineHidden;
 			}
 			set
 			{
-				this.isActive = value;
+				this.isLineHidden = value;
 			}
 		}
 
-		public CompoundType Padding
+		public CompoundType CompoundType
 		{
 			get
 			{
-				return this.padding;
+				return this.compoundType;
 			}
 			set
 			{
-				this.padding = value;
+				this.compoundType = value;
 			}
 		}
 
@@ -85,119 +85,119 @@ namespace StyledControls
 			}
 		}
 
-		public float Spacing
+		public float Weight
 		{
 			get
 			{
-				return this.spacing;
+				return this.weight;
 			}
 			set
 			{
-				this.spacing = value;
+				this.weight = value;
 			}
 		}
 
-		public BorderCorners Icon
+		public BorderCorners BeginArrowhead
 		{
 			get
 			{
-				return this.icon;
+				return this.beginArrowhead;
 			}
 			set
 			{
-				this.icon = value;
+				this.beginArrowhead = value;
 			}
 		}
 
-		public BadgeInfo Badge
+		public BadgeInfo BeginArrowheadWidth
 		{
 			get
 			{
-				return this.badge;
+				return this.beginArrowheadWidth;
 			}
 			set
 			{
-				this.badge = value;
+				this.beginArrowheadWidth = value;
 			}
 		}
 
-		public CapLength Header
+		public CapLength BeginArrowheadLength
 		{
 			get
 			{
-				return this.header;
+				return this.beginArrowheadLength;
 			}
 			set
 			{
-				this.header = value;
+				this.beginArrowheadLength = value;
 			}
 		}
 
-		public BorderCorners Footer
+		public BorderCorners EndArrowhead
 		{
 			get
 			{
-				return this.footer;
+				return this.endArrowhead;
 			}
 			set
 			{
-				this.footer = value;
+				this.endArrowhead = value;
 			}
 		}
 
-		public BadgeInfo Overlay
+		public BadgeInfo EndArrowheadWidth
 		{
 			get
 			{
-				return this.overlay;
+				return this.endArrowheadWidth;
 			}
 			set
 			{
-				this.overlay = value;
+				this.endArrowheadWidth = value;
 			}
 		}
 
-		public CapLength Caption
+		public CapLength EndArrowheadLength
 		{
 			get
 			{
-				return this.caption;
+				return this.endArrowheadLength;
 			}
 			set
 			{
-				this.caption = value;
+				this.endArrowheadLength = value;
 			}
 		}
 
 		/// <summary>
-		/// True when no line is drawn (IsActive).
+		/// True when no line is drawn (IsLineHidden).
 		/// </summary>
-		internal bool HasNoLine() { return this.IsActive; }
+		internal bool HasNoLine() { return this.IsLineHidden; }
 
 		/// <summary>
-		/// The line width (Spacing).
+		/// The line width (Weight).
 		/// </summary>
-		internal float GetLineWidth() { return this.Spacing; }
+		internal float GetLineWidth() { return this.Weight; }
 
 		/// <summary>
-		/// The head at the start of the line (Icon).
+		/// The head at the start of the line (BeginArrowhead).
 		/// </summary>
-		internal BorderCorners GetStartHead() { return this.Icon; }
+		internal BorderCorners GetStartHead() { return this.BeginArrowhead; }
 
-		internal void SetStartHead(BorderCorners value) { this.Icon = value; }
+		internal void SetStartHead(BorderCorners value) { this.BeginArrowhead = value; }
 
 		/// <summary>
-		/// The head at the end of the line (Footer).
+		/// The head at the end of the line (EndArrowhead).
 		/// </summary>
-		internal BorderCorners GetEndHead() { return this.Footer; }
+		internal BorderCorners GetEndHead() { return this.EndArrowhead; }
 
-		internal void SetEndHead(BorderCorners value) { this.Footer = value; }
+		internal void SetEndHead(BorderCorners value) { this.EndArrowhead = value; }
 
 		private ShapeStyle shape;
 
-		private bool isActive;
+		private bool isLineHidden;
 
-		private CompoundType padding;
+		private CompoundType compoundType;
 
 		/// <summary>
 		/// New panels start bottom-left aligned with black on white.
@@ -214,18 +214,18 @@ namespace StyledControls
 
 		private PanelBorderStyle border;
 
-		private float spacing;
+		private float weight;
 
-		private BorderCorners icon;
+		private BorderCorners beginArrowhead;
 
-		private BadgeInfo badge;
+		private BadgeInfo beginArrowheadWidth;
 
-		private CapLength header;
+		private CapLength beginArrowheadLength;
 
-		private BorderCorners footer;
+		private BorderCorners endArrowhead;
 
-		private BadgeInfo overlay;
+		private BadgeInfo endArrowheadWidth;
 
-		private CapLength caption;
+		private CapLength endArrowheadLength;
 	}
 }
