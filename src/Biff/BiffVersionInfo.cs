@@ -98,7 +98,7 @@ namespace Biff
             long size = 8 + this.externalPart.cdc();
             if (this.pictures.Count != 0)
             {
-                size += 8 + this.pictures.Gi0KQbSth();
+                size += 8 + this.pictures.GetRecordsLength();
             }
             if (this.blobs.Count != 0)
             {

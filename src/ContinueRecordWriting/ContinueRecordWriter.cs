@@ -160,7 +160,7 @@ namespace ContinueRecordWriting
 					Array.Copy(BitConverter.GetBytes(var), 0, arr, 0, 2);
 					arr[2] = (byte)(1 & 255);
 					arr[3] = 240;
-					Array.Copy(BitConverter.GetBytes(ls.Gi0KQbSth()), 0, arr, 4, 4);
+					Array.Copy(BitConverter.GetBytes(ls.GetRecordsLength()), 0, arr, 4, 4);
 					WriteBytes(arr);
 					foreach (PictureConverter bj in ls)
 					{

@@ -57,7 +57,7 @@ namespace DrawingGroupPictures
 		/// <summary>
 		/// The length of the store's records: each picture's entry with its 8-byte header.
 		/// </summary>
-		internal int Gi0KQbSth()
+		internal int GetRecordsLength()
 		{
 			int size = 0;
 			foreach (PictureConverter picture in InnerList)

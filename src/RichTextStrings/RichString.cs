@@ -15,7 +15,7 @@ namespace RichTextStrings
 		/// <summary>
 		/// The index of the string in its table.
 		/// </summary>
-		internal int ccw;
+		internal int StringIndex;
 
 		internal RichString()
 		{
@@ -24,7 +24,7 @@ namespace RichTextStrings
 		internal RichString(string text, int index)
 		{
 			this.mICNcajAJ = text;
-			this.ccw = index;
+			this.StringIndex = index;
 		}
 
 		internal string valueString

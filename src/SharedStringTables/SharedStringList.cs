@@ -41,7 +41,7 @@ namespace SharedStringTables
 			this.items[index] = item;
 			if (item != null)
 			{
-				item.ccw = index;
+				item.StringIndex = index;
 				if (!item.IsRichText() && item.mICNcajAJ != null && !this.plainIndexes.ContainsKey(item.mICNcajAJ))
 				{
 					this.plainIndexes[item.mICNcajAJ] = index;
@@ -67,16 +67,16 @@ namespace SharedStringTables
 		/// Gives the cell the string at index (with its runs); an index the table does not hold
 		/// gives an empty text.
 		/// </summary>
-		internal void t8kuVhJqd(Cell cell, int index)
+		internal void SetCellString(Cell cell, int index)
 		{
 			RichString item = index >= 0 && index < this.items.Count ? this.items[index] : null;
 			this.referenceCount++;
 			if (item == null)
 			{
-				cell.UgoRGQLOL("");
+				cell.SetLoadedValue("");
 				return;
 			}
-			cell.UgoRGQLOL(item.mICNcajAJ);
+			cell.SetLoadedValue(item.mICNcajAJ);
 			if (item.IsRichText() && !cell.IsFormula)
 			{
 				ArrayList runs = ((CellRichText)item).GetFontSettings(cell.method_4().method_19(), cell);
@@ -113,7 +113,7 @@ namespace SharedStringTables
 		/// Ends the reading of a binary workbook: the cells hold their strings, the table starts
 		/// again empty for the strings a save asks for.
 		/// </summary>
-		internal void ouu8e7pcq()
+		internal void ClearAfterLoad()
 		{
 			this.items.Clear();
 			this.plainIndexes.Clear();

@@ -594,7 +594,7 @@ namespace SheetXmlImport
                     if (cellType == Resources2.FeatureFlags.IUuZohKNx(573560) && m_StyleResolver != null)
                     {
                         int index = m_StyleResolver.fep(reader);
-                        m_BookLoader.Workbook.Worksheets.aQXNy8MJqB.t8kuVhJqd(cell, index);
+                        m_BookLoader.Workbook.Worksheets.aQXNy8MJqB.SetCellString(cell, index);
                     }
                     else
                     {
@@ -622,21 +622,21 @@ namespace SheetXmlImport
             if (cellType == Resources2.FeatureFlags.IUuZohKNx(573582))
             {
                 double number = EnumConverters.ParseDoubleText(value);
-                cell.UgoRGQLOL(number);
+                cell.SetLoadedValue(number);
             }
             else if (cellType == Resources2.FeatureFlags.IUuZohKNx(573588))
             {
                 int index = EnumConverters.ParseInvariantInt(value);
-                m_BookLoader.Workbook.Worksheets.aQXNy8MJqB.t8kuVhJqd(cell, index);
+                m_BookLoader.Workbook.Worksheets.aQXNy8MJqB.SetCellString(cell, index);
             }
             else if (cellType == Resources2.FeatureFlags.IUuZohKNx(573594) || cellType == Resources2.FeatureFlags.IUuZohKNx(573604))
             {
-                cell.UgoRGQLOL(value);
+                cell.SetLoadedValue(value);
             }
             else if (cellType == Resources2.FeatureFlags.IUuZohKNx(573610))
             {
                 bool flag = value == Resources2.FeatureFlags.IUuZohKNx(573616);
-                cell.UgoRGQLOL(flag);
+                cell.SetLoadedValue(flag);
             }
         }
 

@@ -738,7 +738,7 @@ namespace SpreadsheetImport
 					v = value1 == 0 ? mx.DesignatorStrings.bck : (object) value1; 
 				}
 				
-				cell.UgoRGQLOL (v);
+				cell.SetLoadedValue (v);
 				recordType = rdr.ReadUInt16 (lengthBuffer);
 				
 				switch (recordType)
@@ -811,7 +811,7 @@ namespace SpreadsheetImport
 									s = TextCodec.ByteStringDecoder.ReadCompressedChars (recordData, 3, recordData.Length - 3); 
 								else
 									s = Encoding.Unicode.GetString (recordData, 3, recordData.Length - 3); 
-								cell.UgoRGQLOL (s); 
+								cell.SetLoadedValue (s); 
 								break;
 							default :
 								rdr.SeekFromCurrent (-2); 
@@ -829,7 +829,7 @@ namespace SpreadsheetImport
 								s = Encoding.ASCII.GetString (recordData, 3, recordData.Length - 3); 
 							else
 								s = Encoding.Unicode.GetString (recordData, 3, recordData.Length - 3); 
-							cell.UgoRGQLOL (s); 
+							cell.SetLoadedValue (s); 
 						}
 						else
 							rdr.SeekFromCurrent (-2);
@@ -845,7 +845,7 @@ namespace SpreadsheetImport
 						}
 						else 
 							s = System.Text.Encoding.Unicode.GetString (recordData, 3, recordData.Length - 3); 
-						cell.UgoRGQLOL (s); 
+						cell.SetLoadedValue (s); 
 						break; 
 					default :
 						rdr.SeekFromCurrent (-2);
@@ -908,7 +908,7 @@ namespace SpreadsheetImport
 			{
                 Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS(r, c, false, false, false);
                 cell.method_37(xfindex);
-				cell.UgoRGQLOL (ErrorValues.AlignmentConverter.FHxKqbhMF (bv));
+				cell.SetLoadedValue (ErrorValues.AlignmentConverter.FHxKqbhMF (bv));
 			}
 		}
 
@@ -1019,7 +1019,7 @@ namespace SpreadsheetImport
 			int isf = BitConverter.ToInt32 (recordData, 6); 
 			Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
 			cell.method_37 (xfindex); 
-			cells.method_2().t8kuVhJqd (cell, isf); 
+			cells.method_2().SetCellString (cell, isf); 
 		}
 
 		private void SkipDrawing (Streams.MemoryReader rdr)
@@ -1346,7 +1346,7 @@ namespace SpreadsheetImport
 
 			worksheets.ExternalLinks.fxs (worksheets.method_39 ()); 
 			ReadSheets (rdr);
-            worksheets.aQXNy8MJqB.ouu8e7pcq();
+            worksheets.aQXNy8MJqB.ClearAfterLoad();
 		}
 
 		private void ReadPalette (Streams.MemoryReader rdr)

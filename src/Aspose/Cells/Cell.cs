@@ -664,7 +664,7 @@ namespace Aspose.Cells
         /// Sets the value as it was read from a file: a formula cell keeps its formula and takes
         /// the value as its calculated result.
         /// </summary>
-        internal void UgoRGQLOL(object value)
+        internal void SetLoadedValue(object value)
         {
             if (IsFormula)
             {
@@ -676,7 +676,7 @@ namespace Aspose.Cells
 
         internal void lCG8vbAyI(double value)
         {
-            UgoRGQLOL(value);
+            SetLoadedValue(value);
         }
 
         internal void ClearValue()

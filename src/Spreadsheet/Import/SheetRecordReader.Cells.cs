@@ -65,7 +65,7 @@ namespace Spreadsheet.Import
                         if (recordId == 0x207)
                         {
                             string arrayText = ReadLongString(reader);
-                            cell.UgoRGQLOL(arrayText);
+                            cell.SetLoadedValue(arrayText);
                         }
                         else
                         {
@@ -75,7 +75,7 @@ namespace Spreadsheet.Import
 
                     case 0x207:
                         string text = ReadLongString(reader);
-                        cell.UgoRGQLOL(text);
+                        cell.SetLoadedValue(text);
                         break;
 
                     case 0x4BC:
@@ -90,7 +90,7 @@ namespace Spreadsheet.Import
                             case 0x207:
                                 {
                                     string sharedText = ReadLongString(reader);
-                                    cell.UgoRGQLOL(sharedText);
+                                    cell.SetLoadedValue(sharedText);
                                     return;
                                 }
                         }
@@ -112,7 +112,7 @@ namespace Spreadsheet.Import
                             {
                                 tableText = Encoding.Unicode.GetString(recordData, 3, recordData.Length - 3);
                             }
-                            cell.UgoRGQLOL(tableText);
+                            cell.SetLoadedValue(tableText);
                         }
                         else
                         {
@@ -249,11 +249,11 @@ namespace Spreadsheet.Import
             if (isError == 0)
             {
                 bool flag = (value == 0) ? false : true;
-                cell.UgoRGQLOL((object)flag);
+                cell.SetLoadedValue((object)flag);
             }
             else
             {
-                cell.UgoRGQLOL(AlignmentConverter.FHxKqbhMF(value));
+                cell.SetLoadedValue(AlignmentConverter.FHxKqbhMF(value));
             }
         }
         private void ReadBlankCell(MemoryReader reader)
@@ -681,7 +681,7 @@ namespace Spreadsheet.Import
             int noteIndex = BitConverter.ToInt32(recordData, 6);
             Cell cell = GetCell(row, column);
             cell.method_37(formatIndex);
-            cells.method_2().t8kuVhJqd(cell, noteIndex);
+            cells.method_2().SetCellString(cell, noteIndex);
         }
         private void ReadHyperlink(MemoryReader reader)
         {

@@ -28,7 +28,7 @@ namespace Spreadsheet.RichText
             Runtime3.Bootstrap.Initialize();
             this.mICNcajAJ = text;
             this.runData = data;
-            this.ccw = index;
+            this.StringIndex = index;
         }
 
         internal byte[] GetRunData()
