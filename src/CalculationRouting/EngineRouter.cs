@@ -29,15 +29,15 @@ namespace CalculationRouting
             }
         }
 
-        internal void SetOptions(Calculation.CalcContext a)
+        internal void SetOptions(Calculation.CalcContext context)
         {
             if (workbook.UsesNewEngine())
             {
-                evaluator.calcContext = a;
+                evaluator.calcContext = context;
             }
             else
             {
-                legacyEvaluator.Host = a;
+                legacyEvaluator.Host = context;
             }
         }
 
@@ -64,22 +64,22 @@ namespace CalculationRouting
             }
         }
 
-        internal object EvaluateFunction(FormulaTokens3.FormulaNode a, Aspose.Cells.Cell b)
+        internal object EvaluateFunction(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (workbook.UsesNewEngine())
             {
-                return evaluator.EvaluateFormula2(a, b);
+                return evaluator.EvaluateFormula2(node, cell);
             }
-            return legacyEvaluator.EvaluateCell(a, b);
+            return legacyEvaluator.EvaluateCell(node, cell);
         }
 
-        internal object EvaluateCell(Aspose.Cells.Cell a)
+        internal object EvaluateCell(Aspose.Cells.Cell cell)
         {
             if (workbook.UsesNewEngine())
             {
-                return evaluator.GetCellValue(a);
+                return evaluator.GetCellValue(cell);
             }
-            return legacyEvaluator.GetCellValue(a);
+            return legacyEvaluator.GetCellValue(cell);
         }
 
         /// <summary>
@@ -96,20 +96,20 @@ namespace CalculationRouting
         /// <summary>
         /// Marks the cell's formula as volatile: it reads state outside its arguments.
         /// </summary>
-        internal void AddVolatileCell(Aspose.Cells.Cell a)
+        internal void AddVolatileCell(Aspose.Cells.Cell cell)
         {
-            volatileCells[a] = a;
+            volatileCells[cell] = cell;
         }
 
-        internal void RegisterCustomFunction(bool a, Aspose.Cells.ICustomFunction b)
+        internal void RegisterCustomFunction(bool a, Aspose.Cells.ICustomFunction function)
         {
             if (workbook.UsesNewEngine())
             {
-                evaluator.SetCustomFunction(a, b);
+                evaluator.SetCustomFunction(a, function);
             }
             else
             {
-                legacyEvaluator.Configure(a, b);
+                legacyEvaluator.Configure(a, function);
             }
         }
     }

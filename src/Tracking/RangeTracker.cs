@@ -15,42 +15,42 @@ namespace Tracking
             trackedCells.Clear();
         }
 
-        public void Untrack(Aspose.Cells.Cell a)
+        public void Untrack(Aspose.Cells.Cell cell)
         {
-            trackedCells.Remove(a);
+            trackedCells.Remove(cell);
         }
 
         /// <summary>
         /// Returns 1 when the same sheet and bounds are already tracked for this cell, and 0 after
         /// adding a new region. A null cell returns 0 and records nothing.
         /// </summary>
-        public int Track(Aspose.Cells.Cell a, Aspose.Cells.Worksheet b, int c, int e, int g, int i)
+        public int Track(Aspose.Cells.Cell cell, Aspose.Cells.Worksheet sheet, int startCol, int startRow, int endCol, int endRow)
         {
-            if (a == null)
+            if (cell == null)
             {
                 return 0;
             }
-            ArrayList arrayList;
-            if (trackedCells.Contains(a))
+            ArrayList regions;
+            if (trackedCells.Contains(cell))
             {
-                arrayList = (ArrayList)trackedCells[a];
+                regions = (ArrayList)trackedCells[cell];
             }
             else
             {
-                arrayList = new ArrayList();
-                trackedCells[a] = arrayList;
+                regions = new ArrayList();
+                trackedCells[cell] = regions;
             }
-            foreach (CellRegionFilter.CellRegion item in arrayList)
+            foreach (CellRegionFilter.CellRegion existing in regions)
             {
                 // The sheet is compared by reference, so an equal but different Worksheet object
                 // counts as a new region.
-                if ((object)item.sheet == (object)b && item.bounds[0] == c && item.bounds[1] == e && item.bounds[2] == g && item.bounds[3] == i)
+                if ((object)existing.sheet == (object)sheet && existing.bounds[0] == startCol && existing.bounds[1] == startRow && existing.bounds[2] == endCol && existing.bounds[3] == endRow)
                 {
                     return 1;
                 }
             }
-            CellRegionFilter.CellRegion value = new CellRegionFilter.CellRegion(b, c, e, g, i);
-            arrayList.Add(value);
+            CellRegionFilter.CellRegion region = new CellRegionFilter.CellRegion(sheet, startCol, startRow, endCol, endRow);
+            regions.Add(region);
             return 0;
         }
 
@@ -58,21 +58,21 @@ namespace Tracking
         /// A cell is added once for every one of its regions that contains the point, so the result
         /// can hold duplicates.
         /// </summary>
-        public ArrayList FindCells(Aspose.Cells.Worksheet a, int b, int c)
+        public ArrayList FindCells(Aspose.Cells.Worksheet sheet, int row, int col)
         {
-            ArrayList arrayList = new ArrayList();
+            ArrayList cells = new ArrayList();
             IDictionaryEnumerator enumerator = trackedCells.GetEnumerator();
             while (enumerator.MoveNext())
             {
-                foreach (CellRegionFilter.CellRegion item in (ArrayList)enumerator.Value)
+                foreach (CellRegionFilter.CellRegion region in (ArrayList)enumerator.Value)
                 {
-                    if (item.Contains(a, b, c))
+                    if (region.Contains(sheet, row, col))
                     {
-                        arrayList.Add(enumerator.Key);
+                        cells.Add(enumerator.Key);
                     }
                 }
             }
-            return arrayList;
+            return cells;
         }
     }
 }
