@@ -111,7 +111,7 @@ namespace ChartEntryHolders
         /// <summary>
         /// The size of a line key, for lists that hold line entries.
         /// </summary>
-        internal SizeF method_12() { return new SizeF(Charting.DataLabels.LabelPlacer.dSJN7OMu2, method_7()); }
+        internal SizeF method_12() { return new SizeF(Charting.DataLabels.LabelPlacer.LineKeyWidth, method_7()); }
 
         internal bool fVuKor3XA { get { return ShowPointEntries; } set { ShowPointEntries = value; } }
         internal bool SIltLFZdM { get { return ShowPointEntries; } set { ShowPointEntries = value; } }

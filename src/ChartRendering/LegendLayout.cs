@@ -74,7 +74,7 @@ namespace ChartRendering
 			if(nameSize.Width == 0)
 			{
 				if(hasMarkedLine)
-					return new SizeF(ChartDefaults.dSJN7OMu2, element.method_0().method_15());
+					return new SizeF(ChartDefaults.LineKeyWidth, element.method_0().method_15());
 				
 				return new SizeF(element.method_10(), element.method_0().method_15());
 			}
@@ -82,10 +82,10 @@ namespace ChartRendering
 			{
 				// The symbol box is sized from the text height so it scales with the font; the
 				// width is that height times a fixed ratio.
-				float width = nameSize.Height * ChartDefaults.LonZKh2CN;
+				float width = nameSize.Height * ChartDefaults.MarkerScale;
 				float height = nameSize.Height;
 				if(hasMarkedLine)
-					width = ChartDefaults.dSJN7OMu2;
+					width = ChartDefaults.LineKeyWidth;
 
 				return new SizeF(width, height);
 			}
@@ -196,7 +196,7 @@ namespace ChartRendering
 					float centerY = bounds.Y + bounds.Height/2;
 					// Marker size is capped at the symbol height times the default ratio so large
 					// markers stay inside the row.
-					float maxSize = bounds.Height * ChartDefaults.LonZKh2CN;
+					float maxSize = bounds.Height * ChartDefaults.MarkerScale;
 					float markerSize = series.method_7().MarkerSize;
 					if(markerSize > maxSize)
 						markerSize = maxSize;
@@ -1230,11 +1230,11 @@ namespace ChartRendering
 					float centerY = bounds.Y + bounds.Height/2;
 					float markerSize;
 					if(series.method_7().MarkerSize == 0)
-						markerSize = bounds.Height * ChartDefaults.LonZKh2CN;
-					else if(series.method_7().MarkerSize <= bounds.Height * ChartDefaults.LonZKh2CN)
+						markerSize = bounds.Height * ChartDefaults.MarkerScale;
+					else if(series.method_7().MarkerSize <= bounds.Height * ChartDefaults.MarkerScale)
 						markerSize = series.method_7().MarkerSize;
 					else
-						markerSize = bounds.Height * ChartDefaults.LonZKh2CN;
+						markerSize = bounds.Height * ChartDefaults.MarkerScale;
 
 					series.method_7().EkUTeF2tJ(centerX, centerY, markerSize);
 				}

@@ -1746,12 +1746,10 @@ namespace Charting.DataLabels
 		/// </summary>
 		internal static float MarkerScale = 0.4f;
 
-		internal static float LonZKh2CN { get { return MarkerScale; } }
-
 		/// <summary>
 		/// The width of the legend key of a line series (MeasureLabelArea's 28).
 		/// </summary>
-		internal const float dSJN7OMu2 = 28f;
+		internal const float LineKeyWidth = 28f;
 
 		internal static float DefaultLineWidth = 5f;
 	}

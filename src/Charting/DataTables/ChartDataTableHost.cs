@@ -108,7 +108,7 @@ namespace Charting.DataTables
         /// and the side of a box key.
         /// </summary>
         internal int GetKeyGap() { return Spacing; }
-        internal int method_4() { return (int)Charting.DataLabels.LabelPlacer.dSJN7OMu2; }
+        internal int method_4() { return (int)Charting.DataLabels.LabelPlacer.LineKeyWidth; }
         internal int ZksNttDJC() { return (int)base.method_7(); }
         internal float GetKeySize() { return method_10(); }
     }
