@@ -57,7 +57,7 @@ namespace Charting.DataLabels
 			{
 				if (hasLines)
 				{
-					return new SizeF(28f, (float)host.method_7());
+					return new SizeF(LineKeyWidth, (float)host.method_7());
 				}
 				return new SizeF((float)((double)host.method_10()), (float)((double)host.method_7()));
 			}
