@@ -163,7 +163,7 @@ namespace ShapeDrawing
                 case AutoShapeType.FlowChartConnector: g = new Shapes.FlowchartConnector.EllipseShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartOffpageConnector: g = new App.Shapes.Notched.NotchedShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartCard: g = new Shapes.FlowchartCard.CutCornerPentagonShape(c, x, y, s); path = g.CreateOutline(box); break;
-                case AutoShapeType.FlowChartPunchedTape: g = new Shapes.Cylinder.CylinderShape(c, x, y, s); path = g.CreatePath(box); break;
+                case AutoShapeType.FlowChartPunchedTape: g = new Shapes.PunchedTape.PunchedTapeShape(c, x, y, s); path = g.CreatePath(box); break;
                 case AutoShapeType.FlowChartSummingJunction: new CrossedBoxShapes.CrossedBoxShape(c, x, y, s).Draw(); return true;
                 case AutoShapeType.FlowChartOr: new EllipseShapes.EllipseShape(c, x, y, s).DrawContent(); return true;
                 case AutoShapeType.FlowChartCollate: g = new Shapes.FlowchartCollate.CollateShape(c, x, y, s); path = g.CreatePath(box); break;

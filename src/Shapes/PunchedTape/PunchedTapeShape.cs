@@ -6,11 +6,11 @@ using EngineCore;
 using ShapeKind;
 using Styling4;
 
-namespace Shapes.Cylinder
+namespace Shapes.PunchedTape
 {
-  internal class CylinderShape : ShapeBase
+  internal class PunchedTapeShape : ShapeBase
   {
-    internal CylinderShape(RenderContext context, float x, float y, ShapeStyle style)
+    internal PunchedTapeShape(RenderContext context, float x, float y, ShapeStyle style)
       : base(context, x, y, style)
     {
     }
