@@ -15,11 +15,11 @@ namespace App.CellFormatting
     {
         #region 转换函数
         /// <summary>条件格式类型（DOM 字符串）→ Aspose 枚举</summary>
-        internal static Aspose.Cells.FormatConditionType ParseFormatConditionType(string a)
+        internal static Aspose.Cells.FormatConditionType ParseFormatConditionType(string value)
         {
             // The string switch is ordinal and case-sensitive, so "CellValue" is rejected. A null
             // argument falls to the default branch and throws the same InvalidData error.
-            switch (a)
+            switch (value)
             {
                 case "cellValue": return Aspose.Cells.FormatConditionType.CellValue;
                 case "expression": return Aspose.Cells.FormatConditionType.Expression;
@@ -45,9 +45,9 @@ namespace App.CellFormatting
         }
 
         /// <summary>Aspose 枚举 → DOM 字符串</summary>
-        internal static string FormatConditionTypeToString(Aspose.Cells.FormatConditionType a)
+        internal static string FormatConditionTypeToString(Aspose.Cells.FormatConditionType value)
         {
-            switch (a)
+            switch (value)
             {
                 case Aspose.Cells.FormatConditionType.CellValue: return "cellValue";
                 case Aspose.Cells.FormatConditionType.Expression: return "expression";
@@ -75,25 +75,25 @@ namespace App.CellFormatting
         }
 
         /// <summary>公式文本（去掉起始 "="）</summary>
-        internal static string NormalizeFormula(string a)
+        internal static string NormalizeFormula(string value)
         {
             // A null formula passes through as null instead of throwing, so callers can forward
             // absent formulas unchanged.
-            if (a == null) return null;
+            if (value == null) return null;
             // Leading and trailing whitespace is removed first, so " =SUM(A1)" still has its "="
             // detected at index 0.
-            a = a.Trim();
+            value = value.Trim();
             // Only strips "=" when more text follows, so a lone "=" is returned as "=" rather than
             // as an empty string. After stripping, the rest is trimmed again, so "= A1+B1 "
             // becomes "A1+B1".
-            if (a.Length > 1 && a[0] == '=') return a.Substring(1).Trim();
-            return a;
+            if (value.Length > 1 && value[0] == '=') return value.Substring(1).Trim();
+            return value;
         }
 
         /// <summary>垂直对齐 → DOM 字符串</summary>
-        internal static string VerticalAlignmentToString(Aspose.Cells.TextAlignmentType a)
+        internal static string VerticalAlignmentToString(Aspose.Cells.TextAlignmentType value)
         {
-            switch (a)
+            switch (value)
             {
                 case Aspose.Cells.TextAlignmentType.Top: return "top";
                 case Aspose.Cells.TextAlignmentType.Bottom: return "bottom";
@@ -106,9 +106,9 @@ namespace App.CellFormatting
         }
 
         /// <summary>"top"/"bottom"/"center"/"distributed"/"justify" → TextAlignmentType</summary>
-        internal static Aspose.Cells.TextAlignmentType ParseVerticalAlignment(string a)
+        internal static Aspose.Cells.TextAlignmentType ParseVerticalAlignment(string value)
         {
-            switch (a)
+            switch (value)
             {
                 case "top": return Aspose.Cells.TextAlignmentType.Top;
                 case "bottom": return Aspose.Cells.TextAlignmentType.Bottom;
@@ -121,9 +121,9 @@ namespace App.CellFormatting
         }
 
         /// <summary>水平对齐 → DOM 字符串</summary>
-        internal static string HorizontalAlignmentToString(Aspose.Cells.TextAlignmentType a)
+        internal static string HorizontalAlignmentToString(Aspose.Cells.TextAlignmentType value)
         {
-            switch (a)
+            switch (value)
             {
                 case Aspose.Cells.TextAlignmentType.Center: return "center";
                 case Aspose.Cells.TextAlignmentType.Distributed: return "distributed";
@@ -136,9 +136,9 @@ namespace App.CellFormatting
         }
 
         /// <summary>水平对齐（left/right/center/distributed/justify）→ TextAlignmentType</summary>
-        internal static Aspose.Cells.TextAlignmentType ParseHorizontalAlignment(string a)
+        internal static Aspose.Cells.TextAlignmentType ParseHorizontalAlignment(string value)
         {
-            switch (a)
+            switch (value)
             {
                 // "general" and "fill" have no TextAlignmentType of their own here and are folded
                 // into Left. Reading then writing turns them into "left", so these two tokens do
@@ -203,11 +203,11 @@ namespace App.CellFormatting
         }
 
         /// <summary>DOM 字符串 → 标签位置类型</summary>
-        internal static Aspose.Cells.Charts.LabelPositionType ParseLabelPosition(string a)
+        internal static Aspose.Cells.Charts.LabelPositionType ParseLabelPosition(string value)
         {
             // "ctr" maps to Center for every family, which is the only position shared by all
             // three token sets.
-            switch (a)
+            switch (value)
             {
                 case "outEnd": return Aspose.Cells.Charts.LabelPositionType.OutsideEnd;
                 case "t": return Aspose.Cells.Charts.LabelPositionType.Above;
@@ -224,9 +224,9 @@ namespace App.CellFormatting
         }
 
         /// <summary>DateAxis 单元 → DOM 字符串</summary>
-        internal static string TimeUnitToString(Aspose.Cells.Charts.TimeUnit a)
+        internal static string TimeUnitToString(Aspose.Cells.Charts.TimeUnit value)
         {
-            switch (a)
+            switch (value)
             {
                 case Aspose.Cells.Charts.TimeUnit.Days: return "days";
                 case Aspose.Cells.Charts.TimeUnit.Months: return "months";
@@ -237,9 +237,9 @@ namespace App.CellFormatting
         }
 
         /// <summary>DOM 字符串 → DateAxis 单元</summary>
-        internal static Aspose.Cells.Charts.TimeUnit ParseTimeUnit(string a)
+        internal static Aspose.Cells.Charts.TimeUnit ParseTimeUnit(string value)
         {
-            switch (a)
+            switch (value)
             {
                 case "days": return Aspose.Cells.Charts.TimeUnit.Days;
                 case "months": return Aspose.Cells.Charts.TimeUnit.Months;
@@ -250,9 +250,9 @@ namespace App.CellFormatting
         }
 
         /// <summary>趋势线类型 → DOM 字符串</summary>
-        internal static string TrendlineTypeToString(Aspose.Cells.Charts.TrendlineType a)
+        internal static string TrendlineTypeToString(Aspose.Cells.Charts.TrendlineType value)
         {
-            switch (a)
+            switch (value)
             {
                 case Aspose.Cells.Charts.TrendlineType.Exponential: return "exp";
                 case Aspose.Cells.Charts.TrendlineType.Linear: return "linear";
@@ -266,9 +266,9 @@ namespace App.CellFormatting
         }
 
         /// <summary>DOM 字符串 → 趋势线类型</summary>
-        internal static Aspose.Cells.Charts.TrendlineType ParseTrendlineType(string a)
+        internal static Aspose.Cells.Charts.TrendlineType ParseTrendlineType(string value)
         {
-            switch (a)
+            switch (value)
             {
                 case "linear": return Aspose.Cells.Charts.TrendlineType.Linear;
                 case "exp": return Aspose.Cells.Charts.TrendlineType.Exponential;
@@ -282,9 +282,9 @@ namespace App.CellFormatting
         }
 
         /// <summary>误差棒方向 → DOM 字符串</summary>
-        internal static string ErrorBarDisplayToString(Aspose.Cells.Charts.ErrorBarDisplayType a)
+        internal static string ErrorBarDisplayToString(Aspose.Cells.Charts.ErrorBarDisplayType value)
         {
-            switch (a)
+            switch (value)
             {
                 case Aspose.Cells.Charts.ErrorBarDisplayType.Both: return "plusMinus";
                 case Aspose.Cells.Charts.ErrorBarDisplayType.Minus: return "minus";

@@ -13,10 +13,10 @@ namespace App.CellFormatting
 		/// Returns display text for a message key. Any value not listed, including an undefined
 		/// integer cast to TextKey, falls to the default text.
 		/// </summary>
-		internal static string GetTextForKey(TextKey a)
+		internal static string GetTextForKey(TextKey value)
 		{
 			string result;
-			switch (a)
+			switch (value)
 			{
 			case TextKey.Key0:
 				result = Resources2.StringTable.GetString(67990);
@@ -341,10 +341,10 @@ namespace App.CellFormatting
 		/// ParseLightRig maps back to the same enum value. The ids here are separate from the ones
 		/// in the parse table, so the two tables can drift apart unnoticed.
 		/// </summary>
-		internal static string FormatLightRig(Aspose.Cells.Drawing.LightRigType a)
+		internal static string FormatLightRig(Aspose.Cells.Drawing.LightRigType value)
 		{
 			string result;
-			switch (a)
+			switch (value)
 			{
 			// The default is listed first but still runs only when no named case matches, because
 			// switch order does not affect matching. It covers values that are not among the named
@@ -441,9 +441,9 @@ namespace App.CellFormatting
 		/// Maps stored colour-scheme text to a SchemeKind. Null and unrecognised text both give
 		/// Kind5, and Kind5 is also what position 1 maps to.
 		/// </summary>
-		internal static SchemeKind ParseSchemeKind(string a)
+		internal static SchemeKind ParseSchemeKind(string value)
 		{
-			string text = a;
+			string text = value;
 			if (text == null)
 			{
 				return SchemeKind.Kind5;

@@ -7,9 +7,9 @@ namespace App.CellFormatting
 		/// <summary>
 		/// Any index outside 0 to 11, negatives included, falls to the default and yields "int32".
 		/// </summary>
-		internal static string GetNameByIndex(int a)
+		internal static string GetNameByIndex(int index)
 		{
-			switch (a)
+			switch (index)
 			{
 			default:
 				return "int32";
@@ -44,9 +44,9 @@ namespace App.CellFormatting
 		/// None of the names from GetNameByIndex contain "[]", so NormalizeValue always hands them
 		/// back unchanged here.
 		/// </summary>
-		internal static string GetNormalizedNameByIndex(int a)
+		internal static string GetNormalizedNameByIndex(int index)
 		{
-			string b = EnumConverters.GetNameByIndex(a);
+			string b = EnumConverters.GetNameByIndex(index);
 			return EnumConverters.NormalizeValue(b);
 		}
 
@@ -54,34 +54,34 @@ namespace App.CellFormatting
 		/// Only these four array aliases are rewritten to their CLR type names. Any other string,
 		/// including null, is returned as given.
 		/// </summary>
-		internal static string NormalizeValue(string a)
+		internal static string NormalizeValue(string value)
 		{
-			if (a == "long[]")
+			if (value == "long[]")
 			{
 				return "System.Int64[]";
 			}
-			if (a == "double[]")
+			if (value == "double[]")
 			{
 				return "System.Double[]";
 			}
-			if (a == "string[]")
+			if (value == "string[]")
 			{
 				return "System.String[]";
 			}
-			if (a == "char[]")
+			if (value == "char[]")
 			{
 				return "System.Char[]";
 			}
-			return a;
+			return value;
 		}
 
 		/// <summary>
 		/// A null or unlisted name reaches Unknown, since a switch on a null string matches no case
 		/// and does not throw.
 		/// </summary>
-		internal static PartCompressionKind ParseValueKind(string a)
+		internal static PartCompressionKind ParseValueKind(string value)
 		{
-			string b = a;
+			string b = value;
 			string path;
 			switch (path = b)
 			{
@@ -98,9 +98,9 @@ namespace App.CellFormatting
 		/// <summary>
 		/// Values without a case of their own are written as "none".
 		/// </summary>
-		internal static string FormatValueKind(PartCompressionKind a)
+		internal static string FormatValueKind(PartCompressionKind value)
 		{
-			switch (a)
+			switch (value)
 			{
 			default:
 				return "none";
@@ -116,9 +116,9 @@ namespace App.CellFormatting
 		/// <summary>
 		/// Null or unlisted names default to Single, so unrecognised input never throws.
 		/// </summary>
-		internal static Aspose.Cells.Drawing.MsoLineStyle ParseLineStyle(string a)
+		internal static Aspose.Cells.Drawing.MsoLineStyle ParseLineStyle(string value)
 		{
-			string b = a;
+			string b = value;
 			string path;
 			switch (path = b)
 			{
@@ -139,9 +139,9 @@ namespace App.CellFormatting
 		/// <summary>
 		/// Null or unlisted names default to Medium.
 		/// </summary>
-		internal static Aspose.Cells.Drawing.MsoArrowheadLength ParseArrowheadLength(string a)
+		internal static Aspose.Cells.Drawing.MsoArrowheadLength ParseArrowheadLength(string value)
 		{
-			string b = a;
+			string b = value;
 			string path;
 			switch (path = b)
 			{
@@ -155,9 +155,9 @@ namespace App.CellFormatting
 			return Aspose.Cells.Drawing.MsoArrowheadLength.Medium;
 		}
 
-		internal static string FormatArrowheadLength(Aspose.Cells.Drawing.MsoArrowheadLength a)
+		internal static string FormatArrowheadLength(Aspose.Cells.Drawing.MsoArrowheadLength value)
 		{
-			switch (a)
+			switch (value)
 			{
 			default:
 				return "medium";
@@ -216,9 +216,9 @@ namespace App.CellFormatting
 			return Aspose.Cells.Drawing.MsoArrowheadStyle.None;
 		}
 
-		internal static string FormatArrowheadStyle(Aspose.Cells.Drawing.MsoArrowheadStyle a)
+		internal static string FormatArrowheadStyle(Aspose.Cells.Drawing.MsoArrowheadStyle value)
 		{
-			switch (a)
+			switch (value)
 			{
 			// Values without a case of their own are written as "open".
 			default:
@@ -241,9 +241,9 @@ namespace App.CellFormatting
 		/// <summary>
 		/// Null or unlisted names default to Medium.
 		/// </summary>
-		internal static Aspose.Cells.Drawing.MsoArrowheadWidth ParseArrowheadWidth(string a)
+		internal static Aspose.Cells.Drawing.MsoArrowheadWidth ParseArrowheadWidth(string value)
 		{
-			string b = a;
+			string b = value;
 			string path;
 			switch (path = b)
 			{
@@ -257,9 +257,9 @@ namespace App.CellFormatting
 			return Aspose.Cells.Drawing.MsoArrowheadWidth.Medium;
 		}
 
-		internal static string FormatArrowheadWidth(Aspose.Cells.Drawing.MsoArrowheadWidth a)
+		internal static string FormatArrowheadWidth(Aspose.Cells.Drawing.MsoArrowheadWidth value)
 		{
-			switch (a)
+			switch (value)
 			{
 			default:
 				return "medium";
@@ -338,59 +338,59 @@ namespace App.CellFormatting
 		/// The extension is cut before the folder, so "xl/media/image1.png" becomes
 		/// "xl/media/image1" and then "image1". Only the last '.' counts, so "a.b.c" gives "a.b".
 		/// </summary>
-		internal static string GetBaseName(string a)
+		internal static string GetBaseName(string fileName)
 		{
-			int num = a.LastIndexOf('.');
+			int num = fileName.LastIndexOf('.');
 			if (num != -1)
 			{
-				a = a.Substring(0, num);
+				fileName = fileName.Substring(0, num);
 			}
-			num = a.LastIndexOf('/');
+			num = fileName.LastIndexOf('/');
 			// The length check leaves a lone "/" as it is instead of reducing it to an empty
 			// string.
-			if (num != -1 && a.Length > 1)
+			if (num != -1 && fileName.Length > 1)
 			{
-				a = a.Substring(num + 1);
+				fileName = fileName.Substring(num + 1);
 			}
-			return a;
+			return fileName;
 		}
 
 		/// <summary>
 		/// Builds the relationships part path for a part. For example, "xl/workbook.xml" becomes
 		/// "xl/_rels/workbook.xml.rels".
 		/// </summary>
-		internal static string DecorateFileName(string a)
+		internal static string DecorateFileName(string fileName)
 		{
-			int num = a.LastIndexOf('/');
+			int num = fileName.LastIndexOf('/');
 			if (num != -1)
 			{
-				string str = a.Substring(0, num + 1);
-				string str2 = a.Substring(num + 1);
+				string str = fileName.Substring(0, num + 1);
+				string str2 = fileName.Substring(num + 1);
 				return str + "_rels/" + str2 + ".rels";
 			}
 			// With no '/', the name is not inserted, so "" gives "_rels/.rels" and "a" gives
 			// "a_rels/.rels".
-			return a + "_rels/.rels";
+			return fileName + "_rels/.rels";
 		}
 
 		/// <summary>
 		/// Only space, LF and CR count as edge characters; tab does not. An empty string returns
 		/// false before any indexing.
 		/// </summary>
-		internal static bool IsWhitespaceEdged(string a)
+		internal static bool IsWhitespaceEdged(string text)
 		{
-			if (a.Length == 0)
+			if (text.Length == 0)
 			{
 				return false;
 			}
-			switch (a[0])
+			switch (text[0])
 			{
 			case ' ':
 			case '\n':
 			case '\r':
 				return true;
 			}
-			switch (a[a.Length - 1])
+			switch (text[text.Length - 1])
 			{
 			case ' ':
 			case '\n':
@@ -404,9 +404,9 @@ namespace App.CellFormatting
 		/// These are display names, not the enum member names. Values without a case of their own
 		/// give "Undefined".
 		/// </summary>
-		internal static string FormatDynamicFilterType(Aspose.Cells.DynamicFilterType a)
+		internal static string FormatDynamicFilterType(Aspose.Cells.DynamicFilterType value)
 		{
-			switch (a)
+			switch (value)
 			{
 			default:
 				return "Undefined";

@@ -12,9 +12,9 @@ namespace App.CellFormatting
     /// </summary>
     internal partial class EnumConverters
     {
-        internal static string SubtotalTypeToString(PivotFieldSubtotalType a)
+        internal static string SubtotalTypeToString(PivotFieldSubtotalType value)
         {
-            switch (a)
+            switch (value)
             {
                 case PivotFieldSubtotalType.Average:
                     return Resources2.StringTable.Get(56854);
@@ -128,9 +128,9 @@ namespace App.CellFormatting
         /// Sum, and any value with no case here, is written under the same name. This means unknown
         /// consolidation functions are always saved as Sum rather than being rejected.
         /// </summary>
-        internal static string ConsolidationFunctionToString(ConsolidationFunction a)
+        internal static string ConsolidationFunctionToString(ConsolidationFunction value)
         {
-            switch (a)
+            switch (value)
             {
                 case ConsolidationFunction.Count:
                     return Resources2.StringTable.Get(57300);
@@ -162,9 +162,9 @@ namespace App.CellFormatting
         /// Maps a stored consolidation name back to its enum value. A null or unknown name throws
         /// CellsException with InvalidData.
         /// </summary>
-        internal static ConsolidationFunction ParseConsolidationFunction(string a)
+        internal static ConsolidationFunction ParseConsolidationFunction(string value)
         {
-            if (a != null)
+            if (value != null)
             {
                 if (Caches.LookupCache.ConsolidationFunctionNames == null)
                 {
@@ -186,7 +186,7 @@ namespace App.CellFormatting
                     Caches.LookupCache.ConsolidationFunctionNames = dictionary;
                 }
                 int num;
-                if (Caches.LookupCache.ConsolidationFunctionNames.TryGetValue(a, out num))
+                if (Caches.LookupCache.ConsolidationFunctionNames.TryGetValue(value, out num))
                 {
                     switch (num)
                     {
@@ -222,9 +222,9 @@ namespace App.CellFormatting
         /// Any display format without a case falls to the default name. It is a different name from
         /// the one used for Normal.
         /// </summary>
-        internal static string DataDisplayFormatToString(PivotFieldDataDisplayFormat a)
+        internal static string DataDisplayFormatToString(PivotFieldDataDisplayFormat value)
         {
-            switch (a)
+            switch (value)
             {
                 default:
                     return Resources2.StringTable.Get(57676);
@@ -265,9 +265,9 @@ namespace App.CellFormatting
         /// Maps a stored display-format name back to its enum value. A null or unknown name throws
         /// CellsException with InvalidData.
         /// </summary>
-        internal static PivotFieldDataDisplayFormat ParseDataDisplayFormat(string a)
+        internal static PivotFieldDataDisplayFormat ParseDataDisplayFormat(string value)
         {
-            if (a != null)
+            if (value != null)
             {
                 if (Caches.LookupCache.DataDisplayFormatNames == null)
                 {
@@ -293,7 +293,7 @@ namespace App.CellFormatting
                     Caches.LookupCache.DataDisplayFormatNames = dictionary;
                 }
                 int num;
-                if (Caches.LookupCache.DataDisplayFormatNames.TryGetValue(a, out num))
+                if (Caches.LookupCache.DataDisplayFormatNames.TryGetValue(value, out num))
                 {
                     switch (num)
                     {
@@ -337,9 +337,9 @@ namespace App.CellFormatting
         /// Only Bottom, Center, Distributed, Justify, Left, Right and Top get a name. CenterAcross,
         /// Fill, General and any other value return null, so callers must handle a null name.
         /// </summary>
-        internal static string TextAlignmentToString(TextAlignmentType a)
+        internal static string TextAlignmentToString(TextAlignmentType value)
         {
-            switch (a)
+            switch (value)
             {
                 default:
                     return null;
@@ -419,56 +419,56 @@ namespace App.CellFormatting
         /// 11 accept one. A null input throws NullReferenceException, because Equals is called on
         /// it.
         /// </summary>
-        internal static int ParseNameToIndex(string a)
+        internal static int ParseNameToIndex(string value)
         {
             int num;
             // The comparisons run in order and the first match wins. If two table strings were
             // ever equal, the earlier branch would take them.
-            if (a.Equals(Resources2.StringTable.Get(58854)) || a.Equals(Resources2.StringTable.Get(58864)))
+            if (value.Equals(Resources2.StringTable.Get(58854)) || value.Equals(Resources2.StringTable.Get(58864)))
             {
                 num = 0;
             }
-            else if (a.Equals(Resources2.StringTable.Get(58874)) || a.Equals(Resources2.StringTable.Get(58884)))
+            else if (value.Equals(Resources2.StringTable.Get(58874)) || value.Equals(Resources2.StringTable.Get(58884)))
             {
                 num = 1;
             }
-            else if (a.Equals(Resources2.StringTable.Get(58894)) || a.Equals(Resources2.StringTable.Get(58904)))
+            else if (value.Equals(Resources2.StringTable.Get(58894)) || value.Equals(Resources2.StringTable.Get(58904)))
             {
                 num = 2;
             }
-            else if (a.Equals(Resources2.StringTable.Get(58914)) || a.Equals(Resources2.StringTable.Get(58924)))
+            else if (value.Equals(Resources2.StringTable.Get(58914)) || value.Equals(Resources2.StringTable.Get(58924)))
             {
                 num = 3;
             }
-            else if (a.Equals(Resources2.StringTable.Get(58934)))
+            else if (value.Equals(Resources2.StringTable.Get(58934)))
             {
                 num = 4;
             }
-            else if (a.Equals(Resources2.StringTable.Get(58952)))
+            else if (value.Equals(Resources2.StringTable.Get(58952)))
             {
                 num = 5;
             }
-            else if (a.Equals(Resources2.StringTable.Get(58970)))
+            else if (value.Equals(Resources2.StringTable.Get(58970)))
             {
                 num = 6;
             }
-            else if (a.Equals(Resources2.StringTable.Get(58988)))
+            else if (value.Equals(Resources2.StringTable.Get(58988)))
             {
                 num = 7;
             }
-            else if (a.Equals(Resources2.StringTable.Get(59006)))
+            else if (value.Equals(Resources2.StringTable.Get(59006)))
             {
                 num = 8;
             }
-            else if (a.Equals(Resources2.StringTable.Get(59024)))
+            else if (value.Equals(Resources2.StringTable.Get(59024)))
             {
                 num = 9;
             }
-            else if (a.Equals(Resources2.StringTable.Get(59042)))
+            else if (value.Equals(Resources2.StringTable.Get(59042)))
             {
                 num = 10;
             }
-            else if (a.Equals(Resources2.StringTable.Get(59056)))
+            else if (value.Equals(Resources2.StringTable.Get(59056)))
             {
                 num = 11;
             }

@@ -314,16 +314,16 @@ namespace App.CellFormatting
         /// it is ordinal and case-sensitive. Null, empty or unknown text gives Line rather than an
         /// error.
         /// </summary>
-        internal static Aspose.Cells.Charts.SparklineType ParseSparklineType(string a)
+        internal static Aspose.Cells.Charts.SparklineType ParseSparklineType(string value)
         {
             // The keys compared here come from different table offsets than the names
             // SparklineTypeToName writes. A saved name only reads back as the same type if the two
             // entries hold equal text.
-            if (a == Resources2.StringTable.IUuZohKNx(78892))
+            if (value == Resources2.StringTable.IUuZohKNx(78892))
             {
                 return Aspose.Cells.Charts.SparklineType.Column;
             }
-            if (a == Resources2.StringTable.IUuZohKNx(78908))
+            if (value == Resources2.StringTable.IUuZohKNx(78908))
             {
                 return Aspose.Cells.Charts.SparklineType.Stacked;
             }
@@ -356,16 +356,16 @@ namespace App.CellFormatting
         /// Reads an axis min/max type name into the Aspose.Cells enum. Comparison is ordinal and
         /// case-sensitive, and null, empty or unmatched text gives AutoIndividual.
         /// </summary>
-        internal static Aspose.Cells.Charts.SparklineAxisMinMaxType ParseAxisMinMaxType(string a)
+        internal static Aspose.Cells.Charts.SparklineAxisMinMaxType ParseAxisMinMaxType(string value)
         {
             // As with the sparkline type, the parse keys use different offsets from the names
             // AxisMinMaxTypeToName produces. A round trip only holds if the entries share the same
             // text.
-            if (a == Resources2.StringTable.IUuZohKNx(78984))
+            if (value == Resources2.StringTable.IUuZohKNx(78984))
             {
                 return Aspose.Cells.Charts.SparklineAxisMinMaxType.Group;
             }
-            if (a == Resources2.StringTable.IUuZohKNx(78998))
+            if (value == Resources2.StringTable.IUuZohKNx(78998))
             {
                 return Aspose.Cells.Charts.SparklineAxisMinMaxType.Custom;
             }
@@ -378,9 +378,9 @@ namespace App.CellFormatting
         /// Writes the text name for an axis min/max type. Only AutoIndividual, Group and Custom
         /// have their own names, and any other value is written with the AutoIndividual name.
         /// </summary>
-        internal static string AxisMinMaxTypeToName(Aspose.Cells.Charts.SparklineAxisMinMaxType a)
+        internal static string AxisMinMaxTypeToName(Aspose.Cells.Charts.SparklineAxisMinMaxType value)
         {
-            switch (a)
+            switch (value)
             {
                 case Aspose.Cells.Charts.SparklineAxisMinMaxType.AutoIndividual:
                     return Resources2.StringTable.IUuZohKNx(79038);
