@@ -21,22 +21,22 @@ namespace PivotItemLines
 		/// <summary>
 		/// The first field position that the line writes a label for.
 		/// </summary>
-		internal int fARZG4afK;
+		internal int FirstLabelPosition;
 
 		/// <summary>
 		/// The kind of the line: 0 items, 1 to 12 a subtotal function, Grand or Blank.
 		/// </summary>
-		internal PatternKind D9FuotH03;
+		internal PatternKind Kind;
 
 		/// <summary>
 		/// The end of the field positions that the line fills.
 		/// </summary>
-		internal int tf89uauSx;
+		internal int EndPosition;
 
 		/// <summary>
 		/// The item index of each field position.
 		/// </summary>
-		internal int[] tLCAKEVTC;
+		internal int[] ItemIndexes;
 
 		private int flags;
 		private ArrayList items;
@@ -44,12 +44,12 @@ namespace PivotItemLines
 
 		internal ItemSpan(int[] path)
 		{
-			this.fARZG4afK = path[0];
-			this.D9FuotH03 = (PatternKind)path[1];
-			this.tf89uauSx = path[2];
+			this.FirstLabelPosition = path[0];
+			this.Kind = (PatternKind)path[1];
+			this.EndPosition = path[2];
 			this.flags = path[3];
-			this.tLCAKEVTC = new int[path.Length - 4];
-			System.Array.Copy(path, 4, this.tLCAKEVTC, 0, this.tLCAKEVTC.Length);
+			this.ItemIndexes = new int[path.Length - 4];
+			System.Array.Copy(path, 4, this.ItemIndexes, 0, this.ItemIndexes.Length);
 		}
 
 		internal ItemSpan(int[] path, ArrayList items)
@@ -67,19 +67,19 @@ namespace PivotItemLines
 		/// <summary>
 		/// The deepest field position of the line.
 		/// </summary>
-		internal int method_0()
+		internal int GetLastPosition()
 		{
-			return this.tf89uauSx - 1;
+			return this.EndPosition - 1;
 		}
 
 		/// <summary>
 		/// The caption that a subtotal line adds after its item: the name of its function.
 		/// </summary>
-		internal string method_1()
+		internal string GetSubtotalCaption()
 		{
-			if (!method_2())
+			if (!IsSubtotal())
 				return "";
-			int kind = (int)this.D9FuotH03;
+			int kind = (int)this.Kind;
 			if (kind < 1 || kind > 12)
 				return "";
 			return " " + ((PivotFieldSubtotalType)(1 << (kind - 1))).ToString();
@@ -88,7 +88,7 @@ namespace PivotItemLines
 		/// <summary>
 		/// Whether the line is a subtotal.
 		/// </summary>
-		internal bool method_2()
+		internal bool IsSubtotal()
 		{
 			return (this.flags & SubtotalFlag) != 0;
 		}
@@ -96,15 +96,15 @@ namespace PivotItemLines
 		/// <summary>
 		/// Whether the line is the grand total.
 		/// </summary>
-		internal bool method_3()
+		internal bool IsGrandTotal()
 		{
-			return this.D9FuotH03 == PatternKind.Grand;
+			return this.Kind == PatternKind.Grand;
 		}
 
 		/// <summary>
 		/// Whether several data fields lie on the line's axis.
 		/// </summary>
-		internal bool method_4()
+		internal bool HasDataFieldsOnAxis()
 		{
 			return (this.flags & DataOnAxisFlag) != 0;
 		}
@@ -112,7 +112,7 @@ namespace PivotItemLines
 		/// <summary>
 		/// The index of the data field that the line shows.
 		/// </summary>
-		internal int method_5()
+		internal int GetDataFieldIndex()
 		{
 			return (this.flags >> 1) & 0xFF;
 		}

@@ -943,12 +943,12 @@ namespace PivotStyling
 				spans = this.columnFieldRecords;
 			}
 			// The scan moves forward and stops at the first span whose level is at or above the
-			// given level (fARZG4afK <= level). It returns the index just before that span. If no
+			// given level (FirstLabelPosition <= level). It returns the index just before that span. If no
 			// span qualifies, it returns the last index, so the result is never below index.
 			for (int i = index + 1; i < spans.Count; i++)
 			{
 				PivotItemLines.ItemSpan span = (PivotItemLines.ItemSpan)spans[i];
-				if (span.fARZG4afK <= level)
+				if (span.FirstLabelPosition <= level)
 				{
 					return i - 1;
 				}
@@ -971,7 +971,7 @@ namespace PivotStyling
 			for (int i = index - 1; i >= 0; i--)
 			{
 				PivotItemLines.ItemSpan span = (PivotItemLines.ItemSpan)spans[i];
-				if (span.fARZG4afK <= level)
+				if (span.FirstLabelPosition <= level)
 				{
 					return i;
 				}

@@ -115,12 +115,12 @@ namespace PivotStyling
 						ItemSpan span = (ItemSpan)conditionalFormats[(int)arrayList[j]];
 						if (outlineOnly)
 						{
-							if (span.D9FuotH03 != 0 && span.D9FuotH03 != PatternKinds.PatternKind.Grand && span.D9FuotH03 != PatternKinds.PatternKind.Blank)
+							if (span.Kind != 0 && span.Kind != PatternKinds.PatternKind.Grand && span.Kind != PatternKinds.PatternKind.Blank)
 							{
 								arrayList2.Add(arrayList[j]);
 							}
 						}
-						else if (span.D9FuotH03 == 0)
+						else if (span.Kind == 0)
 						{
 							arrayList2.Add(arrayList[j]);
 						}
@@ -173,15 +173,15 @@ namespace PivotStyling
 					}
 					// Any span for another data field is dropped when a data index was fixed by
 					// the caller.
-					if (matchDataIndex && span.method_5() != dataIndex)
+					if (matchDataIndex && span.GetDataFieldIndex() != dataIndex)
 					{
 						flag = true;
 					}
-					else if (isLast && mode == 3 && position != span.tf89uauSx - 1)
+					else if (isLast && mode == 3 && position != span.EndPosition - 1)
 					{
 						flag = true;
 					}
-					else if (position > span.tf89uauSx - 1)
+					else if (position > span.EndPosition - 1)
 					{
 						flag = true;
 					}
@@ -193,13 +193,13 @@ namespace PivotStyling
 						{
 							if (baseIndex != -2 && baseIndex != 254)
 							{
-								if (span.tLCAKEVTC[position] == (int)item.FV3KOagYu[j])
+								if (span.ItemIndexes[position] == (int)item.FV3KOagYu[j])
 								{
 									flag = false;
 									break;
 								}
 							}
-							else if (span.method_5() == (int)item.FV3KOagYu[j])
+							else if (span.GetDataFieldIndex() == (int)item.FV3KOagYu[j])
 							{
 								flag = false;
 								break;
@@ -229,7 +229,7 @@ namespace PivotStyling
 					{
 						span2 = (ItemSpan)columnFieldRecords[index];
 					}
-					if (!span2.method_2())
+					if (!span2.IsSubtotal())
 					{
 						arrayList.Add(index);
 					}
@@ -261,19 +261,19 @@ namespace PivotStyling
 					ItemSpan span = (ItemSpan)conditionalFormats[i];
 					if (mode == 1)
 					{
-						if (span.D9FuotH03 == 0 || span.D9FuotH03 == PatternKinds.PatternKind.Grand || span.D9FuotH03 == PatternKinds.PatternKind.Blank)
+						if (span.Kind == 0 || span.Kind == PatternKinds.PatternKind.Grand || span.Kind == PatternKinds.PatternKind.Blank)
 						{
 							continue;
 						}
 					}
 					else if (mode == 0)
 					{
-						if (span.D9FuotH03 != 0)
+						if (span.Kind != 0)
 						{
 							continue;
 						}
 					}
-					else if (mode == 3 && span.D9FuotH03 == PatternKinds.PatternKind.Grand)
+					else if (mode == 3 && span.Kind == PatternKinds.PatternKind.Grand)
 					{
 						continue;
 					}
@@ -287,12 +287,12 @@ namespace PivotStyling
 					ItemSpan span2 = (ItemSpan)columnFieldRecords[j];
 					if (mode == 1)
 					{
-						if (span2.D9FuotH03 == 0 || span2.D9FuotH03 == PatternKinds.PatternKind.Grand || span2.D9FuotH03 == PatternKinds.PatternKind.Blank)
+						if (span2.Kind == 0 || span2.Kind == PatternKinds.PatternKind.Grand || span2.Kind == PatternKinds.PatternKind.Blank)
 						{
 							continue;
 						}
 					}
-					else if (mode == 0 && span2.D9FuotH03 != 0)
+					else if (mode == 0 && span2.Kind != 0)
 					{
 						continue;
 					}
@@ -407,65 +407,65 @@ namespace PivotStyling
 			for (int i = 0; i < rowOutputRecords.Count; i++)
 			{
 				ItemSpan span = (ItemSpan)rowOutputRecords[i];
-				if (span.D9FuotH03 != PatternKinds.PatternKind.Blank)
+				if (span.Kind != PatternKinds.PatternKind.Blank)
 				{
-					int field = span.fARZG4afK;
-					if (span.method_4())
+					int field = span.FirstLabelPosition;
+					if (span.HasDataFieldsOnAxis())
 					{
-						if (span.method_2())
+						if (span.IsSubtotal())
 						{
-							PivotItem pivotItem = pivotTable.RowFields[field].PivotItems[span.tLCAKEVTC[field]];
+							PivotItem pivotItem = pivotTable.RowFields[field].PivotItems[span.ItemIndexes[field]];
 							// Subtotals of fields outside the data pseudo-field's position also
 							// append the data field's name, because each data field then has its
 							// own subtotal row.
-							if (span.fARZG4afK < axisPosition)
+							if (span.FirstLabelPosition < axisPosition)
 							{
-								int dataIndex = span.method_5();
+								int dataIndex = span.GetDataFieldIndex();
 								cells.aju(row + i, column + field, false).PutValue(string.Concat(NormalizeCellValue(pivotItem.Value), Resources2.FeatureFlags.IUuZohKNx(381450), pivotTable.DataFields[dataIndex].DisplayName));
 							}
 							else
 							{
-								cells.aju(row + i, column + field, false).PutValue(string.Concat(NormalizeCellValue(pivotItem.Value), span.method_1()));
+								cells.aju(row + i, column + field, false).PutValue(string.Concat(NormalizeCellValue(pivotItem.Value), span.GetSubtotalCaption()));
 							}
 						}
-						else if (span.method_3())
+						else if (span.IsGrandTotal())
 						{
 							cells.aju(row + i, column, false).PutValue(pivotTable.GrandTotalName);
 						}
 						else
 						{
-							field = span.fARZG4afK;
-							for (; field < span.tf89uauSx; field++)
+							field = span.FirstLabelPosition;
+							for (; field < span.EndPosition; field++)
 							{
 								if (field == axisPosition)
 								{
-									int dataIndex2 = span.method_5();
+									int dataIndex2 = span.GetDataFieldIndex();
 									cells.aju(row + i, column + field, false).PutValue(pivotTable.DataFields[dataIndex2].DisplayName);
 								}
 								else
 								{
-									int itemIndex = span.tLCAKEVTC[field];
+									int itemIndex = span.ItemIndexes[field];
 									PivotItem pivotItem2 = pivotTable.RowFields[field].PivotItems[itemIndex];
 									cells.aju(row + i, column + field, false).PutValue(NormalizeCellValue(pivotItem2.Value));
 								}
 							}
 						}
 					}
-					else if (span.method_2())
+					else if (span.IsSubtotal())
 					{
-						PivotItem pivotItem3 = pivotTable.RowFields[field].PivotItems[span.tLCAKEVTC[field]];
-						cells.aju(row + i, column + field, false).PutValue(string.Concat(NormalizeCellValue(pivotItem3.Value), span.method_1()));
+						PivotItem pivotItem3 = pivotTable.RowFields[field].PivotItems[span.ItemIndexes[field]];
+						cells.aju(row + i, column + field, false).PutValue(string.Concat(NormalizeCellValue(pivotItem3.Value), span.GetSubtotalCaption()));
 					}
-					else if (span.method_3())
+					else if (span.IsGrandTotal())
 					{
 						cells.aju(row + i, column + field, false).PutValue(pivotTable.GrandTotalName);
 					}
 					else
 					{
-						field = span.fARZG4afK;
-						for (; field < span.tf89uauSx; field++)
+						field = span.FirstLabelPosition;
+						for (; field < span.EndPosition; field++)
 						{
-							int itemIndex2 = span.tLCAKEVTC[field];
+							int itemIndex2 = span.ItemIndexes[field];
 							PivotItem pivotItem4 = pivotTable.RowFields[field].PivotItems[itemIndex2];
 							object obj = NormalizeCellValue(pivotItem4.Value);
 							// When the parent row field is both outline and compact, the child
@@ -520,23 +520,23 @@ namespace PivotStyling
 			for (int j = 0; j < columnOutputRecords.Count; j++)
 			{
 				ItemSpan span = (ItemSpan)columnOutputRecords[j];
-				int field = span.fARZG4afK;
-				if (span.method_4())
+				int field = span.FirstLabelPosition;
+				if (span.HasDataFieldsOnAxis())
 				{
-					if (span.method_2())
+					if (span.IsSubtotal())
 					{
-						PivotItem pivotItem = pivotTable.ColumnFields[field].PivotItems[span.tLCAKEVTC[field]];
-						if (span.fARZG4afK < axisPosition)
+						PivotItem pivotItem = pivotTable.ColumnFields[field].PivotItems[span.ItemIndexes[field]];
+						if (span.FirstLabelPosition < axisPosition)
 						{
-							int dataIndex = span.method_5();
+							int dataIndex = span.GetDataFieldIndex();
 							cells.aju(row + field, column + j, false).PutValue(string.Concat(NormalizeCellValue(pivotItem.Value), Resources2.FeatureFlags.IUuZohKNx(381470), pivotTable.DataFields[dataIndex].DisplayName));
 						}
 						else
 						{
-							cells.aju(row + field, column + j, false).PutValue(string.Concat(NormalizeCellValue(pivotItem.Value), span.method_1()));
+							cells.aju(row + field, column + j, false).PutValue(string.Concat(NormalizeCellValue(pivotItem.Value), span.GetSubtotalCaption()));
 						}
 					}
-					else if (span.method_3())
+					else if (span.IsGrandTotal())
 					{
 						// Grand total columns are named after the data field when one is set, so
 						// several data fields each get their own label.
@@ -546,43 +546,43 @@ namespace PivotStyling
 						}
 						else
 						{
-							cells.aju(row, column + j, false).PutValue(Resources2.FeatureFlags.IUuZohKNx(381476) + pivotTable.DataFields[span.method_5()].DisplayName);
+							cells.aju(row, column + j, false).PutValue(Resources2.FeatureFlags.IUuZohKNx(381476) + pivotTable.DataFields[span.GetDataFieldIndex()].DisplayName);
 						}
 					}
 					else
 					{
-						field = span.fARZG4afK;
-						for (; field < span.tf89uauSx; field++)
+						field = span.FirstLabelPosition;
+						for (; field < span.EndPosition; field++)
 						{
 							if (field == axisPosition)
 							{
-								int dataIndex2 = span.method_5();
+								int dataIndex2 = span.GetDataFieldIndex();
 								cells.aju(row + field, column + j, false).PutValue(pivotTable.DataFields[dataIndex2].DisplayName);
 							}
 							else
 							{
-								int itemIndex = span.tLCAKEVTC[field];
+								int itemIndex = span.ItemIndexes[field];
 								PivotItem pivotItem2 = pivotTable.ColumnFields[field].PivotItems[itemIndex];
 								cells.aju(row + field, column + j, false).PutValue(NormalizeCellValue(pivotItem2.Value));
 							}
 						}
 					}
 				}
-				else if (span.method_2())
+				else if (span.IsSubtotal())
 				{
-					PivotItem pivotItem3 = pivotTable.ColumnFields[field].PivotItems[span.tLCAKEVTC[field]];
-					cells.aju(row + field, column + j, false).PutValue(string.Concat(NormalizeCellValue(pivotItem3.Value), span.method_1()));
+					PivotItem pivotItem3 = pivotTable.ColumnFields[field].PivotItems[span.ItemIndexes[field]];
+					cells.aju(row + field, column + j, false).PutValue(string.Concat(NormalizeCellValue(pivotItem3.Value), span.GetSubtotalCaption()));
 				}
-				else if (span.method_3())
+				else if (span.IsGrandTotal())
 				{
 					cells.aju(row + field, column + j, false).PutValue(pivotTable.GrandTotalName);
 				}
 				else
 				{
-					field = span.fARZG4afK;
-					for (; field < span.tf89uauSx; field++)
+					field = span.FirstLabelPosition;
+					for (; field < span.EndPosition; field++)
 					{
-						int itemIndex2 = span.tLCAKEVTC[field];
+						int itemIndex2 = span.ItemIndexes[field];
 						PivotItem pivotItem4 = pivotTable.ColumnFields[field].PivotItems[itemIndex2];
 						cells.aju(row + field, column + j, false).PutValue(NormalizeCellValue(pivotItem4.Value));
 					}
@@ -592,7 +592,7 @@ namespace PivotStyling
 
 		/// <summary>
 		/// True if any item on the span's path is collapsed. For subtotal spans, it is also true if
-		/// any deeper level has an expand flag set, starting at the index fARZG4afK + tf89uauSx.
+		/// any deeper level has an expand flag set, starting at the index FirstLabelPosition + EndPosition.
 		/// </summary>
 		private bool HasCollapsedChildren(ItemSpan span, PivotFieldCollection fields)
 		{
@@ -600,21 +600,21 @@ namespace PivotStyling
 			if (!Resources2.FeatureFlags.iew(17240))
 			{
 				PivotItem pivotItem = null;
-				for (int i = span.fARZG4afK; i < span.tf89uauSx; i++)
+				for (int i = span.FirstLabelPosition; i < span.EndPosition; i++)
 				{
-					pivotItem = fields[i].PivotItems[span.tLCAKEVTC[i]];
+					pivotItem = fields[i].PivotItems[span.ItemIndexes[i]];
 					if (pivotItem.DetailsCollapsed())
 					{
 						return true;
 					}
 				}
-				if (span.D9FuotH03 == 0)
+				if (span.Kind == 0)
 				{
 					return false;
 				}
 				if (fields.Type != PivotFieldType.Row)
 				{
-					for (int j = span.fARZG4afK + span.tf89uauSx; j < columnExpandFlags.Length; j++)
+					for (int j = span.FirstLabelPosition + span.EndPosition; j < columnExpandFlags.Length; j++)
 					{
 						if (columnExpandFlags[j])
 						{
@@ -623,7 +623,7 @@ namespace PivotStyling
 					}
 					return false;
 				}
-				start = span.fARZG4afK + span.tf89uauSx;
+				start = span.FirstLabelPosition + span.EndPosition;
 			}
 			for (int k = start; k < rowExpandFlags.Length; k++)
 			{
@@ -643,13 +643,13 @@ namespace PivotStyling
 		{
 			if (pivotTable.DataFields != null && pivotTable.DataFields.Count != 0)
 			{
-				if (rowSpan != null && rowSpan.method_4())
+				if (rowSpan != null && rowSpan.HasDataFieldsOnAxis())
 				{
-					return pivotTable.DataFields[rowSpan.method_5()];
+					return pivotTable.DataFields[rowSpan.GetDataFieldIndex()];
 				}
-				if (columnSpan != null && columnSpan.method_4())
+				if (columnSpan != null && columnSpan.HasDataFieldsOnAxis())
 				{
-					return pivotTable.DataFields[columnSpan.method_5()];
+					return pivotTable.DataFields[columnSpan.GetDataFieldIndex()];
 				}
 				return pivotTable.DataFields[0];
 			}
@@ -675,13 +675,13 @@ namespace PivotStyling
 			PivotFieldCollection field = pivotTable.ColumnFields;
 			if (rowSpan != null)
 			{
-				if (rowSpan.D9FuotH03 == PatternKinds.PatternKind.Blank)
+				if (rowSpan.Kind == PatternKinds.PatternKind.Blank)
 				{
 					return;
 				}
 				// A plain span that stops above the deepest level and does not end at the last
 				// level gets no values on this row.
-				if (rowSpan.D9FuotH03 == 0 && rowSpan.tf89uauSx < rowSpan.tLCAKEVTC.Length && rowSpan.fARZG4afK != rowSpan.tLCAKEVTC.Length - 1)
+				if (rowSpan.Kind == 0 && rowSpan.EndPosition < rowSpan.ItemIndexes.Length && rowSpan.FirstLabelPosition != rowSpan.ItemIndexes.Length - 1)
 				{
 					return;
 				}
@@ -692,7 +692,7 @@ namespace PivotStyling
 				for (int i = 0; i < columnOutputRecords.Count; i++)
 				{
 					ItemSpan span = (ItemSpan)columnOutputRecords[i];
-					if (span.method_3())
+					if (span.IsGrandTotal())
 					{
 						ArrayList arrayList = new ArrayList();
 						string text = null;
@@ -702,7 +702,7 @@ namespace PivotStyling
 							for (int j = i - 1; j >= 0; j--)
 							{
 								ItemSpan previous = (ItemSpan)columnOutputRecords[j];
-								if (previous.method_2() && previous.fARZG4afK == 0)
+								if (previous.IsSubtotal() && previous.FirstLabelPosition == 0)
 								{
 									Cell cell = cells.CheckCell(row, column + j);
 									if (cell != null && !cell.Fb6NJxSMhk() && !SubtotalCollector.AddCellValue(arrayList, cell, ref count))
@@ -718,7 +718,7 @@ namespace PivotStyling
 							for (int k = i - 1; k >= 0; k--)
 							{
 								ItemSpan previous2 = (ItemSpan)columnOutputRecords[k];
-								if (!previous2.method_2())
+								if (!previous2.IsSubtotal())
 								{
 									Cell cell2 = cells.CheckCell(row, column + k);
 									if (cell2 != null && !cell2.Fb6NJxSMhk() && !SubtotalCollector.AddCellValue(arrayList, cell2, ref count))
@@ -738,12 +738,12 @@ namespace PivotStyling
 							cells.aju(row, column + i, false).PutValue(AggregateCalculator.Calculate(GetDataFieldFor(rowSpan, span).Function, count, arrayList, false));
 						}
 					}
-					else if (span.method_2())
+					else if (span.IsSubtotal())
 					{
 						ArrayList arrayList2 = new ArrayList();
 						string text2 = null;
 						int count2 = 0;
-						int fieldIndex = span.fARZG4afK;
+						int fieldIndex = span.FirstLabelPosition;
 						bool flag = true;
 						// With auto subtotals on the next field, this searches all earlier
 						// subtotal columns that share this prefix. Otherwise it takes plain
@@ -753,12 +753,12 @@ namespace PivotStyling
 							for (int l = i - 1; l >= 0; l--)
 							{
 								ItemSpan previous3 = (ItemSpan)columnOutputRecords[l];
-								if (previous3.method_2())
+								if (previous3.IsSubtotal())
 								{
 									flag = true;
 									for (int n = 0; n <= fieldIndex; n++)
 									{
-										if (span.tLCAKEVTC[n] != previous3.tLCAKEVTC[n])
+										if (span.ItemIndexes[n] != previous3.ItemIndexes[n])
 										{
 											flag = false;
 											break;
@@ -781,14 +781,14 @@ namespace PivotStyling
 							for (int m = i - 1; m >= 0; m--)
 							{
 								ItemSpan previous4 = (ItemSpan)columnOutputRecords[m];
-								if (previous4.method_2())
+								if (previous4.IsSubtotal())
 								{
 									break;
 								}
 								flag = true;
 								for (int n2 = 0; n2 <= fieldIndex; n2++)
 								{
-									if (span.tLCAKEVTC[n2] != previous4.tLCAKEVTC[n2])
+									if (span.ItemIndexes[n2] != previous4.ItemIndexes[n2])
 									{
 										flag = false;
 										break;
@@ -849,7 +849,7 @@ namespace PivotStyling
 			ArrayList list = null;
 			if (rowSpan != null)
 			{
-				if (rowSpan.D9FuotH03 == PatternKinds.PatternKind.Blank)
+				if (rowSpan.Kind == PatternKinds.PatternKind.Blank)
 				{
 					return;
 				}
@@ -858,7 +858,7 @@ namespace PivotStyling
 					// A plain row span with no data of its own gets values only when its field
 					// shows subtotals at the top. The values are then computed from all base
 					// items.
-					if (!rowSpan.method_2() && rowSpan.method_0() < pivotTable.RowFields.Count && pivotTable.RowFields[rowSpan.method_0()].ShowSubtotalAtTop)
+					if (!rowSpan.IsSubtotal() && rowSpan.GetLastPosition() < pivotTable.RowFields.Count && pivotTable.RowFields[rowSpan.GetLastPosition()].ShowSubtotalAtTop)
 					{
 						source = GetLineRecords(BaseItemIndexes, rowSpan, H0LZVjELon == PivotFieldType.Row, pivotTable.RowFields);
 					}
@@ -943,7 +943,7 @@ namespace PivotStyling
 		/// </summary>
 		private ArrayList GetLineRecords(ArrayList source, ItemSpan span, bool dataOnAxis, PivotFieldCollection fields)
 		{
-			return FilterRecords(source, span, dataOnAxis, fields, span == null ? 0 : span.tf89uauSx);
+			return FilterRecords(source, span, dataOnAxis, fields, span == null ? 0 : span.EndPosition);
 		}
 
 		/// <summary>
@@ -952,12 +952,12 @@ namespace PivotStyling
 		/// </summary>
 		private ArrayList GetCollapsedLineRecords(ArrayList source, ItemSpan span, bool dataOnAxis, PivotFieldCollection fields)
 		{
-			int depth = span == null ? 0 : span.tf89uauSx;
-			for (int i = span == null ? 0 : span.fARZG4afK; i < depth; i++)
+			int depth = span == null ? 0 : span.EndPosition;
+			for (int i = span == null ? 0 : span.FirstLabelPosition; i < depth; i++)
 			{
 				if (dataOnAxis && i == axisPosition)
 					continue;
-				int item = span.tLCAKEVTC[i];
+				int item = span.ItemIndexes[i];
 				if (i < fields.Count && item >= 0 && item < fields[i].PivotItems.Count && fields[i].PivotItems[item].DetailsCollapsed())
 				{
 					depth = i + 1;
@@ -972,9 +972,9 @@ namespace PivotStyling
 			ArrayList records = new ArrayList();
 			if (source == null)
 				return records;
-			if (span != null && span.D9FuotH03 == PatternKinds.PatternKind.Blank)
+			if (span != null && span.Kind == PatternKinds.PatternKind.Blank)
 				return records;
-			if (span == null || span.D9FuotH03 == PatternKinds.PatternKind.Grand)
+			if (span == null || span.Kind == PatternKinds.PatternKind.Grand)
 			{
 				records.AddRange(source);
 				return records;
@@ -984,12 +984,12 @@ namespace PivotStyling
 			{
 				int record = (int)source[r];
 				bool match = true;
-				for (int i = 0; i < depth && i < span.tLCAKEVTC.Length && i < fields.Count && match; i++)
+				for (int i = 0; i < depth && i < span.ItemIndexes.Length && i < fields.Count && match; i++)
 				{
 					if (dataOnAxis && i == axisPosition)
 						continue;
 					PivotField field = fields[i];
-					int item = span.tLCAKEVTC[i];
+					int item = span.ItemIndexes[i];
 					if (item < 0 || item >= field.PivotItems.Count)
 						continue;
 					match = cache != null && cache.RecordHasItem(record, field.SourceFieldIndex, field.PivotItems[item].Index);
@@ -1024,8 +1024,8 @@ namespace PivotStyling
 			ItemSpan[] lines = new ItemSpan[] { span, rowSpan, columnSpan };
 			for (int i = 0; i < lines.Length; i++)
 			{
-				int kind = lines[i] == null ? 0 : (int)lines[i].D9FuotH03;
-				if (lines[i] != null && lines[i].method_2() && kind >= 2 && kind <= 12)
+				int kind = lines[i] == null ? 0 : (int)lines[i].Kind;
+				if (lines[i] != null && lines[i].IsSubtotal() && kind >= 2 && kind <= 12)
 				{
 					function = (ConsolidationFunction)(kind - 2);
 					break;
