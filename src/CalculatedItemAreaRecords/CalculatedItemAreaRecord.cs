@@ -22,18 +22,18 @@ namespace CalculatedItemAreaRecords
 		/// </summary>
 		internal void Write(RecordWriter2 output)
 		{
-			bool part = this.area.method_16();
+			bool part = this.area.IsTablePart();
 			byte[] data = new byte[part ? 12 : 8];
-			data[0] = this.area.aENNXZB04;
-			data[1] = this.area.ho7Z6qjDO;
-			Array.Copy(BitConverter.GetBytes(this.area.M5VupUCZG), 0, data, 2, 2);
-			Array.Copy(BitConverter.GetBytes((ushort)this.area.Ej88A6iq5.Count), 0, data, 6, 2);
+			data[0] = this.area.AxisPosition;
+			data[1] = this.area.FieldIndex;
+			Array.Copy(BitConverter.GetBytes(this.area.Flags), 0, data, 2, 2);
+			Array.Copy(BitConverter.GetBytes((ushort)this.area.ReferenceList.Count), 0, data, 6, 2);
 			if (part)
 			{
-				data[8] = this.area.xIWS9n6xu;
-				data[9] = this.area.FV3KOagYu;
-				data[10] = this.area.SHJIextc9;
-				data[11] = this.area.bjsOixt0J;
+				data[8] = this.area.FirstRow;
+				data[9] = this.area.LastRow;
+				data[10] = this.area.FirstColumn;
+				data[11] = this.area.LastColumn;
 			}
 			output.WriteUInt16(0xF0);
 			output.WriteUInt16((ushort)data.Length);

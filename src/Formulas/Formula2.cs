@@ -188,7 +188,7 @@ namespace Formulas
             Pipeline = new CellFormatOptions();
             ReferenceGroups = new CalculatedItemReferences();
             PivotFieldItem v1 = new PivotFieldItem();
-            (Pipeline.Ej88A6iq5).Add(v1);
+            (Pipeline.ReferenceList).Add(v1);
             // The sheet index is still zero here, so this always stores 0x400.
             v1.xIWS9n6xu = (ushort)(GetSheetIndex() | 0x400);
             v1.M5VupUCZG(1);

@@ -26,30 +26,30 @@ namespace PivotAreaReferences
 		/// <summary>
 		/// The position of the field on its axis; 255 when the area names none.
 		/// </summary>
-		internal byte aENNXZB04 = 255;
+		internal byte AxisPosition = 255;
 
 		/// <summary>
 		/// The index of the field that the area refers to.
 		/// </summary>
-		internal byte ho7Z6qjDO;
+		internal byte FieldIndex;
 
 		/// <summary>
 		/// The area's bounds within the table: first and last row, first and last column.
 		/// </summary>
-		internal byte xIWS9n6xu;
-		internal byte FV3KOagYu;
-		internal byte SHJIextc9;
-		internal byte bjsOixt0J;
+		internal byte FirstRow;
+		internal byte LastRow;
+		internal byte FirstColumn;
+		internal byte LastColumn;
 
 		/// <summary>
 		/// Whether collapsed levels count as subtotals.
 		/// </summary>
-		internal bool nR2YWmtrx;
+		internal bool CollapsedAsSubtotals;
 
 		/// <summary>
 		/// The references of the area: a PivotFieldItem for each field it names.
 		/// </summary>
-		internal ArrayList Ej88A6iq5 = new ArrayList();
+		internal ArrayList ReferenceList = new ArrayList();
 
 		private bool GetFlag(int bit)
 		{
@@ -64,12 +64,6 @@ namespace PivotAreaReferences
 				this.flags = (ushort)(this.flags & ~bit);
 		}
 
-		internal ushort M5VupUCZG
-		{
-			get { return this.flags; }
-			set { this.flags = value; }
-		}
-
 		internal ushort Flags
 		{
 			get { return this.flags; }
@@ -78,78 +72,73 @@ namespace PivotAreaReferences
 
 		internal byte Dimension
 		{
-			get { return this.aENNXZB04; }
-			set { this.aENNXZB04 = value; }
+			get { return this.AxisPosition; }
+			set { this.AxisPosition = value; }
 		}
 
 		internal byte FieldPosition
 		{
-			get { return this.aENNXZB04; }
+			get { return this.AxisPosition; }
 		}
 
 		internal byte ViewFieldIndex
 		{
-			get { return this.ho7Z6qjDO; }
-			set { this.ho7Z6qjDO = value; }
+			get { return this.FieldIndex; }
+			set { this.FieldIndex = value; }
 		}
 
 		internal byte Field
 		{
-			get { return this.ho7Z6qjDO; }
-			set { this.ho7Z6qjDO = value; }
+			get { return this.FieldIndex; }
+			set { this.FieldIndex = value; }
 		}
 
 		internal object SharedValue
 		{
-			get { return (int)this.ho7Z6qjDO; }
+			get { return (int)this.FieldIndex; }
 		}
 
 		internal ArrayList References
 		{
-			get { return this.Ej88A6iq5; }
+			get { return this.ReferenceList; }
 		}
 
 		internal ArrayList Filters
 		{
-			get { return this.Ej88A6iq5; }
+			get { return this.ReferenceList; }
 		}
 
 		internal ArrayList Items
 		{
-			get { return this.Ej88A6iq5; }
+			get { return this.ReferenceList; }
 		}
 
 		internal int StartRow
 		{
-			get { return this.xIWS9n6xu; }
+			get { return this.FirstRow; }
 		}
 
 		internal int EndRow
 		{
-			get { return this.FV3KOagYu; }
+			get { return this.LastRow; }
 		}
 
 		internal int StartColumn
 		{
-			get { return this.SHJIextc9; }
+			get { return this.FirstColumn; }
 		}
 
 		internal int EndColumn
 		{
-			get { return this.bjsOixt0J; }
+			get { return this.LastColumn; }
 		}
 
 		/// <summary>
 		/// Data only.
 		/// </summary>
-		internal bool method_0()
+		internal bool IsDataOnly()
 		{
 			return GetFlag(DataOnlyBit);
-		}
-
-		internal void method_1(bool value)
-		{
-			SetFlag(DataOnlyBit, value);
 		}
 
 		internal void SetDataOnly(bool value)
@@ -159,23 +148,23 @@ namespace PivotAreaReferences
 
 		internal byte DataOnlyValue
 		{
-			get { return (byte)(method_0() ? 1 : 0); }
+			get { return (byte)(IsDataOnly() ? 1 : 0); }
 		}
 
 		internal bool HasSecondFlag()
 		{
-			return method_0();
+			return IsDataOnly();
 		}
 
 		/// <summary>
 		/// Label only.
 		/// </summary>
-		internal bool method_2()
+		internal bool IsLabelOnly()
 		{
 			return GetFlag(LabelOnlyBit);
 		}
 
-		internal void method_3(bool value)
+		internal void SetLabelOnly(bool value)
 		{
 			SetFlag(LabelOnlyBit, value);
 		}
@@ -183,12 +172,12 @@ namespace PivotAreaReferences
 		/// <summary>
 		/// The grand total row.
 		/// </summary>
-		internal bool method_4()
+		internal bool IsGrandRow()
 		{
 			return GetFlag(GrandRowBit);
 		}
 
-		internal void method_5(bool value)
+		internal void SetGrandRow(bool value)
 		{
 			SetFlag(GrandRowBit, value);
 		}
@@ -196,17 +185,17 @@ namespace PivotAreaReferences
 		/// <summary>
 		/// The grand total column.
 		/// </summary>
-		internal bool method_6()
+		internal bool IsGrandColumn()
 		{
 			return GetFlag(GrandColumnBit);
 		}
 
-		internal void method_7(bool value)
+		internal void SetGrandColumn(bool value)
 		{
 			SetFlag(GrandColumnBit, value);
 		}
 
-		internal void method_9(bool value)
+		internal void SetGrandRowSaved(bool value)
 		{
 			SetFlag(GrandRowSavedBit, value);
 		}
@@ -214,7 +203,7 @@ namespace PivotAreaReferences
 		/// <summary>
 		/// Whether the area is based on the cache's item indexes.
 		/// </summary>
-		internal void method_15(bool value)
+		internal void SetCacheBased(bool value)
 		{
 			SetFlag(CacheBasedBit, value);
 		}
@@ -227,19 +216,19 @@ namespace PivotAreaReferences
 		/// <summary>
 		/// Whether the area is a part of the table given by its bounds.
 		/// </summary>
-		internal bool method_16()
+		internal bool IsTablePart()
 		{
 			return GetFlag(PartBit);
 		}
 
-		internal void method_17(bool value)
+		internal void SetTablePart(bool value)
 		{
 			SetFlag(PartBit, value);
 		}
 
 		internal bool HasRange()
 		{
-			return method_16();
+			return IsTablePart();
 		}
 
 		/// <summary>
@@ -249,13 +238,13 @@ namespace PivotAreaReferences
 		internal int GetAreaKind()
 		{
 			int kind = 0;
-			if (method_4())
+			if (IsGrandRow())
 				kind |= 1;
-			if (method_2())
+			if (IsLabelOnly())
 				kind |= 2;
-			if (method_0())
+			if (IsDataOnly())
 				kind |= 4;
-			if (method_6())
+			if (IsGrandColumn())
 				kind |= 8;
 			return kind;
 		}
@@ -263,12 +252,12 @@ namespace PivotAreaReferences
 		/// <summary>
 		/// The axis of the area: 1 row, 2 column, 4 page, 8 data.
 		/// </summary>
-		internal int method_10()
+		internal int GetAxis()
 		{
 			return this.axis;
 		}
 
-		internal void method_11(int axis)
+		internal void SetAxis(int axis)
 		{
 			this.axis = axis;
 		}
@@ -286,29 +275,29 @@ namespace PivotAreaReferences
 		/// <summary>
 		/// The rule type: 0 none, 1 normal, 2 data, 3 all, 4 origin, 5 field button, 6 top right.
 		/// </summary>
-		internal int method_12()
+		internal int GetRuleType()
 		{
 			return this.flags & TypeMask;
 		}
 
-		internal void method_13(int type)
+		internal void SetRuleType(int type)
 		{
 			this.flags = (ushort)((this.flags & ~TypeMask) | (type & TypeMask));
 		}
 
 		internal int GetFieldType()
 		{
-			return method_12();
+			return GetRuleType();
 		}
 
 		internal bool IsNormalType()
 		{
-			return method_12() == 1;
+			return GetRuleType() == 1;
 		}
 
 		internal bool CollapsedLevelsAreSubtotals()
 		{
-			return this.nR2YWmtrx;
+			return this.CollapsedAsSubtotals;
 		}
 
 		internal bool IsOutline()

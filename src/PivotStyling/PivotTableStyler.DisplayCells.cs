@@ -15,14 +15,14 @@ namespace PivotStyling
 		private ArrayList CollectDisplayCells(PivotAreaReferences.CellFormatOptions options)
 		{
 			ArrayList cells = new ArrayList();
-			if (options.method_12() == 6)
+			if (options.GetRuleType() == 6)
 			{
-				if (options.method_16())
+				if (options.IsTablePart())
 				{
 					// A first index of 255 means "no range": one cell at (FirstRow, LastColumn) is used.
-					// Otherwise the inclusive range SHJIextc9..bjsOixt0J is offset past the column
+					// Otherwise the inclusive range FirstColumn..LastColumn is offset past the column
 					// fields.
-					if (options.SHJIextc9 == 255)
+					if (options.FirstColumn == 255)
 					{
 						cells.Add(new int[]
 						{
@@ -32,7 +32,7 @@ namespace PivotStyling
 					}
 					else
 					{
-						for (int i = options.SHJIextc9; i <= options.bjsOixt0J; i++)
+						for (int i = options.FirstColumn; i <= options.LastColumn; i++)
 						{
 							cells.Add(new int[]
 							{
@@ -54,66 +54,66 @@ namespace PivotStyling
 					}
 				}
 			}
-			else if (options.method_12() == 5)
+			else if (options.GetRuleType() == 5)
 			{
-				if (options.method_10() == 1)
+				if (options.GetAxis() == 1)
 				{
 					// The cell is added only while the computed column stays left of DataFirstColumn. An
-					// out-of-range aENNXZB04 therefore adds nothing instead of spilling into the
+					// out-of-range AxisPosition therefore adds nothing instead of spilling into the
 					// data columns.
-					if (this.pivotTable.FirstColumn + options.aENNXZB04 < this.pivotTable.DataFirstColumn)
+					if (this.pivotTable.FirstColumn + options.AxisPosition < this.pivotTable.DataFirstColumn)
 					{
 						cells.Add(new int[]
 						{
 							this.pivotTable.DataFirstRow - 1,
-							this.pivotTable.FirstColumn + options.aENNXZB04
+							this.pivotTable.FirstColumn + options.AxisPosition
 						});
 					}
 				}
-				else if (options.method_10() == 2)
+				else if (options.GetAxis() == 2)
 				{
 					cells.Add(new int[]
 					{
 						this.pivotTable.FirstRow,
-						this.pivotTable.DataFirstColumn + options.aENNXZB04
+						this.pivotTable.DataFirstColumn + options.AxisPosition
 					});
 				}
-				else if (options.method_10() == 4)
+				else if (options.GetAxis() == 4)
 				{
 					// Page rows sit above FirstRow: one blank row, then PageFields.Count rows. For
-					// example, FirstRow = 10 with 2 page fields and aENNXZB04 = 1 gives row 10 - 1 - 2
+					// example, FirstRow = 10 with 2 page fields and AxisPosition = 1 gives row 10 - 1 - 2
 					// + 1 = 8.
 					cells.Add(new int[]
 					{
-						this.pivotTable.FirstRow - 1 - this.pivotTable.PageFields.Count + options.aENNXZB04,
+						this.pivotTable.FirstRow - 1 - this.pivotTable.PageFields.Count + options.AxisPosition,
 						this.pivotTable.FirstColumn
 					});
 				}
 			}
-			else if (options.method_12() == 4)
+			else if (options.GetRuleType() == 4)
 			{
-				if (options.method_16())
+				if (options.IsTablePart())
 				{
 					ArrayList columns = new ArrayList();
 					ArrayList rows = new ArrayList();
-					if (options.SHJIextc9 == 255)
+					if (options.FirstColumn == 255)
 					{
 						columns.Add(this.pivotTable.DataFirstColumn - 1);
 					}
 					else
 					{
-						for (int k = (int)options.SHJIextc9; k <= (int)options.bjsOixt0J; k++)
+						for (int k = (int)options.FirstColumn; k <= (int)options.LastColumn; k++)
 						{
 							columns.Add(this.pivotTable.FirstColumn + k);
 						}
 					}
-					if (options.xIWS9n6xu == 255)
+					if (options.FirstRow == 255)
 					{
 						rows.Add(this.pivotTable.DataFirstRow - 2);
 					}
 					else
 					{
-						for (int l = (int)options.xIWS9n6xu; l <= (int)options.FV3KOagYu; l++)
+						for (int l = (int)options.FirstRow; l <= (int)options.LastRow; l++)
 						{
 							rows.Add(this.pivotTable.FirstRow + l);
 						}
@@ -147,7 +147,7 @@ namespace PivotStyling
 					}
 				}
 			}
-			else if (options.method_12() == 3)
+			else if (options.GetRuleType() == 3)
 			{
 				// Page-field labels and values take two columns starting at FirstColumn, in the rows
 				// above FirstRow.
@@ -177,37 +177,37 @@ namespace PivotStyling
 					}
 				}
 			}
-			else if (!options.method_6() && !options.method_4())
+			else if (!options.IsGrandColumn() && !options.IsGrandRow())
 			{
-				if (options.method_0())
+				if (options.IsDataOnly())
 				{
-					this.AddDefaultCells(options.Ej88A6iq5, cells, options.nR2YWmtrx);
+					this.AddDefaultCells(options.ReferenceList, cells, options.CollapsedAsSubtotals);
 				}
-				else if (options.method_2())
+				else if (options.IsLabelOnly())
 				{
-					this.AddSubtotalCells(options.Ej88A6iq5, cells, options);
+					this.AddSubtotalCells(options.ReferenceList, cells, options);
 				}
 				else
 				{
 					// Subtotal cells are added before default cells. Both go into the same list,
 					// so overlapping cells appear twice.
-					this.AddSubtotalCells(options.Ej88A6iq5, cells, options);
-					this.AddDefaultCells(options.Ej88A6iq5, cells, options.nR2YWmtrx);
+					this.AddSubtotalCells(options.ReferenceList, cells, options);
+					this.AddDefaultCells(options.ReferenceList, cells, options.CollapsedAsSubtotals);
 				}
 			}
-			else if (options.method_4() && options.method_6())
+			else if (options.IsGrandRow() && options.IsGrandColumn())
 			{
-				this.AddGrandTotalCells(options.Ej88A6iq5, cells, options, true, true);
+				this.AddGrandTotalCells(options.ReferenceList, cells, options, true, true);
 			}
-			else if (options.method_4())
+			else if (options.IsGrandRow())
 			{
-				if (options.method_0())
+				if (options.IsDataOnly())
 				{
-					this.AddGrandTotalCells(options.Ej88A6iq5, cells, options, true, false);
+					this.AddGrandTotalCells(options.ReferenceList, cells, options, true, false);
 				}
-				else if (options.method_2())
+				else if (options.IsLabelOnly())
 				{
-					this.AddGrandTotalLabelCells(options.Ej88A6iq5, cells, options, true);
+					this.AddGrandTotalLabelCells(options.ReferenceList, cells, options, true);
 				}
 				else
 				{
@@ -221,15 +221,15 @@ namespace PivotStyling
 					}
 				}
 			}
-			else if (options.method_6())
+			else if (options.IsGrandColumn())
 			{
-				if (options.method_0())
+				if (options.IsDataOnly())
 				{
-					this.AddGrandTotalCells(options.Ej88A6iq5, cells, options, false, true);
+					this.AddGrandTotalCells(options.ReferenceList, cells, options, false, true);
 				}
-				else if (options.method_2())
+				else if (options.IsLabelOnly())
 				{
-					this.AddGrandTotalLabelCells(options.Ej88A6iq5, cells, options, false);
+					this.AddGrandTotalLabelCells(options.ReferenceList, cells, options, false);
 				}
 				else
 				{
@@ -344,7 +344,7 @@ namespace PivotStyling
 					{
 						return;
 					}
-					ArrayList columnTargets = this.SelectSubtotalTargets(columnItems, Aspose.Cells.Pivot.PivotFieldType.Column, options.nR2YWmtrx);
+					ArrayList columnTargets = this.SelectSubtotalTargets(columnItems, Aspose.Cells.Pivot.PivotFieldType.Column, options.CollapsedAsSubtotals);
 					if (this.H0LZVjELon == Aspose.Cells.Pivot.PivotFieldType.Row)
 					{
 						// With data fields on rows, a row item is needed to know which data rows
@@ -415,7 +415,7 @@ namespace PivotStyling
 					{
 						return;
 					}
-					ArrayList rowTargets = this.SelectSubtotalTargets(rowItems, Aspose.Cells.Pivot.PivotFieldType.Row, options.nR2YWmtrx);
+					ArrayList rowTargets = this.SelectSubtotalTargets(rowItems, Aspose.Cells.Pivot.PivotFieldType.Row, options.CollapsedAsSubtotals);
 					if (this.H0LZVjELon == Aspose.Cells.Pivot.PivotFieldType.Column)
 					{
 						if (columnItems.Count <= 0)
@@ -481,9 +481,9 @@ namespace PivotStyling
 						}
 					}
 				}
-				if (options.method_16())
+				if (options.IsTablePart())
 				{
-					if (options.SHJIextc9 == 255)
+					if (options.FirstColumn == 255)
 					{
 						if (perDataField)
 						{
@@ -507,7 +507,7 @@ namespace PivotStyling
 					}
 					else
 					{
-						for (int l = this.pivotTable.FirstColumn + (int)options.SHJIextc9; l <= this.pivotTable.FirstColumn + (int)options.bjsOixt0J; l++)
+						for (int l = this.pivotTable.FirstColumn + (int)options.FirstColumn; l <= this.pivotTable.FirstColumn + (int)options.LastColumn; l++)
 						{
 							if (perDataField)
 							{
@@ -584,9 +584,9 @@ namespace PivotStyling
 				{
 					firstRow = this.pivotTable.FirstRow;
 				}
-				if (options.method_16())
+				if (options.IsTablePart())
 				{
-					if (options.xIWS9n6xu == 255)
+					if (options.FirstRow == 255)
 					{
 						if (perDataField)
 						{
@@ -611,7 +611,7 @@ namespace PivotStyling
 					else
 					{
 						// The range is relative to firstRow and inclusive at both ends.
-						for (int n = firstRow + (int)options.xIWS9n6xu; n <= firstRow + (int)options.FV3KOagYu; n++)
+						for (int n = firstRow + (int)options.FirstRow; n <= firstRow + (int)options.LastRow; n++)
 						{
 							if (perDataField)
 							{
@@ -673,7 +673,7 @@ namespace PivotStyling
 			// nothing.
 			if (rowItems.Count == 0 && columnItems.Count == 0 && pageItems.Count == 0)
 			{
-				if (references.Count == 0 && options.method_10() == 8 && options.aENNXZB04 == 0)
+				if (references.Count == 0 && options.GetAxis() == 8 && options.AxisPosition == 0)
 				{
 					if (this.pivotTable.RowFields.Count == 0 && this.pivotTable.ColumnFields.Count > 0 && this.pivotTable.DataFields.Count == 1)
 					{
@@ -720,7 +720,7 @@ namespace PivotStyling
 			{
 				if (rowItems.Count > 0)
 				{
-					ArrayList rowTargets = this.SelectSubtotalTargets(rowItems, Aspose.Cells.Pivot.PivotFieldType.Row, options.nR2YWmtrx);
+					ArrayList rowTargets = this.SelectSubtotalTargets(rowItems, Aspose.Cells.Pivot.PivotFieldType.Row, options.CollapsedAsSubtotals);
 					// An empty target list ends the whole method, so column items are also
 					// skipped.
 					if (rowTargets.Count == 0)
@@ -749,15 +749,15 @@ namespace PivotStyling
 					// the outline branch expands rows or columns from the options range.
 					if (((PivotAxisItems.PivotFieldItem)rowItems[rowItems.Count - 1]).ho7Z6qjDO() != 1 && !this.pivotTable.RowFields[fieldPosition].IsCompact())
 					{
-						if (options.method_16())
+						if (options.IsTablePart())
 						{
-							if (options.SHJIextc9 == 255)
+							if (options.FirstColumn == 255)
 							{
 								columnOffsets.Add(this.pivotTable.DataFirstColumn - 1 - this.pivotTable.FirstColumn);
 							}
 							else
 							{
-								for (int i2 = columnOffset + (int)options.SHJIextc9; i2 <= columnOffset + (int)options.bjsOixt0J; i2++)
+								for (int i2 = columnOffset + (int)options.FirstColumn; i2 <= columnOffset + (int)options.LastColumn; i2++)
 								{
 									columnOffsets.Add(i2);
 								}
@@ -773,11 +773,11 @@ namespace PivotStyling
 					}
 					else if (fieldPosition != this.pivotTable.RowFields.Count - 1 && this.pivotTable.RowFields[fieldPosition].ShowInOutlineForm)
 					{
-						if (options.method_16())
+						if (options.IsTablePart())
 						{
-							if (options.xIWS9n6xu == 255)
+							if (options.FirstRow == 255)
 							{
-								if (options.SHJIextc9 == 255)
+								if (options.FirstColumn == 255)
 								{
 									ArrayList spanEnds = new ArrayList();
 									for (int k = 0; k < rowTargets.Count; k++)
@@ -794,7 +794,7 @@ namespace PivotStyling
 								}
 								else
 								{
-									for (int l = columnOffset + (int)options.SHJIextc9; l <= columnOffset + (int)options.bjsOixt0J; l++)
+									for (int l = columnOffset + (int)options.FirstColumn; l <= columnOffset + (int)options.LastColumn; l++)
 									{
 										columnOffsets.Add(l);
 									}
@@ -805,10 +805,10 @@ namespace PivotStyling
 								ArrayList expandedRows = new ArrayList();
 								for (int m = 0; m < rowTargets.Count; m++)
 								{
-									for (int n = (int)options.xIWS9n6xu; n <= (int)options.FV3KOagYu; n++)
+									for (int n = (int)options.FirstRow; n <= (int)options.LastRow; n++)
 									{
 										// Every target row is widened by the inclusive offsets
-										// xIWS9n6xu..FV3KOagYu. For example, target 4 with range
+										// FirstRow..LastRow. For example, target 4 with range
 										// 0..2 gives rows 4, 5 and 6.
 										expandedRows.Add((int)rowTargets[m] + n);
 									}
@@ -840,7 +840,7 @@ namespace PivotStyling
 				}
 				if (columnItems.Count > 0)
 				{
-					ArrayList columnTargets = this.SelectSubtotalTargets(columnItems, Aspose.Cells.Pivot.PivotFieldType.Column, options.nR2YWmtrx);
+					ArrayList columnTargets = this.SelectSubtotalTargets(columnItems, Aspose.Cells.Pivot.PivotFieldType.Column, options.CollapsedAsSubtotals);
 					// Returning here ends the method. Any row cells already added stay in the
 					// list.
 					if (columnTargets.Count == 0)
@@ -863,15 +863,15 @@ namespace PivotStyling
 					ArrayList rowOffsets = new ArrayList();
 					if (((PivotAxisItems.PivotFieldItem)columnItems[columnItems.Count - 1]).ho7Z6qjDO() != 1)
 					{
-						if (options.method_16())
+						if (options.IsTablePart())
 						{
-							if (options.xIWS9n6xu == 255)
+							if (options.FirstRow == 255)
 							{
 								rowOffsets.Add(this.pivotTable.DataFirstRow - 1 - this.pivotTable.FirstRow);
 							}
 							else
 							{
-								for (int offset = rowOffset + (int)options.xIWS9n6xu; offset <= rowOffset + (int)options.FV3KOagYu; offset++)
+								for (int offset = rowOffset + (int)options.FirstRow; offset <= rowOffset + (int)options.LastRow; offset++)
 								{
 									rowOffsets.Add(offset);
 								}
@@ -885,9 +885,9 @@ namespace PivotStyling
 							}
 						}
 					}
-					else if (options.method_16())
+					else if (options.IsTablePart())
 					{
-						if (options.SHJIextc9 == 255)
+						if (options.FirstColumn == 255)
 						{
 							ArrayList spanEnds = new ArrayList();
 							for (int t = 0; t < columnTargets.Count; t++)
@@ -902,7 +902,7 @@ namespace PivotStyling
 							ArrayList expandedColumns = new ArrayList();
 							for (int t = 0; t < columnTargets.Count; t++)
 							{
-								for (int offset = (int)options.SHJIextc9; offset <= (int)options.bjsOixt0J; offset++)
+								for (int offset = (int)options.FirstColumn; offset <= (int)options.LastColumn; offset++)
 								{
 									expandedColumns.Add((int)columnTargets[t] + offset);
 								}

@@ -215,9 +215,9 @@ namespace PivotStyling
 			pivotTable.FormatRuleList.dxHNOSgKe(rule);
 			rule.bku95D15i = pivotTable.Parent.ParentSheet.method_2().method_56().Add(A_0);
 			CellFormatOptions options = (rule.bie = new CellFormatOptions());
-			options.method_1(false);
-			options.method_3(false);
-			options.method_13(3);
+			options.SetDataOnly(false);
+			options.SetLabelOnly(false);
+			options.SetRuleType(3);
 			ApplyFormatRule(rule);
 		}
 	}

@@ -1107,31 +1107,31 @@ namespace PivotTableLoading
 						return;
 					case 247:
 						buffer=loader.ReadRecordBytes(reader);
-						options.ho7Z6qjDO =buffer[0];
+						options.FieldIndex =buffer[0];
 
 						int iOptions = BitConverter.ToInt32(buffer, 4);
 						// Byte 4 is also the low byte of iOptions, so the bit flags below come
 						// from bytes 5 and 6 of the same value.
-						options.method_13(buffer[4]);  // rowHeaderCaption
-						options.method_1((( iOptions &  0x100 ) ==0)?false: true);
-						options.method_3((( iOptions &  0x200 ) ==0)?false: true);
-						options.method_5((( iOptions &  0x400 ) ==0)?false: true);
-						options.method_7((( iOptions &  0x800 ) ==0)?false: true);
-						options.method_9((( iOptions &  0x1000 ) ==0)?false: true);
-						options.method_15((( iOptions &  0x2000 ) ==0)?false: true);
-						options.method_17((( iOptions &  0x4000 ) ==0)?false: true);
+						options.SetRuleType(buffer[4]);  // rowHeaderCaption
+						options.SetDataOnly((( iOptions &  0x100 ) ==0)?false: true);
+						options.SetLabelOnly((( iOptions &  0x200 ) ==0)?false: true);
+						options.SetGrandRow((( iOptions &  0x400 ) ==0)?false: true);
+						options.SetGrandColumn((( iOptions &  0x800 ) ==0)?false: true);
+						options.SetGrandRowSaved((( iOptions &  0x1000 ) ==0)?false: true);
+						options.SetCacheBased((( iOptions &  0x2000 ) ==0)?false: true);
+						options.SetTablePart((( iOptions &  0x4000 ) ==0)?false: true);
 						
-						options.method_11((byte)((buffer[6] & 0xf)));
+						options.SetAxis((byte)((buffer[6] & 0xf)));
 						// The high nibble of byte 6 is shifted right by 4 plus the value of byte 7
 						// before masking, so byte 7 changes the result. Example: byte 6 = 0x30 and
 						// byte 7 = 0 gives 3; byte 7 = 1 gives 1.
-						options.aENNXZB04 =(byte)(((buffer[6] & 0xf0) >> (4 + buffer[7])) & 0xf);
+						options.AxisPosition =(byte)(((buffer[6] & 0xf0) >> (4 + buffer[7])) & 0xf);
 
 						break;
 					case 251:
 						buffer=loader.ReadRecordBytes(reader);
 						fieldItem = new PivotFieldItem();
-						options.Ej88A6iq5.Add(fieldItem);
+						options.ReferenceList.Add(fieldItem);
 						fieldItem.method_2((ushort)BitConverter.ToInt32(buffer, 0));
 
 						int flags = BitConverter.ToInt16(buffer, 8);

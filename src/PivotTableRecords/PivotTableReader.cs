@@ -164,18 +164,18 @@ namespace PivotTableRecords
 
             formatRule.bie = options;
 
-            options.aENNXZB04 = data[0];
-            options.ho7Z6qjDO = data[1];
-            options.M5VupUCZG = System.BitConverter.ToUInt16(this.data, 2);
+            options.AxisPosition = data[0];
+            options.FieldIndex = data[1];
+            options.Flags = System.BitConverter.ToUInt16(this.data, 2);
 
             var itemCount = System.BitConverter.ToUInt16(this.data, 6);
 
-            if (options.method_16() && this.data.Length == 12)
+            if (options.IsTablePart() && this.data.Length == 12)
             {
-                options.xIWS9n6xu = this.data[8];
-                options.FV3KOagYu = this.data[9];
-                options.SHJIextc9 = this.data[10];
-                options.bjsOixt0J = this.data[11];
+                options.FirstRow = this.data[8];
+                options.LastRow = this.data[9];
+                options.FirstColumn = this.data[10];
+                options.LastColumn = this.data[11];
             }
 
             for (var i = 0; i < itemCount; i++)
@@ -191,7 +191,7 @@ namespace PivotTableRecords
 
                 PivotAxisItems.PivotFieldItem cacheItem = new PivotAxisItems.PivotFieldItem();
 
-                options.Ej88A6iq5.Add(cacheItem);
+                options.ReferenceList.Add(cacheItem);
 
                 cacheItem.Ej88A6iq5 = System.BitConverter.ToUInt16(this.data, 0);
                 cacheItem.xIWS9n6xu = System.BitConverter.ToUInt16(this.data, 2);

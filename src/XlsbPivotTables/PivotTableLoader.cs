@@ -916,7 +916,7 @@ namespace XlsbPivotTables
 						
 						data	= loader.ReadRecordBytes(reader);
 						item			= new PivotFieldItem();
-						options.Ej88A6iq5.Add(item);
+						options.ReferenceList.Add(item);
 						item.method_2((ushort)BitConverter.ToInt32(data, 0));
 
                         int n1 = System.BitConverter.ToInt16(data, 8);
@@ -938,18 +938,18 @@ namespace XlsbPivotTables
 						break;
 					case 247:
                         this.data = this.loader.ReadRecordBytes(this.reader);
-						options.ho7Z6qjDO	= data[0];
+						options.FieldIndex	= data[0];
                         int n2 = System.BitConverter.ToInt32(this.data, 4);
-                        options.method_13(this.data[4]);
-                        options.method_1(((n2 & 256) == 0 ? 0 : 1) != 0);
-                        options.method_3(((n2 & 512) == 0 ? 0 : 1) != 0);
-                        options.method_5(((n2 & 1024) == 0 ? 0 : 1) != 0);
-                        options.method_7(((n2 & 2048) == 0 ? 0 : 1) != 0);
-                        options.method_9(((n2 & 4096) == 0 ? 0 : 1) != 0);
-                        options.method_15(((n2 & 8192) == 0 ? 0 : 1) != 0);
-                        options.method_17(((n2 & 16384) == 0 ? 0 : 1) != 0);
-                        options.method_11((byte)(data[6] & 15));
-                        options.aENNXZB04 = (byte)((this.data[6] & 240) >> 4 + this.data[7] & 15);
+                        options.SetRuleType(this.data[4]);
+                        options.SetDataOnly(((n2 & 256) == 0 ? 0 : 1) != 0);
+                        options.SetLabelOnly(((n2 & 512) == 0 ? 0 : 1) != 0);
+                        options.SetGrandRow(((n2 & 1024) == 0 ? 0 : 1) != 0);
+                        options.SetGrandColumn(((n2 & 2048) == 0 ? 0 : 1) != 0);
+                        options.SetGrandRowSaved(((n2 & 4096) == 0 ? 0 : 1) != 0);
+                        options.SetCacheBased(((n2 & 8192) == 0 ? 0 : 1) != 0);
+                        options.SetTablePart(((n2 & 16384) == 0 ? 0 : 1) != 0);
+                        options.SetAxis((byte)(data[6] & 15));
+                        options.AxisPosition = (byte)((this.data[6] & 240) >> 4 + this.data[7] & 15);
                         break;
 					case 248:
 						reader.Skip(1L);

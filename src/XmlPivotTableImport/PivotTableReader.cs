@@ -1695,11 +1695,11 @@ namespace XmlPivotTableImport
                         switch (xtr.LocalName)
                         {
                             case "hideValuesRow":
-                                pivotAutoSortScope.method_15(xtr.Value == "1");
+                                pivotAutoSortScope.SetCacheBased(xtr.Value == "1");
                                 break;
                             case "printTitles":
                                 // The value is truncated to a byte.
-                                pivotAutoSortScope.aENNXZB04 = (byte)EnumConverters.ParseShort(xtr.Value);
+                                pivotAutoSortScope.AxisPosition = (byte)EnumConverters.ParseShort(xtr.Value);
                                 break;
 
                             default:
@@ -1759,7 +1759,7 @@ namespace XmlPivotTableImport
             PivotFieldItem item = new PivotFieldItem();
             // The item is added to the list before its attributes are read, so an element with no
             // attributes still adds an item with default values.
-            options.Ej88A6iq5.Add(item);
+            options.ReferenceList.Add(item);
 
             if (xtr.HasAttributes)
             {
@@ -1839,59 +1839,59 @@ namespace XmlPivotTableImport
                     string value = xtr.Value;
 
                     if (name == Text(705732))
-                        options.method_15(value == Text(705974));
+                        options.SetCacheBased(value == Text(705974));
                     else if (name == Text(705750))
-                        options.aENNXZB04 = (byte)EnumConverters.ParseShort(value);
+                        options.AxisPosition = (byte)EnumConverters.ParseShort(value);
                     else if (name == Text(705780))
                     {
                         if (value == Text(705980))
-                            options.method_11(2);
+                            options.SetAxis(2);
                         else if (value == Text(705998))
-                            options.method_11(4);
+                            options.SetAxis(4);
                         else if (value == Text(706018))
-                            options.method_11(1);
+                            options.SetAxis(1);
                         else if (value == Text(706036))
-                            options.method_11(8);
+                            options.SetAxis(8);
                     }
                     else if (name == Text(705792))
-                        options.nR2YWmtrx = (value == Text(706060));
+                        options.CollapsedAsSubtotals = (value == Text(706060));
                     else if (name == Text(705850))
-                        options.method_1(value == Text(706066));
+                        options.SetDataOnly(value == Text(706066));
                     else if (name == Text(705870))
-                        options.ho7Z6qjDO = (byte)EnumConverters.ParseShort(value);
+                        options.FieldIndex = (byte)EnumConverters.ParseShort(value);
                     else if (name == Text(705884))
-                        options.method_7(value == Text(706072));
+                        options.SetGrandColumn(value == Text(706072));
                     else if (name == Text(705904))
-                        options.method_5(value == Text(706078));
+                        options.SetGrandRow(value == Text(706078));
                     else if (name == Text(705924))
-                        options.method_3(value == Text(706084));
+                        options.SetLabelOnly(value == Text(706084));
                     else if (name == Text(705946))
                     {
                         // The area's row and column bounds are each stored as a byte, so positions
                         // past 255 wrap. method_17(true) marks that an area was given.
                         CellArea ca = EnumConverters.ParseCellArea(value);
-                        options.xIWS9n6xu = (byte)ca.StartRow;
-                        options.FV3KOagYu = (byte)ca.EndRow;
-                        options.SHJIextc9 = (byte)ca.StartColumn;
-                        options.bjsOixt0J = (byte)ca.EndColumn;
-                        options.method_17(true);
+                        options.FirstRow = (byte)ca.StartRow;
+                        options.LastRow = (byte)ca.EndRow;
+                        options.FirstColumn = (byte)ca.StartColumn;
+                        options.LastColumn = (byte)ca.EndColumn;
+                        options.SetTablePart(true);
                     }
                     else if (name == Text(705962))
                     {
                         if (value == Text(706090))
-                            options.method_13(6);
+                            options.SetRuleType(6);
                         else if (value == Text(706110))
-                            options.method_13(5);
+                            options.SetRuleType(5);
                         else if (value == Text(706126))
-                            options.method_13(4);
+                            options.SetRuleType(4);
                         else if (value == Text(706142))
-                            options.method_13(3);
+                            options.SetRuleType(3);
                         else if (value == Text(706152))
-                            options.method_13(2);
+                            options.SetRuleType(2);
                         else if (value == Text(706164))
-                            options.method_13(1);
+                            options.SetRuleType(1);
                         else if (value == Text(706180))
-                            options.method_13(0);
+                            options.SetRuleType(0);
                     }
                 }
                 xtr.MoveToElement();
@@ -1936,53 +1936,53 @@ namespace XmlPivotTableImport
                         string value = xtr.Value;
 
                         if (name == "hideValuesRow")
-                            f.method_15(value == "1");
+                            f.SetCacheBased(value == "1");
                         else if (name == "printTitles")
-                            f.aENNXZB04 = (byte)EnumConverters.ParseShort(value);
+                            f.AxisPosition = (byte)EnumConverters.ParseShort(value);
                         else if (name == Text(706286))
                         {
                             if (value == Text(706486))
-                                f.method_11(2);
+                                f.SetAxis(2);
                             else if (value == Text(706504))
-                                f.method_11(4);
+                                f.SetAxis(4);
                             else if (value == Text(706524))
-                                f.method_11(1);
+                                f.SetAxis(1);
                             else if (value == Text(706542))
-                                f.method_11(8);
+                                f.SetAxis(8);
                         }
                         else if (name == Text(706298))
-                            f.nR2YWmtrx = (value == Text(706566));
+                            f.CollapsedAsSubtotals = (value == Text(706566));
                         else if (name == Text(706356))
-                            f.method_1(value == Text(706572));
+                            f.SetDataOnly(value == Text(706572));
                         else if (name == Text(706376))
-                            f.ho7Z6qjDO = (byte)EnumConverters.ParseShort(value);
+                            f.FieldIndex = (byte)EnumConverters.ParseShort(value);
                         else if (name == Text(706390))
-                            f.method_7(value == Text(706578));
+                            f.SetGrandColumn(value == Text(706578));
                         else if (name == Text(706410))
-                            f.method_5(value == Text(706584));
+                            f.SetGrandRow(value == Text(706584));
                         else if (name == Text(706430))
-                            f.method_3(value == Text(706590));
+                            f.SetLabelOnly(value == Text(706590));
                         else if (name == "ref")
                         {
                             // Area bounds are stored as bytes, the same as in the filter-column
                             // reader.
                             CellArea ca = EnumConverters.ParseCellArea(value);
-                            f.xIWS9n6xu = (byte)ca.StartRow;
-                            f.FV3KOagYu = (byte)ca.EndRow;
-                            f.SHJIextc9 = (byte)ca.StartColumn;
-                            f.bjsOixt0J = (byte)ca.EndColumn;
-                            f.method_17(true);
+                            f.FirstRow = (byte)ca.StartRow;
+                            f.LastRow = (byte)ca.EndRow;
+                            f.FirstColumn = (byte)ca.StartColumn;
+                            f.LastColumn = (byte)ca.EndColumn;
+                            f.SetTablePart(true);
                         }
                         else if (name == Text(706468))
                         {
                             if (value == Text(706596))
-                                f.method_13(6);
+                                f.SetRuleType(6);
                             else if (value == Text(706616))
-                                f.method_13(5);
+                                f.SetRuleType(5);
                             else if (value == Text(706632))
-                                f.method_13(4);
+                                f.SetRuleType(4);
                             else if (value == Text(706648))
-                                f.method_13(3);
+                                f.SetRuleType(3);
                         }
                     }
                     xtr.MoveToElement();
@@ -2037,7 +2037,7 @@ namespace XmlPivotTableImport
         {
             {
                 PivotFieldItem f = new PivotFieldItem();
-                cfg.Ej88A6iq5.Add(f);
+                cfg.ReferenceList.Add(f);
                 // The item starts with 1 in this slot. The check after the attributes puts 1 back
                 // if anything has cleared it to 0.
                 f.M5VupUCZG(1);

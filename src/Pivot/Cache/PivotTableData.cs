@@ -1365,11 +1365,11 @@ namespace Pivot.Cache
 					}
 					CalculatedItemAreaRecords.CalculatedItemAreaRecord gj = new CalculatedItemAreaRecords.CalculatedItemAreaRecord(at.Pipeline);
 					gj.Write(output);
-					if (at.Pipeline.Ej88A6iq5 != null)
+					if (at.Pipeline.ReferenceList != null)
 					{
-						for (int i = 0; i < at.Pipeline.Ej88A6iq5.Count; i++)
+						for (int i = 0; i < at.Pipeline.ReferenceList.Count; i++)
 						{
-							PivotAxisItems.PivotFieldItem item = (PivotAxisItems.PivotFieldItem)at.Pipeline.Ej88A6iq5[i];
+							PivotAxisItems.PivotFieldItem item = (PivotAxisItems.PivotFieldItem)at.Pipeline.ReferenceList[i];
 							CalculatedItemAreaItemRecords.CalculatedItemAreaItemRecord csh = new CalculatedItemAreaItemRecords.CalculatedItemAreaItemRecord(item);
 							csh.vmethod_0(output);
 							// One record holds all of the item's indexes, as the reader takes them.

@@ -154,7 +154,7 @@ namespace WelsaTor.Tests.Engine
             var item = new PivotAxisItems.PivotFieldItem();
             item.FV3KOagYu.Add(1);
             item.FV3KOagYu.Add(3);
-            formula.Pipeline.Ej88A6iq5.Add(item);
+            formula.Pipeline.ReferenceList.Add(item);
             cache.PivotTables = new FormulaCollections.FormulaList();
             cache.PivotTables.Add(formula);
             cache.Fields = new System.Collections.ArrayList { new CacheField(cache, "Region", false) { SqlType = 12 } };
