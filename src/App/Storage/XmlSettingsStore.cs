@@ -27,7 +27,7 @@ namespace App.Storage
         /// <summary>
         /// 添加账号
         /// </summary>
-        public bool AddEntry(string tnsname, string ftype, bool bindData, string dateline)
+        public bool AddEntry(string name, string pattern, bool bindData, string note)
         {
             XmlDocument xmldoc = new XmlDocument();
             // With no resolver, loading fetches no external DTDs or entities.
@@ -41,14 +41,14 @@ namespace App.Storage
                 XmlElement xe = (XmlElement)xn;
                 // A number already in the list is rejected with false, and the file is left
                 // unchanged.
-                if (xe.GetAttribute("TEL") == tnsname) return false;
+                if (xe.GetAttribute("TEL") == name) return false;
             }
             XmlNode nodes = xmldoc.SelectSingleNode("root").SelectSingleNode("LIST");
             XmlElement xmlelem = xmldoc.CreateElement("ITEM");
-            xmlelem.SetAttribute("TEL", tnsname);
-            xmlelem.SetAttribute("TYPE", ftype);
+            xmlelem.SetAttribute("TEL", name);
+            xmlelem.SetAttribute("TYPE", pattern);
             xmlelem.SetAttribute("ISDATA", bindData ? "true" : "false");
-            xmlelem.SetAttribute("DATELINE", dateline);
+            xmlelem.SetAttribute("DATELINE", note);
             nodes.AppendChild(xmlelem);
             // Saves the whole document back over the file on every add.
             xmldoc.Save(XmlDbPath);
@@ -89,7 +89,7 @@ namespace App.Storage
             xnode.InnerText = count.ToString();
             xmldoc.Save(XmlDbPath);
         }
-        public void RemoveEntry(string tnsname)
+        public void RemoveEntry(string name)
         {
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.XmlResolver = null;
@@ -101,7 +101,7 @@ namespace App.Storage
                 XmlElement xe = (XmlElement)xn;
                 // Compares against every ITEM, so all entries with this TEL are targeted, not just
                 // the first.
-                if (xe.GetAttribute("TEL") == tnsname)
+                if (xe.GetAttribute("TEL") == name)
                 {
                     xnode.RemoveChild(xe);
                     Debug.WriteLine("删除词条");
