@@ -22,7 +22,7 @@ using App.Columns;
 using App.Fonts;
 using App.Borders;
 using App.StyleModel;
-using App.Styles2;
+using App.StyleWriting;
 using App.NameModel;
 using App.DefinedNames;
 using Styles;

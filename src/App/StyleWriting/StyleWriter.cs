@@ -2,7 +2,7 @@ using System;
 using AVZTB55ExSpFa9JBJLb;
 using Kvt7D05LfOiETBonIxH;
 
-namespace App.Styles2
+namespace App.StyleWriting
 {
     /// <summary>
     /// Writes a 16-byte style record (id 47).
