@@ -419,16 +419,16 @@ namespace ChartAreaLayout
 				// and Y stays as it was; other charts also put the table right below the plot.
 				if (CanUseCategoryAxis(chartArea.method_1()) || IsDateChartType(chartArea.Type))
 				{
-					chartArea.method_4().NcLUQ2fDH.X = chartArea.method_8().cxa.X;
-					chartArea.method_4().NcLUQ2fDH.Width = chartArea.method_8().cxa.Width;
+					chartArea.method_4().Bounds.X = chartArea.method_8().cxa.X;
+					chartArea.method_4().Bounds.Width = chartArea.method_8().cxa.Width;
 				}
 				else
 				{
-					chartArea.method_4().NcLUQ2fDH.X = chartArea.method_8().cxa.X;
-					chartArea.method_4().NcLUQ2fDH.Y = chartArea.method_8().cxa.Bottom;
-					chartArea.method_4().NcLUQ2fDH.Width = chartArea.method_8().cxa.Width;
+					chartArea.method_4().Bounds.X = chartArea.method_8().cxa.X;
+					chartArea.method_4().Bounds.Y = chartArea.method_8().cxa.Bottom;
+					chartArea.method_4().Bounds.Width = chartArea.method_8().cxa.Width;
 				}
-				Charting.DataTables.DataTableRenderer.DrawDataTable(context, chartArea.method_4(), chartArea.method_4().NcLUQ2fDH.X, chartArea.method_4().NcLUQ2fDH.Y, chartArea.method_4().NcLUQ2fDH.Width, bIsCrossStacked);
+				Charting.DataTables.DataTableRenderer.DrawDataTable(context, chartArea.method_4(), chartArea.method_4().Bounds.X, chartArea.method_4().Bounds.Y, chartArea.method_4().Bounds.Width, bIsCrossStacked);
 			}
 			bool legendByPoint = chartArea.method_6().fVuKor3XA;
 			if (chartArea.IsLegendShown)

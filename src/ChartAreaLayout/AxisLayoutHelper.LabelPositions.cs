@@ -391,7 +391,7 @@ namespace ChartAreaLayout
                         {
                             a.FAbNXpY5md += e.Height;
                             a.FAbNXpY5md += g.Height;
-                            a.method_4( ).NcLUQ2fDH.Y += e.Height + g.Height;
+                            a.method_4( ).Bounds.Y += e.Height + g.Height;
                         }
                         else
                         {
@@ -623,7 +623,7 @@ namespace ChartAreaLayout
                         if ( !a.method_8( ).imethod_3( ) && ( a.PlotArea.imethod_3( ) || a.IsInnerMode ) )
                         {
                             a.FAbNXpY5md += e.Height + g;
-                            a.method_4( ).NcLUQ2fDH.Y += e.Height + g;
+                            a.method_4( ).Bounds.Y += e.Height + g;
                             break;
                         }
                         else

@@ -341,9 +341,9 @@ namespace ChartLayout {
 					// it.
 					if(valueAxisTooWide)
 					{
-						oChart.method_4().lRN2f9QMn.X = oR.X;
-						oChart.method_4().lRN2f9QMn.Y = oR.Bottom;
-						oChart.method_4().lRN2f9QMn.Width = oR.Width;
+						oChart.method_4().Bounds.X = oR.X;
+						oChart.method_4().Bounds.Y = oR.Bottom;
+						oChart.method_4().Bounds.Width = oR.Width;
 						oR.Height  -= TitleGap;	
 					}
 

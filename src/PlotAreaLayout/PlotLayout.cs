@@ -203,7 +203,7 @@ namespace PlotAreaLayout
 						int bodyHeight = Charting.DataTables.DataTableRenderer.MeasureDataTableHeight(context, chart.method_4(), bounds);
 						chart.method_4().method_4(bodyHeight);
 						int tableHeight = headerSize.Height + bodyHeight;
-						chart.method_4().NcLUQ2fDH.Height = tableHeight;
+						chart.method_4().Bounds.Height = tableHeight;
 						GetCornerPoints(chart);
 						bool raised = chart.Elevation > 0 && !isHorizontal;
 						// At zero elevation, in horizontal types, and in octants 1, 2, 5 and 6,
@@ -217,17 +217,17 @@ namespace PlotAreaLayout
 							// case, which is why each block ends with the reversed test.
 							if (!chart.method_8().imethod_3() && chart.IsInnerMode)
 							{
-								chart.method_4().NcLUQ2fDH.X = bounds.X + headerSize.Width;
-								chart.method_4().NcLUQ2fDH.Y = bounds.Bottom;
-								chart.method_4().NcLUQ2fDH.Width = bounds.Width - headerSize.Width;
+								chart.method_4().Bounds.X = bounds.X + headerSize.Width;
+								chart.method_4().Bounds.Y = bounds.Bottom;
+								chart.method_4().Bounds.Width = bounds.Width - headerSize.Width;
 								bounds.Height += tableHeight;
 							}
 							else
 							{
 								bounds.Height -= tableHeight;
-								chart.method_4().NcLUQ2fDH.X = bounds.X + headerSize.Width;
-								chart.method_4().NcLUQ2fDH.Y = bounds.Bottom;
-								chart.method_4().NcLUQ2fDH.Width = bounds.Width - headerSize.Width;
+								chart.method_4().Bounds.X = bounds.X + headerSize.Width;
+								chart.method_4().Bounds.Y = bounds.Bottom;
+								chart.method_4().Bounds.Width = bounds.Width - headerSize.Width;
 							}
 						}
 						else if (octant == 0 || octant == 3 || octant == 4 || octant == 7 || octant == 8)
@@ -646,20 +646,20 @@ namespace PlotAreaLayout
 						{
 							int growth = requiredHeight - chart.method_4().method_3();
 							chart.method_4().method_4(requiredHeight);
-							chart.method_4().NcLUQ2fDH.Height += growth;
+							chart.method_4().Bounds.Height += growth;
 							GetCornerPoints(chart);
 							bool raised = chart.Elevation > 0 && !isHorizontal;
 							if (!raised || octant == 1 || octant == 2 || octant == 5 || octant == 6)
 							{
 								if (!chart.method_8().imethod_3() && chart.IsInnerMode)
 								{
-									chart.method_4().NcLUQ2fDH.Y += growth;
+									chart.method_4().Bounds.Y += growth;
 									bounds.Height += growth;
 								}
 								else
 								{
 									bounds.Height -= growth;
-									chart.method_4().NcLUQ2fDH.Y -= growth;
+									chart.method_4().Bounds.Y -= growth;
 								}
 							}
 							else if (octant == 0 || octant == 3 || octant == 4 || octant == 7 || octant == 8)
@@ -782,9 +782,9 @@ namespace PlotAreaLayout
 								{
 									frontIndex = 0;
 								}
-								chart.method_4().NcLUQ2fDH.X = (int)tableCorners[frontIndex].X;
-								chart.method_4().NcLUQ2fDH.Y = (int)tableCorners[frontIndex].Y;
-								chart.method_4().NcLUQ2fDH.Width = (int)System.Math.Abs(tableCorners[1].X - tableCorners[0].X);
+								chart.method_4().Bounds.X = (int)tableCorners[frontIndex].X;
+								chart.method_4().Bounds.Y = (int)tableCorners[frontIndex].Y;
+								chart.method_4().Bounds.Width = (int)System.Math.Abs(tableCorners[1].X - tableCorners[0].X);
 								break;
 							}
 							}
@@ -946,7 +946,7 @@ namespace PlotAreaLayout
 				}
 				if (chart.IsDataTableShown)
 				{
-					Charting.DataTables.DataTableRenderer.DrawDataTable(context, chart.method_4(), chart.method_4().NcLUQ2fDH.X, chart.method_4().NcLUQ2fDH.Y, chart.method_4().NcLUQ2fDH.Width, isHorizontal);
+					Charting.DataTables.DataTableRenderer.DrawDataTable(context, chart.method_4(), chart.method_4().Bounds.X, chart.method_4().Bounds.Y, chart.method_4().Bounds.Width, isHorizontal);
 				}
 				if (chart.IsLegendShown)
 				{

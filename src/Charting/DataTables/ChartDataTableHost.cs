@@ -40,9 +40,6 @@ namespace Charting.DataTables
             lines = new BarFormat(chart);
         }
 
-        internal ChartModel dSJN7OMu2() { return chart; }
-        internal ChartModel lrNZ70LIH() { return chart; }
-
         /// <summary>
         /// The format of the table's lines.
         /// </summary>
@@ -52,8 +49,6 @@ namespace Charting.DataTables
         /// The laid-out rectangle of the table's header band, in pixels of the chart.
         /// </summary>
         internal ref Rectangle Bounds => ref GetFrame().Bounds;
-        internal ref Rectangle NcLUQ2fDH => ref GetFrame().Bounds;
-        internal ref Rectangle lRN2f9QMn => ref GetFrame().Bounds;
 
         internal Font Font { get { return GetFrame().Font; } set { GetFrame().Font = value; } }
         internal Color FontColor { get { return GetFrame().FontColor; } set { GetFrame().FontColor = value; } }
@@ -62,7 +57,6 @@ namespace Charting.DataTables
         /// One entry per series.
         /// </summary>
         internal new ChartItemList iKA8JYyb5() { return GetEntries(); }
-        internal ChartItemList VdRu2fX6h() { return GetEntries(); }
 
         internal bool imethod_1() { return HasVerticalLines; }
         internal new bool vmethod_1() { return HasHorizontalLines; }

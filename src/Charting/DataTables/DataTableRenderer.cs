@@ -13,14 +13,14 @@ namespace Charting.DataTables
 		    {
 			    return;
 		    }
-		    if (table.dSJN7OMu2().IsDataTableShown && !table.dSJN7OMu2().method_8().bUlamrWO2())
+		    if (table.GetChart().IsDataTableShown && !table.GetChart().method_8().bUlamrWO2())
 		    {
 			    System.Drawing.Size sampleSize = TextMeasurement.TextMeasurer.MeasureText(context, Resources2.FeatureFlags.IUuZohKNx(255024), table.Font);
 			    // The offset scales with the measured sample width, using integer math. For
 			    // example, a width of 30 and a tick-label Offset of 100 give 30 * 100 / 300 = 10
 			    // pixels.
-			    int labelOffset = sampleSize.Width * table.dSJN7OMu2().method_1().TickLabels.Offset / 300;
-			    v9nHdikWTV42FAhiJbO.ChartModel area = table.dSJN7OMu2();
+			    int labelOffset = sampleSize.Width * table.GetChart().method_1().TickLabels.Offset / 300;
+			    v9nHdikWTV42FAhiJbO.ChartModel area = table.GetChart();
 			    // The current hint is saved here so the end of the method can restore it. The same
 			    // condition guards both the switch to AntiAlias and the restore, so they stay
 			    // paired.
@@ -32,8 +32,8 @@ namespace Charting.DataTables
 			    bool reversed = area.method_1().IsPlotOrderReversed;
 			    System.Drawing.Size headerSize = table.method_1();
 			    int tableHeight = headerSize.Height + table.method_3();
-			    System.Drawing.SizeF markerSize = ChartRendering.LegendLayout.GetLabelSize(context, table.dSJN7OMu2().method_6());
-			    System.Collections.ArrayList legendEntries = table.VdRu2fX6h().VdRu2fX6h(true, legendFlag);
+			    System.Drawing.SizeF markerSize = ChartRendering.LegendLayout.GetLabelSize(context, table.GetChart().method_6());
+			    System.Collections.ArrayList legendEntries = table.GetEntries().VdRu2fX6h(true, legendFlag);
 			    System.Drawing.Rectangle tableBounds = new System.Drawing.Rectangle(left, top, width, tableHeight);
 			    System.Drawing.Rectangle seriesBounds = new System.Drawing.Rectangle(left - headerSize.Width, top + table.method_3(), width + headerSize.Width, headerSize.Height);
 			    if (table.IsOutlineShown)
@@ -229,7 +229,7 @@ namespace Charting.DataTables
 		    // Unlike the other methods, this body runs only when its flag is set.
 		    if (Resources2.FeatureFlags.iew(11016))
 		    {
-			    v9nHdikWTV42FAhiJbO.ChartModel area = table.dSJN7OMu2();
+			    v9nHdikWTV42FAhiJbO.ChartModel area = table.GetChart();
 			    int rotation = 0;
 			    float levelY = top;
 			    // Each level cell may use at most half the bounds height.
@@ -309,7 +309,7 @@ namespace Charting.DataTables
 			    // level.
 			    return new System.Drawing.Size(0, 0);
 		    }
-		    v9nHdikWTV42FAhiJbO.ChartModel area = table.dSJN7OMu2();
+		    v9nHdikWTV42FAhiJbO.ChartModel area = table.GetChart();
 		    int maxWidth = 0;
 		    int maxHeight = 0;
 		    for (int index = 0; index < items.Count; index++)
@@ -356,7 +356,7 @@ namespace Charting.DataTables
 			    nameSize = MeasureMaxSeriesNameSize(context, table);
 			    if (table.vmethod_0())
 			    {
-				    System.Drawing.SizeF markerSize = ChartRendering.LegendLayout.GetLabelSize(context, table.dSJN7OMu2().method_6());
+				    System.Drawing.SizeF markerSize = ChartRendering.LegendLayout.GetLabelSize(context, table.GetChart().method_6());
 				    // The + 1 absorbs the truncation of the float width to int.
 				    width = (int)(markerSize.Width + nameSize.Width) + ChartRendering.LegendLayout.EdgeMargin + 1;
 			    }
@@ -387,21 +387,21 @@ namespace Charting.DataTables
 		    }
 		    // The width is clamped first to the area width, then to method_3's width less
 		    // FirstValue on each side.
-		    if (width > table.dSJN7OMu2().Width)
+		    if (width > table.GetChart().Width)
 		    {
-			    width = table.dSJN7OMu2().Width;
+			    width = table.GetChart().Width;
 		    }
-		    if (width > table.dSJN7OMu2().method_3().Width - 2 * ChartAreaLayout.AxisLayoutHelper.FirstValue)
+		    if (width > table.GetChart().method_3().Width - 2 * ChartAreaLayout.AxisLayoutHelper.FirstValue)
 		    {
-			    width = table.dSJN7OMu2().method_3().Width - 2 * ChartAreaLayout.AxisLayoutHelper.FirstValue;
+			    width = table.GetChart().method_3().Width - 2 * ChartAreaLayout.AxisLayoutHelper.FirstValue;
 		    }
 		    // Every series gets one row of the same height. For example, 22 pixels for 3 series
 		    // gives 66.
-		    return new System.Drawing.Size(width, rowHeight * table.dSJN7OMu2().NSeries.Count);
+		    return new System.Drawing.Size(width, rowHeight * table.GetChart().NSeries.Count);
 	    }
 	    private static System.Drawing.SizeF MeasureMaxSeriesNameSize(RenderTargets.RenderContext context, ChartDataTableHost table)
 	    {
-		    ChartSeriesList seriesList = table.dSJN7OMu2().method_7();
+		    ChartSeriesList seriesList = table.GetChart().method_7();
 		    System.Drawing.SizeF maxSize = new System.Drawing.SizeF(0f, 0f);
 		    for (int index = 0; index < seriesList.Count; index++)
 		    {
@@ -422,15 +422,15 @@ namespace Charting.DataTables
 	    {
 		    if (!Resources2.FeatureFlags.iew(11028))
 		    {
-			    v9nHdikWTV42FAhiJbO.ChartModel area = table.dSJN7OMu2();
+			    v9nHdikWTV42FAhiJbO.ChartModel area = table.GetChart();
 			    System.Drawing.Size sampleSize = TextMeasurement.TextMeasurer.MeasureText(context, Resources2.FeatureFlags.IUuZohKNx(255048), table.Font);
 			    // This must use the same formula as DrawDataTable, or the reserved height would
 			    // not match the drawn offset.
-			    int labelOffset = sampleSize.Width * table.dSJN7OMu2().method_1().TickLabels.Offset / 300;
+			    int labelOffset = sampleSize.Width * table.GetChart().method_1().TickLabels.Offset / 300;
 			    int height = 0;
 			    height = 0 + labelOffset;
 			    System.Drawing.Font font = table.Font;
-			    v9nHdikWTV42FAhiJbO.ChartModel chartArea = table.dSJN7OMu2();
+			    v9nHdikWTV42FAhiJbO.ChartModel chartArea = table.GetChart();
 			    System.Collections.ArrayList categories = chartArea.method_7().GetPrimaryCategories();
 			    System.Collections.ArrayList[] categoryLevels = chartArea.method_7().GetPrimaryCategoryLevels();
 			    float columnWidth = (float)bounds.Width / (float)categories.Count;

@@ -41,9 +41,9 @@ namespace Charting.Rendering
         /// <param name="area">Chart area object</param>
         /// <param name="option">Option passed on when collecting the data tables</param>
         internal static void PaintDataTable(RenderTargets.RenderContext graphics, ChartArea area, bool option) {
-            if (area.lrNZ70LIH().IsDataTableShown && !area.lrNZ70LIH().method_8().fh7Pb4I6t())
+            if (area.GetChart().IsDataTableShown && !area.GetChart().method_8().fh7Pb4I6t())
             {
-                ChartModel model = area.lrNZ70LIH();
+                ChartModel model = area.GetChart();
                 // The current text rendering hint is saved so it can be put back at the end; the
                 // restore uses the same condition as the change, so the hint is only restored when
                 // it was altered.
@@ -54,15 +54,15 @@ namespace Charting.Rendering
                 bool isPlotOrderReversed=model.method_1().IsPlotOrderReversed;
                 
                 //get chart content rectangle (i.e. the plot are)
-                int x=area.lRN2f9QMn.X;
-                int y=area.lRN2f9QMn.Y;
-                int width=area.lRN2f9QMn.Width;
+                int x=area.Bounds.X;
+                int y=area.Bounds.Y;
+                int width=area.Bounds.Width;
                 Size labelSize = area.method_7();
                 // The chart rectangle covers the header band and the value rows beneath it; the
                 // table rectangle starts below the header height and extends left by the label
                 // column width so the series names sit outside the plot.
                 int height = labelSize.Height + area.method_9();
-                LabelPlacer.MeasureLabelArea(graphics, area.lrNZ70LIH().method_6());
+                LabelPlacer.MeasureLabelArea(graphics, area.GetChart().method_6());
                 //get number of data tables
                 ArrayList dataTables = area.iKA8JYyb5().fh9ZDJdd9(true, option);
                 Rectangle chartRect = new Rectangle(x,y,width,height);
@@ -227,7 +227,7 @@ namespace Charting.Rendering
             int totalHeight = 0;
             Font font = area.Font;
             
-            ChartModel iterm = area.lrNZ70LIH();
+            ChartModel iterm = area.GetChart();
             ArrayList dataClassesArray = iterm.method_7().GetPrimaryCategories();
             ArrayList[] dataArrays= iterm.method_7().GetPrimaryCategoryLevels();
             // Dividing by a zero category count gives Infinity in float, not an exception; the
@@ -240,7 +240,7 @@ namespace Charting.Rendering
                 for (int curValueLabelIndex = 0; curValueLabelIndex < dataClassesArray.Count; curValueLabelIndex++)
                 {
                     DataPoint curDataClass = (DataPoint)dataClassesArray[curValueLabelIndex];
-                    string valueLabelContent = LabelFormatter.ctr(area.lrNZ70LIH().vmethod_2(), curDataClass.imethod_0(), curDataClass.imethod_3(), curDataClass.imethod_1());
+                    string valueLabelContent = LabelFormatter.ctr(area.GetChart().vmethod_2(), curDataClass.imethod_0(), curDataClass.imethod_3(), curDataClass.imethod_1());
                     Size tempSize = TextMeasurer.MeasureRotatedText(graphics, valueLabelContent, 0, font, dataLabelArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                     if (tempSize.Width > maxDatatLabelSize.Width) maxDatatLabelSize.Width = tempSize.Width;
                     if (tempSize.Height > maxDatatLabelSize.Height) maxDatatLabelSize.Height = tempSize.Height;
@@ -378,7 +378,7 @@ namespace Charting.Rendering
         /// <param name="reserved">not used</param>
         private static void DrawValueRows(RenderTargets.RenderContext graphics, ArrayList[] dataArrays, float xStartP, float yStartP, float padding, bool addPadding, Axis2 config, double widthUnit, ChartArea area, TextAlignments.TextAlignment alignment, float lineTop, Rectangle plotRect, bool reserved)
         {
-            ChartModel chartSettings=area.lrNZ70LIH();
+            ChartModel chartSettings=area.GetChart();
             int curColumnIndex = 0;
             float yStart = yStartP;
             // Each cell is measured against one column width and half the plot height.
@@ -456,7 +456,7 @@ namespace Charting.Rendering
             for (int index = 0; index < points.Count; index++)
             {
                 DataPoint point = (DataPoint)points[index];
-                string label = LabelFormatter.ctr(area.lrNZ70LIH().vmethod_2(), point.imethod_0(), point.imethod_3(), point.imethod_1());
+                string label = LabelFormatter.ctr(area.GetChart().vmethod_2(), point.imethod_0(), point.imethod_3(), point.imethod_1());
                 Size size = TextMeasurer.MeasureRotatedText(graphics, label, rotation, area.Font, cellArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                 if (size.Width > maxWidth) maxWidth = size.Width;
                 if (size.Height > maxHeight) maxHeight = size.Height;
@@ -490,7 +490,7 @@ namespace Charting.Rendering
         {
             // Returns an empty size without touching any stored label sizes when the table is
             // hidden.
-            if (!area.lrNZ70LIH().IsDataTableShown) return new Size(0, 0);
+            if (!area.GetChart().IsDataTableShown) return new Size(0, 0);
             //set max size of table series name label to 1/3 of panel size
             SizeF maxLabelSize = new SizeF(availableRect.Width / 3, availableRect.Height / 3);
             int keyWidth = area.method_4();
