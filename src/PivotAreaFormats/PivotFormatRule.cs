@@ -14,17 +14,17 @@ namespace PivotAreaFormats
 		/// <summary>
 		/// The area that the format applies to.
 		/// </summary>
-		internal CellFormatOptions bie = new CellFormatOptions();
+		internal CellFormatOptions AreaOptions = new CellFormatOptions();
 
 		/// <summary>
 		/// The kind of the format: 0 blanks the area, 1 formats it.
 		/// </summary>
-		internal byte kZdHBbPyg = 1;
+		internal byte Kind = 1;
 
 		/// <summary>
 		/// The index of the differential format that holds the style; -1 when there is none.
 		/// </summary>
-		internal int bku95D15i = -1;
+		internal int DifferentialFormatIndex = -1;
 
 		internal PivotFormatRule(PivotFormatRules.PivotFormatRuleCollection rules)
 		{
@@ -33,28 +33,28 @@ namespace PivotAreaFormats
 
 		internal CellFormatOptions Area
 		{
-			get { return this.bie; }
+			get { return this.AreaOptions; }
 		}
 
 		internal byte Options
 		{
-			get { return this.kZdHBbPyg; }
+			get { return this.Kind; }
 		}
 
 		internal byte FormulaKind
 		{
-			get { return this.kZdHBbPyg; }
+			get { return this.Kind; }
 		}
 
 		internal int DataCacheIndex
 		{
-			get { return this.bku95D15i; }
+			get { return this.DifferentialFormatIndex; }
 		}
 
 		/// <summary>
 		/// Sets the style that the format applies.
 		/// </summary>
-		internal void dxHNOSgKe(Style style)
+		internal void SetStyle(Style style)
 		{
 			this.style = style;
 		}

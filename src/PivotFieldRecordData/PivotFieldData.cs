@@ -12,35 +12,35 @@ namespace PivotFieldRecordData
 		/// <summary>
 		/// The field's subtotals, one PivotFieldSubtotalType bit each.
 		/// </summary>
-		internal ushort fARZG4afK;
+		internal ushort Subtotals;
 
 		/// <summary>
 		/// The field's name; null when it has none.
 		/// </summary>
-		internal string D9FuotH03;
+		internal string Name;
 
 		internal PivotFieldData(PivotField field)
 		{
 			this.field = field;
 		}
 
-		internal PivotField VQ78Bh96p
+		internal PivotField Field
 		{
 			get { return this.field; }
 		}
 
 		internal ushort Flags
 		{
-			get { return this.fARZG4afK; }
+			get { return this.Subtotals; }
 		}
 
 		/// <summary>
 		/// The number of subtotals that the field shows.
 		/// </summary>
-		internal short method_0()
+		internal short CountSubtotals()
 		{
 			short count = 0;
-			for (int bits = this.fARZG4afK; bits != 0; bits >>= 1)
+			for (int bits = this.Subtotals; bits != 0; bits >>= 1)
 			{
 				if ((bits & 1) != 0)
 					count++;

@@ -965,13 +965,13 @@ namespace PivotStyling
         /// </summary>
         void ApplyFormatRule(PivotAreaFormats.PivotFormatRule rule)
         {
-            if (rule == null || rule.bku95D15i < 0)
+            if (rule == null || rule.DifferentialFormatIndex < 0)
                 return;
             CellStyles.StyleCollection styles = pivotTable.Parent.ParentSheet.method_2().method_56();
-            if (styles == null || rule.bku95D15i >= styles.Count)
+            if (styles == null || rule.DifferentialFormatIndex >= styles.Count)
                 return;
-            Style style = styles[rule.bku95D15i];
-            System.Collections.ArrayList positions = CollectDisplayCells(rule.bie);
+            Style style = styles[rule.DifferentialFormatIndex];
+            System.Collections.ArrayList positions = CollectDisplayCells(rule.AreaOptions);
             for (int i = 0; i < positions.Count; i++)
             {
                 int[] position = (int[])positions[i];

@@ -213,8 +213,8 @@ namespace PivotStyling
 		{
 			PivotFormatRule rule = new PivotFormatRule(pivotTable.FormatRuleList);
 			pivotTable.FormatRuleList.dxHNOSgKe(rule);
-			rule.bku95D15i = pivotTable.Parent.ParentSheet.method_2().method_56().Add(A_0);
-			CellFormatOptions options = (rule.bie = new CellFormatOptions());
+			rule.DifferentialFormatIndex = pivotTable.Parent.ParentSheet.method_2().method_56().Add(A_0);
+			CellFormatOptions options = (rule.AreaOptions = new CellFormatOptions());
 			options.SetDataOnly(false);
 			options.SetLabelOnly(false);
 			options.SetRuleType(3);

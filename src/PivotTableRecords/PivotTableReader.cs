@@ -147,7 +147,7 @@ namespace PivotTableRecords
             ReadRecord();
 
             PivotAreaFormats.PivotFormatRule formatRule = new PivotAreaFormats.PivotFormatRule(pivotTable.FormatRuleList);
-            formatRule.kZdHBbPyg = (byte)(data[0] & 0xf);
+            formatRule.Kind = (byte)(data[0] & 0xf);
 
             BitConverter.ToUInt16(data, 2);
 
@@ -162,7 +162,7 @@ namespace PivotTableRecords
 
             CellFormatOptions options = new CellFormatOptions();
 
-            formatRule.bie = options;
+            formatRule.AreaOptions = options;
 
             options.AxisPosition = data[0];
             options.FieldIndex = data[1];
@@ -240,7 +240,7 @@ namespace PivotTableRecords
             if (data != null)
             {
                 this.ReadFormat(data, ref i_st, style);
-                formatRule.dxHNOSgKe(style);
+                formatRule.SetStyle(style);
             }
 
             pivotTable.FormatRuleList.dxHNOSgKe(formatRule);
@@ -1345,7 +1345,7 @@ namespace PivotTableRecords
                 pf.Axis = PivotFieldType.Data;
             }
 
-            pf.RecordData.fARZG4afK = System.BitConverter.ToUInt16(data, 4);
+            pf.RecordData.Subtotals = System.BitConverter.ToUInt16(data, 4);
 
             var cntItem = System.BitConverter.ToUInt16(data, 6);//count item
             var nameLength = System.BitConverter.ToUInt16(data, 8);//name length
@@ -1353,11 +1353,11 @@ namespace PivotTableRecords
             {
                 if (data[10] == 0)
                 {
-                    pf.RecordData.D9FuotH03 = Encoding.ASCII.GetString(data, 11, nameLength);
+                    pf.RecordData.Name = Encoding.ASCII.GetString(data, 11, nameLength);
                 }
                 else
                 {
-                    pf.RecordData.D9FuotH03 = System.Text.Encoding.Unicode.GetString(data, 11, nameLength * 2);
+                    pf.RecordData.Name = System.Text.Encoding.Unicode.GetString(data, 11, nameLength * 2);
                 }
             }
 
@@ -1442,7 +1442,7 @@ namespace PivotTableRecords
                             return;
                         }
 
-                        info.UGJM5589e = pf.RecordData.D9FuotH03 + info.UGJM5589e.Substring(1);
+                        info.UGJM5589e = pf.RecordData.Name + info.UGJM5589e.Substring(1);
                         return;
                     }
 

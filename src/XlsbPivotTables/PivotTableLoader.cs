@@ -885,10 +885,10 @@ namespace XlsbPivotTables
 			data = loader.ReadRecordBytes(reader);
 			PivotFormatRule rule				= new PivotFormatRule(pivotTable.FormatRuleList);
 			pivotTable.FormatRuleList.dxHNOSgKe(rule);
-			rule.kZdHBbPyg		= data[0];
-			rule.bku95D15i		= System.BitConverter.ToInt32(data, 2);
+			rule.Kind		= data[0];
+			rule.DifferentialFormatIndex		= System.BitConverter.ToInt32(data, 2);
 
-            this.ReadPivotArea(rule.bie);
+            this.ReadPivotArea(rule.AreaOptions);
 		}
 		private void ReadConditionalFormat(PivotFormatConditionCollection conditions)
 		{

@@ -1925,7 +1925,7 @@ namespace XmlPivotTableImport
         {
             {
                 CellFormatOptions f = new CellFormatOptions();
-                pcf.bie = f;
+                pcf.AreaOptions = f;
                 if (xtr.HasAttributes)
                 {
                     while (xtr.MoveToNextAttribute())
@@ -2404,12 +2404,12 @@ namespace XmlPivotTableImport
                                 // default.
                                 if (xtr.Value == "0")
                                 {
-                                    pcf.kZdHBbPyg = 0;
+                                    pcf.Kind = 0;
                                     break;
                                 }
                                 break;
                             case "fieldId":
-                                pcf.bku95D15i = EnumConverters.ParseInvariantInt(xtr.Value);
+                                pcf.DifferentialFormatIndex = EnumConverters.ParseInvariantInt(xtr.Value);
                                 break;
                         }
                     }

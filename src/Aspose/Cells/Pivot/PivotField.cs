@@ -103,7 +103,7 @@ namespace Aspose.Cells.Pivot
 		{
 			this.ViewSettings = new ColumnData();
 			this.RecordData = new PivotFieldData(this);
-			this.RecordData.fARZG4afK = (ushort)PivotFieldSubtotalType.Automatic;
+			this.RecordData.Subtotals = (ushort)PivotFieldSubtotalType.Automatic;
 			this.Items = new PivotItemCollection(this);
 		}
 
@@ -319,9 +319,9 @@ namespace Aspose.Cells.Pivot
 			{
 				if (this.DataFieldSettings != null && this.DataFieldSettings.wQEwmYBBp != null)
 					return this.DataFieldSettings.wQEwmYBBp;
-				return this.RecordData.D9FuotH03;
+				return this.RecordData.Name;
 			}
-			set { this.RecordData.D9FuotH03 = value; }
+			set { this.RecordData.Name = value; }
 		}
 
 		/// <summary>
@@ -379,7 +379,7 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		public void SetSubtotals(PivotFieldSubtotalType subtotalType, bool shown)
 		{
-			int flags = this.RecordData.fARZG4afK;
+			int flags = this.RecordData.Subtotals;
 			if (subtotalType == PivotFieldSubtotalType.None)
 				flags = shown ? 0 : (int)PivotFieldSubtotalType.Automatic;
 			else if (!shown)
@@ -388,7 +388,7 @@ namespace Aspose.Cells.Pivot
 				flags = (int)PivotFieldSubtotalType.Automatic;
 			else
 				flags = (flags & ~(int)PivotFieldSubtotalType.Automatic) | (int)subtotalType;
-			this.RecordData.fARZG4afK = (ushort)flags;
+			this.RecordData.Subtotals = (ushort)flags;
 		}
 
 		/// <summary>
@@ -397,8 +397,8 @@ namespace Aspose.Cells.Pivot
 		public bool GetSubtotals(PivotFieldSubtotalType subtotalType)
 		{
 			if (subtotalType == PivotFieldSubtotalType.None)
-				return this.RecordData.fARZG4afK == 0;
-			return (this.RecordData.fARZG4afK & (int)subtotalType) != 0;
+				return this.RecordData.Subtotals == 0;
+			return (this.RecordData.Subtotals & (int)subtotalType) != 0;
 		}
 
 		public bool IsAutoSubtotals
