@@ -25,12 +25,12 @@ namespace ColumnInfoRecords
 		{
 			if (FeatureFlags.iew(17420))
 			{
-				Array.Copy(BitConverter.GetBytes(a.bgx), 0, base.bzz, 0, 2);
-				base.bzz[0 + 2] = a.UH3OGF7Nn;
-				base.bzz[0 + 3] = a.jlBlUujTK;
-				Array.Copy(BitConverter.GetBytes(a.method_3()), 0, base.bzz, 4, 2);
-				Array.Copy(BitConverter.GetBytes(a.method_2()), 0, base.bzz, 4 + 2, 2);
-				Array.Copy(BitConverter.GetBytes(a.chihnSfSD), 0, base.bzz, 4 + 4, 2);
+				Array.Copy(BitConverter.GetBytes(a.FirstFlags), 0, base.bzz, 0, 2);
+				base.bzz[0 + 2] = a.SecondFlags;
+				base.bzz[0 + 3] = a.AutoShowCount;
+				Array.Copy(BitConverter.GetBytes(a.GetAutoSortField()), 0, base.bzz, 4, 2);
+				Array.Copy(BitConverter.GetBytes(a.GetAutoShowField()), 0, base.bzz, 4 + 2, 2);
+				Array.Copy(BitConverter.GetBytes(a.NumberFormatIndex), 0, base.bzz, 4 + 4, 2);
 				// Bytes 10 and 11 are always 0xFF. Bytes 12 to 19 are never written and stay zero.
 				base.bzz[10] = byte.MaxValue;
 				base.bzz[11] = byte.MaxValue;

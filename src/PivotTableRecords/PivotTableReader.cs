@@ -908,8 +908,8 @@ namespace PivotTableRecords
                 columnLineCount = System.BitConverter.ToUInt16(data, 34);
             }
 
-            pivotTable.View.UGJM5589e = System.BitConverter.ToUInt16(data, 36);
-            pivotTable.View.wQEwmYBBp = System.BitConverter.ToInt16(data, 38);
+            pivotTable.View.FlagWord = System.BitConverter.ToUInt16(data, 36);
+            pivotTable.View.AutoFormatCode = System.BitConverter.ToInt16(data, 38);
 
             ushort nameLength = System.BitConverter.ToUInt16(data, 40);
             ushort dataNameLength = System.BitConverter.ToUInt16(data, 42);
@@ -924,23 +924,23 @@ namespace PivotTableRecords
                     bb[2 * i] = data[pos1 + 1 + i];
                 }
 
-                pivotTable.View.OqXptaWdg = System.Text.Encoding.Unicode.GetString(bb, 0, bb.Length);
+                pivotTable.View.TableName = System.Text.Encoding.Unicode.GetString(bb, 0, bb.Length);
                 pos1 += nameLength + 1;
             }
             else
             {
-                pivotTable.View.OqXptaWdg = System.Text.Encoding.Unicode.GetString(data, pos1 + 1, nameLength * 2);
+                pivotTable.View.TableName = System.Text.Encoding.Unicode.GetString(data, pos1 + 1, nameLength * 2);
                 pos1 += nameLength * 2 + 1;
             }
 
             if (data[pos1] == 0)
             {
-                pivotTable.View.Yd9krBOKn = Encoding.ASCII.GetString(data, pos1 + 1, dataNameLength);
+                pivotTable.View.DataFieldCaption = Encoding.ASCII.GetString(data, pos1 + 1, dataNameLength);
                 pos1 += dataNameLength + 1;
             }
             else
             {
-                pivotTable.View.Yd9krBOKn = System.Text.Encoding.Unicode.GetString(data, pos1 + 1, dataNameLength * 2);
+                pivotTable.View.DataFieldCaption = System.Text.Encoding.Unicode.GetString(data, pos1 + 1, dataNameLength * 2);
                 pos1 += dataNameLength * 2 + 1;
             }
 
@@ -1405,13 +1405,13 @@ namespace PivotTableRecords
 
                     PivotViewFieldData.ColumnData info = pf.ViewSettings;
 
-                    info.bgx = System.BitConverter.ToUInt16(data, 0);
-                    info.UH3OGF7Nn = data[2];
-                    info.jlBlUujTK = data[3];
-                    info.wQEwmYBBp = System.BitConverter.ToInt16(data, 4);
-                    info.bgy = System.BitConverter.ToInt16(data, 6);
-                    info.chihnSfSD = System.BitConverter.ToInt16(data, 8);
-                    info.OqXptaWdg = worksheets.GikXRCuE1(info.chihnSfSD);
+                    info.FirstFlags = System.BitConverter.ToUInt16(data, 0);
+                    info.SecondFlags = data[2];
+                    info.AutoShowCount = data[3];
+                    info.AutoSortField = System.BitConverter.ToInt16(data, 4);
+                    info.AutoShowField = System.BitConverter.ToInt16(data, 6);
+                    info.NumberFormatIndex = System.BitConverter.ToInt16(data, 8);
+                    info.NumberFormat = worksheets.GikXRCuE1(info.NumberFormatIndex);
 
                     if (data.Length <= 10)
                     {
@@ -1436,17 +1436,17 @@ namespace PivotTableRecords
                         {
                             Array.Copy(data, 21, bb, 0, Math.Min(bb.Length, data.Length - 21));
                         }
-                        info.UGJM5589e = System.Text.Encoding.Unicode.GetString(bb, 0, bb.Length);
-                        if (info.UGJM5589e[0] != '?')
+                        info.SubtotalCaption = System.Text.Encoding.Unicode.GetString(bb, 0, bb.Length);
+                        if (info.SubtotalCaption[0] != '?')
                         {
                             return;
                         }
 
-                        info.UGJM5589e = pf.RecordData.Name + info.UGJM5589e.Substring(1);
+                        info.SubtotalCaption = pf.RecordData.Name + info.SubtotalCaption.Substring(1);
                         return;
                     }
 
-                    info.UGJM5589e = System.Text.Encoding.Unicode.GetString(data, 20, _rh * 2);
+                    info.SubtotalCaption = System.Text.Encoding.Unicode.GetString(data, 20, _rh * 2);
 
                     return;
 

@@ -8,53 +8,53 @@ namespace PivotViewFieldData
 		/// <summary>
 		/// The first flag word of the record.
 		/// </summary>
-		internal ushort bgx;
+		internal ushort FirstFlags;
 
 		/// <summary>
 		/// The second flag byte of the record.
 		/// </summary>
-		internal byte UH3OGF7Nn;
+		internal byte SecondFlags;
 
 		/// <summary>
 		/// The number of items that auto show keeps.
 		/// </summary>
-		internal byte jlBlUujTK;
+		internal byte AutoShowCount;
 
 		/// <summary>
 		/// The data field that auto sort sorts by.
 		/// </summary>
-		internal short wQEwmYBBp = -1;
+		internal short AutoSortField = -1;
 
 		/// <summary>
 		/// The data field that auto show ranks by.
 		/// </summary>
-		internal short bgy = -1;
+		internal short AutoShowField = -1;
 
 		/// <summary>
 		/// The index of the field's number format, and its format string.
 		/// </summary>
-		internal short chihnSfSD;
+		internal short NumberFormatIndex;
 
-		internal string OqXptaWdg;
+		internal string NumberFormat;
 
 		/// <summary>
 		/// The field's subtotal caption.
 		/// </summary>
-		internal string UGJM5589e;
+		internal string SubtotalCaption;
 
 		/// <summary>
 		/// The number of the field's items that a page of the field list shows.
 		/// </summary>
 		internal short PageCount;
 
-		internal short method_2()
+		internal short GetAutoShowField()
 		{
-			return this.bgy;
+			return this.AutoShowField;
 		}
 
-		internal short method_3()
+		internal short GetAutoSortField()
 		{
-			return this.wQEwmYBBp;
+			return this.AutoSortField;
 		}
 	}
 }

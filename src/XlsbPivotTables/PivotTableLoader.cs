@@ -177,8 +177,8 @@ namespace XlsbPivotTables
             this.pivotTable.PivotCacheId = System.BitConverter.ToInt32(this.data, 28);
 
             int n5 = 32;
-            this.pivotTable.View.OqXptaWdg = RecordWriter2.eekRPfKlg(this.data, ref n5);
-            if (hasSecondName == true) this.pivotTable.View.Yd9krBOKn = RecordWriter2.eekRPfKlg(this.data, ref n5);
+            this.pivotTable.View.TableName = RecordWriter2.eekRPfKlg(this.data, ref n5);
+            if (hasSecondName == true) this.pivotTable.View.DataFieldCaption = RecordWriter2.eekRPfKlg(this.data, ref n5);
             if (hasSkippedString1 == true) RecordWriter2.eekRPfKlg(this.data, ref n5);
             if (hasErrorString == true) this.pivotTable.ErrorString = RecordWriter2.eekRPfKlg(this.data, ref n5);
             if (hasNullString == true) this.pivotTable.NullString = RecordWriter2.eekRPfKlg(this.data, ref n5);
@@ -220,8 +220,8 @@ namespace XlsbPivotTables
             if ((n1 & 8) != 0) field.Axis = PivotFieldType.Data;
 
             int n2 = System.BitConverter.ToInt32(data, 4);
-            field.ViewSettings.chihnSfSD = (short)n2;
-            field.ViewSettings.OqXptaWdg = this.worksheets.GikXRCuE1(field.ViewSettings.chihnSfSD);
+            field.ViewSettings.NumberFormatIndex = (short)n2;
+            field.ViewSettings.NumberFormat = this.worksheets.GikXRCuE1(field.ViewSettings.NumberFormatIndex);
             short n3 = System.BitConverter.ToInt16(data, 1);
             if ((n3 & 1) == 0)
                 if (!field.IsAlsoDataField() || field.Axis != PivotFieldType.Data) field.SetSubtotals(PivotFieldSubtotalType.None, true);

@@ -187,7 +187,7 @@ namespace XmlPivotTableImport
                     switch (xtr.LocalName)
                     {
                         case "name":
-                            this.pivotTable.View.OqXptaWdg = xtr.Value;
+                            this.pivotTable.View.TableName = xtr.Value;
                             break;
 
                         case "cacheId":
@@ -331,7 +331,7 @@ namespace XmlPivotTableImport
                             break;
 
                         case "customSubtotals":
-                            this.pivotTable.View.Yd9krBOKn = xtr.Value;
+                            this.pivotTable.View.DataFieldCaption = xtr.Value;
                             break;
 
                         case "showDrill":
@@ -1383,8 +1383,8 @@ namespace XmlPivotTableImport
                                 {
                                     // Writes through ViewSettings, which this method does not create,
                                     // so it relies on the PivotField constructor having set it.
-                                    pf.ViewSettings.chihnSfSD = EnumConverters.ParseShort(xtr.Value);
-                                    pf.ViewSettings.OqXptaWdg = this.packet.Workbook.Worksheets.GikXRCuE1(pf.ViewSettings.chihnSfSD);
+                                    pf.ViewSettings.NumberFormatIndex = EnumConverters.ParseShort(xtr.Value);
+                                    pf.ViewSettings.NumberFormat = this.packet.Workbook.Worksheets.GikXRCuE1(pf.ViewSettings.NumberFormatIndex);
                                     break;
                                 }
 

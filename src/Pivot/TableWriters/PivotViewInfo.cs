@@ -13,22 +13,22 @@ namespace Pivot.TableWriters
 		/// The view's flag word: bit 0 row grand totals, bit 1 column grand totals, bit 3 auto
 		/// format. A new view shows both grand totals.
 		/// </summary>
-		internal ushort UGJM5589e = 0x3;
+		internal ushort FlagWord = 0x3;
 
 		/// <summary>
 		/// The stored code of the view's auto format.
 		/// </summary>
-		internal short wQEwmYBBp;
+		internal short AutoFormatCode;
 
 		/// <summary>
 		/// The name of the table.
 		/// </summary>
-		internal string OqXptaWdg;
+		internal string TableName;
 
 		/// <summary>
 		/// The caption of the data field.
 		/// </summary>
-		internal string Yd9krBOKn;
+		internal string DataFieldCaption;
 
 		internal PivotViewInfo(PivotTable table)
 		{
@@ -42,22 +42,22 @@ namespace Pivot.TableWriters
 
 		internal string Name
 		{
-			get { return this.OqXptaWdg; }
+			get { return this.TableName; }
 		}
 
 		internal string DataCaption
 		{
-			get { return this.Yd9krBOKn; }
+			get { return this.DataFieldCaption; }
 		}
 
 		internal ushort Flags
 		{
-			get { return this.UGJM5589e; }
+			get { return this.FlagWord; }
 		}
 
 		internal short AutoFormat
 		{
-			get { return this.wQEwmYBBp; }
+			get { return this.AutoFormatCode; }
 		}
 
 		internal PivotFieldCollection Fields

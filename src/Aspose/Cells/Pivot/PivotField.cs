@@ -150,7 +150,7 @@ namespace Aspose.Cells.Pivot
 		/// </summary>
 		internal string Caption
 		{
-			get { return this.Table.View.Yd9krBOKn; }
+			get { return this.Table.View.DataFieldCaption; }
 		}
 
 		/// <summary>
@@ -342,7 +342,7 @@ namespace Aspose.Cells.Pivot
 			{
 				if (this.IsInDataFields && this.DataFieldSettings != null)
 					return this.DataFieldSettings.Yd9krBOKn;
-				return this.ViewSettings.chihnSfSD;
+				return this.ViewSettings.NumberFormatIndex;
 			}
 		}
 
@@ -352,7 +352,7 @@ namespace Aspose.Cells.Pivot
 			{
 				if (this.IsInDataFields && this.DataFieldSettings != null)
 					return this.DataFieldSettings.UGJM5589e;
-				return this.ViewSettings.OqXptaWdg;
+				return this.ViewSettings.NumberFormat;
 			}
 		}
 

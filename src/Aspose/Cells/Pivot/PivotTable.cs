@@ -428,8 +428,8 @@ namespace Aspose.Cells.Pivot
 
 		public string Name
 		{
-			get { return this.View.OqXptaWdg; }
-			set { this.View.OqXptaWdg = value; }
+			get { return this.View.TableName; }
+			set { this.View.TableName = value; }
 		}
 
 		public string ErrorString
@@ -504,34 +504,34 @@ namespace Aspose.Cells.Pivot
 			set
 			{
 				this.autoFormatType = value;
-				this.View.wQEwmYBBp = (short)PivotAutoFormatRecords.PivotAutoFormatCodes.GetFormatCode(value);
+				this.View.AutoFormatCode = (short)PivotAutoFormatRecords.PivotAutoFormatCodes.GetFormatCode(value);
 			}
 		}
 
 		public bool IsAutoFormat
 		{
-			get { return (this.View.UGJM5589e & AutoFormatFlag) != 0; }
+			get { return (this.View.FlagWord & AutoFormatFlag) != 0; }
 			set { SetViewFlag(AutoFormatFlag, value); }
 		}
 
 		public bool RowGrand
 		{
-			get { return (this.View.UGJM5589e & RowGrandFlag) != 0; }
+			get { return (this.View.FlagWord & RowGrandFlag) != 0; }
 			set { SetViewFlag(RowGrandFlag, value); }
 		}
 
 		public bool ColumnGrand
 		{
-			get { return (this.View.UGJM5589e & ColumnGrandFlag) != 0; }
+			get { return (this.View.FlagWord & ColumnGrandFlag) != 0; }
 			set { SetViewFlag(ColumnGrandFlag, value); }
 		}
 
 		private void SetViewFlag(int flag, bool value)
 		{
 			if (value)
-				this.View.UGJM5589e = (ushort)(this.View.UGJM5589e | flag);
+				this.View.FlagWord = (ushort)(this.View.FlagWord | flag);
 			else
-				this.View.UGJM5589e = (ushort)(this.View.UGJM5589e & ~flag);
+				this.View.FlagWord = (ushort)(this.View.FlagWord & ~flag);
 		}
 
 		public PrintOrderType PageFieldOrder
