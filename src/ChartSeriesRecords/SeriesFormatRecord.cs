@@ -59,11 +59,11 @@ namespace ChartSeriesRecords
                 }
                 if (errorBar.DisplayType == ErrorBarDisplayType.Plus)
                 {
-                    errorBarValue = errorBar.method_35();
+                    errorBarValue = errorBar.GetPlusSource();
                 }
                 else
                 {
-                    errorBarValue = errorBar.method_37();
+                    errorBarValue = errorBar.GetMinusSource();
                 }
                 if (errorBarValue != null)
                 {

@@ -39,7 +39,7 @@ namespace ChartXmlReading
                 {
                     string attribute = this.ReadValueAttribute(reader);
                     if (attribute != null)
-                        errorBar.MKWZeekNU(EnumConverters.ParseErrorBarDisplayType(attribute));
+                        errorBar.SetDisplayType(EnumConverters.ParseErrorBarDisplayType(attribute));
                 }
                 else if (reader.LocalName == FeatureFlags.IUuZohKNx(695058))
                 {
@@ -100,7 +100,7 @@ namespace ChartXmlReading
                         errorBar.ShowMarkerTTop = attribute != FeatureFlags.IUuZohKNx(695138);
                 }
                 else if (reader.LocalName == FeatureFlags.IUuZohKNx(695144) && !reader.IsEmptyElement)
-                    this.ReadShapeProperties2(reader, errorBar.MSp9pTp4w());
+                    this.ReadShapeProperties2(reader, errorBar.GetShapeProperties());
                 else
                     reader.Skip();
             }

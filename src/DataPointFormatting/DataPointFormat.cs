@@ -328,12 +328,12 @@ namespace DataPointFormatting
                 case FillKind.DownBars:
                     if (chartArea.imethod_7() == 1)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.25);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 2)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.05);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.05);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 8)
@@ -343,58 +343,58 @@ namespace DataPointFormatting
                         // For example, style 5 gives index 3 past the band's start slot.
                         int num = chartArea.imethod_7() - 2;
                         foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252828) + num);
-                        foregroundColor = chartArea.method_16().method_0().cye(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 9)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.25);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 10)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.05);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.05);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 16)
                     {
                         int num2 = chartArea.imethod_7() - 10;
                         foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252844) + num2);
-                        foregroundColor = chartArea.method_16().method_0().cye(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 17)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.25);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 18)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.05);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.05);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 24)
                     {
                         int num3 = chartArea.imethod_7() - 18;
                         foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252860) + num3);
-                        foregroundColor = chartArea.method_16().method_0().cye(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 25)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.25);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 26)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.05);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.05);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 32)
                     {
                         int num4 = chartArea.imethod_7() - 26;
                         foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252876) + num4);
-                        foregroundColor = chartArea.method_16().method_0().cye(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 40)
@@ -404,7 +404,7 @@ namespace DataPointFormatting
                     }
                     else if (chartArea.imethod_7() == 41)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.25);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 42)
@@ -416,7 +416,7 @@ namespace DataPointFormatting
                     {
                         int num5 = chartArea.imethod_7() - 42;
                         foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252912) + num5);
-                        foregroundColor = chartArea.method_16().method_0().cye(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     // Styles above 48, or styles of 0 and below that match no band, leave the
@@ -425,12 +425,12 @@ namespace DataPointFormatting
                 case FillKind.UpBars:
                     if (chartArea.imethod_7() == 1)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.85);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 2)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.95);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 8)
@@ -442,12 +442,12 @@ namespace DataPointFormatting
                     }
                     else if (chartArea.imethod_7() == 9)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.85);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 10)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.95);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 16)
@@ -459,12 +459,12 @@ namespace DataPointFormatting
                     }
                     else if (chartArea.imethod_7() == 17)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.85);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 18)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.95);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 24)
@@ -476,12 +476,12 @@ namespace DataPointFormatting
                     }
                     else if (chartArea.imethod_7() == 25)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.85);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 26)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.95);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 32)
@@ -493,12 +493,12 @@ namespace DataPointFormatting
                     }
                     else if (chartArea.imethod_7() == 33)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.85);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 34)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.95);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 40)
@@ -510,7 +510,7 @@ namespace DataPointFormatting
                     }
                     else if (chartArea.imethod_7() == 41)
                     {
-                        foregroundColor = chartArea.method_16().method_0().cye(baseColor, 0.85);
+                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 42)
@@ -553,7 +553,7 @@ namespace DataPointFormatting
             else if (chartArea.imethod_7() <= 34)
             {
                 foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253034));
-                foregroundColor = chartArea.method_16().method_0().cye(foregroundColor, 0.2);
+                foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.2);
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }
             else if (chartArea.imethod_7() <= 40)
@@ -561,13 +561,13 @@ namespace DataPointFormatting
                 // Styles 35 to 40 map to slot offsets 1 to 6, for example style 37 gives offset 3.
                 int num = chartArea.imethod_7() - 34;
                 foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253044) + num);
-                foregroundColor = chartArea.method_16().method_0().cye(foregroundColor, 0.2);
+                foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.2);
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }
             else
             {
                 foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253060));
-                foregroundColor = chartArea.method_16().method_0().cye(foregroundColor, 0.95);
+                foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.95);
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }
         }

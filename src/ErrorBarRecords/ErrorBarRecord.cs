@@ -85,11 +85,11 @@ namespace ErrorBarRecords
                     CellValueSource valueRef = null;
                     if (errorBar.DisplayType == ErrorBarDisplayType.Plus)
                     {
-                        valueRef = errorBar.method_35();
+                        valueRef = errorBar.GetPlusSource();
                     }
                     else
                     {
-                        valueRef = errorBar.method_37();
+                        valueRef = errorBar.GetMinusSource();
                     }
                     if (valueRef != null)
                     {

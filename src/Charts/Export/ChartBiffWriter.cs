@@ -176,13 +176,13 @@ namespace Charts.Export
 					// set back to Both, so the caller's object ends as it started.
 					if (errorBar.DisplayType == ErrorBarDisplayType.Both)
 					{
-						errorBar.MKWZeekNU(ErrorBarDisplayType.Plus);
+						errorBar.SetDisplayType(ErrorBarDisplayType.Plus);
 						this.WriteErrorBarRecord(errorBar, this.worksheets.method_24(), seriesIndex, null, arrayList.Count);
 						this.AddEntry(errorBar, 2, true, arrayList);
-						errorBar.MKWZeekNU(ErrorBarDisplayType.Minus);
+						errorBar.SetDisplayType(ErrorBarDisplayType.Minus);
 						this.WriteErrorBarRecord(errorBar, this.worksheets.method_24(), seriesIndex, null, arrayList.Count);
 						this.AddEntry(errorBar, 2, false, arrayList);
-						errorBar.MKWZeekNU(ErrorBarDisplayType.Both);
+						errorBar.SetDisplayType(ErrorBarDisplayType.Both);
 						return;
 					}
 					this.WriteErrorBarRecord(errorBar, this.worksheets.method_24(), seriesIndex, null, arrayList.Count);
@@ -195,19 +195,19 @@ namespace Charts.Export
 					// zero, one or two entries. The original display type is restored at the end
 					// either way.
 					ErrorBarDisplayType displayType = errorBar.DisplayType;
-					if (errorBar.method_35() != null)
+					if (errorBar.GetPlusSource() != null)
 					{
-						errorBar.MKWZeekNU(ErrorBarDisplayType.Plus);
-						this.WriteErrorBarRecord(errorBar, this.worksheets.method_24(), seriesIndex, errorBar.method_35(), arrayList.Count);
+						errorBar.SetDisplayType(ErrorBarDisplayType.Plus);
+						this.WriteErrorBarRecord(errorBar, this.worksheets.method_24(), seriesIndex, errorBar.GetPlusSource(), arrayList.Count);
 						this.AddEntry(errorBar, 2, true, arrayList);
 					}
-					if (errorBar.method_37() != null)
+					if (errorBar.GetMinusSource() != null)
 					{
-						errorBar.MKWZeekNU(ErrorBarDisplayType.Minus);
-						this.WriteErrorBarRecord(errorBar, this.worksheets.method_24(), seriesIndex, errorBar.method_37(), arrayList.Count);
+						errorBar.SetDisplayType(ErrorBarDisplayType.Minus);
+						this.WriteErrorBarRecord(errorBar, this.worksheets.method_24(), seriesIndex, errorBar.GetMinusSource(), arrayList.Count);
 						this.AddEntry(errorBar, 2, false, arrayList);
 					}
-					errorBar.MKWZeekNU(displayType);
+					errorBar.SetDisplayType(displayType);
 					return;
 				}
 			}

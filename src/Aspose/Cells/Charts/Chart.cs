@@ -1336,8 +1336,8 @@ namespace Aspose.Cells.Charts
             if (errorBar.Type == ErrorBarType.Custom)
             {
                 bool hasEmpty = false;
-                SeriesValueSource plus = errorBar.method_35() as SeriesValueSource;
-                SeriesValueSource minus = errorBar.method_37() as SeriesValueSource;
+                SeriesValueSource plus = errorBar.GetPlusSource() as SeriesValueSource;
+                SeriesValueSource minus = errorBar.GetMinusSource() as SeriesValueSource;
                 if (plus != null)
                     foreach (PlotCell cell in plus.GetCells(true, PlotEmptyCellsType.Zero, ref hasEmpty))
                         target.PlusValue.Add(cell.Value);

@@ -61,11 +61,6 @@ namespace Aspose.Cells.Charts
             return ColorShader.Shade(color, (float)(Clamp(fraction) - 1d));
         }
 
-        internal Color cye(Color color, double fraction)
-        {
-            return this.Shade(color, fraction);
-        }
-
         /// <summary>
         /// The colour lightened so that the fraction of it stays and the rest is white (1 keeps it,
         /// 0 gives white).
@@ -118,11 +113,6 @@ namespace Aspose.Cells.Charts
                 }
             }
             return colors;
-        }
-
-        internal Color[] fVuKor3XA(int style, int count)
-        {
-            return this.GetStyleColors(style, count);
         }
 
         /// <summary>

@@ -58,7 +58,7 @@ namespace Aspose.Cells.Charts
             set { this.displayType = value; }
         }
 
-        internal void MKWZeekNU(ErrorBarDisplayType value)
+        internal void SetDisplayType(ErrorBarDisplayType value)
         {
             this.displayType = value;
         }
@@ -106,21 +106,21 @@ namespace Aspose.Cells.Charts
             return new SeriesValueSource(chart == null ? null : chart.method_14(), chart == null ? null : chart.GetWorksheet(), text);
         }
 
-        internal CellValueSource method_35()
+        internal CellValueSource GetPlusSource()
         {
             if (this.plusSource == null)
                 this.plusSource = this.MakeSource(this.plusValue);
             return this.plusSource;
         }
 
-        internal CellValueSource method_37()
+        internal CellValueSource GetMinusSource()
         {
             if (this.minusSource == null)
                 this.minusSource = this.MakeSource(this.minusValue);
             return this.minusSource;
         }
 
-        internal ShapePropertyCollection MSp9pTp4w()
+        internal ShapePropertyCollection GetShapeProperties()
         {
             if (this.shapeProperties == null)
                 this.shapeProperties = new ShapePropertyCollection(this.series == null ? null : this.series.GetChart(), this, ChartElementKind.ShapeOwnerKind.Line);
