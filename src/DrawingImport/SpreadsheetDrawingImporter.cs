@@ -351,8 +351,8 @@ namespace DrawingImport
 					XmlElement columnElement = EnumConverters.FindChildElement(clientData, FeatureFlags.IUuZohKNx(421560));
 					if (rowElement != null && columnElement != null)
 					{
-						string rowText = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(rowElement));
-						string columnText = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(columnElement));
+						string rowText = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(rowElement));
+						string columnText = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(columnElement));
 						if (rowText != null && columnText != null)
 						{
 							int row = EnumConverters.ParseInvariantInt(rowText);
@@ -950,13 +950,13 @@ namespace DrawingImport
 					XmlElement horizontalElement = EnumConverters.FindChildElement(clientData, FeatureFlags.IUuZohKNx(422466));
 					if (horizontalElement != null)
 					{
-						string text = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(horizontalElement));
+						string text = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(horizontalElement));
 						textBody.SetTextVerticalAlignment(EnumConverters.ParseTextAlignment(text));
 					}
 					XmlElement verticalElement = EnumConverters.FindChildElement(clientData, FeatureFlags.IUuZohKNx(422490));
 					if (verticalElement != null)
 					{
-						string text2 = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(verticalElement));
+						string text2 = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(verticalElement));
 						textBody.SetHorizontalAlignment(EnumConverters.ParseTextAlignment(text2));
 					}
 				}
@@ -1192,7 +1192,7 @@ namespace DrawingImport
 					{
 						XmlElement xmlElement = (XmlElement)childNodes[i];
 						string localName = xmlElement.LocalName;
-						string text = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(xmlElement));
+						string text = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(xmlElement));
 						if (localName.Equals(FeatureFlags.IUuZohKNx(422718)))
 						{
 							// An empty flag element counts as true.
@@ -1226,7 +1226,7 @@ namespace DrawingImport
 				{
 					XmlElement xmlElement = (XmlElement)childNodes[i];
 					string localName = xmlElement.LocalName;
-					string text = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(xmlElement));
+					string text = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(xmlElement));
 					if (localName.Equals(FeatureFlags.IUuZohKNx(422738)) || localName.Equals(FeatureFlags.IUuZohKNx(422758)))
 					{
 						if (!EnumConverters.IsTruthyFlag(text))
@@ -1256,7 +1256,7 @@ namespace DrawingImport
 					{
 						XmlElement xmlElement = (XmlElement)childNodes[i];
 						string localName = xmlElement.LocalName;
-						string text = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(xmlElement));
+						string text = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(xmlElement));
 						if (localName.Equals(FeatureFlags.IUuZohKNx(422800)) || localName.Equals(FeatureFlags.IUuZohKNx(422820)))
 						{
 							if (!EnumConverters.IsTruthyFlag(text))
@@ -1295,7 +1295,7 @@ namespace DrawingImport
 					{
 						XmlElement xmlElement = (XmlElement)childNodes[i];
 						string localName = xmlElement.LocalName;
-						string text = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(xmlElement));
+						string text = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(xmlElement));
 						if (localName.Equals(FeatureFlags.IUuZohKNx(422880)) || localName.Equals(FeatureFlags.IUuZohKNx(422900)))
 						{
 							if (!EnumConverters.IsTruthyFlag(text))
@@ -1422,7 +1422,7 @@ namespace DrawingImport
 				{
 					XmlElement xmlElement = (XmlElement)childNodes[i];
 					string localName = xmlElement.LocalName;
-					string text = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(xmlElement));
+					string text = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(xmlElement));
 					if (!localName.Equals(FeatureFlags.IUuZohKNx(423076)) && !localName.Equals(FeatureFlags.IUuZohKNx(423096)))
 					{
 						if (localName.Equals(FeatureFlags.IUuZohKNx(423118)))
@@ -1474,7 +1474,7 @@ namespace DrawingImport
 					{
 						XmlElement xmlElement = (XmlElement)childNodes[i];
 						string localName = xmlElement.LocalName;
-						string text = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(xmlElement));
+						string text = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(xmlElement));
 						if (!localName.Equals(FeatureFlags.IUuZohKNx(423190)) && !localName.Equals(FeatureFlags.IUuZohKNx(423210)))
 						{
 							if (localName.Equals(FeatureFlags.IUuZohKNx(423232)))
@@ -1546,7 +1546,7 @@ namespace DrawingImport
 					{
 						XmlElement xmlElement = (XmlElement)childNodes[i];
 						string localName = xmlElement.LocalName;
-						string text = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(xmlElement));
+						string text = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(xmlElement));
 						if (!localName.Equals(FeatureFlags.IUuZohKNx(423318)) && !localName.Equals(FeatureFlags.IUuZohKNx(423338)))
 						{
 							if (localName.Equals(FeatureFlags.IUuZohKNx(423360)))
@@ -1617,7 +1617,7 @@ namespace DrawingImport
 				{
 					XmlElement xmlElement = (XmlElement)childNodes[i];
 					string localName = xmlElement.LocalName;
-					string text = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(xmlElement));
+					string text = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(xmlElement));
 					if (localName.Equals(FeatureFlags.IUuZohKNx(423466)))
 					{
 						button.LinkedCell = text;
@@ -1635,7 +1635,7 @@ namespace DrawingImport
 				{
 					XmlElement xmlElement = (XmlElement)childNodes[i];
 					string localName = xmlElement.LocalName;
-					string text = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(xmlElement));
+					string text = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(xmlElement));
 					if (localName.Equals(FeatureFlags.IUuZohKNx(423486)))
 					{
 						label.LinkedCell = text;
@@ -1662,7 +1662,7 @@ namespace DrawingImport
 				{
 					XmlElement xmlElement = (XmlElement)childNodes[i];
 					string localName = xmlElement.LocalName;
-					string text = XmlDocumentLoader.ZtOHnC7eA(xmlElement).Trim();
+					string text = XmlDocumentLoader.GetInnerText(xmlElement).Trim();
 					if (localName.Equals(FeatureFlags.IUuZohKNx(423506)))
 					{
 						anchor = text.Split(new char[]
@@ -1760,7 +1760,7 @@ namespace DrawingImport
 					{
 						XmlElement xmlElement = (XmlElement)childNodes[i];
 						string localName = xmlElement.LocalName;
-						string text = EnumConverters.DecodeName(XmlDocumentLoader.ZtOHnC7eA(xmlElement));
+						string text = EnumConverters.DecodeName(XmlDocumentLoader.GetInnerText(xmlElement));
 						if (localName.Equals(FeatureFlags.IUuZohKNx(423694)))
 						{
 							if (FeatureFlags.IUuZohKNx(423712).Equals(text))

@@ -1461,14 +1461,14 @@ namespace PivotTableRecords
         private void ReadRecord()
         {
             sheetReader.ReadRecordData(reader);
-            data = sheetReader.method_105();
-            recordLength = sheetReader.method_106();
+            data = sheetReader.GetRecordData();
+            recordLength = sheetReader.GetRecordLength();
         }
 
         private void AppendRecord()
         {
             sheetReader.AppendRecordData(reader, recordType);
-            data = sheetReader.method_105();
+            data = sheetReader.GetRecordData();
         }
     }
 }

@@ -35,7 +35,7 @@ namespace QueryTablePartWriting
             XmlElement root = document.DocumentElement;
             root.SetAttribute("adjustColumnWidth", App.CellFormatting.EnumConverters.FormatInt(queryTable.AdjustColumnWidth ? 1 : 0));
             root.SetAttribute("preserveFormatting", App.CellFormatting.EnumConverters.FormatInt(queryTable.PreserveFormatting ? 1 : 0));
-            writer.WriteRaw(XmlHelpers.XmlDocumentLoader.U5cjB5IeS(document));
+            writer.WriteRaw(XmlHelpers.XmlDocumentLoader.GetRootXml(document));
         }
     }
 }

@@ -1831,8 +1831,8 @@ namespace SpreadsheetDrawingImport
         internal void LoadNextRecord()
         {
             this.recordReader.ReadRecordData(this.stream);
-            this.recordData = this.recordReader.method_105();
-            this.recordLength = this.recordReader.method_106();
+            this.recordData = this.recordReader.GetRecordData();
+            this.recordLength = this.recordReader.GetRecordLength();
         }
     }
 }

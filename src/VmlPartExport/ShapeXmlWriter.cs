@@ -251,7 +251,7 @@ namespace VmlPartExport
             // passed to XmlDocumentLoader.fbjoTvcgV together with protection.
             string outerXml = formattedText.OuterXml;
             protection.RemoveChild(formattedText);
-            XmlDocumentLoader.fbjoTvcgV(protection, outerXml);
+            XmlDocumentLoader.AppendMarkup(protection, outerXml);
             return result;
         }
 
@@ -275,7 +275,7 @@ namespace VmlPartExport
             // The run's text is passed through ms.EnumConverter.fnx before it is added to the
             // element.
             text = ms.EnumConverter.fnx(text);
-            XmlDocumentLoader.fbjoTvcgV(fontElement, text);
+            XmlDocumentLoader.AppendMarkup(fontElement, text);
         }
 
         /// <summary>
@@ -400,21 +400,21 @@ namespace VmlPartExport
                 AddElement(controlElement, "Editable", FeatureFlags.IUuZohKNx(433056), excelNamespace);
             XmlElement cellLink = AddElement(controlElement,
                 "CellLink", FeatureFlags.IUuZohKNx(433092), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(cellLink, GetAnchor(shape));
+            XmlDocumentLoader.SetInnerText(cellLink, GetAnchor(shape));
 
             // The client data's Locked element is added only for shapes that are unlocked.
             if (!shape.IsLocked)
             {
                 XmlElement locked = AddElement(controlElement,
                     "Locked", FeatureFlags.IUuZohKNx(433114), excelNamespace);
-                XmlDocumentLoader.XjsvlMxfP(locked, "True");
+                XmlDocumentLoader.SetInnerText(locked, "True");
             }
             // PrintObject False is written only for shapes that do not print.
             if (!shape.IsPrintable)
             {
                 XmlElement printObject = AddElement(controlElement,
                     "PrintObject", FeatureFlags.IUuZohKNx(433150), excelNamespace);
-                XmlDocumentLoader.XjsvlMxfP(printObject, "False");
+                XmlDocumentLoader.SetInnerText(printObject, "False");
             }
             // Spinners and scroll bars get neither Disabled nor DefaultSize. List boxes and group
             // boxes get Disabled but not DefaultSize.
@@ -427,7 +427,7 @@ namespace VmlPartExport
                     {
                         XmlElement disabled = AddElement(controlElement,
                             "Disabled", FeatureFlags.IUuZohKNx(433196), excelNamespace);
-                        XmlDocumentLoader.XjsvlMxfP(disabled, "False");
+                        XmlDocumentLoader.SetInnerText(disabled, "False");
                         switch (type)
                         {
                             case MsoDrawingType.ListBox:
@@ -437,7 +437,7 @@ namespace VmlPartExport
                                 {
                                     XmlElement defaultSize = AddElement(controlElement,
                                         "DefaultSize", FeatureFlags.IUuZohKNx(433236), excelNamespace);
-                                    XmlDocumentLoader.XjsvlMxfP(defaultSize, "True");
+                                    XmlDocumentLoader.SetInnerText(defaultSize, "True");
                                     break;
                                 }
                         }
@@ -449,7 +449,7 @@ namespace VmlPartExport
             {
                 XmlElement displayedRange = AddElement(controlElement,
                     "DisplayedRange", FeatureFlags.IUuZohKNx(433276), excelNamespace);
-                XmlDocumentLoader.XjsvlMxfP(displayedRange, shape.method_0());
+                XmlDocumentLoader.SetInnerText(displayedRange, shape.method_0());
             }
             // Group boxes have no text alignment element. For other types, a null text body writes
             // nothing here.
@@ -469,7 +469,7 @@ namespace VmlPartExport
                     target = "FmlaGroup";
                 XmlElement controlRange = AddElement(controlElement,
                     FeatureFlags.IUuZohKNx(433338), target, excelNamespace);
-                XmlDocumentLoader.XjsvlMxfP(controlRange, shape.LinkedCell);
+                XmlDocumentLoader.SetInnerText(controlRange, shape.LinkedCell);
             }
 
             WriteNoThreeD(controlElement, shape);
@@ -508,7 +508,7 @@ namespace VmlPartExport
             {
                 selectedElement = AddElement(controlElement,
                     "Selected", FeatureFlags.IUuZohKNx(433350), excelNamespace);
-                XmlDocumentLoader.XjsvlMxfP(selectedElement, "True");
+                XmlDocumentLoader.SetInnerText(selectedElement, "True");
             }
         }
 
@@ -522,19 +522,19 @@ namespace VmlPartExport
             // The scroll bar writes its values in the order Val, Min, Max, Inc, Page.
             element = AddElement(controlElement, "Val",
                 FeatureFlags.IUuZohKNx(433380), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.CurrentValue));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(s.CurrentValue));
             element = AddElement(controlElement, "Min",
                 FeatureFlags.IUuZohKNx(433396), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.Min));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(s.Min));
             element = AddElement(controlElement, "Max",
                 FeatureFlags.IUuZohKNx(433412), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.Max));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(s.Max));
             element = AddElement(controlElement, "Inc",
                 FeatureFlags.IUuZohKNx(433428), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.IncrementalChange));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(s.IncrementalChange));
             element = AddElement(controlElement, "Page",
                 FeatureFlags.IUuZohKNx(433444), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.PageChange));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(s.PageChange));
             // The Horiz element is written only for horizontal scroll bars and has no text.
             if (s.IsHorizontal)
                 element = AddElement(controlElement, "Horiz",
@@ -542,7 +542,7 @@ namespace VmlPartExport
             element = AddElement(controlElement, "Dx",
                 FeatureFlags.IUuZohKNx(433482), excelNamespace);
             // The Dx element is always written with the fixed value 15.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(15));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(15));
         }
 
         /// <summary>
@@ -555,42 +555,42 @@ namespace VmlPartExport
             element = AddElement(controlElement, "ListCount",
                 FeatureFlags.IUuZohKNx(433496), excelNamespace);
             // The counts and selections come from the list box's own methods.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(lb.method_74()));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(lb.method_74()));
             element = AddElement(controlElement, "Sel",
                 FeatureFlags.IUuZohKNx(433512), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(lb.method_76()));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(lb.method_76()));
             element = AddElement(controlElement, "Sel2",
                 FeatureFlags.IUuZohKNx(433528), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(lb.method_78()));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(lb.method_78()));
             element = AddElement(controlElement, "MySel2",
                 FeatureFlags.IUuZohKNx(433544), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(lb.dkk()));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(lb.dkk()));
             element = AddElement(controlElement, "LCT",
                 FeatureFlags.IUuZohKNx(433560), excelNamespace);
             // The first LCT element holds PageChange; a second LCT element with "0" is appended at
             // the end.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(lb.PageChange));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(lb.PageChange));
             element = AddElement(controlElement, "Dx",
                 FeatureFlags.IUuZohKNx(433578), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(15));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(15));
             string inputRange = lb.InputRange;
             if (inputRange != null)
             {
                 element = AddElement(controlElement, "FmlaRange",
                     FeatureFlags.IUuZohKNx(433592), excelNamespace);
-                XmlDocumentLoader.XjsvlMxfP(element, inputRange);
+                XmlDocumentLoader.SetInnerText(element, inputRange);
             }
             // SelectedIndex is converted to one-based, so -1 (no selection) is written as 0.
             int i = lb.SelectedIndex + 1;
             element = AddElement(controlElement, "First", "x", excelNamespace);
             // The one-based selection is written as First after any input range.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(i));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(i));
 
             // The NoThreeD element is written only when the list box has no shadow.
             if (!lb.Shadow) AddElement(controlElement, "NoThreeD", "x", excelNamespace);
             element = AddElement(controlElement, "MultiSel",
                 FeatureFlags.IUuZohKNx(433664), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.FormatSelectionType(lb.SelectionType));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.FormatSelectionType(lb.SelectionType));
             if (lb.SelectionType != SelectionType.Single &&
                 lb.method_72() != null && lb.method_72().Count > 0)
             {
@@ -603,12 +603,12 @@ namespace VmlPartExport
                     sbSeled.Append(",").Append((ushort)(lb.method_72()[i1]) + 1);
                 element = AddElement(controlElement, "MultiSelRange",
                     FeatureFlags.IUuZohKNx(433696), excelNamespace);
-                XmlDocumentLoader.XjsvlMxfP(element, sbSeled.ToString());
+                XmlDocumentLoader.SetInnerText(element, sbSeled.ToString());
             }
             element = AddElement(controlElement, "LCT",
                 FeatureFlags.IUuZohKNx(433722), excelNamespace);
             // This is the second LCT element written for list boxes.
-            XmlDocumentLoader.XjsvlMxfP(element, "0");
+            XmlDocumentLoader.SetInnerText(element, "0");
         }
 
         /// <summary>
@@ -655,23 +655,23 @@ namespace VmlPartExport
             XmlElement element = null;
             element = AddElement(controlElement, "Val",
                 FeatureFlags.IUuZohKNx(433858), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.CurrentValue));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(s.CurrentValue));
             element = AddElement(controlElement, "Min",
                 FeatureFlags.IUuZohKNx(433874), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.Min));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(s.Min));
             element = AddElement(controlElement, "Max",
                 FeatureFlags.IUuZohKNx(433890), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.Max));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(s.Max));
             element = AddElement(controlElement, "Inc",
                 FeatureFlags.IUuZohKNx(433906), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.IncrementalChange));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(s.IncrementalChange));
             element = AddElement(controlElement, "Page",
                 FeatureFlags.IUuZohKNx(433922), excelNamespace);
             // The page value comes from HjAGRvPwN rather than from a page property.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(s.HjAGRvPwN()));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(s.HjAGRvPwN()));
             element = AddElement(controlElement, "Dx",
                 FeatureFlags.IUuZohKNx(433940), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(15));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(15));
         }
 
         /// <summary>
@@ -684,29 +684,29 @@ namespace VmlPartExport
             element = AddElement(controlElement, "LCT",
                 FeatureFlags.IUuZohKNx(433954), excelNamespace);
             // The combo box always gets LCT 1 and Dx 15.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(1));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(1));
             element = AddElement(controlElement, "Dx",
                 FeatureFlags.IUuZohKNx(433970), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(15));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(15));
             string inputRange = cb.InputRange;
             if (inputRange != null)
             {
                 element = AddElement(controlElement, "FmlaRange",
                     FeatureFlags.IUuZohKNx(433984), excelNamespace);
-                XmlDocumentLoader.XjsvlMxfP(element, inputRange);
+                XmlDocumentLoader.SetInnerText(element, inputRange);
             }
             // Math.Max clamps the one-based index at 0, so any negative SelectedIndex is written
             // as 0.
             int i = Math.Max(0, cb.SelectedIndex + 1);
             element = AddElement(controlElement, "Sel",
                 FeatureFlags.IUuZohKNx(434012), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(i));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(i));
             // The NoThreeD element is written only when the combo box has no shadow.
             if (!cb.Shadow) AddElement(controlElement, "NoThreeD", "x", excelNamespace);
             element = AddElement(controlElement, "DropLines",
                 FeatureFlags.IUuZohKNx(434056), excelNamespace);
             // DropLines is always written as "0".
-            XmlDocumentLoader.XjsvlMxfP(element, "0");
+            XmlDocumentLoader.SetInnerText(element, "0");
             // Each stored item string becomes its own Str element, in order. A null list writes
             // none.
             if (cb.ooVKiv6k6 != null)
@@ -717,17 +717,17 @@ namespace VmlPartExport
                     string name = cb.ooVKiv6k6[i2];
                     element = AddElement(controlElement, "Str",
                         FeatureFlags.IUuZohKNx(434088), excelNamespace);
-                    XmlDocumentLoader.XjsvlMxfP(element, name);
+                    XmlDocumentLoader.SetInnerText(element, name);
                 }
             }
 
             element = AddElement(controlElement, "UiObj",
                 FeatureFlags.IUuZohKNx(434114), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(element, "0");
+            XmlDocumentLoader.SetInnerText(element, "0");
             element = AddElement(controlElement, "DropDownLines",
                 FeatureFlags.IUuZohKNx(434156), excelNamespace);
             // The number of lines in the drop-down list comes from the combo box.
-            XmlDocumentLoader.XjsvlMxfP(element, EnumConverters.IntToText(cb.DropDownLines));
+            XmlDocumentLoader.SetInnerText(element, EnumConverters.IntToText(cb.DropDownLines));
         }
 
         /// <summary>
@@ -744,7 +744,7 @@ namespace VmlPartExport
                     value = "2";
                 XmlElement xmlElement = AddElement(controlElement, "Checked",
                     FeatureFlags.IUuZohKNx(434196), excelNamespace);
-                XmlDocumentLoader.XjsvlMxfP(xmlElement, value);
+                XmlDocumentLoader.SetInnerText(xmlElement, value);
             }
         }
 
@@ -764,7 +764,7 @@ namespace VmlPartExport
                     {
                         XmlElement element = AddElement(controlElement, "HTAlign",
                             FeatureFlags.IUuZohKNx(434220), excelNamespace);
-                        XmlDocumentLoader.XjsvlMxfP(element, htAlign);
+                        XmlDocumentLoader.SetInnerText(element, htAlign);
                     }
                 }
                 if (textBody.GetTextVerticalAlignment() != TextAlignmentType.General)
@@ -774,7 +774,7 @@ namespace VmlPartExport
                     {
                         XmlElement element = AddElement(controlElement, "VTAlign",
                             FeatureFlags.IUuZohKNx(434250), excelNamespace);
-                        XmlDocumentLoader.XjsvlMxfP(element, vAlign);
+                        XmlDocumentLoader.SetInnerText(element, vAlign);
                     }
                 }
             }
@@ -868,13 +868,13 @@ namespace VmlPartExport
             AddAttribute(clientDataElement, "ObjectType", "Note");
             XmlElement anchorElement = AddElement(clientDataElement,
                 "Anchor", "x", excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(anchorElement, GetAnchor(drawing));
+            XmlDocumentLoader.SetInnerText(anchorElement, GetAnchor(drawing));
             XmlElement rowElement = AddElement(clientDataElement,
                 "BeginRow", "x", excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(rowElement, EnumConverters.IntToText(comment.Row));
+            XmlDocumentLoader.SetInnerText(rowElement, EnumConverters.IntToText(comment.Row));
             XmlElement columnElement = AddElement(clientDataElement,
                 "BeginCol", "x", excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(columnElement, EnumConverters.IntToText(comment.Column));
+            XmlDocumentLoader.SetInnerText(columnElement, EnumConverters.IntToText(comment.Column));
         }
 
         /// <summary>
@@ -1094,13 +1094,13 @@ namespace VmlPartExport
                 AddElement(xclientDataElement, "Editable", FeatureFlags.IUuZohKNx(436406), excelNamespace);
             XmlElement cellLinkElement = AddElement(xclientDataElement,
                 "CellLink", FeatureFlags.IUuZohKNx(436442), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(cellLinkElement, GetAnchor(shape));
+            XmlDocumentLoader.SetInnerText(cellLinkElement, GetAnchor(shape));
             // The displayed range element is written only when method_0 returns a value.
             if (shape.method_0() != null)
             {
                 XmlElement displayedRangeElement = AddElement(xclientDataElement,
                     "DisplayedRange", FeatureFlags.IUuZohKNx(436464), excelNamespace);
-                XmlDocumentLoader.XjsvlMxfP(displayedRangeElement, shape.method_0());
+                XmlDocumentLoader.SetInnerText(displayedRangeElement, shape.method_0());
             }
             // The CF element holding "Bitmap" is written only when the picture has an image
             // reference.
@@ -1108,7 +1108,7 @@ namespace VmlPartExport
             {
                 XmlElement currentElement = AddElement(xclientDataElement,
                     "CF", FeatureFlags.IUuZohKNx(436492), excelNamespace);
-                XmlDocumentLoader.XjsvlMxfP(currentElement, "Bitmap");
+                XmlDocumentLoader.SetInnerText(currentElement, "Bitmap");
             }
             else
                 AddElement(xclientDataElement, "mso-picture-display", FeatureFlags.IUuZohKNx(436518), excelNamespace);
@@ -1209,23 +1209,23 @@ namespace VmlPartExport
                 AddElement(xclientDataElement, "Editable", FeatureFlags.IUuZohKNx(437344), excelNamespace);
             XmlElement cellLinkElement = AddElement(xclientDataElement,
                 "CellLink", FeatureFlags.IUuZohKNx(437380), excelNamespace);
-            XmlDocumentLoader.XjsvlMxfP(cellLinkElement, GetAnchor(shape));
+            XmlDocumentLoader.SetInnerText(cellLinkElement, GetAnchor(shape));
             if (shape.method_0() != null)
             {
                 XmlElement displayedRangeElement = AddElement(xclientDataElement,
                     "DisplayedRange", FeatureFlags.IUuZohKNx(437402), excelNamespace);
-                XmlDocumentLoader.XjsvlMxfP(displayedRangeElement, shape.method_0());
+                XmlDocumentLoader.SetInnerText(displayedRangeElement, shape.method_0());
             }
             XmlElement fmlaGroupElement = AddElement(xclientDataElement,
                 "FmlaGroup", FeatureFlags.IUuZohKNx(437430), excelNamespace);
             // The text of FmlaGroup comes from method_65.
-            XmlDocumentLoader.XjsvlMxfP(fmlaGroupElement, shape.method_65());
+            XmlDocumentLoader.SetInnerText(fmlaGroupElement, shape.method_65());
             if (frame.bwy != null)
             {
                 XmlElement imageTypeElement = AddElement(xclientDataElement,
                     FeatureFlags.IUuZohKNx(437450), FeatureFlags.IUuZohKNx(437456), excelNamespace);
                 // The element's text is read from the FeatureFlags table.
-                XmlDocumentLoader.XjsvlMxfP(imageTypeElement, FeatureFlags.IUuZohKNx(437464));
+                XmlDocumentLoader.SetInnerText(imageTypeElement, FeatureFlags.IUuZohKNx(437464));
             }
             else
                 AddElement(xclientDataElement, FeatureFlags.IUuZohKNx(437476), FeatureFlags.IUuZohKNx(437482), excelNamespace);
@@ -1541,7 +1541,7 @@ namespace VmlPartExport
                     {
                         // These markers tell BuildDocument which templates the loaded document
                         // already contains, so they are not appended a second time.
-                        String type = XmlDocumentLoader.cPrKDfSsZ(element, "y:value").Value;
+                        String type = XmlDocumentLoader.GetNamedAttribute(element, "y:value").Value;
                         if (type == "Pict") hasCommentTemplate = true;
                         else if (type == "Scrl") hasPictureTemplate = true;
                         else if (type == "Drop") hasControlTemplate = true;
@@ -1573,7 +1573,7 @@ namespace VmlPartExport
             }
             // A shape also counts as removed when its decoded xlObjectType value appears in the
             // sheet's IeemfD8pa collection.
-            XmlAttribute refr = XmlDocumentLoader.cPrKDfSsZ((XmlElement)shapeNode, "xlObjectType");
+            XmlAttribute refr = XmlDocumentLoader.GetNamedAttribute((XmlElement)shapeNode, "xlObjectType");
             if (refr != null)
             {
                 // Names are decoded before they are compared.
@@ -1628,7 +1628,7 @@ namespace VmlPartExport
                     typeIDElement = element;
                 if (element.LocalName != "Shape" ||
                     element.Attributes.Count <= 0) continue;
-                XmlAttribute attr = XmlDocumentLoader.cPrKDfSsZ(element, "ObjType");
+                XmlAttribute attr = XmlDocumentLoader.GetNamedAttribute(element, "ObjType");
                 // Only child shapes whose ObjType attribute equals "21" are treated as notes; any
                 // other child is skipped.
                 if (attr == null || attr.Value != "21") continue;
@@ -1645,11 +1645,11 @@ namespace VmlPartExport
                     {
                         // The value of the TheCol element is read into row, and that element is
                         // kept as the row node; NumCells supplies the column.
-                        row = XmlDocumentLoader.ZtOHnC7eA(e);
+                        row = XmlDocumentLoader.GetInnerText(e);
                         rowNode = e;
                     }
                     else if (e.LocalName == "NumCells")
-                        column = XmlDocumentLoader.ZtOHnC7eA(e);
+                        column = XmlDocumentLoader.GetInnerText(e);
                     else if (e.LocalName == "Rapt")
                         fmlaNode = e;
                 }
@@ -1732,7 +1732,7 @@ namespace VmlPartExport
                 XmlElement imageDataElement = EnumConverters.FindChildElement((XmlElement)shapeNode, "ImageData");
                 // XmlDocumentLoader.cPrKDfSsZ is called with the ImageData child and "y:href", and
                 // the value of the attribute it returns is set directly.
-                XmlAttribute refIdAttr = XmlDocumentLoader.cPrKDfSsZ(imageDataElement, "y:href");
+                XmlAttribute refIdAttr = XmlDocumentLoader.GetNamedAttribute(imageDataElement, "y:href");
                 // For a picture, the image reference is replaced with the entry that
                 // worksheet.eka.QKNi19bau holds for the picture's key.
                 refIdAttr.Value = (string)worksheet.eka.QKNi19bau[((Aspose.Cells.Drawing.Picture)format).method_70()];
@@ -1741,7 +1741,7 @@ namespace VmlPartExport
             XmlElement nameElement = EnumConverters.FindChildElement(controlElement, "Name");
             string newName = GetStyle(format);
             // The value attribute lives on the shape node itself.
-            XmlAttribute nameAttr = XmlDocumentLoader.cPrKDfSsZ((XmlElement)shapeNode, "y:value");
+            XmlAttribute nameAttr = XmlDocumentLoader.GetNamedAttribute((XmlElement)shapeNode, "y:value");
             // When the value attribute already exists it is overwritten; otherwise a new one is
             // added.
             if (nameAttr != null)
@@ -1750,7 +1750,7 @@ namespace VmlPartExport
             // The anchor is written into the Macro element when one is present.
             string anchor = GetAnchor(format);
             if (macroElement != null)
-                XmlDocumentLoader.XjsvlMxfP(macroElement, anchor);
+                XmlDocumentLoader.SetInnerText(macroElement, anchor);
             // Recording the shape makes the frame loop in BuildDocument skip it, so it is not
             // written a second time.
             updatedShapes.Add(format);
@@ -1758,7 +1758,7 @@ namespace VmlPartExport
             if (nameElement != null && format.method_65() != null
                 && format.method_65().Length > 0)
             {
-                XmlDocumentLoader.XjsvlMxfP(nameElement, format.method_65());
+                XmlDocumentLoader.SetInnerText(nameElement, format.method_65());
             }
             // A refreshed shape stays in the document, so false is returned here.
             return false;
@@ -1794,7 +1794,7 @@ namespace VmlPartExport
             CommentShape drawing = comment.CommentShape;
             // The style string written on the note's value attribute comes from GetStyle.
             string lineColor = GetStyle(drawing);
-            XmlAttribute nameAttr = XmlDocumentLoader.cPrKDfSsZ((XmlElement)shapeNode, "y:value");
+            XmlAttribute nameAttr = XmlDocumentLoader.GetNamedAttribute((XmlElement)shapeNode, "y:value");
             if (nameAttr != null)
                 nameAttr.Value = lineColor;
             else AddAttribute((XmlElement)shapeNode, "y:value", lineColor);
@@ -1803,14 +1803,14 @@ namespace VmlPartExport
             // row element and passed, together with the data node and row node, to
             // XmlDocumentLoader.MyYfHloDc.
             if (anchorNode != null)
-                XmlDocumentLoader.XjsvlMxfP(anchorNode, anchorStr);
+                XmlDocumentLoader.SetInnerText(anchorNode, anchorStr);
             else
             {
                 // The new anchor element uses the namespace of the row element, which this branch
                 // requires to be present.
                 anchorNode = document.CreateElement("Anchor", ((XmlElement)rowNode).NamespaceURI);
-                XmlDocumentLoader.XjsvlMxfP(anchorNode, anchorStr);
-                XmlDocumentLoader.MyYfHloDc(dataNode, anchorNode, rowNode);
+                XmlDocumentLoader.SetInnerText(anchorNode, anchorStr);
+                XmlDocumentLoader.InsertBefore(dataNode, anchorNode, rowNode);
             }
             // Without a LeftCell element, the auto-fit value is not written.
             if (textBoxNode != null)
@@ -1820,7 +1820,7 @@ namespace VmlPartExport
                 if (comment.AutoSize)
                     newAutofit = newAutofit + "|AutosizeHeight";
                 // The auto-fit value goes on the value attribute of the text box node.
-                XmlAttribute autoSizeAttr = XmlDocumentLoader.cPrKDfSsZ((XmlElement)textBoxNode, "y:value");
+                XmlAttribute autoSizeAttr = XmlDocumentLoader.GetNamedAttribute((XmlElement)textBoxNode, "y:value");
                 if (autoSizeAttr != null)
                     autoSizeAttr.Value = newAutofit;
                 else AddAttribute((XmlElement)textBoxNode, "y:value", newAutofit);
@@ -1833,7 +1833,7 @@ namespace VmlPartExport
                 XmlNode objId = EnumConverters.FindChildElement(shapeNode, "y:TheOle");
                 if (objId != null)
                 {
-                    XmlAttribute valAttr = XmlDocumentLoader.cPrKDfSsZ((XmlElement)objId, "y:value");
+                    XmlAttribute valAttr = XmlDocumentLoader.GetNamedAttribute((XmlElement)objId, "y:value");
                     // When the value attribute exists it is replaced; only when it is missing is a
                     // new attribute added.
                     if (valAttr != null)

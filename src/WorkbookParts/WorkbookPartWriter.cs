@@ -64,7 +64,7 @@ namespace WorkbookParts
 			ReplacePlotArea();
 			
 
-			wr.WriteRaw(XmlHelpers.XmlDocumentLoader.U5cjB5IeS(document));
+			wr.WriteRaw(XmlHelpers.XmlDocumentLoader.GetRootXml(document));
 
 			wr.Flush();
 		}

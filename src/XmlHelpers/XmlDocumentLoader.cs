@@ -58,7 +58,7 @@ namespace XmlHelpers
         /// <summary>
         /// The markup of the document's root element, without the XML declaration.
         /// </summary>
-        internal static string U5cjB5IeS(XmlDocument document)
+        internal static string GetRootXml(XmlDocument document)
         {
             return document.DocumentElement.OuterXml;
         }
@@ -71,14 +71,14 @@ namespace XmlHelpers
         /// <summary>
         /// The attribute of the given (prefixed) name.
         /// </summary>
-        internal static XmlAttribute cPrKDfSsZ(XmlElement element, string name)
+        internal static XmlAttribute GetNamedAttribute(XmlElement element, string name)
         {
             return element.Attributes[name];
         }
 
         internal static XmlAttribute GetAttribute(XmlElement element, string name)
         {
-            return cPrKDfSsZ(element, name);
+            return GetNamedAttribute(element, name);
         }
 
         internal static string GetInnerText(XmlElement element)
@@ -86,15 +86,10 @@ namespace XmlHelpers
             return element.InnerText;
         }
 
-        internal static string ZtOHnC7eA(XmlElement element)
-        {
-            return element.InnerText;
-        }
-
         /// <summary>
         /// Sets the element's text.
         /// </summary>
-        internal static void XjsvlMxfP(XmlNode element, string text)
+        internal static void SetInnerText(XmlNode element, string text)
         {
             element.InnerText = text;
         }
@@ -125,7 +120,7 @@ namespace XmlHelpers
         /// <summary>
         /// Puts a node into a parent before one of its children.
         /// </summary>
-        internal static void MyYfHloDc(XmlNode parent, XmlNode node, XmlNode before)
+        internal static void InsertBefore(XmlNode parent, XmlNode node, XmlNode before)
         {
             parent.InsertBefore(node, before);
         }
@@ -134,7 +129,7 @@ namespace XmlHelpers
         /// Adds markup to the end of an element's content; its prefixes are read in the element's
         /// scope.
         /// </summary>
-        internal static void fbjoTvcgV(XmlNode element, string markup)
+        internal static void AppendMarkup(XmlNode element, string markup)
         {
             element.InnerXml = element.InnerXml + markup;
         }

@@ -665,7 +665,7 @@ namespace Spreadsheet.Import
 			int count = (int)System.BitConverter.ToUInt16(recordData, offset);
 			offset += 2;
 
-			StyleRecordList styles = bcnN1NMUD3(recordData, ref offset, count);
+			StyleRecordList styles = ReadExtendedProperties(recordData, ref offset, count);
 			styles.ApplyToStyle(style);
 
 			return offset;
@@ -699,7 +699,7 @@ namespace Spreadsheet.Import
 			int count =(int) System.BitConverter.ToUInt16(recordData, offset);
 			offset += 2;
 
-			StyleRecordList styles = bcnN1NMUD3(recordData, ref offset, count);
+			StyleRecordList styles = ReadExtendedProperties(recordData, ref offset, count);
             styles.ApplyToStyle(style);
 
 			if(oldLoc + 4 + oldLen!=offset)

@@ -737,13 +737,13 @@ namespace Spreadsheet.Import
 		/// Reads an extended format record: the extra properties of one cell format, kept by its
 		/// index until the formats are built.
 		/// </summary>
-		private void fNINejayYD(MemoryReader reader)
+		private void ReadExtendedFormat(MemoryReader reader)
 		{
 			ReadRecordData(reader);
 			int xfIndex = BitConverter.ToUInt16(recordData, 14);
 			int count = BitConverter.ToUInt16(recordData, 18);
 			int offset = 20;
-			indexLookup[xfIndex] = bcnN1NMUD3(recordData, ref offset, count);
+			indexLookup[xfIndex] = ReadExtendedProperties(recordData, ref offset, count);
 		}
 
 		/// <summary>
@@ -751,7 +751,7 @@ namespace Spreadsheet.Import
 		/// record writer uses: kind, size, then the value. Kinds that are not read here are passed
 		/// over by their size.
 		/// </summary>
-		private StyleRecordList bcnN1NMUD3(byte[] data, ref int offset, int count)
+		private StyleRecordList ReadExtendedProperties(byte[] data, ref int offset, int count)
 		{
 			StyleRecordList list = new StyleRecordList();
 			for (int i = 0; i < count && offset + 4 <= data.Length; i++)
@@ -810,7 +810,7 @@ namespace Spreadsheet.Import
 		/// Reads a differential format record (the formats that table styles point at by index)
 		/// into a style of the workbook's differential style list.
 		/// </summary>
-		private void uumNsNVwUo(MemoryReader reader)
+		private void ReadDifferentialFormat(MemoryReader reader)
 		{
 			ReadRecordData(reader);
 			Aspose.Cells.Style style = new Aspose.Cells.Style(worksheets);

@@ -390,20 +390,20 @@ namespace Spreadsheet.Import
         /// <summary>
         /// The body of the record last read.
         /// </summary>
-        internal byte[] method_105()
+        internal byte[] GetRecordData()
         {
             return this.recordData;
         }
 
         internal byte[] GetCurrentRecordData()
         {
-            return this.method_105();
+            return this.GetRecordData();
         }
 
         /// <summary>
         /// The length of the record last read.
         /// </summary>
-        internal ushort method_106()
+        internal ushort GetRecordLength()
         {
             return this.recordLength;
         }

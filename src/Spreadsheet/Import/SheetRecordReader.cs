@@ -330,7 +330,7 @@ namespace Spreadsheet.Import
                         break;
 
                         case 0x87D:
-                            fNINejayYD(reader);
+                            ReadExtendedFormat(reader);
                         break;
 
                         case 0x866:
@@ -346,7 +346,7 @@ namespace Spreadsheet.Import
                         break;
 
                         case 0x88D:
-                            uumNsNVwUo(reader);
+                            ReadDifferentialFormat(reader);
                         break;
 
                         case 0x88E:
