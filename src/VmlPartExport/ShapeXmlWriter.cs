@@ -248,7 +248,7 @@ namespace VmlPartExport
             }
             else if (result.GetBodyText() != null) WriteFontRun(formattedText, defaultFont, result.GetBodyText());
             // The built FmlaTxbx element is serialized, removed from protection, and its markup is
-            // passed to XmlDocumentLoader.fbjoTvcgV together with protection.
+            // passed to XmlDocumentLoader.AppendMarkup together with protection.
             string outerXml = formattedText.OuterXml;
             protection.RemoveChild(formattedText);
             XmlDocumentLoader.AppendMarkup(protection, outerXml);
@@ -1730,7 +1730,7 @@ namespace VmlPartExport
             if (format.MsoDrawingType == MsoDrawingType.Picture)
             {
                 XmlElement imageDataElement = EnumConverters.FindChildElement((XmlElement)shapeNode, "ImageData");
-                // XmlDocumentLoader.cPrKDfSsZ is called with the ImageData child and "y:href", and
+                // XmlDocumentLoader.GetNamedAttribute is called with the ImageData child and "y:href", and
                 // the value of the attribute it returns is set directly.
                 XmlAttribute refIdAttr = XmlDocumentLoader.GetNamedAttribute(imageDataElement, "y:href");
                 // For a picture, the image reference is replaced with the entry that
@@ -1801,7 +1801,7 @@ namespace VmlPartExport
             string anchorStr = GetAnchor(drawing);
             // When the note has no anchor element, a new one is created in the namespace of the
             // row element and passed, together with the data node and row node, to
-            // XmlDocumentLoader.MyYfHloDc.
+            // XmlDocumentLoader.InsertBefore.
             if (anchorNode != null)
                 XmlDocumentLoader.SetInnerText(anchorNode, anchorStr);
             else
