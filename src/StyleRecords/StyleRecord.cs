@@ -87,7 +87,7 @@ namespace StyleRecords
 				changeFlags |= 1073741824u;
 				num += 2;
 			}
-			// The length must be set before the buffer is allocated, because t8kuVhJqd sizes the
+			// The length must be set before the buffer is allocated, because GetRecordLength sizes the
 			// array from it.
 			SetRecordLength((short)num);
 			base.bzz = new byte[GetRecordLength()];
