@@ -24,7 +24,7 @@ namespace CellTextLayout
             // is used.
             pixelSize = ~pixelSize + 1;
             int[] digitWidths = new int[10];
-            FontFaceMetrics.TextMeasurer measurer = FontCatalog.FontLoader.FindFont(fontName, style, false);
+            FontFaceMetrics.LoadedFont measurer = FontCatalog.FontLoader.FindFont(fontName, style, false);
             for (int digit = 48; digit < 58; digit++)
             {
                 Metrics.CharMetrics metrics = measurer.ComputeCharMetrics(System.Math.Abs(pixelSize), (char)digit, fontSize);
@@ -93,11 +93,11 @@ namespace CellTextLayout
                 if (runPosition == 0 && !keepLeadingSpace) run.Text = run.Text.TrimStart();
                 runIndex++;
                 if (run.Font == null) run.Font = defaultFont;
-                FontFaceMetrics.TextMeasurer measurer = FontCatalog.FontLoader.FindFont(run.Font.Name, run.Font.GetFontStyle(),
+                FontFaceMetrics.LoadedFont measurer = FontCatalog.FontLoader.FindFont(run.Font.Name, run.Font.GetFontStyle(),
                     false);
                 fontSize = run.Font.Size;
                 baseline = measurer.BaselineToPixels(run.Font.Size);
-                runHeight = FontFaceMetrics.TextMeasurer.MeasureTextBox(run.Font.Name, run.Font.Size,
+                runHeight = FontFaceMetrics.LoadedFont.MeasureTextBox(run.Font.Name, run.Font.Size,
                     Resources2.FeatureFlags.GetString(308492), run.Font.GetFontStyle()).Height;
                 if (height < runHeight) height = runHeight;
                 // A hard line break ends the line at once, using the tallest height seen so far.

@@ -108,7 +108,7 @@ namespace FontCatalog
 		/// Looks a family up under the fontFamilies lock, so concurrent callers build each family
 		/// only once. The style lookup itself runs outside the lock.
 		/// </summary>
-		internal static FontFaceMetrics.TextMeasurer LookupFont(string familyName, FontStyle style, bool synthetic)
+		internal static FontFaceMetrics.LoadedFont LookupFont(string familyName, FontStyle style, bool synthetic)
 		{
 			FontFaces.FontFaceFamily family;
 			lock (fontFamilies)
@@ -133,9 +133,9 @@ namespace FontCatalog
 		/// back to fixed family names; the fallback chosen depends on a PDF setting. The result can
 		/// still be null if the fallbacks are missing too.
 		/// </summary>
-		internal static FontFaceMetrics.TextMeasurer FindFont(string familyName, FontStyle style, bool synthetic)
+		internal static FontFaceMetrics.LoadedFont FindFont(string familyName, FontStyle style, bool synthetic)
 		{
-			FontFaceMetrics.TextMeasurer font = null;
+			FontFaceMetrics.LoadedFont font = null;
 			try
 			{
 				// Names with this prefix are looked up under a single replacement family name.
@@ -172,12 +172,12 @@ namespace FontCatalog
 		/// Loads a font once per file and family pair and caches it. The cache is keyed before
 		/// loading, so a load that throws leaves nothing behind and the next call tries again.
 		/// </summary>
-		internal FontFaceMetrics.TextMeasurer LoadCachedFont(string fileName, string familyName)
+		internal FontFaceMetrics.LoadedFont LoadCachedFont(string fileName, string familyName)
 		{
-			FontFaceMetrics.TextMeasurer font;
+			FontFaceMetrics.LoadedFont font;
 			lock (loadedFonts)
 			{
-				font = (FontFaceMetrics.TextMeasurer)loadedFonts[fileName + familyName];
+				font = (FontFaceMetrics.LoadedFont)loadedFonts[fileName + familyName];
 				if (font == null)
 				{
 					font = LoadFont(fileName, familyName);
@@ -196,7 +196,7 @@ namespace FontCatalog
 		/// member whose name record 4 matches familyName in some language. If none matches, it
 		/// falls through and parses the data at the last offset read.
 		/// </summary>
-		internal FontFaceMetrics.TextMeasurer LoadFont(string fileName, string familyName)
+		internal FontFaceMetrics.LoadedFont LoadFont(string fileName, string familyName)
 		{
 			long offset = 0;
 			// Stored in a static field, so concurrent loads overwrite each other's value.
@@ -276,7 +276,7 @@ namespace FontCatalog
 		/// directory is rebuilt. glyphs is only used when includeExtras is set.
 		/// </summary>
 		[Attributes.MarkerAttribute(true)]
-		internal void SaveFont(FontFaceMetrics.TextMeasurer font, GlyphIndexLists.GlyphIndexList glyphs
+		internal void SaveFont(FontFaceMetrics.LoadedFont font, GlyphIndexLists.GlyphIndexList glyphs
 			 , GlyphIndexLists.GlyphIndexList toGid, Stream output, bool includeExtras, bool copyWhole)
 		{
 			if (font == null)
@@ -373,7 +373,7 @@ namespace FontCatalog
 		/// A reduced write that always emits only the fixed required table set, with no optional
 		/// tables and no post or glyph rewrite. includeExtras and copyWhole are not read.
 		/// </summary>
-		internal void SaveFontSubset(FontFaceMetrics.TextMeasurer font, GlyphIndexLists.GlyphIndexList oldGlyphs
+		internal void SaveFontSubset(FontFaceMetrics.LoadedFont font, GlyphIndexLists.GlyphIndexList oldGlyphs
 			, Stream output, bool includeExtras, bool copyWhole)
 		{
 			if (font == null)
@@ -557,7 +557,7 @@ namespace FontCatalog
 						FontLoader loader = new FontLoader(false);
 						try
 						{
-							FontFaceMetrics.TextMeasurer font = loader.LoadCachedFont(fileName, familyName);
+							FontFaceMetrics.LoadedFont font = loader.LoadCachedFont(fileName, familyName);
 							family.AddFace(font);
 						}
 						catch (Exception)
@@ -758,9 +758,9 @@ namespace FontCatalog
 		/// Copies the parsed tables into a TextMeasurer. Every Read step LoadFont runs must have
 		/// completed, and the family, subfamily and full names are required.
 		/// </summary>
-		internal FontFaceMetrics.TextMeasurer BuildFontInfo()
+		internal FontFaceMetrics.LoadedFont BuildFontInfo()
 		{
-			FontFaceMetrics.TextMeasurer info = new FontFaceMetrics.TextMeasurer();
+			FontFaceMetrics.LoadedFont info = new FontFaceMetrics.LoadedFont();
 			info.SetSize(headTable.s6RwNf9BM);
 			info.SetWeight(headTable.hpPKMioAE);
 			info.SetScaleX(headTable.SYCBC3Neo); 
@@ -1316,7 +1316,7 @@ namespace FontCatalog
 		/// </param>
 		internal static bool CanRenderText(string familyName, FontStyle style, string text)
 		{
-			FontFaceMetrics.TextMeasurer font = FindFont(familyName, style, false);
+			FontFaceMetrics.LoadedFont font = FindFont(familyName, style, false);
 			if (font == null || font.FontFamily() != ResolveFamilyName(familyName))
 			{
 				return false;

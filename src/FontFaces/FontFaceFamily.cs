@@ -16,41 +16,41 @@ internal class FontFaceFamily
 		faces = new Hashtable();
 	}
 
-	internal void AddFace(FontFaceMetrics.TextMeasurer a)
+	internal void AddFace(FontFaceMetrics.LoadedFont a)
 	{
 		if (a == null) throw new NullReferenceException("AddFontFace: fontFace can't be null");
 		faces[a.Style()] = a;
 	}
 
-	internal FontFaceMetrics.TextMeasurer GetFace(FontStyle a, bool b)
+	internal FontFaceMetrics.LoadedFont GetFace(FontStyle a, bool b)
 	{
-		FontFaceMetrics.TextMeasurer c = null;
+		FontFaceMetrics.LoadedFont c = null;
 		FontStyle e;
 		if (!Resources2.FeatureFlags.IsSet(23152))
 		{
-			c = (FontFaceMetrics.TextMeasurer)faces[a];
+			c = (FontFaceMetrics.LoadedFont)faces[a];
 			if (c != null) return c;
 			if (b) return null;
 			e = a & ~FontStyle.Underline;
-			c = (FontFaceMetrics.TextMeasurer)faces[e];
+			c = (FontFaceMetrics.LoadedFont)faces[e];
 			if (c != null) return c;
 			e = a & ~FontStyle.Strikeout;
-			c = (FontFaceMetrics.TextMeasurer)faces[e];
+			c = (FontFaceMetrics.LoadedFont)faces[e];
 			if (c != null) return c;
 			e = a & ~FontStyle.Italic;
-			c = (FontFaceMetrics.TextMeasurer)faces[e];
+			c = (FontFaceMetrics.LoadedFont)faces[e];
 		}
 		if (c != null) return c;
 		e = a & ~FontStyle.Bold;
-		c = (FontFaceMetrics.TextMeasurer)faces[e];
+		c = (FontFaceMetrics.LoadedFont)faces[e];
 		if (c != null) return c;
 		e = FontStyle.Bold;
-		c = (FontFaceMetrics.TextMeasurer)faces[FontStyle.Bold];
+		c = (FontFaceMetrics.LoadedFont)faces[FontStyle.Bold];
 		if (c != null) return c;
 		e = FontStyle.Italic;
-		c = (FontFaceMetrics.TextMeasurer)faces[FontStyle.Italic];
+		c = (FontFaceMetrics.LoadedFont)faces[FontStyle.Italic];
 		if (c != null) return c;
-		return (FontFaceMetrics.TextMeasurer)faces[FontStyle.Regular];
+		return (FontFaceMetrics.LoadedFont)faces[FontStyle.Regular];
 	}
 }
 

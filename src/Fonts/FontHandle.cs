@@ -13,7 +13,7 @@ namespace Fonts
 
 		private FontStyle style;
 
-		private FontFaceMetrics.TextMeasurer metrics;
+		private FontFaceMetrics.LoadedFont metrics;
 
 		private FontHandle(string familyName, float size, FontStyle style)
 		{
@@ -48,7 +48,7 @@ namespace Fonts
 		/// <summary>
 		/// The metrics of the font file that serves the family and style.
 		/// </summary>
-		internal FontFaceMetrics.TextMeasurer GetMetrics()
+		internal FontFaceMetrics.LoadedFont GetMetrics()
 		{
 			if (metrics == null)
 			{
@@ -62,7 +62,7 @@ namespace Fonts
 		/// </summary>
 		internal float GetAscent()
 		{
-			FontFaceMetrics.TextMeasurer measurer = GetMetrics();
+			FontFaceMetrics.LoadedFont measurer = GetMetrics();
 			return measurer.ConvertUnits(measurer.Ascent(), size) * 1.3333f;
 		}
 	}

@@ -308,7 +308,7 @@ namespace Patterns
 		/// </summary>
 		internal static SizeF Z7S2p8E5L(int lastRow, Aspose.Cells.Font font, double[] scale)
 		{
-			Size text = FontFaceMetrics.TextMeasurer.MeasureTextBox(font.Name, font.Size, (lastRow + 1).ToString(), GetFontStyle(font));
+			Size text = FontFaceMetrics.LoadedFont.MeasureTextBox(font.Name, font.Size, (lastRow + 1).ToString(), GetFontStyle(font));
 			float width = (text.Width + 8) * 0.75f * (float)scale[0];
 			float height = (text.Height + 2) * 0.75f * (float)scale[1];
 			return new SizeF(width, height);
@@ -567,7 +567,7 @@ namespace Patterns
 			{
 				return 0;
 			}
-			Size size = FontFaceMetrics.TextMeasurer.MeasureTextBox(font.Name, font.Size, text, GetFontStyle(font));
+			Size size = FontFaceMetrics.LoadedFont.MeasureTextBox(font.Name, font.Size, text, GetFontStyle(font));
 			double width = size.Width;
 			if (rotation != 0 && rotation != 255)
 			{

@@ -45,7 +45,7 @@ namespace RichTextRendering
             // string. Runs in the same font therefore get the same line height whatever characters
             // they hold.
             System.Drawing.SizeF size = new System.Drawing.SizeF(textBox.Size.Width,
-                FontFaceMetrics.TextMeasurer.MeasureTextBox(font.GetFamilyName(), (int)font.GetSize(),
+                FontFaceMetrics.LoadedFont.MeasureTextBox(font.GetFamilyName(), (int)font.GetSize(),
                     Resources2.FeatureFlags.GetString(308486), font.GetStyle()).Height);
             return size;
         }

@@ -37,7 +37,7 @@ namespace Shapes
 		{
 			get
 			{
-				Size size = FontFaceMetrics.TextMeasurer.MeasureTextBox(Font.GetFamilyName(), (int)Font.GetSize(), Text ?? "", Font.GetStyle());
+				Size size = FontFaceMetrics.LoadedFont.MeasureTextBox(Font.GetFamilyName(), (int)Font.GetSize(), Text ?? "", Font.GetStyle());
 				float width = size.Width;
 				if (Superscript || Subscript)
 				{

@@ -64,7 +64,7 @@ namespace ExcelExport.TextMeasure
             CharacterRange[] measuredRanges = ranges;
             StringFormat format = new StringFormat();
             format.SetMeasurableCharacterRanges(measuredRanges);
-            FontFaceMetrics.TextMeasurer metrics = FontLoader.FindFont(drawingFont.Name, drawingFont.Style, false);
+            FontFaceMetrics.LoadedFont metrics = FontLoader.FindFont(drawingFont.Name, drawingFont.Style, false);
             float width = metrics.MeasureScaledWidth(text, drawingFont.Size);
             int pixels = ms.EnumConverter.Q3rkSKpyf(this.dpi, width);
             return pixels;

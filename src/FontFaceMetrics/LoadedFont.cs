@@ -1,6 +1,6 @@
 namespace FontFaceMetrics
 {
-	internal class TextMeasurer
+	internal class LoadedFont
 	{
 		private FontOs2Tables.TextStyle format;
 
@@ -564,7 +564,7 @@ namespace FontFaceMetrics
 		{
 			int pixelSize = (pointSize * 20 * 96 + 720) / 1440;
 			pixelSize = ~pixelSize + 1;
-			TextMeasurer measurer = FontCatalog.FontLoader.FindFont(fontName, fontStyle, false);
+			LoadedFont measurer = FontCatalog.FontLoader.FindFont(fontName, fontStyle, false);
 			System.Drawing.Size result = default(System.Drawing.Size);
 			for (int i = 0; i < value.Length; i++)
 			{
@@ -724,7 +724,7 @@ namespace FontFaceMetrics
 			return size;
 		}
 
-		public TextMeasurer()
+		public LoadedFont()
 		{
 			pendingRecords = new System.Collections.ArrayList();
 		}
@@ -733,7 +733,7 @@ namespace FontFaceMetrics
 		/// Synchronized wrappers. Lookups are also under explicit locks, so the check-then-fill
 		/// steps run atomically.
 		/// </summary>
-		static TextMeasurer()
+		static LoadedFont()
 		{
 			lineHeightCache = System.Collections.Hashtable.Synchronized(new System.Collections.Hashtable());
 			widthAdjustmentCache = System.Collections.Hashtable.Synchronized(new System.Collections.Hashtable());
