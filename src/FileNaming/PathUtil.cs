@@ -9,7 +9,7 @@ internal static class PathUtil
 	/// Whether the path names its place in full (a drive, a share or the root), so that it is
 	/// used as it stands.
 	/// </summary>
-	internal static bool cmm(string path)
+	internal static bool IsFullPath(string path)
 	{
 		return path != null && Path.IsPathRooted(path);
 	}
@@ -17,7 +17,7 @@ internal static class PathUtil
 	/// <summary>
 	/// The file name placed in the directory.
 	/// </summary>
-	internal static string SyXEpLF6M(string directory, string fileName)
+	internal static string CombinePath(string directory, string fileName)
 	{
 		if (string.IsNullOrEmpty(directory))
 		{

@@ -39,9 +39,9 @@ namespace FileNaming
 		{
 			// Paths failing this check are reduced to their file name and joined with basePath,
 			// which is always empty here.
-			if (!PathUtil.cmm(path))
+			if (!PathUtil.IsFullPath(path))
 			{
-				return PathUtil.SyXEpLF6M(basePath, Path.GetFileName(path));
+				return PathUtil.CombinePath(basePath, Path.GetFileName(path));
 			}
 			return path;
 		}

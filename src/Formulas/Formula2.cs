@@ -61,7 +61,7 @@ namespace Formulas
             CalculatedItemReferences a4 = ReferenceGroups;
             ItemRef a5 = a4.ItemAt(a);
             // Only the first member of the reference group is used to pick the cache item shown.
-            CacheItem a6 = (CacheItem)a3.mJSUNv6uL[a5.method_1().hB7ZClJjS(0).hB7ZClJjS];
+            CacheItem a6 = (CacheItem)a3.mJSUNv6uL[a5.method_1().GetItem(0).hB7ZClJjS];
             object v1 = a6.aENNXZB04;
             string v2 = "";
             if (v1 != null)
@@ -128,7 +128,7 @@ namespace Formulas
                     ItemRef v6 = a3.ItemAt(v5);
                     for (int v7 = 0; v7 < v6.method_1().Count; v7++)
                     {
-                        GroupMember v8 = v6.method_1().hB7ZClJjS(v7);
+                        GroupMember v8 = v6.method_1().GetItem(v7);
                         if (v8.hB7ZClJjS == a6)
                         {
                             v2 = v5;

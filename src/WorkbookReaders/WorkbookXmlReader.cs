@@ -137,7 +137,7 @@ namespace WorkbookReaders
                         reader.MoveToElement();
                         // An entry is recorded only when the first two attributes are present. The
                         // third may be null.
-                        if (first != null && second != null) registry.Workbook.Worksheets.GetSmartTagTypes().LCDZOkd0D(first, second, third);
+                        if (first != null && second != null) registry.Workbook.Worksheets.GetSmartTagTypes().AddType(first, second, third);
                     }
                     // Each child element is skipped after use, matched or not, so the loop always
                     // moves forward.

@@ -16,16 +16,6 @@ namespace Biff.PaneRecords
 		/// WritePane and WriteSplitPane write the same 10-byte layout. WritePane writes when iew is
 		/// false, and WriteSplitPane writes when it is true.
 		/// </summary>
-		internal void hk9Nbaptb(PaneCollection panes)
-		{
-			WritePane(panes);
-		}
-
-		internal void KajZ6me8u(PaneCollection panes)
-		{
-			WriteSplitPane(panes);
-		}
-
 		internal void WritePane(PaneCollection panes)
 		{
 			if(Resources2.FeatureFlags.iew(7156)) return;

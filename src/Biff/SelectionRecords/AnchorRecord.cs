@@ -13,11 +13,6 @@ namespace Biff.SelectionRecords
 			SetRecordId(0x1d); //Selection Record
 		}
 
-		internal void hk9Nbaptb(Biff.Selections.AnchorEntry entry)
-		{
-			WriteSelection(entry);
-		}
-
 		internal void WriteSelection(Biff.Selections.AnchorEntry entry)
 		{
             if(Resources2.FeatureFlags.iew(7172))

@@ -32,11 +32,6 @@ namespace Biff.WindowRecords
 			bzz[4]   = (byte)column;
 		}
 
-		internal void I6OuiW0yj(Worksheet sheet)
-		{
-			WriteWindowInfo(sheet);
-		}
-
 		internal void WriteWindowInfo(Worksheet sheet)
 		{
 			if(Resources2.FeatureFlags.iew(7148))

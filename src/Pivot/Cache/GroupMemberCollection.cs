@@ -11,7 +11,7 @@ namespace Pivot.Cache
 		/// <summary>
 		/// The item at a position.
 		/// </summary>
-		internal GroupMember hB7ZClJjS(int index)
+		internal GroupMember GetItem(int index)
 		{
 			return (GroupMember)InnerList[index];
 		}

@@ -1357,7 +1357,7 @@ namespace Pivot.Cache
 							p.vmethod_0(output);
 							for (int j = 0; j < klw.method_1().Count; j++)
 							{
-								CalculatedItemMembers.GroupMember member = klw.method_1().hB7ZClJjS(j);
+								CalculatedItemMembers.GroupMember member = klw.method_1().GetItem(j);
 								CalculatedItemReferenceItemRecords.CalculatedItemReferenceItemRecord r = new CalculatedItemReferenceItemRecords.CalculatedItemReferenceItemRecord(member);
 								r.vmethod_0(output);
 							}

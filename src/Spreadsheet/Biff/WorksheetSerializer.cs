@@ -308,7 +308,7 @@ namespace Spreadsheet.Biff
 
             global::Biff.WindowRecords.SheetViewRecord sheetView = new global::Biff.WindowRecords.SheetViewRecord(
                 FileFormatType.Default);
-            sheetView.I6OuiW0yj(worksheet);
+            sheetView.WriteWindowInfo(worksheet);
             sheetView.Write(writer);
 
             // The zoom record is written only when the zoom differs from 100, so 100 is never
@@ -331,8 +331,8 @@ namespace Spreadsheet.Biff
                 global::Biff.PaneRecords.PanesRecord panesRecord = new global::Biff.PaneRecords.PanesRecord();
                 // method_13 selects which of the two ways the panes record is filled from the same
                 // pane data.
-                if (worksheet.method_13()) panesRecord.hk9Nbaptb(worksheet.GetPanes());
-                else panesRecord.KajZ6me8u(worksheet.GetPanes());
+                if (worksheet.method_13()) panesRecord.WritePane(worksheet.GetPanes());
+                else panesRecord.WriteSplitPane(worksheet.GetPanes());
                 panesRecord.Write(writer);
             }
 
@@ -342,7 +342,7 @@ namespace Spreadsheet.Biff
                 foreach (global::Biff.Selections.AnchorEntry anchor in anchors)
                 {
                     global::Biff.SelectionRecords.AnchorRecord anchorRecord = new global::Biff.SelectionRecords.AnchorRecord();
-                    anchorRecord.hk9Nbaptb(anchor); anchorRecord.Write(writer);
+                    anchorRecord.WriteSelection(anchor); anchorRecord.Write(writer);
                 }
             }
             WriteColumnVisibility(writer);

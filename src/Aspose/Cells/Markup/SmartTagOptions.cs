@@ -32,7 +32,7 @@ namespace Aspose.Cells.Markup
 			get { return this.types; }
 		}
 
-		internal void LCDZOkd0D(string namespaceUri, string name, string url)
+		internal void AddType(string namespaceUri, string name, string url)
 		{
 			this.types.Add(new string[] { namespaceUri, name, url });
 		}

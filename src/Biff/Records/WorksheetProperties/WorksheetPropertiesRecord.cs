@@ -13,7 +13,7 @@ namespace Biff.Records.WorksheetProperties
         /// Writes the tab colour in the 8-byte colour layout; a colour that is not set is written
         /// as the automatic colour, index 64.
         /// </summary>
-        private void UDnuGM9HW(byte[] data, int offset, System.Drawing.Color color)
+        private void WriteTabColor(byte[] data, int offset, System.Drawing.Color color)
         {
             if (color.IsEmpty)
             {
@@ -48,7 +48,7 @@ namespace Biff.Records.WorksheetProperties
             aRHKwoGEL[0] = 0xC9;
             aRHKwoGEL[1] = (byte)flags;
             // The tab colour fills bytes 3 to 10, which is why the 0xFF padding starts at 11.
-            this.UDnuGM9HW(aRHKwoGEL, 3, sheet.TabColor);
+            this.WriteTabColor(aRHKwoGEL, 3, sheet.TabColor);
             for (int i = 11; i <= 18; i++)
                 aRHKwoGEL[i] = 0xff;
 
