@@ -51,22 +51,12 @@ namespace Biff
             return this.externalPart;
         }
 
-        internal ExternalPart method_2()
-        {
-            return this.externalPart;
-        }
-
         internal ExternalPart GetLinkTable()
         {
             return this.externalPart;
         }
 
         internal PictureStore GetPictures()
-        {
-            return this.pictures;
-        }
-
-        internal PictureStore ip9ZaRLsu()
         {
             return this.pictures;
         }
@@ -79,21 +69,11 @@ namespace Biff
             return this.blobs;
         }
 
-        internal ArrayList kx6YrT4mv()
-        {
-            return this.blobs;
-        }
-
-        internal ArrayList method_0()
-        {
-            return this.blobs;
-        }
-
         /// <summary>
         /// The length of the group's body: the header record, the picture store when it holds
         /// pictures, and the other records (50 bytes of default options when none were read).
         /// </summary>
-        internal uint can()
+        internal uint GetBodyLength()
         {
             long size = 8 + this.externalPart.cdc();
             if (this.pictures.Count != 0)

@@ -29,7 +29,7 @@ namespace Biff
         /// <summary>
         /// The number of built-in function groups (record 0x9C).
         /// </summary>
-        internal void method_0(ushort count)
+        internal void SetFunctionGroupCount(ushort count)
         {
             this.functionGroupCount = count;
             this.hasFunctionGroupCount = true;
@@ -38,12 +38,12 @@ namespace Biff
         /// <summary>
         /// The interface and access records, each kept whole (header and body), or null.
         /// </summary>
-        internal ArrayList method_1()
+        internal ArrayList GetInterfaceRecords()
         {
             return this.interfaceRecords;
         }
 
-        internal void method_2(ArrayList records)
+        internal void SetInterfaceRecords(ArrayList records)
         {
             this.interfaceRecords = records;
         }
@@ -51,7 +51,7 @@ namespace Biff
         /// <summary>
         /// The body of the sheet id record (0x13D); the writer makes its own from the sheets.
         /// </summary>
-        internal void method_3(byte[] data)
+        internal void SetTabIds(byte[] data)
         {
             this.tabIds = data;
         }
@@ -59,7 +59,7 @@ namespace Biff
         /// <summary>
         /// The bodies of the future records 0x864.
         /// </summary>
-        internal ArrayList method_4()
+        internal ArrayList GetExtensionRecords()
         {
             return this.extensionRecords;
         }
@@ -67,7 +67,7 @@ namespace Biff
         /// <summary>
         /// The body of the revision protection record (0x1AF).
         /// </summary>
-        internal void method_5(byte[] data)
+        internal void SetRevisionProtection(byte[] data)
         {
             this.revisionProtection = data;
         }
@@ -75,7 +75,7 @@ namespace Biff
         /// <summary>
         /// The body of the revision password record (0x1BC).
         /// </summary>
-        internal void method_6(byte[] data)
+        internal void SetRevisionPassword(byte[] data)
         {
             this.revisionPassword = data;
         }
@@ -83,7 +83,7 @@ namespace Biff
         /// <summary>
         /// The body of the book extension record (0x863).
         /// </summary>
-        internal void method_8(byte[] data)
+        internal void SetBookExtension(byte[] data)
         {
             this.bookExtension = data;
         }
@@ -92,7 +92,7 @@ namespace Biff
         /// Writes the records that follow the protection records: function group count and
         /// revision protection.
         /// </summary>
-        internal void ip9ZaRLsu(RecordWriter2 writer)
+        internal void WriteFunctionGroupsAndRevision(RecordWriter2 writer)
         {
             if (this.hasFunctionGroupCount)
             {
@@ -107,7 +107,7 @@ namespace Biff
         /// <summary>
         /// Writes the book extension record.
         /// </summary>
-        internal void kx6YrT4mv(RecordWriter2 writer)
+        internal void WriteBookExtension(RecordWriter2 writer)
         {
             WriteRecord(writer, 0x863, this.bookExtension);
         }
@@ -115,7 +115,7 @@ namespace Biff
         /// <summary>
         /// Writes the future records 0x864.
         /// </summary>
-        internal void t8kuVhJqd(RecordWriter2 writer)
+        internal void WriteExtensionRecords(RecordWriter2 writer)
         {
             foreach (byte[] data in this.extensionRecords)
             {

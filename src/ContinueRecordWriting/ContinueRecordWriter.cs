@@ -48,7 +48,7 @@ namespace ContinueRecordWriting
 			if (Resources2.FeatureFlags.iew(5996))
 			{
 				versionInfo = a;
-				int i = (int) a.can();
+				int i = (int) a.GetBodyLength();
 				// Total output is the payload size plus the 8-byte container header. If that
 				// exceeds the cap, the first buffer gets the cap and the rest is counted in
 				// remaining for later blocks.
@@ -73,11 +73,11 @@ namespace ContinueRecordWriting
 				// The container header stores the payload length i, excluding its own 8 bytes.
 				Array.Copy(BitConverter.GetBytes(i), 0, currentBlock, position + 4, 4);
 				position += 8;
-				WriteSeriesData(a.method_2());
+				WriteSeriesData(a.GetExternalPart());
 				WriteFormulaRecords();
 				// Writes the supplied raw byte arrays when there are any, else a fixed default
 				// byte sequence.
-				ArrayList arr = versionInfo.kx6YrT4mv();
+				ArrayList arr = versionInfo.GetBlobs();
 				if (arr != null && arr.Count != 0)
 				{
 					foreach (byte[] arr2 in arr)
@@ -149,7 +149,7 @@ namespace ContinueRecordWriting
 		{
 			if (Resources2.FeatureFlags.iew(6000))
 			{
-				PictureStore ls = versionInfo.ip9ZaRLsu();
+				PictureStore ls = versionInfo.GetPictures();
 				if (ls != null && ls.Count != 0)
 				{
 					byte[] arr = new byte[8];

@@ -101,9 +101,9 @@ namespace SpreadsheetDrawingImport
                 {
                     int drawingId = BitConverter.ToInt16(this.recordData, offset + 8) >> 4;
                     this.shapes = new ShapeCollection(this.worksheets, this.worksheet, this.worksheets.method_84(), this.owner, drawingId);
-                    if (drawingId > this.worksheets.method_84().method_2().method_2())
+                    if (drawingId > this.worksheets.method_84().GetExternalPart().method_2())
                     {
-                        this.worksheets.method_84().method_2().method_3((ushort) drawingId);
+                        this.worksheets.method_84().GetExternalPart().method_3((ushort) drawingId);
                     }
                     this.SetShapes(this.shapes);
                     offset += 0x10;

@@ -125,11 +125,11 @@ namespace WorkbookGlobalsExport
 				WriteProtectRecord writeProtect = new WriteProtectRecord(this.workbook);
 				writeProtect.Write(writer);
 			}
-			if (((this.sheets.method_50() != null) && (this.sheets.method_50().method_1() != null)) && (this.sheets.method_50().method_1().Count != 0))
+			if (((this.sheets.method_50() != null) && (this.sheets.method_50().GetInterfaceRecords() != null)) && (this.sheets.method_50().GetInterfaceRecords().Count != 0))
 			{
-				for (int i = 0; i < this.sheets.method_50().method_1().Count; i++)
+				for (int i = 0; i < this.sheets.method_50().GetInterfaceRecords().Count; i++)
 				{
-					byte[] targetArray = (byte[]) this.sheets.method_50().method_1()[i];
+					byte[] targetArray = (byte[]) this.sheets.method_50().GetInterfaceRecords()[i];
 					writer.WriteAllBytes(targetArray);
 				}
 			}
@@ -210,7 +210,7 @@ namespace WorkbookGlobalsExport
 			}
 			if (this.sheets.method_50() != null)
 			{
-				this.sheets.method_50().ip9ZaRLsu(writer);
+				this.sheets.method_50().WriteFunctionGroupsAndRevision(writer);
 			}
 			this.WriteWindowSettings(writer);
 			FontRecord fontRecord = new FontRecord();
@@ -464,7 +464,7 @@ namespace WorkbookGlobalsExport
 			this.WriteNames(writer, linkIndex);
 			FileFormatHeader header = new FileFormatHeader(FileFormatType.Default);
 			header.Write(writer);
-			if ((this.sheets.GetDrawingGroup() != null) && (this.sheets.GetDrawingGroup().method_0().Count != 0))
+			if ((this.sheets.GetDrawingGroup() != null) && (this.sheets.GetDrawingGroup().GetBlobs().Count != 0))
 			{
 				ObjectDataRecord objectData = new ObjectDataRecord();
 				objectData.WriteRecords(this.sheets, this.sheets.GetDrawingGroup());
@@ -488,8 +488,8 @@ namespace WorkbookGlobalsExport
 			chunked.FlushBlock(writer, this.sheets);
 			if (this.sheets.method_50() != null)
 			{
-				this.sheets.method_50().kx6YrT4mv(writer);
-				this.sheets.method_50().t8kuVhJqd(writer);
+				this.sheets.method_50().WriteBookExtension(writer);
+				this.sheets.method_50().WriteExtensionRecords(writer);
 			}
 			if (this.workbook.YQiVKI6EV.ip9ZaRLsu())
 			{

@@ -363,7 +363,7 @@ namespace WorkbookSaving
 			if (worksheets.L3Oh22Ldi() != null)
 			{
 				externalPart = new ExternalPart(worksheets.method_84());
-				externalPart.mICNcajAJ(worksheets.method_84().method_2());
+				externalPart.mICNcajAJ(worksheets.method_84().GetExternalPart());
 			}
 			shapeStates = new SheetShapeState[sheetCount];
 			for (int i = 0; i < sheetCount; i++)
@@ -398,7 +398,7 @@ namespace WorkbookSaving
 				shapeStates[i].AddedDropDownCount = num4;
 				if (worksheet.r8KrOFpty() != null)
 				{
-					int num5 = worksheets.method_84().method_2().Kt9uFefHx(worksheet.Shapes.method_4().method_2()
+					int num5 = worksheets.method_84().GetExternalPart().Kt9uFefHx(worksheet.Shapes.method_4().method_2()
 						.GetFirstColumn(), num4);
 					if (num5 != -1)
 					{
@@ -419,7 +419,7 @@ namespace WorkbookSaving
 					column2.SetWidth(column2.GetWidth() + (num6 - 1));
 					ColumnRecord column3 = worksheet.Shapes.method_4().method_2();
 					column3.SetState(column3.GetState() + (num6 - 1));
-					worksheets.method_84().method_2().p4VVhnjv7(worksheet.Shapes.method_4().method_2().GetFirstColumn(), num6 - 1);
+					worksheets.method_84().GetExternalPart().p4VVhnjv7(worksheet.Shapes.method_4().method_2().GetFirstColumn(), num6 - 1);
 				}
 				if (worksheet.Validations.method_8())
 				{
@@ -445,7 +445,7 @@ namespace WorkbookSaving
 						column4.SetWidth(column4.GetWidth() + (pageFields2.Count - 1));
 						ColumnRecord column5 = worksheet.Shapes.method_4().method_2();
 						column5.SetState(column5.GetState() + (pageFields2.Count - 1));
-						worksheets.method_84().method_2().p4VVhnjv7(worksheet.Shapes.method_4().method_2().GetFirstColumn(), pageFields2.Count - 1);
+						worksheets.method_84().GetExternalPart().p4VVhnjv7(worksheet.Shapes.method_4().method_2().GetFirstColumn(), pageFields2.Count - 1);
 					}
 				}
 			}
@@ -518,7 +518,7 @@ namespace WorkbookSaving
 			}
 			if (externalPart != null)
 			{
-				worksheets.method_84().method_2().mICNcajAJ(externalPart);
+				worksheets.method_84().GetExternalPart().mICNcajAJ(externalPart);
 			}
 			else
 			{

@@ -84,7 +84,7 @@ namespace Worksheets.Records
 			// overrides the width.
 			state += delta;
 			width += delta;
-			int adjusted = versionInfo.method_2().p4VVhnjv7(firstColumn, delta);
+			int adjusted = versionInfo.GetExternalPart().p4VVhnjv7(firstColumn, delta);
 			if (adjusted != -1)
 			{
 				width = adjusted;
