@@ -58,10 +58,10 @@ namespace Aspose.Cells
 
 		// The sections (left, centre, right) of the even page header and footer and of the first
 		// page header and footer; null until the sheet has them.
-		internal string[] ZcKNui38Tx;
-		internal string[] UR3NT6m9l7;
-		internal string[] c1NNkIo4Lw;
-		internal string[] cel;
+		internal string[] evenHeader;
+		internal string[] evenFooter;
+		internal string[] firstPageHeader;
+		internal string[] firstPageFooter;
 
 		internal PageSetup(Worksheet worksheet)
 		{
@@ -423,58 +423,58 @@ namespace Aspose.Cells
 
 		public string GetEvenHeader(int section)
 		{
-			return GetSection(ZcKNui38Tx, section);
+			return GetSection(evenHeader, section);
 		}
 
 		public void SetEvenHeader(int section, string headerScript)
 		{
-			if (ZcKNui38Tx == null)
+			if (evenHeader == null)
 			{
-				ZcKNui38Tx = new string[3];
+				evenHeader = new string[3];
 			}
-			ZcKNui38Tx[section] = headerScript;
+			evenHeader[section] = headerScript;
 		}
 
 		public string GetEvenFooter(int section)
 		{
-			return GetSection(UR3NT6m9l7, section);
+			return GetSection(evenFooter, section);
 		}
 
 		public void SetEvenFooter(int section, string footerScript)
 		{
-			if (UR3NT6m9l7 == null)
+			if (evenFooter == null)
 			{
-				UR3NT6m9l7 = new string[3];
+				evenFooter = new string[3];
 			}
-			UR3NT6m9l7[section] = footerScript;
+			evenFooter[section] = footerScript;
 		}
 
 		public string GetFirstPageHeader(int section)
 		{
-			return GetSection(c1NNkIo4Lw, section);
+			return GetSection(firstPageHeader, section);
 		}
 
 		public void SetFirstPageHeader(int section, string headerScript)
 		{
-			if (c1NNkIo4Lw == null)
+			if (firstPageHeader == null)
 			{
-				c1NNkIo4Lw = new string[3];
+				firstPageHeader = new string[3];
 			}
-			c1NNkIo4Lw[section] = headerScript;
+			firstPageHeader[section] = headerScript;
 		}
 
 		public string GetFirstPageFooter(int section)
 		{
-			return GetSection(cel, section);
+			return GetSection(firstPageFooter, section);
 		}
 
 		public void SetFirstPageFooter(int section, string footerScript)
 		{
-			if (cel == null)
+			if (firstPageFooter == null)
 			{
-				cel = new string[3];
+				firstPageFooter = new string[3];
 			}
-			cel[section] = footerScript;
+			firstPageFooter[section] = footerScript;
 		}
 
 		// A section is stored without its code; it is handed out behind the code (&L, &C or &R)
@@ -580,7 +580,7 @@ namespace Aspose.Cells
 		/// </summary>
 		internal PageSetup method_4()
 		{
-			if (headerFooterFlags == 0 && ZcKNui38Tx == null && UR3NT6m9l7 == null && c1NNkIo4Lw == null && cel == null)
+			if (headerFooterFlags == 0 && evenHeader == null && evenFooter == null && firstPageHeader == null && firstPageFooter == null)
 			{
 				return null;
 			}

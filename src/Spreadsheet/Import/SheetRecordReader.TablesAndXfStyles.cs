@@ -603,8 +603,8 @@ namespace Spreadsheet.Import
                text = Encoding.Unicode.GetString(this.recordData, offset + 1, firstTextLength * 2);
                offset += 1 + firstTextLength * 2;
             }
-            pageSetup.ZcKNui38Tx = new string[3];
-            PageSetup.yOPDtlRah(text, pageSetup.ZcKNui38Tx);
+            pageSetup.evenHeader = new string[3];
+            PageSetup.yOPDtlRah(text, pageSetup.evenHeader);
          }
          if (secondTextLength != 0)
          {
@@ -621,8 +621,8 @@ namespace Spreadsheet.Import
                text2 = Encoding.Unicode.GetString(this.recordData, offset + 1, secondTextLength * 2);
                offset += 1 + secondTextLength * 2;
             }
-            pageSetup.UR3NT6m9l7 = new string[3];
-            PageSetup.yOPDtlRah(text2, pageSetup.UR3NT6m9l7);
+            pageSetup.evenFooter = new string[3];
+            PageSetup.yOPDtlRah(text2, pageSetup.evenFooter);
          }
          if (thirdTextLength != 0)
          {
@@ -639,8 +639,8 @@ namespace Spreadsheet.Import
                text3 = Encoding.Unicode.GetString(this.recordData, offset + 1, thirdTextLength * 2);
                offset += 1 + thirdTextLength * 2;
             }
-            pageSetup.c1NNkIo4Lw = new string[3];
-            PageSetup.yOPDtlRah(text3, pageSetup.c1NNkIo4Lw);
+            pageSetup.firstPageHeader = new string[3];
+            PageSetup.yOPDtlRah(text3, pageSetup.firstPageHeader);
          }
          if (fourthTextLength != 0)
          {
@@ -657,8 +657,8 @@ namespace Spreadsheet.Import
                text4 = Encoding.Unicode.GetString(this.recordData, offset + 1, fourthTextLength * 2);
                offset += 1 + fourthTextLength * 2;
             }
-            pageSetup.cel = new string[3];
-            PageSetup.yOPDtlRah(text4, pageSetup.cel);
+            pageSetup.firstPageFooter = new string[3];
+            PageSetup.yOPDtlRah(text4, pageSetup.firstPageFooter);
          }
       }
 
