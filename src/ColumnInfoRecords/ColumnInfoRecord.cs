@@ -21,7 +21,7 @@ namespace ColumnInfoRecords
 			base.bzz = new byte[GetRecordLength()];
 		}
 
-		internal void vlANoysA9(ColumnData a)
+		internal void Build(ColumnData a)
 		{
 			if (FeatureFlags.iew(17420))
 			{

@@ -51,21 +51,12 @@ namespace ContinueRecords {
                 System.Array.Copy((System.Array)data, offset, (System.Array)bzz, 1, GetRecordLength() - 1);
             }
         }
-        internal void vlANoysA9(string text, BiffStreams.RecordWriter2 writer) {
-            WriteString(text, writer);
-        }
-        internal void wHdZDarrJ(System.Collections.ArrayList a) {
-            WriteRecords(a);
-        }
         /// <summary>
         /// Takes the data as the record's body; the caller keeps filling the same array.
         /// </summary>
         internal void SetData(byte[] data) {
             bzz = data;
             SetRecordLength((short)data.Length);
-        }
-        internal void gk1NnpXI7(byte[] data) {
-            SetData(data);
         }
         /// <summary>
         /// Writes a body that may pass the 8224 bytes a record holds: the first 8224 bytes under

@@ -20,7 +20,7 @@ namespace PivotDataFieldRecords
 			SetRecordId(197);
 		}
 
-		internal void vlANoysA9(DataFieldInfo a)
+		internal void Build(DataFieldInfo a)
 		{
 			if (FeatureFlags.iew(17432))
 			{

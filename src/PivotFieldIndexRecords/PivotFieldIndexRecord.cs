@@ -18,7 +18,7 @@ namespace PivotFieldIndexRecords
 			SetRecordId(180);
 		}
 
-		internal void vlANoysA9(PivotFieldCollection a)
+		internal void Build(PivotFieldCollection a)
 		{
 			if (FeatureFlags.iew(17424))
 			{

@@ -21,7 +21,7 @@ namespace PivotFieldInfoRecords
 		/// <summary>
 		/// Writes an 8-byte fixed part followed by a length-prefixed name.
 		/// </summary>
-		internal void vlANoysA9(PivotFieldData a)
+		internal void Build(PivotFieldData a)
 		{
 			if (!FeatureFlags.iew(17416))
 			{

@@ -19,7 +19,7 @@ namespace PivotFieldMapRecords
 			SetRecordId(182);
 		}
 
-		internal void vlANoysA9(PivotFieldCollection a)
+		internal void Build(PivotFieldCollection a)
 		{
 			if (FeatureFlags.iew(17428))
 			{

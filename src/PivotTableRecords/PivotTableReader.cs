@@ -33,15 +33,6 @@ namespace PivotTableRecords
             headerBuffer = new byte[2];
         }
 
-        /// <summary>
-        /// The name under which the sheet reader hands a pivot table's records over; it reads them
-        /// as Read does.
-        /// </summary>
-        internal void vlANoysA9(WorksheetCollection sheets, Aspose.Cells.Worksheet sheet, Spreadsheet.Import.SheetRecordReader recordReader, Streams.MemoryReader stream)
-        {
-            Read(sheets, sheet, recordReader, stream);
-        }
-
         internal void Read(WorksheetCollection sheets, Aspose.Cells.Worksheet sheet, Spreadsheet.Import.SheetRecordReader recordReader, Streams.MemoryReader stream)
         {
             if (PQgEpWNGkbkY4GTM1Z9N.FeatureFlags.iew(17444))

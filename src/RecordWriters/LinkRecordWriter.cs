@@ -144,7 +144,7 @@ namespace RecordWriters
 							}
 						}
 						ContinueRecord record = new ContinueRecord();
-						record.gk1NnpXI7(chunk);
+						record.SetData(chunk);
 						continueRecords.Add(record);
 						chunkSize = 0;
 					}
@@ -171,7 +171,7 @@ namespace RecordWriters
 						}
 					}
 					ContinueRecord lastRecord = new ContinueRecord();
-					lastRecord.gk1NnpXI7(lastChunk);
+					lastRecord.SetData(lastChunk);
 					continueRecords.Add(lastRecord);
 				}
 			}

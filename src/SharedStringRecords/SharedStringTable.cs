@@ -70,7 +70,7 @@ namespace SharedStringRecords
 				data = new byte[remainingSize];
 			else
 				data = new byte[8224] ;
-			continueRecord.gk1NnpXI7(data);
+			continueRecord.SetData(data);
 			continueRecords.Add(continueRecord);
 			return continueRecord;
 		}

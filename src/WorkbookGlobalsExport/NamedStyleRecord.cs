@@ -17,7 +17,7 @@ namespace WorkbookGlobalsExport
         /// Builds the extended style record (0x892) of a named style: its future record header,
         /// whether it is built in, its name and an empty list of extra properties.
         /// </summary>
-        internal void gk1NnpXI7(Aspose.Cells.Style style, bool isBuiltIn, Aspose.Cells.Workbook workbook)
+        internal void Build(Aspose.Cells.Style style, bool isBuiltIn, Aspose.Cells.Workbook workbook)
         {
             string name = style.Name ?? "";
             byte[] nameBytes = Encoding.Unicode.GetBytes(name);

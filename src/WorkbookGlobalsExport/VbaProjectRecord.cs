@@ -17,7 +17,7 @@ namespace WorkbookGlobalsExport
         /// Builds the code name record of the workbook's macro project in the layout the reader
         /// takes back: the length of the name, a byte that marks two-byte characters, the name.
         /// </summary>
-        internal void kx6YrT4mv(Aspose.Cells.Workbook workbook)
+        internal void Build(Aspose.Cells.Workbook workbook)
         {
             string name = workbook.CodeName ?? "";
             byte[] nameBytes = Encoding.Unicode.GetBytes(name);
@@ -26,11 +26,6 @@ namespace WorkbookGlobalsExport
             Data[2] = 1;
             Array.Copy(nameBytes, 0, Data, 3, nameBytes.Length);
             SetLength((short)Data.Length);
-        }
-
-        internal void yUs9FpJg8(BiffStreams.RecordWriter2 writer)
-        {
-            Write(writer);
         }
     }
 }

@@ -494,8 +494,8 @@ namespace WorkbookGlobalsExport
 			if (this.workbook.YQiVKI6EV.ip9ZaRLsu())
 			{
 				VbaProjectRecord vbaProject = new VbaProjectRecord();
-				vbaProject.kx6YrT4mv(this.workbook);
-				vbaProject.yUs9FpJg8(writer);
+				vbaProject.Build(this.workbook);
+				vbaProject.Write(writer);
 			}
 			// CompatibilityRecord and EOF must come last, since EOF closes the globals substream.
 			CompatibilityRecord compatibility = new CompatibilityRecord(0, this.sheets.Psq059UOA().Settings.CheckComptiliblity);
@@ -519,7 +519,7 @@ namespace WorkbookGlobalsExport
 				{
 					Style style = namedStyles.GetStyleAt(i);
 					NamedStyleRecord record = new NamedStyleRecord();
-					record.gk1NnpXI7(style, false, this.workbook);
+					record.Build(style, false, this.workbook);
 					record.Write(writer);
 				}
 			}

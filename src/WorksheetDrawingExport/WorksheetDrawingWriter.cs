@@ -398,9 +398,9 @@ namespace WorksheetDrawingExport
 
 			// The first continuation carries the characters and the second carries the formatting
 			// runs that WriteTextObject returned. They must follow in this order.
-			continueRecord.vlANoysA9(text.GetBodyText(), writer);
+			continueRecord.WriteString(text.GetBodyText(), writer);
 			continueRecord.Write(writer);
-			continueRecord.wHdZDarrJ(arrayList);
+			continueRecord.WriteRecords(arrayList);
 			continueRecord.Write(writer);
 		}
 	}

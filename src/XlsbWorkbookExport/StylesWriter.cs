@@ -17,7 +17,7 @@ namespace XlsbWorkbookExport
         /// tab bar, the first visible and the active tab and its flags (hidden, minimized, scroll
         /// bars, tabs).
         /// </summary>
-        internal void QSnNf1Eyw(Aspose.Cells.Workbook workbook)
+        internal void Build(Aspose.Cells.Workbook workbook)
         {
             Aspose.Cells.WorkbookSettings settings = workbook.Settings;
             Aspose.Cells.WorksheetCollection sheets = workbook.Worksheets;

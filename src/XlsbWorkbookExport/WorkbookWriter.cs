@@ -94,7 +94,7 @@ namespace XlsbWorkbookExport
             StylesStart.O2WNIQFKr(stream);
 
             StylesWriter st = new StylesWriter();
-            st.QSnNf1Eyw(workbook);
+            st.Build(workbook);
             st.O2WNIQFKr(stream);
 
             RecordBase StylesEnd = new RecordBase(136);
@@ -117,7 +117,7 @@ namespace XlsbWorkbookExport
                 iUOKeSRXTPUoRrmmZlf.PackageSheetPart sound = (iUOKeSRXTPUoRrmmZlf.PackageSheetPart)packager.SheetParts[i];
 
                 SheetWriter soundstag = new SheetWriter();
-                soundstag.QSnNf1Eyw(sound);
+                soundstag.Build(sound);
                 soundstag.O2WNIQFKr(stream);
             }
 

@@ -456,7 +456,7 @@ namespace Spreadsheet.Import
 		private void ProcessSheetRecord(MemoryReader reader)
 		{
 			PivotTableReader pivotReader=new PivotTableReader();
-			pivotReader.vlANoysA9( this.worksheets ,this.currentSheet, this, reader );
+			pivotReader.Read( this.worksheets ,this.currentSheet, this, reader );
 		}
 
 		private void ReadDataValidation(MemoryReader reader)

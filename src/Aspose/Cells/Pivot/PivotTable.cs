@@ -916,10 +916,10 @@ namespace Aspose.Cells.Pivot
 			foreach (PivotField field in this.baseFields)
 			{
 				PivotFieldInfoRecords.PivotFieldInfoRecord fieldRecord = new PivotFieldInfoRecords.PivotFieldInfoRecord();
-				fieldRecord.vlANoysA9(field.RecordData);
+				fieldRecord.Build(field.RecordData);
 				fieldRecord.Write(writer);
 				ColumnInfoRecords.ColumnInfoRecord viewRecord = new ColumnInfoRecords.ColumnInfoRecord();
-				viewRecord.vlANoysA9(field.ViewSettings);
+				viewRecord.Build(field.ViewSettings);
 				viewRecord.Write(writer);
 			}
 			WriteFieldIndexes(writer, this.rowFields);
@@ -927,13 +927,13 @@ namespace Aspose.Cells.Pivot
 			if (this.pageFields.Count > 0)
 			{
 				PivotFieldMapRecords.PivotFieldMapRecord pageRecord = new PivotFieldMapRecords.PivotFieldMapRecord();
-				pageRecord.vlANoysA9(this.pageFields);
+				pageRecord.Build(this.pageFields);
 				pageRecord.Write(writer);
 			}
 			foreach (PivotField field in this.dataFields)
 			{
 				PivotDataFieldRecords.PivotDataFieldRecord dataRecord = new PivotDataFieldRecords.PivotDataFieldRecord();
-				dataRecord.vlANoysA9(field.DataFieldSettings);
+				dataRecord.Build(field.DataFieldSettings);
 				dataRecord.Write(writer);
 			}
 			foreach (ArrayList lines in new ArrayList[] { this.RowItems, this.ColumnItems })
@@ -952,7 +952,7 @@ namespace Aspose.Cells.Pivot
 			if (fields.Count == 0)
 				return;
 			PivotFieldIndexRecords.PivotFieldIndexRecord record = new PivotFieldIndexRecords.PivotFieldIndexRecord();
-			record.vlANoysA9(fields);
+			record.Build(fields);
 			record.Write(writer);
 		}
 
