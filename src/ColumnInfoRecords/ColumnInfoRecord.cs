@@ -8,7 +8,7 @@ using PivotViewFieldData;
 namespace ColumnInfoRecords
 {
 	/// <summary>
-	/// A fixed 20-byte record of type 256; the constructor allocates the body once and vlANoysA9
+	/// A fixed 20-byte record of type 256; the constructor allocates the body once and Build
 	/// fills it in place.
 	/// </summary>
 	internal class ColumnInfoRecord : BiffRecord
