@@ -82,10 +82,10 @@ namespace CellReferenceParsing
                     // Reuses an existing extern-sheet entry for this (link, first, last) triple
                     // and adds one only when the lookup returns -1. This keeps the table free of
                     // duplicate entries.
-                    int externIndex = this.worksheets.method_32().dcmVWy9gs(linkIndex, firstIndex, lastIndex);
+                    int externIndex = this.worksheets.method_32().FindOrAddRangeEntry(linkIndex, firstIndex, lastIndex);
                     if (externIndex == -1)
                     {
-                        externIndex = this.worksheets.method_32().YaH9VX74N((ushort) linkIndex, (ushort) firstIndex, (ushort) lastIndex);
+                        externIndex = this.worksheets.method_32().AddEntry((ushort) linkIndex, (ushort) firstIndex, (ushort) lastIndex);
                     }
                     // All bytes start at zero, so the flag bytes 8 and 10 begin with no relative
                     // bits set. The branches below only OR bits into them.
@@ -376,7 +376,7 @@ namespace CellReferenceParsing
                 {
                     // For a missing sheet, an extern entry with sheet index -1 is requested under
                     // the self-reference link.
-                    index = this.worksheets.method_32().ERvlTHckx(linkIndex, -1);
+                    index = this.worksheets.method_32().FindOrAddSheetEntry(linkIndex, -1);
                 }
                 byte[] dst = new byte[11];
                 Array.Copy(BitConverter.GetBytes((ushort) index), 0, dst, 1, 2);
@@ -758,13 +758,13 @@ namespace CellReferenceParsing
                 this.worksheets.method_39().ip9ZaRLsu(target);
                 // The new link is the last entry in the link list. 0xfffe is passed for both sheet
                 // indexes.
-                externIndex = this.worksheets.method_32().YaH9VX74N((ushort) (this.worksheets.method_39().Count - 1), 0xfffe, 0xfffe);
+                externIndex = this.worksheets.method_32().AddEntry((ushort) (this.worksheets.method_39().Count - 1), 0xfffe, 0xfffe);
             }
             else
             {
                 // An existing link is assumed to already have an extern entry for (link, 0xfffe,
                 // 0xfffe); the returned value is not checked for -1.
-                externIndex = this.worksheets.method_32().dcmVWy9gs(linkIndex, 0xfffe, 0xfffe);
+                externIndex = this.worksheets.method_32().FindOrAddRangeEntry(linkIndex, 0xfffe, 0xfffe);
                 for (int i = 0; i < target.Names().Count; i++)
                 {
                     NameModels.LinkedExternalName existingName = (NameModels.LinkedExternalName) target.Names()[i];

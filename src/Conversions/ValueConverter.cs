@@ -918,10 +918,10 @@ namespace Conversions
             {
                 return new int[] { -1, linkIndex, -1 };
             }
-            int externIndex = worksheets.method_32().dcmVWy9gs(linkIndex, firstIndex, lastIndex);
+            int externIndex = worksheets.method_32().FindOrAddRangeEntry(linkIndex, firstIndex, lastIndex);
             if (externIndex == -1)
             {
-                externIndex = worksheets.method_32().YaH9VX74N((ushort)linkIndex, (ushort)firstIndex, (ushort)lastIndex);
+                externIndex = worksheets.method_32().AddEntry((ushort)linkIndex, (ushort)firstIndex, (ushort)lastIndex);
             }
             return new int[] { externIndex, linkIndex, firstIndex };
         }

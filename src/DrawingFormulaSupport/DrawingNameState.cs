@@ -52,7 +52,7 @@ namespace DrawingFormulaSupport
 			int bookIndex = worksheets.method_36();
 			if(separatorIndex == -1)
 			{
-				sheetReference = worksheets.method_32().dcmVWy9gs(worksheets.method_36(), 65534, 65534);
+				sheetReference = worksheets.method_32().FindOrAddRangeEntry(worksheets.method_36(), 65534, 65534);
 				sheetIndex = -1;
 			}
 			else
@@ -144,7 +144,7 @@ namespace DrawingFormulaSupport
 				}
 			}
 			offset += 2;
-			int bookIndex = worksheets.method_32().xV6LThgfg(sheetReference);
+			int bookIndex = worksheets.method_32().GetEntrySheet(sheetReference);
 			nameIndex = BitConverter.ToUInt16(token, offset) - 1;
 			if(bookIndex == worksheets.method_36())
 			{

@@ -311,13 +311,9 @@ namespace ExternReferences
 		internal int GetEntryFirst(int n)
 		{ return ((Protocol.Headers.PacketHeader)GetEntry(n)).Length; }
 
-		internal int xV6LThgfg(int n) { return GetEntrySheet(n); }
-
 		internal int GetBookIndex(int n) { return GetEntrySheet(n); }
 
 		internal int GetSupBookIndex(int n) { return GetEntrySheet(n); }
-
-		internal int cbd(int n) { return GetEntryFirst(n); }
 
 		/// <summary>
 		/// The first sheet of entry n; -1 where there is no such entry or its sheet was deleted
@@ -335,24 +331,10 @@ namespace ExternReferences
 
 		internal int AddSheetRef(ushort n, ushort n2, ushort n3) { return AddEntry(n, n2, n3); }
 
-		internal int YaH9VX74N(ushort n, ushort n2, ushort n3) { return AddEntry(n, n2, n3); }
-
-		internal int nJoW9lfLY(ushort n, ushort n2, ushort n3) { return FindOrAddEntry(n, n2, n3); }
-
-		internal int dcmVWy9gs(int n, int n2, int n3) { return FindOrAddRangeEntry(n, n2, n3); }
-
 		/// <summary>
 		/// The entry of one sheet of the given book, added where it is missing.
 		/// </summary>
 		internal int FindExternSheetIndex(int bookIndex, int sheetIndex) { return FindOrAddRangeEntry(bookIndex, sheetIndex, sheetIndex); }
-
-		internal int ERvlTHckx(int sheetId, int rowIndex) { return FindOrAddSheetEntry(sheetId, rowIndex); }
-
-		internal int Xsadx22SZ(WorksheetCollection wsc, int n) { return GetSingleSheetIndex(wsc, n); }
-
-		internal void dZdN7yU7F(int n) { GroupBySheet(n); }
-
-		internal void v3kZoDqdT(ArrayList al) { ExportTo(al); }
 
 		/// <summary>
 		/// Remaps both range ends through the table; ends with no table entry are kept.

@@ -37,7 +37,7 @@ namespace FilterItemRecords
 		/// A value that the column shows: a condition "equal to" with the value's text, its
 		/// length (at most 255) and its characters, one byte each when all fit, else two.
 		/// </summary>
-		internal void dZdN7yU7F(FilterColumn a, object value)
+		internal void WriteValue(FilterColumn a, object value)
 		{
 			string text = value == null ? "" : value.ToString();
 			if (text.Length > 255)
@@ -73,7 +73,7 @@ namespace FilterItemRecords
 		/// <summary>
 		/// The blank cells: a condition "equal to blanks".
 		/// </summary>
-		internal void sbXuhuErV(FilterColumn a)
+		internal void WriteBlanks(FilterColumn a)
 		{
 			int offset = WriteHeader(a, 10);
 			bzz[offset] = 0x0C;
@@ -83,7 +83,7 @@ namespace FilterItemRecords
 		/// <summary>
 		/// A date group: year, month, day, hour, minute and second, then the grouping code.
 		/// </summary>
-		internal void v3kZoDqdT(FilterColumn a, DateTimeGroupItem item)
+		internal void WriteDateGroup(FilterColumn a, DateTimeGroupItem item)
 		{
 			int offset = WriteHeader(a, 24);
 			Array.Copy(BitConverter.GetBytes((ushort)item.Year), 0, bzz, offset, 2);

@@ -686,7 +686,7 @@ internal partial class FormulaSerializer
             // A sheet that is not found falls back to the index given by the external-sheet table
             // for xti.
             if (ind1 == -1)
-                ind1 = this.worksheets.method_32().ERvlTHckx(xti, -1);
+                ind1 = this.worksheets.method_32().FindOrAddSheetEntry(xti, -1);
 
             byte[] bts = new byte[15];
             System.Array.Copy(System.BitConverter.GetBytes((ushort)ind1), 0, bts, 1, 2);

@@ -43,8 +43,8 @@ namespace FormulaEvaluation
 					// These layouts carry an extern sheet index as a UInt16 at offset 1, which is
 					// mapped to both the book and the sheet; the row follows at offset 3.
 					externSheetIndex = BitConverter.ToUInt16(tokens, 1);
-					bookIndex = tXQulkerJN.Worksheets.method_32().xV6LThgfg(externSheetIndex);
-					sheetIndex = tXQulkerJN.Worksheets.method_32().cbd(externSheetIndex);
+					bookIndex = tXQulkerJN.Worksheets.method_32().GetEntrySheet(externSheetIndex);
+					sheetIndex = tXQulkerJN.Worksheets.method_32().GetEntryFirst(externSheetIndex);
 					position [0] = BitConverter.ToInt32(tokens, 3);
 					position [1] = Codecs.ByteReader.wHdZDarrJ(tokens, 7);
 					position [2] = bookIndex;
@@ -59,8 +59,8 @@ namespace FormulaEvaluation
 					// bytes 7 to 10 are skipped.
 					position [1] = Codecs.ByteReader.wHdZDarrJ(tokens, 11);
 					externSheetIndex = BitConverter.ToUInt16(tokens, 1);
-					bookIndex = tXQulkerJN.Worksheets.method_32().xV6LThgfg(externSheetIndex);
-					sheetIndex = tXQulkerJN.Worksheets.method_32().cbd(externSheetIndex);
+					bookIndex = tXQulkerJN.Worksheets.method_32().GetEntrySheet(externSheetIndex);
+					sheetIndex = tXQulkerJN.Worksheets.method_32().GetEntryFirst(externSheetIndex);
 					position [2] = bookIndex;
 					position [3] = sheetIndex;
 					break;

@@ -186,8 +186,8 @@ namespace FormulaEvaluation
 	                                // The name's extern index is mapped to a workbook and a sheet,
 	                                // and cells are read locally only when the workbook is the
 	                                // current one.
-	                                int bookIndex = this.tXQulkerJN.Worksheets.method_32().xV6LThgfg(externIndex);
-	                                int targetSheetIndex = this.tXQulkerJN.Worksheets.method_32().cbd(externIndex);
+	                                int bookIndex = this.tXQulkerJN.Worksheets.method_32().GetEntrySheet(externIndex);
+	                                int targetSheetIndex = this.tXQulkerJN.Worksheets.method_32().GetEntryFirst(externIndex);
 	                                if (node.GetParent() != null)
 	                                {
 	                                    string functionName = node.GetParent().GetText();

@@ -929,7 +929,7 @@ namespace FormulaParsing {
                             if (nameData[0] != 0x23 && nameData[0] != 0x43) {
                                 ushort externIndex = System.BitConverter.ToUInt16(nameData, 1);
                                 int nameIndex = System.BitConverter.ToUInt16(nameData, 3);
-                                int linkIndex = worksheets.method_32().xV6LThgfg(externIndex);
+                                int linkIndex = worksheets.method_32().GetEntrySheet(externIndex);
                                 rlrns8fltodstKveeX0.CellCollection links = worksheets.method_39();
                                 if (links != null && links.Count != 0) {
                                     LinkModel.LinkTarget link = links.Gi0KQbSth(linkIndex);

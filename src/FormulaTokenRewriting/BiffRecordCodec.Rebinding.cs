@@ -1117,7 +1117,7 @@ namespace FormulaTokenRewriting
 							{
 								if(flag)
 								{
-									int referenceIndex=worksheettoBeCombined2.method_32().xV6LThgfg(index);
+									int referenceIndex=worksheettoBeCombined2.method_32().GetEntrySheet(index);
 									// Single-cell sheet references fail when the source reference
 									// index equals method_36(). They also fail when vlANoysA9
 									// returns -1. Area and other sheet-qualified tokens below fall

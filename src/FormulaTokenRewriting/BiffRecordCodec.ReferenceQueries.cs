@@ -75,8 +75,8 @@ namespace FormulaTokenRewriting
 						continue;
 					}
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					bookIndex = worksheets.method_32().xV6LThgfg(externSheetIndex);
-					sheetIndex = worksheets.method_32().cbd(externSheetIndex);
+					bookIndex = worksheets.method_32().GetEntrySheet(externSheetIndex);
+					sheetIndex = worksheets.method_32().GetEntryFirst(externSheetIndex);
 					{
 						int nameIndex = BitConverter.ToUInt16(formula, position + 3) - 1;
 						LinkModel.LinkTarget linkTarget = worksheets.method_39().Gi0KQbSth(bookIndex);
@@ -244,8 +244,8 @@ namespace FormulaTokenRewriting
 				case 90:
 				case 122:
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					bookIndex = worksheets.method_32().xV6LThgfg(externSheetIndex);
-					sheetIndex = worksheets.method_32().cbd(externSheetIndex);
+					bookIndex = worksheets.method_32().GetEntrySheet(externSheetIndex);
+					sheetIndex = worksheets.method_32().GetEntryFirst(externSheetIndex);
 					firstRow = BitConverter.ToInt32(formula, position + 3);
 					firstColumn = Codecs.ByteReader.wHdZDarrJ(formula, position + 7);
 					if (!isExternal && bookIndex == worksheets.method_36())
@@ -275,8 +275,8 @@ namespace FormulaTokenRewriting
 				case 123:
 					{
 						externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-						bookIndex = worksheets.method_32().xV6LThgfg(externSheetIndex);
-						sheetIndex = worksheets.method_32().cbd(externSheetIndex);
+						bookIndex = worksheets.method_32().GetEntrySheet(externSheetIndex);
+						sheetIndex = worksheets.method_32().GetEntryFirst(externSheetIndex);
 						firstRow = BitConverter.ToInt32(formula, position + 3);
 						lastRow = BitConverter.ToInt32(formula, position + 7);
 						firstColumn = Codecs.ByteReader.wHdZDarrJ(formula, position + 11);
@@ -620,7 +620,7 @@ namespace FormulaTokenRewriting
 				case 89:
 				case 121:
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					if (worksheets.method_32().xV6LThgfg(externSheetIndex) != worksheets.method_36())
+					if (worksheets.method_32().GetEntrySheet(externSheetIndex) != worksheets.method_36())
 					{
 						return true;
 					}
@@ -758,7 +758,7 @@ namespace FormulaTokenRewriting
 				case 90:
 				case 122:
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					if (worksheets.method_32().xV6LThgfg(externSheetIndex) != worksheets.method_36())
+					if (worksheets.method_32().GetEntrySheet(externSheetIndex) != worksheets.method_36())
 					{
 						return true;
 					}
@@ -768,7 +768,7 @@ namespace FormulaTokenRewriting
 				case 91:
 				case 123:
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					if (worksheets.method_32().xV6LThgfg(externSheetIndex) != worksheets.method_36())
+					if (worksheets.method_32().GetEntrySheet(externSheetIndex) != worksheets.method_36())
 					{
 						return true;
 					}
@@ -778,7 +778,7 @@ namespace FormulaTokenRewriting
 				case 92:
 				case 124:
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					if (worksheets.method_32().xV6LThgfg(externSheetIndex) != worksheets.method_36())
+					if (worksheets.method_32().GetEntrySheet(externSheetIndex) != worksheets.method_36())
 					{
 						return true;
 					}
@@ -788,7 +788,7 @@ namespace FormulaTokenRewriting
 				case 93:
 				case 125:
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					if (worksheets.method_32().xV6LThgfg(externSheetIndex) != worksheets.method_36())
+					if (worksheets.method_32().GetEntrySheet(externSheetIndex) != worksheets.method_36())
 					{
 						return true;
 					}

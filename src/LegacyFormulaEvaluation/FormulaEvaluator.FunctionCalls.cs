@@ -610,9 +610,9 @@ namespace LegacyFormulaEvaluation {
             if (!Conversions.ValueConverter.dza(text, out row, out column))
                 return ErrorValues2.ErrorValue.Reference;
 
-            // xV6LThgfg(ri) is called before cbd(ri) reads the sheet index; keep this order.
-            Workbook.Worksheets.method_32().xV6LThgfg(ri);
-            int i32 = Workbook.Worksheets.method_32().cbd(ri);
+            // GetEntrySheet(ri) is called before GetEntryFirst(ri) reads the sheet index; keep this order.
+            Workbook.Worksheets.method_32().GetEntrySheet(ri);
+            int i32 = Workbook.Worksheets.method_32().GetEntryFirst(ri);
 
             // A sheet index outside the worksheet collection gives #REF! instead of an index
             // exception.

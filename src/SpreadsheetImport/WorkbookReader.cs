@@ -261,7 +261,7 @@ namespace SpreadsheetImport
 					book = BitConverter.ToUInt16 (recordData, 6 * i + 2); 
 					firstSheet = BitConverter.ToUInt16 (recordData, 6 * i + 4); 
 					lastSheet = BitConverter.ToUInt16 (recordData, 6 * i + 6); 
-					worksheets.method_32 ().YaH9VX74N (book, firstSheet, lastSheet); 
+					worksheets.method_32 ().AddEntry (book, firstSheet, lastSheet); 
 				}
 				while ((recordType = rdr.ReadUInt16 (lengthBuffer)) == 0x003c)
 				{
@@ -273,7 +273,7 @@ namespace SpreadsheetImport
 						loc = BitConverter.ToUInt16 (recordData, 6 * i); 
 						locFirst = BitConverter.ToUInt16 (recordData, 6 * i + 2); 
 						locLast = BitConverter.ToUInt16 (recordData, 6 * i + 4); 
-						worksheets.method_32 ().YaH9VX74N (loc, locFirst, locLast); 
+						worksheets.method_32 ().AddEntry (loc, locFirst, locLast); 
 					}
 				}
 
@@ -286,7 +286,7 @@ namespace SpreadsheetImport
 				loc1 = BitConverter.ToUInt16 (recordData, 6 * i + 2); 
 				locFirst1 = BitConverter.ToUInt16 (recordData, 6 * i + 4); 
 				locLast1 = BitConverter.ToUInt16 (recordData, 6 * i + 6); 
-				worksheets.method_32 ().YaH9VX74N (loc1, locFirst1, locLast1); 
+				worksheets.method_32 ().AddEntry (loc1, locFirst1, locLast1); 
 			}
 		}
 
@@ -1342,7 +1342,7 @@ namespace SpreadsheetImport
 					shInd = i; 
 			}
 			for (int i = 0; i < worksheets.Count; i++)
-				worksheets.method_32().nJoW9lfLY((ushort)shInd, (ushort)i, (ushort)i); 
+				worksheets.method_32().FindOrAddEntry((ushort)shInd, (ushort)i, (ushort)i); 
 
 			worksheets.ExternalLinks.fxs (worksheets.method_39 ()); 
 			ReadSheets (rdr);

@@ -672,7 +672,7 @@ namespace WorkbookGlobalsExport
 		private void WriteExternSheet(RecordWriter2 writer, int linkIndex)
 		{
 			ExternSheetRecord externSheet = new ExternSheetRecord(this.sheets.method_23());
-			this.sheets.method_32().v3kZoDqdT(externSheet.Entries);
+			this.sheets.method_32().ExportTo(externSheet.Entries);
 			externSheet.WriteTo(writer);
 		}
 

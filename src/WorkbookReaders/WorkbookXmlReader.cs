@@ -498,7 +498,7 @@ namespace WorkbookReaders
             }
             // This runs once, after every sheet has been added, so it sees the complete
             // collection.
-            registry.Workbook.Worksheets.method_32().dZdN7yU7F(registry.Workbook.Worksheets.method_36());
+            registry.Workbook.Worksheets.method_32().GroupBySheet(registry.Workbook.Worksheets.method_36());
             reader.ReadEndElement();
         }
 

@@ -70,14 +70,14 @@ namespace Excel.Filters
                 if (!(obj is DateTimeGroupItem))
                 {
                     FilterItemRecords.FilterItemRecord itemRecord = new FilterItemRecords.FilterItemRecord();
-                    itemRecord.dZdN7yU7F(a, obj);
+                    itemRecord.WriteValue(a, obj);
                     childRecords[index5++] = itemRecord;
                 }
             }
             if (multipleFilterCollection.MatchBlank)
             {
                 FilterItemRecords.FilterItemRecord itemRecord = new FilterItemRecords.FilterItemRecord();
-                itemRecord.sbXuhuErV(a);
+                itemRecord.WriteBlanks(a);
                 childRecords[index5++] = itemRecord;
             }
             foreach (object obj in multipleFilterCollection)
@@ -85,7 +85,7 @@ namespace Excel.Filters
                 if (obj is DateTimeGroupItem)
                 {
                     FilterItemRecords.FilterItemRecord itemRecord = new FilterItemRecords.FilterItemRecord();
-                    itemRecord.v3kZoDqdT(a, (DateTimeGroupItem)obj);
+                    itemRecord.WriteDateGroup(a, (DateTimeGroupItem)obj);
                     childRecords[index5++] = itemRecord;
                 }
             }

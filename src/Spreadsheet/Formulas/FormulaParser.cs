@@ -1206,7 +1206,7 @@ namespace Spreadsheet.Formulas {
                     if(tokenData[0] != 0x23 && tokenData[0] != 0x43) {
                         ushort externIndex = System.BitConverter.ToUInt16(tokenData, 1);
                         int nameIndex = System.BitConverter.ToUInt16(tokenData, 3);
-                        int linkIndex = worksheets.method_32().xV6LThgfg(externIndex);
+                        int linkIndex = worksheets.method_32().GetEntrySheet(externIndex);
                         rlrns8fltodstKveeX0.CellCollection links = worksheets.method_39();
 
                         if(links != null && links.Count > 0) {

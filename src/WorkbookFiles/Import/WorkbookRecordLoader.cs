@@ -291,7 +291,7 @@ namespace WorkbookFiles.Import
 				int first = BitConverter.ToInt32(byteVal, 4 + i * 12);
 				int last = BitConverter.ToInt32(byteVal, 8 + i * 12);
 				int diff = BitConverter.ToInt32(byteVal ,12 + i * 12);
-				Sheets.method_32().YaH9VX74N((ushort)first,(ushort)last,(ushort)diff);
+				Sheets.method_32().AddEntry((ushort)first,(ushort)last,(ushort)diff);
 			}
 		}
 		internal void LoadWorkbookProperties(){
