@@ -12,12 +12,12 @@ namespace PivotQuerySettings
 		/// <summary>
 		/// The settings' flags.
 		/// </summary>
-		internal int xvcFlNUeU;
+		internal int Flags;
 
 		/// <summary>
 		/// The caption of the grand totals; null when the table keeps the default one.
 		/// </summary>
-		internal string hmYp1M1P6;
+		internal string GrandTotalCaption;
 
 		internal PivotQueryInfo(PivotTable table)
 		{
@@ -26,13 +26,13 @@ namespace PivotQuerySettings
 
 		internal string Name
 		{
-			get { return this.hmYp1M1P6; }
+			get { return this.GrandTotalCaption; }
 		}
 
 		/// <summary>
 		/// Sets the auto format of the table.
 		/// </summary>
-		internal void VQ78Bh96p(PivotTableAutoFormatType type)
+		internal void SetAutoFormat(PivotTableAutoFormatType type)
 		{
 			this.table.AutoFormatType = type;
 		}

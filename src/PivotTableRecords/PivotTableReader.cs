@@ -730,15 +730,15 @@ namespace PivotTableRecords
 
             PivotQuerySettings.PivotQueryInfo info = pivotTable.QueryInfo;
 
-            info.xvcFlNUeU = System.BitConverter.ToInt32(data, 8);
-            info.VQ78Bh96p(PivotEnumConversion.PivotEnumConverter.ToAutoFormatType(System.BitConverter.ToUInt16(data, 12)));
+            info.Flags = System.BitConverter.ToInt32(data, 8);
+            info.SetAutoFormat(PivotEnumConversion.PivotEnumConverter.ToAutoFormatType(System.BitConverter.ToUInt16(data, 12)));
 
             var nameLength = System.BitConverter.ToInt16(data, 14);
 
             if (nameLength > 0)
             {
                 int i_st = 16;
-                info.hmYp1M1P6 = this.ReadString(ref i_st, nameLength);
+                info.GrandTotalCaption = this.ReadString(ref i_st, nameLength);
             }
         }
 

@@ -283,7 +283,7 @@ namespace SheetHtmlExport
                         int columnsWidth = 0;
                         for (int column = span.gj6yyUVID; column <= sheetExporter.LastColumnIndex(); column++)
                         {
-                            columnsWidth += sheetExporter.ib1WfEDel(column);
+                            columnsWidth += sheetExporter.GetColumnWidth(column);
                             // The extra 3 pixels are a margin. Text 100 pixels wide over columns
                             // of 64 each needs 128 > 103, so its overflow ends at the second
                             // column.
@@ -564,7 +564,7 @@ namespace SheetHtmlExport
                     if (anchor.GetTopRow() > span.gj6yyUVID)
                     {
                         for (int column = span.gj6yyUVID; column < anchor.GetTopRow(); ++column)
-                            left += sheetExporter.ib1WfEDel(column);
+                            left += sheetExporter.GetColumnWidth(column);
                     }
                     if (anchor.GetLeftColumn() > this.GetRowIndex())
                     {

@@ -13,5 +13,5 @@ internal class RelationMap
     /// <summary>
     /// The workbook the relationships belong to.
     /// </summary>
-    internal Aspose.Cells.Workbook YAf8P3gRd => workbook;
+    internal Aspose.Cells.Workbook Workbook => workbook;
 }

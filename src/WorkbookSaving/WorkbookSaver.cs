@@ -308,7 +308,7 @@ namespace WorkbookSaving
 				worksheet.IsSelected = true;
 				for (int i = 0; i < sheetCount; i++)
 				{
-					options.FfMNBpVy3.YAf8P3gRd.oXmQ0gCXV();
+					options.FfMNBpVy3.Workbook.oXmQ0gCXV();
 					// The current position is written back into the sheet's placeholder, then
 					// writing resumes where it stopped.
 					long num = writer.GetPosition();

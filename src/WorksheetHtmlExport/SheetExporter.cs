@@ -913,8 +913,6 @@ namespace WorksheetHtmlExport
 			return num;
 		}
 
-		internal int ib1WfEDel(int column) => this.GetColumnWidth(column);
-
 		internal long GetTableWidth() => this.GetTotalWidth();
 
 		internal int GetColumnWidth(int column)

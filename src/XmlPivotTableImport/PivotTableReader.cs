@@ -339,7 +339,7 @@ namespace XmlPivotTableImport
                             // creates that object.
                             if (this.pivotTable.QueryInfo != null)
                             {
-                                this.pivotTable.QueryInfo.hmYp1M1P6 = xtr.Value;
+                                this.pivotTable.QueryInfo.GrandTotalCaption = xtr.Value;
                             }
                             break;
 

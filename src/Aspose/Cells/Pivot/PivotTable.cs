@@ -490,8 +490,8 @@ namespace Aspose.Cells.Pivot
 
 		public string GrandTotalName
 		{
-			get { return this.QueryInfo.hmYp1M1P6; }
-			set { this.QueryInfo.hmYp1M1P6 = value; }
+			get { return this.QueryInfo.GrandTotalCaption; }
+			set { this.QueryInfo.GrandTotalCaption = value; }
 		}
 
 		#endregion
