@@ -13,26 +13,26 @@ namespace PivotFieldRecordSettings
 		/// <summary>
 		/// The counts of format and selection records that follow the settings.
 		/// </summary>
-		internal short tLCAKEVTC;
-		internal short xvcFlNUeU;
+		internal short FormatRecordCount;
+		internal short SelectionRecordCount;
 
 		/// <summary>
 		/// The two flag words of the settings.
 		/// </summary>
-		internal ushort hmYp1M1P6;
-		internal ushort dY9YPOSIl;
+		internal ushort FlagWord;
+		internal ushort ExtraFlagWord;
 
 		/// <summary>
 		/// The page field, table and vacated-cell style names.
 		/// </summary>
-		internal string N4Bhw1Er7;
-		internal string kPt0PMl5J;
-		internal string jsDj6Rq5n;
+		internal string PageFieldStyleName;
+		internal string TableStyleName;
+		internal string VacatedStyleName;
 
 		/// <summary>
 		/// The raw records that follow the settings.
 		/// </summary>
-		internal ArrayList R7WqyAOlV;
+		internal ArrayList RawRecords;
 
 		internal PivotFieldSettings(PivotTable table)
 		{
@@ -46,22 +46,22 @@ namespace PivotFieldRecordSettings
 
 		internal short FormatCount
 		{
-			get { return this.tLCAKEVTC; }
+			get { return this.FormatRecordCount; }
 		}
 
 		internal short SelectionCount
 		{
-			get { return this.xvcFlNUeU; }
+			get { return this.SelectionRecordCount; }
 		}
 
 		internal ushort Flags
 		{
-			get { return this.hmYp1M1P6; }
+			get { return this.FlagWord; }
 		}
 
 		internal ushort ExtraFlags
 		{
-			get { return this.dY9YPOSIl; }
+			get { return this.ExtraFlagWord; }
 		}
 
 		/// <summary>
@@ -99,17 +99,17 @@ namespace PivotFieldRecordSettings
 
 		internal string PageFieldStyle
 		{
-			get { return this.N4Bhw1Er7; }
+			get { return this.PageFieldStyleName; }
 		}
 
 		internal string TableStyle
 		{
-			get { return this.kPt0PMl5J; }
+			get { return this.TableStyleName; }
 		}
 
 		internal string VacateStyle
 		{
-			get { return this.jsDj6Rq5n; }
+			get { return this.VacatedStyleName; }
 		}
 	}
 }

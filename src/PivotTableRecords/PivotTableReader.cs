@@ -1014,15 +1014,15 @@ namespace PivotTableRecords
 
             PivotFieldRecordSettings.PivotFieldSettings settings = pivotTable.FieldSettings;
 
-            settings.tLCAKEVTC = System.BitConverter.ToInt16(this.data, 0);
+            settings.FormatRecordCount = System.BitConverter.ToInt16(this.data, 0);
 
             var para1 = System.BitConverter.ToInt16(this.data, 2);
             var para2 = System.BitConverter.ToInt16(this.data, 4);
             var para3 = System.BitConverter.ToInt16(this.data, 6);
 
-            settings.xvcFlNUeU = System.BitConverter.ToInt16(this.data, 8);
-            settings.hmYp1M1P6 = System.BitConverter.ToUInt16(this.data, 14);
-            settings.dY9YPOSIl = System.BitConverter.ToUInt16(this.data, 16);
+            settings.SelectionRecordCount = System.BitConverter.ToInt16(this.data, 8);
+            settings.FlagWord = System.BitConverter.ToUInt16(this.data, 14);
+            settings.ExtraFlagWord = System.BitConverter.ToUInt16(this.data, 16);
 
             short addresssize = System.BitConverter.ToInt16(data, 18);
             short cmdsize = System.BitConverter.ToInt16(data, 20);
@@ -1047,23 +1047,23 @@ namespace PivotTableRecords
 
             if (addresssize != -1)
             {
-                settings.N4Bhw1Er7 = this.ReadString(ref pos1, addresssize);
+                settings.PageFieldStyleName = this.ReadString(ref pos1, addresssize);
             }
 
             if (cmdsize != -1)
             {
-                settings.kPt0PMl5J = this.ReadString(ref pos1, cmdsize);
+                settings.TableStyleName = this.ReadString(ref pos1, cmdsize);
             }
 
             if (unamesize != -1)
             {
-                settings.jsDj6Rq5n = this.ReadString(ref pos1, unamesize);
+                settings.VacatedStyleName = this.ReadString(ref pos1, unamesize);
             }
 
-            if (settings.tLCAKEVTC + settings.xvcFlNUeU != 0)
+            if (settings.FormatRecordCount + settings.SelectionRecordCount != 0)
             {
                 ArrayList list = new ArrayList();
-                settings.R7WqyAOlV = list;
+                settings.RawRecords = list;
 
                 while (true)
                 {
