@@ -18,7 +18,7 @@ namespace OutlineSettingsRecords
 		/// <summary>
 		/// The height of the column outline buttons' band, in twips.
 		/// </summary>
-		internal void eTONKwuqd(ushort size)
+		internal void SetColumnButtonHeight(ushort size)
 		{
 			Array.Copy(BitConverter.GetBytes(size), 0, bzz, 2, 2);
 		}
@@ -26,7 +26,7 @@ namespace OutlineSettingsRecords
 		/// <summary>
 		/// The number of column outline levels, counting the level of the ungrouped columns.
 		/// </summary>
-		internal void diEZUyIOd(byte levels)
+		internal void SetColumnLevels(byte levels)
 		{
 			bzz[6] = levels;
 		}
@@ -34,12 +34,12 @@ namespace OutlineSettingsRecords
 		/// <summary>
 		/// The width of the row outline buttons' band, in twips.
 		/// </summary>
-		internal void i2PuxPf0v(ushort size)
+		internal void SetRowButtonWidth(ushort size)
 		{
 			Array.Copy(BitConverter.GetBytes(size), 0, bzz, 0, 2);
 		}
 
-		internal void pCbTgZQpt(byte levels)
+		internal void SetRowLevels(byte levels)
 		{
 			bzz[4] = levels;
 		}

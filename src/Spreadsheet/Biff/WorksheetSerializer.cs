@@ -123,13 +123,13 @@ namespace Spreadsheet.Biff
                 OutlineSettingsRecords.OutlineSettingsRecord outline = new OutlineSettingsRecords.OutlineSettingsRecord();
                 if (sheetCells.method_27() > 0)
                 {
-                    outline.eTONKwuqd((ushort)(17 + (sheetCells.method_27() * 12)));
-                    outline.diEZUyIOd((byte)(sheetCells.method_27() + 1));
+                    outline.SetColumnButtonHeight((ushort)(17 + (sheetCells.method_27() * 12)));
+                    outline.SetColumnLevels((byte)(sheetCells.method_27() + 1));
                 }
                 if (sheetCells.method_29() > 0)
                 {
-                    outline.i2PuxPf0v((ushort)(17 + (sheetCells.method_29() * 12)));
-                    outline.pCbTgZQpt((byte)(sheetCells.method_29() + 1));
+                    outline.SetRowButtonWidth((ushort)(17 + (sheetCells.method_29() * 12)));
+                    outline.SetRowLevels((byte)(sheetCells.method_29() + 1));
                 }
 
                 outline.Write(writer);
