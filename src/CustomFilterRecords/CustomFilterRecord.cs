@@ -77,7 +77,7 @@ namespace CustomFilterRecords
 		/// <summary>
 		/// True for a top-N filter.
 		/// </summary>
-		internal bool method_5()
+		internal bool IsTopFilter()
 		{
 			return (Fi973KKdM & 16) != 0;
 		}
@@ -86,10 +86,10 @@ namespace CustomFilterRecords
 		/// The filter column that the record describes: a top-N filter, or the custom filter of
 		/// its conditions.
 		/// </summary>
-		internal FilterColumn wHdZDarrJ(FilterColumnCollection columns)
+		internal FilterColumn ToFilterColumn(FilterColumnCollection columns)
 		{
 			FilterColumn column = new FilterColumn(columns, eht);
-			if (method_5())
+			if (IsTopFilter())
 			{
 				column.FilterType = FilterType.Top10;
 				Top10Filter top10 = new Top10Filter((Fi973KKdM & 32) != 0, (Fi973KKdM & 64) != 0, (Fi973KKdM >> 7) & 0x1FF);

@@ -78,7 +78,7 @@ namespace FilterRecords
             int secondCode = -1;
             string firstText = null;
             string secondText = null;
-            if (!filter.method_5())
+            if (!filter.IsTopFilter())
             {
                 if (filter.HI99OwnSa != FilterOperatorType.None && filter.VuhPpv3is != null && filter.VuhPpv3is is string)
                 {
@@ -161,7 +161,7 @@ namespace FilterRecords
             bzz = new byte[GetRecordLength()];
             bzz[0] = (byte)filter.eht;
             Array.Copy(BitConverter.GetBytes(filter.Fi973KKdM), 0, bzz, 2, 2);
-            if (filter.method_5() && filter.VuhPpv3is == null) return;
+            if (filter.IsTopFilter() && filter.VuhPpv3is == null) return;
             if (filter.VuhPpv3is == null)
             {
                 bzz[2] = 4;

@@ -245,7 +245,7 @@ namespace Spreadsheet.Import
 			}
 			finally
 			{
-				FilterColumn fc = filter.wHdZDarrJ(autoFilter.method_5());
+				FilterColumn fc = filter.ToFilterColumn(autoFilter.method_5());
 				autoFilter.method_5().dxHNOSgKe(fc);
 				autoFilter.bhx = false;
 			}
