@@ -271,8 +271,8 @@ internal partial struct AxisLabelRenderer
 						bool sourceLinked = false;
 						// Points shorter than the category list fall back to an empty format and
 						// an unlinked source.
-						format = i < points.Count ? ((DataPoint)points[i]).imethod_3() : "";
-						sourceLinked = i < points.Count ? ((DataPoint)points[i]).imethod_1() : false;
+						format = i < points.Count ? ((DataPoint)points[i]).GetName() : "";
+						sourceLinked = i < points.Count ? ((DataPoint)points[i]).IsEnabled() : false;
 						text = LabelFormatter.ctr(axis.GetChart().vmethod_2(), axis.Labels[i], format, sourceLinked);
 						color = LabelFormatter.cts(axis.Labels[i], format, color);
 					}
@@ -363,7 +363,7 @@ internal partial struct AxisLabelRenderer
 				IList firstLevel = levels[0];
 				// Requires levels[0] to hold at least one point. It is read without a count check.
 				DataPoint firstPoint = (DataPoint)firstLevel[0];
-				string text = LabelFormatter.ctr(axis.GetChart().vmethod_2(), firstPoint.imethod_0(), firstPoint.imethod_3(), firstPoint.imethod_1());
+				string text = LabelFormatter.ctr(axis.GetChart().vmethod_2(), firstPoint.GetValue(), firstPoint.GetName(), firstPoint.IsEnabled());
 				// Only the first point's text is measured, unrotated, to size the band. Its height
 				// adjusts the label top when labels sit at the axis crossing.
 				RenderContext measureContext = axis.GetChart().imethod_0();
@@ -691,10 +691,10 @@ internal partial struct AxisLabelRenderer
 							while (enumerator.MoveNext())
 							{
 								DataPoint point = (DataPoint)enumerator.Current;
-								if (AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == Convert.ToInt32(axis.Labels[index]))
+								if (AxisLayout.ToAxisIndex(point.GetValue(), model.vmethod_0()) == Convert.ToInt32(axis.Labels[index]))
 								{
-									format = point.imethod_3();
-									sourceLinked = point.imethod_1();
+									format = point.GetName();
+									sourceLinked = point.IsEnabled();
 									text = LabelFormatter.ctr(axis.GetChart().vmethod_2(), (object)(axis.Labels[index]), format, sourceLinked);
 									color = LabelFormatter.cts(axis.Labels[index], format, color);
 									break;
@@ -1048,7 +1048,7 @@ internal partial struct AxisLabelRenderer
 			for (int index = 0; index < items.Count; index++)
 			{
 				DataPoint item = (DataPoint)items[index];
-				string text = LabelFormatter.Format(null, item.imethod_0(), item.imethod_3(), item.imethod_1());
+				string text = LabelFormatter.Format(null, item.GetValue(), item.GetName(), item.IsEnabled());
 				Size size = TextMeasurer.MeasureRotatedText(context, text, rotation, style.Font, cellSize, TextAlignment.Center, TextAlignment.Center);
 				if (size.Width > maxWidth)
 					maxWidth = size.Width;
@@ -1079,11 +1079,11 @@ internal partial struct AxisLabelRenderer
 				for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
 				{
 					DataPoint item = (DataPoint)items[itemIndex];
-					string text = LabelFormatter.Format(chart.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
+					string text = LabelFormatter.Format(chart.vmethod_2(), item.GetValue(), item.GetName(), item.IsEnabled());
 					float spanWidth = (float)(CountCategorySpan(item) * columnWidth);
 					float textLeft = axis.IsPlotOrderReversed ? position - spanWidth / 2f - itemSize.Width / 2f : position + spanWidth / 2f - itemSize.Width / 2f;
 					float textTop = downward ? levelY : levelY - itemSize.Height;
-					Color color = LabelFormatter.GetColor(item.imethod_0(), item.imethod_3(), style.FontColor);
+					Color color = LabelFormatter.GetColor(item.GetValue(), item.GetName(), style.FontColor);
 					DrawLabel(context, Rectangle.Round(new RectangleF(textLeft, textTop, itemSize.Width, itemSize.Height)), text, rotation, style.Font, color, TextAlignment.Center, alignment);
 					axis.GetLineFormat().T9psCURnb(position, baseline, position, levelY);
 					position += axis.IsPlotOrderReversed ? -spanWidth : spanWidth;

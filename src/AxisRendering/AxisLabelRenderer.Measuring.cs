@@ -366,10 +366,10 @@ namespace AxisRendering
 										text = FormatAxisValue(axis, values[labelIndex]);
 										foreach (Trees.DataPoint point in points)
 										{
-											if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
+											if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
 											{
-												numberFormat = point.imethod_3();
-												formatLinked = point.imethod_1();
+												numberFormat = point.GetName();
+												formatLinked = point.IsEnabled();
 												text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 												break;
 											}
@@ -382,8 +382,8 @@ namespace AxisRendering
 								}
 								else if (useSourceFormat)
 								{
-									numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_3() : "");
-									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
+									numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).GetName() : "");
+									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 									if (series.method_22() == ChartEnums.ChartType2.Scatter || series.method_22() == ChartEnums.ChartType2.Bubble)
 									{
 										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
@@ -669,10 +669,10 @@ namespace AxisRendering
 									text = FormatAxisValue(axis, values[labelIndex]);
 									foreach (Trees.DataPoint point in points)
 									{
-										if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
+										if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
 										{
-											numberFormat = point.imethod_3();
-											formatLinked = point.imethod_1();
+											numberFormat = point.GetName();
+											formatLinked = point.IsEnabled();
 											text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 											break;
 										}
@@ -685,8 +685,8 @@ namespace AxisRendering
 							}
 							else if (useSourceFormat)
 							{
-								numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_3() : "");
-								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
+								numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).GetName() : "");
+								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 								if (series.method_38())
 								{
 									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
@@ -822,10 +822,10 @@ namespace AxisRendering
 									text = FormatAxisValue(axis, values[labelIndex]);
 									foreach (Trees.DataPoint point in points)
 									{
-										if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
+										if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
 										{
-											numberFormat = point.imethod_3();
-											formatLinked = point.imethod_1();
+											numberFormat = point.GetName();
+											formatLinked = point.IsEnabled();
 											text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 											break;
 										}
@@ -838,8 +838,8 @@ namespace AxisRendering
 							}
 							else if (useSourceFormat)
 							{
-								numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_3() : "");
-								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
+								numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).GetName() : "");
+								formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 								if (series.method_22() == ChartEnums.ChartType2.Scatter || series.method_22() == ChartEnums.ChartType2.Bubble)
 								{
 									text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
@@ -1008,10 +1008,10 @@ namespace AxisRendering
 								text = FormatAxisValue(axis, values[labelIndex]);
 								foreach (Trees.DataPoint point in points)
 								{
-									if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
+									if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
 									{
-										numberFormat = point.imethod_3();
-										formatLinked = point.imethod_1();
+										numberFormat = point.GetName();
+										formatLinked = point.IsEnabled();
 										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 										break;
 									}
@@ -1024,8 +1024,8 @@ namespace AxisRendering
 						}
 						else if (useSourceFormat)
 						{
-							numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_3() : "");
-							formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
+							numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).GetName() : "");
+							formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 							if (series.method_38())
 							{
 								text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);
@@ -1146,10 +1146,10 @@ namespace AxisRendering
 										text = FormatAxisValue(axis, values[labelIndex]);
 										foreach (Trees.DataPoint point in points)
 										{
-											if (ChartLayout.AxisLayout.ToAxisIndex(point.imethod_0(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
+											if (ChartLayout.AxisLayout.ToAxisIndex(point.GetValue(), model.vmethod_0()) == System.Convert.ToInt32(values[labelIndex]))
 											{
-												numberFormat = point.imethod_3();
-												formatLinked = point.imethod_1();
+												numberFormat = point.GetName();
+												formatLinked = point.IsEnabled();
 												text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), values[labelIndex], numberFormat, formatLinked);
 												break;
 											}
@@ -1162,8 +1162,8 @@ namespace AxisRendering
 								}
 								else if (useSourceFormat)
 								{
-									numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_3() : "");
-									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).imethod_1() : false);
+									numberFormat = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).GetName() : "");
+									formatLinked = ((labelIndex < points.Count) ? ((Trees.DataPoint)points[labelIndex]).IsEnabled() : false);
 									if (series.method_38())
 									{
 										text = ChartLabelFormatting.LabelFormatter.ctr(axis.GetChart().vmethod_2(), System.Convert.ToDouble(values[labelIndex]) * System.Math.Pow(10.0, (double)((int)axis.GetTitle().vmethod_0())), seriesFormat, seriesFormatLinked);

@@ -509,7 +509,7 @@ namespace ChartAreaLayout
 			ArrayList notNaNscales = new ArrayList();
 			for(int i = 0 ;i<scales.Count ;i++)
 			{
-				int scaleType = ToTickIndex(((IAxisValue)scales[i]).imethod_0(),isMinor);
+				int scaleType = ToTickIndex(((IAxisValue)scales[i]).GetValue(),isMinor);
 				notNaNscales.Add (scaleType);
 			}
 			return notNaNscales;

@@ -313,15 +313,15 @@ namespace ChartAreaLayout
                         // When the categories include text, date-formatted items are rendered as
                         // strings. This keeps every label on the axis a string rather than a mix
                         // of numbers and text.
-                        if (item.imethod_5() && hasStrings)
+                        if (item.IsVisible() && hasStrings)
                         {
-                            DateTime date = Utilities.MathHelper.rGUjtJYYI(Convert.ToDouble(item.imethod_0()), area.vmethod_0());
-                            string text = Localization.ResourceLookup.LookupString(area.vmethod_2(), date, item.imethod_3());
+                            DateTime date = Utilities.MathHelper.rGUjtJYYI(Convert.ToDouble(item.GetValue()), area.vmethod_0());
+                            string text = Localization.ResourceLookup.LookupString(area.vmethod_2(), date, item.GetName());
                             labels.Add(text);
                         }
                         else
                         {
-                            labels.Add(item.imethod_0());
+                            labels.Add(item.GetValue());
                         }
                     }
                     for (int seriesIndex = 0; seriesIndex < otherSeries.Count; seriesIndex++)
@@ -397,11 +397,11 @@ namespace ChartAreaLayout
             for (int index = 0; index < items.Count; index++)
             {
                 Trees.DataPoint item = (Trees.DataPoint)items[index];
-                if (item.imethod_0() == null)
+                if (item.GetValue() == null)
                 {
                     return true;
                 }
-                if (Type.GetTypeCode(item.imethod_0().GetType()) == TypeCode.String)
+                if (Type.GetTypeCode(item.GetValue().GetType()) == TypeCode.String)
                 {
                     return true;
                 }
@@ -513,7 +513,7 @@ namespace ChartAreaLayout
         /// <summary>
         /// Requires the first item to carry a date format or the axis to already be DateTime. After
         /// that, every non-skipped item must be a Boolean, Int32, Double or DateTime value. Skipped
-        /// items are ones flagged by imethod_7 or equal to the marker string. If every item is
+        /// items are ones flagged by IsLocked or equal to the marker string. If every item is
         /// skipped, the result is false.
         /// </summary>
         private static bool HasDateCategories(ArrayList items, AxisKind.AxisCategoryType categoryType)
@@ -527,7 +527,7 @@ namespace ChartAreaLayout
                 return false;
             }
             Trees.DataPoint first = (Trees.DataPoint)items[0];
-            if ((!first.imethod_5() || !IsDateText(first.imethod_3())) && (categoryType != AxisKind.AxisCategoryType.DateTime))
+            if ((!first.IsVisible() || !IsDateText(first.GetName())) && (categoryType != AxisKind.AxisCategoryType.DateTime))
             {
                 return false;
             }
@@ -536,20 +536,20 @@ namespace ChartAreaLayout
             for (int index = 0; index < items.Count; index++)
             {
                 Trees.DataPoint item = (Trees.DataPoint)items[index];
-                if (item.imethod_7() || ((item.imethod_0() != null) && item.imethod_0().ToString().Equals(Resources2.FeatureFlags.IUuZohKNx(253858))))
+                if (item.IsLocked() || ((item.GetValue() != null) && item.GetValue().ToString().Equals(Resources2.FeatureFlags.IUuZohKNx(253858))))
                 {
                     continue;
                 }
                 allBlank = false;
                 // The right side compares with a string argument. A boxed value that is not a
                 // string never equals it, so it cannot match here.
-                if ((item.imethod_0() == null) || item.imethod_0().Equals(""))
+                if ((item.GetValue() == null) || item.GetValue().Equals(""))
                 {
                     allValid = false;
                     break;
                 }
                 bool isValueType = false;
-                switch (Type.GetTypeCode(item.imethod_0().GetType()))
+                switch (Type.GetTypeCode(item.GetValue().GetType()))
                 {
                     case TypeCode.Boolean:
                     case TypeCode.Int32:
@@ -619,7 +619,7 @@ namespace ChartAreaLayout
                     for (int index = 0; index < items.Count; index++)
                     {
                         Options.IAxisValue value = (Options.IAxisValue)items[index];
-                        if ((value.imethod_0() != null) && value.imethod_0().ToString().Equals(Resources2.FeatureFlags.IUuZohKNx(253870)))
+                        if ((value.GetValue() != null) && value.GetValue().ToString().Equals(Resources2.FeatureFlags.IUuZohKNx(253870)))
                         {
                             // Marker items are removed in place. The index is stepped back so that
                             // the next item is not skipped.
@@ -628,12 +628,12 @@ namespace ChartAreaLayout
                         }
                         else
                         {
-                            int tick = ToTickIndex(value.imethod_0(), axis.GetChart().vmethod_0());
+                            int tick = ToTickIndex(value.GetValue(), axis.GetChart().vmethod_0());
                             if (tick >= 0)
                             {
                                 values.Add(tick);
                             }
-                            else if (!value.imethod_7())
+                            else if (!value.IsLocked())
                             {
                                 useIndex = true;
                                 values.Clear();
@@ -661,8 +661,8 @@ namespace ChartAreaLayout
                     for (int number = 1; number <= pointCount; number++)
                     {
                         Trees.DataPoint item = new Trees.DataPoint(null, number);
-                        item.imethod_2(false);
-                        item.imethod_4(format);
+                        item.SetEnabled(false);
+                        item.SetName(format);
                         items.Add(item);
                         values.Add(number);
                     }
@@ -678,7 +678,7 @@ namespace ChartAreaLayout
                         if (point != null)
                         {
                             Trees.DataPoint category = (Trees.DataPoint)items[pointIndex];
-                            int tick = ToTickIndex(category.imethod_0(), axis.GetChart().vmethod_0());
+                            int tick = ToTickIndex(category.GetValue(), axis.GetChart().vmethod_0());
                             point.XValue = tick;
                         }
                     }

@@ -194,8 +194,8 @@ namespace ChartLabelLayout
 			// of the label format.
 			if (linkedSource)
 			{
-				string categoryFormat = !(index >= 0 && index < categories.Count) ? "" : ((CategoryItem)categories[index]).imethod_3();
-				bool categoryLinked = index >= 0 && index < categories.Count && ((CategoryItem)categories[index]).imethod_1();
+				string categoryFormat = !(index >= 0 && index < categories.Count) ? "" : ((CategoryItem)categories[index]).GetName();
+				bool categoryLinked = index >= 0 && index < categories.Count && ((CategoryItem)categories[index]).IsEnabled();
 				categoryText = !(index >= 0 && index < axis.Values.Count) ? "" : LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.Values[index], categoryFormat, categoryLinked);
 			}
 			string valueText = LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, valueFormat, linked);

@@ -53,7 +53,7 @@ namespace ChartLayout
 				// The decision rests on the first point's format alone; with an empty point list
 				// the axis is never promoted.
 				DataPoint first = (DataPoint) points[ 0 ] ;
-				if (( first.imethod_5() && LooksLikeDateFormat(first.imethod_3()) ))
+				if (( first.IsVisible() && LooksLikeDateFormat(first.GetName()) ))
 				{
 					bool allValid = true ;
 					// The loop starts at 1 because the first point was already checked through its
@@ -61,14 +61,14 @@ namespace ChartLayout
 					for (int index = 1 ; index < points.Count ;index ++ )
 					{
 						DataPoint point = (DataPoint) points[ index ] ;
-						// Points for which imethod_7 is true are passed over, so a gap in the data
+						// Points for which IsLocked is true are passed over, so a gap in the data
 						// does not block promotion.
-						if (( !point.imethod_7() ))
+						if (( !point.IsLocked() ))
 						{
 							bool empty = false ;
-							if (( point.imethod_0() == null ))
+							if (( point.GetValue() == null ))
 							empty = true ;
-							else if (( point.imethod_0() . Equals ("") ))
+							else if (( point.GetValue() . Equals ("") ))
 							empty = true ;
 							// A null or empty-string value is enough to reject the whole axis.
 							if (( empty ))
@@ -79,7 +79,7 @@ namespace ChartLayout
 							bool supported = false ;
 							// Strings and all other types are rejected even when they might parse
 							// as dates.
-							switch ( (Type.GetTypeCode(  point.imethod_0().GetType())) )
+							switch ( (Type.GetTypeCode(  point.GetValue().GetType())) )
 							{
 							case TypeCode.Boolean:
 							case TypeCode.Int32:
@@ -131,19 +131,19 @@ namespace ChartLayout
 			if (( points.Count > 0 ))
 			{
 				DataPoint first = (DataPoint) points[ 0 ] ;
-				if (( first.imethod_5() && LooksLikeDateFormat(first.imethod_3()) ))
+				if (( first.IsVisible() && LooksLikeDateFormat(first.GetName()) ))
 				{
 					bool allValid = true ;
 					bool noValues = true ;
 					for (int index = 1 ; index < points.Count ;index ++ )
 					{
 						DataPoint point = (DataPoint) points[ index ] ;
-						if (( !point.imethod_7() ))
+						if (( !point.IsLocked() ))
 						{
 							bool empty = false ;
-							if (( point.imethod_0() == null ))
+							if (( point.GetValue() == null ))
 							empty = true ;
-							else if (( point.imethod_0() . Equals ("") ))
+							else if (( point.GetValue() . Equals ("") ))
 							empty = true ;
 							// noValues is cleared before the empty test, so a single checked point
 							// counts even when it then causes rejection.
@@ -153,7 +153,7 @@ namespace ChartLayout
 								break ;
 							}
 							bool supported = false ;
-							switch ( (Type.GetTypeCode(  point.imethod_0().GetType())) )
+							switch ( (Type.GetTypeCode(  point.GetValue().GetType())) )
 							{
 							case TypeCode.Boolean:
 							case TypeCode.Int32:
@@ -248,7 +248,7 @@ namespace ChartLayout
 					for (int snapshotIndex = 0 ; snapshotIndex < snapshot.Count ;snapshotIndex ++ )
 					{
 						DataPoint point = (DataPoint) snapshot[ snapshotIndex ] ;
-						int position = ToAxisIndex(point.imethod_0(),axis.GetChart().vmethod_0()) ;
+						int position = ToAxisIndex(point.GetValue(),axis.GetChart().vmethod_0()) ;
 						// ToAxisIndex returns -10000 for values it cannot convert, so any negative
 						// result counts as unconvertible.
 						if (( position >= 0 ))
@@ -260,7 +260,7 @@ namespace ChartLayout
 							// An unconvertible value on a point that is not skipped drops the
 							// whole date mapping and switches to the 1..maxPoints sequence. An
 							// unconvertible skipped point is simply left out of the indexes.
-							if (( !point.imethod_7() ))
+							if (( !point.IsLocked() ))
 							{
 								useSequence = true ;
 								indexes.Clear () ;
@@ -285,8 +285,8 @@ namespace ChartLayout
 					for (int sequence = 1 ; sequence <= maxPoints ;sequence ++ )
 					{
 						DataPoint generated = new DataPoint(null,sequence);
-						generated.imethod_2(false);
-						generated.imethod_4(label);
+						generated.SetEnabled(false);
+						generated.SetName(label);
 						categories.Add(generated);
 						indexes.Add(sequence);
 					}
@@ -302,7 +302,7 @@ namespace ChartLayout
 							DataPoint category = (DataPoint) categories[ pointIndex ] ;
 							// The position is recomputed from the category, so a skipped category
 							// that could not be converted gives -10000 as its series X value.
-							int position = ToAxisIndex(category.imethod_0(),axis.GetChart().vmethod_0()) ;
+							int position = ToAxisIndex(category.GetValue(),axis.GetChart().vmethod_0()) ;
 							seriesPoint.XValue = position;
 						}
 					}

@@ -567,9 +567,9 @@ namespace ChartRendering
 			string text = FormatCategoryValue(area, value, date1904);
 			// Walks up the parent chain and prefixes each level with a comma. Example: child "Q1"
 			// under parent "2020" gives "2020,Q1".
-			while(value.imethod_10() != null)
+			while(value.GetParent() != null)
 			{
-				value = value.imethod_10();
+				value = value.GetParent();
 				text = FormatCategoryValue(area, value, date1904) + "," + text;
 			}
 			return text;
@@ -577,18 +577,18 @@ namespace ChartRendering
 
 		private static string FormatCategoryValue(ChartArea area, IAxisValue value, bool date1904)
 		{
-			string format = value.imethod_3();
+			string format = value.GetName();
 			// Date-typed values are stored as serial numbers and converted using the 1904 or 1900
 			// date system before formatting.
-			if(value.imethod_5())
+			if(value.IsVisible())
 			{
-				double number = Convert.ToDouble(value.imethod_0());
+				double number = Convert.ToDouble(value.GetValue());
 				DateTime date = MathHelper.rGUjtJYYI( number, date1904);
 				return ResourceLookup.LookupString(area.vmethod_2(), date, format);
 			}
 			else
 			{
-				return ResourceLookup.LookupString(area.vmethod_2(), value.imethod_0(), format);
+				return ResourceLookup.LookupString(area.vmethod_2(), value.GetValue(), format);
 			}
 		}
 

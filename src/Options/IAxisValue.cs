@@ -32,28 +32,5 @@ namespace Options
 		/// The root of the tree has no parent to return.
 		/// </summary>
 		IAxisValue GetParent();
-
-		// The same members under the names of the copies that number them.
-		object imethod_0();
-
-		bool imethod_1();
-
-		void imethod_2(bool p0);
-
-		string imethod_3();
-
-		void imethod_4(string p0);
-
-		bool imethod_5();
-
-		void imethod_6(bool p0);
-
-		bool imethod_7();
-
-		void imethod_8(bool p0);
-
-		DataPointList imethod_9();
-
-		IAxisValue imethod_10();
 	}
 }

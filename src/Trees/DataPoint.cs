@@ -74,22 +74,9 @@ namespace Trees
             visible = value;
         }
 
-        // The copies number the members in the order of Options.IAxisValue. Their callers show
-        // what the slots hold: the name is the number format of the value, enabled tells that the
-        // format is linked to the source, visible that the value is a number (a date), locked
-        // that it is empty.
-        public object imethod_0() { return value; }
-        public bool imethod_1() { return enabled; }
-        public void imethod_2(bool p0) { enabled = p0; }
-        public string imethod_3() { return name; }
-        public void imethod_4(string p0) { name = p0; }
-        public bool imethod_5() { return visible; }
-        public void imethod_6(bool p0) { visible = p0; }
-        public bool imethod_7() { return locked; }
-        public void imethod_8(bool p0) { locked = p0; }
-        public DataPointLabelLists.DataPointList imethod_9() { return labels; }
-        public Options.IAxisValue imethod_10() { return parent; }
-
+        // The callers of Options.IAxisValue show what its slots hold: the name is the number
+        // format of the value, enabled tells that the format is linked to the source, visible
+        // that the value is a number (a date), locked that it is empty.
         internal object GetCategoryValue() { return value; }
         internal object GetXValue() { return value; }
         internal string GetNumberFormat() { return name; }

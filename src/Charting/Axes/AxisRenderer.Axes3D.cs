@@ -433,8 +433,8 @@ namespace Charting.Axes
                         bool linked = false;
                         if (num10 < arrayList.Count)
                         {
-                            text3 = ((CategoryItem)arrayList[num10]).imethod_3();
-                            linked = ((CategoryItem)arrayList[num10]).imethod_1();
+                            text3 = ((CategoryItem)arrayList[num10]).GetName();
+                            linked = ((CategoryItem)arrayList[num10]).IsEnabled();
                         }
                         else
                         {
@@ -599,7 +599,7 @@ namespace Charting.Axes
             {
                 IList list = array2[0];
                 CategoryItem categoryItem = (CategoryItem)list[0];
-                string text3 = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), categoryItem.imethod_0(), categoryItem.imethod_3(), categoryItem.imethod_1());
+                string text3 = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), categoryItem.GetValue(), categoryItem.GetName(), categoryItem.IsEnabled());
                 TextMeasurer.MeasureText(b.GetChart().imethod_0(), text3, 0, labelStyle.Font, new SizeF((float)e.Width, (float)e.Height), TextAlignment.Center, TextAlignment.Center);
                 float num12;
                 if (!b.IsPlotOrderReversed)

@@ -307,8 +307,8 @@ namespace Charting.Axes
                             sourceLinked = false;
                             // Each category uses its own linked format when it has one. Past the
                             // end of the list it falls back to an empty format, not linked.
-                            numberFormat = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_3() : "";
-                            sourceLinked = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_1() : false;
+                            numberFormat = index < categories.Count ? ((Trees.DataPoint)categories[index]).GetName() : "";
+                            sourceLinked = index < categories.Count ? ((Trees.DataPoint)categories[index]).IsEnabled() : false;
                             labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.Values[index], numberFormat, sourceLinked);
                             labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.Values[index], numberFormat, labelColor);
                         }
@@ -333,7 +333,7 @@ namespace Charting.Axes
                     System.Collections.IList firstLevel = categoryLevels[levelIndex];
                     // The first level is assumed to hold at least one item.
                     Trees.DataPoint firstItem = (Trees.DataPoint)firstLevel[0];
-                    string firstText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstItem.imethod_0(), firstItem.imethod_3(), firstItem.imethod_1());
+                    string firstText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstItem.GetValue(), firstItem.GetName(), firstItem.IsEnabled());
                     // The result of this measurement is not used here.
                     TextMeasurement.TextMeasurer.MeasureText(axis.GetChart().imethod_0(),
                         firstText, 0, labelStyle.Font,
@@ -451,8 +451,8 @@ namespace Charting.Axes
                         {
                             numberFormat = "";
                             sourceLinked = false;
-                            numberFormat = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_3() : "";
-                            sourceLinked = index < categories.Count ? ((Trees.DataPoint)categories[index]).imethod_1() : false;
+                            numberFormat = index < categories.Count ? ((Trees.DataPoint)categories[index]).GetName() : "";
+                            sourceLinked = index < categories.Count ? ((Trees.DataPoint)categories[index]).IsEnabled() : false;
                             labelText = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), axis.Values[index], numberFormat, sourceLinked);
                             labelColor = ChartLabelFormatting.LabelFormatter.ddc(axis.Values[index], numberFormat, labelColor);
                         }

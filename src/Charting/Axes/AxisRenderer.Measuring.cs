@@ -378,8 +378,8 @@ namespace Charting.Axes
                             label = "";
                             if (useSourceFormat)
                             {
-                                itemFormat = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).imethod_3() : "");
-                                itemLinked = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).imethod_1() : false);
+                                itemFormat = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).GetName() : "");
+                                itemLinked = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).IsEnabled() : false);
                                 if (series.method_22() != ChartType2.Scatter && series.method_22() != ChartType2.Bubble)
                                 {
                                     label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), values[index], itemFormat, itemLinked);
@@ -716,8 +716,8 @@ namespace Charting.Axes
                             label = "";
                             if (useSourceFormat)
                             {
-                                itemFormat = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).imethod_3() : "");
-                                itemLinked = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).imethod_1() : false);
+                                itemFormat = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).GetName() : "");
+                                itemLinked = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).IsEnabled() : false);
                                 if (series.method_36())
                                 {
                                     label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), Convert.ToDouble(values[index]) * Math.Pow(10.0, (double)axis.GetDisplayUnitLabel().GetUnitExponent()), numberFormat, linkedToSource);
@@ -925,8 +925,8 @@ namespace Charting.Axes
                     string label = string.Empty;
                     if (useSourceFormat)
                     {
-                        itemFormat = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).imethod_3() : "");
-                        itemLinked = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).imethod_1() : false);
+                        itemFormat = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).GetName() : "");
+                        itemLinked = ((index < categoryItems.Count) ? ((CategoryItem)categoryItems[index]).IsEnabled() : false);
                         if (series.method_22() != ChartType2.Scatter && series.method_22() != ChartType2.Bubble)
                         {
                             label = LabelFormatter.EkUTeF2tJ(chartArea.vmethod_2(), values[index], itemFormat, itemLinked);

@@ -943,14 +943,14 @@ namespace Charting.DataLabels
 		{
 			// Date categories are first converted to a DateTime, using dateMode as the chart's
 			// date system, and then formatted with the category's own format string.
-			string format = category.imethod_3();
-			if (category.imethod_5())
+			string format = category.GetName();
+			if (category.IsVisible())
 			{
-				double value = Convert.ToDouble(category.imethod_0());
+				double value = Convert.ToDouble(category.GetValue());
 				DateTime date = fd.AxisMath.WZKj0Af7I(value, dateMode);
 				return Localization.ResourceLookup.LookupString(model.vmethod_2(), date, format);
 			}
-			return Localization.ResourceLookup.LookupString(model.vmethod_2(), category.imethod_0(), format);
+			return Localization.ResourceLookup.LookupString(model.vmethod_2(), category.GetValue(), format);
 		}
 
 		internal static SizeF MeasureHorizontalLabels(RenderTargets.RenderContext context, ChartEntryHolders.AxisItemsHost host, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series)

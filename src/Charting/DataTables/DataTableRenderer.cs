@@ -109,7 +109,7 @@ namespace Charting.DataTables
 					    category = (Trees.DataPoint)categories[categoryIndex];
 					    if (!useFormatter)
 					    {
-						    label = Charting.Axes.AxisRenderer.FormatAxisValue(axis, category.imethod_0());
+						    label = Charting.Axes.AxisRenderer.FormatAxisValue(axis, category.GetValue());
 					    }
 					    else
 					    {
@@ -117,9 +117,9 @@ namespace Charting.DataTables
 						    isLinked = false;
 						    // Inside this branch categoryIndex is already below the category
 						    // count, so these guards always pick the category's own values.
-						    formatCode = ((categoryIndex >= categories.Count) ? "" : category.imethod_3());
-						    isLinked = ((categoryIndex < categories.Count) ? category.imethod_1() : false);
-						    label = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.imethod_0(), formatCode, isLinked);
+						    formatCode = ((categoryIndex >= categories.Count) ? "" : category.GetName());
+						    isLinked = ((categoryIndex < categories.Count) ? category.IsEnabled() : false);
+						    label = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.GetValue(), formatCode, isLinked);
 					    }
 				    }
 				    // The label cell starts labelOffset below the top and loses the same amount of
@@ -136,7 +136,7 @@ namespace Charting.DataTables
 				    float levelOffset = (float)labelOffset;
 				    System.Collections.IList firstLevel = categoryLevels[0];
 				    Trees.DataPoint firstCategory = (Trees.DataPoint)firstLevel[0];
-				    string firstLabel = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstCategory.imethod_0(), firstCategory.imethod_3(), firstCategory.imethod_1());
+				    string firstLabel = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), firstCategory.GetValue(), firstCategory.GetName(), firstCategory.IsEnabled());
 				    TextMeasurement.TextMeasurer.clOuVUoK8(levelAxis.GetChart().imethod_0(), firstLabel, 0, font, new System.Drawing.Size(width, table.method_3()), TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 				    float baseline = (float)top;
 				    bool downward = false;
@@ -244,7 +244,7 @@ namespace Charting.DataTables
 				    for (int itemIndex = 0; itemIndex < items.Count; itemIndex++)
 				    {
 					    Trees.DataPoint item = (Trees.DataPoint)items[itemIndex];
-					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
+					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.GetValue(), item.GetName(), item.IsEnabled());
 					    int span = Charting.Axes.AxisRenderer.CountCategorySpan(item);
 					    float spanWidth = (float)((double)span * columnWidth);
 					    float textLeft;
@@ -274,7 +274,7 @@ namespace Charting.DataTables
 						    // The divider extends one level step past the current level, in the
 						    // drawing direction.
 						    dividerEnd = (downward ? (levelY + (spacing + (float)itemSize.Height)) : (levelY - (spacing + (float)itemSize.Height)));
-						    DrawCategoryDividers(context, item.imethod_9(), position, baseline, dividerEnd, downward, axis, columnWidth);
+						    DrawCategoryDividers(context, item.GetLabels(), position, baseline, dividerEnd, downward, axis, columnWidth);
 					    }
 					    if (!axis.IsPlotOrderReversed)
 					    {
@@ -315,7 +315,7 @@ namespace Charting.DataTables
 		    for (int index = 0; index < items.Count; index++)
 		    {
 			    Trees.DataPoint item = (Trees.DataPoint)items[index];
-			    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
+			    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), item.GetValue(), item.GetName(), item.IsEnabled());
 			    System.Drawing.Size size = TextMeasurement.TextMeasurer.MeasureText(context, text, rotation, table.Font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 			    if (size.Width > maxWidth)
 			    {
@@ -441,7 +441,7 @@ namespace Charting.DataTables
 				    for (int index = 0; index < categories.Count; index++)
 				    {
 					    Trees.DataPoint category = (Trees.DataPoint)categories[index];
-					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.imethod_0(), category.imethod_3(), category.imethod_1());
+					    string text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), category.GetValue(), category.GetName(), category.IsEnabled());
 					    System.Drawing.Size size = TextMeasurement.TextMeasurer.MeasureText(context, text, 0, font, cellSize, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
 					    if (size.Width > maxSize.Width)
 					    {

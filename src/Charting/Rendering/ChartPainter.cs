@@ -125,7 +125,7 @@ namespace Charting.Rendering
                             seriesNamesIndex=seriesCount-sc-1;
                         // Columns beyond the available category names are left blank instead of
                         // indexing past the list.
-                        string labelText = seriesNamesIndex>model.method_7().GetPrimaryCategories().Count-1?"":((DataPoint)model.method_7().GetPrimaryCategories()[seriesNamesIndex]).imethod_0().ToString();
+                        string labelText = seriesNamesIndex>model.method_7().GetPrimaryCategories().Count-1?"":((DataPoint)model.method_7().GetPrimaryCategories()[seriesNamesIndex]).GetValue().ToString();
                         RectangleF labelRect=new RectangleF(x+sc*rectWidth, y + area.GetPadding(), rectWidth, area.method_11() - area.GetPadding());
                         StringFormat sf=new StringFormat(StringFormat.GenericTypographic);
                         sf.LineAlignment=StringAlignment.Near;
@@ -142,7 +142,7 @@ namespace Charting.Rendering
                         float padding = area.GetPadding();
                         IList ilist = dataArrays[0];
                         DataPoint iterm = (DataPoint)ilist[0];
-                        string iresult = LabelFormatter.ctr(model.vmethod_2(), iterm.imethod_0(), iterm.imethod_3(), iterm.imethod_1());
+                        string iresult = LabelFormatter.ctr(model.vmethod_2(), iterm.GetValue(), iterm.GetName(), iterm.IsEnabled());
                         TextMeasurer.MeasureRotatedFromSize(config.GetChart().imethod_0(), iresult, 0, textFondForDrawing, new Size(width, area.method_9()), TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                         
                         float yCoordinate = y;
@@ -240,7 +240,7 @@ namespace Charting.Rendering
                 for (int curValueLabelIndex = 0; curValueLabelIndex < dataClassesArray.Count; curValueLabelIndex++)
                 {
                     DataPoint curDataClass = (DataPoint)dataClassesArray[curValueLabelIndex];
-                    string valueLabelContent = LabelFormatter.ctr(area.GetChart().vmethod_2(), curDataClass.imethod_0(), curDataClass.imethod_3(), curDataClass.imethod_1());
+                    string valueLabelContent = LabelFormatter.ctr(area.GetChart().vmethod_2(), curDataClass.GetValue(), curDataClass.GetName(), curDataClass.IsEnabled());
                     Size tempSize = TextMeasurer.MeasureRotatedText(graphics, valueLabelContent, 0, font, dataLabelArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                     if (tempSize.Width > maxDatatLabelSize.Width) maxDatatLabelSize.Width = tempSize.Width;
                     if (tempSize.Height > maxDatatLabelSize.Height) maxDatatLabelSize.Height = tempSize.Height;
@@ -395,7 +395,7 @@ namespace Charting.Rendering
                 for (int cellIndex = 0; cellIndex < seriesList.Count; cellIndex++)
                 {
                     DataPoint item = (DataPoint)seriesList[cellIndex];
-                    string valueLabel = LabelFormatter.ctr(chartSettings.vmethod_2(), item.imethod_0(), item.imethod_3(), item.imethod_1());
+                    string valueLabel = LabelFormatter.ctr(chartSettings.vmethod_2(), item.GetValue(), item.GetName(), item.IsEnabled());
                     
                     int count = AxisLabelRenderer.CountCategorySpan(item);
                     // A point can span several columns; its width is that span times the column
@@ -423,7 +423,7 @@ namespace Charting.Rendering
                         // direction as the row stepping.
                         if(addPadding) coldStart = yStart+( padding+cellSize.Height);
                         else coldStart = yStart-( padding+cellSize.Height);
-                        DrawSubColumnLines(graphics, item.imethod_9(), xStart, lineTop, coldStart, addPadding, config, widthUnit);
+                        DrawSubColumnLines(graphics, item.GetLabels(), xStart, lineTop, coldStart, addPadding, config, widthUnit);
                     }
                     
                     // The x position moves by the span, so the next point begins where this one
@@ -456,7 +456,7 @@ namespace Charting.Rendering
             for (int index = 0; index < points.Count; index++)
             {
                 DataPoint point = (DataPoint)points[index];
-                string label = LabelFormatter.ctr(area.GetChart().vmethod_2(), point.imethod_0(), point.imethod_3(), point.imethod_1());
+                string label = LabelFormatter.ctr(area.GetChart().vmethod_2(), point.GetValue(), point.GetName(), point.IsEnabled());
                 Size size = TextMeasurer.MeasureRotatedText(graphics, label, rotation, area.Font, cellArea, TextAlignments.TextAlignment.Center, TextAlignments.TextAlignment.Center);
                 if (size.Width > maxWidth) maxWidth = size.Width;
                 if (size.Height > maxHeight) maxHeight = size.Height;
