@@ -129,7 +129,7 @@ namespace AreaSeriesDrawing
                     // Points are kept in ascending x order, so a reversed axis still yields a
                     // left-to-right outline.
                     InsertSorted(location, points);
-                    ErrorBar2 errorBar = series.method_4();
+                    SeriesErrorBar errorBar = series.method_4();
                     float minusHeight = 0f;
                     float plusHeight = 0f;
                     if (errorBar != null)
@@ -208,7 +208,7 @@ namespace AreaSeriesDrawing
                         y += height;
                     PointF location = new PointF(x, y);
                     InsertSorted(location, points);
-                    ErrorBar2 errorBar = series.method_4();
+                    SeriesErrorBar errorBar = series.method_4();
                     float minusHeight = 0f;
                     float plusHeight = 0f;
                     if (errorBar != null)
@@ -323,7 +323,7 @@ namespace AreaSeriesDrawing
                         // lower series rebuilt for its outline.
                         if (layerSeries.Equals(series))
                         {
-                            ErrorBar2 errorBar = series.method_4();
+                            SeriesErrorBar errorBar = series.method_4();
                             float minusHeight = 0f;
                             float plusHeight = 0f;
                             if (errorBar != null)
@@ -414,7 +414,7 @@ namespace AreaSeriesDrawing
                         InsertSorted(location, layerPoints);
                         if (layerSeries.Equals(series))
                         {
-                            ErrorBar2 errorBar = series.method_4();
+                            SeriesErrorBar errorBar = series.method_4();
                             float minusHeight = 0f;
                             float plusHeight = 0f;
                             if (errorBar != null)
@@ -534,7 +534,7 @@ namespace AreaSeriesDrawing
                         InsertSorted(location, layerPoints);
                         if (layerSeries.Equals(series))
                         {
-                            ErrorBar2 errorBar = series.method_4();
+                            SeriesErrorBar errorBar = series.method_4();
                             float minusHeight = 0f;
                             float plusHeight = 0f;
                             if (errorBar != null)
@@ -638,7 +638,7 @@ namespace AreaSeriesDrawing
                         InsertSorted(location, layerPoints);
                         if (layerSeries.Equals(series))
                         {
-                            ErrorBar2 errorBar = series.method_4();
+                            SeriesErrorBar errorBar = series.method_4();
                             float minusHeight = 0f;
                             float plusHeight = 0f;
                             if (errorBar != null)
@@ -668,21 +668,21 @@ namespace AreaSeriesDrawing
         /// type reads per-point lists and uses 0 past their end. Percentage type uses the absolute
         /// value, so amount 5 on value -40 gives 2 each way. Any other type yields 0.
         /// </summary>
-        private static void GetErrorAmounts(ErrorBar2 errorBar, int index, double value, out double minus, out double plus)
+        private static void GetErrorAmounts(SeriesErrorBar errorBar, int index, double value, out double minus, out double plus)
         {
             minus = 0d;
             plus = 0d;
             switch (errorBar.Type)
             {
-                case ErrorBarKinds.ErrorBarType2.Custom:
+                case ErrorBarKinds.ErrorBarKind.Custom:
                     minus = errorBar.MinusValue.Count > index ? errorBar.DJrZOS3qk(errorBar.MinusValue[index]) : 0d;
                     plus = errorBar.PlusValue.Count > index ? errorBar.DJrZOS3qk(errorBar.PlusValue[index]) : 0d;
                     break;
-                case ErrorBarKinds.ErrorBarType2.FixedValue:
+                case ErrorBarKinds.ErrorBarKind.FixedValue:
                     minus = errorBar.Amount;
                     plus = minus;
                     break;
-                case ErrorBarKinds.ErrorBarType2.Percentage:
+                case ErrorBarKinds.ErrorBarKind.Percentage:
                     minus = errorBar.Amount * Math.Abs(value) / 100d;
                     plus = minus;
                     break;

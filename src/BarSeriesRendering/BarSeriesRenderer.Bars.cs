@@ -162,7 +162,7 @@ namespace BarSeriesRendering
                     // The error bar settings come from the drawn series and are applied only while
                     // that series is the one being walked.
                     var structEachSeriesLines = series.GetErrorBar();
-                    if (structEachSeriesLines != null && structEachSeriesLines.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.None && seriesChartType.Equals(series))
+                    if (structEachSeriesLines != null && structEachSeriesLines.DisplayType != ErrorBarEnds.ErrorBarEndKind.None && seriesChartType.Equals(series))
                     {
                         var perSeriesLine = new PointF((float)xValueOfPoint, yScaleLineCoordinate);
                         var SeriesLineValue = 0.0;
@@ -172,17 +172,17 @@ namespace BarSeriesRendering
 
                         switch (structEachSeriesLines.Type)
                         {
-                            case ErrorBarKinds.ErrorBarType2.Custom:
+                            case ErrorBarKinds.ErrorBarKind.Custom:
                                 // Custom values are per category; when a list is shorter than the
                                 // category count the missing side counts as zero.
                                 SeriesLineValue = structEachSeriesLines.MinusValue.Count > curCategoryIndex ? structEachSeriesLines.ToDouble(structEachSeriesLines.MinusValue[curCategoryIndex]) : 0;
                                 PercentOfSeriesLine = structEachSeriesLines.PlusValue.Count > curCategoryIndex ? structEachSeriesLines.ToDouble(structEachSeriesLines.PlusValue[curCategoryIndex]) : 0;
                                 break;
-                            case ErrorBarKinds.ErrorBarType2.FixedValue:
+                            case ErrorBarKinds.ErrorBarKind.FixedValue:
                                 SeriesLineValue = structEachSeriesLines.Amount;
                                 PercentOfSeriesLine = SeriesLineValue;
                                 break;
-                            case ErrorBarKinds.ErrorBarType2.Percentage:
+                            case ErrorBarKinds.ErrorBarKind.Percentage:
                                 // A percentage error is taken of this point's own absolute value,
                                 // not the stacked total.
                                 SeriesLineValue = structEachSeriesLines.Amount * Math.Abs(Convert.ToDouble(YValue)) / 100;

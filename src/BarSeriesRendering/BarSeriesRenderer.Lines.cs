@@ -368,8 +368,8 @@ namespace BarSeriesRendering
 					double yPx = ( ( yAxis.IsLogarithmic ? yAxis.ToLogValue( yVal ) : yVal ) - lowVal ) / ( yMax - yMin ) * rect.Height;
 
 					//标注符号
-					SeriesErrorBars.ErrorBar2 stickPen = pane.method_3();
-					if( stickPen != null && barPane.Equals( pane ) && stickPen.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.Monomial )
+					SeriesErrorBars.SeriesErrorBar stickPen = pane.method_3();
+					if( stickPen != null && barPane.Equals( pane ) && stickPen.DisplayType != ErrorBarEnds.ErrorBarEndKind.Monomial )
 					{
 						PointF point = new PointF( ( float )xHigh, baseVal );
 						double m_dMinusValue = 0;
@@ -379,19 +379,19 @@ namespace BarSeriesRendering
 
 						switch( stickPen.Type )
 						{
-						case ErrorBarKinds.ErrorBarType2.Lognormal:
+						case ErrorBarKinds.ErrorBarKind.Lognormal:
 							// The Lognormal case reads per-point values and uses 0 when a list is
 							// shorter than the point index.
 							m_dMinusValue = ( stickPen.MinusValue.Count > i ? stickPen.dbe( stickPen.MinusValue[i] ) : 0.0 );
 							m_dPlusValue = ( stickPen.PlusValue.Count > i ? stickPen.dbe( stickPen.PlusValue[i] ) : 0.0 );
 							break;
-						case ErrorBarKinds.ErrorBarType2.Ordinary:
+						case ErrorBarKinds.ErrorBarKind.Ordinary:
 							m_dMinusValue = stickPen.Amount;
 							m_dPlusValue = m_dMinusValue;
 							break;
 						// Normal error bars use Amount as a percentage of the value. For example,
 						// Amount 10 with y = -50 gives ±5.
-						case ErrorBarKinds.ErrorBarType2.Normal:
+						case ErrorBarKinds.ErrorBarKind.Normal:
 							m_dMinusValue = stickPen.Amount * Math.Abs( yVal ) / 100.0;
 							m_dPlusValue = m_dMinusValue;
 							break;
@@ -725,8 +725,8 @@ namespace BarSeriesRendering
 					float yPx = ( float )( ( yAxis.IsLogarithmic ? yAxis.ToLogValue( yVal ) : yVal ) - lowVal ) / ( float )( yMax - yMin ) * rect.Height;
 
 					//标注符号
-					SeriesErrorBars.ErrorBar2 stickPen = pane.method_3();
-					if( stickPen != null && barPane.Equals( pane ) && stickPen.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.Monomial )
+					SeriesErrorBars.SeriesErrorBar stickPen = pane.method_3();
+					if( stickPen != null && barPane.Equals( pane ) && stickPen.DisplayType != ErrorBarEnds.ErrorBarEndKind.Monomial )
 					{
 						PointF point = new PointF( xHigh, baseVal );
 						double m_dMinusValue = 0;
@@ -736,15 +736,15 @@ namespace BarSeriesRendering
 
 						switch( stickPen.Type )
 						{
-						case ErrorBarKinds.ErrorBarType2.Lognormal:
+						case ErrorBarKinds.ErrorBarKind.Lognormal:
 							m_dMinusValue = ( stickPen.MinusValue.Count > i ? stickPen.dbe( stickPen.MinusValue[i] ) : 0.0 );
 							m_dPlusValue = ( stickPen.PlusValue.Count > i ? stickPen.dbe( stickPen.PlusValue[i] ) : 0.0 );
 							break;
-						case ErrorBarKinds.ErrorBarType2.Ordinary:
+						case ErrorBarKinds.ErrorBarKind.Ordinary:
 							m_dMinusValue = stickPen.Amount;
 							m_dPlusValue = m_dMinusValue;
 							break;
-						case ErrorBarKinds.ErrorBarType2.Normal:
+						case ErrorBarKinds.ErrorBarKind.Normal:
 							m_dMinusValue = stickPen.Amount * Math.Abs( yVal ) / 100.0;
 							m_dPlusValue = m_dMinusValue;
 							break;

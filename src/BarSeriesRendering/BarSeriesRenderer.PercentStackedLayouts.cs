@@ -202,8 +202,8 @@ namespace BarSeriesRendering
                     {
                         isEmpty = true;
                     }
-                    ErrorBar2 errorBar = b.method_3();
-                    if ((errorBar != null) && (errorBar.DisplayType != ErrorBarDisplayType2.None))
+                    SeriesErrorBar errorBar = b.method_3();
+                    if ((errorBar != null) && (errorBar.DisplayType != ErrorBarEndKind.None))
                     {
                         // Error bars anchor at the bar's horizontal centre and at the far end of
                         // its stack segment, not at its own height.
@@ -214,17 +214,17 @@ namespace BarSeriesRendering
                         float plusLength = 0f;
                         switch (errorBar.Type)
                         {
-                            case ErrorBarKinds.ErrorBarType2.Custom:
+                            case ErrorBarKinds.ErrorBarKind.Custom:
                                 minusValue = (errorBar.MinusValue.Count > i) ? errorBar.dbe(errorBar.MinusValue[i]) : 0.0;
                                 plusValue = (errorBar.PlusValue.Count > i) ? errorBar.dbe(errorBar.PlusValue[i]) : 0.0;
                                 break;
 
-                            case ErrorBarKinds.ErrorBarType2.FixedValue:
+                            case ErrorBarKinds.ErrorBarKind.FixedValue:
                                 minusValue = errorBar.Amount;
                                 plusValue = minusValue;
                                 break;
 
-                            case ErrorBarKinds.ErrorBarType2.Percent:
+                            case ErrorBarKinds.ErrorBarKind.Percent:
                                 minusValue = (errorBar.Amount * Math.Abs(yValue)) / 100.0;
                                 plusValue = minusValue;
                                 break;
@@ -523,8 +523,8 @@ namespace BarSeriesRendering
                         continue;
                     }
                     float stackHeight = (((((float)Math.Abs(stackValue)) * 100f) / ((float)total)) / ((float)(valueAxis.MaxValue - valueAxis.MinValue))) * rect.Height;
-                    ErrorBar2 errorBar = b.method_3();
-                    if ((errorBar != null) && (errorBar.DisplayType != ErrorBarDisplayType2.None) && series.Equals(b))
+                    SeriesErrorBar errorBar = b.method_3();
+                    if ((errorBar != null) && (errorBar.DisplayType != ErrorBarEndKind.None) && series.Equals(b))
                     {
                         PointF positionOffset = new PointF((float)pointX, baseY);
                         double minusValue = 0.0;
@@ -533,17 +533,17 @@ namespace BarSeriesRendering
                         float plusLength = 0f;
                         switch (errorBar.Type)
                         {
-                            case ErrorBarKinds.ErrorBarType2.Custom:
+                            case ErrorBarKinds.ErrorBarKind.Custom:
                                 minusValue = (errorBar.MinusValue.Count > i) ? errorBar.dbe(errorBar.MinusValue[i]) : 0.0;
                                 plusValue = (errorBar.PlusValue.Count > i) ? errorBar.dbe(errorBar.PlusValue[i]) : 0.0;
                                 break;
 
-                            case ErrorBarKinds.ErrorBarType2.FixedValue:
+                            case ErrorBarKinds.ErrorBarKind.FixedValue:
                                 minusValue = errorBar.Amount;
                                 plusValue = minusValue;
                                 break;
 
-                            case ErrorBarKinds.ErrorBarType2.Percent:
+                            case ErrorBarKinds.ErrorBarKind.Percent:
                                 minusValue = (errorBar.Amount * Math.Abs(y)) / 100.0;
                                 plusValue = minusValue;
                                 break;

@@ -316,8 +316,8 @@ namespace BarSeriesRendering
 					// not the drawn height.
 					bool isZero = barHeight == 0f;
 
-					ErrorBar2 errorBar = series.GetErrorBar();
-					if (errorBar != null && errorBar.DisplayType != ErrorBarDisplayType2.None)
+					SeriesErrorBar errorBar = series.GetErrorBar();
+					if (errorBar != null && errorBar.DisplayType != ErrorBarEndKind.None)
 					{
 						// The error bar hangs from the outer end of the stacked bar, not from the
 						// top of this series alone.
@@ -326,17 +326,17 @@ namespace BarSeriesRendering
 						double plus = 0d;
 						switch (errorBar.Type)
 						{
-							case ErrorBarKinds.ErrorBarType2.Custom:
+							case ErrorBarKinds.ErrorBarKind.Custom:
 								// Custom lists shorter than the point count give zero for the
 								// missing points, not an exception.
 								minus = errorBar.MinusValue.Count > pointIndex ? errorBar.ResolveValue(errorBar.MinusValue[pointIndex]) : 0d;
 								plus = errorBar.PlusValue.Count > pointIndex ? errorBar.ResolveValue(errorBar.PlusValue[pointIndex]) : 0d;
 								break;
-							case ErrorBarKinds.ErrorBarType2.FixedValue:
+							case ErrorBarKinds.ErrorBarKind.FixedValue:
 								minus = errorBar.Amount;
 								plus = minus;
 								break;
-							case ErrorBarKinds.ErrorBarType2.Percentage:
+							case ErrorBarKinds.ErrorBarKind.Percentage:
 								minus = errorBar.Amount * Math.Abs(value) / 100d;
 								plus = minus;
 								break;
@@ -585,23 +585,23 @@ namespace BarSeriesRendering
 					float stackHeight = (float)Math.Abs(stackedValue) / valueSpan * bounds.Height;
 					bool isZero = barHeight == 0f;
 
-					ErrorBar2 errorBar = series.GetErrorBar();
-					if (errorBar != null && errorBar.DisplayType != ErrorBarDisplayType2.None)
+					SeriesErrorBar errorBar = series.GetErrorBar();
+					if (errorBar != null && errorBar.DisplayType != ErrorBarEndKind.None)
 					{
 						PointF anchor = new PointF(left + barWidth / 2f, baseline);
 						double minus = 0d;
 						double plus = 0d;
 						switch (errorBar.Type)
 						{
-							case ErrorBarKinds.ErrorBarType2.Custom:
+							case ErrorBarKinds.ErrorBarKind.Custom:
 								minus = errorBar.MinusValue.Count > pointIndex ? errorBar.ResolveValue(errorBar.MinusValue[pointIndex]) : 0d;
 								plus = errorBar.PlusValue.Count > pointIndex ? errorBar.ResolveValue(errorBar.PlusValue[pointIndex]) : 0d;
 								break;
-							case ErrorBarKinds.ErrorBarType2.FixedValue:
+							case ErrorBarKinds.ErrorBarKind.FixedValue:
 								minus = errorBar.Amount;
 								plus = minus;
 								break;
-							case ErrorBarKinds.ErrorBarType2.Percentage:
+							case ErrorBarKinds.ErrorBarKind.Percentage:
 								minus = errorBar.Amount * Math.Abs(value) / 100d;
 								plus = minus;
 								break;
@@ -831,25 +831,25 @@ namespace BarSeriesRendering
 					}
 					float stackHeight = (float)Math.Abs(stackedValue) / valueSpan * bounds.Height;
 
-					ErrorBar2 errorBar = series.GetErrorBar();
+					SeriesErrorBar errorBar = series.GetErrorBar();
 					// Error bars are added only for this series, even though other series are
 					// walked for positions.
-					if (errorBar != null && errorBar.DisplayType != ErrorBarDisplayType2.None && isOwnSeries)
+					if (errorBar != null && errorBar.DisplayType != ErrorBarEndKind.None && isOwnSeries)
 					{
 						PointF anchor = new PointF((float)xPosition, baseline);
 						double minus = 0d;
 						double plus = 0d;
 						switch (errorBar.Type)
 						{
-							case ErrorBarKinds.ErrorBarType2.Custom:
+							case ErrorBarKinds.ErrorBarKind.Custom:
 								minus = errorBar.MinusValue.Count > pointIndex ? errorBar.ResolveValue(errorBar.MinusValue[pointIndex]) : 0d;
 								plus = errorBar.PlusValue.Count > pointIndex ? errorBar.ResolveValue(errorBar.PlusValue[pointIndex]) : 0d;
 								break;
-							case ErrorBarKinds.ErrorBarType2.FixedValue:
+							case ErrorBarKinds.ErrorBarKind.FixedValue:
 								minus = errorBar.Amount;
 								plus = minus;
 								break;
-							case ErrorBarKinds.ErrorBarType2.Percentage:
+							case ErrorBarKinds.ErrorBarKind.Percentage:
 								minus = errorBar.Amount * Math.Abs(value) / 100d;
 								plus = minus;
 								break;

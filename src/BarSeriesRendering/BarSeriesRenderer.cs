@@ -156,25 +156,25 @@ namespace BarSeriesRendering
 					{
 						flag = true;
 					}
-					ErrorBar2 errorBar = series.method_3();
-					if (errorBar != null && errorBar.DisplayType != ErrorBarDisplayType2.None)
+					SeriesErrorBar errorBar = series.method_3();
+					if (errorBar != null && errorBar.DisplayType != ErrorBarEndKind.None)
 					{
 						PointF errorOrigin = new PointF(barX + barWidth / 2f, baseline);
 						double minusAmount = 0.0;
 						double plusAmount = 0.0;
 						switch (errorBar.Type)
 						{
-						case ErrorBarKinds.ErrorBarType2.Custom:
+						case ErrorBarKinds.ErrorBarKind.Custom:
 							// Custom amounts are looked up per point. A point past the end of
 							// either list gets zero on that side.
 							minusAmount = ((errorBar.MinusValue.Count <= i) ? 0.0 : errorBar.dbe(errorBar.MinusValue[i]));
 							plusAmount = ((errorBar.PlusValue.Count <= i) ? 0.0 : errorBar.dbe(errorBar.PlusValue[i]));
 							break;
-						case ErrorBarKinds.ErrorBarType2.Fixed:
+						case ErrorBarKinds.ErrorBarKind.Fixed:
 							minusAmount = errorBar.Amount;
 							plusAmount = minusAmount;
 							break;
-						case ErrorBarKinds.ErrorBarType2.Percentage:
+						case ErrorBarKinds.ErrorBarKind.Percentage:
 							// Percentage error is taken from the absolute value, so negative bars
 							// get a positive spread.
 							minusAmount = errorBar.Amount * Math.Abs(value) / 100.0;
@@ -423,10 +423,10 @@ namespace BarSeriesRendering
 					{
 						flag = true;
 					}
-					ErrorBar2 errorBar = series.method_3();
+					SeriesErrorBar errorBar = series.method_3();
 					if (errorBar != null)
 					{
-						if (errorBar.DisplayType != ErrorBarDisplayType2.None)
+						if (errorBar.DisplayType != ErrorBarEndKind.None)
 						{
 							PointF errorOrigin = new PointF(barX + barWidth / 2f, baseline);
 							double minusAmount = 0.0;
@@ -435,15 +435,15 @@ namespace BarSeriesRendering
 							float plusLength = 0f;
 							switch (errorBar.Type)
 							{
-							case ErrorBarKinds.ErrorBarType2.Custom:
+							case ErrorBarKinds.ErrorBarKind.Custom:
 								minusAmount = ((errorBar.MinusValue.Count <= i) ? 0.0 : errorBar.dbe(errorBar.MinusValue[i]));
 								plusAmount = ((errorBar.PlusValue.Count <= i) ? 0.0 : errorBar.dbe(errorBar.PlusValue[i]));
 								break;
-							case ErrorBarKinds.ErrorBarType2.Fixed:
+							case ErrorBarKinds.ErrorBarKind.Fixed:
 								minusAmount = errorBar.Amount;
 								plusAmount = minusAmount;
 								break;
-							case ErrorBarKinds.ErrorBarType2.Percentage:
+							case ErrorBarKinds.ErrorBarKind.Percentage:
 								minusAmount = errorBar.Amount * Math.Abs(value) / 100.0;
 								plusAmount = minusAmount;
 								break;

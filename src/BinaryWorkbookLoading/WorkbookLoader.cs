@@ -200,7 +200,7 @@ namespace BinaryWorkbookLoading
 
                         for (int j = 0; j < frs.Count; j++)
                         {
-                            Formulas.Formula2 ffpss = frs.Get(j);
+                            Formulas.CalculatedItemFormula ffpss = frs.Get(j);
                             PivotAxisItems.PivotFieldItem
                                 rule = (PivotAxisItems.PivotFieldItem)
                                 ffpss.Pipeline.Items[0];

@@ -70,7 +70,7 @@ namespace BubbleCharts
                                 // The offset is measured in pixels from baseY, so baseY must be
                                 // the pixel position of baseValue.
                                 double yOffset = (yValue - baseValue) / (valueMax - valueMin) * (double)plotArea.Height;
-                                SeriesErrorBars.ErrorBar2 xErrorBar = series.GetXErrorBar();
+                                SeriesErrorBars.SeriesErrorBar xErrorBar = series.GetXErrorBar();
                                 System.Drawing.PointF location = new System.Drawing.PointF((float)x, baseY);
                                 double minusAmount = 0.0;
                                 double plusAmount = 0.0;
@@ -80,15 +80,15 @@ namespace BubbleCharts
                                 {
                                     switch (xErrorBar.Type)
                                     {
-                                        case ErrorBarKinds.ErrorBarType2.FixedValue:
+                                        case ErrorBarKinds.ErrorBarKind.FixedValue:
                                             minusAmount = xErrorBar.Amount;
                                             plusAmount = minusAmount;
                                             break;
-                                        case ErrorBarKinds.ErrorBarType2.Percentage:
+                                        case ErrorBarKinds.ErrorBarKind.Percentage:
                                             minusAmount = xErrorBar.Amount * Math.Abs(point.XValue) / 100.0;
                                             plusAmount = minusAmount;
                                             break;
-                                        case ErrorBarKinds.ErrorBarType2.Custom:
+                                        case ErrorBarKinds.ErrorBarKind.Custom:
                                             minusAmount = ((xErrorBar.MinusValue.Count > pointIndex) ? xErrorBar.ToDouble(xErrorBar.MinusValue[pointIndex]) : 0.0);
                                             plusAmount = ((xErrorBar.PlusValue.Count > pointIndex) ? xErrorBar.ToDouble(xErrorBar.PlusValue[pointIndex]) : 0.0);
                                             break;
@@ -111,7 +111,7 @@ namespace BubbleCharts
                                     }
                                     xErrorBar.SetPosition(location, minusSize, plusSize);
                                 }
-                                SeriesErrorBars.ErrorBar2 yErrorBar = series.GetYErrorBar();
+                                SeriesErrorBars.SeriesErrorBar yErrorBar = series.GetYErrorBar();
                                 minusAmount = 0.0;
                                 plusAmount = 0.0;
                                 // Both sizes are reset so that values from the X error bar cannot
@@ -121,15 +121,15 @@ namespace BubbleCharts
                                 {
                                     switch (yErrorBar.Type)
                                     {
-                                        case ErrorBarKinds.ErrorBarType2.FixedValue:
+                                        case ErrorBarKinds.ErrorBarKind.FixedValue:
                                             minusAmount = yErrorBar.Amount;
                                             plusAmount = minusAmount;
                                             break;
-                                        case ErrorBarKinds.ErrorBarType2.Percentage:
+                                        case ErrorBarKinds.ErrorBarKind.Percentage:
                                             minusAmount = yErrorBar.Amount * Math.Abs(point.YValue) / 100.0;
                                             plusAmount = minusAmount;
                                             break;
-                                        case ErrorBarKinds.ErrorBarType2.Custom:
+                                        case ErrorBarKinds.ErrorBarKind.Custom:
                                             minusAmount = ((yErrorBar.MinusValue.Count > pointIndex) ? yErrorBar.ToDouble(yErrorBar.MinusValue[pointIndex]) : 0.0);
                                             plusAmount = ((yErrorBar.PlusValue.Count > pointIndex) ? yErrorBar.ToDouble(yErrorBar.PlusValue[pointIndex]) : 0.0);
                                             break;

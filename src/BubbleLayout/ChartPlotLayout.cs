@@ -89,7 +89,7 @@ namespace BubbleLayout
                 // The vertical offset is measured from YMaxTemp, not from yMin, and YLineHeight is
                 // the pixel row that corresponds to it.
                 double dy = ((yAxis.IsLogarithmic ? yAxis.ToLogValue(p.YValue) : p.YValue) - YMaxTemp) / (yMax - yMin) * area.Height;
-                ErrorBar2 xErrorBar = serie.GetXErrorBar();
+                SeriesErrorBar xErrorBar = serie.GetXErrorBar();
                 System.Drawing.PointF center = new System.Drawing.PointF((float)(dw), YLineHeight);
 
                 double minusValue = 0;
@@ -100,7 +100,7 @@ namespace BubbleLayout
                 {
                     switch (xErrorBar.Type)
                     {
-                        case ErrorBarKinds.ErrorBarType2.Pixel:
+                        case ErrorBarKinds.ErrorBarKind.Pixel:
                             // In this mode each point reads its own entry. Points beyond the end
                             // of the minus or plus list get a zero-length arm.
                             double value = xErrorBar.MinusValue.Count > i2 ? xErrorBar.dbe(xErrorBar.MinusValue[i2]) : 0;
@@ -108,11 +108,11 @@ namespace BubbleLayout
                             value = xErrorBar.PlusValue.Count > i2 ? xErrorBar.dbe(xErrorBar.PlusValue[i2]) : 0;
                             plusValue = value;
                             break;
-                        case ErrorBarKinds.ErrorBarType2.Fixed:
+                        case ErrorBarKinds.ErrorBarKind.Fixed:
                             minusValue = xErrorBar.Amount;
                             plusValue = minusValue;
                             break;
-                        case ErrorBarKinds.ErrorBarType2.Percent:
+                        case ErrorBarKinds.ErrorBarKind.Percent:
                             // Percent bars scale with the magnitude of X, so negative values still
                             // give a positive length.
                             minusValue = xErrorBar.Amount * Math.Abs(p.XValue) / 100;
@@ -133,7 +133,7 @@ namespace BubbleLayout
                 if (xErrorBar != null)
                     xErrorBar.dbd(center, minusLength, plusLength);
 
-                ErrorBar2 yErrorBar = serie.method_3();
+                SeriesErrorBar yErrorBar = serie.method_3();
                 minusValue = 0;
                 plusValue = 0;
                 minusLength = 0;
@@ -142,7 +142,7 @@ namespace BubbleLayout
                 {
                     switch (yErrorBar.Type)
                     {
-                        case ErrorBarKinds.ErrorBarType2.Pixel:
+                        case ErrorBarKinds.ErrorBarKind.Pixel:
                             double value = yErrorBar.MinusValue.Count > i2 ?
                                 yErrorBar.dbe(yErrorBar.MinusValue[i2]) : 0;
                             minusValue = value;
@@ -150,11 +150,11 @@ namespace BubbleLayout
                                 yErrorBar.dbe(yErrorBar.PlusValue[i2]) : 0;
                             plusValue = value;
                             break;
-                        case ErrorBarKinds.ErrorBarType2.Fixed:
+                        case ErrorBarKinds.ErrorBarKind.Fixed:
                             minusValue = yErrorBar.Amount;
                             plusValue = minusValue;
                             break;
-                        case ErrorBarKinds.ErrorBarType2.Percent:
+                        case ErrorBarKinds.ErrorBarKind.Percent:
                             minusValue = yErrorBar.Amount * Math.Abs(p.YValue) / 100;
                             plusValue = minusValue;
                             break;

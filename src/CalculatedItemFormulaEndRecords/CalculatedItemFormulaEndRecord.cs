@@ -9,9 +9,9 @@ namespace CalculatedItemFormulaEndRecords
 	/// </summary>
 	internal class CalculatedItemFormulaEndRecord
 	{
-		private Formula2 formula;
+		private CalculatedItemFormula formula;
 
-		internal CalculatedItemFormulaEndRecord(Formula2 formula)
+		internal CalculatedItemFormulaEndRecord(CalculatedItemFormula formula)
 		{
 			this.formula = formula;
 		}

@@ -9,9 +9,9 @@ namespace CalculatedItemFormulaRecords
 	/// </summary>
 	internal class CalculatedItemFormulaRecord
 	{
-		private Formula2 formula;
+		private CalculatedItemFormula formula;
 
-		internal CalculatedItemFormulaRecord(Formula2 formula)
+		internal CalculatedItemFormulaRecord(CalculatedItemFormula formula)
 		{
 			this.formula = formula;
 		}

@@ -275,42 +275,42 @@ namespace CellRecordStorage
 			}
 			return null;
 		}
-		private object NormalizeValue(object a, out CellValueType2 b)
+		private object NormalizeValue(object a, out CellValueCategory b)
 		{
 			// For null input this returns the boxed Empty type value rather than null; callers only
 			// use the out type, which stores no payload.
-			b = CellValueType2.Empty;
+			b = CellValueCategory.Empty;
 			if (a == null)
 			{
 				return b;
 			}
 			if (a is ErrorValues2.ErrorValue)
 			{
-				b = CellValueType2.Error;
+				b = CellValueCategory.Error;
 				return a;
 			}
 			switch (System.Type.GetTypeCode(a.GetType()))
 			{
 			case System.TypeCode.Boolean:
-				b = CellValueType2.Boolean;
+				b = CellValueCategory.Boolean;
 				break;
 			case System.TypeCode.Double:
-				b = CellValueType2.Number;
+				b = CellValueCategory.Number;
 				break;
 			case System.TypeCode.DateTime:
-				b = CellValueType2.Number;
+				b = CellValueCategory.Number;
 				a = Aspose.Cells.CellsHelper.GetDoubleFromDateTime((System.DateTime)a, false);
 				break;
 			case System.TypeCode.String:
 			{
-				b = CellValueType2.String;
+				b = CellValueCategory.String;
 				bool flag = false;
 				// Strings that parse as error text are stored as error values, not text.
 				ErrorValues2.ErrorValue errorValue = ErrorValues.AlignmentConverter.Parse((string)a, out flag);
 				if (flag)
 				{
 					a = errorValue;
-					b = CellValueType2.Error;
+					b = CellValueCategory.Error;
 				}
 				break;
 			}
@@ -330,7 +330,7 @@ namespace CellRecordStorage
 			{
 				this.SetColumn(a);
 			}
-			CellValueType2 valueType = CellValueType2.Empty;
+			CellValueCategory valueType = CellValueCategory.Empty;
 			b = this.NormalizeValue(b, out valueType);
 			int size = this.GetValueSize(flag, valueType, b);
 			// Resizes the slot before writing: the old entry's size (0 when the column is new) is
@@ -348,10 +348,10 @@ namespace CellRecordStorage
 			}
 			switch (valueType)
 			{
-			case CellValueType2.Number:
+			case CellValueCategory.Number:
 				System.Array.Copy(System.BitConverter.GetBytes((double)b), 0, this.Data, offset + num3, 8);
 				return;
-			case CellValueType2.String:
+			case CellValueCategory.String:
 			{
 				string text = (string)b;
 				System.Array.Copy(System.BitConverter.GetBytes(text.Length), 0, this.Data, offset + num3, 2);
@@ -373,13 +373,13 @@ namespace CellRecordStorage
 				}
 				return;
 			}
-			case CellValueType2.Error:
+			case CellValueCategory.Error:
 				// The high nibble is cleared before the 4-bit error code goes in; codes above 15
 				// would spill into the type bits.
 				this.Data[offset] &= 15;
 				this.Data[offset] |= (byte)(EncodeNumberFormat((ErrorValues2.ErrorValue)b) << 4);
 				return;
-			case CellValueType2.Boolean:
+			case CellValueCategory.Boolean:
 				if ((bool)b)
 				{
 					this.Data[offset] |= 16;
@@ -453,7 +453,7 @@ namespace CellRecordStorage
 				return num;
 			}
 		}
-		internal int GetValueSize(bool a, CellValueType2 b, object c)
+		internal int GetValueSize(bool a, CellValueCategory b, object c)
 		{
 			int num = 1;
 			if (!a)
@@ -462,14 +462,14 @@ namespace CellRecordStorage
 			}
 			switch (b)
 			{
-			case CellValueType2.Empty:
-			case CellValueType2.Error:
-			case CellValueType2.Boolean:
+			case CellValueCategory.Empty:
+			case CellValueCategory.Error:
+			case CellValueCategory.Boolean:
 				return num;
-			case CellValueType2.Number:
+			case CellValueCategory.Number:
 				num += 8;
 				return num;
-			case CellValueType2.String:
+			case CellValueCategory.String:
 			{
 				byte[] array = Encoding2.NumericText.GetBytes((string)c);
 				num += 3;
@@ -488,7 +488,7 @@ namespace CellRecordStorage
 		/// column of the previous entry. e holds the value bytes from offset g in the stored
 		/// layout.
 		/// </summary>
-		internal void AppendEntry(int a, int b, CellValueType2 c, byte[] e, int g)
+		internal void AppendEntry(int a, int b, CellValueCategory c, byte[] e, int g)
 		{
 			int num = 1;
 			if (b - a != 1)
@@ -497,10 +497,10 @@ namespace CellRecordStorage
 			}
 			switch (c)
 			{
-			case CellValueType2.Number:
+			case CellValueCategory.Number:
 				num += 8;
 				break;
-			case CellValueType2.String:
+			case CellValueCategory.String:
 			{
 				int num5 = (int)System.BitConverter.ToUInt16(e, g);
 				if (e[g + 2] == 0)
@@ -536,10 +536,10 @@ namespace CellRecordStorage
 			}
 			switch (c)
 			{
-			case CellValueType2.Number:
+			case CellValueCategory.Number:
 				System.Array.Copy(e, g, this.Data, num2 + num3, 8);
 				break;
-			case CellValueType2.String:
+			case CellValueCategory.String:
 			{
 				int num4 = (int)System.BitConverter.ToUInt16(e, g);
 				if (e[g + 2] == 0)
@@ -553,10 +553,10 @@ namespace CellRecordStorage
 				System.Array.Copy(e, g, this.Data, num2 + num3, num4);
 				break;
 			}
-			case CellValueType2.Error:
+			case CellValueCategory.Error:
 				this.Data[num2] |= (byte)(EncodeNumberFormat(ErrorValues.AlignmentConverter.FromByte(e[g])) << 4);
 				break;
-			case CellValueType2.Boolean:
+			case CellValueCategory.Boolean:
 				if (e[g] != 1)
 				{
 					break;

@@ -940,9 +940,9 @@ namespace CellReferenceParsing
                         }
                         throw new CellsException(ExceptionType.PivotTable, Resources2.FeatureFlags.IUuZohKNx(392628));
                     }
-                    if (this.worksheets.method_2() is Formula2)
+                    if (this.worksheets.method_2() is CalculatedItemFormula)
                     {
-                        Formula2 formula = (Formula2) this.worksheets.method_2();
+                        CalculatedItemFormula formula = (CalculatedItemFormula) this.worksheets.method_2();
                         int nameIndex = -1;
                         if ((nameIndex = formula.ResolveNameIndex(name)) != -1)
                         {

@@ -219,8 +219,8 @@ namespace ChartAreaLayout
                 ChartEnums.ChartType2 type = series.GetResolvedType();
                 // A vertical axis takes the Y error bars and Y values; otherwise the X bars and X
                 // values are used.
-                SeriesErrorBars.ErrorBar2 errorBar = isVertical ? series.GetYErrorBar() : series.GetXErrorBar();
-                if (errorBar == null || errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.None)
+                SeriesErrorBars.SeriesErrorBar errorBar = isVertical ? series.GetYErrorBar() : series.GetXErrorBar();
+                if (errorBar == null || errorBar.DisplayType == ErrorBarEnds.ErrorBarEndKind.None)
                     continue;
                 for (int p = 0; p < series.GetPoints().Count; p++)
                 {
@@ -230,17 +230,17 @@ namespace ChartAreaLayout
                     double plus = 0d;
                     switch (errorBar.Type)
                     {
-                        case ErrorBarKinds.ErrorBarType2.Custom:
+                        case ErrorBarKinds.ErrorBarKind.Custom:
                             // Custom amounts are read per point. A point with no matching entry
                             // gets zero on that side.
                             minus = errorBar.MinusValue.Count > p ? errorBar.ToDouble(errorBar.MinusValue[p]) : 0d;
                             plus = errorBar.PlusValue.Count > p ? errorBar.ToDouble(errorBar.PlusValue[p]) : 0d;
                             break;
-                        case ErrorBarKinds.ErrorBarType2.FixedValue:
+                        case ErrorBarKinds.ErrorBarKind.FixedValue:
                             minus = errorBar.Amount;
                             plus = minus;
                             break;
-                        case ErrorBarKinds.ErrorBarType2.Percentage:
+                        case ErrorBarKinds.ErrorBarKind.Percentage:
                             // Percentage bars scale with the magnitude of the value, so negative
                             // values still give positive amounts.
                             minus = errorBar.Amount * Math.Abs(value) / 100d;
@@ -295,7 +295,7 @@ namespace ChartAreaLayout
                         plus = plus * 100d / total;
                         minus = minus * 100d / total;
                     }
-                    if (plus > 0d && plus + value >= axis.MaxValue && (errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Both || errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Plus))
+                    if (plus > 0d && plus + value >= axis.MaxValue && (errorBar.DisplayType == ErrorBarEnds.ErrorBarEndKind.Both || errorBar.DisplayType == ErrorBarEnds.ErrorBarEndKind.Plus))
                     {
                         // Adds whole major units past the current maximum until the bar end plus
                         // one unit is covered. The last tick inserted becomes the new maximum.
@@ -307,13 +307,13 @@ namespace ChartAreaLayout
                     }
                     // A negative minus amount flips that bar upward, so it is checked against the
                     // maximum.
-                    if (minus < 0d && -minus + value >= axis.MaxValue && (errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Both || errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Minus))
+                    if (minus < 0d && -minus + value >= axis.MaxValue && (errorBar.DisplayType == ErrorBarEnds.ErrorBarEndKind.Both || errorBar.DisplayType == ErrorBarEnds.ErrorBarEndKind.Minus))
                     {
                         for (double tick = axis.MaxValue + axis.MajorUnit; tick <= -minus + value + axis.MajorUnit; tick += axis.MajorUnit)
                             tickValues.Insert(0, tick);
                         axis.MaxValue = (double)tickValues[0];
                     }
-                    if (minus > 0d && value - minus <= axis.MinValue && (errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Both || errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Minus))
+                    if (minus > 0d && value - minus <= axis.MinValue && (errorBar.DisplayType == ErrorBarEnds.ErrorBarEndKind.Both || errorBar.DisplayType == ErrorBarEnds.ErrorBarEndKind.Minus))
                     {
                         // Mirrors the maximum case downward. The last tick appended becomes the
                         // new minimum.
@@ -321,7 +321,7 @@ namespace ChartAreaLayout
                             tickValues.Add(tick);
                         axis.MinValue = (double)tickValues[tickValues.Count - 1];
                     }
-                    if (plus < 0d && value + plus <= axis.MinValue && (errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Both || errorBar.DisplayType == ErrorBarEnds.ErrorBarDisplayType2.Plus))
+                    if (plus < 0d && value + plus <= axis.MinValue && (errorBar.DisplayType == ErrorBarEnds.ErrorBarEndKind.Both || errorBar.DisplayType == ErrorBarEnds.ErrorBarEndKind.Plus))
                     {
                         for (double tick = axis.MinValue - axis.MajorUnit; tick >= value + plus - axis.MajorUnit; tick -= axis.MajorUnit)
                             tickValues.Add(tick);

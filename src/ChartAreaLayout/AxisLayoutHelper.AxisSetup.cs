@@ -119,7 +119,7 @@ namespace ChartAreaLayout {
             foreach (K4Ld4pbvwoO4Bpf2Sna.ChartSeries series in allSeries) {
                 // Every render type except Scatter and Bubble gets plus-only error bars. Scatter
                 // and bubble keep whatever display type they already had.
-                if (series.GetRenderType() != ChartEnums.ChartType2.Scatter && series.GetRenderType() != ChartEnums.ChartType2.Bubble) series.GetErrorBars().DisplayType = ErrorBarDisplayType2.Plus;
+                if (series.GetRenderType() != ChartEnums.ChartType2.Scatter && series.GetRenderType() != ChartEnums.ChartType2.Bubble) series.GetErrorBars().DisplayType = ErrorBarEndKind.Plus;
                 switch (series.GetRenderType()) {
                     case ChartEnums.ChartType2.Radar:
                     case ChartEnums.ChartType2.RadarFilled: {

@@ -5,13 +5,13 @@ namespace ChartElementKind
     /// </summary>
     internal class GradientFillRect
     {
-        internal SortOrders.SortOrder2 dmz;
+        internal SortOrders.SortConditionOrder dmz;
         internal int yqgup9FAT;
         internal int Zy30rkaYB;
         internal int dna;
         internal int kHk9ugXXT;
 
-        internal SortOrders.SortOrder2 PathType
+        internal SortOrders.SortConditionOrder PathType
         {
             get { return this.dmz; }
         }

@@ -43,8 +43,8 @@ namespace ChartLayout
 				{
 					ChartSeries series = (ChartSeries)list[i];
 					ChartType2 chartType = series.method_22();
-					ErrorBar2 errorBar = isValueAxis ? series.method_4() : series.GetXErrorBar();
-					bool skipSeries = errorBar == null || errorBar.DisplayType == ErrorBarDisplayType2.None;
+					SeriesErrorBar errorBar = isValueAxis ? series.method_4() : series.GetXErrorBar();
+					bool skipSeries = errorBar == null || errorBar.DisplayType == ErrorBarEndKind.None;
 					if (skipSeries)
 					{
 						continue;
@@ -67,16 +67,16 @@ namespace ChartLayout
 						double plus = 0.0;
 						switch (errorBar.Type)
 						{
-						case ErrorBarKinds.ErrorBarType2.Custom:
+						case ErrorBarKinds.ErrorBarKind.Custom:
 							// Custom bars may have fewer entries than points; missing entries
 							// count as zero so the point adds no extent.
 							minus = ((errorBar.MinusValue.Count > pointIndex) ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0.0);
 							plus = ((errorBar.PlusValue.Count > pointIndex) ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0.0);
 							break;
-						case ErrorBarKinds.ErrorBarType2.FixedValue:
+						case ErrorBarKinds.ErrorBarKind.FixedValue:
 							minus = (plus = errorBar.Amount);
 							break;
-						case ErrorBarKinds.ErrorBarType2.Percent:
+						case ErrorBarKinds.ErrorBarKind.Percent:
 							// Percent bars scale with the point's magnitude. Example: Amount 10 on
 							// a value of -40 gives 4 on both sides.
 							minus = (plus = errorBar.Amount * Math.Abs(value) / 100.0);
@@ -167,7 +167,7 @@ namespace ChartLayout
 						bool plusAboveMaximum = plus > 0.0 && plus + value >= axis.MaxValue;
 						if (plusAboveMaximum)
 						{
-							bool showsPlus = errorBar.DisplayType == ErrorBarDisplayType2.Both || errorBar.DisplayType == ErrorBarDisplayType2.Plus;
+							bool showsPlus = errorBar.DisplayType == ErrorBarEndKind.Both || errorBar.DisplayType == ErrorBarEndKind.Plus;
 							if (showsPlus)
 							{
 								double tick = axis.MaxValue + axis.MajorUnit;
@@ -186,7 +186,7 @@ namespace ChartLayout
 						bool minusAboveMaximum = minus < 0.0 && -minus + value >= axis.MaxValue;
 						if (minusAboveMaximum)
 						{
-							bool showsMinus = errorBar.DisplayType == ErrorBarDisplayType2.Both || errorBar.DisplayType == ErrorBarDisplayType2.Minus;
+							bool showsMinus = errorBar.DisplayType == ErrorBarEndKind.Both || errorBar.DisplayType == ErrorBarEndKind.Minus;
 							if (showsMinus)
 							{
 								double tick = axis.MaxValue + axis.MajorUnit;
@@ -203,7 +203,7 @@ namespace ChartLayout
 						bool minusBelowMinimum = minus > 0.0 && value - minus <= axis.MinValue;
 						if (minusBelowMinimum)
 						{
-							bool showsMinus = errorBar.DisplayType == ErrorBarDisplayType2.Both || errorBar.DisplayType == ErrorBarDisplayType2.Minus;
+							bool showsMinus = errorBar.DisplayType == ErrorBarEndKind.Both || errorBar.DisplayType == ErrorBarEndKind.Minus;
 							if (showsMinus)
 							{
 								double tick = axis.MinValue - axis.MajorUnit;
@@ -218,7 +218,7 @@ namespace ChartLayout
 						bool plusBelowMinimum = plus < 0.0 && value + plus <= axis.MinValue;
 						if (plusBelowMinimum)
 						{
-							bool showsPlus = errorBar.DisplayType == ErrorBarDisplayType2.Both || errorBar.DisplayType == ErrorBarDisplayType2.Plus;
+							bool showsPlus = errorBar.DisplayType == ErrorBarEndKind.Both || errorBar.DisplayType == ErrorBarEndKind.Plus;
 							if (showsPlus)
 							{
 								double tick = axis.MinValue - axis.MajorUnit;

@@ -116,7 +116,7 @@ namespace ChartLayout
                 {
                     // Only Scatter and Bubble series keep their error bars. Every other normalised
                     // type has its display type forced to None.
-                    if (series.method_22() != ChartType2.Scatter && series.method_22() != ChartType2.Bubble) series.GetXErrorBar().DisplayType = ErrorBarDisplayType2.None;
+                    if (series.method_22() != ChartType2.Scatter && series.method_22() != ChartType2.Bubble) series.GetXErrorBar().DisplayType = ErrorBarEndKind.None;
                     ChartType2 type = series.method_22();
                     // Bubble and Radar series finish their work inside the switch and move to the
                     // next series. Only Doughnut and Pie fall through to the shared axis-hiding

@@ -304,33 +304,33 @@ namespace CellValues
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        internal CellValueTypes.CellValueType2 GetCategory()
+        internal CellValueTypes.CellValueCategory GetCategory()
         {
             if (this.value == null)
             {
-                return CellValueTypes.CellValueType2.Empty;
+                return CellValueTypes.CellValueCategory.Empty;
             }
             if (this.value is ErrorValues2.ErrorValue)
             {
-                return CellValueTypes.CellValueType2.Error;
+                return CellValueTypes.CellValueCategory.Error;
             }
             switch (Type.GetTypeCode(this.value.GetType()))
             {
                 // Only Double maps to Number; an Int32 value falls through to Text.
                 case TypeCode.Double:
-                    return CellValueTypes.CellValueType2.Number;
+                    return CellValueTypes.CellValueCategory.Number;
 
                 case TypeCode.String:
                     if (AlignmentConverter.cbs((string) this.value))
                     {
-                        return CellValueTypes.CellValueType2.Error;
+                        return CellValueTypes.CellValueCategory.Error;
                     }
-                    return CellValueTypes.CellValueType2.Text;
+                    return CellValueTypes.CellValueCategory.Text;
 
                 case TypeCode.Boolean:
-                    return CellValueTypes.CellValueType2.Logical;
+                    return CellValueTypes.CellValueCategory.Logical;
             }
-            return CellValueTypes.CellValueType2.Text;
+            return CellValueTypes.CellValueCategory.Text;
         }
 
         internal CellData(int a, object b)

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using lUsRjatx78nxX6sO100;
+using TrendlineKinds;
 using CollectionEntries;
 using v9nHdikWTV42FAhiJbO;
 using K4Ld4pbvwoO4Bpf2Sna;
@@ -29,7 +29,7 @@ namespace FieldEntryCollections
         /// The entries, in their order, as a new list.
         /// </summary>
         internal ArrayList csi() => new ArrayList(InnerList);
-        public int Add(TrendlineType2 type)
+        public int Add(TrendlineKind type)
         {
             ErrorBarValue value = new ErrorBarValue(model, this);
             value.Type = type;

@@ -17,22 +17,22 @@ namespace FormulaCollections
         /// Throws when the index is outside the list or the entry is not a Formula2.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public Formula2 GetItem(int a)
+        public CalculatedItemFormula GetItem(int a)
         {
-            return (Formula2)(InnerList[a]);
+            return (CalculatedItemFormula)(InnerList[a]);
         }
 
-        internal Formula2 Get(int a)
-        {
-            return GetItem(a);
-        }
-
-        internal Formula2 GetAt(int a)
+        internal CalculatedItemFormula Get(int a)
         {
             return GetItem(a);
         }
 
-        internal void Add(Formula2 a)
+        internal CalculatedItemFormula GetAt(int a)
+        {
+            return GetItem(a);
+        }
+
+        internal void Add(CalculatedItemFormula a)
         {
             InnerList.Add(a);
         }

@@ -1555,11 +1555,11 @@ namespace FormulaCompilation
 					{
 						index = ((Pivot.Cache.PivotTableData)owner).GetFieldIndex(name);
 					}
-					else if (owner is Formulas.Formula2)
+					else if (owner is Formulas.CalculatedItemFormula)
 					{
-						index = ((Formulas.Formula2)owner).ResolveNameIndex(name);
+						index = ((Formulas.CalculatedItemFormula)owner).ResolveNameIndex(name);
 					}
-					if (owner is Pivot.Cache.PivotTableData || owner is Formulas.Formula2)
+					if (owner is Pivot.Cache.PivotTableData || owner is Formulas.CalculatedItemFormula)
 					{
 						if (index == -1)
 						{

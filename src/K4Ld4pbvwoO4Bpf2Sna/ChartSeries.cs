@@ -56,9 +56,9 @@ namespace K4Ld4pbvwoO4Bpf2Sna
 
         private DataLabel dataLabels;
 
-        private ErrorBar2 xErrorBar;
+        private SeriesErrorBar xErrorBar;
 
-        private ErrorBar2 yErrorBar;
+        private SeriesErrorBar yErrorBar;
 
         private EntryCollection trendlines;
 
@@ -99,8 +99,8 @@ namespace K4Ld4pbvwoO4Bpf2Sna
             line = new BarFormat(chart);
             marker = new DataPointMarker(chart, this);
             dataLabels = new DataLabel(chart, this);
-            xErrorBar = new ErrorBar2(chart, true);
-            yErrorBar = new ErrorBar2(chart, false);
+            xErrorBar = new SeriesErrorBar(chart, true);
+            yErrorBar = new SeriesErrorBar(chart, false);
             trendlines = new EntryCollection(chart, this);
             dropLines = new BarFormat(chart);
             highLowLines = new BarFormat(chart);
@@ -237,12 +237,12 @@ namespace K4Ld4pbvwoO4Bpf2Sna
         internal DataLabel GetDataLabels() { return dataLabels; }
         internal DataLabel GetDataLabel() { return dataLabels; }
         internal DataLabel method_2() { return dataLabels; }
-        internal ErrorBar2 GetXErrorBar() { return xErrorBar; }
-        internal ErrorBar2 GetErrorBars() { return xErrorBar; }
-        internal ErrorBar2 GetYErrorBar() { return yErrorBar; }
-        internal ErrorBar2 GetErrorBar() { return yErrorBar; }
-        internal ErrorBar2 method_3() { return yErrorBar; }
-        internal ErrorBar2 method_4() { return yErrorBar; }
+        internal SeriesErrorBar GetXErrorBar() { return xErrorBar; }
+        internal SeriesErrorBar GetErrorBars() { return xErrorBar; }
+        internal SeriesErrorBar GetYErrorBar() { return yErrorBar; }
+        internal SeriesErrorBar GetErrorBar() { return yErrorBar; }
+        internal SeriesErrorBar method_3() { return yErrorBar; }
+        internal SeriesErrorBar method_4() { return yErrorBar; }
         internal EntryCollection method_11() { return trendlines; }
         internal EntryCollection GetTrendlines() { return trendlines; }
         internal EntryCollection GetTrendLines() { return trendlines; }

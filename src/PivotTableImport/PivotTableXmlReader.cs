@@ -245,7 +245,7 @@ namespace PivotTableImport
         {
             // The formula is added to the list before its attributes are read, so it stays
             // registered even if the element turns out to be empty.
-            Formula2 formula = new Formula2(m_PivotTable);
+            CalculatedItemFormula formula = new CalculatedItemFormula(m_PivotTable);
             if (m_PivotTable.PivotTables == null)
                 m_PivotTable.PivotTables = new FormulaList();
             m_PivotTable.PivotTables.Add(formula);
@@ -294,7 +294,7 @@ namespace PivotTableImport
         /// last one is kept.
         /// </summary>
         [MarkerAttribute(true)]
-        private void ReadPivotArea(XmlTextReader reader1, Formula2 formula)
+        private void ReadPivotArea(XmlTextReader reader1, CalculatedItemFormula formula)
         {
             CellFormatOptions options = new CellFormatOptions();
             formula.Pipeline = options;
@@ -345,7 +345,7 @@ namespace PivotTableImport
         }
 
         [MarkerAttribute(true)]
-        private void ReadReferences(XmlTextReader reader1, CellFormatOptions options, Formula2 formula)
+        private void ReadReferences(XmlTextReader reader1, CellFormatOptions options, CalculatedItemFormula formula)
         {
             if (reader1.IsEmptyElement)
             {
@@ -367,7 +367,7 @@ namespace PivotTableImport
         }
 
         [MarkerAttribute(true)]
-        private void ReadReference(XmlTextReader reader1, CellFormatOptions options, Formula2 formula)
+        private void ReadReference(XmlTextReader reader1, CellFormatOptions options, CalculatedItemFormula formula)
         {
             PivotFieldItem item = new PivotFieldItem();
             options.References.Add(item);

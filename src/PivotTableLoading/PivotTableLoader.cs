@@ -1067,7 +1067,7 @@ namespace PivotTableLoading
 			buffer=loader.ReadRecordBytes(reader);
 
 			// Each extension record adds one formula to the table's list, created on first use.
-			Formula2 formula = new Formula2(pivotTable);
+			CalculatedItemFormula formula = new CalculatedItemFormula(pivotTable);
 
 			if( pivotTable.PivotTables==null)
 				pivotTable.PivotTables = new FormulaList();

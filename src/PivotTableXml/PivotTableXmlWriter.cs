@@ -72,7 +72,7 @@ namespace PivotTableXml
 			FormulaList pivotTables = this.pivotData.PivotTables;
 			for (int i = 0; i < pivotTables.Count; i++)
 			{
-				Formula2 formula = pivotTables.GetItem(i);
+				CalculatedItemFormula formula = pivotTables.GetItem(i);
 				this.WritePivotTable(xmlWriter, formula);
 			}
 
@@ -80,7 +80,7 @@ namespace PivotTableXml
 		}
 
 		[Marker(true)]
-		private void WritePivotTable(XmlTextWriter xmlWriter, Formula2 formula)
+		private void WritePivotTable(XmlTextWriter xmlWriter, CalculatedItemFormula formula)
 		{
             // When the flag is off, or the pipeline has no items, nothing is written for this
             // formula. The outer count was already taken from PivotTables.Count, so it can then be

@@ -111,7 +111,7 @@ namespace SeriesLines
 				double yValue = valueAxis.IsLogarithmic ? AxisMath.Log10(point.YValue) : point.YValue;
 				double offset = (yValue - baseValue) / (valueMax - valueMin) * bounds.Height;
 
-				ErrorBar2 xErrorBar = series.GetXErrorBar();
+				SeriesErrorBar xErrorBar = series.GetXErrorBar();
 				PointF barOrigin = new PointF((float)x, baseline);
 				double minus = 0d;
 				double plus = 0d;
@@ -121,17 +121,17 @@ namespace SeriesLines
 				{
 					switch (xErrorBar.Type)
 					{
-					case ErrorBarKinds.ErrorBarType2.Custom:
+					case ErrorBarKinds.ErrorBarKind.Custom:
 						// A custom bar with fewer values than points gives zero length for the
 						// points past the end.
 						minus = xErrorBar.MinusValue.Count > index ? xErrorBar.GetValue(xErrorBar.MinusValue[index]) : 0d;
 						plus = xErrorBar.PlusValue.Count > index ? xErrorBar.GetValue(xErrorBar.PlusValue[index]) : 0d;
 						break;
-					case ErrorBarKinds.ErrorBarType2.FixedValue:
+					case ErrorBarKinds.ErrorBarKind.FixedValue:
 						minus = xErrorBar.Amount;
 						plus = minus;
 						break;
-					case ErrorBarKinds.ErrorBarType2.Percentage:
+					case ErrorBarKinds.ErrorBarKind.Percentage:
 						minus = xErrorBar.Amount * Math.Abs(point.XValue) / 100d;
 						plus = minus;
 						break;
@@ -156,7 +156,7 @@ namespace SeriesLines
 					xErrorBar.AddPoint(barOrigin, minusSize, plusSize);
 				}
 
-				ErrorBar2 yErrorBar = series.GetYErrorBar();
+				SeriesErrorBar yErrorBar = series.GetYErrorBar();
 				minus = 0d;
 				plus = 0d;
 				minusSize = 0f;
@@ -165,15 +165,15 @@ namespace SeriesLines
 				{
 					switch (yErrorBar.Type)
 					{
-					case ErrorBarKinds.ErrorBarType2.Custom:
+					case ErrorBarKinds.ErrorBarKind.Custom:
 						minus = yErrorBar.MinusValue.Count > index ? yErrorBar.GetValue(yErrorBar.MinusValue[index]) : 0d;
 						plus = yErrorBar.PlusValue.Count > index ? yErrorBar.GetValue(yErrorBar.PlusValue[index]) : 0d;
 						break;
-					case ErrorBarKinds.ErrorBarType2.FixedValue:
+					case ErrorBarKinds.ErrorBarKind.FixedValue:
 						minus = yErrorBar.Amount;
 						plus = minus;
 						break;
-					case ErrorBarKinds.ErrorBarType2.Percentage:
+					case ErrorBarKinds.ErrorBarKind.Percentage:
 						minus = yErrorBar.Amount * Math.Abs(point.YValue) / 100d;
 						plus = minus;
 						break;

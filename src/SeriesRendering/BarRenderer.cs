@@ -150,9 +150,9 @@ namespace SeriesRendering
                 // A zero-height bar still gets a layout entry, so its data label is placed, but it
                 // is not drawn.
                 if (barHeight == 0) isZero = true;
-                ErrorBar2 errorBar;
+                SeriesErrorBar errorBar;
                 errorBar = series.method_4();
-                if (errorBar != null && errorBar.DisplayType != ErrorBarDisplayType2.NotShown)
+                if (errorBar != null && errorBar.DisplayType != ErrorBarEndKind.NotShown)
                 {
                     PointF origin;
                     // The error bar starts at the horizontal centre of the bar, at the baseline,
@@ -167,7 +167,7 @@ namespace SeriesRendering
                     double amount;
                     switch (errorBar.Type)
                     {
-                        case ErrorBarKinds.ErrorBarType2.Custom:
+                        case ErrorBarKinds.ErrorBarKind.Custom:
                             // With custom amounts, a point beyond the end of the minus or plus
                             // list counts as zero on that side.
                             amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0d;
@@ -175,11 +175,11 @@ namespace SeriesRendering
                             amount = errorBar.PlusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0d;
                             plus = amount;
                             break;
-                        case ErrorBarKinds.ErrorBarType2.Fixed:
+                        case ErrorBarKinds.ErrorBarKind.Fixed:
                             minus = errorBar.Amount;
                             plus = minus;
                             break;
-                        case ErrorBarKinds.ErrorBarType2.Percentage:
+                        case ErrorBarKinds.ErrorBarKind.Percentage:
                             // The percentage uses the absolute value, so negative bars get
                             // symmetric, non-negative amounts. For example, 10 % of -40 gives 4 on
                             // each side.
@@ -349,9 +349,9 @@ namespace SeriesRendering
                 barHeight = (float)(baseValue - value) / (float)(maxValue - minValue) * plotArea.Height;
                 isZero = false;
                 if (barHeight == 0) isZero = true;
-                ErrorBar2 errorBar;
+                SeriesErrorBar errorBar;
                 errorBar = series.method_4();
-                if (errorBar != null && errorBar.DisplayType != ErrorBarDisplayType2.NotShown)
+                if (errorBar != null && errorBar.DisplayType != ErrorBarEndKind.NotShown)
                 {
                     PointF origin;
                     origin = new PointF(barX + barWidth / 2, baseline);
@@ -364,17 +364,17 @@ namespace SeriesRendering
                     double amount;
                     switch (errorBar.Type)
                     {
-                        case ErrorBarKinds.ErrorBarType2.Custom:
+                        case ErrorBarKinds.ErrorBarKind.Custom:
                             amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0d;
                             minus = amount;
                             amount = errorBar.PlusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0d;
                             plus = amount;
                             break;
-                        case ErrorBarKinds.ErrorBarType2.Fixed:
+                        case ErrorBarKinds.ErrorBarKind.Fixed:
                             minus = errorBar.Amount;
                             plus = minus;
                             break;
-                        case ErrorBarKinds.ErrorBarType2.Percentage:
+                        case ErrorBarKinds.ErrorBarKind.Percentage:
                             minus = errorBar.Amount * Math.Abs(value) / 100d;
                             plus = minus;
                             break;

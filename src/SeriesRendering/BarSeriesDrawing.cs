@@ -218,10 +218,10 @@ namespace SeriesRendering
                     //根据数值计算高度
                     float itemPt = (float)Math.Abs(stackedTtl) * 100 / (float)positiveOrNegativeTtl / (float)(valueScaling.MaxValue - valueScaling.MinValue) * rect.Height;
 
-                    ErrorBar2 errorBar = chart.method_4();
+                    SeriesErrorBar errorBar = chart.method_4();
                     // Error bars are drawn only for the given series, never for the other series
                     // read for stacking.
-                    if (errorBar != null && errorBar.DisplayType != ErrorBarDisplayType2.None && oneSeries.Equals(chart))
+                    if (errorBar != null && errorBar.DisplayType != ErrorBarEndKind.None && oneSeries.Equals(chart))
                     {
                         PointF lineStart = new PointF(x, baseY);
 
@@ -235,7 +235,7 @@ namespace SeriesRendering
                         {
                             switch (errorBar.Type)
                             {
-                                case ErrorBarKinds.ErrorBarType2.Custom:
+                                case ErrorBarKinds.ErrorBarKind.Custom:
                                     //"自定义"
                                     minus = errorBar.MinusValue.Count > index ? errorBar.DJrZOS3qk(errorBar.MinusValue[index]) : 0;
                                     if (errorBar.PlusValue.Count <= index)
@@ -247,12 +247,12 @@ namespace SeriesRendering
                                         plus = errorBar.DJrZOS3qk(errorBar.PlusValue[index]);
                                     }
                                     break;
-                                case ErrorBarKinds.ErrorBarType2.FixedValue:
+                                case ErrorBarKinds.ErrorBarKind.FixedValue:
                                     //"固定值"
                                     minus = errorBar.Amount;
                                     plus = minus;
                                     break;
-                                case ErrorBarKinds.ErrorBarType2.Percentage:
+                                case ErrorBarKinds.ErrorBarKind.Percentage:
                                     //"百分比"
                                     minus = errorBar.Amount * Math.Abs(cur) / 100;
                                     plus = minus;

@@ -15,11 +15,11 @@ using Axis2 = ChartAxisModel.Axis2;
 using TimeUnit2 = DbcmktbrhIBcFpLOrn7.TimeUnit2;
 using BarFormat = HZJSnQboMpL81rGt5gq.BarFormat;
 using BarFill = qrbyCZbN9UDSrpEZhHU.BarFill;
-using ErrorBar2 = SeriesErrorBars.ErrorBar2;
+using SeriesErrorBar = SeriesErrorBars.SeriesErrorBar;
 using DataPoint = bc.DataPoint;
 using AxisMath = fd.AxisMath;
 using DataPointCollection = DH3u51mvNO4S3eGYqJK.DataPointCollection;
-using ErrorBarDisplayType2 = ErrorBarEnds.ErrorBarDisplayType2;
+using ErrorBarEndKind = ErrorBarEnds.ErrorBarEndKind;
 
 namespace SeriesRendering
 {
@@ -147,8 +147,8 @@ namespace SeriesRendering
                     // On a log axis the value is converted to log units to match the span.
                     float height = (float)(((mgr.IsLogarithmic ? AxisMath.Log(yValue) : yValue) - baseline) / (mgrMaxValue - mgrMinValue) * rc.Height);
 
-                    ErrorBar2 seriesLabel = series.GetErrorBar();
-                    if (seriesLabel != null && seriesLabel.DisplayType != ErrorBarDisplayType2.None)
+                    SeriesErrorBar seriesLabel = series.GetErrorBar();
+                    if (seriesLabel != null && seriesLabel.DisplayType != ErrorBarEndKind.None)
                     {
                         PointF barCenter = new PointF(x, baselineY);
                         double minusBarLength = 0;
@@ -160,15 +160,15 @@ namespace SeriesRendering
                         {
                             switch (seriesLabel.Type)
                             {
-                                case ErrorBarKinds.ErrorBarType2.Custom:
+                                case ErrorBarKinds.ErrorBarKind.Custom:
                                     minusBarLength = seriesLabel.MinusValue.Count > j ? seriesLabel.GetValue(seriesLabel.MinusValue[j]) : 0;
                                     plusBarLength = seriesLabel.PlusValue.Count > j ? seriesLabel.GetValue(seriesLabel.PlusValue[j]) : 0;
                                     break;
-                                case ErrorBarKinds.ErrorBarType2.Constant:
+                                case ErrorBarKinds.ErrorBarKind.Constant:
                                     minusBarLength = seriesLabel.Amount;
                                     plusBarLength = minusBarLength;
                                     break;
-                                case ErrorBarKinds.ErrorBarType2.Percentage:
+                                case ErrorBarKinds.ErrorBarKind.Percentage:
                                     minusBarLength = seriesLabel.Amount * Math.Abs(yValue) / 100;
                                     plusBarLength = minusBarLength;
                                     break;
@@ -541,8 +541,8 @@ namespace SeriesRendering
 				if( length == 0 )
 					isZero = true;
 
-				ErrorBar2 seriesLabel = series.GetErrorBar();
-				if( seriesLabel != null && seriesLabel.DisplayType != ErrorBarDisplayType2.None )
+				SeriesErrorBar seriesLabel = series.GetErrorBar();
+				if( seriesLabel != null && seriesLabel.DisplayType != ErrorBarEndKind.None )
 				{
 					PointF barCenter = new PointF(itemPosition + barWidth/2, baseline);
 					double minusBarLength = 0;
@@ -554,15 +554,15 @@ namespace SeriesRendering
 					{
 						switch( seriesLabel.Type )
 						{
-							case ErrorBarKinds.ErrorBarType2.Custom :
+							case ErrorBarKinds.ErrorBarKind.Custom :
 								minusBarLength = seriesLabel.MinusValue.Count > j ? seriesLabel.GetValue(seriesLabel.MinusValue[j]) : 0;
 								plusBarLength = seriesLabel.PlusValue.Count > j ? seriesLabel.GetValue(seriesLabel.PlusValue[j]) : 0;
 								break;
-							case ErrorBarKinds.ErrorBarType2.Constant :
+							case ErrorBarKinds.ErrorBarKind.Constant :
 								minusBarLength = seriesLabel.Amount;
 								plusBarLength = minusBarLength;
 								break;
-							case ErrorBarKinds.ErrorBarType2.Percentage :
+							case ErrorBarKinds.ErrorBarKind.Percentage :
 								minusBarLength = seriesLabel.Amount * Math.Abs(yValue) / 100;
 								plusBarLength = minusBarLength;
 								break;

@@ -416,8 +416,8 @@ namespace SeriesRendering {
                     // The offset is a fraction of the value range scaled to the plot height. The Y
                     // axis grows downward, so a normal axis subtracts it from the baseline.
                     double offset = ((valueAxis.IsLogarithmic ? AxisMath.Log10(value) : value) - origin) / (maxValue - minValue) * plotArea.Height;
-                    ErrorBar2 errorBar = series.GetErrorBar();
-                    if (errorBar != null && errorBar.DisplayType != ErrorBarDisplayType2.None) {
+                    SeriesErrorBar errorBar = series.GetErrorBar();
+                    if (errorBar != null && errorBar.DisplayType != ErrorBarEndKind.None) {
                         System.Drawing.PointF errorPoint = new System.Drawing.PointF((float)x, baseline);
                         double minus = 0;
                         double plus = 0;
@@ -425,15 +425,15 @@ namespace SeriesRendering {
                         float plusLength = 0;
                         if (errorBar != null) {
                             switch (errorBar.Type) {
-                                case ErrorBarKinds.ErrorBarType2.Custom:
+                                case ErrorBarKinds.ErrorBarKind.Custom:
                                     minus = errorBar.MinusValue.Count > pointIndex ? errorBar.ToDouble(errorBar.MinusValue[pointIndex]) : 0;
                                     plus = errorBar.PlusValue.Count > pointIndex ? errorBar.ToDouble(errorBar.PlusValue[pointIndex]) : 0;
                                     break;
-                                case ErrorBarKinds.ErrorBarType2.FixedValue:
+                                case ErrorBarKinds.ErrorBarKind.FixedValue:
                                     minus = errorBar.Amount;
                                     plus = minus;
                                     break;
-                                case ErrorBarKinds.ErrorBarType2.Percentage:
+                                case ErrorBarKinds.ErrorBarKind.Percentage:
                                     minus = errorBar.Amount * System.Math.Abs(value) / 100;
                                     plus = minus;
                                     break;

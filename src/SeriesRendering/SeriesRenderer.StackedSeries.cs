@@ -114,24 +114,24 @@ namespace SeriesRendering {
                     // Only the size of the stack is scaled here; its sign picks the direction from
                     // the zero row further down.
                     float pointY = (float)System.Math.Abs(stackedValue) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
-                    SeriesErrorBars.ErrorBar2 errorBar = series.method_4();
-                    if (errorBar != null && errorBar.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.None) {
+                    SeriesErrorBars.SeriesErrorBar errorBar = series.method_4();
+                    if (errorBar != null && errorBar.DisplayType != ErrorBarEnds.ErrorBarEndKind.None) {
                         System.Drawing.PointF errorPoint = new System.Drawing.PointF(pointX, baseY);
                         double minusValue = 0d;
                         double plusValue = 0d;
                         if (errorBar != null && !point.imethod_0()) {
                             switch (errorBar.Type) {
-                            case ErrorBarKinds.ErrorBarType2.Custom:
+                            case ErrorBarKinds.ErrorBarKind.Custom:
                                 double amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0d;
                                 minusValue = amount;
                                 amount = errorBar.PlusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0d;
                                 plusValue = amount;
                                 break;
-                            case ErrorBarKinds.ErrorBarType2.FixedValue:
+                            case ErrorBarKinds.ErrorBarKind.FixedValue:
                                 minusValue = errorBar.Amount;
                                 plusValue = minusValue;
                                 break;
-                            case ErrorBarKinds.ErrorBarType2.Percentage:
+                            case ErrorBarKinds.ErrorBarKind.Percentage:
                                 minusValue = errorBar.Amount * System.Math.Abs(value) / 100d;
                                 plusValue = minusValue;
                                 break;
@@ -352,8 +352,8 @@ namespace SeriesRendering {
                     float top = (float)System.Math.Abs(stackedValue) * 100f / (float)total / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
                     bool isEmpty = false;
                     if (height == 0f) isEmpty = true;
-                    SeriesErrorBars.ErrorBar2 errorBar = series.method_4();
-                    if (errorBar != null && errorBar.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.None) {
+                    SeriesErrorBars.SeriesErrorBar errorBar = series.method_4();
+                    if (errorBar != null && errorBar.DisplayType != ErrorBarEnds.ErrorBarEndKind.None) {
                         System.Drawing.PointF errorPoint = new System.Drawing.PointF(left + barWidth / 2f, baseY);
                         double minusValue = 0d;
                         double plusValue = 0d;
@@ -361,17 +361,17 @@ namespace SeriesRendering {
                         float plusLength = 0f;
                         if (errorBar != null) {
                             switch (errorBar.Type) {
-                            case ErrorBarKinds.ErrorBarType2.Custom:
+                            case ErrorBarKinds.ErrorBarKind.Custom:
                                 double amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0d;
                                 minusValue = amount;
                                 amount = errorBar.PlusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0d;
                                 plusValue = amount;
                                 break;
-                            case ErrorBarKinds.ErrorBarType2.FixedValue:
+                            case ErrorBarKinds.ErrorBarKind.FixedValue:
                                 minusValue = errorBar.Amount;
                                 plusValue = minusValue;
                                 break;
-                            case ErrorBarKinds.ErrorBarType2.Percentage:
+                            case ErrorBarKinds.ErrorBarKind.Percentage:
                                 minusValue = errorBar.Amount * System.Math.Abs(value) / 100d;
                                 plusValue = minusValue;
                                 break;

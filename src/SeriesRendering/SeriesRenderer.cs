@@ -179,8 +179,8 @@ namespace SeriesRendering
                     // the whole stack, not a Y coordinate.
                     float barTop = (float)Math.Abs(stackedValue) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
                     bool isEmptyBar = valueHeight == 0;
-                    SeriesErrorBars.ErrorBar2 errorBar = series.method_4();
-                    if (errorBar != null && errorBar.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.None)
+                    SeriesErrorBars.SeriesErrorBar errorBar = series.method_4();
+                    if (errorBar != null && errorBar.DisplayType != ErrorBarEnds.ErrorBarEndKind.None)
                     {
                         PointF anchor = new PointF(left + barWidth / 2, baseline);
 
@@ -192,7 +192,7 @@ namespace SeriesRendering
                         {
                             switch (errorBar.Type)
                             {
-                                case ErrorBarKinds.ErrorBarType2.Custom:
+                                case ErrorBarKinds.ErrorBarKind.Custom:
                                     // Custom error amounts missing for this index count as 0, so
                                     // short lists leave later points without whiskers.
                                     double amount = errorBar.MinusValue.Count > index ? errorBar.DJrZOS3qk(errorBar.MinusValue[index]) : 0;
@@ -200,11 +200,11 @@ namespace SeriesRendering
                                     amount = errorBar.PlusValue.Count > index ? errorBar.DJrZOS3qk(errorBar.PlusValue[index]) : 0;
                                     plusAmount = amount;
                                     break;
-                                case ErrorBarKinds.ErrorBarType2.FixedValue:
+                                case ErrorBarKinds.ErrorBarKind.FixedValue:
                                     minusAmount = errorBar.Amount;
                                     plusAmount = minusAmount;
                                     break;
-                                case ErrorBarKinds.ErrorBarType2.Percentage:
+                                case ErrorBarKinds.ErrorBarKind.Percentage:
                                     // Percentage error is taken from this point's own value, not
                                     // from the stacked total.
                                     minusAmount = errorBar.Amount * Math.Abs(value) / 100;
@@ -511,8 +511,8 @@ namespace SeriesRendering
                     }
 
                     float y = (float)Math.Abs(stackedValue) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
-                    SeriesErrorBars.ErrorBar2 errorBar = series.method_4();
-                    if (errorBar != null && errorBar.DisplayType != ErrorBarEnds.ErrorBarDisplayType2.None)
+                    SeriesErrorBars.SeriesErrorBar errorBar = series.method_4();
+                    if (errorBar != null && errorBar.DisplayType != ErrorBarEnds.ErrorBarEndKind.None)
                     {
                         PointF anchor = new PointF((float)x, baseline);
                         double minusAmount = 0;
@@ -525,17 +525,17 @@ namespace SeriesRendering
                         {
                             switch (errorBar.Type)
                             {
-                                case ErrorBarKinds.ErrorBarType2.Custom:
+                                case ErrorBarKinds.ErrorBarKind.Custom:
                                     double amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0;
                                     minusAmount = amount;
                                     amount = errorBar.PlusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.PlusValue[pointIndex]) : 0;
                                     plusAmount = amount;
                                     break;
-                                case ErrorBarKinds.ErrorBarType2.FixedValue:
+                                case ErrorBarKinds.ErrorBarKind.FixedValue:
                                     minusAmount = errorBar.Amount;
                                     plusAmount = minusAmount;
                                     break;
-                                case ErrorBarKinds.ErrorBarType2.Percentage:
+                                case ErrorBarKinds.ErrorBarKind.Percentage:
                                     minusAmount = errorBar.Amount * Math.Abs(value) / 100;
                                     plusAmount = minusAmount;
                                     break;

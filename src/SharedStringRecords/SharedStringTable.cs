@@ -35,7 +35,7 @@ namespace SharedStringRecords
 				for(int i = 0; i < dt.Count; i++)
 				{
 					idRecord = (CellValues.CellData)dt[i];
-					if(idRecord.GetCategory() == CellValueTypes.CellValueType2.Text)
+					if(idRecord.GetCategory() == CellValueTypes.CellValueCategory.Text)
 					{
 						num -= 9; //Because FODs is fixed 9 bytes in length
 
@@ -100,7 +100,7 @@ namespace SharedStringRecords
 				for(int j = 0;j < dt.Count; j++)
 				{
 					CellValues.CellData idRecord = (CellValues.CellData)dt[j];
-					if(idRecord.GetCategory() == CellValueTypes.CellValueType2.Text)
+					if(idRecord.GetCategory() == CellValueTypes.CellValueCategory.Text)
 					{
 						//Check the space in the record
 						if(index + 4 > b.Length)
@@ -181,10 +181,10 @@ namespace SharedStringRecords
 					{
 						switch(idRecord.GetCategory())
 						{
-							case CellValueTypes.CellValueType2.Empty :
+							case CellValueTypes.CellValueCategory.Empty :
 								index += 9;
 								continue;
-							case CellValueTypes.CellValueType2.Number :
+							case CellValueTypes.CellValueCategory.Number :
 								b[index] = (byte) 1;
 								Array.Copy(BitConverter.GetBytes(idRecord.GetDouble()),0,b,index + 1,8);
 								index += 9;
@@ -201,13 +201,13 @@ namespace SharedStringRecords
 								index += 9;
 								continue;
 
-							case CellValueTypes.CellValueType2.Error :
+							case CellValueTypes.CellValueCategory.Error :
 								b[index]=0x10;
 								WriteErrorValue(idRecord.GetErrorValue(),b,index);
 								index += 9;
 								continue;
 
-							case CellValueTypes.CellValueType2.Logical :
+							case CellValueTypes.CellValueCategory.Logical :
 
 								b[index]=0x04; //Boolean
 								if(idRecord.GetBool())
@@ -247,11 +247,11 @@ namespace SharedStringRecords
 					{
 						switch(idRecord.GetCategory())
 						{
-						case CellValueTypes.CellValueType2.Empty :
+						case CellValueTypes.CellValueCategory.Empty :
 							index += 9;
 							continue;
 
-						case CellValueTypes.CellValueType2.Number :
+						case CellValueTypes.CellValueCategory.Number :
 							bzz[index] = 1;
 							Array.Copy(BitConverter.GetBytes(idRecord.GetDouble()),0,bzz,index + 1,8);
 							index += 9;
@@ -299,13 +299,13 @@ namespace SharedStringRecords
 							}
 							continue;
 
-						case CellValueTypes.CellValueType2.Error :
+						case CellValueTypes.CellValueCategory.Error :
 							bzz[index]=0x10;
 							WriteErrorValue(idRecord.GetErrorValue(),bzz,index);
 							index += 9;
 							continue;
 
-						case CellValueTypes.CellValueType2.Logical :
+						case CellValueTypes.CellValueCategory.Logical :
 							bzz[index]=0x04; //Boolean
 							if(idRecord.GetBool())
 								bzz[index + 1] = 1;

@@ -6,6 +6,6 @@ namespace TrendlineLists
     internal interface IRecordList
     {
         CollectionEntries.BaseEntry this[int index] { get; }
-        int Add(lUsRjatx78nxX6sO100.TrendlineType2 trendlineType);
+        int Add(TrendlineKinds.TrendlineKind trendlineType);
     }
 }

@@ -47,27 +47,27 @@ namespace TrendlineRendering
 						continue;
 					switch (trendline.Type)
 					{
-						case lUsRjatx78nxX6sO100.TrendlineType2.Exponential:
+						case TrendlineKinds.TrendlineKind.Exponential:
 							trendline.method_5(FitExponential(
 									yValues, xValues, trendline.method_2(),
 									trendline.Intercept, out rSquared));
 							break;
-						case lUsRjatx78nxX6sO100.TrendlineType2.Linear:
+						case TrendlineKinds.TrendlineKind.Linear:
 							trendline.method_5(FitLinear(
 									yValues, xValues, trendline.method_2(),
 									trendline.Intercept, out rSquared));
 							break;
-						case lUsRjatx78nxX6sO100.TrendlineType2.Logarithmic:
+						case TrendlineKinds.TrendlineKind.Logarithmic:
 							trendline.method_5(FitLogarithmic(yValues, xValues,
 									out rSquared));
 							break;
-						case lUsRjatx78nxX6sO100.TrendlineType2.Polynomial:
+						case TrendlineKinds.TrendlineKind.Polynomial:
 							trendline.method_5(FitPolynomial(
 									yValues, xValues,
 									trendline.Order, trendline.method_2(),
 									trendline.Intercept, out rSquared));
 							break;
-						case lUsRjatx78nxX6sO100.TrendlineType2.Power:
+						case TrendlineKinds.TrendlineKind.Power:
 							trendline.method_5(FitPower(yValues, xValues, out rSquared));
 							break;
 						default:
@@ -100,18 +100,18 @@ namespace TrendlineRendering
 				{
 					switch (trendline.Type)
 					{
-						case lUsRjatx78nxX6sO100.TrendlineType2.Linear:
+						case TrendlineKinds.TrendlineKind.Linear:
 							DrawLinearTrendline(context, series, plotArea, originPixel, originValue,
 									trendline);
 							break;
-						case lUsRjatx78nxX6sO100.TrendlineType2.MovingAverage:
+						case TrendlineKinds.TrendlineKind.MovingAverage:
 							DrawMovingAverageTrendline(context, series, plotArea, originPixel, originValue,
 									trendline);
 							break;
-						case lUsRjatx78nxX6sO100.TrendlineType2.Exponential:
-						case lUsRjatx78nxX6sO100.TrendlineType2.Logarithmic:
-						case lUsRjatx78nxX6sO100.TrendlineType2.Polynomial:
-						case lUsRjatx78nxX6sO100.TrendlineType2.Power:
+						case TrendlineKinds.TrendlineKind.Exponential:
+						case TrendlineKinds.TrendlineKind.Logarithmic:
+						case TrendlineKinds.TrendlineKind.Polynomial:
+						case TrendlineKinds.TrendlineKind.Power:
 							DrawCurveTrendline(context, series, plotArea, originPixel, originValue,
 									trendline);
 							break;
@@ -445,18 +445,18 @@ namespace TrendlineRendering
 				{
 					switch (trendline.Type)
 					{
-						case lUsRjatx78nxX6sO100.TrendlineType2.Linear:
+						case TrendlineKinds.TrendlineKind.Linear:
 							DrawRotatedLinearTrendline(context, series, plotArea, originPixel, originValue,
 									trendline);
 							break;
-						case lUsRjatx78nxX6sO100.TrendlineType2.MovingAverage:
+						case TrendlineKinds.TrendlineKind.MovingAverage:
 							DrawRotatedMovingAverageTrendline(context, series, plotArea, originPixel, originValue,
 									trendline);
 							break;
-						case lUsRjatx78nxX6sO100.TrendlineType2.Exponential:
-						case lUsRjatx78nxX6sO100.TrendlineType2.Logarithmic:
-						case lUsRjatx78nxX6sO100.TrendlineType2.Polynomial:
-						case lUsRjatx78nxX6sO100.TrendlineType2.Power:
+						case TrendlineKinds.TrendlineKind.Exponential:
+						case TrendlineKinds.TrendlineKind.Logarithmic:
+						case TrendlineKinds.TrendlineKind.Polynomial:
+						case TrendlineKinds.TrendlineKind.Power:
 							DrawRotatedCurveTrendline(context, series, plotArea, originPixel, originValue,
 									trendline);
 							break;
@@ -784,15 +784,15 @@ namespace TrendlineRendering
 			double[] coefficients = trendline.method_4();
 			switch (trendline.Type)
 			{
-				case lUsRjatx78nxX6sO100.TrendlineType2.Power:
+				case TrendlineKinds.TrendlineKind.Power:
 					return coefficients[1] * Math.Pow(x, coefficients[0]);
-				case lUsRjatx78nxX6sO100.TrendlineType2.Exponential:
+				case TrendlineKinds.TrendlineKind.Exponential:
 					return coefficients[1] * Math.Pow(2.718281828459045, coefficients[0] * x);
-				case lUsRjatx78nxX6sO100.TrendlineType2.Linear:
+				case TrendlineKinds.TrendlineKind.Linear:
 					return coefficients[0] * x + coefficients[1];
-				case lUsRjatx78nxX6sO100.TrendlineType2.Logarithmic:
+				case TrendlineKinds.TrendlineKind.Logarithmic:
 					return coefficients[0] * Math.Log(x) + coefficients[1];
-				case lUsRjatx78nxX6sO100.TrendlineType2.Polynomial:
+				case TrendlineKinds.TrendlineKind.Polynomial:
 					break;
 				default:
 					return 0;
@@ -1092,7 +1092,7 @@ namespace TrendlineRendering
 							trendline.method_4(), trendline);
 						switch (trendline.Type)
 						{
-							case lUsRjatx78nxX6sO100.TrendlineType2.Exponential:
+							case TrendlineKinds.TrendlineKind.Exponential:
 								text = Resources2.FeatureFlags.IUuZohKNx(250974);
 								if (coefficients[1] < 0)
 									text += Resources2.FeatureFlags.IUuZohKNx(250986);
@@ -1117,7 +1117,7 @@ namespace TrendlineRendering
 
 								equationParts.Add(text);
 								break;
-							case lUsRjatx78nxX6sO100.TrendlineType2.Linear:
+							case TrendlineKinds.TrendlineKind.Linear:
 								text = Resources2.FeatureFlags.IUuZohKNx(251028);
 								if (coefficients[0] < 0)
 									text += Resources2.FeatureFlags.IUuZohKNx(251040);
@@ -1142,7 +1142,7 @@ namespace TrendlineRendering
 
 								equationParts.Add(text);
 								break;
-							case lUsRjatx78nxX6sO100.TrendlineType2.Logarithmic:
+							case TrendlineKinds.TrendlineKind.Logarithmic:
 								text = Resources2.FeatureFlags.IUuZohKNx(251080);
 								if (coefficients[0] < 0)
 									text += Resources2.FeatureFlags.IUuZohKNx(251092);
@@ -1168,7 +1168,7 @@ namespace TrendlineRendering
 								text += formatted[1];
 								equationParts.Add(text);
 								break;
-							case lUsRjatx78nxX6sO100.TrendlineType2.Polynomial:
+							case TrendlineKinds.TrendlineKind.Polynomial:
 								text = Resources2.FeatureFlags.IUuZohKNx(251140);
 								// Polynomial labels show at most three coefficients, indices 0 to
 								// 2; the third is shown only when the coefficient array holds
@@ -1218,7 +1218,7 @@ namespace TrendlineRendering
 
 								equationParts.Add(text);
 								break;
-							case lUsRjatx78nxX6sO100.TrendlineType2.Power:
+							case TrendlineKinds.TrendlineKind.Power:
 								text = Resources2.FeatureFlags.IUuZohKNx(251230);
 								if (coefficients[1] < 0)
 									text += Resources2.FeatureFlags.IUuZohKNx(251242);

@@ -249,7 +249,7 @@ namespace WorkbookLoading
                     FormulaCollections.FormulaList fccs = pt.CacheDefinition.FormatFormulas;
                     for (int j = 0; j < fccs.Count; j++)
                     {
-                        Formulas.Formula2 fc = fccs.GetAt(j);
+                        Formulas.CalculatedItemFormula fc = fccs.GetAt(j);
                         // Only the first pipeline item of each formula is taken as its field
                         // reference.
                         PivotAxisItems.PivotFieldItem fcv = (PivotAxisItems.PivotFieldItem)fc.Pipeline.Items[0];

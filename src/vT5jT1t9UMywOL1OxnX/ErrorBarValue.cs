@@ -3,7 +3,7 @@ using ChartGeometry;
 using FieldEntryCollections;
 using HZJSnQboMpL81rGt5gq;
 using K4Ld4pbvwoO4Bpf2Sna;
-using lUsRjatx78nxX6sO100;
+using TrendlineKinds;
 using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;
 
@@ -30,7 +30,7 @@ namespace vT5jT1t9UMywOL1OxnX
 
         private double intercept;
 
-        internal TrendlineType2 Type;
+        internal TrendlineKind Type;
 
         /// <summary>
         /// The name the legend shows for the trendline.

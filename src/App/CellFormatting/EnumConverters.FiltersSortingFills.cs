@@ -286,13 +286,13 @@ namespace App.CellFormatting
 		/// <summary>
 		/// Any value other than Ascending or Descending, including None, takes the default name.
 		/// </summary>
-		internal static string SortOrderToName(SortOrders.SortOrder2 sortOrder)
+		internal static string SortOrderToName(SortOrders.SortConditionOrder sortOrder)
 		{
 			switch (sortOrder)
 			{
-			case SortOrders.SortOrder2.Ascending:
+			case SortOrders.SortConditionOrder.Ascending:
 				return StringTable.Get(61354);
-			case SortOrders.SortOrder2.Descending:
+			case SortOrders.SortConditionOrder.Descending:
 				return StringTable.Get(61382);
 			default:
 				return StringTable.Get(61370);
@@ -384,25 +384,25 @@ namespace App.CellFormatting
 		/// <summary>
 		/// Null, unknown text and the explicit None name all give None.
 		/// </summary>
-		internal static SortOrders.SortOrder2 ParseSortOrder(string txt)
+		internal static SortOrders.SortConditionOrder ParseSortOrder(string txt)
 		{
 			string text;
 			if ((text = txt) != null)
 			{
 				if (text == StringTable.Get(61702))
 				{
-					return SortOrders.SortOrder2.Ascending;
+					return SortOrders.SortConditionOrder.Ascending;
 				}
 				if (text == StringTable.Get(61718))
 				{
-					return SortOrders.SortOrder2.Descending;
+					return SortOrders.SortConditionOrder.Descending;
 				}
 				if (text == StringTable.Get(61732))
 				{
-					return SortOrders.SortOrder2.None;
+					return SortOrders.SortConditionOrder.None;
 				}
 			}
-			return SortOrders.SortOrder2.None;
+			return SortOrders.SortConditionOrder.None;
 		}
 
 		/// <summary>

@@ -142,7 +142,7 @@ namespace App.ChartDataLabels
                 // ymin. Example: YValue 30, negBase 0, axis 0..100, Height 200 gives 60 px.
                 double tempYData = (double)(seriesValue.YValue - negBase) / (ymax - ymin) * bounds.Height;
                 
-                ErrorBar2 dropLines = dupSeries.GetXErrorBar();
+                SeriesErrorBar dropLines = dupSeries.GetXErrorBar();
                 //This point will be the center of my col.................
                 PointF center = new PointF((float)xco, (float)baseLine);
 
@@ -158,19 +158,19 @@ namespace App.ChartDataLabels
                 {
                     switch (dropLines.Type)
                     {
-                        case ErrorBarKinds.ErrorBarType2.VariableSize:
+                        case ErrorBarKinds.ErrorBarKind.VariableSize:
                             // A variable size bar may hold fewer values than the series has
                             // points. Points past the end of the list get a size of 0.
                             minusSideHeight = (dropLines.MinusValue.Count > i) ? dropLines.GetNormalizeValue(dropLines.MinusValue[i]) : 0;
                             plusSideHeight = (dropLines.PlusValue.Count > i) ? dropLines.GetNormalizeValue(dropLines.PlusValue[i]) : 0;
                             break;
 
-                        case ErrorBarKinds.ErrorBarType2.ConstantSize:
+                        case ErrorBarKinds.ErrorBarKind.ConstantSize:
                             minusSideHeight = dropLines.Amount;
                             plusSideHeight = minusSideHeight;
                             break;
 
-                        case ErrorBarKinds.ErrorBarType2.Percentage:
+                        case ErrorBarKinds.ErrorBarKind.Percentage:
                             // Percentage bars are sized from the magnitude of the point's own
                             // value, so negative values still give a positive size.
                             minusSideHeight = dropLines.Amount * (Math.Abs(seriesValue.XValue)) / 100;
@@ -198,7 +198,7 @@ namespace App.ChartDataLabels
                     dropLines.SetSize(center, minusSizeInPixel, plusSizeInPixel);
 
                 //now for mior line
-                ErrorBar2 minorDropLines = dupSeries.GetYErrorBar();
+                SeriesErrorBar minorDropLines = dupSeries.GetYErrorBar();
                 // Both values are reset so the Y error bar does not inherit the sizes worked out
                 // for the X error bar.
                 minusSideHeight = plusSideHeight = 0;
@@ -208,17 +208,17 @@ namespace App.ChartDataLabels
                 {
                     switch (minorDropLines.Type)
                     {
-                        case ErrorBarKinds.ErrorBarType2.VariableSize:
+                        case ErrorBarKinds.ErrorBarKind.VariableSize:
                             minusSideHeight = (minorDropLines.MinusValue.Count > i) ? minorDropLines.GetNormalizeValue(minorDropLines.MinusValue[i]) : 0;
                             plusSideHeight = (minorDropLines.PlusValue.Count > i) ? minorDropLines.GetNormalizeValue(minorDropLines.PlusValue[i]) : 0;
                             break;
 
-                        case ErrorBarKinds.ErrorBarType2.ConstantSize:
+                        case ErrorBarKinds.ErrorBarKind.ConstantSize:
                             minusSideHeight = minorDropLines.Amount;
                             plusSideHeight = minusSideHeight;
                             break;
 
-                        case ErrorBarKinds.ErrorBarType2.Percentage:
+                        case ErrorBarKinds.ErrorBarKind.Percentage:
                             minusSideHeight = minorDropLines.Amount * (Math.Abs(seriesValue.YValue)) / 100;
                             plusSideHeight = minusSideHeight;
                             break;

@@ -5,7 +5,7 @@ using LabelOptions = DataLabelSettings.DataLabel;
 using YKdWQntT39IrhIASq5X;
 using bc;
 using ChartTextFormats;
-using lUsRjatx78nxX6sO100;
+using TrendlineKinds;
 using DbcmktbrhIBcFpLOrn7;
 using LeastSquaresFitting;
 namespace Charting.Trendlines
@@ -49,23 +49,23 @@ namespace Charting.Trendlines
 							// points at draw time and has no coefficients.
 							switch (trendline.Type)
 							{
-								case TrendlineType2.Exponential:
+								case TrendlineKind.Exponential:
 									trendline.SetCoefficients(FitExponential(yValues, xValues, trendline.HasFixedIntercept(), trendline.Intercept, out rSquared));
 									break;
 								
-								case TrendlineType2.Linear:
+								case TrendlineKind.Linear:
 									trendline.SetCoefficients(FitLinear(yValues, xValues, trendline.HasFixedIntercept(), trendline.Intercept, out rSquared));
 									break;
 								
-								case TrendlineType2.Logarithmic:
+								case TrendlineKind.Logarithmic:
 									trendline.SetCoefficients(FitLogarithmic(yValues, xValues, out rSquared));
 									break;
 								
-								case TrendlineType2.Polynomial:
+								case TrendlineKind.Polynomial:
 									trendline.SetCoefficients(FitPolynomial(yValues, xValues, trendline.Order, trendline.HasFixedIntercept(), trendline.Intercept, out rSquared));
 									break;
 								
-								case TrendlineType2.Power:
+								case TrendlineKind.Power:
 									trendline.SetCoefficients(FitPower(yValues, xValues, out rSquared));
 									break;
 							}
@@ -97,21 +97,21 @@ namespace Charting.Trendlines
 				{
 					switch (trendline.Type)
 					{
-						case TrendlineType2.Linear:
+						case TrendlineKind.Linear:
 							DrawLinearHorizontal(context, series, plotArea, baseline, origin, trendline);
 							continue;
 						
-						case TrendlineType2.MovingAverage:
+						case TrendlineKind.MovingAverage:
 							DrawMovingAverageHorizontal(context, series, plotArea, baseline, origin, trendline);
 							continue;
 						
-						case TrendlineType2.Exponential:
+						case TrendlineKind.Exponential:
 						
-						case TrendlineType2.Logarithmic:
+						case TrendlineKind.Logarithmic:
 						
-						case TrendlineType2.Polynomial:
+						case TrendlineKind.Polynomial:
 						
-						case TrendlineType2.Power:
+						case TrendlineKind.Power:
 							DrawCurveHorizontal(context, series, plotArea, baseline, origin, trendline);
 							break;
 					}
@@ -410,21 +410,21 @@ namespace Charting.Trendlines
 				{
 					switch (trendline.Type)
 					{
-						case TrendlineType2.Linear:
+						case TrendlineKind.Linear:
 							DrawLinearVertical(context, series, plotArea, baseline, origin, trendline);
 							continue;
 						
-						case TrendlineType2.MovingAverage:
+						case TrendlineKind.MovingAverage:
 							DrawMovingAverageVertical(context, series, plotArea, baseline, origin, trendline);
 							continue;
 						
-						case TrendlineType2.Exponential:
+						case TrendlineKind.Exponential:
 						
-						case TrendlineType2.Logarithmic:
+						case TrendlineKind.Logarithmic:
 						
-						case TrendlineType2.Polynomial:
+						case TrendlineKind.Polynomial:
 						
-						case TrendlineType2.Power:
+						case TrendlineKind.Power:
 							DrawCurveVertical(context, series, plotArea, baseline, origin, trendline);
 							break;
 					}
@@ -729,22 +729,22 @@ namespace Charting.Trendlines
 			
 			switch (trendline.Type)
 			{
-				case TrendlineType2.Power:
+				case TrendlineKind.Power:
 					return coefficients[1] * System.Math.Pow(x, coefficients[0]);
 				
-				case TrendlineType2.Exponential:
+				case TrendlineKind.Exponential:
 					// b * e^(a x). For example, a = 0.5, b = 2 at x = 2 gives 2e, about 5.44.
 					return coefficients[1] * System.Math.Pow(2.718281828459045, coefficients[0] * x);
 				
-				case TrendlineType2.Linear:
+				case TrendlineKind.Linear:
 					return coefficients[0] * x + coefficients[1];
 				
-				case TrendlineType2.Logarithmic:
+				case TrendlineKind.Logarithmic:
 					// Math.Log gives NaN for x < 0 and -Infinity at 0, so log curves over
 					// non-positive x produce unusable points.
 					return coefficients[0] * System.Math.Log(x) + coefficients[1];
 				
-				case TrendlineType2.Polynomial:
+				case TrendlineKind.Polynomial:
 					double value = 0;
 					// Index 0 is the highest power. For three coefficients c0, c1, c2 this is c0
 					// x^2 + c1 x + c2.
@@ -1086,7 +1086,7 @@ namespace Charting.Trendlines
 							
 							switch (trendline.Type)
 							{
-								case TrendlineType2.Exponential:
+								case TrendlineKind.Exponential:
 									text = Resources2.FeatureFlags.GetString(255064);
 									if (coefficients[1] < 0)
 										text += Resources2.FeatureFlags.GetString(255076);
@@ -1110,7 +1110,7 @@ namespace Charting.Trendlines
 									equationParts.Add(text);
 									break;
 								
-								case TrendlineType2.Linear:
+								case TrendlineKind.Linear:
 									text = Resources2.FeatureFlags.GetString(255118);
 									
 									if (coefficients[0] < 0)
@@ -1134,7 +1134,7 @@ namespace Charting.Trendlines
 									equationParts.Add(text);
 									break;
 								
-								case TrendlineType2.Logarithmic:
+								case TrendlineKind.Logarithmic:
 									text = Resources2.FeatureFlags.GetString(255170);
 									
 									if (coefficients[0] < 0)
@@ -1158,7 +1158,7 @@ namespace Charting.Trendlines
 									equationParts.Add(text);
 									break;
 								
-								case TrendlineType2.Polynomial:
+								case TrendlineKind.Polynomial:
 									// Only the first three coefficients are shown here, so the
 									// label reflects at most a quadratic.
 									text = Resources2.FeatureFlags.GetString(255230);
@@ -1206,7 +1206,7 @@ namespace Charting.Trendlines
 									equationParts.Add(text);
 									break;
 								
-								case TrendlineType2.Power:
+								case TrendlineKind.Power:
 									text = Resources2.FeatureFlags.GetString(255320);
 									if (coefficients[1] < 0)
 										text += Resources2.FeatureFlags.GetString(255332);

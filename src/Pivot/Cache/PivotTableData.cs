@@ -1344,7 +1344,7 @@ namespace Pivot.Cache
             def.vmethod_0(output);
 			if (PivotTables != null)
 			{
-				foreach (Formula2 at in PivotTables)
+				foreach (CalculatedItemFormula at in PivotTables)
 				{
 					CalculatedItemFormulaRecords.CalculatedItemFormulaRecord jz = new CalculatedItemFormulaRecords.CalculatedItemFormulaRecord(at);
 					jz.vmethod_0(output);

@@ -350,19 +350,19 @@ namespace Spreadsheet.Import
 							case 3:
 								return;
 							case 16:
-								row.AppendEntry(previousColumn, column, CellValueTypes.CellValueType2.Error, recordData, offset + 1);
+								row.AppendEntry(previousColumn, column, CellValueTypes.CellValueCategory.Error, recordData, offset + 1);
 								offset += 9;
 								break;
 							case 0:
 								offset += 9;
 								break;
 							case 1:
-								row.AppendEntry(previousColumn, column, CellValueTypes.CellValueType2.Number, recordData, offset + 1);
+								row.AppendEntry(previousColumn, column, CellValueTypes.CellValueCategory.Number, recordData, offset + 1);
 								offset += 9;
 								break;
 							case 2:
 								{
-									row.AppendEntry(previousColumn, column, CellValueTypes.CellValueType2.String, recordData, offset + 1);
+									row.AppendEntry(previousColumn, column, CellValueTypes.CellValueCategory.String, recordData, offset + 1);
 									int textLength = BitConverter.ToUInt16(recordData, offset + 1);
 									if (recordData[offset + 3] == 0)
 									{
@@ -376,7 +376,7 @@ namespace Spreadsheet.Import
 									break;
 								}
 							case 4:
-								row.AppendEntry(previousColumn, column, CellValueTypes.CellValueType2.Boolean, recordData, offset + 1);
+								row.AppendEntry(previousColumn, column, CellValueTypes.CellValueCategory.Boolean, recordData, offset + 1);
 								offset += 9;
 								break;
 							default:

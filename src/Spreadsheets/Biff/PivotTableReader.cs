@@ -556,7 +556,7 @@ namespace Spreadsheets.Biff
 
 		private void ReadCalculatedFormulas(int offset)
 		{
-			Formula2 formula=null;
+			CalculatedItemFormula formula=null;
 			ItemRef itemRef=null;
 			CellFormatOptions vc=null;
 			PivotFieldItem su=null;
@@ -575,7 +575,7 @@ namespace Spreadsheets.Biff
 					{
 						this.ReadRecordData();
 
-						formula=new Formula2(pivotCache);
+						formula=new CalculatedItemFormula(pivotCache);
 
 						if(this.pivotCache.PivotTables==null)
 							this.pivotCache.PivotTables=new FormulaList();

@@ -150,7 +150,7 @@ namespace WelsaTor.Tests.Engine
         {
             var workbook = new Workbook();
             var cache = Table(workbook.Worksheets[0], "A1:A3").CacheDefinition;
-            var formula = new Formula2(cache) { Pipeline = new PivotAreaReferences.CellFormatOptions() };
+            var formula = new CalculatedItemFormula(cache) { Pipeline = new PivotAreaReferences.CellFormatOptions() };
             var item = new PivotAxisItems.PivotFieldItem();
             item.FV3KOagYu.Add(1);
             item.FV3KOagYu.Add(3);

@@ -1239,7 +1239,7 @@ namespace Aspose.Cells.Charts
                 for (int i = 0; i < trendlines.Count; i++)
                 {
                     Trendline trendline = trendlines[i];
-                    vT5jT1t9UMywOL1OxnX.ErrorBarValue line = target.GetTrendlines().GetItem(target.GetTrendlines().Add(ByName(trendline.Type, lUsRjatx78nxX6sO100.TrendlineType2.Linear)));
+                    vT5jT1t9UMywOL1OxnX.ErrorBarValue line = target.GetTrendlines().GetItem(target.GetTrendlines().Add(ByName(trendline.Type, TrendlineKinds.TrendlineKind.Linear)));
                     line.Name = trendline.Name ?? "";
                     line.Order = trendline.Order;
                     line.Period = trendline.Period;
@@ -1326,12 +1326,12 @@ namespace Aspose.Cells.Charts
         /// Standard deviation and standard error bars have no kind among the renderers' and stay
         /// undrawn.
         /// </summary>
-        private static void CopyErrorBar(SeriesErrorBars.ErrorBar2 target, ErrorBar errorBar)
+        private static void CopyErrorBar(SeriesErrorBars.SeriesErrorBar target, ErrorBar errorBar)
         {
             if (errorBar == null || errorBar.Type == ErrorBarType.StDev || errorBar.Type == ErrorBarType.StError)
                 return;
-            target.Type = ByName(errorBar.Type, ErrorBarKinds.ErrorBarType2.FixedValue);
-            target.DisplayType = ByName(errorBar.DisplayType, ErrorBarEnds.ErrorBarDisplayType2.None);
+            target.Type = ByName(errorBar.Type, ErrorBarKinds.ErrorBarKind.FixedValue);
+            target.DisplayType = ByName(errorBar.DisplayType, ErrorBarEnds.ErrorBarEndKind.None);
             target.Amount = errorBar.Amount;
             if (errorBar.Type == ErrorBarType.Custom)
             {

@@ -3,7 +3,7 @@ namespace CellValueTypes
     /// <summary>
     /// The kinds of value a cell holds.
     /// </summary>
-    internal enum CellValueType2
+    internal enum CellValueCategory
     {
         Empty = 0,
         Number = 1,

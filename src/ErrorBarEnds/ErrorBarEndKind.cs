@@ -3,7 +3,7 @@ namespace ErrorBarEnds
     /// <summary>
     /// Which ends of an error bar are drawn.
     /// </summary>
-    internal enum ErrorBarDisplayType2
+    internal enum ErrorBarEndKind
     {
         None,
         Both,

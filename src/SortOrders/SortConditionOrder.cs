@@ -3,7 +3,7 @@ namespace SortOrders
 	/// <summary>
 	/// The order a sort condition sorts in.
 	/// </summary>
-	internal enum SortOrder2
+	internal enum SortConditionOrder
 	{
 		None,
 		Ascending,

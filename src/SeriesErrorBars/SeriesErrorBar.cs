@@ -15,7 +15,7 @@ namespace SeriesErrorBars
     /// and plus value of each point. The renderers work out each bar's two arms in pixels and have
     /// it drawn at the point: an X error bar across, a Y error bar up and down.
     /// </remarks>
-    internal class ErrorBar2 : BarFormat
+    internal class SeriesErrorBar : BarFormat
     {
         private bool isXBar;
 
@@ -23,16 +23,16 @@ namespace SeriesErrorBars
 
         private ArrayList plusValues = new ArrayList();
 
-        internal ErrorBar2(ChartModel chart, bool isXBar) : base(chart)
+        internal SeriesErrorBar(ChartModel chart, bool isXBar) : base(chart)
         {
             this.isXBar = isXBar;
-            Type = ErrorBarKinds.ErrorBarType2.FixedValue;
-            DisplayType = ErrorBarDisplayType2.None;
+            Type = ErrorBarKinds.ErrorBarKind.FixedValue;
+            DisplayType = ErrorBarEndKind.None;
         }
 
-        internal ErrorBarKinds.ErrorBarType2 Type { get; set; }
+        internal ErrorBarKinds.ErrorBarKind Type { get; set; }
 
-        internal ErrorBarDisplayType2 DisplayType { get; set; }
+        internal ErrorBarEndKind DisplayType { get; set; }
 
         /// <summary>
         /// The fixed length, or the percentage of the point's value.
@@ -84,10 +84,10 @@ namespace SeriesErrorBars
         /// </summary>
         internal void Draw(PointF origin, float minusLength, float plusLength)
         {
-            if (!IsVisible() || DisplayType == ErrorBarDisplayType2.None)
+            if (!IsVisible() || DisplayType == ErrorBarEndKind.None)
                 return;
-            bool minus = DisplayType == ErrorBarDisplayType2.Both || DisplayType == ErrorBarDisplayType2.Minus;
-            bool plus = DisplayType == ErrorBarDisplayType2.Both || DisplayType == ErrorBarDisplayType2.Plus;
+            bool minus = DisplayType == ErrorBarEndKind.Both || DisplayType == ErrorBarEndKind.Minus;
+            bool plus = DisplayType == ErrorBarEndKind.Both || DisplayType == ErrorBarEndKind.Plus;
             if (isXBar)
             {
                 if (minus)

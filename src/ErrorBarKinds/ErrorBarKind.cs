@@ -4,7 +4,7 @@ namespace ErrorBarKinds
     /// How the length of an error bar is given: by a value per point, by one fixed amount, or by a
     /// percentage of each point's value. The renderers name each kind in more than one way.
     /// </summary>
-    internal enum ErrorBarType2
+    internal enum ErrorBarKind
     {
         Custom,
         FixedValue,

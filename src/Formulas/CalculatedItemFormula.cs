@@ -14,7 +14,7 @@ namespace Formulas
     using PivotAxisItems;
     using CalculatedItemMembers;
 
-    internal class Formula2
+    internal class CalculatedItemFormula
     {
         internal PivotTableData Workbook;
         private int sheetIndex;
@@ -181,7 +181,7 @@ namespace Formulas
             return rawText;
         }
 
-        internal Formula2(PivotTableData a)
+        internal CalculatedItemFormula(PivotTableData a)
         {
             DependencyIndex = -1;
             Workbook = a;

@@ -1,9 +1,9 @@
-namespace lUsRjatx78nxX6sO100
+namespace TrendlineKinds
 {
 	/// <summary>
 	/// The type of a trendline.
 	/// </summary>
-	internal enum TrendlineType2
+	internal enum TrendlineKind
 	{
 		Exponential,
 		Linear,
