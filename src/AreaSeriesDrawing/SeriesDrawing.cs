@@ -104,7 +104,7 @@ namespace AreaSeriesDrawing
                     x = plotArea.X + plotArea.Width - x;
                 else
                     x = plotArea.X + x;
-                if (point != null && !point.imethod_0())
+                if (point != null && !point.IsEmpty())
                 {
                     if (point.YValue > 0d && positiveSign != 1)
                         positiveSign = 1;
@@ -197,7 +197,7 @@ namespace AreaSeriesDrawing
             {
                 DataPoint point = series.method_10().crj(index);
                 float x = GetDateX(chart, categoryAxis, baseUnit, minDate, slotWidth, dates[index], plotArea);
-                if (point != null && !point.imethod_0())
+                if (point != null && !point.IsEmpty())
                 {
                     float y = baseline;
                     float value = (float)point.YValue;
@@ -302,7 +302,7 @@ namespace AreaSeriesDrawing
                         x = plotArea.X + plotArea.Width - x;
                     else
                         x = plotArea.X + x;
-                    if (point != null && !point.imethod_0())
+                    if (point != null && !point.IsEmpty())
                     {
                         double value = point.YValue;
                         double total = value;
@@ -399,7 +399,7 @@ namespace AreaSeriesDrawing
                 {
                     DataPoint point = allSeries.GetSeries(seriesIndex).method_10().crj(pointIndex);
                     float x = GetDateX(chart, categoryAxis, baseUnit, minDate, slotWidth, dates[pointIndex], plotArea);
-                    if (point != null && !point.imethod_0())
+                    if (point != null && !point.IsEmpty())
                     {
                         double value = point.YValue;
                         double total = value;
@@ -504,7 +504,7 @@ namespace AreaSeriesDrawing
                         x = plotArea.X + plotArea.Width - x;
                     else
                         x = plotArea.X + x;
-                    if (point != null && !point.imethod_0())
+                    if (point != null && !point.IsEmpty())
                     {
                         double value = point.YValue;
                         double total = value;
@@ -614,7 +614,7 @@ namespace AreaSeriesDrawing
                 {
                     DataPoint point = allSeries.GetSeries(seriesIndex).method_10().crj(pointIndex);
                     float x = GetDateX(chart, categoryAxis, baseUnit, minDate, slotWidth, dates[pointIndex], plotArea);
-                    if (point != null && !point.imethod_0())
+                    if (point != null && !point.IsEmpty())
                     {
                         double value = point.YValue;
                         double total = value;
@@ -1178,7 +1178,7 @@ namespace AreaSeriesDrawing
         private static DataPoint AddBarBand(RenderContext context, ChartModel chart, ChartSeries current, int seriesIndex, int seriesCount, Axis2 valueAxis, DataPointCollection dataPoints, int dataIndex, int pointCount, float position, float bandWidth, float baseline, double baseValue, ArrayList bands, ArrayList labels)
         {
             DataPoint point = dataPoints.crj(dataIndex);
-            bool hasValue = point != null && !point.imethod_0();
+            bool hasValue = point != null && !point.IsEmpty();
             double value = hasValue ? point.YValue : 0d;
             float height = GetBarHeight(chart, valueAxis, baseValue, value);
             PointF[] bottom = BarSeriesDrawing.ComputeSegmentPoints(context, chart, baseline, 0f, position, bandWidth, seriesIndex + 1, seriesCount);
@@ -1295,7 +1295,7 @@ namespace AreaSeriesDrawing
                         position += slotWidth / 2f;
                     int dataIndex = categoryAxis.IsPlotOrderReversed ? categoryCount - 1 - slot : slot;
                     DataPoint point = dataPoints.crj(dataIndex);
-                    bool hasValue = point != null && !point.imethod_0();
+                    bool hasValue = point != null && !point.IsEmpty();
                     double stacked = 0d;
                     double total = 0d;
                     if (hasValue)
@@ -1398,7 +1398,7 @@ namespace AreaSeriesDrawing
                         position += slotWidth / 2f;
                     int dataIndex = categoryAxis.IsPlotOrderReversed ? dateCount - 1 - slot : slot;
                     DataPoint point = dataPoints.crj(dataIndex);
-                    bool hasValue = point != null && !point.imethod_0();
+                    bool hasValue = point != null && !point.IsEmpty();
                     double stacked = 0d;
                     double total = 0d;
                     if (hasValue)
@@ -1417,7 +1417,7 @@ namespace AreaSeriesDrawing
                         DataPoint sibling = ((ChartSeries)seriesList[other]).method_10().crj(dataIndex);
                         // Unlike the category variant, the date variant leaves flagged points out
                         // of the percent total.
-                        if (sibling != null && !sibling.imethod_0())
+                        if (sibling != null && !sibling.IsEmpty())
                             total += Math.Abs(sibling.YValue);
                     }
                     float height;

@@ -65,8 +65,8 @@ namespace AxisRendering
 				}
 				Styling5.LabelStyle style = axis.GetLabelStyle();
 				float scale = fd.AxisMath.DEnTkJNmw(model, isVertical);
-				string seriesFormat = series.method_10()[0].imethod_10();
-				bool seriesFormatLinked = series.method_10()[0].imethod_12();
+				string seriesFormat = series.method_10()[0].GetNumberFormat();
+				bool seriesFormatLinked = series.method_10()[0].IsFormatLinked();
 				string numberFormat = "";
 				bool formatLinked = false;
 				bool useSourceFormat = false;

@@ -106,7 +106,7 @@ namespace BarSeriesRendering
 
                         DataPoint val = vals.dSJN7OMu2(pos);
                         int idx = iseries;
-                        if ((val != null) && !val.imethod_0())
+                        if ((val != null) && !val.IsEmpty())
                         {
                             double sum = Utilities.MathHelper.c45xfdcPF(list, pos);
 
@@ -292,7 +292,7 @@ namespace BarSeriesRendering
 
                     int idx = iseries;
 
-                    if ((val != null) && !val.imethod_0())
+                    if ((val != null) && !val.IsEmpty())
                     {
                         double sum = Utilities.MathHelper.c45xfdcPF(list, pos);
 
@@ -471,7 +471,7 @@ namespace BarSeriesRendering
 
                         DataPoint sVal = vals.dSJN7OMu2(iDataPosition);
 
-                        if ((sVal != null) && !sVal.imethod_0())
+                        if ((sVal != null) && !sVal.IsEmpty())
                         {
                             double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
@@ -559,7 +559,7 @@ namespace BarSeriesRendering
 
                         DataPoint sVal = vals.dSJN7OMu2(i2);
 
-                        if ((sVal != null) && !sVal.imethod_0())
+                        if ((sVal != null) && !sVal.IsEmpty())
                         {
                             double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
@@ -690,7 +690,7 @@ namespace BarSeriesRendering
 
                         DataPoint sVal = vals.dSJN7OMu2(iDataPosition);
 
-                        if ((sVal != null) && !sVal.imethod_0())
+                        if ((sVal != null) && !sVal.IsEmpty())
                         {
                             double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
@@ -771,7 +771,7 @@ namespace BarSeriesRendering
 
                         DataPoint sVal = vals.dSJN7OMu2(i2);
 
-                        if ((sVal != null) && !sVal.imethod_0())
+                        if ((sVal != null) && !sVal.IsEmpty())
                         {
                             double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
@@ -925,7 +925,7 @@ namespace BarSeriesRendering
 
                         DataPoint sVal = tmpVals.dSJN7OMu2(i2);
 
-                        if ((sVal != null) && !sVal.imethod_0())
+                        if ((sVal != null) && !sVal.IsEmpty())
                         {
                             double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小
@@ -1021,7 +1021,7 @@ namespace BarSeriesRendering
 
                         DataPoint sVal = tmpVals.dSJN7OMu2(i2);
 
-                        if ((sVal != null) && !sVal.imethod_0())
+                        if ((sVal != null) && !sVal.IsEmpty())
                         {
                             double len1 = yAxis.ToAxisValue(sVal.YValue);
                             //单元实际大小

@@ -337,7 +337,7 @@ namespace BarSeriesRendering
 				{
 					bc.DataPoint pointPair = points.dSJN7OMu2( i );
 
-					if( pointPair == null || pointPair.imethod_0() )
+					if( pointPair == null || pointPair.IsEmpty() )
 					{
 						// A null placeholder keeps list positions aligned with point indices. The
 						// column pass below matches series by that position.
@@ -691,7 +691,7 @@ namespace BarSeriesRendering
 				{
 					bc.DataPoint pointPair = barPane.method_9().dSJN7OMu2( i );
 
-					if( pointPair == null || pointPair.imethod_0() )
+					if( pointPair == null || pointPair.IsEmpty() )
 					{
 						linePts.Add( null );
 

@@ -327,7 +327,7 @@ namespace BarSeriesRendering
                             // its label side stays consistent with positive bars.
                             bool isAbove = ((rectf.Y + (rectf.Height / 2f)) < baseY) || ((yValue == 0.0) && !valueAxis.IsPlotOrderReversed);
                             object[] item = new object[] { seriesIndex, i, bar, categoryAxis, isAbove };
-                            if (!point.imethod_0())
+                            if (!point.IsEmpty())
                             {
                                 layouts.Add(item);
                             }
@@ -443,7 +443,7 @@ namespace BarSeriesRendering
                     DataPoint point = points.dSJN7OMu2(i);
                     // A null placeholder keeps list index equal to category index. The
                     // cross-series pass reads line[col] by that position and relies on it.
-                    if ((point == null) || point.imethod_0())
+                    if ((point == null) || point.IsEmpty())
                     {
                         linePoints.Add(null);
                         if (series.Equals(b))

@@ -141,7 +141,7 @@ namespace BarSeriesRendering
 				{
 					barX = plotArea.X + barX;
 				}
-				if (dataPoint != null && !dataPoint.imethod_0())
+				if (dataPoint != null && !dataPoint.IsEmpty())
 				{
 					double value = dataPoint.YValue;
 					// The signed height is measured from crossesAt, in pixels per value unit. A
@@ -414,7 +414,7 @@ namespace BarSeriesRendering
 				{
 					barX += seriesPosition * (barWidth - overlapWidth);
 				}
-				if (dataPoint != null && !dataPoint.imethod_0())
+				if (dataPoint != null && !dataPoint.IsEmpty())
 				{
 					double value = dataPoint.YValue;
 					float barHeight = (float)(crossesAt - ((!valueAxis.IsLogarithmic) ? value : valueAxis.ToLogValue(value))) / (float)(max - min) * plotArea.Height;
@@ -740,7 +740,7 @@ namespace BarSeriesRendering
 							}
 							segment.Clear();
 						}
-						else if (dataPoint == null || (!dataPoint.vmethod_1() && !dataPoint.imethod_6() && !dataPoint.vmethod_0()))
+						else if (dataPoint == null || (!dataPoint.IsNull() && !dataPoint.IsHidden() && !dataPoint.IsBlank()))
 						{
 							if (points[j] != null)
 							{
@@ -772,7 +772,7 @@ namespace BarSeriesRendering
 				for (; j < points.Count; j++)
 				{
 					DataPoint dataPoint = series.method_9().dSJN7OMu2(j);
-					if (dataPoint == null || (!dataPoint.vmethod_1() && !dataPoint.imethod_6() && !dataPoint.vmethod_0()))
+					if (dataPoint == null || (!dataPoint.IsNull() && !dataPoint.IsHidden() && !dataPoint.IsBlank()))
 					{
 						first = points[j];
 						previous = dataPoint;
@@ -791,7 +791,7 @@ namespace BarSeriesRendering
 					{
 						dataPoint = series.method_9().dSJN7OMu2(0);
 					}
-					if (dataPoint == null || (!dataPoint.vmethod_1() && !dataPoint.imethod_6() && !dataPoint.vmethod_0()))
+					if (dataPoint == null || (!dataPoint.IsNull() && !dataPoint.IsHidden() && !dataPoint.IsBlank()))
 					{
 						if (dataPoint != null && next != null)
 						{

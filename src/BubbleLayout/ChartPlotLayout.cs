@@ -70,7 +70,7 @@ namespace BubbleLayout
             for (int i2 = 0; i2 < BaseCount; i2++)
             {
                 DataPoint p = pointCollection.dSJN7OMu2(i2);
-                if (p == null || p.imethod_0() || p.imethod_2())
+                if (p == null || p.IsEmpty() || p.IsXValueMissing())
                     continue;
                 // Points outside the axis range are dropped rather than clipped, so a bubble is
                 // never drawn centred beyond the plot edge.
@@ -207,7 +207,7 @@ namespace BubbleLayout
             BubbleSizeMode sizeRep = serie.SizeRepresents;
             bool showNegativeBubbles = serie.ShowNegativeBubbles;
 
-            bubble = p.vmethod_8();
+            bubble = p.GetBubbleSize();
 
             if (bubble == 0) return false;
             if (showNegativeBubbles)
@@ -238,7 +238,7 @@ namespace BubbleLayout
             {
                 // The raw size is re-read here, so bubbles shown through Math.Abs for negative
                 // values get a white fill instead of the point's fill.
-                if (p.vmethod_8() > 0)
+                if (p.GetBubbleSize() > 0)
                     p.method_3().AddPath(path);
                 else
                 {
@@ -270,9 +270,9 @@ namespace BubbleLayout
                 for (int k = 0; k < pointCollection.Count; k++)
                 {
                     DataPoint p = pointCollection.dSJN7OMu2(k);
-                    if (p != null && p.imethod_0() == false)
+                    if (p != null && p.IsEmpty() == false)
                     {
-                        double value = p.vmethod_8();
+                        double value = p.GetBubbleSize();
                         if (showNegativeBubbles)
                             value = Math.Abs(value);
                         if (maxValue < value)
@@ -591,7 +591,7 @@ namespace BubbleLayout
                 DataPointCollection pointCollection = chart.GetSeries(j).method_9();
                 for (int k = 0; k < XDesidedMajorLines; k++)
                 {
-                    if (pointCollection.dSJN7OMu2(k) != null && pointCollection.dSJN7OMu2(k).imethod_2() == false)
+                    if (pointCollection.dSJN7OMu2(k) != null && pointCollection.dSJN7OMu2(k).IsXValueMissing() == false)
                     {
                         if (flag == false)
                         {
@@ -607,7 +607,7 @@ namespace BubbleLayout
                                 xmin = pointCollection.dSJN7OMu2(k).XValue;
                         }
                     }
-                    if (pointCollection.dSJN7OMu2(k) != null && pointCollection.dSJN7OMu2(k).imethod_0() == false)
+                    if (pointCollection.dSJN7OMu2(k) != null && pointCollection.dSJN7OMu2(k).IsEmpty() == false)
                     {
                         if (flag1 == false)
                         {

@@ -784,8 +784,8 @@ namespace ChartAreaLayout
              ChartArea chartArea = axis.GetChart();
              LabelStyle labelStyle = axis.GetLabelStyle();
              DataPoint fmtLink = chart.method_9().dSJN7OMu2(0);
-			string numFormat = fmtLink != null ? fmtLink.vmethod_6() : null;
-			bool isPercent = fmtLink != null && fmtLink.vmethod_7();
+			string numFormat = fmtLink != null ? fmtLink.GetNumberFormat() : null;
+			bool isPercent = fmtLink != null && fmtLink.IsFormatLinked();
 
 
 			bool isSourceLinked = false;

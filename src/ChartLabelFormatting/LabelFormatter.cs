@@ -143,7 +143,7 @@ namespace ChartLabelFormatting
             }
             v9nHdikWTV42FAhiJbO.ChartModel chart = axis.GetChart();
             Axis2 categoryAxis = series.PlotOnSecondAxis && chart.secondaryCategoryAxis != null ? chart.secondaryCategoryAxis : chart.categoryAxis;
-            string format = label.LinkedSource ? point.vmethod_6() : label.GetNumberFormat();
+            string format = label.LinkedSource ? point.GetNumberFormat() : label.GetNumberFormat();
             string separator = ddb(label.Separator);
             string text = "";
             if (label.IsSeriesNameShown)

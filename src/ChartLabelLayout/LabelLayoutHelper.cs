@@ -201,7 +201,7 @@ namespace ChartLabelLayout
 			string valueText = LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, valueFormat, linked);
 			if (linkedSource)
 			{
-				valueText = LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, point.vmethod_6(), point.vmethod_7());
+				valueText = LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, point.GetNumberFormat(), point.IsFormatLinked());
 			}
 			string percentText = LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)fraction, percentFormat, linked);
 			string separator = LabelFormatter.ddb(options.Separator);

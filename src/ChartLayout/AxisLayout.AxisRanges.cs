@@ -1098,13 +1098,13 @@ namespace ChartLayout
 							DataPointCollection points = series.method_10();
 							for (int t = 0; t < points.Count; t++)
 							{
-								// Points for which imethod_0 returns true are skipped. A null
-								// point counts as 0. Empty points (imethod_6) mark the group as
+								// Points for which IsEmpty returns true are skipped. A null
+								// point counts as 0. Hidden points (IsHidden) mark the group as
 								// having values but do not move the range.
-								bool included = points[t] == null || !points[t].imethod_0();
+								bool included = points[t] == null || !points[t].IsEmpty();
 								if (included)
 								{
-									bool isEmptyPoint = points[t] != null && points[t].imethod_6();
+									bool isEmptyPoint = points[t] != null && points[t].IsHidden();
 									if (!isEmptyPoint)
 									{
 										double value = (points[t] == null) ? 0.0 : points[t].YValue;

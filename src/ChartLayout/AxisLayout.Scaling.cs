@@ -48,7 +48,7 @@ namespace ChartLayout
 				bool first = true;
 				for (int i = 0; i < points.Count; i++)
 				{
-					if (points[i] != null && !points[i].imethod_2())
+					if (points[i] != null && !points[i].IsXValueMissing())
 					{
 						double xValue = points[i].XValue;
 						if (first)
@@ -983,8 +983,8 @@ namespace ChartLayout
 			ChartType2 type = series.method_22();
 			LabelStyle labelStyle = axis.GetLabelStyle();
 			DataPoint firstPoint = series.method_10().crj(0);
-			string text = firstPoint != null ? firstPoint.vmethod_6() : null;
-			bool seriesfxLocaleDecimal = firstPoint != null && firstPoint.vmethod_7();
+			string text = firstPoint != null ? firstPoint.GetNumberFormat() : null;
+			bool seriesfxLocaleDecimal = firstPoint != null && firstPoint.IsFormatLinked();
 			bool linked = false;
 			if (labelStyle.LinkedSource && firstPoint != null)
 			{

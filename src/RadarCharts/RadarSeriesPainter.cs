@@ -60,7 +60,7 @@ namespace RadarCharts
                 DataPoint point = points.crj(index);
                 // A missing or skipped point breaks the outline with null but pins the filled
                 // shape to the centre, so the polygon keeps one vertex per spoke.
-                if ((point == null) || point.imethod_0() || point.method_10())
+                if ((point == null) || point.IsEmpty() || point.method_10())
                 {
                     linePoints.Add(null);
                     areaPoints.Add(new PointF((float) centerX, (float) centerY));
@@ -95,7 +95,7 @@ namespace RadarCharts
                 if (index == (count - 1))
                 {
                     DataPoint first = points.crj(0);
-                    if ((first != null) && !first.imethod_0())
+                    if ((first != null) && !first.IsEmpty())
                     {
                         double distance = (radius * Math.Abs((valueAxis.IsLogarithmic ? AxisMath.EsGO2c6q5(first.YValue) : first.YValue) - minValue)) / (maxValue - minValue);
                         double x = centerX + (distance * Math.Cos(Math.PI / 2));

@@ -137,7 +137,7 @@ namespace SeriesRendering
                 else barX = plotArea.X + barX;
                 // The position is worked out before this check, but null or hidden points are
                 // skipped without a layout entry, so later entries keep their own point index.
-                if (point == null || point.imethod_0()) continue;
+                if (point == null || point.IsEmpty()) continue;
                 double value;
                 value = point.YValue;
                 float barHeight;
@@ -341,7 +341,7 @@ namespace SeriesRendering
                 seriesIndex = series.bcJYru7wp();
                 if (categoryAxis.IsPlotOrderReversed) barX -= barIndex * (barWidth - overlapWidth);
                 else barX += barIndex * (barWidth - overlapWidth);
-                if (point == null || point.imethod_0()) continue;
+                if (point == null || point.IsEmpty()) continue;
                 double value;
                 value = point.YValue;
                 float barHeight;
@@ -461,7 +461,7 @@ namespace SeriesRendering
                 // True when the bar's bottom lies above the baseline. The bottom shadow edge is
                 // then left out because it would lie along the axis.
                 if ((rect.Bottom - 2f) < baseline) atBaseline = true;
-                if (point.vmethod_11()) if (point.method_3().Formatting != FormattingMode.None || point.method_4().Formatting != FormattingMode.None)
+                if (point.HasShadow()) if (point.method_3().Formatting != FormattingMode.None || point.method_4().Formatting != FormattingMode.None)
                     {
                         using (Pen shadowPen = new Pen(Color.Black, 2))
                         {
@@ -656,7 +656,7 @@ namespace SeriesRendering
                                 // Hidden or blank points are skipped without breaking the segment
                                 // and are passed on as skipped indices. Stacked lines never skip
                                 // points.
-                                if (point != null && !stacked) if (point.vmethod_1() || point.method_10() || point.vmethod_0())
+                                if (point != null && !stacked) if (point.IsNull() || point.method_10() || point.IsBlank())
                                         {
                                             skipped.Add(index);
                                             continue;
@@ -691,7 +691,7 @@ namespace SeriesRendering
                     {
                         DataPoint candidate;
                         candidate = series.method_10().crj(first);
-                        if (candidate == null || stacked || (!candidate.vmethod_1() && !candidate.method_10() && !candidate.vmethod_0()))
+                        if (candidate == null || stacked || (!candidate.IsNull() && !candidate.method_10() && !candidate.IsBlank()))
                         {
                             object start;
                             start = points[first];
@@ -707,7 +707,7 @@ namespace SeriesRendering
                         DataPoint point;
                         point = series.method_10().crj(index);
                         if (index == points.Count - 1) if (series.Type == ChartType2.Area_Line || series.Type == ChartType2.Area_Line_Markers) point = series.method_10().crj(0);
-                        if (point == null || stacked || (!point.vmethod_1() && !point.method_10() && !point.vmethod_0())) if (point != null && location != null)
+                        if (point == null || stacked || (!point.IsNull() && !point.method_10() && !point.IsBlank())) if (point != null && location != null)
                             {
                                 // A change of line format between neighbours flushes the polyline
                                 // drawn so far in the old style. The new polyline starts at the

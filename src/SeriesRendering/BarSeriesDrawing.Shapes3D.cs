@@ -157,7 +157,7 @@ namespace SeriesRendering
                         // Missing points, and points the item check rejects, produce no shape or
                         // label. In this quadrant a null placeholder keeps the list aligned with
                         // categories.
-                        if (item != null && !item.imethod_0())
+                        if (item != null && !item.IsEmpty())
                         {
                             double value = valueAxis.ToAxisValue(item.YValue);
                             // yDepth is the distance from maxVal down to the value, scaled to the
@@ -235,7 +235,7 @@ namespace SeriesRendering
                             pointIndex = categoryCount - 1 - categoryPos;
 
                         DataPoint item = serieItems.crj(pointIndex);
-                        if (item != null && !item.imethod_0())
+                        if (item != null && !item.IsEmpty())
                         {
                             double value = valueAxis.ToAxisValue(item.YValue);
                             float yDepth = (float)(maxVal - value) / (float)(valueAxis.MaxValue - valueAxis.MinValue) * myFocus.method_13().GetBoxHeight();
@@ -1110,7 +1110,7 @@ namespace SeriesRendering
             for (int i = 0; i < collection.Count; i++)
             {
                 DataPoint point = collection.GetSeries(i).method_10().crj(pointIndex);
-                if (point == null || point.imethod_0())
+                if (point == null || point.IsEmpty())
                     continue;
                 if (point.YValue > 0)
                     positiveMax += point.YValue;

@@ -231,7 +231,7 @@ namespace SeriesRendering
                         float plusHeight = 0;
                         float minusHeight = 0;
 
-                        if (!pt.imethod_0())
+                        if (!pt.IsEmpty())
                         {
                             switch (errorBar.Type)
                             {
@@ -284,7 +284,7 @@ namespace SeriesRendering
                             }
                         }
 
-                        if (!pt.imethod_0())
+                        if (!pt.IsEmpty())
                         {
                             errorBar.csa(lineStart, minusHeight, plusHeight);
                         }
@@ -331,7 +331,7 @@ namespace SeriesRendering
 
                         valueLabelPts.Add(end);
 
-                        if (!pt.imethod_0())
+                        if (!pt.IsEmpty())
                         {
                             // Entry layout: group index, category index, point position, category
                             // axis. It feeds connector lines and error bars for the given series
@@ -553,7 +553,7 @@ namespace SeriesRendering
                     DataPoint pt = pts.crj(ptIndex);
                     // Points that are null or fail either flag check get no bar and no label
                     // entry.
-                    if (pt != null && !pt.imethod_0() && !pt.method_10())
+                    if (pt != null && !pt.IsEmpty() && !pt.method_10())
                     {
                         double cur = pointScaling.ToAxisValue(pt.YValue);
                         // Bar length in pixels from baseX to the axis-transformed value. Values
@@ -640,7 +640,7 @@ namespace SeriesRendering
                     if (categoryScaling.IsPlotOrderReversed)
                         ptIndex = cateCount - 1 - index;
                     DataPoint pt = pts.crj(ptIndex);
-                    if (pt != null && !pt.imethod_0() && !pt.method_10())
+                    if (pt != null && !pt.IsEmpty() && !pt.method_10())
                     {
                         double cur = pointScaling.ToAxisValue(pt.YValue);
                         float itemPt = (float)(baseX - cur) / (float)(pointScaling.MaxValue - pointScaling.MinValue) * chart.method_13().GetBoxHeight();
@@ -725,7 +725,7 @@ namespace SeriesRendering
                     DataPoint pt = pts.crj(ptIndex);
 
                     int i = ii;  //第几个图形
-                    if (pt != null && !pt.imethod_0() && !pt.method_10())
+                    if (pt != null && !pt.IsEmpty() && !pt.method_10())
                     {
                         double cur = pt.YValue;
                         double _value = 0;
@@ -859,7 +859,7 @@ namespace SeriesRendering
 
                     DataPoint pt = points.crj(ptIndex);
                     int i = jj;  //第几个图形
-                    if (pt != null && !pt.imethod_0() && !pt.method_10())
+                    if (pt != null && !pt.IsEmpty() && !pt.method_10())
                     {
                         double cur = pt.YValue;
                         double _value = 0;

@@ -119,7 +119,7 @@ namespace SeriesRendering {
                         System.Drawing.PointF errorPoint = new System.Drawing.PointF(pointX, baseY);
                         double minusValue = 0d;
                         double plusValue = 0d;
-                        if (errorBar != null && !point.imethod_0()) {
+                        if (errorBar != null && !point.IsEmpty()) {
                             switch (errorBar.Type) {
                             case ErrorBarKinds.ErrorBarKind.Custom:
                                 double amount = errorBar.MinusValue.Count > pointIndex ? errorBar.DJrZOS3qk(errorBar.MinusValue[pointIndex]) : 0d;
@@ -143,7 +143,7 @@ namespace SeriesRendering {
                         // value, so it is moved from the zero row by the same distance the marker
                         // is.
                         if (!valueAxis.IsPlotOrderReversed) if (value < 0d) errorPoint.Y += pointY; else errorPoint.Y -= pointY; else if (value < 0d) errorPoint.Y -= pointY; else errorPoint.Y += pointY;
-                        if (current.Equals((object)series) && !point.imethod_0()) errorBar.csa(errorPoint, minusLength, plusLength);
+                        if (current.Equals((object)series) && !point.IsEmpty()) errorBar.csa(errorPoint, minusLength, plusLength);
                     }
                     // Turns the stacked magnitude into a screen Y measured from the zero row;
                     // negative values go the other way from positive ones, and both flip on a
@@ -160,7 +160,7 @@ namespace SeriesRendering {
                     // series only add their positions.
                     if (hasDropLines) Charting.Pens.PenRenderer.DrawLine(context, pointX, pointY, pointX, dropLineEnd, dropLineFormat);
                     ownPoints.Add((object)location);
-                    if (point.imethod_0()) {
+                    if (point.IsEmpty()) {
                         continue;
                     }
                     object[] label = new object[4];
@@ -420,7 +420,7 @@ namespace SeriesRendering {
                             label[2] = barRect;
                             label[3] = categoryAxis;
                             label[4] = isAbove;
-                            if (!point.imethod_0()) labels.Add((object)label);
+                            if (!point.IsEmpty()) labels.Add((object)label);
                             if (series.HasSeriesLines) {
                                 linePoints.Add((object)barRect);
                                 linePoints.Add((object)isAbove);

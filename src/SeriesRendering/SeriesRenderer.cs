@@ -328,7 +328,7 @@ namespace SeriesRendering
                             object[] barInfo = new object[] { seriesIndex, index, barRect, categoryAxis, upward };
 
                             // 当数据为空的时候，result不再添加任何内容.
-                            if (!point.imethod_0())
+                            if (!point.IsEmpty())
                             {
                                 result.Add(barInfo);
                             }
@@ -521,7 +521,7 @@ namespace SeriesRendering
                         float plusHeight = 0;
                         // Empty points get no error bar amounts. Whiskers are drawn only for this
                         // series, although stacked positions are computed for all.
-                        if (!point.imethod_0())
+                        if (!point.IsEmpty())
                         {
                             switch (errorBar.Type)
                             {
@@ -614,7 +614,7 @@ namespace SeriesRendering
 
                     ownPoints.Add(location);
                     // Empty points still get a marker slot, but no label entry.
-                    if (point.imethod_0())
+                    if (point.IsEmpty())
                     {
                         continue;
                     }

@@ -33,7 +33,7 @@ namespace TrendlineRendering
 				{
 					double[] yValues;
 					double[] xValues;
-					// Null points and points flagged by imethod_0 or imethod_2 are excluded, so
+					// Null points and points flagged by IsEmpty or IsXValueMissing are excluded, so
 					// the arrays can be shorter than the series; fewer than two remaining points
 					// skip the fit below.
 					GetTrendlineData(series, axis, out yValues, out xValues);
@@ -758,7 +758,7 @@ namespace TrendlineRendering
 			for (int position = index - period + 1; position <= index; position++)
 			{
 				bc.DataPoint point = (bc.DataPoint)points[position];
-				if (point == null || point.imethod_0())
+				if (point == null || point.IsEmpty())
 					emptyCount++;
 				else
 					sum += point.YValue;
@@ -838,7 +838,7 @@ namespace TrendlineRendering
 			for (int index = 0; index < series.method_10().Count; index++)
 			{
 				bc.DataPoint point = series.method_10().crj(index);
-				if (point == null || point.imethod_0() || point.imethod_2())
+				if (point == null || point.IsEmpty() || point.IsXValueMissing())
 					count--;
 			}
 
@@ -848,8 +848,8 @@ namespace TrendlineRendering
 			for (int index = 0; index < series.method_10().Count; index++)
 			{
 				bc.DataPoint point = series.method_10().crj(index);
-				if (point != null && !point.imethod_0() &&
-						!point.imethod_2())
+				if (point != null && !point.IsEmpty() &&
+						!point.IsXValueMissing())
 				{
 					yValues[next] = point.YValue;
 					xValues[next] = point.XValue;
@@ -859,7 +859,7 @@ namespace TrendlineRendering
 		}
 
 		/// <summary>
-		/// Only points not flagged by imethod_2 define the range; null or empty-flagged x values do
+		/// Only points not flagged by IsXValueMissing define the range; null or empty-flagged x values do
 		/// not widen it. With no usable points the range collapses to 0..0 before the Backward and
 		/// Forward extensions are applied.
 		/// </summary>
@@ -875,7 +875,7 @@ namespace TrendlineRendering
 			bool first = true;
 			for (int index = 0; index < points.Count; index++)
 			{
-				if (points[index] != null && !points[index].imethod_2())
+				if (points[index] != null && !points[index].IsXValueMissing())
 				{
 					double x = points[index].XValue;
 					if (first)

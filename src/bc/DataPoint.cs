@@ -101,7 +101,6 @@ namespace bc
 
         internal object GetRawYValue() { return yRaw; }
         internal object GetRawXValue() { return xRaw; }
-        internal object vmethod_5() { return yRaw; }
 
         /// <summary>
         /// The Y value on a logarithmic axis.
@@ -114,57 +113,47 @@ namespace bc
         internal bool method_7() { return YValue < 0d; }
 
         internal double GetBubbleSize() { return bubbleSize; }
-        internal double vmethod_8() { return bubbleSize; }
 
         // The states in which a point is left out.
         /// <summary>
         /// No value at all: the cell was empty.
         /// </summary>
         internal bool IsNull() { return yRaw == null; }
-        internal bool vmethod_1() { return IsNull(); }
 
         /// <summary>
         /// A value that is not a number, such as a text or an error.
         /// </summary>
         internal bool IsBlank() { return yRaw != null && !IsNumber(yRaw); }
-        internal bool vmethod_0() { return IsBlank(); }
 
         /// <summary>
         /// No number to plot.
         /// </summary>
         internal bool IsEmpty() { return !IsNumber(yRaw); }
         internal bool IsYEmpty() { return IsEmpty(); }
-        internal bool imethod_0() { return IsEmpty(); }
 
         internal bool IsXValueMissing() { return !IsNumber(xRaw); }
         internal bool IsXEmpty() { return IsXValueMissing(); }
         internal bool IsXValueEmpty() { return IsXValueMissing(); }
-        internal bool imethod_2() { return IsXValueMissing(); }
 
         /// <summary>
         /// The point's row or column is hidden.
         /// </summary>
         internal bool IsHidden() { return hidden; }
         internal bool method_10() { return hidden; }
-        internal bool imethod_6() { return hidden; }
 
         internal bool IsExcluded() { return excluded; }
 
-        internal bool vmethod_11() { return hasShadow; }
+        internal bool HasShadow() { return hasShadow; }
 
         // The number format of the value.
         internal string GetNumberFormat() { return numberFormat; }
         internal string GetLinkedFormat() { return numberFormat; }
         internal string GetLinkedValue() { return numberFormat; }
-        internal string vmethod_6() { return numberFormat; }
-        internal string imethod_10() { return numberFormat; }
         internal bool IsSourceLinked() { return formatLinked; }
         internal bool UsesLinkedFormat() { return formatLinked; }
         internal bool IsFormatLinked() { return formatLinked; }
         internal bool IsInternetSourceFormat() { return formatLinked; }
         internal bool GetFormatFlag() { return formatLinked; }
-        internal bool vmethod_7() { return formatLinked; }
-        internal bool imethod_12() { return formatLinked; }
 
         /// <summary>
         /// Whether the value's number format shows a percentage.

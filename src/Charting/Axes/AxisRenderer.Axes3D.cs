@@ -111,8 +111,8 @@ namespace Charting.Axes
             // the name empty and the link flag false.
             Series2 series = chartArea.method_7().GetSeries(0);
             DataPoint dataPoint = series?.method_9().dSJN7OMu2(0);
-            string name = dataPoint?.vmethod_6();
-            bool linked = dataPoint != null && dataPoint.vmethod_7();
+            string name = dataPoint?.GetNumberFormat();
+            bool linked = dataPoint != null && dataPoint.IsFormatLinked();
             bool sourceLinked = false;
             if (labelStyle.LinkedSource && dataPoint != null)
             {

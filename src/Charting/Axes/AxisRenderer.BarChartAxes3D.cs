@@ -26,8 +26,8 @@ namespace Charting.Axes
             // series or point leaves the format empty and the link flag false.
             K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = area.method_7().GetSeries(0);
             bc.DataPoint firstPoint = firstSeries?.method_9().dSJN7OMu2(0);
-            string numberFormat = firstPoint?.vmethod_6();
-            bool sourceLinked = firstPoint != null && firstPoint.vmethod_7();
+            string numberFormat = firstPoint?.GetNumberFormat();
+            bool sourceLinked = firstPoint != null && firstPoint.IsFormatLinked();
             bool useLinkedFormat = false;
             if (labelStyle.LinkedSource && firstPoint != null) useLinkedFormat = true;
             float labelTop = 0;

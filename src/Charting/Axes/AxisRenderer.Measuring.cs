@@ -78,8 +78,8 @@ namespace Charting.Axes
             int minSpacing = GetLeastLabelSpacing(axis);
             LabelStyle labelStyle = axis.GetLabelStyle();
             int offsetScale = 300;
-            string numberFormat = series.method_9()[0].imethod_10();
-            bool linkedToSource = series.method_9()[0].imethod_12();
+            string numberFormat = series.method_9()[0].GetNumberFormat();
+            bool linkedToSource = series.method_9()[0].IsFormatLinked();
             string itemFormat = string.Empty;
             bool itemLinked = false;
             bool useSourceFormat = false;

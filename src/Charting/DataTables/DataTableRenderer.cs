@@ -195,12 +195,12 @@ namespace Charting.DataTables
 							    pointIndex = series.method_9().Count - pointColumn - 1;
 						    }
 						    DataPoint point = series.method_9().dSJN7OMu2(pointIndex);
-						    // A point is skipped when imethod_0 is true or when its vmethod_5 text
+						    // A point is skipped when IsEmpty is true or when its GetRawYValue text
 						    // equals the resource string. Its cell is then left empty.
-						    if (!point.imethod_0() && (point.vmethod_5() == null || !point.vmethod_5().ToString().Equals(Resources2.FeatureFlags.IUuZohKNx(255030))))
+						    if (!point.IsEmpty() && (point.GetRawYValue() == null || !point.GetRawYValue().ToString().Equals(Resources2.FeatureFlags.IUuZohKNx(255030))))
 						    {
-							    string pointFormat = point.vmethod_6();
-							    bool pointLinked = point.vmethod_7();
+							    string pointFormat = point.GetNumberFormat();
+							    bool pointLinked = point.IsFormatLinked();
 							    text = ChartLabelFormatting.LabelFormatter.EkUTeF2tJ(area.vmethod_2(), (object)point.YValue, pointFormat, pointLinked);
 							    textSize = TextMeasurement.TextMeasurer.MeasureString(context, text, font);
 							    textOrigin = new System.Drawing.PointF((float)left + (float)pointColumn * columnWidth + columnWidth / 2f - textSize.Width / 2f, rowTop + rowHeight / 2f - textSize.Height / 2f);

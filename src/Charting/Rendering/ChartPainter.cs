@@ -197,11 +197,11 @@ namespace Charting.Rendering
                             if(isPlotOrderReversed)
                                 index = style.method_10().Count - seriesIndex - 1;
                             bc.DataPoint point=style.method_10().crj(index);
-                            // Points for which imethod_0 returns true are skipped, leaving their
+                            // Points for which IsEmpty returns true are skipped, leaving their
                             // cell empty.
-                            if (point.imethod_0()) continue;
-                            string iresult = point.vmethod_6();
-                            bool ipadding = point.vmethod_7();
+                            if (point.IsEmpty()) continue;
+                            string iresult = point.GetNumberFormat();
+                            bool ipadding = point.IsFormatLinked();
                             txt = LabelFormatter.ctr(model.vmethod_2(), (object)point.YValue, iresult, ipadding);
                             // The cell height removes padding at the top and bottom of the stored
                             // row height.
