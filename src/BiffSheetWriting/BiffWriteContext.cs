@@ -122,7 +122,7 @@ namespace BiffSheetWriting
 		{
 			ushort style = (ushort)cell.method_35();
 			object value = cell.aiz();
-			byte[] tokens = cell.IsFormula ? cell.method_41() : null;
+			byte[] tokens = cell.IsFormula ? cell.GetFormulaData() : null;
 			if (tokens != null)
 			{
 				object result = value is ErrorValues2.ErrorValue ? ErrorValues.AlignmentConverter.YaH9VX74N((ErrorValues2.ErrorValue)value) : value;

@@ -24,11 +24,11 @@ namespace CellReferenceParsing
             // Defaults to link 0 when no link entry refers to this workbook itself, or when the
             // link list is null or empty.
             int linkIndex = 0;
-            if ((this.worksheets.method_39() != null) && (this.worksheets.method_39().Count != 0))
+            if ((this.worksheets.GetExternalLinks() != null) && (this.worksheets.GetExternalLinks().Count != 0))
             {
-                for (int m = 0; m < this.worksheets.method_39().Count; m++)
+                for (int m = 0; m < this.worksheets.GetExternalLinks().Count; m++)
                 {
-                    LinkTarget target = this.worksheets.method_39().Gi0KQbSth(m);
+                    LinkTarget target = this.worksheets.GetExternalLinks().Gi0KQbSth(m);
                     if (!target.IsSelfReference())
                     {
                         continue;
@@ -82,10 +82,10 @@ namespace CellReferenceParsing
                     // Reuses an existing extern-sheet entry for this (link, first, last) triple
                     // and adds one only when the lookup returns -1. This keeps the table free of
                     // duplicate entries.
-                    int externIndex = this.worksheets.method_32().FindOrAddRangeEntry(linkIndex, firstIndex, lastIndex);
+                    int externIndex = this.worksheets.GetExternSheets().FindOrAddRangeEntry(linkIndex, firstIndex, lastIndex);
                     if (externIndex == -1)
                     {
-                        externIndex = this.worksheets.method_32().AddEntry((ushort) linkIndex, (ushort) firstIndex, (ushort) lastIndex);
+                        externIndex = this.worksheets.GetExternSheets().AddEntry((ushort) linkIndex, (ushort) firstIndex, (ushort) lastIndex);
                     }
                     // All bytes start at zero, so the flag bytes 8 and 10 begin with no relative
                     // bits set. The branches below only OR bits into them.
@@ -351,11 +351,11 @@ namespace CellReferenceParsing
                 return buffer3;
             }
             int linkIndex = 0;
-            if ((this.worksheets.method_39() != null) && (this.worksheets.method_39().Count != 0))
+            if ((this.worksheets.GetExternalLinks() != null) && (this.worksheets.GetExternalLinks().Count != 0))
             {
-                for (int m = 0; m < this.worksheets.method_39().Count; m++)
+                for (int m = 0; m < this.worksheets.GetExternalLinks().Count; m++)
                 {
-                    LinkTarget target = this.worksheets.method_39().Gi0KQbSth(m);
+                    LinkTarget target = this.worksheets.GetExternalLinks().Gi0KQbSth(m);
                     if (!target.IsSelfReference())
                     {
                         continue;
@@ -376,7 +376,7 @@ namespace CellReferenceParsing
                 {
                     // For a missing sheet, an extern entry with sheet index -1 is requested under
                     // the self-reference link.
-                    index = this.worksheets.method_32().FindOrAddSheetEntry(linkIndex, -1);
+                    index = this.worksheets.GetExternSheets().FindOrAddSheetEntry(linkIndex, -1);
                 }
                 byte[] dst = new byte[11];
                 Array.Copy(BitConverter.GetBytes((ushort) index), 0, dst, 1, 2);
@@ -729,7 +729,7 @@ namespace CellReferenceParsing
             int linkIndex = -1;
             int externIndex = -1;
             int nameIndex = -1;
-            CellCollection links = this.worksheets.method_39();
+            CellCollection links = this.worksheets.GetExternalLinks();
             bool found = false;
             bool nameFound = false;
             LinkTarget target = null;
@@ -755,16 +755,16 @@ namespace CellReferenceParsing
                 newName.yUs9FpJg8(name, false);
                 target.Names().Add(newName);
                 nameIndex = 1;
-                this.worksheets.method_39().ip9ZaRLsu(target);
+                this.worksheets.GetExternalLinks().ip9ZaRLsu(target);
                 // The new link is the last entry in the link list. 0xfffe is passed for both sheet
                 // indexes.
-                externIndex = this.worksheets.method_32().AddEntry((ushort) (this.worksheets.method_39().Count - 1), 0xfffe, 0xfffe);
+                externIndex = this.worksheets.GetExternSheets().AddEntry((ushort) (this.worksheets.GetExternalLinks().Count - 1), 0xfffe, 0xfffe);
             }
             else
             {
                 // An existing link is assumed to already have an extern entry for (link, 0xfffe,
                 // 0xfffe); the returned value is not checked for -1.
-                externIndex = this.worksheets.method_32().FindOrAddRangeEntry(linkIndex, 0xfffe, 0xfffe);
+                externIndex = this.worksheets.GetExternSheets().FindOrAddRangeEntry(linkIndex, 0xfffe, 0xfffe);
                 for (int i = 0; i < target.Names().Count; i++)
                 {
                     NameModels.LinkedExternalName existingName = (NameModels.LinkedExternalName) target.Names()[i];
@@ -917,7 +917,7 @@ namespace CellReferenceParsing
         /// </summary>
         private byte[] EncodeDefinedNameReference(FormulaTokens3.FormulaNode node, string name, TokenClass tokenClass)
         {
-            this.worksheets.method_36();
+            this.worksheets.GetSelfLinkIndex();
             try
             {
                 if (this.worksheets.method_2() != null)
@@ -966,7 +966,7 @@ namespace CellReferenceParsing
                 // is applied.
                 if (this.CurrentCell != null)
                 {
-                    indexSheet = this.CurrentCell.method_4().method_3().Index;
+                    indexSheet = this.CurrentCell.GetCells().GetWorksheet().Index;
                 }
                 int[] numArray = this.worksheets.Names.f60nenXeL(indexSheet, name, node.GetState() == TokenKind.const_5, true);
                 int externIndex = numArray[0];
@@ -1029,13 +1029,13 @@ namespace CellReferenceParsing
         private byte[] EncodeSheetNameReference(FormulaTokens3.FormulaNode node, string name, TokenClass tokenClass)
         {
             node.SetState(TokenKind.const_5);
-            this.worksheets.method_36();
+            this.worksheets.GetSelfLinkIndex();
             try
             {
                 int indexSheet = -1;
                 if (this.CurrentCell != null)
                 {
-                    indexSheet = this.CurrentCell.method_4().method_3().Index;
+                    indexSheet = this.CurrentCell.GetCells().GetWorksheet().Index;
                 }
                 int[] numArray = this.worksheets.Names.f60nenXeL(indexSheet, name, true, true);
                 int externIndex = numArray[0];

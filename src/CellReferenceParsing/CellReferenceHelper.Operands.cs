@@ -179,7 +179,7 @@ namespace CellReferenceParsing
 					else if(worksheets.method_2() == null && IsStructuredReference(node.GetText()))
 					{
 						bool bDefined;
-						node.SetRawData(ReferenceEncoder.AreaTokenEncoder.VHtuSwddH(worksheets, CurrentCell == null ? -1: CurrentCell.method_4().method_3().Index, RelativeRowBase, RelativeColumnBase, node.GetText(), tokenClass, out bDefined));
+						node.SetRawData(ReferenceEncoder.AreaTokenEncoder.VHtuSwddH(worksheets, CurrentCell == null ? -1: CurrentCell.GetCells().GetWorksheet().Index, RelativeRowBase, RelativeColumnBase, node.GetText(), tokenClass, out bDefined));
 						if (bDefined) this.IsParenthesized(true);
 					}
 					else if(!HasSheetSeparator(node.GetText()))
@@ -257,7 +257,7 @@ namespace CellReferenceParsing
 						else if(worksheets.method_2() == null && IsStructuredReference(node.GetText()))
 						{
 							bool bDefined;
-                            node.SetRawData(ReferenceEncoder.AreaTokenEncoder.VHtuSwddH(worksheets, CurrentCell == null ? -1 : CurrentCell.method_4().method_3().Index, RelativeRowBase, RelativeColumnBase, node.GetText(), tokenClass, out bDefined));
+                            node.SetRawData(ReferenceEncoder.AreaTokenEncoder.VHtuSwddH(worksheets, CurrentCell == null ? -1 : CurrentCell.GetCells().GetWorksheet().Index, RelativeRowBase, RelativeColumnBase, node.GetText(), tokenClass, out bDefined));
 							if (bDefined) this.IsParenthesized(true);
 						}
 						else if(!HasSheetSeparator(node.GetText()))
@@ -276,7 +276,7 @@ namespace CellReferenceParsing
 		internal byte[] EncodeReference(FormulaTokens3.FormulaNode node, string formula, TokenClass tokenClass)
 		{
             // Runs worksheets.method_36 before parsing whenever method_39 holds any entries.
-            if (worksheets != null && worksheets.method_39() != null && worksheets.method_39().Count != 0) worksheets.method_36();
+            if (worksheets != null && worksheets.GetExternalLinks() != null && worksheets.GetExternalLinks().Count != 0) worksheets.GetSelfLinkIndex();
 			int r1 = 0, c1 = 0;
 			bool hasPoint1 = false;
 			bool isAbsoute1 = false;

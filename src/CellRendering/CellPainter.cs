@@ -424,7 +424,7 @@ namespace CellRendering
             }
             else
                 startColumn = Cell.method_24();
-            BorderCollection borders = new BorderCollection(new Style(Sheet.method_19()));
+            BorderCollection borders = new BorderCollection(new Style(Sheet.GetWorksheets()));
             int hiddenColumns = 0;
             int hiddenRows = 0;
             int key = 0;
@@ -454,7 +454,7 @@ namespace CellRendering
                     Style cellStyle = Sheet.GetCellStyle(row, col);
                     // Rebuilt for every covered cell so that no border settings from the previous
                     // cell carry over.
-                    borders = new BorderCollection(new Style(Sheet.method_19()));
+                    borders = new BorderCollection(new Style(Sheet.GetWorksheets()));
                     if (cellStyle != null)
                         borders.CopyFrom(cellStyle.Borders);
                     if (Cell.method_7() != null && Cell.method_7().Borders != null)
@@ -899,7 +899,7 @@ namespace CellRendering
                             new PointF((float)Math.Round(x, 3), y + h - firstEnd));
                         if (immediate)
                             BorderSegments[key] = suppressedSegment;
-                        else if (!BorderSegments.Contains(key) || Sheet.method_3().DisplayRightToLeft)
+                        else if (!BorderSegments.Contains(key) || Sheet.GetWorksheet().DisplayRightToLeft)
                             BorderSegments[key] = connector;
                         break;
                     case 1:

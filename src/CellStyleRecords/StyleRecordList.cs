@@ -61,7 +61,7 @@ namespace CellStyleRecords
             switch (b.Kind())
             {
                 case ColorType.RGB:
-                    return !a.method_24().ContainsColor(b.ToDrawingColor(a.Psq059UOA()));
+                    return !a.GetPalette().ContainsColor(b.ToDrawingColor(a.GetWorkbook()));
             }
             return false;
         }
@@ -152,7 +152,7 @@ namespace CellStyleRecords
                     case oGGR2Isngn52t2ed0QN.FillKind.GradientFill:
                     {
                         GradientFill fill = (GradientFill) entry.hPNZtWh3q;
-                        fill.jNxurbDbS(a, a.method_5().Psq059UOA());
+                        fill.jNxurbDbS(a, a.method_5().GetWorkbook());
                         break;
                     }
                     case oGGR2Isngn52t2ed0QN.FillKind.TopBorderColor:

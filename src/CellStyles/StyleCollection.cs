@@ -82,7 +82,7 @@ namespace CellStyles
             if (!Resources2.FeatureFlags.iew(3328))
             {
                 savedFlag = style.method_10();
-                style.method_11(true);
+                style.SetIsCellFormat(true);
                 // The search starts just after the parent, because children are always appended
                 // after the parent they point to.
                 index = parentIndex + 1;
@@ -106,7 +106,7 @@ namespace CellStyles
             // Restores the flag saved before the search, so the caller's style leaves this method
             // with the flag it came in with. When the feature flag check skips that block,
             // savedFlag is false and the flag is set to false.
-            style.method_11(savedFlag);
+            style.SetIsCellFormat(savedFlag);
             return this.Count - 1;
         }
 
@@ -136,7 +136,7 @@ namespace CellStyles
                     // here. The parent is looked up by name in this list instead.
                     if ((object)style.method_5() != (object)this.worksheets)
                     {
-                        Style parent = style.method_5().method_58()[style.method_12()];
+                        Style parent = style.method_5().GetStyles()[style.method_12()];
                         bool parentFound = false;
                         int parentIndex;
                         for (parentIndex = 0; parentIndex < this.InnerList.Count; ++parentIndex)
@@ -157,11 +157,11 @@ namespace CellStyles
                             Style parentCopy = new Style(this.worksheets);
                             parentCopy.Copy(parent);
                             parentCopy.BnoZQKGn4(parent.Name);
-                            parentCopy.method_11(false);
+                            parentCopy.SetIsCellFormat(false);
                             this.InnerList.Add(parentCopy);
                             Style childCopy = new Style(this.worksheets);
                             childCopy.Copy(style);
-                            childCopy.method_11(true);
+                            childCopy.SetIsCellFormat(true);
                             childCopy.method_13(this.InnerList.Count - 1);
                             this.InnerList.Add(childCopy);
                             return this.InnerList.Count - 1;
@@ -228,11 +228,11 @@ namespace CellStyles
             // not at the named entry.
             if (!found)
             {
-                style.method_11(false);
+                style.SetIsCellFormat(false);
                 this.InnerList.Add(style);
                 Style namedCopy = new Style(this.worksheets);
                 namedCopy.Copy(style);
-                namedCopy.method_11(true);
+                namedCopy.SetIsCellFormat(true);
                 namedCopy.method_16(0);
                 namedCopy.method_13(this.InnerList.Count - 1);
                 this.InnerList.Add(namedCopy);
@@ -241,33 +241,33 @@ namespace CellStyles
             // The name already exists. A child of that named entry with matching formatting is
             // reused; the byte saved here is passed to the comparison before the style is changed.
             int namedIndex = index;
-            style.method_11(true);
+            style.SetIsCellFormat(true);
             byte savedValue = style.method_15();
             for (index = namedIndex + 1; index < this.InnerList.Count; ++index)
             {
                 Style item = (Style)this.InnerList[index];
                 if (item != null && item.method_12() == namedIndex && item.FormatsLike(style, savedValue))
                 {
-                    style.method_11(false);
+                    style.SetIsCellFormat(false);
                     return index;
                 }
             }
             Style variant = new Style(this.worksheets);
             variant.Copy(style);
-            variant.method_11(true);
+            variant.SetIsCellFormat(true);
             variant.method_16(0);
             variant.method_13(namedIndex);
             this.InnerList.Add(variant);
             // Puts the caller's style back as it was, flag false and byte restored, since it now
             // sits in the list as the named entry.
-            style.method_11(false);
+            style.SetIsCellFormat(false);
             style.method_16(savedValue);
             return this.InnerList.Count - 1;
         }
 
         internal int AppendStyle(Style style)
         {
-            style.method_11(false);
+            style.SetIsCellFormat(false);
             this.InnerList.Add(style);
             return this.Count - 1;
         }
@@ -282,7 +282,7 @@ namespace CellStyles
             if (Resources2.FeatureFlags.iew(3336))
                 index = 1;
             else
-                style.method_11(false);
+                style.SetIsCellFormat(false);
             for (; index < this.InnerList.Count; ++index)
             {
                 Style item = (Style)this.InnerList[index];
@@ -302,7 +302,7 @@ namespace CellStyles
         /// </summary>
         internal int AddUniqueStyle(Style style)
         {
-            style.method_11(false);
+            style.SetIsCellFormat(false);
             for (int index = 0; index < this.InnerList.Count; ++index)
             {
                 Style item = (Style)this.InnerList[index];
@@ -324,7 +324,7 @@ namespace CellStyles
             if (Resources2.FeatureFlags.iew(3340))
                 index = 1;
             else
-                style.method_11(false);
+                style.SetIsCellFormat(false);
             for (; index < this.InnerList.Count; ++index)
             {
                 Style item = (Style)this.InnerList[index];
@@ -364,7 +364,7 @@ namespace CellStyles
                 font.method_22(index);
                 if (index == 4)
                     index = 5;
-                this.worksheets.method_52().Add(font);
+                this.worksheets.GetFonts().Add(font);
             }
         }
 
@@ -378,11 +378,11 @@ namespace CellStyles
                 font.method_22(index);
                 if (index == 4)
                     index = 5;
-                this.worksheets.method_52().Add(font);
+                this.worksheets.GetFonts().Add(font);
             }
             // Entry 0 is the named default style using font 0.
             Style style = new Style(this.worksheets);
-            style.method_11(false);
+            style.SetIsCellFormat(false);
             style.BnoZQKGn4(Resources2.FeatureFlags.IUuZohKNx(115922));
             style.Font.method_22(0);
             style.Number = 0;
@@ -392,7 +392,7 @@ namespace CellStyles
             for (int index = 0; index < 2; ++index)
             {
                 style = new Style(this.worksheets);
-                style.method_11(false);
+                style.SetIsCellFormat(false);
                 style.Font.method_22(1);
                 style.Number = 0;
                 style.method_16(8);
@@ -401,7 +401,7 @@ namespace CellStyles
             for (int index = 0; index < 2; ++index)
             {
                 style = new Style(this.worksheets);
-                style.method_11(false);
+                style.SetIsCellFormat(false);
                 style.Font.method_22(2);
                 style.Number = 0;
                 style.method_16(8);
@@ -416,9 +416,9 @@ namespace CellStyles
                 style = new Style(this.worksheets);
                 style.Font.method_22(0);
                 if (index == 10)
-                    style.method_11(true);
+                    style.SetIsCellFormat(true);
                 else
-                    style.method_11(false);
+                    style.SetIsCellFormat(false);
                 switch (index)
                 {
                     case 11:

@@ -112,7 +112,7 @@ namespace ChartLabelLayout
 			Series2 series = (Series2)area.method_7().GetDataSeries()[0];
 			DataPointCollection points = series.method_9();
 			Color[] colors = new Color[points.Count];
-			Color[] variedColors = area.method_16().method_0().GetStyleColors(area.imethod_7(), points.Count);
+			Color[] variedColors = area.method_16().GetTheme().GetStyleColors(area.imethod_7(), points.Count);
 			for (int i = 0; i < points.Count; i++)
 			{
 				DataPoint point = points.dSJN7OMu2(i);

@@ -184,8 +184,8 @@ namespace ChartSheetBinding
                     this.ReadSheetProperties(data);
                     break;
                 case 0x1014:
-                    this.currentGroup = new Model.ChartGroup(this.chart.method_18());
-                    this.chart.method_18().AddGroup(this.currentGroup);
+                    this.currentGroup = new Model.ChartGroup(this.chart.GetChartGroups());
+                    this.chart.GetChartGroups().AddGroup(this.currentGroup);
                     this.chartGroups.Add(this.currentGroup);
                     break;
                 case 0x103A:

@@ -85,8 +85,8 @@ namespace ChartSubstreamWriting
             {
                 new App.Charts.GapWidth.GapWidthRecord(group.GetGapWidth()).Write(writer);
                 writer.WriteInt32(4147);
-                new LineRecord(worksheets.method_23(), worksheets.method_24()).Write(writer);
-                new App.Charts.Formatting.PatternFillFormatter(worksheets.method_23(), worksheets.method_24()).Write(writer);
+                new LineRecord(worksheets.method_23(), worksheets.GetPalette()).Write(writer);
+                new App.Charts.Formatting.PatternFillFormatter(worksheets.method_23(), worksheets.GetPalette()).Write(writer);
                 writer.WriteInt32(4148);
             }
             if (group.HasDropLines())
@@ -139,7 +139,7 @@ namespace ChartSubstreamWriting
         private void WriteWithLine(BiffRecordBase.BiffRecord record, Aspose.Cells.Drawing.Line line, bool showAxis)
         {
             record.Write(writer);
-            LineRecord format = new LineRecord(worksheets.method_23(), worksheets.method_24());
+            LineRecord format = new LineRecord(worksheets.method_23(), worksheets.GetPalette());
             format.SetAxisLine(line, showAxis);
             format.Write(writer);
         }

@@ -17,8 +17,8 @@ namespace ChartXmlReading
 			}
 			// The group is added to the chart's collection before any child is read, so it is
 			// already registered while series and labels are read into it.
-			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().AddGroup(chartGroup);
+			ChartGroup chartGroup = new ChartGroup(chart.GetChartGroups());
+			chart.GetChartGroups().AddGroup(chartGroup);
 			// Pie-of-pie is the starting type; only the two matching values below change it to
 			// PiePie or PieBar, and any other value keeps the current type.
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.PiePie);
@@ -128,8 +128,8 @@ namespace ChartXmlReading
 			{
 				return;
 			}
-			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().AddGroup(chartGroup);
+			ChartGroup chartGroup = new ChartGroup(chart.GetChartGroups());
+			chart.GetChartGroups().AddGroup(chartGroup);
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.Area);
 			// This default grouping is used when the grouping element is absent. It can also be
 			// replaced by null when the element has no value.
@@ -217,8 +217,8 @@ namespace ChartXmlReading
 			{
 				return;
 			}
-			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().AddGroup(chartGroup);
+			ChartGroup chartGroup = new ChartGroup(chart.GetChartGroups());
+			chart.GetChartGroups().AddGroup(chartGroup);
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.Pie);
 			reader.Read();
 			ArrayList arrayList = new ArrayList();
@@ -334,8 +334,8 @@ namespace ChartXmlReading
 			{
 				return;
 			}
-			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().AddGroup(chartGroup);
+			ChartGroup chartGroup = new ChartGroup(chart.GetChartGroups());
+			chart.GetChartGroups().AddGroup(chartGroup);
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.ScatterConnectedByLinesWithDataMarker);
 			// This default scatter style is used when the style element is absent. The element can
 			// also replace it with null before it is parsed.
@@ -394,8 +394,8 @@ namespace ChartXmlReading
 			// nothing and the reader is not moved.
 			if (Resources2.FeatureFlags.iew(24572))
 			{
-				ChartGroup chartGroup = new ChartGroup(chart.method_18());
-				chart.method_18().AddGroup(chartGroup);
+				ChartGroup chartGroup = new ChartGroup(chart.GetChartGroups());
+				chart.GetChartGroups().AddGroup(chartGroup);
 				chartGroup.method_12(Aspose.Cells.Charts.ChartType.Bubble);
 				System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(20);
 				reader.Read();
@@ -499,8 +499,8 @@ namespace ChartXmlReading
 			{
 				return;
 			}
-			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().AddGroup(chartGroup);
+			ChartGroup chartGroup = new ChartGroup(chart.GetChartGroups());
+			chart.GetChartGroups().AddGroup(chartGroup);
 			// Pie is only a placeholder. After the loop it is always replaced by Doughnut or
 			// DoughnutExploded.
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.Pie);
@@ -593,8 +593,8 @@ namespace ChartXmlReading
 		{
 			if (Resources2.FeatureFlags.iew(24580))
 			{
-				ChartGroup chartGroup = new ChartGroup(chart.method_18());
-				chart.method_18().AddGroup(chartGroup);
+				ChartGroup chartGroup = new ChartGroup(chart.GetChartGroups());
+				chart.GetChartGroups().AddGroup(chartGroup);
 				chartGroup.method_12(Aspose.Cells.Charts.ChartType.Scatter);
 				string scatterStyle = Resources2.FeatureFlags.IUuZohKNx(693580);
 				System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(20);
@@ -666,8 +666,8 @@ namespace ChartXmlReading
 			{
 				return;
 			}
-			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().AddGroup(chartGroup);
+			ChartGroup chartGroup = new ChartGroup(chart.GetChartGroups());
+			chart.GetChartGroups().AddGroup(chartGroup);
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.Line);
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(20);
 			reader.Read();
@@ -731,8 +731,8 @@ namespace ChartXmlReading
 			{
 				return;
 			}
-			ChartGroup chartGroup = new ChartGroup(chart.method_18());
-			chart.method_18().AddGroup(chartGroup);
+			ChartGroup chartGroup = new ChartGroup(chart.GetChartGroups());
+			chart.GetChartGroups().AddGroup(chartGroup);
 			chartGroup.method_12(Aspose.Cells.Charts.ChartType.Surface3D);
 			// This holds the last wireframe value read. Any value other than the compared one
 			// means wireframe, and an absent element leaves it false.

@@ -670,8 +670,8 @@ namespace ChartXmlReading
         /// </summary>
         private void ReadBarChart(XmlTextReader reader, bool is3D)
         {
-            Model.ChartGroup chartGroup = new Model.ChartGroup(this.chart.method_18());
-            this.chart.method_18().AddGroup(chartGroup);
+            Model.ChartGroup chartGroup = new Model.ChartGroup(this.chart.GetChartGroups());
+            this.chart.GetChartGroups().AddGroup(chartGroup);
             chartGroup.method_12(is3D ? Aspose.Cells.Charts.ChartType.Column3DClustered : Aspose.Cells.Charts.ChartType.Column);
             reader.Skip();
             this.chart.h3cnPAq0I(chartGroup.method_11());
@@ -682,7 +682,7 @@ namespace ChartXmlReading
         /// </summary>
         private void ReadLineChart(XmlTextReader reader, bool is3D)
         {
-            IList groups = this.chart.method_18();
+            IList groups = this.chart.GetChartGroups();
             int count = groups.Count;
             this.ReadLineChart(reader);
             if (is3D && groups.Count > count)

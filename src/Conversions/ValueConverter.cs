@@ -903,7 +903,7 @@ namespace Conversions
         /// </summary>
         internal static int[] xCN87pQJT(WorksheetCollection worksheets, string sheetName)
         {
-            int linkIndex = worksheets.method_36();
+            int linkIndex = worksheets.GetSelfLinkIndex();
             string first = sheetName;
             string last = sheetName;
             int separator = xKsuHnYSH(sheetName, ':');
@@ -918,10 +918,10 @@ namespace Conversions
             {
                 return new int[] { -1, linkIndex, -1 };
             }
-            int externIndex = worksheets.method_32().FindOrAddRangeEntry(linkIndex, firstIndex, lastIndex);
+            int externIndex = worksheets.GetExternSheets().FindOrAddRangeEntry(linkIndex, firstIndex, lastIndex);
             if (externIndex == -1)
             {
-                externIndex = worksheets.method_32().AddEntry((ushort)linkIndex, (ushort)firstIndex, (ushort)lastIndex);
+                externIndex = worksheets.GetExternSheets().AddEntry((ushort)linkIndex, (ushort)firstIndex, (ushort)lastIndex);
             }
             return new int[] { externIndex, linkIndex, firstIndex };
         }

@@ -281,7 +281,7 @@ namespace DataPointFormatting
             {
                 return;
             }
-            Color baseColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252798));
+            Color baseColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252798));
             // Every branch forces alpha to 255, so style-derived colours are always opaque.
             // IsTransparent relies on the alpha to decide transparency.
             switch (fillKind)
@@ -292,12 +292,12 @@ namespace DataPointFormatting
                     // colour.
                     if (chartArea.imethod_7() <= 32)
                     {
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252808));
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252808));
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 40)
                     {
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252818));
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252818));
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else
@@ -328,12 +328,12 @@ namespace DataPointFormatting
                 case FillKind.DownBars:
                     if (chartArea.imethod_7() == 1)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 2)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.05);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.05);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 8)
@@ -342,81 +342,81 @@ namespace DataPointFormatting
                         // colour. The remaining six index consecutive theme slots from an offset.
                         // For example, style 5 gives index 3 past the band's start slot.
                         int num = chartArea.imethod_7() - 2;
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252828) + num);
-                        foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252828) + num);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 9)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 10)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.05);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.05);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 16)
                     {
                         int num2 = chartArea.imethod_7() - 10;
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252844) + num2);
-                        foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252844) + num2);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 17)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 18)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.05);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.05);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 24)
                     {
                         int num3 = chartArea.imethod_7() - 18;
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252860) + num3);
-                        foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252860) + num3);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 25)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 26)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.05);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.05);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 32)
                     {
                         int num4 = chartArea.imethod_7() - 26;
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252876) + num4);
-                        foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252876) + num4);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 40)
                     {
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252892));
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252892));
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 41)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 42)
                     {
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252902));
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252902));
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 48)
                     {
                         int num5 = chartArea.imethod_7() - 42;
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252912) + num5);
-                        foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252912) + num5);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     // Styles above 48, or styles of 0 and below that match no band, leave the
@@ -425,92 +425,92 @@ namespace DataPointFormatting
                 case FillKind.UpBars:
                     if (chartArea.imethod_7() == 1)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.85);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 2)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.95);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 8)
                     {
                         int num6 = chartArea.imethod_7() - 2;
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252928) + num6);
-                        foregroundColor = chartArea.method_16().method_0().ldu6532wl(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252928) + num6);
+                        foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 9)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.85);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 10)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.95);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 16)
                     {
                         int num7 = chartArea.imethod_7() - 10;
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252944) + num7);
-                        foregroundColor = chartArea.method_16().method_0().ldu6532wl(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252944) + num7);
+                        foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 17)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.85);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 18)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.95);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 24)
                     {
                         int num8 = chartArea.imethod_7() - 18;
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252960) + num8);
-                        foregroundColor = chartArea.method_16().method_0().ldu6532wl(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252960) + num8);
+                        foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 25)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.85);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 26)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.95);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 32)
                     {
                         int num9 = chartArea.imethod_7() - 26;
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252976) + num9);
-                        foregroundColor = chartArea.method_16().method_0().ldu6532wl(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252976) + num9);
+                        foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 33)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.85);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 34)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.95);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.95);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 40)
                     {
                         int num10 = chartArea.imethod_7() - 34;
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252992) + num10);
-                        foregroundColor = chartArea.method_16().method_0().ldu6532wl(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252992) + num10);
+                        foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 41)
                     {
-                        foregroundColor = chartArea.method_16().method_0().Shade(baseColor, 0.85);
+                        foregroundColor = chartArea.method_16().GetTheme().Shade(baseColor, 0.85);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 42)
@@ -521,8 +521,8 @@ namespace DataPointFormatting
                     else if (chartArea.imethod_7() <= 48)
                     {
                         int num11 = chartArea.imethod_7() - 42;
-                        foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253008) + num11);
-                        foregroundColor = chartArea.method_16().method_0().ldu6532wl(foregroundColor, 0.25);
+                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253008) + num11);
+                        foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     break;
@@ -547,27 +547,27 @@ namespace DataPointFormatting
                 {
                     return;
                 }
-                foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253024));
+                foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253024));
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }
             else if (chartArea.imethod_7() <= 34)
             {
-                foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253034));
-                foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.2);
+                foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253034));
+                foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.2);
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }
             else if (chartArea.imethod_7() <= 40)
             {
                 // Styles 35 to 40 map to slot offsets 1 to 6, for example style 37 gives offset 3.
                 int num = chartArea.imethod_7() - 34;
-                foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253044) + num);
-                foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.2);
+                foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253044) + num);
+                foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.2);
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }
             else
             {
-                foregroundColor = chartArea.method_16().method_0().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253060));
-                foregroundColor = chartArea.method_16().method_0().Shade(foregroundColor, 0.95);
+                foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253060));
+                foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.95);
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }
         }

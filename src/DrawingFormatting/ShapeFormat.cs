@@ -130,12 +130,12 @@ namespace DrawingFormatting
                     // content is copied, so the two shapes never share one CellsColor. This needs
                     // GetWorksheet to return non-null, meaning the owner must be an Area or a
                     // Shape.
-                    this.fillColor = new CellsColor(this.GetWorksheet().method_2().Psq059UOA());
+                    this.fillColor = new CellsColor(this.GetWorksheet().GetWorksheets().GetWorkbook());
                     this.fillColor.v0suV87sG.uTMSrwjWJ(a.fillColor.v0suV87sG);
                 }
                 if (a.lineColor != null)
                 {
-                    this.lineColor = new CellsColor(this.GetWorksheet().method_2().Psq059UOA());
+                    this.lineColor = new CellsColor(this.GetWorksheet().GetWorksheets().GetWorkbook());
                     this.lineColor.v0suV87sG.uTMSrwjWJ(a.lineColor.v0suV87sG);
                 }
                 this.materialType = a.materialType;

@@ -49,10 +49,10 @@ namespace DrawingFormulaSupport
 			int sheetReference = 0;
 			int nameIndex = 0;
 			int sheetIndex = -1;
-			int bookIndex = worksheets.method_36();
+			int bookIndex = worksheets.GetSelfLinkIndex();
 			if(separatorIndex == -1)
 			{
-				sheetReference = worksheets.method_32().FindOrAddRangeEntry(worksheets.method_36(), 65534, 65534);
+				sheetReference = worksheets.GetExternSheets().FindOrAddRangeEntry(worksheets.GetSelfLinkIndex(), 65534, 65534);
 				sheetIndex = -1;
 			}
 			else
@@ -70,7 +70,7 @@ namespace DrawingFormulaSupport
 			}
 			// A name in this book is found or added locally and then marked. A name in another
 			// book is found or added under that book's link target.
-			if(bookIndex == worksheets.method_36())
+			if(bookIndex == worksheets.GetSelfLinkIndex())
 			{
 				nameIndex = worksheets.Names.ho7Z6qjDO(sheetIndex, nameText);
 				Name name = worksheets.Names[nameIndex];
@@ -79,7 +79,7 @@ namespace DrawingFormulaSupport
 			}
 			else
 			{
-				LinkModel.LinkTarget linkTarget = worksheets.method_39().Gi0KQbSth(bookIndex);
+				LinkModel.LinkTarget linkTarget = worksheets.GetExternalLinks().Gi0KQbSth(bookIndex);
 				nameIndex = linkTarget.FindOrAddName(worksheets, nameText);
 			}
 			// Fixed token template; only the two slots filled below vary.
@@ -144,17 +144,17 @@ namespace DrawingFormulaSupport
 				}
 			}
 			offset += 2;
-			int bookIndex = worksheets.method_32().GetEntrySheet(sheetReference);
+			int bookIndex = worksheets.GetExternSheets().GetEntrySheet(sheetReference);
 			nameIndex = BitConverter.ToUInt16(token, offset) - 1;
-			if(bookIndex == worksheets.method_36())
+			if(bookIndex == worksheets.GetSelfLinkIndex())
 			{
 				Name name = worksheets.Names[nameIndex];
 				return Resources2.FeatureFlags.IUuZohKNx(556516) + name.Text;
 			}
-			NameModels.LinkedExternalName externalName = (NameModels.LinkedExternalName)worksheets.method_39().Gi0KQbSth(bookIndex).Names()[nameIndex];
+			NameModels.LinkedExternalName externalName = (NameModels.LinkedExternalName)worksheets.GetExternalLinks().Gi0KQbSth(bookIndex).Names()[nameIndex];
 			// Book indexes below the current book are shown one higher in the returned text; for
 			// example, index 0 appears as 1.
-			if(bookIndex < worksheets.method_36())
+			if(bookIndex < worksheets.GetSelfLinkIndex())
 			{
 				bookIndex++;
 			}

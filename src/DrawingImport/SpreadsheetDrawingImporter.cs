@@ -923,19 +923,19 @@ namespace DrawingImport
 				RichTextFormatting.CommentTextBody textBody = null;
 				if (shape.MsoDrawingType == MsoDrawingType.CheckBox)
 				{
-					textBody = ((CheckBox)shape).method_63();
+					textBody = ((CheckBox)shape).GetTextBody();
 				}
 				else if (shape.MsoDrawingType == MsoDrawingType.Label)
 				{
-					textBody = ((Label)shape).method_63();
+					textBody = ((Label)shape).GetTextBody();
 				}
 				else if (shape.MsoDrawingType == MsoDrawingType.Button)
 				{
-					textBody = ((Button)shape).method_63();
+					textBody = ((Button)shape).GetTextBody();
 				}
 				else if (shape.MsoDrawingType == MsoDrawingType.RadioButton)
 				{
-					textBody = ((RadioButton)shape).method_63();
+					textBody = ((RadioButton)shape).GetTextBody();
 				}
 				else
 				{
@@ -943,7 +943,7 @@ namespace DrawingImport
 					{
 						return;
 					}
-					textBody = ((GroupBox)shape).method_63();
+					textBody = ((GroupBox)shape).GetTextBody();
 				}
 				if (clientData != null)
 				{
@@ -1054,7 +1054,7 @@ namespace DrawingImport
 					{
 						int index = EnumConverters.ParseInvariantInt(color);
 						CellColor paletteColor = new CellColor(false);
-						paletteColor.SetColor(Aspose.Cells.ColorType.RGB, this.registry.Workbook.Worksheets.method_24().GetColorByCode(index).ToArgb());
+						paletteColor.SetColor(Aspose.Cells.ColorType.RGB, this.registry.Workbook.Worksheets.GetPalette().GetColorByCode(index).ToArgb());
 						textRun.fvd.SetColor(paletteColor);
 					}
 				}
@@ -1842,7 +1842,7 @@ namespace DrawingImport
 				if (openIndex != -1 && closeIndex != -1 && worksheets != null)
 				{
 					int index = EnumConverters.ParseInvariantInt(value.Substring(openIndex + 1, closeIndex - openIndex - 1));
-					result = worksheets.method_24().GetColorByCode(index);
+					result = worksheets.GetPalette().GetColorByCode(index);
 				}
 				else if (value[0] == '#')
 				{

@@ -69,7 +69,7 @@ namespace ExcelExport
 			if (Resources2.FeatureFlags.iew(23520u))
 			{
 			}
-			else if ((array = target.method_41()) == null)
+			else if ((array = target.GetFormulaData()) == null)
 			{
 				return target.method_17().WqAouagAc;
 			}
@@ -81,7 +81,7 @@ namespace ExcelExport
 				}
 				this.Workbook.Worksheets.JGt2d1F45().ReadFormulaInfo(array, out row, out column);
 			}
-			Cell cell = target.method_4()[row, column];
+			Cell cell = target.GetCells()[row, column];
 			if (cell.method_50() != null)
 			{
 				return this.textResolver.ResolveTextAt(-1, -1, cell.method_50().GetTokens(), target.Row, target.Column, !cell.method_50().IsArray());

@@ -39,7 +39,7 @@ namespace Export
         /// </summary>
         internal SheetExporter(Aspose.Cells.WorksheetCollection sheets)
         {
-            workbook = sheets.Psq059UOA();
+            workbook = sheets.GetWorkbook();
             legacyExporter = new LegacySheetExport.LegacyExporter(sheets);
             modernExporter = new ModernSheetExport.ModernExporter(sheets);
         }

@@ -364,7 +364,7 @@ namespace ExternReferences
 		internal int GetSingleSheetIndex(WorksheetCollection wsc, int n)
 		{
 			Protocol.Headers.PacketHeader aid =  GetEntry(n);
-			if( wsc.method_36() != aid.Flags)
+			if( wsc.GetSelfLinkIndex() != aid.Flags)
 				return -1;
 			if(aid.Length == aid.Kind)
 				return aid.Length;

@@ -53,7 +53,7 @@ internal partial class FormulaSerializer
                         return;
                     }
 
-                    if (this.worksheets.Psq059UOA().Settings.FHHULn6on)
+                    if (this.worksheets.GetWorkbook().Settings.FHHULn6on)
                     {
                         value = EnumConverters.DecodeName(value);
                         // Decoding can change the text length, so len is worked out again before
@@ -132,7 +132,7 @@ internal partial class FormulaSerializer
                 
                 // A null cell passes -1 as the sheet index.
                 a.SetRawData(AreaTokenEncoder.VHtuSwddH(this.worksheets,
-                        cell == null ? -1 : cell.method_4().method_3().Index, this.baseRow, this.baseColumn, a.GetText(), b,
+                        cell == null ? -1 : cell.GetCells().GetWorksheet().Index, this.baseRow, this.baseColumn, a.GetText(), b,
                         out setOption));
                 // The encoder can ask for the option through the out flag; it is set only after
                 // the bytes are stored.
@@ -662,11 +662,11 @@ internal partial class FormulaSerializer
 
         // xti is the index of the first self-referencing link. If there are no links, or none
         // refers to itself, it stays 0.
-        if (this.worksheets.method_39() != null && this.worksheets.method_39().Count != 0)
+        if (this.worksheets.GetExternalLinks() != null && this.worksheets.GetExternalLinks().Count != 0)
         {
-            for (int index30 = 0; index30 < this.worksheets.method_39().Count; index30++)
+            for (int index30 = 0; index30 < this.worksheets.GetExternalLinks().Count; index30++)
             {
-                LinkTarget link = this.worksheets.method_39().Gi0KQbSth(index30);
+                LinkTarget link = this.worksheets.GetExternalLinks().Gi0KQbSth(index30);
                 if (link.IsSelfReference())
                 {
                     xti = index30;
@@ -686,7 +686,7 @@ internal partial class FormulaSerializer
             // A sheet that is not found falls back to the index given by the external-sheet table
             // for xti.
             if (ind1 == -1)
-                ind1 = this.worksheets.method_32().FindOrAddSheetEntry(xti, -1);
+                ind1 = this.worksheets.GetExternSheets().FindOrAddSheetEntry(xti, -1);
 
             byte[] bts = new byte[15];
             System.Array.Copy(System.BitConverter.GetBytes((ushort)ind1), 0, bts, 1, 2);

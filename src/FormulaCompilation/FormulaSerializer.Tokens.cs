@@ -1576,7 +1576,7 @@ namespace FormulaCompilation
 				{
 					node.SetState(ev.TokenKind.const_5);
 				}
-				int sheetIndex = this.cell == null ? -1 : this.cell.method_4().method_3().Index;
+				int sheetIndex = this.cell == null ? -1 : this.cell.GetCells().GetWorksheet().Index;
 				int[] found = this.worksheets.Names.f60nenXeL(sheetIndex, name, node.GetState() == ev.TokenKind.const_5, true);
 				byte[] token;
 				if (found[0] != -1)

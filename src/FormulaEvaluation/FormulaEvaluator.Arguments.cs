@@ -768,7 +768,7 @@ namespace FormulaEvaluation
             // order must not change. This line dereferences b, so a null cell is not supported on
             // this path.
             arrayList2.Add(this.workbook);
-            arrayList2.Add(b.method_4().method_3());
+            arrayList2.Add(b.GetCells().GetWorksheet());
             arrayList2.Add(b);
             var arrayList3 = new System.Collections.ArrayList();
             var referredAreaCollection = new ReferredAreaCollection(false);

@@ -741,7 +741,7 @@ namespace FormulaEvaluation {
                         valueReference.sWWc4RHLu.StartColumn = column;
                         valueReference.sWWc4RHLu.EndColumn = column;
                         valueReference.cnsZcMBPg = (sheet.Index);
-                        valueReference.yiPNpruUd = (this.tXQulkerJN.Worksheets.method_36());
+                        valueReference.yiPNpruUd = (this.tXQulkerJN.Worksheets.GetSelfLinkIndex());
                         valueReference.jKcuwmi8H = sheet;
                         return (object)(valueReference);
                     }
@@ -779,7 +779,7 @@ namespace FormulaEvaluation {
                     areaReference.sWWc4RHLu.StartColumn = column;
                     areaReference.sWWc4RHLu.EndColumn = column;
                     areaReference.cnsZcMBPg = (sheet.Index);
-                    areaReference.yiPNpruUd = (this.tXQulkerJN.Worksheets.method_36());
+                    areaReference.yiPNpruUd = (this.tXQulkerJN.Worksheets.GetSelfLinkIndex());
                     areaReference.jKcuwmi8H = sheet;
                     return (object)(areaReference);
                 case 12:
@@ -791,7 +791,7 @@ namespace FormulaEvaluation {
                         argumentReference.sWWc4RHLu.StartColumn = column;
                         argumentReference.sWWc4RHLu.EndColumn = column;
                         argumentReference.cnsZcMBPg = (sheet.Index);
-                        argumentReference.yiPNpruUd = (this.tXQulkerJN.Worksheets.method_36());
+                        argumentReference.yiPNpruUd = (this.tXQulkerJN.Worksheets.GetSelfLinkIndex());
                         argumentReference.jKcuwmi8H = sheet;
                         return (object)(argumentReference);
                     }
@@ -820,7 +820,7 @@ namespace FormulaEvaluation {
                         && target.method_62()) 
                         && ((cell != null) 
                         && (cell.method_62() == false))))) {
-                string key = (string)((cell.method_4().method_3().Name + (Resources2.FeatureFlags.IUuZohKNx(343392) + cell.Name)));
+                string key = (string)((cell.GetCells().GetWorksheet().Name + (Resources2.FeatureFlags.IUuZohKNx(343392) + cell.Name)));
                 IterativeCalculation.IterationEntry entry;
                 entry = new IterativeCalculation.IterationEntry();
                 FormulaTokens3.FormulaNode formula;

@@ -18,11 +18,11 @@ namespace FormulaEvaluation
 			int sheetIndex = 0;
 			if (cell != null)
 			{
-				sheetIndex = cell.method_4().method_3().Index;
+				sheetIndex = cell.GetCells().GetWorksheet().Index;
 			}
 
 			int externSheetIndex = 0;
-			int bookIndex = tXQulkerJN.Worksheets.method_36();
+			int bookIndex = tXQulkerJN.Worksheets.GetSelfLinkIndex();
 			int rowIndex = 0;
 			int columnIndex = 0;
 			if (cell != null)
@@ -43,8 +43,8 @@ namespace FormulaEvaluation
 					// These layouts carry an extern sheet index as a UInt16 at offset 1, which is
 					// mapped to both the book and the sheet; the row follows at offset 3.
 					externSheetIndex = BitConverter.ToUInt16(tokens, 1);
-					bookIndex = tXQulkerJN.Worksheets.method_32().GetEntrySheet(externSheetIndex);
-					sheetIndex = tXQulkerJN.Worksheets.method_32().GetEntryFirst(externSheetIndex);
+					bookIndex = tXQulkerJN.Worksheets.GetExternSheets().GetEntrySheet(externSheetIndex);
+					sheetIndex = tXQulkerJN.Worksheets.GetExternSheets().GetEntryFirst(externSheetIndex);
 					position [0] = BitConverter.ToInt32(tokens, 3);
 					position [1] = Codecs.ByteReader.wHdZDarrJ(tokens, 7);
 					position [2] = bookIndex;
@@ -59,8 +59,8 @@ namespace FormulaEvaluation
 					// bytes 7 to 10 are skipped.
 					position [1] = Codecs.ByteReader.wHdZDarrJ(tokens, 11);
 					externSheetIndex = BitConverter.ToUInt16(tokens, 1);
-					bookIndex = tXQulkerJN.Worksheets.method_32().GetEntrySheet(externSheetIndex);
-					sheetIndex = tXQulkerJN.Worksheets.method_32().GetEntryFirst(externSheetIndex);
+					bookIndex = tXQulkerJN.Worksheets.GetExternSheets().GetEntrySheet(externSheetIndex);
+					sheetIndex = tXQulkerJN.Worksheets.GetExternSheets().GetEntryFirst(externSheetIndex);
 					position [2] = bookIndex;
 					position [3] = sheetIndex;
 					break;
@@ -141,7 +141,7 @@ namespace FormulaEvaluation
 
 			if (argumentCount != 1 && argumentCount != 2)
 			{
-				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(354618) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(354660) + cell.Name);
+				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(354618) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(354660) + cell.Name);
 			}
 
 			FormulaTokens3.FormulaNode infoNode = (FormulaTokens3.FormulaNode)node.method_7() [0];
@@ -235,12 +235,12 @@ namespace FormulaEvaluation
 						}
 						else
 						{
-							reference.Append(cell.method_4().method_3().Name);
+							reference.Append(cell.GetCells().GetWorksheet().Name);
 						}
 					}
 					else
 					{
-						reference.Append(cell.method_4().method_3().Name);
+						reference.Append(cell.GetCells().GetWorksheet().Name);
 					}
 
 					return reference.ToString();
@@ -285,7 +285,7 @@ namespace FormulaEvaluation
 					int targetSheetIndex = targetPosition [3];
 					// Only targets in this workbook with a sheet index in range are looked up.
 					// Otherwise targetCell stays null and is passed on as null.
-					if (targetBookIndex == tXQulkerJN.Worksheets.method_36() && targetSheetIndex >= 0 && targetSheetIndex < tXQulkerJN.Worksheets.Count)
+					if (targetBookIndex == tXQulkerJN.Worksheets.GetSelfLinkIndex() && targetSheetIndex >= 0 && targetSheetIndex < tXQulkerJN.Worksheets.Count)
 					{
 						if (infoType == Resources2.FeatureFlags.IUuZohKNx(354884))
 						{
@@ -427,7 +427,7 @@ namespace FormulaEvaluation
 		{
 			if ((node.method_7() == null) || (node.method_7().Count < 2) || (node.method_7().Count > 255))
 			{
-				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355034) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355076) + cell.Name);
+				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355034) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(355076) + cell.Name);
 			}
 
 			object value = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7() [0], cell);
@@ -465,7 +465,7 @@ namespace FormulaEvaluation
 		{
 			if (node.method_7().Count != 2)
 			{
-				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355082) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355124) + cell.Name);
+				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355082) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(355124) + cell.Name);
 			}
 
 			object numberValue = EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7() [0], cell);
@@ -526,7 +526,7 @@ namespace FormulaEvaluation
 		{
 			if ((node.method_7().Count == 0) || (node.method_7().Count > 255))
 			{
-				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355130) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355172) + cell.Name);
+				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355130) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(355172) + cell.Name);
 			}
 
 			int countedValues = 0;
@@ -691,7 +691,7 @@ namespace FormulaEvaluation
 		{
 			if (node.method_7().Count == 0)
 			{
-				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355178) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355220) + cell.Name);
+				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355178) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(355220) + cell.Name);
 			}
 
 			double sum = 0.0;
@@ -793,7 +793,7 @@ namespace FormulaEvaluation
 		{
 			if (node.method_7().Count != 1)
 			{
-				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355226) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355268) + cell.Name);
+				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355226) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(355268) + cell.Name);
 			}
 
 			FormulaTokens3.FormulaNode argumentNode = (FormulaTokens3.FormulaNode)node.method_7() [0];
@@ -813,7 +813,7 @@ namespace FormulaEvaluation
 		{
 			if (node.method_7().Count != 1)
 			{
-				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355274) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355316) + cell.Name);
+				throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355274) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(355316) + cell.Name);
 			}
 
 			FormulaTokens3.FormulaNode argumentNode = (FormulaTokens3.FormulaNode)node.method_7() [0];

@@ -186,8 +186,8 @@ namespace FormulaEvaluation
 	                                // The name's extern index is mapped to a workbook and a sheet,
 	                                // and cells are read locally only when the workbook is the
 	                                // current one.
-	                                int bookIndex = this.tXQulkerJN.Worksheets.method_32().GetEntrySheet(externIndex);
-	                                int targetSheetIndex = this.tXQulkerJN.Worksheets.method_32().GetEntryFirst(externIndex);
+	                                int bookIndex = this.tXQulkerJN.Worksheets.GetExternSheets().GetEntrySheet(externIndex);
+	                                int targetSheetIndex = this.tXQulkerJN.Worksheets.GetExternSheets().GetEntryFirst(externIndex);
 	                                if (node.GetParent() != null)
 	                                {
 	                                    string functionName = node.GetParent().GetText();
@@ -225,7 +225,7 @@ namespace FormulaEvaluation
 	                                // of a range.
 	                                if (firstRow == lastRow && firstColumn == lastColumn)
 	                                {
-	                                    if (bookIndex == this.tXQulkerJN.Worksheets.method_36())
+	                                    if (bookIndex == this.tXQulkerJN.Worksheets.GetSelfLinkIndex())
 	                                    {
 	                                        return this.ResolveCellValue(node, this.tXQulkerJN.Worksheets[targetSheetIndex], cell, firstRow, firstColumn);
 	                                    }
@@ -233,7 +233,7 @@ namespace FormulaEvaluation
 	                                }
 	                                else
 	                                {
-	                                    if (bookIndex == this.tXQulkerJN.Worksheets.method_36())
+	                                    if (bookIndex == this.tXQulkerJN.Worksheets.GetSelfLinkIndex())
 	                                    {
 	                                        return this.EvaluateCore(node, this.tXQulkerJN.Worksheets[targetSheetIndex], cell, firstRow, lastRow, firstColumn, lastColumn, inArray, true);
 	                                    }
@@ -265,7 +265,7 @@ namespace FormulaEvaluation
 	                        return new ReferenceModels.RangeReference
 	                        {
 	                            sWWc4RHLu = new CellArea { StartRow = cellRow, EndRow = cellRow, StartColumn = cellColumn, EndColumn = cellColumn },
-	                            cnsZcMBPg = cell.method_4().method_3().Index
+	                            cnsZcMBPg = cell.GetCells().GetWorksheet().Index
 	                        };
 	                    }
 	                    if (functionName == Resources2.FeatureFlags.IUuZohKNx(353298))
@@ -278,7 +278,7 @@ namespace FormulaEvaluation
 	                    }
 	                }
 	            }
-	            return this.ResolveCellValue(null, cell.method_4().method_3(), cell, cellRow, cellColumn);
+	            return this.ResolveCellValue(null, cell.GetCells().GetWorksheet(), cell, cellRow, cellColumn);
 	        }
 	        // Text that is neither a qualified reference nor a cell name is looked up as a
 	        // workbook-level range name.
@@ -393,7 +393,7 @@ namespace FormulaEvaluation
 	                // The first cell's value is read from that cell's own worksheet, so a range on
 	                // another sheet still resolves.
 	                Cell firstCell = range[0, 0];
-	                return this.ResolveCellValue(null, firstCell.method_4().method_3(), cell, firstCell.Row, firstCell.Column);
+	                return this.ResolveCellValue(null, firstCell.GetCells().GetWorksheet(), cell, firstCell.Row, firstCell.Column);
 	            }
 	            // Evaluates the whole range; last row and column are inclusive, so a range at row
 	            // 4 with 3 rows gives rows 4 to 6.

@@ -47,7 +47,7 @@ namespace FormulaEvaluation
         {
             object value;
             if (node.GetChildren() == null || node.GetChildren().Count != 1)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354270) + cell.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354312) + cell.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354270) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(354312) + cell.Name);
 
             value = this.EvaluateFormula2((FormulaTokens3.FormulaNode)node.GetChildren()[0], cell);
             // An empty argument yields true without reaching the array or comparison logic.
@@ -397,7 +397,7 @@ namespace FormulaEvaluation
             double c = 0;
             object d;
             if (node.GetChildren() == null || node.GetChildren().Count == 0 || node.GetChildren().Count > 255)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354318) + cell.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354360) + cell.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354318) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(354360) + cell.Name);
 
             for (int i = 0; i < node.GetChildren().Count; i++)
             {
@@ -485,7 +485,7 @@ namespace FormulaEvaluation
         {
             double c = 0;
             if (node.GetChildren() == null || node.GetChildren().Count == 0 || node.GetChildren().Count > 255)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354366) + cell.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354408) + cell.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354366) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(354408) + cell.Name);
 
             for (int i = 0; i < node.GetChildren().Count; i++)
             {
@@ -662,7 +662,7 @@ namespace FormulaEvaluation
         private object EvaluateCountOrLength(FormulaTokens3.FormulaNode node, Cell cell)
         {
             if (node.GetChildren() == null || node.GetChildren().Count != 1)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354464) + cell.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354506) + cell.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354464) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(354506) + cell.Name);
 
             FormulaTokens3.FormulaNode param = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
             // A parameter whose token data has more than one byte and starts with 30 or 31 yields
@@ -706,7 +706,7 @@ namespace FormulaEvaluation
             if (node.GetChildren() != null && node.GetChildren().Count != 0)
             {
                 if (node.GetChildren().Count > 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354512) + b.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354554) + b.Name);
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354512) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(354554) + b.Name);
 
                 FormulaTokens3.FormulaNode param = (FormulaTokens3.FormulaNode)node.GetChildren()[0];
 
@@ -720,7 +720,7 @@ namespace FormulaEvaluation
                         case 29:
                         case 30:
                         case 31:
-                            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354560) + b.method_4().method_3().Name + Resources2.FeatureFlags.GetString(354602) + b.Name);
+                            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.GetString(354560) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.GetString(354602) + b.Name);
                     }
                 }
 

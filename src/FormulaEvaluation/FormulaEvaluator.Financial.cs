@@ -59,7 +59,7 @@ namespace FormulaEvaluation
             }
             // Any argument count other than one is treated as a formula error naming the sheet and
             // cell.
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350636) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350678) + b.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350636) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(350678) + b.Name);
         }
 
         private object EvaluateFixed(FormulaNode node, Cell cell)
@@ -159,7 +159,7 @@ namespace FormulaEvaluation
                 return rounded.ToString(format.ToString());
 
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350706) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350748) + cell.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350706) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(350748) + cell.Name);
         }
 
         private object EvaluateMod(FormulaNode node, Cell cell)
@@ -167,7 +167,7 @@ namespace FormulaEvaluation
             FormulaNode c1;
             object number, significance;
             if (node.method_7().Count != 2)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350754) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350796) + cell.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350754) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(350796) + cell.Name);
 
             c1 = (FormulaNode)node.method_7()[0];
             number = EvaluateFormula2(c1, cell);
@@ -269,7 +269,7 @@ namespace FormulaEvaluation
                 }
                 return obj1;
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350802) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350844) + cell.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350802) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(350844) + cell.Name);
         }
 
         private object EvaluatePresentValue(FormulaNode node, Cell cell)
@@ -313,7 +313,7 @@ namespace FormulaEvaluation
                 }
                 return obj1;
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350850) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350892) + cell.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350850) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(350892) + cell.Name);
         }
 
         private object EvaluateDiscount(FormulaNode node, Cell cell)
@@ -342,7 +342,7 @@ namespace FormulaEvaluation
                 }
                 return obj1;
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350898) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350940) + cell.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350898) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(350940) + cell.Name);
         }
 
         private object EvaluateDayCountValue(FormulaNode node, Cell cell)
@@ -352,11 +352,11 @@ namespace FormulaEvaluation
             int i;
 
             if (node.method_7() == null)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350946) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(350988) + cell.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350946) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(350988) + cell.Name);
 
             count = node.method_7().Count;
             if (count != 4)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350994) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351036) + cell.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(350994) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(351036) + cell.Name);
 
             // All four arguments must be numeric. The first two are truncated to int, and the
             // fourth is passed as a flag that is true when non-zero.
@@ -382,11 +382,11 @@ namespace FormulaEvaluation
             int i;
 
             if (node.method_7() == null)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351042) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351084) + cell.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351042) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(351084) + cell.Name);
 
             count = node.method_7().Count;
             if (count != 3)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351090) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351132) + cell.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351090) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(351132) + cell.Name);
 
             // All three arguments must be numeric; the third becomes a flag that is true for any
             // non-zero value.
@@ -452,7 +452,7 @@ namespace FormulaEvaluation
                 }
                 return obj1;
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351138) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351180) + cell.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351138) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(351180) + cell.Name);
         }
 
         private object EvaluateAmortization(FormulaNode node, Cell cell)
@@ -503,7 +503,7 @@ namespace FormulaEvaluation
                 }
                 return obj1;
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351186) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351228) + cell.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351186) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(351228) + cell.Name);
         }
 
         private object EvaluateDepreciation2(FormulaNode node, Cell cell)
@@ -540,7 +540,7 @@ namespace FormulaEvaluation
                 }
                 return secondValue;
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351234) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351276) + cell.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351234) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(351276) + cell.Name);
         }
 
         private object EvaluateTwoValues(FormulaNode node, Cell cell)
@@ -570,7 +570,7 @@ namespace FormulaEvaluation
                 return secondValue;
 
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351282) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351324) + cell.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351282) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(351324) + cell.Name);
         }
 
         private object EvaluateCombinations(FormulaNode node, Cell cell)
@@ -598,7 +598,7 @@ namespace FormulaEvaluation
                 return secondValue;
 
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351330) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351372) + cell.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351330) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(351372) + cell.Name);
         }
 
         private object EvaluatePermutations(FormulaNode node, Cell cell)
@@ -626,7 +626,7 @@ namespace FormulaEvaluation
                 return secondValue;
 
             }
-            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351378) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(351420) + cell.Name);
+            throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(351378) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(351420) + cell.Name);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace FormulaEvaluation
         private object EvaluateAcos(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7().Count != 1)
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355322) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355364) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355322) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(355364) + cell.Name);
 
             FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) node.method_7()[0];
             object obj = EvaluateFormula2(argument, cell);
@@ -46,7 +46,7 @@ namespace FormulaEvaluation
         private object EvaluateAsin(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7().Count != 1)
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355370) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355412) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355370) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(355412) + cell.Name);
 
             FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) node.method_7()[0];
             object obj = EvaluateFormula2(argument, cell);
@@ -74,7 +74,7 @@ namespace FormulaEvaluation
         private object EvaluateSinh(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7().Count != 1)
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355418) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355460) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355418) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(355460) + cell.Name);
 
             FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) node.method_7()[0];
             object obj = EvaluateFormula2(argument, cell);
@@ -98,7 +98,7 @@ namespace FormulaEvaluation
         private object EvaluateCosh(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell)
         {
             if (node.method_7().Count != 1)
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355466) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355508) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355466) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(355508) + cell.Name);
 
             FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) node.method_7()[0];
             object obj = EvaluateFormula2(argument, cell);
@@ -122,7 +122,7 @@ namespace FormulaEvaluation
         private object EvaluateIndex(FormulaTokens3.FormulaNode node, Aspose.Cells.Cell cell, bool isLarge)
         {
             if (node.method_7() == null || node.method_7().Count != 2)
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355514) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(355556) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(355514) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(355556) + cell.Name);
 
             FormulaTokens3.FormulaNode arrayArgument = (FormulaTokens3.FormulaNode) node.method_7()[0];
             object arrayValue = EvaluateFormula2(arrayArgument, cell);

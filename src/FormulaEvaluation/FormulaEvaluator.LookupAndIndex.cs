@@ -22,7 +22,7 @@ namespace FormulaEvaluation
         private object EvaluateLookup(FormulaNode node, Cell currentCell, bool extended)
         {
             if (node.method_7() == null || node.method_7().Count < 2)
-                throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.method_4().method_3().Name + "', Cell: " + currentCell.Name);
+                throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.GetCells().GetWorksheet().Name + "', Cell: " + currentCell.Name);
 
             object v1 = EvaluateFormula2((FormulaNode)node.method_7()[0], currentCell);
             // An evaluated first argument of null gives the number 1 rather than an error.
@@ -76,9 +76,9 @@ namespace FormulaEvaluation
  //REPLACE(old_text,start_num,num_chars,new_text)
 
             if (node.method_7() == null)
-                throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.method_4().method_3().Name + "', Cell: " + currentCell.Name);
+                throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.GetCells().GetWorksheet().Name + "', Cell: " + currentCell.Name);
             if(node.method_7().Count != 4)
-                throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.method_4().method_3().Name + "', Cell: " + currentCell.Name);
+                throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.GetCells().GetWorksheet().Name + "', Cell: " + currentCell.Name);
 
             object oldTextObj = EvaluateFormula2((FormulaNode)node.method_7()[0], currentCell);
             oldTextObj = ValueConverter.d1n5m9ip3(oldTextObj);
@@ -157,7 +157,7 @@ namespace FormulaEvaluation
         private object EvaluateLookupMatch(FormulaNode node, Cell currentCell)
         {
             if (node.method_7() == null || node.method_7().Count < 2)
-                throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.method_4().method_3().Name + "', Cell: " + currentCell.Name); 
+                throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.GetCells().GetWorksheet().Name + "', Cell: " + currentCell.Name); 
             
             object value = EvaluateFormula2((FormulaNode)node.method_7()[0], currentCell);
             
@@ -299,7 +299,7 @@ namespace FormulaEvaluation
         private object EvaluateArrayIf(FormulaNode node, Cell currentCell)
         { 
             if (node.method_7() == null || !(node.method_7().Count == 2 || node.method_7().Count == 3))
-                throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.method_4().method_3().Name + "', Cell: " + currentCell.Name);
+                throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.GetCells().GetWorksheet().Name + "', Cell: " + currentCell.Name);
 
            
             object columnIndexNumObj = EvaluateFormula2((FormulaNode)node.method_7()[0], currentCell);
@@ -400,7 +400,7 @@ namespace FormulaEvaluation
         private object EvaluateIndex(FormulaNode node, Cell currentCell)
         {
             if (node.method_7() == null || node.method_7().Count < 2 || node.method_7().Count > 4)
-                throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.method_4().method_3().Name + "', Cell: " + currentCell.Name);
+                throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.GetCells().GetWorksheet().Name + "', Cell: " + currentCell.Name);
             
             object reference = EvaluateFormula2((FormulaNode)node.method_7()[0], currentCell);
             if (reference is ErrorValue) return reference;
@@ -491,7 +491,7 @@ namespace FormulaEvaluation
                             }
                             // This is the only place the column span can exceed the range, because
                             // col is not checked against EndColumn.
-                            return EvaluateCore(node, cells.method_3(), currentCell, area.StartRow, area.EndRow, c1, c2, false, true);
+                            return EvaluateCore(node, cells.GetWorksheet(), currentCell, area.StartRow, area.EndRow, c1, c2, false, true);
                         }
                     }
                     else if (col == 0)
@@ -529,7 +529,7 @@ namespace FormulaEvaluation
                             
                             // Returns the row r across all columns of the range through the
                             // general evaluation path.
-                            return Evaluate(node, cells.method_3(), currentCell, r, r, area.StartColumn, area.EndColumn, false);
+                            return Evaluate(node, cells.GetWorksheet(), currentCell, r, r, area.StartColumn, area.EndColumn, false);
                         }
                         
                     }
@@ -703,7 +703,7 @@ namespace FormulaEvaluation
                 }
                 return (ErrorValue)6;
             }
-            throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.method_4().method_3().Name + "', Cell: " + currentCell.Name);
+            throw new CellsException(ExceptionType.Formula, "Invalid function param count in '" + currentCell.GetCells().GetWorksheet().Name + "', Cell: " + currentCell.Name);
         }
 	}
 

@@ -11,7 +11,7 @@ namespace FormulaEvaluation
             // Any argument count other than exactly one throws; it does not produce a cell error.
             if (node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.GetCells().GetWorksheet().Name}!{cell.Name}");
             }
             FormulaTokens3.FormulaNode argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
             object value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
@@ -25,7 +25,7 @@ namespace FormulaEvaluation
         {
             if (node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.GetCells().GetWorksheet().Name}!{cell.Name}");
             }
             FormulaTokens3.FormulaNode argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
             object value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
@@ -39,7 +39,7 @@ namespace FormulaEvaluation
             object value;
             if (node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.GetCells().GetWorksheet().Name}!{cell.Name}");
             }
             argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
             value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
@@ -57,7 +57,7 @@ namespace FormulaEvaluation
             FormulaTokens3.FormulaNode argNode;
             if (node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.GetCells().GetWorksheet().Name}!{cell.Name}");
             }
             argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
             value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
@@ -78,7 +78,7 @@ namespace FormulaEvaluation
             FormulaTokens3.FormulaNode argNode;
             if (node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.GetCells().GetWorksheet().Name}!{cell.Name}");
             }
             argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
             value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
@@ -103,7 +103,7 @@ namespace FormulaEvaluation
         {
             if (node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.GetCells().GetWorksheet().Name}!{cell.Name}");
             }
             FormulaTokens3.FormulaNode argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
             object value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
@@ -119,7 +119,7 @@ namespace FormulaEvaluation
         {
             if (node.method_7() == null || node.method_7().Count != 2)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.GetCells().GetWorksheet().Name}!{cell.Name}");
             }
 
             FormulaTokens3.FormulaNode argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
@@ -147,7 +147,7 @@ namespace FormulaEvaluation
             object value;
             if (node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.GetCells().GetWorksheet().Name}!{cell.Name}");
             }
             argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
             value = Conversions.ValueConverter.UakMmRXli(EvaluateFormula2(argNode, cell), tXQulkerJN.Settings.Date1904);
@@ -165,7 +165,7 @@ namespace FormulaEvaluation
             object value;
             if (node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.GetCells().GetWorksheet().Name}!{cell.Name}");
             }
             argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
             value = EvaluateFormula2(argNode, cell);
@@ -184,7 +184,7 @@ namespace FormulaEvaluation
             object value;
             if (node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.GetCells().GetWorksheet().Name}!{cell.Name}");
             }
             argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
             value = EvaluateFormula2(argNode, cell);
@@ -201,7 +201,7 @@ namespace FormulaEvaluation
             object value;
             if (node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.GetCells().GetWorksheet().Name}!{cell.Name}");
             }
             argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
             value = EvaluateFormula2(argNode, cell);
@@ -217,7 +217,7 @@ namespace FormulaEvaluation
             FormulaTokens3.FormulaNode argNode;
             if (node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.method_4().method_3().Name}!{cell.Name}");
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, $"非法公式{cell.GetCells().GetWorksheet().Name}!{cell.Name}");
             }
             argNode = (FormulaTokens3.FormulaNode)node.method_7()[0];
             value = EvaluateFormula2(argNode, cell);
@@ -397,7 +397,7 @@ namespace FormulaEvaluation
             Aspose.Cells.CellArea area = source.method_50().GetRange();
             for (int rowIndex = area.StartRow; rowIndex <= area.EndRow; rowIndex++)
             {
-                Aspose.Cells.Row row = source.method_4().Rows.pgyvkqntG(rowIndex);
+                Aspose.Cells.Row row = source.GetCells().Rows.pgyvkqntG(rowIndex);
                 if (row == null)
                 {
                     continue;
@@ -409,7 +409,7 @@ namespace FormulaEvaluation
                     {
                         continue;
                     }
-                    if (!fv.ArrayOperations.hkkNedql1(current.method_41(), source.method_41()))
+                    if (!fv.ArrayOperations.hkkNedql1(current.GetFormulaData(), source.GetFormulaData()))
                     {
                         continue;
                     }
@@ -537,7 +537,7 @@ namespace FormulaEvaluation
                         IterativeCalculation.IterationEntry existing;
                         IterativeCalculation.IterationEntry entry;
                         FormulaTokens3.FormulaNode formulaNode;
-                        string key = cell.method_4().method_3().Name + "!" + cell.Name;
+                        string key = cell.GetCells().GetWorksheet().Name + "!" + cell.Name;
                         if (IterationTable()[key] != null)
                         {
                             existing = (IterativeCalculation.IterationEntry)IterationTable()[key];
@@ -581,7 +581,7 @@ namespace FormulaEvaluation
             // A cell inside an array formula range has its value produced by the array header. The
             // header's range is recomputed up to this cell first, and this only happens if the
             // header itself has not been evaluated yet.
-            if (cell.method_41() != null && tXQulkerJN.Worksheets.JGt2d1F45().HasFormulaFlag(1, cell.method_41()))
+            if (cell.GetFormulaData() != null && tXQulkerJN.Worksheets.JGt2d1F45().HasFormulaFlag(1, cell.GetFormulaData()))
             {
                 var arrayCell = cell.aiw();
                 if (arrayCell != null && arrayCell.method_60() == 0 && arrayCell.method_50() != null && !arrayCell.method_50().IsArray())

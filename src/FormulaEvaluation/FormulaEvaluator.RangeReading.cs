@@ -309,7 +309,7 @@ sheetsReference.sWWc4RHLu.StartColumn = startColumn;
 sheetsReference.sWWc4RHLu.EndColumn = endColumn;
 sheetsReference.cnsZcMBPg = sheet.Index;
 // This reference also carries a value taken from the workbook's worksheets collection.
-sheetsReference.yiPNpruUd = tXQulkerJN.Worksheets.method_36();
+sheetsReference.yiPNpruUd = tXQulkerJN.Worksheets.GetSelfLinkIndex();
 return sheetsReference;
 case 13:
 case 14:

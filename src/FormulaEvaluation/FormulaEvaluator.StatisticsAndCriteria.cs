@@ -841,7 +841,7 @@ namespace FormulaEvaluation
             // naming the sheet and cell.
             if (node.method_7() == null || node.method_7().Count != 2)
             {
-                throw new CellsException(ExceptionType.Formula, FeatureFlags.IUuZohKNx(354222) + b.method_4().method_3().Name + FeatureFlags.IUuZohKNx(354264) + b.Name);
+                throw new CellsException(ExceptionType.Formula, FeatureFlags.IUuZohKNx(354222) + b.GetCells().GetWorksheet().Name + FeatureFlags.IUuZohKNx(354264) + b.Name);
             }
             object obj = this.EvaluateFormula2((FormulaNode)node.method_7()[0], b);
             object obj2 = this.EvaluateFormula2((FormulaNode)node.method_7()[1], b);

@@ -18,7 +18,7 @@ namespace FormulaEvaluation
 			// formula error rather than a cell error value.
 			if(node.method_7() == null || node.method_7().Count == 0 || node.method_7().Count > 255)
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.GetCells().GetWorksheet().Name + "/" + b.Name);
 			}
 
 			double d = 0.0;
@@ -125,7 +125,7 @@ namespace FormulaEvaluation
 		{
 			if(node.method_7() == null || node.method_7().Count == 0|| node.method_7().Count > 255)
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.GetCells().GetWorksheet().Name + "/" + cell.Name);
 			}
 
 			double d = 0.0;
@@ -173,7 +173,7 @@ namespace FormulaEvaluation
 		{
 			if(node.method_7() == null || node.method_7().Count == 0|| node.method_7().Count > 255)
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.GetCells().GetWorksheet().Name + "/" + cell.Name);
 			}
 
 			double d = 0.0;
@@ -233,7 +233,7 @@ namespace FormulaEvaluation
 			}
 			else
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.GetCells().GetWorksheet().Name + "/" + cell.Name);
 			}
 			// A conversion that did not yield a number (for example an error value) is returned as
 			// the result, the dividend's checked first.
@@ -269,7 +269,7 @@ namespace FormulaEvaluation
 			}
 			else
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.GetCells().GetWorksheet().Name + "/" + cell.Name);
 			}
 			if(vSecond is ErrorValues2.ErrorValue) return vSecond;
 			double d1 = (double)vFirst;
@@ -301,7 +301,7 @@ namespace FormulaEvaluation
 			object d = null;
 			if(node.method_7() == null || node.method_7().Count != 1)
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.GetCells().GetWorksheet().Name + "/" + cell.Name);
 			}
 
 			//Get value from SHEET
@@ -351,7 +351,7 @@ namespace FormulaEvaluation
 		{
 			if(node.method_7() == null || (node.method_7().Count != 1 && node.method_7().Count != 2))
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.GetCells().GetWorksheet().Name + "/" + cell.Name);
 			}
 			
 			int vCnt = node.method_7().Count;
@@ -404,7 +404,7 @@ namespace FormulaEvaluation
 		{
 			if(node.method_7() == null || (node.method_7().Count != 1 && node.method_7().Count != 2))
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.GetCells().GetWorksheet().Name + "/" + cell.Name);
 			}
 			
 			int vCnt = node.method_7().Count;
@@ -450,7 +450,7 @@ namespace FormulaEvaluation
 			}
 			else
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.GetCells().GetWorksheet().Name + "/" + cell.Name);
 			}
 		}
 
@@ -458,7 +458,7 @@ namespace FormulaEvaluation
 		{
 			if(node.method_7() == null || node.method_7().Count != 3)
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.method_4().method_3().Name + "/" + b.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + b.GetCells().GetWorksheet().Name + "/" + b.Name);
 			}
 
 			//Get value from SHEET
@@ -540,7 +540,7 @@ namespace FormulaEvaluation
 		{
 			if(node.method_7() == null || node.method_7().Count < 2)
 			{
-				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.method_4().method_3().Name + "/" + cell.Name);
+				throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, "Information for the data (" + cell.GetCells().GetWorksheet().Name + "/" + cell.Name);
 			}
 			
 			//Get value from SHEET

@@ -47,7 +47,7 @@ namespace FormulaEvaluation
 			}
 			// A wrong argument count is a formula error that names the sheet and cell, not an
 			// error value in the cell.
-			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
+			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.GetCells().GetWorksheet().Name + "!" + cell.Name);
 		}
 
 		private object EvaluateNumericThreeChecked(FormulaNode node, Cell cell)
@@ -76,7 +76,7 @@ namespace FormulaEvaluation
 				}
 				return obj;
 			}
-			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
+			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.GetCells().GetWorksheet().Name + "!" + cell.Name);
 		}
 
 		private object EvaluateLookupComparison(FormulaNode node, Cell cell, int mode)
@@ -111,7 +111,7 @@ namespace FormulaEvaluation
 				return null;
 			}
 
-			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
+			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.GetCells().GetWorksheet().Name + "!" + cell.Name);
 		}
 
 		private object EvaluateProper(FormulaNode node, Cell cell)
@@ -177,7 +177,7 @@ namespace FormulaEvaluation
 				}
 			}
 
-			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
+			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.GetCells().GetWorksheet().Name + "!" + cell.Name);
 		}
 
 		private object EvaluateRepeat(FormulaNode node, Cell cell)
@@ -225,7 +225,7 @@ namespace FormulaEvaluation
 
 				return stringBuilder.ToString();
 			}
-			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
+			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.GetCells().GetWorksheet().Name + "!" + cell.Name);
 		}
 
 		private object EvaluateOffset(FormulaNode node, Cell cell)
@@ -537,7 +537,7 @@ namespace FormulaEvaluation
 				}
 			}
 
-			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
+			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.GetCells().GetWorksheet().Name + "!" + cell.Name);
 		}
 
 		private object EvaluateAnd(FormulaNode node, Cell cell)
@@ -654,7 +654,7 @@ namespace FormulaEvaluation
 
 				return ErrorValue.Value;
 			}
-			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
+			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.GetCells().GetWorksheet().Name + "!" + cell.Name);
 		}
 
 		private object EvaluateMax(FormulaNode node, Cell cell)
@@ -805,7 +805,7 @@ namespace FormulaEvaluation
 				return 0.0;
 			}
 
-			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
+			throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.GetCells().GetWorksheet().Name + "!" + cell.Name);
 		}
 	}
 }

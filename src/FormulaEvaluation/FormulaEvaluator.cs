@@ -530,7 +530,7 @@ namespace FormulaEvaluation
             if (cell != null && cell.IsInArray == true)
             {
                 //gets bytes
-                byte[] data = cell.method_41();
+                byte[] data = cell.GetFormulaData();
 
                 //gets row
                 int row = BitConverter.ToInt32(data, 5);
@@ -542,7 +542,7 @@ namespace FormulaEvaluation
                 if (row != cell.Row || column != cell.Column)
                 {
                     //gets precedent cell
-                    Cell anchor = cell.method_4().aju(row, column, false);
+                    Cell anchor = cell.GetCells().aju(row, column, false);
 
                     //check cell type
                     switch (anchor.method_60())
@@ -936,7 +936,7 @@ namespace FormulaEvaluation
                 }
 
                 //processes the area
-                return Evaluate(node, cell.method_4().method_3(), cell, firstRow, secondRow, firstColumn, secondColumn, isArrayContext);
+                return Evaluate(node, cell.GetCells().GetWorksheet(), cell, firstRow, secondRow, firstColumn, secondColumn, isArrayContext);
             }
 
             //checks if both are areas
@@ -1181,7 +1181,7 @@ namespace FormulaEvaluation
             }
 
             //may be both are single values
-            if (cell != null && cell.method_4().method_3().method_25())
+            if (cell != null && cell.GetCells().GetWorksheet().method_25())
             {
                 //checks for empty string
                 if (left != null && left is string && ((string)left).Trim() == string.Empty)
@@ -1242,7 +1242,7 @@ namespace FormulaEvaluation
         {
             if (node.method_7() == null || node.method_7().Count < 1 || node.method_7().Count > 2)
             {
-                throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.method_4().method_3().Name + "!" + cell.Name);
+                throw new CellsException(ExceptionType.Formula, "函数调用错误，发生于" + cell.GetCells().GetWorksheet().Name + "!" + cell.Name);
             }
             object value = Conversions.ValueConverter.BQYpk0n6i(this.tXQulkerJN, EvaluateFormula2((FormulaTokens3.FormulaNode)node.method_7()[0], cell), true);
             if (value is ErrorValues2.ErrorValue)

@@ -16,7 +16,7 @@ namespace FormulaParsing {
             hasAddInNames = false;
             int length = 0, end = 0, arrayOffset = 0;
             if (data == null) {
-                data = cell.method_41();
+                data = cell.GetFormulaData();
                 length = System.BitConverter.ToInt32(data, 0);
                 offset = 4;
                 end = 4 + length;
@@ -496,7 +496,7 @@ namespace FormulaParsing {
                         if (cell.Row == row && cell.Column == column) {
                             sourceCell = cell;
                         } else {
-                            sourceCell = cell.method_4().aju(row, column, false);
+                            sourceCell = cell.GetCells().aju(row, column, false);
                         }
                         if (sourceCell.method_50() != null) return ReadTokens(cell, sourceCell.method_50().GetTokens(), -1);
                         return null;
@@ -929,8 +929,8 @@ namespace FormulaParsing {
                             if (nameData[0] != 0x23 && nameData[0] != 0x43) {
                                 ushort externIndex = System.BitConverter.ToUInt16(nameData, 1);
                                 int nameIndex = System.BitConverter.ToUInt16(nameData, 3);
-                                int linkIndex = worksheets.method_32().GetEntrySheet(externIndex);
-                                rlrns8fltodstKveeX0.CellCollection links = worksheets.method_39();
+                                int linkIndex = worksheets.GetExternSheets().GetEntrySheet(externIndex);
+                                rlrns8fltodstKveeX0.CellCollection links = worksheets.GetExternalLinks();
                                 if (links != null && links.Count != 0) {
                                     LinkModel.LinkTarget link = links.Gi0KQbSth(linkIndex);
                                     NameModels.LinkedExternalName externalName = (NameModels.LinkedExternalName)link.Names()[nameIndex - 1];

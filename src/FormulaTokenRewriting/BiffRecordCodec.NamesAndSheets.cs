@@ -678,7 +678,7 @@ namespace FormulaTokenRewriting
                         ushort sheetRef = BitConverter.ToUInt16(tokens, position + 1);
                         // A sheet reference that does not resolve (-1) is skipped, but the
                         // position still moves past the token so the walk stays aligned.
-                        int sheetIndex = worksheets.method_32().GetSingleSheetIndex(worksheets, sheetRef);
+                        int sheetIndex = worksheets.GetExternSheets().GetSingleSheetIndex(worksheets, sheetRef);
                         if (sheetIndex != -1)
                         {
                             row = BitConverter.ToInt32(tokens, position + 3);
@@ -693,7 +693,7 @@ namespace FormulaTokenRewriting
                     case 91:
                     case 123:
                         sheetRef = BitConverter.ToUInt16(tokens, position + 1);
-                        sheetIndex = worksheets.method_32().GetSingleSheetIndex(worksheets, sheetRef);
+                        sheetIndex = worksheets.GetExternSheets().GetSingleSheetIndex(worksheets, sheetRef);
                         if (sheetIndex != -1)
                         {
                             row = BitConverter.ToInt32(tokens, position + 3);
@@ -890,7 +890,7 @@ namespace FormulaTokenRewriting
                         // An external name is renumbered only when its sheet reference resolves to
                         // the same value as worksheets.method_36(). Names that resolve elsewhere
                         // keep their index.
-                        if (indexMap[externNameIndex] != null && worksheets.method_32().GetEntrySheet(sheetRef) == worksheets.method_36())
+                        if (indexMap[externNameIndex] != null && worksheets.GetExternSheets().GetEntrySheet(sheetRef) == worksheets.GetSelfLinkIndex())
                         {
                             int mappedExternIndex = (int)indexMap[externNameIndex];
                             if (mappedExternIndex != externNameIndex && mappedExternIndex >= 0)

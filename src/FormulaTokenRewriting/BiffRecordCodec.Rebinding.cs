@@ -917,8 +917,8 @@ namespace FormulaTokenRewriting
 		/// </summary>
 		internal static bool RebindFormulaTokens(Hashtable sheetMap,Hashtable nameMap,Worksheet worksheettoBeCombined,Worksheet worksheet,Hashtable referenceMap,int defaultIndex,int begin,int end,byte[] array)
 		{
-			WorksheetCollection worksheettoBeCombined2=worksheettoBeCombined.method_2();
-			WorksheetCollection worksheetCopy2=worksheet.method_2();
+			WorksheetCollection worksheettoBeCombined2=worksheettoBeCombined.GetWorksheets();
+			WorksheetCollection worksheetCopy2=worksheet.GetWorksheets();
 			// flag is true only when the two sheets belong to different WorksheetCollection
 			// instances. Only then are names copied and sheet indexes resolved across workbooks.
 			bool flag=!object.ReferenceEquals(worksheettoBeCombined2,worksheetCopy2);
@@ -1117,12 +1117,12 @@ namespace FormulaTokenRewriting
 							{
 								if(flag)
 								{
-									int referenceIndex=worksheettoBeCombined2.method_32().GetEntrySheet(index);
+									int referenceIndex=worksheettoBeCombined2.GetExternSheets().GetEntrySheet(index);
 									// Single-cell sheet references fail when the source reference
 									// index equals method_36(). They also fail when vlANoysA9
 									// returns -1. Area and other sheet-qualified tokens below fall
 									// back to defaultIndex instead.
-									if(worksheettoBeCombined2.method_36()==referenceIndex)
+									if(worksheettoBeCombined2.GetSelfLinkIndex()==referenceIndex)
 									{
 										return false;
 									}

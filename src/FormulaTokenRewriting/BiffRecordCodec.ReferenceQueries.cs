@@ -75,11 +75,11 @@ namespace FormulaTokenRewriting
 						continue;
 					}
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					bookIndex = worksheets.method_32().GetEntrySheet(externSheetIndex);
-					sheetIndex = worksheets.method_32().GetEntryFirst(externSheetIndex);
+					bookIndex = worksheets.GetExternSheets().GetEntrySheet(externSheetIndex);
+					sheetIndex = worksheets.GetExternSheets().GetEntryFirst(externSheetIndex);
 					{
 						int nameIndex = BitConverter.ToUInt16(formula, position + 3) - 1;
-						LinkModel.LinkTarget linkTarget = worksheets.method_39().Gi0KQbSth(bookIndex);
+						LinkModel.LinkTarget linkTarget = worksheets.GetExternalLinks().Gi0KQbSth(bookIndex);
 						NameModels.LinkedExternalName externalName = (NameModels.LinkedExternalName)linkTarget.Names()[nameIndex];
 						CollectReferredAreas(externalName.method_5(), -1, -1, baseRow, baseColumn, worksheets, cells, areas, true, linkTarget.GetFullPath(), sheetName);
 						position += 7;
@@ -244,11 +244,11 @@ namespace FormulaTokenRewriting
 				case 90:
 				case 122:
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					bookIndex = worksheets.method_32().GetEntrySheet(externSheetIndex);
-					sheetIndex = worksheets.method_32().GetEntryFirst(externSheetIndex);
+					bookIndex = worksheets.GetExternSheets().GetEntrySheet(externSheetIndex);
+					sheetIndex = worksheets.GetExternSheets().GetEntryFirst(externSheetIndex);
 					firstRow = BitConverter.ToInt32(formula, position + 3);
 					firstColumn = Codecs.ByteReader.wHdZDarrJ(formula, position + 7);
-					if (!isExternal && bookIndex == worksheets.method_36())
+					if (!isExternal && bookIndex == worksheets.GetSelfLinkIndex())
 					{
 						if (sheetIndex >= 0 && sheetIndex < worksheets.Count)
 						{
@@ -259,7 +259,7 @@ namespace FormulaTokenRewriting
 					}
 					else
 					{
-						LinkModel.LinkTarget linkTarget = worksheets.method_39().Gi0KQbSth(bookIndex);
+						LinkModel.LinkTarget linkTarget = worksheets.GetExternalLinks().Gi0KQbSth(bookIndex);
 						string[] sheetNames = linkTarget.SheetNames();
 						if (sheetNames != null && sheetIndex >= 0 && sheetIndex < sheetNames.Length)
 						{
@@ -275,13 +275,13 @@ namespace FormulaTokenRewriting
 				case 123:
 					{
 						externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-						bookIndex = worksheets.method_32().GetEntrySheet(externSheetIndex);
-						sheetIndex = worksheets.method_32().GetEntryFirst(externSheetIndex);
+						bookIndex = worksheets.GetExternSheets().GetEntrySheet(externSheetIndex);
+						sheetIndex = worksheets.GetExternSheets().GetEntryFirst(externSheetIndex);
 						firstRow = BitConverter.ToInt32(formula, position + 3);
 						lastRow = BitConverter.ToInt32(formula, position + 7);
 						firstColumn = Codecs.ByteReader.wHdZDarrJ(formula, position + 11);
 						lastColumn = Codecs.ByteReader.wHdZDarrJ(formula, position + 13);
-						if (!isExternal && bookIndex == worksheets.method_36())
+						if (!isExternal && bookIndex == worksheets.GetSelfLinkIndex())
 						{
 							if (sheetIndex >= 0 && sheetIndex < worksheets.Count)
 							{
@@ -292,8 +292,8 @@ namespace FormulaTokenRewriting
 						}
 						else
 						{
-							LinkModel.LinkTarget linkTarget2 = worksheets.method_39().Gi0KQbSth(bookIndex);
-							string[] sheetNames2 = worksheets.method_39().Gi0KQbSth(bookIndex).SheetNames();
+							LinkModel.LinkTarget linkTarget2 = worksheets.GetExternalLinks().Gi0KQbSth(bookIndex);
+							string[] sheetNames2 = worksheets.GetExternalLinks().Gi0KQbSth(bookIndex).SheetNames();
 							if (sheetNames2 != null && sheetIndex >= 0 && sheetIndex < sheetNames2.Length)
 							{
 								string text2 = sheetNames2[sheetIndex];
@@ -323,7 +323,7 @@ namespace FormulaTokenRewriting
 
 		internal static bool ContainsCellReference(int baseRow, int baseColumn, byte[] formula, int start, int end, int row, int column, int externSheetIndex, Cells cells, bool checkReferences, Hashtable names)
 		{
-			cells.method_19();
+			cells.GetWorksheets();
 			int position = start;
 			if (position == -1)
 			{
@@ -620,7 +620,7 @@ namespace FormulaTokenRewriting
 				case 89:
 				case 121:
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					if (worksheets.method_32().GetEntrySheet(externSheetIndex) != worksheets.method_36())
+					if (worksheets.GetExternSheets().GetEntrySheet(externSheetIndex) != worksheets.GetSelfLinkIndex())
 					{
 						return true;
 					}
@@ -758,7 +758,7 @@ namespace FormulaTokenRewriting
 				case 90:
 				case 122:
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					if (worksheets.method_32().GetEntrySheet(externSheetIndex) != worksheets.method_36())
+					if (worksheets.GetExternSheets().GetEntrySheet(externSheetIndex) != worksheets.GetSelfLinkIndex())
 					{
 						return true;
 					}
@@ -768,7 +768,7 @@ namespace FormulaTokenRewriting
 				case 91:
 				case 123:
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					if (worksheets.method_32().GetEntrySheet(externSheetIndex) != worksheets.method_36())
+					if (worksheets.GetExternSheets().GetEntrySheet(externSheetIndex) != worksheets.GetSelfLinkIndex())
 					{
 						return true;
 					}
@@ -778,7 +778,7 @@ namespace FormulaTokenRewriting
 				case 92:
 				case 124:
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					if (worksheets.method_32().GetEntrySheet(externSheetIndex) != worksheets.method_36())
+					if (worksheets.GetExternSheets().GetEntrySheet(externSheetIndex) != worksheets.GetSelfLinkIndex())
 					{
 						return true;
 					}
@@ -788,7 +788,7 @@ namespace FormulaTokenRewriting
 				case 93:
 				case 125:
 					externSheetIndex = BitConverter.ToUInt16(formula, position + 1);
-					if (worksheets.method_32().GetEntrySheet(externSheetIndex) != worksheets.method_36())
+					if (worksheets.GetExternSheets().GetEntrySheet(externSheetIndex) != worksheets.GetSelfLinkIndex())
 					{
 						return true;
 					}

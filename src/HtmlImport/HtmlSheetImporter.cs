@@ -340,7 +340,7 @@ namespace HtmlImport
 				int num = 15;
 				if (this.namedStyleIds != null && this.namedStyleIds.ContainsKey((string) obj))
 					num = (int)this.namedStyleIds[(string) obj];
-				this.cellStyle = this.GetWorksheets().method_58().StyleAt(num);
+				this.cellStyle = this.GetWorksheets().GetStyles().StyleAt(num);
 			}
 			cell.yUZy9PeLK(this.cellStyle);
 			this.MergeSpannedCells();
@@ -382,7 +382,7 @@ namespace HtmlImport
 			}
 			else if (this.namedStyleIds != null && this.namedStyleIds.ContainsKey(Resources2.FeatureFlags.IUuZohKNx(127714)))
 				num = (int)this.namedStyleIds[Resources2.FeatureFlags.IUuZohKNx(127722)];
-			this.cellStyle = this.GetWorksheets().method_58().StyleAt(num);
+			this.cellStyle = this.GetWorksheets().GetStyles().StyleAt(num);
 			if (this.cellStyle == null)
 				this.cellStyle = new Style();
 
@@ -463,7 +463,7 @@ namespace HtmlImport
 				if (this.namedStyleIds.ContainsKey(text))
 				{
 					num = (int)this.namedStyleIds[text];
-					this.defaultStyle = this.GetWorksheets().method_58().StyleAt(num);
+					this.defaultStyle = this.GetWorksheets().GetStyles().StyleAt(num);
 				}
 			}
 		}
@@ -1719,7 +1719,7 @@ namespace HtmlImport
 				string text = (string) keywords[Resources2.FeatureFlags.IUuZohKNx(130166)];
 				if (this.namedStyleIds[text] == null)
 					return;
-				Style style = this.worksheets.method_58().StyleAt((int)this.namedStyleIds[text]);
+				Style style = this.worksheets.GetStyles().StyleAt((int)this.namedStyleIds[text]);
 				Aspose.Cells.Font font = style.Font;
 				if (this.pendingStrikeout)
 				{

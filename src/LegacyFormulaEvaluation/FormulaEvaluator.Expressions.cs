@@ -695,7 +695,7 @@ namespace LegacyFormulaEvaluation
                                     reference.Area.EndRow = row;
                                     reference.Area.StartColumn = column;
                                     reference.Area.EndColumn = column;
-                                    reference.Context = this.Workbook.Worksheets.method_36();
+                                    reference.Context = this.Workbook.Worksheets.GetSelfLinkIndex();
                                     reference.SheetIndex = sheet.Index;
                                     reference.Sheet = sheet;
                                     return reference;
@@ -709,7 +709,7 @@ namespace LegacyFormulaEvaluation
                                     reference.Area.StartColumn = column;
                                     reference.Area.EndColumn = column;
                                     reference.SheetIndex = sheet.Index;
-                                    reference.Context = this.Workbook.Worksheets.method_36();
+                                    reference.Context = this.Workbook.Worksheets.GetSelfLinkIndex();
                                     reference.Sheet = sheet;
                                     return reference;
                                 }

@@ -53,7 +53,7 @@ namespace LegacyFormulaEvaluation
         {
             if (node.method_7() == null || node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(338576) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(338618) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(338576) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(338618) + cell.Name);
             }
             object obj3 = EvaluateCell((FormulaTokens3.FormulaNode)node.method_7()[0], cell);
             // An empty argument counts as zero, so the negation gives TRUE.
@@ -462,7 +462,7 @@ namespace LegacyFormulaEvaluation
               || node.method_7().Count == 0
               || node.method_7().Count > 30)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(338624) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(338666) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(338624) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(338666) + cell.Name);
             }
             double num2 = 0d;
             for (int index = 0; index < node.method_7().Count; index++)
@@ -559,7 +559,7 @@ namespace LegacyFormulaEvaluation
               || node.method_7().Count == 0
               || node.method_7().Count > 30)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(338672) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(338714) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(338672) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(338714) + cell.Name);
             }
             double num2 = 0d;
             for (int index = 0; index < node.method_7().Count; index++)
@@ -735,7 +735,7 @@ namespace LegacyFormulaEvaluation
         {
             if (node.method_7() == null || node.method_7().Count != 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(338770) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(338812) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(338770) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(338812) + cell.Name);
             }
             FormulaTokens3.FormulaNode aC = (FormulaTokens3.FormulaNode)(node.method_7()[0]);
             // For the listed token codes, when more than one code byte is present, the result is 1
@@ -791,7 +791,7 @@ namespace LegacyFormulaEvaluation
             }
             if (node.method_7().Count > 1)
             {
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(338818) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(338860) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(338818) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(338860) + cell.Name);
             }
             FormulaTokens3.FormulaNode aC = (FormulaTokens3.FormulaNode)(node.method_7()[0]);
             // These argument token codes are rejected with an exception rather than an error
@@ -804,7 +804,7 @@ namespace LegacyFormulaEvaluation
                     case 29:
                     case 30:
                     case 31:
-                        throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(338866) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(338908) + cell.Name);
+                        throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(338866) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(338908) + cell.Name);
                 }
             }
             object obj3 = EvaluateCell(aC, cell);

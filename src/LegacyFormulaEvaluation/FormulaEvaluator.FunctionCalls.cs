@@ -415,7 +415,7 @@ namespace LegacyFormulaEvaluation {
                         td.sWWc4RHLu.EndColumn = lastColumn;
                         td.cnsZcMBPg = wsCurrent.Index;
                         // This branch alone also sets yiPNpruUd from the workbook's worksheets.
-                        td.yiPNpruUd = Workbook.Worksheets.method_36();
+                        td.yiPNpruUd = Workbook.Worksheets.GetSelfLinkIndex();
                         return td;
                     }
                 case 327890:
@@ -611,8 +611,8 @@ namespace LegacyFormulaEvaluation {
                 return ErrorValues2.ErrorValue.Reference;
 
             // GetEntrySheet(ri) is called before GetEntryFirst(ri) reads the sheet index; keep this order.
-            Workbook.Worksheets.method_32().GetEntrySheet(ri);
-            int i32 = Workbook.Worksheets.method_32().GetEntryFirst(ri);
+            Workbook.Worksheets.GetExternSheets().GetEntrySheet(ri);
+            int i32 = Workbook.Worksheets.GetExternSheets().GetEntryFirst(ri);
 
             // A sheet index outside the worksheet collection gives #REF! instead of an index
             // exception.
@@ -620,7 +620,7 @@ namespace LegacyFormulaEvaluation {
                 return ErrorValues2.ErrorValue.Reference;
 
             if (currentcell.IsSharedFormulaReference()) {
-                byte[] ptg = currentcell.method_41();
+                byte[] ptg = currentcell.GetFormulaData();
                 // Bytes 3-4 of the token hold the base row as a little-endian UInt16, and byte 5
                 // holds the base column.
                 int baseRow = BitConverter.ToUInt16(ptg, 3);

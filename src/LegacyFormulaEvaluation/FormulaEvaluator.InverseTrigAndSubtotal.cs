@@ -9,7 +9,7 @@ namespace LegacyFormulaEvaluation
         private object ArcCosine(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             if (token.method_7().Count != 1)
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339628) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339670) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339628) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(339670) + cell.Name);
             FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object value = Conversions.ValueConverter.UakMmRXli(EvaluateCell(argument, cell), Workbook.Settings.Date1904);
             // A non-double after conversion, such as an error value, is passed through unchanged
@@ -27,7 +27,7 @@ namespace LegacyFormulaEvaluation
         private object ArcSine(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             if (token.method_7().Count != 1)
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339676) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339718) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339676) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(339718) + cell.Name);
             FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object value = Conversions.ValueConverter.UakMmRXli(EvaluateCell(argument, cell), Workbook.Settings.Date1904);
             if (!(value is double))
@@ -43,7 +43,7 @@ namespace LegacyFormulaEvaluation
         private object HyperbolicSine(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             if (token.method_7().Count != 1)
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339724) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339766) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339724) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(339766) + cell.Name);
             FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object value = Conversions.ValueConverter.UakMmRXli(EvaluateCell(argument, cell), Workbook.Settings.Date1904);
             if (value is double)
@@ -54,7 +54,7 @@ namespace LegacyFormulaEvaluation
         private object HyperbolicCosine(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell)
         {
             if (token.method_7().Count != 1)
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339772) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339814) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339772) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(339814) + cell.Name);
             FormulaTokens3.FormulaNode argument = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object value = Conversions.ValueConverter.UakMmRXli(EvaluateCell(argument, cell), Workbook.Settings.Date1904);
             if (value is double)
@@ -65,7 +65,7 @@ namespace LegacyFormulaEvaluation
         private object KthLargestOrSmallest(FormulaTokens3.FormulaNode token, Aspose.Cells.Cell cell, bool smallest)
         {
             if (token.method_7() == null || token.method_7().Count != 2)
-                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339820) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(339862) + cell.Name);
+                throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(339820) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(339862) + cell.Name);
             FormulaTokens3.FormulaNode firstToken = (FormulaTokens3.FormulaNode) token.method_7()[0];
             object first = EvaluateCell(firstToken, cell);
             if (first != null && first is ErrorValues2.ErrorValue)

@@ -508,7 +508,7 @@ namespace LegacyFormulaEvaluation
 									return range;
 								}
 							}
-							return EvaluateFunction(node, ownerCells.method_3(), b, area.StartRow, area.EndRow, startCol, endCol, false, true);
+							return EvaluateFunction(node, ownerCells.GetWorksheet(), b, area.StartRow, area.EndRow, startCol, endCol, false, true);
 						}
 						else
 							if (offsetCol == 0)
@@ -535,7 +535,7 @@ namespace LegacyFormulaEvaluation
 									return range;
 								}
 							}
-							return ReadRangeValues(node, ownerCells.method_3(), b, rowIndex, rowIndex, area.StartColumn, area.EndColumn, false);
+							return ReadRangeValues(node, ownerCells.GetWorksheet(), b, rowIndex, rowIndex, area.StartColumn, area.EndColumn, false);
 						}
 						else
 						{

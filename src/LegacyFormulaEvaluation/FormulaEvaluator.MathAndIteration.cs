@@ -17,7 +17,7 @@ namespace LegacyFormulaEvaluation
         {
             if (node.method_7().Count != 1)
                 throw new CellsException(
-                    ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341896) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(341938) + cell.Name);
+                    ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341896) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(341938) + cell.Name);
             FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
             object e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
             if (e is double)
@@ -33,7 +33,7 @@ namespace LegacyFormulaEvaluation
         {
             if (node.method_7().Count != 1)
                 throw new CellsException(
-                    ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341944) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(341986) + cell.Name);
+                    ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341944) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(341986) + cell.Name);
             FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
             object e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
             if (e is double)
@@ -53,7 +53,7 @@ namespace LegacyFormulaEvaluation
             if (!Resources2.FeatureFlags.iew(15452))
             {
                 if (node.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341992) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342034) + cell.Name);
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(341992) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(342034) + cell.Name);
                 FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
                 e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
             }
@@ -76,7 +76,7 @@ namespace LegacyFormulaEvaluation
             if (!Resources2.FeatureFlags.iew(15456))
             {
                 if (node.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342040) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342082) + cell.Name);
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342040) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(342082) + cell.Name);
                 FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
                 e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
                 if (!(e is double))
@@ -100,7 +100,7 @@ namespace LegacyFormulaEvaluation
             if (!Resources2.FeatureFlags.iew(15460))
             {
                 if (node.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342088) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342130) + cell.Name);
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342088) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(342130) + cell.Name);
                 FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
                 e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
                 if (!(e is double))
@@ -117,7 +117,7 @@ namespace LegacyFormulaEvaluation
         private object Atan(FormulaTokens3.FormulaNode node, Cell cell)
         {
             if (node.method_7().Count != 1)
-                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342136) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342178) + cell.Name);
+                throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342136) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(342178) + cell.Name);
             FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode) node.method_7()[0];
             object e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
             if (e is double)
@@ -140,7 +140,7 @@ namespace LegacyFormulaEvaluation
             if (!Resources2.FeatureFlags.iew(15464))
             {
                 if (node.method_7() == null || node.method_7().Count != 2)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342184) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342226) + cell.Name);
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342184) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(342226) + cell.Name);
                 c = (FormulaTokens3.FormulaNode)node.method_7()[0];
                 // An error in the first argument is returned before the second is evaluated, so
                 // the second argument's side effects are skipped.
@@ -170,7 +170,7 @@ namespace LegacyFormulaEvaluation
             if (!Resources2.FeatureFlags.iew(15468))
             {
                 if (node.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342232) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342274) + cell.Name);
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342232) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(342274) + cell.Name);
                 FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
                 e = Conversions.ValueConverter.UakMmRXli(EvaluateCell(c, cell), Workbook.Settings.Date1904);
             }
@@ -189,7 +189,7 @@ namespace LegacyFormulaEvaluation
             if (!Resources2.FeatureFlags.iew(15472))
             {
                 if (node.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342280) + b.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342322) + b.Name);
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342280) + b.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(342322) + b.Name);
                 FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
                 e = EvaluateCell(c, b);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
@@ -210,7 +210,7 @@ namespace LegacyFormulaEvaluation
             if (!Resources2.FeatureFlags.iew(15476))
             {
                 if (node.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342328) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342370) + cell.Name);
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342328) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(342370) + cell.Name);
                 FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
                 e = EvaluateCell(c, cell);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
@@ -231,7 +231,7 @@ namespace LegacyFormulaEvaluation
             if (!Resources2.FeatureFlags.iew(15480))
             {
                 if (node.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342376) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342418) + cell.Name);
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342376) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(342418) + cell.Name);
                 FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
                 e = EvaluateCell(c, cell);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
@@ -254,7 +254,7 @@ namespace LegacyFormulaEvaluation
             if (!Resources2.FeatureFlags.iew(15484))
             {
                 if (node.method_7().Count != 1)
-                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342424) + cell.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342466) + cell.Name);
+                    throw new CellsException(ExceptionType.Formula, Resources2.FeatureFlags.IUuZohKNx(342424) + cell.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(342466) + cell.Name);
                 FormulaTokens3.FormulaNode c = (FormulaTokens3.FormulaNode)node.method_7()[0];
                 e = EvaluateCell(c, cell);
                 e = Conversions.ValueConverter.UakMmRXli(e, Workbook.Settings.Date1904);
@@ -458,14 +458,14 @@ namespace LegacyFormulaEvaluation
                 int endRow1 = area.EndRow;
                 while (endRow1 >= area.StartRow)
                 {
-                    Row row = a.method_4().Rows.pgyvkqntG(endRow1);
+                    Row row = a.GetCells().Rows.pgyvkqntG(endRow1);
                     if (row != null)
                     {
                         int endColumn = area.EndColumn;
                         while (endColumn >= area.StartColumn)
                         {
                             Cell cellOrNull = row.GetCellOrNull(endColumn);
-                            if (cellOrNull != null && cellOrNull.IsFormula && fv.ArrayOperations.hkkNedql1(cellOrNull.method_41(), a.method_41()))
+                            if (cellOrNull != null && cellOrNull.IsFormula && fv.ArrayOperations.hkkNedql1(cellOrNull.GetFormulaData(), a.GetFormulaData()))
                             {
                                 // A cell that is not in state 0 is already in progress or done.
                                 // This stops the scan of the current row only; the walk continues
@@ -499,13 +499,13 @@ namespace LegacyFormulaEvaluation
             {
                 for (int startRow = area.StartRow; startRow <= area.EndRow; startRow++)
                 {
-                    Row row = a.method_4().Rows.pgyvkqntG(startRow);
+                    Row row = a.GetCells().Rows.pgyvkqntG(startRow);
                     if (row != null)
                     {
                         for (int startColumn = area.StartColumn; startColumn <= area.EndColumn; startColumn++)
                         {
                             Cell cellOrNull = row.GetCellOrNull(startColumn);
-                            if (cellOrNull != null && cellOrNull.IsFormula && fv.ArrayOperations.hkkNedql1(cellOrNull.method_41(), a.method_41()))
+                            if (cellOrNull != null && cellOrNull.IsFormula && fv.ArrayOperations.hkkNedql1(cellOrNull.GetFormulaData(), a.GetFormulaData()))
                             {
                                 if (cellOrNull.method_60() != (byte) 0)
                                     break;
@@ -595,7 +595,7 @@ namespace LegacyFormulaEvaluation
                 {
                     if (Workbook.Settings.Iteration)
                     {
-                        string key = a.method_4().method_3().Name + Resources2.FeatureFlags.IUuZohKNx(342508) + a.Name;
+                        string key = a.GetCells().GetWorksheet().Name + Resources2.FeatureFlags.IUuZohKNx(342508) + a.Name;
                         // The key is the sheet name, a separator and the cell name, so cells with
                         // the same name on different sheets stay distinct.
                         if (this.GetIterationTable()[(object) key] != null)
@@ -630,7 +630,7 @@ namespace LegacyFormulaEvaluation
                 // For a shared-formula member, the cells of the shared area are calculated first,
                 // up to this cell. The chain runs only if the head cell is not yet calculated and
                 // the chain state is 0.
-                if (a.method_41() != null && Workbook.Worksheets.JGt2d1F45().HasFormulaFlag(1, a.method_41()))
+                if (a.GetFormulaData() != null && Workbook.Worksheets.JGt2d1F45().HasFormulaFlag(1, a.GetFormulaData()))
                 {
                     Cell head = a.aiw();
                     if (head != null && head.method_60() == 0 && head.method_50() != null && !head.method_50().IsArray() && head.method_50().GetChainState() == 0)

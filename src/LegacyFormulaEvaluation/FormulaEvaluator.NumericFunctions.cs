@@ -2140,7 +2140,7 @@ namespace LegacyFormulaEvaluation
 				ArrayList context = new ArrayList();
 				context.Add(Workbook);
 				// This dereferences the cell, so the custom-handler path needs a non-null cell.
-				context.Add(cell.method_4().method_3());
+				context.Add(cell.GetCells().GetWorksheet());
 				context.Add(cell);
 				ArrayList argumentValues = new ArrayList();
 				ReferredAreaCollection referredAreaCollection = new ReferredAreaCollection();

@@ -224,14 +224,14 @@ namespace LegacyFormulaEvaluation
 			// back this cell.
 			if (cell != null && cell.IsInArray)
 			{
-				byte[] arrayMemberForm = cell.method_41();
+				byte[] arrayMemberForm = cell.GetFormulaData();
 				// The anchor row and column are read from fixed offsets 3 and 5 of the member's
 				// stored form.
 				ushort anchorRow = BitConverter.ToUInt16(arrayMemberForm, 3);
 				byte anchorColumn = arrayMemberForm[5];
 				if (anchorRow != cell.Row || anchorColumn != cell.Column)
 				{
-					Cell anchorCell = cell.method_4().aju(anchorRow, anchorColumn, false);
+					Cell anchorCell = cell.GetCells().aju(anchorRow, anchorColumn, false);
 					switch (anchorCell.method_60())
 					{
 					case 0:
@@ -435,7 +435,7 @@ namespace LegacyFormulaEvaluation
 						endColumn = startColumn;
 						startColumn = swap;
 					}
-					Worksheet sheet = cell == null ? Workbook.Worksheets[Workbook.Worksheets.ActiveSheetIndex] : cell.method_4().method_3();
+					Worksheet sheet = cell == null ? Workbook.Worksheets[Workbook.Worksheets.ActiveSheetIndex] : cell.GetCells().GetWorksheet();
 					return ReadRangeValues(node, sheet, cell, startRow, endRow, startColumn, endColumn, asArray);
 				}
 			}
@@ -652,7 +652,7 @@ namespace LegacyFormulaEvaluation
 			}
 			// Under this sheet setting, blank or whitespace-only strings compare as zero, but only
 			// in the scalar case and only when a target cell exists.
-			if (cell != null && cell.method_4().method_3().method_25())
+			if (cell != null && cell.GetCells().GetWorksheet().method_25())
 			{
 				if (left != null && left is string && ((string)left).Trim() == "")
 				{

@@ -47,7 +47,7 @@ namespace LegacySheetExport
         /// </summary>
         internal string HHJk4T5HY(Cell cell)
         {
-            byte[] data = cell.method_41();
+            byte[] data = cell.GetFormulaData();
             if (data == null)
             {
                 CellFormulaData.FormulaResult result = cell.method_17();

@@ -43,7 +43,7 @@ namespace ModernSheetExport
         /// </summary>
         internal string Yy9PYmQ49(Cell cell)
         {
-            byte[] data = cell.method_41();
+            byte[] data = cell.GetFormulaData();
             if (data == null)
             {
                 CellFormulaData.FormulaResult result = cell.method_17();

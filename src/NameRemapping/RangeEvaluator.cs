@@ -263,7 +263,7 @@ namespace NameRemapping
         /// </summary>
         internal static int vlANoysA9(int index, WorksheetCollection source, WorksheetCollection target, Hashtable sheetMap, Hashtable referenceMap)
         {
-            Protocol.Headers.PacketHeader entry = source.method_32().GetEntry(index);
+            Protocol.Headers.PacketHeader entry = source.GetExternSheets().GetEntry(index);
             if (entry == null)
             {
                 return -1;
@@ -271,9 +271,9 @@ namespace NameRemapping
             int bookIndex;
             int firstSheet = entry.Length;
             int lastSheet = entry.Kind;
-            if (entry.Flags == source.method_36())
+            if (entry.Flags == source.GetSelfLinkIndex())
             {
-                bookIndex = target.method_36();
+                bookIndex = target.GetSelfLinkIndex();
                 if (firstSheet != 0xFFFF)
                 {
                     firstSheet = MapSheet(source, target, firstSheet);
@@ -292,7 +292,7 @@ namespace NameRemapping
                 }
                 bookIndex = (int)referenceMap[(int)entry.Flags];
             }
-            int result = target.method_32().FindOrAddEntry((ushort)bookIndex, (ushort)firstSheet, (ushort)lastSheet);
+            int result = target.GetExternSheets().FindOrAddEntry((ushort)bookIndex, (ushort)firstSheet, (ushort)lastSheet);
             sheetMap[index] = result;
             return result;
         }

@@ -35,7 +35,7 @@ namespace PaletteReading
 			{
 				return;
 			}
-			Palette.ColorPalette palette = this.loader.workbook.Worksheets.method_24();
+			Palette.ColorPalette palette = this.loader.workbook.Worksheets.GetPalette();
 			int index = -1;
 			while (true)
 			{

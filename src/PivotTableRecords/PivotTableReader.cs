@@ -402,7 +402,7 @@ namespace PivotTableRecords
                 int colorIndex = System.BitConverter.ToInt32(a, index + 80);
                 if (colorIndex != -1)
                 {
-                    style.Font.Color = worksheets.method_24().GetColorByCode(colorIndex);
+                    style.Font.Color = worksheets.GetPalette().GetColorByCode(colorIndex);
                 }
 
                 index += 118;
@@ -492,13 +492,13 @@ namespace PivotTableRecords
                 {
                     style.Borders[BorderType.LeftBorder].LineStyle = (CellBorderType)((int)row0 & 0x0F);
                     f = (int)row1 & 0x7F;
-                    style.Borders[BorderType.LeftBorder].Color = worksheets.method_24().GetColorByCode(f);
+                    style.Borders[BorderType.LeftBorder].Color = worksheets.GetPalette().GetColorByCode(f);
                 }
                 if ((dataFlags & 0x00000800) == 0)
                 {
                     style.Borders[BorderType.RightBorder].LineStyle = (CellBorderType)(((int)row0 & 0xF0) >> 4);
                     f = ((int)row1 & 0x3FFF) >> 7;
-                    style.Borders[BorderType.RightBorder].Color = worksheets.method_24().GetColorByCode(f);
+                    style.Borders[BorderType.RightBorder].Color = worksheets.GetPalette().GetColorByCode(f);
                 }
 
                 isFillDiagonalForDown = (row1 & 0x00004000) != 0x00;
@@ -510,13 +510,13 @@ namespace PivotTableRecords
                 {
                     style.Borders[BorderType.TopBorder].LineStyle = (CellBorderType)(((int)row0 & 0x0F00) >> 8);
                     f = (int)row1 & 0x7F;
-                    style.Borders[BorderType.TopBorder].Color = worksheets.method_24().GetColorByCode(f);
+                    style.Borders[BorderType.TopBorder].Color = worksheets.GetPalette().GetColorByCode(f);
                 }
                 if ((dataFlags & 0x00002000) == 0)
                 {
                     style.Borders[BorderType.BottomBorder].LineStyle = (CellBorderType)(((int)row0 & 0xF000) >> 12);
                     f = ((int)row1 & 0x3FFF) >> 7;
-                    style.Borders[BorderType.BottomBorder].Color = worksheets.method_24().GetColorByCode(f);
+                    style.Borders[BorderType.BottomBorder].Color = worksheets.GetPalette().GetColorByCode(f);
                 }
                 if ((dataFlags & 0x00004000) == 0)
                 {
@@ -524,7 +524,7 @@ namespace PivotTableRecords
                     {
                         style.Borders[BorderType.DiagonalDown].LineStyle = (CellBorderType)((row1 & 0x01E00000) >> 21);
                         f = ((int)row1 & 0x01FC000) >> 14;
-                        style.Borders[BorderType.DiagonalDown].Color = worksheets.method_24().GetColorByCode(f);
+                        style.Borders[BorderType.DiagonalDown].Color = worksheets.GetPalette().GetColorByCode(f);
                     }
                 }
                 if ((dataFlags & 0x00008000) == 0)
@@ -533,7 +533,7 @@ namespace PivotTableRecords
                     {
                         style.Borders[BorderType.DiagonalUp].LineStyle = (CellBorderType)((row1 & 0x01E00000) >> 21);
                         f = ((int)row1 & 0x01FC000) >> 14;
-                        style.Borders[BorderType.DiagonalUp].Color = worksheets.method_24().GetColorByCode(f);
+                        style.Borders[BorderType.DiagonalUp].Color = worksheets.GetPalette().GetColorByCode(f);
                     }
                 }
 
@@ -555,14 +555,14 @@ namespace PivotTableRecords
                 {
                     pcolor = ((int)a[index + 2] & 0x7F);
 
-                    style.ForegroundColor = worksheets.method_24().GetColorByCode(pcolor);
+                    style.ForegroundColor = worksheets.GetPalette().GetColorByCode(pcolor);
                 }
 
                 if ((dataFlags & 0x00040000) == 0)
                 {
                     pcolor = (System.BitConverter.ToUInt16(a, index + 2) & 0x3FFF) >> 7;
 
-                    style.BackgroundColor = worksheets.method_24().GetColorByCode(pcolor);
+                    style.BackgroundColor = worksheets.GetPalette().GetColorByCode(pcolor);
                 }
                 index += 4;
             }

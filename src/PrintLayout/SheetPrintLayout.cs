@@ -325,7 +325,7 @@ namespace PrintLayout
 				for(int rowIndex = 0; rowIndex < this.cells.Rows.Count; rowIndex++)
 				{
 					Row row = this.cells.Rows.GetRowByIndex(rowIndex);
-					for(int cellIndex = 0; cellIndex < row.method_0(); cellIndex++)
+					for(int cellIndex = 0; cellIndex < row.GetCellCount(); cellIndex++)
 					{
 						Cell cell = row.GetCellByIndex(cellIndex);
 						if(cell.IsFormula)
@@ -428,7 +428,7 @@ namespace PrintLayout
 					break;
 				if(row.ujShAeSoZ <= endRow && sheet.Cells.GetRowHeight(row.ujShAeSoZ) != 0f)
 				{
-					for(int cellIndex = 0; cellIndex < row.method_0(); cellIndex++)
+					for(int cellIndex = 0; cellIndex < row.GetCellCount(); cellIndex++)
 					{
 						Cell cell = row.GetCellByIndex(cellIndex);
 						if(cell.Column >= startColumn)

@@ -173,10 +173,10 @@ namespace ReferenceEncoder
             {
                 rowKind = RowsData;
             }
-            int externIndex = worksheets.method_32().FindOrAddRangeEntry(worksheets.method_36(), sheetIndex, sheetIndex);
+            int externIndex = worksheets.GetExternSheets().FindOrAddRangeEntry(worksheets.GetSelfLinkIndex(), sheetIndex, sheetIndex);
             if (externIndex == -1)
             {
-                externIndex = worksheets.method_32().AddEntry((ushort)worksheets.method_36(), (ushort)sheetIndex, (ushort)sheetIndex);
+                externIndex = worksheets.GetExternSheets().AddEntry((ushort)worksheets.GetSelfLinkIndex(), (ushort)sheetIndex, (ushort)sheetIndex);
             }
             byte[] token = new byte[14];
             token[0] = 0x18;

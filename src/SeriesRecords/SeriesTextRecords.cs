@@ -130,7 +130,7 @@ namespace SeriesRecords
                             // at byte 5 and the column at byte 7, to pull the cell text for the
                             // name.
                             ushort rc = (ushort)System.BitConverter.ToUInt16(names, (int)(pos + 1));
-                            index = sheets.method_32().GetEntryFirst((int)rc);
+                            index = sheets.GetExternSheets().GetEntryFirst((int)rc);
                             // If the sheet cannot be found, the stored name string is used, and
                             // nothing is written if that is null too.
                             if (index >= 0 && index < sheets.Count)

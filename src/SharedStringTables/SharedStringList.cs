@@ -79,7 +79,7 @@ namespace SharedStringTables
 			cell.SetLoadedValue(item.mICNcajAJ);
 			if (item.IsRichText() && !cell.IsFormula)
 			{
-				ArrayList runs = ((CellRichText)item).GetFontSettings(cell.method_4().method_19(), cell);
+				ArrayList runs = ((CellRichText)item).GetFontSettings(cell.GetCells().GetWorksheets(), cell);
 				if (runs != null && runs.Count != 0)
 				{
 					cell.SetRichText(item.mICNcajAJ, (ArrayList)runs.Clone());

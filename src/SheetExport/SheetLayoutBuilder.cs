@@ -381,8 +381,8 @@ namespace SheetExport
 				// 1, so header fonts start at 2.
 				if(FList.Count == 0)
 				{			
-					Aspose.Cells.Font TT = new Aspose.Cells.Font(this.Sheet.method_2(), null, false);
-					TT.dgVM5OxhD(this.Sheet.method_2().teWNlluGJM());
+					Aspose.Cells.Font TT = new Aspose.Cells.Font(this.Sheet.GetWorksheets(), null, false);
+					TT.dgVM5OxhD(this.Sheet.GetWorksheets().teWNlluGJM());
 					TT.method_22(1);
 					FList.Add(TT);
 				}
@@ -419,8 +419,8 @@ namespace SheetExport
 					ArrayList FList = Context.CellResults;
 					if(FList.Count == 0)
 					{			
-						Aspose.Cells.Font TT = new Aspose.Cells.Font(this.Sheet.method_2(), null, false);
-						TT.dgVM5OxhD(this.Sheet.method_2().teWNlluGJM());
+						Aspose.Cells.Font TT = new Aspose.Cells.Font(this.Sheet.GetWorksheets(), null, false);
+						TT.dgVM5OxhD(this.Sheet.GetWorksheets().teWNlluGJM());
 						TT.method_22(1);
 						FList.Add(TT);
 					}

@@ -29,7 +29,7 @@ namespace SheetFormulas
 		{
 			get
 			{
-				return Sheet.method_2().method_4().ji294XGCB(-1, -1, FormulaBytes, 0, 0, false);
+				return Sheet.GetWorksheets().method_4().ji294XGCB(-1, -1, FormulaBytes, 0, 0, false);
 			}
 			set
 			{
@@ -44,14 +44,14 @@ namespace SheetFormulas
 				{
 					text = "'" + Sheet.Name + "'!" + text;
 				}
-				FormulaBytes = Sheet.method_2().JGt2d1F45().HZTuntEqm("=" + text, 0, 0, default(FormulaParseContexts.ParseContext), default(ZfovNwwE8gGuCbw9lbi.TokenClass), false, true);
+				FormulaBytes = Sheet.GetWorksheets().JGt2d1F45().HZTuntEqm("=" + text, 0, 0, default(FormulaParseContexts.ParseContext), default(ZfovNwwE8gGuCbw9lbi.TokenClass), false, true);
 			}
 		}
 		internal RangeCellSnapshots.CellSnapshot[] GetValues()
 		{
 			RangeCellSnapshots.CellSnapshot[] array = null;
 			this.Calculate();
-			Aspose.Cells.Cells cells = Sheet.method_2()[RangeName].Cells;
+			Aspose.Cells.Cells cells = Sheet.GetWorksheets()[RangeName].Cells;
 			Aspose.Cells.Cell cell;
 			int i;
 			// A one-row range is read across its columns, anything else down the start column.
@@ -99,7 +99,7 @@ namespace SheetFormulas
 		}
 		internal void Calculate()
 		{
-			CellCalculation.Calculator.JieueV5rY(Sheet.method_2(), this, FormulaBytes, -1);
+			CellCalculation.Calculator.JieueV5rY(Sheet.GetWorksheets(), this, FormulaBytes, -1);
 		}
 	}
 }

@@ -200,7 +200,7 @@ namespace SpreadsheetDrawingImport
                     }
                     shape = checkBox;
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
-                    this.ReadTextObject(shape, checkBox.method_63(), true);
+                    this.ReadTextObject(shape, checkBox.GetTextBody(), true);
                     this.ApplyCheckBoxData(checkBox);
                     break;
                 }
@@ -209,7 +209,7 @@ namespace SpreadsheetDrawingImport
                     RadioButton radioButton = new RadioButton(this.shapes);
                     shape = radioButton;
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
-                    this.ReadTextObject(shape, radioButton.method_63(), true);
+                    this.ReadTextObject(shape, radioButton.GetTextBody(), true);
                     this.ApplyRadioButtonData(radioButton);
                     break;
                 }
@@ -218,7 +218,7 @@ namespace SpreadsheetDrawingImport
                     Aspose.Cells.Drawing.Label label = new Aspose.Cells.Drawing.Label(this.shapes);
                     shape = label;
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
-                    this.ReadTextObject(shape, label.method_63(), true);
+                    this.ReadTextObject(shape, label.GetTextBody(), true);
                     break;
                 }
                 case MsoDrawingType.Spinner:
@@ -248,7 +248,7 @@ namespace SpreadsheetDrawingImport
                     GroupBox groupBox = new GroupBox(this.shapes);
                     shape = groupBox;
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
-                    this.ReadTextObject(shape, groupBox.method_63(), true);
+                    this.ReadTextObject(shape, groupBox.GetTextBody(), true);
                     break;
                 }
                 case MsoDrawingType.ComboBox:
@@ -308,7 +308,7 @@ namespace SpreadsheetDrawingImport
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
                     if (read != 0)
                     {
-                        this.ReadTextObject(shape, rectangle.method_63(), true);
+                        this.ReadTextObject(shape, rectangle.GetTextBody(), true);
                     }
                     break;
                 }
@@ -330,7 +330,7 @@ namespace SpreadsheetDrawingImport
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
                     if (read != 0)
                     {
-                        this.ReadTextObject(shape, arc.method_63(), true);
+                        this.ReadTextObject(shape, arc.GetTextBody(), true);
                     }
                     break;
                 }
@@ -358,7 +358,7 @@ namespace SpreadsheetDrawingImport
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
                     if (read > 0)
                     {
-                        this.ReadTextObject(shape, textBox.method_63(), true);
+                        this.ReadTextObject(shape, textBox.GetTextBody(), true);
                     }
                     break;
                 }
@@ -367,7 +367,7 @@ namespace SpreadsheetDrawingImport
                     Button button = new Button(this.shapes);
                     shape = button;
                     shape = this.ReadShapeContainer(out read, shape, data, 0, this.recordData);
-                    this.ReadTextObject(shape, button.method_63(), true);
+                    this.ReadTextObject(shape, button.GetTextBody(), true);
                     break;
                 }
                 case MsoDrawingType.Picture:
@@ -626,7 +626,7 @@ namespace SpreadsheetDrawingImport
 
         internal bool HasOleStorage(Shape a)
         {
-            ArrayList list = a.method_28().R7EKYcb4F;
+            ArrayList list = a.GetObjectRecord().R7EKYcb4F;
             bool flag = false;
             if ((list == null) || (list.Count == 0))
             {
@@ -655,7 +655,7 @@ namespace SpreadsheetDrawingImport
 
         internal void ApplyOleObjectData(OleObject a)
         {
-            ArrayList list = a.method_28().R7EKYcb4F;
+            ArrayList list = a.GetObjectRecord().R7EKYcb4F;
             if ((list != null) && (list.Count != 0))
             {
                 ArrayList list2 = new ArrayList();
@@ -702,7 +702,7 @@ namespace SpreadsheetDrawingImport
                             {
                                 int linkIndex = BitConverter.ToInt16(buffer, 13);
                                 int nameIndex = BitConverter.ToInt32(buffer, 15);
-                                CellCollection links = this.worksheets.method_39();
+                                CellCollection links = this.worksheets.GetExternalLinks();
                                 if (((links != null) && (links.Count != 0)) && ((linkIndex < links.Count) && (linkIndex >= 0)))
                                 {
                                     LinkTarget target = links.Gi0KQbSth(linkIndex);
@@ -764,18 +764,18 @@ namespace SpreadsheetDrawingImport
                 }
                 if (list2.Count > 0)
                 {
-                    a.method_28().R7EKYcb4F = list2;
+                    a.GetObjectRecord().R7EKYcb4F = list2;
                 }
                 else
                 {
-                    a.method_28().R7EKYcb4F = null;
+                    a.GetObjectRecord().R7EKYcb4F = null;
                 }
             }
         }
 
         internal void ApplyPictureData(Picture a)
         {
-            ArrayList list = a.method_28().R7EKYcb4F;
+            ArrayList list = a.GetObjectRecord().R7EKYcb4F;
             if ((list != null) && (list.Count != 0))
             {
                 for (int i = 0; i < list.Count; i++)
@@ -822,7 +822,7 @@ namespace SpreadsheetDrawingImport
 
         internal void ApplyCheckBoxData(CheckBox a)
         {
-            ArrayList list = a.method_28().R7EKYcb4F;
+            ArrayList list = a.GetObjectRecord().R7EKYcb4F;
             if ((list != null) && (list.Count != 0))
             {
                 ArrayList list2 = new ArrayList();
@@ -871,18 +871,18 @@ namespace SpreadsheetDrawingImport
                 }
                 if (list2.Count > 0)
                 {
-                    a.method_28().R7EKYcb4F = list2;
+                    a.GetObjectRecord().R7EKYcb4F = list2;
                 }
                 else
                 {
-                    a.method_28().R7EKYcb4F = null;
+                    a.GetObjectRecord().R7EKYcb4F = null;
                 }
             }
         }
 
         internal void ApplyRadioButtonData(RadioButton a)
         {
-            ArrayList list = a.method_28().R7EKYcb4F;
+            ArrayList list = a.GetObjectRecord().R7EKYcb4F;
             if ((list != null) && (list.Count != 0))
             {
                 ArrayList list2 = new ArrayList();
@@ -918,11 +918,11 @@ namespace SpreadsheetDrawingImport
                 }
                 if (list2.Count > 0)
                 {
-                    a.method_28().R7EKYcb4F = list2;
+                    a.GetObjectRecord().R7EKYcb4F = list2;
                 }
                 else
                 {
-                    a.method_28().R7EKYcb4F = null;
+                    a.GetObjectRecord().R7EKYcb4F = null;
                 }
             }
         }
@@ -933,7 +933,7 @@ namespace SpreadsheetDrawingImport
             {
                 return;
             }
-            ArrayList list = a.method_28().R7EKYcb4F;
+            ArrayList list = a.GetObjectRecord().R7EKYcb4F;
             if ((list != null) && (list.Count != 0))
             {
                 ArrayList list2 = new ArrayList();
@@ -1015,11 +1015,11 @@ namespace SpreadsheetDrawingImport
                 }
                 if (list2.Count > 0)
                 {
-                    a.method_28().R7EKYcb4F = list2;
+                    a.GetObjectRecord().R7EKYcb4F = list2;
                 }
                 else
                 {
-                    a.method_28().R7EKYcb4F = null;
+                    a.GetObjectRecord().R7EKYcb4F = null;
                 }
             }
         }
@@ -1030,7 +1030,7 @@ namespace SpreadsheetDrawingImport
             {
                 return;
             }
-            ArrayList list = a.method_28().R7EKYcb4F;
+            ArrayList list = a.GetObjectRecord().R7EKYcb4F;
             if ((list != null) && (list.Count != 0))
             {
                 ArrayList list2 = new ArrayList();
@@ -1120,11 +1120,11 @@ namespace SpreadsheetDrawingImport
                 }
                 if (list2.Count > 0)
                 {
-                    a.method_28().R7EKYcb4F = list2;
+                    a.GetObjectRecord().R7EKYcb4F = list2;
                 }
                 else
                 {
-                    a.method_28().R7EKYcb4F = null;
+                    a.GetObjectRecord().R7EKYcb4F = null;
                 }
             }
         }
@@ -1136,14 +1136,14 @@ namespace SpreadsheetDrawingImport
             {
                 a.GetShapeCollection().method_9(a.method_23());
             }
-            a.method_28().cZc9pZm9E((b[8] & 1) != 0);
-            a.method_28().E6aBQZX9U((b[8] & 0x10) != 0);
-            a.method_28().method_7((b[9] & 1) != 0);
-            a.method_28().method_3((b[9] & 0x20) != 0);
-            a.method_28().method_5((b[9] & 0x40) != 0);
+            a.GetObjectRecord().cZc9pZm9E((b[8] & 1) != 0);
+            a.GetObjectRecord().E6aBQZX9U((b[8] & 0x10) != 0);
+            a.GetObjectRecord().method_7((b[9] & 1) != 0);
+            a.GetObjectRecord().method_3((b[9] & 0x20) != 0);
+            a.GetObjectRecord().method_5((b[9] & 0x40) != 0);
             if (b.Length > 0x1a)
             {
-                a.method_28().R7EKYcb4F = this.ReadContinuedRecords(b, 0x16);
+                a.GetObjectRecord().R7EKYcb4F = this.ReadContinuedRecords(b, 0x16);
             }
         }
 
@@ -1496,12 +1496,12 @@ namespace SpreadsheetDrawingImport
                     case 0xf00d:
                         if (a.MsoDrawingType == MsoDrawingType.Oval)
                         {
-                            this.ReadTextObject(a, ((Oval) a).method_63(), false);
+                            this.ReadTextObject(a, ((Oval) a).GetTextBody(), false);
                             return a;
                         }
                         if (a.MsoDrawingType == MsoDrawingType.CellsDrawing)
                         {
-                            this.ReadTextObject(a, ((CellsDrawing) a).method_63(), false);
+                            this.ReadTextObject(a, ((CellsDrawing) a).GetTextBody(), false);
                             return a;
                         }
                         continue;
@@ -1716,9 +1716,9 @@ namespace SpreadsheetDrawingImport
                     {
                         index--;
                     }
-                    if (index < this.worksheets.method_52().Count)
+                    if (index < this.worksheets.GetFonts().Count)
                     {
-                        b.GetBodyFont().dgVM5OxhD((Font) this.worksheets.method_52()[index]);
+                        b.GetBodyFont().dgVM5OxhD((Font) this.worksheets.GetFonts()[index]);
                     }
                     return;
                 }
@@ -1734,9 +1734,9 @@ namespace SpreadsheetDrawingImport
                     {
                         index--;
                     }
-                    if (index < this.worksheets.method_52().Count)
+                    if (index < this.worksheets.GetFonts().Count)
                     {
-                        setting.Font.dgVM5OxhD((Font) this.worksheets.method_52()[index]);
+                        setting.Font.dgVM5OxhD((Font) this.worksheets.GetFonts()[index]);
                     }
                 }
                 return;

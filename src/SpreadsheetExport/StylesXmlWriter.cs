@@ -85,7 +85,7 @@ namespace SpreadsheetExport
 
         void WriteFonts()
         {
-            ArrayList lst = exporter.Workbook.Worksheets.method_52();
+            ArrayList lst = exporter.Workbook.Worksheets.GetFonts();
             for (int i = 0; i < lst.Count; i++)
             {
                 Aspose.Cells.Font font = (Aspose.Cells.Font)lst[i];
@@ -213,7 +213,7 @@ namespace SpreadsheetExport
                     WriteShapeProperties(snapshot);
                     // Text alignment for a shape is taken from its comment text body, with a new
                     // Style built from the shape's method_25 result.
-                    WriteTextAlignment(snapshot.Shape.method_63().GetTextVerticalAlignment(), new Style(snapshot.Shape.GetParentSheet()));
+                    WriteTextAlignment(snapshot.Shape.GetTextBody().GetTextVerticalAlignment(), new Style(snapshot.Shape.GetParentSheet()));
                     writer.WriteEndElement();
                 }
             }
@@ -226,7 +226,7 @@ namespace SpreadsheetExport
             Shape shape = snapshot.Shape;
 
             writer.WriteStartElement("shape");
-            CommentTextBody textBody = shape.method_63();
+            CommentTextBody textBody = shape.GetTextBody();
             writer.WriteAttributeString("style", "default", null, XmlValueConverter.YesNoToText(textBody.IsVisible));
             // Size and alternative are written only when the default flag is true.
             if(textBody.IsVisible) {

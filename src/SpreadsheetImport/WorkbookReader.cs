@@ -98,7 +98,7 @@ namespace SpreadsheetImport
 		{
             Aspose.Cells.Style style = new Aspose.Cells.Style(worksheets);
 			style.dvoIq65sW (value); 
-			worksheets.method_58 ().Add (style);
+			worksheets.GetStyles ().Add (style);
 		}
 
 		private void AddSheet(Streams.MemoryReader rdr)
@@ -251,7 +251,7 @@ namespace SpreadsheetImport
 			if (Resources2.FeatureFlags.iew (25900)) return;
 			ReadRecord (rdr);
 			ushort refCount = BitConverter.ToUInt16 (recordData, 0);
-			worksheets.method_32 ().Clear ();
+			worksheets.GetExternSheets ().Clear ();
 			if (refCount * 6 + 2 > 8224)
 			{
 				int n = (recordData.Length - 2) / 6;
@@ -261,7 +261,7 @@ namespace SpreadsheetImport
 					book = BitConverter.ToUInt16 (recordData, 6 * i + 2); 
 					firstSheet = BitConverter.ToUInt16 (recordData, 6 * i + 4); 
 					lastSheet = BitConverter.ToUInt16 (recordData, 6 * i + 6); 
-					worksheets.method_32 ().AddEntry (book, firstSheet, lastSheet); 
+					worksheets.GetExternSheets ().AddEntry (book, firstSheet, lastSheet); 
 				}
 				while ((recordType = rdr.ReadUInt16 (lengthBuffer)) == 0x003c)
 				{
@@ -273,7 +273,7 @@ namespace SpreadsheetImport
 						loc = BitConverter.ToUInt16 (recordData, 6 * i); 
 						locFirst = BitConverter.ToUInt16 (recordData, 6 * i + 2); 
 						locLast = BitConverter.ToUInt16 (recordData, 6 * i + 4); 
-						worksheets.method_32 ().AddEntry (loc, locFirst, locLast); 
+						worksheets.GetExternSheets ().AddEntry (loc, locFirst, locLast); 
 					}
 				}
 
@@ -286,7 +286,7 @@ namespace SpreadsheetImport
 				loc1 = BitConverter.ToUInt16 (recordData, 6 * i + 2); 
 				locFirst1 = BitConverter.ToUInt16 (recordData, 6 * i + 4); 
 				locLast1 = BitConverter.ToUInt16 (recordData, 6 * i + 6); 
-				worksheets.method_32 ().AddEntry (loc1, locFirst1, locLast1); 
+				worksheets.GetExternSheets ().AddEntry (loc1, locFirst1, locLast1); 
 			}
 		}
 
@@ -295,14 +295,14 @@ namespace SpreadsheetImport
 			if (Resources2.FeatureFlags.iew (25904)) 
 			{
 				ReadRecord (rdr); 
-				if (worksheets.method_39 () == null) worksheets.method_40 (new rlrns8fltodstKveeX0.CellCollection ()); 
+				if (worksheets.GetExternalLinks () == null) worksheets.method_40 (new rlrns8fltodstKveeX0.CellCollection ()); 
 				LinkModel.LinkTarget link = new LinkModel.LinkTarget (); 
 				if (recordData.Length == 4)
 				{
 					if (recordData[2] == 0x01 && recordData[3] == 0x04)
 					{
 						link.oKcRbrS0w (CellType.LinkKind.Internal); 
-						worksheets.method_37 (worksheets.method_39 ().Count); 
+						worksheets.method_37 (worksheets.GetExternalLinks ().Count); 
 					}	
 					else if (recordData[0] == 0x01 && recordData[2] == 0x01 && recordData[3] == 0x3a)//Add-in function reference, for udf
 					{
@@ -391,7 +391,7 @@ namespace SpreadsheetImport
 					link.Names ().Add (externalName);
 				}
 				rdr.SeekFromCurrent (-2);
-				worksheets.method_39 ().ip9ZaRLsu (link);
+				worksheets.GetExternalLinks ().ip9ZaRLsu (link);
 
 				while ((recordType = rdr.ReadUInt16 (lengthBuffer)) == 0x0059)
 					ReadExternalCache (rdr, link);
@@ -596,7 +596,7 @@ namespace SpreadsheetImport
 			}
 			if (styleName != null && styleName != "")
 			{
-				Aspose.Cells.Style style = worksheets.method_58 ().StyleAt (xfIndex);
+				Aspose.Cells.Style style = worksheets.GetStyles ().StyleAt (xfIndex);
 				worksheets.auu ().AddUniqueStyle (style);
 				style.BnoZQKGn4 (styleName);
 			}
@@ -629,10 +629,10 @@ namespace SpreadsheetImport
 		{
             Aspose.Cells.Font font = new Aspose.Cells.Font(worksheets, null, false);
 			font.Bq1GIAFQ1 (value); 
-			if (worksheets.method_52 ().Count > 3)
-				font.method_22 (worksheets.method_52 ().Count + 1);
-			else font.method_22 (worksheets.method_52 ().Count);
-			worksheets.method_52 ().Add (font);
+			if (worksheets.GetFonts ().Count > 3)
+				font.method_22 (worksheets.GetFonts ().Count + 1);
+			else font.method_22 (worksheets.GetFonts ().Count);
+			worksheets.GetFonts ().Add (font);
 		}
 
 		private void ReadWindow1 (Streams.MemoryReader rdr)
@@ -642,14 +642,14 @@ namespace SpreadsheetImport
 				ReadRecord (rdr);
 				byte flag = recordData [8];
 				byte flag2 = (byte) (flag & 0x08); 
-				if (flag2 == 0) worksheets.Psq059UOA().Settings.IsHScrollBarVisible = false;
-				else worksheets.Psq059UOA().Settings.IsHScrollBarVisible = true; 
+				if (flag2 == 0) worksheets.GetWorkbook().Settings.IsHScrollBarVisible = false;
+				else worksheets.GetWorkbook().Settings.IsHScrollBarVisible = true; 
 				flag2 = (byte) (flag & 0x10); 
-				if (flag2 == 0) worksheets.Psq059UOA().Settings.IsVScrollBarVisible = false;
-				else worksheets.Psq059UOA().Settings.IsVScrollBarVisible = true; 
+				if (flag2 == 0) worksheets.GetWorkbook().Settings.IsVScrollBarVisible = false;
+				else worksheets.GetWorkbook().Settings.IsVScrollBarVisible = true; 
 				flag2 = (byte) (flag & 0x20); 
-				if (flag2 == 0) worksheets.Psq059UOA().Settings.ShowTabs = false;
-				else worksheets.Psq059UOA().Settings.ShowTabs = true;
+				if (flag2 == 0) worksheets.GetWorkbook().Settings.ShowTabs = false;
+				else worksheets.GetWorkbook().Settings.ShowTabs = true;
 				worksheets.jZYm16XqJ (BitConverter.ToUInt16 (recordData, 10));
 				worksheets.ava (BitConverter.ToUInt16 (recordData, 12)); 
 			}
@@ -1329,22 +1329,22 @@ namespace SpreadsheetImport
 			if (loadOption != null && loadOption.OnlyCreateWorksheet) return; 
 	
 			int shInd = 0; 
-			if (worksheets.method_39 () != null && worksheets.method_39 ().Count != 0)
+			if (worksheets.GetExternalLinks () != null && worksheets.GetExternalLinks ().Count != 0)
 			{
 				int i = 0; 
-				for (; i < worksheets.method_39 ().Count; i++)			
+				for (; i < worksheets.GetExternalLinks ().Count; i++)			
 				{
-					LinkModel.LinkTarget link = worksheets.method_39 ().Gi0KQbSth (i); 
+					LinkModel.LinkTarget link = worksheets.GetExternalLinks ().Gi0KQbSth (i); 
 					if (link.IsSelfReference ())
 						break; 
 				}
-				if (i < worksheets.method_39 ().Count)
+				if (i < worksheets.GetExternalLinks ().Count)
 					shInd = i; 
 			}
 			for (int i = 0; i < worksheets.Count; i++)
-				worksheets.method_32().FindOrAddEntry((ushort)shInd, (ushort)i, (ushort)i); 
+				worksheets.GetExternSheets().FindOrAddEntry((ushort)shInd, (ushort)i, (ushort)i); 
 
-			worksheets.ExternalLinks.fxs (worksheets.method_39 ()); 
+			worksheets.ExternalLinks.fxs (worksheets.GetExternalLinks ()); 
 			ReadSheets (rdr);
             worksheets.aQXNy8MJqB.ClearAfterLoad();
 		}
@@ -1356,7 +1356,7 @@ namespace SpreadsheetImport
 			for (int i = 0; i < cf; i++)
 			{
 				int pos = BitConverter.ToInt32 (recordData, 4 * i + 2); 
-				worksheets.method_24().SetColor (pos, i + 8); 
+				worksheets.GetPalette().SetColor (pos, i + 8); 
 			}
 		}
 	}

@@ -102,7 +102,7 @@ namespace StylesPartWriting
 				// and blue.
 				for (int i = 0; i < 64; i++)
 				{
-					System.Drawing.Color c = workbook.Worksheets.method_24().GetColorByCode(i);
+					System.Drawing.Color c = workbook.Worksheets.GetPalette().GetColorByCode(i);
 					ArgbColor argb = new ArgbColor(c.A, c.R, c.G, c.B);
 
 					argb.O2WNIQFKr(stream);
@@ -195,7 +195,7 @@ namespace StylesPartWriting
 		{
 			if (FeatureFlags.iew(18836))
 			{
-				ArrayList arrayList = workbook.Worksheets.method_52();
+				ArrayList arrayList = workbook.Worksheets.GetFonts();
 				if (arrayList.Count == 0)
 					return;
 

@@ -45,7 +45,7 @@ namespace SubtotalGrouping
 			this.replaceExisting = replace;
 			this.pageBreaks = pageBreaks;
 			this.summaryBelow = summaryBelow;
-			this.functionName = FillPatternNames.PatternNames.beZo9ceJm(function, this.cells.method_19().Psq059UOA().Settings);
+			this.functionName = FillPatternNames.PatternNames.beZo9ceJm(function, this.cells.GetWorksheets().GetWorkbook().Settings);
 			this.grandTotalLabel = Resources2.FeatureFlags.IUuZohKNx(574144) + this.functionName;
 			this.labelColumn = area.StartColumn + groupBy;
 			bool flag = false;
@@ -290,10 +290,10 @@ namespace SubtotalGrouping
 			int functionNumber = FillPatternNames.PatternNames.qZ8jHMjmm(this.function);
 			string formulaPrefix = Resources2.FeatureFlags.IUuZohKNx(574256) + functionNumber + Resources2.FeatureFlags.IUuZohKNx(574280);
 			Cell cell = null;
-			Style style = new Style(this.cells.method_19());
+			Style style = new Style(this.cells.GetWorksheets());
 			style.Font.IsBold = true;
 			style.IsTextWrapped = true;
-			int styleIndex = this.cells.method_19().QYFFgACZW(style);
+			int styleIndex = this.cells.GetWorksheets().QYFFgACZW(style);
 			if (this.replaceExisting)
 			{
 				this.RemoveSubtotals();
@@ -496,10 +496,10 @@ namespace SubtotalGrouping
 			int functionNumber = FillPatternNames.PatternNames.qZ8jHMjmm(this.function);
 			string formulaPrefix = Resources2.FeatureFlags.IUuZohKNx(574298) + functionNumber + Resources2.FeatureFlags.IUuZohKNx(574322);
 			Cell cell = null;
-			Style style = new Style(this.cells.method_19());
+			Style style = new Style(this.cells.GetWorksheets());
 			style.Font.IsBold = true;
 			style.IsTextWrapped = true;
-			int styleIndex = this.cells.method_19().QYFFgACZW(style);
+			int styleIndex = this.cells.GetWorksheets().QYFFgACZW(style);
 			// Walks bottom-up so each total row inserted above a group leaves the rows still to be
 			// scanned where they were.
 			for (this.currentRow = this.area.EndRow; this.currentRow >= this.area.StartRow; this.currentRow--)

@@ -10,7 +10,7 @@ namespace Transport
         private FormulaCompilation.FormulaSerializer serializer;
         internal CellEncoder(Aspose.Cells.WorksheetCollection sheets)
         {
-            workbook = sheets.Psq059UOA();
+            workbook = sheets.GetWorkbook();
             referenceHelper = new CellReferenceParsing.CellReferenceHelper(sheets);
             serializer = new FormulaCompilation.FormulaSerializer(sheets);
         }

@@ -186,15 +186,15 @@ namespace VmlPartExport
             // receives that null.
             RichTextFormatting.CommentTextBody result = null;
             if (shape.MsoDrawingType == MsoDrawingType.CheckBox)
-                result = ((CheckBox)shape).method_63();
+                result = ((CheckBox)shape).GetTextBody();
             else if (shape.MsoDrawingType == MsoDrawingType.Label)
-                result = ((Label)shape).method_63();
+                result = ((Label)shape).GetTextBody();
             else if (shape.MsoDrawingType == MsoDrawingType.Button)
-                result = ((Button)shape).method_63();
+                result = ((Button)shape).GetTextBody();
             else if (shape.MsoDrawingType == MsoDrawingType.RadioButton)
-                result = ((RadioButton)shape).method_63();
+                result = ((RadioButton)shape).GetTextBody();
             else if (shape.MsoDrawingType == MsoDrawingType.GroupBox)
-                result = ((GroupBox)shape).method_63();
+                result = ((GroupBox)shape).GetTextBody();
             else return null;
             MsoTextFrame textFrame = shape.TextFrame;
             // The four margins are joined in the order left, top, right, bottom.

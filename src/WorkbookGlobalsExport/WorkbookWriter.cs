@@ -217,9 +217,9 @@ namespace WorkbookGlobalsExport
 			Hashtable fontFills = new Hashtable();
 			// Keys skip index 4, so font 4 is stored under key 5 and later fonts are shifted by
 			// one; WriteXf looks fonts up with these same keys.
-			for (int k = 0; k < this.sheets.method_52().Count; k++)
+			for (int k = 0; k < this.sheets.GetFonts().Count; k++)
 			{
-				Font font = (Font) this.sheets.method_52()[k];
+				Font font = (Font) this.sheets.GetFonts()[k];
 				StyleRecordList fontRecords = fontRecord.BuildFontRecord(font, FileFormatType.Default);
 				if ((fontRecords != null) && (fontRecords.Count != 0))
 				{
@@ -244,7 +244,7 @@ namespace WorkbookGlobalsExport
 			{
 				for (int n = 0; n < this.options.wE7ZXFBjF.t83I9rUfj; n++)
 				{
-					Style stl = this.sheets.method_58().StyleAt(n);
+					Style stl = this.sheets.GetStyles().StyleAt(n);
 					this.WriteXf(stl, n, xf, crc, fontFills, styleFills);
 					xf.Write(writer);
 				}
@@ -257,9 +257,9 @@ namespace WorkbookGlobalsExport
 			}
 			else
 			{
-				for (int styleIndex = 0; styleIndex < this.sheets.method_58().Count; styleIndex++)
+				for (int styleIndex = 0; styleIndex < this.sheets.GetStyles().Count; styleIndex++)
 				{
-					Style style = this.sheets.method_58().StyleAt(styleIndex);
+					Style style = this.sheets.GetStyles().StyleAt(styleIndex);
 					this.WriteXf(style, styleIndex, xf, crc, fontFills, styleFills);
 					xf.Write(writer);
 				}
@@ -269,11 +269,11 @@ namespace WorkbookGlobalsExport
 			if (styleFills.Count != 0)
 			{
 				FrameRecord frame = new FrameRecord();
-				frame.SetPosition(this.sheets.method_58().Count, crc.Value());
+				frame.SetPosition(this.sheets.GetStyles().Count, crc.Value());
 				frame.Write(writer);
 				// This loops over the style count even on the option path, so extra-style entries
 				// at or above that count are never written here.
-				for (int fillIndex = 0; fillIndex < this.sheets.method_58().Count; fillIndex++)
+				for (int fillIndex = 0; fillIndex < this.sheets.GetStyles().Count; fillIndex++)
 				{
 					StyleRecordList fillRecords = (StyleRecordList) styleFills[fillIndex];
 					if (fillRecords != null)
@@ -286,9 +286,9 @@ namespace WorkbookGlobalsExport
 			}
 			crc = null;
 			this.WriteNamedStyles(writer);
-			for (int nameIndex = 0; nameIndex < this.sheets.method_58().Count; nameIndex++)
+			for (int nameIndex = 0; nameIndex < this.sheets.GetStyles().Count; nameIndex++)
 			{
-				Style namedStyle = this.sheets.method_58().StyleAt(nameIndex);
+				Style namedStyle = this.sheets.GetStyles().StyleAt(nameIndex);
 				if ((namedStyle.Name != null) && (namedStyle.Name != ""))
 				{
 					StringRecordWriter styleName = new StringRecordWriter();
@@ -357,7 +357,7 @@ namespace WorkbookGlobalsExport
 			}
 			this.WriteTableStyles(writer);
 			PaletteRecordWriter palette = new PaletteRecordWriter();
-			palette.WritePalette(this.sheets.method_24());
+			palette.WritePalette(this.sheets.GetPalette());
 			palette.Write(writer);
 			if (this.sheets.gkT8AhiWT() != null)
 			{
@@ -430,11 +430,11 @@ namespace WorkbookGlobalsExport
 			codePage.Write(writer);
 			// This value never changes from -1 and is passed on as it is.
 			int linkIndex = -1;
-			if ((this.sheets.method_39() != null) && (this.sheets.method_39().Count != 0))
+			if ((this.sheets.GetExternalLinks() != null) && (this.sheets.GetExternalLinks().Count != 0))
 			{
-				for (int targetIndex = 0; targetIndex < this.sheets.method_39().Count; targetIndex++)
+				for (int targetIndex = 0; targetIndex < this.sheets.GetExternalLinks().Count; targetIndex++)
 				{
-					LinkTarget link = this.sheets.method_39().Gi0KQbSth(targetIndex);
+					LinkTarget link = this.sheets.GetExternalLinks().Gi0KQbSth(targetIndex);
 					LinkRecordWriter linkWriter = new LinkRecordWriter();
 					linkWriter.WriteRecord(link, this.sheetCount);
 					linkWriter.WriteTo(writer);
@@ -498,7 +498,7 @@ namespace WorkbookGlobalsExport
 				vbaProject.Write(writer);
 			}
 			// CompatibilityRecord and EOF must come last, since EOF closes the globals substream.
-			CompatibilityRecord compatibility = new CompatibilityRecord(0, this.sheets.Psq059UOA().Settings.CheckComptiliblity);
+			CompatibilityRecord compatibility = new CompatibilityRecord(0, this.sheets.GetWorkbook().Settings.CheckComptiliblity);
 			compatibility.Write(writer);
 			EofRecord eof = new EofRecord();
 			eof.Write(writer);
@@ -672,7 +672,7 @@ namespace WorkbookGlobalsExport
 		private void WriteExternSheet(RecordWriter2 writer, int linkIndex)
 		{
 			ExternSheetRecord externSheet = new ExternSheetRecord(this.sheets.method_23());
-			this.sheets.method_32().ExportTo(externSheet.Entries);
+			this.sheets.GetExternSheets().ExportTo(externSheet.Entries);
 			externSheet.WriteTo(writer);
 		}
 

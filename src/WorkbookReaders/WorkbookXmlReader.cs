@@ -158,7 +158,7 @@ namespace WorkbookReaders
                 {
                     string name = reader.LocalName;
                     if (name == FeatureFlags.GetString(566320)) registry.Workbook.Settings.CalcMode = EnumConverters.ParseCalcModeType(reader.Value);
-                    else if (name == FeatureFlags.GetString(566340)) worksheets.Psq059UOA().Settings.PrecisionAsDisplayed = !EnumConverters.IsTruthyFlag(reader.Value);
+                    else if (name == FeatureFlags.GetString(566340)) worksheets.GetWorkbook().Settings.PrecisionAsDisplayed = !EnumConverters.IsTruthyFlag(reader.Value);
                     else if (name == FeatureFlags.GetString(566370)) registry.Workbook.Settings.RecalculateBeforeSave = EnumConverters.IsTruthyFlag(reader.Value);
                     else if (name == FeatureFlags.GetString(566394)) registry.Workbook.Settings.ReCalculateOnOpen = EnumConverters.IsTruthyFlag(reader.Value);
                     else if (name == FeatureFlags.GetString(566426)) registry.Workbook.Settings.Iteration = EnumConverters.IsTruthyFlag(reader.Value);
@@ -498,7 +498,7 @@ namespace WorkbookReaders
             }
             // This runs once, after every sheet has been added, so it sees the complete
             // collection.
-            registry.Workbook.Worksheets.method_32().GroupBySheet(registry.Workbook.Worksheets.method_36());
+            registry.Workbook.Worksheets.GetExternSheets().GroupBySheet(registry.Workbook.Worksheets.GetSelfLinkIndex());
             reader.ReadEndElement();
         }
 

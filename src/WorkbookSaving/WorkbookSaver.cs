@@ -131,7 +131,7 @@ namespace WorkbookSaving
 					MemoryStream memoryStream = new MemoryStream();
 					XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
 					worksheets.XmlMaps.fTCF23FIH = "";
-					XmlMapsWriter xmlMapWriter = new XmlMapsWriter(worksheets.Psq059UOA());
+					XmlMapsWriter xmlMapWriter = new XmlMapsWriter(worksheets.GetWorkbook());
 					xmlMapWriter.Write(xmlTextWriter);
 					xmlTextWriter.Flush();
 					worksheets.method_10().method_9().mICNcajAJ(IUuZohKNx(220420), memoryStream);
@@ -186,7 +186,7 @@ namespace WorkbookSaving
 				}
 				// Shared workbooks need two extra streams; when missing they are copied from an
 				// embedded template workbook.
-				if (worksheets.Psq059UOA().Settings.Shared)
+				if (worksheets.GetWorkbook().Settings.Shared)
 				{
 					MemoryStream memoryStream3 = worksheets.method_10().method_9().Kt9uFefHx(IUuZohKNx(220554));
 					if (memoryStream3 == null)

@@ -308,7 +308,7 @@ namespace WorksheetDrawingExport
 				switch (shape.MsoDrawingType)
 				{
 					case MsoDrawingType.CellsDrawing:
-						WriteShapeText(shape, ((CellsDrawing)shape).method_63());
+						WriteShapeText(shape, ((CellsDrawing)shape).GetTextBody());
 						break;
 
 					case MsoDrawingType.Comment:
@@ -316,41 +316,41 @@ namespace WorksheetDrawingExport
 						break;
 
 					case MsoDrawingType.Rectangle:
-						WriteShapeText(shape, ((RectangleShape)shape).method_63());
+						WriteShapeText(shape, ((RectangleShape)shape).GetTextBody());
 						break;
 
 					case MsoDrawingType.Oval:
-						WriteShapeText(shape, ((Oval)shape).method_63());
+						WriteShapeText(shape, ((Oval)shape).GetTextBody());
 						break;
 
 					case MsoDrawingType.Arc:
-						WriteShapeText(shape, ((ArcShape)shape).method_63());
+						WriteShapeText(shape, ((ArcShape)shape).GetTextBody());
 						break;
 					case MsoDrawingType.Chart:
 						chartWriter.pCbTgZQpt(((ChartShape)shape).GetChart());
 						break;
 
 					case MsoDrawingType.TextBox:
-						WriteShapeText(shape, ((TextBox)shape).method_63());
+						WriteShapeText(shape, ((TextBox)shape).GetTextBody());
 						break;
 
 					case MsoDrawingType.Button:
-						WriteShapeText(shape, ((Button)shape).method_63());
+						WriteShapeText(shape, ((Button)shape).GetTextBody());
 						break;
 
 					case MsoDrawingType.CheckBox:
-						WriteShapeText(shape, ((CheckBox)shape).method_63());
+						WriteShapeText(shape, ((CheckBox)shape).GetTextBody());
 						break;
 
 					case MsoDrawingType.RadioButton:
-						WriteShapeText(shape, ((RadioButton)shape).method_63());
+						WriteShapeText(shape, ((RadioButton)shape).GetTextBody());
 						break;
 					case MsoDrawingType.GroupBox:
-						WriteShapeText(shape, ((GroupBox)shape).method_63());
+						WriteShapeText(shape, ((GroupBox)shape).GetTextBody());
 						break;
 
 					case MsoDrawingType.Label:
-						WriteShapeText(shape, ((Label)shape).method_63());
+						WriteShapeText(shape, ((Label)shape).GetTextBody());
 						break;
 
 					case MsoDrawingType.Picture:

@@ -442,7 +442,7 @@ namespace WorksheetHtmlExport
 				// Cells in each row are scanned from right to left. The first non-null cell, or
 				// the first with a non-default style, fixes that row's rightmost column, and the
 				// scan then breaks.
-				for (int j = rowByIndex.method_0() - 1; j >= 0; j--)
+				for (int j = rowByIndex.GetCellCount() - 1; j >= 0; j--)
 				{
 					Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 					Style style = cellByIndex.Vnl79y1wj();

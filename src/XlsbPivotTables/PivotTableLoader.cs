@@ -50,7 +50,7 @@ namespace XlsbPivotTables
             this.reader = recordReader;
             this.sheetContext = context;
 			this.worksheet = context.VK9oDwATV;
-			this.worksheets = context.VK9oDwATV.method_2();
+			this.worksheets = context.VK9oDwATV.GetWorksheets();
 			this.pivotTable = new PivotTable(worksheet.PivotTables);
             this.pivotTable.IsLoaded = true;
             this.worksheet.PivotTables.Add(pivotTable);

@@ -17,7 +17,7 @@ namespace XlsbWorkbookExport
         {
             RecordType = 362;
             ArrayList entries = new ArrayList();
-            worksheets.method_32().ExportTo(entries);
+            worksheets.GetExternSheets().ExportTo(entries);
             int count = entries.Count / 3;
             byte[] data = new byte[4 + count * 12];
             Array.Copy(BitConverter.GetBytes(count), 0, data, 0, 4);

@@ -153,7 +153,7 @@ namespace XlsbWorkbookExport
             RecordBase starttag2;
 
 
-            CellCollection wscollection = worksheets.method_39();
+            CellCollection wscollection = worksheets.GetExternalLinks();
             for (int i = 0; i < wscollection.Count; i++)
             {
                 sheet = wscollection.Gi0KQbSth(i);
@@ -218,7 +218,7 @@ namespace XlsbWorkbookExport
 
         private void WriteLinkText(LinkTarget a)
         {
-            worksheets.method_39();
+            worksheets.GetExternalLinks();
             string title = a.FilePath();
             if (title != null && title.Trim().Length != 0)
             {

@@ -271,7 +271,7 @@ namespace App.ShapeImport
                 {
                     return;
                 }
-                ApplyTextRuns(runs, picture.method_63(), defaultFont);
+                ApplyTextRuns(runs, picture.GetTextBody(), defaultFont);
                 return;
             }
             if (elementName == FeatureFlags.IUuZohKNx(558050) && oleInfo[FeatureFlags.IUuZohKNx(558064)] != null)
@@ -368,7 +368,7 @@ namespace App.ShapeImport
                 }
                 reader.ReadEndElement();
                 // Text is set only when runs exist, so a shape with no text keeps its empty body.
-                if (runs.Count != 0) ApplyTextRuns(runs, shape.method_63(), font);
+                if (runs.Count != 0) ApplyTextRuns(runs, shape.GetTextBody(), font);
             }
         }
 
@@ -522,7 +522,7 @@ namespace App.ShapeImport
             }
             if (options.dvd != null && options.yaNLW86B5 != null)
             {
-                CommentTextBody body = shape.method_63();
+                CommentTextBody body = shape.GetTextBody();
                 body.SetTextVerticalAlignment(XmlValueConverter.ParseAlignment(options.dvd));
                 body.SetHorizontalAlignment(XmlValueConverter.ParseAlignmentName(options.yaNLW86B5));
             }

@@ -40,9 +40,9 @@ namespace App.Styling
             }
             // Palette entries are compared in BGR byte order, so the colour is converted to BGR
             // first.
-            int bgr = GetBgrValue(worksheets.Psq059UOA());
+            int bgr = GetBgrValue(worksheets.GetWorkbook());
             int entry = 0;
-            Palette.ColorPalette palette = worksheets.method_24();
+            Palette.ColorPalette palette = worksheets.GetPalette();
             int index = 0;
             // The search checks slots 8 to 63 before 0 to 7, so a colour stored in both ranges
             // resolves to the higher slot.
@@ -68,10 +68,10 @@ namespace App.Styling
                 case Aspose.Cells.ColorType.AutomaticIndex: return GetRgbValue();
                 case Aspose.Cells.ColorType.IndexedColor: return GetRgbValue();
             }
-            int bgr = GetBgrValue(worksheets.Psq059UOA());
+            int bgr = GetBgrValue(worksheets.GetWorkbook());
             int entry = 0;
             int index = 0;
-            Palette.ColorPalette palette = worksheets.method_24();
+            Palette.ColorPalette palette = worksheets.GetPalette();
             for (index = 8; index <= 63; index++)
             {
                 entry = (int)palette.IndexTable()[index];
@@ -213,7 +213,7 @@ namespace App.Styling
                 // can draw differently in another workbook.
                 case 2: now = workbook.YQiVKI6EV.t8kuVhJqd(num);
                     break;
-                case 3: now = workbook.Worksheets.method_24().GetColor(num);
+                case 3: now = workbook.Worksheets.GetPalette().GetColor(num);
                     break;
                 case 4: return System.Drawing.Color.Empty;
             }

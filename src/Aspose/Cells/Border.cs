@@ -35,7 +35,7 @@ namespace Aspose.Cells
 		{
 			get
 			{
-				Color c = color.ToDrawingColor(worksheets == null ? null : worksheets.Psq059UOA());
+				Color c = color.ToDrawingColor(worksheets == null ? null : worksheets.GetWorkbook());
 				return c.IsEmpty ? c : Color.FromArgb(255, c);
 			}
 			set

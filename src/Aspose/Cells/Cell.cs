@@ -66,34 +66,29 @@ namespace Aspose.Cells
             get { return CellsHelper.CellIndexToName(this.Row, this.column); }
         }
 
-        internal Cells method_4()
+        internal Cells GetCells()
         {
             return this.row.rows.cells;
         }
 
-        internal Cells GetCells()
-        {
-            return method_4();
-        }
-
         internal Cells ParentCells
         {
-            get { return method_4(); }
+            get { return GetCells(); }
         }
 
         public Worksheet Worksheet
         {
-            get { return method_4().method_3(); }
+            get { return GetCells().GetWorksheet(); }
         }
 
         private WorksheetCollection GetWorksheets()
         {
-            return method_4().method_19();
+            return GetCells().GetWorksheets();
         }
 
         private bool Date1904
         {
-            get { return method_4().method_3().Workbook.Settings.Date1904; }
+            get { return GetCells().GetWorksheet().Workbook.Settings.Date1904; }
         }
 
         // ----- style -----
@@ -695,7 +690,7 @@ namespace Aspose.Cells
         /// </summary>
         internal bool IsSharedFormulaReference()
         {
-            byte[] data = method_41();
+            byte[] data = GetFormulaData();
             return data != null && GetWorksheets().JGt2d1F45().HasFormulaFlag(1, data);
         }
 
@@ -763,25 +758,20 @@ namespace Aspose.Cells
         /// <summary>
         /// The encoded tokens of the cell's formula, or null.
         /// </summary>
-        internal byte[] method_41()
+        internal byte[] GetFormulaData()
         {
             FormulaResult formula = method_17();
             return formula == null ? null : formula.Data;
         }
 
-        internal byte[] GetFormulaData()
-        {
-            return method_41();
-        }
-
         internal byte[] Z0jmDnDPI()
         {
-            return method_41();
+            return GetFormulaData();
         }
 
         internal byte[] FormulaData
         {
-            get { return method_41(); }
+            get { return GetFormulaData(); }
         }
 
         public string Formula
@@ -872,7 +862,7 @@ namespace Aspose.Cells
         internal byte[] MakeSharedFormula(string formula, CellArea area)
         {
             GetWorksheets().JGt2d1F45().SetSharedFormula(this, formula, area.EndRow - area.StartRow + 1, area.EndColumn - area.StartColumn + 1);
-            return method_41();
+            return GetFormulaData();
         }
 
         /// <summary>
@@ -947,7 +937,7 @@ namespace Aspose.Cells
         /// </summary>
         internal Cell aiw()
         {
-            byte[] data = method_41();
+            byte[] data = GetFormulaData();
             if (data == null)
             {
                 return null;
@@ -960,7 +950,7 @@ namespace Aspose.Cells
             int headerRow;
             int headerColumn;
             manager.ReadFormulaInfo(data, out headerRow, out headerColumn);
-            return method_4().CheckCell(headerRow, headerColumn);
+            return GetCells().CheckCell(headerRow, headerColumn);
         }
 
         internal ArrayFormula GetSharedFormula()
@@ -1024,7 +1014,7 @@ namespace Aspose.Cells
         /// </summary>
         internal void RemapNames(Hashtable indexMap)
         {
-            byte[] data = method_41();
+            byte[] data = GetFormulaData();
             if (data != null)
             {
                 FormulaReferenceShifting.FormulaEvaluator.RemapNameReferences(data, -1, data.Length - 1, indexMap, GetWorksheets());
@@ -1111,7 +1101,7 @@ namespace Aspose.Cells
                 return children;
             }
             CellArea area = this.arrayFormula.GetRange();
-            Cells cells = method_4();
+            Cells cells = GetCells();
             for (int i = area.StartRow; i <= area.EndRow; i++)
             {
                 for (int j = area.StartColumn; j <= area.EndColumn; j++)
@@ -1220,7 +1210,7 @@ namespace Aspose.Cells
 
         private void ShiftRowReferences(Worksheet sheet, bool shiftReferences, int rowIndex, int count)
         {
-            byte[] data = method_41();
+            byte[] data = GetFormulaData();
             if (data != null)
             {
                 FormulaTokenRewriting.BiffRecordCodec.AdjustPtgTokens(sheet, shiftReferences, rowIndex, count, this.Row, this.Row, -1, -1, data);
@@ -1233,7 +1223,7 @@ namespace Aspose.Cells
 
         private void ShiftColumnReferences(Worksheet sheet, bool shiftReferences, int column, int count)
         {
-            byte[] data = method_41();
+            byte[] data = GetFormulaData();
             if (data != null)
             {
                 FormulaTokenRewriting.BiffRecordCodec.AdjustPtgTokensWithTables(sheet, shiftReferences, column, count, this.column, this.column, -1, -1, data);

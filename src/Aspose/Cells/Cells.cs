@@ -61,11 +61,6 @@ namespace Aspose.Cells
 
         // ----- links -----
 
-        internal Worksheet method_3()
-        {
-            return this.sheet;
-        }
-
         internal Worksheet GetWorksheet()
         {
             return this.sheet;
@@ -76,14 +71,9 @@ namespace Aspose.Cells
             get { return this.sheet; }
         }
 
-        internal WorksheetCollection method_19()
-        {
-            return this.sheet.GetWorksheets();
-        }
-
         internal WorksheetCollection GetWorksheets()
         {
-            return method_19();
+            return this.sheet.GetWorksheets();
         }
 
         /// <summary>
@@ -134,7 +124,7 @@ namespace Aspose.Cells
         /// </summary>
         internal SharedStringTables.SharedStringList method_2()
         {
-            return method_19().aQXNy8MJqB;
+            return GetWorksheets().aQXNy8MJqB;
         }
 
         // ----- cells -----
@@ -226,7 +216,7 @@ namespace Aspose.Cells
             {
                 return cell.Vnl79y1wj();
             }
-            CellStyles.StyleCollection styles = method_19().GetStyles();
+            CellStyles.StyleCollection styles = GetWorksheets().GetStyles();
             int index = 15;
             Row existingRow = CheckRow(row);
             if (existingRow != null && existingRow.method_27())
@@ -276,7 +266,7 @@ namespace Aspose.Cells
                 {
                     break;
                 }
-                for (int j = 0; j < row.method_0(); j++)
+                for (int j = 0; j < row.GetCellCount(); j++)
                 {
                     Cell cell = row.GetCellByIndex(j);
                     if (cell.Column >= startColumn && cell.Column <= endColumn)
@@ -314,7 +304,7 @@ namespace Aspose.Cells
             for (int i = this.rows.Count - 1; i >= 0; i--)
             {
                 Row row = this.rows.GetRowByIndex(i);
-                if (row.method_0() != 0)
+                if (row.GetCellCount() != 0)
                 {
                     return row.ujShAeSoZ;
                 }
@@ -331,7 +321,7 @@ namespace Aspose.Cells
             for (int i = 0; i < this.rows.Count; i++)
             {
                 Row row = this.rows.GetRowByIndex(i);
-                if (row.method_0() != 0 && row.LastCell.Column > max)
+                if (row.GetCellCount() != 0 && row.LastCell.Column > max)
                 {
                     max = row.LastCell.Column;
                 }
@@ -387,7 +377,7 @@ namespace Aspose.Cells
                 for (int i = 0; i < this.rows.Count; i++)
                 {
                     Row row = this.rows.GetRowByIndex(i);
-                    if (row.method_0() != 0)
+                    if (row.GetCellCount() != 0)
                     {
                         return row.ujShAeSoZ;
                     }
@@ -404,7 +394,7 @@ namespace Aspose.Cells
                 for (int i = 0; i < this.rows.Count; i++)
                 {
                     Row row = this.rows.GetRowByIndex(i);
-                    if (row.method_0() != 0 && row.GetCellByIndex(0).Column < min)
+                    if (row.GetCellCount() != 0 && row.GetCellByIndex(0).Column < min)
                     {
                         min = row.GetCellByIndex(0).Column;
                     }
@@ -686,7 +676,7 @@ namespace Aspose.Cells
         {
             get
             {
-                int width = method_19().GetMaxDigitWidth();
+                int width = GetWorksheets().GetMaxDigitWidth();
                 return width > 0 ? width : 7;
             }
         }

@@ -134,7 +134,7 @@ namespace Aspose.Cells
 		/// </summary>
 		internal Style GetShownStyle()
 		{
-			CellStyles.StyleCollection styles = this.columns.cells.method_19().GetStyles();
+			CellStyles.StyleCollection styles = this.columns.cells.GetWorksheets().GetStyles();
 			int index = this.styleIndex == -1 ? 15 : this.styleIndex;
 			return index < styles.Count ? styles[index] : null;
 		}

@@ -187,7 +187,7 @@ namespace Aspose.Cells
 		internal ArrayList QYx7GRaat()
 		{
 			ArrayList records = new ArrayList(InnerList.Count);
-			int widthPadding = this.cells.method_19().GetWidthPadding();
+			int widthPadding = this.cells.GetWorksheets().GetWidthPadding();
 			foreach (Column column in InnerList)
 			{
 				if (column.Index > 255)

@@ -39,7 +39,7 @@ namespace Aspose.Cells
             this.worksheets = worksheets;
             this.parent = parent;
             this.isDefault = isDefault;
-            ArrayList fonts = worksheets == null ? null : worksheets.method_52();
+            ArrayList fonts = worksheets == null ? null : worksheets.GetFonts();
             if (fonts != null && fonts.Count > 0 && fonts[0] is Font)
             {
                 CopyFrom((Font)fonts[0]);
@@ -51,7 +51,7 @@ namespace Aspose.Cells
             }
         }
 
-        private Workbook GetWorkbook() => worksheets == null ? null : worksheets.Psq059UOA();
+        private Workbook GetWorkbook() => worksheets == null ? null : worksheets.GetWorkbook();
 
         #region Modify flags
 
@@ -418,7 +418,7 @@ namespace Aspose.Cells
         /// </summary>
         internal void ChangeData(int styleIndex)
         {
-            CellStyles.StyleCollection styles = worksheets.method_58();
+            CellStyles.StyleCollection styles = worksheets.GetStyles();
             if (styleIndex >= 0 && styleIndex < styles.Count)
                 CopyFrom(styles[styleIndex].Font);
         }

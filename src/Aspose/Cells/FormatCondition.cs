@@ -347,7 +347,7 @@ namespace Aspose.Cells
 
 		private WorksheetCollection GetWorksheets()
 		{
-			return collection.Sheet.method_2();
+			return collection.Sheet.GetWorksheets();
 		}
 
 		// The first cell of the rule's areas, which relative references in its formulas start from.

@@ -66,7 +66,7 @@ namespace Aspose.Cells
 			{
 				throw new CellsException(ExceptionType.Limitation, Resources2.FeatureFlags.IUuZohKNx(220156));
 			}
-			SetStyleIndex(this.rows.cells.method_19().QYFFgACZW(style));
+			SetStyleIndex(this.rows.cells.GetWorksheets().QYFFgACZW(style));
 			foreach (Cell cell in this.cells)
 			{
 				cell.SetStyle(style);
@@ -101,11 +101,6 @@ namespace Aspose.Cells
 		internal ArrayList OMrgASfB2()
 		{
 			return this.cells;
-		}
-
-		internal int method_0()
-		{
-			return this.cells.Count;
 		}
 
 		public int GetCellCount()
@@ -462,7 +457,7 @@ namespace Aspose.Cells
 		/// </summary>
 		internal Style ain()
 		{
-			CellStyles.StyleCollection styles = this.rows.cells.method_19().GetStyles();
+			CellStyles.StyleCollection styles = this.rows.cells.GetWorksheets().GetStyles();
 			int index = method_10();
 			return index < styles.Count ? styles[index] : null;
 		}
@@ -497,12 +492,12 @@ namespace Aspose.Cells
 		{
 			this.height = source.height;
 			this.flags = source.flags;
-			if (source.method_27() && source.rows != null && this.rows != null && source.rows.cells.method_19() != this.rows.cells.method_19())
+			if (source.method_27() && source.rows != null && this.rows != null && source.rows.cells.GetWorksheets() != this.rows.cells.GetWorksheets())
 			{
 				Style style = source.ain();
 				if (style != null)
 				{
-					method_11(this.rows.cells.method_19().QYFFgACZW(style));
+					method_11(this.rows.cells.GetWorksheets().QYFFgACZW(style));
 				}
 			}
 		}

@@ -366,7 +366,7 @@ namespace Aspose.Cells
 				while (this.cachedRowIndex >= 0)
 				{
 					Row row = (Row)InnerList[this.cachedRowIndex];
-					int rowCellCount = row.method_0();
+					int rowCellCount = row.GetCellCount();
 					if (rowCellCount != 0)
 					{
 						this.cachedCellIndex = rowCellCount - 1;
@@ -379,7 +379,7 @@ namespace Aspose.Cells
 			while (index < InnerList.Count)
 			{
 				Row row2 = (Row)InnerList[index];
-				int rowCellCount2 = row2.method_0();
+				int rowCellCount2 = row2.GetCellCount();
 				if (rowCellCount2 != 0)
 				{
 					if (position < rowCellCount2)
@@ -414,7 +414,7 @@ namespace Aspose.Cells
 			{
 				return;
 			}
-			cells.method_3().Workbook.NApn4iE1W();
+			cells.GetWorksheet().Workbook.NApn4iE1W();
 			foreach (Row row in InnerList)
 			{
 				if (row.ujShAeSoZ > endRow)
@@ -431,7 +431,7 @@ namespace Aspose.Cells
 					}
 					int first = -1;
 					int last = -1;
-					for (int i = 0; i < row.method_0(); i++)
+					for (int i = 0; i < row.GetCellCount(); i++)
 					{
 						Cell cellByIndex = row.GetCellByIndex(i);
 						if (cellByIndex.Column > endColumn)
@@ -455,7 +455,7 @@ namespace Aspose.Cells
 					}
 				}
 			}
-			Aspose.Cells.Tables.ListObjectCollection listObjects = this.cells.method_3().ListObjects;
+			Aspose.Cells.Tables.ListObjectCollection listObjects = this.cells.GetWorksheet().ListObjects;
 			if (listObjects.Count != 0)
 			{
 				// Walks backwards so that RemoveAt does not shift tables that have not yet been
@@ -476,7 +476,7 @@ namespace Aspose.Cells
 		/// </summary>
 		public void Clear()
 		{
-			this.cells.method_19().Psq059UOA().NApn4iE1W();
+			this.cells.GetWorksheets().GetWorkbook().NApn4iE1W();
 			InnerList.Clear();
 			this.cellCount = 0;
 			this.cachedPosition = -1;
@@ -612,9 +612,9 @@ namespace Aspose.Cells
 					// The cached cell was the one removed and it was the last in its row. The
 					// cache moves to the previous cell, or to the first cell of the next non-empty
 					// row; if there is none, it is cleared.
-					if (this.cachedCellIndex == cellIndex && rowByIndex.method_0() == cellIndex)
+					if (this.cachedCellIndex == cellIndex && rowByIndex.GetCellCount() == cellIndex)
 					{
-						if (rowByIndex.method_0() != 0)
+						if (rowByIndex.GetCellCount() != 0)
 						{
 							this.cachedCellIndex--;
 							this.cachedPosition--;
@@ -624,7 +624,7 @@ namespace Aspose.Cells
 						while (index < Count)
 						{
 							rowByIndex = GetRowByIndex(index);
-							if (rowByIndex.method_0() != 0)
+							if (rowByIndex.GetCellCount() != 0)
 							{
 								this.cachedRowIndex = index;
 								this.cachedCellIndex = 0;
@@ -647,7 +647,7 @@ namespace Aspose.Cells
 			Row row = (Row)InnerList[index];
 			InnerList.RemoveAt(index);
 			ResetCache();
-			this.cellCount -= row.method_0();
+			this.cellCount -= row.GetCellCount();
 		}
 
 		/// <summary>
@@ -689,7 +689,7 @@ namespace Aspose.Cells
 						while (this.cachedRowIndex >= 0)
 						{
 							row = (Row)InnerList[this.cachedRowIndex];
-							offset += row.method_0();
+							offset += row.GetCellCount();
 							if (offset > 0)
 							{
 								this.cachedCellIndex = offset - 1;
@@ -705,7 +705,7 @@ namespace Aspose.Cells
 						Row row2 = (Row)InnerList[this.cachedRowIndex];
 						// Cells left after the cached one in the same row. Rows with no cells are
 						// skipped in the loop below.
-						int remaining = row2.method_0() - this.cachedCellIndex - 1;
+						int remaining = row2.GetCellCount() - this.cachedCellIndex - 1;
 						if (remaining >= offset)
 						{
 							this.cachedCellIndex += offset;
@@ -716,14 +716,14 @@ namespace Aspose.Cells
 						while (this.cachedRowIndex < InnerList.Count)
 						{
 							row2 = (Row)InnerList[this.cachedRowIndex];
-							if (row2.method_0() != 0)
+							if (row2.GetCellCount() != 0)
 							{
-								if (offset <= row2.method_0())
+								if (offset <= row2.GetCellCount())
 								{
 									this.cachedCellIndex = offset - 1;
 									return row2.GetCellByIndex(this.cachedCellIndex);
 								}
-								offset -= row2.method_0();
+								offset -= row2.GetCellCount();
 							}
 							this.cachedRowIndex++;
 						}
@@ -895,7 +895,7 @@ namespace Aspose.Cells
 			this.cellCount -= removedCellCount;
 			for (int i = 0; i < source.Count; i++)
 			{
-				this.cellCount += source.GetRowByIndex(i).method_0();
+				this.cellCount += source.GetRowByIndex(i).GetCellCount();
 			}
 		}
 
@@ -917,7 +917,7 @@ namespace Aspose.Cells
 				for (int i = 0; i < Count; i++)
 				{
 					Row rowByIndex = GetRowByIndex(i);
-					for (int j = 0; j < rowByIndex.method_0(); j++)
+					for (int j = 0; j < rowByIndex.GetCellCount(); j++)
 					{
 						Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 						if (cellByIndex.method_45())
@@ -928,7 +928,7 @@ namespace Aspose.Cells
 						{
 							int arrayRow;
 							int arrayColumn;
-							cells.method_19().JGt2d1F45().ReadFormulaInfo(cellByIndex.method_41(), out arrayRow, out arrayColumn);
+							cells.GetWorksheets().JGt2d1F45().ReadFormulaInfo(cellByIndex.GetFormulaData(), out arrayRow, out arrayColumn);
 							// Packs the array's top-left column and row into one key, so each
 							// array formula is checked only once.
 							long key = ((long)arrayColumn) << 32 | (long)((ulong)arrayRow);
@@ -969,10 +969,10 @@ namespace Aspose.Cells
 					{
 						rowByIndex2.y60TykDLH(rowByIndex2.ujShAeSoZ + count);
 					}
-					for (int j = 0; j < rowByIndex2.method_0(); j++)
+					for (int j = 0; j < rowByIndex2.GetCellCount(); j++)
 					{
 						Cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
-						cellByIndex2.EQMQ03lHS(rowIndex, count, cells.method_3(), true);
+						cellByIndex2.EQMQ03lHS(rowIndex, count, cells.GetWorksheet(), true);
 					}
 				}
 				// Copies the row above into each new row when the options ask for it.
@@ -1014,7 +1014,7 @@ namespace Aspose.Cells
 			Row row = GetRow(rowIndex - 1, true, false);
 			if (row != null)
 			{
-				for (int i = 0; i < row.method_0(); i++)
+				for (int i = 0; i < row.GetCellCount(); i++)
 				{
 					Cell cellByIndex = row.GetCellByIndex(i);
 					styles.Add(cellByIndex.Column, cellByIndex.method_35());
@@ -1050,7 +1050,7 @@ namespace Aspose.Cells
 			for (int i = 0; i < Count; i++)
 			{
 				Row rowByIndex = GetRowByIndex(i);
-				for (int j = 0; j < rowByIndex.method_0(); j++)
+				for (int j = 0; j < rowByIndex.GetCellCount(); j++)
 				{
 					Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 					if (cellByIndex.Column >= column && cellByIndex.Column <= lastColumn)
@@ -1059,7 +1059,7 @@ namespace Aspose.Cells
 					}
 					else
 					{
-						cellByIndex.ShiftColumns(column, -count, this.cells.method_3(), true);
+						cellByIndex.ShiftColumns(column, -count, this.cells.GetWorksheet(), true);
 					}
 				}
 			}
@@ -1077,7 +1077,7 @@ namespace Aspose.Cells
 				for (i = 0; i < Count; i++)
 				{
 					Row rowByIndex = GetRowByIndex(i);
-					for (int j = 0; j < rowByIndex.method_0(); j++)
+					for (int j = 0; j < rowByIndex.GetCellCount(); j++)
 					{
 						Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 						if (cellByIndex.method_20() == CellKinds.CellErrorCode.Value4)
@@ -1101,16 +1101,16 @@ namespace Aspose.Cells
 								firstRemoved = k;
 							}
 							lastRemoved = k;
-							removedCells += GetRowByIndex(k).method_0();
+							removedCells += GetRowByIndex(k).GetCellCount();
 							// Removed rows are skipped, so their formulas are not shifted.
 							continue;
 						}
 						rowByIndex2.y60TykDLH(rowByIndex2.ujShAeSoZ - count);
 					}
-					for (int j = 0; j < rowByIndex2.method_0(); j++)
+					for (int j = 0; j < rowByIndex2.GetCellCount(); j++)
 					{
 						Cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
-						cellByIndex2.EQMQ03lHS(rowIndex, -count, this.cells.method_3(), true);
+						cellByIndex2.EQMQ03lHS(rowIndex, -count, this.cells.GetWorksheet(), true);
 					}
 				}
 				if (firstRemoved != -1)
@@ -1130,7 +1130,7 @@ namespace Aspose.Cells
 		{
 			foreach (Row row in InnerList)
 			{
-				for (int i = 0; i < row.method_0(); i++)
+				for (int i = 0; i < row.GetCellCount(); i++)
 				{
 					Cell cellByIndex = row.GetCellByIndex(i);
 					if (cellByIndex.method_45())
@@ -1205,7 +1205,7 @@ namespace Aspose.Cells
 							int targetRow = j + destinationRow;
 							Row row = GetRow(targetRow, false, true);
 							row.DeZcfebE7(rowByIndex);
-							for (int k = 0; k < rowByIndex.method_0(); k++)
+							for (int k = 0; k < rowByIndex.GetCellCount(); k++)
 							{
 								Cell cellByIndex = rowByIndex.GetCellByIndex(k);
 								Cell cell = row.A9AL3P4xs(cellByIndex.Column, false, true);
@@ -1235,7 +1235,7 @@ namespace Aspose.Cells
 						int targetRow2 = j + destinationRow;
 						Row row2 = GetRow(targetRow2, false, true);
 						row2.DeZcfebE7(rowByIndex3);
-						for (int k = 0; k < rowByIndex3.method_0(); k++)
+						for (int k = 0; k < rowByIndex3.GetCellCount(); k++)
 						{
 							Cell cellByIndex2 = rowByIndex3.GetCellByIndex(k);
 							Cell cell2 = row2.A9AL3P4xs(cellByIndex2.Column, false, true);
@@ -1269,7 +1269,7 @@ namespace Aspose.Cells
 				for (int i = 0; i < Count; i++)
 				{
 					row = GetRowByIndex(i);
-					for (int j = 0; j < row.method_0(); j++)
+					for (int j = 0; j < row.GetCellCount(); j++)
 					{
 						Cell cell = (Cell)row.OMrgASfB2()[j];
 						if (cell.Column >= destinationColumn)
@@ -1300,7 +1300,7 @@ namespace Aspose.Cells
 								Cell cell3 = GetCell(row.ujShAeSoZ, destinationColumn + j, false, false, true);
 								// Style indexes are shared only within one workbook; across
 								// workbooks the full Style object is copied.
-								if (this.cells.method_19() == source.cells.method_19())
+								if (this.cells.GetWorksheets() == source.cells.GetWorksheets())
 								{
 									cell3.method_37(row.method_10());
 								}
@@ -1313,7 +1313,7 @@ namespace Aspose.Cells
 					}
 					else
 					{
-						for (int j = 0; j < row.method_0(); j++)
+						for (int j = 0; j < row.GetCellCount(); j++)
 						{
 							Cell cell4 = (Cell)row.OMrgASfB2()[j];
 							if (cell4.Column >= sourceColumn)
@@ -1345,7 +1345,7 @@ namespace Aspose.Cells
 			for (int i = 0; i < Count; i++)
 			{
 				Row rowByIndex = GetRowByIndex(i);
-				for (int j = 0; j < rowByIndex.method_0(); j++)
+				for (int j = 0; j < rowByIndex.GetCellCount(); j++)
 				{
 					Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 					if (cellByIndex.IsFormula)
@@ -1365,10 +1365,10 @@ namespace Aspose.Cells
 			for (int i = 0; i < Count; i++)
 			{
 				Row rowByIndex2 = GetRowByIndex(i);
-				for (int j = 0; j < rowByIndex2.method_0(); j++)
+				for (int j = 0; j < rowByIndex2.GetCellCount(); j++)
 				{
 					Cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
-					cellByIndex2.ShiftColumns(column, count, cells.method_3(), true);
+					cellByIndex2.ShiftColumns(column, count, cells.GetWorksheet(), true);
 				}
 			}
 		}
@@ -1408,7 +1408,7 @@ namespace Aspose.Cells
 					{
 						if (row != null)
 						{
-							for (int k = 0; k < row.method_0(); k++)
+							for (int k = 0; k < row.GetCellCount(); k++)
 							{
 								Cell cellByIndex = row.GetCellByIndex(k);
 								cellByIndex.r8KrOFpty(area, count, sheet, true);
@@ -1439,7 +1439,7 @@ namespace Aspose.Cells
 							int last = -1;
 							if (row.aip(targetRow))
 							{
-								for (int k = 0; k < row.method_0(); k++)
+								for (int k = 0; k < row.GetCellCount(); k++)
 								{
 									Cell cellByIndex2 = row.GetCellByIndex(k);
 									if (cellByIndex2.Column >= area.StartColumn && cellByIndex2.Column <= area.EndColumn)
@@ -1480,7 +1480,7 @@ namespace Aspose.Cells
 									}
 								}
 								row.RemoveCells(area.StartColumn, area.EndColumn);
-								for (int k = 0; k < row.method_0(); k++)
+								for (int k = 0; k < row.GetCellCount(); k++)
 								{
 									Cell cellByIndex3 = row.GetCellByIndex(k);
 									cellByIndex3.r8KrOFpty(area, count, sheet, true);
@@ -1528,7 +1528,7 @@ namespace Aspose.Cells
 				while (index < Count)
 				{
 					Row rowByIndex = GetRowByIndex(index);
-					for (int i = 0; i < rowByIndex.method_0(); i++)
+					for (int i = 0; i < rowByIndex.GetCellCount(); i++)
 					{
 						Cell cellByIndex = rowByIndex.GetCellByIndex(i);
 						if (cellByIndex.IsArrayHeader)
@@ -1550,7 +1550,7 @@ namespace Aspose.Cells
 				while (index < Count)
 				{
 					Row rowByIndex2 = GetRowByIndex(index);
-					for (int i = 0; i < rowByIndex2.method_0(); i++)
+					for (int i = 0; i < rowByIndex2.GetCellCount(); i++)
 					{
 						Cell cellByIndex2 = rowByIndex2.GetCellByIndex(i);
 						cellByIndex2.i8WM6N85F(area, count, sheet, true);
@@ -1577,7 +1577,7 @@ namespace Aspose.Cells
 			for (int i = 0; i < Count; i++)
 			{
 				Row rowByIndex = GetRowByIndex(i);
-				for (int j = 0; j < rowByIndex.method_0(); j++)
+				for (int j = 0; j < rowByIndex.GetCellCount(); j++)
 				{
 					Cell cellByIndex = rowByIndex.GetCellByIndex(j);
 					if (cellByIndex.method_20() == CellKinds.CellErrorCode.Value4)
@@ -1656,10 +1656,10 @@ namespace Aspose.Cells
 					Row rowByIndex2 = GetRowByIndex(i);
 					int first = -1;
 					int last = -1;
-					for (int j = 0; j < rowByIndex2.method_0(); j++)
+					for (int j = 0; j < rowByIndex2.GetCellCount(); j++)
 					{
 						Cell cellByIndex2 = rowByIndex2.GetCellByIndex(j);
-						if (cellByIndex2.ais(cellArea, shift, cells.method_3(), true))
+						if (cellByIndex2.ais(cellArea, shift, cells.GetWorksheet(), true))
 						{
 							if (first == -1)
 							{
@@ -1734,12 +1734,12 @@ namespace Aspose.Cells
 					int first = -1;
 					int last = -1;
 					int result = 0;
-					for (int j = 0; j < rowByIndex6.method_0(); j++)
+					for (int j = 0; j < rowByIndex6.GetCellCount(); j++)
 					{
 						Cell cellByIndex5 = rowByIndex6.GetCellByIndex(j);
 						// Returns 1 for a cell that moves into the target row and 2 for a cell
 						// that is only dropped; in both cases the source cell is removed below.
-						result = cellByIndex5.y60TykDLH(cellArea, shift, cells.method_3(), true);
+						result = cellByIndex5.y60TykDLH(cellArea, shift, cells.GetWorksheet(), true);
 						if (result == 1)
 						{
 							if (first == -1)
@@ -1831,12 +1831,12 @@ namespace Aspose.Cells
 		{
 			if (Resources2.FeatureFlags.iew(976))
 			{
-				WorksheetCollection worksheetCollection = cells.method_19();
+				WorksheetCollection worksheetCollection = cells.GetWorksheets();
 				Cell cell = null;
 				for (int i = 0; i < Count; i++)
 				{
 					Row rowByIndex = GetRowByIndex(i);
-					for (int j = 0; j < rowByIndex.method_0(); j++)
+					for (int j = 0; j < rowByIndex.GetCellCount(); j++)
 					{
 						cell = rowByIndex.GetCellByIndex(j);
 						if (cell.IsFormula)
@@ -1876,7 +1876,7 @@ namespace Aspose.Cells
 													cell = row.GetCellOrNull(n);
 													if (cell != null && cell.IsFormula)
 													{
-														formula = cell.method_41();
+														formula = cell.GetFormulaData();
 														if (worksheetCollection.JGt2d1F45().HasFormulaFlag(1, formula))
 														{
 															int referencedColumn;
@@ -1898,7 +1898,7 @@ namespace Aspose.Cells
 							}
 							else
 							{
-								byte[] cellFormulaBytes = cell.method_41();
+								byte[] cellFormulaBytes = cell.GetFormulaData();
 								if (FormulaReferenceShifting.FormulaEvaluator.mH9cG23hk(cellFormulaBytes, -1, -1, worksheetCollection))
 								{
 									cell.PutValue(cell.Value);
@@ -1941,7 +1941,7 @@ namespace Aspose.Cells
 						foundRowInLimit = true;
 					}
 					hasCellInLimit = false;
-					for (int j = row.method_0() - 1; j >= 0; j--)
+					for (int j = row.GetCellCount() - 1; j >= 0; j--)
 					{
 						cell = row.GetCellByIndex(j);
 						if (cell.Column <= 255)
@@ -1949,23 +1949,23 @@ namespace Aspose.Cells
 							hasCellInLimit = true;
 							// Cells are sorted by column, so all cells after the last one within
 							// limits are removed together.
-							if (j != row.method_0() - 1)
+							if (j != row.GetCellCount() - 1)
 							{
-								removedCells += row.method_0() - j - 1;
-								row.lnCZsL8bo(j + 1, row.method_0() - j - 1);
+								removedCells += row.GetCellCount() - j - 1;
+								row.lnCZsL8bo(j + 1, row.GetCellCount() - j - 1);
 							}
 							break;
 						}
 					}
 					if (!hasCellInLimit)
 					{
-						removedCells += row.method_0();
+						removedCells += row.GetCellCount();
 						row.pgyvkqntG();
 					}
 				}
 				else
 				{
-					removedCells += row.method_0();
+					removedCells += row.GetCellCount();
 					row.pgyvkqntG();
 				}
 			}

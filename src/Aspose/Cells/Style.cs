@@ -61,7 +61,7 @@ namespace Aspose.Cells
 
 		internal WorksheetCollection method_5() => worksheets;
 
-		private Workbook GetWorkbook() => worksheets == null ? null : worksheets.Psq059UOA();
+		private Workbook GetWorkbook() => worksheets == null ? null : worksheets.GetWorkbook();
 
 		#region Number format
 
@@ -567,7 +567,7 @@ namespace Aspose.Cells
 			{
 				if (worksheets == null || parentIndex <= 0 || parentIndex == 4095)
 					return null;
-				CellStyles.StyleCollection styles = worksheets.method_58();
+				CellStyles.StyleCollection styles = worksheets.GetStyles();
 				return parentIndex < styles.Count ? styles[parentIndex] : null;
 			}
 		}
@@ -576,8 +576,6 @@ namespace Aspose.Cells
 		/// True for a cell format, false for the format of a named style.
 		/// </summary>
 		internal bool method_10() => isCellFormat;
-
-		internal void method_11(bool value) => isCellFormat = value;
 
 		internal bool IsCellStyle() => isCellFormat;
 
@@ -843,7 +841,7 @@ namespace Aspose.Cells
 			int fontIndex = BitConverter.ToUInt16(data, 0);
 			if (worksheets != null)
 			{
-				foreach (Font item in worksheets.method_52())
+				foreach (Font item in worksheets.GetFonts())
 				{
 					if (item.method_21() == fontIndex)
 					{

@@ -479,12 +479,12 @@ namespace Aspose.Cells
 
         public void ChangePalette(System.Drawing.Color color, int index)
         {
-            this.worksheets.method_24().Add(color, index);
+            this.worksheets.GetPalette().Add(color, index);
         }
 
         public bool IsColorInPalette(System.Drawing.Color color)
         {
-            return this.worksheets.method_24().ContainsColor(color);
+            return this.worksheets.GetPalette().ContainsColor(color);
         }
 
         // ----- saving -----
@@ -834,7 +834,7 @@ namespace Aspose.Cells
                 for (int r = 0; r < rows.Count; r++)
                 {
                     Row row = rows.GetRowByIndex(r);
-                    for (int c = 0; c < row.method_0(); c++)
+                    for (int c = 0; c < row.GetCellCount(); c++)
                     {
                         Cell cell = row.GetCellByIndex(c);
                         if (cell.IsFormula)

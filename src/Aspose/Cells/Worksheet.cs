@@ -205,15 +205,10 @@ namespace Aspose.Cells
 
 		public Workbook Workbook
 		{
-			get { return this.worksheets.Psq059UOA(); }
+			get { return this.worksheets.GetWorkbook(); }
 		}
 
 		internal WorksheetCollection GetWorksheets()
-		{
-			return this.worksheets;
-		}
-
-		internal WorksheetCollection method_2()
 		{
 			return this.worksheets;
 		}

@@ -121,11 +121,6 @@ namespace Aspose.Cells
 			this.fonts = new ArrayList();
 		}
 
-		internal Workbook Psq059UOA()
-		{
-			return this.workbook;
-		}
-
 		internal Workbook GetWorkbook()
 		{
 			return this.workbook;
@@ -243,11 +238,6 @@ namespace Aspose.Cells
 			return this.styles;
 		}
 
-		internal CellStyles.StyleCollection method_58()
-		{
-			return this.styles;
-		}
-
 		/// <summary>
 		/// The index of a cell style equal to style in the list; a copy is added when none is.
 		/// </summary>
@@ -262,11 +252,6 @@ namespace Aspose.Cells
 		}
 
 		internal ArrayList GetFonts()
-		{
-			return this.fonts;
-		}
-
-		internal ArrayList method_52()
 		{
 			return this.fonts;
 		}
@@ -323,11 +308,6 @@ namespace Aspose.Cells
 		}
 
 		internal Palette.ColorPalette GetPalette()
-		{
-			return method_24();
-		}
-
-		internal Palette.ColorPalette method_24()
 		{
 			if (this.palette == null)
 			{
@@ -845,7 +825,7 @@ namespace Aspose.Cells
 		/// The workbooks that formulas refer to (SUPBOOK entries), this workbook's own entry
 		/// included; empty while none was read or made.
 		/// </summary>
-		internal rlrns8fltodstKveeX0.CellCollection method_39()
+		internal rlrns8fltodstKveeX0.CellCollection GetExternalLinks()
 		{
 			return this.links;
 		}
@@ -853,11 +833,6 @@ namespace Aspose.Cells
 		internal void method_40(rlrns8fltodstKveeX0.CellCollection links)
 		{
 			this.links = links;
-		}
-
-		internal rlrns8fltodstKveeX0.CellCollection GetExternalLinks()
-		{
-			return this.links;
 		}
 
 		internal void SetExternalLinks(rlrns8fltodstKveeX0.CellCollection links)
@@ -883,7 +858,7 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The index of this workbook's own entry in the links (-1 while there is none).
 		/// </summary>
-		internal int method_36()
+		internal int GetSelfLinkIndex()
 		{
 			return this.selfLinkIndex;
 		}
@@ -903,11 +878,6 @@ namespace Aspose.Cells
 			return this.selfLinkIndex;
 		}
 
-		internal int GetSelfLinkIndex()
-		{
-			return this.selfLinkIndex;
-		}
-
 		internal void SetSelfLinkIndex(int index)
 		{
 			this.selfLinkIndex = index;
@@ -916,11 +886,6 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The extern sheet table: each entry names a link and a first and last sheet of it.
 		/// </summary>
-		internal ExternReferences.ExternReferenceList method_32()
-		{
-			return this.externSheets;
-		}
-
 		internal ExternReferences.ExternReferenceList GetExternSheets()
 		{
 			return this.externSheets;

@@ -635,7 +635,7 @@ namespace Charting.Formatting
                             // Region 0 uses a lookup by label and tooltip instead of by region.
                             if (run.fvd.GetFontName() == null && textBody.GetBodyFont().method_0() != null)
                             {
-                                Workbook workbook = worksheets.Psq059UOA();
+                                Workbook workbook = worksheets.GetWorkbook();
                                 if (workbook.Settings.Region != 0)
                                 {
                                     bool useDefault = true;

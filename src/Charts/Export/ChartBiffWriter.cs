@@ -34,7 +34,7 @@ namespace Charts.Export
 			{
 				return;
 			}
-			App.Charts.Formatting.PatternFillFormatter formatter = new App.Charts.Formatting.PatternFillFormatter(this.fileFormat, this.worksheets.method_24());
+			App.Charts.Formatting.PatternFillFormatter formatter = new App.Charts.Formatting.PatternFillFormatter(this.fileFormat, this.worksheets.GetPalette());
 			formatter.SetTargetArea(area);
 			formatter.Write(this.writer);
 			this.WriteFill(formatter);
@@ -177,15 +177,15 @@ namespace Charts.Export
 					if (errorBar.DisplayType == ErrorBarDisplayType.Both)
 					{
 						errorBar.SetDisplayType(ErrorBarDisplayType.Plus);
-						this.WriteErrorBarRecord(errorBar, this.worksheets.method_24(), seriesIndex, null, arrayList.Count);
+						this.WriteErrorBarRecord(errorBar, this.worksheets.GetPalette(), seriesIndex, null, arrayList.Count);
 						this.AddEntry(errorBar, 2, true, arrayList);
 						errorBar.SetDisplayType(ErrorBarDisplayType.Minus);
-						this.WriteErrorBarRecord(errorBar, this.worksheets.method_24(), seriesIndex, null, arrayList.Count);
+						this.WriteErrorBarRecord(errorBar, this.worksheets.GetPalette(), seriesIndex, null, arrayList.Count);
 						this.AddEntry(errorBar, 2, false, arrayList);
 						errorBar.SetDisplayType(ErrorBarDisplayType.Both);
 						return;
 					}
-					this.WriteErrorBarRecord(errorBar, this.worksheets.method_24(), seriesIndex, null, arrayList.Count);
+					this.WriteErrorBarRecord(errorBar, this.worksheets.GetPalette(), seriesIndex, null, arrayList.Count);
 					this.AddEntry(errorBar, 2, errorBar.DisplayType == ErrorBarDisplayType.Plus, arrayList);
 					return;
 				}
@@ -198,13 +198,13 @@ namespace Charts.Export
 					if (errorBar.GetPlusSource() != null)
 					{
 						errorBar.SetDisplayType(ErrorBarDisplayType.Plus);
-						this.WriteErrorBarRecord(errorBar, this.worksheets.method_24(), seriesIndex, errorBar.GetPlusSource(), arrayList.Count);
+						this.WriteErrorBarRecord(errorBar, this.worksheets.GetPalette(), seriesIndex, errorBar.GetPlusSource(), arrayList.Count);
 						this.AddEntry(errorBar, 2, true, arrayList);
 					}
 					if (errorBar.GetMinusSource() != null)
 					{
 						errorBar.SetDisplayType(ErrorBarDisplayType.Minus);
-						this.WriteErrorBarRecord(errorBar, this.worksheets.method_24(), seriesIndex, errorBar.GetMinusSource(), arrayList.Count);
+						this.WriteErrorBarRecord(errorBar, this.worksheets.GetPalette(), seriesIndex, errorBar.GetMinusSource(), arrayList.Count);
 						this.AddEntry(errorBar, 2, false, arrayList);
 					}
 					errorBar.SetDisplayType(displayType);
@@ -377,7 +377,7 @@ namespace Charts.Export
 			LineRecord lineRecord = null;
 			if ((line != null) || flag2)
 			{
-				lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
+				lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.GetPalette());
 				if (line != null)
 				{
 					lineRecord.SetLine(line, seriesIndex);
@@ -395,7 +395,7 @@ namespace Charts.Export
 			App.Charts.Formatting.PatternFillFormatter formatter = null;
 			if ((area != null) || flag2)
 			{
-				formatter = new App.Charts.Formatting.PatternFillFormatter(this.worksheets.method_23(), this.worksheets.method_24());
+				formatter = new App.Charts.Formatting.PatternFillFormatter(this.worksheets.method_23(), this.worksheets.GetPalette());
 				if (area != null)
 				{
 					formatter.SetTargetArea(area);
@@ -428,7 +428,7 @@ namespace Charts.Export
 			}
 			if ((marker != null) || flag2)
 			{
-				MarkerRecords.MarkerFormatRecord markerFormatRecord = new MarkerRecords.MarkerFormatRecord(this.worksheets.method_23(), this.worksheets.method_24());
+				MarkerRecords.MarkerFormatRecord markerFormatRecord = new MarkerRecords.MarkerFormatRecord(this.worksheets.method_23(), this.worksheets.GetPalette());
 				if (marker != null)
 				{
 					markerFormatRecord.WriteMarker(marker, seriesIndex);
@@ -540,7 +540,7 @@ namespace Charts.Export
 					App.Charts.Bar3DShapes.Bar3DShapeRecord bar3DShapeRecord = new App.Charts.Bar3DShapes.Bar3DShapeRecord();
 					bar3DShapeRecord.SetShapeForType(series.aR4Cf6hUn());
 					bar3DShapeRecord.Write(this.writer);
-					LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
+					LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.GetPalette());
 					lineRecord.SetAxisLine(chartPoint.Border, false);
 					lineRecord.Write(this.writer);
 					this.WriteArea(chartPoint.Area);
@@ -550,7 +550,7 @@ namespace Charts.Export
 						pointIndexRecord.WriteIndex(chartPoint.aUx2ePxH8());
 					}
 					pointIndexRecord.Write(this.writer);
-					MarkerRecords.MarkerFormatRecord markerFormatRecord = new MarkerRecords.MarkerFormatRecord(this.worksheets.method_23(), this.worksheets.method_24());
+					MarkerRecords.MarkerFormatRecord markerFormatRecord = new MarkerRecords.MarkerFormatRecord(this.worksheets.method_23(), this.worksheets.GetPalette());
 					markerFormatRecord.WriteMarker(chartPoint.Marker, seriesIndex);
 					markerFormatRecord.Write(this.writer);
 					if (chartPoint.ITr9XCOyT() != null && chartPoint.ITr9XCOyT().method_64())
@@ -625,15 +625,15 @@ namespace Charts.Export
 				chartTypeRecord.Write(this.writer);
 				this.writer.WriteInt32(4147);
 				new App.Charts.Bar3DShapes.Bar3DShapeRecord().Write(this.writer);
-				LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
+				LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.GetPalette());
 				if (!trendline.IsAuto)
 				{
 					lineRecord.SetAxisLine(trendline, false);
 				}
 				lineRecord.Write(this.writer);
-				new App.Charts.Formatting.PatternFillFormatter(this.worksheets.method_23(), this.worksheets.method_24()).Write(this.writer);
+				new App.Charts.Formatting.PatternFillFormatter(this.worksheets.method_23(), this.worksheets.GetPalette()).Write(this.writer);
 				new ChartPointRecords.PointIndexRecord().Write(this.writer);
-				new MarkerRecords.MarkerFormatRecord(this.worksheets.method_23(), this.worksheets.method_24()).Write(this.writer);
+				new MarkerRecords.MarkerFormatRecord(this.worksheets.method_23(), this.worksheets.GetPalette()).Write(this.writer);
 				this.writer.WriteInt32(4148);
 				ChartIndexRecords.ChartIndexRecord chartIndexRecord = new ChartIndexRecords.ChartIndexRecord();
 				chartIndexRecord.SetIndex((ushort)(entry.Index + 1));
@@ -769,7 +769,7 @@ namespace Charts.Export
 			frameShadowRecord.WriteShadow(chartFrame);
 			frameShadowRecord.Write(this.writer);
 			this.writer.WriteInt32(4147);
-			LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.method_24());
+			LineRecord lineRecord = new LineRecord(this.worksheets.method_23(), this.worksheets.GetPalette());
 			lineRecord.SetAxisLine(chartFrame.Border, false);
 			lineRecord.Write(this.writer);
 			this.WriteArea(chartFrame.Area);

@@ -183,7 +183,7 @@ namespace Excel.ShapeRecords
 				}
 				// Any shape with extra blocks is written through WriteShapeWithExtras before the
 				// type-specific writers below run.
-				if (shape.method_28().R7EKYcb4F != null && shape.method_28().R7EKYcb4F.Count != 0)
+				if (shape.GetObjectRecord().R7EKYcb4F != null && shape.GetObjectRecord().R7EKYcb4F.Count != 0)
 				{
 					this.WriteShapeWithExtras(shape);
 					return;
@@ -214,7 +214,7 @@ namespace Excel.ShapeRecords
 						}
 						break;
 				}
-				byte[] rawData = shape.method_28().cjdH5Lj7b;
+				byte[] rawData = shape.GetObjectRecord().cjdH5Lj7b;
 				if (rawData != null)
 				{
 					// Every size must be added before the buffer is allocated, because the buffer
@@ -234,9 +234,9 @@ namespace Excel.ShapeRecords
 		internal int GetExtraDataLength(Shape shape)
 		{
 			int length = 0;
-			if (shape.method_28().R7EKYcb4F != null && shape.method_28().R7EKYcb4F.Count != 0)
+			if (shape.GetObjectRecord().R7EKYcb4F != null && shape.GetObjectRecord().R7EKYcb4F.Count != 0)
 			{
-				foreach (byte[] extra in shape.method_28().R7EKYcb4F)
+				foreach (byte[] extra in shape.GetObjectRecord().R7EKYcb4F)
 				{
 					// Each length goes through short, which matches how the writers grow the
 					// record size.
@@ -255,18 +255,18 @@ namespace Excel.ShapeRecords
 			// 22 bytes is the header alone. Every extra block is added on top, and the blocks are
 			// copied in list order.
 			base.SetRecordLength(22);
-			if (shape.method_28().R7EKYcb4F != null && shape.method_28().R7EKYcb4F.Count != 0)
+			if (shape.GetObjectRecord().R7EKYcb4F != null && shape.GetObjectRecord().R7EKYcb4F.Count != 0)
 			{
-				foreach (byte[] extra in shape.method_28().R7EKYcb4F)
+				foreach (byte[] extra in shape.GetObjectRecord().R7EKYcb4F)
 				{
 					base.SetRecordLength((short)(base.GetRecordLength() + (short)extra.Length));
 				}
 			}
 			this.bzz = new byte[(int)base.GetRecordLength()];
 			int offset = this.WriteObjectHeader(shape);
-			if (shape.method_28().R7EKYcb4F != null && shape.method_28().R7EKYcb4F.Count != 0)
+			if (shape.GetObjectRecord().R7EKYcb4F != null && shape.GetObjectRecord().R7EKYcb4F.Count != 0)
 			{
-				foreach (byte[] extra in shape.method_28().R7EKYcb4F)
+				foreach (byte[] extra in shape.GetObjectRecord().R7EKYcb4F)
 				{
 					Array.Copy(extra, 0, this.bzz, offset, extra.Length);
 					offset += (int)((short)extra.Length);
@@ -314,9 +314,9 @@ namespace Excel.ShapeRecords
 					// what WriteCheckLinkFormula returns.
 					base.SetRecordLength((short)(base.GetRecordLength() + (short)(11 + linkedCell.Length)));
 				}
-				if (radioButton.method_28().R7EKYcb4F != null && radioButton.method_28().R7EKYcb4F.Count > 0)
+				if (radioButton.GetObjectRecord().R7EKYcb4F != null && radioButton.GetObjectRecord().R7EKYcb4F.Count > 0)
 				{
-					foreach (byte[] extra in radioButton.method_28().R7EKYcb4F)
+					foreach (byte[] extra in radioButton.GetObjectRecord().R7EKYcb4F)
 					{
 						base.SetRecordLength((short)(base.GetRecordLength() + (short)extra.Length));
 					}
@@ -384,9 +384,9 @@ namespace Excel.ShapeRecords
 				offset += 4;
 				this.bzz[offset + 2] = 1;
 				offset += 4;
-				if (radioButton.method_28().R7EKYcb4F != null && radioButton.method_28().R7EKYcb4F.Count > 0)
+				if (radioButton.GetObjectRecord().R7EKYcb4F != null && radioButton.GetObjectRecord().R7EKYcb4F.Count > 0)
 				{
-					foreach (byte[] extra in radioButton.method_28().R7EKYcb4F)
+					foreach (byte[] extra in radioButton.GetObjectRecord().R7EKYcb4F)
 					{
 						Array.Copy(extra, 0, this.bzz, offset, extra.Length);
 						offset += (int)((short)extra.Length);
@@ -409,9 +409,9 @@ namespace Excel.ShapeRecords
 			{
 				base.SetRecordLength((short)(base.GetRecordLength() + (short)(11 + linkedCell.Length)));
 			}
-			if (checkBox.method_28().R7EKYcb4F != null && checkBox.method_28().R7EKYcb4F.Count > 0)
+			if (checkBox.GetObjectRecord().R7EKYcb4F != null && checkBox.GetObjectRecord().R7EKYcb4F.Count > 0)
 			{
-				foreach (byte[] extra in checkBox.method_28().R7EKYcb4F)
+				foreach (byte[] extra in checkBox.GetObjectRecord().R7EKYcb4F)
 				{
 					base.SetRecordLength((short)(base.GetRecordLength() + (short)extra.Length));
 				}
@@ -435,9 +435,9 @@ namespace Excel.ShapeRecords
 			{
 				offset += this.WriteCheckLinkFormula(offset, linkedCell);
 			}
-			if (checkBox.method_28().R7EKYcb4F != null && checkBox.method_28().R7EKYcb4F.Count > 0)
+			if (checkBox.GetObjectRecord().R7EKYcb4F != null && checkBox.GetObjectRecord().R7EKYcb4F.Count > 0)
 			{
-				foreach (byte[] extra in checkBox.method_28().R7EKYcb4F)
+				foreach (byte[] extra in checkBox.GetObjectRecord().R7EKYcb4F)
 				{
 					// Extra blocks whose first two bytes are 4, 0 go before the 18-type subrecord.
 					// The first other block goes after it. Only one block of each kind is copied.
@@ -462,9 +462,9 @@ namespace Excel.ShapeRecords
 				this.bzz[offset + 6] = 3;
 			}
 			offset += 8;
-			if (checkBox.method_28().R7EKYcb4F != null && checkBox.method_28().R7EKYcb4F.Count > 0)
+			if (checkBox.GetObjectRecord().R7EKYcb4F != null && checkBox.GetObjectRecord().R7EKYcb4F.Count > 0)
 			{
-				foreach (byte[] extra in checkBox.method_28().R7EKYcb4F)
+				foreach (byte[] extra in checkBox.GetObjectRecord().R7EKYcb4F)
 				{
 					if (extra[0] != 4 || extra[1] != 0)
 					{
@@ -481,9 +481,9 @@ namespace Excel.ShapeRecords
 			if (FeatureFlags.iew(25824))
 			{
 				base.SetRecordLength(70);
-				if (comboBox.method_28().R7EKYcb4F != null && comboBox.method_28().R7EKYcb4F.Count > 0)
+				if (comboBox.GetObjectRecord().R7EKYcb4F != null && comboBox.GetObjectRecord().R7EKYcb4F.Count > 0)
 				{
-					foreach (byte[] extra in comboBox.method_28().R7EKYcb4F)
+					foreach (byte[] extra in comboBox.GetObjectRecord().R7EKYcb4F)
 					{
 						base.SetRecordLength((short)(base.GetRecordLength() + (short)extra.Length));
 					}
@@ -523,9 +523,9 @@ namespace Excel.ShapeRecords
 				this.bzz = new byte[(int)base.GetRecordLength()];
 				int offset = this.WriteObjectHeader(comboBox);
 				offset += this.WriteDropDownScrollData(offset, 0, 8);
-				if (comboBox.method_28().R7EKYcb4F != null && comboBox.method_28().R7EKYcb4F.Count > 0)
+				if (comboBox.GetObjectRecord().R7EKYcb4F != null && comboBox.GetObjectRecord().R7EKYcb4F.Count > 0)
 				{
-					foreach (byte[] extra in comboBox.method_28().R7EKYcb4F)
+					foreach (byte[] extra in comboBox.GetObjectRecord().R7EKYcb4F)
 					{
 						// The first extra block that starts with 4 goes before the link formula.
 						// The first block that does not start with 4 goes after it.
@@ -541,9 +541,9 @@ namespace Excel.ShapeRecords
 				{
 					offset += this.WriteLinkedCellFormula(offset, linkedCell);
 				}
-				if (comboBox.method_28().R7EKYcb4F != null && comboBox.method_28().R7EKYcb4F.Count > 0)
+				if (comboBox.GetObjectRecord().R7EKYcb4F != null && comboBox.GetObjectRecord().R7EKYcb4F.Count > 0)
 				{
-					foreach (byte[] extra in comboBox.method_28().R7EKYcb4F)
+					foreach (byte[] extra in comboBox.GetObjectRecord().R7EKYcb4F)
 					{
 						if (extra[0] != 4)
 						{
@@ -566,9 +566,9 @@ namespace Excel.ShapeRecords
 				return;
 			}
 			base.SetRecordLength(60);
-			if (listBox.method_28().R7EKYcb4F != null && listBox.method_28().R7EKYcb4F.Count > 0)
+			if (listBox.GetObjectRecord().R7EKYcb4F != null && listBox.GetObjectRecord().R7EKYcb4F.Count > 0)
 			{
-				foreach (byte[] extra in listBox.method_28().R7EKYcb4F)
+				foreach (byte[] extra in listBox.GetObjectRecord().R7EKYcb4F)
 				{
 					base.SetRecordLength((short)(base.GetRecordLength() + (short)extra.Length));
 				}
@@ -950,7 +950,7 @@ namespace Excel.ShapeRecords
 				int linkIndex = oleObject.method_89();
 				if (linkIndex != -1)
 				{
-					LinkTarget linkTarget = oleObject.GetParentSheet().method_39().Gi0KQbSth(linkIndex);
+					LinkTarget linkTarget = oleObject.GetParentSheet().GetExternalLinks().Gi0KQbSth(linkIndex);
 					int nameIndex = -1;
 					// The name index is 1-based. If the link index is -1 or no name matches, the
 					// object falls back to the embedded ProgID form.
@@ -1053,7 +1053,7 @@ namespace Excel.ShapeRecords
 			if (extraLength != 0)
 			{
 				// This copies every extra block in list order, matching extraLength.
-				foreach (byte[] extra in oleObject.method_28().R7EKYcb4F)
+				foreach (byte[] extra in oleObject.GetObjectRecord().R7EKYcb4F)
 				{
 					Array.Copy(extra, 0, this.bzz, offset, extra.Length);
 					offset += extra.Length;
@@ -1089,15 +1089,15 @@ namespace Excel.ShapeRecords
 			{
 				this.bzz[offset + 4] |= 16;
 			}
-			if (shape.method_28().method_6())
+			if (shape.GetObjectRecord().method_6())
 			{
 				this.bzz[offset + 5] |= 1;
 			}
-			if (shape.method_28().method_2())
+			if (shape.GetObjectRecord().method_2())
 			{
 				this.bzz[offset + 5] |= 32;
 			}
-			if (shape.method_28().method_4())
+			if (shape.GetObjectRecord().method_4())
 			{
 				this.bzz[offset + 5] |= 64;
 			}

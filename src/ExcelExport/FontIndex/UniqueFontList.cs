@@ -27,7 +27,7 @@ namespace ExcelExport.FontIndex
         internal static UniqueFontList FromWorkbook(Workbook workbook)
         {
             UniqueFontList list = new UniqueFontList();
-            ArrayList fonts = workbook.Worksheets.method_52();
+            ArrayList fonts = workbook.Worksheets.GetFonts();
             foreach(Font font in fonts)
             {
                 bool found = false;

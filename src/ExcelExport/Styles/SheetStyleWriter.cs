@@ -99,7 +99,7 @@ namespace ExcelExport.Styles
 
         private void WriteCellStyles(HtmlWriter writer)
         {
-            StyleCollection styles = this.exporter.Workbook.Worksheets.method_58();
+            StyleCollection styles = this.exporter.Workbook.Worksheets.GetStyles();
             for (int index = 0; index < styles.Count; index++)
             {
                 Style style = styles.StyleAt(index);
@@ -160,7 +160,7 @@ namespace ExcelExport.Styles
             string format = style.Custom;
             if (format == null || format.Length == 0)
             {
-                if (style.Number > 0) format = style.method_5().Psq059UOA().Settings.method_3().T6luatGVD(style.Number);
+                if (style.Number > 0) format = style.method_5().GetWorkbook().Settings.method_3().T6luatGVD(style.Number);
             }
             if (format != null && format.Length > 0)
             {

@@ -287,14 +287,14 @@ namespace Pivot.Cache
 			// and returns without rebuilding fields.
 			if (source.IsSharedCache)
 			{
-                if (Workbook.TCkpZArQK.Psq059UOA().ati == null)
+                if (Workbook.TCkpZArQK.GetWorkbook().ati == null)
 				{
-                    Workbook.TCkpZArQK.Psq059UOA().ati = new LinkCleaner(Workbook.TCkpZArQK.Psq059UOA());
-                    Workbook.TCkpZArQK.Psq059UOA().ati.Package = new WorkbookPackage();
+                    Workbook.TCkpZArQK.GetWorkbook().ati = new LinkCleaner(Workbook.TCkpZArQK.GetWorkbook());
+                    Workbook.TCkpZArQK.GetWorkbook().ati.Package = new WorkbookPackage();
 				}
-				Workbook.TCkpZArQK.Psq059UOA().ati.Package.eep = source.Workbook.TCkpZArQK.Psq059UOA().ati.Package.eep;
-				Workbook.TCkpZArQK.Psq059UOA().ati.Package.Obo86LMKT = source.Workbook.TCkpZArQK.Psq059UOA().ati.Package.Obo86LMKT;
-                Workbook.TCkpZArQK.Psq059UOA().ati.Scanner.m3WWAx0NW = source.Workbook.TCkpZArQK.Psq059UOA().ati.Scanner.m3WWAx0NW;
+				Workbook.TCkpZArQK.GetWorkbook().ati.Package.eep = source.Workbook.TCkpZArQK.GetWorkbook().ati.Package.eep;
+				Workbook.TCkpZArQK.GetWorkbook().ati.Package.Obo86LMKT = source.Workbook.TCkpZArQK.GetWorkbook().ati.Package.Obo86LMKT;
+                Workbook.TCkpZArQK.GetWorkbook().ati.Scanner.m3WWAx0NW = source.Workbook.TCkpZArQK.GetWorkbook().ati.Scanner.m3WWAx0NW;
 				SourceIndex = source.SourceIndex;
 				IsSharedCache = true;
 				return;
@@ -518,9 +518,9 @@ namespace Pivot.Cache
                     CellArea area = r.CTA6OEGO5();
 					// If the area is named after a defined name, the area is re-read from that
 					// name and the method returns without adjusting any later source areas.
-					for (int ii = 0; ii < owner.method_2().Names.Count; ii++)
+					for (int ii = 0; ii < owner.GetWorksheets().Names.Count; ii++)
 					{
-						Name name = owner.method_2().Names[ii];
+						Name name = owner.GetWorksheets().Names[ii];
                         if (r.Name == name.Text)
 						{
                             range.Area = name.Sk0CBA9Q3();
@@ -555,9 +555,9 @@ namespace Pivot.Cache
 					{
 						break;
 					}
-					for (int ii = 0; ii < owner.method_2().Names.Count; ii++)
+					for (int ii = 0; ii < owner.GetWorksheets().Names.Count; ii++)
 					{
-						Name name = owner.method_2().Names[ii];
+						Name name = owner.GetWorksheets().Names[ii];
                         if (r.Name == name.Text)
 						{
                             range.Area = name.Sk0CBA9Q3();

@@ -422,7 +422,7 @@ namespace Shapes.Properties
 				break;
 			case 1:
 			case 8:
-				result = GetWorksheets().method_24().GetColorByCode(value & 0xFFFFFF);
+				result = GetWorksheets().GetPalette().GetColorByCode(value & 0xFFFFFF);
 				// A palette miss falls back to the default and leaves the entry unchanged.
 				if (result.IsEmpty)
 				{

@@ -12,7 +12,7 @@ namespace Spreadsheet.Formulas {
             int end = 0;
             int arrayOffset = 0;
             if(data == null) {
-                data = cell.method_41();
+                data = cell.GetFormulaData();
                 ushort length = System.BitConverter.ToUInt16(data, 0);
                 offset = 2;
 
@@ -737,7 +737,7 @@ namespace Spreadsheet.Formulas {
                         if(cell.Row == row && cell.Column == col)
                             sourceCell = cell;
                         else
-                            sourceCell = cell.method_4().aju(row, col, false);
+                            sourceCell = cell.GetCells().aju(row, col, false);
                         if(sourceCell.method_50() != null)
                             return ParseTokens(cell, sourceCell.method_50().GetTokens(), -1);
 
@@ -1206,8 +1206,8 @@ namespace Spreadsheet.Formulas {
                     if(tokenData[0] != 0x23 && tokenData[0] != 0x43) {
                         ushort externIndex = System.BitConverter.ToUInt16(tokenData, 1);
                         int nameIndex = System.BitConverter.ToUInt16(tokenData, 3);
-                        int linkIndex = worksheets.method_32().GetEntrySheet(externIndex);
-                        rlrns8fltodstKveeX0.CellCollection links = worksheets.method_39();
+                        int linkIndex = worksheets.GetExternSheets().GetEntrySheet(externIndex);
+                        rlrns8fltodstKveeX0.CellCollection links = worksheets.GetExternalLinks();
 
                         if(links != null && links.Count > 0) {
                             LinkModel.LinkTarget link = links.Gi0KQbSth(linkIndex);

@@ -268,8 +268,8 @@ namespace Spreadsheet.Import
         private void ReadCountrySettings(MemoryReader reader)
         {
             ReadRecordData(reader);
-            worksheets.Psq059UOA().Settings.LanguageCode = ToCountryCode(BitConverter.ToUInt16(recordData, 0));
-            worksheets.Psq059UOA().Settings.Region = ToCountryCode(BitConverter.ToUInt16(recordData, 2));
+            worksheets.GetWorkbook().Settings.LanguageCode = ToCountryCode(BitConverter.ToUInt16(recordData, 0));
+            worksheets.GetWorkbook().Settings.Region = ToCountryCode(BitConverter.ToUInt16(recordData, 2));
         }
         private CountryCode ToCountryCode(int code)
         {

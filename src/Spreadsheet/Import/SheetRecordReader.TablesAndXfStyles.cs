@@ -349,7 +349,7 @@ namespace Spreadsheet.Import
             value = Convert.ToInt32(BitConverter.ToInt32(data, offset + 80));
             if (value != -1)
             {
-               style.Font.Color = worksheets.method_24().GetColorByCode(value);
+               style.Font.Color = worksheets.GetPalette().GetColorByCode(value);
             }
             offset += 118;
          }
@@ -431,13 +431,13 @@ namespace Spreadsheet.Import
             {
                style.Borders[global::Aspose.Cells.BorderType.LeftBorder].LineStyle = (CellBorderType)(lineStyles & 15);
                colorIndex = (int)(colorBits & 127u);
-               style.Borders[global::Aspose.Cells.BorderType.LeftBorder].Color = worksheets.method_24().GetColorByCode(colorIndex);
+               style.Borders[global::Aspose.Cells.BorderType.LeftBorder].Color = worksheets.GetPalette().GetColorByCode(colorIndex);
             }
             if ((flags & 2048u) == 0u)
             {
                style.Borders[global::Aspose.Cells.BorderType.RightBorder].LineStyle = (CellBorderType)((lineStyles & 240) >> 4);
                colorIndex = (int)((colorBits & 16256u) >> 7);
-               style.Borders[global::Aspose.Cells.BorderType.RightBorder].Color = worksheets.method_24().GetColorByCode(colorIndex);
+               style.Borders[global::Aspose.Cells.BorderType.RightBorder].Color = worksheets.GetPalette().GetColorByCode(colorIndex);
             }
             hasDiagonalDown = (colorBits & 16384u) != 0u;
             hasDiagonalUp = (colorBits & 32768u) != 0u;
@@ -446,13 +446,13 @@ namespace Spreadsheet.Import
             {
                style.Borders[global::Aspose.Cells.BorderType.TopBorder].LineStyle = (CellBorderType)((lineStyles & 3840) >> 8);
                colorIndex = (int)(colorBits & 127u);
-               style.Borders[global::Aspose.Cells.BorderType.TopBorder].Color = worksheets.method_24().GetColorByCode(colorIndex);
+               style.Borders[global::Aspose.Cells.BorderType.TopBorder].Color = worksheets.GetPalette().GetColorByCode(colorIndex);
             }
             if ((flags & 8192u) == 0u)
             {
                style.Borders[global::Aspose.Cells.BorderType.BottomBorder].LineStyle = (CellBorderType)((lineStyles & 61440) >> 12);
                colorIndex = (int)((colorBits & 16256u) >> 7);
-               style.Borders[global::Aspose.Cells.BorderType.BottomBorder].Color = worksheets.method_24().GetColorByCode(colorIndex);
+               style.Borders[global::Aspose.Cells.BorderType.BottomBorder].Color = worksheets.GetPalette().GetColorByCode(colorIndex);
             }
             if ((flags & 16384u) == 0u)
             {
@@ -460,7 +460,7 @@ namespace Spreadsheet.Import
                {
                   style.Borders[global::Aspose.Cells.BorderType.DiagonalDown].LineStyle = (CellBorderType)((colorBits & 31457280u) >> 21);
                   colorIndex = (int)((colorBits & 2080768u) >> 14);
-                  style.Borders[global::Aspose.Cells.BorderType.DiagonalDown].Color = worksheets.method_24().GetColorByCode(colorIndex);
+                  style.Borders[global::Aspose.Cells.BorderType.DiagonalDown].Color = worksheets.GetPalette().GetColorByCode(colorIndex);
                }
             }
             if ((flags & 32768u) == 0u)
@@ -469,7 +469,7 @@ namespace Spreadsheet.Import
                {
                   style.Borders[global::Aspose.Cells.BorderType.DiagonalUp].LineStyle = (CellBorderType)((colorBits & 31457280u) >> 21);
                   colorIndex = (int)((colorBits & 2080768u) >> 14);
-                  style.Borders[global::Aspose.Cells.BorderType.DiagonalUp].Color = worksheets.method_24().GetColorByCode(colorIndex);
+                  style.Borders[global::Aspose.Cells.BorderType.DiagonalUp].Color = worksheets.GetPalette().GetColorByCode(colorIndex);
                }
             }
             offset += 8;
@@ -484,12 +484,12 @@ namespace Spreadsheet.Import
             if ((flags & 131072u) == 0u)
             {
                colorIndex = data[offset + 2] & 127;
-               style.ForegroundColor = worksheets.method_24().GetColorByCode(colorIndex);
+               style.ForegroundColor = worksheets.GetPalette().GetColorByCode(colorIndex);
             }
             if ((flags & 262144u) == 0u)
             {
                colorIndex = (BitConverter.ToUInt16(data, offset + 2) & 16256) >> 7;
-               style.BackgroundColor = worksheets.method_24().GetColorByCode(colorIndex);
+               style.BackgroundColor = worksheets.GetPalette().GetColorByCode(colorIndex);
             }
             offset += 4;
          }

@@ -355,7 +355,7 @@ namespace Spreadsheet.Import
 
                         case 0x88C:
                             this.ReadRecordData(reader);
-                            this.worksheets.Psq059UOA().Settings.CheckComptiliblity = this.recordData[12] == 0;
+                            this.worksheets.GetWorkbook().Settings.CheckComptiliblity = this.recordData[12] == 0;
                         break;
 
                         case 0x0E:
@@ -363,7 +363,7 @@ namespace Spreadsheet.Import
                             this.ReadRecordData(reader);
                             if (this.recordData[0] == 0)
                             {
-                                this.worksheets.Psq059UOA().Settings.PrecisionAsDisplayed = true;
+                                this.worksheets.GetWorkbook().Settings.PrecisionAsDisplayed = true;
                             }
                             break;
                         }
@@ -509,8 +509,8 @@ namespace Spreadsheet.Import
                                         throw new CellsException(ExceptionType.IncorrectPassword, Resources2.FeatureFlags.IUuZohKNx(375606));
                                     }
                                     ApplyThirdStreamCipher(reader.Stream, this.CurrentStorage, encryptionAgileData);
-                                    this.worksheets.Psq059UOA().method_13(EncryptionType.StrongCryptographicProvider);
-                                    this.worksheets.Psq059UOA().method_15((int) keyBits);
+                                    this.worksheets.GetWorkbook().method_13(EncryptionType.StrongCryptographicProvider);
+                                    this.worksheets.GetWorkbook().method_15((int) keyBits);
                                 }
                                 catch
                                 {
@@ -535,19 +535,19 @@ namespace Spreadsheet.Import
                             this.ReadRecordData(reader);
                             if ((this.recordData != null) && (this.recordData[0] != 0))
                             {
-                                this.worksheets.Psq059UOA().Settings.Date1904 = true;
+                                this.worksheets.GetWorkbook().Settings.Date1904 = true;
                             }
                         break;
 
                         case 0x42:
                             this.ReadRecordData(reader);
-                            this.worksheets.Psq059UOA().Settings.QYx7GRaat = BitConverter.ToInt16(this.recordData, 0);
+                            this.worksheets.GetWorkbook().Settings.QYx7GRaat = BitConverter.ToInt16(this.recordData, 0);
                         break;
 
                         case 0x5B:
                             this.ReadRecordData(reader);
-                            this.worksheets.Psq059UOA().Settings.RecommendReadOnly = this.recordData[0] == 1;
-                            this.worksheets.Psq059UOA().Settings.method_5(BitConverter.ToUInt16(this.recordData, 2));
+                            this.worksheets.GetWorkbook().Settings.RecommendReadOnly = this.recordData[0] == 1;
+                            this.worksheets.GetWorkbook().Settings.method_5(BitConverter.ToUInt16(this.recordData, 2));
                         break;
 
                         case 0x8C:
@@ -559,15 +559,15 @@ namespace Spreadsheet.Import
                             switch (this.recordData[0])
                             {
                                 case 0:
-                                    this.worksheets.Psq059UOA().Settings.DisplayDrawingObjects = DisplayDrawingObjects.DisplayShapes;
+                                    this.worksheets.GetWorkbook().Settings.DisplayDrawingObjects = DisplayDrawingObjects.DisplayShapes;
                                 break;
 
                                 case 1:
-                                    this.worksheets.Psq059UOA().Settings.DisplayDrawingObjects = DisplayDrawingObjects.Placeholders;
+                                    this.worksheets.GetWorkbook().Settings.DisplayDrawingObjects = DisplayDrawingObjects.Placeholders;
                                 break;
 
                                 case 2:
-                                    this.worksheets.Psq059UOA().Settings.DisplayDrawingObjects = DisplayDrawingObjects.Hide;
+                                    this.worksheets.GetWorkbook().Settings.DisplayDrawingObjects = DisplayDrawingObjects.Hide;
                                 break;
                             }
                         break;
@@ -578,7 +578,7 @@ namespace Spreadsheet.Import
 
                         case 0x86:
                             this.ReadRecordData(reader);
-                            this.worksheets.Psq059UOA().Settings.IsWriteProtected = true;
+                            this.worksheets.GetWorkbook().Settings.IsWriteProtected = true;
                         break;
 
                         case 0x9C:
@@ -653,7 +653,7 @@ namespace Spreadsheet.Import
                         System.IO.Stream stream2 = archive.CTA6OEGO5(item);
                         System.Xml.XmlDocument document = XmlHelpers.XmlDocumentLoader.Load(stream2);
                         stream2.Close();
-                        WorkbookXmlLoader loader = new WorkbookXmlLoader(this.worksheets.Psq059UOA(), name);
+                        WorkbookXmlLoader loader = new WorkbookXmlLoader(this.worksheets.GetWorkbook(), name);
                         loader.Load(document);
                     }
                     archive.lZVmjYsW0();

@@ -92,13 +92,13 @@ namespace Spreadsheet.RichText
                     // The font index is rewritten in place below, so runData is changed by this
                     // method and later comparisons through MatchesData see the new index.
                     int fontIndex = System.BitConverter.ToUInt16(this.runData, k + 2);
-                    Aspose.Cells.Font font = cell.method_4().method_19().auy(fontIndex);
+                    Aspose.Cells.Font font = cell.GetCells().GetWorksheets().auy(fontIndex);
 
                     // Apply Font
                     Encoding2.NumericText.SF9q1prHW(style, font, flag);
 
                     // Store the font's index back into the run data.
-                    fontIndex = cell.method_4().method_19().y6e7Z7su6(font);
+                    fontIndex = cell.GetCells().GetWorksheets().y6e7Z7su6(font);
                     // Only the low two bytes of the new index are kept, so an index above 65535
                     // wraps; for example 65537 is stored as 1.
                     System.Array.Copy(System.BitConverter.GetBytes(fontIndex), 0, this.runData, k + 2, 2);
@@ -138,7 +138,7 @@ namespace Spreadsheet.RichText
                         {
                             // The leading gap is filled with the cell's own font so the runs cover
                             // the text from index 0 with no hole.
-                            Aspose.Cells.FontSetting fs = new Aspose.Cells.FontSetting(0, startIndex, cell.method_4().method_19(), false);
+                            Aspose.Cells.FontSetting fs = new Aspose.Cells.FontSetting(0, startIndex, cell.GetCells().GetWorksheets(), false);
                             fs.Font.dgVM5OxhD(cell.Vnl79y1wj().Font);
                             vals.Add(fs);
                         }
@@ -161,8 +161,8 @@ namespace Spreadsheet.RichText
                             length = System.BitConverter.ToUInt16(data, i + 4) - startIndex;
                         }
 
-                        Aspose.Cells.FontSetting fs1 = new Aspose.Cells.FontSetting(startIndex, length, cell.method_4().method_19(), false);
-                        fs1.Font.dgVM5OxhD(cell.method_4().method_19().auy(fontIndex));
+                        Aspose.Cells.FontSetting fs1 = new Aspose.Cells.FontSetting(startIndex, length, cell.GetCells().GetWorksheets(), false);
+                        fs1.Font.dgVM5OxhD(cell.GetCells().GetWorksheets().auy(fontIndex));
 
                         vals.Add(fs1);
                     }
@@ -195,13 +195,13 @@ namespace Spreadsheet.RichText
             this.runs = new ArrayList();
             this.runData = null;
 
-            ArrayList vals = source.GetFontSettings(sourceCell.method_4().method_19(), sourceCell);
+            ArrayList vals = source.GetFontSettings(sourceCell.GetCells().GetWorksheets(), sourceCell);
             for (int i = 0; vals != null && i < vals.Count; i++)
             {
                 Aspose.Cells.FontSetting fs1 = (Aspose.Cells.FontSetting)vals[i];
                 // Each run is rebuilt against the target workbook's worksheets, so the copy does
                 // not share font objects with the source workbook.
-                Aspose.Cells.FontSetting fs2 = new Aspose.Cells.FontSetting(fs1.StartIndex, fs1.Length, targetCell.method_4().method_19(), false);
+                Aspose.Cells.FontSetting fs2 = new Aspose.Cells.FontSetting(fs1.StartIndex, fs1.Length, targetCell.GetCells().GetWorksheets(), false);
                 fs2.Font.dgVM5OxhD(fs1.PCYZn4Wtw());
 
                 this.runs.Add(fs2);
@@ -305,14 +305,14 @@ namespace Spreadsheet.RichText
                                     fontIndex--;
                                 }
                                 // An index past the font list uses font 0 instead of throwing.
-                                if (fontIndex >= worksheets.method_52().Count)
+                                if (fontIndex >= worksheets.GetFonts().Count)
                                 {
                                     // Out of range, falls back to the first font
-                                    runFont = (Aspose.Cells.Font)worksheets.method_52()[0];
+                                    runFont = (Aspose.Cells.Font)worksheets.GetFonts()[0];
                                 }
                                 else
                                 {
-                                    runFont = (Aspose.Cells.Font)worksheets.method_52()[fontIndex];
+                                    runFont = (Aspose.Cells.Font)worksheets.GetFonts()[fontIndex];
                                 }
                             }
 

@@ -55,7 +55,7 @@ namespace Spreadsheet.Xml
             textPattern = new Regex(FeatureFlags.IUuZohKNx(633438));
 
             parent = store;
-            stylexfs = store.Workbook.Worksheets.method_24();
+            stylexfs = store.Workbook.Worksheets.GetPalette();
 
             isNormal = normal;
 
@@ -765,7 +765,7 @@ namespace Spreadsheet.Xml
                     {
                         style.Name = styleName;
                         style.method_16(0);
-                        style.method_11(false);
+                        style.SetIsCellFormat(false);
                     }
                 }
 
@@ -776,9 +776,9 @@ namespace Spreadsheet.Xml
                 {
                     styleXf = (int)parent.Formats[parentStyleName];
 
-                    if (styleXf < _worksheets.method_58().Count)
+                    if (styleXf < _worksheets.GetStyles().Count)
                     {
-                        Style referStyle = _worksheets.method_58().StyleAt(styleXf);
+                        Style referStyle = _worksheets.GetStyles().StyleAt(styleXf);
 
                         style.Copy(referStyle);
 
@@ -788,7 +788,7 @@ namespace Spreadsheet.Xml
                         // method_13; in normal mode it is a standalone copy.
                         if (!isNormal)
                         {
-                            style.method_11(true);
+                            style.SetIsCellFormat(true);
                             style.method_13(styleXf);
 
                         }
@@ -863,18 +863,18 @@ namespace Spreadsheet.Xml
                     {
                         if (style.Name != null)
                         {
-                            worksheetsNumber = _worksheets.method_58().RegisterStyle(style);
+                            worksheetsNumber = _worksheets.GetStyles().RegisterStyle(style);
                         }
                         else
                         {
-                            _worksheets.method_58().Add(style);
+                            _worksheets.GetStyles().Add(style);
 
-                            worksheetsNumber = _worksheets.method_58().Count - 1;
+                            worksheetsNumber = _worksheets.GetStyles().Count - 1;
                         }
                     }
                     else
                     {
-                        worksheetsNumber = _worksheets.method_58().FindOrAddStyle(style, styleXf);
+                        worksheetsNumber = _worksheets.GetStyles().FindOrAddStyle(style, styleXf);
                     }
                 }
 

@@ -283,7 +283,7 @@ namespace WorkbookFiles.Import
 			if(Resources2.FeatureFlags.iew(18376))
 				return;
 			
-			Sheets.method_32().Clear();
+			Sheets.GetExternSheets().Clear();
 			byteVal = loader.ReadRecordBytes(reader);
 			int count = BitConverter.ToInt32(byteVal,0);
 			for(int i = 0;i < count;++i)
@@ -291,7 +291,7 @@ namespace WorkbookFiles.Import
 				int first = BitConverter.ToInt32(byteVal, 4 + i * 12);
 				int last = BitConverter.ToInt32(byteVal, 8 + i * 12);
 				int diff = BitConverter.ToInt32(byteVal ,12 + i * 12);
-				Sheets.method_32().AddEntry((ushort)first,(ushort)last,(ushort)diff);
+				Sheets.GetExternSheets().AddEntry((ushort)first,(ushort)last,(ushort)diff);
 			}
 		}
 		internal void LoadWorkbookProperties(){
@@ -323,19 +323,19 @@ namespace WorkbookFiles.Import
 				{
 					case 158:
 						byteVal = loader.ReadRecordBytes(reader);
-						Sheets.Psq059UOA().Settings.method_13(BitConverter.ToInt32(byteVal,0));
-						Sheets.Psq059UOA().Settings.method_15(BitConverter.ToInt32(byteVal,4));
-						Sheets.Psq059UOA().Settings.method_17(BitConverter.ToInt32(byteVal,8));
-						Sheets.Psq059UOA().Settings.method_19(BitConverter.ToInt32(byteVal,12));
-						Sheets.Psq059UOA().Settings.SheetTabBarWidth = BitConverter.ToInt32(byteVal,16);
+						Sheets.GetWorkbook().Settings.method_13(BitConverter.ToInt32(byteVal,0));
+						Sheets.GetWorkbook().Settings.method_15(BitConverter.ToInt32(byteVal,4));
+						Sheets.GetWorkbook().Settings.method_17(BitConverter.ToInt32(byteVal,8));
+						Sheets.GetWorkbook().Settings.method_19(BitConverter.ToInt32(byteVal,12));
+						Sheets.GetWorkbook().Settings.SheetTabBarWidth = BitConverter.ToInt32(byteVal,16);
 						Sheets.ava(BitConverter.ToInt32(byteVal,20));
 						Sheets.SetFirstSelectedTab(BitConverter.ToInt32(byteVal,24));
 						//Option flags
-						Sheets.Psq059UOA().Settings.IsHidden = ((byteVal[28] & 1) == 0) ? false : true;
-						Sheets.Psq059UOA().Settings.IsMinimized = ((byteVal[28] & 4) == 0) ? false : true;
-						Sheets.Psq059UOA().Settings.IsHScrollBarVisible = ((byteVal[28] & 8) == 0) ? false : true;
-						Sheets.Psq059UOA().Settings.IsVScrollBarVisible = ((byteVal[28] & 16) == 0) ? false : true;						
-						Sheets.Psq059UOA().Settings.ShowTabs = ((byteVal[28] & 32) == 0) ? false : true;
+						Sheets.GetWorkbook().Settings.IsHidden = ((byteVal[28] & 1) == 0) ? false : true;
+						Sheets.GetWorkbook().Settings.IsMinimized = ((byteVal[28] & 4) == 0) ? false : true;
+						Sheets.GetWorkbook().Settings.IsHScrollBarVisible = ((byteVal[28] & 8) == 0) ? false : true;
+						Sheets.GetWorkbook().Settings.IsVScrollBarVisible = ((byteVal[28] & 16) == 0) ? false : true;						
+						Sheets.GetWorkbook().Settings.ShowTabs = ((byteVal[28] & 32) == 0) ? false : true;
 						break ;
 					default:
 						throw new Aspose.Cells.CellsException(ExceptionType.InvalidData, Resources2.FeatureFlags.IUuZohKNx(412444));

@@ -60,7 +60,7 @@ namespace App.Charts.Placement
     {
       // Stored indexes above 4 are shifted down by one before looking up the font list, so index 4
       // and 5 address neighbouring entries.
-      return this.FontIndex == -1 ? (Aspose.Cells.Font) null : (Aspose.Cells.Font) this.Chart.method_14().method_52()[this.FontIndex > 4 ? this.FontIndex - 1 : this.FontIndex];
+      return this.FontIndex == -1 ? (Aspose.Cells.Font) null : (Aspose.Cells.Font) this.Chart.method_14().GetFonts()[this.FontIndex > 4 ? this.FontIndex - 1 : this.FontIndex];
     }
   }
 }

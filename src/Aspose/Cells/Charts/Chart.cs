@@ -150,11 +150,6 @@ namespace Aspose.Cells.Charts
             return this.theme;
         }
 
-        internal ChartTheme method_0()
-        {
-            return this.GetTheme();
-        }
-
         internal WorksheetCollection method_14()
         {
             return this.worksheet == null ? null : this.worksheet.GetWorksheets();
@@ -278,11 +273,6 @@ namespace Aspose.Cells.Charts
             if (this.chartGroups == null)
                 this.chartGroups = new ChartGroups.ChartGroupCollection(this);
             return this.chartGroups;
-        }
-
-        internal ChartGroups.ChartGroupCollection method_18()
-        {
-            return this.GetChartGroups();
         }
 
         internal ChartGroups.ChartGroupCollection GetSeriesGroups()

@@ -137,7 +137,7 @@ namespace Aspose.Cells.Charts
                 {
                     WorksheetCollection worksheets = this.GetWorksheets();
                     this.font = new Font(worksheets, this, false);
-                    ArrayList fonts = worksheets == null ? null : worksheets.method_52();
+                    ArrayList fonts = worksheets == null ? null : worksheets.GetFonts();
                     int index = this.fontIndex > 4 ? this.fontIndex - 1 : this.fontIndex;
                     if (fonts != null && index >= 0 && index < fonts.Count && fonts[index] is Font)
                         this.font.CopyFrom((Font)fonts[index]);

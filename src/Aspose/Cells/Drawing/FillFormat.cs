@@ -151,7 +151,7 @@ namespace Aspose.Cells.Drawing
 
         internal Workbook GetWorkbook()
         {
-            return this.worksheets == null ? null : this.worksheets.Psq059UOA();
+            return this.worksheets == null ? null : this.worksheets.GetWorkbook();
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace Aspose.Cells.Drawing
 
         public Color Color
         {
-            get { return this.mQsr13mbx.ToDrawingColor(this.chart == null ? null : this.chart.method_14().Psq059UOA()); }
+            get { return this.mQsr13mbx.ToDrawingColor(this.chart == null ? null : this.chart.method_14().GetWorkbook()); }
             set { this.mQsr13mbx.SetColor(ColorType.RGB, value.ToArgb()); }
         }
 

@@ -524,18 +524,13 @@ namespace Aspose.Cells.Drawing
 		/// <summary>
 		/// The common data of the shape's object record.
 		/// </summary>
-		internal ObjectData method_28()
+		internal ObjectData GetObjectRecord()
 		{
 			if (this.objectData == null)
 			{
 				this.objectData = new ObjectData(this);
 			}
 			return this.objectData;
-		}
-
-		internal ObjectData GetObjectRecord()
-		{
-			return this.method_28();
 		}
 
 		#endregion
@@ -1340,11 +1335,6 @@ namespace Aspose.Cells.Drawing
 				this.m_textBody = new CommentTextBody(this);
 			}
 			return this.m_textBody;
-		}
-
-		internal CommentTextBody method_63()
-		{
-			return this.GetTextBody();
 		}
 
 		public TextOverflowType TextHorizontalOverflow

@@ -149,7 +149,7 @@ namespace Biff.Records.FormulaCell
             Array.Copy(BitConverter.GetBytes(i32DitID), 0, aRHKwoGEL, 4, 4);
 
             // Flag 0x2 asks for recalculation when the workbook is opened.
-            if (cell.method_4().method_19().Psq059UOA().Settings.ReCalculateOnOpen)
+            if (cell.GetCells().GetWorksheets().GetWorkbook().Settings.ReCalculateOnOpen)
                 aRHKwoGEL[offset] = 0x2;
             Array.Copy(formulaData, 0, aRHKwoGEL, offset + 2, formulaData.Length);
         }

@@ -69,14 +69,14 @@ namespace Biff.Records.SheetName
         private int FindFontIndex(int fontId, Aspose.Cells.WorksheetCollection worksheets)
         {
             int i = 0;
-            for (; i < worksheets.method_52().Count; i++)
+            for (; i < worksheets.GetFonts().Count; i++)
             {
-                Aspose.Cells.Font font = (Aspose.Cells.Font)worksheets.method_52()[i];
+                Aspose.Cells.Font font = (Aspose.Cells.Font)worksheets.GetFonts()[i];
                 if (fontId == font.method_21())
                     break;
             }
 
-            if (i >= worksheets.method_52().Count)
+            if (i >= worksheets.GetFonts().Count)
                 return -1;
             return i;
         }
