@@ -921,7 +921,7 @@ namespace AreaSeriesDrawing
                         PenRenderer.DrawLine(context, point.X, point.Y, point.X, baseline, dropLineFormat);
                 }
             }
-            series.vmethod_4();
+            series.DisposeBrushes();
             context.RestoreState(state);
         }
 

@@ -323,7 +323,7 @@ namespace BarSeriesRendering
 
 				// Other series are only laid out when high-low lines or up/down bars need their
 				// values. Only the current series is drawn.
-				if( ( curveList.method_30() && !barPane.Equals( pane ) ) || ( pane.HasUpDownBars == false && pane.vmethod_0() == false && !barPane.Equals( pane ) ) )
+				if( ( curveList.method_30() && !barPane.Equals( pane ) ) || ( pane.HasUpDownBars == false && pane.HasHighLowLines() == false && !barPane.Equals( pane ) ) )
 					continue;
 
 				curve.IndexOfSeriesOfType( barPane, gap, types );
@@ -510,7 +510,7 @@ namespace BarSeriesRendering
 						}
 					}
 
-					if( pane.vmethod_0() )
+					if( pane.HasHighLowLines() )
 					{
 						if( firstDown )
 						{
@@ -668,7 +668,7 @@ namespace BarSeriesRendering
 				panes.Add( pane );
 			else
 			{
-				if( pane.vmethod_0() || pane.HasUpDownBars )
+				if( pane.HasHighLowLines() || pane.HasUpDownBars )
 					panes = curve.GetSeriesOfTypes( gap, types );
 				else
 					panes.Add( pane );
@@ -682,7 +682,7 @@ namespace BarSeriesRendering
 
 				int classTypeIndex = barPane.cyd();
 
-				if( ( curveList.method_30() && !barPane.Equals( pane ) ) || ( pane.HasUpDownBars == false && pane.vmethod_0() == false && !barPane.Equals( pane ) ) )
+				if( ( curveList.method_30() && !barPane.Equals( pane ) ) || ( pane.HasUpDownBars == false && pane.HasHighLowLines() == false && !barPane.Equals( pane ) ) )
 					continue;
 
 				System.Collections.ArrayList linePts = new System.Collections.ArrayList();
@@ -797,7 +797,7 @@ namespace BarSeriesRendering
 			//
 			if( curveList.method_30() == false )
 			{
-				if( pane.vmethod_0() || pane.HasUpDownBars )
+				if( pane.HasHighLowLines() || pane.HasUpDownBars )
 					for( int col = 0; col < numbars; col++ )
 					{
 						bool firstDown = false;
@@ -860,7 +860,7 @@ namespace BarSeriesRendering
 							}
 						}
 
-						if( pane.vmethod_0() )
+						if( pane.HasHighLowLines() )
 						{
 							if( firstDown )
 							{

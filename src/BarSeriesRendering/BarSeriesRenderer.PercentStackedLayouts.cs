@@ -427,7 +427,7 @@ namespace BarSeriesRendering
                 }
                 // Other series are only needed for up/down bars or high-low lines. Without either,
                 // only this series is laid out.
-                if (!b.HasUpDownBars && !b.vmethod_0())
+                if (!b.HasUpDownBars && !b.HasHighLowLines())
                 {
                     if (!series.Equals(b))
                     {
@@ -683,7 +683,7 @@ namespace BarSeriesRendering
                             hasLast = true;
                         }
                     }
-                    if (b.vmethod_0())
+                    if (b.HasHighLowLines())
                     {
                         if (hasMax)
                         {

@@ -499,7 +499,7 @@ namespace ChartLayout
 					{
 						firstOnPrimaryAxis = false;
 					}
-					int itemIndex = series.vmethod_6();
+					int itemIndex = series.GetPlotOrder();
 					AxisScaleItem existingItem = existingItems.cqu(itemIndex);
 					bool notFound = existingItem == null;
 					if (notFound)

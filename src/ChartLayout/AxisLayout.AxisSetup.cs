@@ -242,7 +242,7 @@ namespace ChartLayout
 		/// <summary>
 		/// Assigns automatic fill, line and marker colours to each series and then to each of its
 		/// points. Returns early when flag 8344 is set. Series are visited in collection order, but
-		/// colours come from each series' own vmethod_5 index, not its position in the collection.
+		/// colours come from each series' own GetColorIndex index, not its position in the collection.
 		/// </summary>
 		internal static void ApplyPointColors(ChartModel chart)
 		{
@@ -255,23 +255,23 @@ namespace ChartLayout
             for (int i = 0; i < chartSeriesCollection.Count; i++)
             {
                 ChartSeries chartSeries = chartSeriesCollection.GetSeries(i);
-                int colorIndex = chartSeries.vmethod_5();
+                int colorIndex = chartSeries.GetColorIndex();
                 ChartType2 type = chartSeries.Type;
                 bool hasMarkers = chartSeries.method_27();
-                Color fillColor = chart.lrNZ70LIH(chartSeries.vmethod_7()).ZksNttDJC(colorIndex);
-                // When vmethod_7 is false, the line colour is taken 8 slots further on than the
+                Color fillColor = chart.lrNZ70LIH(chartSeries.UsesStyleColors()).ZksNttDJC(colorIndex);
+                // When UsesStyleColors is false, the line colour is taken 8 slots further on than the
                 // fill colour. For example, colour index 2 gives fill slot 2 and line slot 10.
-                // When vmethod_7 is true, both use the same slot.
+                // When UsesStyleColors is true, both use the same slot.
                 int lineIndex = colorIndex;
-                if (!chartSeries.vmethod_7())
+                if (!chartSeries.UsesStyleColors())
                 {
                     lineIndex = colorIndex + 8;
                 }
-                Color lineColor = chart.lrNZ70LIH(chartSeries.vmethod_7()).ZksNttDJC(lineIndex);
+                Color lineColor = chart.lrNZ70LIH(chartSeries.UsesStyleColors()).ZksNttDJC(lineIndex);
                 // Marker colour always matches the line colour here.
                 Color markerColor = lineColor;
                 chartSeries.GetArea().Mo2NBLa3m(fillColor);
-                if (chartSeries.vmethod_7())
+                if (chartSeries.UsesStyleColors())
                 {
                     // Line colour is applied when the line format is Automatic, or when vmethod_0
                     // is true and the format is not None. This leaves user-set formats alone.
@@ -289,7 +289,7 @@ namespace ChartLayout
                                 break;
                         }
                     }
-                    // In the vmethod_7 branch, every series with markers ends up as Square. Its
+                    // In the UsesStyleColors branch, every series with markers ends up as Square. Its
                     // border and fill are recoloured first only if the style was not None.
                     if (hasMarkers)
                     {
@@ -388,18 +388,18 @@ namespace ChartLayout
                         if ((isPieLike && chartSeries.IsColorVaried) || (!isPieLike && chartSeries.IsColorVaried && chartSeriesCollection.Count == 1))
                         {
                             // The palette is indexed by point position rather than the series
-                            // colour index. Point 0 takes slot 0, and without vmethod_7 its line
+                            // colour index. Point 0 takes slot 0, and without UsesStyleColors its line
                             // takes slot 8.
-                            Color pointFillColor = chart.lrNZ70LIH(chartSeries.vmethod_7()).ZksNttDJC(pointIndex);
+                            Color pointFillColor = chart.lrNZ70LIH(chartSeries.UsesStyleColors()).ZksNttDJC(pointIndex);
                             int pointLineIndex = pointIndex;
-                            if (!chartSeries.vmethod_7())
+                            if (!chartSeries.UsesStyleColors())
                             {
                                 pointLineIndex = pointIndex + 8;
                             }
-                            Color pointLineColor = chart.lrNZ70LIH(chartSeries.vmethod_7()).ZksNttDJC(pointLineIndex);
+                            Color pointLineColor = chart.lrNZ70LIH(chartSeries.UsesStyleColors()).ZksNttDJC(pointLineIndex);
                             Color pointMarkerColor = pointLineColor;
                             dataPoint.method_3().Mo2NBLa3m(pointFillColor);
-                            if (chartSeries.vmethod_7())
+                            if (chartSeries.UsesStyleColors())
                             {
                                 if (dataPoint.method_4().Formatting == FormattingMode.Automatic || (dataPoint.method_4().vmethod_0() && dataPoint.method_4().Formatting != FormattingMode.None))
                                 {
@@ -493,7 +493,7 @@ namespace ChartLayout
                             // also take the series colour index for the mod-9 rule and for the
                             // auto marker style, so they match their series.
                             dataPoint.method_3().Mo2NBLa3m(fillColor);
-                            if (chartSeries.vmethod_7())
+                            if (chartSeries.UsesStyleColors())
                             {
                                 if (dataPoint.method_4().Formatting == FormattingMode.Automatic || (dataPoint.method_4().vmethod_0() && dataPoint.method_4().Formatting != FormattingMode.None))
                                 {

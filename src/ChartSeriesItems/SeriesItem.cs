@@ -17,16 +17,16 @@ namespace ChartSeriesItems
         /// <summary>
         /// Sets the series' index.
         /// </summary>
-        void imethod_0(int value);
+        void SetIndex(int value);
 
         /// <summary>
         /// Sets the series' plot order.
         /// </summary>
-        void imethod_1(int value);
+        void SetPlotOrder(int value);
 
         /// <summary>
         /// Sets the series' colour slot.
         /// </summary>
-        void imethod_8(int value);
+        void SetColorIndex(int value);
     }
 }

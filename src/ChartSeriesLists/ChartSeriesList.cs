@@ -50,7 +50,7 @@ namespace ChartSeriesLists {
             ChartSeries series=new ChartSeries(chart,this,type);
             // The new series gets the current Count before it is added, so that value equals the
             // index it is about to take. With two series present, it gets 2.
-            series.imethod_8(Count); series.imethod_1(Count); series.imethod_0(Count); InnerList.Add((object)series);
+            series.SetColorIndex(Count); series.SetPlotOrder(Count); series.SetIndex(Count); InnerList.Add((object)series);
             return series;
         }
         internal int AddSeries(ChartSeries series)

@@ -126,9 +126,9 @@ namespace K4Ld4pbvwoO4Bpf2Sna
 
         // The series' place: its index, its plot order and its colour slot, all set to the series'
         // position when the collection adds it.
-        public void imethod_0(int value) { index = value; }
-        public void imethod_1(int value) { plotOrder = value; }
-        public void imethod_8(int value) { colorIndex = value; }
+        public void SetIndex(int value) { index = value; }
+        public void SetPlotOrder(int value) { plotOrder = value; }
+        public void SetColorIndex(int value) { colorIndex = value; }
         internal int GetIndex() { return index; }
         internal int GetSeriesIndex() { return index; }
         internal int bcJYru7wp() { return index; }
@@ -138,14 +138,13 @@ namespace K4Ld4pbvwoO4Bpf2Sna
         /// </summary>
         internal int GetDataLabelPosition() { return index; }
         internal int GetPlotOrder() { return plotOrder; }
-        internal int vmethod_6() { return plotOrder; }
-        internal int vmethod_5() { return colorIndex; }
+        internal int GetColorIndex() { return colorIndex; }
 
         /// <summary>
         /// Whether the series takes the chart style's colours (fill and line from one slot) rather
         /// than the workbook palette (lines eight slots after the fills).
         /// </summary>
-        internal bool vmethod_7() { return usesStyleColors; }
+        internal bool UsesStyleColors() { return usesStyleColors; }
         internal int GetPaletteIndex() { return usesStyleColors ? 1 : 0; }
         internal int GetStyleIndex() { return GetPaletteIndex(); }
 
@@ -277,7 +276,6 @@ namespace K4Ld4pbvwoO4Bpf2Sna
         internal bool HasLeaderLines { get; set; }
         internal bool HasHighLowLines() { return hasHighLowLines; }
         internal bool ShowsHighLowLines() { return hasHighLowLines; }
-        internal bool vmethod_0() { return hasHighLowLines; }
 
         // Settings of the chart group.
         internal int GapWidth { get; set; }
@@ -605,7 +603,7 @@ namespace K4Ld4pbvwoO4Bpf2Sna
         /// <summary>
         /// Hands back the brushes that the fills made while the series was drawn.
         /// </summary>
-        internal void vmethod_4()
+        internal void DisposeBrushes()
         {
             area.GetGradient().Dispose();
             for (int i = 0; i < points.Count; i++)

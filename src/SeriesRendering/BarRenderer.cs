@@ -234,7 +234,7 @@ namespace SeriesRendering
                     // dropped entirely.
                     if (rect.Width + 1f >= (barWidth - 1f) / 3f)
                     {
-                        if (!isZero) DrawBar(context, point, rect, chart.lrNZ70LIH(series.vmethod_7()).ZksNttDJC(seriesIndex), baseline, valueAxis);
+                        if (!isZero) DrawBar(context, point, rect, chart.lrNZ70LIH(series.UsesStyleColors()).ZksNttDJC(seriesIndex), baseline, valueAxis);
                         // The layout entry is ordered as series index, point index, rectangle,
                         // category axis, label-above flag. DrawBars reads it back by these
                         // positions. A label goes above when the bar rises from the baseline, or
@@ -415,7 +415,7 @@ namespace SeriesRendering
                     else if (rect.Right > plotArea.Right) rect.Width -= rect.Right - plotArea.Right;
                     if (rect.Width + 1f >= (barWidth - 1f) / 3f)
                     {
-                        if (!isZero) DrawBar(context, point, rect, chart.lrNZ70LIH(series.vmethod_7()).ZksNttDJC(seriesIndex), baseline, valueAxis);
+                        if (!isZero) DrawBar(context, point, rect, chart.lrNZ70LIH(series.UsesStyleColors()).ZksNttDJC(seriesIndex), baseline, valueAxis);
                         layouts.Add(new object[] { seriesIndex, pointIndex, rect, categoryAxis, (rect.Y < baseline) || (value == 0 && !valueAxis.IsPlotOrderReversed) });
                     }
                 }

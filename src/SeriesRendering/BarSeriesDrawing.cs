@@ -110,7 +110,7 @@ namespace SeriesRendering
                 ChartSeries oneSeries = (ChartSeries)groupSeries[seq];
 
                 //只处理当前系列，除非需要绘制涨跌柱线或高低点连线
-                if (model.method_30() && !oneSeries.Equals(chart) || (!chart.HasUpDownBars && !chart.vmethod_0() && !oneSeries.Equals(chart)))
+                if (model.method_30() && !oneSeries.Equals(chart) || (!chart.HasUpDownBars && !chart.HasHighLowLines() && !oneSeries.Equals(chart)))
                 {
                     continue;
                 }
@@ -431,7 +431,7 @@ namespace SeriesRendering
                 }
 
                 //画高低点连线
-                if (chart.vmethod_0())
+                if (chart.HasHighLowLines())
                 {
                     if (gotFirst)
                     {

@@ -54,7 +54,7 @@ namespace SeriesRendering {
                 // up/down bars nor high-low lines, other series are skipped. Otherwise every
                 // stacked series is walked so the per-category extremes and first/last values can
                 // be found.
-                if (chart.method_30() && !current.Equals((object)series) || !series.HasUpDownBars && !series.vmethod_0() && !current.Equals((object)series)) {
+                if (chart.method_30() && !current.Equals((object)series) || !series.HasUpDownBars && !series.HasHighLowLines() && !current.Equals((object)series)) {
                     continue;
                 }
                 // Index within the stacked line series of this axis group; only series before it
@@ -221,7 +221,7 @@ namespace SeriesRendering {
                         }
                     }
                 }
-                if (series.vmethod_0()) {
+                if (series.HasHighLowLines()) {
                     if (hasFirst) {
                         // The line is drawn only if it stays inside the plot once clipped by
                         // ClampToBounds.
@@ -409,7 +409,7 @@ namespace SeriesRendering {
                         // Bars clipped to less than about a third of their width are neither drawn
                         // nor labelled.
                         if (barRect.Width + 1f >= (barWidth - 1f) / 3f) {
-                            if (!isEmpty) BarRenderer.DrawBar(context, point, barRect, chart.lrNZ70LIH(series.vmethod_7()).ZksNttDJC(seriesIndex), baseY, valueAxis);
+                            if (!isEmpty) BarRenderer.DrawBar(context, point, barRect, chart.lrNZ70LIH(series.UsesStyleColors()).ZksNttDJC(seriesIndex), baseY, valueAxis);
                             object[] label = new object[5];
                             bool isAbove;
                             // The label goes above when the bar's middle is above the zero row; a

@@ -316,7 +316,7 @@ namespace SeriesRendering
                             // for labels and series lines.
                             if (!isEmptyBar)
                             {
-                                BarRenderer.DrawBar(context, point, barRect, model.lrNZ70LIH(series.vmethod_7()).ZksNttDJC(seriesIndex), baseline, valueAxis);
+                                BarRenderer.DrawBar(context, point, barRect, model.lrNZ70LIH(series.UsesStyleColors()).ZksNttDJC(seriesIndex), baseline, valueAxis);
                             }
 
                             // A bar counts as upward when its middle is above zero, or when it has
@@ -427,9 +427,9 @@ namespace SeriesRendering
             {
                 K4Ld4pbvwoO4Bpf2Sna.ChartSeries current = (K4Ld4pbvwoO4Bpf2Sna.ChartSeries)stackedSeries[seriesIndex];
                 // When method_30 is true, only this series is processed. Otherwise, other series
-                // are visited only if up/down bars or vmethod_0 apply, because they are needed for
+                // are visited only if up/down bars or HasHighLowLines apply, because they are needed for
                 // the cross-series lines below.
-                if (model.method_30() && !current.Equals(series) || !series.HasUpDownBars && !series.vmethod_0() && !current.Equals(series))
+                if (model.method_30() && !current.Equals(series) || !series.HasUpDownBars && !series.HasHighLowLines() && !current.Equals(series))
                 {
                     continue;
                 }
@@ -707,7 +707,7 @@ namespace SeriesRendering
 
                 // A high-low line needs at least two series with a point here. It is drawn only if
                 // clipping leaves part of it inside the plot.
-                if (series.vmethod_0() && hasBottom && hasTop)
+                if (series.HasHighLowLines() && hasBottom && hasTop)
                 {
                     if (LineChartRenderer.ClampToBounds(valueAxis.GetMajorTickLength(), bounds, ref x, ref bottom, ref x, ref top))
                     {
