@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using ColorParsing;
 using ValueParsing;
-using nt;
+using NumberFormatCultures;
 using NumberFormatting.Pattern;
 using NumberFormatting.Symbols;
 using FormatResultKinds;

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Text;
 using ColorParsing;
 using NumberSectionFormatting;
-using nt;
+using NumberFormatCultures;
 using NumberFormatting.Pattern;
 using NumberFormatting.Symbols;
 using FormatResultKinds;

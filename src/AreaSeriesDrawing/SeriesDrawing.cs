@@ -17,7 +17,7 @@ using DH3u51mvNO4S3eGYqJK;
 using RenderTargets;
 using fd;
 using GEAs0xkz3cwaYb2JOEg;
-using HZJSnQboMpL81rGt5gq;
+using ChartLineFormats;
 using K4Ld4pbvwoO4Bpf2Sna;
 using RcaIZ6bH0BVjUKVvUh5;
 using v9nHdikWTV42FAhiJbO;

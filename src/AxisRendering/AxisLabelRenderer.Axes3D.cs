@@ -24,7 +24,7 @@ using ChartGeometry;
 using ChartAxisModel;
 using DbcmktbrhIBcFpLOrn7;
 using K4Ld4pbvwoO4Bpf2Sna;
-using Styling5;
+using AxisLabelStyles;
 using v9nHdikWTV42FAhiJbO;
 using fd;
 using ChartLabelFormatting;

@@ -14,7 +14,7 @@ using RenderTargets;
 using TextAlignments;
 using DataPointLabelLists;
 using K4Ld4pbvwoO4Bpf2Sna;
-using Styling5;
+using AxisLabelStyles;
 using DataPoint = Trees.DataPoint;
 using v9nHdikWTV42FAhiJbO;
 using fd;

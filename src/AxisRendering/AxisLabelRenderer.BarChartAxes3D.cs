@@ -327,7 +327,7 @@ namespace AxisRendering
 		axisGroup.GetPlotArea();
 		System.Drawing.PointF[] points = ChartLayout.ChartLayoutEngine.GetWallCorners(axisGroup);
 		Charting.Pens.PenRenderer.DrawLineBetween(context, points[0], points[1], axis.GetLinePen());
-		Styling5.LabelStyle f = axis.GetLabelStyle();
+		AxisLabelStyles.LabelStyle f = axis.GetLabelStyle();
 		K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = axisGroup.GetSeriesCollection().GetSeries(0);
 		bc.DataPoint category = series.GetValues().GetPoint(0);
 		string numberFormat = (category != null) ? category.GetNumberFormat() : "";
@@ -556,7 +556,7 @@ namespace AxisRendering
 		// by the half-slot offset below.
 		float widthPerTick = axisGroup.GetPlotArea().GetHeight() / tickCount;
 
-		Styling5.LabelStyle f = axis.GetLabelStyle();
+		AxisLabelStyles.LabelStyle f = axis.GetLabelStyle();
 		System.Collections.ArrayList list = axis.GetChart().GetSeriesCollection().GetCategories();
 		bool cuIsLinked = false;
 		if ((f.LinkedSource && list.Count > 0))
@@ -690,7 +690,7 @@ namespace AxisRendering
 		TextAlignments.TextAlignment hAlign = TextAlignments.TextAlignment.xlRight;
 		x = points[0].X - axis.LabelWidth - y1;
 
-		Styling5.LabelStyle f = axis.GetLabelStyle();
+		AxisLabelStyles.LabelStyle f = axis.GetLabelStyle();
 		System.Collections.ArrayList list1 = axis.GetChart().GetSeriesCollection().GetCategories();
 		int majorInterval = (int)axis.MaxValue;
 		int minInterval = (int)axis.MinValue;

@@ -25,7 +25,7 @@ using Charting.Pens;
 using ChartAxisModel;
 using RenderTargets;
 using TextAlignments;
-using Styling5;
+using AxisLabelStyles;
 using DataPoint = Trees.DataPoint;
 
 internal partial struct AxisLabelRenderer

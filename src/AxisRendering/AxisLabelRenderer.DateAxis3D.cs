@@ -1,7 +1,7 @@
 using System;
 using ChartAxisModel;
 using DbcmktbrhIBcFpLOrn7;
-using Styling5;
+using AxisLabelStyles;
 using DataPoint = Trees.DataPoint;
 using v9nHdikWTV42FAhiJbO;
 using fd;

@@ -63,7 +63,7 @@ namespace AxisRendering
 				{
 					hasMultiLevel = true;
 				}
-				Styling5.LabelStyle style = axis.GetLabelStyle();
+				AxisLabelStyles.LabelStyle style = axis.GetLabelStyle();
 				float scale = fd.AxisMath.DEnTkJNmw(model, isVertical);
 				string seriesFormat = series.method_10()[0].GetNumberFormat();
 				bool seriesFormatLinked = series.method_10()[0].IsFormatLinked();

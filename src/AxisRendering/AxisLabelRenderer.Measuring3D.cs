@@ -7,7 +7,7 @@ using ChartAxisModel;
 using DataPoint = Trees.DataPoint;
 using DbcmktbrhIBcFpLOrn7;
 using K4Ld4pbvwoO4Bpf2Sna;
-using Styling5;
+using AxisLabelStyles;
 using v9nHdikWTV42FAhiJbO;
 using fd;
 using ChartLabelFormatting;

@@ -5,7 +5,7 @@ using Charting.Pens;
 using ChartGeometry;
 using ChartAxisModel;
 using DbcmktbrhIBcFpLOrn7;
-using Styling5;
+using AxisLabelStyles;
 using v9nHdikWTV42FAhiJbO;
 using fd;
 

@@ -19,7 +19,7 @@ using TextAlignments;
 using TextRendering;
 using ChartAxisModel;
 using K4Ld4pbvwoO4Bpf2Sna;
-using Styling5;
+using AxisLabelStyles;
 using bc;
 using fd;
 using ChartLabelFormatting;

@@ -28,10 +28,10 @@ using YKdWQntT39IrhIASq5X;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
-using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
+using HighLowLineSet = ChartLineFormats.BarFormat;
 using LabelOptions = DataLabelSettings.DataLabel;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-using UpDownBarFormat = qrbyCZbN9UDSrpEZhHU.BarFill;
+using UpDownBarFormat = ChartFrameFormatting.BarFill;
 using SeriesErrorBars;
 using bc;
 

@@ -16,7 +16,7 @@ namespace BiffRecords
     /// Fixed 54-byte layout: three 16-bit fields of 1, then 16-byte salt, verifier and verifier
     /// hash at 6, 22 and 38.
     /// </summary>
-    internal void WriteCryptoInfo(oWotTuf4kqinvL8QBa9.CryptoInfo info)
+    internal void WriteCryptoInfo(Rc4Encryption.CryptoInfo info)
     {
       this.SetLength((short) 54);
       this.Data = new byte[54];
@@ -36,12 +36,12 @@ namespace BiffRecords
     {
       this.SetLength((short) 6);
       this.Data = new byte[(int) this.GetLength()];
-      Array.Copy((Array) BitConverter.GetBytes(gMgxfAniaRlluWxHmYg.EncryptionInfo.GetXorKey(password)), 0, (Array) this.Data, 2, 2);
-      Array.Copy((Array) BitConverter.GetBytes(gMgxfAniaRlluWxHmYg.EncryptionInfo.GetPasswordVerifier(password)), 0, (Array) this.Data, 4, 2);
+      Array.Copy((Array) BitConverter.GetBytes(XorObfuscation.EncryptionInfo.GetXorKey(password)), 0, (Array) this.Data, 2, 2);
+      Array.Copy((Array) BitConverter.GetBytes(XorObfuscation.EncryptionInfo.GetPasswordVerifier(password)), 0, (Array) this.Data, 4, 2);
     }
 
     [Attributes.Marker(true)]
-    internal void WriteCompoundRecord(Ba8Deppo7hPyOoe9GVx.CompoundRecordData data)
+    internal void WriteCompoundRecord(StandardEncryption.CompoundRecordData data)
     {
       // With flag 5828 off the record is left unchanged, keeping any earlier Length and Data.
       if (!Resources2.FeatureFlags.IsEnabled(5828))

@@ -18,7 +18,7 @@ namespace BinaryWorkbookLoading
         internal static System.Xml.XmlTextReader
             OpenXmlReader(ez.PackageArchive a, string b)
         {
-            return doq6lCpuugKmkdMK7uy.XmlReaderHelper.Open(a, b);
+            return XmlReaderNavigation.XmlReaderHelper.Open(a, b);
         }
 
         internal static BinaryStreams.VarIntReader 

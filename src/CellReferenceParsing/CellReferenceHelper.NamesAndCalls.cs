@@ -6,7 +6,7 @@ namespace CellReferenceParsing
     using LinkModel;
     using FormulaParseContexts;
     using Pivot.Cache;
-    using rlrns8fltodstKveeX0;
+    using ExternalLinkTargets;
     using System;
     using ZfovNwwE8gGuCbw9lbi;
 

@@ -189,11 +189,11 @@ namespace CellStyleRecords
                         switch (((int) entry.hPNZtWh3q))
                         {
                             case 1:
-                                a.Font.method_24(G55FYQX2TOeYtuAUBsT.qLSsrqXU6VrC6dJWOvJ.Superscript);
+                                a.Font.method_24(FontScriptPositions.ScriptPosition.Superscript);
                                 break;
 
                             case 2:
-                                a.Font.method_24(G55FYQX2TOeYtuAUBsT.qLSsrqXU6VrC6dJWOvJ.Subscript);
+                                a.Font.method_24(FontScriptPositions.ScriptPosition.Subscript);
                                 break;
                         }
                         break;

@@ -16,7 +16,7 @@ using kf;
 using ChartSeriesItems;
 using Resources2;
 using SeriesModel;
-using Styling5;
+using AxisLabelStyles;
 using Text2;
 using Utilities;
 using AxisSettings = ChartAxisModel.Axis2;

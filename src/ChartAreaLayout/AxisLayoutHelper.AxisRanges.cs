@@ -474,7 +474,7 @@ namespace ChartAreaLayout
                 int startIndex = (entries.Count > 0) ? (entries.Count - 1) : 0;
                 for (int i = 0; i < primaryItems.Count; i++)
                 {
-                    vT5jT1t9UMywOL1OxnX.ErrorBarValue customItem = (vT5jT1t9UMywOL1OxnX.ErrorBarValue)primaryItems[i];
+                    SeriesTrendlines.ErrorBarValue customItem = (SeriesTrendlines.ErrorBarValue)primaryItems[i];
                     // Custom item keys start after the series count, so they sort after every
                     // series entry.
                     int key = seriesList.Count + customItem.GetIndex();
@@ -507,7 +507,7 @@ namespace ChartAreaLayout
                 int startIndex2 = (entries.Count > 0) ? (entries.Count - 1) : 0;
                 for (int i = 0; i < secondaryItems.Count; i++)
                 {
-                    vT5jT1t9UMywOL1OxnX.ErrorBarValue customItem2 = (vT5jT1t9UMywOL1OxnX.ErrorBarValue)secondaryItems[i];
+                    SeriesTrendlines.ErrorBarValue customItem2 = (SeriesTrendlines.ErrorBarValue)secondaryItems[i];
                     int key2 = seriesList.Count + customItem2.GetIndex();
                     LegendEntryItems.AxisScaleItem existing2 = previousEntries.FindByIndex(key2);
                     if (existing2 == null)

@@ -7,7 +7,7 @@ using System.Text;
 using System.Collections;
 using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
-using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
+using HighLowLineSet = ChartLineFormats.BarFormat;
 using bc;
 using FormattingMode = ChartFormattingModes.FormattingMode;
 using YKdWQntT39IrhIASq5X;
@@ -555,7 +555,7 @@ namespace ChartAreaLayout {
         }
 
         private static void AdjustAxisFontSize(ChartAxisModel.Axis2 axis) {
-            Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
+            AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
             // Major tick length grows by 1 for every 3 points of font size. Sizes 1–3 give 1,
             // sizes 4–6 give 2, and size 10 gives (9 / 3) + 1 = 4.
             axis.SetMajorTickLength((((int)labelStyle.Font.Size - 1) / 3 + 1));

@@ -217,7 +217,7 @@ namespace ChartAreaLayout
 			}
 			ChartEnums.ChartType2 chartType = series.GetChartType();
 			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
-			Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
+			AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
 			// The first point supplies the number format. Linked formatting applies only when the
 			// label style links to its source.
 			bc.DataPoint point = series.GetPoints().GetPoint(0);

@@ -2,7 +2,7 @@ using System.Drawing;
 using Brushes;
 using ChartGeometry;
 using RenderTargets;
-using qrbyCZbN9UDSrpEZhHU;
+using ChartFrameFormatting;
 
 namespace ChartAreaRendering
 {

@@ -13,7 +13,7 @@ using Charting.Formatting;
 using RelationshipParsing;
 using ContactData;
 using Descriptors;
-using doq6lCpuugKmkdMK7uy;
+using XmlReaderNavigation;
 using en;
 using ErrorValues;
 using ez;
@@ -404,11 +404,11 @@ namespace ChartDrawingImport
             // This converts pixels to EMU by way of inches and points: pixels / dpi * 72 gives
             // points, and multiplying by EmuPerPoint gives EMU. For example, 96 px at 96 dpi is 72
             // points. The result is truncated toward zero by the int cast.
-            groupShape.GetGroupTransform().OffsetX = (int)((double)shape.GetLeftInPixels() / (double)this.shapes.GetWorksheets().GetDpi() * 72.0 * mx.DesignatorStrings.EmuPerPoint);
-            groupShape.GetGroupTransform().OffsetY = (int)((double)shape.GetTopInPixels() / (double)this.shapes.GetWorksheets().GetDpi() * 72.0 * mx.DesignatorStrings.EmuPerPoint);
+            groupShape.GetGroupTransform().OffsetX = (int)((double)shape.GetLeftInPixels() / (double)this.shapes.GetWorksheets().GetDpi() * 72.0 * DrawingUnitConstants.DesignatorStrings.EmuPerPoint);
+            groupShape.GetGroupTransform().OffsetY = (int)((double)shape.GetTopInPixels() / (double)this.shapes.GetWorksheets().GetDpi() * 72.0 * DrawingUnitConstants.DesignatorStrings.EmuPerPoint);
             
-			groupShape.GetGroupTransform().ExtentX = (int)((double)shape.Width / (double)this.shapes.GetWorksheets().GetDpi() * 72.0 * mx.DesignatorStrings.EmuPerPoint);
-            groupShape.GetGroupTransform().ExtentY = (int)((double)shape.Height / (double)this.shapes.GetWorksheets().GetDpi() * 72.0 * mx.DesignatorStrings.EmuPerPoint);
+			groupShape.GetGroupTransform().ExtentX = (int)((double)shape.Width / (double)this.shapes.GetWorksheets().GetDpi() * 72.0 * DrawingUnitConstants.DesignatorStrings.EmuPerPoint);
+            groupShape.GetGroupTransform().ExtentY = (int)((double)shape.Height / (double)this.shapes.GetWorksheets().GetDpi() * 72.0 * DrawingUnitConstants.DesignatorStrings.EmuPerPoint);
             ArrayList arrayList = new ArrayList();
             int num = 0;
             XmlNode xmlNode = null;

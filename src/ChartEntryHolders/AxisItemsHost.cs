@@ -3,7 +3,7 @@ using LegendEntryItems;
 using DataPointFormatting;
 using LegendEntryLists;
 using K4Ld4pbvwoO4Bpf2Sna;
-using qrbyCZbN9UDSrpEZhHU;
+using ChartFrameFormatting;
 using v9nHdikWTV42FAhiJbO;
 using wYDGNHtLZ68J0CYqhSk;
 

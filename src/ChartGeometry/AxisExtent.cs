@@ -1,13 +1,13 @@
 using System;
 using System.Drawing;
 using v9nHdikWTV42FAhiJbO;
-using HZJSnQboMpL81rGt5gq;
+using ChartLineFormats;
 using ChartRegionBorders;
 using ChartFormattingModes;
 using Regions;
 using RcaIZ6bH0BVjUKVvUh5;
 using ChartAreaFormats;
-using qrbyCZbN9UDSrpEZhHU;
+using ChartFrameFormatting;
 using FillStyle = DataPointFormatting.DataPointFormat;
 
 namespace ChartGeometry
@@ -334,7 +334,7 @@ namespace ChartGeometry
 
 		internal bool IsTooSmall() { return this.Frame.IsCollapsed(); }
 
-		internal qrbyCZbN9UDSrpEZhHU.FrameFont GetFont() { return this.Frame.GetFont(); }
+		internal ChartFrameFormatting.FrameFont GetFont() { return this.Frame.GetFont(); }
 
 		internal BarFormat GetBorder() { return this.Frame.GetBorder(); }
 

@@ -14,7 +14,7 @@ using SeriesErrorBars;
 using bc;
 using LegendEntryLists;
 using v9nHdikWTV42FAhiJbO;
-using vT5jT1t9UMywOL1OxnX;
+using SeriesTrendlines;
 using wYDGNHtLZ68J0CYqhSk;
 using AxisLabelDocking;
 using fd;

@@ -8,7 +8,7 @@ using ChartAxisModel;
 using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
 using K4Ld4pbvwoO4Bpf2Sna;
-using Styling5;
+using AxisLabelStyles;
 using bc;
 using v9nHdikWTV42FAhiJbO;
 using FormattingMode = ChartFormattingModes.FormattingMode;

@@ -17,7 +17,7 @@ using RenderTargets;
 using K4Ld4pbvwoO4Bpf2Sna;
 using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;
-using vT5jT1t9UMywOL1OxnX;
+using SeriesTrendlines;
 using SeriesRenderer = TrendlineRendering.SeriesRenderer;
 using fd;
 using YKdWQntT39IrhIASq5X;

@@ -14,14 +14,14 @@ using K4Ld4pbvwoO4Bpf2Sna;
 using TextMeasurement;
 using TextAlignments;
 using v9nHdikWTV42FAhiJbO;
-using vT5jT1t9UMywOL1OxnX;
+using SeriesTrendlines;
 using YK30tDkiKuk6xm1ypoE;
 using bc;
 using JobadWmNVINvBga61Lr;
 using Resources2;
 using Enums;
 using ChartAxisModel;
-using Styling5;
+using AxisLabelStyles;
 using ChartLabelFormatting;
 namespace ChartLayout
 {

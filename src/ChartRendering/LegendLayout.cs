@@ -36,12 +36,12 @@ namespace ChartRendering
 	using ChartElement = ChartEntryHolders.AxisItemsHost;
 	using ChartSeriesLists;
 	using DH3u51mvNO4S3eGYqJK;
-	using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
+	using HighLowLineSet = ChartLineFormats.BarFormat;
 	using LegendEntry2 = LegendEntryItems.AxisScaleItem;
 	using LegendEntryCollection2 = LegendEntryLists.ChartItemList;
 	using Options;
 	using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
-	using UpDownBarFormat = qrbyCZbN9UDSrpEZhHU.BarFill;
+	using UpDownBarFormat = ChartFrameFormatting.BarFill;
 	using bc;
 
 	/// <summary>

@@ -1,6 +1,6 @@
 using System.Drawing;
 using TextAlignments;
-using qrbyCZbN9UDSrpEZhHU;
+using ChartFrameFormatting;
 using v9nHdikWTV42FAhiJbO;
 
 namespace ChartTextLabels

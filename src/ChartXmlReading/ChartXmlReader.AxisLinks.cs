@@ -33,7 +33,7 @@ namespace ChartXmlReading
 				else
 				{
 					reader.Read();
-					while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+					while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
 					{
 						if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(697470))
 						{
@@ -61,7 +61,7 @@ namespace ChartXmlReading
 		{
 			ChartRichTextRuns.TextRun textRun = new ChartRichTextRuns.TextRun();
 			reader.Read();
-			while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+			while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
 			{
 				if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(697486))
 				{
@@ -192,7 +192,7 @@ namespace ChartXmlReading
 				return font;
 			}
 			reader.Read();
-			while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+			while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
 			{
 				if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(697650))
 				{

@@ -567,7 +567,7 @@ namespace ChartXmlReading
                 FontStateTracking.FontState font = null;
                 ChartRichTextRuns.TextRun firstRun = null;
                 reader.Read();
-                while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MoveToNextElement(reader)) if (reader.LocalName == Resources2.FeatureFlags.GetString(697364)) ReadAxisElement(reader, format);
+                while (XmlReaderNavigation.XmlReaderHelper.MoveToNextElement(reader)) if (reader.LocalName == Resources2.FeatureFlags.GetString(697364)) ReadAxisElement(reader, format);
                 else if (reader.LocalName == Resources2.FeatureFlags.GetString(697374))
                 {
                     ChartRichTextRuns.TextRun run = ReadSeriesGroup(reader);

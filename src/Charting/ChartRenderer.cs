@@ -11,7 +11,7 @@ using PathOutline;
 using Coordinates;
 using Glyphs;
 using HA81KQuAQb7OpkrAXVK;
-using eg7s5CudDGkGlroYcVP;
+using PathFillModes;
 using j483CcucB0cdNM0uXjs;
 using Annotations.Rendering;
 using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;

@@ -6,7 +6,7 @@ namespace ColorParsing
 	internal class FormatColorParser
 	{
 		private string text;
-		private nt.ColorPalette palette;
+		private NumberFormatCultures.ColorPalette palette;
 		private Color color;
 		private short hexValue;
 		[System.Runtime.CompilerServices.SpecialName]
@@ -20,12 +20,12 @@ namespace ColorParsing
 			text = value;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal nt.ColorPalette GetPalette()
+		internal NumberFormatCultures.ColorPalette GetPalette()
 		{
 			return palette;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal void SetPalette(nt.ColorPalette value)
+		internal void SetPalette(NumberFormatCultures.ColorPalette value)
 		{
 			palette = value;
 		}

@@ -29,7 +29,7 @@ namespace Comments
             System.Text.StringBuilder text = new System.Text.StringBuilder();
             bool first = true;
             reader.Read();
-            while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MoveToNextElement(reader))
+            while (XmlReaderNavigation.XmlReaderHelper.MoveToNextElement(reader))
             {
                 if (reader.LocalName.ToLower() == Resources2.FeatureFlags.GetString(628374))
                 {

@@ -101,7 +101,7 @@ namespace ConditionalAggregates
                     for (int i = 0; i < ranges.Length && meets; i++)
                     {
                         object item = Item(ranges[i], row, column, resolve);
-                        object match = EkZumHkpy6qp6RoBrl3.CriteriaHelper.VMHCoFqpi(item, operands[i], operators[i], date1904);
+                        object match = FunctionCriteria.CriteriaHelper.VMHCoFqpi(item, operands[i], operators[i], date1904);
                         meets = match is bool && (bool)match;
                     }
                     if (!meets)

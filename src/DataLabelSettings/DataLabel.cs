@@ -5,7 +5,7 @@ using DataPointFormatting;
 using ChartLabelRunLists;
 using TextAlignments;
 using DataLabelPositions;
-using qrbyCZbN9UDSrpEZhHU;
+using ChartFrameFormatting;
 using v9nHdikWTV42FAhiJbO;
 
 namespace DataLabelSettings

@@ -1,7 +1,7 @@
 using ap;
 using Charting.DataLabels;
 using DataPointFormatting;
-using HZJSnQboMpL81rGt5gq;
+using ChartLineFormats;
 using v9nHdikWTV42FAhiJbO;
 
 namespace DataPointMarkers

@@ -2,7 +2,7 @@ using System;
 using Colors;
 using DateGroups;
 using Aspose.Cells;
-using AVZTB55ExSpFa9JBJLb;
+using BinaryRecordEnumConversion;
 using Kvt7D05LfOiETBonIxH;
 
 namespace DateGroups

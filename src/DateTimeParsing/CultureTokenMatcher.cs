@@ -187,11 +187,11 @@ namespace DateTimeParsing {
         public virtual int MatchAmDesignator(char[] chars, int index, System.Text.StringBuilder output) {
             // The DesignatorStrings AM token is tried first, so it wins over the Latin letters. On
             // a match both tokens are written, AM first.
-            if (MatchesAt(chars, index, mx.DesignatorStrings.ht6N2UlnT)) {
-                output.Append(mx.DesignatorStrings.ht6N2UlnT);
+            if (MatchesAt(chars, index, DrawingUnitConstants.DesignatorStrings.ht6N2UlnT)) {
+                output.Append(DrawingUnitConstants.DesignatorStrings.ht6N2UlnT);
                 output.Append('/');
-                output.Append(mx.DesignatorStrings.DdjZACZMU);
-                return mx.DesignatorStrings.ht6N2UlnT.Length;
+                output.Append(DrawingUnitConstants.DesignatorStrings.DdjZACZMU);
+                return DrawingUnitConstants.DesignatorStrings.ht6N2UlnT.Length;
             }
 
             switch (chars[index]) {
@@ -250,11 +250,11 @@ namespace DateTimeParsing {
         /// PM-part, so "pm" writes "am/pm".
         /// </summary>
         public virtual int MatchPmDesignator(char[] chars, int index, System.Text.StringBuilder output) {
-            if (MatchesAt(chars, index, mx.DesignatorStrings.DdjZACZMU)) {
-                output.Append(mx.DesignatorStrings.ht6N2UlnT);
+            if (MatchesAt(chars, index, DrawingUnitConstants.DesignatorStrings.DdjZACZMU)) {
+                output.Append(DrawingUnitConstants.DesignatorStrings.ht6N2UlnT);
                 output.Append('/');
-                output.Append(mx.DesignatorStrings.DdjZACZMU);
-                return mx.DesignatorStrings.DdjZACZMU.Length;
+                output.Append(DrawingUnitConstants.DesignatorStrings.DdjZACZMU);
+                return DrawingUnitConstants.DesignatorStrings.DdjZACZMU.Length;
             }
 
             switch (chars[index]) {

@@ -178,7 +178,7 @@ namespace Aspose.Cells.Drawing
         public double Width
         {
             get => 
-                ((double) this.width) / mx.DesignatorStrings.EmuPerPoint;
+                ((double) this.width) / DrawingUnitConstants.DesignatorStrings.EmuPerPoint;
             set
             {
                 // A positive width on a bevel whose type is None switches it to Circle, since a
@@ -190,14 +190,14 @@ namespace Aspose.Cells.Drawing
                 }
                 // Stored as whole EMUs; the cast truncates toward zero, so fractions of an EMU are
                 // lost when converting from points.
-                this.width = (int) (value * mx.DesignatorStrings.EmuPerPoint);
+                this.width = (int) (value * DrawingUnitConstants.DesignatorStrings.EmuPerPoint);
             }
         }
 
         public double Height
         {
             get => 
-                ((double) this.height) / mx.DesignatorStrings.EmuPerPoint;
+                ((double) this.height) / DrawingUnitConstants.DesignatorStrings.EmuPerPoint;
             set
             {
                 // Same rule as Width: a positive height revives a None bevel as Circle.
@@ -205,7 +205,7 @@ namespace Aspose.Cells.Drawing
                 {
                     this.presetType = BevelPresetType.Circle;
                 }
-                this.height = (int) (value * mx.DesignatorStrings.EmuPerPoint);
+                this.height = (int) (value * DrawingUnitConstants.DesignatorStrings.EmuPerPoint);
             }
         }
 

@@ -221,7 +221,7 @@ namespace ErrorValues
         /// </summary>
         internal static int GetIconSetCode(IconSetType type)
         {
-            return AVZTB55ExSpFa9JBJLb.EnumConverter.ToIconSetCode(type);
+            return BinaryRecordEnumConversion.EnumConverter.ToIconSetCode(type);
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace ErrorValues
         /// </summary>
         internal static IconSetType ToIconSetType(byte code)
         {
-            return AVZTB55ExSpFa9JBJLb.EnumConverter.ayr(code);
+            return BinaryRecordEnumConversion.EnumConverter.ayr(code);
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace ErrorValues
         {
             foreach (OperatorType type in System.Enum.GetValues(typeof(OperatorType)))
             {
-                if (type != OperatorType.None && AVZTB55ExSpFa9JBJLb.EnumConverter.ho7Z6qjDO(type) == code)
+                if (type != OperatorType.None && BinaryRecordEnumConversion.EnumConverter.ho7Z6qjDO(type) == code)
                 {
                     return type;
                 }
@@ -278,7 +278,7 @@ namespace ErrorValues
         /// </summary>
         internal static Aspose.Cells.Pivot.PivotTableSourceType dZdN7yU7F(int code)
         {
-            return AVZTB55ExSpFa9JBJLb.EnumConverter.xTttZGEnk(code);
+            return BinaryRecordEnumConversion.EnumConverter.xTttZGEnk(code);
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ using TextWriting;
 using Units;
 using StreamKeyFormatting;
 using ColorChannelTests;
-using mx;
+using DrawingUnitConstants;
 using MessageKind = Results.MessageKind;
 
 namespace ExcelShapeExport

@@ -4,7 +4,7 @@ using TrendlineKinds;
 using CollectionEntries;
 using v9nHdikWTV42FAhiJbO;
 using K4Ld4pbvwoO4Bpf2Sna;
-using vT5jT1t9UMywOL1OxnX;
+using SeriesTrendlines;
 
 namespace FieldEntryCollections
 {

@@ -7,8 +7,8 @@ namespace FieldEntryCollections
 	{
 		public int Compare(object x, object y)
 		{
-			int first = (int)((vT5jT1t9UMywOL1OxnX.ErrorBarValue)x).Type;
-			int second = (int)((vT5jT1t9UMywOL1OxnX.ErrorBarValue)y).Type;
+			int first = (int)((SeriesTrendlines.ErrorBarValue)x).Type;
+			int second = (int)((SeriesTrendlines.ErrorBarValue)y).Type;
 			return first.CompareTo(second);
 		}
 	}

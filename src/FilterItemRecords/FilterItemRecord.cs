@@ -92,7 +92,7 @@ namespace FilterItemRecords
 			Array.Copy(BitConverter.GetBytes((ushort)item.Hour), 0, bzz, offset + 8, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)item.Minute), 0, bzz, offset + 10, 2);
 			Array.Copy(BitConverter.GetBytes((ushort)item.Second), 0, bzz, offset + 12, 2);
-			Array.Copy(BitConverter.GetBytes(AVZTB55ExSpFa9JBJLb.EnumConverter.ToDateGroupingCode(item.DateTimeGroupingType)), 0, bzz, offset + 20, 4);
+			Array.Copy(BitConverter.GetBytes(BinaryRecordEnumConversion.EnumConverter.ToDateGroupingCode(item.DateTimeGroupingType)), 0, bzz, offset + 20, 4);
 		}
 	}
 }

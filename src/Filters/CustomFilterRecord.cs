@@ -1,6 +1,6 @@
 using System;
 using Aspose.Cells;
-using AVZTB55ExSpFa9JBJLb;
+using BinaryRecordEnumConversion;
 using Kvt7D05LfOiETBonIxH;
 using Fqmw8a5l2GcDkN5QdcT;
 

@@ -11,7 +11,7 @@ namespace FormatSymbolCounters
         /// </summary>
         internal virtual int imethod_0(string affixText, bool negative)
         {
-            return nt.CultureHost.method_0().method_13();
+            return NumberFormatCultures.CultureHost.method_0().method_13();
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using Aspose.Cells;
 using Conversions;
-using EkZumHkpy6qp6RoBrl3;
+using FunctionCriteria;
 using ErrorValue = ErrorValues2.ErrorValue;
 
 namespace FormulaComparisons

@@ -16,7 +16,7 @@ using AreaTokenEncoder = ReferenceEncoder.AreaTokenEncoder;
 using BuiltInFunctionInfo = ResultClasses.BuiltInFunctionInfo;
 using LinkTarget = LinkModel.LinkTarget;
 using EnumConverters = App.CellFormatting.EnumConverters;
-using CellCollection = rlrns8fltodstKveeX0.CellCollection;
+using CellCollection = ExternalLinkTargets.CellCollection;
 
 namespace FormulaCompilation
 {

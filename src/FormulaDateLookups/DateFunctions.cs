@@ -24,7 +24,7 @@ namespace FormulaDateLookups
             Array rows = table as Array;
             if (rows == null)
             {
-                object order = EkZumHkpy6qp6RoBrl3.CriteriaHelper.LbnLWgJOo(value, table, date1904, true);
+                object order = FunctionCriteria.CriteriaHelper.LbnLWgJOo(value, table, date1904, true);
                 if (order is ErrorValue)
                 {
                     return order;
@@ -47,7 +47,7 @@ namespace FormulaDateLookups
                 {
                     continue;
                 }
-                object order = EkZumHkpy6qp6RoBrl3.CriteriaHelper.LbnLWgJOo(value, key, date1904, true);
+                object order = FunctionCriteria.CriteriaHelper.LbnLWgJOo(value, key, date1904, true);
                 if (order is ErrorValue)
                 {
                     return order;

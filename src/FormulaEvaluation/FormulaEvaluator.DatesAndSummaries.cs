@@ -35,7 +35,7 @@ namespace FormulaEvaluation
 
                 var entry = (String)itemRef;
                 // The split gives the operator in slot 0 and the value in slot 1.
-                object[] arrRange = EkZumHkpy6qp6RoBrl3.CriteriaHelper.SplitRange(entry);
+                object[] arrRange = FunctionCriteria.CriteriaHelper.SplitRange(entry);
                 argsColumns[i] = (String)arrRange[0];
                 sheets[i] = arrRange[1];
             }

@@ -1,7 +1,7 @@
 using System;
 using Aspose.Cells;
 using FormulaTokens3;
-using mx;
+using DrawingUnitConstants;
 using FormulaTextHelpers;
 using ErrorValues2;
 using FormulaDateLookups;
@@ -9,7 +9,7 @@ using YFptXX8ilne5NUotj04;
 using ReferenceModels;
 using Conversions;
 using fv;
-using EkZumHkpy6qp6RoBrl3;
+using FunctionCriteria;
 
 namespace FormulaEvaluation
 {

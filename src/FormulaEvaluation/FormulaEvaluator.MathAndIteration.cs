@@ -475,7 +475,7 @@ namespace FormulaEvaluation
                 {
                     var entry = (IterativeCalculation.IterationEntry)dependencyList[index];
                     object result = EvaluateFormula2(entry.J4FNNUPQ3, entry.vhRhAF8Q9);
-                    object diff = EkZumHkpy6qp6RoBrl3.CriteriaHelper.cvT4rc2Qw(result, entry.RY1umYL8W, "Diff", tXQulkerJN.Settings.Date1904);
+                    object diff = FunctionCriteria.CriteriaHelper.cvT4rc2Qw(result, entry.RY1umYL8W, "Diff", tXQulkerJN.Settings.Date1904);
 
                     // Any result the comparison cannot classify (null or not a bool) counts as
                     // "not converged", so a non-comparable value keeps iterating until the cap.

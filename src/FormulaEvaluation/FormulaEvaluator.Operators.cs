@@ -417,34 +417,34 @@ namespace FormulaEvaluation
                 {
                 case 9:
                     {
-                        return EkZumHkpy6qp6RoBrl3.CriteriaHelper.cvT4rc2Qw(a, b, Resources2.FeatureFlags.IUuZohKNx(342644), this.tXQulkerJN.Settings.Date1904);
+                        return FunctionCriteria.CriteriaHelper.cvT4rc2Qw(a, b, Resources2.FeatureFlags.IUuZohKNx(342644), this.tXQulkerJN.Settings.Date1904);
                     }
 
                 case 10:
                     {
-                        return EkZumHkpy6qp6RoBrl3.CriteriaHelper.cvT4rc2Qw(a, b, Resources2.FeatureFlags.IUuZohKNx(342650), this.tXQulkerJN.Settings.Date1904);
+                        return FunctionCriteria.CriteriaHelper.cvT4rc2Qw(a, b, Resources2.FeatureFlags.IUuZohKNx(342650), this.tXQulkerJN.Settings.Date1904);
                     }
 
                 case 11:
                     {
                         // Equality uses a different helper from the ordering codes, with an extra
                         // false argument.
-                        return EkZumHkpy6qp6RoBrl3.CriteriaHelper.Q8ZOd7o4x(a, b, Resources2.FeatureFlags.IUuZohKNx(342658), this.tXQulkerJN.Settings.Date1904, false);
+                        return FunctionCriteria.CriteriaHelper.Q8ZOd7o4x(a, b, Resources2.FeatureFlags.IUuZohKNx(342658), this.tXQulkerJN.Settings.Date1904, false);
                     }
 
                 case 12:
                     {
-                        return EkZumHkpy6qp6RoBrl3.CriteriaHelper.cvT4rc2Qw(a, b, Resources2.FeatureFlags.IUuZohKNx(342664), this.tXQulkerJN.Settings.Date1904);
+                        return FunctionCriteria.CriteriaHelper.cvT4rc2Qw(a, b, Resources2.FeatureFlags.IUuZohKNx(342664), this.tXQulkerJN.Settings.Date1904);
                     }
 
                 case 13:
                     {
-                        return EkZumHkpy6qp6RoBrl3.CriteriaHelper.cvT4rc2Qw(a, b, Resources2.FeatureFlags.IUuZohKNx(342672), this.tXQulkerJN.Settings.Date1904);
+                        return FunctionCriteria.CriteriaHelper.cvT4rc2Qw(a, b, Resources2.FeatureFlags.IUuZohKNx(342672), this.tXQulkerJN.Settings.Date1904);
                     }
 
                 case 14:
                     {
-                        return EkZumHkpy6qp6RoBrl3.CriteriaHelper.cvT4rc2Qw(a, b, Resources2.FeatureFlags.IUuZohKNx(342678), this.tXQulkerJN.Settings.Date1904);
+                        return FunctionCriteria.CriteriaHelper.cvT4rc2Qw(a, b, Resources2.FeatureFlags.IUuZohKNx(342678), this.tXQulkerJN.Settings.Date1904);
                     }
                 }
 

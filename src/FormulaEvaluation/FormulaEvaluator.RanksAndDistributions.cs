@@ -8,7 +8,7 @@ using FormulaComparisons;
 using Conversions;
 using YFptXX8ilne5NUotj04;
 using ArrayTransposing;
-using EkZumHkpy6qp6RoBrl3;
+using FunctionCriteria;
 using ConversionLibrary;
 using ErrorValues2;
 using Resources2;

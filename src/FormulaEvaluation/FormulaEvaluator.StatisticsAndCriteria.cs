@@ -7,7 +7,7 @@ using Conversions;
 using ev;
 using FormulaTokens3;
 using ReferenceModels;
-using EkZumHkpy6qp6RoBrl3;
+using FunctionCriteria;
 using StatisticsLibrary;
 using ConditionalAggregates;
 using ErrorValues;

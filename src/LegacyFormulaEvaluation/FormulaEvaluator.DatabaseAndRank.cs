@@ -170,7 +170,7 @@ namespace LegacyFormulaEvaluation
                         // path below; only null cells are skipped above.
                         if (conditionText.Length > 0 && (conditionText[0] == '=' || conditionText[0] == '<' || conditionText[0] == '>'))
                         {
-                            criteria[criteriaRow][k] = EkZumHkpy6qp6RoBrl3.CriteriaHelper.ParseCriterion(conditionText);
+                            criteria[criteriaRow][k] = FunctionCriteria.CriteriaHelper.ParseCriterion(conditionText);
                         }
                         else
                         {
@@ -178,7 +178,7 @@ namespace LegacyFormulaEvaluation
                             // otherwise the original text is kept as the operand.
                             if (criteria[criteriaRow][k] is string)
                             {
-                                object parsedValue = EkZumHkpy6qp6RoBrl3.CriteriaHelper.ParseValue((string)criteria[criteriaRow][k]);
+                                object parsedValue = FunctionCriteria.CriteriaHelper.ParseValue((string)criteria[criteriaRow][k]);
                                 if (parsedValue != null && !(parsedValue is ErrorValues2.ErrorValue))
                                 {
                                     criteria[criteriaRow][k] = parsedValue;
@@ -217,7 +217,7 @@ namespace LegacyFormulaEvaluation
                                 // criteriaColumns[n] maps criteria column n to its data column; it
                                 // stays 0 for a criteria column whose header cell is null, but
                                 // such a column's conditions are also null, so it is never read.
-                                object matches = EkZumHkpy6qp6RoBrl3.CriteriaHelper.Matches(rows[l][criteriaColumns[n]], condition[1], (string)condition[0], this.Workbook.Settings.Date1904);
+                                object matches = FunctionCriteria.CriteriaHelper.Matches(rows[l][criteriaColumns[n]], condition[1], (string)condition[0], this.Workbook.Settings.Date1904);
                                 if (matches is ErrorValues2.ErrorValue)
                                 {
                                     // An error from matching any condition aborts the whole

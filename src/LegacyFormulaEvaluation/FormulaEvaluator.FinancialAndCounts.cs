@@ -39,7 +39,7 @@ namespace LegacyFormulaEvaluation
                     return obj4;
                 }
                 string str = (string) obj4;
-                object[] objArray3 = EkZumHkpy6qp6RoBrl3.CriteriaHelper.yOhfrQelX(str);
+                object[] objArray3 = FunctionCriteria.CriteriaHelper.yOhfrQelX(str);
                 strArray[num] = (string) objArray3[0];
                 objArray2[num] = objArray3[1];
                 num++;

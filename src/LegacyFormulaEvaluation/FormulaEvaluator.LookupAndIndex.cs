@@ -3,11 +3,11 @@ using System.Data;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
 using dn;
-using EkZumHkpy6qp6RoBrl3;
+using FunctionCriteria;
 using fv;
 using FormulaDateLookups;
 using YFptXX8ilne5NUotj04;
-using mx;
+using DrawingUnitConstants;
 namespace LegacyFormulaEvaluation
 {
 	internal partial class FormulaEvaluator

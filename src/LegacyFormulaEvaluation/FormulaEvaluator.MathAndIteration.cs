@@ -560,7 +560,7 @@ namespace LegacyFormulaEvaluation
                     {
                         IterativeCalculation.IterationEntry entry = entries[index2];
                         object expressionValue = EvaluateCell(entry.J4FNNUPQ3, entry.vhRhAF8Q9);
-                        object obj = EkZumHkpy6qp6RoBrl3.CriteriaHelper.cvT4rc2Qw(expressionValue, entry.RY1umYL8W, Resources2.FeatureFlags.IUuZohKNx(342502), Workbook.Settings.Date1904);
+                        object obj = FunctionCriteria.CriteriaHelper.cvT4rc2Qw(expressionValue, entry.RY1umYL8W, Resources2.FeatureFlags.IUuZohKNx(342502), Workbook.Settings.Date1904);
                         // One unequal or non-comparable value in a pass forces another pass.
                         if (obj == null || !(obj is bool) || !(bool)obj)
                             flag = false;

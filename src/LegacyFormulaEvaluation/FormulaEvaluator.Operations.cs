@@ -237,22 +237,22 @@ namespace LegacyFormulaEvaluation
                 switch (ope)
                 {
                     case 9:
-                        return EkZumHkpy6qp6RoBrl3.CriteriaHelper.Compare(value, criteria, Resources2.FeatureFlags.GetString(326710), Workbook.Settings.Date1904);
+                        return FunctionCriteria.CriteriaHelper.Compare(value, criteria, Resources2.FeatureFlags.GetString(326710), Workbook.Settings.Date1904);
 
                     case 10:
-                        return EkZumHkpy6qp6RoBrl3.CriteriaHelper.Compare(value, criteria, Resources2.FeatureFlags.GetString(326716), Workbook.Settings.Date1904);
+                        return FunctionCriteria.CriteriaHelper.Compare(value, criteria, Resources2.FeatureFlags.GetString(326716), Workbook.Settings.Date1904);
 
                     case 11:
-                        return EkZumHkpy6qp6RoBrl3.CriteriaHelper.CompareEqual(value, criteria, Resources2.FeatureFlags.GetString(326724), Workbook.Settings.Date1904, false);
+                        return FunctionCriteria.CriteriaHelper.CompareEqual(value, criteria, Resources2.FeatureFlags.GetString(326724), Workbook.Settings.Date1904, false);
 
                     case 12:
-                        return EkZumHkpy6qp6RoBrl3.CriteriaHelper.Compare(value, criteria, Resources2.FeatureFlags.GetString(326730), Workbook.Settings.Date1904);
+                        return FunctionCriteria.CriteriaHelper.Compare(value, criteria, Resources2.FeatureFlags.GetString(326730), Workbook.Settings.Date1904);
 
                     case 13:
-                        return EkZumHkpy6qp6RoBrl3.CriteriaHelper.Compare(value, criteria, Resources2.FeatureFlags.GetString(326738), Workbook.Settings.Date1904);
+                        return FunctionCriteria.CriteriaHelper.Compare(value, criteria, Resources2.FeatureFlags.GetString(326738), Workbook.Settings.Date1904);
 
                     case 14:
-                        return EkZumHkpy6qp6RoBrl3.CriteriaHelper.Compare(value, criteria, Resources2.FeatureFlags.GetString(326744), Workbook.Settings.Date1904);
+                        return FunctionCriteria.CriteriaHelper.Compare(value, criteria, Resources2.FeatureFlags.GetString(326744), Workbook.Settings.Date1904);
 
                     default:
                         return null;

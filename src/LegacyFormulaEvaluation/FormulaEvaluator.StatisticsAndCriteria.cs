@@ -668,7 +668,7 @@ namespace LegacyFormulaEvaluation
 			}
 			if (criteria is ErrorValues2.ErrorValue) {
 				criteria = ErrorValues.AlignmentConverter.YaH9VX74N((ErrorValues2.ErrorValue)criteria);
-				object[] parsedError = EkZumHkpy6qp6RoBrl3.CriteriaHelper.yOhfrQelX((string)criteria);
+				object[] parsedError = FunctionCriteria.CriteriaHelper.yOhfrQelX((string)criteria);
 				operators[0] = (string)parsedError[0];
 				operands[0] = parsedError[1];
 			}
@@ -696,7 +696,7 @@ namespace LegacyFormulaEvaluation
 										return entry;
 									}
 									string text = (string)entry;
-									object[] parsed = EkZumHkpy6qp6RoBrl3.CriteriaHelper.yOhfrQelX(text);
+									object[] parsed = FunctionCriteria.CriteriaHelper.yOhfrQelX(text);
 									rowOperators[rowIndex][columnIndex] = (string)parsed[0];
 									rowOperands[rowIndex][columnIndex] = parsed[1];
 									columnIndex += 1;
@@ -711,7 +711,7 @@ namespace LegacyFormulaEvaluation
 									return entry;
 								}
 								string text = (string)entry;
-								object[] parsed = EkZumHkpy6qp6RoBrl3.CriteriaHelper.yOhfrQelX(text);
+								object[] parsed = FunctionCriteria.CriteriaHelper.yOhfrQelX(text);
 								rowOperators[rowIndex][0] = (string)parsed[0];
 								rowOperands[rowIndex][0] = parsed[1];
 							}
@@ -732,7 +732,7 @@ namespace LegacyFormulaEvaluation
 						return entry;
 					}
 					string text = (string)entry;
-					object[] parsed = EkZumHkpy6qp6RoBrl3.CriteriaHelper.yOhfrQelX(text);
+					object[] parsed = FunctionCriteria.CriteriaHelper.yOhfrQelX(text);
 					operators[0] = (string)parsed[0];
 					operands[0] = parsed[1];
 				}
@@ -773,7 +773,7 @@ namespace LegacyFormulaEvaluation
 					return criteria;
 				}
 				string text = (string)criteria;
-				object[] parsed = EkZumHkpy6qp6RoBrl3.CriteriaHelper.yOhfrQelX(text);
+				object[] parsed = FunctionCriteria.CriteriaHelper.yOhfrQelX(text);
 				operators[pairIndex] = (string)parsed[0];
 				operands[pairIndex] = parsed[1];
 				pairIndex += 1;
@@ -800,7 +800,7 @@ namespace LegacyFormulaEvaluation
 					return criteria;
 				}
 				string text = (string)criteria;
-				object[] parsed = EkZumHkpy6qp6RoBrl3.CriteriaHelper.yOhfrQelX(text);
+				object[] parsed = FunctionCriteria.CriteriaHelper.yOhfrQelX(text);
 				operators[pairIndex] = (string)parsed[0];
 				operands[pairIndex] = parsed[1];
 				pairIndex += 1;

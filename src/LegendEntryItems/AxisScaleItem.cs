@@ -3,7 +3,7 @@ using LegendEntrySources;
 using K4Ld4pbvwoO4Bpf2Sna;
 using ChartEntryHolders;
 using v9nHdikWTV42FAhiJbO;
-using vT5jT1t9UMywOL1OxnX;
+using SeriesTrendlines;
 
 namespace LegendEntryItems
 {

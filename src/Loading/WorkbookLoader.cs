@@ -7,7 +7,7 @@ using Spreadsheet.EmbeddedFiles;
 using WorkbookFiles.Reading;
 using WorkbookData;
 using ez;
-using doq6lCpuugKmkdMK7uy;
+using XmlReaderNavigation;
 
 namespace Loading
 {

@@ -1,6 +1,6 @@
 using System.Data;
 using NumberFormatting.Pattern;
-using nt;
+using NumberFormatCultures;
 using System.Windows.Forms;
 using TextRendering;
 

@@ -340,7 +340,7 @@ namespace NativeTextResolution
 
 		private LinkModel.LinkTarget GetLink(int index)
 		{
-			rlrns8fltodstKveeX0.CellCollection links = this.sheets.GetExternalLinks();
+			ExternalLinkTargets.CellCollection links = this.sheets.GetExternalLinks();
 			return links != null && index >= 0 && index < links.Count ? links.Get(index) : null;
 		}
 

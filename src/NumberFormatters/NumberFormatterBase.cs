@@ -3,7 +3,7 @@ using System.Text;
 
 using ColorParsing;
 using NumberSectionFormatting;
-using nt;
+using NumberFormatCultures;
 using FormatResultKinds;
 using PatternBuilding;
 using Resources2;

@@ -7,7 +7,7 @@ using Spreadsheet.Xml;
 using SpreadsheetXmlImport;
 using WorkbookData;
 using ez;
-using doq6lCpuugKmkdMK7uy;
+using XmlReaderNavigation;
 
 namespace Parts
 {

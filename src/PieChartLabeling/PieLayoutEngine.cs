@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using Charting.Pens;
 using Charting.Pie;
 using ColorShading;
-using BarFormat = HZJSnQboMpL81rGt5gq.BarFormat;
+using BarFormat = ChartLineFormats.BarFormat;
 using ChartModel = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeries = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using ColorStyle = SeriesColorStyles.ColorStyle;

@@ -5,7 +5,7 @@ using Aspose.Cells;
 using Aspose.Cells.Pivot;
 using App.CellFormatting;
 using App.ShapeLinks;
-using AVZTB55ExSpFa9JBJLb;
+using BinaryRecordEnumConversion;
 using DefinedNameEntries;
 using Descriptors;
 using PivotCacheItems;

@@ -3,7 +3,7 @@ using System.Xml;
 using System.Text;
 using Aspose.Cells;
 using Aspose.Cells.Drawing;
-using doq6lCpuugKmkdMK7uy;
+using XmlReaderNavigation;
 
 namespace RichTextImport
 {

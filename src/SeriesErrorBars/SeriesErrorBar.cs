@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using ErrorBarEnds;
-using HZJSnQboMpL81rGt5gq;
+using ChartLineFormats;
 using v9nHdikWTV42FAhiJbO;
 
 namespace SeriesErrorBars

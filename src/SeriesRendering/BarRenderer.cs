@@ -19,7 +19,7 @@ using kiJHktbcnkl9NIYsyeG;
 using DataLabelPositions;
 using mnuX5qtiU3hsUsdCJG8;
 using PQgEpWNGkbkY4GTM1Z9N;
-using qrbyCZbN9UDSrpEZhHU;
+using ChartFrameFormatting;
 using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;
 using SeriesErrorBars;

@@ -27,10 +27,10 @@ namespace SeriesRendering {
             // 200 px below the top. Max equal to Min divides by zero.
             if (!valueAxis.IsPlotOrderReversed) baseY = bounds.Y + (float)valueAxis.MaxValue / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height; else baseY = bounds.Bottom - (float)valueAxis.MaxValue / (float)(valueAxis.MaxValue - valueAxis.MinValue) * bounds.Height;
             bool hasDropLines = series.HasDropLines;
-            HZJSnQboMpL81rGt5gq.BarFormat dropLineFormat = series.method_13();
-            HZJSnQboMpL81rGt5gq.BarFormat highLowLineFormat = series.method_14();
-            qrbyCZbN9UDSrpEZhHU.BarFill upBarFill = series.method_16();
-            qrbyCZbN9UDSrpEZhHU.BarFill downBarFill = series.method_17();
+            ChartLineFormats.BarFormat dropLineFormat = series.method_13();
+            ChartLineFormats.BarFormat highLowLineFormat = series.method_14();
+            ChartFrameFormatting.BarFill upBarFill = series.method_16();
+            ChartFrameFormatting.BarFill downBarFill = series.method_17();
             int categoryCount = categories.Count;
             DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
             int minCategory = (int)categoryAxis.MinValue;

@@ -390,10 +390,10 @@ namespace SeriesRendering
             int seriesCount = seriesCollection.Count;
             float gapWidth = series.GapWidth / 100F;
             bool hasDropLines = series.HasDropLines;
-            HZJSnQboMpL81rGt5gq.BarFormat dropLineFormat = series.method_13();
-            HZJSnQboMpL81rGt5gq.BarFormat highLowLineFormat = series.method_14();
-            qrbyCZbN9UDSrpEZhHU.BarFill upBarFill = series.method_16();
-            qrbyCZbN9UDSrpEZhHU.BarFill downBarFill = series.method_17();
+            ChartLineFormats.BarFormat dropLineFormat = series.method_13();
+            ChartLineFormats.BarFormat highLowLineFormat = series.method_14();
+            ChartFrameFormatting.BarFill upBarFill = series.method_16();
+            ChartFrameFormatting.BarFill downBarFill = series.method_17();
             int slotCount = 0;
             int categoryCount = pointCount;
             // When this axis flag is set, the category count comes from the axis maximum instead

@@ -1182,7 +1182,7 @@ namespace ShapeXmlImport
             reader.Read();
             // The helper drives the loop over the children of the colour element; each branch must
             // consume its element, or the loop would see the same node again.
-            while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+            while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
             {
                 if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(489778))
                 {
@@ -1305,7 +1305,7 @@ namespace ShapeXmlImport
             // its children is a recognised modifier.
             color.SetHasTint(true);
             reader.Read();
-            while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+            while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
             {
                 if (reader.LocalName == Resources2.FeatureFlags.IUuZohKNx(490020))
                 {

@@ -19,7 +19,7 @@ using ExportedRowSections;
 using App.ShapeImport;
 using SheetPartFormats;
 using Items;
-using doq6lCpuugKmkdMK7uy;
+using XmlReaderNavigation;
 
 
 

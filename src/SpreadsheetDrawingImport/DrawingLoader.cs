@@ -14,7 +14,7 @@ namespace SpreadsheetDrawingImport
     using ShapePropertyValueKinds;
     using Resources2;
     using RichTextFormatting;
-    using rlrns8fltodstKveeX0;
+    using ExternalLinkTargets;
     using RecordPlacement;
     using Shapes.Properties;
     using Spreadsheet.Import;

@@ -19,7 +19,7 @@ namespace SpreadsheetImport
 
 		private ArrayList xfRecords;
 		private ArrayList styleRecords;
-		private oWotTuf4kqinvL8QBa9.CryptoInfo decryptor;
+		private Rc4Encryption.CryptoInfo decryptor;
 		private ArrayList fontRecords;
 
 		private Aspose.Cells.LoadDataOption loadOption;
@@ -212,9 +212,9 @@ namespace SpreadsheetImport
 							try
 							{
                                 if (workbook.Settings.Password != null && workbook.Settings.Password != "")
-                                    decryptor = new oWotTuf4kqinvL8QBa9.CryptoInfo(workbook.Settings.Password, salt, block, verifier);
+                                    decryptor = new Rc4Encryption.CryptoInfo(workbook.Settings.Password, salt, block, verifier);
                                 else
-                                    decryptor = new oWotTuf4kqinvL8QBa9.CryptoInfo(Resources2.FeatureFlags.IUuZohKNx(749168), salt, block, verifier);
+                                    decryptor = new Rc4Encryption.CryptoInfo(Resources2.FeatureFlags.IUuZohKNx(749168), salt, block, verifier);
 								worksheets.method_29 (decryptor);
 							}
 							catch
@@ -295,7 +295,7 @@ namespace SpreadsheetImport
 			if (Resources2.FeatureFlags.iew (25904)) 
 			{
 				ReadRecord (rdr); 
-				if (worksheets.GetExternalLinks () == null) worksheets.method_40 (new rlrns8fltodstKveeX0.CellCollection ()); 
+				if (worksheets.GetExternalLinks () == null) worksheets.method_40 (new ExternalLinkTargets.CellCollection ()); 
 				LinkModel.LinkTarget link = new LinkModel.LinkTarget (); 
 				if (recordData.Length == 4)
 				{
@@ -719,10 +719,10 @@ namespace SpreadsheetImport
 							break;
 						default :
 							double dv = BitConverter.ToDouble(recordData, 6); 
-							v = dv == 0 ? mx.DesignatorStrings.bck : (object) dv; 
+							v = dv == 0 ? DrawingUnitConstants.DesignatorStrings.bck : (object) dv; 
 							break;
 						case 1:
-							v = (recordData[8] == 0) ? mx.DesignatorStrings.cxnL540hl : mx.DesignatorStrings.g5yuDPmeE;
+							v = (recordData[8] == 0) ? DrawingUnitConstants.DesignatorStrings.cxnL540hl : DrawingUnitConstants.DesignatorStrings.g5yuDPmeE;
 							break;
 						case 2:
 							v = ErrorValues.AlignmentConverter.FHxKqbhMF (recordData[8]);
@@ -735,7 +735,7 @@ namespace SpreadsheetImport
 				else
 				{
 					double value1 = BitConverter.ToDouble(recordData, 6); 
-					v = value1 == 0 ? mx.DesignatorStrings.bck : (object) value1; 
+					v = value1 == 0 ? DrawingUnitConstants.DesignatorStrings.bck : (object) value1; 
 				}
 				
 				cell.SetLoadedValue (v);

@@ -32,7 +32,7 @@ namespace SpreadsheetXmlImport
 			reader.Read();
 			// Each case must leave the reader past the child it handled, either through Skip or
 			// through a nested loop, or this loop would not advance.
-			while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+			while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
 			{
 				switch (reader.LocalName.ToLower())
 				{
@@ -97,7 +97,7 @@ namespace SpreadsheetXmlImport
 			store.Layout.HpuNTjLia.Add(settings.PrintTitle, settings);
 
 			xmlReader.Read();
-			while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(xmlReader))
+			while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(xmlReader))
 			{
 				switch (xmlReader.LocalName.ToLower())
 				{
@@ -273,7 +273,7 @@ namespace SpreadsheetXmlImport
 			}
 
 			xmlReader.Read();
-			while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(xmlReader))
+			while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(xmlReader))
 			{
 				switch (xmlReader.LocalName)
 				{
@@ -364,7 +364,7 @@ namespace SpreadsheetXmlImport
 				store.Layout.fcw.Add(id, font);
             
 				xmlReader.Read();
-				while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(xmlReader))
+				while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(xmlReader))
 				{
 					switch (xmlReader.LocalName)
 					{

@@ -3,7 +3,7 @@ using Colors;
 using Styles;
 using Aspose.Cells;
 using System.Collections;
-using AVZTB55ExSpFa9JBJLb;
+using BinaryRecordEnumConversion;
 using Kvt7D05LfOiETBonIxH;
 
 namespace Styles

@@ -22,7 +22,7 @@ namespace TableColumnWriting
 			string totalsLabel = listColumn.GetTotalsRowLabel();
 			byte[] data = new byte[24 + RecordWriter2.SizeOf(uniqueName) + RecordWriter2.SizeOf(caption) + RecordWriter2.SizeOf(totalsLabel) + 12];
 			int function = 0;
-			while (function < 9 && AVZTB55ExSpFa9JBJLb.EnumConverter.p4aFNtmkW(function) != listColumn.TotalsCalculation)
+			while (function < 9 && BinaryRecordEnumConversion.EnumConverter.p4aFNtmkW(function) != listColumn.TotalsCalculation)
 			{
 				function++;
 			}

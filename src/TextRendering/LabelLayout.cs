@@ -1,5 +1,5 @@
 using TextAlignments;
-using qrbyCZbN9UDSrpEZhHU;
+using ChartFrameFormatting;
 using v9nHdikWTV42FAhiJbO;
 using CellLabelDisplayModes;
 

@@ -9,7 +9,7 @@ using Resources2;
 using RenderTargets;
 using TextMeasurement;
 using ChartTextLabels;
-using qrbyCZbN9UDSrpEZhHU;
+using ChartFrameFormatting;
 using v9nHdikWTV42FAhiJbO;
 using YK30tDkiKuk6xm1ypoE;
 using CellLabelDisplayModes;

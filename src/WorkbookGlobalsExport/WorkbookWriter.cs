@@ -2,7 +2,7 @@ namespace WorkbookGlobalsExport
 {
 	using Aspose.Cells;
 	using Aspose.Cells.Tables;
-	using Ba8Deppo7hPyOoe9GVx;
+	using StandardEncryption;
 	using Biff.CellIndex;
 	using BiffFontRecords;
 	using BiffRecords;

@@ -1257,7 +1257,7 @@ namespace WorkbookLoading
 
         static internal XmlTextReader OpenReader(ez.PackageArchive archive, string path)
         {
-            return doq6lCpuugKmkdMK7uy.XmlReaderHelper.Open(archive, path);
+            return XmlReaderNavigation.XmlReaderHelper.Open(archive, path);
         }
 
         static internal XmlTextReader Abim6bufA(ez.PackageArchive archive, string path)

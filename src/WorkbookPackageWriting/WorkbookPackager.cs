@@ -16,7 +16,7 @@ namespace WorkbookPackageWriting {
     using MediaReferences;
     using PackageCustomProperties;
     using iUOKeSRXTPUoRrmmZlf;
-    using rlrns8fltodstKveeX0;
+    using ExternalLinkTargets;
     using StyleForwarding;
     using StyleSerialization;
     using ez;

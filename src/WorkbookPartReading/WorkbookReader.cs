@@ -88,7 +88,7 @@ namespace WorkbookPartReading
 			if (!reader.IsEmptyElement)
 			{
 				reader.Read();
-				while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MoveToNextChild(reader))
+				while (XmlReaderNavigation.XmlReaderHelper.MoveToNextChild(reader))
 				{
 					if (reader.LocalName == Resources2.FeatureFlags.GetString(568780) && !reader.IsEmptyElement)
 					{
@@ -154,14 +154,14 @@ namespace WorkbookPartReading
 					// inside the matching choice element are collected; all other children are
 					// skipped.
 					reader.Read();
-					while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MoveToNextChild(reader))
+					while (XmlReaderNavigation.XmlReaderHelper.MoveToNextChild(reader))
 					{
 						string choiceName;
 						if ((choiceName = reader.LocalName) != null && choiceName == Resources2
 							 .FeatureFlags.GetString(568854))
 						{
 							reader.Read();
-							while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MoveToNextChild(reader))
+							while (XmlReaderNavigation.XmlReaderHelper.MoveToNextChild(reader))
 							{
 								string itemName;
 								if ((itemName = reader.LocalName) != null && itemName == Resources2.FeatureFlags.
@@ -225,7 +225,7 @@ namespace WorkbookPartReading
 				if (!reader.IsEmptyElement)
 				{
 					reader.Read();
-					while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MoveToNextChild(reader))
+					while (XmlReaderNavigation.XmlReaderHelper.MoveToNextChild(reader))
 					{
 						if (reader.LocalName == Resources2.FeatureFlags.GetString(568952) && !reader.IsEmptyElement)
 						{
@@ -369,7 +369,7 @@ namespace WorkbookPartReading
 			if (!reader.IsEmptyElement)
 			{
 				reader.Read();
-				while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MoveToNextChild(reader))
+				while (XmlReaderNavigation.XmlReaderHelper.MoveToNextChild(reader))
 				{
 					if (reader.LocalName == Resources2.FeatureFlags.GetString(569062) && !reader.IsEmptyElement)
 					{

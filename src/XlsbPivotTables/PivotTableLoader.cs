@@ -6,7 +6,7 @@ using Aspose.Cells;
 using Aspose.Cells.Pivot;
 using gp;
 
-using AVZTB55ExSpFa9JBJLb;
+using BinaryRecordEnumConversion;
 using DataFieldLinks;
 using BinaryWorkbookLoading;
 using SheetImportRegistry;

@@ -16,7 +16,7 @@ using BinaryPartWriting;
 using nw;
 using Packaging;
 using Resources2;
-using rlrns8fltodstKveeX0;
+using ExternalLinkTargets;
 using WorkbookPackageWriting;
 using tj1eHWdk4SqeNv4d5Ok;
 

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using DataPointFormatting;
 using DH3u51mvNO4S3eGYqJK;
-using HZJSnQboMpL81rGt5gq;
+using ChartLineFormats;
 using DataPointMarkers;
 using DataLabelSettings;
 using v9nHdikWTV42FAhiJbO;

@@ -15,7 +15,7 @@ namespace rbmIdUwiOR9ZikyNbfI
 	{
 		internal SmartMarker()
 		{
-			this.Kind = RgSRMQw0KD4hY5YUgDS.MarkerKind.None;
+			this.Kind = SmartMarkerKinds.MarkerKind.None;
 			this.IsVertical = true;
 			this.InsertRows = true;
 			this.GroupOrder = -1;
@@ -33,7 +33,7 @@ namespace rbmIdUwiOR9ZikyNbfI
 		/// </summary>
 		internal Cell Cell { get; set; }
 
-		internal RgSRMQw0KD4hY5YUgDS.MarkerKind Kind { get; set; }
+		internal SmartMarkerKinds.MarkerKind Kind { get; set; }
 
 		/// <summary>
 		/// The data source (or, for a formula marker, the formula text).

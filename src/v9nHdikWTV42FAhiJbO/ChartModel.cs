@@ -6,7 +6,7 @@ using ChartSeriesLists;
 using ChartGeometry;
 using RenderTargets;
 using ChartEntryHolders;
-using qrbyCZbN9UDSrpEZhHU;
+using ChartFrameFormatting;
 
 namespace v9nHdikWTV42FAhiJbO
 {
@@ -21,7 +21,7 @@ namespace v9nHdikWTV42FAhiJbO
         // names for the same part.
         internal Aspose.Cells.Charts.Chart chart;
         internal RenderContext renderContext;
-        internal nt.ColorPalette numberSettings;
+        internal NumberFormatCultures.ColorPalette numberSettings;
         internal Axis2 categoryAxis, valueAxis, secondaryCategoryAxis, secondaryValueAxis, seriesAxis;
         internal ChartSeriesList series;
         internal AxisExtent plotArea;
@@ -77,15 +77,15 @@ namespace v9nHdikWTV42FAhiJbO
         /// <summary>
         /// The number format settings that labels are formatted with.
         /// </summary>
-        internal nt.ColorPalette vmethod_2() { return numberSettings; }
-        internal nt.ColorPalette GetCulture() { return numberSettings; }
-        internal nt.ColorPalette GetFormatContext() { return numberSettings; }
-        internal nt.ColorPalette GetFormatProvider() { return numberSettings; }
-        internal nt.ColorPalette GetDataHandler() { return numberSettings; }
-        internal nt.ColorPalette GetFormatSettings() { return numberSettings; }
-        internal nt.ColorPalette GetLabelFormat() { return numberSettings; }
-        internal nt.ColorPalette GetNumberFormat() { return numberSettings; }
-        internal nt.ColorPalette GetWorkbook() { return numberSettings; }
+        internal NumberFormatCultures.ColorPalette vmethod_2() { return numberSettings; }
+        internal NumberFormatCultures.ColorPalette GetCulture() { return numberSettings; }
+        internal NumberFormatCultures.ColorPalette GetFormatContext() { return numberSettings; }
+        internal NumberFormatCultures.ColorPalette GetFormatProvider() { return numberSettings; }
+        internal NumberFormatCultures.ColorPalette GetDataHandler() { return numberSettings; }
+        internal NumberFormatCultures.ColorPalette GetFormatSettings() { return numberSettings; }
+        internal NumberFormatCultures.ColorPalette GetLabelFormat() { return numberSettings; }
+        internal NumberFormatCultures.ColorPalette GetNumberFormat() { return numberSettings; }
+        internal NumberFormatCultures.ColorPalette GetWorkbook() { return numberSettings; }
 
         /// <summary>
         /// Whether dates count from 1904 rather than 1900.

@@ -19,7 +19,7 @@ namespace App.Borders
 			Data = new byte[0x44];
 			// The pattern is parsed three times from the same name; each call must give the same
 			// result, or the type code and the colors disagree.
-			Array.Copy(BitConverter.GetBytes(AVZTB55ExSpFa9JBJLb.EnumConverter.ToBackgroundCode(App.CellFormatting.EnumConverters.ParseBackgroundType(background.Fill.PatternName))), 0, Data, 0, 4);
+			Array.Copy(BitConverter.GetBytes(BinaryRecordEnumConversion.EnumConverter.ToBackgroundCode(App.CellFormatting.EnumConverters.ParseBackgroundType(background.Fill.PatternName))), 0, Data, 0, 4);
 			if (App.CellFormatting.EnumConverters.ParseBackgroundType(background.Fill.PatternName) != Aspose.Cells.BackgroundType.None)
 			{
 				// With no pattern, both color slots stay zero. A solid fill writes only the

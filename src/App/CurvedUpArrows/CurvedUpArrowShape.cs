@@ -5,7 +5,7 @@ using RenderTargets;
 using Styling4;
 using EngineCore;
 using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
-using eg7s5CudDGkGlroYcVP;
+using PathFillModes;
 using j483CcucB0cdNM0uXjs;
 using PathStyle;
 

@@ -1,7 +1,7 @@
 using System;
 using Kvt7D05LfOiETBonIxH;
 using Fqmw8a5l2GcDkN5QdcT;
-using AVZTB55ExSpFa9JBJLb;
+using BinaryRecordEnumConversion;
 
 namespace App.DefinedNames
 {

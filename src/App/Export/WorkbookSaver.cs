@@ -342,7 +342,7 @@ namespace App.Export
 		{
 			if(FeatureFlags.iew(24392))
 			{
-				rlrns8fltodstKveeX0.CellCollection links = workbook.Worksheets.GetExternalLinks();
+				ExternalLinkTargets.CellCollection links = workbook.Worksheets.GetExternalLinks();
 
 				// When the packager reports no displayed sheets, no external-link parts are
 				// written at all.

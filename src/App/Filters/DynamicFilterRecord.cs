@@ -15,7 +15,7 @@ namespace App.Filters
 			// The buffer is always 21 bytes: a 4-byte type code, a 1-byte flag that says whether a
 			// maximum follows, and two 8-byte doubles at offsets 5 and 13.
 			Data = new byte[21];
-			Array.Copy(BitConverter.GetBytes(AVZTB55ExSpFa9JBJLb.EnumConverter.ToDynamicFilterCode(filter.DynamicFilterType)), 0, Data, 0, 4);
+			Array.Copy(BitConverter.GetBytes(BinaryRecordEnumConversion.EnumConverter.ToDynamicFilterCode(filter.DynamicFilterType)), 0, Data, 0, 4);
 			 Data[4] = ((filter.MaxValue != null) ? (byte)1 : (byte)0);
 			Array.Copy(BitConverter.GetBytes((double)filter.Value), 0, Data, 5, 8);
 			if (filter.MaxValue != null)

@@ -37,11 +37,11 @@ namespace App.Fonts
 			Array.Copy(BitConverter.GetBytes((ushort)font.GetWeight()), 0, Data, 4, 2);
 			// Bytes 7 and 11 are never written and stay zero.
 			Data[6] = font.GetScriptType();
-			Data[8] = (byte)AVZTB55ExSpFa9JBJLb.EnumConverter.ToUnderlineCode(font.Underline);
+			Data[8] = (byte)BinaryRecordEnumConversion.EnumConverter.ToUnderlineCode(font.Underline);
 			 Data[9] = font.GetFamily();
 			Data[10] = font.GetCharset();
 			WriteColor(Data, 12, font.ColorData, 0x40, workbook);
-			Data[20] = AVZTB55ExSpFa9JBJLb.EnumConverter.ToSchemeCode(font.GetSchemeType());
+			Data[20] = BinaryRecordEnumConversion.EnumConverter.ToSchemeCode(font.GetSchemeType());
 			int startIdx = 0x15;
 			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, font.Name);
 		}

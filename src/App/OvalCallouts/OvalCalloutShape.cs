@@ -15,7 +15,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using EngineCore;
 using PathPointType = HA81KQuAQb7OpkrAXVK.PathPointType;
-using eg7s5CudDGkGlroYcVP;
+using PathFillModes;
 using j483CcucB0cdNM0uXjs;
 namespace App.OvalCallouts
 {

@@ -10,7 +10,7 @@ using Attributes;
 using DrawingFillFormats;
 using Caches;
 using ChartXmlImport;
-using doq6lCpuugKmkdMK7uy;
+using XmlReaderNavigation;
 using ArchiveEntryEncoding;
 using DrawingTextStyles;
 using DrawingAttributeConversion;

@@ -34,11 +34,11 @@ namespace App.Spreadsheet {
                 
                 // The reader is checked again after the first Read, and reading stops when the
                 // helper reports that no more content is available.
-                if (!doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+                if (!XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
 					return;
 
 				reader.Read();
-                while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+                while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
 				{
                     string text3 = reader.LocalName.ToLower();
                     if (text3 == Resources2.FeatureFlags.IUuZohKNx(637762))
@@ -94,11 +94,11 @@ namespace App.Spreadsheet {
 			}
 			
 			reader.Read();
-            if (!doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+            if (!XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
 				return;
 
 			reader.Read();
-            while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+            while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
 			{
                 string text2 = reader.LocalName.ToLower();
                 if (text2 == Resources2.FeatureFlags.IUuZohKNx(637824))
@@ -146,7 +146,7 @@ namespace App.Spreadsheet {
 			}
 			
 			reader.Read();
-            while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+            while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
 			{
                 string text2 = reader.LocalName;
 				
@@ -201,7 +201,7 @@ namespace App.Spreadsheet {
 			}
 			
 			reader.Read();
-            while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+            while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
 			{
                 string text2 = reader.LocalName.ToLower();
                 if (text2 == Resources2.FeatureFlags.IUuZohKNx(637966))
@@ -230,7 +230,7 @@ namespace App.Spreadsheet {
                 // item is read, so it holds even when the map has no items.
                 renderer.Formats[renderer.Title] = 15;
 				reader.Read();
-                while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+                while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
 				{
                     string text2 = reader.LocalName.ToLower();
                     if (text2 == Resources2.FeatureFlags.IUuZohKNx(637992))
@@ -286,7 +286,7 @@ namespace App.Spreadsheet {
 			}
 			
 			reader.Read();
-            while (doq6lCpuugKmkdMK7uy.XmlReaderHelper.MSp9pTp4w(reader))
+            while (XmlReaderNavigation.XmlReaderHelper.MSp9pTp4w(reader))
 			{
                 string text2 = reader.LocalName.ToLower();
                 // Either of the two element names is read as a single defined name.

@@ -1,5 +1,5 @@
 using System;
-using AVZTB55ExSpFa9JBJLb;
+using BinaryRecordEnumConversion;
 using Kvt7D05LfOiETBonIxH;
 
 namespace App.StyleWriting

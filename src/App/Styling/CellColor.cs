@@ -3,7 +3,7 @@ using System.Drawing;
 using Aspose.Cells.Charts;
 using Gradients;
 using mc;
-using mx;
+using DrawingUnitConstants;
 
 namespace App.Styling
 {

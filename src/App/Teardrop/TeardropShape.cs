@@ -10,7 +10,7 @@ using j483CcucB0cdNM0uXjs;
 using Glyphs;
 using PathStyle;
 using Bounds;
-using eg7s5CudDGkGlroYcVP;
+using PathFillModes;
 using PathOutline;
 using Coordinates;
 using HA81KQuAQb7OpkrAXVK;

@@ -1,5 +1,5 @@
 using LinkModel;
-using rlrns8fltodstKveeX0;
+using ExternalLinkTargets;
 
 namespace Aspose.Cells
 {

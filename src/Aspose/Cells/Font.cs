@@ -3,7 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Text;
 using App.Styling;
-using G55FYQX2TOeYtuAUBsT;
+using FontScriptPositions;
 
 namespace Aspose.Cells
 {
@@ -22,7 +22,7 @@ namespace Aspose.Cells
         private bool isItalic;
         private bool isStrikeout;
         private FontUnderlineType underline;
-        private qLSsrqXU6VrC6dJWOvJ script;
+        private ScriptPosition script;
         private CellColor color = new CellColor(false);
         private byte family;
         private byte charset;
@@ -230,32 +230,32 @@ namespace Aspose.Cells
 
         public bool IsSuperscript
         {
-            get { return script == qLSsrqXU6VrC6dJWOvJ.Superscript; }
+            get { return script == ScriptPosition.Superscript; }
             set
             {
                 if (value)
-                    method_24(qLSsrqXU6VrC6dJWOvJ.Superscript);
-                else if (script == qLSsrqXU6VrC6dJWOvJ.Superscript)
-                    method_24(qLSsrqXU6VrC6dJWOvJ.Default);
+                    method_24(ScriptPosition.Superscript);
+                else if (script == ScriptPosition.Superscript)
+                    method_24(ScriptPosition.Default);
             }
         }
 
         public bool IsSubscript
         {
-            get { return script == qLSsrqXU6VrC6dJWOvJ.Subscript; }
+            get { return script == ScriptPosition.Subscript; }
             set
             {
                 if (value)
-                    method_24(qLSsrqXU6VrC6dJWOvJ.Subscript);
-                else if (script == qLSsrqXU6VrC6dJWOvJ.Subscript)
-                    method_24(qLSsrqXU6VrC6dJWOvJ.Default);
+                    method_24(ScriptPosition.Subscript);
+                else if (script == ScriptPosition.Subscript)
+                    method_24(ScriptPosition.Default);
             }
         }
 
         /// <summary>
         /// Sets the script position: normal, superscript or subscript.
         /// </summary>
-        internal void method_24(qLSsrqXU6VrC6dJWOvJ value)
+        internal void method_24(ScriptPosition value)
         {
             script = value;
             AddModifyFlag(StyleModifyFlag.FontScript);
@@ -447,7 +447,7 @@ namespace Aspose.Cells
                 color.SetColor(ColorType.IndexedColor, colorIndex);
             AddModifyFlag(StyleModifyFlag.FontColor);
             Xpqj2LBtv(BitConverter.ToUInt16(data, 6));
-            method_24((qLSsrqXU6VrC6dJWOvJ)BitConverter.ToUInt16(data, 8));
+            method_24((ScriptPosition)BitConverter.ToUInt16(data, 8));
             switch (data[10])
             {
                 case 1: Underline = FontUnderlineType.Single; break;

@@ -64,7 +64,7 @@ namespace Aspose.Cells
 			this.text = text;
 			if (text != null && text.StartsWith(BuiltInPrefix, StringComparison.OrdinalIgnoreCase))
 			{
-				int code = AVZTB55ExSpFa9JBJLb.EnumConverter.TViknTksF(text);
+				int code = BinaryRecordEnumConversion.EnumConverter.TViknTksF(text);
 				if (code != -1)
 				{
 					this.SetBuiltIn(code);
@@ -109,13 +109,13 @@ namespace Aspose.Cells
 		/// </summary>
 		internal void aENNXZB04(string builtInText)
 		{
-			int code = AVZTB55ExSpFa9JBJLb.EnumConverter.TViknTksF(builtInText);
+			int code = BinaryRecordEnumConversion.EnumConverter.TViknTksF(builtInText);
 			if (code == -1)
 			{
 				return;
 			}
 			this.SetBuiltIn(code);
-			this.M5VupUCZG(BuiltInPrefix + AVZTB55ExSpFa9JBJLb.EnumConverter.GetBuiltInName(code));
+			this.M5VupUCZG(BuiltInPrefix + BinaryRecordEnumConversion.EnumConverter.GetBuiltInName(code));
 		}
 
 		private void SetBuiltIn(int code)
@@ -839,7 +839,7 @@ namespace Aspose.Cells
 				bool wide = (record[position++] & 1) != 0;
 				this.builtInCode = record[position];
 				position += wide ? textLength * 2 : textLength;
-				this.text = BuiltInPrefix + AVZTB55ExSpFa9JBJLb.EnumConverter.GetBuiltInName(this.builtInCode);
+				this.text = BuiltInPrefix + BinaryRecordEnumConversion.EnumConverter.GetBuiltInName(this.builtInCode);
 			}
 			else
 			{

@@ -16,33 +16,33 @@ namespace Aspose.Cells
         {
         }
 
-        internal void Decrypt(Stream stream, gMgxfAniaRlluWxHmYg.EncryptionInfo info)
+        internal void Decrypt(Stream stream, XorObfuscation.EncryptionInfo info)
         {
             Transform(stream, (data, offset, length, position) => info.ip9ZaRLsu(data, offset, length, (uint)position));
         }
 
-        internal void JlqeQaHPU(Stream stream, gMgxfAniaRlluWxHmYg.EncryptionInfo info)
+        internal void JlqeQaHPU(Stream stream, XorObfuscation.EncryptionInfo info)
         {
             Transform(stream, (data, offset, length, position) => info.Encrypt(data, offset, length, (uint)position));
         }
 
-        internal void DecryptWithCrypto(Stream stream, oWotTuf4kqinvL8QBa9.CryptoInfo info)
+        internal void DecryptWithCrypto(Stream stream, Rc4Encryption.CryptoInfo info)
         {
             Transform(stream, (data, offset, length, position) => info.ip9ZaRLsu(data, offset, length, (uint)position));
         }
 
         // RC4 gives the same bytes back when applied twice, so encrypting is the same transform.
-        internal void diEZUyIOd(Stream stream, oWotTuf4kqinvL8QBa9.CryptoInfo info)
+        internal void diEZUyIOd(Stream stream, Rc4Encryption.CryptoInfo info)
         {
             Transform(stream, (data, offset, length, position) => info.ip9ZaRLsu(data, offset, length, (uint)position));
         }
 
-        internal void DecryptWithRecord(Stream stream, Ba8Deppo7hPyOoe9GVx.CompoundRecordData info)
+        internal void DecryptWithRecord(Stream stream, StandardEncryption.CompoundRecordData info)
         {
             Transform(stream, (data, offset, length, position) => info.ip9ZaRLsu(data, offset, length, (uint)position));
         }
 
-        internal void i2PuxPf0v(Stream stream, Ba8Deppo7hPyOoe9GVx.CompoundRecordData info)
+        internal void i2PuxPf0v(Stream stream, StandardEncryption.CompoundRecordData info)
         {
             Transform(stream, (data, offset, length, position) => info.ip9ZaRLsu(data, offset, length, (uint)position));
         }

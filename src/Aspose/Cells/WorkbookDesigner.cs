@@ -373,7 +373,7 @@ namespace Aspose.Cells
                 cellArea.EndColumn = marker.Cell.Column;
                 if (marker.IsVertical && marker.SortPriority != -1)
                 {
-                    if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.Formula || marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula)
+                    if (marker.Kind == SmartMarkerKinds.MarkerKind.Formula || marker.Kind == SmartMarkerKinds.MarkerKind.DynamicFormula)
                     {
                         hasFormula = true;
                     }
@@ -420,7 +420,7 @@ namespace Aspose.Cells
                 // Reset returns the current position to the marker cell, so a row processed again
                 // starts over.
                 marker.Reset();
-                if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.Formula)
+                if (marker.Kind == SmartMarkerKinds.MarkerKind.Formula)
                 {
                     string value = SmartMarkerDataHelpers.DataHelper.BuildFormula(marker.SourceName, marker.Cell.Row, marker.Cell.Column);
                     marker.Cell.Formula = value;
@@ -437,7 +437,7 @@ namespace Aspose.Cells
                 for (j = 0; j < markers.Count; j++)
                 {
                     marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[j];
-                    if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.Field)
+                    if (marker.Kind == SmartMarkerKinds.MarkerKind.Field)
                     {
                         break;
                     }
@@ -447,8 +447,8 @@ namespace Aspose.Cells
                 {
                     break;
                 }
-                RgSRMQw0KD4hY5YUgDS.MarkerKind kind = marker.Kind;
-                if (kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.Field)
+                SmartMarkerKinds.MarkerKind kind = marker.Kind;
+                if (kind == SmartMarkerKinds.MarkerKind.Field)
                 {
                     // Takes every marker of this source out of the row list, so the loop ends when
                     // no field marker is left. Dynamic formula markers are taken by the first
@@ -462,8 +462,8 @@ namespace Aspose.Cells
                         for (int k = 0; k < sourceMarkers.Count; k++)
                         {
                             marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)sourceMarkers[k];
-                            RgSRMQw0KD4hY5YUgDS.MarkerKind sourceKind = marker.Kind;
-                            if (sourceKind == RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula)
+                            SmartMarkerKinds.MarkerKind sourceKind = marker.Kind;
+                            if (sourceKind == SmartMarkerKinds.MarkerKind.DynamicFormula)
                             {
                                 WriteFormula(marker, cells, marker.CurrentRow, marker.CurrentColumn);
                             }
@@ -483,14 +483,14 @@ namespace Aspose.Cells
                                 marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)sourceMarkers[l];
                                 switch (marker.Kind)
                                 {
-                                    case RgSRMQw0KD4hY5YUgDS.MarkerKind.Field:
+                                    case SmartMarkerKinds.MarkerKind.Field:
                                         option = cellsDataTable[marker.FieldIndex];
                                         WriteValue(marker, cells, marker.CurrentRow, marker.CurrentColumn, option);
                                         // Each marker walks down on its own, leaving SkipCount
                                         // blank rows between records.
                                         marker.CurrentRow += marker.SkipCount + 1;
                                         continue;
-                                    case RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula:
+                                    case SmartMarkerKinds.MarkerKind.DynamicFormula:
                                         break;
                                     default:
                                         continue;
@@ -508,7 +508,7 @@ namespace Aspose.Cells
                 for (int m = 0; m < markers.Count; m++)
                 {
                     marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[m];
-                    if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula)
+                    if (marker.Kind == SmartMarkerKinds.MarkerKind.DynamicFormula)
                     {
                         WriteFormula(marker, cells, marker.CurrentRow, marker.CurrentColumn);
                     }
@@ -663,7 +663,7 @@ namespace Aspose.Cells
                 for (int f = 0; f < markers.Count; f++)
                 {
                     marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[f];
-                    if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula)
+                    if (marker.Kind == SmartMarkerKinds.MarkerKind.DynamicFormula)
                     {
                         cells.GetOrCreateCell(rowIndex, marker.Cell.Column, false).Formula = SmartMarkerDataHelpers.DataHelper.BuildFormula(marker.SourceName, rowIndex, marker.Cell.Column);
                         continue;
@@ -685,7 +685,7 @@ namespace Aspose.Cells
                             }
                         }
                     }
-                    else if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.Field)
+                    else if (marker.Kind == SmartMarkerKinds.MarkerKind.Field)
                     {
                         if (value != null && Type.GetTypeCode(value.GetType()) == TypeCode.String)
                         {
@@ -706,7 +706,7 @@ namespace Aspose.Cells
                 {
                     finishedMarkers.Add(marker);
                 }
-                if (marker.Kind != RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula && subtotalMarkers.ContainsKey(marker.FieldName))
+                if (marker.Kind != SmartMarkerKinds.MarkerKind.DynamicFormula && subtotalMarkers.ContainsKey(marker.FieldName))
                 {
                     hasSubtotal = true;
                 }
@@ -1303,7 +1303,7 @@ namespace Aspose.Cells
                 switch (text[0])
                 {
                     case '=':
-                        marker.Kind = RgSRMQw0KD4hY5YUgDS.MarkerKind.Formula;
+                        marker.Kind = SmartMarkerKinds.MarkerKind.Formula;
                         marker.SourceName = text;
                         break;
                     case '$':
@@ -1323,7 +1323,7 @@ namespace Aspose.Cells
                             if (cellsDataTable != null)
                             {
                                 marker.RecordCount = cellsDataTable.Count;
-                                marker.Kind = RgSRMQw0KD4hY5YUgDS.MarkerKind.Field;
+                                marker.Kind = SmartMarkerKinds.MarkerKind.Field;
                             }
                             break;
                         }
@@ -1372,7 +1372,7 @@ namespace Aspose.Cells
                                     marker.SourceName = tableName;
                                     marker.FieldName = fieldName;
                                     marker.FieldIndex = fieldIndex;
-                                    marker.Kind = RgSRMQw0KD4hY5YUgDS.MarkerKind.Field;
+                                    marker.Kind = SmartMarkerKinds.MarkerKind.Field;
                                     marker.RecordCount = cellsDataTable.Count;
                                 }
                                 break;
@@ -1395,7 +1395,7 @@ namespace Aspose.Cells
                                 {
                                     marker.MemberPath[l - 2] = SmartMarkerDataHelpers.DataHelper.TrimName(names[l]);
                                 }
-                                marker.Kind = RgSRMQw0KD4hY5YUgDS.MarkerKind.Field;
+                                marker.Kind = SmartMarkerKinds.MarkerKind.Field;
                                 marker.RecordCount = cellsDataTable.Count;
                             }
                             break;
@@ -1404,7 +1404,7 @@ namespace Aspose.Cells
                         marker.SourceName = text.Substring(1, text.Length - 1);
                         if (marker.SourceName != null && marker.SourceName != "")
                         {
-                            marker.Kind = RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula;
+                            marker.Kind = SmartMarkerKinds.MarkerKind.DynamicFormula;
                         }
                         break;
                 }
@@ -1477,11 +1477,11 @@ namespace Aspose.Cells
                         marker.SubtotalStyleIndex = cell.GetStyleIndex();
                     }
                 }
-                if (marker.Kind != RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula)
+                if (marker.Kind != SmartMarkerKinds.MarkerKind.DynamicFormula)
                 {
                     // Formula markers are written once at their cell and need no extra rows, so
                     // they leave the list.
-                    if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.Formula)
+                    if (marker.Kind == SmartMarkerKinds.MarkerKind.Formula)
                     {
                         markers.RemoveAt(i);
                         continue;
@@ -1578,7 +1578,7 @@ namespace Aspose.Cells
                     for (int m = 0; m < groupMarkers.Length; m++)
                     {
                         marker = groupMarkers[m];
-                        if (marker.Kind != RgSRMQw0KD4hY5YUgDS.MarkerKind.Field || !marker.IsGroup)
+                        if (marker.Kind != SmartMarkerKinds.MarkerKind.Field || !marker.IsGroup)
                         {
                             continue;
                         }
@@ -1610,7 +1610,7 @@ namespace Aspose.Cells
                         {
                             marker = groupMarkers[n];
 
-                            if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.Field)
+                            if (marker.Kind == SmartMarkerKinds.MarkerKind.Field)
                             {
                                 if (marker.GroupStartRow != -1)
                                 {
@@ -1713,7 +1713,7 @@ namespace Aspose.Cells
                     marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[k];
                     switch (marker.Kind)
                     {
-                        case RgSRMQw0KD4hY5YUgDS.MarkerKind.Field:
+                        case SmartMarkerKinds.MarkerKind.Field:
                             if (!marker.InsertRows)
                             {
                                 continue;
@@ -1721,7 +1721,7 @@ namespace Aspose.Cells
 
                             insertRows = true;
                             break;
-                        case RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula:
+                        case SmartMarkerKinds.MarkerKind.DynamicFormula:
                             hasDynamicFormula = true;
                             break;
                         default:
@@ -1799,7 +1799,7 @@ namespace Aspose.Cells
                 for (int l = 0; l < markers.Count; l++)
                 {
                     marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[l];
-                    if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula)
+                    if (marker.Kind == SmartMarkerKinds.MarkerKind.DynamicFormula)
                     {
                         // Dynamic formulas repeat once for the template row plus once for every
                         // extra row.
@@ -1978,7 +1978,7 @@ namespace Aspose.Cells
                         {
                             marker = new rbmIdUwiOR9ZikyNbfI.SmartMarker();
                             ParseMarker(cell, marker, rowMarkers, isPreserved);
-                            if (marker.Kind != RgSRMQw0KD4hY5YUgDS.MarkerKind.None)
+                            if (marker.Kind != SmartMarkerKinds.MarkerKind.None)
                             {
                                 // Each cell is scanned right to left and its marker goes in at
                                 // index 0, so the finished list is in top-to-bottom, left-to-right
@@ -2155,7 +2155,7 @@ namespace Aspose.Cells
                         for (int l = 0; l < arrayList.Count; l++)
                         {
                             marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)arrayList[l];
-                            if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula && !marker.IsVertical)
+                            if (marker.Kind == SmartMarkerKinds.MarkerKind.DynamicFormula && !marker.IsVertical)
                             {
                                 marker.RepeatCount = maxCount;
                             }
@@ -2261,7 +2261,7 @@ namespace Aspose.Cells
                     {
                         rbmIdUwiOR9ZikyNbfI.SmartMarker marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)arrayList[i2];
                         marker.Reset();
-                        if (marker.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.Formula)
+                        if (marker.Kind == SmartMarkerKinds.MarkerKind.Formula)
                         {
                             string value = SmartMarkerDataHelpers.DataHelper.BuildFormula(marker.SourceName, marker.Cell.Row, marker.Cell.Column);
                             marker.Cell.Formula = value;
@@ -2274,7 +2274,7 @@ namespace Aspose.Cells
                         for (int j = 0; j < arrayList.Count; j++)
                         {
                             rbmIdUwiOR9ZikyNbfI.SmartMarker candidate = (rbmIdUwiOR9ZikyNbfI.SmartMarker)arrayList[j];
-                            if (candidate.Kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.Field)
+                            if (candidate.Kind == SmartMarkerKinds.MarkerKind.Field)
                             {
                                 fieldMarker = candidate;
                                 break;
@@ -2296,12 +2296,12 @@ namespace Aspose.Cells
                                 fieldMarker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)arrayList2[i3];
                                 switch (fieldMarker.Kind)
                                 {
-                                    case RgSRMQw0KD4hY5YUgDS.MarkerKind.Field:
+                                    case SmartMarkerKinds.MarkerKind.Field:
                                         option = cellsDataTable[fieldMarker.FieldIndex];
                                         WriteValue(fieldMarker, cells, fieldMarker.CurrentRow, fieldMarker.CurrentColumn, option);
                                         fieldMarker.CurrentColumn += fieldMarker.SkipCount + 1;
                                         continue;
-                                    case RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula:
+                                    case SmartMarkerKinds.MarkerKind.DynamicFormula:
                                         break;
                                     default:
                                         continue;
@@ -2558,8 +2558,8 @@ namespace Aspose.Cells
             for (int i = 0; i < markers.Count; i++)
             {
                 rbmIdUwiOR9ZikyNbfI.SmartMarker marker = (rbmIdUwiOR9ZikyNbfI.SmartMarker)markers[i];
-                RgSRMQw0KD4hY5YUgDS.MarkerKind kind = marker.Kind;
-                if (kind == RgSRMQw0KD4hY5YUgDS.MarkerKind.DynamicFormula)
+                SmartMarkerKinds.MarkerKind kind = marker.Kind;
+                if (kind == SmartMarkerKinds.MarkerKind.DynamicFormula)
                 {
                     if (remove)
                     {

@@ -51,7 +51,7 @@ namespace Aspose.Cells
 
 		private PivotCacheCollections.PivotCacheCollection pivotCaches;
 
-		private rlrns8fltodstKveeX0.CellCollection links = new rlrns8fltodstKveeX0.CellCollection();
+		private ExternalLinkTargets.CellCollection links = new ExternalLinkTargets.CellCollection();
 
 		private int selfLinkIndex = -1;
 
@@ -89,9 +89,9 @@ namespace Aspose.Cells
 
 		private int lastPictureId;
 
-		private oWotTuf4kqinvL8QBa9.CryptoInfo cryptoInfo;
+		private Rc4Encryption.CryptoInfo cryptoInfo;
 
-		private Ba8Deppo7hPyOoe9GVx.CompoundRecordData compoundRecordData;
+		private StandardEncryption.CompoundRecordData compoundRecordData;
 
 		private CompoundFiles.CompoundFileHolder compoundFile;
 
@@ -825,32 +825,32 @@ namespace Aspose.Cells
 		/// The workbooks that formulas refer to (SUPBOOK entries), this workbook's own entry
 		/// included; empty while none was read or made.
 		/// </summary>
-		internal rlrns8fltodstKveeX0.CellCollection GetExternalLinks()
+		internal ExternalLinkTargets.CellCollection GetExternalLinks()
 		{
 			return this.links;
 		}
 
-		internal void method_40(rlrns8fltodstKveeX0.CellCollection links)
+		internal void method_40(ExternalLinkTargets.CellCollection links)
 		{
 			this.links = links;
 		}
 
-		internal void SetExternalLinks(rlrns8fltodstKveeX0.CellCollection links)
+		internal void SetExternalLinks(ExternalLinkTargets.CellCollection links)
 		{
 			this.links = links;
 		}
 
-		internal rlrns8fltodstKveeX0.CellCollection GetLinkTargets()
+		internal ExternalLinkTargets.CellCollection GetLinkTargets()
 		{
 			return this.links;
 		}
 
-		internal void SetLinkTargets(rlrns8fltodstKveeX0.CellCollection links)
+		internal void SetLinkTargets(ExternalLinkTargets.CellCollection links)
 		{
 			this.links = links;
 		}
 
-		internal rlrns8fltodstKveeX0.CellCollection GetExternalReferences()
+		internal ExternalLinkTargets.CellCollection GetExternalReferences()
 		{
 			return this.links;
 		}
@@ -1265,12 +1265,12 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The encryption header read from the file, or null.
 		/// </summary>
-		internal oWotTuf4kqinvL8QBa9.CryptoInfo method_28()
+		internal Rc4Encryption.CryptoInfo method_28()
 		{
 			return this.cryptoInfo;
 		}
 
-		internal void method_29(oWotTuf4kqinvL8QBa9.CryptoInfo info)
+		internal void method_29(Rc4Encryption.CryptoInfo info)
 		{
 			this.cryptoInfo = info;
 		}
@@ -1278,12 +1278,12 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The strong encryption settings made for a save, or null.
 		/// </summary>
-		internal Ba8Deppo7hPyOoe9GVx.CompoundRecordData method_30()
+		internal StandardEncryption.CompoundRecordData method_30()
 		{
 			return this.compoundRecordData;
 		}
 
-		internal void method_31(Ba8Deppo7hPyOoe9GVx.CompoundRecordData data)
+		internal void method_31(StandardEncryption.CompoundRecordData data)
 		{
 			this.compoundRecordData = data;
 		}

@@ -1,5 +1,5 @@
 using ChartAreaFormats;
-using HighLowLineSet = HZJSnQboMpL81rGt5gq.BarFormat;
+using HighLowLineSet = ChartLineFormats.BarFormat;
 using FillKind = DataPointFormatting.FillKind;
 using FormattingMode = ChartFormattingModes.FormattingMode;
 using ChartRegionBorders;

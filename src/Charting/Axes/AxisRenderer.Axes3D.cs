@@ -16,7 +16,7 @@ using kf;
 using Labels2;
 using Resources2;
 using SeriesModel;
-using Styling5;
+using AxisLabelStyles;
 using Text2;
 using TickMarkStyle;
 using Utilities;

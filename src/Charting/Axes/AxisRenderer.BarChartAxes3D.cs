@@ -21,7 +21,7 @@ namespace Charting.Axes
             area.method_13();
             System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
             axis.GetLineFormat().G9n8NNPJQ(corners[0], corners[1]);
-            Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
+            AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
             // The first point of the first series supplies the linked number format. A missing
             // series or point leaves the format empty and the link flag false.
             K4Ld4pbvwoO4Bpf2Sna.ChartSeries firstSeries = area.method_7().GetSeries(0);
@@ -270,7 +270,7 @@ namespace Charting.Axes
                 // Each category gets an equal share of the plot height. A categoryCount of zero
                 // gives an infinite height here.
                 float categoryHeight = area.method_13().GetBoxHeight() / categoryCount;
-                Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
+                AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
                 ArrayList categories = axis.GetChart().method_7().GetPrimaryCategories();
                 bool useLinkedFormat = false;
                 if (labelStyle.LinkedSource && categories.Count > 0)
@@ -394,7 +394,7 @@ namespace Charting.Axes
                 float halfLabelHeight = axis.LabelHeight / 2f;
                 TextAlignments.TextAlignment horizontalAlignment = TextAlignments.TextAlignment.Right;
                 labelLeft = corners[0].X - axis.LabelWidth - labelGap;
-                Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
+                AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
 
                 ArrayList categories = axis.GetChart().method_7().GetPrimaryCategories();
                 bool useLinkedFormat = false;

@@ -9,7 +9,7 @@ using TextAlignments;
 using Enums;
 using ChartLabelFormatting;
 using Labels2;
-using Styling5;
+using AxisLabelStyles;
 using TickMarkStyle;
 using CategoryItem = Trees.DataPoint;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;

@@ -1,7 +1,7 @@
 using RenderTargets;
 using ChartEnums;
 using ChartAxisModel;
-using Styling5;
+using AxisLabelStyles;
 using Resources2;
 using ChartLabelFormatting;
 using System;

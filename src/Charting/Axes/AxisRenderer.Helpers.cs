@@ -26,7 +26,7 @@ namespace Charting.Axes
 			if( (int)axis.TickLabelPosition == (int)Enums.TickLabelPosition.None ) return;
 			//
 			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
-			Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
+			AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
 			//
 			seriesCollection.GetSeries(0);
 			ArrayList categoryItems;
@@ -138,7 +138,7 @@ namespace Charting.Axes
 			if (!axis.IsVisible ) return;
 			K4Ld4pbvwoO4Bpf2Sna.ChartSeries series = seriesCollection.GetSeries(0);
 			v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
-			Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
+			AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
 			bc.DataPoint firstPoint = series.GetPoints().GetAt(0);
 			bool useSourceFormat = false;
 			// Source formatting is used only when the label style is linked and the first point
@@ -398,7 +398,7 @@ namespace Charting.Axes
 				v9nHdikWTV42FAhiJbO.ChartModel chartArea = axis.GetChartArea();
 				//
 				ChartEnums.ChartType2 chartType = series.GetChartType();
-				Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
+				AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
 				bc.DataPoint firstPoint = series.GetPoints().GetAt(0);
 				string numberFormat = firstPoint != null ? firstPoint.GetNumberFormat() : "";
 				bool sourceLinked = firstPoint != null && firstPoint.IsSourceLinked();
@@ -499,8 +499,8 @@ namespace Charting.Axes
 		internal static bool HasEdgeOverhang(ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series) { return AxisRendering.AxisLabelRenderer.HasEdgeOverhang(axis, series); }
 		internal static void PrepareAxisLabels(v9nHdikWTV42FAhiJbO.ChartModel chart) { AxisRendering.AxisLabelRenderer.PrepareAxisLabels(chart); }
 		internal static Size MeasureLabelOverhang(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, K4Ld4pbvwoO4Bpf2Sna.ChartSeries series, bool vertical) { return MeasureTickLabels(context, axis, series, vertical); }
-		internal static Size MeasureLevelLabels(RenderTargets.RenderContext context, IList items, int rotation, Styling5.LabelStyle style, SizeF cellSize) { return AxisRendering.AxisLabelRenderer.MeasureLevelLabels(context, items, rotation, style, cellSize); }
-		internal static void DrawSeriesCategoryLabels(RenderTargets.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, Styling5.LabelStyle style, TextAlignments.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
+		internal static Size MeasureLevelLabels(RenderTargets.RenderContext context, IList items, int rotation, AxisLabelStyles.LabelStyle style, SizeF cellSize) { return AxisRendering.AxisLabelRenderer.MeasureLevelLabels(context, items, rotation, style, cellSize); }
+		internal static void DrawSeriesCategoryLabels(RenderTargets.RenderContext context, ArrayList[] levels, float start, float top, float spacing, bool downward, ChartAxisModel.Axis2 axis, double columnWidth, AxisLabelStyles.LabelStyle style, TextAlignments.TextAlignment alignment, float baseline, Rectangle bounds, bool reserved) { AxisRendering.AxisLabelRenderer.DrawMultiLevelLabels(context, levels, start, top, spacing, downward, axis, columnWidth, style, alignment, baseline, bounds, reserved); }
 		internal static void DrawCategoryAxisLabels(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, Rectangle plotArea, int categoryCount) { AxisRendering.AxisLabelRenderer.DrawCategoryAxisLabels(context, axis, opposite, axisPosition, plotArea, categoryCount); }
 		internal static void DrawMinorTickMarks(RenderTargets.RenderContext context, ChartAxisModel.Axis2 axis, bool opposite, float axisPosition, int start, int end, Rectangle plotArea) { AxisRendering.AxisLabelRenderer.DrawMinorTickMarks(context, axis, opposite, axisPosition, (float)start, (float)end, plotArea); }
 	}

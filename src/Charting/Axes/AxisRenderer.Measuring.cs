@@ -13,7 +13,7 @@ using ChartLabelFormatting;
 using Labels2;
 using Resources2;
 using SeriesModel;
-using Styling5;
+using AxisLabelStyles;
 using Text2;
 using Utilities;
 using CategoryItem = Trees.DataPoint;

@@ -58,7 +58,7 @@ namespace Charting.Axes
 					points[1].Y -= (float)crossOffset;
 				}
 				chartArea.method_7();
-				Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
+				AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
 				chartArea.method_7().GetPrimaryCategories();
 				float labelOffset = axis.GetLabelStyle().method_1();
 				// Slope of the edge in radians; a vertical edge is taken as pi/2 to avoid dividing

@@ -12,7 +12,7 @@ namespace Charting.Axes
     using AxisKind;
     using TextAlignments;
     using Data2;
-    using Styling5;
+    using AxisLabelStyles;
     using Labels2;
     using ChartLabelFormatting;
     using Text2;

@@ -1,6 +1,6 @@
 using System.Drawing;
 using LegendEntryLists;
-using HZJSnQboMpL81rGt5gq;
+using ChartLineFormats;
 using ChartEntryHolders;
 using v9nHdikWTV42FAhiJbO;
 

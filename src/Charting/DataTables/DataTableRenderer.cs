@@ -72,7 +72,7 @@ namespace Charting.DataTables
 			    ChartAxisModel.Axis2 axis = area.method_1();
 			    System.Collections.ArrayList categories = area.method_7().GetPrimaryCategories();
 			    System.Collections.ArrayList[] categoryLevels = area.method_7().GetPrimaryCategoryLevels();
-			    Styling5.LabelStyle labelStyle = axis.GetLabelStyle();
+			    AxisLabelStyles.LabelStyle labelStyle = axis.GetLabelStyle();
 			    if (labelStyle.LinkedSource && categories.Count > 0)
 			    {
 				    useFormatter = true;

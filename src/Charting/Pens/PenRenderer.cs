@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using HZJSnQboMpL81rGt5gq;
+using ChartLineFormats;
 using LineFormats;
 
 namespace Charting.Pens

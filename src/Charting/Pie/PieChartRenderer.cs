@@ -12,7 +12,7 @@ using RenderTargets;
 using TextAlignments;
 using fd;
 using GEAs0xkz3cwaYb2JOEg;
-using HZJSnQboMpL81rGt5gq;
+using ChartLineFormats;
 using ChartAreaRendering;
 using K4Ld4pbvwoO4Bpf2Sna;
 using DataLabelPositions;

@@ -1,5 +1,5 @@
 using ChartSeriesLists;
-using CustomLegendItem = vT5jT1t9UMywOL1OxnX.ErrorBarValue;
+using CustomLegendItem = SeriesTrendlines.ErrorBarValue;
 using DH3u51mvNO4S3eGYqJK;
 using LabelOptions = DataLabelSettings.DataLabel;
 using YKdWQntT39IrhIASq5X;

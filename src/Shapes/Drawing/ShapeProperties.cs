@@ -25,7 +25,7 @@ namespace Shapes.Drawing
 		{
 			// Stored in EMU and divided down to points, so the 457200 default is converted in the
 			// same way as a stored value.
-			return (double)GetPropertyBag().GetIntValue(645, 457200) / mx.DesignatorStrings.EmuPerPoint;
+			return (double)GetPropertyBag().GetIntValue(645, 457200) / DrawingUnitConstants.DesignatorStrings.EmuPerPoint;
 		}
 
 		internal Color GetFillColor()
@@ -57,7 +57,7 @@ namespace Shapes.Drawing
 
 		internal double GetPositionX()
 		{
-			return (double)GetPropertyBag().GetIntValue(715, 1250000) / mx.DesignatorStrings.EmuPerPoint;
+			return (double)GetPropertyBag().GetIntValue(715, 1250000) / DrawingUnitConstants.DesignatorStrings.EmuPerPoint;
 		}
 
 		/// <summary>
@@ -65,12 +65,12 @@ namespace Shapes.Drawing
 		/// </summary>
 		internal double GetPositionY()
 		{
-			return (double)GetPropertyBag().GetIntValue(716, -1250000) / mx.DesignatorStrings.EmuPerPoint;
+			return (double)GetPropertyBag().GetIntValue(716, -1250000) / DrawingUnitConstants.DesignatorStrings.EmuPerPoint;
 		}
 
 		internal double GetWidthEmu()
 		{
-			return (double)GetPropertyBag().GetIntValue(717, 9000000) / mx.DesignatorStrings.EmuPerPoint;
+			return (double)GetPropertyBag().GetIntValue(717, 9000000) / DrawingUnitConstants.DesignatorStrings.EmuPerPoint;
 		}
 
 		internal int GetShadowDistance()

@@ -318,10 +318,10 @@ namespace Spreadsheet.DateFormatting {
                         // characters like the Latin form.
                         if ((((((index + 4) 
                                     < format.Length) 
-                                    && (format[(index + 1)] == mx.DesignatorStrings.ht6N2UlnT[1])) 
+                                    && (format[(index + 1)] == DrawingUnitConstants.DesignatorStrings.ht6N2UlnT[1])) 
                                     && (format[(index + 2)] == '/')) 
-                                    && ((format[(index + 3)] == mx.DesignatorStrings.DdjZACZMU[0]) 
-                                    && (format[(index + 4)] == mx.DesignatorStrings.DdjZACZMU[1])))) {
+                                    && ((format[(index + 3)] == DrawingUnitConstants.DesignatorStrings.DdjZACZMU[0]) 
+                                    && (format[(index + 4)] == DrawingUnitConstants.DesignatorStrings.DdjZACZMU[1])))) {
                             this.AddSection(parts, builder, pendingDate, pendingText, new AmPmFormatter(this.formatReader, null, null, new string(format, index, 2), new string(format, (index 
                                                 + 3), 2)));
                             pendingDate = false;

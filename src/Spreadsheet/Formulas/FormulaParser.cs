@@ -1207,7 +1207,7 @@ namespace Spreadsheet.Formulas {
                         ushort externIndex = System.BitConverter.ToUInt16(tokenData, 1);
                         int nameIndex = System.BitConverter.ToUInt16(tokenData, 3);
                         int linkIndex = worksheets.GetExternSheets().GetEntrySheet(externIndex);
-                        rlrns8fltodstKveeX0.CellCollection links = worksheets.GetExternalLinks();
+                        ExternalLinkTargets.CellCollection links = worksheets.GetExternalLinks();
 
                         if(links != null && links.Count > 0) {
                             LinkModel.LinkTarget link = links.Gi0KQbSth(linkIndex);

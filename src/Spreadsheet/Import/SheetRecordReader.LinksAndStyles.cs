@@ -17,7 +17,7 @@ namespace Spreadsheet.Import
 		{
 			if (Resources2.FeatureFlags.IsSet(16612)) return;
 
-			rlrns8fltodstKveeX0.CellCollection links = worksheets.GetExternalLinks();
+			ExternalLinkTargets.CellCollection links = worksheets.GetExternalLinks();
 			bool hasSelfReference = false;
 			for (int i = 0; i < links.Count; i++)
 			{
@@ -89,7 +89,7 @@ namespace Spreadsheet.Import
 			ReadRecordData(reader);
 			if (worksheets.GetExternalLinks() == null)
 			{
-				worksheets.SetExternalLinks(new rlrns8fltodstKveeX0.CellCollection());
+				worksheets.SetExternalLinks(new ExternalLinkTargets.CellCollection());
 			}
 
 			LinkTarget target = new LinkTarget();
@@ -634,7 +634,7 @@ namespace Spreadsheet.Import
 			int formatIndex = BitConverter.ToInt32(recordData, 20);
 			try
 			{
-				Aspose.Cells.Tables.TableStyleElement element = new Aspose.Cells.Tables.TableStyleElement(tableStyle.TableStyleElements, AVZTB55ExSpFa9JBJLb.EnumConverter.ToTableStyleElementType(elementType));
+				Aspose.Cells.Tables.TableStyleElement element = new Aspose.Cells.Tables.TableStyleElement(tableStyle.TableStyleElements, BinaryRecordEnumConversion.EnumConverter.ToTableStyleElementType(elementType));
 				element.Size = size;
 				element.DifferentialFormatIndex = formatIndex;
 				tableStyle.TableStyleElements.AddElement(element);

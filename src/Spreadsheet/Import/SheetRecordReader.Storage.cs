@@ -14,10 +14,10 @@ namespace Spreadsheet.Import
     using SheetImportRegistry;
     using XmlMapSerialization;
     using CompoundFiles;
-    using Ba8Deppo7hPyOoe9GVx;
-    using gMgxfAniaRlluWxHmYg;
-    using oWotTuf4kqinvL8QBa9;
-    using rlrns8fltodstKveeX0;
+    using StandardEncryption;
+    using XorObfuscation;
+    using Rc4Encryption;
+    using ExternalLinkTargets;
     using StreamKeyFormatting;
     using DrawingPictureHeaders;
     using DrawingPictureData;

@@ -3,11 +3,11 @@ namespace Spreadsheet.Import
     using System;
     using Aspose.Cells;
     using CompoundFiles;
-    using Ba8Deppo7hPyOoe9GVx;
+    using StandardEncryption;
     using NumberFormatRecords;
     using ez;
-    using gMgxfAniaRlluWxHmYg;
-    using oWotTuf4kqinvL8QBa9;
+    using XorObfuscation;
+    using Rc4Encryption;
     using Pivot.Cache;
     using ExternalNameReading;
     using Streams;

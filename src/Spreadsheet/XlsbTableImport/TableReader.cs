@@ -72,7 +72,7 @@ namespace Spreadsheet.XlsbTableImport
             table.AOL92bmbO(area.EndColumn);
             worksheet.ListObjects.nCWgOF89p(table);
             int sourceType = BitConverter.ToInt32(recordData, 16);
-            table.method_14(AVZTB55ExSpFa9JBJLb.EnumConverter.SF9q1prHW(sourceType));
+            table.method_14(BinaryRecordEnumConversion.EnumConverter.SF9q1prHW(sourceType));
             int tableId = BitConverter.ToInt32(recordData, 20);
             table.SetId(tableId);
             int headerRowCount = BitConverter.ToInt32(recordData, 24);
@@ -139,7 +139,7 @@ namespace Spreadsheet.XlsbTableImport
             Aspose.Cells.Tables.ListColumn column = new Aspose.Cells.Tables.ListColumn(table.ListColumns, columnName, index);
             table.ListColumns.Add(column);
             column.FieldId = BitConverter.ToInt32(recordData, 0);
-            Aspose.Cells.Tables.TotalsCalculation calculation = AVZTB55ExSpFa9JBJLb.EnumConverter.p4aFNtmkW(BitConverter.ToInt32(recordData, 4));
+            Aspose.Cells.Tables.TotalsCalculation calculation = BinaryRecordEnumConversion.EnumConverter.p4aFNtmkW(BitConverter.ToInt32(recordData, 4));
             column.qsO84013m(calculation);
             column.NuKp7841G[0] = BitConverter.ToInt32(recordData, 8);
             column.NuKp7841G[1] = BitConverter.ToInt32(recordData, 12);
@@ -248,7 +248,7 @@ namespace Spreadsheet.XlsbTableImport
                             Aspose.Cells.DynamicFilter dynamicFilter = new Aspose.Cells.DynamicFilter();
                             column.Filter = dynamicFilter;
                             int dynamicType = BitConverter.ToInt32(recordData, 0);
-                            dynamicFilter.DynamicFilterType = AVZTB55ExSpFa9JBJLb.EnumConverter.lZVmjYsW0(dynamicType);
+                            dynamicFilter.DynamicFilterType = BinaryRecordEnumConversion.EnumConverter.lZVmjYsW0(dynamicType);
                             bool hasMaxValue = recordData[4] == 1;
                             double value = BitConverter.ToDouble(recordData, 5);
                             double maxValue = BitConverter.ToDouble(recordData, 13);
@@ -286,7 +286,7 @@ namespace Spreadsheet.XlsbTableImport
                             column.FilterType = Aspose.Cells.FilterType.IconFilter;
                             Aspose.Cells.IconFilter iconFilter = new Aspose.Cells.IconFilter(column);
                             column.Filter = iconFilter;
-                            iconFilter.IconSetType = AVZTB55ExSpFa9JBJLb.EnumConverter.ayr(iconSet);
+                            iconFilter.IconSetType = BinaryRecordEnumConversion.EnumConverter.ayr(iconSet);
                             iconFilter.IconId = iconId;
                             break;
                         case 168:
@@ -334,7 +334,7 @@ namespace Spreadsheet.XlsbTableImport
                         byte operatorType = recordData[1];
                         Aspose.Cells.CustomFilter filter = new Aspose.Cells.CustomFilter();
                         filters.FBQZ7myd9(filter);
-                        filter.FilterOperatorType = AVZTB55ExSpFa9JBJLb.EnumConverter.mJSUNv6uL(operatorType);
+                        filter.FilterOperatorType = BinaryRecordEnumConversion.EnumConverter.mJSUNv6uL(operatorType);
                         if (dataType == 6)
                         {
                             string criteria = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.AIqQOnRO8(recordData, 10);
@@ -360,7 +360,7 @@ namespace Spreadsheet.XlsbTableImport
             if (recordData[0] == 1)
                 filters.MatchBlank = true;
             int groupType = BitConverter.ToInt32(recordData, 4);
-            filters.sCRmfENIp = AVZTB55ExSpFa9JBJLb.EnumConverter.Sk0CBA9Q3(groupType);
+            filters.sCRmfENIp = BinaryRecordEnumConversion.EnumConverter.Sk0CBA9Q3(groupType);
             while ((recordType = reader.ReadPackedInt()) != 166)
             {
                 switch (recordType)
@@ -381,7 +381,7 @@ namespace Spreadsheet.XlsbTableImport
                         item.Hour = BitConverter.ToInt16(recordData, 6);
                         item.Minute = BitConverter.ToInt16(recordData, 8);
                         item.Second = BitConverter.ToInt16(recordData, 10);
-                        item.DateTimeGroupingType = AVZTB55ExSpFa9JBJLb.EnumConverter.kOm1K1CHu(BitConverter.ToInt32(recordData, 20));
+                        item.DateTimeGroupingType = BinaryRecordEnumConversion.EnumConverter.kOm1K1CHu(BitConverter.ToInt32(recordData, 20));
                         break;
                     default:
                         recordLength = reader.ReadVarInt();

@@ -206,7 +206,7 @@ namespace WorkbookFiles.Import
 			if(Resources2.FeatureFlags.iew(18372))
 				return;
 			reader.Skip(1);
-			rlrns8fltodstKveeX0.CellCollection tEntry = new rlrns8fltodstKveeX0.CellCollection();
+			ExternalLinkTargets.CellCollection tEntry = new ExternalLinkTargets.CellCollection();
 			Sheets.method_40(tEntry);
 			LinkTarget header = null;
 			bool bAdd = false;

@@ -5,7 +5,7 @@ using Loading;
 using Resources2;
 using WorkbookData;
 using ez;
-using doq6lCpuugKmkdMK7uy;
+using XmlReaderNavigation;
 
 namespace WorkbookFiles.Reading
 {

@@ -92,7 +92,7 @@ namespace WelsaTor.Tests.Engine
             Assert.Equal("Table1", RecordWriter2.eekRPfKlg(header, ref offset));
             Assert.Equal("Sales", RecordWriter2.eekRPfKlg(header, ref offset));
             byte[] amount = records[4].Value;
-            Assert.Equal(TotalsCalculation.Sum, AVZTB55ExSpFa9JBJLb.EnumConverter.p4aFNtmkW(BitConverter.ToInt32(amount, 4)));
+            Assert.Equal(TotalsCalculation.Sum, BinaryRecordEnumConversion.EnumConverter.p4aFNtmkW(BitConverter.ToInt32(amount, 4)));
             offset = 24;
             Assert.Null(RecordWriter2.eekRPfKlg(amount, ref offset));
             Assert.Equal("Amount", RecordWriter2.eekRPfKlg(amount, ref offset));

@@ -117,7 +117,7 @@ private string FindTarget(string a, string b)
 			{
 				if (Owner.Package.Obo86LMKT.m3WWAx0NW(a, true) != -1)
 				{
-					System.Xml.XmlTextReader reader = doq6lCpuugKmkdMK7uy.XmlReaderHelper.C5Os8pMZf(Owner.Package.Obo86LMKT, a);
+					System.Xml.XmlTextReader reader = XmlReaderNavigation.XmlReaderHelper.C5Os8pMZf(Owner.Package.Obo86LMKT, a);
 					System.Collections.Hashtable hash = RelationshipParsing.MappingParser.emw(reader);
 					reader.Close();
 					if (hash != null && hash.Count > 0)

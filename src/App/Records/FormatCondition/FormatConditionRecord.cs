@@ -49,7 +49,7 @@ namespace App.Records.FormatCondition
             case FormatConditionType.CellValue:
                 aRHKwoGEL[0] = 1;
                 aRHKwoGEL[4] = 0;
-                aRHKwoGEL[16] = (byte)AVZTB55ExSpFa9JBJLb.EnumConverter.ho7Z6qjDO(fc.Operator);
+                aRHKwoGEL[16] = (byte)BinaryRecordEnumConversion.EnumConverter.ho7Z6qjDO(fc.Operator);
                 break;
             case FormatConditionType.Expression:
                 aRHKwoGEL[0] = 2;

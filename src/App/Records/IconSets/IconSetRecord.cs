@@ -15,7 +15,7 @@ namespace App.Records.IconSets
         internal void SerializeIconSet(IconSet iconSet)
         {
             aRHKwoGEL = new byte[6];
-            Array.Copy(BitConverter.GetBytes(AVZTB55ExSpFa9JBJLb.EnumConverter.ays(iconSet.Type)), 0, aRHKwoGEL, 0, 4);
+            Array.Copy(BitConverter.GetBytes(BinaryRecordEnumConversion.EnumConverter.ays(iconSet.Type)), 0, aRHKwoGEL, 0, 4);
             if (!iconSet.ShowValue)
             {
                 aRHKwoGEL[4] |= 2;

@@ -784,7 +784,7 @@ namespace Aspose.Cells.Charts
             model.date1904 = worksheets != null && worksheets.GetWorkbook() != null && worksheets.GetWorkbook().Settings.Date1904;
             // Number formats take their [ColorN] colours from the workbook's palette.
             ColorSources.IColorSource colors = worksheets != null ? (ColorSources.IColorSource)new PaletteColorSources.PaletteColorSource(worksheets.GetPalette()) : new Defaults.ColorPalette();
-            model.numberSettings = new nt.ColorPalette(System.Globalization.CultureInfo.CurrentCulture, colors, model.date1904);
+            model.numberSettings = new NumberFormatCultures.ColorPalette(System.Globalization.CultureInfo.CurrentCulture, colors, model.date1904);
             model.Width = width;
             model.Height = height;
             model.Type = ToModelType(this.type);
@@ -984,7 +984,7 @@ namespace Aspose.Cells.Charts
                 target.ForegroundColor = area.ForegroundColor;
         }
 
-        private static void CopyLine(HZJSnQboMpL81rGt5gq.BarFormat target, Line line)
+        private static void CopyLine(ChartLineFormats.BarFormat target, Line line)
         {
             if (line == null)
                 return;
@@ -1005,7 +1005,7 @@ namespace Aspose.Cells.Charts
         /// Copies a frame's fill, border, font and manual place into a model frame; the font falls
         /// back to the chart area's.
         /// </summary>
-        private static void CopyFrame(qrbyCZbN9UDSrpEZhHU.BarFill target, ChartFrame frame, ChartFrame fontSource)
+        private static void CopyFrame(ChartFrameFormatting.BarFill target, ChartFrame frame, ChartFrame fontSource)
         {
             Font font = frame == null ? null : frame.GetFontOrNull();
             if (font == null && fontSource != null)
@@ -1032,9 +1032,9 @@ namespace Aspose.Cells.Charts
         /// <summary>
         /// The model frame of a wall or the floor (automatic where the chart has none).
         /// </summary>
-        private static qrbyCZbN9UDSrpEZhHU.BarFill MakeFloor(v9nHdikWTV42FAhiJbO.ChartModel model, Floor floor, DataPointFormatting.FillKind kind)
+        private static ChartFrameFormatting.BarFill MakeFloor(v9nHdikWTV42FAhiJbO.ChartModel model, Floor floor, DataPointFormatting.FillKind kind)
         {
-            qrbyCZbN9UDSrpEZhHU.BarFill target = new qrbyCZbN9UDSrpEZhHU.BarFill(model, floor, kind);
+            ChartFrameFormatting.BarFill target = new ChartFrameFormatting.BarFill(model, floor, kind);
             if (floor != null)
             {
                 CopyArea(target.GetFill(), floor);
@@ -1043,9 +1043,9 @@ namespace Aspose.Cells.Charts
             return target;
         }
 
-        private static qrbyCZbN9UDSrpEZhHU.BarFill MakeFrame(v9nHdikWTV42FAhiJbO.ChartModel model, ChartFrame frame, DataPointFormatting.FillKind kind, ChartFrame fontSource)
+        private static ChartFrameFormatting.BarFill MakeFrame(v9nHdikWTV42FAhiJbO.ChartModel model, ChartFrame frame, DataPointFormatting.FillKind kind, ChartFrame fontSource)
         {
-            qrbyCZbN9UDSrpEZhHU.BarFill target = new qrbyCZbN9UDSrpEZhHU.BarFill(model, frame, kind);
+            ChartFrameFormatting.BarFill target = new ChartFrameFormatting.BarFill(model, frame, kind);
             CopyFrame(target, frame, fontSource);
             return target;
         }
@@ -1105,7 +1105,7 @@ namespace Aspose.Cells.Charts
             result.TickMarkSpacing = axis.TickMarkSpacing;
 
             TickLabels tickLabels = axis.TickLabels;
-            result.labelStyle = new Styling5.LabelStyle();
+            result.labelStyle = new AxisLabelStyles.LabelStyle();
             result.labelStyle.Font = ToDrawingFont(tickLabels.Font) ?? System.Drawing.SystemFonts.DefaultFont;
             result.labelStyle.FontColor = tickLabels.Font.Color;
             result.labelStyle.Rotation = tickLabels.RotationAngle;
@@ -1114,11 +1114,11 @@ namespace Aspose.Cells.Charts
             if (tickLabels.NumberFormat != null)
                 result.labelStyle.imethod_1(tickLabels.NumberFormat);
 
-            result.lineFormat = new HZJSnQboMpL81rGt5gq.BarFormat(model);
+            result.lineFormat = new ChartLineFormats.BarFormat(model);
             CopyLine(result.lineFormat, axis.AxisLine);
-            result.majorGridlines = new HZJSnQboMpL81rGt5gq.BarFormat(model);
+            result.majorGridlines = new ChartLineFormats.BarFormat(model);
             CopyLine(result.majorGridlines, axis.MajorGridLines);
-            result.minorGridlines = new HZJSnQboMpL81rGt5gq.BarFormat(model);
+            result.minorGridlines = new ChartLineFormats.BarFormat(model);
             CopyLine(result.minorGridlines, axis.MinorGridLines);
             result.title = MakeLabel(model, axis.GetTitleOrNull(), axis.GetChart().ChartArea, null);
 
@@ -1229,7 +1229,7 @@ namespace Aspose.Cells.Charts
                 for (int i = 0; i < trendlines.Count; i++)
                 {
                     Trendline trendline = trendlines[i];
-                    vT5jT1t9UMywOL1OxnX.ErrorBarValue line = target.GetTrendlines().GetItem(target.GetTrendlines().Add(ByName(trendline.Type, TrendlineKinds.TrendlineKind.Linear)));
+                    SeriesTrendlines.ErrorBarValue line = target.GetTrendlines().GetItem(target.GetTrendlines().Add(ByName(trendline.Type, TrendlineKinds.TrendlineKind.Linear)));
                     line.Name = trendline.Name ?? "";
                     line.Order = trendline.Order;
                     line.Period = trendline.Period;

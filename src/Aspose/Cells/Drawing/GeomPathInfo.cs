@@ -362,28 +362,28 @@ namespace ShapeStyling
             int num = this.GetOptions().GetIntValue(517, 25400);
             // The stored value is in EMUs. The default of 25400 is divided by EmuPerPoint to give
             // points.
-            return (num / mx.DesignatorStrings.EmuPerPoint);
+            return (num / DrawingUnitConstants.DesignatorStrings.EmuPerPoint);
         }
 
         [SpecialName]
         internal double GetMarginTop()
         {
             int num = this.GetOptions().GetIntValue(518, 25400);
-            return (num / mx.DesignatorStrings.EmuPerPoint);
+            return (num / DrawingUnitConstants.DesignatorStrings.EmuPerPoint);
         }
 
         [SpecialName]
         internal double GetMarginRight()
         {
             int num = this.GetOptions().GetIntValue(519, 25400);
-            return (num / mx.DesignatorStrings.EmuPerPoint);
+            return (num / DrawingUnitConstants.DesignatorStrings.EmuPerPoint);
         }
 
         [SpecialName]
         internal double GetMarginBottom()
         {
             int num = this.GetOptions().GetIntValue(520, 25400);
-            return (num / mx.DesignatorStrings.EmuPerPoint);
+            return (num / DrawingUnitConstants.DesignatorStrings.EmuPerPoint);
         }
 
         [SpecialName]
@@ -435,14 +435,14 @@ namespace ShapeStyling
         {
             int num = this.GetOptions().GetIntValue(528, 0);
             // Spacing defaults to 0 EMUs, so with no entry set the result is 0.
-            return (num / mx.DesignatorStrings.EmuPerPoint);
+            return (num / DrawingUnitConstants.DesignatorStrings.EmuPerPoint);
         }
 
         [SpecialName]
         internal double GetSpacingBottom()
         {
             int num = this.GetOptions().GetIntValue(529, 0);
-            return (num / mx.DesignatorStrings.EmuPerPoint);
+            return (num / DrawingUnitConstants.DesignatorStrings.EmuPerPoint);
         }
 
         [SpecialName]
@@ -704,7 +704,7 @@ namespace LeftBrackets
                 Placements.WeightedPoint[] placements = new Placements.WeightedPoint[] { new Placements.WeightedPoint( -27273042329610L, -27273042329609L, -27273042329621L), new Placements.WeightedPoint( -27273042329608L, -27273042329607L, -27273042329622L), new Placements.WeightedPoint( -27273042329610L, -27273042329611L, -27273042329623L) };
                 Bounds.BoundsRecord[] stripData = new Bounds.BoundsRecord[] { new Bounds.BoundsRecord(false, 0x7fffffffffffffffL, 0x7fffffffffffffffL, 0x7fffffffffffffffL, 27273042316901L, 0L, -27273042329612L, -27273042329608L, -27273042329614L) };
                 PathOutline.PathProgram[] geometry = new PathOutline.PathProgram[2];
-                geometry[0] = new PathOutline.PathProgram( new HA81KQuAQb7OpkrAXVK.PathPointType[] { (HA81KQuAQb7OpkrAXVK.PathPointType) 1, (HA81KQuAQb7OpkrAXVK.PathPointType) 3, (HA81KQuAQb7OpkrAXVK.PathPointType) 2, (HA81KQuAQb7OpkrAXVK.PathPointType) 3, (HA81KQuAQb7OpkrAXVK.PathPointType) 0 }, new long[] { -27273042329610L, -27273042329611L, -27273042329602L, -27273042329614L, -27273042329621L, -27273042329621L, -27273042329608L, -27273042329614L, -27273042329602L, -27273042329614L, -27273042329622L, -27273042329621L }, 0L, 0L, (eg7s5CudDGkGlroYcVP.Direction) 1, false, false);
+                geometry[0] = new PathOutline.PathProgram( new HA81KQuAQb7OpkrAXVK.PathPointType[] { (HA81KQuAQb7OpkrAXVK.PathPointType) 1, (HA81KQuAQb7OpkrAXVK.PathPointType) 3, (HA81KQuAQb7OpkrAXVK.PathPointType) 2, (HA81KQuAQb7OpkrAXVK.PathPointType) 3, (HA81KQuAQb7OpkrAXVK.PathPointType) 0 }, new long[] { -27273042329610L, -27273042329611L, -27273042329602L, -27273042329614L, -27273042329621L, -27273042329621L, -27273042329608L, -27273042329614L, -27273042329602L, -27273042329614L, -27273042329622L, -27273042329621L }, 0L, 0L, (PathFillModes.Direction) 1, false, false);
                 PathOutline.PathProgram[]
                     programs = geometry;
                 int num2 = 1;
@@ -713,7 +713,7 @@ namespace LeftBrackets
                 pointTypes[1] = (HA81KQuAQb7OpkrAXVK.PathPointType) 3;
                 pointTypes[2] = (HA81KQuAQb7OpkrAXVK.PathPointType) 2;
                 pointTypes[3] = (HA81KQuAQb7OpkrAXVK.PathPointType) 3;
-                programs[ num2] = new PathOutline.PathProgram(pointTypes, new long[] { -27273042329610L, -27273042329611L, -27273042329602L, -27273042329614L, -27273042329621L, -27273042329621L, -27273042329608L, -27273042329614L, -27273042329602L, -27273042329614L, -27273042329622L, -27273042329621L }, 0L, 0L, (eg7s5CudDGkGlroYcVP.Direction) 0, true, true);
+                programs[ num2] = new PathOutline.PathProgram(pointTypes, new long[] { -27273042329610L, -27273042329611L, -27273042329602L, -27273042329614L, -27273042329621L, -27273042329621L, -27273042329608L, -27273042329614L, -27273042329602L, -27273042329614L, -27273042329622L, -27273042329621L }, 0L, 0L, (PathFillModes.Direction) 0, true, true);
                 Glyphs.PathBuilder builder = new Glyphs.PathBuilder( propertyData, definitions, placements, stripData, geometry, new Coordinates.LongPoint( -27273042329618L, -27273042329619L), new Coordinates.LongPoint( -27273042329610L, -27273042329620L));
                 // The builder must be configured before BuildPaths is called below.
                 builder.SetSource((PathStyle.RenderMode) 0);

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using Aspose.Cells;
 using Aspose.Cells.Tables;
-using AVZTB55ExSpFa9JBJLb;
+using BinaryRecordEnumConversion;
 
 namespace Biff.Records.TableColumnData
 {

@@ -4,7 +4,7 @@ using Aspose.Cells;
 using Aspose.Cells.Rendering;
 using Aspose.Cells.StructuredReferences;
 using Aspose.Cells.Tables;
-using AVZTB55ExSpFa9JBJLb;
+using BinaryRecordEnumConversion;
 
 namespace Biff.Records.TableStyleElement
 {

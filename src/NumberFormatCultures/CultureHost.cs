@@ -1,0 +1,23 @@
+namespace NumberFormatCultures
+{
+	/// <summary>
+	/// Holds the culture settings that number formats use when none is handed to them.
+	/// </summary>
+	internal static class CultureHost
+	{
+		private static ColorPalette settings;
+
+		/// <summary>
+		/// The settings of the current culture, with the default colours and dates counted from
+		/// 1900; made on first use.
+		/// </summary>
+		internal static ColorPalette method_0()
+		{
+			if (settings == null)
+			{
+				settings = new ColorPalette(System.Globalization.CultureInfo.CurrentCulture, null, false);
+			}
+			return settings;
+		}
+	}
+}
