@@ -158,7 +158,7 @@ namespace BiffSheetWriting
 			byte[] body;
 			if (value == null)
 			{
-				if (cell.method_36() == -1)
+				if (cell.GetStyleIndex() == -1)
 				{
 					return false;
 				}
@@ -216,7 +216,7 @@ namespace BiffSheetWriting
 				return new RichTextStrings.RichString(text, -1);
 			}
 			ArrayList runs = new ArrayList(cell.aja());
-			RichTextStrings.RichString.RunListNormalizer.cnsZcMBPg(runs, text.Length, cell.Vnl79y1wj().Font, false);
+			RichTextStrings.RichString.RunListNormalizer.cnsZcMBPg(runs, text.Length, cell.GetSharedStyle().Font, false);
 			byte[] data = new byte[runs.Count * 4];
 			for (int i = 0; i < runs.Count; i++)
 			{

@@ -33,7 +33,7 @@ namespace CellStates
 		internal new int StyleIndex
 		{
 			get { return kZNNKrbBJS; }
-			set { method_37(value); }
+			set { SetStyleIndex(value); }
 		}
 
 		internal void SetRow(ushort index)

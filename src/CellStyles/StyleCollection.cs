@@ -69,7 +69,7 @@ namespace CellStyles
             for (int index = 0; index < this.Count; ++index)
             {
                 Style item = (Style)InnerList[index];
-                if (item != null && ((object)item == (object)style || item.method_12() == style.method_12() && style.bD4pqMyT4(item)))
+                if (item != null && ((object)item == (object)style || item.GetParentIndex() == style.GetParentIndex() && style.bD4pqMyT4(item)))
                     return index;
             }
             return Add(style);
@@ -93,7 +93,7 @@ namespace CellStyles
                 // Reference equality catches a style that is already in the list; otherwise a
                 // match needs both the same parent index and equal formatting, so equal formatting
                 // under a different parent still counts as a new entry.
-                if ((object)style == (object)item || parentIndex == item.method_12() && style.bD4pqMyT4(item))
+                if ((object)style == (object)item || parentIndex == item.GetParentIndex() && style.bD4pqMyT4(item))
                     return index;
             }
             // No existing entry matched, so a copy is stored rather than the caller's object, and
@@ -130,13 +130,13 @@ namespace CellStyles
             {
                 // A parent index of 0 or 4095 is treated as having no parent; any other value
                 // points at a named parent entry.
-                if (style.method_12() > 0 && style.method_12() != 4095)
+                if (style.GetParentIndex() > 0 && style.GetParentIndex() != 4095)
                 {
                     // The style belongs to another workbook, so its parent index means nothing
                     // here. The parent is looked up by name in this list instead.
                     if ((object)style.method_5() != (object)this.worksheets)
                     {
-                        Style parent = style.method_5().GetStyles()[style.method_12()];
+                        Style parent = style.method_5().GetStyles()[style.GetParentIndex()];
                         bool parentFound = false;
                         int parentIndex;
                         for (parentIndex = 0; parentIndex < this.InnerList.Count; ++parentIndex)
@@ -169,7 +169,7 @@ namespace CellStyles
                         for (int i = parentIndex + 1; i < this.InnerList.Count; ++i)
                         {
                             Style item = (Style)this.InnerList[i];
-                            if ((object)style == (object)item || parentIndex == item.method_12() && style.bD4pqMyT4(item))
+                            if ((object)style == (object)item || parentIndex == item.GetParentIndex() && style.bD4pqMyT4(item))
                                 return i;
                         }
                         Style copy = new Style(this.worksheets);
@@ -180,10 +180,10 @@ namespace CellStyles
                     }
                     // Same workbook, so the parent index can be used as it is, and the search
                     // starts just after the parent.
-                    for (int i = style.method_12() + 1; i < this.InnerList.Count; ++i)
+                    for (int i = style.GetParentIndex() + 1; i < this.InnerList.Count; ++i)
                     {
                         Style item = (Style)this.InnerList[i];
-                        if ((object)style == (object)item || style.method_12() == item.method_12() && style.bD4pqMyT4(item))
+                        if ((object)style == (object)item || style.GetParentIndex() == item.GetParentIndex() && style.bD4pqMyT4(item))
                             return i;
                     }
                     Style sameBookCopy = new Style(this.worksheets);
@@ -202,7 +202,7 @@ namespace CellStyles
                     for (int i = this.InnerList.Count - 1; i >= 16; --i)
                     {
                         Style item = (Style)this.InnerList[i];
-                        if (item.method_12() == 0 && style.bD4pqMyT4(item))
+                        if (item.GetParentIndex() == 0 && style.bD4pqMyT4(item))
                             return i;
                     }
                     Style unnamedCopy = new Style(this.worksheets);
@@ -246,7 +246,7 @@ namespace CellStyles
             for (index = namedIndex + 1; index < this.InnerList.Count; ++index)
             {
                 Style item = (Style)this.InnerList[index];
-                if (item != null && item.method_12() == namedIndex && item.FormatsLike(style, savedValue))
+                if (item != null && item.GetParentIndex() == namedIndex && item.FormatsLike(style, savedValue))
                 {
                     style.SetIsCellFormat(false);
                     return index;
@@ -361,7 +361,7 @@ namespace CellStyles
             for (int index = 0; index < 5; ++index)
             {
                 Font font = new Font(this.worksheets, null, false);
-                font.method_22(index);
+                font.SetIndex(index);
                 if (index == 4)
                     index = 5;
                 this.worksheets.GetFonts().Add(font);
@@ -375,7 +375,7 @@ namespace CellStyles
             for (int index = 0; index < 5; ++index)
             {
                 Font font = new Font(this.worksheets, null, false);
-                font.method_22(index);
+                font.SetIndex(index);
                 if (index == 4)
                     index = 5;
                 this.worksheets.GetFonts().Add(font);
@@ -384,7 +384,7 @@ namespace CellStyles
             Style style = new Style(this.worksheets);
             style.SetIsCellFormat(false);
             style.BnoZQKGn4(Resources2.FeatureFlags.IUuZohKNx(115922));
-            style.Font.method_22(0);
+            style.Font.SetIndex(0);
             style.Number = 0;
             style.method_16(252);
             this.InnerList.Add(style);
@@ -393,7 +393,7 @@ namespace CellStyles
             {
                 style = new Style(this.worksheets);
                 style.SetIsCellFormat(false);
-                style.Font.method_22(1);
+                style.Font.SetIndex(1);
                 style.Number = 0;
                 style.method_16(8);
                 this.InnerList.Add(style);
@@ -402,7 +402,7 @@ namespace CellStyles
             {
                 style = new Style(this.worksheets);
                 style.SetIsCellFormat(false);
-                style.Font.method_22(2);
+                style.Font.SetIndex(2);
                 style.Number = 0;
                 style.method_16(8);
                 this.InnerList.Add(style);
@@ -414,7 +414,7 @@ namespace CellStyles
             for (int index = 0; index < 16; ++index)
             {
                 style = new Style(this.worksheets);
-                style.Font.method_22(0);
+                style.Font.SetIndex(0);
                 if (index == 10)
                     style.SetIsCellFormat(true);
                 else

@@ -62,7 +62,7 @@ namespace CellTextResolvers
 		/// </summary>
 		internal string ResolveTextAt(int offset, int length, byte[] formula, int targetRow, int targetColumn, bool relativeName)
 		{
-			if (this.sheets.GetWorkbook().method_24())
+			if (this.sheets.GetWorkbook().UsesNewEngine())
 			{
 				return this.nativeResolver.LCDZOkd0D(offset, length, formula, targetRow, targetColumn, relativeName);
 			}

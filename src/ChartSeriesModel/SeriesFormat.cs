@@ -62,7 +62,7 @@ namespace ChartSeriesModel
 				if (this.owner != null && this.owner is Series)
 				{
 					Series series = (Series)this.owner;
-					ChartGroup chart3DType = series.method_28();
+					ChartGroup chart3DType = series.GetChartGroup();
 					if (chart3DType != null && chart3DType.method_3() != null)
 					{
 						Area parentArea = chart3DType.method_3().PeekArea();
@@ -86,7 +86,7 @@ namespace ChartSeriesModel
 				if (this.owner != null && this.owner is Series)
 				{
 					Series series = (Series)this.owner;
-					ChartGroup chart3DType = series.method_28();
+					ChartGroup chart3DType = series.GetChartGroup();
 					if (chart3DType != null && chart3DType.method_3() != null)
 					{
 						Line parentLine = chart3DType.method_3().PeekLine();
@@ -111,7 +111,7 @@ namespace ChartSeriesModel
 				if (this.owner != null && this.owner is Series)
 				{
 					Series series = (Series)this.owner;
-					ChartGroup chart3DType = series.method_28();
+					ChartGroup chart3DType = series.GetChartGroup();
 					if (chart3DType != null && chart3DType.method_3() != null)
 					{
 						Marker parentMarker = chart3DType.method_3().PeekMarker();

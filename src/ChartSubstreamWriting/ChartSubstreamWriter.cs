@@ -173,7 +173,7 @@ namespace ChartSubstreamWriting
             int[] fonts = new int[2];
             for (int i = 0; i < 2; i++)
             {
-                fonts[i] = axes[i].DisplayUnit == DisplayUnitType.None || axes[i].DisplayUnitLabel.GetFontOrNull() == null ? -1 : axes[i].DisplayUnitLabel.Font.method_21();
+                fonts[i] = axes[i].DisplayUnit == DisplayUnitType.None || axes[i].DisplayUnitLabel.GetFontOrNull() == null ? -1 : axes[i].DisplayUnitLabel.Font.GetIndex();
             }
             if (fonts[0] == -1 && fonts[1] == -1)
             {

@@ -474,7 +474,7 @@ namespace ChartXmlReading
 				for (int i = 0; i < nSeries.Count; i++)
 				{
 					Aspose.Cells.Charts.Series series = nSeries[i];
-					if (series.method_28() == chartGroup && !series.Has3DEffect)
+					if (series.GetChartGroup() == chartGroup && !series.Has3DEffect)
 					{
 						flag = false;
 						break;

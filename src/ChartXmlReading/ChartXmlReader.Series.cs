@@ -587,7 +587,7 @@ namespace ChartXmlReading
                             series.method_36(true);
                     }
                     else if (reader.LocalName == FeatureFlags.IUuZohKNx(696332))
-                        ReadShapeProperties(reader, series.method_28().method_31());
+                        ReadShapeProperties(reader, series.GetChartGroup().method_31());
                     else
                         reader.Skip();
                 }

@@ -281,7 +281,7 @@ namespace DataPointFormatting
             {
                 return;
             }
-            Color baseColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252798));
+            Color baseColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252798));
             // Every branch forces alpha to 255, so style-derived colours are always opaque.
             // IsTransparent relies on the alpha to decide transparency.
             switch (fillKind)
@@ -292,12 +292,12 @@ namespace DataPointFormatting
                     // colour.
                     if (chartArea.imethod_7() <= 32)
                     {
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252808));
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252808));
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 40)
                     {
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252818));
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252818));
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else
@@ -342,7 +342,7 @@ namespace DataPointFormatting
                         // colour. The remaining six index consecutive theme slots from an offset.
                         // For example, style 5 gives index 3 past the band's start slot.
                         int num = chartArea.imethod_7() - 2;
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252828) + num);
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252828) + num);
                         foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
@@ -359,7 +359,7 @@ namespace DataPointFormatting
                     else if (chartArea.imethod_7() <= 16)
                     {
                         int num2 = chartArea.imethod_7() - 10;
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252844) + num2);
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252844) + num2);
                         foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
@@ -376,7 +376,7 @@ namespace DataPointFormatting
                     else if (chartArea.imethod_7() <= 24)
                     {
                         int num3 = chartArea.imethod_7() - 18;
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252860) + num3);
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252860) + num3);
                         foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
@@ -393,13 +393,13 @@ namespace DataPointFormatting
                     else if (chartArea.imethod_7() <= 32)
                     {
                         int num4 = chartArea.imethod_7() - 26;
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252876) + num4);
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252876) + num4);
                         foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 40)
                     {
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252892));
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252892));
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() == 41)
@@ -409,13 +409,13 @@ namespace DataPointFormatting
                     }
                     else if (chartArea.imethod_7() == 42)
                     {
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252902));
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252902));
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
                     else if (chartArea.imethod_7() <= 48)
                     {
                         int num5 = chartArea.imethod_7() - 42;
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252912) + num5);
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252912) + num5);
                         foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
@@ -436,7 +436,7 @@ namespace DataPointFormatting
                     else if (chartArea.imethod_7() <= 8)
                     {
                         int num6 = chartArea.imethod_7() - 2;
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252928) + num6);
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252928) + num6);
                         foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
@@ -453,7 +453,7 @@ namespace DataPointFormatting
                     else if (chartArea.imethod_7() <= 16)
                     {
                         int num7 = chartArea.imethod_7() - 10;
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252944) + num7);
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252944) + num7);
                         foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
@@ -470,7 +470,7 @@ namespace DataPointFormatting
                     else if (chartArea.imethod_7() <= 24)
                     {
                         int num8 = chartArea.imethod_7() - 18;
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252960) + num8);
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252960) + num8);
                         foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
@@ -487,7 +487,7 @@ namespace DataPointFormatting
                     else if (chartArea.imethod_7() <= 32)
                     {
                         int num9 = chartArea.imethod_7() - 26;
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252976) + num9);
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252976) + num9);
                         foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
@@ -504,7 +504,7 @@ namespace DataPointFormatting
                     else if (chartArea.imethod_7() <= 40)
                     {
                         int num10 = chartArea.imethod_7() - 34;
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(252992) + num10);
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(252992) + num10);
                         foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
@@ -521,7 +521,7 @@ namespace DataPointFormatting
                     else if (chartArea.imethod_7() <= 48)
                     {
                         int num11 = chartArea.imethod_7() - 42;
-                        foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253008) + num11);
+                        foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(253008) + num11);
                         foregroundColor = chartArea.method_16().GetTheme().ldu6532wl(foregroundColor, 0.25);
                         foregroundColor = Color.FromArgb(255, foregroundColor);
                     }
@@ -547,12 +547,12 @@ namespace DataPointFormatting
                 {
                     return;
                 }
-                foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253024));
+                foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(253024));
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }
             else if (chartArea.imethod_7() <= 34)
             {
-                foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253034));
+                foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(253034));
                 foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.2);
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }
@@ -560,13 +560,13 @@ namespace DataPointFormatting
             {
                 // Styles 35 to 40 map to slot offsets 1 to 6, for example style 37 gives offset 3.
                 int num = chartArea.imethod_7() - 34;
-                foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253044) + num);
+                foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(253044) + num);
                 foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.2);
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }
             else
             {
-                foregroundColor = chartArea.method_16().GetTheme().G9n8NNPJQ(FeatureFlags.IUuZohKNx(253060));
+                foregroundColor = chartArea.method_16().GetTheme().GetThemeColor(FeatureFlags.IUuZohKNx(253060));
                 foregroundColor = chartArea.method_16().GetTheme().Shade(foregroundColor, 0.95);
                 foregroundColor = Color.FromArgb(255, foregroundColor);
             }

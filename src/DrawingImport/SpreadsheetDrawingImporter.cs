@@ -33,7 +33,7 @@ namespace DrawingImport
 			this.registry = context.Xpqj2LBtv;
 			this.relationships = relationships;
 			this.package = package;
-			this.dpi = this.registry.Workbook.Worksheets.method_75();
+			this.dpi = this.registry.Workbook.Worksheets.GetDpi();
 			this.drawingDocument = SpreadsheetDrawingImporter.LoadXmlDocument(package, partName);
 		}
 
@@ -1002,10 +1002,10 @@ namespace DrawingImport
 					if (margins.Length == 4)
 					{
 						MsoTextFrame textFrame = shape.TextFrame;
-						textFrame.LeftMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[0], FeatureFlags.IUuZohKNx(422550), shape.GetParentSheet().method_75());
-						textFrame.TopMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[1], FeatureFlags.IUuZohKNx(422558), shape.GetParentSheet().method_75());
-						textFrame.RightMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[2], FeatureFlags.IUuZohKNx(422566), shape.GetParentSheet().method_75());
-						textFrame.BottomMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[3], FeatureFlags.IUuZohKNx(422574), shape.GetParentSheet().method_75());
+						textFrame.LeftMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[0], FeatureFlags.IUuZohKNx(422550), shape.GetParentSheet().GetDpi());
+						textFrame.TopMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[1], FeatureFlags.IUuZohKNx(422558), shape.GetParentSheet().GetDpi());
+						textFrame.RightMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[2], FeatureFlags.IUuZohKNx(422566), shape.GetParentSheet().GetDpi());
+						textFrame.BottomMarginPt = SpreadsheetDrawingImporter.ConvertLength(margins[3], FeatureFlags.IUuZohKNx(422574), shape.GetParentSheet().GetDpi());
 						textFrame.IsAutoMargin = false;
 					}
 				}

@@ -14,7 +14,7 @@ namespace Export
         /// </summary>
         internal void Flush()
         {
-            if (workbook.method_24())
+            if (workbook.UsesNewEngine())
             {
                 modernExporter.J4FNNUPQ3();
                 return;
@@ -24,7 +24,7 @@ namespace Export
 
         internal void Finish()
         {
-            if (workbook.method_24())
+            if (workbook.UsesNewEngine())
             {
                 modernExporter.LCDZOkd0D();
             }
@@ -45,7 +45,7 @@ namespace Export
         }
         internal string GetCellText(Aspose.Cells.Cell cell)
         {
-            if (workbook.method_24())
+            if (workbook.UsesNewEngine())
             {
                 return modernExporter.Yy9PYmQ49(cell);
             }
@@ -59,7 +59,7 @@ namespace Export
             FormatBlockCore(code, -1, data, offset, length, option);
         internal string FormatBlockCore(int code, int index, byte[] data, int offset, int length, bool option)
         {
-            if (workbook.method_24())
+            if (workbook.UsesNewEngine())
             {
                 return modernExporter.vhRhAF8Q9(code, index, data, offset, length, option);
             }
@@ -67,7 +67,7 @@ namespace Export
         }
         internal void AppendRange(System.Text.StringBuilder builder, FormulaTokens3.FormulaNode node, int startIndex, int endIndex, bool option)
         {
-            if (workbook.method_24())
+            if (workbook.UsesNewEngine())
             {
                 modernExporter.EbH9tV6oj(builder, node, startIndex, endIndex, option);
             }
@@ -83,7 +83,7 @@ namespace Export
         internal string FormatRequest(NameModels.LinkedExternalName cell)
         {
             ExportValueFormatting.ValueFormatter formatter;
-            if (workbook.method_24())
+            if (workbook.UsesNewEngine())
             {
                 formatter = new ExportValueFormatting.ValueFormatter();
                 return formatter.J4FNNUPQ3(cell, false);

@@ -106,11 +106,11 @@ namespace ExtendedFormats
             {
                 this.bzz[4] = 1;
                 this.bzz[5] = 0;
-                if (a.method_12() != 0)
+                if (a.GetParentIndex() != 0)
                 {
                     // The parent value is shifted four bits left with bit 0 set; a value of
                     // 0xfff1, i.e. a method_12 result of 0xfff, is not written.
-                    ushort parent = (ushort) ((a.method_12() << 4) + 1);
+                    ushort parent = (ushort) ((a.GetParentIndex() << 4) + 1);
                     if (parent != 0xfff1)
                     {
                         Array.Copy(BitConverter.GetBytes(parent), 0, this.bzz, 4, 2);

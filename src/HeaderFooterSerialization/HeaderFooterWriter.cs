@@ -175,7 +175,7 @@ namespace HeaderFooterSerialization
 			// each case must leave the nesting as it found it.
 			this.writer.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(629996));
 			// Without a font, a fixed attribute value is written instead of the font's own text.
-			this.writer.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(630018), Resources2.FeatureFlags.IUuZohKNx(630030), (string)null, (command.Font == null) ? Resources2.FeatureFlags.IUuZohKNx(630060) : $"{Resources2.FeatureFlags.IUuZohKNx(630054)}{command.Font.method_21()}");
+			this.writer.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(630018), Resources2.FeatureFlags.IUuZohKNx(630030), (string)null, (command.Font == null) ? Resources2.FeatureFlags.IUuZohKNx(630060) : $"{Resources2.FeatureFlags.IUuZohKNx(630054)}{command.Font.GetIndex()}");
 			switch (command.Type)
 			{
 			case HeaderFooterCommandType.Text:
@@ -198,7 +198,7 @@ namespace HeaderFooterSerialization
 				{
 					this.writer.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(630068));
 					this.writer.WriteStartElement(Resources2.FeatureFlags.IUuZohKNx(630084));
-					this.writer.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(630106), Resources2.FeatureFlags.IUuZohKNx(630118), (string)null, (command.Font == null) ? Resources2.FeatureFlags.IUuZohKNx(630148) : $"{Resources2.FeatureFlags.IUuZohKNx(630142)}{command.Font.method_21()}");
+					this.writer.WriteAttributeString(Resources2.FeatureFlags.IUuZohKNx(630106), Resources2.FeatureFlags.IUuZohKNx(630118), (string)null, (command.Font == null) ? Resources2.FeatureFlags.IUuZohKNx(630148) : $"{Resources2.FeatureFlags.IUuZohKNx(630142)}{command.Font.GetIndex()}");
 					this.writer.WriteString(text[i]);
 					if (i < text.Length - 1)
 					{

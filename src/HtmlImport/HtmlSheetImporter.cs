@@ -342,7 +342,7 @@ namespace HtmlImport
 					num = (int)this.namedStyleIds[(string) obj];
 				this.cellStyle = this.GetWorksheets().GetStyles().StyleAt(num);
 			}
-			cell.yUZy9PeLK(this.cellStyle);
+			cell.SetCellStyle(this.cellStyle);
 			this.MergeSpannedCells();
 		}
 		private string StripSpanBrackets(string value)
@@ -391,9 +391,9 @@ namespace HtmlImport
 			if (cell == null)
 				return;
 
-			cell.method_37(num);
+			cell.SetStyleIndex(num);
 			if (this.defaultStyle != null)
-				cell.yUZy9PeLK(this.defaultStyle);
+				cell.SetCellStyle(this.defaultStyle);
 
 			//获取宽度
 			object obj2 = keywords[Resources2.FeatureFlags.IUuZohKNx(127730)];
@@ -430,7 +430,7 @@ namespace HtmlImport
 			{
 				style2 = cell.GetStyle();
 				style2.HorizontalAlignment = this.ParseAlignment(obj3.ToString());
-				cell.yUZy9PeLK(style2);
+				cell.SetCellStyle(style2);
 			}
 
 			//垂直对齐方式
@@ -439,7 +439,7 @@ namespace HtmlImport
 			{
 				Style style3 = cell.GetStyle();
 				style3.VerticalAlignment = this.ParseAlignment(obj4.ToString());
-				cell.yUZy9PeLK(style3);
+				cell.SetCellStyle(style3);
 			}
 			this.ApplyCellOptions(styleKey, cell);
 			//是否解析公式
@@ -784,7 +784,7 @@ namespace HtmlImport
 					System.Drawing.Color patternColor = ColorConverter.dycngAB8d(cellColor ?? fallbackColor);
 					ColorConverter.QM0wZBEgM(backgroundPattern, style, patternColor);
 				}
-			cell.yUZy9PeLK(style);
+			cell.SetCellStyle(style);
 			return style;
 		}
 		private TextAlignmentType ParseAlignment(string value)
@@ -859,7 +859,7 @@ namespace HtmlImport
 					}
 					else if(this.rowSpan == 0)
 					{
-						if (this.mergeMode == 0 && !this.currentCells.method_18().MEi8hB753(this.currentRow, this.currentColumn))
+						if (this.mergeMode == 0 && !this.currentCells.GetMergedAreas().MEi8hB753(this.currentRow, this.currentColumn))
 							this.currentCells.Merge(this.currentRow, this.currentColumn, 1, this.colSpan);
 						CellArea item2 = default(CellArea);
 						this.FillCellArea(this.currentRow, this.currentColumn, this.currentRow, this.currentColumn + this.rowSpan - 1, ref item2);
@@ -898,7 +898,7 @@ namespace HtmlImport
 					}
 					else if (this.rowSpan == 0)
 					{
-						if (this.mergeMode == 0 && !this.currentCells.method_18().MEi8hB753(this.currentRow, this.currentColumn))
+						if (this.mergeMode == 0 && !this.currentCells.GetMergedAreas().MEi8hB753(this.currentRow, this.currentColumn))
 							this.currentCells.Merge(this.currentRow, this.currentColumn, 1, this.colSpan);
 						CellArea item2 = default(CellArea);
 						this.FillCellArea(this.currentRow, this.currentColumn, this.currentRow, this.currentColumn + this.rowSpan - 1, ref item2);
@@ -1213,7 +1213,7 @@ namespace HtmlImport
 						style.IndentLevel = 1;
 				}
 			}
-			cell.yUZy9PeLK(style);
+			cell.SetCellStyle(style);
 		}
 
 		public void ApplyInlineFontStyle(Hashtable keywords)
@@ -1267,7 +1267,7 @@ namespace HtmlImport
 						style.Font.DoubleSize = HtmlStyleLengths.StyleLengthReader.ToFontSize(pair.Value);
 				}
 			}
-			cell.yUZy9PeLK(style);
+			cell.SetCellStyle(style);
 		}
 
 		public void BeginStyledRun(Hashtable keywords)
@@ -1631,7 +1631,7 @@ namespace HtmlImport
 									if (style.Number == 0 && this.IsEmptyFormat(style.Custom))
 									{
 										style.Custom = this.numericParser.GetFormat();
-										cell.yUZy9PeLK(style);
+										cell.SetCellStyle(style);
 									}
 								}
 								return;
@@ -1660,7 +1660,7 @@ namespace HtmlImport
 								{
 									cell.PutValue(obj2);
 									style2.Custom = this.dateTimeParser.GetFormat();
-									cell.yUZy9PeLK(style2);
+									cell.SetCellStyle(style2);
 								}
 								return;
 							}
@@ -1797,21 +1797,21 @@ namespace HtmlImport
 			Cell cell = this.GetCurrentCell();
 			Style style = cell.GetStyle();
 			style.Font.IsSuperscript = true;
-			cell.yUZy9PeLK(style);
+			cell.SetCellStyle(style);
 		}
 		public void ApplySubscript()
 		{
 			Cell cell = this.GetCurrentCell();
 			Style style = cell.GetStyle();
 			style.Font.IsSubscript = true;
-			cell.yUZy9PeLK(style);
+			cell.SetCellStyle(style);
 		}
 		public void ApplyUnderline()
 		{
 			Cell cell = this.GetCurrentCell();
 			Style style = cell.GetStyle();
 			style.Font.Underline = FontUnderlineType.Single;
-			cell.yUZy9PeLK(style);
+			cell.SetCellStyle(style);
 		}
 		public void ApplyBold()
 		{
@@ -1820,14 +1820,14 @@ namespace HtmlImport
 				return;
 			Style style = cell.GetStyle();
 			style.Font.IsBold = true;
-			cell.yUZy9PeLK(style);
+			cell.SetCellStyle(style);
 		}
 		public void ApplyStrikeout()
 		{
 			Cell cell = this.GetCurrentCell();
 			Style style = cell.GetStyle();
 			style.Font.IsStrikeout = true;
-			cell.yUZy9PeLK(style);
+			cell.SetCellStyle(style);
 		}
 		public void SetHeaderRow(bool b)
 		{
@@ -2075,7 +2075,7 @@ namespace HtmlImport
 				if (run.Margin != this.pendingText.Length || cell.Type != CellValueType.IsNumeric)
 				{
 					Aspose.Cells.FontSetting fs = cell.Characters(run.Indent, run.Margin);
-					fs.U0kurcsD3(run.Font);
+					fs.SetFont(run.Font);
 				}
 			}
 		}

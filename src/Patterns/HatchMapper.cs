@@ -330,7 +330,7 @@ namespace Patterns
 			for (int index = 0; index < cells.Count; index++)
 			{
 				Cell cell = cells.pgyvkqntG(index);
-				if (cell.Type != CellValueType.IsNull || HRSbkOl8i(cell.Vnl79y1wj(), defaultStyle))
+				if (cell.Type != CellValueType.IsNull || HRSbkOl8i(cell.GetSharedStyle(), defaultStyle))
 				{
 					first = cell.Row;
 					break;
@@ -361,7 +361,7 @@ namespace Patterns
 			{
 				Cell cell = cells.pgyvkqntG(index);
 				if ((first < 0 || cell.Column < first)
-					&& (cell.Type != CellValueType.IsNull || HRSbkOl8i(cell.Vnl79y1wj(), defaultStyle)))
+					&& (cell.Type != CellValueType.IsNull || HRSbkOl8i(cell.GetSharedStyle(), defaultStyle)))
 				{
 					first = cell.Column;
 				}

@@ -267,9 +267,9 @@ namespace PivotTableRecords
                     int i;
 
                     NumberFormatRecords.StringRecord c = null;
-                    for (i = 0; i < worksheets.method_55().Count; i++)
+                    for (i = 0; i < worksheets.GetFormatRecords().Count; i++)
                     {
-                        c = (NumberFormatRecords.StringRecord)worksheets.method_55()[i];
+                        c = (NumberFormatRecords.StringRecord)worksheets.GetFormatRecords()[i];
 
                         if (c.Flags() == formatId)
                         {
@@ -277,7 +277,7 @@ namespace PivotTableRecords
                         }
                     }
 
-                    if (i != worksheets.method_55().Count)
+                    if (i != worksheets.GetFormatRecords().Count)
                     {
                         if (c.Text() != null && c.Text() != string.Empty)
                         {
@@ -960,7 +960,7 @@ namespace PivotTableRecords
 
             string key = StreamKeyFormatting.KeyFormatter.KoTKlWS43(cache.SourceIndex);
 
-            MemoryStream stream = storage.Kt9uFefHx(key);
+            MemoryStream stream = storage.GetStream(key);
             if (stream == null)
             {
                 return;

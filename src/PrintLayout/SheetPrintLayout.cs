@@ -334,7 +334,7 @@ namespace PrintLayout
 				}
 			}
 			this.CollectShapes(worksheet);
-			CellAreaCollection areas = worksheet.Cells.method_18();
+			CellAreaCollection areas = worksheet.Cells.GetMergedAreas();
 			cellAreas = new ArrayList(areas.Count);
 			for(int index = 0; index < areas.Count; index++)
 				cellAreas.Add(new PageRange(areas.GetCellArea(index)));
@@ -398,7 +398,7 @@ namespace PrintLayout
 				return false;
 			if(cell.Type != CellValueType.IsNull)
 				return true;
-			Style cellStyle = cell.Vnl79y1wj();
+			Style cellStyle = cell.GetSharedStyle();
 			if(cellStyle != null && Patterns.HatchMapper.HRSbkOl8i(cellStyle, style))
 				return true;
 			return false;
@@ -444,7 +444,7 @@ namespace PrintLayout
 									lastRow = cell.Row;
 									break;
 								}
-								Style style = cell.Vnl79y1wj();
+								Style style = cell.GetSharedStyle();
 								if(style != null && Patterns.HatchMapper.HRSbkOl8i(style, this.defaultStyle))
 								{
 									lastRow = cell.Row;
@@ -570,7 +570,7 @@ namespace PrintLayout
 					if(cell.Type != CellValueType.IsNull)
 						return true;
 
-					Style cellStyle = cell.Vnl79y1wj();
+					Style cellStyle = cell.GetSharedStyle();
 					if(cellStyle != null && Patterns.HatchMapper.HRSbkOl8i(cellStyle, defaultStyle))
 						return true;
 				}
@@ -578,9 +578,9 @@ namespace PrintLayout
 				// Text in a cell left of the range, not right-aligned and not wrapped, can spill
 				// into the range. The range then counts as having content when the gap in pixels
 				// is smaller than the text width plus 2.
-				if(leftCell != null && leftCell.Type == CellValueType.IsString && leftCell.Vnl79y1wj().HorizontalAlignment != TextAlignmentType.Right)
+				if(leftCell != null && leftCell.Type == CellValueType.IsString && leftCell.GetSharedStyle().HorizontalAlignment != TextAlignmentType.Right)
 				{
-					style = leftCell.Vnl79y1wj();
+					style = leftCell.GetSharedStyle();
 					if(!style.IsTextWrapped)
 					{
 						double textWidth = Patterns.HatchMapper.P86vuKo8i(leftCell.GetShownText(0, false), style.Font, 1, style.RotationAngle);
@@ -598,7 +598,7 @@ namespace PrintLayout
 				// leftwards.
 				if(rightCell != null && rightCell.Type == CellValueType.IsString && rightCell.GetStyle().HorizontalAlignment == TextAlignmentType.Right)
 				{
-					style = rightCell.Vnl79y1wj();
+					style = rightCell.GetSharedStyle();
 					if(cell.Type == CellValueType.IsString && !style.IsTextWrapped)
 					{
 						double textWidth = Patterns.HatchMapper.P86vuKo8i(rightCell.GetShownText(0, false), style.Font, 1, style.RotationAngle);
@@ -631,7 +631,7 @@ namespace PrintLayout
 					continue;
 				if(cells.GetColumnWidthPixel(cell.Column) == 0 || cells.GetRowHeight(cell.Row) == 0)
 					continue;
-				Style style = cell.Vnl79y1wj();
+				Style style = cell.GetSharedStyle();
 				if(cell.Type == CellValueType.IsNull)
 				{
 					if(style != null && Patterns.HatchMapper.HRSbkOl8i(style, defaultStyle))

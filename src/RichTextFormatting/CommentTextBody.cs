@@ -304,7 +304,7 @@ namespace RichTextFormatting
 			FontSetting created = new FontSetting(startIndex, length, GetWorksheets(), true);
 			if (font != null)
 			{
-				created.Font.dgVM5OxhD(font);
+				created.Font.CopyFrom(font);
 				created.Font.VK9oDwATV();
 			}
 			fontSettings.Add(created);
@@ -359,7 +359,7 @@ namespace RichTextFormatting
 								first.Tw6N0I2t9(second.StartIndex - first.StartIndex);
 							}
 							Font mergedFont = new Font(first.cgw, null, true);
-							mergedFont.dgVM5OxhD(first.Font);
+							mergedFont.CopyFrom(first.Font);
 							mergedFont.TakeSetValues(second.Font);
 							Font tailFont = second.Font;
 							// When first outlasts second, the ends swap, so the tail keeps first's
@@ -373,11 +373,11 @@ namespace RichTextFormatting
 								tailFont = first.Font;
 							}
 							second.Tw6N0I2t9(firstEnd - second.StartIndex);
-							second.U0kurcsD3(mergedFont);
+							second.SetFont(mergedFont);
 							if (secondEnd != firstEnd)
 							{
 								FontSetting tail = new FontSetting(firstEnd, secondEnd - firstEnd, first.cgw, true);
-								tail.U0kurcsD3(tailFont);
+								tail.SetFont(tailFont);
 								// The tail goes after second and j steps past it, so this pass
 								// does not compare it again.
 								fontSettings.Insert(j + 1, tail);
@@ -398,9 +398,9 @@ namespace RichTextFormatting
 						Font remainderFont = second.Font;
 						Font originalFirstFont = first.Font;
 						Font combinedFont = new Font(first.cgw, null, true);
-						combinedFont.dgVM5OxhD(first.Font);
+						combinedFont.CopyFrom(first.Font);
 						combinedFont.TakeSetValues(second.Font);
-						first.U0kurcsD3(combinedFont);
+						first.SetFont(combinedFont);
 						if (overlapEnd > rangeEnd)
 						{
 							int swap = rangeEnd;
@@ -412,7 +412,7 @@ namespace RichTextFormatting
 						if (overlapEnd != rangeEnd)
 						{
 							FontSetting remainder = new FontSetting(overlapEnd, rangeEnd - overlapEnd, first.cgw, true);
-							remainder.U0kurcsD3(remainderFont);
+							remainder.SetFont(remainderFont);
 							fontSettings.Insert(j + 1, remainder);
 							j++;
 						}
@@ -490,7 +490,7 @@ namespace RichTextFormatting
 				if (setting.StartIndex != position)
 				{
 					FontSetting gap = new FontSetting(position, setting.StartIndex - position, GetWorksheets(), true);
-					gap.Font.dgVM5OxhD(defaultFont);
+					gap.Font.CopyFrom(defaultFont);
 					result.Add(gap);
 				}
 				result.Add(setting);
@@ -501,7 +501,7 @@ namespace RichTextFormatting
 			if (position < fullText.Length)
 			{
 				FontSetting rest = new FontSetting(position, fullText.Length - position, GetWorksheets(), true);
-				rest.Font.dgVM5OxhD(defaultFont);
+				rest.Font.CopyFrom(defaultFont);
 				result.Add(rest);
 			}
 			return result;

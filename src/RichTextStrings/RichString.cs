@@ -100,7 +100,7 @@ namespace RichTextStrings
 						Aspose.Cells.FontSetting gap = new Aspose.Cells.FontSetting(end, limit - end, run.cgw, inShape);
 						if (font != null)
 						{
-							gap.Font.dgVM5OxhD(font);
+							gap.Font.CopyFrom(font);
 						}
 						runs.Add(gap);
 					}

@@ -305,9 +305,9 @@ namespace SheetExport
                 {
                     Style ks = Context.Workbook.Worksheets.auw(k);
                     Style ks1 = Context.Workbook.Worksheets.auw(k1);
-                    if (ks.method_9())
+                    if (ks.HasBorders())
                     {
-                        if (ks1.method_9())
+                        if (ks1.HasBorders())
                         {
                             Style stt = new Style(collection);
                             stt.Copy(ks);
@@ -317,7 +317,7 @@ namespace SheetExport
                         }
                         else m.ReservedValue = k;
                     }
-                    else if (ks1.method_9()) m.ReservedValue = k1;
+                    else if (ks1.HasBorders()) m.ReservedValue = k1;
                 }
             }
 		}	
@@ -382,8 +382,8 @@ namespace SheetExport
 				if(FList.Count == 0)
 				{			
 					Aspose.Cells.Font TT = new Aspose.Cells.Font(this.Sheet.GetWorksheets(), null, false);
-					TT.dgVM5OxhD(this.Sheet.GetWorksheets().teWNlluGJM());
-					TT.method_22(1);
+					TT.CopyFrom(this.Sheet.GetWorksheets().teWNlluGJM());
+					TT.SetIndex(1);
 					FList.Add(TT);
 				}
 
@@ -420,8 +420,8 @@ namespace SheetExport
 					if(FList.Count == 0)
 					{			
 						Aspose.Cells.Font TT = new Aspose.Cells.Font(this.Sheet.GetWorksheets(), null, false);
-						TT.dgVM5OxhD(this.Sheet.GetWorksheets().teWNlluGJM());
-						TT.method_22(1);
+						TT.CopyFrom(this.Sheet.GetWorksheets().teWNlluGJM());
+						TT.SetIndex(1);
 						FList.Add(TT);
 					}
 
@@ -456,7 +456,7 @@ namespace SheetExport
 								{
 									// Font numbers are 1-based positions in the shared list, so a
 									// font equal to list item k gets k + 1.
-									cmd.Font.method_22(k + 1);
+									cmd.Font.SetIndex(k + 1);
 									IsthereDuplicate = true;
 									break;
 								}
@@ -467,7 +467,7 @@ namespace SheetExport
 								fList.Add(cmd.Font);
 								// A new font is numbered after the add, so the number is its
 								// 1-based position in the list.
-								cmd.Font.method_22(fList.Count);
+								cmd.Font.SetIndex(fList.Count);
 							}
 						}
 					}

@@ -362,7 +362,7 @@ namespace SheetHtmlExport
             Aspose.Cells.Cell cell = worksheet.Cells.CheckCell(lastRow, lastColumn);
             if (cell == null)
                 return;
-            Aspose.Cells.Style style = cell.Vnl79y1wj();
+            Aspose.Cells.Style style = cell.GetSharedStyle();
             if (style == null)
                 return;
             Aspose.Cells.BorderCollection borders = style.UDnuGM9HW();
@@ -434,7 +434,7 @@ namespace SheetHtmlExport
                     return false;
                 if (span.fqb != null || record.caknsuUSr != null)
                     return false;
-                Aspose.Cells.Style style = span.fpy == null ? null : span.fpy.ZHO5qtshf();
+                Aspose.Cells.Style style = span.fpy == null ? null : span.fpy.GetStyle();
                 if (style != null && style.IsTextWrapped)
                     return false;
                 if (record.Cell != null && record.Cell.I4YtpGmGj() != null)
@@ -920,8 +920,8 @@ namespace SheetHtmlExport
                                     if (runIndex == 0 && span.caknsuUSr != null)
                                         span.caknsuUSr.GikXRCuE1();
                                     int fontIndex = -1;
-                                    if (run.dkI98XJLd != null && workbookExporter.GetLayout().FontIndexes.ContainsKey(run.dkI98XJLd.method_21()))
-                                        fontIndex = (int)workbookExporter.GetLayout().FontIndexes[run.dkI98XJLd.method_21()];
+                                    if (run.dkI98XJLd != null && workbookExporter.GetLayout().FontIndexes.ContainsKey(run.dkI98XJLd.GetIndex()))
+                                        fontIndex = (int)workbookExporter.GetLayout().FontIndexes[run.dkI98XJLd.GetIndex()];
                                     if (!clipOverflow)
                                     {
                                         string runMarkup = BuildRunMarkup(run.dkI98XJLd, fontIndex, run.fTCF23FIH);

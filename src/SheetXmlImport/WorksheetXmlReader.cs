@@ -508,12 +508,12 @@ namespace SheetXmlImport
             if (styleIndex != -1)
             {
                 int style = (int)m_BookLoader.sheetCache[styleIndex];
-                cell.method_37(style);
+                cell.SetStyleIndex(style);
             }
             else
             {
                 // Cells with no style get the same default, 15, as columns.
-                cell.method_37(15);
+                cell.SetStyleIndex(15);
             }
 
             if (reader.IsEmptyElement)

@@ -1718,7 +1718,7 @@ namespace SpreadsheetDrawingImport
                     }
                     if (index < this.worksheets.GetFonts().Count)
                     {
-                        b.GetBodyFont().dgVM5OxhD((Font) this.worksheets.GetFonts()[index]);
+                        b.GetBodyFont().CopyFrom((Font) this.worksheets.GetFonts()[index]);
                     }
                     return;
                 }
@@ -1736,7 +1736,7 @@ namespace SpreadsheetDrawingImport
                     }
                     if (index < this.worksheets.GetFonts().Count)
                     {
-                        setting.Font.dgVM5OxhD((Font) this.worksheets.GetFonts()[index]);
+                        setting.Font.CopyFrom((Font) this.worksheets.GetFonts()[index]);
                     }
                 }
                 return;

@@ -89,7 +89,7 @@ namespace SpreadsheetExport
             for (int i = 0; i < lst.Count; i++)
             {
                 Aspose.Cells.Font font = (Aspose.Cells.Font)lst[i];
-                WriteFont(font.method_21(), font);
+                WriteFont(font.GetIndex(), font);
             }
         }
 
@@ -257,7 +257,7 @@ namespace SpreadsheetExport
             {
                 writer.WriteAttributeString("style", "isline", null, "true");
                 // Line weight is truncated to an int before unit conversion.
-                writer.WriteAttributeString("style", "lineweight", null, XmlValueConverter.PointsToText(shape.GetParentSheet().method_75(), (int)line.Weight));
+                writer.WriteAttributeString("style", "lineweight", null, XmlValueConverter.PointsToText(shape.GetParentSheet().GetDpi(), (int)line.Weight));
                 writer.WriteAttributeString("style", "linecolor", null, XmlValueConverter.ColorToHex(line.ForeColor));
                 writer.WriteAttributeString("style", "linestyle", null, XmlValueConverter.DashStyleToText(line.method_2()));
 
@@ -268,10 +268,10 @@ namespace SpreadsheetExport
             // fixed to Clip on both axes.
             if(!textFrame.IsAutoMargin)
             {
-                writer.WriteAttributeString("style", "InnerLeftMargin", null, XmlValueConverter.PointsToText(shape.GetParentSheet().method_75(), textFrame.method_5()));
-                writer.WriteAttributeString("style", "InnerRightMargin", null, XmlValueConverter.PointsToText(shape.GetParentSheet().method_75(), textFrame.method_7()));
-                writer.WriteAttributeString("style", "InnerTopMargin", null, XmlValueConverter.PointsToText(shape.GetParentSheet().method_75(), textFrame.method_1()));
-                writer.WriteAttributeString("style", "InnerBottomMargin", null, XmlValueConverter.PointsToText(shape.GetParentSheet().method_75(), textFrame.method_3()));
+                writer.WriteAttributeString("style", "InnerLeftMargin", null, XmlValueConverter.PointsToText(shape.GetParentSheet().GetDpi(), textFrame.method_5()));
+                writer.WriteAttributeString("style", "InnerRightMargin", null, XmlValueConverter.PointsToText(shape.GetParentSheet().GetDpi(), textFrame.method_7()));
+                writer.WriteAttributeString("style", "InnerTopMargin", null, XmlValueConverter.PointsToText(shape.GetParentSheet().GetDpi(), textFrame.method_1()));
+                writer.WriteAttributeString("style", "InnerBottomMargin", null, XmlValueConverter.PointsToText(shape.GetParentSheet().GetDpi(), textFrame.method_3()));
                 writer.WriteAttributeString("style", "TextHorzOverflow", null, "Clip");
                 writer.WriteAttributeString("style", "TextVertOverflow", null, "Clip");
 
@@ -288,7 +288,7 @@ namespace SpreadsheetExport
 
             if (entry.IsShrinkToFit)
             {
-                if (style.method_9())
+                if (style.HasBorders())
                 {
                     WriteBorder(style.Borders[BorderType.LeftBorder], "left_border_color", "left_border_style");
                     WriteBorder(style.Borders[BorderType.RightBorder], "right_border_color", "right_border_style");

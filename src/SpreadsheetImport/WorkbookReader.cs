@@ -57,7 +57,7 @@ namespace SpreadsheetImport
 					ReadRecord (rdr);
 					NumberFormatRecords.StringRecord format = new NumberFormatRecords.StringRecord ();
 					format.SetRecordData (recordData);
-					worksheets.method_55 ().Add (format);
+					worksheets.GetFormatRecords ().Add (format);
 					ushort formatIndex = BitConverter.ToUInt16 (recordData, 0);
 					if (formatIndex > worksheets.method_41 ())
 						worksheets.method_42 (formatIndex);
@@ -630,8 +630,8 @@ namespace SpreadsheetImport
             Aspose.Cells.Font font = new Aspose.Cells.Font(worksheets, null, false);
 			font.Bq1GIAFQ1 (value); 
 			if (worksheets.GetFonts ().Count > 3)
-				font.method_22 (worksheets.GetFonts ().Count + 1);
-			else font.method_22 (worksheets.GetFonts ().Count);
+				font.SetIndex (worksheets.GetFonts ().Count + 1);
+			else font.SetIndex (worksheets.GetFonts ().Count);
 			worksheets.GetFonts ().Add (font);
 		}
 
@@ -708,8 +708,8 @@ namespace SpreadsheetImport
 				ushort r = BitConverter.ToUInt16 (recordData, 0);
 				ushort c = BitConverter.ToUInt16 (recordData, 2);
 				ushort xf = BitConverter.ToUInt16 (recordData, 4);
-				Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
-				cell.method_37 (xf);
+				Aspose.Cells.Cell cell = cells.Rows.GetCell (r, c, false, false, false);
+				cell.SetStyleIndex (xf);
 				object v = null;
 				if (recordData[12] == 0xff && recordData[13] == 0xff)
 				{
@@ -789,8 +789,8 @@ namespace SpreadsheetImport
 				ushort r = BitConverter.ToUInt16 (recordData, 0);
 				ushort c = BitConverter.ToUInt16 (recordData, 2);
 				ushort xf = BitConverter.ToUInt16 (recordData, 4);
-                Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS(r, c, false, false, false);
-                cell.method_37(xf);
+                Aspose.Cells.Cell cell = cells.Rows.GetCell(r, c, false, false, false);
+                cell.SetStyleIndex(xf);
 				cell.pgyvkqntG (recordData, fileFormat);
 				recordType = rdr.ReadUInt16 (lengthBuffer); 
 				string s;
@@ -897,8 +897,8 @@ namespace SpreadsheetImport
 			byte ft = (byte) recordData[7];
 			if (ft == 0)
 			{
-				Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
-				cell.method_37 (xfindex); 
+				Aspose.Cells.Cell cell = cells.Rows.GetCell (r, c, false, false, false);
+				cell.SetStyleIndex (xfindex); 
 				bool b;
 				if (bv == 0) b = false;
 				else b = true;
@@ -906,8 +906,8 @@ namespace SpreadsheetImport
 			}
 			else 
 			{
-                Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS(r, c, false, false, false);
-                cell.method_37(xfindex);
+                Aspose.Cells.Cell cell = cells.Rows.GetCell(r, c, false, false, false);
+                cell.SetStyleIndex(xfindex);
 				cell.SetLoadedValue (ErrorValues.AlignmentConverter.FHxKqbhMF (bv));
 			}
 		}
@@ -918,8 +918,8 @@ namespace SpreadsheetImport
 			ushort r = BitConverter.ToUInt16 (recordData, 0);
 			byte c = (byte) recordData[2];
 			ushort xfindex = BitConverter.ToUInt16 (recordData, 4);
-			Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
-			cell.method_37 (xfindex); 
+			Aspose.Cells.Cell cell = cells.Rows.GetCell (r, c, false, false, false);
+			cell.SetStyleIndex (xfindex); 
 		}
 
 		private void ReadMulBlank (Streams.MemoryReader rdr)
@@ -935,8 +935,8 @@ namespace SpreadsheetImport
 				for (int i = 0; i < (recordData.Length / 2) - 3; i++)
 				{
 					ushort xfindex = BitConverter.ToUInt16 (recordData, 4 + 2 * i); 
-					Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, (int)c + i, false, false, false); 
-					cell.method_37 (xfindex);
+					Aspose.Cells.Cell cell = cells.Rows.GetCell (r, (int)c + i, false, false, false); 
+					cell.SetStyleIndex (xfindex);
 				}
 			}
 		}
@@ -948,8 +948,8 @@ namespace SpreadsheetImport
 			byte c = (byte) recordData[2];
 			ushort xfindex = BitConverter.ToUInt16 (recordData, 4);
 			double d = BitConverter.ToDouble (recordData, 6); 
-			Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
-			cell.method_37 (xfindex); 
+			Aspose.Cells.Cell cell = cells.Rows.GetCell (r, c, false, false, false);
+			cell.SetStyleIndex (xfindex); 
 			cell.PutValue (d); 
 		}
 
@@ -975,8 +975,8 @@ namespace SpreadsheetImport
 				}
 				if ((num & 0x1) != 0)
 					d /= 100; 
-				Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
-				cell.method_37 (xfindex); 
+				Aspose.Cells.Cell cell = cells.Rows.GetCell (r, c, false, false, false);
+				cell.SetStyleIndex (xfindex); 
 				cell.PutValue (d);
 			}
 		}
@@ -1004,8 +1004,8 @@ namespace SpreadsheetImport
 				}
 				if ((nd & 0x1) != 0)
 					d /= 100; 
-				Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c + i, false, false, false);	
-				cell.method_37 (xfindex); 
+				Aspose.Cells.Cell cell = cells.Rows.GetCell (r, c + i, false, false, false);	
+				cell.SetStyleIndex (xfindex); 
 				cell.lCG8vbAyI (d); 
 			}
 		}
@@ -1017,8 +1017,8 @@ namespace SpreadsheetImport
 			byte c = (byte) recordData[2];
 			ushort xfindex = BitConverter.ToUInt16 (recordData, 4);
 			int isf = BitConverter.ToInt32 (recordData, 6); 
-			Aspose.Cells.Cell cell = cells.Rows.EQMQ03lHS (r, c, false, false, false);
-			cell.method_37 (xfindex); 
+			Aspose.Cells.Cell cell = cells.Rows.GetCell (r, c, false, false, false);
+			cell.SetStyleIndex (xfindex); 
 			cells.method_2().SetCellString (cell, isf); 
 		}
 
@@ -1313,8 +1313,8 @@ namespace SpreadsheetImport
 		internal void J8qItyseZ (CompoundFiles.CompoundFileHolder odc)
 		{
 			System.IO.MemoryStream reader;
-            if ((reader = odc.method_9().Kt9uFefHx(Resources2.FeatureFlags.IUuZohKNx(749776))) == null)
-                reader = odc.method_9().Kt9uFefHx(Resources2.FeatureFlags.IUuZohKNx(749796)); 
+            if ((reader = odc.method_9().GetStream(Resources2.FeatureFlags.IUuZohKNx(749776))) == null)
+                reader = odc.method_9().GetStream(Resources2.FeatureFlags.IUuZohKNx(749796)); 
             if (reader == null)
                     throw new Aspose.Cells.CellsException(Aspose.Cells.ExceptionType.FileFormat, Resources2.FeatureFlags.IUuZohKNx(749816));
             ReadWorkbook(reader);

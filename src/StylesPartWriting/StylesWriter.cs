@@ -165,7 +165,7 @@ namespace StylesPartWriting
 			if (FeatureFlags.iew(18832))
 				return;
 
-			ArrayList formats = workbook.Worksheets.method_55();
+			ArrayList formats = workbook.Worksheets.GetFormatRecords();
 			// An empty list writes no begin or end record at all; the same holds for every counted
 			// section below.
 			if (formats.Count == 0)

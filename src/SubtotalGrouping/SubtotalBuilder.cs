@@ -365,7 +365,7 @@ namespace SubtotalGrouping
 					}
 					cell = this.cells.aju(this.currentRow, this.labelColumn, false);
 					cell.PutValue(current + Resources2.FeatureFlags.IUuZohKNx(574286) + this.functionName);
-					cell.method_37(styleIndex);
+					cell.SetStyleIndex(styleIndex);
 					if (this.groupRows)
 					{
 						if (groupEnd != -1)
@@ -432,7 +432,7 @@ namespace SubtotalGrouping
 				this.cells.InsertRows(this.currentRow, 1);
 				cell = this.cells.aju(this.currentRow, this.labelColumn, false);
 				cell.PutValue(current + Resources2.FeatureFlags.IUuZohKNx(574292) + this.functionName);
-				cell.method_37(styleIndex);
+				cell.SetStyleIndex(styleIndex);
 				if (this.groupRows)
 				{
 					this.cells.GroupRows(groupStart, this.currentRow - 1, false);
@@ -455,7 +455,7 @@ namespace SubtotalGrouping
 			this.cells.InsertRows(this.currentRow, 1);
 			cell = this.cells.aju(this.currentRow, this.labelColumn, false);
 			cell.PutValue(this.grandTotalLabel);
-			cell.method_37(styleIndex);
+			cell.SetStyleIndex(styleIndex);
 			for (int m = 0; m < this.totalColumns.Length; m++)
 			{
 				StringBuilder builder3 = new StringBuilder(formulaPrefix);
@@ -504,7 +504,7 @@ namespace SubtotalGrouping
 			// scanned where they were.
 			for (this.currentRow = this.area.EndRow; this.currentRow >= this.area.StartRow; this.currentRow--)
 			{
-				Cell groupCell = this.cells.Rows.EQMQ03lHS(this.currentRow, this.groupColumn, true, false, false);
+				Cell groupCell = this.cells.Rows.GetCell(this.currentRow, this.groupColumn, true, false, false);
 				if ((groupCell == null) || (groupCell.Type == CellValueType.IsNull))
 				{
 					continue;
@@ -572,7 +572,7 @@ namespace SubtotalGrouping
 				}
 				cell = this.cells.aju(rowIndex, this.labelColumn, false);
 				cell.PutValue(current + Resources2.FeatureFlags.IUuZohKNx(574352) + this.functionName);
-				cell.method_37(styleIndex);
+				cell.SetStyleIndex(styleIndex);
 				if (this.groupRows)
 				{
 					if (pendingRow != -1)
@@ -604,7 +604,7 @@ namespace SubtotalGrouping
 				this.area.EndRow++;
 				cell = this.cells.aju(this.currentRow, this.labelColumn, false);
 				cell.PutValue(current + Resources2.FeatureFlags.IUuZohKNx(574358) + this.functionName);
-				cell.method_37(styleIndex);
+				cell.SetStyleIndex(styleIndex);
 				if (this.groupRows)
 				{
 					this.cells.GroupRows(this.currentRow + 1, groupEnd, false);
@@ -627,7 +627,7 @@ namespace SubtotalGrouping
 					this.area.EndRow++;
 					cell = this.cells.aju(this.currentRow, this.labelColumn, false);
 					cell.PutValue(this.grandTotalLabel);
-					cell.method_37(styleIndex);
+					cell.SetStyleIndex(styleIndex);
 					for (int n = 0; n < this.totalColumns.Length; n++)
 					{
 						StringBuilder builder3 = new StringBuilder(formulaPrefix);
@@ -655,10 +655,10 @@ namespace SubtotalGrouping
 		{
 			if (reset)
 			{
-				Style style = cell.ZHO5qtshf();
+				Style style = cell.GetStyle();
 				style.Number = 0;
 				style.Custom = null;
-				cell.yUZy9PeLK(style);
+				cell.SetCellStyle(style);
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace Transport
         [System.Runtime.CompilerServices.SpecialName]
         internal bool IsModern()
         {
-            if (workbook.method_24())
+            if (workbook.UsesNewEngine())
             {
                 return serializer.HasOptionB();
             }
@@ -27,7 +27,7 @@ namespace Transport
 
         internal byte[] BuildPayload(FormulaTokens3.FormulaNode node, Aspose.Cells.WorksheetCollection sheets, Aspose.Cells.Cell cell, int row, int column, int sheetIndex, ZfovNwwE8gGuCbw9lbi.TokenClass token, FormulaParseContexts.ParseContext context, bool option)
         {
-            if (workbook.method_24())
+            if (workbook.UsesNewEngine())
             {
                 // The serializer is shared across calls, so the target cell and position must be
                 // set before serializing or the previous cell's context would be used.
@@ -50,7 +50,7 @@ namespace Transport
             {
                 return null;
             }
-            if (workbook.method_24()) 
+            if (workbook.UsesNewEngine()) 
             {
                 // Modern header is 15 bytes: tag 7 at byte 0, kind at byte 4, the full 4-byte
                 // index at bytes 5-8 and the low 2 bytes of count at 9-10; the rest stay zero.

@@ -230,9 +230,9 @@ namespace WorkbookGlobalsExport
 				// were built.
 				fontRecord.Write(writer);
 			}
-			for (int m = 0; m < this.sheets.method_55().Count; m++)
+			for (int m = 0; m < this.sheets.GetFormatRecords().Count; m++)
 			{
-				NumberFormatRecords.StringRecord record = (NumberFormatRecords.StringRecord) this.sheets.method_55()[m];
+				NumberFormatRecords.StringRecord record = (NumberFormatRecords.StringRecord) this.sheets.GetFormatRecords()[m];
 				record.Write(writer);
 			}
 			XfRecord xf = new XfRecord();
@@ -684,10 +684,10 @@ namespace WorkbookGlobalsExport
 		private void WriteXf(Style style, int index, XfRecord xf, Crc32Calculator crc, Hashtable fontFills, Hashtable styleFills)
 		{
 			xf.ResetDefaults();
-			xf.SetParentIndex((ushort) style.Font.method_21());
+			xf.SetParentIndex((ushort) style.Font.GetIndex());
 			StyleRecordList records = xf.BuildStyleRecords(style, index);
 			crc.Update(xf.GetData());
-			StyleRecordList fontRecords = (StyleRecordList) fontFills[style.Font.method_21()];
+			StyleRecordList fontRecords = (StyleRecordList) fontFills[style.Font.GetIndex()];
 			if (fontRecords != null)
 			{
 				records.AppendList(fontRecords);

@@ -21,7 +21,7 @@ namespace WorkbookSanitizer
 			if(!workbook.Settings.method_7())
 				return false;
 			if(workbook.Worksheets.method_10() != null)
-				return workbook.Worksheets.method_10().method_9().Kt9uFefHx(Resources2.FeatureFlags.IUuZohKNx(556184)) != null;
+				return workbook.Worksheets.method_10().method_9().GetStream(Resources2.FeatureFlags.IUuZohKNx(556184)) != null;
 			if(workbook.ati != null)
 			foreach(PackageCustomProperties.PackageCustomProperty property in workbook.ati.CTA6OEGO5)
 			{

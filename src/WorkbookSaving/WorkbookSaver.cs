@@ -126,7 +126,7 @@ namespace WorkbookSaving
 				worksheets.method_10().method_9().Add(IUuZohKNx(220390), stream);
 				// XML maps are serialized only when no such entry already exists, so an existing
 				// one is kept.
-				if (worksheets.XmlMaps.Count > 0 && worksheets.method_10().method_9().Kt9uFefHx(IUuZohKNx(220410)) == null)
+				if (worksheets.XmlMaps.Count > 0 && worksheets.method_10().method_9().GetStream(IUuZohKNx(220410)) == null)
 				{
 					MemoryStream memoryStream = new MemoryStream();
 					XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
@@ -188,14 +188,14 @@ namespace WorkbookSaving
 				// embedded template workbook.
 				if (worksheets.GetWorkbook().Settings.Shared)
 				{
-					MemoryStream memoryStream3 = worksheets.method_10().method_9().Kt9uFefHx(IUuZohKNx(220554));
+					MemoryStream memoryStream3 = worksheets.method_10().method_9().GetStream(IUuZohKNx(220554));
 					if (memoryStream3 == null)
 					{
 						MemoryStream stream2 = new MemoryStream(ImageStreamLoader.mICNcajAJ());
 						Workbook templateWorkbook = new Workbook(stream2);
-						memoryStream3 = templateWorkbook.Worksheets.method_10().method_9().Kt9uFefHx(IUuZohKNx(220578));
+						memoryStream3 = templateWorkbook.Worksheets.method_10().method_9().GetStream(IUuZohKNx(220578));
 						worksheets.method_10().method_9()[IUuZohKNx(220602)] = memoryStream3;
-						memoryStream3 = templateWorkbook.Worksheets.method_10().method_9().Kt9uFefHx(IUuZohKNx(220626));
+						memoryStream3 = templateWorkbook.Worksheets.method_10().method_9().GetStream(IUuZohKNx(220626));
 						worksheets.method_10().method_9()[IUuZohKNx(220654)] = memoryStream3;
 					}
 				}
@@ -210,7 +210,7 @@ namespace WorkbookSaving
 					// skipped.
 					if (worksheet.A9AL3P4xs() != null && !worksheet.OleObjects.method_0() && worksheet.OleObjects.Count > 0)
 					{
-						if (worksheets.method_10().method_9().Kt9uFefHx(IUuZohKNx(220706)) == null)
+						if (worksheets.method_10().method_9().GetStream(IUuZohKNx(220706)) == null)
 						{
 							byte[] source = ImageStreamLoader.Kt9uFefHx();
 							MemoryStream memoryStream4 = new MemoryStream();

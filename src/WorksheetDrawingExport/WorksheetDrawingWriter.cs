@@ -174,9 +174,9 @@ namespace WorksheetDrawingExport
 
 						Cells cells = worksheet.Cells;
 
-						for (int m = 0; m < cells.method_18().Count; m++)
+						for (int m = 0; m < cells.GetMergedAreas().Count; m++)
 						{
-							CellArea mergedArea = cells.method_18().GetCellArea(m);
+							CellArea mergedArea = cells.GetMergedAreas().GetCellArea(m);
 
 							if (filterRow >= mergedArea.StartRow &&
 								filterRow <= mergedArea.EndRow &&

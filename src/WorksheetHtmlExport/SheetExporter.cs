@@ -404,7 +404,7 @@ namespace WorksheetHtmlExport
 					num = rowIndex;
 				}
 			}
-			CellAreaCollection mergedCells = this.worksheet.Cells.method_18();
+			CellAreaCollection mergedCells = this.worksheet.Cells.GetMergedAreas();
 			if (mergedCells != null && mergedCells.Count > 0)
 			{
 				// Only the last merged area is checked here, so this relies on the collection
@@ -445,7 +445,7 @@ namespace WorksheetHtmlExport
 				for (int j = rowByIndex.GetCellCount() - 1; j >= 0; j--)
 				{
 					Cell cellByIndex = rowByIndex.GetCellByIndex(j);
-					Style style = cellByIndex.Vnl79y1wj();
+					Style style = cellByIndex.GetSharedStyle();
 					if (cellByIndex.Type != CellValueType.IsNull)
 					{
 						int column = cellByIndex.Column;
@@ -473,7 +473,7 @@ namespace WorksheetHtmlExport
 							}
 							else
 							{
-								num = this.exporter.GetRenderContext().MeasureText(cellByIndex.Vnl79y1wj(), stringValue);
+								num = this.exporter.GetRenderContext().MeasureText(cellByIndex.GetSharedStyle(), stringValue);
 							}
 							int num2 = 0;
 							for (int l = column; l <= 255; l++)
@@ -503,7 +503,7 @@ namespace WorksheetHtmlExport
 				}
 				i++;
 			}
-			CellAreaCollection mergedCells = this.worksheet.Cells.method_18();
+			CellAreaCollection mergedCells = this.worksheet.Cells.GetMergedAreas();
 			if (mergedCells != null)
 			{
 				for (int m = 0; m < mergedCells.Count; m++)
@@ -686,7 +686,7 @@ namespace WorksheetHtmlExport
 
 		private void CollectMergedAreas()
 		{
-			CellAreaCollection mergedCells = this.worksheet.Cells.method_18();
+			CellAreaCollection mergedCells = this.worksheet.Cells.GetMergedAreas();
 			int count = mergedCells.Count;
 			if (count == 0)
 			{

@@ -454,7 +454,7 @@ namespace XmlValues
         {
             WorksheetCollection worksheets = workbook.Worksheets;
             ArrayList formats = new ArrayList();
-            ArrayList records = worksheets.method_55();
+            ArrayList records = worksheets.GetFormatRecords();
             for (int i = 0; i < records.Count; i++)
             {
                 NumberFormatRecords.StringRecord record = (NumberFormatRecords.StringRecord)records[i];

@@ -720,8 +720,8 @@ namespace App.ShapeImport
                     // "ab" and "cde" the ranges are start 0 length 2 and start 2 length 3.
                     FontSetting setting = new FontSetting(text.Length, run.CnLNKiM8i.Length, store.Workbook.Worksheets, true);
                     text.Append(run.CnLNKiM8i);
-                    if (run.dvz == null) setting.Font.dgVM5OxhD(defaultFont);
-                    else setting.Font.dgVM5OxhD(run.dvz);
+                    if (run.dvz == null) setting.Font.CopyFrom(defaultFont);
+                    else setting.Font.CopyFrom(run.dvz);
                     settings.Add(setting);
                 }
                 body.SetBodyText(text.ToString());

@@ -163,7 +163,7 @@ namespace Aspose.Cells
 				int next = column + 1;
 				if (this.worksheet != null)
 				{
-					CellAreas.CellAreaCollection merged = this.worksheet.Cells.method_18();
+					CellAreas.CellAreaCollection merged = this.worksheet.Cells.GetMergedAreas();
 					for (int i = 0; i < merged.Count; i++)
 					{
 						CellArea span = merged.GetCellArea(i);

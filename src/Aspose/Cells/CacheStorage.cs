@@ -74,11 +74,6 @@ namespace Aspose.Cells
             return index == -1 ? null : entries[index] as MemoryStream;
         }
 
-        internal MemoryStream Kt9uFefHx(string name)
-        {
-            return GetStream(name);
-        }
-
         /// <summary>
         /// The sub-storage of the given name, or null when the storage has no such storage.
         /// </summary>

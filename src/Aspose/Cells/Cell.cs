@@ -98,12 +98,7 @@ namespace Aspose.Cells
             return this.kZNNKrbBJS == -1 ? 15 : this.kZNNKrbBJS;
         }
 
-        internal int method_36()
-        {
-            return this.kZNNKrbBJS;
-        }
-
-        internal void method_37(int styleIndex)
+        internal void SetStyleIndex(int styleIndex)
         {
             this.kZNNKrbBJS = styleIndex;
         }
@@ -111,11 +106,6 @@ namespace Aspose.Cells
         internal int GetStyleIndex()
         {
             return this.kZNNKrbBJS;
-        }
-
-        internal void SetStyleIndex(int styleIndex)
-        {
-            method_37(styleIndex);
         }
 
         internal int StyleIndex
@@ -128,7 +118,7 @@ namespace Aspose.Cells
         /// </summary>
         internal int TemplateStyleIndex
         {
-            set { method_37(value); }
+            set { SetStyleIndex(value); }
         }
 
         internal int GetStyleData()
@@ -138,13 +128,13 @@ namespace Aspose.Cells
 
         internal void SetStyleData(int styleIndex)
         {
-            method_37(styleIndex);
+            SetStyleIndex(styleIndex);
         }
 
         /// <summary>
         /// The style of the workbook's list that the cell shows; it is shared, not a copy.
         /// </summary>
-        internal Style Vnl79y1wj()
+        internal Style GetSharedStyle()
         {
             CellStyles.StyleCollection styles = GetWorksheets().GetStyles();
             int index = method_35();
@@ -157,12 +147,7 @@ namespace Aspose.Cells
 
         internal Style GetStyleInternal()
         {
-            return Vnl79y1wj();
-        }
-
-        internal Style GetSharedStyle()
-        {
-            return Vnl79y1wj();
+            return GetSharedStyle();
         }
 
         /// <summary>
@@ -171,7 +156,7 @@ namespace Aspose.Cells
         public Style GetStyle()
         {
             Style style = new Style(GetWorksheets());
-            style.Copy(Vnl79y1wj());
+            style.Copy(GetSharedStyle());
             return style;
         }
 
@@ -185,16 +170,11 @@ namespace Aspose.Cells
             return GetStyle();
         }
 
-        internal Style ZHO5qtshf()
-        {
-            return GetStyle();
-        }
-
         /// <summary>
         /// Stores the style in the workbook's list and points the cell at it; null takes the
         /// cell's own style away.
         /// </summary>
-        internal void yUZy9PeLK(Style style)
+        internal void SetCellStyle(Style style)
         {
             if (style == null)
             {
@@ -206,17 +186,12 @@ namespace Aspose.Cells
 
         public void SetStyle(Style style)
         {
-            yUZy9PeLK(style);
-        }
-
-        internal void SetCellStyle(Style style)
-        {
-            yUZy9PeLK(style);
+            SetCellStyle(style);
         }
 
         internal void ApplyStyle(Style style)
         {
-            yUZy9PeLK(style);
+            SetCellStyle(style);
         }
 
         // ----- value -----
@@ -317,7 +292,7 @@ namespace Aspose.Cells
                 }
                 if (value is int || value is double)
                 {
-                    return IsDateFormat(Vnl79y1wj().Number) ? CellValueType.IsDateTime : CellValueType.IsNumeric;
+                    return IsDateFormat(GetSharedStyle().Number) ? CellValueType.IsDateTime : CellValueType.IsNumeric;
                 }
                 return CellValueType.IsUnknown;
             }
@@ -407,7 +382,7 @@ namespace Aspose.Cells
                     return ErrorText((ErrorValues2.ErrorValue)value);
                 }
                 // A number or date shows in the style's number format, when it has one other than General.
-                Style style = Vnl79y1wj();
+                Style style = GetSharedStyle();
                 string format = string.IsNullOrEmpty(style.Custom) ? GetWorksheets().T6luatGVD(style.Number) : style.Custom;
                 if (format.Length > 0 && format != App.CellFormatting.EnumConverters.GetBuiltInNumberFormat(0))
                 {
@@ -762,11 +737,6 @@ namespace Aspose.Cells
         {
             FormulaResult formula = method_17();
             return formula == null ? null : formula.Data;
-        }
-
-        internal byte[] Z0jmDnDPI()
-        {
-            return GetFormulaData();
         }
 
         internal byte[] FormulaData
@@ -1165,7 +1135,7 @@ namespace Aspose.Cells
             }
             else
             {
-                yUZy9PeLK(source.kZNNKrbBJS == -1 ? null : source.Vnl79y1wj());
+                SetCellStyle(source.kZNNKrbBJS == -1 ? null : source.GetSharedStyle());
             }
         }
 

@@ -202,7 +202,7 @@ namespace Aspose.Cells
         internal int gU2i2WrH6(int row, int column)
         {
             Cell cell = CheckCell(row, column);
-            return cell == null ? -1 : cell.method_36();
+            return cell == null ? -1 : cell.GetStyleIndex();
         }
 
         /// <summary>
@@ -214,7 +214,7 @@ namespace Aspose.Cells
             Cell cell = CheckCell(row, column);
             if (cell != null)
             {
-                return cell.Vnl79y1wj();
+                return cell.GetSharedStyle();
             }
             CellStyles.StyleCollection styles = GetWorksheets().GetStyles();
             int index = 15;
@@ -412,11 +412,6 @@ namespace Aspose.Cells
         }
 
         // ----- merged areas -----
-
-        internal CellAreaCollection method_18()
-        {
-            return this.mergedCells;
-        }
 
         internal CellAreaCollection GetMergedAreas()
         {

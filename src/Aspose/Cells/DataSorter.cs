@@ -89,7 +89,7 @@ namespace Aspose.Cells
 				{
 					Cell cell = byColumns ? cells.CheckCell(area.StartRow + j, first + i) : cells.CheckCell(first + i, area.StartColumn + j);
 					values[i][j] = cell == null ? null : cell.Value;
-					styles[i][j] = cell == null ? -1 : cell.method_36();
+					styles[i][j] = cell == null ? -1 : cell.GetStyleIndex();
 				}
 			}
 			int[] order = new int[lineCount];
@@ -134,7 +134,7 @@ namespace Aspose.Cells
 					}
 					Cell cell = cells[row, column];
 					cell.PutValue(values[source][j]);
-					cell.method_37(styles[source][j]);
+					cell.SetStyleIndex(styles[source][j]);
 				}
 			}
 		}

@@ -335,10 +335,6 @@ namespace Aspose.Cells
 
         #region Index in the workbook's font table
 
-        internal int method_21() => index;
-
-        internal void method_22(int value) => index = value;
-
         internal int GetIndex() => index;
 
         internal void SetIndex(int value) => index = value;
@@ -377,8 +373,6 @@ namespace Aspose.Cells
             index = font.index;
             modified = font.modified;
         }
-
-        internal void dgVM5OxhD(Font font) => CopyFrom(font);
 
         /// <summary>
         /// Takes over the settings that are set on another font and leaves the others.

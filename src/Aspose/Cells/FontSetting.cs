@@ -59,8 +59,6 @@ namespace Aspose.Cells
 
 		internal void SetFont(Font value) => font = value;
 
-		internal void U0kurcsD3(Font value) => font = value;
-
 		/// <summary>
 		/// Takes the font settings of another run.
 		/// </summary>

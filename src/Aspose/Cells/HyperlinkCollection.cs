@@ -201,7 +201,7 @@ namespace Aspose.Cells
 					{
 						Cell cell = row.GetCellOrNull(j);
 						if (cell != null)
-							cell.yUZy9PeLK(null);
+							cell.SetCellStyle(null);
 					}
 				}
 			}
@@ -234,7 +234,7 @@ namespace Aspose.Cells
 						{
 							cell = row.GetCellOrNull(j);
 							if (cell != null)
-								cell.yUZy9PeLK(null);
+								cell.SetCellStyle(null);
 						}
 					}
 				}

@@ -150,7 +150,7 @@ namespace Aspose.Cells
 			{
 				for (int column = this.firstColumn; column < this.firstColumn + this.columnCount; column++)
 				{
-					this.cells[row, column].method_37(styleIndex);
+					this.cells[row, column].SetStyleIndex(styleIndex);
 				}
 			}
 		}

@@ -148,11 +148,6 @@ namespace Aspose.Cells
 			return GetRowByIndex(index);
 		}
 
-		internal Cell EQMQ03lHS(int rowIndex, int column, bool existingOnly, bool applyStyle, bool adjustCache)
-		{
-			return GetCell(rowIndex, column, existingOnly, applyStyle, adjustCache);
-		}
-
 		internal Cell GetOrCreateCell(int rowIndex, int column, bool existingOnly, bool applyStyle, bool adjustCache)
 		{
 			return GetCell(rowIndex, column, existingOnly, applyStyle, adjustCache);
@@ -492,7 +487,7 @@ namespace Aspose.Cells
 		{
 			if (row.method_27())
 			{
-				cell.method_37(row.method_10());
+				cell.SetStyleIndex(row.method_10());
 				return;
 			}
 			ColumnCollection columns = this.cells.Columns;
@@ -504,7 +499,7 @@ namespace Aspose.Cells
 				{
 					return;
 				}
-				cell.method_37(column.method_5());
+				cell.SetStyleIndex(column.method_5());
 				return;
 			}
 			cell.kZNNKrbBJS = columns.RCON39ndS(cell.Column);
@@ -1029,7 +1024,7 @@ namespace Aspose.Cells
 				row = GetRow(rowIndex + j, false, false);
 				foreach (int key in styles.Keys)
 				{
-					row.DEq1unbZr(key).method_37((int)styles[key]);
+					row.DEq1unbZr(key).SetStyleIndex((int)styles[key]);
 				}
 			}
 		}
@@ -1302,11 +1297,11 @@ namespace Aspose.Cells
 								// workbooks the full Style object is copied.
 								if (this.cells.GetWorksheets() == source.cells.GetWorksheets())
 								{
-									cell3.method_37(row.method_10());
+									cell3.SetStyleIndex(row.method_10());
 								}
 								else
 								{
-									cell3.yUZy9PeLK(row.Style);
+									cell3.SetCellStyle(row.Style);
 								}
 							}
 						}
@@ -1428,7 +1423,7 @@ namespace Aspose.Cells
 								for (int k = area.StartColumn; k <= area.EndColumn; k++)
 								{
 									Cell cell = targetRow.A9AL3P4xs(k, false, true);
-									cell.method_37(15);
+									cell.SetStyleIndex(15);
 									cell.air();
 								}
 							}
@@ -1471,7 +1466,7 @@ namespace Aspose.Cells
 									Cell cell3 = targetRow.DEq1unbZr(k);
 									if (cellOrNull == null)
 									{
-										cell3.method_37((!row.method_27()) ? 15 : row.method_10());
+										cell3.SetStyleIndex((!row.method_27()) ? 15 : row.method_10());
 									}
 									else
 									{
@@ -1758,7 +1753,7 @@ namespace Aspose.Cells
 								}
 							}
 							Cell cell4 = targetRow.A9AL3P4xs(cellByIndex5.Column, false, true);
-							cell4.method_37(cellByIndex5.method_36());
+							cell4.SetStyleIndex(cellByIndex5.GetStyleIndex());
 							cell4.dDYNLjtaIJ = cellByIndex5.dDYNLjtaIJ;
 						}
 						else if (result == 2)
@@ -1790,15 +1785,15 @@ namespace Aspose.Cells
 			for (int i = area.StartColumn; i <= area.EndColumn; i++)
 			{
 				Cell cell = GetCell(rowIndex, i, false, true, true);
-				if (cell.method_36() == -1)
+				if (cell.GetStyleIndex() == -1)
 				{
 					if (sourceRow == null)
 					{
-						cell.method_37(15);
+						cell.SetStyleIndex(15);
 					}
 					else if (sourceRow.method_27())
 					{
-						cell.method_37(sourceRow.method_10());
+						cell.SetStyleIndex(sourceRow.method_10());
 					}
 				}
 			}
@@ -1809,15 +1804,15 @@ namespace Aspose.Cells
 			for (int i = area.StartRow; i <= area.EndRow; i++)
 			{
 				Cell cell = GetCell(i, column, false, true, true);
-				if (cell.method_36() == -1)
+				if (cell.GetStyleIndex() == -1)
 				{
 					if (sourceColumn == null)
 					{
-						cell.method_37(15);
+						cell.SetStyleIndex(15);
 					}
 					else if (sourceColumn.method_10())
 					{
-						cell.method_37(sourceColumn.method_5());
+						cell.SetStyleIndex(sourceColumn.method_5());
 					}
 				}
 			}

@@ -442,8 +442,6 @@ namespace Aspose.Cells
 
 		internal bool IsBorderSet() => HasBorders();
 
-		internal bool method_9() => HasBorders();
-
 		/// <summary>
 		/// True while the borders use the older, default layout of their diagonal and inner
 		/// lines.
@@ -585,13 +583,11 @@ namespace Aspose.Cells
 
 		internal void SetIsNamedStyle(bool value) => isCellFormat = !value;
 
+		internal void method_13(int value) => parentIndex = value;
+
 		/// <summary>
 		/// The index of the parent style in the workbook's style table.
 		/// </summary>
-		internal int method_12() => parentIndex;
-
-		internal void method_13(int value) => parentIndex = value;
-
 		internal int GetParentIndex() => parentIndex;
 
 		internal int GetParentStyleIndex() => parentIndex;
@@ -843,7 +839,7 @@ namespace Aspose.Cells
 			{
 				foreach (Font item in worksheets.GetFonts())
 				{
-					if (item.method_21() == fontIndex)
+					if (item.GetIndex() == fontIndex)
 					{
 						Font.CopyFrom(item);
 						break;
@@ -853,9 +849,9 @@ namespace Aspose.Cells
 			int format = BitConverter.ToUInt16(data, 2);
 			if (worksheets != null)
 			{
-				for (int i = 0; i < worksheets.method_55().Count; i++)
+				for (int i = 0; i < worksheets.GetFormatRecords().Count; i++)
 				{
-					NumberFormatRecords.StringRecord record = (NumberFormatRecords.StringRecord)worksheets.method_55()[i];
+					NumberFormatRecords.StringRecord record = (NumberFormatRecords.StringRecord)worksheets.GetFormatRecords()[i];
 					if (record.Flags() == format && record.Text() != null && record.Text() != "")
 					{
 						custom = record.Text();

@@ -766,11 +766,6 @@ namespace Aspose.Cells
             return this.settings.FormulaVersion == FormulaVersions.FormulaVersion.Extended;
         }
 
-        internal bool method_24()
-        {
-            return UsesNewEngine();
-        }
-
         /// <summary>
         /// Whether the workbook has the large grid of the package formats (not the binary format).
         /// </summary>

@@ -1302,7 +1302,7 @@ namespace Aspose.Cells
 			double largest = 0;
 			for (int i = 0; i < item.GetCellCount(); i++)
 			{
-				Style style = item.GetCellByIndex(i).Vnl79y1wj();
+				Style style = item.GetCellByIndex(i).GetSharedStyle();
 				if (style != null && style.Font.DoubleSize > largest)
 				{
 					largest = style.Font.DoubleSize;

@@ -667,7 +667,7 @@ namespace Aspose.Cells
 			}
 			Font copy = new Font(this, null, false);
 			copy.CopyFrom(font);
-			copy.method_22(this.fonts.Count);
+			copy.SetIndex(this.fonts.Count);
 			this.fonts.Add(copy);
 			return this.fonts.Count - 1;
 		}
@@ -677,11 +677,6 @@ namespace Aspose.Cells
 		/// <summary>
 		/// The custom number format records (BiffRecords2.StringRecord: id and format text).
 		/// </summary>
-		internal ArrayList method_55()
-		{
-			return this.formatRecords;
-		}
-
 		internal ArrayList GetFormatRecords()
 		{
 			return this.formatRecords;
@@ -1235,11 +1230,6 @@ namespace Aspose.Cells
 		}
 
 		internal int GetVerticalDpi()
-		{
-			return Dpi;
-		}
-
-		internal int method_75()
 		{
 			return Dpi;
 		}

@@ -245,7 +245,7 @@ namespace Charting.Formatting
                                     runFormat2.ApplyToFont(font2);
                                 }
 
-                                fontSetting.U0kurcsD3(font2);
+                                fontSetting.SetFont(font2);
                                 start += length;
                                 stringBuilder.Append(run2.U9EZTWeIx);
                                 title.method_39().Add(fontSetting);
@@ -355,7 +355,7 @@ namespace Charting.Formatting
                                     run2.fvd.CopyFrom(Format, 1.0);
                                     Aspose.Cells.Font font = new Aspose.Cells.Font(worksheets, null, true);
                                     run2.fvd.ApplyToFont(font);
-                                    fontSetting.U0kurcsD3(font);
+                                    fontSetting.SetFont(font);
                                 }
                                 else
                                 {
@@ -444,7 +444,7 @@ namespace Charting.Formatting
                                     {
                                         Aspose.Cells.Font font = new Aspose.Cells.Font(worksheets, null, true);
                                         run2.fvd.ApplyToFont(font);
-                                        fontSetting.U0kurcsD3(font);
+                                        fontSetting.SetFont(font);
                                     }
 
                                     start += length;
@@ -549,7 +549,7 @@ namespace Charting.Formatting
                             run4.fvd.CopyFrom(Format, 1.0);
                             Aspose.Cells.Font font2 = new Aspose.Cells.Font(worksheets, null, true);
                             run4.fvd.ApplyToFont(font2);
-                            fontSetting2.U0kurcsD3(font2);
+                            fontSetting2.SetFont(font2);
                         }
                         else
                         {
@@ -675,7 +675,7 @@ namespace Charting.Formatting
                             run.fvd.CopyFrom(Format, 1.0);
                             font = new Aspose.Cells.Font(worksheets, null, true);
                             run.fvd.ApplyToFont(font);
-                            fontSetting.U0kurcsD3(font);
+                            fontSetting.SetFont(font);
                         }
                         else if (Format != null)
                         {

@@ -92,7 +92,7 @@ namespace Charts.Export
 			}
 			if (font != null)
 			{
-				fontIndex = font.method_21();
+				fontIndex = font.GetIndex();
 			}
 			if (runs != null && runs.Count > 0)
 			{
@@ -362,7 +362,7 @@ namespace Charts.Export
 			bool flag = series.bte() != null && !series.method_7().IsDirty();
 			bool flag2 = flag;
 			flag2 = (flag2 || !(series.tw5tRgp93() == null));
-			if (series.method_28().method_3() != null && !series.method_28().method_3().IsDirty() && !flag2)
+			if (series.GetChartGroup().method_3() != null && !series.GetChartGroup().method_3().IsDirty() && !flag2)
 			{
 				flag2 = !(series.LrNM03UYB() == null);
 			}
@@ -371,7 +371,7 @@ namespace Charts.Export
 			{
 				if (flag2)
 				{
-					line = series.method_28().ubjKdYGxn();
+					line = series.GetChartGroup().ubjKdYGxn();
 				}
 			}
 			LineRecord lineRecord = null;
@@ -389,7 +389,7 @@ namespace Charts.Export
 			{
 				if (flag2)
 				{
-					area = series.method_28().STPOpgbUh();
+					area = series.GetChartGroup().STPOpgbUh();
 				}
 			}
 			App.Charts.Formatting.PatternFillFormatter formatter = null;
@@ -408,10 +408,10 @@ namespace Charts.Export
 			{
 				this.WriteFill(formatter);
 			}
-			if (series.method_28().bum() != null)
+			if (series.GetChartGroup().bum() != null)
 			{
 				ChartPointRecords.PointIndexRecord pointIndexRecord = new ChartPointRecords.PointIndexRecord();
-				pointIndexRecord.WriteIndex(series.method_28().bum());
+				pointIndexRecord.WriteIndex(series.GetChartGroup().bum());
 				pointIndexRecord.Write(this.writer);
 			}
 			if (series.Smooth || series.Has3DEffect || series.Shadow)
@@ -423,7 +423,7 @@ namespace Charts.Export
 			{
 				if (flag2)
 				{
-					marker = series.method_28().mqLys8gh2();
+					marker = series.GetChartGroup().mqLys8gh2();
 				}
 			}
 			if ((marker != null) || flag2)

@@ -37,7 +37,7 @@ namespace ExcelExport.FontIndex
                     if(font.bbr(existing) && font.method_23() == existing.method_23())
                     {
                         found = true;
-                        if(!list.FontIndexes.Contains(font.method_21())) list.FontIndexes.Add(font.method_21(), index);
+                        if(!list.FontIndexes.Contains(font.GetIndex())) list.FontIndexes.Add(font.GetIndex(), index);
                         break;
                     }
                 }
@@ -45,7 +45,7 @@ namespace ExcelExport.FontIndex
                 if(found == false)
                 {
                     int added = list.Fonts.Add(font);
-                    if(!list.FontIndexes.Contains(font.method_21())) list.FontIndexes.Add(font.method_21(), added);
+                    if(!list.FontIndexes.Contains(font.GetIndex())) list.FontIndexes.Add(font.GetIndex(), added);
                 }
             }
 

@@ -125,7 +125,7 @@ namespace ExcelExport.Styles
                 string parent = FeatureFlags.IUuZohKNx(614372);
                 // The parent reference is only built for a positive method_12 value; otherwise a
                 // fixed text is written in its place.
-                if (style.method_12() > 0) parent = FeatureFlags.IUuZohKNx(614426) + EnumConverters.IntToText(style.method_12()) + FeatureFlags.IUuZohKNx(614476);
+                if (style.GetParentIndex() > 0) parent = FeatureFlags.IUuZohKNx(614426) + EnumConverters.IntToText(style.GetParentIndex()) + FeatureFlags.IUuZohKNx(614476);
                 writer.WriteIndented(parent);
             }
             // For the styles where method_10 is true, a general number format is written even with
@@ -271,7 +271,7 @@ namespace ExcelExport.Styles
             if (!FeatureFlags.iew(23312)) return;
             // When method_9 is false, one fixed rule is written in place of the four sides.
             // Diagonals are only written when that border object exists.
-            if (style.method_9())
+            if (style.HasBorders())
             {
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(615570) + GetBorderCss(style, Aspose.Cells.BorderType.TopBorder) + FeatureFlags.IUuZohKNx(615598));
                 writer.WriteIndented(FeatureFlags.IUuZohKNx(615604) + GetBorderCss(style, Aspose.Cells.BorderType.RightBorder) + FeatureFlags.IUuZohKNx(615636));

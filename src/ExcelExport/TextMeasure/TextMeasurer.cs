@@ -30,7 +30,7 @@ namespace ExcelExport.TextMeasure
             Bitmap bitmap = new Bitmap(10, 10);
             this.graphics = Graphics.FromImage(bitmap);
             this.defaultFont = this.ToDrawingFont(workbook.Worksheets.teWNlluGJM());
-            this.dpi = workbook.Worksheets.method_75();
+            this.dpi = workbook.Worksheets.GetDpi();
         }
 
         internal int MeasureWidthForStyle(Style style, string text)
@@ -41,7 +41,7 @@ namespace ExcelExport.TextMeasure
                 font = style.GikXRCuE1();
                 // A font whose method_21 key is 0 is treated as no font, so the workbook default
                 // font is used instead.
-                if(font != null && font.method_21() == 0) font = null;
+                if(font != null && font.GetIndex() == 0) font = null;
             }
 
             return this.MeasureWidth(font, text);
@@ -80,7 +80,7 @@ namespace ExcelExport.TextMeasure
             if(style != null)
             {
                 font = style.GikXRCuE1();
-                if(font != null && font.method_21() == 0) font = null;
+                if(font != null && font.GetIndex() == 0) font = null;
             }
 
             return this.CountFittingChars(font, text, width);

@@ -269,7 +269,7 @@ namespace Pivot.Cache
 					Workbook.TCkpZArQK.method_10().method_9().cdk(Resources2.FeatureFlags.IUuZohKNx(100538), prop);
 				}
 				String index = KeyFormatter.KoTKlWS43(SourceIndex);
-				System.IO.MemoryStream s = source.Workbook.TCkpZArQK.method_10().method_9().p4VVhnjv7(Resources2.FeatureFlags.IUuZohKNx(100562)).Kt9uFefHx(KeyFormatter.KoTKlWS43(source.SourceIndex));
+				System.IO.MemoryStream s = source.Workbook.TCkpZArQK.method_10().method_9().p4VVhnjv7(Resources2.FeatureFlags.IUuZohKNx(100562)).GetStream(KeyFormatter.KoTKlWS43(source.SourceIndex));
 				// Saves the source's stream under this cache's own SourceIndex key, so the copy
 				// points at its own entry.
 				if (s != null)

@@ -572,24 +572,24 @@ namespace Spreadsheet.Biff
         private void WriteRowBlocks(BiffStreams.RecordWriter2 writer)
         {
             if (Resources2.FeatureFlags.iew(6724)) return;
-            if (cells.method_18().Count > 0)
+            if (cells.GetMergedAreas().Count > 0)
             {
-                if (cells.method_18().Count <= 1024)
+                if (cells.GetMergedAreas().Count <= 1024)
                 {
-                    MergedCellRecords.RowBlockRecord rowBlock = new MergedCellRecords.RowBlockRecord(cells.method_18());
+                    MergedCellRecords.RowBlockRecord rowBlock = new MergedCellRecords.RowBlockRecord(cells.GetMergedAreas());
                     rowBlock.Write(writer);
                 }
                 else
                 {
                     int start = 0;
                     int end = 1024;
-                    while (start < cells.method_18().Count)
+                    while (start < cells.GetMergedAreas().Count)
                     {
-                        MergedCellRecords.RowBlockRecord rowBlock = new MergedCellRecords.RowBlockRecord(cells.method_18(), start, end);
+                        MergedCellRecords.RowBlockRecord rowBlock = new MergedCellRecords.RowBlockRecord(cells.GetMergedAreas(), start, end);
                         rowBlock.Write(writer);
                         start = end;
-                        if (end + 1024 < cells.method_18().Count) end += 1024;
-                        else end = cells.method_18().Count;
+                        if (end + 1024 < cells.GetMergedAreas().Count) end += 1024;
+                        else end = cells.GetMergedAreas().Count;
                     }
                 }
             }

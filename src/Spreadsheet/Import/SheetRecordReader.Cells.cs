@@ -54,7 +54,7 @@ namespace Spreadsheet.Import
                 ushort column = BitConverter.ToUInt16(recordData, 2);
                 ushort formatIndex = BitConverter.ToUInt16(recordData, 4);
                 Cell cell = GetCell(row, column);
-                cell.method_37(formatIndex);
+                cell.SetStyleIndex(formatIndex);
                 cell.pgyvkqntG(recordData, fileFormat);
                 recordId = reader.ReadUInt16(headerBuffer);
                 switch (recordId)
@@ -245,7 +245,7 @@ namespace Spreadsheet.Import
             byte value = recordData[6];
             byte isError = recordData[7];
             Cell cell = GetCell(row, column);
-            cell.method_37(formatIndex);
+            cell.SetStyleIndex(formatIndex);
             if (isError == 0)
             {
                 bool flag = (value == 0) ? false : true;
@@ -263,7 +263,7 @@ namespace Spreadsheet.Import
             byte column = recordData[2];
             ushort formatIndex = BitConverter.ToUInt16(recordData, 4);
             Cell cell = GetCell(row, column);
-            cell.method_37(formatIndex);
+            cell.SetStyleIndex(formatIndex);
         }
         private void ReadCountrySettings(MemoryReader reader)
         {
@@ -454,7 +454,7 @@ namespace Spreadsheet.Import
                         continue;
                     }
                     Cell cell = GetCell(row, firstColumn + i);
-                    cell.method_37(formatIndex);
+                    cell.SetStyleIndex(formatIndex);
                 }
             }
         }
@@ -596,7 +596,7 @@ namespace Spreadsheet.Import
                     str = "";
                 }
                 Cell cell = GetCell(row, column);
-                cell.method_37(formatIndex);
+                cell.SetStyleIndex(formatIndex);
                 cell.PutValue(str);
             }
         }
@@ -608,7 +608,7 @@ namespace Spreadsheet.Import
             ushort formatIndex = BitConverter.ToUInt16(recordData, 4);
             double d = BitConverter.ToDouble(recordData, 6);
             Cell cell = GetCell(row, column);
-            cell.method_37(formatIndex);
+            cell.SetStyleIndex(formatIndex);
             cell.lCG8vbAyI(d);
         }
         private void ReadRkNumberCell(MemoryReader reader)
@@ -635,7 +635,7 @@ namespace Spreadsheet.Import
                     num2 /= 100.0;
                 }
                 Cell cell = GetCell(row, column);
-                cell.method_37(formatIndex);
+                cell.SetStyleIndex(formatIndex);
                 cell.lCG8vbAyI(num2);
             }
         }
@@ -667,7 +667,7 @@ namespace Spreadsheet.Import
                         num4 /= 100.0;
                     }
                     Cell cell = GetCell(row, firstColumn + i);
-                    cell.method_37(formatIndex);
+                    cell.SetStyleIndex(formatIndex);
                     cell.lCG8vbAyI(num4);
                 }
             }
@@ -680,7 +680,7 @@ namespace Spreadsheet.Import
             ushort formatIndex = BitConverter.ToUInt16(recordData, 4);
             int noteIndex = BitConverter.ToInt32(recordData, 6);
             Cell cell = GetCell(row, column);
-            cell.method_37(formatIndex);
+            cell.SetStyleIndex(formatIndex);
             cells.method_2().SetCellString(cell, noteIndex);
         }
         private void ReadHyperlink(MemoryReader reader)

@@ -250,9 +250,9 @@ namespace Spreadsheet.Import
             if (!hasFormatString)
             {
                int formatIndex = data[offset + 1];
-               for (int index = 0; index < worksheets.method_55().Count; index++)
+               for (int index = 0; index < worksheets.GetFormatRecords().Count; index++)
                {
-                  StringRecord record = (StringRecord)worksheets.method_55()[index];
+                  StringRecord record = (StringRecord)worksheets.GetFormatRecords()[index];
                   if (record.Flags() == formatIndex)
                   {
                      if (record.Text() != null && !(record.Text() == ""))

@@ -146,7 +146,7 @@ namespace Spreadsheet.Import
                 this.ReadRecordData(reader);
                 StringRecord record = new StringRecord();
                 record.SetRecordData(this.recordData);
-                this.worksheets.method_55().Add(record);
+                this.worksheets.GetFormatRecords().Add(record);
                 ushort index = BitConverter.ToUInt16(this.recordData, 0);
                 if (index > this.worksheets.method_41())
                 {

@@ -139,7 +139,7 @@ namespace Spreadsheet.RichText
                             // The leading gap is filled with the cell's own font so the runs cover
                             // the text from index 0 with no hole.
                             Aspose.Cells.FontSetting fs = new Aspose.Cells.FontSetting(0, startIndex, cell.GetCells().GetWorksheets(), false);
-                            fs.Font.dgVM5OxhD(cell.Vnl79y1wj().Font);
+                            fs.Font.CopyFrom(cell.GetSharedStyle().Font);
                             vals.Add(fs);
                         }
 
@@ -162,7 +162,7 @@ namespace Spreadsheet.RichText
                         }
 
                         Aspose.Cells.FontSetting fs1 = new Aspose.Cells.FontSetting(startIndex, length, cell.GetCells().GetWorksheets(), false);
-                        fs1.Font.dgVM5OxhD(cell.GetCells().GetWorksheets().auy(fontIndex));
+                        fs1.Font.CopyFrom(cell.GetCells().GetWorksheets().auy(fontIndex));
 
                         vals.Add(fs1);
                     }
@@ -202,7 +202,7 @@ namespace Spreadsheet.RichText
                 // Each run is rebuilt against the target workbook's worksheets, so the copy does
                 // not share font objects with the source workbook.
                 Aspose.Cells.FontSetting fs2 = new Aspose.Cells.FontSetting(fs1.StartIndex, fs1.Length, targetCell.GetCells().GetWorksheets(), false);
-                fs2.Font.dgVM5OxhD(fs1.PCYZn4Wtw());
+                fs2.Font.CopyFrom(fs1.PCYZn4Wtw());
 
                 this.runs.Add(fs2);
             }
@@ -226,7 +226,7 @@ namespace Spreadsheet.RichText
                     if (fstFontSetting.StartIndex != 0)
                     {
                         Aspose.Cells.FontSetting fs = new Aspose.Cells.FontSetting(0, fstFontSetting.StartIndex, worksheets, false);
-                        fs.Font.dgVM5OxhD(cell.GetStyle().Font);
+                        fs.Font.CopyFrom(cell.GetStyle().Font);
 
                         // This inserts into the stored list itself, so the caller receives and
                         // keeps the same list with the added leading run.
@@ -252,7 +252,7 @@ namespace Spreadsheet.RichText
                             if (i == 0)
                             {
                                 Aspose.Cells.FontSetting whole = new Aspose.Cells.FontSetting(0, this.mICNcajAJ.Length, worksheets, false);
-                                whole.Font.dgVM5OxhD(cell.Vnl79y1wj().Font);
+                                whole.Font.CopyFrom(cell.GetSharedStyle().Font);
                                 vals.Add(whole);
                             }
                             // It will exit this loop
@@ -263,7 +263,7 @@ namespace Spreadsheet.RichText
                         if (i == 0 && startIndex != 0)
                         {
                             Aspose.Cells.FontSetting fs = new Aspose.Cells.FontSetting(0, startIndex, worksheets, false);
-                            fs.Font.dgVM5OxhD(cell.Vnl79y1wj().Font);
+                            fs.Font.CopyFrom(cell.GetSharedStyle().Font);
                             vals.Add(fs);
                         }
 
@@ -319,7 +319,7 @@ namespace Spreadsheet.RichText
                             Aspose.Cells.FontSetting fs1 = new Aspose.Cells.FontSetting(startIndex, length, worksheets, false);
                             if (runFont != null)
                             {
-                                fs1.Font.dgVM5OxhD(runFont);
+                                fs1.Font.CopyFrom(runFont);
                             }
 
                             vals.Add(fs1);

@@ -1356,7 +1356,7 @@ namespace Spreadsheet.Xml
                             // parent style stay.
                             if (reader.Value == FeatureFlags.IUuZohKNx(637254))
                             {
-                                if (!x.method_9())
+                                if (!x.HasBorders())
                                 {
                                     continue;
                                 }
@@ -1388,7 +1388,7 @@ namespace Spreadsheet.Xml
                             }
                             else
                             {
-                                if (!x.method_9())
+                                if (!x.HasBorders())
                                 {
                                     continue;
                                 }
@@ -1403,7 +1403,7 @@ namespace Spreadsheet.Xml
                             }
                             else
                             {
-                                if (!x.method_9())
+                                if (!x.HasBorders())
                                 {
                                     continue;
                                 }
@@ -1418,7 +1418,7 @@ namespace Spreadsheet.Xml
                             }
                             else
                             {
-                                if(!x.method_9())
+                                if(!x.HasBorders())
                                 {
                                     continue;
                                 }
@@ -1433,7 +1433,7 @@ namespace Spreadsheet.Xml
                             }
                             else
                             {
-                                if (!x.method_9())
+                                if (!x.HasBorders())
                                 {
                                     continue;
                                 }
@@ -1448,7 +1448,7 @@ namespace Spreadsheet.Xml
                             }
                             else
                             {
-                                if (!x.method_9())
+                                if (!x.HasBorders())
                                 {
                                     continue;
                                 }
@@ -1463,7 +1463,7 @@ namespace Spreadsheet.Xml
                             }
                             else
                             {
-                                if (!x.method_9())
+                                if (!x.HasBorders())
                                 {
                                     continue;
                                 }

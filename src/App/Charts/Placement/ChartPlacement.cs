@@ -28,8 +28,8 @@ namespace App.Charts.Placement
     {
       // Converts the object size to twips (x20) at 72 points per inch over the factor from
       // method_75, rounds, and subtracts 135; e.g. 400 at factor 96 gives 6000 - 135 + 0.5 = 5865.
-      this.Width = (ushort) (this.Chart.ChartObject.Width * 20 * 72f / this.Chart.method_14().method_75() + 0.5 - 135.0);
-      this.Height = (ushort) (this.Chart.ChartObject.Height * 20 * 72f / this.Chart.method_14().method_75() + 0.5 - 135.0);
+      this.Width = (ushort) (this.Chart.ChartObject.Width * 20 * 72f / this.Chart.method_14().GetDpi() + 0.5 - 135.0);
+      this.Height = (ushort) (this.Chart.ChartObject.Height * 20 * 72f / this.Chart.method_14().GetDpi() + 0.5 - 135.0);
       // Sizes beyond the 16-bit signed range, including negative results wrapped by the ushort
       // cast, are reset to zero.
       if ((int) this.Height > (int) short.MaxValue || (int) this.Width > (int) short.MaxValue)

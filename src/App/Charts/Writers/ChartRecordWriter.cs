@@ -59,7 +59,7 @@ namespace App.Charts.Writers
       if (a == null && b == -1)
         return false;
       if (a != null)
-        b = a.method_21();
+        b = a.GetIndex();
       if (b != -1)
       {
         FontIndexRecord o = new FontIndexRecord(b);

@@ -48,11 +48,6 @@ namespace Aspose.Cells.Charts
             return this.GetThemeColor(App.CellFormatting.EnumConverters.ParseNameToIndex(name));
         }
 
-        internal Color G9n8NNPJQ(string name)
-        {
-            return this.GetThemeColor(name);
-        }
-
         /// <summary>
         /// The colour darkened to the fraction of its brightness (1 keeps it, 0 gives black).
         /// </summary>

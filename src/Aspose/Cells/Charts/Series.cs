@@ -297,11 +297,6 @@ namespace Aspose.Cells.Charts
             return this.Type;
         }
 
-        internal Model.ChartGroup method_28()
-        {
-            return this.chartGroup;
-        }
-
         internal Model.ChartGroup GetChartGroup()
         {
             return this.chartGroup;

@@ -99,7 +99,7 @@ namespace Aspose.Cells.Charts
         {
             foreach (Series series in this.InnerList)
             {
-                if (series.method_28() == group && series.tw5tRgp93() == null)
+                if (series.GetChartGroup() == group && series.tw5tRgp93() == null)
                     series.DataLabels.CopyFrom(labels);
             }
         }

@@ -25,7 +25,7 @@ namespace Biff.Records.FormulaCell
             int offset = 0;
 
             int len = 0;
-            byte[] formulaData = cell.Z0jmDnDPI();
+            byte[] formulaData = cell.GetFormulaData();
             len = formulaData.Length;
             object oValue = cell.Value;
             switch (cell.Type)

@@ -72,7 +72,7 @@ namespace Biff.Records.SheetName
             for (; i < worksheets.GetFonts().Count; i++)
             {
                 Aspose.Cells.Font font = (Aspose.Cells.Font)worksheets.GetFonts()[i];
-                if (fontId == font.method_21())
+                if (fontId == font.GetIndex())
                     break;
             }
 
