@@ -12,7 +12,7 @@ using SeriesRendering;
 using ChartEnums;
 using ChartLayout;
 using Charting.Pens;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using DH3u51mvNO4S3eGYqJK;
 using RenderTargets;
 using fd;
@@ -186,7 +186,7 @@ namespace AreaSeriesDrawing
             bool hasDropLines = series.HasDropLines;
             BarFormat dropLineFormat = series.method_13();
             int pointCount = dates.Count;
-            TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
+            DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
             int minDate = (int)categoryAxis.MinValue;
             // The slot count comes from the date span, not from the number of dates, so gaps in
             // the dates leave empty space on the axis.
@@ -376,7 +376,7 @@ namespace AreaSeriesDrawing
             bool hasDropLines = firstSeries.HasDropLines;
             BarFormat dropLineFormat = firstSeries.method_13();
             int pointCount = dates.Count;
-            TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
+            DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
             int minDate = (int)categoryAxis.MinValue;
             double slotWidth = (double)plotArea.Width / GetDateSlotCount(chart, categoryAxis);
             ArrayList layers = new ArrayList();
@@ -591,7 +591,7 @@ namespace AreaSeriesDrawing
             bool hasDropLines = firstSeries.HasDropLines;
             BarFormat dropLineFormat = firstSeries.method_13();
             int pointCount = dates.Count;
-            TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
+            DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
             int minDate = (int)categoryAxis.MinValue;
             double slotWidth = (double)plotArea.Width / GetDateSlotCount(chart, categoryAxis);
             ArrayList layers = new ArrayList();
@@ -749,14 +749,14 @@ namespace AreaSeriesDrawing
         /// Date values are parsed from their text as integers, so int.Parse throws FormatException
         /// on non-integer text. The result is the number of base units from the axis minimum.
         /// </summary>
-        private static int GetDateOffset(ChartModel chart, TimeUnit2 baseUnit, int minDate, object dateValue)
+        private static int GetDateOffset(ChartModel chart, DateAxisUnit baseUnit, int minDate, object dateValue)
         {
             int date = int.Parse(dateValue.ToString());
             date = AxisLabelRenderer.ToUnitValue(baseUnit, date, chart.vmethod_0());
             return AxisLabelRenderer.CountUnits(baseUnit, date, minDate, chart.vmethod_0());
         }
 
-        private static float GetDateX(ChartModel chart, Axis2 categoryAxis, TimeUnit2 baseUnit, int minDate, double slotWidth, object dateValue, Rectangle plotArea)
+        private static float GetDateX(ChartModel chart, Axis2 categoryAxis, DateAxisUnit baseUnit, int minDate, double slotWidth, object dateValue, Rectangle plotArea)
         {
             float position = (float)(slotWidth * GetDateOffset(chart, baseUnit, minDate, dateValue));
             if (categoryAxis.AxisBetweenCategories || chart.IsDataTableShown)
@@ -1128,7 +1128,7 @@ namespace AreaSeriesDrawing
             float depthRatio = chart.DepthPercent / 100f;
             float gapDepth = chart.GapDepth / 100f;
             ArrayList labels = new ArrayList();
-            TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
+            DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
             int minDate = (int)categoryAxis.MinValue;
             bool betweenCategories = categoryAxis.AxisBetweenCategories || chart.IsDataTableShown;
             float slotWidth = chart.method_13().GetBoxWidth() / GetDateSlotCount(chart, categoryAxis);
@@ -1363,7 +1363,7 @@ namespace AreaSeriesDrawing
             float gapDepth = chart.GapDepth / 100f;
             float zeroLine = Get3DZeroLine(chart, valueAxis);
             ArrayList labels = new ArrayList();
-            TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
+            DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
             int minDate = (int)categoryAxis.MinValue;
             bool betweenCategories = categoryAxis.AxisBetweenCategories || chart.IsDataTableShown;
             float slotWidth = chart.method_13().GetBoxWidth() / GetDateSlotCount(chart, categoryAxis);

@@ -22,7 +22,7 @@ using TickMarkStyle;
 using TimeUnits;
 using ChartGeometry;
 using ChartAxisModel;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using K4Ld4pbvwoO4Bpf2Sna;
 using AxisLabelStyles;
 using v9nHdikWTV42FAhiJbO;
@@ -106,7 +106,7 @@ namespace AxisRendering {
 				if (isCategoryAxis) {
 					int iMaxLimit = (int) coords.GetCategoryAxis().MaxValue;
 					int iMinLimit = (int) coords.GetCategoryAxis().MinValue;
-					TimeUnit2 baseUnit = axis.BaseUnitScale;
+					DateAxisUnit baseUnit = axis.BaseUnitScale;
 					if (bCategoryAxis) {
 						iMaxLabelCount = GetNumCategoryLabels(baseUnit, iMaxLimit, iMinLimit, axis.GetChart().GetDateSystem()) + 1;
 					} else {
@@ -408,7 +408,7 @@ namespace AxisRendering {
 		/// ticks point away from it. An axis right of the centre flips both.
 		/// </summary>
 		private static void DrawMajorTickMarks(RenderContext context, Axis2 axis, float x, float y) {
-			if (axis.MajorTickMark == TickMarkType2.None || !axis.GetLineFormat().IsVisible()) {
+			if (axis.MajorTickMark == TickMarkKind.None || !axis.GetLineFormat().IsVisible()) {
 				return;
 			}
 			ChartModel chart = axis.GetChart();
@@ -416,18 +416,18 @@ namespace AxisRendering {
 			bool drawRight = false;
 			bool drawLeft = false;
 			switch (axis.MajorTickMark) {
-				case TickMarkType2.Cross:
+				case TickMarkKind.Cross:
 					drawRight = true;
 					drawLeft = true;
 					break;
-				case TickMarkType2.Inside:
+				case TickMarkKind.Inside:
 					drawRight = true;
 					if (x > chart.GetPlotArea().GetMidX()) {
 						drawRight = false;
 						drawLeft = true;
 					}
 					break;
-				case TickMarkType2.Outside:
+				case TickMarkKind.Outside:
 					drawLeft = true;
 					if (x > chart.GetPlotArea().GetMidX()) {
 						drawLeft = false;
@@ -444,7 +444,7 @@ namespace AxisRendering {
 		}
 
 		private static void DrawMinorTickMarks(RenderContext context, Axis2 axis, float x, float top, float bottom) {
-			if (axis.MinorTickMark == TickMarkType2.None || !axis.GetLineFormat().IsVisible()) {
+			if (axis.MinorTickMark == TickMarkKind.None || !axis.GetLineFormat().IsVisible()) {
 				return;
 			}
 			ChartModel chart = axis.GetChart();
@@ -452,18 +452,18 @@ namespace AxisRendering {
 			bool drawRight = false;
 			bool drawLeft = false;
 			switch (axis.MinorTickMark) {
-				case TickMarkType2.Cross:
+				case TickMarkKind.Cross:
 					drawRight = true;
 					drawLeft = true;
 					break;
-				case TickMarkType2.Inside:
+				case TickMarkKind.Inside:
 					drawRight = true;
 					if (x > chart.GetPlotArea().GetMidX()) {
 						drawRight = false;
 						drawLeft = true;
 					}
 					break;
-				case TickMarkType2.Outside:
+				case TickMarkKind.Outside:
 					drawLeft = true;
 					if (x > chart.GetPlotArea().GetMidX()) {
 						drawLeft = false;

@@ -9,7 +9,7 @@ using TextMeasurement;
 using TextRendering;
 using ChartEnums;
 using ChartAxisModel;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using RenderTargets;
 using TextAlignments;
 using DataPointLabelLists;
@@ -230,17 +230,17 @@ namespace AxisRendering
 		{
 			if(FeatureFlags.IsSet(8784))
 				return;
-			if (axis.MinorTickMark == TickMarkType2.None)
+			if (axis.MinorTickMark == TickMarkKind.None)
 				return;
 			Axis2 crossAxis = GetCrossAxis(axis);
 			bool drawFirst = false;
 			bool drawSecond = false;
 			switch (axis.MinorTickMark)
 			{
-				case TickMarkType2.Cross:
+				case TickMarkKind.Cross:
 					drawFirst = true; drawSecond = true;
 					break;
-				case TickMarkType2.Inside:
+				case TickMarkKind.Inside:
 					// Inside ticks point toward the plot; on the opposite side the direction
 					// flips, and a mirrored cross axis flips it once more.
 					drawFirst = true;	if (opposite) { drawFirst = false;drawSecond = true; }
@@ -250,7 +250,7 @@ namespace AxisRendering
 						if (opposite) { drawFirst = true; drawSecond = false; } else { drawFirst = false; drawSecond = true; }
 					}
 					break;
-				case TickMarkType2.Outside:
+				case TickMarkKind.Outside:
 					drawSecond = true; if (opposite) { drawSecond = false; drawFirst = true; }
 					//if mirro property is true, the tickmark will draw from the other side
 					if (crossAxis.IsMirrored)
@@ -569,7 +569,7 @@ namespace AxisRendering
 						context, Rectangle.Round(labelBounds), tempTitle, 90, labelStyle.Font, labelStyle.FontColor, TextAlignment.Center, TextAlignment.Top);
 					PenRenderer.DrawLine(context, axisX, startY, labelX, //Line start point
 						startY, axis.GetLinePen());    //Line end point
-					if (axis.MajorTickMark != TickMarkType2.None)
+					if (axis.MajorTickMark != TickMarkKind.None)
 					{
 						float position = toLeft ? (labelX + (gap + size.Width)) : (labelX - (gap + size.Width));
 						// Separator lines are drawn only when major tick marks are on, spanning
@@ -621,10 +621,10 @@ namespace AxisRendering
 			// the minor tick method.
 			switch (axis.MinorTickMark)
 			{
-				case TickMarkType2.Cross:
+				case TickMarkKind.Cross:
 					drawFirst = true; drawSecond = true;
 					break;
-				case TickMarkType2.Inside:
+				case TickMarkKind.Inside:
 					drawFirst = true;if (opposite) { drawFirst = false;drawSecond = true; }
 					//if mirro property is true, the tickmark will draw from the other side
 					if (crossAxis.IsMirrored)
@@ -632,7 +632,7 @@ namespace AxisRendering
 						if (opposite) { drawFirst = true; drawSecond = false; } else { drawFirst = false; drawSecond = true; }
 					}
 					break;
-				case TickMarkType2.Outside:
+				case TickMarkKind.Outside:
 					drawSecond = true; if (opposite) { drawSecond = false; drawFirst = true; }
 					//if mirro property is true, the tickmark will draw from the other side
 					if (crossAxis.IsMirrored)
@@ -707,7 +707,7 @@ namespace AxisRendering
 			int unitCount = 0;
 			int maxx = (int)axis.MaxValue;
 			int minn = (int)axis.MinValue;
-			TimeUnit2 scale = axis.BaseUnitScale;
+			DateAxisUnit scale = axis.BaseUnitScale;
 
 			// Without between-categories placement the count of date units is the number of
 			// intervals, at least one; otherwise one slot is added so labels can sit in the

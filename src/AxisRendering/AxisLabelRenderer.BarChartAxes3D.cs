@@ -11,7 +11,7 @@ namespace AxisRendering
 		if (Resources2.FeatureFlags.IsDisabled(8888)) return;
 		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
 		axisGroup.GetPlotArea();
-		if ((((axis.MajorTickMark != TickMarkStyle.TickMarkType2.xlNone || axis.MinorTickMark != TickMarkStyle.TickMarkType2.xlNone))) && axis.GetLinePen().IsVisible())
+		if ((((axis.MajorTickMark != TickMarkStyle.TickMarkKind.xlNone || axis.MinorTickMark != TickMarkStyle.TickMarkKind.xlNone))) && axis.GetLinePen().IsVisible())
 		{
 			System.Drawing.PointF[] points = ChartLayout.ChartLayoutEngine.GetWallCorners(axisGroup);
 			// Angle of the wall edge from horizontal. Equal X values mean a vertical edge, so pi/2
@@ -27,7 +27,7 @@ namespace AxisRendering
 			}
 			int majorInterval = (int)axis.MaxValue;
 			int minInterval = (int)axis.MinValue;
-			DbcmktbrhIBcFpLOrn7.TimeUnit2 u = axis.BaseUnitScale;
+			DateAxisUnits.DateAxisUnit u = axis.BaseUnitScale;
 			int distance;
 			// Distance is the number of base-unit slots the edge is divided into, so each step is
 			// edge length over distance.
@@ -69,11 +69,11 @@ namespace AxisRendering
 					bool majorInCross = false;
 					switch (axis.MajorTickMark)
 					{
-					case TickMarkStyle.TickMarkType2.xlCross:
+					case TickMarkStyle.TickMarkKind.xlCross:
 						majorOutCross = true;
 						majorInCross = true;
 						break;
-					case TickMarkStyle.TickMarkType2.xlInside:
+					case TickMarkStyle.TickMarkKind.xlInside:
 						// Rotations from 90 up to 225, and from 270 upward, flip which side of the
 						// axis faces the viewer, so inside and outside ticks swap sides.
 						if ((((axisGroup.Rotation >= 90) && ((axisGroup.Rotation < 225 || axisGroup.Rotation >= 270)))))
@@ -85,7 +85,7 @@ namespace AxisRendering
 							majorOutCross = true;
 						}
 						break;
-					case TickMarkStyle.TickMarkType2.xlOutside:
+					case TickMarkStyle.TickMarkKind.xlOutside:
 						if ((((axisGroup.Rotation >= 90) && ((axisGroup.Rotation < 225 || axisGroup.Rotation >= 270)))))
 						{
 							majorOutCross = true;
@@ -139,11 +139,11 @@ namespace AxisRendering
 					bool minorInCross = false;
 					switch (axis.MinorTickMark)
 					{
-					case TickMarkStyle.TickMarkType2.xlCross:
+					case TickMarkStyle.TickMarkKind.xlCross:
 						minorOutCross = true;
 						minorInCross = true;
 						break;
-					case TickMarkStyle.TickMarkType2.xlInside:
+					case TickMarkStyle.TickMarkKind.xlInside:
 						if ((((axisGroup.Rotation >= 90) && ((axisGroup.Rotation < 225 || axisGroup.Rotation >= 270)))))
 						{
 							minorOutCross = true;
@@ -153,7 +153,7 @@ namespace AxisRendering
 							minorInCross = true;
 						}
 						break;
-					case TickMarkStyle.TickMarkType2.xlOutside:
+					case TickMarkStyle.TickMarkKind.xlOutside:
 						if ((((axisGroup.Rotation >= 90) && ((axisGroup.Rotation < 225 || axisGroup.Rotation >= 270)))))
 						{
 							minorInCross = true;
@@ -191,11 +191,11 @@ namespace AxisRendering
 					bool majorInCross = false;
 					switch (axis.MajorTickMark)
 					{
-					case TickMarkStyle.TickMarkType2.xlCross:
+					case TickMarkStyle.TickMarkKind.xlCross:
 						majorOutCross = true;
 						majorInCross = true;
 						break;
-					case TickMarkStyle.TickMarkType2.xlInside:
+					case TickMarkStyle.TickMarkKind.xlInside:
 						// For near-horizontal edges, the viewing elevation decides which side is
 						// inside. At zero or above, inside ticks take the out direction, and below
 						// zero they take the in direction.
@@ -208,7 +208,7 @@ namespace AxisRendering
 							majorInCross = true;
 						}
 						break;
-					case TickMarkStyle.TickMarkType2.xlOutside:
+					case TickMarkStyle.TickMarkKind.xlOutside:
 						if (axisGroup.Elevation >= 0)
 						{
 							majorInCross = true;
@@ -257,11 +257,11 @@ namespace AxisRendering
 					bool minorInCross = false;
 					switch (axis.MinorTickMark)
 					{
-					case TickMarkStyle.TickMarkType2.xlCross:
+					case TickMarkStyle.TickMarkKind.xlCross:
 						minorOutCross = true;
 						minorInCross = true;
 						break;
-					case TickMarkStyle.TickMarkType2.xlInside:
+					case TickMarkStyle.TickMarkKind.xlInside:
 						if (axisGroup.Elevation >= 0)
 						{
 							minorOutCross = true;
@@ -271,7 +271,7 @@ namespace AxisRendering
 							minorInCross = true;
 						}
 						break;
-					case TickMarkStyle.TickMarkType2.xlOutside:
+					case TickMarkStyle.TickMarkKind.xlOutside:
 						if (axisGroup.Elevation >= 0)
 						{
 							minorInCross = true;
@@ -414,21 +414,21 @@ namespace AxisRendering
 		if (Resources2.FeatureFlags.IsDisabled(8896)) return;
 		v9nHdikWTV42FAhiJbO.ChartModel axisGroup = axis.GetChart();
 		axisGroup.GetPlotArea();
-		if ((((axis.MajorTickMark != TickMarkStyle.TickMarkType2.xlNone || axis.MinorTickMark != TickMarkStyle.TickMarkType2.xlNone))) && axis.GetLinePen().IsVisible())
+		if ((((axis.MajorTickMark != TickMarkStyle.TickMarkKind.xlNone || axis.MinorTickMark != TickMarkStyle.TickMarkKind.xlNone))) && axis.GetLinePen().IsVisible())
 		{
 			System.Drawing.PointF[] points = ChartLayout.ChartLayoutEngine.GetWallCorners(axisGroup);
 			bool majorOutCross = false;
 			bool majorInCross = false;
 			switch (axis.MajorTickMark)
 			{
-			case TickMarkStyle.TickMarkType2.xlCross:
+			case TickMarkStyle.TickMarkKind.xlCross:
 				majorOutCross = true;
 				majorInCross = true;
 				break;
-			case TickMarkStyle.TickMarkType2.xlInside:
+			case TickMarkStyle.TickMarkKind.xlInside:
 				majorOutCross = true;
 				break;
-			case TickMarkStyle.TickMarkType2.xlOutside:
+			case TickMarkStyle.TickMarkKind.xlOutside:
 				majorInCross = true;
 				break;
 			};
@@ -469,14 +469,14 @@ namespace AxisRendering
 			// The major flags are reused for the minor marks after being reset above.
 			switch (axis.MinorTickMark)
 			{
-			case TickMarkStyle.TickMarkType2.xlCross:
+			case TickMarkStyle.TickMarkKind.xlCross:
 				majorOutCross = true;
 				majorInCross = true;
 				break;
-			case TickMarkStyle.TickMarkType2.xlInside:
+			case TickMarkStyle.TickMarkKind.xlInside:
 				majorOutCross = true;
 				break;
-			case TickMarkStyle.TickMarkType2.xlOutside:
+			case TickMarkStyle.TickMarkKind.xlOutside:
 				majorInCross = true;
 				break;
 			};
@@ -694,7 +694,7 @@ namespace AxisRendering
 		System.Collections.ArrayList list1 = axis.GetChart().GetSeriesCollection().GetCategories();
 		int majorInterval = (int)axis.MaxValue;
 		int minInterval = (int)axis.MinValue;
-		DbcmktbrhIBcFpLOrn7.TimeUnit2 u = axis.BaseUnitScale;
+		DateAxisUnits.DateAxisUnit u = axis.BaseUnitScale;
 		// The extra unit gives the last date its own slot, so the top label stays inside the plot.
 		int distance = CountUnits(u, majorInterval, minInterval, axis.GetChart().Use1904DateSystem()) + 1;
 		float widthPerTick = excelPlotArea.GetHeight() / distance;

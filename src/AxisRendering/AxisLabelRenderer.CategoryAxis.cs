@@ -17,7 +17,7 @@ using TextMeasurement;
 using mnuX5qtiU3hsUsdCJG8;
 using UPUKWvmni3GL82M7IRb;
 using fd;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using ChartLayout;
 using kiJHktbcnkl9NIYsyeG;
 using iDI2HjbWb5DBcCcqVVQ;
@@ -45,7 +45,7 @@ internal partial struct AxisLabelRenderer
 			if (FeatureFlags.iew(8760))
 				return;
 
-            if (axis.MinorTickMark == TickMarkType2.None)
+            if (axis.MinorTickMark == TickMarkKind.None)
                 return;
 
 			Axis2 crossAxis = GetCrossAxis(axis);
@@ -56,11 +56,11 @@ internal partial struct AxisLabelRenderer
 			// axis has CrossesAtMaximum set, the side is inverted again relative to the flipped choice.
 			switch (axis.MinorTickMark)
 			{
-				case TickMarkType2.Cross:
+				case TickMarkKind.Cross:
 					drawInside = true;
 					drawOutside = true;
 					break;
-				case TickMarkType2.Inside:
+				case TickMarkKind.Inside:
 					drawInside = true;
 					if (flipped)
 					{
@@ -81,7 +81,7 @@ internal partial struct AxisLabelRenderer
 						}
 					}
 					break;
-				case TickMarkType2.Outside:
+				case TickMarkKind.Outside:
 					drawOutside = true;
 					if (flipped)
 					{
@@ -430,11 +430,11 @@ internal partial struct AxisLabelRenderer
 			bool drawOutside = false;
 			switch (axis.MajorTickMark)
 			{
-				case TickMarkType2.Cross:
+				case TickMarkKind.Cross:
 					drawInside = true;
 					drawOutside = true;
 					break;
-				case TickMarkType2.Inside:
+				case TickMarkKind.Inside:
 					drawInside = true;
 					if (flipped)
 					{
@@ -455,7 +455,7 @@ internal partial struct AxisLabelRenderer
 						}
 					}
 					break;
-				case TickMarkType2.Outside:
+				case TickMarkKind.Outside:
 					drawOutside = true;
 					if (flipped)
 					{
@@ -502,11 +502,11 @@ internal partial struct AxisLabelRenderer
 			bool drawOutside = false;
 			switch (axis.MinorTickMark)
 			{
-				case TickMarkType2.Cross:
+				case TickMarkKind.Cross:
 					drawInside = true;
 					drawOutside = true;
 					break;
-				case TickMarkType2.Inside:
+				case TickMarkKind.Inside:
 					drawInside = true;
 					if (flipped)
 					{
@@ -527,7 +527,7 @@ internal partial struct AxisLabelRenderer
 						}
 					}
 					break;
-				case TickMarkType2.Outside:
+				case TickMarkKind.Outside:
 					drawOutside = true;
 					if (flipped)
 					{
@@ -625,7 +625,7 @@ internal partial struct AxisLabelRenderer
 			int divisions = 0;
 			int maxValue = (int)axis.MaxValue;
 			int minValue = (int)axis.MinValue;
-			TimeUnit2 baseUnit = axis.BaseUnitScale;
+			DateAxisUnit baseUnit = axis.BaseUnitScale;
 			// This check reads AxisBetweenCategories from model.method_1(), while the position
 			// offset below reads it from this axis.
 			if (!(model.method_1().AxisBetweenCategories) && !(model.IsDataTableShown))
@@ -803,60 +803,60 @@ internal partial struct AxisLabelRenderer
 		/// <summary>
 		/// The first day of the unit (the day, the month or the year) that holds the date.
 		/// </summary>
-		internal static int ToUnitValue(TimeUnit2 unit, int serial, bool date1904)
+		internal static int ToUnitValue(DateAxisUnit unit, int serial, bool date1904)
 		{
-			if (unit == TimeUnit2.Days)
+			if (unit == DateAxisUnit.Days)
 				return serial;
 			DateTime date = SerialToDate(serial, date1904);
-			date = unit == TimeUnit2.Months ? new DateTime(date.Year, date.Month, 1) : new DateTime(date.Year, 1, 1);
+			date = unit == DateAxisUnit.Months ? new DateTime(date.Year, date.Month, 1) : new DateTime(date.Year, 1, 1);
 			return DateToSerial(date, date1904);
 		}
 
-		internal static int RoundToUnit(TimeUnit2 unit, int serial, bool date1904) { return ToUnitValue(unit, serial, date1904); }
-		internal static int TruncateToUnit(TimeUnit2 unit, int serial, bool date1904) { return ToUnitValue(unit, serial, date1904); }
+		internal static int RoundToUnit(DateAxisUnit unit, int serial, bool date1904) { return ToUnitValue(unit, serial, date1904); }
+		internal static int TruncateToUnit(DateAxisUnit unit, int serial, bool date1904) { return ToUnitValue(unit, serial, date1904); }
 
 		/// <summary>
 		/// The date count units (of unit) after the date, taken to the first day of its base unit.
 		/// </summary>
-		internal static int AddUnits(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904)
+		internal static int AddUnits(DateAxisUnit baseUnit, DateAxisUnit unit, int count, int serial, bool date1904)
 		{
 			int result;
-			if (unit == TimeUnit2.Days)
+			if (unit == DateAxisUnit.Days)
 			{
 				result = serial + count;
 			}
 			else
 			{
 				DateTime date = SerialToDate(serial, date1904);
-				date = unit == TimeUnit2.Months ? date.AddMonths(count) : date.AddYears(count);
+				date = unit == DateAxisUnit.Months ? date.AddMonths(count) : date.AddYears(count);
 				result = DateToSerial(date, date1904);
 			}
 			return ToUnitValue(baseUnit, result, date1904);
 		}
 
-		internal static int AddTimeUnits(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
-		internal static int GetNextCategoryValue(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
-		internal static int GetNextMajorUnit(TimeUnit2 baseUnit, TimeUnit2 unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
+		internal static int AddTimeUnits(DateAxisUnit baseUnit, DateAxisUnit unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
+		internal static int GetNextCategoryValue(DateAxisUnit baseUnit, DateAxisUnit unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
+		internal static int GetNextMajorUnit(DateAxisUnit baseUnit, DateAxisUnit unit, int count, int serial, bool date1904) { return AddUnits(baseUnit, unit, count, serial, date1904); }
 
 		/// <summary>
 		/// The number of whole units from the earlier date to the later one.
 		/// </summary>
-		internal static int CountUnits(TimeUnit2 unit, int later, int earlier, bool date1904)
+		internal static int CountUnits(DateAxisUnit unit, int later, int earlier, bool date1904)
 		{
-			if (unit == TimeUnit2.Days)
+			if (unit == DateAxisUnit.Days)
 				return later - earlier;
 			DateTime to = SerialToDate(later, date1904);
 			DateTime from = SerialToDate(earlier, date1904);
-			if (unit == TimeUnit2.Months)
+			if (unit == DateAxisUnit.Months)
 				return (to.Year - from.Year) * 12 + to.Month - from.Month;
 			return to.Year - from.Year;
 		}
 
-		internal static int CountTimeUnits(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
-		internal static int GetUnitDifference(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
-		internal static int GetCategoryUnitCount(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
-		internal static int GetCategorySlotCount(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
-		internal static int GetNumCategoryLabels(TimeUnit2 unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
+		internal static int CountTimeUnits(DateAxisUnit unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
+		internal static int GetUnitDifference(DateAxisUnit unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
+		internal static int GetCategoryUnitCount(DateAxisUnit unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
+		internal static int GetCategorySlotCount(DateAxisUnit unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
+		internal static int GetNumCategoryLabels(DateAxisUnit unit, int later, int earlier, bool date1904) { return CountUnits(unit, later, earlier, date1904); }
 
 		/// <summary>
 		/// The axis value as the label text: formatted with the number format of the labels.

@@ -1,6 +1,6 @@
 using System;
 using ChartAxisModel;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using AxisLabelStyles;
 using DataPoint = Trees.DataPoint;
 using v9nHdikWTV42FAhiJbO;
@@ -69,7 +69,7 @@ namespace AxisRendering {
                 }
                 int maxValue = (int)axisInfo.MaxValue;
                 int minValue = (int)axisInfo.MinValue;
-                TimeUnit2 baseUnitScale = axisInfo.BaseUnitScale;
+                DateAxisUnit baseUnitScale = axisInfo.BaseUnitScale;
                 // Showing a data table forces between-categories layout even when the axis itself
                 // is not set that way.
                 bool betweenCategories = axisInfo.AxisBetweenCategories || chart.IsDataTableShown;
@@ -262,7 +262,7 @@ namespace AxisRendering {
                 ChartModel chart = axisInfo.GetChart();
                 chart.GetPlotArea();
                 // With no tick style or an invisible pen there is nothing to draw.
-                if (axisInfo.MajorTickMark == TickMarkStyle.TickMarkType2.None && axisInfo.MinorTickMark == TickMarkStyle.TickMarkType2.None || !axisInfo.GetPen().IsVisible()) {
+                if (axisInfo.MajorTickMark == TickMarkStyle.TickMarkKind.None && axisInfo.MinorTickMark == TickMarkStyle.TickMarkKind.None || !axisInfo.GetPen().IsVisible()) {
                     return;
                 }
                 bool betweenCategories = axisInfo.AxisBetweenCategories || axisInfo.GetChart().IsDataTableShown;
@@ -314,7 +314,7 @@ namespace AxisRendering {
                         bool drawMajorLeft = false;
                         bool drawMajorRight = false;
                         switch (axisInfo.MajorTickMark) {
-                            case TickMarkStyle.TickMarkType2.Outside: {
+                            case TickMarkStyle.TickMarkKind.Outside: {
                                 // The chart's rotation decides which screen side counts as outside
                                 // for a slanted axis. Inside and outside swap sides for rotations
                                 // in [90, 225) and from 270 up.
@@ -326,7 +326,7 @@ namespace AxisRendering {
                                 }
                                 break;
                             }
-                            case TickMarkStyle.TickMarkType2.Inside: {
+                            case TickMarkStyle.TickMarkKind.Inside: {
                                 if (chart.Rotation >= 90f && (chart.Rotation < 225f || chart.Rotation >= 270f)) {
                                     drawMajorLeft = true;
                                 }
@@ -335,7 +335,7 @@ namespace AxisRendering {
                                 }
                                 break;
                             }
-                            case TickMarkStyle.TickMarkType2.Cross: {
+                            case TickMarkStyle.TickMarkKind.Cross: {
                                 drawMajorRight = true;
                                 drawMajorLeft = true;
                                 break;
@@ -374,7 +374,7 @@ namespace AxisRendering {
                         bool drawMinorLeft = false;
                         bool drawMinorRight = false;
                         switch (axisInfo.MinorTickMark) {
-                            case TickMarkStyle.TickMarkType2.Outside: {
+                            case TickMarkStyle.TickMarkKind.Outside: {
                                 if (chart.Rotation >= 90f && (chart.Rotation < 225f || chart.Rotation >= 270f)) {
                                     drawMinorRight = true;
                                 }
@@ -383,7 +383,7 @@ namespace AxisRendering {
                                 }
                                 break;
                             }
-                            case TickMarkStyle.TickMarkType2.Inside: {
+                            case TickMarkStyle.TickMarkKind.Inside: {
                                 if (chart.Rotation >= 90f && (chart.Rotation < 225f || chart.Rotation >= 270f)) {
                                     drawMinorLeft = true;
                                 }
@@ -392,7 +392,7 @@ namespace AxisRendering {
                                 }
                                 break;
                             }
-                            case TickMarkStyle.TickMarkType2.Cross: {
+                            case TickMarkStyle.TickMarkKind.Cross: {
                                 drawMinorRight = true;
                                 drawMinorLeft = true;
                                 break;
@@ -412,7 +412,7 @@ namespace AxisRendering {
                             // With no major ticks, minor marks are also drawn at the major
                             // positions, so the axis still shows every division. The half step is
                             // undone afterwards, so the main stride stays the same.
-                            if (axisInfo.MajorTickMark == TickMarkStyle.TickMarkType2.None) {
+                            if (axisInfo.MajorTickMark == TickMarkStyle.TickMarkKind.None) {
                                 x += (float)axisInfo.TickMarkSpacing * stepX / 2f;
                                 y += (float)axisInfo.TickMarkSpacing * stepY / 2f;
                                 if (start.Y <= y && y <= end.Y || start.Y >= y && y >= end.Y || Math.Round((double)y) == Math.Round((double)start.Y) || Math.Round((double)y) == Math.Round((double)end.Y)) {
@@ -434,7 +434,7 @@ namespace AxisRendering {
                         bool drawMajorUp = false;
                         bool drawMajorDown = false;
                         switch (axisInfo.MajorTickMark) {
-                            case TickMarkStyle.TickMarkType2.Outside: {
+                            case TickMarkStyle.TickMarkKind.Outside: {
                                 // On a flat axis, outside means below the line for non-negative
                                 // elevation and above it for negative elevation. Inside is the
                                 // reverse.
@@ -446,7 +446,7 @@ namespace AxisRendering {
                                 }
                                 break;
                             }
-                            case TickMarkStyle.TickMarkType2.Inside: {
+                            case TickMarkStyle.TickMarkKind.Inside: {
                                 if (chart.Elevation >= 0) {
                                     drawMajorUp = true;
                                 }
@@ -455,7 +455,7 @@ namespace AxisRendering {
                                 }
                                 break;
                             }
-                            case TickMarkStyle.TickMarkType2.Cross: {
+                            case TickMarkStyle.TickMarkKind.Cross: {
                                 drawMajorDown = true;
                                 drawMajorUp = true;
                                 break;
@@ -493,7 +493,7 @@ namespace AxisRendering {
                         bool drawMinorDown = false;
                         bool drawMinorUp = false;
                         switch (axisInfo.MinorTickMark) {
-                            case TickMarkStyle.TickMarkType2.Outside: {
+                            case TickMarkStyle.TickMarkKind.Outside: {
                                 if (chart.Elevation >= 0) {
                                     drawMinorDown = true;
                                 }
@@ -502,7 +502,7 @@ namespace AxisRendering {
                                 }
                                 break;
                             }
-                            case TickMarkStyle.TickMarkType2.Inside: {
+                            case TickMarkStyle.TickMarkKind.Inside: {
                                 if (chart.Elevation >= 0) {
                                     drawMinorUp = true;
                                 }
@@ -511,7 +511,7 @@ namespace AxisRendering {
                                 }
                                 break;
                             }
-                            case TickMarkStyle.TickMarkType2.Cross: {
+                            case TickMarkStyle.TickMarkKind.Cross: {
                                 drawMinorUp = true;
                                 drawMinorDown = true;
                                 break;
@@ -526,7 +526,7 @@ namespace AxisRendering {
                             if (drawMinorDown) {
                                 Charting.Pens.PenRenderer.DrawLine(graphics, x, y, x, y + axisInfo.GetMinorTickLength(), axisInfo.GetPen());
                             }
-                            if (axisInfo.MajorTickMark == TickMarkStyle.TickMarkType2.None) {
+                            if (axisInfo.MajorTickMark == TickMarkStyle.TickMarkKind.None) {
                                 x += (float)axisInfo.TickMarkSpacing * stepX / 2f;
                                 y += (float)axisInfo.TickMarkSpacing * stepY / 2f;
                                 if (pointF3.Y <= y && y <= pointF4.Y || pointF3.Y >= y && y >= pointF4.Y || Math.Round((double)y) == Math.Round((double)pointF3.Y) || Math.Round((double)y) == Math.Round((double)pointF4.Y)) {

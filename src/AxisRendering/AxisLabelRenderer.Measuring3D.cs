@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 using ChartAxisModel;
 using DataPoint = Trees.DataPoint;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using K4Ld4pbvwoO4Bpf2Sna;
 using AxisLabelStyles;
 using v9nHdikWTV42FAhiJbO;
@@ -65,7 +65,7 @@ namespace AxisRendering {
                         // between them are counted.
                         int maxValue = (int)chart.GetCategoryAxis().MaxValue;
                         int minValue = (int)chart.GetCategoryAxis().MinValue;
-                        TimeUnit2 baseUnit =
+                        DateAxisUnit baseUnit =
                         axis.BaseUnitScale;
                         // When the axis sits between categories, each time unit gets its own slot
                         // plus one more. For example, 10 units between min and max gives 11 slots.

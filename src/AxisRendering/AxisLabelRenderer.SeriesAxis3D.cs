@@ -4,7 +4,7 @@ using ChartLayout;
 using Charting.Pens;
 using ChartGeometry;
 using ChartAxisModel;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using AxisLabelStyles;
 using v9nHdikWTV42FAhiJbO;
 using fd;
@@ -28,7 +28,7 @@ namespace AxisRendering
             AxisExtent extent = model.GetExtent();
             // Nothing is drawn when both tick styles are None or the axis line itself is hidden,
             // because every tick uses the axis line format.
-            if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None || !axis.GetLineFormat().IsVisible())
+            if (axis.MajorTickMark == TickMarkStyle.TickMarkKind.None && axis.MinorTickMark == TickMarkStyle.TickMarkKind.None || !axis.GetLineFormat().IsVisible())
             {
                 return;
             }
@@ -43,14 +43,14 @@ namespace AxisRendering
                 // the axis line; None and any other value leave both false.
                 switch (axis.MajorTickMark)
                 {
-                    case TickMarkStyle.TickMarkType2.Cross:
+                    case TickMarkStyle.TickMarkKind.Cross:
                         majorInside = true;
                         majorOutside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Inside:
+                    case TickMarkStyle.TickMarkKind.Inside:
                         majorInside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Outside:
+                    case TickMarkStyle.TickMarkKind.Outside:
                         majorOutside = true;
                         break;
                 }
@@ -58,14 +58,14 @@ namespace AxisRendering
                 bool minorOutside = false;
                 switch (axis.MinorTickMark)
                 {
-                    case TickMarkStyle.TickMarkType2.Cross:
+                    case TickMarkStyle.TickMarkKind.Cross:
                         minorInside = true;
                         minorOutside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Inside:
+                    case TickMarkStyle.TickMarkKind.Inside:
                         minorInside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Outside:
+                    case TickMarkStyle.TickMarkKind.Outside:
                         minorOutside = true;
                         break;
                 }
@@ -159,7 +159,7 @@ namespace AxisRendering
             }
             ChartModel model = axis.GetChartModel();
             AxisExtent extent = model.GetExtent();
-            if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None || !axis.GetLineFormat().IsVisible())
+            if (axis.MajorTickMark == TickMarkStyle.TickMarkKind.None && axis.MinorTickMark == TickMarkStyle.TickMarkKind.None || !axis.GetLineFormat().IsVisible())
             {
                 return;
             }
@@ -170,14 +170,14 @@ namespace AxisRendering
                 bool majorOutside = false;
                 switch (axis.MajorTickMark)
                 {
-                    case TickMarkStyle.TickMarkType2.Cross:
+                    case TickMarkStyle.TickMarkKind.Cross:
                         majorInside = true;
                         majorOutside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Inside:
+                    case TickMarkStyle.TickMarkKind.Inside:
                         majorInside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Outside:
+                    case TickMarkStyle.TickMarkKind.Outside:
                         majorOutside = true;
                         break;
                 }
@@ -193,7 +193,7 @@ namespace AxisRendering
                     start = new PointF(corners[0].X, corners[0].Y);
                     end = new PointF(corners[0].X, corners[0].Y - extent.GetHeight());
                 }
-                TimeUnit2 baseUnit = axis.BaseUnitScale;
+                DateAxisUnit baseUnit = axis.BaseUnitScale;
                 double range;
                 // On a time-scale category axis the range counts base units from min to max
                 // inclusive, hence the +1. On every other axis it is the plain max minus min.
@@ -229,14 +229,14 @@ namespace AxisRendering
                 bool minorOutside = false;
                 switch (axis.MinorTickMark)
                 {
-                    case TickMarkStyle.TickMarkType2.Cross:
+                    case TickMarkStyle.TickMarkKind.Cross:
                         minorInside = true;
                         minorOutside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Inside:
+                    case TickMarkStyle.TickMarkKind.Inside:
                         minorInside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Outside:
+                    case TickMarkStyle.TickMarkKind.Outside:
                         minorOutside = true;
                         break;
                 }

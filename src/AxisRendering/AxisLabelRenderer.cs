@@ -853,11 +853,11 @@ namespace AxisRendering
 			// swaps the result for the Inside and Cross styles. Any other style draws nothing.
 			switch(axis.MajorTickMark)
 			{
-				case TickMarkStyle.TickMarkType2.Outside:
+				case TickMarkStyle.TickMarkKind.Outside:
 					bDrawOutSideTickMark = true;
 					bDrawInSideTickMark = true;
 					break;
-				case TickMarkStyle.TickMarkType2.Inside:
+				case TickMarkStyle.TickMarkKind.Inside:
 					bDrawOutSideTickMark = true;
 					if(isHorizontalAxis)
 					{
@@ -880,7 +880,7 @@ namespace AxisRendering
 					}
 
 					break;
-				case TickMarkStyle.TickMarkType2.Cross:
+				case TickMarkStyle.TickMarkKind.Cross:
 					bDrawInSideTickMark = true;
 					if(isHorizontalAxis)
 					{

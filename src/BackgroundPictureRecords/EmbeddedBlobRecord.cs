@@ -55,7 +55,7 @@ namespace BackgroundPictureRecords
 			}
 		}
 
-		internal override void WriteTo(BiffStreams.RecordWriter2 writer)
+		internal override void WriteTo(BiffStreams.LittleEndianWriter writer)
 		{
 			ContinueRecords.ContinueRecord.WriteSplit(writer, GetRecordId(), bzz);
 		}

@@ -441,7 +441,7 @@ namespace BarSeriesRendering
             var ListOfDataLabel = new ArrayList();
             var max_index = (int)x_axis.MaxValue;
             var min_index = (int)x_axis.MinValue;
-            DbcmktbrhIBcFpLOrn7.TimeUnit2 scale = x_axis.BaseUnitScale;
+            DateAxisUnits.DateAxisUnit scale = x_axis.BaseUnitScale;
             // The +1 counts both ends, so a span from unit 0 to unit 11 gives 12 slots.
             int unitCount = Charting.Axes.AxisRenderer.CountUnits(scale, max_index, min_index, chartArea.IsDate1904()) + 1;
             var outerBandWidth = chartArea.GetPlotArea().GetWidth() / unitCount;
@@ -610,7 +610,7 @@ namespace BarSeriesRendering
             var dataLabelPointsCoordinates = new ArrayList();
             var max_index = (int)x_axis.MaxValue;
             var min_index = (int)x_axis.MinValue;
-            DbcmktbrhIBcFpLOrn7.TimeUnit2 scale = x_axis.BaseUnitScale;
+            DateAxisUnits.DateAxisUnit scale = x_axis.BaseUnitScale;
             int unitCount = Charting.Axes.AxisRenderer.CountUnits(scale, max_index, min_index, chartArea.IsDate1904()) + 1;
             var outerBandWidth = chartArea.GetPlotArea().GetWidth() / unitCount;
             var bandWidth = chartArea.GetPlotArea().GetBandWidth(false, unitCount, 1);

@@ -12,7 +12,7 @@ using SeriesModel;
 using ChartAreaLayout;
 using QPnO57SgJ41YUuLso4j;
 using Utilities;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using Resources2;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesLists;
@@ -237,7 +237,7 @@ namespace BarSeriesRendering
             int scaledMax = (int)(xAxis.MaxValue);
             int scaledMin = (int)(xAxis.MinValue);
 
-            TimeUnit2 scale = xAxis.BaseUnitScale;
+            DateAxisUnit scale = xAxis.BaseUnitScale;
 
             //获取刻度单位为bUnit的情况下刻度值的总个数
             int tickCount = (AxisRenderer.CountUnits(scale, scaledMax, scaledMin, chartArea.vmethod_0()) + 1);
@@ -623,7 +623,7 @@ namespace BarSeriesRendering
 
             int maxScale = (int)xAxis.MaxValue;
             int minScale = (int)xAxis.MinValue;
-            TimeUnit2 scale = xAxis.BaseUnitScale;
+            DateAxisUnit scale = xAxis.BaseUnitScale;
             //获取以bUnit为刻度单位的情况下刻度标的总个数
             int tickCount = (AxisRenderer.CountUnits(scale, maxScale, minScale, chartArea.vmethod_0()) + 1);
 

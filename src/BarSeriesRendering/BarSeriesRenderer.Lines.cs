@@ -639,7 +639,7 @@ namespace BarSeriesRendering
 			downBrush = pane.GetDownBarFill();
 
 			int numbars = list.Count;
-			DbcmktbrhIBcFpLOrn7.TimeUnit2 timeUnit = xAxis.BaseUnitScale;
+			DateAxisUnits.DateAxisUnit timeUnit = xAxis.BaseUnitScale;
 			int imin = ( int )xAxis.MinValue;
 			int imax = ( int )xAxis.MaxValue;
 			int index = 0;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Drawing;
 using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using HighLowLineSet = ChartLineFormats.BarFormat;
 using UpDownBarFormat = ChartFrameFormatting.BarFill;
 using SeriesErrorBars;
@@ -61,7 +61,7 @@ namespace BarSeriesRendering
             }
             ArrayList layouts = new ArrayList();
             int categoryCount = categoryValues.Count;
-            TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
+            DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
             int minCategory = (int)categoryAxis.MinValue;
             int maxCategory = (int)categoryAxis.MaxValue;
             int categorySpan = 0;

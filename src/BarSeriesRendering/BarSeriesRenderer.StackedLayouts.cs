@@ -21,7 +21,7 @@ using SeriesModel;
 using ChartArea = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using HighLowLineSet = ChartLineFormats.BarFormat;
 using Series2 = K4Ld4pbvwoO4Bpf2Sna.ChartSeries;
 using UpDownBarFormat = ChartFrameFormatting.BarFill;
@@ -487,7 +487,7 @@ namespace BarSeriesRendering
 			}
 			ArrayList result = new ArrayList();
 			int categoryTotal = categories.Count;
-			TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
+			DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
 			int minCategory = (int)categoryAxis.MinValue;
 			int maxCategory = (int)categoryAxis.MaxValue;
 			int divisions;

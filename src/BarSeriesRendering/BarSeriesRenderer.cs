@@ -6,7 +6,7 @@ using ChartEnums;
 using ChartAreaLayout;
 using Data2;
 using DataPointFormatting;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using RenderTargets;
 using ChartLabelFormatting;
 using ErrorBarEnds;
@@ -348,7 +348,7 @@ namespace BarSeriesRendering
 			crossesAt = ((!valueAxis.IsLogarithmic) ? crossesAt : valueAxis.ToLogValue(crossesAt));
 			ArrayList arrayList = new ArrayList();
 			int count = categoryValues.Count;
-			TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
+			DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
 			int axisMin = (int)categoryAxis.MinValue;
 			int axisMax = (int)categoryAxis.MaxValue;
 			int categorySlots = 0;

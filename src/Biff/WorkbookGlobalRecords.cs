@@ -92,7 +92,7 @@ namespace Biff
         /// Writes the records that follow the protection records: function group count and
         /// revision protection.
         /// </summary>
-        internal void WriteFunctionGroupsAndRevision(RecordWriter2 writer)
+        internal void WriteFunctionGroupsAndRevision(LittleEndianWriter writer)
         {
             if (this.hasFunctionGroupCount)
             {
@@ -107,7 +107,7 @@ namespace Biff
         /// <summary>
         /// Writes the book extension record.
         /// </summary>
-        internal void WriteBookExtension(RecordWriter2 writer)
+        internal void WriteBookExtension(LittleEndianWriter writer)
         {
             WriteRecord(writer, 0x863, this.bookExtension);
         }
@@ -115,7 +115,7 @@ namespace Biff
         /// <summary>
         /// Writes the future records 0x864.
         /// </summary>
-        internal void WriteExtensionRecords(RecordWriter2 writer)
+        internal void WriteExtensionRecords(LittleEndianWriter writer)
         {
             foreach (byte[] data in this.extensionRecords)
             {
@@ -123,7 +123,7 @@ namespace Biff
             }
         }
 
-        private static void WriteRecord(RecordWriter2 writer, int type, byte[] data)
+        private static void WriteRecord(LittleEndianWriter writer, int type, byte[] data)
         {
             if (data == null)
             {

@@ -116,7 +116,7 @@ namespace BiffRecordBase
         /// <summary>
         /// Writes the type, the length and then the data.
         /// </summary>
-        internal virtual void WriteTo(BiffStreams.RecordWriter2 writer)
+        internal virtual void WriteTo(BiffStreams.LittleEndianWriter writer)
         {
             writer.WriteInt16(this.recordType);
             writer.WriteInt16(this.length);
@@ -124,7 +124,7 @@ namespace BiffRecordBase
                 writer.WriteAllBytes(this.bzz);
         }
 
-        internal virtual void Write(BiffStreams.RecordWriter2 writer)
+        internal virtual void Write(BiffStreams.LittleEndianWriter writer)
         {
             WriteTo(writer);
         }

@@ -39,7 +39,7 @@ namespace BiffSheetWriting
 		internal BiffWriteContext(Worksheet worksheet)
 		{
 			MemoryStream stream = new MemoryStream();
-			BiffStreams.RecordWriter2 writer = new BiffStreams.RecordWriter2(stream);
+			BiffStreams.LittleEndianWriter writer = new BiffStreams.LittleEndianWriter(stream);
 			RowCollection rows = worksheet.Cells.Rows;
 			bool date1904 = worksheet.Workbook.Settings.Date1904;
 			int firstRow = -1, lastRow = -1, firstColumn = -1, lastColumn = -1;
@@ -118,7 +118,7 @@ namespace BiffSheetWriting
 		/// string result, or a number, string, boolean, error or formatted blank); false for a
 		/// cell with neither value nor style of its own, which is left out.
 		/// </summary>
-		private static bool WriteCell(BiffStreams.RecordWriter2 writer, WorksheetCollection worksheets, Cell cell, bool date1904)
+		private static bool WriteCell(BiffStreams.LittleEndianWriter writer, WorksheetCollection worksheets, Cell cell, bool date1904)
 		{
 			ushort style = (ushort)cell.method_35();
 			object value = cell.aiz();
@@ -240,7 +240,7 @@ namespace BiffSheetWriting
 		/// <summary>
 		/// Writes the prepared cell data.
 		/// </summary>
-		internal void mICNcajAJ(BiffStreams.RecordWriter2 writer)
+		internal void mICNcajAJ(BiffStreams.LittleEndianWriter writer)
 		{
 			if (this.CellData != null)
 			{

@@ -778,7 +778,7 @@ namespace BinaryWorkbookLoading
                 buff = ReadRecordBytes(a);
                 isLocal = ((buff[0] & 0x0001) == 0) ? false : true;
                 int ci = 1;
-                name = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.ReadString(buff, ref ci);
+                name = RecordFieldCoding.RecordFieldCodec.ReadString(buff, ref ci);
                 if (isLocal)
                 {
                     //get the sheet index first, each sheet index 

@@ -12,7 +12,7 @@ using PathModels;
 using SheetOptions;
 using TextCodec;
 using BinaryWorkbookLoading;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using ExtensionDataKeys;
 
 namespace BytecodeReader
@@ -88,7 +88,7 @@ namespace BytecodeReader
             buffer = loader.ReadRecordBytes(reader);
             LinkedExternalName cell = new LinkedExternalName(target);
 
-            cell.SetName(RecordWriter2.ReadString(buffer, 0));
+            cell.SetName(RecordFieldCodec.ReadString(buffer, 0));
             target.Names().Add(cell);
 
             do
@@ -250,7 +250,7 @@ namespace BytecodeReader
         {
             buffer = loader.ReadRecordBytes(reader);
             int column = BitConverter.ToInt32(buffer, 0);
-            string text = RecordWriter2.ReadString(buffer, 4);
+            string text = RecordFieldCodec.ReadString(buffer, 4);
             record.SetValue(column, text);
         }
 
@@ -265,7 +265,7 @@ namespace BytecodeReader
                 throw new System.IO.InvalidDataException("Sheet count exceeds record length.");
             string[] sheetNames = new string[count];
             for (int i = 0; i < count; i++)
-                sheetNames[i] = RecordWriter2.ReadNextString(buffer, ref index);
+                sheetNames[i] = RecordFieldCodec.ReadNextString(buffer, ref index);
             target.SetSheetNames(sheetNames);
         }
 
@@ -275,9 +275,9 @@ namespace BytecodeReader
             // Byte 0 holds the link kind and byte 1 is not read, so the two strings start at
             // offset 2.
             int index = 2;
-            string refStr = RecordWriter2.ReadNextString(buffer, ref index);
+            string refStr = RecordFieldCodec.ReadNextString(buffer, ref index);
 
-            string linkUrl = RecordWriter2.ReadNextString(buffer, ref index);
+            string linkUrl = RecordFieldCodec.ReadNextString(buffer, ref index);
             switch (buffer[0])
             {
                 case 0:

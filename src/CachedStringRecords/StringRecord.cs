@@ -26,7 +26,7 @@ namespace CachedStringRecords
 			}
 		}
 
-		internal override void WriteTo(BiffStreams.RecordWriter2 writer)
+		internal override void WriteTo(BiffStreams.LittleEndianWriter writer)
 		{
 			if (Resources2.FeatureFlags.iew(6536))
 			{

@@ -20,7 +20,7 @@ namespace CalculatedItemAreaRecords
 		/// Writes the area's field position and field, its flags, the number of its references
 		/// and, for a part of the table, its bounds.
 		/// </summary>
-		internal void Write(RecordWriter2 output)
+		internal void Write(LittleEndianWriter output)
 		{
 			bool part = this.area.IsTablePart();
 			byte[] data = new byte[part ? 12 : 8];

@@ -5,7 +5,7 @@ using ChartEnums;
 using Charting.Axes;
 using ChartAxisModel;
 using Data2;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using RenderTargets;
 using TextAlignments;
 using Enums;
@@ -71,7 +71,7 @@ namespace ChartAreaLayout
 			int max = (int)axis.MaxValue;
 			int min = (int)axis.MinValue; 
 
-			TimeUnit2 baseUnitScale = axis.BaseUnitScale;
+			DateAxisUnit baseUnitScale = axis.BaseUnitScale;
 			//Get the max count of labels in all areas.
 			int maxCount;
 
@@ -128,7 +128,7 @@ namespace ChartAreaLayout
 					// Ceiling division: how many base units each major tick must span so that no
 					// more than scaleCount labels are drawn.
 					int majorCount =  maxCount% scaleCount == 0? maxCount/scaleCount :maxCount/scaleCount +1;
-					if(axis.BaseUnitScale == TimeUnit2.Days)
+					if(axis.BaseUnitScale == DateAxisUnit.Days)
 					{
 						// Day-based scale snaps to 1 or 2 days, a week, two weeks, a month, a
 						// number of 30-day months, or a number of 360-day years.
@@ -157,8 +157,8 @@ namespace ChartAreaLayout
 						{
                             axis.MajorUnit = 1;
                             axis.MinorUnit = 1;
-                            axis.MajorUnitScale =  TimeUnit2.Months ;
-							axis.MinorUnitScale =  TimeUnit2.Months ;
+                            axis.MajorUnitScale =  DateAxisUnit.Months ;
+							axis.MinorUnitScale =  DateAxisUnit.Months ;
 
 						}
 						else if(majorCount > 30 && majorCount <=360)
@@ -168,8 +168,8 @@ namespace ChartAreaLayout
 							axis.MajorUnit = majorCount%30 == 0? majorCount /30 : majorCount/30 +1;
 							// Minor unit is half the major unit, but never below 1.
 							axis.MinorUnit = (int)(axis.MajorUnit/2) == 0 ? 1 : (int)(axis.MajorUnit/2);
-							axis.MajorUnitScale = TimeUnit2.Months ;
-							axis.MinorUnitScale = TimeUnit2.Months ;
+							axis.MajorUnitScale = DateAxisUnit.Months ;
+							axis.MinorUnitScale = DateAxisUnit.Months ;
 						}
 						else
 						{
@@ -177,12 +177,12 @@ namespace ChartAreaLayout
 							// Rounds days up to whole 360-day years, e.g. 400 gives 2 years.
 							axis.MajorUnit = majorCount%360 == 0? majorCount /360 : majorCount/360 +1;
 							axis.MinorUnit = (int)(axis.MajorUnit/2) == 0 ? 1 : (int)(axis.MajorUnit/2);
-							axis.MajorUnitScale =  TimeUnit2.Years ;
-							axis.MinorUnitScale =  TimeUnit2.Years ;
+							axis.MajorUnitScale =  DateAxisUnit.Years ;
+							axis.MinorUnitScale =  DateAxisUnit.Years ;
 						}
 
 					}
-					else if(axis.BaseUnitScale == TimeUnit2.Months )
+					else if(axis.BaseUnitScale == DateAxisUnit.Months )
 					{
 						// Under 12 months the unit stays in months; from 12 up it is converted to
 						// years, rounded up.
@@ -190,23 +190,23 @@ namespace ChartAreaLayout
 						{
 							axis.MajorUnit = majorCount;
 							axis.MinorUnit = (int)(axis.MajorUnit/2) == 0 ? 1 : (int)(axis.MajorUnit/2);
-							axis.MajorUnitScale = TimeUnit2.Months ;
-							axis.MinorUnitScale = TimeUnit2.Months ;
+							axis.MajorUnitScale = DateAxisUnit.Months ;
+							axis.MinorUnitScale = DateAxisUnit.Months ;
 						}
 						else
 						{
 							axis.MajorUnit = majorCount%12 == 0? majorCount /12 : majorCount/12 +1;
 							axis.MinorUnit = (int)(axis.MajorUnit/2) == 0 ? 1 : (int)(axis.MajorUnit/2);
-							axis.MajorUnitScale =  TimeUnit2.Years  ;
-							axis.MinorUnitScale = TimeUnit2.Years ;
+							axis.MajorUnitScale =  DateAxisUnit.Years  ;
+							axis.MinorUnitScale = DateAxisUnit.Years ;
 						}
 					}
 					else
 					{
 						axis.MajorUnit = majorCount;
 						axis.MinorUnit = (int)(axis.MajorUnit/2) == 0 ? 1 : (int)(axis.MajorUnit/2);
-						axis.MajorUnitScale =  TimeUnit2.Years ;
-						axis.MinorUnitScale = TimeUnit2.Years ;
+						axis.MajorUnitScale =  DateAxisUnit.Years ;
+						axis.MinorUnitScale = DateAxisUnit.Years ;
 					}
 
 					return;
@@ -259,7 +259,7 @@ namespace ChartAreaLayout
 					if(scaleCount1 == 0)
 						scaleCount1 = 1;
 					int majorCount =  maxCount% scaleCount1 == 0? maxCount/scaleCount1 :maxCount/scaleCount1 +1;
-					if(axis.BaseUnitScale == TimeUnit2.Days)
+					if(axis.BaseUnitScale == DateAxisUnit.Days)
 					{
 						if(majorCount <= 2)
 						{
@@ -312,35 +312,35 @@ namespace ChartAreaLayout
 						}
 						else if (majorCount>14 && majorCount <= 30) 
 						{
-							if(axis.MinorUnitScale == TimeUnit2.Years)
+							if(axis.MinorUnitScale == DateAxisUnit.Years)
 							{
 								axis.MajorUnitScale =axis.MinorUnitScale;
 								axis.MajorUnit =axis.MinorUnit;
 							}
 							else
 							{
-								axis.MajorUnitScale = TimeUnit2.Months;
+								axis.MajorUnitScale = DateAxisUnit.Months;
                                 axis.MajorUnit = 1;
 
                                 // The minor unit is compared only when it is also in months; a
                                 // day-based minor unit cannot raise a month-based major.
-                                if(axis.MajorUnit<axis.MinorUnit && axis.MinorUnitScale == TimeUnit2.Months)
+                                if(axis.MajorUnit<axis.MinorUnit && axis.MinorUnitScale == DateAxisUnit.Months)
 									axis.MajorUnit = axis.MinorUnit;
 							}
 						}
 						else if(majorCount >30 && majorCount <= 360 )
 						{
 
-							if(axis.MinorUnitScale == TimeUnit2.Years)
+							if(axis.MinorUnitScale == DateAxisUnit.Years)
 							{
 								axis.MajorUnitScale =axis.MinorUnitScale;
 								axis.MajorUnit =axis.MinorUnit;
 							}
 							else
 							{
-								axis.MajorUnitScale =TimeUnit2.Months ;
+								axis.MajorUnitScale =DateAxisUnit.Months ;
 								axis.MajorUnit = majorCount%30 == 0? majorCount/30 : majorCount/30+1;
-								if(axis.MajorUnit<axis.MinorUnit && axis.MinorUnitScale == TimeUnit2.Months)
+								if(axis.MajorUnit<axis.MinorUnit && axis.MinorUnitScale == DateAxisUnit.Months)
 									axis.MajorUnit = axis.MinorUnit;
 							}
 						}
@@ -348,33 +348,33 @@ namespace ChartAreaLayout
 						{
 
 							axis.MajorUnit = majorCount%360 == 0? majorCount/360 : majorCount/360+1;
-							axis.MajorUnitScale = TimeUnit2.Years ;
-							if(axis.MajorUnit<axis.MinorUnit && axis.MinorUnitScale == TimeUnit2.Years)
+							axis.MajorUnitScale = DateAxisUnit.Years ;
+							if(axis.MajorUnit<axis.MinorUnit && axis.MinorUnitScale == DateAxisUnit.Years)
 								axis.MajorUnit = axis.MinorUnit;
 						}
 					}
-					else if(axis.BaseUnitScale == TimeUnit2.Months)
+					else if(axis.BaseUnitScale == DateAxisUnit.Months)
 					{
 
 						if(majorCount<12)
 						{
-							if(axis.MinorUnitScale == TimeUnit2.Months)
+							if(axis.MinorUnitScale == DateAxisUnit.Months)
 							{
 								if(axis.MinorUnit <= majorCount)
 								{
 									axis.MajorUnit = majorCount;
-									axis.MajorUnitScale = TimeUnit2.Months ;
+									axis.MajorUnitScale = DateAxisUnit.Months ;
 								}
 								else
 								{
 									axis.MajorUnit = axis.MinorUnit;
-									axis.MajorUnitScale =TimeUnit2.Months  ;
+									axis.MajorUnitScale =DateAxisUnit.Months  ;
 								}
 							}
 							else
 							{
 								axis.MajorUnit = axis.MinorUnit;
-								axis.MajorUnitScale = TimeUnit2.Years ;
+								axis.MajorUnitScale = DateAxisUnit.Years ;
 							}
 						}
 						else
@@ -382,22 +382,22 @@ namespace ChartAreaLayout
 							// majorCount is reused here as a number of years, rounded up from
 							// months.
 							majorCount = majorCount%12 == 0? majorCount /12 : majorCount/12+1;
-							if(axis.MinorUnitScale == TimeUnit2.Months)
+							if(axis.MinorUnitScale == DateAxisUnit.Months)
 							{
 								axis.MajorUnit = majorCount;
-								axis.MajorUnitScale = TimeUnit2.Years ;
+								axis.MajorUnitScale = DateAxisUnit.Years ;
 							}
 							else
 							{
 								if(axis.MinorUnit <= majorCount)
 								{
 									axis.MajorUnit = majorCount;
-									axis.MajorUnitScale = TimeUnit2.Years ;
+									axis.MajorUnitScale = DateAxisUnit.Years ;
 								}
 								else
 								{
 									axis.MajorUnit = axis.MinorUnit;
-									axis.MajorUnitScale = TimeUnit2.Years ;
+									axis.MajorUnitScale = DateAxisUnit.Years ;
 								}
 							}
 
@@ -409,7 +409,7 @@ namespace ChartAreaLayout
 							axis.MajorUnit = majorCount;
 						else
 							axis.MajorUnit = axis.MinorUnit;
-						axis.MajorUnitScale =TimeUnit2.Years ;
+						axis.MajorUnitScale =DateAxisUnit.Years ;
 
 					}
 

@@ -646,11 +646,11 @@ namespace ChartAreaLayout
                 if (useIndex)
                 {
                     string format = "";
-                    if (axis.BaseUnitScale == DbcmktbrhIBcFpLOrn7.TimeUnit2.Days)
+                    if (axis.BaseUnitScale == DateAxisUnits.DateAxisUnit.Days)
                     {
                         format = Resources2.FeatureFlags.IUuZohKNx(253882);
                     }
-                    else if (axis.BaseUnitScale == DbcmktbrhIBcFpLOrn7.TimeUnit2.Months)
+                    else if (axis.BaseUnitScale == DateAxisUnits.DateAxisUnit.Months)
                     {
                         format = Resources2.FeatureFlags.IUuZohKNx(253902);
                     }
@@ -698,7 +698,7 @@ namespace ChartAreaLayout
                 }
                 if (axis.GetAutoScale())
                 {
-                    DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnitScale = GetDateUnitScale(sorted, area.vmethod_0());
+                    DateAxisUnits.DateAxisUnit baseUnitScale = GetDateUnitScale(sorted, area.vmethod_0());
                     axis.BaseUnitScale = baseUnitScale;
                 }
                 AutoFitAxisUnits(context, axis, bounds, chartType, autoFit, useIndex);
@@ -722,20 +722,20 @@ namespace ChartAreaLayout
         /// in days, the result is Days. Otherwise, if any pair lies less than a year apart, the
         /// result is Months. The values must be sorted ascending.
         /// </summary>
-        private static DbcmktbrhIBcFpLOrn7.TimeUnit2 GetDateUnitScale(IList values, bool dateMode)
+        private static DateAxisUnits.DateAxisUnit GetDateUnitScale(IList values, bool dateMode)
         {
-            DbcmktbrhIBcFpLOrn7.TimeUnit2 scale;
+            DateAxisUnits.DateAxisUnit scale;
             int gapDays;
             int index;
             if (Resources2.FeatureFlags.iew(10200))
             {
-                scale = default(DbcmktbrhIBcFpLOrn7.TimeUnit2);
+                scale = default(DateAxisUnits.DateAxisUnit);
                 gapDays = 0;
                 index = 1;
             }
             else
             {
-                scale = DbcmktbrhIBcFpLOrn7.TimeUnit2.Years;
+                scale = DateAxisUnits.DateAxisUnit.Years;
                 gapDays = 28;
                 index = 0;
             }
@@ -745,11 +745,11 @@ namespace ChartAreaLayout
                 DateTime time2 = AxisRenderer.SerialToDate((int)values[index + 1], dateMode);
                 if (time.AddDays((double)gapDays) > time2)
                 {
-                    scale = DbcmktbrhIBcFpLOrn7.TimeUnit2.Days;
+                    scale = DateAxisUnits.DateAxisUnit.Days;
                 }
-                else if ((time.AddYears(1) > time2) && (scale == DbcmktbrhIBcFpLOrn7.TimeUnit2.Years))
+                else if ((time.AddYears(1) > time2) && (scale == DateAxisUnits.DateAxisUnit.Years))
                 {
-                    scale = DbcmktbrhIBcFpLOrn7.TimeUnit2.Months;
+                    scale = DateAxisUnits.DateAxisUnit.Months;
                 }
             }
             return scale;

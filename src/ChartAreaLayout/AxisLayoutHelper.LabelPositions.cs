@@ -222,7 +222,7 @@ namespace ChartAreaLayout
             }
             else
             {
-                DbcmktbrhIBcFpLOrn7.TimeUnit2 bb = a.BaseUnitScale;
+                DateAxisUnits.DateAxisUnit bb = a.BaseUnitScale;
                 int j = ( int ) a.MaxValue;
                 int k = ( int ) a.MinValue;
                 int l = 0;
@@ -611,8 +611,8 @@ namespace ChartAreaLayout
                 if ( a.IsDataTableShown && c.CategoryType != AxisKind.AxisCategoryType.TimeScale )
                 {
                     c.LabelSide = 0;
-                    c.MajorTickMark = TickMarkStyle.TickMarkType2.None;
-                    c.MinorTickMark = TickMarkStyle.TickMarkType2.None;
+                    c.MajorTickMark = TickMarkStyle.TickMarkKind.None;
+                    c.MinorTickMark = TickMarkStyle.TickMarkKind.None;
                     g = 0;
                 }
                 switch ( c.LabelSide )

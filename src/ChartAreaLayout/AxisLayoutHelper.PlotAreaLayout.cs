@@ -331,11 +331,11 @@ namespace ChartAreaLayout
 				if (!isPrimaryRotated && !isSecondaryRotated && !isCategoryStyle)
 				{
 					chart.GetCategoryAxis().TickLabelSide = 0;
-					chart.CategoryAxis.MajorTickMark = TickMarkType2.None;
-					chart.CategoryAxis.MinorTickMark = TickMarkType2.None;
+					chart.CategoryAxis.MajorTickMark = TickMarkKind.None;
+					chart.CategoryAxis.MinorTickMark = TickMarkKind.None;
 					chart.GetSecondaryCategoryAxis().TickLabelSide = 0;
-					chart.GetSecondaryCategoryAxisOptions().MajorTickMark = TickMarkType2.None;
-					chart.GetSecondaryCategoryAxisOptions().MinorTickMark = TickMarkType2.None;
+					chart.GetSecondaryCategoryAxisOptions().MajorTickMark = TickMarkKind.None;
+					chart.GetSecondaryCategoryAxisOptions().MinorTickMark = TickMarkKind.None;
 					labelsHidden = true;
 				}
 				Size tableSize = DataTableRenderer.MeasureSeriesHeaderSize(context, chart.GetDataTable());

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using AxisKind;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using AxisLabelDocking;
 using Enums;
 using ChartLineFormats;
@@ -56,13 +56,13 @@ namespace ChartAxisModel
         private bool inverted;
         private System.Drawing.PointF startPoint, endPoint;
         internal AxisCategoryType CategoryType = AxisCategoryType.Auto;
-        internal TimeUnit2 BaseUnitScale = TimeUnit2.Days;
-        internal TimeUnit2 MajorUnitScale = TimeUnit2.Days;
-        internal TimeUnit2 MinorUnitScale = TimeUnit2.Days;
+        internal DateAxisUnit BaseUnitScale = DateAxisUnit.Days;
+        internal DateAxisUnit MajorUnitScale = DateAxisUnit.Days;
+        internal DateAxisUnit MinorUnitScale = DateAxisUnit.Days;
         internal TickLabelPosition TickLabelPosition = TickLabelPosition.NextToAxis;
         internal AxisCrossType CrossType = AxisCrossType.Automatic;
-        internal TickMarkType2 MajorTickMark = TickMarkType2.Outside;
-        internal TickMarkType2 MinorTickMark = TickMarkType2.None;
+        internal TickMarkKind MajorTickMark = TickMarkKind.Outside;
+        internal TickMarkKind MinorTickMark = TickMarkKind.None;
         internal int TickLabelSpacing = 1;
         internal int TickMarkSpacing = 1;
 

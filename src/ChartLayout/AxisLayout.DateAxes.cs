@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using GEAs0xkz3cwaYb2JOEg;
 using K4Ld4pbvwoO4Bpf2Sna;
 using UPUKWvmni3GL82M7IRb;
@@ -273,9 +273,9 @@ namespace ChartLayout
 				if (( useSequence ))
 				{
 					string label = "";
-					if (( axis.BaseUnitScale == TimeUnit2.Days ))
+					if (( axis.BaseUnitScale == DateAxisUnit.Days ))
 					label = Resources2.FeatureFlags.IUuZohKNx(249454 );
-					else if (( axis.BaseUnitScale == TimeUnit2.Months ))
+					else if (( axis.BaseUnitScale == DateAxisUnit.Months ))
 					label = Resources2.FeatureFlags.IUuZohKNx(249474 );
 					else
 					label = Resources2.FeatureFlags.IUuZohKNx(249490 );
@@ -316,7 +316,7 @@ namespace ChartLayout
 				axis.MaxValue = AxisRendering.AxisLabelRenderer.ToUnitValue(axis.BaseUnitScale,(int)sorted[sorted.Count - 1],model.vmethod_0());
 				if (( axis.IsMinAuto() ))
 				axis.MinValue = AxisRendering.AxisLabelRenderer.ToUnitValue(axis.BaseUnitScale,(int)sorted[0],model.vmethod_0());
-				TimeUnit2 baseUnit ;
+				DateAxisUnit baseUnit ;
 				// The base unit is detected before the units are applied because
 				// ApplyMajorMinorUnits reads BaseUnitScale.
 				if (( axis.GetAutoScale() ))
@@ -347,10 +347,10 @@ namespace ChartLayout
 		/// days returns Days at once, any gap under a year gives Months, and otherwise the result
 		/// is Years. With fewer than two values the result is Years.
 		/// </summary>
-		private static TimeUnit2 DetectBaseUnitScale(IList values , bool dateMode)
+		private static DateAxisUnit DetectBaseUnitScale(IList values , bool dateMode)
 		{
-			TimeUnit2 unit ;
-			unit =TimeUnit2.Years ;
+			DateAxisUnit unit ;
+			unit =DateAxisUnit.Years ;
 			int minDays = 28;
 			for (int index = 0 ; index < values.Count - 1 ;index ++ )
 			{
@@ -358,11 +358,11 @@ namespace ChartLayout
 				DateTime next = AxisRendering.AxisLabelRenderer.SerialToDate((int)values[index + 1],dateMode);
 				if (( current.AddDays(minDays)>next ))
 				{
-					unit =TimeUnit2.Days ;
+					unit =DateAxisUnit.Days ;
 					return unit;
 				}
-				else if (( current.AddYears(1) > next) && unit ==TimeUnit2.Years)
-				unit =TimeUnit2.Months ;
+				else if (( current.AddYears(1) > next) && unit ==DateAxisUnit.Years)
+				unit =DateAxisUnit.Months ;
 			}
 			
 			return unit;
@@ -437,7 +437,7 @@ namespace ChartLayout
 			}
 			int maxValue = (int)axis.MaxValue;
 			int minValue = (int)axis.MinValue;
-			TimeUnit2 baseUnit = axis.BaseUnitScale ;
+			DateAxisUnit baseUnit = axis.BaseUnitScale ;
 			int labelCount ;
 			// When labels sit on the ticks rather than between them, there is one label fewer, but
 			// never fewer than one.
@@ -488,7 +488,7 @@ namespace ChartLayout
 				// Day steps are rounded to 1 or 2 days, one week, two weeks, or else whole months
 				// (taken as 30 days) or years (taken as 360 days). For example, a step of 45 gives
 				// 2 months with a minor unit of 1.
-				if (( axis.BaseUnitScale == TimeUnit2.Days ))
+				if (( axis.BaseUnitScale == DateAxisUnit.Days ))
 				{
 					if (( step <= 2 ))
 					{
@@ -518,8 +518,8 @@ namespace ChartLayout
 					{
 						axis.MajorUnit = 1;
 						axis.MinorUnit = 1;
-						axis.MajorUnitScale = TimeUnit2.Months;
-						axis.MinorUnitScale = TimeUnit2.Months;
+						axis.MajorUnitScale = DateAxisUnit.Months;
+						axis.MinorUnitScale = DateAxisUnit.Months;
 						return;
 					}
 					else if (( step > 30 && step <= 360 ))
@@ -531,8 +531,8 @@ namespace ChartLayout
 						axis.MinorUnit = (int)(axis.MajorUnit / 2);
 						if (( (int)(axis.MajorUnit / 2) == 0))
 						axis.MinorUnit = 1;
-						axis.MajorUnitScale = TimeUnit2.Months;
-						axis.MinorUnitScale = TimeUnit2.Months;
+						axis.MajorUnitScale = DateAxisUnit.Months;
+						axis.MinorUnitScale = DateAxisUnit.Months;
 						return;
 					}
 					if (( step % 360 == 0 ))
@@ -542,11 +542,11 @@ namespace ChartLayout
 					axis.MinorUnit = (int)(axis.MajorUnit / 2);
 					if (( (int)(axis.MajorUnit / 2) == 0))
 					axis.MinorUnit = 1;
-					axis.MajorUnitScale = TimeUnit2.Years;
-					axis.MinorUnitScale = TimeUnit2.Years;
+					axis.MajorUnitScale = DateAxisUnit.Years;
+					axis.MinorUnitScale = DateAxisUnit.Years;
 					return;
 				}
-				else if (( axis.BaseUnitScale == TimeUnit2.Months ))
+				else if (( axis.BaseUnitScale == DateAxisUnit.Months ))
 				{
 					if (( step < 12 ))
 					{
@@ -554,8 +554,8 @@ namespace ChartLayout
 						axis.MinorUnit = (int)(axis.MajorUnit / 2);
 						if (( (int)(axis.MajorUnit / 2) == 0))
 						axis.MinorUnit = 1;
-						axis.MajorUnitScale = TimeUnit2.Months;
-						axis.MinorUnitScale = TimeUnit2.Months;
+						axis.MajorUnitScale = DateAxisUnit.Months;
+						axis.MinorUnitScale = DateAxisUnit.Months;
 						return;
 					}
 					if (( step % 12 == 0 ))
@@ -565,16 +565,16 @@ namespace ChartLayout
 					axis.MinorUnit = (int)(axis.MajorUnit / 2);
 					if (( (int)(axis.MajorUnit / 2) == 0))
 					axis.MinorUnit = 1;
-					axis.MajorUnitScale = TimeUnit2.Years;
-					axis.MinorUnitScale = TimeUnit2.Years;
+					axis.MajorUnitScale = DateAxisUnit.Years;
+					axis.MinorUnitScale = DateAxisUnit.Years;
 					return;
 				}
 				axis.MajorUnit = step;
 				axis.MinorUnit = (int)(axis.MajorUnit / 2);
 				if (( (int)(axis.MajorUnit / 2) == 0))
 				axis.MinorUnit = 1;
-				axis.MajorUnitScale = TimeUnit2.Years;
-				axis.MinorUnitScale = TimeUnit2.Years;
+				axis.MajorUnitScale = DateAxisUnit.Years;
+				axis.MinorUnitScale = DateAxisUnit.Years;
 				return;
 			}
 			if (( axis.IsMajorUnitAuto() && !axis.IsMinorUnitAuto() ))
@@ -616,7 +616,7 @@ namespace ChartLayout
 				step = labelCount / perFit;
 				else
 				step = labelCount / perFit + 1;
-				if (( axis.BaseUnitScale == TimeUnit2.Days ))
+				if (( axis.BaseUnitScale == DateAxisUnit.Days ))
 				{
 					if (( step <= 2 ))
 					{
@@ -664,32 +664,32 @@ namespace ChartLayout
 					}
 					else if (( step > 14 && step <= 30 ))
 					{
-						if (( axis.MinorUnitScale == TimeUnit2.Years ))
+						if (( axis.MinorUnitScale == DateAxisUnit.Years ))
 						{
 							axis.MajorUnitScale = axis.MinorUnitScale;
 							axis.MajorUnit = axis.MinorUnit;
 							return;
 						}
-						axis.MajorUnitScale = TimeUnit2.Months;
+						axis.MajorUnitScale = DateAxisUnit.Months;
 						axis.MajorUnit = 1;
-						if (( axis.MajorUnit < axis.MinorUnit && axis.MinorUnitScale == TimeUnit2.Months ))
+						if (( axis.MajorUnit < axis.MinorUnit && axis.MinorUnitScale == DateAxisUnit.Months ))
 						axis.MajorUnit = axis.MinorUnit;
 						return;
 					}
 					else if (( step > 30 && step <= 360 ))
 					{
-						if (( axis.MinorUnitScale == TimeUnit2.Years ))
+						if (( axis.MinorUnitScale == DateAxisUnit.Years ))
 						{
 							axis.MajorUnitScale = axis.MinorUnitScale;
 							axis.MajorUnit = axis.MinorUnit;
 							return;
 						}
-						axis.MajorUnitScale = TimeUnit2.Months;
+						axis.MajorUnitScale = DateAxisUnit.Months;
 						if (( step % 30 == 0 ))
 						axis.MajorUnit = step / 30;
 						else
 						axis.MajorUnit = step / 30 + 1;
-						if (( axis.MajorUnit < axis.MinorUnit && axis.MinorUnitScale == TimeUnit2.Months ))
+						if (( axis.MajorUnit < axis.MinorUnit && axis.MinorUnitScale == DateAxisUnit.Months ))
 						axis.MajorUnit = axis.MinorUnit;
 						return;
 					}
@@ -697,34 +697,34 @@ namespace ChartLayout
 					axis.MajorUnit = step / 360;
 					else
 					axis.MajorUnit = step / 360 + 1;
-					axis.MajorUnitScale = TimeUnit2.Years;
-					if (( axis.MajorUnit < axis.MinorUnit && axis.MinorUnitScale == TimeUnit2.Years ))
+					axis.MajorUnitScale = DateAxisUnit.Years;
+					if (( axis.MajorUnit < axis.MinorUnit && axis.MinorUnitScale == DateAxisUnit.Years ))
 					axis.MajorUnit = axis.MinorUnit;
 					return;
 				}
-				else if (( axis.BaseUnitScale == TimeUnit2.Months ))
+				else if (( axis.BaseUnitScale == DateAxisUnit.Months ))
 				{
 					if (( step < 12 ))
 					{
-						if (( axis.MinorUnitScale == TimeUnit2.Months ))
+						if (( axis.MinorUnitScale == DateAxisUnit.Months ))
 						{
 							if (( axis.MinorUnit <= step ))
 							{
 								axis.MajorUnit = step;
-								axis.MajorUnitScale = TimeUnit2.Months;
+								axis.MajorUnitScale = DateAxisUnit.Months;
 								return;
 							}
 							else
 							{
 								axis.MajorUnit = axis.MinorUnit;
-								axis.MajorUnitScale = TimeUnit2.Months;
+								axis.MajorUnitScale = DateAxisUnit.Months;
 								return;
 							}
 						}
 						else
 						{
 							axis.MajorUnit = axis.MinorUnit;
-							axis.MajorUnitScale = TimeUnit2.Years;
+							axis.MajorUnitScale = DateAxisUnit.Years;
 							return;
 						}
 					}
@@ -734,22 +734,22 @@ namespace ChartLayout
 						step = step / 12;
 						else
 						step = step / 12 + 1;
-						if (( axis.MinorUnitScale == TimeUnit2.Months ))
+						if (( axis.MinorUnitScale == DateAxisUnit.Months ))
 						{
 							axis.MajorUnit = step;
-							axis.MajorUnitScale = TimeUnit2.Years;
+							axis.MajorUnitScale = DateAxisUnit.Years;
 							return;
 						}
 						else if (( axis.MinorUnit <= step ))
 						{
 							axis.MajorUnit = step;
-							axis.MajorUnitScale = TimeUnit2.Years;
+							axis.MajorUnitScale = DateAxisUnit.Years;
 							return;
 						}
 						else
 						{
 							axis.MajorUnit = axis.MinorUnit;
-							axis.MajorUnitScale = TimeUnit2.Years;
+							axis.MajorUnitScale = DateAxisUnit.Years;
 							return;
 						}
 					}
@@ -760,7 +760,7 @@ namespace ChartLayout
 					axis.MajorUnit = step;
 					else
 					axis.MajorUnit = axis.MinorUnit;
-					axis.MajorUnitScale = TimeUnit2.Years;
+					axis.MajorUnitScale = DateAxisUnit.Years;
 					return;
 				}
 			}

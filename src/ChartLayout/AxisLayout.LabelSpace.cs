@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using ChartAxisModel;
 using ChartSeriesLists;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using K4Ld4pbvwoO4Bpf2Sna;
 using v9nHdikWTV42FAhiJbO;
 using fd;
@@ -190,7 +190,7 @@ namespace ChartLayout {
             }
             ChartModel chart = axis.GetChart();
             if (axis.CategoryType == AxisKind.AxisCategoryType.TimeScale) {
-                TimeUnit2 baseUnit = axis.BaseUnitScale;
+                DateAxisUnit baseUnit = axis.BaseUnitScale;
                 int maxUnit = (int)axis.MaxValue;
                 int minUnit = (int)axis.MinValue;
                 int unitCount = 0;
@@ -508,8 +508,8 @@ namespace ChartLayout {
                 // Time-scale axes are exempt. This permanently changes the axis settings.
                 if (chart.IsDataTableShown && axis.CategoryType != AxisKind.AxisCategoryType.TimeScale) {
                     axis.LabelSide = 0;
-                    axis.MajorTickMark = TickMarkStyle.TickMarkType2.None;
-                    axis.MinorTickMark = TickMarkStyle.TickMarkType2.None;
+                    axis.MajorTickMark = TickMarkStyle.TickMarkKind.None;
+                    axis.MinorTickMark = TickMarkStyle.TickMarkKind.None;
                     tickLength = 0;
                 }
                 switch (axis.LabelSide) {

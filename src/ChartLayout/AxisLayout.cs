@@ -316,12 +316,12 @@ namespace ChartLayout {
 						// we make sure that numbers in datatable is positive.
 						oChart.method_1().LabelSide=0;
 						// remove ticks
-						oChart.CategoryAxis.MajorTickMark=TickMarkType2.None;
-						oChart.CategoryAxis.MinorTickMark=TickMarkType2.None;
+						oChart.CategoryAxis.MajorTickMark=TickMarkKind.None;
+						oChart.CategoryAxis.MinorTickMark=TickMarkKind.None;
 						
 						oChart.method_2().LabelSide=0;
-						oChart.imethod_3().MajorTickMark =TickMarkType2.None;
-						oChart.imethod_3().MinorTickMark =TickMarkType2.None;
+						oChart.imethod_3().MajorTickMark =TickMarkKind.None;
+						oChart.imethod_3().MinorTickMark =TickMarkKind.None;
 
 						IsBothCrossAtZero=true;
 					}

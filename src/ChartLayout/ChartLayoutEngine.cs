@@ -284,8 +284,8 @@ namespace ChartLayout
 						plotRect.X += tableSize.Width;
 						plotRect.Width -= tableSize.Width;
 						chart.GetCategoryAxis().TickLabelPosition = Enums.TickLabelPosition.None;
-						chart.GetCategoryAxis().MajorTickMark = TickMarkStyle.TickMarkType2.None;
-						chart.GetCategoryAxis().MinorTickMark = TickMarkStyle.TickMarkType2.None;
+						chart.GetCategoryAxis().MajorTickMark = TickMarkStyle.TickMarkKind.None;
+						chart.GetCategoryAxis().MinorTickMark = TickMarkStyle.TickMarkKind.None;
 					}
 				}
 				else
@@ -484,8 +484,8 @@ namespace ChartLayout
 						{
 							plotRect.Height -= growth + innerPadding;
 							chart.GetCategoryAxis().TickLabelPosition = Enums.TickLabelPosition.None;
-							chart.GetCategoryAxis().MajorTickMark = TickMarkStyle.TickMarkType2.None;
-							chart.GetCategoryAxis().MinorTickMark = TickMarkStyle.TickMarkType2.None;
+							chart.GetCategoryAxis().MajorTickMark = TickMarkStyle.TickMarkKind.None;
+							chart.GetCategoryAxis().MinorTickMark = TickMarkStyle.TickMarkKind.None;
 						}
 					}
 					else

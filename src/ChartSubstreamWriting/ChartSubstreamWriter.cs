@@ -13,9 +13,9 @@ namespace ChartSubstreamWriting
         private WorksheetCollection worksheets;
         private int sheetIndex;
         private ChartCollection charts;
-        private RecordWriter2 writer;
+        private LittleEndianWriter writer;
 
-        internal ChartSubstreamWriter(WorksheetCollection worksheets, int sheetIndex, Aspose.Cells.Charts.ChartCollection charts, BiffStreams.RecordWriter2 writer)
+        internal ChartSubstreamWriter(WorksheetCollection worksheets, int sheetIndex, Aspose.Cells.Charts.ChartCollection charts, BiffStreams.LittleEndianWriter writer)
         {
             this.worksheets = worksheets;
             this.sheetIndex = sheetIndex;

@@ -263,7 +263,7 @@ namespace ContinueRecordWriting
 			position = 0;
 		}
 
-		internal override void WriteTo(RecordWriter2 a)
+		internal override void WriteTo(LittleEndianWriter a)
 		{
 			if (Resources2.FeatureFlags.iew(6016))
 				return;

@@ -4,7 +4,7 @@ namespace ContinueRecords {
             Runtime3.Bootstrap.Initialize();
             SetRecordId(60);
         }
-        internal void WriteString(string text, BiffStreams.RecordWriter2 writer) {
+        internal void WriteString(string text, BiffStreams.LittleEndianWriter writer) {
             if (Resources2.FeatureFlags.iew(17500)) {
                 bool compressed = true;
                 byte[] data = System.Text.Encoding.Unicode.GetBytes(text);
@@ -62,7 +62,7 @@ namespace ContinueRecords {
         /// Writes a body that may pass the 8224 bytes a record holds: the first 8224 bytes under
         /// the given type, the rest in continue records of at most 8224 bytes each.
         /// </summary>
-        internal static void WriteSplit(BiffStreams.RecordWriter2 writer, int recordType, byte[] body) {
+        internal static void WriteSplit(BiffStreams.LittleEndianWriter writer, int recordType, byte[] body) {
             int offset = 0;
             int type = recordType;
             do {

@@ -39,7 +39,7 @@ namespace DrawingRecordWriting
         /// <summary>
         /// Writes the drawing record, and continue records for what passes its longest body.
         /// </summary>
-        internal void R5I7ckirP(RecordWriter2 writer)
+        internal void R5I7ckirP(LittleEndianWriter writer)
         {
             byte[] body = this.yUs9FpJg8();
             int offset = 0;

@@ -23,7 +23,7 @@ namespace DrawingRecords
 			SetRecordLength((short)(value == null ? 0 : value.Length + 4));
 		}
 
-		internal override void WriteTo(RecordWriter2 writer)
+		internal override void WriteTo(LittleEndianWriter writer)
 		{
 			base.WriteTo(writer);
 			if (data != null)

@@ -16,7 +16,7 @@ namespace ExternSheetRecords
 			Entries = new ArrayList();
 		}
 
-		internal override void WriteTo(BiffStreams.RecordWriter2  stream)
+		internal override void WriteTo(BiffStreams.LittleEndianWriter  stream)
 		{
 			if(Resources2.FeatureFlags.iew(0x185C)) return;
 			// Each entry is a 16-bit value and the count field takes 2 more bytes; the count

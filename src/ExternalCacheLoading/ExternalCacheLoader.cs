@@ -98,7 +98,7 @@ namespace ExternalCacheLoading
 					offset += 8;
 				}
 				else
-					values[i] = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.eekRPfKlg(buffer, ref offset);
+					values[i] = RecordFieldCoding.RecordFieldCodec.eekRPfKlg(buffer, ref offset);
 			}
 		}
 
@@ -113,7 +113,7 @@ namespace ExternalCacheLoading
 				case 23:
 					return ErrorValues.AlignmentConverter.GetErrorText(buffer[offset]);
 				case 24:
-					return Fqmw8a5l2GcDkN5QdcT.RecordWriter2.eekRPfKlg(buffer, ref offset);
+					return RecordFieldCoding.RecordFieldCodec.eekRPfKlg(buffer, ref offset);
 				case 25:
 					return ReadDate(buffer, offset);
 				case 26:

@@ -13,7 +13,7 @@ namespace FilterRecords
             base.SetRecordLength(3 * 4 + 12);
         }
 
-        internal override void WriteTo(BiffStreams.RecordWriter2 writer)
+        internal override void WriteTo(BiffStreams.LittleEndianWriter writer)
         {
             base.WriteTo(writer);
             if (filterColumnRecord != null) filterColumnRecord.WriteTo(writer);

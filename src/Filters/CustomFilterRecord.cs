@@ -2,7 +2,7 @@ using System;
 using Aspose.Cells;
 using BinaryRecordEnumConversion;
 using Kvt7D05LfOiETBonIxH;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace Filters
 {
@@ -58,7 +58,7 @@ namespace Filters
 					Data = new byte[size];
 					Data[0] = 6;
 					offset = 10;
-					RecordWriter2.WriteString(Data, ref offset, text);
+					RecordFieldCodec.WriteString(Data, ref offset, text);
 					break;
 				default:
 					Data = new byte[size];

@@ -32,7 +32,7 @@ namespace ObjectDataRecords
 			continueWriter.Begin(b);
 		}
 
-		internal void WriteBody(RecordWriter2 a)
+		internal void WriteBody(LittleEndianWriter a)
 		{
 			if (Resources2.FeatureFlags.iew(5992))
 				return;
@@ -76,7 +76,7 @@ namespace ObjectDataRecords
 			shapeData.U3fuH1T01(a);
 		}
 
-		internal void WriteShapeRecord(RecordWriter2 a)
+		internal void WriteShapeRecord(LittleEndianWriter a)
 		{
 			a.WriteInt16(GetRecordId());
 			a.WriteInt16((short) (shapeData.tYunJ0sgZ + headerSize));

@@ -476,7 +476,7 @@ namespace PivotCacheFields
 		/// Writes the field's records to a binary cache stream: the field record, its SQL type
 		/// record and one record an item (its grouping's items for a grouped field).
 		/// </summary>
-		internal void M5VupUCZG(BiffStreams.RecordWriter2 output)
+		internal void M5VupUCZG(BiffStreams.LittleEndianWriter output)
 		{
 			ArrayList items = this.mJSUNv6uL;
 			if (IsGrouped() && this.SF9q1prHW != null && this.SF9q1prHW.Items != null)
@@ -501,7 +501,7 @@ namespace PivotCacheFields
 		/// <summary>
 		/// Writes the record of one value: a number, boolean, short number, date, text or blank.
 		/// </summary>
-		internal static void WriteItem(BiffStreams.RecordWriter2 output, CacheItem item)
+		internal static void WriteItem(BiffStreams.LittleEndianWriter output, CacheItem item)
 		{
 			object value = item == null ? null : item.Value;
 			if (value == null)
@@ -536,7 +536,7 @@ namespace PivotCacheFields
 			}
 		}
 
-		private static void WriteRecord(BiffStreams.RecordWriter2 output, int type, byte[] data)
+		private static void WriteRecord(BiffStreams.LittleEndianWriter output, int type, byte[] data)
 		{
 			output.WriteUInt16((ushort)type);
 			output.WriteUInt16((ushort)data.Length);

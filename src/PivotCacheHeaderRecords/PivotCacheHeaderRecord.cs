@@ -20,7 +20,7 @@ namespace PivotCacheHeaderRecords
 		/// Writes the header: the record count, the cache's source index and flags, its format
 		/// version, its source column and field counts, its source kind and its title.
 		/// </summary>
-		internal void Write(RecordWriter2 output)
+		internal void Write(LittleEndianWriter output)
 		{
 			string title = this.cache.Title == null ? "" : this.cache.Title;
 			byte[] text = TextCodec.ByteStringDecoder.Encode(title);

@@ -18,7 +18,7 @@ namespace PivotCacheRecordWriting
 		/// <summary>
 		/// Writes one stored record.
 		/// </summary>
-		internal static void WriteRecord(RecordWriter2 output, byte[] data)
+		internal static void WriteRecord(LittleEndianWriter output, byte[] data)
 		{
 			output.WriteUInt16(RecordType);
 			output.WriteUInt16((ushort)(4 + data.Length));
@@ -31,7 +31,7 @@ namespace PivotCacheRecordWriting
 		/// Writes the record that a cache with no stored records is given: the cache's id record
 		/// (class 3, kind 0) with the cache's source index, and the record that ends the class.
 		/// </summary>
-		internal static void WriteEmptyCache(RecordWriter2 output, PivotTableData cache)
+		internal static void WriteEmptyCache(LittleEndianWriter output, PivotTableData cache)
 		{
 			byte[] id = new byte[10];
 			id[0] = 3;

@@ -11,7 +11,7 @@ using Descriptors;
 using PivotCacheItems;
 using FormulaCollections;
 using Formulas;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using PivotAreaReferences;
 using PivotCacheFields;
 using Pivot.Cache;
@@ -134,8 +134,8 @@ namespace PivotTableLoading
 			// The first string after offset 21 is read only to move the offset past it; the second
 			// is the relation id that ResolveCacheSource later uses to look up the cache part.
 			int i = 21;
-			RecordWriter2.eekRPfKlg( buffer , ref i );
-			cacheRelationId = RecordWriter2.eekRPfKlg( buffer , ref i );
+			RecordFieldCodec.eekRPfKlg( buffer , ref i );
+			cacheRelationId = RecordFieldCodec.eekRPfKlg( buffer , ref i );
 		}
 
 		private void ReadSource()
@@ -273,14 +273,14 @@ namespace PivotTableLoading
 			int offset =19;
 			// Strings must be read in this order, because each one advances offset past the last.
 			if( hasName )
-				name = RecordWriter2.eekRPfKlg(buffer, ref offset);
+				name = RecordFieldCodec.eekRPfKlg(buffer, ref offset);
 			if( refreshOnOpen )
-				RecordWriter2.eekRPfKlg(buffer, ref offset);
+				RecordFieldCodec.eekRPfKlg(buffer, ref offset);
 
 			if(isNameSource) 
-				rangeName = RecordWriter2.eekRPfKlg(buffer, ref offset);
+				rangeName = RecordFieldCodec.eekRPfKlg(buffer, ref offset);
 			else
-				dataCellArea =  RecordWriter2.BnoZQKGn4(buffer, offset);
+				dataCellArea =  RecordFieldCodec.BnoZQKGn4(buffer, offset);
 
 			Range data;
 
@@ -459,7 +459,7 @@ namespace PivotTableLoading
 						k = 0;
 						// More item strings than the declared count are rejected as invalid data.
 						EnsureValidRecord(jj < xStr.Length);
-						xStr[jj++] = RecordWriter2.eekRPfKlg(buffer,ref k);
+						xStr[jj++] = RecordFieldCodec.eekRPfKlg(buffer,ref k);
 						break;
 					case 212:
 						reader.Skip(1);
@@ -487,14 +487,14 @@ namespace PivotTableLoading
 			// defined name.
 			if((buffer[0] & 1) == 0 )
 			{
-				name=RecordWriter2.eekRPfKlg(buffer, ref i);	// worksheet name
+				name=RecordFieldCodec.eekRPfKlg(buffer, ref i);	// worksheet name
 
 				// An empty or missing name falls back to the sheet last resolved by this loader,
 				// which may still be null.
 				Worksheet ws = (name ==null || name=="")? sheet:workbook.Worksheets[name] ;
 				// A missing sheet leaves the table without source areas and without an error.
 				if( ws == null ) return ;
-				CellArea  dataCellArea =  RecordWriter2.BnoZQKGn4(buffer, i);
+				CellArea  dataCellArea =  RecordFieldCodec.BnoZQKGn4(buffer, i);
 				Range data = new Range(dataCellArea.StartRow,
 					dataCellArea.StartColumn,dataCellArea.EndRow-dataCellArea.StartRow+1,
 					dataCellArea.EndColumn-dataCellArea.StartColumn+1,ws.Cells);
@@ -522,9 +522,9 @@ namespace PivotTableLoading
 			else
 			{
 				if( isDa )
-					name = RecordWriter2.eekRPfKlg(buffer, ref i);	// worksheet name
+					name = RecordFieldCodec.eekRPfKlg(buffer, ref i);	// worksheet name
 
-				rangeName = RecordWriter2.eekRPfKlg(buffer, ref i);	//range name
+				rangeName = RecordFieldCodec.eekRPfKlg(buffer, ref i);	//range name
 				// A leading equals sign is dropped so the name can be looked up.
 				if( rangeName .StartsWith("="))
 					rangeName = rangeName.Substring(1);
@@ -610,10 +610,10 @@ namespace PivotTableLoading
 			pivotTable.Fields.Add(fld );		//even sigle field is pushed in the field list
 
 			int offset=20;
-			fld.lZVmjYsW0 = RecordWriter2.eekRPfKlg(buffer, ref offset);
+			fld.lZVmjYsW0 = RecordFieldCodec.eekRPfKlg(buffer, ref offset);
 			// rowMultiDim is always false here, so the second string is never read.
 			if(rowMultiDim) 
-				RecordWriter2.eekRPfKlg(buffer, ref offset);
+				RecordFieldCodec.eekRPfKlg(buffer, ref offset);
 			
 			if(isSingleFld) 
 			{
@@ -761,7 +761,7 @@ namespace PivotTableLoading
 						buffer=loader.ReadRecordBytes(reader);
 						item = new CacheItem();
 						offset = 0;
-						item.aENNXZB04 = RecordWriter2.eekRPfKlg(buffer, ref offset);
+						item.aENNXZB04 = RecordFieldCodec.eekRPfKlg(buffer, ref offset);
 						group.Items.Add(item);
 						break;
 					case 23:				// error value
@@ -828,7 +828,7 @@ namespace PivotTableLoading
 								for(int i =0;i<count;i++)
 								{
 									item = new CacheItem();
-									item.aENNXZB04 = RecordWriter2.eekRPfKlg(buffer, ref offset);
+									item.aENNXZB04 = RecordFieldCodec.eekRPfKlg(buffer, ref offset);
 									group.Items.Add(item);
 								}
 								break;
@@ -902,7 +902,7 @@ namespace PivotTableLoading
 						buffer=loader.ReadRecordBytes(reader);
 						item = new CacheItem() ;
 						offset =  0 ;
-						item.aENNXZB04 = RecordWriter2.eekRPfKlg(buffer, ref offset);
+						item.aENNXZB04 = RecordFieldCodec.eekRPfKlg(buffer, ref offset);
 						// The item flag is read from the first two bytes of the same buffer after
 						// the string has been parsed.
 						option = BitConverter.ToInt16(buffer , 0 );
@@ -926,7 +926,7 @@ namespace PivotTableLoading
 						buffer=loader.ReadRecordBytes(reader);
 						item = new CacheItem() ;
 						offset =  0 ;
-						item.aENNXZB04 = RecordWriter2.eekRPfKlg(buffer, ref offset);
+						item.aENNXZB04 = RecordFieldCodec.eekRPfKlg(buffer, ref offset);
 
 						field.mJSUNv6uL.Add(item );
 						field.method_3(true) ;		// always has sItems 
@@ -1006,7 +1006,7 @@ namespace PivotTableLoading
 									offset +=8;
 									break;
 								case 2:								// string
-									item.aENNXZB04 = RecordWriter2.eekRPfKlg(buffer, ref offset);
+									item.aENNXZB04 = RecordFieldCodec.eekRPfKlg(buffer, ref offset);
 									break;
 								case 4:								// Boolean
 									item.aENNXZB04 = buffer[offset]==0?false:true;

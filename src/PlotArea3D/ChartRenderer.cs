@@ -7,7 +7,7 @@ using ChartLayout;
 using Charting.Pens;
 using ChartEnums;
 using ChartAxisModel;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using RenderTargets;
 using v9nHdikWTV42FAhiJbO;
 using fd;
@@ -716,7 +716,7 @@ namespace PlotArea3D
         private static void DrawWallGridlines(RenderContext context, Axis2 axis, PointF[] wall)
         {
             ChartModel chart = axis.GetChart();
-            TimeUnit2 baseUnit = axis.BaseUnitScale;
+            DateAxisUnit baseUnit = axis.BaseUnitScale;
             // On a logarithmic axis the limits and units are converted to log scale first, so the
             // steps stay even on screen.
             double max = axis.IsLogarithmic ? AxisMath.ToLogScale(axis.MaxValue) : axis.MaxValue;

@@ -245,8 +245,8 @@ namespace PlotAreaLayout
 								bounds.Width -= headerSize.Width;
 							}
 							chart.method_1().TickLabelPosition = Enums.TickLabelPosition.none;
-							chart.method_1().MajorTickMark = TickMarkStyle.TickMarkType2.cross;
-							chart.method_1().MinorTickMark = TickMarkStyle.TickMarkType2.cross;
+							chart.method_1().MajorTickMark = TickMarkStyle.TickMarkKind.cross;
+							chart.method_1().MinorTickMark = TickMarkStyle.TickMarkKind.cross;
 						}
 						if (chart.method_8().imethod_3() || !chart.IsInnerMode)
 						{
@@ -673,8 +673,8 @@ namespace PlotAreaLayout
 									bounds.Height -= growth + InnerPadding;
 								}
 								chart.method_1().TickLabelPosition = Enums.TickLabelPosition.none;
-								chart.method_1().MajorTickMark = TickMarkStyle.TickMarkType2.cross;
-								chart.method_1().MinorTickMark = TickMarkStyle.TickMarkType2.cross;
+								chart.method_1().MajorTickMark = TickMarkStyle.TickMarkKind.cross;
+								chart.method_1().MinorTickMark = TickMarkStyle.TickMarkKind.cross;
 							}
 							if (chart.method_8().imethod_3() || !chart.IsInnerMode)
 							{

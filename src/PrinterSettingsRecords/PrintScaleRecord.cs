@@ -28,7 +28,7 @@ namespace PrinterSettingsRecords
 		/// <summary>
 		/// Writes nothing when the page setup holds no printer settings.
 		/// </summary>
-		internal override void WriteTo(BiffStreams.RecordWriter2 writer)
+		internal override void WriteTo(BiffStreams.LittleEndianWriter writer)
 		{
 			if (bzz == null)
 			{

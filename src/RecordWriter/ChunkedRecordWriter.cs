@@ -112,7 +112,7 @@ namespace RecordWriter
         /// entries are only complete after WriteStrings. All per-block state is reset afterwards,
         /// and continuations is set to null, so a second flush needs a fresh instance.
         /// </summary>
-        internal void FlushBlock(RecordWriter2 a, WorksheetCollection b)
+        internal void FlushBlock(LittleEndianWriter a, WorksheetCollection b)
         {
             this.firstrecord = true;
             this.nextRecordStart = a.GetPosition();
@@ -137,7 +137,7 @@ namespace RecordWriter
         /// its length field adds those 8 bytes. Every later call writes a bare continuation header.
         /// Only writelength bytes are written, so a partly filled Data buffer is fine.
         /// </summary>
-        private void WriteRecord(RecordWriter2 a, int writelength)
+        private void WriteRecord(LittleEndianWriter a, int writelength)
         {
             if (this.firstrecord)
             {
@@ -160,7 +160,7 @@ namespace RecordWriter
         /// Data is sized 8224 - 8 because the first record also carries the two count fields, and
         /// the whole payload stays within 8224 bytes.
         /// </summary>
-        private void WriteStrings(RecordWriter2 a)
+        private void WriteStrings(LittleEndianWriter a)
         {
             // Every continuation buffer below is 8224 bytes, the payload cap for a single record.
             this.Data = new byte[8216];
@@ -215,7 +215,7 @@ namespace RecordWriter
         /// Each continuation record starts with its own option byte at Data[0], so only 8223 text
         /// bytes fit per record.
         /// </summary>
-        private void WriteCompressedString(string s, byte[] textBytes, RecordWriter2 writer)
+        private void WriteCompressedString(string s, byte[] textBytes, LittleEndianWriter writer)
         {
             if (this.pos + 3 + textBytes.Length > this.Data.Length)
             {
@@ -309,7 +309,7 @@ namespace RecordWriter
         /// Formatted 8-bit string. The layout is count (2 bytes), option byte 8 (rich), run count
         /// (2 bytes), text, then runs of 4 bytes each. The run count is runs.Length / 4.
         /// </summary>
-        private void WriteCompressedRichString(string s, byte[] textBytes, byte[] runs, RecordWriter2 writer)
+        private void WriteCompressedRichString(string s, byte[] textBytes, byte[] runs, LittleEndianWriter writer)
         {
             if (this.pos + 5 + textBytes.Length + runs.Length > this.Data.Length)
             {
@@ -488,7 +488,7 @@ namespace RecordWriter
         /// Formatted string with 16-bit characters and option byte 9. The text is UTF-16
         /// little-endian, 2 bytes per character.
         /// </summary>
-        private void WriteUnicodeRichString(string s, byte[] runs, RecordWriter2 writer)
+        private void WriteUnicodeRichString(string s, byte[] runs, LittleEndianWriter writer)
         {
             byte[] text = Encoding.Unicode.GetBytes(s);
             if (this.pos + 5 + text.Length + runs.Length > this.Data.Length)
@@ -720,7 +720,7 @@ namespace RecordWriter
         /// Plain string with 16-bit characters and option byte 1. The rest of the splitting rules
         /// match WriteUnicodeRichString without the runs.
         /// </summary>
-        private void WriteUnicodeString(string s, RecordWriter2 writer)
+        private void WriteUnicodeString(string s, LittleEndianWriter writer)
         {
             byte[] text = Encoding.Unicode.GetBytes(s);
             if (this.pos + 3 + text.Length > this.Data.Length)
@@ -874,7 +874,7 @@ namespace RecordWriter
         /// character outside ASCII goes to the 16-bit writers, and any other string goes to the
         /// 8-bit writers, which take Encoding.ASCII bytes. A null or empty runs array means plain text.
         /// </summary>
-        private void WriteString(string s, byte[] runs, RecordWriter2 writer)
+        private void WriteString(string s, byte[] runs, LittleEndianWriter writer)
         {
             Match match = this.ascii.Match(s);
             if (match.Success)

@@ -176,7 +176,7 @@ namespace RecordWriters
 				}
 			}
 		}
-		internal void WriteTo(RecordWriter2 writer)
+		internal void WriteTo(LittleEndianWriter writer)
 		{
 			byte[] data = null;
 			// Header is the 2-byte record type then the 2-byte body length, ahead of the body.

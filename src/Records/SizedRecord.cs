@@ -30,7 +30,7 @@ namespace Records
         /// Field order is type, length, the 4-byte value, the 2-byte flags, then the buffer.
         /// Readers depend on this sequence.
         /// </summary>
-        internal override void WriteTo(RecordWriter2 writer)
+        internal override void WriteTo(LittleEndianWriter writer)
         {
             writer.WriteInt16(GetRecordType());
             writer.WriteInt16(GetLength());

@@ -3,7 +3,7 @@ using Colors;
 using RichText;
 using Aspose.Cells;
 using Kvt7D05LfOiETBonIxH;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using RichTextFormatting;
 
 namespace RichText
@@ -50,7 +50,7 @@ namespace RichText
 			// A null text is sized as an empty text.
 			Data[0] = 1;
 			int num2 = 1;
-			RecordWriter2.WriteString(Data, ref num2, body.GetText());
+			RecordFieldCodec.WriteString(Data, ref num2, body.GetText());
 			Array.Copy(BitConverter.GetBytes(num), 0, Data, num2, 4);
 			num2 += 4;
 			if (num == 1 && body.GetFontSettings() == null)

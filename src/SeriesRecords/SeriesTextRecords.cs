@@ -95,7 +95,7 @@ namespace SeriesRecords
                 System.Array.Copy((System.Array)data, 0, (System.Array)bzz, 6, data.Length);
             }
         }
-        internal void WriteSeriesNameRecord(Aspose.Cells.Charts.Chart chart, Aspose.Cells.Charts.Series series, Aspose.Cells.WorksheetCollection sheets, int index, BiffStreams.RecordWriter2 rq)
+        internal void WriteSeriesNameRecord(Aspose.Cells.Charts.Chart chart, Aspose.Cells.Charts.Series series, Aspose.Cells.WorksheetCollection sheets, int index, BiffStreams.LittleEndianWriter rq)
         {
             if (Resources2.FeatureFlags.iew(21704))
             {
@@ -164,7 +164,7 @@ namespace SeriesRecords
                 #endregion get built-in name
             }
         }
-        internal void WriteSeriesValueRecord(byte type, SeriesValueSources.CellValueSource values, int index, BiffStreams.RecordWriter2 record, int rowCount)
+        internal void WriteSeriesValueRecord(byte type, SeriesValueSources.CellValueSource values, int index, BiffStreams.LittleEndianWriter record, int rowCount)
         {
             if (Resources2.FeatureFlags.iew(21708))
             {
@@ -246,7 +246,7 @@ namespace SeriesRecords
                     throw new System.Exception(Resources2.FeatureFlags.IUuZohKNx(551962));
             }
         }
-        internal void WriteSeriesRecords(Aspose.Cells.Charts.Chart chart, Aspose.Cells.Charts.Series series, Aspose.Cells.WorksheetCollection sheets, int index, BiffStreams.RecordWriter2 rq)
+        internal void WriteSeriesRecords(Aspose.Cells.Charts.Chart chart, Aspose.Cells.Charts.Series series, Aspose.Cells.WorksheetCollection sheets, int index, BiffStreams.LittleEndianWriter rq)
         {
             WriteSeriesNameRecord(chart, series, sheets, index, rq);
             // Written in the order name, then sources 1, 2 and 3; source 3 is written as empty
@@ -262,7 +262,7 @@ namespace SeriesRecords
                 WriteSeriesValueRecord(3, null, index, rq, 0);
             }
         }
-        private void WriteSeriesText(Aspose.Cells.FileFormatType fmt2, string str, BiffStreams.RecordWriter2 rq)
+        private void WriteSeriesText(Aspose.Cells.FileFormatType fmt2, string str, BiffStreams.LittleEndianWriter rq)
         {
             ChartNameRecords.NameRecord srf = new ChartNameRecords.NameRecord(fmt2, str);
             srf.Write(rq);

@@ -9,7 +9,7 @@ using bk;
 using Brushes;
 using ChartLayout;
 using Charting.Pens;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using DH3u51mvNO4S3eGYqJK;
 using fd;
 using GEAs0xkz3cwaYb2JOEg;
@@ -292,7 +292,7 @@ namespace SeriesRendering
             layouts = new ArrayList();
             int pointCount;
             pointCount = categoryValues.Count;
-            TimeUnit2 baseUnit;
+            DateAxisUnit baseUnit;
             baseUnit = categoryAxis.BaseUnitScale;
             int minCategory, maxCategory;
             minCategory = (int)categoryAxis.MinValue;

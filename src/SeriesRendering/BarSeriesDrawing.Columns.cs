@@ -132,7 +132,7 @@ ArrayList	lstLine	=	new ArrayList();
 
 double	maxX	=	categoryAxis.MaxValue;
 double	minX	=	categoryAxis.MinValue;
-DbcmktbrhIBcFpLOrn7.TimeUnit2	scaleX	=	categoryAxis.BaseUnitScale;
+DateAxisUnits.DateAxisUnit	scaleX	=	categoryAxis.BaseUnitScale;
 // The slot count is the number of time units between the axis minimum and maximum, plus one. That
 // way both end units get a slot. For example, with a day unit and a range from day 3 to day 7,
 // there are 5 slots.
@@ -378,7 +378,7 @@ ArrayList	lstLine	=	new ArrayList();
 
 int	MaxNb	=	(int)categoryAxis.MaxValue;
 int	MinNb	=	(int)categoryAxis.MinValue;
-DbcmktbrhIBcFpLOrn7.TimeUnit2	scaleX	=	categoryAxis.BaseUnitScale;
+DateAxisUnits.DateAxisUnit	scaleX	=	categoryAxis.BaseUnitScale;
 int	tubeCnt	=	AxisRendering.AxisLabelRenderer.CountUnits(scaleX, MaxNb, MinNb, chart.GetUnitOptions())+1;//分成多少类目
 float	ctSpC	=	chart.GetPlotArea().GetWidth()/tubeCnt;
 float	ctSpX	=	ctSpC/(1f+GpWt);

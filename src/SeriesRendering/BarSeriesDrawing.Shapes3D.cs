@@ -6,7 +6,7 @@ using aBJuhFtwpjtRUgjlpcw;
 using AxisRendering;
 using bc;
 using ChartLayout;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using DH3u51mvNO4S3eGYqJK;
 using RenderTargets;
 using fd;
@@ -43,7 +43,7 @@ namespace SeriesRendering
             float depthRatio;
             float gapRatio;
             ArrayList labels;
-            TimeUnit2 baseUnit;
+            DateAxisUnit baseUnit;
             int minCategory;
             int maxCategory;
             int categorySlots;

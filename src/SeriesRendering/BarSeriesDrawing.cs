@@ -8,7 +8,7 @@ using ChartEnums;
 using ChartAxisModel;
 using ChartSeriesLists;
 using DH3u51mvNO4S3eGYqJK;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using RenderTargets;
 using ChartLineFormats;
 using K4Ld4pbvwoO4Bpf2Sna;
@@ -75,7 +75,7 @@ namespace SeriesRendering
 
             int canvasCount = categories.Count;    //一组中图形的个数
 
-            TimeUnit2 baseScale = categoryScaling.BaseUnitScale;
+            DateAxisUnit baseScale = categoryScaling.BaseUnitScale;
             int baseMin = (int)categoryScaling.MinValue;
             int baseMax = (int)categoryScaling.MaxValue;
             int interval = 0;
@@ -588,7 +588,7 @@ namespace SeriesRendering
 
             int maxValue = (int)categoryScaling.MaxValue;
             int minValue = (int)categoryScaling.MinValue;
-            TimeUnit2 baseScale = categoryScaling.BaseUnitScale;
+            DateAxisUnit baseScale = categoryScaling.BaseUnitScale;
 
             // Slot count covers min to max inclusive. From unit 0 to unit 11 that is 12 slots.
             int series = AxisLabelRenderer.CountUnits(baseScale, maxValue, minValue, chart.vmethod_0()) + 1;
@@ -815,7 +815,7 @@ namespace SeriesRendering
 
             int maxValue = (int)pointScaling.MaxValue;
             int minValue = (int)pointScaling.MinValue;
-            TimeUnit2 baseScale = pointScaling.BaseUnitScale;
+            DateAxisUnit baseScale = pointScaling.BaseUnitScale;
 
             // Slot count from the date axis: unit distance plus one, inclusive of both ends.
             int interval = AxisLabelRenderer.CountUnits(baseScale, maxValue, minValue, chart.vmethod_0()) + 1;

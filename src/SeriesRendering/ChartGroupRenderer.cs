@@ -12,7 +12,7 @@ using ChartModel = v9nHdikWTV42FAhiJbO.ChartModel;
 using ChartSeriesList = ChartSeriesLists.ChartSeriesList;
 using AxisGroup = YKdWQntT39IrhIASq5X.AxisGroup;
 using Axis2 = ChartAxisModel.Axis2;
-using TimeUnit2 = DbcmktbrhIBcFpLOrn7.TimeUnit2;
+using DateAxisUnit = DateAxisUnits.DateAxisUnit;
 using BarFormat = ChartLineFormats.BarFormat;
 using BarFill = ChartFrameFormatting.BarFill;
 using SeriesErrorBar = SeriesErrorBars.SeriesErrorBar;
@@ -61,7 +61,7 @@ namespace SeriesRendering
             BarFill bottomBrush = series.GetUpBarFill();
             BarFill topBrush = series.GetDownBarFill();
 			int yValuesCount2 = categories.Count;
-			TimeUnit2 baseUnitScale = xAxis.BaseUnitScale;
+			DateAxisUnit baseUnitScale = xAxis.BaseUnitScale;
             int minimum = (int)xAxis.MinValue;
             int maximum = (int)xAxis.MaxValue;
 

@@ -32,7 +32,7 @@ namespace SeriesRendering {
             ChartFrameFormatting.BarFill upBarFill = series.method_16();
             ChartFrameFormatting.BarFill downBarFill = series.method_17();
             int categoryCount = categories.Count;
-            DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
+            DateAxisUnits.DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
             int minCategory = (int)categoryAxis.MinValue;
             int maxCategory = (int)categoryAxis.MaxValue;
             int intervals = 0;

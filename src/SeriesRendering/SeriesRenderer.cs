@@ -53,7 +53,7 @@ namespace SeriesRendering
 
             System.Collections.ArrayList result = new System.Collections.ArrayList();
             int categoryCount = categories.Count;
-            DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit = categoryAxis.BaseUnitScale;
+            DateAxisUnits.DateAxisUnit baseUnit = categoryAxis.BaseUnitScale;
             int minCategory = (int)categoryAxis.MinValue;
             int maxCategory = (int)categoryAxis.MaxValue;
             int slotCount = 0;

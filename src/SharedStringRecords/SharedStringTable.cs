@@ -356,7 +356,7 @@ namespace SharedStringRecords
 		/// <summary>
 		/// The header and main buffer go out first, then each continue record in order.
 		/// </summary>
-		internal override void WriteTo(BiffStreams.RecordWriter2  stream)
+		internal override void WriteTo(BiffStreams.LittleEndianWriter  stream)
 		{
 			stream.WriteInt16(GetRecordId());
 			stream.WriteInt16(GetRecordLength());

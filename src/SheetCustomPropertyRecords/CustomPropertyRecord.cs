@@ -32,7 +32,7 @@ namespace SheetCustomPropertyRecords
 		/// <summary>
 		/// Writes the record and its continue records.
 		/// </summary>
-		internal void eTONKwuqd(BiffStreams.RecordWriter2 writer)
+		internal void eTONKwuqd(BiffStreams.LittleEndianWriter writer)
 		{
 			ContinueRecords.ContinueRecord.WriteSplit(writer, GetRecordId(), bzz);
 		}

@@ -2,7 +2,7 @@ using Colors;
 using SheetProperties;
 using Aspose.Cells;
 using Kvt7D05LfOiETBonIxH;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace SheetProperties
 {
@@ -28,7 +28,7 @@ namespace SheetProperties
 			Data = new byte[num];
 			WriteRgbColor(Data, 2, sheet.TabColor);
 			int num2 = 10;
-			RecordWriter2.WriteString(Data, ref num2, text);
+			RecordFieldCodec.WriteString(Data, ref num2, text);
 		}
 	}
 }

@@ -19,12 +19,12 @@ namespace SparklineRecords
             this.entrySize = 8;
         }
 
-        internal void WriteIndex(BiffStreams.RecordWriter2 package, ArrayList cellarea)
+        internal void WriteIndex(BiffStreams.LittleEndianWriter package, ArrayList cellarea)
         {
             WriteRecords(package, cellarea);
         }
 
-        internal void WriteRecords(BiffStreams.RecordWriter2 package, ArrayList cellarea)
+        internal void WriteRecords(BiffStreams.LittleEndianWriter package, ArrayList cellarea)
         {
             // The payload is 2 bytes plus 8 per entry, and one record takes up to 8224 bytes, so
             // at most 1027 entries fit (1027*8+2 = 8218). An empty list still writes a 2-byte

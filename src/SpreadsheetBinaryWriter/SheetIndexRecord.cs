@@ -25,7 +25,7 @@ namespace SpreadsheetBinaryWriter
 			offsets = value;
 		}
 
-		internal override void WriteTo(RecordWriter2 writer)
+		internal override void WriteTo(LittleEndianWriter writer)
 		{
 			if (Resources2.FeatureFlags.iew(6552))
 			{

@@ -1,5 +1,5 @@
 using System;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace TableColumnWriting
 {
@@ -20,7 +20,7 @@ namespace TableColumnWriting
 			string uniqueName = listColumn.GetUniqueName();
 			string caption = listColumn.Name;
 			string totalsLabel = listColumn.GetTotalsRowLabel();
-			byte[] data = new byte[24 + RecordWriter2.SizeOf(uniqueName) + RecordWriter2.SizeOf(caption) + RecordWriter2.SizeOf(totalsLabel) + 12];
+			byte[] data = new byte[24 + RecordFieldCodec.SizeOf(uniqueName) + RecordFieldCodec.SizeOf(caption) + RecordFieldCodec.SizeOf(totalsLabel) + 12];
 			int function = 0;
 			while (function < 9 && BinaryRecordEnumConversion.EnumConverter.p4aFNtmkW(function) != listColumn.TotalsCalculation)
 			{
@@ -34,12 +34,12 @@ namespace TableColumnWriting
 			}
 			Array.Copy(BitConverter.GetBytes(listColumn.GetQueryTableFieldId()), 0, data, 20, 4);
 			int offset = 24;
-			RecordWriter2.WriteNullableString(data, ref offset, uniqueName);
-			RecordWriter2.WriteNullableString(data, ref offset, caption);
-			RecordWriter2.WriteNullableString(data, ref offset, totalsLabel);
+			RecordFieldCodec.WriteNullableString(data, ref offset, uniqueName);
+			RecordFieldCodec.WriteNullableString(data, ref offset, caption);
+			RecordFieldCodec.WriteNullableString(data, ref offset, totalsLabel);
 			for (int i = 0; i < 3; i++)
 			{
-				RecordWriter2.WriteNullableString(data, ref offset, null);
+				RecordFieldCodec.WriteNullableString(data, ref offset, null);
 			}
 			Data = data;
 		}

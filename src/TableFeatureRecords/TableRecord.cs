@@ -172,7 +172,7 @@ namespace TableFeatureRecords
 		/// Writes the record; data past the 8224 bytes a record holds goes on in continuation
 		/// records, each led by its own type and 10 zero bytes.
 		/// </summary>
-		internal void nCWgOF89p(BiffStreams.RecordWriter2 writer)
+		internal void nCWgOF89p(BiffStreams.LittleEndianWriter writer)
 		{
 			int count = Math.Min(8224, bzz.Length);
 			writer.WriteInt16(GetRecordId());

@@ -1,5 +1,5 @@
 using System;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace TableHeaderWriting
 {
@@ -21,13 +21,13 @@ namespace TableHeaderWriting
 			string name = listObject.GetName();
 			string displayName = listObject.DisplayName ?? "";
 			string comment = listObject.GetComment();
-			byte[] data = new byte[64 + RecordWriter2.SizeOf(name) + RecordWriter2.SizeOf(displayName) + RecordWriter2.SizeOf(comment) + 12];
+			byte[] data = new byte[64 + RecordFieldCodec.SizeOf(name) + RecordFieldCodec.SizeOf(displayName) + RecordFieldCodec.SizeOf(comment) + 12];
 			Aspose.Cells.CellArea area = new Aspose.Cells.CellArea();
 			area.StartRow = listObject.StartRow;
 			area.EndRow = listObject.EndRow;
 			area.StartColumn = listObject.StartColumn;
 			area.EndColumn = listObject.EndColumn;
-			RecordWriter2.gkT8AhiWT(area, data, 0);
+			RecordFieldCodec.gkT8AhiWT(area, data, 0);
 			Array.Copy(BitConverter.GetBytes((int)listObject.GetSourceKind()), 0, data, 16, 4);
 			Array.Copy(BitConverter.GetBytes(listObject.GetId()), 0, data, 20, 4);
 			Array.Copy(BitConverter.GetBytes(listObject.GetHeaderRowCount()), 0, data, 24, 4);
@@ -39,12 +39,12 @@ namespace TableHeaderWriting
 			}
 			Array.Copy(BitConverter.GetBytes(listObject.GetConnectionId()), 0, data, 60, 4);
 			int offset = 64;
-			RecordWriter2.WriteNullableString(data, ref offset, name);
-			RecordWriter2.dvoIq65sW(data, ref offset, displayName);
-			RecordWriter2.WriteNullableString(data, ref offset, comment);
+			RecordFieldCodec.WriteNullableString(data, ref offset, name);
+			RecordFieldCodec.dvoIq65sW(data, ref offset, displayName);
+			RecordFieldCodec.WriteNullableString(data, ref offset, comment);
 			for (int i = 0; i < 3; i++)
 			{
-				RecordWriter2.WriteNullableString(data, ref offset, null);
+				RecordFieldCodec.WriteNullableString(data, ref offset, null);
 			}
 			Data = data;
 		}

@@ -1,5 +1,5 @@
 using System;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace TableStyleInfoWriting
 {
@@ -17,11 +17,11 @@ namespace TableStyleInfoWriting
 		{
 			RecordType = 513;
 			string styleName = listObject.TableStyleName;
-			byte[] data = new byte[2 + RecordWriter2.SizeOf(styleName)];
+			byte[] data = new byte[2 + RecordFieldCodec.SizeOf(styleName)];
 			data[0] = (byte)((listObject.ShowTableStyleFirstColumn ? 1 : 0) | (listObject.ShowTableStyleLastColumn ? 2 : 0)
 				| (listObject.ShowTableStyleRowStripes ? 4 : 0) | (listObject.ShowTableStyleColumnStripes ? 8 : 0));
 			int offset = 2;
-			RecordWriter2.WriteNullableString(data, ref offset, styleName);
+			RecordFieldCodec.WriteNullableString(data, ref offset, styleName);
 			Data = data;
 		}
 	}

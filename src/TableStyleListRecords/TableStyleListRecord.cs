@@ -1,5 +1,5 @@
 using System;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace TableStyleListRecords
 {
@@ -17,11 +17,11 @@ namespace TableStyleListRecords
 			RecordType = 508;
 			string tableStyle = styles.GetDefaultTableStyle();
 			string pivotStyle = styles.GetDefaultPivotStyle();
-			byte[] data = new byte[4 + RecordWriter2.SizeOf(tableStyle) + RecordWriter2.SizeOf(pivotStyle)];
+			byte[] data = new byte[4 + RecordFieldCodec.SizeOf(tableStyle) + RecordFieldCodec.SizeOf(pivotStyle)];
 			Array.Copy(BitConverter.GetBytes(styles.Count), 0, data, 0, 4);
 			int offset = 4;
-			RecordWriter2.dvoIq65sW(data, ref offset, tableStyle);
-			RecordWriter2.dvoIq65sW(data, ref offset, pivotStyle);
+			RecordFieldCodec.dvoIq65sW(data, ref offset, tableStyle);
+			RecordFieldCodec.dvoIq65sW(data, ref offset, pivotStyle);
 			Data = data;
 		}
 	}

@@ -1,5 +1,5 @@
 using System;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace TableStyleWriting
 {
@@ -15,11 +15,11 @@ namespace TableStyleWriting
 		internal TableStyleWriter(Aspose.Cells.Tables.TableStyle tableStyle)
 		{
 			RecordType = 510;
-			byte[] data = new byte[6 + RecordWriter2.SizeOf(tableStyle.Name)];
+			byte[] data = new byte[6 + RecordFieldCodec.SizeOf(tableStyle.Name)];
 			data[0] = (byte)((tableStyle.IsPivotStyle() ? 2 : 0) | (tableStyle.IsTableStyle() ? 4 : 0));
 			Array.Copy(BitConverter.GetBytes(tableStyle.TableStyleElements.Count), 0, data, 2, 4);
 			int offset = 6;
-			RecordWriter2.dvoIq65sW(data, ref offset, tableStyle.Name);
+			RecordFieldCodec.dvoIq65sW(data, ref offset, tableStyle.Name);
 			Data = data;
 		}
 	}

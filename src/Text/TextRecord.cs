@@ -1,7 +1,7 @@
 using Text;
 using Colors;
 using Kvt7D05LfOiETBonIxH;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace Text
 {
@@ -16,7 +16,7 @@ namespace Text
 			// record exactly.
 			Data = new byte[4 + text.Length * 2];
 			int offset = 0;
-			RecordWriter2.WriteString(Data, ref offset, text);
+			RecordFieldCodec.WriteString(Data, ref offset, text);
 		}
 	}
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace ThreadedCommentReading
 {
@@ -39,19 +39,19 @@ namespace ThreadedCommentReading
 				byte[] data = reader.ReadBytes(reader.ReadVarInt());
 				if (type == 632)
 				{
-					authors.Add(RecordWriter2.AIqQOnRO8(data, 0));
+					authors.Add(RecordFieldCodec.AIqQOnRO8(data, 0));
 				}
 				else if (type == 635)
 				{
 					int author = BitConverter.ToInt32(data, 0);
-					Aspose.Cells.CellArea area = RecordWriter2.BnoZQKGn4(data, 4);
+					Aspose.Cells.CellArea area = RecordFieldCodec.BnoZQKGn4(data, 4);
 					comment = comments[comments.Add(area.StartRow, area.StartColumn)];
 					if (author >= 0 && author < authors.Count)
 						comment.Author = (string)authors[author];
 				}
 				else if (type == 637 && comment != null)
 				{
-					comment.GetTextShape().SetText(RecordWriter2.AIqQOnRO8(data, 1));
+					comment.GetTextShape().SetText(RecordFieldCodec.AIqQOnRO8(data, 1));
 				}
 			}
 		}

@@ -170,7 +170,7 @@ namespace TrendlineRendering
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
 						.AddUnits(
-							DbcmktbrhIBcFpLOrn7.TimeUnit2.Days,
+							DateAxisUnits.DateAxisUnit.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
 							series.d459woTNm().vmethod_0());
@@ -280,7 +280,7 @@ namespace TrendlineRendering
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
 						.AddUnits(
-							DbcmktbrhIBcFpLOrn7.TimeUnit2.Days,
+							DateAxisUnits.DateAxisUnit.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis
 								.MajorUnit,
 							0, series.d459woTNm()
@@ -380,7 +380,7 @@ namespace TrendlineRendering
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
 						.AddUnits(
-							DbcmktbrhIBcFpLOrn7.TimeUnit2.Days,
+							DateAxisUnits.DateAxisUnit.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
 							series.d459woTNm().vmethod_0());
@@ -511,7 +511,7 @@ namespace TrendlineRendering
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
 						.AddUnits(
-							DbcmktbrhIBcFpLOrn7.TimeUnit2.Days,
+							DateAxisUnits.DateAxisUnit.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
 							series.d459woTNm().vmethod_0());
@@ -613,7 +613,7 @@ namespace TrendlineRendering
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
 						.AddUnits(
-							DbcmktbrhIBcFpLOrn7.TimeUnit2.Days,
+							DateAxisUnits.DateAxisUnit.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
 							series.d459woTNm().vmethod_0());
@@ -701,7 +701,7 @@ namespace TrendlineRendering
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
 				majorUnit = AxisRendering.AxisLabelRenderer
 						.AddUnits(
-							DbcmktbrhIBcFpLOrn7.TimeUnit2.Days,
+							DateAxisUnits.DateAxisUnit.Days,
 							categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit,
 							0,
 							series.d459woTNm().vmethod_0());

@@ -76,7 +76,7 @@ namespace WorkbookGlobalsExport
 		/// sheetOffsets must hold at least one slot per worksheet; each slot receives the stream
 		/// position just past that sheet's BOUNDSHEET record header.
 		/// </summary>
-		internal void WriteWorkbook(RecordWriter2 writer, int[] sheetOffsets)
+		internal void WriteWorkbook(LittleEndianWriter writer, int[] sheetOffsets)
 		{
 			// When this flag is set nothing is written and sheetOffsets is left untouched.
 			if (FeatureFlags.iew(5808))
@@ -504,7 +504,7 @@ namespace WorkbookGlobalsExport
 			eof.Write(writer);
 		}
 
-		private void WriteNamedStyles(RecordWriter2 writer)
+		private void WriteNamedStyles(LittleEndianWriter writer)
 		{
 			TableStyleCollection styles = this.workbook.Worksheets.o0TOLHUTc();
 			if ((styles != null) && (styles.Count != 0))
@@ -525,7 +525,7 @@ namespace WorkbookGlobalsExport
 			}
 		}
 
-		private void WriteTableStyles(RecordWriter2 writer)
+		private void WriteTableStyles(LittleEndianWriter writer)
 		{
 			TableStyleCollection styles = this.workbook.Worksheets.o0TOLHUTc();
 			if (styles != null)
@@ -544,7 +544,7 @@ namespace WorkbookGlobalsExport
 			}
 		}
 
-		private void WriteTableStyle(TableStyle tableStyle, RecordWriter2 writer)
+		private void WriteTableStyle(TableStyle tableStyle, LittleEndianWriter writer)
 		{
 			TableStyleRecord styleRecord = new TableStyleRecord(tableStyle);
 			styleRecord.Write(writer);
@@ -557,7 +557,7 @@ namespace WorkbookGlobalsExport
 			}
 		}
 
-		private void WriteWindowSettings(RecordWriter2 writer)
+		private void WriteWindowSettings(LittleEndianWriter writer)
 		{
 			if (FeatureFlags.iew(0x16b4))
 			{
@@ -625,7 +625,7 @@ namespace WorkbookGlobalsExport
 			writer.WriteUInt16(this.sheets.method_8());
 		}
 
-		private void WriteExternalCells(RecordWriter2 writer, SortedCellIndex cellIndex, int slotIndex)
+		private void WriteExternalCells(LittleEndianWriter writer, SortedCellIndex cellIndex, int slotIndex)
 		{
 			if (FeatureFlags.iew(0x16b8))
 			{
@@ -652,7 +652,7 @@ namespace WorkbookGlobalsExport
 			}
 		}
 
-		private void WriteNames(RecordWriter2 writer, int linkIndex)
+		private void WriteNames(LittleEndianWriter writer, int linkIndex)
 		{
 			NameCollection names = this.sheets.Names;
 			for (int i = 0; i < names.Count; i++)
@@ -669,7 +669,7 @@ namespace WorkbookGlobalsExport
 			}
 		}
 
-		private void WriteExternSheet(RecordWriter2 writer, int linkIndex)
+		private void WriteExternSheet(LittleEndianWriter writer, int linkIndex)
 		{
 			ExternSheetRecord externSheet = new ExternSheetRecord(this.sheets.method_23());
 			this.sheets.GetExternSheets().ExportTo(externSheet.Entries);

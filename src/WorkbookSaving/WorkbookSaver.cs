@@ -102,7 +102,7 @@ namespace WorkbookSaving
 		{
 			if (FeatureFlags.iew(6564))
 			{
-				RecordWriter2 writer = new RecordWriter2(stream);
+				LittleEndianWriter writer = new LittleEndianWriter(stream);
 				for (int i = 0; i < sheetCount; i++)
 				{
 					worksheets[i].lnCZsL8bo();
@@ -287,7 +287,7 @@ namespace WorkbookSaving
 			}
 		}
 
-		private void WriteSheets(RecordWriter2 writer)
+		private void WriteSheets(LittleEndianWriter writer)
 		{
 			if (FeatureFlags.iew(6568))
 			{

@@ -26,7 +26,7 @@ namespace WorksheetDrawingExport
 		private WorksheetCollection worksheets;
 		private Worksheet worksheet;
 		private ShapeCollection shapes;
-		private RecordWriter2 writer;
+		private LittleEndianWriter writer;
 		private ChartSubstreamWriter chartWriter;
 		private ArrayList groupStack;
 
@@ -34,7 +34,7 @@ namespace WorksheetDrawingExport
 		/// Constructor.
 		/// </summary>
 		internal WorksheetDrawingWriter(WorksheetCollection sheets, Worksheet sheet, ShapeCollection shapes,
-			RecordWriter2 stream)
+			LittleEndianWriter stream)
 		{
 			Bootstrap.Initialize();
 

@@ -1,5 +1,5 @@
 using System;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace WorksheetExtrasReading
 {
@@ -44,7 +44,7 @@ namespace WorksheetExtrasReading
 						App.Styling.CellColor tabColor = PaletteReading.ColorParser.re6Cq7igq(data, 3, out colorMissing);
 						if (!colorMissing && !tabColor.IsAutomatic())
 							worksheet.TabColor = tabColor.ToDrawingColor(worksheet.Workbook);
-						worksheet.DeZcfebE7(RecordWriter2.AIqQOnRO8(data, 19));
+						worksheet.DeZcfebE7(RecordFieldCodec.AIqQOnRO8(data, 19));
 						pageSetup.IsPercentScale = (data[1] & 1) == 0;
 						break;
 					case 137:
@@ -88,16 +88,16 @@ namespace WorksheetExtrasReading
 						ReadHeaderFooter(pageSetup, data);
 						break;
 					case 550:
-						sheet.qAxiW0pMW = RecordWriter2.AIqQOnRO8(data, 0);
+						sheet.qAxiW0pMW = RecordFieldCodec.AIqQOnRO8(data, 0);
 						break;
 					case 551:
-						sheet.bag = RecordWriter2.AIqQOnRO8(data, 0);
+						sheet.bag = RecordFieldCodec.AIqQOnRO8(data, 0);
 						break;
 					case 552:
-						sheet.Bq1GIAFQ1 = RecordWriter2.AIqQOnRO8(data, 0);
+						sheet.Bq1GIAFQ1 = RecordFieldCodec.AIqQOnRO8(data, 0);
 						break;
 					case 562:
-						sheet.Ov64CpJFT = RecordWriter2.AIqQOnRO8(data, 0);
+						sheet.Ov64CpJFT = RecordFieldCodec.AIqQOnRO8(data, 0);
 						break;
 					case 535:
 						// The password hash, then a four-byte flag a kind of editing, set where it
@@ -135,7 +135,7 @@ namespace WorksheetExtrasReading
 			int offset = 2;
 			for (int part = 0; part < 6; part++)
 			{
-				string text = RecordWriter2.eekRPfKlg(data, ref offset);
+				string text = RecordFieldCodec.eekRPfKlg(data, ref offset);
 				string[] sections = string.IsNullOrEmpty(text) ? new string[0] : FormulaHost.FormulaConverter.SplitHeaderFooter(text);
 				for (int i = 0; i < sections.Length; i++)
 				{

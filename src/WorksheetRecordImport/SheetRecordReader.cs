@@ -4,7 +4,7 @@ namespace WorksheetRecordImport {
     using App.Styling;
     using BinaryStreams;
     using PaletteReading;
-    using Fqmw8a5l2GcDkN5QdcT;
+    using RecordFieldCoding;
     using UmCipL9NiXICDjpC1tn;
     using SheetImportRegistry;
     using BinaryWorkbookLoading;
@@ -63,19 +63,19 @@ namespace WorksheetRecordImport {
                     break;
                 case 550:
                     data = loader.ReadRecordBytes(reader);
-                    a.qAxiW0pMW = RecordWriter2.AIqQOnRO8(data, 0);
+                    a.qAxiW0pMW = RecordFieldCodec.AIqQOnRO8(data, 0);
                     break;
                 case 551:
                     data = loader.ReadRecordBytes(reader);
-                    a.bag = RecordWriter2.AIqQOnRO8(data, 0);
+                    a.bag = RecordFieldCodec.AIqQOnRO8(data, 0);
                     break;
                 case 552:
                     data = loader.ReadRecordBytes(reader);
-                    a.Bq1GIAFQ1 = RecordWriter2.AIqQOnRO8(data, 0);
+                    a.Bq1GIAFQ1 = RecordFieldCodec.AIqQOnRO8(data, 0);
                     break;
                 case 562:
                     data = loader.ReadRecordBytes(reader);
-                    a.Ov64CpJFT = RecordWriter2.AIqQOnRO8(data, 0);
+                    a.Ov64CpJFT = RecordFieldCodec.AIqQOnRO8(data, 0);
                     break;
                 case 651:
                     ReadSheetProperties();
@@ -102,7 +102,7 @@ namespace WorksheetRecordImport {
             // and that color is not automatic, so an automatic color keeps the sheet's default.
             CellColor tabColor = ColorParser.re6Cq7igq(data, 2, out colorMissing);
             if (!colorMissing && !tabColor.IsAutomatic()) sheet.TabColor = tabColor.ToDrawingColor(workbook);
-            sheet.DeZcfebE7(RecordWriter2.AIqQOnRO8(data, 10));
+            sheet.DeZcfebE7(RecordFieldCodec.AIqQOnRO8(data, 10));
         }
 
         private void ReadSheetViews()
@@ -195,7 +195,7 @@ namespace WorksheetRecordImport {
                 // advanced by each read, so the six reads must stay in this order: header, footer,
                 // even header, even footer, first-page header, first-page footer.
                 int b = 2;
-                string c = RecordWriter2.eekRPfKlg(data, ref b);
+                string c = RecordFieldCodec.eekRPfKlg(data, ref b);
                 string[] parts = null;
                 if (c != null && c != "") {
                     parts = FormulaHost.FormulaConverter.SplitHeaderFooter(c);
@@ -203,27 +203,27 @@ namespace WorksheetRecordImport {
                     // the existing value in place.
                     for (int i = 0; i < parts.Length; i++) if (parts[i] != null) pageSetup.SetHeader(i, parts[i]);
                 }
-                c = RecordWriter2.eekRPfKlg(data, ref b);
+                c = RecordFieldCodec.eekRPfKlg(data, ref b);
                 if (c != null && c != "") {
                     parts = FormulaHost.FormulaConverter.SplitHeaderFooter(c);
                     for (int i = 0; i < parts.Length; i++) if (parts[i] != null) pageSetup.SetFooter(i, parts[i]);
                 }
-                c = RecordWriter2.eekRPfKlg(data, ref b);
+                c = RecordFieldCodec.eekRPfKlg(data, ref b);
                 if (c != null && c != "") {
                     parts = FormulaHost.FormulaConverter.SplitHeaderFooter(c);
                     for (int i = 0; i < parts.Length; i++) if (parts[i] != null) pageSetup.SetEvenHeader(i, parts[i]);
                 }
-                c = RecordWriter2.eekRPfKlg(data, ref b);
+                c = RecordFieldCodec.eekRPfKlg(data, ref b);
                 if (c != null && c != "") {
                     parts = FormulaHost.FormulaConverter.SplitHeaderFooter(c);
                     for (int i = 0; i < parts.Length; i++) if (parts[i] != null) pageSetup.SetEvenFooter(i, parts[i]);
                 }
-                c = RecordWriter2.eekRPfKlg(data, ref b);
+                c = RecordFieldCodec.eekRPfKlg(data, ref b);
                 if (c != null && c != "") {
                     parts = FormulaHost.FormulaConverter.SplitHeaderFooter(c);
                     for (int i = 0; i < parts.Length; i++) if (parts[i] != null) pageSetup.SetFirstPageHeader(i, parts[i]);
                 }
-                c = RecordWriter2.eekRPfKlg(data, ref b);
+                c = RecordFieldCodec.eekRPfKlg(data, ref b);
                 if (c != null && c != "") {
                     parts = FormulaHost.FormulaConverter.SplitHeaderFooter(c);
                     for (int i = 0; i < parts.Length; i++) if (parts[i] != null) pageSetup.SetFirstPageFooter(i, parts[i]);

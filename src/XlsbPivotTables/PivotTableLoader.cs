@@ -17,7 +17,7 @@ using PivotAxisItems;
 using PivotAreaReferences;
 using PivotCacheFields;
 using PivotAreaFormats;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace XlsbPivotTables
 {
@@ -177,17 +177,17 @@ namespace XlsbPivotTables
             this.pivotTable.PivotCacheId = System.BitConverter.ToInt32(this.data, 28);
 
             int n5 = 32;
-            this.pivotTable.View.TableName = RecordWriter2.eekRPfKlg(this.data, ref n5);
-            if (hasSecondName == true) this.pivotTable.View.DataFieldCaption = RecordWriter2.eekRPfKlg(this.data, ref n5);
-            if (hasSkippedString1 == true) RecordWriter2.eekRPfKlg(this.data, ref n5);
-            if (hasErrorString == true) this.pivotTable.ErrorString = RecordWriter2.eekRPfKlg(this.data, ref n5);
-            if (hasNullString == true) this.pivotTable.NullString = RecordWriter2.eekRPfKlg(this.data, ref n5);
-            if (hasSkippedString2 == true) RecordWriter2.eekRPfKlg(this.data, ref n5);
-            if (hasStyleName == true) this.pivotTable.PivotTableStyleName = RecordWriter2.eekRPfKlg(this.data, ref n5);
-            if (hasSkippedString3 == true) RecordWriter2.eekRPfKlg(this.data, ref n5);
-            if (hasTag == true) this.pivotTable.Tag = RecordWriter2.eekRPfKlg(this.data, ref n5);
-            if (hasColumnHeaderCaption == true) this.pivotTable.ColumnHeaderCaption = RecordWriter2.eekRPfKlg(this.data, ref n5);
-            if (hasRowHeaderCaption == true) this.pivotTable.RowHeaderCaption = RecordWriter2.eekRPfKlg(this.data, ref n5);
+            this.pivotTable.View.TableName = RecordFieldCodec.eekRPfKlg(this.data, ref n5);
+            if (hasSecondName == true) this.pivotTable.View.DataFieldCaption = RecordFieldCodec.eekRPfKlg(this.data, ref n5);
+            if (hasSkippedString1 == true) RecordFieldCodec.eekRPfKlg(this.data, ref n5);
+            if (hasErrorString == true) this.pivotTable.ErrorString = RecordFieldCodec.eekRPfKlg(this.data, ref n5);
+            if (hasNullString == true) this.pivotTable.NullString = RecordFieldCodec.eekRPfKlg(this.data, ref n5);
+            if (hasSkippedString2 == true) RecordFieldCodec.eekRPfKlg(this.data, ref n5);
+            if (hasStyleName == true) this.pivotTable.PivotTableStyleName = RecordFieldCodec.eekRPfKlg(this.data, ref n5);
+            if (hasSkippedString3 == true) RecordFieldCodec.eekRPfKlg(this.data, ref n5);
+            if (hasTag == true) this.pivotTable.Tag = RecordFieldCodec.eekRPfKlg(this.data, ref n5);
+            if (hasColumnHeaderCaption == true) this.pivotTable.ColumnHeaderCaption = RecordFieldCodec.eekRPfKlg(this.data, ref n5);
+            if (hasRowHeaderCaption == true) this.pivotTable.RowHeaderCaption = RecordFieldCodec.eekRPfKlg(this.data, ref n5);
             return true;
         }
         private void ReadLocation()
@@ -248,7 +248,7 @@ namespace XlsbPivotTables
             field.IsIncludeNewItemsInFilter = ((n5 & 4) != 0 ? 0 : 1) != 0;
             field.IsMultipleItemSelectionAllowed = ((n5 & 8) == 0 ? 0 : 1) != 0;
             int n6 = 20;
-            field.DisplayName = RecordWriter2.eekRPfKlg(data, ref n6);
+            field.DisplayName = RecordFieldCodec.eekRPfKlg(data, ref n6);
 
 
             while (true)
@@ -303,7 +303,7 @@ namespace XlsbPivotTables
             item.StringItem = (((n2 & 64) == 0 ? 0 : 1) != 0);
             item.Index = System.BitConverter.ToInt32(data, 3);
             int n3 = 7;
-            item.OwnName = RecordWriter2.eekRPfKlg(data, ref n3);
+            item.OwnName = RecordFieldCodec.eekRPfKlg(data, ref n3);
 		}
 		private void ReadRowFields()
 		{
@@ -375,7 +375,7 @@ namespace XlsbPivotTables
 			pivotField.PageFieldLink.bhk = BitConverter.ToInt32(data, 8);
 			byte flags		= data[12];
 			int n3 = 13;
-			if ((flags & 1) == 1) pivotField.PageFieldLink.bhl = RecordWriter2.eekRPfKlg(data, ref n3);
+			if ((flags & 1) == 1) pivotField.PageFieldLink.bhl = RecordFieldCodec.eekRPfKlg(data, ref n3);
 		}
 		private void ReadDataField()
 		{
@@ -436,7 +436,7 @@ namespace XlsbPivotTables
 			info.UGJM5589e = worksheets.GikXRCuE1(info.Yd9krBOKn);
 
 			int n2 = 25;
-			if (data[24] == 1) info.wQEwmYBBp = RecordWriter2.eekRPfKlg(data, ref n2);
+			if (data[24] == 1) info.wQEwmYBBp = RecordFieldCodec.eekRPfKlg(data, ref n2);
             if (pivotTable.DataField != null)
             {
                 PivotItem item = new PivotItem(pivotTable.DataPseudoField.Items);
@@ -608,7 +608,7 @@ namespace XlsbPivotTables
 			pivotTable.ShowPivotStyleColumnHeader = (((n1 & 32) == 0 ? 0 : 1) != 0);
 
 			int n2 = 2;
-			pivotTable.PivotTableStyleName = RecordWriter2.eekRPfKlg(data, ref n2);
+			pivotTable.PivotTableStyleName = RecordFieldCodec.eekRPfKlg(data, ref n2);
 		}
 		private void ReadFilter()
 		{
@@ -630,9 +630,9 @@ namespace XlsbPivotTables
 			bool hasThirdString	= (((n2 & 8) == 0 ? 0 : 1) != 0);
 
 			int n3 = 30;
-			if (hasFirstString) filter.Description = RecordWriter2.eekRPfKlg(data, ref n3);
-			if (hasSecondString) filter.Selection = RecordWriter2.eekRPfKlg(data, ref n3);
-			if (hasThirdString) filter.FilterName = RecordWriter2.eekRPfKlg(data, ref n3);
+			if (hasFirstString) filter.Description = RecordFieldCodec.eekRPfKlg(data, ref n3);
+			if (hasSecondString) filter.Selection = RecordFieldCodec.eekRPfKlg(data, ref n3);
+			if (hasThirdString) filter.FilterName = RecordFieldCodec.eekRPfKlg(data, ref n3);
 			while (true)
 			{
 				this.recordType = this.reader.ReadPackedInt();
@@ -673,8 +673,8 @@ namespace XlsbPivotTables
 			pivotTable.EnableDataValueEditing = (((data[4] & 4) == 0 ? 0 : 1) != 0);
 
 			int n1 = 9;
-			pivotTable.AltTextTitle = RecordWriter2.eekRPfKlg(data, ref n1);
-			pivotTable.AltTextDescription = RecordWriter2.eekRPfKlg(data, ref n1);
+			pivotTable.AltTextTitle = RecordFieldCodec.eekRPfKlg(data, ref n1);
+			pivotTable.AltTextDescription = RecordFieldCodec.eekRPfKlg(data, ref n1);
 		}
 		private void ReadAutoFilter(AutoFilter autoFilter)
 		{
@@ -823,7 +823,7 @@ namespace XlsbPivotTables
 							filter.FilterOperatorType = EnumConverter.mJSUNv6uL(b2);
 							if (b1 == 6)
 							{
-                                string text	= RecordWriter2.AIqQOnRO8(data, 10);
+                                string text	= RecordFieldCodec.AIqQOnRO8(data, 10);
 								filter.Criteria	= text;
 							}
 							else filter.Criteria	= (object)System.BitConverter.ToDouble(data, 2);
@@ -854,7 +854,7 @@ namespace XlsbPivotTables
 					case 167:
 					{
 						data = loader.ReadRecordBytes(reader);
-                        string text = RecordWriter2.AIqQOnRO8(data, 0);
+                        string text = RecordFieldCodec.AIqQOnRO8(data, 0);
 						filters.kZdHBbPyg(text);
 					}
 						break;

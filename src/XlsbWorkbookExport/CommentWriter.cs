@@ -1,5 +1,5 @@
 using System;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace XlsbWorkbookExport
 {
@@ -17,7 +17,7 @@ namespace XlsbWorkbookExport
             string text = name.GetName() ?? "";
             byte[] data = new byte[4 + text.Length * 2];
             int offset = 0;
-            RecordWriter2.dvoIq65sW(data, ref offset, text);
+            RecordFieldCodec.dvoIq65sW(data, ref offset, text);
             Data = data;
         }
     }

@@ -1,5 +1,5 @@
 using System;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace XlsbWorkbookExport
 {
@@ -25,8 +25,8 @@ namespace XlsbWorkbookExport
             Array.Copy(BitConverter.GetBytes(part.Sheet.IsVisible ? 0 : 1), 0, data, 0, 4);
             Array.Copy(BitConverter.GetBytes(part.SheetIndex), 0, data, 4, 4);
             int offset = 8;
-            RecordWriter2.dvoIq65sW(data, ref offset, relationId);
-            RecordWriter2.dvoIq65sW(data, ref offset, name);
+            RecordFieldCodec.dvoIq65sW(data, ref offset, relationId);
+            RecordFieldCodec.dvoIq65sW(data, ref offset, name);
             Data = data;
         }
     }

@@ -18,7 +18,7 @@ namespace App.Columns
 			Data = new byte[size];
 			Array.Copy(BitConverter.GetBytes((short)itabFirst), 0, Data, 0, 2);
 			int startIdx = 2;
-			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, value);
+			RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, value);
 		}
 	}
 }

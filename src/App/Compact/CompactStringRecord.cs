@@ -10,7 +10,7 @@ namespace App.Compact
 			// characters needs 14 bytes.
 			Data = new byte[4 + (product.Length * 2)];
 			int startIdx = 0;
-			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, product);
+			RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, product);
 		}
 	}
 }

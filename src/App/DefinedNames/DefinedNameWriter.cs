@@ -1,6 +1,6 @@
 using System;
 using Kvt7D05LfOiETBonIxH;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using BinaryRecordEnumConversion;
 
 namespace App.DefinedNames
@@ -47,7 +47,7 @@ namespace App.DefinedNames
                 // The suffix is cut to one byte, so values above 255 wrap around.
                 aRHKwoGEL[7] = (byte)suffix;
                 int offset = 8;
-                RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, data.Name);
+                RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, data.Name);
             }
         }
     }

@@ -43,7 +43,7 @@ namespace App.Fonts
 			WriteColor(Data, 12, font.ColorData, 0x40, workbook);
 			Data[20] = BinaryRecordEnumConversion.EnumConverter.ToSchemeCode(font.GetSchemeType());
 			int startIdx = 0x15;
-			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, font.Name);
+			RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, font.Name);
 		}
 	}
 }

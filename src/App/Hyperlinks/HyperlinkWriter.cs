@@ -1,5 +1,5 @@
 using Kvt7D05LfOiETBonIxH;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace App.Hyperlinks
 {
@@ -29,13 +29,13 @@ namespace App.Hyperlinks
                 // skipped.
                 if (link.yuLuQhaa2 == 2) size += link.eG3ZrPuqS.Address.Length * 2;
                 aRHKwoGEL = new byte[size];
-                RecordWriter2.gkT8AhiWT(link.eG3ZrPuqS.Area, aRHKwoGEL, 0);
+                RecordFieldCodec.gkT8AhiWT(link.eG3ZrPuqS.Area, aRHKwoGEL, 0);
                 int offset = 16;
-                RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, link.elc);
-                if (link.yuLuQhaa2 == 2) RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, link.eG3ZrPuqS.Address);
+                RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, link.elc);
+                if (link.yuLuQhaa2 == 2) RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, link.eG3ZrPuqS.Address);
                 else offset += 4;
-                RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, link.eG3ZrPuqS.ScreenTip);
-                RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, link.eG3ZrPuqS.TextToDisplay);
+                RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, link.eG3ZrPuqS.ScreenTip);
+                RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, link.eG3ZrPuqS.TextToDisplay);
             }
         }
     }

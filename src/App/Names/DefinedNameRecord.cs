@@ -102,7 +102,7 @@ namespace App.Names
 			byte[] value = new byte[] { 255, 255, 0xff, 0xff };
 			if (text != null)
 			{
-				Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, text);
+				RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, text);
 			}
 			else
 			{
@@ -122,7 +122,7 @@ namespace App.Names
 			}
 			if (name.Comment != null)
 			{
-				Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, name.Comment);
+				RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, name.Comment);
 			}
 			else
 			{
@@ -133,7 +133,7 @@ namespace App.Names
 			{
 				if (name.GetMenuText() != null)
 				{
-					Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, name.GetMenuText());
+					RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, name.GetMenuText());
 				}
 				else
 				{
@@ -142,7 +142,7 @@ namespace App.Names
 				}
 				if (name.GetDescription() != null)
 				{
-					Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, name.GetDescription());
+					RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, name.GetDescription());
 				}
 				else
 				{
@@ -151,7 +151,7 @@ namespace App.Names
 				}
 				if (name.GetHelpTopic() != null)
 				{
-					Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, name.GetHelpTopic());
+					RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, name.GetHelpTopic());
 				}
 				else
 				{
@@ -160,7 +160,7 @@ namespace App.Names
 				}
 				if (name.GetStatusText() != null)
 				{
-					Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, name.GetStatusText());
+					RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, name.GetStatusText());
 				}
 				else
 				{

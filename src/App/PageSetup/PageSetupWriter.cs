@@ -1,6 +1,6 @@
 using System;
 using Kvt7D05LfOiETBonIxH;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace App.PageSetup
 {
@@ -50,31 +50,31 @@ namespace App.PageSetup
                 };
                 // Slot order is odd header and footer, then even, then first page; a reader
                 // depends on this order.
-                if (header.Length > 0) RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, header);
+                if (header.Length > 0) RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, header);
                 else
                 {
                     Array.Copy(emptyMarker, 0, aRHKwoGEL, offset, 4);
                     offset += 4;
                 }
-                if (footer.Length > 0) RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, footer);
+                if (footer.Length > 0) RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, footer);
                 else
                 {
                     Array.Copy(emptyMarker, 0, aRHKwoGEL, offset, 4);
                     offset += 4;
                 }
-                if (evenHeader.Length > 0) RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, evenHeader);
+                if (evenHeader.Length > 0) RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, evenHeader);
                 else
                 {
                     Array.Copy(emptyMarker, 0, aRHKwoGEL, offset, 4);
                     offset += 4;
                 }
-                if (evenFooter.Length > 0) RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, evenFooter);
+                if (evenFooter.Length > 0) RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, evenFooter);
                 else
                 {
                     Array.Copy(emptyMarker, 0, aRHKwoGEL, offset, 4);
                     offset += 4;
                 }
-                if (firstHeader.Length > 0) RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, firstHeader);
+                if (firstHeader.Length > 0) RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, firstHeader);
                 else
                 {
                     Array.Copy(emptyMarker, 0, aRHKwoGEL, offset, 4);
@@ -82,7 +82,7 @@ namespace App.PageSetup
                 }
                 if (firstFooter.Length > 0)
                 {
-                    RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, firstFooter);
+                    RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, firstFooter);
                     return;
                 }
                 Array.Copy(emptyMarker, 0, aRHKwoGEL, offset, 4);

@@ -14,7 +14,7 @@ namespace App.Payloads
 			// The first 16 bytes hold the cell area; the formula bytes follow unchanged from
 			// offset 0x10.
 			Data = new byte[0x10 + length];
-			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteCellArea(excelkeyMessage.GetArea(), Data, 0);
+			RecordFieldCoding.RecordFieldCodec.WriteCellArea(excelkeyMessage.GetArea(), Data, 0);
 			Array.Copy(excelkeyMessage.GetFormulaData(), 0, Data, 0x10, length);
 		}
 	}

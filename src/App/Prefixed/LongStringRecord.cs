@@ -10,7 +10,7 @@ namespace App.Prefixed
 			// needs 14 bytes.
 			Data = new byte[4 + (alias.Length * 2)];
 			int startIdx = 0;
-			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, alias);
+			RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, alias);
 		}
 	}
 }

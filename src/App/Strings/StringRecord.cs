@@ -10,7 +10,7 @@ namespace App.Strings
 			// a 3-character string needs 10 bytes.
 			Data = new byte[(val.Length * 2) + 4];
 			int index = 0;
-			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref index, val);
+			RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref index, val);
 		}
 	}
 }

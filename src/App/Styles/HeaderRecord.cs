@@ -12,10 +12,10 @@ namespace App.Styles
 			int startIdx = 16;
 			// Order matters: each write advances startIdx, so every string lands right after the
 			// one before it.
-			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, Resources2.FeatureFlags.GetString(0x63FD6));
-			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, Resources2.FeatureFlags.GetString(0x63FDE));
-			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, Resources2.FeatureFlags.GetString(0x63FE4));
-			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteString(Data, ref startIdx, Resources2.FeatureFlags.GetString(0x63FEA));
+			RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, Resources2.FeatureFlags.GetString(0x63FD6));
+			RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, Resources2.FeatureFlags.GetString(0x63FDE));
+			RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, Resources2.FeatureFlags.GetString(0x63FE4));
+			RecordFieldCoding.RecordFieldCodec.WriteString(Data, ref startIdx, Resources2.FeatureFlags.GetString(0x63FEA));
 		}
 	}
 }

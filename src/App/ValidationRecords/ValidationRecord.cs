@@ -20,7 +20,7 @@ namespace App.ValidationRecords
 			Array.Copy(BitConverter.GetBytes(info.GetFirstValue()), 0, Data, 4, 4);
 			Array.Copy(BitConverter.GetBytes(info.GetSecondValue()), 0, Data, 8, 4);
 			Array.Copy(BitConverter.GetBytes(info.GetThirdValue()), 0, Data, 12, 4);
-			Fqmw8a5l2GcDkN5QdcT.RecordWriter2.WriteCellAreas(info.GetAreas(), Data, 0x10);
+			RecordFieldCoding.RecordFieldCodec.WriteCellAreas(info.GetAreas(), Data, 0x10);
 		}
 	}
 }

@@ -1,6 +1,6 @@
 using System;
 using Kvt7D05LfOiETBonIxH;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 
 namespace App.ValidationWriting
 {
@@ -139,14 +139,14 @@ namespace App.ValidationWriting
             // (bit 19) flags.
             flags |= part << 20;
             Array.Copy(BitConverter.GetBytes(flags), 0, aRHKwoGEL, 0, 4);
-            RecordWriter2.mMPl8pnSq(validation.AreaList, aRHKwoGEL, 4);
+            RecordFieldCodec.mMPl8pnSq(validation.AreaList, aRHKwoGEL, 4);
             // Strings start after the flags, the area count and 16 bytes per area, plus 4 more
             // bytes. This must match the size sum above or later writes overrun the buffer.
             int offset = validation.AreaList.Count * 16 + 4 + 4;
-            RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, validation.ErrorTitle);
-            RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, validation.ErrorMessage);
-            RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, validation.InputTitle);
-            RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, validation.InputMessage);
+            RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, validation.ErrorTitle);
+            RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, validation.ErrorMessage);
+            RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, validation.InputTitle);
+            RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, validation.InputMessage);
             if (formula1 != null)
             {
                 Array.Copy(BitConverter.GetBytes(formula1.Length), 0, aRHKwoGEL, offset, 4);

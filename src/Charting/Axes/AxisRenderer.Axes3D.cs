@@ -207,7 +207,7 @@ namespace Charting.Axes
         /// </summary>
         private static void DrawMajorTicks(RenderContext a, Axis2 b, float c, float e)
         {
-            if (b.MajorTickMark != TickMarkType2.None && b.GetLineFormat().ZHq0kgJmR())
+            if (b.MajorTickMark != TickMarkKind.None && b.GetLineFormat().ZHq0kgJmR())
             {
                 ChartArea chartArea = b.GetChart();
                 chartArea.method_13();
@@ -215,11 +215,11 @@ namespace Charting.Axes
                 bool flag2 = false;
                 switch (b.MajorTickMark)
                 {
-                    case TickMarkType2.Cross:
+                    case TickMarkKind.Cross:
                         flag = true;
                         flag2 = true;
                         break;
-                    case TickMarkType2.Inside:
+                    case TickMarkKind.Inside:
                         flag = true;
                         if (c > chartArea.method_13().GetBoxCenterX())
                         {
@@ -227,7 +227,7 @@ namespace Charting.Axes
                             flag2 = true;
                         }
                         break;
-                    case TickMarkType2.Outside:
+                    case TickMarkKind.Outside:
                         flag2 = true;
                         if (c > chartArea.method_13().GetBoxCenterX())
                         {
@@ -254,7 +254,7 @@ namespace Charting.Axes
         /// </summary>
         private static void DrawMinorTicks(RenderContext a, Axis2 b, float c, float e, float g)
         {
-            if (b.MinorTickMark != TickMarkType2.None && b.GetLineFormat().ZHq0kgJmR())
+            if (b.MinorTickMark != TickMarkKind.None && b.GetLineFormat().ZHq0kgJmR())
             {
                 ChartArea chartArea = b.GetChart();
                 chartArea.method_13();
@@ -262,11 +262,11 @@ namespace Charting.Axes
                 bool flag2 = false;
                 switch (b.MinorTickMark)
                 {
-                    case TickMarkType2.Cross:
+                    case TickMarkKind.Cross:
                         flag = true;
                         flag2 = true;
                         break;
-                    case TickMarkType2.Inside:
+                    case TickMarkKind.Inside:
                         flag = true;
                         if (c > chartArea.method_13().GetBoxCenterX())
                         {
@@ -274,7 +274,7 @@ namespace Charting.Axes
                             flag2 = true;
                         }
                         break;
-                    case TickMarkType2.Outside:
+                    case TickMarkKind.Outside:
                         flag2 = true;
                         if (c > chartArea.method_13().GetBoxCenterX())
                         {

@@ -133,21 +133,21 @@ namespace Charting.Axes
             {
                 var area = axis.GetChart();
                 area.method_13();
-                if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None
+                if (axis.MajorTickMark == TickMarkStyle.TickMarkKind.None && axis.MinorTickMark == TickMarkStyle.TickMarkKind.None
                 || !axis.GetLineFormat().ZHq0kgJmR()) return;
                 System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
                 bool drawInside = false;
                 bool drawOutside = false;
                 switch (axis.MajorTickMark)
                 {
-                    case TickMarkStyle.TickMarkType2.Cross:
+                    case TickMarkStyle.TickMarkKind.Cross:
                         drawInside = true;
                         drawOutside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Inside:
+                    case TickMarkStyle.TickMarkKind.Inside:
                         drawInside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Outside:
+                    case TickMarkStyle.TickMarkKind.Outside:
                         drawOutside = true;
                         break;
                 }
@@ -191,14 +191,14 @@ namespace Charting.Axes
                 drawOutside = false;
                 switch (axis.MinorTickMark)
                 {
-                    case TickMarkStyle.TickMarkType2.Cross:
+                    case TickMarkStyle.TickMarkKind.Cross:
                         drawInside = true;
                         drawOutside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Inside:
+                    case TickMarkStyle.TickMarkKind.Inside:
                         drawInside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Outside:
+                    case TickMarkStyle.TickMarkKind.Outside:
                         drawOutside = true;
                         break;
                 }
@@ -405,7 +405,7 @@ namespace Charting.Axes
                 // counted.
                 int maxValue = (int)axis.MaxValue;
                 int minValue = (int)axis.MinValue;
-                DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit = axis.BaseUnitScale;
+                DateAxisUnits.DateAxisUnit baseUnit = axis.BaseUnitScale;
                 int unitCount = CountUnits(baseUnit, maxValue,
                     minValue,
                 axis.GetChart().vmethod_0());
@@ -492,7 +492,7 @@ namespace Charting.Axes
             {
                 v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
                 Charting.AreaBounds.AxisMetrics metrics = area.method_13();
-                if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None
+                if (axis.MajorTickMark == TickMarkStyle.TickMarkKind.None && axis.MinorTickMark == TickMarkStyle.TickMarkKind.None
     || !axis.GetLineFormat().ZHq0kgJmR()) return;
                 System.Drawing.PointF[] corners = PlotAreaLayout.PlotLayout.GetCornerPoints(area);
                 while (true)
@@ -501,14 +501,14 @@ namespace Charting.Axes
                     bool majorOutside = false;
                     switch (axis.MajorTickMark)
                     {
-                        case TickMarkStyle.TickMarkType2.Cross:
+                        case TickMarkStyle.TickMarkKind.Cross:
                             majorInside = true;
                             majorOutside = true;
                             break;
-                        case TickMarkStyle.TickMarkType2.Inside:
+                        case TickMarkStyle.TickMarkKind.Inside:
                             majorInside = true;
                             break;
-                        case TickMarkStyle.TickMarkType2.Outside:
+                        case TickMarkStyle.TickMarkKind.Outside:
                             majorOutside = true;
                             break;
                     }
@@ -516,14 +516,14 @@ namespace Charting.Axes
                     bool minorOutside = false;
                     switch (axis.MinorTickMark)
                     {
-                        case TickMarkStyle.TickMarkType2.Cross:
+                        case TickMarkStyle.TickMarkKind.Cross:
                             minorInside = true;
                             minorOutside = true;
                             break;
-                        case TickMarkStyle.TickMarkType2.Inside:
+                        case TickMarkStyle.TickMarkKind.Inside:
                             minorInside = true;
                             break;
-                        case TickMarkStyle.TickMarkType2.Outside:
+                        case TickMarkStyle.TickMarkKind.Outside:
                             minorOutside = true;
                             break;
                     }
@@ -622,7 +622,7 @@ namespace Charting.Axes
             if (Resources2.FeatureFlags.iew(10584)) return;
             v9nHdikWTV42FAhiJbO.ChartModel area = axis.GetChart();
             Charting.AreaBounds.AxisMetrics metrics = area.method_13();
-            if (axis.MajorTickMark == TickMarkStyle.TickMarkType2.None && axis.MinorTickMark == TickMarkStyle.TickMarkType2.None)
+            if (axis.MajorTickMark == TickMarkStyle.TickMarkKind.None && axis.MinorTickMark == TickMarkStyle.TickMarkKind.None)
                 return;
             if (!(axis.GetLineFormat().ZHq0kgJmR())) return;
             System.Drawing.PointF[] corners =
@@ -633,14 +633,14 @@ namespace Charting.Axes
                 bool majorOutside = false;
                 switch (axis.MajorTickMark)
                 {
-                    case TickMarkStyle.TickMarkType2.Cross:
+                    case TickMarkStyle.TickMarkKind.Cross:
                         majorInside = true;
                         majorOutside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Inside:
+                    case TickMarkStyle.TickMarkKind.Inside:
                         majorInside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Outside:
+                    case TickMarkStyle.TickMarkKind.Outside:
                         majorOutside = true;
                         break;
                 }
@@ -659,7 +659,7 @@ namespace Charting.Axes
                     end = new PointF(corners[0].X,
                         corners[0].Y - metrics.GetBoxHeight());
                 }
-                DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit = axis.BaseUnitScale;
+                DateAxisUnits.DateAxisUnit baseUnit = axis.BaseUnitScale;
                 double unitCount = 0;
                 // Only a time-scale axis with a zero method_4 value is divided into base-unit
                 // slots. Any other axis divides its height by the raw value range.
@@ -694,14 +694,14 @@ namespace Charting.Axes
                 bool minorOutside = false;
                 switch (axis.MinorTickMark)
                 {
-                    case TickMarkStyle.TickMarkType2.Cross:
+                    case TickMarkStyle.TickMarkKind.Cross:
                         minorInside = true;
                         minorOutside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Inside:
+                    case TickMarkStyle.TickMarkKind.Inside:
                         minorInside = true;
                         break;
-                    case TickMarkStyle.TickMarkType2.Outside:
+                    case TickMarkStyle.TickMarkKind.Outside:
                         minorOutside = true;
                         break;
                 }

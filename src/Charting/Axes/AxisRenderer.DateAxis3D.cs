@@ -368,8 +368,8 @@ namespace Charting.Axes
             
             // Nothing is drawn when neither kind of tick is wanted or the axis line is hidden.
             // This check runs before any geometry is computed.
-            if (axis.MajorTickMark ==  TickMarkType2.None &&
-                axis.MinorTickMark ==  TickMarkType2.None || !axis.GetLineFormat().IsVisible())
+            if (axis.MajorTickMark ==  TickMarkKind.None &&
+                axis.MinorTickMark ==  TickMarkKind.None || !axis.GetLineFormat().IsVisible())
             {
                 return;
             }
@@ -433,11 +433,11 @@ namespace Charting.Axes
 
                     switch (axis.MajorTickMark)
                     {
-                        case  TickMarkType2.Cross:
+                        case  TickMarkKind.Cross:
                             majorRight = true;
                             majorLeft = true;
                             break;
-                        case  TickMarkType2.Inside:
+                        case  TickMarkKind.Inside:
                             if (area.Rotation >= 90 && area.Rotation< (
                                 225) || area.Rotation >= (270))
                             {
@@ -448,7 +448,7 @@ namespace Charting.Axes
                                 majorRight = true;
                             }
                             break;
-                        case TickMarkType2.Outside:
+                        case TickMarkKind.Outside:
                             if (area.Rotation >=  90  &&
                                 area.Rotation < (225) ||
                                 area.Rotation >= (270))
@@ -514,11 +514,11 @@ namespace Charting.Axes
                     bool minorLeft = false;
                     switch (axis.MinorTickMark)
                     {
-                        case TickMarkType2.Cross:
+                        case TickMarkKind.Cross:
                             minorRight = true;
                             minorLeft = true;
                             break;
-                        case  TickMarkType2.Inside:
+                        case  TickMarkKind.Inside:
                             if (area.Rotation >= 90 && area.Rotation< (
                                 225) || area.Rotation >= (270))
                             {
@@ -529,7 +529,7 @@ namespace Charting.Axes
                                 minorRight = true;
                             }
                             break;
-                        case TickMarkType2.Outside:
+                        case TickMarkKind.Outside:
                             if (area.Rotation >=  90  &&
                                 area.Rotation < (225) ||
                                 area.Rotation >= (270))
@@ -563,7 +563,7 @@ namespace Charting.Axes
                         // With no major ticks, a minor tick is also drawn half an interval further
                         // on, in the major position. The position is then stepped back so the main
                         // stride is unchanged.
-                        if(axis.MajorTickMark == TickMarkType2.None)
+                        if(axis.MajorTickMark == TickMarkKind.None)
                         {
                             tickX =  tickX + axis.TickMarkSpacing * stepX/2;
                             tickY =  tickY + axis.TickMarkSpacing * stepY/2;
@@ -596,11 +596,11 @@ namespace Charting.Axes
                     bool majorDown = false;
                     switch (axis.MajorTickMark)
                     {
-                        case  TickMarkType2.Cross:
+                        case  TickMarkKind.Cross:
                             majorUp = true;
                             majorDown = true;
                             break;
-                        case  TickMarkType2.Inside:
+                        case  TickMarkKind.Inside:
                             if (area.Elevation >=  0)
                             {
                                 majorUp = true; 
@@ -610,7 +610,7 @@ namespace Charting.Axes
                                 majorDown = true; 
                             }
                             break;
-                        case TickMarkType2.Outside:
+                        case TickMarkKind.Outside:
                             if (area.Elevation >=  0)
                             {
                                 majorDown = true; 
@@ -665,11 +665,11 @@ namespace Charting.Axes
                     bool minorDown  = false;
                     switch (axis.MinorTickMark)
                     {
-                        case TickMarkType2.Cross:
+                        case TickMarkKind.Cross:
                             minorUp = true;
                             minorDown = true;
                             break;
-                        case  TickMarkType2.Inside:
+                        case  TickMarkKind.Inside:
                             if (area.Elevation >=  0)
                             {
                                 minorUp = true; 
@@ -679,7 +679,7 @@ namespace Charting.Axes
                                 minorDown = true; 
                             }
                             break;
-                        case TickMarkType2.Outside:
+                        case TickMarkKind.Outside:
                             if (area.Elevation >=  0)
                             {
                                 minorDown = true; 
@@ -705,7 +705,7 @@ namespace Charting.Axes
                             axis.GetLineFormat().DrawLine(tickX, tickY, tickX, tickY + axis.GetMinorTickLength());
                         }
 
-                        if(axis.MajorTickMark == TickMarkType2.None)
+                        if(axis.MajorTickMark == TickMarkKind.None)
                         {
                             tickX =  tickX + axis.TickMarkSpacing * stepX/2;
                             tickY =  tickY + axis.TickMarkSpacing * stepY/2;
@@ -756,8 +756,8 @@ namespace Charting.Axes
                 axis.GetChartArea();
             area.GetPlotArea();
 
-            if (axis.MajorTickMark ==  TickMarkType2.None &&
-                axis.MinorTickMark ==  TickMarkType2.None || !axis.GetLineFormat().IsVisible())
+            if (axis.MajorTickMark ==  TickMarkKind.None &&
+                axis.MinorTickMark ==  TickMarkKind.None || !axis.GetLineFormat().IsVisible())
             {
                 return;
             }
@@ -816,11 +816,11 @@ namespace Charting.Axes
 
                     switch (axis.MajorTickMark)
                     {
-                        case  TickMarkType2.Cross:
+                        case  TickMarkKind.Cross:
                             majorRight = true;
                             majorLeft = true;
                             break;
-                        case  TickMarkType2.Inside:
+                        case  TickMarkKind.Inside:
                             if (area.Rotation >= 90 && area.Rotation< (
                                 225) || area.Rotation >= (270))
                             {
@@ -831,7 +831,7 @@ namespace Charting.Axes
                                 majorRight = true; 
                             }
                             break;
-                        case TickMarkType2.Outside:
+                        case TickMarkKind.Outside:
                             if (area.Rotation >=  90  && area.Rotation< (
                                 225)  || area.Rotation >= (270))
                             {
@@ -894,11 +894,11 @@ namespace Charting.Axes
                     bool minorLeft = false;
                     switch (axis.MinorTickMark)
                     {
-                        case TickMarkType2.Cross:
+                        case TickMarkKind.Cross:
                             minorRight = true;
                             minorLeft = true;
                             break;
-                        case  TickMarkType2.Inside:
+                        case  TickMarkKind.Inside:
                             if (area.Rotation >= 90 && area.Rotation< (
                                 225) || area.Rotation >= (270))
                             {
@@ -909,7 +909,7 @@ namespace Charting.Axes
                                 minorRight = true; 
                             }
                             break;
-                        case TickMarkType2.Outside:
+                        case TickMarkKind.Outside:
                             if (area.Rotation >=  90  &&
                                 area.Rotation< (225) || area.Rotation >= (
                                 270))
@@ -958,11 +958,11 @@ namespace Charting.Axes
                     bool majorDown = false;
                     switch (axis.MajorTickMark)
                     {
-                        case TickMarkType2.Cross:
+                        case TickMarkKind.Cross:
                             majorUp = true;
                             majorDown = true;
                             break;
-                        case TickMarkType2.Inside:
+                        case TickMarkKind.Inside:
                             if (area.Elevation >=  0)
                             {
                                 majorUp = true; 
@@ -972,7 +972,7 @@ namespace Charting.Axes
                                 majorDown = true; 
                             }
                             break;
-                        case TickMarkType2.Outside:
+                        case TickMarkKind.Outside:
                             if (area.Elevation >=  0)
                             {
                                 majorDown = true;
@@ -1034,11 +1034,11 @@ namespace Charting.Axes
                     bool minorDown = false;
                     switch (axis.MinorTickMark)
                     {
-                        case TickMarkType2.Cross:
+                        case TickMarkKind.Cross:
                             minorUp = true;
                             minorDown = true;
                             break;
-                        case TickMarkType2.Inside:
+                        case TickMarkKind.Inside:
                             if (area.Elevation >=  0)
                             {
                                 minorUp = true; 
@@ -1048,7 +1048,7 @@ namespace Charting.Axes
                                 minorDown = true; 
                             }
                             break;
-                        case TickMarkType2.Outside:
+                        case TickMarkKind.Outside:
                             if (area.Elevation >=  0)
                             {
                                 minorDown = true;

@@ -739,11 +739,11 @@ namespace Charting.Axes
 				bool drawLeft = false;
 				switch (axis.MajorTickMark)
 				{
-				case TickMarkType2.Cross:
+				case TickMarkKind.Cross:
 					drawRight = true;
 					drawLeft = true;
 					break;
-				case TickMarkType2.Inside:
+				case TickMarkKind.Inside:
 					drawRight = true;
 					if (isRightSide)
 					{
@@ -766,7 +766,7 @@ namespace Charting.Axes
 						}
 					}
 					break;
-				case TickMarkType2.Outside:
+				case TickMarkKind.Outside:
 					drawLeft = true;
 					if (isRightSide)
 					{
@@ -805,7 +805,7 @@ namespace Charting.Axes
 		/// </summary>
 		private static void DrawMinorTicks(RenderContext context, Axis2 axis, bool isRightSide, float axisX, float top, float bottom)
 		{
-			if (FeatureFlags.IsEnabled(10428) || axis.MinorTickMark == TickMarkType2.None)
+			if (FeatureFlags.IsEnabled(10428) || axis.MinorTickMark == TickMarkKind.None)
 			{
 				return;
 			}
@@ -814,11 +814,11 @@ namespace Charting.Axes
 			bool drawLeft = false;
 			switch (axis.MinorTickMark)
 			{
-			case TickMarkType2.Cross:
+			case TickMarkKind.Cross:
 				drawRight = true;
 				drawLeft = true;
 				break;
-			case TickMarkType2.Inside:
+			case TickMarkKind.Inside:
 				drawRight = true;
 				if (isRightSide)
 				{
@@ -839,7 +839,7 @@ namespace Charting.Axes
 					}
 				}
 				break;
-			case TickMarkType2.Outside:
+			case TickMarkKind.Outside:
 				drawLeft = true;
 				if (isRightSide)
 				{

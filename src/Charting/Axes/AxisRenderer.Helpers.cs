@@ -246,7 +246,7 @@ namespace Charting.Axes
 						for (int index = 0; index < categoryCount; index++)//categories
 						{
 							bool majorVisible = !valueAxis.GetMajorTickFormat().IsHidden();
-							if( majorVisible && valueAxis.MajorTickMark != TickMarkStyle.TickMarkType2.None
+							if( majorVisible && valueAxis.MajorTickMark != TickMarkStyle.TickMarkKind.None
 								&& !valueAxis.GetTickFormat().IsHidden() && valueAxis.IsVisible)
 							{
 								// A tick is a segment perpendicular to the spoke, centred at
@@ -285,7 +285,7 @@ namespace Charting.Axes
 						for (int index = 0; index < categoryCount; index++)//categories
 						{
 							if( !valueAxis.GetTickFormat().IsHidden()
-								&& valueAxis.MinorTickMark != TickMarkStyle.TickMarkType2.None
+								&& valueAxis.MinorTickMark != TickMarkStyle.TickMarkKind.None
 								&& valueAxis.IsVisible)
 							{
 								double halfAngle = System.Math.Atan(valueAxis.GetMinorTickLength()/tickRadius);
@@ -326,7 +326,7 @@ namespace Charting.Axes
 						for (int index = 0; index < categoryCount; index++)//categories
 						{
 							if( !valueAxis.GetMajorTickFormat().IsHidden()
-								&& valueAxis.MajorTickMark != TickMarkStyle.TickMarkType2.None
+								&& valueAxis.MajorTickMark != TickMarkStyle.TickMarkKind.None
 								&& !valueAxis.GetTickFormat().IsHidden() && valueAxis.IsVisible)
 							{
 								double halfAngle = System.Math.Atan(valueAxis.GetMajorTickLength()/tickRadius);
@@ -360,7 +360,7 @@ namespace Charting.Axes
 						for (int index = 0; index < categoryCount; index++)//categories
 						{
 							if( !valueAxis.GetTickFormat().IsHidden()
-								&& valueAxis.MinorTickMark != TickMarkStyle.TickMarkType2.None
+								&& valueAxis.MinorTickMark != TickMarkStyle.TickMarkKind.None
 								&& valueAxis.IsVisible)
 							{
 								double halfAngle = System.Math.Atan(valueAxis.GetMinorTickLength()/tickRadius);
@@ -470,14 +470,14 @@ namespace Charting.Axes
 		}
 
 		// The same helpers as the label renderer's, under the names this renderer calls them.
-		internal static int AddUnits(DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit, DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
-		internal static int ConvertTimeUnit(DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit, DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
-		internal static int GetMajorUnitStart(DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit, DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
-		internal static int ToUnitValue(DbcmktbrhIBcFpLOrn7.TimeUnit2 baseUnit, DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
-		internal static int AlignToBaseUnit(DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.ToUnitValue(unit, serial, date1904); }
-		internal static int AlignToUnit(DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.ToUnitValue(unit, serial, date1904); }
-		internal static int CountUnits(DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int later, int earlier, bool date1904) { return AxisRendering.AxisLabelRenderer.CountUnits(unit, later, earlier, date1904); }
-		internal static int GetUnitCount(DbcmktbrhIBcFpLOrn7.TimeUnit2 unit, int later, int earlier, bool date1904) { return AxisRendering.AxisLabelRenderer.CountUnits(unit, later, earlier, date1904); }
+		internal static int AddUnits(DateAxisUnits.DateAxisUnit baseUnit, DateAxisUnits.DateAxisUnit unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
+		internal static int ConvertTimeUnit(DateAxisUnits.DateAxisUnit baseUnit, DateAxisUnits.DateAxisUnit unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
+		internal static int GetMajorUnitStart(DateAxisUnits.DateAxisUnit baseUnit, DateAxisUnits.DateAxisUnit unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
+		internal static int ToUnitValue(DateAxisUnits.DateAxisUnit baseUnit, DateAxisUnits.DateAxisUnit unit, int count, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.AddUnits(baseUnit, unit, count, serial, date1904); }
+		internal static int AlignToBaseUnit(DateAxisUnits.DateAxisUnit unit, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.ToUnitValue(unit, serial, date1904); }
+		internal static int AlignToUnit(DateAxisUnits.DateAxisUnit unit, int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.ToUnitValue(unit, serial, date1904); }
+		internal static int CountUnits(DateAxisUnits.DateAxisUnit unit, int later, int earlier, bool date1904) { return AxisRendering.AxisLabelRenderer.CountUnits(unit, later, earlier, date1904); }
+		internal static int GetUnitCount(DateAxisUnits.DateAxisUnit unit, int later, int earlier, bool date1904) { return AxisRendering.AxisLabelRenderer.CountUnits(unit, later, earlier, date1904); }
 		internal static System.DateTime SerialToDate(int serial, bool date1904) { return AxisRendering.AxisLabelRenderer.SerialToDate(serial, date1904); }
 		internal static int DateToSerial(System.DateTime date, bool date1904) { return AxisRendering.AxisLabelRenderer.DateToSerial(date, date1904); }
 

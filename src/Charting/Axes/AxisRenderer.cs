@@ -17,7 +17,7 @@ namespace Charting.Axes
     using ChartLabelFormatting;
     using Text2;
     using TickMarkStyle;
-    using DbcmktbrhIBcFpLOrn7;
+    using DateAxisUnits;
     using Utilities;
     using Resources2;
     using SeriesModel;
@@ -384,11 +384,11 @@ namespace Charting.Axes
             // axis crosses at its maximum. Cross always draws both segments.
             switch (axis.MajorTickMark)
             {
-                case TickMarkType2.Cross:
+                case TickMarkKind.Cross:
                     AtMajorLeft = true;
                     AtMajorRight = true;
                     break;
-                case TickMarkType2.Inside:
+                case TickMarkKind.Inside:
                     AtMajorLeft = true;
                     if (isOpposite)
                     {
@@ -407,7 +407,7 @@ namespace Charting.Axes
                             AtMajorRight = true;
                         }
                     break;
-                case TickMarkType2.Outside:
+                case TickMarkKind.Outside:
                     AtMajorRight = true;
                     if (isOpposite)
                     {
@@ -444,11 +444,11 @@ namespace Charting.Axes
             Boolean AtMinorRight = false;
             switch (axis.MinorTickMark)
             {
-                case TickMarkType2.Cross:
+                case TickMarkKind.Cross:
                     AtMinorLeft = true;
                     AtMinorRight = true;
                     break;
-                case TickMarkType2.Inside:
+                case TickMarkKind.Inside:
                     AtMinorLeft = true;
                     if (isOpposite)
                     {
@@ -467,7 +467,7 @@ namespace Charting.Axes
                             AtMinorRight = true;
                         }
                     break;
-                case TickMarkType2.Outside:
+                case TickMarkKind.Outside:
                     AtMinorRight = true;
                     if (isOpposite)
                     {
@@ -560,7 +560,7 @@ namespace Charting.Axes
             // base units between them, counted from the chart's reference date.
             Int32 valueCountAxis = (Int32)axis.MaxValue;
             Int32 valueCountAxisMin = (Int32)axis.MinValue;
-            TimeUnit2 newItemScale = axis.BaseUnitScale;
+            DateAxisUnit newItemScale = axis.BaseUnitScale;
             // The on-tick and between-categories decision reads the area's category axis, not this
             // axis. The per-label shift below uses this axis's own setting.
             if (!renderingEngine.GetCategoryAxis().AxisBetweenCategories && !renderingEngine.IsDataTableShown)

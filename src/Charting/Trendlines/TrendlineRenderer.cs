@@ -6,7 +6,7 @@ using YKdWQntT39IrhIASq5X;
 using bc;
 using ChartTextFormats;
 using TrendlineKinds;
-using DbcmktbrhIBcFpLOrn7;
+using DateAxisUnits;
 using LeastSquaresFitting;
 namespace Charting.Trendlines
 {
@@ -161,7 +161,7 @@ namespace Charting.Trendlines
 			// On a time-scale axis, the major unit is converted to days so it matches the X
 			// values.
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
-				majorUnit = Charting.Axes.AxisRenderer.ConvertTimeUnit(TimeUnit2.Days, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, 0, series.GetChartArea().GetDateSystem());
+				majorUnit = Charting.Axes.AxisRenderer.ConvertTimeUnit(DateAxisUnit.Days, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, 0, series.GetChartArea().GetDateSystem());
 			
 			// When points sit between tick marks, or a data table is shown, the axis gets one
 			// extra major unit and every point shifts right by half a unit. For example, with min
@@ -253,7 +253,7 @@ namespace Charting.Trendlines
 			double categoryMin = categoryAxis.IsLogarithmic ? categoryAxis.ToLogValue(categoryAxis.MinValue) : categoryAxis.MinValue;
 			
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
-				majorUnit = Charting.Axes.AxisRenderer.ConvertTimeUnit(TimeUnit2.Days, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, 0, series.GetChartArea().GetDateSystem());
+				majorUnit = Charting.Axes.AxisRenderer.ConvertTimeUnit(DateAxisUnit.Days, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, 0, series.GetChartArea().GetDateSystem());
 			
 			if (!categoryAxis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				categoryRange = categoryMax - categoryMin;
@@ -341,7 +341,7 @@ namespace Charting.Trendlines
 			double categoryMin = categoryAxis.IsLogarithmic ? categoryAxis.ToLogValue(categoryAxis.MinValue) : categoryAxis.MinValue;
 			
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
-				majorUnit = Charting.Axes.AxisRenderer.ConvertTimeUnit(TimeUnit2.Days, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, 0, series.GetChartArea().GetDateSystem());
+				majorUnit = Charting.Axes.AxisRenderer.ConvertTimeUnit(DateAxisUnit.Days, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, 0, series.GetChartArea().GetDateSystem());
 			
 			if (!categoryAxis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				categoryRange = categoryMax - categoryMin;
@@ -466,7 +466,7 @@ namespace Charting.Trendlines
 			double categoryMin = categoryAxis.IsLogarithmic ? categoryAxis.ToLogValue(categoryAxis.MinValue) : categoryAxis.MinValue;
 			
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
-				majorUnit = Charting.Axes.AxisRenderer.ConvertTimeUnit(TimeUnit2.Days, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, 0, series.GetChartArea().GetDateSystem());
+				majorUnit = Charting.Axes.AxisRenderer.ConvertTimeUnit(DateAxisUnit.Days, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, 0, series.GetChartArea().GetDateSystem());
 			
 			if (!categoryAxis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 			{
@@ -555,7 +555,7 @@ namespace Charting.Trendlines
 			double categoryMin = categoryAxis.IsLogarithmic ? categoryAxis.ToLogValue(categoryAxis.MinValue) : categoryAxis.MinValue;
 			
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
-				majorUnit = Charting.Axes.AxisRenderer.ConvertTimeUnit(TimeUnit2.Days, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, 0, series.GetChartArea().GetDateSystem());
+				majorUnit = Charting.Axes.AxisRenderer.ConvertTimeUnit(DateAxisUnit.Days, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, 0, series.GetChartArea().GetDateSystem());
 			
 			if (!categoryAxis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				categoryRange = categoryMax - categoryMin;
@@ -639,7 +639,7 @@ namespace Charting.Trendlines
 			double categoryMin = categoryAxis.IsLogarithmic ? categoryAxis.ToLogValue(categoryAxis.MinValue) : categoryAxis.MinValue;
 			
 			if (categoryAxis.CategoryType == AxisKind.AxisCategoryType.TimeScale)
-				majorUnit = Charting.Axes.AxisRenderer.ConvertTimeUnit(TimeUnit2.Days, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, 0, series.GetChartArea().GetDateSystem());
+				majorUnit = Charting.Axes.AxisRenderer.ConvertTimeUnit(DateAxisUnit.Days, categoryAxis.MajorUnitScale, (int)categoryAxis.MajorUnit, 0, series.GetChartArea().GetDateSystem());
 			
 			if (!categoryAxis.AxisBetweenCategories && !chartArea.IsDataTableShown)
 				categoryRange = categoryMax - categoryMin;

@@ -13,7 +13,7 @@ namespace Charts.Export
 	/// </summary>
 	internal class ChartBiffWriter
 	{
-		internal ChartBiffWriter(BiffStreams.RecordWriter2 recordWriter, WorksheetCollection worksheetCollection, int sheetIndex, Chart chart)
+		internal ChartBiffWriter(BiffStreams.LittleEndianWriter recordWriter, WorksheetCollection worksheetCollection, int sheetIndex, Chart chart)
 		{
 			this.writer = recordWriter;
 			this.worksheets = worksheetCollection;
@@ -776,7 +776,7 @@ namespace Charts.Export
 			this.writer.WriteInt32(4148);
 		}
 
-		private BiffStreams.RecordWriter2 writer;
+		private BiffStreams.LittleEndianWriter writer;
 
 		private WorksheetCollection worksheets;
 

@@ -12,7 +12,7 @@ namespace Excel.Filters
             SetRecordId(2174);
         }
 
-        internal override void WriteTo(BiffStreams.RecordWriter2 a)
+        internal override void WriteTo(BiffStreams.LittleEndianWriter a)
         {
             base.WriteTo(a);
             // A record not yet filled from a column writes only its own body.

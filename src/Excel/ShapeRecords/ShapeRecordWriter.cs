@@ -1107,7 +1107,7 @@ namespace Excel.ShapeRecords
 			return offset;
 		}
 
-		internal void WriteRecordTo(RecordWriter2 writer)
+		internal void WriteRecordTo(LittleEndianWriter writer)
 		{
 			if (FeatureFlags.iew(25868))
 			{

@@ -111,7 +111,7 @@ namespace Pivot.Cache
 		/// Writes the rows to a binary cache stream: for each row its index record, then a value
 		/// record for each field that is not indexed.
 		/// </summary>
-		internal void WriteRecords(BiffStreams.RecordWriter2 output)
+		internal void WriteRecords(BiffStreams.LittleEndianWriter output)
 		{
 			int length = GetIndexRecordLength();
 			foreach (object[] row in this.RecordRows)

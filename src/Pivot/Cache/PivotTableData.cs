@@ -1269,7 +1269,7 @@ namespace Pivot.Cache
 		/// 写缓存
 		/// </summary>
 		/// <param name="output"></param>
-        internal void WriteRecords(RecordWriter2 output)
+        internal void WriteRecords(LittleEndianWriter output)
 		{
 			// When raw chunks are kept, they replace everything this object would otherwise write.
 			if (RawChunks != null)
@@ -1325,7 +1325,7 @@ namespace Pivot.Cache
 
         internal void SaveToStream(System.IO.MemoryStream fs)
 		{
-			RecordWriter2 output = new RecordWriter2(fs);
+			LittleEndianWriter output = new LittleEndianWriter(fs);
             // Stored serialized chunks are written back as they are, and none of the cache state
             // below is serialized in that case.
             if (SerializedChunks != null)

@@ -174,7 +174,7 @@ namespace Pivot.CacheRecords
 		/// <summary>
 		/// Continuation records follow the main record in the order they were created.
 		/// </summary>
-		internal override void WriteTo(BiffStreams.RecordWriter2 ms)
+		internal override void WriteTo(BiffStreams.LittleEndianWriter ms)
 		{
 			base.WriteTo(ms);
 

@@ -18,7 +18,7 @@ namespace Spreadsheet.Biff
             worksheets = workbook.Worksheets;
             context = writeContext;
         }
-        internal void WriteSheet(BiffStreams.RecordWriter2 writer)
+        internal void WriteSheet(BiffStreams.LittleEndianWriter writer)
         {
             // The whole sheet stream is written only when this flag check passes; otherwise
             // nothing at all is emitted, not even the begin and end markers.
@@ -65,7 +65,7 @@ namespace Spreadsheet.Biff
         /// order follows the record sequence the format expects, so records should not be
         /// reordered. Each inline record is type, then payload length, then payload.
         /// </summary>
-        internal void WriteSheetSettings(BiffStreams.RecordWriter2 writer, long bofPosition)
+        internal void WriteSheetSettings(BiffStreams.LittleEndianWriter writer, long bofPosition)
         {
             if (Resources2.FeatureFlags.iew(6712)) return;
             writer.WriteInt16FromInt(13);
@@ -271,7 +271,7 @@ namespace Spreadsheet.Biff
         /// formatting, hyperlinks, validation, tables, protection ranges and tab colour, in that
         /// order.
         /// </summary>
-        internal void WriteSheetFeatures(BiffStreams.RecordWriter2 writer)
+        internal void WriteSheetFeatures(BiffStreams.LittleEndianWriter writer)
         {
             if (Resources2.FeatureFlags.iew(6716)) return;
             if (worksheet.r8KrOFpty() != null && worksheet.r8KrOFpty().Count != 0)
@@ -462,7 +462,7 @@ namespace Spreadsheet.Biff
         /// <summary>
         /// Writes a page break record only when at least one break exists.
         /// </summary>
-        private void WriteHorizontalPageBreaks(BiffStreams.RecordWriter2 writer)
+        private void WriteHorizontalPageBreaks(BiffStreams.LittleEndianWriter writer)
         {
             HorizontalPageBreakCollection breaks = cells.RbOwrQjRt();
             if (breaks.Count > 0)
@@ -473,7 +473,7 @@ namespace Spreadsheet.Biff
                 breakRecord.Write(writer);
             }
         }
-        private void WriteVerticalPageBreaks(BiffStreams.RecordWriter2 writer)
+        private void WriteVerticalPageBreaks(BiffStreams.LittleEndianWriter writer)
         {
             VerticalPageBreakCollection breaks = cells.Dl2ahC4dX();
             if (breaks.Count > 0)
@@ -490,7 +490,7 @@ namespace Spreadsheet.Biff
         /// returns to the end and writes the default width. The seek back to position is needed, or
         /// the record would overwrite the index.
         /// </summary>
-        private void WriteDefaultColumnWidth(BiffStreams.RecordWriter2 writer, uint bofPosition)
+        private void WriteDefaultColumnWidth(BiffStreams.LittleEndianWriter writer, uint bofPosition)
         {
             long position = writer.GetPosition();
             writer.SeekTo(bofPosition + 16);
@@ -499,12 +499,12 @@ namespace Spreadsheet.Biff
             DefaultWidth.DefaultColumnWidthRecord widthRecord = new DefaultWidth.DefaultColumnWidthRecord((ushort)cells.Columns.GetStandardWidthInCharacters());
             widthRecord.Write(writer);
         }
-        private void WriteColumnInfos(BiffStreams.RecordWriter2 writer)
+        private void WriteColumnInfos(BiffStreams.LittleEndianWriter writer)
         {
             ArrayList columnInfos = cells.Columns.QYx7GRaat();
             foreach (global::Biff.ColumnInfoRecord columnInfo in columnInfos) columnInfo.Write(writer);
         }
-        private void WriteSelection(BiffStreams.RecordWriter2 writer)
+        private void WriteSelection(BiffStreams.LittleEndianWriter writer)
         {
             Selection.SelectionRecord selection = new Selection.SelectionRecord();
             if (cells.method_0() >= 0) selection.WriteEntry(cells.method_23(), (ushort)cells.method_0());
@@ -514,7 +514,7 @@ namespace Spreadsheet.Biff
         /// Reserves the index record: 16 bytes of fixed fields plus 4 bytes per block. For example,
         /// 3 blocks give length 28. All fields are zero until PatchIndexRecord runs.
         /// </summary>
-        private void WriteIndexRecord(BiffStreams.RecordWriter2 writer, int blockCount)
+        private void WriteIndexRecord(BiffStreams.LittleEndianWriter writer, int blockCount)
         {
             writer.WriteInt16(523);
             writer.WriteInt16((short)(16 + (4 * blockCount)));
@@ -529,7 +529,7 @@ namespace Spreadsheet.Biff
         /// position. It must run after the cell data and before anything else is written, because
         /// it seeks back from the end of the stream.
         /// </summary>
-        private void PatchIndexRecord(BiffSheetWriting.BiffWriteContext writeContext, BiffStreams.RecordWriter2 writer, long bofPosition, int dataStart)
+        private void PatchIndexRecord(BiffSheetWriting.BiffWriteContext writeContext, BiffStreams.LittleEndianWriter writer, long bofPosition, int dataStart)
         {
             if (Resources2.FeatureFlags.iew(6720))
             {
@@ -548,7 +548,7 @@ namespace Spreadsheet.Biff
                 writer.SeekTo(position);
             }
         }
-        private void WriteColumnVisibility(BiffStreams.RecordWriter2 writer)
+        private void WriteColumnVisibility(BiffStreams.LittleEndianWriter writer)
         {
             ColumnVisibility.ColumnVisibilityRecord visibility = new ColumnVisibility.ColumnVisibilityRecord();
             ColumnCollection columns = cells.Columns;
@@ -569,7 +569,7 @@ namespace Spreadsheet.Biff
         /// Row blocks are written in groups of at most 1024 rows. For example, 2500 rows give the
         /// ranges 0–1024, 1024–2048 and 2048–2500.
         /// </summary>
-        private void WriteRowBlocks(BiffStreams.RecordWriter2 writer)
+        private void WriteRowBlocks(BiffStreams.LittleEndianWriter writer)
         {
             if (Resources2.FeatureFlags.iew(6724)) return;
             if (cells.GetMergedAreas().Count > 0)
@@ -600,7 +600,7 @@ namespace Spreadsheet.Biff
         /// the list. The loop bound uses the original count, so the added parts are not split
         /// again.
         /// </summary>
-        private void WriteConditionalFormats(BiffStreams.RecordWriter2 writer)
+        private void WriteConditionalFormats(BiffStreams.LittleEndianWriter writer)
         {
             if (Resources2.FeatureFlags.iew(6728))
             {
@@ -720,7 +720,7 @@ namespace Spreadsheet.Biff
         /// length, then the payload. A buffer is flushed when the next record would not fit. Links
         /// with a null or empty address are skipped.
         /// </summary>
-        private void WriteHyperlinks(BiffStreams.RecordWriter2 writer)
+        private void WriteHyperlinks(BiffStreams.LittleEndianWriter writer)
         {
             if (Resources2.FeatureFlags.iew(6732)) return;
             if (cells.ajs().Count > 0)
@@ -785,7 +785,7 @@ namespace Spreadsheet.Biff
                 if (offset != 0) writer.WriteBytes(buffer, offset);
             }
         }
-        private void WriteAutoFilter(BiffStreams.RecordWriter2 writer)
+        private void WriteAutoFilter(BiffStreams.LittleEndianWriter writer)
         {
             if (Resources2.FeatureFlags.iew(6736))
             {

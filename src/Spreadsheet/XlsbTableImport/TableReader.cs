@@ -64,7 +64,7 @@ namespace Spreadsheet.XlsbTableImport
             if (Resources2.FeatureFlags.iew(18560))
                 return;
             recordData = loader.ReadRecordBytes(reader);
-            Aspose.Cells.CellArea area = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.BnoZQKGn4(recordData, 0);
+            Aspose.Cells.CellArea area = RecordFieldCoding.RecordFieldCodec.BnoZQKGn4(recordData, 0);
             table = new Aspose.Cells.Tables.ListObject(worksheet.ListObjects);
             table.KajZ6me8u(area.StartRow);
             table.I6OuiW0yj(area.StartColumn);
@@ -96,13 +96,13 @@ namespace Spreadsheet.XlsbTableImport
             table.CvENJEtau6[5] = BitConverter.ToInt32(recordData, 56);
             table.method_34(BitConverter.ToInt32(recordData, 60));
             int offset = 64;
-            string name = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.eekRPfKlg(recordData, ref offset);
+            string name = RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset);
             if (name != null && name.Length > 0)
                 table.UFMl8KZNp(name);
-            string displayName = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.eekRPfKlg(recordData, ref offset);
+            string displayName = RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset);
             if (displayName != null && displayName.Length > 0)
                 table.DisplayName = displayName;
-            table.p0eaCUUoA(Fqmw8a5l2GcDkN5QdcT.RecordWriter2.eekRPfKlg(recordData, ref offset));
+            table.p0eaCUUoA(RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset));
         }
 
         private void ReadTableColumns()
@@ -135,7 +135,7 @@ namespace Spreadsheet.XlsbTableImport
                 return;
             recordData = loader.ReadRecordBytes(reader);
             int offset = 24;
-            string columnName = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.eekRPfKlg(recordData, ref offset);
+            string columnName = RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset);
             Aspose.Cells.Tables.ListColumn column = new Aspose.Cells.Tables.ListColumn(table.ListColumns, columnName, index);
             table.ListColumns.Add(column);
             column.FieldId = BitConverter.ToInt32(recordData, 0);
@@ -145,10 +145,10 @@ namespace Spreadsheet.XlsbTableImport
             column.NuKp7841G[1] = BitConverter.ToInt32(recordData, 12);
             column.NuKp7841G[2] = BitConverter.ToInt32(recordData, 16);
             column.method_22(BitConverter.ToInt32(recordData, 20));
-            string caption = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.eekRPfKlg(recordData, ref offset);
+            string caption = RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset);
             column.SetCaption(caption);
             column.RVdZsGCj1(caption);
-            string totalsLabel = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.eekRPfKlg(recordData, ref offset);
+            string totalsLabel = RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset);
             column.method_17(totalsLabel);
             while ((recordType = reader.ReadPackedInt()) != 348)
             {
@@ -191,7 +191,7 @@ namespace Spreadsheet.XlsbTableImport
                 table.ShowTableStyleLastColumn = (flags & 2) == 0 ? false : true;
                 table.ShowTableStyleRowStripes = (flags & 4) == 0 ? false : true;
                 table.ShowTableStyleColumnStripes = (flags & 8) == 0 ? false : true;
-                table.TableStyleName = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.AIqQOnRO8(recordData, 2);
+                table.TableStyleName = RecordFieldCoding.RecordFieldCodec.AIqQOnRO8(recordData, 2);
             }
         }
 
@@ -337,7 +337,7 @@ namespace Spreadsheet.XlsbTableImport
                         filter.FilterOperatorType = BinaryRecordEnumConversion.EnumConverter.mJSUNv6uL(operatorType);
                         if (dataType == 6)
                         {
-                            string criteria = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.AIqQOnRO8(recordData, 10);
+                            string criteria = RecordFieldCoding.RecordFieldCodec.AIqQOnRO8(recordData, 10);
                             filter.Criteria = criteria;
                         }
                         else
@@ -368,7 +368,7 @@ namespace Spreadsheet.XlsbTableImport
                     case 167:
                         recordData = loader.ReadRecordBytes(reader);
                         int offset = 0;
-                        string value = Fqmw8a5l2GcDkN5QdcT.RecordWriter2.eekRPfKlg(recordData, ref offset);
+                        string value = RecordFieldCoding.RecordFieldCodec.eekRPfKlg(recordData, ref offset);
                         filters.kZdHBbPyg(value);
                         break;
                     case 175:

@@ -8,7 +8,7 @@ using DefinedNameEntries;
 using BinaryStreams;
 using BytecodeReader;
 using Descriptors;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using LinkModel;
 using NameModels;
 using UmCipL9NiXICDjpC1tn;
@@ -114,7 +114,7 @@ namespace WorkbookFiles.Import
 			
 			int tIndex2 = 4;
 			
-			string tName = RecordWriter2.eekRPfKlg(byteVal,ref tIndex2);
+			string tName = RecordFieldCodec.eekRPfKlg(byteVal,ref tIndex2);
 			
 			Hashtable map = loader.loadContext.GetNameTable();
 			
@@ -127,7 +127,7 @@ namespace WorkbookFiles.Import
 		private void LoadOleSize()
 		{
 			byteVal = loader.ReadRecordBytes(reader);
-			Sheets.OleSize = RecordWriter2.BnoZQKGn4(byteVal,0);
+			Sheets.OleSize = RecordFieldCodec.BnoZQKGn4(byteVal,0);
 		}
 		private void LoadName()
 		{
@@ -140,9 +140,9 @@ namespace WorkbookFiles.Import
 				xlName.SheetIndex = BitConverter.ToInt32(byteVal,5) + 1;
 				int posIndex = 9;
 				if(xlName.EsCe0gMiq() == 0)
-					xlName.aENNXZB04(RecordWriter2.eekRPfKlg(byteVal,ref posIndex));
+					xlName.aENNXZB04(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
 				else
-					xlName.M5VupUCZG(RecordWriter2.eekRPfKlg(byteVal,ref posIndex));
+					xlName.M5VupUCZG(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
 				byte[] tNewByte = new byte[byteVal.Length - posIndex];
 				Array.Copy(byteVal,posIndex,tNewByte,0,tNewByte.Length);
 				int tCount = BitConverter.ToInt32(byteVal,posIndex);
@@ -154,13 +154,13 @@ namespace WorkbookFiles.Import
 				xlName.method_3(new byte[tCount + 8 + tExtraCount]);
 				Array.Copy(byteVal,posIndex,xlName.method_2(),0,tCount + 8 + tExtraCount);
 				posIndex += tCount + 8 + tExtraCount;
-				xlName.Comment = RecordWriter2.eekRPfKlg(byteVal,ref posIndex);
+				xlName.Comment = RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex);
 				if(xlName.method_21() && !xlName.method_20())
 				{
-					xlName.method_5(RecordWriter2.eekRPfKlg(byteVal,ref posIndex));
-					xlName.method_7(RecordWriter2.eekRPfKlg(byteVal,ref posIndex));
-					xlName.method_9(RecordWriter2.eekRPfKlg(byteVal,ref posIndex));
-					xlName.method_11(RecordWriter2.eekRPfKlg(byteVal,ref posIndex));
+					xlName.method_5(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
+					xlName.method_7(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
+					xlName.method_9(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
+					xlName.method_11(RecordFieldCodec.eekRPfKlg(byteVal,ref posIndex));
 				}
 				Sheets.Names.TViknTksF(xlName, false);
 				if(xlName.EsCe0gMiq() == 0)
@@ -220,7 +220,7 @@ namespace WorkbookFiles.Import
 						continue;
 					case 361:
 						byteVal = loader.ReadRecordBytes(reader);
-						string hyHeaderKey = RecordWriter2.AIqQOnRO8(byteVal,0);
+						string hyHeaderKey = RecordFieldCodec.AIqQOnRO8(byteVal,0);
 						LinkedExternalName hyperlink = new LinkedExternalName(header);
 						hyperlink.Ai2ymiREm(hyHeaderKey);
 						header.Names().Add(hyperlink);
@@ -239,7 +239,7 @@ namespace WorkbookFiles.Import
 						continue;
 					case 355:
 						byteVal = loader.ReadRecordBytes(reader);
-						string exSheetKey = RecordWriter2.AIqQOnRO8(byteVal,0);
+						string exSheetKey = RecordFieldCodec.AIqQOnRO8(byteVal,0);
 						ReferenceInfo tReference = (ReferenceInfo)loader.loadContext.ReadNameTable()[exSheetKey];
 						Hashtable txmlInfo = null;
 						string fileName = System.IO.Path.GetFileName(tReference.Path);
@@ -309,7 +309,7 @@ namespace WorkbookFiles.Import
 			dsref.PackageName = (((byteVal[1] & 8) >> 3)).ToString();
 			dsref.SHJIextc9 = BitConverter.ToInt32(byteVal,4).ToString();
 			int tPos = 8;
-			string shName = RecordWriter2.eekRPfKlg(byteVal,ref tPos);
+			string shName = RecordFieldCodec.eekRPfKlg(byteVal,ref tPos);
 			if(shName.Length > 0)
 				Book.Worksheets.method_17(shName);
 		}
@@ -361,8 +361,8 @@ namespace WorkbookFiles.Import
 							int tVarMax = 4;
 							int tChangingCells = BitConverter.ToInt32(byteVal,tVarMax);
 							tVarMax += 4;
-							string tScenString = RecordWriter2.eekRPfKlg(byteVal,ref tVarMax);
-							string scenName = RecordWriter2.eekRPfKlg(byteVal,ref tVarMax);
+							string tScenString = RecordFieldCodec.eekRPfKlg(byteVal,ref tVarMax);
+							string scenName = RecordFieldCodec.eekRPfKlg(byteVal,ref tVarMax);
 							Worksheet tmpSheet = Sheets.Add(scenName);
 							tmpSheet.Zc4633BiD = new WorksheetRangeTracker(tmpSheet);
 							if(byteVal[0] == 0x01)

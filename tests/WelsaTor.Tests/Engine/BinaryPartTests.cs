@@ -5,7 +5,7 @@ using System.IO.Compression;
 using System.Linq;
 using Aspose.Cells;
 using Aspose.Cells.Tables;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using Xunit;
 
 namespace WelsaTor.Tests.Engine
@@ -85,20 +85,20 @@ namespace WelsaTor.Tests.Engine
 
             Assert.Equal(new[] { 343, 345, 347, 348, 347, 348, 346, 513, 344 }, records.ConvertAll(r => r.Key));
             byte[] header = records[0].Value;
-            CellArea area = RecordWriter2.BnoZQKGn4(header, 0);
+            CellArea area = RecordFieldCodec.BnoZQKGn4(header, 0);
             Assert.Equal(new[] { 1, 5, 2, 3 }, new[] { area.StartRow, area.EndRow, area.StartColumn, area.EndColumn });
             Assert.Equal(7, BitConverter.ToInt32(header, 20));
             int offset = 64;
-            Assert.Equal("Table1", RecordWriter2.eekRPfKlg(header, ref offset));
-            Assert.Equal("Sales", RecordWriter2.eekRPfKlg(header, ref offset));
+            Assert.Equal("Table1", RecordFieldCodec.eekRPfKlg(header, ref offset));
+            Assert.Equal("Sales", RecordFieldCodec.eekRPfKlg(header, ref offset));
             byte[] amount = records[4].Value;
             Assert.Equal(TotalsCalculation.Sum, BinaryRecordEnumConversion.EnumConverter.p4aFNtmkW(BitConverter.ToInt32(amount, 4)));
             offset = 24;
-            Assert.Null(RecordWriter2.eekRPfKlg(amount, ref offset));
-            Assert.Equal("Amount", RecordWriter2.eekRPfKlg(amount, ref offset));
+            Assert.Null(RecordFieldCodec.eekRPfKlg(amount, ref offset));
+            Assert.Equal("Amount", RecordFieldCodec.eekRPfKlg(amount, ref offset));
             byte[] style = records[7].Value;
             Assert.Equal(1 | 4, style[0]);
-            Assert.Equal("TableStyleMedium2", RecordWriter2.AIqQOnRO8(style, 2));
+            Assert.Equal("TableStyleMedium2", RecordFieldCodec.AIqQOnRO8(style, 2));
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace WelsaTor.Tests.Engine
             Assert.Equal(1, BitConverter.ToInt32(rule, 4));
             Assert.Equal(new[] { 1, 2, 0, 0 }, new[] { 8, 12, 16, 20 }.Select(offset => BitConverter.ToInt32(rule, offset)));
             int position = 24;
-            Assert.Equal(new[] { "", "", "Pick" }, new[] { 0, 1, 2 }.Select(i => RecordWriter2.eekRPfKlg(rule, ref position)).ToArray());
+            Assert.Equal(new[] { "", "", "Pick" }, new[] { 0, 1, 2 }.Select(i => RecordFieldCodec.eekRPfKlg(rule, ref position)).ToArray());
             Worksheet target = new Workbook().Worksheets[0];
             new WorksheetExtrasReading.WorksheetExtrasReader(null).Read(new UmCipL9NiXICDjpC1tn.SheetContext(null, target), new BinaryStreams.VarIntReader(part));
             Assert.Equal("Sales", target.CodeName);
@@ -209,7 +209,7 @@ namespace WelsaTor.Tests.Engine
             Assert.Equal(new[] { 278, 508, 510, 511, 509, 279 }, records.ConvertAll(r => r.Key));
             Assert.Equal(1, BitConverter.ToInt32(records[1].Value, 0));
             int offset = 6;
-            Assert.Equal("Banded", RecordWriter2.eekRPfKlg(records[2].Value, ref offset));
+            Assert.Equal("Banded", RecordFieldCodec.eekRPfKlg(records[2].Value, ref offset));
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace WelsaTor.Tests.Engine
             chart.ValueAxis.DisplayUnitLabel.Font.IsBold = true;
             MemoryStream stream = new MemoryStream();
 
-            new ChartSubstreamWriting.ChartSubstreamWriter(workbook.Worksheets, 0, sheet.Charts, new RecordWriter2(stream)).pCbTgZQpt(chart);
+            new ChartSubstreamWriting.ChartSubstreamWriter(workbook.Worksheets, 0, sheet.Charts, new LittleEndianWriter(stream)).pCbTgZQpt(chart);
 
             Chart read = sheet.Charts[sheet.Charts.Add(ChartType.Line, 5, 0, 20, 8)];
             read.PlotVisibleCells = false;

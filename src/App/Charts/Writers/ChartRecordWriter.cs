@@ -107,7 +107,7 @@ namespace App.Charts.Writers
     internal void WriteAreaFill(
       Aspose.Cells.Drawing.Area a,
       Palette.ColorPalette b,
-      BiffStreams.RecordWriter2 c)
+      BiffStreams.LittleEndianWriter c)
     {
       // Nothing is written for a missing area or automatic fill, so the follow-up call through
       // Write also runs only when a fill record was wrapped.

@@ -1,4 +1,4 @@
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using Kvt7D05LfOiETBonIxH;
 
 namespace App.Records.CellArea
@@ -10,7 +10,7 @@ namespace App.Records.CellArea
             Runtime3.Bootstrap.Initialize();
             dvoIq65sW = 161;
             aRHKwoGEL = new byte[16];
-            RecordWriter2.gkT8AhiWT(area, aRHKwoGEL, 0);
+            RecordFieldCodec.gkT8AhiWT(area, aRHKwoGEL, 0);
         }
     }
 }

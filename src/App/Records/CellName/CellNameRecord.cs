@@ -1,6 +1,6 @@
 using System;
 using CellType;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using Kvt7D05LfOiETBonIxH;
 using LinkModel;
 using Resources2;
@@ -36,7 +36,7 @@ namespace App.Records.CellName
                 };
                 Array.Copy(BitConverter.GetBytes((short)0), 0, aRHKwoGEL, 0, 2);
                 int startIndex = 2;
-                RecordWriter2.dvoIq65sW(aRHKwoGEL, ref startIndex, FeatureFlags.IUuZohKNx(405322));
+                RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref startIndex, FeatureFlags.IUuZohKNx(405322));
                 Array.Copy(value, 0, aRHKwoGEL, startIndex, 4);
             }
             else if (link.Kind() == LinkKind.Dde)
@@ -46,8 +46,8 @@ namespace App.Records.CellName
                 aRHKwoGEL = new byte[size];
                 Array.Copy(BitConverter.GetBytes((short)1), 0, aRHKwoGEL, 0, 2);
                 int startIndex2 = 2;
-                RecordWriter2.dvoIq65sW(aRHKwoGEL, ref startIndex2, server);
-                RecordWriter2.dvoIq65sW(aRHKwoGEL, ref startIndex2, topic);
+                RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref startIndex2, server);
+                RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref startIndex2, topic);
             }
             else
             {
@@ -56,8 +56,8 @@ namespace App.Records.CellName
                 aRHKwoGEL = new byte[size];
                 Array.Copy(BitConverter.GetBytes((short)2), 0, aRHKwoGEL, 0, 2);
                 int startIndex3 = 2;
-                RecordWriter2.dvoIq65sW(aRHKwoGEL, ref startIndex3, FeatureFlags.IUuZohKNx(405334));
-                RecordWriter2.dvoIq65sW(aRHKwoGEL, ref startIndex3, path);
+                RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref startIndex3, FeatureFlags.IUuZohKNx(405334));
+                RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref startIndex3, path);
             }
         }
     }

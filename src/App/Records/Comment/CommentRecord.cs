@@ -1,5 +1,5 @@
 using System;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using Kvt7D05LfOiETBonIxH;
 
 namespace App.Records.Comment
@@ -17,7 +17,7 @@ namespace App.Records.Comment
             area.StartRow = comment.Row;
             area.EndRow = comment.Row;
             Array.Copy(BitConverter.GetBytes(objectId), 0, aRHKwoGEL, 0, 4);
-            RecordWriter2.gkT8AhiWT(area, aRHKwoGEL, 4);
+            RecordFieldCodec.gkT8AhiWT(area, aRHKwoGEL, 4);
         }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using Aspose.Cells;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using Kvt7D05LfOiETBonIxH;
 
 namespace App.Records.ConditionCollection
@@ -18,7 +18,7 @@ namespace App.Records.ConditionCollection
             int size = 12 + conditions.RmDlWmivR.Count * 16;
             aRHKwoGEL = new byte[size];
             Array.Copy(BitConverter.GetBytes(conditions.Count), 0, aRHKwoGEL, 0, 4);
-            RecordWriter2.mMPl8pnSq(conditions.RmDlWmivR, aRHKwoGEL, 8);
+            RecordFieldCodec.mMPl8pnSq(conditions.RmDlWmivR, aRHKwoGEL, 8);
         }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using Aspose.Cells;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using Kvt7D05LfOiETBonIxH;
 using Resources2;
 
@@ -219,7 +219,7 @@ namespace App.Records.FormatCondition
             int startIndex = 42;
             if (text != null)
             {
-                RecordWriter2.dvoIq65sW(aRHKwoGEL, ref startIndex, text);
+                RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref startIndex, text);
             }
             else
             {

@@ -1,6 +1,6 @@
 using System;
 using ArrayFormulas;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using Kvt7D05LfOiETBonIxH;
 
 namespace App.Records.Series
@@ -13,7 +13,7 @@ namespace App.Records.Series
             dvoIq65sW = 426;
             int length = formula.GetTokens().Length;
             aRHKwoGEL = new byte[17 + length];
-            RecordWriter2.gkT8AhiWT(formula.GetRange(), aRHKwoGEL, 0);
+            RecordFieldCodec.gkT8AhiWT(formula.GetRange(), aRHKwoGEL, 0);
             Array.Copy(formula.GetTokens(), 0, aRHKwoGEL, 17, length);
         }
     }

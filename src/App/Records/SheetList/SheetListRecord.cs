@@ -1,5 +1,5 @@
 using System;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using Kvt7D05LfOiETBonIxH;
 using LinkModel;
 
@@ -21,14 +21,14 @@ namespace App.Records.SheetList
             int size = 4;
             foreach (string name in names)
             {
-                size += RecordWriter2.SizeOf(name);
+                size += RecordFieldCodec.SizeOf(name);
             }
             byte[] data = new byte[size];
             Array.Copy(BitConverter.GetBytes(names.Length), 0, data, 0, 4);
             int offset = 4;
             foreach (string name in names)
             {
-                RecordWriter2.dvoIq65sW(data, ref offset, name);
+                RecordFieldCodec.dvoIq65sW(data, ref offset, name);
             }
             Data = data;
         }

@@ -1,4 +1,4 @@
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using Kvt7D05LfOiETBonIxH;
 using NameModels;
 
@@ -13,7 +13,7 @@ namespace App.Records.Text
             int startIndex = 0;
             string text = cell.ouu8e7pcq();
             aRHKwoGEL = new byte[text.Length * 2 + 4];
-            RecordWriter2.dvoIq65sW(aRHKwoGEL, ref startIndex, text);
+            RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref startIndex, text);
         }
     }
 }

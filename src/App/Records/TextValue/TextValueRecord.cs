@@ -1,6 +1,6 @@
 using System;
 using CellValues;
-using Fqmw8a5l2GcDkN5QdcT;
+using RecordFieldCoding;
 using Kvt7D05LfOiETBonIxH;
 
 namespace App.Records.TextValue
@@ -19,7 +19,7 @@ namespace App.Records.TextValue
             aRHKwoGEL = new byte[8 + text.Length * 2];
             Array.Copy(BitConverter.GetBytes(cell.kind), 0, aRHKwoGEL, 0, 4);
             int startIndex = 4;
-            RecordWriter2.dvoIq65sW(aRHKwoGEL, ref startIndex, text);
+            RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref startIndex, text);
         }
     }
 }

@@ -1098,8 +1098,8 @@ namespace Aspose.Cells.Charts
                 result.MinorUnit = axis.MinorUnit;
             result.CrossAt = axis.CrossAt;
             result.CrossType = ByName(axis.CrossType, AxisCrossTypes.AxisCrossType.Automatic);
-            result.MajorTickMark = ByName(axis.MajorTickMark, TickMarkStyle.TickMarkType2.Outside);
-            result.MinorTickMark = ByName(axis.MinorTickMark, TickMarkStyle.TickMarkType2.None);
+            result.MajorTickMark = ByName(axis.MajorTickMark, TickMarkStyle.TickMarkKind.Outside);
+            result.MinorTickMark = ByName(axis.MinorTickMark, TickMarkStyle.TickMarkKind.None);
             result.TickLabelPosition = ByName(axis.TickLabelPosition, Enums.TickLabelPosition.NextToAxis);
             result.TickLabelSpacing = axis.TickLabelSpacing;
             result.TickMarkSpacing = axis.TickMarkSpacing;

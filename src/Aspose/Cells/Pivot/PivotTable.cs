@@ -904,7 +904,7 @@ namespace Aspose.Cells.Pivot
 		/// column line items, the table's extra settings and its formats. A table kept as raw
 		/// records writes them back as read.
 		/// </summary>
-		internal void WriteRecords(BiffStreams.RecordWriter2 writer)
+		internal void WriteRecords(BiffStreams.LittleEndianWriter writer)
 		{
 			if (this.RawRecords != null)
 			{
@@ -947,7 +947,7 @@ namespace Aspose.Cells.Pivot
 				new PivotStateRecord(this.FormatRuleList.GetItem(i)).Write(writer);
 		}
 
-		private static void WriteFieldIndexes(BiffStreams.RecordWriter2 writer, PivotFieldCollection fields)
+		private static void WriteFieldIndexes(BiffStreams.LittleEndianWriter writer, PivotFieldCollection fields)
 		{
 			if (fields.Count == 0)
 				return;

@@ -134,7 +134,7 @@ namespace Biff.Records.FormulaCell
                         // 30.
                         aRHKwoGEL = new byte[14 + sValue.Length * 2 + len];
                         offset = 8;
-                        Fqmw8a5l2GcDkN5QdcT.RecordWriter2.dvoIq65sW(aRHKwoGEL,
+                        RecordFieldCoding.RecordFieldCodec.dvoIq65sW(aRHKwoGEL,
                             ref offset, sValue);
                         break;
                     }

@@ -14,7 +14,7 @@ namespace Biff.Records.PrefixedString
             int len = text.Length;
             aRHKwoGEL = new byte[4 + len * 2];
             int offset = 0;
-            Fqmw8a5l2GcDkN5QdcT.RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, text);
+            RecordFieldCoding.RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, text);
         }
     }
 }

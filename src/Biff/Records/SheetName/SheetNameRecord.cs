@@ -27,7 +27,7 @@ namespace Biff.Records.SheetName
             // which stays 0 here.
             aRHKwoGEL = new byte[5 + name.Length * 2];
             int offset = 1;
-            Fqmw8a5l2GcDkN5QdcT.RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, name);
+            RecordFieldCoding.RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, name);
         }
 
         internal void BuildSheetNames(Spreadsheet.RichText.CellRichText richText, Workbook book)
@@ -43,7 +43,7 @@ namespace Biff.Records.SheetName
                 // A leading byte of 1 marks that the run table follows the name.
                 aRHKwoGEL[0] = 1;
                 int offset = 1;
-                Fqmw8a5l2GcDkN5QdcT.RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, richText.mICNcajAJ);
+                RecordFieldCoding.RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, richText.mICNcajAJ);
                 // The count is runs, not bytes: 12 bytes of run data gives 3.
                 Array.Copy(BitConverter.GetBytes(runData.Length / 4), 0, aRHKwoGEL, offset, 4);
                 offset += 4;

@@ -31,7 +31,7 @@ namespace Biff.Records.TableStyleElement
         /// binary reader takes back: a 12-byte future record header, then the element type, size
         /// and differential format index.
         /// </summary>
-        internal void Write(BiffStreams.RecordWriter2 writer)
+        internal void Write(BiffStreams.LittleEndianWriter writer)
         {
             byte[] data = new byte[12 + aRHKwoGEL.Length];
             Array.Copy(BitConverter.GetBytes((ushort)0x890), 0, data, 0, 2);

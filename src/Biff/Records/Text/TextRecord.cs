@@ -13,7 +13,7 @@ namespace Biff.Records.Text
             base.dvoIq65sW = 355;
             aRHKwoGEL = new byte[text.Length * 2 + 4];
             int offset = 0;
-            Fqmw8a5l2GcDkN5QdcT.RecordWriter2.dvoIq65sW(aRHKwoGEL, ref offset, text);
+            RecordFieldCoding.RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref offset, text);
         }
     }
 }

@@ -89,7 +89,7 @@ namespace Biff.Records.WorkbookSettings
                 if (workbook.Worksheets.xlHPHYKXX() != null)
                 {
                     int k = 8;
-                    Fqmw8a5l2GcDkN5QdcT.RecordWriter2.dvoIq65sW(aRHKwoGEL, ref k, workbook.Worksheets.xlHPHYKXX());
+                    RecordFieldCoding.RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref k, workbook.Worksheets.xlHPHYKXX());
                 }
             }
         }

@@ -54,7 +54,7 @@ namespace Biff.Records.WorksheetProperties
 
             int c = 19;
             // A null text still gets its 4-byte length slot from the base size of 23.
-            Fqmw8a5l2GcDkN5QdcT.RecordWriter2.dvoIq65sW(aRHKwoGEL, ref c, sheetText);
+            RecordFieldCoding.RecordFieldCodec.dvoIq65sW(aRHKwoGEL, ref c, sheetText);
         }
     }
 }

@@ -3,7 +3,7 @@ namespace TickMarkStyle
     /// <summary>
     /// How the tick marks of an axis are drawn.
     /// </summary>
-    internal enum TickMarkType2
+    internal enum TickMarkKind
     {
         None,
         Cross,

@@ -1,9 +1,9 @@
-namespace DbcmktbrhIBcFpLOrn7
+namespace DateAxisUnits
 {
     /// <summary>
     /// The time unit of a date axis.
     /// </summary>
-    internal enum TimeUnit2
+    internal enum DateAxisUnit
     {
         Days,
         Months,

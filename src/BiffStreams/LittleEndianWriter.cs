@@ -8,12 +8,12 @@ namespace BiffStreams
 	/// Wraps a stream and writes values in BitConverter byte order, which is little-endian on the
 	/// platforms .NET Framework runs on.
 	/// </summary>
-	internal class RecordWriter2
+	internal class LittleEndianWriter
 	{
 		protected Stream stream;
 		protected byte[] buffer;
 
-		internal RecordWriter2(Stream stream)
+		internal LittleEndianWriter(Stream stream)
 		{
 			Bootstrap.Initialize();
 			this.stream = stream;

@@ -3,12 +3,12 @@ using System.Collections;
 using System.Text;
 using Aspose.Cells;
 
-namespace Fqmw8a5l2GcDkN5QdcT
+namespace RecordFieldCoding
 {
 	/// <summary>
 	/// Reads and writes the strings and cell areas of binary records in byte arrays.
 	/// </summary>
-	internal static class RecordWriter2
+	internal static class RecordFieldCodec
 	{
 		/// <summary>
 		/// Reads a wide string at offset: a four-byte character count, then two bytes a character.
