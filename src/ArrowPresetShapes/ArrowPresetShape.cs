@@ -231,10 +231,10 @@ namespace ArrowPresetShapes
 			{
 				return;
 			}
-			int left = (int)RenderContext.i8WM6N85F();
-			int top = (int)RenderContext.IxhH1MT2o();
-			int width = (int)RenderContext.DEq1unbZr();
-			int height = (int)RenderContext.EQMQ03lHS();
+			int left = (int)RenderContext.GetLeft();
+			int top = (int)RenderContext.GetTop();
+			int width = (int)RenderContext.GetWidth();
+			int height = (int)RenderContext.GetHeight();
 			RectangleF layoutRectangle = new RectangleF((float)left, (float)top, (float)width, (float)height);
 			// Canvas state is prepared and anti-aliasing turned on before drawing, so curved edges
 			// are smoothed.
@@ -312,14 +312,14 @@ namespace ArrowPresetShapes
 				adjustValues = new int[3] { adjust1, adjust2, adjust3 };
 			}
 			ShapeProgram customShapeInfo = new ShapeProgram(vertices, segmentInfo, guides, adjustValues, textRectangles, 21600, 21600, 10800, 10800, gluePoints);
-			// The fill is forced to white here, before the renderer reads alj().method_2() below.
+			// The fill is forced to white here, before the renderer reads GetFill().method_2() below.
 			// Moving this after the ShapeRenderer constructor would leave the old color in use.
-			if (RenderContext.alj().IsColorless())
+			if (RenderContext.GetFill().IsColorless())
 			{
-				RenderContext.alj().SetFillColor(Color.White);
+				RenderContext.GetFill().SetFillColor(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.EllipseRibbon, left, top, width, height, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(), RenderContext.alj().GetFillColor(), customShapeInfo);
-			renderer.SetTransform(RenderContext.ali());
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.EllipseRibbon, left, top, width, height, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetFillColor(), customShapeInfo);
+			renderer.SetTransform(RenderContext.GetRotation());
 			renderer.pgyvkqntG(Canvas, RenderContext, layoutRectangle);
 			// The base step runs only after the shape has been drawn.
 			base.vmethod_4();

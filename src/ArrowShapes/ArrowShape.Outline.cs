@@ -15,27 +15,27 @@ namespace ArrowShapes {
                 headLength = 0f;
                 shaftInset = 0f;
             }
-            if (ama.X0wN7CuYMH.Values.Count == 2) {
+            if (Style.ShapeAdjustments.Values.Count == 2) {
                 // The first adjustment gives the head start measured from the left, so the head
                 // length is the remainder. For example, a value of 16560 on a width of 100 gives a
                 // headLength of 23.33.
-                headLength = width * (System.Convert.ToSingle(21600 - ((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f);
+                headLength = width * (System.Convert.ToSingle(21600 - ((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
                 // The second adjustment is the shaft top on a 0..10800 half-height scale, so the
                 // shaft height is twice the distance from it to the centre. For example, a value
                 // of 5760 on a height of 100 gives 46.67.
-                shaftHeight = height * System.Convert.ToSingle(10800 - ((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[1]).GetValue()) / 10800f;
+                shaftHeight = height * System.Convert.ToSingle(10800 - ((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[1]).GetValue()) / 10800f;
             }
             else {
-                if (ama.X0wN7CuYMH.Values.Count == 1) {
+                if (Style.ShapeAdjustments.Values.Count == 1) {
                     // A single adjustment with code 327 sets the head; any other code sets the
                     // shaft.
-                    if (((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetId() == 327) {
-                        headLength = width * (System.Convert.ToSingle(21600 - ((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f);
+                    if (((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetId() == 327) {
+                        headLength = width * (System.Convert.ToSingle(21600 - ((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
                         shaftHeight = height * 0.46666667f / 1f;
                     }
                     else {
                         headLength = width * 0.23333333f / 1f;
-                        shaftHeight = height * System.Convert.ToSingle(10800 - ((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 10800f;
+                        shaftHeight = height * System.Convert.ToSingle(10800 - ((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 10800f;
                     }
                 }
                 else {
@@ -52,7 +52,7 @@ namespace ArrowShapes {
             float notchDepth = shaftHeight / 2f / (shaftInset + shaftHeight / 2f) * headLength;
             // Flip values 1 and 2 point right; values 3 and 4 mirror the outline to point left.
             // Any other value gives a degenerate polygon at the origin.
-            switch (ama.DleNBfNX8c) {
+            switch (Style.PresetType) {
                 case 2:
                 case 1:
                     points[0] = new System.Drawing.PointF(left, top + shaftInset);

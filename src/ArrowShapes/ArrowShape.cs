@@ -41,10 +41,10 @@ namespace ArrowShapes
 		}
 		internal override void Render()
 		{
-			int x = (int)this.RenderContext.i8WM6N85F();
-			int y = (int)this.RenderContext.IxhH1MT2o();
-			int width = (int)this.RenderContext.DEq1unbZr();
-			int height = (int)this.RenderContext.EQMQ03lHS();
+			int x = (int)this.RenderContext.GetLeft();
+			int y = (int)this.RenderContext.GetTop();
+			int width = (int)this.RenderContext.GetWidth();
+			int height = (int)this.RenderContext.GetHeight();
 			RectangleF rect = new RectangleF((float)x, (float)y, (float)width, (float)height);
 			this.Canvas.GetSmoothingMode();
 			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
@@ -103,12 +103,12 @@ namespace ArrowShapes
 			}
 			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(ArrowShape.Vertices, ArrowShape.Segments, ArrowShape.Guides, this.adjustValues, ArrowShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, ArrowShape.ConnectionSites);
 			// An unfilled shape gets a white background.
-			if (this.RenderContext.alj().IsColorless())
+			if (this.RenderContext.GetFill().IsColorless())
 			{
-				this.RenderContext.alj().SetFillColor(Color.White);
+				this.RenderContext.GetFill().SetFillColor(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout2, x, y, width, height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), program);
-			renderer.SetTransform(this.RenderContext.ali());
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.AccentBorderCallout2, x, y, width, height, this.RenderContext.GetLine().GetColor(), this.RenderContext.GetLine().GetWidth(), this.RenderContext.GetFill().GetFillColor(), program);
+			renderer.SetTransform(this.RenderContext.GetRotation());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.vmethod_4();
 		}

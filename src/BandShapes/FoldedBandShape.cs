@@ -61,12 +61,12 @@ namespace BandShapes
 			// skips the closed ten-point outline.
 			if (bandHeight <= 0f && edgeX == bounds.Width)
 			{
-				// Points in this method are offset by pDnoXbw3Z and uqfc7CLWq, not by bounds.X and
+				// Points in this method are offset by Left and Top, not by bounds.X and
 				// bounds.Y.
-				points[0] = new PointF(0f + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-				points[1] = new PointF(bounds.Width + pDnoXbw3Z, 0f + uqfc7CLWq);
-				points[2] = new PointF(bounds.Width + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-				points[3] = new PointF(bounds.Width + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
+				points[0] = new PointF(0f + Left, bounds.Height / 2f + Top);
+				points[1] = new PointF(bounds.Width + Left, 0f + Top);
+				points[2] = new PointF(bounds.Width + Left, bounds.Height / 2f + Top);
+				points[3] = new PointF(bounds.Width + Left, bounds.Height + Top);
 				path.AddLine(points[0], points[2]);
 				path.AddLine(points[1], points[2]);
 				path.AddLine(points[2], points[3]);
@@ -76,68 +76,68 @@ namespace BandShapes
 			// right is drawn instead.
 			if (bandHeight <= 0f && edgeX <= 0f)
 			{
-				points[0] = new PointF(0f + pDnoXbw3Z, 0f + uqfc7CLWq);
-				points[1] = new PointF(bounds.Width + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-				points[2] = new PointF(0f + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
+				points[0] = new PointF(0f + Left, 0f + Top);
+				points[1] = new PointF(bounds.Width + Left, bounds.Height / 2f + Top);
+				points[2] = new PointF(0f + Left, bounds.Height + Top);
 				path.AddLine(points[0], points[1]);
 				path.AddLine(points[1], points[2]);
 				path.AddLine(points[2], points[0]);
 				return path;
 			}
-			// All four listed DleNBfNX8c values build the same outline.
-			switch (RenderContext.DleNBfNX8c)
+			// All four listed PresetType values build the same outline.
+			switch (RenderContext.PresetType)
 			{
 			case 1:
 				// Clockwise from the left tip: the left head's top corner, the band's top edge,
 				// the right head with its tip at the middle of the right side, then the band's
 				// bottom edge and the left head's bottom corner. Width - edgeX mirrors the right
 				// head position onto the left, so both heads stay the same size.
-				points[0] = new PointF(0f + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-				points[1] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, 0f + uqfc7CLWq);
-				points[2] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + uqfc7CLWq);
-				points[3] = new PointF(edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + uqfc7CLWq);
-				points[4] = new PointF(edgeX + pDnoXbw3Z, 0f + uqfc7CLWq);
-				points[5] = new PointF(bounds.Width + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-				points[6] = new PointF(edgeX + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
-				points[7] = new PointF(edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + bandHeight + uqfc7CLWq);
-				points[8] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + bandHeight + uqfc7CLWq);
-				points[9] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
+				points[0] = new PointF(0f + Left, bounds.Height / 2f + Top);
+				points[1] = new PointF(bounds.Width - edgeX + Left, 0f + Top);
+				points[2] = new PointF(bounds.Width - edgeX + Left, (bounds.Height - bandHeight) / 2f + Top);
+				points[3] = new PointF(edgeX + Left, (bounds.Height - bandHeight) / 2f + Top);
+				points[4] = new PointF(edgeX + Left, 0f + Top);
+				points[5] = new PointF(bounds.Width + Left, bounds.Height / 2f + Top);
+				points[6] = new PointF(edgeX + Left, bounds.Height + Top);
+				points[7] = new PointF(edgeX + Left, (bounds.Height - bandHeight) / 2f + bandHeight + Top);
+				points[8] = new PointF(bounds.Width - edgeX + Left, (bounds.Height - bandHeight) / 2f + bandHeight + Top);
+				points[9] = new PointF(bounds.Width - edgeX + Left, bounds.Height + Top);
 				break;
 			case 2:
-				points[0] = new PointF(0f + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-				points[1] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, 0f + uqfc7CLWq);
-				points[2] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + uqfc7CLWq);
-				points[3] = new PointF(edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + uqfc7CLWq);
-				points[4] = new PointF(edgeX + pDnoXbw3Z, 0f + uqfc7CLWq);
-				points[5] = new PointF(bounds.Width + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-				points[6] = new PointF(edgeX + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
-				points[7] = new PointF(edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + bandHeight + uqfc7CLWq);
-				points[8] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + bandHeight + uqfc7CLWq);
-				points[9] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
+				points[0] = new PointF(0f + Left, bounds.Height / 2f + Top);
+				points[1] = new PointF(bounds.Width - edgeX + Left, 0f + Top);
+				points[2] = new PointF(bounds.Width - edgeX + Left, (bounds.Height - bandHeight) / 2f + Top);
+				points[3] = new PointF(edgeX + Left, (bounds.Height - bandHeight) / 2f + Top);
+				points[4] = new PointF(edgeX + Left, 0f + Top);
+				points[5] = new PointF(bounds.Width + Left, bounds.Height / 2f + Top);
+				points[6] = new PointF(edgeX + Left, bounds.Height + Top);
+				points[7] = new PointF(edgeX + Left, (bounds.Height - bandHeight) / 2f + bandHeight + Top);
+				points[8] = new PointF(bounds.Width - edgeX + Left, (bounds.Height - bandHeight) / 2f + bandHeight + Top);
+				points[9] = new PointF(bounds.Width - edgeX + Left, bounds.Height + Top);
 				break;
 			case 3:
-				points[0] = new PointF(0f + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-				points[1] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, 0f + uqfc7CLWq);
-				points[2] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + uqfc7CLWq);
-				points[3] = new PointF(edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + uqfc7CLWq);
-				points[4] = new PointF(edgeX + pDnoXbw3Z, 0f + uqfc7CLWq);
-				points[5] = new PointF(bounds.Width + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-				points[6] = new PointF(edgeX + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
-				points[7] = new PointF(edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + bandHeight + uqfc7CLWq);
-				points[8] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + bandHeight + uqfc7CLWq);
-				points[9] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
+				points[0] = new PointF(0f + Left, bounds.Height / 2f + Top);
+				points[1] = new PointF(bounds.Width - edgeX + Left, 0f + Top);
+				points[2] = new PointF(bounds.Width - edgeX + Left, (bounds.Height - bandHeight) / 2f + Top);
+				points[3] = new PointF(edgeX + Left, (bounds.Height - bandHeight) / 2f + Top);
+				points[4] = new PointF(edgeX + Left, 0f + Top);
+				points[5] = new PointF(bounds.Width + Left, bounds.Height / 2f + Top);
+				points[6] = new PointF(edgeX + Left, bounds.Height + Top);
+				points[7] = new PointF(edgeX + Left, (bounds.Height - bandHeight) / 2f + bandHeight + Top);
+				points[8] = new PointF(bounds.Width - edgeX + Left, (bounds.Height - bandHeight) / 2f + bandHeight + Top);
+				points[9] = new PointF(bounds.Width - edgeX + Left, bounds.Height + Top);
 				break;
 			case 4:
-				points[0] = new PointF(0f + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-				points[1] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, 0f + uqfc7CLWq);
-				points[2] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + uqfc7CLWq);
-				points[3] = new PointF(edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + uqfc7CLWq);
-				points[4] = new PointF(edgeX + pDnoXbw3Z, 0f + uqfc7CLWq);
-				points[5] = new PointF(bounds.Width + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-				points[6] = new PointF(edgeX + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
-				points[7] = new PointF(edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + bandHeight + uqfc7CLWq);
-				points[8] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, (bounds.Height - bandHeight) / 2f + bandHeight + uqfc7CLWq);
-				points[9] = new PointF(bounds.Width - edgeX + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
+				points[0] = new PointF(0f + Left, bounds.Height / 2f + Top);
+				points[1] = new PointF(bounds.Width - edgeX + Left, 0f + Top);
+				points[2] = new PointF(bounds.Width - edgeX + Left, (bounds.Height - bandHeight) / 2f + Top);
+				points[3] = new PointF(edgeX + Left, (bounds.Height - bandHeight) / 2f + Top);
+				points[4] = new PointF(edgeX + Left, 0f + Top);
+				points[5] = new PointF(bounds.Width + Left, bounds.Height / 2f + Top);
+				points[6] = new PointF(edgeX + Left, bounds.Height + Top);
+				points[7] = new PointF(edgeX + Left, (bounds.Height - bandHeight) / 2f + bandHeight + Top);
+				points[8] = new PointF(bounds.Width - edgeX + Left, (bounds.Height - bandHeight) / 2f + bandHeight + Top);
+				points[9] = new PointF(bounds.Width - edgeX + Left, bounds.Height + Top);
 				break;
 			}
 			// The edges are added as separate lines in point order. CloseFigure then joins the

@@ -16,26 +16,26 @@ namespace BannerFrameShapes
         internal override void PaintFills()
 		{
             if (Resources2.FeatureFlags.iew(12256)) return;
-			var left = RenderContext.i8WM6N85F();
-			var top = RenderContext.IxhH1MT2o();
-			var width = RenderContext.DEq1unbZr();
-			var height = RenderContext.EQMQ03lHS();
-			var pen = ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
+			var left = RenderContext.GetLeft();
+			var top = RenderContext.GetTop();
+			var width = RenderContext.GetWidth();
+			var height = RenderContext.GetHeight();
+			var pen = ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.GetLine());
 			var mainPath = CreatePartPath(left, top, width, height, 0);
-			var mainBrush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.alj(), mainPath);
+			var mainBrush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.GetFill(), mainPath);
 			var bandPath = CreatePartPath(left, top, width, height, 1);
-			var bandBrush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.alj(), bandPath);
+			var bandBrush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.GetFill(), bandPath);
 			var foldPath = CreatePartPath(left, top, width, height, 2);
 			// The fold and end parts get the offset brush at 0.8, which sets them apart from the
 			// flat main, band and curl fills.
-			var foldBrush = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), foldPath, 0.8f, 0);
+			var foldBrush = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.GetFill(), foldPath, 0.8f, 0);
 			var curlPath = CreatePartPath(left, top, width, height, 3);
-			var curlBrush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.alj(), curlPath);
+			var curlBrush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.GetFill(), curlPath);
 			var endPath = CreatePartPath(left, top, width, height, 4);
-			var endBrush = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), endPath, 0.8f, 0);
+			var endBrush = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.GetFill(), endPath, 0.8f, 0);
 			// Filling is skipped when the fill style's method_0() is true. Stroking is gated on
 			// its own below, so either can happen without the other.
-			if (!RenderContext.alj().IsUnfilled()) {
+			if (!RenderContext.GetFill().IsUnfilled()) {
 				Canvas.FillPath(mainBrush, mainPath);
 				Canvas.FillPath(bandBrush, bandPath);
 				// The curl is filled before the fold. Swapping these changes which part paints
@@ -44,7 +44,7 @@ namespace BannerFrameShapes
 				Canvas.FillPath(foldBrush, foldPath);
 				Canvas.FillPath(endBrush, endPath);
 			}
-			if (!RenderContext.VyWqTodJk().IsNone()) {
+			if (!RenderContext.GetLine().IsNone()) {
 				Canvas.DrawPath(pen, mainPath);
 				Canvas.DrawPath(pen, bandPath);
 				Canvas.DrawPath(pen, foldPath);
@@ -57,7 +57,7 @@ namespace BannerFrameShapes
 		}
         /// <summary>
         /// Part 0 is the main body, 1 the band, 2 the fold, 3 the curl, and anything else the end.
-        /// The path stays empty when DleNBfNX8c is not 1–4.
+        /// The path stays empty when PresetType is not 1–4.
         /// </summary>
         private GraphicsPath CreatePartPath(float x, float y, float w, float h, int part)
 		{
@@ -70,13 +70,13 @@ namespace BannerFrameShapes
 				var size = 0f;
 				// The curl size uses a 0–21600 scale against the shorter side. For example,
 				// adjustment 2700 with a 400 x 200 box gives 2700 * 200 / 21600 = 25.
-				if (RenderContext.ShapeAdjustments.Values.Count > 0) size = Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Values[0]).GetValue()) * (RenderContext.DEq1unbZr() > RenderContext.EQMQ03lHS() ? RenderContext.EQMQ03lHS() : RenderContext.DEq1unbZr()) / 21600;
-				else size = Convert.ToSingle(2761) * (RenderContext.DEq1unbZr() > RenderContext.EQMQ03lHS() ? RenderContext.EQMQ03lHS() : RenderContext.DEq1unbZr()) / 21600;
+				if (RenderContext.ShapeAdjustments.Values.Count > 0) size = Convert.ToSingle(((ShapeAdjustment) RenderContext.ShapeAdjustments.Values[0]).GetValue()) * (RenderContext.GetWidth() > RenderContext.GetHeight() ? RenderContext.GetHeight() : RenderContext.GetWidth()) / 21600;
+				else size = Convert.ToSingle(2761) * (RenderContext.GetWidth() > RenderContext.GetHeight() ? RenderContext.GetHeight() : RenderContext.GetWidth()) / 21600;
 				curl = size;
 				// Each case draws the same five parts mirrored or flipped. Cases 3 and 4 put the
 				// scroll end on the right, and 1 and 2 put it on the left. Cases 3 and 1 have the
 				// band along the bottom, while 4 and 2 have it along the top.
-				switch (RenderContext.DleNBfNX8c) {
+				switch (RenderContext.PresetType) {
 					case 3:
 						if (part == 0) {
 							path.AddArc(x + w - 2 * curl, y + h - curl, curl, curl, 180, -180);

@@ -46,14 +46,14 @@ namespace BevelShapes
 			// The points go clockwise from the top edge, two per side, so each corner becomes one
 			// diagonal segment.
 			PointF[] array = new PointF[8];
-			array[0] = new PointF(num + klwStIMVB, w37oD15CC);
-			array[1] = new PointF(bounds.Width - num + klwStIMVB, w37oD15CC);
-			array[2] = new PointF(bounds.Width + klwStIMVB, num + w37oD15CC);
-			array[3] = new PointF(bounds.Width + klwStIMVB, bounds.Height - num + w37oD15CC);
-			array[4] = new PointF(bounds.Width - num + klwStIMVB, bounds.Height + w37oD15CC);
-			array[5] = new PointF(num + klwStIMVB, bounds.Height + w37oD15CC);
-			array[6] = new PointF(klwStIMVB, bounds.Height - num + w37oD15CC);
-			array[7] = new PointF(klwStIMVB, num + w37oD15CC);
+			array[0] = new PointF(num + Left, Top);
+			array[1] = new PointF(bounds.Width - num + Left, Top);
+			array[2] = new PointF(bounds.Width + Left, num + Top);
+			array[3] = new PointF(bounds.Width + Left, bounds.Height - num + Top);
+			array[4] = new PointF(bounds.Width - num + Left, bounds.Height + Top);
+			array[5] = new PointF(num + Left, bounds.Height + Top);
+			array[6] = new PointF(Left, bounds.Height - num + Top);
+			array[7] = new PointF(Left, num + Top);
 			graphicsPath.AddLine(array[0], array[1]);
 			graphicsPath.AddLine(array[1], array[2]);
 			graphicsPath.AddLine(array[2], array[3]);

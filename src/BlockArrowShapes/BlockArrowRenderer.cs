@@ -26,25 +26,25 @@ namespace BlockArrowShapes
 
 		internal override void DrawShape()
 		{
-			// The box is placed at the shape's position, but its size comes from method_7, so the
+			// The box is placed at the shape's position, but its size comes from GetBounds, so the
 			// rect passed in elsewhere does not affect this drawing.
-			var left = pDnoXbw3Z;
-			var top = uqfc7CLWq;
-			var x = ama.method_7().Width;
-			var x2 = ama.method_7().Height;
+			var left = Left;
+			var top = Top;
+			var x = Style.GetBounds().Width;
+			var x2 = Style.GetBounds().Height;
 			var rect = new RectangleF(left, top, x, x2);
 			// The current smoothing mode is saved here and restored at the end so that the
 			// anti-aliasing set below does not carry over to later shapes.
-			var smoothingMode = aly.GetSmoothingMode();
-			aly.SetSmoothingMode(SmoothingMode.AntiAlias);
-			var p = GraphicsHelper.CreateDashedPen(ama.VyWqTodJk());
+			var smoothingMode = Canvas.GetSmoothingMode();
+			Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
+			var p = GraphicsHelper.CreateDashedPen(Style.GetLine());
 			var array = new PointF[7];
-			if (ama.X0wN7CuYMH.Values.Count > 0)
+			if (Style.ShapeAdjustments.Values.Count > 0)
 			{
 				// The first adjustment value is scaled against 21600, so the bevel is a fraction
 				// of the height. For example, a value of 5400 on a height of 100 gives a depth of
 				// 25.
-				depth = rect.Height * Convert.ToSingle(((ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f;
+				depth = rect.Height * Convert.ToSingle(((ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
 			}
 			else
 			{
@@ -52,31 +52,31 @@ namespace BlockArrowShapes
 				// height of 50 gives a depth of 12.
 				depth = rect.Height * 0.24f;
 			}
-			if (!ama.alj().IsUnfilled())
+			if (!Style.GetFill().IsUnfilled())
 			{
 				// A zero bevel leaves no side faces, so a plain white rectangle is filled in their
 				// place.
 				if (depth == 0f)
 				{
-					aly.FillRectangle(new SolidBrush(Color.White), rect);
+					Canvas.FillRectangle(new SolidBrush(Color.White), rect);
 				}
 				else
 				{
-					// DleNBfNX8c chooses the corner the bevel cuts into. A value outside 1 to 4
+					// PresetType chooses the corner the bevel cuts into. A value outside 1 to 4
 					// fills nothing and outlines nothing, though the label is still drawn.
-					switch (ama.DleNBfNX8c)
+					switch (Style.PresetType)
 					{
 					case 1:
 					{
 						// Point 3 is the inner corner that all three faces share. The other points
 						// lie on the outer edge, offset by depth from the corners they replace.
-						array[0] = new PointF(pDnoXbw3Z, depth + uqfc7CLWq);
-						array[1] = new PointF(depth + pDnoXbw3Z, uqfc7CLWq);
-						array[2] = new PointF(rect.Width + pDnoXbw3Z, uqfc7CLWq);
-						array[3] = new PointF(rect.Width - depth + pDnoXbw3Z, depth + uqfc7CLWq);
-						array[4] = new PointF(rect.Width + pDnoXbw3Z, rect.Height - depth + uqfc7CLWq);
-						array[5] = new PointF(rect.Width - depth + pDnoXbw3Z, rect.Height + uqfc7CLWq);
-						array[6] = new PointF(pDnoXbw3Z, rect.Height + uqfc7CLWq);
+						array[0] = new PointF(Left, depth + Top);
+						array[1] = new PointF(depth + Left, Top);
+						array[2] = new PointF(rect.Width + Left, Top);
+						array[3] = new PointF(rect.Width - depth + Left, depth + Top);
+						array[4] = new PointF(rect.Width + Left, rect.Height - depth + Top);
+						array[5] = new PointF(rect.Width - depth + Left, rect.Height + Top);
+						array[6] = new PointF(Left, rect.Height + Top);
 						var graphicsPath2 = new GraphicsPath();
 						graphicsPath2.AddLine(array[0], array[1]);
 						graphicsPath2.AddLine(array[1], array[2]);
@@ -86,152 +86,152 @@ namespace BlockArrowShapes
 						// Each face gets its own brush. The 1/20 and 0.8/0 offsets shade the bevel
 						// faces differently from the face that uses the plain brush, and this
 						// gives the depth effect.
-						var brush3 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath2, 1f, 20f);
-						aly.FillPath(brush3, graphicsPath2);
+						var brush3 = GraphicsHelper.CreatePathBrushWithOffset(Style.GetFill(), graphicsPath2, 1f, 20f);
+						Canvas.FillPath(brush3, graphicsPath2);
 						var graphicsPath3 = new GraphicsPath();
 						graphicsPath3.AddLine(array[0], array[3]);
 						graphicsPath3.AddLine(array[3], array[5]);
 						graphicsPath3.AddLine(array[5], array[6]);
 						graphicsPath3.AddLine(array[6], array[0]);
 						graphicsPath3.CloseFigure();
-						var brush4 = GraphicsHelper.CreatePathBrush(ama.alj(), graphicsPath3);
-						aly.FillPath(brush4, graphicsPath3);
+						var brush4 = GraphicsHelper.CreatePathBrush(Style.GetFill(), graphicsPath3);
+						Canvas.FillPath(brush4, graphicsPath3);
 						var graphicsPath4 = new GraphicsPath();
 						graphicsPath4.AddLine(array[3], array[2]);
 						graphicsPath4.AddLine(array[2], array[4]);
 						graphicsPath4.AddLine(array[4], array[5]);
 						graphicsPath4.AddLine(array[5], array[3]);
 						graphicsPath4.CloseFigure();
-						var brush5 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath4, 0.8f, 0f);
-						aly.FillPath(brush5, graphicsPath4);
+						var brush5 = GraphicsHelper.CreatePathBrushWithOffset(Style.GetFill(), graphicsPath4, 0.8f, 0f);
+						Canvas.FillPath(brush5, graphicsPath4);
 						break;
 					}
 					case 2:
 					{
 						// In this layout points 0 to 3 form the front face, and the bevels run
 						// along the right and bottom edges.
-						array[0] = new PointF(pDnoXbw3Z, rect.Height - depth + uqfc7CLWq);
-						array[1] = new PointF(pDnoXbw3Z, uqfc7CLWq);
-						array[2] = new PointF(rect.Width - depth + pDnoXbw3Z, uqfc7CLWq);
-						array[3] = new PointF(rect.Width - depth + pDnoXbw3Z, rect.Height - depth + uqfc7CLWq);
-						array[4] = new PointF(rect.Width + pDnoXbw3Z, depth + uqfc7CLWq);
-						array[5] = new PointF(rect.Width + pDnoXbw3Z, rect.Height + uqfc7CLWq);
-						array[6] = new PointF(depth + pDnoXbw3Z, rect.Height + uqfc7CLWq);
+						array[0] = new PointF(Left, rect.Height - depth + Top);
+						array[1] = new PointF(Left, Top);
+						array[2] = new PointF(rect.Width - depth + Left, Top);
+						array[3] = new PointF(rect.Width - depth + Left, rect.Height - depth + Top);
+						array[4] = new PointF(rect.Width + Left, depth + Top);
+						array[5] = new PointF(rect.Width + Left, rect.Height + Top);
+						array[6] = new PointF(depth + Left, rect.Height + Top);
 						var graphicsPath5 = new GraphicsPath();
 						graphicsPath5.AddLine(array[0], array[1]);
 						graphicsPath5.AddLine(array[1], array[2]);
 						graphicsPath5.AddLine(array[2], array[3]);
 						graphicsPath5.AddLine(array[3], array[0]);
 						graphicsPath5.CloseFigure();
-						var brush6 = GraphicsHelper.CreatePathBrush(ama.alj(), graphicsPath5);
-						aly.FillPath(brush6, graphicsPath5);
+						var brush6 = GraphicsHelper.CreatePathBrush(Style.GetFill(), graphicsPath5);
+						Canvas.FillPath(brush6, graphicsPath5);
 						var graphicsPath6 = new GraphicsPath();
 						graphicsPath6.AddLine(array[3], array[2]);
 						graphicsPath6.AddLine(array[2], array[4]);
 						graphicsPath6.AddLine(array[4], array[5]);
 						graphicsPath6.AddLine(array[5], array[3]);
 						graphicsPath6.CloseFigure();
-						var brush7 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath6, 0.8f, 0f);
-						aly.FillPath(brush7, graphicsPath6);
+						var brush7 = GraphicsHelper.CreatePathBrushWithOffset(Style.GetFill(), graphicsPath6, 0.8f, 0f);
+						Canvas.FillPath(brush7, graphicsPath6);
 						var graphicsPath7 = new GraphicsPath();
 						graphicsPath7.AddLine(array[0], array[3]);
 						graphicsPath7.AddLine(array[3], array[5]);
 						graphicsPath7.AddLine(array[5], array[6]);
 						graphicsPath7.AddLine(array[6], array[0]);
 						graphicsPath7.CloseFigure();
-						var brush8 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath7, 1f, 20f);
-						aly.FillPath(brush8, graphicsPath7);
+						var brush8 = GraphicsHelper.CreatePathBrushWithOffset(Style.GetFill(), graphicsPath7, 1f, 20f);
+						Canvas.FillPath(brush8, graphicsPath7);
 						break;
 					}
 					case 3:
 					{
 						// In this layout the shared inner edge runs from point 1 to point 4, and
 						// point 3 sits on the right edge instead of inside the box.
-						array[0] = new PointF(pDnoXbw3Z, depth + uqfc7CLWq);
-						array[1] = new PointF(depth + pDnoXbw3Z, uqfc7CLWq);
-						array[2] = new PointF(rect.Width + pDnoXbw3Z, uqfc7CLWq);
-						array[3] = new PointF(rect.Width + pDnoXbw3Z, rect.Height - depth + uqfc7CLWq);
-						array[4] = new PointF(depth + pDnoXbw3Z, rect.Height - depth + uqfc7CLWq);
-						array[5] = new PointF(pDnoXbw3Z, rect.Height + uqfc7CLWq);
-						array[6] = new PointF(rect.Width - depth + pDnoXbw3Z, rect.Height + uqfc7CLWq);
+						array[0] = new PointF(Left, depth + Top);
+						array[1] = new PointF(depth + Left, Top);
+						array[2] = new PointF(rect.Width + Left, Top);
+						array[3] = new PointF(rect.Width + Left, rect.Height - depth + Top);
+						array[4] = new PointF(depth + Left, rect.Height - depth + Top);
+						array[5] = new PointF(Left, rect.Height + Top);
+						array[6] = new PointF(rect.Width - depth + Left, rect.Height + Top);
 						var graphicsPath8 = new GraphicsPath();
 						graphicsPath8.AddLine(array[1], array[2]);
 						graphicsPath8.AddLine(array[2], array[3]);
 						graphicsPath8.AddLine(array[3], array[4]);
 						graphicsPath8.AddLine(array[4], array[1]);
 						graphicsPath8.CloseFigure();
-						var brush9 = GraphicsHelper.CreatePathBrush(ama.alj(), graphicsPath8);
-						aly.FillPath(brush9, graphicsPath8);
+						var brush9 = GraphicsHelper.CreatePathBrush(Style.GetFill(), graphicsPath8);
+						Canvas.FillPath(brush9, graphicsPath8);
 						var graphicsPath9 = new GraphicsPath();
 						graphicsPath9.AddLine(array[1], array[4]);
 						graphicsPath9.AddLine(array[4], array[5]);
 						graphicsPath9.AddLine(array[5], array[0]);
 						graphicsPath9.AddLine(array[0], array[1]);
 						graphicsPath9.CloseFigure();
-						var brush10 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath9, 0.8f, 0f);
-						aly.FillPath(brush10, graphicsPath9);
+						var brush10 = GraphicsHelper.CreatePathBrushWithOffset(Style.GetFill(), graphicsPath9, 0.8f, 0f);
+						Canvas.FillPath(brush10, graphicsPath9);
 						var graphicsPath10 = new GraphicsPath();
 						graphicsPath10.AddLine(array[4], array[5]);
 						graphicsPath10.AddLine(array[5], array[6]);
 						graphicsPath10.AddLine(array[6], array[3]);
 						graphicsPath10.AddLine(array[3], array[4]);
 						graphicsPath10.CloseFigure();
-						var brush11 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath10, 1f, 20f);
-						aly.FillPath(brush11, graphicsPath10);
+						var brush11 = GraphicsHelper.CreatePathBrushWithOffset(Style.GetFill(), graphicsPath10, 1f, 20f);
+						Canvas.FillPath(brush11, graphicsPath10);
 						break;
 					}
 					case 4:
 					{
 						// In this layout the bevels run along the top and left, so the front face
 						// is the lower right part from point 3 to point 4.
-						array[0] = new PointF(pDnoXbw3Z, uqfc7CLWq);
-						array[1] = new PointF(rect.Width - depth + pDnoXbw3Z, uqfc7CLWq);
-						array[2] = new PointF(rect.Width + pDnoXbw3Z, depth + uqfc7CLWq);
-						array[3] = new PointF(depth + pDnoXbw3Z, depth + uqfc7CLWq);
-						array[4] = new PointF(rect.Width + pDnoXbw3Z, rect.Height + uqfc7CLWq);
-						array[5] = new PointF(depth + pDnoXbw3Z, rect.Height + uqfc7CLWq);
-						array[6] = new PointF(pDnoXbw3Z, rect.Height - depth + uqfc7CLWq);
+						array[0] = new PointF(Left, Top);
+						array[1] = new PointF(rect.Width - depth + Left, Top);
+						array[2] = new PointF(rect.Width + Left, depth + Top);
+						array[3] = new PointF(depth + Left, depth + Top);
+						array[4] = new PointF(rect.Width + Left, rect.Height + Top);
+						array[5] = new PointF(depth + Left, rect.Height + Top);
+						array[6] = new PointF(Left, rect.Height - depth + Top);
 						var graphicsPath = new GraphicsPath();
 						graphicsPath.AddLine(array[0], array[1]);
 						graphicsPath.AddLine(array[1], array[2]);
 						graphicsPath.AddLine(array[2], array[3]);
 						graphicsPath.AddLine(array[3], array[0]);
 						graphicsPath.CloseFigure();
-						var brush = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath, 1f, 20f);
-						aly.FillPath(brush, graphicsPath);
+						var brush = GraphicsHelper.CreatePathBrushWithOffset(Style.GetFill(), graphicsPath, 1f, 20f);
+						Canvas.FillPath(brush, graphicsPath);
 						var graphicsPath11 = new GraphicsPath();
 						graphicsPath11.AddLine(array[3], array[0]);
 						graphicsPath11.AddLine(array[0], array[6]);
 						graphicsPath11.AddLine(array[6], array[5]);
 						graphicsPath11.AddLine(array[5], array[3]);
 						graphicsPath11.CloseFigure();
-						var brush2 = GraphicsHelper.CreatePathBrushWithOffset(ama.alj(), graphicsPath11, 0.8f, 0f);
-						aly.FillPath(brush2, graphicsPath11);
+						var brush2 = GraphicsHelper.CreatePathBrushWithOffset(Style.GetFill(), graphicsPath11, 0.8f, 0f);
+						Canvas.FillPath(brush2, graphicsPath11);
 						var graphicsPath12 = new GraphicsPath();
 						graphicsPath12.AddLine(array[3], array[2]);
 						graphicsPath12.AddLine(array[2], array[4]);
 						graphicsPath12.AddLine(array[4], array[5]);
 						graphicsPath12.AddLine(array[5], array[3]);
 						graphicsPath12.CloseFigure();
-						var brush12 = GraphicsHelper.CreatePathBrush(ama.alj(), graphicsPath12);
-						aly.FillPath(brush12, graphicsPath12);
+						var brush12 = GraphicsHelper.CreatePathBrush(Style.GetFill(), graphicsPath12);
+						Canvas.FillPath(brush12, graphicsPath12);
 						break;
 					}
 					}
 				}
 			}
 			// The outline is drawn after all fills so that the face shading does not cover it.
-			if (!ama.VyWqTodJk().IsNone())
+			if (!Style.GetLine().IsNone())
 			{
 				if (depth == 0f)
 				{
 					// The outline here is drawn with int casts, so fractional positions are
 					// truncated. For example, a left of 10.7 becomes 10.
-					aly.akt(p, (int) left, (int) top, (int) x, (int) x2);
+					Canvas.akt(p, (int) left, (int) top, (int) x, (int) x2);
 				}
 				else
 				{
-					switch (ama.DleNBfNX8c)
+					switch (Style.PresetType)
 					{
 					case 1:
 					{
@@ -239,13 +239,13 @@ namespace BlockArrowShapes
 						// shared edges appear twice, and the corner points must match the fill
 						// layout for the same value.
 						var graphicsPath15 = new GraphicsPath();
-						array[0] = new PointF(pDnoXbw3Z, depth + uqfc7CLWq);
-						array[1] = new PointF(depth + pDnoXbw3Z, uqfc7CLWq);
-						array[2] = new PointF(rect.Width + pDnoXbw3Z, uqfc7CLWq);
-						array[3] = new PointF(rect.Width - depth + pDnoXbw3Z, depth + uqfc7CLWq);
-						array[4] = new PointF(rect.Width + pDnoXbw3Z, rect.Height - depth + uqfc7CLWq);
-						array[5] = new PointF(rect.Width - depth + pDnoXbw3Z, rect.Height + uqfc7CLWq);
-						array[6] = new PointF(pDnoXbw3Z, rect.Height + uqfc7CLWq);
+						array[0] = new PointF(Left, depth + Top);
+						array[1] = new PointF(depth + Left, Top);
+						array[2] = new PointF(rect.Width + Left, Top);
+						array[3] = new PointF(rect.Width - depth + Left, depth + Top);
+						array[4] = new PointF(rect.Width + Left, rect.Height - depth + Top);
+						array[5] = new PointF(rect.Width - depth + Left, rect.Height + Top);
+						array[6] = new PointF(Left, rect.Height + Top);
 						graphicsPath15.AddLine(array[0], array[1]);
 						graphicsPath15.AddLine(array[1], array[2]);
 						graphicsPath15.AddLine(array[2], array[3]);
@@ -259,19 +259,19 @@ namespace BlockArrowShapes
 						graphicsPath15.AddLine(array[4], array[5]);
 						graphicsPath15.AddLine(array[5], array[3]);
 						graphicsPath15.CloseFigure();
-						aly.DrawPath(p, graphicsPath15);
+						Canvas.DrawPath(p, graphicsPath15);
 						break;
 					}
 					case 2:
 					{
 						var graphicsPath13 = new GraphicsPath();
-						array[0] = new PointF(pDnoXbw3Z, rect.Height - depth + uqfc7CLWq);
-						array[1] = new PointF(pDnoXbw3Z, uqfc7CLWq);
-						array[2] = new PointF(rect.Width - depth + pDnoXbw3Z, uqfc7CLWq);
-						array[3] = new PointF(rect.Width - depth + pDnoXbw3Z, rect.Height - depth + uqfc7CLWq);
-						array[4] = new PointF(rect.Width + pDnoXbw3Z, depth + uqfc7CLWq);
-						array[5] = new PointF(rect.Width + pDnoXbw3Z, rect.Height + uqfc7CLWq);
-						array[6] = new PointF(depth + pDnoXbw3Z, rect.Height + uqfc7CLWq);
+						array[0] = new PointF(Left, rect.Height - depth + Top);
+						array[1] = new PointF(Left, Top);
+						array[2] = new PointF(rect.Width - depth + Left, Top);
+						array[3] = new PointF(rect.Width - depth + Left, rect.Height - depth + Top);
+						array[4] = new PointF(rect.Width + Left, depth + Top);
+						array[5] = new PointF(rect.Width + Left, rect.Height + Top);
+						array[6] = new PointF(depth + Left, rect.Height + Top);
 						graphicsPath13.AddLine(array[0], array[1]);
 						graphicsPath13.AddLine(array[1], array[2]);
 						graphicsPath13.AddLine(array[2], array[3]);
@@ -285,19 +285,19 @@ namespace BlockArrowShapes
 						graphicsPath13.AddLine(array[5], array[6]);
 						graphicsPath13.AddLine(array[6], array[0]);
 						graphicsPath13.CloseFigure();
-						aly.DrawPath(p, graphicsPath13);
+						Canvas.DrawPath(p, graphicsPath13);
 						break;
 					}
 					case 3:
 					{
 						var graphicsPath14 = new GraphicsPath();
-						array[0] = new PointF(pDnoXbw3Z, depth + uqfc7CLWq);
-						array[1] = new PointF(depth + pDnoXbw3Z, uqfc7CLWq);
-						array[2] = new PointF(rect.Width + pDnoXbw3Z, uqfc7CLWq);
-						array[3] = new PointF(rect.Width + pDnoXbw3Z, rect.Height - depth + uqfc7CLWq);
-						array[4] = new PointF(depth + pDnoXbw3Z, rect.Height - depth + uqfc7CLWq);
-						array[5] = new PointF(pDnoXbw3Z, rect.Height + uqfc7CLWq);
-						array[6] = new PointF(rect.Width - depth + pDnoXbw3Z, rect.Height + uqfc7CLWq);
+						array[0] = new PointF(Left, depth + Top);
+						array[1] = new PointF(depth + Left, Top);
+						array[2] = new PointF(rect.Width + Left, Top);
+						array[3] = new PointF(rect.Width + Left, rect.Height - depth + Top);
+						array[4] = new PointF(depth + Left, rect.Height - depth + Top);
+						array[5] = new PointF(Left, rect.Height + Top);
+						array[6] = new PointF(rect.Width - depth + Left, rect.Height + Top);
 						graphicsPath14.AddLine(array[1], array[2]);
 						graphicsPath14.AddLine(array[2], array[3]);
 						graphicsPath14.AddLine(array[3], array[4]);
@@ -311,19 +311,19 @@ namespace BlockArrowShapes
 						graphicsPath14.AddLine(array[6], array[3]);
 						graphicsPath14.AddLine(array[3], array[4]);
 						graphicsPath14.CloseFigure();
-						aly.DrawPath(p, graphicsPath14);
+						Canvas.DrawPath(p, graphicsPath14);
 						break;
 					}
 					case 4:
 					{
 						var graphicsPath16 = new GraphicsPath();
-						array[0] = new PointF(pDnoXbw3Z, uqfc7CLWq);
-						array[1] = new PointF(rect.Width - depth + pDnoXbw3Z, uqfc7CLWq);
-						array[2] = new PointF(rect.Width + pDnoXbw3Z, depth + uqfc7CLWq);
-						array[3] = new PointF(depth + pDnoXbw3Z, depth + uqfc7CLWq);
-						array[4] = new PointF(rect.Width + pDnoXbw3Z, rect.Height + uqfc7CLWq);
-						array[5] = new PointF(depth + pDnoXbw3Z, rect.Height + uqfc7CLWq);
-						array[6] = new PointF(pDnoXbw3Z, rect.Height - depth + uqfc7CLWq);
+						array[0] = new PointF(Left, Top);
+						array[1] = new PointF(rect.Width - depth + Left, Top);
+						array[2] = new PointF(rect.Width + Left, depth + Top);
+						array[3] = new PointF(depth + Left, depth + Top);
+						array[4] = new PointF(rect.Width + Left, rect.Height + Top);
+						array[5] = new PointF(depth + Left, rect.Height + Top);
+						array[6] = new PointF(Left, rect.Height - depth + Top);
 						graphicsPath16.AddLine(array[0], array[1]);
 						graphicsPath16.AddLine(array[1], array[2]);
 						graphicsPath16.AddLine(array[2], array[3]);
@@ -339,7 +339,7 @@ namespace BlockArrowShapes
 						graphicsPath16.AddLine(array[4], array[5]);
 						graphicsPath16.AddLine(array[5], array[3]);
 						graphicsPath16.CloseFigure();
-						aly.DrawPath(p, graphicsPath16);
+						Canvas.DrawPath(p, graphicsPath16);
 						break;
 					}
 					}
@@ -348,7 +348,7 @@ namespace BlockArrowShapes
 			// The label is drawn after the depth has been computed above, because DrawLabel
 			// depends on it.
 			DrawLabel();
-			aly.SetSmoothingMode(smoothingMode);
+			Canvas.SetSmoothingMode(smoothingMode);
 		}
 
 		/// <summary>
@@ -358,38 +358,38 @@ namespace BlockArrowShapes
 		internal override void DrawLabel()
 		{
 			// This is called before any label layout. What it does is not visible in this code.
-			aly.ResetTransform();
-			var bounds = ama.method_7();
+			Canvas.ResetTransform();
+			var bounds = Style.GetBounds();
 			bounds.Width -= depth;
-			if (!ama.VyWqTodJk().IsNone())
+			if (!Style.GetLine().IsNone())
 			{
 				// Half the pen width is trimmed from each side so the text stays inside the
 				// stroke. For example, a 4-unit pen trims 2 units on each edge.
-				bounds.Inflate(-(ama.VyWqTodJk().GetWidth() / 2f), -(ama.VyWqTodJk().GetWidth() / 2f));
+				bounds.Inflate(-(Style.GetLine().GetWidth() / 2f), -(Style.GetLine().GetWidth() / 2f));
 			}
 			// The text is kept a quarter of the font size away from whichever side it is aligned
 			// to.
-			var num = GraphicsHelper.GetQuarterFontSize(ama.gU2i2WrH6());
-			if (ama.HyDCShUaW() == LabelAlignment.Left || ama.HyDCShUaW() == LabelAlignment.BottomLeft)
+			var num = GraphicsHelper.GetQuarterFontSize(Style.GetFont());
+			if (Style.GetHorizontalAlignment() == LabelAlignment.Left || Style.GetHorizontalAlignment() == LabelAlignment.BottomLeft)
 			{
 				bounds.X += num;
 			}
-			else if (ama.HyDCShUaW() == LabelAlignment.Right || ama.HyDCShUaW() == LabelAlignment.BottomRight)
+			else if (Style.GetHorizontalAlignment() == LabelAlignment.Right || Style.GetHorizontalAlignment() == LabelAlignment.BottomRight)
 			{
 				bounds.Width -= num;
 			}
 			// The user's label offsets are applied last, after padding, so they move the final
 			// text box.
-			bounds.X += (float) ama.alf().Q7kNNBZsV();
-			bounds.Y += (float) ama.alf().amc() + depth;
+			bounds.X += (float) Style.GetTextMargins().Q7kNNBZsV();
+			bounds.Y += (float) Style.GetTextMargins().amc() + depth;
 			// A box shorter than one line of text is grown to the font height and kept centred.
 			// For example, a height of 10 with a font height of 16 moves Y up by 3.
-			if (bounds.Height < ama.gU2i2WrH6().Height)
+			if (bounds.Height < Style.GetFont().Height)
 			{
-				var offset = (ama.gU2i2WrH6().Height - bounds.Height) / 2f;
-				bounds = new RectangleF(bounds.X, bounds.Y - offset, bounds.Width, ama.gU2i2WrH6().Height);
+				var offset = (Style.GetFont().Height - bounds.Height) / 2f;
+				bounds = new RectangleF(bounds.X, bounds.Y - offset, bounds.Width, Style.GetFont().Height);
 			}
-			GraphicsHelper.DrawLabel(aly, ama, bounds, ama.BpN0ZYODf(), ama.GetTextDirection(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
+			GraphicsHelper.DrawLabel(Canvas, Style, bounds, Style.GetText(), Style.GetTextDirection(), Style.GetFont(), Style.GetTextColor(), Style.GetHorizontalAlignment(), Style.GetVerticalAlignment());
 		}
 	}
 }

@@ -20,26 +20,26 @@ namespace BoxedBarRenderers {
         internal override void DrawContent() {
             // Offsets scale with the bounds so the stack keeps its proportions; for a 200x100 box
             // they are about 14.8 and 9.2.
-            offsetX = 0.074f * RenderContext.method_7().Width;
-            offsetY = 0.092f * RenderContext.method_7().Height;
+            offsetX = 0.074f * RenderContext.GetBounds().Width;
+            offsetY = 0.092f * RenderContext.GetBounds().Height;
             SmoothingMode previousMode = Canvas.GetSmoothingMode();
             Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             // Front sheet starts two vertical offsets down and is two offsets narrower and
             // shorter, leaving room for the sheets behind.
-            RectangleF front = new RectangleF(pDnoXbw3Z, uqfc7CLWq + 2f * offsetY, RenderContext.method_7().Width - 2f * offsetX, RenderContext.method_7().Height - 2f * offsetY);
-            Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
+            RectangleF front = new RectangleF(Left, Top + 2f * offsetY, RenderContext.GetBounds().Width - 2f * offsetX, RenderContext.GetBounds().Height - 2f * offsetY);
+            Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.GetLine());
             GraphicsPath boundsPath = new GraphicsPath();
-            boundsPath.AddRectangle(RenderContext.method_7());
-            Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.alj(), boundsPath);
+            boundsPath.AddRectangle(RenderContext.GetBounds());
+            Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.GetFill(), boundsPath);
             // Fill is done for all three sheets before any outline, so no fill paints over an
             // outline already drawn.
-            if (!RenderContext.alj().IsUnfilled()) {
+            if (!RenderContext.GetFill().IsUnfilled()) {
                 Canvas.FillPath(brush, CreateWavePath(front));
                 Canvas.FillPath(brush, CreateMiddleLayer());
                 Canvas.FillPath(brush, CreateBackLayer());
             }
 
-            if (!RenderContext.VyWqTodJk().IsNone()) {
+            if (!RenderContext.GetLine().IsNone()) {
                 Canvas.DrawPath(pen, CreateWavePath(front));
                 Canvas.DrawPath(pen, CreateMiddleLayer());
                 Canvas.DrawPath(pen, CreateBackLayer());
@@ -71,11 +71,11 @@ namespace BoxedBarRenderers {
         }
 
         private GraphicsPath CreateMiddleLayer() {
-            return CreateLayerPath(pDnoXbw3Z + offsetX, uqfc7CLWq + offsetY, pDnoXbw3Z + RenderContext.DEq1unbZr() - offsetX);
+            return CreateLayerPath(Left + offsetX, Top + offsetY, Left + RenderContext.GetWidth() - offsetX);
         }
 
         private GraphicsPath CreateBackLayer() {
-            return CreateLayerPath(pDnoXbw3Z + 2f * offsetX, uqfc7CLWq, pDnoXbw3Z + RenderContext.DEq1unbZr());
+            return CreateLayerPath(Left + 2f * offsetX, Top, Left + RenderContext.GetWidth());
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace BoxedBarRenderers {
         /// </summary>
         private GraphicsPath CreateLayerPath(float left, float top, float right) {
             // Right edge stops at 0.66 of the full height, where it meets the sheet in front.
-            float stepBottom = top + 0.66f * RenderContext.EQMQ03lHS();
+            float stepBottom = top + 0.66f * RenderContext.GetHeight();
             PointF[] points = new PointF[6];
             points[0] = new PointF(left, top + offsetY);
             points[1] = new PointF(left, top);
@@ -99,12 +99,12 @@ namespace BoxedBarRenderers {
 
         internal override void DrawLabel() {
             Canvas.ResetTransform();
-            RectangleF area = RenderContext.method_7();
+            RectangleF area = RenderContext.GetBounds();
             // Shrinks by half the pen width on every side so text does not overlap the outline
             // stroke.
-            if (!RenderContext.VyWqTodJk().IsNone()) area.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2f), -(RenderContext.VyWqTodJk().GetWidth() / 2f));
-            float indent = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
-            switch (RenderContext.HyDCShUaW()) {
+            if (!RenderContext.GetLine().IsNone()) area.Inflate(-(RenderContext.GetLine().GetWidth() / 2f), -(RenderContext.GetLine().GetWidth() / 2f));
+            float indent = GraphicsHelper.GetQuarterFontSize(RenderContext.GetFont());
+            switch (RenderContext.GetHorizontalAlignment()) {
 
                 case LabelAlignment.Right:
                 case LabelAlignment.BottomRight:
@@ -120,19 +120,19 @@ namespace BoxedBarRenderers {
                 break;
             }
 
-            area.X += (float) RenderContext.alf().Q7kNNBZsV();
+            area.X += (float) RenderContext.GetTextMargins().Q7kNNBZsV();
             // Label is pushed below the two back sheets and narrowed by three horizontal offsets
             // to stay within the front sheet.
-            area.Y += (float) RenderContext.alf().amc() + offsetY * 2f;
+            area.Y += (float) RenderContext.GetTextMargins().amc() + offsetY * 2f;
             area.Width -= offsetX * 3f;
             // When the area is shorter than one font line it grows to that height, centred on the
             // old area, so the text is not clipped.
-            if (area.Height < RenderContext.gU2i2WrH6().Height) {
-                float shift = (RenderContext.gU2i2WrH6().Height - area.Height) / 2f;
-                area = new RectangleF(area.X, area.Y - shift, area.Width, (float) RenderContext.gU2i2WrH6().Height);
+            if (area.Height < RenderContext.GetFont().Height) {
+                float shift = (RenderContext.GetFont().Height - area.Height) / 2f;
+                area = new RectangleF(area.X, area.Y - shift, area.Width, (float) RenderContext.GetFont().Height);
             }
 
-            GraphicsHelper.DrawLabel(Canvas, RenderContext, area, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+            GraphicsHelper.DrawLabel(Canvas, RenderContext, area, RenderContext.GetText(), RenderContext.GetTextDirection(), RenderContext.GetFont(), RenderContext.GetTextColor(), RenderContext.GetHorizontalAlignment(), RenderContext.GetVerticalAlignment());
         }
     }
 }

@@ -94,10 +94,10 @@ namespace CalloutPresetShapes
 			{
 				return;
 			}
-			int left = (int)RenderContext.i8WM6N85F();
-			int top = (int)RenderContext.IxhH1MT2o();
-			int width = (int)RenderContext.DEq1unbZr();
-			int height = (int)RenderContext.EQMQ03lHS();
+			int left = (int)RenderContext.GetLeft();
+			int top = (int)RenderContext.GetTop();
+			int width = (int)RenderContext.GetWidth();
+			int height = (int)RenderContext.GetHeight();
 			RectangleF layoutRectangle = new RectangleF((float)left, (float)top, (float)width, (float)height);
 			ArrayList adjustments = RenderContext.ShapeAdjustments.Values;
 			int adjust1 = 0;
@@ -136,12 +136,12 @@ namespace CalloutPresetShapes
 			// The instance's adjustment array is combined with the shared static tables. No text
 			// rectangles are passed for this shape.
 			ShapeProgram customShapeInfo = new ShapeProgram(vertices, segmentInfo, guides, adjustValues, null, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.CurvedConnector5, left, top, width, height, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(), RenderContext.alj().GetFillColor(), customShapeInfo);
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.CurvedConnector5, left, top, width, height, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetFillColor(), customShapeInfo);
 			// Style settings must be applied to the renderer before pgyvkqntG draws onto the
 			// canvas.
-			renderer.SetTransform(RenderContext.ali());
-			renderer.SetFlipHorizontal(RenderContext.method_20());
-			renderer.SetFlipVertical(RenderContext.method_18());
+			renderer.SetTransform(RenderContext.GetRotation());
+			renderer.SetFlipHorizontal(RenderContext.GetFlipHorizontal());
+			renderer.SetFlipVertical(RenderContext.GetFlipVertical());
 			renderer.pgyvkqntG(Canvas, RenderContext, layoutRectangle);
 		}
 	}

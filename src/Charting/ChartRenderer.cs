@@ -253,9 +253,9 @@ namespace Charting
             // The two LongPoint arguments give the text-box corners, expressed in guide handles.
             PathBuilder builder = new PathBuilder(parameters, templates, placements, boundsRecords, paths, new LongPoint(-27273042329608L, -27273042329609L), new LongPoint(-27273042329610L, -27273042329611L));
             builder.SetSource(PathStyle.RenderMode.Always);
-            float x = klwStIMVB;
-            float y = w37oD15CC;
-            RectangleF rectangleF = new RectangleF(x, y, ShapeContext.method_8().Width, ShapeContext.method_8().Height);
+            float x = Left;
+            float y = Top;
+            RectangleF rectangleF = new RectangleF(x, y, ShapeContext.GetBounds().Width, ShapeContext.GetBounds().Height);
             // The caller's smoothing mode is saved here so it can be restored at the end, because
             // this method sets AntiAlias on a shared surface.
             SmoothingMode smoothingMode = GraphicsCanvas.GetSmoothingMode();

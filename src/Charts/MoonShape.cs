@@ -132,13 +132,13 @@ namespace Charts {
             shapFence.SetSource(PathStyle.RenderMode.Normal);
 
             // The node starts at the same page offsets that the outline shapes use.
-            float startX = klwStIMVB;
-            float startY = w37oD15CC;
+            float startX = Left;
+            float startY = Top;
 
-            // Width and height both come from method_8.
-            System.Drawing.RectangleF rcPage = ShapeContext.method_8();
+            // Width and height both come from GetBounds.
+            System.Drawing.RectangleF rcPage = ShapeContext.GetBounds();
             float nodeWidth = rcPage.Width;
-            System.Drawing.RectangleF rcPage1 = ShapeContext.method_8();
+            System.Drawing.RectangleF rcPage1 = ShapeContext.GetBounds();
             float nodeHeight = rcPage1.Height;
 
             System.Drawing.RectangleF rcNode = new System.Drawing.RectangleF(startX, startY, nodeWidth, nodeHeight);

@@ -21,32 +21,32 @@ namespace CrossShapes {
             adjustY3 = 0f;
             // Adjustment slots are read by position; their codes are never checked. A missing slot
             // takes its default: 9146, 18486 or 6314 out of 21600.
-            if (ama.X0wN7CuYMH.Values.Count == 3) {
-                adjustX1 = width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f);
-                adjustX2 = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[1]).GetValue()) / 21600f;
-                adjustX3 = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[2]).GetValue()) / 21600f;
-                adjustY1 = height * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f);
-                adjustY2 = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[1]).GetValue()) / 21600f;
-                adjustY3 = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[2]).GetValue()) / 21600f;
+            if (Style.ShapeAdjustments.Values.Count == 3) {
+                adjustX1 = width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+                adjustX2 = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
+                adjustX3 = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
+                adjustY1 = height * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+                adjustY2 = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
+                adjustY3 = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
             }
             else {
-                if (ama.X0wN7CuYMH.Values.Count == 2) {
+                if (Style.ShapeAdjustments.Values.Count == 2) {
                     // With two adjustments, they fill the second and third values, and the first
                     // falls back to 9146.
                     adjustX1 = width * 9146f / 21600f;
-                    adjustX2 = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f;
-                    adjustX3 = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[1]).GetValue()) / 21600f;
+                    adjustX2 = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
+                    adjustX3 = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
                     adjustY1 = height * 9146f / 21600f;
-                    adjustY2 = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f;
-                    adjustY3 = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[1]).GetValue()) / 21600f;
+                    adjustY2 = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
+                    adjustY3 = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
                 }
                 else {
                     // With one adjustment, it fills only the first value.
-                    if (ama.X0wN7CuYMH.Values.Count == 1) {
-                        adjustX1 = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f;
+                    if (Style.ShapeAdjustments.Values.Count == 1) {
+                        adjustX1 = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
                         adjustX2 = width * 18486f / 21600f;
                         adjustX3 = width * 6314f / 21600f;
-                        adjustY1 = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f;
+                        adjustY1 = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
                         adjustY2 = height * 18486f / 21600f;
                         adjustY3 = height * 6314f / 21600f;
                     }

@@ -21,24 +21,24 @@ namespace CrossedBoxShapes
             // drawn; anti-aliasing is only in force for this shape.
             SmoothingMode smoothingMode = oKdpnQj6d.GetSmoothingMode();
             oKdpnQj6d.SetSmoothingMode(SmoothingMode.AntiAlias);
-            float num = klwStIMVB;
-            float num2 = w37oD15CC;
-            RectangleF rectangleF = YbMIONyB5.method_8();
+            float num = Left;
+            float num2 = Top;
+            RectangleF rectangleF = Style.GetBounds();
             float width = rectangleF.Width;
-            RectangleF rectangleF2 = YbMIONyB5.method_8();
+            RectangleF rectangleF2 = Style.GetBounds();
             float height = rectangleF2.Height;
             RectangleF rectangleF3 = new RectangleF(num, num2, width, height);
-            Pen pen = AnnotationRenderer.CreatePen(YbMIONyB5.asq());
+            Pen pen = AnnotationRenderer.CreatePen(Style.asq());
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddRectangle(rectangleF3);
-            Brush brush = AnnotationRenderer.CreatePathBrush(YbMIONyB5.a1GBaZsKn(), graphicsPath);
+            Brush brush = AnnotationRenderer.CreatePathBrush(Style.a1GBaZsKn(), graphicsPath);
             // The fill and the outline are each skipped on their own when their style reports true
             // from method_0, so a shape can be outline-only or fill-only.
-            if (!YbMIONyB5.a1GBaZsKn().method_0())
+            if (!Style.a1GBaZsKn().method_0())
             {
                 oKdpnQj6d.FillEllipse(brush, rectangleF3);
             }
-            if (!YbMIONyB5.asq().HasNoLine())
+            if (!Style.asq().HasNoLine())
             {
                 oKdpnQj6d.DrawEllipse(pen, num, num2, width, height);
                 // The diagonals run between points on the ellipse inscribed in the bounds, at

@@ -241,7 +241,7 @@ namespace CurvedDownArrows
                 builder.SetSource((PathStyle.RenderMode)0);
                 // The box starts at this shape's stored position and takes its width and height
                 // from the shape context, so the outline scales to whatever size the shape has.
-                RectangleF bounds = new RectangleF(klwStIMVB, w37oD15CC, ShapeContext.method_8().Width, ShapeContext.method_8().Height);
+                RectangleF bounds = new RectangleF(Left, Top, ShapeContext.GetBounds().Width, ShapeContext.GetBounds().Height);
                 // The current smoothing mode is saved so it can be put back after drawing; other
                 // shapes drawn on the same canvas would otherwise inherit anti-aliasing.
                 SmoothingMode previousSmoothing = GraphicsCanvas.GetSmoothingMode();

@@ -20,7 +20,7 @@ namespace CutCornerShapes {
             PointF[] points = new PointF[4];
             // Values outside 1 to 4 leave all four points at (0,0), so the returned path is empty
             // rather than an exception.
-            switch (RenderContext.DleNBfNX8c) {
+            switch (RenderContext.PresetType) {
 
                 // Top-left corner drops by 0.2 of the height; a 100-high box starts its left edge
                 // at y+20.

@@ -23,10 +23,10 @@ namespace DiamondShapes
 		{
 			var graphicsPath = new GraphicsPath();
 			var array = new PointF[4];
-			array[0] = new PointF(a.Width / 2f + pDnoXbw3Z, uqfc7CLWq);
-			array[1] = new PointF(a.Width + pDnoXbw3Z, a.Height / 2f + uqfc7CLWq);
-			array[2] = new PointF(a.Width / 2f + pDnoXbw3Z, a.Height + uqfc7CLWq);
-			array[3] = new PointF(pDnoXbw3Z, a.Height / 2f + uqfc7CLWq);
+			array[0] = new PointF(a.Width / 2f + Left, Top);
+			array[1] = new PointF(a.Width + Left, a.Height / 2f + Top);
+			array[2] = new PointF(a.Width / 2f + Left, a.Height + Top);
+			array[3] = new PointF(Left, a.Height / 2f + Top);
 			graphicsPath.AddLine(array[0], array[1]);
 			graphicsPath.AddLine(array[1], array[2]);
 			graphicsPath.AddLine(array[2], array[3]);

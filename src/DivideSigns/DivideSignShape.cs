@@ -25,28 +25,28 @@ namespace DivideSigns
             // Adjustment values are in 1/100000 of the shorter side. When none are given, the
             // defaults are 23520, 2930 and 11760. For a 100x60 box that gives 14.112, 1.758 and
             // 7.056.
-            if (YbMIONyB5.nuyNV4Cj0o != null)
+            if (Style.ShapeAdjustments != null)
             {
-                if (YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 0)
+                if (Style.ShapeAdjustments.rAXN0u5Ep.Count > 0)
                 {
-                    num = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f;
+                    num = Math.Min(Style.GetWidth(), Style.GetHeight()) * Convert.ToSingle(Style.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f;
                     // Indexes 1 and 2 are read only when present; otherwise their defaults are
                     // used. num4 is always 1 and leaves the value unchanged.
-                    num2 = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * (YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 1 ? Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[1]) : 2930f) / 100000f * num4;
-                    num3 = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * (YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 2 ? Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[2]) : 11760f) / 100000f;
+                    num2 = Math.Min(Style.GetWidth(), Style.GetHeight()) * (Style.ShapeAdjustments.rAXN0u5Ep.Count > 1 ? Convert.ToSingle(Style.ShapeAdjustments.rAXN0u5Ep[1]) : 2930f) / 100000f * num4;
+                    num3 = Math.Min(Style.GetWidth(), Style.GetHeight()) * (Style.ShapeAdjustments.rAXN0u5Ep.Count > 2 ? Convert.ToSingle(Style.ShapeAdjustments.rAXN0u5Ep[2]) : 11760f) / 100000f;
                 }
                 else
                 {
-                    num = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * 23520f / 100000f;
-                    num2 = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * 2930f / 100000f;
-                    num3 = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * 11760f / 100000f;
+                    num = Math.Min(Style.GetWidth(), Style.GetHeight()) * 23520f / 100000f;
+                    num2 = Math.Min(Style.GetWidth(), Style.GetHeight()) * 2930f / 100000f;
+                    num3 = Math.Min(Style.GetWidth(), Style.GetHeight()) * 11760f / 100000f;
                 }
             }
             else
             {
-                num = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * 23520f / 100000f;
-                num2 = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * 2930f / 100000f;
-                num3 = Math.Min(YbMIONyB5.dy0Y2mxba(), YbMIONyB5.YQa6e5CwG()) * 11760f / 100000f;
+                num = Math.Min(Style.GetWidth(), Style.GetHeight()) * 23520f / 100000f;
+                num2 = Math.Min(Style.GetWidth(), Style.GetHeight()) * 2930f / 100000f;
+                num3 = Math.Min(Style.GetWidth(), Style.GetHeight()) * 11760f / 100000f;
             }
             // The dots are circles with diameter 2*num3, so subtracting num8 (the radius) from the
             // centre X centres them horizontally.
@@ -56,21 +56,21 @@ namespace DivideSigns
             float num8 = num3;
             // The bar spans 13.5% to 86.5% of the width and is centred vertically with height
             // num6.
-            RectangleF rectangleF = new RectangleF(klwStIMVB + 0.135f * YbMIONyB5.method_8().Width, w37oD15CC + (YbMIONyB5.method_8().Height - num6) / 2f, 0.73f * YbMIONyB5.method_8().Width, num6);
+            RectangleF rectangleF = new RectangleF(Left + 0.135f * Style.GetBounds().Width, Top + (Style.GetBounds().Height - num6) / 2f, 0.73f * Style.GetBounds().Width, num6);
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddRectangle(rectangleF);
-            Brush brush = AnnotationRenderer.CreatePathBrush(YbMIONyB5.a1GBaZsKn(), graphicsPath);
-            Pen pen = AnnotationRenderer.CreatePen(YbMIONyB5.asq());
+            Brush brush = AnnotationRenderer.CreatePathBrush(Style.a1GBaZsKn(), graphicsPath);
+            Pen pen = AnnotationRenderer.CreatePen(Style.asq());
             oKdpnQj6d.FillRectangle(brush, rectangleF);
-            oKdpnQj6d.DrawRectangle(pen, klwStIMVB + 0.135f * YbMIONyB5.method_8().Width, w37oD15CC + (YbMIONyB5.method_8().Height - num6) / 2f, 0.73f * YbMIONyB5.method_8().Width, num6);
+            oKdpnQj6d.DrawRectangle(pen, Left + 0.135f * Style.GetBounds().Width, Top + (Style.GetBounds().Height - num6) / 2f, 0.73f * Style.GetBounds().Width, num6);
             // The group of top dot, gap, bar, gap and bottom dot has a total height of num6 +
             // 2*num5 + 2*num7. The top dot starts where that group, centred in the height, begins.
-            oKdpnQj6d.FillEllipse(brush, klwStIMVB + YbMIONyB5.method_8().Width / 2f - num8, w37oD15CC + (YbMIONyB5.method_8().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
-            oKdpnQj6d.DrawEllipse(pen, klwStIMVB + YbMIONyB5.method_8().Width / 2f - num8, w37oD15CC + (YbMIONyB5.method_8().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
+            oKdpnQj6d.FillEllipse(brush, Left + Style.GetBounds().Width / 2f - num8, Top + (Style.GetBounds().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
+            oKdpnQj6d.DrawEllipse(pen, Left + Style.GetBounds().Width / 2f - num8, Top + (Style.GetBounds().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
             // The bottom dot mirrors the top one: it sits the same margin above the bottom edge,
             // less its own diameter.
-            oKdpnQj6d.FillEllipse(brush, klwStIMVB + YbMIONyB5.method_8().Width / 2f - num8, w37oD15CC + YbMIONyB5.method_8().Height - num5 - (YbMIONyB5.method_8().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
-            oKdpnQj6d.DrawEllipse(pen, klwStIMVB + YbMIONyB5.method_8().Width / 2f - num8, w37oD15CC + YbMIONyB5.method_8().Height - num5 - (YbMIONyB5.method_8().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
+            oKdpnQj6d.FillEllipse(brush, Left + Style.GetBounds().Width / 2f - num8, Top + Style.GetBounds().Height - num5 - (Style.GetBounds().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
+            oKdpnQj6d.DrawEllipse(pen, Left + Style.GetBounds().Width / 2f - num8, Top + Style.GetBounds().Height - num5 - (Style.GetBounds().Height - (num6 + num5 * 2f + num7 * 2f)) / 2f, num5, num5);
             base.vmethod_4();
             oKdpnQj6d.SetSmoothingMode(smoothingMode);
         }

@@ -14,23 +14,23 @@ namespace DividedRectangles {
         }
 
         internal override void DrawContent() {
-            float x = pDnoXbw3Z;
-            float y = uqfc7CLWq;
+            float x = Left;
+            float y = Top;
             // Width and height come from the bounds, while the position comes from the base
             // coordinates.
-            RectangleF widthSource = RenderContext.method_7();
+            RectangleF widthSource = RenderContext.GetBounds();
             float width = widthSource.Width;
-            RectangleF heightSource = RenderContext.method_7();
+            RectangleF heightSource = RenderContext.GetBounds();
             float height = heightSource.Height;
             RectangleF area = new RectangleF(x, y, width, height);
             SmoothingMode previousMode = Canvas.GetSmoothingMode();
             Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             GraphicsPath path = new GraphicsPath();
             path.AddRectangle(area);
-            Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
-            Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
-            if (!RenderContext.alj().IsUnfilled()) Canvas.FillRectangle(brush, area);
-            if (!RenderContext.VyWqTodJk().IsNone()) {
+            Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.GetFill(), path);
+            Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.GetLine());
+            if (!RenderContext.GetFill().IsUnfilled()) Canvas.FillRectangle(brush, area);
+            if (!RenderContext.GetLine().IsNone()) {
                 Canvas.DrawRectangle(pen, x, y, width, height);
                 // For width 80 the dividers fall at x+10 and x+70.
                 Canvas.DrawLine(pen, x + width / 8f, y, x + width / 8f, y + height);
@@ -45,11 +45,11 @@ namespace DividedRectangles {
             Canvas.ResetTransform();
             // Label area is three quarters of the width, then moved right by one eighth below, so
             // it sits between the dividers.
-            RectangleF area = new RectangleF(RenderContext.method_7().X, RenderContext.method_7().Y, RenderContext.method_7().Width * 3f / 4f, RenderContext.method_7().Height);
+            RectangleF area = new RectangleF(RenderContext.GetBounds().X, RenderContext.GetBounds().Y, RenderContext.GetBounds().Width * 3f / 4f, RenderContext.GetBounds().Height);
             // Pen half-width is removed on each side so text stays clear of the stroke.
-            if (!RenderContext.VyWqTodJk().IsNone()) area.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2f), -(RenderContext.VyWqTodJk().GetWidth() / 2f));
-            float indent = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
-            switch (RenderContext.HyDCShUaW()) {
+            if (!RenderContext.GetLine().IsNone()) area.Inflate(-(RenderContext.GetLine().GetWidth() / 2f), -(RenderContext.GetLine().GetWidth() / 2f));
+            float indent = GraphicsHelper.GetQuarterFontSize(RenderContext.GetFont());
+            switch (RenderContext.GetHorizontalAlignment()) {
 
                 case LabelAlignment.Right:
                 case LabelAlignment.BottomRight:
@@ -67,16 +67,16 @@ namespace DividedRectangles {
 
             // Adds the context's offset plus one eighth of the width so the text starts right of
             // the left divider.
-            area.X += (float) RenderContext.alf().Q7kNNBZsV() + RenderContext.DEq1unbZr() / 8f;
-            area.Y += (float) RenderContext.alf().amc();
+            area.X += (float) RenderContext.GetTextMargins().Q7kNNBZsV() + RenderContext.GetWidth() / 8f;
+            area.Y += (float) RenderContext.GetTextMargins().amc();
             // Area too short for one font line is grown to that height and centred on where it
             // was.
-            if (area.Height < RenderContext.gU2i2WrH6().Height) {
-                float shift = (RenderContext.gU2i2WrH6().Height - area.Height) / 2f;
-                area = new RectangleF(area.X, area.Y - shift, area.Width, (float) RenderContext.gU2i2WrH6().Height);
+            if (area.Height < RenderContext.GetFont().Height) {
+                float shift = (RenderContext.GetFont().Height - area.Height) / 2f;
+                area = new RectangleF(area.X, area.Y - shift, area.Width, (float) RenderContext.GetFont().Height);
             }
 
-            GraphicsHelper.DrawLabel(Canvas, RenderContext, area, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+            GraphicsHelper.DrawLabel(Canvas, RenderContext, area, RenderContext.GetText(), RenderContext.GetTextDirection(), RenderContext.GetFont(), RenderContext.GetTextColor(), RenderContext.GetHorizontalAlignment(), RenderContext.GetVerticalAlignment());
         }
     }
 }

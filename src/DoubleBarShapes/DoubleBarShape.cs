@@ -22,13 +22,13 @@ namespace DoubleBarShapes
             // num is the thickness of each bar and num2 is the gap between them, both in 1/100000
             // of the shorter side. The defaults are 24.562% and 11.76%. For a 100x200 box that
             // gives 24.562 and 11.76.
-            if (YbMIONyB5.nuyNV4Cj0o != null)
+            if (Style.ShapeAdjustments != null)
             {
-                if (YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 0)
+                if (Style.ShapeAdjustments.rAXN0u5Ep.Count > 0)
                 {
                     // Index 1 is read only when present; otherwise the default gap is used.
-                    num = Math.Min(a.Width, a.Height) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f;
-                    num2 = YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 1 ? Math.Min(a.Width, a.Height) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[1]) / 100000f : Math.Min(a.Width, a.Height) * 0.1176f;
+                    num = Math.Min(a.Width, a.Height) * Convert.ToSingle(Style.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f;
+                    num2 = Style.ShapeAdjustments.rAXN0u5Ep.Count > 1 ? Math.Min(a.Width, a.Height) * Convert.ToSingle(Style.ShapeAdjustments.rAXN0u5Ep[1]) / 100000f : Math.Min(a.Width, a.Height) * 0.1176f;
                 }
                 else
                 {
@@ -45,10 +45,10 @@ namespace DoubleBarShapes
             // are returned instead of filled bars. StartFigure keeps the lines from joining.
             if (num <= 0f && num2 != 0f)
             {
-                array[0] = new PointF(0.135f * a.Width + klwStIMVB, (a.Height - num2) / 2f + w37oD15CC);
-                array[1] = new PointF(0.865f * a.Width + klwStIMVB, (a.Height - num2) / 2f + w37oD15CC);
-                array[2] = new PointF(0.135f * a.Width + klwStIMVB, (a.Height - num2) / 2f + num2 + w37oD15CC);
-                array[3] = new PointF(0.865f * a.Width + klwStIMVB, (a.Height - num2) / 2f + num2 + w37oD15CC);
+                array[0] = new PointF(0.135f * a.Width + Left, (a.Height - num2) / 2f + Top);
+                array[1] = new PointF(0.865f * a.Width + Left, (a.Height - num2) / 2f + Top);
+                array[2] = new PointF(0.135f * a.Width + Left, (a.Height - num2) / 2f + num2 + Top);
+                array[3] = new PointF(0.865f * a.Width + Left, (a.Height - num2) / 2f + num2 + Top);
                 graphicsPath.AddLine(array[0], array[1]);
                 graphicsPath.StartFigure();
                 graphicsPath.AddLine(array[2], array[3]);
@@ -59,8 +59,8 @@ namespace DoubleBarShapes
             // the path still holds one degenerate closed figure.
             if (num == 0f && num2 == 0f)
             {
-                array[0] = new PointF(0.135f * a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
-                array[1] = new PointF(0.865f * a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
+                array[0] = new PointF(0.135f * a.Width + Left, a.Height / 2f + Top);
+                array[1] = new PointF(0.865f * a.Width + Left, a.Height / 2f + Top);
                 graphicsPath.AddLine(array[0], array[1]);
                 graphicsPath.AddLine(array[1], array[0]);
                 graphicsPath.CloseFigure();
@@ -70,14 +70,14 @@ namespace DoubleBarShapes
                 // Two bars of height num with a gap num2 between them are centred vertically. The
                 // top edge sits at (H - 2*num - num2)/2; for H=100 with the defaults, that is
                 // (100-60.884)/2 ≈ 19.56.
-                array[0] = new PointF(0.135f * a.Width + klwStIMVB, (a.Height - 2f * num - num2) / 2f + w37oD15CC);
-                array[1] = new PointF(0.865f * a.Width + klwStIMVB, (a.Height - 2f * num - num2) / 2f + w37oD15CC);
-                array[2] = new PointF(0.865f * a.Width + klwStIMVB, (a.Height - 2f * num - num2) / 2f + num + w37oD15CC);
-                array[3] = new PointF(0.135f * a.Width + klwStIMVB, (a.Height - 2f * num - num2) / 2f + num + w37oD15CC);
-                array[4] = new PointF(0.135f * a.Width + klwStIMVB, (a.Height - 2f * num - num2) / 2f + num + num2 + w37oD15CC);
-                array[5] = new PointF(0.865f * a.Width + klwStIMVB, (a.Height - 2f * num - num2) / 2f + num + num2 + w37oD15CC);
-                array[6] = new PointF(0.865f * a.Width + klwStIMVB, (a.Height - 2f * num - num2) / 2f + num + num2 + num + w37oD15CC);
-                array[7] = new PointF(0.135f * a.Width + klwStIMVB, (a.Height - 2f * num - num2) / 2f + num + num2 + num + w37oD15CC);
+                array[0] = new PointF(0.135f * a.Width + Left, (a.Height - 2f * num - num2) / 2f + Top);
+                array[1] = new PointF(0.865f * a.Width + Left, (a.Height - 2f * num - num2) / 2f + Top);
+                array[2] = new PointF(0.865f * a.Width + Left, (a.Height - 2f * num - num2) / 2f + num + Top);
+                array[3] = new PointF(0.135f * a.Width + Left, (a.Height - 2f * num - num2) / 2f + num + Top);
+                array[4] = new PointF(0.135f * a.Width + Left, (a.Height - 2f * num - num2) / 2f + num + num2 + Top);
+                array[5] = new PointF(0.865f * a.Width + Left, (a.Height - 2f * num - num2) / 2f + num + num2 + Top);
+                array[6] = new PointF(0.865f * a.Width + Left, (a.Height - 2f * num - num2) / 2f + num + num2 + num + Top);
+                array[7] = new PointF(0.135f * a.Width + Left, (a.Height - 2f * num - num2) / 2f + num + num2 + num + Top);
                 graphicsPath.AddLine(array[0], array[1]);
                 graphicsPath.AddLine(array[1], array[2]);
                 graphicsPath.AddLine(array[2], array[3]);

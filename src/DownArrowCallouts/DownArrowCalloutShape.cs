@@ -20,10 +20,10 @@ namespace DownArrowCallouts {
     }
 
     internal override GraphicsPath CreatePath(RectangleF a) {
-      float x1 = klwStIMVB;
-      float y1 = w37oD15CC;
-      float f = ShapeContext.method_8().Width;
-      float num2 = ShapeContext.method_8().Height;
+      float x1 = Left;
+      float y1 = Top;
+      float f = ShapeContext.GetBounds().Width;
+      float num2 = ShapeContext.GetBounds().Height;
       float num3 = 0.0f;
       float num4 = 0.0f;
       float num5 = 0.0f;
@@ -249,10 +249,10 @@ namespace LeftArrowCalloutGeometry
     /// </summary>
     internal override GraphicsPath CreatePath(RectangleF a)
     {
-      float x1 = klwStIMVB;
-      float y1 = w37oD15CC;
-      float f = ShapeContext.method_8().Width;
-      float num2 = ShapeContext.method_8().Height;
+      float x1 = Left;
+      float y1 = Top;
+      float f = ShapeContext.GetBounds().Width;
+      float num2 = ShapeContext.GetBounds().Height;
       float num3 = 0.0f;
       float num4 = 0.0f;
       float num5 = 0.0f;
@@ -382,12 +382,12 @@ namespace LeftArrows
       // centre line and a vertical bar at the right edge.
       if (width <= 0f && num == a.Width)
       {
-        // The degenerate and preset shapes use klwStIMVB and w37oD15CC as the origin, not a.X and
+        // The degenerate and preset shapes use Left and Top as the origin, not a.X and
         // a.Y, so the position of a has no effect here.
-        pointFArray[0] = new PointF(klwStIMVB, a.Height / 2f + w37oD15CC);
-        pointFArray[1] = new PointF(a.Width + klwStIMVB, w37oD15CC);
-        pointFArray[2] = new PointF(a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
-        pointFArray[3] = new PointF(a.Width + klwStIMVB, a.Height + w37oD15CC);
+        pointFArray[0] = new PointF(Left, a.Height / 2f + Top);
+        pointFArray[1] = new PointF(a.Width + Left, Top);
+        pointFArray[2] = new PointF(a.Width + Left, a.Height / 2f + Top);
+        pointFArray[3] = new PointF(a.Width + Left, a.Height + Top);
         graphicsPath.AddLine(pointFArray[0], pointFArray[2]);
         graphicsPath.AddLine(pointFArray[1], pointFArray[2]);
         graphicsPath.AddLine(pointFArray[2], pointFArray[3]);
@@ -395,9 +395,9 @@ namespace LeftArrows
       }
       if (width <= 0f && num <= 0f)
       {
-        pointFArray[0] = new PointF(klwStIMVB, w37oD15CC);
-        pointFArray[1] = new PointF(a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
-        pointFArray[2] = new PointF(klwStIMVB, a.Height + w37oD15CC);
+        pointFArray[0] = new PointF(Left, Top);
+        pointFArray[1] = new PointF(a.Width + Left, a.Height / 2f + Top);
+        pointFArray[2] = new PointF(Left, a.Height + Top);
         graphicsPath.AddLine(pointFArray[0], pointFArray[1]);
         graphicsPath.AddLine(pointFArray[1], pointFArray[2]);
         graphicsPath.AddLine(pointFArray[2], pointFArray[0]);
@@ -409,40 +409,40 @@ namespace LeftArrows
       switch (ShapeContext.PresetType)
       {
         case 1:
-          pointFArray[0] = new PointF(klwStIMVB, a.Height / 2f + w37oD15CC);
-          pointFArray[1] = new PointF(a.Width - num + klwStIMVB, w37oD15CC);
-          pointFArray[2] = new PointF(a.Width - num + klwStIMVB, (a.Height - width) / 2f + w37oD15CC);
-          pointFArray[3] = new PointF(a.Width + klwStIMVB, (a.Height - width) / 2f + w37oD15CC);
-          pointFArray[4] = new PointF(a.Width + klwStIMVB, (a.Height - width) / 2f + width + w37oD15CC);
-          pointFArray[5] = new PointF(a.Width - num + klwStIMVB, a.Height - (a.Height - width) / 2f + w37oD15CC);
-          pointFArray[6] = new PointF(a.Width - num + klwStIMVB, a.Height + w37oD15CC);
+          pointFArray[0] = new PointF(Left, a.Height / 2f + Top);
+          pointFArray[1] = new PointF(a.Width - num + Left, Top);
+          pointFArray[2] = new PointF(a.Width - num + Left, (a.Height - width) / 2f + Top);
+          pointFArray[3] = new PointF(a.Width + Left, (a.Height - width) / 2f + Top);
+          pointFArray[4] = new PointF(a.Width + Left, (a.Height - width) / 2f + width + Top);
+          pointFArray[5] = new PointF(a.Width - num + Left, a.Height - (a.Height - width) / 2f + Top);
+          pointFArray[6] = new PointF(a.Width - num + Left, a.Height + Top);
           break;
         case 2:
-          pointFArray[0] = new PointF(klwStIMVB, a.Height / 2f + w37oD15CC);
-          pointFArray[1] = new PointF(a.Width - num + klwStIMVB, w37oD15CC);
-          pointFArray[2] = new PointF(a.Width - num + klwStIMVB, (a.Height - width) / 2f + w37oD15CC);
-          pointFArray[3] = new PointF(a.Width + klwStIMVB, (a.Height - width) / 2f + w37oD15CC);
-          pointFArray[4] = new PointF(a.Width + klwStIMVB, (a.Height - width) / 2f + width + w37oD15CC);
-          pointFArray[5] = new PointF(a.Width - num + klwStIMVB, a.Height - (a.Height - width) / 2f + w37oD15CC);
-          pointFArray[6] = new PointF(a.Width - num + klwStIMVB, a.Height + w37oD15CC);
+          pointFArray[0] = new PointF(Left, a.Height / 2f + Top);
+          pointFArray[1] = new PointF(a.Width - num + Left, Top);
+          pointFArray[2] = new PointF(a.Width - num + Left, (a.Height - width) / 2f + Top);
+          pointFArray[3] = new PointF(a.Width + Left, (a.Height - width) / 2f + Top);
+          pointFArray[4] = new PointF(a.Width + Left, (a.Height - width) / 2f + width + Top);
+          pointFArray[5] = new PointF(a.Width - num + Left, a.Height - (a.Height - width) / 2f + Top);
+          pointFArray[6] = new PointF(a.Width - num + Left, a.Height + Top);
           break;
         case 3:
-          pointFArray[0] = new PointF(klwStIMVB, (a.Height - width) / 2f + w37oD15CC);
-          pointFArray[1] = new PointF(num + klwStIMVB, (a.Height - width) / 2f + w37oD15CC);
-          pointFArray[2] = new PointF(num + klwStIMVB, w37oD15CC);
-          pointFArray[3] = new PointF(a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
-          pointFArray[4] = new PointF(num + klwStIMVB, a.Height + w37oD15CC);
-          pointFArray[5] = new PointF(num + klwStIMVB, a.Height - (a.Height - width) / 2f + w37oD15CC);
-          pointFArray[6] = new PointF(klwStIMVB, a.Height - (a.Height - width) / 2f + w37oD15CC);
+          pointFArray[0] = new PointF(Left, (a.Height - width) / 2f + Top);
+          pointFArray[1] = new PointF(num + Left, (a.Height - width) / 2f + Top);
+          pointFArray[2] = new PointF(num + Left, Top);
+          pointFArray[3] = new PointF(a.Width + Left, a.Height / 2f + Top);
+          pointFArray[4] = new PointF(num + Left, a.Height + Top);
+          pointFArray[5] = new PointF(num + Left, a.Height - (a.Height - width) / 2f + Top);
+          pointFArray[6] = new PointF(Left, a.Height - (a.Height - width) / 2f + Top);
           break;
         case 4:
-          pointFArray[0] = new PointF(klwStIMVB, (a.Height - width) / 2f + w37oD15CC);
-          pointFArray[1] = new PointF(num + klwStIMVB, (a.Height - width) / 2f + w37oD15CC);
-          pointFArray[2] = new PointF(num + klwStIMVB, w37oD15CC);
-          pointFArray[3] = new PointF(a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
-          pointFArray[4] = new PointF(num + klwStIMVB, a.Height + w37oD15CC);
-          pointFArray[5] = new PointF(num + klwStIMVB, a.Height - (a.Height - width) / 2f + w37oD15CC);
-          pointFArray[6] = new PointF(klwStIMVB, a.Height - (a.Height - width) / 2f + w37oD15CC);
+          pointFArray[0] = new PointF(Left, (a.Height - width) / 2f + Top);
+          pointFArray[1] = new PointF(num + Left, (a.Height - width) / 2f + Top);
+          pointFArray[2] = new PointF(num + Left, Top);
+          pointFArray[3] = new PointF(a.Width + Left, a.Height / 2f + Top);
+          pointFArray[4] = new PointF(num + Left, a.Height + Top);
+          pointFArray[5] = new PointF(num + Left, a.Height - (a.Height - width) / 2f + Top);
+          pointFArray[6] = new PointF(Left, a.Height - (a.Height - width) / 2f + Top);
           break;
       }
       graphicsPath.AddLine(pointFArray[0], pointFArray[1]);

@@ -15,19 +15,19 @@ namespace EllipseShapes {
         internal override void DrawContent() {
             SmoothingMode previousMode = Canvas.GetSmoothingMode();
             Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-            Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
+            Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.GetLine());
             // Uses its own position fields here, not the ones the other shapes use.
-            RectangleF area = new RectangleF(lLOKJbYph, uRJIcrL75, RenderContext.DEq1unbZr(), RenderContext.EQMQ03lHS());
-            if (!RenderContext.alj().IsUnfilled()) {
+            RectangleF area = new RectangleF(Left, Top, RenderContext.GetWidth(), RenderContext.GetHeight());
+            if (!RenderContext.GetFill().IsUnfilled()) {
                 GraphicsPath path = new GraphicsPath();
                 path.AddEllipse(area);
-                Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
+                Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.GetFill(), path);
                 // Fill brush is built from an ellipse path, yet the fill call is passed the
                 // bounding rectangle.
                 Canvas.FillEllipse(brush, area);
             }
 
-            if (!RenderContext.VyWqTodJk().IsNone()) {
+            if (!RenderContext.GetLine().IsNone()) {
                 float centerX = area.X + area.Width / 2f;
                 float centerY = area.Y + area.Height / 2f;
                 PointF[] points = new PointF[4];

@@ -62,8 +62,6 @@ namespace EngineCore
         /// <summary>The drawing target the shape draws into.</summary>
         internal RenderTargets.RenderContext Canvas { get { return this.canvas; } }
 
-        internal RenderTargets.RenderContext aly { get { return this.canvas; } }
-
         internal RenderTargets.RenderContext GraphicsCanvas { get { return this.canvas; } }
 
         internal RenderTargets.RenderContext oKdpnQj6d { get { return this.canvas; } }
@@ -73,15 +71,11 @@ namespace EngineCore
         /// <summary>The formatting the shape is drawn with: bounds, fill, line, text, adjustments.</summary>
         internal Styling4.ShapeStyle ShapeContext { get { return this.style; } }
 
-        internal Styling4.ShapeStyle ama { get { return this.style; } }
-
         internal Styling4.ShapeStyle RenderContext { get { return this.style; } }
 
         internal Styling4.ShapeStyle Context { get { return this.style; } }
 
         internal Styling4.ShapeStyle Style { get { return this.style; } }
-
-        internal Styling4.ShapeStyle YbMIONyB5 { get { return this.style; } }
 
         /// <summary>The adjustment list of the shape's style.</summary>
         internal Aspose.Cells.Drawing.AdjustValueList ShapeAdjustments { get { return this.style.ShapeAdjustments; } }
@@ -89,19 +83,11 @@ namespace EngineCore
         /// <summary>The left edge the shape is drawn at.</summary>
         internal float Left { get { return this.left; } }
 
-        internal float klwStIMVB { get { return this.left; } }
-
         internal float OriginX { get { return this.left; } }
 
         internal float OffsetX { get { return this.left; } }
 
-        internal float pDnoXbw3Z { get { return this.left; } }
-
         internal float LeftShift { get { return this.left; } }
-
-        internal float lLOKJbYph { get { return this.left; } }
-
-        internal float asg { get { return this.left; } }
 
         internal float StartX { get { return this.left; } }
 
@@ -118,21 +104,13 @@ namespace EngineCore
         /// <summary>The top edge the shape is drawn at.</summary>
         internal float Top { get { return this.top; } }
 
-        internal float w37oD15CC { get { return this.top; } }
-
         internal float OriginY { get { return this.top; } }
 
         internal float OffsetY { get { return this.top; } }
 
         internal float ofty { get { return this.top; } }
 
-        internal float uqfc7CLWq { get { return this.top; } }
-
         internal float TopShift { get { return this.top; } }
-
-        internal float uRJIcrL75 { get { return this.top; } }
-
-        internal float SaQKMDvWu { get { return this.top; } }
 
         internal float StartY { get { return this.top; } }
 
@@ -149,8 +127,6 @@ namespace EngineCore
         /// copy of the shape is drawn; 0 unless set.
         /// </summary>
         internal float Offset { get { return this.offset; } set { this.offset = value; } }
-
-        internal float OLr3qtD16 { get { return this.Offset; } set { this.Offset = value; } }
 
         /// <summary>
         /// The last drawing step of every shape: the style's text, laid out in its text bounds.

@@ -21,16 +21,16 @@ namespace LeftArrowCallouts
             }
         
         /// <summary>
-        /// Width and height come from RenderContext.method_7(), not from the bounds argument.
-        /// pDnoXbw3Z and uqfc7CLWq give the origin offset.
+        /// Width and height come from RenderContext.GetBounds(), not from the bounds argument.
+        /// Left and Top give the origin offset.
         /// </summary>
         internal override GraphicsPath CreatePath(RectangleF bounds)
         {
-            float left=pDnoXbw3Z;
-            float top = uqfc7CLWq;
-            RectangleF widthBounds=RenderContext.method_7();
+            float left=Left;
+            float top = Top;
+            RectangleF widthBounds=RenderContext.GetBounds();
             float width = widthBounds.Width;
-            RectangleF heightBounds=RenderContext.method_7();
+            RectangleF heightBounds=RenderContext.GetBounds();
             float height = heightBounds.Height;
             float shaftHeight = 0f;
             float headSpan = 0f;
@@ -203,7 +203,7 @@ namespace LeftArrowCallouts
             PointF[] points = new PointF[11];
             // Values 1 and 2 put the box on the right and the head on the left. Values 3 and 4
             // mirror this. Any other value adds no polygon, so an empty path is returned.
-            switch (RenderContext.DleNBfNX8c)
+            switch (RenderContext.PresetType)
             {
                 case 1:
                 case 2:

@@ -68,12 +68,12 @@ namespace LeftRightArrows
             // point, so the figure is returned open without CloseFigure.
             if (skellHeight1 <= 0 && skellWidth1 == rect.Width)
             {
-                // These branches place points at klwStIMVB and w37oD15CC rather than rect.X and
+                // These branches place points at Left and Top rather than rect.X and
                 // rect.Y, and the main outline below does the same.
-                points[0] = new PointF(klwStIMVB, (rect.Height / 2 + w37oD15CC));
-                points[1] = new PointF(rect.Width + klwStIMVB, w37oD15CC);
-                points[2] = new PointF(rect.Width + klwStIMVB, (rect.Height / 2 + w37oD15CC));
-                points[3] = new PointF(rect.Width + klwStIMVB, (rect.Height + w37oD15CC));
+                points[0] = new PointF(Left, (rect.Height / 2 + Top));
+                points[1] = new PointF(rect.Width + Left, Top);
+                points[2] = new PointF(rect.Width + Left, (rect.Height / 2 + Top));
+                points[3] = new PointF(rect.Width + Left, (rect.Height + Top));
 
                 gp.AddLine(points[0], points[2]);
                 gp.AddLine(points[1], points[2]);
@@ -86,9 +86,9 @@ namespace LeftRightArrows
             // to a triangle pointing right.
             if (skellHeight1 <= 0 && skellWidth1 <= 0)
             {
-                points[0] = new PointF(klwStIMVB, w37oD15CC);
-                points[1] = new PointF(rect.Width + klwStIMVB, (rect.Height / 2 + w37oD15CC));
-                points[2] = new PointF(klwStIMVB, (rect.Height + w37oD15CC));
+                points[0] = new PointF(Left, Top);
+                points[1] = new PointF(rect.Width + Left, (rect.Height / 2 + Top));
+                points[2] = new PointF(Left, (rect.Height + Top));
 
                 gp.AddLine(points[0], points[1]);
                 gp.AddLine(points[1], points[2]);
@@ -108,52 +108,52 @@ namespace LeftRightArrows
                     // The left notch point sits at mid-height at Width - skellWidth1, and points 1
                     // and 9 on the left edge form the notch tips, so the notch depth equals the
                     // head length.
-                    points[0] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (rect.Height / 2 + w37oD15CC));
-                    points[1] = new PointF(klwStIMVB, (qsheMidValue + w37oD15CC));
-                    points[2] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
-                    points[3] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
-                    points[4] = new PointF((skellWidth1 + klwStIMVB), w37oD15CC);
-                    points[5] = new PointF(rect.Width + klwStIMVB, (rect.Height / 2 + w37oD15CC));
-                    points[6] = new PointF((skellWidth1 + klwStIMVB), (rect.Height + w37oD15CC));
-                    points[7] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
-                    points[8] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
-                    points[9] = new PointF(klwStIMVB, (qsheMidValue + skellHeight1 + w37oD15CC));
+                    points[0] = new PointF((rect.Width - skellWidth1 + Left), (rect.Height / 2 + Top));
+                    points[1] = new PointF(Left, (qsheMidValue + Top));
+                    points[2] = new PointF((rect.Width - skellWidth1 + Left), (qsheMidValue + Top));
+                    points[3] = new PointF((skellWidth1 + Left), (qsheMidValue + Top));
+                    points[4] = new PointF((skellWidth1 + Left), Top);
+                    points[5] = new PointF(rect.Width + Left, (rect.Height / 2 + Top));
+                    points[6] = new PointF((skellWidth1 + Left), (rect.Height + Top));
+                    points[7] = new PointF((skellWidth1 + Left), (qsheMidValue + skellHeight1 + Top));
+                    points[8] = new PointF((rect.Width - skellWidth1 + Left), (qsheMidValue + skellHeight1 + Top));
+                    points[9] = new PointF(Left, (qsheMidValue + skellHeight1 + Top));
                     break;
                 case 2:
-                    points[0] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (rect.Height / 2 + w37oD15CC));
-                    points[1] = new PointF(klwStIMVB, (qsheMidValue + w37oD15CC));
-                    points[2] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
-                    points[3] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
-                    points[4] = new PointF((skellWidth1 + klwStIMVB), w37oD15CC);
-                    points[5] = new PointF(rect.Width + klwStIMVB, (rect.Height / 2 + w37oD15CC));
-                    points[6] = new PointF((skellWidth1 + klwStIMVB), (rect.Height + w37oD15CC));
-                    points[7] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
-                    points[8] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
-                    points[9] = new PointF(klwStIMVB, (qsheMidValue + skellHeight1 + w37oD15CC));
+                    points[0] = new PointF((rect.Width - skellWidth1 + Left), (rect.Height / 2 + Top));
+                    points[1] = new PointF(Left, (qsheMidValue + Top));
+                    points[2] = new PointF((rect.Width - skellWidth1 + Left), (qsheMidValue + Top));
+                    points[3] = new PointF((skellWidth1 + Left), (qsheMidValue + Top));
+                    points[4] = new PointF((skellWidth1 + Left), Top);
+                    points[5] = new PointF(rect.Width + Left, (rect.Height / 2 + Top));
+                    points[6] = new PointF((skellWidth1 + Left), (rect.Height + Top));
+                    points[7] = new PointF((skellWidth1 + Left), (qsheMidValue + skellHeight1 + Top));
+                    points[8] = new PointF((rect.Width - skellWidth1 + Left), (qsheMidValue + skellHeight1 + Top));
+                    points[9] = new PointF(Left, (qsheMidValue + skellHeight1 + Top));
                     break;
                 case 3:
-                    points[0] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (rect.Height / 2 + w37oD15CC));
-                    points[1] = new PointF(klwStIMVB, (qsheMidValue + w37oD15CC));
-                    points[2] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
-                    points[3] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
-                    points[4] = new PointF((skellWidth1 + klwStIMVB), w37oD15CC);
-                    points[5] = new PointF(rect.Width + klwStIMVB, (rect.Height / 2 + w37oD15CC));
-                    points[6] = new PointF((skellWidth1 + klwStIMVB), (rect.Height + w37oD15CC));
-                    points[7] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
-                    points[8] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
-                    points[9] = new PointF(klwStIMVB, (qsheMidValue + skellHeight1 + w37oD15CC));
+                    points[0] = new PointF((rect.Width - skellWidth1 + Left), (rect.Height / 2 + Top));
+                    points[1] = new PointF(Left, (qsheMidValue + Top));
+                    points[2] = new PointF((rect.Width - skellWidth1 + Left), (qsheMidValue + Top));
+                    points[3] = new PointF((skellWidth1 + Left), (qsheMidValue + Top));
+                    points[4] = new PointF((skellWidth1 + Left), Top);
+                    points[5] = new PointF(rect.Width + Left, (rect.Height / 2 + Top));
+                    points[6] = new PointF((skellWidth1 + Left), (rect.Height + Top));
+                    points[7] = new PointF((skellWidth1 + Left), (qsheMidValue + skellHeight1 + Top));
+                    points[8] = new PointF((rect.Width - skellWidth1 + Left), (qsheMidValue + skellHeight1 + Top));
+                    points[9] = new PointF(Left, (qsheMidValue + skellHeight1 + Top));
                     break;
                 case 4:
-                    points[0] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (rect.Height / 2 + w37oD15CC));
-                    points[1] = new PointF(klwStIMVB, (qsheMidValue + w37oD15CC));
-                    points[2] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
-                    points[3] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + w37oD15CC));
-                    points[4] = new PointF((skellWidth1 + klwStIMVB), w37oD15CC);
-                    points[5] = new PointF(rect.Width + klwStIMVB, (rect.Height / 2 + w37oD15CC));
-                    points[6] = new PointF((skellWidth1 + klwStIMVB), (rect.Height + w37oD15CC));
-                    points[7] = new PointF((skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
-                    points[8] = new PointF((rect.Width - skellWidth1 + klwStIMVB), (qsheMidValue + skellHeight1 + w37oD15CC));
-                    points[9] = new PointF(klwStIMVB, (qsheMidValue + skellHeight1 + w37oD15CC));
+                    points[0] = new PointF((rect.Width - skellWidth1 + Left), (rect.Height / 2 + Top));
+                    points[1] = new PointF(Left, (qsheMidValue + Top));
+                    points[2] = new PointF((rect.Width - skellWidth1 + Left), (qsheMidValue + Top));
+                    points[3] = new PointF((skellWidth1 + Left), (qsheMidValue + Top));
+                    points[4] = new PointF((skellWidth1 + Left), Top);
+                    points[5] = new PointF(rect.Width + Left, (rect.Height / 2 + Top));
+                    points[6] = new PointF((skellWidth1 + Left), (rect.Height + Top));
+                    points[7] = new PointF((skellWidth1 + Left), (qsheMidValue + skellHeight1 + Top));
+                    points[8] = new PointF((rect.Width - skellWidth1 + Left), (qsheMidValue + skellHeight1 + Top));
+                    points[9] = new PointF(Left, (qsheMidValue + skellHeight1 + Top));
                     break;
             }
 

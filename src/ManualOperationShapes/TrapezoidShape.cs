@@ -19,7 +19,7 @@ namespace ManualOperationShapes {
             PointF[] points = new PointF[4];
             // Directions 1 and 4 share the narrow bottom; 2 and 3 share the narrow top. Any other
             // value yields an empty outline at the origin.
-            switch (RenderContext.DleNBfNX8c) {
+            switch (RenderContext.PresetType) {
 
                 case 1:
                 case 4:

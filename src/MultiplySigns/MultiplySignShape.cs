@@ -24,11 +24,11 @@ namespace MultiplySigns
             float num2 = 0f;
             // num2 is the arm thickness in 1/100000 of the shorter side, with a default of
             // 24.153%.
-            if (YbMIONyB5.nuyNV4Cj0o != null)
+            if (Style.ShapeAdjustments != null)
             {
-                if (YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 0)
+                if (Style.ShapeAdjustments.rAXN0u5Ep.Count > 0)
                 {
-                    num2 = Math.Min(a.Width, a.Height) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f;
+                    num2 = Math.Min(a.Width, a.Height) * Convert.ToSingle(Style.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f;
                 }
                 else
                 {
@@ -42,10 +42,10 @@ namespace MultiplySigns
             // A thickness of zero or less yields two open diagonals across the 24%–76% box.
             if (num2 <= 0f)
             {
-                array[0] = new PointF(0.24f * a.Width + klwStIMVB, 0.24f * a.Height + w37oD15CC);
-                array[1] = new PointF(a.Width * 0.76f + klwStIMVB, a.Height * 0.24f + w37oD15CC);
-                array[2] = new PointF(0.76f * a.Width + klwStIMVB, a.Height * 0.76f + w37oD15CC);
-                array[3] = new PointF(0.24f * a.Width + klwStIMVB, a.Height * 0.76f + w37oD15CC);
+                array[0] = new PointF(0.24f * a.Width + Left, 0.24f * a.Height + Top);
+                array[1] = new PointF(a.Width * 0.76f + Left, a.Height * 0.24f + Top);
+                array[2] = new PointF(0.76f * a.Width + Left, a.Height * 0.76f + Top);
+                array[3] = new PointF(0.24f * a.Width + Left, a.Height * 0.76f + Top);
                 graphicsPath.AddLine(array[0], array[2]);
                 graphicsPath.StartFigure();
                 graphicsPath.AddLine(array[1], array[3]);
@@ -69,18 +69,18 @@ namespace MultiplySigns
             float num9 = num5 / (float)Math.Sin(num);
             // Twelve points go clockwise from the upper-left arm end: top notch, upper-right end,
             // right notch, lower-right, bottom notch, lower-left, left notch.
-            array[0] = new PointF(klwStIMVB + num3 + num6, w37oD15CC + num7 - num4);
-            array[1] = new PointF(klwStIMVB + a.Width / 2f, w37oD15CC + a.Height / 2f - num8);
-            array[2] = new PointF(klwStIMVB + a.Width - num6 - num3, w37oD15CC + num7 - num4);
-            array[3] = new PointF(klwStIMVB + a.Width - num6 + num3, w37oD15CC + num7 + num4);
-            array[4] = new PointF(klwStIMVB + a.Width / 2f + num9, w37oD15CC + a.Height / 2f);
-            array[5] = new PointF(klwStIMVB + a.Width - num6 + num3, w37oD15CC + a.Height - (num7 + num4));
-            array[6] = new PointF(klwStIMVB + a.Width - num6 - num3, w37oD15CC + a.Height - (num7 - num4));
-            array[7] = new PointF(klwStIMVB + a.Width / 2f, w37oD15CC + a.Height / 2f + num8);
-            array[8] = new PointF(klwStIMVB + num6 + num3, w37oD15CC + a.Height - (num7 - num4));
-            array[9] = new PointF(klwStIMVB + num6 - num3, w37oD15CC + a.Height - (num7 + num4));
-            array[10] = new PointF(klwStIMVB + a.Width / 2f - num9, w37oD15CC + a.Height / 2f);
-            array[11] = new PointF(klwStIMVB + num6 - num3, w37oD15CC + num7 + num4);
+            array[0] = new PointF(Left + num3 + num6, Top + num7 - num4);
+            array[1] = new PointF(Left + a.Width / 2f, Top + a.Height / 2f - num8);
+            array[2] = new PointF(Left + a.Width - num6 - num3, Top + num7 - num4);
+            array[3] = new PointF(Left + a.Width - num6 + num3, Top + num7 + num4);
+            array[4] = new PointF(Left + a.Width / 2f + num9, Top + a.Height / 2f);
+            array[5] = new PointF(Left + a.Width - num6 + num3, Top + a.Height - (num7 + num4));
+            array[6] = new PointF(Left + a.Width - num6 - num3, Top + a.Height - (num7 - num4));
+            array[7] = new PointF(Left + a.Width / 2f, Top + a.Height / 2f + num8);
+            array[8] = new PointF(Left + num6 + num3, Top + a.Height - (num7 - num4));
+            array[9] = new PointF(Left + num6 - num3, Top + a.Height - (num7 + num4));
+            array[10] = new PointF(Left + a.Width / 2f - num9, Top + a.Height / 2f);
+            array[11] = new PointF(Left + num6 - num3, Top + num7 + num4);
             graphicsPath.AddLine(array[0], array[1]);
             graphicsPath.AddLine(array[1], array[2]);
             graphicsPath.AddLine(array[2], array[3]);

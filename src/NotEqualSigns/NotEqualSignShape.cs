@@ -8,7 +8,7 @@ namespace NotEqualSigns
 {
     /// <summary>
     /// Builds a closed outline of two horizontal bars joined by slanted strokes, sized to rect and
-    /// offset by this.klwStIMVB and this.w37oD15CC.
+    /// offset by this.Left and this.Top.
     /// </summary>
     internal class NotEqualSignShape : EngineCore.ShapeBase
     {
@@ -49,30 +49,30 @@ namespace NotEqualSigns
             angleDegrees = 0f;
             gap = 0f;
             // Adjustment values are read in fixed units: thickness and gap per 100000 of
-            // YQa6e5CwG(), the angle per 60000 of a degree. With no values the defaults apply.
+            // GetHeight(), the angle per 60000 of a degree. With no values the defaults apply.
             if (ShapeContext.AdjustmentValues != null)
             {
                 // A list too short to hold [1] or [2] takes the defaults for the values it lacks.
                 if (ShapeContext.AdjustmentValues.Values.Count > 0)
                 {
-                    thickness = ShapeContext.YQa6e5CwG() * (float)Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
+                    thickness = ShapeContext.GetHeight() * (float)Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
                     angleDegrees = ShapeContext.AdjustmentValues.Values.Count > 1 ? (float)Convert.ToSingle(ShapeContext.AdjustmentValues.Values[1]) / 60000f : 110f;
-                    gap = ShapeContext.AdjustmentValues.Values.Count > 2 ? ShapeContext.YQa6e5CwG() * (float)Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : ShapeContext.YQa6e5CwG() * 11759f / 100000f;
+                    gap = ShapeContext.AdjustmentValues.Values.Count > 2 ? ShapeContext.GetHeight() * (float)Convert.ToSingle(ShapeContext.AdjustmentValues.Values[2]) / 100000f : ShapeContext.GetHeight() * 11759f / 100000f;
                 }
                 else
                 {
-                    // Defaults: thickness is 23.52% and gap 11.759% of YQa6e5CwG(), and the angle
+                    // Defaults: thickness is 23.52% and gap 11.759% of GetHeight(), and the angle
                     // is 110 degrees.
-                    thickness = ShapeContext.YQa6e5CwG() * 23520f / 100000f;
+                    thickness = ShapeContext.GetHeight() * 23520f / 100000f;
                     angleDegrees = 110f;
-                    gap = ShapeContext.YQa6e5CwG() * 11759f / 100000f;
+                    gap = ShapeContext.GetHeight() * 11759f / 100000f;
                 }
             }
             else
             {
-                thickness = ShapeContext.YQa6e5CwG() * 23520f / 100000f;
+                thickness = ShapeContext.GetHeight() * 23520f / 100000f;
                 angleDegrees = 110f;
-                gap = ShapeContext.YQa6e5CwG() * 11759f / 100000f;
+                gap = ShapeContext.GetHeight() * 11759f / 100000f;
             }
             // Angles of 90 or more are folded to their supplement, so the working angle stays
             // below 90 degrees. For example, 110 becomes 70. At exactly 90, Tan is huge and the
@@ -155,49 +155,49 @@ namespace NotEqualSigns
                 {
                     // Twenty vertices are traced clockwise: top bar, upper slant head, right ends
                     // of both bars, lower slant, then back along the left ends.
-                    points[0] = new PointF(this.klwStIMVB + leftX, this.w37oD15CC + topY);
-                    points[1] = new PointF(this.klwStIMVB + margin + topSlant, this.w37oD15CC + topY);
-                    points[2] = new PointF(this.klwStIMVB + margin, this.w37oD15CC + headOffsetY);
-                    points[3] = new PointF(this.klwStIMVB + margin + headOffsetX, this.w37oD15CC);
-                    points[4] = new PointF(this.klwStIMVB + edge1 + topSlant, this.w37oD15CC + topY);
-                    points[5] = new PointF(this.klwStIMVB + rightX, this.w37oD15CC + topY);
-                    points[6] = new PointF(this.klwStIMVB + rightX, this.w37oD15CC + topY + thickness);
-                    points[7] = new PointF(this.klwStIMVB + edge2 + topSlant, this.w37oD15CC + topY + thickness);
-                    points[8] = new PointF(this.klwStIMVB + edge3 + topSlant, this.w37oD15CC + topY + thickness + gap);
-                    points[9] = new PointF(this.klwStIMVB + rightX, this.w37oD15CC + topY + thickness + gap);
-                    points[10] = new PointF(this.klwStIMVB + rightX, this.w37oD15CC + topY + 2f * thickness + gap);
-                    points[11] = new PointF(this.klwStIMVB + edge4 + topSlant, this.w37oD15CC + topY + 2f * thickness + gap);
-                    points[12] = new PointF(this.klwStIMVB + edge5 + topSlant, this.w37oD15CC + rect.Height - headOffsetY);
-                    points[13] = new PointF(this.klwStIMVB + rect.Width - margin - headOffsetX + topSlant, this.w37oD15CC + rect.Height);
-                    points[14] = new PointF(this.klwStIMVB + edge9, this.w37oD15CC + bottomY);
-                    points[15] = new PointF(this.klwStIMVB + leftX, this.w37oD15CC + bottomY);
-                    points[16] = new PointF(this.klwStIMVB + leftX, this.w37oD15CC + topY + thickness + gap);
-                    points[17] = new PointF(this.klwStIMVB + edge7, this.w37oD15CC + topY + thickness + gap);
-                    points[18] = new PointF(this.klwStIMVB + edge8, this.w37oD15CC + topY + thickness);
-                    points[19] = new PointF(this.klwStIMVB + leftX, this.w37oD15CC + topY + thickness);
+                    points[0] = new PointF(this.Left + leftX, this.Top + topY);
+                    points[1] = new PointF(this.Left + margin + topSlant, this.Top + topY);
+                    points[2] = new PointF(this.Left + margin, this.Top + headOffsetY);
+                    points[3] = new PointF(this.Left + margin + headOffsetX, this.Top);
+                    points[4] = new PointF(this.Left + edge1 + topSlant, this.Top + topY);
+                    points[5] = new PointF(this.Left + rightX, this.Top + topY);
+                    points[6] = new PointF(this.Left + rightX, this.Top + topY + thickness);
+                    points[7] = new PointF(this.Left + edge2 + topSlant, this.Top + topY + thickness);
+                    points[8] = new PointF(this.Left + edge3 + topSlant, this.Top + topY + thickness + gap);
+                    points[9] = new PointF(this.Left + rightX, this.Top + topY + thickness + gap);
+                    points[10] = new PointF(this.Left + rightX, this.Top + topY + 2f * thickness + gap);
+                    points[11] = new PointF(this.Left + edge4 + topSlant, this.Top + topY + 2f * thickness + gap);
+                    points[12] = new PointF(this.Left + edge5 + topSlant, this.Top + rect.Height - headOffsetY);
+                    points[13] = new PointF(this.Left + rect.Width - margin - headOffsetX + topSlant, this.Top + rect.Height);
+                    points[14] = new PointF(this.Left + edge9, this.Top + bottomY);
+                    points[15] = new PointF(this.Left + leftX, this.Top + bottomY);
+                    points[16] = new PointF(this.Left + leftX, this.Top + topY + thickness + gap);
+                    points[17] = new PointF(this.Left + edge7, this.Top + topY + thickness + gap);
+                    points[18] = new PointF(this.Left + edge8, this.Top + topY + thickness);
+                    points[19] = new PointF(this.Left + leftX, this.Top + topY + thickness);
                 }
                 else
                 {
-                    points[0] = new PointF(this.klwStIMVB + leftX, this.w37oD15CC + topY);
-                    points[1] = new PointF(this.klwStIMVB + edge6 - topSlant, this.w37oD15CC + topY);
-                    points[2] = new PointF(this.klwStIMVB + margin + bottomSlant, this.w37oD15CC);
-                    points[3] = new PointF(this.klwStIMVB + margin + bottomSlant + headOffsetX, this.w37oD15CC + headOffsetY);
-                    points[4] = new PointF(this.klwStIMVB + edge1, this.w37oD15CC + topY);
-                    points[5] = new PointF(this.klwStIMVB + rightX, this.w37oD15CC + topY);
-                    points[6] = new PointF(this.klwStIMVB + rightX, this.w37oD15CC + topY + thickness);
-                    points[7] = new PointF(this.klwStIMVB + edge2, this.w37oD15CC + topY + thickness);
-                    points[8] = new PointF(this.klwStIMVB + edge3, this.w37oD15CC + topY + thickness + gap);
-                    points[9] = new PointF(this.klwStIMVB + rightX, this.w37oD15CC + topY + thickness + gap);
-                    points[10] = new PointF(this.klwStIMVB + rightX, this.w37oD15CC + topY + 2f * thickness + gap);
-                    points[11] = new PointF(this.klwStIMVB + edge4, this.w37oD15CC + topY + 2f * thickness + gap);
-                    points[12] = new PointF(this.klwStIMVB + edge5, this.w37oD15CC + rect.Height);
-                    points[13] = new PointF(this.klwStIMVB + margin - topSlant, this.w37oD15CC + rect.Height - headOffsetY);
-                    points[14] = new PointF(this.klwStIMVB + margin, this.w37oD15CC + bottomY);
-                    points[15] = new PointF(this.klwStIMVB + leftX, this.w37oD15CC + bottomY);
-                    points[16] = new PointF(this.klwStIMVB + leftX, this.w37oD15CC + topY + thickness + gap);
-                    points[17] = new PointF(this.klwStIMVB + edge7 - topSlant, this.w37oD15CC + topY + thickness + gap);
-                    points[18] = new PointF(this.klwStIMVB + edge8 - topSlant, this.w37oD15CC + topY + thickness);
-                    points[19] = new PointF(this.klwStIMVB + leftX, this.w37oD15CC + topY + thickness);
+                    points[0] = new PointF(this.Left + leftX, this.Top + topY);
+                    points[1] = new PointF(this.Left + edge6 - topSlant, this.Top + topY);
+                    points[2] = new PointF(this.Left + margin + bottomSlant, this.Top);
+                    points[3] = new PointF(this.Left + margin + bottomSlant + headOffsetX, this.Top + headOffsetY);
+                    points[4] = new PointF(this.Left + edge1, this.Top + topY);
+                    points[5] = new PointF(this.Left + rightX, this.Top + topY);
+                    points[6] = new PointF(this.Left + rightX, this.Top + topY + thickness);
+                    points[7] = new PointF(this.Left + edge2, this.Top + topY + thickness);
+                    points[8] = new PointF(this.Left + edge3, this.Top + topY + thickness + gap);
+                    points[9] = new PointF(this.Left + rightX, this.Top + topY + thickness + gap);
+                    points[10] = new PointF(this.Left + rightX, this.Top + topY + 2f * thickness + gap);
+                    points[11] = new PointF(this.Left + edge4, this.Top + topY + 2f * thickness + gap);
+                    points[12] = new PointF(this.Left + edge5, this.Top + rect.Height);
+                    points[13] = new PointF(this.Left + margin - topSlant, this.Top + rect.Height - headOffsetY);
+                    points[14] = new PointF(this.Left + margin, this.Top + bottomY);
+                    points[15] = new PointF(this.Left + leftX, this.Top + bottomY);
+                    points[16] = new PointF(this.Left + leftX, this.Top + topY + thickness + gap);
+                    points[17] = new PointF(this.Left + edge7 - topSlant, this.Top + topY + thickness + gap);
+                    points[18] = new PointF(this.Left + edge8 - topSlant, this.Top + topY + thickness);
+                    points[19] = new PointF(this.Left + leftX, this.Top + topY + thickness);
                 }
                 // No segment is added from points[14] to points[15]. Because AddLine connects
                 // consecutive segments in one figure, GDI+ still joins them.

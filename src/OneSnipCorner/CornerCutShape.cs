@@ -13,7 +13,7 @@ namespace OneSnipCorner {
         }
 
         /// <summary>
-        /// rcBorder gives only the size; every point is shifted by klwStIMVB and w37oD15CC to place
+        /// rcBorder gives only the size; every point is shifted by Left and Top to place
         /// the outline on the page.
         /// </summary>
         internal override GraphicsPath GetOutlinePath(RectangleF rcBorder) {
@@ -41,9 +41,9 @@ namespace OneSnipCorner {
             // When both arms are zero or less, there is no cut to draw. Only two edges are
             // returned, as an open path.
             if (width <= 0 && height <= 0) {
-                p5[0] = new PointF(0 + klwStIMVB, 0 + w37oD15CC);
-                p5[1] = new PointF(0 + klwStIMVB, rcBorder.Height + w37oD15CC);
-                p5[2] = new PointF(rcBorder.Width + klwStIMVB, rcBorder.Height + w37oD15CC);
+                p5[0] = new PointF(0 + Left, 0 + Top);
+                p5[1] = new PointF(0 + Left, rcBorder.Height + Top);
+                p5[2] = new PointF(rcBorder.Width + Left, rcBorder.Height + Top);
                 gp.AddLine(p5[0], p5[1]);
                 gp.AddLine(p5[1], p5[2]);
                 return gp;
@@ -52,42 +52,42 @@ namespace OneSnipCorner {
             // A preset type outside 1 to 4 leaves all six points at (0, 0).
             switch (ShapeContext.PresetType) {
                 case 1:
-                    p5[0] = new PointF(0 + klwStIMVB, 0 + w37oD15CC);
-                    p5[1] = new PointF(height + klwStIMVB, 0 + w37oD15CC);
-                    p5[2] = new PointF(height + klwStIMVB, rcBorder.Height - width + w37oD15CC);
-                    p5[3] = new PointF(rcBorder.Width + klwStIMVB, rcBorder.Height - width + w37oD15CC);
-                    p5[4] = new PointF(rcBorder.Width + klwStIMVB, rcBorder.Height + w37oD15CC);
-                    p5[5] = new PointF(0 + klwStIMVB, rcBorder.Height + w37oD15CC);
+                    p5[0] = new PointF(0 + Left, 0 + Top);
+                    p5[1] = new PointF(height + Left, 0 + Top);
+                    p5[2] = new PointF(height + Left, rcBorder.Height - width + Top);
+                    p5[3] = new PointF(rcBorder.Width + Left, rcBorder.Height - width + Top);
+                    p5[4] = new PointF(rcBorder.Width + Left, rcBorder.Height + Top);
+                    p5[5] = new PointF(0 + Left, rcBorder.Height + Top);
                     break;
 
                 case 2:
 
-                    p5[0] = new PointF(0 + klwStIMVB, 0 + w37oD15CC);
-                    p5[1] = new PointF(rcBorder.Width + klwStIMVB, 0 + w37oD15CC);
-                    p5[2] = new PointF(rcBorder.Width + klwStIMVB, width + w37oD15CC);
-                    p5[3] = new PointF(height + klwStIMVB, width + w37oD15CC);
-                    p5[4] = new PointF(height + klwStIMVB, rcBorder.Height + w37oD15CC);
-                    p5[5] = new PointF(0 + klwStIMVB, rcBorder.Height + w37oD15CC);
+                    p5[0] = new PointF(0 + Left, 0 + Top);
+                    p5[1] = new PointF(rcBorder.Width + Left, 0 + Top);
+                    p5[2] = new PointF(rcBorder.Width + Left, width + Top);
+                    p5[3] = new PointF(height + Left, width + Top);
+                    p5[4] = new PointF(height + Left, rcBorder.Height + Top);
+                    p5[5] = new PointF(0 + Left, rcBorder.Height + Top);
                     break;
 
                 case 3:
 
-                    p5[0] = new PointF(0 + klwStIMVB, 0 + w37oD15CC);
-                    p5[1] = new PointF(rcBorder.Width + klwStIMVB, 0 + w37oD15CC);
-                    p5[2] = new PointF(rcBorder.Width + klwStIMVB, rcBorder.Height + w37oD15CC);
-                    p5[3] = new PointF(rcBorder.Width - height + klwStIMVB, rcBorder.Height + w37oD15CC);
-                    p5[4] = new PointF(rcBorder.Width - height + klwStIMVB, width + w37oD15CC);
-                    p5[5] = new PointF(0 + klwStIMVB, width + w37oD15CC);
+                    p5[0] = new PointF(0 + Left, 0 + Top);
+                    p5[1] = new PointF(rcBorder.Width + Left, 0 + Top);
+                    p5[2] = new PointF(rcBorder.Width + Left, rcBorder.Height + Top);
+                    p5[3] = new PointF(rcBorder.Width - height + Left, rcBorder.Height + Top);
+                    p5[4] = new PointF(rcBorder.Width - height + Left, width + Top);
+                    p5[5] = new PointF(0 + Left, width + Top);
                     break;
 
                 case 4:
 
-                    p5[0] = new PointF(rcBorder.Width - height + klwStIMVB, 0 + w37oD15CC);
-                    p5[1] = new PointF(rcBorder.Width + klwStIMVB, 0 + w37oD15CC);
-                    p5[2] = new PointF(rcBorder.Width + klwStIMVB, rcBorder.Height + w37oD15CC);
-                    p5[3] = new PointF(0 + klwStIMVB, rcBorder.Height + w37oD15CC);
-                    p5[4] = new PointF(0 + klwStIMVB, rcBorder.Height - width + w37oD15CC);
-                    p5[5] = new PointF(rcBorder.Width - height + klwStIMVB, rcBorder.Height - width + w37oD15CC);
+                    p5[0] = new PointF(rcBorder.Width - height + Left, 0 + Top);
+                    p5[1] = new PointF(rcBorder.Width + Left, 0 + Top);
+                    p5[2] = new PointF(rcBorder.Width + Left, rcBorder.Height + Top);
+                    p5[3] = new PointF(0 + Left, rcBorder.Height + Top);
+                    p5[4] = new PointF(0 + Left, rcBorder.Height - width + Top);
+                    p5[5] = new PointF(rcBorder.Width - height + Left, rcBorder.Height - width + Top);
                     break;
             }
 

@@ -19,7 +19,7 @@ namespace PentagonShapes {
             PointF[] points = new PointF[5];
             // Directions 2 and 3 point up; 1 and 4 point down. Other values give an empty outline
             // at the origin.
-            switch (RenderContext.DleNBfNX8c) {
+            switch (RenderContext.PresetType) {
 
                 case 2:
                 case 3:

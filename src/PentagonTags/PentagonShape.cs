@@ -14,10 +14,10 @@ namespace PentagonTags {
                 height = bounds.Height;
                 tipLength = 0f;
             }
-            if (ama.X0wN7CuYMH.Values.Count > 0) {
+            if (Style.ShapeAdjustments.Values.Count > 0) {
                 // The adjustment is the x of the tip's base out of 21600, so tipLength is the part
                 // of the width after it. The default 0.73583335 leaves 26.42 of a width of 100.
-                tipLength = width - width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f);
+                tipLength = width - width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
             }
             else {
                 tipLength = width - width * 0.73583335f;
@@ -25,7 +25,7 @@ namespace PentagonTags {
             path = new System.Drawing.Drawing2D.GraphicsPath();
             System.Drawing.PointF[] points = new System.Drawing.PointF[5];
             // Any flip value other than 1 to 4 leaves the path empty.
-            switch (ama.DleNBfNX8c) {
+            switch (Style.PresetType) {
                 case 2:
                 case 1:
                     points[0] = new System.Drawing.PointF(left, top);
@@ -54,29 +54,29 @@ namespace PentagonTags {
             return path;
         }
         internal override void Paint() {
-            aly.ResetTransform();
-            System.Drawing.RectangleF rectTextBoundings = ama.method_7();
+            Canvas.ResetTransform();
+            System.Drawing.RectangleF rectTextBoundings = Style.GetBounds();
             // When IsNone returns false, the text box shrinks by half the value from GetWidth
             // on every side, so text stays inside that edge.
-            if (!(ama.VyWqTodJk().IsNone())) {
-                rectTextBoundings.Inflate(-(ama.VyWqTodJk().GetWidth() / 2f), -(ama.VyWqTodJk().GetWidth() / 2f));
+            if (!(Style.GetLine().IsNone())) {
+                rectTextBoundings.Inflate(-(Style.GetLine().GetWidth() / 2f), -(Style.GetLine().GetWidth() / 2f));
             }
             float padding = 0f;
-            float left = ChartGraphics.GraphicsHelper.GetQuarterFontSize(ama.gU2i2WrH6());
+            float left = ChartGraphics.GraphicsHelper.GetQuarterFontSize(Style.GetFont());
             // Left and Justify alignment push the text start right by a quarter of the font size.
             // Center and Right alignment trim the same amount from the width instead, so text
             // keeps clear of the tip.
-            if (ama.HyDCShUaW() == ShapeKind.LabelAlignment.Left || ama.HyDCShUaW() == ShapeKind.LabelAlignment.Justify) {
+            if (Style.GetHorizontalAlignment() == ShapeKind.LabelAlignment.Left || Style.GetHorizontalAlignment() == ShapeKind.LabelAlignment.Justify) {
                 rectTextBoundings.X += (left + padding);
             }
-            else if (ama.HyDCShUaW() == ShapeKind.LabelAlignment.Center || ama.HyDCShUaW() == ShapeKind.LabelAlignment.Right) {
+            else if (Style.GetHorizontalAlignment() == ShapeKind.LabelAlignment.Center || Style.GetHorizontalAlignment() == ShapeKind.LabelAlignment.Right) {
                 rectTextBoundings.Width -= (left + padding);
             }
-            // The text box is shifted down by a fixed 11 units only when ali() returns 270.
-            if (ama.ali() == 270) {
+            // The text box is shifted down by a fixed 11 units only when GetRotation() returns 270.
+            if (Style.GetRotation() == 270) {
                 rectTextBoundings.Y += 11;
             }
-            ChartGraphics.GraphicsHelper.DrawLabel(aly, ama, rectTextBoundings, ama.BpN0ZYODf(), ama.GetTextDirection(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
+            ChartGraphics.GraphicsHelper.DrawLabel(Canvas, Style, rectTextBoundings, Style.GetText(), Style.GetTextDirection(), Style.GetFont(), Style.GetTextColor(), Style.GetHorizontalAlignment(), Style.GetVerticalAlignment());
         }
     }
 }

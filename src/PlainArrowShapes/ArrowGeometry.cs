@@ -65,10 +65,10 @@ internal override GraphicsPath CreatePath(RectangleF bounds)
 		// bar. This is drawn as three open lines, not a closed figure.
 		if (shaftHeight <= 0f && bodyLength == bounds.Width)
 		{
-			points[0] = new PointF(pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-			points[1] = new PointF(bounds.Width + pDnoXbw3Z, uqfc7CLWq);
-			points[2] = new PointF(bounds.Width + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-			points[3] = new PointF(bounds.Width + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
+			points[0] = new PointF(Left, bounds.Height / 2f + Top);
+			points[1] = new PointF(bounds.Width + Left, Top);
+			points[2] = new PointF(bounds.Width + Left, bounds.Height / 2f + Top);
+			points[3] = new PointF(bounds.Width + Left, bounds.Height + Top);
 			graphicsPath.AddLine(points[0], points[2]);
 			graphicsPath.AddLine(points[1], points[2]);
 			graphicsPath.AddLine(points[2], points[3]);
@@ -77,9 +77,9 @@ internal override GraphicsPath CreatePath(RectangleF bounds)
 		// No shaft and the head fills the width: only a triangle pointing right remains.
 		if (shaftHeight <= 0f && bodyLength <= 0f)
 		{
-			points[0] = new PointF(pDnoXbw3Z, uqfc7CLWq);
-			points[1] = new PointF(bounds.Width + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-			points[2] = new PointF(pDnoXbw3Z, bounds.Height + uqfc7CLWq);
+			points[0] = new PointF(Left, Top);
+			points[1] = new PointF(bounds.Width + Left, bounds.Height / 2f + Top);
+			points[2] = new PointF(Left, bounds.Height + Top);
 			graphicsPath.AddLine(points[0], points[1]);
 			graphicsPath.AddLine(points[1], points[2]);
 			graphicsPath.AddLine(points[2], points[0]);
@@ -87,48 +87,48 @@ internal override GraphicsPath CreatePath(RectangleF bounds)
 		}
 		// Cases 1 and 2 point left, and cases 3 and 4 point right. Any other value leaves every
 		// point at (0,0), so the lines below have zero length.
-		switch (RenderContext.DleNBfNX8c)
+		switch (RenderContext.PresetType)
 		{
 		case 1:
-			points[0] = new PointF(pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
+			points[0] = new PointF(Left, bounds.Height / 2f + Top);
 			// The head base sits at width - bodyLength, so the head is as long as the width minus
 			// the body.
-			points[1] = new PointF(bounds.Width - bodyLength + pDnoXbw3Z, uqfc7CLWq);
+			points[1] = new PointF(bounds.Width - bodyLength + Left, Top);
 			// (Height - shaftHeight)/2 is the gap above the shaft. The same gap is left below the
 			// shaft.
-			points[2] = new PointF(bounds.Width - bodyLength + pDnoXbw3Z, (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
-			points[3] = new PointF(bounds.Width + pDnoXbw3Z, (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
-			points[4] = new PointF(bounds.Width + pDnoXbw3Z, (bounds.Height - shaftHeight) / 2f + shaftHeight + uqfc7CLWq);
-			points[5] = new PointF(bounds.Width - bodyLength + pDnoXbw3Z, bounds.Height - (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
-			points[6] = new PointF(bounds.Width - bodyLength + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
+			points[2] = new PointF(bounds.Width - bodyLength + Left, (bounds.Height - shaftHeight) / 2f + Top);
+			points[3] = new PointF(bounds.Width + Left, (bounds.Height - shaftHeight) / 2f + Top);
+			points[4] = new PointF(bounds.Width + Left, (bounds.Height - shaftHeight) / 2f + shaftHeight + Top);
+			points[5] = new PointF(bounds.Width - bodyLength + Left, bounds.Height - (bounds.Height - shaftHeight) / 2f + Top);
+			points[6] = new PointF(bounds.Width - bodyLength + Left, bounds.Height + Top);
 			break;
 		case 2:
-			points[0] = new PointF(pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-			points[1] = new PointF(bounds.Width - bodyLength + pDnoXbw3Z, uqfc7CLWq);
-			points[2] = new PointF(bounds.Width - bodyLength + pDnoXbw3Z, (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
-			points[3] = new PointF(bounds.Width + pDnoXbw3Z, (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
-			points[4] = new PointF(bounds.Width + pDnoXbw3Z, (bounds.Height - shaftHeight) / 2f + shaftHeight + uqfc7CLWq);
-			points[5] = new PointF(bounds.Width - bodyLength + pDnoXbw3Z, bounds.Height - (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
-			points[6] = new PointF(bounds.Width - bodyLength + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
+			points[0] = new PointF(Left, bounds.Height / 2f + Top);
+			points[1] = new PointF(bounds.Width - bodyLength + Left, Top);
+			points[2] = new PointF(bounds.Width - bodyLength + Left, (bounds.Height - shaftHeight) / 2f + Top);
+			points[3] = new PointF(bounds.Width + Left, (bounds.Height - shaftHeight) / 2f + Top);
+			points[4] = new PointF(bounds.Width + Left, (bounds.Height - shaftHeight) / 2f + shaftHeight + Top);
+			points[5] = new PointF(bounds.Width - bodyLength + Left, bounds.Height - (bounds.Height - shaftHeight) / 2f + Top);
+			points[6] = new PointF(bounds.Width - bodyLength + Left, bounds.Height + Top);
 			break;
 		case 3:
-			points[0] = new PointF(pDnoXbw3Z, (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
+			points[0] = new PointF(Left, (bounds.Height - shaftHeight) / 2f + Top);
 			// Pointing right, the shaft ends at bodyLength, where the head begins.
-			points[1] = new PointF(bodyLength + pDnoXbw3Z, (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
-			points[2] = new PointF(bodyLength + pDnoXbw3Z, uqfc7CLWq);
-			points[3] = new PointF(bounds.Width + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-			points[4] = new PointF(bodyLength + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
-			points[5] = new PointF(bodyLength + pDnoXbw3Z, bounds.Height - (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
-			points[6] = new PointF(pDnoXbw3Z, bounds.Height - (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
+			points[1] = new PointF(bodyLength + Left, (bounds.Height - shaftHeight) / 2f + Top);
+			points[2] = new PointF(bodyLength + Left, Top);
+			points[3] = new PointF(bounds.Width + Left, bounds.Height / 2f + Top);
+			points[4] = new PointF(bodyLength + Left, bounds.Height + Top);
+			points[5] = new PointF(bodyLength + Left, bounds.Height - (bounds.Height - shaftHeight) / 2f + Top);
+			points[6] = new PointF(Left, bounds.Height - (bounds.Height - shaftHeight) / 2f + Top);
 			break;
 		case 4:
-			points[0] = new PointF(pDnoXbw3Z, (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
-			points[1] = new PointF(bodyLength + pDnoXbw3Z, (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
-			points[2] = new PointF(bodyLength + pDnoXbw3Z, uqfc7CLWq);
-			points[3] = new PointF(bounds.Width + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
-			points[4] = new PointF(bodyLength + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
-			points[5] = new PointF(bodyLength + pDnoXbw3Z, bounds.Height - (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
-			points[6] = new PointF(pDnoXbw3Z, bounds.Height - (bounds.Height - shaftHeight) / 2f + uqfc7CLWq);
+			points[0] = new PointF(Left, (bounds.Height - shaftHeight) / 2f + Top);
+			points[1] = new PointF(bodyLength + Left, (bounds.Height - shaftHeight) / 2f + Top);
+			points[2] = new PointF(bodyLength + Left, Top);
+			points[3] = new PointF(bounds.Width + Left, bounds.Height / 2f + Top);
+			points[4] = new PointF(bodyLength + Left, bounds.Height + Top);
+			points[5] = new PointF(bodyLength + Left, bounds.Height - (bounds.Height - shaftHeight) / 2f + Top);
+			points[6] = new PointF(Left, bounds.Height - (bounds.Height - shaftHeight) / 2f + Top);
 			break;
 		}
 		// The seven edges are added in point order, then CloseFigure joins the outline so it can

@@ -20,11 +20,11 @@ namespace PlusSignShapes
             // The arm thickness is in 1/100000 of the shorter side, with a default of 24.153%; for
             // a 100x100 box that gives about 24.15.
             float num = 0f;
-            if (YbMIONyB5.nuyNV4Cj0o != null)
+            if (Style.ShapeAdjustments != null)
             {
-                if (YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 0)
+                if (Style.ShapeAdjustments.rAXN0u5Ep.Count > 0)
                 {
-                    num = Math.Min(a.Width, a.Height) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f;
+                    num = Math.Min(a.Width, a.Height) * Convert.ToSingle(Style.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f;
                 }
                 else
                 {
@@ -39,10 +39,10 @@ namespace PlusSignShapes
             // each axis.
             if (num <= 0f)
             {
-                array[0] = new PointF(0.135f * a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
-                array[1] = new PointF(a.Width / 2f + klwStIMVB, 0.135f * a.Height + w37oD15CC);
-                array[2] = new PointF(0.865f * a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
-                array[3] = new PointF(a.Width / 2f + klwStIMVB, 0.865f * a.Height + w37oD15CC);
+                array[0] = new PointF(0.135f * a.Width + Left, a.Height / 2f + Top);
+                array[1] = new PointF(a.Width / 2f + Left, 0.135f * a.Height + Top);
+                array[2] = new PointF(0.865f * a.Width + Left, a.Height / 2f + Top);
+                array[3] = new PointF(a.Width / 2f + Left, 0.865f * a.Height + Top);
                 graphicsPath.AddLine(array[0], array[2]);
                 graphicsPath.StartFigure();
                 graphicsPath.AddLine(array[1], array[3]);
@@ -51,18 +51,18 @@ namespace PlusSignShapes
             }
             // Twelve corners trace the plus outline clockwise from the left arm's top edge. The
             // arms are centred with width num and reach 13.5% and 86.5% of each side.
-            array[0] = new PointF(0.135f * a.Width + klwStIMVB, (a.Height - num) / 2f + w37oD15CC);
-            array[1] = new PointF((a.Width - num) / 2f + klwStIMVB, (a.Height - num) / 2f + w37oD15CC);
-            array[2] = new PointF((a.Width - num) / 2f + klwStIMVB, 0.135f * a.Height + w37oD15CC);
-            array[3] = new PointF((a.Width - num) / 2f + num + klwStIMVB, 0.135f * a.Height + w37oD15CC);
-            array[4] = new PointF((a.Width - num) / 2f + num + klwStIMVB, (a.Height - num) / 2f + w37oD15CC);
-            array[5] = new PointF(0.865f * a.Width + klwStIMVB, (a.Height - num) / 2f + w37oD15CC);
-            array[6] = new PointF(0.865f * a.Width + klwStIMVB, (a.Height - num) / 2f + num + w37oD15CC);
-            array[7] = new PointF((a.Width - num) / 2f + num + klwStIMVB, (a.Height - num) / 2f + num + w37oD15CC);
-            array[8] = new PointF((a.Width - num) / 2f + num + klwStIMVB, 0.865f * a.Height + w37oD15CC);
-            array[9] = new PointF((a.Width - num) / 2f + klwStIMVB, 0.865f * a.Height + w37oD15CC);
-            array[10] = new PointF((a.Width - num) / 2f + klwStIMVB, (a.Height - num) / 2f + num + w37oD15CC);
-            array[11] = new PointF(0.135f * a.Width + klwStIMVB, (a.Height - num) / 2f + num + w37oD15CC);
+            array[0] = new PointF(0.135f * a.Width + Left, (a.Height - num) / 2f + Top);
+            array[1] = new PointF((a.Width - num) / 2f + Left, (a.Height - num) / 2f + Top);
+            array[2] = new PointF((a.Width - num) / 2f + Left, 0.135f * a.Height + Top);
+            array[3] = new PointF((a.Width - num) / 2f + num + Left, 0.135f * a.Height + Top);
+            array[4] = new PointF((a.Width - num) / 2f + num + Left, (a.Height - num) / 2f + Top);
+            array[5] = new PointF(0.865f * a.Width + Left, (a.Height - num) / 2f + Top);
+            array[6] = new PointF(0.865f * a.Width + Left, (a.Height - num) / 2f + num + Top);
+            array[7] = new PointF((a.Width - num) / 2f + num + Left, (a.Height - num) / 2f + num + Top);
+            array[8] = new PointF((a.Width - num) / 2f + num + Left, 0.865f * a.Height + Top);
+            array[9] = new PointF((a.Width - num) / 2f + Left, 0.865f * a.Height + Top);
+            array[10] = new PointF((a.Width - num) / 2f + Left, (a.Height - num) / 2f + num + Top);
+            array[11] = new PointF(0.135f * a.Width + Left, (a.Height - num) / 2f + num + Top);
             graphicsPath.AddLine(array[0], array[1]);
             graphicsPath.AddLine(array[1], array[2]);
             graphicsPath.AddLine(array[2], array[3]);

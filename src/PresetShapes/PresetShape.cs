@@ -77,10 +77,10 @@ namespace PresetShapes
 
         internal override void Paint()
         {
-            int left = (int)RenderContext.i8WM6N85F();
-            int top = (int)RenderContext.IxhH1MT2o();
-            int width = (int)RenderContext.DEq1unbZr();
-            int height = (int)RenderContext.EQMQ03lHS();
+            int left = (int)RenderContext.GetLeft();
+            int top = (int)RenderContext.GetTop();
+            int width = (int)RenderContext.GetWidth();
+            int height = (int)RenderContext.GetHeight();
             RectangleF bounds = new RectangleF((float)left, (float)top, (float)width, (float)height);
             Canvas.GetSmoothingMode();
             Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
@@ -154,13 +154,13 @@ namespace PresetShapes
             Guides, this.adjustValues, TextRects, 21600, 21600, int.MinValue, int.MinValue, ConnectionPoints);
             // When the condition holds, white is set before the renderer is built, so the renderer
             // receives it.
-            if (RenderContext.alj().IsColorless())
+            if (RenderContext.GetFill().IsColorless())
             {
-                RenderContext.alj().SetFillColor(Color.White);
+                RenderContext.GetFill().SetFillColor(Color.White);
             }
-            ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout3, left, top, width, height, RenderContext.VyWqTodJk().GetColor(),
-            RenderContext.VyWqTodJk().GetWidth(), RenderContext.alj().GetFillColor(), program);
-            renderer.SetTransform(RenderContext.ali());
+            ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout3, left, top, width, height, RenderContext.GetLine().GetColor(),
+            RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetFillColor(), program);
+            renderer.SetTransform(RenderContext.GetRotation());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             // Called last so that it runs after the shape has been drawn.
             base.vmethod_4();

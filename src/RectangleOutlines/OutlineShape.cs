@@ -54,12 +54,12 @@ namespace RectangleOutlines
 			}
 			else
 			{
-				left = this.klwStIMVB;
-				top = this.w37oD15CC;
+				left = this.Left;
+				top = this.Top;
 			}
-			RectangleF widthSource = this.ShapeContext.method_8();
+			RectangleF widthSource = this.ShapeContext.GetBounds();
 			float width = widthSource.Width;
-			RectangleF heightSource = this.ShapeContext.method_8();
+			RectangleF heightSource = this.ShapeContext.GetBounds();
 			float height = heightSource.Height;
 			RectangleF bounds = new RectangleF(left, top, width, height);
 			// The current smoothing mode is saved so it can be restored after anti-aliased

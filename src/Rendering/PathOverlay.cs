@@ -88,12 +88,12 @@ namespace Rendering
 			}
 			else
 			{
-				x = this.klwStIMVB;
-				y = this.w37oD15CC;
+				x = this.Left;
+				y = this.Top;
 			}
-			System.Drawing.RectangleF rectangleF = this.ShapeContext.method_8();
+			System.Drawing.RectangleF rectangleF = this.ShapeContext.GetBounds();
 			float width = rectangleF.Width;
-			rectangleF = this.ShapeContext.method_8();
+			rectangleF = this.ShapeContext.GetBounds();
 			float height = rectangleF.Height;
 			System.Drawing.RectangleF rectangleF2 = new System.Drawing.RectangleF(x, y, width, height);
 			// The previous smoothing mode is saved so it can be restored after stroking. It is

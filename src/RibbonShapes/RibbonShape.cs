@@ -22,7 +22,7 @@ namespace RibbonShapes {
             // Adjustment values are in a 0..21600 coordinate space, so each is divided by 21600
             // and scaled by width or height. Each slot is identified by its GetId code (327,
             // 328 or 329); a slot that is missing takes the fixed default fraction instead.
-            switch (ama.X0wN7CuYMH.Values.Count) {
+            switch (Style.ShapeAdjustments.Values.Count) {
                 default:
                     // With no adjustments, the defaults for a 100-wide, 100-high box are
                     // headAdjust 29.83, shaftAdjust 40.10 and verticalAdjust 28.80.
@@ -33,21 +33,21 @@ namespace RibbonShapes {
                 case 1:
                     // With one adjustment, its code decides which of the three values it
                     // overrides; any code other than 327 or 328 is treated as the vertical one.
-                    if (((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetId() == 327) {
-                        headAdjust = width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f);
+                    if (((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetId() == 327) {
+                        headAdjust = width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
                         shaftAdjust = width * 0.40097222f / 1f;
                         verticalAdjust = height * 0.28800926f / 1f;
                     }
                     else {
-                        if (((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetId() == 328) {
+                        if (((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetId() == 328) {
                             headAdjust = width * 0.29833335f / 1f;
-                            shaftAdjust = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f;
+                            shaftAdjust = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
                             verticalAdjust = height * 0.28800926f / 1f;
                         }
                         else {
                             headAdjust = width * 0.29833335f / 1f;
                             shaftAdjust = width * 0.40097222f / 1f;
-                            verticalAdjust = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f;
+                            verticalAdjust = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
                         }
                     }
                     break;
@@ -55,22 +55,22 @@ namespace RibbonShapes {
                     // With two adjustments, only the ordered code pairs (327,328), (327,329) and
                     // (328,329) are recognised. Any other pair leaves all three values at 0, which
                     // collapses the outline.
-                    if (((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetId() == 327 && ((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[1]).GetId() == 328) {
-                        headAdjust = width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f);
-                        shaftAdjust = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[1]).GetValue()) / 21600f;
+                    if (((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetId() == 327 && ((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[1]).GetId() == 328) {
+                        headAdjust = width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+                        shaftAdjust = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
                         verticalAdjust = height * 0.28800926f / 1f;
                     }
                     else {
-                        if (((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetId() == 327 && ((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[1]).GetId() == 329) {
-                            headAdjust = width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f);
+                        if (((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetId() == 327 && ((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[1]).GetId() == 329) {
+                            headAdjust = width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
                             shaftAdjust = width * 0.40097222f / 1f;
-                            verticalAdjust = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[1]).GetValue()) / 21600f;
+                            verticalAdjust = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
                         }
                         else {
-                            if (((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetId() == 328 && ((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[1]).GetId() == 329) {
+                            if (((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetId() == 328 && ((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[1]).GetId() == 329) {
                                 headAdjust = width * 0.29833335f / 1f;
-                                shaftAdjust = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f;
-                                verticalAdjust = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[1]).GetValue()) / 21600f;
+                                shaftAdjust = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
+                                verticalAdjust = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
                             }
                         }
                     }
@@ -78,9 +78,9 @@ namespace RibbonShapes {
                 // With three adjustments, slots are read by position and their codes are not
                 // checked.
                 case 3:
-                    headAdjust = width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f);
-                    shaftAdjust = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[1]).GetValue()) / 21600f;
-                    verticalAdjust = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)ama.X0wN7CuYMH.Values[2]).GetValue()) / 21600f;
+                    headAdjust = width * (System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f);
+                    shaftAdjust = width * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[1]).GetValue()) / 21600f;
+                    verticalAdjust = height * System.Convert.ToSingle(((Adjustments.ShapeAdjustment)Style.ShapeAdjustments.Values[2]).GetValue()) / 21600f;
                     break;
             }
             // shaftAdjust marks the shaft edge measured from each side, so the shaft is what
@@ -102,7 +102,7 @@ namespace RibbonShapes {
             System.Drawing.PointF[] points = new System.Drawing.PointF[17];
             // Flip values 2 and 3 point the single head down; values 1 and 4 mirror the outline
             // vertically so it points up. Any other value leaves all 17 points at the origin.
-            switch (ama.DleNBfNX8c) {
+            switch (Style.PresetType) {
                 case 3:
                 case 2 :
                     points[0] = new System.Drawing.PointF(left + tipOffset, top + height - sideOffset);

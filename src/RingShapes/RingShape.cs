@@ -20,16 +20,16 @@ namespace RingShapes
 		/// </summary>
 		internal override GraphicsPath CreatePath(RectangleF a)
 		{
-			var left = pDnoXbw3Z;
-			var top = uqfc7CLWq;
-			var x = ama.method_7().Width;
-			var x2 = ama.method_7().Height;
+			var left = Left;
+			var top = Top;
+			var x = Style.GetBounds().Width;
+			var x2 = Style.GetBounds().Height;
 			float num;
 			// The first adjustment is the ring thickness as a fraction of the size, scaled by
 			// 21600. The default is 0.25.
-			if (ama.X0wN7CuYMH.Values.Count > 0)
+			if (Style.ShapeAdjustments.Values.Count > 0)
 			{
-				num = Convert.ToSingle(((ShapeAdjustment)ama.X0wN7CuYMH.Values[0]).GetValue()) / 21600f;
+				num = Convert.ToSingle(((ShapeAdjustment)Style.ShapeAdjustments.Values[0]).GetValue()) / 21600f;
 			}
 			else
 			{

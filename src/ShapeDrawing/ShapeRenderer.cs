@@ -549,7 +549,7 @@ namespace ShapeDrawing
                     // the brush itself comes from style.
                     if (!this.fillColor.IsEmpty && fillMode != Span.PathFillMode.None)
                     {
-                        brush = ChartGraphics.GraphicsHelper.CreatePathBrush(style.alj(), graphicsPath);
+                        brush = ChartGraphics.GraphicsHelper.CreatePathBrush(style.GetFill(), graphicsPath);
                     }
                     Pen pen = null;
                     // Flat mode uses the shared flat-capped pen; other outline modes get a pen
@@ -560,7 +560,7 @@ namespace ShapeDrawing
                     }
                     else if (!this.lineColor.IsEmpty && lineMode != Span.PathLineMode.None)
                     {
-                        pen = ChartGraphics.GraphicsHelper.CreateDashedPen(style.VyWqTodJk());
+                        pen = ChartGraphics.GraphicsHelper.CreateDashedPen(style.GetLine());
                     }
                     arrayList.Add(new PendingShapePaints.PendingPaint(graphicsPath, brush, pen, paintFlag));
                 }

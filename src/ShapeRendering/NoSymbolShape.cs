@@ -141,13 +141,13 @@ namespace ShapeRendering
 			// transitions table above.
 			PathBuilder pathBuilder = new PathBuilder(conditions, components, transitions, timeConstraints, shortcuts, new LongPoint(-27273042329640L, -27273042329642L), new LongPoint(-27273042329641L, -27273042329643L));
 			pathBuilder.SetSource((PathStyle.RenderMode)0);
-			float left = klwStIMVB;
-			float top = w37oD15CC;
+			float left = Left;
+			float top = Top;
 			// Only the width and height of this rectangle are used. The origin comes from
-			// klwStIMVB and w37oD15CC.
-			RectangleF rectangleF = ShapeContext.method_8();
+			// Left and Top.
+			RectangleF rectangleF = ShapeContext.GetBounds();
 			float width = rectangleF.Width;
-			RectangleF rectangleF2 = ShapeContext.method_8();
+			RectangleF rectangleF2 = ShapeContext.GetBounds();
 			float height = rectangleF2.Height;
 			RectangleF bounds = new RectangleF(left, top, width, height);
 			// The current smoothing mode is saved so that it can be put back once drawing is

@@ -20,11 +20,11 @@ namespace SingleBarShapes
             float num = 0f;
             // The thickness is in 1/100000 of the shorter side, with a default of 24.153%; for
             // 100x50 that gives about 12.08. The bar spans 13.5% to 86.5% of the width.
-            if (YbMIONyB5.nuyNV4Cj0o != null)
+            if (Style.ShapeAdjustments != null)
             {
-                if (YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep.Count > 0)
+                if (Style.ShapeAdjustments.rAXN0u5Ep.Count > 0)
                 {
-                    num = Math.Min(a.Width, a.Height) * Convert.ToSingle(YbMIONyB5.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f;
+                    num = Math.Min(a.Width, a.Height) * Convert.ToSingle(Style.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f;
                 }
                 else
                 {
@@ -38,17 +38,17 @@ namespace SingleBarShapes
             // A thickness of zero or less collapses the bar to an unfilled centre line.
             if (num <= 0f)
             {
-                array[0] = new PointF(0.135f * a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
-                array[2] = new PointF(0.865f * a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
+                array[0] = new PointF(0.135f * a.Width + Left, a.Height / 2f + Top);
+                array[2] = new PointF(0.865f * a.Width + Left, a.Height / 2f + Top);
                 graphicsPath.AddLine(array[0], array[2]);
                 graphicsPath.StartFigure();
                 return graphicsPath;
             }
             // Only indexes 0, 5, 6 and 11 of the array are used here, for the rectangle's corners.
-            array[0] = new PointF(0.135f * a.Width + klwStIMVB, (a.Height - num) / 2f + w37oD15CC);
-            array[5] = new PointF(0.865f * a.Width + klwStIMVB, (a.Height - num) / 2f + w37oD15CC);
-            array[6] = new PointF(0.865f * a.Width + klwStIMVB, (a.Height - num) / 2f + num + w37oD15CC);
-            array[11] = new PointF(0.135f * a.Width + klwStIMVB, (a.Height - num) / 2f + num + w37oD15CC);
+            array[0] = new PointF(0.135f * a.Width + Left, (a.Height - num) / 2f + Top);
+            array[5] = new PointF(0.865f * a.Width + Left, (a.Height - num) / 2f + Top);
+            array[6] = new PointF(0.865f * a.Width + Left, (a.Height - num) / 2f + num + Top);
+            array[11] = new PointF(0.135f * a.Width + Left, (a.Height - num) / 2f + num + Top);
             graphicsPath.AddLine(array[0], array[5]);
             graphicsPath.AddLine(array[5], array[6]);
             graphicsPath.AddLine(array[6], array[11]);

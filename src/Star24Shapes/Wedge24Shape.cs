@@ -56,14 +56,14 @@ namespace Star24Shapes
 		{
             if (Resources2.FeatureFlags.iew(12248)) return;
 			Canvas.ResetTransform();
-			var labelBounds = RenderContext.method_7();
+			var labelBounds = RenderContext.GetBounds();
 			// The label box shrinks by the inner radius and below moves by half of it, keeping it
 			// centred in the star.
 			labelBounds.Width -= innerRadius;
 			labelBounds.Height -= innerRadius;
-			if (!RenderContext.VyWqTodJk().IsNone()) labelBounds.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2), -(RenderContext.VyWqTodJk().GetWidth() / 2));
-			var indent = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
-			switch (RenderContext.HyDCShUaW()) {
+			if (!RenderContext.GetLine().IsNone()) labelBounds.Inflate(-(RenderContext.GetLine().GetWidth() / 2), -(RenderContext.GetLine().GetWidth() / 2));
+			var indent = GraphicsHelper.GetQuarterFontSize(RenderContext.GetFont());
+			switch (RenderContext.GetHorizontalAlignment()) {
 				case ShapeKind.LabelAlignment.smethod_7:
 				case ShapeKind.LabelAlignment.smethod_9:
 					labelBounds.X += indent;
@@ -73,15 +73,15 @@ namespace Star24Shapes
 					labelBounds.Width -= indent;
 					break;
 			}
-			labelBounds.X += RenderContext.alf().Q7kNNBZsV() + (innerRadius / 2);
-			labelBounds.Y += RenderContext.alf().amc() + (innerRadius / 2);
+			labelBounds.X += RenderContext.GetTextMargins().Q7kNNBZsV() + (innerRadius / 2);
+			labelBounds.Y += RenderContext.GetTextMargins().amc() + (innerRadius / 2);
 			// A box shorter than the font is raised to the font height and shifted up by half the
 			// shortfall to stay centred.
-			if (labelBounds.Height < RenderContext.gU2i2WrH6().Height) {
-				var shift = (RenderContext.gU2i2WrH6().Height - labelBounds.Height) / 2;
-				labelBounds = new RectangleF(labelBounds.X, labelBounds.Y - shift, labelBounds.Width, RenderContext.gU2i2WrH6().Height);
+			if (labelBounds.Height < RenderContext.GetFont().Height) {
+				var shift = (RenderContext.GetFont().Height - labelBounds.Height) / 2;
+				labelBounds = new RectangleF(labelBounds.X, labelBounds.Y - shift, labelBounds.Width, RenderContext.GetFont().Height);
 			}
-			GraphicsHelper.DrawLabel(Canvas, RenderContext, labelBounds, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+			GraphicsHelper.DrawLabel(Canvas, RenderContext, labelBounds, RenderContext.GetText(), RenderContext.GetTextDirection(), RenderContext.GetFont(), RenderContext.GetTextColor(), RenderContext.GetHorizontalAlignment(), RenderContext.GetVerticalAlignment());
 		}
 	}
 }

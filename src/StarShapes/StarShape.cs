@@ -40,10 +40,10 @@ namespace StarShapes
 		}
 		internal override void Render()
 		{
-			int x = (int)this.RenderContext.i8WM6N85F();
-			int y = (int)this.RenderContext.IxhH1MT2o();
-			int width = (int)this.RenderContext.DEq1unbZr();
-			int height = (int)this.RenderContext.EQMQ03lHS();
+			int x = (int)this.RenderContext.GetLeft();
+			int y = (int)this.RenderContext.GetTop();
+			int width = (int)this.RenderContext.GetWidth();
+			int height = (int)this.RenderContext.GetHeight();
 			RectangleF rect = new RectangleF((float)x, (float)y, (float)width, (float)height);
 			this.Canvas.GetSmoothingMode();
 			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
@@ -87,12 +87,12 @@ namespace StarShapes
 			}
 			App.Geometry.ShapeProgram program = new App.Geometry.ShapeProgram(StarShape.Vertices, StarShape.Segments, StarShape.Guides, this.adjustValues, StarShape.TextRectangles, 21600, 21600, -2147483648, -2147483648, StarShape.ConnectionSites);
 			// An unfilled callout gets a white fill.
-			if (this.RenderContext.alj().IsColorless())
+			if (this.RenderContext.GetFill().IsColorless())
 			{
-				this.RenderContext.alj().SetFillColor(Color.White);
+				this.RenderContext.GetFill().SetFillColor(Color.White);
 			}
-			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.Callout90, x, y, width, height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), program);
-			renderer.SetTransform(this.RenderContext.ali());
+			ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.Callout90, x, y, width, height, this.RenderContext.GetLine().GetColor(), this.RenderContext.GetLine().GetWidth(), this.RenderContext.GetFill().GetFillColor(), program);
+			renderer.SetTransform(this.RenderContext.GetRotation());
 			renderer.pgyvkqntG(this.Canvas, this.RenderContext, rect);
 			base.vmethod_4();
 		}

@@ -121,19 +121,11 @@ namespace Styling4
 
         internal float GetLeft() { return this.left; }
 
-        internal float i8WM6N85F() { return this.left; }
-
-        internal float nZ84vDisj() { return this.left; }
-
         internal float GetX() { return this.left; }
 
         internal float GetOffsetX() { return this.left; }
 
         internal float GetTop() { return this.top; }
-
-        internal float IxhH1MT2o() { return this.top; }
-
-        internal float Dctj6rNZp() { return this.top; }
 
         internal float GetY() { return this.top; }
 
@@ -141,15 +133,7 @@ namespace Styling4
 
         internal float GetWidth() { return this.width; }
 
-        internal float DEq1unbZr() { return this.width; }
-
-        internal float dy0Y2mxba() { return this.width; }
-
         internal float GetHeight() { return this.height; }
-
-        internal float EQMQ03lHS() { return this.height; }
-
-        internal float YQa6e5CwG() { return this.height; }
 
         /// <summary>
         /// The box the shape is drawn in, from its left, top, width and height.
@@ -158,10 +142,6 @@ namespace Styling4
         {
             return new RectangleF(this.left, this.top, this.width, this.height);
         }
-
-        internal RectangleF method_7() { return this.GetBounds(); }
-
-        internal RectangleF method_8() { return this.GetBounds(); }
 
         internal RectangleF method_25() { return this.GetBounds(); }
 
@@ -175,17 +155,11 @@ namespace Styling4
 
         internal int PresetType { get { return this.variant; } }
 
-        internal int DleNBfNX8c { get { return this.variant; } }
-
         internal int Orientation { get { return this.variant; } }
 
         internal int FlipMode { get { return this.variant; } }
 
         internal int Direction { get { return this.variant; } }
-
-        internal int mDFNbSQG19 { get { return this.variant; } }
-
-        internal int method_11() { return this.variant; }
 
         internal bool GetFlipVertical()
         {
@@ -196,10 +170,6 @@ namespace Styling4
         {
             return this.variant == 3 || this.variant == 4;
         }
-
-        internal bool method_18() { return this.GetFlipVertical(); }
-
-        internal bool method_20() { return this.GetFlipHorizontal(); }
 
         internal bool GetFlipV() { return this.GetFlipVertical(); }
 
@@ -215,8 +185,6 @@ namespace Styling4
         internal int GetRotation() { return this.rotation; }
 
         internal void SetRotation(int degrees) { this.rotation = degrees; }
-
-        internal int ali() { return this.rotation; }
 
         internal int e6fcpACKE() { return this.rotation; }
 
@@ -245,8 +213,6 @@ namespace Styling4
             return this.fill;
         }
 
-        internal FillContext alj() { return this.GetFill(); }
-
         /// <summary>
         /// The fill as the annotation renderer reads it.
         /// </summary>
@@ -268,8 +234,6 @@ namespace Styling4
             return this.line;
         }
 
-        internal App.ShapeLines.ShapeLine VyWqTodJk() { return this.GetLine(); }
-
         internal App.ShapeLines.ShapeLine GetOutline() { return this.GetLine(); }
 
         internal App.ShapeLines.ShapeLine GetBorder() { return this.GetLine(); }
@@ -290,13 +254,9 @@ namespace Styling4
 
         internal AdjustValueList ShapeAdjustments { get { return this.adjustments; } }
 
-        internal AdjustValueList X0wN7CuYMH { get { return this.adjustments; } }
-
         internal AdjustValueList Adjustments { get { return this.adjustments; } }
 
         internal AdjustValueList Geometry { get { return this.adjustments; } }
-
-        internal AdjustValueList nuyNV4Cj0o { get { return this.adjustments; } }
 
         /// <summary>
         /// The adjustment values keyed by their ids, so Values lists them in id order (327 first).
@@ -320,10 +280,6 @@ namespace Styling4
 
         internal string GetText() { return this.text; }
 
-        internal string BpN0ZYODf() { return this.text; }
-
-        internal string oAG57iiLQ() { return this.text; }
-
         internal Font GetFont()
         {
             if (this.font == null)
@@ -333,23 +289,11 @@ namespace Styling4
             return this.font;
         }
 
-        internal Font gU2i2WrH6() { return this.GetFont(); }
-
-        internal Font mXFs0iuKI() { return this.GetFont(); }
-
         internal Color GetTextColor() { return this.textColor; }
-
-        internal Color RbOwrQjRt() { return this.textColor; }
-
-        internal Color SSxga0OPi() { return this.textColor; }
 
         internal Color GetFontColor() { return this.textColor; }
 
         internal LabelAlignment GetHorizontalAlignment() { return this.horizontalAlignment; }
-
-        internal LabelAlignment HyDCShUaW() { return this.horizontalAlignment; }
-
-        internal LabelAlignment a7M0Tro2L() { return this.horizontalAlignment; }
 
         internal LabelAlignment GetAlignment() { return this.horizontalAlignment; }
 
@@ -358,10 +302,6 @@ namespace Styling4
         internal LabelAlignment GetLabelAlignment() { return this.horizontalAlignment; }
 
         internal LabelAlignment GetVerticalAlignment() { return this.verticalAlignment; }
-
-        internal LabelAlignment alk() { return this.verticalAlignment; }
-
-        internal LabelAlignment BjDQHdov8() { return this.verticalAlignment; }
 
         internal LabelAlignment GetLineAlignment() { return this.verticalAlignment; }
 
@@ -377,23 +317,17 @@ namespace Styling4
 
         internal TextLayoutFlags.FormatFlags GetTrimming() { return this.formatFlags; }
 
-        internal TextLayoutFlags.FormatFlags AI0FwSONp() { return this.formatFlags; }
-
         /// <summary>
         /// The formatted pieces of the text; when there are any they are drawn instead of the
         /// plain text.
         /// </summary>
         internal ArrayList GetTextRuns() { return this.textRuns; }
 
-        internal ArrayList method_13() { return this.textRuns; }
-
         internal TextMargins GetTextMargins() { return this.margins; }
 
         internal TextMargins GetMargin() { return this.margins; }
 
         internal TextMargins GetTextOffset() { return this.margins; }
-
-        internal TextMargins alf() { return this.margins; }
 
         internal TextMargins asp() { return this.margins; }
 

@@ -51,28 +51,28 @@ namespace TrapezoidShapes
 			switch (ShapeContext.PresetType)
 			{
 			case 1:
-				array[0] = new PointF(num + klwStIMVB, w37oD15CC);
-				array[1] = new PointF(bounds.Width + klwStIMVB, w37oD15CC);
-				array[2] = new PointF(bounds.Width - num + klwStIMVB, bounds.Height + w37oD15CC);
-				array[3] = new PointF(klwStIMVB, bounds.Height + w37oD15CC);
+				array[0] = new PointF(num + Left, Top);
+				array[1] = new PointF(bounds.Width + Left, Top);
+				array[2] = new PointF(bounds.Width - num + Left, bounds.Height + Top);
+				array[3] = new PointF(Left, bounds.Height + Top);
 				break;
 			case 2:
-				array[0] = new PointF(klwStIMVB, w37oD15CC);
-				array[1] = new PointF(bounds.Width - num + klwStIMVB, w37oD15CC);
-				array[2] = new PointF(bounds.Width + klwStIMVB, bounds.Height + w37oD15CC);
-				array[3] = new PointF(num + klwStIMVB, bounds.Height + w37oD15CC);
+				array[0] = new PointF(Left, Top);
+				array[1] = new PointF(bounds.Width - num + Left, Top);
+				array[2] = new PointF(bounds.Width + Left, bounds.Height + Top);
+				array[3] = new PointF(num + Left, bounds.Height + Top);
 				break;
 			case 3:
-				array[0] = new PointF(num + klwStIMVB, w37oD15CC);
-				array[1] = new PointF(bounds.Width + klwStIMVB, w37oD15CC);
-				array[2] = new PointF(bounds.Width - num + klwStIMVB, bounds.Height + w37oD15CC);
-				array[3] = new PointF(klwStIMVB, bounds.Height + w37oD15CC);
+				array[0] = new PointF(num + Left, Top);
+				array[1] = new PointF(bounds.Width + Left, Top);
+				array[2] = new PointF(bounds.Width - num + Left, bounds.Height + Top);
+				array[3] = new PointF(Left, bounds.Height + Top);
 				break;
 			case 4:
-				array[0] = new PointF(klwStIMVB, w37oD15CC);
-				array[1] = new PointF(bounds.Width - num + klwStIMVB, w37oD15CC);
-				array[2] = new PointF(bounds.Width + klwStIMVB, bounds.Height + w37oD15CC);
-				array[3] = new PointF(num + klwStIMVB, bounds.Height + w37oD15CC);
+				array[0] = new PointF(Left, Top);
+				array[1] = new PointF(bounds.Width - num + Left, Top);
+				array[2] = new PointF(bounds.Width + Left, bounds.Height + Top);
+				array[3] = new PointF(num + Left, bounds.Height + Top);
 				break;
 			}
 			graphicsPath.AddLine(array[0], array[1]);
@@ -88,32 +88,32 @@ namespace TrapezoidShapes
 		/// </summary>
 		internal override void ComputeTextBounds()
 		{
-			RectangleF rect = ShapeContext.method_8();
+			RectangleF rect = ShapeContext.GetBounds();
 			if (!ShapeContext.asq().HasNoLine())
 			{
 				// Shrinking by half the line width on each side keeps the text inside the stroked
 				// edge.
 				rect.Inflate(-(ShapeContext.asq().GetLineWidth() / 2f), -(ShapeContext.asq().GetLineWidth() / 2f));
 			}
-			RectangleF bounds = ShapeContext.method_8();
+			RectangleF bounds = ShapeContext.GetBounds();
 			// The trim is a quarter of the width plus the font-based amount. For a width of 200
 			// and a font amount of 5, the trim is 55.
 			float num = bounds.Width / 4f;
-			float num2 = AnnotationRenderer.GetFontQuarterSize(ShapeContext.mXFs0iuKI());
+			float num2 = AnnotationRenderer.GetFontQuarterSize(ShapeContext.GetFont());
 			// Alignments 7 and 9 move the left edge right and reduce the width by the same amount,
 			// so the right side stays in place.
-			if (ShapeContext.a7M0Tro2L() == (ShapeKind.LabelAlignment)7 || ShapeContext.a7M0Tro2L() == (ShapeKind.LabelAlignment)9)
+			if (ShapeContext.GetHorizontalAlignment() == (ShapeKind.LabelAlignment)7 || ShapeContext.GetHorizontalAlignment() == (ShapeKind.LabelAlignment)9)
 			{
 				rect.X += num2 + num;
 				rect.Width -= num2 + num;
 			}
-			else if (ShapeContext.a7M0Tro2L() == (ShapeKind.LabelAlignment)0 || ShapeContext.a7M0Tro2L() == (ShapeKind.LabelAlignment)8)
+			else if (ShapeContext.GetHorizontalAlignment() == (ShapeKind.LabelAlignment)0 || ShapeContext.GetHorizontalAlignment() == (ShapeKind.LabelAlignment)8)
 			{
 				// Alignments 0 and 8 pull in the right edge. All other alignments keep the full
 				// inset area.
 				rect.Width -= num2 + num;
 			}
-			AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, rect, ShapeContext.oAG57iiLQ(), ShapeContext.method_9(), ShapeContext.mXFs0iuKI(), ShapeContext.SSxga0OPi(), ShapeContext.a7M0Tro2L(), ShapeContext.BjDQHdov8());
+			AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, rect, ShapeContext.GetText(), ShapeContext.method_9(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
 		}
 	}
 }

@@ -62,16 +62,16 @@ namespace Wedge8Shapes
             if (Resources2.FeatureFlags.iew(12236))
             {
                 Canvas.ResetTransform();
-                var labelBounds = RenderContext.method_7();
+                var labelBounds = RenderContext.GetBounds();
                 // The label area shrinks by the inner radius here and moves by half of it below,
                 // which keeps it centred over the inner part of the star.
                 labelBounds.Width -= innerRadius;
                 labelBounds.Height -= innerRadius;
-                // VyWqTodJk() is the object FrameShape builds its outline pen from. Unless
+                // GetLine() is the object FrameShape builds its outline pen from. Unless
                 // IsNone() is true, half of GetWidth() is taken off each side.
-                if (!RenderContext.VyWqTodJk().IsNone()) labelBounds.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2), -(RenderContext.VyWqTodJk().GetWidth() / 2));
-                var indent = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
-                switch (RenderContext.HyDCShUaW()) {
+                if (!RenderContext.GetLine().IsNone()) labelBounds.Inflate(-(RenderContext.GetLine().GetWidth() / 2), -(RenderContext.GetLine().GetWidth() / 2));
+                var indent = GraphicsHelper.GetQuarterFontSize(RenderContext.GetFont());
+                switch (RenderContext.GetHorizontalAlignment()) {
                     case ShapeKind.LabelAlignment.smethod_7:
                     case ShapeKind.LabelAlignment.smethod_9:
                         labelBounds.X += indent;
@@ -81,16 +81,16 @@ namespace Wedge8Shapes
                         labelBounds.Width -= indent;
                         break;
                 }
-                labelBounds.X += RenderContext.alf().Q7kNNBZsV() + (innerRadius / 2);
-                labelBounds.Y += RenderContext.alf().amc() + (innerRadius / 2);
+                labelBounds.X += RenderContext.GetTextMargins().Q7kNNBZsV() + (innerRadius / 2);
+                labelBounds.Y += RenderContext.GetTextMargins().amc() + (innerRadius / 2);
                 // A label box shorter than one line of the font is grown to the font height. It is
                 // moved up by half the difference so its centre stays put. For example, height 10
                 // with a 16-high font gives a shift of 3.
-                if (labelBounds.Height < RenderContext.gU2i2WrH6().Height) {
-                    var shift = (RenderContext.gU2i2WrH6().Height - labelBounds.Height) / 2;
-                    labelBounds = new RectangleF(labelBounds.X, labelBounds.Y - shift, labelBounds.Width, RenderContext.gU2i2WrH6().Height);
+                if (labelBounds.Height < RenderContext.GetFont().Height) {
+                    var shift = (RenderContext.GetFont().Height - labelBounds.Height) / 2;
+                    labelBounds = new RectangleF(labelBounds.X, labelBounds.Y - shift, labelBounds.Width, RenderContext.GetFont().Height);
                 }
-                GraphicsHelper.DrawLabel(Canvas, RenderContext, labelBounds, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+                GraphicsHelper.DrawLabel(Canvas, RenderContext, labelBounds, RenderContext.GetText(), RenderContext.GetTextDirection(), RenderContext.GetFont(), RenderContext.GetTextColor(), RenderContext.GetHorizontalAlignment(), RenderContext.GetVerticalAlignment());
             }
         }
     }

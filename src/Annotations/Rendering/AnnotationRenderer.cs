@@ -344,7 +344,7 @@ namespace Annotations.Rendering
 		internal static void DrawLabel(RenderTargets.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds, string text, LabelTextDirections.FormatOptions format, System.Drawing.Font font, System.Drawing.Color color, ShapeKind.LabelAlignment horizontal, ShapeKind.LabelAlignment vertical)
 		{
 			context.SetSmoothingMode(System.Drawing.Drawing2D.SmoothingMode.AntiAlias);
-			if (shape.method_13().Count > 0)
+			if (shape.GetTextRuns().Count > 0)
 			{
 				DrawRichLabel(context, shape, bounds);
 			}
@@ -378,20 +378,20 @@ namespace Annotations.Rendering
 		private static void DrawRichLabel(RenderTargets.RenderContext context, Styling4.ShapeStyle shape, System.Drawing.RectangleF bounds)
 		{
 			TextFormatting.TextFormatOptions options = new TextFormatting.TextFormatOptions();
-			options.SetFormatFlags(shape.AI0FwSONp());
-			options.SetHorizontalAlignment(ToStringAlignment(shape.a7M0Tro2L()));
+			options.SetFormatFlags(shape.GetTrimming());
+			options.SetHorizontalAlignment(ToStringAlignment(shape.GetHorizontalAlignment()));
 			options.SetPrefixMode(shape.method_9());
-			options.SetVerticalAlignment(ToStringAlignment(shape.BjDQHdov8()));
+			options.SetVerticalAlignment(ToStringAlignment(shape.GetVerticalAlignment()));
 			// Vertical rich text is laid out in a box as wide as the unwrapped text, so lines do
 			// not wrap before the box is rotated.
 			if (shape.method_9() == LabelTextDirections.FormatOptions.Vertical)
 			{
-				System.Drawing.SizeF sizeF = ChartGraphics.GraphicsHelper.MeasureText(context, shape.oAG57iiLQ(), shape.mXFs0iuKI(), new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f));
+				System.Drawing.SizeF sizeF = ChartGraphics.GraphicsHelper.MeasureText(context, shape.GetText(), shape.GetFont(), new System.Drawing.SizeF(2.1474836E+09f, 2.1474836E+09f));
 				bounds = new System.Drawing.RectangleF(bounds.X, bounds.Y, sizeF.Width, bounds.Height);
 			}
-			WrappedTextLayout.TextFlowLayout layout = new WrappedTextLayout.TextFlowLayout(bounds, options, shape.method_13(), shape.mXFs0iuKI());
-			ShapeKind.LabelAlignment vertical = shape.BjDQHdov8();
-			ShapeKind.LabelAlignment horizontal = shape.a7M0Tro2L();
+			WrappedTextLayout.TextFlowLayout layout = new WrappedTextLayout.TextFlowLayout(bounds, options, shape.GetTextRuns(), shape.GetFont());
+			ShapeKind.LabelAlignment vertical = shape.GetVerticalAlignment();
+			ShapeKind.LabelAlignment horizontal = shape.GetHorizontalAlignment();
 			if (shape.method_9() == LabelTextDirections.FormatOptions.Vertical || shape.method_9() == LabelTextDirections.FormatOptions.Vertical270)
 			{
 				// Here Vertical turns by -90 and Vertical270 by +90, which is the opposite of what
@@ -410,11 +410,11 @@ namespace Annotations.Rendering
 				// not listed, such as Top with Center, keep only the rotation.
 				if (vertical == ShapeKind.LabelAlignment.Center && horizontal == ShapeKind.LabelAlignment.Center)
 				{
-					matrix.Translate(0f, 0f - ((float)point.X - shape.dy0Y2mxba() / 2f));
+					matrix.Translate(0f, 0f - ((float)point.X - shape.GetWidth() / 2f));
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Top && horizontal == ShapeKind.LabelAlignment.Center)
 				{
-					matrix.Translate(bounds.Height / 2f - bounds.Width / 2f, bounds.Height / 2f - ((float)point.X - shape.dy0Y2mxba() / 2f) - 5f);
+					matrix.Translate(bounds.Height / 2f - bounds.Width / 2f, bounds.Height / 2f - ((float)point.X - shape.GetWidth() / 2f) - 5f);
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Top && horizontal == ShapeKind.LabelAlignment.Left)
 				{
@@ -422,13 +422,13 @@ namespace Annotations.Rendering
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Top && horizontal == ShapeKind.LabelAlignment.Right)
 				{
-					if (shape.dy0Y2mxba() > bounds.Width)
+					if (shape.GetWidth() > bounds.Width)
 					{
-						matrix.Translate(bounds.Height / 2f - bounds.Width / 2f, shape.YQa6e5CwG() / 2f + shape.dy0Y2mxba() / 2f);
+						matrix.Translate(bounds.Height / 2f - bounds.Width / 2f, shape.GetHeight() / 2f + shape.GetWidth() / 2f);
 					}
 					else
 					{
-						matrix.Translate(bounds.Height / 2f - bounds.Width / 2f, shape.YQa6e5CwG() / 2f - shape.dy0Y2mxba() / 2f);
+						matrix.Translate(bounds.Height / 2f - bounds.Width / 2f, shape.GetHeight() / 2f - shape.GetWidth() / 2f);
 					}
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Top && horizontal == ShapeKind.LabelAlignment.Justify)
@@ -441,7 +441,7 @@ namespace Annotations.Rendering
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Center && horizontal == ShapeKind.LabelAlignment.Right)
 				{
-					matrix.Translate(0f, 0f - ((float)point.X - shape.dy0Y2mxba() + bounds.Left));
+					matrix.Translate(0f, 0f - ((float)point.X - shape.GetWidth() + bounds.Left));
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Center && horizontal == ShapeKind.LabelAlignment.Justify)
 				{
@@ -449,9 +449,9 @@ namespace Annotations.Rendering
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Bottom && horizontal == ShapeKind.LabelAlignment.Left)
 				{
-					if (bounds.Width > shape.dy0Y2mxba())
+					if (bounds.Width > shape.GetWidth())
 					{
-						matrix.Translate(0f - (bounds.Height / 2f - bounds.Width / 2f), 0f - (bounds.Height / 2f + shape.dy0Y2mxba()));
+						matrix.Translate(0f - (bounds.Height / 2f - bounds.Width / 2f), 0f - (bounds.Height / 2f + shape.GetWidth()));
 					}
 					else
 					{
@@ -460,31 +460,31 @@ namespace Annotations.Rendering
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Bottom && horizontal == ShapeKind.LabelAlignment.Center)
 				{
-					if (bounds.Width > shape.dy0Y2mxba())
+					if (bounds.Width > shape.GetWidth())
 					{
-						matrix.Translate(0f - (bounds.Height / 2f - bounds.Width / 2f), 0f - (bounds.Height / 2f + shape.dy0Y2mxba() / 2f - bounds.Left));
+						matrix.Translate(0f - (bounds.Height / 2f - bounds.Width / 2f), 0f - (bounds.Height / 2f + shape.GetWidth() / 2f - bounds.Left));
 					}
 					else
 					{
-						matrix.Translate(0f - (bounds.Height / 2f - bounds.Width / 2f), 0f - (bounds.Height / 2f - (shape.dy0Y2mxba() / 2f - bounds.Width / 2f) - bounds.Left));
+						matrix.Translate(0f - (bounds.Height / 2f - bounds.Width / 2f), 0f - (bounds.Height / 2f - (shape.GetWidth() / 2f - bounds.Width / 2f) - bounds.Left));
 					}
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Bottom && horizontal == ShapeKind.LabelAlignment.Right)
 				{
-					if (bounds.Width > shape.dy0Y2mxba())
+					if (bounds.Width > shape.GetWidth())
 					{
-						matrix.Translate(0f - (bounds.Height / 2f - shape.dy0Y2mxba()), 0f - (bounds.Height / 2f + shape.dy0Y2mxba() / 2f + bounds.Left));
+						matrix.Translate(0f - (bounds.Height / 2f - shape.GetWidth()), 0f - (bounds.Height / 2f + shape.GetWidth() / 2f + bounds.Left));
 					}
 					else
 					{
-						matrix.Translate(0f - (bounds.Height / 2f - (shape.dy0Y2mxba() - bounds.Width + 10f)), 0f - (bounds.Height / 2f - shape.dy0Y2mxba() / 2f - bounds.Left));
+						matrix.Translate(0f - (bounds.Height / 2f - (shape.GetWidth() - bounds.Width + 10f)), 0f - (bounds.Height / 2f - shape.GetWidth() / 2f - bounds.Left));
 					}
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Bottom && horizontal == ShapeKind.LabelAlignment.Justify)
 				{
-					if (bounds.Width > shape.dy0Y2mxba())
+					if (bounds.Width > shape.GetWidth())
 					{
-						matrix.Translate(0f - (bounds.Height / 2f - bounds.Width / 2f), 0f - (bounds.Height / 2f + shape.dy0Y2mxba()));
+						matrix.Translate(0f - (bounds.Height / 2f - bounds.Width / 2f), 0f - (bounds.Height / 2f + shape.GetWidth()));
 					}
 					else
 					{
@@ -497,26 +497,26 @@ namespace Annotations.Rendering
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Justify && horizontal == ShapeKind.LabelAlignment.Center)
 				{
-					if (shape.dy0Y2mxba() < bounds.Width)
+					if (shape.GetWidth() < bounds.Width)
 					{
-						matrix.Translate((float)point.X - bounds.Height / 2f, (float)point.Y - shape.dy0Y2mxba() / 2f);
+						matrix.Translate((float)point.X - bounds.Height / 2f, (float)point.Y - shape.GetWidth() / 2f);
 					}
 					else
 					{
-						float num = (shape.dy0Y2mxba() - bounds.Width) / 4f;
+						float num = (shape.GetWidth() - bounds.Width) / 4f;
 						matrix.Translate((float)point.X - bounds.Height / 2f - num, (float)point.Y + num);
 					}
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Justify && horizontal == ShapeKind.LabelAlignment.Right)
 				{
-					if (shape.dy0Y2mxba() < bounds.Width)
+					if (shape.GetWidth() < bounds.Width)
 					{
-						matrix.Translate((float)point.X - bounds.Height / 2f, bounds.Height / 2f - bounds.Width / 2f + shape.dy0Y2mxba() / 2f);
+						matrix.Translate((float)point.X - bounds.Height / 2f, bounds.Height / 2f - bounds.Width / 2f + shape.GetWidth() / 2f);
 					}
 					else
 					{
-						float num2 = shape.dy0Y2mxba() - bounds.Width;
-						matrix.Translate((float)point.X - bounds.Height / 2f - num2, (float)point.Y + shape.dy0Y2mxba() / 2f);
+						float num2 = shape.GetWidth() - bounds.Width;
+						matrix.Translate((float)point.X - bounds.Height / 2f - num2, (float)point.Y + shape.GetWidth() / 2f);
 					}
 				}
 				else if (vertical == ShapeKind.LabelAlignment.Justify && horizontal == ShapeKind.LabelAlignment.Justify)
@@ -808,10 +808,10 @@ namespace Annotations.Rendering
 			// on top of them.
 			LineFormatting.ShapeLineFormat style = shape.asq();
 			System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-			arrayList.Add(new System.Drawing.PointF(shape.nZ84vDisj(), shape.Dctj6rNZp()));
-			arrayList.Add(new System.Drawing.PointF(shape.nZ84vDisj(), shape.method_8().Bottom));
-			arrayList.Add(new System.Drawing.PointF(shape.method_8().Right, shape.Dctj6rNZp()));
-			arrayList.Add(new System.Drawing.PointF(shape.method_8().Right, shape.method_8().Bottom));
+			arrayList.Add(new System.Drawing.PointF(shape.GetLeft(), shape.GetTop()));
+			arrayList.Add(new System.Drawing.PointF(shape.GetLeft(), shape.GetBounds().Bottom));
+			arrayList.Add(new System.Drawing.PointF(shape.GetBounds().Right, shape.GetTop()));
+			arrayList.Add(new System.Drawing.PointF(shape.GetBounds().Right, shape.GetBounds().Bottom));
 			// For an active style no caps are drawn, so only the corners matter.
 			if (style.IsLineHidden)
 			{
@@ -853,7 +853,7 @@ namespace Annotations.Rendering
 			}
 			// num5 is the diagonal of the shape. Multiplying each side by startLength / num5 steps
 			// startLength along the line direction.
-			double num5 = Math.Sqrt(Math.Pow(shape.dy0Y2mxba(), 2.0) + Math.Pow(shape.YQa6e5CwG(), 2.0));
+			double num5 = Math.Sqrt(Math.Pow(shape.GetWidth(), 2.0) + Math.Pow(shape.GetHeight(), 2.0));
 			double num6 = 0.0;
 			double num7 = 0.0;
 			switch (style.BeginArrowhead)
@@ -861,49 +861,49 @@ namespace Annotations.Rendering
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
-				num6 = shape.dy0Y2mxba() * startLength / num5;
-				num7 = shape.YQa6e5CwG() * startLength / num5;
+				num6 = shape.GetWidth() * startLength / num5;
+				num7 = shape.GetHeight() * startLength / num5;
 				break;
 			}
-			// mDFNbSQG19 selects which corner the line starts from. Values 1 and 2 start at the
+			// PresetType selects which corner the line starts from. Values 1 and 2 start at the
 			// left, and 1 and 4 start at the top.
-			double num8 = ((shape.mDFNbSQG19 == 1 || shape.mDFNbSQG19 == 2) ? (shape.nZ84vDisj() + num6) : (shape.method_8().Right - num6));
-			double num9 = ((shape.mDFNbSQG19 == 1 || shape.mDFNbSQG19 == 4) ? (shape.Dctj6rNZp() + num7) : (shape.method_8().Bottom - num7));
+			double num8 = ((shape.PresetType == 1 || shape.PresetType == 2) ? (shape.GetLeft() + num6) : (shape.GetBounds().Right - num6));
+			double num9 = ((shape.PresetType == 1 || shape.PresetType == 4) ? (shape.GetTop() + num7) : (shape.GetBounds().Bottom - num7));
 			double num10;
 			double num11;
 			double num12;
 			double num13;
-			switch (shape.mDFNbSQG19)
+			switch (shape.PresetType)
 			{
 			default:
-				num10 = shape.method_8().X;
-				num11 = shape.method_8().Y;
-				num12 = shape.method_8().Right;
-				num13 = shape.method_8().Bottom;
+				num10 = shape.GetBounds().X;
+				num11 = shape.GetBounds().Y;
+				num12 = shape.GetBounds().Right;
+				num13 = shape.GetBounds().Bottom;
 				break;
 			case 1:
-				num10 = shape.method_8().X;
-				num11 = shape.method_8().Y;
-				num12 = shape.method_8().Right;
-				num13 = shape.method_8().Bottom;
+				num10 = shape.GetBounds().X;
+				num11 = shape.GetBounds().Y;
+				num12 = shape.GetBounds().Right;
+				num13 = shape.GetBounds().Bottom;
 				break;
 			case 2:
-				num10 = shape.method_8().X;
-				num11 = shape.method_8().Bottom;
-				num12 = shape.method_8().Right;
-				num13 = shape.method_8().Y;
+				num10 = shape.GetBounds().X;
+				num11 = shape.GetBounds().Bottom;
+				num12 = shape.GetBounds().Right;
+				num13 = shape.GetBounds().Y;
 				break;
 			case 3:
-				num10 = shape.method_8().Right;
-				num11 = shape.method_8().Bottom;
-				num12 = shape.method_8().X;
-				num13 = shape.method_8().Y;
+				num10 = shape.GetBounds().Right;
+				num11 = shape.GetBounds().Bottom;
+				num12 = shape.GetBounds().X;
+				num13 = shape.GetBounds().Y;
 				break;
 			case 4:
-				num10 = shape.method_8().Right;
-				num11 = shape.method_8().Y;
-				num12 = shape.method_8().X;
-				num13 = shape.method_8().Bottom;
+				num10 = shape.GetBounds().Right;
+				num11 = shape.GetBounds().Y;
+				num12 = shape.GetBounds().X;
+				num13 = shape.GetBounds().Bottom;
 				break;
 			}
 			double capWidth = startWidth;
@@ -916,19 +916,19 @@ namespace Annotations.Rendering
 				// Diamond and oval caps extend half their length beyond the endpoint, so a tip
 				// point is added outside the line.
 				double num14 = startLength / 2f;
-				num6 = shape.dy0Y2mxba() * num14 / num5;
-				num7 = shape.YQa6e5CwG() * num14 / num5;
-				double tipX = ((shape.mDFNbSQG19 == 1 || shape.mDFNbSQG19 == 2) ? (shape.nZ84vDisj() - num6) : (shape.method_8().Right + num6));
-				double tipY = ((shape.mDFNbSQG19 == 1 || shape.mDFNbSQG19 == 4) ? (shape.Dctj6rNZp() - num7) : (shape.method_8().Bottom + num7));
+				num6 = shape.GetWidth() * num14 / num5;
+				num7 = shape.GetHeight() * num14 / num5;
+				double tipX = ((shape.PresetType == 1 || shape.PresetType == 2) ? (shape.GetLeft() - num6) : (shape.GetBounds().Right + num6));
+				double tipY = ((shape.PresetType == 1 || shape.PresetType == 4) ? (shape.GetTop() - num7) : (shape.GetBounds().Bottom + num7));
 				arrayList.Add(new System.Drawing.PointF((float)tipX, (float)tipY));
 			}
 			else if (style.BeginArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Oval)
 			{
 				double num16 = startLength / 2f;
-				num6 = shape.dy0Y2mxba() * num16 / num5;
-				num7 = shape.YQa6e5CwG() * num16 / num5;
-				double tipX = ((shape.mDFNbSQG19 == 1 || shape.mDFNbSQG19 == 2) ? (shape.nZ84vDisj() - num6) : (shape.method_8().Right + num6));
-				double tipY = ((shape.mDFNbSQG19 == 1 || shape.mDFNbSQG19 == 4) ? (shape.Dctj6rNZp() - num7) : (shape.method_8().Bottom + num7));
+				num6 = shape.GetWidth() * num16 / num5;
+				num7 = shape.GetHeight() * num16 / num5;
+				double tipX = ((shape.PresetType == 1 || shape.PresetType == 2) ? (shape.GetLeft() - num6) : (shape.GetBounds().Right + num6));
+				double tipY = ((shape.PresetType == 1 || shape.PresetType == 4) ? (shape.GetTop() - num7) : (shape.GetBounds().Bottom + num7));
 				arrayList.Add(new System.Drawing.PointF((float)tipX, (float)tipY));
 			}
 			float endWidth = 0f;
@@ -962,7 +962,7 @@ namespace Annotations.Rendering
 				endWidth += 2f * lineWidth;
 				endLength += 2f * lineWidth;
 			}
-			double num17 = Math.Sqrt(Math.Pow(shape.dy0Y2mxba(), 2.0) + Math.Pow(shape.YQa6e5CwG(), 2.0));
+			double num17 = Math.Sqrt(Math.Pow(shape.GetWidth(), 2.0) + Math.Pow(shape.GetHeight(), 2.0));
 			double num18 = 0.0;
 			double num19 = 0.0;
 			switch (style.EndArrowhead)
@@ -970,49 +970,49 @@ namespace Annotations.Rendering
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
-				num18 = shape.dy0Y2mxba() * endLength / num17;
-				num19 = shape.YQa6e5CwG() * endLength / num17;
+				num18 = shape.GetWidth() * endLength / num17;
+				num19 = shape.GetHeight() * endLength / num17;
 				break;
 			}
 			// The end uses the mirrored corner selection, so it is always the endpoint opposite
 			// the start.
-			double num20 = ((shape.mDFNbSQG19 != 3 && shape.mDFNbSQG19 != 4) ? (shape.method_8().Right - num18) : (shape.nZ84vDisj() + num18));
-			double num21 = ((shape.mDFNbSQG19 != 3 && shape.mDFNbSQG19 != 2) ? (shape.method_8().Bottom - num19) : (shape.Dctj6rNZp() + num19));
+			double num20 = ((shape.PresetType != 3 && shape.PresetType != 4) ? (shape.GetBounds().Right - num18) : (shape.GetLeft() + num18));
+			double num21 = ((shape.PresetType != 3 && shape.PresetType != 2) ? (shape.GetBounds().Bottom - num19) : (shape.GetTop() + num19));
 			double num22;
 			double num23;
 			double num24;
 			double num25;
-			switch (shape.mDFNbSQG19)
+			switch (shape.PresetType)
 			{
 			default:
-				num22 = shape.nZ84vDisj();
-				num23 = shape.Dctj6rNZp();
-				num24 = shape.method_8().Right;
-				num25 = shape.method_8().Bottom;
+				num22 = shape.GetLeft();
+				num23 = shape.GetTop();
+				num24 = shape.GetBounds().Right;
+				num25 = shape.GetBounds().Bottom;
 				break;
 			case 1:
-				num22 = shape.method_8().Right;
-				num23 = shape.method_8().Bottom;
-				num24 = shape.nZ84vDisj();
-				num25 = shape.Dctj6rNZp();
+				num22 = shape.GetBounds().Right;
+				num23 = shape.GetBounds().Bottom;
+				num24 = shape.GetLeft();
+				num25 = shape.GetTop();
 				break;
 			case 2:
-				num22 = shape.method_8().Right;
-				num23 = shape.Dctj6rNZp();
-				num24 = shape.nZ84vDisj();
-				num25 = shape.method_8().Bottom;
+				num22 = shape.GetBounds().Right;
+				num23 = shape.GetTop();
+				num24 = shape.GetLeft();
+				num25 = shape.GetBounds().Bottom;
 				break;
 			case 3:
-				num22 = shape.nZ84vDisj();
-				num23 = shape.Dctj6rNZp();
-				num24 = shape.method_8().Right;
-				num25 = shape.method_8().Bottom;
+				num22 = shape.GetLeft();
+				num23 = shape.GetTop();
+				num24 = shape.GetBounds().Right;
+				num25 = shape.GetBounds().Bottom;
 				break;
 			case 4:
-				num22 = shape.nZ84vDisj();
-				num23 = shape.method_8().Bottom;
-				num24 = shape.method_8().Right;
-				num25 = shape.Dctj6rNZp();
+				num22 = shape.GetLeft();
+				num23 = shape.GetBounds().Bottom;
+				num24 = shape.GetBounds().Right;
+				num25 = shape.GetTop();
 				break;
 			}
 			double innerRadius = endWidth;
@@ -1029,19 +1029,19 @@ namespace Annotations.Rendering
 			if (style.EndArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond)
 			{
 				double num26 = endLength / 2f;
-				num18 = shape.dy0Y2mxba() * num26 / num17;
-				num19 = shape.YQa6e5CwG() * num26 / num17;
-				num20 = ((shape.mDFNbSQG19 != 3 && shape.mDFNbSQG19 != 4) ? (shape.method_8().Right + num18) : (shape.nZ84vDisj() - num18));
-				num21 = ((shape.mDFNbSQG19 != 3 && shape.mDFNbSQG19 != 2) ? (shape.method_8().Bottom + num19) : (shape.Dctj6rNZp() - num19));
+				num18 = shape.GetWidth() * num26 / num17;
+				num19 = shape.GetHeight() * num26 / num17;
+				num20 = ((shape.PresetType != 3 && shape.PresetType != 4) ? (shape.GetBounds().Right + num18) : (shape.GetLeft() - num18));
+				num21 = ((shape.PresetType != 3 && shape.PresetType != 2) ? (shape.GetBounds().Bottom + num19) : (shape.GetTop() - num19));
 				arrayList.Add(new System.Drawing.PointF((float)num20, (float)num21));
 			}
 			else if (style.EndArrowhead == AIa3kIZzfFJDrO4G14N.BorderCorners.Oval)
 			{
 				double num27 = endLength / 2f;
-				num18 = shape.dy0Y2mxba() * num27 / num17;
-				num19 = shape.YQa6e5CwG() * num27 / num17;
-				num20 = ((shape.mDFNbSQG19 != 3 && shape.mDFNbSQG19 != 4) ? (shape.method_8().Right + num18) : (shape.nZ84vDisj() - num18));
-				num21 = ((shape.mDFNbSQG19 != 3 && shape.mDFNbSQG19 != 2) ? (shape.method_8().Bottom + num19) : (shape.Dctj6rNZp() - num19));
+				num18 = shape.GetWidth() * num27 / num17;
+				num19 = shape.GetHeight() * num27 / num17;
+				num20 = ((shape.PresetType != 3 && shape.PresetType != 4) ? (shape.GetBounds().Right + num18) : (shape.GetLeft() - num18));
+				num21 = ((shape.PresetType != 3 && shape.PresetType != 2) ? (shape.GetBounds().Bottom + num19) : (shape.GetTop() - num19));
 				arrayList.Add(new System.Drawing.PointF((float)num20, (float)num21));
 				// For an oval end cap, the extra points widen the box by half the cap length and
 				// half the cap width around the end point, on both axes.
@@ -1080,210 +1080,210 @@ namespace Annotations.Rendering
 				{
 					// A near-horizontal line (height no more than the pen width) gets a fixed
 					// thickness. A near-vertical line is handled the same way below.
-					if (shape.method_8().Height <= shape.asq().Weight)
+					if (shape.GetBounds().Height <= shape.asq().Weight)
 					{
 						float num = 2f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight / 2f + 1f, num);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight / 2f + 1f, num);
 						break;
 					}
-					if (shape.method_8().Width <= shape.asq().Weight)
+					if (shape.GetBounds().Width <= shape.asq().Weight)
 					{
 						float num2 = 2f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num2, shape.method_8().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num2, shape.GetBounds().Height);
 						break;
 					}
-					if (shape.dy0Y2mxba() > shape.YQa6e5CwG())
+					if (shape.GetWidth() > shape.GetHeight())
 					{
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 2f * (4f * shape.asq().Weight));
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 2f * (4f * shape.asq().Weight));
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 4f * shape.asq().Weight);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 4f * shape.asq().Weight);
 						}
 					}
-					else if (shape.dy0Y2mxba() < shape.YQa6e5CwG())
+					else if (shape.GetWidth() < shape.GetHeight())
 					{
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Weight), shape.method_8().Height);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.asq().Weight), shape.GetBounds().Height);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 4f * shape.asq().Weight, shape.method_8().Height);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 4f * shape.asq().Weight, shape.GetBounds().Height);
 						}
 					}
 					else
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height);
 					}
 				}
 				break;
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Triangle:
 				if (shape.asq().Weight <= 1f)
 				{
-					if (shape.method_8().Height <= shape.asq().Weight)
+					if (shape.GetBounds().Height <= shape.asq().Weight)
 					{
 						float num3 = 9f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight / 2f + 1f, num3);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight / 2f + 1f, num3);
 						break;
 					}
-					if (shape.method_8().Width <= shape.asq().Weight)
+					if (shape.GetBounds().Width <= shape.asq().Weight)
 					{
 						float num4 = 9f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num4, shape.method_8().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num4, shape.GetBounds().Height);
 						break;
 					}
-					if (shape.dy0Y2mxba() > shape.YQa6e5CwG())
+					if (shape.GetWidth() > shape.GetHeight())
 					{
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 2f * (4f * shape.asq().Weight));
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 2f * (4f * shape.asq().Weight));
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 4f * shape.asq().Weight);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 4f * shape.asq().Weight);
 						}
 					}
-					else if (shape.dy0Y2mxba() < shape.YQa6e5CwG())
+					else if (shape.GetWidth() < shape.GetHeight())
 					{
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Weight), shape.method_8().Height);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.asq().Weight), shape.GetBounds().Height);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 4f * shape.asq().Weight, shape.method_8().Height);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 4f * shape.asq().Weight, shape.GetBounds().Height);
 						}
 					}
 					else
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height);
 					}
 				}
 				break;
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Stealth:
 				if (shape.asq().Weight <= 1f)
 				{
-					if (shape.method_8().Height <= shape.asq().Weight)
+					if (shape.GetBounds().Height <= shape.asq().Weight)
 					{
 						float num5 = 9f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight / 2f + 1f, num5);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight / 2f + 1f, num5);
 						break;
 					}
-					if (shape.method_8().Width <= shape.asq().Weight)
+					if (shape.GetBounds().Width <= shape.asq().Weight)
 					{
 						float num6 = 9f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num6, shape.method_8().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num6, shape.GetBounds().Height);
 						break;
 					}
-					if (shape.dy0Y2mxba() > shape.YQa6e5CwG())
+					if (shape.GetWidth() > shape.GetHeight())
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height + 2f * (4f * shape.asq().Weight));
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height + 2f * (4f * shape.asq().Weight));
 					}
-					else if (shape.dy0Y2mxba() < shape.YQa6e5CwG())
+					else if (shape.GetWidth() < shape.GetHeight())
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Weight), shape.method_8().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.asq().Weight), shape.GetBounds().Height);
 					}
 					else
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height);
 					}
 				}
 				break;
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Diamond:
 				if (shape.asq().Weight <= 1f)
 				{
-					if (shape.method_8().Height <= shape.asq().Weight)
+					if (shape.GetBounds().Height <= shape.asq().Weight)
 					{
 						float num7 = 12f * shape.asq().Weight;
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight * 5f * 2f, num7);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight * 5f * 2f, num7);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight * 5f, num7);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight * 5f, num7);
 						}
 					}
-					else if (shape.method_8().Width <= shape.asq().Weight)
+					else if (shape.GetBounds().Width <= shape.asq().Weight)
 					{
 						float num8 = 12f * shape.asq().Weight;
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num8, shape.method_8().Height + 5f * shape.asq().Weight * 2f);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num8, shape.GetBounds().Height + 5f * shape.asq().Weight * 2f);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num8, shape.method_8().Height + 5f * shape.asq().Weight);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num8, shape.GetBounds().Height + 5f * shape.asq().Weight);
 						}
 					}
 					else
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Weight), shape.method_8().Height + 2f * (4f * shape.asq().Weight));
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.asq().Weight), shape.GetBounds().Height + 2f * (4f * shape.asq().Weight));
 					}
 				}
 				break;
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Oval:
 				if (shape.asq().Weight <= 1f)
 				{
-					if (shape.method_8().Height <= shape.asq().Weight)
+					if (shape.GetBounds().Height <= shape.asq().Weight)
 					{
 						float num9 = 12f * shape.asq().Weight;
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight * 5f * 2f, num9);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight * 5f * 2f, num9);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight * 5f, num9);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight * 5f, num9);
 						}
 					}
-					else if (shape.method_8().Width <= shape.asq().Weight)
+					else if (shape.GetBounds().Width <= shape.asq().Weight)
 					{
 						float num10 = 12f * shape.asq().Weight;
 						if (flag && flag2)
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num10, shape.method_8().Height + 5f * shape.asq().Weight * 2f);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num10, shape.GetBounds().Height + 5f * shape.asq().Weight * 2f);
 						}
 						else
 						{
-							rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num10, shape.method_8().Height + 5f * shape.asq().Weight);
+							rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num10, shape.GetBounds().Height + 5f * shape.asq().Weight);
 						}
 					}
 					else
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (5f * shape.asq().Weight), shape.method_8().Height + 2f * (5f * shape.asq().Weight));
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (5f * shape.asq().Weight), shape.GetBounds().Height + 2f * (5f * shape.asq().Weight));
 					}
 				}
 				break;
 			case AIa3kIZzfFJDrO4G14N.BorderCorners.Arrow:
 				if (shape.asq().Weight <= 1f)
 				{
-					if (shape.method_8().Height <= shape.asq().Weight)
+					if (shape.GetBounds().Height <= shape.asq().Weight)
 					{
 						float num11 = 12f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + shape.asq().Weight / 2f + 1f, num11);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + shape.asq().Weight / 2f + 1f, num11);
 						break;
 					}
-					if (shape.method_8().Width <= shape.asq().Weight)
+					if (shape.GetBounds().Width <= shape.asq().Weight)
 					{
 						float num12 = 12f * shape.asq().Weight;
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num12, shape.method_8().Height + shape.asq().Weight / 2f + 1f);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num12, shape.GetBounds().Height + shape.asq().Weight / 2f + 1f);
 						break;
 					}
-					if (shape.dy0Y2mxba() > shape.YQa6e5CwG())
+					if (shape.GetWidth() > shape.GetHeight())
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 10f, shape.method_8().Height + 2f + 2f * (4f * shape.asq().Weight));
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 10f, shape.GetBounds().Height + 2f + 2f * (4f * shape.asq().Weight));
 					}
-					else if (shape.dy0Y2mxba() < shape.YQa6e5CwG())
+					else if (shape.GetWidth() < shape.GetHeight())
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + 2f * (4f * shape.asq().Weight), shape.method_8().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + 2f * (4f * shape.asq().Weight), shape.GetBounds().Height);
 					}
 					else
 					{
-						rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height);
+						rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height);
 					}
 				}
 				break;
@@ -1300,16 +1300,16 @@ namespace Annotations.Rendering
 			float num5 = 0f;
 			float num6 = 0f;
 			float num7 = shape.asq().Weight;
-			if (shape.nuyNV4Cj0o != null)
+			if (shape.ShapeAdjustments != null)
 			{
 				// The first adjustment value is read in 1/100000 units, centred on 50000, so 50000
 				// gives no offset. For example, with 75000 and a longest side of 200, the offset
 				// is 200 × 0.25 = 50.
-				num6 = (shape.dy0Y2mxba() > shape.YQa6e5CwG() ? shape.dy0Y2mxba() : shape.YQa6e5CwG()) * (Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[0]) - 50000f) / 100000f;
+				num6 = (shape.GetWidth() > shape.GetHeight() ? shape.GetWidth() : shape.GetHeight()) * (Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[0]) - 50000f) / 100000f;
 			}
 			else
 			{
-				num6 = (shape.dy0Y2mxba() > shape.YQa6e5CwG() ? shape.dy0Y2mxba() : shape.YQa6e5CwG()) * 50000f / 100000f;
+				num6 = (shape.GetWidth() > shape.GetHeight() ? shape.GetWidth() : shape.GetHeight()) * 50000f / 100000f;
 			}
 			if (shape.asq().BeginArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
 			{
@@ -1321,25 +1321,25 @@ namespace Annotations.Rendering
 			{
 				GetCapSize(shape.asq().EndArrowhead, shape.asq().EndArrowheadWidth, shape.asq().EndArrowheadLength, shape.asq(), ref num2, ref num3);
 			}
-			if (shape.dy0Y2mxba() > shape.YQa6e5CwG())
+			if (shape.GetWidth() > shape.GetHeight())
 			{
 				// The cap lengths and pen width are added across the shorter side. The offset adds
 				// to the longer side only when it reaches past half of that side.
 				num5 += num7 + num + num3;
-				if (Math.Abs(num6) >= shape.dy0Y2mxba() / 2f)
+				if (Math.Abs(num6) >= shape.GetWidth() / 2f)
 				{
-					num4 += num7 / 2f + Math.Abs(num6) - shape.dy0Y2mxba() / 2f;
+					num4 += num7 / 2f + Math.Abs(num6) - shape.GetWidth() / 2f;
 				}
 			}
 			else
 			{
 				num4 = num7 + num + num3;
-				if (Math.Abs(num6) >= shape.YQa6e5CwG() / 2f)
+				if (Math.Abs(num6) >= shape.GetHeight() / 2f)
 				{
-					num5 += num7 / 2f + Math.Abs(num6) - shape.YQa6e5CwG() / 2f;
+					num5 += num7 / 2f + Math.Abs(num6) - shape.GetHeight() / 2f;
 				}
 			}
-			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width + num4, shape.method_8().Height + num5);
+			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width + num4, shape.GetBounds().Height + num5);
 			return result;
 		}
 
@@ -1475,36 +1475,36 @@ namespace Annotations.Rendering
 		{
 			float num = 0f;
 			float num2 = 0f;
-			if (shape.nuyNV4Cj0o != null)
+			if (shape.ShapeAdjustments != null)
 			{
 				// Adjustment values are fractions in 1/100000 units measured from the shape
 				// centre. For example, 50000 on a width of 100 gives a reach of 50 + 50 = 100.
-				num = shape.dy0Y2mxba() / 2f + Math.Abs(shape.dy0Y2mxba() * (Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f));
-				num2 = shape.YQa6e5CwG() / 2f + Math.Abs(shape.YQa6e5CwG() * (Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[1]) / 100000f));
+				num = shape.GetWidth() / 2f + Math.Abs(shape.GetWidth() * (Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f));
+				num2 = shape.GetHeight() / 2f + Math.Abs(shape.GetHeight() * (Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[1]) / 100000f));
 			}
 			else
 			{
-				num = shape.dy0Y2mxba() / 2f + Math.Abs(shape.dy0Y2mxba() * -0.20473f);
-				num2 = shape.YQa6e5CwG() / 2f + Math.Abs(shape.YQa6e5CwG() * 0.61957f);
+				num = shape.GetWidth() / 2f + Math.Abs(shape.GetWidth() * -0.20473f);
+				num2 = shape.GetHeight() / 2f + Math.Abs(shape.GetHeight() * 0.61957f);
 			}
 			System.Drawing.RectangleF rectangleF = default(System.Drawing.RectangleF);
 			// Exact equality on either axis matches no branch and leaves the rectangle empty
 			// before it is inflated.
-			if (num > shape.dy0Y2mxba() && num2 > shape.YQa6e5CwG())
+			if (num > shape.GetWidth() && num2 > shape.GetHeight())
 			{
-				rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num, num2);
+				rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num, num2);
 			}
-			else if (num > shape.dy0Y2mxba() && num2 < shape.YQa6e5CwG())
+			else if (num > shape.GetWidth() && num2 < shape.GetHeight())
 			{
-				rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num, shape.method_8().Height);
+				rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num, shape.GetBounds().Height);
 			}
-			else if (num < shape.dy0Y2mxba() && num2 > shape.YQa6e5CwG())
+			else if (num < shape.GetWidth() && num2 > shape.GetHeight())
 			{
-				rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, num2);
+				rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, num2);
 			}
-			else if (num < shape.dy0Y2mxba() && num2 < shape.YQa6e5CwG())
+			else if (num < shape.GetWidth() && num2 < shape.GetHeight())
 			{
-				rectangleF = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.method_8().Width, shape.method_8().Height);
+				rectangleF = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetBounds().Width, shape.GetBounds().Height);
 			}
 			// The box is inflated by half the pen width so the stroke is not clipped.
 			rectangleF.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
@@ -1523,15 +1523,15 @@ namespace Annotations.Rendering
 			// = 93.3 high.
 			double num5 = Angles.AngleMath.DegreesToRadians(shape.e6fcpACKE());
 			double num6 = Angles.AngleMath.DegreesToRadians(90 - shape.e6fcpACKE());
-			num = (float)(shape.dy0Y2mxba() * Math.Sin(num5));
-			num2 = (float)(shape.dy0Y2mxba() * Math.Cos(num5));
-			num3 = (float)(shape.YQa6e5CwG() * Math.Cos(num6));
-			num4 = (float)(shape.YQa6e5CwG() * Math.Sin(num6));
+			num = (float)(shape.GetWidth() * Math.Sin(num5));
+			num2 = (float)(shape.GetWidth() * Math.Cos(num5));
+			num3 = (float)(shape.GetHeight() * Math.Cos(num6));
+			num4 = (float)(shape.GetHeight() * Math.Sin(num6));
 			float num7 = 0f;
 			float num8 = 0f;
 			num7 = Math.Abs(num2) + Math.Abs(num3);
 			num8 = Math.Abs(num) + Math.Abs(num4);
-			result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num7, num8);
+			result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num7, num8);
 			result.Inflate(shape.asq().Weight, shape.asq().Weight);
 			return result;
 		}
@@ -1545,15 +1545,15 @@ namespace Annotations.Rendering
 			float num4 = 0f;
 			double num5 = Angles.AngleMath.DegreesToRadians(shape.e6fcpACKE());
 			double num6 = Angles.AngleMath.DegreesToRadians(90 - shape.e6fcpACKE());
-			num = (float)(shape.dy0Y2mxba() * Math.Sin(num5));
-			num2 = (float)(shape.dy0Y2mxba() * Math.Cos(num5));
-			num3 = (float)(shape.YQa6e5CwG() * Math.Cos(num6));
-			num4 = (float)(shape.YQa6e5CwG() * Math.Sin(num6));
+			num = (float)(shape.GetWidth() * Math.Sin(num5));
+			num2 = (float)(shape.GetWidth() * Math.Cos(num5));
+			num3 = (float)(shape.GetHeight() * Math.Cos(num6));
+			num4 = (float)(shape.GetHeight() * Math.Sin(num6));
 			float num7 = 0f;
 			float num8 = 0f;
 			num7 = Math.Abs(num2) + Math.Abs(num3);
 			num8 = Math.Abs(num) + Math.Abs(num4);
-			result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num7, num8);
+			result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num7, num8);
 			result.Inflate(shape.asq().Weight, shape.asq().Weight);
 			// A capped line gets 4 extra pixels on its shorter axis so the arrowheads fit.
 			if (shape.asq().BeginArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None || shape.asq().EndArrowhead != AIa3kIZzfFJDrO4G14N.BorderCorners.None)
@@ -1579,15 +1579,15 @@ namespace Annotations.Rendering
 			float num4 = 0f;
 			double num5 = Angles.AngleMath.DegreesToRadians(shape.e6fcpACKE());
 			double num6 = Angles.AngleMath.DegreesToRadians(90 - shape.e6fcpACKE());
-			num = (float)(shape.dy0Y2mxba() * Math.Sin(num5));
-			num2 = (float)(shape.dy0Y2mxba() * Math.Cos(num5));
-			num3 = (float)(shape.YQa6e5CwG() * Math.Cos(num6));
-			num4 = (float)(shape.YQa6e5CwG() * Math.Sin(num6));
+			num = (float)(shape.GetWidth() * Math.Sin(num5));
+			num2 = (float)(shape.GetWidth() * Math.Cos(num5));
+			num3 = (float)(shape.GetHeight() * Math.Cos(num6));
+			num4 = (float)(shape.GetHeight() * Math.Sin(num6));
 			float num7 = 0f;
 			float num8 = 0f;
 			num7 = Math.Abs(num2) + Math.Abs(num3);
 			num8 = Math.Abs(num) + Math.Abs(num4);
-			result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), num7, num8);
+			result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), num7, num8);
 			result.Inflate(shape.asq().Weight, shape.asq().Weight);
 			return result;
 		}
@@ -1670,22 +1670,22 @@ namespace Annotations.Rendering
 			float num2 = 0f;
 			float num3 = 0f;
 			float num4 = 0f;
-			if (shape.nuyNV4Cj0o != null)
+			if (shape.ShapeAdjustments != null)
 			{
 				// The adjustment values are coordinates in 1/100000 of the shape size. The box
 				// grows by however far the extreme points fall outside 0..size on each axis. For
 				// example, -8333 on a width of 120 reaches 10 to the left, adding 10 to the width.
-				num = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f * shape.YQa6e5CwG();
-				num2 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[1]) / 100000f * shape.dy0Y2mxba();
-				num3 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[2]) / 100000f * shape.YQa6e5CwG();
-				num4 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[3]) / 100000f * shape.dy0Y2mxba();
+				num = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f * shape.GetHeight();
+				num2 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[1]) / 100000f * shape.GetWidth();
+				num3 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[2]) / 100000f * shape.GetHeight();
+				num4 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[3]) / 100000f * shape.GetWidth();
 			}
 			else
 			{
-				num = 0.1875f * shape.YQa6e5CwG();
-				num2 = -0.08333f * shape.dy0Y2mxba();
-				num3 = 1.125f * shape.YQa6e5CwG();
-				num4 = -0.38333f * shape.dy0Y2mxba();
+				num = 0.1875f * shape.GetHeight();
+				num2 = -0.08333f * shape.GetWidth();
+				num3 = 1.125f * shape.GetHeight();
+				num4 = -0.38333f * shape.GetWidth();
 			}
 			float num5 = 0f;
 			float num6 = num2;
@@ -1696,9 +1696,9 @@ namespace Annotations.Rendering
 			{
 				num5 += 0f - num8;
 			}
-			if (num9 > shape.dy0Y2mxba())
+			if (num9 > shape.GetWidth())
 			{
-				num5 += num9 - shape.dy0Y2mxba();
+				num5 += num9 - shape.GetWidth();
 			}
 			float num10 = 0f;
 			float num11 = num;
@@ -1709,11 +1709,11 @@ namespace Annotations.Rendering
 			{
 				num10 += 0f - num13;
 			}
-			if (num14 > shape.YQa6e5CwG())
+			if (num14 > shape.GetHeight())
 			{
-				num10 += num14 - shape.YQa6e5CwG();
+				num10 += num14 - shape.GetHeight();
 			}
-			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num5, shape.YQa6e5CwG() + num10);
+			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num5, shape.GetHeight() + num10);
 			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
@@ -1726,23 +1726,23 @@ namespace Annotations.Rendering
 			float num4 = 0f;
 			float num5 = 0f;
 			float num6 = 0f;
-			if (shape.nuyNV4Cj0o != null)
+			if (shape.ShapeAdjustments != null)
 			{
-				num = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[5]) / 100000f * shape.dy0Y2mxba();
-				num2 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[4]) / 100000f * shape.YQa6e5CwG();
-				num3 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[1]) / 100000f * shape.dy0Y2mxba();
-				num4 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f * shape.YQa6e5CwG();
-				num5 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[3]) / 100000f * shape.dy0Y2mxba();
-				num6 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[2]) / 100000f * shape.YQa6e5CwG();
+				num = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[5]) / 100000f * shape.GetWidth();
+				num2 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[4]) / 100000f * shape.GetHeight();
+				num3 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[1]) / 100000f * shape.GetWidth();
+				num4 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f * shape.GetHeight();
+				num5 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[3]) / 100000f * shape.GetWidth();
+				num6 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[2]) / 100000f * shape.GetHeight();
 			}
 			else
 			{
-				num = -0.46667f * shape.dy0Y2mxba();
-				num2 = 1.125f * shape.YQa6e5CwG();
-				num3 = -0.08333f * shape.dy0Y2mxba();
-				num4 = 0.1875f * shape.YQa6e5CwG();
-				num5 = -0.16667f * shape.dy0Y2mxba();
-				num6 = 0.1875f * shape.YQa6e5CwG();
+				num = -0.46667f * shape.GetWidth();
+				num2 = 1.125f * shape.GetHeight();
+				num3 = -0.08333f * shape.GetWidth();
+				num4 = 0.1875f * shape.GetHeight();
+				num5 = -0.16667f * shape.GetWidth();
+				num6 = 0.1875f * shape.GetHeight();
 			}
 			float num7 = 0f;
 			float num8 = num;
@@ -1754,9 +1754,9 @@ namespace Annotations.Rendering
 			{
 				num7 += 0f - num11;
 			}
-			if (num12 > shape.dy0Y2mxba())
+			if (num12 > shape.GetWidth())
 			{
-				num7 += num12 - shape.dy0Y2mxba();
+				num7 += num12 - shape.GetWidth();
 			}
 			float num13 = 0f;
 			float num14 = num2;
@@ -1768,11 +1768,11 @@ namespace Annotations.Rendering
 			{
 				num13 += 0f - num17;
 			}
-			if (num18 > shape.YQa6e5CwG())
+			if (num18 > shape.GetHeight())
 			{
-				num13 += num18 - shape.YQa6e5CwG();
+				num13 += num18 - shape.GetHeight();
 			}
-			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num7, shape.YQa6e5CwG() + num13);
+			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num7, shape.GetHeight() + num13);
 			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
@@ -1787,27 +1787,27 @@ namespace Annotations.Rendering
 			float num6 = 0f;
 			float num7 = 0f;
 			float num8 = 0f;
-			if (shape.nuyNV4Cj0o != null)
+			if (shape.ShapeAdjustments != null)
 			{
-				num = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[1]) / 100000f * shape.dy0Y2mxba();
-				num2 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f * shape.YQa6e5CwG();
-				num3 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[3]) / 100000f * shape.dy0Y2mxba();
-				num4 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[2]) / 100000f * shape.YQa6e5CwG();
-				num5 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[5]) / 100000f * shape.dy0Y2mxba();
-				num6 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[4]) / 100000f * shape.YQa6e5CwG();
-				num7 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[7]) / 100000f * shape.dy0Y2mxba();
-				num8 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[6]) / 100000f * shape.YQa6e5CwG();
+				num = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[1]) / 100000f * shape.GetWidth();
+				num2 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f * shape.GetHeight();
+				num3 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[3]) / 100000f * shape.GetWidth();
+				num4 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[2]) / 100000f * shape.GetHeight();
+				num5 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[5]) / 100000f * shape.GetWidth();
+				num6 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[4]) / 100000f * shape.GetHeight();
+				num7 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[7]) / 100000f * shape.GetWidth();
+				num8 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[6]) / 100000f * shape.GetHeight();
 			}
 			else
 			{
-				num = -0.08333f * shape.dy0Y2mxba();
-				num2 = 0.1875f * shape.YQa6e5CwG();
-				num3 = -0.16667f * shape.dy0Y2mxba();
-				num4 = 0.1875f * shape.YQa6e5CwG();
-				num5 = -0.16667f * shape.dy0Y2mxba();
-				num6 = 1f * shape.YQa6e5CwG();
-				num7 = -0.08333f * shape.dy0Y2mxba();
-				num8 = 1.12963f * shape.YQa6e5CwG();
+				num = -0.08333f * shape.GetWidth();
+				num2 = 0.1875f * shape.GetHeight();
+				num3 = -0.16667f * shape.GetWidth();
+				num4 = 0.1875f * shape.GetHeight();
+				num5 = -0.16667f * shape.GetWidth();
+				num6 = 1f * shape.GetHeight();
+				num7 = -0.08333f * shape.GetWidth();
+				num8 = 1.12963f * shape.GetHeight();
 			}
 			float num9 = 0f;
 			float num10 = num;
@@ -1822,9 +1822,9 @@ namespace Annotations.Rendering
 			{
 				num9 += 0f - num14;
 			}
-			if (num15 > shape.dy0Y2mxba())
+			if (num15 > shape.GetWidth())
 			{
-				num9 += num15 - shape.dy0Y2mxba();
+				num9 += num15 - shape.GetWidth();
 			}
 			float num16 = 0f;
 			float num17 = num2;
@@ -1839,11 +1839,11 @@ namespace Annotations.Rendering
 			{
 				num16 += 0f - num21;
 			}
-			if (num22 > shape.YQa6e5CwG())
+			if (num22 > shape.GetHeight())
 			{
-				num16 += num22 - shape.YQa6e5CwG();
+				num16 += num22 - shape.GetHeight();
 			}
-			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num9, shape.YQa6e5CwG() + num16);
+			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num9, shape.GetHeight() + num16);
 			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
@@ -1853,17 +1853,17 @@ namespace Annotations.Rendering
 			float num = 0f;
 			float num2 = 0f;
 			float num3 = 0f;
-			if (shape.nuyNV4Cj0o != null)
+			if (shape.ShapeAdjustments != null)
 			{
-				num = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[1]) / 100000f * shape.dy0Y2mxba();
-				num2 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[3]) / 100000f * shape.dy0Y2mxba();
-				num3 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f * shape.YQa6e5CwG();
+				num = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[1]) / 100000f * shape.GetWidth();
+				num2 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[3]) / 100000f * shape.GetWidth();
+				num3 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f * shape.GetHeight();
 			}
 			else
 			{
-				num = -0.08333f * shape.dy0Y2mxba();
-				num2 = -0.38333f * shape.dy0Y2mxba();
-				num3 = 0.1875f * shape.YQa6e5CwG();
+				num = -0.08333f * shape.GetWidth();
+				num2 = -0.38333f * shape.GetWidth();
+				num3 = 0.1875f * shape.GetHeight();
 			}
 			float num4 = 0f;
 			float num5 = num;
@@ -1874,9 +1874,9 @@ namespace Annotations.Rendering
 			{
 				num4 += 0f - num7;
 			}
-			if (num8 > shape.dy0Y2mxba())
+			if (num8 > shape.GetWidth())
 			{
-				num4 += num8 - shape.dy0Y2mxba();
+				num4 += num8 - shape.GetWidth();
 			}
 			float num9 = 0f;
 			// The vertical range mixes num, an X-scaled value, with num3. Both the X and Y
@@ -1889,11 +1889,11 @@ namespace Annotations.Rendering
 			{
 				num9 += 0f - num12;
 			}
-			if (num13 > shape.YQa6e5CwG())
+			if (num13 > shape.GetHeight())
 			{
-				num9 += num13 - shape.YQa6e5CwG();
+				num9 += num13 - shape.GetHeight();
 			}
-			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num4, shape.YQa6e5CwG() + num9);
+			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num4, shape.GetHeight() + num9);
 			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
@@ -1906,23 +1906,23 @@ namespace Annotations.Rendering
 			float num4 = 0f;
 			float num5 = 0f;
 			float num6 = 0f;
-			if (shape.nuyNV4Cj0o != null)
+			if (shape.ShapeAdjustments != null)
 			{
-				num = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[5]) / 100000f * shape.dy0Y2mxba();
-				num2 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[4]) / 100000f * shape.YQa6e5CwG();
-				num3 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[1]) / 100000f * shape.dy0Y2mxba();
-				num4 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f * shape.YQa6e5CwG();
-				num5 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[3]) / 100000f * shape.dy0Y2mxba();
-				num6 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[2]) / 100000f * shape.YQa6e5CwG();
+				num = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[5]) / 100000f * shape.GetWidth();
+				num2 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[4]) / 100000f * shape.GetHeight();
+				num3 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[1]) / 100000f * shape.GetWidth();
+				num4 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f * shape.GetHeight();
+				num5 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[3]) / 100000f * shape.GetWidth();
+				num6 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[2]) / 100000f * shape.GetHeight();
 			}
 			else
 			{
-				num = -0.46667f * shape.dy0Y2mxba();
-				num2 = 1.125f * shape.YQa6e5CwG();
-				num3 = -0.08333f * shape.dy0Y2mxba();
-				num4 = 0.1875f * shape.YQa6e5CwG();
-				num5 = -0.16667f * shape.dy0Y2mxba();
-				num6 = 0.1875f * shape.YQa6e5CwG();
+				num = -0.46667f * shape.GetWidth();
+				num2 = 1.125f * shape.GetHeight();
+				num3 = -0.08333f * shape.GetWidth();
+				num4 = 0.1875f * shape.GetHeight();
+				num5 = -0.16667f * shape.GetWidth();
+				num6 = 0.1875f * shape.GetHeight();
 			}
 			float num7 = 0f;
 			float num8 = num;
@@ -1934,9 +1934,9 @@ namespace Annotations.Rendering
 			{
 				num7 += 0f - num11;
 			}
-			if (num12 > shape.dy0Y2mxba())
+			if (num12 > shape.GetWidth())
 			{
-				num7 += num12 - shape.dy0Y2mxba();
+				num7 += num12 - shape.GetWidth();
 			}
 			float num13 = 0f;
 			float num14 = num2;
@@ -1948,11 +1948,11 @@ namespace Annotations.Rendering
 			{
 				num13 += 0f - num17;
 			}
-			if (num18 > shape.YQa6e5CwG())
+			if (num18 > shape.GetHeight())
 			{
-				num13 += num18 - shape.YQa6e5CwG();
+				num13 += num18 - shape.GetHeight();
 			}
-			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num7, shape.YQa6e5CwG() + num13);
+			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num7, shape.GetHeight() + num13);
 			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
@@ -1967,27 +1967,27 @@ namespace Annotations.Rendering
 			float num6 = 0f;
 			float num7 = 0f;
 			float num8 = 0f;
-			if (shape.nuyNV4Cj0o != null)
+			if (shape.ShapeAdjustments != null)
 			{
-				num = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[1]) / 100000f * shape.dy0Y2mxba();
-				num2 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f * shape.YQa6e5CwG();
-				num3 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[3]) / 100000f * shape.dy0Y2mxba();
-				num4 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[2]) / 100000f * shape.YQa6e5CwG();
-				num5 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[5]) / 100000f * shape.dy0Y2mxba();
-				num6 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[4]) / 100000f * shape.YQa6e5CwG();
-				num7 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[7]) / 100000f * shape.dy0Y2mxba();
-				num8 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[6]) / 100000f * shape.YQa6e5CwG();
+				num = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[1]) / 100000f * shape.GetWidth();
+				num2 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f * shape.GetHeight();
+				num3 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[3]) / 100000f * shape.GetWidth();
+				num4 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[2]) / 100000f * shape.GetHeight();
+				num5 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[5]) / 100000f * shape.GetWidth();
+				num6 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[4]) / 100000f * shape.GetHeight();
+				num7 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[7]) / 100000f * shape.GetWidth();
+				num8 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[6]) / 100000f * shape.GetHeight();
 			}
 			else
 			{
-				num = -0.08333f * shape.dy0Y2mxba();
-				num2 = 0.1875f * shape.YQa6e5CwG();
-				num3 = -0.08333f * shape.dy0Y2mxba();
-				num4 = 0.1875f * shape.YQa6e5CwG();
-				num5 = -0.16667f * shape.dy0Y2mxba();
-				num6 = 1f * shape.YQa6e5CwG();
-				num7 = -0.08918f * shape.dy0Y2mxba();
-				num8 = 1.12963f * shape.YQa6e5CwG();
+				num = -0.08333f * shape.GetWidth();
+				num2 = 0.1875f * shape.GetHeight();
+				num3 = -0.08333f * shape.GetWidth();
+				num4 = 0.1875f * shape.GetHeight();
+				num5 = -0.16667f * shape.GetWidth();
+				num6 = 1f * shape.GetHeight();
+				num7 = -0.08918f * shape.GetWidth();
+				num8 = 1.12963f * shape.GetHeight();
 			}
 			float num9 = 0f;
 			float num10 = num;
@@ -2002,9 +2002,9 @@ namespace Annotations.Rendering
 			{
 				num9 += 0f - num14;
 			}
-			if (num15 > shape.dy0Y2mxba())
+			if (num15 > shape.GetWidth())
 			{
-				num9 += num15 - shape.dy0Y2mxba();
+				num9 += num15 - shape.GetWidth();
 			}
 			float num16 = 0f;
 			float num17 = num2;
@@ -2019,27 +2019,27 @@ namespace Annotations.Rendering
 			{
 				num16 += 0f - num21;
 			}
-			if (num22 > shape.YQa6e5CwG())
+			if (num22 > shape.GetHeight())
 			{
-				num16 += num22 - shape.YQa6e5CwG();
+				num16 += num22 - shape.GetHeight();
 			}
-			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num9, shape.YQa6e5CwG() + num16);
+			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num9, shape.GetHeight() + num16);
 			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
 
 		internal static System.Drawing.RectangleF GetWedgeBounds(Styling4.ShapeStyle shape)
 		{
-			float num = shape.dy0Y2mxba();
-			float num2 = shape.YQa6e5CwG();
+			float num = shape.GetWidth();
+			float num2 = shape.GetHeight();
 			float num3 = 0f;
 			float num4 = 0f;
 			float num5 = 0f;
 			float num6 = 0f;
-			if (shape.nuyNV4Cj0o != null)
+			if (shape.ShapeAdjustments != null)
 			{
-				num3 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[0]) / 100000f * num;
-				num4 = Convert.ToSingle(shape.nuyNV4Cj0o.rAXN0u5Ep[1]) / 100000f * num2;
+				num3 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[0]) / 100000f * num;
+				num4 = Convert.ToSingle(shape.ShapeAdjustments.rAXN0u5Ep[1]) / 100000f * num2;
 			}
 			else
 			{
@@ -2064,7 +2064,7 @@ namespace Annotations.Rendering
 			{
 				num6 = 0f;
 			}
-			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.nZ84vDisj(), shape.Dctj6rNZp(), shape.dy0Y2mxba() + num5, shape.YQa6e5CwG() + num6);
+			System.Drawing.RectangleF result = new System.Drawing.RectangleF(shape.GetLeft(), shape.GetTop(), shape.GetWidth() + num5, shape.GetHeight() + num6);
 			result.Inflate(shape.asq().Weight / 2f, shape.asq().Weight / 2f);
 			return result;
 		}
@@ -2193,13 +2193,13 @@ namespace Annotations.Rendering
 		{
 			long num = 0L;
 			// A missing or empty adjustment list falls back to 50000.
-			if (shape.nuyNV4Cj0o == null || shape.nuyNV4Cj0o.rAXN0u5Ep.Count <= 0)
+			if (shape.ShapeAdjustments == null || shape.ShapeAdjustments.rAXN0u5Ep.Count <= 0)
 			{
 				num = 50000L;
 			}
 			else
 			{
-				num = Convert.ToInt64(shape.nuyNV4Cj0o.rAXN0u5Ep[0]);
+				num = Convert.ToInt64(shape.ShapeAdjustments.rAXN0u5Ep[0]);
 			}
 			NamedValues.NamedParameter[] parameters = new NamedValues.NamedParameter[1]
 			{
@@ -2234,10 +2234,10 @@ namespace Annotations.Rendering
 				}, 0L, 0L, PathFillModes.Direction.None, true, true)
 			}, new Coordinates.LongPoint(-27273042329608L, -27273042329609L), new Coordinates.LongPoint(-27273042329610L, -27273042329611L));
 			builder.SetSource(PathStyle.RenderMode.Normal);
-			float x = shape.nZ84vDisj();
-			float y = shape.Dctj6rNZp();
-			float width = shape.method_8().Width;
-			float height = shape.method_8().Height;
+			float x = shape.GetLeft();
+			float y = shape.GetTop();
+			float width = shape.GetBounds().Width;
+			float height = shape.GetBounds().Height;
 			System.Drawing.RectangleF r = new System.Drawing.RectangleF(x, y, width, height);
 			System.Drawing.Drawing2D.GraphicsPath[] array = builder.BuildPaths(r.X, r.Y, r.Width, r.Height);
 			return PathBoundsHelpers.PathBounds.E1lZEIVSc(array[0]);
@@ -2249,15 +2249,15 @@ namespace Annotations.Rendering
 			long num2 = 0L;
 			// Only a null adjustment object triggers the defaults. A list with fewer than two
 			// values throws on the index.
-			if (shape.nuyNV4Cj0o == null)
+			if (shape.ShapeAdjustments == null)
 			{
 				num = 50000L;
 				num2 = 50000L;
 			}
 			else
 			{
-				num = Convert.ToInt64(shape.nuyNV4Cj0o.rAXN0u5Ep[0]);
-				num2 = Convert.ToInt64(shape.nuyNV4Cj0o.rAXN0u5Ep[1]);
+				num = Convert.ToInt64(shape.ShapeAdjustments.rAXN0u5Ep[0]);
+				num2 = Convert.ToInt64(shape.ShapeAdjustments.rAXN0u5Ep[1]);
 			}
 			NamedValues.NamedParameter[] parameters = new NamedValues.NamedParameter[2]
 			{
@@ -2300,10 +2300,10 @@ namespace Annotations.Rendering
 				}, 0L, 0L, PathFillModes.Direction.None, true, true)
 			}, new Coordinates.LongPoint(-27273042329608L, -27273042329609L), new Coordinates.LongPoint(-27273042329610L, -27273042329611L));
 			builder.SetSource(PathStyle.RenderMode.Normal);
-			float x = shape.nZ84vDisj();
-			float y = shape.Dctj6rNZp();
-			float width = shape.method_8().Width;
-			float height = shape.method_8().Height;
+			float x = shape.GetLeft();
+			float y = shape.GetTop();
+			float width = shape.GetBounds().Width;
+			float height = shape.GetBounds().Height;
 			System.Drawing.RectangleF r = new System.Drawing.RectangleF(x, y, width, height);
 			System.Drawing.Drawing2D.GraphicsPath[] array = builder.BuildPaths(r.X, r.Y, r.Width, r.Height);
 			System.Drawing.RectangleF rectangleF = PathBoundsHelpers.PathBounds.E1lZEIVSc(array[0]);

@@ -230,12 +230,12 @@ namespace App.CurvedArrows
             Glyphs.PathBuilder builder = new Glyphs.PathBuilder(parameters, guides, placements, boundsRecords, paths, new Coordinates.LongPoint(-27273042329608L, -27273042329609L), new Coordinates.LongPoint(-27273042329610L, -27273042329611L));
             builder.SetSource(PathStyle.RenderMode.Default);
             // The drawing rectangle takes its origin from this shape's stored position and its
-            // size from the context's area. Both the width and the height are read from method_8.
-            float x = klwStIMVB;
-            float y = w37oD15CC;
-            RectangleF area = ShapeContext.method_8();
+            // size from the context's area. Both the width and the height are read from GetBounds.
+            float x = Left;
+            float y = Top;
+            RectangleF area = ShapeContext.GetBounds();
             float width = area.Width;
-            RectangleF area2 = ShapeContext.method_8();
+            RectangleF area2 = ShapeContext.GetBounds();
             RectangleF rect = new RectangleF(x, y, width, area2.Height);
             // The current smoothing mode is saved here so it can be put back once the parts are
             // drawn. Antialiasing is switched on only for the duration of this shape's drawing.

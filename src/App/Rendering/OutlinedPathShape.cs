@@ -161,9 +161,9 @@ new long[] {-27273042329610, -27273042329607, -27273042329642, -27273042329658, 
 
                 // The rectangle is anchored at the shape's stored position and takes its size from
                 // the shape context. Every coordinate the rules produce is scaled into this box.
-                float x = klwStIMVB;
-                float y = w37oD15CC;
-                RectangleF rectangle = new RectangleF(x, y, ShapeContext.method_8().Width, ShapeContext.method_8().Height);
+                float x = Left;
+                float y = Top;
+                RectangleF rectangle = new RectangleF(x, y, ShapeContext.GetBounds().Width, ShapeContext.GetBounds().Height);
 
                 // The current smoothing mode is read before anti-aliasing is switched on, so that
                 // line 167 can put it back once all paths are drawn. Anything else drawn on this

@@ -36,10 +36,10 @@ namespace App.Shapes
             // When this flag check is true the method returns before the smoothing mode is
             // changed, so nothing has to be restored.
             if (FeatureFlags.iew(12388)) return;
-            float left = klwStIMVB;
-            float top = w37oD15CC;
-            float width = ShapeContext.method_8().Width;
-            float height = ShapeContext.method_8().Height;
+            float left = Left;
+            float top = Top;
+            float width = ShapeContext.GetBounds().Width;
+            float height = ShapeContext.GetBounds().Height;
 
             RectangleF bounds = new RectangleF(left, top, width, height);
             // Keep the current smoothing mode so it can be restored once drawing is done. Any
@@ -78,13 +78,13 @@ namespace App.Shapes
                         // (1f, 20f), the large lower-left face gets the plain fill, and the right
                         // strip gets the darker brush (0.8f).
                         case 1:
-                            points[0] = new PointF(klwStIMVB, inset + w37oD15CC);
-                            points[1] = new PointF(inset + klwStIMVB, w37oD15CC);
-                            points[2] = new PointF(bounds.Width + klwStIMVB, w37oD15CC);
-                            points[3] = new PointF(bounds.Width - inset + klwStIMVB, inset + w37oD15CC);
-                            points[4] = new PointF(bounds.Width + klwStIMVB, bounds.Height - inset + w37oD15CC);
-                            points[5] = new PointF(bounds.Width - inset + klwStIMVB, bounds.Height + w37oD15CC);
-                            points[6] = new PointF(klwStIMVB, bounds.Height + w37oD15CC);
+                            points[0] = new PointF(Left, inset + Top);
+                            points[1] = new PointF(inset + Left, Top);
+                            points[2] = new PointF(bounds.Width + Left, Top);
+                            points[3] = new PointF(bounds.Width - inset + Left, inset + Top);
+                            points[4] = new PointF(bounds.Width + Left, bounds.Height - inset + Top);
+                            points[5] = new PointF(bounds.Width - inset + Left, bounds.Height + Top);
+                            points[6] = new PointF(Left, bounds.Height + Top);
                             GraphicsPath characters = new GraphicsPath();
                             // The bounds passed to each face brush cover only that face's strip,
                             // so a gradient or style brush is scaled to the face and not to the
@@ -126,13 +126,13 @@ namespace App.Shapes
                         // on the top-left face, and the light and dark tones move to the lower and
                         // right faces.
                         case 2:
-                            points[0] = new PointF(klwStIMVB, bounds.Height - inset + w37oD15CC);
-                            points[1] = new PointF(klwStIMVB, w37oD15CC);
-                            points[2] = new PointF(bounds.Width - inset + klwStIMVB, w37oD15CC);
-                            points[3] = new PointF(bounds.Width - inset + klwStIMVB, bounds.Height - inset + w37oD15CC);
-                            points[4] = new PointF(bounds.Width + klwStIMVB, inset + w37oD15CC);
-                            points[5] = new PointF(bounds.Width + klwStIMVB, bounds.Height + w37oD15CC);
-                            points[6] = new PointF(inset + klwStIMVB, bounds.Height + w37oD15CC);
+                            points[0] = new PointF(Left, bounds.Height - inset + Top);
+                            points[1] = new PointF(Left, Top);
+                            points[2] = new PointF(bounds.Width - inset + Left, Top);
+                            points[3] = new PointF(bounds.Width - inset + Left, bounds.Height - inset + Top);
+                            points[4] = new PointF(bounds.Width + Left, inset + Top);
+                            points[5] = new PointF(bounds.Width + Left, bounds.Height + Top);
+                            points[6] = new PointF(inset + Left, bounds.Height + Top);
                             GraphicsPath characters4 = new GraphicsPath();
                             RectangleF characterBounds4 = new RectangleF(left, top, width, inset);
                             characters4.AddLine(points[0], points[1]);
@@ -163,13 +163,13 @@ namespace App.Shapes
                         // top strip size, so those brushes are scaled to the top band and not to
                         // their own faces.
                         case 3:
-                            points[0] = new PointF(klwStIMVB, inset + w37oD15CC);
-                            points[1] = new PointF(inset + klwStIMVB, w37oD15CC);
-                            points[2] = new PointF(bounds.Width + klwStIMVB, w37oD15CC);
-                            points[3] = new PointF(bounds.Width + klwStIMVB, bounds.Height - inset + w37oD15CC);
-                            points[4] = new PointF(inset + klwStIMVB, bounds.Height - inset + w37oD15CC);
-                            points[5] = new PointF(klwStIMVB, bounds.Height + w37oD15CC);
-                            points[6] = new PointF(bounds.Width - inset + klwStIMVB, bounds.Height + w37oD15CC);
+                            points[0] = new PointF(Left, inset + Top);
+                            points[1] = new PointF(inset + Left, Top);
+                            points[2] = new PointF(bounds.Width + Left, Top);
+                            points[3] = new PointF(bounds.Width + Left, bounds.Height - inset + Top);
+                            points[4] = new PointF(inset + Left, bounds.Height - inset + Top);
+                            points[5] = new PointF(Left, bounds.Height + Top);
+                            points[6] = new PointF(bounds.Width - inset + Left, bounds.Height + Top);
                             GraphicsPath characters7 = new GraphicsPath();
                             RectangleF characterBounds7 = new RectangleF(left, top, width, inset);
                             characters7.AddLine(points[1], points[2]);
@@ -199,13 +199,13 @@ namespace App.Shapes
                         // corner. The light tone goes on top, the dark tone on the left, and the
                         // plain fill on the lower-right face.
                         case 4:
-                            points[0] = new PointF(klwStIMVB, w37oD15CC);
-                            points[1] = new PointF(bounds.Width - inset + klwStIMVB, w37oD15CC);
-                            points[2] = new PointF(bounds.Width + klwStIMVB, inset + w37oD15CC);
-                            points[3] = new PointF(inset + klwStIMVB, inset + w37oD15CC);
-                            points[4] = new PointF(bounds.Width + klwStIMVB, bounds.Height + w37oD15CC);
-                            points[5] = new PointF(inset + klwStIMVB, bounds.Height + w37oD15CC);
-                            points[6] = new PointF(klwStIMVB, bounds.Height - inset + w37oD15CC);
+                            points[0] = new PointF(Left, Top);
+                            points[1] = new PointF(bounds.Width - inset + Left, Top);
+                            points[2] = new PointF(bounds.Width + Left, inset + Top);
+                            points[3] = new PointF(inset + Left, inset + Top);
+                            points[4] = new PointF(bounds.Width + Left, bounds.Height + Top);
+                            points[5] = new PointF(inset + Left, bounds.Height + Top);
+                            points[6] = new PointF(Left, bounds.Height - inset + Top);
                             GraphicsPath characters10 = new GraphicsPath();
                             RectangleF characterBounds10 = new RectangleF(left, top, width, inset);
                             characters10.AddLine(points[0], points[1]);
@@ -248,10 +248,10 @@ namespace App.Shapes
                         // twice.
                         case 1:
                             GraphicsPath missile6 = new GraphicsPath();
-                            points[0] = new PointF(klwStIMVB, inset + w37oD15CC); points[1] = new PointF(inset + klwStIMVB, w37oD15CC);
-                            points[2] = new PointF(bounds.Width + klwStIMVB, w37oD15CC); points[3] = new PointF(bounds.Width - inset + klwStIMVB, inset + w37oD15CC);
-                            points[4] = new PointF(bounds.Width + klwStIMVB, bounds.Height - inset + w37oD15CC); points[5] = new PointF(bounds.Width - inset + klwStIMVB, bounds.Height + w37oD15CC);
-                            points[6] = new PointF(klwStIMVB, bounds.Height + w37oD15CC);
+                            points[0] = new PointF(Left, inset + Top); points[1] = new PointF(inset + Left, Top);
+                            points[2] = new PointF(bounds.Width + Left, Top); points[3] = new PointF(bounds.Width - inset + Left, inset + Top);
+                            points[4] = new PointF(bounds.Width + Left, bounds.Height - inset + Top); points[5] = new PointF(bounds.Width - inset + Left, bounds.Height + Top);
+                            points[6] = new PointF(Left, bounds.Height + Top);
                             missile6.AddLine(points[0], points[1]);
                             missile6.AddLine(points[1], points[2]);
                             missile6.AddLine(points[2], points[3]);
@@ -269,10 +269,10 @@ namespace App.Shapes
                             break;
                         case 2:
                             GraphicsPath missile7 = new GraphicsPath();
-                            points[0] = new PointF(klwStIMVB, bounds.Height - inset + w37oD15CC); points[1] = new PointF(klwStIMVB, w37oD15CC);
-                            points[2] = new PointF(bounds.Width - inset + klwStIMVB, w37oD15CC); points[3] = new PointF(bounds.Width - inset + klwStIMVB, bounds.Height - inset + w37oD15CC);
-                            points[4] = new PointF(bounds.Width + klwStIMVB, inset + w37oD15CC); points[5] = new PointF(bounds.Width + klwStIMVB, bounds.Height + w37oD15CC);
-                            points[6] = new PointF(inset + klwStIMVB, bounds.Height + w37oD15CC);
+                            points[0] = new PointF(Left, bounds.Height - inset + Top); points[1] = new PointF(Left, Top);
+                            points[2] = new PointF(bounds.Width - inset + Left, Top); points[3] = new PointF(bounds.Width - inset + Left, bounds.Height - inset + Top);
+                            points[4] = new PointF(bounds.Width + Left, inset + Top); points[5] = new PointF(bounds.Width + Left, bounds.Height + Top);
+                            points[6] = new PointF(inset + Left, bounds.Height + Top);
                             missile7.AddLine(points[0], points[1]);
                             missile7.AddLine(points[1], points[2]);
                             missile7.AddLine(points[2], points[3]);
@@ -290,13 +290,13 @@ namespace App.Shapes
                             break;
                         case 3:
                             GraphicsPath missile8 = new GraphicsPath();
-                            points[0] = new PointF(klwStIMVB, inset + w37oD15CC);
-                            points[1] = new PointF(inset + klwStIMVB, w37oD15CC);
-                            points[2] = new PointF(bounds.Width + klwStIMVB, w37oD15CC);
-                            points[3] = new PointF(bounds.Width + klwStIMVB, bounds.Height - inset + w37oD15CC);
-                            points[4] = new PointF(inset + klwStIMVB, bounds.Height - inset + w37oD15CC);
-                            points[5] = new PointF(klwStIMVB, bounds.Height + w37oD15CC);
-                            points[6] = new PointF(bounds.Width - inset + klwStIMVB, bounds.Height + w37oD15CC);
+                            points[0] = new PointF(Left, inset + Top);
+                            points[1] = new PointF(inset + Left, Top);
+                            points[2] = new PointF(bounds.Width + Left, Top);
+                            points[3] = new PointF(bounds.Width + Left, bounds.Height - inset + Top);
+                            points[4] = new PointF(inset + Left, bounds.Height - inset + Top);
+                            points[5] = new PointF(Left, bounds.Height + Top);
+                            points[6] = new PointF(bounds.Width - inset + Left, bounds.Height + Top);
                             missile8.AddLine(points[1], points[2]);
                             missile8.AddLine(points[2], points[3]);
                             missile8.AddLine(points[3], points[4]);
@@ -314,13 +314,13 @@ namespace App.Shapes
                             break;
                         case 4:
                             GraphicsPath missile9 = new GraphicsPath();
-                            points[0] = new PointF(klwStIMVB, w37oD15CC);
-                            points[1] = new PointF(bounds.Width - inset + klwStIMVB, w37oD15CC);
-                            points[2] = new PointF(bounds.Width + klwStIMVB, inset + w37oD15CC);
-                            points[3] = new PointF(inset + klwStIMVB, inset + w37oD15CC);
-                            points[4] = new PointF(bounds.Width + klwStIMVB, bounds.Height + w37oD15CC);
-                            points[5] = new PointF(inset + klwStIMVB, bounds.Height + w37oD15CC);
-                            points[6] = new PointF(klwStIMVB, bounds.Height - inset + w37oD15CC);
+                            points[0] = new PointF(Left, Top);
+                            points[1] = new PointF(bounds.Width - inset + Left, Top);
+                            points[2] = new PointF(bounds.Width + Left, inset + Top);
+                            points[3] = new PointF(inset + Left, inset + Top);
+                            points[4] = new PointF(bounds.Width + Left, bounds.Height + Top);
+                            points[5] = new PointF(inset + Left, bounds.Height + Top);
+                            points[6] = new PointF(Left, bounds.Height - inset + Top);
                             missile9.AddLine(points[0], points[1]);
                             missile9.AddLine(points[1], points[2]);
                             missile9.AddLine(points[2], points[3]);

@@ -26,9 +26,9 @@ namespace Diagrams.Bars
 			if (!style.a1GBaZsKn().Hidden)
 			{
 				GraphicsPath graphicsPath = new GraphicsPath();
-				graphicsPath.AddRectangle(style.method_8());
+				graphicsPath.AddRectangle(style.GetBounds());
 				brush = AnnotationRenderer.CreatePathBrush(style.a1GBaZsKn(), graphicsPath);
-				canvas.FillRectangle(brush, style.method_8());
+				canvas.FillRectangle(brush, style.GetBounds());
 			}
 			if (!style.asq().HasNoLine())
 			{
@@ -42,11 +42,11 @@ namespace Diagrams.Bars
 				// Borders of 1 or less use a different origin from thicker borders.
 				if (style.asq().GetLineWidth() <= 1f)
 				{
-					canvas.DrawRectangle(pen, style.method_25().X, style.method_25().Y, style.dy0Y2mxba(), style.YQa6e5CwG());
+					canvas.DrawRectangle(pen, style.method_25().X, style.method_25().Y, style.GetWidth(), style.GetHeight());
 				}
 				else
 				{
-					canvas.DrawRectangle(pen, style.nZ84vDisj(), style.Dctj6rNZp(), style.dy0Y2mxba(), style.YQa6e5CwG());
+					canvas.DrawRectangle(pen, style.GetLeft(), style.GetTop(), style.GetWidth(), style.GetHeight());
 				}
 				style.asq().SetStartHead(corners);
 				style.asq().SetEndHead(otherCorners);
@@ -57,19 +57,19 @@ namespace Diagrams.Bars
 		{
 			BarRenderer.DrawBackground(this.GraphicsCanvas, this.ShapeContext);
 			// Runs between the background and the label, and only when this value is 1.
-			if (this.ShapeContext.method_11() == 1)
+			if (this.ShapeContext.PresetType == 1)
 			{
 				this.GraphicsCanvas.ResetTransform();
 			}
-			RectangleF rectangleF = this.ShapeContext.method_8();
+			RectangleF rectangleF = this.ShapeContext.GetBounds();
 			if (!this.ShapeContext.asq().HasNoLine())
 			{
 				// Shrinks the rectangle by half the border width on each side so the text stays
 				// clear of the stroke. For example, a 4px border takes 2px off each edge.
 				rectangleF.Inflate((0f - this.ShapeContext.asq().GetLineWidth()) / 2f, (0f - this.ShapeContext.asq().GetLineWidth()) / 2f);
 			}
-			float num = AnnotationRenderer.GetFontQuarterSize(this.ShapeContext.mXFs0iuKI());
-			switch (this.ShapeContext.a7M0Tro2L())
+			float num = AnnotationRenderer.GetFontQuarterSize(this.ShapeContext.GetFont());
+			switch (this.ShapeContext.GetHorizontalAlignment())
 			{
 			case LabelAlignment.BottomLeft:
 			case LabelAlignment.TopLeft:
@@ -89,12 +89,12 @@ namespace Diagrams.Bars
 			// If the box is shorter than one line of text, it grows to the font height around the
 			// same centre. For example, a 10px box with a 14px font moves up 2px and becomes 14px
 			// tall.
-			if ((double)rectangleF.Height < (double)this.ShapeContext.mXFs0iuKI().Height)
+			if ((double)rectangleF.Height < (double)this.ShapeContext.GetFont().Height)
 			{
-				float num2 = (this.ShapeContext.mXFs0iuKI().Height - rectangleF.Height) / 2f;
-				rectangleF = new RectangleF(rectangleF.X, rectangleF.Y - num2, rectangleF.Width, this.ShapeContext.mXFs0iuKI().Height);
+				float num2 = (this.ShapeContext.GetFont().Height - rectangleF.Height) / 2f;
+				rectangleF = new RectangleF(rectangleF.X, rectangleF.Y - num2, rectangleF.Width, this.ShapeContext.GetFont().Height);
 			}
-			AnnotationRenderer.DrawLabel(this.GraphicsCanvas, this.ShapeContext, rectangleF, this.ShapeContext.oAG57iiLQ(), this.ShapeContext.method_9(), this.ShapeContext.mXFs0iuKI(), this.ShapeContext.SSxga0OPi(), this.ShapeContext.a7M0Tro2L(), this.ShapeContext.BjDQHdov8());
+			AnnotationRenderer.DrawLabel(this.GraphicsCanvas, this.ShapeContext, rectangleF, this.ShapeContext.GetText(), this.ShapeContext.method_9(), this.ShapeContext.GetFont(), this.ShapeContext.GetTextColor(), this.ShapeContext.GetHorizontalAlignment(), this.ShapeContext.GetVerticalAlignment());
 		}
 	}
 }

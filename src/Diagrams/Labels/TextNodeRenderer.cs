@@ -26,9 +26,9 @@ namespace Diagrams.Labels
 			if (!style.a1GBaZsKn().Hidden)
 			{
 				GraphicsPath graphicsPath = new GraphicsPath();
-				graphicsPath.AddRectangle(style.method_8());
+				graphicsPath.AddRectangle(style.GetBounds());
 				brush = AnnotationRenderer.CreatePathBrush(style.a1GBaZsKn(), graphicsPath);
-				canvas.FillRectangle(brush, style.method_8());
+				canvas.FillRectangle(brush, style.GetBounds());
 			}
 			if (!style.asq().HasNoLine())
 			{
@@ -41,11 +41,11 @@ namespace Diagrams.Labels
 				Pen pen = AnnotationRenderer.CreatePen(style.asq());
 				if (style.asq().GetLineWidth() <= 1f)
 				{
-					canvas.DrawRectangle(pen, style.method_25().X, style.method_25().Y, style.dy0Y2mxba(), style.YQa6e5CwG());
+					canvas.DrawRectangle(pen, style.method_25().X, style.method_25().Y, style.GetWidth(), style.GetHeight());
 				}
 				else
 				{
-					canvas.DrawRectangle(pen, style.nZ84vDisj(), style.Dctj6rNZp(), style.dy0Y2mxba(), style.YQa6e5CwG());
+					canvas.DrawRectangle(pen, style.GetLeft(), style.GetTop(), style.GetWidth(), style.GetHeight());
 				}
 				style.asq().SetStartHead(corners);
 				style.asq().SetEndHead(otherCorners);
@@ -55,7 +55,7 @@ namespace Diagrams.Labels
 		internal override void Render()
 		{
 			this.DrawBackground(this.GraphicsCanvas, this.ShapeContext);
-			RectangleF rectangleF = this.ShapeContext.method_8();
+			RectangleF rectangleF = this.ShapeContext.GetBounds();
 			if (!this.ShapeContext.asq().HasNoLine())
 			{
 				// Shrinks the text area by half the border width on every side.
@@ -63,15 +63,15 @@ namespace Diagrams.Labels
 			}
 			// Unlike bars, the height is fixed before the quarter-font adjustment, and only the
 			// left and top padding are applied.
-			if ((double)rectangleF.Height < (double)this.ShapeContext.mXFs0iuKI().Height)
+			if ((double)rectangleF.Height < (double)this.ShapeContext.GetFont().Height)
 			{
-				float y = (this.ShapeContext.mXFs0iuKI().Height - rectangleF.Height) / 2f;
-				rectangleF = new RectangleF(rectangleF.X, rectangleF.Y - y, rectangleF.Width, this.ShapeContext.mXFs0iuKI().Height);
+				float y = (this.ShapeContext.GetFont().Height - rectangleF.Height) / 2f;
+				rectangleF = new RectangleF(rectangleF.X, rectangleF.Y - y, rectangleF.Width, this.ShapeContext.GetFont().Height);
 			}
-			float num = AnnotationRenderer.GetFontQuarterSize(this.ShapeContext.mXFs0iuKI());
+			float num = AnnotationRenderer.GetFontQuarterSize(this.ShapeContext.GetFont());
 			// Left alignments lose a quarter of the font size from the width, and centred ones
 			// move right by that amount.
-			switch (this.ShapeContext.a7M0Tro2L())
+			switch (this.ShapeContext.GetHorizontalAlignment())
 			{
 			case LabelAlignment.BottomLeft:
 			case LabelAlignment.TopLeft:
@@ -84,7 +84,7 @@ namespace Diagrams.Labels
 			}
 			rectangleF.X += (float)this.ShapeContext.asp().GCqN5y0DM();
 			rectangleF.Y += (float)this.ShapeContext.asp().oKdpnQj6d();
-			AnnotationRenderer.DrawLabel(this.GraphicsCanvas, this.ShapeContext, rectangleF, this.ShapeContext.oAG57iiLQ(), this.ShapeContext.method_9(), this.ShapeContext.mXFs0iuKI(), this.ShapeContext.SSxga0OPi(), this.ShapeContext.a7M0Tro2L(), this.ShapeContext.BjDQHdov8());
+			AnnotationRenderer.DrawLabel(this.GraphicsCanvas, this.ShapeContext, rectangleF, this.ShapeContext.GetText(), this.ShapeContext.method_9(), this.ShapeContext.GetFont(), this.ShapeContext.GetTextColor(), this.ShapeContext.GetHorizontalAlignment(), this.ShapeContext.GetVerticalAlignment());
 		}
 	}
 }

@@ -30,10 +30,10 @@ namespace FrameShapes.Narrow {
         }
 
         internal override void Draw() {
-            int left = (int)RenderContext.i8WM6N85F();
-            int top = (int)RenderContext.IxhH1MT2o();
-            int width = (int)RenderContext.DEq1unbZr();
-            int height = (int)RenderContext.EQMQ03lHS();
+            int left = (int)RenderContext.GetLeft();
+            int top = (int)RenderContext.GetTop();
+            int width = (int)RenderContext.GetWidth();
+            int height = (int)RenderContext.GetHeight();
             RectangleF bounds = new RectangleF((float)left, (float)top, (float)width, (float)height);
             Canvas.GetSmoothingMode();
             Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
@@ -56,9 +56,9 @@ namespace FrameShapes.Narrow {
                 adjustValues = new int[] { adjust1, adjust2, adjust3, adjust4 };
             }
             ShapeProgram program = new ShapeProgram(vertices, segmentInfo, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionSites);
-            if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
-            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)179, left, top, width, height, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(), RenderContext.alj().GetFillColor(), program);
-            renderer.SetTransform(RenderContext.ali());
+            if (RenderContext.GetFill().IsColorless()) RenderContext.GetFill().SetFillColor(Color.White);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)179, left, top, width, height, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetFillColor(), program);
+            renderer.SetTransform(RenderContext.GetRotation());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             base.vmethod_4();
         }

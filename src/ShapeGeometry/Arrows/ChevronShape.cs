@@ -41,7 +41,7 @@ namespace ShapeGeometry.Arrows
             PointF[] array = new PointF[6];
             // Directions 1 and 2 point right, and 3 and 4 point left. Any other value returns an
             // empty path.
-            switch (RenderContext.DleNBfNX8c)
+            switch (RenderContext.PresetType)
             {
             case 1:
             case 2:
@@ -77,19 +77,19 @@ namespace ShapeGeometry.Arrows
         internal override void DrawText()
         {
             Canvas.ResetTransform();
-            RectangleF textBounds = RenderContext.method_7();
+            RectangleF textBounds = RenderContext.GetBounds();
             // When IsNone is false, the text area shrinks by half of GetWidth on every side, so
             // text clears the stroke.
-            if (!RenderContext.VyWqTodJk().IsNone())
+            if (!RenderContext.GetLine().IsNone())
             {
-                textBounds.Inflate((float)(-((double)RenderContext.VyWqTodJk().GetWidth() / 2.0)), (float)(-((double)RenderContext.VyWqTodJk().GetWidth() / 2.0)));
+                textBounds.Inflate((float)(-((double)RenderContext.GetLine().GetWidth() / 2.0)), (float)(-((double)RenderContext.GetLine().GetWidth() / 2.0)));
             }
-            RectangleF bounds = RenderContext.method_7();
+            RectangleF bounds = RenderContext.GetBounds();
             // For example, a width of 90 gives a spacing of 10. The spacing plus a quarter of the
             // font size is the room kept clear for the arrow's point and notch.
             float spacing = bounds.Width / 9f;
-            float fontOffset = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
-            LabelAlignment alignment = RenderContext.HyDCShUaW();
+            float fontOffset = GraphicsHelper.GetQuarterFontSize(RenderContext.GetFont());
+            LabelAlignment alignment = RenderContext.GetHorizontalAlignment();
             // Alignments 7 and 9 move the text right and narrow it by the same amount. Alignments
             // 0 and 8 narrow it from the right. Any other alignment leaves the bounds unchanged.
             if (alignment != (LabelAlignment)7)
@@ -109,7 +109,7 @@ namespace ShapeGeometry.Arrows
                 textBounds.X += fontOffset + spacing;
                 textBounds.Width -= fontOffset + spacing;
             }
-            GraphicsHelper.DrawLabel(Canvas, RenderContext, textBounds, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+            GraphicsHelper.DrawLabel(Canvas, RenderContext, textBounds, RenderContext.GetText(), RenderContext.GetTextDirection(), RenderContext.GetFont(), RenderContext.GetTextColor(), RenderContext.GetHorizontalAlignment(), RenderContext.GetVerticalAlignment());
         }
     }
 }

@@ -71,7 +71,7 @@ namespace ShapeGeometry.BentUpArrows
             PointF[] points = new PointF[9];
             // Directions 1 to 4 mirror the same outline vertically and horizontally. Any other
             // value leaves all nine points at the origin, which gives a degenerate polygon.
-            switch (RenderContext.DleNBfNX8c)
+            switch (RenderContext.PresetType)
             {
             case 1:
                 points[0] = new PointF(left + (width - 2f * headHalfWidth), top + headHeight);

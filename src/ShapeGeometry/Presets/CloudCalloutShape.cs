@@ -48,10 +48,10 @@ namespace ShapeGeometry.Presets
 
         internal override void Render()
         {
-            int left = (int)RenderContext.i8WM6N85F();
-            int top = (int)RenderContext.IxhH1MT2o();
-            int width = (int)RenderContext.DEq1unbZr();
-            int height = (int)RenderContext.EQMQ03lHS();
+            int left = (int)RenderContext.GetLeft();
+            int top = (int)RenderContext.GetTop();
+            int width = (int)RenderContext.GetWidth();
+            int height = (int)RenderContext.GetHeight();
             RectangleF rect = new RectangleF(left, top, width, height);
 
             Canvas.GetSmoothingMode();
@@ -118,18 +118,18 @@ namespace ShapeGeometry.Presets
                 21600, 21600, int.MinValue, int.MinValue,
                 connectionSites, connectionAngles);
 
-            if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
+            if (RenderContext.GetFill().IsColorless()) RenderContext.GetFill().SetFillColor(Color.White);
 
             ShapeRenderer gk12Custom = new ShapeRenderer(
                 (ShapeTypes.ShapeKind)91, left, top, width, height,
-                RenderContext.VyWqTodJk().GetColor(),
-                RenderContext.VyWqTodJk().GetWidth(),
-                RenderContext.alj().GetFillColor(),
+                RenderContext.GetLine().GetColor(),
+                RenderContext.GetLine().GetWidth(),
+                RenderContext.GetFill().GetFillColor(),
                 gk12Path);
 
             // The renderer is configured before it draws into rect. Text is drawn afterwards so it
             // sits above the shape.
-            gk12Custom.SetTransform(RenderContext.ali());
+            gk12Custom.SetTransform(RenderContext.GetRotation());
             gk12Custom.pgyvkqntG(Canvas, RenderContext, rect);
 
             base.DrawText();

@@ -34,10 +34,10 @@ namespace ShapeRendering.Frame
         internal override void Draw()
         {
             if (Resources2.FeatureFlags.iew(11936)) return;
-            int left = (int)RenderContext.i8WM6N85F();
-            int top = (int)RenderContext.IxhH1MT2o();
-            int width = (int)RenderContext.DEq1unbZr();
-            int height = (int)RenderContext.EQMQ03lHS();
+            int left = (int)RenderContext.GetLeft();
+            int top = (int)RenderContext.GetTop();
+            int width = (int)RenderContext.GetWidth();
+            int height = (int)RenderContext.GetHeight();
             RectangleF bounds = new RectangleF(left, top, width, height);
             Canvas.GetSmoothingMode();
             Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
@@ -66,10 +66,10 @@ namespace ShapeRendering.Frame
             }
 
             ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionSites);
-            if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
-            ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout90, left, top, width, height, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(),
-                RenderContext.alj().GetFillColor(), program);
-            renderer.SetTransform(RenderContext.ali());
+            if (RenderContext.GetFill().IsColorless()) RenderContext.GetFill().SetFillColor(Color.White);
+            ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.BorderCallout90, left, top, width, height, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(),
+                RenderContext.GetFill().GetFillColor(), program);
+            renderer.SetTransform(RenderContext.GetRotation());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             // The base label drawing is called here, since this class does not override DrawLabel.
             base.DrawLabel();

@@ -33,10 +33,10 @@ namespace ShapeRendering.OvalCallout
         internal override void Draw()
         {
             if (Resources2.FeatureFlags.iew(11924)) return;
-            int left = (int)RenderContext.i8WM6N85F();
-            int top = (int)RenderContext.IxhH1MT2o();
-            int width = (int)RenderContext.DEq1unbZr();
-            int height = (int)RenderContext.EQMQ03lHS();
+            int left = (int)RenderContext.GetLeft();
+            int top = (int)RenderContext.GetTop();
+            int width = (int)RenderContext.GetWidth();
+            int height = (int)RenderContext.GetHeight();
             RectangleF bounds = new RectangleF(left, top, width, height);
             Canvas.GetSmoothingMode();
             Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
@@ -99,18 +99,18 @@ namespace ShapeRendering.OvalCallout
             float tailX = Math.Abs(bounds.Width * (adjustX / 21600.0f));
             float tailY = Math.Abs(bounds.Height * (adjustY / 21600.0f));
 
-            Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
+            Pen pen = GraphicsHelper.CreateDashedPen(RenderContext.GetLine());
             // When both adjustments are positive and fall inside the box, a plain framed and
             // filled rectangle is drawn instead of the callout. With no adjustments both locals
             // are zero, so the callout path is always taken.
             if (adjustX > 0 && adjustY > 0 && tailX <= bounds.Width && tailY <= bounds.Height)
             {
-                if (!RenderContext.VyWqTodJk().IsNone()) Canvas.DrawEllipse(pen, bounds);
-                if (!RenderContext.alj().IsUnfilled())
+                if (!RenderContext.GetLine().IsNone()) Canvas.DrawEllipse(pen, bounds);
+                if (!RenderContext.GetFill().IsUnfilled())
                 {
                     GraphicsPath path = new GraphicsPath();
                     path.AddRectangle(bounds);
-                    Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
+                    Brush brush = GraphicsHelper.CreatePathBrush(RenderContext.GetFill(), path);
                     Canvas.FillEllipse(brush, bounds);
                 }
 
@@ -121,12 +121,12 @@ namespace ShapeRendering.OvalCallout
             ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionSites);
             // A flagged fill colour is forced to white before the fill settings are passed to the
             // renderer.
-            if (RenderContext.alj().IsColorless()) RenderContext.alj().SetFillColor(Color.White);
+            if (RenderContext.GetFill().IsColorless()) RenderContext.GetFill().SetFillColor(Color.White);
             // The geometry tables, the adjustments and the 21600 coordinate space are interpreted
             // by ShapeRenderer as a wedge-ellipse callout.
-            ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.WedgeEllipseCallout, left, top, width, height, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(),
-                RenderContext.alj().GetFillColor(), program);
-            renderer.SetTransform(RenderContext.ali());
+            ShapeRenderer renderer = new ShapeRenderer(ShapeTypes.ShapeKind.WedgeEllipseCallout, left, top, width, height, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(),
+                RenderContext.GetFill().GetFillColor(), program);
+            renderer.SetTransform(RenderContext.GetRotation());
             renderer.pgyvkqntG(Canvas, RenderContext, bounds);
             DrawLabel();
         }
@@ -140,14 +140,14 @@ namespace ShapeRendering.OvalCallout
                 Canvas.ResetTransform();
                 // The text box is moved right and down by a quarter of the shape's size, while
                 // keeping its full size.
-                RectangleF textBounds = new RectangleF(RenderContext.method_7().X + RenderContext.method_7().Width / 4, RenderContext.method_7().Y + RenderContext.method_7().Height / 4, RenderContext.method_7().Width, RenderContext.method_7().Height);
+                RectangleF textBounds = new RectangleF(RenderContext.GetBounds().X + RenderContext.GetBounds().Width / 4, RenderContext.GetBounds().Y + RenderContext.GetBounds().Height / 4, RenderContext.GetBounds().Width, RenderContext.GetBounds().Height);
                 // Shrinking by half the pen width on each side keeps the text off the stroked
                 // outline, but only when the outline is drawn.
-                if (!RenderContext.VyWqTodJk().IsNone()) textBounds.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2f), -(RenderContext.VyWqTodJk().GetWidth() / 2f));
-                float indent = GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
+                if (!RenderContext.GetLine().IsNone()) textBounds.Inflate(-(RenderContext.GetLine().GetWidth() / 2f), -(RenderContext.GetLine().GetWidth() / 2f));
+                float indent = GraphicsHelper.GetQuarterFontSize(RenderContext.GetFont());
                 // Left alignments are shifted right by the indent. Right alignments are narrowed
                 // by it, so their right edge moves inward. Other alignments are left unchanged.
-                switch (RenderContext.HyDCShUaW())
+                switch (RenderContext.GetHorizontalAlignment())
                 {
                     case ShapeKind.LabelAlignment.Left:
                     case ShapeKind.LabelAlignment.DistributedLeft:
@@ -160,10 +160,10 @@ namespace ShapeRendering.OvalCallout
                         break;
                 }
                 // A per-shape text offset is applied after the alignment indent.
-                textBounds.X += (float)RenderContext.alf().Q7kNNBZsV();
-                textBounds.Y += (float)RenderContext.alf().amc();
-                GraphicsHelper.DrawLabel(Canvas, RenderContext, textBounds, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(),
-                    RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+                textBounds.X += (float)RenderContext.GetTextMargins().Q7kNNBZsV();
+                textBounds.Y += (float)RenderContext.GetTextMargins().amc();
+                GraphicsHelper.DrawLabel(Canvas, RenderContext, textBounds, RenderContext.GetText(), RenderContext.GetTextDirection(),
+                    RenderContext.GetFont(), RenderContext.GetTextColor(), RenderContext.GetHorizontalAlignment(), RenderContext.GetVerticalAlignment());
             }
         }
         static OvalCalloutShape()

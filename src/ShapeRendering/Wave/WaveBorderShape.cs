@@ -37,7 +37,7 @@ namespace ShapeRendering.Wave
                 // takes a quarter of the pen value and the head height drops to zero.
                 if (headWidth == 0)
                 {
-                    shaftWidth = RenderContext.VyWqTodJk().GetWidth() / 4f;
+                    shaftWidth = RenderContext.GetLine().GetWidth() / 4f;
                     headHeight = 0;
                 }
             }

@@ -20,7 +20,7 @@ namespace Shapes.Arcs
             if (Resources2.FeatureFlags.iew(12356)) {
                 var smoothingMode = GraphicsCanvas.GetSmoothingMode();
                 GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-                var rectangle = new RectangleF(klwStIMVB, w37oD15CC, ShapeContext.method_8().Width, ShapeContext.method_8().Height);
+                var rectangle = new RectangleF(Left, Top, ShapeContext.GetBounds().Width, ShapeContext.GetBounds().Height);
                 var pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
                 var num  = 0f;
                 var num2 = 0f;
@@ -51,10 +51,10 @@ namespace Shapes.Arcs
                         // back up to the top middle.
                         case <= 0f:
                             graphicsPath.AddArc(rectangle, 270f, 90f);
-                            graphicsPath.AddLine(klwStIMVB + rectangle.Width, w37oD15CC + rectangle.Height / 2f,
-                                klwStIMVB + rectangle.Width / 2f, w37oD15CC + rectangle.Height / 2f);
-                            graphicsPath.AddLine(klwStIMVB + rectangle.Width / 2f, w37oD15CC + rectangle.Height / 2f,
-                                klwStIMVB + rectangle.Width / 2f, w37oD15CC);
+                            graphicsPath.AddLine(Left + rectangle.Width, Top + rectangle.Height / 2f,
+                                Left + rectangle.Width / 2f, Top + rectangle.Height / 2f);
+                            graphicsPath.AddLine(Left + rectangle.Width / 2f, Top + rectangle.Height / 2f,
+                                Left + rectangle.Width / 2f, Top);
                             break;
                         default:
                             // Each band scales the value back to degrees. For example, 8100000

@@ -35,15 +35,15 @@ namespace Shapes.ArrowTag
       // size matters here.
       PointF[] points = new PointF[6]
       {
-        new PointF(this.arrowInset + pDnoXbw3Z, uqfc7CLWq),
-        new PointF(bounds.Width - this.arrowInset + pDnoXbw3Z, uqfc7CLWq),
-        new PointF(bounds.Width + pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq),
-        new PointF(bounds.Width - this.arrowInset + pDnoXbw3Z, bounds.Height + uqfc7CLWq),
+        new PointF(this.arrowInset + Left, Top),
+        new PointF(bounds.Width - this.arrowInset + Left, Top),
+        new PointF(bounds.Width + Left, bounds.Height / 2f + Top),
+        new PointF(bounds.Width - this.arrowInset + Left, bounds.Height + Top),
         new PointF(0.0f, 0.0f),
         new PointF(0.0f, 0.0f)
       };
-      points[4] = new PointF(this.arrowInset + pDnoXbw3Z, bounds.Height + uqfc7CLWq);
-      points[5] = new PointF(pDnoXbw3Z, bounds.Height / 2f + uqfc7CLWq);
+      points[4] = new PointF(this.arrowInset + Left, bounds.Height + Top);
+      points[5] = new PointF(Left, bounds.Height / 2f + Top);
       graphicsPath.AddLine(points[0], points[1]);
       graphicsPath.AddLine(points[1], points[2]);
       graphicsPath.AddLine(points[2], points[3]);
@@ -56,12 +56,12 @@ namespace Shapes.ArrowTag
 
     internal override void Paint()
     {
-      aly.ResetTransform();
-      RectangleF rect = ama.method_7();
-      if (!ama.VyWqTodJk().IsNone())
-        rect.Inflate(-(ama.VyWqTodJk().GetWidth() / 2f), -(ama.VyWqTodJk().GetWidth() / 2f));
-      float num = GraphicsHelper.GetQuarterFontSize(ama.gU2i2WrH6());
-      switch (ama.HyDCShUaW())
+      Canvas.ResetTransform();
+      RectangleF rect = Style.GetBounds();
+      if (!Style.GetLine().IsNone())
+        rect.Inflate(-(Style.GetLine().GetWidth() / 2f), -(Style.GetLine().GetWidth() / 2f));
+      float num = GraphicsHelper.GetQuarterFontSize(Style.GetFont());
+      switch (Style.GetHorizontalAlignment())
       {
         case LabelAlignment.const_7:
         case LabelAlignment.const_9:
@@ -73,17 +73,17 @@ namespace Shapes.ArrowTag
           break;
       }
       // Depends on CreatePath having run first, since arrowInset is set there.
-      rect.X = rect.X + ((float) ama.alf().Q7kNNBZsV() + this.arrowInset);
-      rect.Y = rect.Y + (float) ama.alf().amc();
+      rect.X = rect.X + ((float) Style.GetTextMargins().Q7kNNBZsV() + this.arrowInset);
+      rect.Y = rect.Y + (float) Style.GetTextMargins().amc();
       // Removes the inset from both sides so the caption stays between the arrow points.
       rect.Width = rect.Width - this.arrowInset * 2f;
       // When the box is shorter than the font, it is grown to the font height around its centre.
-      if ((double) rect.Height < (double) ama.gU2i2WrH6().Height)
+      if ((double) rect.Height < (double) Style.GetFont().Height)
       {
-        float num1 = (ama.gU2i2WrH6().Height - rect.Height) / 2f;
-        rect = new RectangleF(rect.X, rect.Y - num1, rect.Width, (float) ama.gU2i2WrH6().Height);
+        float num1 = (Style.GetFont().Height - rect.Height) / 2f;
+        rect = new RectangleF(rect.X, rect.Y - num1, rect.Width, (float) Style.GetFont().Height);
       }
-      GraphicsHelper.DrawLabel(aly, ama, rect, ama.BpN0ZYODf(), ama.GetTextDirection(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
+      GraphicsHelper.DrawLabel(Canvas, Style, rect, Style.GetText(), Style.GetTextDirection(), Style.GetFont(), Style.GetTextColor(), Style.GetHorizontalAlignment(), Style.GetVerticalAlignment());
     }
   }
 }

@@ -23,8 +23,8 @@ namespace Shapes.Badges
             float height;
             PointF[] points;
             path = new GraphicsPath();
-            num = klwStIMVB;
-            num2 = w37oD15CC;
+            num = Left;
+            num2 = Top;
             width = a.Width;
             height = a.Height;
             points = new PointF[7];

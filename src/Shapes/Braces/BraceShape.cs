@@ -18,15 +18,15 @@ namespace Shapes.Braces
 
         internal override void Draw()
         {
-            float x = asg;
-            float y = SaQKMDvWu;
-            RectangleF rectangleF = ShapeContext.method_8();
+            float x = Left;
+            float y = Top;
+            RectangleF rectangleF = ShapeContext.GetBounds();
             float width = rectangleF.Width;
-            rectangleF = ShapeContext.method_8();
+            rectangleF = ShapeContext.GetBounds();
             float height = rectangleF.Height;
             SmoothingMode smoothingMode = GraphicsCanvas.GetSmoothingMode();
             GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-            RectangleF rectangleF2 = new RectangleF(asg, SaQKMDvWu, width, height);
+            RectangleF rectangleF2 = new RectangleF(Left, Top, width, height);
             GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.AddRectangle(rectangleF2);
             Brush brush = AnnotationRenderer.CreatePathBrush(ShapeContext.a1GBaZsKn(), graphicsPath);

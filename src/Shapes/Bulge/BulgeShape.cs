@@ -24,7 +24,7 @@ namespace Shapes.Bulge
             float height = rectangleF.Height;
 
             var gp = new GraphicsPath();
-            switch (ama.DleNBfNX8c)
+            switch (Style.PresetType)
             {
                 case AlignmentType.Left:
                 case AlignmentType.Right:

@@ -41,12 +41,12 @@ namespace Shapes.Chevrons
                 return path;
             }
             centerArray = new PointF[6];
-            centerArray[0] = new PointF(inset + klwStIMVB, w37oD15CC);
-            centerArray[1] = new PointF(a.Width - inset + klwStIMVB, w37oD15CC);
-            centerArray[2] = new PointF(a.Width + klwStIMVB, a.Height / 2f + w37oD15CC);
-            centerArray[3] = new PointF(a.Width - inset + klwStIMVB, a.Height + w37oD15CC);
-            centerArray[4] = new PointF(inset + klwStIMVB, a.Height + w37oD15CC);
-            centerArray[5] = new PointF(klwStIMVB, a.Height / 2f + w37oD15CC);
+            centerArray[0] = new PointF(inset + Left, Top);
+            centerArray[1] = new PointF(a.Width - inset + Left, Top);
+            centerArray[2] = new PointF(a.Width + Left, a.Height / 2f + Top);
+            centerArray[3] = new PointF(a.Width - inset + Left, a.Height + Top);
+            centerArray[4] = new PointF(inset + Left, a.Height + Top);
+            centerArray[5] = new PointF(Left, a.Height / 2f + Top);
             path.AddLine(centerArray[0], centerArray[1]);
             path.AddLine(centerArray[1], centerArray[2]);
             path.AddLine(centerArray[2], centerArray[3]);
@@ -59,16 +59,16 @@ namespace Shapes.Chevrons
 
         internal override void DrawLabel()
         {
-            RectangleF rectangleF = ShapeContext.method_8();
+            RectangleF rectangleF = ShapeContext.GetBounds();
             // The label box is shrunk by half the pen width on each side, so text does not overlap
             // the stroke.
             if (!ShapeContext.asq().HasNoLine()) rectangleF.Inflate(-(ShapeContext.asq().GetLineWidth() / 2f), -(ShapeContext.asq().GetLineWidth() / 2f));
-            float num = AnnotationRenderer.GetFontQuarterSize(ShapeContext.mXFs0iuKI());
+            float num = AnnotationRenderer.GetFontQuarterSize(ShapeContext.GetFont());
             // Some alignments get a quarter-font-size margin on one side, either by moving X or by
             // reducing Width.
-            if (ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.const_7 || ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.const_9)
+            if (ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.const_7 || ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.const_9)
                 rectangleF.X += num;
-            else if (ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.const_0 || ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.const_8)
+            else if (ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.const_0 || ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.const_8)
                 rectangleF.Width -= num;
             rectangleF.X += (float)ShapeContext.asp().GCqN5y0DM() + inset;
             rectangleF.Y += (float)ShapeContext.asp().oKdpnQj6d();
@@ -77,12 +77,12 @@ namespace Shapes.Chevrons
             rectangleF.Width -= inset * 2f;
             // A box shorter than the font is grown to the font height, staying centred on its
             // original middle.
-            if ((double)rectangleF.Height < (double)ShapeContext.mXFs0iuKI().Height)
+            if ((double)rectangleF.Height < (double)ShapeContext.GetFont().Height)
             {
-                float num2 = (ShapeContext.mXFs0iuKI().Height - rectangleF.Height) / 2f;
-                rectangleF = new RectangleF(rectangleF.X, rectangleF.Y - num2, rectangleF.Width, ShapeContext.mXFs0iuKI().Height);
+                float num2 = (ShapeContext.GetFont().Height - rectangleF.Height) / 2f;
+                rectangleF = new RectangleF(rectangleF.X, rectangleF.Y - num2, rectangleF.Width, ShapeContext.GetFont().Height);
             }
-            AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, rectangleF, ShapeContext.oAG57iiLQ(), ShapeContext.method_9(), ShapeContext.mXFs0iuKI(), ShapeContext.SSxga0OPi(), ShapeContext.a7M0Tro2L(), ShapeContext.BjDQHdov8());
+            AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, rectangleF, ShapeContext.GetText(), ShapeContext.method_9(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
         }
     }
 }

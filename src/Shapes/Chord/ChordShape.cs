@@ -33,8 +33,8 @@ namespace Shapes.Chord
             }
             else
             {
-                pointX = klwStIMVB;
-                pointY = w37oD15CC;
+                pointX = Left;
+                pointY = Top;
                 width = rect.Width;
                 height = rect.Height;
                 path = new GraphicsPath();

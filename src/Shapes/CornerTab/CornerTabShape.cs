@@ -20,11 +20,11 @@ namespace Shapes.CornerTab
         
         internal override void DrawBorder()
         {
-            float left = klwStIMVB;
-            float top = w37oD15CC;
-            System.Drawing.RectangleF widthBounds = ShapeContext.method_8();
+            float left = Left;
+            float top = Top;
+            System.Drawing.RectangleF widthBounds = ShapeContext.GetBounds();
             float width = widthBounds.Width;
-            System.Drawing.RectangleF heightBounds = ShapeContext.method_8();
+            System.Drawing.RectangleF heightBounds = ShapeContext.GetBounds();
             float height = heightBounds.Height;
             float foldRatio = 0;
             if (ShapeContext.AdjustmentValues is object)

@@ -58,9 +58,9 @@ namespace Shapes.Corners
             // returns an open figure, with no CloseFigure call.
             if ((double)num6 == 100000.0)
             {
-                points[0] = new PointF(klwStIMVB, w37oD15CC);
-                points[1] = new PointF(a.Width + klwStIMVB, w37oD15CC);
-                points[2] = new PointF(klwStIMVB, a.Height + w37oD15CC);
+                points[0] = new PointF(Left, Top);
+                points[1] = new PointF(a.Width + Left, Top);
+                points[2] = new PointF(Left, a.Height + Top);
                 path.AddLine(points[0], points[1]);
                 path.AddLine(points[1], points[2]);
                 path.AddLine(points[2], points[0]);
@@ -75,36 +75,36 @@ namespace Shapes.Corners
             switch (ShapeContext.PresetType)
             {
                 case 1:
-                    points[0] = new PointF(klwStIMVB, w37oD15CC);
-                    points[1] = new PointF(a.Width + klwStIMVB, w37oD15CC);
-                    points[2] = new PointF(num4 + klwStIMVB, num + w37oD15CC);
-                    points[3] = new PointF(num2 + klwStIMVB, num + w37oD15CC);
-                    points[4] = new PointF(num2 + klwStIMVB, num5 + w37oD15CC);
-                    points[5] = new PointF(klwStIMVB, a.Height + w37oD15CC);
+                    points[0] = new PointF(Left, Top);
+                    points[1] = new PointF(a.Width + Left, Top);
+                    points[2] = new PointF(num4 + Left, num + Top);
+                    points[3] = new PointF(num2 + Left, num + Top);
+                    points[4] = new PointF(num2 + Left, num5 + Top);
+                    points[5] = new PointF(Left, a.Height + Top);
                     break;
                 case 2:
-                    points[0] = new PointF(klwStIMVB, w37oD15CC);
-                    points[1] = new PointF(num2 + klwStIMVB, a.Height - num5 + w37oD15CC);
-                    points[2] = new PointF(num2 + klwStIMVB, a.Height - num + w37oD15CC);
-                    points[3] = new PointF(num4 + klwStIMVB, a.Height - num + w37oD15CC);
-                    points[4] = new PointF(a.Width + klwStIMVB, a.Height + w37oD15CC);
-                    points[5] = new PointF(klwStIMVB, a.Height + w37oD15CC);
+                    points[0] = new PointF(Left, Top);
+                    points[1] = new PointF(num2 + Left, a.Height - num5 + Top);
+                    points[2] = new PointF(num2 + Left, a.Height - num + Top);
+                    points[3] = new PointF(num4 + Left, a.Height - num + Top);
+                    points[4] = new PointF(a.Width + Left, a.Height + Top);
+                    points[5] = new PointF(Left, a.Height + Top);
                     break;
                 case 3:
-                    points[0] = new PointF(klwStIMVB + a.Width, w37oD15CC);
-                    points[1] = new PointF(a.Width + klwStIMVB, w37oD15CC + a.Height);
-                    points[2] = new PointF(klwStIMVB, a.Height + w37oD15CC);
-                    points[3] = new PointF(a.Width - num4 + klwStIMVB, a.Height - num + w37oD15CC);
-                    points[4] = new PointF(a.Width - num2 + klwStIMVB, a.Height - num + w37oD15CC);
-                    points[5] = new PointF(klwStIMVB + a.Width - num2, a.Height - num5 + w37oD15CC);
+                    points[0] = new PointF(Left + a.Width, Top);
+                    points[1] = new PointF(a.Width + Left, Top + a.Height);
+                    points[2] = new PointF(Left, a.Height + Top);
+                    points[3] = new PointF(a.Width - num4 + Left, a.Height - num + Top);
+                    points[4] = new PointF(a.Width - num2 + Left, a.Height - num + Top);
+                    points[5] = new PointF(Left + a.Width - num2, a.Height - num5 + Top);
                     break;
                 case 4:
-                    points[0] = new PointF(klwStIMVB, w37oD15CC);
-                    points[1] = new PointF(a.Width + klwStIMVB, w37oD15CC);
-                    points[2] = new PointF(a.Width + klwStIMVB, a.Height + w37oD15CC);
-                    points[3] = new PointF(a.Width - num2 + klwStIMVB, num5 + w37oD15CC);
-                    points[4] = new PointF(a.Width - num2 + klwStIMVB, num + w37oD15CC);
-                    points[5] = new PointF(a.Width - num4 + klwStIMVB, num + w37oD15CC);
+                    points[0] = new PointF(Left, Top);
+                    points[1] = new PointF(a.Width + Left, Top);
+                    points[2] = new PointF(a.Width + Left, a.Height + Top);
+                    points[3] = new PointF(a.Width - num2 + Left, num5 + Top);
+                    points[4] = new PointF(a.Width - num2 + Left, num + Top);
+                    points[5] = new PointF(a.Width - num4 + Left, num + Top);
                     break;
             }
             path.AddLine(points[0], points[1]);

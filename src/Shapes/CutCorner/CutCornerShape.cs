@@ -54,18 +54,18 @@ namespace Shapes.CutCorner
             }
             // Points run clockwise from the upper left, stepping in by r and back out at each
             // corner, so each corner is a square notch r wide.
-            points[0] = new PointF(klwStIMVB, r + w37oD15CC);
-            points[1] = new PointF(r + klwStIMVB, r + w37oD15CC);
-            points[2] = new PointF(r + klwStIMVB, w37oD15CC);
-            points[3] = new PointF(rect.Width - r + klwStIMVB, w37oD15CC);
-            points[4] = new PointF(rect.Width - r + klwStIMVB, r + w37oD15CC);
-            points[5] = new PointF(rect.Width + klwStIMVB, r + w37oD15CC);
-            points[6] = new PointF(rect.Width + klwStIMVB, rect.Height - r + w37oD15CC);
-            points[7] = new PointF(rect.Width - r + klwStIMVB, rect.Height - r + w37oD15CC);
-            points[8] = new PointF(rect.Width - r + klwStIMVB, rect.Height + w37oD15CC);
-            points[9] = new PointF(r + klwStIMVB, rect.Height + w37oD15CC);
-            points[10] = new PointF(r + klwStIMVB, rect.Height - r + w37oD15CC);
-            points[11] = new PointF(klwStIMVB, rect.Height - r + w37oD15CC);
+            points[0] = new PointF(Left, r + Top);
+            points[1] = new PointF(r + Left, r + Top);
+            points[2] = new PointF(r + Left, Top);
+            points[3] = new PointF(rect.Width - r + Left, Top);
+            points[4] = new PointF(rect.Width - r + Left, r + Top);
+            points[5] = new PointF(rect.Width + Left, r + Top);
+            points[6] = new PointF(rect.Width + Left, rect.Height - r + Top);
+            points[7] = new PointF(rect.Width - r + Left, rect.Height - r + Top);
+            points[8] = new PointF(rect.Width - r + Left, rect.Height + Top);
+            points[9] = new PointF(r + Left, rect.Height + Top);
+            points[10] = new PointF(r + Left, rect.Height - r + Top);
+            points[11] = new PointF(Left, rect.Height - r + Top);
             path.AddLine(points[0], points[1]);
             path.AddLine(points[1], points[2]);
             path.AddLine(points[2], points[3]);

@@ -15,8 +15,8 @@ namespace Shapes.Diamond
 
         
         /// <summary>
-        /// Only the width and height of bounds are read; the position comes from klwStIMVB and
-        /// w37oD15CC, so those must already hold the shape's left and top.
+        /// Only the width and height of bounds are read; the position comes from Left and
+        /// Top, so those must already hold the shape's left and top.
         /// </summary>
         internal override System.Drawing.Drawing2D.GraphicsPath CreatePath(System.Drawing.RectangleF bounds)
         {
@@ -26,10 +26,10 @@ namespace Shapes.Diamond
             points = new System.Drawing.PointF[4];
             // Points run clockwise from the top middle. For a 100 x 60 box at the origin they are
             // (50,0), (100,30), (50,60), (0,30).
-            points[0] = new System.Drawing.PointF(bounds.Width / 2.0F + klwStIMVB, w37oD15CC);
-            points[1] = new System.Drawing.PointF(bounds.Width + klwStIMVB, bounds.Height / 2.0F + w37oD15CC);
-            points[2] = new System.Drawing.PointF(bounds.Width / 2.0F + klwStIMVB, bounds.Height + w37oD15CC);
-            points[3] = new System.Drawing.PointF(klwStIMVB, bounds.Height / 2.0F + w37oD15CC);
+            points[0] = new System.Drawing.PointF(bounds.Width / 2.0F + Left, Top);
+            points[1] = new System.Drawing.PointF(bounds.Width + Left, bounds.Height / 2.0F + Top);
+            points[2] = new System.Drawing.PointF(bounds.Width / 2.0F + Left, bounds.Height + Top);
+            points[3] = new System.Drawing.PointF(Left, bounds.Height / 2.0F + Top);
             path.AddLine(points[0], points[1]);
             path.AddLine(points[1], points[2]);
             path.AddLine(points[2], points[3]);
@@ -54,14 +54,14 @@ namespace Shapes.Diamond
                 textBounds.Inflate(-(ShapeContext.asq().GetLineWidth() / 2.0F), -(ShapeContext.asq().GetLineWidth() / 2.0F));
             }
 
-            float padding = Annotations.Rendering.AnnotationRenderer.GetFontQuarterSize(ShapeContext.mXFs0iuKI());
+            float padding = Annotations.Rendering.AnnotationRenderer.GetFontQuarterSize(ShapeContext.GetFont());
             // Left-aligned labels move right by the font-based padding. Right-aligned labels lose
             // that much width, so the right edge moves left and X stays put.
-            if (ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.MiddleLeft || ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.BottomLeft)
+            if (ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.MiddleLeft || ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.BottomLeft)
             {
                 textBounds.X += padding;
             }
-            else if (ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.TopRight || ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.MiddleRight)
+            else if (ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.TopRight || ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.MiddleRight)
             {
                 textBounds.Width -= padding;
             }
@@ -70,7 +70,7 @@ namespace Shapes.Diamond
             // changing its size.
             textBounds.X += ShapeContext.asp().GCqN5y0DM();
             textBounds.Y += ShapeContext.asp().oKdpnQj6d();
-            Annotations.Rendering.AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, textBounds, ShapeContext.oAG57iiLQ(), ShapeContext.method_9(), ShapeContext.mXFs0iuKI(), ShapeContext.SSxga0OPi(), ShapeContext.a7M0Tro2L(), ShapeContext.BjDQHdov8());
+            Annotations.Rendering.AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, textBounds, ShapeContext.GetText(), ShapeContext.method_9(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
         }
     }
 }

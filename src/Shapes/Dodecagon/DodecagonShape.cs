@@ -16,8 +16,8 @@ namespace Shapes.Dodecagon
 
         
         /// <summary>
-        /// As with the diamond, only bounds' size is read; left and top come from klwStIMVB and
-        /// w37oD15CC.
+        /// As with the diamond, only bounds' size is read; left and top come from Left and
+        /// Top.
         /// </summary>
         internal override System.Drawing.Drawing2D.GraphicsPath CreatePath(System.Drawing.RectangleF bounds)
         {
@@ -28,8 +28,8 @@ namespace Shapes.Dodecagon
             float height = 0;
             System.Drawing.PointF[] points = default;
             path = new System.Drawing.Drawing2D.GraphicsPath();
-            left = klwStIMVB;
-            top = w37oD15CC;
+            left = Left;
+            top = Top;
             width = bounds.Width;
             height = bounds.Height;
             points = new System.Drawing.PointF[12];

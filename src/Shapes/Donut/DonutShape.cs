@@ -17,7 +17,7 @@ namespace Shapes.Donut
 
         
         /// <summary>
-        /// The size comes from method_8() and not from the bounds parameter, which is not read
+        /// The size comes from GetBounds() and not from the bounds parameter, which is not read
         /// here.
         /// </summary>
         internal override System.Drawing.Drawing2D.GraphicsPath CreatePath(System.Drawing.RectangleF bounds)
@@ -29,11 +29,11 @@ namespace Shapes.Donut
             float holeRatio = default;
             System.Drawing.RectangleF widthBounds = default(System.Drawing.RectangleF);
             System.Drawing.RectangleF heightBounds = default(System.Drawing.RectangleF);
-            left = klwStIMVB;
-            top = w37oD15CC;
-            widthBounds = ShapeContext.method_8();
+            left = Left;
+            top = Top;
+            widthBounds = ShapeContext.GetBounds();
             width = widthBounds.Width;
-            heightBounds = ShapeContext.method_8();
+            heightBounds = ShapeContext.GetBounds();
             height = heightBounds.Height;
             holeRatio = 0;
             if (ShapeContext.AdjustmentValues is object)

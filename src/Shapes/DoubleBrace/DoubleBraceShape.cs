@@ -23,8 +23,8 @@ namespace Shapes.DoubleBrace
         internal override void DrawBorder()
         {
             float adjustment = 0;
-            float left = ShapeContext.nZ84vDisj();
-            float top = ShapeContext.Dctj6rNZp();
+            float left = ShapeContext.GetLeft();
+            float top = ShapeContext.GetTop();
             System.Drawing.RectangleF widthBounds = default(System.Drawing.RectangleF);
             float width = 0;
             System.Drawing.RectangleF heightBounds = default(System.Drawing.RectangleF);
@@ -53,9 +53,9 @@ namespace Shapes.DoubleBrace
                 adjustment = 8333f;
             }
 
-            widthBounds = ShapeContext.method_8();
+            widthBounds = ShapeContext.GetBounds();
             width = widthBounds.Width;
-            heightBounds = ShapeContext.method_8();
+            heightBounds = ShapeContext.GetBounds();
             height = heightBounds.Height;
             pen = Annotations.Rendering.AnnotationRenderer.CreatePen(ShapeContext.asq());
             // For a 120 x 60 box with the default, radius = 8333 * 60 / 100000, which is about 5.

@@ -39,26 +39,26 @@ namespace Shapes.DoubleBracket
                             // The adjustment is a fraction of the height in hundred-thousandths;
                             // with none, 0.24 of the height is used. For a height of 50 the
                             // default radius is 12.
-                            radius = ShapeContext.method_8().Height * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
+                            radius = ShapeContext.GetBounds().Height * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
                         }
                         else
                         {
-                            radius = ShapeContext.method_8().Height * 0.24F;
+                            radius = ShapeContext.GetBounds().Height * 0.24F;
                         }
                     }
                     else
                     {
-                        radius = ShapeContext.method_8().Height * 0.24F;
+                        radius = ShapeContext.GetBounds().Height * 0.24F;
                     }
 
                     // With no rounding, the path holds just the left and right vertical lines as
                     // two separate open figures.
                     if (radius <= 0)
                     {
-                        points[0] = new System.Drawing.PointF(klwStIMVB, w37oD15CC);
-                        points[1] = new System.Drawing.PointF(klwStIMVB, ShapeContext.method_8().Height + w37oD15CC);
-                        points[2] = new System.Drawing.PointF(ShapeContext.method_8().Width + klwStIMVB, w37oD15CC);
-                        points[3] = new System.Drawing.PointF(ShapeContext.method_8().Width + klwStIMVB, ShapeContext.method_8().Height + w37oD15CC);
+                        points[0] = new System.Drawing.PointF(Left, Top);
+                        points[1] = new System.Drawing.PointF(Left, ShapeContext.GetBounds().Height + Top);
+                        points[2] = new System.Drawing.PointF(ShapeContext.GetBounds().Width + Left, Top);
+                        points[3] = new System.Drawing.PointF(ShapeContext.GetBounds().Width + Left, ShapeContext.GetBounds().Height + Top);
                         fillPath.AddLine(points[0], points[1]);
                         fillPath.StartFigure();
                         fillPath.AddLine(points[2], points[3]);
@@ -67,18 +67,18 @@ namespace Shapes.DoubleBracket
                     {
                         float diameter = radius * 2;
                         cornerSize = new System.Drawing.SizeF(diameter, diameter);
-                        cornerOrigin = new System.Drawing.PointF(klwStIMVB, w37oD15CC);
+                        cornerOrigin = new System.Drawing.PointF(Left, Top);
                         cornerBounds = new System.Drawing.RectangleF(cornerOrigin, cornerSize);
                         // The corner box moves clockwise through top right, bottom right, bottom
-                        // left and top left, using method_8() edges. The outline below uses
-                        // klwStIMVB and w37oD15CC offsets instead.
-                        cornerBounds.X = ShapeContext.method_8().Right - diameter;
+                        // left and top left, using GetBounds() edges. The outline below uses
+                        // Left and Top offsets instead.
+                        cornerBounds.X = ShapeContext.GetBounds().Right - diameter;
                         fillPath.AddArc(cornerBounds, 270f, 90f);
-                        cornerBounds.Y = ShapeContext.method_8().Bottom - diameter;
+                        cornerBounds.Y = ShapeContext.GetBounds().Bottom - diameter;
                         fillPath.AddArc(cornerBounds, 0f, 90f);
-                        cornerBounds.X = ShapeContext.method_8().Left;
+                        cornerBounds.X = ShapeContext.GetBounds().Left;
                         fillPath.AddArc(cornerBounds, 90f, 90f);
-                        cornerBounds.Y = ShapeContext.method_8().Top;
+                        cornerBounds.Y = ShapeContext.GetBounds().Top;
                         fillPath.AddArc(cornerBounds, 180f, 90f);
                         // Closing the figure joins the four corner arcs with straight top, bottom
                         // and side edges for the fill.
@@ -101,19 +101,19 @@ namespace Shapes.DoubleBracket
                     // default as the fill.
                     if (ShapeContext.AdjustmentValues is object && ShapeContext.AdjustmentValues.Values.Count > 0)
                     {
-                        outlineRadius = ShapeContext.method_8().Height * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
+                        outlineRadius = ShapeContext.GetBounds().Height * System.Convert.ToSingle(ShapeContext.AdjustmentValues.Values[0]) / 100000f;
                     }
                     else
                     {
-                        outlineRadius = ShapeContext.method_8().Height * 0.24F;
+                        outlineRadius = ShapeContext.GetBounds().Height * 0.24F;
                     }
 
                     if (outlineRadius <= 0)
                     {
-                        outlinePoints[0] = new System.Drawing.PointF(klwStIMVB, w37oD15CC);
-                        outlinePoints[1] = new System.Drawing.PointF(klwStIMVB, ShapeContext.method_8().Height + w37oD15CC);
-                        outlinePoints[2] = new System.Drawing.PointF(ShapeContext.method_8().Width + klwStIMVB, w37oD15CC);
-                        outlinePoints[3] = new System.Drawing.PointF(ShapeContext.method_8().Width + klwStIMVB, ShapeContext.method_8().Height + w37oD15CC);
+                        outlinePoints[0] = new System.Drawing.PointF(Left, Top);
+                        outlinePoints[1] = new System.Drawing.PointF(Left, ShapeContext.GetBounds().Height + Top);
+                        outlinePoints[2] = new System.Drawing.PointF(ShapeContext.GetBounds().Width + Left, Top);
+                        outlinePoints[3] = new System.Drawing.PointF(ShapeContext.GetBounds().Width + Left, ShapeContext.GetBounds().Height + Top);
                         outlinePath.AddLine(outlinePoints[0], outlinePoints[1]);
                         outlinePath.StartFigure();
                         outlinePath.AddLine(outlinePoints[2], outlinePoints[3]);
@@ -122,19 +122,19 @@ namespace Shapes.DoubleBracket
                     {
                         float outlineDiameter = outlineRadius * 2;
                         outlineCornerSize = new System.Drawing.SizeF(outlineDiameter, outlineDiameter);
-                        outlineCornerOrigin = new System.Drawing.PointF(klwStIMVB, w37oD15CC);
+                        outlineCornerOrigin = new System.Drawing.PointF(Left, Top);
                         outlineCornerBounds = new System.Drawing.RectangleF(outlineCornerOrigin, outlineCornerSize);
-                        outlineCornerBounds.X = ShapeContext.method_8().Width - outlineDiameter + klwStIMVB;
+                        outlineCornerBounds.X = ShapeContext.GetBounds().Width - outlineDiameter + Left;
                         outlinePath.AddArc(outlineCornerBounds, 270f, 90f);
-                        outlineCornerBounds.Y = ShapeContext.method_8().Height - outlineDiameter + w37oD15CC;
+                        outlineCornerBounds.Y = ShapeContext.GetBounds().Height - outlineDiameter + Top;
                         outlinePath.AddArc(outlineCornerBounds, 0f, 90f);
                         // The outline is split into right and left figures, and neither is closed,
                         // so only the rounded sides are stroked and no top or bottom line joins
                         // them.
                         outlinePath.StartFigure();
-                        outlineCornerBounds.X = klwStIMVB;
+                        outlineCornerBounds.X = Left;
                         outlinePath.AddArc(outlineCornerBounds, 90f, 90f);
-                        outlineCornerBounds.Y = w37oD15CC;
+                        outlineCornerBounds.Y = Top;
                         outlinePath.AddArc(outlineCornerBounds, 180f, 90f);
                         outlinePath.StartFigure();
                     }

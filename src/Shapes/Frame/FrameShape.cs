@@ -46,7 +46,7 @@ namespace Shapes.Frame
             }
 
             // With zero or negative thickness, the whole bounds rectangle is returned with no
-            // hole. Note that bounds' own position is used here, not klwStIMVB and w37oD15CC.
+            // hole. Note that bounds' own position is used here, not Left and Top.
             if (thickness <= 0)
             {
                 path.AddRectangle(bounds);
@@ -54,16 +54,16 @@ namespace Shapes.Frame
                 return path;
             }
 
-            points[0] = new System.Drawing.PointF(klwStIMVB, w37oD15CC);
-            points[1] = new System.Drawing.PointF(bounds.Width + klwStIMVB, w37oD15CC);
-            points[2] = new System.Drawing.PointF(bounds.Width + klwStIMVB, bounds.Height + w37oD15CC);
-            points[3] = new System.Drawing.PointF(klwStIMVB, bounds.Height + w37oD15CC);
+            points[0] = new System.Drawing.PointF(Left, Top);
+            points[1] = new System.Drawing.PointF(bounds.Width + Left, Top);
+            points[2] = new System.Drawing.PointF(bounds.Width + Left, bounds.Height + Top);
+            points[3] = new System.Drawing.PointF(Left, bounds.Height + Top);
             // The inner corners are inset by the thickness from each outer corner. For 100 x 60
             // with thickness 7.8, the inner rectangle runs from (7.8, 7.8) to (92.2, 52.2).
-            points[4] = new System.Drawing.PointF(thickness + klwStIMVB, thickness + w37oD15CC);
-            points[5] = new System.Drawing.PointF(bounds.Width - thickness + klwStIMVB, thickness + w37oD15CC);
-            points[6] = new System.Drawing.PointF(bounds.Width - thickness + klwStIMVB, bounds.Height - thickness + w37oD15CC);
-            points[7] = new System.Drawing.PointF(thickness + klwStIMVB, bounds.Height - thickness + w37oD15CC);
+            points[4] = new System.Drawing.PointF(thickness + Left, thickness + Top);
+            points[5] = new System.Drawing.PointF(bounds.Width - thickness + Left, thickness + Top);
+            points[6] = new System.Drawing.PointF(bounds.Width - thickness + Left, bounds.Height - thickness + Top);
+            points[7] = new System.Drawing.PointF(thickness + Left, bounds.Height - thickness + Top);
             path.AddLine(points[0], points[1]);
             path.AddLine(points[1], points[2]);
             path.AddLine(points[2], points[3]);

@@ -25,10 +25,10 @@ namespace Shapes.FramedRectangle
         {
             if (Resources2.FeatureFlags.iew(12372))
             {
-                Single left = klwStIMVB;
-                Single top = w37oD15CC;
-                Single width = ShapeContext.method_8().Width;
-                Single height = ShapeContext.method_8().Height;
+                Single left = Left;
+                Single top = Top;
+                Single width = ShapeContext.GetBounds().Width;
+                Single height = ShapeContext.GetBounds().Height;
                 RectangleF carEndArea = new RectangleF(left, top, width, height);
                 SmoothingMode oldMode = GraphicsCanvas.GetSmoothingMode();
                 GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias); //消除锯齿
@@ -74,10 +74,10 @@ namespace Shapes.FramedRectangle
                                 // Points sit on the horizontal centre lines of the two cap
                                 // ellipses, radius/2 inside the top and bottom edges; they join
                                 // the arc ends with straight sides.
-                                points[0] = new PointF(klwStIMVB, height - carEndCornerRadius / 2.0f + w37oD15CC);
-                                points[1] = new PointF(carEndArea.Width + klwStIMVB, height - carEndCornerRadius / 2 + w37oD15CC);
-                                points[2] = new PointF(carEndArea.Width + klwStIMVB, carEndCornerRadius / 2 + w37oD15CC);
-                                points[3] = new PointF(klwStIMVB, carEndCornerRadius / 2 + w37oD15CC);
+                                points[0] = new PointF(Left, height - carEndCornerRadius / 2.0f + Top);
+                                points[1] = new PointF(carEndArea.Width + Left, height - carEndCornerRadius / 2 + Top);
+                                points[2] = new PointF(carEndArea.Width + Left, carEndCornerRadius / 2 + Top);
+                                points[3] = new PointF(Left, carEndCornerRadius / 2 + Top);
                                 GraphicsCanvas.FillEllipse(carEndBkgColor, fillRect);
                                 fillPath = new GraphicsPath();
                                 // A negative sweep from 0 runs through 270 degrees, the upper half
@@ -86,7 +86,7 @@ namespace Shapes.FramedRectangle
                                 fillPath.AddLine(points[0], points[3]);
                                 // The same rectangle is reused for the top cap by moving it to the
                                 // top edge; its lower half then curves downward into the body.
-                                arcRect.Y = w37oD15CC;
+                                arcRect.Y = Top;
                                 fillPath.AddArc(arcRect, 180.0f, 180.0f);
                                 fillPath.AddLine(points[2], points[1]);
                                 fillPath.CloseFigure();
@@ -98,12 +98,12 @@ namespace Shapes.FramedRectangle
                                 // bottom one is moved to height - radius.
                                 RectangleF topFillRect = new RectangleF(carEndArea.Location, new SizeF(carEndArea.Width, carEndCornerRadius));
                                 RectangleF topArcRect = new RectangleF(carEndArea.Location, new SizeF(carEndArea.Width, carEndCornerRadius));
-                                points[0] = new PointF(klwStIMVB, carEndCornerRadius / 2.0f + w37oD15CC);
-                                points[1] = new PointF(carEndArea.Width + klwStIMVB, carEndCornerRadius / 2.0f + w37oD15CC);
+                                points[0] = new PointF(Left, carEndCornerRadius / 2.0f + Top);
+                                points[1] = new PointF(carEndArea.Width + Left, carEndCornerRadius / 2.0f + Top);
                                 // Height - 2*radius + radius + radius/2 reduces to height -
                                 // radius/2, the centre line of the bottom cap.
-                                points[2] = new PointF(carEndArea.Width + klwStIMVB, carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2) + carEndCornerRadius / 2.0f + w37oD15CC);
-                                points[3] = new PointF(klwStIMVB, carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2) + carEndCornerRadius / 2.0f + w37oD15CC);
+                                points[2] = new PointF(carEndArea.Width + Left, carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2) + carEndCornerRadius / 2.0f + Top);
+                                points[3] = new PointF(Left, carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2) + carEndCornerRadius / 2.0f + Top);
                                 GraphicsCanvas.FillEllipse(carEndBkgColor, topFillRect);
                                 GraphicsPath outlinePath = new GraphicsPath();
                                 outlinePath.AddArc(topArcRect, 0.0f, 180.0f);
@@ -111,7 +111,7 @@ namespace Shapes.FramedRectangle
                                 // Unlike the Y offsets in points[2] and points[3], the top
                                 // coordinate is added inside the parentheses, giving top + height
                                 // - radius.
-                                topArcRect.Y = carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2 + w37oD15CC);
+                                topArcRect.Y = carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2 + Top);
                                 outlinePath.AddArc(topArcRect, 180.0f, -180.0f);
                                 outlinePath.AddLine(points[2], points[1]);
                                 outlinePath.CloseFigure();
@@ -143,14 +143,14 @@ namespace Shapes.FramedRectangle
                                 // must change together or border and fill drift apart.
                                 borderRect = new RectangleF(left, top + height - carEndCornerRadius, width, carEndCornerRadius);
                                 borderArcRect = new RectangleF(left, top + height - carEndCornerRadius, width, carEndCornerRadius);
-                                points[0] = new PointF(klwStIMVB, height - carEndCornerRadius / 2.0f + w37oD15CC);
-                                points[1] = new PointF(carEndArea.Width + klwStIMVB, height - carEndCornerRadius / 2 + w37oD15CC);
-                                points[2] = new PointF(carEndArea.Width + klwStIMVB, carEndCornerRadius / 2 + w37oD15CC);
-                                points[3] = new PointF(klwStIMVB, carEndCornerRadius / 2 + w37oD15CC);
+                                points[0] = new PointF(Left, height - carEndCornerRadius / 2.0f + Top);
+                                points[1] = new PointF(carEndArea.Width + Left, height - carEndCornerRadius / 2 + Top);
+                                points[2] = new PointF(carEndArea.Width + Left, carEndCornerRadius / 2 + Top);
+                                points[3] = new PointF(Left, carEndCornerRadius / 2 + Top);
                                 GraphicsCanvas.DrawEllipse(border, borderRect);
                                 GraphicsCanvas.DrawArc(border, borderArcRect, 0.0f, -180.0f);
                                 GraphicsCanvas.DrawLine(border, points[0], points[3]);
-                                borderArcRect.Y = w37oD15CC;
+                                borderArcRect.Y = Top;
                                 GraphicsCanvas.DrawArc(border, borderArcRect, 180.0f, 180.0f);
                                 GraphicsCanvas.DrawLine(border, points[2], points[1]);
                                 break;
@@ -158,14 +158,14 @@ namespace Shapes.FramedRectangle
                             case 4:
                                 RectangleF topBorderRect = new RectangleF(carEndArea.Location, new SizeF(carEndArea.Width, carEndCornerRadius));
                                 RectangleF topBorderArcRect = new RectangleF(carEndArea.Location, new SizeF(carEndArea.Width, carEndCornerRadius));
-                                points[0] = new PointF(klwStIMVB, carEndCornerRadius / 2.0f + w37oD15CC);
-                                points[1] = new PointF(carEndArea.Width + klwStIMVB, carEndCornerRadius / 2.0f + w37oD15CC);
-                                points[2] = new PointF(carEndArea.Width + klwStIMVB, carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2) + carEndCornerRadius / 2.0f + w37oD15CC);
-                                points[3] = new PointF(klwStIMVB, carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2) + carEndCornerRadius / 2.0f + w37oD15CC);
+                                points[0] = new PointF(Left, carEndCornerRadius / 2.0f + Top);
+                                points[1] = new PointF(carEndArea.Width + Left, carEndCornerRadius / 2.0f + Top);
+                                points[2] = new PointF(carEndArea.Width + Left, carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2) + carEndCornerRadius / 2.0f + Top);
+                                points[3] = new PointF(Left, carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2) + carEndCornerRadius / 2.0f + Top);
                                 GraphicsCanvas.DrawEllipse(border, topBorderRect);
                                 GraphicsCanvas.DrawArc(border, topBorderArcRect, 0.0f, 180.0f);
                                 GraphicsCanvas.DrawLine(border, points[0], points[3]);
-                                topBorderArcRect.Y = carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2 + w37oD15CC);
+                                topBorderArcRect.Y = carEndCornerRadius + (carEndArea.Height - carEndCornerRadius * 2 + Top);
                                 GraphicsCanvas.DrawArc(border, topBorderArcRect, 180.0f, -180.0f);
                                 GraphicsCanvas.DrawLine(border, points[2], points[1]);
                                 break;

@@ -26,10 +26,10 @@ namespace Shapes.Frames
             // after drawing.
             GraphicsCanvas.GetSmoothingMode();
             GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);
-            var x1 = klwStIMVB;
-            var y  = w37oD15CC;
-            var width=ShapeContext.method_8().Width;
-            var height=ShapeContext.method_8().Height;
+            var x1 = Left;
+            var y  = Top;
+            var width=ShapeContext.GetBounds().Width;
+            var height=ShapeContext.GetBounds().Height;
             var num  = 0f;
             var rectangle = new RectangleF(x1, y, width, height);
             var graphicsPath = new GraphicsPath();

@@ -19,34 +19,34 @@ namespace Shapes.Grid
 
         internal override void DrawBody()
         {
-            float num = pDnoXbw3Z;
-            float top = uqfc7CLWq;
-            float width = ama.method_7().Width;
-            float height = ama.method_7().Height;
+            float num = Left;
+            float top = Top;
+            float width = Style.GetBounds().Width;
+            float height = Style.GetBounds().Height;
 
             var rect = new RectangleF(num, top, width, height);
             var gp = new GraphicsPath();
             gp.AddRectangle(rect);
-            Brush brush = GraphicsHelper.CreatePathBrush(ama.alj(), gp);
-            SmoothingMode mode = aly.GetSmoothingMode();
-            aly.SetSmoothingMode(SmoothingMode.AntiAlias);
-            Pen borderPen = GraphicsHelper.CreateDashedPen(ama.VyWqTodJk());
-            if (!ama.alj().IsUnfilled())
+            Brush brush = GraphicsHelper.CreatePathBrush(Style.GetFill(), gp);
+            SmoothingMode mode = Canvas.GetSmoothingMode();
+            Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
+            Pen borderPen = GraphicsHelper.CreateDashedPen(Style.GetLine());
+            if (!Style.GetFill().IsUnfilled())
             {
-                aly.FillRectangle(brush, rect);
+                Canvas.FillRectangle(brush, rect);
             }
-            if (!ama.VyWqTodJk().IsNone())
+            if (!Style.GetLine().IsNone())
             {
                 // The outline and guides are drawn only when the border is not empty; the fill is
                 // checked on its own.
-                aly.DrawRectangle(borderPen, num, top, width, height);
+                Canvas.DrawRectangle(borderPen, num, top, width, height);
                 // For a 80x40 box, the guides sit 10 units in from the left and 5 down from the
                 // top.
-                aly.DrawLine(borderPen, (num + width / 8f), top, (num + width / 8f), top + height);
-                aly.DrawLine(borderPen, num, (top + height / 8f), num + width, (top + height / 8f));
+                Canvas.DrawLine(borderPen, (num + width / 8f), top, (num + width / 8f), top + height);
+                Canvas.DrawLine(borderPen, num, (top + height / 8f), num + width, (top + height / 8f));
             }
             base.DrawLabel();
-            aly.SetSmoothingMode(mode);
+            Canvas.SetSmoothingMode(mode);
         }
     }
 }

@@ -35,13 +35,13 @@ namespace Shapes.Heptagons
 
 		internal override void Render()
 		{
-			int x = (int)ama.i8WM6N85F();
-			int y = (int)ama.IxhH1MT2o();
-			int cx = (int)ama.DEq1unbZr();
-			int cy = (int)ama.EQMQ03lHS();
+			int x = (int)Style.GetLeft();
+			int y = (int)Style.GetTop();
+			int cx = (int)Style.GetWidth();
+			int cy = (int)Style.GetHeight();
 			RectangleF rectangle = new RectangleF(x, y, cx, cy);
 			int adjust1 = 0;
-			ArrayList adjustments = ama.X0wN7CuYMH.Values;
+			ArrayList adjustments = Style.ShapeAdjustments.Values;
 			if (adjustments.Count > 0)
 			{
 				// Only the first adjustment is checked. If it is not id 327, the value stays 0
@@ -54,15 +54,15 @@ namespace Shapes.Heptagons
 			int top = y;
 			int width = cx;
 			int height = cy;
-			var fill = ama.VyWqTodJk().GetColor();
-			var line = ama.VyWqTodJk().GetWidth();
-			var mode = ama.alj().GetFillColor();
+			var fill = Style.GetLine().GetColor();
+			var line = Style.GetLine().GetWidth();
+			var mode = Style.GetFill().GetFillColor();
 			ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, null, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
 			ShapeRenderer renderer = new ShapeRenderer(kind, left, top, width, height, fill, line, mode, program);
-			renderer.SetTransform(ama.ali());
-			renderer.SetFlipHorizontal(ama.method_20());
-			renderer.SetFlipVertical(ama.method_18());
-			renderer.pgyvkqntG(aly, ama, rectangle);
+			renderer.SetTransform(Style.GetRotation());
+			renderer.SetFlipHorizontal(Style.GetFlipHorizontal());
+			renderer.SetFlipVertical(Style.GetFlipVertical());
+			renderer.pgyvkqntG(Canvas, Style, rectangle);
 		}
 
 		static HeptagonShape()

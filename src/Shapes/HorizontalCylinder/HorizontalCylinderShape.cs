@@ -18,27 +18,27 @@ namespace Shapes.HorizontalCylinder
 
         internal override void DrawBody()
         {
-            float num = pDnoXbw3Z;
-            float top = uqfc7CLWq;
-            float width = ama.method_7().Width;
-            float height = ama.method_7().Height;
+            float num = Left;
+            float top = Top;
+            float width = Style.GetBounds().Width;
+            float height = Style.GetBounds().Height;
 
             var rect = new RectangleF(num, top, width, height);
 
-            SmoothingMode mode = aly.GetSmoothingMode();
+            SmoothingMode mode = Canvas.GetSmoothingMode();
             // Anti-aliasing is switched on for the curves and the previous mode is restored at the
             // end.
-            aly.SetSmoothingMode(SmoothingMode.AntiAlias);
+            Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 
             GraphicsPath gp = new GraphicsPath();
             gp.AddRectangle(rect);
-            Brush brush = GraphicsHelper.CreatePathBrush(ama.alj(), gp);
-            Pen borderPen = GraphicsHelper.CreateDashedPen(ama.VyWqTodJk());
+            Brush brush = GraphicsHelper.CreatePathBrush(Style.GetFill(), gp);
+            Pen borderPen = GraphicsHelper.CreateDashedPen(Style.GetLine());
 
-            if (!ama.alj().IsUnfilled())
+            if (!Style.GetFill().IsUnfilled())
             {
                 // Fills the full right end ellipse, covering the last third of the width.
-                aly.FillEllipse(brush, num + 2f * width / 3f, top, width / 3f, height);
+                Canvas.FillEllipse(brush, num + 2f * width / 3f, top, width / 3f, height);
                 
                 // The body runs from the left end's half-ellipse to the back of the right one, so
                 // both ends are rounded.
@@ -49,21 +49,21 @@ namespace Shapes.HorizontalCylinder
                 gpBack.AddLine(num + width / 6f, top, num + 5f * width / 6f, top);
                 gpBack.CloseFigure();
 
-                aly.FillPath(brush, gpBack);
+                Canvas.FillPath(brush, gpBack);
             }
             // The border repeats the fill geometry so the outline matches the filled area.
-            if (!ama.VyWqTodJk().IsNone())
+            if (!Style.GetLine().IsNone())
             {
-                aly.DrawEllipse(borderPen, num + 2f * width / 3f, top, width / 3f, height);
-                aly.DrawArc(borderPen, num + 2f * width / 3f, top, width / 3f, height, 90f, 180f);
-                aly.DrawLine(borderPen, num + 5f * width / 6f, top + height, num + width / 6f, top + height);
-                aly.DrawArc(borderPen, num, top, width / 3f, height, 90f, 180f);
-                aly.DrawLine(borderPen, num + width / 6f, top, num + 5f * width / 6f, top);
+                Canvas.DrawEllipse(borderPen, num + 2f * width / 3f, top, width / 3f, height);
+                Canvas.DrawArc(borderPen, num + 2f * width / 3f, top, width / 3f, height, 90f, 180f);
+                Canvas.DrawLine(borderPen, num + 5f * width / 6f, top + height, num + width / 6f, top + height);
+                Canvas.DrawArc(borderPen, num, top, width / 3f, height, 90f, 180f);
+                Canvas.DrawLine(borderPen, num + width / 6f, top, num + 5f * width / 6f, top);
             }
             // The label is drawn before the smoothing mode is restored, so it also renders with
             // anti-aliasing.
             base.DrawLabel();
-            aly.SetSmoothingMode(mode);
+            Canvas.SetSmoothingMode(mode);
         }
     }
 }

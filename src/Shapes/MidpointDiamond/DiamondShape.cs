@@ -24,10 +24,10 @@ namespace Shapes.MidpointDiamond
             PointF[] shape = new PointF[4];
             // Vertices go clockwise from top centre and use the stored origin offsets, not
             // rectangleF.X and Y.
-            shape[0] = new System.Drawing.PointF(rectangleF.Width / 2f + pDnoXbw3Z, 0 + uqfc7CLWq);
-            shape[1] = new PointF(rectangleF.Width + pDnoXbw3Z, rectangleF.Height / 2f + uqfc7CLWq);
-            shape[2] = new PointF(rectangleF.Width / 2f + pDnoXbw3Z, rectangleF.Height + uqfc7CLWq);
-            shape[3] = new PointF(0f + pDnoXbw3Z, rectangleF.Height / 2f + uqfc7CLWq);
+            shape[0] = new System.Drawing.PointF(rectangleF.Width / 2f + Left, 0 + Top);
+            shape[1] = new PointF(rectangleF.Width + Left, rectangleF.Height / 2f + Top);
+            shape[2] = new PointF(rectangleF.Width / 2f + Left, rectangleF.Height + Top);
+            shape[3] = new PointF(0f + Left, rectangleF.Height / 2f + Top);
 
             gp.AddLine(shape[0], shape[1]);
             gp.AddLine(shape[1], shape[2]);
@@ -44,36 +44,36 @@ namespace Shapes.MidpointDiamond
         /// </summary>
         internal override void DrawLabel()
         {
-            this.aly.ResetTransform();
-            var captionTextRectF = new RectangleF(this.ama.method_7().X, this.ama.method_7().Y, this.ama.method_7().Width * 0.47f, this.ama.method_7().Height * 0.6f);
-            if (!ama.VyWqTodJk().IsNone())
+            this.Canvas.ResetTransform();
+            var captionTextRectF = new RectangleF(this.Style.GetBounds().X, this.Style.GetBounds().Y, this.Style.GetBounds().Width * 0.47f, this.Style.GetBounds().Height * 0.6f);
+            if (!Style.GetLine().IsNone())
             {
                 // Shrinks the box by half the border width on each side so text does not overlap a
                 // visible border.
-                captionTextRectF.Inflate(-(ama.VyWqTodJk().GetWidth() / 2f), -(ama.VyWqTodJk().GetWidth() / 2f));
+                captionTextRectF.Inflate(-(Style.GetLine().GetWidth() / 2f), -(Style.GetLine().GetWidth() / 2f));
             }
-            float halfLength = GraphicsHelper.GetQuarterFontSize(ama.gU2i2WrH6());
+            float halfLength = GraphicsHelper.GetQuarterFontSize(Style.GetFont());
             // Nudges the caption by a quarter of the font size depending on the label alignment.
-            if (ama.HyDCShUaW() == LabelAlignment.Right | ama.HyDCShUaW() == LabelAlignment.LeftOrRight)
+            if (Style.GetHorizontalAlignment() == LabelAlignment.Right | Style.GetHorizontalAlignment() == LabelAlignment.LeftOrRight)
             {
                 captionTextRectF.X += halfLength;
             }
-            else if (ama.HyDCShUaW() == LabelAlignment.Left | ama.HyDCShUaW() == LabelAlignment.Both)
+            else if (Style.GetHorizontalAlignment() == LabelAlignment.Left | Style.GetHorizontalAlignment() == LabelAlignment.Both)
             {
                 captionTextRectF.Width -= halfLength;
             }
             // Adds the style offsets plus fixed fractions (26% of one value, 20% of another) to
             // move the text box toward the diamond's interior.
-            captionTextRectF.X += (float)ama.alf().Q7kNNBZsV() + 0.26f * ama.DEq1unbZr();
-            captionTextRectF.Y += (float)ama.alf().amc() + 0.2f * ama.EQMQ03lHS();
+            captionTextRectF.X += (float)Style.GetTextMargins().Q7kNNBZsV() + 0.26f * Style.GetWidth();
+            captionTextRectF.Y += (float)Style.GetTextMargins().amc() + 0.2f * Style.GetHeight();
             // Grows a box shorter than one line of text to the font height, keeping it centred, so
             // the caption is not clipped.
-            if (captionTextRectF.Height < ama.gU2i2WrH6().Height)
+            if (captionTextRectF.Height < Style.GetFont().Height)
             {
-                var tempY = (ama.gU2i2WrH6().Height - captionTextRectF.Height) / 2f;
-                captionTextRectF = new RectangleF(captionTextRectF.X, captionTextRectF.Y - tempY, captionTextRectF.Width, ama.gU2i2WrH6().Height);
+                var tempY = (Style.GetFont().Height - captionTextRectF.Height) / 2f;
+                captionTextRectF = new RectangleF(captionTextRectF.X, captionTextRectF.Y - tempY, captionTextRectF.Width, Style.GetFont().Height);
             }
-            GraphicsHelper.DrawLabel(aly, ama, captionTextRectF, ama.BpN0ZYODf(), ama.GetTextDirection(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
+            GraphicsHelper.DrawLabel(Canvas, Style, captionTextRectF, Style.GetText(), Style.GetTextDirection(), Style.GetFont(), Style.GetTextColor(), Style.GetHorizontalAlignment(), Style.GetVerticalAlignment());
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Shapes.Outlines
         {
             PathBuilder builder = new PathBuilder();
             builder.SetSource(PathStyle.RenderMode.const_76);
-            RectangleF rectangleF = new RectangleF(klwStIMVB, w37oD15CC, ShapeContext.method_8().Width, ShapeContext.method_8().Height);
+            RectangleF rectangleF = new RectangleF(Left, Top, ShapeContext.GetBounds().Width, ShapeContext.GetBounds().Height);
             SmoothingMode smoothingMode = GraphicsCanvas.GetSmoothingMode();
             // The previous smoothing mode was saved above and is restored after the label is
             // drawn.

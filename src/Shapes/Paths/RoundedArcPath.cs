@@ -41,12 +41,12 @@ namespace Shapes.Paths
 
                 // When the flag is true, the path stays null and the AddArc call below throws.
                 graphicsPath = new GraphicsPath();
-                x = klwStIMVB;
+                x = Left;
             }
 
-            var y = w37oD15CC;
-            var width=ShapeContext.method_8().Width;
-            var height=ShapeContext.method_8().Height;
+            var y = Top;
+            var width=ShapeContext.GetBounds().Width;
+            var height=ShapeContext.GetBounds().Height;
             var rect = new RectangleF(x, y, width, height);
             // An end angle in (180, 360] sweeps directly from the start angle. Otherwise the sweep
             // wraps through 360: start 180 and end 90 give 360 - 180 + 90 = 270.

@@ -36,12 +36,12 @@ namespace Shapes.Pentagons
 
 		internal override void Render()
 		{
-			int x = (int)ama.i8WM6N85F();
-			int y = (int)ama.IxhH1MT2o();
-			int cx = (int)ama.DEq1unbZr();
-			int cy = (int)ama.EQMQ03lHS();
+			int x = (int)Style.GetLeft();
+			int y = (int)Style.GetTop();
+			int cx = (int)Style.GetWidth();
+			int cy = (int)Style.GetHeight();
 			RectangleF rectangle = new RectangleF(x, y, cx, cy);
-			ArrayList adjustments = ama.X0wN7CuYMH.Values;
+			ArrayList adjustments = Style.ShapeAdjustments.Values;
 			int adjust1 = 10800;
 			int adjust2 = 10800;
 			// Ids 327 and 328 fill the first and second values. Any other id is ignored. If an id
@@ -69,15 +69,15 @@ namespace Shapes.Pentagons
 			int top = y;
 			int width = cx;
 			int height = cy;
-			var fill = ama.VyWqTodJk().GetColor();
-			var line = ama.VyWqTodJk().GetWidth();
-			var mode = ama.alj().GetFillColor();
+			var fill = Style.GetLine().GetColor();
+			var line = Style.GetLine().GetWidth();
+			var mode = Style.GetFill().GetFillColor();
 			ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, null, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
 			ShapeRenderer renderer = new ShapeRenderer(kind, left, top, width, height, fill, line, mode, program);
-			renderer.SetTransform(ama.ali());
-			renderer.SetFlipHorizontal(ama.method_20());
-			renderer.SetFlipVertical(ama.method_18());
-			renderer.pgyvkqntG(aly, ama, rectangle);
+			renderer.SetTransform(Style.GetRotation());
+			renderer.SetFlipHorizontal(Style.GetFlipHorizontal());
+			renderer.SetFlipVertical(Style.GetFlipVertical());
+			renderer.pgyvkqntG(Canvas, Style, rectangle);
 		}
 
 		static PentagonShape()

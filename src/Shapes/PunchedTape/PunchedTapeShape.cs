@@ -24,7 +24,7 @@ namespace Shapes.PunchedTape
       GraphicsPath graphicsPath = new GraphicsPath();
       // Orientations 1 and 3 and orientations 2 and 4 share outlines; any other value returns an
       // empty path.
-      switch (ama.DleNBfNX8c)
+      switch (Style.PresetType)
       {
         case 1:
         case 3:
@@ -54,12 +54,12 @@ namespace Shapes.PunchedTape
 
     internal override void Paint()
     {
-      aly.ResetTransform();
-      RectangleF rect = ama.method_7();
-      if (!ama.VyWqTodJk().IsNone())
-        rect.Inflate(-(ama.VyWqTodJk().GetWidth() / 2f), -(ama.VyWqTodJk().GetWidth() / 2f));
-      float num = GraphicsHelper.GetQuarterFontSize(ama.gU2i2WrH6());
-      switch (ama.HyDCShUaW())
+      Canvas.ResetTransform();
+      RectangleF rect = Style.GetBounds();
+      if (!Style.GetLine().IsNone())
+        rect.Inflate(-(Style.GetLine().GetWidth() / 2f), -(Style.GetLine().GetWidth() / 2f));
+      float num = GraphicsHelper.GetQuarterFontSize(Style.GetFont());
+      switch (Style.GetHorizontalAlignment())
       {
         case LabelAlignment.const_7:
         case LabelAlignment.const_9:
@@ -70,16 +70,16 @@ namespace Shapes.PunchedTape
           rect.Width -= num;
           break;
       }
-      rect.X = rect.X + (float) ama.alf().Q7kNNBZsV();
+      rect.X = rect.X + (float) Style.GetTextMargins().Q7kNNBZsV();
       // Moves the caption down by 20% of the shape height, past the top ellipse cap.
-      rect.Y = rect.Y + ((float) ama.alf().amc() + 0.2f * ama.EQMQ03lHS());
+      rect.Y = rect.Y + ((float) Style.GetTextMargins().amc() + 0.2f * Style.GetHeight());
       // When the box is shorter than the font, it is grown to the font height around its centre.
-      if ((double) rect.Height < (double) ama.gU2i2WrH6().Height)
+      if ((double) rect.Height < (double) Style.GetFont().Height)
       {
-        float num1 = (ama.gU2i2WrH6().Height - rect.Height) / 2f;
-        rect = new RectangleF(rect.X, rect.Y - num1, rect.Width, (float) ama.gU2i2WrH6().Height);
+        float num1 = (Style.GetFont().Height - rect.Height) / 2f;
+        rect = new RectangleF(rect.X, rect.Y - num1, rect.Width, (float) Style.GetFont().Height);
       }
-      GraphicsHelper.DrawLabel(aly, ama, rect, ama.BpN0ZYODf(), ama.GetTextDirection(), ama.gU2i2WrH6(), ama.RbOwrQjRt(), ama.HyDCShUaW(), ama.alk());
+      GraphicsHelper.DrawLabel(Canvas, Style, rect, Style.GetText(), Style.GetTextDirection(), Style.GetFont(), Style.GetTextColor(), Style.GetHorizontalAlignment(), Style.GetVerticalAlignment());
     }
   }
 }

@@ -22,7 +22,7 @@ namespace Shapes.Scroll
       float y = bounds.Y;
       float width = bounds.Width;
       float height = bounds.Height;
-      switch (ama.DleNBfNX8c)
+      switch (Style.PresetType)
       {
         // Orientations 1 and 2 share one outline and 3 and 4 share the other; any other value
         // returns an empty path.

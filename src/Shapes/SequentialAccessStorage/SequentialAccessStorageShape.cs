@@ -26,7 +26,7 @@ namespace Shapes.SequentialAccessStorage
       float y = bounds.Y;
       float width = bounds.Width;
       float height = bounds.Height;
-      switch (ama.DleNBfNX8c)
+      switch (Style.PresetType)
       {
         case 1:
           graphicsPath.AddArc(x, y, width, height, 45f, -300f);

@@ -19,7 +19,7 @@ namespace Shapes.SmileyFace
 
 		/// <summary>
 		/// Draws the face ellipse, two eyes and a mouth inside the box from
-		/// RenderContext.method_7(). The mouth is an arc whose bend comes from the first shape
+		/// RenderContext.GetBounds(). The mouth is an arc whose bend comes from the first shape
 		/// adjustment.
 		/// </summary>
 		internal override void Render()
@@ -31,68 +31,68 @@ namespace Shapes.SmileyFace
 				System.Drawing.Drawing2D.SmoothingMode olditem = Canvas.GetSmoothingMode();
 				Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 
-				RectangleF rectBackSpace = new RectangleF(lLOKJbYph, uRJIcrL75, RenderContext.method_7().Width, RenderContext.method_7().Height);
+				RectangleF rectBackSpace = new RectangleF(Left, Top, RenderContext.GetBounds().Width, RenderContext.GetBounds().Height);
 
 				GraphicsPath path = new GraphicsPath();
 				path.AddEllipse(rectBackSpace);
-				// The eye fills come from RenderContext.alj(), and the face brush is made before
+				// The eye fills come from RenderContext.GetFill(), and the face brush is made before
 				// that call, so keep this order.
-				Brush brush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.alj(), path);
-				Pen pen = ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk());
+				Brush brush = ChartGraphics.GraphicsHelper.CreatePathBrush(RenderContext.GetFill(), path);
+				Pen pen = ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.GetLine());
 
 				Canvas.FillEllipse(brush, rectBackSpace);
-				Canvas.DrawEllipse(ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.VyWqTodJk()), rectBackSpace);
+				Canvas.DrawEllipse(ChartGraphics.GraphicsHelper.CreateDashedPen(RenderContext.GetLine()), rectBackSpace);
 
-				RenderContext.alj().GetFillColor();
+				RenderContext.GetFill().GetFillColor();
 				GraphicsPath pathPpLeft = new GraphicsPath();
 				// The left eye is a tenth of the box in each direction, with its corner at 30%
 				// across and 30% down. The same numbers are repeated for the fill and outline
 				// calls below, so change all three together.
-				pathPpLeft.AddEllipse(RenderContext.i8WM6N85F() + RenderContext.method_7().Width * 0.3f + OLr3qtD16,
-									  RenderContext.IxhH1MT2o() + RenderContext.method_7().Height * 0.3f + OLr3qtD16,
-									  RenderContext.method_7().Width * 0.1f,
-									  RenderContext.method_7().Height * 0.1f);
+				pathPpLeft.AddEllipse(RenderContext.GetLeft() + RenderContext.GetBounds().Width * 0.3f + Offset,
+									  RenderContext.GetTop() + RenderContext.GetBounds().Height * 0.3f + Offset,
+									  RenderContext.GetBounds().Width * 0.1f,
+									  RenderContext.GetBounds().Height * 0.1f);
 
 				Brush brushLeft = null;
-				if (RenderContext.alj().IsColorless())
-					brushLeft = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), pathPpLeft, 0.8f, 0.0f);
+				if (RenderContext.GetFill().IsColorless())
+					brushLeft = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.GetFill(), pathPpLeft, 0.8f, 0.0f);
 				else
-					brushLeft = ChartGraphics.GraphicsHelper.CreateRectShadedBrush(RenderContext.alj(), rectBackSpace, 0.8f, 0.0f);
+					brushLeft = ChartGraphics.GraphicsHelper.CreateRectShadedBrush(RenderContext.GetFill(), rectBackSpace, 0.8f, 0.0f);
 
 				Canvas.FillEllipse(brushLeft,
-									 RenderContext.i8WM6N85F() + RenderContext.method_7().Width * 0.3f + OLr3qtD16,
-									 RenderContext.IxhH1MT2o() + RenderContext.method_7().Height * 0.3f + OLr3qtD16,
-									 RenderContext.method_7().Width * 0.1f,
-									 RenderContext.method_7().Height * 0.1f);
+									 RenderContext.GetLeft() + RenderContext.GetBounds().Width * 0.3f + Offset,
+									 RenderContext.GetTop() + RenderContext.GetBounds().Height * 0.3f + Offset,
+									 RenderContext.GetBounds().Width * 0.1f,
+									 RenderContext.GetBounds().Height * 0.1f);
 				Canvas.DrawEllipse(pen,
-									 RenderContext.i8WM6N85F() + RenderContext.method_7().Width * 0.3f + OLr3qtD16,
-									 RenderContext.IxhH1MT2o() + RenderContext.method_7().Height * 0.3f + OLr3qtD16,
-									 RenderContext.method_7().Width * 0.1f,
-									 RenderContext.method_7().Height * 0.1f);
+									 RenderContext.GetLeft() + RenderContext.GetBounds().Width * 0.3f + Offset,
+									 RenderContext.GetTop() + RenderContext.GetBounds().Height * 0.3f + Offset,
+									 RenderContext.GetBounds().Width * 0.1f,
+									 RenderContext.GetBounds().Height * 0.1f);
 
 				GraphicsPath pathPpRight = new GraphicsPath();
 				// The right eye matches the left one but sits at 60% across.
-				pathPpRight.AddEllipse(RenderContext.i8WM6N85F() + RenderContext.method_7().Width * 0.6f + OLr3qtD16,
-									  RenderContext.IxhH1MT2o() + RenderContext.method_7().Height * 0.3f + OLr3qtD16,
-									  RenderContext.method_7().Width * 0.1f,
-									  RenderContext.method_7().Height * 0.1f);
+				pathPpRight.AddEllipse(RenderContext.GetLeft() + RenderContext.GetBounds().Width * 0.6f + Offset,
+									  RenderContext.GetTop() + RenderContext.GetBounds().Height * 0.3f + Offset,
+									  RenderContext.GetBounds().Width * 0.1f,
+									  RenderContext.GetBounds().Height * 0.1f);
 
 				Brush brushRight = null;
-				if (RenderContext.alj().IsColorless())
-					brushRight = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.alj(), pathPpRight, 0.8f, 0.0f);
+				if (RenderContext.GetFill().IsColorless())
+					brushRight = ChartGraphics.GraphicsHelper.CreatePathBrushWithOffset(RenderContext.GetFill(), pathPpRight, 0.8f, 0.0f);
 				else
-					brushRight = ChartGraphics.GraphicsHelper.CreateRectShadedBrush(RenderContext.alj(), rectBackSpace, 0.8f, 0.0f);
+					brushRight = ChartGraphics.GraphicsHelper.CreateRectShadedBrush(RenderContext.GetFill(), rectBackSpace, 0.8f, 0.0f);
 
 				Canvas.FillEllipse(brushRight,
-									 RenderContext.i8WM6N85F() + RenderContext.method_7().Width * 0.6f + OLr3qtD16,
-									 RenderContext.IxhH1MT2o() + RenderContext.method_7().Height * 0.3f + OLr3qtD16,
-									 RenderContext.method_7().Width * 0.1f,
-									 RenderContext.method_7().Height * 0.1f);
+									 RenderContext.GetLeft() + RenderContext.GetBounds().Width * 0.6f + Offset,
+									 RenderContext.GetTop() + RenderContext.GetBounds().Height * 0.3f + Offset,
+									 RenderContext.GetBounds().Width * 0.1f,
+									 RenderContext.GetBounds().Height * 0.1f);
 				Canvas.DrawEllipse(pen,
-									 RenderContext.i8WM6N85F() + RenderContext.method_7().Width * 0.6f + OLr3qtD16,
-									 RenderContext.IxhH1MT2o() + RenderContext.method_7().Height * 0.3f + OLr3qtD16,
-									 RenderContext.method_7().Width * 0.1f,
-									 RenderContext.method_7().Height * 0.1f);
+									 RenderContext.GetLeft() + RenderContext.GetBounds().Width * 0.6f + Offset,
+									 RenderContext.GetTop() + RenderContext.GetBounds().Height * 0.3f + Offset,
+									 RenderContext.GetBounds().Width * 0.1f,
+									 RenderContext.GetBounds().Height * 0.1f);
 
 				// The mouth spans from 2/9 to 7/9 of the box width, 70% down. Its band is a tenth
 				// of the box height. For a 90 by 100 box: left 20, top 70, span 50, band 10.
@@ -100,10 +100,10 @@ namespace Shapes.SmileyFace
 				float btPosPercY = 7.0f;
 				float btPosPfectverticalAngle = 5.0f;
 				float horizontalAngle = 1.0f;
-				float left = btPosPercX * RenderContext.method_7().Width / 9.0f;
-				float top = btPosPercY * RenderContext.method_7().Height / 10.0f;
-				float height = btPosPfectverticalAngle * RenderContext.method_7().Width / 9.0f;
-				float width = horizontalAngle * RenderContext.method_7().Height / 10.0f;
+				float left = btPosPercX * RenderContext.GetBounds().Width / 9.0f;
+				float top = btPosPercY * RenderContext.GetBounds().Height / 10.0f;
+				float height = btPosPfectverticalAngle * RenderContext.GetBounds().Width / 9.0f;
+				float width = horizontalAngle * RenderContext.GetBounds().Height / 10.0f;
 				float verticalAngle = 0.0f;
 				float radius = 0.0f;
 				float flagAngle = 0.0f;
@@ -144,11 +144,11 @@ namespace Shapes.SmileyFace
 				// A positive bend sweeps around 90°, the bottom, which gives a smile. Each arc is
 				// centred on the mouth span.
 				if (verticalAngle < 0.0f)
-					Canvas.DrawArc(pen, left + height/2.0f - radius + OLr3qtD16 + RenderContext.i8WM6N85F(), top + width/2.0f - t2 + OLr3qtD16 + RenderContext.IxhH1MT2o(), 2 * radius, 2 * radius, 270.0f - flagAngle, 2 * flagAngle);
+					Canvas.DrawArc(pen, left + height/2.0f - radius + Offset + RenderContext.GetLeft(), top + width/2.0f - t2 + Offset + RenderContext.GetTop(), 2 * radius, 2 * radius, 270.0f - flagAngle, 2 * flagAngle);
 				else if (verticalAngle > 0.0f)
-					Canvas.DrawArc(pen, left + height/2.0f - radius + OLr3qtD16 + RenderContext.i8WM6N85F(), top + width/2.0f + t2 - 2 * radius + OLr3qtD16 + RenderContext.IxhH1MT2o(), 2 * radius, 2 * radius, 90.0f - flagAngle, 2 * flagAngle);
+					Canvas.DrawArc(pen, left + height/2.0f - radius + Offset + RenderContext.GetLeft(), top + width/2.0f + t2 - 2 * radius + Offset + RenderContext.GetTop(), 2 * radius, 2 * radius, 90.0f - flagAngle, 2 * flagAngle);
 				else
-					Canvas.DrawLine(pen, left + OLr3qtD16 + RenderContext.i8WM6N85F(), top + width/2.0f + OLr3qtD16 + RenderContext.IxhH1MT2o(), left + height + OLr3qtD16 + RenderContext.i8WM6N85F(), top + width/2.0f + OLr3qtD16 + RenderContext.IxhH1MT2o());
+					Canvas.DrawLine(pen, left + Offset + RenderContext.GetLeft(), top + width/2.0f + Offset + RenderContext.GetTop(), left + height + Offset + RenderContext.GetLeft(), top + width/2.0f + Offset + RenderContext.GetTop());
 
 				// Restore the smoothing mode only after the base drawing step, so that step also
 				// draws anti-aliased.

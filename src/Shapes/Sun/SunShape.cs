@@ -39,10 +39,10 @@ namespace Shapes.Sun
 			{
 				// Position and size are cast to int, so fractions are dropped before the rectangle
 				// and renderer see them.
-				int drawCtrlX = (int)RenderContext.i8WM6N85F();
-				int drawCtrlY = (int)RenderContext.IxhH1MT2o();
-				int drawCtrlWidth = (int)RenderContext.DEq1unbZr();
-				int drawCtrlHeight = (int)RenderContext.EQMQ03lHS();
+				int drawCtrlX = (int)RenderContext.GetLeft();
+				int drawCtrlY = (int)RenderContext.GetTop();
+				int drawCtrlWidth = (int)RenderContext.GetWidth();
+				int drawCtrlHeight = (int)RenderContext.GetHeight();
 
 				RectangleF rectBackSpace = new RectangleF(drawCtrlX,
 														  drawCtrlY,
@@ -77,13 +77,13 @@ namespace Shapes.Sun
 																							   int.MinValue,
 																							   int.MinValue,
 																							   connectionSites);
-				// When alj().method_5() is true, the fill colour is forced to white before the
+				// When GetFill().method_5() is true, the fill colour is forced to white before the
 				// renderer reads it via method_2().
-				if (RenderContext.alj().IsColorless())
-					RenderContext.alj().SetFillColor(Color.White);
-				ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.Sun, drawCtrlX, drawCtrlY, drawCtrlWidth, drawCtrlHeight, RenderContext.VyWqTodJk().GetColor(), RenderContext.VyWqTodJk().GetWidth(), RenderContext.alj().GetFillColor(), shapeStar);
-				// Applies RenderContext.ali() before drawing, so it must precede pgyvkqntG.
-				renderer.SetTransform(RenderContext.ali());
+				if (RenderContext.GetFill().IsColorless())
+					RenderContext.GetFill().SetFillColor(Color.White);
+				ShapeDrawing.ShapeRenderer renderer = new ShapeDrawing.ShapeRenderer(ShapeTypes.ShapeKind.Sun, drawCtrlX, drawCtrlY, drawCtrlWidth, drawCtrlHeight, RenderContext.GetLine().GetColor(), RenderContext.GetLine().GetWidth(), RenderContext.GetFill().GetFillColor(), shapeStar);
+				// Applies RenderContext.GetRotation() before drawing, so it must precede pgyvkqntG.
+				renderer.SetTransform(RenderContext.GetRotation());
 
 				renderer.pgyvkqntG(Canvas, RenderContext, rectBackSpace);
 				// Restore smoothing after the base step, as in the other shapes.
@@ -265,7 +265,7 @@ namespace Shapes.InsetTrapezoid
 
 				// Orientations 2 and 3 narrow the top edge, and 1 and 4 narrow the bottom. Any
 				// other value leaves all four points at the origin.
-				switch (RenderContext.DleNBfNX8c)
+				switch (RenderContext.PresetType)
 				{
 					case 3:
 					case 2:
@@ -328,34 +328,34 @@ namespace Shapes.Triangle
 
 				// Orientations 2 and 3 point the apex down, and 1 and 4 point it up. Any other
 				// value yields a degenerate path at the origin.
-				switch (RenderContext.DleNBfNX8c)
+				switch (RenderContext.PresetType)
 				{
 					case 3:
 					{
-						pts[0] = new PointF(pDnoXbw3Z, uqfc7CLWq);
-						pts[1] = new PointF(pDnoXbw3Z + _region.Width, uqfc7CLWq);
-						pts[2] = new PointF(vX + pDnoXbw3Z, uqfc7CLWq + _region.Height);
+						pts[0] = new PointF(Left, Top);
+						pts[1] = new PointF(Left + _region.Width, Top);
+						pts[2] = new PointF(vX + Left, Top + _region.Height);
 					}
 					break;
 					case 4:
 					{
-						pts[0] = new PointF(vX + pDnoXbw3Z, uqfc7CLWq);
-						pts[1] = new PointF(pDnoXbw3Z + _region.Width, uqfc7CLWq + _region.Height);
-						pts[2] = new PointF(pDnoXbw3Z, uqfc7CLWq + _region.Height);
+						pts[0] = new PointF(vX + Left, Top);
+						pts[1] = new PointF(Left + _region.Width, Top + _region.Height);
+						pts[2] = new PointF(Left, Top + _region.Height);
 					}
 					break;
 					case 1:
 					{
-						pts[0] = new PointF(vX + pDnoXbw3Z, uqfc7CLWq);
-						pts[1] = new PointF(_region.Width + pDnoXbw3Z, uqfc7CLWq + _region.Height);
-						pts[2] = new PointF(pDnoXbw3Z, uqfc7CLWq + _region.Height);
+						pts[0] = new PointF(vX + Left, Top);
+						pts[1] = new PointF(_region.Width + Left, Top + _region.Height);
+						pts[2] = new PointF(Left, Top + _region.Height);
 					}
 					break;
 					case 2:
 					{
-						pts[0] = new PointF(pDnoXbw3Z, uqfc7CLWq);
-						pts[1] = new PointF(_region.Width + pDnoXbw3Z, uqfc7CLWq);
-						pts[2] = new PointF(vX + pDnoXbw3Z, uqfc7CLWq + _region.Height);
+						pts[0] = new PointF(Left, Top);
+						pts[1] = new PointF(_region.Width + Left, Top);
+						pts[2] = new PointF(vX + Left, Top + _region.Height);
 					}
 					break;
 				}

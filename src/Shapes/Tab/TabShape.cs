@@ -25,7 +25,7 @@ namespace Shapes.Tab
 
             var gp = new GraphicsPath();
 
-            switch (ama.DleNBfNX8c)
+            switch (Style.PresetType)
             {
                 case AlignmentType.Left:
                 case AlignmentType.Right:

@@ -116,10 +116,10 @@ namespace Shapes.Transformed
                     new Coordinates.LongPoint(-27273042329608, -27273042329619),
                     new Coordinates.LongPoint(-27273042329618, -27273042329620));
                 heli.SetSource((PathStyle.RenderMode)0);
-                var x1 = klwStIMVB;
-                var y1 = w37oD15CC;
-                var width=ShapeContext.method_8().Width;
-                var height=ShapeContext.method_8().Height;
+                var x1 = Left;
+                var y1 = Top;
+                var width=ShapeContext.GetBounds().Width;
+                var height=ShapeContext.GetBounds().Height;
                 var r = new RectangleF(x1, y1, width, height);
                 var smoothingMode = GraphicsCanvas.GetSmoothingMode();
                 // The current smoothing mode is saved before anti-aliasing is turned on and

@@ -28,10 +28,10 @@ namespace Shapes.Triangles
 		internal override void Render()
 		{
 			// The outer bounds are cast to int, so any fractional part is dropped.
-			int x = (int)ama.i8WM6N85F();
-			int y = (int)ama.IxhH1MT2o();
-			int cx = (int)ama.DEq1unbZr();
-			int cy = (int)ama.EQMQ03lHS();
+			int x = (int)Style.GetLeft();
+			int y = (int)Style.GetTop();
+			int cx = (int)Style.GetWidth();
+			int cy = (int)Style.GetHeight();
 			RectangleF rectangle = new RectangleF(x, y, cx, cy);
 			GeometryGuide[] guides = null;
 			int[] adjustValues = null;
@@ -41,17 +41,17 @@ namespace Shapes.Triangles
 			int top = y;
 			int width = cx;
 			int height = cy;
-			var fill = ama.VyWqTodJk().GetColor();
-			var line = ama.VyWqTodJk().GetWidth();
-			var mode = ama.alj().GetFillColor();
+			var fill = Style.GetLine().GetColor();
+			var line = Style.GetLine().GetWidth();
+			var mode = Style.GetFill().GetFillColor();
 			// Coordinates are in a 21600x21600 space scaled to the bounds. The int.MinValue
 			// arguments are passed as they stand.
 			ShapeProgram program = new ShapeProgram(vertices, segments, guides, adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, gluePoints);
 			ShapeRenderer renderer = new ShapeRenderer(kind, left, top, width, height, fill, line, mode, program);
-			renderer.SetTransform(ama.ali());
-			renderer.SetFlipHorizontal(ama.method_20());
-			renderer.SetFlipVertical(ama.method_18());
-			renderer.pgyvkqntG(aly, ama, rectangle);
+			renderer.SetTransform(Style.GetRotation());
+			renderer.SetFlipHorizontal(Style.GetFlipHorizontal());
+			renderer.SetFlipVertical(Style.GetFlipVertical());
+			renderer.pgyvkqntG(Canvas, Style, rectangle);
 		}
 
 		static TriangleShape()

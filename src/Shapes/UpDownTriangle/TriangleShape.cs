@@ -25,22 +25,22 @@ namespace Shapes.UpDownTriangle
             // named top.
             var top = rectangleF.Width / 2;
 
-            switch (ama.DleNBfNX8c)
+            switch (Style.PresetType)
             {
                 case AlignmentType.Left:
                 case AlignmentType.LeftOrRight:
                     // Apex at top centre with the base along the bottom; uses the stored origin
                     // offsets.
-                    shape[0] = new PointF(top + pDnoXbw3Z, 0 + uqfc7CLWq);
-                    shape[1] = new PointF(rectangleF.Width + pDnoXbw3Z, rectangleF.Height + uqfc7CLWq);
-                    shape[2] = new PointF(0 + pDnoXbw3Z, rectangleF.Height + uqfc7CLWq);
+                    shape[0] = new PointF(top + Left, 0 + Top);
+                    shape[1] = new PointF(rectangleF.Width + Left, rectangleF.Height + Top);
+                    shape[2] = new PointF(0 + Left, rectangleF.Height + Top);
                     break;
                 case AlignmentType.Right:
                 case AlignmentType.Both:
                     // Base along the top with the apex at bottom centre.
-                    shape[0] = new PointF(0 + pDnoXbw3Z, 0 + uqfc7CLWq);
-                    shape[1] = new PointF(rectangleF.Width + pDnoXbw3Z, 0 + uqfc7CLWq);
-                    shape[2] = new PointF(top + pDnoXbw3Z, rectangleF.Height + uqfc7CLWq);
+                    shape[0] = new PointF(0 + Left, 0 + Top);
+                    shape[1] = new PointF(rectangleF.Width + Left, 0 + Top);
+                    shape[2] = new PointF(top + Left, rectangleF.Height + Top);
                     break;
             }
 

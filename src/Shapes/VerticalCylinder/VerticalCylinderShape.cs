@@ -18,23 +18,23 @@ namespace Shapes.VerticalCylinder
 
         internal override void DrawBody()
         {
-            float num = pDnoXbw3Z;
-            float top = uqfc7CLWq;
-            float width = ama.method_7().Width;
-            float height = ama.method_7().Height;
+            float num = Left;
+            float top = Top;
+            float width = Style.GetBounds().Width;
+            float height = Style.GetBounds().Height;
 
             var rect = new RectangleF(num, top, width, height);
-            SmoothingMode mode = aly.GetSmoothingMode();
-            aly.SetSmoothingMode(SmoothingMode.AntiAlias);
+            SmoothingMode mode = Canvas.GetSmoothingMode();
+            Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
             GraphicsPath gp = new GraphicsPath();
             gp.AddRectangle(rect);
-            Brush brush = GraphicsHelper.CreatePathBrush(ama.alj(), gp);
-            Pen borderPen = GraphicsHelper.CreateDashedPen(ama.VyWqTodJk());
+            Brush brush = GraphicsHelper.CreatePathBrush(Style.GetFill(), gp);
+            Pen borderPen = GraphicsHelper.CreateDashedPen(Style.GetLine());
 
-            if (!ama.alj().IsUnfilled())
+            if (!Style.GetFill().IsUnfilled())
             {
                 // The top ellipse covers the first third of the height.
-                aly.FillEllipse(brush, num, top, width, height / 3f);
+                Canvas.FillEllipse(brush, num, top, width, height / 3f);
                 
                 GraphicsPath gpBack = new GraphicsPath();
                 // The body starts at the lower half of the top ellipse and ends with the lower
@@ -47,20 +47,20 @@ namespace Shapes.VerticalCylinder
                 gpBack.AddLine(num + width, top + (height / 6f) * 5, num + width, top + height / 6f);
                 gpBack.CloseFigure();
 
-                aly.FillPath(brush, gpBack);
+                Canvas.FillPath(brush, gpBack);
             }
-            if (!ama.VyWqTodJk().IsNone())
+            if (!Style.GetLine().IsNone())
             {
                 // The border repeats the fill outline so the full top ellipse and the body edges
                 // are outlined.
-                aly.DrawEllipse(borderPen, num, top, width, height / 3f);
-                aly.DrawArc(borderPen, num, top, width, height / 3f, 0, 180);
-                aly.DrawLine(borderPen, num, (top + height / 6f), num, top + (height / 6f) * 5);
-                aly.DrawArc(borderPen, num, top + (height / 3f) * 2, width, height / 3f, 180, -180);
-                aly.DrawLine(borderPen, num + width, (top + (height / 6f) * 5), num + width, (top + height / 6f));
+                Canvas.DrawEllipse(borderPen, num, top, width, height / 3f);
+                Canvas.DrawArc(borderPen, num, top, width, height / 3f, 0, 180);
+                Canvas.DrawLine(borderPen, num, (top + height / 6f), num, top + (height / 6f) * 5);
+                Canvas.DrawArc(borderPen, num, top + (height / 3f) * 2, width, height / 3f, 180, -180);
+                Canvas.DrawLine(borderPen, num + width, (top + (height / 6f) * 5), num + width, (top + height / 6f));
             }
             base.DrawLabel();
-            aly.SetSmoothingMode(mode);
+            Canvas.SetSmoothingMode(mode);
         }
     }
 }

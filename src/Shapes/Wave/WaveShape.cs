@@ -26,7 +26,7 @@ namespace Shapes.Wave
             // bulges outside the straight corner line.
             PointF controlPointForGlow1, controlPointForGlow2;
 
-            switch (ama.DleNBfNX8c)
+            switch (Style.PresetType)
             {
                 case AlignmentType.Left:
                     // Wavy bottom: the right corner is at 80% of the height and the left at 93%,

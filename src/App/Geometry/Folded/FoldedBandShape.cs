@@ -72,10 +72,10 @@ namespace App.Geometry.Folded
             // With no stem and no head only a T of open lines is returned, with nothing to fill.
             if (num <= 0 && num2 == rect.Height)
             {
-                points[0] = new PointF(klwStIMVB, w37oD15CC);
-                points[1] = new PointF(klwStIMVB + rect.Width / 2, w37oD15CC);
-                points[2] = new PointF(klwStIMVB + rect.Width, w37oD15CC);
-                points[3] = new PointF(klwStIMVB + rect.Width / 2, rect.Height + w37oD15CC);
+                points[0] = new PointF(Left, Top);
+                points[1] = new PointF(Left + rect.Width / 2, Top);
+                points[2] = new PointF(Left + rect.Width, Top);
+                points[3] = new PointF(Left + rect.Width / 2, rect.Height + Top);
 
                 rwp_pic.AddLine(points[0], points[1]);
                 rwp_pic.AddLine(points[1], points[2]);
@@ -87,9 +87,9 @@ namespace App.Geometry.Folded
             // triangle.
             if (num <= 0 && num2 <= 0)
             {
-                points[0] = new PointF(klwStIMVB + rect.Width / 2, w37oD15CC);
-                points[1] = new PointF(klwStIMVB + rect.Width, rect.Height + w37oD15CC);
-                points[2] = new PointF(klwStIMVB, rect.Height + w37oD15CC);
+                points[0] = new PointF(Left + rect.Width / 2, Top);
+                points[1] = new PointF(Left + rect.Width, rect.Height + Top);
+                points[2] = new PointF(Left, rect.Height + Top);
 
                 rwp_pic.AddLine(points[0], points[1]);
                 rwp_pic.AddLine(points[1], points[2]);
@@ -103,40 +103,40 @@ namespace App.Geometry.Folded
             switch (ShapeContext.PresetType)
             {
                 case 1:
-                    points[0] = new PointF(klwStIMVB, rect.Height - num2 + w37oD15CC);
-                    points[1] = new PointF(rect.Width / 2 + klwStIMVB, w37oD15CC);
-                    points[2] = new PointF(rect.Width + klwStIMVB, rect.Height - num2 + w37oD15CC);
-                    points[3] = new PointF((rect.Width - num) / 2 + num + klwStIMVB, rect.Height - num2 + w37oD15CC);
-                    points[4] = new PointF((rect.Width - num) / 2 + num + klwStIMVB, rect.Height + w37oD15CC);
-                    points[5] = new PointF((rect.Width - num) / 2 + klwStIMVB, rect.Height + w37oD15CC);
-                    points[6] = new PointF((rect.Width - num) / 2 + klwStIMVB, rect.Height - num2 + w37oD15CC);
+                    points[0] = new PointF(Left, rect.Height - num2 + Top);
+                    points[1] = new PointF(rect.Width / 2 + Left, Top);
+                    points[2] = new PointF(rect.Width + Left, rect.Height - num2 + Top);
+                    points[3] = new PointF((rect.Width - num) / 2 + num + Left, rect.Height - num2 + Top);
+                    points[4] = new PointF((rect.Width - num) / 2 + num + Left, rect.Height + Top);
+                    points[5] = new PointF((rect.Width - num) / 2 + Left, rect.Height + Top);
+                    points[6] = new PointF((rect.Width - num) / 2 + Left, rect.Height - num2 + Top);
                     break;
                 case 2:
-                    points[0] = new PointF(klwStIMVB + (rect.Width - num) / 2, w37oD15CC);
-                    points[1] = new PointF(klwStIMVB + (rect.Width - num) / 2 + num, w37oD15CC);
-                    points[2] = new PointF(klwStIMVB + (rect.Width - num) / 2 + num, num2 + w37oD15CC);
-                    points[3] = new PointF(klwStIMVB + rect.Width, num2 + w37oD15CC);
-                    points[4] = new PointF(klwStIMVB + rect.Width / 2, rect.Height + w37oD15CC);
-                    points[5] = new PointF(klwStIMVB, num2 + w37oD15CC);
-                    points[6] = new PointF(klwStIMVB + (rect.Width - num) / 2, num2 + w37oD15CC);
+                    points[0] = new PointF(Left + (rect.Width - num) / 2, Top);
+                    points[1] = new PointF(Left + (rect.Width - num) / 2 + num, Top);
+                    points[2] = new PointF(Left + (rect.Width - num) / 2 + num, num2 + Top);
+                    points[3] = new PointF(Left + rect.Width, num2 + Top);
+                    points[4] = new PointF(Left + rect.Width / 2, rect.Height + Top);
+                    points[5] = new PointF(Left, num2 + Top);
+                    points[6] = new PointF(Left + (rect.Width - num) / 2, num2 + Top);
                     break;
                 case 3:
-                    points[0] = new PointF(klwStIMVB + (rect.Width - num) / 2, w37oD15CC);
-                    points[1] = new PointF(klwStIMVB + (rect.Width - num) / 2 + num, w37oD15CC);
-                    points[2] = new PointF(klwStIMVB + (rect.Width - num) / 2 + num, num2 + w37oD15CC);
-                    points[3] = new PointF(klwStIMVB + rect.Width, num2 + w37oD15CC);
-                    points[4] = new PointF(klwStIMVB + rect.Width / 2, rect.Height + w37oD15CC);
-                    points[5] = new PointF(klwStIMVB, num2 + w37oD15CC);
-                    points[6] = new PointF(klwStIMVB + (rect.Width - num) / 2, num2 + w37oD15CC);
+                    points[0] = new PointF(Left + (rect.Width - num) / 2, Top);
+                    points[1] = new PointF(Left + (rect.Width - num) / 2 + num, Top);
+                    points[2] = new PointF(Left + (rect.Width - num) / 2 + num, num2 + Top);
+                    points[3] = new PointF(Left + rect.Width, num2 + Top);
+                    points[4] = new PointF(Left + rect.Width / 2, rect.Height + Top);
+                    points[5] = new PointF(Left, num2 + Top);
+                    points[6] = new PointF(Left + (rect.Width - num) / 2, num2 + Top);
                     break;
                 case 4:
-                    points[0] = new PointF(klwStIMVB, rect.Height - num2 + w37oD15CC);
-                    points[1] = new PointF(klwStIMVB + rect.Width / 2, w37oD15CC);
-                    points[2] = new PointF(klwStIMVB + rect.Width, rect.Height - num2 + w37oD15CC);
-                    points[3] = new PointF(klwStIMVB + (rect.Width - num) / 2 + num, rect.Height - num2 + w37oD15CC);
-                    points[4] = new PointF(klwStIMVB + (rect.Width - num) / 2 + num, rect.Height + w37oD15CC);
-                    points[5] = new PointF(klwStIMVB + (rect.Width - num) / 2, rect.Height + w37oD15CC);
-                    points[6] = new PointF(klwStIMVB + (rect.Width - num) / 2, rect.Height - num2 + w37oD15CC);
+                    points[0] = new PointF(Left, rect.Height - num2 + Top);
+                    points[1] = new PointF(Left + rect.Width / 2, Top);
+                    points[2] = new PointF(Left + rect.Width, rect.Height - num2 + Top);
+                    points[3] = new PointF(Left + (rect.Width - num) / 2 + num, rect.Height - num2 + Top);
+                    points[4] = new PointF(Left + (rect.Width - num) / 2 + num, rect.Height + Top);
+                    points[5] = new PointF(Left + (rect.Width - num) / 2, rect.Height + Top);
+                    points[6] = new PointF(Left + (rect.Width - num) / 2, rect.Height - num2 + Top);
                     break;
             }
 

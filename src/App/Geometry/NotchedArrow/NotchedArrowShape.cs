@@ -26,10 +26,10 @@ namespace App.Geometry.NotchedArrow
         /// </summary>
         internal override void vmethod_3()
         {
-            Single selectMinX = klwStIMVB;
-            Single selectMinY = w37oD15CC;
-            Single selectWidth = ShapeContext.dy0Y2mxba();
-            Single selectHeight = ShapeContext.YQa6e5CwG();
+            Single selectMinX = Left;
+            Single selectMinY = Top;
+            Single selectWidth = ShapeContext.GetWidth();
+            Single selectHeight = ShapeContext.GetHeight();
             Single space = 0;
             Single angle = 0;
             Single wh = (Single)Math.Min(selectWidth, selectHeight);

@@ -20,16 +20,16 @@ namespace App.Geometry.Tabbed
         }
 
         /// <summary>
-        /// rect is not used; the size comes from ShapeContext.method_8 and the position from the
+        /// rect is not used; the size comes from ShapeContext.GetBounds and the position from the
         /// base fields.
         /// </summary>
         internal override GraphicsPath vmethod_0(RectangleF rect)
         {
-            Single selectMinX = klwStIMVB;
-            Single selectMinY = w37oD15CC;
-            RectangleF RW = ShapeContext.method_8();
+            Single selectMinX = Left;
+            Single selectMinY = Top;
+            RectangleF RW = ShapeContext.GetBounds();
             Single selectWidth = RW.Width;
-            RectangleF RH = ShapeContext.method_8();
+            RectangleF RH = ShapeContext.GetBounds();
             Single selectHeight = RH.Height;
 
             Single width = 0;

@@ -36,10 +36,10 @@ namespace App.Shapes.Banner
 
 		internal override void Draw()
 		{
-			int left = (int)this.RenderContext.i8WM6N85F();
-			int top = (int)this.RenderContext.IxhH1MT2o();
-			int width = (int)this.RenderContext.DEq1unbZr();
-			int height = (int)this.RenderContext.EQMQ03lHS();
+			int left = (int)this.RenderContext.GetLeft();
+			int top = (int)this.RenderContext.GetTop();
+			int width = (int)this.RenderContext.GetWidth();
+			int height = (int)this.RenderContext.GetHeight();
 			RectangleF destRect = new RectangleF((float)left, (float)top, (float)width, (float)height);
 			this.Canvas.GetSmoothingMode();
 			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
@@ -58,12 +58,12 @@ namespace App.Shapes.Banner
 			ShapeProgram handleCollection = new ShapeProgram(vertices, segments, formulas, this.adjustValues, textRects, 21600, 21600, int.MinValue, int.MinValue, connectionPoints);
 			// When this fill check is true, the fill colour is set to white before the renderer is
 			// built. The renderer takes the colour at construction, so this must happen first.
-			if (this.RenderContext.alj().IsColorless())
+			if (this.RenderContext.GetFill().IsColorless())
 			{
-				this.RenderContext.alj().SetFillColor(Color.White);
+				this.RenderContext.GetFill().SetFillColor(Color.White);
 			}
-			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.BracketPair, left, top, width, height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), handleCollection);
-			geometryMapPathProvider.SetTransform(this.RenderContext.ali());
+			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.BracketPair, left, top, width, height, this.RenderContext.GetLine().GetColor(), this.RenderContext.GetLine().GetWidth(), this.RenderContext.GetFill().GetFillColor(), handleCollection);
+			geometryMapPathProvider.SetTransform(this.RenderContext.GetRotation());
 			geometryMapPathProvider.pgyvkqntG(this.Canvas, this.RenderContext, destRect);
 			base.DrawText();
 		}

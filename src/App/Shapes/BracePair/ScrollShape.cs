@@ -34,10 +34,10 @@ namespace App.Shapes.BracePair
 
 		internal override void Draw()
 		{
-			int left = (int)this.RenderContext.i8WM6N85F();
-			int top = (int)this.RenderContext.IxhH1MT2o();
-			int width = (int)this.RenderContext.DEq1unbZr();
-			int height = (int)this.RenderContext.EQMQ03lHS();
+			int left = (int)this.RenderContext.GetLeft();
+			int top = (int)this.RenderContext.GetTop();
+			int width = (int)this.RenderContext.GetWidth();
+			int height = (int)this.RenderContext.GetHeight();
 			RectangleF destRect = new RectangleF((float)left, (float)top, (float)width, (float)height);
 			this.Canvas.GetSmoothingMode();
 			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
@@ -61,23 +61,23 @@ namespace App.Shapes.BracePair
 			// When this fill check is true, the fill colour is set to white before the renderer
 			// reads it on the next line. This order matters because the colour is passed in when
 			// the renderer is constructed.
-			if (this.RenderContext.alj().IsColorless())
+			if (this.RenderContext.GetFill().IsColorless())
 			{
-				this.RenderContext.alj().SetFillColor(Color.White);
+				this.RenderContext.GetFill().SetFillColor(Color.White);
 			}
-			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.BracePair, left, top, width, height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), handleCollection);
-			geometryMapPathProvider.SetTransform(this.RenderContext.ali());
+			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.BracePair, left, top, width, height, this.RenderContext.GetLine().GetColor(), this.RenderContext.GetLine().GetWidth(), this.RenderContext.GetFill().GetFillColor(), handleCollection);
+			geometryMapPathProvider.SetTransform(this.RenderContext.GetRotation());
 			geometryMapPathProvider.pgyvkqntG(this.Canvas, this.RenderContext, destRect);
 			this.DrawText();
 		}
 
 		internal override void DrawText() {
 			this.Canvas.ResetTransform();
-			RectangleF rectangleF = this.RenderContext.method_7();
+			RectangleF rectangleF = this.RenderContext.GetBounds();
 			float num = 0f;
-			RectangleF rectangleF2 = this.RenderContext.method_7();
+			RectangleF rectangleF2 = this.RenderContext.GetBounds();
 			float width = rectangleF2.Width;
-			RectangleF rectangleF3 = this.RenderContext.method_7();
+			RectangleF rectangleF3 = this.RenderContext.GetBounds();
 			float height = rectangleF3.Height;
 			if (this.RenderContext.ShapeAdjustments.Values.Count > 0) {
 				num = Convert.ToSingle(((ShapeAdjustment)this.RenderContext.ShapeAdjustments.Values[0]).GetValue());
@@ -95,21 +95,21 @@ namespace App.Shapes.BracePair
 			// The inset applies only when this outline check is false. The horizontal inset is
 			// half of num2 plus 16 times the outline width, and the vertical inset is half of 16
 			// times the outline width.
-			if (!this.RenderContext.VyWqTodJk().IsNone()) {
-				rectangleF.Inflate(-((num2 + (float)this.RenderContext.VyWqTodJk().GetWidth() * 16f) / 2f), -((float)this.RenderContext.VyWqTodJk().GetWidth() * 16f / 2f));
+			if (!this.RenderContext.GetLine().IsNone()) {
+				rectangleF.Inflate(-((num2 + (float)this.RenderContext.GetLine().GetWidth() * 16f) / 2f), -((float)this.RenderContext.GetLine().GetWidth() * 16f / 2f));
 			}
-			var diff = GraphicsHelper.GetQuarterFontSize(this.RenderContext.gU2i2WrH6());
+			var diff = GraphicsHelper.GetQuarterFontSize(this.RenderContext.GetFont());
 			// A quarter of the font size pushes bottom-left and bottom-right labels right. It
 			// trims the width for alignment 0 and for bottom-center, keeping text off the brace
 			// edges.
-			if (this.RenderContext.HyDCShUaW() == ShapeKind.LabelAlignment.BottomLeft ||
-			    this.RenderContext.HyDCShUaW() == ShapeKind.LabelAlignment.BottomRight) {
+			if (this.RenderContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.BottomLeft ||
+			    this.RenderContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.BottomRight) {
 				rectangleF.X += diff;
 			}
-			else if ((int)this.RenderContext.HyDCShUaW() == 0 || this.RenderContext.HyDCShUaW() == ShapeKind.LabelAlignment.BottomCenter) {
+			else if ((int)this.RenderContext.GetHorizontalAlignment() == 0 || this.RenderContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.BottomCenter) {
 				rectangleF.Width -= diff;
 			}
-			GraphicsHelper.DrawLabel(this.Canvas, this.RenderContext, rectangleF, this.RenderContext.BpN0ZYODf(), this.RenderContext.GetTextDirection(), this.RenderContext.gU2i2WrH6(), this.RenderContext.RbOwrQjRt(), this.RenderContext.HyDCShUaW(), this.RenderContext.alk());
+			GraphicsHelper.DrawLabel(this.Canvas, this.RenderContext, rectangleF, this.RenderContext.GetText(), this.RenderContext.GetTextDirection(), this.RenderContext.GetFont(), this.RenderContext.GetTextColor(), this.RenderContext.GetHorizontalAlignment(), this.RenderContext.GetVerticalAlignment());
 		}
 
 		static ScrollShape()

@@ -435,28 +435,28 @@ namespace App.Shapes.Callouts
                         adjustY = System.Convert.ToSingle(adjustment.GetValue());
                     }
                 }
-                tipX = System.Math.Abs(RenderContext.DEq1unbZr() * (adjustX / 21600f));
-                tipY = System.Math.Abs(RenderContext.EQMQ03lHS() * (adjustY / 21600f));
+                tipX = System.Math.Abs(RenderContext.GetWidth() * (adjustX / 21600f));
+                tipY = System.Math.Abs(RenderContext.GetHeight() * (adjustY / 21600f));
             }
             else
             {
                 adjustX = 1111f;
                 adjustY = 26041f;
-                tipX = RenderContext.DEq1unbZr() * System.Math.Abs(adjustX / 21600f);
-                tipY = RenderContext.EQMQ03lHS() * System.Math.Abs(adjustY / 21600f);
+                tipX = RenderContext.GetWidth() * System.Math.Abs(adjustX / 21600f);
+                tipY = RenderContext.GetHeight() * System.Math.Abs(adjustY / 21600f);
             }
             // The same divide-by-zero concern applies here if the second size value is zero.
-            float diagonalAngle = (float)(System.Math.Atan((double)(RenderContext.DEq1unbZr() / RenderContext.EQMQ03lHS())) * 180.0 / 3.1415926535897931);
+            float diagonalAngle = (float)(System.Math.Atan((double)(RenderContext.GetWidth() / RenderContext.GetHeight())) * 180.0 / 3.1415926535897931);
             float tipAngle = 0f;
             if (adjustX > 0f && adjustY > 0f)
             {
-                if (tipX < RenderContext.DEq1unbZr() / 2f && tipY > RenderContext.EQMQ03lHS())
+                if (tipX < RenderContext.GetWidth() / 2f && tipY > RenderContext.GetHeight())
                 {
-                    tipAngle = 90f + (float)(System.Math.Atan((double)((RenderContext.DEq1unbZr() / 2f - tipX) / (tipY - RenderContext.EQMQ03lHS() / 2f))) * 180.0 / 3.1415926535897931);
+                    tipAngle = 90f + (float)(System.Math.Atan((double)((RenderContext.GetWidth() / 2f - tipX) / (tipY - RenderContext.GetHeight() / 2f))) * 180.0 / 3.1415926535897931);
                 }
-                else if (tipX > RenderContext.DEq1unbZr() && tipY < RenderContext.EQMQ03lHS() / 2f)
+                else if (tipX > RenderContext.GetWidth() && tipY < RenderContext.GetHeight() / 2f)
                 {
-                    tipAngle = 360f - (float)(System.Math.Atan((double)((RenderContext.EQMQ03lHS() / 2f - tipY) / (tipX - RenderContext.DEq1unbZr() / 2f))) * 180.0 / 3.1415926535897931);
+                    tipAngle = 360f - (float)(System.Math.Atan((double)((RenderContext.GetHeight() / 2f - tipY) / (tipX - RenderContext.GetWidth() / 2f))) * 180.0 / 3.1415926535897931);
                 }
                 else
                 {
@@ -465,26 +465,26 @@ namespace App.Shapes.Callouts
             }
             else if (adjustX < 0f && adjustY > 0f)
             {
-                if (tipY > RenderContext.EQMQ03lHS() / 2f)
+                if (tipY > RenderContext.GetHeight() / 2f)
                 {
-                    tipAngle = 90f + (float)(System.Math.Atan((double)((RenderContext.DEq1unbZr() / 2f + tipX) / (tipY - RenderContext.EQMQ03lHS() / 2f))) * 180.0 / 3.1415926535897931);
+                    tipAngle = 90f + (float)(System.Math.Atan((double)((RenderContext.GetWidth() / 2f + tipX) / (tipY - RenderContext.GetHeight() / 2f))) * 180.0 / 3.1415926535897931);
                 }
                 else
                 {
-                    tipAngle = 180f + (float)(System.Math.Atan((double)((RenderContext.EQMQ03lHS() / 2f - tipY) / (tipX + RenderContext.DEq1unbZr() / 2f))) * 180.0 / 3.1415926535897931);
+                    tipAngle = 180f + (float)(System.Math.Atan((double)((RenderContext.GetHeight() / 2f - tipY) / (tipX + RenderContext.GetWidth() / 2f))) * 180.0 / 3.1415926535897931);
                 }
             }
             else if (adjustX < 0f && adjustY < 0f)
             {
-                tipAngle = 180f + (float)(System.Math.Atan((double)((RenderContext.EQMQ03lHS() / 2f + tipY) / (tipX + RenderContext.DEq1unbZr() / 2f))) * 180.0 / 3.1415926535897931);
+                tipAngle = 180f + (float)(System.Math.Atan((double)((RenderContext.GetHeight() / 2f + tipY) / (tipX + RenderContext.GetWidth() / 2f))) * 180.0 / 3.1415926535897931);
             }
-            else if (tipX > RenderContext.DEq1unbZr() / 2f)
+            else if (tipX > RenderContext.GetWidth() / 2f)
             {
-                tipAngle = 360f - (float)(System.Math.Atan((double)((RenderContext.EQMQ03lHS() / 2f + tipY) / (tipX - RenderContext.DEq1unbZr() / 2f))) * 180.0 / 3.1415926535897931);
+                tipAngle = 360f - (float)(System.Math.Atan((double)((RenderContext.GetHeight() / 2f + tipY) / (tipX - RenderContext.GetWidth() / 2f))) * 180.0 / 3.1415926535897931);
             }
             else
             {
-                tipAngle = 180f + (float)(System.Math.Atan((double)((RenderContext.EQMQ03lHS() / 2f + tipY) / (RenderContext.DEq1unbZr() / 2f - tipX))) * 180.0 / 3.1415926535897931);
+                tipAngle = 180f + (float)(System.Math.Atan((double)((RenderContext.GetHeight() / 2f + tipY) / (RenderContext.GetWidth() / 2f - tipX))) * 180.0 / 3.1415926535897931);
             }
             // If the tip angle falls exactly on a sector boundary, no branch assigns textBounds
             // and it stays an empty rectangle at the origin.
@@ -492,14 +492,14 @@ namespace App.Shapes.Callouts
             bool inFirstSector = tipAngle > 0f && tipAngle < 90f - diagonalAngle;
             if (inFirstSector)
             {
-                textBounds = RenderContext.method_7();
+                textBounds = RenderContext.GetBounds();
             }
             else
             {
                 bool inSecondSector = tipAngle > 90f - diagonalAngle && tipAngle < 90f;
                 if (inSecondSector)
                 {
-                    textBounds = RenderContext.method_7();
+                    textBounds = RenderContext.GetBounds();
                 }
                 else
                 {
@@ -512,11 +512,11 @@ namespace App.Shapes.Callouts
                             float offsetX = tipX;
                             // Label moves right by tipX to match the outline shifted right for a
                             // tip on the left.
-                            textBounds = new System.Drawing.RectangleF(RenderContext.i8WM6N85F() + offsetX, RenderContext.IxhH1MT2o(), RenderContext.method_7().Width, RenderContext.method_7().Height);
+                            textBounds = new System.Drawing.RectangleF(RenderContext.GetLeft() + offsetX, RenderContext.GetTop(), RenderContext.GetBounds().Width, RenderContext.GetBounds().Height);
                         }
                         else
                         {
-                            textBounds = RenderContext.method_7();
+                            textBounds = RenderContext.GetBounds();
                         }
                     }
                     else
@@ -525,7 +525,7 @@ namespace App.Shapes.Callouts
                         if (inFourthSector)
                         {
                             float offsetX = tipX;
-                            textBounds = new System.Drawing.RectangleF(RenderContext.i8WM6N85F() + offsetX, RenderContext.IxhH1MT2o(), RenderContext.method_7().Width, RenderContext.method_7().Height);
+                            textBounds = new System.Drawing.RectangleF(RenderContext.GetLeft() + offsetX, RenderContext.GetTop(), RenderContext.GetBounds().Width, RenderContext.GetBounds().Height);
                         }
                         else
                         {
@@ -537,12 +537,12 @@ namespace App.Shapes.Callouts
                                 {
                                     float offsetX = tipX;
                                     float offsetY = tipY;
-                                    textBounds = new System.Drawing.RectangleF(RenderContext.i8WM6N85F() + offsetX, RenderContext.IxhH1MT2o() + offsetY, RenderContext.method_7().Width, RenderContext.method_7().Height);
+                                    textBounds = new System.Drawing.RectangleF(RenderContext.GetLeft() + offsetX, RenderContext.GetTop() + offsetY, RenderContext.GetBounds().Width, RenderContext.GetBounds().Height);
                                 }
                                 else
                                 {
                                     float offsetX = tipX;
-                                    textBounds = new System.Drawing.RectangleF(RenderContext.i8WM6N85F() + offsetX, RenderContext.IxhH1MT2o(), RenderContext.method_7().Width, RenderContext.method_7().Height);
+                                    textBounds = new System.Drawing.RectangleF(RenderContext.GetLeft() + offsetX, RenderContext.GetTop(), RenderContext.GetBounds().Width, RenderContext.GetBounds().Height);
                                 }
                             }
                             else
@@ -555,12 +555,12 @@ namespace App.Shapes.Callouts
                                     {
                                         float offsetX = tipX;
                                         float offsetY = tipY;
-                                        textBounds = new System.Drawing.RectangleF(RenderContext.i8WM6N85F() + offsetX, RenderContext.IxhH1MT2o() + offsetY, RenderContext.method_7().Width, RenderContext.method_7().Height);
+                                        textBounds = new System.Drawing.RectangleF(RenderContext.GetLeft() + offsetX, RenderContext.GetTop() + offsetY, RenderContext.GetBounds().Width, RenderContext.GetBounds().Height);
                                     }
                                     else
                                     {
                                         float offsetY = tipY;
-                                        textBounds = new System.Drawing.RectangleF(RenderContext.i8WM6N85F(), RenderContext.IxhH1MT2o() + offsetY, RenderContext.method_7().Width, RenderContext.method_7().Height);
+                                        textBounds = new System.Drawing.RectangleF(RenderContext.GetLeft(), RenderContext.GetTop() + offsetY, RenderContext.GetBounds().Width, RenderContext.GetBounds().Height);
                                     }
                                 }
                                 else
@@ -569,7 +569,7 @@ namespace App.Shapes.Callouts
                                     if (inSeventhSector)
                                     {
                                         float offsetY = tipY;
-                                        textBounds = new System.Drawing.RectangleF(RenderContext.i8WM6N85F(), RenderContext.IxhH1MT2o() + offsetY, RenderContext.method_7().Width, RenderContext.method_7().Height);
+                                        textBounds = new System.Drawing.RectangleF(RenderContext.GetLeft(), RenderContext.GetTop() + offsetY, RenderContext.GetBounds().Width, RenderContext.GetBounds().Height);
                                     }
                                     else
                                     {
@@ -580,11 +580,11 @@ namespace App.Shapes.Callouts
                                             if (yNegative)
                                             {
                                                 float offsetY = tipY;
-                                                textBounds = new System.Drawing.RectangleF(RenderContext.i8WM6N85F(), RenderContext.IxhH1MT2o() + offsetY, RenderContext.method_7().Width, RenderContext.method_7().Height);
+                                                textBounds = new System.Drawing.RectangleF(RenderContext.GetLeft(), RenderContext.GetTop() + offsetY, RenderContext.GetBounds().Width, RenderContext.GetBounds().Height);
                                             }
                                             else
                                             {
-                                                textBounds = RenderContext.method_7();
+                                                textBounds = RenderContext.GetBounds();
                                             }
                                         }
                                     }
@@ -597,15 +597,15 @@ namespace App.Shapes.Callouts
             System.Drawing.RectangleF labelRect = textBounds;
             // When an outline is drawn, the label shrinks by half the line width on every side so
             // text stays clear of the stroke.
-            bool hasOutline = !RenderContext.VyWqTodJk().IsNone();
+            bool hasOutline = !RenderContext.GetLine().IsNone();
             if (hasOutline)
             {
-                labelRect.Inflate(-(RenderContext.VyWqTodJk().GetWidth() / 2f), -(RenderContext.VyWqTodJk().GetWidth() / 2f));
+                labelRect.Inflate(-(RenderContext.GetLine().GetWidth() / 2f), -(RenderContext.GetLine().GetWidth() / 2f));
             }
             // A quarter of the font size is kept as padding on the aligned side: left alignments
             // move X in, right alignments reduce Width.
-            float fontPadding = ChartGraphics.GraphicsHelper.GetQuarterFontSize(RenderContext.gU2i2WrH6());
-            switch (RenderContext.HyDCShUaW())
+            float fontPadding = ChartGraphics.GraphicsHelper.GetQuarterFontSize(RenderContext.GetFont());
+            switch (RenderContext.GetHorizontalAlignment())
             {
                 case ShapeKind.LabelAlignment.Left:
                 case ShapeKind.LabelAlignment.BottomLeft:
@@ -616,7 +616,7 @@ namespace App.Shapes.Callouts
                     labelRect.Width -= fontPadding;
                     break;
             }
-            ChartGraphics.GraphicsHelper.DrawLabel(Canvas, RenderContext, labelRect, RenderContext.BpN0ZYODf(), RenderContext.GetTextDirection(), RenderContext.gU2i2WrH6(), RenderContext.RbOwrQjRt(), RenderContext.HyDCShUaW(), RenderContext.alk());
+            ChartGraphics.GraphicsHelper.DrawLabel(Canvas, RenderContext, labelRect, RenderContext.GetText(), RenderContext.GetTextDirection(), RenderContext.GetFont(), RenderContext.GetTextColor(), RenderContext.GetHorizontalAlignment(), RenderContext.GetVerticalAlignment());
         }
     }
 }

@@ -13,8 +13,8 @@ namespace App.Shapes.Can
         }
         internal override void Paint()
         {
-            // The box is positioned at klwStIMVB and w37oD15CC and sized by method_8().
-            float left = klwStIMVB, top = w37oD15CC, width = ShapeContext.method_8().Width, height = ShapeContext.method_8().Height;
+            // The box is positioned at Left and Top and sized by GetBounds().
+            float left = Left, top = Top, width = ShapeContext.GetBounds().Width, height = ShapeContext.GetBounds().Height;
             RectangleF bounds = new RectangleF(left, top, width, height);
             SmoothingMode previousMode = GraphicsCanvas.GetSmoothingMode();
             GraphicsCanvas.SetSmoothingMode(SmoothingMode.AntiAlias);

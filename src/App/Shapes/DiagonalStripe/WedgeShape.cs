@@ -26,7 +26,7 @@ namespace App.Shapes.DiagonalStripe
         }
 
         /// <summary>
-        /// The start point is the stored origin (klwStIMVB, w37oD15CC), and only the size comes
+        /// The start point is the stored origin (Left, Top), and only the size comes
         /// from bounds.
         /// </summary>
         internal override GraphicsPath BuildCornerPath(RectangleF bounds)
@@ -62,9 +62,9 @@ namespace App.Shapes.DiagonalStripe
             // whatever PresetType is set.
             if (cutHeight <= 0)
             {
-                points[0] = new PointF(klwStIMVB, w37oD15CC);
-                points[1] = new PointF(bounds.Width + klwStIMVB, w37oD15CC);
-                points[2] = new PointF(klwStIMVB, bounds.Height + w37oD15CC);
+                points[0] = new PointF(Left, Top);
+                points[1] = new PointF(bounds.Width + Left, Top);
+                points[2] = new PointF(Left, bounds.Height + Top);
 
                 path.AddLine(points[0], points[1]);
                 path.AddLine(points[1], points[2]);
@@ -77,28 +77,28 @@ namespace App.Shapes.DiagonalStripe
             switch (ShapeContext.PresetType)
             {
                 case 1:
-                    points[0] = new PointF(klwStIMVB, cutHeight + w37oD15CC);
-                    points[1] = new PointF(cutWidth + klwStIMVB, w37oD15CC);
-                    points[2] = new PointF(bounds.Width + klwStIMVB, w37oD15CC);
-                    points[3] = new PointF(klwStIMVB, bounds.Height + w37oD15CC);
+                    points[0] = new PointF(Left, cutHeight + Top);
+                    points[1] = new PointF(cutWidth + Left, Top);
+                    points[2] = new PointF(bounds.Width + Left, Top);
+                    points[3] = new PointF(Left, bounds.Height + Top);
                     break;
                 case 2:
-                    points[0] = new PointF(klwStIMVB, w37oD15CC);
-                    points[1] = new PointF(bounds.Width + klwStIMVB, bounds.Height + w37oD15CC);
-                    points[2] = new PointF(cutWidth + klwStIMVB, bounds.Height + w37oD15CC);
-                    points[3] = new PointF(klwStIMVB, bounds.Height - cutHeight + w37oD15CC);
+                    points[0] = new PointF(Left, Top);
+                    points[1] = new PointF(bounds.Width + Left, bounds.Height + Top);
+                    points[2] = new PointF(cutWidth + Left, bounds.Height + Top);
+                    points[3] = new PointF(Left, bounds.Height - cutHeight + Top);
                     break;
                 case 3:
-                    points[0] = new PointF(bounds.Width + klwStIMVB, w37oD15CC);
-                    points[1] = new PointF(bounds.Width + klwStIMVB, bounds.Height - cutHeight + w37oD15CC);
-                    points[2] = new PointF(bounds.Width - cutWidth + klwStIMVB, bounds.Height + w37oD15CC);
-                    points[3] = new PointF(klwStIMVB, bounds.Height + w37oD15CC);
+                    points[0] = new PointF(bounds.Width + Left, Top);
+                    points[1] = new PointF(bounds.Width + Left, bounds.Height - cutHeight + Top);
+                    points[2] = new PointF(bounds.Width - cutWidth + Left, bounds.Height + Top);
+                    points[3] = new PointF(Left, bounds.Height + Top);
                     break;
                 case 4:
-                    points[0] = new PointF(klwStIMVB, w37oD15CC);
-                    points[1] = new PointF(bounds.Width - cutWidth + klwStIMVB, w37oD15CC);
-                    points[2] = new PointF(bounds.Width + klwStIMVB, cutHeight + w37oD15CC);
-                    points[3] = new PointF(bounds.Width + klwStIMVB, bounds.Height + w37oD15CC);
+                    points[0] = new PointF(Left, Top);
+                    points[1] = new PointF(bounds.Width - cutWidth + Left, Top);
+                    points[2] = new PointF(bounds.Width + Left, cutHeight + Top);
+                    points[3] = new PointF(bounds.Width + Left, bounds.Height + Top);
                     break;
             }
             path.AddLine(points[0], points[1]);

@@ -23,19 +23,19 @@ namespace App.Shapes.FlowchartData
             {
                 case 1:
                 case 3:
-                    // Points are offset by klwStIMVB and w37oD15CC rather than bounds.X and
+                    // Points are offset by Left and Top rather than bounds.X and
                     // bounds.Y. Only the width and height of bounds are used.
-                    points[0] = new PointF(inset + klwStIMVB, w37oD15CC);
-                    points[1] = new PointF(bounds.Width + klwStIMVB, w37oD15CC);
-                    points[2] = new PointF(bounds.Width - inset + klwStIMVB, bounds.Height + w37oD15CC);
-                    points[3] = new PointF(klwStIMVB, bounds.Height + w37oD15CC);
+                    points[0] = new PointF(inset + Left, Top);
+                    points[1] = new PointF(bounds.Width + Left, Top);
+                    points[2] = new PointF(bounds.Width - inset + Left, bounds.Height + Top);
+                    points[3] = new PointF(Left, bounds.Height + Top);
                     break;
                 case 2:
                 case 4:
-                    points[0] = new PointF(klwStIMVB, w37oD15CC);
-                    points[1] = new PointF(bounds.Width - inset + klwStIMVB, w37oD15CC);
-                    points[2] = new PointF(bounds.Width + klwStIMVB, bounds.Height + w37oD15CC);
-                    points[3] = new PointF(inset + klwStIMVB, bounds.Height + w37oD15CC);
+                    points[0] = new PointF(Left, Top);
+                    points[1] = new PointF(bounds.Width - inset + Left, Top);
+                    points[2] = new PointF(bounds.Width + Left, bounds.Height + Top);
+                    points[3] = new PointF(inset + Left, bounds.Height + Top);
                     break;
             }
             GraphicsPath GraphicsPath = new GraphicsPath();

@@ -13,9 +13,9 @@ namespace App.Shapes.FlowchartDirectAccessStorage
         }
         internal override void Paint()
         {
-            // The box is positioned at klwStIMVB and w37oD15CC and sized by method_8(), not by a
+            // The box is positioned at Left and Top and sized by GetBounds(), not by a
             // bounds argument.
-            float left = klwStIMVB, top = w37oD15CC, width = ShapeContext.method_8().Width, height = ShapeContext.method_8().Height;
+            float left = Left, top = Top, width = ShapeContext.GetBounds().Width, height = ShapeContext.GetBounds().Height;
             RectangleF bounds = new RectangleF(left, top, width, height);
             // The smoothing mode read here is passed back at the end, so anti-aliasing applies
             // only to this shape.

@@ -13,7 +13,7 @@ namespace App.Shapes.FlowchartInternalStorage
         }
         internal override void Paint()
         {
-            float left = klwStIMVB, top = w37oD15CC, width = ShapeContext.method_8().Width, height = ShapeContext.method_8().Height;
+            float left = Left, top = Top, width = ShapeContext.GetBounds().Width, height = ShapeContext.GetBounds().Height;
             RectangleF bounds = new RectangleF(left, top, width, height);
             GraphicsPath GraphicsPath = new GraphicsPath();
             GraphicsPath.AddRectangle(bounds);

@@ -24,11 +24,11 @@ namespace App.Shapes.FoldedCorner
 		{
 			// The base class fields supply the position, and the label rectangle supplies the
 			// size.
-			float left = base.pDnoXbw3Z;
-			float top = base.uqfc7CLWq;
-			RectangleF rectangleF = this.RenderContext.method_7();
+			float left = base.Left;
+			float top = base.Top;
+			RectangleF rectangleF = this.RenderContext.GetBounds();
 			float width = rectangleF.Width;
-			RectangleF rectangleF2 = this.RenderContext.method_7();
+			RectangleF rectangleF2 = this.RenderContext.GetBounds();
 			float height = rectangleF2.Height;
 			float num = 0f;
 			if (this.RenderContext.ShapeAdjustments.Values.Count > 0)
@@ -43,7 +43,7 @@ namespace App.Shapes.FoldedCorner
 			{
 				num = 0.17f;
 			}
-			Pen pen = GraphicsHelper.CreateDashedPen(this.RenderContext.VyWqTodJk());
+			Pen pen = GraphicsHelper.CreateDashedPen(this.RenderContext.GetLine());
 			// The fold size comes from width alone, even on the vertical edges, so the fold stays
 			// square on tall shapes.
 			float num2 = num * width;
@@ -56,7 +56,7 @@ namespace App.Shapes.FoldedCorner
 			// Each case picks which corner folds: 1 is bottom-right, 2 top-right, 3 top-left and 4
 			// bottom-left. Any other value leaves both arrays holding default points at the
 			// origin.
-			switch (this.RenderContext.DleNBfNX8c)
+			switch (this.RenderContext.PresetType)
 			{
 			case 1:
 			{
@@ -133,21 +133,21 @@ namespace App.Shapes.FoldedCorner
 				break;
 			}
 			}
-			if (!this.RenderContext.alj().IsUnfilled())
+			if (!this.RenderContext.GetFill().IsUnfilled())
 			{
 				GraphicsPath graphicsPath = new GraphicsPath();
 				graphicsPath.AddPolygon(array);
-				Brush brush = GraphicsHelper.CreatePathBrush(this.RenderContext.alj(), graphicsPath);
+				Brush brush = GraphicsHelper.CreatePathBrush(this.RenderContext.GetFill(), graphicsPath);
 				this.Canvas.FillPolygon(brush, array);
 				GraphicsPath graphicsPath2 = new GraphicsPath();
 				graphicsPath2.AddPolygon(array2);
 				// The fold uses the fill with offset arguments 0.8 and 0, so it shows differently
 				// from the body.
-				Brush brush2 = GraphicsHelper.CreatePathBrushWithOffset(this.RenderContext.alj(), graphicsPath2, 0.8f, 0f);
+				Brush brush2 = GraphicsHelper.CreatePathBrushWithOffset(this.RenderContext.GetFill(), graphicsPath2, 0.8f, 0f);
 				this.Canvas.FillPolygon(brush2, array2);
 			}
 			// The outline is drawn after both fills so the strokes stay on top.
-			if (!this.RenderContext.VyWqTodJk().IsNone())
+			if (!this.RenderContext.GetLine().IsNone())
 			{
 				this.Canvas.DrawPolygon(pen, array);
 				this.Canvas.DrawPolygon(pen, array2);

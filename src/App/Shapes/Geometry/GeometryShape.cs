@@ -29,10 +29,10 @@ namespace App.Shapes.Geometry
 
 		internal override void Draw()
 		{
-			int left = (int)this.RenderContext.i8WM6N85F();
-			int top = (int)this.RenderContext.IxhH1MT2o();
-			int width = (int)this.RenderContext.DEq1unbZr();
-			int height = (int)this.RenderContext.EQMQ03lHS();
+			int left = (int)this.RenderContext.GetLeft();
+			int top = (int)this.RenderContext.GetTop();
+			int width = (int)this.RenderContext.GetWidth();
+			int height = (int)this.RenderContext.GetHeight();
 			RectangleF bounds = new RectangleF((float)left, (float)top, (float)width, (float)height);
 			this.Canvas.GetSmoothingMode();
 			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
@@ -58,15 +58,15 @@ namespace App.Shapes.Geometry
 			}
 			// The grid is 21600 by 21600; both int.MinValue arguments are passed as they stand.
 			ShapeProgram shapeProgram = new ShapeProgram(GeometryShape.vertices, GeometryShape.segments, GeometryShape.formulas, this.adjustValues, GeometryShape.textRectangles, 21600, 21600, int.MinValue, int.MinValue, GeometryShape.connectionPoints);
-			bool flag2 = this.RenderContext.alj().IsColorless();
+			bool flag2 = this.RenderContext.GetFill().IsColorless();
 			// When this check holds, the colour is set to white before the renderer reads it on
 			// the next line.
 			if (flag2)
 			{
-				this.RenderContext.alj().SetFillColor(Color.White);
+				this.RenderContext.GetFill().SetFillColor(Color.White);
 			}
-			ShapeRenderer shapeRenderer = new ShapeRenderer(ShapeTypes.ShapeKind.leftBracket, left, top, width, height, this.RenderContext.VyWqTodJk().GetFillColor(), this.RenderContext.VyWqTodJk().GetLineWidth(), this.RenderContext.alj().GetFillColor(), shapeProgram);
-			shapeRenderer.SetTransform(this.RenderContext.ali());
+			ShapeRenderer shapeRenderer = new ShapeRenderer(ShapeTypes.ShapeKind.leftBracket, left, top, width, height, this.RenderContext.GetLine().GetFillColor(), this.RenderContext.GetLine().GetLineWidth(), this.RenderContext.GetFill().GetFillColor(), shapeProgram);
+			shapeRenderer.SetTransform(this.RenderContext.GetRotation());
 			shapeRenderer.pgyvkqntG(this.Canvas, this.RenderContext, bounds);
 		}
 

@@ -27,22 +27,22 @@ namespace App.Shapes.Heart
 
 		internal override void Draw()
 		{
-			int left = (int)this.RenderContext.i8WM6N85F();
-			int top = (int)this.RenderContext.IxhH1MT2o();
-			int width = (int)this.RenderContext.DEq1unbZr();
-			int height = (int)this.RenderContext.EQMQ03lHS();
+			int left = (int)this.RenderContext.GetLeft();
+			int top = (int)this.RenderContext.GetTop();
+			int width = (int)this.RenderContext.GetWidth();
+			int height = (int)this.RenderContext.GetHeight();
 			RectangleF destRect = new RectangleF((float)left, (float)top, (float)width, (float)height);
 			this.Canvas.GetSmoothingMode();
 			this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
 			// The reference extents are 21615 by 21602, not 21600, because a few outline points
 			// extend just past 21600 (x up to 21606, y up to 21602).
 			ShapeProgram handleCollection = new ShapeProgram(vertices, segments, null, null, textRects, 21615, 21602, int.MinValue, int.MinValue, connectionPoints);
-			if (this.RenderContext.alj().IsColorless())
+			if (this.RenderContext.GetFill().IsColorless())
 			{
-				this.RenderContext.alj().SetFillColor(Color.White);
+				this.RenderContext.GetFill().SetFillColor(Color.White);
 			}
-			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.Heart, left, top, width, height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), handleCollection);
-			geometryMapPathProvider.SetTransform(this.RenderContext.ali());
+			ShapeRenderer geometryMapPathProvider = new ShapeRenderer(ShapeTypes.ShapeKind.Heart, left, top, width, height, this.RenderContext.GetLine().GetColor(), this.RenderContext.GetLine().GetWidth(), this.RenderContext.GetFill().GetFillColor(), handleCollection);
+			geometryMapPathProvider.SetTransform(this.RenderContext.GetRotation());
 			geometryMapPathProvider.pgyvkqntG(this.Canvas, this.RenderContext, destRect);
 		}
 

@@ -24,7 +24,7 @@ namespace App.Shapes.Polygon
         }
 
         /// <summary>
-        /// The path starts at the stored origin (klwStIMVB, w37oD15CC) and not at bounds.X/Y. Only
+        /// The path starts at the stored origin (Left, Top) and not at bounds.X/Y. Only
         /// the width and height are taken from bounds.
         /// </summary>
         internal override GraphicsPath BuildPolygonPath(RectangleF bounds)
@@ -33,8 +33,8 @@ namespace App.Shapes.Polygon
             if (FeatureFlags.iew(12392)) return default(GraphicsPath);
 
             GraphicsPath path = new GraphicsPath();
-            float left = this.klwStIMVB;
-            float top = this.w37oD15CC;
+            float left = this.Left;
+            float top = this.Top;
             float width = bounds.Width;
             float height = bounds.Height;
             // Ten points make the list, but points[3] and points[8] fall halfway up the side

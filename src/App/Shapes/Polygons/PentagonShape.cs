@@ -1,7 +1,7 @@
 namespace App.Shapes.Polygons
 {
     /// <summary>
-    /// Rectangle with one corner cut off; RenderContext.DleNBfNX8c picks which corner, from 1 to 4.
+    /// Rectangle with one corner cut off; RenderContext.PresetType picks which corner, from 1 to 4.
     /// </summary>
     internal class PentagonShape : EngineCore.ShapeBase
     {
@@ -19,7 +19,7 @@ namespace App.Shapes.Polygons
             // Any value other than 1 to 4 leaves all five points at the origin, so the polygon
             // collapses to a single point.
             System.Drawing.PointF[] array = new System.Drawing.PointF[5];
-            switch (RenderContext.DleNBfNX8c)
+            switch (RenderContext.PresetType)
             {
                 case 1:
                     // Case 1 cuts the top-left corner, at 20% of the width and 20% of the height.

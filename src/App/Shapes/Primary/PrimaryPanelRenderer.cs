@@ -29,10 +29,10 @@ namespace App.Shapes.Primary {
         }
 
         internal override void Draw() {
-            int left = (int)this.RenderContext.i8WM6N85F();
-            int top = (int)this.RenderContext.IxhH1MT2o();
-            int width = (int)this.RenderContext.DEq1unbZr();
-            int height = (int)this.RenderContext.EQMQ03lHS();
+            int left = (int)this.RenderContext.GetLeft();
+            int top = (int)this.RenderContext.GetTop();
+            int width = (int)this.RenderContext.GetWidth();
+            int height = (int)this.RenderContext.GetHeight();
             RectangleF bounds = new RectangleF(left, top, width, height);
             this.Canvas.GetSmoothingMode();
             this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
@@ -100,15 +100,15 @@ namespace App.Shapes.Primary {
                 PrimaryPanelRenderer.Vertices, PrimaryPanelRenderer.Segments,
                 PrimaryPanelRenderer.Guides, this.adjustValues, PrimaryPanelRenderer.TextRects,
                 21600, 21600, int.MinValue, int.MinValue, PrimaryPanelRenderer.Anchors);
-            // When method_5 on alj reports true, method_3 is called with white before the renderer
-            // reads method_2 from alj.
-            if (this.RenderContext.alj().IsColorless())
-                this.RenderContext.alj().SetFillColor(Color.White);
+            // When method_5 on GetFill reports true, method_3 is called with white before the renderer
+            // reads method_2 from GetFill.
+            if (this.RenderContext.GetFill().IsColorless())
+                this.RenderContext.GetFill().SetFillColor(Color.White);
             // Shape kind 105 selects this arrow for the shared renderer.
-            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind) 105, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), program);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind) 105, (float) left, (float) top, (float) width, (float) height, this.RenderContext.GetLine().GetColor(), this.RenderContext.GetLine().GetWidth(), this.RenderContext.GetFill().GetFillColor(), program);
             // This must run before pgyvkqntG, which does the drawing against the canvas and
             // bounds.
-            renderer.SetTransform(this.RenderContext.ali());
+            renderer.SetTransform(this.RenderContext.GetRotation());
             renderer.pgyvkqntG(this.Canvas, this.RenderContext, bounds);
             // Called only after the renderer has drawn, so it sees the finished shape.
             this.vmethod_4();

@@ -28,10 +28,10 @@ namespace App.Shapes.Secondary {
         }
 
         internal override void Draw() {
-            int left = (int)this.RenderContext.i8WM6N85F();
-            int top = (int)this.RenderContext.IxhH1MT2o();
-            int width = (int)this.RenderContext.DEq1unbZr();
-            int height = (int)this.RenderContext.EQMQ03lHS();
+            int left = (int)this.RenderContext.GetLeft();
+            int top = (int)this.RenderContext.GetTop();
+            int width = (int)this.RenderContext.GetWidth();
+            int height = (int)this.RenderContext.GetHeight();
             RectangleF bounds = new RectangleF(left, top, width, height);
             this.Canvas.GetSmoothingMode();
             this.Canvas.SetSmoothingMode(SmoothingMode.AntiAlias);
@@ -96,14 +96,14 @@ namespace App.Shapes.Secondary {
                 SecondaryPanelRenderer.Vertices, SecondaryPanelRenderer.Segments,
                 SecondaryPanelRenderer.Guides, this.adjustValues, SecondaryPanelRenderer.TextRects,
                 21600, 21600, int.MinValue, int.MinValue, SecondaryPanelRenderer.Anchors);
-            // When method_5 on alj reports true, method_3 is called with white before the renderer
-            // reads method_2 from alj.
-            if (this.RenderContext.alj().IsColorless())
-                this.RenderContext.alj().SetFillColor(Color.White);
+            // When method_5 on GetFill reports true, method_3 is called with white before the renderer
+            // reads method_2 from GetFill.
+            if (this.RenderContext.GetFill().IsColorless())
+                this.RenderContext.GetFill().SetFillColor(Color.White);
             // Shape kind 103 selects the left-pointing arrow.
-            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)103, (float) left, (float) top, (float) width, (float) height, this.RenderContext.VyWqTodJk().GetColor(), this.RenderContext.VyWqTodJk().GetWidth(), this.RenderContext.alj().GetFillColor(), program);
+            ShapeRenderer renderer = new ShapeRenderer((ShapeTypes.ShapeKind)103, (float) left, (float) top, (float) width, (float) height, this.RenderContext.GetLine().GetColor(), this.RenderContext.GetLine().GetWidth(), this.RenderContext.GetFill().GetFillColor(), program);
             // Must precede pgyvkqntG, which performs the drawing.
-            renderer.SetTransform(this.RenderContext.ali());
+            renderer.SetTransform(this.RenderContext.GetRotation());
             renderer.pgyvkqntG(this.Canvas, this.RenderContext, bounds);
             // Runs after drawing so it sees the rendered result.
             this.vmethod_4();

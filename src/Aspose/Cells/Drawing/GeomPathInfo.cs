@@ -717,11 +717,11 @@ namespace LeftBrackets
                 Glyphs.PathBuilder builder = new Glyphs.PathBuilder( propertyData, definitions, placements, stripData, geometry, new Coordinates.LongPoint( -27273042329618L, -27273042329619L), new Coordinates.LongPoint( -27273042329610L, -27273042329620L));
                 // The builder must be configured before BuildPaths is called below.
                 builder.SetSource((PathStyle.RenderMode) 0);
-                float x = this.klwStIMVB;
-                float y = this.w37oD15CC;
-                RectangleF area = ShapeContext.method_8();
+                float x = this.Left;
+                float y = this.Top;
+                RectangleF area = ShapeContext.GetBounds();
                 float width = area.Width;
-                RectangleF area2 = ShapeContext.method_8();
+                RectangleF area2 = ShapeContext.GetBounds();
                 float height = area2.Height;
                 RectangleF bounds = new RectangleF( x, y, width, height);
                 // The current smoothing mode is saved so it can be restored once anti-aliased

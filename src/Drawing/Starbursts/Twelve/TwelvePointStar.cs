@@ -105,17 +105,17 @@ namespace Drawing.Starbursts.Twelve
 				// When method_0 is false, the box shrinks by half of ETYxGmr6T on each side.
 				labelBounds.Inflate(-(ShapeContext.asq().GetLineWidth() / 2f), -(ShapeContext.asq().GetLineWidth() / 2f));
 			}
-			float fontOffset = Annotations.Rendering.AnnotationRenderer.GetFontQuarterSize(ShapeContext.mXFs0iuKI());
+			float fontOffset = Annotations.Rendering.AnnotationRenderer.GetFontQuarterSize(ShapeContext.GetFont());
 			// Left and top-left alignments push the box right by a quarter font size; right
 			// alignments narrow it instead; other alignments keep it unchanged.
-			bool shiftsRight = ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.Left || ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.TopLeft;
+			bool shiftsRight = ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.Left || ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.TopLeft;
 			if (shiftsRight)
 			{
 				labelBounds.X += fontOffset;
 			}
 			else
 			{
-				bool narrows = ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.Right || ShapeContext.a7M0Tro2L() == ShapeKind.LabelAlignment.TopRight;
+				bool narrows = ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.Right || ShapeContext.GetHorizontalAlignment() == ShapeKind.LabelAlignment.TopRight;
 				if (narrows)
 				{
 					labelBounds.Width -= fontOffset;
@@ -125,7 +125,7 @@ namespace Drawing.Starbursts.Twelve
 			// move the final box.
 			labelBounds.X += (float)ShapeContext.asp().GCqN5y0DM();
 			labelBounds.Y += (float)ShapeContext.asp().oKdpnQj6d();
-			Annotations.Rendering.AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, labelBounds, ShapeContext.oAG57iiLQ(), ShapeContext.method_9(), ShapeContext.mXFs0iuKI(), ShapeContext.SSxga0OPi(), ShapeContext.a7M0Tro2L(), ShapeContext.BjDQHdov8());
+			Annotations.Rendering.AnnotationRenderer.DrawLabel(GraphicsCanvas, ShapeContext, labelBounds, ShapeContext.GetText(), ShapeContext.method_9(), ShapeContext.GetFont(), ShapeContext.GetTextColor(), ShapeContext.GetHorizontalAlignment(), ShapeContext.GetVerticalAlignment());
 		}
 	}
 }
