@@ -47,7 +47,7 @@ namespace RectangleOutlines
 			float top = 0f;
 			// When neither context flag is set, the origin is the negated context offset;
 			// otherwise the shape's own position is used.
-			if (!this.ShapeContext.TOFNnxoqbj && !this.ShapeContext.h9iNTOO7qF)
+			if (!this.ShapeContext.IsInGroup && !this.ShapeContext.KeepsOffsets)
 			{
 				left = -this.ShapeContext.method_6().X;
 				top = -this.ShapeContext.method_6().Y;

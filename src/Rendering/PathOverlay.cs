@@ -81,7 +81,7 @@ namespace Rendering
 			float y = 0f;
 			// The shape's own position is negated unless one of the two context flags is set, in
 			// which case the stored offsets are used.
-			if (!this.ShapeContext.TOFNnxoqbj && !this.ShapeContext.h9iNTOO7qF)
+			if (!this.ShapeContext.IsInGroup && !this.ShapeContext.KeepsOffsets)
 			{
 				x = -this.ShapeContext.method_6().X;
 				y = -this.ShapeContext.method_6().Y;

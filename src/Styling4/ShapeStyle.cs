@@ -198,9 +198,9 @@ namespace Styling4
         /// Set while the shape sits in a group or keeps the offsets it was placed with; the path
         /// overlays then draw at the shape's own origin instead of undoing its position.
         /// </summary>
-        internal bool TOFNnxoqbj { get { return this.inGroup; } }
+        internal bool IsInGroup { get { return this.inGroup; } }
 
-        internal bool h9iNTOO7qF { get { return this.keepsOffsets; } }
+        internal bool KeepsOffsets { get { return this.keepsOffsets; } }
 
         // Fill and line.
 
